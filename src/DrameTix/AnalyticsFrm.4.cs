@@ -1,0 +1,457 @@
+using System;
+using System.Collections;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraLayout;
+using DevExpress.XtraSplashScreen;
+using DevExpress.XtraTab;
+using PelreBex;
+using QlmLicenseLib;
+using QlmServerUtils;
+
+namespace DrameTix;
+
+public partial class AnalyticsFrm : XtraForm
+{
+    /// <summary>
+    /// Uses only the first table of the DataSet. The value column is read as numbers.
+    /// </summary>
+    private void BindSeries(ChartControl cha, Series series, string xAxisField, string yAxisField, DataSet ds)
+    {
+        series.ArgumentDataMember = xAxisField;
+        series.ValueDataMembers.AddRange(new string[] { yAxisField });
+        series.ValueScaleType = ScaleType.Numerical;
+        series.DataSource = ds.Tables[0];
+    }
+
+    private void OnPlaceholderEvent(object sender, EventArgs e)
+    {
+    }
+
+    private bool CheckActivated()
+    {
+        if (!aalt)
+        {
+            QlmMessageBox(ResourceAnalytics.NOT_PRODUCT_OWNER, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            return false;
+        }
+        return true;
+    }
+
+    /// <summary>
+    /// Setup runs only when the form is alive and has a handle. The event hooks below are added on
+    /// every run, so running it twice makes each handler fire twice.
+    /// </summary>
+    private void OnLoadAnalytics(object sender, EventArgs e)
+    {
+        if (IsThreadHelperClass.SafeGetIsDisposed(this))
+        {
+            return;
+        }
+        if (!IsHandleCreated)
+        {
+            return;
+        }
+        try
+        {
+            // Case-insensitive match against the last product used. If nothing matches, the combo
+            // shows the all-products entry and SelectedProduct is left as it was.
+            SearchItem qlmProduct = (from p in ProductList
+                where string.Compare(p.name.ToUpper(), TelroNex.m_appContext.LastProductName.ToUpper()) == 0
+                orderby p.name
+                select p).FirstOrDefault();
+            if (qlmProduct != null)
+            {
+                SelectedProduct = qlmProduct;
+                IsThreadHelperClass.SafeObjText(this, periodCombo, qlmProduct.name);
+            }
+            else
+            {
+                IsThreadHelperClass.SafeObjText(this, periodCombo, ResourceAnalytics.ALL_PRODUCTS);
+            }
+            IsThreadHelperClass.SafeComboBoxLoadArray(this, ProductFilter, EditionsUtils.GetStrArray(TelroNex.m_appContext.EditionBit));
+            periodCombo.SelectedIndexChanged += OnFormActivated;
+            periodCombo.QueryPopUp += OnProductDropDown;
+            periodCombo.CloseUp += OnProductCloseUp;
+            ProductFilter.EditValueChanged += OnProductFilterChanged;
+            // If the oldest or latest licence date can't be read, the current StartDate and
+            // EndDate are kept.
+            try
+            {
+                StartDate = TelroNex.m_appContext.OldestLicenseDate;
+                EndDate = TelroNex.m_appContext.LatestLicenseDate;
+            }
+            catch
+            {
+            }
+            SetSeriesTitleText(this, UsageChart, ResourceAnalytics.EDITIONS_BY_CUSTOMER_USAGE);
+            SetSeriesTitleText(this, aaly, ResourceAnalytics.EDITIONS_BY_USAGE);
+            SetSeriesTitleText(this, BreakdownChart, ResourceAnalytics.MAINTENANCE);
+            IsThreadHelperClass.SafeWebCallBegin(this);
+            // A tab saved under a name that no longer exists only logs a warning; loading goes on.
+            try
+            {
+                ResultTabs.SelectedTabPage = GuiStateUtils.FindTabPageFromName(IsThreadHelperClass.SafeXtraTabControlTabPages(ResultTabs), TelroNex.m_appContext.LastTabPageUse);
+            }
+            catch (Exception ex)
+            {
+                TelroNex.m_evtLog.LogWarning(ex, ResourceAnalytics.ERR_RESTORE_MINMIZE_SIZE, 105, ex.ToString());
+            }
+            ReloadData();
+            mainForm.HideModalLayer();
+        }
+        catch (Exception ex2)
+        {
+            TelroNex.m_evtLog.LogWarning(ex2, ResourceAnalytics.ERR_LOAD_ANALYTICS, 110, ex2.ToString());
+            QlmMessageBox(ex2.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+        }
+    }
+
+    private void OnProductFilterChanged(object sender, EventArgs e)
+    {
+        ReloadData();
+    }
+
+    /// <summary>
+    /// Selects the first item whose text matches, ignoring case. If nothing matches, the selection
+    /// stays the same. Items must be strings. Errors, including a null text, are only logged.
+    /// </summary>
+    private void SelectComboItem(ComboBoxEdit oComboBox, string strComboBoxTextToSelect)
+    {
+        try
+        {
+            ComboBoxItemCollection items = oComboBox.Properties.Items;
+            int num = 0;
+            strComboBoxTextToSelect = strComboBoxTextToSelect.ToUpper();
+            IEnumerator enumerator = items.GetEnumerator();
+            try
+            {
+                while (enumerator.MoveNext())
+                {
+                    if (((string)enumerator.Current).ToUpper() == strComboBoxTextToSelect)
+                    {
+                        IsThreadHelperClass.SafeSetInt(oComboBox, num);
+                        return;
+                    }
+                    num++;
+                }
+            }
+            finally
+            {
+                if (enumerator is IDisposable disposable)
+                {
+                    disposable.Dispose();
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            TelroNex.m_evtLog.LogWarning(ex, ResourceAnalytics.CANNOT_LOAD_PRODUCT_CBO, 95, ex.ToString());
+        }
+    }
+
+    private void FilterCheckedItems(CheckedComboBoxEdit ccbo, string strComboBoxTextToSelect)
+    {
+        ccbo.SetEditValue(strComboBoxTextToSelect);
+    }
+
+    /// <summary>
+    /// Writes the main, page grid and detail grid layouts to XML files under the user's Undo
+    /// folder, then saves the active tab name. LoadGridLayout reads back only the page grid file.
+    /// </summary>
+    public void SaveLayout()
+    {
+        if (!IsHandleCreated)
+        {
+            return;
+        }
+        string extension = ".xml";
+        string pathWrite2 = IsIOUtils.CombinePaths(TelroNex.UserDir, "QuickLicenseMgr\\Undo");
+        string pathWrite3 = IsIOUtils.CombinePaths(pathWrite2, "AnalyticsXmlUndo") + extension;
+        MainLayout.SaveLayoutToXml(pathWrite3);
+        string pathWrite4 = IsIOUtils.CombinePaths(pathWrite2, "AnalyticsGridUndo") + extension;
+        PageGrid.SaveLayoutToXml(pathWrite4, DevExpress.Utils.OptionsLayoutBase.FullLayout);
+        string pathWrite5 = IsIOUtils.CombinePaths(pathWrite2, "AnalyticsSrvSolGridUndo") + extension;
+        DetailGrid.SaveLayoutToXml(pathWrite5, DevExpress.Utils.OptionsLayoutBase.FullLayout);
+        TelroNex.m_appContext.LastTabPageUse = ResultTabs.SelectedTabPage.Name;
+        TelroNex.m_appContext.SaveSettings();
+    }
+
+    /// <summary>
+    /// A missing file keeps the default layout. A corrupt file is logged and ignored.
+    /// </summary>
+    private void LoadGridLayout()
+    {
+        try
+        {
+            string extension = ".xml";
+            string path = IsIOUtils.CombinePaths(IsIOUtils.CombinePaths(TelroNex.UserDir, "QuickLicenseMgr\\Undo"), "AnalyticsGridUndo") + extension;
+            if (File.Exists(path))
+            {
+                PageGrid.RestoreLayoutFromXml(path);
+            }
+        }
+        catch (Exception ex)
+        {
+            TelroNex.m_evtLog.LogWarning(ex, ResourceAnalytics.ERR_LOAD_GUI_LAYOUT_FAIL, 100, ex.ToString());
+        }
+    }
+
+    private void OnUsageLinkClick(object sender, OpenLinkEventArgs e)
+    {
+        MakeChartUndoable(UsageChart);
+        e.Handled = true;
+    }
+
+    private void OnUsageLinkOpen(object sender, OpenLinkEventArgs e)
+    {
+        SaveCurrentChartLayoutAsXml(this, UsageChart, "AnalyticsXml.txt");
+        UpdateUndoRedoState();
+        e.Handled = true;
+    }
+
+    private void OnTrendLinkClick(object sender, OpenLinkEventArgs e)
+    {
+        MakeChartUndoable(aaly);
+        e.Handled = true;
+    }
+
+    private void OnTrendLinkOpen(object sender, OpenLinkEventArgs e)
+    {
+        SaveCurrentChartLayoutAsXml(this, aaly, "AnalyticsXml.txt");
+        UpdateUndoRedoState();
+        e.Handled = true;
+    }
+
+    private void OnBreakdownLinkClick(object sender, OpenLinkEventArgs e)
+    {
+        MakeChartUndoable(BreakdownChart);
+        e.Handled = true;
+    }
+
+    /// <summary>
+    /// Zooms by a step of 2. Zooming out uses -2 with the matching zoom kind.
+    /// </summary>
+    private void OnBreakdownZoomIn(object sender, OpenLinkEventArgs e)
+    {
+        PanChart(GetChartDiagram(BreakdownChart), 2, DevExpress.Charts.Native.ZoomingKind.ZoomIn, BreakdownChart);
+        e.Handled = true;
+    }
+
+    private void OnBreakdownZoomOut(object sender, OpenLinkEventArgs e)
+    {
+        PanChart(GetChartDiagram(BreakdownChart), -2, DevExpress.Charts.Native.ZoomingKind.ZoomOut, BreakdownChart);
+        e.Handled = true;
+    }
+
+    private void OnBreakdownLinkOpen(object sender, OpenLinkEventArgs e)
+    {
+        SaveCurrentChartLayoutAsXml(this, BreakdownChart, "AnalyticsXml.txt");
+        LoadDashboard(this, ReportDataSet);
+        e.Handled = true;
+    }
+
+    private void ConfigureLink(HyperLinkEdit oEdit)
+    {
+        if (oEdit != null)
+        {
+            oEdit.ForeColor = Color.FromArgb(0, 151, 251);
+            oEdit.Properties.Appearance.Options.UseForeColor = true;
+            oEdit.Cursor = Cursors.Hand;
+        }
+    }
+
+    private void ResetLink(HyperLinkEdit oEdit)
+    {
+        if (oEdit != null)
+        {
+            oEdit.ForeColor = SystemColors.ControlText;
+            oEdit.Properties.Appearance.Options.UseForeColor = false;
+        }
+    }
+
+    /// <summary>
+    /// Does nothing until the form has a handle. Any error is logged and not shown, and the wait
+    /// form is always closed.
+    /// </summary>
+    public void ReloadData()
+    {
+        if (!IsHandleCreated)
+        {
+            return;
+        }
+        // Places the wait form near the centre of this form. The 123 and 36 offsets move its
+        // top-left corner up and to the left.
+        Point location = new Point(IsThreadHelperClass.SafeGetLocationX(this) + IsThreadHelperClass.SafeGetWidth(this) / 2 - 123, IsThreadHelperClass.SafeGetLocationY(this) + IsThreadHelperClass.SafeGetHeight(this) / 2 - 36);
+        Point start = IsControlHelper.LocateControl(this, location);
+        using (SplashScreenManager splashScreenManager = SplashScreenUtils.ShowWaitForm(this, typeof(WaitForm1), bForeground: true, bDoLocateForm: true, SplashFormStartPosition.Manual, start))
+        {
+            try
+            {
+                SplashScreenUtils.SafeSetWaitFormCaption(splashScreenManager);
+                // Order matters: the charts and grids are filled from the same DataSet, and grid
+                // layouts are restored only after LoadGrids has set the columns.
+                BeginReload();
+                UpdateUndoRedoState();
+                DataSet data = GetData();
+                LoadDashboard(this, data);
+                RefreshCharts();
+                LoadGrids(data);
+                RestoreGridLayouts();
+                RefreshTitles();
+                EndReload();
+            }
+            catch (Exception ex)
+            {
+                TelroNex.m_evtLog.LogWarning(ex, ResourceAnalytics.ERR_LOAD_ANALYTICS_FROM_CACHE, 45, ex.ToString());
+            }
+            finally
+            {
+                SplashScreenUtils.CloseWaitForm(splashScreenManager);
+                // Cleared even when loading fails, so a failed reload still counts as done.
+                hasUpdated = false;
+            }
+        }
+    }
+
+    private QlmLicense CreateLicense()
+    {
+        QlmLicense qlmLicense = new QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
+        qlmLicense.ActivationServer = QCxProfile(ServiceProfile);
+        qlmLicense.LicAdminEmailAddress = QUtProfile(ServiceProfile);
+        qlmLicense.LicAdminPassword = QPwProfile(ServiceProfile);
+        return qlmLicense;
+    }
+
+    /// <summary>
+    /// Builds filter text from the checked items. Each item's Value must be a QlmProduct, or the
+    /// cast throws. Returns empty when every item is checked, since that means no restriction.
+    /// </summary>
+    private string BuildProductFilterText(CheckedComboBoxEdit oCcbo)
+    {
+        // Stays true only while no item has been seen unchecked. Any unchecked item clears it in
+        // the second pass, so the text is kept.
+        bool flag = true;
+        string text = string.Empty;
+        // Names that have at least one unchecked item. For such a product only some editions are
+        // chosen, so each checked edition is written out on its own.
+        Hashtable hashtable = new Hashtable();
+        IEnumerator enumerator = oCcbo.Properties.Items.GetEnumerator();
+        try
+        {
+            while (enumerator.MoveNext())
+            {
+                CheckedListBoxItem checkedListBoxItem = (CheckedListBoxItem)enumerator.Current;
+                var val = (QlmProduct)checkedListBoxItem.Value;
+                if (checkedListBoxItem.CheckState != CheckState.Checked)
+                {
+                    if (!hashtable.ContainsKey(val.name))
+                    {
+                        hashtable.Add(val.name, val);
+                    }
+                }
+            }
+        }
+        finally
+        {
+            if (enumerator is IDisposable disposable)
+            {
+                disposable.Dispose();
+            }
+        }
+        // Names already written as a whole product, so later checked items of the same name add
+        // nothing more.
+        Hashtable hashtable2 = new Hashtable();
+        enumerator = oCcbo.Properties.Items.GetEnumerator();
+        try
+        {
+            while (enumerator.MoveNext())
+            {
+                CheckedListBoxItem checkedListBoxItem2 = (CheckedListBoxItem)enumerator.Current;
+                if (checkedListBoxItem2.CheckState == CheckState.Checked)
+                {
+                    var val2 = (QlmProduct)checkedListBoxItem2.Value;
+                    if (hashtable2.ContainsKey(val2.name))
+                    {
+                        continue;
+                    }
+                    if (!string.IsNullOrEmpty(text))
+                    {
+                        text += ResourceAnalytics.FILTER_SEPARATOR;
+                    }
+                    // Partly checked product: one clause per checked item, with name, edition and
+                    // major version. For example, if only one of two editions of a product is
+                    // checked, only that edition is named.
+                    if (hashtable.ContainsKey(val2.name))
+                    {
+                        text += string.Format(ResourceAnalytics.EDITION_MOST_PRODUCT, val2.name, val2.edition, val2.majorVer);
+                    }
+                    else
+                    {
+                        text += string.Format(ResourceAnalytics.EDITION_MOST_EDITION, val2.name);
+                        hashtable2.Add(val2.name, val2);
+                    }
+                    continue;
+                }
+                flag = false;
+            }
+        }
+        finally
+        {
+            if (enumerator is IDisposable disposable2)
+            {
+                disposable2.Dispose();
+            }
+        }
+        // With all items checked, or with no items at all, the text is thrown away and the result
+        // is empty.
+        if (flag)
+        {
+            text = string.Empty;
+        }
+        return text;
+    }
+
+    /// <summary>
+    /// Joins the minor-version clause with the server solution clause. The format used depends on
+    /// whether a version clause already exists.
+    /// </summary>
+    private string BuildVersionFilterText()
+    {
+        string text = MinorVersionsToWhereClause(this, TitleSource, ResourceAnalytics.ALL_MINOR_VERSIONS, bMultipleSelect: false, bSolution: false);
+        string text2 = GetSrvSolutionsFromUi(this, aart);
+        if (!string.IsNullOrEmpty(text2))
+        {
+            text += ((!string.IsNullOrEmpty(text)) ? string.Format(ResourceAnalytics.BOTH_MINOR_VERSIONS_WITH_SERVE_SOLUTIONS, text2) : string.Format(ResourceAnalytics.ONLY_SERVE_SOLUTIONS, text2));
+        }
+        return text;
+    }
+
+    /// <summary>
+    /// Despite its name this removes the handlers. Call it before changing the filter controls from
+    /// code, so the changes don't start handlers, then call UnsubscribeFilters to attach them
+    /// again.
+    /// </summary>
+    private void SubscribeFilters()
+    {
+        aart.EditValueChanged -= ExportFieldsClick;
+        VersionCombo.SelectedIndexChanged -= ApplyVersionSelection;
+    }
+
+    /// <summary>
+    /// Despite its name this attaches the handlers again. Pair each call with one call to
+    /// SubscribeFilters, or the handlers are attached twice and run twice.
+    /// </summary>
+    private void UnsubscribeFilters()
+    {
+        VersionCombo.SelectedIndexChanged += ApplyVersionSelection;
+        aart.EditValueChanged += ExportFieldsClick;
+    }
+}

@@ -1,0 +1,325 @@
+using System;
+using System.Collections;
+using System.Data;
+using DevExpress.XtraCharts;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+
+namespace DrameTix
+{
+    public partial class AnalyticsFrm : XtraForm
+    {
+        /// <summary>
+        /// Reads the product's settings table from the licence service and copies three named
+        /// values into form fields. Every failure is logged and swallowed, so the fields keep their
+        /// previous values when the read or parse fails.
+        /// </summary>
+        private void LoadTrialData()
+        {
+            string valuesProduct;
+            string productsTable = string.Empty;
+            string productCode;
+            QlmLicenseLib.ILicenseInfo OutLicense;
+            string licenseFullFilename = string.Empty;
+            string licenseMessage;
+            productCode = StringTable.GetString2(95616);
+            QlmLicenseLib.QlmLicense Qlm = LicenseLookup.ayri(this);
+            try
+            {
+                // Fills productsTable and licenseFullFilename through ref; both start empty, so a
+                // failed lookup leaves empty strings for the later steps.
+                SingletonHolder220.azri(Qlm, string.Empty, productCode, ref productsTable, ref licenseFullFilename);
+                OutLicense = LicenseInfoFactory.ayik();
+                licenseMessage = string.Empty;
+                // The settings rows are only read when the licence file loads; otherwise the
+                // method ends without touching any field.
+                if (LicenseReader.aylq(Qlm, licenseFullFilename, ref OutLicense, ref licenseMessage))
+                {
+                    DataSet ProductsDs = SingletonHolder221.azrk(productsTable);
+                    // Requires a dataset with at least one row in its first table; an empty table
+                    // skips the loop entirely.
+                    if (ProductsDs != null && ActivationCountReader.ayyi(ArrayAccessor.ayyk(DataRowSelector.ayts(DataSetAccess.aytq(ProductsDs), 0))) > 0)
+                    {
+                        var productRows = ArrayAccessor.ayyk(DataRowSelector.ayts(DataSetAccess.aytq(ProductsDs), 0));
+                        if (productRows != null)
+                        {
+                            IEnumerator enumerator = SingletonHolder150.azly(productRows);
+                            try {
+                            while (EnumeratorMoveNext2.axxm(enumerator))
+                            {
+                                var row = (DataRow)SingletonHolder032.azcw(enumerator);
+                                valuesProduct = ValueConverter.ToStringValue(SingletonHolder151.azma(row, StringTable.GetString2(167565)));
+                                // Each row is matched on its key column. Rows with any other key
+                                // are ignored, and if a key appears twice the later row wins.
+                                if (StringMatcher.axzw(valuesProduct, StringTable.GetString2(167461)))
+                                {
+                                    // The three branches read the same value column and differ
+                                    // only in which field receives it.
+                                    editionTitle = ValueConverter.ToStringValue(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
+                                }
+                                else if (StringMatcher.axzw(valuesProduct, StringTable.GetString2(167914)))
+                                {
+                                    endDateText = ValueConverter.ToStringValue(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
+                                }
+                                else if (StringMatcher.axzw(valuesProduct, StringTable.GetString2(167901)))
+                                {
+                                    aals = ValueConverter.ToStringValue(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
+                                }
+                            }
+                            }
+                            finally {
+                                // Mirrors what foreach does: the enumerator is disposed only if it
+                                // implements IDisposable, and this runs even when a row cast or
+                                // read throws.
+                                System.IDisposable d = enumerator as System.IDisposable;
+                                if (d != null) {
+                                    StreamCloser.DisposeResource(d);
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(167872), 90, StringTable.GetString2(167860));
+            }
+        }
+        //
+        private void ConvertDateEditValue(object sender, ConvertEditValueEventArgs a)
+        {
+            try
+            {
+                // The cast throws when the edit value is not a DateTime, for example when it is
+                // null; the exception is logged and the value stays unconverted.
+                DateTime dateTimeFormat = (DateTime)SingletonHolder222.azrm(a);
+                SingletonHolder223.azro(a, SingletonHolder186.azos(ref dateTimeFormat));
+            }
+            catch (Exception ex)
+            {
+                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(167116), 120, StringTable.GetString2(167040));
+            }
+        }
+        //
+        private void OnFormShown(object sender, EventArgs e)
+        {
+            FormRefresher.aypm(this);
+        }
+
+        private void OnFormActivated(object sender, EventArgs e)
+        {
+            SingletonHolder224.azrq(this);
+        }
+
+        /// <summary>
+        /// Finds the entry in ProductList whose name matches the combo text. If none matches,
+        /// SelectedProduct keeps its previous value.
+        /// </summary>
+        private void ApplyProductSelection()
+        {
+            try
+            {
+                string selectedCompany = ValueConverter.ToStringValue(SingletonHolder203.azqa(periodCombo));
+                var enumerator = SingletonHolder204.azqc(ProductList);
+                try
+                {
+                    while (SingletonHolder206.azqg(ref enumerator))
+                    {
+                        var company = SingletonHolder205.azqe(ref enumerator);
+                        if (StringMatcher.axzw(company.name, selectedCompany))
+                        {
+                            SelectedProduct = company;
+                            // Stops at the first match, so duplicate names resolve to the earliest
+                            // entry in the list.
+                            break;
+                        }
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+                // A Custom entry must pass the check on this form before the refresh runs; if the
+                // check fails, nothing is refreshed.
+                if (SelectedProduct.SearchKind == SearchItem.SearchKindType.Custom && !SingletonHolder207.azqi(this))
+                {
+                    return;
+                }
+
+                FormRefresher.aypm(this);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        /// <summary>
+        /// Does the same lookup as ApplyProductSelection but stores the match in TitleSource and
+        /// uses a different refresh routine.
+        /// </summary>
+        private void ApplyVersionSelection(object sender, EventArgs e)
+        {
+            try
+            {
+                string selectedCompany = ValueConverter.ToStringValue(SingletonHolder203.azqa(VersionCombo));
+                var enumerator = SingletonHolder204.azqc(ProductList);
+                try
+                {
+                    while (SingletonHolder206.azqg(ref enumerator))
+                    {
+                        var company = SingletonHolder205.azqe(ref enumerator);
+                        if (StringMatcher.axzw(company.name, selectedCompany))
+                        {
+                            TitleSource = company;
+                            break;
+                        }
+                    }
+                }
+                finally
+                {
+                    enumerator.Dispose();
+                }
+                if (TitleSource.SearchKind == SearchItem.SearchKindType.Custom && !SingletonHolder207.azqi(this))
+                {
+                    return;
+                }
+
+                SingletonHolder069.azfs(this);
+            }
+            catch (Exception)
+            {
+            }
+        }
+
+        private void OnIdleEvent(object sender, EventArgs e)
+        {
+        }
+
+        private void DrawChartPointOne(object sender, CustomDrawSeriesPointEventArgs a)
+        {
+            SingletonHolder225.azrs(this, sender, a);
+        }
+
+        private void DrawChartPointTwo(object sender, CustomDrawSeriesPointEventArgs a)
+        {
+            SingletonHolder225.azrs(this, sender, a);
+        }
+
+        private void DrawChartPointThree(object sender, CustomDrawSeriesPointEventArgs a)
+        {
+            SingletonHolder225.azrs(this, sender, a);
+        }
+
+        /// <summary>
+        /// Saves the checked field list as a string before refreshing, so the refresh sees the new
+        /// selection.
+        /// </summary>
+        private void ExportFieldsClick(object sender, EventArgs e)
+        {
+            SingletonHolder193.azpg(global::AppContext.ayos(), ValueConverter.ToStringValue(CheckedItemsReader.aysy(aart)));
+            SingletonHolder069.azfs(this);
+        }
+
+        private void OnTabPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs a)
+        {
+            // A grid with no data source is loaded from scratch; otherwise only the existing data
+            // is updated.
+            if (SingletonHolder226.azru(analyticsTabs) == filterTabTwo)
+            {
+                if (SingletonHolder227.azrw(PageGrid) == null)
+                {
+                    FormRefresher.aypm(this);
+                    return;
+                }
+                SingletonHolder070.azfu(this);
+            }
+            else if (SingletonHolder226.azru(analyticsTabs) == aarn)
+            {
+                if (SingletonHolder227.azrw(DetailGrid) == null)
+                {
+                    SingletonHolder069.azfs(this);
+                    return;
+                }
+                SingletonHolder118.azjm(this);
+            }
+            else
+            {
+                // Leaving both analytics tabs clears this field.
+                aala = string.Empty;
+            }
+        }
+
+        private void OnRefreshClick2(object sender, EventArgs e)
+        {
+            SingletonHolder099.azia(this);
+        }
+
+        private void LoadDetailsByPeriod()
+        {
+            int inst;
+            // -1 means no period is selected; the full trials table is shown in that case.
+            inst = SingletonHolder228.azry(periodRadioGroup);
+            if (inst != -1)
+            {
+                string selectedVersionStr = ValueConverter.ToStringValue(SingletonHolder232.azsg(SingletonHolder231.azse(SingletonHolder230.azsc(SingletonHolder229.azsa(periodRadioGroup)), inst)));
+                // Each recognised period binds its own filtered view. An unrecognised value falls
+                // back to the full first table of dsTrials, just like no selection.
+                if (StringMatcher.axzw(selectedVersionStr, StringTable.GetString2(167021)))
+                {
+                    GridDataBinder.axxq(detailGrid, SingletonHolder233.azsi(trialAnalytics));
+                    return;
+                }
+
+                if (StringMatcher.axzw(selectedVersionStr, StringTable.GetString2(166988)))
+                {
+                    GridDataBinder.axxq(detailGrid, SingletonHolder234.azsk(trialAnalytics));
+                    return;
+                }
+
+                if (StringMatcher.axzw(selectedVersionStr, StringTable.GetString2(166965)))
+                {
+                    GridDataBinder.axxq(detailGrid, SingletonHolder235.azsm(trialAnalytics));
+                    return;
+                }
+                GridDataBinder.axxq(detailGrid, DataRowSelector.ayts(DataSetAccess.aytq(trialAnalytics.dsTrials), 0));
+                return;
+            }
+
+            GridDataBinder.axxq(detailGrid, DataRowSelector.ayts(DataSetAccess.aytq(trialAnalytics.dsTrials), 0));
+        }
+
+        private void OnProductDropDown(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // Remembers the combo's state when the list opens so the close-up handler can compare
+            // against it.
+            selectedIndex = SingletonHolder236.azso(periodCombo);
+        }
+
+        private void OnProductCloseUp(object sender, CloseUpEventArgs a)
+        {
+            // Closing without accepting a value leaves everything unchanged.
+            if (!SingletonHolder237.azsq(a))
+            {
+                return;
+            }
+
+            // Handles only the case where the accepted value equals the combo's current value.
+            // This path may not raise a value-changed event, so the handler refreshes explicitly
+            // here.
+            if (SingletonHolder238.azss(periodCombo) == SingletonHolder239.azsu(a))
+            {
+                SingletonHolder224.azrq(this);
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && components != null)
+            {
+                StreamCloser.DisposeResource(components);
+            }
+
+            base.Dispose(disposing);
+        }
+    }
+}

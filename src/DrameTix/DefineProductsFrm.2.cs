@@ -1,0 +1,343 @@
+using System;
+using System.Threading;
+
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors;
+using QlmWeb;
+using PelreBex;
+using QlmServerUtils;
+
+namespace DrameTix
+{
+    public partial class DefineProductsFrm : QlmForm
+    {
+        void LoadProduct(QlmProduct aProduct)
+        {
+            try
+            {
+                bool vendorDefaulted = false;
+                // A null product skips field loading, but the editable, redraw and button-state
+                // updates below still run.
+                if (aProduct != null)
+                {
+                    // Stays true only for the duration of the load; the finally block resets it
+                    // even if loading throws.
+                    downloadChecked = true;
+
+                    ClearForm();
+                    SetLoadingMode(true);
+                    allowEdit = false;
+                    abme = aProduct;
+                    buildNumberEdit.Text = aProduct.ProductID.ToString();
+                    nameEdit.Text = aProduct.Name;
+                    abri.Text = aProduct.MajorVersion.ToString();
+                    abrh.Text = aProduct.MinorVersion.ToString();
+                    currencyEdit.Text = aProduct.Currency;
+                    priceEdit.Text = aProduct.Price;
+
+                    descriptionMemo.Text = aProduct.Description;
+                    LoadFeatures(aProduct);
+
+                    codeEdit.Text = aProduct.WebServiceUrl;
+                    abnk.Text = aProduct.WebServiceKey;
+                    abss.Text = aProduct.ProductGuid;
+                    DateTime expiryDate = aProduct.ExpiryDate;
+                    expiryDateEdit.Text = expiryDate.ToString(StringTable.GetString2(35269));
+                    aboh.Text = aProduct.LicenseServerUrl;
+                    aboi.Text = aProduct.WebServiceName;
+                    abpd.Text = aProduct.CryptoProfile;
+                    abpe.Text = aProduct.ProfileName;
+
+                    // Detach these handlers while absm is set from code, so loading a product does
+                    // not fire the change handlers; they are reattached right after.
+                    absm.EditValueChanging -= OnProductChanging;
+                    featureGridView.CellValueChanged -= OnGridCellValueChanged;
+                    int keyLength = aProduct.CryptoProfile.Length;
+                    absm.Text = keyLength.ToString();
+                    absm.EditValueChanging += OnProductChanging;
+                    featureGridView.CellValueChanged += OnGridCellValueChanged;
+
+                    productCodeEdit.Text = aProduct.ProductCode;
+                    aboo.Text = aProduct.Notes;
+
+                    QlmVendor vendor = FindVendor(aProduct.VendorName);
+                    if (vendor != null)
+                    {
+                        vendorComboBox.SelectedItem = vendor;
+                    }
+                    else
+                    {
+                        // The vendor is not in the list, so fall back to the default vendor. The
+                        // product's VendorName is overwritten with that name, and the fallback is
+                        // recorded.
+                        QlmVendor defaultVendor = FindVendor(StringTable.GetString2(33312));
+                        if (defaultVendor != null)
+                        {
+                            vendorComboBox.SelectedItem = defaultVendor;
+                            aProduct.VendorName = StringTable.GetString2(33312);
+                            vendorDefaulted = true;
+                        }
+                    }
+
+                    try
+                    {
+                        // DateTime.MinValue is treated as "no release date": the picker keeps its
+                        // cleared value and the case is only logged.
+                        if (aProduct.ReleaseDate != DateTime.MinValue)
+                        {
+                            releaseDateEdit.DateTime = aProduct.ReleaseDate;
+                        }
+                        else
+                        {
+                            TelroNex.m_evtLog.WriteEntry(string.Format(StringTable.GetString2(33311), aProduct.ReleaseDate.ToUniversalTime()), 45, StringTable.GetString2(40443));
+                        }
+                    }
+                    catch (Exception ex)
+                    {
+                        TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(33311), aProduct.ReleaseDate.ToUniversalTime()), 50, StringTable.GetString2(40443));
+                    }
+
+                    LoadLicenseOptions(aProduct);
+
+                    RefreshGrids();
+                    absf.Checked = aProduct.IsEnabled;
+                    absi.Checked = aProduct.IsTrial;
+                    abti.DataSource = aProduct.Features;
+                    abtu.DataSource = aProduct.Versions;
+
+                    Thread.Sleep(50);
+                }
+                // Clear ablz before SetFormEditable, so an empty product list locks the fields.
+                ablz = false;
+                SetFormEditable(vendorDefaulted);
+                Invalidate(true);
+
+                // Allow exactly one product per ID. For example, two list entries with ID 5 give a
+                // count of 2, which is more than 1, so abne is disabled and codeEdit becomes
+                // read-only.
+                UpdateButtonStates(1);
+            }
+            finally
+            {
+                downloadChecked = false;
+            }
+        }
+
+        private void UpdateButtonStates(int numberOfVersionsAllowed)
+        {
+            bool isServerMode = AppContext.Current.IsServerMode;
+            // An empty ID means a new product, so nothing can be duplicated and everything stays
+            // editable.
+            if (!string.IsNullOrEmpty(buildNumberEdit.Text))
+            {
+                // The ID text must parse as an int; any other non-empty text makes int.Parse throw
+                // here.
+                int productID = int.Parse(buildNumberEdit.Text);
+                bool tooManyVersions = CountProductsById(productID) > numberOfVersionsAllowed;
+                // abne is left untouched while abmi is set.
+                if (!abmi)
+                {
+                    abne.Enabled = !tooManyVersions;
+                }
+                aboe.Enabled = true;
+                abph.Enabled = true;
+                // In server mode the code field stays read-only even when the ID is unique.
+                codeEdit.Properties.ReadOnly = tooManyVersions || isServerMode;
+            }
+            else
+            {
+                if (!abmi)
+                {
+                    abne.Enabled = true;
+                }
+                aboe.Enabled = true;
+                abph.Enabled = true;
+                codeEdit.Properties.ReadOnly = false;
+            }
+
+            // These four fields are editable only in server mode.
+            aboh.Properties.ReadOnly = !AppContext.Current.IsServerMode;
+            aboi.Properties.ReadOnly = !AppContext.Current.IsServerMode;
+            abpe.Properties.ReadOnly = !AppContext.Current.IsServerMode;
+            abpd.Properties.ReadOnly = !AppContext.Current.IsServerMode;
+
+            if (!aboh.Properties.ReadOnly)
+            {
+                // Removing before adding keeps exactly one subscription, however often this method
+                // runs.
+                aboh.EditValueChanged -= OnFieldChanged;
+                aboh.EditValueChanged += OnFieldChanged;
+            }
+            if (!aboi.Properties.ReadOnly)
+            {
+                aboi.EditValueChanged -= OnFieldChanged;
+                aboi.EditValueChanged += OnFieldChanged;
+            }
+            if (!abpd.Properties.ReadOnly)
+            {
+                abpd.EditValueChanged -= OnFieldChanged;
+                abpd.EditValueChanged += OnFieldChanged;
+            }
+            if (!abpe.Properties.ReadOnly)
+            {
+                abpe.EditValueChanged -= OnFieldChanged;
+                abpe.EditValueChanged += OnFieldChanged;
+            }
+        }
+
+        private void OnRefreshClick(object sender, EventArgs e)
+        {
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnFieldChanged(object sender, EventArgs e)
+        {
+            UpdateStatus();
+        }
+
+        /// <summary>
+        /// bSave is received from LoadProduct as the vendor-defaulted flag.
+        /// </summary>
+        private void SetFormEditable(bool bSave)
+        {
+            try
+            {
+                // Fields are locked only when the product list is empty and ablz is false. Any
+                // product in the list, or ablz set, enables them all.
+                if (abog.Properties.Items.Count == 0 && !ablz)
+                {
+                    nameEdit.Enabled = false;
+                    buildNumberEdit.Enabled = false;
+                    abnk.Enabled = false;
+                    abri.Enabled = false;
+                    abrh.Enabled = false;
+                    currencyEdit.Enabled = false;
+                    priceEdit.Enabled = false;
+                    descriptionMemo.Enabled = false;
+                    aboo.Enabled = false;
+                    releaseDateEdit.Enabled = false;
+                    codeEdit.Enabled = false;
+                    absf.Enabled = false;
+                    absi.Enabled = false;
+                }
+                else
+                {
+                    nameEdit.Enabled = true;
+                    buildNumberEdit.Enabled = true;
+                    abnk.Enabled = true;
+                    abri.Enabled = true;
+                    abrh.Enabled = true;
+                    currencyEdit.Enabled = true;
+                    priceEdit.Enabled = true;
+                    descriptionMemo.Enabled = true;
+                    releaseDateEdit.Enabled = true;
+                    codeEdit.Enabled = true;
+                    aboo.Enabled = true;
+                    absf.Enabled = true;
+                    absi.Enabled = true;
+                }
+            }
+            catch (Exception ex)
+            {
+                TelroNex.m_evtLog.WriteException(ex, 70, StringTable.GetString2(37433));
+            }
+        }
+
+        /// <summary>
+        /// Counts the products in abog whose ProductID matches. Every item must be a QlmProduct, or
+        /// the cast throws.
+        /// </summary>
+        private int CountProductsById(int productID)
+        {
+            int count = 0;
+            try
+            {
+                // An empty list gives 0.
+                for (int i = 0; i < abog.Properties.Items.Count; ++i)
+                {
+                    if (((QlmProduct)abog.Properties.Items[i]).ProductID == productID)
+                    {
+                        count++;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                TelroNex.m_evtLog.WriteException(ex, 55, StringTable.GetString2(37816));
+            }
+            return count;
+        }
+
+        private void OnNameEditValidated(object sender, EventArgs e)
+        {
+            nameEdit.Text.Contains(StringTable.GetString2(43447));
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnApplyClick(object sender, EventArgs e)
+        {
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnOkClick(object sender, EventArgs e)
+        {
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnMaxUsersValidated(object sender, EventArgs e)
+        {
+            currencyEdit.Text.Contains(StringTable.GetString2(48362));
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnPriceValidated(object sender, EventArgs e)
+        {
+            priceEdit.Text.Contains(StringTable.GetString2(48613));
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnDescriptionValidated(object sender, EventArgs e)
+        {
+            descriptionMemo.Text.Contains(StringTable.GetString2(48434));
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnCloseClick(object sender, EventArgs e)
+        {
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnCodeValidated(object sender, EventArgs e)
+        {
+            codeEdit.Text.Contains(StringTable.GetString2(47808));
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnClearClick(object sender, EventArgs e)
+        {
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnDeleteClick(object sender, EventArgs e)
+        {
+            UpdateStatus();
+            Invalidate(true);
+        }
+
+        private void OnPrintClick(object sender, EventArgs e)
+        {
+            UpdateStatus();
+            Invalidate(true);
+        }
+    }
+}

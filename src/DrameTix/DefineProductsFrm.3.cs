@@ -1,0 +1,554 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using QlmLicenseLib;
+using QlmServerUtils;
+using QlmWeb;
+
+namespace DrameTix
+{
+    public partial class DefineProductsFrm : QlmForm
+    {
+        bool ValidateAndSave(bool bNew, out string message)
+        {
+            int nMajor = -1;
+            int nMinor = -1;
+            message = "";
+            bool bValid = true;
+
+            if (nameEdit.Text == "")
+            {
+                message = MiscFunc.CommonErrMsg(51);
+                nameEdit.Focus();
+                bValid = false;
+            }
+            else
+            {
+                if (abri.Text == "")
+                {
+                    message = MiscFunc.CommonErrMsg(54);
+                    abri.Focus();
+                    bValid = false;
+                }
+                else if (abrh.Text == "")
+                {
+                    message = MiscFunc.CommonErrMsg(55);
+                    abrh.Focus();
+                    bValid = false;
+                }
+            }
+
+            // Both numbers are parsed even when a field was found empty, so a later parse failure
+            // replaces the message and focus set above; the major-version failure runs last and
+            // wins.
+            try
+            {
+                nMinor = Convert.ToInt32(abrh.Text);
+            }
+            catch
+            {
+                message = MiscFunc.CommonErrMsg(55);
+                abrh.Focus();
+                bValid = false;
+            }
+
+            try
+            {
+                nMajor = Convert.ToInt32(abri.Text);
+            }
+            catch
+            {
+                message = MiscFunc.CommonErrMsg(54);
+                abri.Focus();
+                bValid = false;
+            }
+
+            if (bValid)
+            {
+                if (bNew == false)
+                {
+                    if (abme != null)
+                    {
+                        // Only an edit of an existing product that changes major or minor version
+                        // asks for confirmation; new products and unchanged versions skip the
+                        // question.
+                        if (abme.MajorVersion != nMajor || abme.MinorVersion != nMinor)
+                        {
+                            string message0 = string.Format(ResStrings.StrResources.IDS_ADAPT_THEIR_LICENSES_TOO, Convert.ToString(abme));
+                            message0 = message0.Replace("&", "&&");
+                            if (PelreBex.TelroNex.MessageBoxEx(this, message0, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo,
+                                MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                            {
+                                // Answering No puts the stored version numbers back into the
+                                // fields and returns false with an empty message, so the caller
+                                // shows nothing further.
+                                abri.Text = abme.MajorVersion.ToString();
+                                abrh.Text = abme.MinorVersion.ToString();
+                                return false;
+                            }
+                        }
+                    }
+                }
+            }
+
+            if (bValid)
+            {
+                QlmProduct productByName;
+
+                // Looks up by product ID and version first and falls back to name and version, so
+                // either match counts as a duplicate.
+                productByName = QlmApp.productMgr.GetProductByID(Convert.ToInt32(buildNumberEdit.Text), Convert.ToInt32(abri.Text), Convert.ToInt32(abrh.Text));
+                if (productByName == null)
+                {
+                    productByName = QlmApp.productMgr.GetProductByName(nameEdit.Text, Convert.ToInt32(abri.Text), Convert.ToInt32(abrh.Text));
+                }
+
+                // Reference comparison, so the product being edited never counts as a duplicate of
+                // itself; only a different catalogue entry with the same ID or name and version
+                // fails.
+                if (productByName != null && productByName != abme)
+                {
+                    message = ResStrings.StrResources.IDS_THIS_PROD_EXISTS;
+                    bValid = false;
+                }
+            }
+
+            return bValid;
+        }
+
+        QlmProduct GetSelectedProduct()
+        {
+            QlmProduct product = null;
+
+            try
+            {
+                // A selected item that is not a QlmProduct makes the cast throw; the exception is
+                // swallowed and the product is then found by the item's display text.
+                product = (QlmProduct)abog.SelectedItem;
+            }
+            catch
+            {
+            }
+
+            if (product == null)
+            {
+                string productNameToClone = Convert.ToString(abog.SelectedItem);
+                product = QlmApp.productMgr.GetProductByName(productNameToClone);
+            }
+
+            return product;
+        }
+
+        QlmFeatureInfo GetSelectedFeature()
+        {
+            // Only the first selected row is used; null when the grid has no selection.
+            int[] rows = abnn.GetSelectedRows();
+            if (rows == null || rows.Length == 0)
+                return null;
+
+            return (QlmFeatureInfo)abnn.GetRow(rows[0]);
+        }
+
+        bool SaveProduct(out string message)
+        {
+            message = "";
+            bool bSaved = false;
+            bool bResult = false;
+
+            try
+            {
+                QlmProduct product = abme;
+                if (product != null)
+                {
+                    string name = nameEdit.Text;
+                    int nProductID = Convert.ToInt32(buildNumberEdit.Text);
+                    int nMajor = Convert.ToInt32(abri.Text);
+                    int nMinor = Convert.ToInt32(abrh.Text);
+                    bool bKeyChanged = false;
+
+                    if (String.Compare(product.Name, name, false) != 0 || product.ProductID != nProductID ||
+                        nMajor != product.MajorVersion || nMinor != product.MinorVersion)
+                    {
+                        // sortedProducts is keyed by product.ToString(), so the entry must be
+                        // removed under its old key before name, ID or version change; otherwise
+                        // the old key would stay behind pointing at the renamed product.
+                        QlmApp.productMgr.sortedProducts.Remove(product.ToString());
+                        bKeyChanged = true;
+                    }
+
+                    product.Name = nameEdit.Text;
+                    product.ProductID = Convert.ToInt32(buildNumberEdit.Text);
+                    product.MajorVersion = Convert.ToInt32(abri.Text);
+                    product.MinorVersion = Convert.ToInt32(abrh.Text);
+                    product.Code = codeEdit.Text;
+                    product.FullName = abnk.Text;
+                    product.CustomMessage = abss.Text;
+                    product.ReleaseDate = releaseDateEdit.DateTime;
+                    product.Currency = currencyEdit.Text;
+                    product.Price = priceEdit.Text;
+                    product.Description = descriptionMemo.Text;
+                    product.Email = aboh.Text;
+                    product.Phone = aboi.Text;
+                    product.Company = abpd.Text;
+                    product.LatestVersionURL = abpe.Text;
+                    product.Notes = aboo.Text;
+                    product.ExcludeFromWebReporting = absf.Checked;
+                    product.MarkedAsPaidProduct = absi.Checked;
+                    ApplyFeatures();
+
+                    // Default vendor code, kept when no vendor is selected or the selected item is
+                    // not a QlmVendor.
+                    string vendorCode = StringTable.GetString2(45145);
+                    try
+                    {
+                        QlmVendor vendor = (QlmVendor)vendorComboBox.SelectedItem;
+                        if (vendor != null)
+                        {
+                            vendorCode = vendor.VendorCode;
+                        }
+                    }
+                    catch
+                    {
+                    }
+                    product.VendorCode = vendorCode;
+
+                    product.ProductCode = productCodeEdit.Text;
+                    // The modification time is also written into expiryDateEdit so the form shows
+                    // the saved timestamp.
+                    product.LastModified = DateTime.Now;
+                    expiryDateEdit.Text = product.LastModified.ToString(StringTable.GetString2(45099));
+
+                    if (bKeyChanged)
+                    {
+                        // Re-adds under the key built from the new values; only done when the key
+                        // was removed above, so unchanged products keep their entry.
+                        QlmApp.productMgr.sortedProducts.Add(product.ToString(), product);
+                    }
+
+                    bSaved = true;
+                }
+                else
+                {
+                    // With no current product nothing is written, and the product selector is
+                    // reset to the current index.
+                    message = PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED;
+                    abog.SelectedIndex = GetCurrentProductIndex();
+                    bSaved = false;
+                }
+
+                bResult = bSaved;
+            }
+            catch (Exception ex)
+            {
+                PelreBex.TelroNex.m_evtLog.LogEvent(ex, 30,
+                    PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED);
+                message = PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED + "\n" + PelreBex.TelroNex.GetExceptionString(ex);
+                // On any failure the selector is reset to the current product index as well, after
+                // the exception is logged.
+                abog.SelectedIndex = GetCurrentProductIndex();
+                bSaved = false;
+                bResult = false;
+            }
+
+            return bResult;
+        }
+
+        /// <summary>
+        /// Caps the index at the last item and returns -1 for an empty list; a negative index is
+        /// returned unchanged.
+        /// </summary>
+        int ClampProductIndex(int index)
+        {
+            int nItemCount = abog.Properties.Items.Count;
+
+            if (nItemCount == 0)
+            {
+                return -1;
+            }
+            else
+                if (index > nItemCount - 1)
+                {
+                    return (nItemCount - 1);
+                }
+                else
+                {
+                    return index;
+                }
+        }
+
+        int GetFirstProductIndex()
+        {
+            if (abog.Properties.Items.Count > 0)
+            {
+                return 0;
+            }
+            else
+            {
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// Only searches when nothing is selected; an existing selection is returned as is. Items
+        /// are matched by reference, and -1 comes back when the product is absent or null.
+        /// </summary>
+        int FindProductIndex(QlmProduct product)
+        {
+            int nIndex = abog.SelectedIndex;
+            if (nIndex == -1)
+            {
+                if (product != null)
+                {
+                    int nResultIndex = 0;
+                    IEnumerator enumerator = abog.Properties.Items.GetEnumerator();
+                    try
+                    {
+                        while (enumerator.MoveNext())
+                        {
+                            if ((QlmProduct)enumerator.Current == product)
+                            {
+                                nIndex = nResultIndex;
+                                break;
+                            }
+
+                            nResultIndex++;
+                        }
+                    }
+                    finally
+                    {
+                        IDisposable disposableIter =
+                            enumerator as IDisposable;
+                        if (disposableIter != null)
+                        {
+                            disposableIter.Dispose();
+                        }
+                    }
+                }
+            }
+
+            return nIndex;
+        }
+
+        int GetLastProductIndex()
+        {
+            if (abog.Properties.Items.Count > 0)
+            {
+                return abog.Properties.Items.Count - 1;
+            }
+            else
+            {
+                return -1;
+            }
+        }
+
+        /// <summary>
+        /// Returns one more than the highest ProductID in the catalogue, e.g. IDs 3 and 7 give 8;
+        /// an empty catalogue, or only IDs of zero or below, gives 1.
+        /// </summary>
+        int GetNextProductId()
+        {
+            int nIndex = 0;
+            IEnumerator<QlmProduct> enumerator =
+                QlmApp.productMgr.sortedProducts.Values.GetEnumerator();
+            try
+            {
+                while (enumerator.MoveNext())
+                {
+                    QlmProduct product = enumerator.Current;
+                    if (product.ProductID > nIndex)
+                    {
+                        nIndex = product.ProductID;
+                    }
+                }
+            }
+            finally
+            {
+                IDisposable disposableIter =
+                    enumerator as IDisposable;
+                if (disposableIter != null)
+                {
+                    disposableIter.Dispose();
+                }
+            }
+
+            nIndex++;
+
+            return nIndex;
+        }
+
+        void SetNextId(int nNextID)
+        {
+            ablx = nNextID;
+        }
+
+        void OnHelpRequested(object sender, EventArgs e)
+        {
+            MiscFunc.InternetIconSiteHelp(GetHelpTopic().ToString());
+        }
+
+        private void OnFormClosing(object sender, CancelEventArgs e)
+        {
+            MiscFunc.GetDirtyFlag(this);
+        }
+
+        private void ConfirmAndSave()
+        {
+            if (MiscFunc.GetDirtyFlag(this))
+            {
+                string message = string.Format(StringTable.GetString2(52861), nameEdit.Text, abri.Text, abrh.Text);
+                DialogResult rc = PelreBex.TelroNex.MessageBoxEx(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo,
+                    MessageBoxIcon.Question);
+                if (rc == DialogResult.Yes)
+                {
+                    OnClickApply(abog, null);
+
+                    // If the form is still marked dirty after applying, the flag is cleared and
+                    // controls re-enabled so the question is not asked again.
+                    if (MiscFunc.GetDirtyFlag(this))
+                    {
+                        UpdateButtons();
+
+                        ablz = false;
+
+                        MiscFunc.SetDirtyFlag(this, false);
+
+                        MiscFunc.DisableControl(this, false);
+                    }
+                }
+                else
+                {
+                    // Declining discards the edits by clearing the dirty state and reloading the
+                    // current product's values.
+                    ablz = false;
+
+                    MiscFunc.SetDirtyFlag(this, false);
+
+                    MiscFunc.DisableControl(this, false);
+
+                    OnProductChanged(null, null);
+                }
+            }
+        }
+
+        void OnShown(object sender, EventArgs e)
+        {
+            SetupLayouts();
+        }
+
+        void ClearFields()
+        {
+            nameEdit.Text = "";
+            buildNumberEdit.Text = "";
+            abnk.Text = "";
+            abss.Text = "";
+            expiryDateEdit.Text = "";
+            abri.Text = "";
+            abrh.Text = "";
+            currencyEdit.Text = "";
+            priceEdit.Text = "";
+            descriptionMemo.Text = "";
+            PelreBex.IsCommon.BlankHtmlFrame(this, htmlLatestVersionNotes, "");
+            aboo.Text = "";
+            codeEdit.Text = "";
+            productCodeEdit.Text = "";
+            // The vendor box is reset to a fixed default text rather than emptied.
+            vendorComboBox.Text = StringTable.GetString2(53176);
+            featureGrid.DataSource = null;
+            releaseDateEdit.DateTime = DateTime.Today;
+            // Clearing the fields marks the form as not dirty, so the cleared values are not
+            // treated as unsaved edits.
+            MiscFunc.SetDirtyFlag(this, false);
+            MiscFunc.DisableControl(this, false);
+        }
+
+        void SetControlsEnabled(bool enable)
+        {
+            try
+            {
+                // The selected tab index is saved before toggling and restored afterwards so
+                // enabling or disabling pages leaves the same tab selected.
+                int nSelIndex = mainTabControl.SelectedTabPageIndex;
+                abna.Enabled = enable;
+                licenseTab.Enabled = enable;
+                abnc.Enabled = enable;
+                abnd.Enabled = enable;
+                abon.Enabled = enable;
+                absw.Enabled = enable;
+                mainTabControl.SelectedTabPageIndex = nSelIndex;
+            }
+            catch (Exception ex)
+            {
+                PelreBex.TelroNex.m_evtLog.LogEvent(ex, 80, StringTable.GetString2(50924));
+            }
+        }
+
+        void ResetLayout()
+        {
+        }
+
+        void LoadProducts(string productsFilename, string queriesFilename, string vendorID, string initiator)
+        {
+            int nSelIndex = 0;
+            try
+            {
+                // A BOOKMARKS initiator (case-insensitive) or an empty file name returns before
+                // any state is reset or settings are saved.
+                if (String.Compare(initiator, "BOOKMARKS", true) == 0 || string.IsNullOrEmpty(productsFilename))
+                {
+                    return;
+                }
+
+                MiscFunc.DisableControl(this, false);
+
+                nSelIndex = abog.SelectedIndex;
+                ablz = false;
+                MiscFunc.SetDirtyFlag(this, false);
+                ablx = 0;
+                SetNewMode(false);
+                abog.Focus();
+
+                if (abog.Properties.Items.Count > 0)
+                {
+                    if (nSelIndex == -1)
+                    {
+                        nSelIndex = GetCurrentProductIndex();
+                    }
+
+                    // A remembered index past the end of the list falls back to the first product.
+                    if (nSelIndex >= abog.Properties.Items.Count)
+                    {
+                        nSelIndex = 0;
+                    }
+
+                    abog.SelectedIndex = nSelIndex;
+                }
+
+                UpdateButtons();
+                // The products file is stored in settings only after the list has been reselected
+                // without an exception.
+                QlmApp.Settings.SetProductsFile(productsFilename);
+                QlmApp.Settings.Save();
+            }
+            catch (Exception ex)
+            {
+                PelreBex.TelroNex.m_evtLog.LogEvent(ex, string.Format(StringTable.GetString2(50440), productsFilename), 5,
+                    StringTable.GetString2(50120));
+            }
+        }
+
+        void RefreshPosition(object sender, EventArgs e)
+        {
+            // Shrinking and restoring the width by one pixel forces a resize pass without changing
+            // the final size.
+            Width = Width - 1;
+            Width = Width + 1;
+        }
+
+        void BindProductGrid(QlmProduct product)
+        {
+            featureGrid.DataSource = product.Features;
+        }
+    }
+}

@@ -1,0 +1,362 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using global::PelreBex;
+using global::QlmLicenseLib;
+using global::QlmServerUtils;
+using global::QlmWeb;
+using Microsoft.Web.WebView2.WinForms;
+namespace DrameTix
+{
+    public partial class DefineProductsFrm : QlmForm
+    {
+        /// <summary>
+        /// Binds the product's properties to the feature grid, then restores any saved per-user
+        /// layout and applies date formatting. Any exception is logged and swallowed, so the grid
+        /// may be left partly set up.
+        /// </summary>
+        private void LoadProductGrid(QlmProductProperties properties)
+        {
+            string layoutFile = default;
+            try
+            {
+                // The data is bound and the grid initialized before the saved layout is restored,
+                // so the restored XML is applied to columns that already exist.
+                GridDataBinder.Bind(abpp, GridSourceBuilder.Build(abme.Properties));
+                GridInitializer.Initialize(abpp);
+                layoutFile = PathCombiner.Combine(TelroNex.UserDir, StringTable.GetString2(57483));
+                // The layout is optional: with no saved file the grid keeps the columns produced
+                // by initialization.
+                if (FileChecker.Exists(layoutFile))
+                {
+                    featureGridView.RestoreLayoutFromXml(layoutFile);
+                }
+                // Date formatting runs after the layout restore, so a stored layout cannot
+                // override the display format of DateTime columns. abmg is set to typeof(DateTime)
+                // in OnFormLoad, which therefore must run before this method.
+                foreach (GridColumn column in ColumnOwnerHost.GetColumns(featureGridView))
+                {
+                    if (column.ColumnType == abmg)
+                    {
+                        column.DisplayFormat.FormatType = FormatType.DateTime;
+                        column.DisplayFormat.FormatString = StringTable.GetString2(57402);
+                    }
+                }
+                // This column is shown only when qlmEntEnabled is set, and the check runs after
+                // the restore so a saved layout cannot bring the column back.
+                FormatVisibleHost.SetVisible(GridColumnLocator.Find(ColumnOwnerHost.GetColumns(featureGridView), StringTable.GetString2(57404)), QlmApp.qlmEntEnabled);
+            }
+            catch (Exception ex)
+            {
+                EventLogWriter.Write(TelroNex.m_evtLog, ex, StringTable.GetString2(57396), 65, StringTable.GetString2(57775));
+            }
+        }
+
+        /// <summary>
+        /// Walks the focus from the first row to the last and then back to the row that was focused
+        /// before, and afterwards stamps the product properties with the current time.
+        /// </summary>
+        private void ApplyGridLayout()
+        {
+            int focusedRow = default;
+            LayoutHelper.Prepare();
+            focusedRow = featureGridView.FocusedRowHandle;
+            // If the grid has no rows, RowCount - 1 is -1, so the focus passes through a negative
+            // handle before the earlier handle is restored.
+            featureGridView.FocusedRowHandle = 0;
+            featureGridView.FocusedRowHandle = featureGridView.RowCount - 1;
+            featureGridView.FocusedRowHandle = focusedRow;
+            ProductPropertyHelper.Prepare(abme.Properties);
+            ProductPropertyHelper.Stamp(abme.Properties, Clock.Now());
+            ProductPropertyHelper.Finish(abme.Properties);
+        }
+
+        private void ShowValueLabelTip(object sender, EventArgs e)
+        {
+            TooltipHelper.ShowTip(abop, abmp);
+        }
+
+        private void ShowRangeLabelTip(object sender, EventArgs e)
+        {
+            TooltipHelper.ShowTip(propertyLabel1, abmp);
+        }
+
+        private void ShowUnitLabelTip(object sender, EventArgs e)
+        {
+            TooltipHelper.ShowTip(abpl, abmp);
+        }
+
+        private void ShowCategoryLabelTip(object sender, EventArgs e)
+        {
+            TooltipHelper.ShowTip(abob, abmp);
+        }
+
+        private void ShowTypeLabelTip(object sender, EventArgs e)
+        {
+            TooltipHelper.ShowTip(aboa, abmp);
+        }
+
+        private void ShowInfoLabelTip(object sender, EventArgs e)
+        {
+            TooltipHelper.ShowTip(infoLabel, abmp);
+        }
+
+        private void ShowNoteLabelTip(object sender, EventArgs e)
+        {
+            TooltipHelper.ShowTip(noteLabel, abmp);
+        }
+
+        private void ShowTitleLabelTip(object sender, EventArgs e)
+        {
+            TooltipHelper.ShowTip(abnt, abmp);
+        }
+
+        private void ShowHelpLabelTip(object sender, EventArgs e)
+        {
+            TooltipHelper.ShowTip(helpLabel, abmp);
+        }
+
+        private void OnGridCellValueChanged(object sender, CellValueChangedEventArgs e)
+        {
+            FormStateHelper.MarkModified(this);
+        }
+
+        /// <summary>
+        /// Chooses an editor per row for a single column, based on that row's type value and on
+        /// another cell's text. For every other column, and for negative (group or new-item) row
+        /// handles, the default editor stays in place.
+        /// </summary>
+        private void OnCustomRowCellEdit(object sender, CustomRowCellEditEventArgs e)
+        {
+            string text = null;
+            string typeText = null;
+            try
+            {
+                if (!StringMatcher.IsMatch(ValueReader2.GetFieldName(e.Column), StringTable.GetString2(64539)))
+                {
+                    return;
+                }
+                if (e.RowHandle < 0)
+                {
+                    return;
+                }
+                GridView gridView = sender as GridView;
+                text = ByteConverter.Convert(StringNormalizer.Normalize(ValueConverter.ToStringValue(gridView.GetRowCellValue(e.RowHandle, GridColumnLocator.Find(ColumnOwnerHost.GetColumns(gridView), StringTable.GetString2(64514))))));
+                typeText = StringNormalizer.Normalize(ValueConverter.ToStringValue(gridView.GetRowCellValue(e.RowHandle, GridColumnLocator.Find(ColumnOwnerHost.GetColumns(gridView), StringTable.GetString2(65020)))));
+                // A row whose type matches gets the check editor and a row matching the other type
+                // gets the spin editor. All other rows keep the default editor.
+                if (StringMatcher.IsMatch(typeText, StringTable.GetString2(64519)))
+                {
+                    e.RepositoryItem = checkEditRepository;
+                }
+                else if (StringMatcher.IsMatch(typeText, StringTable.GetString2(65009)))
+                {
+                    e.RepositoryItem = limitSpinRepository;
+                }
+                // This test runs after the type test and can overwrite its choice, so the text
+                // editor wins whenever the text contains the marker.
+                if (StringContainsChecker.Contains(text, StringTable.GetString2(65004)))
+                {
+                    e.RepositoryItem = limitTextRepository;
+                }
+            }
+            catch (Exception ex)
+            {
+                SingletonHolder552.Write(TelroNex.m_evtLog, ex, 25, StringTable.GetString2(64997));
+            }
+        }
+
+        private void OnCustomDrawGroupRow(object sender, RowObjectCustomDrawEventArgs e)
+        {
+            GridGroupRowInfo gridGroupRowInfo = e.Info as GridGroupRowInfo;
+            SingletonHolder178.Apply(gridGroupRowInfo, SingletonHolder177.Read(gridGroupRowInfo));
+        }
+
+        /// <summary>
+        /// Rejects an edit when the focused column is the name column or the category column and
+        /// the new value would duplicate another property's category and name pair. Edits to other
+        /// columns pass without a check.
+        /// </summary>
+        private void OnValidateEditor(object sender, BaseContainerValidateEditorEventArgs e)
+        {
+            string text = null;
+            QlmProductProperty property = null;
+            GridView gridView = sender as GridView;
+            bool missing = false;
+            if (StringMatcher.IsMatch(ValueReader2.GetFieldName(gridView.FocusedColumn), StringTable.GetString2(64072)))
+            {
+                text = ValueConverter.ToStringValue(e.Value);
+                property = (QlmProductProperty)gridView.GetFocusedRow();
+                if (property != null)
+                {
+                    ValidateProperty(e, property, property.Category, text);
+                }
+                else
+                {
+                    missing = true;
+                }
+            }
+            else if (StringMatcher.IsMatch(ValueReader2.GetFieldName(gridView.FocusedColumn), StringTable.GetString2(63186)))
+            {
+                string category = ValueConverter.ToStringValue(e.Value);
+                QlmProductProperty focusedProperty = (QlmProductProperty)gridView.GetFocusedRow();
+                if (focusedProperty != null)
+                {
+                    // When the category is being edited, the uniqueness check pairs the new
+                    // category with the row's current name. When the name is being edited, it
+                    // pairs the row's current category with the new name.
+                    ValidateProperty(e, focusedProperty, category, focusedProperty.Name);
+                }
+                else
+                {
+                    missing = true;
+                }
+            }
+            // The edit is not marked invalid when there is no focused row object; the user only
+            // sees an information box.
+            if (missing)
+            {
+                SingletonHolder011.Show(this, MessageTexts.GetValidationText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            }
+        }
+
+        private void ValidateProperty(BaseContainerValidateEditorEventArgs e, QlmProductProperty property, string category, string name)
+        {
+            // The property being edited is passed in as well, presumably so it is not reported as
+            // a duplicate of itself.
+            if (ProductPropertyLookup.Exists(abme.Properties, category, name, property))
+            {
+                e.Valid = false;
+                e.ErrorText = StringTable.GetString2(62607);
+            }
+        }
+
+        private void OnHelpLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            string path = null;
+            HtmlEditor htmlEditor = null;
+            UrlResolver.Resolve(this, SingletonHolder238.GetText(descriptionMemo), ref path);
+            htmlEditor = new HtmlEditor(StringTable.GetString2(62961), path);
+            ClipboardWriter.Show(htmlEditor);
+            // The memo text, the modified flag and the HTML preview change only when the editor
+            // was accepted. On cancel the notes stay as they were.
+            if (HtmlEditorState.IsAccepted(htmlEditor))
+            {
+                FormStateHelper.MarkModified(this);
+                ControlTextSetter.SetText(descriptionMemo, HtmlEditorState.GetHtml(htmlEditor));
+                SetBrowserDocument(htmlLatestVersionNotes, HtmlEditorState.GetHtml(htmlEditor));
+            }
+        }
+
+        private void OnGridSelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            string text = null;
+            try
+            {
+                int rowHandle = featureGridView.FocusedRowHandle;
+                text = ValueConverter.ToStringValue(LicenseChecker.GetCellValue(featureGridView, rowHandle, StringTable.GetString2(61796)));
+                // Any exception while reading the description cell is swallowed, for example when
+                // no row is focused, and the editor keeps its previous text.
+                ControlTextSetter.SetText(descriptionEditor, text);
+            }
+            catch
+            {
+            }
+        }
+
+        private void OnHyperlinkClick(object sender, HyperlinkClickEventArgs e)
+        {
+            SingletonHolder438.Start(LinkTargetReader.GetLink(e), "", false, ProcessWindowStyle.Normal, true);
+        }
+
+        private void OnViewModeChanged(object sender, EventArgs e)
+        {
+            InitStep value = (InitStep)CheckedItemsReader.GetValue(channelRadio);
+            ApplyViewMode(value);
+            // The chosen mode is both applied and stored, so OnFormLoad restores the same view on
+            // the next open.
+            ViewModeSetting.Set(global::AppContext.GetCurrent(), (int)value);
+        }
+
+        /// <summary>
+        /// Only one of the plain memo and the HTML view is visible at a time, and whichever is
+        /// visible fills the panel. Every mode other than Html shows the memo.
+        /// </summary>
+        private void ApplyViewMode(InitStep mode)
+        {
+            if (mode == InitStep.Html)
+            {
+                descriptionMemo.Visible = false;
+                htmlLatestVersionNotes.Visible = true;
+                ControlDockSetter.SetDock(htmlLatestVersionNotes, DockStyle.Fill);
+                return;
+            }
+            descriptionMemo.Visible = true;
+            htmlLatestVersionNotes.Visible = false;
+            ControlDockSetter.SetDock(descriptionMemo, DockStyle.Fill);
+        }
+
+        private void ShowProductNotes(QlmProduct qlmProduct)
+        {
+            // A null product falls back to the product currently selected on the form.
+            if (ProductComparer.IsEqual(qlmProduct, null))
+            {
+                qlmProduct = ProductSelection.GetSelectedProduct(this);
+            }
+            SetBrowserDocument(htmlLatestVersionNotes, HtmlUtils.GetPromotionalProductNotes(qlmProduct));
+        }
+
+        private void OnFormLoad(object sender, EventArgs e)
+        {
+            bestCost = CostCalculator.GetBestCost(CostSource.GetCurrent());
+            DateTime dateValue = default(DateTime);
+            // This holds typeof(DateTime) and is the column type that LoadProductGrid formats as a
+            // date.
+            abmg = dateValue.GetType();
+            string path = PathCombiner.Combine(TelroNex.InstallDir, TelroNex.FOLDER_IMAGES);
+            try
+            {
+                // If either image fails to load, the exception is logged and loading continues, so
+                // both image fields may stay null.
+                abma = BitmapLoader.Load(PathCombiner.Combine(path, StringTable.GetString2(61738)));
+                abmb = BitmapLoader.Load(PathCombiner.Combine(path, StringTable.GetString2(61718)));
+            }
+            catch (Exception ex)
+            {
+                SingletonHolder552.Write(TelroNex.m_evtLog, ex, 40, StringTable.GetString2(3834));
+            }
+            FormStateHelper.SetModified(this, false);
+            ablz = false;
+            FormSetup.SetEditMode(this, false);
+            ablx = 0;
+            FormSetup.InitializeToolTips(this, true);
+            ComboBoxFiller.Fill(abog);
+            // The view mode is applied before the radio group's value is set from the same stored
+            // setting, so the panel matches the radio selection when the form first shows.
+            ApplyViewMode((InitStep)ViewModeSetting.Get(global::AppContext.GetCurrent()));
+            channelRadio.EditValue = (object)ViewModeSetting.Get(global::AppContext.GetCurrent());
+            FormSetup.Localize(this);
+        }
+
+        private void RefreshTabPage(object sender, EventArgs e)
+        {
+            TabPageRefresher.Refresh(licenseTab);
+        }
+
+        /// <summary>
+        /// Starts the asynchronous load without awaiting it, so the document may not be shown yet
+        /// when this method returns.
+        /// </summary>
+        private void SetBrowserDocument(WebView2 browser, string htmlContent)
+        {
+            SetBrowserDocumentAsync(browser, htmlContent);
+        }
+    }
+}

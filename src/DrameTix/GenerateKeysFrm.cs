@@ -1,0 +1,1349 @@
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using QlmWeb;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraLayout;
+
+namespace DrameTix
+{
+  public class GenerateKeysFrm : QlmForm
+  {
+    private const string m_formName = "KeysFrm";
+    private System.ComponentModel.IContainer components;
+    private DevExpress.Utils.ToolTipController toolTipController;
+    private RadioButton rbActivation;
+    private RadioButton rbEvaluate;
+    private Label lblTitle;
+    private PanelControl pnlTop;
+    private PictureBox picLogo;
+    private ErrorProvider errorProvider;
+    private ComboBoxEdit cmbProduct;
+    private LabelControl lblVersion;
+    private LabelControl lblNumKeys;
+    private LabelControl lblNumUsers;
+    private LabelControl lblProduct;
+    private LabelControl lblDaysLeft;
+    private DevExpress.XtraEditors.GroupControl groupControl2;
+    private DevExpress.XtraGrid.GridControl gridControl1;
+    private DevExpress.XtraGrid.Views.Grid.GridView gridView1;
+    private DevExpress.XtraGrid.Columns.GridColumn gridColumnFeature;
+    private DevExpress.XtraGrid.Columns.GridColumn gridColumnCode;
+    private DevExpress.XtraGrid.Columns.GridColumn gridColumnQuantity;
+    private DevExpress.XtraEditors.GroupControl groupControl3;
+    private DevExpress.XtraLayout.LayoutControl layoutControl1;
+    private DevExpress.XtraEditors.MemoEdit memoEditOutput;
+    private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
+    private DevExpress.XtraEditors.ComboBoxEdit cmbVersion;
+    private DevExpress.XtraEditors.ComboBoxEdit cmbLicenseType;
+    private DevExpress.XtraEditors.SpinEdit spinMajorVersion;
+    private DevExpress.XtraEditors.DateEdit txtEditEvalStartDate;
+    private DevExpress.XtraGrid.Columns.GridColumn gridColumn1;
+    private DevExpress.XtraEditors.TextEdit txtEditInfo;
+    private DevExpress.XtraEditors.SpinEdit spinMaxUsedCodes;
+    private DevExpress.XtraEditors.SpinEdit spinNumUsers;
+    private DevExpress.XtraLayout.LayoutControlItem layoutControlItem4;
+    private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit repositoryItemCheckEdit1;
+    private DevExpress.XtraEditors.CheckEdit cbAllowMajMinVers;
+    private DevExpress.XtraEditors.CheckEdit cbAllowCopy;
+    private GroupControl groupControlSelection;
+    private GroupControl groupControlGenSettings;
+    private LayoutControlItem layoutControlItem2;
+    private LayoutControlItem layoutControlItem7;
+    private LayoutControlItem layoutControlItem8;
+    private LayoutControlItem layoutControlItem9;
+    private Label label1;
+    private DevExpress.XtraEditors.LabelControl lblLicenseType;
+    private DevExpress.XtraEditors.GroupControl groupControlOutput;
+    private LayoutControlItem layoutControlItem1;
+    private SplitterItem splitterItem1;
+
+    public GenerateKeysFrm()
+    {
+      try
+      {
+        // The handler is registered before the controls exist, and the steps below it run in
+        // order. Any exception is logged and the form is still created.
+        bry.bbql(new QlmServerUtils.QlmProductMgr.ProductsUpdatedEventHandler(OnProductsUpdated));
+        InitializeComponent();
+        LoadProducts();
+        bux.bbwh(cmbProduct);
+        cmbProduct.SelectedIndex = GetDefaultProductIndex();
+        ShowProductFeatures((QlmServerUtils.QlmProduct)cmbProduct.SelectedItem);
+        CheckProductSelection();
+      }
+      catch (Exception ex)
+      {
+        SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 15, StringTable.GetString2(35300));
+      }
+    }
+
+    protected bool LoadProducts()
+    {
+      bool result;
+      try
+      {
+        QlmServerUtils.QlmProduct qlmProduct = GetSelectedProduct();
+        cmbProduct.Properties.Items.Clear();
+        foreach (QlmServerUtils.QlmProduct qlmProduct2 in QlmServerUtils.QlmApp.productMgr.Products.Values)
+        {
+          // Products for which bss.bbrz returns true are left out of the list.
+          if (!bss.bbrz(qlmProduct2))
+            cmbProduct.Properties.Items.Add(qlmProduct2);
+        }
+        // This keeps the previous selection across a reload if the product manager still holds it.
+        // Otherwise it falls back to the first entry.
+        if (qlmProduct != null && cfq.bcrr(QlmServerUtils.QlmApp.productMgr, qlmProduct))
+          cmbProduct.SelectedItem = qlmProduct;
+        else
+          cmbProduct.SelectedIndex = 0;
+        // Every reload resets the mode to activation.
+        rbActivation.Checked = true;
+        UpdateControls();
+        result = true;
+      }
+      catch
+      {
+        // Any failure while reloading, including an empty product list, is reported only through
+        // the false return.
+        result = false;
+      }
+      return result;
+    }
+
+    private void GenerateKeysFrm_Load(object sender, EventArgs e)
+    {
+      cmbVersion.Properties.Items.AddRange(new object[2]
+      {
+        (object) StringTable.GetString2(33394),
+        (object) StringTable.GetString2(32948)
+      });
+      // The stored version applied further down overwrites this value.
+      cmbVersion.Text = cft.bcrx();
+      // The guard keeps a repeated Load from adding duplicate license types. cmbLicenseType is
+      // sorted, so the fallback index 0 is the first choice by display text, not the first one
+      // added.
+      if (cmbLicenseType.Properties.Items.Count == 0)
+      {
+        cmbLicenseType.Properties.Items.Add(new LicenseChoice()
+        {
+          DisplayText = cfv.bcsb(),
+          LicenseType = QlmLicenseLib.ELicenseType.PermanentGeneric
+        });
+        cmbLicenseType.Properties.Items.Add(new LicenseChoice()
+        {
+          DisplayText = cfw.bcsd(),
+          LicenseType = QlmLicenseLib.ELicenseType.ComputerName
+        });
+        cmbLicenseType.Properties.Items.Add(new LicenseChoice()
+        {
+          DisplayText = cfx.bcsf(),
+          LicenseType = QlmLicenseLib.ELicenseType.PermanentComputerKey
+        });
+        cmbLicenseType.Properties.Items.Add(new LicenseChoice()
+        {
+          DisplayText = cfy.bcsh(),
+          LicenseType = QlmLicenseLib.ELicenseType.Activation
+        });
+      }
+      LicenseChoice index = FindLicenseChoice((QlmLicenseLib.ELicenseType) cfz.bcsj(AppContext.ayos()));
+      if (index != null)
+        cmbLicenseType.SelectedItem = index;
+      else
+        cmbLicenseType.SelectedIndex = 0;
+      // Evaluate is the default. A stored start date or major version switches the mode back to
+      // activation below.
+      rbEvaluate.Checked = true;
+      try
+      {
+        // DateTime.MinValue means no start date was stored. SaveSettings writes exactly that value
+        // when the box is unchecked.
+        if (cgb.bcsn(AppContext.ayos()) != System.DateTime.MinValue)
+        {
+          cbAllowMajMinVers.Checked = true;
+          txtEditEvalStartDate.DateTime = cgb.bcsn(AppContext.ayos());
+          rbActivation.Checked = true;
+        }
+        else
+          txtEditEvalStartDate.DateTime = Clock2.ayqw();
+      }
+      catch (Exception ex)
+      {
+        SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 85, StringTable.GetString2(32892));
+        txtEditEvalStartDate.DateTime = Clock2.ayqw();
+      }
+      // Only a stored value above 0 re-enables the fixed major version. SaveSettings writes -1
+      // when the box is unchecked.
+      if (cgc.bcsp(AppContext.ayos()) > 0)
+      {
+        cbAllowCopy.Checked = true;
+        spinMajorVersion.Value = cgc.bcsp(AppContext.ayos());
+        rbActivation.Checked = true;
+      }
+      spinNumUsers.Value = cgf.bcsv(AppContext.ayos());
+      spinMaxUsedCodes.Value = cgg.bcsx(AppContext.ayos());
+      cmbVersion.Text = cgh.bcsz(AppContext.ayos());
+      FeatureDefinitionParser.bctd(cgi.bctb(AppContext.ayos()));
+      UpdateControls();
+      cgk.bctf(toolTipController, lblNumUsers, StringTable.GetString2(32849));
+      cgk.bctf(toolTipController, lblNumKeys, StringTable.GetString2(32884));
+      cgk.bctf(toolTipController, lblVersion, StringTable.GetString2(32884));
+      cgk.bctf(toolTipController, rbEvaluate, StringTable.GetString2(32884));
+      cgk.bctf(toolTipController, rbActivation, StringTable.GetString2(32884));
+      cgk.bctf(toolTipController, cbAllowCopy, StringTable.GetString2(32884));
+      cgk.bctf(toolTipController, cbAllowMajMinVers, StringTable.GetString2(32884));
+      cgk.bctf(toolTipController, groupControl2, StringTable.GetString2(32884));
+    }
+
+    private void OnProductsUpdated(string productsFilename, string queriesFilename, string vendorID,
+                      string initiator)
+    {
+      // Notifications without a products file name do not reload the list.
+      if (string.IsNullOrEmpty(productsFilename))
+        return;
+      LoadProducts();
+      CheckProductSelection();
+    }
+
+    private string GetSelectedFeatures()
+    {
+      QlmServerUtils.QlmProduct qlmProduct = GetSelectedProduct();
+      if (qlmProduct != null)
+        return cgl.bcth(qlmProduct);
+      return string.Empty;
+    }
+
+    public void barBtnGenerate_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+    {
+      // These license-state warnings are informational only: generation carries on after either
+      // message.
+      if (SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseExpired)
+      {
+        string message = byv.bced();
+        SingletonHolder011.azbg(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+      }
+      if (SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseInvalid)
+      {
+        string ErrorMessage = byw.bcef();
+        SingletonHolder011.azbg(this, ErrorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+      }
+      // Output and errors are cleared before any early return, so an aborted run never leaves keys
+      // from the previous run on screen.
+      memoEditOutput.Text = "";
+      errorProvider.Clear();
+
+      if (cmbProduct.SelectedIndex == -1)
+        return;
+      QlmServerUtils.QlmProduct qlmProduct =
+        (QlmServerUtils.QlmProduct)cmbProduct.Properties.Items[cmbProduct.SelectedIndex];
+      if (qlmProduct == null)
+        return;
+      string productID = WebServiceUrlSource.bbtf(qlmProduct);
+      string productCode = ProductNameReader2.axyw(qlmProduct);
+      string databaseDirectory = WebServiceKeySource.bbth(qlmProduct);
+
+      try
+      {
+        QlmLicenseLib.QlmLicense license = SingletonHolder073.azga(true, string.Empty, string.Empty, string.Empty, false);
+        LicenseMultiByteWriter.bctn(license, cgn.bctl(AppContext.ayos()));
+        LicenseGenericKeysWriter.bctp(license, true);
+        int numChars = SingletonHolder082.azgs(qlmProduct);
+        int productFeatureCode = ProductEditionSource.axyy(qlmProduct);
+        int productIndex = ProductBuildSource.axza(qlmProduct);
+        int chunkSize = 5;
+        string info = txtEditInfo.Text;
+        int[] features = cgr.bctt(GetSelectedFeatures());
+        int productSetting = cgs.bctv(qlmProduct);
+        Version maxIsqlVersion = new Version(StringTable.GetString2(40130));
+        Version version1 = new Version(StringTable.GetString2(40105));
+        // Text that is not a valid version throws here, and the outer catch logs it without
+        // showing any keys.
+        Version selectedVersion = new Version(cmbVersion.Text);
+
+        // This is rejected before any key is built. The output was already cleared, so it stays
+        // empty.
+        if (productSetting > 1 && VersionComparer.bctz(selectedVersion, maxIsqlVersion))
+        {
+          errorProvider.SetError(cmbVersion, cgv.bcub());
+          SingletonHolder437.baia(this, cgv.bcub(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          return;
+        }
+
+        // When this check against version1 holds, the selected features are dropped and null is
+        // passed to key generation instead.
+        if (cgx.bcuf(selectedVersion, version1))
+          features = null;
+        int maxUsedCodes = (int)spinMaxUsedCodes.Value;
+
+        string strResponse1 = "";
+        int codeId = -1;
+        DateTime evalStartDate = new DateTime();
+        QlmLicenseLib.ELicenseType licenseType = QlmLicenseLib.ELicenseType.PermanentGeneric;
+
+        // The fixed major version and start date apply only in activation mode. Otherwise the
+        // generator gets codeId -1 and a default DateTime.
+        if (rbActivation.Checked)
+        {
+          if (cbAllowCopy.Checked)
+            codeId = (int)spinMajorVersion.Value;
+          if (cbAllowMajMinVers.Checked)
+          {
+            evalStartDate = txtEditEvalStartDate.DateTime;
+            chunkSize = 5;
+          }
+        }
+
+        LicenseChoice obj = (LicenseChoice)cmbLicenseType.SelectedItem;
+        // With no license type selected, PermanentGeneric is used.
+        if (obj != null)
+          licenseType = obj.LicenseType;
+        else
+          licenseType = QlmLicenseLib.ELicenseType.PermanentGeneric;
+
+        //Validate computer name - just ensure not empty
+        if (licenseType == QlmLicenseLib.ELicenseType.ComputerName ||
+            licenseType == QlmLicenseLib.ELicenseType.PermanentComputerKey)
+        {
+          if (string.IsNullOrEmpty(info))
+          {
+            errorProvider.SetError(txtEditInfo, SingletonHolder0022.bcup());
+            SingletonHolder437.baia(this, SingletonHolder0022.bcup(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            return;
+          }
+        }
+
+        SingletonHolder0032.bcur(license, numChars, productCode, productFeatureCode, productIndex, productID, databaseDirectory);
+        SingletonHolder0042.bcut(license, btm.bbtn(qlmProduct));
+        SingletonHolder0052.bcuv(license, WebServiceNameSource.bbtp(qlmProduct));
+        SingletonHolder0062.bcux(license, cmbVersion.SelectedItem.ToString());
+        int num = (int)spinNumUsers.Value;
+        // A user count of 0 is sent to the generator as 1.
+        if (num == 0)
+          num = 1;
+
+        // Each pass yields one key. The count comes from spinMaxUsedCodes, so a value of 0
+        // generates nothing and leaves the output empty.
+        for (int index = 0; index < maxUsedCodes; ++index)
+        {
+          string codeValue =
+            SingletonHolder0072.bcuz(license, evalStartDate, codeId, num, licenseType, info, features);
+          // An empty key skips the grouping loop, so only the terminator is appended for it.
+          int length = codeValue.Length;
+          int remainder = length % chunkSize;
+          // The final group takes the leftover characters instead of standing alone. With
+          // chunkSize 5 and a 23-character key, remainder is 3 and lastStart is 15, giving groups
+          // at 0, 5 and 10, then one 8-character tail from 15. With a 20-character key the tail is
+          // the last 5. A key shorter than chunkSize makes lastStart negative, so it is emitted
+          // whole with no separator.
+          int lastStart = length - chunkSize - remainder;
+          for (int startIndex = 0; startIndex < length; startIndex += chunkSize)
+          {
+            // The tail is appended with no separator after it. The only thing that follows it is
+            // the per-key terminator added after the loop.
+            if (startIndex >= lastStart)
+            {
+              strResponse1 = strResponse1 + codeValue.Substring(startIndex);
+              break;
+            }
+            string str = codeValue.Substring(startIndex, chunkSize) + StringTable.GetString2(38114);
+            strResponse1 = strResponse1 + str;
+          }
+
+          strResponse1 = strResponse1 + StringTable.GetString2(38101);
+        }
+
+        memoEditOutput.Text = strResponse1;
+
+        // The warning dialog appears only while the stored flag is false. Settings are written
+        // only if the dialog changed that flag.
+        if (!SingletonHolder0082.bcvb(AppContext.ayos()))
+        {
+          QuickLicenseMgr.GenerateKeysWarning generateKeysWarning = SingletonHolder0092.bcvd();
+          StartupLauncher.ayye(generateKeysWarning, this);
+          if (SingletonHolder0082.bcvb(AppContext.ayos()) != SingletonHolder0102.bcvf(generateKeysWarning))
+          {
+            SingletonHolder0112.bcvh(AppContext.ayos(), SingletonHolder0102.bcvf(generateKeysWarning));
+            SingletonHolder040.azdm(AppContext.ayos());
+          }
+        }
+      }
+      catch (Exception ex)
+      {
+        EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(38087), 10, StringTable.GetString2(38054));
+      }
+    }
+
+    private void cbAllowCopy_CheckedChanged(object sender, EventArgs e)
+    {
+      spinMajorVersion.Enabled = cbAllowCopy.Checked;
+    }
+
+    private void cbAllowMajMinVers_CheckedChanged(object sender, EventArgs e)
+    {
+      txtEditEvalStartDate.Enabled = cbAllowMajMinVers.Checked;
+    }
+
+    private void cmbProduct_SelectedIndexChanged(object sender, EventArgs e)
+    {
+      UpdateControls();
+      // With no selection, the feature grid keeps showing the previous product's features.
+      if (cmbProduct.SelectedIndex == -1)
+        return;
+      QlmServerUtils.QlmProduct qlmProduct =
+        (QlmServerUtils.QlmProduct)cmbProduct.Properties.Items[cmbProduct.SelectedIndex];
+      if (qlmProduct != null)
+        ShowProductFeatures(qlmProduct);
+    }
+
+    private int GetDefaultProductIndex()
+    {
+      // The result is -1 when there are no products, which leaves the combo with no selection.
+      if (cmbProduct.Properties.Items.Count > 0)
+        return 0;
+      return -1;
+    }
+
+    private void CheckProductSelection()
+    {
+      _ = cmbProduct.SelectedIndex;
+    }
+
+    private void rbActivation_CheckedChanged(object sender, EventArgs e)
+    {
+      UpdateControls();
+    }
+
+    /// <summary>
+    /// txtEditInfo is left as it is when no license type is selected.
+    /// </summary>
+    private void UpdateControls()
+    {
+      try
+      {
+        if (rbActivation.Checked)
+        {
+          cbAllowCopy.Enabled = true;
+          spinMajorVersion.Enabled = cbAllowCopy.Checked;
+          cbAllowMajMinVers.Enabled = true;
+          txtEditEvalStartDate.Enabled = cbAllowMajMinVers.Checked;
+        }
+        else
+        {
+          cbAllowCopy.Enabled = false;
+          spinMajorVersion.Enabled = false;
+          cbAllowMajMinVers.Enabled = false;
+          txtEditEvalStartDate.Enabled = false;
+        }
+
+        LicenseChoice selectedItem = (LicenseChoice)cmbLicenseType.SelectedItem;
+        if (selectedItem != null)
+        {
+          if (selectedItem.LicenseType != QlmLicenseLib.ELicenseType.PermanentGeneric &&
+              selectedItem.LicenseType != QlmLicenseLib.ELicenseType.Activation)
+            txtEditInfo.Enabled = true;
+          else
+            txtEditInfo.Enabled = false;
+        }
+      }
+      catch (Exception ex)
+      {
+        SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 80, StringTable.GetString2(37833));
+      }
+    }
+
+    private void cmbLicenseType_SelectedIndexChanged(object sender, EventArgs e)
+    {
+      UpdateControls();
+      LicenseChoice selectedItem = (LicenseChoice)cmbLicenseType.SelectedItem;
+      if (selectedItem == null)
+        return;
+      switch (selectedItem.LicenseType)
+      {
+        case QlmLicenseLib.ELicenseType.PermanentGeneric:
+          SingletonHolder0122.bcvj();
+          break;
+        case QlmLicenseLib.ELicenseType.Activation:
+          SingletonHolder0132.bcvl();
+          break;
+        case QlmLicenseLib.ELicenseType.ComputerName:
+          SingletonHolder0142.bcvn();
+          break;
+        case QlmLicenseLib.ELicenseType.PermanentComputerKey:
+          SingletonHolder0152.bcvp();
+          break;
+      }
+    }
+
+    private void spinMaxUsedCodes_Changed(object sender, EventArgs e)
+    {
+    }
+
+    private void spinMajorVersion_Changed(object sender, EventArgs e)
+    {
+    }
+
+    private void txtEditEvalStartDate_Changed(object sender, EventArgs e)
+    {
+    }
+
+    private void rbActivation_Changed(object sender, EventArgs e)
+    {
+    }
+
+    private void rbEvaluate_Changed(object sender, EventArgs e)
+    {
+    }
+
+    private void OnOptionChanged(object sender, EventArgs e)
+    {
+      UpdateControls();
+    }
+
+    private void spinNumUsers_Changed(object sender, EventArgs e)
+    {
+    }
+
+    private void cmbLicenseType_Changed(object sender, EventArgs e)
+    {
+    }
+
+    private void OnValueChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void ShowProductFeatures(QlmServerUtils.QlmProduct selProduct)
+    {
+      // A null product leaves the grid bound to its current source.
+      if (selProduct == null)
+        return;
+      gridControl1.DataSource = ProductCodeReader.bbzx(selProduct);
+    }
+
+    private void cmbVersion_SelectedIndexChanged(object sender, EventArgs e)
+    {
+    }
+
+    private void layoutControl1_Layout(object sender, System.Windows.Forms.LayoutEventArgs e)
+    {
+    }
+
+    public void btnCopyToClipboard_Click(object sender, EventArgs e)
+    {
+      try
+      {
+        // Empty output is not copied, and any clipboard failure is ignored.
+        if (memoEditOutput.Text.Length > 0)
+          bzx.bcgh(memoEditOutput.Text, TextDataFormat.Text);
+      }
+      catch
+      {
+      }
+    }
+
+    private void OnFormEvent(object sender, EventArgs e)
+    {
+    }
+
+    private void GenerateKeysFrm_SaveSettings(object sender, EventArgs e)
+    {
+      // Settings are not saved when aee.aypk returns true for this form.
+      if (aee.aypk(this))
+        return;
+      SaveSettings();
+    }
+
+    private void SaveSettings()
+    {
+      if (cbAllowMajMinVers.Checked)
+        SingletonHolder0172.bcvt(AppContext.ayos(), txtEditEvalStartDate.DateTime);
+      else
+        SingletonHolder0172.bcvt(AppContext.ayos(), System.DateTime.MinValue);
+      if (cbAllowCopy.Checked)
+        SingletonHolder0192.bcvx(AppContext.ayos(), (int)spinMajorVersion.Value);
+      else
+        SingletonHolder0192.bcvx(AppContext.ayos(), -1);
+      SingletonHolder0202.bcvz(AppContext.ayos(), cmbVersion.Text);
+      SingletonHolder0212.bcwb(AppContext.ayos(), GetSelectedFeatures());
+      LicenseChoice selectedItem = (LicenseChoice)cmbLicenseType.SelectedItem;
+      // The license type is stored as its enum value cast to char. Load casts it back through
+      // cfz.bcsj.
+      SingletonHolder0222.bcwd(AppContext.ayos(), (char) (int) selectedItem.LicenseType);
+      SingletonHolder0232.bcwf(AppContext.ayos(), (int)spinMaxUsedCodes.Value);
+      SingletonHolder0242.bcwh(AppContext.ayos(), cmbProduct.Text);
+      SingletonHolder0252.bcwj(AppContext.ayos(), (int)spinNumUsers.Value);
+      SingletonHolder040.azdm(AppContext.ayos());
+    }
+
+    private LicenseChoice FindLicenseChoice(QlmLicenseLib.ELicenseType licenseType)
+    {
+      try
+      {
+        // This returns null when no choice has the type, or when a non-LicenseChoice item makes
+        // the cast throw.
+        foreach (object obj in cmbLicenseType.Properties.Items)
+        {
+          LicenseChoice licenseChoice = (LicenseChoice) obj;
+          if (licenseChoice.LicenseType == licenseType)
+            return licenseChoice;
+        }
+      }
+      catch (Exception ex)
+      {
+        SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 75, StringTable.GetString2(37665));
+      }
+      return (LicenseChoice) null;
+    }
+
+    private void GenerateKeysFrm_FormClosed(object sender, FormClosedEventArgs e)
+    {
+    }
+
+    public void btnSelectAll_Click(object sender, EventArgs e)
+    {
+      QlmServerUtils.QlmProduct qlmProduct = GetSelectedProduct();
+      if (qlmProduct == null)
+        return;
+      foreach (QlmLicenseLib.QlmFeatureInfo qlmFeatureInfo in ProductCodeReader.bbzx(qlmProduct))
+        SingletonHolder0262.bcwl(qlmFeatureInfo, true);
+      wi.ayac(gridControl1);
+    }
+
+    public void btnUnselectAll_Click(object sender, EventArgs e)
+    {
+      QlmServerUtils.QlmProduct qlmProduct = GetSelectedProduct();
+      if (qlmProduct == null)
+        return;
+      foreach (QlmLicenseLib.QlmFeatureInfo qlmFeatureInfo in ProductCodeReader.bbzx(qlmProduct))
+        SingletonHolder0262.bcwl(qlmFeatureInfo, false);
+      wi.ayac(gridControl1);
+    }
+
+    private void groupControlGenSettings_Paint(object sender, PaintEventArgs e)
+    {
+    }
+
+    /// <summary>
+    /// A selected item that is not a QlmProduct makes the cast throw. That exception is swallowed
+    /// and the product is then looked up by the item's display text.
+    /// </summary>
+    private QlmServerUtils.QlmProduct GetSelectedProduct()
+    {
+      QlmServerUtils.QlmProduct qlmProduct = (QlmServerUtils.QlmProduct) null;
+      try
+      {
+        // No selection returns null before the fallback lookup is reached.
+        if (cmbProduct.SelectedItem == null)
+          return (QlmServerUtils.QlmProduct) null;
+        qlmProduct = (QlmServerUtils.QlmProduct)cmbProduct.SelectedItem;
+      }
+      catch
+      {
+      }
+      if (qlmProduct == null)
+      {
+        string selectedItem = cmbProduct.SelectedItem.ToString();
+        qlmProduct = bvg.bbwz(QlmServerUtils.QlmApp.productMgr, selectedItem);
+      }
+      return qlmProduct;
+    }
+
+    private void repositoryItemCheckEdit1_Changed(object sender, EventArgs e)
+    {
+      SingletonHolder0272.bcwn(gridView1);
+    }
+
+    protected override void Dispose(bool disposing)
+    {
+      if (disposing && components != null)
+        components.Dispose();
+      base.Dispose(disposing);
+    }
+
+    private void InitializeComponent()
+    {
+      components = new System.ComponentModel.Container();
+      var componentResourceManager = new ComponentResourceManager(typeof(GenerateKeysFrm));
+      toolTipController = new DevExpress.Utils.ToolTipController(components);
+      rbActivation = new RadioButton();
+      rbEvaluate = new RadioButton();
+      lblTitle = new Label();
+      pnlTop = new PanelControl();
+      label1 = new Label();
+      picLogo = new PictureBox();
+      errorProvider = new ErrorProvider(components);
+      groupControl3 = new DevExpress.XtraEditors.GroupControl();
+      lblLicenseType = new DevExpress.XtraEditors.LabelControl();
+      txtEditInfo = new TextEdit();
+      spinMaxUsedCodes = new SpinEdit();
+      cmbLicenseType = new ComboBoxEdit();
+      spinNumUsers = new SpinEdit();
+      cmbVersion = new ComboBoxEdit();
+      lblNumUsers = new LabelControl();
+      lblVersion = new LabelControl();
+      lblNumKeys = new LabelControl();
+      groupControl2 = new DevExpress.XtraEditors.GroupControl();
+      gridControl1 = new DevExpress.XtraGrid.GridControl();
+      gridView1 = new DevExpress.XtraGrid.Views.Grid.GridView();
+      gridColumn1 = new DevExpress.XtraGrid.Columns.GridColumn();
+      repositoryItemCheckEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+      gridColumnFeature = new DevExpress.XtraGrid.Columns.GridColumn();
+      gridColumnCode = new DevExpress.XtraGrid.Columns.GridColumn();
+      gridColumnQuantity = new DevExpress.XtraGrid.Columns.GridColumn();
+      cmbProduct = new ComboBoxEdit();
+      lblProduct = new LabelControl();
+      cbAllowMajMinVers = new CheckEdit();
+      cbAllowCopy = new CheckEdit();
+      txtEditEvalStartDate = new DevExpress.XtraEditors.DateEdit();
+      spinMajorVersion = new SpinEdit();
+      lblDaysLeft = new LabelControl();
+      memoEditOutput = new DevExpress.XtraEditors.MemoEdit();
+      layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
+      groupControlOutput = new DevExpress.XtraEditors.GroupControl();
+      groupControlSelection = new DevExpress.XtraEditors.GroupControl();
+      groupControlGenSettings = new DevExpress.XtraEditors.GroupControl();
+      layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();
+      layoutControlItem2 = new LayoutControlItem();
+      layoutControlItem4 = new LayoutControlItem();
+      layoutControlItem7 = new LayoutControlItem();
+      layoutControlItem8 = new LayoutControlItem();
+      layoutControlItem9 = new LayoutControlItem();
+      layoutControlItem1 = new LayoutControlItem();
+      splitterItem1 = new SplitterItem();
+      ((System.ComponentModel.ISupportInitialize)pnlTop).BeginInit();
+      pnlTop.SuspendLayout();
+      ((System.ComponentModel.ISupportInitialize)picLogo).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)errorProvider).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)groupControl3).BeginInit();
+      groupControl3.SuspendLayout();
+      ((System.ComponentModel.ISupportInitialize)txtEditInfo.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)spinMaxUsedCodes.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)cmbLicenseType.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)spinNumUsers.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)cmbVersion.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)groupControl2).BeginInit();
+      groupControl2.SuspendLayout();
+      ((System.ComponentModel.ISupportInitialize)gridControl1).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)gridView1).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)repositoryItemCheckEdit1).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)cmbProduct.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)cbAllowMajMinVers.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)cbAllowCopy.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)txtEditEvalStartDate.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)txtEditEvalStartDate.Properties.CalendarTimeProperties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)spinMajorVersion.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)memoEditOutput.Properties).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControl1).BeginInit();
+      layoutControl1.SuspendLayout();
+      ((System.ComponentModel.ISupportInitialize)groupControlOutput).BeginInit();
+      groupControlOutput.SuspendLayout();
+      ((System.ComponentModel.ISupportInitialize)groupControlSelection).BeginInit();
+      groupControlSelection.SuspendLayout();
+      ((System.ComponentModel.ISupportInitialize)groupControlGenSettings).BeginInit();
+      groupControlGenSettings.SuspendLayout();
+      ((System.ComponentModel.ISupportInitialize)layoutControlGroup1).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem2).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem4).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem7).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem8).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem9).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem1).BeginInit();
+      ((System.ComponentModel.ISupportInitialize)splitterItem1).BeginInit();
+      SuspendLayout();
+      // 
+      // toolTipController
+      // 
+      SingletonHolder348.babe(toolTipController, true);
+      SingletonHolder349.babg(toolTipController).BackColor = SingletonHolder537.baps();
+      SingletonHolder349.babg(toolTipController).ForeColor = Color.FromArgb(64, 64, 64);
+      SingletonHolder349.babg(toolTipController).Options.UseBackColor = true;
+      SingletonHolder351.babk(toolTipController).BackColor = SingletonHolder537.baps();
+      SingletonHolder351.babk(toolTipController).ForeColor = Color.FromArgb(64, 64, 64);
+      SingletonHolder351.babk(toolTipController).Options.UseBackColor = true;
+      SingletonHolder352.babm(toolTipController, 30000);
+      SingletonHolder353.babo(toolTipController, true);
+      SingletonHolder354.babq(toolTipController, true);
+      toolTipController.ToolTipType = DevExpress.Utils.ToolTipType.SuperTip;
+      // 
+      // rbActivation
+      // 
+      rbActivation.Checked = true;
+      rbActivation.Location = new Point(23, 60);
+      rbActivation.Name = StringTable.GetString2(11898);
+      rbActivation.Size = new Size(187, 26);
+      rbActivation.TabIndex = 28;
+      SingletonHolder0322.bcwx(rbActivation, true);
+      rbActivation.Text = StringTable.GetString2(11887);
+      ccr.bclv(toolTipController, rbActivation, StringTable.GetString2(16884));
+      ccs.bclx(toolTipController, rbActivation, StringTable.GetString2(16848));
+      SingletonHolder0332.bcwz(rbActivation, false);
+      rbActivation.CheckedChanged += new EventHandler(rbActivation_CheckedChanged);
+      SingletonHolder0352.bcxd(rbActivation, new EventHandler(rbActivation_Changed));
+      // 
+      // rbEvaluate
+      // 
+      rbEvaluate.Location = new Point(23, 32);
+      rbEvaluate.Name = StringTable.GetString2(16645);
+      rbEvaluate.Size = new Size(140, 26);
+      rbEvaluate.TabIndex = 18;
+      rbEvaluate.Text = StringTable.GetString2(24311);
+      ccr.bclv(toolTipController, rbEvaluate, StringTable.GetString2(24278));
+      ccs.bclx(toolTipController, rbEvaluate, StringTable.GetString2(24137));
+      SingletonHolder0352.bcxd(rbEvaluate, new EventHandler(rbEvaluate_Changed));
+      // 
+      // lblTitle
+      // 
+      lblTitle.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+      lblTitle.Location = new Point(52, 5);
+      lblTitle.Name = StringTable.GetString2(24071);
+      lblTitle.Size = new Size(671, 29);
+      lblTitle.TabIndex = 0;
+      lblTitle.Text = StringTable.GetString2(24547);
+      // 
+      // pnlTop
+      // 
+      pnlTop.Appearance.BackColor = SingletonHolder056.azes();
+      pnlTop.Appearance.Options.UseBackColor = true;
+      pnlTop.Controls.Add(label1);
+      pnlTop.Controls.Add(picLogo);
+      pnlTop.Controls.Add(lblTitle);
+      pnlTop.Location = new Point(15, 15);
+      pnlTop.Margin = new System.Windows.Forms.Padding(2, 1, 2, 1);
+      pnlTop.Name = StringTable.GetString2(2901);
+      pnlTop.Size = new Size(735, 64);
+      pnlTop.TabIndex = 49;
+      // 
+      // label1
+      // 
+      label1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+      label1.Location = new Point(51, 39);
+      label1.Name = StringTable.GetString2(2835);
+      label1.Size = new Size(671, 27);
+      label1.TabIndex = 8;
+      label1.Text = StringTable.GetString2(7841);
+      // 
+      // picLogo
+      // 
+      picLogo.Image = SingletonHolder0362.bcxf();
+      picLogo.Location = new Point(6, 6);
+      picLogo.Name = StringTable.GetString2(7693);
+      picLogo.Size = new Size(45, 35);
+      picLogo.TabIndex = 7;
+      picLogo.TabStop = false;
+      // 
+      // errorProvider
+      // 
+      errorProvider.ContainerControl = this;
+      // 
+      // groupControl3
+      // 
+      groupControl3.Controls.Add(lblLicenseType);
+      groupControl3.Controls.Add(txtEditInfo);
+      groupControl3.Controls.Add(spinMaxUsedCodes);
+      groupControl3.Controls.Add(cmbLicenseType);
+      groupControl3.Controls.Add(spinNumUsers);
+      groupControl3.Controls.Add(cmbVersion);
+      groupControl3.Controls.Add(lblNumUsers);
+      groupControl3.Controls.Add(lblVersion);
+      groupControl3.Controls.Add(lblNumKeys);
+      groupControl3.Location = new Point(387, 150);
+      groupControl3.Name = StringTable.GetString2(24416);
+      groupControl3.Size = new Size(366, 209);
+      groupControl3.TabIndex = 35;
+      groupControl3.Text = StringTable.GetString2(62124);
+      // 
+      // lblLicenseType
+      // 
+      lblLicenseType.Location = new Point(13, 115);
+      lblLicenseType.Name = StringTable.GetString2(24355);
+      lblLicenseType.Size = new Size(66, 13);
+      lblLicenseType.TabIndex = 39;
+      lblLicenseType.Text = StringTable.GetString2(24326);
+      ControlTag.aydg(lblLicenseType, StringTable.GetString2(20995));
+      cct.bclz(lblLicenseType, StringTable.GetString2(16422));
+      // 
+      // txtEditInfo
+      // 
+      txtEditInfo.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+      txtEditInfo.Location = new Point(228, 130);
+      txtEditInfo.Name = StringTable.GetString2(4577);
+      txtEditInfo.Size = new Size(133, 20);
+      txtEditInfo.TabIndex = 36;
+      ControlTag.aydg(txtEditInfo, StringTable.GetString2(4555));
+      // 
+      // spinMaxUsedCodes
+      // 
+      spinMaxUsedCodes.EditValue = new decimal(new int[4] { 1, 0, 0, 0 });
+      spinMaxUsedCodes.Location = new Point(228, 60);
+      spinMaxUsedCodes.Name = StringTable.GetString2(12024);
+      spinMaxUsedCodes.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
+      spinMaxUsedCodes.Properties.DisplayFormat.FormatString = StringTable.GetString2(46164);
+      spinMaxUsedCodes.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+      spinMaxUsedCodes.Properties.EditFormat.FormatString = StringTable.GetString2(46164);
+      spinMaxUsedCodes.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+      SingletonHolder0382.bcxj(spinMaxUsedCodes.Properties, false);
+      SingletonHolder296.azxe(SingletonHolder295.azxc(spinMaxUsedCodes.Properties), StringTable.GetString2(12000));
+      spinMaxUsedCodes.Size = new Size(62, 20);
+      spinMaxUsedCodes.TabIndex = 38;
+      SingletonHolder0352.bcxd(spinMaxUsedCodes, new EventHandler(spinMaxUsedCodes_Changed));
+      // 
+      // cmbLicenseType
+      // 
+      cmbLicenseType.Location = new Point(13, 130);
+      cmbLicenseType.Name = StringTable.GetString2(11996);
+      cmbLicenseType.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
+      cmbLicenseType.Properties.Sorted = true;
+      cmbLicenseType.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+      cmbLicenseType.Size = new Size(176, 20);
+      cmbLicenseType.TabIndex = 36;
+      ControlTag.aydg(cmbLicenseType, StringTable.GetString2(4555));
+      cct.bclz(cmbLicenseType, StringTable.GetString2(20696));
+      cmbLicenseType.SelectedIndexChanged += new EventHandler(cmbLicenseType_SelectedIndexChanged);
+      SingletonHolder0352.bcxd(cmbLicenseType, new EventHandler(cmbLicenseType_Changed));
+      // 
+      // spinNumUsers
+      // 
+      spinNumUsers.EditValue = new decimal(new int[4] { 1, 0, 0, 0 });
+      spinNumUsers.Location = new Point(228, 30);
+      spinNumUsers.Name = StringTable.GetString2(21298);
+      spinNumUsers.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
+      SingletonHolder0382.bcxj(spinNumUsers.Properties, false);
+      spinNumUsers.Properties.MaxValue = new decimal(new int[4] { 65535, 0, 0, 0 });
+      spinNumUsers.Size = new Size(62, 20);
+      spinNumUsers.TabIndex = 37;
+      SingletonHolder0352.bcxd(spinNumUsers, new EventHandler(spinNumUsers_Changed));
+      // 
+      // cmbVersion
+      // 
+      cmbVersion.Location = new Point(228, 90);
+      cmbVersion.Name = StringTable.GetString2(21346);
+      cmbVersion.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
+      cmbVersion.Properties.Sorted = true;
+      cmbVersion.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+      cmbVersion.Size = new Size(62, 20);
+      cmbVersion.TabIndex = 36;
+      cmbVersion.SelectedIndexChanged += new EventHandler(cmbVersion_SelectedIndexChanged);
+      // 
+      // lblNumUsers
+      // 
+      lblNumUsers.Location = new Point(13, 33);
+      lblNumUsers.Name = StringTable.GetString2(15339);
+      lblNumUsers.Size = new Size(147, 13);
+      lblNumUsers.TabIndex = 30;
+      lblNumUsers.Text = StringTable.GetString2(15322);
+      ControlTag.aydg(lblNumUsers, StringTable.GetString2(14057));
+      cct.bclz(lblNumUsers, StringTable.GetString2(13879));
+      // 
+      // lblVersion
+      // 
+      lblVersion.Location = new Point(13, 90);
+      lblVersion.Name = StringTable.GetString2(17429);
+      lblVersion.Size = new Size(74, 13);
+      lblVersion.TabIndex = 32;
+      lblVersion.Text = StringTable.GetString2(17201);
+      ControlTag.aydg(lblVersion, StringTable.GetString2(16608));
+      cct.bclz(lblVersion, StringTable.GetString2(16422));
+      // 
+      // lblNumKeys
+      // 
+      lblNumKeys.Location = new Point(13, 60);
+      lblNumKeys.Name = StringTable.GetString2(16397);
+      lblNumKeys.Size = new Size(174, 13);
+      lblNumKeys.TabIndex = 31;
+      lblNumKeys.Text = StringTable.GetString2(51285);
+      ControlTag.aydg(lblNumKeys, componentResourceManager.GetString(StringTable.GetString2(51242)));
+      cct.bclz(lblNumKeys, StringTable.GetString2(51203));
+      // 
+      // groupControl2
+      // 
+      groupControl2.Controls.Add(gridControl1);
+      groupControl2.Location = new Point(12, 373);
+      groupControl2.Name = StringTable.GetString2(51666);
+      groupControl2.Size = new Size(371, 191);
+      groupControl2.TabIndex = 35;
+      groupControl2.Text = StringTable.GetString2(49404);
+      // 
+      // gridControl1
+      // 
+      gridControl1.Dock = DockStyle.Fill;
+      gridControl1.Location = new Point(2, 23);
+      gridControl1.MainView = gridView1;
+      gridControl1.Name = StringTable.GetString2(61077);
+      gridControl1.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] { repositoryItemCheckEdit1 });
+      gridControl1.Size = new Size(367, 166);
+      gridControl1.TabIndex = 40;
+      gridControl1.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { gridView1 });
+      // 
+      // gridView1
+      // 
+      GridPaintHost.ayec(gridView1.Appearance).BackColor = ColorSourceHost.ayee();
+      GridPaintHost.ayec(gridView1.Appearance).ForeColor = ColorFontHost.ayei();
+      GridPaintHost.ayec(gridView1.Appearance).Options.UseBackColor = true;
+      gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { gridColumn1, gridColumnFeature, gridColumnCode, gridColumnQuantity });
+      gridView1.FocusRectStyle = DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle.RowFocus;
+      gridView1.GridControl = gridControl1;
+      gridView1.Name = StringTable.GetString2(11453);
+      yz.ayfc(GridDataHost.ayfa(gridView1), false);
+      zb.ayfg(GridDataHost.ayfa(gridView1), false);
+      gridView1.SortInfo.ClearAndAddRange(new GridColumnSortInfo[] { new GridColumnSortInfo(gridColumnCode, DevExpress.Data.ColumnSortOrder.Ascending), new GridColumnSortInfo(gridColumnQuantity, DevExpress.Data.ColumnSortOrder.Ascending) });
+      // 
+      // gridColumn1
+      // 
+      gridColumn1.Caption = StringTable.GetString2(11438);
+      gridColumn1.ColumnEdit = repositoryItemCheckEdit1;
+      gridColumn1.FieldName = StringTable.GetString2(11293);
+      gridColumn1.Name = StringTable.GetString2(11286);
+      gridColumn1.Visible = true;
+      gridColumn1.VisibleIndex = 0;
+      gridColumn1.Width = 30;
+      // 
+      // repositoryItemCheckEdit1
+      // 
+      repositoryItemCheckEdit1.AutoHeight = false;
+      repositoryItemCheckEdit1.Caption = StringTable.GetString2(11681);
+      repositoryItemCheckEdit1.Name = StringTable.GetString2(10811);
+      SingletonHolder0402.bcxn(repositoryItemCheckEdit1, new EventHandler(repositoryItemCheckEdit1_Changed));
+      // 
+      // gridColumnFeature
+      // 
+      gridColumnFeature.Caption = StringTable.GetString2(10783);
+      gridColumnFeature.FieldName = StringTable.GetString2(10783);
+      gridColumnFeature.Name = StringTable.GetString2(65198);
+      SingletonHolder299.azxk(FormatCheckHost.aygc(gridColumnFeature), false);
+      zn.ayge(FormatCheckHost.aygc(gridColumnFeature), false);
+      gridColumnFeature.Visible = true;
+      gridColumnFeature.VisibleIndex = 1;
+      gridColumnFeature.Width = 200;
+      // 
+      // gridColumnCode
+      // 
+      gridColumnCode.Caption = StringTable.GetString2(65170);
+      gridColumnCode.FieldName = StringTable.GetString2(65170);
+      gridColumnCode.Name = StringTable.GetString2(65152);
+      SingletonHolder299.azxk(FormatCheckHost.aygc(gridColumnCode), false);
+      zn.ayge(FormatCheckHost.aygc(gridColumnCode), false);
+      gridColumnCode.SortMode = DevExpress.XtraGrid.ColumnSortMode.Value;
+      gridColumnCode.Visible = true;
+      gridColumnCode.VisibleIndex = 2;
+      gridColumnCode.Width = 80;
+      // 
+      // gridColumnQuantity
+      // 
+      gridColumnQuantity.Caption = StringTable.GetString2(62772);
+      gridColumnQuantity.FieldName = StringTable.GetString2(62775);
+      gridColumnQuantity.Name = StringTable.GetString2(62736);
+      SingletonHolder299.azxk(FormatCheckHost.aygc(gridColumnQuantity), false);
+      zn.ayge(FormatCheckHost.aygc(gridColumnQuantity), false);
+      gridColumnQuantity.SortMode = DevExpress.XtraGrid.ColumnSortMode.Value;
+      gridColumnQuantity.Visible = true;
+      gridColumnQuantity.VisibleIndex = 3;
+      gridColumnQuantity.Width = 80;
+      // 
+      // cmbProduct
+      // 
+      cmbProduct.Location = new Point(100, 18);
+      cmbProduct.Name = StringTable.GetString2(37132);
+      cmbProduct.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
+      cmbProduct.Properties.Sorted = true;
+      cmbProduct.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
+      cmbProduct.Size = new Size(268, 20);
+      cmbProduct.TabIndex = 33;
+      cmbProduct.SelectedIndexChanged += new EventHandler(cmbProduct_SelectedIndexChanged);
+      // 
+      // lblProduct
+      // 
+      lblProduct.Location = new Point(12, 21);
+      lblProduct.Name = StringTable.GetString2(41296);
+      lblProduct.Size = new Size(71, 13);
+      lblProduct.TabIndex = 29;
+      lblProduct.Text = StringTable.GetString2(49121);
+      // 
+      // cbAllowMajMinVers
+      // 
+      cbAllowMajMinVers.Location = new Point(55, 120);
+      cbAllowMajMinVers.Name = StringTable.GetString2(49077);
+      cbAllowMajMinVers.Properties.Caption = StringTable.GetString2(49061);
+      cbAllowMajMinVers.Size = new Size(75, 20);
+      cbAllowMajMinVers.TabIndex = 40;
+      ControlTag.aydg(cbAllowMajMinVers, StringTable.GetString2(7657));
+      cct.bclz(cbAllowMajMinVers, StringTable.GetString2(7540));
+      cbAllowMajMinVers.CheckedChanged += new EventHandler(cbAllowMajMinVers_CheckedChanged);
+      // 
+      // cbAllowCopy
+      // 
+      cbAllowCopy.Location = new Point(55, 90);
+      cbAllowCopy.Name = StringTable.GetString2(4888);
+      cbAllowCopy.Properties.Caption = StringTable.GetString2(4339);
+      cbAllowCopy.Size = new Size(75, 20);
+      cbAllowCopy.TabIndex = 36;
+      ControlTag.aydg(cbAllowCopy, StringTable.GetString2(4321));
+      cct.bclz(cbAllowCopy, StringTable.GetString2(4211));
+      cbAllowCopy.CheckedChanged += new EventHandler(cbAllowCopy_CheckedChanged);
+      // 
+      // txtEditEvalStartDate
+      // 
+      txtEditEvalStartDate.EditValue = new DateTime(2013, 9, 16, 0, 56, 43, 0);
+      txtEditEvalStartDate.Location = new Point(161, 119);
+      txtEditEvalStartDate.Name = StringTable.GetString2(4178);
+      txtEditEvalStartDate.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
+      txtEditEvalStartDate.Properties.CalendarTimeProperties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
+      txtEditEvalStartDate.Size = new Size(79, 20);
+      txtEditEvalStartDate.TabIndex = 39;
+      SingletonHolder0352.bcxd(txtEditEvalStartDate, new EventHandler(txtEditEvalStartDate_Changed));
+      // 
+      // spinMajorVersion
+      // 
+      spinMajorVersion.EditValue = new decimal(new int[] { 15, 0, 0, 0 });
+      spinMajorVersion.Location = new Point(161, 90);
+      spinMajorVersion.Name = StringTable.GetString2(46183);
+      spinMajorVersion.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
+      spinMajorVersion.Properties.DisplayFormat.FormatString = StringTable.GetString2(46164);
+      spinMajorVersion.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+      spinMajorVersion.Properties.EditFormat.FormatString = StringTable.GetString2(46164);
+      spinMajorVersion.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
+      spinMajorVersion.Size = new Size(77, 20);
+      spinMajorVersion.TabIndex = 36;
+      SingletonHolder0352.bcxd(spinMajorVersion, new EventHandler(spinMajorVersion_Changed));
+      // 
+      // lblDaysLeft
+      // 
+      lblDaysLeft.Location = new Point(244, 94);
+      lblDaysLeft.Name = StringTable.GetString2(46167);
+      lblDaysLeft.Size = new Size(104, 13);
+      lblDaysLeft.TabIndex = 33;
+      lblDaysLeft.Text = StringTable.GetString2(45421);
+      // 
+      // memoEditOutput
+      // 
+      memoEditOutput.Dock = DockStyle.Fill;
+      memoEditOutput.Location = new Point(2, 23);
+      memoEditOutput.Name = StringTable.GetString2(45390);
+      memoEditOutput.Size = new Size(362, 166);
+      memoEditOutput.TabIndex = 2;
+      // 
+      // layoutControl1
+      // 
+      layoutControl1.Controls.Add(groupControlOutput);
+      layoutControl1.Controls.Add(groupControl3);
+      layoutControl1.Controls.Add(groupControlSelection);
+      layoutControl1.Controls.Add(groupControl2);
+      layoutControl1.Controls.Add(pnlTop);
+      layoutControl1.Controls.Add(groupControlGenSettings);
+      layoutControl1.Dock = DockStyle.Fill;
+      layoutControl1.Location = new Point(0, 0);
+      layoutControl1.Name = StringTable.GetString2(61038);
+      layoutControl1.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle(2180, 660, 676, 537);
+      layoutControl1.Root = layoutControlGroup1;
+      layoutControl1.Size = new Size(765, 576);
+      layoutControl1.TabIndex = 54;
+      layoutControl1.Text = StringTable.GetString2(61038);
+      // 
+      // groupControlOutput
+      // 
+      groupControlOutput.Controls.Add(memoEditOutput);
+      groupControlOutput.Location = new Point(387, 373);
+      groupControlOutput.Name = StringTable.GetString2(61021);
+      groupControlOutput.Size = new Size(366, 191);
+      groupControlOutput.TabIndex = 56;
+      groupControlOutput.Text = StringTable.GetString2(61003);
+      // 
+      // groupControlSelection
+      // 
+      groupControlSelection.Controls.Add(cbAllowMajMinVers);
+      groupControlSelection.Controls.Add(lblDaysLeft);
+      groupControlSelection.Controls.Add(txtEditEvalStartDate);
+      groupControlSelection.Controls.Add(rbActivation);
+      groupControlSelection.Controls.Add(spinMajorVersion);
+      groupControlSelection.Controls.Add(cbAllowCopy);
+      groupControlSelection.Controls.Add(rbEvaluate);
+      groupControlSelection.Location = new Point(12, 150);
+      groupControlSelection.Name = StringTable.GetString2(8167);
+      groupControlSelection.Size = new Size(371, 209);
+      groupControlSelection.TabIndex = 55;
+      groupControlSelection.Text = StringTable.GetString2(8132);
+      // 
+      // groupControlGenSettings
+      // 
+      groupControlGenSettings.Anchor = AnchorStyles.None;
+      groupControlGenSettings.Controls.Add(cmbProduct);
+      groupControlGenSettings.Controls.Add(lblProduct);
+      groupControlGenSettings.Location = new Point(15, 89);
+      groupControlGenSettings.Name = StringTable.GetString2(8100);
+      groupControlGenSettings.ShowCaption = false;
+      groupControlGenSettings.Size = new Size(735, 54);
+      groupControlGenSettings.TabIndex = 0;
+      groupControlGenSettings.Text = StringTable.GetString2(8079);
+      groupControlGenSettings.Paint += new PaintEventHandler(groupControlGenSettings_Paint);
+      // 
+      // layoutControlGroup1
+      // 
+      layoutControlGroup1.CustomizationFormText = StringTable.GetString2(8038);
+      layoutControlGroup1.EnableIndentsWithoutBorders = DevExpress.Utils.DefaultBoolean.True;
+      layoutControlGroup1.GroupBordersVisible = false;
+      layoutControlGroup1.Items.AddRange(new DevExpress.XtraLayout.BaseLayoutItem[] { layoutControlItem2, layoutControlItem4, layoutControlItem7, layoutControlItem8, layoutControlItem9, layoutControlItem1, splitterItem1 });
+      layoutControlGroup1.Name = StringTable.GetString2(8038);
+      layoutControlGroup1.Size = new Size(765, 576);
+      // 
+      // layoutControlItem2
+      // 
+      layoutControlItem2.Control = groupControlGenSettings;
+      layoutControlItem2.CustomizationFormText = StringTable.GetString2(8079);
+      layoutControlItem2.Location = new Point(0, 74);
+      layoutControlItem2.Name = StringTable.GetString2(11851);
+      layoutControlItem2.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 5, 5, 5);
+      layoutControlItem2.Size = new Size(745, 64);
+      layoutControlItem2.Text = StringTable.GetString2(8079);
+      layoutControlItem2.TextSize = new Size(0, 0);
+      layoutControlItem2.TextVisible = false;
+      // 
+      // layoutControlItem4
+      // 
+      layoutControlItem4.Control = pnlTop;
+      layoutControlItem4.CustomizationFormText = StringTable.GetString2(12048);
+      layoutControlItem4.Location = new Point(0, 0);
+      layoutControlItem4.MinSize = new Size(259, 30);
+      layoutControlItem4.Name = StringTable.GetString2(11828);
+      layoutControlItem4.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 5, 5, 5);
+      layoutControlItem4.Size = new Size(745, 74);
+      layoutControlItem4.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+      layoutControlItem4.TextSize = new Size(0, 0);
+      layoutControlItem4.TextVisible = false;
+      // 
+      // layoutControlItem7
+      // 
+      layoutControlItem7.Control = groupControlSelection;
+      layoutControlItem7.CustomizationFormText = StringTable.GetString2(11252);
+      layoutControlItem7.Location = new Point(0, 138);
+      layoutControlItem7.MinSize = new Size(253, 24);
+      layoutControlItem7.Name = StringTable.GetString2(11109);
+      layoutControlItem7.Size = new Size(375, 213);
+      layoutControlItem7.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+      layoutControlItem7.Text = StringTable.GetString2(8132);
+      layoutControlItem7.TextLocation = DevExpress.Utils.Locations.Left;
+      layoutControlItem7.TextSize = new Size(0, 0);
+      layoutControlItem7.TextVisible = false;
+      // 
+      // layoutControlItem8
+      // 
+      layoutControlItem8.Control = groupControl2;
+      layoutControlItem8.CustomizationFormText = StringTable.GetString2(15019);
+      layoutControlItem8.Location = new Point(0, 361);
+      layoutControlItem8.MinSize = new Size(233, 24);
+      layoutControlItem8.Name = StringTable.GetString2(14982);
+      layoutControlItem8.Size = new Size(375, 195);
+      layoutControlItem8.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+      layoutControlItem8.Text = StringTable.GetString2(49404);
+      layoutControlItem8.TextSize = new Size(0, 0);
+      layoutControlItem8.TextVisible = false;
+      // 
+      // layoutControlItem9
+      // 
+      layoutControlItem9.Control = groupControl3;
+      layoutControlItem9.CustomizationFormText = StringTable.GetString2(62198);
+      layoutControlItem9.Location = new Point(375, 138);
+      layoutControlItem9.MinSize = new Size(253, 24);
+      layoutControlItem9.Name = StringTable.GetString2(62169);
+      layoutControlItem9.Size = new Size(370, 213);
+      layoutControlItem9.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+      layoutControlItem9.Text = StringTable.GetString2(62124);
+      layoutControlItem9.TextSize = new Size(0, 0);
+      layoutControlItem9.TextVisible = false;
+      // 
+      // layoutControlItem1
+      // 
+      layoutControlItem1.Control = groupControlOutput;
+      layoutControlItem1.Location = new Point(375, 361);
+      layoutControlItem1.Name = StringTable.GetString2(62004);
+      layoutControlItem1.Size = new Size(370, 195);
+      layoutControlItem1.TextSize = new Size(0, 0);
+      layoutControlItem1.TextVisible = false;
+      // 
+      // splitterItem1
+      // 
+      splitterItem1.AllowHotTrack = true;
+      splitterItem1.Location = new Point(0, 351);
+      splitterItem1.Name = StringTable.GetString2(2963);
+      splitterItem1.Size = new Size(745, 10);
+      // 
+      // GenerateKeysFrm
+      // 
+      AutoScaleDimensions = new SizeF(6f, 13f);
+      AutoScaleMode = AutoScaleMode.Font;
+      ClientSize = new Size(765, 576);
+      Controls.Add(layoutControl1);
+      Name = StringTable.GetString2(8027);
+      Text = StringTable.GetString2(8027);
+      FormClosed += new FormClosedEventHandler(GenerateKeysFrm_FormClosed);
+      Load += new EventHandler(GenerateKeysFrm_Load);
+      SingletonHolder370.bacw(this, new EventHandler(GenerateKeysFrm_SaveSettings));
+      SingletonHolder0422.bcxr(this, new EventHandler(OnFormEvent));
+      ((System.ComponentModel.ISupportInitialize)pnlTop).EndInit();
+      pnlTop.ResumeLayout(false);
+      ((System.ComponentModel.ISupportInitialize)picLogo).EndInit();
+      ((System.ComponentModel.ISupportInitialize)errorProvider).EndInit();
+      ((System.ComponentModel.ISupportInitialize)groupControl3).EndInit();
+      groupControl3.ResumeLayout(false);
+      groupControl3.PerformLayout();
+      ((System.ComponentModel.ISupportInitialize)txtEditInfo.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)spinMaxUsedCodes.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)cmbLicenseType.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)spinNumUsers.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)cmbVersion.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)groupControl2).EndInit();
+      groupControl2.ResumeLayout(false);
+      ((System.ComponentModel.ISupportInitialize)gridControl1).EndInit();
+      ((System.ComponentModel.ISupportInitialize)gridView1).EndInit();
+      ((System.ComponentModel.ISupportInitialize)repositoryItemCheckEdit1).EndInit();
+      ((System.ComponentModel.ISupportInitialize)cmbProduct.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)cbAllowMajMinVers.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)cbAllowCopy.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)txtEditEvalStartDate.Properties.CalendarTimeProperties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)txtEditEvalStartDate.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)spinMajorVersion.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)memoEditOutput.Properties).EndInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControl1).EndInit();
+      layoutControl1.ResumeLayout(false);
+      ((System.ComponentModel.ISupportInitialize)groupControlOutput).EndInit();
+      groupControlOutput.ResumeLayout(false);
+      ((System.ComponentModel.ISupportInitialize)groupControlSelection).EndInit();
+      groupControlSelection.ResumeLayout(false);
+      groupControlSelection.PerformLayout();
+      ((System.ComponentModel.ISupportInitialize)groupControlGenSettings).EndInit();
+      groupControlGenSettings.ResumeLayout(false);
+      groupControlGenSettings.PerformLayout();
+      ((System.ComponentModel.ISupportInitialize)layoutControlGroup1).EndInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem2).EndInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem4).EndInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem7).EndInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem8).EndInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem9).EndInit();
+      ((System.ComponentModel.ISupportInitialize)layoutControlItem1).EndInit();
+      ((System.ComponentModel.ISupportInitialize)splitterItem1).EndInit();
+      ResumeLayout(false);
+    }
+
+    /// <summary>
+    /// This is a license type entry for cmbLicenseType. ToString gives the text the combo shows.
+    /// </summary>
+    internal class LicenseChoice : IComparable
+    {
+      public string DisplayText;
+      public QlmLicenseLib.ELicenseType LicenseType;
+
+      public override string ToString()
+      {
+        return DisplayText;
+      }
+
+      /// <summary>
+      /// Choices are ordered by display text. other must not be null.
+      /// </summary>
+      public int CompareTo(object other)
+      {
+        return Comparer.Default.Compare(ToString(), other.ToString());
+      }
+    }
+  }
+}

@@ -1,0 +1,361 @@
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraLayout.Utils;
+using DrameTix.Properties;
+using PelreBex;
+using QLM.Internal;
+using QlmLicenseLib;
+using QlmServerUtils.QlmProductMgr;
+using QlmUIUtils.CodeGenerator;
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+
+
+namespace DrameTix
+{
+    
+    public partial class ProtectAppWizard
+      : DevExpress.XtraEditors.XtraForm
+    {
+        //--------------------------------------------------------------------------------------
+        //  Methods
+        //------------------------
+
+
+        private bool LoadWizardSettings(string filename) 
+        {
+            bool bRes = false;
+            try {
+                XmlDocument doc = Utils.LoadXmlDocument(filename);
+                if(doc!=null) {
+                    // The default attributes are written only to the in-memory item node and are
+                    // never saved. All the values read below come from the document through
+                    // GetXmlNodeAttrib, whether or not this node exists.
+                    XmlNode itemNode = Utils.GetXmlNode( Utils.GetXmlDocRoot(doc) , 1);
+                    if(itemNode!=null) {
+                        Utils.SetXmlNodeAttrib(itemNode, StringTable.GetString2(56250), true);
+                        Utils.SetXmlNodeAttrib(itemNode, StringTable.GetString2(60468), 5);
+                        Utils.SetXmlNodeAttrib(itemNode, StringTable.GetString2(60501), string.Empty);
+
+                        wizardControl2.UrlToJoin = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(60433), string.Empty),
+                                                                      Path.GetDirectoryName(Application.ExecutablePath));
+                        wizardControl2.Page = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60918), 1);
+                        wizardControl2.SelectedEdition = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60484), 0);
+
+                        string productGuid = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(53630), string.Empty),
+                                                                Path.GetDirectoryName(Application.ExecutablePath));
+                        // A product id that is not a valid Guid is ignored, and ProductId keeps
+                        // whatever value it had.
+                        if(!string.IsNullOrEmpty(productGuid)) {
+                            try {
+                                wizardControl2.ProductId = new Guid(productGuid);
+                            } catch {}
+                        }
+
+                        wizardControl2.WebServiceUrl = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(60902), string.Empty),
+                                                                          Path.GetDirectoryName(Application.ExecutablePath));
+                        // If the expanded web service URL is empty, a second attribute is used as
+                        // a fallback, read as is without macro expansion.
+                        if(string.IsNullOrEmpty(wizardControl2.WebServiceUrl))
+                        {
+                            wizardControl2.WebServiceUrl = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60893), string.Empty);
+                        }
+
+                        wizardControl2.ProductName = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60874), string.Empty);
+                        wizardControl2.SettingsFile = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(60689), string.Empty),
+                                                                         Path.GetDirectoryName(Application.ExecutablePath));
+                        wizardControl2.SelectedApp = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60859), string.Empty);
+
+                        string attrValue = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60706), string.Empty);
+                        // Enum.Parse is case-sensitive and throws on a name it does not know. The
+                        // outer catch then shows the error and returns false, and the settings
+                        // assigned before this point stay set. An empty attribute leaves the
+                        // current value in place.
+                        if(!string.IsNullOrEmpty(attrValue)) {
+                            wizardControl2.LoginToBinding = (ELicenseBinding)Enum.Parse(typeof(ELicenseBinding), attrValue);
+                        }
+                        attrValue = this.GetXmlNodeAttrib(doc, StringTable.GetString2(57993), string.Empty);
+                        if(!string.IsNullOrEmpty(attrValue)) {
+                            wizardControl2.StoreKeysTo = (EStoreKeysTo)Enum.Parse(typeof(EStoreKeysTo), attrValue);
+                        }
+
+                        wizardControl2.RegPathKey = this.GetXmlNodeAttrib(doc, StringTable.GetString2(58315), string.Empty);
+                        attrValue = this.GetXmlNodeAttrib(doc, StringTable.GetString2(58295), string.Empty);
+                        if(!string.IsNullOrEmpty(attrValue)) {
+                            wizardControl2.StoreKeysOptions = (EStoreKeysOptions)Enum.Parse(typeof(EStoreKeysOptions), attrValue);
+                        }
+
+                        wizardControl2.AskOfflineOnTrial = this.GetXmlNodeAttrib(doc, StringTable.GetString2(58267), true);
+                        wizardControl2.AskOfflineOnPurchase = this.GetXmlNodeAttrib(doc, StringTable.GetString2(63545), true);
+                        wizardControl2.Button1Label = this.GetXmlNodeAttrib(doc, StringTable.GetString2(63584), string.Empty);
+                        wizardControl2.AskOfflineOnRetail = this.GetXmlNodeAttrib(doc, StringTable.GetString2(63510), true);
+                        wizardControl2.ShowAllProducts = this.GetXmlNodeAttrib(doc, StringTable.GetString2(2294), true);
+                    }
+                }
+                // A missing file or a missing item node still counts as a success. Only an
+                // exception returns false.
+                bRes = true;
+            } catch(Exception e) {
+                string errMsg = string.Format(StringTable.GetString2(2240),
+                                              filename,
+                                              Utils.BuildExceptionMessage(e)                                            
+                                              );
+                XtraMessageBox.Show(this, errMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            return bRes;
+        }
+
+        /// <summary>
+        /// None is a zero flag, so a bitwise test could never match it. Because of that, None is
+        /// compared for equality, and any other value matches if it shares at least one bit with
+        /// edition.
+        /// </summary>
+        private bool IsEditionIncluded(QlmEdition edition, QlmEdition edition2Include) {
+            return (edition2Include==QlmEdition.None) ? 
+                                (edition==edition2Include) : ((int)edition & (int)edition2Include)>0;
+        }
+
+        private void ConfigureBrowseButton() {
+            achz.PasswordChar = '*';
+            achz.Buttons[0].Kind = ButtonPredefines.Glyph;
+            achz.Buttons[0].ImageOptions.Images = acia;
+            achz.Buttons[0].ImageOptions.ImageIndex = 0;
+            achz.ButtonClick += new ButtonPressedEventHandler(TogglePasswordChar);
+        }
+
+        private void ApplyEditionLayout(object sender, System.EventArgs e) {
+            try {
+                this.ConfigureWizardButtons();
+                AcceptCheck.Enabled = false;
+                acfa.Text = StringTable.GetString2(1994);
+                acfl.Text = StringTable.GetString2(987);
+                // Wizard button states and labels are still set in the designer. Only the
+                // license-dependent work is skipped.
+                if(this.DesignMode) {
+                    return;
+                }
+
+                LicenseCheck licChk = Utils.GetLicenseCheck();
+                string realProductName = string.Empty;
+                if(IsQlmMgrUtils.RtGetRealProductName(licChk, ref realProductName)) {
+                    // accu is only ORed into here and never cleared, so running this handler again
+                    // can add editions but never removes one.
+                    if(IsQlmMgrUtils.RtDrameTix(licChk, LicenseProperties.Edition.QuickLicenseMgrStd)) 
+                    {
+                        accu |= QlmEdition.Pro;
+                    }
+                    if(IsQlmMgrUtils.RtDrameTix(licChk, LicenseProperties.Edition.QuickLicenseMgrEtp)) 
+                    {
+                        accu |= QlmEdition.Enterprise;
+                    }
+                    if(IsQlmMgrUtils.RtDrameTix(licChk, LicenseProperties.Edition.QuickLicenseMgrDocs)) 
+                    {
+                        accu |= QlmEdition.Docs;
+                    }
+                    if(IsQlmMgrUtils.RtDrameTix(licChk, LicenseProperties.Edition.QuickLicenseMgrSDK)) 
+                    {
+                        accu |= QlmEdition.Sdk;
+                    }
+                }
+
+                // The checks are ordered so Docs wins over Enterprise, and anything else,
+                // including None, gets the standard layout.
+                if(IsEditionIncluded(QlmEdition.Docs, accu)) {
+                    achb.Visibility = LayoutVisibility.Never;
+                    achc.Visibility = LayoutVisibility.Never;
+                    achd.Visibility = LayoutVisibility.Never;
+                    ache.Visibility = LayoutVisibility.Always;
+                    achg.Visibility = LayoutVisibility.Never;
+                    achh.Visibility = LayoutVisibility.Never;
+                    achi.Visibility = LayoutVisibility.Never;
+                    acez.Checked = true;
+                } else if(IsEditionIncluded(QlmEdition.Enterprise, accu)) {
+                    achd.Visibility = ache.Visibility = LayoutVisibility.Always;
+                    achg.Visibility = LayoutVisibility.Always;
+                    achh.Visibility = LayoutVisibility.Always;
+                    achi.Visibility = LayoutVisibility.Always;
+                } else {
+                    achb.Visibility = LayoutVisibility.Always;
+                    achd.Visibility = ache.Visibility = LayoutVisibility.Never;
+                    achg.Visibility = LayoutVisibility.Never;
+                    achh.Visibility = LayoutVisibility.Always;
+                    achi.Visibility = LayoutVisibility.Never;
+                }
+
+                // The control is enabled only when at least one licensed edition was found.
+                acge.Enabled = (accu != QlmEdition.None);
+
+                // Each element's position depends on the one placed before it, so these lines must
+                // stay in this order.
+                ProxyLink.Top = acfo.Bottom + 15;
+                ProxyLabel.Top = ProxyLink.Bottom + 15;
+                BannerPicture.Top = ProxyLabel.Bottom + 5;
+                BannerPicture.Left = ProxyLabel.Left + 50;
+
+                // The handler is added every time this runs, so calling it more than once attaches
+                // ImportProductDefinitions again each time.
+                ProductMgr.ProductsUpdated += new ProductsUpdatedEventHandler(ImportProductDefinitions);
+                aceo.Text = global::AppContext.GetSettings().OutputFolder;
+
+                this.ConfigureBrowseButton();
+                acic.Enabled = achs.Checked;
+            } catch (System.Exception excep4) {
+                XtraMessageBox.Show(this, Utils.BuildExceptionMessage(excep4), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            } // catch
+        }
+
+        private void SelectCodeGenTarget() {
+            CodeGenTarget[] targets = new CodeGenTarget[] {
+                CodeGenTarget.Android_Java,
+                CodeGenTarget.iOS_ObjectiveC,
+                CodeGenTarget.Java,
+                CodeGenTarget.Javascript,
+                CodeGenTarget.Juce,
+                CodeGenTarget.Linux_Cpp,
+                CodeGenTarget.OSX_ObjectiveC,
+                CodeGenTarget.OSX_Swift,
+                CodeGenTarget.Php,
+                CodeGenTarget.Python,
+                CodeGenTarget.Qt_CrossPlatform
+            };
+            // Each target becomes one combo item, added in array order. Calling this again adds
+            // duplicate items, and it runs on every Shown event.
+            foreach(CodeGenTarget target in targets) {
+                ProtectAppWizard.CodeGenData data = new ProtectAppWizard.CodeGenData(target);
+                acib.Properties.Items.Add(data);
+            }
+        }
+
+        private void ConfigureWizardButtons() {
+            this.UpdateBackButton();
+            this.UpdateNextButton();
+            this.UpdateFinishButton();
+        }
+
+        private void OnWizardShown(object sender, System.EventArgs e) {
+            // The target list is filled and the wizard shown only at run time, so the designer
+            // does not run this code.
+            if(!this.DesignMode) {
+                this.SelectCodeGenTarget();
+                wizardControl2.Visible = true;
+            }
+        }
+
+        private void OnWizardClosing(object sender, System.ComponentModel.CancelEventArgs e) {
+            if (null!=acct) {
+                acct.ShowStatus(StringTable.GetString2(8185));
+            }
+        }
+
+        private void OnWizardActivated(object sender, System.EventArgs e) {
+            // The form is repainted only when webUtils reports pending changes, which saves
+            // redrawing on every activation.
+            if(webUtils.HasPendingChanges()) {
+                this.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Copies srcFile to a target name built from a fixed prefix, the base name of fileToWrap
+        /// and a fixed extension, runs the external tool on the copy, then wraps and optionally
+        /// signs it. Returns true only if wrapping succeeded, and signing failures do not change
+        /// that. Every error is logged and shown here, so callers only see the bool.
+        /// </summary>
+        private bool GenerateProtectedApp(string srcFile, string targetFolder, string settingsXml, string fileToWrap, out string targetFile) {
+            targetFile = string.Empty;
+            bool okToStartAgain = false;
+            try {
+                targetFile = Path.Combine(targetFolder, StringTable.GetString2(8011) + Path.GetFileNameWithoutExtension(fileToWrap))
+                             + StringTable.GetString2(7351);
+
+                // This assumes profileCombo has a selection. If SelectedItem is null, reading
+                // webProfile.WebServiceUrl later throws, and the outer catch handles it.
+                QlmServerUtils.WebServiceProfile webProfile = (QlmServerUtils.WebServiceProfile)profileCombo.SelectedItem;
+
+                if (File.Exists(targetFile)) {
+                    string msg = string.Format(Resources.MsgOverwriteFile, targetFile);
+                    if (DialogResult.Yes != XtraMessageBox.Show(this,
+                                                                msg, 
+                                                                TelroNex.PRODUCT_NAME, 
+                                                                MessageBoxButtons.YesNo, 
+                                                                MessageBoxIcon.Question,
+                                                                MessageBoxDefaultButton.Button2))
+                        return okToStartAgain;
+
+                    File.Delete(targetFile);
+                }
+
+                // File.Copy is called without overwrite, so this only works because an existing
+                // target was deleted above. If the user declines the overwrite, the method returns
+                // false and nothing on disk is touched.
+                File.Copy(srcFile, targetFile);
+
+                string modMgrExe = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(4798));
+                string cmdLine = string.Format(StringTable.GetString2(4751),
+                                               targetFile,
+                                               wizardControl2.SettingsFile,
+                                               wizardControl2.SettingsFile,
+                                               Convert.ToString(wizardControl2.license),
+                                               Convert.ToString(wizardControl2.license),
+                                               Path.GetFileName(fileToWrap)
+                                               );
+                // The third argument is passed as true, and the wrap step below works on the file
+                // this process writes to. Do not move this call after the wrap loop.
+                Utils.SetupStartProcess(modMgrExe, cmdLine, true, ProcessWindowStyle.Hidden);
+
+                string userName = UserEdit.Text;
+                // A failure to stamp the user name is ignored on purpose, so it never stops the
+                // build.
+                if (!string.IsNullOrEmpty(userName)) {
+                    try {
+                        ResourceStamper.Instance.SetUserName(targetFile, userName);
+                    }
+                    catch { }
+                }
+
+                bool evalLicense = (TelroNex.LicenseState == TelroNex.ELicenseState.LicenseEvalOK);
+                string errMsg = string.Empty;
+                int txion = 0;
+
+                // Wrapping gets up to 5 attempts with a 500 ms pause after each failure, so a run
+                // that never succeeds blocks the UI thread for about 2.5 seconds. errMsg keeps the
+                // text from the last failed attempt, and that text is what gets logged and shown.
+                while (txion < 5) {
+                    if (this.WrapTargetFile(targetFile, evalLicense, fileToWrap, settingsXml, webProfile.WebServiceUrl, ref errMsg)) {
+                        okToStartAgain = true;
+                        break;
+                    }
+                    System.Threading.Thread.Sleep(500);
+                    txion++;
+                }
+
+                if (okToStartAgain) {
+                    string password = PasswordEdit.Text;
+                    if (!string.IsNullOrEmpty(password)) {
+                        // Signing only runs when a password was entered. A signing failure only
+                        // logs and shows a warning, and the wrapped file is still reported as a
+                        // success.
+                        if (!Utils.SignFile(targetFile, password, acgs.Text, TimeoutEdit.Text, ref errMsg)) {
+                            string warnMsg = string.Format(Resources.ErrSignFile, targetFile, errMsg);
+                            TelroNex.m_evtLog.ELog(warnMsg, 40, StringTable.GetString2(4658));
+                            XtraMessageBox.Show(this, warnMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        }
+                    }
+                }
+
+                if (!okToStartAgain) {
+                    TelroNex.m_evtLog.ELog(errMsg, 35, StringTable.GetString2(4658));
+                    XtraMessageBox.Show(this, errMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            catch(Exception ex) {
+                TelroNex.m_evtLog.ELog(ex, 30, StringTable.GetString2(4658));
+                XtraMessageBox.Show(this, Utils.BuildExceptionMessage(ex), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            return okToStartAgain;
+        }
+    }
+}

@@ -1,0 +1,285 @@
+using System;
+using System.IO;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraWizard;
+using DevExpress.XtraSplashScreen;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.LookAndFeel;
+
+namespace DrameTix
+{
+    public partial class ProtectAppWizard : DevExpress.XtraEditors.XtraForm
+    {
+        /// <summary>
+        /// Runs on every checked-state change, so unticking also fires it; the early return makes
+        /// an untick leave Next, group visibility and layout exactly as they were.
+        /// </summary>
+        private void HandleServerCheckChanged(object sender, System.EventArgs e)
+        {
+            // Each option handler acts only when its own box becomes checked, which suits
+            // radio-style options where the newly ticked one drives the page.
+            if (!SingletonHolder524.IsChecked(aces))
+            {
+                return;
+            }
+
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            // Options tied to OptionsGroup first hide ActionGroup, acfa and acfi, so at most one
+            // detail group stays visible after the switch.
+            SingletonHolder4562.HideGroup(this, ActionGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, acfi);
+            SingletonHolder4572.ShowGroup(this, OptionsGroup, aces);
+            SingletonHolder4582.RefreshLayout(this);
+        }
+
+        private void HandleUpgradeCheckChanged(object sender, System.EventArgs e)
+        {
+            if (!SingletonHolder524.IsChecked(aceu))
+            {
+                return;
+            }
+
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            SingletonHolder4562.HideGroup(this, ActionGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, acfi);
+            SingletonHolder4572.ShowGroup(this, OptionsGroup, aceu);
+            SingletonHolder4582.RefreshLayout(this);
+        }
+
+        private void HandleTrialCheckChanged(object sender, System.EventArgs e)
+        {
+            if (!SingletonHolder524.IsChecked(acet))
+            {
+                return;
+            }
+
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            SingletonHolder4562.HideGroup(this, ActionGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, acfi);
+            SingletonHolder4572.ShowGroup(this, OptionsGroup, acet);
+            SingletonHolder4582.RefreshLayout(this);
+        }
+
+        private void HandleLicenseCheckChanged(object sender, System.EventArgs e)
+        {
+            if (!SingletonHolder524.IsChecked(acew))
+            {
+                return;
+            }
+
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            // Options tied to ActionGroup hide OptionsGroup instead; the same three-way hide keeps
+            // only the matching group on screen.
+            SingletonHolder4562.HideGroup(this, OptionsGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, acfi);
+            // Unlike the report, register, auto-start and shortcut handlers, this one ends without
+            // RefreshLayout, so the layout is only recomputed by some later call.
+            SingletonHolder4572.ShowGroup(this, ActionGroup, acew);
+        }
+
+        private void HandleSilentCheckChanged(object sender, System.EventArgs e)
+        {
+            if (!SingletonHolder524.IsChecked(acha))
+            {
+                return;
+            }
+
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            SingletonHolder4562.HideGroup(this, OptionsGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, acfi);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, acha);
+        }
+
+        private void HandleDemoCheckChanged(object sender, System.EventArgs e)
+        {
+            if (!SingletonHolder524.IsChecked(acig))
+            {
+                return;
+            }
+
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            SingletonHolder4562.HideGroup(this, OptionsGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, acfi);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, acig);
+        }
+
+        private void HandleReportCheckChanged(object sender, System.EventArgs e)
+        {
+            if (!SingletonHolder524.IsChecked(acev))
+            {
+                return;
+            }
+
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            SingletonHolder4562.HideGroup(this, OptionsGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, acfi);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, acev);
+            SingletonHolder4582.RefreshLayout(this);
+        }
+
+        private void HandleRegisterCheckChanged(object sender, System.EventArgs e)
+        {
+            if (!SingletonHolder524.IsChecked(achq))
+            {
+                return;
+            }
+
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            SingletonHolder4562.HideGroup(this, OptionsGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, acfi);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, achq);
+            SingletonHolder4582.RefreshLayout(this);
+        }
+
+        private void HandleAutoStartCheckChanged(object sender, System.EventArgs e)
+        {
+            if (!SingletonHolder524.IsChecked(achr))
+            {
+                return;
+            }
+
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            SingletonHolder4562.HideGroup(this, OptionsGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, acfi);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, achr);
+            SingletonHolder4582.RefreshLayout(this);
+        }
+
+        private void HandleShortcutCheckChanged(object sender, System.EventArgs e)
+        {
+            // Runs before the early return so acic is disabled on untick as well as enabled on
+            // tick; moving it below the return would leave acic enabled after unticking.
+            ComboEnabler.SetEnabled(acic, SingletonHolder524.IsChecked(achs));
+
+            if (!SingletonHolder524.IsChecked(achs))
+            {
+                return;
+            }
+
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            SingletonHolder4562.HideGroup(this, OptionsGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, acfi);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, achs);
+            SingletonHolder4582.RefreshLayout(this);
+        }
+
+        private void HandleAgreeCheckChanged(object sender, System.EventArgs e)
+        {
+            // Unticking still enables Next, so clearing this box never blocks navigation.
+            if (!SingletonHolder524.IsChecked(acer))
+            {
+                SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+                return;
+            }
+
+            // Hides every detail group, acfi included only by omission: acfi is left in whatever
+            // state an earlier handler put it.
+            SingletonHolder4562.HideGroup(this, OptionsGroup);
+            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, ActionGroup);
+            SingletonHolder4582.RefreshLayout(this);
+
+            // Falls back to the first entry when acib has no selection, so later steps always find
+            // an item; with an empty list index 0 would have nothing to select.
+            if (SingletonHolder203.GetSelectedItem(acib) == null)
+            {
+                SingletonHolder033.SetSelectedIndex(acib, 0);
+            }
+
+            // Next is enabled before the confirmation, so answering No still leaves navigation
+            // available.
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+
+            // The body is three text blocks, each separated by two newlines, placed into the
+            // format string along with a double-newline separator and one more string.
+            string message = ErrorMessageBuilder.Format(StringTable.GetString2(121616),
+                StringJoiner.Join(new string[]
+                {
+                    StringTable.GetString2(121610), SingletonHolder4592.GetNewLine(), SingletonHolder4592.GetNewLine(),
+                    StringTable.GetString2(120864), SingletonHolder4592.GetNewLine(), SingletonHolder4592.GetNewLine(),
+                    StringTable.GetString2(121167)
+                }),
+                StringConcatenator.Concat(SingletonHolder4592.GetNewLine(), SingletonHolder4592.GetNewLine()),
+                StringTable.GetString2(119211));
+
+            // The dialog size comes from a stored registry value with 500 x 300 as the fallback
+            // size; any answer other than Yes skips the startup wizard and leaves settings
+            // untouched.
+            if (SingletonHolder4602.ShowMessage(AppContext2.GetInstance(), this,
+                    DialogSizer.GetSize(RegistryReader.Read(AppContext.GetSettings()), new Size(500, 300)),
+                    message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.Yes, DialogResult.No) != DialogResult.Yes)
+            {
+                return;
+            }
+
+            // The wizard opens with the current saved language, app type, license model and
+            // option, so closing it without changes writes the same values back.
+            StartupWizardFrm startupWizardFrm = SingletonHolder4652.Create(
+                (StartupWizardFrm.QlmLanguage) SingletonHolder4612.GetLanguage(AppContext.GetSettings()),
+                (StartupWizardFrm.QlmAppType) SingletonHolder4622.GetAppType(AppContext.GetSettings()),
+                (StartupWizardFrm.QlmLicenseModel) SingletonHolder4632.GetLicenseModel(AppContext.GetSettings()),
+                SingletonHolder4642.GetOption(AppContext.GetSettings()));
+
+            // Shown modally with this form as owner, so the settings writes below run only after
+            // the wizard closes.
+            StartupLauncher.ShowDialog(startupWizardFrm, this);
+
+            // The enum is cast to int and then to short to fit the settings field; an enum value
+            // outside the short range would wrap instead of failing.
+            SingletonHolder4672.SetLanguage(AppContext.GetSettings(), (short) (int) SingletonHolder4662.GetLanguage(startupWizardFrm));
+            SingletonHolder4692.SetAppType(AppContext.GetSettings(), (short) (int) SingletonHolder4682.GetAppType(startupWizardFrm));
+            SingletonHolder4712.SetLicenseModel(AppContext.GetSettings(), (short) (int) SingletonHolder4702.GetLicenseModel(startupWizardFrm));
+            // Saved regardless of how the wizard was closed, since no dialog result is checked.
+            SingletonHolder4732.SetOption(AppContext.GetSettings(), SingletonHolder4722.GetOption(startupWizardFrm));
+        }
+
+        private void HandleFinishCheckChanged(object sender, System.EventArgs e)
+        {
+            // Unticking restores acei's text, undoing the caption this handler sets when ticked.
+            if (!SingletonHolder524.IsChecked(acez))
+            {
+                ControlTextSetter.SetText(acei, SingletonHolder4792.GetText());
+                return;
+            }
+
+            // Here the layout refresh comes before the groups switch, unlike the other handlers,
+            // where it runs last.
+            SingletonHolder4582.RefreshLayout(this);
+            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            SingletonHolder4562.HideGroup(this, OptionsGroup);
+            SingletonHolder4562.HideGroup(this, ActionGroup);
+            SingletonHolder4562.HideGroup(this, acfi);
+            // This is the only option that reveals acfa, using acez as the anchor, as other
+            // options reveal their own group.
+            SingletonHolder4572.ShowGroup(this, acfa, acez);
+
+            ControlTextSetter.SetText(ReviewLabel, SingletonHolder4742.GetText());
+            ControlTextSetter.SetText(CredentialsGroup, SingletonHolder4752.GetText());
+            ControlTextSetter.SetText(HeaderLabel, SingletonHolder4762.GetText());
+            ControlTextSetter.SetText(ConfigPage, SingletonHolder4772.GetText());
+            ControlTextSetter.SetText(acei, SingletonHolder4782.GetText());
+
+            SingletonHolder418.SetVisible(AdvancedLabel, false);
+            SingletonHolder418.SetVisible(AdvancedCombo, false);
+            // CredentialsGroup is fixed at 140 pixels, then groups are stacked with 15-pixel gaps:
+            // if ReviewLabel ends at 200, CredentialsGroup spans 215 to 355 and AdvancedGroup
+            // starts at 370.
+            SingletonHolder430.SetHeight(CredentialsGroup, 140);
+            SingletonHolder396.SetTop(CredentialsGroup, SingletonHolder403.GetBottom(ReviewLabel) + 15);
+            // Must follow the height and top of CredentialsGroup, because its bottom is read here
+            // to place AdvancedGroup.
+            SingletonHolder396.SetTop(AdvancedGroup, SingletonHolder403.GetBottom(CredentialsGroup) + 15);
+        }
+    }
+}

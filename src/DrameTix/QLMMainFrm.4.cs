@@ -1,0 +1,176 @@
+using System;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using QlmWeb;
+
+namespace DrameTix
+{
+    public partial class QlmMainFrm : RibbonForm
+    {
+        /// <summary>
+        /// Only the first five items skip the live key check and run whenever they are clicked.
+        /// Unlike the others, this handler takes plain EventArgs, so it can be wired to any event
+        /// with the standard signature, not only ribbon item clicks.
+        /// </summary>
+        private void OnFirstItemClick(object sender, EventArgs e)
+        {
+            // Every handler keeps the same three-step order: switch the busy state on, hand the
+            // click to its own holder together with the key management view, then switch the busy
+            // state off once that holder returns. A new item should follow the same order.
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            // The original sender and event args are passed on unchanged, so the holder sees
+            // exactly which item was clicked.
+            Holder334.HandleItemClick(_fmMngKys, sender, e);
+            // The busy state is switched on through Holder307 but off through Holder282. Keep
+            // these two calls paired when changing either one.
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnSecondItemClick(object sender, ItemClickEventArgs e)
+        {
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder335.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnThirdItemClick(object sender, ItemClickEventArgs e)
+        {
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder336.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnFourthItemClick(object sender, ItemClickEventArgs e)
+        {
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder337.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnFifthItemClick(object sender, ItemClickEventArgs e)
+        {
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder338.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        /// <summary>
+        /// Items six to fifteen all repeat this gate. When the key is not valid, the click is
+        /// dropped silently: its holder never sees it and the view is left untouched.
+        /// </summary>
+        private void OnSixthItemClick(object sender, ItemClickEventArgs e)
+        {
+            // The live key check runs before the busy state is switched on, so a rejected click
+            // returns without the form ever entering the busy state and there is nothing to switch
+            // off.
+            if (!SingletonHolder3452.IsValidUsrLiveKey(_webUtils))
+            {
+                return;
+            }
+            // From here on, each body matches the first five handlers and differs only in which
+            // holder receives the click.
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder339.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnSeventhItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (!SingletonHolder3452.IsValidUsrLiveKey(_webUtils))
+            {
+                return;
+            }
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder340.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnEighthItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (!SingletonHolder3452.IsValidUsrLiveKey(_webUtils))
+            {
+                return;
+            }
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder341.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnNinthItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (!SingletonHolder3452.IsValidUsrLiveKey(_webUtils))
+            {
+                return;
+            }
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder342.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnTenthItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (!SingletonHolder3452.IsValidUsrLiveKey(_webUtils))
+            {
+                return;
+            }
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder343.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnEleventhItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (!SingletonHolder3452.IsValidUsrLiveKey(_webUtils))
+            {
+                return;
+            }
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder344.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnTwelfthItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (!SingletonHolder3452.IsValidUsrLiveKey(_webUtils))
+            {
+                return;
+            }
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder345.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnThirteenthItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (!SingletonHolder3452.IsValidUsrLiveKey(_webUtils))
+            {
+                return;
+            }
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder346.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnFourteenthItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (!SingletonHolder3452.IsValidUsrLiveKey(_webUtils))
+            {
+                return;
+            }
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder347.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+
+        private void OnFifteenthItemClick(object sender, ItemClickEventArgs e)
+        {
+            if (!SingletonHolder3452.IsValidUsrLiveKey(_webUtils))
+            {
+                return;
+            }
+            Holder307.SetWaitState(this, _fmMngKys, true);
+            Holder348.HandleItemClick(_fmMngKys, sender, e);
+            Holder282.SetWaitState(this, _fmMngKys, false);
+        }
+    }
+}

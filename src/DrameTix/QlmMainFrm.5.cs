@@ -1,0 +1,64 @@
+using System;
+using System.Windows.Forms;
+
+namespace DrameTix
+{
+    public partial class QlmMainFrm : DevExpress.XtraBars.Ribbon.RibbonForm
+    {
+        /// <summary>
+        /// Each handler acts only when the check on acoa passes. The call with true runs before the
+        /// action and the call with false runs after it, so the frame state brackets the action.
+        /// </summary>
+        private void OnManageKeysClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if (SingletonHolder3452.bduz(acoa)) { Holder307.bfiv(this, acnt, true); Holder349.bfmb(acnt, sender, a); Holder282.bfgx(this, acnt, false); } }
+        private void OnManageKeysRefreshClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if (SingletonHolder3452.bduz(acoa)) { Holder307.bfiv(this, acnt, true); Holder350.bfmd(acnt, sender, a); Holder282.bfgx(this, acnt, false); } }
+        private void OnManageKeysExportClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if (SingletonHolder3452.bduz(acoa)) { Holder307.bfiv(this, acnt, true); Holder351.bfmf(acnt, sender, a); Holder282.bfgx(this, acnt, false); } }
+        /// <summary>
+        /// Unlike the other key actions, saving does not make the state call with true first; it
+        /// only resets afterwards.
+        /// </summary>
+        private void OnManageKeysSaveClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if (SingletonHolder3452.bduz(acoa)) { Holder352.bfmh(acnt, sender, a); Holder282.bfgx(this, acnt, false); } }
+        /// <summary>
+        /// The customers dialog reports through refreshNeeded whether data changed. The key list
+        /// and any open customers form are refreshed, and the frame state reset, only in that case;
+        /// otherwise the reset call at the end does not run.
+        /// </summary>
+        private void OnCustomersClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { bool refreshNeeded = default; if (SingletonHolder3452.bduz(acoa)) { Holder307.bfiv(this, acnt, true); if (!Holder353.bfmj(acoa, false, ref refreshNeeded)) { SingletonHolder011.azbg(this, StringTable.GetString2(63358), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand); } if (refreshNeeded) { if (acnt != null) { Holder296.bfhz(acnt, true); } if (customersForm != null) { Holder327.bfkj(customersForm); } Holder282.bfgx(this, acnt, false); } } }
+        /// <summary>
+        /// A single event-log form is kept. It is rebuilt when missing or when the check on it
+        /// passes, and otherwise a minimized window is restored before it is brought forward.
+        /// </summary>
+        private void OnEventLogsClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if (SingletonHolder3452.bduz(acoa)) { Holder307.bfiv(this, acnt, true); if (acob == null || SingletonHolder1672.bdhh(acob)) { acob = Holder354.bfml(SingletonHolder4142.beah(acoa), dataConnection.queriesMgr); Holder355.bfmn(acob, this); } else { if (Holder356.bfmp(acob) == FormWindowState.Minimized) { Holder357.bfmr(acob, FormWindowState.Normal); } Holder358.bfmt(acob); } Holder282.bfgx(this, acnt, false); } }
+        /// <summary>
+        /// Follows the same single-instance rule as the event-log form, but for the audit-trail
+        /// form.
+        /// </summary>
+        private void OnAuditTrailClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if (SingletonHolder3452.bduz(acoa)) { Holder307.bfiv(this, acnt, true); if (acoc == null || SingletonHolder1672.bdhh(acoc)) { acoc = Holder359.bfmv(SingletonHolder4142.beah(acoa), dataConnection.queriesMgr); Holder355.bfmn(acoc, this); } else { if (Holder356.bfmp(acoc) == FormWindowState.Minimized) { Holder357.bfmr(acoc, FormWindowState.Normal); } Holder358.bfmt(acoc); } Holder282.bfgx(this, acnt, false); } }
+        private void OnSupportClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if (SingletonHolder3452.bduz(acoa)) { Holder360.bfmx(acoa, StringTable.GetString2(62481)); } }
+        /// <summary>
+        /// The scheduled-tasks screen is started without the state calls around it.
+        /// </summary>
+        private void OnScheduledTasksClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if (SingletonHolder3452.bduz(acoa)) { StartupLauncher.ayye(Holder361.bfmz(acoa.scheduledTasksMgr, dataConnection.queriesMgr, acoa), this); } }
+        /// <summary>
+        /// Providers are loaded before the dialog opens and saved only when it returns OK, so
+        /// cancelling leaves the stored providers unchanged. A failed load shows the error only
+        /// when the message is non-empty; otherwise it returns quietly. A failed save reports its
+        /// own error instead.
+        /// </summary>
+        private void OnProvidersClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { QlmServerUtils.QlmProvidersMgr providersMgr = default; string errorMessage = default; if (SingletonHolder3452.bduz(acoa)) { Holder307.bfiv(this, acnt, true); providersMgr = Holder362.bfnb(); errorMessage = string.Empty; if (Holder363.bfnd(providersMgr, ProductNameReader.aypw(SingletonHolder4142.beah(acoa)), SingletonHolder077.azgi(SingletonHolder4142.beah(acoa)), ref errorMessage)) { if (ClipboardWriter.bcit(Holder364.bfnf(providersMgr, acoa)) == DialogResult.OK) { string saveError = string.Empty; if (!Holder365.bfnh(providersMgr, ProductNameReader.aypw(SingletonHolder4142.beah(acoa)), SingletonHolder077.azgi(SingletonHolder4142.beah(acoa)), ref saveError)) { SingletonHolder479.balg(this, saveError, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); } } } else if (SingletonHolder431.baho(errorMessage) > 0) { SingletonHolder479.balg(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); } Holder282.bfgx(this, acnt, false); } }
+        /// <summary>
+        /// Activation stops with a warning before any server call when both checks in the first
+        /// condition pass. The activation call's false result is not treated as failure: the
+        /// returned activation data is then parsed, and that parse decides whether the message
+        /// shows as information or as an error. Any exception is shown to the user and also written
+        /// to the event log.
+        /// </summary>
+        private void OnActivateLicenseClick2(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { string userValue = default, activationData = default; QlmLicenseLib.QlmLicense license = default; try { if (SingletonHolder3452.bduz(acoa)) { string errorMessage = string.Empty; Holder307.bfiv(this, acnt, true); if (Holder366.bfnj(AppContext.ayos()) && StringContainsChecker.bbrv(ByteConverter.bcht(ProductReader.ayqe(VendorReader.bbmx(dataConnection))), StringTable.GetString2(62959))) { string message = MessageFormatter.ayjc(Holder367.bfnl(), default(ReadOnlySpan<object>)); SingletonHolder479.balg(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1); return; } if (Holder368.bfnn(dataConnection, true, ref errorMessage)) { int count = Holder369.bfnp(acoa, SingletonHolder4142.beah(acoa)); if (ClipboardWriter.bcit(Holder370.bfnr(dataConnection, count)) == DialogResult.OK) { userValue = string.Empty; Holder371.bfnt(dataConnection.userAccountsMgr, ref userValue); activationData = string.Empty; license = Holder372.bfnv(dataConnection); if (!Holder373.bfnx(license, ProductNameReader.aypw(SingletonHolder4142.beah(acoa)), userValue, ref activationData)) { QlmLicenseLib.ILicenseInfo licenseInfo = LicenseInfoFactory.ayik(); string resultMessage = string.Empty; if (LicenseReader.aylq(license, activationData, ref licenseInfo, ref resultMessage)) { SingletonHolder479.balg(this, resultMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1); } else { SingletonHolder479.balg(this, resultMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); } } } } else if (SingletonHolder431.baho(errorMessage) > 0) { SingletonHolder479.balg(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); } Holder282.bfgx(this, acnt, false); } } catch (Exception ex) { SingletonHolder479.balg(this, ExceptionFormatter.aymo(ex), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(7911), 25, StringTable.GetString2(7545)); } }
+        /// <summary>
+        /// The vendor list goes to a timestamped file in the user directory, is read back as XML
+        /// and uploaded as text. The file is deleted after the upload whether it succeeded or not,
+        /// but an exception before that step leaves it on disk. Exceptions here are only logged,
+        /// never shown, and they skip restoring the frame state at the end.
+        /// </summary>
+        private void OnVendorsExportClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { string fileName = default, filePath = default, xmlContent = default, errorMessage = default; long ticks = default; try { if (SingletonHolder3452.bduz(acoa)) { string checkError = string.Empty; Holder307.bfiv(this, acnt, true); if (Holder374.bfnz(dataConnection, false, ref checkError)) { if (ClipboardWriter.bcit(Holder375.bfob(dataConnection.vendorsMgr)) == DialogResult.OK) { DateTime now = Clock2.ayqw(); ticks = Holder376.bfod(ref now); fileName = Holder378.bfoh(Holder377.bfof(ref ticks), StringTable.GetString2(4346), StringTable.GetString2(4332)); filePath = PathCombiner.aymk(PelreBex.TelroNex.UserDir, fileName); Holder379.bfoj(dataConnection.vendorsMgr, filePath); System.Xml.XmlDocument document = Holder380.bfol(); Holder381.bfon(document, filePath); xmlContent = Holder382.bfop(document); errorMessage = string.Empty; if (Holder383.bfor(Holder372.bfnv(dataConnection), ProductNameReader.aypw(SingletonHolder4142.beah(acoa)), xmlContent, Clock.ayqq(), ref errorMessage)) { if (defineProductsForm != null) { Holder384.bfot(defineProductsForm, dataConnection.vendorsMgr); } } else { SingletonHolder479.balg(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); } SingletonHolder3482.bdvf(filePath); } } else if (SingletonHolder431.baho(checkError) > 0) { SingletonHolder479.balg(this, checkError, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); } Holder282.bfgx(this, acnt, false); } } catch (Exception ex) { EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(4243), 25, StringTable.GetString2(11920)); } }
+    }
+}

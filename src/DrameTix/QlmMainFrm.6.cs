@@ -1,0 +1,519 @@
+using QlmUI;
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Diagnostics.Eventing.Reader;
+using DevExpress.Utils;
+using DevExpress.Utils.Svg;
+
+using QlmLicenseLib;
+using QlmUIUtils;
+using QlmWeb;
+using PelreBex;
+
+using DevExpress.XtraBars.Ribbon;
+using DevExpress.XtraBars;
+using DevExpress.Skins;
+using DevExpress.XtraSplashScreen;
+using IsBrowserUtils;
+
+namespace DrameTix
+{
+    public partial class QlmMainFrm : RibbonForm
+    {
+        #region Inits
+
+        internal static void RunStartupWizard(Control parent)
+        {
+            // The wizard opens with the saved values, cast to its own enums, so each stored short
+            // must match a member of the matching enum.
+            var startupWizardFrm = new StartupWizardFrm(
+                (StartupWizardFrm.QlmLanguage)QlmSettings.Default.UserLanguage,
+                (StartupWizardFrm.QlmAppType)QlmSettings.Default.AppType,
+                (StartupWizardFrm.QlmLicenseModel)QlmSettings.Default.LicenseModel,
+                QlmSettings.Default.ShowStartupWizard);
+
+            startupWizardFrm.ShowDialog(parent);
+
+            // Whatever the dialog result, the wizard's values are always copied back, including
+            // the show-at-startup flag that decides whether it runs again.
+            QlmSettings.Default.UserLanguage = (short)startupWizardFrm.Language;
+            QlmSettings.Default.AppType = (short)startupWizardFrm.AppType;
+            QlmSettings.Default.LicenseModel = (short)startupWizardFrm.LicenseModel;
+            QlmSettings.Default.ShowStartupWizard = startupWizardFrm.ShowAtStartup;
+        }
+        #endregion
+
+        void ShowStartupWizardIfNecessary(object sender, EventArgs e)
+        {
+            // The wizard runs only while the saved flag is set, and the wizard itself can clear
+            // it.
+            if (QlmSettings.Default.ShowStartupWizard)
+                RunStartupWizard(this);
+        }
+
+        void bwExportCommunityData_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            // This runs on the BackgroundWorker's thread, so it must not touch controls of this
+            // form.
+            QlmLicenseHandler.EmitLicenseData(TelroNex.InstallDir);
+        }
+
+        private void RefreshProductVendors()
+        {
+            // The view is reset first. Vendors are loaded only when the data check succeeds and
+            // acnr exists.
+            CommonUI.ResetContent(this, acnt, true);
+
+            string connectionError = string.Empty;
+            if (QlmDataProvider.QlmDataRequired(acnj, false, out connectionError))
+            {
+                if (acnr != null)
+                {
+                    acnr.LoadVendors(acnj.vendorsMgr);
+                }
+            }
+        }
+
+        private void OnProtectAppStartClicked(object sender, ItemClickEventArgs a)
+        {
+            acnm.StartWizard();
+        }
+
+        private void OnProtectAppResetClicked(object sender, ItemClickEventArgs a)
+        {
+            acnm.ResetWizard();
+        }
+
+        private void ShowDashboard(object sender, ItemClickEventArgs a)
+        {
+            // The page is selected before the content is shown, so the ribbon and the view stay in
+            // step.
+            acqr.SelectedPage = acoq;
+            CommonUI.ShowContent(acnq, this);
+        }
+
+        #region Community Actions
+
+        private void osrClicked(object sender, ItemClickEventArgs a)
+        {
+            ComFuncs.RunProcess(StringTable.GetString2(11774), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+        }
+        private void OnDemosClicked(object sender, ItemClickEventArgs a)
+        {
+            ComFuncs.RunProcess(StringTable.GetString2(11687), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+        }
+
+        private void OnLibrariesClicked(object sender, ItemClickEventArgs a)
+        {
+            ComFuncs.RunProcess(StringTable.GetString2(11589), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+        }
+
+        private void DownloadToolsClicked(object sender, ItemClickEventArgs a)
+        {
+            ComFuncs.RunProcess(StringTable.GetString2(11239), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+        }
+
+        private void OnCommunityClicked(object sender, ItemClickEventArgs a)
+        {
+            ComFuncs.RunProcess(StringTable.GetString2(11084), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+        }
+
+        private void OnForumClicked(object sender, ItemClickEventArgs a)
+        {
+            ComFuncs.RunProcess(StringTable.GetString2(10484), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+        }
+        #endregion
+
+        private void OnAnalyticsRefreshClicked(object sender, ItemClickEventArgs a)
+        {
+            acnv.RefreshData();
+        }
+
+        private void OnAnalyticsPrintClicked(object sender, ItemClickEventArgs a)
+        {
+            acnv.PrintPreview();
+        }
+
+        private void ExportLicenseDbToCsv(object sender, ItemClickEventArgs a)
+        {
+            // Each backup, restore and CSV action runs only when acoa reports a signed-in user.
+            // Otherwise the click does nothing.
+            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            {
+                QlmBackupRestoreFrm.ExportLicesnseDbtoCsv(acnw, sender, a);
+            }
+        }
+        private void ImportLicenseCsvToDb(object sender, ItemClickEventArgs a)
+        {
+            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            {
+                QlmBackupRestoreFrm.ImportLicenseDbFromCsv(acnw, sender, a);
+            }
+        }
+
+        private void ImportUserDbFromCsv(object sender, ItemClickEventArgs a)
+        {
+            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            {
+                QlmBackupRestoreFrm.ImportUserDbFromCsv(acnw, sender, a);
+            }
+        }
+
+        private void RestoreLicenseDbBackup(object sender, ItemClickEventArgs a)
+        {
+            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            {
+                QlmBackupRestoreFrm.RestoreLicenseDbBackup(acnw, sender, a);
+            }
+        }
+
+        private void RestoreUsersDbBackup(object sender, ItemClickEventArgs a)
+        {
+            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            {
+                QlmBackupRestoreFrm.RestoreUsersDbBackup(acnw, sender, a);
+            }
+        }
+
+        private void BackupAllDataToWebServer(object sender, ItemClickEventArgs a)
+        {
+            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            {
+                QlmBackupRestoreFrm.BackupAllDataToWebServer(acnw, sender, a);
+            }
+        }
+
+        private void RestoreAllDataFromWebServer(object sender, ItemClickEventArgs a)
+        {
+            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            {
+                QlmBackupRestoreFrm.RestoreAllDataFromWebServer(acnw, sender, a);
+            }
+        }
+
+        private void BackupLicenseDbBackupToFile(object sender, ItemClickEventArgs a)
+        {
+            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            {
+                QlmBackupRestoreFrm.BackupLicenseDbBackupToFile(acnw, sender, a);
+            }
+        }
+
+        public void ApplyLookAndFeelFonts()
+        {
+            try
+            {
+                // An empty font name is replaced with Tahoma and written back to the settings
+                // before the size is chosen.
+                if (string.IsNullOrEmpty(QlmSettings.Default.AppFontName))
+                {
+                    QlmSettings.Default.AppFontName = "Tahoma";
+                }
+                // Size names compare case-insensitively. Huge is 11pt, Large 10, Normal 9, Small
+                // 8, and any other value falls back to 10.
+                if (String.Compare(QlmSettings.Default.SkinAppFontSize, "Huge", true) == 0)
+                {
+                    Font font = ComFuncs.GetFont(QlmSettings.Default.AppFontName, 11);
+                    AppearanceObject.DefaultFont = font;
+                    QlmGlobals.SkinAppFont = font;//11
+                }
+                else if (String.Compare(QlmSettings.Default.SkinAppFontSize, "Large", true) == 0)
+                {
+                    Font font = ComFuncs.GetFont(QlmSettings.Default.AppFontName, 10);
+                    AppearanceObject.DefaultFont = font;
+                    QlmGlobals.SkinAppFont = font;//10
+                }
+                else if (String.Compare(QlmSettings.Default.SkinAppFontSize, "Normal", true) == 0)
+                {
+                    Font font = ComFuncs.GetFont(QlmSettings.Default.AppFontName, 9);
+                    AppearanceObject.DefaultFont = font;
+                    QlmGlobals.SkinAppFont = font;//9
+                }
+                else if (String.Compare(QlmSettings.Default.SkinAppFontSize, "Small", true) == 0)
+                {
+                    Font font = ComFuncs.GetFont(QlmSettings.Default.AppFontName, 8);
+                    AppearanceObject.DefaultFont = font;
+                    QlmGlobals.SkinAppFont = font;//8
+                }
+                else
+                {
+                    Font font = ComFuncs.GetFont(QlmSettings.Default.AppFontName, 10);
+                    AppearanceObject.DefaultFont = font;
+                    QlmGlobals.SkinAppFont = font;//10
+                }
+            }
+            catch (Exception ex)
+            {
+                // A failure is only logged. The default font and the shared font stay as they
+                // were, but the Tahoma default may already be saved.
+                EventLog.LogException(TelroNex.m_evtLog, ex, StringTable.GetString2(10063), 60, "ApplyLookAndFeelFonts");
+            }
+        }
+
+        public void ApplyLookAndFeel(string skinName)
+        {
+            // The skin-changed handler is detached while the skin is switched, so this
+            // programmatic change does not reach it. It is attached again afterwards.
+            CommonUI.RemoveSkinChangedHandler(this);
+            acrn.LookAndFeel.SetSkinStyle(skinName);
+            CommonUI.SetSkinChangedHandler(this);
+        }
+        /// <summary>
+        /// Palette names match case-insensitively. An unknown skin, a skin without custom palettes,
+        /// or any exception gives false.
+        /// </summary>
+        private bool HasSvgPalette(string skinName, string paletteName)
+        {
+            try
+            {
+                SkinContainer skinContainer = SkinManager.Default.Skins[skinName];
+                if (skinContainer?.CommonSkin.CustomSvgPalettes.Count > 0)
+                {
+                    Dictionary<SvgPaletteKey, SvgPalette>.Enumerator enumerator = skinContainer.CommonSkin.CustomSvgPalettes.GetEnumerator();
+                    while (enumerator.MoveNext())
+                    {
+                        KeyValuePair<SvgPaletteKey, SvgPalette> current = enumerator.Current;
+                        {
+                            if (String.Compare(paletteName, current.Key.Name, true) == 0)
+                            {
+                                return true;
+                            }
+                        }
+                    }
+                }
+            }
+            catch { }
+
+            return false;
+        }
+
+        public void ApplyLookAndFeel()
+        {
+            // The handler stays detached for every branch below and is attached again only at the
+            // end.
+            CommonUI.RemoveSkinChangedHandler(this);
+
+            // These two theme ids map to fixed skin names and win over any saved palette.
+            if (String.Compare(QlmSettings.Default.ThemeId, StringTable.GetString2(9419), true) == 0)
+            {
+                acrn.LookAndFeel.SetSkinStyle(StringTable.GetString2(9415));
+            }
+            else if (String.Compare(QlmSettings.Default.ThemeId, StringTable.GetString2(9399), true) == 0)
+            {
+                acrn.LookAndFeel.SetSkinStyle(StringTable.GetString2(9381));
+            }
+            else if (String.IsNullOrEmpty(QlmSettings.Default.ThemePalette) || !HasSvgPalette(QlmSettings.Default.ThemeId, QlmSettings.Default.ThemePalette))
+            {
+                acrn.LookAndFeel.SetSkinStyle(QlmSettings.Default.ThemeId);
+            }
+            else
+            {
+                // Set the skin's svg palette
+                acrn.LookAndFeel.SetSkinStyle(QlmSettings.Default.ThemeId, QlmSettings.Default.ThemePalette);
+            }
+
+            CommonUI.SetSkinChangedHandler(this);
+        }
+
+        #region Generate License
+
+        private void ResetActiveForm(object sender, ItemClickEventArgs a)
+        {
+            QlmUIUtils.CommonUI.ResetActiveForm(acnl, sender, a);
+        }
+        private void OnClearTextboxeClicked(object sender, ItemClickEventArgs a)
+        {
+            QlmUIUtils.QlmKeyGenLogics.OnClearTextboxeClicked(acnl, sender, a);
+        }
+        private void OnClearFiltersClicked(object sender, ItemClickEventArgs a)
+        {
+            QlmUIUtils.QlmKeyGenLogics.OnClearFiltersClicked(acnl, sender, a);
+        }
+
+        #endregion
+
+        private void QlmMainFrm_Load(object sender, EventArgs e)
+        {
+        }
+
+        internal void RunSqlAction(string sql)
+        {
+            // Keys are never shown while the license is invalid or expired. The call returns
+            // before any wait form appears.
+            if (TelroNex.QlmLicenseState == TelroNex.ELicenseState.LicenseInvalid || TelroNex.QlmLicenseState == TelroNex.ELicenseState.LicenseExpired)
+                return;
+            // The wait form is placed by hand rather than centred by the form. The offsets 123 and
+            // 36 are taken off the main window's centre, so a 1000x700 window at 0,0 puts it at
+            // 377,314.
+            Point p = new Point(Left + Width / 2 - 123, Top + Height / 2 - 36);
+            SplashScreenManager splash = CommonUI.ShowWaitForm(this, typeof(WaitForm1), true, true,
+                    DevExpress.XtraSplashScreen.SplashFormStartPosition.Manual, (Point?)p);
+            // The finally block closes the wait form even when showing keys throws. A null sql
+            // throws here at sql.Length, inside the try.
+            try
+            {
+                CommonUI.ShowContent(acnt, this);
+                // An empty sql shows the key view without a query.
+                if (sql.Length > 0)
+                    acnt.ShowKeys(sql);
+                else CommonUI.ShowContent(acnt, this);
+                CommonUI.SetSplashState(splash, QlmLanguageSupport.__("Ready"));
+            }
+            finally
+            {
+                if (splash != null)
+                    splash.CloseWaitForm();
+            }
+        }
+
+        internal void RefreshLicenseView()
+        {
+            CommonUI.ShowTab(this, acqr);
+            CommonUI.ShowContent(acnx, this);
+        }
+
+        private void MainFormFrm_Paint(object sender, PaintEventArgs e)
+        {
+
+        }
+
+        #region Help
+
+        /// <summary>
+        /// Every help entry opens the same chat form.
+        /// </summary>
+        private void OnHelpHelpClicked(object sender, ItemClickEventArgs e)
+        {
+            DisplayChatForm();
+        }
+        private void OnHelpDocClicked(object sender, ItemClickEventArgs e)
+        {
+            DisplayChatForm();
+        }
+        private void OnHelpTutorialsClicked(object sender, ItemClickEventArgs e)
+        {
+            DisplayChatForm();
+        }
+        private void OnHelpChatClicked(object sender, ItemClickEventArgs e)
+        {
+            DisplayChatForm();
+        }
+        private void OnHelpContactClicked(object sender, ItemClickEventArgs e)
+        {
+            DisplayChatForm();
+        }
+        private void OnHelpSupportClicked(object sender, ItemClickEventArgs e)
+        {
+            DisplayChatForm();
+        }
+        #endregion
+
+        public void DisplayChatForm()
+        {
+            // The chat form is built once and reused until it is closed and disposed, so its page
+            // is loaded only on creation.
+            if (acnp == null || acnp.IsDisposed)
+            {
+                acnp = new IsWebBrowserFrm();
+                acnp.Text = StringTable.GetString2(8679);
+                acnp.Width = 400;
+                acnp.Height = 500;
+                acnp.TopMost = true;
+                acnp.IsChatMode = true;
+                acnp.AllowTransparency = true;
+                acnp.ShowInTaskbar = true;
+                acnp.FormBorderStyle = FormBorderStyle.FixedSingle;
+                acnp.HideToolbar = true;
+                acnp.Dock = DockStyle.Fill;
+                acnp.axWebBrowser2.Navigate(TelroNex.CHAT_URL);
+            }
+
+            acnp.StartPosition = FormStartPosition.CenterParent;
+            // Each time it is shown, it is moved to the main window's bottom-right corner. A
+            // window at Left 100 with Width 1200 puts its 400-wide form at Left 900.
+            acnp.Left = Left + Width - acnp.Width;
+            acnp.Top = Top + Height - acnp.Height;
+            // Shown modeless with this form as owner, so it stays above the main window without
+            // blocking it.
+            acnp.Show(this);
+        }
+
+        private void OpenRtbReport(object sender, ItemClickEventArgs a)
+        {
+            QlmUIUtils.QlmActions.DisplayBuiltinRtbReport(acnv, sender, a);
+        }
+
+        private void OnAnalyticsExportClicked(object sender, ItemClickEventArgs a)
+        {
+            acnv.ExportData();
+        }
+
+        private void OnAnalyticsCustomizeClicked(object sender, ItemClickEventArgs a)
+        {
+            acnv.CustomizeCharts();
+        }
+
+        private void OnOpenLocalDocClicked(object sender, ItemClickEventArgs a)
+        {
+            CommonUI.OpenDocument(Path.Combine(TelroNex.InstallDir, StringTable.GetString2(8508)), false);
+        }
+
+        private void OnOpenOnlineDocClicked(object sender, ItemClickEventArgs a)
+        {
+            CommonUI.OpenDocument(StringTable.GetString2(16130), false);
+        }
+
+        private void OnCopyMachineIdClicked(object sender, ItemClickEventArgs a)
+        {
+            // Clipboard.SetText throws on a null or empty string.
+            Clipboard.SetText(Program.MachineId);
+        }
+
+        private void OnActionLogClicked(object sender, ItemClickEventArgs a)
+        {
+            List<ActionLogger> actionLogs = acoa.GetActionLogs(acvg);
+
+            // The popup opens just under the clicked ribbon link. Link coordinates are turned into
+            // screen coordinates before use.
+            Rectangle bounds = a.Link.Bounds;
+            Point location = new Point(bounds.X, bounds.Y + bounds.Height);
+            location = a.Link.LinkPointToScreen(location);
+
+            // The shared popup acvj is resized to 500x500 before every show, because the action
+            // log, event log and backup-job popups all use it.
+            acvj.Width = 500;
+            acvj.Height = 500;
+            acoa.ShowActionLogs(actionLogs, acvg, acvj, location);
+        }
+
+        private void OnEventLogClicked(object sender, ItemClickEventArgs a)
+        {
+            List<EventRecord> eventRecords = acoa.GetEventRecords(acvh, 10);
+
+            Rectangle bounds = a.Link.Bounds;
+            Point location = new Point(bounds.X, bounds.Y + bounds.Height);
+            location = a.Link.LinkPointToScreen(location);
+
+            acvj.Width = 500;
+            acvj.Height = 500;
+            acoa.ShowEventRecords(eventRecords, acvh, acvj, location);
+        }
+
+        private void OnBackupJobsClicked(object sender, ItemClickEventArgs a)
+        {
+            List<BackupJob> backupJobs = acoa.GetBackupJobs(acvi);
+
+            Rectangle bounds = a.Link.Bounds;
+            Point location = new Point(bounds.X, bounds.Y + bounds.Height);
+            location = a.Link.LinkPointToScreen(location);
+
+            acvj.Width = 500;
+            acvj.Height = 500;
+            acoa.ShowBackupJobs(backupJobs, acvi, acvj, location);
+        }
+    }
+
+}

@@ -1,0 +1,301 @@
+using System;
+using System.Diagnostics;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using PelreBex;
+using QlmServerUtils;
+
+namespace DrameTix
+{
+    public partial class QlmMainFrm
+    {
+        /// <summary>
+        /// Opens the key management screen behind a busy indicator, and only when the access check
+        /// on webUtils passes and the data connection check succeeds. Any exception is written to
+        /// the event log and not shown to the user.
+        /// </summary>
+        void HandleManageKeysClick(Object sender, ItemClickEventArgs a)
+        {
+            string sErrMsg = "";
+
+            try
+            {
+                if (!SingletonHolder3452.Invoke(webUtils))
+                    return;
+
+                // The error text is cleared before the connection check so that a message can only
+                // come from that call, which fills it through the ref argument.
+                sErrMsg = "";
+                Holder307.Invoke(this, manageKeysForm, true);
+
+                if (Holder299.Invoke(dataConnection, true, ref sErrMsg))
+                {
+                    // Reached only when the connection check returns true; on failure, control
+                    // falls through to the error message and the screen is not opened.
+                    Holder385.Invoke(manageKeysForm, sender, a);
+                }
+                else if (SingletonHolder431.Invoke(sErrMsg) > 0)
+                {
+                    SingletonHolder479.Invoke(this, sErrMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                }
+
+                // Runs on both the success and failure paths so that the busy state set before the
+                // check is always cleared. An exception thrown earlier skips this call.
+                Holder282.Invoke(this, manageKeysForm, false);
+            }
+            catch (Exception ex)
+            {
+                EventLogWriter.WriteError(TelroNex.m_evtLog, ex, StringTable.GetString2(11804), 25, StringTable.GetString2(12276));
+            }
+        }
+
+        void HandleKeysItemClick(Object sender, ItemClickEventArgs a)
+        {
+            Holder386.Invoke(manageKeysForm, sender, a);
+        }
+
+        void HandleKeysExportClick(Object sender, ItemClickEventArgs a)
+        {
+            Holder387.Invoke(manageKeysForm, sender, a);
+        }
+
+        void HandleCustomersItemClick(Object sender, ItemClickEventArgs a)
+        {
+            Holder388.Invoke(customersForm, sender, a);
+        }
+
+        void HandleCustomersExportClick(Object sender, ItemClickEventArgs a)
+        {
+            Holder389.Invoke(customersForm, sender, a);
+        }
+
+        void HandleCustomersImportClick(Object sender, ItemClickEventArgs a)
+        {
+            Holder390.Invoke(customersForm, sender, a);
+        }
+
+        /// <summary>
+        /// Backup has no busy indicator, unlike the other guarded actions; it only needs the access
+        /// check.
+        /// </summary>
+        void HandleBackupItemClick(Object sender, ItemClickEventArgs a)
+        {
+            if (SingletonHolder3452.Invoke(webUtils))
+                Holder391.Invoke(backupRestoreForm, sender, a);
+        }
+
+        void HandleCustomersEditClick(Object sender, ItemClickEventArgs a)
+        {
+            if (!SingletonHolder3452.Invoke(webUtils))
+                return;
+
+            // The customer actions below share one pattern: check access, set the busy state, run
+            // the action, clear the busy state. There is no try/finally, so an exception in the
+            // action leaves the busy state in place.
+            Holder307.Invoke(this, customersForm, true);
+            Holder392.Invoke(customersForm, sender, a);
+            Holder282.Invoke(this, customersForm, false);
+        }
+
+        void HandleCustomersDeleteClick(Object sender, ItemClickEventArgs a)
+        {
+            if (!SingletonHolder3452.Invoke(webUtils))
+                return;
+
+            Holder307.Invoke(this, customersForm, true);
+            Holder393.Invoke(customersForm, sender, a);
+            Holder282.Invoke(this, customersForm, false);
+        }
+
+        void HandleCustomersRefreshClick(Object sender, ItemClickEventArgs a)
+        {
+            if (!SingletonHolder3452.Invoke(webUtils))
+                return;
+
+            Holder307.Invoke(this, customersForm, true);
+            Holder394.Invoke(customersForm, sender, a);
+            Holder282.Invoke(this, customersForm, false);
+        }
+
+        void HandleCustomersFilterClick(Object sender, ItemClickEventArgs a)
+        {
+            if (!SingletonHolder3452.Invoke(webUtils))
+                return;
+
+            Holder307.Invoke(this, customersForm, true);
+            Holder395.Invoke(customersForm, sender, a);
+            Holder282.Invoke(this, customersForm, false);
+        }
+
+        void HandleCustomersSearchClick(Object sender, ItemClickEventArgs a)
+        {
+            if (!SingletonHolder3452.Invoke(webUtils))
+                return;
+
+            Holder307.Invoke(this, customersForm, true);
+            Holder396.Invoke(customersForm, sender, a);
+            Holder282.Invoke(this, customersForm, false);
+        }
+
+        void HandleCustomersPrintClick(Object sender, ItemClickEventArgs a)
+        {
+            if (!SingletonHolder3452.Invoke(webUtils))
+                return;
+
+            Holder307.Invoke(this, customersForm, true);
+            Holder397.Invoke(customersForm, sender, a);
+            Holder282.Invoke(this, customersForm, false);
+        }
+
+        void HandleLicenseItemClick(Object sender, ItemClickEventArgs a)
+        {
+            // The cast gives null when the sender is not a RibbonControl, and null is passed on as
+            // is.
+            DevExpress.XtraBars.Ribbon.RibbonControl? ribbon = sender as DevExpress.XtraBars.Ribbon.RibbonControl;
+
+            Holder316.Invoke(this, ribbon);
+            Holder188.Invoke(this, LicenseForm);
+            Holder398.Invoke(LicenseForm, sender, a);
+        }
+
+        /// <summary>
+        /// Save goes only to the key or customer screen when that screen is active; for any other
+        /// active form the click does nothing.
+        /// </summary>
+        void HandleActiveFormSaveClick(Object sender, ItemClickEventArgs a)
+        {
+            if ((Object)ActiveForm == (Object)manageKeysForm)
+            {
+                Holder399.Invoke(manageKeysForm, sender, a);
+                return;
+            }
+            else if ((Object)ActiveForm == (Object)customersForm)
+            {
+                Holder400.Invoke(customersForm, sender, a);
+            }
+        }
+
+        void HandleActiveFormPrintClick(Object sender, ItemClickEventArgs a)
+        {
+            if ((Object)ActiveForm == (Object)manageKeysForm)
+            {
+                Holder401.Invoke(manageKeysForm, sender, a);
+                return;
+            }
+            else if ((Object)ActiveForm == (Object)customersForm)
+            {
+                Holder402.Invoke(customersForm, sender, a);
+            }
+        }
+
+        /// <summary>
+        /// Unlike save and print, export first requires the access check to pass.
+        /// </summary>
+        void HandleActiveFormExportClick(Object sender, ItemClickEventArgs a)
+        {
+            if (!SingletonHolder3452.Invoke(webUtils))
+                return;
+
+            if ((Object)ActiveForm == (Object)manageKeysForm)
+            {
+                Holder403.Invoke(manageKeysForm, sender, a);
+            }
+            else if ((Object)ActiveForm == (Object)customersForm)
+            {
+                Holder404.Invoke(customersForm, sender, a);
+            }
+        }
+
+        void OpenCompanyWebsite(Object sender, ItemClickEventArgs a)
+        {
+            SingletonHolder438.Invoke(TelroNex.COMPANY_URL, "", false, ProcessWindowStyle.Normal, true);
+        }
+
+        void HandleHelpRequest(Object sender, ItemClickEventArgs a)
+        {
+            HelpEventArgs hlp;
+
+            hlp = Holder405.Invoke(new Point(0));
+            Holder406.Invoke(hlp, false);
+            Holder407.Invoke(this, hlp);
+        }
+
+        /// <summary>
+        /// The theme setting is read before and after the relaunch. Holder408 runs only when the
+        /// setting is unchanged, so the step must stay between the two reads.
+        /// </summary>
+        void ReloadMainForm(Object sender, ItemClickEventArgs a)
+        {
+            String sPrevSetting = SingletonHolder530.Invoke(AppContext.GetCurrent());
+
+            StartupLauncher.Launch(Holder247.Invoke(this), this);
+            Holder162.Invoke(this);
+
+            if (ValueEqualityChecker.AreEqual(sPrevSetting, SingletonHolder530.Invoke(AppContext.GetCurrent())))
+            {
+                Holder408.Invoke(this);
+            }
+
+            // Reloads the settings from the registry after the relaunch, then updates the ribbon
+            // item found by the string-table name from the current context.
+            Holder409.Invoke(AppContext.GetCurrent(), RegistryReader.Read(AppContext.GetCurrent()));
+            Holder263.Invoke(Holder262.Invoke(RibbonItemsAccessor.Invoke(RibbonControl), StringTable.GetString2(11467)), Holder265.Invoke(AppContext.GetCurrent()));
+        }
+
+        void HandleKeysAdminClick(Object sender, ItemClickEventArgs a)
+        {
+            if (!SingletonHolder3452.Invoke(webUtils))
+                return;
+
+            // The role check passes the value 2 together with the user role; if it fails, the user
+            // gets an information message and the admin screen is not opened.
+            if (SingletonHolder3372.Invoke(UserRoleProvider.Invoke(), 2))
+            {
+                Holder307.Invoke(this, manageKeysForm, true);
+                Holder410.Invoke(manageKeysForm, sender, a);
+                Holder282.Invoke(this, manageKeysForm, false);
+            }
+            else
+            {
+                String sMsg = MessageFormatter.Format(StringTable.GetString2(11389));
+                SingletonHolder479.Invoke(this, sMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+            }
+        }
+
+        /// <summary>
+        /// A dark theme gets both the dark small and dark large image sets, and every other
+        /// darkness value gets the light sets. The two sets are always switched together.
+        /// </summary>
+        void ApplyThemeImages()
+        {
+            if (Holder411.Invoke(SingletonHolder530.Invoke(AppContext.GetCurrent())) == QlmApp.EThemeDarkness.Dark)
+            {
+                Holder412.Invoke(RibbonControl, darkImages);
+                Holder413.Invoke(RibbonControl, darkLargeImages);
+            }
+            else
+            {
+                Holder412.Invoke(RibbonControl, lightImages);
+                Holder413.Invoke(RibbonControl, lightLargeImages);
+            }
+
+            // The key screen may not exist yet when this runs, so its theme is updated only if it
+            // is present.
+            if (manageKeysForm != null)
+            {
+                Holder295.Invoke(manageKeysForm, SingletonHolder530.Invoke(AppContext.GetCurrent()));
+            }
+        }
+
+        void ShowAboutBox(Object sender, ItemClickEventArgs a)
+        {
+            FormCloser.Invoke(this);
+        }
+
+        void ShowSupportDialog(Object sender, ItemClickEventArgs a)
+        {
+            SingletonHolder4922.Invoke(this);
+        }
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace EvmeVia
+{
+    /// <summary>
+    /// The exception that is thrown when the generation of a key failed,
+    /// and no key could be returned.
+    /// </summary>
+    [Serializable]
+    public class KeyGenerationException : KeyException
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="KeyGenerationException"/> class.
+        /// </summary>
+        public KeyGenerationException()
+        { }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="KeyGenerationException"/> class.
+        /// </summary>
+        /// <param name="message">The message that describes the error.</param>
+        public KeyGenerationException(string message) : base(message)
+        { }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="KeyGenerationException"/> class.
+        /// </summary>
+        /// <param name="message">The message that describes the error.</param>
+        /// <param name="innerException">
+        /// The exception that is the cause of the current exception, or a null reference 
+        /// (Nothing in Visual Basic) if no inner exception is specified.
+        /// </param>
+        public KeyGenerationException(string message, Exception innerException) : 
+            base(message, innerException)
+        { }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="KeyGenerationException"/> class.
+        /// </summary>
+        /// <param name="info">
+        /// The <see cref="SerializationInfo"/> that holds the serialized object data about the 
+        /// exception being thrown.
+        /// </param>
+        /// <param name="context">
+        /// The <see cref="StreamingContext"/> that contains contextual information about the 
+        /// source or destination.
+        /// </param>
+        protected KeyGenerationException(SerializationInfo info, StreamingContext context) : 
+            base(info, context) 
+        { }
+    }
+}

@@ -1,0 +1,23 @@
+using DevExpress.Office.Utils;
+using DevExpress.Office.Services;
+
+namespace IsOutlook
+{
+public class CustomUriProvider : IUriProvider
+{
+    /// <summary>
+    /// All three inputs are ignored.
+    /// </summary>
+    public string CreateCssUri(string rootUri, string styleText, string relativeUri)
+    {
+        return "";
+    }
+    /// <summary>
+    /// Each image's address comes from MyWM.ae8b; rootUri and relativeUri are ignored.
+    /// </summary>
+    public string CreateImageUri(string rootUri, OfficeImage image, string relativeUri)
+    {
+        return MyWM.ae8b(image);
+    }
+}
+}

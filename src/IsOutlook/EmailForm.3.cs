@@ -1,0 +1,468 @@
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.Ribbon;
+using QlmUtils;
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+
+namespace IsOutlook
+{
+    public partial class EmailForm : RibbonForm
+    {
+        /// <summary>
+        /// This method will check if the default email provider exists in the drop down list box of the
+        /// email providers, if it does, then it will set it as the selected item, to reduce potential misconfiguration
+        /// </summary>
+        private void SelectMatchingProvider()
+        {
+            // Compares each listed provider with the default provider's string form; the first
+            // exact, case-sensitive match becomes the selection and ends the search.
+            foreach (string item in providerCombo.Properties.Items)
+            {
+                if (item == defaultProvider.ToString()) { providerCombo.Text = item; return; }
+            }
+
+            // Falls back to the first entry when nothing matches; this throws if the list is
+            // empty, so the combo must hold at least one provider before this runs.
+            providerCombo.SelectedIndex = 0;
+        }
+
+        private void LoadAccountsIntoCombo()
+        {
+            OutlookAccountData[] emailServers = default;
+
+            try
+            {
+                SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(10195), 170, StringTable.GetString2(10157));
+
+                // Clearing first keeps accounts from a previously selected provider out of the
+                // list, even when the lookup below returns null or throws.
+                accountCombo.Properties.Items.Clear();
+
+                // Accounts are looked up by the provider's display text, so the combo text must
+                // equal the name the lookup expects.
+                emailServers = SingletonHolder0593.bhxh(providerCombo.Text);
+
+                if (emailServers != null)
+                {
+                    accountCombo.Properties.Items.AddRange(emailServers);
+
+                    // Preselects the first account only when the list is not empty; a non-null but
+                    // empty array leaves the combo with no selection.
+                    if (accountCombo.Properties.Items.Count > 0) { accountCombo.SelectedIndex = 0; }
+                }
+                else
+                {
+                    SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(10100), 80, StringTable.GetString2(10157));
+                }
+            }
+            catch (Exception ex)
+            {
+                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(9656), 105, StringTable.GetString2(10157));
+            }
+        }
+
+        private int GetSmtpProviderIndex()
+        {
+            // Stays -1 when the provider is not configured, fails validation or throws, so callers
+            // can tell "not added" apart from a real list position.
+            int index = -1;
+            try
+            {
+                if (SingletonHolder0334.bhvh(aead) != null)
+                {
+                    if (SingletonHolder0344.bhvj(SingletonHolder0334.bhvh(aead)))
+                    {
+                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(9508), 175, StringTable.GetString2(8945));
+
+                        // The provider is added to the combo only after its settings are present
+                        // and pass the check, and Add returns the new item's position.
+                        index = providerCombo.Properties.Items.Add(PelreBex.EmailAccountProvider.Smtp.ToString());
+                    }
+                    else
+                    {
+                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8902), 180, StringTable.GetString2(8945));
+                    }
+                }
+                else
+                {
+                    SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8902), 180, StringTable.GetString2(8945));
+                }
+
+            }
+            catch (Exception ex)
+            {
+                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(9104), 165, StringTable.GetString2(8945));
+            }
+
+            return index;
+        }
+
+        private int GetMicrosoftGraphProviderIndex()
+        {
+            // Same contract as the SMTP variant: -1 means the Microsoft Graph provider was not
+            // added.
+            int index = -1;
+            try
+            {
+                if (SingletonHolder0354.bhvl(aead) != null)
+                {
+                    if (SingletonHolder0603.bhxj(SingletonHolder0354.bhvl(aead)))
+                    {
+                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8968), 176, StringTable.GetString2(8385));
+
+                        index = providerCombo.Properties.Items.Add(PelreBex.EmailAccountProvider.MicrosoftGraphApi.ToString());
+                    }
+                    else
+                    {
+                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8638), 181, StringTable.GetString2(8385));
+                    }
+                }
+                else
+                {
+                    SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8638), 181, StringTable.GetString2(8385));
+                }
+
+            }
+            catch (Exception ex)
+            {
+                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(8586), 166, StringTable.GetString2(8385));
+            }
+
+            return index;
+        }
+
+        private int GetGmailProviderIndex()
+        {
+            // Same contract as the SMTP variant: -1 means the Gmail provider was not added.
+            int index = -1;
+            try
+            {
+                if (SingletonHolder0374.bhvp(aead) != null)
+                {
+                    if (SingletonHolder0613.bhxl(SingletonHolder0374.bhvp(aead)))
+                    {
+                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8486), 177, StringTable.GetString2(15947));
+
+                        index = providerCombo.Properties.Items.Add(PelreBex.EmailAccountProvider.GmailApi.ToString());
+                    }
+                    else
+                    {
+                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(15921), 182, StringTable.GetString2(15947));
+                    }
+                }
+                else
+                {
+                    SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(15921), 182, StringTable.GetString2(15947));
+                }
+
+            }
+            catch (Exception ex)
+            {
+                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(15885), 178, StringTable.GetString2(15947));
+            }
+
+            return index;
+        }
+
+        private void RefreshAccountView(object sender, EventArgs e)
+        {
+            try
+            {
+                SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(16289), 115, StringTable.GetString2(16261));
+
+                // The state set here is reset in the finally block, so it is restored even when
+                // setup throws part way through.
+                SingletonHolder545.baqi(this, SingletonHolder544.baqg());
+
+                SingletonHolder0623.bhxn(this);
+                SingletonHolder0633.bhxp(this);
+                SingletonHolder0643.bhxr(this);
+                SingletonHolder0653.bhxt(this);
+                SingletonHolder0663.bhxv(this);
+
+                if (SingletonHolder0084.bhtj(aead) != null)
+                {
+                    string to = string.Empty;
+
+                    string cc = string.Empty;
+
+                    // Builds the To line from every row, appending the separator after each
+                    // address, so two rows give "a" + sep + "b" + sep with a trailing separator.
+                    foreach (DataRow dr in SingletonHolder0084.bhtj(aead))
+                    {
+                        // A failing row is logged and skipped so one bad record does not leave the
+                        // whole recipient list empty.
+                        try
+                        {
+                            string bookMarkValue1 = SingletonHolder0164.bhtz(aead, dr, StringTable.GetString2(16243));
+
+                            to = string.Concat(to, bookMarkValue1);
+
+                            to = string.Concat(to, StringTable.GetString2(16223));
+
+                            // Cc is overwritten on each row, so only the last row's value
+                            // survives.
+                            cc = SingletonHolder0164.bhtz(aead, dr, StringTable.GetString2(16233));
+                        }
+                        catch (Exception subLoopEx)
+                        {
+                            EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, subLoopEx, StringTable.GetString2(15563), 60, StringTable.GetString2(16261));
+                        }
+                    }
+
+                    // Keeps the prefilled To text so it can be restored when a template does not
+                    // take over the recipients.
+                    aeag = to;
+
+                    toEdit.Text = to;
+
+                    hasLocalChanges = SingletonHolder0034.bhsz(this);
+
+                    SingletonHolder0044.bhtb(aead, hasLocalChanges);
+
+                    // Cc is prefilled only when this flag is false; otherwise the existing Cc text
+                    // is left as is.
+                    if (SingletonHolder0054.bhtd(aead) == false)
+                    {
+                        ccEdit.Text = cc;
+                    }
+
+                    SingletonHolder0064.bhtf(toEdit, SingletonHolder0054.bhtd(aead));
+                }
+
+                SingletonHolder0673.bhxx(this);
+
+                #region toolip setup
+
+                // Every label gets the same footer text; the title and body come from what is
+                // already registered for that control.
+                SingletonHolder0683.bhxz(toolTipController, subjectLabel, StringTable.GetString2(15530));
+                SingletonHolder0683.bhxz(toolTipController, aear, StringTable.GetString2(15530));
+                SingletonHolder0683.bhxz(toolTipController, bccLabel, StringTable.GetString2(15530));
+                SingletonHolder0683.bhxz(toolTipController, aeas, StringTable.GetString2(15530));
+                SingletonHolder0683.bhxz(toolTipController, attachmentLabel, StringTable.GetString2(15530));
+                SingletonHolder0683.bhxz(toolTipController, aean, StringTable.GetString2(15530));
+                SingletonHolder0683.bhxz(toolTipController, aeat, StringTable.GetString2(15530));
+
+                #endregion toolip setup
+            }
+            catch (Exception ex)
+            {
+                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(15486), 115, StringTable.GetString2(16261));
+            }
+            finally { SingletonHolder545.baqi(this, SingletonHolder551.baqu()); }
+
+            return;
+        }
+
+        private void CreateNewAccount()
+        {
+            FileInfo[] smtpServerAttachments = default;
+
+            EmailForm.EmailAccountEntry mailAccountConfig;
+
+            try
+            {
+                // Without a template folder there is nothing to list, so the setting is reset and
+                // the exception below sends control straight to the logging catch.
+                if (string.IsNullOrEmpty(SingletonHolder0693.bhyb(aead)))
+                {
+                    SingletonHolder0703.bhyd(aead, string.Empty);
+
+                    throw new Exception(StringTable.GetString2(15048));
+                }
+
+                mailAccountConfig = new EmailForm.EmailAccountEntry();
+
+                // A blank first entry stands for "no template"; selecting it clears the editor in
+                // ShowMessagePreview instead of loading a file.
+                mailAccountConfig.name = String.Empty;
+
+                accountCombo2.Properties.Items.Add(mailAccountConfig);
+
+                smtpServerAttachments = new DirectoryInfo(SingletonHolder0693.bhyb(aead)).GetFiles(StringTable.GetString2(15273));
+
+                if (smtpServerAttachments != null)
+                {
+                    foreach (var f in smtpServerAttachments)
+                    {
+                        mailAccountConfig = new EmailForm.EmailAccountEntry();
+
+                        // Each matching file becomes one entry, named from the file, so the
+                        // template list follows the folder contents.
+                        mailAccountConfig.name = Holder198.bfal(f);
+
+                        accountCombo2.Properties.Items.Add(mailAccountConfig);
+                    }
+
+                    // Always true here, because the blank entry was added before the folder scan.
+                    if (accountCombo2.Properties.Items.Count > 0) { accountCombo2.SelectedIndex = 0; }
+                }
+            }
+            catch (Exception ex)
+            {
+                string errMessage = string.Format(StringTable.GetString2(15264), SingletonHolder0693.bhyb(aead));
+
+                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, errMessage, 5, StringTable.GetString2(15231));
+            }
+
+        }
+
+        private void OnAccountChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void OnFolderChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void OnSelectionChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void OnTextChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void ShowMessagePreview(object sender, EventArgs e)
+        {
+            string logMessage = default;
+
+            string subject = default;
+
+            DateTime lastUpdated = default;
+
+            string details = default;
+
+            try
+            {
+                EmailForm.EmailAccountEntry emailAccount = (EmailForm.EmailAccountEntry)accountCombo2.SelectedItem;
+
+                string htmlFile = string.Empty;
+
+                // An empty name is the blank "no template" entry, so the editor is reset and
+                // nothing is loaded.
+                if (!string.IsNullOrEmpty(emailAccount.name))
+                {
+                    htmlFile = Path.Combine(SingletonHolder0642.bczj(emailAccount.name), string.Concat(SingletonHolder2912.bdqv(emailAccount.name), StringTable.GetString2(14438)));
+                }
+                else
+                {
+                    SingletonHolder0733.bhyj(bodyEditor, false);
+
+                    return;
+                }
+
+                string sourceUri = string.Empty;
+
+                // The source URI is the fixed prefix joined with the full path of the template's
+                // HTML file.
+                if (!string.IsNullOrEmpty(htmlFile)) { sourceUri = string.Concat(StringTable.GetString2(14842), htmlFile); }
+
+                // The editor is prepared before the HTML is loaded so the previous template's
+                // content does not carry over.
+                SingletonHolder165.aznc(bodyEditor);
+
+                logMessage = SingletonHolder113.azjc(StringTable.GetString2(20035), emailAccount.name, sourceUri);
+
+                SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, logMessage, 85, StringTable.GetString2(20053));
+
+                SingletonHolder0743.bhyl(SingletonHolder549.baqq(bodyEditor), emailAccount.name, DevExpress.XtraRichEdit.DocumentFormat.Html, sourceUri);
+
+                aeac = SingletonHolder0753.bhyn(emailAccount.name);
+
+                SingletonHolder0763.bhyp(bodyEditor, aeac);
+
+                // A failed read of the template's subject and details is only logged; the subject
+                // box still receives whatever the call left in the ref variables.
+                if (SingletonHolder0773.bhyr(emailAccount.name, ref subject, ref lastUpdated, ref details) == false)
+                {
+                    SingletonHolder200.azpu(PelreBex.TelroNex.m_evtLog, SingletonHolder152.azmc(StringTable.GetString2(20004), emailAccount.name, StringTable.GetString2(19968), details), 240, StringTable.GetString2(20053));
+                }
+
+                subjectEdit.Text = subject;
+
+                // When the loaded body passes this check, To is rebuilt from the current text and
+                // the local-change flag is cleared; otherwise the saved prefilled To and earlier
+                // flags are restored.
+                if (SingletonHolder0783.bhyt(aead, SingletonHolder0543.bhwx(SingletonHolder549.baqq(bodyEditor))))
+                {
+                    SingletonHolder0064.bhtf(toEdit, false);
+
+                    toEdit.Text = SingletonHolder0793.bhyv(this, toEdit.Text);
+
+                    SingletonHolder0044.bhtb(aead, false);
+                }
+                else
+                {
+                    toEdit.Text = aeag;
+
+                    SingletonHolder0044.bhtb(aead, hasLocalChanges);
+
+                    SingletonHolder0064.bhtf(toEdit, SingletonHolder0054.bhtd(aead));
+                }
+            }
+            catch (Exception ex)
+            {
+                SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 90, StringTable.GetString2(20053));
+            }
+        }
+
+        private void OnAccountSelected(object sender, EventArgs e)
+        {
+            try
+            {
+                // This cast throws if the selected item is not an SoEmailAccount, and the catch
+                // only logs it, so defaultProvider keeps its old value.
+                SoEmailAccount emailAccount = (SoEmailAccount)accountCombo.SelectedItem;
+
+                defaultProvider = SingletonHolder0324.bhvf(emailAccount);
+            }
+            catch (Exception ex)
+            {
+                SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 91, StringTable.GetString2(19615));
+            }
+
+        }
+
+        /// <summary>
+        /// Rebuilds a control's tooltip as title, existing text, separator, then the given footer,
+        /// keeping the text already registered on the controller.
+        /// </summary>
+        public static void SetStyleTooltip(DevExpress.Utils.ToolTipController toolTipController1, Control ctrl, string footprint)
+        {
+            DevExpress.Utils.SuperToolTip toolTip = default;
+
+            DevExpress.Utils.ToolTipItem toolTipTitleItem1 = default;
+
+            SingletonHolder0803.bhyx(toolTipController1);
+
+            toolTip = new DevExpress.Utils.SuperToolTip();
+
+            toolTipTitleItem1 = new DevExpress.Utils.ToolTipItem();
+
+            toolTipTitleItem1.Text = SingletonHolder0813.bhyz(toolTipController1, ctrl);
+
+            SingletonHolder0833.bhzd(toolTipTitleItem1, SingletonHolder0823.bhzb());
+
+            SingletonHolder0853.bhzh(toolTip.Items, SingletonHolder0843.bhzf(toolTipController1, ctrl));
+
+            // The title item must be added after the first text item and before the separator so
+            // the tooltip sections appear in that order.
+            toolTip.Items.Add(toolTipTitleItem1);
+
+            SingletonHolder0863.bhzj(toolTip.Items);
+
+            SingletonHolder0853.bhzh(toolTip.Items, footprint);
+
+            SingletonHolder0873.bhzl(toolTipController1, ctrl, toolTip);
+        }
+
+        private void OnRibbonItemClicked(object sender, ItemClickEventArgs e)
+        {
+            SingletonHolder0883.bhzn(StringTable.GetString2(19540));
+        }
+    }
+}

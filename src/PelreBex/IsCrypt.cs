@@ -1,0 +1,94 @@
+#nullable disable
+using System;
+using System.Security.Cryptography;
+using System.IO;
+using System.Security;
+using System.Runtime.InteropServices;
+
+namespace PelreBex
+{
+    public class IsCrypt
+    {
+        private const string ClsName = "IsCrypt";
+
+        public IsCrypt()
+        { }
+
+        /// <summary>
+        /// The Key and IV must have sizes valid for AES. The Aes defaults apply, which are CBC mode
+        /// with PKCS7 padding.
+        /// </summary>
+        public static byte[] Encrypt(byte[] clearData, byte[] Key, byte[] IV)
+        {
+            MemoryStream ms = new();
+
+            Aes cryptor = Aes.Create();
+            cryptor.Key = Key;
+            cryptor.IV = IV;
+
+            //encrypt and stream write to the  memory stream
+            CryptoStream cs = new CryptoStream(ms, cryptor.CreateEncryptor(), CryptoStreamMode.Write);
+            cs.Write(clearData, 0, clearData.Length);
+            // Closing flushes the final padded block. Reading before this point would miss it.
+            cs.Close();
+
+            // ToArray still works after the underlying MemoryStream has been closed.
+            return ms.ToArray();
+        }
+
+        public static byte[] Decrypt(byte[] cipherData, byte[] Key, byte[] IV)
+        {
+            byte[] bytResult = null;
+            try
+            {
+                MemoryStream ms = new();
+
+                Aes cryptor = Aes.Create();
+                cryptor.Key = Key;
+                cryptor.IV = IV;
+
+                //Decrypt and stream write it to memory
+                CryptoStream cs = new CryptoStream(ms, cryptor.CreateDecryptor(), CryptoStreamMode.Write);
+                cs.Write(cipherData, 0, cipherData.Length);
+                cs.Close();
+
+                bytResult = ms.ToArray();
+            }
+            catch (Exception ex)
+            {
+                // Logs only when an event log has been set up, then rethrows to the caller.
+                if (TelroNex.m_evtLog != null) IsLog.WriteEvent(TelroNex.m_evtLog, ex, 10, ClsName + ".Decrypt() - Exception");
+                throw ex;
+            }
+            return bytResult;
+        }
+
+        public static string SecureStringToString(SecureString ss)
+        {
+            string s = string.Empty;
+            IntPtr ptr = IntPtr.Zero;
+            try
+            {
+                ptr = Marshal.SecureStringToGlobalAllocUnicode(ss);
+                s = Marshal.PtrToStringUni(ptr);
+            }
+            catch { s = ""; }
+            finally
+            {
+                // Zeroes the unmanaged plaintext copy before freeing it.
+                if (ptr != IntPtr.Zero) Marshal.ZeroFreeGlobalAllocUnicode(ptr);
+            }
+            return s;
+        }
+        public static SecureString StringToSecureString(string s)
+        {
+            SecureString ss = new SecureString();
+
+            char[] c = s.ToCharArray();
+            foreach (char chr in c)
+            { ss.AppendChar(chr); }
+
+            return ss;
+        }
+    }
+}

@@ -1,0 +1,339 @@
+namespace PelreBex
+{
+	using System;
+	using System.IO;
+	using System.Xml;
+
+	/// <summary>
+	/// Summary description for ReportXmlGenerator.
+	/// </summary>
+	public partial class ReportXmlGenerator
+	{
+		public ReportXmlGenerator(string strFileName, string imagePath)
+		{
+			m_imagePath = imagePath;
+			m_strFileName = strFileName;
+		}
+
+		/// <summary>
+		/// Initialize to output stream given file name.
+		/// </summary>
+		public void Initialize()
+		{
+			try
+			{
+				// A writer left open by an earlier call is finished first, so calling this again
+				// starts the file over.
+				if (m_XmlOut != null)
+				{
+					FinishDocument(string.Empty, string.Empty);
+				}
+
+				// create new XmlDocument
+				m_XmlOut = new XmlTextWriter(m_strFileName, IsEncoding.XmlEncoding());
+
+				m_XmlOut.Formatting = Formatting.Indented;
+				m_XmlOut.Indentation = 4;
+
+				m_XmlOut.WriteProcessingInstruction("xml", "version=\"1.0\"");
+
+				// The stylesheet path uses the report's file name as its folder. For example,
+				// "out.xml" with an English UI gives "out.xml" combined with
+				// "report_dataen-US.XmlTransform.xsl".
+				string strImgName = System.IO.Path.GetFileName(m_strFileName);
+				string strXsl = "report_data";
+
+				System.Globalization.CultureInfo uiCulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
+				// Only English and Italian UI languages add a culture suffix, and the match
+				// ignores case. Any other language uses "report_data.XmlTransform.xsl".
+				if (String.Compare(uiCulture.ThreeLetterWindowsLanguageName, "ENU", true) == 0)
+				{
+					strXsl += "en-US";
+				}
+				else if (String.Compare(uiCulture.ThreeLetterWindowsLanguageName, "ITA", true) == 0)
+				{
+					strXsl += "it-IT";
+				}
+
+				strXsl += ".XmlTransform.xsl";
+
+				string strStyle = String.Format("href=\"{0}\" type=\"text/xsl\"", System.IO.Path.Combine(strImgName, strXsl));
+
+				m_XmlOut.WriteProcessingInstruction("xml-stylesheet", strStyle);
+				// The report_data root is written empty and the document is closed and flushed
+				// right away.
+				m_XmlOut.WriteStartElement("report_data");
+				m_XmlOut.WriteEndElement();
+				m_XmlOut.WriteEndDocument();
+				m_XmlOut.Flush();
+			}
+			catch (System.Xml.XmlException ex1)
+			{
+				// Each exception type is logged with its own code, from 5 to 30, and none is
+				// rethrown. A failure leaves m_XmlOut as far as it got, possibly null.
+				IsMessage.LogException(ex1, 5, "ImportReconciliatedAssets");
+			}
+			catch (System.ArgumentException ex2)
+			{
+				IsMessage.LogException(ex2, 10, "ImportReconciliatedAssets");
+			}
+			catch (System.UnauthorizedAccessException ex3)
+			{
+				IsMessage.LogException(ex3, 15, "ImportReconciliatedAssets");
+			}
+			catch (System.IO.DirectoryNotFoundException ex4)
+			{
+				IsMessage.LogException(ex4, 20, "ImportReconciliatedAssets");
+			}
+			catch (System.IO.IOException ex5)
+			{
+				IsMessage.LogException(ex5, 25, "ImportReconciliatedAssets");
+			}
+			catch (System.Exception ex6)
+			{
+				IsMessage.LogException(ex6, 30, "ImportReconciliatedAssets");
+			}
+		}
+
+		/// <summary>
+		/// Load an existing Report Xml
+		/// </summary>
+		/// <returns>True if opened</returns>
+		private bool OpenXmlDocument()
+		{
+			// open existing XMLDocument
+			if (m_XmlConfig == null)
+			{
+				// The file is read and parsed only once and then cached in m_XmlConfig. A failed
+				// load resets the field to null, so the next call tries again.
+				try
+				{
+					m_XmlConfig = new XmlDocument();
+					using (StreamReader sr = new StreamReader(m_strFileName))
+					{
+						string strXml = sr.ReadToEnd();
+						m_XmlConfig.LoadXml(strXml);
+					}
+				}
+				catch (XmlException ex)
+				{
+					IsMessage.LogException(ex, 35, string.Format("OpenXmlDocument"));
+					m_XmlConfig = null;
+				}
+				catch (Exception ex)
+				{
+					IsMessage.LogException(ex, 40, string.Format("OpenXmlDocument"));
+					m_XmlConfig = null;
+				}
+			}
+			
+			// This is true only when a parsed document is held.
+			return m_XmlConfig != null;
+		}
+
+		private void InsertStartElement(string strTitle, string strCaption)
+		{
+			if (OpenXmlDocument() == false)
+			{
+				return;
+			}
+
+			XmlNode xmlRoot = IsXmlTools.SelectNode(m_XmlConfig, null, "/report_data/report_detail", true);
+
+			if (xmlRoot != null)
+			{
+				XmlTools.SetNodeValue(IsXmlTools.SelectNode(m_XmlConfig, xmlRoot, "report_title", true), strTitle);
+				XmlTools.SetNodeValue(IsXmlTools.SelectNode(m_XmlConfig, xmlRoot, "report_definition", true), strCaption);
+
+				XmlNode xmlStartSystem = IsXmlTools.SelectNode(m_XmlConfig, xmlRoot, "report_system", true);
+				// report_system becomes "yes" only when a computer_name node exists and has child
+				// content; otherwise it is "no".
+				XmlNode xmlStartComputerName = IsXmlTools.SelectNode(m_XmlConfig, null, "/report_data/computer_name", false);
+				if (xmlStartComputerName != null && xmlStartComputerName.HasChildNodes)
+				{
+					XmlTools.SetNodeValue(xmlStartSystem, "yes");
+				}
+				else
+				{
+					XmlTools.SetNodeValue(xmlStartSystem, "no");
+				}
+			}
+		}
+
+        /// <summary>
+        /// Besides choosing the icon path, this updates the warning and error counters. Any type
+        /// other than information or warning counts as an error. Each call counts once, so calling
+        /// it again for the same message counts it twice.
+        /// </summary>
+        private String GetTypeDescription(EType strType)
+        {
+            string typeDetail = string.Empty;
+            switch (strType)
+            {
+                case EType.EInformation:
+                    typeDetail = Path.Combine(m_imagePath, "Information.png");
+                    break;
+                case EType.EWarning:
+                    typeDetail = Path.Combine(m_imagePath, "Warning.png");
+                    m_numWarnings += 1;
+                    break;
+                default:
+                    typeDetail = Path.Combine(m_imagePath, "Error.png");
+                    m_numErrors += 1;
+                    break;
+            }
+
+            return typeDetail;
+        }
+
+		/// <summary>
+		/// Add a message to Xml File and increment message count.
+		/// </summary>
+		/// <param name="eType"></param>
+		/// <param name="strDescription"></param>
+		/// <param name="strComment"></param>
+		public void AddMessage(EType eType, string strDescription, string strComment)
+		{
+			// The counter goes up before the entry is written, so the first entry is numbered 1.
+			m_countMessage++;
+
+            string typeDetail = this.GetTypeDescription(eType);
+
+			m_XmlOut.WriteStartElement("report_detail");
+
+            // Each report_detail holds its number, description, an empty level, the icon path, and
+            // a nested report_comment block.
+            XmlTools.WriteElementString(m_XmlOut, "report_number_progressive", IsNumbers.IntToString(m_countMessage));
+
+            m_XmlOut.WriteStartElement("report_definition");
+            m_XmlOut.WriteString(strDescription);
+            m_XmlOut.WriteEndElement();
+
+            m_XmlOut.WriteStartElement("report_level");
+            m_XmlOut.WriteString("");
+            m_XmlOut.WriteEndElement();
+
+            m_XmlOut.WriteStartElement("report_type_detail");
+            m_XmlOut.WriteString(typeDetail);
+            m_XmlOut.WriteEndElement();
+
+            m_XmlOut.WriteStartElement("report_comment");
+
+            m_XmlOut.WriteStartElement("report_definition");
+            m_XmlOut.WriteString("Comment");
+            m_XmlOut.WriteEndElement();
+
+            m_XmlOut.WriteStartElement("report_level");
+            m_XmlOut.WriteString(strComment);
+            m_XmlOut.WriteEndElement();
+
+            m_XmlOut.WriteStartElement("report_type_detail");
+            m_XmlOut.WriteString(typeDetail);
+            m_XmlOut.WriteEndElement();
+
+            m_XmlOut.WriteEndElement();
+
+			m_XmlOut.WriteEndElement();
+		}
+
+		/// <summary>
+		/// Add message at Top of Xml File
+		/// </summary>
+		/// <param name="eType"></param>
+		/// <param name="strDescription"></param>
+		/// <param name="strComment"></param>
+		public void InsertMessage(EType eType, string strDescription, string strComment)
+		{
+            if (OpenXmlDocument() == false)
+            {
+                return;
+            }
+
+            XmlNode xmlRoot = IsXmlTools.SelectNode(m_XmlConfig, null, "/report_data/report_detail", true);
+
+            if (xmlRoot != null)
+            {
+                // This numbering overwrites the running counter with the number of children under
+                // the selected report_detail node. With three existing children, the new entry's
+                // attribute is "3".
+                if (!xmlRoot.HasChildNodes)
+                {
+                    m_countMessage = 0;
+                }
+                else
+                {
+                    m_countMessage = xmlRoot.ChildNodes.Count;
+                }
+
+                // Here the progressive number is stored as an attribute, while AddMessage writes
+                // it as a child element.
+                XmlNode xmlDetail = IsXmlTools.AddNode(m_XmlConfig, xmlRoot, "report_detail");
+
+                IsXmlTools.SetAttribute(m_XmlConfig, xmlDetail, "report_number_progressive", m_countMessage.ToString());
+                IsXmlTools.SetNodeValue(IsXmlTools.AddNode(m_XmlConfig, xmlDetail, "report_definition"), strDescription);
+                IsXmlTools.SetNodeValue(IsXmlTools.AddNode(m_XmlConfig, xmlDetail, "report_level"), "");
+
+                string typeDetail = this.GetTypeDescription(eType);
+
+                XmlNode xmlType = IsXmlTools.AddNode(m_XmlConfig, xmlDetail, "report_type_detail");
+                IsXmlTools.SetNodeValue(xmlType, typeDetail);
+                XmlNode xmlComment = IsXmlTools.AddNode(m_XmlConfig, xmlDetail, "report_comment");
+                IsXmlTools.SetNodeValue(xmlType, typeDetail);
+
+                IsXmlTools.SetNodeValue(IsXmlTools.AddNode(m_XmlConfig, xmlComment, "report_definition"), "Comment");
+                IsXmlTools.SetNodeValue(IsXmlTools.AddNode(m_XmlConfig, xmlComment, "report_level"), strComment);
+                IsXmlTools.SetNodeValue(IsXmlTools.AddNode(m_XmlConfig, xmlComment, "report_type_detail"), typeDetail);
+            }
+		}
+
+        /// <summary>
+        /// The value reported is the internal counter plus one.
+        /// </summary>
+        public int MessageCount
+        {
+            get { return m_countMessage + 1; }
+        }
+
+        public int NumErrors
+        {
+            get { return m_numErrors; }
+        }
+
+        public int NumWarnings
+        {
+            get { return m_numWarnings; }
+        }
+
+        public string FileName
+        {
+            get { return m_strFileName; }
+        }
+
+		/// <summary>
+		/// The numeric values are explicit, so persisted or compared values stay fixed if members
+		/// are reordered.
+		/// </summary>
+		public enum EType
+		{
+			EInformation = 0,
+			EWarning = 1,
+			EError = 2
+		}
+
+		private XmlTextWriter m_XmlOut;
+
+		private XmlDocument m_XmlConfig;
+
+		private String m_imagePath;
+
+        public String m_strFileName;
+
+        private const String ClassName = "ReportXmlGenerator";
+
+		private int m_numWarnings = 0;
+
+		private int m_numErrors = 0;
+
+		private int m_countMessage = 0;
+	}
+}

@@ -1,0 +1,390 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using QlmControls.v10;
+using QlmLicenseLib;
+
+namespace QlmControls.v10
+{
+    public partial class QlmWizardControl : UserControl, ISupportInitialize
+    {
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Foreground color of all control fields such as labels and buttons.")]
+        [DefaultValue(typeof(Color), "255,220,232,245")]
+        public Color QlmForeColorControls
+        {
+            get
+            {
+                // The welcome page may be absent. In that case the getter returns default(Color)
+                // instead of the designer default, and the setter skips that page.
+                if (welcomePage != null)
+                {
+                    // Only this one label is read back. The setter gives the same colour to all
+                    // listed labels, so any of them would do.
+                    return welcomePage.lblRequestKey.ForeColor;
+                }
+                return default(Color);
+            }
+            set
+            {
+                // Any exception is swallowed, and every assignment after the failing one is
+                // skipped. The pages can end up partly recoloured with no error shown.
+                try
+                {
+                    // The welcome page is the only page checked for null. Every other page is
+                    // dereferenced directly, and a null one ends the setter through the catch.
+                    if (welcomePage != null)
+                    {
+                        welcomePage.lblWizardTitle.ForeColor = value;
+                        welcomePage.lblRequestKey.ForeColor = value;
+                        welcomePage.lblCompanyName.ForeColor = value;
+                        welcomePage.lblWizardDetails.ForeColor = value;
+                        welcomePage.lblProductName.ForeColor = value;
+                        welcomePage.lblVersion.ForeColor = value;
+                    }
+
+                    aifl.descriptionLabel.ForeColor = value;
+
+                    onlineActivationPage.lblTitle.ForeColor = value;
+                    onlineActivationPage.hintLabel.ForeColor = value;
+
+                    offlineActivationPage.MessageLabel.ForeColor = value;
+                    offlineActivationPage.CodeLabel.ForeColor = value;
+                    offlineActivationPage.StepOneLabel.ForeColor = value;
+                    offlineActivationPage.StepTwoLabel.ForeColor = value;
+
+                    deactivationPage.messageLabel.ForeColor = value;
+                    deactivationPage.captionLabel.ForeColor = value;
+
+                    aifm.lblName.ForeColor = value;
+                    aifm.lblEmail.ForeColor = value;
+                    aifm.lblCompany.ForeColor = value;
+                    aifm.lblLicenseKey.ForeColor = value;
+                    aifm.lblProductKey.ForeColor = value;
+                    aifm.lblTitle.ForeColor = value;
+
+                    aifo.lblTitle.ForeColor = value;
+                    aifo.lblStatus.ForeColor = value;
+                    aifo.lblDetails.ForeColor = value;
+                    aifo.ServerLabel.ForeColor = value;
+
+                    // The save and load links take the plain foreground colour as their normal
+                    // link colour, so they match the labels around them.
+                    offlineActivationPage.SaveLink.LinkColor = value;
+                    offlineActivationPage.LoadLink.LinkColor = value;
+
+                    // This repaints the wizard surface after the batch of changes. The child
+                    // controls handle their own property changes.
+                    Invalidate();
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Border radius of all buttons across every wizard page. Buttons have different default/base radii depending on their shape (e.g. circular activation-method buttons vs. rounded action buttons), so the value set here is scaled proportionally to each button's default radius in order to preserve its intended shape.")]
+        [DefaultValue(10)]
+        public int QlmButtonBorderRadius
+        {
+            // The getter returns the stored value, not any button's current BorderRadius. Scaled
+            // buttons therefore never read back the requested number.
+            get { return DefaultMaxTrialDays; }
+            set
+            {
+                // The value is stored before the try block. The getter then reports it even if
+                // applying it to a later button throws partway through.
+                DefaultMaxTrialDays = value;
+                try
+                {
+                    // The base of 25 matches the divisor in ScaleButtonRadius, so these buttons
+                    // get the requested radius unchanged.
+                    ScaleButtonRadius(ButtonFinish, value, 25);
+                    ScaleButtonRadius(ButtonCancel, value, 25);
+                    ScaleButtonRadius(aiev, value, 25);
+                    ScaleButtonRadius(aife, value, 25);
+
+                    if (welcomePage != null)
+                    {
+                        // A base of 60 gives these buttons more than twice the requested radius.
+                        // That keeps them much rounder than the standard action buttons at any
+                        // setting.
+                        ScaleButtonRadius(welcomePage.btnProductFeatures, value, 60);
+                        ScaleButtonRadius(welcomePage.btnUpgradeKeyToSubscription, value, 60);
+                    }
+
+                    ScaleButtonRadius(aifl.onlineButton, value, 60);
+                    ScaleButtonRadius(aifl.offlineButton, value, 60);
+
+                    ScaleButtonRadius(onlineActivationPage.btnActivateLicense, value, 25);
+                    ScaleButtonRadius(onlineActivationPage.btnBack, value, 25);
+
+                    ScaleButtonRadius(offlineActivationPage.ActivateButton, value, 25);
+                    // A base of 16 gives the smaller copy and browse buttons about two-thirds of
+                    // the requested radius.
+                    ScaleButtonRadius(offlineActivationPage.CopyButton, value, 16);
+
+                    ScaleButtonRadius(aifo.BrowseButton, value, 16);
+                    ScaleButtonRadius(aifo.btnCheckLicense, value, 25);
+
+                    ScaleButtonRadius(deactivationPage.btnDeactivateLicense, value, 25);
+                    ScaleButtonRadius(deactivationPage.confirmButton, value, 25);
+
+                    ScaleButtonRadius(aifm.btnNext, value, 25);
+                    ScaleButtonRadius(aifm.btnCancel, value, 25);
+
+                    ScaleButtonRadius(aifr.btnPrivacyAcceptState, value, 25);
+                    ScaleButtonRadius(aifr.btnPrivacyDeclineState, value, 25);
+
+                    ScaleButtonRadius(aifs.btnAcceptEULA, value, 25);
+
+                    Invalidate();
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// Applies the requested border radius to a button, scaled proportionally to the button's
+        /// own default radius so that each button keeps its intended shape.
+        /// </summary>
+        private static void ScaleButtonRadius(QlmButton button, int requestedRadius, int defaultRadius)
+        {
+            // A null button is skipped, so every caller can pass page fields without checking them
+            // first.
+            if (button == null) return;
+
+            // The ratio is the button's base radius over 25, so a base of 25 keeps the requested
+            // value as is. With a request of 10, a base of 60 gives 10 × 2.4 = 24, and a base of
+            // 16 gives 10 × 0.64 = 6.4, rounded to 6.
+            double scale = defaultRadius / 25.0;
+            // Math.Round rounds halves to the even neighbour by default. For example, 12.5 becomes
+            // 12, not 13.
+            int radius = (int)Math.Round(requestedRadius * scale);
+            // A negative request would scale to a negative radius, so it is clamped to 0.
+            button.BorderRadius = Math.Max(0, radius);
+        }
+
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Border radius of all text fields across every wizard page (e.g. activation key, computer ID/key, registration fields).")]
+        [DefaultValue(10)]
+        public int QlmTextFieldBorderRadius
+        {
+            get { return aibr; }
+            set
+            {
+                // This is stored before the try block, for the same reason as the button radius:
+                // the getter reports it even if a later assignment throws.
+                aibr = value;
+                try
+                {
+                    aifm.tbxLicenseAdminNameToUse.BorderRadius = value;
+                    aifm.tbxBuyerLicenseKey.BorderRadius = value;
+                    aifm.tbxLicenseAdminEmailToUse.BorderRadius = value;
+                    aifm.tbxProductLicenseKey.BorderRadius = value;
+
+                    onlineActivationPage.emailTextBox.BorderRadius = value;
+
+                    offlineActivationPage.ComputerIdBox.BorderRadius = value;
+
+                    deactivationPage.codeTextBox.BorderRadius = value;
+
+                    offlineActivationPage.ResponseBox.BorderRadius = value;
+                    offlineActivationPage.SecondaryCodeBox.BorderRadius = value;
+
+                    aifo.tbxServerUrl.BorderRadius = value;
+
+                    Invalidate();
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [DefaultValue(typeof(Color), "255,173,216,255")]
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Color QlmHoverColorButtons
+        {
+            // This is kept in QlmColors, not pushed to individual controls here. The designer
+            // hides it and does not serialize it.
+            get { return QlmColors.HoverColorButtons; }
+            set { QlmColors.HoverColorButtons = value; }
+        }
+
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Hover color of all buttons and progress bar.")]
+        [DefaultValue(typeof(Color), "255,173,216,255")]
+        [Browsable(false)]
+        public Color QlmHoverBackColorButtons
+        {
+            // This is also kept in QlmColors, and the designer hides it.
+            get { return QlmColors.HoverBackColorButtons; }
+            set { QlmColors.HoverBackColorButtons = value; }
+        }
+
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Hover color of all controls.")]
+        [DefaultValue(typeof(Color), "255,173,216,255")]
+        public Color QlmHoverColor
+        {
+            // Only ButtonFinish is read back. The setter gives every listed control the same
+            // colour.
+            get { return ButtonFinish.HoverColor; }
+            set
+            {
+                try
+                {
+                    ButtonFinish.HoverColor = value;
+                    ButtonCancel.HoverColor = value;
+                    aiev.HoverColor = value;
+                    aife.HoverColor = value;
+
+                    if (welcomePage != null)
+                    {
+                        welcomePage.btnProductFeatures.HoverColor = value;
+                        welcomePage.btnUpgradeKeyToSubscription.HoverColor = value;
+                        // The busy bar and notes box are included here, so this colour affects
+                        // more than buttons.
+                        welcomePage.pbBusy.HoverColor = value;
+                        welcomePage.notesBox.HoverColor = value;
+                    }
+
+                    aifl.onlineButton.HoverColor = value;
+                    aifl.offlineButton.HoverColor = value;
+
+                    onlineActivationPage.btnActivateLicense.HoverColor = value;
+                    onlineActivationPage.btnBack.HoverColor = value;
+
+                    offlineActivationPage.ActivateButton.HoverColor = value;
+                    offlineActivationPage.CopyButton.HoverColor = value;
+
+                    aifo.BrowseButton.HoverColor = value;
+                    aifo.btnCheckLicense.HoverColor = value;
+                    // This button gets the colour as its hover border, not as its hover fill.
+                    aifo.btnServerSettings.HoverBorderColor = value;
+
+                    deactivationPage.btnDeactivateLicense.HoverColor = value;
+                    deactivationPage.confirmButton.HoverColor = value;
+
+                    aifm.btnNext.HoverColor = value;
+                    aifm.btnCancel.HoverColor = value;
+                    // Text fields share the button hover colour, so focus and hover look the same
+                    // across every page.
+                    aifm.tbxLicenseAdminNameToUse.HoverColor = value;
+                    aifm.tbxBuyerLicenseKey.HoverColor = value;
+                    aifm.tbxLicenseAdminEmailToUse.HoverColor = value;
+                    aifm.tbxProductLicenseKey.HoverColor = value;
+                    // This button also gets the colour as its hover border, not as its hover fill.
+                    aifm.btnViewPrivacyPolicy.HoverBorderColor = value;
+
+                    onlineActivationPage.emailTextBox.HoverColor = value;
+
+                    offlineActivationPage.ComputerIdBox.HoverColor = value;
+                    deactivationPage.codeTextBox.HoverColor = value;
+                    offlineActivationPage.ResponseBox.HoverColor = value;
+                    offlineActivationPage.SecondaryCodeBox.HoverColor = value;
+
+                    aifo.tbxServerUrl.HoverColor = value;
+
+                    aifr.btnPrivacyAcceptState.HoverColor = value;
+                    aifr.btnPrivacyDeclineState.HoverColor = value;
+
+                    aifs.btnAcceptEULA.HoverColor = value;
+
+                    Invalidate();
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Hover foreground color of all buttons.")]
+        [DefaultValue(typeof(Color), "White")]
+        [Browsable(false)]
+        public Color QlmHoverForeColorButtons
+        {
+            // This is stored in QlmColors and hidden from the designer. QlmHoverForeColor below
+            // sets the controls directly.
+            get { return QlmColors.HoverForeColorButtons; }
+            set { QlmColors.HoverForeColorButtons = value; }
+        }
+
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Hover foreground color of all control.")]
+        [DefaultValue(typeof(Color), "White")]
+        public Color QlmHoverForeColor
+        {
+            get
+            {
+                // Only ButtonFinish is read back. The setter gives every listed control the same
+                // hover text colour.
+                return ButtonFinish.HoverForeColor;
+            }
+            set
+            {
+                try
+                {
+                    ButtonFinish.HoverForeColor = value;
+                    ButtonCancel.HoverForeColor = value;
+                    aiev.HoverForeColor = value;
+                    aife.HoverForeColor = value;
+
+
+                    if (welcomePage != null)
+                    {
+                        welcomePage.btnProductFeatures.HoverForeColor = value;
+                        welcomePage.btnUpgradeKeyToSubscription.HoverForeColor = value;
+                    }
+
+                    aifl.onlineButton.HoverForeColor = value;
+                    aifl.offlineButton.HoverForeColor = value;
+
+                    onlineActivationPage.btnActivateLicense.HoverForeColor = value;
+                    onlineActivationPage.btnBack.HoverForeColor = value;
+
+                    // Only the activate button on the offline page gets a hover foreground. The
+                    // copy button keeps its own.
+                    offlineActivationPage.ActivateButton.HoverForeColor = value;
+
+                    deactivationPage.btnDeactivateLicense.HoverForeColor = value;
+                    deactivationPage.confirmButton.HoverForeColor = value;
+
+                    aifo.BrowseButton.HoverForeColor = value;
+                    aifo.btnCheckLicense.HoverForeColor = value;
+
+                    // The links use the hover text colour while pressed, so they match button text
+                    // under the pointer.
+                    offlineActivationPage.SaveLink.ActiveLinkColor = value;
+                    offlineActivationPage.LoadLink.ActiveLinkColor = value;
+
+                    // The EULA link on the wizard itself gets the same pressed colour as the page
+                    // links.
+                    linkEULA.ActiveLinkColor = value;
+
+                    aifm.btnNext.HoverForeColor = value;
+                    aifm.btnCancel.HoverForeColor = value;
+
+                    aifr.btnPrivacyAcceptState.HoverForeColor = value;
+                    aifr.btnPrivacyDeclineState.HoverForeColor = value;
+
+                    aifs.btnAcceptEULA.HoverForeColor = value;
+
+                    Invalidate();
+                }
+                catch
+                {
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,351 @@
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace QlmControls.v10
+{
+	public partial class QlmWizardControl : UserControl, ISupportInitialize
+	{
+		/// <summary>
+		/// This property has no backing field. The getter reads the colour back from ButtonFinish,
+		/// so ButtonFinish must always get the value for the getter to round-trip.
+		/// </summary>
+		[Category("1. QLM License Wizard - GUI Properties")]
+		[Description("Background color of all buttons and progress bar.")]
+		[DefaultValue(typeof(Color), "Transparent")]
+		public Color QlmBackColorButtons
+		{
+			get
+			{
+				return ButtonColorReader.brru(ButtonFinish);
+			}
+			set
+			{
+				// Any exception aborts the rest of this list without reporting it. Controls later
+				// in the list than a failing one keep their old colour.
+				try
+				{
+					// Each button gets the same value through both calls. Keep the pairs together
+					// when adding a button.
+					InstanceHolder299.bpdk(ButtonFinish, value);
+					InstanceHolder300.bpdm(ButtonFinish, value);
+					InstanceHolder299.bpdk(ButtonCancel, value);
+					InstanceHolder300.bpdm(ButtonCancel, value);
+					InstanceHolder299.bpdk(aiev, value);
+					InstanceHolder300.bpdm(aiev, value);
+					InstanceHolder299.bpdk(aife, value);
+					InstanceHolder300.bpdm(aife, value);
+					// Only the welcome page is null-checked here. A null on any other page throws
+					// and is swallowed by the outer catch.
+					if (welcomePage != null)
+					{
+						InstanceHolder299.bpdk(welcomePage.aits, value);
+						InstanceHolder300.bpdm(welcomePage.aits, value);
+						InstanceHolder299.bpdk(welcomePage.aitt, value);
+						InstanceHolder300.bpdm(welcomePage.aitt, value);
+						// The inner try keeps a failure on the welcome text from skipping the
+						// remaining pages.
+						try
+						{
+							// When the value matches the azes() colour, the welcome text takes the
+							// DefaultLicenseSource colour instead of the value itself.
+							if (SingletonHolder1762.bdhz(value, SingletonHolder056.azes()))
+							{
+								WelcomeTextWriter.brrq(welcomePage.aitm, DefaultLicenseSource.bqzc(this));
+							}
+							else
+							{
+								WelcomeTextWriter.brrq(welcomePage.aitm, value);
+							}
+						}
+						catch
+						{
+						}
+					}
+					InstanceHolder299.bpdk(aifl.onlineButton, value);
+					InstanceHolder300.bpdm(aifl.onlineButton, value);
+					InstanceHolder299.bpdk(aifl.offlineButton, value);
+					InstanceHolder300.bpdm(aifl.offlineButton, value);
+					InstanceHolder299.bpdk(onlineActivationPage.airc, value);
+					InstanceHolder300.bpdm(onlineActivationPage.airc, value);
+					InstanceHolder299.bpdk(onlineActivationPage.aire, value);
+					InstanceHolder300.bpdm(onlineActivationPage.aire, value);
+					InstanceHolder299.bpdk(offlineActivationPage.ActivateButton, value);
+					InstanceHolder300.bpdm(offlineActivationPage.ActivateButton, value);
+					InstanceHolder299.bpdk(deactivationPage.aiks, value);
+					InstanceHolder300.bpdm(deactivationPage.aiks, value);
+					InstanceHolder299.bpdk(deactivationPage.confirmButton, value);
+					InstanceHolder300.bpdm(deactivationPage.confirmButton, value);
+					InstanceHolder299.bpdk(aifo.BrowseButton, value);
+					InstanceHolder300.bpdm(aifo.BrowseButton, value);
+					InstanceHolder299.bpdk(aifo.aili, value);
+					InstanceHolder300.bpdm(aifo.aili, value);
+					InstanceHolder299.bpdk(aifm.ainf, value);
+					InstanceHolder300.bpdm(aifm.ainf, value);
+					InstanceHolder299.bpdk(aifm.ainl, value);
+					InstanceHolder300.bpdm(aifm.ainl, value);
+					// aifr and aifs receive only the bpdm call, not bpdk.
+					InstanceHolder300.bpdm(aifr.aims, value);
+					InstanceHolder300.bpdm(aifr.aimt, value);
+					InstanceHolder300.bpdm(aifs.aimf, value);
+					// Runs only after every control has its colour, so one refresh covers all
+					// pages.
+					ControlLayoutRefresher.brrs(this);
+					SingletonHolder166.azne(this);
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		/// <summary>
+		/// Rewrites the welcome text only in two cases. The first is when the current source equals
+		/// the secondary source and also equals azes(). The second is when the current source
+		/// equals the default source. In every other case the text is left unchanged.
+		/// </summary>
+		private void RefreshWelcomePage()
+		{
+			if (welcomePage != null)
+			{
+				if (ValueEqualityChecker2.bkep(CurrentLicenseSource.bqyi(this), SecondaryLicenseSource.bqxs(this)))
+				{
+					if (ValueEqualityChecker2.bkep(CurrentLicenseSource.bqyi(this), SingletonHolder056.azes()))
+					{
+						WelcomeTextWriter.brrq(welcomePage.aitm, CurrentLicenseSource.bqyi(this));
+						// Returning here stops the default-source branch from writing the text a
+						// second time.
+						return;
+					}
+				}
+				if (ValueEqualityChecker2.bkep(CurrentLicenseSource.bqyi(this), DefaultLicenseSource.bqzc(this)))
+				{
+					try
+					{
+						WelcomeTextWriter.brrq(welcomePage.aitm, DefaultLicenseSource.bqzc(this));
+					}
+					catch
+					{
+					}
+				}
+			}
+		}
+
+		[Category("1. QLM License Wizard - GUI Properties")]
+		[Description("Border color of all buttons and progress bar.")]
+		[DefaultValue(typeof(Color), "255,137,196,253")]
+		public Color QlmBorderColorButtons
+		{
+			get
+			{
+				// The getter returns the stored field rather than reading a button back.
+				return borderColorButton;
+			}
+			set
+			{
+				try
+				{
+					// The field is stored first, so the getter returns the new value even if a
+					// later call throws.
+					borderColorButton = value;
+					InstanceHolder305.bpdw(ButtonFinish, value);
+					InstanceHolder305.bpdw(ButtonCancel, value);
+					InstanceHolder305.bpdw(aiev, value);
+					InstanceHolder305.bpdw(aife, value);
+					if (welcomePage != null)
+					{
+						InstanceHolder305.bpdw(welcomePage.aits, value);
+						InstanceHolder305.bpdw(welcomePage.aitt, value);
+					}
+					InstanceHolder305.bpdw(aifl.onlineButton, value);
+					InstanceHolder305.bpdw(aifl.offlineButton, value);
+					InstanceHolder305.bpdw(onlineActivationPage.airc, value);
+					InstanceHolder305.bpdw(onlineActivationPage.aire, value);
+					InstanceHolder305.bpdw(offlineActivationPage.ActivateButton, value);
+					InstanceHolder305.bpdw(deactivationPage.aiks, value);
+					InstanceHolder305.bpdw(deactivationPage.confirmButton, value);
+					InstanceHolder305.bpdw(aifo.BrowseButton, value);
+					InstanceHolder305.bpdw(aifo.aili, value);
+					InstanceHolder305.bpdw(aifm.ainf, value);
+					InstanceHolder305.bpdw(aifm.ainl, value);
+					InstanceHolder305.bpdw(aifr.aims, value);
+					InstanceHolder305.bpdw(aifr.aimt, value);
+					InstanceHolder305.bpdw(aifs.aimf, value);
+					// welcomePage.aitm is reached here without a null check. This inner try keeps
+					// such a failure from skipping the page bindings below.
+					try
+					{
+						if (SingletonHolder1762.bdhz(value, SingletonHolder056.azes()))
+						{
+							SingletonHolder050.azeg(welcomePage.aitm, DefaultLicenseSource.bqzc(this));
+						}
+						else
+						{
+							SingletonHolder050.azeg(welcomePage.aitm, value);
+						}
+					}
+					catch
+					{
+					}
+					// The page bindings and the invalidation come after this refresh and the
+					// per-button colours.
+					ControlLayoutRefresher.brrs(this);
+					// PageBindingWriter is called on the welcome page only when it exists. The
+					// other pages are called unconditionally.
+					if (welcomePage != null)
+					{
+						PageBindingWriter.brrw(welcomePage, value);
+					}
+					PageBindingWriter.brrw(aifl, value);
+					PageBindingWriter.brrw(onlineActivationPage, value);
+					PageBindingWriter.brrw(offlineActivationPage, value);
+					PageBindingWriter.brrw(deactivationPage, value);
+					PageBindingWriter.brrw(aifo, value);
+					PageBindingWriter.brrw(aifm, value);
+					PageBindingWriter.brrw(aifs, value);
+					PageBindingWriter.brrw(aifr, value);
+					// The invalidation runs once, after every page has been updated.
+					ControlInvalidator.brrc(this);
+					SingletonHolder166.azne(this);
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		[Category("1. QLM License Wizard - GUI Properties")]
+		[Description("Background color of all text fields.")]
+		[DefaultValue(typeof(Color), "255,14,25,50")]
+		public Color QlmBackColorText
+		{
+			get
+			{
+				// The getter reads the emailTextBox colour, so that box must stay in the setter's
+				// list.
+				return TextColorReader.brry(onlineActivationPage.emailTextBox);
+			}
+			set
+			{
+				try
+				{
+					TextColorSetter.bpxw(onlineActivationPage.emailTextBox, value);
+					TextColorSetter.bpxw(offlineActivationPage.aipi, value);
+					TextColorSetter.bpxw(offlineActivationPage.ResponseBox, value);
+					TextColorSetter.bpxw(offlineActivationPage.SecondaryCodeBox, value);
+					TextColorSetter.bpxw(deactivationPage.codeTextBox, value);
+					TextColorSetter.bpxw(aifo.ailc, value);
+					TextColorSetter.bpxw(aifm.aint, value);
+					TextColorSetter.bpxw(aifm.ainu, value);
+					TextColorSetter.bpxw(aifm.ainv, value);
+					TextColorSetter.bpxw(aifm.ains, value);
+					// These two controls are set through azeg rather than bpxw.
+					SingletonHolder050.azeg(aifm.ainx, value);
+					SingletonHolder050.azeg(aifo.ailm, value);
+					SingletonHolder166.azne(this);
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		[Category("1. QLM License Wizard - GUI Properties")]
+		[Description("Foreground color of all buttons and progress bar.")]
+		[DefaultValue(typeof(Color), "255,220,232,245")]
+		public Color QlmForeColorButtons
+		{
+			get
+			{
+				return ButtonForeColorReader.brsa(ButtonFinish);
+			}
+			set
+			{
+				try
+				{
+					InstanceHolder301.bpdo(ButtonFinish, value);
+					InstanceHolder301.bpdo(ButtonCancel, value);
+					InstanceHolder301.bpdo(aiev, value);
+					InstanceHolder301.bpdo(aife, value);
+					LinkColorSetter.bcor(linkEULA, value);
+					// The header label and the EULA link also take the button foreground colour.
+					SingletonHolder055.azeq(LabelHeader, value);
+					if (welcomePage != null)
+					{
+						InstanceHolder301.bpdo(welcomePage.aits, value);
+						InstanceHolder301.bpdo(welcomePage.aitt, value);
+						SingletonHolder055.azeq(welcomePage.notesBox, value);
+						SingletonHolder055.azeq(welcomePage.aitm, value);
+					}
+					InstanceHolder301.bpdo(aifl.onlineButton, value);
+					InstanceHolder301.bpdo(aifl.offlineButton, value);
+					InstanceHolder301.bpdo(onlineActivationPage.airc, value);
+					InstanceHolder301.bpdo(onlineActivationPage.aire, value);
+					InstanceHolder301.bpdo(offlineActivationPage.ActivateButton, value);
+					InstanceHolder301.bpdo(deactivationPage.aiks, value);
+					InstanceHolder301.bpdo(deactivationPage.confirmButton, value);
+					InstanceHolder301.bpdo(aifo.BrowseButton, value);
+					InstanceHolder301.bpdo(aifo.aili, value);
+					InstanceHolder301.bpdo(aifm.ainl, value);
+					InstanceHolder301.bpdo(aifm.ainf, value);
+					InstanceHolder301.bpdo(aifr.aims, value);
+					InstanceHolder301.bpdo(aifr.aimt, value);
+					InstanceHolder301.bpdo(aifs.aimf, value);
+					SingletonHolder166.azne(this);
+				}
+				catch
+				{
+				}
+			}
+		}
+
+		[Category("1. QLM License Wizard - GUI Properties")]
+		[Description("Font of all fields such as labels and hyperlinks.")]
+		[DefaultValue(typeof(Font), "Calibri, 12pt")]
+		public Font QlmFontLabels
+		{
+			get
+			{
+				// Returns null when the welcome page is absent, even though the default is Calibri
+				// 12pt.
+				if (welcomePage != null)
+				{
+					// The getter reads aitr, so that label must keep receiving the font in the
+					// setter.
+					return SingletonHolder393.baeq(welcomePage.aitr);
+				}
+				return null;
+			}
+			set
+			{
+				try
+				{
+					if (welcomePage != null)
+					{
+						ControlFontSetter.bgjp(welcomePage.aitr, value);
+						ControlFontSetter.bgjp(welcomePage.aitv, value);
+						ControlFontSetter.bgjp(welcomePage.aitn, value);
+						ControlFontSetter.bgjp(welcomePage.aitw, value);
+						ControlFontSetter.bgjp(welcomePage.aitx, value);
+						ControlFontSetter.bgjp(welcomePage.aity, value);
+					}
+					ControlFontSetter.bgjp(aifl.descriptionLabel, value);
+					ControlFontSetter.bgjp(onlineActivationPage.aird, value);
+					ControlFontSetter.bgjp(offlineActivationPage.MessageLabel, value);
+					ControlFontSetter.bgjp(deactivationPage.messageLabel, value);
+					ControlFontSetter.bgjp(aifo.aild, value);
+					ControlFontSetter.bgjp(aifm.aing, value);
+					ControlFontSetter.bgjp(LabelHeader, value);
+					ControlFontSetter.bgjp(linkEULA, value);
+					ControlFontSetter.bgjp(offlineActivationPage.aips, value);
+					ControlFontSetter.bgjp(offlineActivationPage.aipt, value);
+					// azne runs last in every setter here, after all controls have been updated.
+					SingletonHolder166.azne(this);
+				}
+				catch
+				{
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,519 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace QlmControls.v10
+{
+    public partial class QlmWizardControl : UserControl, ISupportInitialize
+    {
+        #region Public Properties
+
+        #region QlmFontButtons property
+        /// <summary>
+        /// Font of all buttons (QlmButtons and RadioButtons).
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Font of all buttons.")]
+        [DefaultValue(typeof(Font), "Calibri, 12pt")]
+        public Font QlmFontButtons
+        {
+            get
+            {
+                // The getter reads the font back from this one button only, so it reports that
+                // button's font even if other controls were changed on their own later.
+                return jua.brsc(this.onlineActivationPage.airc);
+            }
+
+            set
+            {
+                // A failure on any control ends the assignment there: controls set before it keep
+                // the new font, later ones keep the old one, and no exception reaches the caller.
+                try
+                {
+                    // This also affects all current pages
+                    InstanceHolder387.bpke(this.ButtonFinish, value);
+                    InstanceHolder387.bpke(this.ButtonCancel, value);
+                    InstanceHolder387.bpke(this.aiev, value);
+                    InstanceHolder387.bpke(this.aife, value);
+
+                    // Every other page is used without a null check, so only the welcome page may
+                    // be absent when this setter runs.
+                    if (this.welcomePage != null) // The welcome page is optional - just in case it's not there
+                        InstanceHolder387.bpke(this.welcomePage.aits, value);
+
+                    if (this.welcomePage != null)
+                        InstanceHolder387.bpke(this.welcomePage.aitt, value);
+
+                    InstanceHolder387.bpke(this.aifl.offlineButton, value);
+                    InstanceHolder387.bpke(this.aifl.onlineButton, value);
+                    InstanceHolder387.bpke(this.onlineActivationPage.airc, value);
+                    InstanceHolder387.bpke(this.onlineActivationPage.aire, value);
+                    InstanceHolder387.bpke(this.offlineActivationPage.ActivateButton, value);
+                    InstanceHolder387.bpke(this.deactivationPage.aiks, value);
+                    InstanceHolder387.bpke(this.deactivationPage.confirmButton, value);
+                    InstanceHolder387.bpke(this.aifo.aili, value);
+                    InstanceHolder387.bpke(this.aifm.ainl, value);
+                    InstanceHolder387.bpke(this.aifm.ainf, value);
+                    InstanceHolder387.bpke(this.aifr.aims, value);
+                    InstanceHolder387.bpke(this.aifr.aimt, value);
+                    InstanceHolder387.bpke(this.aifs.aimf, value);
+
+                    // The notes box on the welcome page takes the button font, not the text font,
+                    // so changing QlmFontText leaves it as it is.
+                    if (this.welcomePage != null)
+                        jao.bqfg(this.welcomePage.notesBox, value);
+
+                    // Resize control including all controls at the end
+                    SingletonHolder166.azne(this);
+                }
+                catch { }
+            }
+
+        }
+
+        /// <summary>
+        /// This is hidden from the property grid and never written by the designer. The getter
+        /// always returns null and the setter drops the value, so a font assigned here is lost.
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Font QlmFontRadioButtons
+        {
+            get
+            {
+                return null;
+            }
+
+            set
+            {
+            }
+        }
+
+        #endregion
+
+        #region QlmForeColorText property
+        /// <summary>
+        /// Foreground color of all text fields.
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Foreground color of all text fields.")]
+        [DefaultValue(typeof(Color), "White")]
+        public Color QlmForeColorText
+        {
+            get
+            {
+                // The reported colour comes only from the email box on the online activation page.
+                return SingletonHolder2483.bilw(this.onlineActivationPage.emailTextBox);
+            }
+
+            set
+            {
+                // As with the fonts, the first failing control stops the rest and the error is
+                // swallowed. This can leave the text boxes in mixed colours.
+                try
+                {
+                    // TextBox Controls
+                    SingletonHolder055.azeq(this.onlineActivationPage.emailTextBox, value);
+                    SingletonHolder055.azeq(this.offlineActivationPage.aipi, value);
+                    SingletonHolder055.azeq(this.deactivationPage.codeTextBox, value);
+                    SingletonHolder055.azeq(this.offlineActivationPage.ResponseBox, value);
+                    SingletonHolder055.azeq(this.offlineActivationPage.SecondaryCodeBox, value);
+                    SingletonHolder055.azeq(this.aifo.ailc, value);
+                    SingletonHolder055.azeq(this.aifm.aint, value);
+                    SingletonHolder055.azeq(this.aifm.ainu, value);
+                    SingletonHolder055.azeq(this.aifm.ainv, value);
+                    SingletonHolder055.azeq(this.aifm.ains, value);
+                    SingletonHolder055.azeq(this.aifm.ainx, value);
+                    SingletonHolder055.azeq(this.aifo.ailm, value);
+                    SingletonHolder055.azeq(this.aifm.ainx, value);
+                    // Resize control
+                    SingletonHolder166.azne(this);
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Border color of all text fields.
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Border color of all text fields.")]
+        [DefaultValue(typeof(Color), "255,137,196,253")]
+        public Color QlmBorderColorText
+        {
+            get
+            {
+                // The reported border colour is read from aifm.aint alone.
+                return juc.brsg(this.aifm.aint);
+            }
+
+            set
+            {
+                try
+                {
+                    // TextBox Controls
+                    InstanceHolder395.bpku(this.onlineActivationPage.emailTextBox, value);
+                    InstanceHolder395.bpku(this.offlineActivationPage.aipi, value);
+                    InstanceHolder395.bpku(this.offlineActivationPage.ResponseBox, value);
+                    InstanceHolder395.bpku(this.offlineActivationPage.SecondaryCodeBox, value);
+                    InstanceHolder395.bpku(this.deactivationPage.codeTextBox, value);
+                    InstanceHolder395.bpku(this.aifo.ailc, value);
+                    InstanceHolder395.bpku(this.aifm.aint, value);
+                    InstanceHolder395.bpku(this.aifm.ainu, value);
+                    InstanceHolder395.bpku(this.aifm.ainv, value);
+                    InstanceHolder395.bpku(this.aifm.ains, value);
+                    // These last two controls are set through jub.brse rather than
+                    // InstanceHolder395.bpku, so they take the border colour by a different route
+                    // from the text boxes above.
+                    jub.brse(this.aifm.ainx, value);
+                    jub.brse(this.aifo.ailm, value);
+                    SingletonHolder166.azne(this);
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Font of all text fields.
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Font of all text fields.")]
+        [DefaultValue(typeof(Font), "Calibri, 12pt")]
+        public Font QlmFontText
+        {
+            get
+            {
+                return SingletonHolder393.baeq(this.onlineActivationPage.emailTextBox);
+            }
+
+            set
+            {
+                // The same controls are listed here as in the colour setters, so a new text box
+                // needs adding to all three lists.
+                try
+                {
+                    // TextBox Controls
+                    ControlFontSetter.bgjp(this.onlineActivationPage.emailTextBox, value);
+                    ControlFontSetter.bgjp(this.offlineActivationPage.aipi, value);
+                    ControlFontSetter.bgjp(this.offlineActivationPage.ResponseBox, value);
+                    ControlFontSetter.bgjp(this.offlineActivationPage.SecondaryCodeBox, value);
+                    ControlFontSetter.bgjp(this.deactivationPage.codeTextBox, value);
+                    ControlFontSetter.bgjp(this.aifo.ailc, value);
+                    ControlFontSetter.bgjp(this.aifm.aint, value);
+                    ControlFontSetter.bgjp(this.aifm.ainu, value);
+                    ControlFontSetter.bgjp(this.aifm.ainv, value);
+                    ControlFontSetter.bgjp(this.aifm.ains, value);
+                    ControlFontSetter.bgjp(this.aifo.ailm, value);
+                    ControlFontSetter.bgjp(this.aifm.ainx, value);
+                    // Resize control
+                    SingletonHolder166.azne(this);
+                }
+                catch { }
+            }
+        }
+
+        #endregion
+
+        #region QlmForeColorResult property
+        /// <summary>
+        /// Foreground color of the result field that displays the status message.
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Foreground color of the result field that displays the status message.")]
+        [DefaultValue(typeof(Color), "White")]
+        public Color QlmForeColorResult
+        {
+            get
+            {
+                // With no welcome page, the colour comes from SingletonHolder0772.bdaj instead of
+                // a control.
+                if (this.welcomePage != null)
+                    return SingletonHolder2483.bilw(this.welcomePage.aito);
+                else
+                    return SingletonHolder0772.bdaj();
+            }
+
+            set
+            {
+                try
+                {
+                    // Only the welcome page is checked. The other five labels must exist, or the
+                    // try stops the loop partway.
+                    if (this.welcomePage != null)
+                        SingletonHolder055.azeq(this.welcomePage.aito, value);
+                    SingletonHolder055.azeq(this.onlineActivationPage.aira, value);
+                    SingletonHolder055.azeq(this.offlineActivationPage.aiph, value);
+                    SingletonHolder055.azeq(this.aifo.ailb, value);
+                    // The deactivation note label takes the result colour, but the result font
+                    // setter below does not set its font.
+                    SingletonHolder055.azeq(this.deactivationPage.noteLabel, value);
+                    SingletonHolder055.azeq(this.aifm.aine, value);
+                    // Resize control
+                    SingletonHolder166.azne(this);
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Font of the result field that displays the status message.
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Font of the result field that displays the status message.")]
+        [DefaultValue(typeof(Font), "Calibri, 12pt")]
+        public Font QlmFontResult
+        {
+            get
+            {
+                if (this.welcomePage != null)
+                    return SingletonHolder393.baeq(this.welcomePage.aito);
+                // Without a welcome page this returns null, even though the setter still applies
+                // the font to the other pages.
+                return null;
+            }
+            set
+            {
+
+                try
+                {
+                    if (this.welcomePage != null)
+                        ControlFontSetter.bgjp(this.welcomePage.aito, value);
+                    ControlFontSetter.bgjp(this.onlineActivationPage.aira, value);
+                    ControlFontSetter.bgjp(this.offlineActivationPage.aiph, value);
+                    ControlFontSetter.bgjp(this.aifo.ailb, value);
+                    ControlFontSetter.bgjp(this.aifm.aine, value);
+                    // Resize control
+                    SingletonHolder166.azne(this);
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Color of the glow when rubbing over a QlmButton
+        /// </summary>
+        [Browsable(false)]
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        [DefaultValue(typeof(Color), "255,137,196,253")]
+        public Color QlmGlowColor
+        {
+            get
+            {
+                return this.aidg;
+            }
+
+            set
+            {
+                try
+                {
+                    // This only stores the value; no control is updated here.
+                    this.aidg = value;
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Show the Proxy Settings button
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Show the Proxy Settings button")]
+        [DefaultValue(typeof(bool), "True")]
+        public bool QlmShowProxyButton
+        {
+            get { return showProxyButton; }
+
+            set
+            {
+
+                // The field is stored before the try, so the getter returns the new value even
+                // when passing it to the buttons fails.
+                showProxyButton = value;
+                try
+                {
+                    // These three buttons follow the flag; the other buttons set in QlmFontButtons
+                    // are not touched.
+                    SingletonHolder418.bago(this.onlineActivationPage.aire, value);
+                    SingletonHolder418.bago(this.deactivationPage.confirmButton, value);
+                    SingletonHolder418.bago(this.aifm.ainl, value);
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// During a check for updates, exit the process after the user clicks the Install button.
+        /// </summary>
+        [Category("3. QLM License Wizard - Behavior Properties")]
+        [Description("During a check for updates, exit the process after the user clicks the Install button.")]
+        [DefaultValue(typeof(bool), "True")]
+        public bool QlmExitProcessAfterInstall
+        {
+            // This is a plain stored flag; this file does not read it.
+            get { return exitProcessAfterInstall; }
+
+            set { exitProcessAfterInstall = value; }
+        }
+
+        /// <summary>
+        /// Cloud Floating License Feature ID. Specify which QLM feature identifies a license as a cloud based floating license. The syntax is: Feature Set:Feature ID. Example: 3:1
+        /// </summary>
+        [Category("3. QLM License Wizard - Behavior Properties")]
+        [Description("Cloud Floating License Feature ID. Specify which QLM feature identifies a license as a cloud based floating license. The syntax is: Feature Set:Feature ID. Example: 3:1")]
+        [DefaultValue(typeof(string), "")]
+        public string QlmCloudFloatingLicenseFeature
+        {
+            // The syntax is Feature Set:Feature ID, so "3:1" names feature 1 of feature set 3. The
+            // default is empty, and the value is stored without being checked.
+            get { return cloudFloatingLicenseFeature; }
+
+            set { cloudFloatingLicenseFeature = value; }
+        }
+
+        /// <summary>
+        /// On Premise Floating License Feature ID. Specify which QLM feature identifies a license as an on premise floating license. The syntax is: Feature Set:Feature ID. Example: 3:1
+        /// </summary>
+        [Category("3. QLM License Wizard - Behavior Properties")]
+        [Description("On Premise Floating License Feature ID. Specify which QLM feature identifies a license as an on premise floating license. The syntax is: Feature Set:Feature ID. Example: 3:1")]
+        [DefaultValue(typeof(string), "")]
+        public string QlmOnPremiseFloatingLicenseFeature
+        {
+            // This uses the same Feature Set:Feature ID syntax as the cloud feature, and it is
+            // also stored unchecked.
+            get { return onPremiseFloatingLicenseFeature; }
+
+            set { onPremiseFloatingLicenseFeature = value; }
+        }
+
+        /// <summary>
+        /// Send the computer name to the license server when activating licenses.
+        /// </summary>
+        [Category("3. QLM License Wizard - Behavior Properties")]
+        [Description("Capture the computer name and send it to the License Server when activating a license.")]
+        [DefaultValue(typeof(bool), "true")]
+        public bool QlmCaptureComputerName
+        {
+            // This is only stored here; the activation code decides how it is used.
+            get { return captureComputerName; }
+
+            set { captureComputerName = value; }
+        }
+
+        /// <summary>
+        /// Enforced Product Properties
+        /// </summary>
+        [Category("3. QLM License Wizard - Behavior Properties")]
+        [Description("Enforced Product Properties")]
+        [DefaultValue(typeof(string), "")]
+        public string QlmEnforcedProductProperties
+        {
+            // This is a stored string that no control in this file reads.
+            get { return aicf; }
+
+            set { aicf = value; }
+        }
+
+        /// <summary>
+        /// Title of the wizard control
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Title of the wizard control")]
+        [DefaultValue(typeof(string), "LICENSE WIZARD")]
+        public string QlmWizardTitle
+        {
+            // The title is read straight from the aifd label's text, so it and the setter always
+            // agree.
+            get { return SingletonHolder238.azss(this.aifd); }
+
+            set
+            {
+                try
+                {
+                    // The control resizes after the text changes, so a longer title can change the
+                    // overall layout.
+                    ControlTextSetter.aycw(this.aifd, value);
+                    // Resize control and all controls at the end
+                    SingletonHolder166.azne(this);
+                }
+                catch { }
+            }
+        }
+
+        /// <summary>
+        /// Icon of the title of the wizard control
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Icon of the title of the wizard control")]
+        [DefaultValue(typeof(Icon), "QlmControls.QlmControlResources.qlm")]
+        [Browsable(false)]
+        public Icon QlmWizardTitleIcon
+        {
+            // This getter always returns null and the setter ignores the value. The attribute
+            // default is a resource name only and is never loaded here.
+            get
+            {
+                return null;
+            }
+
+            set
+            {
+            }
+        }
+        #endregion
+
+        #region qlmProductTitle property
+
+        /// <summary>
+        /// Title of the product 
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Title of the product ")]
+        [DefaultValue(typeof(string), "Demo")]
+        public string QlmProductTitle
+        {
+            get
+            {
+                // With no welcome page, the getter returns an empty string and the setter does
+                // nothing, so an assigned title is not kept anywhere.
+                if (this.welcomePage != null)
+                    return SingletonHolder238.azss(this.welcomePage.labelStepTitle);
+                else
+                    return String.Empty;
+            }
+
+            set
+            {
+                // Unlike the other text setters, this one has no try and no resize, so errors
+                // reach the caller and the layout is not recalculated.
+                if (this.welcomePage != null)
+                    ControlTextSetter.aycw(this.welcomePage.labelStepTitle, value);
+            }
+        }
+        #endregion
+
+        /// <summary>
+        /// Foreground color of the product title.
+        /// </summary>
+        [Category("1. QLM License Wizard - GUI Properties")]
+        [Description("Foreground color of the product title.")]
+        [DefaultValue(typeof(Color), "White")]
+        [Browsable(false)]
+        public Color QlmProductForeColor
+        {
+            get
+            {
+                // The colour is read from and written to the wizard control itself, not to the
+                // product title label.
+                return jue.brsk(this);
+            }
+
+            set
+            {
+                jud.brsi(this, value);
+            }
+        }
+        #endregion
+
+    }
+}

@@ -1,0 +1,839 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using DevExpress.XtraEditors;
+
+namespace QlmControls.v10
+{
+    public partial class QlmWizardControl
+    {
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed next to the Activation Method title (32x32)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.activate_method_blue")]
+        public Image QlmActivationMethodTitleImage
+        {
+            get
+            {
+                return aifl.iconPictureBox.Image;
+            }
+            // A null value restores the built-in image instead of clearing the picture. The catch
+            // hides errors from a child control that does not exist yet, which can happen while
+            // the designer is applying properties.
+            set
+            {
+                try
+                {
+                    if (value == null)
+                    {
+                        aifl.iconPictureBox.Image = QlmControlResourceBitmaps.activate_method_blue;
+                    }
+                    else
+                    {
+                        aifl.iconPictureBox.Image = value;
+                    }
+                    aifl.Refresh();
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed on the 'Send me a code' button of the Activation by Email popup (24x24)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.send_blue")]
+        public Image QlmAuthSendCodeImage
+        {
+            get
+            {
+                return aieq;
+            }
+            // A null value stores the built-in image, so the getter never returns null.
+            set
+            {
+                aieq = value ?? QlmControlResourceBitmaps.send_blue;
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed on the 'User/Password' button of the Activation by Email popup (24x24)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.user_auth_blue")]
+        public Image QlmAuthUserPasswordImage
+        {
+            get
+            {
+                return aier;
+            }
+            set
+            {
+                aier = value ?? QlmControlResourceBitmaps.user_auth_blue;
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed in the Activate Online button on the Activation Method page (48x48)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.activate_48x48_blue")]
+        public Image QlmActivationMethodActivateOnlineImage
+        {
+            get
+            {
+                return aifl.onlineButton.Image;
+            }
+            set
+            {
+                try
+                {
+                    if (value == null)
+                    {
+                        aifl.onlineButton.Image = QlmControlResourceBitmaps.activate_48x48_blue;
+                    }
+                    else
+                    {
+                        aifl.onlineButton.Image = value;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed in the Activate Offline button on the Activation Method page (48x48)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.cloud_offline_48x48_blue")]
+        public Image QlmActivationMethodActivateOfflineImage
+        {
+            get
+            {
+                return aifl.offlineButton.Image;
+            }
+            set
+            {
+                try
+                {
+                    if (value == null)
+                    {
+                        aifl.offlineButton.Image = QlmControlResourceBitmaps.cloud_offline_48x48_blue;
+                    }
+                    else
+                    {
+                        aifl.offlineButton.Image = value;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed next to the title of the Online Activation page (32x32)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.activate_32x32_blue")]
+        public Image QlmActivateOnlinePageTitleImage
+        {
+            get
+            {
+                return onlineActivationPage.airg.Image;
+            }
+            set
+            {
+                try
+                {
+                    if (value == null)
+                    {
+                        onlineActivationPage.airg.Image = QlmControlResourceBitmaps.activate_32x32_blue;
+                    }
+                    else
+                    {
+                        onlineActivationPage.airg.Image = value;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed next to the title of the Offline Activation page (32x32)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.cloud_offline_32x32_blue")]
+        public Image QlmActivateOfflinePageTitleImage
+        {
+            get
+            {
+                return offlineActivationPage.aipr.Image;
+            }
+            set
+            {
+                try
+                {
+                    if (value == null)
+                    {
+                        offlineActivationPage.aipr.Image = QlmControlResourceBitmaps.cloud_offline_32x32_blue;
+                    }
+                    else
+                    {
+                        offlineActivationPage.aipr.Image = value;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed next to the title of the Deactivation page (32x32)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.deactivate_32x32_blue")]
+        public Image QlmDeactivatePageTitleImage
+        {
+            get
+            {
+                return deactivationPage.headerIcon.Image;
+            }
+            set
+            {
+                try
+                {
+                    if (value == null)
+                    {
+                        deactivationPage.headerIcon.Image = QlmControlResourceBitmaps.deactivate_32x32_blue;
+                    }
+                    else
+                    {
+                        deactivationPage.headerIcon.Image = value;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed next to the title of the EULA page (32x32)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.eula_blue")]
+        public Image QlmEULAPageTitleImage
+        {
+            get
+            {
+                return aifs.aima.Image;
+            }
+            set
+            {
+                try
+                {
+                    if (value == null)
+                    {
+                        aifs.aima.Image = QlmControlResourceBitmaps.eula_blue;
+                    }
+                    else
+                    {
+                        aifs.aima.Image = value;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed next to the title of the Privacy Policy page (32x32)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.shield_lock_blue")]
+        public Image QlmPrivacyPolicyPageTitleImage
+        {
+            get
+            {
+                return aifr.aimn.Image;
+            }
+            set
+            {
+                try
+                {
+                    if (value == null)
+                    {
+                        aifr.aimn.Image = QlmControlResourceBitmaps.shield_lock_blue;
+                    }
+                    else
+                    {
+                        aifr.aimn.Image = value;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        /// <summary>
+        /// Hidden alias kept for serialized settings that use the older name. It reads and writes
+        /// the same image as QlmUserRegistrationPageTitleImage.
+        /// </summary>
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed next to the title of the User Registration page (32x32)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResources.user")]
+        [Browsable(false)]
+        [XmlIgnore]
+        public Image QlmUserRegistrationPageTitle
+        {
+            get
+            {
+                return QlmUserRegistrationPageTitleImage;
+            }
+            set
+            {
+                QlmUserRegistrationPageTitleImage = value;
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed next to the title of the User Registration page (32x32)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.user_registration_blue")]
+        public Image QlmUserRegistrationPageTitleImage
+        {
+            get
+            {
+                return aifm.aini.Image;
+            }
+            set
+            {
+                try
+                {
+                    if (value == null)
+                    {
+                        aifm.aini.Image = QlmControlResourceBitmaps.user_registration_blue;
+                    }
+                    else
+                    {
+                        aifm.aini.Image = value;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image displayed next to the title of the Floating License page (32x32)")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.floating_license_blue")]
+        public Image QlmFloatingLicensePageTitleImage
+        {
+            get
+            {
+                return aifo.ailo.Image;
+            }
+            set
+            {
+                try
+                {
+                    if (value == null)
+                    {
+                        aifo.ailo.Image = QlmControlResourceBitmaps.floating_license_blue;
+                    }
+                    else
+                    {
+                        aifo.ailo.Image = value;
+                    }
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image to display when an operation results in an error. The image should be 48x48.")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.shield_error_48x48_blue")]
+        public Image QlmResultErrorImage48
+        {
+            get
+            {
+                return aicl;
+            }
+            // All three 48x48 result setters refresh the welcome page, but that page shows only
+            // the success image. A null value falls back to the built-in bitmap.
+            set
+            {
+                aicl = value ?? QlmControlResourceBitmaps.shield_error_48x48_blue;
+                ApplySuccessImageToWelcome();
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image to display when an operation results in a warning. The image should be 48x48.")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.cloud_alert_48x48_blue")]
+        public Image QlmResultWarningImage48
+        {
+            get
+            {
+                return aicm;
+            }
+            set
+            {
+                aicm = value ?? QlmControlResourceBitmaps.cloud_alert_48x48_blue;
+                ApplySuccessImageToWelcome();
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image to display when an operation results in success. The image should be 48x48.")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.cloud_check_48x48_blue")]
+        public Image QlmResultSuccessImage48
+        {
+            get
+            {
+                return aicn;
+            }
+            set
+            {
+                aicn = value ?? QlmControlResourceBitmaps.cloud_check_48x48_blue;
+                ApplySuccessImageToWelcome();
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image to display when an operation results in an error. The image should be 24x24.")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.shield_error_24x24_blue")]
+        public Image QlmResultErrorImage24
+        {
+            get
+            {
+                return aico;
+            }
+            // Each 24x24 setter updates every page that shows result images. A null value falls
+            // back to the built-in bitmap.
+            set
+            {
+                aico = value ?? QlmControlResourceBitmaps.shield_error_24x24_blue;
+                ApplyResultImagesToPages();
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image to display when an operation results in a warning. The image should be 24x24.")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.cloud_alert_24x24_blue")]
+        public Image QlmResultWarningImage24
+        {
+            get
+            {
+                return aicp;
+            }
+            set
+            {
+                aicp = value ?? QlmControlResourceBitmaps.cloud_alert_24x24_blue;
+                ApplyResultImagesToPages();
+            }
+        }
+
+        [Category("2. QLM License Wizard - Image Properties")]
+        [Description("Image to display when an operation results in success. The image should be 24x24.")]
+        [DefaultValue(typeof(Image), "QlmControls.QlmControlResourceBitmaps.cloud_check_24x24_blue")]
+        public Image QlmResultSuccessImage24
+        {
+            get
+            {
+                return deactivationImage;
+            }
+            set
+            {
+                deactivationImage = value ?? QlmControlResourceBitmaps.cloud_check_24x24_blue;
+                ApplyResultImagesToPages();
+            }
+        }
+
+        /// <summary>
+        /// Called from property setters that can run before the pages exist, so both the page and
+        /// its image control are checked for null.
+        /// </summary>
+        private void ApplySuccessImageToWelcome()
+        {
+            if ((welcomePage != null))
+            {
+                if ((welcomePage.aitp != null))
+                {
+                    welcomePage.aitp.Image = aicn;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Like the welcome helper, this checks every page and control for null, because designer
+        /// property setters may run before initialization. The success 24x24 image goes to two
+        /// controls; aicn, the 48x48 success image, goes to the other two.
+        /// </summary>
+        private void ApplyResultImagesToPages()
+        {
+            if ((onlineActivationPage != null))
+            {
+                if ((onlineActivationPage.infoIcon != null))
+                {
+                    onlineActivationPage.infoIcon.Image = deactivationImage;
+                }
+            }
+            if ((offlineActivationPage != null))
+            {
+                if ((offlineActivationPage.aipl != null))
+                {
+                    offlineActivationPage.aipl.Image = deactivationImage;
+                }
+            }
+            if ((onlineActivationPage != null))
+            {
+                if ((onlineActivationPage.airf != null))
+                {
+                    onlineActivationPage.airf.Image = aicn;
+                }
+            }
+            if ((offlineActivationPage != null))
+            {
+                if ((offlineActivationPage.BrandImage != null))
+                {
+                    offlineActivationPage.BrandImage.Image = aicn;
+                }
+            }
+        }
+
+        [Category("6. QLM License Properties - On Premise Floating Licenses")]
+        [Description("Caption of the Floating License Page")]
+        [DefaultValue(typeof(string), "Xml example: \\\\yourserver\\yourshare\\floatlicense.xml\r\nMs-Access example: \\\\yourserver\\yourshare\\floatlicense.mdb\r\nSQL Server example: Data Source=localhost;Initial Catalog=qlmFloating")]
+        public string QlmFloatingLicensePageCaption2
+        {
+            get
+            {
+                return aifo.ailn.Text;
+            }
+            set
+            {
+                aifo.ailn.Text = value;
+            }
+        }
+
+        [Category("6. QLM License Properties - On Premise Floating Licenses")]
+        [Description("Foreground color of the Floating License caption.")]
+        [DefaultValue(typeof(Color), "255,220,232,245")]
+        public Color QlmFloatingLicenseCaptionForeColor
+        {
+          get
+          {
+            return this.aifo.aild.AppearanceHeader.ForeColor;
+          }
+
+          // UseForeColor must be set to true, or DevExpress ignores the assigned header color.
+          set
+          {
+            try
+            {
+              this.aifo.aild.AppearanceHeader.Options.UseForeColor = true;
+              this.aifo.aild.AppearanceHeader.ForeColor = value;
+              this.Refresh();
+            }
+            catch
+            {
+            }
+          }
+        }
+
+        [Category("6. QLM License Properties - On Premise Floating Licenses")]
+        [Description("Font of the Floating License caption.")]
+        [DefaultValue(typeof(Font), "Calibri, 12pt")]
+        public Font QlmFloatingLicenseCaptionFont
+        {
+          get
+          {
+            return this.aifo.aild.AppearanceHeader.Font;
+          }
+
+          // UseFont must be set to true, or DevExpress ignores the assigned header font.
+          set
+          {
+            try
+            {
+              this.aifo.aild.AppearanceHeader.Options.UseFont = true;
+              this.aifo.aild.AppearanceHeader.Font = value;
+              this.Refresh();
+            }
+            catch
+            {
+            }
+          }
+        }
+
+        /// <summary>
+        /// This property reads and writes IsDeactivationRequested, so setting Verbose changes that
+        /// flag as well.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool Verbose
+        {
+            get
+            {
+                return IsDeactivationRequested;
+            }
+            set
+            {
+                IsDeactivationRequested = value;
+            }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public decimal ScaleFactor
+        {
+            get
+            {
+                return dpiScale;
+            }
+            set
+            {
+                dpiScale = value;
+            }
+        }
+
+        [Category("3. QLM License Wizard - Behavior Properties")]
+        [Description("Full path to the license bundle file. The bundle file contains a list of associated licenses installed on one system.")]
+        [DefaultValue(typeof(string), "")]
+        [XmlIgnore]
+        [Browsable(false)]
+        public string QlmBundleFile
+        {
+            get
+            {
+                return bundleFile;
+            }
+            // Setting the bundle path renumbers the steps at once and clears the visit history.
+            // The file is checked for existence only at this moment, so creating it later does not
+            // change the numbering.
+            set
+            {
+                bundleFile = value;
+                InitializeStepIndices();
+            }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public EPrivacyConsentStatus PrivacyConsent
+        {
+            get
+            {
+                return privacyConsentStatus;
+            }
+            set
+            {
+                privacyConsentStatus = value;
+            }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public EConnectionStatus ConnectionStatus
+        {
+            get
+            {
+                return aick;
+            }
+            set
+            {
+                aick = value;
+            }
+        }
+
+        /// <summary>
+        /// Internal busy flag. It is hidden from designer serialization so that runtime state is
+        /// not written into form code.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        internal bool IsBusy
+        {
+            get
+            {
+                return aibu;
+            }
+            set
+            {
+                aibu = value;
+            }
+        }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public QlmWizardPage CurrentPage
+        {
+            get
+            {
+                return aief;
+            }
+            set
+            {
+                aief = value;
+            }
+        }
+
+        /// <summary>
+        /// Sets the step numbers used by the wizard. With an existing bundle file every step shifts
+        /// up by one so the bundle step can sit at 0; without one that step gets -1, which no step
+        /// uses, and the welcome step starts at 0. Example: the step stored in StatusValidated is 2
+        /// with a bundle and 1 without.
+        /// </summary>
+        private void InitializeStepIndices()
+        {
+            if (!string.IsNullOrEmpty(QlmBundleFile) && File.Exists(QlmBundleFile))
+            {
+                aido = 0;
+                aidp = 1;
+                StatusValidated = 2;
+                aidx = 3;
+                aidr = 4;
+                aids = 5;
+                aidt = 6;
+                aidu = 7;
+                StatusDeactivated = 8;
+                aidw = 9;
+                aidy = 99;
+                LastStepIndex = 100;
+            }
+            else
+            {
+                aido = -1;
+                aidp = 0;
+                StatusValidated = 1;
+                aidx = 2;
+                aidr = 3;
+                aids = 4;
+                aidt = 5;
+                aidu = 6;
+                StatusDeactivated = 7;
+                aidw = 8;
+                // These two stay at 99 and 100 in both branches, so they keep their numbers
+                // wherever a bundle exists.
+                aidy = 99;
+                LastStepIndex = 100;
+            }
+            // Renumbering makes any recorded visit history invalid, so the history list and its
+            // counter are reset here.
+            aied.Clear();
+            aiee = 0;
+        }
+
+        /// <summary>
+        /// Probes the licensing server and stores the outcome in ConnectionStatus, which is also
+        /// returned. Any failure reported by IsOnline counts as Offline, and the reason is left in
+        /// result.
+        /// </summary>
+        public QlmWizardControl.EConnectionStatus CheckConnection(out string result)
+        {
+            FeedbackStart();
+            // result must be assigned before the call because it is an out parameter.
+            result = string.Empty;
+            DateTime dt;
+            if (IsOnline(QlmLicense, string.Empty, out result, out dt))
+                ConnectionStatus = EConnectionStatus.Online;
+            else
+                ConnectionStatus = EConnectionStatus.Offline;
+            return ConnectionStatus;
+        }
+
+        /// <summary>
+        /// Builds the ordered page list. The order here mirrors the step numbering in
+        /// InitializeStepIndices, so a page added, removed or moved in one place must be changed in
+        /// the other as well.
+        /// </summary>
+        protected void AddPages()
+        {
+            aiec.Clear();
+            // The bundle page goes first only when the same file test used for renumbering passes,
+            // which keeps the list index and the step number in line.
+            if (!string.IsNullOrEmpty(QlmBundleFile) && File.Exists(QlmBundleFile))
+            {
+                aiec.Add(this.bundlePage);
+                this.bundlePage.QlmPage = this;
+            }
+            // The welcome page is added even when it is null, so the list position stays fixed;
+            // only the back-reference is guarded.
+            aiec.Add(this.welcomePage);
+            if ((this.welcomePage != null))
+            {
+                this.welcomePage.QlmPage = this;
+            }
+            aiec.Add(this.aifs);
+            this.aifs.QlmPage = this;
+            aiec.Add(this.aifo);
+            this.aifo.QlmPage = this;
+            aiec.Add(this.aifl);
+            this.aifl.QlmPage = this;
+            aiec.Add(this.aifr);
+            this.aifr.QlmPage = this;
+            aiec.Add(this.aifm);
+            this.aifm.QlmPage = this;
+            aiec.Add(this.onlineActivationPage);
+            this.onlineActivationPage.QlmPage = this;
+            aiec.Add(this.offlineActivationPage);
+            this.offlineActivationPage.QlmPage = this;
+            aiec.Add(this.deactivationPage);
+            this.deactivationPage.QlmPage = this;
+        }
+
+        internal void SetNavigationButtons(bool showPrev)
+        {
+            aiev.Visible = showPrev;
+            aifd.Refresh();
+        }
+
+        internal void GoToPreviousPage()
+        {
+            // A zero counter means nothing has been visited since the last reset; the back button
+            // is hidden and the current page stays as it is.
+            if (aiee == 0)
+            {
+                SetNavigationButtons(false);
+                return;
+            }
+            // Drops every history entry above the first one, so this returns to the first recorded
+            // page in a single move. The loop ends with exactly one entry left when it started
+            // with two or more.
+            while (aied.Count > 1)
+            {
+                aief = aied[aied.Count - 2];
+                if (aied.Count > 1) aied.RemoveAt(aied.Count - 1);
+            }
+            // After the loop at most one entry remains, so the back button is hidden here whenever
+            // history had entries.
+            SetNavigationButtons((aied.Count > 1));
+            aief.PageShow();
+            aief.BringToFront();
+        }
+
+        /// <summary>
+        /// Moves back one page. The page before the last entry becomes current; with a single entry
+        /// that entry is shown again. The last entry is removed only when more than one exists, so
+        /// the history list never drops below one item.
+        /// </summary>
+        internal void StepBack()
+        {
+            // When nothing has been visited, the back button is disabled rather than hidden,
+            // unlike in GoToPreviousPage.
+            if (aiee == 0)
+            {
+                aiev.Enabled = false;
+                return;
+            }
+            if (aied.Count > 1)
+            {
+                aief = aied[aied.Count - 2];
+            }
+            else
+            {
+                aief = aied[aied.Count - 1];
+            }
+            // The page is shown before its entry is removed from history.
+            aief.PageShow();
+            if (aied.Count > 1)
+            {
+                aied.RemoveAt(aied.Count - 1);
+            }
+            SetNavigationButtons((aied.Count > 1));
+            aief.BringToFront();
+        }
+    }
+}

@@ -1,0 +1,732 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace QlmControls.v10
+{
+    public partial class QlmWizardControl : UserControl, ISupportInitialize
+    {
+        /// <summary>
+        /// Builds the layout with layout suspended; docking order in Controls.Add decides which
+        /// panels claim edges first.
+        /// </summary>
+        private void InitializeComponent()
+        {
+            this.components = new System.ComponentModel.Container();
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QlmWizardControl));
+            this.headerPanel = new();
+            this.minimizeButton = new();
+            this.titleLabel = new();
+            this.nextButton = new();
+            this.previousButton = new();
+            this.logoPictureBox = new();
+            this.buttonPanel = new();
+            this.statusPanel = new();
+            this.linkEULA = new();
+            this.LabelHeader = new();
+            this.footerPanel = new();
+            this.welcomePage = new();
+            this.bundlePage = new();
+            this.thirdPage = new();
+            this.fourthPage = new();
+            this.fifthPage = new();
+            this.sixthPage = new();
+            this.seventhPage = new();
+            this.deactivationPage = new();
+            this.offlineActivationPage = new();
+            this.onlineActivationPage = new();
+            this.bottomPanel = new();
+            this.separatorPanel = new();
+            this.buttonLayoutPanel = new();
+            this.ButtonCancel = new();
+            this.continueButton = new();
+            this.ButtonFinish = new();
+            this.helperComponent = new();
+            this.imageList = new(this.components);
+            this.textComponent = new();
+            this.imageListAlt = new(this.components);
+            this.containedComponent = new(this.components);
+            this.headerPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.minimizeButton)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nextButton)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.previousButton)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).BeginInit();
+            this.buttonPanel.SuspendLayout();
+            this.statusPanel.SuspendLayout();
+            this.footerPanel.SuspendLayout();
+            this.bottomPanel.SuspendLayout();
+            this.buttonLayoutPanel.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.ButtonCancel)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.continueButton)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ButtonFinish)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // headerPanel
+            // 
+            this.headerPanel.BackColor = SingletonHolder334.baac();
+            this.headerPanel.Controls.Add(this.minimizeButton);
+            this.headerPanel.Controls.Add(this.titleLabel);
+            this.headerPanel.Controls.Add(this.nextButton);
+            this.headerPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.headerPanel.Location = new System.Drawing.Point(0, 0);
+            this.headerPanel.Name = StringTable.GetString2(261961);
+            this.headerPanel.Size = new System.Drawing.Size(762, 38);
+            this.headerPanel.TabIndex = 10;
+            InstanceHolder258.bpag(this.headerPanel, new System.Windows.Forms.MouseEventHandler(this.RaiseMouseMove));
+            InstanceHolder259.bpai(this.headerPanel, new System.Windows.Forms.MouseEventHandler(this.RaiseMouseUp));
+            InstanceHolder260.bpak(this.headerPanel, new System.Windows.Forms.MouseEventHandler(this.RaiseMouseWheel));
+            // 
+            // minimizeButton
+            // 
+            InstanceHolder366.bpio(this.minimizeButton, false);
+            InstanceHolder299.bpdk(this.minimizeButton, System.Drawing.Color.Transparent);
+            this.minimizeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.minimizeButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
+            this.minimizeButton.BackColor = System.Drawing.Color.Transparent;
+            InstanceHolder305.bpdw(this.minimizeButton, SingletonHolder334.baac());
+            InstanceHolder285.bpci(this.minimizeButton, 6);
+            InstanceHolder367.bpis(this.minimizeButton, null);
+            InstanceHolder369.bpiu(this.minimizeButton, SingletonHolder334.baac());
+            this.minimizeButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.minimizeButton.Font = new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.minimizeButton.ForeColor = ecz.bgkz();
+            InstanceHolder370.bpiw(this.minimizeButton, System.Drawing.Color.Empty);
+            InstanceHolder371.bpiy(this.minimizeButton, jyz.bsca());
+            InstanceHolder372.bpja(this.minimizeButton, null);
+            InstanceHolder373.bpjc(this.minimizeButton, null);
+            InstanceHolder374.bpje(this.minimizeButton, null);
+            InstanceHolder375.bpjg(this.minimizeButton, 0);
+            InstanceHolder376.bpji(this.minimizeButton, 0);
+            InstanceHolder377.bpjk(this.minimizeButton, false);
+            InstanceHolder378.bpjm(this.minimizeButton, 0D);
+            InstanceHolder379.bpjo(this.minimizeButton, false);
+            InstanceHolder380.bpjq(this.minimizeButton, 0D);
+            InstanceHolder420.bpms(this.minimizeButton, jyz.bsca());
+            InstanceHolder381.bpjs(this.minimizeButton, null);
+            InstanceHolder382.bpju(this.minimizeButton, System.Drawing.ContentAlignment.MiddleLeft);
+            InstanceHolder384.bpjy(this.minimizeButton, false);
+            this.minimizeButton.Location = new System.Drawing.Point(686, 3);
+            this.minimizeButton.Name = StringTable.GetString2(204231);
+            InstanceHolder300.bpdm(this.minimizeButton, System.Drawing.Color.Transparent);
+            InstanceHolder302.bpdq(this.minimizeButton, SingletonHolder334.baac());
+            InstanceHolder303.bpds(this.minimizeButton, SingletonHolder054.azeo());
+            this.minimizeButton.Padding = new System.Windows.Forms.Padding(5);
+            InstanceHolder385.bpka(this.minimizeButton, false);
+            this.minimizeButton.Size = new System.Drawing.Size(28, 28);
+            InstanceHolder386.bpkc(this.minimizeButton, System.Windows.Forms.PictureBoxSizeMode.Zoom);
+            this.minimizeButton.TabIndex = 22;
+            this.minimizeButton.TabStop = false;
+            InstanceHolder301.bpdo(this.minimizeButton, ecz.bgkz());
+            InstanceHolder387.bpke(this.minimizeButton, new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
+            InstanceHolder388.bpkg(this.minimizeButton, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            SingletonHolder0332.bcwz(this.minimizeButton, false);
+            InstanceHolder389.bpki(this.minimizeButton, 10);
+            this.minimizeButton.Click += new System.EventHandler(this.HandleMinimizeRequest);
+            // 
+            // titleLabel
+            // 
+            this.titleLabel.AutoSize = true;
+            this.titleLabel.Font = new System.Drawing.Font(StringTable.GetString2(240581), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.titleLabel.ForeColor = SingletonHolder054.azeo();
+            this.titleLabel.Location = new System.Drawing.Point(3, 10);
+            this.titleLabel.Name = StringTable.GetString2(203787);
+            this.titleLabel.Size = new System.Drawing.Size(120, 19);
+            this.titleLabel.TabIndex = 21;
+            this.titleLabel.Text = StringTable.GetString2(204268);
+            this.titleLabel.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // nextButton
+            // 
+            InstanceHolder366.bpio(this.nextButton, false);
+            InstanceHolder299.bpdk(this.nextButton, System.Drawing.Color.Transparent);
+            this.nextButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.nextButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
+            this.nextButton.BackColor = System.Drawing.Color.Transparent;
+            InstanceHolder305.bpdw(this.nextButton, SingletonHolder334.baac());
+            InstanceHolder285.bpci(this.nextButton, 6);
+            InstanceHolder367.bpis(this.nextButton, null);
+            InstanceHolder369.bpiu(this.nextButton, SingletonHolder334.baac());
+            this.nextButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.nextButton.Font = new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.nextButton.ForeColor = ecz.bgkz();
+            InstanceHolder370.bpiw(this.nextButton, System.Drawing.Color.Empty);
+            InstanceHolder371.bpiy(this.nextButton, InstanceHolder537.bpvs());
+            InstanceHolder372.bpja(this.nextButton, null);
+            InstanceHolder373.bpjc(this.nextButton, null);
+            InstanceHolder374.bpje(this.nextButton, null);
+            InstanceHolder375.bpjg(this.nextButton, 0);
+            InstanceHolder376.bpji(this.nextButton, 0);
+            InstanceHolder377.bpjk(this.nextButton, false);
+            InstanceHolder378.bpjm(this.nextButton, 0D);
+            InstanceHolder379.bpjo(this.nextButton, false);
+            InstanceHolder380.bpjq(this.nextButton, 0D);
+            InstanceHolder420.bpms(this.nextButton, InstanceHolder537.bpvs());
+            InstanceHolder381.bpjs(this.nextButton, null);
+            InstanceHolder382.bpju(this.nextButton, System.Drawing.ContentAlignment.MiddleLeft);
+            InstanceHolder384.bpjy(this.nextButton, false);
+            this.nextButton.Location = new System.Drawing.Point(726, 3);
+            this.nextButton.Name = StringTable.GetString2(260329);
+            InstanceHolder300.bpdm(this.nextButton, System.Drawing.Color.Transparent);
+            InstanceHolder302.bpdq(this.nextButton, SingletonHolder334.baac());
+            InstanceHolder303.bpds(this.nextButton, SingletonHolder054.azeo());
+            this.nextButton.Padding = new System.Windows.Forms.Padding(5);
+            InstanceHolder385.bpka(this.nextButton, false);
+            this.nextButton.Size = new System.Drawing.Size(28, 28);
+            InstanceHolder386.bpkc(this.nextButton, System.Windows.Forms.PictureBoxSizeMode.Zoom);
+            this.nextButton.TabIndex = 6;
+            this.nextButton.TabStop = false;
+            InstanceHolder301.bpdo(this.nextButton, ecz.bgkz());
+            InstanceHolder387.bpke(this.nextButton, new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
+            InstanceHolder388.bpkg(this.nextButton, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            SingletonHolder0332.bcwz(this.nextButton, false);
+            InstanceHolder389.bpki(this.nextButton, 10);
+            this.nextButton.Click += new System.EventHandler(this.HandleCloseRequested);
+            // 
+            // previousButton
+            // 
+            InstanceHolder366.bpio(this.previousButton, true);
+            InstanceHolder299.bpdk(this.previousButton, SingletonHolder339.baam());
+            this.previousButton.AutoSize = true;
+            this.previousButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
+            this.previousButton.BackColor = SingletonHolder339.baam();
+            this.previousButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            InstanceHolder305.bpdw(this.previousButton, SingletonHolder334.baac());
+            InstanceHolder285.bpci(this.previousButton, 25);
+            InstanceHolder367.bpis(this.previousButton, StringTable.GetString2(257710));
+            this.previousButton.Cursor = Holder26.benf();
+            InstanceHolder369.bpiu(this.previousButton, SingletonHolder334.baac());
+            this.previousButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.previousButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.previousButton.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.previousButton.ForeColor = SingletonHolder054.azeo();
+            InstanceHolder370.bpiw(this.previousButton, System.Drawing.Color.Transparent);
+            InstanceHolder371.bpiy(this.previousButton, null);
+            InstanceHolder372.bpja(this.previousButton, null);
+            InstanceHolder373.bpjc(this.previousButton, null);
+            InstanceHolder374.bpje(this.previousButton, null);
+            InstanceHolder375.bpjg(this.previousButton, 0);
+            InstanceHolder376.bpji(this.previousButton, 0);
+            InstanceHolder377.bpjk(this.previousButton, true);
+            InstanceHolder378.bpjm(this.previousButton, 0D);
+            InstanceHolder379.bpjo(this.previousButton, false);
+            InstanceHolder380.bpjq(this.previousButton, 1D);
+            InstanceHolder381.bpjs(this.previousButton, null);
+            InstanceHolder382.bpju(this.previousButton, System.Drawing.ContentAlignment.MiddleLeft);
+            InstanceHolder384.bpjy(this.previousButton, true);
+            this.previousButton.Location = new System.Drawing.Point(398, 4);
+            this.previousButton.Margin = new System.Windows.Forms.Padding(4);
+            this.previousButton.MaximumSize = new System.Drawing.Size(0, 29);
+            this.previousButton.MinimumSize = new System.Drawing.Size(100, 0);
+            this.previousButton.Name = StringTable.GetString2(199753);
+            InstanceHolder300.bpdm(this.previousButton, SingletonHolder339.baam());
+            InstanceHolder302.bpdq(this.previousButton, ButtonColorProvider.bcop());
+            InstanceHolder303.bpds(this.previousButton, System.Drawing.Color.FromArgb(200, 200, 200));
+            InstanceHolder385.bpka(this.previousButton, true);
+            this.previousButton.Size = new System.Drawing.Size(124, 29);
+            InstanceHolder386.bpkc(this.previousButton, System.Windows.Forms.PictureBoxSizeMode.Normal);
+            this.previousButton.TabIndex = 4;
+            this.previousButton.Text = StringTable.GetString2(257710);
+            InstanceHolder301.bpdo(this.previousButton, SingletonHolder054.azeo());
+            InstanceHolder387.bpke(this.previousButton, new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
+            InstanceHolder388.bpkg(this.previousButton, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            SingletonHolder0332.bcwz(this.previousButton, false);
+            InstanceHolder389.bpki(this.previousButton, 0);
+            jza.bscc(this.previousButton, new System.EventHandler(this.HandleIdleEvent));
+            this.previousButton.Click += new System.EventHandler(this.HandleHostLoad);
+            // 
+            // logoPictureBox
+            // 
+            this.logoPictureBox.Enabled = false;
+            this.logoPictureBox.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString2(237582))));
+            this.logoPictureBox.Name = StringTable.GetString2(238077);
+            this.logoPictureBox.Size = new System.Drawing.Size(90, 60);
+            this.logoPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.logoPictureBox.TabIndex = 1;
+            this.logoPictureBox.TabStop = false;
+            // 
+            // buttonPanel
+            // 
+            this.buttonPanel.BackColor = SingletonHolder339.baam();
+            this.buttonPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.buttonPanel.Location = new System.Drawing.Point(0, 38);
+            this.buttonPanel.Name = StringTable.GetString2(249995);
+            this.buttonPanel.Size = new System.Drawing.Size(102, 512);
+            this.buttonPanel.TabIndex = 9;
+            this.buttonPanel.Visible = false;
+            // 
+            // statusPanel
+            // 
+            this.statusPanel.AutoSize = true;
+            this.statusPanel.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
+            this.statusPanel.Controls.Add(this.linkEULA);
+            this.statusPanel.Controls.Add(this.LabelHeader);
+            this.statusPanel.Dock = System.Windows.Forms.DockStyle.Left;
+            this.statusPanel.Location = new System.Drawing.Point(0, 0);
+            this.statusPanel.Name = StringTable.GetString2(204159);
+            this.statusPanel.Size = new System.Drawing.Size(160, 38);
+            this.statusPanel.TabIndex = 13;
+            // 
+            // linkEULA
+            // 
+            this.linkEULA.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.linkEULA.AutoSize = true;
+            this.linkEULA.Font = new System.Drawing.Font(StringTable.GetString2(240581), 8F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.linkEULA.Location = new System.Drawing.Point(24, 1);
+            this.linkEULA.Name = StringTable.GetString2(202216);
+            this.linkEULA.Size = new System.Drawing.Size(31, 15);
+            this.linkEULA.TabIndex = 25;
+            this.linkEULA.TabStop = true;
+            this.linkEULA.Text = StringTable.GetString2(207886);
+            this.linkEULA.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.linkEULA.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.HandleLinkClicked);
+            // 
+            // LabelHeader
+            // 
+            this.LabelHeader.Anchor = System.Windows.Forms.AnchorStyles.Left;
+            this.LabelHeader.AutoSize = true;
+            this.LabelHeader.Font = new System.Drawing.Font(StringTable.GetString2(240581), 7F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.LabelHeader.ForeColor = SingletonHolder0772.bdaj();
+            this.LabelHeader.Location = new System.Drawing.Point(24, 18);
+            this.LabelHeader.Name = StringTable.GetString2(208264);
+            this.LabelHeader.Size = new System.Drawing.Size(51, 13);
+            this.LabelHeader.TabIndex = 24;
+            this.LabelHeader.Text = StringTable.GetString2(208173);
+            this.LabelHeader.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            // 
+            // footerPanel
+            // 
+            this.footerPanel.Controls.Add(this.welcomePage);
+            this.footerPanel.Controls.Add(this.bundlePage);
+            this.footerPanel.Controls.Add(this.thirdPage);
+            this.footerPanel.Controls.Add(this.fourthPage);
+            this.footerPanel.Controls.Add(this.fifthPage);
+            this.footerPanel.Controls.Add(this.sixthPage);
+            this.footerPanel.Controls.Add(this.seventhPage);
+            this.footerPanel.Controls.Add(this.deactivationPage);
+            this.footerPanel.Controls.Add(this.offlineActivationPage);
+            this.footerPanel.Controls.Add(this.onlineActivationPage);
+            this.footerPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.footerPanel.Location = new System.Drawing.Point(102, 38);
+            this.footerPanel.Name = StringTable.GetString2(262056);
+            this.footerPanel.Size = new System.Drawing.Size(660, 512);
+            this.footerPanel.TabIndex = 11;
+            // 
+            // welcomePage
+            // 
+            this.welcomePage.BackColor = SingletonHolder350.babi();
+            this.welcomePage.Cursor = Holder26.benf();
+            this.welcomePage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.welcomePage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.welcomePage.Location = new System.Drawing.Point(0, 0);
+            this.welcomePage.Margin = new System.Windows.Forms.Padding(4);
+            this.welcomePage.Name = StringTable.GetString2(262050);
+            this.welcomePage.Size = new System.Drawing.Size(660, 512);
+            this.welcomePage.TabIndex = 3;
+            jzc.bscg(this.welcomePage, null);
+            // 
+            // bundlePage
+            // 
+            this.bundlePage.BackColor = SingletonHolder350.babi();
+            this.bundlePage.Cursor = Holder26.benf();
+            this.bundlePage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.bundlePage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.bundlePage.Location = new System.Drawing.Point(0, 0);
+            this.bundlePage.Margin = new System.Windows.Forms.Padding(4);
+            this.bundlePage.Name = StringTable.GetString2(257838);
+            this.bundlePage.Size = new System.Drawing.Size(660, 512);
+            this.bundlePage.TabIndex = 3;
+            jzc.bscg(this.bundlePage, null);
+            this.bundlePage.Visible = false;
+            // 
+            // thirdPage
+            // 
+            this.thirdPage.BackColor = SingletonHolder350.babi();
+            this.thirdPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.thirdPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.thirdPage.Location = new System.Drawing.Point(0, 0);
+            this.thirdPage.Margin = new System.Windows.Forms.Padding(4);
+            this.thirdPage.Name = StringTable.GetString2(257793);
+            jzd.bsci(this.thirdPage, true);
+            this.thirdPage.Size = new System.Drawing.Size(660, 512);
+            this.thirdPage.TabIndex = 2;
+            jzc.bscg(this.thirdPage, null);
+            // 
+            // fourthPage
+            // 
+            this.fourthPage.BackColor = SingletonHolder350.babi();
+            this.fourthPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.fourthPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.fourthPage.Location = new System.Drawing.Point(0, 0);
+            this.fourthPage.Margin = new System.Windows.Forms.Padding(4);
+            this.fourthPage.Name = StringTable.GetString2(239149);
+            this.fourthPage.Size = new System.Drawing.Size(660, 512);
+            this.fourthPage.TabIndex = 2;
+            Holder105.beth(this.fourthPage, "");
+            jzc.bscg(this.fourthPage, null);
+            // 
+            // fifthPage
+            // 
+            this.fifthPage.BackColor = SingletonHolder350.babi();
+            this.fifthPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.fifthPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.fifthPage.Location = new System.Drawing.Point(0, 0);
+            this.fifthPage.Margin = new System.Windows.Forms.Padding(4);
+            this.fifthPage.Name = StringTable.GetString2(239509);
+            this.fifthPage.Size = new System.Drawing.Size(660, 512);
+            this.fifthPage.TabIndex = 2;
+            Holder105.beth(this.fifthPage, "");
+            jzc.bscg(this.fifthPage, null);
+            // 
+            // sixthPage
+            // 
+            this.sixthPage.BackColor = SingletonHolder350.babi();
+            this.sixthPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.sixthPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.sixthPage.Location = new System.Drawing.Point(0, 0);
+            this.sixthPage.Margin = new System.Windows.Forms.Padding(4);
+            this.sixthPage.Name = StringTable.GetString2(237606);
+            this.sixthPage.Size = new System.Drawing.Size(660, 512);
+            this.sixthPage.TabIndex = 2;
+            Holder105.beth(this.sixthPage, "");
+            jzc.bscg(this.sixthPage, null);
+            // 
+            // seventhPage
+            // 
+            this.seventhPage.BackColor = SingletonHolder350.babi();
+            this.seventhPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.seventhPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.seventhPage.Location = new System.Drawing.Point(0, 0);
+            this.seventhPage.Margin = new System.Windows.Forms.Padding(4);
+            this.seventhPage.Name = StringTable.GetString2(260322);
+            this.seventhPage.Size = new System.Drawing.Size(660, 512);
+            this.seventhPage.TabIndex = 7;
+            jzc.bscg(this.seventhPage, null);
+            // 
+            // deactivationPage
+            // 
+            this.deactivationPage.BackColor = SingletonHolder350.babi();
+            this.deactivationPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.deactivationPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.deactivationPage.Location = new System.Drawing.Point(0, 0);
+            this.deactivationPage.Margin = new System.Windows.Forms.Padding(4);
+            this.deactivationPage.Name = StringTable.GetString2(200374);
+            this.deactivationPage.Size = new System.Drawing.Size(660, 512);
+            this.deactivationPage.TabIndex = 6;
+            jzc.bscg(this.deactivationPage, null);
+            // 
+            // offlineActivationPage
+            // 
+            this.offlineActivationPage.BackColor = SingletonHolder350.babi();
+            this.offlineActivationPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.offlineActivationPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.offlineActivationPage.Location = new System.Drawing.Point(0, 0);
+            this.offlineActivationPage.Margin = new System.Windows.Forms.Padding(4);
+            this.offlineActivationPage.Name = StringTable.GetString2(199857);
+            this.offlineActivationPage.Size = new System.Drawing.Size(660, 512);
+            this.offlineActivationPage.TabIndex = 5;
+            Holder105.beth(this.offlineActivationPage, "");
+            jzc.bscg(this.offlineActivationPage, null);
+            // 
+            // onlineActivationPage
+            // 
+            this.onlineActivationPage.BackColor = SingletonHolder350.babi();
+            this.onlineActivationPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.onlineActivationPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.onlineActivationPage.Location = new System.Drawing.Point(0, 0);
+            this.onlineActivationPage.Margin = new System.Windows.Forms.Padding(4);
+            this.onlineActivationPage.Name = StringTable.GetString2(240109);
+            this.onlineActivationPage.Size = new System.Drawing.Size(660, 512);
+            this.onlineActivationPage.TabIndex = 4;
+            jzc.bscg(this.onlineActivationPage, null);
+            // 
+            // bottomPanel
+            // 
+            this.bottomPanel.BackColor = SingletonHolder334.baac();
+            this.bottomPanel.Controls.Add(this.buttonLayoutPanel);
+            this.bottomPanel.Controls.Add(this.statusPanel);
+            this.bottomPanel.Controls.Add(this.separatorPanel);
+            this.bottomPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
+            this.bottomPanel.Location = new System.Drawing.Point(102, 512);
+            this.bottomPanel.Name = StringTable.GetString2(240073);
+            this.bottomPanel.Size = new System.Drawing.Size(660, 38);
+            this.bottomPanel.TabIndex = 12;
+            // 
+            // separatorPanel
+            // 
+            this.separatorPanel.BackColor = SingletonHolder334.baac();
+            this.separatorPanel.Dock = System.Windows.Forms.DockStyle.Top;
+            this.separatorPanel.Location = new System.Drawing.Point(0, 0);
+            this.separatorPanel.Name = StringTable.GetString2(240015);
+            this.separatorPanel.Size = new System.Drawing.Size(660, 1);
+            this.separatorPanel.TabIndex = 14;
+            // 
+            // buttonLayoutPanel
+            // 
+            this.buttonLayoutPanel.AutoSize = true;
+            this.buttonLayoutPanel.ColumnCount = 5;
+            this.buttonLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 28F));
+            this.buttonLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 28F));
+            this.buttonLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 4F));
+            this.buttonLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.buttonLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.buttonLayoutPanel.Controls.Add(this.ButtonCancel, 1, 0);
+            this.buttonLayoutPanel.Controls.Add(this.continueButton, 4, 0);
+            this.buttonLayoutPanel.Controls.Add(this.previousButton, 3, 0);
+            this.buttonLayoutPanel.Controls.Add(this.ButtonFinish, 0, 0);
+            this.buttonLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.buttonLayoutPanel.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.buttonLayoutPanel.GrowStyle = System.Windows.Forms.TableLayoutPanelGrowStyle.AddColumns;
+            this.buttonLayoutPanel.Location = new System.Drawing.Point(0, 0);
+            this.buttonLayoutPanel.Margin = new System.Windows.Forms.Padding(2);
+            this.buttonLayoutPanel.Name = StringTable.GetString2(249977);
+            this.buttonLayoutPanel.RowCount = 1;
+            this.buttonLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.buttonLayoutPanel.Size = new System.Drawing.Size(660, 38);
+            this.buttonLayoutPanel.TabIndex = 0;
+            // 
+            // ButtonCancel
+            // 
+            InstanceHolder366.bpio(this.ButtonCancel, true);
+            InstanceHolder299.bpdk(this.ButtonCancel, SingletonHolder339.baam());
+            this.ButtonCancel.AutoSize = true;
+            this.ButtonCancel.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
+            this.ButtonCancel.BackColor = SingletonHolder339.baam();
+            this.ButtonCancel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            InstanceHolder305.bpdw(this.ButtonCancel, SingletonHolder334.baac());
+            InstanceHolder285.bpci(this.ButtonCancel, 25);
+            InstanceHolder367.bpis(this.ButtonCancel, StringTable.GetString2(239275));
+            this.ButtonCancel.Cursor = Holder26.benf();
+            InstanceHolder369.bpiu(this.ButtonCancel, SingletonHolder334.baac());
+            this.ButtonCancel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ButtonCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.ButtonCancel.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.ButtonCancel.ForeColor = SingletonHolder054.azeo();
+            InstanceHolder370.bpiw(this.ButtonCancel, System.Drawing.Color.Transparent);
+            InstanceHolder371.bpiy(this.ButtonCancel, null);
+            InstanceHolder372.bpja(this.ButtonCancel, null);
+            InstanceHolder373.bpjc(this.ButtonCancel, null);
+            InstanceHolder374.bpje(this.ButtonCancel, null);
+            InstanceHolder375.bpjg(this.ButtonCancel, 0);
+            InstanceHolder376.bpji(this.ButtonCancel, 0);
+            InstanceHolder377.bpjk(this.ButtonCancel, true);
+            InstanceHolder378.bpjm(this.ButtonCancel, 0D);
+            InstanceHolder379.bpjo(this.ButtonCancel, false);
+            InstanceHolder380.bpjq(this.ButtonCancel, 1D);
+            InstanceHolder381.bpjs(this.ButtonCancel, null);
+            InstanceHolder382.bpju(this.ButtonCancel, System.Drawing.ContentAlignment.MiddleLeft);
+            InstanceHolder384.bpjy(this.ButtonCancel, true);
+            this.ButtonCancel.Location = new System.Drawing.Point(188, 4);
+            this.ButtonCancel.Margin = new System.Windows.Forms.Padding(4);
+            this.ButtonCancel.MaximumSize = new System.Drawing.Size(0, 29);
+            this.ButtonCancel.MinimumSize = new System.Drawing.Size(100, 0);
+            this.ButtonCancel.Name = StringTable.GetString2(199816);
+            InstanceHolder300.bpdm(this.ButtonCancel, SingletonHolder339.baam());
+            InstanceHolder302.bpdq(this.ButtonCancel, ButtonColorProvider.bcop());
+            InstanceHolder303.bpds(this.ButtonCancel, SingletonHolder054.azeo());
+            InstanceHolder385.bpka(this.ButtonCancel, true);
+            this.ButtonCancel.Size = new System.Drawing.Size(170, 29);
+            InstanceHolder386.bpkc(this.ButtonCancel, System.Windows.Forms.PictureBoxSizeMode.Normal);
+            this.ButtonCancel.TabIndex = 7;
+            this.ButtonCancel.Text = StringTable.GetString2(239275);
+            InstanceHolder301.bpdo(this.ButtonCancel, SingletonHolder054.azeo());
+            InstanceHolder387.bpke(this.ButtonCancel, new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
+            InstanceHolder388.bpkg(this.ButtonCancel, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            SingletonHolder0332.bcwz(this.ButtonCancel, false);
+            InstanceHolder389.bpki(this.ButtonCancel, 0);
+            this.ButtonCancel.Click += new System.EventHandler(this.HandleNavigation);
+            // 
+            // continueButton
+            // 
+            InstanceHolder366.bpio(this.continueButton, true);
+            InstanceHolder299.bpdk(this.continueButton, SingletonHolder339.baam());
+            this.continueButton.AutoSize = true;
+            this.continueButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
+            this.continueButton.BackColor = SingletonHolder339.baam();
+            this.continueButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            InstanceHolder305.bpdw(this.continueButton, SingletonHolder334.baac());
+            InstanceHolder285.bpci(this.continueButton, 25);
+            InstanceHolder367.bpis(this.continueButton, StringTable.GetString2(256192));
+            this.continueButton.Cursor = Holder26.benf();
+            InstanceHolder369.bpiu(this.continueButton, SingletonHolder334.baac());
+            this.continueButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.continueButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.continueButton.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.continueButton.ForeColor = SingletonHolder054.azeo();
+            InstanceHolder370.bpiw(this.continueButton, System.Drawing.Color.Transparent);
+            InstanceHolder371.bpiy(this.continueButton, null);
+            InstanceHolder372.bpja(this.continueButton, null);
+            InstanceHolder373.bpjc(this.continueButton, null);
+            InstanceHolder374.bpje(this.continueButton, null);
+            InstanceHolder375.bpjg(this.continueButton, 0);
+            InstanceHolder376.bpji(this.continueButton, 0);
+            InstanceHolder377.bpjk(this.continueButton, true);
+            InstanceHolder378.bpjm(this.continueButton, 0D);
+            InstanceHolder379.bpjo(this.continueButton, false);
+            InstanceHolder380.bpjq(this.continueButton, 1D);
+            InstanceHolder381.bpjs(this.continueButton, null);
+            InstanceHolder382.bpju(this.continueButton, System.Drawing.ContentAlignment.MiddleLeft);
+            InstanceHolder384.bpjy(this.continueButton, true);
+            this.continueButton.Location = new System.Drawing.Point(530, 4);
+            this.continueButton.Margin = new System.Windows.Forms.Padding(4);
+            this.continueButton.MaximumSize = new System.Drawing.Size(0, 29);
+            this.continueButton.MinimumSize = new System.Drawing.Size(100, 0);
+            this.continueButton.Name = StringTable.GetString2(256237);
+            InstanceHolder300.bpdm(this.continueButton, SingletonHolder339.baam());
+            InstanceHolder302.bpdq(this.continueButton, ButtonColorProvider.bcop());
+            InstanceHolder303.bpds(this.continueButton, SingletonHolder054.azeo());
+            InstanceHolder385.bpka(this.continueButton, true);
+            this.continueButton.Size = new System.Drawing.Size(126, 29);
+            InstanceHolder386.bpkc(this.continueButton, System.Windows.Forms.PictureBoxSizeMode.Normal);
+            this.continueButton.TabIndex = 5;
+            this.continueButton.Text = StringTable.GetString2(256192);
+            InstanceHolder301.bpdo(this.continueButton, SingletonHolder054.azeo());
+            InstanceHolder387.bpke(this.continueButton, new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
+            InstanceHolder388.bpkg(this.continueButton, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            SingletonHolder0332.bcwz(this.continueButton, false);
+            InstanceHolder389.bpki(this.continueButton, 0);
+            this.continueButton.Click += new System.EventHandler(this.HandleNavigationClick);
+            // 
+            // ButtonFinish
+            // 
+            InstanceHolder366.bpio(this.ButtonFinish, true);
+            InstanceHolder299.bpdk(this.ButtonFinish, SingletonHolder339.baam());
+            this.ButtonFinish.AutoSize = true;
+            this.ButtonFinish.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
+            this.ButtonFinish.BackColor = SingletonHolder339.baam();
+            this.ButtonFinish.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            InstanceHolder305.bpdw(this.ButtonFinish, SingletonHolder334.baac());
+            InstanceHolder285.bpci(this.ButtonFinish, 25);
+            InstanceHolder367.bpis(this.ButtonFinish, StringTable.GetString2(240588));
+            this.ButtonFinish.Cursor = Holder26.benf();
+            InstanceHolder369.bpiu(this.ButtonFinish, jzf.bscm());
+            this.ButtonFinish.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.ButtonFinish.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.ButtonFinish.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.ButtonFinish.ForeColor = SingletonHolder054.azeo();
+            InstanceHolder370.bpiw(this.ButtonFinish, System.Drawing.Color.Transparent);
+            InstanceHolder371.bpiy(this.ButtonFinish, null);
+            InstanceHolder372.bpja(this.ButtonFinish, null);
+            InstanceHolder373.bpjc(this.ButtonFinish, null);
+            InstanceHolder374.bpje(this.ButtonFinish, null);
+            InstanceHolder375.bpjg(this.ButtonFinish, 0);
+            InstanceHolder376.bpji(this.ButtonFinish, 0);
+            InstanceHolder377.bpjk(this.ButtonFinish, true);
+            InstanceHolder378.bpjm(this.ButtonFinish, 0D);
+            InstanceHolder379.bpjo(this.ButtonFinish, false);
+            InstanceHolder380.bpjq(this.ButtonFinish, 1D);
+            InstanceHolder381.bpjs(this.ButtonFinish, null);
+            InstanceHolder382.bpju(this.ButtonFinish, System.Drawing.ContentAlignment.MiddleLeft);
+            InstanceHolder384.bpjy(this.ButtonFinish, true);
+            this.ButtonFinish.Location = new System.Drawing.Point(8, 4);
+            this.ButtonFinish.Margin = new System.Windows.Forms.Padding(8, 4, 4, 4);
+            this.ButtonFinish.MaximumSize = new System.Drawing.Size(0, 29);
+            this.ButtonFinish.MinimumSize = new System.Drawing.Size(100, 0);
+            this.ButtonFinish.Name = StringTable.GetString2(249928);
+            InstanceHolder300.bpdm(this.ButtonFinish, SingletonHolder339.baam());
+            InstanceHolder302.bpdq(this.ButtonFinish, ButtonColorProvider.bcop());
+            InstanceHolder303.bpds(this.ButtonFinish, SingletonHolder054.azeo());
+            InstanceHolder385.bpka(this.ButtonFinish, true);
+            this.ButtonFinish.Size = new System.Drawing.Size(170, 29);
+            InstanceHolder386.bpkc(this.ButtonFinish, System.Windows.Forms.PictureBoxSizeMode.Normal);
+            this.ButtonFinish.TabIndex = 6;
+            this.ButtonFinish.Text = StringTable.GetString2(240588);
+            InstanceHolder301.bpdo(this.ButtonFinish, SingletonHolder054.azeo());
+            InstanceHolder387.bpke(this.ButtonFinish, new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
+            InstanceHolder388.bpkg(this.ButtonFinish, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            SingletonHolder0332.bcwz(this.ButtonFinish, false);
+            InstanceHolder389.bpki(this.ButtonFinish, 0);
+            this.ButtonFinish.Click += new System.EventHandler(this.HandleActivate);
+            // 
+            // imageList
+            // 
+            this.imageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.GetString2(249926))));
+            this.imageList.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageList.Images.SetKeyName(0, StringTable.GetString2(249869));
+            this.imageList.Images.SetKeyName(1, StringTable.GetString2(250320));
+            this.imageList.Images.SetKeyName(2, StringTable.GetString2(250262));
+            this.imageList.Images.SetKeyName(3, StringTable.GetString2(250214));
+            this.imageList.Images.SetKeyName(4, StringTable.GetString2(250178));
+            this.imageList.Images.SetKeyName(5, StringTable.GetString2(199733));
+            this.imageList.Images.SetKeyName(6, StringTable.GetString2(198934));
+            this.imageList.Images.SetKeyName(7, StringTable.GetString2(197153));
+            this.imageList.Images.SetKeyName(8, StringTable.GetString2(199286));
+            this.imageList.Images.SetKeyName(9, StringTable.GetString2(199248));
+            this.imageList.Images.SetKeyName(10, StringTable.GetString2(198863));
+            this.imageList.Images.SetKeyName(11, StringTable.GetString2(198810));
+            this.imageList.Images.SetKeyName(12, StringTable.GetString2(199649));
+            this.imageList.Images.SetKeyName(13, StringTable.GetString2(199432));
+            this.imageList.Images.SetKeyName(14, StringTable.GetString2(199374));
+            this.imageList.Images.SetKeyName(15, StringTable.GetString2(199342));
+            this.imageList.Images.SetKeyName(16, StringTable.GetString2(200183));
+            this.imageList.Images.SetKeyName(17, StringTable.GetString2(200011));
+            this.imageList.Images.SetKeyName(18, StringTable.GetString2(197020));
+            // 
+            // textComponent
+            // 
+            TextClearer.axxu(this.textComponent, StringTable.GetString2(196999));
+            // 
+            // imageListAlt
+            // 
+            this.imageListAlt.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.imageListAlt.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.GetString2(199681))));
+            this.imageListAlt.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageListAlt.Images.SetKeyName(0, StringTable.GetString2(249869));
+            this.imageListAlt.Images.SetKeyName(1, StringTable.GetString2(250178));
+            this.imageListAlt.Images.SetKeyName(2, StringTable.GetString2(250320));
+            this.imageListAlt.Images.SetKeyName(3, StringTable.GetString2(199196));
+            this.imageListAlt.Images.SetKeyName(4, StringTable.GetString2(250214));
+            this.imageListAlt.Images.SetKeyName(5, StringTable.GetString2(199733));
+            this.imageListAlt.Images.SetKeyName(6, StringTable.GetString2(199944));
+            this.imageListAlt.Images.SetKeyName(7, StringTable.GetString2(240562));
+            this.imageListAlt.Images.SetKeyName(8, StringTable.GetString2(240539));
+            this.imageListAlt.Images.SetKeyName(9, StringTable.GetString2(240517));
+            this.imageListAlt.Images.SetKeyName(10, StringTable.GetString2(240481));
+            this.imageListAlt.Images.SetKeyName(11, StringTable.GetString2(240458));
+            this.imageListAlt.Images.SetKeyName(12, StringTable.GetString2(240434));
+            this.imageListAlt.Images.SetKeyName(13, StringTable.GetString2(240401));
+            this.imageListAlt.Images.SetKeyName(14, StringTable.GetString2(239857));
+            this.imageListAlt.Images.SetKeyName(15, StringTable.GetString2(239835));
+            this.imageListAlt.Images.SetKeyName(16, StringTable.GetString2(239814));
+            this.imageListAlt.Images.SetKeyName(17, StringTable.GetString2(239689));
+            // 
+            // QlmWizardControl
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.BackColor = SingletonHolder350.babi();
+            this.Controls.Add(this.bottomPanel);
+            this.Controls.Add(this.footerPanel);
+            this.Controls.Add(this.buttonPanel);
+            this.Controls.Add(this.headerPanel);
+            this.Location = new System.Drawing.Point(200, 200);
+            this.Name = StringTable.GetString2(239666);
+            this.Size = new System.Drawing.Size(762, 550);
+            jzg.bsco(this, "");
+            hzk.bode(this, new System.EventHandler(this.RefreshInfoLabel));
+            Holder137.bevt(this, new System.EventHandler(this.HandleSupportRequest));
+            jzh.bscq(this, new System.Windows.Forms.MouseEventHandler(this.RaiseMouseDown));
+            jzi.bscs(this, new System.Windows.Forms.MouseEventHandler(this.HandleMouseEnter));
+            jzj.bscu(this, new System.Windows.Forms.MouseEventHandler(this.HandleMouseLeave));
+            this.headerPanel.ResumeLayout(false);
+            this.headerPanel.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.minimizeButton)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.nextButton)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.previousButton)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).EndInit();
+            this.buttonPanel.ResumeLayout(false);
+            this.statusPanel.ResumeLayout(false);
+            this.statusPanel.PerformLayout();
+            this.footerPanel.ResumeLayout(false);
+            this.bottomPanel.ResumeLayout(false);
+            this.bottomPanel.PerformLayout();
+            this.buttonLayoutPanel.ResumeLayout(false);
+            this.buttonLayoutPanel.PerformLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.ButtonCancel)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.continueButton)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ButtonFinish)).EndInit();
+            this.ResumeLayout(false);
+        }
+    }
+}

@@ -1,0 +1,637 @@
+using System;
+using System.ComponentModel;
+using System.Xml.Serialization;
+using System.IO.Compression;
+using System.Windows.Forms;
+using QlmLicenseLib;
+
+namespace QlmControls.v10
+{
+	#region QlmWizardControl
+
+	public partial class QlmWizardControl : System.Windows.Forms.UserControl, System.ComponentModel.ISupportInitialize
+	{
+		#region Methods
+
+		#region ResetWizardPages2
+
+		/// <summary>
+		/// Clears all three message areas before the pages are reset, then disables the control
+		/// last.
+		/// </summary>
+		private void ResetWizardPages2()
+		{
+			StatusMessageSetter.SetMessage(this, string.Empty, true);
+			ErrorMessageSetter.SetMessage(this, string.Empty, true);
+			InfoMessageSetter.SetMessage(this, string.Empty, true);
+			PageResetter.Reset(this);
+
+			if ( aifo.lblFloatingLicenseAvailability != null )
+			{
+				ControlTextSetter.SetText(aifo.lblFloatingLicenseAvailability, string.Empty);
+			}
+
+			ControlEnabler.SetEnabled(this, false);
+		}
+
+		#endregion ResetWizardPages2
+
+		#region RunDeactivation
+
+		/// <summary>
+		/// Any failure while clearing the note and icons is swallowed.
+		/// </summary>
+		private void RunDeactivation()
+		{
+			try
+			{
+				ControlTextSetter.SetText(deactivationPage.noteLabel, string.Empty);
+				SingletonHolder504.SetImage(deactivationPage.checkIcon, null);
+				SingletonHolder504.SetImage(deactivationPage.footerIcon, null);
+			}
+			catch
+			{
+			}
+		}
+
+		#endregion RunDeactivation
+
+		#region SetNavigationEnabled
+
+		private void SetNavigationEnabled(bool enable)
+		{
+		}
+
+		#endregion SetNavigationEnabled
+
+		#region SetProgressMaximum
+
+		/// <summary>
+		/// After this call the value is at least 1 and at least val, because it is raised before
+		/// the maximum is set. For example, a value of 0 with val 30 becomes 1, then 30, and the
+		/// maximum is set to 30. Each setter failure is swallowed so the next step still runs.
+		/// </summary>
+		private void SetProgressMaximum(int val)
+		{
+			try
+			{
+				if ( welcomePage != null )
+				{
+					if ( ProgressValueReader.GetValue(welcomePage.progressBar) <= 0 )
+					{
+						try
+						{
+							ProgressValueSetter.SetValue(welcomePage.progressBar, 1);
+						}
+						catch
+						{
+						}
+					}
+
+					if ( ProgressValueReader.GetValue(welcomePage.progressBar) < val )
+					{
+						try
+						{
+							ProgressValueSetter.SetValue(welcomePage.progressBar, val);
+						}
+						catch
+						{
+						}
+					}
+
+					ProgressMaximumSetter.SetMaximum(welcomePage.progressBar, val);
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		#endregion SetProgressMaximum
+
+		#region SetProgressValue
+
+		/// <summary>
+		/// Values of zero or below are stored as 1. For example, -5 becomes 1.
+		/// </summary>
+		private void SetProgressValue(int val)
+		{
+			try
+			{
+				if ( val <= 0 )
+				{
+					val = 1;
+				}
+
+				if ( welcomePage != null )
+				{
+					ProgressValueSetter.SetValue(welcomePage.progressBar, val);
+				}
+			}
+			catch
+			{
+			}
+		}
+
+		#endregion SetProgressValue
+
+		#region ValidateLicenseKey
+
+		/// <summary>
+		/// Returns the aibo field rather than a local. It is reset to false on entry and each
+		/// branch sets it, so an exception part-way through returns whatever value that branch had
+		/// already written. An empty key returns false directly. showWizard starts true and is
+		/// cleared only in the flag-2 branch.
+		/// </summary>
+		internal bool ValidateLicenseKey(string licenseKey, bool allowInvalidVersion, bool updateStatus, bool updateStatusOfAllPages, out bool showWizard, out string validationMessage, out bool versionInvalid)
+		{
+			showWizard = true;
+
+			aibn = false;
+
+			aibo = false;
+
+			validationMessage = string.Empty;
+
+			versionInvalid = false;
+
+			// The display is set to EKeyPermanent before any evaluation. Each branch below then
+			// overwrites it with the real status where it needs to.
+			LicenseStatusDisplay.Update(this, QlmLicenseLib.ELicenseStatus.EKeyPermanent);
+
+			Logger.Log(4, 15, StringTable.GetString2(139742), StringTable.GetString2(139668));
+
+			try
+			{
+				if ( StringEmptyChecker.IsNullOrEmpty(licenseKey) )
+				{
+					Logger.Log(4, 20, StringTable.GetString2(139742), StringTable.GetString2(139524));
+
+					LicenseClearer.Clear(this);
+
+					return false;
+				}
+
+				Logger.Log(4, 25, StringTable.GetString2(139742), StringTable.GetString2(147152));
+
+				LicenseInitializer.Initialize(this);
+
+				Logger.Log(4, 30, StringTable.GetString2(139742), StringTable.GetString2(146605));
+
+				LicenseKeyUpdater.UpdateLicenseKey(this, license, licenseKey, false, false);
+
+				licenseStatus = (int)LicenseStatusReader.GetStatus(license);
+
+				validationMessage = ValidationMessageBuilder.GetValidationMessage(license, licenseKey, licenseStatus);
+
+				Logger.Log(4, 35, StringTable.GetString2(139742), SingletonHolder113.Format(StringTable.GetString2(146517), licenseStatus, validationMessage));
+
+				// The order of these branches is the rule, and CheckLicenseValidity repeats it, so
+				// keep the two in step. A status carrying both 32 and 16 fails this first test and
+				// falls into the next group, so it is never treated as an allowed version
+				// mismatch.
+				if ( allowInvalidVersion
+					&& StatusFlagChecker.HasFlag(this, licenseStatus, 32)
+					&& !StatusFlagChecker.HasFlag(this, licenseStatus, 16)
+					&& LicenseTypeValidator.IsSupported(license, LicenseTypeReader.GetLicenseType(license)) )
+				{
+					ValidLicenseHandler.Handle(this, updateStatus, updateStatusOfAllPages, licenseKey, ref validationMessage);
+
+					Logger.Log(4, 40, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146461)));
+				}
+				else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 8)
+						|| StatusFlagChecker.HasFlag(this, licenseStatus, 16)
+						|| StatusFlagChecker.HasFlag(this, licenseStatus, 256)
+						|| StatusFlagChecker.HasFlag(this, licenseStatus, 128) )
+				{
+					if ( updateStatus )
+					{
+						ProductOptionsUpdater.Update(this, PageContentProvider.GetProductOptions(this), updateStatusOfAllPages);
+						ActivationOptionsUpdater.Update(this, ActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+					}
+					else
+					{
+						ActivationOptionsUpdater.Update(this, ActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+					}
+
+					aibo = false;
+
+					PageVisibilityUpdater.Update(this, false);
+				}
+				else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 32) )
+				{
+					if ( updateStatus )
+					{
+						ProductOptionsUpdater.Update(this, PageContentProvider.GetProductOptions(this), updateStatusOfAllPages);
+						ActivationOptionsUpdater.Update(this, ActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+					}
+					else
+					{
+						ActivationOptionsUpdater.Update(this, ActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+					}
+
+					versionInvalid = true;
+
+					aibo = false;
+
+					PageVisibilityUpdater.Update(this, true);
+				}
+				else
+				{
+					if ( StatusFlagChecker.HasFlag(this, licenseStatus, 4) )
+					{
+						Logger.Log(4, 45, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146914)));
+
+						ExpiredLicenseHandler.Handle(this, license);
+
+						if ( StatusFlagChecker.HasFlag(this, licenseStatus, 64) )
+						{
+							Logger.Log(4, 50, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146883)));
+
+							// The position is reset only when it is not already 0.
+							if ( InstanceHolder487.GetPosition(welcomePage.progressBar) != 0 )
+							{
+								ProgressPositionSetter.SetPosition(this, 0);
+							}
+
+							if ( ButtonRuleChecker.Check(this) )
+							{
+								LicenseStatusDisplay.Update(this, (QlmLicenseLib.ELicenseStatus)licenseStatus);
+							}
+							else
+							{
+								PageStatusUpdater.Update(this, (QlmLicenseLib.ELicenseStatus)licenseStatus);
+							}
+
+							if ( updateStatus )
+							{
+								ProductOptionsUpdater.Update(this, ExpiredProductOptionsProvider.GetProductOptions(this), updateStatusOfAllPages);
+								ActivationOptionsUpdater.Update(this, ExpiredActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+							}
+							else
+							{
+								ActivationOptionsUpdater.Update(this, ExpiredActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+							}
+
+							// Expired text replaces the status label only when it is non-empty.
+							// Otherwise the label keeps what the status update wrote.
+							if ( !StringEmptyChecker.IsNullOrEmpty(ExpiredMessageProvider.GetMessage(this)) )
+							{
+								ControlTextSetter.SetText(welcomePage.statusLabel, ExpiredMessageProvider.GetMessage(this));
+							}
+
+							aibo = false;
+
+							PageVisibilityUpdater.Update(this, true);
+
+							Logger.Log(4, 55, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146851)));
+						}
+						else
+						{
+							Logger.Log(4, 60, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146170)));
+
+							LicenseStatusDisplay.Update(this, (QlmLicenseLib.ELicenseStatus)licenseStatus);
+
+							if ( !StringEmptyChecker.IsNullOrEmpty(ErrorMessageProvider.GetErrorMessage(this)) )
+							{
+								validationMessage = ErrorMessageProvider.GetErrorMessage(this);
+							}
+							else
+							{
+								validationMessage = MessageFormatter.Format(ProductKeyMessages.GetInvalidKeyMessage());
+							}
+
+							if ( updateStatus )
+							{
+								ProductOptionsUpdater.Update(this, ErrorProductOptionsProvider.GetProductOptions(this), updateStatusOfAllPages);
+								ActivationOptionsUpdater.Update(this, ErrorActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+							}
+							else
+							{
+								ActivationOptionsUpdater.Update(this, ErrorActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+							}
+
+							aibo = true;
+
+							PageVisibilityUpdater.Update(this, true);
+
+							Logger.Log(4, 65, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146156)));
+						}
+					}
+
+					if ( LicenseTypeValidator.IsSupported(license, LicenseTypeReader.GetLicenseType(license)) )
+					{
+						Logger.Log(4, 70, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146135)));
+
+						ValidLicenseHandler.Handle(this, updateStatus, updateStatusOfAllPages, licenseKey, ref validationMessage);
+					}
+					else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 2) )
+					{
+						// This is the only branch that tells the caller not to show the wizard.
+						showWizard = false;
+
+						Logger.Log(4, 75, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146098)));
+
+						if ( updateStatus )
+						{
+							ProductOptionsUpdater.Update(this, ErrorProductOptionsProvider.GetProductOptions(this), updateStatusOfAllPages);
+							ActivationOptionsUpdater.Update(this, ErrorActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+						}
+						else
+						{
+							ActivationOptionsUpdater.Update(this, ErrorActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+						}
+
+						validationMessage = ProductKeyMessages.GetInvalidKeyMessage();
+
+						// The key is copied into the offline code box for every license type
+						// except PermanentGeneric.
+						if ( LicenseTypeReader.GetLicenseType(license) != QlmLicenseLib.ELicenseType.PermanentGeneric )
+						{
+							ControlTextSetter.SetText(offlineActivationPage.SecondaryCodeBox, KeyDisplayFormatter.Format(this, licenseKey));
+						}
+
+						aibo = true;
+
+						PageVisibilityUpdater.Update(this, true);
+
+						Logger.Log(4, 80, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146064)));
+					}
+				}
+
+				Logger.Log(4, 85, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146207)));
+
+				if ( welcomePage != null )
+				{
+					ControlRefresher.Refresh(welcomePage.progressBar);
+				}
+
+				Logger.Log(4, 90, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(143979)));
+
+				ValidationMessageSetter.Set(this, validationMessage, updateStatusOfAllPages);
+
+				// With updateStatus false, the status and error text are cleared instead of shown.
+				// validationMessage still goes back to the caller and to ValidationMessageSetter.
+				if ( updateStatus )
+				{
+					StatusMessageSetter.SetMessage(this, validationMessage, updateStatusOfAllPages);
+				}
+				else
+				{
+					ErrorMessageSetter.SetMessage(this, string.Empty, true);
+					StatusMessageSetter.SetMessage(this, string.Empty, true);
+				}
+			}
+			catch (Exception exc)
+			{
+				MessageBoxHelper.Show(StringConcatenator.Concat(ExceptionFormatter.GetMessage(exc), ExceptionStackTrace.Get(exc)), StringTable.GetString2(143928), MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+
+			return aibo;
+		}
+
+		#endregion ValidateLicenseKey
+
+		#region CheckLicenseValidity
+
+		/// <summary>
+		/// Uses the same branch order as ValidateLicenseKey but touches no pages. Any status that
+		/// matches none of the rejecting branches counts as valid. An expired key is rejected only
+		/// when both 4 and 64 are set and allowExpiredLicense is false. On an exception the result
+		/// is false and the message holds the exception text.
+		/// </summary>
+		internal bool CheckLicenseValidity(string licenseKey, bool allowInvalidVersion, bool allowExpiredLicense, out string message)
+		{
+			bool retVal = false;
+
+			message = string.Empty;
+
+			try
+			{
+				if ( StringEmptyChecker.IsNullOrEmpty(licenseKey) )
+				{
+					message = EmptyKeyMessageProvider.GetMessage();
+					return false;
+				}
+
+				LicenseInitializer.Initialize(this);
+
+				message = LicenseKeyUpdater.UpdateLicenseKey(this, license, licenseKey, true, true);
+
+				licenseStatus = (int)LicenseStatusReader.GetStatus(license);
+
+				if ( allowInvalidVersion
+					&& StatusFlagChecker.HasFlag(this, licenseStatus, 32)
+					&& !StatusFlagChecker.HasFlag(this, licenseStatus, 16)
+					&& LicenseTypeValidator.IsSupported(license, LicenseTypeReader.GetLicenseType(license)) )
+				{
+					retVal = true;
+				}
+				else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 8)
+						|| StatusFlagChecker.HasFlag(this, licenseStatus, 16)
+						|| StatusFlagChecker.HasFlag(this, licenseStatus, 256)
+						|| StatusFlagChecker.HasFlag(this, licenseStatus, 128) )
+				{
+					retVal = false;
+				}
+				else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 32) )
+				{
+					retVal = false;
+				}
+				else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 4)
+						&& StatusFlagChecker.HasFlag(this, licenseStatus, 64)
+						&& !allowExpiredLicense )
+				{
+					retVal = false;
+				}
+				else
+				{
+					retVal = true;
+				}
+			}
+			catch ( Exception exc )
+			{
+				message = ExceptionFormatter.GetMessage(exc);
+				MessageBoxHelper.Show(ExceptionFormatter.GetMessage(exc), StringTable.GetString2(150172), MessageBoxButtons.OK, MessageBoxIcon.Error);
+			}
+
+			return retVal;
+		}
+
+		#endregion CheckLicenseValidity
+
+		#region ShowLicenseError
+
+		/// <summary>
+		/// Marks the error state by setting both aibo and aibn. The message is built with status
+		/// 512 rather than the stored licenseStatus.
+		/// </summary>
+		private void ShowLicenseError(bool updateStatus, bool updateStatusOfAllPages, string licenseKey, out string errorMsg)
+		{
+			errorMsg = string.Empty;
+
+			if ( updateStatus )
+			{
+				ProductOptionsUpdater.Update(this, ErrorProductOptionsProvider.GetProductOptions(this), updateStatusOfAllPages);
+				ActivationOptionsUpdater.Update(this, ErrorActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+			}
+			else
+			{
+				ActivationOptionsUpdater.Update(this, ErrorActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
+			}
+
+			errorMsg = ValidationMessageBuilder.GetValidationMessage(license, licenseKey, 512);
+
+			aibo = true;
+
+			aibn = true;
+
+			PageVisibilityUpdater.Update(this, true);
+		}
+
+		#endregion ShowLicenseError
+
+		#region ActivateLicense
+
+		/// <summary>
+		/// Returns the evaluation days after validating activationKey. It returns 0 when there is
+		/// no activation key or when the day count is zero or negative.
+		/// </summary>
+		private int ActivateLicense()
+		{
+			QlmLicenseLib.QlmLicense lic = LicenseFactory.Create(WizardLicenseSource.GetSource(this));
+
+			SingletonHolder0032.DefineProduct(lic, ProductIdProvider.GetProductId(this), ProductNameProvider.GetProductName(this), MajorVersionProvider.GetMajorVersion(this), MinorVersionProvider.GetMinorVersion(this), encryptionKey, persistenceKey);
+
+			SingletonHolder0062.ApplySetting(lic, ProductSettingProviderA.GetValue(this));
+
+			SingletonHolder0052.ApplySetting(lic, ProductSettingProviderB.GetValue(this));
+
+			LicenseEngineSetter.SetEngineLibrary(lic, QlmLicenseLib.ELicenseEngineLibrary.DotNet);
+
+			if ( !StringEmptyChecker.IsNullOrEmpty(activationKey) )
+			{
+				ActivationKeyValidator.Validate(lic, activationKey);
+
+				if ( LicenseDaysReader.GetEvaluationDays(lic) <= 0 )
+				{
+					return 0;
+				}
+
+				return LicenseDaysReader.GetEvaluationDays(lic);
+			}
+
+			return 0;
+		}
+
+		#endregion ActivateLicense
+
+		#region UpdateRemainingDays
+
+		/// <summary>
+		/// A key that still needs activation disables the control and leaves the progress and label
+		/// untouched.
+		/// </summary>
+		private void UpdateRemainingDays(QlmLicenseLib.QlmLicense lic)
+		{
+			int daysLeft = 0;
+
+			QlmLicenseLib.ELicenseStatus status = LicenseStatusReader.GetStatus(lic);
+
+			if ( LicenseStatusMatchChecker.Matches(this, status, QlmLicenseLib.ELicenseStatus.EKeyNeedsActivation) )
+			{
+				ControlEnabler.SetEnabled(this, false);
+				return;
+			}
+
+			// The total comes from the evaluation days, or from the default when those are not
+			// positive.
+			int totalDays = 0;
+
+			if ( LicenseDaysReader.GetEvaluationDays(lic) > 0 )
+			{
+				totalDays = LicenseDaysReader.GetEvaluationDays(lic);
+			}
+			else
+			{
+				totalDays = DefaultDaysProvider.GetDefaultDays(this);
+			}
+
+			// This step applies only when the expiry is later than aidn. If the total is still 0,
+			// it falls back to the whole days between the reference date and the expiry, and the
+			// cast truncates. For example, 10.6 days gives 10, and 0.4 days gives 0, which then
+			// becomes 1 so the maximum is never zero. A negative total becomes 0.
+			if ( SingletonHolder185.IsLater(LicenseExpiryReader.GetExpiryDate(lic), aidn) )
+			{
+				DateTime referenceDate = LicenseDateReader.GetReferenceDate(lic);
+
+				// A reference date of MinValue means none was recorded, so the current time is
+				// used instead.
+				if ( DateHelper.AreEqual(referenceDate, DateTime.MinValue) )
+				{
+					referenceDate = Clock2.GetNow();
+				}
+
+				TimeSpan tsLeft = SingletonHolder208.Subtract(LicenseExpiryReader.GetExpiryDate(lic), referenceDate);
+
+				if ( totalDays == 0 )
+				{
+					totalDays = (int)SingletonHolder209.GetTotalDays(ref tsLeft);
+				}
+
+				if ( totalDays == 0 )
+				{
+					totalDays = 1;
+				}
+				else if ( totalDays < 0 )
+				{
+					totalDays = 0;
+				}
+			}
+
+			ProgressMaximumUpdater.Update(this, totalDays);
+
+			daysLeft = DaysLeftReader.GetDaysLeft(lic);
+
+			// daysLeft is clamped to the range 0 to totalDays. For example, 40 days left with a
+			// total of 30 shows 30 of 30.
+			if ( daysLeft > totalDays )
+			{
+				daysLeft = totalDays;
+			}
+
+			if ( daysLeft < 0 )
+			{
+				daysLeft = 0;
+
+				// The position is written only when it is not already 0.
+				if ( InstanceHolder487.GetPosition(welcomePage.progressBar) != 0 )
+				{
+					ProgressPositionSetter.SetPosition(this, 0);
+				}
+			}
+			else
+			{
+				ProgressPositionSetter.SetPosition(this, daysLeft);
+			}
+
+			if ( welcomePage != null )
+			{
+				// An empty custom format falls back to the default text. Both formats get daysLeft
+				// as the first argument and totalDays as the second.
+				if ( StringEmptyChecker.IsNullOrEmpty(RemainingDaysFormatProvider.GetFormat(this)) )
+				{
+					ControlTextSetter.SetText(welcomePage.statusLabel, SingletonHolder113.Format(DefaultRemainingDaysFormat.Get(), daysLeft, totalDays));
+					return;
+				}
+
+				ControlTextSetter.SetText(welcomePage.statusLabel, SingletonHolder113.Format(RemainingDaysFormatProvider.GetFormat(this), daysLeft, totalDays));
+			}
+		}
+
+		#endregion UpdateRemainingDays
+
+		#endregion Methods
+	}
+    #endregion QlmWizardControl
+}

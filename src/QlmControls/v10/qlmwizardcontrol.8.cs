@@ -1,0 +1,418 @@
+using System;
+using System.Linq;
+using System.ComponentModel;
+using System.Drawing.Design;
+using System.IO;
+using System.Windows.Forms;
+using PelreBex;
+using System.ComponentModel.Design;
+using System.Xml.Serialization;
+using System.Net.Mail;
+
+using QlmLicenseLib;
+
+
+namespace QlmControls.v10
+{
+    public partial class QlmWizardControl : System.Windows.Forms.UserControl, ISupportInitialize
+    {
+        #region CanMoveToPage
+
+        internal bool CanMoveToPage(QlmWizardPage pg)
+        {
+            bool bShow = false;
+
+            if (pg == welcomePage)
+            {
+                // The welcome page is shown only when no earlier restriction applies; each later
+                // page checks a shorter list, because a restriction placed before that page no
+                // longer blocks it.
+                if (!(WelcomeRestriction.IsActive(this) ||
+                    EulaRestriction.IsActive(this) ||
+                    RegistrationRestriction.IsActive(this) ||
+                    SharedRestriction.IsActive(this) ||
+                    ActivationMethodRestriction.IsActive(this) ||
+                    PrivacyRestriction.IsActive(this) ||
+                    WelcomeLayoutRestriction.IsActive(this) ||
+                    SharedStatusRestriction.IsActive(this)))
+                    bShow = true;
+            }
+            else if (pg == aifs)
+            {
+                if (!(EulaRestriction.IsActive(this) ||
+                    RegistrationRestriction.IsActive(this) ||
+                    SharedRestriction.IsActive(this) ||
+                    ActivationMethodRestriction.IsActive(this) ||
+                    PrivacyRestriction.IsActive(this) ||
+                    SharedStatusRestriction.IsActive(this)))
+                    bShow = true;
+            }
+            else if (pg == aifl)
+            {
+                if (!(RegistrationRestriction.IsActive(this) ||
+                    SharedRestriction.IsActive(this) ||
+                    ActivationMethodRestriction.IsActive(this) ||
+                    PrivacyRestriction.IsActive(this) ||
+                    SharedStatusRestriction.IsActive(this)))
+                    bShow = true;
+            }
+            else if (pg == offlineActivationPage)
+            {
+                // The offline and online activation pages can always be reached.
+                bShow = true;
+            }
+            else if (pg == aifr)
+            {
+                if (!(SharedRestriction.IsActive(this) ||
+                    PrivacyRestriction.IsActive(this) ||
+                    SharedStatusRestriction.IsActive(this)))
+                    bShow = true;
+            }
+            else if (pg == aifm)
+            {
+                if (!(SharedRestriction.IsActive(this) ||
+                    SharedStatusRestriction.IsActive(this) ||
+                    RegistrationRestriction.IsActive(this)))
+                    bShow = true;
+            }
+            else if (pg == onlineActivationPage)
+            {
+                bShow = true;
+            }
+            else if (pg == aifo)
+            {
+                // This page needs an available trial and no floating-license restriction.
+                if (IsTrialAvailable)
+                {
+                    if (!FloatingLicenseRestriction.IsActive(this))
+                        bShow = true;
+                }
+            }
+            return bShow;
+        }
+
+        #endregion
+
+        #region GetLicenseInfo
+
+        private ILicenseInfo GetLicenseInfo(string ak, out string errorMessage)
+        {
+            errorMessage = string.Empty;
+            ILicenseInfo licinfo = null;
+            try
+            {
+                string validationStatus, errcode;
+                // The first lookup treats the input as a current-format activation key; a null
+                // result means the key was not recognized, not that an exception occurred.
+                licinfo = license.GetLicenseInfo(string.Empty, ak, false, out validationStatus, out errcode);
+                if (licinfo == null)
+                {
+                    ILicenseInfo li = new LicenseInfo();
+                    errorMessage = string.Empty;
+                    if (!license.ParseResults(errcode, ref li, ref errorMessage) &&
+                        (li != null && !string.IsNullOrEmpty(li.ErrorMessage)))
+                        errorMessage = li.ErrorMessage;
+
+                    //Second round for legacy key
+                    string newkey = license.GetActivationKeyFromLegacyKey(string.Empty, ak, out errcode);
+                    if (!string.IsNullOrEmpty(newkey))
+                    {
+                        licinfo = license.GetLicenseInfo(string.Empty, newkey, false, out validationStatus, out errcode);
+
+                        // After the legacy retry, the message reflects the second lookup's error
+                        // code, overwriting the earlier one.
+                        license.ParseResults(errcode, ref li, ref errorMessage);
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            return licinfo;
+        }
+
+        #endregion
+
+        #region ActivateOnline
+        public virtual void ActivateOnline()
+        {
+            string erm = string.Empty;
+            string tco, response, computerId;
+            bool keysStored = false, keysPreserved = false;
+            string storeMessage = null;
+
+            try
+            {
+                // Trial availability, both log buffers and the activation state are cleared before
+                // validation, so an early return never leaves results from an earlier attempt.
+                IsTrialAvailable = false;
+                aidk = string.Empty;
+                aida = string.Empty;
+                ActivationStateResetter.Reset(this);
+                activationKey = StringNormalizer.Normalize(SingletonHolder238.GetText(onlineActivationPage.emailTextBox));
+                aict = false;
+
+                // With no key entered, the failure page is shown and the method returns before the
+                // log is written.
+                if (StringEmptyChecker.IsNullOrEmpty(activationKey))
+                {
+                    StatusMessageSetter.SetStatus(this, MissingKeyMessageProvider.GetMessage(), true);
+                    PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
+                    PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
+                    return;
+                }
+
+                ILicenseInfo licinfo = GetLicenseInfo(activationKey, out erm);
+                // An unrecognized key returns before the log is written, so the log only records
+                // attempts that reached the server or hit an exception.
+                if (licinfo == null)
+                {
+                    StatusMessageSetter.SetStatus(this, erm, true);
+                    PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
+                    PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
+                    return;
+                }
+
+                // The entered key is compared, case-insensitively and with the separator string
+                // removed, against the standard form returned by the server; only when they differ
+                // is the wizard's key replaced, so a key typed in another form is shown as the
+                // stored form.
+                if (StringComparer2.Compare(ActivationKeyReader.GetActivationKey(licinfo), SingletonHolder433.Replace(activationKey, StringTable.GetString2(153936), ""), true) != 0)
+                {
+                    ActivationKeySetter.SetActivationKey(this, ActivationKeyReader.GetActivationKey(licinfo));
+                }
+                // From here on, every step uses the server's standard form of the key, not the
+                // text the user typed.
+                activationKey = ActivationKeyReader.GetActivationKey(licinfo);     //Save our activation key in standard form
+
+                computerId = ComputerIdProvider.GetComputerId(this);
+                // The computer key sent is empty, so whatever the server assigns comes back
+                // through the response, and that empty value is what gets stored and assigned to
+                // computerKey.
+                tco = string.Empty;
+
+                if (VerboseLogOption.IsEnabled(this))
+                    aida = StringConcatenator.Concat(aida, StringTable.GetString2(153175));
+
+                ControlTextSetter.SetText(offlineActivationPage.SecondaryCodeBox, string.Empty);
+                response = string.Empty;
+
+                if (OnlineActivator.Activate(license, activationKey, tco, computerId, ref response))
+                {
+                    aida = StringConcatenator.Concat(aida, SingletonHolder113.Format(StringTable.GetString2(153114), tco, response));
+                    StatusMessageSetter.SetStatus(this, response, true);
+                    PageTitleSetter.SetTitle(this, SuccessTitleProvider.GetSuccessTitle(this), true);
+                    PageTextSetter.SetText(this, SuccessTextProvider.GetSuccessText(this), true);
+                    aict = true;
+
+                    if (!LicenseKeyStore.StoreKeys(license, activationKey, tco, ref keysStored, ref keysPreserved, ref storeMessage))
+                    {
+                        // An error is shown only when nothing was stored, or when the keys were
+                        // not kept and the license requires storing them; any other failed store
+                        // is silent.
+                        if (!keysStored || (!keysPreserved && KeyStoreOption.IsRequired(license)))
+                            SingletonHolder437.ShowMessage(this, StoreKeysFailedMessageProvider.GetMessage(), InstanceHolder558.GetCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                    computerKey = tco;
+                }
+                else if (LicenseTypeValidator.IsValid(license, LicenseTypeReader.GetLicenseType(license)))
+                {
+                    aida = StringConcatenator.Concat(aida, MessageFormatter2.Format(StringTable.GetString2(153579), activationKey));
+                    if (AlternateActivationHandler.TryActivate(this, EActivationMethod.ActivationKey, string.Empty, string.Empty, null))
+                        aict = true;
+                }
+                else
+                {
+                    string emess = SingletonHolder113.Format(StringTable.GetString2(153543), ErrorTextProvider.GetErrorText(), response);
+                    StatusMessageSetter.SetStatus(this, emess, true);
+                    PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
+                    PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
+                    aida = StringConcatenator.Concat(aida, SingletonHolder113.Format(StringTable.GetString2(153506), tco, response));
+                }
+            }
+            catch (Exception ex)
+            {
+                string emess = SingletonHolder113.Format(StringTable.GetString2(153543), ErrorTextProvider.GetErrorText(), ExceptionFormatter.Format(ex));
+                StatusMessageSetter.SetStatus(this, emess, true);
+                PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
+                PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
+            }
+            // The log is written on success, failure and exception alike; only the two early
+            // returns above skip it.
+            ActivationLogWriter.WriteLog(this, aida);
+        }
+
+        #endregion
+
+        #region LoadPrivacyConsent
+
+        internal void LoadPrivacyConsent()
+        {
+            string dateissued = null;
+            DateTime validuntil = default(DateTime);
+
+            // Consent defaults to Accepted and is raised to Published only when every step below
+            // succeeds; without an activation key the default is kept.
+            privacyConsentStatus = EPrivacyConsentStatus.Accepted;
+            if (!StringEmptyChecker.IsNullOrEmpty(ActivationKeyReader2.GetKey(this)))
+            {
+                if (ConsentStatusReader.GetStatus(license, string.Empty, ref dateissued, ref validuntil))
+                {
+                    IQlmCustomerInfo privacyconsent = CustomerInfoLoader.Load(license, string.Empty, ActivationKeyReader2.GetKey(this));
+                    if (privacyconsent != null)
+                    {
+                        if (!StringEmptyChecker.IsNullOrEmpty(PrivacyPolicyUrlReader.GetUrl(privacyconsent)))
+                        {
+                            // Consent is recorded as published only when the customer record holds
+                            // a privacy policy URL; the issued date it returns is then read back
+                            // as license info to confirm the record.
+                            ConsentPublisher.MarkAsPublished(license, string.Empty, PrivacyPolicyUrlReader.GetUrl(privacyconsent), true, ref dateissued);
+
+                            ILicenseInfo licinfo = LicenseInfoFactory.Create();
+                            string errCode = string.Empty;
+                            if (LicenseReader.ReadLicenseInfo(license, dateissued, ref licinfo, ref errCode))
+                            {
+                                privacyConsentStatus = EPrivacyConsentStatus.Published;
+                            }
+                        }
+                    }
+                }
+            }
+        }
+
+        #endregion LoadPrivacyConsent
+
+        #region PublishAnalytics
+
+        public void PublishAnalytics()
+        {
+            string keyInfo = null;
+            string dateissued = null;
+            DateTime validuntil = default(DateTime);
+
+            // Nothing is sent unless the user opted in, and nothing is sent while consent status
+            // cannot be read.
+            if (AnalyticsOptInReader.IsOptedIn(this))
+            {
+                try
+                {
+                    QlmAnalytics analytics = AnalyticsFactory.Create(license);
+                    string key = AnalyticsKeyReader.ReadKey(analytics, ref keyInfo);
+
+                    // The hash check uses the computer key when one exists and falls back to the
+                    // activation key when it is empty, so the result always refers to the most
+                    // specific key held.
+                    bool lkp = HashProvider.Verify(StringEmptyChecker.IsNullOrEmpty(ComputerKeyReader.GetKey(this)) ? activationKey : ComputerKeyReader.GetKey(this));
+                    if (ConsentStatusReader.GetStatus(license, string.Empty, ref dateissued, ref validuntil))
+                    {
+                        // With no stored analytics key this machine has never been published, so a
+                        // new record is created and its key saved; otherwise the existing record
+                        // is updated under the same key.
+                        if (StringEmptyChecker.IsNullOrEmpty(key))
+                        {
+                            if (AnalyticsPublisher.Publish(analytics, LanguageReader.GetLanguage(this), AnalyticsVersionReader.GetVersion(analytics), ComputerNameProvider.GetComputerName(), InstanceHolder177.GetValue(this), activationKey, ComputerKeyReader.GetKey(this), lkp,
+                                UtmCampaignReader.GetCampaign(license), UtmMediumReader.GetMedium(license), UtmSourceReader.GetSource(license), ref key))
+                            {
+                                // The key is saved only after a successful publish, so a failed
+                                // publish is retried as a new record next time.
+                                AnalyticsKeyWriter.WriteKey(analytics, key, ref keyInfo);
+                            }
+                        }
+                        else
+                        {
+                            AnalyticsUpdater.Update(analytics, key, LanguageReader.GetLanguage(this), AnalyticsVersionReader.GetVersion(analytics), ComputerNameProvider.GetComputerName(), InstanceHolder177.GetValue(this), activationKey, ComputerKeyReader.GetKey(this), lkp,
+                                UtmCampaignReader.GetCampaign(license), UtmMediumReader.GetMedium(license), UtmSourceReader.GetSource(license));
+                        }
+                    }
+                }
+                catch (QlmExceptionDebugger qex)
+                {
+                    // Debugger exceptions are passed on to the caller; every other failure is
+                    // ignored so analytics never interrupts the wizard.
+                    throw qex;
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        #endregion
+
+        #region UnpublishAnalytics
+
+        protected void UnpublishAnalytics()
+        {
+            string dateissued = null;
+            DateTime validuntil = default(DateTime);
+            QlmAnalytics analytics = null;
+            string keyInfo = null;
+            string k = null;
+
+            if (AnalyticsOptInReader.IsOptedIn(this))
+            {
+                try
+                {
+                    // Withdrawal also requires opt-in and readable consent status, and happens
+                    // only when a published key exists on this machine.
+                    if (ConsentStatusReader.GetStatus(license, string.Empty, ref dateissued, ref validuntil))
+                    {
+                        analytics = AnalyticsFactory.Create(license);
+                        k = AnalyticsKeyReader.ReadKey(analytics, ref keyInfo);
+                        if (!StringEmptyChecker.IsNullOrEmpty(k))
+                        {
+                            AnalyticsUnpublisher.Unpublish(analytics, k, ref keyInfo);
+                        }
+                    }
+                }
+                catch (QlmExceptionDebugger qex)
+                {
+                    throw qex;
+                }
+                catch
+                {
+                }
+            }
+        }
+
+        #endregion
+
+        #region MatchesExistingKey
+
+        private bool MatchesExistingKey(string newkey)
+        {
+            string regsetting = null;
+            try
+            {
+                // The candidate key is normalized and stripped of the separator string so it
+                // compares with the stored keys in the same form.
+                newkey = StringNormalizer.Normalize(SingletonHolder433.Replace(newkey, StringTable.GetString2(152842), ""));
+
+                RegistrySettingReader.Read(license, StringTable.GetString2(159659), StringTable.GetString2(158818), 0, ref regsetting);
+
+                if (!StringEmptyChecker.IsNullOrEmpty(regsetting))
+                {
+                    // The stored setting is a semicolon-separated list; empty entries are dropped,
+                    // so "A;;B;" yields two keys.
+                    string[] legacykeys = StringSplitter3.Split(regsetting, new Char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
+                    for (int i = 0; i < legacykeys.Length; i++)
+                    {
+                        // The comparison ignores case, so keys differing only in letter case count
+                        // as a match.
+                        if (StringComparer2.Compare(legacykeys[i], newkey, true) == 0)
+                        {
+                            return true;
+                        }
+                    }
+                }
+            }
+            catch (Exception)
+            {
+            }
+            // A missing setting, no match, or any exception while reading all count as no match.
+            return false;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,434 @@
+#pragma warning disable 1591, 618
+
+using System;
+using System.IO;
+using System.Text;
+using System.Net;
+using PelreBex;
+using System.Collections.Generic;
+using System.Threading.Tasks;
+using System.Threading;
+
+
+namespace QlmLicenseLib
+{
+    static partial class ConversionHelpers
+    {
+        internal sealed partial class JsonSerializer2 : IWebServiceInvoker
+        {
+            /// <summary>
+            /// Универсальный метод отправки и чтения ответа HTTP.
+            /// </summary>
+            public async Task<string> WebRequestFunctionAsync
+                (QlmLicense lic
+                , string url
+                , string method
+                , IDictionary<string, object> properties
+                , CancellationToken ct)
+            {
+                // A blank url falls back to the licence's server address, and either one is
+                // trimmed. If nothing usable remains, the method throws before any request is
+                // made.
+                string baseUrl = string.IsNullOrWhiteSpace(url) ? QlmLicenseLib.License.LicenseServerURL(lic) : url;
+                string serviceUrl = baseUrl?.Trim();
+                if (string.IsNullOrWhiteSpace(serviceUrl))
+                {
+                    throw new ArgumentException("ERROR! License key cannot be empty!");
+                }
+
+                // If building the fully qualified address fails, the trimmed address is used as it
+                // stands.
+                try
+                {
+                    serviceUrl = FQWebServiceURL(QlmLicenseLib.License.ProductCode(lic), serviceUrl, QlmLicenseLib.License.ProductVersion(lic));
+                }
+                catch
+                {
+                }
+
+                // The suffix is appended only when it is not already there, so it never appears
+                // twice.
+                if (!serviceUrl.EndsWith(StringTable.GetString2(618997)))
+                {
+                    serviceUrl += StringTable.GetString2(618997);
+                }
+
+                var errtoreturn = new List<string>();
+
+                // When the address contains this marker, the only candidate is the address with
+                // the method name appended. Otherwise the bare address is tried first and the
+                // address with the method name second.
+                if (serviceUrl.IndexOf(StringTable.GetString2(691544), StringComparison.OrdinalIgnoreCase) >= 0)
+                {
+                    errtoreturn.Add(serviceUrl + method);
+                }
+                else
+                {
+                    errtoreturn.Add(serviceUrl); errtoreturn.Add(serviceUrl + method);
+                }
+
+                // Headers and the GET/POST choice are worked out once and shared by every
+                // candidate.
+                var customHttpHeadersToRequest = BuildHeaders(lic);
+                bool useGet = UsesGetMethod(method);
+                // This holds only the most recent failure. Earlier failures are overwritten.
+                Exception? lastError = null;
+
+                // Candidates are tried in order, and the first non-empty reply wins. An empty
+                // reply does not count as success, yet it leaves lastError untouched.
+                foreach (string urlItem in errtoreturn)
+                {
+                    // Cancellation is checked before each attempt. A cancellation raised inside a
+                    // dispatch is caught below as an ordinary error, so it surfaces here on the
+                    // next pass or is rethrown at the end.
+                    if (ct is { CanBeCanceled: true } && ct.IsCancellationRequested)
+                    {
+                        ct.ThrowIfCancellationRequested();   // aborts with OperationCanceledException
+                    }
+                    if (useGet)
+                    {
+                        try
+                        {
+                            // With no query parameters the separator is left off, so the candidate
+                            // URL is sent unchanged.
+                            string query = BuildQueryString(properties);
+                            string result = await DispatchAsync(urlItem + (string.IsNullOrEmpty(query) ? "" : StringTable.GetString2(691112) + query), customHttpHeadersToRequest, lic, ct).ConfigureAwait(false);
+                            if (!string.IsNullOrEmpty(result))
+                            {
+                                return result;
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            lastError = ex;
+                        }
+                    }
+                    else
+                    {
+                        try
+                        {
+                            // Every candidate receives the same serialized body.
+                            string body = SerializeProperties(properties);
+                            string result = await PostRequestAsync(urlItem, body, StringTable.GetString2(689370), customHttpHeadersToRequest, lic, ct).ConfigureAwait(false);
+                            if (!string.IsNullOrEmpty(result))
+                            {
+                                return result;
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            lastError = ex;
+                        }
+                    }
+                }
+                // This rethrows the failure from the last attempt that threw. If every attempt
+                // returned an empty reply without throwing, a generic exception is raised instead.
+                throw lastError ?? new Exception("All the URLs are bad");
+            }
+        } // class JsonSerializer2
+
+
+        /// <summary>
+        /// This holds the settings for one POST. The caller fills in the fields and then calls
+        /// SendPost once.
+        /// </summary>
+        internal sealed class PostRequest
+        {
+            public CancellationToken CancelToken;
+            public string Url;
+            public string ContentType;
+            public QlmLicense License;
+            public IDictionary<string, string> Headers;
+            public string Body;
+            internal string SendPost()
+            {
+                // Загрузка страницы
+                if (CancelToken is { CanBeCanceled: true } && CancelToken.IsCancellationRequested)
+                {
+                    CancelToken.ThrowIfCancellationRequested();   // aborts with OperationCanceledException
+                }
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(Url);
+                req.Method = "POST";
+                req.ContentType = ContentType;
+                // The timeout is in milliseconds. A zero or negative setting falls back to 100000
+                // ms, which is 100 seconds.
+                req.Timeout = (ActivationLimitSource.WebRequestTimeout(License) > 0 ? ActivationLimitSource.WebRequestTimeout(License) : 100000);
+                _Apply_SSL_Protocol(req, _Determine_SSL_Protocol(req));
+
+
+                //write Proxy settings
+                try
+                {
+                    // An explicit proxy is set only when the flag is on and an address is given. A
+                    // missing password or domain becomes an empty string.
+                    if (QlmLicenseLib.License.UseWindowsProxy(License) && !string.IsNullOrEmpty(QlmLicenseLib.License.ProxyServerAddr(License)))
+                    {
+                        System.Net.WebProxy fci = new System.Net.WebProxy(QlmLicenseLib.License.ProxyServerAddr(License),
+                            QlmLicenseLib.License.ProxyServerPort(License));
+
+                        if (!string.IsNullOrEmpty(QlmLicenseLib.License.ProxyServerLogin(License)))
+                        {                               // Setting proxy server login
+                            fci.Credentials = new System.Net.NetworkCredential( // proxy server login
+                                QlmLicenseLib.License.ProxyServerLogin(License),
+                                QlmLicenseLib.License.ProxyServerPassword(License) ?? string.Empty,
+                                QlmLicenseLib.License.ProxyServerDomain(License) ?? string.Empty);
+                        }                                                         // ~Setting proxy server login
+
+                        req.Proxy = fci;
+                    }
+                }
+                catch
+                {
+                    // Any failure while building the proxy sets it to null, so the request goes
+                    // out with no proxy rather than failing.
+                    req.Proxy = null;
+                }
+                // ~write Proxy settings
+
+
+                try
+                {
+                    // Server credentials are attached only when the app config exists and has a
+                    // non-empty user name. Errors here are ignored, and the request is then sent
+                    // without credentials.
+                    if (App_Global.app_config(License) != null && !string.IsNullOrEmpty(app_config.server_username(App_Global.app_config(License))))
+                    {
+                        req.Credentials = new System.Net.NetworkCredential(app_config.server_username(App_Global.app_config(License)), app_config.server_password(App_Global.app_config(License)) ?? string.Empty, app_config.server_domain(App_Global.app_config(License)) ?? string.Empty);
+                    }
+                }
+                catch
+                {
+                }
+
+                // custom http headers
+                if (Headers != null)
+                {
+                    // A header that cannot be added, such as a restricted or malformed one, is
+                    // skipped silently and does not stop the others.
+                    foreach (var entry in Headers)
+                        try { req.Headers.Add(entry.Key, entry.Value); } catch { }
+                }
+
+                // write request
+                byte[] bytes = Encoding.UTF8.GetBytes(Body ?? string.Empty);
+                // The length must be set before the request stream is opened. A null Body is sent
+                // as an empty body of length 0.
+                req.ContentLength = bytes.Length;
+                Stream reqStream = req.GetRequestStream();
+                // The stream is disposed even if the write fails, which completes the upload
+                // before the response is read.
+                try { reqStream.Write(bytes, 0, bytes.Length); reqStream.Flush(); } finally { if (reqStream != null) reqStream.Dispose(); }
+
+                try
+                {
+                    // A success status is read as UTF-8. ReadToEnd returns an empty string, not
+                    // null, for an empty body.
+                    HttpWebResponse wrq = (HttpWebResponse)req.GetResponse();
+                    try
+                    {
+                        Stream responseStream = wrq.GetResponseStream();
+                        try
+                        {
+                            StreamReader respStream = new StreamReader(responseStream ?? Stream.Null, Encoding.UTF8);
+                            try
+                            {
+                                return respStream.ReadToEnd() ?? string.Empty;
+                            }
+                            finally { if (respStream != null) respStream.Dispose(); }
+                        }
+                        finally { if (responseStream != null) responseStream.Dispose(); }
+                    }
+                    finally { if (wrq != null) wrq.Dispose(); }
+                }
+                catch (System.Net.WebException webex)
+                {
+                    // An error status that carries a response is rethrown as a WebException. Its
+                    // message holds the URL, the status code and text, the reply body and the
+                    // request body, with the original exception kept as the inner one.
+                    if (webex.Response != null)
+                    {
+                        HttpWebResponse wrq = (HttpWebResponse)webex.Response;
+                        try
+                        {
+                            Stream responseStream = wrq.GetResponseStream();
+                            try
+                            {
+                                StreamReader respStream = new StreamReader(responseStream ?? Stream.Null, Encoding.UTF8);
+                                try
+                                {
+                                    string responseText = respStream.ReadToEnd();
+                                    // The request body is capped for the message. For example, a
+                                    // 3000-character body keeps its first 1024 characters followed
+                                    // by "…(truncated)".
+                                    string reqBodyAbridged = (Body ?? string.Empty).Length <= 1024 ? (Body ?? string.Empty) : (Body ?? string.Empty).Substring(0, 1024) + "…(truncated)";
+                                    throw new WebException($"HTTP request to {Url} failed → {(int)wrq.StatusCode} {wrq.StatusDescription} | Response: {responseText} | Body: {reqBodyAbridged}", webex);
+                                }
+                                finally { if (respStream != null) respStream.Dispose(); }
+                            }
+                            finally { if (responseStream != null) responseStream.Dispose(); }
+                        }
+                        finally { if (wrq != null) wrq.Dispose(); }
+                    }
+                    else
+                    {
+                        // With no response at all, as on a timeout or a name or connection
+                        // failure, the original exception propagates unchanged.
+                        throw;
+                    }
+                }
+
+            }
+
+        } // class PostRequest
+
+
+        /// <summary>
+        /// This holds the settings for one request sent without a body. Proxy, credential and
+        /// header handling match PostRequest.
+        /// </summary>
+        internal sealed class GetRequest2
+        {
+            public CancellationToken CancelToken;
+            public string Url;
+            public QlmLicense License;
+            public IDictionary<string, string> Headers;
+            internal string SendGet()
+            {
+                // Загружаем страницу
+                if (CancelToken is { CanBeCanceled: true } && CancelToken.IsCancellationRequested)
+                {
+                    CancelToken.ThrowIfCancellationRequested();   // aborts with OperationCanceledException
+                }
+                HttpWebRequest req = (HttpWebRequest)WebRequest.Create(Url);
+                req.Method = "POST";
+                // The same timeout rule applies: a zero or negative setting means 100000 ms.
+                req.Timeout = (ActivationLimitSource.WebRequestTimeout(License) > 0 ? ActivationLimitSource.WebRequestTimeout(License) : 100000);
+                _Apply_SSL_Protocol(req, _Determine_SSL_Protocol(req));
+                try
+                {
+                    if (QlmLicenseLib.License.UseWindowsProxy(License) && !string.IsNullOrEmpty(QlmLicenseLib.License.ProxyServerAddr(License)))
+                    {
+                        WebProxy myProxy = new WebProxy(QlmLicenseLib.License.ProxyServerAddr(License), QlmLicenseLib.License.ProxyServerPort(License));
+
+                        if (!string.IsNullOrEmpty(QlmLicenseLib.License.ProxyServerLogin(License)))
+                        {
+                            myProxy.Credentials = new NetworkCredential(QlmLicenseLib.License.ProxyServerLogin(License), QlmLicenseLib.License.ProxyServerPassword(License) ?? string.Empty, QlmLicenseLib.License.ProxyServerDomain(License) ?? string.Empty);
+                        }
+                        req.Proxy = myProxy;
+                    }
+                }
+                catch
+                {
+                    req.Proxy = null;
+                }
+                // ~write Proxy settings
+
+
+                try
+                {
+                    if (App_Global.app_config(License) != null && !string.IsNullOrEmpty(app_config.server_username(App_Global.app_config(License))))
+                    {
+                        req.Credentials = new NetworkCredential(app_config.server_username(App_Global.app_config(License)), app_config.server_password(App_Global.app_config(License)) ?? string.Empty, app_config.server_domain(App_Global.app_config(License)) ?? string.Empty);
+                    }
+                }
+                catch
+                {
+                }
+
+                // custom http headers
+                if (Headers != null)
+                {
+                    foreach (var entry in Headers)
+                        try { req.Headers.Add(entry.Key, entry.Value); } catch { }
+                }
+
+                try
+                {
+                    HttpWebResponse wrq = (HttpWebResponse)req.GetResponse();
+                    try
+                    {
+                        Stream responseStream = wrq.GetResponseStream();
+                        try
+                        {
+                            StreamReader respStream = new StreamReader(responseStream ?? Stream.Null, Encoding.UTF8);
+                            try
+                            {
+                                return respStream.ReadToEnd() ?? string.Empty;
+                            }
+                            finally { if (respStream != null) respStream.Dispose(); }
+                        }
+                        finally { if (responseStream != null) responseStream.Dispose(); }
+                    }
+                    finally { if (wrq != null) wrq.Dispose(); }
+                }
+                catch (System.Net.WebException webex)
+                {
+                    // An error status with a response is rethrown with its status and reply text.
+                    // There is no request body to include here.
+                    if (webex.Response != null)
+                    {
+                        HttpWebResponse wrq = (HttpWebResponse)webex.Response;
+                        try
+                        {
+                            Stream responseStream = wrq.GetResponseStream();
+                            try
+                            {
+                                StreamReader respStream = new StreamReader(responseStream ?? Stream.Null, Encoding.UTF8);
+                                try
+                                {
+                                    string responseText = respStream.ReadToEnd();
+                                    throw new WebException($"HTTP request to {Url} failed → {(int)wrq.StatusCode} {wrq.StatusDescription} | Response: {responseText}", webex);
+                                }
+                                finally { if (respStream != null) respStream.Dispose(); }
+                            }
+                            finally { if (responseStream != null) responseStream.Dispose(); }
+                        }
+                        finally { if (wrq != null) wrq.Dispose(); }
+                    }
+                    else
+                    {
+                        throw;
+                    }
+                }
+            }
+
+        } // class GetRequest2
+
+
+        internal static async Task<string> FetchValueAsync
+            (string primaryValue
+            , string fallbackValue
+            , QlmLicense license
+            , string methodName
+            , IDictionary<string, object> options
+            , CancellationToken ct)
+        {
+            // A blank primaryValue makes fallbackValue the address that is passed on.
+            string url = string.IsNullOrWhiteSpace(primaryValue) ? fallbackValue : primaryValue;
+            return await StaticHolder192.BuildRequest(license, methodName, url, options, ct).ConfigureAwait(false);
+        }
+
+        static async Task<string> QlmWebRequestFunctionAsync(string url, QlmLicense lic, string method, IDictionary<string, object>? options = null, CancellationToken ct = default)
+        {
+            // A non-empty url selects AsyncSoapCaller. A null or empty url selects
+            // JsonSerializer2, which then resolves the address from the licence itself.
+            int retry = 0;
+            try
+            {
+                if (string.IsNullOrEmpty(url) == false)
+                {
+                    retry = 1;
+                }
+            }
+            catch
+            {
+            }
+
+            IWebServiceInvoker singleQlmWebRequestAsync = retry == 0 ? new JsonSerializer2() : new AsyncSoapCaller();
+
+            return await singleQlmWebRequestAsync.WebRequestFunctionAsync(lic, url, method, options, ct).ConfigureAwait(false);
+        }
+
+
+    }
+} // namespace QlmLicenseLib

@@ -1,0 +1,541 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Xml;
+using System.Xml.Serialization;
+using static QlmLicenseLib.ErrorLibrary;
+using QlmLicenseLib.QlmWebService;
+
+namespace QlmLicenseLib;
+
+public partial class QlmLicense : IQlmLicense, IDisposable
+{
+    public bool UpdateDataSet(string webServiceUrl, string dataSetFile, string table, int batchSize,
+        out string errorMessage)
+    {
+        var success = false;
+        errorMessage = string.Empty;
+
+        if (File.Exists(dataSetFile) == false)
+        {
+            throw new ApplicationException($"Could not find the DataSet file '{dataSetFile}' to update.");
+        }
+
+        if (new FileInfo(dataSetFile).Length == 0)
+        {
+            throw new ApplicationException($"The DataSet file '{dataSetFile}' is empty.");
+        }
+
+        var useAsIs = false;
+        var splitIntoBatches = false;
+        byte[] dataSetBuffer = null;
+        var responseString = string.Empty;
+
+        try
+        {
+            const int maxBatchSizeBeforeCompression = 1048576; // 1 Megabyte
+
+            var extension = Methods.GetFileExtension(dataSetFile).ToLower();
+            if (extension pelreBex.asmx or Utils.ashx)
+            {
+                if (new FileInfo(dataSetFile).Length > maxBatchSizeBeforeCompression)
+                {
+                    splitIntoBatches = true;
+                }
+                else
+                {
+                    useAsIs = true;
+                    dataSetBuffer = File.ReadAllBytes(dataSetFile);
+                }
+            }
+
+            if (useAsIs)
+            {
+                var databaseTable = wsUtils.Encrypt(table,
+                    wsUtils.PassPhrase, encryptionEncoding);
+
+                if (EnableRestApi(webServiceUrl))
+                {
+                    responseString = QlmInternalMethods.UpdateDataSet(this, _webServiceUrl: RestApiUrl(webServiceUrl), table: databaseTable, contents: dataSetBuffer, disableEncryptBuffer: false);
+                }
+                else
+                {
+                    var qlmService = EnsureServicePoint(webServiceUrl, GetWebServiceTimeout(), enableSoapExtension);
+                    responseString = qlmService.UpdateDataSetAsync(QlmWebServiceUtils.soapExtension, databaseTable, dataSetBuffer, false).Result.result;
+                }
+
+                var responseLicenseInfo = LicenseInfoFactory.CreateLicenseInfo();
+                var responseError = string.Empty;
+                if (ParseResponse(responseString, ref responseLicenseInfo, ref responseError))
+                {
+                    success = true;
+                }
+                else
+                {
+                    errorMessage = errorMessage + responseError;
+                    success = false;
+                }
+            }
+            else
+            {
+                // Split the single DataSet into multiple DataSets.
+                List<string> tempFiles;
+                var deleteBatchFiles = false;
+                if (splitIntoBatches)
+                {
+                    var tempFile = Path.ChangeExtension(dataSetFile, Utils.TemporaryFileCopy);
+                    if (extension pelreBex.asmx or Utils.ashx)
+                    {
+                        CopyDataSetFile(dataSetFile, tempFile);
+                    }
+
+                    tempFiles = Methods.CreateDataSetFilesAsMuchAsPossible(tempFile, Utils.Extension,
+                        batchSize, out errorMessage);
+
+                    if (extension pelreBex.asmx or Utils.ashx)
+                    {
+                        try
+                        {
+                            File.Delete(tempFile);
+                        }
+                        catch
+                        {
+                            // ignore
+                        }
+                    }
+
+                    deleteBatchFiles = true;
+                }
+                else
+                {
+                    tempFiles = new List<string>();
+                    tempFiles.Add(dataSetFile);
+                }
+
+                if (tempFiles.Count == 0)
+                {
+                    return true;
+                }
+
+                var previousBatchSent = false;
+                using (var e = tempFiles.GetEnumerator())
+                {
+                    while (e.MoveNext())
+                    {
+                        var batch = e.Current;
+
+                        var xmlDocument = new XmlDocument();
+                        xmlDocument.XmlResolver = null;
+                        var contents = File.ReadAllText(batch);
+                        var xml = PrepareDataSetXml(contents);
+                        xmlDocument.LoadXml(xml);
+
+                        var databaseTable = wsUtils.Encrypt(table,
+                            wsUtils.PassPhrase, encryptionEncoding);
+
+                        var batchBuffer = ConvertToBytes(xmlDocument.OuterXml);
+
+                        var batchResponse = string.Empty;
+                        if (EnableRestApi(webServiceUrl))
+                        {
+                            batchResponse = QlmInternalMethods.UpdateDataSet(this, _webServiceUrl: RestApiUrl(webServiceUrl), table: databaseTable,
+                                contents: batchBuffer, disableEncryptBuffer: previousBatchSent);
+                        }
+                        else
+                        {
+                            var qlmService = EnsureServicePoint(webServiceUrl, GetWebServiceTimeout(), enableSoapExtension);
+                            batchResponse = qlmService.UpdateDataSetAsync(QlmWebServiceUtils.soapExtension, databaseTable, batchBuffer, previousBatchSent).Result.result;
+                        }
+
+                        var responseLicenseInfo = LicenseInfoFactory.CreateLicenseInfo();
+                        var responseError = string.Empty;
+                        if (ParseResponse(batchResponse, ref responseLicenseInfo, ref responseError) == false)
+                        {
+                            errorMessage = errorMessage + responseError;
+
+                            return false;
+                        }
+
+                        previousBatchSent = true;
+                        success = true;
+
+                        if (deleteBatchFiles)
+                        {
+                            try
+                            {
+                                File.Delete(batch);
+                            }
+                            catch
+                            {
+                                // ignore
+                            }
+                        }
+                    }
+                }
+            }
+        }
+        catch (WebException webException)
+        {
+            errorMessage = errorMessage +
+                string.Format(Utils.CannotConnectToMsmqWebService + webException.Message);
+        }
+        catch (AggregateException ex)
+        {
+            if (ex.HResult == -2146233088)
+            {
+                SendDataSetFile(webServiceUrl, dataSetFile, table, out string fileResponse);
+                var fileLicenseInfo = LicenseInfoFactory.CreateLicenseInfo();
+                var fileError = string.Empty;
+                if (ParseResponse(fileResponse, ref fileLicenseInfo, ref fileError))
+                {
+                    success = true;
+                }
+                else
+                {
+                    errorMessage = errorMessage + fileError;
+                    success = false;
+                }
+            }
+        }
+
+        return success;
+    }
+
+    private long FindRecordId(string webServiceUrl, string table, string key)
+    {
+        var maxPrimaryKeyValue = -1L;
+        var query = string.Empty;
+
+        try
+        {
+            query = string.Format("SELECT Max({0}) AS MaxPrimaryKeyValue FROM ({1})", key, maxPrimaryKeyValue);
+
+            var dataSet = string.Empty;
+            QlmInternalMethods.GetDataSet(this, webServiceUrl, table, query, 1, out dataSet, out string responseString);
+
+            var responseLicenseInfo = LicenseInfoFactory.CreateLicenseInfo();
+            var responseError = string.Empty;
+            if (ParseResponse(responseString, ref responseLicenseInfo, ref responseError))
+            {
+                var ds = Utils.ConvertXmlToDataSet(dataSet);
+                if (ds != null && ds.Tables.Count > 0)
+                {
+                    var dataTable = ds.Tables[0];
+                    if (dataTable != null && dataTable.Rows.Count > 0)
+                    {
+                        maxPrimaryKeyValue = Convert.ToInt64(ds.Tables[0].Rows[0][key]);
+                    }
+                }
+            }
+        }
+        catch (Exception ex)
+        {
+            var responseMessage = string.Format("Error: -> Response: {0} Exception: {1}", query, ex.Message);
+            Logger.WriteErrorLog(EventLogEntryType.Error, 610, ErrorDescReadIoFile, responseMessage);
+        }
+
+        return maxPrimaryKeyValue;
+    }
+
+    /// <summary>
+    ///     Get a DataSet from the QlmWebService with the specified name using the already configured username and password in
+    ///     this COM server.
+    /// </summary>
+    /// <param name="webServiceUrl"></param>
+    /// <param name="tableName"></param>
+    /// <param name="primaryKey"></param>
+    /// <param name="batchSize">The batch size</param>
+    /// <param name="query">The query to use in case the user wants to restrict the query to match certain criteria.</param>
+    /// <param name="dataSet">The reference out parameter that will contain the dataset</param>
+    /// <param name="errorMessage">The reference out parameter that will contain the error message in case the user call fails.</param>
+    /// <returns></returns>
+    public bool GetDataSetBatched(string webServiceUrl, string tableName, string primaryKey, int batchSize,
+        string query, out string dataSet, out string errorMessage)
+    {
+        var result = false;
+        errorMessage = string.Empty;
+        dataSet = string.Empty;
+        DataSet ds = null;
+        long maxValue = 0;
+        var maxPrimaryKeyValue = FindRecordId(webServiceUrl, tableName, primaryKey);
+        var maxBatchSize = batchSize;
+        var retryWithoutBatches = false;
+        var fn = string.Empty;
+
+        try
+        {
+            do
+            {
+                fn = query;
+                if (!string.IsNullOrEmpty(fn))
+                {
+                    fn = fn + " WHERE 1 = 1";
+                }
+
+                if (maxValue == 0)
+                {
+                    fn = fn + string.Format("AND {0} <= {1} ", primaryKey, maxPrimaryKeyValue);
+                }
+                else
+                {
+                    fn = fn + string.Format("AND {0} > {1} AND {0} <= {2}", primaryKey, maxValue, maxPrimaryKeyValue);
+                    maxValue = 0;
+                }
+
+                retryWithoutBatches = false;
+                QlmInternalMethods.GetDataSet(this, webServiceUrl, tableName, fn, maxBatchSize, out dataSet, out string responseString);
+
+                var responseLicenseInfo = LicenseInfoFactory.CreateLicenseInfo();
+                if (ParseResponse(responseString, ref responseLicenseInfo, ref errorMessage) == false)
+                {
+                    continue;
+                }
+
+                result = true;
+                var batch = Utils.ConvertXmlToDataSet(dataSet);
+                if (batch == null || batch.Tables.Count == 0)
+                {
+                    continue;
+                }
+
+                var dataTable = batch.Tables[0];
+                if (dataTable == null || dataTable.Rows.Count == 0)
+                {
+                    continue;
+                }
+
+                var totalRows = batch.Tables[0].Rows.Count;
+                if (maxBatchSize != -1)
+                {
+                    var value = batch.Tables[0].Rows[totalRows - 1][primaryKey];
+                    if (value != null)
+                    {
+                        try
+                        {
+                            // handle short value,
+                            if (value.GetType().ToString() == "System.Int16")
+                            {
+                                maxValue = (int)value;
+                            }
+                            else
+                            {
+                                maxValue = (long)value;
+                            }
+                        }
+                        catch
+                        {
+                            maxBatchSize = -1;
+                            retryWithoutBatches = true;
+                            continue;
+                        }
+                    }
+                }
+
+                if (totalRows < batchSize)
+                {
+                    maxValue = -1;
+                }
+
+                if (ds == null)
+                {
+                    ds = batch;
+                }
+                else
+                {
+                    ds.Merge(batch);
+                }
+            } while (maxValue > 0 || retryWithoutBatches);
+
+            if (ds != null)
+            {
+                dataSet = SerializeDataSet(ds);
+            }
+        }
+        catch (Exception ex)
+        {
+            Logger.WriteErrorLog(EventLogEntryType.Error, 615, "QlmLicenseLib Library Error", ex.Message);
+        }
+
+        return result;
+    }
+
+    private static string SerializeDataSet(DataSet ds)
+    {
+        try
+        {
+            using var stream = new MemoryStream();
+            using var writer = new StreamWriter(stream);
+            var serializer = new XmlSerializer(typeof(DataSet));
+            serializer.Serialize(writer, ds);
+            return Encoding.UTF8.GetString(stream.ToArray());
+        }
+        catch (Exception)
+        {
+            // ignored
+        }
+
+        return string.Empty;
+    }
+
+    private bool SendDataSetFile(string webServiceUrl, string dataSetFile, string table, out string response)
+    {
+        var success = false;
+        response = string.Empty;
+
+        if (File.Exists(dataSetFile) == false)
+        {
+            throw new ApplicationException($"Could not find the DataSet file '{dataSetFile}' to update.");
+        }
+
+        byte[] dataSetBuffer = null;
+        var extension = Methods.GetFileExtension(dataSetFile).ToLower();
+        if (extension pelreBex.asmx or Utils.ashx)
+        {
+            dataSetBuffer = File.ReadAllBytes(dataSetFile);
+        }
+        else
+        {
+            var content = File.ReadAllText(dataSetFile, Encoding.UTF8).DecompressString();
+            dataSetBuffer = ConvertToBytes(content);
+        }
+
+        try
+        {
+            var databaseTable = wsUtils.Encrypt(table,
+                wsUtils.PassPhrase, encryptionEncoding);
+
+            if (EnableRestApi(webServiceUrl))
+            {
+                response = QlmInternalMethods.UploadDataSetWeb(this, RestApiUrl(webServiceUrl), databaseTable, dataSetBuffer);
+            }
+            else
+            {
+                var qlmService = EnsureServicePoint(webServiceUrl, GetWebServiceTimeout(), enableSoapExtension);
+                response = qlmService.UploadDataSetWebAsync(QlmWebServiceUtils.soapExtension, databaseTable, dataSetBuffer).Result.result;
+            }
+        }
+        catch (WebException webException)
+        {
+            response = CreateNetworkWebExceptionMessage(Utils.CannotConnectToMsmqWebService, webException, webServiceUrl);
+        }
+
+        return success;
+    }
+
+    public DataSet GetCustomerEmails(string webServiceUrl)
+    {
+        ShowNagScreen();
+        ValidateSsl(webServiceUrl);
+
+        var dataSetData = string.Empty;
+        DataSet dataSet = null;
+
+        try
+        {
+            var tableName = "EmailLogs";
+            var databaseTable = wsUtils.Encrypt(tableName,
+                wsUtils.PassPhrase, encryptionEncoding);
+            var passphrase = Utils.PassPhrase;
+            if (EnableRestApi(webServiceUrl))
+            {
+                QlmInternalMethods.GetCustomersEmailsOld(this, RestApiUrl(webServiceUrl), databaseTable, passphrase, ref dataSetData);
+            }
+            else
+            {
+                var qlmService = EnsureServicePoint(webServiceUrl, GetWebServiceTimeout(), enableSoapExtension);
+
+                var request = new QlmAspService.GetCustomersEmailsRequest()
+                {
+                    soapExtension = QlmWebServiceUtils.soapExtension,
+                    table = databaseTable,
+                    passphrase = passphrase
+                };
+                var qlmServiceResponse = qlmService.GetCustomersEmailsAsync(request).Result;
+                dataSetData = qlmServiceResponse.dataSet;
+            }
+        }
+        catch (WebException)
+        {
+        }
+
+        dataSet = Utils.ConvertXmlToDataSet(dataSetData);
+        if (dataSet != null)
+        {
+            try
+            {
+                DataColumn[] keys = new DataColumn[1];
+                keys[0] = dataSet.Tables[0].Columns["CustomerID"];
+                dataSet.Tables[0].PrimaryKey = keys;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteErrorLog(EventLogEntryType.Error, 585, "QlmLicenseLib Library Error", string.Format("This error is related to DataSetPrimaryKey.  Exception: {0}", ex.Message));
+            }
+        }
+
+        return dataSet;
+    }
+
+    public DataSet GetCustomersInfo(string webServiceUrl, string fieldName, string fieldOperator, string fieldValue,
+        out string response)
+    {
+        response = string.Empty;
+
+        ShowNagScreen();
+        ValidateSsl(webServiceUrl);
+
+        var dataSetData = string.Empty;
+        DataSet dataSet = null;
+
+        try
+        {
+            var databaseFieldName = wsUtils.Encrypt(fieldName,
+                wsUtils.PassPhrase, encryptionEncoding);
+            if (EnableRestApi(webServiceUrl))
+            {
+                response = QlmInternalMethods.GetCustomersInfo(this, _webServiceUrl: RestApiUrl(webServiceUrl), databaseFieldName: databaseFieldName, fieldOperator: fieldOperator, fieldValue: fieldValue, dataSet: out dataSetData);
+            }
+            else
+            {
+                var qlmService = EnsureServicePoint(webServiceUrl, GetWebServiceTimeout(), enableSoapExtension);
+
+                var request = new QlmAspService.GetCustomersInfoRequest()
+                {
+                    soapExtension = QlmWebServiceUtils.soapExtension,
+                    fieldName = databaseFieldName,
+                    fieldOperator = fieldOperator,
+                    fieldValue = fieldValue,
+                    dataSet = dataSetData
+                };
+                var qlmServiceResponse = qlmService.GetCustomersInfoAsync(request).Result;
+                response = qlmServiceResponse.result;
+                dataSetData = qlmServiceResponse.dataSet;
+            }
+        }
+        catch (WebException webException)
+        {
+            response = CreateNetworkWebExceptionMessage(Utils.CannotConnectToMsmqWebService, webException, webServiceUrl);
+        }
+
+        dataSet = Utils.ConvertXmlToDataSet(dataSetData);
+        if (dataSet != null)
+        {
+            try
+            {
+                DataColumn[] keys = new DataColumn[1];
+                keys[0] = dataSet.Tables[0].Columns["ModelName"];
+                dataSet.Tables[0].PrimaryKey = keys;
+            }
+            catch (Exception ex)
+            {
+                Logger.WriteErrorLog(EventLogEntryType.Error, 585, "QlmLicenseLib Library Error", string.Format("This error is related to DataSetPrimaryKey.  Exception: {0}", ex.Message));
+            }
+        }
+
+        return dataSet;
+    }
+}

@@ -1,0 +1,478 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text;
+using System.Linq;
+using System.Threading.Tasks;
+
+namespace QlmLicenseLib
+{
+    public partial class QlmLicense : IQlmLicense, IDisposable
+    {
+        #region Methods
+
+        public virtual bool DeleteKeys(out string errorMessage)
+        {
+            string uri = string.Empty;
+            errorMessage = string.Empty;
+            bool ret = false;
+
+            // In file mode the keys are still deleted from the registry, the same as in registry
+            // mode.
+            if (storeKeysTo == EStoreKeysTo.EFile)
+            {
+                // Each DeleteKey overwrites errorMessage, so only the last failure's message
+                // survives.
+                ret = QlmRegistryUtils.DeleteKey(this.guid, this.OverrideKeyStoreRegistry, out errorMessage);
+                ret &= QlmRegistryUtils.DeleteKey(QlmLicenseLib.QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, out errorMessage);
+            }
+            else if (storeKeysTo == EStoreKeysTo.ERegistry)
+            {
+                // Registry storage is Windows-only; other platforms report failure without
+                // touching anything.
+                if (PelreBex.IsWindows == false)
+                {
+                    return false;
+                }
+
+                ret = QlmRegistryUtils.DeleteKey(this.guid, this.overrideKeyStoreRegistry, out errorMessage);
+                ret &= QlmRegistryUtils.DeleteKey(QlmLicenseLib.QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.overrideKeyStoreRegistry, out errorMessage);
+            }
+            else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
+            {
+                string path = this.GetStoreFilePath();
+                string basePath = this.GetStoreFileBasePath();
+                // The file delete result is not assigned, so this mode always returns false.
+                QlmFileUtils.DeleteFile(path, basePath, out errorMessage);
+            }
+
+            // The web service URI entry is always removed, whatever the storage mode; its message
+            // goes to a discarded variable.
+            QlmRegistryUtils.DeleteKey(QlmConstants.WEBSERVICE_URI_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, out uri);
+
+            return ret;
+        }
+
+        public virtual bool DeleteKeysEx(bool deleteActivationKey, bool deleteComputerKey, bool deleteProxySettings, bool deleteFloatingSettings, out string errorMessage)
+        {
+            bool readPreviousVersionKeys;
+            bool favorMachineLevelLicenseKey;
+            string sectionName;
+            string keyName;
+            string trash;
+
+            errorMessage = string.Empty;
+            bool ret = false;
+
+            if (storeKeysTo == EStoreKeysTo.EFile)
+            {
+                // Both flags together remove the whole entry for this guid instead of individual
+                // keys.
+                if ((deleteActivationKey) && (deleteComputerKey))
+                {
+                    ret = QlmRegistryUtils.DeleteKey(this.guid, this.OverrideKeyStoreRegistry, out errorMessage);
+                }
+                else if ((deleteActivationKey) || (deleteComputerKey))
+                {
+                    string key = string.Empty;
+                    sectionName = string.Empty;
+                    keyName = string.Empty;
+                    GetSectionKeyName(out sectionName, out keyName);
+
+                    // Proceeds when either name is present; the chosen key uses only one of them,
+                    // so it may be built from an empty part.
+                    if (
+                        (string.IsNullOrEmpty(sectionName) == false)
+                        || (string.IsNullOrEmpty(keyName) == false)
+                        )
+                    {
+                        // When only one flag is set, exactly one key is removed; activation takes
+                        // precedence in the else-if chain.
+                        if (deleteActivationKey)
+                        {
+                            key = QlmConstants.ACTIVATION_KEY + keyName;
+                        }
+                        else if (deleteComputerKey)
+                        {
+                            key = QlmConstants.COMPUTER_KEY + sectionName;
+                        }
+                        ret = DLLLicenseUtils.DeleteStoreKey(this.guid, key, storeKeysOption, out readPreviousVersionKeys, out favorMachineLevelLicenseKey, out errorMessage);
+                    }
+                }
+                if (deleteFloatingSettings)
+                {
+                    // ret is combined with &=, so a failed floating delete makes the result false
+                    // even if key deletion succeeded; with no key flag set, ret starts false and
+                    // stays false.
+                    ret &= QlmRegistryUtils.DeleteKey(QlmConstants.ID + this.guid + "2", this.OverrideKeyStoreRegistry, out errorMessage);
+                }
+            }
+            else if (storeKeysTo == EStoreKeysTo.ERegistry)
+            {
+                if (PelreBex.IsWindows == false)
+                {
+                    return false;
+                }
+                if ((deleteActivationKey) && (deleteComputerKey))
+                {
+                    ret = QlmRegistryUtils.DeleteKey(this.guid, overrideKeyStoreRegistry, out errorMessage);
+                }
+                else if ((deleteActivationKey) || (deleteComputerKey))
+                {
+                    string key = string.Empty;
+                    bool write32 = false;
+                    bool readFromPreviousVersion32 = false;
+                    sectionName = string.Empty;
+                    keyName = string.Empty;
+                    GetSectionKeyName(out sectionName, out keyName);
+
+                    if (
+                        (string.IsNullOrEmpty(sectionName) == false)
+                        || (string.IsNullOrEmpty(keyName) == false)
+                        )
+                    {
+                        if (deleteActivationKey)
+                        {
+                            key = QlmConstants.ACTIVATION_KEY + keyName;
+                        }
+                        else if (deleteComputerKey)
+                        {
+                            key = QlmConstants.COMPUTER_KEY + sectionName;
+                        }
+
+                        if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
+                        {
+                            QlmLogFile.AppendData(QlmTraceLevel.EInfo, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                            // The key name is encrypted the same way it is encrypted when stored,
+                            // so the delete targets the stored entry rather than the plain name.
+                            key = wsUtils.Encrypt(key, wsUtils.ENCRYPTION_KEY, encryptionEncoding);
+                        }
+
+                        ret = QlmRegistryUtils.DeleteKeys(this.guid, key, storeKeysOption, this.write32bitRegistryEntries, this.overrideKeyStoreRegistry, out write32, out readFromPreviousVersion32, out errorMessage);
+                    }
+                }
+                if (deleteFloatingSettings)
+                {
+                    ret &= QlmRegistryUtils.DeleteKey(QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.overrideKeyStoreRegistry, out errorMessage);
+                }
+            }
+            else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
+            {
+                string path = this.GetStoreFilePath();
+                string basePath = this.GetStoreFileBasePath();
+                if ((deleteActivationKey) && (deleteComputerKey))
+                {
+                    ret = QlmFileUtils.DeleteFile(path, basePath, out errorMessage);
+                }
+                else if ((deleteActivationKey) || (deleteComputerKey))
+                {
+                    sectionName = string.Empty;
+                    keyName = string.Empty;
+                    GetSectionKeyName(out sectionName, out keyName);
+                    if (
+                        (string.IsNullOrEmpty(sectionName) == false)
+                        || (string.IsNullOrEmpty(keyName) == false)
+                        )
+                    {
+                        string key = string.Empty;
+                        if (deleteActivationKey)
+                        {
+                            key = QlmConstants.ACTIVATION_KEY + keyName;
+                        }
+                        else if (deleteComputerKey)
+                        {
+                            key = QlmConstants.COMPUTER_KEY + sectionName;
+                        }
+
+                        if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
+                        {
+                            QlmLogFile.AppendData(QlmTraceLevel.EInfo, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                            key = wsUtils.Encrypt(key, wsUtils.ENCRYPTION_KEY, encryptionEncoding);
+                        }
+
+                        ret = QlmFileUtils.SetKeyForSection(path, sectionName, key, string.Empty, forceKey: true, basePath: basePath, errorMessage: out errorMessage);
+
+                    }
+                }
+                if (deleteFloatingSettings)
+                {
+                    // Floating settings live in a separate store file named from the guid with
+                    // suffix "2".
+                    basePath = QlmCoreLib.GetStoreFileName(this.guid, "2");
+                    ret &= QlmFileUtils.DeleteFile(path, basePath, out errorMessage);
+                }
+            }
+
+            // The proxy entry is removed from the registry in every storage mode, and its outcome
+            // never affects the return value.
+            if (deleteProxySettings)
+            {
+                QlmRegistryUtils.DeleteKey(QlmConstants.WEBSERVICE_URI_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, out trash);
+            }
+
+            return ret;
+        }
+
+        public virtual bool ReadKeys(ref string activationKey, ref string computerKey)
+        {
+            string email = string.Empty;
+            return this.ReadKeysEx(ref activationKey, ref computerKey, ref email);
+        }
+
+        public virtual bool ReadKeysEx(ref string activationKey, ref string computerKey, ref string email)
+        {
+            string key = string.Empty;
+            bool favorMachine = true;
+
+            // Outputs are cleared first so a failed or empty read never returns the caller's
+            // previous values.
+            activationKey = string.Empty;
+            computerKey = string.Empty;
+
+            if (storeKeysTo == EStoreKeysTo.EFile)
+            {
+                QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ReadkeysFromPlainTextFile", QlmLiterals.ResString("ReadkeysFromPlainTextFile") + ": " + this.guid);
+                key = QlmNativeFiles.ReadFromNewFileFormat(this.guid, this.favorMachineLevelLicenseKey, this.readPreviousVersionKeys);
+            }
+            else if ((storeKeysTo == EStoreKeysTo.ERegistry) && (favorMachine))
+            {
+                if (PelreBex.IsWindows == false)
+                {
+                    return false;
+                }
+                QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + ": " + this.guid);
+                key = QlmRegistryUtils.ReadFromRegistry(this.guid, this.favorMachineLevelLicenseKey, this.overrideKeyStoreRegistry);
+
+                // With no algorithm selected the stored value is still expected to be encrypted
+                // with the built-in key, matching the encryption applied when keys are deleted by
+                // name.
+                if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
+                {
+                    QlmLogFile.AppendData(QlmTraceLevel.EInfo, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                    string outVal = string.Empty;
+                    string outError = string.Empty;
+                    if (wsUtils.TryDecrypt(key, wsUtils.ENCRYPTION_KEY, encryptionEncoding, out outVal, out outError))
+                    {
+                        key = outVal;
+                        QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (Decrypted)");
+                    }
+                    else if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
+                    {
+                        QlmLogFile.AppendData(QlmTraceLevel.EError, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (WARNING)");
+                        // A value that fails to decrypt is treated as absent, so both keys come
+                        // back empty and the method returns false.
+                        key = string.Empty;//should consider this key obsolete key
+                    }
+                }
+            }
+            else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
+            {
+                QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ReadkeysFromCommonDataFile", QlmLiterals.ResString("ReadkeysFromCommonDataFile"));
+                string path = this.GetStoreFilePath();
+                string basePath = this.GetStoreFileBasePath();
+                key = QlmFileUtils.ReadFromNewFileFormat(path, basePath);
+                if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
+                {
+                    QlmLogFile.AppendData(QlmTraceLevel.EInfo, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                    string outVal = string.Empty;
+                    string outError = string.Empty;
+                    if (wsUtils.TryDecrypt(key, wsUtils.ENCRYPTION_KEY, encryptionEncoding, out outVal, out outError))
+                    {
+                        key = outVal;
+                        QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (Decrypted)");
+                    }
+                    else
+                    {
+                        QlmLogFile.AppendData(QlmTraceLevel.EError, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (WARNING)");
+                        key = string.Empty;//should consider this key obsolete key
+                    }
+                }
+            }
+
+            if (!string.IsNullOrEmpty(key))
+            {
+                // Stored value is "activation;computer;email". Example: "A1;C2" gives
+                // activationKey "A1", computerKey "C2" and leaves email unchanged; "A1" alone
+                // gives only activationKey.
+                string[] keys = key.Split(';', System.StringSplitOptions.None);
+                if (keys.GetLength(0) > 0)
+                {
+                    activationKey = keys[0].ToString();
+                    if (0 < keys.GetLength(0) && keys.Length > 1)
+                    {
+                        computerKey = keys[1].ToString();
+                    }
+                }
+                if (0 < keys.GetLength(0) && keys.Length > 2)
+                {
+                    email = keys[2].ToString();
+                }
+            }
+
+            // True when either key was found, so a value holding only a computer key still counts
+            // as read.
+            return ((activationKey.Length > 0) || (computerKey.Length > 0)) ? true : false;
+        }
+
+        public virtual bool ValidateSettingsFile(string settingsFile, out string errorMessage)
+        {
+            string content;
+            bool ret = false;
+
+            errorMessage = string.Empty;
+            try
+            {
+                QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileNow", settingsFile, this.guid));
+                // Resolved to a full path so relative names are read from the current directory
+                // and logged unambiguously.
+                settingsFile = Path.GetFullPath(settingsFile);
+                content = File.ReadAllText(settingsFile, Encoding.UTF8);
+                ret = QlmLicensingRev3.ValidateSettingsContent(this.guid, content, out errorMessage);
+
+                if (ret == false)
+                {
+                    QlmLogFile.AppendData(QlmTraceLevel.EError, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileFailed", settingsFile, this.guid, errorMessage));
+                }
+            }
+            catch (Exception ex)
+            {
+                QlmLogFile.AppendData(QlmTraceLevel.EError, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileException", settingsFile, this.guid, ExceptionUtils.GetExceptionMessage(ex), errorMessage));
+                errorMessage = ExceptionUtils.GetExceptionMessage(ex);
+            }
+            return ret;
+        }
+
+
+        public virtual bool ValidateSettingsContent(string settingsContent, out string errorMessage)
+        {
+            System.Text.Encoding enc = null;
+            string preamble = string.Empty;
+            bool ret = false;
+            errorMessage = string.Empty;
+
+            try
+            {
+                if (QlmXmlUtils.GetXmlEncoding(settingsContent, ref enc))
+                {
+                    // The preamble bytes are decoded as UTF-8 only to learn how many characters to
+                    // drop from the front, so the removed length follows the declared encoding's
+                    // byte-order mark.
+                    preamble = Encoding.UTF8.GetString(enc.GetPreamble());
+                    settingsContent = settingsContent.Remove(0, preamble.Length);
+                    QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentFirstChar", settingsContent.Substring(0, Math.Min(100, settingsContent.Length))));
+                }
+
+                // The content is validated whether or not an encoding declaration was found; only
+                // the preamble strip depends on it.
+                ret = QlmLicensingRev3.ValidateSettingsContent(this.guid, settingsContent, out errorMessage);
+                if (ret == false)
+                {
+                    QlmLogFile.AppendData(QlmTraceLevel.EError, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentFailed", this.guid, errorMessage));
+                }
+            }
+            catch (Exception ex)
+            {
+                QlmLogFile.AppendData(QlmTraceLevel.EError, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentException", this.guid, ExceptionUtils.GetExceptionMessage(ex), errorMessage));
+                errorMessage = ExceptionUtils.GetExceptionMessage(ex);
+            }
+            return ret;
+        }
+
+        public bool ReadKeysV3(ref string activationKey, ref string computerKey)
+        {
+            string key = string.Empty;
+            activationKey = string.Empty;
+            computerKey = string.Empty;
+
+            // Reads from the V3 cache rather than the configured store; the format is
+            // "activation;computer".
+            key = QlmCacheUtils.GetLicenseDataV3(this.guid);
+            if (!string.IsNullOrEmpty(key))
+            {
+                string[] keys = key.Split(';', System.StringSplitOptions.None);
+                if (keys.GetLength(0) > 0)
+                {
+                    activationKey = keys[0].ToString();
+                    if (0 < keys.GetLength(0) && keys.Length > 1)
+                    {
+                        computerKey = keys[1].ToString();
+                    }
+                }
+            }
+
+            return ((activationKey.Length > 0) || (computerKey.Length > 0) ) ? true : false;
+        }
+
+
+        #endregion
+
+
+
+        /// <summary>
+        /// Backed by a shared field on wsUtils, so setting it affects every call that uses that
+        /// timeout.
+        /// </summary>
+        public int Timeout
+        {
+            get
+            {
+                return wsUtils.timeoutSecs;
+            }
+            set
+            {
+                wsUtils.timeoutSecs = value;
+            }
+        }
+
+        public bool PingEx(string webServiceUrl, out string response, out DateTime serverDate)
+        {
+            PingData pd = null;
+
+            response = string.Empty;
+            serverDate = DateTime.MinValue;
+
+            // An empty argument falls back to the configured web service URL; if that is also
+            // empty the ping is skipped.
+            if (string.IsNullOrEmpty(webServiceUrl))
+            {
+                webServiceUrl = GetWebServiceUrl();
+            }
+
+            if (string.IsNullOrEmpty(webServiceUrl))
+            {
+                return false;
+            }
+
+            // -1 selects the synchronous ping; any other value runs the async ping with that
+            // timeout in seconds.
+            if (this.IISTimeoutSecs == -1)
+            {
+                return wsUtils.PingWebServer(webServiceUrl, out response, out serverDate);
+            }
+            else
+            {
+                // Task.Run plus a blocking wait keeps the async call off the caller's
+                // synchronization context, avoiding a deadlock on a UI thread.
+                var cta = Task.Run(async () =>
+                {
+                    return await wsUtils.PingWebServerAsync(webServiceUrl, this.IISTimeoutSecs);
+                }).ConfigureAwait(false);
+
+                pd = cta.GetAwaiter().GetResult();
+
+                if (pd != null)
+                {
+                    response = pd.response;
+                    serverDate = pd.serverDate;
+
+                    // Success means the server returned a date; a response without one yields
+                    // false while still filling response.
+                    return (DateTime.MinValue != pd.serverDate);
+                }
+            }
+
+            return false;
+        }
+    }
+
+}

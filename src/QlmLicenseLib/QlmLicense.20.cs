@@ -1,0 +1,427 @@
+using Microsoft.Win32;
+using System;
+using System.ComponentModel;
+using System.Net;
+using System.Runtime;
+using System.Runtime.InteropServices;
+using System.Security.Cryptography;
+using System.Security.Cryptography.X509Certificates;
+using System.Security.Principal;
+using System.Windows.Forms;
+using System.Xml.Serialization;
+using QlmLicenseLib.Properties;
+using QlmLicenseLib.QlmAspService;
+using QlmLicenseLib.QlmWebService;
+
+namespace QlmLicenseLib
+{
+    public partial class QlmLicense : IQlmLicense, IDisposable
+    {
+        #region Server
+
+        /// <summary>
+        /// Gets a server property by key name 
+        /// </summary>
+        /// <param name="property">property or multiple properties separated by ";"</param>
+        /// <returns>associated value</returns>
+        public string GetServerPropertyEx(string webServiceUrl, string category, string property, out string response)
+        {
+            string value = string.Empty;
+            response = string.Empty;
+
+            // This runs before the try block, so exceptions from validating the utilities or
+            // setting the security policy propagate to the caller.
+            ValidateWSUtilities();
+            SetSecurityPolicy(webServiceUrl);
+
+            try
+            {
+                // encrypt before network transmission
+                string encryptedProp = wsUtils.EncryptString(property, encryptionEncoding);
+
+                // The URL decides the transport. The .NET Core path receives the URL after
+                // ResolveWebServiceUrl, while the SOAP client gets the raw URL.
+                if (IsNetCoreServer(webServiceUrl))
+                {
+                    response = GetServerPropertyExNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProp, category, ref value);
+                }
+                else
+                {
+                    QlmService qlmService = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension);
+                    // The request takes the same encrypted property and the category as the .NET
+                    // Core path, so both transports query the same thing.
+                    GetServerPropertyExRequest request = new GetServerPropertyExRequest(QlmWebServiceUtils.soapExtension, encryptedProp, category);
+                    GetServerPropertyExResponse rsp = qlmService.GetServerPropertyEx(request);
+                    response = rsp.result;
+                    value = rsp.value;
+                }
+            }
+            catch (Exception ex)
+            {
+                // Every exception is caught and turned into response text. The returned value
+                // stays empty unless the call had already set it.
+                response = QlmExceptionHandler.HandleWSException(wsUtils, ex, webServiceUrl);
+            }
+
+            return value;
+        }
+
+        /// <summary>
+        /// Gets all server property by filter value
+        /// </summary>
+        /// <param name="webServiceUrl">service location url</param>
+        /// <param name="filter">server property category name</param>
+        /// <param name="dataSet">XML serialized property name/value output in XML string dataset format</param>
+        /// <param name="response">response status from web service</param>
+        public void GetServerProperties(string webServiceUrl, string filter, ref string dataSet, out string response)
+        {
+            response = string.Empty;
+
+            ValidateWSUtilities();
+            SetSecurityPolicy(webServiceUrl);
+
+            try
+            {
+                // A non-empty filter is sent with the "LC;PUB;ST" prefix joined straight onto it,
+                // with no separator after "ST". An empty or null filter is passed on unchanged, so
+                // it is encrypted and sent as it stands.
+                if (!string.IsNullOrEmpty(filter))
+                    filter = "LC;PUB;ST" + filter;
+
+                // encrypt before network transmission
+                string encryptedFilter = wsUtils.EncryptString(filter, encryptionEncoding);
+
+                if (IsNetCoreServer(webServiceUrl))
+                {
+                    // dataSet is passed by ref, so on success the caller's string is replaced by
+                    // the downloaded properties. On failure it keeps whatever value it had before.
+                    response = DownloadServerPropertiesNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedFilter, ref dataSet);
+                }
+                else
+                {
+                    QlmService qlmService = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension);
+                    DownloadServerPropertiesRequest request = new DownloadServerPropertiesRequest(QlmWebServiceUtils.soapExtension, encryptedFilter, dataSet);
+                    DownloadServerPropertiesResponse rsp = qlmService.DownloadServerProperties(request);
+                    response = rsp.result;
+                    // The response's dataSet replaces the one the caller passed in. That input
+                    // value was also sent in the request.
+                    dataSet = rsp.dataSet;
+                }
+            }
+            catch (Exception ex)
+            {
+                response = QlmExceptionHandler.HandleWSException(wsUtils, ex, webServiceUrl);
+            }
+        }
+
+        /// <summary>
+        /// Gets the subscription expiry date of activation for a specified computer.
+        /// </summary>
+        /// <param name="webServiceUrl">service location url</param>
+        /// <param name="activationKey">activation key or Guid string that was given to subscriber/reseller</param>
+        /// <param name="computerKey">generated computer registration key with this activation key</param>
+        /// <param name="response">response status ("OK" if successful)</param>
+        /// <returns>expiry date</returns>
+        public DateTime GetSubscriptionExpiryDate(string webServiceUrl, string activationKey, string computerKey, out string response)
+        {
+            // If the call fails, or the server returns no date, this MinValue is returned. Callers
+            // should check the response text rather than the date.
+            DateTime date = DateTime.MinValue;
+            response = string.Empty;
+
+            ValidateWSUtilities();
+            SetSecurityPolicy(webServiceUrl);
+
+            try
+            {
+                // encrypt before network transmission
+                string encryptedActivationKey = wsUtils.EncryptString(activationKey, encryptionEncoding);
+                // Both keys are encrypted with the same encoding before the transport is chosen,
+                // so either path receives identical ciphertext.
+                string encryptedComputerKey = wsUtils.EncryptString(computerKey, encryptionEncoding);
+
+                if (IsNetCoreServer(webServiceUrl))
+                {
+                    response = GetSubscriptionExpiryDateNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedActivationKey, encryptedComputerKey, ref date);
+                }
+                else
+                {
+                    QlmService qlmService = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension);
+                    GetSubscriptionExpiryDateRequest request = new GetSubscriptionExpiryDateRequest(QlmWebServiceUtils.soapExtension, encryptedActivationKey, encryptedComputerKey);
+                    GetSubscriptionExpiryDateResponse rsp = qlmService.GetSubscriptionExpiryDate(request);
+                    response = rsp.response;
+                    date = rsp.subscriptionExpiryDate;
+                }
+            }
+            catch (WebException wex)
+            {
+                response = HandleWSException(wsUtils, wex, webServiceUrl);
+            }
+            return date;
+        }
+
+        /// <summary>
+        /// Load/upload and store server properties on server back end database (evaluates to XML serialized <see cref="QlmLicenseLib.DownloadData"/>)
+        /// <para>Server properties are then included on subsequent activation responses to client-computer endpoint</para>. <br/>
+        /// </summary>
+        /// <param name="webServiceUrl">service location url</param>
+        /// <param name="propertiesXml">server properties xml serialized dataset name/values</param>
+        /// <param name="errorMessage">response status message</param>
+        /// <returns>true=success;false otherwise</returns>
+        public bool UploadServerProperties(string webServiceUrl, string propertiesXml, out string errorMessage)
+        {
+            errorMessage = string.Empty;
+
+            ValidateWSUtilities();
+            SetSecurityPolicy(webServiceUrl);
+
+            ILicenseInfo qlmLic;
+            string status = string.Empty;
+
+            try
+            {
+                // encrypt
+                string encryptedProps = wsUtils.EncryptString(propertiesXml, encryptionEncoding);
+
+                if (IsNetCoreServer(webServiceUrl))
+                    status = UploadServerPropertiesNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProps);
+                else
+                    status = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension).UploadServerProperties(QlmWebServiceUtils.soapExtension, encryptedProps).result;
+            }
+            catch (WebException wex)
+            {
+                status = HandleWSException(wsUtils, wex, webServiceUrl);
+            }
+
+            // parse response
+            qlmLic = new LicenseInfo();
+            // The status string always goes through ParseWebServiceResponse, including one built
+            // from a WebException. Success or failure comes from that parse and not from whether
+            // an exception was thrown. The LicenseInfo created above is replaced by the out
+            // parameter.
+            bool result = ParseWebServiceResponse(status, out qlmLic, out errorMessage);
+            return result;
+        }
+
+        /// <summary>
+        /// Load/upload and store server properties on server back end database (Extended)
+        /// </summary>
+        /// <param name="webServiceUrl">service location url</param>
+        /// <param name="propertiesXml">server properties xml serialized dataset name/values</param>
+        /// <param name="errorMessage">response status message</param>
+        /// <returns>true=success;false otherwise</returns>
+        public bool UploadServerPropertiesEx(string webServiceUrl, string propertiesXml, out string errorMessage)
+        {
+            errorMessage = string.Empty;
+
+            ValidateWSUtilities();
+            SetSecurityPolicy(webServiceUrl);
+
+            ILicenseInfo qlmLic;
+            string status = string.Empty;
+
+            try
+            {
+                // encrypt
+                string encryptedProps = wsUtils.EncryptString(propertiesXml, encryptionEncoding);
+
+                if (IsNetCoreServer(webServiceUrl))
+                    status = UploadServerPropertiesExNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProps);
+                else
+                    status = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension).UploadServerPropertiesEx(QlmWebServiceUtils.soapExtension, encryptedProps).result;
+            }
+            catch (WebException wex)
+            {
+                status = HandleWSException(wsUtils, wex, webServiceUrl);
+            }
+            // parse response
+            qlmLic = new LicenseInfo();
+            // This works the same way as UploadServerProperties: a failed call still produces a
+            // status string, which is parsed here into the result and errorMessage.
+            bool result = ParseWebServiceResponse(status, out qlmLic, out errorMessage);
+            return result;
+        }
+
+        /// <summary>
+        /// Sets the server properties.
+        /// </summary>
+        /// <param name="webServiceUrl">service location url</param>
+        /// <param name="propertiesXml">XML serialized property name/value pairs (see <see cref="GetServerProperties(string, string, ref string, out string)"/>)</param>
+        /// <param name="errorMessage">reason for error, if any</param>
+        /// <returns>operation status</returns>
+        public bool SetServerProperties(string webServiceUrl, string propertiesXml, out string errorMessage)
+        {
+            errorMessage = string.Empty;
+
+            ValidateWSUtilities();
+            SetSecurityPolicy(webServiceUrl);
+
+            ILicenseInfo qlmLic;
+            string status = string.Empty;
+
+            try
+            {
+                // encrypt
+                string encryptedProps = wsUtils.EncryptString(propertiesXml, encryptionEncoding);
+
+                if (IsNetCoreServer(webServiceUrl))
+                    status = SetServerPropertiesNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProps);
+                else
+                    status = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension).SetServerProperties(QlmWebServiceUtils.soapExtension, encryptedProps).result;
+            }
+            catch (WebException wex)
+            {
+                status = HandleWSException(wsUtils, wex, webServiceUrl);
+            }
+
+            // parse response
+            qlmLic = new LicenseInfo();
+            // The parsed status decides the return value, and errorMessage carries the server's
+            // reason or the mapped WebException text.
+            bool result = ParseWebServiceResponse(status, out qlmLic, out errorMessage);
+            return result;
+        }
+
+        /// <summary>
+        /// Sets a given associated value (<paramref name="value"/>) of a server property name (<paramref name="name"/>).
+        /// </summary>
+        /// <param name="webServiceUrl">service location url</param>
+        /// <param name="category">server property category name</param>
+        /// <param name="name">name to set associated value for</param>
+        /// <param name="value">associated value to modify</param>
+        /// <returns>operation status</returns>
+        public bool SetServerProperty(string webServiceUrl, string category, string name, string value)
+        {
+            bool retVal = false;
+            string errorMessage = string.Empty;
+            string responseStatus = string.Empty;
+
+            // The outer try covers setup failures such as ValidateWSUtilities and
+            // SetSecurityPolicy. The inner one covers network errors. Both only trace, so the
+            // method returns false and the caller never sees errorMessage.
+            try
+            {
+                ValidateWSUtilities();
+                SetSecurityPolicy(webServiceUrl);
+
+                // encrypt
+                string encryptedVal = wsUtils.EncryptString(name, encryptionEncoding);
+
+                try
+                {
+                    if (IsNetCoreServer(webServiceUrl))
+                        responseStatus = SetServerPropertyNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedVal, category, value);
+                    else
+                        responseStatus = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension).SetServerProperty(QlmWebServiceUtils.soapExtension, encryptedVal, category, value).result;
+
+                    ILicenseInfo qlmLic = new LicenseInfo();
+                    retVal = ParseWebServiceResponse(responseStatus, out qlmLic, out errorMessage);
+                }
+                catch (WebException wex)
+                {
+                    errorMessage = HandleWSException(wsUtils, wex, webServiceUrl);
+                    Trace.WriteError($"{VersionInfo.DisplayName} SetServerProperty {errorMessage}");
+                }
+            }
+            catch (Exception ex)
+            {
+                errorMessage = ex.WriteExceptionDetailsToString();
+                Trace.WriteError($"{VersionInfo.DisplayName} SetServerProperty {errorMessage}");
+            }
+
+            return retVal;
+        }
+
+        /// <summary>
+        /// This is shorthand for the extended check, using the local computer name and with
+        /// automatic reactivation turned on.
+        /// </summary>
+        public bool ValidateLicenseOnServer(string webServiceUrl, string activationKey, string computerKey, string computerID, out EServerErrorCode errorCode, out string returnMsg)
+        {
+            // autoReactivate is always true here, so validating through this overload may activate
+            // the computer on the server.
+            return ValidateLicenseOnServerEx(webServiceUrl, activationKey, computerKey, computerID, GetComputerName(), true, out errorCode, out returnMsg);
+        }
+
+        /// <summary>
+        /// Validates a computer activation on server back-end web service
+        /// </summary>
+        /// <param name="webServiceUrl">service location url</param>
+        /// <param name="activationKey">activation key or Guid string that was given to subscriber/reseller</param>
+        /// <param name="computerKey">generated computer registration key with this activation key</param>        
+        /// <param name="computerID">computer unique ID</param>
+        /// <param name="computerName">computer network hostname</param>
+        /// <param name="autoReactivate">activate if not activated</param>
+        /// <param name="errorCode">validation error code,<see cref="EServerErrorCode"/></param>
+        /// <param name="returnMsg">reason for error code</param>
+        /// <returns>true or false</returns>
+        public bool ValidateLicenseOnServerEx(string webServiceUrl, string activationKey, string computerKey, string computerID, string computerName, bool autoReactivate, out EServerErrorCode errorCode, out string returnMsg)
+        {
+            // The license details filled in by the validation are thrown away. Use
+            // ValidateLicenseOnServerEx3 to get them back.
+            ILicenseInfo qlmLic = new LicenseInfo();
+            return ValidateLicenseOnServerEx2(webServiceUrl, activationKey, computerKey, computerID, computerName, autoReactivate, ref qlmLic, out errorCode, out returnMsg);
+        }
+
+        /// <summary>
+        /// Validates a computer activation on server back-end web service.
+        /// </summary>
+        /// <param name="webServiceUrl">service location url</param>
+        /// <param name="activationKey">activation key</param>
+        /// <param name="computerKey">computer identifier (identical to activation response InstallationCode)</param>        
+        /// <param name="computerID">computer unique ID</param>
+        /// <param name="computerName">computer network hostname</param>
+        /// <param name="autoReactivate">set to true to automatically activate the computer on the server if not activated</param>
+        /// <param name="errorCode">validation error code,<see cref="EServerErrorCode"/></param>
+        /// <param name="returnMsg">reason for error code</param>
+        /// <param name="result">true is no error code is set;false otherwise</param>
+        /// <returns>contents of license lifetime object information <see cref="LicenseInfo"/></returns>
+        public ILicenseInfo ValidateLicenseOnServerEx3(string webServiceUrl, string activationKey, string computerKey, string computerID, string computerName, bool autoReactivate, out EServerErrorCode errorCode, out string returnMsg, out bool result)
+        {
+            // The same validation as ValidateLicenseOnServerEx, but it returns the filled license
+            // object and gives the success flag through the out parameter.
+            ILicenseInfo qlmLic = new LicenseInfo();
+            // qlmLic is passed by ref, so the object returned below may not be the instance
+            // created above.
+            result = ValidateLicenseOnServerEx2(webServiceUrl, activationKey, computerKey, computerID, computerName, autoReactivate, ref qlmLic, out errorCode, out returnMsg);
+            return qlmLic;
+        }
+
+        /// <summary>
+        /// Stores the number of days for which the component has not talked to the license server.
+        /// </summary>
+        /// <param name="daysOffline">number of days offline while not talking to the licensing server</param>
+        public void StoreDaysOffline(int daysOffline)
+        {
+            // Any failure here is only traced and never thrown, so callers cannot tell whether the
+            // two values were written.
+            try
+            {
+                // When no sync has been recorded yet (LastSyncDate is DateTime.MinValue), the
+                // current local time is stored instead. The saved date is therefore never
+                // MinValue.
+                DateTime syncDate = this.LastSyncDate == DateTime.MinValue ? DateTime.UtcNow.ToLocalTime() : this.LastSyncDate;
+                Trace.WriteInfo($"{VersionInfo.DisplayName} StoreDaysOffline syncDate({syncDate.ToInvariantString()})");
+
+                bool force, overwrite;
+                string val;
+                // Both values go under the same setting name "LastStoredDaysOffline". The third
+                // argument picks the slot: 0 holds the day count and 1 holds the sync date.
+                // Readers of this setting have to use the same two indexes.
+                WriteAppSettingsString(daysOffline.ToString(), "LastStoredDaysOffline", 0, out force, out overwrite, out val);
+                // The date is written with the current culture's ToString, not the invariant form
+                // used in the trace lines. Reading it back on a machine with a different culture
+                // may parse it differently.
+                WriteAppSettingsString(syncDate.ToString(), "LastStoredDaysOffline", 1, out force, out overwrite, out val);
+                Trace.WriteInfo($"{VersionInfo.DisplayName} StoreDaysOffline {daysOffline} ({syncDate.ToInvariantString()})");
+            }
+            catch (Exception ex)
+            {
+                Trace.WriteError($"{VersionInfo.DisplayName} StoreDaysOffline {ex.WriteExceptionDetailsToString()}.");
+            }
+        }
+
+        #endregion
+
+    }
+}

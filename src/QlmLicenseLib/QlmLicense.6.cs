@@ -1,0 +1,324 @@
+using System;
+using System.Net;
+using System.ServiceModel;
+using System.ServiceModel.Description;
+using System.Text;
+using PelreBex;
+using PelreBex.General;
+using QlmAspService;
+
+namespace QlmLicenseLib
+{
+	public partial class QlmLicense : IQlmLicense, IDisposable
+	{
+		public bool DeleteUserEx(string webServiceUrl, string email, bool deleteUserAccount, out string response)
+		{
+			var errorMessage = string.Empty;
+			response = string.Empty;
+			CheckInit();
+			ValidateWebServiceUrl(webServiceUrl);
+			try
+			{
+				// Deleting a user encrypts with GetNonce, while the key queries below use
+				// GetClientNonce.
+				var s = wsUtils.EncryptData(email, wsUtils.GetNonce(), encryptionEncoding);
+				if (IsNetCoreServer(webServiceUrl))
+				{
+					response = DeleteUserExNetCore(ResolveServiceUrl(webServiceUrl), s, deleteUserAccount);
+				}
+				else
+				{
+					var qlmService = CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension);
+					// Blocking on .Result keeps this method synchronous; faults from the async
+					// call arrive wrapped and are not caught by the WebException handler.
+					response = qlmService.DeleteUserExAsync(QlmWebServiceUtils.soapExtension, s, deleteUserAccount).Result.result;
+				}
+			}
+			catch (WebException ex)
+			{
+				response = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl);
+			}
+			// The parsed license details are discarded; only the success flag from the reply is
+			// returned.
+			var licenseInfo = new ILicenseInfo();
+			return ParseResponse(response, ref licenseInfo, ref errorMessage);
+		}
+
+		public void IsLicenseKeyValid(string webServiceUrl, string activationKey, out string response)
+		{
+			response = string.Empty;
+			CheckInit();
+			ValidateWebServiceUrl(webServiceUrl);
+			try
+			{
+				// A missing key is reported through HandleNullResponse and returns with an empty
+				// response, without contacting the server.
+				if (string.IsNullOrEmpty(activationKey))
+				{
+					WebServiceUtils.HandleNullResponse(WebServiceUtils.MissingArgMessage(), null, webServiceUrl, EServerErrorCode.License_MissingArgument);
+					return;
+				}
+				var s = wsUtils.EncryptData(activationKey, wsUtils.GetClientNonce(), encryptionEncoding);
+				if (IsNetCoreServer(webServiceUrl))
+				{
+					response = IsLicenseKeyValidNetCore(ResolveServiceUrl(webServiceUrl), s);
+				}
+				else
+				{
+					var qlmService = CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension);
+					response = qlmService.IsLicenseKeyValidAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
+				}
+			}
+			catch (WebException ex)
+			{
+				response = QlmWebServiceUtils.HandleWebException(l10n.l("Unable to check license key"), ex);
+			}
+		}
+
+		public bool IsLicenseKeyRevoked(string webServiceUrl, string activationKey)
+		{
+			var errorMessage = string.Empty;
+			ValidateLicenseKey(webServiceUrl, activationKey, out string s);
+			var licenseInfo = new ILicenseInfo();
+			ParseResponse(s, ref licenseInfo, ref errorMessage);
+			// A key counts as revoked when the server validation reply parses to an Error status,
+			// so any validation error reads as revoked.
+			return licenseInfo.LicStatus == ReturnStatus.Error;
+		}
+
+		/// <summary>
+		/// Returns true when validation ends in an Error status, and passes the server error code
+		/// and message out for the caller to inspect.
+		/// </summary>
+		private bool GetLicenseKeyErrorCode(string webServiceUrl, string activationKey, out EServerErrorCode errorCode, out string errorMessage)
+		{
+			errorMessage = string.Empty;
+			ValidateLicenseKey(webServiceUrl, activationKey, out string response);
+			var licenseInfo = new ILicenseInfo();
+			ParseResponse(response, ref licenseInfo, ref errorMessage);
+			errorCode = licenseInfo.ErrorCode;
+			return licenseInfo.LicStatus == ReturnStatus.Error;
+		}
+
+		public bool IsLicenseKeyActivated(string webServiceUrl, string activationKey, string computerID, out string errorMsg)
+		{
+			CheckInit();
+			ValidateWebServiceUrl(webServiceUrl);
+			var str = string.Empty;
+			try
+			{
+				// A missing key returns false with the missing-argument message and never reaches
+				// the server or the response parser.
+				if (string.IsNullOrEmpty(activationKey))
+				{
+					errorMsg = WebServiceUtils.MissingArgMessage();
+					return false;
+				}
+				var s = wsUtils.EncryptData(activationKey, wsUtils.GetClientNonce(), encryptionEncoding);
+				str = IsNetCoreServer(webServiceUrl) ? IsLicenseKeyActivatedNetCore(ResolveServiceUrl(webServiceUrl), s, computerID) : CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension).IsLicenseKeyActivatedAsync(QlmWebServiceUtils.soapExtension, s, computerID).Result.response;
+			}
+			catch (WebException ex)
+			{
+				str = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl);
+			}
+			return ParseBoolResponse(str, StringTable.GetString2(680244), false, out errorMsg);
+		}
+
+		public int GetRemainingActivations(string webServiceUrl, string activationKey, out string errorMsg)
+		{
+			var inputText = string.Empty;
+			CheckInit();
+			ValidateWebServiceUrl(webServiceUrl);
+			try
+			{
+				var s = wsUtils.EncryptData(activationKey, wsUtils.GetClientNonce(), encryptionEncoding);
+				inputText = IsNetCoreServer(webServiceUrl) ? GetRemainingActivationsNetCore(ResolveServiceUrl(webServiceUrl), s) : CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension).GetRemainingActivationsAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
+			}
+			catch (WebException ex)
+			{
+				inputText = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl);
+			}
+			// -1 is returned when the reply cannot be read as a count.
+			return ParseIntResponse(inputText, StringTable.GetString2(687791), -1, out errorMsg);
+		}
+
+		public bool RevokeLicense(string webServiceUrl, string activationKey, bool revoke, out string response)
+		{
+			// The revoke flag only chooses which action name is sent; the validation path performs
+			// the request.
+			string apiAction = (!revoke) ? StringTable.GetString2(687672) : StringTable.GetString2(687724);
+			return ValidateLicenseKey(webServiceUrl, activationKey, apiAction, out response);
+		}
+
+		public BasicHttpBinding ConfigBinding(bool https)
+		{
+			// Transport security is chosen from the URL scheme; without it, messages travel
+			// unencrypted over plain HTTP.
+			var b = new BasicHttpBinding(https ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None);
+			b.Name = StringTable.GetString2(687642);
+			b.OpenTimeout = TimeSpan.FromMinutes(1);
+			b.CloseTimeout = TimeSpan.FromMinutes(1);
+			// Receive and send timeouts are never shorter than 1800000 ms (30 minutes); a larger
+			// WebServiceTimeout raises both, a smaller one is ignored.
+			long timeout = 1800000L;
+			if (WebServiceTimeout > timeout)
+			{
+				timeout = WebServiceTimeout;
+			}
+			b.ReceiveTimeout = TimeSpan.FromMilliseconds(timeout);
+			b.SendTimeout = TimeSpan.FromMilliseconds(timeout);
+			b.AllowCookies = false;
+			// Message, buffer and string limits are raised to their maximums so large replies are
+			// not rejected by the default quotas.
+			b.MaxBufferPoolSize = 2147483647L;
+			b.MaxReceivedMessageSize = 2147483647L;
+			b.TextEncoding = Encoding.UTF8;
+			b.UseDefaultWebProxy = true;
+			b.BypassProxyOnLocal = false;
+			b.ReaderQuotas.MaxDepth = 32;
+			b.ReaderQuotas.MaxStringContentLength = int.MaxValue;
+			b.ReaderQuotas.MaxArrayLength = int.MaxValue;
+			b.ReaderQuotas.MaxBytesPerRead = 4096;
+			b.ReaderQuotas.MaxNameTableCharCount = 163840;
+			if (https)
+			{
+				b.Security.Mode = BasicHttpSecurityMode.Transport;
+				b.Security.Transport.ClientCredentialType = HttpClientCredentialType.None;
+			}
+			return b;
+		}
+
+		public static ContractDescription ConfigContractDescription()
+		{
+			return ContractDescription.GetContract(typeof (QlmServiceSoap));
+		}
+
+		internal QlmWebService.QlmService CreateWebService(string webServiceUrl, string guid)
+		{
+			return CreateServiceClient(webServiceUrl, guid, enableSoapExtension);
+		}
+
+		internal QlmWebService.QlmService CreateServiceClient(string webServiceUrl, string guid, bool enableSoapExtension)
+		{
+			var s = ResolveServiceUrl(webServiceUrl);
+			var endpointAddress = new EndpointAddress(s);
+			// The scheme is tested on the resolved URL, not the one passed in, so redirection by
+			// ResolveServiceUrl decides whether HTTPS is used.
+			var https = s.ToLower().StartsWith(StringTable.GetString2(687978));
+			var qlmService = new QlmWebService.QlmService(ConfigBinding(https), endpointAddress);
+			qlmService.Endpoint.Contract = ConfigContractDescription();
+			wsUtils.EnableSoapExtension(qlmService, GetGuid(), enableSoapExtension);
+			// The client is fully built before this check, so simulating no connectivity throws a
+			// plain Exception rather than a WebException; callers that catch only WebException let
+			// it propagate.
+			if (simulateNoConnectivity)
+			{
+				throw new Exception(StringTable.GetString2(687933));
+			}
+			return qlmService;
+		}
+
+		public bool Ping(string webServiceUrl, out string response, out DateTime serverDate)
+		{
+			var boolean = false;
+			var errorMessage = string.Empty;
+			serverDate = DateTime.MinValue;
+			response = string.Empty;
+			CheckInit();
+			// When connectivity checking is on and fails, the method returns before any service
+			// call; the response then holds whatever CheckConnectivity wrote.
+			if (ShouldCheckConnectivity && !CheckConnectivity(ref response))
+			{
+				return false;
+			}
+			try
+			{
+				if (IsNetCoreServer(webServiceUrl))
+				{
+					response = PingNetCore(ResolveServiceUrl(webServiceUrl));
+				}
+				else
+				{
+					var qlmService = CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension);
+					response = qlmService.PingAsync(QlmWebServiceUtils.soapExtension).Result.results;
+				}
+			}
+			catch (WebException ex)
+			{
+				response = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl, true);
+			}
+			catch (Exception exception1)
+			{
+				var exception = exception1;
+				response = exception.ToMessageAndCompleteStacktrace();
+				return false;
+			}
+			var licenseInfo = new ILicenseInfo();
+			// Both outcomes replace the raw reply with the parsed error message and copy the
+			// server date, so callers get the same fields whether or not parsing succeeded.
+			if (ParseResponse(response, ref licenseInfo, ref errorMessage))
+			{
+				serverDate = licenseInfo.LicGlobalVarServerDate;
+				response = errorMessage;
+				boolean = true;
+			}
+			else
+			{
+				serverDate = licenseInfo.LicGlobalVarServerDate;
+				response = errorMessage;
+			}
+			return boolean;
+		}
+
+		public bool TestUrl(string webServiceUrl, out string response)
+		{
+			var boolean = false;
+			response = string.Empty;
+			try
+			{
+				if (IsNetCoreServer(webServiceUrl))
+				{
+					response = TestUrlNetCore(ResolveServiceUrl(webServiceUrl));
+					boolean = !string.IsNullOrEmpty(response);
+				}
+				else
+				{
+					var qlmService = CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension);
+					// The SOAP branch stores the reply but leaves the result false, so only the
+					// web API branch can report success here.
+					response = qlmService.ExistsAsync().Result;
+				}
+			}
+			catch (WebException ex)
+			{
+				response = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl);
+			}
+			catch (Exception exception1)
+			{
+				var exception = exception1;
+				response = exception.ToMessageAndCompleteStacktrace();
+				return false;
+			}
+			return boolean;
+		}
+
+		public bool IsOperationEnabled(string webServiceUrl, string operation)
+		{
+			var errorMessage = string.Empty;
+			var str = string.Empty;
+			CheckInit();
+			ValidateWebServiceUrl(webServiceUrl);
+			try
+			{
+				var s = wsUtils.EncryptData(operation, wsUtils.GetClientNonce(), encryptionEncoding);
+				str = IsNetCoreServer(webServiceUrl) ? IsOperationEnabledNetCore(ResolveServiceUrl(webServiceUrl), s) : CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension).IsOperationEnabledAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
+			}
+			catch (WebException ex)
+			{
+				str = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl);
+			}
+			var licenseInfo = new ILicenseInfo();
+			return ParseResponse(str, ref licenseInfo, ref errorMessage);
+		}
+	}
+}

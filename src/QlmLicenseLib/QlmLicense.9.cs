@@ -1,0 +1,533 @@
+using System;
+using System.Net;
+using System.Security.Cryptography.Xml;
+using Bratelor.Utils;
+using Qlmsvc;
+using Bratelor.RandomCodeGenerator;
+using QlmLicenseLib.QlmWebService;
+using PelreBex;
+using QlmLicenseLib.QlmAspService;
+using Adapters;
+using Bratelor;
+using Services.Utils;
+using QlmLicenseLib.QlmService;
+
+namespace QlmLicenseLib
+{
+    public partial class QlmLicense : IQlmLicense, IDisposable
+    {
+        #region Web Service Methods
+
+        public void DownloadUserAccounts(string webServiceUrl, ref string dataSet, out string response)
+        {
+            response = string.Empty;
+
+            // DeclarationRemover and SetWebServiceUrl run before every call, and each public
+            // method here repeats them in the same order, so the URL is stored before any service
+            // object is built from it.
+            DeclarationRemover();
+
+            // Store the method value before using.
+            SetWebServiceUrl(webServiceUrl);
+
+            // Only WebException is handled here. Its text becomes the response so the method can
+            // still return normally, and any other exception reaches the caller.
+            try
+            {
+                string methodName = "DownloadUserAccounts";
+
+                // The method name is encrypted with the GetData key. Only the Windows service path
+                // sends it; the SOAP path sends the request wrapper with dataSet as it stands.
+                string encryptedMethodName = wsUtils.EncryptString(methodName, wsUtils.GetData(), encryptionEncoding);
+
+                // The URL alone chooses the transport. A Windows service returns the response
+                // string directly, while the SOAP proxy returns a typed response object whose
+                // fields are copied out.
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = InvokeWindowsWebService(GetWindowsWebService(webServiceUrl), encryptedMethodName, ref dataSet);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+
+                    DownloadUserAccountsRequest req = new DownloadUserAccountsRequest(QlmWebServiceUtils.soapExtension, dataSet);
+
+                    // Result blocks until the proxy task completes. A failure inside the task
+                    // surfaces as an AggregateException, which the WebException handler below does
+                    // not catch.
+                    DownloadUserAccountsResponse resp = webServiceProxyApiAdapter.DownloadUserAccounts(webService, req).Result;
+
+                    response = resp.result;
+                    // dataSet is passed by ref, so on the SOAP path the caller's value is replaced
+                    // by the server's returned data set. On a WebException it keeps whatever the
+                    // caller passed in.
+                    dataSet = resp.eDataSet;
+                }
+            }
+            catch (System.Net.WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+        }
+
+        #region GetVendorID
+
+        public string GetVendorID(string webServiceUrl, string user, out string response)
+        {
+            // The vendor ID stays empty unless the response parses.
+            string vendorID = System.String.Empty;
+            DeclarationRemover();
+            response = string.Empty;
+
+            // Store the method value before using.
+            SetWebServiceUrl(webServiceUrl);
+
+            //Exceptions are caught in the client code
+            try
+            {
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = GetVendorID(GetWindowsWebService(webServiceUrl), user);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+
+                    response = webServiceProxyFormAdapter.GetVendorID(webService, QlmWebServiceUtils.soapExtension, user).Result.result;
+                }
+            }
+            catch (System.Net.WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+
+            // A fresh LicenseInfo is filled only if ParseResponse succeeds. Otherwise the empty
+            // vendor ID set at the start is returned, and response still holds the raw or error
+            // text for the caller.
+            ILicenseInfo licenseInfo = new LicenseInfo();
+            string encryptedKey = string.Empty;
+
+            // encryptedKey is needed only as a ref argument for ParseResponse. Its value is not
+            // used afterwards.
+            if (ParseResponse(response, ref licenseInfo, ref encryptedKey))
+            {
+                vendorID = ProductsEditorFormAdaptee.getVendorID(licenseInfo);
+            }
+            return vendorID;
+        }
+        #endregion
+
+        #region Get Activation Key
+
+
+        public string GetActivationKeyFromOrderID(string webServiceUrl, string orderID, out string response)
+        {
+            string activationKey = String.Empty;
+            DeclarationRemover();
+            response = string.Empty;
+
+            // Store the method value before using.
+            SetWebServiceUrl(webServiceUrl);
+
+            //Exceptions are caught in the client code
+            try
+            {
+                // Order IDs, user data, legacy keys and method names for these lookups are
+                // encrypted with GetIVdAndKeyVd. The download and upload calls use GetData
+                // instead, so the two key sources must not be swapped.
+                string encryptedOrderId = wsUtils.EncryptString(orderID, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = GetActivationKeyFromOrderID(GetWindowsWebService(webServiceUrl), encryptedOrderId);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+
+                    GetActivationKeyFromOrderIdResponse resp = webServiceProxyFormAdapter.GetActivationKeyFromOrderID(webService, QlmWebServiceUtils.soapExtension, encryptedOrderId).Result;
+
+                    response = resp.response;
+                }
+            }
+            catch (System.Net.WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+
+            ILicenseInfo licenseInfo = new LicenseInfo();
+            string encryptedKey = string.Empty;
+
+            // The activation key is taken from the parsed response only. If parsing fails,
+            // including after a network error, the method returns an empty string rather than
+            // throwing.
+            if (ParseResponse(response, ref licenseInfo, ref encryptedKey))
+            {
+                activationKey = licenseInfo.ActivationKey;
+            }
+            return activationKey;
+        }
+
+        public string GetActivationKeyFromUserData(string webServiceUrl, string userData, out string response)
+        {
+            response = string.Empty;
+            string activationKey = System.String.Empty;
+            DeclarationRemover();
+
+            // Store the method value before using.
+            SetWebServiceUrl(webServiceUrl);
+
+            //Exceptions are caught in the client code
+            try
+            {
+                string encryptedUserData = wsUtils.EncryptString(userData, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = GetActivationKeyFromUserData(GetWindowsWebService(webServiceUrl), encryptedUserData);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+
+                    GetActivationKeyFromUserDataResponse resp = webServiceProxyFormAdapter.GetActivationKeyFromUserData(webService, QlmWebServiceUtils.soapExtension, encryptedUserData).Result;
+
+                    response = resp.response;
+                }
+            }
+            catch (System.Net.WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+
+            ILicenseInfo licenseInfo = new LicenseInfo();
+            string encryptedKey = string.Empty;
+
+            // This follows the same rule as the order ID lookup: an empty string is returned
+            // whenever the response does not parse.
+            if (ParseResponse(response, ref licenseInfo, ref encryptedKey))
+            {
+                activationKey = licenseInfo.ActivationKey;
+            }
+            return activationKey;
+        }
+
+        public string GetActivationKeyFromLegacyKey(string webServiceUrl, string legacyKey, out string response)
+        {
+            response = String.Empty;
+            string activationKey = String.Empty;
+            DeclarationRemover();
+
+            // Store the method value before using.
+            SetWebServiceUrl(webServiceUrl);
+
+            //Exceptions are caught in the client code
+            try
+            {
+                //encrypt the information and perform the SOAP call
+                string encryptedLegacyKey = wsUtils.EncryptString(legacyKey, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = GetActivationKeyFromLegacyKey(GetWindowsWebService(webServiceUrl), encryptedLegacyKey);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+
+                    GetActivationKeyFromLegacyKeyResponse resp = webServiceProxyFormAdapter.GetActivationKeyFromLegacyKey(webService, QlmWebServiceUtils.soapExtension, encryptedLegacyKey).Result;
+
+                    response = resp.response;
+                }
+            }
+            catch (System.Net.WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+
+            ILicenseInfo licenseInfo = new LicenseInfo();
+            string encryptedKey = string.Empty;
+            // This follows the same rule again: an empty key means either a server-side failure or
+            // a network failure, and response tells which.
+            if (ParseResponse(response, ref licenseInfo, ref encryptedKey))
+            {
+                activationKey = licenseInfo.ActivationKey;
+            }
+            return activationKey;
+        }
+
+        #endregion
+
+        public bool UsesAdminEncryption(string webServiceUrl, string methodName, out string response)
+        {
+            response = string.Empty;
+            DeclarationRemover();
+            // Store the method value before using.
+            SetWebServiceUrl(webServiceUrl);
+
+            try
+            {
+                string encryptedMethodName = wsUtils.EncryptString(methodName, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = UsesAdminEncryption(GetWindowsWebService(webServiceUrl), encryptedMethodName);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+
+                    UsesAdminEncryptionResponse resp = webServiceProxyApiAdapter.UsesAdminEncryption(webService, QlmWebServiceUtils.soapExtension, encryptedMethodName).Result;
+
+                    response = resp.results;
+                }
+            }
+            catch (System.Net.WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+            ILicenseInfo licenseInfo = new LicenseInfo();
+            string encryptedKey = string.Empty;
+            if (ParseResponse(response, ref licenseInfo, ref encryptedKey))
+            {
+                return ProductsEditorFormAdaptee.UsesAdminEncryption(licenseInfo);
+            }
+            // When the response cannot be parsed, including after a WebException, the answer
+            // defaults to true, so callers treat the method as using admin encryption unless the
+            // server clearly says otherwise.
+            return true;
+        }
+
+
+        public void DownloadECommerceProviders(string webServiceUrl, ref string dataSet, out string response)
+        {
+            response = string.Empty;
+
+            DeclarationRemover();
+
+            // Store the method value before using.
+            SetWebServiceUrl(webServiceUrl);
+
+            // This starts empty and is sent in the request. It is filled only by a successful call
+            // on either transport.
+            string providersXml = string.Empty;
+            //Exceptions are caught in the client code
+            try
+            {
+                // The provider request carries an encrypted method name built from a resource
+                // string. It is keyed with GetData, the same key used to decrypt the providers XML
+                // below.
+                string encryptedMethodName = wsUtils.EncryptString(Resources.ecommmProvidres, wsUtils.GetData(), encryptionEncoding);
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = DownloadECommerceProviders(GetWindowsWebService(webServiceUrl), encryptedMethodName, ref providersXml);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+
+                    var req = new DownloadECommerceProvidersRequest(QlmWebServiceUtils.soapExtension, encryptedMethodName, providersXml);
+
+                    var resp = webServiceProxyApiAdapter.DownloadECommerceProviders(webService, req).Result;
+                    response = resp.result;
+                    providersXml = resp.eProvidersXml;
+                }
+            }
+            catch (WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+
+            string errMsg = string.Empty;
+            // The providers XML is read even when the call failed. In that case providersXml is
+            // still empty and dataSet is handed to the reader as it came in, so callers must check
+            // response rather than dataSet to detect failure. Any error text from the reader goes
+            // into errMsg, which is never returned.
+            QlmStringUtils.ReadProvidersXml(wsUtils, providersXml, wsUtils.GetData(), encryptionEncoding, ref dataSet, ref errMsg);
+        }
+
+        public bool UploadAffiliates(string webServiceUrl, string affiliatesXml, DateTime lastAffiliateUpdate, out string output)
+        {
+            output = string.Empty;
+            DeclarationRemover();
+            SetWebServiceUrl(webServiceUrl);
+            string response = string.Empty;
+            try
+            {
+                var encryptedAffiliatesXml = wsUtils.EncryptString(affiliatesXml, wsUtils.GetData(), encryptionEncoding);
+
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = UploadAffiliates(GetWindowsWebService(webServiceUrl), encryptedAffiliatesXml, lastAffiliateUpdate);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    // lastAffiliateUpdate is sent without encryption alongside the encrypted XML
+                    // on both transports.
+                    var response1 = webServiceProxyApiAdapter.UploadAffiliates(webService, QlmWebServiceUtils.soapExtension, encryptedAffiliatesXml, lastAffiliateUpdate).Result;
+                    response = response1.result;
+                }
+            }
+            catch (System.Net.WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+
+            ILicenseInfo licenseInfo = new LicenseInfo();
+            // output receives the text that ParseResponse writes into its key argument. The return
+            // value is true only when the server response parses as a success.
+            if (ParseResponse(response, ref licenseInfo, ref output))
+            {
+                return true;
+            }
+            return false;
+        }
+
+
+        public bool UploadComputerProperties(string webServiceUrl, string propertiesXml, out string message)
+        {
+            message = string.Empty;
+            DeclarationRemover();
+            SetWebServiceUrl(webServiceUrl);
+            string response = string.Empty;
+
+            try
+            {
+                string encryptedPropertiesXml = wsUtils.EncryptString(propertiesXml, wsUtils.GetData(), encryptionEncoding);
+
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = UploadComputerProperties(GetWindowsWebService(webServiceUrl), encryptedPropertiesXml);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+
+                    try
+                    {
+                        response = webServiceProxyApiAdapter.UploadComputerProperties(webService, QlmWebServiceUtils.soapExtension, encryptedPropertiesXml).Result.result;
+                    }
+                    catch (AggregateException exAgg)
+                    {
+                        // An AggregateException with this HResult is turned into a server-side
+                        // error response so that ParseResponse below reports it like any other
+                        // failure; every other HResult is rethrown and leaves this method, because
+                        // only WebException is caught by the outer handler.
+                        if (exAgg.HResult == unchecked((int)0x80131500))
+                        {
+                            response = ResponseParser.GetServerSideErrorResponse(System.String.Empty, exAgg);
+                        }
+                        else
+                        {
+                            throw exAgg;
+                        }
+                    }
+                }
+            }
+            catch (System.Net.WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+
+            ILicenseInfo licenseInfo = new LicenseInfo();
+            // message is filled by ParseResponse, so after a caught WebException or a server-side
+            // error it carries the parsed error text.
+            if (ParseResponse(response, ref licenseInfo, ref message))
+            {
+                return true;
+            }
+            return false;
+        }
+
+        #region UploadOrganizations
+
+        public bool UploadOrganizations(string webServiceUrl, string orgXml, DateTime lastUpdate, out string output)
+        {
+            output = string.Empty;
+            DeclarationRemover();
+            SetWebServiceUrl(webServiceUrl);
+            string response = string.Empty;
+            try
+            {
+                var encryptedOrgsXml = wsUtils.EncryptString(orgXml, wsUtils.GetData(), encryptionEncoding);
+
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = UploadOrganizations(GetWindowsWebService(webServiceUrl), encryptedOrgsXml, lastUpdate);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    // lastUpdate travels unencrypted next to the encrypted organizations XML, the
+                    // same way as in UploadAffiliates.
+                    var response1 = webServiceProxyApiAdapter.UploadOrganizations(webService, QlmWebServiceUtils.soapExtension, encryptedOrgsXml, lastUpdate).Result;
+                    response = response1.result;
+                }
+            }
+            catch (System.Net.WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+
+            ILicenseInfo licenseInfo = new LicenseInfo();
+            // This works like UploadAffiliates: success is decided only by ParseResponse, and
+            // output holds whatever text it extracts.
+            if (ParseResponse(response, ref licenseInfo, ref output))
+            {
+                return true;
+            }
+            return false;
+        }
+
+        #endregion
+
+        #region UploadUserAccounts
+        public bool UploadUserAccounts(string webServiceUrl, string userAccountsXml, out string response)
+        {
+            response = string.Empty;
+
+            DeclarationRemover();
+
+            // Store the method value before using.
+            SetWebServiceUrl(webServiceUrl);
+
+            try
+            {
+                var encryptedUserAccountsXml = wsUtils.EncryptString(userAccountsXml, wsUtils.GetData(), encryptionEncoding);
+
+                if (UsesWindowsWebService(webServiceUrl))
+                {
+                    response = UploadUserAccounts(GetWindowsWebService(webServiceUrl), encryptedUserAccountsXml);
+                }
+                else
+                {
+                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    // This branch passes userAccountsXml as given, while the Windows service
+                    // branch above receives encryptedUserAccountsXml.
+                    var response1 = webServiceProxyApiAdapter.UploadUserAccounts(webService, QlmWebServiceUtils.soapExtension, userAccountsXml).Result;
+                    response = response1.result;
+                }
+            }
+            catch (System.Net.WebException webEx)
+            {
+                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+            }
+            // output exists only to satisfy the ref parameter of ParseResponse.
+            string output = string.Empty;
+            ILicenseInfo licenseInfo = new LicenseInfo();
+            // The parsed output is discarded here. Callers get only the bool and the raw response
+            // string.
+            if (ParseResponse(response, ref licenseInfo, ref output))
+            {
+                return true;
+            }
+
+            return false;
+        }
+        #endregion
+
+        #endregion
+    }
+}

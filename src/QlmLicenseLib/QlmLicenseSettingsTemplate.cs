@@ -1,0 +1,123 @@
+using System;
+
+namespace QlmLicenseLib
+{
+	/// <summary>
+	/// Names a stored license-settings template; LicenseInfo holds its settings as XML text.
+	/// </summary>
+	public class QlmLicenseSettingsTemplate
+	{
+		private int _id;
+
+		private string _name;
+
+		private string _category;
+
+		private string _licenseInfo;
+
+		public int TemplateID
+		{
+			get
+			{
+				return _id;
+			}
+			set
+			{
+				_id = value;
+				OnPropertiesChanged();
+			}
+		}
+
+		public string TemplateName
+		{
+			get
+			{
+				return _name;
+			}
+			set
+			{
+				_name = value;
+				OnPropertiesChanged();
+			}
+		}
+
+		public string TemplateCategory
+		{
+			get
+			{
+				return _category;
+			}
+			set
+			{
+				_category = value;
+				OnPropertiesChanged();
+			}
+		}
+
+		public string LicenseInfo
+		{
+			get
+			{
+				return _licenseInfo;
+			}
+			set
+			{
+				_licenseInfo = value;
+				CustomPropertyChanged();
+			}
+		}
+
+		public QlmLicenseSettingsTemplate()
+		{
+		}
+
+		public QlmLicenseSettingsTemplate(int id, string name, string category, string licenseInfoXml)
+		{
+			_id = id;
+			_name = name;
+			_category = category;
+			_licenseInfo = licenseInfoXml;
+		}
+
+		/// <summary>
+		/// Copy constructor; strings are shared references, which is safe because strings are
+		/// immutable.
+		/// </summary>
+		public QlmLicenseSettingsTemplate(QlmLicenseSettingsTemplate src)
+		{
+			_id = src.TemplateID;
+			_name = src.TemplateName;
+			_licenseInfo = src.LicenseInfo;
+			_category = src.TemplateCategory;
+		}
+
+		/// <summary>
+		/// An empty or null category gives just the name, e.g. "Trial"; otherwise it gives
+		/// "Standard / Trial".
+		/// </summary>
+		public override string ToString()
+		{
+			if (string.IsNullOrEmpty(_category))
+			{
+				return _name;
+			}
+			return $"{_category} / {_name}";
+		}
+
+		/// <summary>
+		/// Orders by display text with culture-sensitive string comparison; obj must not be null.
+		/// </summary>
+		public int CompareTo(IQlmProductProperty obj)
+		{
+			return ToString().CompareTo(obj.ToString());
+		}
+
+		private void CustomPropertyChanged()
+		{
+		}
+
+		private void OnPropertiesChanged()
+		{
+		}
+	}
+}

@@ -1,0 +1,152 @@
+using System;
+using System.ComponentModel;
+
+namespace QlmServerUtils
+{
+    public class QlmComputerProperty : INotifyPropertyChanged
+    {
+        private const string Module = "QlmComputerProperty";
+
+        /// <summary>
+        /// Both key fields hold the encrypted form; getters encrypt that stored value again on
+        /// read.
+        /// </summary>
+        private string activationKey;
+        private string computerID;
+        /// <summary>
+        /// -1 matches EPermissions.Undefined, so a default-constructed instance has no decision
+        /// yet.
+        /// </summary>
+        private int permissions = -1;
+        private bool deleted;
+        private QlmServerHelper.QlmContext qlmContext;
+
+        public event PropertyChangedEventHandler PropertyChanged;
+        private void NotifyPropertyChanged(string propertyName = "")
+        {
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
+            {
+                handler(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        #region Public properties
+        public string ActivationKey
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(activationKey))
+                    return string.Empty;
+                return ExtraUtils.Encrypt(activationKey);
+            }
+            set
+            {
+                // Compares the raw incoming value with the stored encrypted form, so setting the
+                // same plain value again can still count as a change and raise the event.
+                if (!ExtraUtils.Equals(activationKey, value))
+                {
+                    activationKey = ExtraUtils.Encrypt(value);
+                    NotifyPropertyChanged("ActivationKey");
+                }
+            }
+        }
+
+        public string ComputerID
+        {
+            get
+            {
+                if (string.IsNullOrEmpty(computerID))
+                    return string.Empty;
+                return ExtraUtils.Encrypt(computerID);
+            }
+            set
+            {
+                if (!ExtraUtils.Equals(computerID, value))
+                {
+                    computerID = ExtraUtils.Encrypt(value);
+                    NotifyPropertyChanged("ComputerID");
+                }
+            }
+        }
+
+        public int Permissions
+        {
+            get
+            {
+                return permissions;
+            }
+            set
+            {
+                if (permissions != value)
+                {
+                    permissions = value;
+                    NotifyPropertyChanged("Permissions");
+                }
+            }
+        }
+        public enum EPermissions
+        {
+            Denied = 0,
+            Allowed = 1,
+            Undefined = -1
+        }
+
+        /// <summary>
+        /// Write-only; with the parameterless constructor qlmContext is null when passed to
+        /// Helper.SetConnection.
+        /// </summary>
+        public string ConnectionString
+        {
+            set
+            {
+                Helper.SetConnection(qlmContext, value);
+            }
+        }
+
+        public bool Deleted
+        {
+            get
+            {
+                return deleted;
+            }
+            set
+            {
+                if (deleted != value)
+                {
+                    deleted = value;
+                    NotifyPropertyChanged("Deleted");
+                }
+            }
+        }
+        #endregion Public properties
+
+        public QlmComputerProperty()
+        {
+        }
+
+        public QlmComputerProperty(QlmServerHelper.QlmContext qlmContext)
+        {
+            this.qlmContext = qlmContext;
+        }
+
+        /// <summary>
+        /// Encrypts the inputs directly without raising PropertyChanged, unlike the setters.
+        /// </summary>
+        public QlmComputerProperty(QlmServerHelper.QlmContext qlmContext, string activationKey, string computerID, int permissions)
+        {
+            this.activationKey = ExtraUtils.Encrypt(activationKey);
+            this.qlmContext = qlmContext;
+            this.computerID = ExtraUtils.Encrypt(computerID);
+            this.permissions = permissions;
+        }
+
+        /// <summary>
+        /// Returns the encoded key as exposed by ActivationKey, never the raw value.
+        /// </summary>
+        public override string ToString()
+        {
+            return ActivationKey;
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using System.Windows.Forms;
+
+using QlmLicenseLib;
+
+namespace QlmUIUtils
+{
+    /// <summary>
+    /// One backup file listed for selection.
+    /// </summary>
+    public class BackupFile
+    {
+        bool selected;
+        public bool Selected
+        {
+            get { return selected; }
+            set { selected = value; }
+        }
+        string filename;
+        public string Filename
+        {
+            get { return filename; }
+            set { filename = value; }
+        }
+
+        public string BaseFilename
+        {
+            get
+            {
+                return QlmControls.FilenameParser.GetBaseName(filename);
+            }
+        }
+
+        /// <summary>
+        /// This returns the same value as BaseFilename: the table name is taken to be the base file
+        /// name.
+        /// </summary>
+        public string TableName
+        {
+            get
+            {
+                return QlmControls.FilenameParser.GetBaseName(filename);
+            }
+        }
+
+        long fileSize;
+        public long FileSize
+        {
+            get { return fileSize; }
+            set { fileSize = value; }
+        }
+    }
+}

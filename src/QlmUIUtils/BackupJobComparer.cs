@@ -1,0 +1,43 @@
+using System;
+using System.Collections.Generic;
+
+namespace QlmUIUtils
+{
+    /// <summary>
+    /// Delegate class for sorting BackupJobs.
+    /// </summary>
+    public class BackupJobComparer : IComparer<BackupJob>
+    {
+        /// <summary>
+        /// Compares the the Backupping Job logger's RunTime for sorting the grid
+        /// </summary>
+        /// <param name="x">BackupJob x</param>
+        /// <param name="y">BackupJob y</param>
+        /// <returns> an integer</returns>
+        public int Compare(BackupJob? x, BackupJob? y)
+        {
+            // A null job or a failing GetLastLogger call lands in the catch and compares as equal,
+            // so sorting never throws.
+            try
+            {
+                BackupLogger? bfX = x.GetLastLogger();
+                BackupLogger? bfY = y.GetLastLogger();
+                if (bfX != null && bfY != null)
+                {
+                    return DateTime.Compare(bfX.RunTime, bfY.RunTime);
+                }
+                // Jobs with no last logger sort before jobs that have one; when both lack one this
+                // still returns -1.
+                if (bfX == null)
+                {
+                    return -1;
+                }
+                return 1;
+            }
+            catch (Exception)
+            {
+                return 0;
+            }
+        }
+    }
+}

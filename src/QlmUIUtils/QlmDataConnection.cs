@@ -1,0 +1,1503 @@
+using System;
+using System.Data;
+using System.Linq;
+using QlmLicenseLib;
+using QlmServerUtils;
+using System.Threading;
+using System.ComponentModel;
+using System.IO;
+using DevExpress.XtraEditors;
+using QlmControls;
+using DevExpress.Utils;
+using DevExpress.XtraVerticalGrid;
+using QLM.Admin.DAL;
+using QlmAddins;
+using BasicExtensions;
+using BaseUI;
+
+
+namespace QlmUIUtils
+{
+    public class QlmDataConnection
+    {
+        private const string LogSource = nameof(QlmDataConnection);
+        public enum EWaitForProcess
+        {
+            WaitSync, WaitAsync, DoNotWait
+        }
+
+        public IsQueriesMgr queriesMgr;
+        public QlmUserGroupMgr affiliatesMgr;
+        public QlmOrganizationMgr orgMgr;
+        public QlmVendorsMgr vendorsMgr;
+        public QlmUserAccountsMgr userAccountsMgr;
+
+        private QlmServerUtils.WebServiceProfile currentWsp;
+        private bool connectionOk;
+        private QlmLicenseLib.QlmProxyData currentProxyData;
+        private DataSet customers;
+        private AbortableBackgroundWorker customersWorker;
+        private const int DefaultLoadCustomersTimeout = 60000;
+        private System.Threading.AutoResetEvent customersRetrievedEvent;
+        private bool customersRetrieved = true;
+        private int loadCustomersTimeout = DefaultLoadCustomersTimeout;
+        private QlmLicenseLib.DbInfo serverInfo = new QlmLicenseLib.DbInfo();
+        private DateTime lastCustomersUpdate = DateTime.MinValue;
+
+        /// <summary>
+        /// Connect to the server using given user credentials.
+        /// </summary>
+        /// <param name="wsp">Selected server profile</param>
+        public QlmDataConnection(WebServiceProfile wsp, QlmProxyData proxyData)
+        {
+            string errorMessage = string.Empty;
+            try
+            {
+                PelreBex.TelroNex.m_evtLog.WriteInformation("QlmDataConnection::QlmDataConnection", 115, LogSource);
+                // The worker is created first so the customer members work even if the rest of
+                // construction throws. Exceptions are logged, not rethrown, so the object can come
+                // back with queriesMgr unset.
+                InitializeCustomersWorker();
+                currentWsp = wsp;
+                currentProxyData = proxyData;
+                if(wsp != null)
+                {
+                    queriesMgr = SqlMgrFactory.getQueriesMgr(null, QlmDataSource.QlmDatabase.getQlmDatabase(wsp).sqlDateQuote,
+                        QlmDataSource.QlmDatabase.getQlmDatabase(wsp).sqlDateFieldFormat,
+                        QlmDataSource.QlmDatabase.getQlmDatabase(wsp).sqlDateTimeFormat,
+                        QlmDataSource.QlmDatabase.getQlmDatabase(wsp).sqlDateValueFormat,
+                        QlmDataSource.QlmDatabase.getQlmDatabase(wsp).dbEngine);
+                    // Non-forced. Both calls return false here, because ConnectionOk starts false
+                    // and nothing before this point sets it.
+                    InitializeAffiliates(false, ref errorMessage);
+                    InitializeOrganizations(false, ref errorMessage);
+                }
+                else
+                {
+                    // Without a profile, only the default queries manager is created.
+                    queriesMgr = SqlMgrFactory.getQueriesMgr(null);
+                }
+            }
+            catch (Exception ex)
+            {
+                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, LogSource, 110, LogSource);
+            }
+        }
+
+        private void InitializeCustomersWorker()
+        {
+            customersWorker = new AbortableBackgroundWorker();
+            customersWorker.RunWorkerCompleted += CustomersWorker_RunWorkerCompleted;
+            customersWorker.DoWork += CustomersWorker_DoWork;
+            return;
+        }
+
+        /// <summary>
+        /// Load common informtion related to currently connected server.
+        /// </summary>
+        /// <param name="wsp"></param>
+        public void InitServerInfo(WebServiceProfile wsp)
+        {
+            // Any failure, including a null wsp, is swallowed, and serverInfo keeps its previous
+            // value; at first that is a new DbInfo.
+            try
+            {
+                QlmLicenseLib.QlmLicense licenseObject = GetLicenseObject();
+                serverInfo = IsQueriesMgr.getDbInfo(licenseObject, wsp.serviceUrl);
+            }
+            catch
+            {
+            }
+        }
+
+        /// <summary>
+        /// Initialize Affiliates cache so that we can use GetCmdLineAffiliate() anytime without accessing the server.
+        /// This function can/should be called at start-up.
+        /// </summary>
+        /// <param name="force">whether or not a force download of central affiliates must be done</param>
+        /// <param name="response"></param>
+        /// <returns>True il all is well, otherwise False</returns>
+        public bool InitializeAffiliates(bool force, ref string response)
+        {
+            bool ok = false;
+            response = string.Empty;
+
+            // Returns false without touching the cache until ConnectionOk is true.
+            if (!ConnectionOk) {
+                PelreBex.TelroNex.m_evtLog.WriteInformation("Not initializing QlmUsersAffiliates because Connection is not Ok.", 140, LogSource);
+                return false;
+            }
+
+            // A non-forced call reuses a non-empty cache when isOutOfDate reports true for its
+            // LastUpdate against LastAffiliatesUpdate. An empty cache, a null manager or a null
+            // serverInfo always leads to a download.
+            if(!force)
+            {
+                if(serverInfo != null)
+                {
+                    // we should have affiliates management list because server info was found
+                    if(affiliatesMgr != null)
+                    {
+                        // check if we have a cache
+                        if(affiliatesMgr.GetAffiliates() != null)
+                        {
+                            if(affiliatesMgr.GetAffiliates().Count > 0)
+                            {
+                                // we have some affiliate so check if they are up to date
+                                if(QlmOrganizationMgr.isOutOfDate(affiliatesMgr.LastUpdate, serverInfo.LastAffiliatesUpdate))
+                                {
+                                    PelreBex.TelroNex.m_evtLog.WriteInformation("Not initializing QlmUsersAffiliates because there is nothing to update.", 120, LogSource);
+                                    return true;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            // UTC ticks give each call its own temporary file name in UserDir.
+            System.DateTime now = DateTime.UtcNow;
+            long ticks = now.Ticks;
+            string fileName = string.Concat(ticks.ToString(), StringTable.GetString2(350838), StringTable.GetString2(350817));
+
+            string downloadFileName = Path.Combine(PelreBex.TelroNex.UserDir, fileName);
+            try
+            {
+                affiliatesMgr = QlmUserGroupMgr.getAffiliatesMgr(null);
+                QlmLicenseLib.QlmLicense license = GetLicenseObject();
+                DateTime serverModified = DateTime.MinValue;
+                String affiliatesData = string.Empty;
+                UiDataMgr.getAffiliates(license, CurrentWebServiceProfile.serviceUrl, ref serverModified, ref affiliatesData, ref response);
+                // setup affiliates
+                affiliatesMgr.saveToFile(downloadFileName, affiliatesData);
+                ok = affiliatesMgr.initializeFromFile(downloadFileName);
+            }
+            catch (Exception ex)
+            {
+                response = response + PelreBex.Utils.FormatExceptionMessage(ex);
+                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(350791), 5, LogSource);
+            }
+            finally
+            {
+                // so that it will be deleted and not present a problem later
+                if (File.Exists(downloadFileName))
+                {
+                    try
+                    {
+                        File.Delete(downloadFileName);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            return ok;
+        }
+
+        /// <summary>
+        /// Initialize organizations cache so that we can use getOrganizations() anytime without accessing the server.
+        /// This function can/should be called at start-up.
+        /// </summary>
+        /// <param name="force">whether or not a force download of central organizations must be done</param>
+        /// <param name="response"></param>
+        /// <returns>True il all is well, otherwise False</returns>
+        public bool InitializeOrganizations(bool force, ref string response)
+        {
+            bool ok = false;
+            response = string.Empty;
+			
+            if (!ConnectionOk) {
+                PelreBex.TelroNex.m_evtLog.WriteInformation("Not initializing QlmUsersAffiliates because Connection is not Ok.", 140, LogSource);
+                return false;
+            }
+			
+            // Uses the same reuse rule as affiliates, checked against LastOrganizationsUpdate.
+            if(!force)
+            {
+                if(orgMgr != null)
+                {
+                    if(serverInfo != null)
+                    {
+                        // check if we have a cache
+                        if(orgMgr.getOrganizations() != null)
+                        {
+                            if(orgMgr.getOrganizations().Count > 0)
+                            {
+                                // we have some organizations so check if they are up to date
+                                if(QlmOrganizationMgr.isOutOfDate(orgMgr.LastUpdate, serverInfo.LastOrganizationsUpdate))
+                                {
+                                    PelreBex.TelroNex.m_evtLog.WriteInformation("Not initializing Affiliates because there is nothing to update.", 120, LogSource);
+                                    return true;
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+            System.DateTime now = DateTime.UtcNow;
+            long ticks = now.Ticks;
+            string fileName = string.Concat(ticks.ToString(), StringTable.GetString2(350338), StringTable.GetString2(350343));
+
+            string downloadFileName = Path.Combine(PelreBex.TelroNex.UserDir, fileName);
+            try
+            {
+                orgMgr = QlmOrganizationMgr.getOrganizationMgr(null);
+                QlmLicenseLib.QlmLicense license = GetLicenseObject();
+                DateTime serverModified = DateTime.MinValue;
+                String organizationsData = string.Empty;
+                UiDataMgr.getOrganizations(license, CurrentWebServiceProfile.serviceUrl, ref serverModified, ref organizationsData, ref response);
+                // setup organizations
+                ok = orgMgr.initializeFromXML(organizationsData);
+            }
+            catch (Exception ex)
+            {
+                response = response + PelreBex.Utils.FormatExceptionMessage(ex);
+                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(350267), 5, LogSource);
+            }
+            finally
+            {
+                // so that it will be deleted and not present a problem later
+                if (File.Exists(downloadFileName))
+                {
+                    try
+                    {
+                        File.Delete(downloadFileName);
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+            return ok;
+        }
+
+        /// <summary>
+        /// Initialize vendors cache so that they appear in the various GUI components
+        /// This function can/should be called at start-up.
+        /// </summary>
+        /// <param name="force">whether or not a force download of central vendors must be done</param>
+        /// <param name="response"></param>
+        /// <returns></returns>
+        public bool InitializeVendors(bool force, ref string response)
+        {
+            bool ok = false;
+            response = string.Empty;
+            try
+            {
+                if (!ConnectionOk)
+                {
+                    PelreBex.TelroNex.m_evtLog.WriteInformation("Not initializing Vendors because Connection is not Ok.", 145, LogSource);
+                    return false;
+                }
+				
+                if (!force)
+                {
+                    if (vendorsMgr != null)
+                    {
+                        // Vendors have no server timestamp check. Once the cache flag is set, only
+                        // a forced call downloads again.
+                        if (vendorsMgr.IsCacheInitialized)
+                        {
+                            PelreBex.TelroNex.m_evtLog.WriteInformation("Not initializing Vendors because there is nothing to update.", 125, LogSource);
+                            return true;
+                        }
+                    }
+                }
+                vendorsMgr = QlmVendorsMgr.getVendorsMgr(null);
+                QlmLicenseLib.QlmLicense license = GetLicenseObject();
+                ok = vendorsMgr.downloadVendors(license, CurrentWebServiceProfile.serviceUrl, ref response);
+                // Set whatever downloadVendors returned, so a failed download is not retried
+                // without force.
+                vendorsMgr.IsCacheInitialized = true;
+                return ok;
+            }
+            catch (Exception ex)
+            {
+                response = response + PelreBex.Utils.FormatExceptionMessage(ex);
+                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(355921), 5, LogSource);
+            }
+
+            return ok;
+        }
+
+        /// <summary>
+        /// Initialize user accounts cache so that we can use getAccountInfo() anytime without accessing the server.
+        /// This function can/should be called at start-up.
+        /// </summary>
+        /// <param name="force">whether or not a force download of user accounts must be done</param>
+        /// <param name="errorMessage"></param>
+        /// <returns>True il all is well, otherwise False</returns>
+        public bool InitializeUserAccounts(bool force, ref string errorMessage)
+        {
+            string affiliatesResponse;
+            string accountsResponse;
+            string response;
+            QlmLicenseLib.QlmLicense license;
+            ILicenseInfo lic;
+            string accountsData;
+            bool ok = true;
+            errorMessage = string.Empty;
+			
+            if (!ConnectionOk) {
+                PelreBex.TelroNex.m_evtLog.WriteInformation("Not initializing QlmUsersAccountInfo because Connection is not Ok.", 150, LogSource);
+                return false;
+            }
+			
+            // check if we must initialize user accounts management
+            if (!force)
+            {
+                // check if user account management has cache
+                if (userAccountsMgr != null)
+                {
+                    if (userAccountsMgr.isCacheSet())
+                    {
+                        PelreBex.TelroNex.m_evtLog.WriteInformation("Not initializing QlmUsersAccountInfo because there is nothing to update.", 130, LogSource);
+                        return true;
+                    }
+                }
+            }
+
+            affiliatesResponse = string.Empty;
+            accountsResponse = string.Empty;
+            response = string.Empty;
+            license = GetLicenseObject();
+            lic = new QlmLicenseLib.LicenseInfo();
+            // Affiliates are loaded first with the same force flag. A parse failure of their
+            // response only adds to errorMessage.
+            ok &= InitializeAffiliates(force, ref affiliatesResponse);
+            if (!license.ParseResults(affiliatesResponse, ref lic, ref response))
+            {
+                errorMessage = errorMessage + response;
+            }
+
+            try
+            {
+                userAccountsMgr = QlmUserAccountsMgr.getUserAccountsMgr(null, -1, 3);
+                // download most recent accounts list and initialize local management
+                accountsData = string.Empty;
+                UiDataMgr.getUserAccounts(license, CurrentWebServiceProfile.serviceUrl, ref accountsData, ref accountsResponse);
+                response = string.Empty;
+                // This branch replaces ok, so once the accounts call returns, the affiliates
+                // outcome no longer decides the return value.
+                if (!license.ParseResults(accountsResponse, ref lic, ref response))
+                {
+                    errorMessage = errorMessage + response;
+                    ok = false;
+                }
+                else
+                {
+                    ok = true;
+                }
+                // An empty accounts payload leaves the manager unloaded, but the cache is still
+                // marked set, so later non-forced calls skip the download.
+                if (!string.IsNullOrEmpty(accountsData))
+                {
+                    string initError = string.Empty;
+                    ok &= userAccountsMgr.initializeFromXML(accountsData, ref initError);
+                    errorMessage = errorMessage + initError;
+                }
+                userAccountsMgr.setCacheSet(true);
+                // userAccountId is taken from the account whose user name matches the profile
+                // credentials. It is left unchanged when no account matches.
+                if (CurrentWebServiceProfile.credentials != null)
+                {
+                    QlmServerUtils.QlmUserAccount account = userAccountsMgr.getAccountInfo(CurrentWebServiceProfile.credentials.UserName);
+                    if (account != null)
+                    {
+                        CurrentWebServiceProfile.userAccountId = account.Id;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                ok = false;
+                errorMessage = errorMessage + PelreBex.Utils.FormatExceptionMessage(ex);
+                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(431932), 65, LogSource);
+            }
+            return ok;
+        }
+
+        /// <summary>
+        /// Get information about the dashboard parts of user licenses key.
+        /// </summary>
+        /// <param name="activationKey"></param>
+        /// <param name="computerKey"></param>
+        /// <param name="computerID"></param>
+        /// <returns></returns>
+        public QlmLicenseLib.IDashboardLicenseInfo GetDashboardLicenseInfo(string activationKey, string computerKey, string computerID)
+        {
+            QlmLicenseLib.IDashboardLicenseInfo licInfo = null;
+            if (!ConnectionOk)
+            {
+                PelreBex.TelroNex.m_evtLog.WriteInformation("Skipping GetDashboardLicenseInfo because connection is not Ok.", 160, LogSource);
+                return null;
+            }
+
+
+            try
+            {
+
+                // Queries the default license web service URL, not the current profile's. Returns
+                // null when the call fails.
+                QLM.Internal.LicenseCheck licCheck = new QLM.Internal.LicenseCheck(false, false);
+                    licInfo =  licCheck.GetDashboardLicenseInfo(
+                       QlmServerUtils.QlmApp.LicenseCheck.DefaultWebServiceUrl,
+                        activationKey,
+                        computerKey,
+                        computerID);
+            }
+            catch (Exception licenseEx)
+            {
+                PelreBex.TelroNex.m_evtLog.WriteError(licenseEx.Message, 15, LogSource);
+            }
+            return licInfo;
+        }
+
+        /// <summary>
+        /// connection to the server could not be established (network access, system errors)
+        /// </summary>
+        public bool ConnectionOk
+        {
+            // The field starts false. Every Initialize method and GetDashboardLicenseInfo return
+            // early until it is set true.
+            get { return connectionOk; }
+            set { connectionOk = value; }
+        }
+		
+        public string CommunicationEncryptionKey
+        {
+            get
+            {
+                // Empty when there is no profile, and setting it then has no effect.
+                if (CurrentWebServiceProfile != null)
+                    return CurrentWebServiceProfile.communicationEncryptionKey;
+                return string.Empty;
+            }
+            set
+            {
+                if (CurrentWebServiceProfile != null)
+                    CurrentWebServiceProfile.communicationEncryptionKey = value;
+            }
+        }
+
+        public string AdminEncryptionKey
+        {
+            get
+            {
+                if (CurrentWebServiceProfile != null)
+                    return CurrentWebServiceProfile.adminEncryptionKey;
+                return string.Empty;
+            }
+            set
+            {
+                if (CurrentWebServiceProfile != null)
+                    CurrentWebServiceProfile.adminEncryptionKey = value;
+            }
+        }
+
+        public QlmServerUtils.WebServiceProfile CurrentWebServiceProfile
+        { 
+            get { return currentWsp; }
+            set
+            {
+
+                // Reloads only when a different instance is assigned. Assigning the same object
+                // after editing its fields reloads nothing.
+                bool isDifferent = !ReferenceEquals(currentWsp, value);
+                // Stored before the loads because each of them reads CurrentWebServiceProfile.
+                currentWsp = value;
+                if (isDifferent)
+                {
+                    string err = string.Empty;
+                    // Server info is loaded first, then everything is reloaded by force. Each call
+                    // resets err, so afterwards it holds only the user accounts messages.
+                    InitServerInfo(value);
+
+                    InitializeAffiliates(true, ref err);
+
+                    InitializeOrganizations(true, ref err);
+
+                    InitializeVendors(true, ref err);
+
+                    InitializeUserAccounts(true, ref err);
+
+                }
+            }
+        }
+        /// <summary>
+        /// Set proxy server settings from server Info.
+        /// </summary>
+        /// <param name="license">license object with appropriate security setting (privilege key)</param>
+        /// <param name="proxyData">proxy server information retrieved from registry settings</param>
+        /// <param name="wsc">user credentials</param>
+        public static void SetupProxyServer(QlmLicenseLib.QlmLicense license, QlmLicenseLib.QlmProxyData proxyData, QlmLicenseLib.WebServiceCredentials wsc)
+        {
+            // There are two independent proxy settings. The server with its login and password
+            // applies when enabled, and the URL with its port applies when UseProxyUrl is set.
+            // Either, both or neither can apply.
+            if (proxyData != null)
+            {
+                if (proxyData.IsEnabled)
+                {
+                    if (proxyData.ProxyServer != null && proxyData.ProxyServer.Length > 0)
+                    {
+                        license.ProxyServer = proxyData.ProxyServer;
+                        license.ProxyLogin = proxyData.ProxyLogin;
+                        // The password is stored encrypted and decrypted here before being handed
+                        // over.
+                        license.ProxyPassword = PelreBex.Utils.DecryptString(proxyData.ProxyPassword, PelreBex.TelroNex.ISGUIDE);
+                    }
+                }
+            }
+            if (proxyData != null && proxyData.UseProxyUrl)
+            {
+                if (!string.IsNullOrEmpty(proxyData.ProxyUrl))
+                {
+                    license.ProxyUrl = proxyData.ProxyUrl;
+                    Int32 proxyPort = -1;
+                    // A port that is not an integer leaves license.ProxyPort unchanged.
+                    if (int.TryParse(proxyData.ProxyPort, out proxyPort))
+                    {
+                        license.ProxyPort = proxyPort;
+                    }
+                }
+            }
+            // Credentials are applied even when proxyData is null.
+            license.setCredentials(wsc);
+        }
+
+
+        /// <summary>
+        /// Execute the 'getfieldlist' command and get result.
+        /// </summary>
+        /// <param name="wsp"></param>
+        /// <param name="table"></param>
+        /// <param name="errorMessage"></param>
+        /// <returns></returns>
+        public string GetFieldList(QlmServerUtils.WebServiceProfile wsp, String table, ref string errorMessage)
+        {
+            string mydataSet = string.Empty;
+            QlmLicenseLib.AdminLicenseClient license = new QlmLicenseLib.AdminLicenseClient();
+            // A null profile returns an empty string and leaves errorMessage as the caller passed
+            // it.
+            if (wsp == null)
+            {
+                return string.Empty;
+            }
+            try
+            {
+                // An empty service URL on wsp falls back to the current profile's URL. The admin
+                // key always comes from the current profile, and the credentials from wsp.
+                if (wsp.serviceUrl.Length != 0)
+                {
+                    license.setServiceUrl(wsp.serviceUrl);
+                }
+                else
+                {
+                    license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                }
+                license.setAdminEncryptionKey(CurrentWebServiceProfile.adminEncryptionKey);
+
+                SetupProxyServer(license, currentProxyData, wsp.credentials);
+                IsQueriesMgr.getFieldList(license, string.Empty, table, ref mydataSet, ref errorMessage);
+            }
+            catch (Exception ex)
+            {
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 15, LogSource);
+            }
+            return mydataSet;
+        } 
+        /// <summary>
+        /// Gets information about database fields
+        /// </summary>
+        /// <param name="wsp"></param>
+        /// <param name="errorMessage"></param>
+        /// <returns>xml string array for licenses fields</returns>
+        public string GetLicensesFieldList(QlmServerUtils.WebServiceProfile wsp, ref string errorMessage)
+        {
+            return GetFieldList(wsp, QlmDataSource.QlmDatabase.LICENSES_TABLE_NAME, ref errorMessage);
+        }
+        
+        /// <summary>
+        /// Gets information about database fields
+        /// </summary>
+        /// <param name="wsp"></param>
+        /// <param name="errorMessage"></param>
+        /// <returns>xml string array for customers fields</returns>
+        public string GetCustomersFieldList(QlmServerUtils.WebServiceProfile wsp, ref string errorMessage)
+        {
+            return GetFieldList(wsp, QlmDataSource.QlmDatabase.CUSTOMERS_TABLE_NAME, ref errorMessage);
+
+        }
+        /// <summary>
+        /// Gets the customer email information of a dataset
+        /// </summary>
+        /// <returns> The dataset.</returns>
+        public DataSet GetCustomerEmails()
+        {
+            DataSet ds = null;
+            try
+            {
+                ds = QlmControls.UiDataMgr.getCustomerEmails(GetLicenseObject(CurrentWebServiceProfile), string.Empty);
+                return ds;
+            }
+            catch(Exception ex)
+            {
+                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, 30, LogSource);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Retrieve information for customers from web service.
+        /// </summary>
+        /// <returns></returns>
+        public DataSet GetCustomersInfo()
+        {
+            String xmlResults = string.Empty;
+            DataSet custDS = null;
+            try
+            {
+                // Server info is reloaded first so the comparison uses the server's current
+                // customer timestamp. If that reload fails, the previous serverInfo is used.
+                InitServerInfo(currentWsp);
+
+                if(customers != null)
+                {
+                    // The cached set is returned only when isOutOfDate reports true for the local
+                    // fetch time against the server's timestamp. Any other outcome fetches again.
+                    if(QlmOrganizationMgr.isOutOfDate(lastCustomersUpdate, serverInfo.LastCustomersUpdate))
+                    {
+                        return customers;
+                    }
+                }
+
+                QlmLicenseLib.QlmLicense license = GetLicenseObject(CurrentWebServiceProfile);
+
+                xmlResults = string.Empty;
+                // The result is returned, not stored; callers assign it to customers.
+                // lastCustomersUpdate is set from local time.
+                custDS = UiDataMgr.getCustomers(license, string.Empty, string.Empty, string.Empty, string.Empty, ref xmlResults);
+
+                lastCustomersUpdate = DateTime.Now;
+                // Organizations are refreshed after every full customer download.
+                RefreshOrganizationsCache(license);
+
+                return custDS;
+            }
+            catch(Exception ex)
+            {
+                // Logged and then rethrown, so callers see every failure.
+                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, 30, LogSource);
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Reload the organizations cache when the server holds newer organizations.
+        /// </summary>
+        /// <param name="license"></param>
+        private void RefreshOrganizationsCache(QlmLicenseLib.QlmLicense license)
+        {
+            // Skips the download when isOutOfDate reports true for the cached organizations
+            // timestamp.
+            if(orgMgr != null)
+            {
+                // check if we have a cache
+                if(QlmOrganizationMgr.isOutOfDate(orgMgr.LastUpdate, serverInfo.LastOrganizationsUpdate))
+                {
+                    return;
+                }
+            }
+            if(license == null)
+            {
+                license = GetLicenseObject(CurrentWebServiceProfile);
+            }
+            System.DateTime serverModified = DateTime.MinValue;
+            string organizationsData = string.Empty;
+            string response = string.Empty;
+            UiDataMgr.getOrganizations(license, string.Empty, ref serverModified, ref organizationsData, ref response);
+            QlmLicenseLib.ILicenseInfo lic = new QlmLicenseLib.LicenseInfo();
+            string errorMessage = string.Empty;
+            // The list is cleared and reloaded only when the response parses as success, so a
+            // failed call keeps the existing list.
+            if (license.ParseResults(response, ref lic, ref errorMessage))
+            {
+                orgMgr.getOrganizations().Clear();
+                orgMgr.initializeFromXML(organizationsData);
+            }
+        }
+
+        /// <summary>
+        /// Sends the email templates to the server
+        /// </summary>
+        /// <param name="emailTemplatesFolder">path to the folder that contains the email templates</param>
+        /// <returns>True if the email templates were sent</returns>
+        public bool UploadEmailTemplates(string emailTemplatesFolder)
+        {
+            string response = null;
+            bool result = false;
+            try
+            {
+                QlmLicenseLib.AdminLicenseClient license = new QlmLicenseLib.AdminLicenseClient();
+                license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                license.setAdminEncryptionKey(CurrentWebServiceProfile.adminEncryptionKey);
+                
+                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.credentials);
+
+                // The templates file is written into the folder first, then read back as bytes for
+                // the upload.
+                string emailTemplates = Path.Combine(emailTemplatesFolder, FileNameDefs.EMAIL_TEMPLATES_FILE);
+                QlmEmailTemplatesMgr.getEmailTemplatesMgr(null, CurrentWebServiceProfile.communicationEncryptionKey, string.Empty).saveEmailTemplateFile(emailTemplates, emailTemplatesFolder);
+                using (StreamReader reader = File.OpenText(emailTemplates))
+                {
+                    byte[] bytes = File.ReadAllBytes(emailTemplates);
+                    // A failed upload surfaces as an exception carrying the server response. It is
+                    // logged and rethrown, so the method either returns true or throws.
+                    if (!IsQueriesMgr.uploadEmailTemplates(license, string.Empty, bytes, ref response))
+                    {
+                        throw new Exception(response);
+                    }
+                    result = true;
+                }
+            }
+            catch(Exception ex)
+            {
+                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, 80, LogSource);
+                throw;
+            }
+            return result;
+        }
+
+        public bool DownloadEmailTemplates(string emailTemplatesFolder)
+        {
+            bool result = false;
+            string response = null;
+            try
+            {
+                QlmLicenseLib.AdminLicenseClient license = new QlmLicenseLib.AdminLicenseClient();
+                license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                license.setAdminEncryptionKey(CurrentWebServiceProfile.adminEncryptionKey);
+                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.credentials);
+                byte[] bytes = null;
+                // A failed download throws with the server response, and is logged and rethrown
+                // below.
+                if (!IsQueriesMgr.downloadEmailTemplates(license, string.Empty, ref bytes, ref response))
+                {
+                    throw new Exception(response);
+                }
+                // An existing local file asks createEmailTemplateFile to back it up.
+                bool doBackup = false;
+                if (File.Exists(Path.Combine(emailTemplatesFolder, FileNameDefs.EMAIL_TEMPLATES_FILE)))
+                {
+                    doBackup = true;
+                }
+                QlmEmailTemplatesMgr.getEmailTemplatesMgr(null, CurrentWebServiceProfile.communicationEncryptionKey, string.Empty).createEmailTemplateFile(bytes, emailTemplatesFolder, doBackup);
+            }
+            catch (Exception ex)
+            {
+                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, 85, LogSource);
+                throw;
+            }
+            return result;
+        }
+        /// <summary>
+        /// Check if database needs upgrade in server at specified web service
+        /// </summary>
+        /// <param name="wsp">address of web service url and credentials</param>
+        /// <param name="errorMessage">whether or not information is available such as web server not accessible</param>
+        /// <returns></returns>
+        public bool DatabaseNeedsUpgrade(QlmServerUtils.WebServiceProfile wsp, ref string errorMessage)
+        {
+            
+            bool result = false;
+            string strServerDatabaseVersion;
+            string dataSet = null;
+            string serverName = null;
+            string serverState = null;
+            string stateFile = null;
+            string strServerVersion;
+            System.DateTime productsModified;
+            System.DateTime vendorsModified;
+            errorMessage = string.Empty;
+            QlmLicenseLib.QlmLicense license = GetLicenseObject(wsp);
+            try
+            {
+                strServerDatabaseVersion = string.Empty;
+                productsModified = DateTime.MinValue;
+                vendorsModified = DateTime.MinValue;
+                strServerVersion = string.Empty;
+                try
+                {
+                    IsQueriesMgr.getServerInfo2(license, wsp.serviceUrl, ref strServerDatabaseVersion, ref dataSet, ref productsModified, ref vendorsModified, ref serverName, ref serverState, ref strServerVersion, ref stateFile);
+                }
+                catch
+                {
+                    // fallback on old method.
+                    IsQueriesMgr.getServerInfo(license, string.Empty, ref strServerDatabaseVersion, ref dataSet, ref productsModified, ref vendorsModified);
+                    // The old method reports no separate server version, so the database version
+                    // is copied in. The comparison below then finds the two equal and reports no
+                    // upgrade.
+                    strServerVersion = strServerDatabaseVersion;
+                }
+                // An empty server version is treated as needing an upgrade and is logged as a
+                // no-server error.
+                if (strServerVersion.Length == 0)
+                {
+                    result = true;
+                    PelreBex.TelroNex.m_evtLog.WriteError(StringManager.Resources.NoServerErrorMessage, 70, LogSource);
+                }
+                else if (!PelreBex.Utils.isStringEmpty(strServerDatabaseVersion))
+                {
+                    // An upgrade is needed only when the server version is strictly newer than the
+                    // database version. For example, 6.1 against 6.0 gives true, and equal
+                    // versions give false. An empty database version leaves result false.
+                    Version serverVersion = PelreBex.Utils.getVersion(strServerVersion);
+                    Version m_ServerDatabaseVersion = PelreBex.Utils.getVersion(strServerDatabaseVersion);
+                    result = serverVersion > m_ServerDatabaseVersion ? true : false;
+                    if (result)
+                    {
+                        string errMsg = string.Format(StringManager.Resources.DatabaseNeedsUpgrade, m_ServerDatabaseVersion, serverVersion);
+                        PelreBex.TelroNex.m_evtLog.WriteWarning(errMsg, 75, LogSource);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                // On failure result stays false and errorMessage carries the details.
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 35, LogSource);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Determines products synchronization state.
+        /// </summary>
+        /// <param name="wsp">The WSP.</param>
+        /// <param name="lastLocalUpdate">The last local update.</param>
+        /// <param name="serverVersion"></param>
+        /// <returns>
+        /// Products synchronization state.
+        /// </returns>
+        public QlmServerUtils.ProductsSynchronization GetProductsState(QlmServerUtils.WebServiceProfile wsp, System.DateTime lastLocalUpdate, out Version serverVersion)
+        {
+            // Defaults to NeedsUpload, which is also what a failed server call returns.
+            QlmServerUtils.ProductsSynchronization result = QlmServerUtils.ProductsSynchronization.NeedsUpload;
+            serverVersion = new Version(0, 0);
+            QlmLicenseLib.QlmLicense license = GetLicenseObject(wsp);
+            try
+            {
+                string dbVersion = string.Empty;
+                string dataSet = null;
+
+                System.DateTime productsModified = DateTime.MinValue;
+                System.DateTime vendorsModified = DateTime.MinValue;
+                string strServerVersion = string.Empty;
+                string serverName = null;
+                string serverState = null;
+                string stateFile = null;
+
+                // getServerInfo2 is tried first. If it throws, the older getServerInfo is used
+                // instead; it leaves strServerVersion empty, so serverVersion stays 0.0.
+                try
+                {
+                    IsQueriesMgr.getServerInfo2(license, wsp.serviceUrl, ref dbVersion, ref dataSet, ref productsModified, ref vendorsModified, ref serverName, ref serverState, ref strServerVersion, ref stateFile);
+                }
+                catch
+                {
+                    // fallback on old method.
+                    IsQueriesMgr.getServerInfo(license, string.Empty, ref dbVersion, ref dataSet, ref productsModified, ref vendorsModified);
+                }
+                // A version string that getVersion cannot parse is ignored, and serverVersion
+                // stays 0.0.
+                if (!string.IsNullOrEmpty(strServerVersion))
+                {
+                    try
+                    {  // the below may fail if the version is not yet in that format
+                        serverVersion = PelreBex.Utils.getVersion(strServerVersion);
+                    }
+                    catch
+                    {
+                    }
+                }
+                // DateTime.MinValue, the initial value kept when the server supplies no product
+                // timestamp, means NeedsUpload.
+                if (productsModified == DateTime.MinValue)
+                {
+                    result = QlmServerUtils.ProductsSynchronization.NeedsUpload;
+                }
+                else
+                {
+                    // One minute of tolerance either way counts as in sync. Local 10:00:30 against
+                    // server 10:00:00 gives 0.5 minutes, which is Synchronized. Local 09:58 gives
+                    // -2, which is NeedsDownload, and local 10:02 gives +2, which is NeedsUpload.
+                    // Exactly one minute either way is still Synchronized.
+                    TimeSpan ts = lastLocalUpdate - productsModified;
+                    if (ts.TotalMinutes < -1)
+                    {
+                        result = QlmServerUtils.ProductsSynchronization.NeedsDownload;
+                    }
+                    else if (ts.TotalMinutes > 1)
+                    {
+                        result = QlmServerUtils.ProductsSynchronization.NeedsUpload;
+                    }
+                    else
+                    {
+                        result = QlmServerUtils.ProductsSynchronization.Synchronized;
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                string errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 40, LogSource);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Repair Activation Ids or activation products links for WebServiceProfile.
+        /// </summary>
+        /// <param name="serviceUrl">The web service url, the current one when empty.</param>
+        /// <param name="errorMessage">The error message.</param>
+        /// <returns></returns>
+        public bool RepairActivationIconsistencies(string serviceUrl, ref string errorMessage)
+        {
+            bool updated = false;
+            errorMessage = string.Empty;
+            QlmLicenseLib.AdminLicenseClient license = new QlmLicenseLib.AdminLicenseClient();
+            try
+            {
+                if (serviceUrl != null && serviceUrl.Length > 0)
+                {
+                    license.setServiceUrl(serviceUrl);
+                }
+                else
+                {
+                    license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                }
+                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.credentials);
+                string dataSetLRids = string.Empty;
+                string queryresult = string.Empty;
+                IsQueriesMgr.executeQuery(license, serviceUrl, QlmDataSource.QlmDatabase.LICENSES_TABLE_NAME, string.Empty, ref dataSetLRids, ref queryresult);
+            }
+            catch (Exception ex)
+            {
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 45, LogSource);
+            }
+            return updated;
+        }
+
+        /// <summary>
+        /// Execute the 'upgradedb' command.
+        /// </summary>
+        /// <param name="serviceUrl"></param>
+        /// <param name="repairOptions"></param>
+        /// <param name="errorMessage"></param>
+        /// <returns></returns>
+        public string UpgradeDatabase(string serviceUrl, QlmLicenseLib.ERepairOptions repairOptions, ref string errorMessage)
+        {
+            string returnedDataSetString = string.Empty;
+            errorMessage = string.Empty;
+            QlmLicenseLib.AdminLicenseClient license = new QlmLicenseLib.AdminLicenseClient();
+            try
+            {
+                if (serviceUrl != null && serviceUrl.Length > 0)
+                {
+                    license.setServiceUrl(serviceUrl);
+                }
+                else
+                {
+                    license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                }
+                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.credentials);
+                // The command's return value becomes errorMessage, and the data set string is the
+                // method result.
+                errorMessage = IsQueriesMgr.upgradeDB(license, string.Empty, PelreBex.TelroNex.SOFTWARE_VERSION, repairOptions, ref returnedDataSetString);
+
+            }
+            catch (Exception ex)
+            {
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 45, LogSource);
+            }
+            return returnedDataSetString;
+        }
+        /// <summary>
+        /// Download the products by running the 'upgradedb' command without repairs.
+        /// </summary>
+        /// <param name="serviceUrl"></param>
+        /// <param name="errorMessage"></param>
+        /// <returns></returns>
+        public string DownloadProducts(string serviceUrl, ref string errorMessage)
+        {
+            string returnedDataSetString = string.Empty;
+            errorMessage = string.Empty;
+            QlmLicenseLib.AdminLicenseClient license = new QlmLicenseLib.AdminLicenseClient();
+            try
+            {
+                if (serviceUrl != null && serviceUrl.Length > 0)
+                {
+                    license.setServiceUrl(serviceUrl);
+                }
+                else
+                {
+                    license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                }
+                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.credentials);
+                // Runs the same command with NoRepair, so only the data set string is used.
+                IsQueriesMgr.upgradeDB(license, string.Empty, PelreBex.TelroNex.SOFTWARE_VERSION, QlmLicenseLib.ERepairOptions.NoRepair, ref returnedDataSetString);
+            }
+            catch (Exception ex)
+            {
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 50, LogSource);
+            }
+            return returnedDataSetString;
+        }
+
+        /// <summary>
+        /// Gets the return value from a 'getauxinfoa' command.
+        /// </summary>
+        /// <param name="license">The license.</param>
+        /// <param name="table">The table.</param>
+        /// <param name="query">The query.</param>
+        /// <param name="key">The key.</param>
+        /// <returns></returns>
+        private long GetLastKeyValue(QlmLicenseLib.QlmLicense license, string table, string query, string key)
+        {
+            // Asks for a single row. result starts at -1, which is both the value placed in the
+            // filter and the return when the call fails, does not parse or finds no rows.
+            string errorMessage = null;
+            QlmLicenseLib.ILicenseInfo lic;
+            string response;
+            long result = -1;
+            string filter = string.Empty;
+            try
+            {
+                if (string.IsNullOrEmpty(query))
+                {
+                    filter = string.Format(ConstDefinitions.PAR_EXTRAFILTER, key, result);
+                }
+                else
+                {
+                    filter = query + string.Format(ConstDefinitions.PAR_EXTRAFILTER, key, result);
+                }
+                string returnedDataSetString = string.Empty;
+                IsQueriesMgr.getAuxInfoA(license, string.Empty, table, filter, 1, ref returnedDataSetString, ref errorMessage);
+                lic = new QlmLicenseLib.LicenseInfo();
+                response = string.Empty;
+                PelreBex.TelroNex.m_evtLog.WriteInformation("License check failed:" + errorMessage, 65, LogSource);
+                if (license.ParseResults(errorMessage, ref lic, ref response))
+                {
+                    System.Data.DataSet myDS = PelreBex.Utils.base64StrToDs(returnedDataSetString);
+                    if (myDS != null)
+                    {
+                        if (myDS.Tables.Count > 0)
+                        {
+                            DataTable dt = myDS.Tables[0];
+                            if (dt != null)
+                            {
+                                if (dt.Rows.Count > 0)
+                                {
+                                    // Read from the key column of the first row.
+                                    result = Convert.ToInt64(myDS.Tables[0].Rows[0][key]);
+                                }
+                            }
+                        }
+                    }
+
+                }
+            }
+            catch (Exception ex)
+            {
+                string newMessage = string.Format(StringTable.GetString2(442496), filter, PelreBex.Utils.FormatExceptionMessage(ex));
+                PelreBex.TelroNex.m_evtLog.WriteError(newMessage, 70, LogSource);
+            }
+            return result;
+        }
+        /// <summary>
+        /// Execute 'getauxinfoa' query in batches.
+        /// </summary>
+        /// <param name="license"></param>
+        /// <param name="table"></param>
+        /// <param name="query"></param>
+        /// <param name="dataSet"></param>
+        /// <param name="response"></param>
+        /// <returns></returns>
+        private bool GetDataSetInBatches(QlmLicenseLib.QlmLicense license, string table, string query, out string dataSet, out string response)
+        {
+            // Pages through the table by key: each request asks for up to 10000 rows, and the
+            // extraKey value of the last row returned becomes the start point of the next request.
+            // MiscData2 is the key for the licenses table and MiscData1 for every other table.
+            // Returns true if at least one batch parsed as success, even when a later batch
+            // failed.
+            System.Data.DataSet getauxInfoDs = null;
+            string extraKey = string.Empty;
+            QlmLicenseLib.ILicenseInfo lic;
+            string parseMessage;
+            bool ok = false;
+            response = string.Empty;
+            dataSet = string.Empty;
+            long extraValue = 0;
+            if (PelreBex.Utils.compareStrings(table, QlmDataSource.QlmDatabase.LICENSES_TABLE_NAME))
+            {
+                extraKey = CustomerDisplayInfo.MiscData2;
+            }
+            else
+            {
+                extraKey = CustomerDisplayInfo.MiscData1;
+            }
+            // Fetched once before paging starts, and the same value goes into every batch filter.
+            // It is -1 when the lookup failed or found no row.
+            long getAuxExtraCnt = GetLastKeyValue(license, table, query, extraKey);
+            string filter = string.Empty;
+
+            try
+            {
+                //fetch 10k rows at a time and loop until we reach the end
+                do
+                {
+                    filter = query;
+                    if (!string.IsNullOrEmpty(filter))
+                    {
+                        filter = filter + ConstDefinitions.PAR_GETSTARTINDEX;
+                    }
+                    // The first pass uses the plain filter, and later passes use the continue
+                    // filter with the previous batch's last key. extraValue is reset to 0 right
+                    // after use. A batch that fails to parse, or returns no table or no rows,
+                    // therefore leaves it at 0 and ends the loop.
+                    if (extraValue == 0)
+                    {
+                        filter = filter + string.Format(ConstDefinitions.PAR_EXTRAFILTER, extraKey, getAuxExtraCnt);
+                    }
+                    else
+                    {
+                        filter = filter + string.Format(ConstDefinitions.PAR_EXTRAFILTERCONTINUE, extraKey, extraValue, getAuxExtraCnt);
+                        extraValue = 0;
+                    }
+                    // dataSet is overwritten by each batch. The merged result is written back to
+                    // it only after the loop.
+                    IsQueriesMgr.getAuxInfoA(license, string.Empty, table, filter, 10000, ref dataSet, ref response);
+                    lic = new QlmLicenseLib.LicenseInfo();
+                    PelreBex.TelroNex.m_evtLog.WriteInformation("License check failed:" + response, 75, LogSource);
+                    parseMessage = string.Empty;
+                    if (license.ParseResults(response, ref lic, ref parseMessage))
+                    {
+                        ok = true;
+                        System.Data.DataSet myDS = PelreBex.Utils.base64StrToDs(dataSet);
+                        if (myDS != null)
+                        {
+                            if (myDS.Tables.Count > 0)
+                            {
+                                DataTable dt = myDS.Tables[0];
+                                if (dt != null)
+                                {
+                                    if (dt.Rows.Count > 0)
+                                    {
+                                        int stcnt = myDS.Tables[0].Rows.Count;
+                                        // The key column must hold Int32 values, because unboxing
+                                        // any other type throws. That exception is caught below
+                                        // and leaves ok and dataSet as they were at that point. A
+                                        // last key of 0 or less also ends the loop.
+                                        extraValue = (int)myDS.Tables[0].Rows[stcnt - 1][extraKey];
+                                        // consolidate all the results and return a dataset that has all the info we need
+                                        if (getauxInfoDs == null)
+                                        {
+                                            getauxInfoDs = myDS;
+                                        }
+                                        else
+                                        {
+                                            // consolidate myDS into getauxInfoDs
+                                            ConvertUtils.ConsolidateDataSets(getauxInfoDs, myDS);
+                                        }
+                                    }
+                                }
+                            }                            
+                        }
+                        PelreBex.TelroNex.m_evtLog.WriteInformation("Fetched 10000 rows.", 80, LogSource);
+                    }
+                } while (extraValue > 0);
+                // When no batch returned rows, dataSet keeps whatever the last call put there.
+                if (getauxInfoDs != null) 
+                {
+                    dataSet = PelreBex.Utils.dsToBase64Str(getauxInfoDs);
+                }
+            }
+            catch (Exception ex)
+            {
+                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(396424), 85, LogSource);
+            }
+            return ok;
+        }
+
+        /// <summary>
+        /// Execute a query and get result.
+        /// </summary>
+        /// <param name="query"></param>
+        /// <param name="result"></param>
+        /// <returns></returns>
+        public bool ExecuteQuery(string table, string query, bool searchHistoricalData, bool searchActivationLog, bool getDataSetInBatches, out string dataSet, out string result)
+        {
+            bool ok = false;
+            dataSet = string.Empty;
+            result = string.Empty;
+            // An empty table name, activated products or licenses are all redirected. They go to
+            // the activation data table when searching historical data, otherwise to activated
+            // products. Other table names pass through unchanged.
+            bool useDefaultTable = string.IsNullOrEmpty(table) ||
+                string.Compare(table, QlmDataSource.QlmDatabase.ACTIVATEDPRODUCTS_TABLE_NAME, true) == 0 ||
+                string.Compare(table, QlmDataSource.QlmDatabase.LICENSES_TABLE_NAME, true) == 0;
+            if (useDefaultTable)
+            {
+                if (searchHistoricalData)
+                {
+                    table = QlmDataSource.QlmDatabase.ACTIVATIONDATA_TABLE_NAME;
+                }
+                else if (searchActivationLog)
+                {
+                    table = QlmDataSource.QlmDatabase.ACTIVATEDPRODUCTS_TABLE_NAME;
+                }
+                else
+                {
+                    table = QlmDataSource.QlmDatabase.ACTIVATEDPRODUCTS_TABLE_NAME;
+                }
+            }
+
+            try
+            {
+                QlmLicenseLib.QlmLicense lic = QlmLicenseFactory.getLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
+                lic.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                lic.setAdminEncryptionKey(AdminEncryptionKey);
+                // Proxy settings come from the static QlmProxyData.proxyData, not from the data
+                // given to the constructor.
+                SetupProxyServer(lic, QlmLicenseLib.QlmProxyData.proxyData, CurrentWebServiceProfile.credentials);
+                PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(395691), query, table), 55, LogSource);
+                if (getDataSetInBatches)
+                {
+                    GetDataSetInBatches(lic, table, query, out dataSet, out result);
+                }
+                else
+                {
+                    IsQueriesMgr.executeQuery(lic, string.Empty, table, query, ref dataSet, ref result);
+                }
+                // ok only means that no exception escaped. The return value of GetDataSetInBatches
+                // is not used, and the outcome of the query is in result.
+                ok = true;
+            }
+            catch (Exception ex)
+            {
+                result = string.Format(StringManager.Resources.WebServiceCallFailedCmdMessage, query, PelreBex.Utils.FormatExceptionMessage(ex), result, dataSet);
+                PelreBex.TelroNex.m_evtLog.WriteError(result, 60, LogSource);
+            }
+            return ok;
+        } 
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <returns></returns>
+        public QlmLicenseLib.QlmLicense GetLicenseObject()
+        {
+            return GetLicenseObject(CurrentWebServiceProfile);
+        }
+        /// <summary>
+        /// 
+        /// </summary>
+        /// <param name="wsp">web service profile for service</param>
+        /// <returns></returns>
+        public QlmLicenseLib.QlmLicense GetLicenseObject(QlmServerUtils.WebServiceProfile wsp)
+        {
+            // wsp must not be null. Proxy settings come from the static QlmProxyData.proxyData.
+            QlmLicenseLib.QlmLicense license = QlmLicenseFactory.getLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
+            license.setProfileName(wsp.profileName);
+            license.setCommunicationEncryptionKey(wsp.communicationEncryptionKey);
+            license.setAdminEncryptionKey(wsp.adminEncryptionKey);
+            license.setServiceUrl(wsp.serviceUrl);
+            SetupProxyServer(license, QlmLicenseLib.QlmProxyData.proxyData, wsp.credentials);
+            return license;
+        }
+        public DataSet DsCustomers
+        {
+            get { return customers; }
+            set { customers = value; }
+        }
+        
+        
+        public DataSet RetrieveCustomers()
+        {
+            try
+            {
+                // wait while customers information is being retrieved
+                int loadCustomersTimeout = this.loadCustomersTimeout;
+                int totalWait = 0;
+                int oneTickMs = 500;
+                while(IsRetrievingCustomers && totalWait < loadCustomersTimeout)
+                {
+                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(oneTickMs);
+                    totalWait += oneTickMs;
+                }
+            }
+            catch
+            {}
+            return customers;
+        }
+        public bool IsRetrievingCustomers
+        {
+            get { return customersWorker.IsBusy; }
+        }
+
+        public int LoadCustomersTimeout
+        {
+            get { return loadCustomersTimeout; }
+            set { loadCustomersTimeout = value; }
+        }
+
+        /// <summary>
+        /// Server Info such as the database size, maximum number of users, etc.
+        /// </summary>
+        public QlmLicenseLib.DbInfo ServerInfo
+        {
+            get { return serverInfo; }
+            set { serverInfo = value; }
+        }
+
+
+        /// <summary>
+        /// Wait for the customers retrieval to finish.
+        /// </summary>
+        /// <param name="maxWait"></param>
+        /// <returns>True if the retrieval finished in time otherwise False</returns>
+        private bool WaitForCustomersRetrieval(int maxWait)
+        {
+            // Gives up only once totalWait exceeds maxWait. With 60000 ms and 500 ms ticks, that
+            // is 121 sleeps, about 60.5 s, before it returns false. Returns true at once if no
+            // retrieval is in progress.
+            int totalWait = 0;
+            int oneTickMs = 500;
+            while (!customersRetrieved)
+            {
+                Thread.Sleep(oneTickMs);
+                totalWait += oneTickMs;
+                if (totalWait > maxWait)
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// Retrieve updated customers from server.
+        /// </summary>
+        /// <param name="wait">Whether to wait for the return of the server</param>
+        public void RefreshCustomerCache(QlmDataConnection.EWaitForProcess wait)
+        {
+
+            // This event is non-null only while a WaitAsync call is blocked on it, so it also
+            // serves as an "already waiting" flag. The cached set is only cleared, and the running
+            // retrieval is left to finish.
+            if (customersRetrievedEvent != null)
+            {
+                // we already are waiting so we don't need to start another process for this.
+                customers = null;
+                return;
+            }
+            // Waits on the customersRetrieved flag that DoWork clears and sets. This blocks the
+            // calling thread without pumping messages. If the earlier run finishes within 60 s,
+            // its result is kept and no new run starts.
+            if (customersWorker.IsBusy)
+            {
+                if (!WaitForCustomersRetrieval(60000))
+                {
+                    // the previous retrieval did not finish in time so start over with a new worker
+                    customersWorker.Abort();
+                    customersWorker.Dispose();
+                    InitializeCustomersWorker();
+                }
+                else
+                {
+                    return;
+                }
+            }
+            
+            // Cleared before any mode starts, so readers see null rather than old data until the
+            // new set arrives. They keep seeing null if retrieval fails.
+            customers = null;
+            // WaitSync runs the query on the calling thread, and exceptions from GetCustomersInfo
+            // reach the caller.
+            if(wait == QlmDataConnection.EWaitForProcess.WaitSync)
+            {
+                customers = GetCustomersInfo();
+                return;
+            }
+
+            // The event must exist before the worker starts; otherwise DoWork's finally block
+            // could run first and find nothing to signal. The timeout is raised to five minutes
+            // here, and RunWorkerCompleted later resets it to DefaultLoadCustomersTimeout.
+            if (wait == QlmDataConnection.EWaitForProcess.WaitAsync)
+            {
+                loadCustomersTimeout = 300000;  // five minutes
+                customersRetrievedEvent = new System.Threading.AutoResetEvent(false);
+            }
+            customersWorker.RunWorkerAsync();       // start retrieving customers from database
+
+            if (wait == QlmDataConnection.EWaitForProcess.WaitAsync)
+            {
+                loadCustomersTimeout = 300000;  // five minutes
+                // Returns after five minutes even if the worker is still running. Clearing the
+                // event afterwards lets the next call start a new retrieval. DoNotWait returns as
+                // soon as the worker has started.
+                customersRetrievedEvent.WaitOne(loadCustomersTimeout);
+                customersRetrievedEvent = null;
+            }
+        }
+        /// <summary>
+        /// Start retrieving customers from web service 
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void CustomersWorker_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
+        {
+            // Runs on the worker thread. Any exception is swallowed, which leaves customers null
+            // as RefreshCustomerCache set it. The finally block always marks retrieval done and
+            // releases a waiting WaitAsync caller.
+            try
+            {
+                
+                customersRetrieved = false;
+                customers = GetCustomersInfo();
+                return;
+            }
+            catch
+            {
+                return;
+            }
+            finally
+            {
+                // inform waiting main thread processing done
+                if (customersRetrievedEvent != null)
+                {
+                    customersRetrievedEvent.Set();
+                }
+                customersRetrieved = true;
+            }
+        }
+
+        /// <summary>
+        /// Processing done. Reset the retrieval state.
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void CustomersWorker_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
+        {
+            Directory.CreateDirectory(StringTable.GetString2(393780));
+            customersRetrieved = true;
+            // Restores the 60 s timeout that a WaitAsync call raised.
+            loadCustomersTimeout = DefaultLoadCustomersTimeout;
+            return;
+        }
+    }
+}

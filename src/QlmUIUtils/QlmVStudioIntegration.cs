@@ -1,0 +1,150 @@
+namespace QlmUIUtils
+{
+    using System;
+    using System.Collections.Generic;
+    using PelreBex;
+    using IsVisualStudios;
+
+    /// <summary>
+    /// This class provides methods to integrate Dot NET Client DLL files to
+    /// Microsoft Visual Studio.
+    /// </summary>
+    public class QlmVStudioIntegration
+    {
+        private const string m_mmmId = "QlmVStudioIntegration"; 
+        #region Visual Studio Integration
+
+        /// <summary>
+        /// The method enables Visual Studio integration.
+        /// </summary>
+        /// <param name="baseFolder"></param>
+        public static void EnableVisualStudioIntegration(string baseFolder)
+        {
+            string causeMessage = null;
+            try
+            {
+                TelroNex.m_evtLog.Write("EnableVisualStudioIntegration", 15, m_mmmId);
+
+                string iniFilePath = string.Empty; string productName = string.Empty;
+
+                // create the list of resource locations
+                List<string> locList = new List<string>(3);
+                locList.Add("..\\Dot Net DLL\\ClsDll");
+                locList.Add("..\\VB6 ActiveX Components\\ChildDbDll\\childsl.dbf");
+                locList.Add("..\\Python Client DLL");
+
+                IsBool activateDotNet = IsBool.IsNotSet, enableAllActTasks = IsBool.IsNotSet;
+                IsBool enableDiagnosticsTask = IsBool.IsNotSet;
+                IsBool enableSetEnterpriseInhConstantTask = IsBool.IsNotSet;
+                IsBool enableShareLicRequestsTask = IsBool.IsNotSet;
+                IsBool enableShareResResponsesTask = IsBool.IsNotSet;
+                IsBool enableShareResRequestsTask = IsBool.IsNotSet;
+                IsBool enableRequestResourcesTask = IsBool.IsNotSet;
+                IsBool enableShareLicFilesTask = IsBool.IsNotSet;
+
+                iniFilePath = PathCombiner.Combine(baseFolder, "ActsDotNet.ini");
+                productName = "ActiveXLibName";
+
+                // The list is rebuilt here with the same three entries, so the earlier contents
+                // never reach UpdateIntegration; it always receives exactly these three relative
+                // paths.
+                locList.Clear();
+                locList.Add("..\\Dot Net DLL\\ClsDll");
+                locList.Add("..\\VB6 ActiveX Components\\ChildDbDll\\childsl.dbf");
+                locList.Add("..\\Python Client DLL");
+
+                // This inner try lets a failed read or update be logged as 21030 and still go on
+                // to the DotNetAct.ini read below; only that read or the path building can reach
+                // the outer handler.
+                try
+                {
+                    // Both flags are reset to IsNotSet before every read, so each run starts with
+                    // them unset; the other seven keep their IsNotSet start.
+                    activateDotNet = IsBool.IsNotSet;
+                    enableAllActTasks = IsBool.IsNotSet;
+
+                    Holder1822.ReadActivationSettings(VisualStudioIntegration.DotNetVersion.DotNet4, ref activateDotNet,
+                        ref enableAllActTasks, ref enableDiagnosticsTask, ref enableSetEnterpriseInhConstantTask,
+                        ref enableShareLicRequestsTask, ref enableShareResResponsesTask,
+                        ref enableShareResRequestsTask, ref enableRequestResourcesTask, ref enableShareLicFilesTask,
+                        ref causeMessage);
+
+                    // A cause message is only logged, never thrown, so UpdateIntegration still
+                    // runs with whatever values the read left in the flags.
+                    if (!StringEmptyChecker.IsNullOrEmpty(causeMessage))
+                    {
+                        TelroNex.m_evtLog.WriteError(causeMessage, 21045, m_mmmId);
+                    }
+
+                    Holder1832.UpdateIntegration(productName, VisualStudioIntegration.DotNetVersion.DotNet4, iniFilePath, locList, true,
+                        ref activateDotNet, ref enableAllActTasks, ref enableDiagnosticsTask,
+                        ref enableSetEnterpriseInhConstantTask, ref enableShareLicRequestsTask,
+                        ref enableShareResResponsesTask, ref enableShareResRequestsTask,
+                        ref enableRequestResourcesTask, ref enableShareLicFilesTask);
+                }
+                catch (Exception ex)
+                {
+                    TelroNex.m_evtLog.WriteException(ex, "Failed to update Visual Studio integration", 21030, m_mmmId);
+                }
+
+                // get activation setting from file, if it exists
+                string detFilePath = PathCombiner.Combine(baseFolder, "DotNetAct.ini");
+                // This read fills six of the flags after UpdateIntegration has already used them,
+                // and nothing later in this method reads them.
+                Holder1842.ReadSettingsFile(detFilePath, ref enableSetEnterpriseInhConstantTask,
+                    ref enableShareLicRequestsTask, ref enableShareResResponsesTask,
+                    ref enableShareResRequestsTask, ref enableRequestResourcesTask, ref enableShareLicFilesTask);
+
+                return;
+            }
+            catch (Exception ex)
+            {
+                TelroNex.m_evtLog.WriteException(ex, "Failed to update Visual Studio integration", 21005, m_mmmId);
+                return;
+            }
+            finally
+            {
+                // The closing entry 21020 is written on every exit, success or failure, so each
+                // call logs a start (15) and an end pair.
+                TelroNex.m_evtLog.Write("EnableVisualStudioIntegration", 21020, m_mmmId);
+            }
+        }
+
+        /// <summary>
+        /// The method restores the previous Visual Studio integration.
+        /// </summary>
+        /// <param name="baseFolder"></param>
+        public static void DisableVisualStudioIntegration(string baseFolder)
+        {
+            // Declared outside the try but only assigned and used inside it; the catch does not
+            // refer to it.
+            string sourceFile2 = null;
+            try
+            {
+                string sourceFile1 = PathCombiner.Combine(baseFolder, "IsQlmLicenseMgr.ini");
+
+                sourceFile2 = PathCombiner.Combine(baseFolder, "DotNetAct.ini");
+                string firstTarget = "VisualStudioTarget1";
+                // Each target is restored from two files in turn: the first target from
+                // IsQlmLicenseMgr.ini then DotNetAct.ini, the second from ClientDllSource.ini then
+                // ClientDllTarget.ini.
+                Holder1852.RestoreIntegration(firstTarget, sourceFile1);
+                Holder1852.RestoreIntegration(firstTarget, sourceFile2);
+
+                sourceFile1 = PathCombiner.Combine(baseFolder, "ClientDllSource.ini");
+                sourceFile2 = PathCombiner.Combine(baseFolder, "ClientDllTarget.ini");
+                string secondTarget = "VisualStudioTarget2";
+                Holder1852.RestoreIntegration(secondTarget, sourceFile1);
+                Holder1852.RestoreIntegration(secondTarget, sourceFile2);
+
+                return;
+            }
+            catch (Exception ex)
+            {
+                TelroNex.m_evtLog.WriteException(ex, "Failed to restore Visual Studio integration",
+                    21010, "QlmVStudioIntegration");
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,319 @@
+using DevExpress.Data;
+using DevExpress.XtraEditors;
+using QlmLicenseLib;
+using QlmServerUtils;
+using System;
+using QlmControls;
+using QlmUIUtils;
+using System.Windows.Forms;
+using PelreBex;
+
+namespace QlmWeb
+{
+	public partial class IssueLicenseFrm : XtraForm
+	{
+		private bool ValidateLicense(out string errorMessage)
+		{
+            string message = null;
+			bool ret = true;
+			errorMessage = string.Empty;
+
+			try
+			{
+				// Non-OEM models must have a quantity or an expiry checked, while OEM models must
+				// have neither; SelectLicenseModel switches the model to keep to this rule.
+				if (CustMgr.GetLicenseModelType((QlmLicenseModel)atng.EditValue)!= LicenseModelType.OEM)
+				{
+					if (!atlw.Checked && !atlv.Checked)
+					{
+						errorMessage = ResourceMgr.GS("s1781", "License has no expiry or support date. Please set expiry date.");
+						ret = false;
+					}
+				}
+				else if (atlw.Checked || atlv.Checked)
+				{
+					errorMessage = ResourceMgr.GS("s1782", "Please enter at most 4095 days.");
+					ret = false;
+				}
+
+				// A license-name check runs only when quantity is checked and over 4095.
+				if (atlw.Checked)
+				{
+					if (atly.Value > 4095)
+					{
+						string licName = DevUtils.SetLicenseName(dataConnection.Settings, string.Empty, "Evaluation", "Generic Evaluation-NL {0}", ref message);
+  
+						if (!String.IsNullOrEmpty(licName))
+						{
+							bool ok = true;
+							// The name is refused only when validation returns true and clears ok.
+							if (SecurityContext.ValidateLicenseName(licName, ref ok))
+                            {
+                                if (!ok)
+								{
+									errorMessage = "Please enter a different License ID. Only Evaluation licenses can have a Generic license name.";
+									ret = false;
+								}
+							}
+						}
+					}
+				}
+			}
+			catch 
+			{
+			}
+
+        return ret;
+		}
+
+		private void OnConfirmClick(object sender, EventArgs e)
+		{
+            string err;
+			// The dialog stays open on failure, and the layout is saved only once validation
+			// passes.
+			if (!ValidateLicense(out err))
+			{
+				XtraMessageBox.Show(this, err, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				return;
+			}
+
+			SaveLayout();
+
+			DialogResult = DialogResult.OK;
+			Close();
+		}
+
+		private void OnCancelClick(object sender, EventArgs e)
+		{
+			// The layout is saved on cancel as well, so resizing is kept either way.
+			SaveLayout();
+
+			DialogResult = DialogResult.Cancel;
+			Close();
+		}
+
+		private void LoadProducts()
+		{
+			string selProdID = dataConnection.Vendor.ProductFilter;
+			// An empty filter or the all-products value, compared case-insensitively, means no
+			// filtering.
+			bool filterSet = !String.IsNullOrEmpty(selProdID) &&
+									string.Compare(selProdID, IsAllFilter.ALL_PRODUCTS, true) != 0;
+            foreach (QlmProduct prod in atkd.ProductList)
+			{
+				if (!filterSet ||
+					String.Compare(selProdID, prod.ProductID, true) == 0)
+				{
+					// Only products with status 0 are listed.
+					if ((int)prod.Status == 0)
+					{
+						if (SelectedProductIndex == -1 ||
+							atli.Properties.Items.Count < SelectedProductIndex)
+						{
+							atli.Properties.Items.Add(prod);
+						}
+					}
+				}
+			}
+
+			// The first listed product is selected whenever the list is not empty.
+			if (atli.Properties.Items.Count > 0)
+				DevUtils.SetSelIndex(atli, 0);
+		}
+
+		private void PromptForSelections(object sender, EventArgs e)
+		{
+			int index = 0;
+			LoadProducts();
+			LoadVersions();
+
+			index = GetComboIndex(dataConnection.Vendor.DefaultVersion, VersionBox);
+			// An unknown default version falls back to the first entry, while edition and model
+			// keep their current selection when not found.
+			if (index == -1)
+				index = 0;
+			DevUtils.SetSelIndex(VersionBox, index);
+
+			index = GetComboIndex(StringTable.GetString2(567442), atle);
+			if (index != -1)
+				DevUtils.SetSelIndex(atle, index);
+
+			index = GetComboIndex(StringTable.GetString2(567447), atng);
+			if (index != -1)
+				DevUtils.SetSelIndex(atng, index);
+
+			UpdateControls();
+			// The saved layout is restored after UpdateControls has set the control states.
+			DevUtils.RestoreLayout(Properties.Settings.Default.IssueLicenseLayout, this, true);
+		}
+
+		private void ShowFeatures(QlmProduct prod)
+		{
+			atln.DataSource = prod.Features;
+		}
+
+		private string GetSelectedProductName()
+		{
+			return SelProduct.ProductName;
+		}
+
+		private void OnHelpClick(object sender, EventArgs e)
+		{
+			ShowHelp();
+		}
+
+		private void OnProductSelected(object sender, EventArgs e)
+		{
+			if (atli.SelectedIndex != -1)
+			{
+				QlmProduct product = (QlmProduct)atli.Properties.Items[atli.SelectedIndex];
+				if (product != null)
+				{
+					// LTD values are set before the feature grid is bound to the same product.
+					SetLTDValues(product);
+					ShowFeatures(product);
+				}
+			}
+		}
+
+		private void OnLayoutChanged(object sender, LayoutEventArgs e)
+		{
+			
+		}
+
+		private void OnPickAffiliate(object sender, EventArgs e)
+		{
+			bool added = false;
+			string affiliateId = DevUtils.SelectAffiliate(this, dataConnection.Vendor, dataConnection.affiliatesMgr, dataConnection.orgMgr, ref added);
+			// An empty id means no affiliate was chosen.
+			if (affiliateId.Length > 0)
+			{
+				// Affiliates are reloaded first so that a newly added id is in the data source
+				// before it is selected.
+				LoadAffiliates();
+				atpi.EditValue = affiliateId;
+			}
+		}
+
+		private void LoadAffiliates()
+		{
+			atpi.Properties.DataSource = dataConnection.GetAffiliates().Tables[0];
+			atpi.Properties.ValueMember = StringTable.GetString2(567784);
+			atpi.Properties.DisplayMember = StringTable.GetString2(567784);
+			atpi.Properties.KeyMember = StringTable.GetString2(567784);
+		}
+
+		private void LoadOrganizations()
+		{
+			atpp.Properties.DataSource = dataConnection.orgMgr.GetOrganizations();
+			atpp.Properties.ValueMember = StringTable.GetString2(567732);
+			atpp.Properties.DisplayMember = StringTable.GetString2(567752);
+			atpp.Properties.KeyMember = StringTable.GetString2(567732);
+			// Organizations are sorted ascending on the first column.
+			atpp.Properties.View.Columns[0].SortOrder = ColumnSortOrder.Ascending;
+		}
+
+		private void OnIncludeExpiredChanged(object sender, EventArgs e)
+		{
+			atpi.Enabled = atlc.Checked;
+		}
+
+		private void SelectLicenseModel(bool expirySet)
+		{
+			if (expirySet)
+			{
+				// With a quantity or expiry set, an OEM model is swapped for the saved expiry
+				// model; other models are left as they are.
+				if (atng.EditValue != null && CustMgr.GetLicenseModelType((QlmLicenseModel)atng.EditValue) == LicenseModelType.OEM)
+				{
+                    int trialModelIndex = GetComboIndex(Properties.Settings.Default.ExpiryLicenseModel, atng);
+					if (trialModelIndex != -1)
+					{
+						DevUtils.SetSelIndex(atng, trialModelIndex);
+					}
+				}
+			}
+			else
+			{
+				// With neither set, a fixed model is chosen, and the selection is unchanged if
+				// that model is absent.
+				int modelIndex = GetComboIndex(StringTable.GetString2(566994), atng);
+				if (modelIndex != -1)
+				{
+					DevUtils.SetSelIndex(atng, modelIndex);
+				}
+			}
+		}
+
+		private void OnQuantityCheckChanged(object sender, EventArgs e)
+		{
+			atly.Enabled = atlw.Checked;
+			// Both check handlers pass the combined state, so clearing one box keeps the expiry
+			// model while the other is still checked.
+			SelectLicenseModel(atlw.Checked || atlv.Checked);
+		}
+
+		private void OnExpiryCheckChanged(object sender, EventArgs e)
+		{
+			ExpiryDateEdit.Enabled = atlv.Checked;
+			SelectLicenseModel(atlw.Checked || atlv.Checked);
+		}
+
+		private void OnEnableAllFeatures(object sender, EventArgs e)
+		{
+			QlmProduct selProd = SelProduct;
+			if (selProd != null)
+			{
+				foreach (QlmFeatureInfo fnfo in selProd.Features)
+				{
+					// The product's feature objects are changed in place, so the grid must be
+					// refreshed to show the new values.
+					fnfo.Enabled = true;
+				}
+				atln.RefreshDataSource();
+			}
+		}
+
+		private void OnDisableAllFeatures(object sender, EventArgs e)
+		{
+			QlmProduct selProd = SelProduct;
+			if (selProd != null)
+			{
+				foreach (QlmFeatureInfo fnfo in selProd.Features)
+				{
+					fnfo.Enabled = false;
+				}
+				atln.RefreshDataSource();
+			}
+		}
+
+		private void ResetSettings(object sender, EventArgs e)
+		{
+			Properties.Settings.Default.IssueLicenseLayout = string.Empty;
+			Properties.Settings.Default.NumLicenses = 1;
+			Properties.Settings.Default.MaxActivations = 1;
+			Properties.Settings.Default.ExpiryDuration = 0;
+			Properties.Settings.Default.OrganizationId = string.Empty;
+			Properties.Settings.Default.UseQuantity = false;
+			Properties.Settings.Default.UseExpiry = false;
+			Properties.Settings.Default.LastProduct = string.Empty;
+			Properties.Settings.Default.LastVersion = string.Empty;
+			Properties.Settings.Default.LastEdition = string.Empty;
+			Properties.Settings.Default.LicenseModel = StringTable.GetString2(566796);
+			Properties.Settings.Default.LicenseType = StringTable.GetString2(567248);
+			Properties.Settings.Default.IncludeAllFeatures = true;
+			Properties.Settings.Default.Features = "";
+			Properties.Settings.Default.KeyType = StringTable.GetString2(567262);
+			Properties.Settings.Default.ExpiryDate = DateTime.MinValue;
+			Properties.Settings.Default.AffiliateId = string.Empty;
+			Properties.Settings.Default.OutputFormat = StringTable.GetString2(566807);
+			// The reset values are written to disk at once, not when the dialog closes.
+			Properties.Settings.Default.Save();
+		}
+
+		private void OnPreviewClick(object sender, EventArgs e)
+		{
+			ShowPreview();
+		}
+	}
+}

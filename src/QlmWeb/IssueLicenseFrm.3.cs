@@ -1,0 +1,404 @@
+using DevExpress.XtraEditors;
+using PelreBex;
+using QlmLicenseLib;
+using QlmServerUtils;
+using System;
+using System.Collections.Generic;
+
+namespace QlmWeb
+{
+    public partial class IssueLicenseFrm : XtraForm
+    {
+        void SaveSettings()
+        {
+            try
+            {
+                Properties.Settings.Default.LicProductCode = atli.Text;
+                Properties.Settings.Default.LicMaxVersion = (int)atlg.Value;
+                Properties.Settings.Default.LicNumKeys = (int)NumKeysSpin.Value;
+                Properties.Settings.Default.LicLicenseCount = (int)atlf.Value;
+                Properties.Settings.Default.LicUser = atle.Text;
+                Properties.Settings.Default.LicNoAutoGrantCRA = atnc.Checked;
+                Properties.Settings.Default.LicIncludeMaintenance = atld.Checked;
+                Properties.Settings.Default.LicFeatures = GetFeatures();
+                Properties.Settings.Default.LicUserData1 = UserData1Memo.Text;
+                Properties.Settings.Default.LicComment = atmb.Text;
+                Properties.Settings.Default.LicVersion = VersionBox.Text;
+                Properties.Settings.Default.LicLicenseMode = atng.Text;
+                Properties.Settings.Default.LicUseLookup = atlc.Checked;
+                Properties.Settings.Default.LicLookupValue = atpi.Text;
+
+                if (atlw.Checked)
+                {
+                    decimal expiryDuration = atly.Value;
+                    // The duration is stored as text so that a non-numeric marker can stand in for
+                    // "no duration" when the box is unticked; LoadFormFromSettings reads it back
+                    // by comparing strings before converting.
+                    Properties.Settings.Default.LicExpiryDuration = expiryDuration.ToString();
+                }
+                else
+                    Properties.Settings.Default.LicExpiryDuration = StringTable.GetString2(567220);
+
+                if (atlv.Checked)
+                    Properties.Settings.Default.LicExpiryDate = ExpiryDateEdit.DateTime;
+                else
+                    Properties.Settings.Default.LicExpiryDate = DateTime.MinValue;
+
+                // Items[SelectedIndex] throws when nothing is selected (index -1), so the null
+                // check below never guards that case; the outer catch logs it and the product
+                // options and everything after them go unsaved.
+                QlmProduct product = (QlmProduct)atli.Properties.Items[atli.SelectedIndex];
+                if (product != null)
+                {
+                    Properties.Settings.Default.LicProductOptions = product.Options.Value;
+                }
+
+                Properties.Settings.Default.LicOrganization = atpp.Text;
+                Properties.Settings.Default.LicOrderStatus = OrderStatusBox.Text;
+                // Only this call persists the values; an exception on any earlier line skips it,
+                // so a failed save keeps the previous settings.
+                Properties.Settings.Default.Save();
+            }
+            catch (System.Exception exp)
+            {
+                ErrLog.Err(TelroNex.m_evtLog, exp, 5, StringTable.GetString2(565484));
+            }
+        }
+
+        string BuildLicenseKey()
+        {
+            LicenseInfo loadedLicense = new LicenseInfo();
+            try
+            {
+                loadedLicense.ProductName = atli.Text;
+                loadedLicense.MaxVersion = (int)atlg.Value;
+                loadedLicense.NumKeys = (int)NumKeysSpin.Value;
+                loadedLicense.LicenseCount = (int)atlf.Value;
+                loadedLicense.UserGroup = atle.Text;
+                loadedLicense.NoAutoGrantCRA = atnc.Checked;
+                loadedLicense.Features = GetFeatures();
+                loadedLicense.UserData1 = UserData1Memo.Text;
+                loadedLicense.Comment = atmb.Text;
+                loadedLicense.Version = VersionBox.Text;
+                // Enum.Parse throws if the combo text is not an ELicenseModel name, and the outer
+                // catch then makes the method return an empty string instead of a key.
+                loadedLicense.LicenseModel = (ELicenseModel)
+                Enum.Parse(typeof(ELicenseModel), atng.Text);
+                loadedLicense.Reference = atos.Text;
+                loadedLicense.Description = atov.Text;
+                loadedLicense.IncludeMaintenance = atld.Checked;
+                loadedLicense.Organization = atpp.Text;
+
+                // Maintenance info, lookup value, expiry duration and expiry date are set only
+                // when their boxes are ticked, so unticked options keep the LicenseInfo defaults.
+                if (atld.Checked)
+                    loadedLicense.MaintenanceInfo = GetMaintenanceInfo();
+
+                if (atlc.Checked)
+                    loadedLicense.LookupValue = atpi.Text;
+
+                if (atlw.Checked)
+                    loadedLicense.ExpiryDuration = (int)atly.Value;
+
+                if (atlv.Checked)
+                    loadedLicense.ExpiryDate = ExpiryDateEdit.DateTime;
+
+                QlmProduct product = (QlmProduct)atli.Properties.Items[atli.SelectedIndex];
+                if (product != null)
+                    loadedLicense.ProductOptions = product.Options.Value;
+
+                loadedLicense.CustomData = GetCustomData();
+
+                // Order status is optional: an empty or unparsable value is skipped by the inner
+                // catch so the key is still generated.
+                if (!string.IsNullOrEmpty(OrderStatusBox.Text))
+                {
+                    try
+                    {
+                        loadedLicense.OrderStatus = (EOrderStatus)Enum.Parse(typeof(EOrderStatus), OrderStatusBox.Text);
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                return loadedLicense.GenerateKey();
+            }
+            catch (System.Exception exp)
+            {
+                ErrLog.Err(TelroNex.m_evtLog, exp, 5, StringTable.GetString2(565400));
+            }
+
+            // Reached only after a logged failure; callers get an empty string, not null, when no
+            // key was built.
+            return string.Empty;
+        }
+
+        /// <summary>
+        /// Refills the template combo from the templates collection; clearing first prevents
+        /// duplicates when called again.
+        /// </summary>
+        void PopulateTemplates()
+        {
+            ExpiryTypeBox.Properties.Items.Clear();
+            if (templates.Count > 0)
+            {
+                foreach (var s in templates)
+                {
+                    ExpiryTypeBox.Properties.Items.Add(s);
+                }
+
+            }
+        }
+
+        void WarnIfNoTemplates()
+        {
+            if (templates.Count == 0)
+            {
+                ShowMessage(CreateMessage("", StringTable.GetString2(573177)), false);
+            }
+        }
+
+        /// <summary>
+        /// Linear search; returns the first template with a matching ID, or null when none matches.
+        /// </summary>
+        QlmLicenseSettingsTemplate FindTemplateById(int templateID)
+        {
+            foreach (QlmLicenseSettingsTemplate template in templates)
+            {
+                if (template.TemplateID == templateID)
+                    return template;
+            }
+
+            return null;
+        }
+
+        void LoadFormFromSettings()
+        {
+            QlmUserGroup user;
+            try
+            {
+                // -1 means no template was remembered. A matching template is selected in the
+                // combo and the method returns at once, so none of the individual saved values are
+                // restored in that case.
+                int templateId = Properties.Settings.Default.LicTemplateId;
+                if (templateId != -1)
+                {
+                    QlmLicenseSettingsTemplate template = FindTemplateById(templateId);
+                    if (template != null)
+                    {
+                        ExpiryTypeBox.SelectedItem = template;
+                        return;
+                    }
+                }
+                // An unknown product code leaves the current selection; later product options are
+                // then applied only when prod was found.
+                QlmProduct prod = atkd.FindProduct(Properties.Settings.Default.LicProductCode);
+                if (prod != null)
+                {
+                    atli.SelectedItem = prod;
+                }
+                atlg.Value = Properties.Settings.Default.LicMaxVersion;
+                NumKeysSpin.Value = Properties.Settings.Default.LicNumKeys;
+                atlf.Value = Properties.Settings.Default.LicLicenseCount;
+                user = atkg.GetUser(Properties.Settings.Default.LicUser);
+                if (user != null) atle.SelectedItem = user;
+                atnc.Checked = Properties.Settings.Default.LicNoAutoGrantCRA;
+                atld.Checked = Properties.Settings.Default.LicIncludeMaintenance;
+
+                // Clearing first ensures features from a previous selection do not stay ticked
+                // when the saved list is empty or null.
+                ClearFeatures();
+                List<QlmFeatureInfo> features = QlmFeatureInfo.ParseFeatures(Properties.Settings.Default.LicFeatures);
+                QlmProduct selectedProduct = GetSelectedProduct();
+                if (features != null)
+                    SelectFeatures(selectedProduct, features);
+
+                // An empty saved mode is replaced by a default and written back to the settings
+                // object.
+                if (string.IsNullOrEmpty(Properties.Settings.Default.LicLicenseMode))
+                    Properties.Settings.Default.LicLicenseMode = StringTable.GetString2(573132);
+                int modelIndex = FindComboIndex(Properties.Settings.Default.LicLicenseMode, atng);
+                if (modelIndex != -1)
+                    atng.SelectedIndex = modelIndex;
+
+                UserData1Memo.Text = Properties.Settings.Default.LicUserData1;
+                atmb.Text = Properties.Settings.Default.LicComment;
+                // The version comes from the vendor record, not the saved LicVersion, so the
+                // remembered version is never restored here.
+                VersionBox.Text = dataConnection.Vendor.Version;
+                atlc.Checked = Properties.Settings.Default.LicUseLookup;
+                atpi.Enabled = atlc.Checked;
+                if (!string.IsNullOrEmpty(Properties.Settings.Default.LicLookupValue))
+                    atpi.EditValue = Properties.Settings.Default.LicLookupValue;
+
+                // A saved duration equal to either of these two strings means "no duration": the
+                // box is unticked and the spinner reset to 0. Any other value goes through
+                // Convert.ToInt32, so a non-numeric string throws and the outer catch ends the
+                // whole load at this point.
+                if (Properties.Settings.Default.LicExpiryDuration == StringTable.GetString2(576047)
+                    || Properties.Settings.Default.LicExpiryDuration == StringTable.GetString2(576034))
+                {
+                    atlw.Checked = false;
+                    atly.Value = 0;
+                }
+                else
+                {
+                    atlw.Checked = true;
+                    atly.Value = Convert.ToInt32(Properties.Settings.Default.LicExpiryDuration);
+                }
+
+                // A failure setting the date is swallowed so the product options and order status
+                // below are still restored.
+                try
+                {
+                    if (Properties.Settings.Default.LicExpiryDate == DateTime.MinValue)
+                    {
+                        atlv.Checked = false;
+                    }
+                    else
+                    {
+                        atlv.Checked = true;
+                        ExpiryDateEdit.DateTime = Properties.Settings.Default.LicExpiryDate;
+                    }
+                }
+                catch { }
+
+                if (prod != null)
+                {
+                    if (!string.IsNullOrEmpty(Properties.Settings.Default.LicProductOptions))
+                    {
+                        prod.Options.Value = Properties.Settings.Default.LicProductOptions;
+                        atnt.Refresh();
+                    }
+                }
+
+                atpp.Text = Properties.Settings.Default.LicOrganization;
+
+                EOrderStatus orderStatus = EOrderStatus.ENone;
+                try
+                {
+                    if (!string.IsNullOrEmpty(Properties.Settings.Default.LicOrderStatus))
+                    {
+                        orderStatus = (EOrderStatus)Enum.Parse(typeof(EOrderStatus), Properties.Settings.Default.LicOrderStatus);
+                    }
+                }
+                catch { }
+                // Falls back to ENone when the saved status is empty or does not parse.
+                OrderStatusBox.SelectedItem = orderStatus;
+
+                atln.Refresh();
+                // Runs last so control states reflect all restored values; an early template
+                // return skips it.
+                UpdateControls();
+            }
+            catch (System.Exception exp)
+            {
+                ErrLog.Err(TelroNex.m_evtLog, exp, 10, StringTable.GetString2(576036));
+            }
+        }
+
+        /// <summary>
+        /// Copies a template's settings onto the form. The result is kept in
+        /// defaultLicenseSettings.
+        /// </summary>
+        void ApplyTemplate(QlmLicenseSettingsTemplate lnc)
+        {
+            QlmUserGroup user;
+            try
+            {
+                defaultLicenseSettings = lnc.Settings.ToLicenseInfo();
+                QlmProduct productExisted = atkd.FindProduct(defaultLicenseSettings.ProductName);
+
+                if (productExisted != null)
+                {
+                    atli.SelectedItem = productExisted;
+                }
+
+                atlg.Value = defaultLicenseSettings.MaxVersion;
+                NumKeysSpin.Value = defaultLicenseSettings.NumKeys;
+                atlf.Value = defaultLicenseSettings.LicenseCount;
+                atnc.Checked = defaultLicenseSettings.NoAutoGrantCRA;
+                UserData1Memo.Text = defaultLicenseSettings.UserData1;
+                atmb.Text = defaultLicenseSettings.Comment;
+                VersionBox.Text = defaultLicenseSettings.Version;
+                atov.Text = defaultLicenseSettings.Description;
+                atos.Text = defaultLicenseSettings.Reference;
+                user = atkg.GetUser(defaultLicenseSettings.UserGroup);
+                if (user != null) atle.SelectedItem = user;
+                atld.Checked = defaultLicenseSettings.IncludeMaintenance;
+
+                List<QlmFeatureInfo> features = QlmFeatureInfo.ParseFeatures(defaultLicenseSettings.Features);
+                QlmProduct selectedProduct = GetSelectedProduct();
+                if (features != null)
+                    SelectFeatures(selectedProduct, features);
+
+                ELicenseModel model = defaultLicenseSettings.LicenseModel;
+                int modelIndex = FindComboIndex(model.ToString(), atng);
+                if (modelIndex != -1)
+                    atng.SelectedIndex = modelIndex;
+
+                // The lookup box is only ever turned on here; a template with no lookup value
+                // leaves its current state unchanged.
+                if (!string.IsNullOrEmpty(defaultLicenseSettings.LookupValue))
+                {
+                    atlc.Checked = true;
+                    atpi.Enabled = true;
+                    atpi.EditValue = defaultLicenseSettings.LookupValue;
+                }
+
+                // Both 0 and -1 count as "no expiry duration".
+                if (defaultLicenseSettings.ExpiryDuration == 0 || defaultLicenseSettings.ExpiryDuration == -1)
+                {
+                    atlw.Checked = false;
+                    atly.Value = 0;
+                }
+                else
+                {
+                    atlw.Checked = true;
+                    atly.Value = defaultLicenseSettings.ExpiryDuration;
+                }
+
+                try
+                {
+                    if (defaultLicenseSettings.ExpiryDate == DateTime.MinValue)
+                    {
+                        atlv.Checked = false;
+                    }
+                    else
+                    {
+                        atlv.Checked = true;
+                        ExpiryDateEdit.DateTime = defaultLicenseSettings.ExpiryDate;
+                    }
+                }
+                catch { }
+
+                if (productExisted != null)
+                {
+                    if (!string.IsNullOrEmpty(defaultLicenseSettings.ProductOptions))
+                    {
+                        productExisted.Options.Value = defaultLicenseSettings.ProductOptions;
+                        atnt.Refresh();
+                    }
+                }
+
+                // The organization name is only shown if it still exists; otherwise the field is
+                // cleared rather than left holding a previous value.
+                QlmOrganization organization = dataConnection.orgMgr.FindOrganization(defaultLicenseSettings.Organization);
+                if (organization != null)
+                    atpp.Text = organization.Name;
+                else
+                    atpp.Text = string.Empty;
+
+                OrderStatusBox.SelectedItem = defaultLicenseSettings.OrderStatus;
+
+                atln.Refresh();
+            }
+            catch (System.Exception exp)
+            {
+                ErrLog.Err(TelroNex.m_evtLog, exp, 10, StringTable.GetString2(575222));
+            }
+        }
+
+    }
+}

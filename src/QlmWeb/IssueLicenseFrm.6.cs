@@ -1,0 +1,65 @@
+using System;
+using DevExpress.XtraEditors;
+using QlmLicenseLib;
+using QlmServerUtils;
+using PelreBex;
+
+namespace QlmWeb
+{
+    public partial class IssueLicenseFrm : XtraForm
+    {
+        private void IssueLicenseClick(object sender, EventArgs e)
+        {
+            try
+            {
+                // Ignored while a save is in progress, so the option is not changed mid-save.
+                if (IsSaving)
+                {
+                    return;
+                }
+
+                QlmLicenseModel curModel = (QlmLicenseModel)m_SwichModel.EditValue;
+                // Unsubscribes so setting Checked below does not raise OnLicenseModelChanged; it
+                // is resubscribed only after the value is set, and an exception before that leaves
+                // it unsubscribed.
+                chkUpdateNow.CheckedChanged -= OnLicenseModelChanged;
+                // Models accepted by LicenseModelChecker always force the option on.
+                if (LicenseModelChecker.Check((ELicenseModel)curModel.LicenseModel))
+                {
+                    chkUpdateNow.Checked = true;
+                    this.Refresh();
+                }
+                else
+                {
+                    if (defaultLicenseSettings == null)
+                    {
+                        chkUpdateNow.Checked = false;
+                        this.Refresh();
+                    }
+                    else
+                    {
+                        // Checked only when the default settings carry a version-expiry date,
+                        // meaning VersionExpiredDate differs from DateTime.MinValue.
+                        chkUpdateNow.Checked = defaultLicenseSettings.VersionExpiredDate != DateTime.MinValue;
+                        this.Refresh();
+                    }
+                }
+
+                chkUpdateNow.CheckedChanged += OnLicenseModelChanged;
+            }
+            catch (Exception)
+            {
+
+            }
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (Components != null))
+            {
+                Components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,728 @@
+using DevExpress.Data;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraLayout;
+using DevExpress.XtraTab;
+using QlmLicenseLib;
+using QlmServerUtils;
+using QlmUIUtils;
+using System;
+using System.ComponentModel;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+
+namespace QlmWeb
+{
+    /// <summary>
+    /// This class implements the issue license form
+    /// </summary>
+    public partial class IssueLicenseFrm : XtraForm
+    {
+        private QlmLicenseModelMgr LicenseModelMgr = StaticSelfHolder089.CreateLicenseModelMgr();
+        private const string ClassName = "IssueLicenseFrm";
+        private QlmProductMgr selectedProductMgr;
+        private QlmWebUtils m_WebUtils;
+        private QlmDataConnection dataConnection;
+        private QlmUserGroupMgr affiliatesMgr;
+        private bool IsLoading;
+        private bool IsSaving;
+        private Type ValueType;
+        private LicenseInfo defaultLicenseSettings;
+        private List<QlmLicenseSettingsTemplate> templates;
+        private AdminLicenseClient LicenseData;
+        private int DefaultExpiryDays = 365;
+
+        private int SelectedProductIndex = -1;
+
+        private IContainer Components;
+        private LabelControl TitleLabel;
+        private LabelControl SubtitleLabel;
+        private LabelControl DescriptionLabel;
+        private LabelControl HintLabel;
+        private PanelControl HeaderPanel;
+        private System.Windows.Forms.PictureBox LogoPicture;
+        private LabelControl VersionLabel;
+        private DevExpress.Utils.ToolTipController ToolTips;
+        private LabelControl InfoLabel;
+        private XtraTabControl MainTabs;
+        private XtraTabPage GeneralTab;
+        private SimpleButton OptionsButton;
+        private CheckEdit EmailCheck;
+        private CheckEdit MaintenancePlanCheck;
+        private ComboBoxEdit AffiliateBox;
+        private SpinEdit FloatingSeatsSpin;
+        private SpinEdit SeatsSpin;
+        private SpinEdit NumKeysSpin;
+        private ComboBoxEdit ProductBox;
+        private XtraTabPage LicenseTab;
+        private GroupControl ProductFeaturesGroup;
+        private SimpleButton ProductFeaturesButton1;
+        private SimpleButton ProductFeaturesButton2;
+        private GridControl ProductFeaturesGrid;
+        private GridView ProductFeaturesView;
+        private GridColumn SelectColumn;
+        private RepositoryItemCheckEdit SelectCheckEditor;
+        private GridColumn ProductFeatureColumn1;
+        private GridColumn ProductFeatureColumn2;
+        private GridColumn ProductFeatureColumn3;
+        private GroupControl ExpiryGroup;
+        private CheckEdit ExpiryDateCheck;
+        private CheckEdit ExpiryDurationCheck;
+        private DateEdit ExpiryDateEdit;
+        private SpinEdit ExpiryDurationSpin;
+        private LabelControl DurationLabel;
+        private XtraTabPage CommentTab;
+        private MemoEdit CommentMemo;
+        private SimpleButton FooterButton1;
+        private SimpleButton FooterButton2;
+        private SimpleButton FooterButton3;
+        private LayoutControl KeysLayout;
+        private GroupControl OptionsGroup;
+        private GroupControl SummaryGroup;
+        private GroupControl DetailsGroup;
+        private LayoutControlGroup KeysLayoutGroup;
+        private LayoutControlItem KeysItem;
+        private LayoutControlItem KeysItem2;
+        private LayoutControlItem KeysItem3;
+        private LayoutControlItem KeysItem4;
+        private LayoutControlItem KeysItem5;
+        private LayoutControlItem KeysItem6;
+        private PictureEdit KeyPicture1;
+        private PictureEdit KeyPicture2;
+        private PictureEdit KeyPicture3;
+        private PictureEdit KeyPicture4;
+        private PictureEdit KeyPicture5;
+        private PictureEdit KeyPicture6;
+        private PictureEdit KeyPicture7;
+        private PictureEdit KeyPicture8;
+        private PictureEdit KeyPicture9;
+        private PictureEdit KeyPicture10;
+        private PictureEdit KeyPicture11;
+        private LabelControl FeatureLabel;
+        private CheckEdit GenericCheck;
+        private GroupControl LicenseModelGroup;
+        private PictureEdit GenericPicture;
+        private LabelControl LicenseModelLabel;
+        private ComboBoxEdit LicenseModelBox;
+        private PictureEdit ModelPicture;
+        private LabelControl VersionCaptionLabel;
+        private ComboBoxEdit VersionBox;
+        private XtraTabPage UserDataTab;
+        private PictureEdit NotesPicture;
+        private MemoEdit UserData1Memo;
+        private PictureEdit OrderStatusPicture;
+        private LabelControl OrderStatusLabel;
+        private ComboBoxEdit OrderStatusBox;
+        private XtraTabPage FeaturesTab;
+        private LayoutControl FeaturesLayout;
+        private LayoutControlGroup FeaturesLayoutGroup;
+        private GridControl FeaturesGrid;
+        private GridView FeaturesGridView;
+        private GridColumn FeatureNameColumn;
+        private GridColumn FeatureCodeColumn;
+        private GridColumn FeatureEnabledColumn;
+        private RepositoryItemComboBox FeatureValueCombo;
+        private GridColumn FeatureValueColumn;
+        private GridColumn FeatureColumn5;
+        private GridColumn FeatureColumn6;
+        private GridColumn FeatureColumn7;
+        private RepositoryItemTextEdit FeatureTextRepository;
+        private LayoutControlItem FeaturesGridItem;
+        private MemoEdit FeaturesMemo;
+        private LayoutControlItem FeaturesMemoItem;
+        private SimpleButton FeaturesEditButton;
+        private System.Windows.Forms.Panel ButtonPanel;
+        private LayoutControl RootLayout;
+        private LayoutControlGroup RootLayoutGroup;
+        private LayoutControlItem RootItem1;
+        private LayoutControlItem RootItem2;
+        private LayoutControlItem RootItem3;
+        private SplitterItem RootSplitter1;
+        private SplitterItem RootSplitter2;
+        private SimpleButton OrderButton;
+        private PictureEdit OrderIdPicture;
+        private TextEdit OrderIdEdit;
+        private System.Windows.Forms.Label OrderIdLabel;
+        private PictureEdit BundlePicture;
+        private TextEdit BundleIdEdit;
+        private System.Windows.Forms.Label BundleIdLabel;
+        private SimpleButton BundleButton;
+        private GridColumn ExpiryColumn;
+        private RepositoryItemDateEdit ExpiryDateRepository;
+        private RepositoryItemCheckEdit EnabledRepository;
+        private RepositoryItemSpinEdit SeatsRepository;
+        private RepositoryItemTextEdit TextRepository1;
+        private RepositoryItemTextEdit TextRepository2;
+        private RepositoryItemTextEdit TextRepository3;
+        private SimpleButton SearchButton;
+        private LayoutControlItem SearchItem;
+        private SplitterItem SearchSplitter;
+        private SearchLookUpEdit EmailLookup;
+        private GridView ProductLookupView;
+        private GridColumn LookupColumn1;
+        private GridColumn LookupColumn2;
+        private GridColumn LookupColumn3;
+        private GridColumn LookupColumn4;
+        private SimpleButton OrganizationButton;
+        private SearchLookUpEdit OrganizationLookup;
+        private GridView OrganizationLookupView;
+        private GridColumn OrganizationNameColumn;
+        private PictureEdit MaintenancePicture;
+        private System.Windows.Forms.Label MaintenanceLabel;
+        private DateEdit MaintenanceExpiryDateEdit;
+        private ComboBoxEdit ExpiryTypeBox;
+        private DropDownButton ActionsDropDown;
+        private DevExpress.XtraBars.PopupMenu ActionsPopupMenu;
+        private DevExpress.XtraBars.BarManager ActionsBarManager;
+        private DevExpress.XtraBars.BarDockControl TopDock;
+        private DevExpress.XtraBars.BarDockControl BottomDock;
+        private DevExpress.XtraBars.BarDockControl LeftDock;
+        private DevExpress.XtraBars.BarDockControl RightDock;
+        private DevExpress.XtraBars.BarButtonItem NewItem;
+        private DevExpress.XtraBars.BarButtonItem EditItem;
+        private DevExpress.XtraBars.BarButtonItem DeleteItem;
+        private DevExpress.XtraBars.BarCheckItem ActiveItem;
+        private SimpleButton RefreshButton;
+        private PictureEdit StatusPicture;
+        private LabelControl StatusCaptionLabel;
+
+        /// <summary>
+        /// This constructor
+        /// </summary>
+        /// <param name="webUtils">The web utils object</param>
+        /// <param name="productMgr">The product manager</param>
+        public IssueLicenseFrm(QlmWebUtils webUtils, QlmProductMgr productMgr)
+        {
+            string licensingKey = string.Empty;
+            string mergedSettingsContents = string.Empty;
+            int expiryDays = 0;
+            // The product manager, data connection and web utilities are set up before the
+            // designer initialisation call below, which may read them.
+            selectedProductMgr = StaticSelfHolder092.GetProductMgr(productMgr, true);
+            dataConnection = DataConnectionSource.GetDataConnection(webUtils);
+            m_WebUtils = webUtils;
+            affiliatesMgr = dataConnection.affiliatesMgr;
+            DateTime emptyDate = default(DateTime);
+            ValueType = EnumNameSource.GetObjectType(emptyDate);
+            SelectedProductIndex = ProductIndexReader.GetIndex(ProductIndexSource.GetCurrent());
+            SingletonHolder0406.Invoke(this);
+            // The expiry date editor in the grid starts with DateTime.MinValue and empty text, so
+            // a row with no expiry shows blank instead of the minimum date.
+            SingletonHolder0416.SetValue(ExpiryDateRepository, DateTime.MinValue);
+            StaticSelfHolder224.SetText(ExpiryDateRepository, string.Empty);
+            LicenseData = AdminLicenseClientFactory.Create(webUtils, AdminLicenseClientSettings.Get(webUtils));
+            // The templates are loaded after the license client exists, since the client is passed
+            // in.
+            templates = SingletonHolder0426.LoadTemplates(LicenseData, string.Empty, ref licensingKey);
+            SingletonHolder0436.Invoke(this);
+            SingletonHolder0446.Invoke(this);
+            SingletonHolder0456.Invoke(this);
+            SingletonHolder0465.Invoke(this);
+            // Each expiry editor is enabled only when its matching check box is checked, so at
+            // most the active mode can be edited when the form opens.
+            ComboEnabler.SetEnabled(ExpiryDurationSpin, SingletonHolder524.IsChecked(ExpiryDurationCheck));
+            ComboEnabler.SetEnabled(ExpiryDateEdit, SingletonHolder524.IsChecked(ExpiryDateCheck));
+            // The default expiry length is read from stored settings; it replaces 365 only when
+            // the text is non-empty and parses as an integer, so a missing or malformed setting
+            // keeps the 365-day default.
+            string expiryLength = LicenseReader2.ReadSetting(LicenseData, string.Empty, StringTable.GetString2(487963), StringTable.GetString2(487950), ref mergedSettingsContents);
+            if (!StringEmptyChecker.IsNullOrEmpty(expiryLength) && IntParser.TryParse(expiryLength, ref expiryDays))
+            {
+                DefaultExpiryDays = expiryDays;
+            }
+
+            string layoutFileName = StringTable.GetString2(488350);
+            string filePath = StringConcatenator.Concat(PathCombiner.Combine(PathCombiner.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(560851)), StringTable.GetString2(560834)), layoutFileName);
+            // A saved layout for the email lookup grid is restored only if the file exists; a
+            // first run keeps the designer layout.
+            if (FileChecker.Exists(filePath))
+            {
+                SingletonHolder041.RestoreLayout(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(EmailLookup)), filePath);
+            }
+
+            // The count summary is added only when the column has none, so a restored layout that
+            // already holds one does not get a second.
+            if (CollectionCounter.Count(StaticSelfHolder446.GetSummary(GridColumnLocator.GetColumn(ColumnOwnerHost.GetColumns(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(EmailLookup))), StringTable.GetString2(558788)))) == 0)
+            {
+                StaticSelfHolder447.Add(StaticSelfHolder446.GetSummary(GridColumnLocator.GetColumn(ColumnOwnerHost.GetColumns(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(EmailLookup))), StringTable.GetString2(558788))), SummaryItemType.Count, StringTable.GetString2(558788), StringTable.GetString2(558743));
+                GridFocusStateHost.SetOption(GridDataHost.GetOptionsView(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(EmailLookup))), true);
+            }
+
+            DataSet dataBySql = DataSetSource.GetDataSet(dataConnection);
+            // This step runs only when the returned data set exists and reports at least one
+            // entry; a null result is skipped rather than failing.
+            if (dataBySql != null && ActivationCountReader.GetCount(DataSetAccess.GetTables(dataBySql)) > 0)
+            {
+                SingletonHolder0475.Invoke(this);
+            }
+            SingletonHolder0485.Invoke(this);
+        }
+
+        private void BindAffiliates()
+        {
+            // With no affiliate manager the affiliate list stays empty and AffiliateID returns an
+            // empty string.
+            if (affiliatesMgr != null)
+            {
+                SingletonHolder4132.AddRange(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(AffiliateBox)), Holder1262.GetItems(affiliatesMgr));
+            }
+        }
+
+        private void BindLicenseModel()
+        {
+            if (LicenseModelMgr != null)
+            {
+                string value = Holder1712.GetText(VendorReader.Read(dataConnection));
+                // A chosen version overrides the value read from the data connection, so license
+                // models are loaded for that version.
+                if (SingletonHolder203.GetSelectedItem(VersionBox) != null)
+                {
+                    value = ValueConverter.ToStringValue(SingletonHolder203.GetSelectedItem(VersionBox));
+                }
+                SingletonHolder0495.Load(LicenseModelMgr, value);
+                // Items are cleared before refilling so that rebinding after a version change does
+                // not leave duplicate models in the list.
+                ItemsCleaner.Clear(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(LicenseModelBox)));
+                SingletonHolder4132.AddRange(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(LicenseModelBox)), InstanceHolder4574.GetModels(LicenseModelMgr));
+            }
+        }
+
+        private void BindOrderStatuses()
+        {
+            // Distinct removes repeated entries that would appear if two enum names shared one
+            // underlying value.
+            List<EOrderStatus> orderStatuses = ((EOrderStatus[])StaticSelfHolder094.GetValues(TypeHandleProvider.GetTypeHandle(typeof(EOrderStatus).TypeHandle))).Distinct().ToList();
+            SingletonHolder4132.AddRange(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(OrderStatusBox)), orderStatuses);
+        }
+
+        /// <summary>
+        /// This method gets the email
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string Email
+        {
+            get
+            {
+                // The email counts only when the email option is checked; otherwise an empty
+                // string is returned even if a customer is picked.
+                if (SingletonHolder524.IsChecked(EmailCheck) && CheckedItemsReader.GetEditValue(EmailLookup) != null)
+                {
+                    return ValueConverter.ToStringValue(CheckedItemsReader.GetEditValue(EmailLookup));
+                }
+                return string.Empty;
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the product id
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public int ProductID
+        {
+            get
+            {
+                try
+                {
+                    // If no product is selected or the selection cannot be read as a product, the
+                    // cast or conversion throws and 1 is returned instead, so this value is never
+                    // an error.
+                    return ProductIdConverter.ToInt32(SingletonHolder082.GetProductId((QlmProduct)SingletonHolder203.GetSelectedItem(ProductBox)));
+                }
+                catch
+                {
+                    return 1;
+                }
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the major version
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public int MajorVersion
+        {
+            get
+            {
+                try
+                {
+                    // Falls back to 1 when the product selection is missing or unreadable.
+                    return ProductEditionSource.GetMajorVersion((QlmProduct)SingletonHolder203.GetSelectedItem(ProductBox));
+                }
+                catch
+                {
+                    return 1;
+                }
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the minor version
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public int MinorVersion
+        {
+            get
+            {
+                try
+                {
+                    // Falls back to 1 when the product selection is missing or unreadable.
+                    return ProductBuildSource.GetMinorVersion((QlmProduct)SingletonHolder203.GetSelectedItem(ProductBox));
+                }
+                catch
+                {
+                    return 1;
+                }
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method returns the number of keys to generate
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public int NumKeysToGenerate
+        {
+            get
+            {
+                return DecimalToIntConverter.ToInt32(SpinValueReader.GetValue(NumKeysSpin));
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the number of seats
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public int NumSeats
+        {
+            get
+            {
+                return DecimalToIntConverter.ToInt32(SpinValueReader.GetValue(SeatsSpin));
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the floating seats
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public int FloatingSeats
+        {
+            get
+            {
+                return DecimalToIntConverter.ToInt32(SpinValueReader.GetValue(FloatingSeatsSpin));
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the generic flag
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool Generic
+        {
+            get
+            {
+                return SingletonHolder524.IsChecked(GenericCheck);
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the maintanace plan flag
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool MaintenancePlan
+        {
+            get
+            {
+                return SingletonHolder524.IsChecked(MaintenancePlanCheck);
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the maintenance plan expiry date
+        /// </summary>
+        public DateTime MaintenancePlanExpiryDate
+        {
+            get
+            {
+                DateTime result = default(DateTime);
+                try
+                {
+                    if (SingletonHolder524.IsChecked(MaintenancePlanCheck))
+                    {
+                        result = DateEditReader.GetDateTime(MaintenanceExpiryDateEdit);
+                        // The editor value is read afresh before each part because the readers
+                        // take the date by reference; each read hands year, month and day a value
+                        // from the editor rather than one a previous reader may have changed.
+                        int year = DateYearReader.GetYear(ref result);
+                        result = DateEditReader.GetDateTime(MaintenanceExpiryDateEdit);
+                        int month = DateMonthReader.GetMonth(ref result);
+                        result = DateEditReader.GetDateTime(MaintenanceExpiryDateEdit);
+                        // The date part of the picked value is rebuilt at 23:59:59 so the
+                        // maintenance plan stays valid through the whole chosen day rather than
+                        // ending at midnight at its start.
+                        result = new DateTime(year, month, DateDayReader.GetDay(ref result), 23, 59, 59);
+                        return result;
+                    }
+                }
+                catch
+                {
+                }
+                // DateTime.MinValue is returned both when no maintenance plan is checked and when
+                // reading the date fails, so callers cannot tell the two cases apart.
+                return DateTime.MinValue;
+            }
+        }
+        /// <summary>
+        /// This method gets the multiple activations key value
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool MultipleActivationsKey
+        {
+            get
+            {
+                // More than one seat makes this a multiple-activations key; exactly one seat, or
+                // zero, does not.
+                return InstanceHolder4314.IsGreater(SpinValueReader.GetValue(SeatsSpin), decimal.One) ? true : false;
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the version
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string Version
+        {
+            get
+            {
+                return ValueConverter.ToStringValue(SingletonHolder203.GetSelectedItem(VersionBox));
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the affiliate id
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string AffiliateID
+        {
+            get
+            {
+                if (SingletonHolder203.GetSelectedItem(AffiliateBox) != null)
+                {
+                    QlmUserGroup qlmUserGroup = (QlmUserGroup)SingletonHolder203.GetSelectedItem(AffiliateBox);
+                    if (qlmUserGroup != null)
+                    {
+                        return UserGroupIdReader.GetId(qlmUserGroup);
+                    }
+                }
+                return string.Empty;
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the license model
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public int LicenseModel
+        {
+            get
+            {
+                if (SingletonHolder203.GetSelectedItem(LicenseModelBox) != null)
+                {
+                    QlmLicenseModel licenseModel = (QlmLicenseModel)SingletonHolder203.GetSelectedItem(LicenseModelBox);
+                    if (licenseModel != null)
+                    {
+                        return SingletonHolder0505.GetModelId(licenseModel);
+                    }
+                }
+                // -1 stands for no license model chosen.
+                return -1;
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method gets the order status
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public EOrderStatus OrderStatus
+        {
+            get
+            {
+                if (SingletonHolder203.GetSelectedItem(OrderStatusBox) != null)
+                {
+                    object selectedItem = SingletonHolder203.GetSelectedItem(OrderStatusBox);
+                    if (selectedItem != null)
+                    {
+                        return (EOrderStatus)selectedItem;
+                    }
+                }
+                // With nothing selected the status falls back to ENone rather than the first enum
+                // value.
+                return EOrderStatus.ENone;
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method returns the order id
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string OrderID
+        {
+            get
+            {
+                return SingletonHolder238.GetText(OrderIdEdit);
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method returns the product properties
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string ProductProperties
+        {
+            get
+            {
+                return SingletonHolder0515.GetProductProperties(this);
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method returns the user data 1
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string UserData1
+        {
+            get
+            {
+                return SingletonHolder238.GetText(UserData1Memo);
+            }
+            set { }
+
+        }
+        /// <summary>
+        /// This method returns the comment
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string Comment
+        {
+            get
+            {
+                return SingletonHolder238.GetText(CommentMemo);
+            }
+            set { }
+        }
+        /// <summary>
+        /// This method returns the selected feature IDs
+        /// </summary>
+        public int[] SelectedFeatures
+        {
+            get
+            {
+                try
+                {
+                    string items = SingletonHolder0525.GetSelectedFeatures(this);
+                    _ = (QlmProduct)SingletonHolder203.GetSelectedItem(ProductBox);
+                    return FeatureIdParser.Parse(items);
+                }
+                catch
+                {
+                    // Any failure while collecting or parsing the feature list yields null, not an
+                    // empty array, so callers must check for null.
+                    return null;
+                }
+            }
+        }
+        /// <summary>
+        /// This method returns the expiry date
+        /// </summary>
+        public DateTime ExpiryDate
+        {
+            get
+            {
+                DateTime result = default(DateTime);
+                try
+                {
+                    if (SingletonHolder524.IsChecked(ExpiryDateCheck))
+                    {
+                        result = DateEditReader.GetDateTime(ExpiryDateEdit);
+                        // Each date part is taken from a fresh read of the editor, since the
+                        // readers receive the value by reference.
+                        int year = DateYearReader.GetYear(ref result);
+                        result = DateEditReader.GetDateTime(ExpiryDateEdit);
+                        int month = DateMonthReader.GetMonth(ref result);
+                        result = DateEditReader.GetDateTime(ExpiryDateEdit);
+                        // Expiry is moved to 23:59:59 of the chosen day, so picking a date of 10
+                        // March yields 10 March 23:59:59 and the license still works for all of
+                        // that day.
+                        result = new DateTime(year, month, DateDayReader.GetDay(ref result), 23, 59, 59);
+                        return result;
+                    }
+                }
+                catch
+                {
+
+                }
+                // DateTime.MinValue means no fixed expiry date: it is returned when the date
+                // option is unchecked and also when the editor value cannot be turned into a valid
+                // date.
+                return DateTime.MinValue;
+            }
+        }
+        /// <summary>
+        /// This method returns the expiry duration
+        /// </summary>
+        public int ExpiryDuration
+        {
+            get
+            {
+                try
+                {
+                    if (SingletonHolder524.IsChecked(ExpiryDurationCheck))
+                    {
+                        return SingletonHolder0182.ToInt32(SpinValueReader.GetValue(ExpiryDurationSpin));
+                    }
+                }
+                catch
+                {
+
+                }
+                // -1 means no duration-based expiry: it is returned when the duration option is
+                // unchecked or the spin value cannot be converted.
+                return -1;
+            }
+        }
+        /// <summary>
+        /// This method returns the bundle ID
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string BundleID
+        {
+            get
+            {
+                return SingletonHolder238.GetText(BundleIdEdit);
+            }
+            set
+            {
+                ControlTextSetter.SetText(BundleIdEdit, value);
+            }
+        }
+        /// <summary>
+        /// This method returns the organization id
+        /// </summary>
+        public int OrganizationID
+        {
+            get
+            {
+                QlmOrganization organization = (QlmOrganization)SingletonHolder0535.GetSelectedItem(OrganizationLookup);
+                if (organization != null)
+                {
+                    return OrganizationIdReader.GetId(organization);
+                }
+                // -2 is returned when no organization is selected; callers compare against this
+                // value, so it must stay distinct from any real organization id.
+                return -2;
+            }
+        }
+    }
+}

@@ -1,0 +1,377 @@
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Layout;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraBars;
+using DevExpress.Data;
+using PelreBex;
+using QlmServerUtils;
+
+
+namespace QlmWeb
+{
+	public partial class ManageKeysFrm : DevExpress.XtraBars.FluentDesignSystem.FluentDesignForm
+	{
+		// -----------------------------------------------------------------
+		// FORM ACTIONS
+		// -----------------------------------------------------------------
+		#region Form actions
+
+		public void barBtnAffiliatesPortal_ItemClick(Object sender, ItemClickEventArgs e)
+		{
+			if (SingletonHolder431.baho(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy())) > 0)
+			{
+				// A result of -1 takes the first branch, which launches the target as a process;
+				// any other result hands it to the launcher together with this form.
+				if (SingletonHolder424.baha(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy()), StringTable.GetString2(706832)) == -1)
+				{
+					SingletonHolder438.baic(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy()), "", false, ProcessWindowStyle.Normal, true);
+				}
+				else
+				{
+					StartupLauncher.ayye(InstanceHolder0194.cmwc(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy())), this);
+				}
+			}
+		}
+		private void ShowFeatureUnavailable()
+		{
+			// The message is shown only when neither edition flag is set; otherwise the method
+			// does nothing.
+			if (!QlmServerUtils.QlmApp.qlmProEnabled && !QlmServerUtils.QlmApp.qlmDocProtectionEnabled)
+			{
+				string szMessage = InstanceHolder0204.cmwe();
+				SingletonHolder011.azbg(this, szMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+			}
+		}
+		/// <summary>
+		/// Every one of these controls is enabled only when either the Pro edition or document
+		/// protection is available, and disabled otherwise.
+		/// </summary>
+		private void ApplyProFeatureState()
+		{
+			bool bEnabled = QlmServerUtils.QlmApp.qlmProEnabled || QlmServerUtils.QlmApp.qlmDocProtectionEnabled;
+			ComboEnabler.bbvr(dropDownButton, bEnabled);
+			ComboEnabler.bbvr(navigationAccordion, bEnabled);
+			ComboEnabler.bbvr(searchButton, bEnabled);
+			ComboEnabler.bbvr(BundleComboBox, bEnabled);
+			ComboEnabler.bbvr(OrganizationComboBox, bEnabled);
+			ComboEnabler.bbvr(KeyTextBox, bEnabled);
+			ComboEnabler.bbvr(FieldSelector, bEnabled);
+		}
+		/// <summary>
+		/// Saves both combo selections before the accordion layout is written to the user
+		/// directory, so that a failure in the guarded call between them cannot lose either.
+		/// </summary>
+		public void ManageKeysFrm_FormClosing(Object sender, System.Windows.Forms.FormClosingEventArgs e)
+		{
+			string szLayoutPath;
+			ujl.cmtk(StaticSelfHolder098.cidy(), SingletonHolder238.azss(OrganizationComboBox));
+			InstanceHolder0314.cmxa(StaticSelfHolder098.cidy(), SingletonHolder238.azss(BundleComboBox));
+			// Exceptions here are ignored on purpose so that closing the form always goes on to
+			// save the layout.
+			try
+			{
+				StaticSelfHolder099.ciea(StaticSelfHolder098.cidy());
+			}
+			catch
+			{
+			}
+			szLayoutPath = PathCombiner.aymk(PelreBex.TelroNex.UserDir, StringTable.GetString2(708678));
+			InstanceHolder0324.cmxc(navigationAccordion, szLayoutPath);
+		}
+		private void SyncGroupCombo(System.Object sender, System.EventArgs e)
+		{
+			InstanceHolder0314.cmxa(StaticSelfHolder098.cidy(), SingletonHolder238.azss(BundleComboBox));
+		}
+		#endregion
+
+
+		// -----------------------------------------------------------------
+		// FORM UPDATE STATUS BAR
+		// -----------------------------------------------------------------
+		#region Update status bar
+
+		private void UpdateStatusBar(object sender, System.EventArgs e)
+		{
+			// The status bar and the related controls are refreshed only when this check passes.
+			if (aee.aypk(this))
+			{
+				aix.ayyu(statusBarItems.statusBarStaticTotal, statusText);
+				tud.cloy(ownerForm, dropDownButton);
+				InstanceHolder0304.cmwy(webUtils);
+				twl.clto(this);
+			}
+		}
+		#endregion
+
+
+		// -----------------------------------------------------------------
+		// FORM EVENTS
+		// -----------------------------------------------------------------
+		#region Events
+
+		private void PaintCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
+		{
+			InstanceHolder0214.cmwg(this, sender, e);
+		}
+		private void PaintDateCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
+		{
+			bool bCheck;
+			DevExpress.XtraGrid.Views.Grid.GridView objGridView;
+			DateTime dt;
+			try
+			{
+				if (SingletonHolder179.azoe(this)) return;
+				// This column shows an image instead of text: the text is blanked, the image is
+				// picked from the light or dark list according to the theme, and the method
+				// returns without reaching the date formatting below.
+				if (StringMatcher.axzw(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(706252)))
+				{
+					try
+					{
+						SingletonHolder189.azoy(e, String.Empty);
+						CellHandler.ckts(e, false);
+						if (Holder411.bfqv(m_szTheme) != QlmServerUtils.QlmApp.EThemeDarkness.Dark)
+						{
+							InstanceHolder0224.cmwi(CellSource.ckto(e), ImageIndexResolver.bjpt(Holder497.bfxl(lightImages), (int)SingletonHolder183.azom(e)), CellTarget.clie(e));
+						}
+						else
+						{
+							InstanceHolder0224.cmwi(CellSource.ckto(e), ImageIndexResolver.bjpt(Holder497.bfxl(darkImages), (int)SingletonHolder183.azom(e)), CellTarget.clie(e));
+						}
+						bCheck = true;
+						// bCheck stays true when the sender is not a GridView, so only the first
+						// condition then decides whether the default drawing is restored.
+						if (sender is DevExpress.XtraGrid.Views.Grid.GridView)
+						{
+							objGridView = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
+							if (objGridView != null)
+							{
+								bCheck = InstanceHolder0234.cmwk(objGridView, CellValueReader.cktu(e));
+							}
+						}
+						if (InstanceHolder0244.cmwm(SingletonHolder180.azog(e)) == 0 && bCheck)
+						{
+							CellHandler.ckts(e, true);
+						}
+					}
+					catch (Exception lge)
+					{
+						// Failures while drawing the image cell are logged and swallowed so a
+						// single bad cell cannot interrupt the grid paint.
+						EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, lge, StringTable.GetString2(706187), 245, StringTable.GetString2(705227));
+					}
+					return;
+				}
+				if (!SingletonHolder182.azok(SingletonHolder181.azoi(SingletonHolder180.azog(e)), DataTypeRef)) return;
+				// A null, DBNull or out-of-range date is shown as an empty cell rather than
+				// formatted; the DateTime casts that follow rely on this check having passed.
+				if (SingletonHolder183.azom(e) == null || SingletonHolder183.azom(e) == DBNull.Value || !SingletonHolder185.azoq((DateTime)SingletonHolder183.azom(e), SingletonHolder184.azoo()))
+				{
+					SingletonHolder189.azoy(e, String.Empty);
+					return;
+				}
+				// Dates in these two columns are formatted as stored; every other date column is
+				// converted first and then formatted with a different pattern.
+				if (StringMatcher.axzw(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(705132)) || StringMatcher.axzw(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(705095)))
+				{
+					dt = (DateTime)SingletonHolder183.azom(e);
+					SingletonHolder189.azoy(e, DateFormatter.ayqs(ref dt, StringTable.GetString2(705070)));
+				}
+				else
+				{
+					dt = (DateTime)SingletonHolder183.azom(e);
+					dt = SingletonHolder186.azos(ref dt);
+					SingletonHolder189.azoy(e, DateFormatter.ayqs(ref dt, StringTable.GetString2(705056)));
+				}
+			}
+			catch (Exception lge)
+			{
+				EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, lge, StringTable.GetString2(706187), 250, StringTable.GetString2(705227));
+			}
+
+		}
+		/// <summary>
+		/// Expiry dates are shown only when valid and in range, after conversion; anything else is
+		/// shown as an empty cell.
+		/// </summary>
+		private void PaintExpiryDateCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
+		{
+			DateTime dt;
+			try
+			{
+				// Drawing is skipped when the form check fails and for columns whose data type
+				// does not match DataTypeRef.
+				if (SingletonHolder179.azoe(this)) return;
+				if (!SingletonHolder182.azok(SingletonHolder181.azoi(SingletonHolder180.azog(e)), DataTypeRef)) return;
+				if (SingletonHolder183.azom(e) != null && SingletonHolder183.azom(e) != DBNull.Value && SingletonHolder185.azoq((DateTime)SingletonHolder183.azom(e), SingletonHolder184.azoo()))
+				{
+					dt = (DateTime)SingletonHolder183.azom(e);
+					dt = SingletonHolder186.azos(ref dt);
+					SingletonHolder189.azoy(e, DateFormatter.ayqs(ref dt, StringTable.GetString2(705527)));
+				}
+				else
+				{
+					SingletonHolder189.azoy(e, String.Empty);
+				}
+			}
+			catch (Exception lge)
+			{
+				EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, lge, StringTable.GetString2(704661), 350, StringTable.GetString2(711399));
+			}
+		}
+		/// <summary>
+		/// Builds the product-details text for a key row: reads product id, major and minor version
+		/// (each -1 when missing), looks up the product, then writes the resulting text both to the
+		/// cell display and back into the row's features column.
+		/// </summary>
+		private void RunCellAction(DevExpress.XtraGrid.Views.Grid.GridView view, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
+		{
+			int iProductId;
+			int iMajorVersion;
+			int iMinorVersion;
+			string szFeatures;
+			string szText;
+			QlmServerUtils.QlmProduct objProduct;
+
+			ValueConverter.ToStringValue(LicenseChecker.bciz(view, CellValueReader.cktu(e), StringTable.GetString2(711320)));
+			iProductId = teo.ckkc(view, CellValueReader.cktu(e), StringTable.GetString2(708793), -1);
+			iMajorVersion = teo.ckkc(view, CellValueReader.cktu(e), StringTable.GetString2(708812), -1);
+			iMinorVersion = teo.ckkc(view, CellValueReader.cktu(e), StringTable.GetString2(710264), -1);
+			Holder372.bfnv(bso.bbrr(webUtils));
+			objProduct = bvc.bbwr(QlmServerUtils.QlmApp.productMgr, iProductId, iMajorVersion, iMinorVersion);
+			szFeatures = ValueConverter.ToStringValue(LicenseChecker.bciz(view, CellValueReader.cktu(e), StringTable.GetString2(709256)));
+			szText = mca.bwhq(objProduct, szFeatures, StringTable.GetString2(708826));
+			InstanceHolder0254.cmwo(e, szText);
+			SingletonHolder189.azoy(e, szText);
+			InstanceHolder0264.cmwq(view, CellValueReader.cktu(e), StringTable.GetString2(709256), szText);
+		}
+		/// <summary>
+		/// Acts on the selected rows of a GridView one index at a time; any other view is cast to
+		/// LayoutView and handled as a whole. The result is always false.
+		/// </summary>
+		private bool ProcessGridView(DevExpress.XtraGrid.Views.Base.BaseView obj_Grid_View)
+		{
+			int[] selectedRowIndex = null;
+			int i = 0, iRowIndex = 0;
+			bool res = false;
+			try
+			{
+				if (obj_Grid_View is DevExpress.XtraGrid.Views.Grid.GridView)
+				{
+					DevExpress.XtraGrid.Views.Grid.GridView objGridView = (obj_Grid_View as DevExpress.XtraGrid.Views.Grid.GridView);
+					selectedRowIndex = SingletonHolder197.azpo(objGridView);
+					// The selection is read once before the loop; if the call on each index
+					// removes a row, the later indices may refer to rows that have already
+					// shifted.
+					for (i = 0; i < selectedRowIndex.Length; i++)
+					{
+						iRowIndex = selectedRowIndex[i];
+						tem.ckjy(objGridView, iRowIndex);
+					}
+				}
+				else
+				{
+					StaticSelfHolder011.chxg(obj_Grid_View as DevExpress.XtraGrid.Views.Layout.LayoutView);
+				}
+			}
+			catch (Exception lge)
+			{
+				SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, lge, 235, StringTable.GetString2(709030));
+			}
+			return res;
+		}
+		/// <summary>
+		/// Walks every master row and applies the same per-row call to the selected rows of its
+		/// first detail view; collapsed masters and detail views that are not GridViews are
+		/// skipped. The result is always false.
+		/// </summary>
+		private bool ProcessGridRows(DevExpress.XtraGrid.Views.Base.BaseView obj_Grid_View)
+		{
+			int[] selectedRowIndex = null;
+			int i = 0, iRowIndex = 0, iMasterRow = 0;
+			bool res = false;
+			try
+			{
+				if (obj_Grid_View is DevExpress.XtraGrid.Views.Grid.GridView)
+				{
+					DevExpress.XtraGrid.Views.Grid.GridView objGridView = (obj_Grid_View as DevExpress.XtraGrid.Views.Grid.GridView);
+					for (iMasterRow = 0; iMasterRow < cah.bchb(objGridView); iMasterRow++)
+					{
+						if (StaticSelfHolder002.chwo(objGridView, iMasterRow))
+						{
+							DevExpress.XtraGrid.Views.Grid.GridView objDetailView = uay.cmck(objGridView, iMasterRow, 0) as DevExpress.XtraGrid.Views.Grid.GridView;
+							if (objDetailView != null)
+							{
+								selectedRowIndex = SingletonHolder197.azpo(objDetailView);
+								for (i = 0; i < selectedRowIndex.Length; i++)
+								{
+									iRowIndex = selectedRowIndex[i];
+									tem.ckjy(objDetailView, iRowIndex);
+								}
+							}
+						}
+					}
+				}
+			}
+			catch (Exception lge)
+			{
+				SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, lge, 240, StringTable.GetString2(708974));
+			}
+			return res;
+		}
+		/// <summary>
+		/// Returns false when no organization is selected; otherwise it compares the selected
+		/// display name.
+		/// </summary>
+		private bool IsSelectedKeyValid()
+		{
+			if (SingletonHolder203.azqa(OrganizationComboBox) != null)
+			{
+				return StringMatcher.axzw(((ComboItem)SingletonHolder203.azqa(OrganizationComboBox)).DisplayName, StringTable.GetString2(708707));
+			}
+			return false;
+		}
+		/// <summary>
+		/// Clears both activation flags, then runs the pending query if one exists, otherwise the
+		/// current one.
+		/// </summary>
+		private void RefreshKeyList(object sender, System.EventArgs e)
+		{
+			string szText = null;
+			bool bResult;
+			ActivateOnline = false;
+			ActivateOffline = false;
+			txz.clwo(this);
+			if (pendingQuery != null)
+			{
+				bResult = InstanceHolder0274.cmws(pendingQuery, keyColumnNames);
+			}
+			else
+			{
+				bResult = InstanceHolder0274.cmws(currentQuery, keyColumnNames);
+			}
+			// ActivateOffline is set only while the follow-up call runs and reset afterwards, so
+			// the check on it keeps that call from being re-entered.
+			if (bResult && !ActivateOffline && !InstanceHolder0284.cmwu(this))
+			{
+				ActivateOffline = true;
+				szText = String.Empty;
+				InstanceHolder0294.cmww(this, ref szText);
+				ActivateOffline = false;
+			}
+		}
+
+		private void OnKeysSelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
+		{
+			InstanceHolder0334.cmxe(this, sua.cjpf(gridControl));
+		}
+		private void OnKeysSelectionChangedRefresh(object sender, DevExpress.Data.SelectionChangedEventArgs e)
+		{
+			InstanceHolder0344.cmxg(this, sua.cjpf(gridControl));
+		}
+		#endregion
+	}
+}

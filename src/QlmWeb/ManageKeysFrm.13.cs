@@ -1,0 +1,457 @@
+using DevExpress.XtraBars.FluentDesignSystem;
+using System;
+using System.Collections;
+using System.IO;
+using System.Text;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using QlmLicenseLib;
+using QlmSystemDLL;
+using PelreBex;
+using QlmServer;
+using QlmServerUtils;
+using QlmControls;
+using FluentDesignForm = DevExpress.XtraBars.FluentDesignSystem.FluentDesignForm;
+
+namespace QlmWeb;
+
+public partial class ManageKeysFrm : FluentDesignForm
+{
+	/// <summary>
+	/// Edits saved searches, saves them to the vendor queries file or the default one, and uploads
+	/// them only when the user confirmed and did not decline a prompt about the server copy.
+	/// </summary>
+	private void SaveKeysClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a)
+	{
+		bool isOperationConfirmed = default;
+		if (!webUtils.IsConnected)
+		{
+			return;
+		}
+		// isOperationConfirmed is filled through the ref argument; the return value feeds the
+		// staleness check below, so a false result prompts before the upload.
+		bool isUpToDate = UserCredMgr(ref isOperationConfirmed);
+		EditQueriesFrm t = new EditQueriesFrm(webUtils);
+		if (t.ShowDialog() == DialogResult.OK)
+		{
+			// v starts as the user's confirmation and is cleared by either prompt; it alone gates
+			// the upload.
+			bool v = isOperationConfirmed;
+			QlmLicense qlmLicense = webUtils.qwoMain.CreateLicense();
+			// The edited manager keeps the current SQL settings so date formats and variable
+			// replacement stay the same after the swap.
+			t.queriesMgr.sqlSettings = webUtils.qwoMain.queriesMgr.sqlSettings;
+			webUtils.qwoMain.queriesMgr = t.queriesMgr;
+			if ((webUtils.qwoMain != null) && (webUtils.qwoMain.Vendor != null) && !string.IsNullOrEmpty(webUtils.qwoMain.Vendor.QueriesFile))
+			{
+				webUtils.qwoMain.queriesMgr.SaveQueries(webUtils.qwoMain.Vendor.QueriesFile);
+			}
+			else
+			{
+				webUtils.qwoMain.queriesMgr.SaveQueries(QlmWebSettings.Default.QueriesFile);
+			}
+			if (isOperationConfirmed)
+			{
+				DbInfo dbInfo = qlmLicense.GetDbInfo(string.Empty);
+				if (dbInfo != null)
+				{
+					// A minimum date means the server has no record of an upload, so the prompt
+					// asks about a first upload rather than about overwriting.
+					if (dbInfo.LastSearchesUpdate == DateTime.MinValue)
+					{
+						if (v)
+						{
+							string y = StringTable.GetString2(720526);
+							Form form2 = new Form();
+							form2.TopMost = true;
+							form2.StartPosition = FormStartPosition.CenterScreen;
+							if (MessageBox.Show(form2, y, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+							{
+								v = false;
+							}
+						}
+					}
+					else if (IsFile.IsOlderThan(webUtils.qwoMain.Vendor.QueriesFile, dbInfo.LastSearchesUpdate) || !isUpToDate)
+					{
+						string text2 = StringTable.GetString2(720855);
+						Form form = new Form();
+						form.TopMost = true;
+						form.StartPosition = FormStartPosition.CenterScreen;
+						if (MessageBox.Show(form, text2, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+						{
+							v = false;
+						}
+					}
+				}
+			}
+			if (v)
+			{
+				// The upload reads the vendor queries file, so a save that went to the default
+				// file is not what gets sent.
+				string text = File.ReadAllText(webUtils.qwoMain.Vendor.QueriesFile, Encoding.Default);
+				string query = default;
+				qlmLicense.BuildSearches(webUtils.qwoMain.Vendor.ProductName, text, ref query);
+				ILicenseInfo m = new LicenseInfo();
+				string o = string.Empty;
+				if (!qlmLicense.UpdateSearches(query, ref m, ref o))
+				{
+					MessageBox.Show(this, o, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				}
+			}
+		}
+		// Reset on every path except the early return when not connected.
+		UseWaitCursor = false;
+	}
+
+	/// <summary>
+	/// Returns the zero-based position of the first item whose text equals entry, compared
+	/// case-sensitively, or -1 when none matches or the list is empty.
+	/// </summary>
+	private int FindComboItemIndex(string entry, ComboBoxEdit a)
+	{
+		int result = 0;
+		IEnumerator enumerator = default;
+		try
+		{
+			enumerator = a.Properties.Items.GetEnumerator();
+			while (enumerator.MoveNext())
+			{
+				if (string.Compare(enumerator.Current.ToString(), entry, false) == 0)
+				{
+					return result;
+				}
+				result++;
+			}
+		}
+		finally
+		{
+			if (enumerator is IDisposable disposable)
+			{
+				disposable.Dispose();
+			}
+		}
+		return -1;
+	}
+
+	private void HandleFormShown(object sender, EventArgs e)
+	{
+		PositionIntellisenseControl();
+	}
+
+	private string GetQueryText()
+	{
+		return SetControlValue(true);
+	}
+
+	/// <summary>
+	/// Builds the filter from the pending query when one exists, else the current one; returns
+	/// empty when neither exists or the combined SQL is empty, so the check boxes alone never
+	/// produce a filter.
+	/// </summary>
+	private string BuildSqlStatement(bool includeWhereStatement)
+	{
+		string result = string.Empty;
+		string text2 = string.Empty;
+		QlmServerUtils.IsQuery controlValue = null;
+		string selectedField = FieldSelector.Text;
+		if (pendingQuery != null)
+		{
+			controlValue = pendingQuery;
+		}
+		else
+		{
+			controlValue = currentQuery;
+		}
+		QlmServerUtils.IsQuery text3 = controlValue;
+		if ((currentQuery == null) && (text3 == null))
+		{
+			return string.Empty;
+		}
+		// When the pending query carries the same SQL as the current one, it is used once instead
+		// of being joined to itself.
+		if ((currentQuery != null) && (currentQuery.Sql == text3.Sql))
+		{
+			text2 = currentQuery.Sql;
+		}
+		else if ((string.Compare(selectedField, StringTable.GetString2(719613), true) == 0) && (currentQuery != null) && !string.IsNullOrEmpty(currentQuery.Sql))
+		{
+			text2 = string.Concat(currentQuery.Sql, StringTable.GetString2(718701), text3.Sql);
+		}
+		else if ((string.Compare(selectedField, StringTable.GetString2(718657), true) == 0) && (currentQuery != null) && !string.IsNullOrEmpty(currentQuery.Sql))
+		{
+			text2 = string.Concat(currentQuery.Sql, StringTable.GetString2(717604), text3.Sql);
+		}
+		else
+		{
+			text2 = text3.Sql;
+		}
+		string text = string.Empty;
+		if (firstCheck.Checked || secondCheck.Checked || showDisabledCheck.Checked)
+		{
+			text = string.Format(StringTable.GetString2(717597));
+			// Each check box adds one condition, with a joiner placed only between conditions
+			// already added; for example, the second and third boxes alone give the opener, the
+			// second condition, one joiner, the third condition and the closer.
+			if (firstCheck.Checked)
+			{
+				text = string.Concat(text, string.Format(StringTable.GetString2(717286)));
+			}
+			if (secondCheck.Checked)
+			{
+				if (firstCheck.Checked)
+				{
+					text = string.Concat(text, string.Format(StringTable.GetString2(718701)));
+				}
+				text = string.Concat(text, string.Format(StringTable.GetString2(717078)));
+			}
+			if (showDisabledCheck.Checked)
+			{
+				if (firstCheck.Checked || secondCheck.Checked)
+				{
+					text = string.Concat(text, string.Format(StringTable.GetString2(718701)));
+				}
+				QlmServerUtils.IsQueriesMgr queriesMgr = webUtils.qwoMain.queriesMgr;
+				string entry = StringTable.GetString2(659169);
+				string num = StringTable.GetString2(659137);
+				string entry2 = StringTable.GetString2(659112);
+				// The date condition uses local time, while the outer format wraps it with UTC
+				// time; both use the SQL date format from the settings.
+				DateTime time = DateTime.Now;
+				string a = queriesMgr.GetDateCondition(entry, num, entry2, time.ToString(webUtils.qwoMain.queriesMgr.sqlSettings.sqlDateTimeFormat), true, false);
+				time = DateTime.UtcNow;
+				a = string.Format(StringTable.GetString2(659115), time.ToString(webUtils.qwoMain.queriesMgr.sqlSettings.sqlDateTimeFormat), a);
+				text = string.Concat(text, a);
+			}
+			text = string.Concat(text, StringTable.GetString2(659047));
+		}
+		if (!string.IsNullOrEmpty(text2))
+		{
+			if (includeWhereStatement)
+			{
+				result = string.Concat(result, StringTable.GetString2(658998));
+			}
+			// Variables in the query SQL are replaced here, after the combining, so the joined
+			// parts are all expanded.
+			result = string.Concat(result, string.Format(StringTable.GetString2(658990), webUtils.qwoMain.queriesMgr.ReplaceVariables(text2)));
+			if (!string.IsNullOrEmpty(text))
+			{
+				result = string.Concat(result, text);
+			}
+		}
+		return result;
+	}
+
+	private string GetCurrentQuerySql()
+	{
+		QlmServerUtils.IsQuery isQuery = null;
+		if (pendingQuery != null)
+		{
+			isQuery = pendingQuery;
+		}
+		else
+		{
+			isQuery = currentQuery;
+		}
+		if (isQuery != null)
+		{
+			return isQuery.Table;
+		}
+		return string.Empty;
+	}
+
+	/// <summary>
+	/// Unless resetQuery is set and while input validates, the new filter is appended to a copy of
+	/// the current query, which is then cleared so only the pending query remains.
+	/// </summary>
+	private void SetQuerySource(string table, string sql, bool resetQuery)
+	{
+		if (!resetQuery)
+		{
+			if (InputControlValidation())
+			{
+				if (currentQuery != null)
+				{
+					pendingQuery = new QlmServerUtils.IsQuery(StringTable.GetString2(657789), currentQuery.Table, currentQuery.Sql, string.Empty, false, false, string.Empty, string.Empty, string.Empty);
+					pendingQuery.AppendFilter(FieldSelector.Text, sql);
+					currentQuery = null;
+					return;
+				}
+			}
+		}
+		// One table name is wrapped and redirected to another table; every other table is used as
+		// given.
+		if (string.Compare(table, StringTable.GetString2(657704), true) == 0)
+		{
+			currentQuery = null;
+			sql = string.Concat(StringTable.GetString2(657328), sql, StringTable.GetString2(657163));
+			table = StringTable.GetString2(657165);
+			pendingQuery = new QlmServerUtils.IsQuery(StringTable.GetString2(657789), table, sql, string.Empty, false, false, string.Empty, string.Empty, string.Empty);
+		}
+		else
+		{
+			currentQuery = null;
+			pendingQuery = new QlmServerUtils.IsQuery(StringTable.GetString2(657789), table, sql, string.Empty, false, false, string.Empty, string.Empty, string.Empty);
+		}
+	}
+
+	private bool HasSelectedQuery()
+	{
+		if (string.Compare(FieldSelector.Text, StringTable.GetString2(656514), true) == 0)
+		{
+			return false;
+		}
+		return true;
+	}
+
+	private void OnKeysChanged(object sender, EventArgs e)
+	{
+	}
+
+	/// <summary>
+	/// Sets group captions from the column caption, or the column's own text when that is empty,
+	/// the group value and the row count from the aggregate helper; failures are logged so drawing
+	/// continues.
+	/// </summary>
+	private void DrawGroupRow(object sender, RowObjectCustomDrawEventArgs e)
+	{
+		GridGroupRowInfo info = default;
+		string text = default;
+		int rowCount = default;
+		try
+		{
+			GridView gv = sender as GridView;
+			if (gv != null)
+			{
+				info = e.Info as GridGroupRowInfo;
+				text = info.Column.Caption;
+				if (info.Column.Caption == string.Empty)
+				{
+					text = info.Column.ToString();
+				}
+				rowCount = 0;
+				QlmGridView.gqAgregate(gv, e.RowHandle, ref rowCount);
+				info.GroupText = string.Format(StringTable.GetString2(656451), text, info.GroupValueText, rowCount);
+			}
+		}
+		catch (Exception ex)
+		{
+			QlmLogger.gqLogEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(656872), 300, StringTable.GetString2(663218));
+		}
+	}
+
+	private void HandleFormResize(object sender, EventArgs e)
+	{
+		PositionIntellisenseControl();
+	}
+
+	private void ResetLayout()
+	{
+	}
+
+	private void ConvertDateEditValue(object sender, ConvertEditValueEventArgs e)
+	{
+		try
+		{
+			// Only DateTime values are converted to local time; a null or any other type passes
+			// through unchanged.
+			if ((e.Value != null) && (e.Value.GetType() == typeof(DateTime)))
+			{
+				DateTime value = (DateTime)e.Value;
+				e.Value = value.ToLocalTime();
+			}
+		}
+		catch (Exception ex)
+		{
+			QlmLogger.gqLogEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(663168), 365, StringTable.GetString2(663069));
+		}
+	}
+
+	/// <summary>
+	/// Banded views and views without popup edit forms are skipped; others load the saved column
+	/// layout if the file exists and hook save and close handlers, which are removed on close.
+	/// </summary>
+	private void AttachGridHandlers(object sender, ViewOperationEventArgs e)
+	{
+		BaseView baseView = e.View;
+		try
+		{
+			if ((baseView is GridView))
+			{
+				GridView gv = e.View as GridView;
+				if ((QlmGridView.isBandedView(gv)) || (!QlmGridView.isPopUpEditFormCapable(gv)))
+				{
+					return;
+				}
+				string fileName = Path.Combine(TelroNex.UserDir, StringTable.GetString2(663522));
+				if (File.Exists(fileName))
+				{
+					QlmGridView.gqLoadColumnsState(gv, fileName);
+				}
+				QlmGridView.SetGridViewFormSaveEvent(gv, RestoreGridLayout);
+				QlmGridView.SetGridViewFormCloseEvent(gv, DetachGridHandlers);
+			}
+		}
+		catch (Exception ex)
+		{
+			QlmLogger.gqLogEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(663484), 375, StringTable.GetString2(663455));
+		}
+	}
+
+	private void DetachGridHandlers(object sender, EventArgs e)
+	{
+		try
+		{
+			if ((sender as BaseView) is GridView)
+			{
+				QlmGridView.ClearGridViewFormSaveEvent(sender as GridView, RestoreGridLayout);
+				QlmGridView.ClearGridViewFormCloseEvent(sender as GridView, DetachGridHandlers);
+			}
+		}
+		catch (Exception ex)
+		{
+			QlmLogger.gqLogEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(663437), 380, StringTable.GetString2(663379));
+		}
+	}
+
+	private void RestoreGridLayout(object sender, EventArgs e)
+	{
+		try
+		{
+			if ((sender as BaseView) is GridView)
+			{
+				GridView gridView = sender as GridView;
+				if (QlmGridView.isBandedView(gridView))
+				{
+					return;
+				}
+				if (!QlmGridView.isPopUpEditFormCapable(gridView))
+				{
+					return;
+				}
+				// The layout is saved under a name from a different string entry than the one
+				// loaded at attach time.
+				string fileName = Path.Combine(TelroNex.UserDir, StringTable.GetString2(662597));
+				QlmGridView.gqSaveColumnsState(gridView, fileName);
+			}
+		}
+		catch (Exception ex)
+		{
+			QlmLogger.gqLogEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(662561), 385, StringTable.GetString2(662987));
+		}
+	}
+
+	protected override void Dispose(bool disposing)
+	{
+		if (disposing && (components != null))
+		{
+			components.Dispose();
+		}
+		base.Dispose(disposing);
+	}
+}

@@ -1,0 +1,437 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Skins;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraSplashScreen;
+using QlmLicenseLib;
+using QlmControls.v10;
+
+namespace QlmWeb
+{
+    public partial class ManageKeysFrm : DevExpress.XtraBars.FluentDesignSystem.FluentDesignForm
+    {
+
+        #region EVENTS
+
+        #region Release Modules (from the selected license)
+        public void barBtnLicenseRelease_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            bool bShowResults = false;
+            bool hasErrors = false;
+            ResultsFrm frm = new ResultsFrm();
+            // While ActivateOnline is true, release is refused before any selection is read.
+            // Unarchive below requires the opposite state.
+            if (ActivateOnline)
+            {
+                MessageBox.Show("You are connected in Read Only.To perform this action, please connect using a full rights account.", PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            List<int> arrSelectedRows;
+            List<GridCellRef> arrDetailRows;
+            if (!StaticSelfHolder040.GetSelectedRows(activeView, false, out arrSelectedRows, out arrDetailRows))
+            {
+                XtraMessageBox.Show(this, StaticSelfHolder041.GetSelectRowsMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            for (int idx = 0; idx < arrSelectedRows.Count; idx++)
+            {
+                int iRow = arrSelectedRows[idx];
+
+                int activationCount = 0;
+                int releaseCount = 0;
+                bool firstFlag = false;
+                bool secondFlag = false;
+                string key = string.Empty;
+                string computerId = string.Empty;
+                ActivationRowReader.ReadActivationInfo(activeView, iRow, ref activationCount, ref releaseCount, ref firstFlag, ref secondFlag, ref key, ref computerId);
+
+                QlmDeactivationVerificationFrm actCtrl = CreateDeactivationForm(computerId);
+                DialogResult modalResult = actCtrl.ShowDialog(this);
+                if (modalResult == DialogResult.Cancel)
+                {
+                    continue;
+                }
+
+                // Only a Yes result requires the entered code to be verified against the key,
+                // computer ID and vendor value. Any other result that is not Cancel goes on to the
+                // release without a code check.
+                if (modalResult == DialogResult.Yes)
+                {
+                    if (!VerificationHelper.IsValidCode(key, computerId, SingletonHolder075.GetValue(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), VerificationHelper.GetEnteredCode(actCtrl)))
+                    {
+                        XtraMessageBox.Show(this, ManageKeysMessages.GetInvalidCodeMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        continue;
+                    }
+                }
+
+                // When the row has more than one activation, the handler returns instead of
+                // continuing, so the remaining selected rows, the detail rows, the results dialog
+                // and the menu refresh are all skipped. The message depends on whether every
+                // activation is already released.
+                if (activationCount > 1)
+                {
+                    if (activationCount == releaseCount)
+                    {
+                        MessageBox.Show(string.Format(StringTable.GetString2(642059), key), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        return;
+                    }
+                    XtraMessageBox.Show(StringTable.GetString2(642479), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    return;
+                }
+
+                string computerKey = GridCellReader.GetCellText(activeView, iRow, StringTable.GetString2(642349));
+                // The release runs only when at least one identifier is present. A row with both
+                // values empty adds no result and does not turn on the results dialog.
+                if (computerId.Length > 0 || computerKey.Length > 0)
+                {
+                    string outputResult = string.Empty;
+                    StaticSelfHolder044.ReleaseActivation(WebUtilsReader.GetSettings(webUtils), key, computerId, computerKey, ref outputResult, ref hasErrors);
+                    StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), outputResult, hasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
+                    bShowResults = true;
+                }
+            }
+
+            // Detail rows are handled after all master rows and use their own error flag. This
+            // keeps a failure on a master row from marking every detail result as an error.
+            if (arrDetailRows != null && activeView is GridView gridView)
+            {
+                bool detailHasErrors = false;
+                foreach (GridCellRef cellRef in arrDetailRows)
+                {
+                    // cellRef.Start is passed as the master row handle and cellRef.End as the row
+                    // index within detail level 0. The row object is cast directly to
+                    // ActivationLog, so a detail view with any other row type throws here.
+                    ActivationLog activation = (ActivationLog)((GridView)gridView.GetDetailView(cellRef.Start, 0)).GetRow(cellRef.End);
+
+                    // There is nothing to release without a computer ID or a computer key, so such
+                    // rows are skipped without showing the verification prompt.
+                    if (SingletonHolder0015.GetComputerId(activation).Length <= 0 && SingletonHolder0025.GetComputerKey(activation).Length <= 0)
+                    {
+                        continue;
+                    }
+
+                    QlmDeactivationVerificationFrm verifyFrm = CreateDeactivationForm(SingletonHolder0015.GetComputerId(activation));
+                    DialogResult detailResult = verifyFrm.ShowDialog(this);
+                    if (detailResult == DialogResult.Cancel)
+                    {
+                        continue;
+                    }
+
+                    if (detailResult == DialogResult.Yes)
+                    {
+                        if (!VerificationHelper.IsValidCode(ActivationKeyReader3.GetActivationKey(activation), SingletonHolder0015.GetComputerId(activation), SingletonHolder075.GetValue(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), VerificationHelper.GetEnteredCode(verifyFrm)))
+                        {
+                            XtraMessageBox.Show(this, ManageKeysMessages.GetInvalidCodeMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            continue;
+                        }
+                    }
+
+                    string detailOutput = string.Empty;
+                    StaticSelfHolder044.ReleaseActivation(WebUtilsReader.GetSettings(webUtils), ActivationKeyReader3.GetActivationKey(activation), SingletonHolder0015.GetComputerId(activation), SingletonHolder0025.GetComputerKey(activation), ref detailOutput, ref detailHasErrors);
+                    StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), detailOutput, detailHasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
+                    bShowResults = true;
+                }
+            }
+
+            if (bShowResults)
+            {
+                frm.ShowDialog(this);
+            }
+            // The menu is refreshed even when nothing was released or the user cancelled every
+            // prompt.
+            MenuRefreshHelper.GetMenuSelection(WebUtilsReader.GetSettings(webUtils), MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
+            MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
+        }
+        #endregion
+
+        /// <summary>
+        /// Builds the verification prompt for one computer ID and colours it from the current skin.
+        /// This way the dialog follows whichever skin the application is using.
+        /// </summary>
+        private QlmDeactivationVerificationFrm CreateDeactivationForm(string computerID)
+        {
+            QlmDeactivationVerificationFrm actCtrl = DeactivationFormFactory.Create(DeactivationFormFactory.GetDefaultContext(), computerID, string.Empty, true);
+            // The computer code is drawn at 50 percent opacity with no vertical offset.
+            actCtrl.ComputerCodeOpacity = 50f;
+            actCtrl.ComputerCodeVertOffset = 0;
+            Skin currentSkin = CommonSkins.GetSkin(UserLookAndFeel.Default);
+            Color pWindow = currentSkin.Colors.GetColor(CommonColors.Window);
+            Color pHighlight = currentSkin.Colors.GetColor(CommonColors.Highlight);
+            Color pText = currentSkin.Colors.GetColor(CommonColors.ControlText);
+            actCtrl.SetQlmSkin(pWindow, pHighlight, pText, pHighlight, pWindow, pText, pText, pText, pWindow,
+                pText, pWindow, pText, pWindow, pWindow, pText, SingletonHolder393.GetProgressBarColor(this), SingletonHolder393.GetProgressBarColor(this), SingletonHolder393.GetProgressBarColor(this), new Color?(pText), new int?(0), new int?(0));
+            return actCtrl;
+        }
+
+        /// <summary>
+        /// Key validation runs before the release request. An exception from either call, or from
+        /// parsing the response, is caught and returned as output with hasErrors set, so callers
+        /// never see the exception.
+        /// </summary>
+        private void ActivateWithKey(string key, string computerId, string computerKey, out string output, out bool hasErrors)
+        {
+            string message = string.Empty;
+            string response;
+
+            output = string.Empty;
+            hasErrors = false;
+
+            try
+            {
+                StaticSelfHolder179.ValidateKey(key, SingletonHolder077.GetValue(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils)))); //Check license key/
+
+                LicenseReleaseClient.ReleaseLicense(Holder372.CreateLicense(WebUtilsReader.GetSettings(webUtils)), string.Empty, key, computerId, computerKey, true, false, out response);
+
+                ReleaseResponseParser.Parse(response, string.Empty, false, ref output, ref message, ref hasErrors);
+            }
+            catch (Exception ex)
+            {
+                hasErrors = true;
+                output = string.Format("License release failed. Additional information:{0}", ex.Message);
+            }
+        }
+
+        #region Renew Subscription
+        public void barBtnLicenseRenewSubscription_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            bool bShowResults = false;
+            bool bHasErrors = false;
+            string sLicenseKey = string.Empty;
+            string outputResult = string.Empty;
+            ResultsFrm frm = new ResultsFrm();
+
+            List<int> arrSelectedRows;
+            List<GridCellRef> arrDetailRows;
+            if (!StaticSelfHolder040.GetSelectedRows(activeView, true, out arrSelectedRows, out arrDetailRows))
+            {
+                XtraMessageBox.Show(this, ManageKeysMessages.GetRenewSelectionMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+            QlmLicense qlmLicense = Holder372.CreateLicense(WebUtilsReader.GetSettings(webUtils));
+
+            // The starting date is taken with the first selected row as reference. A single date
+            // is then applied to every selected key.
+            DateTime dtAsOf = RenewalHelper.GetSupportEndDate(this, arrSelectedRows, arrSelectedRows[0], qlmLicense);
+            RenewSubscriptionFrm renSubFrm = new RenewSubscriptionFrm(dtAsOf);
+
+            if (renSubFrm.ShowDialog(this) == DialogResult.OK)
+            {
+                // The date chosen in the dialog replaces the computed one. If the dialog is not
+                // confirmed, no key is renewed and no results appear.
+                dtAsOf = renSubFrm.EstValue;
+
+                for (int idx = 0; idx < arrSelectedRows.Count; idx++)
+                {
+                    // Each row has its own try block, so an exception on one key is logged and
+                    // recorded, and the remaining keys are still renewed.
+                    try
+                    {
+                        int iRow = arrSelectedRows[idx];
+
+                        sLicenseKey = GridCellReader.GetCellText(activeView, iRow, StringTable.GetString2(638290));
+                        outputResult = string.Empty;
+
+                        if (RenewalHelper.RenewSubscription(qlmLicense, ProductNameReader.GetProductName(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), sLicenseKey, dtAsOf, ref outputResult))
+                        {
+                            StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), outputResult, QlmLicenseLib.ResultData.EItemType.Information);
+                        }
+                        else
+                        {
+                            StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), outputResult, QlmLicenseLib.ResultData.EItemType.Error);
+                            bHasErrors = true;
+                        }
+                        bShowResults = true;
+                    }
+                    catch (Exception ex)
+                    {
+                        bShowResults = true;
+                        StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), ex.Message, QlmLicenseLib.ResultData.EItemType.Error);
+                        EventLogWriter.WriteException(PelreBex.TelroNex.m_evtLog, ex, string.Format("{0} barBtnLicenseRenewSubscription_ItemClick", ex.Message), 85, "ITSTERROR_RENEWSUBSCRIPTION_EXCEPTION");
+                    }
+                }
+            }
+
+            if (bShowResults)
+            {
+                frm.ShowDialog(this);
+                // The menu is refreshed only when every renewal succeeded. sLicenseKey then holds
+                // the key from the last processed row, and that key is reselected.
+                if (!bHasErrors)
+                {
+                    MenuRefreshHelper.GetMenuSelection(WebUtilsReader.GetSettings(webUtils), MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
+                    MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
+                    KeySelectionHelper.SelectKey(this, sLicenseKey);
+                }
+            }
+        }
+        #endregion
+
+        #region Archive modules (from the selected product)
+
+        public void barBtnArchive_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            bool hasErrors = false;
+            string sLicenseKeys = string.Empty;
+            List<int> arrSelectedRows;
+            List<GridCellRef> arrDetailRows;
+            ResultsFrm frm = new ResultsFrm();
+
+            StaticSelfHolder040.GetSelectedRows(activeView, true, out arrSelectedRows, out arrDetailRows);
+            QlmLicense qlmLicense = Holder372.CreateLicense(WebUtilsReader.GetSettings(webUtils));
+
+            for (int idx = 0; idx < arrSelectedRows.Count; idx++)
+            {
+                int iRow = arrSelectedRows[idx];
+                // Every key is followed by the separator, so the list ends with a trailing
+                // separator. When the selection is empty, the string stays empty.
+                sLicenseKeys = sLicenseKeys + GridCellReader.GetCellText(activeView, iRow, StringTable.GetString2(636822));
+                sLicenseKeys = sLicenseKeys + StringTable.GetString2(636838);
+            }
+
+            ArchiveKeysFrm archiveFrm = new ArchiveKeysFrm(qlmLicense, sLicenseKeys);
+            if (archiveFrm.ShowDialog(this) != DialogResult.OK)
+            {
+                return;
+            }
+
+            // This check runs after the user confirms the archive dialog. When the product name
+            // matches the guard instance, the archive is refused with a warning.
+            if (ArchiveGuard.Matches(ProductNameReader.GetProductName(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), ArchiveGuard.GetName(StaticSelfHolder098.GetInstance())))
+            {
+                XtraMessageBox.Show(this, ManageKeysMessages.GetArchiveNotAllowedMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            // The splash position is taken from the form's centre minus fixed offsets and then
+            // converted to screen coordinates for manual placement.
+            Point splashLocation = new Point(Left + Width / 2 - 123, Top + Height / 2 - 36);
+            Point screenLocation = PointToScreen(splashLocation);
+
+            using (SplashScreenManager splashManager = new SplashScreenManager(this, typeof(WaitForm1), true, true, SplashFormStartPosition.Manual, screenLocation))
+            {
+                try
+                {
+                    splashManager.ShowWaitForm();
+
+                    string response = string.Empty;
+                    string archiveKeys = string.Empty;
+                    // Unless the selected-keys-only option is set, an empty key list is passed and
+                    // the selection is not sent.
+                    if (ArchiveOptionsReader.IsSelectedKeysOnly(archiveFrm))
+                    {
+                        archiveKeys = sLicenseKeys;
+                    }
+
+                    ArchiveClient.ArchiveKeys(qlmLicense, ProductNameReader.GetProductName(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), archiveKeys,
+                        ArchiveOptionsReader.GetOption1(archiveFrm), ArchiveOptionsReader.GetOption2(archiveFrm), ArchiveOptionsReader.GetOption3(archiveFrm),
+                        ArchiveOptionsReader.GetOption4(archiveFrm), ArchiveOptionsReader.GetOption5(archiveFrm), false, ref response);
+
+                    ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
+                    string message = string.Empty;
+
+                    // A single response covers the whole batch, so exactly one result line is
+                    // added, whether it is a success or an error.
+                    if (LicenseReader.ParseResults(qlmLicense, response, ref licenseInfo, ref message))
+                    {
+                        hasErrors = false;
+                        StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), LicenseInfoText.GetSuccessText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Information);
+                    }
+                    else
+                    {
+                        hasErrors = true;
+                        StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), LicenseInfoText.GetErrorText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Error);
+                    }
+
+                    // The results dialog opens while the wait form is still up. The finally block
+                    // closes the wait form even if the request or parsing throws.
+                    frm.ShowDialog(this);
+                    if (!hasErrors)
+                    {
+                        MenuRefreshHelper.GetMenuSelection(WebUtilsReader.GetSettings(webUtils), MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
+                        MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
+                    }
+                }
+                finally
+                {
+                    splashManager.CloseWaitForm();
+                }
+            }
+        }
+
+        #endregion
+
+        #region Unarchive modules (from the selected product)
+        public void barBtnUnarchive_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
+        {
+            string sLicenseKeys = string.Empty;
+            List<int> arrSelectedRows;
+            List<GridCellRef> arrDetailRows;
+            ResultsFrm frm = new ResultsFrm();
+
+            // Unarchive is allowed only while ActivateOnline is true.
+            if (!ActivateOnline)
+            {
+                XtraMessageBox.Show(this, ManageKeysMessages.GetUnarchiveRightsMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            if (!StaticSelfHolder040.GetSelectedRows(activeView, false, out arrSelectedRows, out arrDetailRows))
+            {
+                XtraMessageBox.Show(this, ManageKeysMessages.GetUnarchiveSelectionMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return;
+            }
+
+            QlmLicense qlmLicense = Holder372.CreateLicense(WebUtilsReader.GetSettings(webUtils));
+
+            for (int idx = 0; idx < arrSelectedRows.Count; idx++)
+            {
+                int iRow = arrSelectedRows[idx];
+                sLicenseKeys = sLicenseKeys + GridCellReader.GetCellText(activeView, iRow, StringTable.GetString2(643046));
+                // The separator is added once the accumulated string is non-empty. A row with an
+                // empty key cell that follows earlier keys therefore still adds a separator.
+                if (!string.IsNullOrEmpty(sLicenseKeys))
+                {
+                    sLicenseKeys = sLicenseKeys + StringTable.GetString2(643028);
+                }
+            }
+
+            // The prompt shows the number of selected rows. Only No cancels, and any other result
+            // continues.
+            if (XtraMessageBox.Show(this, string.Format(ManageKeysMessages.GetUnarchiveConfirmationFormat(), arrSelectedRows.Count), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            {
+                return;
+            }
+
+            string response = string.Empty;
+            // All keys go out in one request, and the outcome is reported as a single result.
+            UnarchiveClient.UnarchiveKeys(qlmLicense, ProductNameReader.GetProductName(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), sLicenseKeys, ref response);
+
+            ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
+            string message = string.Empty;
+
+            if (LicenseReader.ParseResults(qlmLicense, response, ref licenseInfo, ref message))
+            {
+                StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), LicenseInfoText.GetSuccessText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Information);
+            }
+            else
+            {
+                StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), LicenseInfoText.GetErrorText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Error);
+            }
+
+            frm.ShowDialog(this);
+            // The menu is refreshed whether the unarchive succeeded or failed.
+            MenuRefreshHelper.GetMenuSelection(WebUtilsReader.GetSettings(webUtils), MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
+            MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
+        }
+
+        #endregion
+
+        #endregion
+    }
+}

@@ -1,0 +1,495 @@
+using System;
+using System.ComponentModel;
+using System.Data;
+using System.Data.Common;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.ServiceProcess;
+using System.Windows.Forms;
+using System.Xml.XPath;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraBars.FluentDesignSystem;
+using DevExpress.XtraBars.Navigation;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Layout;
+using DevExpress.XtraLayout;
+using DevExpress.XtraLayout.Utils;
+using DevExpress.XtraPrinting;
+using PelreBex;
+using Microsoft.Win32;
+using QlmControls;
+using QlmLicenseLib;
+using QlmServerUtils;
+using FontStyle = System.Drawing.FontStyle;
+
+namespace QlmWeb;
+
+public partial class ManageKeysFrm : FluentDesignForm
+{
+	private const string FormKeyName = "ManageKeysFrm";
+
+	private bool ActivateOnline;
+
+	private bool ActivateOffline;
+
+	private bool m_bModified;
+
+	private IsQuery currentQuery;
+
+	private IsQuery pendingQuery;
+
+	private StatusBarItems statusBarItems;
+
+	private string statusText = string.Empty;
+
+	private string[] keyColumnNames = new string[7] { "ACCEPTED", "BANNED", "FDRECOVERY", "PENDING", "REJECTED", "SAMPLE", "Y" };
+
+	private string m_sSelectedColorTheme = "Red Mirror v2";
+
+	private QlmWebUtils webUtils;
+
+	private LayoutView LayoutKeysView;
+
+	private GridView gridView;
+
+	private BaseView activeView;
+
+	private Type DataTypeRef;
+
+	private MasterDetailHelper detailHelper;
+
+	private const string CommonFieldsLabel = "<Common Fields>";
+
+	private ActivationAttemptsFrm activationAttemptsForm;
+
+	private IllegalComputersFrm2 illegalComputersForm;
+
+	private Form ownerForm;
+
+	private string lastAlertedDatabase = string.Empty;
+
+	private const string PortalUrl = "https://portal.example/demo/PortalNetCore/Portal";
+
+	private IContainer components;
+
+	private Panel panelHost;
+
+	private GridControl gridControl;
+
+	private GridView detailGridView;
+
+	private ToolTipController toolTipController;
+
+	private PrintingSystem printingSystem;
+
+	private PrintableComponentLink printLink;
+
+	private GridView detailGridView2;
+
+	private LayoutControl layoutControl;
+
+	private ComboBoxEdit FieldSelector;
+
+	private SimpleButton searchButton;
+
+	private TextEdit KeyTextBox;
+
+	private ComboBoxEdit BundleComboBox;
+
+	private ComboBoxEdit OrganizationComboBox;
+
+	private LayoutControlGroup rootGroup;
+
+	private LayoutControlItem mainItem;
+
+	private CheckEdit CaseSensitive;
+
+	private DropDownButton dropDownButton;
+
+	private PopupMenu popupMenu;
+
+	private BarButtonItem addButtonItem;
+
+	private BarButtonItem editButtonItem;
+
+	private BarButtonItem deleteButtonItem;
+
+	private BarManager barManager;
+
+	private BarDockControl barDockTop;
+
+	private BarDockControl barDockBottom;
+
+	private BarDockControl barDockLeft;
+
+	private BarDockControl barDockRight;
+
+	private BarCheckItem showHiddenCheck;
+
+	private SplitterItem splitterItem;
+
+	private ImageList lightImages;
+
+	private ImageList darkImages;
+
+	private LayoutControlItem gridItem;
+
+	private LayoutControlItem searchItem;
+
+	private LayoutControlItem keyLayoutItem;
+
+	private LayoutControlItem computerIdLayoutItem;
+
+	private LayoutControlItem computerKeyLayoutItem;
+
+	private LayoutControlItem buttonItem;
+
+	private LayoutControlItem checkItem;
+
+	private EmptySpaceItem spaceItem;
+
+	private RepositoryItemDateEdit dateEditRepository;
+
+	private CheckEdit firstCheck;
+
+	private CheckEdit secondCheck;
+
+	private CheckEdit showDisabledCheck;
+
+	private LayoutControlItem firstItem;
+
+	private LayoutControlItem secondItem;
+
+	private LayoutControlItem thirdItem;
+
+	private SeparatorControl separator;
+
+	private LayoutControlItem separatorItem;
+
+	private AccordionControl navigationAccordion;
+
+	private LayoutControlItem accordionItem;
+
+	[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+	public string ColorTheme
+	{
+		get
+		{
+			return m_sSelectedColorTheme;
+		}
+		set
+		{
+			m_sSelectedColorTheme = value;
+		}
+	}
+
+	public ManageKeysFrm(Form _parent, QlmWebUtils webUtils, StatusBarItems statusBarItems)
+	{
+		ownerForm = _parent;
+		this.webUtils = webUtils;
+		DateTime dateValue = default(DateTime);
+		DataTypeRef = dateValue.GetType();
+		this.statusBarItems = statusBarItems;
+		LookAndFeelHelper.Apply(LookAndFeelHelper.DefaultLookAndFeel, LookAndFeelHelper.SkinName);
+		InitializeComponent();
+	}
+
+	/// <summary>
+	/// The helper is created lazily, and only when the main view is a LayoutView with at least one
+	/// row. Otherwise this returns null, and it keeps doing so until a later call meets those
+	/// conditions.
+	/// </summary>
+	private MasterDetailHelper EnsureDetailHelper()
+	{
+		if (detailHelper == null)
+		{
+			if (gridControl.MainView.RowCount > 0)
+			{
+				BaseView baseView = gridControl.MainView;
+				if (baseView is LayoutView)
+				{
+					LayoutView layoutView = baseView as LayoutView;
+					detailHelper = new MasterDetailHelper(this, webUtils.qlmWebApp, layoutView, ViewType.Grid);
+					detailHelper.InitializeCaptions();
+				}
+			}
+		}
+		return detailHelper;
+	}
+
+	public MasterDetailHelper DetailHelper
+	{
+		get
+		{
+			return detailHelper;
+		}
+	}
+
+	public void Initialize(bool swappingSites)
+	{
+		string searchResult = null;
+		string searchMessage = null;
+		// The progress value is read from the status bar and raised by 5 at each step. Starting
+		// from 0, it ends at 30 after six steps. Two steps follow each other with no work between
+		// them.
+		int num = (int)statusBarItems.statusBarProgress.EditValue;
+		// Without a query app, a database list or a live connection, nothing below can run. The
+		// form is left as it is, and the progress bar is not moved.
+		if (webUtils.qlmWebApp == null || webUtils.qlmWebApp.dbListResults == null || !webUtils.IsConnected)
+		{
+			return;
+		}
+		if (string.Compare(webUtils.profile.Url, webUtils.profile.DemoUrl, true) == 0)
+		{
+			// Warns once for each demo URL. lastAlertedDatabase stores the URL last warned about,
+			// so reinitializing against the same demo server does not show the box again.
+			if (string.Compare(webUtils.profile.Url, lastAlertedDatabase, true) != 0)
+			{
+				string msgText = string.Format(WebResources.DemoServerWarning, webUtils.profile.Url);
+				XtraMessageBox.Show(this, msgText, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+				lastAlertedDatabase = webUtils.profile.Url;
+			}
+		}
+		num += 5;
+		statusBarItems.statusBarProgress.EditValue = num;
+		statusBarItems.statusBarProgress.Refresh();
+		string message = string.Empty;
+		// The key fields are loaded even when an error message comes back. The message is shown,
+		// and whatever string was returned still goes to FillKeyList.
+		string keyFields = webUtils.qlmWebApp.GetKeyFields(webUtils.qlmWebApp.dbListResults, ref message);
+		if (message.Length > 0)
+		{
+			XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+		num += 5;
+		statusBarItems.statusBarProgress.EditValue = num;
+		statusBarItems.statusBarProgress.Refresh();
+		FillKeyList(keyFields);
+		num += 5;
+		statusBarItems.statusBarProgress.EditValue = num;
+		statusBarItems.statusBarProgress.Refresh();
+		// The selector items come from FillKeyList just above. This index lookup therefore needs
+		// the list filled first, or the saved SearchField finds no match.
+		OrganizationComboBox.SelectedIndex = ComboItem.FindIndex(Properties.Settings.Default.SearchField, OrganizationComboBox.Properties.Items);
+		BundleComboBox.Text = Properties.Settings.Default.SearchBundle;
+		string queriesFile = Properties.Settings.Default.QueriesFile;
+		SingletonHolder3742.WriteInformation(TelroNex.m_evtLog, string.Format(StringTable.GetString2(582430), queriesFile), 260, StringTable.GetString2(581720));
+		// A relative or stale path is retried under the user directory. The setting is updated
+		// only when the file is found there. Otherwise a warning is logged, and the same path is
+		// still passed to Load.
+		if (!File.Exists(queriesFile))
+		{
+			queriesFile = Path.Combine(TelroNex.UserDir, queriesFile);
+			SingletonHolder3742.WriteInformation(TelroNex.m_evtLog, string.Format(StringTable.GetString2(582430), queriesFile), 265, StringTable.GetString2(581720));
+			if (File.Exists(queriesFile))
+			{
+				Properties.Settings.Default.QueriesFile = queriesFile;
+			}
+			else
+			{
+				SingletonHolder200.WriteWarning(TelroNex.m_evtLog, StringTable.GetString2(581699), 270, StringTable.GetString2(581720));
+			}
+		}
+		// A queries file named by the database list results overrides the path from settings.
+		if (webUtils.qlmWebApp.dbListResults != null && !string.IsNullOrEmpty(webUtils.qlmWebApp.dbListResults.QueriesFile))
+		{
+			queriesFile = webUtils.qlmWebApp.dbListResults.QueriesFile;
+		}
+		webUtils.qlmWebApp.queriesMgr.Load(queriesFile);
+		// On a site swap, false is passed to InitializeGrid, unlike a first load.
+		InitializeGrid(!swappingSites);
+		FieldSelector.SelectedItem = FindFieldItem(StringTable.GetString2(582140), FieldSelector);
+		num += 5;
+		statusBarItems.statusBarProgress.EditValue = num;
+		statusBarItems.statusBarProgress.Refresh();
+		num += 5;
+		statusBarItems.statusBarProgress.EditValue = num;
+		statusBarItems.statusBarProgress.Refresh();
+		SetupColumns();
+		// The search runs only when a query is already selected. On first load currentQuery is
+		// null unless it was set before this call.
+		if (currentQuery != null)
+		{
+			webUtils.qlmWebApp.RunQuery(GetSearchField(), GetSearchValue(), ActivateOnline, ActivateOffline, GetSearchOperator(), ref searchResult, ref searchMessage);
+			ShowSearchResult(searchResult, searchMessage, ActivateOnline, false);
+		}
+		UpdateButtons();
+		num += 5;
+		statusBarItems.statusBarProgress.EditValue = num;
+		statusBarItems.statusBarProgress.Refresh();
+		// Runs after the query, the grid and column setup, so the saved layout is applied to the
+		// columns that now exist.
+		RestoreLayout();
+		UpdateStatusBar();
+	}
+
+	private void CheckServiceAndStartup()
+	{
+		try
+		{
+			// Any failure here is swallowed: a missing service, no rights to query it, or a failed
+			// dialog. So startup is never blocked by this check.
+			ServiceController val = new ServiceController("QlmPortalMIConfigurator");
+			if (Properties.Settings.Default.CheckServiceOnStartup && !Properties.Settings.Default.HideServiceWarning)
+			{
+				if (val.Status != ServiceControllerStatus.Running)
+				{
+					SoXtraMessageBox messageBox = new SoXtraMessageBox(true);
+					messageBox.ShowDialog(this, DialogSizer.Scale(Properties.Settings.Default.DialogScale, new Size(380, 220)), WebResources.ServiceNotRunningMessage, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+					if (messageBox.DontShowAgain)
+					{
+						Properties.Settings.Default.HideServiceWarning = true;
+						Properties.Settings.Default.Save();
+					}
+				}
+				string text = HardwareFactory.Create().GetServiceStartMode("QlmPortalMIConfigurator");
+				// An empty start mode is treated the same as "auto".
+				if (string.IsNullOrEmpty(text) || string.Compare(text, "auto", true) == 0)
+				{
+					SoXtraMessageBox startModeBox = new SoXtraMessageBox(true);
+					startModeBox.ShowDialog(this, DialogSizer.Scale(Properties.Settings.Default.DialogScale, new Size(380, 300)), WebResources.ServiceStartModeMessage, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+					if (startModeBox.DontShowAgain)
+					{
+						// The "don't show again" choice in either dialog sets the same
+						// HideServiceWarning flag. That turns off both warnings on later startups.
+						Properties.Settings.Default.HideServiceWarning = true;
+						Properties.Settings.Default.Save();
+					}
+				}
+			}
+		}
+		catch
+		{
+		}
+		try
+		{
+			if (Properties.Settings.Default.LaunchAtStartup)
+			{
+				string path = Path.Combine(Application.StartupPath, "PanelStudioTest.exe");
+				string startup = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Startup), "PanelStudioTest.exe");
+				string destFileName = Path.Combine(PelreBex.TelroNex.InstallDir, "QlmDesktop.exe");
+				// Shortcut errors are ignored, so a failure to refresh the startup entry has no
+				// effect on the rest of the form.
+				ShortcutHelper.Update(path, startup, destFileName, "PanelStudioTest.exe", true, true, true);
+			}
+		}
+		catch
+		{
+		}
+	}
+
+	private void LoadMailSettings()
+	{
+		try
+		{
+			// Each secret is decrypted on its own. A failed decryption is logged and leaves that
+			// secret empty, so the other mail settings are still built.
+			string text = string.Empty;
+			try
+			{
+				text = IsDecrypt.IsDcr.Password(Properties.Settings.Default.SmtpPassword, PelreBex.TelroNex.ISGUIDE);
+			}
+			catch (global::System.Exception ex)
+			{
+				EventLogWriter.LogError(PelreBex.TelroNex.m_evtLog, ex, "Error during decryption of password on ManageConfigurationFiles", 390, "ManageKeysFrm");
+			}
+			PelreBex.TelroNex.smtpSender = new SmtpSettings(Properties.Settings.Default.SmtpUserId, Properties.Settings.Default.SmtpDomain, Properties.Settings.Default.SmtpHost, Properties.Settings.Default.SmtpPort, Properties.Settings.Default.SmtpSslEnabled, Properties.Settings.Default.SmtpFrom, text, Properties.Settings.Default.SmtpTo);
+			string text2;
+			try
+			{
+				text2 = IsDecrypt.IsDcr.Password(Properties.Settings.Default.GraphMailAccessSecret, PelreBex.TelroNex.ISGUIDE);
+			}
+			catch (global::System.Exception ex2)
+			{
+				EventLogWriter.LogError(PelreBex.TelroNex.m_evtLog, ex2, "Error during decryption of password on ManageConfigurationFiles", 395, "ManageKeysFrm");
+				text2 = string.Empty;
+			}
+			PelreBex.TelroNex.soGraphMail = new GraphMailSettings(Properties.Settings.Default.GraphMailDirectoryId, Properties.Settings.Default.GraphMailApplicationId, text2, Properties.Settings.Default.GraphMailEmailSender, (ImagesEmbedding)Properties.Settings.Default.GraphMailImages);
+			string text3;
+			try
+			{
+				text3 = IsDecrypt.IsDcr.Password(Properties.Settings.Default.GmailAccessSecret, PelreBex.TelroNex.ISGUIDE);
+			}
+			catch (global::System.Exception ex3)
+			{
+				EventLogWriter.LogError(PelreBex.TelroNex.m_evtLog, ex3, "Error during decryption of password on ManageConfigurationFiles", 395, "ManageKeysFrm");
+				text3 = string.Empty;
+			}
+			PelreBex.TelroNex.soGmail = new GmailSettings(Properties.Settings.Default.GmailCredentialUserEmail, text3, Properties.Settings.Default.GmailProjectId, Properties.Settings.Default.GmailScope, (ImagesEmbedding)Properties.Settings.Default.GmailImages);
+		}
+		catch (global::System.Exception ex4)
+		{
+			EventLogWriter.LogError(PelreBex.TelroNex.m_evtLog, ex4, "Error initializing  TelroNex SmtpSettings", 400, "ManageKeysFrm");
+		}
+	}
+
+	/// <summary>
+	/// An empty result leaves the existing items untouched. Any parse error is swallowed, which can
+	/// leave the selector cleared or only partly filled.
+	/// </summary>
+	private void FillKeyList(string dataResult)
+	{
+		ComboItem comboItem = null;
+		try
+		{
+			if (dataResult.Length <= 0)
+			{
+				return;
+			}
+			DataSet dataSet = QlmServerUtils.IsQuery.JSonStringToDataSet(dataResult, true);
+			if (dataSet.Tables.Count > 0)
+			{
+				this.OrganizationComboBox.Properties.Items.Clear();
+				DataColumnCollection columns = dataSet.Tables[0].Columns;
+				foreach (DataColumn item in columns)
+				{
+					ComboItem comboItem2 = new ComboItem();
+					comboItem2.DisplayName = GetColumnCaption(item.ColumnName);
+					comboItem2.ItemType = item.DataType;
+					this.OrganizationComboBox.Properties.Items.Add(comboItem2);
+				}
+				// The "<Common Fields>" entry is always added last, with a null ItemType. Callers
+				// can use that null to tell it apart from a real column.
+				comboItem = new ComboItem();
+				comboItem.DisplayName = "<Common Fields>";
+				comboItem.ItemType = null;
+				this.OrganizationComboBox.Properties.Items.Add(comboItem);
+			}
+		}
+		catch
+		{
+		}
+	}
+
+	public void Search(ref string statusMsg)
+	{
+		// The first pass runs with both activation flags false. Only when it returns 0 rows is it
+		// run again with ActivateOffline set. The flag is then reset, so later searches start
+		// clean.
+		ActivateOnline = false;
+		ActivateOffline = false;
+		if (RefreshKeys() == 0)
+		{
+			ActivateOffline = true;
+			RefreshKeys();
+			ActivateOffline = false;
+		}
+		statusMsg = WebResources.SearchCompleted;
+		// The query name is appended only when ShowQueryName is on and a query is selected.
+		// Otherwise the message is just SearchCompleted.
+		if (Properties.Settings.Default.ShowQueryName)
+		{
+			if (currentQuery != null)
+			{
+				statusMsg = string.Concat(statusMsg, StringTable.GetString2(525024), currentQuery.Name);
+			}
+		}
+	}
+}

@@ -1,0 +1,303 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using Google.Apis.Auth.OAuth2;
+using PelreBex;
+using Newtonsoft.Json;
+using QlmControls;
+
+namespace QlmWeb
+{
+	public partial class OptionsFrm : XtraForm
+	{
+		private void SendGraphMailClick(object sender, EventArgs e)
+		{
+			try
+			{
+				// The settings built from the form replace TelroNex.soGraphMail before the send is
+				// tried, so they stay in effect even if the test fails.
+				ImagesEmbedding @enum = (ImagesEmbedding)ateq.EditValue;
+				// graphClientSecretText is passed first; LoadGraphSettings fills it from tenantId.
+				TelroNex.soGraphMail = QlmActivationControl.CreateSoGraphMail(graphClientSecretText.Text, ateb.Text, atdy.Text, atei.Text, @enum);
+				// The inner catch covers only the send and adds inner-exception detail. The outer
+				// catch covers building the settings, including an invalid cast of the embedding
+				// value.
+				try
+				{
+					// atei is both sender and recipient, so the test mail goes back to the same
+					// mailbox.
+					SoSendMailResult soSendMailResult = SoGraphApi.SendMail(TelroNex.soGraphMail, atei.Text, atei.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GRAPH_TEST_MESSAGE", null);
+					if (!soSendMailResult.result)
+					{
+						XtraMessageBox.Show(this, soSendMailResult.errorMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					}
+					else
+					{
+						XtraMessageBox.Show(this, "#MESSAGE_HAS_BEEN_SENT_CORRECTLY", TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					}
+				}
+				catch (Exception ex)
+				{
+					XtraMessageBox.Show(this, ex.Message + ex.InnerException?.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				}
+			}
+			catch (Exception ex)
+			{
+				XtraMessageBox.Show(this, ex.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		private void SendGmailClick(object sender, EventArgs e)
+		{
+			try
+			{
+				ImagesEmbedding @enum = (ImagesEmbedding)atev.EditValue;
+				// The settings built from the form replace TelroNex.soGmail before sending.
+				// gmailSenderText is both sender and recipient of the test.
+				TelroNex.soGmail = QlmActivationControl.CreateSoGmail(gmailClientSecretText.Text, atfg.Text, gmailSenderText.Text, atfo.Checked, @enum);
+				try
+				{
+					SoSendMailResult soSendMailResult = SoGmailApi.SendMail(TelroNex.soGmail, gmailSenderText.Text, gmailSenderText.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GMAIL_TEST_MESSAGE", null);
+					if (!soSendMailResult.result)
+					{
+						XtraMessageBox.Show(this, soSendMailResult.errorMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					}
+					else
+					{
+						XtraMessageBox.Show(this, "#MESSAGE_HAS_BEEN_SENT_CORRECTLY", TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+					}
+				}
+				catch (Exception ex)
+				{
+					XtraMessageBox.Show(this, ex.Message + ex.InnerException?.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				}
+			}
+			catch (Exception ex)
+			{
+				XtraMessageBox.Show(this, ex.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+			}
+		}
+
+		private void ToggleGraphSecretMask(object sender, EventArgs e)
+		{
+			// A PasswordChar of '\0' means the text is shown, so each click flips between shown
+			// and masked with '*'.
+			if (atdy.Properties.PasswordChar == '\0')
+			{
+				atdy.Properties.PasswordChar = '*';
+				return;
+			}
+			atdy.Properties.PasswordChar = '\0';
+		}
+
+		private void ToggleGmailSecretMask(object sender, EventArgs e)
+		{
+			if (atfg.Properties.PasswordChar == '\0')
+			{
+				atfg.Properties.PasswordChar = '*';
+				return;
+			}
+			atfg.Properties.PasswordChar = '\0';
+		}
+
+		private void OpenHelpLink(object sender, OpenLinkEventArgs e)
+		{
+			Utils.Shell("https://console.cloud.google.com/apis/credentials", "", false, ProcessWindowStyle.Normal, true);
+		}
+
+		private void LoadCredentialsFile(object sender, EventArgs e)
+		{
+			openFileDialog.Filter = "Google Api Credentials (*.json)|*.json";
+			// The loop never shows the dialog a second time: a missing file and a parsed file both
+			// break out, and a read or parse exception leaves the method.
+			while (openFileDialog.ShowDialog(this) == DialogResult.OK)
+			{
+				string fileName = openFileDialog.FileName;
+				if (!File.Exists(fileName))
+				{
+					break;
+				}
+				StreamReader streamReader = new StreamReader(fileName);
+				try
+				{
+					string text = streamReader.ReadToEnd();
+					// A flat file with client_id and client_secret at the top is tried first. If
+					// it yields no client_id, the text is read again as Google client secrets and
+					// the "web" section is used.
+					GmailCredentials gmailCredentials = JsonConvert.DeserializeObject<GmailCredentials>(text);
+					if (gmailCredentials == null || string.IsNullOrEmpty(gmailCredentials.client_id))
+					{
+						GoogleClientSecrets googleClientSecrets = JsonConvert.DeserializeObject<GoogleClientSecrets>(text);
+						gmailClientSecretText.Text = googleClientSecrets.Web.ClientId;
+						atfg.Text = googleClientSecrets.Web.ClientSecret;
+					}
+					else
+					{
+						gmailClientSecretText.Text = gmailCredentials.client_id;
+						atfg.Text = gmailCredentials.client_secret;
+					}
+					break;
+				}
+				finally
+				{
+					// The finally block closes the reader even when deserialization throws, so the
+					// file is not left open.
+					if (streamReader != null)
+					{
+						streamReader.Dispose();
+					}
+				}
+			}
+		}
+
+		private void CheckKeyStatus(object sender, EventArgs e)
+		{
+			// The options are saved first so the check runs against the values now on screen.
+			SaveKeyOptions();
+			string text = null;
+			bool flag = webUtils.CheckKeyStatus(ref text);
+			// A true result means the check passed and is shown as information. Otherwise the text
+			// filled in by the check is shown as an error.
+			if (flag)
+			{
+				XtraMessageBox.Show(this, "#OPTION_REGISTRY_UPDATE_ERROR", TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return;
+			}
+			XtraMessageBox.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+		}
+
+		private void CheckLicenseStatus(object sender, EventArgs e)
+		{
+			SaveLicenseOptions();
+			string text = null;
+			bool flag = webUtils.CheckLicenseStatus(ref text);
+			if (flag)
+			{
+				XtraMessageBox.Show(this, StringTable.GetString2(587674), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return;
+			}
+			XtraMessageBox.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+		}
+
+		private void CheckUpdateStatus(object sender, EventArgs e)
+		{
+			SaveUpdateOptions();
+			string text = null;
+			bool flag = webUtils.CheckUpdateStatus(ref text);
+			if (flag)
+			{
+				XtraMessageBox.Show(this, StringTable.GetString2(587584), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				return;
+			}
+			XtraMessageBox.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+		}
+
+		private void LoadGmailSettings(object sender, EventArgs e)
+		{
+			// The loaded settings are written back through webUtils before the controls are
+			// filled, so the stored values match what the form then shows.
+			SoGmailApi soGmailApi = QlmWebUtils.LoadSoGmailSettings(string.Empty, false);
+			webUtils.SaveSoGmailSettings(soGmailApi);
+			gmailClientSecretText.Text = soGmailApi.clientId;
+			atfg.Text = soGmailApi.clientSecret;
+			gmailSenderText.Text = soGmailApi.userMail;
+			atfo.Checked = soGmailApi.demoMode;
+			atev.EditValue = soGmailApi.imagesEmbedding;
+		}
+
+		private void LoadGraphSettings(object sender, EventArgs e)
+		{
+			SoGraphMail soGraphMail = QlmWebUtils.LoadSoGraphSettings();
+			webUtils.SaveSoGraphSettings(soGraphMail);
+			graphClientSecretText.Text = soGraphMail.tenantId;
+			ateb.Text = soGraphMail.clientId;
+			atdy.Text = soGraphMail.clientSecret;
+			ateq.EditValue = soGraphMail.imagesEmbedding;
+		}
+
+		private void LoadSmtpSettings(object sender, EventArgs e)
+		{
+			SmtpSender smtpSender = QlmWebUtils.LoadSoSmtpSettings();
+			webUtils.SaveSoSmtpSettings(smtpSender);
+			atax.Text = smtpSender.senderName;
+			ataw.Text = smtpSender.userName;
+			atav.Text = smtpSender.from;
+			// The port is shown as text, so editing it leaves it a string until it is saved.
+			atau.Text = smtpSender.port.ToString();
+			atat.Text = smtpSender.password;
+			atas.Text = smtpSender.host;
+			atar.Checked = smtpSender.useSsl;
+		}
+
+		private void TrimSmtpUser(object sender, EventArgs e)
+		{
+			ataw.Text = ataw.Text.Trim();
+		}
+
+		private void TrimSmtpFrom(object sender, EventArgs e)
+		{
+			atav.Text = atav.Text.Trim();
+		}
+
+		private void TrimSmtpPassword(object sender, EventArgs e)
+		{
+			atat.Text = atat.Text.Trim();
+		}
+
+		private void TrimSmtpPort(object sender, EventArgs e)
+		{
+			// TrimSmtpPort trims atas, which LoadSmtpSettings fills from host.
+			atas.Text = atas.Text.Trim();
+		}
+
+		private void TrimGraphClientSecret(object sender, EventArgs e)
+		{
+			graphClientSecretText.Text = graphClientSecretText.Text.Trim();
+		}
+
+		private void TrimGraphMailbox(object sender, EventArgs e)
+		{
+			ateb.Text = ateb.Text.Trim();
+		}
+
+		private void TrimGraphClientId(object sender, EventArgs e)
+		{
+			atdy.Text = atdy.Text.Trim();
+		}
+
+		private void TrimGraphRecipient(object sender, EventArgs e)
+		{
+			atei.Text = atei.Text.Trim();
+		}
+
+		private void TrimGmailClientSecret(object sender, EventArgs e)
+		{
+			gmailClientSecretText.Text = gmailClientSecretText.Text.Trim();
+		}
+
+		private void TrimGmailClientId(object sender, EventArgs e)
+		{
+			atfg.Text = atfg.Text.Trim();
+		}
+
+		private void TrimGmailSender(object sender, EventArgs e)
+		{
+			gmailSenderText.Text = gmailSenderText.Text.Trim();
+		}
+
+		protected override void Dispose(bool disposing)
+		{
+			// components is null when the designer added no components, so it is checked before
+			// disposal.
+			if (disposing && components != null)
+			{
+				components.Dispose();
+			}
+			base.Dispose(disposing);
+		}
+	}
+}

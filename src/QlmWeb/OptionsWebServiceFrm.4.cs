@@ -1,0 +1,543 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using System.Net.NetworkInformation;
+
+using QlmServerUtils;
+using QlmLicenseLib;
+using QlmLicenseLib.SpecialForms;
+using QlmUtilitiesLib;
+using QlmTrialLib;
+using System.Diagnostics.Eventing.Reader;
+
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraLayout;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraVerticalGrid.Rows;
+using DevExpress.XtraVerticalGrid;
+
+using PelreBex;
+using IsLogging;
+using OnLineData;
+using System.Numerics;
+using DevExpress.XtraEditors.DXErrorProvider;
+using DevExpress.XtraBars.Docking2010.Views;
+using DevExpress.Utils;
+using QlmPageNavigation;
+using Microsoft.Web.WebView2.Core;
+using GuiControls;
+using QlmMultiTenant;
+
+namespace QlmWeb
+{
+   public partial class OptionsWebServiceFrm : XtraForm
+   {
+      private void RunRepair(object sender, EventArgs e)
+      {
+         // The results form is created before the try, so the catch can add an error item to it
+         // and it is still shown at the end.
+         ResultsFrm resultsFrm = StaticSelfHolder039.chzk();
+
+         try
+         { 
+            Cursor = Cursors.WaitCursor;
+   
+            ERepairOptions      repairOptions           = (ERepairOptions)SingletonHolder203.azqa(repairOptionsCombo);
+
+            // Repairs the primary server and the backup site with the option chosen in the combo;
+            // the backup address is passed even when empty.
+            var                 resultDataMgr           = InstanceHolder1934.cnjm(webUtils, ServerUrl.Text, disasterRecoveryUrlEdit.Text, repairOptions);
+
+            tzu.cmae(resultsFrm, resultDataMgr);
+
+         }
+         catch (Exception exc)
+         {
+            StaticSelfHolder046.chzy(StaticSelfHolder045.chzw(resultsFrm), ExceptionFormatter.aymo(exc), QlmLicenseLib.ResultData.EItemType.Error);
+         }
+         finally
+         {
+            Cursor  = Cursors.Default;
+         }
+
+         // Runs after finally, so the results form opens with the normal cursor whether the repair
+         // succeeded or threw.
+         StartupLauncher.ayye(resultsFrm, this);
+
+         return;
+      }
+
+
+      private void ApplyChanges(object sender, EventArgs e)
+      {
+         ResultsFrm              resultsFrm              = StaticSelfHolder039.chzk();
+         bool                    bHasError               = false;
+         ERepairOptions          option;
+         string                  strErrors;
+         string                  strResult;
+         string                  strDrResult;
+         QlmLicenseLib.ResultDataMgr   resultDataMgr;
+
+         // The same call is made twice with 10.
+         SingletonHolder0093.bgcf(10);
+         SingletonHolder0093.bgcf(10);
+
+         try
+         { 
+            Cursor = Cursors.WaitCursor;
+
+            option            = (ERepairOptions)SingletonHolder203.azqa(repairOptionsCombo);
+            strErrors         = string.Empty;
+            strResult         = InstanceHolder1944.cnjo(bso.bbrr(webUtils), ServerUrl.Text, option, ref strErrors);
+            strDrResult       = string.Empty;
+
+            // The backup site is repaired only when its address is filled in; with an empty
+            // address strDrResult stays empty and the merge below is skipped.
+            if (!StringEmptyChecker.IsNullOrEmpty(disasterRecoveryUrlEdit.Text))
+            {
+               string   strDrErrors    = string.Empty;
+               strDrResult             = InstanceHolder1944.cnjo(bso.bbrr(webUtils), disasterRecoveryUrlEdit.Text, option, ref strDrErrors);
+               // Backup-site errors are appended after the primary ones, so a single error item
+               // reports both sites.
+               strErrors               = string.Concat(strErrors, strDrErrors);
+            }
+
+            // Errors are added to the results form only when at least one site returned error
+            // text; the result text is still parsed below either way.
+            if (0 < strErrors.Length)
+            {
+               StaticSelfHolder046.chzy(StaticSelfHolder045.chzw(resultsFrm), strErrors, QlmLicenseLib.ResultData.EItemType.Error);
+            }
+
+            string   strInfo        = string.Empty;
+            resultDataMgr           = uek.cmji(strResult, StringTable.GetString2(467338), string.Empty, ref strInfo, ref bHasError);
+
+            if (!StringEmptyChecker.IsNullOrEmpty(strDrResult))
+            {
+               // Builds the backup-site manager from strResult, not strDrResult, so both managers
+               // come from the primary result; strDrResult only decides whether this block runs.
+               QlmLicenseLib.ResultDataMgr   drResultDataMgr   = uek.cmji(strResult, StringTable.GetString2(467272), string.Empty, ref strInfo, ref bHasError);
+               // Merges the backup-site results into the primary manager, so one results form
+               // shows both sites.
+               InstanceHolder1954.cnjq(tpz.clgs(resultDataMgr), tpz.clgs(drResultDataMgr));
+            }
+
+            tzu.cmae(resultsFrm, resultDataMgr);
+            // Writes the primary result text to the application event log; backup-site text is not
+            // logged here.
+            InstanceHolder1964.cnjs(TelroNex.m_evtLog, strResult);
+         }
+         catch (Exception exc)
+         {
+            // Marks the run as failed when any step throws, even if some results were already
+            // added.
+            bHasError         = true;
+            StaticSelfHolder046.chzy(StaticSelfHolder045.chzw(resultsFrm), ExceptionFormatter.aymo(exc), QlmLicenseLib.ResultData.EItemType.Error);
+         }
+         finally
+         {
+            Cursor = Cursors.Default;
+         }
+
+         // The results form is shown after the cursor is restored, on success or failure alike.
+         StartupLauncher.ayye(resultsFrm, this);
+      }
+
+
+      private void CopyProfileFiles2(QlmServerUtils.WebServiceProfile webProfile)
+      {
+         // The folder name wraps the profile name, with some characters replaced by '_', between
+         // fixed text, so each profile gets its own folder under the user directory.
+         string strFolderName = string.Concat(StringTable.GetString2(474791), SingletonHolder3682.bdwt(ProfileNameHelper.aypg(webProfile), '_'), StringTable.GetString2(474705));
+
+         mvu.bxva(webProfile, Path.Combine(TelroNex.UserDir, strFolderName));
+
+         // Installation files are copied only when the profile folder does not exist yet, so files
+         // already there are not overwritten.
+         if (!FileChecker.ayiu(mvt.bxuy(webProfile)))
+         {
+            string   sourceFolder    = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(474710));
+            if (FileChecker.ayiu(sourceFolder))
+               SingletonHolder3492.bdvh(sourceFolder, mvt.bxuy(webProfile));
+            else
+               SingletonHolder011.azbg(this, MessageFormatter2.axzi(StringTable.GetString2(474681), sourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+         }
+
+         string strFolderNameFiles = string.Concat(StringTable.GetString2(473260), SingletonHolder3682.bdwt(ProfileNameHelper.aypg(webProfile), '_'), StringTable.GetString2(474705));
+
+         mvw.bxve(webProfile, Path.Combine(TelroNex.UserDir, strFolderNameFiles));
+
+         if (!FileChecker.ayiu(mvv.bxvc(webProfile)))
+         {
+            string   strSourceFolder      = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(473235));
+            if (FileChecker.ayiu(strSourceFolder))
+               SingletonHolder3492.bdvh(strSourceFolder, mvv.bxvc(webProfile));
+            else
+               SingletonHolder011.azbg(this, MessageFormatter2.axzi(StringTable.GetString2(474681), strSourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+         }
+
+         // Runs after both folder paths are set on the profile.
+         InstanceHolder1974.cnju(this, webProfile);
+      }
+
+      private void CopyServiceFiles(QlmServerUtils.WebServiceProfile webProfile)
+      {
+         string sourceFolder = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(473200));
+
+         mvs.bxuw(webProfile, Path.Combine(TelroNex.UserDir, string.Concat(StringTable.GetString2(473137), SingletonHolder3682.bdwt(ProfileNameHelper.aypg(webProfile), '_'))));
+
+         // The target folder is created if missing; a failure is ignored and the copy loop below
+         // still runs.
+         if (!SingletonHolder2892.bdqr(SingletonHolder2882.bdqp(webProfile)))
+         {
+            try
+            {
+               SingletonHolder3622.bdwh(SingletonHolder2882.bdqp(webProfile));
+            }
+            catch
+            {
+            }
+         }
+
+         // When the source folder is missing nothing is copied and no message is shown.
+         if (SingletonHolder2892.bdqr(sourceFolder))
+         {
+            string[] files = qcm.cehf(sourceFolder);
+
+            for (int index = 0; index < files.Length; index++)
+            {
+               string file = files[index];
+               // Each file is copied by name from the source folder into the profile's service
+               // folder.
+               InstanceHolder1984.cnjw(webUtils, SingletonHolder3502.bdvj(file), sourceFolder, SingletonHolder2882.bdqp(webProfile));
+            }
+         }
+      }
+
+      private void CopyInstallFiles(QlmServerUtils.WebServiceProfile webProfile)
+      {
+         // Any error outside the two copy steps is written to the event log with id 105 instead of
+         // being shown.
+         try
+         {
+            string sourceFolder = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(482333));
+
+            if (FileChecker.ayiu(sourceFolder))
+            {
+               // Copies only into a target folder that does not exist yet; an existing folder is
+               // left as it is.
+               if (!FileChecker.ayiu(mvt.bxuy(webProfile)))
+               {
+                  try
+                  {
+                     SingletonHolder3492.bdvh(sourceFolder, mvt.bxuy(webProfile));
+                  }
+                  catch (Exception copyExc)
+                  {
+                     string strMessage = ErrorMessageBuilder.axzc(StringTable.GetString2(485649), sourceFolder, mvt.bxuy(webProfile), ExceptionFormatter.aymo(copyExc));
+                     SingletonHolder011.azbg(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                  }
+               }
+            }
+
+            sourceFolder = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(566020));
+
+            if (FileChecker.ayiu(sourceFolder))
+            {
+               if (!FileChecker.ayiu(mvv.bxvc(webProfile)))
+               {
+                  try
+                  {
+                     SingletonHolder3492.bdvh(sourceFolder, mvv.bxvc(webProfile));
+                  }
+                  catch (Exception copyExc)
+                  {
+                     string strMessage = ErrorMessageBuilder.axzc(StringTable.GetString2(485649), sourceFolder, mvv.bxvc(webProfile), ExceptionFormatter.aymo(copyExc));
+                     SingletonHolder011.azbg(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                  }
+               }
+            }
+         }
+         catch (Exception exc)
+         {
+            SingletonHolder552.baqw(TelroNex.m_evtLog, exc, 105, StringTable.GetString2(565468));
+         }
+      }
+
+      
+      private void OnLayoutChanged(object sender, EventArgs e)
+      {
+
+      }
+
+      private void OnValidatedHandler(object sender, EventArgs e)
+      {
+
+      }
+
+      private void OnFormClosing(object sender, EventArgs e)
+      {
+      
+      }
+
+      private void LoadSelectedProfile(object sender, EventArgs e)
+      {
+         try
+         {
+            // Stores the form into the profile shown so far before switching, so edits are not
+            // lost when another profile is picked.
+            InstanceHolder1814.cnio(this, aquy);
+
+            aquy = (QlmServerUtils.WebServiceProfile)SingletonHolder203.azqa(licenseComboBox);
+
+            // Nothing is loaded when the combo has no profile selected; any exception while
+            // switching is swallowed.
+            if (aquy != null)
+               InstanceHolder1324.cneu(this, aquy);
+         }
+         catch
+         {
+
+         }
+      }
+
+      private bool ApplyFormToProfile(QlmServerUtils.WebServiceProfile p)
+      {
+         WebAuthOption authOption = default;
+         // Form values are written to the profile only when aquf is set; otherwise only the final
+         // call runs.
+         if (aquf)
+         {
+            if (p != null)
+            {
+               ServiceProfileStore.bxvo(p, StringNormalizer.aytc(ServerUrl.Text));
+               mwc.bxvq(p, StringNormalizer.aytc(disasterRecoveryUrlEdit.Text));
+
+               if ((SelectedSite)CheckedItemsReader.aysy(siteSelector) == SelectedSite.ActiveSite)
+                  mwd.bxvs(p, true);
+               else
+                  mwd.bxvs(p, false);
+
+               QlmServerUtils.QlmDbUtils.SqlSettings sqlSettings  = aeq.ayqg(p);
+
+               string   strDbEngine       = dbEngineCombo.Text;
+               mwe.bxvu(p, strDbEngine);
+               // The engine is written both to the profile and to its SQL settings so they agree.
+               sqlSettings.dbEngine       = strDbEngine;
+
+               mwf.bxvw(p, StringNormalizer.aytc(DatabaseServer.Text));
+               mwg.bxvy(p, StringNormalizer.aytc(DatabaseName.Text));
+               mwi.bxwc(p, StringNormalizer.aytc(adminKeyEdit.Text));
+               mwj.bxwe(p, InstanceHolder1994.cnjy(this));
+               mvu.bxva(p, displayNameEdit.Text);
+               mvw.bxve(p, profileDirEdit.Text);
+               mwr.bxwu(p, StringNormalizer.aytc(DatabaseHost.Text));
+               mws.bxww(p, StringNormalizer.aytc(DatabaseCatalog.Text));
+               mwt.bxwy(p, StringNormalizer.aytc(DatabaseUser.Text));
+               mwu.bxxa(p, StringNormalizer.aytc(DatabasePassword.Text));
+               mwv.bxxc(p, StringNormalizer.aytc(arce.Text));
+               mww.bxxe(p, StringNormalizer.aytc(arcb.Text));
+               mwx.bxxg(p, StringNormalizer.aytc(arep.Text));
+               mwy.bxxi(p, StringNormalizer.aytc(txtGoogleClientID.Text));
+               mwz.bxxk(p, StringNormalizer.aytc(ClientSecret.Text));
+               mxa.bxxm(p, StringNormalizer.aytc(arch.Text));
+               mvs.bxuw(p, StringNormalizer.aytc(arah.Text));
+               mxh.bxya(p, authEdit1.Text);
+               mxi.bxyc(p, arbr.Text);
+               mxf.bxxw(p, SingletonHolder0182.bcvv(SpinValueReader.bcuh(arby)));
+               mwh.bxwa(p, StringNormalizer.aytc(arem.Text));
+
+               // Rows of the date-format grid are matched by their field name; unknown names are
+               // skipped and any error leaves the remaining rows unread.
+               try
+               {
+                  int rowCount = cah.bchb(mainGridView);
+
+                  for (int i=0; i<rowCount; i++)
+                  {
+                     string   strFormatField = StringNormalizer.aytc(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572156))));
+                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(572133)))
+                        aeq.ayqg(p).sqlDateFieldFormat   = StringNormalizer.aytc(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))));
+                     else 
+                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(576849)))
+                        aeq.ayqg(p).sqlDateTimeFormat    = StringNormalizer.aytc(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))));
+                     else
+                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(576838)))
+                        aeq.ayqg(p).sqlDateValueFormat   = StringNormalizer.aytc(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))));
+                     else
+                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(576232)))
+                     {
+                        // The date-quote row sets both the quote character and the database engine
+                        // name, so this row can override the engine chosen in the combo above.
+                        if (StringContainsChecker.bbrv(ByteConverter.bcht(StringNormalizer.aytc(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))))), StringTable.GetString2(576219)))
+                        {
+                           aeq.ayqg(p).sqlDateQuote         = StringTable.GetString2(574571);
+                           mwe.bxvu(p, StringTable.GetString2(581588));
+                        }
+                        else
+                        {
+                           mwe.bxvu(p, StringTable.GetString2(581583));
+                           aeq.ayqg(p).sqlDateQuote         = StringTable.GetString2(580706);
+                        }
+                     }
+                     else
+                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(581065)))
+                     {
+                        // The value is stored only when it parses as an integer; otherwise the
+                        // profile keeps its earlier value.
+                        int Int32 = -1;
+
+                        if (IntParser.bcfn(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))), ref Int32))
+                           mxd.bxxs(p, Int32);
+                     }
+                     else
+                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(579174)))
+                     {
+                        int Int32 = -1;
+
+                        if (IntParser.bcfn(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))), ref Int32))
+                           mxe.bxxu(p, Int32);
+                     }
+                  }
+               }
+               catch
+               {
+               }
+
+               mxb.bxxo(p, (int)SingletonHolder203.azqa(clientsModeCombo));
+
+               InstanceHolder2004.cnka(this, p);
+
+               authOption     = (WebAuthOption)SingletonHolder203.azqa(authComboBox);
+
+               // The authentication settings object is created on first use so the next line never
+               // writes to null.
+               if (mwm.bxwk(p) == null)
+                  InstanceHolder2014.cnkc(p, mvi.bxuc());
+
+               mwq.bxws(mwm.bxwk(p), authOption.arkb);
+
+               // A linked user account is looked up only when authentication is turned on and the
+               // user-accounts manager is available.
+               if (authOption.arkb != 0)
+               {
+                  if (webUtils != null)
+                  {
+                     if (bso.bbrr(webUtils) != null)
+                     {
+                        if (bso.bbrr(webUtils).userAccountsMgr != null)
+                        {
+                           QlmServerUtils.QlmUserAccount userAccount = Holder1482.cfcf(bso.bbrr(webUtils).userAccountsMgr, mxr.bxyu(mwm.bxwk(p)));
+                           if (userAccount != null)
+                              Holder1502.cfcj(p, Holder1492.cfch(userAccount));
+                        }
+                     }
+                  }
+               }
+
+               mxc.bxxq(p, SingletonHolder524.baos(showPasswordCheck2));
+            }
+         }
+
+         return InstanceHolder2024.cnke(this);
+      }
+
+      private void LoadProfileValues(QlmServerUtils.WebServiceProfile webProfile)
+      {
+         QlmServerUtils.WebServiceProfile.ELoggingLevel loggingLevel;
+         // Keeps the incoming aquf value, which is restored at the end unless a default was filled
+         // in below.
+         bool bChanged = aquf;
+
+         InstanceHolder2034.cnkg(webUtils, webProfile);
+         ServerUrl.Text                = ProfileUrlSource.bxyg(webProfile);
+         disasterRecoveryUrlEdit.Text  = mxl.bxyi(webProfile);
+
+         if (mxm.bxyk(webProfile))
+            SingletonHolder034.azda(siteSelector, SelectedSite.ActiveSite);
+         else
+            SingletonHolder034.azda(siteSelector, SelectedSite.DRSite);
+
+         int dbEngineIndex = InstanceHolder1364.cnfc(this, ProductReader.ayqe(webProfile), dbEngineCombo);
+         // An unknown engine falls back to the combo's second entry.
+         if (dbEngineIndex == -1)
+            SingletonHolder033.azcy(dbEngineCombo, 1);
+         else
+            SingletonHolder033.azcy(dbEngineCombo, dbEngineIndex);
+
+         DatabaseServer.Text           = SingletonHolder075.azge(webProfile);
+         DatabaseName.Text             = SingletonHolder077.azgi(webProfile);
+         authEdit1.Text                = myg.bxzy(webProfile);
+         arbr.Text                     = myh.byaa(webProfile);
+         DatabaseHost.Text             = mvk.bxug(webProfile);
+         DatabaseCatalog.Text          = mxv.bxzc(webProfile);
+         DatabaseUser.Text             = mvl.bxui(webProfile);
+         DatabasePassword.Text         = mvm.bxuk(webProfile);
+         arce.Text                     = mxw.bxze(webProfile);
+         arcb.Text                     = mxx.bxzg(webProfile);
+         arep.Text                     = mxy.bxzi(webProfile);
+         txtGoogleClientID.Text        = mxz.bxzk(webProfile);
+         ClientSecret.Text             = mya.bxzm(webProfile);
+         arch.Text                     = myb.bxzo(webProfile);
+         arem.Text                     = mxp.bxyq(webProfile);
+
+         // When the display path fails the check, it is made relative to the user directory and
+         // aquf is cleared.
+         if (!Holder185.bezl(mvt.bxuy(webProfile)))
+         {
+            mvu.bxva(webProfile, Path.Combine(TelroNex.UserDir, mvt.bxuy(webProfile)));
+            aquf = false;
+         }
+
+         displayNameEdit.Text = mvt.bxuy(webProfile);
+
+         if (StringEmptyChecker.IsNullOrEmpty(mvv.bxvc(webProfile)))
+         {
+            // An empty profile folder is filled with a default, and the profile is then counted as
+            // changed.
+            if (InstanceHolder1344.cney(this, webProfile))
+               bChanged = true;
+         }
+
+         profileDirEdit.Text = mvv.bxvc(webProfile);
+
+         InstanceHolder2044.cnki(this, webProfile);
+         loggingLevel = (QlmServerUtils.WebServiceProfile.ELoggingLevel)myc.bxzq(webProfile);
+         bxw.bccf(clientsModeCombo, loggingLevel);
+         CheckEditSetter.bbvb(showPasswordCheck2, myd.bxzs(webProfile));
+
+         // An empty service folder is also filled with a default, which marks the profile as
+         // changed.
+         if (StringEmptyChecker.IsNullOrEmpty(SingletonHolder2882.bdqp(webProfile)))
+         {
+            InstanceHolder1974.cnju(this, webProfile);
+            bChanged = true;
+         }
+
+         arah.Text = SingletonHolder2882.bdqp(webProfile);
+
+         ControlSpinBinder.bcst(arby, cgd.bcsr(mvj.bxue(webProfile)));
+         InstanceHolder2054.cnkk(this, ProductNameReader.aypw(webProfile));
+         InstanceHolder2064.cnkm(this, webProfile);
+         // Set only after all controls are filled, so changes made while loading do not count as
+         // user edits.
+         aquf = bChanged;
+         InstanceHolder2074.cnko(this, false);
+
+         // The database tab and arcg are hidden in this mode and shown otherwise.
+         if (InstanceHolder2084.cnkq(webUtils))
+         {
+            SingletonHolder302.azxq(databaseTab, false);
+            SingletonHolder302.azxq(arcg, false);
+            return;
+         }
+
+         SingletonHolder302.azxq(databaseTab, true);
+         SingletonHolder302.azxq(arcg, true);
+      }
+    }
+}

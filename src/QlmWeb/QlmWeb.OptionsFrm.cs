@@ -1,0 +1,512 @@
+using System;
+using System.Diagnostics;
+using System.ServiceProcess;
+using System.Threading;
+using System.Windows.Forms;
+using PelreBex;
+
+namespace QlmWeb
+{
+    /// <summary>
+    /// 选项设置窗体。
+    /// </summary>
+    public partial class OptionsFrm : DevExpress.XtraEditors.XtraForm
+    {
+        /// <summary>
+        /// 确认并保存设置。
+        /// </summary>
+        private void OnOkClick(object sender, EventArgs e)
+        {
+            // Runs before DialogResult is set, so the caller reads the settings only after this
+            // step. Setting DialogResult before Close makes ShowDialog return OK.
+            SingletonHolder0146.cqcp(this);
+            DialogResult = DialogResult.OK;
+            Close();
+        }
+
+        /// <summary>
+        /// 取消设置。
+        /// </summary>
+        private void OnCancelClick(object sender, EventArgs e)
+        {
+            // Cancel leaves the fields unread by the caller, because the caller checks
+            // DialogResult.
+            DialogResult = DialogResult.Cancel;
+            Close();
+        }
+
+        /// <summary>
+        /// 选择查询定义文件。
+        /// </summary>
+        private void OnBrowseQueriesXmlClick(object sender, EventArgs e)
+        {
+            // The filter or title is set before every ShowDialog because the same openFileDialog
+            // is shared with the import browse.
+            SingletonHolder569.basf(openFileDialog, StringTable.GetString2(580622));
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                atbh.Text = openFileDialog.FileName;
+            }
+        }
+
+        public bool FieldListUpdated
+        {
+            get { return fieldListUpdated; }
+        }
+
+        public string QueriesXmlFile
+        {
+            get { return SingletonHolder238.azss(atbh); }
+        }
+
+        public string BackupFolder
+        {
+            get { return SingletonHolder238.azss(atbd); }
+        }
+
+        public string EmailTemplatesFolder
+        {
+            get { return SingletonHolder238.azss(atbg); }
+        }
+
+        public string AffiliatesPortalUrl
+        {
+            get { return affiliatesPortalUrl; }
+        }
+
+        public bool StartQLMAgent
+        {
+            get { return SingletonHolder524.baos(atde); }
+        }
+
+        public bool UseAgentAsService
+        {
+            get { return SingletonHolder524.baos(skipDailyTasksCheck); }
+        }
+
+        public int RecentOrders
+        {
+            get { return recentOrders; }
+        }
+
+        public int UpcomingRenewals
+        {
+            get { return asyy; }
+        }
+
+        public int ActiveUserThreshold
+        {
+            get { return activeUserThreshold; }
+        }
+
+        public bool OverwriteLocalEmailTemplates
+        {
+            get { return overwriteLocalEmailTemplates; }
+        }
+
+        public bool DoNotSendEmptyEmails
+        {
+            get { return doNotSendEmptyEmails; }
+        }
+
+        public bool SkipSpecialDailyTasks
+        {
+            get { return skipSpecialDailyTasks; }
+        }
+
+        public bool AllowExpiryDateOnPermanentLicense
+        {
+            get { return allowExpiryDateOnPermanentLicense; }
+        }
+
+        public bool DisplayProductPropertiesInColumns
+        {
+            get { return displayProductPropertiesInColumns; }
+        }
+
+        public bool ApplySMTPSettingsToServer
+        {
+            get { return SingletonHolder524.baos(aten); }
+        }
+
+        public bool ApplyGraphApiSettingsToServer
+        {
+            get { return SingletonHolder524.baos(atfr); }
+        }
+
+        public bool ApplyGmailApiSettingsToServer
+        {
+            get { return SingletonHolder524.baos(atft); }
+        }
+
+        /// <summary>
+        /// Reading this property also writes the checked choice into the shared TelroNex.soGraphMail
+        /// settings before returning it as an int. The value returned is what the settings hold
+        /// after that write.
+        /// </summary>
+        public int GraphApiImageHandling
+        {
+            get
+            {
+                vin.corl(TelroNex.soGraphMail, (ImagesEmbedding)CheckedItemsReader.aysy(ateq));
+                return (int)via.coqk(TelroNex.soGraphMail);
+            }
+        }
+
+        /// <summary>
+        /// Same write-then-read pattern as GraphApiImageHandling, applied to TelroNex.soGmail.
+        /// </summary>
+        public int GmailApiImageHandling
+        {
+            get
+            {
+                vir.cort(TelroNex.soGmail, (ImagesEmbedding)CheckedItemsReader.aysy(atev));
+                return (int)vib.coqm(TelroNex.soGmail);
+            }
+        }
+
+        /// <summary>
+        /// 测试数据库配置是否可用。
+        /// </summary>
+        /// <param name="sender">事件源对象</param>
+        /// <param name="e">事件参数</param>
+        private void OnTestConnectionClick(object sender, EventArgs e)
+        {
+            // Both strings must be initialised because they are passed by ref. On failure
+            // strCurPwd carries the text shown in the error box.
+            string strMsgBoxInputData = null;
+            string strCurPwd = null;
+            try
+            {
+                // The server and database field values are passed twice, once inside the built
+                // connection data and again as separate arguments.
+                if (Holder3572.cfsh(
+                    txj.clvk(SingletonHolder238.azss(atax), SingletonHolder238.azss(ataw), SingletonHolder238.azss(atav), SingletonHolder009.azbc(SingletonHolder238.azss(atau)), SingletonHolder524.baos(atar), SingletonHolder238.azss(atat), SingletonHolder238.azss(atas), true),
+                    SingletonHolder238.azss(ataw), SingletonHolder238.azss(atax), SingletonHolder238.azss(ataw), "", "", StringTable.GetString2(581043), StringTable.GetString2(581016), false, null, ref strCurPwd, ref strMsgBoxInputData))
+                {
+                    SingletonHolder011.azbg(this, StringTable.GetString2(581004), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+                else
+                {
+                    SingletonHolder011.azbg(this, strCurPwd, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+            catch (Exception h)
+            {
+                // Exceptions from building or testing the connection are shown to the user rather
+                // than closing the dialog.
+                SingletonHolder011.azbg(this, ExceptionFormatter.aymo(h), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        /// <summary>
+        /// 根据备份选项启用或禁用备份设置面板。
+        /// </summary>
+        private void OnBackupToggleChanged(object sender, EventArgs e)
+        {
+            // The backup panel follows the backup toggle on every change.
+            ComboEnabler.bbvr(atcm, SingletonHolder524.baos(atap));
+        }
+
+        /// <summary>
+        /// 选择目录。
+        /// </summary>
+        /// <param name="sender">事件源对象</param>
+        /// <param name="e">事件参数</param>
+        private void OnBrowseBackupFolderClick(object sender, EventArgs e)
+        {
+            SingletonHolder4082.bdzv(folderBrowserDialog, StringTable.GetString2(580973));
+            // Opens the folder dialog at the current text of the field it will fill, so the last
+            // choice is preselected.
+            SingletonHolder4092.bdzx(folderBrowserDialog, SingletonHolder238.azss(atbg));
+            if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                atbg.Text = SingletonHolder4102.bdzz(folderBrowserDialog);
+            }
+        }
+
+        /// <summary>
+        /// 选择目录。
+        /// </summary>
+        /// <param name="sender">事件源对象</param>
+        /// <param name="e">事件参数</param>
+        private void OnBrowseEmailTemplatesClick(object sender, EventArgs e)
+        {
+            SingletonHolder4082.bdzv(folderBrowserDialog, StringTable.GetString2(580286));
+            SingletonHolder4092.bdzx(folderBrowserDialog, SingletonHolder238.azss(atbd));
+            if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                atbd.Text = SingletonHolder4102.bdzz(folderBrowserDialog);
+            }
+        }
+
+        private void OnOpenWebsiteLink(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
+        {
+            SingletonHolder438.baic(StringTable.GetString2(580499), "", false, ProcessWindowStyle.Normal, true);
+        }
+
+        private void OnOpenSupportLink(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
+        {
+            SingletonHolder438.baic(StringTable.GetString2(579837), "", false, ProcessWindowStyle.Normal, true);
+        }
+
+        /// <summary>
+        /// 打开所点击的链接。
+        /// </summary>
+        /// <param name="sender">事件源对象</param>
+        /// <param name="i">包含链接数据的参数</param>
+        private void OnHyperlinkClick(object sender, DevExpress.Utils.HyperlinkClickEventArgs i)
+        {
+            // Builds the process to open the clicked link with shell execution and a normal
+            // window.
+            Process ols = SingletonHolder1593.bifa();
+            SingletonHolder1563.bieu(SingletonHolder0156.cqcr(ols), LinkTargetReader.bcjb(i));
+            SingletonHolder1583.biey(SingletonHolder0156.cqcr(ols), StringTable.GetString2(580052));
+            gza.bmcq(SingletonHolder0156.cqcr(ols), ProcessWindowStyle.Normal);
+            ShellExecuteSetter.bmbu(SingletonHolder0156.cqcr(ols), true);
+            // A failure to open the link is ignored silently, so no error reaches the user.
+            try
+            {
+                SingletonHolder1613.bife(ols);
+            }
+            catch
+            {
+            }
+        }
+
+        private bool IsValidQueriesXmlFile()
+        {
+            // The file counts as valid only when the looked-up value is non-empty and does not
+            // match the fixed string compared against here. The true argument asks for an
+            // ignore-case comparison.
+            string value = tww.cluk(HardwareFactory.bqho(), StringTable.GetString2(580008));
+            if (StringEmptyChecker.IsNullOrEmpty(value) || StringComparer2.aypy(value, StringTable.GetString2(578376), true) == 0)
+            {
+                return false;
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// 勾选服务选项前进行检查。
+        /// </summary>
+        /// <param name="sender">事件源对象</param>
+        /// <param name="e">事件参数</param>
+        private void OnServiceCheckChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
+        {
+            // Acts only when the box is being checked. Unchecking is never blocked.
+            if ((bool)cbv.bckd(e))
+            {
+                if (!SingletonHolder0166.cqct(this))
+                {
+                    // Cancels the change so the box stays unchecked, then explains why.
+                    WorkCompletion.bckf(e, true);
+                    InstanceHolder4814.cofr(true);
+                    SingletonHolder011.azbg(this, SingletonHolder0176.cqcv(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 刷新服务的启动/停止链接。
+        /// </summary>
+        /// <param name="sender">事件源对象</param>
+        /// <param name="e">事件参数</param>
+        private void RefreshServiceLinks(object sender, EventArgs e)
+        {
+            // Only queries the service when the service option is checked. Otherwise both
+            // start/stop links are switched off.
+            if (SingletonHolder524.baos(skipDailyTasksCheck))
+            {
+                ServiceController sc = twn.clts(StringTable.GetString2(578372));
+                SingletonHolder0186.cqcx(this, sc);
+                return;
+            }
+            ComboEnabler.bbvr(licenseLinkLabel2, false);
+            ComboEnabler.bbvr(licenseLinkLabel1, false);
+        }
+
+        private void OnDocumentationLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            SingletonHolder438.baic(StringTable.GetString2(578312), "", false, ProcessWindowStyle.Normal, true);
+        }
+
+        private void OnStartServiceClick(object sender, EventArgs e)
+        {
+            if (cbn.bcjn(atcr))
+            {
+                try
+                {
+                    ServiceController sc = twn.clts(StringTable.GetString2(584955));
+                    SingletonHolder0186.cqcx(this, sc);
+                }
+                catch (Exception f)
+                {
+                    SingletonHolder011.azbg(this, ExceptionFormatter.aymo(f), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 显示服务状态并更新启动/停止链接。
+        /// </summary>
+        /// <param name="sc">服务控制器</param>
+        private void UpdateServiceStatus(ServiceController sc)
+        {
+            SingletonHolder0196.cqcz(sc);
+            atdi.Text = MessageFormatter2.axzi(StringTable.GetString2(584942), (object)twq.clty(sc));
+            // The start and stop links stay disabled when the service option is off or the check
+            // fails. In that case the status label above is still updated.
+            if (!SingletonHolder0166.cqct(this) || !SingletonHolder524.baos(skipDailyTasksCheck))
+            {
+                ComboEnabler.bbvr(licenseLinkLabel2, false);
+                ComboEnabler.bbvr(licenseLinkLabel1, false);
+                return;
+            }
+
+            // At most one link is enabled: stop while running, start while stopped. Pending or
+            // paused states leave both links as they already were.
+            if (sc != null)
+            {
+                if (twq.clty(sc) == ServiceControllerStatus.Running)
+                {
+                    ComboEnabler.bbvr(licenseLinkLabel2, false);
+                    ComboEnabler.bbvr(licenseLinkLabel1, true);
+                    return;
+                }
+                if (twq.clty(sc) == ServiceControllerStatus.Stopped)
+                {
+                    ComboEnabler.bbvr(licenseLinkLabel2, true);
+                    ComboEnabler.bbvr(licenseLinkLabel1, false);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 启动服务。
+        /// </summary>
+        /// <param name="sender">事件源对象</param>
+        /// <param name="e">事件参数</param>
+        private void OnStartServiceLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            // Starting runs in two phases: a 10-second wait, then a second poll of up to 10
+            // seconds. Only after both does the user get a message.
+            ServiceController sc = twn.clts(StringTable.GetString2(584894));
+            try
+            {
+                if (sc != null)
+                {
+                    SingletonHolder0206.cqdb(sc);
+                    SingletonHolder0216.cqdd(sc, ServiceControllerStatus.Running, new TimeSpan(0, 0, 10));
+                    SingletonHolder0186.cqcx(this, sc);
+                }
+            }
+            catch (Exception f)
+            {
+                // A start failure is only logged here. The status check below still runs, so the
+                // user hears about it through that path.
+                DirectoryEnsurer.aynq(ExceptionFormatter.aymo(f));
+            }
+
+            // Reached after the first wait times out or throws. The second poll gives a slow
+            // service another 1000 ms × 10 chance before the failure message.
+            if (twq.clty(sc) != ServiceControllerStatus.Running)
+            {
+                SingletonHolder0226.cqdf(this, StringTable.GetString2(584840), StringTable.GetString2(585044));
+                SingletonHolder0236.cqdh(this, sc, ServiceControllerStatus.Running, 1000, 10000);
+                SingletonHolder0186.cqcx(this, sc);
+                if (twq.clty(sc) != ServiceControllerStatus.Running)
+                {
+                    // Called before the message box, in the same way as the other failure paths in
+                    // this form.
+                    InstanceHolder4814.cofr(true);
+                    SingletonHolder011.azbg(this, SingletonHolder0246.cqdj(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 执行命令。
+        /// </summary>
+        /// <param name="command">要执行的命令</param>
+        /// <param name="args">命令参数</param>
+        private void RunCommand(string command, string args)
+        {
+            // Hands the command and arguments to a helper along with default settings built on the
+            // spot.
+            SingletonHolder474.bakw(SingletonHolder073.azga(false, string.Empty, string.Empty, string.Empty, false), command, args, true, true);
+        }
+
+        /// <summary>
+        /// 等待服务达到指定状态。
+        /// </summary>
+        /// <param name="sc">服务控制器</param>
+        /// <param name="scStatus">期望的服务状态</param>
+        /// <param name="retryInterval">重试间隔（毫秒）</param>
+        /// <param name="maxWait">最长等待时间（毫秒）</param>
+        private void WaitForServiceStatus(ServiceController sc, ServiceControllerStatus scStatus, int retryInterval, int maxWait)
+        {
+            // Polls until the service reports the wanted status or the accumulated wait reaches
+            // maxWait. With 1000 and 10000 that is at most 10 sleeps, about 10 seconds. With
+            // maxWait at 0 or below it returns at once without sleeping. Running out of time is
+            // not reported, so callers must re-check the status afterwards.
+            int waitFor = 0;
+            while (twq.clty(sc) != scStatus && waitFor < maxWait)
+            {
+                Thread.Sleep(retryInterval);
+                // Re-reads the service state on each pass so the loop condition sees the latest
+                // status rather than the one from the previous check.
+                SingletonHolder0196.cqcz(sc);
+                waitFor += retryInterval;
+            }
+        }
+
+        /// <summary>
+        /// 停止服务。
+        /// </summary>
+        /// <param name="sender">事件源对象</param>
+        /// <param name="e">事件参数</param>
+        private void OnStopServiceLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        {
+            // Mirrors the start handler: 10-second wait, then a 1000/10000 poll, then a message if
+            // the service is still not stopped.
+            ServiceController sc = twn.clts(StringTable.GetString2(584443));
+            try
+            {
+                if (sc != null)
+                {
+                    SingletonHolder0256.cqdl(sc);
+                    SingletonHolder0216.cqdd(sc, ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 10));
+                    SingletonHolder0186.cqcx(this, sc);
+                }
+            }
+            catch { }
+
+            if (twq.clty(sc) != ServiceControllerStatus.Stopped)
+            {
+                SingletonHolder0226.cqdf(this, StringTable.GetString2(583033), StringTable.GetString2(582951));
+                SingletonHolder0236.cqdh(this, sc, ServiceControllerStatus.Stopped, 1000, 10000);
+                SingletonHolder0186.cqcx(this, sc);
+                if (twq.clty(sc) != ServiceControllerStatus.Stopped)
+                {
+                    InstanceHolder4814.cofr(true);
+                    SingletonHolder011.azbg(this, SingletonHolder0266.cqdn(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                }
+            }
+        }
+
+        /// <summary>
+        /// 选择导入文件。
+        /// </summary>
+        private void OnBrowseImportFileClick(object sender, EventArgs e)
+        {
+            // Same shared openFileDialog as the queries browse, so its setting is reapplied here
+            // each time.
+            SingletonHolder569.basf(openFileDialog, StringTable.GetString2(582367));
+            if (openFileDialog.ShowDialog(this) == DialogResult.OK)
+            {
+                atdo.Text = openFileDialog.FileName;
+            }
+        }
+    }
+}

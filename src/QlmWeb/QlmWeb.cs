@@ -1,0 +1,614 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Security.Principal;
+using DevExpress.XtraEditors;
+using System.Threading;
+using System.IO;
+using Microsoft.Win32;
+using System.Security.AccessControl;
+namespace QlmWeb
+{
+#region PromptNameFrm
+public class PromptNameFrm : DevExpress.XtraEditors.XtraForm
+{
+    #region Variables
+    private System.Windows.Forms.Label Prompt;
+    private DevExpress.XtraEditors.TextEdit TxtName;
+    private DevExpress.XtraEditors.SimpleButton SehBtnEsci;
+    private DevExpress.XtraEditors.SimpleButton SehBtnOk;
+    private System.ComponentModel.Container components = null;
+   #endregion
+
+   #region PromptNameFrm
+   public PromptNameFrm()
+   {
+      
+      InitializeComponent();
+
+   }
+   #endregion
+
+   #region PromptNameFrm
+   public PromptNameFrm(string title, string caption)
+   {
+      
+      InitializeComponent();
+      
+      this.Text = title;
+      Prompt.Text = caption;
+
+   }
+   #endregion
+
+   #region Dispose
+   protected override void Dispose(bool disposing)
+   {
+      if (disposing)
+      {
+         if (components != null)
+         {
+            components.Dispose();
+         }
+      }
+      base.Dispose(disposing);
+   }
+   #endregion
+
+   #region Codice generato da Progettazione Windows Form
+
+   #region InitializeComponent
+   private void InitializeComponent()
+   {
+      System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PromptNameFrm));
+      Prompt = new System.Windows.Forms.Label();
+      TxtName = new DevExpress.XtraEditors.TextEdit();
+      SehBtnEsci = new DevExpress.XtraEditors.SimpleButton();
+      SehBtnOk = new DevExpress.XtraEditors.SimpleButton();
+      ((System.ComponentModel.ISupportInitialize)(TxtName.Properties)).BeginInit();
+      SuspendLayout();
+      // 
+      // Prompt
+      // 
+      Prompt.Location = new System.Drawing.Point(8, 31);
+      Prompt.Name = "Prompt";
+      Prompt.Size = new System.Drawing.Size(272, 26);
+      Prompt.TabIndex = 0;
+      Prompt.Text = "label1";
+      // 
+      // TxtName
+      // 
+      TxtName.Location = new System.Drawing.Point(8, 60);
+      TxtName.Name = "TxtName";
+      TxtName.Size = new System.Drawing.Size(272, 26);
+      TxtName.TabIndex = 1;
+      // 
+      // SehBtnEsci
+      // 
+      SehBtnEsci.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+      SehBtnEsci.Location = new System.Drawing.Point(160, 112);
+      SehBtnEsci.Name = "SehBtnEsci";
+      SehBtnEsci.Size = new System.Drawing.Size(75, 25);
+      SehBtnEsci.TabIndex = 3;
+      SehBtnEsci.Text = "&Cancel";
+      SehBtnEsci.Click += new System.EventHandler(BtnEsciClick);
+      // 
+      // SehBtnOk
+      // 
+      SehBtnOk.Location = new System.Drawing.Point(56, 112);
+      SehBtnOk.Name = "SehBtnOk";
+      SehBtnOk.Size = new System.Drawing.Size(75, 25);
+      SehBtnOk.TabIndex = 2;
+      SehBtnOk.Text = "&Ok";
+      SehBtnOk.Click += new System.EventHandler(BtnOkClick);
+      // 
+      // PromptNameFrm
+      // 
+      AcceptButton = SehBtnOk;
+      AutoScaleBaseSize = new System.Drawing.Size(5, 14);
+      CancelButton = SehBtnEsci;
+      ClientSize = new System.Drawing.Size(292, 142);
+      Controls.Add(SehBtnEsci);
+      Controls.Add(SehBtnOk);
+      Controls.Add(TxtName);
+      Controls.Add(Prompt);
+      FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+      Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+      Name = "PromptNameFrm";
+      StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+      Text = "Nuovo...";
+      ((System.ComponentModel.ISupportInitialize)(TxtName.Properties)).EndInit();
+      ResumeLayout(false);
+
+   }
+   #endregion
+
+   #region Properties
+   /// <summary>
+   /// Hidden from designer serialization so the designer never writes TxtName's text into
+   /// InitializeComponent.
+   /// </summary>
+   [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+   public string Name
+   {
+      get { return TxtName.Text; }
+      set { TxtName.Text = value; }
+   }
+   #endregion
+
+   #region BtnOkClick
+   /// <summary>
+   ///  Clic su bottone OK
+   /// </summary>
+   private void BtnOkClick(object sender, System.EventArgs e)
+   {
+        // Path.GetInvalidFileNameChars() flags characters the OS rejects in a file name. An empty
+        // name passes this check and still returns OK.
+        if (TxtName.Text.IndexOfAny(Path.GetInvalidFileNameChars()) != -1)
+         {
+			 DevExpress.XtraEditors.XtraMessageBox.Show(this,"Il nome contiene caratteri non validi.");
+            // Returning without setting DialogResult keeps the dialog open so the user can correct
+            // the name.
+            return;
+         }
+
+      DialogResult = DialogResult.OK;
+
+      this.Close();
+
+
+
+   }
+   #endregion
+
+   #region BtnEsciClick
+   /// <summary>
+   ///  Clic su bottone Annulla
+   /// </summary>
+   private void BtnEsciClick(object sender, System.EventArgs e)
+   {
+      // Clearing the text makes Name read as empty after a cancel, so callers reading it without
+      // checking DialogResult get no stale input.
+      TxtName.Text = "";
+       
+      DialogResult = DialogResult.Cancel;
+
+      this.Close();	 
+
+   } 
+   #endregion
+
+   #endregion
+}
+#endregion
+#region CalendarFrm
+
+/// <summary>
+/// Built with TopLevel false and no border, so it must be hosted inside another control rather than
+/// shown as its own window.
+/// </summary>
+public class CalendarFrm : System.Windows.Forms.Form
+{
+    #region Variables
+    private DateTime _dateTime;
+    private System.ComponentModel.IContainer components = null;    
+    private System.Windows.Forms.MonthCalendar monthCalendar;
+    private System.Windows.Forms.Button _btnOk;
+    private System.Windows.Forms.Button _btnAnnulla;
+   #endregion    
+    
+   #region CalendarFrm
+   public CalendarFrm()
+   {
+      
+      InitializeComponent();
+
+      // Until the user picks a day, SelectedDate reports the moment the form was built, time of
+      // day included.
+      _dateTime = DateTime.Now;
+
+   }
+   #endregion
+
+   #region GetSelectionRange
+   private void GetSelectionRange(object sender, DateRangeEventArgs e)
+   {
+        
+      // Only the range start is kept; with a multi-day selection the end date is ignored.
+      _dateTime = e.Start;
+
+   } 
+   #endregion
+   
+   #region SelectedDate
+   public string SelectedDate
+   {
+      get
+      {
+          
+         // Formatted with the current thread's culture, so parsing this string back must use the
+         // same culture.
+         return _dateTime.ToString(Thread.CurrentThread.CurrentCulture);
+
+      }
+   }      
+   #endregion   
+
+   #region _btnAnnulla
+
+   private void _btnAnnulla_Click(object sender, EventArgs e)
+   {
+
+      this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+
+      this.Close();
+   }
+   #endregion   
+   
+   #region _btnOk_Click
+
+   private void _btnOk_Click(object sender, EventArgs e)
+   {
+      this.DialogResult = System.Windows.Forms.DialogResult.OK;
+
+      this.Close();
+   } 
+   #endregion
+
+
+   #region Dispose
+   protected override void Dispose(bool disposing)
+   {
+      if (disposing)
+      {
+         if (components != null)
+         {
+            components.Dispose();
+         }
+      }
+      base.Dispose(disposing);
+   }
+   #endregion
+
+   #region InitializeComponent
+
+   private void InitializeComponent()
+   {
+      monthCalendar = new System.Windows.Forms.MonthCalendar();
+      _btnOk = new System.Windows.Forms.Button();
+      _btnAnnulla = new System.Windows.Forms.Button();
+      SuspendLayout();
+      // 
+      // monthCalendar
+      // 
+      monthCalendar.Dock = System.Windows.Forms.DockStyle.Fill;
+      monthCalendar.Location = new System.Drawing.Point(0, 0);
+      monthCalendar.Name = "monthCalendar";
+      monthCalendar.TabIndex = 23;
+      monthCalendar.DateChanged += new System.Windows.Forms.DateRangeEventHandler(GetSelectionRange);
+      // 
+      // _btnOk
+      // 
+      _btnOk.Location = new System.Drawing.Point(37, 167);
+      _btnOk.Name = "_btnOk";
+      _btnOk.Size = new System.Drawing.Size(75, 23);
+      _btnOk.TabIndex = 24;
+      _btnOk.Text = "Ok";
+      _btnOk.UseVisualStyleBackColor = true;
+      _btnOk.Click += new EventHandler(_btnOk_Click);
+      // 
+      // _btnAnnulla
+      // 
+      _btnAnnulla.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+      _btnAnnulla.Location = new System.Drawing.Point(116, 167);
+      _btnAnnulla.Name = "_btnAnnulla";
+      _btnAnnulla.Size = new System.Drawing.Size(75, 23);
+      _btnAnnulla.TabIndex = 25;
+      _btnAnnulla.Text = "&Annulla";
+      _btnAnnulla.UseVisualStyleBackColor = true;
+      _btnAnnulla.Click += new EventHandler(_btnAnnulla_Click);
+      // 
+      // CalendarFrm
+      // 
+      AcceptButton = _btnOk;
+      AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+      AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+      BackColor = System.Drawing.SystemColors.Window;
+      CancelButton = _btnAnnulla;
+      ClientSize = new System.Drawing.Size(228, 197);
+      Controls.Add(_btnAnnulla);
+      Controls.Add(_btnOk);
+      Controls.Add(monthCalendar);
+      FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
+      Name = "CalendarFrm";
+      StartPosition = System.Windows.Forms.FormStartPosition.Manual;
+      Text = "CalendarFrm";
+      TopLevel = false;
+      ResumeLayout(false);
+   }
+   #endregion   
+}
+#endregion
+#region SaveQueryFrm
+public class SaveQueryFrm : DevExpress.XtraEditors.XtraForm
+{
+    #region Variables
+    private System.ComponentModel.IContainer components = null;
+    private System.Windows.Forms.PictureBox PicHeader;
+    private System.Windows.Forms.Label LblHeader;
+    private System.Windows.Forms.Label LblName;
+    private System.Windows.Forms.Label LblTooltip;
+    private System.Windows.Forms.Label LblSql;
+    private System.Windows.Forms.Label LblFavorite;
+    private System.Windows.Forms.ToolTip toolTip;
+    private DevExpress.XtraEditors.PanelControl PanelHeader;
+    private DevExpress.XtraEditors.TextEdit TxtQueryName;
+    private DevExpress.XtraEditors.CheckEdit ChkFavorite;
+    private DevExpress.XtraEditors.TextEdit TxtTooltip;
+    private DevExpress.XtraEditors.MemoEdit TxtSql;
+    private DevExpress.XtraEditors.SimpleButton BtnOk;
+    private DevExpress.XtraEditors.SimpleButton BtnCancel;
+    #endregion
+
+    #region Costructor
+    public SaveQueryFrm(string sql)
+    {
+        InitializeComponent();
+        // Set after InitializeComponent, because the memo control does not exist before it.
+        TxtSql.Text = sql;
+    }
+    #endregion
+
+    #region Properties
+    public string QueryName
+    {
+        get
+        {
+            return TxtQueryName.Text;
+        }
+    }
+    public string Tooltip
+    {
+        get
+        {
+            return TxtTooltip.Text;
+        }
+    }
+    public string Table
+    {
+        get
+        {
+            // Always returns the fixed table name, whatever the SQL text says.
+            return "Licenses";
+        }
+    }
+    public string Sql
+    {
+        get
+        {
+            return TxtSql.Text;
+        }
+    }
+    /// <summary>
+    /// Starts checked, so a saved query is a favourite unless the user clears the box.
+    /// </summary>
+    public bool Favorite
+    {
+        get
+        {
+            return ChkFavorite.Checked;
+        }
+    }
+    #endregion
+
+    #region Method
+    private void BtnOk_Click(object sender, System.EventArgs e)
+    {
+        DialogResult = DialogResult.OK;
+        this.Close();
+    }
+    private void BtnCancel_Click(object sender, System.EventArgs e)
+    {
+        DialogResult = DialogResult.Cancel;
+        this.Close();
+    }
+    #endregion
+
+    #region Dispose
+    protected override void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            if (components != null)
+            {
+                components.Dispose();
+            }
+        }
+        base.Dispose(disposing);
+    }
+    #endregion
+
+    #region InitializeComponent
+    private void InitializeComponent()
+    {
+        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SaveQueryFrm));
+        PicHeader = new System.Windows.Forms.PictureBox();
+        LblHeader = new System.Windows.Forms.Label();
+        LblName = new System.Windows.Forms.Label();
+        LblTooltip = new System.Windows.Forms.Label();
+        LblSql = new System.Windows.Forms.Label();
+        LblFavorite = new System.Windows.Forms.Label();
+        toolTip = new System.Windows.Forms.ToolTip();
+        ChkFavorite = new DevExpress.XtraEditors.CheckEdit();
+        TxtTooltip = new DevExpress.XtraEditors.TextEdit();
+        TxtSql = new DevExpress.XtraEditors.MemoEdit();
+        PanelHeader = new DevExpress.XtraEditors.PanelControl();
+        TxtQueryName = new DevExpress.XtraEditors.TextEdit();
+        BtnOk = new DevExpress.XtraEditors.SimpleButton();
+        BtnCancel = new DevExpress.XtraEditors.SimpleButton();
+        ((System.ComponentModel.ISupportInitialize)(PicHeader)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(ChkFavorite.Properties)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(TxtTooltip.Properties)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(TxtSql.Properties)).BeginInit();
+        ((System.ComponentModel.ISupportInitialize)(PanelHeader)).BeginInit();
+        PanelHeader.SuspendLayout();
+        ((System.ComponentModel.ISupportInitialize)(TxtQueryName.Properties)).BeginInit();
+        SuspendLayout();
+        // 
+        // PicHeader
+        // 
+        PicHeader.ErrorImage = null;
+        PicHeader.Image = WebResources.SaveQuery;
+        PicHeader.Location = new System.Drawing.Point(5, 5);
+        PicHeader.Name = "PicHeader";
+        PicHeader.Size = new System.Drawing.Size(45, 33);
+        PicHeader.TabIndex = 7;
+        PicHeader.TabStop = false;
+        // 
+        // LblHeader
+        // 
+        LblHeader.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+        LblHeader.BackColor = System.Drawing.Color.Transparent;
+        LblHeader.Location = new System.Drawing.Point(56, 5);
+        LblHeader.Name = "LblHeader";
+        LblHeader.Size = new System.Drawing.Size(337, 36);
+        LblHeader.TabIndex = 0;
+        LblHeader.Text = "Save the current query.";
+        LblHeader.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+        // 
+        // LblName
+        // 
+        LblName.AutoSize = true;
+        LblName.Location = new System.Drawing.Point(25, 68);
+        LblName.Name = "LblName";
+        LblName.Size = new System.Drawing.Size(38, 13);
+        LblName.TabIndex = 1;
+        LblName.Text = "Name:";
+        // 
+        // LblTooltip
+        // 
+        LblTooltip.AutoSize = true;
+        LblTooltip.Location = new System.Drawing.Point(115, 107);
+        LblTooltip.Name = "LblTooltip";
+        LblTooltip.Size = new System.Drawing.Size(43, 13);
+        LblTooltip.TabIndex = 5;
+        LblTooltip.Text = "Tooltip:";
+        // 
+        // LblSql
+        // 
+        LblSql.AutoSize = true;
+        LblSql.Location = new System.Drawing.Point(25, 157);
+        LblSql.Name = "LblSql";
+        LblSql.Size = new System.Drawing.Size(30, 13);
+        LblSql.TabIndex = 7;
+        LblSql.Text = "SQL:";
+        // 
+        // LblFavorite
+        // 
+        LblFavorite.AutoSize = true;
+        LblFavorite.Location = new System.Drawing.Point(25, 107);
+        LblFavorite.Name = "LblFavorite";
+        LblFavorite.Size = new System.Drawing.Size(51, 13);
+        LblFavorite.TabIndex = 3;
+        LblFavorite.Text = "Favorite:";
+        // 
+        // ChkFavorite
+        // 
+        ChkFavorite.EditValue = true;
+        ChkFavorite.Location = new System.Drawing.Point(83, 101);
+        ChkFavorite.Name = "ChkFavorite";
+        ChkFavorite.Properties.Caption = "";
+        ChkFavorite.Size = new System.Drawing.Size(26, 19);
+        ChkFavorite.TabIndex = 4;
+        toolTip.SetToolTip(ChkFavorite, "Add the query to the favorites");
+        // 
+        // TxtTooltip
+        // 
+        TxtTooltip.Location = new System.Drawing.Point(173, 101);
+        TxtTooltip.Name = "TxtTooltip";
+        TxtTooltip.Size = new System.Drawing.Size(207, 20);
+        TxtTooltip.TabIndex = 6;
+        toolTip.SetToolTip(TxtTooltip, "Tooltip shown for the query");
+        // 
+        // TxtSql
+        // 
+        TxtSql.Location = new System.Drawing.Point(83, 155);
+        TxtSql.Name = "TxtSql";
+        TxtSql.Size = new System.Drawing.Size(297, 96);
+        TxtSql.TabIndex = 8;
+        toolTip.SetToolTip(TxtSql, "SQL statement of the query");
+        // 
+        // PanelHeader
+        // 
+        PanelHeader.Controls.Add(LblHeader);
+        PanelHeader.Controls.Add(PicHeader);
+        PanelHeader.Dock = System.Windows.Forms.DockStyle.Top;
+        PanelHeader.Location = new System.Drawing.Point(0, 0);
+        PanelHeader.Name = "PanelHeader";
+        PanelHeader.Size = new System.Drawing.Size(408, 45);
+        PanelHeader.TabIndex = 0;
+        // 
+        // TxtQueryName
+        // 
+        TxtQueryName.Location = new System.Drawing.Point(78, 65);
+        TxtQueryName.Name = "TxtQueryName";
+        TxtQueryName.Size = new System.Drawing.Size(302, 20);
+        TxtQueryName.TabIndex = 2;
+        // 
+        // BtnOk
+        // 
+        BtnOk.Location = new System.Drawing.Point(135, 268);
+        BtnOk.Name = "BtnOk";
+        BtnOk.Size = new System.Drawing.Size(75, 23);
+        BtnOk.TabIndex = 9;
+        BtnOk.Text = "&Ok";
+        BtnOk.Click += new System.EventHandler(BtnOk_Click);
+        // 
+        // BtnCancel
+        // 
+        BtnCancel.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+        BtnCancel.Location = new System.Drawing.Point(216, 268);
+        BtnCancel.Name = "BtnCancel";
+        BtnCancel.Size = new System.Drawing.Size(75, 23);
+        BtnCancel.TabIndex = 10;
+        BtnCancel.Text = "&Cancel";
+        BtnCancel.Click += new System.EventHandler(BtnCancel_Click);
+        // 
+        // SaveQueryFrm
+        // 
+        AcceptButton = BtnOk;
+        AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+        AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        CancelButton = BtnCancel;
+        ClientSize = new System.Drawing.Size(408, 303);
+        Controls.Add(BtnCancel);
+        Controls.Add(BtnOk);
+        Controls.Add(TxtSql);
+        Controls.Add(TxtTooltip);
+        Controls.Add(ChkFavorite);
+        Controls.Add(TxtQueryName);
+        Controls.Add(PanelHeader);
+        Controls.Add(LblFavorite);
+        Controls.Add(LblSql);
+        Controls.Add(LblTooltip);
+        Controls.Add(LblName);
+        FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+        Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
+        Name = "SaveQueryFrm";
+        StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
+        Text = "Save Query";
+        ((System.ComponentModel.ISupportInitialize)(PicHeader)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(ChkFavorite.Properties)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(TxtTooltip.Properties)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(TxtSql.Properties)).EndInit();
+        ((System.ComponentModel.ISupportInitialize)(PanelHeader)).EndInit();
+        PanelHeader.ResumeLayout(false);
+        ((System.ComponentModel.ISupportInitialize)(TxtQueryName.Properties)).EndInit();
+        ResumeLayout(false);
+        PerformLayout();
+    }
+    #endregion
+}
+#endregion
+}

@@ -1,0 +1,527 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using QlmLicenseLib;
+using QlmServerUtils;
+using QlmUIUtils;
+using PelreBex;
+
+namespace QlmWeb
+{
+    public partial class QlmWebUtils
+    {
+        internal AdminLicenseClient BuildLicenseInfo(WebServiceProfile wsp)
+        {
+            AdminLicenseClient client = new AdminLicenseClient();
+            client.Url = wsp.Url;
+            client.SetProxy(QlmProxyData.proxyData, wsp.ValidateSslCert);
+            client.User = wsp.User;
+            client.Password = wsp.Password;
+            client.Locale = Properties.Settings.Default.locale;
+            // The client is fully configured before the URL length is checked. An empty URL still
+            // yields null, so callers must treat null as "no server configured" rather than as a
+            // failure. wsp.Url must not be null or this throws.
+            if (wsp.Url.Length == 0)
+            {
+                return null;
+            }
+            return client;
+        }
+
+        public int GetNumberOfPortalCALs(WebServiceProfile wsp)
+        {
+            string response = null;
+            // The value -1 is returned both when no client can be built and when the server call
+            // throws, because the empty catch swallows the error. Callers cannot tell these two
+            // cases apart.
+            int i = -1;
+
+            AdminLicenseClient client = BuildLicenseInfo(wsp);
+            if (client == null)
+            {
+                return i;
+            }
+            try
+            {
+                // The client is registered before the query. If registration throws, the CAL count
+                // is never requested and -1 is returned.
+                QlmApp.RegisterClient(Environment.MachineName, wsp.User);
+                i = client.GetNumberOfPortalCALs(string.Empty, ref response);
+            }
+            catch
+            {
+            }
+            return i;
+        }
+
+        public void Initialize(string webServiceProfileName,
+            bool showProgress, bool validateConnectivity)
+        {
+            bool portalLimitWarningShown = false;
+            IsLog.Progress(TelroNex.m_evtLog,
+                StringTable.GetString2(509007) + webServiceProfileName,
+                315, StringTable.GetString2(508937));
+
+            int statusBarProgressValue = 0;
+
+            Properties.Settings settings 
+                = Properties.Settings.Default;
+            
+            try
+            {
+                // Populate the dashboardRecentOrders value from settings
+                QlmApp.dashboardRecentOrders
+                    = settings.dashboardRecentOrders;
+
+                // Populate the dashboardUpcomingRenewals value from settings
+                QlmApp.dashboardUpcomingRenewals
+                    = settings.dashboardUpcomingRenewals;
+
+                // Populate the activeCustomerThreshold value from settings
+                QlmApp.activeCustomerThreshold
+                    = settings.activeCustomerThreshold;
+
+                // Populate the SQL Settings from config fields
+                SqlConfig.dbEngine 
+                    = settings.dbEngine;
+                SqlConfig.sqlDateFieldFormat 
+                    = settings.sqlDateFieldFormat;
+                SqlConfig.sqlDateQuote 
+                    = settings.sqlDateQuote;
+                SqlConfig.sqlDateTimeFormat 
+                    = settings.sqlDateTimeFormat;
+                SqlConfig.sqlDateValueFormat 
+                    = settings.sqlDateValueFormat;
+
+                // The handler is added on every call, so calling Initialize more than once makes
+                // ApplyProductsFile run once per subscription for each update.
+                QlmProductMgr.ProductsUpdated
+                    += new QlmProductMgr.ProductsUpdatedEventHandler(ApplyProductsFile);
+                InitializeData();
+
+                if (StatusBar != null)
+                {
+                    // Two increments in a row move the status bar to 10. Every later step adds 5,
+                    // so the full path ends at 15 + 5 + 25 = 45.
+                    statusBarProgressValue += 5;
+                    StatusBar.statusBarProgress.EditValue
+                        = statusBarProgressValue;
+                    statusBarProgressValue += 5;
+                    StatusBar.statusBarProgress.EditValue
+                        = statusBarProgressValue;
+                    StatusBar.statusBarProgress.Refresh();
+                }
+
+                IsLog.Progress(TelroNex.m_evtLog,
+                    StringTable.GetString2(508933) + webServiceProfileName,
+                    320, StringTable.GetString2(508937));
+
+                // Load all local stores
+                LoadLocalStores();
+                profileManager.Load();
+                IsLog.Progress(TelroNex.m_evtLog,
+                    string.Format(StringTable.GetString2(509376)),
+                    325, StringTable.GetString2(508937));
+
+                if (StatusBar != null)
+                {
+                    statusBarProgressValue += 5;
+                    StatusBar.statusBarProgress.EditValue
+                        = statusBarProgressValue;
+                    StatusBar.statusBarProgress.Refresh();
+                }
+
+                // When connectivity is not validated, the method returns here. The profile is
+                // never selected, the finally above still clears firstRun, and none of the
+                // connection, progress or offline key checks below run.
+                if (!validateConnectivity)
+                {
+                    IsLog.Progress(TelroNex.m_evtLog,
+                        string.Format(StringTable.GetString2(509188)),
+                        330, StringTable.GetString2(508937));
+                    return;
+                }
+                // A named profile is only looked up when profiles exist and a name was given.
+                // Otherwise WebServiceProfile keeps whatever value it already had, and the
+                // fallback branch below decides what to use.
+                if (profileManager.Profiles != null
+                    && profileManager.Profiles.Count > 0
+                    && webServiceProfileName.Length > 0)
+                {
+                    WebServiceProfile = profileManager.GetProfile(webServiceProfileName);
+                    if (WebServiceProfile != null)
+                    {
+                        DataDirectory = WebServiceProfile.IndexFilename;
+                        QlmApp.SetIndexFile(WebServiceProfile.IndexFilename);
+                        InitProducts();
+                        InitPricing();
+                        IsLog.Progress(TelroNex.m_evtLog,
+                            StringTable.GetString2(514422) + webServiceProfileName,
+                            335, StringTable.GetString2(508937));
+                    }
+                    else
+                    {
+                        ErrorLog.Write(TelroNex.m_evtLog,
+                            StringTable.GetString2(512184)
+                                + webServiceProfileName,
+                            270, StringTable.GetString2(508937));
+                    }
+                }
+                else
+                {
+                    ErrorLog.Write(TelroNex.m_evtLog,
+                        string.Format(StringTable.GetString2(512139)),
+                        375, StringTable.GetString2(508937));
+                }
+            }
+            catch (Exception e)
+            {
+                ExceptionUtils.Log(TelroNex.m_evtLog,
+                    e, StringTable.GetString2(512047), 69,
+                    StringTable.GetString2(508937));
+            }
+            finally
+            {
+                // The flag is cleared in finally so it is reset even when loading settings or
+                // profiles throws. A failed save is ignored, so the next start may see firstRun
+                // again.
+                if (settings.firstRun)
+                {
+                    settings.firstRun = false;
+                    try
+                    {
+                        settings.Save();
+                    }
+                    catch { }
+                }
+            }
+
+            if (StatusBar != null)
+            {
+                statusBarProgressValue += 5;
+                StatusBar.statusBarProgress.EditValue
+                    = statusBarProgressValue;
+                StatusBar.statusBarProgress.Refresh();
+            }
+            IsUIUtils.ProgressBarFrm progressBarFrm = null;
+            string label = string.Empty;
+            try
+            {
+                if (showProgress)
+                {
+                    Point formCenter = new Point(
+                        asdr.Location.X + (asdr.Width / 3),
+                        asdr.Location.Y + (asdr.Height / 4));
+                    progressBarFrm
+                        = new IsUIUtils.ProgressBarFrm(asdr, formCenter,
+                            new Size(400, 111),
+                            WebResources.InitializingTitle,
+                            WebResources.InitializingLabel);
+                }
+                // When no name was given, or the lookup above failed, the code falls back to a
+                // default profile. If that is also missing, the initial setup dialog runs, and
+                // cancelling or producing no usable profile switches the tool to offline mode.
+                if (string.IsNullOrEmpty(webServiceProfileName)
+                    || WebServiceProfile == null)
+                {
+                    IsLog.Progress(TelroNex.m_evtLog,
+                        string.Format(StringTable.GetString2(512410)),
+                        340, StringTable.GetString2(508937));
+                    WebServiceProfile
+                        = profileManager.GetProfile(StringTable.GetString2(520051));
+                    if (WebServiceProfile != null)
+                    {
+                        IsLog.Progress(TelroNex.m_evtLog,
+                            string.Format(StringTable.GetString2(520035)),
+                            380, StringTable.GetString2(508937));
+                        DataDirectory = WebServiceProfile.IndexFilename;
+                        QlmApp.SetIndexFile(WebServiceProfile.IndexFilename);
+                        // The default profile is only proxied when connectivity validation is on.
+                        // Validation is always on at this point because of the early return above,
+                        // so this check is redundant here.
+                        if (validateConnectivity)
+                        {
+                            InitProxySetup(WebServiceProfile, false, ref label);
+                        }
+                    }
+                    else
+                    {
+                        IsLog.Progress(TelroNex.m_evtLog,
+                            string.Format(StringTable.GetString2(516383)),
+                            385, StringTable.GetString2(508937));
+                        InitialSetupFrm initialSetupFrm
+                            = new InitialSetupFrm(this, profileManager);
+                        try
+                        {
+                            DialogResult dialogResult
+                                = initialSetupFrm.ShowDialog(asdr);
+                            if (dialogResult == DialogResult.OK)
+                            {
+                                if (string.IsNullOrEmpty(initialSetupFrm.newWebServiceProfileName))
+                                {
+                                    UserOfflineMode(false);
+                                }
+                                else
+                                {
+                                    WebServiceProfile = profileManager.GetProfile(initialSetupFrm.newWebServiceProfileName);
+                                    if (WebServiceProfile != null)
+                                    {
+                                        DataDirectory = WebServiceProfile.IndexFilename;
+                                        QlmApp.SetIndexFile(WebServiceProfile.IndexFilename);
+                                        InitProxySetup(WebServiceProfile, true, ref label);
+                                    }
+                                    else
+                                    {
+                                        UserOfflineMode(false);
+                                    }
+                                }
+                            }
+                            else
+                            {
+                                UserOfflineMode(false);
+                            }
+                            // The form is closed explicitly and then disposed in finally, so
+                            // disposal also happens if anything after ShowDialog throws.
+                            initialSetupFrm.Close();
+                            Thread.Sleep(10);
+                        }
+                        finally
+                        {
+                            if (initialSetupFrm != null)
+                            {
+                                initialSetupFrm.Dispose();
+                            }
+                        }
+                    }
+                }
+                else
+                {
+                    if (validateConnectivity)
+                    {
+                        if (!InitProxySetup(WebServiceProfile, true, ref label))
+                        {
+                            ErrorLog.Write(TelroNex.m_evtLog,
+                                StringTable.GetString2(523890)
+                                    + WebServiceProfile,
+                                350, StringTable.GetString2(508937));
+                        }
+                        else
+                        {
+                            IsLog.Progress(TelroNex.m_evtLog,
+                                StringTable.GetString2(523966)
+                                    + WebServiceProfile,
+                                345, StringTable.GetString2(508937));
+                        }
+                    }
+                }
+                // The value logged here is IsConnected from before the test, not the result of the
+                // test on the next line.
+                IsLog.Progress(TelroNex.m_evtLog,
+                    StringTable.GetString2(523832) + WebServiceProfile + IsConnected,
+                    360, StringTable.GetString2(508937));
+                // WebServiceProfile is dereferenced here without a null check. On the
+                // initial-setup path it can still be null when the dialog is cancelled or the new
+                // profile is not found, and the resulting exception is caught by the catch below,
+                // so IsConnected keeps its previous value.
+                IsConnected = WebServiceProfile.TestConnection(QlmProxyData.proxyData);
+                License.Online = IsConnected;
+                if (IsConnected)
+                {
+                    try
+                    {
+                        // Exceptions from the sync steps are shown to the user instead of being
+                        // logged. The progress form is still closed by the outer finally.
+                        UpdateProgress(statusBarProgressValue, progressBarFrm);
+                    }
+                    catch (Exception e)
+                    {
+                        MessageBox.Show(asdr, ExceptionUtils.FormatMessage(e),
+                            TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
+                }
+            }
+            catch (Exception e)
+            {
+                ExceptionUtils.Log(TelroNex.m_evtLog,
+                    e, StringTable.GetString2(512047), 70,
+                    StringTable.GetString2(508937));
+            }
+            finally
+            {
+                if (showProgress)
+                {
+                    if (progressBarFrm != null)
+                    {
+                        progressBarFrm.Close();
+                    }
+                }
+            }
+
+            // This runs after both try blocks, so it also runs when initialization logged an
+            // exception. The exception thrown here is not caught in this method and propagates to
+            // the caller, which aborts startup when the local key lock check fails offline.
+            if (!IsConnected)
+            {
+                if (WebServiceProfile != null)
+                {
+                    KeysMgr.Load();
+                    if (!LicenseKeyLockManager(true, ref portalLimitWarningShown))
+                    {
+                        throw new Exception(StringTable.GetString2(524233)
+                            + asdi.Name);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// statusBarProgressValue is passed by value, so the increments made here are not seen by
+        /// the caller. It adds 5 five times, for a total of 25. The dialog bar adds 20 + 20 + 10 +
+        /// 10, so it reaches 60 and not 100.
+        /// </summary>
+        private void UpdateProgress(int statusBarProgressValue, IsUIUtils.ProgressBarFrm progressBarFrm)
+        {
+            int progressBarValue = 0;
+            string response = null;
+            string serverInfo = null;
+
+            statusBarProgressValue += 5;
+            StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
+            StatusBar.statusBarProgress.Refresh();
+            if (progressBarFrm != null)
+            {
+                progressBarFrm.Show();
+            }
+
+            // LoadProducts needs the profile's file names, so it must run before the server info
+            // is fetched and the profile is saved.
+            LoadProducts(WebServiceProfile.ProductsFilename, WebServiceProfile.PricingFilename);
+            serverInfo = License.Client.GetServerInfo(string.Empty,
+                StringTable.GetString2(470351), StringTable.GetString2(470322), ref response);
+            WebServiceProfile.ServerInfo = serverInfo;
+            SaveProfile(WebServiceProfile);
+
+            statusBarProgressValue += 5;
+            StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
+            StatusBar.statusBarProgress.Refresh();
+            if (progressBarFrm != null)
+            {
+                progressBarValue += 20;
+                progressBarFrm.SetProgress(WebResources.InitializingLabel, progressBarValue);
+            }
+
+            // This constructs a Uri and discards it. It still throws UriFormatException for a
+            // malformed URL, and that aborts the rest of the sync before products are
+            // synchronized.
+            new Uri(WebServiceProfile.Url);
+
+            // If the index file is missing, DataDirectory is redirected to a file under the user
+            // directory. SynchronizeProducts then silently does nothing unless that file exists.
+            if (!File.Exists(DataDirectory))
+            {
+                DataDirectory = Path.Combine(TelroNex.UserDir, StringTable.GetString2(467895));
+            }
+
+            statusBarProgressValue += 5;
+            StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
+            StatusBar.statusBarProgress.Refresh();
+            if (progressBarFrm != null)
+            {
+                progressBarValue += 20;
+                progressBarFrm.SetProgress(WebResources.SynchronizingProducts, progressBarValue);
+            }
+            SynchronizeProducts();
+
+            statusBarProgressValue += 5;
+            StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
+            StatusBar.statusBarProgress.Refresh();
+            if (progressBarFrm != null)
+            {
+                progressBarValue += 10;
+                progressBarFrm.SetProgress(WebResources.LoadingScheduledTasks, progressBarValue);
+            }
+            scheduledTasksMgr
+                = new ScheduledTasksMgr(asdr);
+
+            statusBarProgressValue += 5;
+            StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
+            StatusBar.statusBarProgress.Refresh();
+            if (progressBarFrm != null)
+            {
+                progressBarValue += 10;
+                progressBarFrm.SetProgress(WebResources.LoadingDashboard, progressBarValue);
+            }
+            LoadDashboard();
+        }
+
+        private void SynchronizeProducts()
+        {
+            Version pricePointUpdate = null;
+            ProductsSynchronization productsSynchronization;
+            Version localVersion;
+            Version minimumVersion;
+
+            // Nothing is loaded or uploaded, and ProductsUpdated is not raised, when the data file
+            // is absent.
+            if (File.Exists(DataDirectory))
+            {
+                QlmApp.productMgr.Load(DataDirectory, false);
+
+                pricePointUpdate = null;
+                productsSynchronization
+                    = UploadProductPoints(
+                        ProductsSynchronization.Undefined,
+                        true, ref pricePointUpdate);
+
+                if (productsSynchronization == ProductsSynchronization.NeedsUpload)
+                {
+                    localVersion = QlmApp.productMgr.GetVersion(DataDirectory);
+                    minimumVersion = new Version(2, 1);
+                    // A full reload followed by a second upload only happens for files with no
+                    // version or a version older than 2.1, and only when NeedsReload accepts the
+                    // price point update returned by the first upload. The result of the second
+                    // upload is ignored.
+                    if ((localVersion == null || localVersion < minimumVersion)
+                        && NeedsReload(pricePointUpdate))
+                    {
+                        QlmApp.productMgr.Load(DataDirectory, true);
+                        UploadProductPoints(ProductsSynchronization.Undefined,
+                            true, ref pricePointUpdate);
+                    }
+                }
+                QlmProductMgr.NotifyProductsUpdated(DataDirectory, string.Empty,
+                    WebServiceProfile.ProductsFolder, StringTable.GetString2(467125));
+            }
+        }
+
+        /// <summary>
+        /// Expired and invalid states each show their own warning and return false. Any other
+        /// license state enables the feature. LicenseState is evaluated up to twice, so a state
+        /// change between the two calls is seen by the second check.
+        /// </summary>
+        public bool IsFeatureEnabled()
+        {
+            string message;
+
+            if (TelroNex.LicenseState() == TelroNex.ELicenseState.LicenseExpired)
+            {
+                message = WebResources.LicenseExpiredMessage;
+                MessageBox.Show(asdr, message,
+                    TelroNex.PRODUCT_NAME,
+                    MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                return false;
+            }
+            if (TelroNex.LicenseState() == TelroNex.ELicenseState.LicenseInvalid)
+            {
+                string msg = WebResources.LicenseInvalidMessage;
+                MessageBox.Show(asdr, msg,
+                    TelroNex.PRODUCT_NAME,
+                    MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return false;
+            }
+            return true;
+        }
+    }
+}

@@ -1,0 +1,460 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using PelreBex;
+using QlmLicenseLib;
+using QlmControls;
+using QlmServerUtils;
+
+namespace QlmWeb
+{
+    public partial class QlmWebUtils
+    {
+        #region Options
+
+        /// <summary>
+        /// Opens the options dialog with the current settings and, only on OK, copies the results
+        /// back into Properties.Settings, the running QlmApp values and the shared mail senders,
+        /// then saves once at the end.
+        /// </summary>
+        public void LoadOptions(string startPageName)
+        {
+            string smtpPassword = String.Empty;
+            int value;
+            string smtpError = null, graphMailError = null, gmailError = null;
+            try
+            {
+                Properties.Settings settings = Properties.Settings.Default;
+                OptionsFrm opt = new OptionsFrm(
+                    m_parentForm,
+                    this,
+                    settings.Language,
+                    settings.SkinName,
+                    settings.SkinPalette,
+                    startPageName,
+                    settings.DateTimeFormat,
+                    settings.StartWithWindows,
+                    settings.CheckUpdates,
+                    settings.NotifyUpdates,
+                    settings.AutoDownloadUpdates,
+                    TelroNex.smtpSender,
+                    TelroNex.soGraphMail,
+                    TelroNex.soGmail,
+                    settings.ViewDashboard,
+                    settings.ViewCustomers,
+                    settings.ViewProducts,
+                    settings.WebServerPort,
+                    settings.ServiceEnabled,
+                    settings.ViewOrders,
+                    settings.ViewLicenses,
+                    settings.ViewTools,
+                    settings.GraphMailImagesEmbedding,
+                    settings.GmailImagesEmbedding,
+                    settings.KeepActivityLogInDays
+                    );
+                switch (opt.ShowDialog(m_parentForm))
+                {
+                    case DialogResult.OK:
+                        // Lire les options
+                        settings.DashboardRecentOrders = value = opt.DashboardRecentOrders;
+                        QlmApp.dashboardRecentOrders = value;
+                        settings.DashboardUpcomingRenewals = value = opt.DashboardUpcomingRenewals;
+                        QlmApp.dashboardUpcomingRenewals = value;
+                        settings.ActiveCustomerThreshold = value = opt.ActiveCustomerThreshold;
+                        QlmApp.activeCustomerThreshold = value;
+                        // The compare ignores case, so a change only in letter case is not written
+                        // back.
+                        if (String.Compare(settings.Language, opt.Language, true) != 0)
+                        {
+                            settings.Language = opt.Language;
+                        }
+                        if (String.Compare(settings.SkinName, opt.SkinName, true) != 0)
+                        {
+                            settings.SkinName = opt.SkinName;
+                        }
+                        if (String.Compare(settings.SkinPalette, opt.SkinPalette, true) != 0)
+                        {
+                            settings.SkinPalette = opt.SkinPalette;
+                        }
+                        if (settings.DateTimeFormat != opt.DateTimeFormat)
+                        {
+                            settings.DateTimeFormat = opt.DateTimeFormat;
+                        }
+                        if (settings.StartWithWindows != opt.StartWithWindows)
+                        {
+                            // The startup shortcut is updated in the user links folder and in the
+                            // Windows Startup folder. The opt.StartWithWindows argument decides
+                            // whether it is created or removed.
+                            settings.StartWithWindows = opt.StartWithWindows;
+                            string startupLink = Path.Combine(TelroNex.LinksDir, StringTable.GetString2(466963));
+                            string startupLinkOfAllUsers = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Startup), StringTable.GetString2(466963));
+                            Utils.CreateShortcut(startupLink, startupLinkOfAllUsers, Path.Combine(TelroNex.InstallDir, StringTable.GetString2(467444)), StringTable.GetString2(467405), true, opt.StartWithWindows, true);
+                        }
+                        settings.CheckUpdates = opt.CheckUpdates;
+                        settings.NotifyUpdates = opt.NotifyUpdates;
+                        settings.AutoDownloadUpdates = opt.AutoDownloadUpdates;
+                        settings.DashboardRecentOrders = opt.DashboardRecentOrders;
+                        settings.DashboardUpcomingRenewals = opt.DashboardUpcomingRenewals;
+                        settings.ActiveCustomerThreshold = opt.ActiveCustomerThreshold;
+                        settings.KeepActivityLogInDays = opt.KeepActivityLogInDays;
+                        if (settings.WebServerPort != opt.WebServerPort)
+                        {
+                            // A new port marks the web server as unconfigured and updates the
+                            // timestamp of that user file. Only a real change triggers this.
+                            settings.WebServerConfigured = false;
+                            settings.WebServerPort = opt.WebServerPort;
+                            File.SetLastWriteTime(Path.Combine(TelroNex.UserDir, StringTable.GetString2(467370)), DateTime.Now);
+                        }
+
+                        // Loads the current product's license before any mail validation below,
+                        // which reads it through GetQlmLicense again.
+                        GetQlmLicense(CurrentProduct);
+
+                        if (opt.UseSmtp)
+                        {
+                            // This compares the live sender against the settings still on disk. It
+                            // must run before the settings are overwritten further down; otherwise
+                            // it would always return false and validation would never run.
+                            if (SmtpSettingsChanged())
+                            {
+                                // With no product name there is no license to check against, so
+                                // the check is skipped and the values are saved anyway.
+                                if (!String.IsNullOrWhiteSpace(CurrentProduct.ProductName))
+                                {
+                                    // A failed check only shows the message. The SMTP values are
+                                    // still saved below, so an invalid configuration is kept.
+                                    if (!ValidateLicenseXml(out smtpError))
+                                    {
+                                        MessageBox.Show(m_parentForm, smtpError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    }
+                                }
+                            }
+                        }
+
+                        settings.SmtpServer = TelroNex.smtpSender.Server;
+                        settings.SmtpUserName = TelroNex.smtpSender.UserName;
+                        settings.SmtpFrom = TelroNex.smtpSender.From;
+                        settings.SmtpPort = TelroNex.smtpSender.Port;
+                        settings.SmtpFromName = TelroNex.smtpSender.FromName;
+                        smtpPassword = String.Empty;
+                        // An empty password is saved as an empty string, not encrypted.
+                        // SmtpSettingsChanged does the same, so an unchanged empty password does
+                        // not count as a change.
+                        if (!String.IsNullOrEmpty(TelroNex.smtpSender.Pwd))
+                        {
+                            smtpPassword = TelroNex.smtpSender.Pwd.Encrypt(TelroNex.ISGUIDE);
+                        }
+                        settings.SmtpPassword = smtpPassword;
+                        settings.SmtpUseSsl = TelroNex.smtpSender.UseSsl;
+                        settings.SmtpType = TelroNex.smtpSender.Type;
+                        settings.UseSmtp = opt.UseSmtp;
+
+                        // Graph and Gmail are validated before their values are stored below, for
+                        // the same reason as SMTP: the change check reads the old saved values.
+                        if (opt.UseGraphMail)
+                        {
+                            if (GraphMailSettingsChanged())
+                            {
+                                if (!String.IsNullOrWhiteSpace(CurrentProduct.ProductName))
+                                {
+                                    if (!ValidateGraphMailLicense(out graphMailError))
+                                    {
+                                        MessageBox.Show(m_parentForm, graphMailError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    }
+                                }
+                            }
+                        }
+
+                        if (opt.UseGmail)
+                        {
+                            if (GmailSettingsChanged())
+                            {
+                                if (!String.IsNullOrWhiteSpace(CurrentProduct.ProductName))
+                                {
+                                    if (!ValidateGmailLicense(out gmailError))
+                                    {
+                                        MessageBox.Show(m_parentForm, gmailError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                    }
+                                }
+                            }
+                        }
+
+                        settings.GraphMailTenantId = TelroNex.soGraphMail.TenantId;
+                        settings.GraphMailAppId = TelroNex.soGraphMail.AppId;
+                        settings.GraphMailImagesEmbedding = opt.GraphMailImagesEmbedding;
+                        settings.UseGraphMail = opt.UseGraphMail;
+                        // An empty secret leaves the previously stored encrypted secret in place,
+                        // so clearing the field in the dialog never erases it.
+                        if (!String.IsNullOrEmpty(TelroNex.soGraphMail.ClientSecret))
+                        {
+                            settings.GraphMailClientSecret = TelroNex.soGraphMail.ClientSecret.Encrypt(TelroNex.ISGUIDE);
+                        }
+                        settings.GraphMailSender = TelroNex.soGraphMail.Sender;
+
+                        settings.GmailClientId = TelroNex.soGmail.ClientId;
+                        settings.GmailImagesEmbedding = opt.GmailImagesEmbedding;
+                        settings.UseGmail = opt.UseGmail;
+                        // As with the Graph secret, an empty Gmail password keeps the one already
+                        // stored.
+                        if (!String.IsNullOrEmpty(TelroNex.soGmail.Password))
+                        {
+                            settings.GmailPassword = TelroNex.soGmail.Password.Encrypt(TelroNex.ISGUIDE);
+                        }
+                        settings.GmailEmailAddress = TelroNex.soGmail.EmailAddress;
+                        settings.GmailApiType = TelroNex.soGmail.ApiType;
+
+                        // The marker file is present while the service is disabled and absent
+                        // while it is enabled. The setting is assigned before the file work, so if
+                        // deletion or creation fails, the empty catch leaves the flag saved even
+                        // though the file does not match it.
+                        if (settings.ServiceEnabled != opt.ServiceEnabled)
+                        {
+                            try
+                            {
+                                string markerFile = Path.Combine(WebRootDir, StringTable.GetString2(473612));
+                                settings.ServiceEnabled = opt.ServiceEnabled;
+                                if (settings.ServiceEnabled)
+                                {
+                                    if (File.Exists(markerFile))
+                                    {
+                                        File.Delete(markerFile);
+                                    }
+                                }
+                                else
+                                {
+                                    File.Create(markerFile).Dispose();
+                                }
+                            }
+                            catch { }
+                        }
+
+                        // Saving happens once, after every field is set. Cancel or any other
+                        // dialog result skips the whole block and changes nothing on disk.
+                        settings.Save();
+                        break;  // DialogResult.OK
+                }
+            }
+            catch (Exception ex)
+            {
+                // Any exception before Save is logged and the pending changes are not persisted.
+                // Values already copied into QlmApp stay in memory for this session.
+                QlmLogger.WriteEvent(TelroNex.m_evtLog, ex, 125, StringTable.GetString2(474098));
+            }
+        }
+        /// <summary>
+        /// Returns true at the first field that differs from the saved settings. The password is
+        /// compared in encrypted form because that is how it is stored.
+        /// </summary>
+        private bool SmtpSettingsChanged()
+        {
+            #region SmtpWithError
+
+            Properties.Settings settings = Properties.Settings.Default;
+            if (settings.SmtpServer != TelroNex.smtpSender.Server)
+            {
+                return true;
+            }
+            if (settings.SmtpUserName != TelroNex.smtpSender.UserName)
+            {
+                return true;
+            }
+            if (settings.SmtpFrom != TelroNex.smtpSender.From)
+            {
+                return true;
+            }
+            if (settings.SmtpPort != TelroNex.smtpSender.Port)
+            {
+                return true;
+            }
+            if (settings.SmtpFromName != TelroNex.smtpSender.FromName)
+            {
+                return true;
+            }
+            string smtpPassword = string.Empty;
+            if (!String.IsNullOrEmpty(TelroNex.smtpSender.Pwd))
+            {
+                smtpPassword = TelroNex.smtpSender.Pwd.Encrypt(TelroNex.ISGUIDE);
+            }
+            if (settings.SmtpPassword != smtpPassword)
+            {
+                return true;
+            }
+            if (settings.SmtpUseSsl != TelroNex.smtpSender.UseSsl)
+            {
+                return true;
+            }
+            if (settings.SmtpType != TelroNex.smtpSender.Type)
+            {
+                return true;
+            }
+            return false;
+
+            #endregion
+        }
+        private bool GraphMailSettingsChanged()
+        {
+            #region GMWithError
+
+            Properties.Settings settings = Properties.Settings.Default;
+            if (settings.GraphMailTenantId != TelroNex.soGraphMail.TenantId)
+            {
+                return true;
+            }
+            if (settings.GraphMailAppId != TelroNex.soGraphMail.AppId)
+            {
+                return true;
+            }
+            // The embedding mode is stored as an int, so the enum is cast before comparing.
+            if (settings.GraphMailImagesEmbedding != (int)TelroNex.soGraphMail.ImagesEmbedding)
+            {
+                return true;
+            }
+            if (settings.GraphMailSender != TelroNex.soGraphMail.Sender)
+            {
+                return true;
+            }
+            // The secret is encrypted before comparing because the settings hold only the
+            // encrypted form.
+            string clientSecret = TelroNex.soGraphMail.ClientSecret.Encrypt(TelroNex.ISGUIDE);
+            if (settings.GraphMailClientSecret != clientSecret)
+            {
+                return true;
+            }
+            return false;
+
+            #endregion
+        }
+        private bool GmailSettingsChanged()
+        {
+            #region GmailWithError
+
+            Properties.Settings settings = Properties.Settings.Default;
+            if (settings.GmailClientId != TelroNex.soGmail.ClientId)
+            {
+                return true;
+            }
+            if (settings.GmailImagesEmbedding != (int)TelroNex.soGmail.ImagesEmbedding)
+            {
+                return true;
+            }
+            if (settings.GmailEmailAddress != TelroNex.soGmail.EmailAddress)
+            {
+                return true;
+            }
+            if (settings.GmailApiType != TelroNex.soGmail.ApiType)
+            {
+                return true;
+            }
+            // The password is compared in encrypted form, matching what is stored.
+            string password = TelroNex.soGmail.Password.Encrypt(TelroNex.ISGUIDE);
+            if (settings.GmailPassword != password)
+            {
+                return true;
+            }
+            return false;
+
+            #endregion
+        }
+        /// <summary>
+        /// Valider les paramètres SMTP auprès de la licence.
+        /// </summary>
+        internal bool ValidateLicenseXml(out string errorMessage)
+        {
+            errorMessage = String.Empty;
+            IsXmlArgument xml = new IsXmlArgument();
+            xml.WriteStartElement(StringTable.GetString2(484531));
+            bool useSsl = TelroNex.smtpSender.UseSsl;
+            // The flag is lowercased, so the license receives "true" or "false".
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(482275), useSsl.ToString().ToLower(), StringTable.GetString2(486877)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484550), TelroNex.smtpSender.Pwd, StringTable.GetString2(484605)).WriteTo(xml);
+            int port = TelroNex.smtpSender.Port;
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484385), port.ToString(), StringTable.GetString2(484863)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484851), TelroNex.smtpSender.From, StringTable.GetString2(484605)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484596), TelroNex.smtpSender.FromName, StringTable.GetString2(484605)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(486804), TelroNex.smtpSender.UserName, StringTable.GetString2(484605)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484589), TelroNex.smtpSender.Server, StringTable.GetString2(484605)).WriteTo(xml);
+            xml.Close();
+            // errorMessage is reset above and then replaced by whatever the license validation
+            // returns.
+            return GetQlmLicense(CurrentProduct).ValidateXmlSettings(String.Empty, xml.ToString(), out errorMessage);
+        }
+
+        /// <summary>
+        /// Charger les paramètres SMTP enregistrés dans la licence.
+        /// </summary>
+        internal void ApplySmtpSettings(PelreBex.SmtpSender so)
+        {
+            // Fills the sender from the license's stored XML settings. Fields are set in order,
+            // and a parse failure stops at that point.
+            string errorMessage = null, useSsl = null, port = null;
+            try
+            {
+                QlmLicenseLib.QlmLicense qlmLicense = GetQlmLicense(CurrentProduct);
+                useSsl = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(483381), out errorMessage);
+                // bool.Parse throws on a missing or non-boolean value. Because UseSsl is read
+                // first, a failure here leaves every field of the sender unchanged.
+                so.UseSsl = bool.Parse(useSsl);
+                so.From = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(483715), out errorMessage);
+                so.FromName = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(560657), out errorMessage);
+                so.UserName = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(563989), out errorMessage);
+                port = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(491514), out errorMessage);
+                // If the port text is not a valid int, From, FromName, UserName and UseSsl are
+                // already updated but Server is not, which leaves a partly applied sender.
+                so.Port = int.Parse(port);
+                so.Server = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(567511), out errorMessage);
+            }
+            catch (Exception ex)
+            {
+                // Failures are only logged. The caller gets no signal and sees the sender in
+                // whatever state it was left.
+                QlmLogger.WriteEvent(TelroNex.m_evtLog, ex, 450, StringTable.GetString2(567480));
+            }
+        }
+
+        /// <summary>
+        /// Valider les paramètres Graph Mail auprès de la licence.
+        /// </summary>
+        internal bool ValidateGraphMailLicense(out string errorMessage)
+        {
+            errorMessage = String.Empty;
+            IsXmlArgument xml = new IsXmlArgument();
+            xml.WriteStartElement(StringTable.GetString2(565881));
+            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565806), TelroNex.soGraphMail.TenantId, StringTable.GetString2(565939)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(567322), TelroNex.soGraphMail.AppId, StringTable.GetString2(565939)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565847), TelroNex.soGraphMail.ClientSecret, StringTable.GetString2(565813)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565866), TelroNex.soGraphMail.Sender, StringTable.GetString2(565939)).WriteTo(xml);
+            // The mode is sent as its numeric value, for example "1" rather than the member name.
+            int imagesEmbedding = (int)TelroNex.soGraphMail.ImagesEmbedding;
+            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565926), imagesEmbedding.ToString(), StringTable.GetString2(565893)).WriteTo(xml);
+            xml.Close();
+            return GetQlmLicense(CurrentProduct).ValidateXmlSettings(String.Empty, xml.ToString(), out errorMessage);
+        }
+
+        /// <summary>
+        /// Charger les paramètres Graph Mail enregistrés dans la licence.
+        /// </summary>
+        internal void ApplyGraphMailSettings(PelreBex.SoGraphMail so)
+        {
+            // Reads the Graph settings back from the license in the same way as ApplySmtpSettings.
+            string errorMessage = null, imagesEmbedding = null;
+            try
+            {
+                QlmLicenseLib.QlmLicense qlmLicense = GetQlmLicense(CurrentProduct);
+                so.TenantId = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(576495), out errorMessage);
+                so.AppId = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572562), out errorMessage);
+                so.ClientSecret = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(576981), out errorMessage);
+                so.Sender = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572740), out errorMessage);
+                imagesEmbedding = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572705), out errorMessage);
+                // Enum.Parse accepts a member name or a numeric string such as the "1" written
+                // during validation. A null or unknown name throws, leaving the other four fields
+                // already assigned.
+                so.ImagesEmbedding = (PelreBex.ImagesEmbedding)Enum.Parse(typeof(PelreBex.ImagesEmbedding), imagesEmbedding);
+            }
+            catch (Exception ex)
+            {
+                QlmLogger.WriteEvent(TelroNex.m_evtLog, ex, 455, StringTable.GetString2(576457));
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,472 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+
+namespace QlmWeb
+{
+    public partial class ScheduledTasksFrm : DevExpress.XtraEditors.XtraForm
+    {
+        /// <summary>
+        /// Replaces the account list with the accounts of the given Outlook profile. A null result
+        /// leaves the list empty, and errors are logged rather than shown.
+        /// </summary>
+        private void LoadOutlookAccounts(string outlookProfile)
+        {
+            try
+            {
+                this.cboSmtpAccount.Properties.Items.Clear();
+                QlmUtils.OutlookAccountData[] dataAccounts = CustomSmtpHelper.ListOutlookAccounts(outlookProfile);
+                if ((dataAccounts != null))
+                {
+                    this.cboSmtpAccount.Properties.Items.AddRange(dataAccounts);
+                }
+            }
+            catch (Exception qlmErrex)
+            {
+                PelreBex.TelroNex.m_evtLog.WriteEvent(qlmErrex, 20, StringTable.GetString2(592076));
+            }
+        }
+
+        /// <summary>
+        /// AddSmtpAccount, AddGraphMailAccount and AddGmailAccount each clear the list and add one
+        /// clone, so only the last usable sender called remains in the list.
+        /// </summary>
+        private void AddSmtpAccount()
+        {
+            if ((PelreBex.TelroNex.smtpSender != null))
+            {
+                if ((PelreBex.TelroNex.smtpSender.IsUsable))
+                {
+                    this.cboSmtpAccount.Properties.Items.Clear();
+                    this.cboSmtpAccount.Properties.Items.Add(PelreBex.TelroNex.smtpSender.clone());
+                }
+            }
+        }
+
+        private void AddGraphMailAccount()
+        {
+            if ((PelreBex.TelroNex.soGraphMail != null))
+            {
+                if ((PelreBex.TelroNex.soGraphMail.IsUsable))
+                {
+                    this.cboSmtpAccount.Properties.Items.Clear();
+                    this.cboSmtpAccount.Properties.Items.Add(PelreBex.TelroNex.soGraphMail.clone());
+                }
+            }
+        }
+
+        private void AddGmailAccount()
+        {
+            if ((PelreBex.TelroNex.soGmail != null))
+            {
+                if ((PelreBex.TelroNex.soGmail.IsUsable))
+                {
+                    this.cboSmtpAccount.Properties.Items.Clear();
+                    this.cboSmtpAccount.Properties.Items.Add(PelreBex.TelroNex.soGmail.clone());
+                }
+            }
+        }
+
+        /// <summary>
+        /// Lists only the queries whose IstQuery is false. A null manager or a null query list
+        /// leaves the combo empty.
+        /// </summary>
+        private void AddQueries(QlmServerUtils.IsQueriesMgr qm)
+        {
+            try
+            {
+                this.cboQuery.Properties.Items.Clear();
+                if (((qm != null) && (qm.Queries != null)))
+                {
+                    foreach (QlmServerUtils.IsQuery qry in qm.Queries)
+                    {
+                        if (!qry.IstQuery)
+                        {
+                            this.cboQuery.Properties.Items.Add(qry);
+                        }
+                    }
+                }
+            }
+            catch (Exception qlmErrex)
+            {
+                PelreBex.TelroNex.m_evtLog.WriteEvent(qlmErrex, 25, StringTable.GetString2(592046));
+            }
+        }
+
+        private void LoadScheduledTask()
+        {
+            string tasksFile;
+            QlmUIUtils.ScheduledTask.ActionType actionType;
+            try
+            {
+                this.AddQueries(this.queriesManager);
+                // The run units are added only on the first load, so calling this again does not
+                // duplicate Days, Hours and Minutes. Days is the default selection.
+                if ((this.cboRunUnits.Properties.Items.Count == 0))
+                {
+                    var runUnit = new ScheduledTasksFrm.RunUnitData();
+                    runUnit.Caption = WebResources.Days;
+                    runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Days;
+                    this.cboRunUnits.Properties.Items.Add(runUnit);
+                    this.cboRunUnits.SelectedItem = runUnit;
+
+                    runUnit = new ScheduledTasksFrm.RunUnitData();
+                    runUnit.Caption = WebResources.Hours;
+                    runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Hours;
+                    this.cboRunUnits.Properties.Items.Add(runUnit);
+
+                    runUnit = new ScheduledTasksFrm.RunUnitData();
+                    runUnit.Caption = WebResources.Minutes;
+                    runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Minutes;
+                    this.cboRunUnits.Properties.Items.Add(runUnit);
+                }
+                tasksFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(592335));
+                actionType = Properties.Settings.Default.ServerTasks ? QlmUIUtils.ScheduledTask.ActionType.ServerTask : QlmUIUtils.ScheduledTask.ActionType.ClientTask;
+                this.taskManager.LoadTasks(tasksFile, actionType);
+                // Binding happens after LoadTasks so the grid shows the loaded list.
+                this.gridTasks.DataSource = this.taskManager.scheduledTasks;
+                // Each call adds another handler, so repeated loads would raise
+                // OnFocusedTaskChanged several times per focus change.
+                this.gridViewTasks.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
+            }
+            catch (Exception exc)
+            {
+                PelreBex.TelroNex.m_evtLog.WriteEvent(exc, 25, StringTable.GetString2(592285));
+            }
+        }
+
+        private void LoadEmailTemplateFiles()
+        {
+            string templatesFolder;
+            // Fallback order for the templates folder: the task's profile folder, then the
+            // application setting, then a folder under the user directory.
+            QlmUIUtils.ScheduledTask task = this.CurrentTask;
+            this.cboTemplate.Properties.Items.Clear();
+            this.cboTemplate.Text = "";
+            templatesFolder = string.Empty;
+            if ((task != null))
+            {
+                QlmServerUtils.WebServiceProfile profile = this.profileManager.GetProfile(task.ProfileName);
+                if ((profile != null))
+                {
+                    templatesFolder = profile.EmailTemplatesFolder;
+                }
+            }
+            if (string.IsNullOrEmpty(templatesFolder))
+            {
+                templatesFolder = Properties.Settings.Default.EmailTemplatesFolder;
+                if (string.IsNullOrEmpty(templatesFolder))
+                {
+                    templatesFolder = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(591565));
+                }
+            }
+            if (Directory.Exists(templatesFolder))
+            {
+                FileInfo[] templateFiles = new DirectoryInfo(templatesFolder).GetFiles(StringTable.GetString2(591526));
+                if ((templateFiles != null))
+                {
+                    foreach (FileInfo templateFile in templateFiles)
+                    {
+                        EmailTemplateData template = new EmailTemplateData();
+                        template.FilePath = templateFile.FullName;
+                        this.cboTemplate.Properties.Items.Add(template);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Stores the edits of the current task before creating a new one, so the old task's
+        /// unsaved changes are not lost. IsLoading suppresses change tracking while the controls
+        /// are reset for the new task.
+        /// </summary>
+        private void SaveTask(object sender, EventArgs e)
+        {
+            this.FillTaskDetails(this.CurrentTask);
+            this.IsLoading = true;
+            try
+            {
+                QlmUIUtils.ScheduledTask task = this.taskManager.AddNewTask();
+                this.txtTaskName.Text = task.Name;
+                this.emailSubjectText.Text = string.Empty;
+                if ((this.cboTemplate.Properties.Items.Count > 0))
+                {
+                    this.cboTemplate.SelectedIndex = 0;
+                }
+                if ((this.cboQuery.Properties.Items.Count > 0))
+                {
+                    this.cboQuery.SelectedIndex = 0;
+                }
+                this.chkEnabled.Checked = true;
+                this.ShowTask(task);
+                this.gridTasks.RefreshDataSource();
+                // int.MinValue is the "not found" result, so focus moves only when the new task's
+                // row is present.
+                int rowHandle = this.FindTaskRowHandle(StringTable.GetString2(591742), task.Name);
+                if ((rowHandle != int.MinValue))
+                {
+                    this.gridViewTasks.FocusedRowHandle = rowHandle;
+                }
+                this.RefreshTaskDetails();
+            }
+            catch
+            {
+            }
+            finally
+            {
+                this.IsLoading = false;
+            }
+            // This is set even when an exception was swallowed above.
+            this.tasksChanged = true;
+        }
+
+        /// <summary>
+        /// Pushes only the name, subject, template, query, enabled flag and mail options into the
+        /// current task. Other fields are left as they are.
+        /// </summary>
+        private void ApplyEmailAction(object sender, EventArgs e)
+        {
+            QlmUIUtils.ScheduledTask task = this.CurrentTask;
+            if ((task != null))
+            {
+                task.Name = this.txtTaskName.Text;
+                QlmUIUtils.ActionEmail actionEmail = task.EmailAction;
+                actionEmail.Subject = this.emailSubjectText.Text;
+                if ((this.cboTemplate.SelectedIndex != -1))
+                {
+                    EmailTemplateData template = (EmailTemplateData)this.cboTemplate.SelectedItem;
+                    actionEmail.EmailTemplate = template.FilePath;
+                }
+                if ((this.cboQuery.SelectedIndex != -1))
+                {
+                    task.QueryName = this.cboQuery.SelectedItem.ToString();
+                }
+                task.Enabled = this.chkEnabled.Checked;
+                this.ApplySentEmailCount(task);
+                this.ApplyAggregateEmailCount(task);
+            }
+            this.UpdateButtons();
+        }
+
+        private void RunTaskNow()
+        {
+            string tasksFile;
+            try
+            {
+                this.FillTaskDetails(this.CurrentTask);
+                // Writes the task file only when FillTaskDetails has recorded unsaved edits, then
+                // clears the flag so the next run does not save again.
+                if (this.pendingSave)
+                {
+                    tasksFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(590998));
+                    this.taskManager.SaveTasks(tasksFile, true);
+                    this.pendingSave = false;
+                }
+            }
+            catch (Exception exc)
+            {
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, exc.Message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+
+        private void FillSendToOptions(QlmUIUtils.ScheduledTask task)
+        {
+            List<QlmServerUtils.QlmApp.ESendMailTo> sendTo = new List<QlmServerUtils.QlmApp.ESendMailTo>();
+            // ESendMailTo is treated as a bit set. Each enum value whose bit is present in the
+            // stored integer becomes one checked item. A stored value of 0 gives an empty list.
+            if ((task.SendMailTo != 0))
+            {
+                foreach (int value in Enum.GetValues(typeof(QlmServerUtils.QlmApp.ESendMailTo)))
+                {
+                    if (((task.SendMailTo & value) != 0))
+                    {
+                        sendTo.Add((QlmServerUtils.QlmApp.ESendMailTo)value);
+                    }
+                }
+            }
+            this.cboEmails.SetEditValue(sendTo);
+        }
+
+        /// <summary>
+        /// Rebuilds the bit set by adding the checked values. For example, checked values 1 and 4
+        /// give 5. This equals a bitwise OR only while each enum value is a distinct single flag.
+        /// </summary>
+        private void ApplySentEmailCount(QlmUIUtils.ScheduledTask task)
+        {
+            int total = 0;
+            foreach (object value in this.cboEmails.Properties.Items.GetCheckedValues())
+            {
+                total += (int)value;
+            }
+            task.SendMailTo = total;
+        }
+
+        private void FillAggregateEmailOptions(QlmUIUtils.ScheduledTask task)
+        {
+            List<QlmServerUtils.QlmApp.EAggregateEmails> aggregateEmails = new List<QlmServerUtils.QlmApp.EAggregateEmails>();
+            // Same bit-set decoding as FillSendToOptions, applied to AggregateEmails.
+            if ((task.AggregateEmails != 0))
+            {
+                foreach (int value in Enum.GetValues(typeof(QlmServerUtils.QlmApp.EAggregateEmails)))
+                {
+                    if (((task.AggregateEmails & value) != 0))
+                    {
+                        aggregateEmails.Add((QlmServerUtils.QlmApp.EAggregateEmails)value);
+                    }
+                }
+            }
+            this.cboAggregateEmails.SetEditValue(aggregateEmails);
+        }
+
+        /// <summary>
+        /// Summing assumes each EAggregateEmails value is a distinct flag, so that 2 and 8 give 10.
+        /// </summary>
+        private void ApplyAggregateEmailCount(QlmUIUtils.ScheduledTask task)
+        {
+            int total = 0;
+            foreach (object value in this.cboAggregateEmails.Properties.Items.GetCheckedValues())
+            {
+                total += (int)value;
+            }
+            task.AggregateEmails = total;
+        }
+
+        /// <summary>
+        /// Copies the editor controls into the given task, but only when the form is marked
+        /// modified and not in the middle of a programmatic load. It sets pendingSave so RunTaskNow
+        /// knows the task file must be written. It clears IsModified at the end only when a task
+        /// was given, so a null task leaves the modified flag set.
+        /// </summary>
+        private void FillTaskDetails(QlmUIUtils.ScheduledTask task)
+        {
+            char[] separators = new char[] { ':', ' ' };
+            if (this.IsModified)
+            {
+                if (!this.IsLoading)
+                {
+                    this.pendingSave = true;
+                    if ((task != null))
+                    {
+                        if ((task.Name != this.txtTaskName.Text))
+                        {
+                            // The rename goes through the task manager before Name is assigned,
+                            // because the comparison with the old name only works while the task
+                            // still holds it.
+                            this.taskManager.RenameTask(task, this.txtTaskName.Text);
+                        }
+                        task.Name = this.txtTaskName.Text;
+                        if ((this.cboQuery.SelectedIndex != -1))
+                        {
+                            task.QueryName = this.cboQuery.SelectedItem.ToString();
+                        }
+                        task.Enabled = this.chkEnabled.Checked;
+                        this.ApplySentEmailCount(task);
+                        this.ApplyAggregateEmailCount(task);
+                        task.Frequency = (int)this.spnFrequency.Value;
+
+                        string[] timeParts = this.dtSetActionTime.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+                        try
+                        {
+                            // The time editor's text is split on ':' and space, and only the first
+                            // two parts are read as hour and minute. For example "14:30" becomes
+                            // 1789-01-01 14:30:00, so only the time of day carries meaning and the
+                            // date part is fixed.
+                            task.ActionTime = new DateTime(1789, 1, 1, Convert.ToInt32(timeParts[0]), Convert.ToInt32(timeParts[1]), 0);
+                        }
+                        catch
+                        {
+                            // Any parse failure, such as fewer than two parts, non-numeric text or
+                            // an hour or minute out of range, falls back to a fixed midnight value
+                            // instead of throwing.
+                            task.ActionTime = new DateTime(2013, 12, 31, 0, 0, 0);
+                        }
+                        if ((this.dtStartDate.EditValue != null))
+                        {
+                            task.StartTime = (DateTime)this.dtStartDate.EditValue;
+                        }
+                        // This cast assumes a run unit is selected. LoadScheduledTask always
+                        // preselects Days when it fills the list, but a null selection would throw
+                        // here.
+                        var objRunUnitData = (ScheduledTasksFrm.RunUnitData)this.cboRunUnits.SelectedItem;
+                        task.RunUnits = objRunUnitData.runUnits;
+                        if ((this.profileCombo.SelectedItem != null))
+                        {
+                            task.ProfileName = this.profileCombo.SelectedItem.ToString();
+                        }
+                        task.BccMe = this.cboxBCCMe.Checked;
+                        task.Command = this.commandMemo.Text;
+
+                        QlmUIUtils.ActionEmail actionEmail = task.EmailAction;
+                        if (this.chkEmail.Checked)
+                        {
+                            if ((actionEmail == null))
+                            {
+                                actionEmail = new QlmUIUtils.ActionEmail();
+                                task.AddAction(actionEmail);
+                            }
+                            actionEmail.Subject = this.emailSubjectText.Text;
+                            if ((this.cboTemplate.SelectedIndex != -1))
+                            {
+                                EmailTemplateData template = (EmailTemplateData)this.cboTemplate.SelectedItem;
+                                // The template is stored via ToString() here, while
+                                // ApplyEmailAction stores template.FilePath, so the two paths can
+                                // write different strings for the same selection.
+                                actionEmail.EmailTemplate = template.ToString();
+                            }
+                            if ((this.cbxOAProfile.SelectedItem != null))
+                            {
+                                actionEmail.OutlookProfile = this.cbxOAProfile.SelectedItem.ToString();
+                            }
+                            if ((this.cboSmtpAccount.SelectedItem != null))
+                            {
+                                actionEmail.SmtpAccount = this.cboSmtpAccount.SelectedItem.ToString();
+                            }
+                            actionEmail.To = this.txtToRecipient.Text;
+                            actionEmail.Cc = this.txtCCRecipient.Text;
+                            actionEmail.Body = this.emailBodyText.Text;
+                        }
+                        else if ((actionEmail != null))
+                        {
+                            task.RemoveAction(actionEmail);
+                        }
+
+                        QlmUIUtils.ActionAlert actionAlert = task.AlertAction;
+                        if (this.chkAlert.Checked)
+                        {
+                            if ((actionAlert == null))
+                            {
+                                actionAlert = new QlmUIUtils.ActionAlert();
+                                task.AddAction(actionAlert);
+                            }
+                            actionAlert.Message = this.alertMessageMemo.Text;
+                        }
+                        else if ((actionAlert != null))
+                        {
+                            task.RemoveAction(actionAlert);
+                        }
+
+                        QlmUIUtils.ActionWebhook actionWebhook = task.WebhookAction;
+                        if (this.chkWebhook.Checked)
+                        {
+                            if ((actionWebhook == null))
+                            {
+                                actionWebhook = new QlmUIUtils.ActionWebhook();
+                                task.AddAction(actionWebhook);
+                            }
+                            actionWebhook.Url = this.txtWebhookURL.Text;
+                            actionWebhook.Payload = this.txtWebhookPayload.Text;
+                            actionWebhook.Notes = this.notesMemo.Text;
+                            actionWebhook.Enabled = true;
+                        }
+                        else if ((actionWebhook != null))
+                        {
+                            actionWebhook.Enabled = false;
+                        }
+                        this.IsModified = false;
+                    }
+                }
+            }
+        }
+    }
+}

@@ -1,0 +1,302 @@
+using System;
+using System.IO;
+using System.Text;
+using DevExpress.Utils;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraGrid.Views.Grid.ViewInfo;
+using DevExpress.XtraTab;
+using PelreBex;
+using QlmUIUtils;
+
+namespace QlmWeb {
+    public partial class ScheduledTasksFrm : XtraForm {
+
+        /// <summary>
+        /// Set components state.
+        /// </summary>
+        private void SetButtonsEnabled(bool enable) {
+            // The new-task button and aspp follow the argument, while asqy is always set to the
+            // opposite.
+            newTaskButton.Enabled   = enable;
+            aspp.Enabled            = enable;
+            asqy.Enabled            = !enable;
+        }
+
+        private void OnTabPageChanged(object sender, TabPageChangedEventArgs e) {
+            if (asqt.SelectedTabPage == asqu) {
+                SetButtonsEnabled(true);
+                return;
+            }
+            SetButtonsEnabled(false);
+        }
+        private void OnDateCellCustomDraw(object sender, RowCellCustomDrawEventArgs e) {
+            try {
+                if (IsDisposed) {
+                    return;
+                }
+                if (e.Column.FieldName == "NextRunTime" || e.Column.FieldName == "LogActionDateTime") {
+                    // DateTime.MinValue, null and DBNull all show as a blank cell. A non-DateTime
+                    // value in these columns throws and is logged.
+                    if (e.CellValue != null && e.CellValue != DBNull.Value && (DateTime)e.CellValue != DateTime.MinValue) {
+                        e.DisplayText = ((DateTime)e.CellValue).ToString(@"yyyy-MM-dd HH:mm");
+
+                    } else {
+                        e.DisplayText = string.Empty;
+                    }
+                }
+
+            } catch (Exception ex) {
+                EventLogWriter.WriteToEventLog(TelroNex.m_evtLog, ex, "ScheduledTasksFrm::cgdx", 350, "ScheduledTasksFrm::OnDateCellCustomDraw");
+            }
+        }
+        private void ShowTaskLogDetails(object sender, EventArgs e) {
+            DXMouseEventArgs ea = e as DXMouseEventArgs;
+            // Only clicks that land on a row or a row cell open the details dialog.
+            GridHitInfo info = (sender as GridView).CalcHitInfo(ea.Location);
+            try {
+                if(!info.InRow && !info.InRowCell) {
+                    return;
+                }
+
+                StringBuilder ldtip = new StringBuilder();
+                ldtip.AppendFormat("Run#  {0}", (string)detailGridView.GetRowCellValue(info.RowHandle, "LogRunNumber"));
+                ldtip.AppendLine();
+                // The casts assume non-null values of these types in the row. Any failure falls
+                // into the empty catch, so no dialog is shown.
+                DateTime lnextrun = (DateTime)detailGridView.GetRowCellValue(info.RowHandle, "NextRunTime");
+                string strnextrun = string.Empty;
+                if(lnextrun != DateTime.MinValue) {
+                    strnextrun = lnextrun.ToString(@"yyyy-MM-dd HH:mm");
+
+                }
+                ldtip.AppendFormat("Next time{0}", strnextrun);
+                ldtip.AppendLine();
+                ldtip.AppendFormat("Status  {0}", (object)(ActionLogger.TaskStatus)detailGridView.GetRowCellValue(info.RowHandle, "LogStatus"));
+                ldtip.AppendLine();
+                ldtip.AppendFormat("Message {0}", (string)detailGridView.GetRowCellValue(info.RowHandle, "LogDescription"));
+                ldtip.AppendLine();
+                DateTime ldt = (DateTime)detailGridView.GetRowCellValue(info.RowHandle, "LogActionDateTime");
+                string stractiondatetime = string.Empty;
+                if (ldt != DateTime.MinValue) {
+                    stractiondatetime = ldt.ToString(@"yyyy-MM-dd HH:mm");
+
+                }
+                ldtip.AppendFormat("  Time{0}", stractiondatetime);
+                ldtip.AppendLine();
+                ldtip.AppendFormat("Details{0}", (string)detailGridView.GetRowCellValue(info.RowHandle, "LogDetailedDescription"));
+                ldtip.AppendLine();
+                new TaskLogDetailsFrm(ldtip.ToString(), true).ShowDialog(this);
+
+            } catch { /* do nothing */ }
+        }
+        private void ApplyTaskChanges() {
+            ScheduledTask t = GetSelectedTask();
+
+            t.log.Enabled = true;
+
+            // Alerts and webhooks go to the service queue when an SD card is present and to the
+            // background queue otherwise. Popups always go to the UI queue.
+            ScheduledTask.ActionType atype = PhysicalAccess.IsSDCardPresent() ? ScheduledTask.ActionType.Service : ScheduledTask.ActionType.Background;
+
+            if (t.actAlert != null) {
+                taskManager.QueueAction(5, atype);
+            }
+
+            if (t.actPopup != null) {
+                taskManager.QueueAction(5, ScheduledTask.ActionType.UI);
+            }
+
+            ActionWebhook webhook = t.actWebhook;
+            if (webhook != null) {
+                if (webhook.Enabled) {
+                    taskManager.QueueAction(5, atype);
+                }
+            }
+
+            // Tasks are saved before the scheduler file's timestamp is updated.
+            SaveTasks();
+
+            string iuf = Path.Combine(TelroNex.UserDir, "Scheduler.json");
+            if (File.Exists(iuf)) {
+                // Only the write time of an existing Scheduler.json is touched; a missing file is
+                // never created here.
+                File.SetLastWriteTimeUtc(iuf, DateTime.UtcNow);
+            }
+        }
+        private void OnRefreshClick(object sender, EventArgs e) {
+            RefreshTasks();
+        }
+        private void OnTimeComboResize(object sender, EventArgs e) {
+            asoo.Width = asop.Right - asoo.Left;
+        }
+        private void OnEditTaskClick(object sender, EventArgs e) {
+            EditTask(GetSelectedTask());
+        }
+
+        private void WriteScheduleLog(ScheduledTask t, int day, int hour, int minute) {
+            string strTrace = string.Format("Current task date is {0}-{1}-{2} {3}:{4}", t.log.NextRunTime.Year, t.log.NextRunTime.Month, day, hour, minute);
+            TelroNex.EventLogTrace(TelroNex.m_evtLog, strTrace, 30, "ScheduledTask::SetNextRunTime()");
+        }
+
+        /// <summary>
+        /// Set the next run time from the time entered by the user.
+        /// </summary>
+        /// <param name="t"></param> ScheduledTask
+        private void ApplyTaskSchedule(ScheduledTask t) {
+            // Parses the time box as "HH:mm"; a space also counts as a separator and empty pieces
+            // are dropped, so "7 : 30" gives hour 7 and minute 30.
+            TimeSpan ts;
+            char[] separators = new[] { ':', ' ' };
+
+            string[] units = aspw.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+            try {
+                // Only the hour and minute of RunTime are used below; the date part is never read.
+                // Fewer than two pieces, a non-number, or an hour above 23 or a minute above 59
+                // throws and lands in the catch.
+                t.RunTime = new DateTime(1789, 1, 1, Convert.ToInt32(units[0]), Convert.ToInt32(units[1]), 0);
+
+            } catch {
+                // A time box that cannot be parsed schedules the task for 00:00.
+                t.RunTime = new DateTime(2021, 12, 31, 0, 0, 0);
+            }
+
+            DateTime dNow = DateTime.Now;
+            if (t.RunUnit == ScheduledTask.RunUnits.Days) {
+                // Daily schedule when today's run time has already passed. An equal hour and
+                // minute counts as not passed.
+                if (dNow.Hour > t.RunTime.Hour || (dNow.Hour == t.RunTime.Hour && dNow.Minute > t.RunTime.Minute)) {
+                    ts = DateTime.Now - t.log.NextRunTime;
+                    // TimeSpan.Hours is only the hours component (0 to 23), not the total, so a
+                    // gap of 1 day 2 hours reads as 2. The previous NextRunTime date is kept only
+                    // when that component is within Variance.
+                    if (ts.Hours <= t.Variance) {
+                        t.log.NextRunTime = new DateTime(t.log.NextRunTime.Year, t.log.NextRunTime.Month, t.log.NextRunTime.Day, t.RunTime.Hour, t.RunTime.Minute, 0);
+                    } else {
+                        t.log.NextRunTime = new DateTime(dNow.Year, dNow.Month, dNow.Day, t.RunTime.Hour, t.RunTime.Minute, 0);
+                    }
+
+                } else {
+                    // Run time not reached yet today, so the next run time is set to yesterday at
+                    // the entered hour and minute. For example, at 08:00 with a run time of 09:30
+                    // the result is yesterday 09:30.
+                    t.log.NextRunTime = dNow.Date.AddDays(-1).AddHours(t.RunTime.Hour).AddMinutes(t.RunTime.Minute);
+                }
+
+            } else if (t.RunUnit == ScheduledTask.RunUnits.Hours) {
+                // Hourly schedule, in which Variance is the step in hours. A Variance of zero
+                // throws DivideByZeroException. The result of % is negative when the current hour
+                // is below the start hour.
+                int mod = (dNow.Hour - t.RunTime.Hour) % t.Variance;
+                // Midnight of the previous NextRunTime date, plus the entered minute, plus hours.
+                // For example, at 14:xx with a start of 09:15 and a Variance of 4, mod = 5 % 4 =
+                // 1, so 14 + 4 - 1 = 17 and the result is 17:15 on that date.
+                t.log.NextRunTime = new DateTime(t.log.NextRunTime.Year, t.log.NextRunTime.Month, t.log.NextRunTime.Day, 0, t.RunTime.Minute, 0).AddHours(dNow.Hour + t.Variance - mod);
+            }
+
+            // Only the year and month are read from NextRunTime inside the trace; the day, hour
+            // and minute are passed in.
+            WriteScheduleLog(t, t.log.NextRunTime.Day, t.log.NextRunTime.Hour, t.log.NextRunTime.Minute);
+
+            // We need appropriate action to deal with this new event
+            if (t.actAlert != null) {
+                taskManager.QueueAction(5, ScheduledTask.ActionType.Background);
+            }
+
+            if (t.actPopup != null) {
+                taskManager.QueueAction(5, ScheduledTask.ActionType.UI);
+            }
+
+            ActionWebhook webhook = t.actWebhook;
+            if (webhook != null) {
+                if (webhook.Enabled) {
+                    taskManager.QueueAction(5, ScheduledTask.ActionType.Background);
+                }
+            }
+
+            string json = "Scheduler.json";
+            string file = Path.Combine(TelroNex.UserDir, json);
+            if (File.Exists(file)) {
+                File.SetLastWriteTimeUtc(file, DateTime.UtcNow);
+            }
+        }
+        private void OnLogRowFilter(object sender, RowFilterEventArgs e) {
+            GridView lv = sender as GridView;
+            try {
+                ScheduledTaskLogger li = (ScheduledTaskLogger)lv.GetRow(e.ListSourceRow);
+                if (li == null) {
+                    return;
+                }
+                // A log with no action, or with a disabled action, is always hidden whatever the
+                // SD card state.
+                if (li.action == null || !li.action.Enabled) {
+                    e.Visible = false;
+                    e.Handled = true;
+
+                } else if (PhysicalAccess.IsSDCardPresent() && ShouldHideLog(li)) {
+                    e.Visible = false;
+                    e.Handled = true;
+                }
+            } catch (Exception ex) {
+                QlmExceptionLogger.WriteToEventLog(TelroNex.m_evtLog, ex, 35, "ScheduledTasksFrm::cgdp");
+            }
+        }
+
+        private bool ShouldHideLog(ScheduledTaskLogger li) {
+            // A blank Source is treated as hidden. A non-null log whose Source is null throws
+            // here, and that exception is caught and logged by the row filter.
+            if (li == null || li.Source.Trim().Length == 0) {
+                return true;
+            }
+            if (ActionUtils.GetAction(li, typeof(ActionAlert)) != null
+                && li.Source.Trim().Length != 0) {
+                return true;
+            }
+            return false;
+        }
+        private void OnEnabledCellValueChanged(object sender, CellValueChangedEventArgs e) {
+            if (e.Column.FieldName == "Enable") {
+                bool enable = (bool)e.Value;
+                ScheduledTask t = GetSelectedTask();
+
+                // The form is only marked modified when the value actually changes, but the task,
+                // the check item and the menu are updated regardless.
+                if (t.Enabled != enable) {
+                    SetModified(true);
+                }
+
+                t.Enabled = enable;
+                asos.Checked = enable;
+                UpdateMenu(enable);
+            }
+        }
+        private void OnDeleteTaskClick(object sender, ItemClickEventArgs e) {
+            int newIndex=0;
+
+            ScheduledTask t = GetSelectedTask();
+            if (t != null) {
+                ScheduledTask task = taskManager.DeleteTask(t);
+
+                asok.RefreshDataSource();
+                // A result of int.MinValue from FindRowHandle means the title was not found; focus
+                // then moves to the last task.
+                newIndex = FindRowHandle("Scheduled Task", task.taskTitle);
+                if(newIndex == int.MinValue) {
+                    asol.FocusedRowHandle = taskManager.scheduledTasks.Count - 1;
+                } else {
+                    asol.FocusedRowHandle = newIndex;
+                }
+                asns = true;
+            }
+        }
+
+        protected override void Dispose(bool disposing) {
+            if (disposing && asny != null) {
+                asny.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

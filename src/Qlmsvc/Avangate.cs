@@ -1,0 +1,1284 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Globalization;
+using System.Net.Http;
+using System.Net.Http.Headers;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Http;
+using QlmLicenseLib;
+using QlmSvcLib.EventLogDsTableAdapters;
+
+namespace Qlmsvc
+{
+	public class Avangate : ECommerceProvider
+	{
+		string hashMessage;
+		QlmServerUtils.QlmServerPropertyMgr qlmServerPropertyMgmr;
+		readonly string BaseUrl = "https://api.2checkout.com/rest/6.0";
+
+		public Avangate(QlmServerHelper.QlmContext qlmContext): base(qlmContext)
+		{
+            Initialize();
+        }
+
+        public Avangate(QlmServerHelper.QlmContext qlmContext, HttpContext m_context): base(qlmContext, m_context)
+		{
+            BaseUrl = "https://api.2checkout.com/rest/6.0";
+            Initialize();
+        }
+
+        void Initialize()
+        {
+            ProviderId = 20;
+            Timeout = 20;
+            RetryCount = 0;
+            ProviderName = StringTable.GetString2(607423);
+            LicenseMode = true;
+            UseXml = false;
+            qlmServerPropertyMgmr = new QlmServerUtils.QlmServerPropertyMgr(qlmContext);
+        }
+
+        public override void SetPropertiesFromHashtable(Hashtable hashArguments)
+        {
+            if (hashArguments == null)
+                return;
+
+            try
+            {
+                base.SetPropertiesFromHashtable(hashArguments);
+                if (hashArguments == null)
+                    return;
+
+                if (hashArguments.ContainsKey(ECModelBuilder.XML_ORDERID))
+				    orderID = StringUtils.SafeString(hashArguments[ECModelBuilder.XML_ORDERID]);
+			    if (hashArguments.ContainsKey(ECModelBuilder.XML_RECEIPTID))
+				    receiptID = StringUtils.SafeString(hashArguments[ECModelBuilder.XML_RECEIPTID]);
+				
+            }
+			catch
+			{
+			}
+		}
+
+        override public void WriteStart(EWriteType writeType)
+		{
+            _ = m_context;
+            base.WriteStart(writeType);
+
+            if (m_context != null)
+            {
+                m_context.Response.ContentType = QlmConstants.Text.PLAIN;
+                WriteResponseBody(QlmConstants.Text.QLM_SENDING);
+            }
+            StringUtils.AppendFormat(Log, "Start: writeType=");
+        }
+
+        override public void WriteKeyStart(int nProductID, int nMajorVersion, int nMinorVersion)
+		{
+			if (m_context != null)
+                WriteResponseBody(QlmConstants.Xml.INVALID_RESPONSE_START);
+		}
+
+        override public void WriteMessage(string msg)
+		{
+            if (m_context != null)
+            {
+                WriteResponseBody(StringTable.GetString2(615502));
+                WriteResponseBody(msg);
+                WriteResponseBody(QlmConstants.Xml.INVALID_RESPONSE_END + Environment.NewLine);
+            }
+        }
+
+		string AddField(string field)
+		{
+            if (string.IsNullOrEmpty(field))
+                return "0";
+
+            return (field.Length + field);
+        }
+
+		string BuildHashMessage(HttpContext context)
+		{
+			string message = string.Empty;
+
+			if (context.Request.Form != null && context.Request.Form.Keys != null)
+			{
+				foreach (string key in context.Request.Form.Keys)
+				{
+					if (!string.IsNullOrEmpty(key) && key != "HASH")
+					{
+						string value = context.Request.Form[key].ToString();
+						message += AddField(value);
+					}
+				}
+			}
+
+			return message;
+		}
+
+		void ValidateHash(HttpContext context)
+		{
+			if (string.IsNullOrEmpty(ProviderSharedKey))
+				return;
+
+			string message = BuildHashMessage(context);
+			SbFullLog.AppendLine("Message:" + message);	
+			
+			string hash = ComputeHash(ProviderSharedKey, message);
+			string requestHash = RequestQueryString(context.Request, "HASH");
+
+			SbFullLog.AppendLine("Request Hash:" + requestHash);
+			SbFullLog.AppendLine("Computed Hash:" + hash);
+
+			if (String.Compare(requestHash, hash, true) != 0)
+				throw new Exception(string.Format("Error validating hash for 2checkout request. Message: {0}\r\nExpected Hash: {1}\r\nComputed Hash: {2}", message, requestHash, hash));
+		}
+
+        public static string GenerateSigResponse(HttpRequest request, NameValueCollection nvc, string secretKey)
+        {
+            try
+            {
+                char[] delim = new char[] { ',' };
+
+                string productid = nvc["IPN_PID[]"].Split(delim, StringSplitOptions.RemoveEmptyEntries)[0];
+                string productname = nvc["IPN_PNAME[]"].Split(delim, StringSplitOptions.RemoveEmptyEntries)[0];
+                string date = nvc["IPN_DATE"]; 
+
+                if (string.IsNullOrEmpty(productid) || string.IsNullOrEmpty(productname)
+                    || string.IsNullOrEmpty(date))
+                {
+                    throw new Exception("Missing required IPN fields");
+                }
+
+                string current_date = DateTime.UtcNow.ToString("yyyyMMddHHmmss");
+
+                string concatenatedString = productid.Length.ToString() + productid +
+                                productname.Length.ToString() + productname +
+                                date.Length.ToString() + date +
+                                current_date.Length.ToString() + current_date;
+
+
+                string hash;
+                using (var hmac = new HMACSHA256(Encoding.UTF8.GetBytes(secretKey)))
+                {
+                    var hashBytes = hmac.ComputeHash(Encoding.UTF8.GetBytes(concatenatedString));
+                    var sb = new System.Text.StringBuilder();
+                    for (int i = 0; i < hashBytes.Length; i++)
+                        sb.Append(hashBytes[i].ToString("x2"));
+                    hash = sb.ToString();
+                }
+
+                return $"<sig algo=\"sha256\" date=\"{current_date}\">{hash}</sig>";
+            }
+            catch (Exception ex)
+            {
+                throw new Exception("Error generating signature response: " + ex.Message);
+            }
+
+        }
+
+        private bool ValidateIPNHash(HttpContext context, NameValueCollection parameters, StringBuilder sbLog)
+		{
+			if (string.IsNullOrEmpty(ProviderSharedKey))
+				return true;
+
+            StringBuilder hasString = new StringBuilder();
+            string concatenatedParams;
+            string computedHash;
+            string payLoadHash;
+
+            foreach (string key in parameters.AllKeys)
+            {
+                if (key == "SIGNATURE_SHA2_256")
+                    continue;
+
+                var paramValues = parameters.GetValues(key);
+                if (paramValues != null)
+                {
+                    foreach (var val in paramValues)
+                    {
+                        if (string.IsNullOrEmpty(val))
+                        {
+                            hasString.Append("0");
+                        }
+                        else
+                        {
+                            hasString.Append(val.Length);
+                            hasString.Append(val);
+                        }
+                    }
+                }
+            }
+
+            concatenatedParams = hasString.ToString();
+            sbLog.AppendLine("concatenatedParams:" + concatenatedParams);
+            computedHash = ComputeHashHmacSha256(concatenatedParams, ProviderSharedKey);
+            payLoadHash = parameters["SIGNATURE_SHA2_256"];
+            sbLog.AppendLine("Computed Hash:" + computedHash);
+            sbLog.AppendLine("Payload Hash:" + payLoadHash);
+
+            return computedHash == payLoadHash;
+        }
+
+        public string ComputeHash(string concatenatedParams)
+        {
+            string hash = string.Empty;
+            HMACSHA256 hmac = new HMACSHA256(Encoding.ASCII.GetBytes(ProviderSharedKey));
+            try
+            {
+                hash = BitConverter.ToString(hmac.ComputeHash(Encoding.ASCII.GetBytes(concatenatedParams))).Replace(QlmConstants.Text.DASH, "");
+            }
+            finally
+            {
+                if (hmac != null)
+                    hmac.Dispose();
+            }
+            return hash.ToLower();
+        }
+
+		public string ComputeHashHmacSha256(string data, string key)
+		{
+            HMACSHA256 hmac = new HMACSHA256(Encoding.ASCII.GetBytes(key));
+
+            try
+            {
+                return BitConverter.ToString(hmac.ComputeHash(Encoding.ASCII.GetBytes(data))).Replace(QlmConstants.Text.DASH, "").ToLower();
+            }
+            finally
+            {
+                if (hmac != null)
+                    hmac.Dispose();
+            }
+        }
+
+        private string ComputeHash(string secretKey, string message)
+		{
+            var secretKeyBytes = Encoding.ASCII.GetBytes(secretKey);
+            var hmac = new HMACSHA256(secretKeyBytes);
+            var messageBytes = Encoding.ASCII.GetBytes(message);
+            var hash = hmac.ComputeHash(messageBytes);
+
+            StringBuilder hex = new StringBuilder();
+            byte[] byteArray = hash;
+            for (int i = 0; i < byteArray.Length; i++)
+            {
+                byte b = byteArray[i];
+                hex.Append(b.ToString("x2"));
+            }
+
+            return hex.ToString();
+        }
+
+        public override void WriteKey(string strKey)
+		{
+            if (m_context != null)
+                WriteResponseBody(StringUtils.Sprintf("<key><![CDATA[{0}]]></key>", strKey));
+
+			base.WriteKey(strKey);
+		}
+
+		public override string WriteKeyEnd()
+        {
+            string strRet = string.Empty;
+            if (m_context != null)
+            {
+                strRet = QlmConstants.Xml.KEY_END_OF_MESSAGE;
+                WriteResponseBody(strRet);
+            }
+
+            return strRet;
+        }
+
+        override public void WriteEnd()
+		{
+			if (StringUtils.IsEqual(ProviderName, QlmConstants.Provider.AVANGATE))
+			{
+				if (isResult != null && isResult.Success)
+					WriteFinalLicense(isResult.ResultFile);
+			}
+			else
+			{
+				if (isResult != null && MaintenanceResponse)
+				{
+					WriteFinalLicense(isResult.ResultFile);
+				}
+			}
+        }
+
+        void WriteIpnResponse()
+        {
+            DateTime now = DateTime.UtcNow;
+            string date = now.ToString(StringTable.GetString2(620081));
+            string message = string.Format(StringTable.GetString2(620127), hashMessage, date.Length, date);
+            string response = string.Format(StringTable.GetString2(620064), date, ComputeHashHmacSha256(message, ProviderSharedKey));
+
+            if (m_context != null)
+                WriteResponseBody(response);
+
+            StringUtils.AppendFormat(Log, StringTable.GetString2(620036), message, response);
+        }
+
+        public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
+        {
+            WriteResponseBody("<MaintenanceRenewResult>");
+            WriteResponseBody(string.Format("<Message>{0}</Message>", msg));
+            WriteResponseBody(string.Format("<ActivationKey>{0}</ActivationKey>", activationKey));
+            WriteResponseBody("</MaintenanceRenewResult>");
+        }
+
+        public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
+        {
+            WriteResponseBody("<UpgradeLicenseResult>");
+            WriteResponseBody(string.Format("<Message>{0}</Message>", msg));
+            WriteResponseBody(string.Format("<ActivationKey>{0}</ActivationKey>", activationKey));
+            WriteResponseBody("</UpgradeLicenseResult>");
+        }
+
+		public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
+		{
+			WriteResponseBody("<RenewSubscriptionResult>");
+			WriteResponseBody(string.Format("<Message>{0}</Message>", msg));
+			WriteResponseBody(string.Format("<ActivationKey>{0}</ActivationKey>", activationKey));
+			WriteResponseBody("</RenewSubscriptionResult>");
+		}
+
+        override public string OrderID
+        {
+            get
+            {
+                if (StringUtils.IsEmptyOrNull(orderID))
+                {
+                    if (m_context != null)
+                        orderID = GetXmlField(m_context.Request, "order_number");
+
+                }
+                return orderID;
+            }
+        }
+
+        override public string ReceiptID
+        {
+            get
+            {
+                if (m_context != null)
+                    receiptID = GetXmlField(m_context.Request, "invoice_id");
+
+                return receiptID;
+            }
+        }
+
+        override public string CustomerEmail
+        {
+            get
+            {
+                if (StringUtils.IsEmptyOrNull(customerEmail))
+                {
+                    if (m_context != null)
+                    {
+                        customerEmail = GetXmlField(m_context.Request, "customer_email");
+                    }
+                }
+                return customerEmail;
+            }
+        }
+
+		override public string CustomerName
+		{
+			get
+			{
+				if (StringUtils.IsEmptyOrNull(customerName))
+				{
+					if (m_context != null)
+					{
+                        string fast = GetXmlField(m_context.Request, "customer_first_name");
+                        string last = GetXmlField(m_context.Request, "customer_last_name");
+                        customerName = string.Format("{0} {1}", fast, last);
+                    }
+                }
+				return customerName;
+			}
+		}
+
+		override public string CustomerCompany
+		{
+			get
+			{
+				if (StringUtils.IsEmptyOrNull(customerCompany))
+				{
+					if (m_context != null)
+					{
+                        customerCompany = GetXmlField(m_context.Request, "company");
+                    }
+                }
+				return customerCompany;
+			}
+		}
+
+		override public string CustomerAddress1
+		{
+			get
+			{
+				if (StringUtils.IsEmptyOrNull(customerAddress1))
+				{
+					if (m_context != null)
+					{
+						customerAddress1 = GetXmlField(m_context.Request, "address_1");
+					}
+				}
+				return customerAddress1;
+			}
+		}
+
+		override public string CustomerAddress2
+		{
+			get
+			{
+				if (StringUtils.IsEmptyOrNull(customerAddress2))
+				{
+					if (m_context != null)
+					{
+						customerAddress2 = GetXmlField(m_context.Request, "address_2");
+					}
+				}
+				return customerAddress2;
+			}
+		}
+
+		override public string CustomerCity
+		{
+			get
+			{
+				if (StringUtils.IsEmptyOrNull(customerCity))
+				{
+					if (m_context != null)
+					{
+						customerCity = GetXmlField(m_context.Request, "customer_city");
+					}
+				}
+				return customerCity;
+			}
+		}
+
+		override public string CustomerState
+		{
+			get
+			{
+				if (StringUtils.IsEmptyOrNull(customerState))
+				{
+					if (m_context != null)
+					{
+						customerState = GetXmlField(m_context.Request, "customer_state");
+					}
+				}
+				return customerState;
+			}
+		}
+
+		override public string CustomerZip
+		{
+			get
+			{
+				if (StringUtils.IsEmptyOrNull(customerZip))
+				{
+					if (m_context != null)
+					{
+						customerZip = GetXmlField(m_context.Request, "customer_zip");
+					}
+				}
+				return customerZip;
+			}
+		}
+
+		override public string CustomerCountry
+		{
+			get
+			{
+				if (StringUtils.IsEmptyOrNull(customerCountry))
+				{
+					if (m_context != null)
+					{
+						customerCountry = GetXmlField(m_context.Request, "customer_country");
+					}
+				}
+				return customerCountry;
+			}
+		}
+
+		override public string CustomerPhone
+		{
+			get
+			{
+				if (StringUtils.IsEmptyOrNull(customerPhone))
+				{
+					if (m_context != null)
+					{
+						customerPhone = GetXmlField(m_context.Request, "customer_phone");
+					}
+				}
+				return customerPhone;
+			}
+		}
+
+		override public string CustomerIP
+		{
+			get
+			{
+                return string.Empty;
+			}
+		}
+
+		override public string CustomerNotes
+		{
+			get
+			{
+                return string.Empty;
+            }
+		}
+
+		public string ProductID
+		{
+			get
+			{
+				if (m_context != null)
+					return GetXmlField(m_context.Request, "product_id");
+				else
+					return String.Empty;
+			}
+		}
+
+		override public int Quantity
+		{
+			get
+			{
+                quantity = RawQuantity;
+                if (quantity == -1)
+                    quantity = 1;
+
+                return quantity;
+			}
+		}
+
+        override public int RawQuantity
+        {
+            get
+            {
+                if (quantity != -1)
+                    return quantity;
+
+                var ds = new EventLogTableAdapter();
+                ds.Connection.ConnectionString = qlmContext.ConnectionString;
+
+                if (m_context != null)
+                {
+                    string body = ReadRequestBody();
+
+                    ds.InsertQuery(QlmConstants.LogType.GENERAL, 5, (short)ResponseCode.INFO, DateTime.Now,
+                        QlmConstants.ProductName.QLM, string.Empty, String.Format("--> bundle_item={0}", body));
+
+                    if (!StringUtils.IsEmptyOrNull(body))
+                    {
+                        string fieldName = String.Format(StringTable.GetString2(694694), body);
+
+                        ds.InsertQuery(QlmConstants.LogType.GENERAL, 10, (short)ResponseCode.INFO, DateTime.Now,
+                            QlmConstants.ProductName.QLM, string.Empty, String.Format(StringTable.GetString2(694578), fieldName));
+
+                        string bundle = GetXmlField(m_context.Request, fieldName);
+
+                        ds.InsertQuery(QlmConstants.LogType.GENERAL, 15, (short)ResponseCode.INFO, DateTime.Now,
+                            QlmConstants.ProductName.QLM, string.Empty, String.Format("--> {0}", bundle));
+
+                        char[] delim = new char[] { '=' };
+                        string[] param = bundle.Split(delim, StringSplitOptions.RemoveEmptyEntries);
+                        if (param.Length > 1)
+                        {
+                            ds.InsertQuery(QlmConstants.LogType.GENERAL, 20, (short)ResponseCode.INFO, DateTime.Now,
+                                QlmConstants.ProductName.QLM, string.Empty, $"--> bundle_count= {param[1]}");
+
+                            if (int.TryParse(param[1], out int _qty))
+                            {
+                                quantity = _qty;
+
+                                ds.InsertQuery(QlmConstants.LogType.GENERAL, 25, (short)ResponseCode.INFO, DateTime.Now,
+                                    QlmConstants.ProductName.QLM, string.Empty, $"--> posted quantiy= {quantity}");
+
+                                return quantity;
+                            }
+
+                            ds.InsertQuery(QlmConstants.LogType.GENERAL, 30, (short)ResponseCode.INFO, DateTime.Now,
+                                QlmConstants.ProductName.QLM, string.Empty, String.Format("--> bundle_item={0}", body));
+                        }
+                    }
+                    else
+                    {
+                        ds.InsertQuery(QlmConstants.LogType.GENERAL, 35, (short)ResponseCode.INFO, DateTime.Now,
+                            QlmConstants.ProductName.QLM, string.Empty, string.Format(StringTable.GetString2(692232)));
+                    }
+
+                    ds.InsertQuery(QlmConstants.LogType.GENERAL, 40, (short)ResponseCode.INFO, DateTime.Now,
+                        QlmConstants.ProductName.QLM, string.Empty, StringTable.GetString2(692706));
+
+                    int qty = quantity;
+                    string postData = string.Empty;
+
+                    try
+                    {
+                        postData = RequestQueryString(m_context.Request, QlmConstants.HttpMethods.POST);
+                    }
+                    catch
+                    {
+                    }
+
+                    try
+                    {
+                        if (StringUtils.IsEmptyOrNull(postData))
+                        {
+                            postData = GetXmlField(m_context.Request, QlmConstants.HttpMethods.POST);
+                        }
+
+                        if (!StringUtils.IsEmptyOrNull(postData))
+                        {
+                            qty = Convert.ToInt32(postData);
+                        }
+                    }
+                    catch
+                    {
+                    }
+
+                    quantity = qty;
+                    return quantity;
+                }
+
+                return quantity;
+            }
+        }
+
+		override public string ExpiryDate
+		{
+			get
+			{
+                string expiryDateArg = string.Empty;            
+
+				if (m_context != null)
+				{
+					expiryDateArg = RequestQueryString(m_context.Request, QlmConstants.Config.EVAL_PRODUCT_ID);
+					if (StringUtils.IsEmptyOrNull(expiryDateArg))
+						expiryDateArg = GetXmlField(m_context.Request, QlmConstants.Config.EVAL_PRODUCT_ID);
+
+					string strNotes = GetXmlField(m_context.Request, "licensee_notes");
+					if (StringUtils.IsEmptyOrNull(strNotes) || StringUtils.Compare(strNotes, QlmConstants.Text.NOT_APPLICABLE, true) != 0)
+					{
+						expiryDate = expiryDateArg;
+					}
+				}
+
+				return expiryDate;
+			}
+            set
+            {
+                expiryDate = value;
+            }
+        }
+
+		string ComputeHMAC(string key, string message)
+		{
+            ASCIIEncoding encoding = new ASCIIEncoding();
+            HMACMD5 hmac = new HMACMD5(encoding.GetBytes(key));
+
+            byte[] hash = encoding.GetBytes(message);
+            return ByteToString(hmac.ComputeHash(hash));
+        }
+
+        public static string ByteToString(byte[] buff)
+        {
+            string sbinary = "";
+
+            for (int i = 0; i < buff.Length; i++)
+            {
+                sbinary += buff[i].ToString("X2"); // hex format
+            }
+            return sbinary;
+        }
+
+        public static NameValueCollection ParseQueryStringPreservingOrder(string query)
+        {
+            NameValueCollection nvc = new NameValueCollection();
+            string[] paramList = query.Split('&');
+
+            for (int i = 0; i < paramList.Length; i++)
+            {
+                string[] param = paramList[i].Split('=');
+                if (param.Length == 2)
+                {
+                    nvc.Add(StringUtils.UrlDecodeSpecial(param[0]), StringUtils.UrlDecodeSpecial(param[1]));
+                }
+                else if (param.Length == 1)
+                {
+                    nvc.Add(StringUtils.UrlDecodeSpecial(param[0]), string.Empty);
+                }
+            }
+
+            return nvc;
+        }
+        
+        override public List<WebHookAction> WebHookHandler(string payload, QlmLicense qlmLicense, out string errorMessage, out string logMessage)
+		{
+			errorMessage = string.Empty;
+            logMessage = string.Empty;
+			StringBuilder sbError = new StringBuilder();
+            StringBuilder sbLog = new StringBuilder();
+
+			if (StringUtils.IsEmptyOrNull(payload))
+            {
+                StringUtils.AppendFormat(sbLog, StringTable.GetString2(698370));
+                sbLog.AppendLine();
+				return null;
+            }
+
+			List<WebHookAction> actions = new List<WebHookAction>();
+
+            qlmServerPropertyMgmr.GetBelnoToEvalMode(false, out string belnoToEval);
+
+            NameValueCollection nvc = null;
+            try
+			{
+				try
+				{
+					nvc = ParseQueryStringPreservingOrder(payload);
+				}
+				catch (Exception)
+				{
+					StringUtils.AppendFormat(sbError, "Error parsing POST message. Not valid form posting data:{0}", payload);
+					return null;
+				}
+
+				if (!ValidateIPNHash(m_context, nvc, sbLog))
+				{
+					StringUtils.AppendFormat(sbError, "This message does not pass message authenthication. Webhook cannot proceed.");
+					return null;
+				}
+				StringUtils.AppendFormat(sbLog, "Message authenticated. Continue processing...");
+				sbLog.AppendLine();
+				string msgType = hUtils.GetNvcString(nvc, "MESSAGE_TYPE");
+				if (!StringUtils.IsEmptyOrNull(msgType))
+				{
+                    ProcessInstantPaymentNotification(nvc, qlmLicense, actions, sbError, sbLog);
+				}
+			}
+            catch (Exception ex)
+            {
+                StringUtils.AppendFormat(sbError, "Error occurred: {0}", ex.Message);
+            }
+            finally
+			{
+				errorMessage = errorMessage + sbError.ToString();
+				logMessage = sbLog.ToString();
+			}
+
+			return actions;
+		}
+
+        void ProcessInstantPaymentNotification(NameValueCollection nvc, QlmLicense qlmLicense, List<WebHookAction> actions, StringBuilder sbError, StringBuilder sbLog)
+        {
+            string responseDate = DateTime.Now.ToString(StringTable.GetString2(698207));
+            string orderNumber = hUtils.GetNvcString(nvc, StringTable.GetString2(698226));
+
+            if (IsOrderRejected(qlmLicense, orderNumber, out string validationMessage))
+            {
+                StringUtils.AppendFormat(sbError, StringTable.GetString2(702485) + orderNumber + StringTable.GetString2(702968) + validationMessage);
+                return;
+            }
+            StringUtils.AppendFormat(sbLog, validationMessage);
+            sbLog.AppendLine();
+
+            string email = hUtils.GetNvcString(nvc, StringTable.GetString2(702904));
+            if (!StringUtils.IsEmptyOrNull(email))
+            {
+                WebHookAction customerAction = ProcessCustomerAction(nvc, sbError, sbLog);
+                actions.Add(customerAction);
+            }
+
+            char[] delim = new char[] { ',' };
+            string subscriptionID = hUtils.GetNvcString(nvc, StringTable.GetString2(701637));
+            string licenseType = hUtils.GetNvcString(nvc, StringTable.GetString2(702400));
+            string[] productCodes = hUtils.GetNvcString(nvc, StringTable.GetString2(701618)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] expiryDates = hUtils.GetNvcString(nvc, StringTable.GetString2(701651)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            int count = productCodes.Length;
+            string[] quantities = hUtils.GetNvcString(nvc, StringTable.GetString2(702910)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+
+            StringUtils.AppendFormat(sbLog, StringTable.GetString2(701612), count);
+            sbLog.AppendLine();
+
+            for (int x = 0; x < count; x++)
+            {
+                StringUtils.AppendFormat(sbLog, StringTable.GetString2(702390), productCodes[x]);
+                sbLog.AppendLine();
+
+                WebHookAction action = ProcessAddLicense(nvc, orderNumber, subscriptionID, email, productCodes[x], quantities[x], licenseType, expiryDates[x], sbError, sbLog);
+                actions.Add(action);
+
+                if (x == 0)
+                {
+                    action.sendMail = true;
+                    try
+                    {
+                        if (StringUtils.IsEmptyOrNull(action.emailTemplate))
+                            action.emailTemplate = hUtils.GetNvcString(nvc, StringTable.GetString2(701578));
+                    }
+                    catch
+                    {
+                    }
+                }
+            }
+
+            string[] productNames = hUtils.GetNvcString(nvc, StringTable.GetString2(701563)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            hashMessage = string.Format(StringTable.GetString2(701872),
+                productCodes[0].Length, productCodes[0],
+                productNames[0].Length, productNames[0],
+                responseDate.Length, responseDate);
+
+            string response = GenerateSigResponse(qlmContext.HttpContext.Request, nvc, ProviderSharedKey);
+            if (qlmContext.HttpContext != null)
+                WriteResponseBody(response);
+
+            StringUtils.AppendFormat(sbLog, StringTable.GetString2(701832) + responseDate + StringTable.GetString2(701773) + hashMessage);
+            StringUtils.AppendFormat(sbLog, StringTable.GetString2(701153) + response);
+        }
+
+        void ProcessOrderNotification(NameValueCollection nvc, QlmLicense qlmLicense, List<WebHookAction> actions, StringBuilder sbError, StringBuilder sbLog)
+        {
+            string ipnDate = hUtils.GetNvcString(nvc, StringTable.GetString2(701360));
+            string orderStatus = hUtils.GetNvcString(nvc, StringTable.GetString2(701325));
+
+            if (StringUtils.IsEmptyOrNull(orderStatus)
+                || (orderStatus.ToLower() != StringTable.GetString2(701300) && orderStatus.ToLower() != StringTable.GetString2(701275)))
+            {
+                StringUtils.AppendFormat(sbError, StringTable.GetString2(701238) + orderStatus);
+                return;
+            }
+
+            string orderNumber = hUtils.GetNvcString(nvc, StringTable.GetString2(700642));
+            if (IsOrderRejected(qlmLicense, orderNumber, out string validationMessage))
+            {
+                StringUtils.AppendFormat(sbError, StringTable.GetString2(700595) + orderNumber + StringTable.GetString2(700586) + validationMessage);
+                return;
+            }
+            StringUtils.AppendFormat(sbLog, validationMessage);
+            sbLog.AppendLine();
+
+            string email = hUtils.GetNvcString(nvc, StringTable.GetString2(700525));
+            if (!StringUtils.IsEmptyOrNull(email))
+            {
+                WebHookAction customerAction = ProcessCustomerUpdateAction(nvc, sbError, sbLog);
+                actions.Add(customerAction);
+            }
+
+            WebHookAction groupAction = new WebHookAction();
+
+            char[] delim = new char[] { ',' };
+            string[] subscriptionIDs = hUtils.GetNvcString(nvc, StringTable.GetString2(700450)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] licenseTypes = hUtils.GetNvcString(nvc, StringTable.GetString2(700484)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] productCodes = hUtils.GetNvcString(nvc, StringTable.GetString2(700419)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] expiryDates = hUtils.GetNvcString(nvc, StringTable.GetString2(700901)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            int count = productCodes.Length;
+            string[] quantities = hUtils.GetNvcString(nvc, StringTable.GetString2(700490)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+
+            StringUtils.AppendFormat(sbLog, StringTable.GetString2(708252), count);
+            sbLog.AppendLine();
+
+            for (int x = 0; x < count; x++)
+            {
+                StringUtils.AppendFormat(sbLog, StringTable.GetString2(708218), productCodes[x]);
+                sbLog.AppendLine();
+
+                string expiryDate = string.Empty;
+                string subscriptionID = string.Empty;
+                if (expiryDates.Length > x)
+                    expiryDate = expiryDates[x];
+                if (subscriptionIDs.Length > x)
+                    subscriptionID = subscriptionIDs[x];
+
+                WebHookAction action = ProcessAddLicenseSubscription(nvc, orderNumber, subscriptionID, email, productCodes[x], quantities[x], licenseTypes[x], expiryDate, sbError, sbLog);
+                actions.Add(action);
+
+                if (x == 0)
+                {
+                    action.sendMail = true;
+                    try
+                    {
+                        if (StringUtils.IsEmptyOrNull(action.emailTemplate))
+                            action.emailTemplate = hUtils.GetNvcString(nvc, StringTable.GetString2(708194));
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                if (StringUtils.IsEqual(hUtils.GetNvcString(action.nvc, StringTable.GetString2(708179)), StringTable.GetString2(708158)))
+                {
+                    sbLog.AppendLine($"{StringTable.GetString2(708109)}{productCodes[x]}{StringTable.GetString2(708561)}");
+                    groupAction.name = StringTable.GetString2(708134);
+                    groupAction.relatedActions.Add(action);
+                }
+                else
+                {
+                    sbLog.AppendLine($"{StringTable.GetString2(708543)}{productCodes[x]}{StringTable.GetString2(708561)}");
+                }
+            }
+
+            if (groupAction.relatedActions.Count > 0)
+                actions.Add(groupAction);
+
+            string[] productNames = hUtils.GetNvcString(nvc, StringTable.GetString2(708361)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            hashMessage = string.Format(StringTable.GetString2(708357),
+                productCodes[0].Length, productCodes[0],
+                productNames[0].Length, productNames[0],
+                ipnDate.Length, ipnDate);
+
+            if (qlmContext.HttpContext != null)
+            {
+                string response = GenerateSigResponse(qlmContext.HttpContext.Request, nvc, ProviderSharedKey);
+                WriteResponseBody(response);
+                StringUtils.AppendFormat(sbLog, StringTable.GetString2(706984) + ipnDate + StringTable.GetString2(706967) + hashMessage);
+                StringUtils.AppendFormat(sbLog, StringTable.GetString2(705895) + response);
+            }
+        }
+
+        public override bool SendResponse(string payload, out string errorMessage)
+        {
+            ProviderResult result = new ProviderResult();
+            try
+            {
+                NameValueCollection nvc = ParseQueryStringPreservingOrder(payload);
+                result = Task.Run(() => PostAsync(nvc)).Result;
+                errorMessage = result.ResponseBody;
+            }
+            catch (Exception ex)
+            {
+                errorMessage = StringTable.GetString2(704680) + ex.Message;
+            }
+            return result.Success;
+        }
+
+		WebHookAction ProcessAddLicense(NameValueCollection nvc,
+			string orderNumber, string subscriptionID, string email, string productCode,
+			string quantity, string licenseType, string expiryDate, StringBuilder sbError, StringBuilder sbLog)
+		{
+			WebHookAction action;
+			NameValueCollection nvcArgs = new NameValueCollection();
+
+			action = new WebHookAction();
+
+			string cmdLine = qlmServerPropertyMgmr.GetPropertyValue(string.Empty, StringTable.GetString2(704540), StringTable.GetString2(710898) + productCode, "");
+			nvcArgs = Utils.CmdLineToNvc(cmdLine);
+			action.urlArgs = cmdLine;
+
+			StringUtils.AppendFormat(sbLog, $"{StringTable.GetString2(715929)}{cmdLine}{StringTable.GetString2(715906)}{nvcArgs.Count}{StringTable.GetString2(715884)}{email}{StringTable.GetString2(715867)}{quantity}{StringTable.GetString2(715845)}", cmdLine, nvcArgs.Count);
+			sbLog.AppendLine();
+
+			nvcArgs.Add("OrderNumber", orderNumber);
+			nvcArgs.Add(CmdLine.QuantityArg, quantity);
+			nvcArgs.Add(StringTable.GetString2(713840), quantity);
+			nvcArgs.Add("BuyersEmail", email);
+
+            if (!StringUtils.IsEmptyOrNull(expiryDate)) 
+            {
+				DateTime dtExpiry = DateTime.ParseExact(expiryDate, StringTable.GetString2(713826), CultureInfo.InvariantCulture);
+				nvcArgs.Add(CmdLine.ExpiryDate, dtExpiry.ToString("yyyy/MM/dd"));
+			}
+
+			if (StringUtils.IsEqual(licenseType, "Mobile App OEM"))
+			{
+				action.name = "webhook_avangate_license_subscription";
+				action.emailTemplate = NvcHelper.GetNvcString(nvcArgs, "email_template");
+			}
+			else
+			{
+				action.name = "webhook_avangate_add_license";
+				action.emailTemplate = NvcHelper.GetNvcString(nvcArgs, "email_template");
+			}
+
+			if (!StringUtils.IsEmptyOrNull(subscriptionID))
+			{
+				nvcArgs.Add("SubscriptionID", subscriptionID);
+			}
+
+			action.sendMail = true;
+			try
+			{
+				if (StringUtils.IsEqual(NvcHelper.GetNvcString(nvcArgs, StringTable.GetString2(713540)), StringTable.GetString2(712879)))
+					action.sendMail = false;
+			}
+			catch
+			{
+			}
+
+			action.nvc = nvcArgs;
+			return action;
+		}
+
+		WebHookAction ProcessAddLicenseSubscription(NameValueCollection nvc,
+			string orderNumber, string subscriptionID, string email, string productCode,
+			string quantity, string licenseType, string expiryDate, StringBuilder sbError, StringBuilder sbLog)
+		{
+			WebHookAction action;
+			NameValueCollection nvcArgs = new NameValueCollection();
+
+			action = new WebHookAction();
+
+			string cmdLine = qlmServerPropertyMgmr.GetPropertyValue(string.Empty, StringTable.GetString2(719079), StringTable.GetString2(719047) + productCode, "");
+			nvcArgs = Utils.CmdLineToNvc(cmdLine);
+			action.urlArgs = cmdLine;
+
+			StringUtils.AppendFormat(sbLog, $"{StringTable.GetString2(718114)}{cmdLine}{StringTable.GetString2(717493)}{nvcArgs.Count}{StringTable.GetString2(717484)}{email}{StringTable.GetString2(717467)}", cmdLine, nvcArgs.Count);
+			sbLog.AppendLine();
+
+			nvcArgs.Add("OrderNumber", orderNumber);
+			nvcArgs.Add(CmdLine.QuantityArg, quantity);
+			nvcArgs.Add("BuyersEmail", email);
+
+            if (!StringUtils.IsEmptyOrNull(expiryDate))
+            {
+                DateTime dtExpiry = DateTime.ParseExact(expiryDate, StringTable.GetString2(717427), CultureInfo.InvariantCulture);
+                nvcArgs.Add(CmdLine.ExpiryDate, dtExpiry.ToString("yyyy/MM/dd"));
+            }
+
+			if (StringUtils.IsEqual(licenseType, "Mobile App OEM"))
+			{
+				action.name = "webhook_avangate_license_subscription";
+				action.emailTemplate = NvcHelper.GetNvcString(nvcArgs, "email_template");
+			}
+			else
+			{
+				action.name = "webhook_avangate_license_update";
+				action.emailTemplate = NvcHelper.GetNvcString(nvcArgs, "email_template");
+			}
+
+			if (!StringUtils.IsEmptyOrNull(subscriptionID))
+			{
+				nvcArgs.Add("SubscriptionID", subscriptionID);
+			}
+
+			action.nvc = nvcArgs;
+            action.sendMail = false;
+            return action;
+		}
+
+        WebHookAction ProcessCustomerAction(NameValueCollection nvc, StringBuilder sbError, StringBuilder sbLog)
+        {
+            NameValueCollection nvcArgs = new NameValueCollection();
+            WebHookAction action = new WebHookAction();
+
+            action.name = StringTable.GetString2(717649);
+            nvcArgs.Add(StringTable.GetString2(717620), hUtils.GetNvcString(nvc, StringTable.GetString2(716841)));
+            nvcArgs.Add(StringTable.GetString2(716847), hUtils.GetNvcString(nvc, StringTable.GetString2(716824)) + StringTable.GetString2(717298) + hUtils.GetNvcString(nvc, StringTable.GetString2(658067)));
+            nvcArgs.Add(StringTable.GetString2(658061), hUtils.GetNvcString(nvc, StringTable.GetString2(657968)));
+            nvcArgs.Add(StringTable.GetString2(657962), hUtils.GetNvcString(nvc, StringTable.GetString2(657955)));
+            nvcArgs.Add(StringTable.GetString2(657947), hUtils.GetNvcString(nvc, StringTable.GetString2(657529)));
+            nvcArgs.Add(StringTable.GetString2(657534), hUtils.GetNvcString(nvc, StringTable.GetString2(657505)));
+            nvcArgs.Add(StringTable.GetString2(657511), hUtils.GetNvcString(nvc, StringTable.GetString2(657478)));
+            nvcArgs.Add(StringTable.GetString2(657451), hUtils.GetNvcString(nvc, StringTable.GetString2(657443)));
+            nvcArgs.Add(StringTable.GetString2(657435), hUtils.GetNvcString(nvc, StringTable.GetString2(657425)));
+
+            action.nvc = nvcArgs;
+            action.sendMail = false;
+
+            return action;
+        }
+
+        WebHookAction ProcessCustomerUpdateAction(NameValueCollection nvc, StringBuilder sbError, StringBuilder sbLog)
+        {
+            NameValueCollection nvcArgs = new NameValueCollection();
+            WebHookAction action = new WebHookAction();
+
+            action.name = StringTable.GetString2(657899);
+            nvcArgs.Add(StringTable.GetString2(657856), hUtils.GetNvcString(nvc, StringTable.GetString2(656342)));
+            nvcArgs.Add(StringTable.GetString2(662071), hUtils.GetNvcString(nvc, StringTable.GetString2(662032)) + StringTable.GetString2(662495) + hUtils.GetNvcString(nvc, StringTable.GetString2(662481)));
+            nvcArgs.Add(StringTable.GetString2(662474), hUtils.GetNvcString(nvc, StringTable.GetString2(662466)));
+            nvcArgs.Add(StringTable.GetString2(662442), hUtils.GetNvcString(nvc, StringTable.GetString2(662435)));
+            nvcArgs.Add(StringTable.GetString2(661276), hUtils.GetNvcString(nvc, StringTable.GetString2(661269)));
+            nvcArgs.Add(StringTable.GetString2(660720), hUtils.GetNvcString(nvc, StringTable.GetString2(660725)));
+            nvcArgs.Add(StringTable.GetString2(660699), hUtils.GetNvcString(nvc, StringTable.GetString2(660683)));
+            nvcArgs.Add(StringTable.GetString2(660675), hUtils.GetNvcString(nvc, StringTable.GetString2(660667)));
+            nvcArgs.Add(StringTable.GetString2(660661), hUtils.GetNvcString(nvc, StringTable.GetString2(660653)));
+            nvcArgs.Add(StringTable.GetString2(660625), hUtils.GetNvcString(nvc, StringTable.GetString2(660631)));
+
+            action.nvc = nvcArgs;
+            action.sendMail = false;
+
+            return action;
+        }
+
+        public override int GetQuantity(int cmdLineQuantity)
+        {
+            if (cmdLineQuantity > 0)
+                return cmdLineQuantity;
+
+            return Quantity;
+        }
+
+        public decimal ComputeOrderAmount(NameValueCollection parameters)
+        {
+            decimal amount = 0;
+            string[] keys = parameters.AllKeys;
+
+            for (int i = 0; i < keys.Length; i++)
+            {
+                string key = keys[i];
+                if (key != null && key.StartsWith(StringTable.GetString2(660595)))
+                {
+                    string[] values = parameters.GetValues(key);
+                    if (values != null)
+                    {
+                        foreach (string value in values)
+                        {
+                            if (decimal.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out decimal price))
+                                amount += price;
+                        }
+                    }
+                }
+            }
+
+            return amount;
+        }
+
+        async Task<ProviderResult> PostAsync(NameValueCollection nvc)
+        {
+            StringBuilder sbLog = new StringBuilder();
+            ProviderResult result = new ProviderResult
+            {
+                Success = false,
+                ResponseBody = string.Empty
+            };
+
+            try
+            {
+                string orderReference = hUtils.GetNvcString(nvc, StringTable.GetString2(660864));
+                string secretKey = ProviderSharedKey;
+                string orderNumber = hUtils.GetNvcString(nvc, StringTable.GetString2(660810));
+                decimal orderAmount = ComputeOrderAmount(nvc);
+                string amount = orderAmount.ToString();
+                if (StringUtils.IsEmptyOrNull(amount))
+                    amount = hUtils.GetNvcString(nvc, StringTable.GetString2(660781));
+                string currency = hUtils.GetNvcString(nvc, StringTable.GetString2(660764));
+
+                DateTime now = DateTime.Now;
+                string requestDate = now.ToString(StringTable.GetString2(666907));
+                string requestType = StringTable.GetString2(666357);
+
+                sbLog.AppendLine(StringTable.GetString2(660203));
+                sbLog.AppendLine($"{StringTable.GetString2(665772)}{DateTime.Now.ToString(StringTable.GetString2(666907))}");
+                sbLog.AppendLine();
+                sbLog.AppendLine(StringTable.GetString2(660757));
+                sbLog.AppendLine($"{StringTable.GetString2(659548)}{orderReference}");
+                sbLog.AppendLine($"{StringTable.GetString2(659593)}{orderNumber}");
+                sbLog.AppendLine($"{StringTable.GetString2(665680)}{amount}");
+                sbLog.AppendLine($"{StringTable.GetString2(659608)}{currency}");
+                sbLog.AppendLine($"{StringTable.GetString2(659629)}{requestDate}");
+                sbLog.AppendLine($"{StringTable.GetString2(666895)}{requestType}");
+                sbLog.AppendLine($"{StringTable.GetString2(666072)}{(StringUtils.IsEmptyOrNull(secretKey) ? StringTable.GetString2(666069) : new string('*', secretKey.Length))}");
+                sbLog.AppendLine();
+
+                string hashSource = $"{orderReference.Length}{orderReference}{orderNumber.Length}{orderNumber}{amount.Length}{amount}{currency.Length}{currency}{requestDate.Length}{requestDate}";
+                sbLog.AppendLine(StringTable.GetString2(663584));
+                sbLog.AppendLine(StringTable.GetString2(671482));
+                sbLog.AppendLine($"{StringTable.GetString2(663603)}{orderReference.Length}{orderReference}");
+                sbLog.AppendLine($"{StringTable.GetString2(663561)}{orderNumber.Length}{orderNumber}");
+                sbLog.AppendLine($"{StringTable.GetString2(663608)}{amount.Length}{amount}");
+                sbLog.AppendLine($"{StringTable.GetString2(666061)}{currency.Length}{currency}");
+                sbLog.AppendLine($"{StringTable.GetString2(671387)}{requestDate.Length}{requestDate}");
+                sbLog.AppendLine();
+                sbLog.AppendLine($"{StringTable.GetString2(671427)}{hashSource}");
+                sbLog.AppendLine();
+
+                string hash = ComputeHashHmacSha256(hashSource, ProviderSharedKey);
+                sbLog.AppendLine($"{StringTable.GetString2(665096)}{hash}");
+                sbLog.AppendLine();
+
+                Dictionary<string, string> formData = new Dictionary<string, string>
+                {
+                    { StringTable.GetString2(666025), orderReference },
+                    { StringTable.GetString2(665994), orderNumber },
+                    { StringTable.GetString2(665973), amount },
+                    { StringTable.GetString2(665946), currency },
+                    { StringTable.GetString2(665929), requestDate },
+                    { StringTable.GetString2(665893), hash },
+                    { StringTable.GetString2(665218), requestType }
+                };
+
+                sbLog.AppendLine(StringTable.GetString2(671368));
+                foreach (KeyValuePair<string, string> field in formData)
+                {
+                    sbLog.AppendLine($"{StringTable.GetString2(671354)}{field.Key}{StringTable.GetString2(671357)}{field.Value}");
+                }
+                sbLog.AppendLine();
+                sbLog.AppendLine(StringTable.GetString2(671265));
+                sbLog.AppendLine(StringTable.GetString2(671243));
+                sbLog.AppendLine(StringTable.GetString2(671707));
+                sbLog.AppendLine(StringTable.GetString2(671688));
+                sbLog.AppendLine();
+
+                using (HttpClient client = new HttpClient())
+                {
+                    FormUrlEncodedContent content = new FormUrlEncodedContent(formData);
+                    content.Headers.ContentType = new MediaTypeHeaderValue(StringTable.GetString2(671640));
+
+                    HttpResponseMessage response = await client.PostAsync(StringTable.GetString2(671610), content);
+
+                    sbLog.AppendLine(StringTable.GetString2(670962));
+                    sbLog.AppendLine($"{StringTable.GetString2(669957)}{(int)response.StatusCode}{StringTable.GetString2(669427)}{response.StatusCode}{StringTable.GetString2(669389)}");
+                    sbLog.AppendLine($"{StringTable.GetString2(669973)}{response.ReasonPhrase}");
+                    sbLog.AppendLine();
+
+                    string responseBody = await response.Content.ReadAsStringAsync();
+                    sbLog.AppendLine(StringTable.GetString2(669372));
+                    sbLog.AppendLine(responseBody);
+                    sbLog.AppendLine();
+
+                    if (response.IsSuccessStatusCode)
+                    {
+                        sbLog.AppendLine(StringTable.GetString2(669347));
+                        result.Success = true;
+                        result.ResponseBody = sbLog.ToString();
+                        return result;
+                    }
+
+                    sbLog.AppendLine(StringTable.GetString2(669295));
+                    result.Success = false;
+                    result.ResponseBody = sbLog.ToString();
+                    return result;
+                }
+            }
+            catch (Exception ex)
+            {
+                sbLog.AppendLine();
+                sbLog.AppendLine(StringTable.GetString2(675400));
+                sbLog.AppendLine($"{StringTable.GetString2(675355)}{ex.GetType().Name}");
+                sbLog.AppendLine($"{StringTable.GetString2(675340)}{ex.Message}");
+                sbLog.AppendLine($"{StringTable.GetString2(673984)}{ex.StackTrace}");
+
+                if (ex.InnerException != null)
+                {
+                    sbLog.AppendLine();
+                    sbLog.AppendLine(StringTable.GetString2(673972));
+                    sbLog.AppendLine($"{StringTable.GetString2(673946)}{ex.InnerException.GetType().Name}");
+                    sbLog.AppendLine($"{StringTable.GetString2(673929)}{ex.InnerException.Message}");
+                }
+
+                result.Success = false;
+                result.ResponseBody = sbLog.ToString();
+                return result;
+            }
+        }
+
+        internal class ProviderResult
+        {
+            public bool Success { get; set; }
+
+            public string ResponseBody { get; set; }
+        }
+    }
+}

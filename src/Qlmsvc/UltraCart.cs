@@ -1,0 +1,850 @@
+#region Using directives
+using System;
+using System.Data;
+using System.Collections;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text;
+using System.Xml;
+using System.Xml.XPath;
+using Microsoft.AspNetCore.Http;
+#endregion
+
+
+namespace Qlmsvc
+{
+	/// <summary>
+	/// This is an ECP (Electronic Commerce Provider) implementation to integrate UltraCart.
+	/// </summary>
+	public class UltraCart: ECommerceProvider
+    {
+        private XmlDocument dataPayload;
+        HttpRequest m_request        = null;
+
+        protected IsResult          misResult;
+        private MemoryStream        memStream;
+        private XmlTextWriter       writer;
+        private bool                bWaitWriteKeyEnd    = false;
+        private string              m_ccNumber          = string.Empty;
+        private string              m_orderID           = string.Empty;
+        /// <summary>
+        /// Constructor
+        /// </summary>
+        public UltraCart(QlmServerHelper.QlmContext qlmContext): base(qlmContext)
+        {
+            memStream       = new MemoryStream();
+            Encoding enc    = new UTF8Encoding( );
+            writer          = new XmlTextWriter((Stream)memStream, enc );
+            misResult       = new IsResult(writer, memStream);
+
+            ValidatePayload = false;
+        }
+
+        public UltraCart(QlmServerHelper.QlmContext qlmContext, HttpContext m_context)
+            : base(qlmContext, m_context)
+        {
+            memStream       = new MemoryStream();
+            Encoding enc    = new UTF8Encoding( );
+            writer          = new XmlTextWriter((Stream)memStream, enc );
+            misResult       = new IsResult(writer, memStream);
+
+            ValidatePayload = false;
+        }
+
+        public override void SetPropertiesFromHashtable(Hashtable hashArguments)
+        {
+            if (hashArguments == null)
+                return;
+
+            try
+            {
+                QlmConvert.SetPropertiesFromHashtable(this, hashArguments);
+                if (HtTools.HtNotEmpty(hashArguments, "ORDER_NBR"))
+                     orderID = StringHelper.SafeString(hashArguments["ORDER_NBR"]);
+
+                if (HtTools.HtNotEmpty(hashArguments, "TRANSACTION_ID"))
+                     receiptID = StringHelper.SafeString(hashArguments["TRANSACTION_ID"]);
+            }
+
+            catch   {}
+        }
+
+        public override bool AuthenticateUser(bool validatePayload, ref string strResponse)
+        {
+            bool bResult = false;
+            strResponse = string.Empty;
+
+
+            if (!base.AuthenticateUser(validatePayload, ref strResponse))
+                return false;
+
+            if (validatePayload)
+            {
+                QlmSvcLib.EventLogDsTableAdapters.EventLogTableAdapter adapter = new QlmSvcLib.EventLogDsTableAdapters.EventLogTableAdapter();
+                adapter.Connection.ConnectionString = this.QlmContext.ConnectionString;
+
+                dataPayload = new XmlDocument();
+                this.SetResultWriter(misResult);
+
+                try
+                {
+                    string       strDataPayload;
+
+
+                    if (this.m_context != null)
+                        this.m_request = this.m_context.Request;
+
+
+                    strDataPayload = QlmServer.GetWebIntegrationPayload(this, this.m_context.Request);
+
+                    if (!string.IsNullOrEmpty(strDataPayload))
+                    {
+                        dataPayload.XmlResolver = null;
+                        dataPayload.LoadXml(strDataPayload);
+                    }
+                }
+
+                catch (Exception ex)
+                {
+                    string strTemp              = "An error has occured while retrieving POST data. " + ex.ToString();
+                    strResponse = "An error has occured while retrieving POST data.";
+                    adapter.AddEvent("UltraCart", 5, 8, DateTime.Now, "AuthenticateUser", string.Empty, strTemp);
+                    return false;
+                }
+
+                try
+                {
+                    string strPassword = WorkbookContactParser.DecryptString(workbookContactParser.ExternalPassword);
+                    string strHashSource = ccNumber + strPassword + ccNumber;
+                    string strMD5Hash = ConvertToHex(strHashSource);
+                    string strQlmHash = this.m_context.Request.Query["qlmhash"].ToString();
+
+                    if (ValidateMD5(strQlmHash, strMD5Hash))
+                    {
+                        bResult = true;
+                        return bResult;
+                    }
+
+                    string strTemp = string.Format("Hash codes do not match.contactID:{0} ultracartkey: {2} md5:{1}", ccNumber, strMD5Hash, strQlmHash);
+                    strResponse = "Authentication failed.";
+                    adapter.AddEvent("UltraCart", 50, 8, DateTime.Now, "AuthenticateUser", string.Empty, strTemp);
+
+                    bResult = false;
+                }
+                catch (Exception ex)
+                {
+                    string strTemp              = "An error has occured while retrieving data password. " + ex.ToString();
+                    strResponse = "An error has occured while retrieving data password";
+                    adapter.AddEvent("UltraCart", 55, 8, DateTime.Now, "AuthenticateUser", string.Empty, strTemp);
+
+                    bResult = false;
+                }
+            }
+            else
+            {
+                bResult = true;
+            }
+
+            return bResult;
+        }
+
+        public override void ExtractArguments(
+                HttpContext context,
+                string dateTimeFormat,
+                ref int productID, ref int majorVersion, ref int minorVersion,
+                ref string vendor, ref string qlmVersion, ref int[] features,
+                ref string userData1,
+                ref string affiliateID,
+                ref bool  useSingleActivationKey)
+        {
+            QlmSvcLib.EventLogDsTableAdapters.EventLogTableAdapter adapter = new QlmSvcLib.EventLogDsTableAdapters.EventLogTableAdapter();
+            adapter.Connection.ConnectionString = this.QlmContext.ConnectionString;
+
+            if (this.HttpApiVersion == "1.0")
+                this.SetResultWriter(misResult);
+
+            try
+            {
+                string strTemp = HttpQueryToString("is_productid");
+                if (!string.IsNullOrEmpty(strTemp))
+                    productID = Convert.ToInt32(strTemp);
+
+                strTemp = HttpQueryToString("is_majorversion");
+                if (!string.IsNullOrEmpty(strTemp))
+                    majorVersion = Convert.ToInt32(strTemp);
+                strTemp = HttpQueryToString("is_minorversion");
+                if (!string.IsNullOrEmpty(strTemp))
+                    minorVersion = Convert.ToInt32(strTemp);
+
+                strTemp = HttpQueryToString("is_features");
+                if (!string.IsNullOrEmpty(strTemp))
+                    features = GetSelectedFeatures(strTemp);
+            }
+            catch
+            {
+                string strError = string.Format("Product not properly defined. Contact the vendor.");
+
+                string strLogError = string.Format("ExtractArguments: Product not properly defined. product id: {0} majorversion: {1} minorversion: {2} features: {3}", productID, majorVersion, minorVersion, features);
+
+                adapter.AddEvent("UltraCart", 20, 8, DateTime.UtcNow, "ExtractArguments", string.Empty, strLogError);
+
+                WriteError(strError);
+            }
+        }
+
+        private string CreateNativeError(string errorMessage)
+        {
+            return errorMessage + "|ErrType=WEB";
+        }
+
+        public override void WriteStart(ECommerceProvider.EWriteType writeType)
+        {
+            this.ResetResultWriter();
+            base.WriteStart(writeType);
+            
+            bWaitWriteKeyEnd = true;
+            
+            this.WriterWriteString("result");
+        }
+
+        public override void WriteKeyStart(int nProductID, int nMajorVersion, int nMinorVersion)
+        {
+            this.WriterWriteString("keyRenewal");
+        }
+
+        public override void WriteKey(string strKey)
+        {
+            if (CommonUtils.IfNullIsEmpty(this.m_strKeys).Length > 0)
+                this.m_strKeys += "," + strKey + ";";
+            else
+                this.m_strKeys = "," + strKey + ";";
+        }
+
+        public override string WriteKeyEnd()
+        {
+            string strResult = string.Empty;
+
+            if (m_context != null)
+            {
+                this.WriterWriteString(this.m_strKeys);
+                strResult       = this.m_strKeys;
+
+                this.WriterWriteString("");
+            }
+
+            return strResult;
+        }
+
+        public override void WriteEnd()
+        {
+            string strNativeError;
+
+            if (this.m_request.Query["qlmhash"].ToString().Contains("renewal"))
+            {
+                if (this.isResult != null)
+                {
+                    if (this.isResult.bHasException)
+                        this.WriterWriteString(this.isResult.strException);
+                }
+
+                this.WriterWriteString("");
+
+                return;
+            }
+
+    
+            if (this.isResult != null)
+            {
+                if (this.HasException)
+                {
+                    string          strDuplicateMsg = (this.bWaitWriteKeyEnd == true) ? "" : " \r\nKey Duplicate!";
+
+                    strNativeError          = this.CreateNativeError(this.isResult.strException);
+                    strDuplicateMsg         = strDuplicateMsg + strNativeError + "";
+                    this.WriterWriteString(strDuplicateMsg);
+
+                    this.bWaitWriteKeyEnd   = false;
+                }
+                else
+                    this.WriterWriteString("");
+            }
+		}
+        
+        public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
+        {
+            if (this.m_request.Query["qlmhash"].ToString().Contains("orderExpress"))
+            {
+                QlmClient.WriteUpgradeLicenseResponse(this, activationKey, msg, success);
+            }
+        }
+
+        public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
+        {
+            QlmClient.WriteRenewSubscriptionResponse(this, activationKey, msg, success);
+        }
+
+        public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
+        {
+            this.WriterWriteString(msg);
+        }
+
+        private  string ContactID
+        {
+            get
+            {
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Id");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        private  string   ccNumber
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.m_ccNumber).Length > 0 || m_request == null)
+                    return this.m_ccNumber;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Email");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string OrderID
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.orderID).Length > 0 || m_request == null)
+                    return this.orderID;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Email");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerEmail
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.customerEmail).Length > 0 || m_request == null)
+                    return this.customerEmail;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Email");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerName
+        {
+            get
+            {
+                XmlNode lastNameNode, firstNameNode;
+                string   strName, strLastName;
+
+                if (CommonUtils.IfNullIsEmpty(this.customerName).Length > 0 || m_request == null)
+                    return this.customerName;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+
+                    firstNameNode        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/FirstName");
+                    lastNameNode         = QlmSvc.SelectSingleNode(this.dataPayload, "customer/LastName");   
+
+                    strLastName          = string.Empty;
+                    
+                    
+                    if (lastNameNode != null)
+                      strLastName          = QlmSvc.InnerText(lastNameNode);
+
+                    strName              = string.Empty;
+
+                    if (firstNameNode != null)
+                        strName          = QlmSvc.InnerText(firstNameNode);
+
+                    strResult            = strName + " " + strLastName;
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerCompany
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.customerCompany).Length > 0 || m_request == null)
+                    return this.customerCompany;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Company");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerAddress1
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.customerAddress1).Length > 0 || m_request == null)
+                    return this.customerAddress1;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingAddress1");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerAddress2
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.customerAddress2).Length > 0 || m_request == null)
+                    return this.customerAddress2;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingAddress2");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerCity
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.customerCity).Length > 0 || m_request == null)
+                    return this.customerCity;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingCity");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerState
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.customerState).Length > 0 || m_request == null)
+                    return this.customerState;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingState");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerZip
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.customerZip).Length > 0 || m_request == null)
+                    return this.customerZip;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingZip");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerCountry
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.customerCountry).Length > 0 || m_request == null)
+                    return this.customerCountry;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingCountry");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerPhone
+        {
+            get
+            {
+                if (CommonUtils.IfNullIsEmpty(this.customerPhone).Length > 0 || m_request == null)
+                    return this.customerPhone;
+
+                string          strResult   = string.Empty;
+
+
+                try
+                {
+                    QlmSvc.GetNode(this.dataPayload);
+                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Phone");
+
+                    if (node != null)
+                        strResult       = QlmSvc.InnerText(node);
+                }
+
+                catch   { strResult     = string.Empty; }
+
+                return strResult;
+            }
+        }
+
+        public override string CustomerIP
+        {
+            get 
+            {
+                return "";
+            }
+        }
+
+        public override string CustomerNotes
+        {
+            get 
+            {
+                return "";
+            }
+        }
+
+        public override int Quantity
+        {
+            get
+            {
+                quantity = base.Quantity;
+                if (quantity == -1)
+                    quantity = 1;
+
+                return quantity;
+            }
+        }
+
+        public override int RawQuantity
+        {
+            get
+            {
+                if (quantity != -1)
+                    return quantity;
+
+                quantity = 1;
+
+                if (this.dataPayload != null)
+                {
+                    if (QlmSvc.GetNode(this.dataPayload) != null)
+                    {
+                        int     qty     = 1;
+
+                        try
+                        {
+                            XmlNode      node       = QlmSvc.SelectSingleNode(this.dataPayload, "items/Quantity");
+
+                            if (node != null)
+                                qty   = Utils.FromString(QlmSvc.InnerText(node));
+                        }
+
+                        catch   { qty = 1; }
+
+                        quantity    = qty;
+                    }
+                }
+
+                return quantity;
+            }
+        }
+
+        public override int MaintenancePlan
+        {
+            get
+            {
+                QlmSvcLib.EventLogDsTableAdapters.EventLogTableAdapter adapter = new QlmSvcLib.EventLogDsTableAdapters.EventLogTableAdapter();
+                adapter.Connection.ConnectionString = this.QlmContext.ConnectionString;
+
+                int nMaintenancePlan = 0;
+
+                if (this.m_request == null)
+                    return 0;
+
+                nMaintenancePlan = this.GetMaintenancePlanFromPayload();
+                if (nMaintenancePlan != 0)
+                    return nMaintenancePlan;
+                try
+                {
+                    XmlNodeList custom_fields = this.dataPayload.SelectNodes("items/CustomFields");
+
+                    adapter.AddEvent("UltraCart", 25, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, custom_fields.Count.ToString());
+
+                    foreach (XmlNode field in custom_fields)
+                    {
+                        XmlNode name        = field.SelectSingleNode("Name");
+                        XmlNode value       = field.SelectSingleNode("Value");
+                        string t_name       = Utils.GetNodeInnerText(name);
+                        string t_value      = Utils.GetNodeInnerText(value);
+
+
+                        if (Utils.StringCompare(t_name.ToLower(), "maintenance_plan") == 0)
+                        {
+                            if (Utils.StringCompare(t_value.ToLower(), "maintenance_plan") == 0)
+                            {
+                                nMaintenancePlan    = 1;
+                                break;
+                            }
+
+                            if (Utils.StringCompare(t_value.ToLower(), "pro_plus") == 0)
+                            {
+                                nMaintenancePlan = 0;
+                                break;
+                            }
+
+                            if (Utils.StringCompare(t_value.ToLower(), "true") == 0)
+                            {
+                                nMaintenancePlan = 1;
+                                break;
+                            }
+
+                            nMaintenancePlan = 0;
+                            break;
+                        }
+                    }
+                }
+                catch (XPathException ex)
+                {
+                    nMaintenancePlan = 0;
+
+                    adapter.AddEvent("UltraCart", 30, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, StringHelper.SafeString(ex));
+                    adapter.AddEvent("UltraCart", 35, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, Utils.SafeString(this.dataPayload));
+                }
+                return nMaintenancePlan;
+            }
+        }
+
+        private string HttpQueryToString(string optionId)
+        {
+            QlmSvcLib.EventLogDsTableAdapters.EventLogTableAdapter adapter = new QlmSvcLib.EventLogDsTableAdapters.EventLogTableAdapter();
+            adapter.Connection.ConnectionString = this.QlmContext.ConnectionString;
+
+            string strResult = string.Empty;
+
+            if (m_request == null)
+                return "";
+
+            try
+            {
+                XmlNodeList custom_fields = this.dataPayload.SelectNodes("items/CustomFields");
+
+                foreach (XmlNode         node in custom_fields)
+                {
+                    string  nodeText    =  Utils.GetNodeInnerText(node.SelectSingleNode("Value")).ToLower();
+                    string[] parts      =  nodeText.Split(Utils.GetCharArray("="));
+
+                    if (parts.Length != 0)
+                        nodeText        = parts[0];
+
+                    if (Utils.StringCompare(nodeText, optionId) == 0)
+                    {
+                        strResult       = parts[1];
+                        break;
+                    }
+                }
+            }
+            catch (XPathException ex)
+            {
+                adapter.AddEvent("UltraCart", 40, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, StringHelper.SafeString(ex));
+                adapter.AddEvent("UltraCart", 45, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, Utils.SafeString(this.dataPayload));
+
+                strResult = "";
+            }
+            return strResult;
+        }
+
+        private  bool      ValidateMD5(string input, string hash)
+        {
+            if (input == null || hash == null)
+                return input == hash;
+
+            // Compare the hashes case-insensitively in constant time.
+            byte[] inputBytes = Encoding.UTF8.GetBytes(input.ToUpperInvariant());
+            byte[] hashBytes  = Encoding.UTF8.GetBytes(hash.ToUpperInvariant());
+
+            return CryptographicOperations.FixedTimeEquals(inputBytes, hashBytes);
+        }
+
+        private string ConvertToHex(string input)
+        {
+            StringBuilder   strBuilder  = new StringBuilder();
+            byte[] data                 = MD5.Create().ComputeHash(System.Text.Encoding.Default.GetBytes(input));
+            int      j;
+
+
+            for (j = 0; j < data.Length; j++)
+            {
+                strBuilder.Append(data[j].ToString("X2"));
+            }
+
+            return strBuilder.ToString();
+        }
+
+        public static int[] GetSelectedFeatures(string featureList)
+        {
+            int     length      = 4;
+            int[]   aFeatures   = new int[length];
+
+
+            if (!string.IsNullOrEmpty(featureList))
+            {
+                string[] splitFeatures = featureList.Split(new char[] { ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+
+                for (int j = 0; j < splitFeatures.Length; j++)
+                {
+                    string  features    = splitFeatures[j];
+                    int       index;
+
+                    try
+                    {
+                        string[] rg = features.Split(new char[] { ':', '|' }, StringSplitOptions.RemoveEmptyEntries);
+
+                                            index       = Utils.FromString(rg[0]);
+                        int     value       = Utils.FromString(rg[1]);
+                        aFeatures[index]           |= value;
+                    }
+                    catch   { }
+                } // end for j
+            }
+
+            return aFeatures;
+        }
+    } // end class
+}
