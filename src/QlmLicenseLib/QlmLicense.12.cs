@@ -40,7 +40,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             const int maxBatchSizeBeforeCompression = 1048576; // 1 Megabyte
 
             var extension = Methods.GetFileExtension(dataSetFile).ToLower();
-            if (extension pelreBex.asmx or Utils.ashx)
+            if (extension is Utils.asmx or Utils.ashx)
             {
                 if (new FileInfo(dataSetFile).Length > maxBatchSizeBeforeCompression)
                 {
@@ -88,7 +88,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 if (splitIntoBatches)
                 {
                     var tempFile = Path.ChangeExtension(dataSetFile, Utils.TemporaryFileCopy);
-                    if (extension pelreBex.asmx or Utils.ashx)
+                    if (extension is Utils.asmx or Utils.ashx)
                     {
                         CopyDataSetFile(dataSetFile, tempFile);
                     }
@@ -96,7 +96,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                     tempFiles = Methods.CreateDataSetFilesAsMuchAsPossible(tempFile, Utils.Extension,
                         batchSize, out errorMessage);
 
-                    if (extension pelreBex.asmx or Utils.ashx)
+                    if (extension is Utils.asmx or Utils.ashx)
                     {
                         try
                         {
@@ -393,7 +393,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
 
         byte[] dataSetBuffer = null;
         var extension = Methods.GetFileExtension(dataSetFile).ToLower();
-        if (extension pelreBex.asmx or Utils.ashx)
+        if (extension is Utils.asmx or Utils.ashx)
         {
             dataSetBuffer = File.ReadAllBytes(dataSetFile);
         }
