@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.Reflection;
 using System.Text;
 using System.IO;
+namespace PelreBex;
 
 public class IsEventLog : IDisposable
 {
@@ -107,7 +108,7 @@ public class IsEventLog : IDisposable
         {
             // The logs are cleared only after the options are set, because ClearLogs receives this
             // fully configured instance.
-            IsFillLogs.ClearLogs(this);
+            ClearLog(true);
         }
     }
 
@@ -149,7 +150,7 @@ public class IsEventLog : IDisposable
             {
                 // The module suffix is appended only when a module name is given, so the
                 // two-argument overloads write the bare entry.
-                if (IsStrings.CompareInt(module) > 0)
+                if (!string.IsNullOrEmpty(module))
                 {
                     entry = entry + " " + strAssemblyName + "." + module;
                 }
@@ -281,7 +282,7 @@ public class IsEventLog : IDisposable
         // trace joined with no separator between them.
         StringBuilder strBuf = new();
 
-        if (IsStrings.CompareInt(strComment) > 0)
+        if (!string.IsNullOrEmpty(strComment))
         {
             _ = strBuf.Append(strComment);
             _ = strBuf.Append("\r\n");
@@ -385,7 +386,7 @@ public class IsEventLog : IDisposable
     {
         StringBuilder strBuf = new();
 
-        if (IsStrings.CompareInt(strComment) > 0)
+        if (!string.IsNullOrEmpty(strComment))
         {
             _ = strBuf.Append(strComment);
             _ = strBuf.Append("\r\n");
@@ -459,7 +460,7 @@ public class IsEventLog : IDisposable
                 // differs, compared case-insensitively.
                 if (value == true)
                 {
-                    string newLogFilePath = PathUtils.GetPath(strLogFileName);
+                    string newLogFilePath = Path.GetFullPath(strLogFileName);
 
                     if (cListenerLog == null)
                     {
@@ -495,7 +496,7 @@ public class IsEventLog : IDisposable
             {
                 // Errors while switching file logging are shown as a message rather than thrown to
                 // the caller.
-                Msg.AlwaysMsg(e.Message);
+                System.Windows.Forms.MessageBox.Show(e.Message);
             }
         
         }
@@ -556,7 +557,7 @@ public class IsEventLog : IDisposable
             bClearLogFile = value;
 
             // Setting this calls ClearLogs no matter which value is assigned.
-            IsFillLogs.ClearLogs(this,false);
+            ClearLog(false);
         }
     }
 
@@ -581,7 +582,7 @@ public class IsEventLog : IDisposable
 
             if (bForce == false)
             {
-                if (IsStrings.CompareInt(logFilePath) > 0 && File.Exists(logFilePath))
+                if (!string.IsNullOrEmpty(logFilePath) && File.Exists(logFilePath))
                 {
                     FileInfo logFileInfo = new FileInfo(logFilePath);
                     // The size limit is in kilobytes, so the default of 1 gives 1024 bytes. A file
@@ -619,7 +620,7 @@ public class IsEventLog : IDisposable
         string strLogValues = string.Empty;
         try
         {
-            if (IsCheckLogs.CheckFileLog(this))
+            if (eventLog != null)
             {
                 string strLog = "";
 
@@ -645,7 +646,7 @@ public class IsEventLog : IDisposable
             else
             {
                 // When the check fails, a log file is created and an empty string is returned.
-                IsFillLogs.CreateLogFile(this);
+                LogToNTEventLog = true;
             }
         }
         catch

@@ -10,12 +10,12 @@ internal sealed class UnsafeSpanHelper2
     /// <summary>
     /// Get a readonly span for the buffer
     /// </summary>
-    internal static ReadOnlySpan<T1> AsReadOnlySpan<T0, T1>(in T0 buffer, int length)
+    internal static unsafe ReadOnlySpan<T1> AsReadOnlySpan<T0, T1>(in T0 buffer, int length)
     {
         // Reinterprets the buffer in place, with no copy and no bounds check. The length counts T1
         // elements and must fit inside T0.
         ref var bufferAsT = ref System.Runtime.CompilerServices.Unsafe.As<T0, T1>(ref System.Runtime.CompilerServices.Unsafe.AsRef(in buffer));
-        return MemoryMarshal.CreateReadOnlySpan(in bufferAsT, length);
+        return new ReadOnlySpan<T1>(System.Runtime.CompilerServices.Unsafe.AsPointer(ref bufferAsT), length);
     }
 
     /// <summary>

@@ -4,10 +4,10 @@ internal sealed class UnsafeSpanHelpers
     /// Reinterprets source as a run of TTo values; length counts TTo elements, not bytes, and no
     /// bounds check is made against the size of TFrom.
     /// </summary>
-    internal static System.ReadOnlySpan<TTo> CreateSpanOver<TFrom, TTo>(in TFrom source, int length)
+    internal static unsafe System.ReadOnlySpan<TTo> CreateSpanOver<TFrom, TTo>(in TFrom source, int length)
     {
         ref TTo start = ref System.Runtime.CompilerServices.Unsafe.As<TFrom, TTo>(ref System.Runtime.CompilerServices.Unsafe.AsRef<TFrom>(in source));
-        return System.Runtime.InteropServices.MemoryMarshal.CreateReadOnlySpan<TTo>(in start, length);
+        return new System.ReadOnlySpan<TTo>(System.Runtime.CompilerServices.Unsafe.AsPointer(ref start), length);
     }
 
     internal static ref TTo ElementRefAt<TFrom, TTo>(ref TFrom source, int index)

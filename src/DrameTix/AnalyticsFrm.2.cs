@@ -98,7 +98,7 @@ namespace DrameTix
 
             try
             {
-                m_qlmAnalytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
+                analytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
 
                 string arg_Between;
                 // The second series uses this filter with a model clause appended, while the
@@ -114,7 +114,7 @@ namespace DrameTix
                 instLineTypeSeries.Name = StringTable.GetString2(45397);
                 instLineTypeSeries.LegendText = StringTable.GetString2(45397);
 
-                QlmAnalyticsUtils.SetTypeSeriesData_WithActivations(this, m_qlmAnalytics, UsageChart,
+                QlmAnalyticsUtils.SetTypeSeriesData_WithActivations(this, analytics, UsageChart,
                     arg_Between, instLineTypeSeries, StringTable.GetString2(51303), StringTable.GetString2(49988));
 
                 string arg_Model = string.Empty;
@@ -153,7 +153,7 @@ namespace DrameTix
                     this.UsageChart.Series.Add(activationLineTypeSeries);
                 }
 
-                QlmAnalyticsUtils.SetTypeSeriesData_WithActivations(this, m_qlmAnalytics, UsageChart,
+                QlmAnalyticsUtils.SetTypeSeriesData_WithActivations(this, analytics, UsageChart,
                     arg_Between, activationLineTypeSeries, StringTable.GetString2(57120), StringTable.GetString2(57118));
 
                 DevExpress.XtraCharts.Series instLicenseModelSeries;
@@ -176,7 +176,7 @@ namespace DrameTix
                 // clause above.
                 arg_Between = BuildDateFilter(SelectedProduct, StringTable.GetString2(51303), false, true);
 
-                QlmAnalyticsUtils.SetTypeSeriesData_WithActivations(this, m_qlmAnalytics, chartLicenseModel,
+                QlmAnalyticsUtils.SetTypeSeriesData_WithActivations(this, analytics, chartLicenseModel,
                     arg_Between, instLicenseModelSeries, StringTable.GetString2(54367), StringTable.GetString2(49988));
             }
             catch (Exception e)
@@ -197,12 +197,12 @@ namespace DrameTix
 
             try
             {
-                m_qlmAnalytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
+                analytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
 
                 string filter;
                 filter = BuildDateFilter(SelectedProduct, StringTable.GetString2(61189), false, true);
 
-                QlmAnalyticsUtils.SetMrrBusinessUsersSeriesData(this, m_qlmAnalytics, BreakdownChart,
+                QlmAnalyticsUtils.SetMrrBusinessUsersSeriesData(this, analytics, BreakdownChart,
                     filter, StringTable.GetString2(61226));
 
                 QlmAnalyticsUtils.SetProductSeriesData(this, allInstallsDS, chartProduct, filter, StringTable.GetString2(61226));
@@ -296,7 +296,7 @@ namespace DrameTix
 
             try
             {
-                m_qlmAnalytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
+                analytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
 
                 string filter;
                 // The grid uses the local-view date format for the row query. The count query
@@ -304,7 +304,7 @@ namespace DrameTix
                 filter = BuildDateFilter(SelectedProduct, StringTable.GetString2(58485), true, true);
 
                 string strFootNote;
-                ReportDataSet = ActivationUtils.GetRecentActivitiesFiltered(m_qlmAnalytics, filter, out strFootNote);
+                ReportDataSet = ActivationUtils.GetRecentActivitiesFiltered(analytics, filter, out strFootNote);
 
                 if (ReportDataSet != null)
                 {
@@ -313,7 +313,7 @@ namespace DrameTix
                     try
                     {
                         string countFilter = BuildDateFilter(SelectedProduct, StringTable.GetString2(58485), false, true);
-                        m_rows = ResellerUtils.GetResellerActivatableCount(m_qlmAnalytics.QueriesMgr, string.Empty, countFilter);
+                        m_rows = ResellerUtils.GetResellerActivatableCount(analytics.QueriesMgr, string.Empty, countFilter);
                     }
                     catch
                     {
@@ -359,7 +359,7 @@ namespace DrameTix
 
             try
             {
-                m_qlmAnalytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
+                analytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
 
                 DataSet _active_trialsDS = null;
 
@@ -367,7 +367,7 @@ namespace DrameTix
                 filter = BuildDateFilter(SelectedProduct, StringTable.GetString2(57632), true, true);
 
                 string strFootNote;
-                _active_trialsDS = ActivationUtils.GetRecentActivitiesFiltered(m_qlmAnalytics, filter, out strFootNote);
+                _active_trialsDS = ActivationUtils.GetRecentActivitiesFiltered(analytics, filter, out strFootNote);
 
                 // Active Trials Grid
                 AnalyticsFrmUtils.SetTrialsGridData(this, _active_trialsDS);

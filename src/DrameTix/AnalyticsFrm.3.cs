@@ -37,7 +37,7 @@ namespace DrameTix
                 series = new Series(StringTable.GetString2(65139), viewType);
                 series.ShowInLegend = true;
 
-                xdiag = ConfigureDiagram(chart, StringTable.GetString2(65079), StringTable.GetString2(65080), aalo, StringTable.GetString2(65056), StringTable.GetString2(62207));
+                xdiag = ConfigureDiagram(chart, StringTable.GetString2(65079), StringTable.GetString2(65080), mediumFont, StringTable.GetString2(65056), StringTable.GetString2(62207));
 
                 //secondary series
                 seriesSecondary = new Series(StringTable.GetString2(65123), viewType);
@@ -103,7 +103,7 @@ namespace DrameTix
                 tb.Properties.ScrollBars = ScrollBars.Vertical;
                 // Falls back to a fixed message when no summary has been built yet or it came out
                 // empty.
-                tb.Text = string.IsNullOrEmpty(aala) ? StringTable.GetString2(61575) : aala;
+                tb.Text = string.IsNullOrEmpty(_trialFilterSearchText) ? StringTable.GetString2(61575) : _trialFilterSearchText;
                 tb.ToolTip = "";
 
                 sButton = new SimpleButton();
@@ -138,7 +138,7 @@ namespace DrameTix
 
             try
             {
-                DataSet ds = (DataSet)aame.DataSource;
+                DataSet ds = (DataSet)grdLicenses.DataSource;
                 // A missing data set or one with no tables reports zero installs instead of
                 // failing.
                 if (ds != null && ds.Tables.Count > 0) { sInstalls = ds.Tables[0].Rows.Count; }
@@ -149,7 +149,7 @@ namespace DrameTix
                 // previous summary text is kept.
                 products = ProductFilter.EditValue.ToString();
 
-                aala = $"{StringTable.GetString2(1969)}{products}{StringTable.GetString2(1953)}{productName}{StringTable.GetString2(7514)}{filterValue}{StringTable.GetString2(7481)}{sInstalls}";
+                _trialFilterSearchText = $"{StringTable.GetString2(1969)}{products}{StringTable.GetString2(1953)}{productName}{StringTable.GetString2(7514)}{filterValue}{StringTable.GetString2(7481)}{sInstalls}";
             }
             catch (Exception ex)
             {
@@ -257,7 +257,7 @@ namespace DrameTix
 
             try
             {
-                ConfigureDiagram(chartControl, StringTable.GetString2(6206), StringTable.GetString2(6147), aalo, StringTable.GetString2(6647), StringTable.GetString2(6638));
+                ConfigureDiagram(chartControl, StringTable.GetString2(6206), StringTable.GetString2(6147), mediumFont, StringTable.GetString2(6647), StringTable.GetString2(6638));
 
                 filterValue = trialFilter;
                 argField = StringTable.GetString2(6622);
@@ -292,7 +292,7 @@ namespace DrameTix
 
             try
             {
-                ConfigureDiagram(chartControl, StringTable.GetString2(10075), StringTable.GetString2(16334), aalo, StringTable.GetString2(16279), StringTable.GetString2(16209));
+                ConfigureDiagram(chartControl, StringTable.GetString2(10075), StringTable.GetString2(16334), mediumFont, StringTable.GetString2(16279), StringTable.GetString2(16209));
 
                 AddChartTitles(chartControl, StringTable.GetString2(16163), StringTable.GetString2(14944));
 

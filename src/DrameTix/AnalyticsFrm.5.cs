@@ -6,6 +6,7 @@ using DevExpress.XtraEditors;
 using QlmLicenseLib;
 using QlmServerUtils;
 using PelreBex;
+using DrameTix.Properties;
 
 namespace DrameTix
 {

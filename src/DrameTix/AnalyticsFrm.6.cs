@@ -123,10 +123,10 @@ namespace DrameTix
                 series.Points.AddRange(new SeriesPoint[] { new SeriesPoint("Trial", lTrialCount),
                                                                new SeriesPoint("Demo", lDemoCount),
                                                                new SeriesPoint("Purchase", lValCount - lTrialCount - lDemoCount)});
-                Common.MakeNiceChart(aapr, "Major Version Doughnut");
-                aapr.Series.Clear();
-                aapr.Series.Add(series);
-                Common.ModifyChart(this, aapr, series, "Trial / Commercial (Doughnut chart)", "(Count Creation Types)", "Creation Type", "Count", true);
+                Common.MakeNiceChart(chartTrialsByDays, "Major Version Doughnut");
+                chartTrialsByDays.Series.Clear();
+                chartTrialsByDays.Series.Add(series);
+                Common.ModifyChart(this, chartTrialsByDays, series, "Trial / Commercial (Doughnut chart)", "(Count Creation Types)", "Creation Type", "Count", true);
             }
             catch (System.Exception ex)
             {
@@ -187,10 +187,10 @@ namespace DrameTix
                         series.Points.Add(s);
                 }
 
-                Common.MakeNiceChart(aati, "Heard About Pie Chart");
-                aati.Series.Clear();
-                aati.Series.Add(series);
-                Common.ModifyChart(this, aati, series, "How did you hear about us? (Bar chart)", "(GroupBy HeardAbout)", "Source", "Count", true);
+                Common.MakeNiceChart(chartOrderRegions, "Heard About Pie Chart");
+                chartOrderRegions.Series.Clear();
+                chartOrderRegions.Series.Add(series);
+                Common.ModifyChart(this, chartOrderRegions, series, "How did you hear about us? (Bar chart)", "(GroupBy HeardAbout)", "Source", "Count", true);
             }
             catch (System.Exception ex)
             {

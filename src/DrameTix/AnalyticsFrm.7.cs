@@ -47,12 +47,12 @@ namespace DrameTix
                         series.Points.Add(seriesPoint);
                     }
                 }
-                SingletonHolder106.azio(aape, StringTable.GetString2(87608));
+                SingletonHolder106.azio(chartLicensesActivePeriods, StringTable.GetString2(87608));
                 // Existing series are cleared before the new one is added, so the doughnut chart
                 // only ever shows the latest data set.
-                aape.Series.Clear();
-                aape.Series.Add(series);
-                SingletonHolder107.aziq(this, aape, series, StringTable.GetString2(92212), StringTable.GetString2(92199), StringTable.GetString2(92636), StringTable.GetString2(92600), true);
+                chartLicensesActivePeriods.Series.Clear();
+                chartLicensesActivePeriods.Series.Add(series);
+                SingletonHolder107.aziq(this, chartLicensesActivePeriods, series, StringTable.GetString2(92212), StringTable.GetString2(92199), StringTable.GetString2(92636), StringTable.GetString2(92600), true);
             }
             catch (Exception ex)
             {
@@ -76,7 +76,7 @@ namespace DrameTix
                 tileItem.Elements.Add(tileItemElement);
                 settingsTable.Add(name, tileItemElement);
             }
-            tileItemElement.Text = string.Format(StringTable.GetString2(92429), aall, text);
+            tileItemElement.Text = string.Format(StringTable.GetString2(92429), captionText, text);
         }
         // -------------------------------------------------------
         // btn date range
@@ -117,18 +117,18 @@ namespace DrameTix
         }
         void ZoomInSecondaryChart(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            SingletonHolder047.azea(SingletonHolder046.azdy(aaly), 2, ZoomingKind.ZoomIn, aaly);
+            SingletonHolder047.azea(SingletonHolder046.azdy(chartControl3), 2, ZoomingKind.ZoomIn, chartControl3);
             e.Handled = true;
         }
         void ZoomOutSecondaryChart(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            SingletonHolder047.azea(SingletonHolder046.azdy(aaly), -2, ZoomingKind.ZoomOut, aaly);
+            SingletonHolder047.azea(SingletonHolder046.azdy(chartControl3), -2, ZoomingKind.ZoomOut, chartControl3);
             e.Handled = true;
         }
         public void barButtonExport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // When this check fails, a message is shown and nothing is exported.
-            if (!SingletonHolder167.azng(aame))
+            if (!SingletonHolder167.azng(grdLicenses))
             {
                 SingletonHolder168.azni(StringTable.GetString2(91910), StringTable.GetString2(91180));
                 return;
@@ -178,9 +178,9 @@ namespace DrameTix
             }
             try
             {
-                // Only columns whose type equals aald are reformatted. Every other column keeps
+                // Only columns whose type equals lastDropdownDateType are reformatted. Every other column keeps
                 // its default display text.
-                if (e.Column.ColumnType == aald)
+                if (e.Column.ColumnType == lastDropdownDateType)
                 {
                     // DBNull and null both show as an empty cell, as does a date for which the
                     // check below returns false.
@@ -209,7 +209,7 @@ namespace DrameTix
             SingletonHolder191.azpc(AppContext.ayos(), SelectedProduct.DateFieldFilter);
             SingletonHolder192.azpe(AppContext.ayos(), TitleSource.DaysFilter);
             adx.ayow(AppContext.ayos(), TitleSource.DateFieldFilter);
-            SingletonHolder193.azpg(AppContext.ayos(), ValueConverter.ToStringValue(CheckedItemsReader.aysy(aart)));
+            SingletonHolder193.azpg(AppContext.ayos(), ValueConverter.ToStringValue(CheckedItemsReader.aysy(productCheckedCombo)));
             SingletonHolder194.azpi(AppContext.ayos(), ValueConverter.ToStringValue(CheckedItemsReader.aysy(ProductFilter)));
             // Only a start date that differs from DateTime.MinValue is written to the settings, so
             // an unset range leaves the stored start date as it was.
@@ -262,14 +262,14 @@ namespace DrameTix
             {
                 rowHandle = array[i];
                 dataRow = PageGrid.GetDataRow(rowHandle);
-                // When aale is null, nothing is deleted, but the form is still refreshed if rows
+                // When analytics is null, nothing is deleted, but the form is still refreshed if rows
                 // were selected.
-                if (aale != null)
+                if (analytics != null)
                 {
                     string text = ValueConverter.ToStringValue(dataRow[StringTable.GetString2(97626)]);
                     // A failure on one row is logged with its error text and the loop moves on, so
                     // the remaining selected rows are still processed.
-                    if (!SingletonHolder199.azps(aale, text, ref errorText))
+                    if (!SingletonHolder199.azps(analytics, text, ref errorText))
                     {
                         SingletonHolder200.azpu(TelroNex.m_evtLog, string.Format(StringTable.GetString2(96139), errorText), 25, StringTable.GetString2(96057));
                     }
@@ -370,11 +370,11 @@ namespace DrameTix
         {
             foreach (CrosshairElementGroup crosshairElementGroup in e.CrosshairElementGroups)
             {
-                // Both the header and every label in each group get the same font, aalo.
-                crosshairElementGroup.HeaderElement.Font = aalo;
+                // Both the header and every label in each group get the same font, mediumFont.
+                crosshairElementGroup.HeaderElement.Font = mediumFont;
                 foreach (CrosshairElement crosshairElement in crosshairElementGroup.CrosshairElements)
                 {
-                    crosshairElement.LabelElement.Font = aalo;
+                    crosshairElement.LabelElement.Font = mediumFont;
                 }
             }
         }

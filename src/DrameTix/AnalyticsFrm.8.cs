@@ -63,7 +63,7 @@ namespace DrameTix
                                 }
                                 else if (StringMatcher.axzw(valuesProduct, StringTable.GetString2(167901)))
                                 {
-                                    aals = ValueConverter.ToStringValue(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
+                                    startDateText = ValueConverter.ToStringValue(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
                                 }
                             }
                             }
@@ -216,7 +216,7 @@ namespace DrameTix
         /// </summary>
         private void ExportFieldsClick(object sender, EventArgs e)
         {
-            SingletonHolder193.azpg(global::AppContext.ayos(), ValueConverter.ToStringValue(CheckedItemsReader.aysy(aart)));
+            SingletonHolder193.azpg(global::AppContext.ayos(), ValueConverter.ToStringValue(CheckedItemsReader.aysy(productCheckedCombo)));
             SingletonHolder069.azfs(this);
         }
 
@@ -233,7 +233,7 @@ namespace DrameTix
                 }
                 SingletonHolder070.azfu(this);
             }
-            else if (SingletonHolder226.azru(analyticsTabs) == aarn)
+            else if (SingletonHolder226.azru(analyticsTabs) == xtraTabPage3)
             {
                 if (SingletonHolder227.azrw(DetailGrid) == null)
                 {
@@ -245,7 +245,7 @@ namespace DrameTix
             else
             {
                 // Leaving both analytics tabs clears this field.
-                aala = string.Empty;
+                _trialFilterSearchText = string.Empty;
             }
         }
 

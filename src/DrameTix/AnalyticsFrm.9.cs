@@ -2,7 +2,7 @@ namespace DrameTix
 {
     public partial class AnalyticsFrm : DevExpress.XtraEditors.XtraForm
     {
-        private void InitializeLayout()
+        private void InitializeComponent()
         {
             // Container that owns the non-visual components (printing system, print link, tooltip
             // controller), so that disposing the form disposes them as well.

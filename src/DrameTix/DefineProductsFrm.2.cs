@@ -27,11 +27,11 @@ namespace DrameTix
                     ClearForm();
                     SetLoadingMode(true);
                     allowEdit = false;
-                    abme = aProduct;
+                    _origProduct = aProduct;
                     buildNumberEdit.Text = aProduct.ProductID.ToString();
                     nameEdit.Text = aProduct.Name;
-                    abri.Text = aProduct.MajorVersion.ToString();
-                    abrh.Text = aProduct.MinorVersion.ToString();
+                    htmlEdit2.Text = aProduct.MajorVersion.ToString();
+                    htmlEdit1.Text = aProduct.MinorVersion.ToString();
                     currencyEdit.Text = aProduct.Currency;
                     priceEdit.Text = aProduct.Price;
 
@@ -39,26 +39,26 @@ namespace DrameTix
                     LoadFeatures(aProduct);
 
                     codeEdit.Text = aProduct.WebServiceUrl;
-                    abnk.Text = aProduct.WebServiceKey;
-                    abss.Text = aProduct.ProductGuid;
+                    versionEdit.Text = aProduct.WebServiceKey;
+                    downloadUrlEdit.Text = aProduct.ProductGuid;
                     DateTime expiryDate = aProduct.ExpiryDate;
                     expiryDateEdit.Text = expiryDate.ToString(StringTable.GetString2(35269));
-                    aboh.Text = aProduct.LicenseServerUrl;
-                    aboi.Text = aProduct.WebServiceName;
-                    abpd.Text = aProduct.CryptoProfile;
-                    abpe.Text = aProduct.ProfileName;
+                    majorVersionEdit.Text = aProduct.LicenseServerUrl;
+                    minorVersionEdit.Text = aProduct.WebServiceName;
+                    maskFirstEdit.Text = aProduct.CryptoProfile;
+                    maskSecondEdit.Text = aProduct.ProfileName;
 
-                    // Detach these handlers while absm is set from code, so loading a product does
+                    // Detach these handlers while channelComboBox is set from code, so loading a product does
                     // not fire the change handlers; they are reattached right after.
-                    absm.EditValueChanging -= OnProductChanging;
+                    channelComboBox.EditValueChanging -= OnProductChanging;
                     featureGridView.CellValueChanged -= OnGridCellValueChanged;
                     int keyLength = aProduct.CryptoProfile.Length;
-                    absm.Text = keyLength.ToString();
-                    absm.EditValueChanging += OnProductChanging;
+                    channelComboBox.Text = keyLength.ToString();
+                    channelComboBox.EditValueChanging += OnProductChanging;
                     featureGridView.CellValueChanged += OnGridCellValueChanged;
 
                     productCodeEdit.Text = aProduct.ProductCode;
-                    aboo.Text = aProduct.Notes;
+                    notesMemo.Text = aProduct.Notes;
 
                     QlmVendor vendor = FindVendor(aProduct.VendorName);
                     if (vendor != null)
@@ -100,20 +100,20 @@ namespace DrameTix
                     LoadLicenseOptions(aProduct);
 
                     RefreshGrids();
-                    absf.Checked = aProduct.IsEnabled;
-                    absi.Checked = aProduct.IsTrial;
-                    abti.DataSource = aProduct.Features;
-                    abtu.DataSource = aProduct.Versions;
+                    htmlCheck.Checked = aProduct.IsEnabled;
+                    publishCheck.Checked = aProduct.IsTrial;
+                    actionsGrid.DataSource = aProduct.Features;
+                    secondaryGrid.DataSource = aProduct.Versions;
 
                     Thread.Sleep(50);
                 }
-                // Clear ablz before SetFormEditable, so an empty product list locks the fields.
-                ablz = false;
+                // Clear latestVersionPage before SetFormEditable, so an empty product list locks the fields.
+                latestVersionPage = false;
                 SetFormEditable(vendorDefaulted);
                 Invalidate(true);
 
                 // Allow exactly one product per ID. For example, two list entries with ID 5 give a
-                // count of 2, which is more than 1, so abne is disabled and codeEdit becomes
+                // count of 2, which is more than 1, so addButton is disabled and codeEdit becomes
                 // read-only.
                 UpdateButtonStates(1);
             }
@@ -134,54 +134,54 @@ namespace DrameTix
                 // here.
                 int productID = int.Parse(buildNumberEdit.Text);
                 bool tooManyVersions = CountProductsById(productID) > numberOfVersionsAllowed;
-                // abne is left untouched while abmi is set.
-                if (!abmi)
+                // addButton is left untouched while productPricingVisible is set.
+                if (!productPricingVisible)
                 {
-                    abne.Enabled = !tooManyVersions;
+                    addButton.Enabled = !tooManyVersions;
                 }
-                aboe.Enabled = true;
-                abph.Enabled = true;
+                browseButton.Enabled = true;
+                propertyAddButton.Enabled = true;
                 // In server mode the code field stays read-only even when the ID is unique.
                 codeEdit.Properties.ReadOnly = tooManyVersions || isServerMode;
             }
             else
             {
-                if (!abmi)
+                if (!productPricingVisible)
                 {
-                    abne.Enabled = true;
+                    addButton.Enabled = true;
                 }
-                aboe.Enabled = true;
-                abph.Enabled = true;
+                browseButton.Enabled = true;
+                propertyAddButton.Enabled = true;
                 codeEdit.Properties.ReadOnly = false;
             }
 
             // These four fields are editable only in server mode.
-            aboh.Properties.ReadOnly = !AppContext.Current.IsServerMode;
-            aboi.Properties.ReadOnly = !AppContext.Current.IsServerMode;
-            abpe.Properties.ReadOnly = !AppContext.Current.IsServerMode;
-            abpd.Properties.ReadOnly = !AppContext.Current.IsServerMode;
+            majorVersionEdit.Properties.ReadOnly = !AppContext.Current.IsServerMode;
+            minorVersionEdit.Properties.ReadOnly = !AppContext.Current.IsServerMode;
+            maskSecondEdit.Properties.ReadOnly = !AppContext.Current.IsServerMode;
+            maskFirstEdit.Properties.ReadOnly = !AppContext.Current.IsServerMode;
 
-            if (!aboh.Properties.ReadOnly)
+            if (!majorVersionEdit.Properties.ReadOnly)
             {
                 // Removing before adding keeps exactly one subscription, however often this method
                 // runs.
-                aboh.EditValueChanged -= OnFieldChanged;
-                aboh.EditValueChanged += OnFieldChanged;
+                majorVersionEdit.EditValueChanged -= OnFieldChanged;
+                majorVersionEdit.EditValueChanged += OnFieldChanged;
             }
-            if (!aboi.Properties.ReadOnly)
+            if (!minorVersionEdit.Properties.ReadOnly)
             {
-                aboi.EditValueChanged -= OnFieldChanged;
-                aboi.EditValueChanged += OnFieldChanged;
+                minorVersionEdit.EditValueChanged -= OnFieldChanged;
+                minorVersionEdit.EditValueChanged += OnFieldChanged;
             }
-            if (!abpd.Properties.ReadOnly)
+            if (!maskFirstEdit.Properties.ReadOnly)
             {
-                abpd.EditValueChanged -= OnFieldChanged;
-                abpd.EditValueChanged += OnFieldChanged;
+                maskFirstEdit.EditValueChanged -= OnFieldChanged;
+                maskFirstEdit.EditValueChanged += OnFieldChanged;
             }
-            if (!abpe.Properties.ReadOnly)
+            if (!maskSecondEdit.Properties.ReadOnly)
             {
-                abpe.EditValueChanged -= OnFieldChanged;
-                abpe.EditValueChanged += OnFieldChanged;
+                maskSecondEdit.EditValueChanged -= OnFieldChanged;
+                maskSecondEdit.EditValueChanged += OnFieldChanged;
             }
         }
 
@@ -203,39 +203,39 @@ namespace DrameTix
         {
             try
             {
-                // Fields are locked only when the product list is empty and ablz is false. Any
-                // product in the list, or ablz set, enables them all.
-                if (abog.Properties.Items.Count == 0 && !ablz)
+                // Fields are locked only when the product list is empty and latestVersionPage is false. Any
+                // product in the list, or latestVersionPage set, enables them all.
+                if (cboxProducts.Properties.Items.Count == 0 && !latestVersionPage)
                 {
                     nameEdit.Enabled = false;
                     buildNumberEdit.Enabled = false;
-                    abnk.Enabled = false;
-                    abri.Enabled = false;
-                    abrh.Enabled = false;
+                    versionEdit.Enabled = false;
+                    htmlEdit2.Enabled = false;
+                    htmlEdit1.Enabled = false;
                     currencyEdit.Enabled = false;
                     priceEdit.Enabled = false;
                     descriptionMemo.Enabled = false;
-                    aboo.Enabled = false;
+                    notesMemo.Enabled = false;
                     releaseDateEdit.Enabled = false;
                     codeEdit.Enabled = false;
-                    absf.Enabled = false;
-                    absi.Enabled = false;
+                    htmlCheck.Enabled = false;
+                    publishCheck.Enabled = false;
                 }
                 else
                 {
                     nameEdit.Enabled = true;
                     buildNumberEdit.Enabled = true;
-                    abnk.Enabled = true;
-                    abri.Enabled = true;
-                    abrh.Enabled = true;
+                    versionEdit.Enabled = true;
+                    htmlEdit2.Enabled = true;
+                    htmlEdit1.Enabled = true;
                     currencyEdit.Enabled = true;
                     priceEdit.Enabled = true;
                     descriptionMemo.Enabled = true;
                     releaseDateEdit.Enabled = true;
                     codeEdit.Enabled = true;
-                    aboo.Enabled = true;
-                    absf.Enabled = true;
-                    absi.Enabled = true;
+                    notesMemo.Enabled = true;
+                    htmlCheck.Enabled = true;
+                    publishCheck.Enabled = true;
                 }
             }
             catch (Exception ex)
@@ -245,7 +245,7 @@ namespace DrameTix
         }
 
         /// <summary>
-        /// Counts the products in abog whose ProductID matches. Every item must be a QlmProduct, or
+        /// Counts the products in cboxProducts whose ProductID matches. Every item must be a QlmProduct, or
         /// the cast throws.
         /// </summary>
         private int CountProductsById(int productID)
@@ -254,9 +254,9 @@ namespace DrameTix
             try
             {
                 // An empty list gives 0.
-                for (int i = 0; i < abog.Properties.Items.Count; ++i)
+                for (int i = 0; i < cboxProducts.Properties.Items.Count; ++i)
                 {
-                    if (((QlmProduct)abog.Properties.Items[i]).ProductID == productID)
+                    if (((QlmProduct)cboxProducts.Properties.Items[i]).ProductID == productID)
                     {
                         count++;
                     }

@@ -26,16 +26,16 @@ namespace DrameTix
             }
             else
             {
-                if (abri.Text == "")
+                if (htmlEdit2.Text == "")
                 {
                     message = MiscFunc.CommonErrMsg(54);
-                    abri.Focus();
+                    htmlEdit2.Focus();
                     bValid = false;
                 }
-                else if (abrh.Text == "")
+                else if (htmlEdit1.Text == "")
                 {
                     message = MiscFunc.CommonErrMsg(55);
-                    abrh.Focus();
+                    htmlEdit1.Focus();
                     bValid = false;
                 }
             }
@@ -45,23 +45,23 @@ namespace DrameTix
             // wins.
             try
             {
-                nMinor = Convert.ToInt32(abrh.Text);
+                nMinor = Convert.ToInt32(htmlEdit1.Text);
             }
             catch
             {
                 message = MiscFunc.CommonErrMsg(55);
-                abrh.Focus();
+                htmlEdit1.Focus();
                 bValid = false;
             }
 
             try
             {
-                nMajor = Convert.ToInt32(abri.Text);
+                nMajor = Convert.ToInt32(htmlEdit2.Text);
             }
             catch
             {
                 message = MiscFunc.CommonErrMsg(54);
-                abri.Focus();
+                htmlEdit2.Focus();
                 bValid = false;
             }
 
@@ -69,14 +69,14 @@ namespace DrameTix
             {
                 if (bNew == false)
                 {
-                    if (abme != null)
+                    if (_origProduct != null)
                     {
                         // Only an edit of an existing product that changes major or minor version
                         // asks for confirmation; new products and unchanged versions skip the
                         // question.
-                        if (abme.MajorVersion != nMajor || abme.MinorVersion != nMinor)
+                        if (_origProduct.MajorVersion != nMajor || _origProduct.MinorVersion != nMinor)
                         {
-                            string message0 = string.Format(ResStrings.StrResources.IDS_ADAPT_THEIR_LICENSES_TOO, Convert.ToString(abme));
+                            string message0 = string.Format(ResStrings.StrResources.IDS_ADAPT_THEIR_LICENSES_TOO, Convert.ToString(_origProduct));
                             message0 = message0.Replace("&", "&&");
                             if (PelreBex.TelroNex.MessageBoxEx(this, message0, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
@@ -84,8 +84,8 @@ namespace DrameTix
                                 // Answering No puts the stored version numbers back into the
                                 // fields and returns false with an empty message, so the caller
                                 // shows nothing further.
-                                abri.Text = abme.MajorVersion.ToString();
-                                abrh.Text = abme.MinorVersion.ToString();
+                                htmlEdit2.Text = _origProduct.MajorVersion.ToString();
+                                htmlEdit1.Text = _origProduct.MinorVersion.ToString();
                                 return false;
                             }
                         }
@@ -99,16 +99,16 @@ namespace DrameTix
 
                 // Looks up by product ID and version first and falls back to name and version, so
                 // either match counts as a duplicate.
-                productByName = QlmApp.productMgr.GetProductByID(Convert.ToInt32(buildNumberEdit.Text), Convert.ToInt32(abri.Text), Convert.ToInt32(abrh.Text));
+                productByName = QlmApp.productMgr.GetProductByID(Convert.ToInt32(buildNumberEdit.Text), Convert.ToInt32(htmlEdit2.Text), Convert.ToInt32(htmlEdit1.Text));
                 if (productByName == null)
                 {
-                    productByName = QlmApp.productMgr.GetProductByName(nameEdit.Text, Convert.ToInt32(abri.Text), Convert.ToInt32(abrh.Text));
+                    productByName = QlmApp.productMgr.GetProductByName(nameEdit.Text, Convert.ToInt32(htmlEdit2.Text), Convert.ToInt32(htmlEdit1.Text));
                 }
 
                 // Reference comparison, so the product being edited never counts as a duplicate of
                 // itself; only a different catalogue entry with the same ID or name and version
                 // fails.
-                if (productByName != null && productByName != abme)
+                if (productByName != null && productByName != _origProduct)
                 {
                     message = ResStrings.StrResources.IDS_THIS_PROD_EXISTS;
                     bValid = false;
@@ -126,7 +126,7 @@ namespace DrameTix
             {
                 // A selected item that is not a QlmProduct makes the cast throw; the exception is
                 // swallowed and the product is then found by the item's display text.
-                product = (QlmProduct)abog.SelectedItem;
+                product = (QlmProduct)cboxProducts.SelectedItem;
             }
             catch
             {
@@ -134,7 +134,7 @@ namespace DrameTix
 
             if (product == null)
             {
-                string productNameToClone = Convert.ToString(abog.SelectedItem);
+                string productNameToClone = Convert.ToString(cboxProducts.SelectedItem);
                 product = QlmApp.productMgr.GetProductByName(productNameToClone);
             }
 
@@ -144,11 +144,11 @@ namespace DrameTix
         QlmFeatureInfo GetSelectedFeature()
         {
             // Only the first selected row is used; null when the grid has no selection.
-            int[] rows = abnn.GetSelectedRows();
+            int[] rows = featureMainView.GetSelectedRows();
             if (rows == null || rows.Length == 0)
                 return null;
 
-            return (QlmFeatureInfo)abnn.GetRow(rows[0]);
+            return (QlmFeatureInfo)featureMainView.GetRow(rows[0]);
         }
 
         bool SaveProduct(out string message)
@@ -159,13 +159,13 @@ namespace DrameTix
 
             try
             {
-                QlmProduct product = abme;
+                QlmProduct product = _origProduct;
                 if (product != null)
                 {
                     string name = nameEdit.Text;
                     int nProductID = Convert.ToInt32(buildNumberEdit.Text);
-                    int nMajor = Convert.ToInt32(abri.Text);
-                    int nMinor = Convert.ToInt32(abrh.Text);
+                    int nMajor = Convert.ToInt32(htmlEdit2.Text);
+                    int nMinor = Convert.ToInt32(htmlEdit1.Text);
                     bool bKeyChanged = false;
 
                     if (String.Compare(product.Name, name, false) != 0 || product.ProductID != nProductID ||
@@ -180,22 +180,22 @@ namespace DrameTix
 
                     product.Name = nameEdit.Text;
                     product.ProductID = Convert.ToInt32(buildNumberEdit.Text);
-                    product.MajorVersion = Convert.ToInt32(abri.Text);
-                    product.MinorVersion = Convert.ToInt32(abrh.Text);
+                    product.MajorVersion = Convert.ToInt32(htmlEdit2.Text);
+                    product.MinorVersion = Convert.ToInt32(htmlEdit1.Text);
                     product.Code = codeEdit.Text;
-                    product.FullName = abnk.Text;
-                    product.CustomMessage = abss.Text;
+                    product.FullName = versionEdit.Text;
+                    product.CustomMessage = downloadUrlEdit.Text;
                     product.ReleaseDate = releaseDateEdit.DateTime;
                     product.Currency = currencyEdit.Text;
                     product.Price = priceEdit.Text;
                     product.Description = descriptionMemo.Text;
-                    product.Email = aboh.Text;
-                    product.Phone = aboi.Text;
-                    product.Company = abpd.Text;
-                    product.LatestVersionURL = abpe.Text;
-                    product.Notes = aboo.Text;
-                    product.ExcludeFromWebReporting = absf.Checked;
-                    product.MarkedAsPaidProduct = absi.Checked;
+                    product.Email = majorVersionEdit.Text;
+                    product.Phone = minorVersionEdit.Text;
+                    product.Company = maskFirstEdit.Text;
+                    product.LatestVersionURL = maskSecondEdit.Text;
+                    product.Notes = notesMemo.Text;
+                    product.ExcludeFromWebReporting = htmlCheck.Checked;
+                    product.MarkedAsPaidProduct = publishCheck.Checked;
                     ApplyFeatures();
 
                     // Default vendor code, kept when no vendor is selected or the selected item is
@@ -234,7 +234,7 @@ namespace DrameTix
                     // With no current product nothing is written, and the product selector is
                     // reset to the current index.
                     message = PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED;
-                    abog.SelectedIndex = GetCurrentProductIndex();
+                    cboxProducts.SelectedIndex = GetCurrentProductIndex();
                     bSaved = false;
                 }
 
@@ -247,7 +247,7 @@ namespace DrameTix
                 message = PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED + "\n" + PelreBex.TelroNex.GetExceptionString(ex);
                 // On any failure the selector is reset to the current product index as well, after
                 // the exception is logged.
-                abog.SelectedIndex = GetCurrentProductIndex();
+                cboxProducts.SelectedIndex = GetCurrentProductIndex();
                 bSaved = false;
                 bResult = false;
             }
@@ -261,7 +261,7 @@ namespace DrameTix
         /// </summary>
         int ClampProductIndex(int index)
         {
-            int nItemCount = abog.Properties.Items.Count;
+            int nItemCount = cboxProducts.Properties.Items.Count;
 
             if (nItemCount == 0)
             {
@@ -280,7 +280,7 @@ namespace DrameTix
 
         int GetFirstProductIndex()
         {
-            if (abog.Properties.Items.Count > 0)
+            if (cboxProducts.Properties.Items.Count > 0)
             {
                 return 0;
             }
@@ -296,13 +296,13 @@ namespace DrameTix
         /// </summary>
         int FindProductIndex(QlmProduct product)
         {
-            int nIndex = abog.SelectedIndex;
+            int nIndex = cboxProducts.SelectedIndex;
             if (nIndex == -1)
             {
                 if (product != null)
                 {
                     int nResultIndex = 0;
-                    IEnumerator enumerator = abog.Properties.Items.GetEnumerator();
+                    IEnumerator enumerator = cboxProducts.Properties.Items.GetEnumerator();
                     try
                     {
                         while (enumerator.MoveNext())
@@ -333,9 +333,9 @@ namespace DrameTix
 
         int GetLastProductIndex()
         {
-            if (abog.Properties.Items.Count > 0)
+            if (cboxProducts.Properties.Items.Count > 0)
             {
-                return abog.Properties.Items.Count - 1;
+                return cboxProducts.Properties.Items.Count - 1;
             }
             else
             {
@@ -380,7 +380,7 @@ namespace DrameTix
 
         void SetNextId(int nNextID)
         {
-            ablx = nNextID;
+            largestProdId = nNextID;
         }
 
         void OnHelpRequested(object sender, EventArgs e)
@@ -397,12 +397,12 @@ namespace DrameTix
         {
             if (MiscFunc.GetDirtyFlag(this))
             {
-                string message = string.Format(StringTable.GetString2(52861), nameEdit.Text, abri.Text, abrh.Text);
+                string message = string.Format(StringTable.GetString2(52861), nameEdit.Text, htmlEdit2.Text, htmlEdit1.Text);
                 DialogResult rc = PelreBex.TelroNex.MessageBoxEx(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo,
                     MessageBoxIcon.Question);
                 if (rc == DialogResult.Yes)
                 {
-                    OnClickApply(abog, null);
+                    OnClickApply(cboxProducts, null);
 
                     // If the form is still marked dirty after applying, the flag is cleared and
                     // controls re-enabled so the question is not asked again.
@@ -410,7 +410,7 @@ namespace DrameTix
                     {
                         UpdateButtons();
 
-                        ablz = false;
+                        latestVersionPage = false;
 
                         MiscFunc.SetDirtyFlag(this, false);
 
@@ -421,7 +421,7 @@ namespace DrameTix
                 {
                     // Declining discards the edits by clearing the dirty state and reloading the
                     // current product's values.
-                    ablz = false;
+                    latestVersionPage = false;
 
                     MiscFunc.SetDirtyFlag(this, false);
 
@@ -441,16 +441,16 @@ namespace DrameTix
         {
             nameEdit.Text = "";
             buildNumberEdit.Text = "";
-            abnk.Text = "";
-            abss.Text = "";
+            versionEdit.Text = "";
+            downloadUrlEdit.Text = "";
             expiryDateEdit.Text = "";
-            abri.Text = "";
-            abrh.Text = "";
+            htmlEdit2.Text = "";
+            htmlEdit1.Text = "";
             currencyEdit.Text = "";
             priceEdit.Text = "";
             descriptionMemo.Text = "";
             PelreBex.IsCommon.BlankHtmlFrame(this, htmlLatestVersionNotes, "");
-            aboo.Text = "";
+            notesMemo.Text = "";
             codeEdit.Text = "";
             productCodeEdit.Text = "";
             // The vendor box is reset to a fixed default text rather than emptied.
@@ -470,12 +470,12 @@ namespace DrameTix
                 // The selected tab index is saved before toggling and restored afterwards so
                 // enabling or disabling pages leaves the same tab selected.
                 int nSelIndex = mainTabControl.SelectedTabPageIndex;
-                abna.Enabled = enable;
+                generalTab.Enabled = enable;
                 licenseTab.Enabled = enable;
-                abnc.Enabled = enable;
-                abnd.Enabled = enable;
-                abon.Enabled = enable;
-                absw.Enabled = enable;
+                pricingTab.Enabled = enable;
+                propertiesTab.Enabled = enable;
+                notesTab.Enabled = enable;
+                mediaTab.Enabled = enable;
                 mainTabControl.SelectedTabPageIndex = nSelIndex;
             }
             catch (Exception ex)
@@ -502,14 +502,14 @@ namespace DrameTix
 
                 MiscFunc.DisableControl(this, false);
 
-                nSelIndex = abog.SelectedIndex;
-                ablz = false;
+                nSelIndex = cboxProducts.SelectedIndex;
+                latestVersionPage = false;
                 MiscFunc.SetDirtyFlag(this, false);
-                ablx = 0;
+                largestProdId = 0;
                 SetNewMode(false);
-                abog.Focus();
+                cboxProducts.Focus();
 
-                if (abog.Properties.Items.Count > 0)
+                if (cboxProducts.Properties.Items.Count > 0)
                 {
                     if (nSelIndex == -1)
                     {
@@ -517,12 +517,12 @@ namespace DrameTix
                     }
 
                     // A remembered index past the end of the list falls back to the first product.
-                    if (nSelIndex >= abog.Properties.Items.Count)
+                    if (nSelIndex >= cboxProducts.Properties.Items.Count)
                     {
                         nSelIndex = 0;
                     }
 
-                    abog.SelectedIndex = nSelIndex;
+                    cboxProducts.SelectedIndex = nSelIndex;
                 }
 
                 UpdateButtons();

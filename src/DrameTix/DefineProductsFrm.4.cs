@@ -154,10 +154,10 @@ public partial class DefineProductsFrm : QlmForm
         if (aee.aypk(this))
         {
             bwq.bbzt(this, false);
-            if (ObjectComparer.bbrh(abme, null))
+            if (ObjectComparer.bbrh(_origProduct, null))
             {
-                abme = bvc.bbwr(QlmServerUtils.QlmApp.productMgr, SingletonHolder082.azgs(abme), ProductEditionSource.axyy(abme), ProductBuildSource.axza(abme));
-                bta.bbsp(this, abme);
+                _origProduct = bvc.bbwr(QlmServerUtils.QlmApp.productMgr, SingletonHolder082.azgs(_origProduct), ProductEditionSource.axyy(_origProduct), ProductBuildSource.axza(_origProduct));
+                bta.bbsp(this, _origProduct);
             }
         }
         else
@@ -198,7 +198,7 @@ public partial class DefineProductsFrm : QlmForm
         // already holds that many, creation is refused.
         if (bestCost != -1)
         {
-            if (CollectionCounter.bbsb(ComboItemsProvider.ayoi(ComboEditProvider.ayog(abog))) >= bestCost)
+            if (CollectionCounter.bbsb(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts))) >= bestCost)
             {
                 string strMsg = "";
                 strMsg = MessageFormatter2.axzi(bxt.bcbz(), bestCost);
@@ -218,14 +218,14 @@ public partial class DefineProductsFrm : QlmForm
                 QlmServerUtils.QlmProduct product = null;
                 product = bxv.bccd(this);
                 bwh.bbzb(uv.axxc(QlmServerUtils.QlmApp.productMgr), wb.axzo(product), product);
-                adr.ayok(ComboItemsProvider.ayoi(ComboEditProvider.ayog(abog)), product);
-                bxw.bccf(abog, product);
+                adr.ayok(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts)), product);
+                bxw.bccf(cboxProducts, product);
                 bxx.bcch(this);
-                bvv.bbyd(product, SingletonHolder238.azss(aboh));
-                bvw.bbyf(product, SingletonHolder238.azss(aboi));
+                bvv.bbyd(product, SingletonHolder238.azss(majorVersionEdit));
+                bvw.bbyf(product, SingletonHolder238.azss(minorVersionEdit));
                 bxz.bccl(this, bxy.bccj(AppContext.ayos()));
-                bvx.bbyh(product, SingletonHolder238.azss(abpd));
-                bvy.bbyj(product, SingletonHolder238.azss(abpe));
+                bvx.bbyh(product, SingletonHolder238.azss(maskFirstEdit));
+                bvy.bbyj(product, SingletonHolder238.azss(maskSecondEdit));
                 bux.bbwh(nameEdit);
                 bya.bccn(nameEdit);
             }
@@ -235,7 +235,7 @@ public partial class DefineProductsFrm : QlmForm
                 QlmServerUtils.QlmProduct qProduct = byb.bccp(QlmServerUtils.QlmApp.productMgr, newProductFrm.m_nProductID, newProductFrm.m_majorVersion, newProductFrm.m_minorVersion, false);
                 if (ObjectComparer.bbrh(qProduct, null))
                 {
-                    ablx = SingletonHolder082.azgs(qProduct);
+                    largestProdId = SingletonHolder082.azgs(qProduct);
                     ComboEnabler.bbvr(codeEdit, false);
                     nNewMinorVersion = ProductEditionSource.axyy(qProduct);
                     tempProduct = qProduct;
@@ -251,9 +251,9 @@ public partial class DefineProductsFrm : QlmForm
                             tempProduct = byc.bccr(QlmServerUtils.QlmApp.productMgr, ProductNameReader2.axyw(qProduct), nNewMinorVersion, 0, false);
                         }
                     }
-                    if (!abmi)
+                    if (!productPricingVisible)
                     {
-                        ComboEnabler.bbvr(abne, false);
+                        ComboEnabler.bbvr(addButton, false);
                     }
                     // The final lookup passes true, unlike the probes. A product returned here is
                     // reused and marked Valid instead of creating a duplicate.
@@ -298,14 +298,14 @@ public partial class DefineProductsFrm : QlmForm
                         bym.bcdl(tempProduct, QlmServerUtils.QlmProduct.EProductStatus.Valid);
                     }
                     bsn.bbrp(this, false);
-                    adr.ayok(ComboItemsProvider.ayoi(ComboEditProvider.ayog(abog)), tempProduct);
-                    bxw.bccf(abog, tempProduct);
+                    adr.ayok(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts)), tempProduct);
+                    bxw.bccf(cboxProducts, tempProduct);
                     buu.bbwb(this);
                 }
             }
 
             // This flag and state are set whether a new product or a new version was created.
-            ablz = true;
+            latestVersionPage = true;
             bun.bbvn(this, 1);
             bsy.bbsl(this);
         }
@@ -327,7 +327,7 @@ public partial class DefineProductsFrm : QlmForm
         {
             MessageDisplay.bcbx(AppContext2.bcbr(), this, DialogSizer.bcbt(RegistryReader.bbmh(AppContext.ayos()), new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
         }
-        else if (CollectionCounter.bbsb(ComboItemsProvider.ayoi(ComboEditProvider.ayog(abog))) == 0)
+        else if (CollectionCounter.bbsb(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts))) == 0)
         {
             return;
         }
@@ -339,7 +339,7 @@ public partial class DefineProductsFrm : QlmForm
 
             // The name, major and minor version are built into the message before any change is
             // made, so the catch block can report which product failed.
-            strErrorMsg = ErrorMessageBuilder.axzc(StringTable.GetString2(57037), SingletonHolder238.azss(nameEdit), SingletonHolder238.azss(abri), SingletonHolder238.azss(abrh));
+            strErrorMsg = ErrorMessageBuilder.axzc(StringTable.GetString2(57037), SingletonHolder238.azss(nameEdit), SingletonHolder238.azss(htmlEdit2), SingletonHolder238.azss(htmlEdit1));
             strMsg = MessageFormatter2.axzi(strMsg, strErrorMsg);
 
             if (SingletonHolder011.azbg(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
@@ -347,7 +347,7 @@ public partial class DefineProductsFrm : QlmForm
 
             // The index is captured before removal so that a neighbouring entry can be selected
             // afterwards.
-            nIndex = SingletonHolder236.azso(abog);
+            nIndex = SingletonHolder236.azso(cboxProducts);
             qProduct = bsi.bbrf(this);
 
             if (ObjectComparer.bbrh(qProduct, null))
@@ -361,7 +361,7 @@ public partial class DefineProductsFrm : QlmForm
                     bsu.bbsd(QlmServerUtils.QlmApp.productMgr, qProduct);
                 }
                 byp.bcdr(QlmServerUtils.QlmApp.productMgr, byo.bcdp(), StringTable.GetString2(56980));
-                byq.bcdt(ComboItemsProvider.ayoi(ComboEditProvider.ayog(abog)), qProduct);
+                byq.bcdt(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts)), qProduct);
             }
             else
             {
@@ -371,28 +371,28 @@ public partial class DefineProductsFrm : QlmForm
             }
             bsn.bbrp(this, false);
 
-            ablz = false;
+            latestVersionPage = false;
             bum.bbvl(this, false);
-            bux.bbwh(abog);
-            SingletonHolder033.azcy(abog, bys.bcdx(this, nIndex));
+            bux.bbwh(cboxProducts);
+            SingletonHolder033.azcy(cboxProducts, bys.bcdx(this, nIndex));
 
             // An index of -1 means the list is now empty, so the editor is cleared and disabled
             // instead of loading another product.
-            if (SingletonHolder236.azso(abog) == -1)
+            if (SingletonHolder236.azso(cboxProducts) == -1)
             {
                 btb.bbsr(this);
                 btc.bbst(this, false);
-                ControlTextSetter.aycw(abog, "");
+                ControlTextSetter.aycw(cboxProducts, "");
             }
             else
             {
                 bsn.bbrp(this, false);
                 btc.bbst(this, true);
-                bwm.bbzl(this, abog, null);
+                bwm.bbzl(this, cboxProducts, null);
             }
             bsn.bbrp(this, false);
             bum.bbvl(this, false);
-            bux.bbwh(abog);
+            bux.bbwh(cboxProducts);
             bsy.bbsl(this);
         }
         catch (Exception ex)
@@ -405,10 +405,10 @@ public partial class DefineProductsFrm : QlmForm
 
             // On failure the form is reloaded and marked modified, because the status change may
             // already have been applied before the exception.
-            ablz = false;
+            latestVersionPage = false;
             bsn.bbrp(this, false);
-            bux.bbwh(abog);
-            SingletonHolder033.azcy(abog, byu.bceb(this));
+            bux.bbwh(cboxProducts);
+            SingletonHolder033.azcy(cboxProducts, byu.bceb(this));
             bwl.bbzj(this);
             bum.bbvl(this, true);
         }
@@ -418,6 +418,6 @@ public partial class DefineProductsFrm : QlmForm
     {
         // The count shown is the number of entries in the product combo, so it reflects products
         // added or removed on this form.
-        SingletonHolder274.azvm(countLayoutItem, MessageFormatter2.axzi(StringTable.GetString2(56390), CollectionCounter.bbsb(ComboItemsProvider.ayoi(ComboEditProvider.ayog(abog)))));
+        SingletonHolder274.azvm(countLayoutItem, MessageFormatter2.axzi(StringTable.GetString2(56390), CollectionCounter.bbsb(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts)))));
     }
 }

@@ -29,8 +29,8 @@ namespace DrameTix
             {
                 // The data is bound and the grid initialized before the saved layout is restored,
                 // so the restored XML is applied to columns that already exist.
-                GridDataBinder.Bind(abpp, GridSourceBuilder.Build(abme.Properties));
-                GridInitializer.Initialize(abpp);
+                GridDataBinder.Bind(limitsGrid, GridSourceBuilder.Build(_origProduct.Properties));
+                GridInitializer.Initialize(limitsGrid);
                 layoutFile = PathCombiner.Combine(TelroNex.UserDir, StringTable.GetString2(57483));
                 // The layout is optional: with no saved file the grid keeps the columns produced
                 // by initialization.
@@ -39,11 +39,11 @@ namespace DrameTix
                     featureGridView.RestoreLayoutFromXml(layoutFile);
                 }
                 // Date formatting runs after the layout restore, so a stored layout cannot
-                // override the display format of DateTime columns. abmg is set to typeof(DateTime)
+                // override the display format of DateTime columns. m_variableTab is set to typeof(DateTime)
                 // in OnFormLoad, which therefore must run before this method.
                 foreach (GridColumn column in ColumnOwnerHost.GetColumns(featureGridView))
                 {
-                    if (column.ColumnType == abmg)
+                    if (column.ColumnType == m_variableTab)
                     {
                         column.DisplayFormat.FormatType = FormatType.DateTime;
                         column.DisplayFormat.FormatString = StringTable.GetString2(57402);
@@ -73,54 +73,54 @@ namespace DrameTix
             featureGridView.FocusedRowHandle = 0;
             featureGridView.FocusedRowHandle = featureGridView.RowCount - 1;
             featureGridView.FocusedRowHandle = focusedRow;
-            ProductPropertyHelper.Prepare(abme.Properties);
-            ProductPropertyHelper.Stamp(abme.Properties, Clock.Now());
-            ProductPropertyHelper.Finish(abme.Properties);
+            ProductPropertyHelper.Prepare(_origProduct.Properties);
+            ProductPropertyHelper.Stamp(_origProduct.Properties, Clock.Now());
+            ProductPropertyHelper.Finish(_origProduct.Properties);
         }
 
         private void ShowValueLabelTip(object sender, EventArgs e)
         {
-            TooltipHelper.ShowTip(abop, abmp);
+            TooltipHelper.ShowTip(notesLabel, toolTipController);
         }
 
         private void ShowRangeLabelTip(object sender, EventArgs e)
         {
-            TooltipHelper.ShowTip(propertyLabel1, abmp);
+            TooltipHelper.ShowTip(propertyLabel1, toolTipController);
         }
 
         private void ShowUnitLabelTip(object sender, EventArgs e)
         {
-            TooltipHelper.ShowTip(abpl, abmp);
+            TooltipHelper.ShowTip(propertyLabel2, toolTipController);
         }
 
         private void ShowCategoryLabelTip(object sender, EventArgs e)
         {
-            TooltipHelper.ShowTip(abob, abmp);
+            TooltipHelper.ShowTip(discountLabel, toolTipController);
         }
 
         private void ShowTypeLabelTip(object sender, EventArgs e)
         {
-            TooltipHelper.ShowTip(aboa, abmp);
+            TooltipHelper.ShowTip(currencyLabel, toolTipController);
         }
 
         private void ShowInfoLabelTip(object sender, EventArgs e)
         {
-            TooltipHelper.ShowTip(infoLabel, abmp);
+            TooltipHelper.ShowTip(infoLabel, toolTipController);
         }
 
         private void ShowNoteLabelTip(object sender, EventArgs e)
         {
-            TooltipHelper.ShowTip(noteLabel, abmp);
+            TooltipHelper.ShowTip(noteLabel, toolTipController);
         }
 
         private void ShowTitleLabelTip(object sender, EventArgs e)
         {
-            TooltipHelper.ShowTip(abnt, abmp);
+            TooltipHelper.ShowTip(versionLabel, toolTipController);
         }
 
         private void ShowHelpLabelTip(object sender, EventArgs e)
         {
-            TooltipHelper.ShowTip(helpLabel, abmp);
+            TooltipHelper.ShowTip(helpLabel, toolTipController);
         }
 
         private void OnGridCellValueChanged(object sender, CellValueChangedEventArgs e)
@@ -231,7 +231,7 @@ namespace DrameTix
         {
             // The property being edited is passed in as well, presumably so it is not reported as
             // a duplicate of itself.
-            if (ProductPropertyLookup.Exists(abme.Properties, category, name, property))
+            if (ProductPropertyLookup.Exists(_origProduct.Properties, category, name, property))
             {
                 e.Valid = false;
                 e.ErrorText = StringTable.GetString2(62607);
@@ -319,25 +319,25 @@ namespace DrameTix
             DateTime dateValue = default(DateTime);
             // This holds typeof(DateTime) and is the column type that LoadProductGrid formats as a
             // date.
-            abmg = dateValue.GetType();
+            m_variableTab = dateValue.GetType();
             string path = PathCombiner.Combine(TelroNex.InstallDir, TelroNex.FOLDER_IMAGES);
             try
             {
                 // If either image fails to load, the exception is logged and loading continues, so
                 // both image fields may stay null.
-                abma = BitmapLoader.Load(PathCombiner.Combine(path, StringTable.GetString2(61738)));
-                abmb = BitmapLoader.Load(PathCombiner.Combine(path, StringTable.GetString2(61718)));
+                m_downImage = BitmapLoader.Load(PathCombiner.Combine(path, StringTable.GetString2(61738)));
+                m_enterpriseOnlyDownImage = BitmapLoader.Load(PathCombiner.Combine(path, StringTable.GetString2(61718)));
             }
             catch (Exception ex)
             {
                 SingletonHolder552.Write(TelroNex.m_evtLog, ex, 40, StringTable.GetString2(3834));
             }
             FormStateHelper.SetModified(this, false);
-            ablz = false;
+            latestVersionPage = false;
             FormSetup.SetEditMode(this, false);
-            ablx = 0;
+            largestProdId = 0;
             FormSetup.InitializeToolTips(this, true);
-            ComboBoxFiller.Fill(abog);
+            ComboBoxFiller.Fill(cboxProducts);
             // The view mode is applied before the radio group's value is set from the same stored
             // setting, so the panel matches the radio selection when the form first shows.
             ApplyViewMode((InitStep)ViewModeSetting.Get(global::AppContext.GetCurrent()));

@@ -174,20 +174,20 @@ namespace DrameTix
                 // been made.
                 if (allowEdit == false)
                 {
-                    if (abme != null)
+                    if (_origProduct != null)
                     {
                         if (downloadChecked == false)
                         {
-                            QlmProductMgr pProductsMgr = abmd.QlmUserProducts_P();
+                            QlmProductMgr pProductsMgr = m_webUtils.QlmUserProducts_P();
 
                             if (pProductsMgr != null)
                             {
-                                if (pProductsMgr.ProductMgmt(abme.m_sProductCode,
-                                        abme.m_sMinorVers, abme.m_sBranchName) != null)
+                                if (pProductsMgr.ProductMgmt(_origProduct.m_sProductCode,
+                                        _origProduct.m_sMinorVers, _origProduct.m_sBranchName) != null)
                                 {
                                     System.Version pVersion = null;
 
-                                    abmd.QlmTasks_ProductsSynchronization(ProductsSynchronization.PromptDownload,
+                                    m_webUtils.QlmTasks_ProductsSynchronization(ProductsSynchronization.PromptDownload,
                                                                           true, ref pVersion);
                                 }
                             }
@@ -225,9 +225,9 @@ namespace DrameTix
         {
             if (disposing)
             {
-                // Only abmm is disposed here. Everything else is released by the base class.
-                if (abmm != null)
-                    abmm.Dispose();
+                // Only components is disposed here. Everything else is released by the base class.
+                if (components != null)
+                    components.Dispose();
             }
 
             base.Dispose(disposing);

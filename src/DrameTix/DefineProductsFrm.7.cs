@@ -18,7 +18,7 @@ public partial class DefineProductsFrm : QlmForm
 	/// </summary>
 	private static async Task ApplyThemeAsync(WebView2 browser)
 	{
-		bool dark = ThemeDetector.IsDarkMode();
+		bool dark = QlmServerUtils.QlmApp.ThemeDarkness(DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinName) == QlmServerUtils.QlmApp.EThemeDarkness.Dark;
 		string primary = dark ? StringTable.GetString2(35549) : StringTable.GetString2(35557);
 		string secondary = dark ? StringTable.GetString2(35533) : StringTable.GetString2(35541);
 		string tertiary = dark ? StringTable.GetString2(35517) : StringTable.GetString2(35525);
@@ -45,7 +45,7 @@ public partial class DefineProductsFrm : QlmForm
 		// The control only attaches to the environment passed here if its core has not been
 		// created yet.
 		await browser.EnsureCoreWebView2Async(environment);
-		await NavigationBuilder.BuildAsync(this, browser);
+		await ApplyThemeAsync(browser);
 	}
 
 	private async Task NavigateAsync(WebView2 browser, string url)
@@ -56,11 +56,11 @@ public partial class DefineProductsFrm : QlmForm
 			// instead of starting it again.
 			if (loadTask == null)
 			{
-				loadTask = ProductsPageFactory.CreateAsync(this, browser);
+				loadTask = InitializeEnvironmentAsync(browser);
 			}
 			await loadTask;
 
-			bool dark = ThemeDetector.IsDarkMode();
+			bool dark = QlmServerUtils.QlmApp.ThemeDarkness(DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinName) == QlmServerUtils.QlmApp.EThemeDarkness.Dark;
 			browser.DefaultBackgroundColor = dark ? Color.FromArgb(30, 30, 30) : Color.White;
 
 			string target;

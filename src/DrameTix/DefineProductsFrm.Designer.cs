@@ -30,7 +30,7 @@ namespace DrameTix
                 return;
             }
 
-            if (CollectionCounter.Count(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(abog))) == 0)
+            if (CollectionCounter.Count(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(cboxProducts))) == 0)
             {
                 return;
             }
@@ -45,7 +45,7 @@ namespace DrameTix
 
                 message = string.Empty;
 
-                if (ablz)
+                if (latestVersionPage)
                 {
                     if (ProductValidator.Validate(this, true, ref message))
                     {
@@ -53,9 +53,9 @@ namespace DrameTix
                         {
                             ProductStore.Save(QlmServerUtils.QlmApp.productMgr, ProductSource.GetCurrent(), StringTable.GetString2(55347));
 
-                            ablz = false;
+                            latestVersionPage = false;
                             ProductFormState.SetEditing(this, false);
-                            ProductComboLoader.Reload(abog);
+                            ProductComboLoader.Reload(cboxProducts);
                             ProductFormLoader.Load(this, true);
                         }
                         else
@@ -73,7 +73,7 @@ namespace DrameTix
                             ProductStore.Save(QlmServerUtils.QlmApp.productMgr, ProductSource.GetCurrent(), StringTable.GetString2(55347));
 
                             ProductFormState.SetEditing(this, false);
-                            ProductComboLoader.Reload(abog);
+                            ProductComboLoader.Reload(cboxProducts);
                             ProductFormLoader.Load(this, true);
 
                             if (CodeWarningSetting.IsEnabled(AppContext.GetCurrent()))
@@ -113,13 +113,13 @@ namespace DrameTix
 
         private void UpdateMaskFirst(object sender, EventArgs e)
         {
-            if (SingletonHolder524.IsChecked(abod))
+            if (SingletonHolder524.IsChecked(enabledCheck))
             {
-                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(aboh), '\0');
+                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(majorVersionEdit), '\0');
             }
             else
             {
-                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(aboh), '*');
+                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(majorVersionEdit), '*');
             }
         }
 
@@ -127,11 +127,11 @@ namespace DrameTix
         {
             if (SingletonHolder524.IsChecked(maskSecondCheck))
             {
-                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(abpd), '\0');
+                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(maskFirstEdit), '\0');
             }
             else
             {
-                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(abpd), '*');
+                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(maskFirstEdit), '*');
             }
         }
 
@@ -193,7 +193,7 @@ namespace DrameTix
             {
                 guid = GuidFactory.NewGuid();
 
-                ControlTextSetter.SetText(abnk, StringJoiner2.Concat(StringTable.GetString2(60790), guid.ToString(), StringTable.GetString2(60704)));
+                ControlTextSetter.SetText(versionEdit, StringJoiner2.Concat(StringTable.GetString2(60790), guid.ToString(), StringTable.GetString2(60704)));
 
                 ProductFormRefresher.Refresh(this);
                 ProductFormLoader.Load(this, true);
@@ -220,7 +220,7 @@ namespace DrameTix
         {
             int bitStrength = BitStrengthPreference.Get(AppContext.GetCurrent());
 
-            string bitStrengthString = SingletonHolder238.GetText(absm);
+            string bitStrengthString = SingletonHolder238.GetText(channelComboBox);
 
             if (StringEmptyChecker.IsNullOrEmpty(bitStrengthString) == false)
             {
@@ -237,16 +237,16 @@ namespace DrameTix
 
         private void AddFirstKey()
         {
-            KeyHistoryList.Add(FirstKeyHistoryReader.GetHistory(abme), KeyHistoryEntryFactory.Create(SingletonHolder238.GetText(aboi), SingletonHolder238.GetText(aboh), Clock.GetNow()));
+            KeyHistoryList.Add(FirstKeyHistoryReader.GetHistory(_origProduct), KeyHistoryEntryFactory.Create(SingletonHolder238.GetText(minorVersionEdit), SingletonHolder238.GetText(majorVersionEdit), Clock.GetNow()));
 
-            GridRefresher.RefreshDataSource(abti);
+            GridRefresher.RefreshDataSource(actionsGrid);
         }
 
         private void AddSecondKey()
         {
-            KeyHistoryList.Add(SecondKeyHistoryReader.GetHistory(abme), KeyHistoryEntryFactory.Create(SingletonHolder238.GetText(abpe), SingletonHolder238.GetText(abpd), Clock.GetNow()));
+            KeyHistoryList.Add(SecondKeyHistoryReader.GetHistory(_origProduct), KeyHistoryEntryFactory.Create(SingletonHolder238.GetText(maskSecondEdit), SingletonHolder238.GetText(maskFirstEdit), Clock.GetNow()));
 
-            GridRefresher.RefreshDataSource(abtu);
+            GridRefresher.RefreshDataSource(secondaryGrid);
         }
 
         private void GenerateKeys()
@@ -257,8 +257,8 @@ namespace DrameTix
             {
                 KeyPairGenerator.Generate(KeyGeneratorFactory.Create(5), ref privateKeyString, ref publicKeyString);
 
-                ControlTextSetter.SetText(aboh, privateKeyString);
-                ControlTextSetter.SetText(aboi, publicKeyString);
+                ControlTextSetter.SetText(majorVersionEdit, privateKeyString);
+                ControlTextSetter.SetText(minorVersionEdit, publicKeyString);
 
                 ProductFormRefresher.Refresh(this);
             }
@@ -279,8 +279,8 @@ namespace DrameTix
 
             if (RsaKeyExporter.TryExport(RsaCryptFactory.Create(string.Empty, keySize), ref privateKeyString, ref publicKeyString))
             {
-                ControlTextSetter.SetText(abpd, privateKeyString);
-                ControlTextSetter.SetText(abpe, publicKeyString);
+                ControlTextSetter.SetText(maskFirstEdit, privateKeyString);
+                ControlTextSetter.SetText(maskSecondEdit, publicKeyString);
 
                 ProductFormRefresher.Refresh(this);
             }
@@ -345,11 +345,11 @@ namespace DrameTix
                 {
                     return false;
                 }
-                return ably;
+                return adminPage;
             }
             set
             {
-                ably = value;
+                adminPage = value;
             }
         }
 
@@ -357,9 +357,9 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(aboi)) > 0)
+                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(minorVersionEdit)) > 0)
                 {
-                    ClipboardWriter.SetText(SingletonHolder238.GetText(aboi), TextDataFormat.Text);
+                    ClipboardWriter.SetText(SingletonHolder238.GetText(minorVersionEdit), TextDataFormat.Text);
                 }
             }
             catch
@@ -371,9 +371,9 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(aboh)) > 0)
+                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(majorVersionEdit)) > 0)
                 {
-                    ClipboardWriter.SetText(SingletonHolder238.GetText(aboh), TextDataFormat.Text);
+                    ClipboardWriter.SetText(SingletonHolder238.GetText(majorVersionEdit), TextDataFormat.Text);
                 }
             }
             catch
@@ -385,9 +385,9 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(abpe)) > 0)
+                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(maskSecondEdit)) > 0)
                 {
-                    ClipboardWriter.SetText(SingletonHolder238.GetText(abpe), TextDataFormat.Text);
+                    ClipboardWriter.SetText(SingletonHolder238.GetText(maskSecondEdit), TextDataFormat.Text);
                 }
             }
             catch
@@ -399,9 +399,9 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(abpd)) > 0)
+                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(maskFirstEdit)) > 0)
                 {
-                    ClipboardWriter.SetText(SingletonHolder238.GetText(abpd), TextDataFormat.Text);
+                    ClipboardWriter.SetText(SingletonHolder238.GetText(maskFirstEdit), TextDataFormat.Text);
                 }
             }
             catch
@@ -451,7 +451,7 @@ namespace DrameTix
 
         private void OpenProductDetails(object sender, EventArgs e)
         {
-            ProductDetailsViewer.Show(ProductIdReader.GetProductId(abme));
+            ProductDetailsViewer.Show(ProductIdReader.GetProductId(_origProduct));
 
             ProductFormRefresher.Refresh(this);
         }
@@ -460,7 +460,7 @@ namespace DrameTix
         {
             try
             {
-                ProductActionRunner.Run(this, ProductIdReader.GetProductId(abme));
+                ProductActionRunner.Run(this, ProductIdReader.GetProductId(_origProduct));
             }
             catch (Exception exc)
             {

@@ -27,12 +27,12 @@ namespace DrameTix
     {
         /// <summary>
         /// Positions the options panel over the wizard page, level with wizardControl2. It does
-        /// nothing until acdg and ContentPanel exist and the panel is a direct child of
+        /// nothing until codeGenOutputCombo and ContentPanel exist and the panel is a direct child of
         /// wizardControl, so it can safely run before setup is done.
         /// </summary>
         private void LayoutControls()
         {
-            if ((acdg == null) || (ContentPanel == null) || (ContentPanel.Parent != wizardControl))
+            if ((codeGenOutputCombo == null) || (ContentPanel == null) || (ContentPanel.Parent != wizardControl))
                 return;
 
             // The panel belongs to the options page only. On any other page it is hidden and no
@@ -61,37 +61,37 @@ namespace DrameTix
             Rectangle g = wizardControl.RectangleToClient(wizardControl2.Parent.RectangleToScreen(wizardControl2.Bounds));
             int left = g.X;
 
-            if (acde != null)
+            if (descLabel != null)
             {
-                int comboHeight = acdg.Height;
+                int comboHeight = codeGenOutputCombo.Height;
 
                 int marginH = 10;
                 int marginV = 5;
 
                 // The panel is as tall as the taller of the two controls plus a 5-pixel margin
-                // above and below. With acde at 20 and acdg at 24, the height is 34.
-                int height = Math.Max(acde.Height, comboHeight) + marginV * 2;
-                // The width is left margin, acde, an 8-pixel gap, acdg, and right margin. With 100
+                // above and below. With descLabel at 20 and codeGenOutputCombo at 24, the height is 34.
+                int height = Math.Max(descLabel.Height, comboHeight) + marginV * 2;
+                // The width is left margin, descLabel, an 8-pixel gap, codeGenOutputCombo, and right margin. With 100
                 // and 150, that gives 10+100+8+150+10 = 278.
-                int width = marginH + acde.Width + spacing + acdg.Width + marginH;
+                int width = marginH + descLabel.Width + spacing + codeGenOutputCombo.Width + marginH;
 
                 ContentPanel.Size = new Size(width, height);
                 // Two pixels above top, so the panel's border lines up with the header row.
                 ContentPanel.Location = new Point(left, top - 2);
 
-                acde.Location = new Point(marginH, (height - acde.Height) / 2);
-                acde.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+                descLabel.Location = new Point(marginH, (height - descLabel.Height) / 2);
+                descLabel.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 
-                // acdg is placed from the right edge, so it stays flush right even if spacing
+                // codeGenOutputCombo is placed from the right edge, so it stays flush right even if spacing
                 // changes. Each control is centred vertically within the panel height.
-                int comboX = width - marginH - acdg.Width;
-                acdg.Location = new Point(comboX, (height - comboHeight) / 2);
-                acdg.Anchor = AnchorStyles.Top | AnchorStyles.Left;
+                int comboX = width - marginH - codeGenOutputCombo.Width;
+                codeGenOutputCombo.Location = new Point(comboX, (height - comboHeight) / 2);
+                codeGenOutputCombo.Anchor = AnchorStyles.Top | AnchorStyles.Left;
 
                 // The panel and then the combo go to the front so the wizard page, drawn later,
                 // does not cover them.
                 ContentPanel.BringToFront();
-                acdg.BringToFront();
+                codeGenOutputCombo.BringToFront();
             }
 
             ContentPanel.Visible = true;
@@ -103,8 +103,8 @@ namespace DrameTix
         /// </summary>
         private void InitializeBindingPopup()
         {
-            acdd = new RepositoryItemPopupContainerEdit();
-            acdd.Name = StringTable.GetString2(33263);
+            checkEdit1Repo = new RepositoryItemPopupContainerEdit();
+            checkEdit1Repo.Name = StringTable.GetString2(33263);
 
             PopupContainerControl popupContainerControl =  new PopupContainerControl();
             {
@@ -117,9 +117,9 @@ namespace DrameTix
                 }
             }
 
-            acdd.PopupControl = popupContainerControl;
-            acdd.QueryResultValue += HandleQueryResultValue;
-            acdd.QueryPopUp += OnBindingPopupOpening;
+            checkEdit1Repo.PopupControl = popupContainerControl;
+            checkEdit1Repo.QueryResultValue += HandleQueryResultValue;
+            checkEdit1Repo.QueryPopUp += OnBindingPopupOpening;
         }
 
         private void HandleQueryResultValue(object sender, QueryResultValueEventArgs e)
@@ -131,19 +131,19 @@ namespace DrameTix
         private void OnBindingPopupOpening(object sender, CancelEventArgs e)
         {
             // sender is the in-place PopupContainerEdit, not the repository item. The cast depends
-            // on this handler being attached only to acdd. A null EditValue becomes an empty
+            // on this handler being attached only to checkEdit1Repo. A null EditValue becomes an empty
             // string through Convert.ToString.
             var pe = (PopupContainerEdit) sender;
             LicenseBindingForm.Value = Convert.ToString(pe.EditValue);
         }
 
         /// <summary>
-        /// Rebuilds accs from scratch for one target. Targets with no case here, such as the .NET,
-        /// VB6 and VC targets registered below, leave accs empty.
+        /// Rebuilds requiredFiles from scratch for one target. Targets with no case here, such as the .NET,
+        /// VB6 and VC targets registered below, leave requiredFiles empty.
         /// </summary>
         private void AddRequiredFilesForTarget(QlmUIUtils.CodeGenerator.CodeGenTarget target, string templatesRootFolder)
         {
-            accs.Clear();
+            requiredFiles.Clear();
             switch (target)
             {
                 case CodeGenerator.CodeGenTarget.CppBuilder:
@@ -152,31 +152,31 @@ namespace DrameTix
                         // license and specification files, because this target uses no versioned
                         // lookup.
                         string templatesRoot = Path.Combine(templatesRootFolder, "CppBuilder64");
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "IsLicense.cpp")));
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "IsLicense.h")));
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "MainUnit.cpp"))); 
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "MainUnit.h")));
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "Main.cbproj")));
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "MainUnit.dfm")));
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "LICENSE.LIC")));
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "specification.qlic"))); 
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "QlmLicenseLib.cpp"))); 
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "QlmLicenseLib.h"))); 
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "IsLicense.cpp")));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "IsLicense.h")));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "MainUnit.cpp"))); 
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "MainUnit.h")));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "Main.cbproj")));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "MainUnit.dfm")));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "LICENSE.LIC")));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "specification.qlic"))); 
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "QlmLicenseLib.cpp"))); 
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "QlmLicenseLib.h"))); 
                     } break;
 
                 case CodeGenerator.CodeGenTarget.QtWindows5:
                     {
                         string templatesRoot = Path.Combine(templatesRootFolder, "Qt_Windows5"); 
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, StringTable.GetString2(39202))));
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, StringTable.GetString2(40542))));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, StringTable.GetString2(39202))));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, StringTable.GetString2(40542))));
                     } break; 
 
                 case CodeGenerator.CodeGenTarget.DelphiPascal:
                     {
                         string templatesRoot = Path.Combine(templatesRootFolder, "Delphi");
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, StringTable.GetString2(42834))));
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, StringTable.GetString2(42918))));
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, StringTable.GetString2(42969))));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, StringTable.GetString2(42834))));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, StringTable.GetString2(42918))));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, StringTable.GetString2(42969))));
                     } break;
 
                 case CodeGenerator.CodeGenTarget.Android_Java:
@@ -185,74 +185,74 @@ namespace DrameTix
                         // Versioned targets resolve their file through
                         // GetFileAccessData_Versioned. It gets the folder and the target name
                         // separately instead of a full path.
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "Android", StringTable.GetString2(42793)));
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "Android", StringTable.GetString2(42793)));
                     } break;
 
                 case CodeGenerator.CodeGenTarget.iOS_ObjectiveC:
                     {
                         string templatesRoot = Path.Combine(templatesRootFolder, "iOS_ObjectiveC");
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "iOS_ObjectiveC", StringTable.GetString2(42793))); 
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "iOS_ObjectiveC", StringTable.GetString2(42793))); 
                     } break;
 
                 case CodeGenerator.CodeGenTarget.Java:
                     {
                         string templatesRoot = Path.Combine(templatesRootFolder, "Java");
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "Java", StringTable.GetString2(42793)));
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "Java", StringTable.GetString2(42793)));
                     } break;
 
                 case CodeGenerator.CodeGenTarget.Javascript:
                     {
                         string templatesRoot = Path.Combine(templatesRootFolder, "Javascript");
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "Javascript", StringTable.GetString2(42793)));
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "Javascript", StringTable.GetString2(42793)));
                     } break;
 
                 case CodeGenerator.CodeGenTarget.OSX_ObjectiveC:
                     {
                         string templatesRoot = Path.Combine(templatesRootFolder, "OSX_ObjectiveC");
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "OSX_ObjectiveC", StringTable.GetString2(42793)));
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "OSX_ObjectiveC", StringTable.GetString2(42793)));
                     } break;
 
                 case CodeGenerator.CodeGenTarget.OSX_Swift:
                     { 
                         string templatesRoot = Path.Combine(templatesRootFolder, "OSX_Swift");
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "OSX_Swift", StringTable.GetString2(42793)));
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "OSX_Swift", StringTable.GetString2(42793)));
                     } break;
 
                 case CodeGenerator.CodeGenTarget.Php:
                     { 
                         string templatesRoot = Path.Combine(templatesRootFolder, "Php");
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "Php", StringTable.GetString2(42793)));
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "Php", StringTable.GetString2(42793)));
                     } break;  
 
                 case CodeGenerator.CodeGenTarget.Juce:
                     { 
                         string templatesRoot = Path.Combine(templatesRootFolder, "Juce");
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "Juce", StringTable.GetString2(42793)));
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "Juce", StringTable.GetString2(42793)));
                     } break; 
 
                 case CodeGenerator.CodeGenTarget.Qt_CrossPlatform:
                     { 
                         string templatesRoot = Path.Combine(templatesRootFolder, "Qt_CrossPlatform");
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "Qt_CrossPlatform", StringTable.GetString2(42793)));
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "Qt_CrossPlatform", StringTable.GetString2(42793)));
                     } break;
 
                 case CodeGenerator.CodeGenTarget.Linux_Cpp:
                     {
                         string templatesRoot = Path.Combine(templatesRootFolder, "Linux_Cpp");
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "Linux_Cpp", StringTable.GetString2(42793)));
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "Linux_Cpp", StringTable.GetString2(42793)));
                     } break;
 
                 case CodeGenerator.CodeGenTarget.Python:
                     {
                         string templatesRoot = Path.Combine(templatesRootFolder, "Python");
-                        accs.Add(GetFileAccessData_Versioned(templatesRoot, "Python", StringTable.GetString2(42793)));
+                        requiredFiles.Add(GetFileAccessData_Versioned(templatesRoot, "Python", StringTable.GetString2(42793)));
                     } break;
 
                 case CodeGenerator.CodeGenTarget.VBA_Excel:
                     {
                         string templatesRoot = Path.Combine(templatesRootFolder, "VBA_Excel");
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "IsLicense.bas")));
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "QlmServerHelperTest.xlsm")));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "IsLicense.bas")));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "QlmServerHelperTest.xlsm")));
                     } break;
 
                 case CodeGenerator.CodeGenTarget.VBA_Access:
@@ -260,7 +260,7 @@ namespace DrameTix
                         // VBA_Access reuses the VBA_Excel template folder and takes only the .bas
                         // module, not the Excel workbook.
                         string templatesRoot = Path.Combine(templatesRootFolder, "VBA_Excel");
-                        accs.Add(GetFileAccessData(Path.Combine(templatesRoot, "IsLicense.bas")));
+                        requiredFiles.Add(GetFileAccessData(Path.Combine(templatesRoot, "IsLicense.bas")));
                     } break;
             } 
         }
@@ -305,7 +305,7 @@ namespace DrameTix
 
         /// <summary>
         /// Wraps one target in a CodeGenData entry with its own DotNetSettings instance and appends
-        /// it to acci. Duplicates are not checked, so calling AddCodeGenTargets twice would list
+        /// it to reffStringsToCheck. Duplicates are not checked, so calling AddCodeGenTargets twice would list
         /// every target twice.
         /// </summary>
         private void AddCodeGenData(CodeGenerator.CodeGenTarget target, CodeGenerator.DotNetLanguage language,
@@ -328,7 +328,7 @@ namespace DrameTix
 
             codeGenData.dotNetSettings = dotNetSettings;
 
-            acci.Add(codeGenData);
+            reffStringsToCheck.Add(codeGenData);
        }
 
         private string GetRowStringValue(CategoryRow k, string property)
@@ -467,10 +467,10 @@ namespace DrameTix
             if (IsDisposed)
                 return;
 
-            if (acds != null)
+            if (qlmProductProperties != null)
             {
                 if (wizardControl2 != null)
-                    acds.SelectedObject = wizardControl2;
+                    qlmProductProperties.SelectedObject = wizardControl2;
             }
         }
     }

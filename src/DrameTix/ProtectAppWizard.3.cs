@@ -25,7 +25,7 @@ namespace DrameTix {
 		/// and temp files are removed from the UI either way.
 		/// </summary>
 		private bool ApplySettings(string settingsXml, ref string errorMessage) {
-			if (QlmEditionUtils.IsEdition(this, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise, accu) == false)
+			if (QlmEditionUtils.IsEdition(this, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise, codeGenEdition) == false)
             {
 				QlmWizardDashboardFunctions.SetDefaultTabsForLicenseSettings(wizardControl2, false);
 			}
@@ -49,31 +49,31 @@ namespace DrameTix {
 		/// the group controls.
 		/// </summary>
 		private void LoadPageControls() {
-			acff.Text = AppContext.Settings.ProxyAddress;
+			tboxFileName.Text = AppContext.Settings.ProxyAddress;
 			UserEdit.Text = AppContext.Settings.ProxyUser;
 			PasswordEdit.Text = AppContext.Settings.ProxyPassword;
-			aceo.Text = AppContext.Settings.ProxyDomain;
+			dataPathTbox.Text = AppContext.Settings.ProxyDomain;
 			TimeoutEdit.Text = AppContext.Settings.ProxyTimeout;
 			AdvancedCombo.Text = AppContext.Settings.ProxyMode;
-			acfa.Font = Font;
+			groupControl2.Font = Font;
 			ActionGroup.Font = Font;
-			acfi.Font = Font;
+			groupControl6.Font = Font;
 			OptionsGroup.Font = Font;
-			acfe.Font = Font;
-			acef.Font = Font;
-			aceh.Font = Font;
+			groupControl5.Font = Font;
+			licenseGroup.Font = Font;
+			componentGroup.Font = Font;
 			ProxyGroup.Font = Font;
-			acge.Font = Font;
+			groupControlCodeGenOutput.Font = Font;
 		}
 
 		/// <summary>
 		/// Mirrors LoadPageControls and persists the values immediately through Save.
 		/// </summary>
 		private void SavePageControls() {
-			AppContext.Settings.ProxyAddress = acff.Text;
+			AppContext.Settings.ProxyAddress = tboxFileName.Text;
 			AppContext.Settings.ProxyUser = UserEdit.Text;
 			AppContext.Settings.ProxyPassword = PasswordEdit.Text;
-			AppContext.Settings.ProxyDomain = aceo.Text;
+			AppContext.Settings.ProxyDomain = dataPathTbox.Text;
 			AppContext.Settings.ProxyTimeout = TimeoutEdit.Text;
 			AppContext.Settings.ProxyMode = AdvancedCombo.Text;
 			AppContext.Settings.Save();
@@ -102,14 +102,14 @@ namespace DrameTix {
 				QlmWizardDashboardFunctions.SetAppIdRegistryProfile(wizardControl2, string.Empty);
 				product = (QlmServerUtils.QlmProduct)productCombo.EditValue;
 				if (File.Exists(filename)) {
-					// accy is false when settings come from a file and is set true only on the
+					// _updateWebTables is false when settings come from a file and is set true only on the
 					// non-Standard path with no file. Otherwise it keeps its previous value.
-					accy = false;
+					_updateWebTables = false;
 					QlmWizardDashboardFunctions.LoadSettingsIntoProtectAppWizard(wizardControl2, filename);
 					QlmWizardDashboardFunctions.RefreshLicenseUI(this);
-					acht.Text = QlmCommonFuncs.GetHtmlLinkFromFilename(filename);
+					signInLink.Text = QlmCommonFuncs.GetHtmlLinkFromFilename(filename);
 				} else {
-					acht.Text = StringTable.GetString2(51519);
+					signInLink.Text = StringTable.GetString2(51519);
 
 					if (product != null) {
 						QlmWizardDashboardFunctions.SetAppIdRegistryProfile(wizardControl2, product.Name);
@@ -117,7 +117,7 @@ namespace DrameTix {
 
 					// The Standard edition gets fixed defaults: no activation URLs, saving to the
 					// registry on, and hardware swapping, node locking and floating licenses off.
-					if (accu == QlmUIUtils.CodeGenerator.QlmEdition.Standard) {
+					if (codeGenEdition == QlmUIUtils.CodeGenerator.QlmEdition.Standard) {
 						QlmWizardDashboardFunctions.SetHttpActivationUrl(wizardControl2, "");
 						QlmWizardDashboardFunctions.SetInstantActivationUrl(wizardControl2, "");
 						QlmWizardDashboardFunctions.SetEnableSaveLicenseToRegistry(wizardControl2, true);
@@ -126,7 +126,7 @@ namespace DrameTix {
 						QlmWizardDashboardFunctions.SetEnableFloatingLicenses(wizardControl2, false);
 						QlmWizardDashboardFunctions.SetDataProtectionStorage(wizardControl2, string.Empty);
 					} else {
-						accy = true;
+						_updateWebTables = true;
 
 						webServiceProfile = (QlmServerUtils.WebServiceProfile)profileCombo.EditValue;
 						if (webServiceProfile != null) {
@@ -183,29 +183,29 @@ namespace DrameTix {
 
 			// Runs again after loading, so non-Enterprise editions end with the default tabs even
 			// if the file enabled others.
-			if (QlmEditionUtils.IsEdition(this, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise, accu) == false) {
+			if (QlmEditionUtils.IsEdition(this, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise, codeGenEdition) == false) {
 				QlmWizardDashboardFunctions.SetDefaultTabsForLicenseSettings(wizardControl2, false);
 			}
 			// RetrieveFields rebuilds the grid rows from wizardControl2, so it must come after
 			// every value above has been set.
-			acds.SelectedObject = wizardControl2;
-			acds.RetrieveFields();
+			qlmProductProperties.SelectedObject = wizardControl2;
+			qlmProductProperties.RetrieveFields();
 			// Repository items are created only once, which attaches each handler once even when
 			// the method is called repeatedly.
 			if (BrowseButtonEdit == null) {
-				BrowseButtonEdit = acds.RepositoryItems.Add(StringTable.GetString2(51469)) as DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit;
+				BrowseButtonEdit = qlmProductProperties.RepositoryItems.Add(StringTable.GetString2(51469)) as DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit;
 				BrowseButtonEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnHtmlEditButtonPressed);
 			}
-			if (acda == null) {
-				acda = acds.RepositoryItems.Add(StringTable.GetString2(51469)) as DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit;
-				acda.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnPrimaryButtonPressed);
+			if (KeyBrowseEdit == null) {
+				KeyBrowseEdit = qlmProductProperties.RepositoryItems.Add(StringTable.GetString2(51469)) as DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit;
+				KeyBrowseEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnPrimaryButtonPressed);
 			}
 			if (KeyBrowseEdit == null) {
-				KeyBrowseEdit = acds.RepositoryItems.Add(StringTable.GetString2(51469)) as DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit;
+				KeyBrowseEdit = qlmProductProperties.RepositoryItems.Add(StringTable.GetString2(51469)) as DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit;
 				KeyBrowseEdit.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(OnSecondaryButtonPressed);
 			}
 			if (FeatureChecklistEdit == null) {
-				FeatureChecklistEdit = acds.RepositoryItems.Add(StringTable.GetString2(50936)) as DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit;
+				FeatureChecklistEdit = qlmProductProperties.RepositoryItems.Add(StringTable.GetString2(50936)) as DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit;
 				FeatureChecklistEdit.EditValueChanged += new EventHandler(OnProtocolTypesChanged);
 				FeatureChecklistEdit.SetFlags(typeof(QlmLicenseLib.ECommunicationProtocolType));
 			}
@@ -213,12 +213,12 @@ namespace DrameTix {
 			// here.
 			CheckAllItems(FeatureChecklistEdit);
 			if (ModuleChecklistEdit == null) {
-				ModuleChecklistEdit = acds.RepositoryItems.Add(StringTable.GetString2(50936)) as DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit;
+				ModuleChecklistEdit = qlmProductProperties.RepositoryItems.Add(StringTable.GetString2(50936)) as DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit;
 				ModuleChecklistEdit.SetFlags(typeof(QlmLicenseLib.EActivationMethod));
 				ModuleChecklistEdit.ItemChecking += new EventHandler<DevExpress.XtraEditors.Controls.ItemCheckingEventArgs>(OnActivationMethodChecking);
 			}
 			ApplyCheckedItems(ModuleChecklistEdit);
-			assignRowEditors(acds.Rows);
+			assignRowEditors(qlmProductProperties.Rows);
 		}
 		#endregion Other Events and Stuff
 
@@ -233,7 +233,7 @@ namespace DrameTix {
 					if (wizardControl2.CommunicationProtocols.Contains((int)cb.Items[i].Value)) {
 						cb.Items[i].CheckState = CheckState.Checked;
 					}
-					DirectoryEnsurer.EnsureExists(acds.Rows[i].Name);
+					DirectoryEnsurer.EnsureExists(qlmProductProperties.Rows[i].Name);
 				}
 			}
 		}
@@ -284,7 +284,7 @@ namespace DrameTix {
 			// The item at index 3 may be checked only in the Enterprise edition. Cancelling the
 			// check keeps it unchecked.
 			if (e.Index == 3 && e.NewValue == CheckState.Checked) {
-				if (QlmEditionUtils.IsEdition(this, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise, accu) == false) {
+				if (QlmEditionUtils.IsEdition(this, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise, codeGenEdition) == false) {
 					string message = StringTable.GetString2(56648);
 					XtraMessageBox.Show(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					e.Cancel = true;
@@ -315,7 +315,7 @@ namespace DrameTix {
 		/// </summary>
 		private void LoadProfileComboBox() {
 			if (ComboItemEdit == null) {
-				ComboItemEdit = acds.RepositoryItems.Add(StringTable.GetString2(50503)) as DevExpress.XtraEditors.Repository.RepositoryItemComboBox;
+				ComboItemEdit = qlmProductProperties.RepositoryItems.Add(StringTable.GetString2(50503)) as DevExpress.XtraEditors.Repository.RepositoryItemComboBox;
 				ComboItemEdit.SelectedIndexChanged += new EventHandler(OnProfileComboChanged);
 				ComboItemEdit.ImmediatePopup = true;
 			}

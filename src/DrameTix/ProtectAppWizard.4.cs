@@ -119,19 +119,19 @@ namespace DrameTix
         }
 
         private void ConfigureBrowseButton() {
-            achz.PasswordChar = '*';
-            achz.Buttons[0].Kind = ButtonPredefines.Glyph;
-            achz.Buttons[0].ImageOptions.Images = acia;
-            achz.Buttons[0].ImageOptions.ImageIndex = 0;
-            achz.ButtonClick += new ButtonPressedEventHandler(TogglePasswordChar);
+            webUrlRefreshBtnEdit.PasswordChar = '*';
+            webUrlRefreshBtnEdit.Buttons[0].Kind = ButtonPredefines.Glyph;
+            webUrlRefreshBtnEdit.Buttons[0].ImageOptions.Images = imageCollection;
+            webUrlRefreshBtnEdit.Buttons[0].ImageOptions.ImageIndex = 0;
+            webUrlRefreshBtnEdit.ButtonClick += new ButtonPressedEventHandler(TogglePasswordChar);
         }
 
         private void ApplyEditionLayout(object sender, System.EventArgs e) {
             try {
                 this.ConfigureWizardButtons();
                 AcceptCheck.Enabled = false;
-                acfa.Text = StringTable.GetString2(1994);
-                acfl.Text = StringTable.GetString2(987);
+                groupControl2.Text = StringTable.GetString2(1994);
+                label11.Text = StringTable.GetString2(987);
                 // Wizard button states and labels are still set in the designer. Only the
                 // license-dependent work is skipped.
                 if(this.DesignMode) {
@@ -141,56 +141,56 @@ namespace DrameTix
                 LicenseCheck licChk = Utils.GetLicenseCheck();
                 string realProductName = string.Empty;
                 if(IsQlmMgrUtils.RtGetRealProductName(licChk, ref realProductName)) {
-                    // accu is only ORed into here and never cleared, so running this handler again
+                    // codeGenEdition is only ORed into here and never cleared, so running this handler again
                     // can add editions but never removes one.
                     if(IsQlmMgrUtils.RtDrameTix(licChk, LicenseProperties.Edition.QuickLicenseMgrStd)) 
                     {
-                        accu |= QlmEdition.Pro;
+                        codeGenEdition |= QlmEdition.Pro;
                     }
                     if(IsQlmMgrUtils.RtDrameTix(licChk, LicenseProperties.Edition.QuickLicenseMgrEtp)) 
                     {
-                        accu |= QlmEdition.Enterprise;
+                        codeGenEdition |= QlmEdition.Enterprise;
                     }
                     if(IsQlmMgrUtils.RtDrameTix(licChk, LicenseProperties.Edition.QuickLicenseMgrDocs)) 
                     {
-                        accu |= QlmEdition.Docs;
+                        codeGenEdition |= QlmEdition.Docs;
                     }
                     if(IsQlmMgrUtils.RtDrameTix(licChk, LicenseProperties.Edition.QuickLicenseMgrSDK)) 
                     {
-                        accu |= QlmEdition.Sdk;
+                        codeGenEdition |= QlmEdition.Sdk;
                     }
                 }
 
                 // The checks are ordered so Docs wins over Enterprise, and anything else,
                 // including None, gets the standard layout.
-                if(IsEditionIncluded(QlmEdition.Docs, accu)) {
-                    achb.Visibility = LayoutVisibility.Never;
-                    achc.Visibility = LayoutVisibility.Never;
-                    achd.Visibility = LayoutVisibility.Never;
-                    ache.Visibility = LayoutVisibility.Always;
-                    achg.Visibility = LayoutVisibility.Never;
-                    achh.Visibility = LayoutVisibility.Never;
-                    achi.Visibility = LayoutVisibility.Never;
-                    acez.Checked = true;
-                } else if(IsEditionIncluded(QlmEdition.Enterprise, accu)) {
-                    achd.Visibility = ache.Visibility = LayoutVisibility.Always;
-                    achg.Visibility = LayoutVisibility.Always;
-                    achh.Visibility = LayoutVisibility.Always;
-                    achi.Visibility = LayoutVisibility.Always;
+                if(IsEditionIncluded(QlmEdition.Docs, codeGenEdition)) {
+                    layoutControlItem4.Visibility = LayoutVisibility.Never;
+                    layoutControlItem5.Visibility = LayoutVisibility.Never;
+                    layoutControlItem6.Visibility = LayoutVisibility.Never;
+                    layoutControlItem7.Visibility = LayoutVisibility.Always;
+                    splitterItem3.Visibility = LayoutVisibility.Never;
+                    splitterItem4.Visibility = LayoutVisibility.Never;
+                    splitterItem5.Visibility = LayoutVisibility.Never;
+                    checkEdit7.Checked = true;
+                } else if(IsEditionIncluded(QlmEdition.Enterprise, codeGenEdition)) {
+                    layoutControlItem6.Visibility = layoutControlItem7.Visibility = LayoutVisibility.Always;
+                    splitterItem3.Visibility = LayoutVisibility.Always;
+                    splitterItem4.Visibility = LayoutVisibility.Always;
+                    splitterItem5.Visibility = LayoutVisibility.Always;
                 } else {
-                    achb.Visibility = LayoutVisibility.Always;
-                    achd.Visibility = ache.Visibility = LayoutVisibility.Never;
-                    achg.Visibility = LayoutVisibility.Never;
-                    achh.Visibility = LayoutVisibility.Always;
-                    achi.Visibility = LayoutVisibility.Never;
+                    layoutControlItem4.Visibility = LayoutVisibility.Always;
+                    layoutControlItem6.Visibility = layoutControlItem7.Visibility = LayoutVisibility.Never;
+                    splitterItem3.Visibility = LayoutVisibility.Never;
+                    splitterItem4.Visibility = LayoutVisibility.Always;
+                    splitterItem5.Visibility = LayoutVisibility.Never;
                 }
 
                 // The control is enabled only when at least one licensed edition was found.
-                acge.Enabled = (accu != QlmEdition.None);
+                groupControlCodeGenOutput.Enabled = (codeGenEdition != QlmEdition.None);
 
                 // Each element's position depends on the one placed before it, so these lines must
                 // stay in this order.
-                ProxyLink.Top = acfo.Bottom + 15;
+                ProxyLink.Top = hyperlinkLabelControl5.Bottom + 15;
                 ProxyLabel.Top = ProxyLink.Bottom + 15;
                 BannerPicture.Top = ProxyLabel.Bottom + 5;
                 BannerPicture.Left = ProxyLabel.Left + 50;
@@ -198,10 +198,10 @@ namespace DrameTix
                 // The handler is added every time this runs, so calling it more than once attaches
                 // ImportProductDefinitions again each time.
                 ProductMgr.ProductsUpdated += new ProductsUpdatedEventHandler(ImportProductDefinitions);
-                aceo.Text = global::AppContext.GetSettings().OutputFolder;
+                dataPathTbox.Text = global::AppContext.GetSettings().OutputFolder;
 
                 this.ConfigureBrowseButton();
-                acic.Enabled = achs.Checked;
+                cbCodeGenTargetUpdateLang.Enabled = mdev.Checked;
             } catch (System.Exception excep4) {
                 XtraMessageBox.Show(this, Utils.BuildExceptionMessage(excep4), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             } // catch
@@ -225,7 +225,7 @@ namespace DrameTix
             // duplicate items, and it runs on every Shown event.
             foreach(CodeGenTarget target in targets) {
                 ProtectAppWizard.CodeGenData data = new ProtectAppWizard.CodeGenData(target);
-                acib.Properties.Items.Add(data);
+                targetDotNetFrameworkVersion.Properties.Items.Add(data);
             }
         }
 
@@ -338,7 +338,7 @@ namespace DrameTix
                         // Signing only runs when a password was entered. A signing failure only
                         // logs and shows a warning, and the wrapped file is still reported as a
                         // success.
-                        if (!Utils.SignFile(targetFile, password, acgs.Text, TimeoutEdit.Text, ref errMsg)) {
+                        if (!Utils.SignFile(targetFile, password, urlEdit.Text, TimeoutEdit.Text, ref errMsg)) {
                             string warnMsg = string.Format(Resources.ErrSignFile, targetFile, errMsg);
                             TelroNex.m_evtLog.ELog(warnMsg, 40, StringTable.GetString2(4658));
                             XtraMessageBox.Show(this, warnMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);

@@ -56,11 +56,11 @@ namespace DrameTix
 
         private void OnBrowseFolderClicked(object sender, EventArgs e)
         {
-            acdy.Description = IsLanguageResource.IsString_32910;
-            acdy.SelectedPath = System.IO.Path.GetDirectoryName(AppContext.BaseDirectory);
-            if (System.Windows.Forms.DialogResult.OK == IsControl.ShowModalDialog(acdy, this))
+            folderBrowserDialog1.Description = IsLanguageResource.IsString_32910;
+            folderBrowserDialog1.SelectedPath = System.IO.Path.GetDirectoryName(AppContext.BaseDirectory);
+            if (System.Windows.Forms.DialogResult.OK == IsControl.ShowModalDialog(folderBrowserDialog1, this))
             {
-                aceo.Text = acdy.SelectedPath;
+                dataPathTbox.Text = folderBrowserDialog1.SelectedPath;
                 UpdateNavigationButtons();
             }
         }
@@ -86,7 +86,7 @@ namespace DrameTix
                     if ((!string.IsNullOrEmpty(ptag)) && (!ptag.Contains("WEB with webId".Trim())) && (!ptag.Contains("WEB".Trim()))) filterByTag = true;
                 }
                 productCombo.Properties.Items.Clear();
-                achv.Properties.Items.Clear();
+                webUrlDDL.Properties.Items.Clear();
                 foreach (QlmProduct item in QlmApp.productMgr.GetEntityList())
                 {
                     // The tag match ignores case.
@@ -97,7 +97,7 @@ namespace DrameTix
                         if (item.IsEmbedded == 0)
                         {
                             productCombo.Properties.Items.Add(item);
-                            if (TryFindProductsFile(item, profile, out productFile)) achv.Properties.Items.Add(item);
+                            if (TryFindProductsFile(item, profile, out productFile)) webUrlDDL.Properties.Items.Add(item);
                         }
                     }
                 }
@@ -106,7 +106,7 @@ namespace DrameTix
                     IsControl.SetCurrentSelected(productCombo, 0);
                     // This selects index 0 in the second list even when it could be empty, because
                     // only productCombo's count is checked.
-                    IsControl.SetCurrentSelected(achv, 0);
+                    IsControl.SetCurrentSelected(webUrlDDL, 0);
                     // Removing the handler before adding it again stops it from being attached
                     // twice when the products are repopulated, which would otherwise refresh the
                     // details twice per change.
@@ -256,33 +256,33 @@ namespace DrameTix
 
         private void RefreshProductDetails()
         {
-            acck = (QlmProduct)IsControl.GetCurrentSelected(productCombo);
+            prod = (QlmProduct)IsControl.GetCurrentSelected(productCombo);
             Boolean altLic = true;
-            if (acck != null)
+            if (prod != null)
             {
                 QlmServerUtils.WebServiceProfile profile = (QlmServerUtils.WebServiceProfile)IsControl.GetCurrentSelected(profileCombo);
                 string productFile = string.Empty;
                 // Lookup order: the product's own file, then the newest version with the same Id,
                 // then the file of any product. altLic is cleared only when the last fallback is
                 // needed.
-                if (!TryFindProductsFile(acck, profile, out productFile))
+                if (!TryFindProductsFile(prod, profile, out productFile))
                 {
-                    productFile = ResolveProductKey(acck, profile, false);
+                    productFile = ResolveProductKey(prod, profile, false);
                     if (string.IsNullOrEmpty(productFile))
                     {
-                        productFile = ResolveProductKey(acck, profile, true);
+                        productFile = ResolveProductKey(prod, profile, true);
                         altLic = false;
                     }
                 }
                 WebBrowserEmbedded.LoadProductFileDoc(this, productFile, altLic);
-                IsControl.Refresh(acds);
+                IsControl.Refresh(qlmProductProperties);
             }
         }
 
         private void OnGenerateClicked(object sender, EventArgs a)
         {
             // Nothing is generated while no edition is selected.
-            if (accu == QlmUIUtils.CodeGenerator.QlmEdition.None) return;
+            if (codeGenEdition == QlmUIUtils.CodeGenerator.QlmEdition.None) return;
 
             IsClipboard.ShowRunStream(this);
         }
@@ -294,11 +294,11 @@ namespace DrameTix
             {
                 wizardControl2.ProfileName = QlmWebUtils.GetWebServiceProfileName(profile);
                 wizardControl2.LicenseServerUrl = profile.Url;
-                // The server URL is only rebuilt when accy is set. ProfileName and
+                // The server URL is only rebuilt when _updateWebTables is set. ProfileName and
                 // LicenseServerUrl are always updated.
-                if (accy) ConfigureServerUrl(profile.Url);
+                if (_updateWebTables) ConfigureServerUrl(profile.Url);
                 LoadPropertyGrid();
-                IsControl.Refresh(acds);
+                IsControl.Refresh(qlmProductProperties);
             }
         }
 
@@ -329,7 +329,7 @@ namespace DrameTix
         void SetTargetVisibility(bool visible)
         {
             QlmUIUtils.CodeGenerator.CodeGenTarget codeGenTarget;
-            acec.Visible = visible;
+            folderNameLabel.Visible = visible;
             PathLabel.Visible = visible;
             codeGenTarget = GetTargetLanguage();
             switch (codeGenTarget)
@@ -339,16 +339,16 @@ namespace DrameTix
                 case QlmUIUtils.CodeGenerator.CodeGenTarget.VB6:
                 case QlmUIUtils.CodeGenerator.CodeGenTarget.VBA_Access:
                 case QlmUIUtils.CodeGenerator.CodeGenTarget.VBA_Excel:
-                    acej.Visibility = LayoutVisibility.Never;
+                    licenseGroupItem.Visibility = LayoutVisibility.Never;
                     break;
                 // For Other, the item keeps its current visibility.
                 case QlmUIUtils.CodeGenerator.CodeGenTarget.Other: // others
                     break;
                 default:
-                    acej.Visibility = visible ? LayoutVisibility.Always : LayoutVisibility.Never;
+                    licenseGroupItem.Visibility = visible ? LayoutVisibility.Always : LayoutVisibility.Never;
                     break;
             }
-            acea.Visible = visible;
+            PathLabel.Visible = visible;
         }
     }
 }

@@ -111,7 +111,7 @@ namespace DrameTix {
             }
             // Clears the grid selection before the product items are cleared, so the grid never
             // shows an object from the old list.
-            this.acds.SelectedObject = null;
+            this.qlmProductProperties.SelectedObject = null;
             this.productCombo.Properties.Items.Clear();
             SingletonHolder4262.bebf(this);
             SingletonHolder2282.bdlz(this);
@@ -160,7 +160,7 @@ namespace DrameTix {
             OpenFileDialog openFileDialog = new OpenFileDialog();
             string backupFile = string.Empty;
 
-            openFileDialog.InitialDirectory = this.aceo.Text;
+            openFileDialog.InitialDirectory = this.dataPathTbox.Text;
             openFileDialog.Filter = StringTable.GetString2(114528);
             openFileDialog.FilterIndex = 1;
             openFileDialog.RestoreDirectory = true;
@@ -230,15 +230,15 @@ namespace DrameTix {
                     XtraMessageBox.Show(this, string.Format(StringTable.GetString2(114696), codeFile), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
-                // accm selects what is injected: None adds the single version-specific code file,
+                // target selects what is injected: None adds the single version-specific code file,
                 // VC adds it plus a second helper file chosen by whether the project targets
                 // DotNet4.
-                if (accm == QlmUIUtils.CodeGenerator.CodeGenTarget.None) {
+                if (target == QlmUIUtils.CodeGenerator.CodeGenTarget.None) {
                     if (!SingletonHolder4322.bebr(vsHelper, projectFile, codeFile)) {
                         XtraMessageBox.Show(this, string.Format(StringTable.GetString2(115093), codeFile), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
-                else if (accm == QlmUIUtils.CodeGenerator.CodeGenTarget.VC) {
+                else if (target == QlmUIUtils.CodeGenerator.CodeGenTarget.VC) {
                     SingletonHolder4332.bebt(vsHelper, projectFile, codeFile);
                     string extraCodeFile;
                     if (SingletonHolder4312.bebp(vsHelper) == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet4) {
@@ -250,9 +250,9 @@ namespace DrameTix {
                     SingletonHolder4332.bebt(vsHelper, projectFile, extraCodeFile);
                 }
 
-                // Each entry in accr is added even when the check above finds it missing; the
+                // Each entry in productListNames is added even when the check above finds it missing; the
                 // message is informational and does not skip the file.
-                foreach (string authFile in accr) {
+                foreach (string authFile in productListNames) {
                     if (!File.Exists(authFile)) {
                         XtraMessageBox.Show(this, string.Format(StringTable.GetString2(114696), authFile), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -261,7 +261,7 @@ namespace DrameTix {
 
                 // Project settings are applied only for the VC target and after all files are
                 // added, in this fixed order.
-                if (accm == QlmUIUtils.CodeGenerator.CodeGenTarget.VC) {
+                if (target == QlmUIUtils.CodeGenerator.CodeGenTarget.VC) {
                     string projectSetting = StringTable.GetString2(122566);
                     SingletonHolder4342.bebv(vsHelper, projectFile, projectSetting);
                     projectSetting = StringTable.GetString2(122501);
@@ -287,11 +287,11 @@ namespace DrameTix {
                 XtraMessageBox.Show(this, string.Format(StringTable.GetString2(122703), backupFile), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
 
-            // The summary lists every entry of accr by file name only, followed by the backup path
+            // The summary lists every entry of productListNames by file name only, followed by the backup path
             // when one was created.
             string summary = string.Format(StringTable.GetString2(122110));
-            for (int i = 0; i < accr.Count; i++) {
-                summary += string.Format(StringTable.GetString2(122023), Path.GetFileName(accr[i]));
+            for (int i = 0; i < productListNames.Count; i++) {
+                summary += string.Format(StringTable.GetString2(122023), Path.GetFileName(productListNames[i]));
             }
             if (!string.IsNullOrEmpty(backupFile)) {
                 summary += string.Format(StringTable.GetString2(121972), backupFile);
@@ -325,10 +325,10 @@ namespace DrameTix {
 
             // Assumes the grid's SelectedObject is a GridItem; any other object makes this cast
             // throw.
-            System.Windows.Forms.GridItem selectedGridItem = (System.Windows.Forms.GridItem)acds.SelectedObject;
+            System.Windows.Forms.GridItem selectedGridItem = (System.Windows.Forms.GridItem)qlmProductProperties.SelectedObject;
             PropertyDescriptor selectedObjectProperty = selectedGridItem.PropertyDescriptor;
-            if (selectedObjectProperty.CanResetValue(acds.SelectedObject)) {
-                selectedObjectProperty.ResetValue(acds.SelectedObject);
+            if (selectedObjectProperty.CanResetValue(qlmProductProperties.SelectedObject)) {
+                selectedObjectProperty.ResetValue(qlmProductProperties.SelectedObject);
                 selectedGridItem.Select();
             }
         }
@@ -336,9 +336,9 @@ namespace DrameTix {
         private void RefreshPropertyGrid() {
             try {
                 // Change the UI to a non-editing mode
-                if(this.acds.FocusedRow as DevExpress.XtraVerticalGrid.Rows.PGridEditorRow != null) {
-                    this.acds.CloseEditor();
-                    SingletonHolder4552.bedl(this.acds);
+                if(this.qlmProductProperties.FocusedRow as DevExpress.XtraVerticalGrid.Rows.PGridEditorRow != null) {
+                    this.qlmProductProperties.CloseEditor();
+                    SingletonHolder4552.bedl(this.qlmProductProperties);
                 }
             }
             catch {

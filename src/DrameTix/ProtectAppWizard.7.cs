@@ -19,54 +19,54 @@ namespace DrameTix
         {
             // Each option handler acts only when its own box becomes checked, which suits
             // radio-style options where the newly ticked one drives the page.
-            if (!SingletonHolder524.IsChecked(aces))
+            if (!SingletonHolder524.IsChecked(checkEdit2))
             {
                 return;
             }
 
             SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
-            // Options tied to OptionsGroup first hide ActionGroup, acfa and acfi, so at most one
+            // Options tied to OptionsGroup first hide ActionGroup, groupControl2 and groupControl6, so at most one
             // detail group stays visible after the switch.
             SingletonHolder4562.HideGroup(this, ActionGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
-            SingletonHolder4562.HideGroup(this, acfi);
-            SingletonHolder4572.ShowGroup(this, OptionsGroup, aces);
+            SingletonHolder4562.HideGroup(this, groupControl2);
+            SingletonHolder4562.HideGroup(this, groupControl6);
+            SingletonHolder4572.ShowGroup(this, OptionsGroup, checkEdit2);
             SingletonHolder4582.RefreshLayout(this);
         }
 
         private void HandleUpgradeCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(aceu))
+            if (!SingletonHolder524.IsChecked(checkEdit4))
             {
                 return;
             }
 
             SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
             SingletonHolder4562.HideGroup(this, ActionGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
-            SingletonHolder4562.HideGroup(this, acfi);
-            SingletonHolder4572.ShowGroup(this, OptionsGroup, aceu);
+            SingletonHolder4562.HideGroup(this, groupControl2);
+            SingletonHolder4562.HideGroup(this, groupControl6);
+            SingletonHolder4572.ShowGroup(this, OptionsGroup, checkEdit4);
             SingletonHolder4582.RefreshLayout(this);
         }
 
         private void HandleTrialCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(acet))
+            if (!SingletonHolder524.IsChecked(checkEdit3))
             {
                 return;
             }
 
             SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
             SingletonHolder4562.HideGroup(this, ActionGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
-            SingletonHolder4562.HideGroup(this, acfi);
-            SingletonHolder4572.ShowGroup(this, OptionsGroup, acet);
+            SingletonHolder4562.HideGroup(this, groupControl2);
+            SingletonHolder4562.HideGroup(this, groupControl6);
+            SingletonHolder4572.ShowGroup(this, OptionsGroup, checkEdit3);
             SingletonHolder4582.RefreshLayout(this);
         }
 
         private void HandleLicenseCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(acew))
+            if (!SingletonHolder524.IsChecked(checkEdit6))
             {
                 return;
             }
@@ -75,126 +75,126 @@ namespace DrameTix
             // Options tied to ActionGroup hide OptionsGroup instead; the same three-way hide keeps
             // only the matching group on screen.
             SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
-            SingletonHolder4562.HideGroup(this, acfi);
+            SingletonHolder4562.HideGroup(this, groupControl2);
+            SingletonHolder4562.HideGroup(this, groupControl6);
             // Unlike the report, register, auto-start and shortcut handlers, this one ends without
             // RefreshLayout, so the layout is only recomputed by some later call.
-            SingletonHolder4572.ShowGroup(this, ActionGroup, acew);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, checkEdit6);
         }
 
         private void HandleSilentCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(acha))
+            if (!SingletonHolder524.IsChecked(checkEditParialCGEUpdate))
             {
                 return;
             }
 
             SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
             SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
-            SingletonHolder4562.HideGroup(this, acfi);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, acha);
+            SingletonHolder4562.HideGroup(this, groupControl2);
+            SingletonHolder4562.HideGroup(this, groupControl6);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, checkEditParialCGEUpdate);
         }
 
         private void HandleDemoCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(acig))
+            if (!SingletonHolder524.IsChecked(checkEditUpload))
             {
                 return;
             }
 
             SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
             SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
-            SingletonHolder4562.HideGroup(this, acfi);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, acig);
+            SingletonHolder4562.HideGroup(this, groupControl2);
+            SingletonHolder4562.HideGroup(this, groupControl6);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, checkEditUpload);
         }
 
         private void HandleReportCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(acev))
+            if (!SingletonHolder524.IsChecked(checkEdit5))
             {
                 return;
             }
 
             SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
             SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
-            SingletonHolder4562.HideGroup(this, acfi);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, acev);
+            SingletonHolder4562.HideGroup(this, groupControl2);
+            SingletonHolder4562.HideGroup(this, groupControl6);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, checkEdit5);
             SingletonHolder4582.RefreshLayout(this);
         }
 
         private void HandleRegisterCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(achq))
+            if (!SingletonHolder524.IsChecked(pterm))
             {
                 return;
             }
 
             SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
             SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
-            SingletonHolder4562.HideGroup(this, acfi);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, achq);
+            SingletonHolder4562.HideGroup(this, groupControl2);
+            SingletonHolder4562.HideGroup(this, groupControl6);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, pterm);
             SingletonHolder4582.RefreshLayout(this);
         }
 
         private void HandleAutoStartCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(achr))
+            if (!SingletonHolder524.IsChecked(lexp))
             {
                 return;
             }
 
             SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
             SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
-            SingletonHolder4562.HideGroup(this, acfi);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, achr);
+            SingletonHolder4562.HideGroup(this, groupControl2);
+            SingletonHolder4562.HideGroup(this, groupControl6);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, lexp);
             SingletonHolder4582.RefreshLayout(this);
         }
 
         private void HandleShortcutCheckChanged(object sender, System.EventArgs e)
         {
-            // Runs before the early return so acic is disabled on untick as well as enabled on
-            // tick; moving it below the return would leave acic enabled after unticking.
-            ComboEnabler.SetEnabled(acic, SingletonHolder524.IsChecked(achs));
+            // Runs before the early return so cbCodeGenTargetUpdateLang is disabled on untick as well as enabled on
+            // tick; moving it below the return would leave cbCodeGenTargetUpdateLang enabled after unticking.
+            ComboEnabler.SetEnabled(cbCodeGenTargetUpdateLang, SingletonHolder524.IsChecked(mdev));
 
-            if (!SingletonHolder524.IsChecked(achs))
+            if (!SingletonHolder524.IsChecked(mdev))
             {
                 return;
             }
 
             SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
             SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
-            SingletonHolder4562.HideGroup(this, acfi);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, achs);
+            SingletonHolder4562.HideGroup(this, groupControl2);
+            SingletonHolder4562.HideGroup(this, groupControl6);
+            SingletonHolder4572.ShowGroup(this, ActionGroup, mdev);
             SingletonHolder4582.RefreshLayout(this);
         }
 
         private void HandleAgreeCheckChanged(object sender, System.EventArgs e)
         {
             // Unticking still enables Next, so clearing this box never blocks navigation.
-            if (!SingletonHolder524.IsChecked(acer))
+            if (!SingletonHolder524.IsChecked(checkEdit1))
             {
                 SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
                 return;
             }
 
-            // Hides every detail group, acfi included only by omission: acfi is left in whatever
+            // Hides every detail group, groupControl6 included only by omission: groupControl6 is left in whatever
             // state an earlier handler put it.
             SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, acfa);
+            SingletonHolder4562.HideGroup(this, groupControl2);
             SingletonHolder4562.HideGroup(this, ActionGroup);
             SingletonHolder4582.RefreshLayout(this);
 
-            // Falls back to the first entry when acib has no selection, so later steps always find
+            // Falls back to the first entry when targetDotNetFrameworkVersion has no selection, so later steps always find
             // an item; with an empty list index 0 would have nothing to select.
-            if (SingletonHolder203.GetSelectedItem(acib) == null)
+            if (SingletonHolder203.GetSelectedItem(targetDotNetFrameworkVersion) == null)
             {
-                SingletonHolder033.SetSelectedIndex(acib, 0);
+                SingletonHolder033.SetSelectedIndex(targetDotNetFrameworkVersion, 0);
             }
 
             // Next is enabled before the confirmation, so answering No still leaves navigation
@@ -246,10 +246,10 @@ namespace DrameTix
 
         private void HandleFinishCheckChanged(object sender, System.EventArgs e)
         {
-            // Unticking restores acei's text, undoing the caption this handler sets when ticked.
-            if (!SingletonHolder524.IsChecked(acez))
+            // Unticking restores descLabelCodeGen's text, undoing the caption this handler sets when ticked.
+            if (!SingletonHolder524.IsChecked(checkEdit7))
             {
-                ControlTextSetter.SetText(acei, SingletonHolder4792.GetText());
+                ControlTextSetter.SetText(descLabelCodeGen, SingletonHolder4792.GetText());
                 return;
             }
 
@@ -259,16 +259,16 @@ namespace DrameTix
             SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
             SingletonHolder4562.HideGroup(this, OptionsGroup);
             SingletonHolder4562.HideGroup(this, ActionGroup);
-            SingletonHolder4562.HideGroup(this, acfi);
-            // This is the only option that reveals acfa, using acez as the anchor, as other
+            SingletonHolder4562.HideGroup(this, groupControl6);
+            // This is the only option that reveals groupControl2, using checkEdit7 as the anchor, as other
             // options reveal their own group.
-            SingletonHolder4572.ShowGroup(this, acfa, acez);
+            SingletonHolder4572.ShowGroup(this, groupControl2, checkEdit7);
 
             ControlTextSetter.SetText(ReviewLabel, SingletonHolder4742.GetText());
             ControlTextSetter.SetText(CredentialsGroup, SingletonHolder4752.GetText());
             ControlTextSetter.SetText(HeaderLabel, SingletonHolder4762.GetText());
             ControlTextSetter.SetText(ConfigPage, SingletonHolder4772.GetText());
-            ControlTextSetter.SetText(acei, SingletonHolder4782.GetText());
+            ControlTextSetter.SetText(descLabelCodeGen, SingletonHolder4782.GetText());
 
             SingletonHolder418.SetVisible(AdvancedLabel, false);
             SingletonHolder418.SetVisible(AdvancedCombo, false);

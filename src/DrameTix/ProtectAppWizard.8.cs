@@ -28,15 +28,15 @@ namespace DrameTix
                 SingletonHolder1772.bdib(wizardControl).AllowNext = true;
                 EnableGroup(OptionsGroup);
                 EnableGroup(ActionGroup);
-                EnableGroup(acfi);
+                EnableGroup(groupControl6);
                 // Clears every check box in the group except AcceptCheck itself, so the user's
                 // choice survives the reset.
-                UncheckGroupExcept(acfa, AcceptCheck);
+                UncheckGroupExcept(groupControl2, AcceptCheck);
                 ReviewLabel.Text = SingletonHolder4812.befl();
                 CredentialsGroup.Text = SingletonHolder4822.befn();
                 HeaderLabel.Text = SingletonHolder4832.befp();
                 ConfigPage.Text = SingletonHolder4842.befr();
-                acei.Text = SingletonHolder4852.beft();
+                descLabelCodeGen.Text = SingletonHolder4852.beft();
                 SingletonHolder418.bago(AdvancedLabel, true);
                 SingletonHolder418.bago(AdvancedCombo, true);
                 SingletonHolder430.bahm(CredentialsGroup, 174);
@@ -48,7 +48,7 @@ namespace DrameTix
                 return;
             }
 
-            acei.Text = SingletonHolder4792.befh();
+            descLabelCodeGen.Text = SingletonHolder4792.befh();
         }
 
         private void EnableGroup(DevExpress.XtraEditors.GroupControl group)
@@ -78,7 +78,7 @@ namespace DrameTix
 
         private void ClearStatusText()
         {
-            acec.Text = "";
+            folderNameLabel.Text = "";
         }
 
         private void HandleUnusedEvent(object sender, EventArgs e)
@@ -87,12 +87,12 @@ namespace DrameTix
 
         private void HandleWizardNextClick(object sender, DevExpress.XtraWizard.WizardCommandButtonClickEventArgs e)
         {
-            if (e.Page == acep)
+            if (e.Page == Wiz_RedistMode)
             {
-                // When neither option is checked, Next skips the page after acep and jumps to
+                // When neither option is checked, Next skips the page after Wiz_RedistMode and jumps to
                 // OptionsPage. The Back handler mirrors this by jumping from OptionsPage back to
-                // acep.
-                if (!AcceptCheck.Checked && !acez.Checked)
+                // Wiz_RedistMode.
+                if (!AcceptCheck.Checked && !checkEdit7.Checked)
                 {
                     wizardControl.SelectedPage = OptionsPage;
                     e.Handled = true;
@@ -109,9 +109,9 @@ namespace DrameTix
         {
             if (e.Page == OptionsPage)
             {
-                if (!AcceptCheck.Checked && !acez.Checked)
+                if (!AcceptCheck.Checked && !checkEdit7.Checked)
                 {
-                    wizardControl.SelectedPage = acep;
+                    wizardControl.SelectedPage = Wiz_RedistMode;
                     e.Handled = true;
                 }
             }
@@ -119,7 +119,7 @@ namespace DrameTix
 
         private void ConfigureFileDialog(object sender, EventArgs e)
         {
-            if (acez.Checked)
+            if (checkEdit7.Checked)
                 SingletonHolder569.basf(FileDialog, StringTable.GetString2(126477));
             else if (AcceptCheck.Checked)
                 SingletonHolder569.basf(FileDialog, StringTable.GetString2(126813));
@@ -131,7 +131,7 @@ namespace DrameTix
 
             if (FileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                acff.Text = FileDialog.FileName;
+                tboxFileName.Text = FileDialog.FileName;
                 // The folder of the chosen file is stored so later dialogs open in the same place.
                 SingletonHolder4912.begf(AppContext.ayos(), SingletonHolder0642.bczj(FileDialog.FileName));
             }
@@ -168,12 +168,12 @@ namespace DrameTix
         /// </summary>
         private bool ValidateInputs()
         {
-            string path = acff.Text;
+            string path = tboxFileName.Text;
             Validator.Clear();
 
             if (!string.IsNullOrEmpty(path) && !FileChecker.ayiu(path))
             {
-                Validator.SetError(acff, MessageFormatter2.axzi(SingletonHolder4932.begj(), path));
+                Validator.SetError(tboxFileName, MessageFormatter2.axzi(SingletonHolder4932.begj(), path));
                 return false;
             }
 
@@ -339,15 +339,15 @@ namespace DrameTix
             {
                 string s = FileTextReader.ayiw(xmlSettingsFile, EncodingProvider2.axyg());
 
-                // The key length comes from the current product's crypto profile, so acck must be
+                // The key length comes from the current product's crypto profile, so prod must be
                 // set before this method is called.
-                int keyLength = KeyCryptoReader.bbtz(CryptoProfileReader.bbtr(acck));
+                int keyLength = KeyCryptoReader.bbtz(CryptoProfileReader.bbtr(prod));
 
                 PelreBex.IsRSACrypt rsa = RsaCryptFactory.bcfx(string.Empty, keyLength);
 
                 // The key from the same profile is loaded into the RSA object before signing, and
                 // the signature uses SHA-1.
-                SingletonHolder5062.behj(rsa, CryptoProfileReader.bbtr(acck));
+                SingletonHolder5062.behj(rsa, CryptoProfileReader.bbtr(prod));
 
                 string msg = SingletonHolder5072.behl(rsa, s, writeBOM, PelreBex.IsRSACrypt.ESignatureAlgorithm.Sha1);
 
@@ -370,20 +370,20 @@ namespace DrameTix
         {
             try
             {
-                QlmServerUtils.QlmProduct newProduct = (QlmServerUtils.QlmProduct)achv.EditValue;
+                QlmServerUtils.QlmProduct newProduct = (QlmServerUtils.QlmProduct)webUrlDDL.EditValue;
 
-                acck = (QlmServerUtils.QlmProduct)productCombo.EditValue;
+                prod = (QlmServerUtils.QlmProduct)productCombo.EditValue;
 
                 // The two product selections are compared first; when the comparison holds, the
                 // user is warned and nothing changes.
-                if (ProductComparer.bbwt(acck, newProduct))
+                if (ProductComparer.bbwt(prod, newProduct))
                 { 
-                    SingletonHolder011.azbg(this, SingletonHolder113.azjc(StringTable.GetString2(123747), ProductNameReader2.axyw(newProduct), ProductNameReader2.axyw(acck)),
+                    SingletonHolder011.azbg(this, SingletonHolder113.azjc(StringTable.GetString2(123747), ProductNameReader2.axyw(newProduct), ProductNameReader2.axyw(prod)),
                         PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
-                if (SingletonHolder011.azbg(this, SingletonHolder113.azjc(StringTable.GetString2(122932), ProductNameReader2.axyw(newProduct), ProductNameReader2.axyw(acck)), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                if (SingletonHolder011.azbg(this, SingletonHolder113.azjc(StringTable.GetString2(122932), ProductNameReader2.axyw(newProduct), ProductNameReader2.axyw(prod)), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     return;
 
                 // The web service profile work runs only when this check on newProduct and null
@@ -396,8 +396,8 @@ namespace DrameTix
                     // The first check looks for an existing entry for the current product. If one
                     // is found and the user answers No, the operation stops before the new product
                     // is touched.
-                    if (SingletonHolder4112.beab(this, acck, webServiceProfile, ref str) &&
-                        SingletonHolder011.azbg(this, MessageFormatter2.axzi(StringTable.GetString2(123296), ProductNameReader2.axyw(acck)), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                    if (SingletonHolder4112.beab(this, prod, webServiceProfile, ref str) &&
+                        SingletonHolder011.azbg(this, MessageFormatter2.axzi(StringTable.GetString2(123296), ProductNameReader2.axyw(prod)), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         return;
 
                     // The new product's entry is reused when it exists; otherwise one is created,
@@ -405,7 +405,7 @@ namespace DrameTix
                     if (!SingletonHolder4112.beab(this, newProduct, webServiceProfile, ref str))
                         str = SingletonHolder4192.bear(this, newProduct, webServiceProfile, false);
                     SingletonHolder4202.beat(this, str, true);
-                    SingletonHolder166.azne(acds);
+                    SingletonHolder166.azne(qlmProductProperties);
                 }
             }
             catch (Exception ex)
@@ -421,13 +421,13 @@ namespace DrameTix
             {
                 // Only rows whose exact type is PGridEditorRow are reset. Subclasses and category
                 // rows are skipped because the type check is an equality test, not an "is" test.
-                foreach (object obj in acds.Rows)
+                foreach (object obj in qlmProductProperties.Rows)
                 {
                     if (obj.GetType() == typeof(DevExpress.XtraVerticalGrid.Rows.PGridEditorRow))
                     {
                         DevExpress.XtraVerticalGrid.Rows.PGridEditorRow editorRow = (DevExpress.XtraVerticalGrid.Rows.PGridEditorRow)obj;
-                        if (SingletonHolder5112.beht(acds, SingletonHolder2102.bdkp(editorRow)))
-                            SingletonHolder5122.behv(acds, editorRow);
+                        if (SingletonHolder5112.beht(qlmProductProperties, SingletonHolder2102.bdkp(editorRow)))
+                            SingletonHolder5122.behv(qlmProductProperties, editorRow);
                     }
                 }
                 SingletonHolder2442.bdnf(this);

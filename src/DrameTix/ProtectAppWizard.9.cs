@@ -165,18 +165,6 @@ namespace DrameTix
           }
 
         /// <summary>
-        /// Values match the PE/COFF machine field codes; Native (0) is not a PE machine code and
-        /// stands for the current process architecture.
-        /// </summary>
-        public enum MachineType
-        {
-            Native = 0,
-            I386 = 0x014c,  // Intel 386.
-            Itanium = 0x0200, // Intel 64
-            x64 = 0x8664 // AMD64
-        }
-
-        /// <summary>
         /// Each map is pre-created so a deserialized theme that omits a section yields an empty
         /// dictionary rather than null.
         /// </summary>
@@ -194,8 +182,8 @@ namespace DrameTix
             if (IsWizardActive) return;
 
             IsWizardActive = true;
-            Holder138.bevv(this, acdg, EventArgs.Empty);
-            QlmUIUtils.UpdateComboBoxEditWithProdVersions(acid, acdg.Text);
+            Holder138.bevv(this, codeGenOutputCombo, EventArgs.Empty);
+            QlmUIUtils.UpdateComboBoxEditWithProdVersions(acid, codeGenOutputCombo.Text);
             // Not reset if a call above throws, which would leave later selection changes ignored.
             IsWizardActive = false;
         }

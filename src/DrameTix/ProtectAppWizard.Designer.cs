@@ -20,7 +20,7 @@ namespace DrameTix
 		{
 			try
 			{
-				PropertyDescriptor propertyDescriptor = acds.GetPropertyDescriptor(a.Row);
+				PropertyDescriptor propertyDescriptor = qlmProductProperties.GetPropertyDescriptor(a.Row);
 				if (propertyDescriptor != null)
 				{
 					bool flag = false;
@@ -30,11 +30,11 @@ namespace DrameTix
 					}
 					if (flag)
 					{
-						a.RepositoryItem = achz;
+						a.RepositoryItem = webUrlRefreshBtnEdit;
 					}
 					else if (string.Equals(propertyDescriptor.PropertyType.Name, "QlmLicenseMini.QlmLicenseEditStyle", StringComparison.CurrentCultureIgnoreCase))
 					{
-						a.RepositoryItem = acif;
+						a.RepositoryItem = editionsComboEditItem;
 					}
 					else if (string.Equals(propertyDescriptor.PropertyType.Name, "QlmLicenseMini.QlmLicenseChecksumAlgorithm", StringComparison.CurrentCultureIgnoreCase))
 					{
@@ -54,7 +54,7 @@ namespace DrameTix
 					}
 					else if (string.Equals(propertyDescriptor.PropertyType.Name, "QlmLicenseMini.QlmLicenseLockUnlockMethod", StringComparison.CurrentCultureIgnoreCase))
 					{
-						a.RepositoryItem = acda;
+						a.RepositoryItem = KeyBrowseEdit;
 					}
 					else if (string.Equals(propertyDescriptor.PropertyType.Name, "QlmLicenseMini.QlmLicenseImportExportDataModifier", StringComparison.CurrentCultureIgnoreCase))
 					{
@@ -65,7 +65,7 @@ namespace DrameTix
 						QlmProduct lastSelectedEditorValue = (QlmProduct)HostApp.GetLastSelectedEditorValue(productCombo);
 						if (lastSelectedEditorValue != null && QlmSubscription.GetFeatureCount(QlmApp.GetProductFeature(lastSelectedEditorValue)) > 0)
 						{
-							a.RepositoryItem = acdd;
+							a.RepositoryItem = checkEdit1Repo;
 						}
 					}
 				}
@@ -93,7 +93,7 @@ namespace DrameTix
 				return;
 			}
 			ComboBoxEdit comboBoxEdit = sender as ComboBoxEdit;
-			object value = ((comboBoxEdit != null) ? HostApp.GetLastSelectedEditorValue(comboBoxEdit) : null) ?? comboBoxEdit?.EditValue ?? ((acdg != null) ? HostApp.GetLastSelectedEditorValue(acdg) : null) ?? acdg?.EditValue ?? HostApp.GetLastSelectedEditorValue(acid) ?? acid.EditValue;
+			object value = ((comboBoxEdit != null) ? HostApp.GetLastSelectedEditorValue(comboBoxEdit) : null) ?? comboBoxEdit?.EditValue ?? ((codeGenOutputCombo != null) ? HostApp.GetLastSelectedEditorValue(codeGenOutputCombo) : null) ?? codeGenOutputCombo?.EditValue ?? HostApp.GetLastSelectedEditorValue(acid) ?? acid.EditValue;
 			if (value == null)
 			{
 				return;
@@ -105,8 +105,8 @@ namespace DrameTix
 				return;
 			}
 			PelreBex.IsMixedLicense.OverrideProductFeatureEx(this, text);
-			acds.SelectedObject = null;
-			acds.SelectedObject = wizardControl2;
+			qlmProductProperties.SelectedObject = null;
+			qlmProductProperties.SelectedObject = wizardControl2;
 		}
 
 		private void LoadTheme(string themeName)
@@ -260,9 +260,9 @@ namespace DrameTix
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && acdi != null)
+			if (disposing && components != null)
 			{
-				acdi.Dispose();
+				components.Dispose();
 			}
 			base.Dispose(disposing);
 		}

@@ -10,7 +10,7 @@ using PelreBex;
 using QlmServerUtils;
 using PelreBex.CustomMessageBox;
 using QuickLicenseMgr;
-using QuickLicenseMgr.Properties;
+using DrameTix.Properties;
 
 
 namespace DrameTix
@@ -122,8 +122,8 @@ namespace DrameTix
 		{
 			InitialBarItem.Visibility = BarItemVisibility.Never;
 			SplashScreenManager.Default.SendCommand(SplashScreen1.SplashScreenCommand.UpdateStatus, StringTable.GetString2(47630));
-			acqu.HelpNamespace = StringTable.GetString2(47400);
-			acqu.SetHelpNavigator(this, HelpNavigator.Topic);
+			helpProvider.HelpNamespace = StringTable.GetString2(47400);
+			helpProvider.SetHelpNavigator(this, HelpNavigator.Topic);
 			string errMsg = string.Empty;
 			// Runs once after an install that carries fresh default settings. Upgrade pulls values
 			// over from the previous settings, and then the release notes are flagged to show.
@@ -158,17 +158,17 @@ namespace DrameTix
 				}
 			}
 			ActivateBarItem.Visibility = BarItemVisibility.Always;
-			acuv.Visible = true;
+			rpgServerSettings.Visible = true;
 			// UseProxy is always copied. Address, port and basic authentication are applied only
 			// when the proxy is on, while the credentials and bypass hosts are copied either way.
-			QlmLicenseLib.QlmProxyData.proxyData.UseProxy = Settings.Default.UseProxy;
-			if (Settings.Default.UseProxy == true)
+			QlmLicenseLib.QlmProxyData.proxyData.UseProxy = Settings.Default.useProxy;
+			if (Settings.Default.useProxy == true)
 			{
-				QlmLicenseLib.QlmProxyData.proxyData.ProxyAddress = Settings.Default.ProxyAddress;
-				QlmLicenseLib.QlmProxyData.proxyData.ProxyPort = Settings.Default.ProxyPort;
-				QlmLicenseLib.QlmProxyData.proxyData.BasicAccessAuthentication = Settings.Default.ProxyBasicAccessAuthentication;
+				QlmLicenseLib.QlmProxyData.proxyData.ProxyAddress = Settings.Default.ProxyServer;
+				QlmLicenseLib.QlmProxyData.proxyData.ProxyPort = Settings.Default.proxyPort;
+				QlmLicenseLib.QlmProxyData.proxyData.BasicAccessAuthentication = Settings.Default.UseProxyAuthentication;
 			}
-			QlmLicenseLib.QlmProxyData.proxyData.ProxyUsername = Settings.Default.ProxyUsername;
+			QlmLicenseLib.QlmProxyData.proxyData.ProxyUsername = Settings.Default.ProxyUserName;
 			QlmLicenseLib.QlmProxyData.proxyData.ProxyPassword = Settings.Default.ProxyPassword;
 			QlmLicenseLib.QlmProxyData.proxyData.NonProxyHosts = Settings.Default.NoProxyHosts;
 			if (SplashCommon.SplashForm != null)
@@ -260,14 +260,14 @@ namespace DrameTix
 			QlmServerUtils.QlmApp.CommunicationTimeout = Settings.Default.CommunicationTimeout;
 			QlmServerUtils.QlmApp.DefaultProductId = Settings.Default.DefaultProductId;
 			DrameTix.IsProduct.GetLicenseState();
-			actw.Visibility = BarItemVisibility.Never;
-			actx.Visibility = BarItemVisibility.Never;
-			actz.Visibility = BarItemVisibility.Never;
-			acty.Visible = false;
-			acuf.Visibility = BarItemVisibility.Never;
-			acug.Visibility = BarItemVisibility.Never;
-			acub.Visibility = BarItemVisibility.Never;
-			acua.Visibility = BarItemVisibility.Never;
+			barBtnSaveColorScheme.Visibility = BarItemVisibility.Never;
+			barBtnResetApplicationLayout.Visibility = BarItemVisibility.Never;
+			barBtnAppSplashScreen.Visibility = BarItemVisibility.Never;
+			rpgColorScheme.Visible = false;
+			barBtnViewPrintPreviewInTaskBar.Visibility = BarItemVisibility.Never;
+			barBtnViewLicensingGuide.Visibility = BarItemVisibility.Never;
+			barBtnViewLogInTaskBar.Visibility = BarItemVisibility.Never;
+			barBtnViewMainFormInTaskBar.Visibility = BarItemVisibility.Never;
 			ExportBarItem.Visibility = BarItemVisibility.Never;
 			if (SplashCommon.SplashForm != null)
 			{
@@ -290,7 +290,7 @@ namespace DrameTix
 			{
 				QlmServerUtils.QlmApp.productMgr.ServerUrl = QlmServerUtils.QlmApp.GetDefaultServerUrl();
 			}
-			acns = new PreferencesFrm(null);
+			preferencesFrm = new PreferencesFrm(null);
 			EnableTabs(string.Empty);
 			InitializeViews();
 			InitializeCommands();
@@ -313,11 +313,11 @@ namespace DrameTix
 			DrameTix.IsProduct.GetLicenseState();
 			UpdateRibbonState();
 			UpdateStatusBar();
-			if (acoa != null)
+			if (qlmWebUtils != null)
 			{
-				acoa.AttachPanelButton(WebPanelItem);
-				acoa.AttachRefreshButton(WebRefreshItem, 10);
-				acoa.AttachBrowseButton(acvi);
+				qlmWebUtils.AttachPanelButton(WebPanelItem);
+				qlmWebUtils.AttachRefreshButton(WebRefreshItem, 10);
+				qlmWebUtils.AttachBrowseButton(barBtnInstallCertificateIIS);
 			}
 			CompleteLoading();
 		}
@@ -328,9 +328,9 @@ namespace DrameTix
 		/// </summary>
 		private void CheckProductRegistration()
 		{
-			if (acoa != null)
+			if (qlmWebUtils != null)
 			{
-				if (acoa.IsOnline)
+				if (qlmWebUtils.IsOnline)
 				{
 					if (DrameTix.IsProduct.IsLicenseActivated(QlmServerUtils.QlmApp.License, DrameTix.IsProduct.GetProductVersion()) == false)
 					{
@@ -425,7 +425,7 @@ namespace DrameTix
 			// again.
 			if (Settings.Default.SkinSelectionShown == false)
 			{
-				aSkinSel = new QlmSkinSelection(this, Settings.Default.SkinName, Settings.Default.SkinLookAndFeel);
+				aSkinSel = new QlmSkinSelection(this, Settings.Default.SkinName, Settings.Default.SkinPalette);
 				if (aSkinSel.ShowDialog(this) != DialogResult.OK)
 				{
 					return;

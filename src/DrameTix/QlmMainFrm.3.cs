@@ -25,24 +25,24 @@ namespace DrameTix
         private void MainFormClosing(object sender, FormClosingEventArgs e)
         {
             WindowUtilities.SaveFormStatus(AppContext.GetSettings(), Bounds);
-            if (acoa is object)
+            if (qlmWebUtils is object)
             {
-                if (acoa.ServiceInterface is object)
+                if (qlmWebUtils.ServiceInterface is object)
                 {
                     // The licence settings are saved under the profile that is actually connected,
                     // not the configured one. They are skipped when the login produced no service
                     // interface.
-                    QlmSettings.SaveQlmLicenseSettings(AppContext.GetSettings(), ProfileNameHelper.GetProfileName(acoa.ServiceInterface));
+                    QlmSettings.SaveQlmLicenseSettings(AppContext.GetSettings(), ProfileNameHelper.GetProfileName(qlmWebUtils.ServiceInterface));
                 }
 
-                if (acnt is object)
+                if (manageKeysFrm is object)
                 {
-                    acnt.FormClosingEvent(sender, e);
+                    manageKeysFrm.ManageKeysFrm_FormClosing(sender, e);
                 }
 
                 if (customersForm is object)
                 {
-                    customersForm.FormClosingEvent(sender, e);
+                    customersForm.CustomersFrm_FormClosing(sender, e);
                 }
             }
 
@@ -51,7 +51,7 @@ namespace DrameTix
             if (backupRestoreForm is object)
             {
                 backupRestoreForm.ShutDownWBExe();
-                backupRestoreForm.FormClosingEvent(sender, e);
+                backupRestoreForm.BackupRestoreFrm_FormClosing(sender, e);
             }
 
             // This must stay last. The key and customer pages write into the same settings object
@@ -63,7 +63,7 @@ namespace DrameTix
         {
             if (LicenseForm is null)
             {
-                LicenseForm = new QlmLicenseForm(this);
+                LicenseForm = new LicenseActivationFrm();
                 LayoutChildForm(ribbon, LicenseForm);
             }
         }
@@ -86,7 +86,7 @@ namespace DrameTix
             // login call, which may show progress or a dialog.
             Thread.Sleep(100);
             Activate();
-            acrl.Refresh();
+            barEditStatusProgress.Refresh();
 
             // init
             progressBarControl = (RepositoryItemProgressBar)StatusItems.statusBarProgress.Edit;
@@ -96,10 +96,10 @@ namespace DrameTix
             progressBarControl.ProgressViewStyle = ProgressViewStyle.Broken;
             // Logs in only once. Later calls reuse the stored result and only redisplay the
             // connection message when validation is requested and the earlier login failed.
-            if (acoa is null)
+            if (qlmWebUtils is null)
             {
-                acoa = QlmUIUtils.QlmUIUtils.LoginAndGetQlmServiceInfo(this, AppContext.GetSettings().ProfileName, null, StatusItems, showProgress, validateConnectivity);
-                dataConnection = acoa.DataConnection;
+                qlmWebUtils = QlmUIUtils.QlmUIUtils.LoginAndGetQlmServiceInfo(this, AppContext.GetSettings().ProfileName, null, StatusItems, showProgress, validateConnectivity);
+                dataConnection = qlmWebUtils.DataConnection;
                 if (dashboardForm is not null)
                 {
                     // The dashboard may have been built before a connection existed. Its data
@@ -107,18 +107,18 @@ namespace DrameTix
                     dashboardForm.SetServiceInterface(dataConnection);
                 }
             }
-            else if (!acoa.Success & validateConnectivity)
+            else if (!qlmWebUtils.Success & validateConnectivity)
             {
                 // Falls back to the configured profile name when the failed login left no service
                 // interface to name the profile.
                 string oper = AppContext.GetSettings().ProfileName;
-                if (acoa.ServiceInterface is not null)
+                if (qlmWebUtils.ServiceInterface is not null)
                 {
-                    oper = ProfileNameHelper.GetProfileName(acoa.ServiceInterface);
+                    oper = ProfileNameHelper.GetProfileName(qlmWebUtils.ServiceInterface);
                 }
 
-                QlmLogin.DisplayConnectionMessage(acoa, oper, true, validateConnectivity);
-                dataConnection = acoa.DataConnection;
+                QlmLogin.DisplayConnectionMessage(qlmWebUtils, oper, true, validateConnectivity);
+                dataConnection = qlmWebUtils.DataConnection;
                 if (dashboardForm is not null)
                 {
                     dashboardForm.SetServiceInterface(dataConnection);
@@ -127,18 +127,18 @@ namespace DrameTix
 
             // The key and customer pages need a validated connection. With validation off they
             // stay null, and the pages that open them pass true to force creation.
-            if (acnt is null & validateConnectivity)
+            if (manageKeysFrm is null & validateConnectivity)
             {
-                acnt = new ManageKeysFrm(this, acoa, StatusItems);
-                LayoutChildForm(RibbonControl, acnt);
-                acnt.ApplyUserSecurity(AppContext.GetSettings().UserSecurity);
-                acnt.ReconnectToService(false);
+                manageKeysFrm = new ManageKeysFrm(this, qlmWebUtils, StatusItems);
+                LayoutChildForm(RibbonControl, manageKeysFrm);
+                manageKeysFrm.ApplyUserSecurity(AppContext.GetSettings().UserSecurity);
+                manageKeysFrm.Initialize(false);
                 StatusItems.statusBarProgress.EditValue = 100;
             }
 
             if (customersForm is null & validateConnectivity)
             {
-                customersForm = new CustomersFrm(this, acoa, StatusItems);
+                customersForm = new CustomersFrm(this, qlmWebUtils, StatusItems);
                 LayoutChildForm(RibbonControl, customersForm);
             }
 
@@ -146,9 +146,9 @@ namespace DrameTix
             // Licence info is loaded before the version and expiry checks so that they read
             // current data. opMessage is reused by the expiry check after the version check may
             // have filled it.
-            if (acoa.Success & validateConnectivity)
+            if (qlmWebUtils.Success & validateConnectivity)
             {
-                acoa.DataConnection.LoadLicenseInfo(acoa.ServiceInterface);
+                qlmWebUtils.DataConnection.LoadLicenseInfo(qlmWebUtils.ServiceInterface);
                 if (dataConnection.ValidateInstalledVersion(false, ref opMessage) == false)
                 {
                     if (!string.IsNullOrEmpty(opMessage))
@@ -160,17 +160,17 @@ namespace DrameTix
                 dataConnection.ValidateExpirationDate(false, ref opMessage);
             }
 
-            if (acoa.Success)
+            if (qlmWebUtils.Success)
             {
-                // acoe makes the startup-page restore happen only once per session, after the
+                // is_historyon makes the startup-page restore happen only once per session, after the
                 // first successful login. IsRestoring brackets the call so page-change handlers
                 // can tell a restore from a user click.
-                if (acoe == false)
+                if (is_historyon == false)
                 {
                     QlmSession.Current.StartupPage.IsRestoring = true;
-                    QlmSession.Current.StartupPage.RestorePageIniState(QlmSession.Current.IniFile, QlmSession.Current.SectionName, Environment.UserName, null, null, ProductNameReader.GetProductName(acoa.ServiceInterface));
+                    QlmSession.Current.StartupPage.RestorePageIniState(QlmSession.Current.IniFile, QlmSession.Current.SectionName, Environment.UserName, null, null, ProductNameReader.GetProductName(qlmWebUtils.ServiceInterface));
                     QlmSession.Current.StartupPage.IsRestoring = false;
-                    acoe = true;
+                    is_historyon = true;
                 }
             }
         }
@@ -178,61 +178,61 @@ namespace DrameTix
         /// <summary>
         /// Sets toolbar items per page. The key page shows all of them, the customer page shows the
         /// common ones, analytics shows only the info item, and any other page or null hides them
-        /// all. acrl appears only while a connection is in progress.
+        /// all. barEditStatusProgress appears only while a connection is in progress.
         /// </summary>
         private void UpdateBarItemVisibility(Form frm, bool showProgressBar)
         {
-            if (ReferenceEquals(frm, acnt))
+            if (ReferenceEquals(frm, manageKeysFrm))
             {
-                acrd.Visibility = BarItemVisibility.Always;
-                acrb.Visibility = BarItemVisibility.Always;
-                acrc.Visibility = BarItemVisibility.Always;
+                barBtnStatusPrint.Visibility = BarItemVisibility.Always;
+                barBtnStatusSelectAll.Visibility = BarItemVisibility.Always;
+                barBtnStatusUnselectAll.Visibility = BarItemVisibility.Always;
                 staticInfoItem.Visibility = BarItemVisibility.Always;
-                acro.Visibility = BarItemVisibility.Always;
-                acsi.Visibility = BarItemVisibility.Always;
-                acrp.Visibility = BarItemVisibility.Always;
-                acul.Visibility = BarItemVisibility.Always;
-                acrr.Visibility = BarItemVisibility.Always;
-                acrl.Visibility = showProgressBar ? BarItemVisibility.Always : BarItemVisibility.Never;
+                barEditStatusViews.Visibility = BarItemVisibility.Always;
+                barEditStatusViewType.Visibility = BarItemVisibility.Always;
+                barBtnStatusSaveView.Visibility = BarItemVisibility.Always;
+                barBtnStatusSaveAsView.Visibility = BarItemVisibility.Always;
+                barButtonCompanyUrl.Visibility = BarItemVisibility.Always;
+                barEditStatusProgress.Visibility = showProgressBar ? BarItemVisibility.Always : BarItemVisibility.Never;
             }
             else if (ReferenceEquals(frm, customersForm))
             {
-                acrd.Visibility = BarItemVisibility.Always;
-                acrb.Visibility = BarItemVisibility.Always;
-                acrc.Visibility = BarItemVisibility.Always;
+                barBtnStatusPrint.Visibility = BarItemVisibility.Always;
+                barBtnStatusSelectAll.Visibility = BarItemVisibility.Always;
+                barBtnStatusUnselectAll.Visibility = BarItemVisibility.Always;
                 staticInfoItem.Visibility = BarItemVisibility.Always;
-                acro.Visibility = BarItemVisibility.Never;
-                acsi.Visibility = BarItemVisibility.Never;
-                acrl.Visibility = showProgressBar ? BarItemVisibility.Always : BarItemVisibility.Never;
-                acrp.Visibility = BarItemVisibility.Never;
-                acul.Visibility = BarItemVisibility.Never;
-                acrr.Visibility = BarItemVisibility.Never;
+                barEditStatusViews.Visibility = BarItemVisibility.Never;
+                barEditStatusViewType.Visibility = BarItemVisibility.Never;
+                barEditStatusProgress.Visibility = showProgressBar ? BarItemVisibility.Always : BarItemVisibility.Never;
+                barBtnStatusSaveView.Visibility = BarItemVisibility.Never;
+                barBtnStatusSaveAsView.Visibility = BarItemVisibility.Never;
+                barButtonCompanyUrl.Visibility = BarItemVisibility.Never;
             }
             else if (ReferenceEquals(frm, analyticsForm))
             {
-                acrd.Visibility = BarItemVisibility.Never;
-                acrb.Visibility = BarItemVisibility.Never;
-                acrc.Visibility = BarItemVisibility.Never;
+                barBtnStatusPrint.Visibility = BarItemVisibility.Never;
+                barBtnStatusSelectAll.Visibility = BarItemVisibility.Never;
+                barBtnStatusUnselectAll.Visibility = BarItemVisibility.Never;
                 staticInfoItem.Visibility = BarItemVisibility.Always;
-                acro.Visibility = BarItemVisibility.Never;
-                acsi.Visibility = BarItemVisibility.Never;
-                acrl.Visibility = BarItemVisibility.Never;
-                acrp.Visibility = BarItemVisibility.Never;
-                acul.Visibility = BarItemVisibility.Never;
-                acrr.Visibility = BarItemVisibility.Never;
+                barEditStatusViews.Visibility = BarItemVisibility.Never;
+                barEditStatusViewType.Visibility = BarItemVisibility.Never;
+                barEditStatusProgress.Visibility = BarItemVisibility.Never;
+                barBtnStatusSaveView.Visibility = BarItemVisibility.Never;
+                barBtnStatusSaveAsView.Visibility = BarItemVisibility.Never;
+                barButtonCompanyUrl.Visibility = BarItemVisibility.Never;
             }
             else
             {
-                acrd.Visibility = BarItemVisibility.Never;
-                acrb.Visibility = BarItemVisibility.Never;
-                acrc.Visibility = BarItemVisibility.Never;
+                barBtnStatusPrint.Visibility = BarItemVisibility.Never;
+                barBtnStatusSelectAll.Visibility = BarItemVisibility.Never;
+                barBtnStatusUnselectAll.Visibility = BarItemVisibility.Never;
                 staticInfoItem.Visibility = BarItemVisibility.Never;
-                acro.Visibility = BarItemVisibility.Never;
-                acsi.Visibility = BarItemVisibility.Never;
-                acrl.Visibility = BarItemVisibility.Never;
-                acrp.Visibility = BarItemVisibility.Never;
-                acul.Visibility = BarItemVisibility.Never;
-                acrr.Visibility = BarItemVisibility.Never;
+                barEditStatusViews.Visibility = BarItemVisibility.Never;
+                barEditStatusViewType.Visibility = BarItemVisibility.Never;
+                barEditStatusProgress.Visibility = BarItemVisibility.Never;
+                barBtnStatusSaveView.Visibility = BarItemVisibility.Never;
+                barBtnStatusSaveAsView.Visibility = BarItemVisibility.Never;
+                barButtonCompanyUrl.Visibility = BarItemVisibility.Never;
             }
         }
 
@@ -263,7 +263,7 @@ namespace DrameTix
                         LayoutChildForm(ribbonControl, HelpBrowserForm);
                         // No progress is shown here because the splash screen reports status
                         // during this step.
-                        ConnectToService(acnt, AppContext.GetSettings().ValidateConnectivity, false);
+                        ConnectToService(manageKeysFrm, AppContext.GetSettings().ValidateConnectivity, false);
                         dashboardForm = new DashboardFrm(this, dataConnection, Environment.UserName);
                         LayoutChildForm(ribbonControl, dashboardForm);
                     }
@@ -276,8 +276,8 @@ namespace DrameTix
                     {
                         // The product and protection pages take the login result in their
                         // constructors, so the login must run before they are created.
-                        ShowForm(acnt, AppContext.GetSettings().ValidateConnectivity);
-                        defineProductsForm = new DefineProductsFrm(acoa);
+                        ShowForm(manageKeysFrm, AppContext.GetSettings().ValidateConnectivity);
+                        defineProductsForm = new DefineProductsFrm(qlmWebUtils);
                         LayoutChildForm(ribbonControl, defineProductsForm);
                     }
 
@@ -287,8 +287,8 @@ namespace DrameTix
                 {
                     if (protectAppWizard is null)
                     {
-                        ShowForm(acnt, AppContext.GetSettings().ValidateConnectivity);
-                        protectAppWizard = new ProtectAppWizard(this, acoa);
+                        ShowForm(manageKeysFrm, AppContext.GetSettings().ValidateConnectivity);
+                        protectAppWizard = new ProtectAppWizard(this, qlmWebUtils);
                         LayoutChildForm(ribbonControl, protectAppWizard);
                     }
 
@@ -319,8 +319,8 @@ namespace DrameTix
                 {
                     // These pages always validate connectivity, whatever the setting, so the forms
                     // exist before they are shown.
-                    ShowForm(acnt, true);
-                    formToDisplay = acnt;
+                    ShowForm(manageKeysFrm, true);
+                    formToDisplay = manageKeysFrm;
                 }
                 else if (selectedItemName == StringTable.GetString2(49310))
                 {
@@ -333,12 +333,12 @@ namespace DrameTix
                     {
                         // Later visits refresh analytics with the current service interface,
                         // because a reconnect may have replaced it.
-                        analyticsForm = new AnalyticsFrm(this, acoa.ServiceInterface, StatusItems);
+                        analyticsForm = new AnalyticsFrm(this, qlmWebUtils.ServiceInterface, StatusItems);
                         LayoutChildForm(ribbonControl, analyticsForm);
                     }
                     else
                     {
-                        analyticsForm.SetAnalytics(acoa.ServiceInterface);
+                        analyticsForm.SetAnalytics(qlmWebUtils.ServiceInterface);
                     }
 
                     formToDisplay = analyticsForm;
@@ -347,7 +347,7 @@ namespace DrameTix
                 {
                     if (backupRestoreForm is null)
                     {
-                        backupRestoreForm = new BackupRestoreFrm(acoa.BackupRestoreToolPath);
+                        backupRestoreForm = new BackupRestoreFrm(qlmWebUtils.BackupRestoreToolPath);
                         LayoutChildForm(ribbonControl, backupRestoreForm);
                     }
 
@@ -461,14 +461,14 @@ namespace DrameTix
         /// </summary>
         public void ReconnectToService()
         {
-            if (acnt is object)
+            if (manageKeysFrm is object)
             {
-                acnt.ReconnectToService(true);
+                manageKeysFrm.Initialize(true);
             }
 
             if (customersForm is object)
             {
-                customersForm.ReconnectToService();
+                customersForm.Initialize();
             }
 
             string oper = string.Empty;
@@ -499,13 +499,13 @@ namespace DrameTix
 
         private void OnProtectAppClick(object sender, ItemClickEventArgs e)
         {
-            new ProtectAppWizard(this, acoa).ShowDialog();
+            new ProtectAppWizard(this, qlmWebUtils).ShowDialog();
         }
 
         private void OnGenerateKeysClick(object sender, ItemClickEventArgs e)
         {
             // Key generation and validation run only when the login result grants permission.
-            if (acoa.HasPermission)
+            if (qlmWebUtils.HasPermission)
             {
                 generateKeysForm.GenerateKeys(sender, e);
             }
@@ -513,7 +513,7 @@ namespace DrameTix
 
         private void OnValidateKeyClick(object sender, ItemClickEventArgs e)
         {
-            if (acoa.HasPermission)
+            if (qlmWebUtils.HasPermission)
             {
                 ValidateKeyForm.ValidateKey();
             }

@@ -64,35 +64,35 @@ namespace DrameTix
         private void RefreshProductVendors()
         {
             // The view is reset first. Vendors are loaded only when the data check succeeds and
-            // acnr exists.
-            CommonUI.ResetContent(this, acnt, true);
+            // defineProductsForm exists.
+            CommonUI.ResetContent(this, manageKeysFrm, true);
 
             string connectionError = string.Empty;
-            if (QlmDataProvider.QlmDataRequired(acnj, false, out connectionError))
+            if (QlmDataProvider.QlmDataRequired(dataConnection, false, out connectionError))
             {
-                if (acnr != null)
+                if (defineProductsForm != null)
                 {
-                    acnr.LoadVendors(acnj.vendorsMgr);
+                    defineProductsForm.LoadVendors(dataConnection.vendorsMgr);
                 }
             }
         }
 
         private void OnProtectAppStartClicked(object sender, ItemClickEventArgs a)
         {
-            acnm.StartWizard();
+            protectAppWizard.StartWizard();
         }
 
         private void OnProtectAppResetClicked(object sender, ItemClickEventArgs a)
         {
-            acnm.ResetWizard();
+            protectAppWizard.ResetWizard();
         }
 
         private void ShowDashboard(object sender, ItemClickEventArgs a)
         {
             // The page is selected before the content is shown, so the ribbon and the view stay in
             // step.
-            acqr.SelectedPage = acoq;
-            CommonUI.ShowContent(acnq, this);
+            RibbonControl.SelectedPage = ribbonPageView;
+            CommonUI.ShowContent(dashboardForm, this);
         }
 
         #region Community Actions
@@ -129,76 +129,76 @@ namespace DrameTix
 
         private void OnAnalyticsRefreshClicked(object sender, ItemClickEventArgs a)
         {
-            acnv.RefreshData();
+            analyticsForm.RefreshData();
         }
 
         private void OnAnalyticsPrintClicked(object sender, ItemClickEventArgs a)
         {
-            acnv.PrintPreview();
+            analyticsForm.PrintPreview();
         }
 
         private void ExportLicenseDbToCsv(object sender, ItemClickEventArgs a)
         {
-            // Each backup, restore and CSV action runs only when acoa reports a signed-in user.
+            // Each backup, restore and CSV action runs only when qlmWebUtils reports a signed-in user.
             // Otherwise the click does nothing.
-            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
             {
-                QlmBackupRestoreFrm.ExportLicesnseDbtoCsv(acnw, sender, a);
+                QlmBackupRestoreFrm.ExportLicesnseDbtoCsv(backupRestoreForm, sender, a);
             }
         }
         private void ImportLicenseCsvToDb(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
             {
-                QlmBackupRestoreFrm.ImportLicenseDbFromCsv(acnw, sender, a);
+                QlmBackupRestoreFrm.ImportLicenseDbFromCsv(backupRestoreForm, sender, a);
             }
         }
 
         private void ImportUserDbFromCsv(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
             {
-                QlmBackupRestoreFrm.ImportUserDbFromCsv(acnw, sender, a);
+                QlmBackupRestoreFrm.ImportUserDbFromCsv(backupRestoreForm, sender, a);
             }
         }
 
         private void RestoreLicenseDbBackup(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
             {
-                QlmBackupRestoreFrm.RestoreLicenseDbBackup(acnw, sender, a);
+                QlmBackupRestoreFrm.RestoreLicenseDbBackup(backupRestoreForm, sender, a);
             }
         }
 
         private void RestoreUsersDbBackup(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
             {
-                QlmBackupRestoreFrm.RestoreUsersDbBackup(acnw, sender, a);
+                QlmBackupRestoreFrm.RestoreUsersDbBackup(backupRestoreForm, sender, a);
             }
         }
 
         private void BackupAllDataToWebServer(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
             {
-                QlmBackupRestoreFrm.BackupAllDataToWebServer(acnw, sender, a);
+                QlmBackupRestoreFrm.BackupAllDataToWebServer(backupRestoreForm, sender, a);
             }
         }
 
         private void RestoreAllDataFromWebServer(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
             {
-                QlmBackupRestoreFrm.RestoreAllDataFromWebServer(acnw, sender, a);
+                QlmBackupRestoreFrm.RestoreAllDataFromWebServer(backupRestoreForm, sender, a);
             }
         }
 
         private void BackupLicenseDbBackupToFile(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(acoa))
+            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
             {
-                QlmBackupRestoreFrm.BackupLicenseDbBackupToFile(acnw, sender, a);
+                QlmBackupRestoreFrm.BackupLicenseDbBackupToFile(backupRestoreForm, sender, a);
             }
         }
 
@@ -258,7 +258,7 @@ namespace DrameTix
             // The skin-changed handler is detached while the skin is switched, so this
             // programmatic change does not reach it. It is attached again afterwards.
             CommonUI.RemoveSkinChangedHandler(this);
-            acrn.LookAndFeel.SetSkinStyle(skinName);
+            defaultLookAndFeel.LookAndFeel.SetSkinStyle(skinName);
             CommonUI.SetSkinChangedHandler(this);
         }
         /// <summary>
@@ -299,20 +299,20 @@ namespace DrameTix
             // These two theme ids map to fixed skin names and win over any saved palette.
             if (String.Compare(QlmSettings.Default.ThemeId, StringTable.GetString2(9419), true) == 0)
             {
-                acrn.LookAndFeel.SetSkinStyle(StringTable.GetString2(9415));
+                defaultLookAndFeel.LookAndFeel.SetSkinStyle(StringTable.GetString2(9415));
             }
             else if (String.Compare(QlmSettings.Default.ThemeId, StringTable.GetString2(9399), true) == 0)
             {
-                acrn.LookAndFeel.SetSkinStyle(StringTable.GetString2(9381));
+                defaultLookAndFeel.LookAndFeel.SetSkinStyle(StringTable.GetString2(9381));
             }
             else if (String.IsNullOrEmpty(QlmSettings.Default.ThemePalette) || !HasSvgPalette(QlmSettings.Default.ThemeId, QlmSettings.Default.ThemePalette))
             {
-                acrn.LookAndFeel.SetSkinStyle(QlmSettings.Default.ThemeId);
+                defaultLookAndFeel.LookAndFeel.SetSkinStyle(QlmSettings.Default.ThemeId);
             }
             else
             {
                 // Set the skin's svg palette
-                acrn.LookAndFeel.SetSkinStyle(QlmSettings.Default.ThemeId, QlmSettings.Default.ThemePalette);
+                defaultLookAndFeel.LookAndFeel.SetSkinStyle(QlmSettings.Default.ThemeId, QlmSettings.Default.ThemePalette);
             }
 
             CommonUI.SetSkinChangedHandler(this);
@@ -322,15 +322,15 @@ namespace DrameTix
 
         private void ResetActiveForm(object sender, ItemClickEventArgs a)
         {
-            QlmUIUtils.CommonUI.ResetActiveForm(acnl, sender, a);
+            QlmUIUtils.CommonUI.ResetActiveForm(generateKeysForm, sender, a);
         }
         private void OnClearTextboxeClicked(object sender, ItemClickEventArgs a)
         {
-            QlmUIUtils.QlmKeyGenLogics.OnClearTextboxeClicked(acnl, sender, a);
+            QlmUIUtils.QlmKeyGenLogics.OnClearTextboxeClicked(generateKeysForm, sender, a);
         }
         private void OnClearFiltersClicked(object sender, ItemClickEventArgs a)
         {
-            QlmUIUtils.QlmKeyGenLogics.OnClearFiltersClicked(acnl, sender, a);
+            QlmUIUtils.QlmKeyGenLogics.OnClearFiltersClicked(generateKeysForm, sender, a);
         }
 
         #endregion
@@ -355,11 +355,11 @@ namespace DrameTix
             // throws here at sql.Length, inside the try.
             try
             {
-                CommonUI.ShowContent(acnt, this);
+                CommonUI.ShowContent(manageKeysFrm, this);
                 // An empty sql shows the key view without a query.
                 if (sql.Length > 0)
-                    acnt.ShowKeys(sql);
-                else CommonUI.ShowContent(acnt, this);
+                    manageKeysFrm.ShowKeys(sql);
+                else CommonUI.ShowContent(manageKeysFrm, this);
                 CommonUI.SetSplashState(splash, QlmLanguageSupport.__("Ready"));
             }
             finally
@@ -371,8 +371,8 @@ namespace DrameTix
 
         internal void RefreshLicenseView()
         {
-            CommonUI.ShowTab(this, acqr);
-            CommonUI.ShowContent(acnx, this);
+            CommonUI.ShowTab(this, RibbonControl);
+            CommonUI.ShowContent(LicenseForm, this);
         }
 
         private void MainFormFrm_Paint(object sender, PaintEventArgs e)
@@ -415,45 +415,45 @@ namespace DrameTix
         {
             // The chat form is built once and reused until it is closed and disposed, so its page
             // is loaded only on creation.
-            if (acnp == null || acnp.IsDisposed)
+            if (SecondBrowserForm == null || SecondBrowserForm.IsDisposed)
             {
-                acnp = new IsWebBrowserFrm();
-                acnp.Text = StringTable.GetString2(8679);
-                acnp.Width = 400;
-                acnp.Height = 500;
-                acnp.TopMost = true;
-                acnp.IsChatMode = true;
-                acnp.AllowTransparency = true;
-                acnp.ShowInTaskbar = true;
-                acnp.FormBorderStyle = FormBorderStyle.FixedSingle;
-                acnp.HideToolbar = true;
-                acnp.Dock = DockStyle.Fill;
-                acnp.axWebBrowser2.Navigate(TelroNex.CHAT_URL);
+                SecondBrowserForm = new IsWebBrowserFrm();
+                SecondBrowserForm.Text = StringTable.GetString2(8679);
+                SecondBrowserForm.Width = 400;
+                SecondBrowserForm.Height = 500;
+                SecondBrowserForm.TopMost = true;
+                SecondBrowserForm.IsChatMode = true;
+                SecondBrowserForm.AllowTransparency = true;
+                SecondBrowserForm.ShowInTaskbar = true;
+                SecondBrowserForm.FormBorderStyle = FormBorderStyle.FixedSingle;
+                SecondBrowserForm.HideToolbar = true;
+                SecondBrowserForm.Dock = DockStyle.Fill;
+                SecondBrowserForm.axWebBrowser2.Navigate(TelroNex.CHAT_URL);
             }
 
-            acnp.StartPosition = FormStartPosition.CenterParent;
+            SecondBrowserForm.StartPosition = FormStartPosition.CenterParent;
             // Each time it is shown, it is moved to the main window's bottom-right corner. A
             // window at Left 100 with Width 1200 puts its 400-wide form at Left 900.
-            acnp.Left = Left + Width - acnp.Width;
-            acnp.Top = Top + Height - acnp.Height;
+            SecondBrowserForm.Left = Left + Width - SecondBrowserForm.Width;
+            SecondBrowserForm.Top = Top + Height - SecondBrowserForm.Height;
             // Shown modeless with this form as owner, so it stays above the main window without
             // blocking it.
-            acnp.Show(this);
+            SecondBrowserForm.Show(this);
         }
 
         private void OpenRtbReport(object sender, ItemClickEventArgs a)
         {
-            QlmUIUtils.QlmActions.DisplayBuiltinRtbReport(acnv, sender, a);
+            QlmUIUtils.QlmActions.DisplayBuiltinRtbReport(analyticsForm, sender, a);
         }
 
         private void OnAnalyticsExportClicked(object sender, ItemClickEventArgs a)
         {
-            acnv.ExportData();
+            analyticsForm.ExportData();
         }
 
         private void OnAnalyticsCustomizeClicked(object sender, ItemClickEventArgs a)
         {
-            acnv.CustomizeCharts();
+            analyticsForm.CustomizeCharts();
         }
 
         private void OnOpenLocalDocClicked(object sender, ItemClickEventArgs a)
@@ -474,7 +474,7 @@ namespace DrameTix
 
         private void OnActionLogClicked(object sender, ItemClickEventArgs a)
         {
-            List<ActionLogger> actionLogs = acoa.GetActionLogs(acvg);
+            List<ActionLogger> actionLogs = qlmWebUtils.PopulateFailedScheduledTasks(WebPanelItem);
 
             // The popup opens just under the clicked ribbon link. Link coordinates are turned into
             // screen coordinates before use.
@@ -482,37 +482,37 @@ namespace DrameTix
             Point location = new Point(bounds.X, bounds.Y + bounds.Height);
             location = a.Link.LinkPointToScreen(location);
 
-            // The shared popup acvj is resized to 500x500 before every show, because the action
+            // The shared popup PopupContainer is resized to 500x500 before every show, because the action
             // log, event log and backup-job popups all use it.
-            acvj.Width = 500;
-            acvj.Height = 500;
-            acoa.ShowActionLogs(actionLogs, acvg, acvj, location);
+            PopupContainer.Width = 500;
+            PopupContainer.Height = 500;
+            qlmWebUtils.DisplayFailedScheduledTasks(actionLogs, WebPanelItem, PopupContainer, location);
         }
 
         private void OnEventLogClicked(object sender, ItemClickEventArgs a)
         {
-            List<EventRecord> eventRecords = acoa.GetEventRecords(acvh, 10);
+            List<EventRecord> eventRecords = qlmWebUtils.PopulateEventLogErrors(WebRefreshItem, 10);
 
             Rectangle bounds = a.Link.Bounds;
             Point location = new Point(bounds.X, bounds.Y + bounds.Height);
             location = a.Link.LinkPointToScreen(location);
 
-            acvj.Width = 500;
-            acvj.Height = 500;
-            acoa.ShowEventRecords(eventRecords, acvh, acvj, location);
+            PopupContainer.Width = 500;
+            PopupContainer.Height = 500;
+            qlmWebUtils.DisplayEventLogErrors(eventRecords, WebRefreshItem, PopupContainer, location);
         }
 
         private void OnBackupJobsClicked(object sender, ItemClickEventArgs a)
         {
-            List<BackupJob> backupJobs = acoa.GetBackupJobs(acvi);
+            List<BackupJob> backupJobs = qlmWebUtils.PopulateBackupErrors(barBtnInstallCertificateIIS);
 
             Rectangle bounds = a.Link.Bounds;
             Point location = new Point(bounds.X, bounds.Y + bounds.Height);
             location = a.Link.LinkPointToScreen(location);
 
-            acvj.Width = 500;
-            acvj.Height = 500;
-            acoa.ShowBackupJobs(backupJobs, acvi, acvj, location);
+            PopupContainer.Width = 500;
+            PopupContainer.Height = 500;
+            qlmWebUtils.DisplayBackupErrors(backupJobs, barBtnInstallCertificateIIS, PopupContainer, location);
         }
     }
 

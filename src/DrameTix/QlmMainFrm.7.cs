@@ -1,10 +1,7 @@
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
-using IsClientAPI;
-using IsClientAPI.Markdown;
 using PelreBex;
 using Microsoft.Win32;
-using QlmDataIO;
 using QlmLicenseLib;
 using QlmWeb;
 using System;
@@ -18,13 +15,13 @@ namespace DrameTix
         // Start watching the folder for file changes.
         private void InitPrimaryWatcher()
         {
-            _FileWatcher = new FileSystemWatcher();
-            _FileWatcher.Filter = "*.*";
+            recentProductsFW = new FileSystemWatcher();
+            recentProductsFW.Filter = "*.*";
 
-            _FileWatcher.Path = TelroNex.UserDir;
-            _FileWatcher.Changed += OnPrimaryFileChanged;
-            _FileWatcher.IncludeSubdirectories = false;
-            _FileWatcher.EnableRaisingEvents = true;
+            recentProductsFW.Path = TelroNex.UserDir;
+            recentProductsFW.Changed += OnPrimaryFileChanged;
+            recentProductsFW.IncludeSubdirectories = false;
+            recentProductsFW.EnableRaisingEvents = true;
         }
 
 
@@ -34,13 +31,13 @@ namespace DrameTix
         /// </summary>
         private void InitSecondaryWatcher()
         {
-            _SupportFileWatcher = new FileSystemWatcher();
-            _SupportFileWatcher.Filter = "*.*";
+            recentCustomersFW = new FileSystemWatcher();
+            recentCustomersFW.Filter = "*.*";
 
-            _SupportFileWatcher.Path = TelroNex.UserDir;
-            _SupportFileWatcher.Changed += OnSecondaryFileChanged;
-            _SupportFileWatcher.IncludeSubdirectories = false;
-            _SupportFileWatcher.EnableRaisingEvents = true;
+            recentCustomersFW.Path = TelroNex.UserDir;
+            recentCustomersFW.Changed += OnSecondaryFileChanged;
+            recentCustomersFW.IncludeSubdirectories = false;
+            recentCustomersFW.EnableRaisingEvents = true;
         }
 
         // If any file in the same folder changes check to see if the last write time has changed.
@@ -50,15 +47,15 @@ namespace DrameTix
             {
                 // Combining the folder with the "*.*" filter gives a wildcard path, not the name
                 // of the file that raised the event.
-                string fpath = Path.Combine(_FileWatcher.Path, _FileWatcher.Filter);
+                string fpath = Path.Combine(recentProductsFW.Path, recentProductsFW.Filter);
                 DateTime dfile = File.GetLastWriteTime(fpath);
 
                 // The cached time lets repeated Changed events for one write refresh the indicator
                 // only once.
-                if (dfile != _FileChanged)
+                if (dfile != recentProductsChanged)
                 {
-                    _FileChanged = dfile;
-                    _QlmWebUtils.OnFilechanged(WebPanelItem);
+                    recentProductsChanged = dfile;
+                    qlmWebUtils.OnFilechanged(WebPanelItem);
                 }
             }
             catch { }
@@ -71,13 +68,13 @@ namespace DrameTix
             {
                 // The path is built from the primary watcher's folder; both watchers are given the
                 // same folder at setup.
-                string fpath = Path.Combine(_FileWatcher.Path, _SupportFileWatcher.Filter);
+                string fpath = Path.Combine(recentProductsFW.Path, recentCustomersFW.Filter);
                 DateTime dfile = File.GetLastWriteTime(fpath);
 
-                if (dfile != _SupportFileChanged)
+                if (dfile != recentCustomersChanged)
                 {
-                    _SupportFileChanged = dfile;
-                    _QlmWebUtils.OnSupportFilechanged(barButtonHelpStatus);
+                    recentCustomersChanged = dfile;
+                    qlmWebUtils.OnSupportFilechanged(barButtonHelpStatus);
                 }
             }
             catch { }
@@ -87,7 +84,7 @@ namespace DrameTix
         {
             // Ribbon clicks are handed to the key-management view, which must exist before any
             // click arrives.
-            _ManageKeysFrm.barItem_Click(sender, e);
+            manageKeysFrm.barItem_Click(sender, e);
         }
 
         protected override void Dispose(bool disposing)

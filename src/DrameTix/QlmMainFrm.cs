@@ -47,7 +47,7 @@ namespace DrameTix
         QlmWeb.CustomersFrm customersForm;
         AnalyticsFrm analyticsForm;
         QlmWeb.BackupRestoreFrm backupRestoreForm;
-        QlmLicenseForm LicenseForm;
+        LicenseActivationFrm LicenseForm;
         Form ActiveForm;
         QlmWeb.StatusBarItems StatusItems;
         QlmWeb.QlmWebUtils qlmWebUtils;

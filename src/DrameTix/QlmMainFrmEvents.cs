@@ -12,7 +12,7 @@ namespace DrameTix
     {
         /// <summary>
         /// Opens the key management screen behind a busy indicator, and only when the access check
-        /// on webUtils passes and the data connection check succeeds. Any exception is written to
+        /// on qlmWebUtils passes and the data connection check succeeds. Any exception is written to
         /// the event log and not shown to the user.
         /// </summary>
         void HandleManageKeysClick(Object sender, ItemClickEventArgs a)
@@ -21,19 +21,19 @@ namespace DrameTix
 
             try
             {
-                if (!SingletonHolder3452.Invoke(webUtils))
+                if (!SingletonHolder3452.Invoke(qlmWebUtils))
                     return;
 
                 // The error text is cleared before the connection check so that a message can only
                 // come from that call, which fills it through the ref argument.
                 sErrMsg = "";
-                Holder307.Invoke(this, manageKeysForm, true);
+                Holder307.Invoke(this, manageKeysFrm, true);
 
                 if (Holder299.Invoke(dataConnection, true, ref sErrMsg))
                 {
                     // Reached only when the connection check returns true; on failure, control
                     // falls through to the error message and the screen is not opened.
-                    Holder385.Invoke(manageKeysForm, sender, a);
+                    Holder385.Invoke(manageKeysFrm, sender, a);
                 }
                 else if (SingletonHolder431.Invoke(sErrMsg) > 0)
                 {
@@ -42,7 +42,7 @@ namespace DrameTix
 
                 // Runs on both the success and failure paths so that the busy state set before the
                 // check is always cleared. An exception thrown earlier skips this call.
-                Holder282.Invoke(this, manageKeysForm, false);
+                Holder282.Invoke(this, manageKeysFrm, false);
             }
             catch (Exception ex)
             {
@@ -52,12 +52,12 @@ namespace DrameTix
 
         void HandleKeysItemClick(Object sender, ItemClickEventArgs a)
         {
-            Holder386.Invoke(manageKeysForm, sender, a);
+            Holder386.Invoke(manageKeysFrm, sender, a);
         }
 
         void HandleKeysExportClick(Object sender, ItemClickEventArgs a)
         {
-            Holder387.Invoke(manageKeysForm, sender, a);
+            Holder387.Invoke(manageKeysFrm, sender, a);
         }
 
         void HandleCustomersItemClick(Object sender, ItemClickEventArgs a)
@@ -81,13 +81,13 @@ namespace DrameTix
         /// </summary>
         void HandleBackupItemClick(Object sender, ItemClickEventArgs a)
         {
-            if (SingletonHolder3452.Invoke(webUtils))
+            if (SingletonHolder3452.Invoke(qlmWebUtils))
                 Holder391.Invoke(backupRestoreForm, sender, a);
         }
 
         void HandleCustomersEditClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(webUtils))
+            if (!SingletonHolder3452.Invoke(qlmWebUtils))
                 return;
 
             // The customer actions below share one pattern: check access, set the busy state, run
@@ -100,7 +100,7 @@ namespace DrameTix
 
         void HandleCustomersDeleteClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(webUtils))
+            if (!SingletonHolder3452.Invoke(qlmWebUtils))
                 return;
 
             Holder307.Invoke(this, customersForm, true);
@@ -110,7 +110,7 @@ namespace DrameTix
 
         void HandleCustomersRefreshClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(webUtils))
+            if (!SingletonHolder3452.Invoke(qlmWebUtils))
                 return;
 
             Holder307.Invoke(this, customersForm, true);
@@ -120,7 +120,7 @@ namespace DrameTix
 
         void HandleCustomersFilterClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(webUtils))
+            if (!SingletonHolder3452.Invoke(qlmWebUtils))
                 return;
 
             Holder307.Invoke(this, customersForm, true);
@@ -130,7 +130,7 @@ namespace DrameTix
 
         void HandleCustomersSearchClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(webUtils))
+            if (!SingletonHolder3452.Invoke(qlmWebUtils))
                 return;
 
             Holder307.Invoke(this, customersForm, true);
@@ -140,7 +140,7 @@ namespace DrameTix
 
         void HandleCustomersPrintClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(webUtils))
+            if (!SingletonHolder3452.Invoke(qlmWebUtils))
                 return;
 
             Holder307.Invoke(this, customersForm, true);
@@ -165,9 +165,9 @@ namespace DrameTix
         /// </summary>
         void HandleActiveFormSaveClick(Object sender, ItemClickEventArgs a)
         {
-            if ((Object)ActiveForm == (Object)manageKeysForm)
+            if ((Object)ActiveForm == (Object)manageKeysFrm)
             {
-                Holder399.Invoke(manageKeysForm, sender, a);
+                Holder399.Invoke(manageKeysFrm, sender, a);
                 return;
             }
             else if ((Object)ActiveForm == (Object)customersForm)
@@ -178,9 +178,9 @@ namespace DrameTix
 
         void HandleActiveFormPrintClick(Object sender, ItemClickEventArgs a)
         {
-            if ((Object)ActiveForm == (Object)manageKeysForm)
+            if ((Object)ActiveForm == (Object)manageKeysFrm)
             {
-                Holder401.Invoke(manageKeysForm, sender, a);
+                Holder401.Invoke(manageKeysFrm, sender, a);
                 return;
             }
             else if ((Object)ActiveForm == (Object)customersForm)
@@ -194,12 +194,12 @@ namespace DrameTix
         /// </summary>
         void HandleActiveFormExportClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(webUtils))
+            if (!SingletonHolder3452.Invoke(qlmWebUtils))
                 return;
 
-            if ((Object)ActiveForm == (Object)manageKeysForm)
+            if ((Object)ActiveForm == (Object)manageKeysFrm)
             {
-                Holder403.Invoke(manageKeysForm, sender, a);
+                Holder403.Invoke(manageKeysFrm, sender, a);
             }
             else if ((Object)ActiveForm == (Object)customersForm)
             {
@@ -245,16 +245,16 @@ namespace DrameTix
 
         void HandleKeysAdminClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(webUtils))
+            if (!SingletonHolder3452.Invoke(qlmWebUtils))
                 return;
 
             // The role check passes the value 2 together with the user role; if it fails, the user
             // gets an information message and the admin screen is not opened.
             if (SingletonHolder3372.Invoke(UserRoleProvider.Invoke(), 2))
             {
-                Holder307.Invoke(this, manageKeysForm, true);
-                Holder410.Invoke(manageKeysForm, sender, a);
-                Holder282.Invoke(this, manageKeysForm, false);
+                Holder307.Invoke(this, manageKeysFrm, true);
+                Holder410.Invoke(manageKeysFrm, sender, a);
+                Holder282.Invoke(this, manageKeysFrm, false);
             }
             else
             {
@@ -282,9 +282,9 @@ namespace DrameTix
 
             // The key screen may not exist yet when this runs, so its theme is updated only if it
             // is present.
-            if (manageKeysForm != null)
+            if (manageKeysFrm != null)
             {
-                Holder295.Invoke(manageKeysForm, SingletonHolder530.Invoke(AppContext.GetCurrent()));
+                Holder295.Invoke(manageKeysFrm, SingletonHolder530.Invoke(AppContext.GetCurrent()));
             }
         }
 

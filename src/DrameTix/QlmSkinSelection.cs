@@ -71,9 +71,9 @@ namespace DrameTix
 
             UserLookAndFeel.Default.SetSkinStyle(Properties.Settings.Default.SkinName, Properties.Settings.Default.SkinPalette);
             UserLookAndFeel.Default.SkinName = "The Bezier";
-            // Save comes before UpdateSkin, so the main window sees values already stored.
+            // Save comes before ApplyLookAndFeel, so the main window sees values already stored.
             Properties.Settings.Default.Save();
-            _mainFrm.UpdateSkin(Properties.Settings.Default.SkinName);
+            _mainFrm.ApplyLookAndFeel(Properties.Settings.Default.SkinName);
         }
     }
 }

@@ -34,7 +34,7 @@ internal class SearchItem
         {
             // A failure during the scan (such as a null list) is logged, not rethrown, and the
             // method returns null.
-            EventLogWriter.Log(TelroNex.m_evtLog, ex, MacroStr, 0x73, StringTable.GetString2(34505));
+            TelroNex.m_evtLog.WriteException(ex, MacroStr, 0x73, StringTable.GetString2(34505));
         }
 
         return searchItem;

@@ -220,7 +220,7 @@ namespace EvmeVia
                 }
                 catch (CryptographicException e)
                 {
-                    throw new DsaOperationFailedException("Something went wrong with the underlying CryptoServiceProvider when generating the private key.", e);
+                    throw new KeyGenerationException("Something went wrong with the underlying CryptoServiceProvider when generating the private key.", e);
                 }
 
                 if (tries >= maximumTries)
@@ -234,7 +234,7 @@ namespace EvmeVia
             }
 
             if (tries >= maximumTries)
-                throw new DsaOperationFailedException($"Completed {maximumTries} tries to generate a public key but non of the public keys were valid.");
+                throw new KeyGenerationException($"Completed {maximumTries} tries to generate a public key but non of the public keys were valid.");
             else
             {
                 try
@@ -243,7 +243,7 @@ namespace EvmeVia
                 }
                 catch (ArgumentOutOfRangeException e)
                 {
-                    throw new DsaOperationFailedException("An Error happened during the Generate key operation", e);
+                    throw new KeyGenerationException("An Error happened during the Generate key operation", e);
                 }
 
                 try
@@ -253,7 +253,7 @@ namespace EvmeVia
                 catch (ArgumentOutOfRangeException e)
                 {
 
-                    throw new DsaOperationFailedException("An Error happened during the Generate key operation", e);
+                    throw new KeyGenerationException("An Error happened during the Generate key operation", e);
                 }
             }
         }

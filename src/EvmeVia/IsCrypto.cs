@@ -232,8 +232,8 @@ namespace EvmeVia
             
             byte[] messageB = Encoding.UTF8.GetBytes(message);
 
-            string signature = Convert.ToBase64String(algorithm.CreateSignature(messageB, privateKeyB));
-            Array.Clear(privateKeyB);
+            string signature = Convert.ToBase64String(algorithm.Sign(messageB, privateKeyB));
+            Array.Clear(privateKeyB, 0, privateKeyB.Length);
 
             return signature;
         }
@@ -276,7 +276,7 @@ namespace EvmeVia
             }
 
             byte[] messageB = Encoding.UTF8.GetBytes(message);
-            return algorithm.VerifySignature(signatureB, messageB, publicKeyB);
+            return algorithm.Verify(signatureB, messageB, publicKeyB);
         }
     }
 }

@@ -84,6 +84,19 @@ namespace IsLicenseNet
         //	attribute property
         //--------------------------------------------------------------------------------------------
         private LicenceManager m_LicenseManager;
+
+        /// <summary>
+        /// The name bit map is the identity permutation of the first NUM_NAME_BITS positions, so
+        /// the scramble in EncodeKey and its inverse in Decode keep every character in place.
+        /// </summary>
+        public LicenseEngine()
+        {
+            objCrypto = new IsCrypto();
+            arrNameBitsMap = new int[NUM_NAME_BITS];
+            for (int i = 0; i < NUM_NAME_BITS; i++)
+                arrNameBitsMap[i] = i;
+            nNextLetter = 'G';
+        }
         //--------------------------------------------------------------------------------------------
         //	methods
         //--------------------------------------------------------------------------------------------
@@ -175,7 +188,7 @@ namespace IsLicenseNet
             char g = key[0];
             string prefix = g.ToString();
             if (eType == ELicenseType.PermanentComputerName)
-                ComputerNameProvider.GetComputerName();
+                _ = Environment.MachineName;
 
             string encryptionKey = key;
             StringBuilder temp = new StringBuilder(key);
@@ -402,13 +415,13 @@ namespace IsLicenseNet
                         // The machine ID is normalized before it is appended. DecodeProduct
                         // normalizes the same way before verifying, so formatting differences do
                         // not change the signed text.
-                        machineID = ThumbprintNormalizer.Normalize(machineID);
+                        machineID = machineID.ToUpperInvariant();
                         attemptKey = attemptKey + machineID;
                     }
                     break;
             }
 
-            string signature = objCrypto.EncodeLicense(attemptKey, m_LicenseManager.Key);
+            string signature = objCrypto.SignMessage(attemptKey, m_LicenseManager.Key);
             // An empty signature gives an empty key. BuildKeyList treats that as a failed attempt
             // and tries again.
             if (!string.IsNullOrEmpty(signature))
@@ -499,18 +512,18 @@ namespace IsLicenseNet
         /// </summary>
         private int Xlate(string year)
         {
-            int a = PelreBex.Conversion.StringToInt(year);
+            int a = int.Parse(year);
             if (a < 0)
             {
                 return a;
             }
 
-            if (PelreBex.BitOps.GetStringLength(year) == 4)
+            if (year.Length == 4)
             {
                 return a;
             }
 
-            if (PelreBex.BitOps.GetStringLength(year) == 2)
+            if (year.Length == 2)
             {
                 if (a >= 96 && a <= 99)
                 {
@@ -731,12 +744,12 @@ namespace IsLicenseNet
         private string DecodeAField(string key, int numDigits, ref int dataPointer)
         {
             string rString;
-            if (dataPointer + numDigits > PelreBex.BitOps.GetStringLength(key))
+            if (dataPointer + numDigits > key.Length)
             {
                 return string.Empty;
             }
 
-            rString = PelreBex.BitOps.GetChunk(key, dataPointer, numDigits);
+            rString = key.Substring(dataPointer, numDigits);
             dataPointer = dataPointer + numDigits;
             return rString;
         }
@@ -827,7 +840,7 @@ namespace IsLicenseNet
                     a != ELicenseType.SubscriptionCloudActivation &&
                     a != ELicenseType.EvaluationGeneric)
                 {
-                    strMachineID = ThumbprintNormalizer.Normalize(strMachineID);
+                    strMachineID = strMachineID.ToUpperInvariant();
                     headerBits = headerBits + strMachineID;
                 }
 
@@ -839,7 +852,7 @@ namespace IsLicenseNet
                 {
                     // A failed or throwing verification only clears retVal, so the fields below
                     // are still parsed. bValid then takes the result at the end.
-                    if (!objCrypto.VerifyLicense(signature, headerBits, m_LicenseManager.EncryptionKey))
+                    if (!objCrypto.VerifyMessage(signature, headerBits, m_LicenseManager.EncryptionKey))
                     {
                         m_LicenseManager.DebugPrint(string.Format(StringTable.GetString2(57569), string.Empty));
                         retVal = false;
@@ -866,11 +879,11 @@ namespace IsLicenseNet
                 DecodeAField(key, 2, ref dataPointer);
 
                 string productID = DecodeAField(key, 2, ref dataPointer);
-                nIDProduct = PelreBex.Conversion.StringToInt(productID);
+                nIDProduct = int.Parse(productID);
                 string majorVersion = DecodeAField(key, 2, ref dataPointer);
-                nMajorVersion = PelreBex.Conversion.StringToInt(majorVersion);
+                nMajorVersion = int.Parse(majorVersion);
                 string minorVersion = DecodeAField(key, 2, ref dataPointer);
-                nMinorVersion = PelreBex.Conversion.StringToInt(minorVersion);
+                nMinorVersion = int.Parse(minorVersion);
 
                 string numLics = StringTable.GetString2(57773);
                 if ((x & 2) == 2)
@@ -879,7 +892,7 @@ namespace IsLicenseNet
                     numLics = ConvertHexPartsToLong(encodedLics, 1, 4);
                 }
                 // With no seat-count flag, the default string from the table is used.
-                nNumberOfLicenses = PelreBex.Conversion.StringToInt(numLics);
+                nNumberOfLicenses = int.Parse(numLics);
 
                 if ((x & 4) == 4)
                 {
@@ -890,7 +903,7 @@ namespace IsLicenseNet
                     if (duration.Length < 3)
                         retVal = false;
 
-                    nExpirationDuration = PelreBex.Conversion.StringToInt(duration);
+                    nExpirationDuration = int.Parse(duration);
                 }
 
                 if ((x & 1) == 1)
@@ -909,7 +922,7 @@ namespace IsLicenseNet
 
                     for (long featureSet = 0; featureSet < 4; featureSet++)
                     {
-                        m_LicenseManager.SetFeatures(featureSet, PelreBex.Conversion.StringToInt(features[featureSet]));
+                        m_LicenseManager.SetFeatures(featureSet, int.Parse(features[featureSet]));
                     }
                 }
 
@@ -931,11 +944,11 @@ namespace IsLicenseNet
                         fieldLength = 2;
                         string yearField = ConvertHexPartsToLong(DecodeLetter(dateField.Substring(fieldPointer, fieldLength)), 1, fieldLength);
 
-                        int day = PelreBex.Conversion.StringToInt(dayField);
-                        int month = PelreBex.Conversion.StringToInt(monthField);
+                        int day = int.Parse(dayField);
+                        int month = int.Parse(monthField);
                         // The year is stored as an offset from 2000. GenerateKey caps the offset
                         // at 255 so it fits two hex digits.
-                        int year = PelreBex.Conversion.StringToInt(yearField) + 2000;
+                        int year = int.Parse(yearField) + 2000;
 
                         if (day >= 1 && day <= 31 && month >= 1 && month <= 12 && year >= 1999 && year < 3000)
                         {
@@ -959,7 +972,7 @@ namespace IsLicenseNet
             }
             catch (System.Exception ex)
             {
-                m_LicenseManager.DebugPrint(string.Format(StringTable.GetString2(5802) + ExceptionFormatter.Format(ex)));
+                m_LicenseManager.DebugPrint(string.Format(StringTable.GetString2(5802) + ex.Message));
                 bValid = false;
                 return false;
             }

@@ -111,6 +111,18 @@ namespace IsLicenseNet
         private LicenceManager License;
         #endregion
 
+        /// <summary>
+        /// The position map is the identity permutation of the first SCRAMBLED_LENGTH positions,
+        /// so FormatKey and Decode keep every character in place.
+        /// </summary>
+        public LicenseEngineV5()
+        {
+            nPositionMap = new int[SCRAMBLED_LENGTH];
+            for (int i = 0; i < SCRAMBLED_LENGTH; i++)
+                nPositionMap[i] = i;
+            nZeroChar = 'G';
+        }
+
         #region Construction, initialization, and destruction
         internal void InitializeLicense(string prefix, int prod, int majorVer, int minorVer, int[] features, string strEncryptionKey,
                                         DateTime date, int expirationDuration, int NumberOfLicenses, ELicenseType a, string strMachineID)
@@ -373,7 +385,7 @@ namespace IsLicenseNet
                 }
             }
 
-            string strChecksum = _isCrypto.Encrypt(data, License.LocalID);
+            string strChecksum = _isCrypto.SignMessage(data, License.LocalID);
             if (!string.IsNullOrEmpty(strChecksum))
             {
                 // The checksum is appended to the clear text. The decoder takes the last
@@ -594,7 +606,7 @@ namespace IsLicenseNet
                 {
                     // An exception from the checksum check counts as a failed key, not as an error
                     // that propagates.
-                    if (!_isCrypto.IsDataValid(parsedData, data, License.LocalID))
+                    if (!_isCrypto.VerifyMessage(parsedData, data, License.LocalID))
                     {
                         License.WriteLog(string.Format(StringTable.GetString2(58964), "****"));
                         return (false);

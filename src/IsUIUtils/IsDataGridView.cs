@@ -190,7 +190,7 @@ namespace IsUIUtils
                     object o = c.Value;
                     if (o != null)
                     {
-                        res = PelreBex.IsConvert.ToInt32(o);
+                        res = Convert.ToInt32(o);
                     }
                 }
             }

@@ -29,20 +29,20 @@ namespace IsUIUtils
                   if (m_InstandSplash == null)
                   {
                         // Create the splash form 
-                        m_InstandSplash = SplashFormFactory.Create();
+                        m_InstandSplash = new SplashScreenForm();
 
                         // Update Image 
                         if (m_SplashScreenBackgroundImage != null)
-                              SplashImageAssigner.Assign(m_InstandSplash, m_SplashScreenBackgroundImage);
+                              m_InstandSplash.SplashScreenImage = m_SplashScreenBackgroundImage;
 
-                        SplashFormDisplayer.Show(m_InstandSplash);
+                        m_InstandSplash.ShowSplashScreen();
                   }
             }
             public static void   CloseSplashScreen()
             {
                   if (m_InstandSplash != null)
                   {
-                        SplashFormCloser.Close(m_InstandSplash);
+                        m_InstandSplash.CloseSplashScreen();
                         // Clearing the field lets the next ShowSplashScreen build a new form and
                         // turns status updates into no-ops.
                         m_InstandSplash = null;
@@ -55,14 +55,14 @@ namespace IsUIUtils
             {
                   if (m_InstandSplash != null)
                   {
-                        SplashStatusTextUpdater.Update(m_InstandSplash, Text, Text2);
+                        m_InstandSplash.UdpateStatusText(Text, Text2);
                   }
             }
             public static void   UdpateStatusTextWithStatus(string Text, string Text2,TypeOfMessage tom)
             {
                   if (m_InstandSplash != null)
                   {
-                        SplashStatusMessageUpdater.Update(m_InstandSplash, Text, Text2, tom);
+                        m_InstandSplash.UdpateStatusTextWithStatus(Text, Text2, tom);
                   }
             }
       }

@@ -11,6 +11,7 @@ using System.Runtime.InteropServices.ComTypes;
 using VSLangProj;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.CompilerServices;
+using Thread = System.Threading.Thread;
 
 
 namespace IsVisualStudios
@@ -302,32 +303,32 @@ namespace IsVisualStudios
 	/// Class containing the IOleMessageFilter
 	/// thread error-handling functions.
 	/// </summary>
-	public class MessageFilter : MarshalByRefObject, IDisposable, IMessageFilter
+	public class MessageFilter : MarshalByRefObject, IDisposable, IOleMessageFilter
 	{
 		#region IDisposable Members
 		public void Dispose()
 		{
 			// Done with the filter, unhook it from the framework.
-			IMessageFilter tmp = null; CoRegisterMessageFilter(oldMessageFilter, out tmp);
+			IOleMessageFilter tmp = null; CoRegisterMessageFilter(oldMessageFilter, out tmp);
 			GC.SuppressFinalize(this);
 		}
 		#endregion
 
 		[DllImport("ole32.dll")]
-		private static extern int CoRegisterMessageFilter(IMessageFilter newFilter, out IMessageFilter oldFilter);
+		private static extern int CoRegisterMessageFilter(IOleMessageFilter newFilter, out IOleMessageFilter oldFilter);
 		// Start the filter.
 		public MessageFilter() { CoRegisterMessageFilter(this, out oldMessageFilter); }
 		const int SERVERCALL_ISHANDLED = 0;
 		const int PENDINGMSG_WAITDEFPROCESS = 2;
 		const int SERVERCALL_RETRYLATER = 2;
-		IMessageFilter oldMessageFilter;
+		IOleMessageFilter oldMessageFilter;
 		//
 		// IMessageFilter implementation
 		//
-		int IMessageFilter.HandleInComingCall(int dwCallType,
+		int IOleMessageFilter.HandleInComingCall(int dwCallType,
 						 IntPtr threadIdCaller, int dwTickCount, IntPtr lpInterfaceInfo)
 		{ return SERVERCALL_ISHANDLED; }
-		int IMessageFilter.RetryRejectedCall(
+		int IOleMessageFilter.RetryRejectedCall(
 		   IntPtr threadIDCallee, int dwTickCount, int dwRejectType)
 		    {
 		    // A return of 150 asks COM to retry the rejected call after 150 milliseconds; any
@@ -335,7 +336,7 @@ namespace IsVisualStudios
 		    if (dwRejectType == SERVERCALL_RETRYLATER) { return 150; }
 		    return -1;
 		}
-		int IMessageFilter.MessagePending(
+		int IOleMessageFilter.MessagePending(
 		   IntPtr threadIDCallee, int dwTickCount, int dwPendingType)
 		    { return PENDINGMSG_WAITDEFPROCESS; }
 	}

@@ -13,6 +13,8 @@ using Microsoft.Win32;
 
 using System.Security.Principal;
 using System.Security.AccessControl;
+using Thread = System.Threading.Thread;
+using Process = System.Diagnostics.Process;
 
 namespace IsVisualStudios
 {

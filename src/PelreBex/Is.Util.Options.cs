@@ -42,7 +42,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 20, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 20, "IsOptions");
 			}
 
 			return obj;
@@ -122,7 +122,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 25, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 25, "IsOptions");
 			}
 			return att;
 		}
@@ -150,7 +150,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 30, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 30, "IsOptions");
 			}
 
 			return att;
@@ -179,7 +179,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 35, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 35, "IsOptions");
 			}
 
 			return att;
@@ -201,7 +201,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 40, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 40, "IsOptions");
 			}
 		}
 
@@ -243,7 +243,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 40, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 40, "IsOptions");
 			}
 		}
 
@@ -262,7 +262,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, "Error in GetAttribute()", 45, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, "Error in GetAttribute()", 45, "IsOptions");
 			}
 
 			return null;
@@ -281,7 +281,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, "Error in GetAttribute()", 50, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, "Error in GetAttribute()", 50, "IsOptions");
 			}
 
 			return bRetVal;
@@ -317,7 +317,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, "Error in GetAttribute()", 55, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, "Error in GetAttribute()", 55, "IsOptions");
 			}
 
 			return nRetVal;
@@ -336,7 +336,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, "Error in GetAttribute()", 60, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, "Error in GetAttribute()", 60, "IsOptions");
 			}
 
 			// An empty stored string counts as missing, so "" yields strDefault rather than "".
@@ -375,7 +375,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 65, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 65, "IsOptions");
 			}
 			return atts;
 		}
@@ -408,7 +408,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 70, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 70, "IsOptions");
 			}
 			return retVal;
 	  }
@@ -449,7 +449,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 75, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 75, "IsOptions");
 			}
 			return retVal;
 		}
@@ -484,7 +484,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 80, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 80, "IsOptions");
 			}
 			return null;
 		}
@@ -548,7 +548,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 85, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 85, "IsOptions");
 				throw err;
 			}
 		}
@@ -598,7 +598,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 90, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 90, "IsOptions");
 				bRetVal = false;
 			}
 
@@ -654,7 +654,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 95, "IsOptions");
+				TelroNex.m_evtLog.WriteException(err, 95, "IsOptions");
 			}
 		}
 
@@ -674,7 +674,7 @@ namespace PelreBex
 		/// </summary>
 		public virtual bool LoadFromFile(string strFileName)
 		{
-            TelroNex.m_evtLog.Verbose("Loading options from file: " + strFileName, 125, "LoadFromFile");
+            TelroNex.m_evtLog.WriteInformation("Loading options from file: " + strFileName, 125, "LoadFromFile");
 
 			XmlNode optionsNode = null;
 			bool bLoaded = false;
@@ -702,12 +702,12 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, "Unable to load the options from file: " + strFileName, 100, "LoadFromFile");
+				TelroNex.m_evtLog.WriteException(err, "Unable to load the options from file: " + strFileName, 100, "LoadFromFile");
 				throw;
 			}
 			finally
 			{
-                TelroNex.m_evtLog.Verbose("Load options from file COMPLETE: " + strFileName, 125, "LoadFromFile");
+                TelroNex.m_evtLog.WriteInformation("Load options from file COMPLETE: " + strFileName, 125, "LoadFromFile");
 			}
 
 			return bLoaded;
@@ -800,13 +800,13 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err);
+				TelroNex.m_evtLog.WriteException(err);
 			}
 		}
 
 		public virtual bool SaveToFile(string strFileName)
 		{
-            TelroNex.m_evtLog.Verbose("Saving options to file: " + strFileName, 130, "SaveToFile");
+            TelroNex.m_evtLog.WriteInformation("Saving options to file: " + strFileName, 130, "SaveToFile");
 
 			bool bRetVal = false;
 			XmlTextWriter xwriter = null;
@@ -830,7 +830,7 @@ namespace PelreBex
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, "Unable to save the options to file: " + strFileName, 140, "SaveToFile");
+				TelroNex.m_evtLog.WriteException(err, "Unable to save the options to file: " + strFileName, 140, "SaveToFile");
 			}
 			finally
 			{
@@ -840,7 +840,7 @@ namespace PelreBex
 					xwriter.Close();
 				}
 
-                TelroNex.m_evtLog.Verbose("Saving options to file COMPLETE: " + strFileName, 135, "SaveToFile");
+                TelroNex.m_evtLog.WriteInformation("Saving options to file COMPLETE: " + strFileName, 135, "SaveToFile");
 			}
 
 			return bRetVal;
@@ -892,7 +892,7 @@ namespace PelreBex
 					}
 					catch (Exception err)
 					{
-						TelroNex.m_evtLog.Error(err, "Unable to save attribute: " + att.name, 105, "SaveToWriter");
+						TelroNex.m_evtLog.WriteException(err, "Unable to save attribute: " + att.name, 105, "SaveToWriter");
 					}
 				}
 
@@ -910,13 +910,13 @@ namespace PelreBex
 					}
 					catch (Exception err)
 					{
-						TelroNex.m_evtLog.Error(err, 110, "SaveToWriter");
+						TelroNex.m_evtLog.WriteException(err, 110, "SaveToWriter");
 					}
 				}
 			}
 			catch (Exception err)
 			{
-				TelroNex.m_evtLog.Error(err, 115, "SaveToWriter");
+				TelroNex.m_evtLog.WriteException(err, 115, "SaveToWriter");
 			}
 		}
 	}

@@ -36,6 +36,37 @@ namespace PelreBex
             return ms.ToArray();
         }
 
+        /// <summary>
+        /// Encrypts text with a pass phrase: the AES key is the SHA-256 hash of the pass phrase and
+        /// the IV the first 16 bytes of the hash of the key. The result is Base64.
+        /// </summary>
+        public static string Encrypt(string clearText, string password)
+        {
+            byte[] key, iv;
+            DeriveKey(password, out key, out iv);
+            return Convert.ToBase64String(Encrypt(System.Text.Encoding.UTF8.GetBytes(clearText), key, iv));
+        }
+
+        /// <summary>
+        /// Decrypts text made by Encrypt(string, string) with the same pass phrase.
+        /// </summary>
+        public static string Decrypt(string cipherText, string password)
+        {
+            byte[] key, iv;
+            DeriveKey(password, out key, out iv);
+            return System.Text.Encoding.UTF8.GetString(Decrypt(Convert.FromBase64String(cipherText), key, iv));
+        }
+
+        private static void DeriveKey(string password, out byte[] key, out byte[] iv)
+        {
+            using (SHA256 sha = SHA256.Create())
+            {
+                key = sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(password ?? string.Empty));
+                iv = new byte[16];
+                Array.Copy(sha.ComputeHash(key), iv, 16);
+            }
+        }
+
         public static byte[] Decrypt(byte[] cipherData, byte[] Key, byte[] IV)
         {
             byte[] bytResult = null;
@@ -57,7 +88,7 @@ namespace PelreBex
             catch (Exception ex)
             {
                 // Logs only when an event log has been set up, then rethrows to the caller.
-                if (TelroNex.m_evtLog != null) IsLog.WriteEvent(TelroNex.m_evtLog, ex, 10, ClsName + ".Decrypt() - Exception");
+                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteException(ex, 10, ClsName + ".Decrypt() - Exception");
                 throw ex;
             }
             return bytResult;

@@ -105,8 +105,8 @@ namespace PelreBex
             // cannot detect a partial initialization, for example an empty InstallDir or UserDir.
             try
             {
-                if (PlatformCheck.IsWindows()) CurrentUser = IdentityNameReader.GetName(CurrentIdentityProvider.GetCurrent());
-                InformationLogger.Log(StringConcatenator.Concat(StringTable.GetString2(26416), CurrentUser), 5, StringTable.GetString2(25752));
+                if ((Environment.OSVersion.Platform == PlatformID.Win32NT)) CurrentUser = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
+                WriteInformation(string.Concat(StringTable.GetString2(26416), CurrentUser), 5, StringTable.GetString2(25752));
 
                 string strRegKey = Path.Combine(StringTable.GetString2(25734), MANUFACTURER_NAME);
                 strRegKey += "\\" + PRODUCT_NAME;
@@ -121,15 +121,15 @@ namespace PelreBex
 
                 // When the assembly sits in a subfolder matching this name, the parent folder is
                 // used as the installation directory.
-                if (StringContains.Contains(InstallDir, StringTable.GetString2(25696), System.StringComparison.InvariantCultureIgnoreCase)) 
+                if (InstallDir.IndexOf(StringTable.GetString2(25696), System.StringComparison.InvariantCultureIgnoreCase) >= 0) 
                     InstallDir = Path.GetDirectoryName(InstallDir);
                 // get our application version
                 SOFTWARE_VERSION = asm.GetName().Version.ToString();
 
                 // On other platforms the registry is not read and appLicenseKey keeps its previous
                 // value.
-                if (PlatformCheck.IsWindows())
-                    appLicenseKey = RegistryValueReader.Read(Microsoft.Win32.Registry.LocalMachine, strRegKey, LICENSEKEY);
+                if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
+                    appLicenseKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(strRegKey)?.GetValue(LICENSEKEY) as string;
 
                 // UserDir is built only when it is still unset, so a value assigned before
                 // Initialize runs is kept. The folder is created if missing.
@@ -146,17 +146,17 @@ namespace PelreBex
                 // so a second source is tried with the same parent-folder rule.
                 if (String.IsNullOrEmpty(InstallDir))
                 {
-                    InstallDir = FallbackDirectoryResolver.GetDirectory(FallbackSourceProvider.GetSource());
-                    if (StringContains.Contains(InstallDir, StringTable.GetString2(25696), System.StringComparison.InvariantCultureIgnoreCase))
+                    InstallDir = AppDomain.CurrentDomain.BaseDirectory;
+                    if (InstallDir.IndexOf(StringTable.GetString2(25696), System.StringComparison.InvariantCultureIgnoreCase) >= 0)
                         InstallDir = Path.GetDirectoryName(InstallDir);
 
-                    InformationLogger.Log(MessageFormatter2.Format(StringTable.GetString2(25675), InstallDir), 10, StringTable.GetString2(25752));
+                    WriteInformation(string.Format(StringTable.GetString2(25675), InstallDir), 10, StringTable.GetString2(25752));
                 }
                 else
                     // log our install directory and our user directory
-                    InformationLogger.Log(SingletonHolder113.Format(StringTable.GetString2(32094), InstallDir, UserDir), 15, StringTable.GetString2(25752));
+                    WriteInformation(string.Format(StringTable.GetString2(32094), InstallDir, UserDir), 15, StringTable.GetString2(25752));
             }
-            catch (Exception e) { ExceptionLogger.Log(e, 20, StringTable.GetString2(25752)); }
+            catch (Exception e) { WriteException(e, 20, StringTable.GetString2(25752)); }
             return (true);
 		}
 
@@ -171,11 +171,11 @@ namespace PelreBex
 			{
 				String strRet = StringTable.GetString2(31576);
 				// nValue is passed by ref to the formatter, so it is held in a local first.
-				short nValue = SystemShortValueProvider.GetValue();
-				strInfo = MessageFormatter.Format(strRet, ComputerNameProvider.GetName(), ValueConverter.ToStringValue(OsVersionProvider.GetVersion()), ShortValueFormatter.Format(ref nValue),
-										   SystemTextProvider.GetText(), ValueConverter.ToStringValue(SystemValueProvider.GetValue()), SOFTWARE_VERSION); 
+				short nValue = (short)Environment.ProcessorCount;
+				strInfo = string.Format(strRet, Environment.MachineName, Convert.ToString(Environment.OSVersion), nValue.ToString(),
+										   Environment.UserDomainName, Convert.ToString(Environment.Version), SOFTWARE_VERSION); 
 			}
-			catch (Exception e) { ExceptionLogger.Log(e, 25, StringTable.GetString2(30301)); }
+			catch (Exception e) { WriteException(e, 25, StringTable.GetString2(30301)); }
 
 			return(strInfo);
 		}
@@ -186,19 +186,19 @@ namespace PelreBex
         public static bool RegisterLicense(String activationKey, String computerKey)
         {
             // Off Windows nothing is stored, and the in-memory keys are not updated either.
-            if (!PlatformCheck.IsWindows()) return (false);
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT)) return (false);
 
             // open a registry key for our installation
             RegistryKey softKey = Registry.LocalMachine;
 			String strSecName = Path.Combine(StringTable.GetString2(30276), MANUFACTURER_NAME);
 			strSecName += "\\" + PRODUCT_NAME;
-            RegistryKey regBaseKey = RegistryKeyOpener.Open(softKey, strSecName, true);
+            RegistryKey regBaseKey = softKey.CreateSubKey(strSecName);
 
             // save our activation and license keys in the registry
             if (regBaseKey != null)
             {
-                RegistryValueWriter.Write(regBaseKey, ACTIVATIONKEY, activationKey);
-                RegistryValueWriter.Write(regBaseKey, LICENSEKEY, computerKey);
+                regBaseKey.SetValue(ACTIVATIONKEY, activationKey);
+                regBaseKey.SetValue(LICENSEKEY, computerKey);
             }
 
             // save our license and activation keys in memory as well for a quicker response time
@@ -252,30 +252,30 @@ namespace PelreBex
 				// An empty or null key falls back to ISGUIDE, the same key ReadLicenseFile uses,
 				// so the file stays readable by it.
 				if (String.IsNullOrEmpty(encKey)) encKey = ISGUIDE;
-				xmlTw = WriterFactory.Create(fileName, EncodingProvider2.GetEncoding());
-				IndentationSetter.SetFormatting(xmlTw, Formatting.Indented);
-				NodeWriter.SetIndentation(xmlTw, 4);
-				AttributeWriter2.Write(xmlTw, StringTable.GetString2(30211), StringTable.GetString2(30668));
+				xmlTw = new XmlTextWriter(fileName, System.Text.Encoding.UTF8);
+				xmlTw.Formatting = Formatting.Indented;
+				xmlTw.Indentation = 4;
+				xmlTw.WriteProcessingInstruction(StringTable.GetString2(30211), StringTable.GetString2(30668));
 				{ // Write our user information in an encrypted form
 					// Company, user and email are joined with fixed separators between them before
 					// encryption. ReadLicenseFile depends on this field order and checks the
 					// separator fields.
-					String strNode = KeyEncryptor.Encrypt(StringJoiner.Join(new string[] { company, 
+					String strNode = IsCrypt.Encrypt(string.Concat(new string[] { company, 
 						StringTable.GetString2(30624), user, 
 						StringTable.GetString2(30622), email }),
 						encKey);
-					ElementWriter.WriteStart(xmlTw, StringTable.GetString2(29911));
-					FormattedNodeWriter.Write(xmlTw, StringTable.GetString2(30635), strNode);
+					xmlTw.WriteStartElement(StringTable.GetString2(29911));
+					xmlTw.WriteElementString(StringTable.GetString2(30635), strNode);
 				}  
 
-				WriterCloser.Close(xmlTw);
+				xmlTw.WriteEndElement();
 
                 bRet = true;
 			}
 			catch (Exception e)
 			{
 				bRet = false;
-				InformationLogger.Log(ExceptionFormatter.Format(e), 30, StringTable.GetString2(29903));
+				WriteInformation(e.Message, 30, StringTable.GetString2(29903));
 			}
 			finally
 			{
@@ -283,8 +283,8 @@ namespace PelreBex
 				// when writing threw partway through.
 				if (xmlTw != null)
 				{
-					WriterFinisher.Finish(xmlTw);
-					WriterFlusher.Flush(xmlTw);
+					xmlTw.Flush();
+					xmlTw.Close();
 				}
 			}
 
@@ -306,14 +306,14 @@ namespace PelreBex
                 
 				// Always uses ISGUIDE as the key, so ReadLicenseFile, which decrypts with ISGUIDE,
 				// can read these files back.
-				bRet = LicenseFileCreator.Create(strFile, company, user, email, ISGUIDE);
+				bRet = CreateLicenseFile(strFile, company, user, email, ISGUIDE);
 				strFile = Path.Combine(InstallDir, StringTable.GetString2(29830)); 
 
 				// The &= keeps the result true only when both the user copy and the installation
 				// copy were written. A failure in the first write still lets the second one run.
-				bRet &= LicenseFileCreator.Create(strFile, company, user, email, ISGUIDE); 
+				bRet &= CreateLicenseFile(strFile, company, user, email, ISGUIDE); 
 			}
-			catch (Exception e) { ExceptionLogger.Log(e, 55, StringTable.GetString2(29810)); }
+			catch (Exception e) { WriteException(e, 55, StringTable.GetString2(29810)); }
 
 			return (bRet);        
 		}
@@ -336,31 +336,30 @@ namespace PelreBex
 
 				if (File.Exists(strFile))
 				{
-					{FileStream fs = FileOpener.Open(strFile, FileMode.Open, FileAccess.Read, FileShare.Read);
+					{FileStream fs = new FileStream(strFile, FileMode.Open, FileAccess.Read, FileShare.Read);
 					try
 					{
 						// Open the file and read it back out.
-						XmlDocument docs = Holder380.Create(); 
-						DocumentLoader.Load(docs, fs);
-						String strEncUser = XmlNodeReader.ReadValue(NodeSelector.Select(docs, docs, StringTable.GetString2(30205), false),
-							StringTable.GetString2(30097), ""); 
+						XmlDocument docs = new XmlDocument(); 
+						docs.Load(fs);
+						String strEncUser = docs.SelectSingleNode(StringTable.GetString2(30205))?[StringTable.GetString2(30097)]?.InnerText ?? ""; 
 						// An empty value means the expected node or attribute was not found, and
 						// the method returns false without logging a warning.
 						if (strEncUser.Length > 0)
 						{
-							InformationLogger.Log(StringTable.GetString2(30102), 40, StringTable.GetString2(29401));
+							WriteInformation(StringTable.GetString2(30102), 40, StringTable.GetString2(29401));
 							// The decrypted text is split on '!' and must yield at least five
 							// fields: company, marker, user, marker, email. Fewer fields make the
 							// index throw, which the outer catch logs and turns into a false
 							// return.
-							String[] clientInfo = SingletonHolder5432.Split(SingletonHolder3122.Decrypt(strEncUser, ISGUIDE), '!', 
+							String[] clientInfo = IsCrypt.Decrypt(strEncUser, ISGUIDE).Split(new[] { '!' }, 
 								StringSplitOptions.None);
 							// Fields 1 and 3 act as fixed markers; only when both match are the
 							// company, user and email ref parameters overwritten, otherwise the
 							// caller's values are left unchanged.
-							if (StringMatcher.Matches(clientInfo[1], StringTable.GetString2(29396)))
+							if (string.Equals(clientInfo[1], StringTable.GetString2(29396)))
 							{
-								if (StringMatcher.Matches(clientInfo[3], StringTable.GetString2(29376)))
+								if (string.Equals(clientInfo[3], StringTable.GetString2(29376)))
 								{
 									company = clientInfo[0];
 									bRet = true;
@@ -372,13 +371,13 @@ namespace PelreBex
 							// Reached when the file decrypts but its markers do not match, so the
 							// file is reported as an invalid license rather than as missing.
 							if (!bRet)    // Invalid License
-								WarningLogger.Log(StringTable.GetString2(29368), 50, StringTable.GetString2(29401));
+								WriteWarning(StringTable.GetString2(29368), 50, StringTable.GetString2(29401));
 						}
 					}
 					finally
 					{
 						if (fs != null)
-							StreamCloser.DisposeResource(fs);
+							fs.Dispose();
 					}}
 				}
 				else
@@ -386,13 +385,13 @@ namespace PelreBex
 					// failed to find our License file
 					bRet = false;
                 
-					InformationLogger.Log(MessageFormatter2.Format(StringTable.GetString2(28723), strFile), 45, StringTable.GetString2(29401));
+					WriteInformation(string.Format(StringTable.GetString2(28723), strFile), 45, StringTable.GetString2(29401));
 				}
 			}
 			catch (Exception e)
 			{
 				bRet = false;
-				ExceptionLogger.Log(e, 35, StringTable.GetString2(29401));
+				WriteException(e, 35, StringTable.GetString2(29401));
 			}
 
 			return (bRet);
@@ -406,7 +405,7 @@ namespace PelreBex
 		{
 			// Every Write method returns false without logging when no event log has been assigned
 			// to m_evtLog.
-			return (m_evtLog != null && SingletonHolder3742.Write(m_evtLog, information, eventID, module)); 
+			return (m_evtLog != null && m_evtLog.WriteInformation(information, eventID, module)); 
 		}
 
 		/// <summary>
@@ -415,7 +414,7 @@ namespace PelreBex
 		/// </summary>
 		public static bool WriteInformation(Exception e, String strComment, int eventID, String module)
 		{
-			return (m_evtLog != null && InformationExceptionWriter.Write(m_evtLog, e, strComment, eventID, module)); 
+			return (m_evtLog != null && m_evtLog.WriteInformation(e, strComment, eventID, module)); 
 		}
 
 		/// <summary>
@@ -423,7 +422,7 @@ namespace PelreBex
 		/// </summary>
 		public static bool WriteWarning(String warning, int eventID, String module)
 		{
-			return (m_evtLog != null && Holder191.Write(m_evtLog, warning, eventID, module)); 
+			return (m_evtLog != null && m_evtLog.WriteWarning(warning, eventID, module)); 
 		}
 
 		/// <summary>
@@ -431,7 +430,7 @@ namespace PelreBex
 		/// </summary>
 		public static bool WriteWarning(Exception e, String strComment, int eventID, String module)
 		{
-			return (m_evtLog != null && WarningExceptionWriter.Write(m_evtLog, e, strComment, eventID, module));
+			return (m_evtLog != null && m_evtLog.WriteWarning(e, strComment, eventID, module));
 		}
 
 		/// <summary>
@@ -439,7 +438,7 @@ namespace PelreBex
 		/// </summary>
 		public static bool WriteWarning(Exception e, int eventID, String module)
 		{
-			return (m_evtLog != null && ExceptionWarningWriter.Write(m_evtLog, e, eventID, module));
+			return (m_evtLog != null && m_evtLog.WriteWarning(e, eventID, module));
 		}
 
 		/// <summary>
@@ -447,7 +446,7 @@ namespace PelreBex
 		/// </summary>
 		public static bool WriteError(String error, int eventID, String module)
 		{
-			return (m_evtLog != null && SingletonHolder200.Write(m_evtLog, error, eventID, module)); 
+			return (m_evtLog != null && m_evtLog.WriteError(error, eventID, module)); 
 		}
 
 		/// <summary>
@@ -455,7 +454,7 @@ namespace PelreBex
 		///</summary>
 		public static bool WriteException(Exception e, String strComment, int eventID, String module)
 		{
-			return (m_evtLog != null && EventLogWriter.Write(m_evtLog, e, strComment, eventID, module)); 
+			return (m_evtLog != null && m_evtLog.WriteException(e, strComment, eventID, module)); 
 		}
 
 		/// <summary>
@@ -463,7 +462,7 @@ namespace PelreBex
 		/// </summary>
 		public static bool WriteException(Exception e, int eventID, String module)
 		{
-			return (m_evtLog != null && SingletonHolder552.Write(m_evtLog, e, eventID, module)); 
+			return (m_evtLog != null && m_evtLog.WriteException(e, eventID, module)); 
 		}
 		#endregion
 	}

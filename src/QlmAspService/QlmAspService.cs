@@ -3,48 +3,48 @@ namespace QlmAspService {
     using System.Xml.Serialization;
 
 
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetServerInfoEx4", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetServerInfoEx4", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     public class GetServerInfoEx4Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eClientLicenseKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string dbVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public string productVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public System.DateTime dateLastProductUpdate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public System.DateTime dateLastAffiliatesUpdate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public string serverLicenseKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=6)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public string portalLicenseKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=7)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public string webServiceVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=8)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=8)]
         public string portalLicenseKeys;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=9)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=9)]
         public System.DateTime dateLastCustomersUpdate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=10)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=10)]
         public System.DateTime dateLastOrganizationsUpdate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=11)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=11)]
         public System.DateTime dateLastEmailTemplatesUpdate;
         
         public GetServerInfoEx4Request() {
@@ -67,42 +67,42 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetServerInfoEx4Response", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetServerInfoEx4Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     public class GetServerInfoEx4Response {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string dbVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string productVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public System.DateTime dateLastProductUpdate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public System.DateTime dateLastAffiliatesUpdate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public string serverLicenseKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public string portalLicenseKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=6)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public string webServiceVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=7)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public string portalLicenseKeys;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=8)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=8)]
         public System.DateTime dateLastCustomersUpdate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=9)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=9)]
         public System.DateTime dateLastOrganizationsUpdate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=10)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=10)]
         public System.DateTime dateLastEmailTemplatesUpdate;
         
         public GetServerInfoEx4Response() {
@@ -123,18 +123,18 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetServerInfoEx5", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetServerInfoEx5", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     public class GetServerInfoEx5Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eClientLicenseKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string serverInfoXml;
         
         public GetServerInfoEx5Request() {
@@ -147,12 +147,12 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetServerInfoEx5Response", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetServerInfoEx5Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     public class GetServerInfoEx5Response {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string serverInfoXml;
         
         public GetServerInfoEx5Response() {
@@ -163,18 +163,18 @@ namespace QlmAspService {
         }
     }
 
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetNumberOfPortalCALs", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetNumberOfPortalCALs", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     public class GetNumberOfPortalCALsRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eRequestor;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public int numberOfPortalCALs;
         
         public GetNumberOfPortalCALsRequest() {
@@ -187,15 +187,15 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="GetNumberOfPortalCALsResponse", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GetNumberOfPortalCALsResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     public class GetNumberOfPortalCALsResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public int numberOfPortalCALs;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string result;
         
         public GetNumberOfPortalCALsResponse() {
@@ -207,31 +207,31 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateExtensionLicense", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateExtensionLicense", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ActivateExtensionLicenseRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eLicenseKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string extensionName;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public string publicKey;
         
         public ActivateExtensionLicenseRequest() {
@@ -248,13 +248,13 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateExtensionLicenseResponse", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateExtensionLicenseResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ActivateExtensionLicenseResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string result;
         
         public ActivateExtensionLicenseResponse() {
@@ -265,31 +265,31 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ValidateExtensionLicense", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ValidateExtensionLicense", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ValidateExtensionLicenseRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eLicenseKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string extensionName;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public string publicKey;
         
         public ValidateExtensionLicenseRequest() {
@@ -306,13 +306,13 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ValidateExtensionLicenseResponse", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ValidateExtensionLicenseResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ValidateExtensionLicenseResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string result;
         
         public ValidateExtensionLicenseResponse() {
@@ -323,16 +323,16 @@ namespace QlmAspService {
         }
     }
 
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivatePortalLicenseKey", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivatePortalLicenseKey", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ActivatePortalLicenseKeyRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string ePortalLicenseKey;
         
         public ActivatePortalLicenseKeyRequest() {
@@ -344,13 +344,13 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivatePortalLicenseKeyResponse", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivatePortalLicenseKeyResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ActivatePortalLicenseKeyResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string result;
         
         public ActivatePortalLicenseKeyResponse() {
@@ -361,16 +361,16 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ReleasePortalLicenseKey", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ReleasePortalLicenseKey", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ReleasePortalLicenseKeyRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string ePortalLicenseKey;
         
         public ReleasePortalLicenseKeyRequest() {
@@ -382,13 +382,13 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ReleasePortalLicenseKeyResponse", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ReleasePortalLicenseKeyResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ReleasePortalLicenseKeyResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string result;
         
         public ReleasePortalLicenseKeyResponse() {
@@ -399,16 +399,16 @@ namespace QlmAspService {
         }
     }
 
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivatePortalCALs", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivatePortalCALs", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ActivatePortalCALsRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string ePortalLicenseKeys;
         
         public ActivatePortalCALsRequest() {
@@ -420,13 +420,13 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivatePortalCALsResponse", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivatePortalCALsResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ActivatePortalCALsResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string result;
         
         public ActivatePortalCALsResponse() {
@@ -437,16 +437,16 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ReleasePortalCAL", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ReleasePortalCAL", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ReleasePortalCALRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string ePortalLicenseKey;
         
         public ReleasePortalCALRequest() {
@@ -458,13 +458,13 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ReleasePortalCALResponse", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ReleasePortalCALResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class ReleasePortalCALResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string result;
         
         public ReleasePortalCALResponse() {
@@ -475,16 +475,16 @@ namespace QlmAspService {
         }
     }
 
-    [System.ServiceModel.MessageContractAttribute(WrapperName="UpdateLoggingLevel", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="UpdateLoggingLevel", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class UpdateLoggingLevelRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public int loggingLevel;
         
         public UpdateLoggingLevelRequest() {
@@ -496,13 +496,13 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="UpdateLoggingLevelResponse", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="UpdateLoggingLevelResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class UpdateLoggingLevelResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string result;
         
         public UpdateLoggingLevelResponse() {
@@ -513,16 +513,16 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="DeleteEvents", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="DeleteEvents", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class DeleteEventsRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eFilter;
         
         public DeleteEventsRequest() {
@@ -534,13 +534,13 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="DeleteEventsResponse", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="DeleteEventsResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class DeleteEventsResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public DeleteEventsResponse() {
@@ -551,16 +551,16 @@ namespace QlmAspService {
         }
     }
     
-    [System.ServiceModel.MessageContractAttribute(WrapperName="DeleteAuditTrail", WrapperNamespace="http://www.qlm-vendor.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="DeleteAuditTrail", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     [System.Diagnostics.DebuggerStepThrough()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     public class DeleteAuditTrailRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-vendor.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-vendor.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eFilter;
         
         public DeleteAuditTrailRequest() {

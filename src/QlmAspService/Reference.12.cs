@@ -2,64 +2,64 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx4", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx4", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class CreateActivationKeyWithExpiryDateEx4Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.license-maker.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmAspService.QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eEmail;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public string features;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public int numKeysToCreate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=6)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public int quantity;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=7)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public int numFloatingSeats;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=8)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=8)]
         public bool useMultipleActivationsKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=9)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=9)]
         public string qlmVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=10)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=10)]
         public string vendor;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=11)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=11)]
         public string userData1;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=12)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=12)]
         public string affiliateID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=13)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=13)]
         public System.DateTime expiryDate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=14)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=14)]
         public int expiryDuration;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=15)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=15)]
         public bool maintenance;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=16)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=16)]
         public bool generic;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=17)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=17)]
         public int licenseModel;
         
         public CreateActivationKeyWithExpiryDateEx4Request() {
@@ -91,10 +91,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx4Response", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx4Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class CreateActivationKeyWithExpiryDateEx4Response {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public CreateActivationKeyWithExpiryDateEx4Response() {
@@ -108,16 +108,16 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyFromArgs", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyFromArgs", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class CreateActivationKeyFromArgsRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.license-maker.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmAspService.QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eEmail;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public QlmAspService.QlmArguments qlmArguments;
         
         public CreateActivationKeyFromArgsRequest() {
@@ -133,10 +133,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyFromArgsResponse", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyFromArgsResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class CreateActivationKeyFromArgsResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public CreateActivationKeyFromArgsResponse() {
@@ -150,61 +150,61 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx3", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx3", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class CreateActivationKeyWithExpiryDateEx3Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.license-maker.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmAspService.QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eEmail;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public string features;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public int numKeysToCreate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=6)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public int quantity;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=7)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public int numFloatingSeats;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=8)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=8)]
         public bool useMultipleActivationsKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=9)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=9)]
         public string qlmVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=10)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=10)]
         public string vendor;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=11)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=11)]
         public string userData1;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=12)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=12)]
         public string affiliateID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=13)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=13)]
         public System.DateTime expiryDate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=14)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=14)]
         public int expiryDuration;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=15)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=15)]
         public bool maintenance;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=16)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=16)]
         public bool generic;
         
         public CreateActivationKeyWithExpiryDateEx3Request() {
@@ -235,10 +235,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx3Response", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx3Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class CreateActivationKeyWithExpiryDateEx3Response {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public CreateActivationKeyWithExpiryDateEx3Response() {
@@ -252,49 +252,49 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx2", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx2", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class CreateActivationKeyWithExpiryDateEx2Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.license-maker.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmAspService.QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eEmail;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public string features;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public int quantity;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=6)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public bool useMultipleActivationsKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=7)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public string qlmVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=8)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=8)]
         public string vendor;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=9)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=9)]
         public string userData1;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=10)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=10)]
         public string affiliateID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=11)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=11)]
         public System.DateTime expiryDate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=12)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=12)]
         public int expiryDuration;
         
         public CreateActivationKeyWithExpiryDateEx2Request() {
@@ -321,10 +321,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx2Response", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateEx2Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class CreateActivationKeyWithExpiryDateEx2Response {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public CreateActivationKeyWithExpiryDateEx2Response() {
@@ -338,49 +338,49 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDate", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDate", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class CreateActivationKeyWithExpiryDateRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.license-maker.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmAspService.QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eEmail;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public int[] features;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public int quantity;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=6)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public bool useMultipleActivationsKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=7)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public string qlmVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=8)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=8)]
         public string vendor;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=9)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=9)]
         public string userData1;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=10)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=10)]
         public string affiliateID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=11)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=11)]
         public System.DateTime expiryDate;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=12)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=12)]
         public int expiryDuration;
         
         public CreateActivationKeyWithExpiryDateRequest() {
@@ -407,10 +407,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateResponse", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="CreateActivationKeyWithExpiryDateResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class CreateActivationKeyWithExpiryDateResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public CreateActivationKeyWithExpiryDateResponse() {
@@ -424,16 +424,16 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="UpdateOrderStatus", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="UpdateOrderStatus", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class UpdateOrderStatusRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.license-maker.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmAspService.QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eOrderID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public int orderStatus;
         
         public UpdateOrderStatusRequest() {
@@ -449,10 +449,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="UpdateOrderStatusResponse", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="UpdateOrderStatusResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class UpdateOrderStatusResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public UpdateOrderStatusResponse() {
@@ -466,19 +466,19 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="AddUserEx5", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AddUserEx5", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class AddUserEx5Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.license-maker.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmAspService.QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public QlmAspService.QlmCustomerInfo customerInfo;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public bool updateIfExists;
 
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public bool createUserAccount;
 
         public AddUserEx5Request() {
@@ -495,10 +495,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="AddUserEx5Response", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AddUserEx5Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class AddUserEx5Response {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public AddUserEx5Response() {
@@ -512,16 +512,16 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="AddUserEx4", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AddUserEx4", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class AddUserEx4Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.license-maker.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmAspService.QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public QlmAspService.QlmCustomerInfo customerInfo;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public bool updateIfExists;
         
         public AddUserEx4Request() {
@@ -537,10 +537,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="AddUserEx4Response", WrapperNamespace="http://www.license-maker.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="AddUserEx4Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class AddUserEx4Response {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.license-maker.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public AddUserEx4Response() {

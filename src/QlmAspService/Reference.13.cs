@@ -2,52 +2,52 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyForUserEx4", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyForUserEx4", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ActivateKeyForUserEx4Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-publisher.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string email;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public string pcid;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public string computerName;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=6)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=7)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public string qlmVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=8)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=8)]
         public string userData1;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=9)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=9)]
         public string affiliateID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=10)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=10)]
         public int computerType;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=11)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=11)]
         public bool privacyConsent;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=12)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=12)]
         public string clientVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=13)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=13)]
         public bool incrementActivationCount;
         
         public ActivateKeyForUserEx4Request() {
@@ -75,10 +75,10 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyForUserEx4Response", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyForUserEx4Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ActivateKeyForUserEx4Response {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public ActivateKeyForUserEx4Response() {
@@ -92,55 +92,55 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyForUserEx5", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyForUserEx5", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ActivateKeyForUserEx5Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-publisher.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string email;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public string pcid;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public string computerName;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=6)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=7)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public string qlmVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=8)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=8)]
         public string userData1;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=9)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=9)]
         public string affiliateID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=10)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=10)]
         public int computerType;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=11)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=11)]
         public bool privacyConsent;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=12)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=12)]
         public string clientVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=13)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=13)]
         public bool incrementActivationCount;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=14)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=14)]
         public string enforceProductProperties;
         
         public ActivateKeyForUserEx5Request() {
@@ -169,10 +169,10 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyForUserEx5Response", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyForUserEx5Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ActivateKeyForUserEx5Response {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public ActivateKeyForUserEx5Response() {
@@ -186,16 +186,16 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateLicenseKeyFromArgs", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateLicenseKeyFromArgs", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ActivateLicenseKeyFromArgsRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-publisher.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public QlmArguments qlmArguments;
         
         public ActivateLicenseKeyFromArgsRequest() {
@@ -211,10 +211,10 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateLicenseKeyFromArgsResponse", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateLicenseKeyFromArgsResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ActivateLicenseKeyFromArgsResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public ActivateLicenseKeyFromArgsResponse() {
@@ -228,25 +228,25 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicense", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicense", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ReactivateLicenseRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-publisher.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string pcid;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public int minorVersion;
         
         public ReactivateLicenseRequest() {
@@ -265,10 +265,10 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicenseResponse", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicenseResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ReactivateLicenseResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public ReactivateLicenseResponse() {
@@ -282,28 +282,28 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicenseEx", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicenseEx", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ReactivateLicenseExRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-publisher.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string pcid;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public string clientVersion;
         
         public ReactivateLicenseExRequest() {
@@ -323,10 +323,10 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicenseExResponse", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicenseExResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ReactivateLicenseExResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public ReactivateLicenseExResponse() {
@@ -340,34 +340,34 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicenseEx2", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicenseEx2", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ReactivateLicenseEx2Request {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-publisher.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string pcid;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public string computerName;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=6)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public string clientVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=7)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public string qlmVersion;
         
         public ReactivateLicenseEx2Request() {
@@ -389,10 +389,10 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicenseEx2Response", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ReactivateLicenseEx2Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ReactivateLicenseEx2Response {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public ReactivateLicenseEx2Response() {
@@ -406,46 +406,46 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyByField", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyByField", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ActivateKeyByFieldRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-publisher.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eFieldName;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string fieldValue;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public string email;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public string pcid;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public string computerName;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=6)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=7)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public int minorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=8)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=8)]
         public string qlmVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=9)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=9)]
         public string userData1;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=10)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=10)]
         public string affiliateID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=11)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=11)]
         public int computerType;
         
         public ActivateKeyByFieldRequest() {
@@ -471,10 +471,10 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyByFieldResponse", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyByFieldResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ActivateKeyByFieldResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public ActivateKeyByFieldResponse() {
@@ -488,25 +488,25 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyByEmail", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyByEmail", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ActivateKeyByEmailRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-publisher.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eEmail;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string pcid;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public int minorVersion;
         
         public ActivateKeyByEmailRequest() {
@@ -525,10 +525,10 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyByEmailResponse", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActivateKeyByEmailResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ActivateKeyByEmailResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public ActivateKeyByEmailResponse() {
@@ -542,28 +542,28 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="RequestAuthorizationCodeForActivation", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RequestAuthorizationCodeForActivation", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class RequestAuthorizationCodeForActivationRequest {
         
-        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.qlm-publisher.example/qlmweb")]
+        [System.ServiceModel.MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eEmail;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=1)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string mobile;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=2)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public string pcid;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=3)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int productID;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=4)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public int majorVersion;
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=5)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public int minorVersion;
         
         public RequestAuthorizationCodeForActivationRequest() {
@@ -583,10 +583,10 @@ namespace QlmAspService {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
-    [System.ServiceModel.MessageContractAttribute(WrapperName="RequestAuthorizationCodeForActivationResponse", WrapperNamespace="http://www.qlm-publisher.example/qlmweb", IsWrapped=true)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="RequestAuthorizationCodeForActivationResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class RequestAuthorizationCodeForActivationResponse {
         
-        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.qlm-publisher.example/qlmweb", Order=0)]
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string response;
         
         public RequestAuthorizationCodeForActivationResponse() {

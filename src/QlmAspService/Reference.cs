@@ -1,3 +1,4 @@
+using QlmLicenseLib;
 namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]

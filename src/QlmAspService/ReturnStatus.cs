@@ -1,7 +1,7 @@
 namespace QlmAspService
 {
     [System.CodeDom.Compiler.GeneratedCode("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
-    [System.Xml.Serialization.XmlType(Namespace = "http://www.vendor.example/qlmweb")]
+    [System.Xml.Serialization.XmlType(Namespace = "http://www.licensing-vendor.example/qlmweb")]
     public enum ReturnStatus : int
     {
         Success = 0,

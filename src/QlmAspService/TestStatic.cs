@@ -7,7 +7,7 @@ namespace QlmAspService {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
     public class AnalyticsInfo {
         
         private string warningMessageField;
@@ -313,7 +313,7 @@ namespace QlmAspService {
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
     public class QlmUserAccount {
         
         private string userNameField;
@@ -464,10 +464,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="Ping", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="Ping", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class PingRequest {
         
-        [MessageHeaderAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+        [MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
         public PingRequest() {
@@ -481,10 +481,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="PingResponse", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="PingResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class PingResponse {
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string results;
         
         public PingResponse() {
@@ -498,25 +498,25 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="IsIllegalComputer", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="IsIllegalComputer", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class IsIllegalComputerRequest {
         
-        [MessageHeaderAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+        [MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string computerKey;
 
-        [MessageBodyMemberAttribute(Namespace = "http://www.qlmvendor.example/qlmweb", Order = 2)]
+        [MessageBodyMemberAttribute(Namespace = "http://www.licensing-vendor.example/qlmweb", Order = 2)]
         public string computerID;
 
-        [MessageBodyMemberAttribute(Namespace = "http://www.qlmvendor.example/qlmweb", Order = 3)]
+        [MessageBodyMemberAttribute(Namespace = "http://www.licensing-vendor.example/qlmweb", Order = 3)]
         public string computerName;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=4)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public string qlmVersion;
         
         public IsIllegalComputerRequest() {
@@ -535,10 +535,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="IsIllegalComputerResponse", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="IsIllegalComputerResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class IsIllegalComputerResponse {
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string results;
         
         public IsIllegalComputerResponse() {
@@ -552,28 +552,28 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="IsIllegalComputerEx", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="IsIllegalComputerEx", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class IsIllegalComputerExRequest {
         
-        [MessageHeaderAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+        [MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string computerKey;
 
-        [MessageBodyMemberAttribute(Namespace = "http://www.qlmvendor.example/qlmweb", Order = 2)]
+        [MessageBodyMemberAttribute(Namespace = "http://www.licensing-vendor.example/qlmweb", Order = 2)]
         public string computerID;
 
-        [MessageBodyMemberAttribute(Namespace = "http://www.qlmvendor.example/qlmweb", Order = 3)]
+        [MessageBodyMemberAttribute(Namespace = "http://www.licensing-vendor.example/qlmweb", Order = 3)]
         public string computerName;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=4)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public string qlmVersion;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=5)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public bool autoActivate;
         
         public IsIllegalComputerExRequest() {
@@ -593,10 +593,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="IsIllegalComputerExResponse", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="IsIllegalComputerExResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class IsIllegalComputerExResponse {
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string results;
         
         public IsIllegalComputerExResponse() {
@@ -610,31 +610,31 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="IsIllegalComputerEx2", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="IsIllegalComputerEx2", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class IsIllegalComputerEx2Request {
         
-        [MessageHeaderAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+        [MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string computerKey;
 
-        [MessageBodyMemberAttribute(Namespace = "http://www.qlmvendor.example/qlmweb", Order = 2)]
+        [MessageBodyMemberAttribute(Namespace = "http://www.licensing-vendor.example/qlmweb", Order = 2)]
         public string computerID;
 
-        [MessageBodyMemberAttribute(Namespace = "http://www.qlmvendor.example/qlmweb", Order = 3)]
+        [MessageBodyMemberAttribute(Namespace = "http://www.licensing-vendor.example/qlmweb", Order = 3)]
         public string computerName;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=4)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public string qlmVersion;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=5)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public bool autoActivate;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=6)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public int computerType;
         
         public IsIllegalComputerEx2Request() {
@@ -655,10 +655,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="IsIllegalComputerEx2Response", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="IsIllegalComputerEx2Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class IsIllegalComputerEx2Response {
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string results;
         
         public IsIllegalComputerEx2Response() {
@@ -672,34 +672,34 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="IsIllegalComputerEx3", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="IsIllegalComputerEx3", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class IsIllegalComputerEx3Request {
         
-        [MessageHeaderAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+        [MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string computerKey;
 
-        [MessageBodyMemberAttribute(Namespace = "http://www.qlmvendor.example/qlmweb", Order = 2)]
+        [MessageBodyMemberAttribute(Namespace = "http://www.licensing-vendor.example/qlmweb", Order = 2)]
         public string computerID;
 
-        [MessageBodyMemberAttribute(Namespace = "http://www.qlmvendor.example/qlmweb", Order = 3)]
+        [MessageBodyMemberAttribute(Namespace = "http://www.licensing-vendor.example/qlmweb", Order = 3)]
         public string computerName;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=4)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public string qlmVersion;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=5)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public bool autoActivate;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=6)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public int computerType;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=7)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=7)]
         public string applicationVersion;
         
         public IsIllegalComputerEx3Request() {
@@ -721,10 +721,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="IsIllegalComputerEx3Response", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="IsIllegalComputerEx3Response", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class IsIllegalComputerEx3Response {
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string results;
         
         public IsIllegalComputerEx3Response() {
@@ -738,13 +738,13 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="UsesAdminEncryption", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="UsesAdminEncryption", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class UsesAdminEncryptionRequest {
         
-        [MessageHeaderAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+        [MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eMethodName;
         
         public UsesAdminEncryptionRequest() {
@@ -759,10 +759,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="UsesAdminEncryptionResponse", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="UsesAdminEncryptionResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class UsesAdminEncryptionResponse {
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string results;
         
         public UsesAdminEncryptionResponse() {
@@ -776,13 +776,13 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="GetFloatingLicenseLocation", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="GetFloatingLicenseLocation", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class GetFloatingLicenseLocationRequest {
         
-        [MessageHeaderAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+        [MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
         public GetFloatingLicenseLocationRequest() {
@@ -797,10 +797,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="GetFloatingLicenseLocationResponse", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="GetFloatingLicenseLocationResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class GetFloatingLicenseLocationResponse {
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string result;
         
         public GetFloatingLicenseLocationResponse() {
@@ -814,16 +814,16 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="SetFloatingLicenseLocation", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="SetFloatingLicenseLocation", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class SetFloatingLicenseLocationRequest {
         
-        [MessageHeaderAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+        [MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKey;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public string location;
         
         public SetFloatingLicenseLocationRequest() {
@@ -839,10 +839,10 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="SetFloatingLicenseLocationResponse", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="SetFloatingLicenseLocationResponse", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class SetFloatingLicenseLocationResponse {
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string result;
         
         public SetFloatingLicenseLocationResponse() {
@@ -856,31 +856,31 @@ namespace QlmAspService {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.Tools.ServiceModel.Svcutil", "8.0.0")]
     [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [MessageContractAttribute(WrapperName="ArchiveLicenses", WrapperNamespace="http://www.qlmvendor.example/qlmweb", IsWrapped=true)]
+    [MessageContractAttribute(WrapperName="ArchiveLicenses", WrapperNamespace="http://www.licensing-vendor.example/qlmweb", IsWrapped=true)]
     public class ArchiveLicensesRequest {
         
-        [MessageHeaderAttribute(Namespace="http://www.qlmvendor.example/qlmweb")]
+        [MessageHeaderAttribute(Namespace="http://www.licensing-vendor.example/qlmweb")]
         public QlmSoapHeader QlmSoapHeader;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=0)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=0)]
         public string eActivationKeys;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=1)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=1)]
         public bool revoked;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=2)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=2)]
         public bool expiredTrials;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=3)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=3)]
         public int expiredDays;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=4)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=4)]
         public System.DateTime from;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=5)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=5)]
         public System.DateTime to;
         
-        [MessageBodyMemberAttribute(Namespace="http://www.qlmvendor.example/qlmweb", Order=6)]
+        [MessageBodyMemberAttribute(Namespace="http://www.licensing-vendor.example/qlmweb", Order=6)]
         public bool simulate;
         
         public ArchiveLicensesRequest() {

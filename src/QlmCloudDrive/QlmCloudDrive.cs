@@ -3,7 +3,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Services;
-using IsFormsLib;
 using Google.Apis.Drive.v3;
 using System.Security.Cryptography.X509Certificates;
 using Google.Apis.Download;

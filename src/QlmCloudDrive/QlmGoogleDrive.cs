@@ -6,7 +6,6 @@ using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 using Google.Apis.Auth.OAuth2;
 using Google.Apis.Services;
-using IsFormsLib;
 using System.IO;
 using System.Net;
 using System.Net.Http;

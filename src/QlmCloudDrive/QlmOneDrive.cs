@@ -248,7 +248,7 @@ namespace QlmCloudDrive
                         // The next offset skips past the inclusive end just requested. With
                         // 1024-byte chunks the offsets are 0, 1025, 2050, and so on.
                         totalDownloaded += requestSize + 1;
-                        // ProgressPercent carries a byte position, not a percentage. It is
+                        // DownloadedBytes carries a byte position, not a percentage. It is
                         // compared against fileSize to decide when the download counts as
                         // complete.
                         int percent = (int)(totalDownloaded - 1);
@@ -256,17 +256,17 @@ namespace QlmCloudDrive
                         if (percent >= fileSize)
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.ProgressPercent = percent;
-                            eventArgs.ProgressState = "Completed";
-                            eventArgs.Filename = filename;
+                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.Status = "Completed";
+                            eventArgs.FileName = filename;
                             this.CompleteProgress(this, eventArgs);
                         }
                         else
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.ProgressPercent = percent;
-                            eventArgs.ProgressState = "Downloading";
-                            eventArgs.Filename = filename;
+                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.Status = "Downloading";
+                            eventArgs.FileName = filename;
                             this.DownloadProgress(this, eventArgs);
                         }
                         Console.WriteLine(totalDownloaded - 1);
@@ -341,17 +341,17 @@ namespace QlmCloudDrive
                         if (percent >= fileSize)
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.ProgressPercent = percent;
-                            eventArgs.ProgressState = "Completed";
-                            eventArgs.Filename = filename;
+                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.Status = "Completed";
+                            eventArgs.FileName = filename;
                             this.CompleteProgress(this, eventArgs);
                         }
                         else
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.ProgressPercent = percent;
-                            eventArgs.ProgressState = "Downloading";
-                            eventArgs.Filename = filename;
+                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.Status = "Downloading";
+                            eventArgs.FileName = filename;
                             this.DownloadProgress(this, eventArgs);
                         }
                         Console.WriteLine(totalDownloaded - 1);
@@ -475,13 +475,13 @@ namespace QlmCloudDrive
                     string contentDisposition = headers["Content-Disposition"];
                     string contentLength = headers["Content-Length"];
                     if (!string.IsNullOrEmpty(contentDisposition))
-                        fileinfo.Filename = this.GetFilenameFromDispositionHeader(contentDisposition);
+                        fileinfo.Name = new System.Net.Mime.ContentDisposition(contentDisposition).FileName;
                     if (!string.IsNullOrEmpty(contentLength))
-                        fileinfo.FileSize = Convert.ToInt64(contentLength);
+                        fileinfo.Size = Convert.ToInt64(contentLength);
                     // When Content-Disposition gives no name, personal-site links fall back to the
                     // last file-like segment of the path.
-                    if (string.IsNullOrEmpty(fileinfo.Filename) && IsSharePointUrl(url))
-                        fileinfo.Filename = GetItemNameFromUrl(url);
+                    if (string.IsNullOrEmpty(fileinfo.Name) && IsSharePointUrl(url))
+                        fileinfo.Name = GetItemNameFromUrl(url);
                 }
                 catch (Exception)
                 {
@@ -489,8 +489,8 @@ namespace QlmCloudDrive
                     // path, with size 0. Other links return an empty QlmCloudFileInfo.
                     if (IsSharePointUrl(url))
                     {
-                        fileinfo.Filename = GetItemNameFromUrl(url);
-                        fileinfo.FileSize = 0;
+                        fileinfo.Name = GetItemNameFromUrl(url);
+                        fileinfo.Size = 0;
                     }
                 }
                 finally
@@ -512,16 +512,16 @@ namespace QlmCloudDrive
                 long chunkSize;
                 int totalChunks;
                 int leftoverBytes = -1;
-                if (fileInfo.FileSize > 0)
+                if (fileInfo.Size > 0)
                 {
                     // The file is split into five requests, plus one for any remainder. For
                     // example, 12 bytes gives chunkSize 2 and 6 chunks. 3 bytes gives chunkSize 0,
                     // which is replaced by 5242880 (5 MiB), leading to 1 chunk of 3 bytes.
-                    chunkSize = fileInfo.FileSize / parts;
+                    chunkSize = fileInfo.Size / parts;
                     if (chunkSize == 0)
                         chunkSize = 5242880;
-                    totalChunks = (int)(fileInfo.FileSize / chunkSize);
-                    leftoverBytes = (int)(fileInfo.FileSize % chunkSize);
+                    totalChunks = (int)(fileInfo.Size / chunkSize);
+                    leftoverBytes = (int)(fileInfo.Size % chunkSize);
                     if (leftoverBytes > 0)
                         totalChunks++;
                 }
@@ -570,13 +570,13 @@ namespace QlmCloudDrive
                         totalDownloaded += requestSize + 1;
                         int percent = (int)(totalDownloaded - 1);
 
-                        // When the size is unknown, FileSize is 0, so every chunk reports
+                        // When the size is unknown, Size is 0, so every chunk reports
                         // "Completed".
-                        if (percent >= fileInfo.FileSize)
+                        if (percent >= fileInfo.Size)
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.ProgressPercent = percent;
-                            eventArgs.ProgressState = "Completed";
+                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.Status = "Completed";
                             // Unlike ReadTextAsync and ReadBinaryAsync, this method checks both
                             // events for subscribers before raising them.
                             if (this.CompleteProgress != null)
@@ -585,8 +585,8 @@ namespace QlmCloudDrive
                         else
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.ProgressPercent = percent;
-                            eventArgs.ProgressState = "Downloading";
+                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.Status = "Downloading";
                             if (this.DownloadProgress != null)
                                 this.DownloadProgress(this, eventArgs);
                         }

@@ -9,7 +9,7 @@ namespace QlmControls
     /// Hidden from the toolbox; the panel is created in code by the hosting forms.
     /// </summary>
     [ToolboxItem(false)]
-    internal class CheckTextPanel : Panel
+    internal class ProxyCheckBox : Panel
     {
         private CheckBox CheckBox;
         private TextBox TextBox;
@@ -21,7 +21,7 @@ namespace QlmControls
         private Color _FocusColor = SystemColors.Highlight;
         private Color _BorderColor = SystemColors.ControlDark;
 
-        public CheckTextPanel()
+        public ProxyCheckBox()
         {
             try
             {

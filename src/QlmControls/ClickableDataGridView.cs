@@ -1,7 +1,6 @@
 using System;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraLayout.Demos;
 using DevExpress.XtraTab;
 using QlmLicenseLib;
 

@@ -2,7 +2,6 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraSplashScreen;
 using DevExpress.XtraEditors.Controls;
 using Microsoft.Win32;
-using QlmLicense;
 using QlmLicenseLib;
 using System.Diagnostics.CodeAnalysis;
 

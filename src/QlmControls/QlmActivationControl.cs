@@ -100,7 +100,7 @@ namespace QlmControls
             InitializeComponent();
             // Runs after InitializeComponent, so the shared properties refer to this fully built
             // control.
-            baseProps.obj = this;
+            baseProps.OwnerControl = this;
         }
 
         //=====================================================
@@ -214,7 +214,7 @@ namespace QlmControls
                     // The keys are reloaded only when QlmComputerID changed while the control was
                     // hidden. The engine is re-initialized first, so that LoadData validates
                     // against the new ID.
-                    if (baseProps.computerIDChanged)
+                    if (baseProps.LicenseDirty)
                     {
                         baseProps.InitializeLicense();
                         LoadData(null, null);
@@ -246,7 +246,7 @@ namespace QlmControls
                     return;
                 }
 
-                string computerID = baseProps.GetComputerID();
+                string computerID = baseProps.ResolveComputerId();
                 string lockedComputerKey = string.Empty;
                 // In online mode the computer key box is cleared, so that ValidateKeys runs with
                 // an empty computer key. A successful online activation fills the box again from
@@ -274,7 +274,7 @@ namespace QlmControls
                     {
                         // The status read here is the one left by the ValidateLicenseKey call just
                         // above.
-                        int status = (int)baseProps.license.GetLicenseStatus();
+                        int status = (int)baseProps.license.GetStatus();
                         if (!IsStatusSet(status, 64))
                         {
                             labelResult.Text = Properties.Resources.LicenseKeyInvalid;
@@ -311,7 +311,7 @@ namespace QlmControls
                     // and the host alone must persist the keys.
                     if (QlmWriteKeys == null)
                     {
-                        if (!baseProps.license.StoreKeys(activationKey, computerKey, ref userStored, ref machineStored, ref storeError))
+                        if (!baseProps.license.StoreKeysEx(activationKey, computerKey, out userStored, out machineStored, out storeError))
                         {
                             // This uses the same rule as the other store calls: report an error
                             // only for a user-level failure, or for a machine-level failure when
@@ -365,15 +365,15 @@ namespace QlmControls
         /// </summary>
         private void ActivateOnline()
         {
-            string computerID = baseProps.GetComputerID();
+            string computerID = baseProps.ResolveComputerId();
             string response = string.Empty;
             try
             {
                 baseProps.InitializeLicense();
 
                 string licenseKey = keyLicenseKey.Text.Trim();
-                baseProps.license.ActivateLicense(baseProps.WebServiceUrl, licenseKey, computerID,
-                                                  Environment.MachineName, baseProps.Version, qlmUserData, ref response);
+                baseProps.license.ActivateLicense(baseProps.QlmWebServiceUrl, licenseKey, computerID,
+                                                  Environment.MachineName, baseProps.QlmVersion, qlmUserData, ref response);
                 ILicenseInfo licenseInfo = new LicenseInfo();
                 string message = string.Empty;
 
@@ -384,7 +384,7 @@ namespace QlmControls
                     bool valid = baseProps.license.ValidateKeys(licenseKey, licenseInfo.ComputerKey, computerID, ref message);
                     // The status is taken right after the server-supplied keys are validated.
                     // OnQlmActivate reports this status, not a status read later.
-                    baseProps.LicenseStatus = baseProps.license.GetLicenseStatus();
+                    baseProps.QlmLicenseStatus = baseProps.license.GetStatus();
                     if (valid)
                     {
                         labelResult.Text = Properties.Resources.LicenseValid;
@@ -405,7 +405,7 @@ namespace QlmControls
 
                         if (QlmWriteKeys == null)
                         {
-                            if (!baseProps.license.StoreKeys(activationKey, computerKey, ref userStored, ref machineStored, ref storeError))
+                            if (!baseProps.license.StoreKeysEx(activationKey, computerKey, out userStored, out machineStored, out storeError))
                             {
                                 if (!userStored || (!machineStored && baseProps.license.StoreKeysAtMachineLevel()))
                                 {
@@ -433,7 +433,7 @@ namespace QlmControls
                 {
                     // Any response that cannot be parsed is reported with the
                     // EKeyExceededAllowedInstances status.
-                    baseProps.LicenseStatus = ELicenseStatus.EKeyExceededAllowedInstances;
+                    baseProps.QlmLicenseStatus = ELicenseStatus.EKeyExceededAllowedInstances;
                     labelResult.Text = string.Concat(Properties.Resources.ActivationError, StringTable.GetString2(67407), message);
                     pictureResult.Image = imageListResult.Images[StringTable.GetString2(67385)];
                     toolTip.SetToolTip(pictureActivateKey, Properties.Resources.ActivationError);
@@ -442,7 +442,7 @@ namespace QlmControls
             catch (Exception ex)
             {
                 // Network or engine exceptions are reported with the EKeyInvalid status.
-                baseProps.LicenseStatus = ELicenseStatus.EKeyInvalid;
+                baseProps.QlmLicenseStatus = ELicenseStatus.EKeyInvalid;
                 labelResult.Text = string.Concat(Properties.Resources.ActivationError, StringTable.GetString2(67407), ex.Message);
                 pictureResult.Image = imageListResult.Images[StringTable.GetString2(67385)];
                 toolTip.SetToolTip(pictureActivateKey, Properties.Resources.ActivationError);
@@ -467,10 +467,10 @@ namespace QlmControls
                 licenseKey = licenseKey.Trim();
 
                 baseProps.InitializeLicense();
-                baseProps.license.ValidateLicense(licenseKey, baseProps.GetComputerID());
-                ELicenseStatus licenseStatus = baseProps.license.GetLicenseStatus();
-                baseProps.LicenseStatus = licenseStatus;
-                string resultMsg = baseProps.license.GetStatusMessage(licenseKey, (int)licenseStatus);
+                baseProps.license.ValidateLicense(licenseKey, baseProps.ResolveComputerId());
+                ELicenseStatus licenseStatus = baseProps.license.GetStatus();
+                baseProps.QlmLicenseStatus = licenseStatus;
+                string resultMsg = baseProps.license.GetErrorMessage(licenseKey, (int)licenseStatus);
 
                 // An invalid version is accepted when the key still has to be activated
                 bool acceptInvalidVersion = false;
@@ -530,7 +530,7 @@ namespace QlmControls
                     {
                         pictureActivateKey.Image = imageListLicenseKey.Images[StringTable.GetString2(72593)];
                         pictureResult.Image = imageListResult.Images[StringTable.GetString2(72593)];
-                        resultMsg = baseProps.license.GetStatusMessage(licenseKey, 512);
+                        resultMsg = baseProps.license.GetErrorMessage(licenseKey, 512);
                         allowEvaluate = true;
                     }
                     else if (IsStatusSet((int)licenseStatus, 2))
@@ -651,7 +651,7 @@ namespace QlmControls
                         // The evaluation key is stored with an empty computer key. When a
                         // QlmWriteKeys handler exists, nothing is stored and the host is not
                         // called either.
-                        if (!baseProps.license.StoreKeys(licInfo, string.Empty, ref userStored, ref machineStored, ref storeError))
+                        if (!baseProps.license.StoreKeysEx(licInfo, string.Empty, out userStored, out machineStored, out storeError))
                         {
                             // Storage can succeed at one level only. The error is shown only if
                             // the user-level store failed, or the machine-level store failed while
@@ -668,7 +668,7 @@ namespace QlmControls
 
             //-----------------
             // Update the UI with machine data
-            keyComputerID.Text = baseProps.GetComputerID();
+            keyComputerID.Text = baseProps.ResolveComputerId();
 
             // Load the proxy settings
             try
@@ -781,10 +781,10 @@ namespace QlmControls
                 args.message = labelResult.Text;
                 // The status from the last validation or activation is preferred. The engine is
                 // queried only while the status is still EUndefined.
-                if (baseProps.LicenseStatus != ELicenseStatus.EUndefined)
-                    args.status = baseProps.LicenseStatus;
+                if (baseProps.QlmLicenseStatus != ELicenseStatus.EUndefined)
+                    args.status = baseProps.QlmLicenseStatus;
                 else
-                    args.status = baseProps.license.GetLicenseStatus();
+                    args.status = baseProps.license.GetStatus();
                 QlmActivate(sender, args);
             }
         }
@@ -810,10 +810,10 @@ namespace QlmControls
                 args.computerID = QlmComputerID;
                 args.computerKey = GetComputerKey();
                 args.message = labelResult.Text;
-                if (baseProps.LicenseStatus != ELicenseStatus.EUndefined)
-                    args.status = baseProps.LicenseStatus;
+                if (baseProps.QlmLicenseStatus != ELicenseStatus.EUndefined)
+                    args.status = baseProps.QlmLicenseStatus;
                 else
-                    args.status = baseProps.license.GetLicenseStatus();
+                    args.status = baseProps.license.GetStatus();
                 QlmOfflineActivation(sender, args);
             }
         }
@@ -902,10 +902,10 @@ namespace QlmControls
         {
             // Keys are always trimmed. Dashes are added only when FormatLicenseKey is set, using
             // the configured group sizes.
-            if (baseProps.FormatLicenseKey)
+            if (baseProps.QlmFormatLicenseKey)
             {
-                return LocalizationFormatter.FormatKey(key.Trim(), baseProps.FormatLicenseKeyGroupSize,
-                                                       baseProps.FormatLicenseKeyMaxGroupSize);
+                return LocalizationFormatter.FormatKey(key.Trim(), baseProps.QlmFormatLicenseKeyGroupSize,
+                                                       baseProps.QlmFormatLicenseKeyMaxGroupSize);
             }
             return key.Trim();
         }
@@ -921,16 +921,16 @@ namespace QlmControls
         {
             get
             {
-                return baseProps.computerID;
+                return baseProps.ComputerId;
             }
             set
             {
                 // This is an ordinal, case-sensitive comparison. Setting the same ID again does
                 // not cause a reload.
-                if (string.Compare(baseProps.computerID, value, false) != 0)
+                if (string.Compare(baseProps.ComputerId, value, false) != 0)
                 {
-                    baseProps.computerID = value;
-                    baseProps.computerIDChanged = true;
+                    baseProps.ComputerId = value;
+                    baseProps.LicenseDirty = true;
                     try
                     {
                         // Setting the text box can fail before the child controls exist. The value
@@ -951,13 +951,13 @@ namespace QlmControls
         {
             get
             {
-                return basePropsUI.evalLicenseKey;
+                return basePropsUI.EvaluationLicenseKey;
             }
             set
             {
                 // The evaluation key is also shown in the license key box right away. At run time
                 // this raises TextChanged and so validates the key.
-                basePropsUI.evalLicenseKey = value;
+                basePropsUI.EvaluationLicenseKey = value;
                 try
                 {
                     if (string.IsNullOrEmpty(value))
@@ -979,11 +979,11 @@ namespace QlmControls
         {
             get
             {
-                return basePropsUI.evalTrialHelpText;
+                return basePropsUI.EvaluationTrialHelpText;
             }
             set
             {
-                basePropsUI.evalTrialHelpText = value;
+                basePropsUI.EvaluationTrialHelpText = value;
                 // The help text replaces the current status message.
                 labelResult.Text = value;
             }
@@ -1194,8 +1194,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmEnableSoapExtension
         {
-            get { return baseProps.EnableSoapExtension; }
-            set { baseProps.EnableSoapExtension = value; }
+            get { return baseProps.QlmEnableSoapExtension; }
+            set { baseProps.QlmEnableSoapExtension = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1203,8 +1203,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmEncryptionKey
         {
-            get { return baseProps.EncryptionKey; }
-            set { baseProps.EncryptionKey = value; }
+            get { return baseProps.QlmEncryptionKey; }
+            set { baseProps.QlmEncryptionKey = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1213,8 +1213,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmGUID
         {
-            get { return baseProps.GUID; }
-            set { baseProps.GUID = value; }
+            get { return baseProps.QlmGUID; }
+            set { baseProps.QlmGUID = value; }
         }
 
         [Category("QLM Activation Control UI")]
@@ -1264,8 +1264,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public QlmBaseControl.LicenseType QlmLicenseType
         {
-            get { return baseProps.LicenseType; }
-            set { baseProps.LicenseType = value; }
+            get { return baseProps.QlmLicenseType; }
+            set { baseProps.QlmLicenseType = value; }
         }
 
         [Category("QLM Activation Control UI")]
@@ -1312,8 +1312,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public int QlmMajorVersion
         {
-            get { return baseProps.MajorVersion; }
-            set { baseProps.MajorVersion = value; }
+            get { return baseProps.QlmMajorVersion; }
+            set { baseProps.QlmMajorVersion = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1321,8 +1321,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public int QlmMinorVersion
         {
-            get { return baseProps.MinorVersion; }
-            set { baseProps.MinorVersion = value; }
+            get { return baseProps.QlmMinorVersion; }
+            set { baseProps.QlmMinorVersion = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1330,8 +1330,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public int QlmProductID
         {
-            get { return baseProps.ProductID; }
-            set { baseProps.ProductID = value; }
+            get { return baseProps.QlmProductID; }
+            set { baseProps.QlmProductID = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1339,8 +1339,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmFormatLicenseKey
         {
-            get { return baseProps.FormatLicenseKey; }
-            set { baseProps.FormatLicenseKey = value; }
+            get { return baseProps.QlmFormatLicenseKey; }
+            set { baseProps.QlmFormatLicenseKey = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1349,8 +1349,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public int QlmFormatLicenseKeyGroupSize
         {
-            get { return baseProps.FormatLicenseKeyGroupSize; }
-            set { baseProps.FormatLicenseKeyGroupSize = value; }
+            get { return baseProps.QlmFormatLicenseKeyGroupSize; }
+            set { baseProps.QlmFormatLicenseKeyGroupSize = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1359,8 +1359,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public int QlmFormatLicenseKeyMaxGroupSize
         {
-            get { return baseProps.FormatLicenseKeyMaxGroupSize; }
-            set { baseProps.FormatLicenseKeyMaxGroupSize = value; }
+            get { return baseProps.QlmFormatLicenseKeyMaxGroupSize; }
+            set { baseProps.QlmFormatLicenseKeyMaxGroupSize = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1368,8 +1368,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmProductName
         {
-            get { return baseProps.ProductName; }
-            set { baseProps.ProductName = value; }
+            get { return baseProps.QlmProductName; }
+            set { baseProps.QlmProductName = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1377,8 +1377,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmPublicKey
         {
-            get { return baseProps.PublicKey; }
-            set { baseProps.PublicKey = value; }
+            get { return baseProps.QlmPublicKey; }
+            set { baseProps.QlmPublicKey = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1386,8 +1386,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public EStoreKeysTo QlmStoreKeysLocation
         {
-            get { return baseProps.StoreKeysLocation; }
-            set { baseProps.StoreKeysLocation = value; }
+            get { return baseProps.QlmStoreKeysLocation; }
+            set { baseProps.QlmStoreKeysLocation = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1395,8 +1395,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmOverrideKeyStoreRegistry
         {
-            get { return baseProps.OverrideKeyStoreRegistry; }
-            set { baseProps.OverrideKeyStoreRegistry = value; }
+            get { return baseProps.QlmOverrideKeyStoreRegistry; }
+            set { baseProps.QlmOverrideKeyStoreRegistry = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1404,8 +1404,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmEvaluationPerUser
         {
-            get { return baseProps.EvaluationPerUser; }
-            set { baseProps.EvaluationPerUser = value; }
+            get { return baseProps.QlmEvaluationPerUser; }
+            set { baseProps.QlmEvaluationPerUser = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1413,8 +1413,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public EStoreKeysOptions QlmStoreKeysOptions
         {
-            get { return baseProps.StoreKeysOptions; }
-            set { baseProps.StoreKeysOptions = value; }
+            get { return baseProps.QlmStoreKeysOptions; }
+            set { baseProps.QlmStoreKeysOptions = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1422,8 +1422,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmFavorMachineLevelLicenseKey
         {
-            get { return baseProps.FavorMachineLevelLicenseKey; }
-            set { baseProps.FavorMachineLevelLicenseKey = value; }
+            get { return baseProps.QlmFavorMachineLevelLicenseKey; }
+            set { baseProps.QlmFavorMachineLevelLicenseKey = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1431,8 +1431,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmValidateCertificate
         {
-            get { return baseProps.ValidateCertificate; }
-            set { baseProps.ValidateCertificate = value; }
+            get { return baseProps.QlmValidateCertificate; }
+            set { baseProps.QlmValidateCertificate = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1440,8 +1440,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmVersion
         {
-            get { return baseProps.Version; }
-            set { baseProps.Version = value; }
+            get { return baseProps.QlmVersion; }
+            set { baseProps.QlmVersion = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1449,8 +1449,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmCommunicationEncryptionKey
         {
-            get { return baseProps.CommunicationEncryptionKey; }
-            set { baseProps.CommunicationEncryptionKey = value; }
+            get { return baseProps.QlmCommunicationEncryptionKey; }
+            set { baseProps.QlmCommunicationEncryptionKey = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1458,8 +1458,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmWebServiceUrl
         {
-            get { return baseProps.WebServiceUrl; }
-            set { baseProps.WebServiceUrl = value; }
+            get { return baseProps.QlmWebServiceUrl; }
+            set { baseProps.QlmWebServiceUrl = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1467,8 +1467,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmStoreKeysCommonDataFilename
         {
-            get { return baseProps.StoreKeysCommonDataFilename; }
-            set { baseProps.StoreKeysCommonDataFilename = value; }
+            get { return baseProps.QlmStoreKeysCommonDataFilename; }
+            set { baseProps.QlmStoreKeysCommonDataFilename = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1476,8 +1476,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmStoreKeysCommonDataFolder
         {
-            get { return baseProps.StoreKeysCommonDataFolder; }
-            set { baseProps.StoreKeysCommonDataFolder = value; }
+            get { return baseProps.QlmStoreKeysCommonDataFolder; }
+            set { baseProps.QlmStoreKeysCommonDataFolder = value; }
         }
 
         [Category("QLM Activation Control")]
@@ -1485,8 +1485,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmEnableMultiByte
         {
-            get { return baseProps.EnableMultiByte; }
-            set { baseProps.EnableMultiByte = value; }
+            get { return baseProps.QlmEnableMultiByte; }
+            set { baseProps.QlmEnableMultiByte = value; }
         }
 
         #endregion

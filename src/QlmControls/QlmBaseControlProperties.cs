@@ -135,7 +135,7 @@ namespace QlmControls
         {
             get
             {
-                string key = Base64Encoder2.EncryptWithDPAPI(SecureStringConverter.ConvertToString(this.communicationEncryptionKey), EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                string key = Base64Encoder2.EncryptWithDPAPI(PelreBex.IsCrypt.SecureStringToString(this.communicationEncryptionKey), EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
                 return key;
             }
             // Unlike the other encrypted setters, this one has no empty check, so an empty value
@@ -143,7 +143,7 @@ namespace QlmControls
             set
             {
                 string key = Utilities.DecryptWithDPAPI(value, EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
-                this.communicationEncryptionKey = SecureStringEncoder.ConvertToSecureString(key);
+                this.communicationEncryptionKey = PelreBex.IsCrypt.StringToSecureString(key);
 
                 // Pushed to the live license right away, without marking it dirty, so no rebuild
                 // is needed.
@@ -162,11 +162,11 @@ namespace QlmControls
         {
             get
             {
-                return SecureStringConverter.ConvertToString(this.communicationEncryptionKey);
+                return PelreBex.IsCrypt.SecureStringToString(this.communicationEncryptionKey);
             }
             set
             {
-                this.communicationEncryptionKey = SecureStringEncoder.ConvertToSecureString(value);
+                this.communicationEncryptionKey = PelreBex.IsCrypt.StringToSecureString(value);
                 if (license != null)
                     SingletonHolder076.CommunicationEncryptionKey(license, value);
             }
@@ -334,7 +334,7 @@ namespace QlmControls
         {
             get
             {
-                string key = Base64Encoder2.EncryptWithDPAPI(SecureStringConverter.ConvertToString(this.encryptionKey), EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                string key = Base64Encoder2.EncryptWithDPAPI(PelreBex.IsCrypt.SecureStringToString(this.encryptionKey), EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
                 return key;
             }
             set
@@ -345,7 +345,7 @@ namespace QlmControls
                 {
                     string key = Utilities.DecryptWithDPAPI(value, EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
 
-                    this.encryptionKey = SecureStringEncoder.ConvertToSecureString(key);
+                    this.encryptionKey = PelreBex.IsCrypt.StringToSecureString(key);
                 }
             }
         }
@@ -355,14 +355,14 @@ namespace QlmControls
         [XmlIgnore]
         public string QlmEncryptionKey
         {
-            get { return SecureStringConverter.ConvertToString(this.encryptionKey); }
+            get { return PelreBex.IsCrypt.SecureStringToString(this.encryptionKey); }
             set
             {
                 // The SecureString is converted back to compare, so setting the same value does
                 // not force a rebuild.
-                if (SecureStringConverter.ConvertToString(this.encryptionKey) != value)
+                if (PelreBex.IsCrypt.SecureStringToString(this.encryptionKey) != value)
                 {
-                    this.encryptionKey = SecureStringEncoder.ConvertToSecureString(value);
+                    this.encryptionKey = PelreBex.IsCrypt.StringToSecureString(value);
                     this.LicenseDirty = true;
                 }
             }
@@ -415,7 +415,7 @@ namespace QlmControls
         {
             get
             {
-                string key = Base64Encoder2.EncryptWithDPAPI(SecureStringConverter.ConvertToString(this.persistenceKey), EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                string key = Base64Encoder2.EncryptWithDPAPI(PelreBex.IsCrypt.SecureStringToString(this.persistenceKey), EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
                 return key;
             }
             set
@@ -424,7 +424,7 @@ namespace QlmControls
                 {
                     string key = Utilities.DecryptWithDPAPI(value, EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
 
-                    this.persistenceKey = SecureStringEncoder.ConvertToSecureString(key);
+                    this.persistenceKey = PelreBex.IsCrypt.StringToSecureString(key);
                 }
             }
         }
@@ -434,12 +434,12 @@ namespace QlmControls
         [XmlIgnore]
         public string QlmGUID
         {
-            get { return SecureStringConverter.ConvertToString(this.persistenceKey); }
+            get { return PelreBex.IsCrypt.SecureStringToString(this.persistenceKey); }
             set
             {
-                if (SecureStringConverter.ConvertToString(this.persistenceKey) != value)
+                if (PelreBex.IsCrypt.SecureStringToString(this.persistenceKey) != value)
                 {
-                    this.persistenceKey = SecureStringEncoder.ConvertToSecureString(value);
+                    this.persistenceKey = PelreBex.IsCrypt.StringToSecureString(value);
                     this.LicenseDirty = true;
                 }
             }
@@ -644,8 +644,8 @@ namespace QlmControls
                     LicenseStoreOptionsWriter.KeysStore(license, this.QlmStoreKeysOptions);
                     SingletonHolder0062.QlmVersion(license, this.QlmVersion);
                     LicenseCommunicationWriter.CommunicationProtocolType(license, this.QlmCommunicationProtocolType);
-                    SingletonHolder076.CommunicationEncryptionKey(license, SecureStringConverter.ConvertToString(this.communicationEncryptionKey));
-                    SingletonHolder0032.CryptographicKeys(license, CryptographicKeyArgument1.Read(this), CryptographicKeyArgument2.Read(this), CryptographicKeyArgument3.Read(this), CryptographicKeyArgument4.Read(this), SecureStringConverter.ConvertToString(this.encryptionKey), SecureStringConverter.ConvertToString(this.persistenceKey));
+                    SingletonHolder076.CommunicationEncryptionKey(license, PelreBex.IsCrypt.SecureStringToString(this.communicationEncryptionKey));
+                    SingletonHolder0032.CryptographicKeys(license, CryptographicKeyArgument1.Read(this), CryptographicKeyArgument2.Read(this), CryptographicKeyArgument3.Read(this), CryptographicKeyArgument4.Read(this), PelreBex.IsCrypt.SecureStringToString(this.encryptionKey), PelreBex.IsCrypt.SecureStringToString(this.persistenceKey));
                     SingletonHolder0052.PublicKey(license, this.QlmPublicKey);
                     KeyStorageLocationWriter.StoreKeysTo(license, this.QlmStoreKeysLocation);
                     LicenseMultiByteWriter.EnableMultiByte(license, this.QlmEnableMultiByte);

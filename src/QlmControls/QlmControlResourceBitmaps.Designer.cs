@@ -26,7 +26,7 @@ namespace QlmControls {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("QlmControls.QlmControlResourceBitmaps", typeof(QlmControlResourceBitmaps).Assembly);
+                    global::System.Resources.ResourceManager temp = new PlaceholderResourceManager("QlmControls.QlmControlResourceBitmaps", typeof(QlmControlResourceBitmaps).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;

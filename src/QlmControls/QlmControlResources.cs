@@ -52,7 +52,7 @@ namespace QlmControls {
                     // MissingManifestResourceException. The assembly passed in is the one holding
                     // the neutral resources; satellite assemblies for other cultures are found
                     // relative to it.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("QlmControls.QlmControlResources", typeof(QlmControlResources).Assembly);
+                    global::System.Resources.ResourceManager temp = new PlaceholderResourceManager("QlmControls.QlmControlResources", typeof(QlmControlResources).Assembly);
                     // The manager is built in a local and assigned only once it is fully
                     // constructed, so a reader never sees a half-built instance in the field.
                     resourceMan = temp;
@@ -85,8 +85,7 @@ namespace QlmControls {
         
         /// <summary>
         /// Each LocalizedTextNNN property reads its value fresh on every access. The resource key
-        /// comes from StringTable.GetString2 with the number shown, and the lookup goes through the
-        /// manager returned by InstanceHolder010.GetResourceManager() rather than through
+        /// comes from StringTable.GetString2 with the number shown, and the lookup goes through
         /// ResourceLookup. The culture override still applies because resourceCulture is passed
         /// along. Since nothing is cached at this level, a change to Culture takes effect on the
         /// next read of the property. The number passed to GetString2 is the only thing that ties a
@@ -97,121 +96,121 @@ namespace QlmControls {
             get {
                 // A null resourceCulture here means the current UI culture is used, the same as
                 // for the properties that use ResourceLookup.
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(66853), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(66853), resourceCulture);
             }
         }
         
         internal static string LocalizedText002 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(66825), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(66825), resourceCulture);
             }
         }
         
         internal static string LocalizedText003 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(66145), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(66145), resourceCulture);
             }
         }
         
         internal static string LocalizedText004 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(66082), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(66082), resourceCulture);
             }
         }
         
         internal static string LocalizedText005 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(66548), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(66548), resourceCulture);
             }
         }
         
         internal static string LocalizedText006 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(65654), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(65654), resourceCulture);
             }
         }
         
         internal static string LocalizedText007 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(65569), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(65569), resourceCulture);
             }
         }
         
         internal static string LocalizedText008 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(65559), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(65559), resourceCulture);
             }
         }
         
         internal static string LocalizedText009 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(66030), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(66030), resourceCulture);
             }
         }
         
         internal static string LocalizedText010 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(65953), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(65953), resourceCulture);
             }
         }
         
         internal static string LocalizedText011 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(65928), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(65928), resourceCulture);
             }
         }
         
         internal static string LocalizedText012 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(65870), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(65870), resourceCulture);
             }
         }
         
         internal static string LocalizedText013 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(65863), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(65863), resourceCulture);
             }
         }
         
         internal static string LocalizedText014 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(73413), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(73413), resourceCulture);
             }
         }
         
         internal static string LocalizedText015 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(73382), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(73382), resourceCulture);
             }
         }
         
         internal static string LocalizedText016 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(73331), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(73331), resourceCulture);
             }
         }
         
         internal static string LocalizedText017 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(73296), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(73296), resourceCulture);
             }
         }
         
         internal static string LocalizedText018 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(73271), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(73271), resourceCulture);
             }
         }
         
         internal static string LocalizedText019 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(73220), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(73220), resourceCulture);
             }
         }
         
         internal static string LocalizedText020 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(71671), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(71671), resourceCulture);
             }
         }
         
@@ -236,559 +235,559 @@ namespace QlmControls {
         /// </summary>
         internal static string LocalizedText021 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(71638), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(71638), resourceCulture);
             }
         }
         
         internal static string LocalizedText022 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(71592), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(71592), resourceCulture);
             }
         }
         
         internal static string LocalizedText023 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(71564), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(71564), resourceCulture);
             }
         }
         
         internal static string LocalizedText024 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(70121), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(70121), resourceCulture);
             }
         }
         
         internal static string LocalizedText025 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(70081), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(70081), resourceCulture);
             }
         }
         
         internal static string LocalizedText026 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(70039), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(70039), resourceCulture);
             }
         }
         
         internal static string LocalizedText027 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(76245), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(76245), resourceCulture);
             }
         }
         
         internal static string LocalizedText028 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(76191), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(76191), resourceCulture);
             }
         }
         
         internal static string LocalizedText029 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(76104), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(76104), resourceCulture);
             }
         }
         
         internal static string LocalizedText030 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(76059), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(76059), resourceCulture);
             }
         }
         
         internal static string LocalizedText031 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(76046), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(76046), resourceCulture);
             }
         }
         
         internal static string LocalizedText032 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75503), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75503), resourceCulture);
             }
         }
         
         internal static string LocalizedText033 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75460), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75460), resourceCulture);
             }
         }
         
         internal static string LocalizedText034 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75321), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75321), resourceCulture);
             }
         }
         
         internal static string LocalizedText035 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75303), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75303), resourceCulture);
             }
         }
         
         internal static string LocalizedText036 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75278), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75278), resourceCulture);
             }
         }
         
         internal static string LocalizedText037 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75764), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75764), resourceCulture);
             }
         }
         
         internal static string LocalizedText038 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75732), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75732), resourceCulture);
             }
         }
         
         internal static string LocalizedText039 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75688), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75688), resourceCulture);
             }
         }
         
         internal static string LocalizedText040 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75658), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75658), resourceCulture);
             }
         }
         
         internal static string LocalizedText041 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(74880), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(74880), resourceCulture);
             }
         }
         
         internal static string LocalizedText042 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(74868), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(74868), resourceCulture);
             }
         }
         
         internal static string LocalizedText043 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(74842), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(74842), resourceCulture);
             }
         }
         
         internal static string LocalizedText044 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(74770), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(74770), resourceCulture);
             }
         }
         
         internal static string LocalizedText045 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75215), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75215), resourceCulture);
             }
         }
         
         internal static string LocalizedText046 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75145), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75145), resourceCulture);
             }
         }
         
         internal static string LocalizedText047 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(75079), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(75079), resourceCulture);
             }
         }
         
         internal static string LocalizedText048 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(74611), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(74611), resourceCulture);
             }
         }
         
         internal static string LocalizedText049 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(74545), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(74545), resourceCulture);
             }
         }
         
         internal static string LocalizedText050 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(74514), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(74514), resourceCulture);
             }
         }
         
         internal static string LocalizedText051 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(73945), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(73945), resourceCulture);
             }
         }
         
         internal static string LocalizedText052 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(73883), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(73883), resourceCulture);
             }
         }
         
         internal static string LocalizedText053 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(73851), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(73851), resourceCulture);
             }
         }
         
         internal static string LocalizedText054 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(81532), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(81532), resourceCulture);
             }
         }
         
         internal static string LocalizedText055 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(81497), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(81497), resourceCulture);
             }
         }
         
         internal static string LocalizedText056 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(81449), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(81449), resourceCulture);
             }
         }
         
         internal static string LocalizedText057 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(81853), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(81853), resourceCulture);
             }
         }
         
         internal static string LocalizedText058 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(81762), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(81762), resourceCulture);
             }
         }
         
         internal static string LocalizedText059 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(81722), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(81722), resourceCulture);
             }
         }
         
         internal static string LocalizedText060 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(81695), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(81695), resourceCulture);
             }
         }
         
         internal static string LocalizedText061 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(81115), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(81115), resourceCulture);
             }
         }
         
         internal static string LocalizedText062 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(80575), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(80575), resourceCulture);
             }
         }
         
         internal static string LocalizedText063 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(80052), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(80052), resourceCulture);
             }
         }
         
         internal static string LocalizedText064 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(80006), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(80006), resourceCulture);
             }
         }
         
         internal static string LocalizedText065 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(79915), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(79915), resourceCulture);
             }
         }
         
         internal static string LocalizedText066 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(77926), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(77926), resourceCulture);
             }
         }
         
         internal static string LocalizedText067 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(77849), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(77849), resourceCulture);
             }
         }
         
         internal static string LocalizedText068 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(78264), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(78264), resourceCulture);
             }
         }
         
         internal static string LocalizedText069 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(78202), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(78202), resourceCulture);
             }
         }
         
         internal static string LocalizedText070 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(78182), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(78182), resourceCulture);
             }
         }
         
         internal static string LocalizedText071 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(85591), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(85591), resourceCulture);
             }
         }
         
         internal static string LocalizedText072 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(85544), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(85544), resourceCulture);
             }
         }
         
         internal static string LocalizedText073 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(85515), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(85515), resourceCulture);
             }
         }
         
         internal static string LocalizedText074 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(86004), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(86004), resourceCulture);
             }
         }
         
         internal static string LocalizedText075 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(85979), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(85979), resourceCulture);
             }
         }
         
         internal static string LocalizedText076 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(85970), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(85970), resourceCulture);
             }
         }
         
         internal static string LocalizedText077 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(85963), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(85963), resourceCulture);
             }
         }
         
         internal static string LocalizedText078 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83647), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83647), resourceCulture);
             }
         }
         
         internal static string LocalizedText079 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83630), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83630), resourceCulture);
             }
         }
         
         internal static string LocalizedText080 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83576), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83576), resourceCulture);
             }
         }
         
         internal static string LocalizedText081 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83546), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83546), resourceCulture);
             }
         }
         
         internal static string LocalizedText082 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83537), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83537), resourceCulture);
             }
         }
         
         internal static string LocalizedText083 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83512), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83512), resourceCulture);
             }
         }
         
         internal static string LocalizedText084 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83945), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83945), resourceCulture);
             }
         }
         
         internal static string LocalizedText085 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83890), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83890), resourceCulture);
             }
         }
         
         internal static string LocalizedText086 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83814), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83814), resourceCulture);
             }
         }
         
         internal static string LocalizedText087 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83779), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83779), resourceCulture);
             }
         }
         
         internal static string LocalizedText088 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83746), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83746), resourceCulture);
             }
         }
         
         internal static string LocalizedText089 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83195), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83195), resourceCulture);
             }
         }
         
         internal static string LocalizedText090 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83168), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83168), resourceCulture);
             }
         }
         
         internal static string LocalizedText091 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(83091), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(83091), resourceCulture);
             }
         }
         
         internal static string LocalizedText092 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(90020), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(90020), resourceCulture);
             }
         }
         
         internal static string LocalizedText093 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(89981), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(89981), resourceCulture);
             }
         }
         
         internal static string LocalizedText094 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(88361), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(88361), resourceCulture);
             }
         }
         
         internal static string LocalizedText095 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(88347), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(88347), resourceCulture);
             }
         }
         
         internal static string LocalizedText096 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(87783), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(87783), resourceCulture);
             }
         }
         
         internal static string LocalizedText097 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(87715), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(87715), resourceCulture);
             }
         }
         
         internal static string LocalizedText098 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(87948), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(87948), resourceCulture);
             }
         }
         
         internal static string LocalizedText099 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(87852), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(87852), resourceCulture);
             }
         }
         
         internal static string LocalizedText100 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(92291), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(92291), resourceCulture);
             }
         }
         
         internal static string LocalizedText101 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(92241), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(92241), resourceCulture);
             }
         }
         
         internal static string LocalizedText102 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(91567), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(91567), resourceCulture);
             }
         }
         
         internal static string LocalizedText103 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(91512), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(91512), resourceCulture);
             }
         }
         
         internal static string LocalizedText104 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(91001), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(91001), resourceCulture);
             }
         }
         
         internal static string LocalizedText105 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(90987), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(90987), resourceCulture);
             }
         }
         
         internal static string LocalizedText106 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(90919), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(90919), resourceCulture);
             }
         }
         
         internal static string LocalizedText107 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(90348), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(90348), resourceCulture);
             }
         }
         
         internal static string LocalizedText108 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(90315), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(90315), resourceCulture);
             }
         }
         
         internal static string LocalizedText109 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(90296), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(90296), resourceCulture);
             }
         }
         
         internal static string LocalizedText110 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(96779), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(96779), resourceCulture);
             }
         }
         
         internal static string LocalizedText111 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(97265), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(97265), resourceCulture);
             }
         }
         
         internal static string LocalizedText112 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(97206), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(97206), resourceCulture);
             }
         }
         
         internal static string LocalizedText113 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(97170), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(97170), resourceCulture);
             }
         }
         
@@ -798,67 +797,67 @@ namespace QlmControls {
         /// </summary>
         internal static string LocalizedText114 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(164110), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(164110), resourceCulture);
             }
         }
         
         internal static string LocalizedText115 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(171765), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(171765), resourceCulture);
             }
         }
         
         internal static string LocalizedText116 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(171698), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(171698), resourceCulture);
             }
         }
         
         internal static string LocalizedText117 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(171629), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(171629), resourceCulture);
             }
         }
         
         internal static string LocalizedText118 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(169392), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(169392), resourceCulture);
             }
         }
         
         internal static string LocalizedText119 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(169339), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(169339), resourceCulture);
             }
         }
         
         internal static string LocalizedText120 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(168676), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(168676), resourceCulture);
             }
         }
         
         internal static string LocalizedText121 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(168610), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(168610), resourceCulture);
             }
         }
         
         internal static string LocalizedText122 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(179765), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(179765), resourceCulture);
             }
         }
         
         internal static string LocalizedText123 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(179723), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(179723), resourceCulture);
             }
         }
         
         internal static string LocalizedText124 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(178735), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(178735), resourceCulture);
             }
         }
         
@@ -869,7 +868,7 @@ namespace QlmControls {
         /// </summary>
         internal static string LocalizedText125 {
             get {
-                return ResourceStringReader.GetString(InstanceHolder010.GetResourceManager(), StringTable.GetString2(178690), resourceCulture);
+                return ResourceLookup.GetString(StringTable.GetString2(178690), resourceCulture);
             }
         }
     }

@@ -40,8 +40,8 @@ namespace QlmControls
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string QlmEncryptionKey
 		{
-			get { return this.baseProps.mEncryptionKey; }
-			set { this.baseProps.mEncryptionKey = value; }
+			get { return this.baseProps.QlmEncryptionKey; }
+			set { this.baseProps.QlmEncryptionKey = value; }
 		}
 
         /// <summary>
@@ -52,8 +52,8 @@ namespace QlmControls
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string QlmGUID
 		{
-            get { return this.baseProps.mGUID; }
-            set { this.baseProps.mGUID = value; }
+            get { return this.baseProps.QlmGUID; }
+            set { this.baseProps.QlmGUID = value; }
 		}
         /// <summary>
         /// Color to display for the form header.
@@ -62,10 +62,10 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public System.Drawing.Color QlmHeaderBackColor
         {
-            get { return this.basePropsUI.FormHeaderBackgroundColor; }
+            get { return this.basePropsUI.HeaderBackColor; }
             // Exceptions from the UI property store are ignored, so an invalid color leaves the
             // previous value in place.
-            set { try { this.basePropsUI.FormHeaderBackgroundColor = value; } catch { } }
+            set { try { this.basePropsUI.HeaderBackColor = value; } catch { } }
         }
 
         /// <summary>
@@ -75,8 +75,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public System.Drawing.Color QlmHeaderBackColor2
         {
-            get { return this.basePropsUI.FormHeaderBackgroundColor2; }
-            set { try { this.basePropsUI.FormHeaderBackgroundColor2 = value; } catch { } }
+            get { return this.basePropsUI.HeaderBackColor2; }
+            set { try { this.basePropsUI.HeaderBackColor2 = value; } catch { } }
         }
 
         /// <summary>
@@ -86,8 +86,8 @@ namespace QlmControls
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public QlmBaseControl.LicenseType QlmLicenseType
 		{
-			get { return this.baseProps.mLicenseType; }
-			set { this.baseProps.mLicenseType = value; }
+			get { return this.baseProps.QlmLicenseType; }
+			set { this.baseProps.QlmLicenseType = value; }
 		}
 
         /// <summary>
@@ -97,8 +97,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public System.Drawing.Font QlmLogoFont
         {
-            get { return this.basePropsUI.FormLogoFont; }
-            set { this.basePropsUI.FormLogoFont = value; }
+            get { return this.basePropsUI.LogoFont; }
+            set { this.basePropsUI.LogoFont = value; }
         }
 
         /// <summary>
@@ -108,8 +108,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public System.Drawing.Image QlmLogoImage
         {
-            get { return this.basePropsUI.FormLogoImage; }
-            set { try { this.basePropsUI.FormLogoImage = value; } catch { } }
+            get { return this.basePropsUI.LogoImage; }
+            set { try { this.basePropsUI.LogoImage = value; } catch { } }
         }
 
         /// <summary>
@@ -119,8 +119,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmLogoText
         {
-            get { return this.basePropsUI.FormLogoText; }
-            set { this.basePropsUI.FormLogoText = value; }
+            get { return this.basePropsUI.LogoText; }
+            set { this.basePropsUI.LogoText = value; }
         }
 
         /// <summary>
@@ -130,8 +130,8 @@ namespace QlmControls
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public int QlmMajorVersion
 		{
-			get { return this.baseProps.mProductMajorVersion; }
-			set { this.baseProps.mProductMajorVersion = value; }
+			get { return this.baseProps.QlmMajorVersion; }
+			set { this.baseProps.QlmMajorVersion = value; }
 		}
 
         /// <summary>
@@ -141,8 +141,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public int QlmMinorVersion
 		{
-			get { return this.baseProps.mProductMinorVersion; }
-			set { this.baseProps.mProductMinorVersion = value; }
+			get { return this.baseProps.QlmMinorVersion; }
+			set { this.baseProps.QlmMinorVersion = value; }
 		}
 
         /// <summary>
@@ -152,8 +152,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public int QlmProductID
 		{
-			get { return this.baseProps.mProductID; }
-			set { this.baseProps.mProductID = value; }
+			get { return this.baseProps.QlmProductID; }
+			set { this.baseProps.QlmProductID = value; }
 		}
 
         /// <summary>
@@ -163,8 +163,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string QlmProductName
 		{
-			get { return this.baseProps.mProductName; }
-			set { this.baseProps.mProductName = value; }
+			get { return this.baseProps.QlmProductName; }
+			set { this.baseProps.QlmProductName = value; }
 		}
 
         /// <summary>
@@ -174,8 +174,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string QlmPublicKey
 		{
-			get { return this.baseProps.mPublicKey; }
-			set { this.baseProps.mPublicKey = value; }
+			get { return this.baseProps.QlmPublicKey; }
+			set { this.baseProps.QlmPublicKey = value; }
 		}
 
         /// <summary>
@@ -185,8 +185,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public QlmLicenseLib.EStoreKeysTo QlmStoreKeysLocation
 		{
-			get { return this.baseProps.mStoreKeysLocation; }
-			set { this.baseProps.mStoreKeysLocation = value; }
+			get { return this.baseProps.QlmStoreKeysLocation; }
+			set { this.baseProps.QlmStoreKeysLocation = value; }
 		}
 
         /// <summary>
@@ -196,8 +196,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public QlmLicenseLib.EStoreKeysOptions QlmStoreKeysOptions
 		{
-			get { return this.baseProps.mStoreKeysOptions; }
-			set { this.baseProps.mStoreKeysOptions = value; }
+			get { return this.baseProps.QlmStoreKeysOptions; }
+			set { this.baseProps.QlmStoreKeysOptions = value; }
 		}
 
         /// <summary>
@@ -207,8 +207,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public bool QlmValidateCertificate
 		{
-			get { return this.baseProps.mValidateCertificate; }
-			set { this.baseProps.mValidateCertificate = value; }
+			get { return this.baseProps.QlmValidateCertificate; }
+			set { this.baseProps.QlmValidateCertificate = value; }
 		}
 
         /// <summary>
@@ -218,8 +218,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string QlmVersion
 		{
-			get { return this.baseProps.mDLLVersionAtDesign; }
-			set { this.baseProps.mDLLVersionAtDesign = value; }
+			get { return this.baseProps.QlmVersion; }
+			set { this.baseProps.QlmVersion = value; }
 		}
 
         /// <summary>
@@ -229,8 +229,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmCommunicationEncryptionKey
         {
-            get { return this.baseProps.mCommunicationEncryptionKey; }
-            set { this.baseProps.mCommunicationEncryptionKey = value; }
+            get { return this.baseProps.QlmCommunicationEncryptionKey; }
+            set { this.baseProps.QlmCommunicationEncryptionKey = value; }
         }
 
         /// <summary>
@@ -240,8 +240,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmWebServiceUrl
         {
-            get { return this.baseProps.mWebServiceUrl; }
-            set { this.baseProps.mWebServiceUrl = value; }
+            get { return this.baseProps.QlmWebServiceUrl; }
+            set { this.baseProps.QlmWebServiceUrl = value; }
         }
         /// <summary>
         /// Computer ID to use instead of getting the computer ID.
@@ -250,11 +250,11 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmComputerID
         {
-            get { return this.baseProps.mComputerID; }
+            get { return this.baseProps.ComputerId; }
             // The setter marks the computer ID as explicitly set only when the value actually
             // changes, compared case-sensitively. Assigning the same value leaves the flag
             // untouched.
-            set { if (string.Compare(this.baseProps.mComputerID, value, false) != 0) { this.baseProps.mComputerID = value; this.baseProps.mComputerIDSet = true; } }
+            set { if (string.Compare(this.baseProps.ComputerId, value, false) != 0) { this.baseProps.ComputerId = value; this.baseProps.LicenseDirty = true; } }
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace QlmControls
 
             try
             {
-                baseProps.Initialize();
+                baseProps.InitializeLicense();
 
                 // The evaluation key is used only when the trial radio button is both visible and
                 // checked. A checked but hidden button falls back to the typed key.
@@ -337,7 +337,7 @@ namespace QlmControls
                 // The message passed by reference may be filled in by the library on both success
                 // and failure. On success it replaces the default text, and on failure it is
                 // appended to the invalid text.
-                if (baseProps.license.ValidateKey(activationKey, string.Empty, baseProps.GetComputerID(), ref message))
+                if (baseProps.license.ValidateKey(activationKey, string.Empty, baseProps.ResolveComputerId(), ref message))
                 {
                     if (string.IsNullOrEmpty(message))
                     {
@@ -421,11 +421,11 @@ namespace QlmControls
             // was already set to true before the failure.
             try
             {
-                baseProps.Initialize();
+                baseProps.InitializeLicense();
 
-                baseProps.license.ValidateLicenseEx(licenseKey, baseProps.GetComputerID());
+                baseProps.license.ValidateLicenseEx(licenseKey, baseProps.ResolveComputerId());
                 status = (int)baseProps.license.GetStatus();
-                message = baseProps.license.GetStatusMessage(licenseKey, status);
+                message = baseProps.license.GetErrorMessage(licenseKey, status);
                 toolTip1.SetToolTip(pictureBox4, message);
 
                 // Any of the bits 8, 16, 32, 128 or 256 in the status marks the key as not usable.
@@ -678,8 +678,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmEvaluationLicenseKey
         {
-            get { return this.basePropsUI.mEvaluationLicenseKey; }
-            set { this.basePropsUI.mEvaluationLicenseKey = value; }
+            get { return this.basePropsUI.EvaluationLicenseKey; }
+            set { this.basePropsUI.EvaluationLicenseKey = value; }
         }
 
         /// <summary>
@@ -689,8 +689,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmEvaluationHaveKeyRadioButtonText
         {
-            get { return this.basePropsUI.mEvaluationHaveKeyRadioButtonText; }
-            set { this.basePropsUI.mEvaluationHaveKeyRadioButtonText = value; this.rbHaveKey.Text = value; }
+            get { return this.basePropsUI.EvaluationHaveKeyRadioButtonText; }
+            set { this.basePropsUI.EvaluationHaveKeyRadioButtonText = value; this.rbHaveKey.Text = value; }
         }
 
         /// <summary>
@@ -700,8 +700,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmEvaluationTrialRadioButtonText
         {
-            get { return this.basePropsUI.mEvaluationTrialRadioButtonText; }
-            set { this.basePropsUI.mEvaluationTrialRadioButtonText = value; this.rbTrial.Text = value; }
+            get { return this.basePropsUI.EvaluationTrialRadioButtonText; }
+            set { this.basePropsUI.EvaluationTrialRadioButtonText = value; this.rbTrial.Text = value; }
         }
 
         /// <summary>
@@ -711,10 +711,10 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmEvaluationTrialHelpText
         {
-            get { return this.basePropsUI.mEvaluationTrialHelpText; }
+            get { return this.basePropsUI.EvaluationTrialHelpText; }
             // This property also writes the status label immediately, so setting it replaces
             // whatever status is currently shown.
-            set { this.basePropsUI.mEvaluationTrialHelpText = value; this.lblText2.Text = value; }
+            set { this.basePropsUI.EvaluationTrialHelpText = value; this.lblText2.Text = value; }
         }
 
         /// <summary>

@@ -62,7 +62,7 @@ namespace QlmControls
             this.txtProxyDomain.Text = proxyDomain;
             // The password is turned into plain text so the masked box can display it; ProxyPwd
             // builds a new SecureString from that text on every read.
-            this.txtProxyPassword.Text = QlmUtils.ConvertToString(proxyPwd);
+            this.txtProxyPassword.Text = PelreBex.IsCrypt.SecureStringToString(proxyPwd);
             this.txtProxyHost.Text = proxyHost;
             this.txtProxyPort.Value = Convert.ToDecimal(proxyPort);
         }
@@ -113,7 +113,7 @@ namespace QlmControls
 		{
 			get
 			{
-				return QlmUtils.ConvertToSecureString(this.txtProxyPassword.Text);
+				return PelreBex.IsCrypt.StringToSecureString(this.txtProxyPassword.Text);
 			}
 		}
 
@@ -186,8 +186,8 @@ namespace QlmControls
 		{
 			set
 			{
-				this.panel2.ColorTop = value;
-				this.panel1.ColorTop = value;
+				this.panel2.BackColor = value;
+				this.panel1.BackColor = value;
 			}
 		}
 
@@ -196,8 +196,8 @@ namespace QlmControls
 		{
 			set
 			{
-				this.panel2.ColorBottom = value;
-				this.panel1.ColorBottom = value;
+				this.panel2.BackColor2 = value;
+				this.panel1.BackColor2 = value;
 			}
 		}
 
@@ -255,8 +255,8 @@ namespace QlmControls
             this.btnCancel.Text = "Cancel";
             this.btnCancel.UseVisualStyleBackColor = true;
             this.btnCancel.Click += new EventHandler(this.btnCancel_Click);
-            this.panel1.ColorTop = Color.White;
-            this.panel1.ColorBottom = Color.LightSteelBlue;
+            this.panel1.BackColor = Color.White;
+            this.panel1.BackColor2 = Color.LightSteelBlue;
             this.panel1.BorderStyle = BorderStyle.FixedSingle;
             this.panel1.Controls.Add(this.label3);
             this.panel1.Controls.Add(this.lblProxyPort1);
@@ -369,8 +369,8 @@ namespace QlmControls
             this.lblProxyDomain.Size = new Size(50, 13);
             this.lblProxyDomain.TabIndex = 3;
             this.lblProxyDomain.Text = "Domain:";
-            this.panel2.ColorTop = Color.White;
-            this.panel2.ColorBottom = Color.LightSteelBlue;
+            this.panel2.BackColor = Color.White;
+            this.panel2.BackColor2 = Color.LightSteelBlue;
             this.panel2.BorderStyle = BorderStyle.FixedSingle;
             this.panel2.Controls.Add(this.pictureBox1);
             this.panel2.Controls.Add(this.label1);

@@ -86,7 +86,7 @@ namespace QlmControls
 		public QlmWebBasicActivationControl()
 		{
 			InitializeComponent();
-		    baseProps.control = this;
+		    baseProps.OwnerControl = this;
 		}
 
         private void _btnGenerateLicense_Click(object sender, System.EventArgs e)
@@ -178,7 +178,7 @@ namespace QlmControls
                     return;
                 }
 
-                string sInfo = baseProps.GetComputerID();
+                string sInfo = baseProps.ResolveComputerId();
 
                 string sComputerKey = string.Empty;
                 // In online mode the computer key box is cleared because the key is expected back
@@ -297,7 +297,7 @@ namespace QlmControls
         /// </summary>
         private void ActivateOnline()
         {
-            string sComputerId = baseProps.GetComputerID();
+            string sComputerId = baseProps.ResolveComputerId();
             string sResponse = string.Empty;
             try
             {
@@ -308,7 +308,7 @@ namespace QlmControls
                 string sActivationKey = this._txtLicenseKey.Text.Trim();
                 // The machine name and the configured version go with the request; sResponse holds
                 // the raw server reply that ParseResults reads next.
-                baseProps.license.ActivateLicense(baseProps.WebServiceUrl, sActivationKey, sComputerId, Environment.MachineName, baseProps.Version, qlmUserData, out sResponse);
+                baseProps.license.ActivateLicense(baseProps.QlmWebServiceUrl, sActivationKey, sComputerId, Environment.MachineName, baseProps.QlmVersion, qlmUserData, out sResponse);
 
                 QlmLicenseLib.ILicenseInfo info = new QlmLicenseLib.LicenseInfo();
                 string sMessage = string.Empty;
@@ -318,7 +318,7 @@ namespace QlmControls
                     bool bStored = baseProps.license.ValidateAndStoreKeys(sActivationKey, info.ComputerKey, sComputerId, ref sMessage);
                     // The status is saved whether or not storing worked, so OnQlmActivate reports
                     // the library's latest status.
-                    baseProps.LicenseStatus = baseProps.license.GetStatus();
+                    baseProps.QlmLicenseStatus = baseProps.license.GetStatus();
 
                     if(bStored)
                     {
@@ -357,7 +357,7 @@ namespace QlmControls
                     // When the reply cannot be parsed, the status is set to
                     // EKeyExceededAllowedInstances no matter what the server said, and that is
                     // what QlmActivate reports.
-                    baseProps.LicenseStatus = QlmLicenseLib.ELicenseStatus.EKeyExceededAllowedInstances;
+                    baseProps.QlmLicenseStatus = QlmLicenseLib.ELicenseStatus.EKeyExceededAllowedInstances;
                     this._lblDisplay.Text = Properties.Resources.ActivationFailed + StringTable.GetString2(142512) + sMessage;
                     this._pictureBox1.Image = imageList2.Images[StringTable.GetString2(142837)];
                     toolTip1.SetToolTip(this._picError, Properties.Resources.ActivationFailed);
@@ -366,7 +366,7 @@ namespace QlmControls
             catch(Exception ex)
             {
                 // An exception during online activation always reports EKeyInvalid.
-                baseProps.LicenseStatus = QlmLicenseLib.ELicenseStatus.EKeyInvalid;
+                baseProps.QlmLicenseStatus = QlmLicenseLib.ELicenseStatus.EKeyInvalid;
                 this._lblDisplay.Text = Properties.Resources.ActivationFailed + StringTable.GetString2(142512) + ex.Message;
                 this._pictureBox1.Image = imageList2.Images[StringTable.GetString2(142837)];
                 toolTip1.SetToolTip(this._picError, Properties.Resources.ActivationFailed);
@@ -396,12 +396,12 @@ namespace QlmControls
             {
                 baseProps.InitializeLicense();
                 #region check license status
-                baseProps.license.ValidateLicenseEx(licenseKey, baseProps.GetComputerID());
+                baseProps.license.ValidateLicenseEx(licenseKey, baseProps.ResolveComputerId());
                 licenseStatus = baseProps.license.GetStatus();
-                baseProps.LicenseStatus = licenseStatus;
+                baseProps.QlmLicenseStatus = licenseStatus;
                 // The status is copied to baseProps first so that OnQlmActivate can report it even
                 // if a later step throws.
-                sMessage = baseProps.license.GetStatusMessage(licenseKey, (int)licenseStatus);
+                sMessage = baseProps.license.GetErrorMessage(licenseKey, (int)licenseStatus);
 
                 int iStatus = (int)licenseStatus;
                 // A floating license with bit 32 set and bit 16 clear skips the failure check
@@ -459,7 +459,7 @@ namespace QlmControls
                     {
                         this._picError.Image = imageList3.Images[StringTable.GetString2(141108)];
                         this._pictureBox1.Image = imageList2.Images[StringTable.GetString2(141108)];
-                        sMessage = baseProps.license.GetStatusMessage(licenseKey, 512);
+                        sMessage = baseProps.license.GetErrorMessage(licenseKey, 512);
                         bValid = true;
                     }
                     else if(IsTrue(iStatus, 2))
@@ -559,7 +559,7 @@ namespace QlmControls
                 }
             }
 
-            this._txtComputerId.Text = baseProps.GetComputerID();
+            this._txtComputerId.Text = baseProps.ResolveComputerId();
 
             try
             {
@@ -669,9 +669,9 @@ namespace QlmControls
             {
                 // A status of -1 in baseProps means no status has been recorded, and the license
                 // library is asked for its current one instead.
-                if(baseProps.LicenseStatus != (QlmLicenseLib.ELicenseStatus)(-1))
+                if(baseProps.QlmLicenseStatus != (QlmLicenseLib.ELicenseStatus)(-1))
                 {
-                    this.QlmActivate(baseProps.LicenseStatus, this._lblDisplay.Text);
+                    this.QlmActivate(baseProps.QlmLicenseStatus, this._lblDisplay.Text);
                 }
                 else
                 {
@@ -709,15 +709,15 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmComputerID
         {
-            get { return baseProps.computerID; }
+            get { return baseProps.ComputerId; }
             set
             {
                 // The comparison is case-sensitive. The changed flag makes the next VisibleChanged
                 // reload the license data.
-                if(string.Compare(baseProps.computerID, value, false) != 0)
+                if(string.Compare(baseProps.ComputerId, value, false) != 0)
                 {
-                    baseProps.computerID = value;
-                    baseProps.computerIDChanged = true;
+                    baseProps.ComputerId = value;
+                    baseProps.LicenseDirty = true;
                     try
                     {
                         this._txtComputerId.Text = value;
@@ -734,10 +734,10 @@ namespace QlmControls
         Description("Displays a radio button to allow the user to select whether to enter a license key or evaluate the software.")]
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmEvaluationVisible {
-		      get { return basePropsUI.evaluationVisible; }
+		      get { return basePropsUI.EvaluationVisible; }
 			set 
 			{
-				basePropsUI.evaluationVisible = value;
+				basePropsUI.EvaluationVisible = value;
                 // With the option hidden the group box is always shown; when shown, the group box
                 // and radio buttons follow QlmEvaluationTrialChecked.
                 if(value == false)
@@ -769,13 +769,13 @@ namespace QlmControls
         {
             set
             {
-               basePropsUI.evaluationTrialChecked = value;
+               basePropsUI.EvaluationTrialChecked = value;
                // Setting both radio buttons here raises their CheckedChanged handlers, which
                // redraw the layout and revalidate the key outside design mode.
                this._rbEvaluate.Checked = value;
                this._rbHaveKey.Checked = !value;
             }
-            get {  return basePropsUI.evaluationTrialChecked;   }
+            get {  return basePropsUI.EvaluationTrialChecked;   }
         }
 
         /// <summary>
@@ -790,14 +790,14 @@ namespace QlmControls
              {
                 // The key is also written into the license key box, which raises TextChanged and
                 // validates it once the handler is attached.
-                basePropsUI.evaluationLicenseKey = value;
+                basePropsUI.EvaluationLicenseKey = value;
                 try
                 {
 			        this._txtLicenseKey.Text = value;
                 }
                 catch{}
             }
-            get { return basePropsUI.evaluationLicenseKey; }
+            get { return basePropsUI.EvaluationLicenseKey; }
         }
         
         /// <summary>
@@ -810,10 +810,10 @@ namespace QlmControls
         {
             set
             {
-                 basePropsUI.evaluationHaveKeyRadioButtonText = value;
+                 basePropsUI.EvaluationHaveKeyRadioButtonText = value;
 			     this._rbHaveKey.Text = value;
             }
-            get { return basePropsUI.evaluationHaveKeyRadioButtonText; } 
+            get { return basePropsUI.EvaluationHaveKeyRadioButtonText; } 
         }
 
         /// <summary>
@@ -826,10 +826,10 @@ namespace QlmControls
         {
             set
             {
-				basePropsUI.evaluationTrialRadioButtonText = value;
+				basePropsUI.EvaluationTrialRadioButtonText = value;
 			    this._rbEvaluate.Text = value;
             }
-            get { return basePropsUI.evaluationTrialRadioButtonText; }
+            get { return basePropsUI.EvaluationTrialRadioButtonText; }
         }
 
         /// <summary>
@@ -842,11 +842,11 @@ namespace QlmControls
         {
             set
             {
-                basePropsUI.evaluationTrialHelpText = value;
+                basePropsUI.EvaluationTrialHelpText = value;
                 // The help text replaces whatever the status label currently shows.
                 this._lblDisplay.Text = value;
             }
-		get { return basePropsUI.evaluationTrialHelpText; }
+		get { return basePropsUI.EvaluationTrialHelpText; }
         }
         #endregion
 
@@ -936,8 +936,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmEncryptionKey
         {
-            set{baseProps.EncryptionKey = value;}
-            get{return baseProps.EncryptionKey;}
+            set{baseProps.QlmEncryptionKey = value;}
+            get{return baseProps.QlmEncryptionKey;}
         }
 
         /// <summary>
@@ -952,8 +952,8 @@ namespace QlmControls
         System.Xml.Serialization.XmlIgnore]        
         public string QlmGUID
         {
-            set{baseProps.GUID = value;}
-            get{return baseProps.GUID;}
+            set{baseProps.QlmGUID = value;}
+            get{return baseProps.QlmGUID;}
         }
 
         /// <summary>
@@ -1005,8 +1005,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public LicenseType QlmLicenseType
         {
-			set{baseProps.LicenseType = value;}
-			get{return baseProps.LicenseType;}
+			set{baseProps.QlmLicenseType = value;}
+			get{return baseProps.QlmLicenseType;}
         }
 
         /// <summary>
@@ -1069,8 +1069,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public int QlmMajorVersion
         {
-			set{baseProps.MajorVersion = value;}
-			get{return baseProps.MajorVersion;}
+			set{baseProps.QlmMajorVersion = value;}
+			get{return baseProps.QlmMajorVersion;}
         }
 
         /// <summary>
@@ -1084,8 +1084,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public int QlmMinorVersion
         {
-			set{baseProps.MinorVersion = value;}
-			get{return baseProps.MinorVersion;}
+			set{baseProps.QlmMinorVersion = value;}
+			get{return baseProps.QlmMinorVersion;}
         }
 
         /// <summary>
@@ -1099,8 +1099,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public int QlmProductID
         {
- 			set{baseProps.ProductID = value;}
-			get{return baseProps.ProductID;}
+ 			set{baseProps.QlmProductID = value;}
+			get{return baseProps.QlmProductID;}
         }
 
         /// <summary>
@@ -1112,8 +1112,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmProductName
         {
-			set{baseProps.ProductName = value;}
-			get{return baseProps.ProductName;}
+			set{baseProps.QlmProductName = value;}
+			get{return baseProps.QlmProductName;}
         }
         /// <summary>
         /// QLM public key.
@@ -1126,8 +1126,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
 		public string QlmPublicKey
         {
- 			set{baseProps.PublicKey = value;}
-			get{return baseProps.PublicKey;}
+ 			set{baseProps.QlmPublicKey = value;}
+			get{return baseProps.QlmPublicKey;}
         }
 
 		/// <summary>
@@ -1143,8 +1143,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public QlmLicenseLib.EStoreKeysTo QlmStoreKeysLocation
 		{
-			set{baseProps.StoreKeysLocation = value;}
-			get{return baseProps.StoreKeysLocation;}
+			set{baseProps.QlmStoreKeysLocation = value;}
+			get{return baseProps.QlmStoreKeysLocation;}
 		}
 
 		/// <summary>
@@ -1160,8 +1160,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmOverrideKeyStoreRegistry
 		{
-			set{baseProps.OverrideKeyStoreRegistry = value;}
-			get{return baseProps.OverrideKeyStoreRegistry;}
+			set{baseProps.QlmOverrideKeyStoreRegistry = value;}
+			get{return baseProps.QlmOverrideKeyStoreRegistry;}
 		}
 
 		/// <summary>
@@ -1172,8 +1172,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmEvaluationPerUser
 		{
-			set{baseProps.EvaluationPerUser = value;}
-			get{return baseProps.EvaluationPerUser;}
+			set{baseProps.QlmEvaluationPerUser = value;}
+			get{return baseProps.QlmEvaluationPerUser;}
 		}
 
         /// <summary>
@@ -1188,8 +1188,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public QlmLicenseLib.EStoreKeysOptions QlmStoreKeysOptions
 		{
-			set{baseProps.StoreKeysOptions = value;}
-			get{return baseProps.StoreKeysOptions;}
+			set{baseProps.QlmStoreKeysOptions = value;}
+			get{return baseProps.QlmStoreKeysOptions;}
         }
 
 		/// <summary>
@@ -1201,8 +1201,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmFavorMachineLevelLicenseKey
 		{
-			set{baseProps.FavorMachineLevelLicenseKey = value;}
-			get{return baseProps.FavorMachineLevelLicenseKey;}
+			set{baseProps.QlmFavorMachineLevelLicenseKey = value;}
+			get{return baseProps.QlmFavorMachineLevelLicenseKey;}
 		}
 
 		/// <summary>
@@ -1213,8 +1213,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmValidateCertificate
 		{
-			set{baseProps.ValidateCertificate = value;}
-			get{return baseProps.ValidateCertificate;}
+			set{baseProps.QlmValidateCertificate = value;}
+			get{return baseProps.QlmValidateCertificate;}
 		}
 		/// <summary>
         /// 		Version of the QLM engine to use when creating the license key.
@@ -1229,8 +1229,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmVersion
         {
- 			set{baseProps.Version = value;}
-			get{return baseProps.Version;}
+ 			set{baseProps.QlmVersion = value;}
+			get{return baseProps.QlmVersion;}
         }
 
 		/// <summary>
@@ -1241,8 +1241,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmCommunicationEncryptionKey
         {
-			set{baseProps.CommunicationEncryptionKey = value;}
-			get{return baseProps.CommunicationEncryptionKey;}
+			set{baseProps.QlmCommunicationEncryptionKey = value;}
+			get{return baseProps.QlmCommunicationEncryptionKey;}
         }
 
         /// <summary>
@@ -1253,8 +1253,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmWebServiceUrl
         {
-			set{baseProps.WebServiceUrl = value;}
-			get{return baseProps.WebServiceUrl;}
+			set{baseProps.QlmWebServiceUrl = value;}
+			get{return baseProps.QlmWebServiceUrl;}
         }
         /// <summary>
         ///		Option to specify whether QLM supports computer IDs with multibyte strings.
@@ -1267,8 +1267,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public bool QlmEnableMultiByte
         {
-			set{baseProps.EnableMultiByte = value;}
-			get{return baseProps.EnableMultiByte;}
+			set{baseProps.QlmEnableMultiByte = value;}
+			get{return baseProps.QlmEnableMultiByte;}
         }
 
         #endregion
@@ -1412,7 +1412,7 @@ namespace QlmControls
             {
                 if(this.Visible)
                 {
-                    if(baseProps.computerIDChanged)
+                    if(baseProps.LicenseDirty)
                     {
                         baseProps.InitializeLicense();
                         LoadData(null, null);
@@ -1425,9 +1425,9 @@ namespace QlmControls
         {
             // Separators are inserted only when baseProps asks for formatted keys; the key is
             // trimmed in both cases, and a null key throws.
-            if(baseProps.FormatKeys)
+            if(baseProps.QlmFormatLicenseKey)
             {
-                return InsertKeySeparators(key.Trim(), baseProps.KeyGroupLength, baseProps.KeySeparator);
+                return InsertKeySeparators(key.Trim(), baseProps.QlmFormatLicenseKeyGroupSize, baseProps.KeySeparator);
             }
             return key.Trim();
         }

@@ -8,7 +8,7 @@ using System.Windows.Forms;
 namespace QlmControls
 {
   [ToolboxItem(false)]
-  internal class RoundedMaskedTextBox : PanelEx
+  internal class ActivationTextBox : PanelEx
   {
     private MaskedTextBox innerMaskedBox;
     private bool isHighlighted;
@@ -50,7 +50,7 @@ namespace QlmControls
     private Color highlightColor = edc.bglf();
     private int borderWidth = 2;
 
-    public RoundedMaskedTextBox()
+    public ActivationTextBox()
     {
       bpp.bblt(this, true);
       InstanceHolder230.boyc(this, InstanceHolder229.boya());

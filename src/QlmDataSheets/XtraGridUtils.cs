@@ -429,6 +429,22 @@ namespace QlmDataSheets
             AdjustProductPropertyColumnVisibility(gridView, columnsToShow);
         }
 
+        /// <summary>
+        /// Shows the generic property columns ProductProperty1..columnsToShow and hides the rest.
+        /// </summary>
+        static void AdjustProductPropertyColumnVisibility(GridView gridView, int columnsToShow)
+        {
+            foreach (GridColumn column in gridView.Columns)
+            {
+                int propertyIndex;
+                if (column.FieldName.StartsWith("ProductProperty") && column.Tag != null
+                    && int.TryParse(column.Tag.ToString(), out propertyIndex))
+                {
+                    column.Visible = propertyIndex <= columnsToShow;
+                }
+            }
+        }
+
         public XtraGridUtils()
         {
         }

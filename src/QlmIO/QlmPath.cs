@@ -10,27 +10,27 @@ namespace QlmIO
         {
             if(folder != null)
             {
-                if(!QlmDirectory.Exists(folder))
+                if(!Directory.Exists(folder))
                 {
                     logMessage += string.Format("Creating folder {0}", folder);
 
                     // Create the parent folders first, one level at a time
                     string parentFolder = Path.GetDirectoryName(folder);
 
-                    if(!QlmDirectory.Exists(parentFolder))
+                    if(!Directory.Exists(parentFolder))
                     {
                         CreateFolderTree(parentFolder, ref logMessage);
                     }
 
                     logMessage += string.Format("Created Folder {0}", folder);
-                    QlmDirectory.CreateDirectory(folder);
+                    Directory.CreateDirectory(folder);
                 }
             }
         }
 
         public static string GetHome()
         {
-            if(QlmStrings.IsUnixMacOrWindows)
+            if(Environment.OSVersion.Platform == PlatformID.Unix || Environment.OSVersion.Platform == PlatformID.MacOSX || Environment.OSVersion.Platform == PlatformID.Win32NT)
             {
                 return Environment.GetFolderPath(Environment.SpecialFolder.UserProfile);
             }

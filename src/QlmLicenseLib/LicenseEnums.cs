@@ -594,4 +594,74 @@ namespace QlmLicenseLib
         /// </summary>
         Tls13 = 12288
     }
+
+    /// <summary>
+    /// Encryption of the keys kept in the store; the default is the library's own choice.
+    /// </summary>
+    [ComVisible(true)]
+    public enum QlmEncryptionAlgorigthm
+    {
+        EEncryptionAlgorigthmDefault = 0,
+        ENone = 1,
+        QlmAes_128 = 2,
+        QlmAes_256 = 3
+    }
+
+    /// <summary>
+    /// Result of activating or checking a floating license.
+    /// </summary>
+    [ComVisible(true)]
+    public enum QlmActivationStatus
+    {
+        Undefined = 0,
+        Activated = 1,
+        AlreadyActivated = 2,
+        NotActivated = 3,
+        FailedToActivate = 4,
+        NoMoreLicenses = 5,
+        InvalidLicense = 6,
+        DbValid = 7,
+        DbNotFound = 8,
+        DbNoLicense = 9,
+        DbPathMismatch = 10,
+        OfflineLicenseExpired = 11
+    }
+
+    /// <summary>
+    /// Error of a cloud floating license operation.
+    /// </summary>
+    [ComVisible(true)]
+    public enum QlmCloudFloatingLicenseErrorCode
+    {
+        Undefined = 0,
+        NoError = 1,
+        FailedToConnectToServer = 2,
+        NoMoreLicenses = 3,
+        OfflineTimeExceeded = 4,
+        DateTampering = 5
+    }
+
+    /// <summary>
+    /// Registry access rights of RegOpenKeyEx (KEY_QUERY_VALUE, KEY_WOW64_64KEY, KEY_WOW64_32KEY).
+    /// </summary>
+    [Flags]
+    public enum RegSAM
+    {
+        QueryValue = 0x0001,
+        WOW64_64Key = 0x0100,
+        WOW64_32Key = 0x0200
+    }
+
+    /// <summary>
+    /// Type of a network share (the STYPE_ values of NetShareEnum).
+    /// </summary>
+    [Flags]
+    public enum ShareType : uint
+    {
+        Disk = 0,
+        Printer = 1,
+        Device = 2,
+        IPC = 3,
+        Special = 0x80000000
+    }
 }

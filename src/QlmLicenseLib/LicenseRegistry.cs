@@ -61,7 +61,7 @@ namespace QlmLicenseLib
                     {
                         // A failed plain write is only logged. The 32-bit or 64-bit view write
                         // below still runs and can still set the level flag.
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(624249), text, overrideKeyStoreRegistry, 230);
+                        LogEvent(StringTable.GetString2(624249), text, overrideKeyStoreRegistry, 230);
                     }
                     else
                     {
@@ -91,8 +91,8 @@ namespace QlmLicenseLib
                             }
                             if (!SingletonHolder4945.SetRegistryValueInHive(RegHive.HKEY_CURRENT_USER, value, RegSAM.WOW64_32Key, "", data))
                             {
-                                errorMessage += SingletonHolder113.Format(StringTable.GetString2(624176), value, data);
-                                SingletonHolder4925.LogEvent(errorMessage, value, overrideKeyStoreRegistry, 235);
+                                errorMessage += string.Format(StringTable.GetString2(624176), value, data);
+                                LogEvent(errorMessage, value, overrideKeyStoreRegistry, 235);
                             }
                             else
                             {
@@ -109,7 +109,7 @@ namespace QlmLicenseLib
                         {
                             if (!SingletonHolder4945.SetRegistryValueInHive(RegHive.HKEY_CURRENT_USER, text, RegSAM.WOW64_64Key, "", data))
                             {
-                                SingletonHolder4925.LogEvent(StringTable.GetString2(624628), text, overrideKeyStoreRegistry, 240);
+                                LogEvent(StringTable.GetString2(624628), text, overrideKeyStoreRegistry, 240);
                             }
                             else
                             {
@@ -118,14 +118,14 @@ namespace QlmLicenseLib
                         }
                         catch (System.Exception ex)
                         {
-                            SingletonHolder4925.LogEvent(MessageFormatter2.Format(StringTable.GetString2(622960), ExceptionFormatter.GetMessage(ex)), text, overrideKeyStoreRegistry, 241);
+                            LogEvent(string.Format(StringTable.GetString2(622960), ex.Message), text, overrideKeyStoreRegistry, 241);
                         }
                     }
                 }
                 catch (System.Exception ex2)
                 {
-                    errorMessage += MessageFormatter2.Format(StringTable.GetString2(629704), ExceptionFormatter.GetMessage(ex2));
-                    SingletonHolder4925.LogEvent(errorMessage, text, overrideKeyStoreRegistry, 245);
+                    errorMessage += string.Format(StringTable.GetString2(629704), ex2.Message);
+                    LogEvent(errorMessage, text, overrideKeyStoreRegistry, 245);
                     // Any exception escaping the user-level block clears the flag, even if an
                     // earlier write in it succeeded.
                     userLevelResult = false;
@@ -139,7 +139,7 @@ namespace QlmLicenseLib
                 {
                     if (!RegistryValueWriter.SetValue(Microsoft.Win32.Registry.LocalMachine, text, "", data))
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(629639), text, overrideKeyStoreRegistry, 250);
+                        LogEvent(StringTable.GetString2(629639), text, overrideKeyStoreRegistry, 250);
                     }
                     else
                     {
@@ -162,8 +162,8 @@ namespace QlmLicenseLib
                             {
                                 // The message is built from text, but the event logs value2. The
                                 // two differ only when an override root is given.
-                                errorMessage += SingletonHolder113.Format(StringTable.GetString2(629585), text, data);
-                                SingletonHolder4925.LogEvent(errorMessage, value2, overrideKeyStoreRegistry, 255);
+                                errorMessage += string.Format(StringTable.GetString2(629585), text, data);
+                                LogEvent(errorMessage, value2, overrideKeyStoreRegistry, 255);
                             }
                             else
                             {
@@ -177,7 +177,7 @@ namespace QlmLicenseLib
                         {
                             if (!SingletonHolder4945.SetRegistryValueInHive(RegHive.HKEY_LOCAL_MACHINE, text, RegSAM.WOW64_64Key, "", data))
                             {
-                                SingletonHolder4925.LogEvent(StringTable.GetString2(629529), text, overrideKeyStoreRegistry, 260);
+                                LogEvent(StringTable.GetString2(629529), text, overrideKeyStoreRegistry, 260);
                             }
                             else
                             {
@@ -186,14 +186,14 @@ namespace QlmLicenseLib
                         }
                         catch (System.Exception ex3)
                         {
-                            SingletonHolder4925.LogEvent(MessageFormatter2.Format(StringTable.GetString2(628861), ExceptionFormatter.GetMessage(ex3)), text, overrideKeyStoreRegistry, 261);
+                            LogEvent(string.Format(StringTable.GetString2(628861), ex3.Message), text, overrideKeyStoreRegistry, 261);
                         }
                     }
                 }
                 catch (System.Exception ex4)
                 {
-                    errorMessage += MessageFormatter2.Format(StringTable.GetString2(628774), ExceptionFormatter.GetMessage(ex4));
-                    SingletonHolder4925.LogEvent(errorMessage, text, overrideKeyStoreRegistry, 265);
+                    errorMessage += string.Format(StringTable.GetString2(628774), ex4.Message);
+                    LogEvent(errorMessage, text, overrideKeyStoreRegistry, 265);
                     // Clears the machine flag, including any success recorded earlier in this
                     // block.
                     machineLevelResult = false;
@@ -250,7 +250,7 @@ namespace QlmLicenseLib
                 }
                 catch (System.Exception ex2)
                 {
-                    errorMessage += MessageFormatter2.Format(StringTable.GetString2(628688), ExceptionFormatter.GetMessage(ex2));
+                    errorMessage += string.Format(StringTable.GetString2(628688), ex2.Message);
                     machineLevelResult = false;
                     result = false;
                 }
@@ -295,15 +295,15 @@ namespace QlmLicenseLib
                     licenseKey = RegistryValueReader.GetValue(Microsoft.Win32.Registry.LocalMachine, regPath, "");
                     if (string.IsNullOrEmpty(licenseKey))
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(627766), regPath, overrideKeyStoreRegistry, 5);
+                        LogEvent(StringTable.GetString2(627766), regPath, overrideKeyStoreRegistry, 5);
                         if (SingletonHolder4965.IsEnabled())
                         {
-                            SingletonHolder4925.LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 10);
+                            LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 10);
                             licenseKey = SingletonHolder4975.ReadLicenseKey(name, true, overrideKeyStoreRegistry);
                         }
                         else
                         {
-                            SingletonHolder4925.LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 130);
+                            LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 130);
                             licenseKey = SingletonHolder4985.ReadLicenseKey(name, true, overrideKeyStoreRegistry);
                         }
                         if (string.IsNullOrEmpty(licenseKey))
@@ -311,27 +311,27 @@ namespace QlmLicenseLib
                             licenseKey = RegistryValueReader.GetValue(Microsoft.Win32.Registry.CurrentUser, regPath, "");
                             if (string.IsNullOrEmpty(licenseKey))
                             {
-                                SingletonHolder4925.LogEvent(StringTable.GetString2(627976), regPath, overrideKeyStoreRegistry, 15);
+                                LogEvent(StringTable.GetString2(627976), regPath, overrideKeyStoreRegistry, 15);
                                 if (SingletonHolder4965.IsEnabled())
                                 {
-                                    SingletonHolder4925.LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 20);
+                                    LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 20);
                                     licenseKey = SingletonHolder4975.ReadLicenseKey(name, false, overrideKeyStoreRegistry);
                                 }
                                 else
                                 {
-                                    SingletonHolder4925.LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 130);
+                                    LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 130);
                                     licenseKey = SingletonHolder4985.ReadLicenseKey(name, false, overrideKeyStoreRegistry);
                                 }
                             }
                             else
                             {
-                                SingletonHolder4925.LogEvent(StringTable.GetString2(627416), regPath, overrideKeyStoreRegistry, 25);
+                                LogEvent(StringTable.GetString2(627416), regPath, overrideKeyStoreRegistry, 25);
                             }
                         }
                     }
                     else
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(627355), regPath, overrideKeyStoreRegistry, 30);
+                        LogEvent(StringTable.GetString2(627355), regPath, overrideKeyStoreRegistry, 30);
                     }
                 }
                 else
@@ -339,15 +339,15 @@ namespace QlmLicenseLib
                     licenseKey = RegistryValueReader.GetValue(Microsoft.Win32.Registry.CurrentUser, regPath, "");
                     if (string.IsNullOrEmpty(licenseKey))
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(627976), regPath, overrideKeyStoreRegistry, 35);
+                        LogEvent(StringTable.GetString2(627976), regPath, overrideKeyStoreRegistry, 35);
                         if (SingletonHolder4965.IsEnabled())
                         {
-                            SingletonHolder4925.LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 40);
+                            LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 40);
                             licenseKey = SingletonHolder4975.ReadLicenseKey(name, false, overrideKeyStoreRegistry);
                         }
                         else
                         {
-                            SingletonHolder4925.LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 135);
+                            LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 135);
                             licenseKey = SingletonHolder4985.ReadLicenseKey(name, false, overrideKeyStoreRegistry);
                         }
                         if (string.IsNullOrEmpty(licenseKey))
@@ -355,27 +355,27 @@ namespace QlmLicenseLib
                             licenseKey = RegistryValueReader.GetValue(Microsoft.Win32.Registry.LocalMachine, regPath, "");
                             if (string.IsNullOrEmpty(licenseKey))
                             {
-                                SingletonHolder4925.LogEvent(StringTable.GetString2(627766), regPath, overrideKeyStoreRegistry, 45);
+                                LogEvent(StringTable.GetString2(627766), regPath, overrideKeyStoreRegistry, 45);
                                 if (SingletonHolder4965.IsEnabled())
                                 {
-                                    SingletonHolder4925.LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 50);
+                                    LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 50);
                                     licenseKey = SingletonHolder4975.ReadLicenseKey(name, true, overrideKeyStoreRegistry);
                                 }
                                 else
                                 {
-                                    SingletonHolder4925.LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 140);
+                                    LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 140);
                                     licenseKey = SingletonHolder4985.ReadLicenseKey(name, true, overrideKeyStoreRegistry);
                                 }
                             }
                             else
                             {
-                                SingletonHolder4925.LogEvent(StringTable.GetString2(634645), regPath, overrideKeyStoreRegistry, 185);
+                                LogEvent(StringTable.GetString2(634645), regPath, overrideKeyStoreRegistry, 185);
                             }
                         }
                     }
                     else
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(627416), regPath, overrideKeyStoreRegistry, 55);
+                        LogEvent(StringTable.GetString2(627416), regPath, overrideKeyStoreRegistry, 55);
                     }
                 }
             }
@@ -386,7 +386,7 @@ namespace QlmLicenseLib
             // IsEnabled() is true. It is handed the caller's preference unchanged.
             if (string.IsNullOrEmpty(licenseKey) && SingletonHolder4965.IsEnabled())
             {
-                SingletonHolder4925.LogEvent(StringTable.GetString2(628197), "", overrideKeyStoreRegistry, 66);
+                LogEvent(StringTable.GetString2(628197), "", overrideKeyStoreRegistry, 66);
                 licenseKey = SingletonHolder4995.ReadLicenseKey(name, favorMachineLevelLicenseKey, overrideKeyStoreRegistry);
             }
             return licenseKey;
@@ -418,24 +418,24 @@ namespace QlmLicenseLib
                     licenseKey = SingletonHolder5005.GetRegistryValueInHive(RegHive.HKEY_LOCAL_MACHINE, licenseRegPath, "");
                     if (string.IsNullOrEmpty(licenseKey))
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(632336), licenseRegPath, overrideKeyStoreRegistry, 65);
+                        LogEvent(StringTable.GetString2(632336), licenseRegPath, overrideKeyStoreRegistry, 65);
                         licenseKey = SingletonHolder5005.GetRegistryValueInHive(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
                         if (string.IsNullOrEmpty(licenseKey))
                         {
-                            SingletonHolder4925.LogEvent(StringTable.GetString2(632793), licenseRegPath, overrideKeyStoreRegistry, 70);
+                            LogEvent(StringTable.GetString2(632793), licenseRegPath, overrideKeyStoreRegistry, 70);
                         }
                         else
                         {
                             // Only the masked form is logged, so full keys never reach the event
                             // log from here.
-                            SingletonHolder4925.LogEvent(StringTable.GetString2(632711) + MaskLicenseKey(licenseKey), licenseRegPath, overrideKeyStoreRegistry, 75);
+                            LogEvent(StringTable.GetString2(632711) + MaskLicenseKey(licenseKey), licenseRegPath, overrideKeyStoreRegistry, 75);
                         }
                     }
                     else
                     {
                         // This hit is logged without the key value, while the user-level hits
                         // include the masked key.
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(632651), licenseRegPath, overrideKeyStoreRegistry, 80);
+                        LogEvent(StringTable.GetString2(632651), licenseRegPath, overrideKeyStoreRegistry, 80);
                     }
                 }
                 else
@@ -443,20 +443,20 @@ namespace QlmLicenseLib
                     licenseKey = SingletonHolder5005.GetRegistryValueInHive(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
                     if (string.IsNullOrEmpty(licenseKey))
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(632014), licenseRegPath, overrideKeyStoreRegistry, 85);
+                        LogEvent(StringTable.GetString2(632014), licenseRegPath, overrideKeyStoreRegistry, 85);
                         licenseKey = SingletonHolder5005.GetRegistryValueInHive(RegHive.HKEY_LOCAL_MACHINE, licenseRegPath, "");
                         if (string.IsNullOrEmpty(licenseKey))
                         {
-                            SingletonHolder4925.LogEvent(StringTable.GetString2(631959), licenseRegPath, overrideKeyStoreRegistry, 90);
+                            LogEvent(StringTable.GetString2(631959), licenseRegPath, overrideKeyStoreRegistry, 90);
                         }
                         else
                         {
-                            SingletonHolder4925.LogEvent(StringTable.GetString2(632651), licenseRegPath, overrideKeyStoreRegistry, 95);
+                            LogEvent(StringTable.GetString2(632651), licenseRegPath, overrideKeyStoreRegistry, 95);
                         }
                     }
                     else
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(631889) + MaskLicenseKey(licenseKey), licenseRegPath, overrideKeyStoreRegistry, 100);
+                        LogEvent(StringTable.GetString2(631889) + MaskLicenseKey(licenseKey), licenseRegPath, overrideKeyStoreRegistry, 100);
                     }
                 }
             }
@@ -518,11 +518,11 @@ namespace QlmLicenseLib
                     // final.
                     if (string.IsNullOrEmpty(licenseKey))
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(632072), licenseRegPath, overrideKeyStoreRegistry, 105);
+                        LogEvent(StringTable.GetString2(632072), licenseRegPath, overrideKeyStoreRegistry, 105);
                     }
                     else
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(631505), licenseRegPath, overrideKeyStoreRegistry, 110);
+                        LogEvent(StringTable.GetString2(631505), licenseRegPath, overrideKeyStoreRegistry, 110);
                     }
                 }
                 else
@@ -543,11 +543,11 @@ namespace QlmLicenseLib
                     }
                     if (string.IsNullOrEmpty(licenseKey))
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(631467), licenseRegPath, overrideKeyStoreRegistry, 115);
+                        LogEvent(StringTable.GetString2(631467), licenseRegPath, overrideKeyStoreRegistry, 115);
                     }
                     else
                     {
-                        SingletonHolder4925.LogEvent(StringTable.GetString2(631402) + MaskLicenseKey(licenseKey), licenseRegPath, overrideKeyStoreRegistry, 120);
+                        LogEvent(StringTable.GetString2(631402) + MaskLicenseKey(licenseKey), licenseRegPath, overrideKeyStoreRegistry, 120);
                     }
                 }
             }
@@ -555,7 +555,7 @@ namespace QlmLicenseLib
             {
                 // Exceptions are written out and not rethrown. The caller only sees an empty or
                 // partial result.
-                DirectoryEnsurer.Write(ExceptionFormatter.GetMessage(ex));
+                DirectoryEnsurer.Write(ex.Message);
             }
             return licenseKey;
         }
@@ -593,17 +593,17 @@ namespace QlmLicenseLib
                             // key that is already gone, is passed over.
                             if (num == 5)
                             {
-                                text2 = MessageFormatter2.Format(StringTable.GetString2(631614), num);
+                                text2 = string.Format(StringTable.GetString2(631614), num);
                                 errorMessage += text2;
-                                SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 205);
+                                LogEvent(text2, text, overrideKeyStoreRegistry, 205);
                                 result = false;
                             }
                         }
                         catch (System.Exception ex0)
                         {
-                            text2 = MessageFormatter2.Format(StringTable.GetString2(641597), ExceptionFormatter.GetMessage(ex0));
+                            text2 = string.Format(StringTable.GetString2(641597), ex0.Message);
                             errorMessage += text2;
-                            SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 145);
+                            LogEvent(text2, text, overrideKeyStoreRegistry, 145);
                             result = false;
                         }
                         // Runs even when the 32-bit deletion failed, so one view's failure does
@@ -613,17 +613,17 @@ namespace QlmLicenseLib
                             num = SingletonHolder5035.DeleteKey(CurrentUserKey, text, RegSAM.WOW64_64Key);
                             if (num == 5)
                             {
-                                text2 = MessageFormatter2.Format(StringTable.GetString2(642014), num);
+                                text2 = string.Format(StringTable.GetString2(642014), num);
                                 errorMessage += text2;
-                                SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 210);
+                                LogEvent(text2, text, overrideKeyStoreRegistry, 210);
                                 result = false;
                             }
                         }
                         catch (System.Exception ex)
                         {
-                            text2 = MessageFormatter2.Format(StringTable.GetString2(641180), ExceptionFormatter.GetMessage(ex));
+                            text2 = string.Format(StringTable.GetString2(641180), ex.Message);
                             errorMessage += text2;
-                            SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 150);
+                            LogEvent(text2, text, overrideKeyStoreRegistry, 150);
                             result = false;
                         }
                     }
@@ -635,9 +635,9 @@ namespace QlmLicenseLib
                         }
                         catch (System.Exception ex2)
                         {
-                            text2 = MessageFormatter2.Format(StringTable.GetString2(641102), ExceptionFormatter.GetMessage(ex2));
+                            text2 = string.Format(StringTable.GetString2(641102), ex2.Message);
                             errorMessage += text2;
-                            SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 155);
+                            LogEvent(text2, text, overrideKeyStoreRegistry, 155);
                             result = false;
                         }
 
@@ -647,28 +647,28 @@ namespace QlmLicenseLib
                             num = SingletonHolder5035.DeleteKey(CurrentUserKey, text, RegSAM.WOW64_64Key);
                             if (num == 5)
                             {
-                                text2 = MessageFormatter2.Format(StringTable.GetString2(641533), num);
+                                text2 = string.Format(StringTable.GetString2(641533), num);
                                 errorMessage += text2;
-                                SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 210);
+                                LogEvent(text2, text, overrideKeyStoreRegistry, 210);
                                 result = false;
                             }
                         }
                         catch (System.Exception ex3)
                         {
-                            text2 = MessageFormatter2.Format(StringTable.GetString2(641460), ExceptionFormatter.GetMessage(ex3));
+                            text2 = string.Format(StringTable.GetString2(641460), ex3.Message);
                             errorMessage += text2;
-                            SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 190);
+                            LogEvent(text2, text, overrideKeyStoreRegistry, 190);
                             result = false;
                         }
                     }
                 }
                 catch (System.Exception ex4)
                 {
-                    text2 = MessageFormatter2.Format(StringTable.GetString2(641370), ExceptionFormatter.GetMessage(ex4));
+                    text2 = string.Format(StringTable.GetString2(641370), ex4.Message);
                     errorMessage += text2;
                     // Unlike the other catches, this one logs the error without setting result to
                     // false.
-                    SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 175);
+                    LogEvent(text2, text, overrideKeyStoreRegistry, 175);
                 }
             }
             // Runs even when user-level removal failed.
@@ -685,17 +685,17 @@ namespace QlmLicenseLib
                             num = SingletonHolder5035.DeleteKey(LocalMachineKey, text, RegSAM.WOW64_32Key);
                             if (num == 5)
                             {
-                                text2 = MessageFormatter2.Format(StringTable.GetString2(640764), num);
+                                text2 = string.Format(StringTable.GetString2(640764), num);
                                 errorMessage += text2;
-                                SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 215);
+                                LogEvent(text2, text, overrideKeyStoreRegistry, 215);
                                 result = false;
                             }
                         }
                         catch (System.Exception ex9)
                         {
-                            text2 = MessageFormatter2.Format(StringTable.GetString2(640678), ExceptionFormatter.GetMessage(ex9));
+                            text2 = string.Format(StringTable.GetString2(640678), ex9.Message);
                             errorMessage += text2;
-                            SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 160);
+                            LogEvent(text2, text, overrideKeyStoreRegistry, 160);
                             result = false;
                         }
                         try
@@ -703,9 +703,9 @@ namespace QlmLicenseLib
                             num = SingletonHolder5035.DeleteKey(LocalMachineKey, text, RegSAM.WOW64_64Key);
                             if (num == 5)
                             {
-                                text2 = MessageFormatter2.Format(StringTable.GetString2(640588), num);
+                                text2 = string.Format(StringTable.GetString2(640588), num);
                                 errorMessage += text2;
-                                SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 220);
+                                LogEvent(text2, text, overrideKeyStoreRegistry, 220);
                                 result = false;
                             }
                             // In a 64-bit process the machine branch returns here from both the
@@ -715,9 +715,9 @@ namespace QlmLicenseLib
                         }
                         catch (System.Exception ex5)
                         {
-                            text2 = MessageFormatter2.Format(StringTable.GetString2(641017), ExceptionFormatter.GetMessage(ex5));
+                            text2 = string.Format(StringTable.GetString2(641017), ex5.Message);
                             errorMessage += text2;
-                            SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 165);
+                            LogEvent(text2, text, overrideKeyStoreRegistry, 165);
                             result = false;
                             return result;
                         }
@@ -728,9 +728,9 @@ namespace QlmLicenseLib
                     }
                     catch (System.Exception ex6)
                     {
-                        text2 = MessageFormatter2.Format(StringTable.GetString2(638986), ExceptionFormatter.GetMessage(ex6));
+                        text2 = string.Format(StringTable.GetString2(638986), ex6.Message);
                         errorMessage += text2;
-                        SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 170);
+                        LogEvent(text2, text, overrideKeyStoreRegistry, 170);
                         result = false;
                     }
 
@@ -742,17 +742,17 @@ namespace QlmLicenseLib
                     }
                     catch (System.Exception ex7)
                     {
-                        text2 = MessageFormatter2.Format(StringTable.GetString2(641017), ExceptionFormatter.GetMessage(ex7));
+                        text2 = string.Format(StringTable.GetString2(641017), ex7.Message);
                         errorMessage += text2;
-                        SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 195);
+                        LogEvent(text2, text, overrideKeyStoreRegistry, 195);
                         result = false;
                     }
                 }
                 catch (System.Exception ex8)
                 {
-                    text2 = MessageFormatter2.Format(StringTable.GetString2(639439), ExceptionFormatter.GetMessage(ex8));
+                    text2 = string.Format(StringTable.GetString2(639439), ex8.Message);
                     errorMessage += text2;
-                    SingletonHolder4925.LogEvent(text2, text, overrideKeyStoreRegistry, 180);
+                    LogEvent(text2, text, overrideKeyStoreRegistry, 180);
                     result = false;
                 }
             }
@@ -789,11 +789,11 @@ namespace QlmLicenseLib
         {
             if (!string.IsNullOrEmpty(overrideKeyStoreRegistry))
             {
-                Logger.WriteEntry(4, eventID, StringTable.GetString2(647028), SingletonHolder113.Format(StringTable.GetString2(647012), msg, overrideKeyMsg));
+                QlmLicense.LogEvent(4, eventID, StringTable.GetString2(647028), string.Format(StringTable.GetString2(647012), msg, overrideKeyMsg));
             }
             else
             {
-                Logger.WriteEntry(4, eventID, StringTable.GetString2(647028), SingletonHolder113.Format(StringTable.GetString2(647012), msg, overrideKeyMsg));
+                QlmLicense.LogEvent(4, eventID, StringTable.GetString2(647028), string.Format(StringTable.GetString2(647012), msg, overrideKeyMsg));
             }
         }
 

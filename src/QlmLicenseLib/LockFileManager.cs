@@ -49,8 +49,8 @@ internal class LockFileManager : IDisposable
                 {
                     if (attempts > maxRetries)
                     {
-                        Logger.Write(1, 195, StringTable.GetString2(598181), MessageFormatter2.Format(StringTable.GetString2(598174), lockFile));
-                        throw ExceptionFactory.Create(MessageFormatter2.Format(StaticHolder408.GetText(), lockFile));
+                        QlmLicense.LogEvent(1, 195, StringTable.GetString2(598181), string.Format(StringTable.GetString2(598174), lockFile));
+                        throw ExceptionFactory.Create(string.Format(StaticHolder408.GetText(), lockFile));
                     }
 
                     // Have another go
@@ -60,8 +60,8 @@ internal class LockFileManager : IDisposable
             }
             else if (result == LockResult.Error)
             {
-                Logger.Write(1, 200, StringTable.GetString2(598181), MessageFormatter2.Format(StringTable.GetString2(598124), lockFile));
-                throw ExceptionFactory.Create(MessageFormatter2.Format(StaticHolder408.GetText(), lockFile));
+                QlmLicense.LogEvent(1, 200, StringTable.GetString2(598181), string.Format(StringTable.GetString2(598124), lockFile));
+                throw ExceptionFactory.Create(string.Format(StaticHolder408.GetText(), lockFile));
             }
         }
         finally
@@ -88,7 +88,7 @@ internal class LockFileManager : IDisposable
         {
             if (File.Exists(lockFilePath))
             {
-                Logger.Write(2, 155, StringTable.GetString2(598029), MessageFormatter2.Format(StringTable.GetString2(598514), lockFilePath));
+                QlmLicense.LogEvent(2, 155, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598514), lockFilePath));
                 try
                 {
                     var reader = File.OpenText(lockFilePath);
@@ -100,7 +100,7 @@ internal class LockFileManager : IDisposable
                         // new lock file.
                         if (String.Compare(owner, ownerNode, true) == 0)
                         {
-                            Logger.Write(2, 160, StringTable.GetString2(598029), SingletonHolder113.Format(StringTable.GetString2(598485), lockFilePath, owner));
+                            QlmLicense.LogEvent(2, 160, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598485), lockFilePath, owner));
                             return LockResult.Contention;
                         }
                     }
@@ -114,12 +114,12 @@ internal class LockFileManager : IDisposable
                 }
                 catch (Exception ex)
                 {
-                    Logger.Write(1, 165, StringTable.GetString2(598029), SingletonHolder113.Format(StringTable.GetString2(598430), lockFilePath, ex.Message));
+                    QlmLicense.LogEvent(1, 165, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598430), lockFilePath, ex.Message));
                 }
             }
             else
             {
-                Logger.Write(4, 170, StringTable.GetString2(598029), MessageFormatter2.Format(StringTable.GetString2(598389), lockFilePath));
+                QlmLicense.LogEvent(4, 170, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598389), lockFilePath));
                 return LockResult.Acquired;
             }
 
@@ -131,12 +131,12 @@ internal class LockFileManager : IDisposable
                 {
                     try
                     {
-                        Logger.Write(4, 175, StringTable.GetString2(598029), MessageFormatter2.Format(StringTable.GetString2(598318), lockFilePath));
+                        QlmLicense.LogEvent(4, 175, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598318), lockFilePath));
                         File.Delete(lockFilePath);
                     }
                     catch (Exception ex)
                     {
-                        Logger.Write(2, 180, StringTable.GetString2(598029), SingletonHolder113.Format(StringTable.GetString2(604797), lockFilePath, ex.Message));
+                        QlmLicense.LogEvent(2, 180, StringTable.GetString2(598029), string.Format(StringTable.GetString2(604797), lockFilePath, ex.Message));
                     }
                 }
 
@@ -150,7 +150,7 @@ internal class LockFileManager : IDisposable
         }
         catch (Exception ex)
         {
-            Logger.Write(1, 185, StringTable.GetString2(598029), SingletonHolder113.Format(StringTable.GetString2(604721), lockFilePath, ex.Message));
+            QlmLicense.LogEvent(1, 185, StringTable.GetString2(598029), string.Format(StringTable.GetString2(604721), lockFilePath, ex.Message));
         }
         return r;
     }
@@ -179,7 +179,7 @@ internal class LockFileManager : IDisposable
         }
         catch (Exception ex)
         {
-            Logger.Write(4, 190, StringTable.GetString2(604239), ErrorMessageBuilder.Build(StringTable.GetString2(603141), lockFilePath, nodeName, ex.Message));
+            QlmLicense.LogEvent(4, 190, StringTable.GetString2(604239), ErrorMessageBuilder.Build(StringTable.GetString2(603141), lockFilePath, nodeName, ex.Message));
         }
         return r;
     }

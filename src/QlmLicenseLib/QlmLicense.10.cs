@@ -8,7 +8,7 @@ using System.Security;
 using System.Security.Cryptography;
 using System.Security.Principal;
 using System.Windows.Forms;
-using QlmLicenseLib.QlmAspService;
+using QlmAspService;
 using QlmLicenseLib.QlmControls;
 using HtmlAgilityPack;
 using System.Text.Json;

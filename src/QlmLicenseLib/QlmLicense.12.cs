@@ -235,7 +235,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         catch (Exception ex)
         {
             var responseMessage = string.Format("Error: -> Response: {0} Exception: {1}", query, ex.Message);
-            Logger.WriteErrorLog(EventLogEntryType.Error, 610, ErrorDescReadIoFile, responseMessage);
+            QlmLicense.LogEvent((int)EventLogEntryType.Error, 610, ErrorDescReadIoFile, responseMessage);
         }
 
         return maxPrimaryKeyValue;
@@ -357,7 +357,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         }
         catch (Exception ex)
         {
-            Logger.WriteErrorLog(EventLogEntryType.Error, 615, "QlmLicenseLib Library Error", ex.Message);
+            QlmLicense.LogEvent((int)EventLogEntryType.Error, 615, "QlmLicenseLib Library Error", ex.Message);
         }
 
         return result;
@@ -450,7 +450,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
 
                 var request = new QlmAspService.GetCustomersEmailsRequest()
                 {
-                    soapExtension = QlmWebServiceUtils.soapExtension,
+                    QlmSoapHeader = QlmWebServiceUtils.soapExtension,
                     table = databaseTable,
                     passphrase = passphrase
                 };
@@ -473,7 +473,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             }
             catch (Exception ex)
             {
-                Logger.WriteErrorLog(EventLogEntryType.Error, 585, "QlmLicenseLib Library Error", string.Format("This error is related to DataSetPrimaryKey.  Exception: {0}", ex.Message));
+                QlmLicense.LogEvent((int)EventLogEntryType.Error, 585, "QlmLicenseLib Library Error", string.Format("This error is related to DataSetPrimaryKey.  Exception: {0}", ex.Message));
             }
         }
 
@@ -505,7 +505,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
 
                 var request = new QlmAspService.GetCustomersInfoRequest()
                 {
-                    soapExtension = QlmWebServiceUtils.soapExtension,
+                    QlmSoapHeader = QlmWebServiceUtils.soapExtension,
                     fieldName = databaseFieldName,
                     fieldOperator = fieldOperator,
                     fieldValue = fieldValue,
@@ -532,7 +532,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             }
             catch (Exception ex)
             {
-                Logger.WriteErrorLog(EventLogEntryType.Error, 585, "QlmLicenseLib Library Error", string.Format("This error is related to DataSetPrimaryKey.  Exception: {0}", ex.Message));
+                QlmLicense.LogEvent((int)EventLogEntryType.Error, 585, "QlmLicenseLib Library Error", string.Format("This error is related to DataSetPrimaryKey.  Exception: {0}", ex.Message));
             }
         }
 

@@ -392,12 +392,12 @@ namespace QlmLicenseLib
 			{
 				// Keys are masked before logging. An empty key stays empty, so the log still shows
 				// when a key was absent.
-				Logger.Log(4, 60, StringTable.GetString2(768310), string.Format(StringTable.GetString2(768292), MaskKeyForLog(activationKey), MaskKeyForLog(computerKey)));
+				QlmLicense.LogEvent(4, 60, StringTable.GetString2(768310), string.Format(StringTable.GetString2(768292), MaskKeyForLog(activationKey), MaskKeyForLog(computerKey)));
 				result = CookieStoreWriter.StoreKeys(guid, logMessage, storeKeysOption, ref userLevelResult, ref machineLevelResult, ref errorMessage);
 			}
 			else if (storeKeysTo == EStoreKeysTo.ERegistry && profileAvailable)
 			{
-				Logger.Log(4, 65, StringTable.GetString2(768310), string.Format(StringTable.GetString2(767726), MaskKeyForLog(activationKey), MaskKeyForLog(computerKey)));
+				QlmLicense.LogEvent(4, 65, StringTable.GetString2(768310), string.Format(StringTable.GetString2(767726), MaskKeyForLog(activationKey), MaskKeyForLog(computerKey)));
 				// Encryption is applied only for the default algorithm. Any other setting stores
 				// the payload as formatted.
 				if (encryptionAlgorithm == QlmEncryptionAlgorigthm.EEncryptionAlgorigthmDefault)

@@ -10,7 +10,7 @@ using System.Security.Principal;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using QlmLicenseLib.Properties;
-using QlmLicenseLib.QlmAspService;
+using QlmAspService;
 using QlmLicenseLib.QlmWebService;
 
 namespace QlmLicenseLib

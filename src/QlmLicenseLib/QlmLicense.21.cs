@@ -339,7 +339,7 @@ namespace QlmLicenseLib
 
                     ArchiveLicensesRequest request = new ArchiveLicensesRequest()
                     {
-                        extension = QlmWebServiceUtils.soapExtension,
+                        QlmSoapHeader = QlmWebServiceUtils.soapExtension,
                         activationKeys = keys,
                         archiveExpiredTrials = expiredTrials ? 1 : 0,
                         archiveRevoked = revoked ? 1 : 0,
@@ -433,7 +433,7 @@ namespace QlmLicenseLib
 
                     GetGenericEmailProvidersRequest request = new GetGenericEmailProvidersRequest()
                     {
-                        extension = QlmWebServiceUtils.soapExtension,
+                        QlmSoapHeader = QlmWebServiceUtils.soapExtension,
                         genericEmailProviders = arrProviders,
                     };
 
@@ -480,7 +480,7 @@ namespace QlmLicenseLib
 
                     GetBannedEmailProvidersRequest request = new GetBannedEmailProvidersRequest()
                     {
-                        extension = QlmWebServiceUtils.soapExtension,
+                        QlmSoapHeader = QlmWebServiceUtils.soapExtension,
                         bannedEmailProviders = arrProviders,
                     };
 
@@ -537,7 +537,7 @@ namespace QlmLicenseLib
                     QlmService ws = ConstructQlmWebService(webServiceUrl, QlmWebServiceUtils.QlmWebServiceUrl(), enableSoapExtension);
                     GetNonInstalledOrdersCountRequest request = new GetNonInstalledOrdersCountRequest()
                     {
-                        extension = QlmWebServiceUtils.soapExtension,
+                        QlmSoapHeader = QlmWebServiceUtils.soapExtension,
                         filter = parameter,
                     };
 
@@ -597,7 +597,7 @@ namespace QlmLicenseLib
                     GetNonInstalledOrdersCountRequest request = new GetNonInstalledOrdersCountRequest()
                     {
                         extension = QlmWebServiceUtils.soapExtension,
-                        licenseModel = (QlmAspService.ELicenseModel)licenseModel,
+                        licenseModel = (ELicenseModel)licenseModel,
                         maxDate = maxDate,
                         minDate = minDate,
                     };

@@ -191,7 +191,7 @@ namespace QlmLicenseLib
 						processName = proc.MainModule.ModuleName;
 						// The process name is logged before matching, so the log shows which host
 						// was seen even when nothing matches.
-						Logger.Write(LogSeverity.inform, 525, StringTable.GetString2(781062), string.Format("(GRIM) processName -> {0}", processName));
+						QlmLicense.LogEvent(4, 525, StringTable.GetString2(781062), string.Format("(GRIM) processName -> {0}", processName));
 
 						string[] bAllowed = this.ALLLOWED_IDE_ENVIRONMENTS;
 
@@ -202,7 +202,7 @@ namespace QlmLicenseLib
 							// not checked.
 							if (string.Compare(allowedName, processName, true) == 0)
 							{
-								Logger.Write(LogSeverity.inform, 530, StringTable.GetString2(781062), string.Format("DevNotAllowed() -> This is an SDK.{0}", allowedName));
+								QlmLicense.LogEvent(4, 530, StringTable.GetString2(781062), string.Format("DevNotAllowed() -> This is an SDK.{0}", allowedName));
 								return true;
 							}
 						}
@@ -251,7 +251,7 @@ namespace QlmLicenseLib
 
             // All three debugger signals are logged together before the allowed-IDE check, so the
             // log shows them even when enforcement is then turned off.
-            Logger.Write(LogSeverity.inform, 435, StringTable.GetString2(781153), string.Format(StringTable.GetString2(781151), isDebugging, isDebuggerAttached, isDebug));
+            QlmLicense.LogEvent(4, 435, StringTable.GetString2(781153), string.Format(StringTable.GetString2(781151), isDebugging, isDebuggerAttached, isDebug));
 
             if (this.ReportAllowedIdeEnvironment())
             {
@@ -308,7 +308,7 @@ namespace QlmLicenseLib
                         if (!result)
                         {
                             errorMessage = errorMessage + String.Format(StringTable.GetString2(780408), LicenseUtils.GetLicenseKey(myLicense), Environment.MachineName);
-                            Logger.Write(LogSeverity.error, 440, StringTable.GetString2(780306), errorMessage);
+                            QlmLicense.LogEvent(1, 440, StringTable.GetString2(780306), errorMessage);
                             // With throwException false, the activation UI is shown instead and
                             // the method returns false.
                             if (throwException)
@@ -318,7 +318,7 @@ namespace QlmLicenseLib
                         }
                         else
                         {
-                            Logger.Write(LogSeverity.inform, 445, StringTable.GetString2(780306), StringTable.GetString2(780288));
+                            QlmLicense.LogEvent(4, 445, StringTable.GetString2(780306), StringTable.GetString2(780288));
                         }
                     }
                     else
@@ -334,7 +334,7 @@ namespace QlmLicenseLib
                         {
                             errorMessage = String.Format(StringTable.GetString2(780622), licenseKey, Environment.MachineName, errorMessage);
                         }
-                        Logger.Write(LogSeverity.error, 450, StringTable.GetString2(780306), errorMessage);
+                        QlmLicense.LogEvent(1, 450, StringTable.GetString2(780306), errorMessage);
                         result = false;
                         if (throwException)
                             throw new QlmException(errorMessage);
@@ -384,7 +384,7 @@ namespace QlmLicenseLib
                     errorMessage = errorMessage + errorMsg;
                     networkError = networkError + errorMsg;
                 }
-                Logger.Write(LogSeverity.error, 165, StringTable.GetString2(780282), networkError);
+                QlmLicense.LogEvent(1, 165, StringTable.GetString2(780282), networkError);
                 // This always throws on an invalid check, so callers that asked for no exception
                 // still get one from this path.
                 throw new QlmException(errorMessage);
@@ -422,7 +422,7 @@ namespace QlmLicenseLib
                             // The activation failure text is appended to any message from
                             // validation, and it includes the key and the machine name.
                             errorMessage = errorMessage + String.Format(StringTable.GetString2(780244), LicenseUtils.GetLicenseKey(myLicense), Environment.MachineName);
-                            Logger.Write(LogSeverity.error, 505, StringTable.GetString2(780140), errorMessage);
+                            QlmLicense.LogEvent(1, 505, StringTable.GetString2(780140), errorMessage);
                             if (throwException)
                                 throw new QlmException(errorMessage);
                             else
@@ -430,7 +430,7 @@ namespace QlmLicenseLib
                         }
                         else
                         {
-                            Logger.Write(LogSeverity.inform, 510, StringTable.GetString2(780140), StringTable.GetString2(780126));
+                            QlmLicense.LogEvent(4, 510, StringTable.GetString2(780140), StringTable.GetString2(780126));
                         }
                     }
                     else
@@ -444,7 +444,7 @@ namespace QlmLicenseLib
                         {
                             errorMessage = String.Format(StringTable.GetString2(779418), licenseKey, Environment.MachineName, errorMessage);
                         }
-                        Logger.Write(LogSeverity.error, 515, StringTable.GetString2(780140), errorMessage);
+                        QlmLicense.LogEvent(1, 515, StringTable.GetString2(780140), errorMessage);
                         result = false;
                         if (throwException)
                             throw new QlmException(errorMessage);
@@ -484,18 +484,18 @@ namespace QlmLicenseLib
                     // single-file bundle, cannot be checked. It is logged and treated as valid.
                     if (!String.IsNullOrEmpty(asm.Location))
                     {
-                        Logger.Write(LogSeverity.inform, 655, StringTable.GetString2(779272), String.Format(StringTable.GetString2(779270), asm.Location));
+                        QlmLicense.LogEvent(4, 655, StringTable.GetString2(779272), String.Format(StringTable.GetString2(779270), asm.Location));
                         // errorMsg is replaced by the out value from IsFileSigned, so any text the
                         // caller passed in is lost.
                         return SecurityUtils.IsFileSigned(asm.Location, verifyTrust, out errorMsg);
                     }
                 }
 
-                Logger.Write(LogSeverity.inform, 650, StringTable.GetString2(779272), String.Format(StringTable.GetString2(779739)));
+                QlmLicense.LogEvent(4, 650, StringTable.GetString2(779272), String.Format(StringTable.GetString2(779739)));
             }
             else
             {
-                Logger.Write(LogSeverity.inform, 645, StringTable.GetString2(779272), String.Format(StringTable.GetString2(779642)));
+                QlmLicense.LogEvent(4, 645, StringTable.GetString2(779272), String.Format(StringTable.GetString2(779642)));
             }
 
             return true;
@@ -556,7 +556,7 @@ namespace QlmLicenseLib
         {
             // eType is cast directly to the logging enum, so callers must pass one of its defined
             // values.
-            EventLogWriter.Write((QlmLogging.EventLogEntryType) eType, eventID, module, msg);
+            QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)eType, eventID, module, msg);
         }
         #endregion Helper method
 

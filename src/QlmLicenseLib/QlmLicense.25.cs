@@ -20,7 +20,7 @@ namespace QlmLicenseLib
 {
     public partial class QlmLicense : IQlmLicense, IDisposable
     {
-        public static void LogEvent_Old(QlmLogging.EventLogEntryType eType, int eventID, string module, string msg)
+        public static void LogEvent_Old(System.Diagnostics.EventLogEntryType eType, int eventID, string module, string msg)
         {
             string logEntry = null;
             string logDirectory = null;

@@ -195,11 +195,7 @@ namespace QlmLicenseLib
         public static void LogInfo(int eventID, String module, string message)
         {
             // The event is always logged at Info level, whatever the eventID.
-            QlmLogging.EventLog(
-                                QlmLogging.EventLogLevel.Info,
-                                eventID,
-                                module,
-                                message);
+            QlmLogging.QlmLogEvent.LogEvent(System.Diagnostics.EventLogEntryType.Information, eventID, module, message);
         }
 
         public static String[] HostedServers

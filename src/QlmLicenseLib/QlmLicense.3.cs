@@ -254,7 +254,7 @@ namespace QlmLicenseLib
       {
         // Product ID and major and minor version come from this instance, not from the caller.
         // Both paths must send the same values for a key to match the product.
-        response = StaticSelfHolder1392.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID);
+        response = StaticSelfHolder1392.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID);
         return;
       }
       try
@@ -262,7 +262,7 @@ namespace QlmLicenseLib
         // A new SOAP client is built for each call, from the current configuration and the soap
         // extension flag.
         QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
-        response = StaticSelfHolder1412.GetResult(StaticSelfHolder1402.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID)).response;
+        response = StaticSelfHolder1412.GetResult(StaticSelfHolder1402.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID)).response;
       }
       catch (System.Net.WebException ex)
       {
@@ -281,12 +281,12 @@ namespace QlmLicenseLib
         string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
         if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
         {
-          response = StaticSelfHolder1422.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
+          response = StaticSelfHolder1422.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
-          response = StaticSelfHolder1442.GetResult(StaticSelfHolder1432.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration)).response;
+          response = StaticSelfHolder1442.GetResult(StaticSelfHolder1432.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration)).response;
         }
       }
       catch (System.Net.WebException ex)
@@ -304,12 +304,12 @@ namespace QlmLicenseLib
         string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
         if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
         {
-          response = StaticSelfHolder1452.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
+          response = StaticSelfHolder1452.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
-          response = StaticSelfHolder1472.GetResult(StaticSelfHolder1462.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration)).response;
+          response = StaticSelfHolder1472.GetResult(StaticSelfHolder1462.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration)).response;
         }
       }
       catch (System.Net.WebException ex)
@@ -327,12 +327,12 @@ namespace QlmLicenseLib
         string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
         if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
         {
-          response = StaticSelfHolder1482.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense);
+          response = StaticSelfHolder1482.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
-          response = StaticSelfHolder1502.GetResult(StaticSelfHolder1492.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense)).response;
+          response = StaticSelfHolder1502.GetResult(StaticSelfHolder1492.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense)).response;
         }
       }
       catch (System.Net.WebException ex)
@@ -351,12 +351,12 @@ namespace QlmLicenseLib
         if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
         {
           // The license model enum is sent as its integer value on both paths.
-          response = StaticSelfHolder1512.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel);
+          response = StaticSelfHolder1512.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
-          response = StaticSelfHolder1532.GetResult(StaticSelfHolder1522.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel)).response;
+          response = StaticSelfHolder1532.GetResult(StaticSelfHolder1522.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel)).response;
         }
       }
       catch (System.Net.WebException ex)
@@ -377,14 +377,14 @@ namespace QlmLicenseLib
           // The argument order differs from Ex4. The key and seat counts and the flags come before
           // qlmVersion and features. Vendor is not sent here, and an empty order ID fills its
           // slot.
-          response = StaticSelfHolder1542.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, 0, comment, (int)licenseModel);
+          response = StaticSelfHolder1542.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, 0, comment, (int)licenseModel);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
           // Ex5 exposes no order status. It sends 0 on the REST path and -1 on the SOAP path. Ex6
           // forwards the caller's value through these same two calls.
-          response = StaticSelfHolder1562.GetResult(StaticSelfHolder1552.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, -1, comment, (int)licenseModel)).results;
+          response = StaticSelfHolder1562.GetResult(StaticSelfHolder1552.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, -1, comment, (int)licenseModel)).results;
         }
       }
       catch (System.Net.WebException ex)
@@ -402,12 +402,12 @@ namespace QlmLicenseLib
         string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
         if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
         {
-          response = StaticSelfHolder1542.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel);
+          response = StaticSelfHolder1542.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
-          response = StaticSelfHolder1562.GetResult(StaticSelfHolder1552.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel)).results;
+          response = StaticSelfHolder1562.GetResult(StaticSelfHolder1552.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel)).results;
         }
       }
       catch (System.Net.WebException ex)
@@ -460,12 +460,12 @@ namespace QlmLicenseLib
         string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
         if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
         {
-          response = StaticSelfHolder1582.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
+          response = StaticSelfHolder1582.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
-          response = StaticSelfHolder1602.GetResult(StaticSelfHolder1592.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties)).results;
+          response = StaticSelfHolder1602.GetResult(StaticSelfHolder1592.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties)).results;
         }
       }
       catch (System.Net.WebException ex)
@@ -508,12 +508,12 @@ namespace QlmLicenseLib
         {
           // The maintenance plan expiry date takes the place the maintenance flag holds in Ex8.
           // Both paths must keep that position.
-          response = StaticSelfHolder1612.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
+          response = StaticSelfHolder1612.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
-          response = StaticSelfHolder1632.GetResult(StaticSelfHolder1622.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties)).results;
+          response = StaticSelfHolder1632.GetResult(StaticSelfHolder1622.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties)).results;
         }
       }
       catch (System.Net.WebException ex)
@@ -557,12 +557,12 @@ namespace QlmLicenseLib
         string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
         if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
         {
-          response = StaticSelfHolder1682.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus);
+          response = StaticSelfHolder1682.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
-          response = StaticSelfHolder1702.GetResult(StaticSelfHolder1692.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus)).response;
+          response = StaticSelfHolder1702.GetResult(StaticSelfHolder1692.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus)).response;
         }
       }
       catch (System.Net.WebException ex)
@@ -584,12 +584,12 @@ namespace QlmLicenseLib
         string hashedInput = PayloadEncryptor.Encrypt(wsUtils, computerID, SingletonHolder2985.GetKey(wsUtils), encryptionEncoding);
         if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
         {
-          response = StaticSelfHolder1722.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), hashedInput, computerName, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this));
+          response = StaticSelfHolder1722.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this));
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
-          response = StaticSelfHolder1742.GetResult(StaticSelfHolder1732.Call(port, QlmWebServiceUtils.soapExtension, hashedInput, computerName, StaticSelfHolder1362.GetProductID(this), StaticSelfHolder1372.GetMajorVersion(this), StaticSelfHolder1382.GetMinorVersion(this), email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this))).response;
+          response = StaticSelfHolder1742.GetResult(StaticSelfHolder1732.Call(port, QlmWebServiceUtils.soapExtension, hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this))).response;
         }
       }
       catch (System.Net.WebException ex)

@@ -6,7 +6,6 @@ using Microsoft.Win32;
 using System.Drawing.Imaging;
 using System.Globalization;
 using QlmLicenseLib.QlmWebService;
-using QlmAspService = QlmLicenseLib.QlmWebService;
 using System.Runtime.InteropServices;
 using System.ComponentModel;
 

@@ -151,7 +151,7 @@ namespace QlmLicenseLib
                     QlmLicenseLib.QlmWebService.QlmService qlmSvc = GetQlmService(webServiceUrl, GetServiceConfig(), enableSoapExtension);
                     try
                     {
-                        response = QlmLicenseLib.QlmAspService.QlmSimpleService.UploadProducts(qlmSvc, QlmWebServiceUtils.soapExtension,
+                        response = QlmAspService.QlmSimpleService.UploadProducts(qlmSvc, QlmWebServiceUtils.soapExtension,
                             encryptedSessionKey, productsXml, updatedUtcDate, overwrite).Result.result;
                     }
                     catch (System.AggregateException aex)
@@ -160,7 +160,7 @@ namespace QlmLicenseLib
                         // made without the overwrite argument. Any other AggregateException is
                         // swallowed, leaving response empty, which HandleResponse then receives.
                         if (aex.HResult == unchecked((int)0x80131500))
-                            response = QlmLicenseLib.QlmAspService.QlmSimpleService.UploadProducts(qlmSvc, QlmWebServiceUtils.soapExtension,
+                            response = QlmAspService.QlmSimpleService.UploadProducts(qlmSvc, QlmWebServiceUtils.soapExtension,
                                 encryptedSessionKey, productsXml, updatedUtcDate).Result.result;
                     }
                 }
@@ -223,7 +223,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    response = QlmLicenseLib.QlmAspService.QlmSimpleService.UpdateProductLatestVersionInformation(GetQlmService(webServiceUrl, GetServiceConfig(), enableSoapExtension),
+                    response = QlmAspService.QlmSimpleService.UpdateProductLatestVersionInformation(GetQlmService(webServiceUrl, GetServiceConfig(), enableSoapExtension),
                         QlmWebServiceUtils.soapExtension, encryptedVersionInformation, productID, majorVersion, minorVersion).Result.result;
                 }
             }
@@ -453,7 +453,7 @@ namespace QlmLicenseLib
                     catch (Exception ex)
                     {
                         string message = string.Format(StringTable.GetString2(685371), folder, ExceptionFormatter.ToString(ex));
-                        Logger.Log(1, 730, StringTable.GetString2(756924), message);
+                        QlmLicense.LogEvent(1, 730, StringTable.GetString2(756924), message);
                     }
                 }
             }

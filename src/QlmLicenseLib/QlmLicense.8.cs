@@ -5,7 +5,7 @@ using System.ComponentModel.Design;
 using System.Security.Cryptography;
 
 using QlmLicenseLib.QlmWebService;
-using ASPNET = QlmLicenseLib.QlmAspService;
+using ASPNET = QlmAspService;
 using QlmLicenseLib.Gateways;
 
 namespace QlmLicenseLib

@@ -6,7 +6,7 @@ using Qlmsvc;
 using Bratelor.RandomCodeGenerator;
 using QlmLicenseLib.QlmWebService;
 using PelreBex;
-using QlmLicenseLib.QlmAspService;
+using QlmAspService;
 using Adapters;
 using Bratelor;
 using Services.Utils;

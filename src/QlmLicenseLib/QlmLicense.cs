@@ -19,8 +19,6 @@ using System.Security.Cryptography;
 using Newtonsoft.Json;
 using IsLicenseNet;
 using PelreBex;
-using QlmLicenseLib.UI;
-using IsLicenseHelperClientWrapper;
 using System.Net.Mail;
 
 
@@ -47,7 +45,6 @@ namespace QlmLicenseLib
         private bool debugMode;
         private bool productDefinedWithDotNetLib;
         private ELicenseEngineLibrary licenseEngineLibrary;
-        protected QlmWebServiceUtils wsUtils;
         protected EComputerType myComputerType;
         private bool validateIntegrity;
         private bool write32bitRegistryEntries;
@@ -56,7 +53,6 @@ namespace QlmLicenseLib
         private string defaultWebServiceUrl;
         private string engineVersion;
         private string overrideEncryptionKey;
-        private string productName;
         private DateTime dtMin;
         private bool verifyTrust;
         private bool backwardCompatible;
@@ -98,7 +94,6 @@ namespace QlmLicenseLib
         private int exeWrapperShowWizardBeforeExpiry;
         private bool loadDllFromMemory;
         private bool registrationFreeAssembly;
-        protected bool enableSoapExtension;
         private bool favorLoadDllFromMemory;
         private bool disableExtractDllToDisk;
         private bool enableFastPing;
@@ -121,7 +116,6 @@ namespace QlmLicenseLib
         private int maxServerSideValidationFrequencyHostedServers;
         private int communicationProtocolType;
         protected bool unicodeEncryptionEncoding;
-        protected Encoding encryptionEncoding;
         private OfflinePeriodExceeded_EventHandler offlinePeriodExceededHandler;
         private ELicenseBinding licenseBinding;
         private string evaluationLicenseKey;
@@ -317,7 +311,7 @@ namespace QlmLicenseLib
         {
             try
             {
-                if (OperatingSystem.IsWindows() == false)
+                if (Environment.OSVersion.Platform != PlatformID.Win32NT)
                 {
                     qlmLogFile = ResolveLogFilePath();
                     return;
@@ -464,7 +458,7 @@ namespace QlmLicenseLib
                 // every other failing case, the engine's result text is returned.
                 if (backwardCompatible == true)
                 {
-                    if (QlmIsAVersionListed() == false)
+                    if (IsValidVersion(engineVersion) == false)
                     {
                         if (IsQlmRequestLicenseKeyForVersions() == false)
                         {
@@ -483,7 +477,7 @@ namespace QlmLicenseLib
             string info = null;
             // The instance limit is checked before the engine status, so exceeding allowed
             // instances takes precedence over any other status.
-            if (ExceedsAllowedInstances(ref info) == true)
+            if (CheckTerminalServerProcesses(out info) == true)
             {
                 return ELicenseStatus.EKeyExceededAllowedInstances;
             }
@@ -564,6 +558,92 @@ namespace QlmLicenseLib
             // machine is identified.
             String computerID = string.Empty;
             return InternalValidateLicenseEx3(licenseKey, computerID, licenseBinding, skipWrites, skipExpiryValidation, false);
+        }
+
+        private bool comSetSecurityAttributes;
+        private const string licensekeyregistrykey = @"Software\Bratelor\QlmLicenseLib";
+        private const string licensekeyregistryvalue = "IsLicensePath";
+        private const string licensekeyregistrykey_notIs = "LicensePath";
+        private static readonly object isLicenseBadKeyReturnString = ((int)ELicenseStatus.EKeyInvalid).ToString();
+
+        /// <summary>
+        /// A license for the managed key engine; the product is defined next with DefineProduct.
+        /// </summary>
+        public QlmLicense()
+        {
+            netLicenseMgr = new IsLicenseNet.LicenceManager();
+            wsUtils = new QlmWebServiceUtils();
+            qlmHardware = new QlmHardware();
+            licenseEngineLibrary = ELicenseEngineLibrary.DotNet;
+            engineVersion = QLM_ENGINE_VERSION;
+            qlmVersions = new string[] { QLM_ENGINE_VERSION };
+            computerID = string.Empty;
+        }
+
+        private static void SetLogFilename(string logFile)
+        {
+            qlmLogFile = logFile;
+            QlmLogging.QlmLogEvent.QlmLogFile = logFile;
+        }
+
+        private bool IsLicenseManagerAvailable()
+        {
+            return netLicenseMgr != null;
+        }
+
+        private bool IsProductDefined()
+        {
+            return productDefinedWithDotNetLib;
+        }
+
+        /// <summary>
+        /// Checks the Authenticode signature of this library; a failure marks the key tampered.
+        /// </summary>
+        private bool VerifyIntegrity(ref string info)
+        {
+            string status;
+            if (PelreBex.IsVerifyTrust.IsAuthenticodeTrusted(Assembly.GetExecutingAssembly().Location, out status))
+                return true;
+            info = status;
+            netLicenseMgr.SetProperty((int)ELicenseStatus.EKeyTampered);
+            return false;
+        }
+
+        /// <summary>
+        /// Keys of earlier versions are looked for when previous version keys are read.
+        /// </summary>
+        private bool IsQlmRequestLicenseKeyForVersions()
+        {
+            return readPreviousVersionKeys;
+        }
+
+        /// <summary>
+        /// The one form of a computer ID that keys are created and validated with.
+        /// </summary>
+        private static string UnifyHardwareID(string computerID)
+        {
+            return string.IsNullOrEmpty(computerID) ? string.Empty : computerID.Trim().ToUpperInvariant();
+        }
+
+        private void SetMachineID(string computerID)
+        {
+            this.computerID = UnifyHardwareID(computerID);
+        }
+
+        private string GetValidationComputerID(string computerID)
+        {
+            return UnifyHardwareID(string.IsNullOrEmpty(computerID) ? this.computerID : computerID);
+        }
+
+        /// <summary>
+        /// Validates the key against the computer ID of the binding; with perFeatureBinding the
+        /// binding of a PerFeature license is read from the key.
+        /// </summary>
+        private string InternalValidateLicenseEx3(string licenseKey, string computerID, ELicenseBinding licenseBinding, bool skipWrites, bool skipExpiryValidation, bool perFeatureBinding)
+        {
+            if (string.IsNullOrEmpty(computerID))
+                computerID = perFeatureBinding ? GetComputerIDEx1(licenseBinding, licenseKey) : GetComputerID(licenseBinding);
+            return ValidateLicenseEx2(licenseKey, computerID, skipWrites, skipExpiryValidation);
         }
     }
 }

@@ -71,7 +71,7 @@ namespace QlmLicenseLib
                     out string activateResponse) == false)
                 {
                     errorMessage = string.Concat(errorMessage, activateResponse);
-                    Logger.LogMessage(1, 710, Resources._757, string.Format(Resources._745, activateResponse));
+                    QlmLicense.LogEvent(1, 710, Resources._757, string.Format(Resources._745, activateResponse));
                 }
             }
 
@@ -83,7 +83,7 @@ namespace QlmLicenseLib
                    out string activateResponse) == false)
                 {
                     errorMessage = string.Concat(errorMessage, activateResponse);
-                    Logger.LogMessage(1, 715, Resources._757, string.Format(Resources._741, activateResponse));
+                    QlmLicense.LogEvent(1, 715, Resources._757, string.Format(Resources._741, activateResponse));
                 }
             }
         }
@@ -110,7 +110,7 @@ namespace QlmLicenseLib
                     encryptionEncoding);
 
                 // This log entry records the plain activation key and the machine name.
-                Logger.LogMessage(4,
+                QlmLicense.LogEvent(4,
                     795,
                     Resources._745,
                     string.Format(Resources._798, activationKey, computerID, Environment.MachineName));
@@ -121,9 +121,9 @@ namespace QlmLicenseLib
                         activationKeyEncrypted,
                         computerID,
                         Environment.MachineName,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this),
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion,
                         LicenseSettingsUtils.CPUSerialNumber(this),
                         LicenseSettingsUtils.GetQlmVersion(this));
 
@@ -140,9 +140,9 @@ namespace QlmLicenseLib
                             activationKeyEncrypted,
                             computerID,
                             Environment.MachineName,
-                            LicenseSettingsUtils.GetProductID(this),
-                            LicenseSettingsUtils.GetMajorVersion(this),
-                            LicenseSettingsUtils.GetMinorVersion(this),
+                            ProductID,
+                            MajorVersion,
+                            MinorVersion,
                             LicenseSettingsUtils.CPUSerialNumber(this),
                             LicenseSettingsUtils.GetQlmVersion(this)).Result.response;
                     }
@@ -159,9 +159,9 @@ namespace QlmLicenseLib
                                 QlmWebServiceUtils.soapExtension,
                                 activationKeyEncrypted,
                                 computerID,
-                                LicenseSettingsUtils.GetProductID(this),
-                                LicenseSettingsUtils.GetMajorVersion(this),
-                                LicenseSettingsUtils.GetMinorVersion(this),
+                                ProductID,
+                                MajorVersion,
+                                MinorVersion,
                                 LicenseSettingsUtils.CPUSerialNumber(this)).Result.response;
                         }
                     }
@@ -177,7 +177,7 @@ namespace QlmLicenseLib
                     this.AddProductToUserConfigFile(webServiceUrl, activationKey, computerID, out string ignoreError);
                 }
 
-                Logger.LogMessage(4,
+                QlmLicense.LogEvent(4,
                     796,
                     Resources._745,
                     string.Format(Resources._799, activationKey, computerID, errorMessage));
@@ -212,9 +212,9 @@ namespace QlmLicenseLib
                         activationKeyEncrypted,
                         computerID,
                         computerName,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this),
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion,
                         LicenseSettingsUtils.CPUSerialNumber(this) ?? string.Empty);
 
                 }
@@ -230,9 +230,9 @@ namespace QlmLicenseLib
                             activationKeyEncrypted,
                             computerID,
                             computerName,
-                            LicenseSettingsUtils.GetProductID(this),
-                            LicenseSettingsUtils.GetMajorVersion(this),
-                            LicenseSettingsUtils.GetMinorVersion(this),
+                            ProductID,
+                            MajorVersion,
+                            MinorVersion,
                             LicenseSettingsUtils.CPUSerialNumber(this),
                             LicenseSettingsUtils.GetQlmVersion(this)).Result.response;
                     }
@@ -247,9 +247,9 @@ namespace QlmLicenseLib
                                     QlmWebServiceUtils.soapExtension,
                                     activationKeyEncrypted,
                                     computerID,
-                                    LicenseSettingsUtils.GetProductID(this),
-                                    LicenseSettingsUtils.GetMajorVersion(this),
-                                    LicenseSettingsUtils.GetMinorVersion(this),
+                                    ProductID,
+                                    MajorVersion,
+                                    MinorVersion,
                                     LicenseSettingsUtils.CPUSerialNumber(this)).Result.response;
                         }
                     }
@@ -299,7 +299,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                Logger.LogMessage(1, 735, Resources._291, string.Format(Resources._167, licenseFile, ex.Message));
+                QlmLicense.LogEvent(1, 735, Resources._291, string.Format(Resources._167, licenseFile, ex.Message));
             }
             return licenseFileContents;
         }
@@ -473,7 +473,7 @@ namespace QlmLicenseLib
             catch (Exception ex)
             {
                 errorMessage = string.Format(Resources._107, licenseFile, ex.Message);
-                Logger.LogMessage(1, 740, Resources._291, errorMessage);
+                QlmLicense.LogEvent(1, 740, Resources._291, errorMessage);
             }
 
             return retVal;
@@ -676,9 +676,9 @@ namespace QlmLicenseLib
                         email,
                         computerID,
                         computerName,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this),
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion,
                         qlmVersion,
                         userData1,
                         affiliateID,
@@ -701,9 +701,9 @@ namespace QlmLicenseLib
                             email,
                             computerID,
                             computerName,
-                            LicenseSettingsUtils.GetProductID(this),
-                            LicenseSettingsUtils.GetMajorVersion(this),
-                            LicenseSettingsUtils.GetMinorVersion(this),
+                            ProductID,
+                            MajorVersion,
+                            MinorVersion,
                             qlmVersion,
                             userData1,
                             affiliateID,
@@ -730,9 +730,9 @@ namespace QlmLicenseLib
                                     email,
                                     computerID,
                                     computerName,
-                                    LicenseSettingsUtils.GetProductID(this),
-                                    LicenseSettingsUtils.GetMajorVersion(this),
-                                    LicenseSettingsUtils.GetMinorVersion(this),
+                                    ProductID,
+                                    MajorVersion,
+                                    MinorVersion,
                                     qlmVersion,
                                     userData1,
                                     affiliateID,
@@ -754,9 +754,9 @@ namespace QlmLicenseLib
                                     email,
                                     computerID,
                                     computerName,
-                                    LicenseSettingsUtils.GetProductID(this),
-                                    LicenseSettingsUtils.GetMajorVersion(this),
-                                    LicenseSettingsUtils.GetMinorVersion(this),
+                                    ProductID,
+                                    MajorVersion,
+                                    MinorVersion,
                                     qlmVersion,
                                     userData1,
                                     affiliateID).Result.response;
@@ -819,9 +819,9 @@ namespace QlmLicenseLib
                         email,
                         computerID,
                         computerName,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this),
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion,
                         qlmVersion,
                         userData1,
                         affiliateID,
@@ -840,9 +840,9 @@ namespace QlmLicenseLib
                         email,
                         computerID,
                         computerName,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this),
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion,
                         qlmVersion,
                         userData1,
                         affiliateID,
@@ -879,9 +879,9 @@ namespace QlmLicenseLib
                         encryptedEmail,
                         mobile,
                         computerID,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this));
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion);
                 }
                 else
                 {
@@ -892,9 +892,9 @@ namespace QlmLicenseLib
                         QlmWebServiceUtils.soapExtension,
                         encryptedEmail,
                         computerID,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this)).Result.response;
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion).Result.response;
                 }
             }
             catch (WebException ex)
@@ -929,9 +929,9 @@ namespace QlmLicenseLib
                         encryptedEmail,
                         mobile,
                         computerID,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this),
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion,
                         (int)authProvider,
                         accessToken);
                 }
@@ -944,9 +944,9 @@ namespace QlmLicenseLib
                         encryptedEmail,
                         mobile,
                         computerID,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this),
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion,
                         (int)authProvider,
                         accessToken).Result.response;
                 }
@@ -1037,9 +1037,9 @@ namespace QlmLicenseLib
                         authorizationCodeEncrypted,
                         computerID,
                         computerName,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this),
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion,
                         qlmVersion,
                         userData1,
                         affiliateID,
@@ -1060,9 +1060,9 @@ namespace QlmLicenseLib
                             authorizationCodeEncrypted,
                             computerID,
                             computerName,
-                            LicenseSettingsUtils.GetProductID(this),
-                            LicenseSettingsUtils.GetMajorVersion(this),
-                            LicenseSettingsUtils.GetMinorVersion(this),
+                            ProductID,
+                            MajorVersion,
+                            MinorVersion,
                             LicenseSettingsUtils.GetQlmVersion(this),
                             userData1,
                             affiliateID,
@@ -1113,9 +1113,9 @@ namespace QlmLicenseLib
                         passwordEncrypted,
                         computerID,
                         computerName,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this),
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion,
                         qlmVersion,
                         userData1,
                         affiliateID,
@@ -1133,9 +1133,9 @@ namespace QlmLicenseLib
                         passwordEncrypted,
                         computerID,
                         computerName,
-                        LicenseSettingsUtils.GetProductID(this),
-                        LicenseSettingsUtils.GetMajorVersion(this),
-                        LicenseSettingsUtils.GetMinorVersion(this),
+                        ProductID,
+                        MajorVersion,
+                        MinorVersion,
                         LicenseSettingsUtils.GetQlmVersion(this),
                         userData1,
                         affiliateID,

@@ -39,7 +39,7 @@ public static partial class QlmLicenseWebServiceExtensions
         Int32 licenseModel)
     {
         // All parameters are forwarded unchanged except features, which gets a non-null default.
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/issue-activation-key3", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/issue-activation-key3", new (string, object)[] {
             ("eEmail", eEmail),
             ("productId", productId),
             ("majorVersion", majorVersion),
@@ -90,7 +90,7 @@ public static partial class QlmLicenseWebServiceExtensions
         // Ex4 sends the same fields as Ex3, in the same order, plus "productProperties", and posts
         // to its own endpoint. A field added to one of these overloads is not picked up by the
         // others.
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/issue-activation-key4", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/issue-activation-key4", new (string, object)[] {
             ("eEmail", eEmail),
             ("productId", productId),
             ("majorVersion", majorVersion),
@@ -142,7 +142,7 @@ public static partial class QlmLicenseWebServiceExtensions
         // Ex5 sends maintenancePlanExpiryDate, a DateTime, in place of the Boolean "maintenance"
         // flag that Ex3 and Ex4 send. Otherwise its fields match Ex4's, and it posts to its own
         // endpoint.
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/issue-activation-key5", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/issue-activation-key5", new (string, object)[] {
             ("eEmail", eEmail),
             ("productId", productId),
             ("majorVersion", majorVersion),
@@ -190,7 +190,7 @@ public static partial class QlmLicenseWebServiceExtensions
         String orderID,
         Int32 orderStatus)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/create-order", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/create-order", new (string, object)[] {
             ("eEmail", eEmail),
             ("productId", productId),
             ("majorVersion", majorVersion),
@@ -218,7 +218,7 @@ public static partial class QlmLicenseWebServiceExtensions
         String eEmail,
         object qlmArguments)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/create-activation-key-from-args", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/create-activation-key-from-args", new (string, object)[] {
             ("eEmail", eEmail),
             ("qlmArguments", qlmArguments) });
     }
@@ -238,7 +238,7 @@ public static partial class QlmLicenseWebServiceExtensions
     {
         // Here features is a string and is passed through as given. Unlike the Int32[] overloads,
         // nothing replaces a null value.
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/create-computer-bound-trial-key", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/create-computer-bound-trial-key", new (string, object)[] {
             ("eComputerId", eComputerId),
             ("computerName", computerName),
             ("productId", productId),
@@ -267,7 +267,7 @@ public static partial class QlmLicenseWebServiceExtensions
         String userData1,
         String qlmVersion)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/create-computer-bound-trial-key-ex", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/create-computer-bound-trial-key-ex", new (string, object)[] {
             ("eComputerId", eComputerId),
             ("computerName", computerName),
             ("productId", productId),
@@ -289,7 +289,7 @@ public static partial class QlmLicenseWebServiceExtensions
         Int32 minorVersion)
     {
         // Sends both a product name and numeric product and version identifiers, all unchanged.
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/get-product-features", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/get-product-features", new (string, object)[] {
             ("eProductName", eProductName),
             ("productId", productId),
             ("majorVersion", majorVersion),
@@ -318,7 +318,7 @@ public static partial class QlmLicenseWebServiceExtensions
         Boolean oaep,
         Boolean sign)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/validate-license", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/validate-license", new (string, object)[] {
             ("activationKey", activationKey),
             ("computerKey", computerKey),
             ("computerID", computerID),
@@ -352,7 +352,7 @@ public static partial class QlmLicenseWebServiceExtensions
         // This endpoint is sent "productId" with a lower-case d, while the parameter and the other
         // validate and reactivate calls use "productID". Keep the string as written unless the
         // server's expected name is confirmed, because the field name is what reaches the server.
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/get-license-file", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/get-license-file", new (string, object)[] {
             ("activationKey", activationKey),
             ("computerKey", computerKey),
             ("computerID", computerID),
@@ -372,7 +372,7 @@ public static partial class QlmLicenseWebServiceExtensions
         Int32 majorVersion,
         Int32 minorVersion)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/reactivate-license", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/reactivate-license", new (string, object)[] {
             ("eActivationKey", eActivationKey),
             ("pcid", pcid),
             ("productID", productID),
@@ -394,7 +394,7 @@ public static partial class QlmLicenseWebServiceExtensions
         Int32 minorVersion,
         String clientVersion)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/reactivate-license-ex", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/reactivate-license-ex", new (string, object)[] {
             ("eActivationKey", eActivationKey),
             ("pcid", pcid),
             ("computerName", computerName),
@@ -419,7 +419,7 @@ public static partial class QlmLicenseWebServiceExtensions
         String clientVersion,
         String qlmVersion)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/reactivate-license-ex2", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/reactivate-license-ex2", new (string, object)[] {
             ("eActivationKey", eActivationKey),
             ("pcid", pcid),
             ("computerName", computerName),
@@ -450,7 +450,7 @@ public static partial class QlmLicenseWebServiceExtensions
         Boolean oaep,
         Boolean sign)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/validate-license-ex", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/validate-license-ex", new (string, object)[] {
             ("activationKey", activationKey),
             ("computerKey", computerKey),
             ("computerID", computerID),
@@ -490,7 +490,7 @@ public static partial class QlmLicenseWebServiceExtensions
         // The server receives this field as "aLog_UserData1", with an underscore, while the C#
         // parameter is aLogUserData1. Renaming the parameter leaves the field name unchanged;
         // changing the string changes what the server gets.
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/validate-license-ex2", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/validate-license-ex2", new (string, object)[] {
             ("activationKey", activationKey),
             ("computerKey", computerKey),
             ("computerID", computerID),
@@ -530,7 +530,7 @@ public static partial class QlmLicenseWebServiceExtensions
         Boolean incrementActivationCount,
         String enforceProductProperties)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/activate-key-for-user5", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/activate-key-for-user5", new (string, object)[] {
             ("eActivationKey", eActivationKey),
             ("email", email),
             ("pcid", pcid),
@@ -568,7 +568,7 @@ public static partial class QlmLicenseWebServiceExtensions
         String affiliateID,
         Int32 computerType)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/activate-key-by-field", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/activate-key-by-field", new (string, object)[] {
             ("eFieldName", eFieldName),
             ("fieldValue", fieldValue),
             ("email", email),
@@ -596,7 +596,7 @@ public static partial class QlmLicenseWebServiceExtensions
         // The field list here ends with "mobile", while the parameter list puts mobile second.
         // Each value is paired with its name, so the names, not the positions, tie values to
         // fields.
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/request-authorization-code-for-activation", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/request-authorization-code-for-activation", new (string, object)[] {
             ("eEmail", eEmail),
             ("pcid", pcid),
             ("productID", productID),
@@ -619,7 +619,7 @@ public static partial class QlmLicenseWebServiceExtensions
     {
         // The Ex variant adds authProvider and accessToken to the fields of
         // RequestAuthorizationCodeForActivation and lists mobile in parameter order.
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/request-authorization-code-for-activation-ex", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/request-authorization-code-for-activation-ex", new (string, object)[] {
             ("eEmail", eEmail),
             ("mobile", mobile),
             ("pcid", pcid),
@@ -651,7 +651,7 @@ public static partial class QlmLicenseWebServiceExtensions
         String appVersion,
         Boolean incrementActivationCount)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/activate-key-by-authorization-code-ex2", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/activate-key-by-authorization-code-ex2", new (string, object)[] {
             ("eAuthCode", eAuthCode),
             ("pcid", pcid),
             ("computerName", computerName),
@@ -687,7 +687,7 @@ public static partial class QlmLicenseWebServiceExtensions
         String appVersion,
         Boolean incrementActivationCount)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/activate-key-by-basic-authentication", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/activate-key-by-basic-authentication", new (string, object)[] {
             ("username", username),
             ("ePwd", ePwd),
             ("pcid", pcid),
@@ -713,7 +713,7 @@ public static partial class QlmLicenseWebServiceExtensions
         String username,
         String ePwd)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/authenticate-user", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/authenticate-user", new (string, object)[] {
             ("username", username),
             ("ePwd", ePwd) });
     }
@@ -733,7 +733,7 @@ public static partial class QlmLicenseWebServiceExtensions
         Boolean useActivationCount,
         Boolean adminMode)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/release-key-ex4", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/release-key-ex4", new (string, object)[] {
             ("fieldName", fieldName),
             ("eFieldValue", eFieldValue),
             ("computerID", computerID),
@@ -754,7 +754,7 @@ public static partial class QlmLicenseWebServiceExtensions
         String eFieldValue,
         Boolean historyTable)
     {
-        return LicenseRequestClient.CallQLMMethod(instance, webServiceUrl, "/api/delete-license", new (string, object)[] {
+        return CallWebService(instance, webServiceUrl, "/api/delete-license", new (string, object)[] {
             ("fieldName", fieldName),
             ("eFieldValue", eFieldValue),
             ("historyTable", historyTable) });

@@ -13,34 +13,34 @@ namespace QlmLicenseLib
         {
             // historyTable is forwarded with the key and computer identifiers, and the server
             // decides which table the delete applies to.
-            return InvokeWebService(instance, webServiceUrl, "DeleteMultipleActivationsKeyLicenseEx", new (string, object)[] { ("fieldName", fieldName), ("eFieldValue", eFieldValue), ("computerId", computerId), ("computerKey", computerKey), ("historyTable", historyTable) });
+            return CallWebService(instance, webServiceUrl, "DeleteMultipleActivationsKeyLicenseEx", new (string, object)[] { ("fieldName", fieldName), ("eFieldValue", eFieldValue), ("computerId", computerId), ("computerKey", computerKey), ("historyTable", historyTable) });
         }
 
         public static string DeleteLicenseFromHistoryTable(this QlmLicense instance, string webServiceUrl, string eActivationKey, string computerID)
         {
-            return InvokeWebService(instance, webServiceUrl, "DeleteLicenseFromHistoryTable", new (string, object)[] { ("eActivationKey", eActivationKey), ("computerID", computerID) });
+            return CallWebService(instance, webServiceUrl, "DeleteLicenseFromHistoryTable", new (string, object)[] { ("eActivationKey", eActivationKey), ("computerID", computerID) });
         }
 
         public static string DeleteLicenseFromHistoryTableEx(this QlmLicense instance, string webServiceUrl, string eActivationKey, string computerID, int licenseID)
         {
-            return InvokeWebService(instance, webServiceUrl, "DeleteLicenseFromHistoryTableEx", new (string, object)[] { ("eActivationKey", eActivationKey), ("computerID", computerID), ("licenseID", licenseID) });
+            return CallWebService(instance, webServiceUrl, "DeleteLicenseFromHistoryTableEx", new (string, object)[] { ("eActivationKey", eActivationKey), ("computerID", computerID), ("licenseID", licenseID) });
         }
 
         public static string GetLicenseFile(this QlmLicense instance, string webServiceUrl, string activationKey, string computerKey, string computerID, int productID, int majorVersion, int minorVersion, bool oaep, bool sign)
         {
             // The oaep and sign flags are forwarded with the version numbers; this method only
             // passes them through and does not interpret them.
-            return InvokeWebService(instance, webServiceUrl, "GetLicenseFile", new (string, object)[] { ("activationKey", activationKey), ("computerKey", computerKey), ("computerID", computerID), ("productID", productID), ("majorVersion", majorVersion), ("minorVersion", minorVersion), ("oaep", oaep), ("sign", sign) });
+            return CallWebService(instance, webServiceUrl, "GetLicenseFile", new (string, object)[] { ("activationKey", activationKey), ("computerKey", computerKey), ("computerID", computerID), ("productID", productID), ("majorVersion", majorVersion), ("minorVersion", minorVersion), ("oaep", oaep), ("sign", sign) });
         }
 
         public static string DeleteIllegalComputer(this QlmLicense instance, string webServiceUrl, string eId)
         {
-            return InvokeWebService(instance, webServiceUrl, "DeleteIllegalComputer", new (string, object)[] { ("eId", eId) });
+            return CallWebService(instance, webServiceUrl, "DeleteIllegalComputer", new (string, object)[] { ("eId", eId) });
         }
 
         public static string ResolveIllegalComputer(this QlmLicense instance, string webServiceUrl, string eActivationKey, string computerKey)
         {
-            return InvokeWebService(instance, webServiceUrl, "ResolveIllegalComputer", new (string, object)[] { ("eActivationKey", eActivationKey), ("computerKey", computerKey) });
+            return CallWebService(instance, webServiceUrl, "ResolveIllegalComputer", new (string, object)[] { ("eActivationKey", eActivationKey), ("computerKey", computerKey) });
         }
 
         /// <summary>
@@ -62,12 +62,12 @@ namespace QlmLicenseLib
 
         public static string UpdateUserEx2(this QlmLicense instance, string webServiceUrl, string ePreviousEmail, string customerName, string customerEmail, string customerPhone, string customerFax, string customerMobile, string customerCompany, string customerAddress1, string customerAddress2, string customerCity, string customerState, string customerZip, string customerCountry, string customerIP, string customerNotes, bool includeInMailList, string affiliateID, bool privacyConsent)
         {
-            return InvokeWebService(instance, webServiceUrl, "UpdateUserEx2", new (string, object)[] { ("ePreviousEmail", ePreviousEmail), ("customerName", customerName), ("customerEmail", customerEmail), ("customerPhone", customerPhone), ("customerFax", customerFax), ("customerMobile", customerMobile), ("customerCompany", customerCompany), ("customerAddress1", customerAddress1), ("customerAddress2", customerAddress2), ("customerCity", customerCity), ("customerState", customerState), ("customerZip", customerZip), ("customerCountry", customerCountry), ("customerIP", customerIP), ("customerNotes", customerNotes), ("includeInMailList", includeInMailList), ("affiliateID", affiliateID), ("privacyConsent", privacyConsent) });
+            return CallWebService(instance, webServiceUrl, "UpdateUserEx2", new (string, object)[] { ("ePreviousEmail", ePreviousEmail), ("customerName", customerName), ("customerEmail", customerEmail), ("customerPhone", customerPhone), ("customerFax", customerFax), ("customerMobile", customerMobile), ("customerCompany", customerCompany), ("customerAddress1", customerAddress1), ("customerAddress2", customerAddress2), ("customerCity", customerCity), ("customerState", customerState), ("customerZip", customerZip), ("customerCountry", customerCountry), ("customerIP", customerIP), ("customerNotes", customerNotes), ("includeInMailList", includeInMailList), ("affiliateID", affiliateID), ("privacyConsent", privacyConsent) });
         }
 
         public static string UpdateUserEx3(this QlmLicense instance, string webServiceUrl, string ePreviousEmail, string customerName, string customerEmail, string customerPhone, string customerFax, string customerMobile, string customerCompany, string customerAddress1, string customerAddress2, string customerCity, string customerState, string customerZip, string customerCountry, string customerIP, string customerNotes, bool includeInMailList, string affiliateID, bool privacyConsent, int organizationID)
         {
-            return InvokeWebService(instance, webServiceUrl, "UpdateUserEx3", new (string, object?)[] { ("ePreviousEmail", ePreviousEmail), ("customerName", customerName), ("customerEmail", customerEmail), ("customerPhone", customerPhone), ("customerFax", customerFax), ("customerMobile", customerMobile), ("customerCompany", customerCompany), ("customerAddress1", customerAddress1), ("customerAddress2", customerAddress2), ("customerCity", customerCity), ("customerState", customerState), ("customerZip", customerZip), ("customerCountry", customerCountry), ("customerIP", customerIP), ("customerNotes", customerNotes), ("includeInMailList", includeInMailList), ("affiliateID", affiliateID), ("privacyConsent", privacyConsent), ("organizationID", organizationID) });
+            return CallWebService(instance, webServiceUrl, "UpdateUserEx3", new (string, object?)[] { ("ePreviousEmail", ePreviousEmail), ("customerName", customerName), ("customerEmail", customerEmail), ("customerPhone", customerPhone), ("customerFax", customerFax), ("customerMobile", customerMobile), ("customerCompany", customerCompany), ("customerAddress1", customerAddress1), ("customerAddress2", customerAddress2), ("customerCity", customerCity), ("customerState", customerState), ("customerZip", customerZip), ("customerCountry", customerCountry), ("customerIP", customerIP), ("customerNotes", customerNotes), ("includeInMailList", includeInMailList), ("affiliateID", affiliateID), ("privacyConsent", privacyConsent), ("organizationID", organizationID) });
         }
 
         public static string UpdateUserEx4(this QlmLicense instance, string webServiceUrl, string ePreviousEmail, IQlmCustomerInfo? customerInfo)
@@ -79,12 +79,12 @@ namespace QlmLicenseLib
 
         public static string UpdatePrivacyConsent(this QlmLicense instance, string webServiceUrl, string eCustomerEmail, bool consent)
         {
-            return InvokeWebService(instance, webServiceUrl, "UpdatePrivacyConsent", new (string, object)[] { ("eCustomerEmail", eCustomerEmail), ("consent", consent) });
+            return CallWebService(instance, webServiceUrl, "UpdatePrivacyConsent", new (string, object)[] { ("eCustomerEmail", eCustomerEmail), ("consent", consent) });
         }
 
         public static string DeleteUserEx(this QlmLicense instance, string webServiceUrl, string eCustomerEmail, bool deleteUserAccount)
         {
-            return InvokeWebService(instance, webServiceUrl, "DeleteUserEx", new (string, object)[] { ("eCustomerEmail", eCustomerEmail), ("deleteUserAccount", deleteUserAccount) });
+            return CallWebService(instance, webServiceUrl, "DeleteUserEx", new (string, object)[] { ("eCustomerEmail", eCustomerEmail), ("deleteUserAccount", deleteUserAccount) });
         }
 
         #endregion
@@ -93,17 +93,17 @@ namespace QlmLicenseLib
 
         public static string IsLicenseKeyValid(this QlmLicense instance, string webServiceUrl, string eActivationKey)
         {
-            return InvokeWebService(instance, webServiceUrl, "IsLicenseKeyValid", new (string, object)[] { ("eActivationKey", eActivationKey) });
+            return CallWebService(instance, webServiceUrl, "IsLicenseKeyValid", new (string, object)[] { ("eActivationKey", eActivationKey) });
         }
 
         public static string IsLicenseKeyActivated(this QlmLicense instance, string webServiceUrl, string eActivationKey, string computerID)
         {
-            return InvokeWebService(instance, webServiceUrl, "IsLicenseKeyActivated", new (string, object)[] { ("eActivationKey", eActivationKey), ("computerID", computerID) });
+            return CallWebService(instance, webServiceUrl, "IsLicenseKeyActivated", new (string, object)[] { ("eActivationKey", eActivationKey), ("computerID", computerID) });
         }
 
         public static string GetRemainingActivations(this QlmLicense instance, string webServiceUrl, string eActivationKey)
         {
-            return InvokeWebService(instance, webServiceUrl, "GetRemainingActivations", new (string, object)[] { ("eActivationKey", eActivationKey) });
+            return CallWebService(instance, webServiceUrl, "GetRemainingActivations", new (string, object)[] { ("eActivationKey", eActivationKey) });
         }
 
         #endregion
@@ -129,7 +129,7 @@ namespace QlmLicenseLib
 
         public static string GetOrganization(this QlmLicense instance, string webServiceUrl, int organizationID, string eOrganizationName)
         {
-            return InvokeWebService(instance, webServiceUrl, "GetOrganization", new (string, object)[] { ("organizationID", organizationID), ("eOrganizationName", eOrganizationName) });
+            return CallWebService(instance, webServiceUrl, "GetOrganization", new (string, object)[] { ("organizationID", organizationID), ("eOrganizationName", eOrganizationName) });
         }
 
         /// <summary>
@@ -186,17 +186,17 @@ namespace QlmLicenseLib
         public static string Ping(this QlmLicense instance, string webServiceUrl)
         {
             // The call sends an empty parameter list, so only the method name reaches the service.
-            return InvokeWebService(instance, webServiceUrl, "Ping", Array.Empty<(string, object?)>());
+            return CallWebService(instance, webServiceUrl, "Ping", Array.Empty<(string, object?)>());
         }
 
         public static string TestUrl(this QlmLicense instance, string webServiceUrl)
         {
-            return InvokeWebService(instance, webServiceUrl, "TestUrl", Array.Empty<(string, object?)>());
+            return CallWebService(instance, webServiceUrl, "TestUrl", Array.Empty<(string, object?)>());
         }
 
         public static string IsOperationEnabled(this QlmLicense instance, string webServiceUrl, string eFeature)
         {
-            return InvokeWebService(instance, webServiceUrl, "IsOperationEnabled", new (string, object)[] { ("eFeature", eFeature) });
+            return CallWebService(instance, webServiceUrl, "IsOperationEnabled", new (string, object)[] { ("eFeature", eFeature) });
         }
 
         public static string DownloadProducts(this QlmLicense instance, string webServiceUrl, string eRequest, ref DateTime lastProductUpdate, ref string dataSet)
@@ -204,7 +204,7 @@ namespace QlmLicenseLib
             // The current lastProductUpdate is sent to the server. The parser may then replace it
             // with the timestamp from the reply, so the caller's variable carries the value
             // forward to the next incremental download.
-            var response = InvokeWebService(instance, webServiceUrl, "DownloadProducts", new (string, object)[] { ("eRequest", eRequest), ("lastProductUpdate", lastProductUpdate) });
+            var response = CallWebService(instance, webServiceUrl, "DownloadProducts", new (string, object)[] { ("eRequest", eRequest), ("lastProductUpdate", lastProductUpdate) });
             // The download parser fills dataSet and works out the text handed back to the caller.
             // The raw reply is not returned directly.
             ParseDownloadResponse(response, "Products", ref lastProductUpdate, out dataSet, out var processedResponse);
@@ -215,19 +215,19 @@ namespace QlmLicenseLib
         {
             // The UTC update date and the overwrite flag go to the server along with the products
             // XML.
-            return InvokeWebService(instance, webServiceUrl, "UploadProductsEx2", new (string, object?)[] { ("eVersion", eVersion), ("productsXml", productsXml), ("updatedUtcDate", updatedUtcDate), ("overwrite", overwrite) });
+            return CallWebService(instance, webServiceUrl, "UploadProductsEx2", new (string, object?)[] { ("eVersion", eVersion), ("productsXml", productsXml), ("updatedUtcDate", updatedUtcDate), ("overwrite", overwrite) });
         }
 
         public static string UpdateProductLatestVersionInformation(this QlmLicense instance, string webServiceUrl, string eXmlVersionInformation, int productID, int majorVersion, int minorVersion)
         {
-            return InvokeWebService(instance, webServiceUrl, "UpdateProductLatestVersionInformation", new (string, object)[] { ("eXmlVersionInformation", eXmlVersionInformation), ("productID", productID), ("majorVersion", majorVersion), ("minorVersion", minorVersion) });
+            return CallWebService(instance, webServiceUrl, "UpdateProductLatestVersionInformation", new (string, object)[] { ("eXmlVersionInformation", eXmlVersionInformation), ("productID", productID), ("majorVersion", majorVersion), ("minorVersion", minorVersion) });
         }
 
         public static string DownloadAffiliates(this QlmLicense instance, string webServiceUrl, string eRequest, ref DateTime lastAffiliateUpdate, ref string dataSet)
         {
             // This follows the same incremental pattern as products: the last update time is sent,
             // then possibly advanced by the parser through the ref argument.
-            var response = InvokeWebService(instance, webServiceUrl, "DownloadAffiliates", new (string, object)[] { ("eRequest", eRequest), ("lastAffiliateUpdate", lastAffiliateUpdate) });
+            var response = CallWebService(instance, webServiceUrl, "DownloadAffiliates", new (string, object)[] { ("eRequest", eRequest), ("lastAffiliateUpdate", lastAffiliateUpdate) });
             ParseDownloadResponse(response, "Affiliates", ref lastAffiliateUpdate, out dataSet, out var processedResponse);
             return processedResponse;
         }
@@ -236,7 +236,7 @@ namespace QlmLicenseLib
         {
             // The reply passes through the data set parser, which may overwrite dataSet and
             // returns the processed text rather than the raw response.
-            var response = InvokeWebService(instance, webServiceUrl, "GetUserGroup", new (string, object)[] { ("eUsername", eUsername) });
+            var response = CallWebService(instance, webServiceUrl, "GetUserGroup", new (string, object)[] { ("eUsername", eUsername) });
             ParseGetDataSetResponse(response, ref dataSet, out var processedResponse);
             return processedResponse;
         }
@@ -245,7 +245,7 @@ namespace QlmLicenseLib
         {
             // The reply goes through the data set parser; the caller gets the processed text and
             // the data set through the ref argument.
-            var response = InvokeWebService(instance, webServiceUrl, "DownloadComputerProperties", new (string, object)[] { ("eActivationKey", eActivationKey) });
+            var response = CallWebService(instance, webServiceUrl, "DownloadComputerProperties", new (string, object)[] { ("eActivationKey", eActivationKey) });
             ParseGetDataSetResponse(response, ref dataSet, out var processedResponse);
             return processedResponse;
         }
@@ -254,7 +254,7 @@ namespace QlmLicenseLib
         {
             // lastUpdate is passed by ref, so after parsing it can hold the server's timestamp for
             // the next call.
-            var response = InvokeWebService(instance, webServiceUrl, "DownloadOrganizations", new (string, object)[] { ("eRequest", eRequest), ("lastUpdate", lastUpdate) });
+            var response = CallWebService(instance, webServiceUrl, "DownloadOrganizations", new (string, object)[] { ("eRequest", eRequest), ("lastUpdate", lastUpdate) });
             ParseDownloadResponse(response, "Organizations", ref lastUpdate, out dataSet, out var processedResponse);
             return processedResponse;
         }
@@ -262,36 +262,36 @@ namespace QlmLicenseLib
         public static string GetOrganizations(this QlmLicense instance, string webServiceUrl, string eFilter, ref string dataSet)
         {
             // The filter is sent as is. The matching rows come back through dataSet after parsing.
-            var response = InvokeWebService(instance, webServiceUrl, "GetOrganizations", new (string, object)[] { ("eFilter", eFilter) });
+            var response = CallWebService(instance, webServiceUrl, "GetOrganizations", new (string, object)[] { ("eFilter", eFilter) });
             ParseGetDataSetResponse(response, ref dataSet, out var processedResponse);
             return processedResponse;
         }
 
         public static string UpdateCustomersOrganizationByDomain(this QlmLicense instance, string webServiceUrl, string eOrganization)
         {
-            return InvokeWebService(instance, webServiceUrl, "UpdateCustomersOrganizationByDomain", new (string, object)[] { ("eOrganization", eOrganization) });
+            return CallWebService(instance, webServiceUrl, "UpdateCustomersOrganizationByDomain", new (string, object)[] { ("eOrganization", eOrganization) });
         }
 
         public static string UpdateCustomerOrganization(this QlmLicense instance, string webServiceUrl, string eOrganization, string customerEmail)
         {
-            return InvokeWebService(instance, webServiceUrl, "UpdateCustomerOrganization", new (string, object)[] { ("eOrganization", eOrganization), ("customerEmail", customerEmail) });
+            return CallWebService(instance, webServiceUrl, "UpdateCustomerOrganization", new (string, object)[] { ("eOrganization", eOrganization), ("customerEmail", customerEmail) });
         }
 
         public static string UpdateOrganizationContacts(this QlmLicense instance, string webServiceUrl, string eOrganization, int primaryContactID, int secondaryContactID)
         {
-            return InvokeWebService(instance, webServiceUrl, "UpdateOrganizationContacts", new (string, object)[] { ("eOrganization", eOrganization), ("primaryContactID", primaryContactID), ("secondaryContactID", secondaryContactID) });
+            return CallWebService(instance, webServiceUrl, "UpdateOrganizationContacts", new (string, object)[] { ("eOrganization", eOrganization), ("primaryContactID", primaryContactID), ("secondaryContactID", secondaryContactID) });
         }
 
         public static string UploadQueries(this QlmLicense instance, string webServiceUrl, string eQueriesXml)
         {
-            return InvokeWebService(instance, webServiceUrl, "UploadQueries", new (string, object)[] { ("eQueriesXml", eQueriesXml) });
+            return CallWebService(instance, webServiceUrl, "UploadQueries", new (string, object)[] { ("eQueriesXml", eQueriesXml) });
         }
 
         public static string DownloadQueries(this QlmLicense instance, string webServiceUrl, string eRequest, ref DateTime lastQueriesUpdate, ref string dataSet)
         {
             // The caller's lastQueriesUpdate both feeds the request and receives any timestamp the
             // parser extracts.
-            var response = InvokeWebService(instance, webServiceUrl, "DownloadQueries", new (string, object)[] { ("eRequest", eRequest), ("lastQueriesUpdate", lastQueriesUpdate) });
+            var response = CallWebService(instance, webServiceUrl, "DownloadQueries", new (string, object)[] { ("eRequest", eRequest), ("lastQueriesUpdate", lastQueriesUpdate) });
             ParseDownloadResponse(response, "Queries", ref lastQueriesUpdate, out dataSet, out var processedResponse);
             return processedResponse;
         }
@@ -300,7 +300,7 @@ namespace QlmLicenseLib
         {
             // Vendors use the same send-then-advance handling of the update timestamp as the other
             // Download methods.
-            var response = InvokeWebService(instance, webServiceUrl, "DownloadVendors", new (string, object)[] { ("eRequest", eRequest), ("lastVendorUpdate", lastVendorUpdate) });
+            var response = CallWebService(instance, webServiceUrl, "DownloadVendors", new (string, object)[] { ("eRequest", eRequest), ("lastVendorUpdate", lastVendorUpdate) });
             ParseDownloadResponse(response, "Vendors", ref lastVendorUpdate, out dataSet, out var processedResponse);
             return processedResponse;
         }
@@ -309,7 +309,7 @@ namespace QlmLicenseLib
 
         public static string GetProductByVendorProductID(this QlmLicense instance, string webServiceUrl, string vendorProductID)
         {
-            return InvokeWebService(instance, webServiceUrl, "GetProductByVendorProductID", new (string, object)[] { ("vendorProductID", vendorProductID) });
+            return CallWebService(instance, webServiceUrl, "GetProductByVendorProductID", new (string, object)[] { ("vendorProductID", vendorProductID) });
         }
 
         public static bool ParseGetProductByVendorProductIDResponse(
@@ -328,7 +328,7 @@ namespace QlmLicenseLib
         {
             // The request names the version parameters majorVersion and minorVersion, although the
             // method parameters are named major and minor.
-            return InvokeWebService(instance, webServiceUrl, "GetProductInfo", new (string, object)[] { ("eProductName", eProductName), ("productID", productID), ("majorVersion", major), ("minorVersion", minor) });
+            return CallWebService(instance, webServiceUrl, "GetProductInfo", new (string, object)[] { ("eProductName", eProductName), ("productID", productID), ("majorVersion", major), ("minorVersion", minor) });
         }
 
         /// <summary>
@@ -394,7 +394,7 @@ namespace QlmLicenseLib
         {
             // The raw reply is parsed into dataSet, and the processed text is what the caller
             // receives.
-            var response = InvokeWebService(instance, webServiceUrl, "DownloadUserAccounts", new (string, object)[] { ("eRequestData", eRequestData) });
+            var response = CallWebService(instance, webServiceUrl, "DownloadUserAccounts", new (string, object)[] { ("eRequestData", eRequestData) });
             ParseGetDataSetResponse(response, ref dataSet, out var processedResponse);
             return processedResponse;
         }

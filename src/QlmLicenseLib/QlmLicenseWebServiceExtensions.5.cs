@@ -11,7 +11,7 @@ namespace QlmLicenseLib
         /// </summary>
         public static string GetVendorID(this QlmLicense instance, string webServiceUrl, string user)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetVendorID", ("eUser", user));
+            return CallWebService(instance, webServiceUrl, "GetVendorID", ("eUser", user));
         }
 
         public static bool ParseGetVendorIDResponse(string response, out string vendorID, out string result)
@@ -21,7 +21,7 @@ namespace QlmLicenseLib
 
         public static string GetActivationKeyFromOrder(this QlmLicense instance, string webServiceUrl, string eOrder)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetActivationKeyFromOrder", ("eOrder", eOrder));
+            return CallWebService(instance, webServiceUrl, "GetActivationKeyFromOrder", ("eOrder", eOrder));
         }
 
         /// <summary>
@@ -35,22 +35,22 @@ namespace QlmLicenseLib
 
         public static string GetActivationKeyFromUserData(this QlmLicense instance, string webServiceUrl, string eUserData)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetActivationKeyFromUserData", ("eUserData", eUserData));
+            return CallWebService(instance, webServiceUrl, "GetActivationKeyFromUserData", ("eUserData", eUserData));
         }
 
         public static string GetActivationKeyFromLegacyKey(this QlmLicense instance, string webServiceUrl, string eLegacyKey)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetActivationKeyFromLegacyKey", ("eLegacyKey", eLegacyKey));
+            return CallWebService(instance, webServiceUrl, "GetActivationKeyFromLegacyKey", ("eLegacyKey", eLegacyKey));
         }
         
         public static string UsesAdminEncryption(this QlmLicense instance, string webServiceUrl, string eMethodName)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UsesAdminEncryption", ("eMethodName", eMethodName));
+            return CallWebService(instance, webServiceUrl, "UsesAdminEncryption", ("eMethodName", eMethodName));
         }
 
         public static string DownloadECommerceProviders(this QlmLicense instance, string webServiceUrl, string eRequest, ref string dataSet)      
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "DataSetDownloadECommerceProviders", ("eRequest", eRequest));
+            var response = CallWebService(instance, webServiceUrl, "DataSetDownloadECommerceProviders", ("eRequest", eRequest));
             // WriteNameValue receives the raw reply and rebinds response to its output, so the
             // string returned is the one it hands back, not the raw reply.
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
@@ -59,40 +59,40 @@ namespace QlmLicenseLib
 
         public static string UploadECommerceProviders(this QlmLicense instance, string webServiceUrl, string eProvidersXml)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UploadECommerceProviders", ("eProvidersXml", eProvidersXml));
+            return CallWebService(instance, webServiceUrl, "UploadECommerceProviders", ("eProvidersXml", eProvidersXml));
         }
 
         public static string GetDataSetFromFeatures(this QlmLicense instance, string webServiceUrl, string eFeatures, string licenseInfoXml, string featureOperator, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "DataSetFromFeatures", ("eFeatures", eFeatures), ("licenseInfoXml", licenseInfoXml), ("featureOperator", featureOperator));
+            var response = CallWebService(instance, webServiceUrl, "DataSetFromFeatures", ("eFeatures", eFeatures), ("licenseInfoXml", licenseInfoXml), ("featureOperator", featureOperator));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetDataSet(this QlmLicense instance, string webServiceUrl, string eTable, string filter, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "DataSet1", ("eTable", eTable), ("filter", filter));
+            var response = CallWebService(instance, webServiceUrl, "DataSet1", ("eTable", eTable), ("filter", filter));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetDataSetEx(this QlmLicense instance, string webServiceUrl, string eTable, string filter, int maxRecords, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "DataSetEx", ("eTable", eTable), ("filter", filter), ("maxRecords", maxRecords));
+            var response = CallWebService(instance, webServiceUrl, "DataSetEx", ("eTable", eTable), ("filter", filter), ("maxRecords", maxRecords));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetDataSetEx2(this QlmLicense instance, string webServiceUrl, string eTable, string filter, int maxRecords, string distinctFieldValue, string uniqueIDField, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "DataSetEx2", ("eTable", eTable), ("filter", filter), ("maxRecords", maxRecords), ("distinctFieldValue", distinctFieldValue), ("uniqueIDField", uniqueIDField));
+            var response = CallWebService(instance, webServiceUrl, "DataSetEx2", ("eTable", eTable), ("filter", filter), ("maxRecords", maxRecords), ("distinctFieldValue", distinctFieldValue), ("uniqueIDField", uniqueIDField));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetCompressedDataSet(this QlmLicense instance, string webServiceUrl, string eTable, string filter, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "DecompressedDataSetFromTable", ("eTable", eTable), ("eFilter", filter));
+            var response = CallWebService(instance, webServiceUrl, "DecompressedDataSetFromTable", ("eTable", eTable), ("eFilter", filter));
             // The decompressed text replaces dataSet only when the parse succeeds and yields
             // bytes; otherwise the caller's dataSet is left untouched and only the response string
             // changes.
@@ -110,7 +110,7 @@ namespace QlmLicenseLib
 
         public static string GetCompressedDataSetEx(this QlmLicense instance, string webServiceUrl, string eTable, string filter, int maxRecords, out byte[] compressedDataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "DecompressedDataSetFromTableEx", ("eTable", eTable), ("eFilter", filter), ("maxRecords", maxRecords));
+            var response = CallWebService(instance, webServiceUrl, "DecompressedDataSetFromTableEx", ("eTable", eTable), ("eFilter", filter), ("maxRecords", maxRecords));
             // Unlike GetCompressedDataSet, the bytes are handed back still compressed and the
             // caller must decompress them.
             CompressedDataParser.ParseCompressedDataResponse(response, out compressedDataSet, out response);
@@ -119,7 +119,7 @@ namespace QlmLicenseLib
 
         public static string GetTableDataForBackup(this QlmLicense instance, string webServiceUrl, string eTable, string filter, int maxRecords, out byte[] compressedDataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetTableDataForBackup", ("eTable", eTable), ("eFilter", filter), ("maxRecords", maxRecords));
+            var response = CallWebService(instance, webServiceUrl, "GetTableDataForBackup", ("eTable", eTable), ("eFilter", filter), ("maxRecords", maxRecords));
             // The backup data is returned compressed, in the same form GetCompressedDataSetEx
             // uses.
             CompressedDataParser.ParseCompressedDataResponse(response, out compressedDataSet, out response);
@@ -128,21 +128,21 @@ namespace QlmLicenseLib
 
         public static string GetActivationLog(this QlmLicense instance, string webServiceUrl, string eActivationKey, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "ActivationLog", ("eActivationKey", eActivationKey));
+            var response = CallWebService(instance, webServiceUrl, "ActivationLog", ("eActivationKey", eActivationKey));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetActivatedSystems(this QlmLicense instance, string webServiceUrl, string eActivationKey, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "ActivatedSystems", ("eActivationKey", eActivationKey));
+            var response = CallWebService(instance, webServiceUrl, "ActivatedSystems", ("eActivationKey", eActivationKey));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetServerInfo(this QlmLicense instance, string webServiceUrl)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetServerInfo");
+            return CallWebService(instance, webServiceUrl, "GetServerInfo");
         }
 
         public static bool ParseGetServerInfoResponse(string response, out string qlmVersion, out string productVersion, out DateTime productLastUpdate, out DateTime affiliatesLastUpdate, out string result) 
@@ -171,7 +171,7 @@ namespace QlmLicenseLib
 
         public static string GetServerInfoEx(this QlmLicense instance, string webServiceUrl, ref string dbVersion, ref string productVersion, ref DateTime dateLastProductUpdate, ref DateTime dateLastAffiliatesUpdate)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetServerInfoEx");
+            var response = CallWebService(instance, webServiceUrl, "GetServerInfoEx");
             // The ref outputs are assigned all together and only when the parse succeeds; on
             // failure every caller value stays as it was, so callers should seed them with usable
             // defaults.
@@ -188,7 +188,7 @@ namespace QlmLicenseLib
         public static string GetServerInfoEx2(this QlmLicense instance, string webServiceUrl, string eClientLicenseKey, ref string dbVersion, ref string productVersion, ref DateTime dateLastProductUpdate, ref DateTime dateLastAffiliatesUpdate, 
                                               ref string serverLicenseKey, ref string portalLicenseKey, ref string webServiceVersion)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetServerInfoEx2", ("eClientLicenseKey", eClientLicenseKey));
+            var response = CallWebService(instance, webServiceUrl, "GetServerInfoEx2", ("eClientLicenseKey", eClientLicenseKey));
             // Unlike GetServerInfoEx, each field here is updated on its own: any element missing
             // from the reply leaves that ref argument unchanged, so a partial reply yields a mix
             // of new and old values.
@@ -236,38 +236,38 @@ namespace QlmLicenseLib
         {
             // The raw reply is handed back unparsed through the ref argument, and nothing is
             // returned.
-            serverInfoXml = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetServerInfoEx5", ("eClientLicenseKey", eClientLicenseKey));
+            serverInfoXml = CallWebService(instance, webServiceUrl, "GetServerInfoEx5", ("eClientLicenseKey", eClientLicenseKey));
         }
 
         public static string UpdateDataSet(this QlmLicense instance, string webServiceUrl, string eTable, byte[] compressedDataSet)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UpdateDataSet", ("eTable", eTable), ("compressedDataSet", compressedDataSet));
+            return CallWebService(instance, webServiceUrl, "UpdateDataSet", ("eTable", eTable), ("compressedDataSet", compressedDataSet));
         }
 
         public static string UpdateDataSetEx(this QlmLicense instance, string webServiceUrl, string eTable, byte[] compressedDataSet, bool append)
         {
             // append is sent to the server as is; what it changes about how the upload is applied
             // is decided there.
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UpdateDataSetEx", ("eTable", eTable), ("compressedDataSet", compressedDataSet), ("append", append));
+            return CallWebService(instance, webServiceUrl, "UpdateDataSetEx", ("eTable", eTable), ("compressedDataSet", compressedDataSet), ("append", append));
         }
 
         public static string GetCustomerEmails(this QlmLicense instance, string webServiceUrl, string eTable, string filter, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetCustomerEmails", ("eTable", eTable), ("filter", filter));
+            var response = CallWebService(instance, webServiceUrl, "GetCustomerEmails", ("eTable", eTable), ("filter", filter));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetCustomersInfo(this QlmLicense instance, string webServiceUrl, string eFieldName, string fieldOperator, string fieldValue, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetCustomersInfo", ("eFieldName", eFieldName), ("fieldOperator", fieldOperator), ("fieldValue", fieldValue));
+            var response = CallWebService(instance, webServiceUrl, "GetCustomersInfo", ("eFieldName", eFieldName), ("fieldOperator", fieldOperator), ("fieldValue", fieldValue));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetCustomerInfo(this QlmLicense instance, string webServiceUrl, string eFieldName, string fieldOperator, string fieldValue, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetCustomerInfo", ("eFieldName", eFieldName), ("fieldOperator", fieldOperator), ("fieldValue", fieldValue));
+            var response = CallWebService(instance, webServiceUrl, "GetCustomerInfo", ("eFieldName", eFieldName), ("fieldOperator", fieldOperator), ("fieldValue", fieldValue));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
@@ -277,43 +277,43 @@ namespace QlmLicenseLib
             // orderStatus is always set to empty here; the status, if any, must be read from the
             // returned response.
             orderStatus = String.Empty;
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetOrderStatus", ("eActivationKey", eActivationKey));
+            return CallWebService(instance, webServiceUrl, "GetOrderStatus", ("eActivationKey", eActivationKey));
         }
 
         public static string GetOrder(this QlmLicense instance, string webServiceUrl, string eFilter, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetOrder", ("eFilter", eFilter));
+            var response = CallWebService(instance, webServiceUrl, "GetOrder", ("eFilter", eFilter));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetUserData(this QlmLicense instance, string webServiceUrl, string eFilter, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "DataSet", ("eFilter", eFilter));
+            var response = CallWebService(instance, webServiceUrl, "DataSet", ("eFilter", eFilter));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string SetUserData(this QlmLicense instance, string webServiceUrl, string eActivationKey, string userData)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "SetUserData", ("eActivationKey", eActivationKey), ("userData", userData));
+            return CallWebService(instance, webServiceUrl, "SetUserData", ("eActivationKey", eActivationKey), ("userData", userData));
         }
 
         public static string SetUserDataInActivationLog(this QlmLicense instance, string webServiceUrl, string eActivationKey, string computerID, string userData)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "SetUserDataInActivationLog", ("eActivationKey", eActivationKey), ("computerID", computerID), ("userData", userData));
+            return CallWebService(instance, webServiceUrl, "SetUserDataInActivationLog", ("eActivationKey", eActivationKey), ("computerID", computerID), ("userData", userData));
         }
 
         public static string GetUserDataFromActivationLog(this QlmLicense instance, string webServiceUrl, string eFilter, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "UserDataFromActivationLog", ("eFilter", eFilter));
+            var response = CallWebService(instance, webServiceUrl, "UserDataFromActivationLog", ("eFilter", eFilter));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetProductProperties(this QlmLicense instance, string webServiceUrl, string eActivationKey, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetProductProperties", ("eActivationKey", eActivationKey));
+            var response = CallWebService(instance, webServiceUrl, "GetProductProperties", ("eActivationKey", eActivationKey));
             // dataSet is overwritten only on a successful parse, so a failed call leaves the
             // caller's previous value in place rather than clearing it.
             if (KeyValueResponseParser.ParseSingleValueResponse(response, "productProperties", out var value, out response))
@@ -325,17 +325,17 @@ namespace QlmLicenseLib
 
         public static string SetProductProperties(this QlmLicense instance, string webServiceUrl, string eActivationKey, string productProperties)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "SetProductProperties", ("eActivationKey", eActivationKey), ("productProperties", productProperties));
+            return CallWebService(instance, webServiceUrl, "SetProductProperties", ("eActivationKey", eActivationKey), ("productProperties", productProperties));
         }
 
         public static string UpgradeProductProperties(this QlmLicense instance, string webServiceUrl, string eFilter)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UpgradeProductProperties", ("eFilter", eFilter));
+            return CallWebService(instance, webServiceUrl, "UpgradeProductProperties", ("eFilter", eFilter));
         }
         public static string GetLatestVersion(this QlmLicense instance, string webServiceUrl, int productID, int majorVersion, int minorVersion, 
                                               ref string latestVersion, ref string downloadUrl, ref string notes)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetLatestVersion", ("productID", productID), ("majorVersion", majorVersion), ("minorVersion", minorVersion));
+            var response = CallWebService(instance, webServiceUrl, "GetLatestVersion", ("productID", productID), ("majorVersion", majorVersion), ("minorVersion", minorVersion));
             // The parse result and its flag are discarded; on a reply without the expected
             // elements the three outputs become empty strings, overwriting whatever the caller
             // passed in.
@@ -346,7 +346,7 @@ namespace QlmLicenseLib
         public static string GetLatestEligibleVersion(this QlmLicense instance, string webServiceUrl, string activationKey, string computerKey, int productID, int majorVersion, int minorVersion,
                                                       ref string latestVersion, ref string downloadUrl, ref string notes)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetLatestEligibleVersion", ("activationKey", activationKey), ("computerKey", computerKey), ("productID", productID), ("majorVersion", majorVersion), ("minorVersion", minorVersion));
+            var response = CallWebService(instance, webServiceUrl, "GetLatestEligibleVersion", ("activationKey", activationKey), ("computerKey", computerKey), ("productID", productID), ("majorVersion", majorVersion), ("minorVersion", minorVersion));
             // Same as GetLatestVersion: the outputs are always overwritten, and the caller learns
             // of failure only from the returned response.
             LatestVersionResponseParser.ParseGetLatestVersionResponse(response, out latestVersion, out downloadUrl, out notes, out var result);
@@ -385,7 +385,7 @@ namespace QlmLicenseLib
 
         public static string SubscribeToMailList(this QlmLicense instance, string webServiceUrl, string eCustomerEmail, bool includeInMailList)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "SubscribeToMailList", ("eCustomerEmail", eCustomerEmail), ("includeInMailList", includeInMailList));
+            return CallWebService(instance, webServiceUrl, "SubscribeToMailList", ("eCustomerEmail", eCustomerEmail), ("includeInMailList", includeInMailList));
         }
 
         /// <summary>
@@ -394,52 +394,52 @@ namespace QlmLicenseLib
         /// </summary>
         public static string UploadAffiliates(this QlmLicense instance, string webServiceUrl, string eAffiliatesXml, DateTime updatedUtcDate)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UploadAffiliates",  ("eAffiliatesXml", eAffiliatesXml), ("updatedUtcDate", updatedUtcDate));
+            return CallWebService(instance, webServiceUrl, "UploadAffiliates",  ("eAffiliatesXml", eAffiliatesXml), ("updatedUtcDate", updatedUtcDate));
         }
 
         public static string UploadComputerProperties(this QlmLicense instance, string webServiceUrl, string ePropertiesXml)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UploadComputerProperties", ("ePropertiesXml", ePropertiesXml));
+            return CallWebService(instance, webServiceUrl, "UploadComputerProperties", ("ePropertiesXml", ePropertiesXml));
         }
 
         public static string UploadOrganizations(this QlmLicense instance, string webServiceUrl, string eOrganizationsXml, DateTime updatedUtcDate)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UploadOrganizations",  ("eOrganizationsXml", eOrganizationsXml), ("updatedUtcDate", updatedUtcDate));
+            return CallWebService(instance, webServiceUrl, "UploadOrganizations",  ("eOrganizationsXml", eOrganizationsXml), ("updatedUtcDate", updatedUtcDate));
         }
 
         public static string UploadUserAccounts(this QlmLicense instance, string webServiceUrl, string eUserAccountsXml)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UploadUserAccounts", ("eUserAccountsXml", eUserAccountsXml));
+            return CallWebService(instance, webServiceUrl, "UploadUserAccounts", ("eUserAccountsXml", eUserAccountsXml));
         }
 
         public static string UnlockUserAccount(this QlmLicense instance, string webServiceUrl, string userAccount)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UnlockUserAccount",  ("eUserAccount", userAccount));
+            return CallWebService(instance, webServiceUrl, "UnlockUserAccount",  ("eUserAccount", userAccount));
         }
 
         public static string CreateUserAccount(this QlmLicense instance, string webServiceUrl, string eUserAccount, object ua)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "CreateUserAccount", ("eUserAccount", eUserAccount), ("ua", ua));
+            return CallWebService(instance, webServiceUrl, "CreateUserAccount", ("eUserAccount", eUserAccount), ("ua", ua));
         }
 
         public static string UpdateUserAccount(this QlmLicense instance, string webServiceUrl, string eUserAccount, object ua)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UpdateUserAccount", ("eUserAccount", eUserAccount), ("ua", ua));
+            return CallWebService(instance, webServiceUrl, "UpdateUserAccount", ("eUserAccount", eUserAccount), ("ua", ua));
         }
         
         public static string DeleteUserAccount(this QlmLicense instance, string webServiceUrl, string eUserAccount)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "DeleteUserAccount", ("eUserAccount", eUserAccount));
+            return CallWebService(instance, webServiceUrl, "DeleteUserAccount", ("eUserAccount", eUserAccount));
         }
 
         public static string UploadVendors(this QlmLicense instance, string webServiceUrl, string eVendorsXml, DateTime updatedUtcDate)
         {
-            return LicenseRequestClient.CallWebService(instance, webServiceUrl, "UploadVendors", ("eVendorsXml", eVendorsXml), ("updatedUtcDate", updatedUtcDate));
+            return CallWebService(instance, webServiceUrl, "UploadVendors", ("eVendorsXml", eVendorsXml), ("updatedUtcDate", updatedUtcDate));
         }
 
         public static string GetServerProperties(this QlmLicense instance, string webServiceUrl, string eFilter, ref string dataSet)
         {
-            var response = LicenseRequestClient.CallWebService(instance, webServiceUrl, "GetServerProperties", ("eFilter", eFilter));
+            var response = CallWebService(instance, webServiceUrl, "GetServerProperties", ("eFilter", eFilter));
             StaticHolder189.WriteNameValue(response, ref dataSet, out response);
             return response;
         }

@@ -11,12 +11,12 @@ namespace QlmLicenseLib
 	{
 		public static string ArchiveLicenses(this QlmLicense instance, string webServiceUrl, string eActivationKeys, bool revoked, bool expiredTrials, int expiredDays, DateTime from, DateTime to, bool simulate)
 		{
-			return LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "ArchiveLicenses", new ValueTuple<string, object>("eActivationKeys", eActivationKeys), new ValueTuple<string, object>("revoked", revoked), new ValueTuple<string, object>("expiredTrials", expiredTrials), new ValueTuple<string, object>("expiredDays", expiredDays), new ValueTuple<string, object>("from", from), new ValueTuple<string, object>("to", to), new ValueTuple<string, object>("simulate", simulate));
+			return CallWebService(instance, webServiceUrl, "ArchiveLicenses", new ValueTuple<string, object>("eActivationKeys", eActivationKeys), new ValueTuple<string, object>("revoked", revoked), new ValueTuple<string, object>("expiredTrials", expiredTrials), new ValueTuple<string, object>("expiredDays", expiredDays), new ValueTuple<string, object>("from", from), new ValueTuple<string, object>("to", to), new ValueTuple<string, object>("simulate", simulate));
 		}
 
 		public static string UnarchiveLicenses(this QlmLicense instance, string webServiceUrl, string eActivationKeys)
 		{
-			return LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "UnarchiveLicenses", new ValueTuple<string, object>("eActivationKeys", eActivationKeys));
+			return CallWebService(instance, webServiceUrl, "UnarchiveLicenses", new ValueTuple<string, object>("eActivationKeys", eActivationKeys));
 		}
 
 		/// <summary>
@@ -25,7 +25,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string GetGenericEmailProviders(this QlmLicense instance, string webServiceUrl, ref string[] genericEmailProviders)
 		{
-			string text = LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "GetGenericEmailProviders", Array.Empty<ValueTuple<string, object>>());
+			string text = CallWebService(instance, webServiceUrl, "GetGenericEmailProviders", Array.Empty<ValueTuple<string, object>>());
 			StringCollection strings;
 			// GetContextStrings may overwrite text through its out argument, so the caller
 			// receives that value rather than the raw response.
@@ -43,7 +43,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string GetBannedEmailProviders(this QlmLicense instance, string webServiceUrl, ref string[] bannedEmailProviders)
 		{
-			string text = LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "GetBannedEmailProviders", Array.Empty<ValueTuple<string, object>>());
+			string text = CallWebService(instance, webServiceUrl, "GetBannedEmailProviders", Array.Empty<ValueTuple<string, object>>());
 			StringCollection strings;
 			if (SessionInfo.GetContextStrings(text, "emailProviders", out strings, out text))
 			{
@@ -60,7 +60,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string GetNonInstalledOrdersCountEx(this QlmLicense instance, string webServiceUrl, string eFilter, ref int nonInstalledOrdersCount)
 		{
-			string text = LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "GetNonInstalledOrdersCountEx", new ValueTuple<string, object>("eFilter", eFilter));
+			string text = CallWebService(instance, webServiceUrl, "GetNonInstalledOrdersCountEx", new ValueTuple<string, object>("eFilter", eFilter));
 			XElement val = XmlResponseParser2.ParseContextResponse(text);
 			if (val != null)
 			{
@@ -85,7 +85,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string GetNonInstalledOrdersCount(this QlmLicense instance, string webServiceUrl, int licenseModel, DateTime minDate, DateTime maxDate, ref int nonInstalledOrdersCount)
 		{
-			string text = LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "GetNonInstalledOrdersCount", new ValueTuple<string, object>("licenseModel", licenseModel), new ValueTuple<string, object>("minDate", minDate), new ValueTuple<string, object>("maxDate", maxDate));
+			string text = CallWebService(instance, webServiceUrl, "GetNonInstalledOrdersCount", new ValueTuple<string, object>("licenseModel", licenseModel), new ValueTuple<string, object>("minDate", minDate), new ValueTuple<string, object>("maxDate", maxDate));
 			XElement val = XmlResponseParser2.ParseContextResponse(text);
 			if (val != null)
 			{
@@ -104,12 +104,12 @@ namespace QlmLicenseLib
 
 		public static string CheckOutForOfflineUsage(this QlmLicense instance, string webServiceUrl, string eActivationKey, string computerID, DateTime offlineExpiryDate)
 		{
-			return LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "CheckOutForOfflineUsage", new ValueTuple<string, object>("eActivationKey", eActivationKey), new ValueTuple<string, object>("computerID", computerID), new ValueTuple<string, object>("offlineExpiryDate", offlineExpiryDate));
+			return CallWebService(instance, webServiceUrl, "CheckOutForOfflineUsage", new ValueTuple<string, object>("eActivationKey", eActivationKey), new ValueTuple<string, object>("computerID", computerID), new ValueTuple<string, object>("offlineExpiryDate", offlineExpiryDate));
 		}
 
 		public static string LogIn(this QlmLicense instance, string webServiceUrl, string userName, string ePassword)
 		{
-			return LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "LogIn", new ValueTuple<string, object>("userName", userName), new ValueTuple<string, object>("ePassword", ePassword));
+			return CallWebService(instance, webServiceUrl, "LogIn", new ValueTuple<string, object>("userName", userName), new ValueTuple<string, object>("ePassword", ePassword));
 		}
 
 		/// <summary>
@@ -118,7 +118,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string MobileAppLogin(this QlmLicense instance, string webServiceUrl, string userName, string ePassword, string deviceId, string deviceName, bool forceLogin, ref string sessionToken)
 		{
-			string text = LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "MobileAppLogin", new ValueTuple<string, object>("userName", userName), new ValueTuple<string, object>("ePassword", ePassword), new ValueTuple<string, object>("deviceId", deviceId), new ValueTuple<string, object>("deviceName", deviceName), new ValueTuple<string, object>("forceLogin", forceLogin));
+			string text = CallWebService(instance, webServiceUrl, "MobileAppLogin", new ValueTuple<string, object>("userName", userName), new ValueTuple<string, object>("ePassword", ePassword), new ValueTuple<string, object>("deviceId", deviceId), new ValueTuple<string, object>("deviceName", deviceName), new ValueTuple<string, object>("forceLogin", forceLogin));
 			XElement val = XmlResponseParser2.ParseContextResponse(text);
 			if (val != null)
 			{
@@ -137,7 +137,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string MobileAppVerifySessionEx(this QlmLicense instance, string webServiceUrl, string userName, string ePassword, string deviceId, string deviceName, ref string sessionToken)
 		{
-			string text = LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "MobileAppVerifySessionEx", new ValueTuple<string, object>("userName", userName), new ValueTuple<string, object>("ePassword", ePassword), new ValueTuple<string, object>("deviceId", deviceId), new ValueTuple<string, object>("deviceName", deviceName));
+			string text = CallWebService(instance, webServiceUrl, "MobileAppVerifySessionEx", new ValueTuple<string, object>("userName", userName), new ValueTuple<string, object>("ePassword", ePassword), new ValueTuple<string, object>("deviceId", deviceId), new ValueTuple<string, object>("deviceName", deviceName));
 			XElement val = XmlResponseParser2.ParseContextResponse(text);
 			if (val != null)
 			{
@@ -152,7 +152,7 @@ namespace QlmLicenseLib
 
 		public static string MobileAppLogout(this QlmLicense instance, string webServiceUrl, string eUserName, string deviceId, string sessionToken)
 		{
-			return LicenseRequestClient.InvokeWebServiceMethod(instance, webServiceUrl, "MobileAppLogout", new ValueTuple<string, object>("eUserName", eUserName), new ValueTuple<string, object>("deviceId", deviceId), new ValueTuple<string, object>("sessionToken", sessionToken));
+			return CallWebService(instance, webServiceUrl, "MobileAppLogout", new ValueTuple<string, object>("eUserName", eUserName), new ValueTuple<string, object>("deviceId", deviceId), new ValueTuple<string, object>("sessionToken", sessionToken));
 		}
 
 		/// <summary>

@@ -143,7 +143,7 @@ internal class QlmRsaSigner : IDisposable
         }
         catch (Exception ex)
         {
-            Logger.Log(Logger.EE, Logger.tERR, "Verify Signature Error", $"Exception:{ex.Message}\n{ex.StackTrace}");
+            QlmLicense.LogEvent(1, 0, "Verify Signature Error", $"Exception:{ex.Message}\n{ex.StackTrace}");
         }
         return isValid;
     }

@@ -11,7 +11,7 @@ namespace QlmServerHelper {
 
             metadataObj.NextOffset = metadata.NextOffset;
             metadataObj.BatchSize = metadata.BatchSize;
-            metadataObj.NumRecords = metadata.NumRecords;
+            metadataObj.RecordCount = metadata.RecordCount;
 
             response.Metadata = metadataObj;
             response.Data = data;
@@ -20,7 +20,7 @@ namespace QlmServerHelper {
         }
 
         public static string BuildJsonResponse(long nextOffset, int batchSize, int recordCount, object data) {
-            return BuildJsonResponse(new LicenseResponseMetadata { NextOffset = nextOffset, BatchSize = batchSize, NumRecords = recordCount }, data);
+            return BuildJsonResponse(new LicenseResponseMetadata { NextOffset = nextOffset, BatchSize = batchSize, RecordCount = recordCount }, data);
         }
 
         public static string BuildJsonErrorResponse(string errorMessage, int batchSize = -1) {
@@ -29,8 +29,8 @@ namespace QlmServerHelper {
 
             metadataObj.NextOffset = 0;
             metadataObj.BatchSize = batchSize;
-            metadataObj.NumRecords = 0;
-            metadataObj.ErrorMessage = errorMessage;
+            metadataObj.RecordCount = 0;
+            metadataObj.Error = errorMessage;
 
             response.Metadata = metadataObj;
             response.Data = Array.Empty<object>();
@@ -50,10 +50,10 @@ namespace QlmServerHelper {
             sb.AppendLine("  <Metadata>");
             sb.AppendLine($"    <NextOffset>{metadata.NextOffset}</NextOffset>");
             sb.AppendLine($"    <BatchSize>{metadata.BatchSize}</BatchSize>");
-            sb.AppendLine($"    <NumRecords>{metadata.NumRecords}</NumRecords>");
+            sb.AppendLine($"    <NumRecords>{metadata.RecordCount}</NumRecords>");
 
-            if (!string.IsNullOrEmpty(metadata.ErrorMessage)) {
-                sb.AppendLine($"    <Error>{QlmXmlEscaper.Escape(metadata.ErrorMessage)}</Error>");
+            if (!string.IsNullOrEmpty(metadata.Error)) {
+                sb.AppendLine($"    <Error>{QlmXmlEscaper.Escape(metadata.Error)}</Error>");
             }
 
             sb.AppendLine("  </Metadata>");
@@ -66,15 +66,15 @@ namespace QlmServerHelper {
         }
 
         public static string BuildXmlResponse(long nextOffset, int batchSize, int recordCount, string dataContent) {
-            return BuildXmlResponse(new LicenseResponseMetadata { NextOffset = nextOffset, BatchSize = batchSize, NumRecords = recordCount }, dataContent);
+            return BuildXmlResponse(new LicenseResponseMetadata { NextOffset = nextOffset, BatchSize = batchSize, RecordCount = recordCount }, dataContent);
         }
 
         public static string BuildXmlErrorResponse(string errorMessage, int batchSize = -1) {
-            return BuildXmlResponse(new LicenseResponseMetadata { NextOffset = 0, BatchSize = batchSize, NumRecords = 0, ErrorMessage = errorMessage }, string.Empty);
+            return BuildXmlResponse(new LicenseResponseMetadata { NextOffset = 0, BatchSize = batchSize, RecordCount = 0, Error = errorMessage }, string.Empty);
         }
 
         public static string BuildEmptyXmlResponse(int batchSize) {
-            return BuildXmlResponse(new LicenseResponseMetadata { NextOffset = 0, BatchSize = batchSize, NumRecords = 0 }, string.Empty);
+            return BuildXmlResponse(new LicenseResponseMetadata { NextOffset = 0, BatchSize = batchSize, RecordCount = 0 }, string.Empty);
         }
 
         public static string StripXmlDeclaration(string xmlContent) {
@@ -107,7 +107,7 @@ namespace QlmServerHelper {
             return new LicenseResponseMetadata {
                 NextOffset = nextOffset,
                 BatchSize = batchSize,
-                NumRecords = numRecords
+                RecordCount = numRecords
             };
         }
 
@@ -144,7 +144,7 @@ namespace QlmServerHelper {
         public static QlmParsedResponse ParseXmlResponse(string xml) {
             if (string.IsNullOrEmpty(xml)) {
                 return new QlmParsedResponse {
-                    Metadata = new LicenseResponseMetadata { ErrorMessage = "Empty response from server" },
+                    Metadata = new LicenseResponseMetadata { Error = "Empty response from server" },
                     DataContent = string.Empty
                 };
             }
@@ -180,14 +180,14 @@ namespace QlmServerHelper {
                 int val;
 
                 if (int.TryParse(numRecordsNode.InnerText, out val)) {
-                    metadata.NumRecords = val;
+                    metadata.RecordCount = val;
                 }
             }
 
             System.Xml.XmlNode errorNode = doc.SelectSingleNode("//Error");
 
             if (errorNode != null) {
-                metadata.ErrorMessage = errorNode.InnerText;
+                metadata.Error = errorNode.InnerText;
             }
 
             string dataContent = string.Empty;
@@ -206,7 +206,7 @@ namespace QlmServerHelper {
         public static QlmParsedResponse ParseJsonResponse(string json) {
             if (string.IsNullOrEmpty(json)) {
                 return new QlmParsedResponse {
-                    Metadata = new LicenseResponseMetadata { ErrorMessage = "Empty response from server" },
+                    Metadata = new LicenseResponseMetadata { Error = "Empty response from server" },
                     DataContent = string.Empty
                 };
             }
@@ -217,8 +217,8 @@ namespace QlmServerHelper {
             if (jsonResponse?.Metadata != null) {
                 metadata.NextOffset = jsonResponse.Metadata.NextOffset;
                 metadata.BatchSize = jsonResponse.Metadata.BatchSize;
-                metadata.NumRecords = jsonResponse.Metadata.NumRecords;
-                metadata.ErrorMessage = jsonResponse.Metadata.ErrorMessage;
+                metadata.RecordCount = jsonResponse.Metadata.RecordCount;
+                metadata.Error = jsonResponse.Metadata.Error;
             }
 
             string dataContent = string.Empty;
@@ -244,7 +244,7 @@ namespace QlmServerHelper {
         public static QlmParsedResponse ParseResponse(string response) {
             if (string.IsNullOrEmpty(response)) {
                 return new QlmParsedResponse {
-                    Metadata = new LicenseResponseMetadata { ErrorMessage = "Empty response from server" },
+                    Metadata = new LicenseResponseMetadata { Error = "Empty response from server" },
                     DataContent = string.Empty
                 };
             }

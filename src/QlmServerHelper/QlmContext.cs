@@ -7,6 +7,8 @@ using System.Web;
 
 
 using Microsoft.AspNetCore.Http;
+using HttpContext = Microsoft.AspNetCore.Http.HttpContext;
+using HttpRequest = Microsoft.AspNetCore.Http.HttpRequest;
 using System.Net;
 using System.Collections.Specialized;
 

@@ -8,7 +8,8 @@ namespace QlmServerUtils
     using System.IO;
     using System.Xml;
     using QlmLicenseLib;
-    using QlmDbUtils;
+    using static QlmServerUtils.QlmDbUtils;
+    using PelreBex;
     using QlmSvcLib;
     using QlmSvcLib.QueriesDsTableAdapters;
 
@@ -207,31 +208,31 @@ namespace QlmServerUtils
 
             try
             {
-                var doc = XmlUtils.CreateXmlDocument();
-                XmlUtils.LoadXmlDocument(doc, filename);
+                var doc = new XmlDocument();
+                doc.Load(filename);
                 foreach (XmlNode node in doc.SelectNodes("/Queries/Query"))
                 {
                     var name = string.Empty;
                     try
                     {
-                        name = XmlUtils.GetXmlChildString(node, "Name");
+                        name = IsXmlUtils.GetNodeInnerText(node, "Name");
 
                         var caseSensitive = true;
-                        var strCaseSensitive = XmlUtils.GetXmlChildString(node, "CaseSensitive");
+                        var strCaseSensitive = IsXmlUtils.GetNodeInnerText(node, "CaseSensitive");
                         if (strCaseSensitive.Length > 0)
                         {
                             caseSensitive = bool.Parse(strCaseSensitive);
                         }
 
                         var showGross = false;
-                        var strShowGross = XmlUtils.GetXmlChildString(node, "ShowGross");
+                        var strShowGross = IsXmlUtils.GetNodeInnerText(node, "ShowGross");
                         if (strShowGross.Length > 0)
                         {
                             showGross = bool.Parse(strShowGross);
                         }
-                        var kindOfQry = XmlUtils.GetXmlChildString(node, "KindOfQuery");
+                        var kindOfQry = IsXmlUtils.GetNodeInnerText(node, "KindOfQuery");
 
-                        var filterSource = XmlUtils.GetXmlChildString(node, "FilterSource");
+                        var filterSource = IsXmlUtils.GetNodeInnerText(node, "FilterSource");
                         if (string.IsNullOrEmpty(filterSource))
                         {
                             filterSource = IsQuery.QrySrc_Reg;
@@ -239,20 +240,20 @@ namespace QlmServerUtils
 
                         var query = new IsQuery(name, 
                                                 filterSource,
-                                                XmlUtils.GetXmlChildString(node, "SqlWHERE"),
-                                                XmlUtils.GetXmlChildString(node, "SqlORDER"),
+                                                IsXmlUtils.GetNodeInnerText(node, "SqlWHERE"),
+                                                IsXmlUtils.GetNodeInnerText(node, "SqlORDER"),
                                                 caseSensitive,
                                                 showGross,
                                                 kindOfQry,
-                                                XmlUtils.GetXmlChildString(node, "SqlJOIN"),
-                                                XmlUtils.GetXmlChildString(node, "SqlFROM"));
+                                                IsXmlUtils.GetNodeInnerText(node, "SqlJOIN"),
+                                                IsXmlUtils.GetNodeInnerText(node, "SqlFROM"));
 
-                        var defaultSort = XmlUtils.GetXmlChildString(node, "DefaultSort");
+                        var defaultSort = IsXmlUtils.GetNodeInnerText(node, "DefaultSort");
                         if (string.IsNullOrEmpty(defaultSort) == false)
                         {
                             query.defaultSort = defaultSort;
                         }
-                        var defaultSortOrder = XmlUtils.GetXmlChildString(node, "DefaultSortOrder");
+                        var defaultSortOrder = IsXmlUtils.GetNodeInnerText(node, "DefaultSortOrder");
                         if (string.IsNullOrEmpty(defaultSortOrder) == false)
                         {
                             query.defaultSortOrder = defaultSortOrder;
@@ -261,14 +262,14 @@ namespace QlmServerUtils
                     }
                     catch (Exception ex)
                     {
-                        IsLogger.ReportErr(ex, string.Format("Exception loading query {0} from {1}", name, filename), 60, ClassName);
+                        TelroNex.WriteException(ex, string.Format("Exception loading query {0} from {1}", name, filename), 60, ClassName);
                     }
                 }
                 retVal = true;
             }
             catch (Exception ex)
             {
-                IsLogger.ReportErr(ex, $"Exception opening query file {filename}", 5, ClassName);
+                TelroNex.WriteException(ex, $"Exception opening query file {filename}", 5, ClassName);
             }
             return retVal;
         }
@@ -456,7 +457,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                IsLogger.ReportErr(ex, "Exception adding a query", 10, ClassName);
+                TelroNex.WriteException(ex, "Exception adding a query", 10, ClassName);
             }
             return retVal;
         }
@@ -472,7 +473,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                IsLogger.ReportErr(ex, "Exception setting query order", 25, ClassName);
+                TelroNex.WriteException(ex, "Exception setting query order", 25, ClassName);
             }
             return retVal;
         }
@@ -487,7 +488,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                IsLogger.ReportErr(ex, "Exception clearing queries", 30, ClassName);
+                TelroNex.WriteException(ex, "Exception clearing queries", 30, ClassName);
             }
             return retVal;
         }
@@ -505,7 +506,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                IsLogger.ReportErr(ex, "Exception removing query", 15, ClassName);
+                TelroNex.WriteException(ex, "Exception removing query", 15, ClassName);
             }
             return retVal;
         }
@@ -523,9 +524,9 @@ namespace QlmServerUtils
             var retVal = false;
             try
             {
-                using (var sw = XmlUtils.CreateStringWriter())
+                using (var sw = new StringWriter())
                 {
-                    using (var xtw = XmlUtils.CreateXmlTextWriter(sw))
+                    using (var xtw = new XmlTextWriter(sw))
                     {
                         xtw.Formatting = System.Xml.Formatting.Indented;
                         xtw.WriteProcessingInstruction("xml", "version=\"1.0\" encoding=\"utf-8\"");
@@ -567,7 +568,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                IsLogger.ReportErr(ex, $"Exception in SaveQueries for {filename}", 20, ClassName);
+                TelroNex.WriteException(ex, $"Exception in SaveQueries for {filename}", 20, ClassName);
             }
             return retVal;
         }
@@ -635,7 +636,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                IsLogger.ReportErr(ex, $"Exception in SaveQueries for {filename}", 45, ClassName);
+                TelroNex.WriteException(ex, $"Exception in SaveQueries for {filename}", 45, ClassName);
             }
             return retVal;
         }
@@ -906,7 +907,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                IsLogger.ReportErr(ex, $"Exception in FormatSqlValue for {dataType} :: {fieldValue}", 55, ClassName);
+                TelroNex.WriteException(ex, $"Exception in FormatSqlValue for {dataType} :: {fieldValue}", 55, ClassName);
             }
             return retVal;
         }
@@ -1263,7 +1264,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                IsLogger.ReportErr(ex, $"Exception while merging query file {srcFile} into {tgtFile}", 35, ClassName);
+                TelroNex.WriteException(ex, $"Exception while merging query file {srcFile} into {tgtFile}", 35, ClassName);
             }
             return retVal;
         }

@@ -162,7 +162,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, string.Format(StringTable.GetString2(382887), computerKey), 85, StringTable.GetString2(382819));
+                TelroNex.WriteException(ex, string.Format(StringTable.GetString2(382887), computerKey), 85, StringTable.GetString2(382819));
             }
 
             try
@@ -177,7 +177,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, string.Format(StringTable.GetString2(382887), computerKey), 90, StringTable.GetString2(382819));
+                TelroNex.WriteException(ex, string.Format(StringTable.GetString2(382887), computerKey), 90, StringTable.GetString2(382819));
             }
 
             // The in-memory keys are updated even when both registry writes fail, so the running
@@ -227,7 +227,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, StringTable.GetString2(382724), 95, StringTable.GetString2(382131));
+                TelroNex.WriteException(ex, StringTable.GetString2(382724), 95, StringTable.GetString2(382131));
             }
 
             try
@@ -252,7 +252,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, StringTable.GetString2(382067), 100, StringTable.GetString2(382131));
+                TelroNex.WriteException(ex, StringTable.GetString2(382067), 100, StringTable.GetString2(382131));
             }
 
             return ret;
@@ -369,7 +369,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, StringTable.GetString2(381521), 35, StringTable.GetString2(381617));
+                TelroNex.WriteException(ex, StringTable.GetString2(381521), 35, StringTable.GetString2(381617));
                 ret = false;
             }
 
@@ -385,7 +385,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, StringTable.GetString2(381081), 35, StringTable.GetString2(381422));
+                TelroNex.WriteException(ex, StringTable.GetString2(381081), 35, StringTable.GetString2(381422));
             }
 
             return ret;
@@ -882,7 +882,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, StringTable.GetString2(345222), 70, StringTable.GetString2(345167));
+                TelroNex.WriteException(ex, StringTable.GetString2(345222), 70, StringTable.GetString2(345167));
             }
         }
      
@@ -919,7 +919,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, StringTable.GetString2(344967), 70, StringTable.GetString2(344262));
+                TelroNex.WriteException(ex, StringTable.GetString2(344967), 70, StringTable.GetString2(344262));
             }
 
         }
@@ -1071,7 +1071,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, string.Format(StringTable.GetString2(387695), TelroNex.SOFTWARE_VERSION, results), 60, "CheckForUpdates");
+                TelroNex.WriteException(ex, string.Format(StringTable.GetString2(387695), TelroNex.SOFTWARE_VERSION, results), 60, "CheckForUpdates");
                 retVal = false;
             }
             return retVal;
@@ -1128,7 +1128,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, string.Format(StringTable.GetString2(387893), TelroNex.SOFTWARE_VERSION, results), 110, "CheckForUpdates");
+                TelroNex.WriteException(ex, string.Format(StringTable.GetString2(387893), TelroNex.SOFTWARE_VERSION, results), 110, "CheckForUpdates");
                 retVal = false;
             }
             return retVal;
@@ -1156,7 +1156,7 @@ namespace QlmServerUtils
             }
             catch (System.Exception ex)
             {
-                ErrorLogger.LogException(ex, StringTable.GetString2(387235), 40, StringTable.GetString2(385046));
+                TelroNex.WriteException(ex, StringTable.GetString2(387235), 40, StringTable.GetString2(385046));
                 bSuccess = false;
             }
 

@@ -164,7 +164,7 @@ namespace QlmServerUtils
             bool bRetVal = false;
             try
             {
-                AuditTrailTableAdapter oAdapter = clAuditTrailTableAdapter.TableAdapter;
+                AuditTrailTableAdapter oAdapter = new AuditTrailTableAdapter();
 
                 // With no context or an empty connection string, the shared adapter keeps whatever
                 // connection string it held before.
@@ -178,11 +178,11 @@ namespace QlmServerUtils
 
 
                 // The timestamp is local server time, not UTC.
-                bRetVal = clAuditTrailTableAdapter.Insert(oAdapter, eventID, eventCategory, eventDescription, DateTime.Now, eventOwner) > 0 ? true : false;
+                bRetVal = oAdapter.Insert(eventID, eventCategory, eventDescription, DateTime.Now, eventOwner) > 0 ? true : false;
             }
             catch (Exception Ex)
             {
-                string sError = "Could not create Audit Trail entry. Error:" + clExceptionHandler.BuildTrace(Ex);
+                string sError = "Could not create Audit Trail entry. Error:" + Ex.ToString();
                 // The last argument passed is 15 here, where QlmAuthorizationCodeMgr passes 5.
                 clTableAdapterHelper.WriteLogEntry(qlmContext, QlmResources.IDS_MSG_INSERTINTOAUDITTRAIL, iLoggingLevel, 15, QlmEventType.Error, ModuleName, String.Empty, sError);
             }

@@ -4,7 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using QlmSvcLib;
-using QlmSvcLib.LicenseKeyDsTableAdapters;
+using QlmSvcLib.LicenseKeysDsTableAdapters;
 using System.Data;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.DXErrorProvider;
@@ -80,7 +80,7 @@ namespace QlmServerUtils
             {
                 // The adapter comes from a shared static accessor, and its connection string is
                 // overwritten on every call.
-                AuthTempCodesTableAdapter oAdapter = clAuthTempCodesTableAdapter.TableAdapter;
+                AuthTempCodesTableAdapter oAdapter = new AuthTempCodesTableAdapter();
 
                 oAdapter.Connection.ConnectionString = qlmContext.ConnectionString;
 
@@ -146,7 +146,7 @@ namespace QlmServerUtils
                 // Any exception, including one thrown by the cleanup, turns the result into
                 // Unknown. Outputs already set, such as activationKey, are kept.
                 authorizationCodeResult = EAuthorizationCodeResult.Unknown;
-                errorMessage = string.Format("Could not read authorization code data for {0}. Error: {1}", authCode, clExceptionHandler.BuildTrace(Ex));
+                errorMessage = string.Format("Could not read authorization code data for {0}. Error: {1}", authCode, Ex.ToString());
                 clTableAdapterHelper.WriteLogEntry(qlmContext, QlmResources.IDS_MSG_SELECTFROMAUTHTEMPCODES, iLoggingLevel, 5, QlmEventType.Error, ModuleName, String.Empty, errorMessage);
             }
 
@@ -165,7 +165,7 @@ namespace QlmServerUtils
 
             try
             {
-                AuthTempCodesTableAdapter oAdapter = clAuthTempCodesTableAdapter.TableAdapter;
+                AuthTempCodesTableAdapter oAdapter = new AuthTempCodesTableAdapter();
 
                 oAdapter.Connection.ConnectionString = qlmContext.ConnectionString;
 
@@ -203,7 +203,7 @@ namespace QlmServerUtils
             }
             catch (Exception Ex)
             {
-                errorMessage = "Could not remove expired entries. Error: " + clExceptionHandler.BuildTrace(Ex);
+                errorMessage = "Could not remove expired entries. Error: " + Ex.ToString();
                 clTableAdapterHelper.WriteLogEntry(qlmContext, QlmResources.IDS_MSG_REMOVEEXPIREDAUTHTEMPCODE, iLoggingLevel, 5, QlmEventType.Error, ModuleName, String.Empty, errorMessage);
             }
 
@@ -220,7 +220,7 @@ namespace QlmServerUtils
 
             try
             {
-                AuthTempCodesTableAdapter oAdapter = clAuthTempCodesTableAdapter.TableAdapter;
+                AuthTempCodesTableAdapter oAdapter = new AuthTempCodesTableAdapter();
 
                 oAdapter.Connection.ConnectionString = qlmContext.ConnectionString;
 
@@ -230,7 +230,7 @@ namespace QlmServerUtils
             }
             catch (Exception Ex)
             {
-                errorMessage = "Could not delete authorization code:" + authCode + ". Error: " + clExceptionHandler.BuildTrace(Ex);
+                errorMessage = "Could not delete authorization code:" + authCode + ". Error: " + Ex.ToString();
                 clTableAdapterHelper.WriteLogEntry(qlmContext, QlmResources.IDS_MSG_AUTHCODE_NOT_DELETED, iLoggingLevel, 5, QlmEventType.Error, ModuleName, String.Empty, errorMessage);
             }
 

@@ -4,7 +4,7 @@ using System.Text;
 using System.Collections;
 using System.Reflection;
 using Microsoft.CSharp;
-using QlmServices;
+using PelreBex;
 using System.IO;
 using System.Xml;
 using System.Windows.Forms;
@@ -62,26 +62,26 @@ namespace QlmServerUtils
             // The type cache is keyed by ProviderAssembly, not by file name, so the first class
             // resolved for a given assembly key is reused for every later vendor that shares that
             // key.
-            if (_assemblies == null || !_assemblies.ContainsKey(provider.ProviderAssembly))
+            if (_assemblies == null || !_assemblies.ContainsKey(provider.ProviderDll))
             {
-               assemblyFilename = Path.Combine(providersDir, provider.ProviderFilename);
+               assemblyFilename = Path.Combine(providersDir, provider.ProviderDll);
                // A null result means the file failed to load or no type matched. GetType has
                // already logged the cause.
                comClass = GetType(assemblyFilename, ( provider.ProviderClass));
                if (object.ReferenceEquals(comClass, null))
                {
-                  throw new QlmException("Cannot get provider class for: " + provider.ProviderAssembly);
+                  throw new QlmException("Cannot get provider class for: " + provider.ProviderDll);
                }
                if (_assemblies != null)
                {
                   // Only a successfully resolved type is cached, so a failed lookup is retried on
                   // the next call.
-                  _assemblies[provider.ProviderAssembly] = comClass;
+                  _assemblies[provider.ProviderDll] = comClass;
                }
             }
             else
             {
-               comClass = (Type)_assemblies[provider.ProviderAssembly];
+               comClass = (Type)_assemblies[provider.ProviderDll];
             }            
 
             if (!object.ReferenceEquals(comClass, null))
@@ -96,8 +96,8 @@ namespace QlmServerUtils
                      ECommerceProvider localInterface = (ECommerceProvider)tmpInstance;
                      // Each instance gets the provider's Config and ServerSettings, so settings
                      // stay per vendor even when the type is shared.
-                     localInterface.Config = provider.Config;
-                     localInterface.ServerSettings = provider.ServerSettings;
+                     localInterface.Config = provider.Url;
+                     localInterface.ServerSettings = provider.ApiKey;
                      returnedObject = localInterface;
                   }
                   catch (Exception ex)
@@ -128,7 +128,7 @@ namespace QlmServerUtils
          {
             // Every failure in this method is logged here, including the explicit QlmExceptions
             // above, before it reaches the caller.
-            ELMServerUtils.LogError(exMain.TraceInformation());
+            TelroNex.WriteException(exMain, 0, "QlmClassFactory");
             // Dotnet bug, have to rethrow same exception
             throw exMain;
          }
@@ -149,7 +149,7 @@ namespace QlmServerUtils
                // if not here then try codebase (for iis)
                if (!File.Exists(providersFile))
                {
-                  providersFile = Path.Combine(QlmLicenseLib.QlmLicenseLib.GetCodeBasePath(), "providers.xml");
+                  providersFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "providers.xml");
                }
          
                XmlDocument xd = new XmlDocument();
@@ -231,7 +231,7 @@ namespace QlmServerUtils
                         type.InnerText, guid.InnerText, exporting, Null, config, settings, serverKey, resellerkey, authServiceVendor);
 
                      // add to the list
-                     _providersMgr.Add(q);
+                     _providersMgr.AddProvider(q);
                      if ((xn = xn.NextSibling) == null)
                      {
                         break;
@@ -244,7 +244,7 @@ namespace QlmServerUtils
          {
             // Errors are logged and swallowed, so a caller gets no exception for a missing or
             // malformed file.
-            ELMServerUtils.LogError(exMain.TraceInformation());
+            TelroNex.WriteException(exMain, 0, "QlmClassFactory");
          }
       }
 
@@ -273,7 +273,7 @@ namespace QlmServerUtils
          }
          catch (Exception exMain)
          {
-            ELMServerUtils.LogError(exMain.TraceInformation());
+            TelroNex.WriteException(exMain, 0, "QlmClassFactory");
          }
          return getType;
       }

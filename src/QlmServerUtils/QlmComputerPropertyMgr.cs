@@ -82,12 +82,12 @@ namespace QlmServerUtils
         {
             // The adapter's connection is replaced only when the context yields a non-empty
             // string. Otherwise it keeps its default.
-            var computerPropertiesTableAdapter = QlmDataUtils.GetComputerPropertiesTableAdapter();
+            var computerPropertiesTableAdapter = new ComputerPropertiesTableAdapter();
             if (qlmContext != null)
             {
-                if (!string.IsNullOrEmpty(DbLib.GetConnectionString(qlmContext)))
+                if (!string.IsNullOrEmpty(qlmContext?.ConnectionString))
                 {
-                    computerPropertiesTableAdapter.Connection.ConnectionString = DbLib.GetConnectionString(qlmContext);
+                    computerPropertiesTableAdapter.Connection.ConnectionString = qlmContext?.ConnectionString;
                 }
             }
             // AcceptChanges marks the fetched rows Unchanged before they are merged, so the
@@ -124,12 +124,12 @@ namespace QlmServerUtils
 		/// <returns> DataSet of ComputerProperties containing rows that match query ActivationKey = activationKey or null if none found.</returns>
 		public DataSet DbGetComputerProperties(string activationKey)
 		{
-			var computerPropertiesTableAdapter = QlmDataUtils.GetComputerPropertiesTableAdapter();
+			var computerPropertiesTableAdapter = new ComputerPropertiesTableAdapter();
             if (qlmContext != null)
             {
-                if (!string.IsNullOrEmpty(DbLib.GetConnectionString(qlmContext)))
+                if (!string.IsNullOrEmpty(qlmContext?.ConnectionString))
                 {
-                    computerPropertiesTableAdapter.Connection.ConnectionString = DbLib.GetConnectionString(qlmContext);
+                    computerPropertiesTableAdapter.Connection.ConnectionString = qlmContext?.ConnectionString;
                 }
             }
             var dt = computerPropertiesTableAdapter.GetComputerPropertiesByActivationKey(activationKey);
@@ -167,12 +167,12 @@ namespace QlmServerUtils
 			// records already written.
 			foreach (var computerProperty in computerProperties)
 			{
-				var computerPropertiesTableAdapter = QlmDataUtils.GetComputerPropertiesTableAdapter();
+				var computerPropertiesTableAdapter = new ComputerPropertiesTableAdapter();
                 if (qlmContext != null)
                 {
-                    if (!string.IsNullOrEmpty(DbLib.GetConnectionString(qlmContext)))
+                    if (!string.IsNullOrEmpty(qlmContext?.ConnectionString))
                     {
-                        computerPropertiesTableAdapter.Connection.ConnectionString = DbLib.GetConnectionString(qlmContext);
+                        computerPropertiesTableAdapter.Connection.ConnectionString = qlmContext?.ConnectionString;
                     }
                 }
                 // The returned count decides the branch. If it is zero the record is inserted. If
@@ -198,12 +198,12 @@ namespace QlmServerUtils
 		/// <param name="cp">ComputerProperty computer property with a ActivationKey and ComputerID.</param>
 		public void DbAddComputerProperty(QlmComputerProperty cp)
 		{
-			var computerPropertiesTableAdapter = QlmDataUtils.GetComputerPropertiesTableAdapter();
+			var computerPropertiesTableAdapter = new ComputerPropertiesTableAdapter();
 			if (qlmContext != null)
 			{
-				if (!string.IsNullOrEmpty(DbLib.GetConnectionString(qlmContext)))
+				if (!string.IsNullOrEmpty(qlmContext?.ConnectionString))
 				{
-					computerPropertiesTableAdapter.Connection.ConnectionString = DbLib.GetConnectionString(qlmContext);
+					computerPropertiesTableAdapter.Connection.ConnectionString = qlmContext?.ConnectionString;
 				}
 			}
 			// The insert time comes from the local clock, not from the database server.
@@ -221,13 +221,13 @@ namespace QlmServerUtils
 			// sign that the update failed.
 			try
 			{
-				var computerPropertiesTableAdapter = QlmDataUtils.GetComputerPropertiesTableAdapter();
+				var computerPropertiesTableAdapter = new ComputerPropertiesTableAdapter();
 				{
 					if (qlmContext != null)
 					{
-						if (!string.IsNullOrEmpty(DbLib.GetConnectionString(qlmContext)))
+						if (!string.IsNullOrEmpty(qlmContext?.ConnectionString))
 						{
-							computerPropertiesTableAdapter.Connection.ConnectionString = DbLib.GetConnectionString(qlmContext);
+							computerPropertiesTableAdapter.Connection.ConnectionString = qlmContext?.ConnectionString;
 						}
 					}
 					computerPropertiesTableAdapter.UpdateDataQuery(
@@ -344,12 +344,12 @@ namespace QlmServerUtils
 			bool success = false;
 			try
 			{
-				var computerPropertiesTableAdapter = QlmDataUtils.GetComputerPropertiesTableAdapter();
+				var computerPropertiesTableAdapter = new ComputerPropertiesTableAdapter();
 				if (qlmContext != null)
 				{
-					if (!string.IsNullOrEmpty(DbLib.GetConnectionString(qlmContext)))
+					if (!string.IsNullOrEmpty(qlmContext?.ConnectionString))
 					{
-						computerPropertiesTableAdapter.Connection.ConnectionString = DbLib.GetConnectionString(qlmContext);
+						computerPropertiesTableAdapter.Connection.ConnectionString = qlmContext?.ConnectionString;
 					}
 				}
 				var dt = computerPropertiesTableAdapter.GetComputerPropertiesData();
@@ -769,18 +769,18 @@ namespace QlmServerUtils
                 int curEventVal = (int)type;
                 if ((loggingLevel & curEventVal) != curEventVal)
                     return;
-                logAdapter = QlmDataUtils.GetEventLogTableAdapter();
+                logAdapter = new EventLogTableAdapter();
                 if (qlmContext != null)
                 {
-                    if (!string.IsNullOrEmpty(DbLib.GetConnectionString(qlmContext)))
+                    if (!string.IsNullOrEmpty(qlmContext?.ConnectionString))
                     {
-                        logAdapter.Connection.ConnectionString = DbLib.GetConnectionString(qlmContext);
+                        logAdapter.Connection.ConnectionString = qlmContext?.ConnectionString;
                     }
                 }
                 if (string.IsNullOrEmpty(user))
                     user = GetWindowsUserName();
                 // The type is narrowed to short for the table column.
-                logAdapter.LogEvent(source, eventID, (short)type, DateTime.Now, category, user, QlmDataUtils.Trim(details));
+                logAdapter.Insert(source, eventID, (short)type, DateTime.Now, category, user, QlmDataUtils.Trim(details));
             }
             catch
             {
@@ -804,11 +804,11 @@ namespace QlmServerUtils
                 int curEventVal = (int)type;
                 if ((loggingLevel & curEventVal) != curEventVal)
                     return;
-                EventLogTableAdapter logAdapter = QlmDataUtils.GetEventLogTableAdapter();
+                EventLogTableAdapter logAdapter = new EventLogTableAdapter();
                 logAdapter.Connection.ConnectionString = sqlConnectionString;
                 if (string.IsNullOrEmpty(user))
                     user = GetWindowsUserName();
-                logAdapter.LogEvent(source, eventID, (short)type, DateTime.Now, category, user, QlmDataUtils.Trim(details));
+                logAdapter.Insert(source, eventID, (short)type, DateTime.Now, category, user, QlmDataUtils.Trim(details));
             }
             catch
             {
@@ -827,12 +827,12 @@ namespace QlmServerUtils
             // blocked.
             if (string.IsNullOrEmpty(activationKey) | string.IsNullOrEmpty(computerID))
                 return false;
-            var computerPropertiesTableAdapter = QlmDataUtils.GetComputerPropertiesTableAdapter();
+            var computerPropertiesTableAdapter = new ComputerPropertiesTableAdapter();
             if (qlmContext != null)
             {
-                if (!string.IsNullOrEmpty(DbLib.GetConnectionString(qlmContext)))
+                if (!string.IsNullOrEmpty(qlmContext?.ConnectionString))
                 {
-                    computerPropertiesTableAdapter.Connection.ConnectionString = DbLib.GetConnectionString(qlmContext);
+                    computerPropertiesTableAdapter.Connection.ConnectionString = qlmContext?.ConnectionString;
                 }
             }
             var dt = computerPropertiesTableAdapter.GetComputerPropertyDataByKeyAndIdData(activationKey, computerID);
@@ -887,13 +887,13 @@ namespace QlmServerUtils
         {
             try
             {
-                var computerPropertiesTableAdapter = QlmDataUtils.GetComputerPropertiesTableAdapter();
+                var computerPropertiesTableAdapter = new ComputerPropertiesTableAdapter();
                 {
                     if (qlmContext != null)
                     {
-                        if (!string.IsNullOrEmpty(DbLib.GetConnectionString(qlmContext)))
+                        if (!string.IsNullOrEmpty(qlmContext?.ConnectionString))
                         {
-                            computerPropertiesTableAdapter.Connection.ConnectionString = DbLib.GetConnectionString(qlmContext);
+                            computerPropertiesTableAdapter.Connection.ConnectionString = qlmContext?.ConnectionString;
                         }
                     }
                     var dt = computerPropertiesTableAdapter.GetComputerPropertyDataByKeyAndIdData(activationKey, computerID);

@@ -603,7 +603,7 @@ namespace QlmServerUtils
 
                 if (string.IsNullOrEmpty(user))
                 {
-                    user = qlmContext.UserName;
+                    user = qlmContext.RemoteUser;
                 }
 
                 eventLogTableAdapter = new EventLogTableAdapter();
@@ -1362,7 +1362,7 @@ namespace QlmServerUtils
 
             if (maxReleasePerClient)
             {
-                releaseCount = licenseKeysHistoryAdapter.ReleasedLicenses(activationKey, cutOffPoint, computerID);
+                releaseCount = licenseKeysHistoryAdapter.GetNumberOfReleasesPerClient(activationKey, cutOffPoint, computerID);
             }
             else
             {

@@ -12,7 +12,7 @@ using HtmlAgilityPack;
 using PelreBex;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Http.Features;
-using QlmApp;
+using static QlmServerUtils.QlmApp;
 using QlmSvcLib;
 
 /// <summary>

@@ -8,6 +8,14 @@ namespace QlmServerUtils
     {
         private EServerErrorCode errorCode = EServerErrorCode.UnknownError;
 
+        public QlmException(string message) : base(message)
+        {
+        }
+
+        public QlmException(string message, Exception inner) : base(message, inner)
+        {
+        }
+
         /// <summary>
         /// With no message given, the exception's default message is written to the result together
         /// with the numeric code.

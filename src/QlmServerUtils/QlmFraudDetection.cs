@@ -905,7 +905,7 @@ namespace QlmServerUtils
                 ta.Connection.ConnectionString = this.mQlmContext.ConnectionString;
                 LicenseKeysDs.LicenseKeysDataTable tbl = null;
 
-                tbl = ta.GetLicenseInfo(activationKey);
+                tbl = ta.GetDataByActivationKey(activationKey);
 
                 if (tbl != null && tbl.Rows.Count > 0)
                 {

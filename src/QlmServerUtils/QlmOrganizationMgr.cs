@@ -53,7 +53,7 @@ namespace QlmServerUtils
 			// below.
 			if (_qlmContext != null)
 			{
-				if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+				if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 					da.Connection.ConnectionString = _qlmContext.ConnectionString;
 			}
 			CustomerOrganizationsDS.CustomerOrganizationsDataTable dt = da.GetData();
@@ -88,7 +88,7 @@ namespace QlmServerUtils
 			QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter da = new QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter();
 			if (_qlmContext != null)
 			{
-				if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+				if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 					da.Connection.ConnectionString = _qlmContext.ConnectionString;
 			}
 			// The name is trimmed before the lookup, so surrounding spaces do not prevent a match.
@@ -115,7 +115,7 @@ namespace QlmServerUtils
 			QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter da = new QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter();
 			if (_qlmContext != null)
 			{
-				if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+				if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 					da.Connection.ConnectionString = _qlmContext.ConnectionString;
 			}
 			CustomerOrganizationsDS.CustomerOrganizationsDataTable dt = da.GetDataByID(organizationID);
@@ -157,7 +157,7 @@ namespace QlmServerUtils
 			QlmSvcLib.qryOrganizationsDsTableAdapters.qryOrganizationsTableAdapter da = new QlmSvcLib.qryOrganizationsDsTableAdapters.qryOrganizationsTableAdapter();
 			if (_qlmContext != null)
 			{
-				if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+				if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 					da.Connection.ConnectionString = _qlmContext.ConnectionString;
 			}
 			qryOrganizationsDs.qryOrganizationsDataTable dt = da.GetDataByOrganizationID(organizationID);
@@ -192,7 +192,7 @@ namespace QlmServerUtils
 			QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter da = new QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter();
 			if (_qlmContext != null)
 			{
-				if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+				if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 					da.Connection.ConnectionString = _qlmContext.ConnectionString;
 			}
 			da.DeleteAllOrganizations();
@@ -206,7 +206,7 @@ namespace QlmServerUtils
             QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter da = new QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter();
 			if (_qlmContext != null)
 			{
-				if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+				if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 					da.Connection.ConnectionString = _qlmContext.ConnectionString;
 			}
 			da.DeleteOrganization(org.OrganizationID);
@@ -234,7 +234,7 @@ namespace QlmServerUtils
                     QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter da = new QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter();
 					if (_qlmContext != null)
 					{
-						if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+						if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 							da.Connection.ConnectionString = _qlmContext.ConnectionString;
 					}
 					
@@ -296,7 +296,7 @@ namespace QlmServerUtils
                 QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter da = new QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter();
 				if (_qlmContext != null)
 				{
-					if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+					if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 						da.Connection.ConnectionString = _qlmContext.ConnectionString;
 				}
 				ret = da.UpdateOrganization(org.OrganizationName, org.PrimaryContactID, org.SecondaryContactID, org.UserGroupID, org.OrganizationNotes, org.Domains, org.AllowOrganizationUsersToAcquireLicenses, org.OrganizationID);
@@ -351,7 +351,7 @@ namespace QlmServerUtils
                 QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter da = new QlmSvcLib.CustomerOrganizationsDSTableAdapters.CustomerOrganizationsTableAdapter();
 				if (_qlmContext != null)
 				{
-					if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+					if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 						da.Connection.ConnectionString = _qlmContext.ConnectionString;
 				}
 				// Check for name/ID conflict first
@@ -376,7 +376,7 @@ namespace QlmServerUtils
 						QlmSvcLib.CustomersDsTableAdapters.CustomersTableAdapter customerDa = new QlmSvcLib.CustomersDsTableAdapters.CustomersTableAdapter();
 						if (_qlmContext != null)
 						{
-							if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+							if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 								customerDa.Connection.ConnectionString = _qlmContext.ConnectionString;
 						}
 						customerDa.LinkCustomerToOrganization(org.OrganizationID, org.OrganizationName);                        
@@ -448,7 +448,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                QlmStopWatch.LogError(ex, 25, "Exception loading organization xml");
+                TelroNex.WriteException(ex, 25, "Exception loading organization xml");
             }
             return ret;
         }
@@ -470,7 +470,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                QlmStopWatch.LogError(ex, 30, "Exception loading organization xml file");
+                TelroNex.WriteException(ex, 30, "Exception loading organization xml file");
             }
             return ret;
         }
@@ -485,7 +485,7 @@ namespace QlmServerUtils
                 QlmSvcLib.qryOrganizationsDsTableAdapters.qryOrganizationsTableAdapter da = new QlmSvcLib.qryOrganizationsDsTableAdapters.qryOrganizationsTableAdapter();
 				if (_qlmContext != null)
 				{
-					if (!Utils.IsNullOrEmptyString(_qlmContext.ConnectionString))
+					if (!string.IsNullOrEmpty(_qlmContext.ConnectionString))
 						da.Connection.ConnectionString = _qlmContext.ConnectionString;
 				}
 				qryOrganizationsDs.qryOrganizationsDataTable dt = da.GetData();
@@ -507,7 +507,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                QlmStopWatch.LogError(ex, string.Format("Error trying to get organization information"), 70, "LoadFromDb");
+                TelroNex.WriteException(ex, string.Format("Error trying to get organization information"), 70, "LoadFromDb");
             }
             return ret;
         }
@@ -538,7 +538,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                QlmStopWatch.LogError(ex, string.Format("Exceptionending organization dataset=[{0}]...", dataset), 60, @"QlmOrganizationMgr.LoadFromDataSet");
+                TelroNex.WriteException(ex, string.Format("Exceptionending organization dataset=[{0}]...", dataset), 60, @"QlmOrganizationMgr.LoadFromDataSet");
             }
             return ret;
         }
@@ -624,7 +624,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                QlmStopWatch.LogError(ex, string.Format("Exception loading organization"), 65, "QlmOrganizationMgr.LoadFromDataRow");
+                TelroNex.WriteException(ex, string.Format("Exception loading organization"), 65, "QlmOrganizationMgr.LoadFromDataRow");
             }            
             return org;
         }
@@ -662,7 +662,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                QlmStopWatch.LogError(ex, 35, "Exception loading organization");
+                TelroNex.WriteException(ex, 35, "Exception loading organization");
             }
             return ret;
 		}
@@ -721,7 +721,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                QlmStopWatch.LogError(ex, string.Format("Exception creating xml file ({0})", filename), 10, @"QlmOrganizationMgr.SaveToXml");
+                TelroNex.WriteException(ex, string.Format("Exception creating xml file ({0})", filename), 10, @"QlmOrganizationMgr.SaveToXml");
             }
             return ret;
         }
@@ -742,7 +742,7 @@ namespace QlmServerUtils
 			}
 			catch (Exception ex)
 			{
-				QlmStopWatch.LogError(ex, string.Format("Exception creating xml file"), 90, @"QlmOrganizationMgr.CreateXml");
+				TelroNex.WriteException(ex, string.Format("Exception creating xml file"), 90, @"QlmOrganizationMgr.CreateXml");
 			}
 			return contents;
 		}
@@ -786,7 +786,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                QlmStopWatch.LogError(ex, string.Format("Exception creating xml file({0})", filename), 40, @"QlmOrganizationMgr.SaveToXml");
+                TelroNex.WriteException(ex, string.Format("Exception creating xml file({0})", filename), 40, @"QlmOrganizationMgr.SaveToXml");
             }
             return ret;
         }
@@ -910,7 +910,7 @@ namespace QlmServerUtils
                         user = GetCallingUser(context);
                     // Event times are stored in UTC, and the details are trimmed before they are
                     // written.
-                    da.AddEvent(source, eventID, (short)type, DateTime.UtcNow, category, user, details.Trim());
+                    da.Insert(source, eventID, (short)type, DateTime.UtcNow, category, user, details.Trim());
                 }
             }
             catch
@@ -939,7 +939,7 @@ namespace QlmServerUtils
                     da.Connection.ConnectionString = sqlConnectionString;
                     if (string.IsNullOrEmpty(user))
                         user = GetCallingUser(context);
-                    da.AddEvent(source, eventID, (short)type, DateTime.UtcNow, category, user, details.Trim());
+                    da.Insert(source, eventID, (short)type, DateTime.UtcNow, category, user, details.Trim());
                 }
             }
             catch

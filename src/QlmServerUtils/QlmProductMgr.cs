@@ -277,13 +277,13 @@ namespace QlmServerUtils
             XmlNode nodeKeys = doc.SelectSingleNode("//GeneratedKeyValues");
             if (nodeKeys != null)
             {
-                string s = XmlNodeReader.GetAttributeValue(nodeKeys, "GenerateKeys", string.Empty);
+                string s = IsXmlUtils.GetStringAttribute(nodeKeys, "GenerateKeys", string.Empty);
 
                 // The plain attribute wins. Only when it is absent is the alternate attribute read
                 // and decrypted.
                 if (s.Length == 0)
                 {
-                    s = XmlNodeReader.GetAttributeValue(nodeKeys, StringTable.GetString2(232067), string.Empty);
+                    s = IsXmlUtils.GetStringAttribute(nodeKeys, StringTable.GetString2(232067), string.Empty);
                     if (VersionParser.Parse(this.ProductVersion).Major >= 2)
                     {
                         s = SingletonHolder3122.Decrypt(s, ValueConverter2.ToKey(KeyStore.GetKey()));
@@ -291,7 +291,7 @@ namespace QlmServerUtils
                     s = SingletonHolder3122.Decrypt(s, ValueConverter2.ToKey(KeyStore.GetKey()));
                 }
 
-                XmlNodeReader.GetAttributeValue(nodeKeys, "GenerateEncryptionKey", string.Empty);
+                IsXmlUtils.GetStringAttribute(nodeKeys, "GenerateEncryptionKey", string.Empty);
 
                 // Looks only at product id 1, version 1.0, including a deleted one, and only
                 // replaces its keys when name, GUID and encryption key all match the table values.
@@ -334,10 +334,10 @@ namespace QlmServerUtils
                 // The encrypted attribute is preferred. The plain attribute is only a fallback,
                 // and finding a key there sets mustSave so the next save stores it encrypted,
                 // since Save never writes the plain form.
-                prk = XmlNodeReader.GetAttributeValue(productNode, ePrivateKeyXmlTag, "");
+                prk = IsXmlUtils.GetStringAttribute(productNode, ePrivateKeyXmlTag, "");
                 if (string.IsNullOrEmpty(prk))
                 {
-                    prk = XmlNodeReader.GetAttributeValue(productNode, privateKeyxmlTag, "");
+                    prk = IsXmlUtils.GetStringAttribute(productNode, privateKeyxmlTag, "");
                     if (!string.IsNullOrEmpty(prk))
                     {
                         mustSave = true;
@@ -359,7 +359,7 @@ namespace QlmServerUtils
                     }
                 }
 
-                puk = XmlNodeReader.GetAttributeValue(productNode, publicKeyXmlTag, "");
+                puk = IsXmlUtils.GetStringAttribute(productNode, publicKeyXmlTag, "");
                 // A pair counts as missing when either half is empty, and then both halves are
                 // replaced, so a lone public or private key is discarded.
                 if (string.IsNullOrEmpty(prk) || string.IsNullOrEmpty(puk))
@@ -404,7 +404,7 @@ namespace QlmServerUtils
             {
                 // Failures are logged and swallowed; the caller then receives whatever prk and puk
                 // held when the exception occurred.
-                ErrorLogger.Log(ex, "Processing Product Keys", 60, "_VendorProcessKeyPair");
+                TelroNex.WriteException(ex, "Processing Product Keys", 60, "_VendorProcessKeyPair");
             }
         }
         #endregion Private 
@@ -450,7 +450,7 @@ namespace QlmServerUtils
                         int productId = -1;
                         try
                         {
-                            productId = SingletonHolder009.ToInt32(StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["ProductID"])));
+                            productId = Convert.ToInt32(Convert.ToString(dataRow["ProductID"]).Trim());
                         }
                         catch
                         {
@@ -462,7 +462,7 @@ namespace QlmServerUtils
                         int majorVersion = 1;
                         try
                         {
-                            majorVersion = SingletonHolder009.ToInt32(StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["MajorVersion"])));
+                            majorVersion = Convert.ToInt32(Convert.ToString(dataRow["MajorVersion"]).Trim());
                         }
                         catch
                         {
@@ -471,7 +471,7 @@ namespace QlmServerUtils
                         int minorVersion = 1;
                         try
                         {
-                            minorVersion = SingletonHolder009.ToInt32(StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["MinorVersion"])));
+                            minorVersion = Convert.ToInt32(Convert.ToString(dataRow["MinorVersion"]).Trim());
                         }
                         catch
                         {
@@ -480,7 +480,7 @@ namespace QlmServerUtils
                         string availableToCustomers = string.Empty;
                         try
                         {
-                            availableToCustomers = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["AvailableToCustomers"]));
+                            availableToCustomers = Convert.ToString(dataRow["AvailableToCustomers"]).Trim();
                         }
                         catch
                         {
@@ -488,27 +488,27 @@ namespace QlmServerUtils
 
                         // Unlike the XML load, a row whose ProductID could not be read is still
                         // added, with id -1.
-                        QlmProduct qlmProduct = new QlmProduct(ValueConverter.ToStringValue(dataRow["ProductName"]),
+                        QlmProduct qlmProduct = new QlmProduct(Convert.ToString(dataRow["ProductName"]),
                                                                productId,
                                                                majorVersion,
                                                                minorVersion,
-                                                               StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["productData"])),
-                                                               StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["ProductProperties"])),
-                                                               StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["VendorID"])),
+                                                               Convert.ToString(dataRow["productData"]).Trim(),
+                                                               Convert.ToString(dataRow["ProductProperties"]).Trim(),
+                                                               Convert.ToString(dataRow["VendorID"]).Trim(),
                                                                releaseDate,
                                                                modifiedDate,
                                                                availableToCustomers);
 
-                        qlmProduct.LatestVersion = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["LatestVersion"]));
-                        qlmProduct.LatestVersionNotes = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["LatestVersionNotes"]));
-                        qlmProduct.LatestVersionUrl = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["LatestVersionUrl"]));
+                        qlmProduct.LatestVersion = Convert.ToString(dataRow["LatestVersion"]).Trim();
+                        qlmProduct.LatestVersionNotes = Convert.ToString(dataRow["LatestVersionNotes"]).Trim();
+                        qlmProduct.LatestVersionUrl = Convert.ToString(dataRow["LatestVersionUrl"]).Trim();
                         // The same substitution is applied to NewestOfflineInstallerFile and to
                         // the XML load paths, so both sources produce the same URL text.
                         qlmProduct.LatestVersionUrl = qlmProduct.LatestVersionUrl.Replace(StringTable.GetString2(241622), StringTable.GetString2(241604));
 
                         try
                         {
-                            qlmProduct.NewestOfflineInstallerFile = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["NewestOfflineInstallerFile"]));
+                            qlmProduct.NewestOfflineInstallerFile = Convert.ToString(dataRow["NewestOfflineInstallerFile"]).Trim();
                             qlmProduct.NewestOfflineInstallerFile = qlmProduct.NewestOfflineInstallerFile.Replace(StringTable.GetString2(241622), StringTable.GetString2(241604));
                         }
                         catch
@@ -517,7 +517,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.IncludeOnCustomerSite = CustomerSiteFlagConverter.FromText(StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow["IncludeOnCustomerSite"])));
+                            qlmProduct.IncludeOnCustomerSite = CustomerSiteFlagConverter.FromText(Convert.ToString(dataRow["IncludeOnCustomerSite"]).Trim());
                         }
                         catch
                         {
@@ -525,8 +525,8 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.PublicKey = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow[StringTable.GetString2(240934)]));
-                            qlmProduct.PrivateKey = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow[StringTable.GetString2(240922)]));
+                            qlmProduct.PublicKey = Convert.ToString(dataRow[StringTable.GetString2(240934)]).Trim();
+                            qlmProduct.PrivateKey = Convert.ToString(dataRow[StringTable.GetString2(240922)]).Trim();
                         }
                         catch
                         {
@@ -534,7 +534,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.VendorProductID = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow[StringTable.GetString2(240926)]));
+                            qlmProduct.VendorProductID = Convert.ToString(dataRow[StringTable.GetString2(240926)]).Trim();
                         }
                         catch
                         {
@@ -542,7 +542,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.DownloadUrl = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow[StringTable.GetString2(240902)]));
+                            qlmProduct.DownloadUrl = Convert.ToString(dataRow[StringTable.GetString2(240902)]).Trim();
                         }
                         catch
                         {
@@ -550,8 +550,8 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.MobilePublicKey = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow[StringTable.GetString2(240340)]));
-                            qlmProduct.MobilePrivateKey = StringNormalizer.Normalize(ValueConverter.ToStringValue(dataRow[StringTable.GetString2(240333)]));
+                            qlmProduct.MobilePublicKey = Convert.ToString(dataRow[StringTable.GetString2(240340)]).Trim();
+                            qlmProduct.MobilePrivateKey = Convert.ToString(dataRow[StringTable.GetString2(240333)]).Trim();
                         }
                         catch
                         {
@@ -575,7 +575,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.UniqueID = ValueConverter.ToStringValue(dataRow["AvailableToCustomers"]);
+                            qlmProduct.UniqueID = Convert.ToString(dataRow["AvailableToCustomers"]);
                         }
                         catch
                         {
@@ -607,7 +607,7 @@ namespace QlmServerUtils
             {
                 // Products added before the failing row stay in the list; the exception is logged,
                 // then rethrown to the caller.
-                ErrorLogger.Log(ex, string.Format("Failed to load products"), 25, "LoadFromDataSet");
+                TelroNex.WriteException(ex, string.Format("Failed to load products"), 25, "LoadFromDataSet");
 
                 throw ex;
             }
@@ -781,8 +781,8 @@ namespace QlmServerUtils
 
                 XmlNode productsNode = doc.SelectSingleNode(StringTable.GetString2(242280));
                 // A missing attribute reads as 0, which is cast straight to the status enum.
-                this.m_status = (QlmProduct.EProductStatus)(int)XmlAttributeReader.GetUInt32(productsNode, StringTable.GetString2(242560), 0u);
-                this.m_dtFileLastModifiedUtc = XmlAttributeReader.GetDateTime(productsNode, StringTable.GetString2(242266), StringTable.GetString2(242263));
+                this.m_status = (QlmProduct.EProductStatus)(int)IsXmlUtils.GetUInt32Attribute(productsNode, StringTable.GetString2(242560), 0u);
+                this.m_dtFileLastModifiedUtc = IsXmlUtils.GetDateAttribute(productsNode, StringTable.GetString2(242266), StringTable.GetString2(242263));
 
                 // Each iteration builds one QlmProduct from one product node, and attributes are
                 // read in a fixed order because later steps use earlier ones (FeatureTemplate
@@ -790,7 +790,7 @@ namespace QlmServerUtils
                 foreach (XmlNode productNode in doc.SelectNodes(StringTable.GetString2(242503)))
                 {
                     QlmProduct.EProductStatus status = QlmProduct.EProductStatus.Valid;
-                    string statusText = XmlNodeReader.GetAttributeValue(productNode, StringTable.GetString2(242560), "");
+                    string statusText = IsXmlUtils.GetStringAttribute(productNode, StringTable.GetString2(242560), "");
                     if (!string.IsNullOrEmpty(statusText))
                     {
                         // Enum.Parse throws on text that is not a status name. That exception is
@@ -799,7 +799,7 @@ namespace QlmServerUtils
                     }
 
                     DateTime modifiedDate = DateTime.MinValue;
-                    string modifiedText = XmlNodeReader.GetAttributeValue(productNode, StringTable.GetString2(242465), string.Empty);
+                    string modifiedText = IsXmlUtils.GetStringAttribute(productNode, StringTable.GetString2(242465), string.Empty);
                     // An unparseable date leaves MinValue. Only a missing date is replaced by the
                     // file's write time, and only when upgrading.
                     if (modifiedText.Length > 0)
@@ -865,7 +865,7 @@ namespace QlmServerUtils
                     // the product count as released for FindLatestProductVersion at any later
                     // renewal date.
                     DateTime releaseDate = Clock2.GetNow();
-                    string releaseText = XmlNodeReader.GetAttributeValue(productNode, StringTable.GetString2(241878), string.Empty);
+                    string releaseText = IsXmlUtils.GetStringAttribute(productNode, StringTable.GetString2(241878), string.Empty);
                     if (releaseText.Length > 0)
                     {
                         try
@@ -1039,7 +1039,7 @@ namespace QlmServerUtils
                     }
                     catch (Exception ex)
                     {
-                        ErrorLogger.Log(ex, qlmProduct.UniqueKey, 70, "Load");
+                        TelroNex.WriteException(ex, qlmProduct.UniqueKey, 70, "Load");
                     }
                 }
 
@@ -1058,7 +1058,7 @@ namespace QlmServerUtils
             catch (Exception ex)
             {
                 // All failures end here, and Load returns false.
-                ExceptionLogger.Log(ex, 15, "Load");
+                TelroNex.WriteException(ex, 15, "Load");
             }
             return flag;
         }
@@ -1138,7 +1138,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ExceptionLogger.Log(ex, 15, "UpdateLocalProducts");
+                TelroNex.WriteException(ex, 15, "UpdateLocalProducts");
             }
 
             return flag;
@@ -1240,7 +1240,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex, string.Format("Failed to save file: '{0}'", filename), 10, "Save");
+                TelroNex.WriteException(ex, string.Format("Failed to save file: '{0}'", filename), 10, "Save");
                 throw ex;
             }
             return result;
@@ -1282,19 +1282,19 @@ namespace QlmServerUtils
                 {
                     foreach (DataRow row in productsDataSet.Tables[0].Rows)
                     {
-                        string rowKey = ValueConverter.ToStringValue(row[StringTable.GetString2(197696)]);
+                        string rowKey = Convert.ToString(row[StringTable.GetString2(197696)]);
                         writer.WriteStartElement(StringTable.GetString2(197704));
-                        writer.WriteAttributeString(StringTable.GetString2(197692), StringNormalizer.Normalize(rowKey));
-                        writer.WriteAttributeString(StringTable.GetString2(197717), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(197717)])));
-                        writer.WriteAttributeString(StringTable.GetString2(197678), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(197678)])));
-                        writer.WriteAttributeString(StringTable.GetString2(203833), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(203833)])));
-                        writer.WriteAttributeString(StringTable.GetString2(203924), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(203924)])));
-                        writer.WriteAttributeString(StringTable.GetString2(203815), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(203815)])));
+                        writer.WriteAttributeString(StringTable.GetString2(197692), rowKey.Trim());
+                        writer.WriteAttributeString(StringTable.GetString2(197717), Convert.ToString(row[StringTable.GetString2(197717)]).Trim());
+                        writer.WriteAttributeString(StringTable.GetString2(197678), Convert.ToString(row[StringTable.GetString2(197678)]).Trim());
+                        writer.WriteAttributeString(StringTable.GetString2(203833), Convert.ToString(row[StringTable.GetString2(203833)]).Trim());
+                        writer.WriteAttributeString(StringTable.GetString2(203924), Convert.ToString(row[StringTable.GetString2(203924)]).Trim());
+                        writer.WriteAttributeString(StringTable.GetString2(203815), Convert.ToString(row[StringTable.GetString2(203815)]).Trim());
                         // An optional column is written only when the table has it, so files from
                         // older data sets simply lack that attribute.
                         if (row.Table.Columns.Contains(StringTable.GetString2(197668)))
                         {
-                            writer.WriteAttributeString(StringTable.GetString2(197668), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(197668)])));
+                            writer.WriteAttributeString(StringTable.GetString2(197668), Convert.ToString(row[StringTable.GetString2(197668)]).Trim());
                         }
 
                         // The local date defaults to now and is replaced by the row value only
@@ -1326,16 +1326,16 @@ namespace QlmServerUtils
                         }
                         writer.WriteAttributeString(StringTable.GetString2(202188), utcDate);
 
-                        writer.WriteAttributeString(StringTable.GetString2(202087), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(202087)])));
-                        writer.WriteAttributeString(StringTable.GetString2(202163), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(202163)])));
-                        writer.WriteAttributeString(StringTable.GetString2(201987), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(201987)])));
-                        writer.WriteAttributeString(StringTable.GetString2(201362), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(201362)])));
+                        writer.WriteAttributeString(StringTable.GetString2(202087), Convert.ToString(row[StringTable.GetString2(202087)]).Trim());
+                        writer.WriteAttributeString(StringTable.GetString2(202163), Convert.ToString(row[StringTable.GetString2(202163)]).Trim());
+                        writer.WriteAttributeString(StringTable.GetString2(201987), Convert.ToString(row[StringTable.GetString2(201987)]).Trim());
+                        writer.WriteAttributeString(StringTable.GetString2(201362), Convert.ToString(row[StringTable.GetString2(201362)]).Trim());
 
                         // Each try block makes its column optional. In a block with two writes,
                         // the first attribute can be written even if the second column is missing.
                         try
                         {
-                            writer.WriteAttributeString(StringTable.GetString2(205688), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(205688)])));
+                            writer.WriteAttributeString(StringTable.GetString2(205688), Convert.ToString(row[StringTable.GetString2(205688)]).Trim());
                         }
                         catch
                         {
@@ -1343,7 +1343,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            writer.WriteAttributeString(StringTable.GetString2(205646), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(205646)])));
+                            writer.WriteAttributeString(StringTable.GetString2(205646), Convert.ToString(row[StringTable.GetString2(205646)]).Trim());
                         }
                         catch
                         {
@@ -1353,8 +1353,8 @@ namespace QlmServerUtils
                         // data-set column and the file attribute may be named differently.
                         try
                         {
-                            writer.WriteAttributeString(StringTable.GetString2(205621), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(205590)])));
-                            writer.WriteAttributeString(StringTable.GetString2(205042), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(211692)])));
+                            writer.WriteAttributeString(StringTable.GetString2(205621), Convert.ToString(row[StringTable.GetString2(205590)]).Trim());
+                            writer.WriteAttributeString(StringTable.GetString2(205042), Convert.ToString(row[StringTable.GetString2(211692)]).Trim());
                         }
                         catch
                         {
@@ -1362,7 +1362,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            writer.WriteAttributeString(StringTable.GetString2(211597), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(211597)])));
+                            writer.WriteAttributeString(StringTable.GetString2(211597), Convert.ToString(row[StringTable.GetString2(211597)]).Trim());
                         }
                         catch
                         {
@@ -1370,7 +1370,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            writer.WriteAttributeString(StringTable.GetString2(211572), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(211572)])));
+                            writer.WriteAttributeString(StringTable.GetString2(211572), Convert.ToString(row[StringTable.GetString2(211572)]).Trim());
                         }
                         catch
                         {
@@ -1378,8 +1378,8 @@ namespace QlmServerUtils
 
                         try
                         {
-                            writer.WriteAttributeString(StringTable.GetString2(210935), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(210899)])));
-                            writer.WriteAttributeString(StringTable.GetString2(214721), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(214616)])));
+                            writer.WriteAttributeString(StringTable.GetString2(210935), Convert.ToString(row[StringTable.GetString2(210899)]).Trim());
+                            writer.WriteAttributeString(StringTable.GetString2(214721), Convert.ToString(row[StringTable.GetString2(214616)]).Trim());
                         }
                         catch
                         {
@@ -1389,7 +1389,7 @@ namespace QlmServerUtils
                         {
                             // Feature attributes are omitted when empty, and Load then keeps the
                             // product's default features.
-                            string firstFeatures = StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(214609)]));
+                            string firstFeatures = Convert.ToString(row[StringTable.GetString2(214609)]).Trim();
                             if (!string.IsNullOrEmpty(firstFeatures))
                             {
                                 writer.WriteAttributeString(StringTable.GetString2(214609), firstFeatures);
@@ -1401,7 +1401,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            string secondFeatures = StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(213474)]));
+                            string secondFeatures = Convert.ToString(row[StringTable.GetString2(213474)]).Trim();
                             if (!string.IsNullOrEmpty(secondFeatures))
                             {
                                 writer.WriteAttributeString(StringTable.GetString2(213474), secondFeatures);
@@ -1413,8 +1413,8 @@ namespace QlmServerUtils
 
                         try
                         {
-                            writer.WriteAttributeString(StringTable.GetString2(213448), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(221055)])));
-                            writer.WriteAttributeString(StringTable.GetString2(219486), StringNormalizer.Normalize(ValueConverter.ToStringValue(row[StringTable.GetString2(219450)])));
+                            writer.WriteAttributeString(StringTable.GetString2(213448), Convert.ToString(row[StringTable.GetString2(221055)]).Trim());
+                            writer.WriteAttributeString(StringTable.GetString2(219486), Convert.ToString(row[StringTable.GetString2(219450)]).Trim());
                         }
                         catch
                         {
@@ -1432,7 +1432,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex, string.Format("Failed to save file: '{0}'", filename), 25, "Save");
+                TelroNex.WriteException(ex, string.Format("Failed to save file: '{0}'", filename), 25, "Save");
                 throw ex;
             }
             return result;
@@ -1484,7 +1484,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex, "Failed to empty the products", 80, "Clear");
+                TelroNex.WriteException(ex, "Failed to empty the products", 80, "Clear");
                 return false;
             }
 
@@ -1518,7 +1518,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex, "Failed to add product", 5, "AddProduct");
+                TelroNex.WriteException(ex, "Failed to add product", 5, "AddProduct");
                 return false;
             }
             return now;
@@ -1579,7 +1579,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex, string.Format("Failed to FindProduct {0}", productID), 30, "FindProduct");
+                TelroNex.WriteException(ex, string.Format("Failed to FindProduct {0}", productID), 30, "FindProduct");
             }
             return null;
         }
@@ -1640,7 +1640,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex, string.Format("Failed to FindProduct {0}", productName), 40, "FindProduct");
+                TelroNex.WriteException(ex, string.Format("Failed to FindProduct {0}", productName), 40, "FindProduct");
             }
             return null;
         }
@@ -1687,7 +1687,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex, string.Format("Failed to find product with id: {0}", productText), 65, "FindProduct");
+                TelroNex.WriteException(ex, string.Format("Failed to find product with id: {0}", productText), 65, "FindProduct");
             }
             return null;
         }
@@ -1733,7 +1733,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex, string.Format("Failed to FindProduct {0}", id), 66, "FindProductByUniqueID");
+                TelroNex.WriteException(ex, string.Format("Failed to FindProduct {0}", id), 66, "FindProductByUniqueID");
             }
             return null;
         }
@@ -1790,7 +1790,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex, string.Format("Failed to look for product: {0}", productID), 30, "FindLatestProductVersion");
+                TelroNex.WriteException(ex, string.Format("Failed to look for product: {0}", productID), 30, "FindLatestProductVersion");
             }
             return result;
         }
@@ -1818,7 +1818,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ExceptionLogger.Log(ex, 45, "ProductExists");
+                TelroNex.WriteException(ex, 45, "ProductExists");
             }
             return false;
         }
@@ -1855,7 +1855,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.Log(ex, "Failed to remove product", 50, "RemoveProduct");
+                TelroNex.WriteException(ex, "Failed to remove product", 50, "RemoveProduct");
             }
 
             return false;
@@ -1908,7 +1908,7 @@ namespace QlmServerUtils
                 // The failure message carries the raw data set and response, and is both logged
                 // and thrown as a new exception.
                 errorMessage = string.Format(StringTable.GetString2(227101), ex.Message, productsDataSet, response);
-                ErrorLogger.Log(ex, errorMessage, 20, "DownloadProduct");
+                TelroNex.WriteException(ex, errorMessage, 20, "DownloadProduct");
                 throw ExceptionFactory.Create(errorMessage);
             }
             return flag;
@@ -2072,7 +2072,7 @@ namespace QlmServerUtils
                 catch (Exception ex)
                 {
                     // A failure on one product is logged and the search moves on to the next.
-                    ExceptionLogger.Log(ex, 120, StringTable.GetString2(225897));
+                    TelroNex.WriteException(ex, 120, StringTable.GetString2(225897));
                 }
             }
             return null;

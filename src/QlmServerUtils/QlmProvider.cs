@@ -1,8 +1,6 @@
 using Microsoft.AspNetCore.Http;
 
 using QlmLicenseLib;
-using QlmLicenseLib.active;
-using QlmLicenseLib.server;
 
 using QlmServerHelper;
 
@@ -58,36 +56,36 @@ namespace QlmServerUtils
         public QlmProvider(string providerName, string providerClass, string providerDll, string user, string pwd, bool pwdEncrypted, bool enabled, string url, string apiKey, string sharedKey, string qlmActivationKey, string qlmComputerKey)
         {
             m_providerClass = providerClass;
-            if (!m_providerClass.IsEmpty())
+            if (!string.IsNullOrEmpty(m_providerClass))
                 m_providerClass = m_providerClass.Trim();
             m_providerDll = providerDll;
-            if (!m_providerDll.IsEmpty())
+            if (!string.IsNullOrEmpty(m_providerDll))
                 m_providerDll = m_providerDll.Trim();
             m_providerName = providerName;
-            if (!m_providerName.IsEmpty())
+            if (!string.IsNullOrEmpty(m_providerName))
                 m_providerName = m_providerName.Trim();
             m_user = user;
-            if (!m_user.IsEmpty())
+            if (!string.IsNullOrEmpty(m_user))
                 m_user = m_user.Trim();
             m_password = pwd;
-            if (!m_password.IsEmpty())
+            if (!string.IsNullOrEmpty(m_password))
                 m_password = m_password.Trim();
             m_pwdEncrypted = pwdEncrypted;
             m_enabled = enabled;
             m_url = url;
-            if (!m_url.IsEmpty())
+            if (!string.IsNullOrEmpty(m_url))
                 m_url = m_url.Trim();
             m_apiKey = apiKey;
-            if (!m_apiKey.IsEmpty())
+            if (!string.IsNullOrEmpty(m_apiKey))
                 m_apiKey = m_apiKey.Trim();
             m_sharedKey = sharedKey;
-            if (!m_sharedKey.IsEmpty())
+            if (!string.IsNullOrEmpty(m_sharedKey))
                 m_sharedKey = m_sharedKey.Trim();
             m_qlmActivationKey = qlmActivationKey;
-            if (!m_qlmActivationKey.IsEmpty())
+            if (!string.IsNullOrEmpty(m_qlmActivationKey))
                 m_qlmActivationKey = m_qlmActivationKey.Trim();
             m_qlmComputerKey = qlmComputerKey;
-            if (!m_qlmComputerKey.IsEmpty())
+            if (!string.IsNullOrEmpty(m_qlmComputerKey))
                 m_qlmComputerKey = m_qlmComputerKey.Trim();
         }
 
@@ -328,7 +326,7 @@ namespace QlmServerUtils
                     {
                         // Unlike ParseHttpQuery, this stores the DateTime parsed with
                         // dateTimeFormat, not a string.
-                        expiryDate = items[1].ParseDate(dateTimeFormat);
+                        expiryDate = IsDate.ParseDate(items[1], dateTimeFormat);
                         hashArguments[KEY_EXPIRY_DATE] = expiryDate;
                     }
                     else if (items[0] == KEY_USE_MULTIPLE_ACTIVATIONS_KEY || items[0] == KEY_USE_SINGLE_ACTIVATION_KEY)
@@ -362,7 +360,7 @@ namespace QlmServerUtils
             int expiryDuration = -1, quantity = -1;
             DateTime expiryDate = DateTime.MinValue;
             int numberOfActivationsPerKey = 1;
-            int licenseModel = (int)ELicenseModel.Single;
+            int licenseModel = (int)ELicenseModel.permanent;
             bool revoke;
             bool logRelease;
             int maxReleaseCount = -3;
@@ -1238,7 +1236,7 @@ namespace QlmServerUtils
             bool inverted = false;
             try
             {
-                if (!value.IsEmpty() && value.IndexOf("%26") != -1)
+                if (!string.IsNullOrEmpty(value) && value.IndexOf("%26") != -1)
                 {
                     inverted = true;
 
@@ -1268,7 +1266,7 @@ namespace QlmServerUtils
         /// </summary>
         public static int ExtractArgument(Hashtable hashArguments, string argumentName, int defaultValue)
         {
-            argumentName = argumentName.Capitalize();
+            argumentName = char.ToUpperInvariant(argumentName[0]) + argumentName.Substring(1);
             if (hashArguments.Contains(argumentName))
                 return (int)hashArguments[argumentName];
             return defaultValue;
@@ -1402,7 +1400,7 @@ namespace QlmServerUtils
                 }
                 catch (Exception)
                 {
-                    expiryDate = Convert.ToString(hashArguments[KEY_EXPIRY_DATE]).ParseDate(dateTimeFormat);
+                    expiryDate = IsDate.ParseDate(Convert.ToString(hashArguments[KEY_EXPIRY_DATE]), dateTimeFormat);
                 }
 
             if (hashArguments.Contains(KEY_FLOATING))
@@ -1454,7 +1452,7 @@ namespace QlmServerUtils
             if (hashArguments.Contains(KEY_REVOKE))
                 try
                 {
-                    revoke = Convert.ToBoolean(Convert.ToString(hashArguments[KEY_REVOKE])).ToIsBool();
+                    revoke = Convert.ToBoolean(Convert.ToString(hashArguments[KEY_REVOKE]));
                 }
                 catch
                 {
@@ -1491,7 +1489,7 @@ namespace QlmServerUtils
             if (productID == -1)
                 return false;
 
-            if (argument.IsEmpty())
+            if (string.IsNullOrEmpty(argument))
                 return parsed;
 
             try
@@ -1672,7 +1670,7 @@ namespace QlmServerUtils
             if (nvc1 is null) return nvc2;
             if (nvc2 is null) return nvc1;
 
-            var result = nvc1.CloneNameValueCollection();
+            var result = new NameValueCollection(nvc1);
             foreach (string key in nvc2)
             {
                 // A key present with a null value in nvc1 counts as missing and takes nvc2's

@@ -2,7 +2,6 @@ using System;
 using Microsoft.AspNetCore.Http;
 using Qlmsvc;
 using Newtonsoft.Json;
-using QlmkeyLib;
 
 namespace QlmServerUtils
 {

@@ -1,4 +1,5 @@
 using QlmLicenseLib;
+using PelreBex;
 using QlmSvcLib;
 using QlmSvcLib.CommerceProvidersDsTableAdapters;
 using System;
@@ -47,7 +48,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                LogUtils.LogException(ex, 25, "QlmProvidersMgr.LoadFromXmlContent()");
+                TelroNex.WriteException(ex, 25, "QlmProvidersMgr.LoadFromXmlContent()");
             }
             return rc;
         }
@@ -65,7 +66,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                LogUtils.LogException(ex, 30, "QlmProvidersMgr.LoadFromXml()");
+                TelroNex.WriteException(ex, 30, "QlmProvidersMgr.LoadFromXml()");
             }
             return rc;
         }
@@ -87,7 +88,7 @@ namespace QlmServerUtils
                     string sProv_Qlm_Shortcut = xn.Attributes["Prov_Qlm_Shortcut"].Value;
                     string sProv_Qlm_Url = xn.Attributes["Prov_Qlm_Url"].Value;
                     string sProv_Secret = xn.Attributes["Prov_Secret"].Value;
-                    bool bProv_UseSerialNumbersRepository = LicenseUtils.NetGet(xn.Attributes["Prov_UseSerialNumbersRepository"].Value);
+                    bool bProv_UseSerialNumbersRepository = Convert.ToBoolean(xn.Attributes["Prov_UseSerialNumbersRepository"].Value);
                     string sProv_ProductIdReplacement = xn.Attributes["Prov_ProductIdReplacement"].Value;
                     string sProv_ConnString = xn.Attributes["Prov_ConnString"].Value;
                     string sProv_SpParams1 = xn.Attributes["Prov_SpParams1"].Value;
@@ -113,10 +114,10 @@ namespace QlmServerUtils
                     bool bProv_IsEnabled = false;
                     if (xn.Attributes["Prov_IsEnabled"] != null)
                     {
-                        bProv_IsEnabled = LicenseUtils.NetGet(xn.Attributes["Prov_IsEnabled"].Value);
+                        bProv_IsEnabled = Convert.ToBoolean(xn.Attributes["Prov_IsEnabled"].Value);
                     }
 
-                    QlmProvider qlmProvider = LicenseUtils.NewCommerceProvider(
+                    QlmProvider qlmProvider = new QlmProvider(
                             sProv_Name,
                             sProv_FriendlyName,
                             sProv_Qlm_Shortcut,
@@ -136,7 +137,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                LogUtils.LogException(ex, 35, "QlmProvidersMgr.LoadFromXmlDocument()");
+                TelroNex.WriteException(ex, 35, "QlmProvidersMgr.LoadFromXmlDocument()");
             }
             return rc;
         }
@@ -152,29 +153,29 @@ namespace QlmServerUtils
             try
             {
                 // build the doc
-                StringWriter sw = XmlUtils.OpenXmlStringWriter();
+                StringWriter sw = new StringWriter();
                 // The id counter is reset every time this document is built.
                 Internals.ResetIdCounter();
-                xw = XmlUtils.NewXmlWriterForStringWriter(sw);
+                xw = new XmlTextWriter(sw);
                 xw.Formatting = Formatting.Indented;
-                XmlUtils.AppendComment(xw, "Qlm Commerce Providers (Pay Pal, Direct2Pay, Plimus, etc.)");
-                XmlUtils.OpenNode(xw, "QlmCommerceProviders");
+                xw.WriteComment("Qlm Commerce Providers (Pay Pal, Direct2Pay, Plimus, etc.)");
+                xw.WriteStartElement("QlmCommerceProviders");
                 foreach (QlmProvider qlmProvider in oProviders)
                 {
-                    XmlUtils.OpenNode(xw, "QlmCommerceProvider");
-                    XmlUtils.AppendNode(xw, "Prov_Name", qlmProvider.Prov_Name);
-                    XmlUtils.AppendNode(xw, "Prov_FriendlyName", qlmProvider.Prov_FriendlyName);
-                    XmlUtils.AppendNode(xw, "Prov_Qlm_Shortcut", qlmProvider.Prov_Qlm_Shortcut);
-                    XmlUtils.AppendNode(xw, "Prov_Qlm_Url", qlmProvider.Prov_Qlm_Url);
-                    XmlUtils.AppendNode(xw, "Prov_Secret", qlmProvider.Prov_Secret);
-                    XmlUtils.AppendNode(xw, "Prov_UseSerialNumbersRepository", qlmProvider.Prov_UseSerialNumbersRepository.ToString());
-                    XmlUtils.AppendNode(xw, "Prov_IsEnabled", qlmProvider.Prov_IsEnabled.ToString());
-                    XmlUtils.AppendNode(xw, "Prov_ProductIdReplacement", qlmProvider.Prov_ProductIdReplacement);
-                    XmlUtils.AppendNode(xw, "Prov_ConnString", qlmProvider.Prov_ConnString);
-                    XmlUtils.AppendNode(xw, "Prov_SpParams1", qlmProvider.Prov_SpParams1);
-                    XmlUtils.AppendNode(xw, "Prov_StoredProc", qlmProvider.Prov_StoredProc);
-                    XmlUtils.AppendNode(xw, "Prov_XmlParams1", qlmProvider.Prov_XmlParams1);
-                    XmlUtils.CloseNode(xw);
+                    xw.WriteStartElement("QlmCommerceProvider");
+                    xw.WriteAttributeString("Prov_Name", qlmProvider.ProviderName);
+                    xw.WriteAttributeString("Prov_FriendlyName", qlmProvider.ProviderClass);
+                    xw.WriteAttributeString("Prov_Qlm_Shortcut", qlmProvider.ProviderDll);
+                    xw.WriteAttributeString("Prov_Qlm_Url", qlmProvider.User);
+                    xw.WriteAttributeString("Prov_Secret", qlmProvider.Password);
+                    xw.WriteAttributeString("Prov_UseSerialNumbersRepository", qlmProvider.PwdEncrypted.ToString());
+                    xw.WriteAttributeString("Prov_IsEnabled", qlmProvider.Enabled.ToString());
+                    xw.WriteAttributeString("Prov_ProductIdReplacement", qlmProvider.Url);
+                    xw.WriteAttributeString("Prov_ConnString", qlmProvider.ApiKey);
+                    xw.WriteAttributeString("Prov_SpParams1", qlmProvider.SharedKey);
+                    xw.WriteAttributeString("Prov_StoredProc", qlmProvider.QlmActivationKey);
+                    xw.WriteAttributeString("Prov_XmlParams1", qlmProvider.QlmComputerKey);
+                    xw.WriteEndElement();
                 }
                 xw.WriteEndDocument();
                 xw.Flush();
@@ -182,7 +183,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                LogUtils.LogException(ex, String.Format("Cannot build the list of Commerce Providers."), 45, "QlmProvidersMgr.SaveToXml()");
+                TelroNex.WriteException(ex, String.Format("Cannot build the list of Commerce Providers."), 45, "QlmProvidersMgr.SaveToXml()");
             }
             return xmlContent;
         }
@@ -202,10 +203,10 @@ namespace QlmServerUtils
                 if (oProviders != null)
                     oProviders.Clear();
 
-                QlmLicense qprod = QlmLicense.New();
-                QlmLicense.SetEncryptionKey(qprod, adminEncryptionKey);
+                QlmLicense qprod = new QlmLicense();
+                qprod.AdminEncryptionKey = adminEncryptionKey;
                 string xmlContent = string.Empty;
-                WebLicenseHttpClient.DownloadDataFromServer(qprod, webServiceUrl, ref xmlContent, ref response);
+                qprod.DownloadECommerceProviders(webServiceUrl, ref xmlContent, out response);
                 // An empty downloaded payload makes LoadFromXmlContent return false without
                 // touching the list again.
                 rc = LoadFromXmlContent(xmlContent);
@@ -213,7 +214,7 @@ namespace QlmServerUtils
             catch (Exception ex)
             {
                 response += String.Format("<br/>Cannot download the list of Commerce Providers.<br/>Check that the specified web service URL is valid and is available (for example, try to ping it or type its URL in your web browser).<br/>Current URL: {0}", webServiceUrl);
-                LogUtils.LogException(ex, response, 50, "QlmProvidersMgr.DownloadFromServer()");
+                TelroNex.WriteException(ex, response, 50, "QlmProvidersMgr.DownloadFromServer()");
             }
             return rc;
         }
@@ -227,18 +228,18 @@ namespace QlmServerUtils
                 // If SaveToXml failed, the empty string it returned is what gets uploaded.
                 string xmlContent = SaveToXml();
                 string response = string.Empty;
-                QlmLicense qprod = QlmLicense.New();
-                QlmLicense.SetEncryptionKey(qprod, adminEncryptionKey);
+                QlmLicense qprod = new QlmLicense();
+                qprod.AdminEncryptionKey = adminEncryptionKey;
                 // rc from the upload can later be overridden. A response that GetTransactionInfo
                 // accepts sets it to true even when the upload call returned false.
-                rc = WebLicenseHttpClient.UploadCommerceProviders(qprod, webServiceUrl, xmlContent, ref response);
-                ILicenseInfo ifo = InfoObjectFactory.New();
-                if (WebLicenseHttpClient.GetTransactionInfo(qprod, response, ref ifo, ref errorMessage))
+                rc = qprod.UploadECommerceProviders(webServiceUrl, xmlContent, out response);
+                ILicenseInfo ifo = new LicenseInfo();
+                if (qprod.ParseResults(response, ref ifo, ref errorMessage))
                     rc = true;
             }
             catch (Exception ex)
             {
-                LogUtils.LogException(ex, String.Format("<br/>Cannot upload the list of Commerce Providers.<br/>Check that the specified web service URL is valid and is available (for example, try to ping it or type its URL in your web browser).<br/>Current URL: {0}", webServiceUrl), 55, "QlmProvidersMgr.UploadToServer()");
+                TelroNex.WriteException(ex, String.Format("<br/>Cannot upload the list of Commerce Providers.<br/>Check that the specified web service URL is valid and is available (for example, try to ping it or type its URL in your web browser).<br/>Current URL: {0}", webServiceUrl), 55, "QlmProvidersMgr.UploadToServer()");
             }
             return rc;
         }
@@ -248,9 +249,9 @@ namespace QlmServerUtils
         /// </summary>
         public QlmProvider FindProvider(string providerName)
         {
-            providerName = StrUtils.CS(providerName);
+            providerName = (providerName ?? string.Empty).Trim();
             foreach (QlmProvider prov in oProviders)
-                if (string.Compare(providerName, StrUtils.CS(prov.Prov_Name), true) == 0)
+                if (string.Compare(providerName, (prov.ProviderName ?? string.Empty).Trim(), true) == 0)
                     return prov;
             return null;
         }
@@ -300,34 +301,34 @@ namespace QlmServerUtils
                     // Clearing happens before the connection opens. A connection or query failure
                     // leaves an empty list and skips InitializeMemorySerialNumbersRepository.
                     oProviders.Clear();
-                    using (SqlConnection dbConn = SqlClientUtils.GetConnection(sConnectionString))
+                    using (SqlConnection dbConn = new SqlConnection(sConnectionString))
                     {
-                        SqlClientUtils.OpenConnection(dbConn);
+                        dbConn.Open();
 
-                        using (SqlCommand dbCmd = SqlClientUtils.NewSqlCommand("SELECT * FROM CommerceProviders", dbConn))
-                        using (SqlDataReader dbRead = SqlClientUtils.ExecuteReader(dbCmd))
+                        using (SqlCommand dbCmd = new SqlCommand("SELECT * FROM CommerceProviders", dbConn))
+                        using (SqlDataReader dbRead = dbCmd.ExecuteReader())
                         {
                             sbLog.AppendLine("      |");
                             sbLog.AppendLine("+-----+");
-                            while (SqlClientUtils.DataReaderRead(dbRead))
+                            while (dbRead.Read())
                             {
                                 // Errors are handled per row, so one bad row is logged and skipped
                                 // while the rest still load.
                                 try
                                 {
-                                    string provName = StrUtils.CS(dbRead["Prov_Name"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_Name"]));
+                                    string provName = (dbRead["Prov_Name"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_Name"]) ?? string.Empty).Trim();
                                     // A NULL Prov_IsEnabled column counts as disabled here. The
                                     // OleDb path treats NULL as enabled instead.
                                     bool provIsEnabled = dbRead["Prov_IsEnabled"] != DBNull.Value && Convert.ToBoolean(dbRead["Prov_IsEnabled"]);
-                                    string provFriendlyName = StrUtils.CS(dbRead["Prov_FriendlyName"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_FriendlyName"]));
-                                    string provShortcut = StrUtils.CS(dbRead["Prov_Qlm_Shortcut"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_Qlm_Shortcut"]));
-                                    string provUrl = StrUtils.CS(dbRead["Prov_Qlm_Url"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_Qlm_Url"]));
+                                    string provFriendlyName = (dbRead["Prov_FriendlyName"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_FriendlyName"]) ?? string.Empty).Trim();
+                                    string provShortcut = (dbRead["Prov_Qlm_Shortcut"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_Qlm_Shortcut"]) ?? string.Empty).Trim();
+                                    string provUrl = (dbRead["Prov_Qlm_Url"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_Qlm_Url"]) ?? string.Empty).Trim();
                                     string provProdIdReplace = dbRead["Prov_ProductIdReplacement"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_ProductIdReplacement"]);
                                     string provConnString = dbRead["Prov_ConnString"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_ConnString"]);
                                     string provSpParams1 = dbRead["Prov_SpParams1"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_SpParams1"]);
                                     string provStoredProc = dbRead["Prov_StoredProc"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_StoredProc"]);
                                     string provXmlParams1 = dbRead["Prov_XmlParams1"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_XmlParams1"]);
-                                    string provSecret = StrUtils.CS(dbRead["Prov_Secret"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_Secret"]));
+                                    string provSecret = (dbRead["Prov_Secret"] == DBNull.Value ? string.Empty : Convert.ToString(dbRead["Prov_Secret"]) ?? string.Empty).Trim();
 
                                     // Only the integer value 1 enables the repository flag. NULL
                                     // or any other number gives false.
@@ -345,19 +346,19 @@ namespace QlmServerUtils
                                         }
                                         catch (Exception ex)
                                         {
-                                            sbLog.Append($"Provider name: {provName}; Error: {ex.FriendlyMessage()}");
-                                            QlmDebugResources.LogInternals(sbLog);
+                                            sbLog.Append($"Provider name: {provName}; Error: {ex.Message}");
+                                            Trace.WriteLine(sbLog);
                                         }
                                         provUseSnRepository = false;
                                     }
 
-                                    QlmProvider newCommerceProvider = LicenseUtils.NewCommerceProvider(provName, provFriendlyName, provShortcut, provUrl, provSecret, provUseSnRepository,
+                                    QlmProvider newCommerceProvider = new QlmProvider(provName, provFriendlyName, provShortcut, provUrl, provSecret, provUseSnRepository,
                                         provIsEnabled, provProdIdReplace, provConnString, provSpParams1, provStoredProc, provXmlParams1);
                                     AddProvider(newCommerceProvider);
                                 }
                                 catch (Exception ex)
                                 {
-                                    sbLog.AppendLine("Error: " + ex.FriendlyMessage());
+                                    sbLog.AppendLine("Error: " + ex.Message);
                                 }
                             }
                             sbLog.AppendLine("      | End.");
@@ -369,7 +370,7 @@ namespace QlmServerUtils
                 }
                 catch (Exception ex)
                 {
-                    sbLog.AppendLine("Cannot load Commerce providers: " + ex.FriendlyMessage());
+                    sbLog.AppendLine("Cannot load Commerce providers: " + ex.Message);
                 }
             }
             // The count is logged on every call, including when no reload happened.
@@ -384,7 +385,7 @@ namespace QlmServerUtils
         {
             string provName = null;
             sbLog.Append("Initializing Commerce providers...");
-            QlmDebugResources.LogInternals(sbLog);
+            Trace.WriteLine(sbLog);
             if (Providers.Count == 0 || initializeAllProviders)
             {
                 try
@@ -394,11 +395,11 @@ namespace QlmServerUtils
                     adp.Connection.ConnectionString = sConnectionString;
                     tbl = adp.GetData();
                     sbLog.Append("Commerce provider records NOT found!");
-                    QlmDebugResources.LogInternals(sbLog);
+                    Trace.WriteLine(sbLog);
                     if (tbl != null && tbl.Rows != null)
                     {
                         sbLog.Append("Importing Commerce provider records from database...");
-                        QlmDebugResources.LogInternals(sbLog);
+                        Trace.WriteLine(sbLog);
                         // provName is reset before the loop so the error message names the row
                         // that failed, not an earlier one.
                         provName = string.Empty;
@@ -406,7 +407,7 @@ namespace QlmServerUtils
                         {
                             try
                             {
-                                provName = StrUtils.CS(dr.Prov_Name);
+                                provName = (dr.Prov_Name ?? string.Empty).Trim();
                                 // Here the default is enabled. It is false only when the column
                                 // holds false, and a read error also keeps it true.
                                 bool provIsEnabled = true;
@@ -420,19 +421,19 @@ namespace QlmServerUtils
                                 }
                                 string provFriendlyName = string.Empty;
                                 if (!dr.IsProv_FriendlyNameNull())
-                                    provFriendlyName = StrUtils.CS(dr.Prov_FriendlyName);
+                                    provFriendlyName = (dr.Prov_FriendlyName ?? string.Empty).Trim();
                                 string provShortcut = string.Empty;
                                 if (!dr.IsProv_Qlm_ShortcutNull())
-                                    provShortcut = StrUtils.CS(dr.Prov_Qlm_Shortcut);
+                                    provShortcut = (dr.Prov_Qlm_Shortcut ?? string.Empty).Trim();
                                 string provUrl = string.Empty;
                                 if (!dr.IsProv_Qlm_UrlNull())
-                                    provUrl = StrUtils.CS(dr.Prov_Qlm_Url);
+                                    provUrl = (dr.Prov_Qlm_Url ?? string.Empty).Trim();
                                 string provSecret = string.Empty;
                                 if (!dr.IsProv_SecretNull())
-                                    provSecret = StrUtils.CS(dr.Prov_Secret);
+                                    provSecret = (dr.Prov_Secret ?? string.Empty).Trim();
                                 bool provUseSnRepository = false;
                                 if (!dr.IsProv_UseSerialNumbersRepositoryNull())
-                                    provUseSnRepository = Internals.NetGetBool(dr.Prov_UseSerialNumbersRepository);
+                                    provUseSnRepository = Convert.ToBoolean(dr.Prov_UseSerialNumbersRepository);
                                 // As in the SqlClient path, the secret is decrypted when possible
                                 // and the repository flag always ends up false.
                                 if (provUseSnRepository)
@@ -443,8 +444,8 @@ namespace QlmServerUtils
                                     }
                                     catch (Exception ex)
                                     {
-                                        sbLog.Append($"Provider name: {provName}; Error: {ex.FriendlyMessage()}");
-                                        QlmDebugResources.LogInternals(sbLog);
+                                        sbLog.Append($"Provider name: {provName}; Error: {ex.Message}");
+                                        Trace.WriteLine(sbLog);
                                     }
                                     provUseSnRepository = false;
                                 }
@@ -463,29 +464,29 @@ namespace QlmServerUtils
                                 string provXmlParams1 = string.Empty;
                                 if (!dr.IsProv_XmlParams1Null())
                                     provXmlParams1 = dr.Prov_XmlParams1;
-                                QlmProvider newCommerceProvider = LicenseUtils.NewCommerceProvider(provName, provFriendlyName, provShortcut, provUrl, provSecret, provUseSnRepository,
+                                QlmProvider newCommerceProvider = new QlmProvider(provName, provFriendlyName, provShortcut, provUrl, provSecret, provUseSnRepository,
                                     provIsEnabled, provProdIdReplace, provConnString, provSpParams1, provStoredProc, provXmlParams1);
                                 AddProvider(newCommerceProvider);
                             }
                             catch (Exception ex)
                             {
-                                sbLog.Append($"Cannot import provider: {provName}; Error: {ex.FriendlyMessage()}");
-                                QlmDebugResources.LogInternals(sbLog);
+                                sbLog.Append($"Cannot import provider: {provName}; Error: {ex.Message}");
+                                Trace.WriteLine(sbLog);
                             }
                         }
                         sbLog.Append("Commerce provider records successfully imported from database records.");
-                        QlmDebugResources.LogInternals(sbLog);
+                        Trace.WriteLine(sbLog);
                     }
                     InitializeMemorySerialNumbersRepository();
                 }
                 catch (Exception ex2)
                 {
-                    sbLog.Append(ex2.FriendlyMessage());
-                    QlmDebugResources.LogInternals(sbLog);
+                    sbLog.Append(ex2.Message);
+                    Trace.WriteLine(sbLog);
                 }
             }
             sbLog.AppendFormat("Number of loaded providers: {0}", Providers.Count);
-            QlmDebugResources.LogInternals(sbLog);
+            Trace.WriteLine(sbLog);
         }
 
         // check if a provider profile has been already defined with the same name
@@ -493,7 +494,7 @@ namespace QlmServerUtils
         {
             // IsEqual decides case handling here. FindProvider always ignores case, so the two
             // lookups may disagree.
-            return Providers.Any(rec => StringUtils.IsEqual(rec.Prov_Name, providerName));
+            return Providers.Any(rec => string.Equals(rec.ProviderName, providerName, StringComparison.OrdinalIgnoreCase));
         }
 
         // compare this object with the "other" objects (can be different than "this" object) and export all new/modified providers
@@ -504,14 +505,14 @@ namespace QlmServerUtils
             // ToDictionary throws on a duplicate or null Prov_Name in either list, and the catch
             // is left to the caller. Keys are compared case-sensitively. For example, "PayPal" and
             // "paypal" count as different providers here but as the same one in FindProvider.
-            var dicCurrentProviders = Providers.ToDictionary(p => p.Prov_Name);
-            var dicOtherProviders = other.Providers.ToDictionary(p => p.Prov_Name);
+            var dicCurrentProviders = Providers.ToDictionary(p => p.ProviderName);
+            var dicOtherProviders = other.Providers.ToDictionary(p => p.ProviderName);
             // 1. update/insert changed records
             foreach (QlmProvider current in Providers)
             {
                 // A provider present in both lists is reported only when Equals says they differ.
                 // A provider missing from other is reported as new.
-                if (dicOtherProviders.TryGetValue(current.Prov_Name, out o))
+                if (dicOtherProviders.TryGetValue(current.ProviderName, out o))
                 {
                     // record exists, compare it
                     if (current.Equals(o))
@@ -531,7 +532,7 @@ namespace QlmServerUtils
                 // Providers present only in other are reported as deletions. They are the same
                 // type in the same list, so callers must check membership in this manager to tell
                 // a deletion from an insert.
-                if (!dicCurrentProviders.ContainsKey(otherProvider.Prov_Name))
+                if (!dicCurrentProviders.ContainsKey(otherProvider.ProviderName))
                     lstResult.Add(otherProvider);
             }
             return lstResult;

@@ -5,7 +5,7 @@ using System.Xml.Serialization;
 using System.Text;
 using System.Windows.Forms;
 
-using QlmApp;
+using static QlmServerUtils.QlmApp;
 using QlmSvcLib;
 using QlmSvcLib.AffiliateKeysDsTableAdapters;
 using QlmSvcLib.AffiliatesDsTableAdapters;
@@ -1372,7 +1372,7 @@ namespace QlmServerUtils
 
       AffiliatesTableAdapter affiliatesTableAdapter = new AffiliatesTableAdapter();
       QlmDatabaseUtilities.UpdateConnecionString(affiliatesTableAdapter, connectionString);
-      AffiliatesDs.AffiliatesDataTable affiliateTable = affiliatesTableAdapter.GetKeys(this.AffiliateID);
+      AffiliatesDs.AffiliatesDataTable affiliateTable = affiliatesTableAdapter.GetData(this.AffiliateID);
 
       long? numberOfIssuedKeys = 0;
       numPermKeys = 0;
@@ -1454,7 +1454,7 @@ namespace QlmServerUtils
         numTrialIssued = numTrialIssued + increment;
         if (numTrialIssued < 0)
           numTrialIssued = 0;
-        rows = affiliatesTableAdapter.UpdateNumIssuedKeys(newNumKeysIssued, numTrialIssued, this.AffiliateID);
+        rows = affiliatesTableAdapter.UpdateNumTrialKeysIssued(newNumKeysIssued, numTrialIssued, this.AffiliateID);
       } else if (licenseModel == ELicenseModel.Floating)
       {
         numSubscriptionIssued = numSubscriptionIssued + increment;
@@ -1462,14 +1462,14 @@ namespace QlmServerUtils
           numSubscriptionIssued = 0;
         // This query takes int values, so counts above int.MaxValue would be truncated by the
         // casts.
-        rows = affiliatesTableAdapter.UpdateNumIssuedKeys2((int)newNumKeysIssued, (int)numSubscriptionIssued, this.AffiliateID);
+        rows = affiliatesTableAdapter.UpdateNumSubscriptionKeysIssued((int)newNumKeysIssued, (int)numSubscriptionIssued, this.AffiliateID);
       }
       else
       {
         numPermIssued = numPermIssued + increment;
         if (numPermIssued < 0)
           numPermIssued = 0;
-        rows = affiliatesTableAdapter.UpdateNumIssuedKeys1(newNumKeysIssued, numPermIssued, this.AffiliateID);
+        rows = affiliatesTableAdapter.UpdateNumPermKeysIssued(newNumKeysIssued, numPermIssued, this.AffiliateID);
       }
 
       QlmDataLogger.LogAppEvent(connectionString, "1009", 10, EventType.Information, "1001", "", "Update NumKeysIssued for " + this.ToString() + ":" + newNumKeysIssued + ", NumRows" + rows);
@@ -1528,7 +1528,7 @@ namespace QlmServerUtils
 
         QlmSvcLib.LicenseKeysHistoryDsTableAdapters.LicenseKeysHistoryTableAdapter licenseKeysHistoryTableAdapter = new QlmSvcLib.LicenseKeysHistoryDsTableAdapters.LicenseKeysHistoryTableAdapter();
         QlmDatabaseUtilities.UpdateConnecionString(licenseKeysHistoryTableAdapter, connectionString);
-        int? count = licenseKeysHistoryTableAdapter.GetCount(activationKey);
+        int? count = licenseKeysHistoryTableAdapter.GetNumberOfReleasesPerActivationKey(activationKey);
         // A key passes while its history count is at or below the limit. A missing count is read
         // as 0 and passes.
         canActivate = count.GetValueOrDefault() <= maxReactivationsPerKey;

@@ -104,7 +104,7 @@ public class QlmUserGroupMgr
         AffiliatesTableAdapter ta = new AffiliatesTableAdapter();
         if (mAppContext != null && !string.IsNullOrEmpty(mAppContext.SqlConnectionString))
             ta.Connection.ConnectionString = mAppContext.SqlConnectionString;
-        int rows = ta.ResetNumKeysIssues();
+        int rows = ta.InitializeNumKeysIssued();
         return rows > 0;
     }
 
@@ -238,7 +238,7 @@ public class QlmUserGroupMgr
         AffiliatesTableAdapter ta = new AffiliatesTableAdapter();
         if (mAppContext != null && !string.IsNullOrEmpty(mAppContext.SqlConnectionString))
             ta.Connection.ConnectionString = mAppContext.SqlConnectionString;
-        ta.DeleteAll();
+        ta.DeleteAllAffiliates();
     }
 
     #endregion
@@ -253,7 +253,7 @@ public class QlmUserGroupMgr
         AffiliatesTableAdapter ta = new AffiliatesTableAdapter();
         if (mAppContext != null && !string.IsNullOrEmpty(mAppContext.SqlConnectionString))
             ta.Connection.ConnectionString = mAppContext.SqlConnectionString;
-        object obj = ta.GetMaxID();
+        object obj = ta.GetLastAffiliateID();
         string str = QlmConvert.ToString(obj);
         if (str.Length > 0)
         {
@@ -484,7 +484,7 @@ public class QlmUserGroupMgr
             }
             else if (affiliate.IsDeleted)
             {
-                if (ta.Delete(affiliate.AffiliateID) == 1)
+                if (ta.DeleteAffiliate(affiliate.AffiliateID) == 1)
                 {
                     AuditTrail(auditTrailMgr, mAppContext, "User Group removed: " + affiliate.AffiliateID,
                         QlmAuditTrailMgr.EAuditTrailIdentifier.Server_UserGroup_Removed);
@@ -707,7 +707,7 @@ public class QlmUserGroupMgr
         }
         catch (Exception e)
         {
-            QlmFunc.TraceException(e, classname + ".LoadFromDb", 70, "QlmUserGroupMgr");
+            TelroNex.WriteException(e, classname + ".LoadFromDb", 70, "QlmUserGroupMgr");
         }
         return ok;
     }
@@ -740,7 +740,7 @@ public class QlmUserGroupMgr
         {
             // The whole serialized input goes into the trace text, including any portal
             // credentials it holds.
-            QlmFunc.TraceException(e, "Error - LoadFromDataSet: " + dataset, 60, "QlmUserGroupMgr");
+            TelroNex.WriteException(e, "Error - LoadFromDataSet: " + dataset, 60, "QlmUserGroupMgr");
         }
         return ok;
     }
@@ -866,7 +866,7 @@ public class QlmUserGroupMgr
         }
         catch (Exception e)
         {
-            QlmFunc.TraceException(e, "Error - LoadUserGroup", 65, "QlmUserGroupMgr");
+            TelroNex.WriteException(e, "Error - LoadUserGroup", 65, "QlmUserGroupMgr");
         }
         return affiliate;
     }
@@ -892,62 +892,62 @@ public class QlmUserGroupMgr
                 // the default given with it.
                 string affiliateID = node.Attributes["AffiliateID"].Value;
                 string affiliateName = node.Attributes["AffiliateName"].Value;
-                string newAffiliateID = QlmXmlHelper.GetAttribute(node, "NewAffiliateID", "");
-                bool isDeleted = QlmXmlHelper.GetAttribute(node, "IsDeleted", false);
-                long numActivationsIssued = QlmXmlHelper.GetAttribute(node, "NumActivationsIssued", -1);
-                long numActivationsUsed = QlmXmlHelper.GetAttribute(node, "NumActivationsUsed", -1);
+                string newAffiliateID = IsXmlUtils.GetStringAttribute(node, "NewAffiliateID", "");
+                bool isDeleted = IsXmlUtils.GetBoolAttribute(node, "IsDeleted", false);
+                long numActivationsIssued = IsXmlUtils.GetInt32Attribute(node, "NumActivationsIssued", -1);
+                long numActivationsUsed = IsXmlUtils.GetInt32Attribute(node, "NumActivationsUsed", -1);
                 // Defaults for a missing attribute are not the same as the database-null defaults
                 // used elsewhere. For example, SeatsIssued is 1000 here and -1 in DbFindAffiliate,
                 // and ValidateLicense is true here and false there.
-                long seatsIssued = QlmXmlHelper.GetAttribute(node, "SeatsIssued", 1000);
-                long errors = QlmXmlHelper.GetAttribute(node, "Errors", -1);
-                long invalidErrors = QlmXmlHelper.GetAttribute(node, "InvalidErrors", -1);
-                long redistExpirationDays = QlmXmlHelper.GetAttribute(node, "RedistExpirationDays", -1);
-                long invalidIncrement = QlmXmlHelper.GetAttribute(node, "InvalidIncrement", -1);
-                long invalidPeriod = QlmXmlHelper.GetAttribute(node, "InvalidPeriod", -1);
-                long errorsIncrement = QlmXmlHelper.GetAttribute(node, "ErrorsIncrement", -1);
-                long errorsPeriod = QlmXmlHelper.GetAttribute(node, "ErrorsPeriod", -1);
-                long seatsUsed = QlmXmlHelper.GetAttribute(node, "SeatsUsed", 0);
-                long qlmethodsPerSeat = QlmXmlHelper.GetAttribute(node, "QlmethodsPerSeat", 0);
-                long qlmethodsPerSeatRev = QlmXmlHelper.GetAttribute(node, "QlmethodsPerSeatRev", 0);
-                long qlmethodsPerSeatNav = QlmXmlHelper.GetAttribute(node, "QlmethodsPerSeatNav", 0);
-                bool isActive = QlmXmlHelper.GetAttribute(node, "IsActive", true);
-                string hostIdentifier = QlmXmlHelper.GetAttribute(node, "HostIdentifier", string.Empty);
-                bool enforceSeatLimit = QlmXmlHelper.GetAttribute(node, "EnforceSeatLimit", true);
-                bool enforceSeatLimitRev = QlmXmlHelper.GetAttribute(node, "EnforceSeatLimitRev", true);
-                bool enforceSeatLimitNetwork = QlmXmlHelper.GetAttribute(node, "EnforceSeatLimitNetwork", true);
-                bool enforceNavSeatLimit = QlmXmlHelper.GetAttribute(node, "EnforceNavSeatLimit", true);
-                bool enforceVfSeatLimit = QlmXmlHelper.GetAttribute(node, "EnforceVfSeatLimit", true);
-                bool enforceWebSeatLimit = QlmXmlHelper.GetAttribute(node, "EnforceWebSeatLimit", true);
-                bool allowTools = QlmXmlHelper.GetAttribute(node, "AllowTools", true);
-                bool enforceServiceSeatLimit = QlmXmlHelper.GetAttribute(node, "EnforceServiceSeatLimit", true);
-                bool enforceDailySeatLimit = QlmXmlHelper.GetAttribute(node, "EnforceDailySeatLimit", true);
-                long expirationDays = QlmXmlHelper.GetAttribute(node, "ExpirationDays", 1000);
-                long licAttempts = QlmXmlHelper.GetAttribute(node, "LicAttempts", -1);
-                bool enforceDockerBuildSeatLimit = QlmXmlHelper.GetAttribute(node, "EnforceDockerBuildSeatLimit", true);
-                bool enforceAccessOptionLimit = QlmXmlHelper.GetAttribute(node, "EnforceAccessOptionLimit", true);
-                long numKeysIssued = QlmXmlHelper.GetAttribute(node, "NumKeysIssued", 365);
-                bool validateLicense = QlmXmlHelper.GetAttribute(node, "ValidateLicense", true);
-                bool trackAllLicenseAttempts = QlmXmlHelper.GetAttribute(node, "TrackAllLicenseAttempts", false);
-                bool trackLicenseErrors = QlmXmlHelper.GetAttribute(node, "TrackLicenseErrors", false);
-                bool enforceMachineSeatLimit = QlmXmlHelper.GetAttribute(node, "EnforceMachineSeatLimit", true);
-                bool trackLicenseExpired = QlmXmlHelper.GetAttribute(node, "TrackLicenseExpired", true);
-                bool incDailyForSingleUser = QlmXmlHelper.GetAttribute(node, "IncDailyForSingleUser", true);
-                bool enforceQlmethodLimit = QlmXmlHelper.GetAttribute(node, "EnforceQlmethodLimit", true);
-                bool enforceProxyUsageLimit = QlmXmlHelper.GetAttribute(node, "EnforceProxyUsageLimit", true);
-                bool enableDockerImageLimit = QlmXmlHelper.GetAttribute(node, "EnableDockerImageLimit", false);
-                bool enableInstalledNodeLimit = QlmXmlHelper.GetAttribute(node, "EnableInstalledNodeLimit", false);
-                bool enableTrackDockerImage = QlmXmlHelper.GetAttribute(node, "EnableTrackDockerImage", false);
-                bool enableTrackInstalledNode = QlmXmlHelper.GetAttribute(node, "EnableTrackInstalledNode", false);
-                string vendorPortalUsername = QlmXmlHelper.GetAttribute(node, "VendorPortalUsername", string.Empty);
-                string vendorPortalPassword = QlmXmlHelper.GetAttribute(node, "VendorPortalPassword", string.Empty);
-                bool trackLicenseInvalid = QlmXmlHelper.GetAttribute(node, "TrackLicenseInvalid", false);
+                long seatsIssued = IsXmlUtils.GetInt32Attribute(node, "SeatsIssued", 1000);
+                long errors = IsXmlUtils.GetInt32Attribute(node, "Errors", -1);
+                long invalidErrors = IsXmlUtils.GetInt32Attribute(node, "InvalidErrors", -1);
+                long redistExpirationDays = IsXmlUtils.GetInt32Attribute(node, "RedistExpirationDays", -1);
+                long invalidIncrement = IsXmlUtils.GetInt32Attribute(node, "InvalidIncrement", -1);
+                long invalidPeriod = IsXmlUtils.GetInt32Attribute(node, "InvalidPeriod", -1);
+                long errorsIncrement = IsXmlUtils.GetInt32Attribute(node, "ErrorsIncrement", -1);
+                long errorsPeriod = IsXmlUtils.GetInt32Attribute(node, "ErrorsPeriod", -1);
+                long seatsUsed = IsXmlUtils.GetInt32Attribute(node, "SeatsUsed", 0);
+                long qlmethodsPerSeat = IsXmlUtils.GetInt32Attribute(node, "QlmethodsPerSeat", 0);
+                long qlmethodsPerSeatRev = IsXmlUtils.GetInt32Attribute(node, "QlmethodsPerSeatRev", 0);
+                long qlmethodsPerSeatNav = IsXmlUtils.GetInt32Attribute(node, "QlmethodsPerSeatNav", 0);
+                bool isActive = IsXmlUtils.GetBoolAttribute(node, "IsActive", true);
+                string hostIdentifier = IsXmlUtils.GetStringAttribute(node, "HostIdentifier", string.Empty);
+                bool enforceSeatLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceSeatLimit", true);
+                bool enforceSeatLimitRev = IsXmlUtils.GetBoolAttribute(node, "EnforceSeatLimitRev", true);
+                bool enforceSeatLimitNetwork = IsXmlUtils.GetBoolAttribute(node, "EnforceSeatLimitNetwork", true);
+                bool enforceNavSeatLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceNavSeatLimit", true);
+                bool enforceVfSeatLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceVfSeatLimit", true);
+                bool enforceWebSeatLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceWebSeatLimit", true);
+                bool allowTools = IsXmlUtils.GetBoolAttribute(node, "AllowTools", true);
+                bool enforceServiceSeatLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceServiceSeatLimit", true);
+                bool enforceDailySeatLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceDailySeatLimit", true);
+                long expirationDays = IsXmlUtils.GetInt32Attribute(node, "ExpirationDays", 1000);
+                long licAttempts = IsXmlUtils.GetInt32Attribute(node, "LicAttempts", -1);
+                bool enforceDockerBuildSeatLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceDockerBuildSeatLimit", true);
+                bool enforceAccessOptionLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceAccessOptionLimit", true);
+                long numKeysIssued = IsXmlUtils.GetInt32Attribute(node, "NumKeysIssued", 365);
+                bool validateLicense = IsXmlUtils.GetBoolAttribute(node, "ValidateLicense", true);
+                bool trackAllLicenseAttempts = IsXmlUtils.GetBoolAttribute(node, "TrackAllLicenseAttempts", false);
+                bool trackLicenseErrors = IsXmlUtils.GetBoolAttribute(node, "TrackLicenseErrors", false);
+                bool enforceMachineSeatLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceMachineSeatLimit", true);
+                bool trackLicenseExpired = IsXmlUtils.GetBoolAttribute(node, "TrackLicenseExpired", true);
+                bool incDailyForSingleUser = IsXmlUtils.GetBoolAttribute(node, "IncDailyForSingleUser", true);
+                bool enforceQlmethodLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceQlmethodLimit", true);
+                bool enforceProxyUsageLimit = IsXmlUtils.GetBoolAttribute(node, "EnforceProxyUsageLimit", true);
+                bool enableDockerImageLimit = IsXmlUtils.GetBoolAttribute(node, "EnableDockerImageLimit", false);
+                bool enableInstalledNodeLimit = IsXmlUtils.GetBoolAttribute(node, "EnableInstalledNodeLimit", false);
+                bool enableTrackDockerImage = IsXmlUtils.GetBoolAttribute(node, "EnableTrackDockerImage", false);
+                bool enableTrackInstalledNode = IsXmlUtils.GetBoolAttribute(node, "EnableTrackInstalledNode", false);
+                string vendorPortalUsername = IsXmlUtils.GetStringAttribute(node, "VendorPortalUsername", string.Empty);
+                string vendorPortalPassword = IsXmlUtils.GetStringAttribute(node, "VendorPortalPassword", string.Empty);
+                bool trackLicenseInvalid = IsXmlUtils.GetBoolAttribute(node, "TrackLicenseInvalid", false);
 
                 // A missing or malformed reset date leaves DateTime.MinValue. The parse uses the
                 // same invariant format that SaveToXml writes, so a file this class saved reads
                 // back to the same value.
                 DateTime numKeysIssuedReset = DateTime.MinValue;
-                string numKeysIssuedResetText = QlmXmlHelper.GetAttribute(node, "NumKeysIssuedReset", "");
+                string numKeysIssuedResetText = IsXmlUtils.GetStringAttribute(node, "NumKeysIssuedReset", "");
                 if (!string.IsNullOrEmpty(numKeysIssuedResetText))
                 {
                     try
@@ -960,7 +960,7 @@ public class QlmUserGroupMgr
                     {
                     }
                 }
-                int accessOptions = QlmXmlHelper.GetAttribute(node, "AccessOptions", -1);
+                int accessOptions = IsXmlUtils.GetInt32Attribute(node, "AccessOptions", -1);
 
                 QlmUserGroup affiliate = new QlmUserGroup(mAppContext, affiliateID, affiliateName,
                     numActivationsIssued, numActivationsUsed, seatsIssued, seatsUsed, hostIdentifier,
@@ -1080,7 +1080,7 @@ public class QlmUserGroupMgr
         }
         catch (Exception e)
         {
-            QlmFunc.TraceException(e, "Error - SaveToXml - Filename: " + filename, 10, "QlmUserGroupMgr");
+            TelroNex.WriteException(e, "Error - SaveToXml - Filename: " + filename, 10, "QlmUserGroupMgr");
         }
         return ok;
     }
@@ -1170,7 +1170,7 @@ public class QlmUserGroupMgr
         }
         catch (Exception e)
         {
-            QlmFunc.TraceException(e, "Error - SaveToXml - Filename: " + filename, 40, "QlmUserGroupMgr");
+            TelroNex.WriteException(e, "Error - SaveToXml - Filename: " + filename, 40, "QlmUserGroupMgr");
         }
         return ok;
     }

@@ -123,9 +123,9 @@ namespace QlmServerUtils
             VendorsTableAdapter adapter = new VendorsTableAdapter();
             // The context connection string overrides the adapter's built-in one only when it is
             // present and non-empty.
-            if (qlmContext != null && !string.IsNullOrEmpty(qlmContext.SqlConnectionStr))
+            if (qlmContext != null && !string.IsNullOrEmpty(qlmContext.SqlConnectionString))
             {
-                adapter.Connection.ConnectionString = qlmContext.SqlConnectionStr;
+                adapter.Connection.ConnectionString = qlmContext.SqlConnectionString;
             }
             VendorsDS.VendorsDataTable vendorsTable = adapter.GetData();
             if (vendorsTable.Rows.Count > 0)
@@ -150,9 +150,9 @@ namespace QlmServerUtils
         public bool ResetNumKeysIssues()
         {
             VendorsTableAdapter adapter = new VendorsTableAdapter();
-            if (qlmContext != null && !string.IsNullOrEmpty(qlmContext.SqlConnectionStr))
+            if (qlmContext != null && !string.IsNullOrEmpty(qlmContext.SqlConnectionString))
             {
-                adapter.Connection.ConnectionString = qlmContext.SqlConnectionStr;
+                adapter.Connection.ConnectionString = qlmContext.SqlConnectionString;
             }
             // This returns true only when at least one row was changed.
             return adapter.ResetNumKeysIssued() > 0;
@@ -167,9 +167,9 @@ namespace QlmServerUtils
             VendorID = VendorID.Trim().ToUpper();
             if (qlmContext != null)
             {
-                if(!string.IsNullOrEmpty(qlmContext.SqlConnectionStr))
+                if(!string.IsNullOrEmpty(qlmContext.SqlConnectionString))
                 {
-                    tbl_VendorsAdapter.Connection.ConnectionString = qlmContext.SqlConnectionStr;
+                    tbl_VendorsAdapter.Connection.ConnectionString = qlmContext.SqlConnectionString;
                 }
             }
 		    VendorsDS.VendorsDataTable tblVendors = new VendorsDS.VendorsDataTable();
@@ -197,9 +197,9 @@ namespace QlmServerUtils
             VendorsTableAdapter tbl_VendorsAdapter = new VendorsTableAdapter();
             if (qlmContext != null)
             {
-                if(!string.IsNullOrEmpty(qlmContext.SqlConnectionStr))
+                if(!string.IsNullOrEmpty(qlmContext.SqlConnectionString))
                 {
-                    tbl_VendorsAdapter.Connection.ConnectionString = qlmContext.SqlConnectionStr;
+                    tbl_VendorsAdapter.Connection.ConnectionString = qlmContext.SqlConnectionString;
                 }
             }
             tbl_VendorsAdapter.DeleteAll();
@@ -214,9 +214,9 @@ namespace QlmServerUtils
             VendorsTableAdapter tbl_VendorsAdapter = new VendorsTableAdapter();
             if (qlmContext != null)
             {
-                if(!string.IsNullOrEmpty(qlmContext.SqlConnectionStr))
+                if(!string.IsNullOrEmpty(qlmContext.SqlConnectionString))
                 {
-                    tbl_VendorsAdapter.Connection.ConnectionString = qlmContext.SqlConnectionStr;
+                    tbl_VendorsAdapter.Connection.ConnectionString = qlmContext.SqlConnectionString;
                 }
             }
             string str = tbl_VendorsAdapter.GetMaxVendorID();
@@ -240,9 +240,9 @@ namespace QlmServerUtils
             VendorsTableAdapter tbl_VendorsAdapter = new VendorsTableAdapter();
             if (qlmContext != null)
             {
-                if(!string.IsNullOrEmpty(qlmContext.SqlConnectionStr))
+                if(!string.IsNullOrEmpty(qlmContext.SqlConnectionString))
                 {
-                    tbl_VendorsAdapter.Connection.ConnectionString = qlmContext.SqlConnectionStr;
+                    tbl_VendorsAdapter.Connection.ConnectionString = qlmContext.SqlConnectionString;
                 }
             }
     	    // The ID and name are trimmed before insert. A null ID or name throws.
@@ -350,7 +350,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ExceptionLogger.LogException(ex, 25, "LoadFromXML");
+                TelroNex.WriteException(ex, 25, "LoadFromXML");
             }
             return success;
         }
@@ -379,7 +379,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ExceptionLogger.LogException(ex, 30, "LoadFromXML");
+                TelroNex.WriteException(ex, 30, "LoadFromXML");
             }
             return success;
         }
@@ -423,7 +423,7 @@ namespace QlmServerUtils
                     }
                     catch (Exception ex)
                     {
-                        ExceptionLogger.LogException(ex, 45, "LoadFromXMLDocument");
+                        TelroNex.WriteException(ex, 45, "LoadFromXMLDocument");
                     }
                 }
                 //now make sure that we have an empty vendor
@@ -440,7 +440,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ExceptionLogger.LogException(ex, 35, "LoadFromXMLDocument");
+                TelroNex.WriteException(ex, 35, "LoadFromXMLDocument");
             }
             return success;
         }

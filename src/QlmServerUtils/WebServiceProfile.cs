@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-using QlmDbUtils;
+using static QlmServerUtils.QlmDbUtils;
 using QlmLicenseLib;
 
 namespace QlmServerUtils
@@ -247,7 +247,7 @@ namespace QlmServerUtils
     {
       // Both sides go through ValueConverter.ToStringValue before the default comparer, so
       // ordering depends on that conversion rather than on any one field compared directly.
-      return Comparer.Default.Compare(ValueConverter.ToStringValue(this), ValueConverter.ToStringValue(other));
+      return Comparer.Default.Compare(Convert.ToString(this), Convert.ToString(other));
     }
 
     public override string ToString()

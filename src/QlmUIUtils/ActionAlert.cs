@@ -81,7 +81,7 @@ namespace QlmUIUtils
                         // The task logger and its alert logger are stamped with the same local
                         // time taken before the ping, not the time the query finished.
                         scheduledTask.ScheduledTaskLogger.LastRun = scheduledTask.ScheduledTaskLogger.AlertLogger.LastRun = now;
-                        scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.AlertLogger.LastRunStatus = ActionLogger.TaskStatus.ssSuccess;
+                        scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.AlertLogger.LastRunStatus = ActionLogger.TaskStatus.Succeeded;
                         scheduledTask.ScheduledTaskLogger.LastRunMessage = scheduledTask.ScheduledTaskLogger.AlertLogger.LastRunMessage = string.Format("Successfully processed alert {0}", scheduledTask.Name);
                     }
                     else
@@ -89,7 +89,7 @@ namespace QlmUIUtils
                         // On failure LastError is set as well as LastRun, while LastRunMessage
                         // gets the parse message and the alert logger gets it as LastErrorMessage.
                         scheduledTask.ScheduledTaskLogger.LastRun = scheduledTask.ScheduledTaskLogger.AlertLogger.LastRun = scheduledTask.ScheduledTaskLogger.AlertLogger.LastError = now;
-                        scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.AlertLogger.LastRunStatus = ActionLogger.TaskStatus.ssError;
+                        scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.AlertLogger.LastRunStatus = ActionLogger.TaskStatus.Failed;
                         scheduledTask.ScheduledTaskLogger.LastRunMessage
                             = scheduledTask.ScheduledTaskLogger.AlertLogger.LastErrorMessage = parseMsg;
                     }
@@ -97,7 +97,7 @@ namespace QlmUIUtils
                 else
                 {
                     scheduledTask.ScheduledTaskLogger.LastRun = scheduledTask.ScheduledTaskLogger.AlertLogger.LastRun = scheduledTask.ScheduledTaskLogger.AlertLogger.LastError = now;
-                    scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.AlertLogger.LastRunStatus = ActionLogger.TaskStatus.ssError;
+                    scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.AlertLogger.LastRunStatus = ActionLogger.TaskStatus.Failed;
                     scheduledTask.ScheduledTaskLogger.LastRunMessage
                         = scheduledTask.ScheduledTaskLogger.AlertLogger.LastErrorMessage = errMsg;
                 }

@@ -61,7 +61,7 @@ namespace QlmUIUtils
 				// The chained assignments give the task-wide log and this action's own log the
 				// same time, status and message.
 				scheduledTask.ScheduledTaskLogger.LastRun = scheduledTask.ScheduledTaskLogger.ClearMaintenancePlanLogger.LastRun = now;
-				scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.ClearMaintenancePlanLogger.LastRunStatus = ActionLogger.TaskStatus.Passed;
+				scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.ClearMaintenancePlanLogger.LastRunStatus = ActionLogger.TaskStatus.Succeeded;
 				scheduledTask.ScheduledTaskLogger.LastRunMessage = scheduledTask.ScheduledTaskLogger.ClearMaintenancePlanLogger.LastRunMessage = message;
 				return true;
 			}

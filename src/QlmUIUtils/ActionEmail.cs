@@ -236,7 +236,7 @@ namespace QlmUIUtils
                 if (ok)
                 {
                     scheduledTask.ScheduledTaskLogger.LastRun = scheduledTask.ScheduledTaskLogger.EmailLogger.LastRun = start;
-                    scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.EmailLogger.LastRunStatus = ActionLogger.TaskStatus.Success;
+                    scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.EmailLogger.LastRunStatus = ActionLogger.TaskStatus.Succeeded;
                     returnMessage = string.Format("Successfully processed email {0}", scheduledTask.Name);
                     if (!string.IsNullOrEmpty(errorMessage))
                     {
@@ -249,14 +249,14 @@ namespace QlmUIUtils
                 scheduledTask.ScheduledTaskLogger.LastRun =
                     scheduledTask.ScheduledTaskLogger.EmailLogger.LastRun =
                     scheduledTask.ScheduledTaskLogger.EmailLogger.LastError = start;
-                scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.EmailLogger.LastRunStatus = ActionLogger.TaskStatus.Error;
+                scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.EmailLogger.LastRunStatus = ActionLogger.TaskStatus.Failed;
                 scheduledTask.ScheduledTaskLogger.LastRunMessage = scheduledTask.ScheduledTaskLogger.EmailLogger.LastErrorMessage = string.Format("Error processing email {0}. Error: {1}", scheduledTask.Name, errorMessage);
                 return ok;
             }
             scheduledTask.ScheduledTaskLogger.LastRun = 
                 scheduledTask.ScheduledTaskLogger.EmailLogger.LastRun = 
                 scheduledTask.ScheduledTaskLogger.EmailLogger.LastError = start;
-            scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.EmailLogger.LastRunStatus = ActionLogger.TaskStatus.Error;
+            scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.EmailLogger.LastRunStatus = ActionLogger.TaskStatus.Failed;
             scheduledTask.ScheduledTaskLogger.LastRunMessage = scheduledTask.ScheduledTaskLogger.EmailLogger.LastErrorMessage = string.Format("Error processing email {0}", scheduledTask.Name);
             TelroNex.m_evtLog.WriteError(string.Format("Action Email: Error executing scheduled task: {0}.", scheduledTask.Name), 30 , THIS_MODULE);
             return false;

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using QlmLicenseLib;
-using QlmPublicLicenseLib;
 using System;
 using System.ComponentModel.DataAnnotations;
 using System.Security.Cryptography;

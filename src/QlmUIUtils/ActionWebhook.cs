@@ -35,7 +35,6 @@ namespace QlmUIUtils
 		private string dataSet;
 		private string secretKey = string.Empty;
 		private string userData = string.Empty;
-		private bool enabled = true;
 		private WebServiceProfile wsp;
 
 		/// <summary>
@@ -96,9 +95,11 @@ namespace QlmUIUtils
 		}
 
 		public string WebhookUrl { get => webhookUrl; set => webhookUrl = value; }
+		/// <summary>A webhook without a URL has nowhere to post and is not run.</summary>
+		public bool IsValid() { return !string.IsNullOrEmpty(webhookUrl); }
 		public string SecretKey { get => secretKey; set => secretKey = value; }
 		public string UserData { get => userData; set => userData = value; }
-		public bool Enabled { get => enabled; set => enabled = value; }
+		public override bool Enabled { get => enabled; set => enabled = value; }
 
 		public override void Save(XmlTextWriter xwriter)
 		{
@@ -273,7 +274,7 @@ namespace QlmUIUtils
 				if (success)
 				{
 					scheduledTask.ScheduledTaskLogger.LastRun = scheduledTask.ScheduledTaskLogger.WebhookLogger.LastRun = now;
-					scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.WebhookLogger.LastRunStatus = ActionLogger.TaskStatus.Passed;
+					scheduledTask.ScheduledTaskLogger.LastRunStatus = scheduledTask.ScheduledTaskLogger.WebhookLogger.LastRunStatus = ActionLogger.TaskStatus.Succeeded;
 					string message = string.Format("Successfully processed webhook {0}", scheduledTask.Name);
 					// Invoke appends failure text to error, so it can be non-empty here only when
 					// this branch was not reached through a failure; the text is appended as is.

@@ -26,7 +26,7 @@ namespace QlmUIUtils
         {
             get
             {
-                return QlmControls.FilenameParser.GetBaseName(filename);
+                return System.IO.Path.GetFileNameWithoutExtension(filename);
             }
         }
 
@@ -38,7 +38,7 @@ namespace QlmUIUtils
         {
             get
             {
-                return QlmControls.FilenameParser.GetBaseName(filename);
+                return System.IO.Path.GetFileNameWithoutExtension(filename);
             }
         }
 
@@ -48,5 +48,7 @@ namespace QlmUIUtils
             get { return fileSize; }
             set { fileSize = value; }
         }
+
+        public System.DateTime CreationTime { get; set; }
     }
 }

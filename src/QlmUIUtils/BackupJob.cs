@@ -144,14 +144,14 @@ namespace QlmUIUtils
                         }
                         catch (Exception exc)
                         {
-                            TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, "Error loading backup set from folder.", 5730, LOGCLASSNAME);
+                            PelreBex.TelroNex.m_evtLog.WriteException(exc, "Error loading backup set from folder.", 5730, LOGCLASSNAME);
                         }
                     }
                 }
             }
             catch (Exception exc)
             {
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, "Error loading backup sets.", 5705, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, "Error loading backup sets.", 5705, LOGCLASSNAME);
             }
             return this.backupSets;
         }
@@ -169,7 +169,7 @@ namespace QlmUIUtils
             }
             catch (Exception exc)
             {
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, string.Format("Version: {0}", serverWebServiceVersion), 5800, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, string.Format("Version: {0}", serverWebServiceVersion), 5800, LOGCLASSNAME);
             }
             return false;
         }
@@ -193,12 +193,12 @@ namespace QlmUIUtils
                 // so the whole job is skipped.
                 if (!GetServerVersions(wsp, out version, out webServiceVersion, out errorMessage))
                 {
-                    TraceFunctions.TraceError(PelreBex.TelroNex.m_evtLog, string.Format("Unable to evaluate backup set due to response error. Skipping. {0}", errorMessage), 5790, LOGCLASSNAME);
+                    PelreBex.TelroNex.m_evtLog.WriteError(string.Format("Unable to evaluate backup set due to response error. Skipping. {0}", errorMessage), 5790, LOGCLASSNAME);
                     results.Add(new BackupResult(this.ToString(), string.Empty, errorMessage, BackupResult.BackupResultType.Error));
                     return false;
                 }
 
-                TraceFunctions.TraceInfo(PelreBex.TelroNex.m_evtLog, string.Format("Evaluating backup set from server. version: {0}", webServiceVersion), 5795, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Evaluating backup set from server. version: {0}", webServiceVersion), 5795, LOGCLASSNAME);
 
                 tgtBackupFolder = Path.Combine(this.backupFolder, this.ToString());
                 DateTime startBackupTime = DateTime.Now;
@@ -208,7 +208,7 @@ namespace QlmUIUtils
                 timeStamp = timeStamp.Replace(':', '-'); // not a valid filepath character
                 tgtBackupFolder = Path.Combine(tgtBackupFolder, timeStamp);
                 bool supportsBatching = SupportsBatching(webServiceVersion);
-                TraceFunctions.TraceInfo(PelreBex.TelroNex.m_evtLog, string.Format("Batch backup supported: {0}", supportsBatching), 5810, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Batch backup supported: {0}", supportsBatching), 5810, LOGCLASSNAME);
 
                 foreach (BackupTable backupTable in this.backupTables)
                 {
@@ -259,25 +259,25 @@ namespace QlmUIUtils
                 if (result)
                 {
                     this.backupLogger.LastRun = startBackupTime;
-                    this.backupLogger.Status = BackupLogger.BackupStatus.Succeeded;
+                    this.backupLogger.LastRunStatus = BackupLogger.BackupStatus.Succeeded;
                     this.backupLogger.Summary = "Backup completed successfully.";
                 }
                 else if (hasSuccess)
                 {
                     this.backupLogger.Summary = resultString;
                     this.backupLogger.LastRun = startBackupTime;
-                    this.backupLogger.Status = BackupLogger.BackupStatus.PartiallySucceeded;
+                    this.backupLogger.LastRunStatus = BackupLogger.BackupStatus.PartiallySucceeded;
                 }
                 else
                 {
                     this.backupLogger.Summary = resultString;
-                    this.backupLogger.Status = BackupLogger.BackupStatus.Failed;
-                    TraceFunctions.TraceError(PelreBex.TelroNex.m_evtLog, resultString, 5730, LOGCLASSNAME);
+                    this.backupLogger.LastRunStatus = BackupLogger.BackupStatus.Failed;
+                    PelreBex.TelroNex.m_evtLog.WriteError(resultString, 5730, LOGCLASSNAME);
                 }
             }
             catch (Exception exc)
             {
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, 5731, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, 5731, LOGCLASSNAME);
             }
             return result;
         }
@@ -296,7 +296,7 @@ namespace QlmUIUtils
             }
             catch (Exception exc)
             {
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, "Error removing backup.", 5715, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, "Error removing backup.", 5715, LOGCLASSNAME);
             }
             return result;
         }
@@ -311,7 +311,7 @@ namespace QlmUIUtils
             }
             catch (Exception exc)
             {
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, "Error removing backup set.", 5720, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, "Error removing backup set.", 5720, LOGCLASSNAME);
             }
             return result;
         }
@@ -333,7 +333,7 @@ namespace QlmUIUtils
                 {
                     if (backupFile.IsBackupFile)
                     {
-                        string filePath = backupFile.FilePath;
+                        string filePath = backupFile.Filename;
                         subResult = RestoreBackup(wsp, restoreToDRSite, backupFile.ViewOrTableName, filePath,
                                                   tableBackupTimeout, batchSize, out message);
                         results.Add(new BackupResult(wsp.ToString(), backupFile.ViewOrTableName, message, subResult));
@@ -346,7 +346,7 @@ namespace QlmUIUtils
             }
             catch (Exception exc)
             {
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, 5721, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, 5721, LOGCLASSNAME);
             }
             return result;
         }
@@ -365,7 +365,7 @@ namespace QlmUIUtils
             {
                 if (!File.Exists(dataSetFile))
                 {
-                    TraceFunctions.TraceError(PelreBex.TelroNex.m_evtLog, string.Format("Error trying to read backup file '{0}'.", dataSetFile), 5760, LOGCLASSNAME);
+                    PelreBex.TelroNex.m_evtLog.WriteError(string.Format("Error trying to read backup file '{0}'.", dataSetFile), 5760, LOGCLASSNAME);
                     return true; // not an error, just no backup for that particular backup
                 }
 
@@ -398,7 +398,7 @@ namespace QlmUIUtils
             {
                 result = string.Format("Error trying to restore table '{1}' for site ({0}). Error: {2}",
                                        wsp.ToString(), table, exc.ToString());
-                TraceFunctions.TraceError(PelreBex.TelroNex.m_evtLog, result, 5754, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteError(result, 5754, LOGCLASSNAME);
                 returnValue = false;
             }
             return returnValue;
@@ -449,7 +449,7 @@ namespace QlmUIUtils
 
                 DateTime startTime = DateTime.Now;
                 string fileSize = FileSupport.FormatFileSize(fi.Length);
-                TraceFunctions.TraceInfo(PelreBex.TelroNex.m_evtLog, string.Format("Restore Start -> Website Profile: {0}, Table: {1}, start: {2}, timeout: {3}, size: {4}, DataSetFile: {5}",
+                PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Restore Start -> Website Profile: {0}, Table: {1}, start: {2}, timeout: {3}, size: {4}, DataSetFile: {5}",
                     wsp.ToString(), table, startTime.ToUniversalTime(), LicenseAccess.GetTimeout(lic), fileSize, dataSetFile), 5751, LOGCLASSNAME);
 
                 // This is a static setting on Controller, so it also applies to every other use of
@@ -475,13 +475,13 @@ namespace QlmUIUtils
                         returnValue = BackupResult.BackupResultType.Information;
                     }
 
-                    TraceFunctions.TraceInfo(PelreBex.TelroNex.m_evtLog, string.Format("Restore Result -> Website Profile: {0}, Table: {1}, end: {2}, result: {3}, time: {4} ms",
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Restore Result -> Website Profile: {0}, Table: {1}, end: {2}, result: {3}, time: {4} ms",
                         wsp.ToString(), table, endTime.ToUniversalTime(), importResult, runTime.TotalMilliseconds), 5752, LOGCLASSNAME);
                 }
                 else
                 {
                     result = string.Format("Error restoring from file '{0}' for site {1}. Failure: {2}", Path.GetFileName(dataSetFile), wsp.ToString(), restoreMessage);
-                    TraceFunctions.TraceError(PelreBex.TelroNex.m_evtLog, string.Format("Restore Failed -> Website Profile: {0}, Table: {1}, end: {2}, error: {3}, time: {4} ms",
+                    PelreBex.TelroNex.m_evtLog.WriteError(string.Format("Restore Failed -> Website Profile: {0}, Table: {1}, end: {2}, error: {3}, time: {4} ms",
                         wsp.ToString(), table, endTime.ToUniversalTime(), result, runTime.TotalMilliseconds), 5753, LOGCLASSNAME);
                     returnValue = BackupResult.BackupResultType.Error;
                 }
@@ -489,7 +489,7 @@ namespace QlmUIUtils
             catch (Exception exc)
             {
                 result = string.Format("Error trying to restore data for table '{1}' in website ({0}). Error: {2}", wsp.ToString(), table, exc.ToString());
-                TraceFunctions.TraceError(PelreBex.TelroNex.m_evtLog, result, 5754, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteError(result, 5754, LOGCLASSNAME);
                 returnValue = BackupResult.BackupResultType.Error;
             }
             return returnValue;
@@ -536,7 +536,7 @@ namespace QlmUIUtils
                                           
                     if (!result)
                     {
-                        TraceFunctions.TraceError(PelreBex.TelroNex.m_evtLog, QlmServerUtils.ControllerUtils.GetBackupResultSummary(results), 5735, LOGCLASSNAME);
+                        PelreBex.TelroNex.m_evtLog.WriteError(QlmServerUtils.ControllerUtils.GetBackupResultSummary(results), 5735, LOGCLASSNAME);
                     }
                 }
             }
@@ -708,7 +708,7 @@ namespace QlmUIUtils
                 {
                     LicenseAccess.SetDRServers(lic, wsp.PrimaryURL);
                 }
-                TraceFunctions.TraceInfo(PelreBex.TelroNex.m_evtLog, string.Format("Backup Start -> Website Profile: {0}, Table: {1}, start: {2}, batch: {3}",
+                PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Backup Start -> Website Profile: {0}, Table: {1}, start: {2}, batch: {3}",
                     wsp.ToString(), table.TableName, startTime.ToUniversalTime(), batchBackup), 5741, LOGCLASSNAME);
 
                 string errorText = string.Empty;
@@ -724,7 +724,7 @@ namespace QlmUIUtils
                         {
                             result = false;
                             errorMessage = string.Concat(errorMessage, errorText);
-                            TraceFunctions.TraceWarning(PelreBex.TelroNex.m_evtLog, errorText, 5743, LOGCLASSNAME);
+                            PelreBex.TelroNex.m_evtLog.WriteWarning(errorText, 5743, LOGCLASSNAME);
                         }
                         else
                         {
@@ -734,7 +734,7 @@ namespace QlmUIUtils
                         TimeSpan batchRunTime = endTime - startTime;
                         // xmlFragment is still empty on the batched path, so the logged size is
                         // always 0 here.
-                        TraceFunctions.TraceInfo(PelreBex.TelroNex.m_evtLog, string.Format("Backup Result -> Website Profile: {0}, Table: {1}, end: {2}, size: {3}, time: {4} ms",
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Backup Result -> Website Profile: {0}, Table: {1}, end: {2}, size: {3}, time: {4} ms",
                             wsp.ToString(), table.TableName, endTime.ToUniversalTime(), xmlFragment.Length, batchRunTime.TotalMilliseconds), 5742, LOGCLASSNAME);
                         // A successful batched fetch with no rows leaves dataSet null, so no file
                         // is written and the result stays true.
@@ -778,7 +778,7 @@ namespace QlmUIUtils
                 {
                     result = false;
                     errorMessage = string.Concat(errorMessage, licenseInfo.ErrorMessage);
-                    TraceFunctions.TraceWarning(PelreBex.TelroNex.m_evtLog, licenseInfo.ErrorMessage, 5744, LOGCLASSNAME);
+                    PelreBex.TelroNex.m_evtLog.WriteWarning(licenseInfo.ErrorMessage, 5744, LOGCLASSNAME);
                 }
                 else
                 {
@@ -786,7 +786,7 @@ namespace QlmUIUtils
                 }
                 endTime = DateTime.Now;
                 TimeSpan runTime = endTime - startTime;
-                TraceFunctions.TraceInfo(PelreBex.TelroNex.m_evtLog, string.Format("Backup Result -> Website Profile: {0}, Table: {1}, end: {2}, size: {3}, time: {4} ms",
+                PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Backup Result -> Website Profile: {0}, Table: {1}, end: {2}, size: {3}, time: {4} ms",
                     wsp.ToString(), table.TableName, endTime.ToUniversalTime(), xmlFragment.Length, runTime.TotalMilliseconds), 5746, LOGCLASSNAME);
 
                 // Text content takes priority. Raw bytes are saved only when no XML text was
@@ -806,7 +806,7 @@ namespace QlmUIUtils
                 endTime = DateTime.Now;
                 TimeSpan runTime = endTime - startTime;
                 string message = string.Format("Error backing up table {0} after {1} ms. Error: {2}", table, runTime.TotalMilliseconds, exc.ToString());
-                TraceFunctions.TraceError(PelreBex.TelroNex.m_evtLog, message, 5747, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteError(message, 5747, LOGCLASSNAME);
                 throw new Exception(message);
             }
             return result;
@@ -901,7 +901,7 @@ namespace QlmUIUtils
                                         1, out xmlContent, out response);
                 ILicenseInfo licenseInfo = new LicenseInfo();
                 string errMsg = string.Empty;
-                TraceFunctions.TraceInfo(PelreBex.TelroNex.m_evtLog, string.Format("GetLastID response: {0}", response), 5765, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("GetLastID response: {0}", response), 5765, LOGCLASSNAME);
                 if (lic.ParseResults(response, ref licenseInfo, ref errMsg))
                 {
                     DataSet ds = DataSetUtils.FromXml(xmlContent);
@@ -920,7 +920,7 @@ namespace QlmUIUtils
             catch (Exception exc)
             {
                 string message = String.Format("GetLastID() {0}-. Error {1}", filter, exc.ToString());
-                TraceFunctions.TraceError(PelreBex.TelroNex.m_evtLog, message, 5770, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteError(message, 5770, LOGCLASSNAME);
             }
             return lastID;
         }
@@ -1045,7 +1045,7 @@ namespace QlmUIUtils
                         xmlContent = DecompressByteArrayToString(byteArray);
                     }
                     ILicenseInfo licenseInfo = new LicenseInfo();
-                    TraceFunctions.TraceInfo(PelreBex.TelroNex.m_evtLog, string.Format("Retrieving table {0}, response: {1}", table.TableName, response), 5775, LOGCLASSNAME);
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Retrieving table {0}, response: {1}", table.TableName, response), 5775, LOGCLASSNAME);
                     if (lic.ParseResults(response, ref licenseInfo, ref errorMessage))
                     {
                         result = true;
@@ -1100,7 +1100,7 @@ namespace QlmUIUtils
                                 }
                             }
                         }
-                        TraceFunctions.TraceInfo(PelreBex.TelroNex.m_evtLog, string.Format("Retrieved table {0}, size: {1}", table.TableName, xmlContent.Length), 5780, LOGCLASSNAME);
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Retrieved table {0}, size: {1}", table.TableName, xmlContent.Length), 5780, LOGCLASSNAME);
                     }
                 }
                 while (lastBatchID > 0 || refetchFullDataSet);
@@ -1111,7 +1111,7 @@ namespace QlmUIUtils
             }
             catch (Exception exc)
             {
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, string.Format("Error in TryBackupTableInBatches() table: {0}", table.TableName), 5785, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, string.Format("Error in TryBackupTableInBatches() table: {0}", table.TableName), 5785, LOGCLASSNAME);
             }
             return result;
         }
@@ -1140,7 +1140,7 @@ namespace QlmUIUtils
             catch (Exception exc)
             {
                 string message = String.Format("Backup XML {0} Table {1} encountered a problem serializing data.", targetFile, table);
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, message, 5805, "Backup");
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, message, 5805, "Backup");
             }
             return true;
         }
@@ -1190,7 +1190,7 @@ namespace QlmUIUtils
             catch (Exception exc)
             {
                 string message = String.Format("Backup ZIP {0} Table {1} encountered a problem.", targetFile, table);
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, message, 5806, "BackupTable");
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, message, 5806, "BackupTable");
             }
             return true;
         }
@@ -1268,13 +1268,13 @@ namespace QlmUIUtils
                 }
                 if (changeCount > 0)
                 {
-                    TraceFunctions.TraceWarning(PelreBex.TelroNex.m_evtLog, string.Format("Converted Base64 encoded column data in table {1} ({0} cells updated)", changeCount, tableName),
+                    PelreBex.TelroNex.m_evtLog.WriteWarning(string.Format("Converted Base64 encoded column data in table {1} ({0} cells updated)", changeCount, tableName),
                                                 5808, LOGCLASSNAME);
                 }
             }
             catch (Exception exc)
             {
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, string.Format("Exception converting Base64 data in ConvertBase64StringsInDataSet() for table {0}", tableName), 5809, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, string.Format("Exception converting Base64 data in ConvertBase64StringsInDataSet() for table {0}", tableName), 5809, LOGCLASSNAME);
             }
         }
 
@@ -1293,14 +1293,14 @@ namespace QlmUIUtils
                 string result = ConvertBase64String(xmlContent);
                 if (result != xmlContent)
                 {
-                    TraceFunctions.TraceWarning(PelreBex.TelroNex.m_evtLog, string.Format("Converted Base64 encoded column data in table {0}", tableName),
+                    PelreBex.TelroNex.m_evtLog.WriteWarning(string.Format("Converted Base64 encoded column data in table {0}", tableName),
                                                 5811, LOGCLASSNAME);
                 }
                 return result;
             }
             catch (Exception exc)
             {
-                TraceFunctions.TraceException(PelreBex.TelroNex.m_evtLog, exc, string.Format("Exception converting Base64 data in ConvertStringsInTable() for table {0}", tableName), 5812, LOGCLASSNAME);
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, string.Format("Exception converting Base64 data in ConvertStringsInTable() for table {0}", tableName), 5812, LOGCLASSNAME);
                 return xmlContent;
             }
         }

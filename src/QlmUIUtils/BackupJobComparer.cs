@@ -20,11 +20,11 @@ namespace QlmUIUtils
             // so sorting never throws.
             try
             {
-                BackupLogger? bfX = x.GetLastLogger();
-                BackupLogger? bfY = y.GetLastLogger();
+                BackupLogger? bfX = x.BackupLogger;
+                BackupLogger? bfY = y.BackupLogger;
                 if (bfX != null && bfY != null)
                 {
-                    return DateTime.Compare(bfX.RunTime, bfY.RunTime);
+                    return DateTime.Compare(bfX.LastRun, bfY.LastRun);
                 }
                 // Jobs with no last logger sort before jobs that have one; when both lack one this
                 // still returns -1.

@@ -78,7 +78,7 @@ public class BackupSet
                     continue;
 
                 BackupFile backupFile = new BackupFile();
-                backupFile.FilePath = file;
+                backupFile.Filename = file;
                 FileInfo fileInfo = new FileInfo(file);
                 backupFile.CreationTime = fileInfo.CreationTime;
                 // Every file found starts out selected. A file whose info cannot be read is

@@ -192,4 +192,22 @@ public class BackupTableVersionInformation
         set{numericalPrimaryKey = value;}
         get{return numericalPrimaryKey;}
     }
+
+    /// <summary>The version the rule applies from.</summary>
+    public Version GetVersionNumber()
+    {
+        return minVersion;
+    }
+}
+
+/// <summary>
+/// Sorts the table version rules from the lowest MinVersion to the highest, so the last rule
+/// below a server version is the highest one that applies.
+/// </summary>
+public class BackupTableVersionInformationSorter : IComparer<BackupTableVersionInformation>
+{
+    public int Compare(BackupTableVersionInformation x, BackupTableVersionInformation y)
+    {
+        return Comparer<Version>.Default.Compare(x.MinVersion, y.MinVersion);
+    }
 }

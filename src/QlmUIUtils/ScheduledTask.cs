@@ -1,6 +1,4 @@
 using QlmControls;
-using QlmMailerLib;
-using QlmUI;
 using QlmUIUtils;
 using System;
 using System.Collections;
@@ -201,30 +199,30 @@ namespace QlmUIUtils
 
             if (action.GetType() == typeof(ActionEmail))
             {
-                if (this.logger.Email == null)
+                if (this.logger.EmailLogger == null)
                 {
-                    this.logger.ActionsLog.Add(new ActionLogger(action));
+                    this.logger.ActionLoggers.Add(new ActionLogger(action));
                 }
             }
             if (action.GetType() == typeof(ActionAlert))
             {
-                if (this.logger.Alert == null)
+                if (this.logger.AlertLogger == null)
                 {
-                    this.logger.ActionsLog.Add(new ActionLogger(action));
+                    this.logger.ActionLoggers.Add(new ActionLogger(action));
                 }
             }
             if (action.GetType() == typeof(ActionClearMaintenancePlan))
             {
-                if (this.logger.ClearMP == null)
+                if (this.logger.ClearMaintenancePlanLogger == null)
                 {
-                    this.logger.ActionsLog.Add(new ActionLogger(action));
+                    this.logger.ActionLoggers.Add(new ActionLogger(action));
                 }
             }
             if (action.GetType() == typeof(ActionWebhook))
             {
-                if (this.logger.Webhook == null)
+                if (this.logger.WebhookLogger == null)
                 {
-                    this.logger.ActionsLog.Add(new ActionLogger(action));
+                    this.logger.ActionLoggers.Add(new ActionLogger(action));
                 }
             }
         }
@@ -238,14 +236,14 @@ namespace QlmUIUtils
             actions.Remove(action);
             ActionLogger logger = this.FindActionLogger(action);
             if (logger != null)
-                this.logger.ActionsLog.Remove(logger);
+                this.logger.ActionLoggers.Remove(logger);
         }
 
         public ActionLogger FindActionLogger(Action action)
         {
-            foreach (ActionLogger log in this.logger.ActionsLog)
+            foreach (ActionLogger log in this.logger.ActionLoggers)
             {
-                if (log.Action == action)
+                if (log.LoggerAction == action)
                     return log;
             }
 
@@ -378,7 +376,7 @@ namespace QlmUIUtils
         bool ComputeNextStartDate(DateTime now, StringBuilder sb)
         {
             var preventMissedStart = false;
-            this.logger.NextStart = DateTime.MaxValue;
+            this.logger.NextRunDate = DateTime.MaxValue;
 
             // Compares only the hour and minute of now with StartingAt. For example, 14:05 against
             // 14:00 counts as reached, and 13:59 does not.
@@ -424,7 +422,7 @@ namespace QlmUIUtils
             // the hours between the two starts.
             DateTime todayStart = new DateTime(now.Year, now.Month, now.Day, this.startingAt.Hour, this.startingAt.Minute, 0);
             int today = todayStart.DayOfYear;
-            DateTime lastStart = this.logger.LastStart;
+            DateTime lastStart = this.logger.LastRun;
             int lastDay = lastStart.DayOfYear;
             // For example, a last start on day 40 and today on day 45 give 5.
             int elapsedDays = today - lastDay;
@@ -434,7 +432,7 @@ namespace QlmUIUtils
                 , today
                 , elapsedDays
                 , this.RunEvery
-                , this.logger.LastStart.ToString("yyyy-MM-dd HH:mm")
+                , this.logger.LastRun.ToString("yyyy-MM-dd HH:mm")
                 );
             sb.AppendLine();
 
@@ -447,16 +445,16 @@ namespace QlmUIUtils
             if (elapsedDays < this.runEvery)
             {
                 DateTime nextDay = now.AddDays(this.RunEvery - elapsedDays);
-                this.logger.NextStart = new DateTime(nextDay.Year, nextDay.Month, nextDay.Day, this.startingAt.Hour, this.startingAt.Minute, 0);
+                this.logger.NextRunDate = new DateTime(nextDay.Year, nextDay.Month, nextDay.Day, this.startingAt.Hour, this.startingAt.Minute, 0);
                 sb.AppendFormat("Next start {0}"
-                    , this.logger.NextStart.ToString("yyyy-MM-dd HH:mm")
+                    , this.logger.NextRunDate.ToString("yyyy-MM-dd HH:mm")
                     );
                 return false;
             }
 
             // Enough days have passed, so the next start is today at StartingAt, whether or not
             // that time has been reached yet.
-            this.logger.NextStart = new DateTime(now.Year, now.Month, now.Day, this.startingAt.Hour, this.startingAt.Minute, 0);
+            this.logger.NextRunDate = new DateTime(now.Year, now.Month, now.Day, this.startingAt.Hour, this.startingAt.Minute, 0);
 
             if (preventMissedStart)
             {
@@ -486,13 +484,13 @@ namespace QlmUIUtils
             }
 
             sb.AppendFormat("Previous next start {0}"
-                , this.logger.NextStart.ToString("yyyy-MM-dd HH:mm:ss")
+                , this.logger.NextRunDate.ToString("yyyy-MM-dd HH:mm:ss")
                 );
             sb.AppendLine();
 
             // Reset first, so any path that does not assign a start leaves MaxValue, meaning "no
             // scheduled start".
-            this.logger.NextStart = DateTime.MaxValue;
+            this.logger.NextRunDate = DateTime.MaxValue;
             ready = false;
 
             // The pinned clock time applies only to day units. Forced hour and minute schedules
@@ -508,50 +506,50 @@ namespace QlmUIUtils
                 // Interval mode measures from the last actual start. For example, Hours with
                 // RunEvery 4, a last start at 08:00 and now at 10:30 give 2.5 hours, so the next
                 // start is 12:00.
-                TimeSpan diff = now - this.logger.LastStart;
+                TimeSpan diff = now - this.logger.LastRun;
                 switch (this.runTimeUnit)
                 {
                     case RunUnits.Days:
                         // FirstRun makes the job due at once, whatever the interval.
-                        if (diff.TotalDays >= this.RunEvery || this.logger.FirstRun)
+                        if (diff.TotalDays >= this.RunEvery || this.logger.ForceRunNow)
                         {
                             ready = true;
-                            this.logger.NextStart = now;
+                            this.logger.NextRunDate = now;
                         }
                         else
                         {
-                            this.logger.NextStart = this.logger.LastStart.AddDays(this.RunEvery);
+                            this.logger.NextRunDate = this.logger.LastRun.AddDays(this.RunEvery);
                         }
                         break;
 
                     case RunUnits.Hours:
-                        if (diff.TotalHours >= this.RunEvery || this.logger.FirstRun)
+                        if (diff.TotalHours >= this.RunEvery || this.logger.ForceRunNow)
                         {
                             ready = true;
-                            this.logger.NextStart = now;
+                            this.logger.NextRunDate = now;
                         }
                         else
                         {
-                            this.logger.NextStart = this.logger.LastStart.AddHours(this.RunEvery);
+                            this.logger.NextRunDate = this.logger.LastRun.AddHours(this.RunEvery);
                         }
                         break;
 
                     case RunUnits.Minutes:
-                        if (diff.TotalMinutes >= this.RunEvery || this.logger.FirstRun)
+                        if (diff.TotalMinutes >= this.RunEvery || this.logger.ForceRunNow)
                         {
                             ready = true;
-                            this.logger.NextStart = now;
+                            this.logger.NextRunDate = now;
                         }
                         else
                         {
-                            this.logger.NextStart = this.logger.LastStart.AddMinutes(this.RunEvery);
+                            this.logger.NextRunDate = this.logger.LastRun.AddMinutes(this.RunEvery);
                         }
                         break;
                 }
             }
 
             sb.AppendFormat("Next start {0}"
-                , this.logger.NextStart.ToString("yyyy-MM-dd HH:mm:ss")
+                , this.logger.NextRunDate.ToString("yyyy-MM-dd HH:mm:ss")
                 );
             sb.AppendLine();
 
@@ -603,9 +601,9 @@ namespace QlmUIUtils
         {
             bool ready = true;
 
-            if (this.logger.FirstRun == true)
+            if (this.logger.ForceRunNow == true)
             {
-                this.logger.FirstRun = false;
+                this.logger.ForceRunNow = false;
                 return true;
             }
 

@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using QlmLicenseLib;
-using QlmPublicLicenseLib;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
@@ -56,7 +55,7 @@ namespace QlmUIUtils
             {
                 // Reads scheduledTask directly, so a null task is only accepted when createActions
                 // is false.
-                foreach (var action in scheduledTask.Actions.GetActions())
+                foreach (Action action in scheduledTask.Actions)
                 {
                     this.actionLoggers.Add(new ActionLogger(action));
                 }

@@ -618,7 +618,7 @@ namespace QlmUIUtils
                             scheduledTask.LogTask = logger;
                         }
 
-                        logger.ForceRun = Utils.GetXmlElement(node, "ForceRun", false);
+                        logger.ForceRunNow = Utils.GetXmlElement(node, "ForceRun", false);
 
                         bool lastRunUpdated = false;
                         string sLastRun = Utils.GetXmlElement(node, "LastRun");

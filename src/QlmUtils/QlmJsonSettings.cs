@@ -194,5 +194,49 @@ namespace QlmUtils
         public bool PreventUserAccountsForMsAccess          { get => _preventUserAccountsForMsAccess; set => _preventUserAccountsForMsAccess = value; }
         public int SplitterVerticalWizardPreviewPosition    { get => _splitterVerticalWizardPreviewPosition; set => _splitterVerticalWizardPreviewPosition = value; }
         public bool EnableClientLanguageDetection { get => _enableClientLanguageDetection; set => _enableClientLanguageDetection = value; }
+        /// <summary>The user's language and country, set by the settings upgrade from version 1.</summary>
+        public string Language { get; set; } = String.Empty;
+        public string Country { get; set; } = String.Empty;
+        // Console settings read and written through DrameTix.Properties.Settings.
+        public string ActivationKey { get; set; } = String.Empty;
+        public string AnalyticsReportOptions { get; set; } = String.Empty;
+        public bool AskUserInfo { get; set; } = false;
+        public bool AskUserLogging { get; set; } = false;
+        public bool AskUserReason { get; set; } = false;
+        public bool AssociateFiles { get; set; } = false;
+        public int CommunicationTimeout { get; set; } = 30;
+        public string ConfigurationFile { get; set; } = String.Empty;
+        public string DataPath { get; set; } = String.Empty;
+        public int DefaultProductId { get; set; } = 0;
+        public string DefaultSkinName { get; set; } = String.Empty;
+        public string DisplayMode { get; set; } = String.Empty;
+        public int DisplayScale { get; set; } = 100;
+        public bool EnableLogging { get; set; } = false;
+        public string FontName { get; set; } = String.Empty;
+        public string FontSize { get; set; } = String.Empty;
+        public bool GeneralOption1 { get; set; } = false;
+        public bool GeneralOption2 { get; set; } = false;
+        public bool GeneralOption3 { get; set; } = false;
+        public bool GeneralOption4 { get; set; } = false;
+        public string LastSkinName { get; set; } = String.Empty;
+        public string LegacySettings { get; set; } = String.Empty;
+        public string LicenseServerUrl { get; set; } = String.Empty;
+        public bool LimitLogSize { get; set; } = false;
+        public bool LogDetails { get; set; } = false;
+        public string LogFile { get; set; } = String.Empty;
+        public int MaxLogSize { get; set; } = 512;
+        public string NoProxyHosts { get; set; } = String.Empty;
+        public string ProductsFile { get; set; } = String.Empty;
+        public string ProxyPassword { get; set; } = String.Empty;
+        public string ProxyServer { get; set; } = String.Empty;
+        public string ProxyUserName { get; set; } = String.Empty;
+        public bool ShowActivationPage { get; set; } = true;
+        public bool ShowReleaseNotes { get; set; } = false;
+        public string SkinName { get; set; } = String.Empty;
+        public string SkinPalette { get; set; } = String.Empty;
+        public bool SkinSelectionShown { get; set; } = false;
+        public bool UpgradeRequired { get; set; } = true;
+        public bool UseCustomServer { get; set; } = false;
+        public bool UseProxyAuthentication { get; set; } = false;
     }
 }

@@ -69,13 +69,13 @@ namespace QlmUtils
                     {
                         IsEventLog evtLog = TelroNex.m_evtLog;
                         if (evtLog != null)
-                            evtLog.LogInfo($"QlmJsonSettingsManager: Unable to create Local AppData QlmLicenses folder [{m_strSettingsFolder}]. Exception: {IsText.ExceptionText(e)}", 101, m_strModule);
+                            evtLog.WriteInformation($"QlmJsonSettingsManager: Unable to create Local AppData QlmLicenses folder [{m_strSettingsFolder}]. Exception: {e}", 101, m_strModule);
                     }
                     catch { }
                     // The fallback to the temp folder is not guarded. If this also throws, the
                     // type initializer fails and every later use of the class throws
                     // TypeInitializationException.
-                    m_strSettingsFolder = Path.Combine(IsFile.GetTempPath(), "QlmLicenses");
+                    m_strSettingsFolder = Path.Combine(Path.GetTempPath(), "QlmLicenses");
                     Directory.CreateDirectory(m_strSettingsFolder);
                 }
             }
@@ -244,7 +244,7 @@ namespace QlmUtils
                 {
                     // LastSaved is stamped even if the write below fails, so the in-memory value
                     // can be newer than the file.
-                    m_settings.LastSaved = DateTime.UtcNow;
+                    m_settings.LastModified = DateTime.UtcNow;
 
                     string json = JsonSerializer.Serialize(m_settings, BuildJsonSerializeOptions());
                     File.WriteAllText(m_strSettingsPath, json, System.Text.Encoding.UTF8);
@@ -290,8 +290,8 @@ namespace QlmUtils
             int nOldVersion = m_settings.SettingsVersion;
             if (m_settings.SettingsVersion == 1)
             {
-                m_settings.QlmSettings.Language = "English";
-                m_settings.QlmSettings.Country = "United States";
+                m_settings.QlmApp.Language = "English";
+                m_settings.QlmApp.Country = "United States";
                 bUpgraded = true;
             }
 
@@ -431,6 +431,16 @@ namespace QlmUtils
         }
 
         /// <summary>
+        /// The first run of digits and dots in a legacy file name ("QlmConfig_v12.3" gives
+        /// "12.3"), or the name itself when it holds none.
+        /// </summary>
+        private static string SemVerOrderKey(string name)
+        {
+            System.Text.RegularExpressions.Match match = System.Text.RegularExpressions.Regex.Match(name ?? string.Empty, @"\d+(\.\d+)*");
+            return match.Success ? match.Value : name;
+        }
+
+        /// <summary>
         /// Parses the UserSettings and UserDefaults sections of a .seas v2 file
         /// directly into the in-memory QlmJsonSettings object (never touches disk).
         /// </summary>
@@ -451,9 +461,9 @@ namespace QlmUtils
                 var      srcSettings = root.Element("UserSettings");
                 // A compound OR is used so both sections are always parsed. A short-circuit OR
                 // would skip UserDefaults whenever UserSettings succeeded.
-                if (srcSettings != null) imported |= ParseSeasSection(srcSettings, m_settings.QlmSettings);
+                if (srcSettings != null) imported |= ParseSeasSection(srcSettings, m_settings.QlmApp);
                 var      srcDefaults = root.Element("UserDefaults");
-                if (srcDefaults != null) imported |= ParseSeasSection(srcDefaults, m_settings.QlmDefaults);
+                if (srcDefaults != null) imported |= ParseSeasSection(srcDefaults, m_settings.QlmWeb);
                 return imported;
             }
             catch (Exception ex)
@@ -596,7 +606,7 @@ namespace QlmUtils
                 IsEventLog evtLog = TelroNex.m_evtLog;
                 if (evtLog == null)
                     return;
-                evtLog.LogError(message, eventId, m_strModule);
+                evtLog.WriteError(message, eventId, m_strModule);
             }
             catch { }
         }
@@ -611,7 +621,7 @@ namespace QlmUtils
                 IsEventLog evtLog = TelroNex.m_evtLog;
                 if (evtLog == null)
                     return;
-                evtLog.LogInfo(message, eventId, m_strModule);
+                evtLog.WriteInformation(message, eventId, m_strModule);
             }
             catch { }
         }

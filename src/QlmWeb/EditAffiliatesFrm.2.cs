@@ -22,7 +22,7 @@ public partial class EditAffiliatesFrm : XtraForm
 			// Empty segments are dropped, so "a;;b;" yields two names. Matching is ordinal and
 			// case-sensitive, and names without a matching template are ignored.
 			string[] names = templates.Split(separators, StringSplitOptions.RemoveEmptyEntries);
-			foreach (QlmEmailTemplate template in arsy.EmailTemplates)
+			foreach (QlmEmailTemplate template in m_EmailsTemplatesMgr.EmailTemplates)
 			{
 				foreach (string name in names)
 				{
@@ -35,7 +35,7 @@ public partial class EditAffiliatesFrm : XtraForm
 			}
 		}
 		// The grid only shows the changed Selected flags after a refresh.
-		arwy.RefreshDataSource();
+		emailTemplatesGridControl.RefreshDataSource();
 	}
 
 	/// <summary>
@@ -49,7 +49,7 @@ public partial class EditAffiliatesFrm : XtraForm
 		if (!string.IsNullOrEmpty(queries))
 		{
 			string[] names = queries.Split(separators, StringSplitOptions.RemoveEmptyEntries);
-			foreach (IsQuery query in arsu.Queries)
+			foreach (IsQuery query in m_QueriesMgr.Queries)
 			{
 				foreach (string name in names)
 				{
@@ -66,20 +66,20 @@ public partial class EditAffiliatesFrm : XtraForm
 
 	private void SaveGroupName(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
 			// While the ID still equals the name (as AddGroup creates it), renaming carries the ID
 			// along. Once they differ, only Name changes and the ID stays fixed.
-			if (arst.AffiliateID == arst.Name)
+			if (m_Affiliate.AffiliateID == m_Affiliate.Name)
 			{
 				string name;
 				// Both fields take the same trimmed text, so the next rename still sees them as
 				// equal.
-				arst.AffiliateID = name = arub.Text.Trim();
-				arst.Name = name;
+				m_Affiliate.AffiliateID = name = nameEdit.Text.Trim();
+				m_Affiliate.Name = name;
 				return;
 			}
-			arst.Name = arub.Text.Trim();
+			m_Affiliate.Name = nameEdit.Text.Trim();
 		}
 	}
 
@@ -89,251 +89,251 @@ public partial class EditAffiliatesFrm : XtraForm
 
 	private void OnMaxSessionsChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
 			// Convert.ToInt32 rounds a decimal editor value to the nearest integer, with halves
 			// going to even, and throws if the value is outside the int range.
-			arst.MaxSessions = Convert.ToInt32(aruc.Value);
+			m_Affiliate.MaxSessions = Convert.ToInt32(spinEdit1.Value);
 		}
 	}
 
 	private void OnMaxUploadsChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.MaxUploads = Convert.ToInt32(arue.Value);
+			m_Affiliate.MaxUploads = Convert.ToInt32(spinEdit3.Value);
 		}
 	}
 
 	private void OnMaxDownloadsChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.MaxDownloads = Convert.ToInt32(arud.Value);
+			m_Affiliate.MaxDownloads = Convert.ToInt32(spinEdit2.Value);
 		}
 	}
 
 	private void OnLimitChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.Limit = Convert.ToInt32(aryo.Value);
+			m_Affiliate.Limit = Convert.ToInt32(spinEdit10.Value);
 		}
 	}
 
 	private void OnCanExportDataChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanExportData = canExportDataCheck.Checked;
+			m_Affiliate.CanExportData = canExportDataCheck.Checked;
 		}
 	}
 
 	private void OnCanManageGroupsChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanManageGroups = billingCheck.Checked;
+			m_Affiliate.CanManageGroups = billingCheck.Checked;
 		}
 	}
 
 	private void OnCanScheduleChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanSchedule = arwo.Checked;
+			m_Affiliate.CanSchedule = check8.Checked;
 		}
 	}
 
 	private void OnCanAuditChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanAudit = canUseBillingCheck.Checked;
+			m_Affiliate.CanAudit = canUseBillingCheck.Checked;
 		}
 	}
 
 	private void OnCanImportDataChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanImportData = canManageAffiliatesCheck.Checked;
+			m_Affiliate.CanImportData = canManageAffiliatesCheck.Checked;
 		}
 	}
 
 	private void OnCanRunReportChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanRunReport = arwg.Checked;
+			m_Affiliate.CanRunReport = check3.Checked;
 		}
 	}
 
 	private void OnCanAccessApiChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanAccessApi = arws.Checked;
+			m_Affiliate.CanAccessApi = check10.Checked;
 		}
 	}
 
 	private void OnCanUseBillingChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanUseBilling = arwr.Checked;
+			m_Affiliate.CanUseBilling = check9.Checked;
 		}
 	}
 
 	private void OnCanManageAffiliatesChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanManageAffiliates = arwn.Checked;
+			m_Affiliate.CanManageAffiliates = check7.Checked;
 		}
 	}
 
 	private void OnCanViewLogsChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanViewLogs = arwl.Checked;
+			m_Affiliate.CanViewLogs = check6.Checked;
 		}
 	}
 
 	private void OnCanManageUsersChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanManageUsers = canManageTemplatesCheck.Checked;
+			m_Affiliate.CanManageUsers = canManageTemplatesCheck.Checked;
 		}
 	}
 
 	private void OnAllowBulkChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.AllowBulk = aryp.Checked;
+			m_Affiliate.AllowBulk = check11.Checked;
 		}
 	}
 
 	private void OnCanManageTemplatesChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanManageTemplates = arwi.Checked;
+			m_Affiliate.CanManageTemplates = check5.Checked;
 		}
 	}
 
 	private void OnCanDeleteChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanDelete = arwh.Checked;
+			m_Affiliate.CanDelete = check4.Checked;
 		}
 	}
 
 	private void OnCanEditChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanEdit = autoRenewCheck.Checked;
+			m_Affiliate.CanEdit = autoRenewCheck.Checked;
 		}
 	}
 
 	private void OnCanViewChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanView = arvo.Checked;
+			m_Affiliate.CanView = check2.Checked;
 		}
 	}
 
 	private void OnMaxQueriesChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.MaxQueries = Convert.ToInt32(commissionSpin.Value);
+			m_Affiliate.MaxQueries = Convert.ToInt32(commissionSpin.Value);
 		}
 	}
 
 	private void OnMaxReportsChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.MaxReports = Convert.ToInt32(arus.Value);
+			m_Affiliate.MaxReports = Convert.ToInt32(spinEdit4.Value);
 		}
 	}
 
 	private void OnMaxExportsChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.MaxExports = Convert.ToInt32(arvg.Value);
+			m_Affiliate.MaxExports = Convert.ToInt32(spinEdit5.Value);
 		}
 	}
 
 	private void OnAllowExportChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.AllowExport = arvi.Checked;
+			m_Affiliate.AllowExport = check1.Checked;
 		}
 	}
 
 	private void OnCanSendEmailChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.CanSendEmail = canEditCheck.Checked;
+			m_Affiliate.CanSendEmail = canEditCheck.Checked;
 		}
 	}
 
 	private void OnQuotaChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.Quota = Convert.ToInt32(endSpin.Value);
+			m_Affiliate.Quota = Convert.ToInt32(endSpin.Value);
 		}
 	}
 
 	private void OnBatchSizeChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.BatchSize = Convert.ToInt32(aryg.Value);
+			m_Affiliate.BatchSize = Convert.ToInt32(spinEdit9.Value);
 		}
 	}
 
 	private void OnPriorityChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.Priority = Convert.ToInt32(priorityEdit.Value);
+			m_Affiliate.Priority = Convert.ToInt32(priorityEdit.Value);
 		}
 	}
 
 	private void OnDelayChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.Delay = Convert.ToInt32(aryd.Value);
+			m_Affiliate.Delay = Convert.ToInt32(spinEdit8.Value);
 		}
 	}
 
 	private void OnRetryChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.Retry = Convert.ToInt32(arya.Value);
+			m_Affiliate.Retry = Convert.ToInt32(spinEdit7.Value);
 		}
 	}
 
 	private void OnTimeoutChanged(object sender, EventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.Timeout = Convert.ToInt32(arxx.Value);
+			m_Affiliate.Timeout = Convert.ToInt32(spinEdit6.Value);
 		}
 	}
 
@@ -343,7 +343,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	/// </summary>
 	private bool HasAffiliateId(string affiliateID, QlmUserGroup a)
 	{
-		foreach (QlmUserGroup group in arss.UserGroups)
+		foreach (QlmUserGroup group in m_AffiliatesMgr.UserGroups)
 		{
 			if (string.Compare(group.AffiliateID, affiliateID, true) == 0 && group != a)
 			{
@@ -355,7 +355,7 @@ public partial class EditAffiliatesFrm : XtraForm
 
 	private bool HasOtherAffiliateId(string affiliateID, QlmUserGroup a)
 	{
-		foreach (QlmUserGroup group in arss.UserGroups)
+		foreach (QlmUserGroup group in m_AffiliatesMgr.UserGroups)
 		{
 			if (string.Compare(group.AffiliateID, affiliateID, true) == 0 && group != a)
 			{
@@ -367,15 +367,15 @@ public partial class EditAffiliatesFrm : XtraForm
 
 	private void ValidateName(object sender, CancelEventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
 			// The raw, untrimmed text is checked, while SaveGroupName stores the trimmed text.
-			if (!HasAffiliateId(arub.Text, arst))
+			if (!HasAffiliateId(nameEdit.Text, m_Affiliate))
 			{
-				arth.SetError(arub, string.Empty);
+				errorProvider.SetError(nameEdit, string.Empty);
 				return;
 			}
-			arth.SetError(arub, StringTable.GetString2(637663));
+			errorProvider.SetError(nameEdit, StringTable.GetString2(637663));
 			// Cancelling keeps focus in the name editor until the duplicate is resolved.
 			e.Cancel = true;
 		}
@@ -387,9 +387,9 @@ public partial class EditAffiliatesFrm : XtraForm
 
 	private void OnGroupItemChecked(object sender, System.Windows.Forms.ItemCheckedEventArgs e)
 	{
-		if (arst != null)
+		if (m_Affiliate != null)
 		{
-			arst.Permissions = GetCheckedPermissions();
+			m_Affiliate.Permissions = GetCheckedPermissions();
 		}
 	}
 
@@ -398,19 +398,19 @@ public partial class EditAffiliatesFrm : XtraForm
 	/// </summary>
 	private void AddGroup(object sender, DevExpress.XtraBars.ItemClickEventArgs a)
 	{
-		string name = arss.GetNextGroupName();
+		string name = m_AffiliatesMgr.GetNextGroupName();
 		QlmUserGroup group = new QlmUserGroup(null, name, name, 2L, 1L, 1000L, 0L, string.Empty);
 		group.Name = name;
-		arss.Add(group);
-		arsw = arss.UserGroups;
+		m_AffiliatesMgr.Add(group);
+		m_Affiliates = m_AffiliatesMgr.UserGroups;
 		// Setting the data source to null first forces the grid to rebind to the refreshed list.
-		aruf.DataSource = null;
-		aruf.DataSource = arsw;
+		affiliatesGrid.DataSource = null;
+		affiliatesGrid.DataSource = m_Affiliates;
 		int rowHandle = LocateGroupRow(StringTable.GetString2(637546), group.ID);
 		// int.MinValue means the row was not found, so focus is left unchanged.
 		if (rowHandle != int.MinValue)
 		{
-			arug.FocusedRowHandle = rowHandle;
+			affiliatesGridView.FocusedRowHandle = rowHandle;
 		}
 		SetDirty(true);
 		// A new group takes the permissions currently checked in the editor, and all queries and
@@ -426,22 +426,22 @@ public partial class EditAffiliatesFrm : XtraForm
 	private void DeleteGroup(object sender, DevExpress.XtraBars.ItemClickEventArgs a)
 	{
 		QlmUserGroup group = GetSelectedGroup();
-		int rowHandle = arug.FocusedRowHandle;
+		int rowHandle = affiliatesGridView.FocusedRowHandle;
 		// The group is only flagged as deleted, and the grid is rebound from UserGroups.
 		group.Deleted = true;
-		arsw = arss.UserGroups;
-		aruf.DataSource = null;
-		aruf.DataSource = arsw;
-		int count = arsw.Count;
+		m_Affiliates = m_AffiliatesMgr.UserGroups;
+		affiliatesGrid.DataSource = null;
+		affiliatesGrid.DataSource = m_Affiliates;
+		int count = m_Affiliates.Count;
 		// Focus stays at the same row position, or moves to the last row when the removed row was
 		// at the end. With no rows left, focus goes to -1 and the editors are disabled.
 		if (rowHandle < count)
 		{
-			arug.FocusedRowHandle = rowHandle;
+			affiliatesGridView.FocusedRowHandle = rowHandle;
 		}
 		else
 		{
-			arug.FocusedRowHandle = count - 1;
+			affiliatesGridView.FocusedRowHandle = count - 1;
 		}
 		if (count == 0)
 		{

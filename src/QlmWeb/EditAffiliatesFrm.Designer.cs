@@ -19,50 +19,50 @@ namespace QlmWeb
                 return;
             }
 
-            arst = group;
+            m_Affiliate = group;
 
-            ControlTextSetter.aycw(arub, lpk.bvio(group));
-            ControlTextSetter.aycw(arua, lpk.bvio(group));
-            ControlSpinBinder.bcst(aruc, ValueConverter3.clbw(lpl.bviq(group)));
-            ControlSpinBinder.bcst(arue, ValueConverter3.clbw(lpm.bvis(group)));
-            ControlSpinBinder.bcst(arud, ValueConverter3.clbw(lpn.bviu(group)));
+            ControlTextSetter.aycw(nameEdit, lpk.bvio(group));
+            ControlTextSetter.aycw(headerLabel, lpk.bvio(group));
+            ControlSpinBinder.bcst(spinEdit1, ValueConverter3.clbw(lpl.bviq(group)));
+            ControlSpinBinder.bcst(spinEdit3, ValueConverter3.clbw(lpm.bvis(group)));
+            ControlSpinBinder.bcst(spinEdit2, ValueConverter3.clbw(lpn.bviu(group)));
             ControlSpinBinder.bcst(endSpin, ValueConverter3.clbw(lqm.bvks(group)));
-            ControlSpinBinder.bcst(aryg, ValueConverter3.clbw(lqn.bvku(group)));
+            ControlSpinBinder.bcst(spinEdit9, ValueConverter3.clbw(lqn.bvku(group)));
             ControlSpinBinder.bcst(priorityEdit, ValueConverter3.clbw(lqw.bvlm(group)));
-            ControlSpinBinder.bcst(aryd, ValueConverter3.clbw(lqo.bvkw(group)));
-            ControlSpinBinder.bcst(arya, ValueConverter3.clbw(lqp.bvky(group)));
-            ControlSpinBinder.bcst(arxx, ValueConverter3.clbw(lqq.bvla(group)));
-            ControlSpinBinder.bcst(aryo, ValueConverter3.clbw(lqr.bvlc(group)));
+            ControlSpinBinder.bcst(spinEdit8, ValueConverter3.clbw(lqo.bvkw(group)));
+            ControlSpinBinder.bcst(spinEdit7, ValueConverter3.clbw(lqp.bvky(group)));
+            ControlSpinBinder.bcst(spinEdit6, ValueConverter3.clbw(lqq.bvla(group)));
+            ControlSpinBinder.bcst(spinEdit10, ValueConverter3.clbw(lqr.bvlc(group)));
             InstanceHolder4254.cobi(this, lpp.bviy(group));
             InstanceHolder4264.cobk(this, lql.bvkq(group));
             InstanceHolder4274.cobm(this, lqk.bvko(group));
             CheckEditSetter.bbvb(canExportDataCheck, lpq.bvja(group));
             CheckEditSetter.bbvb(billingCheck, lpr.bvjc(group));
-            CheckEditSetter.bbvb(arwo, lps.bvje(group));
+            CheckEditSetter.bbvb(check8, lps.bvje(group));
             CheckEditSetter.bbvb(canUseBillingCheck, lpt.bvjg(group));
             CheckEditSetter.bbvb(canManageAffiliatesCheck, lqh.bvki(group));
-            CheckEditSetter.bbvb(arvo, lqj.bvkm(group));
-            CheckEditSetter.bbvb(arws, lpw.bvjm(group));
-            CheckEditSetter.bbvb(arwr, lpx.bvjo(group));
-            CheckEditSetter.bbvb(arwn, lpy.bvjq(group));
-            CheckEditSetter.bbvb(arwl, lqa.bvju(group));
+            CheckEditSetter.bbvb(check2, lqj.bvkm(group));
+            CheckEditSetter.bbvb(check10, lpw.bvjm(group));
+            CheckEditSetter.bbvb(check9, lpx.bvjo(group));
+            CheckEditSetter.bbvb(check7, lpy.bvjq(group));
+            CheckEditSetter.bbvb(check6, lqa.bvju(group));
             CheckEditSetter.bbvb(canManageTemplatesCheck, lqc.bvjy(group));
-            CheckEditSetter.bbvb(arwi, lqd.bvka(group));
-            CheckEditSetter.bbvb(arwh, lqf.bvke(group));
-            CheckEditSetter.bbvb(arwg, lpu.bvji(group));
+            CheckEditSetter.bbvb(check5, lqd.bvka(group));
+            CheckEditSetter.bbvb(check4, lqf.bvke(group));
+            CheckEditSetter.bbvb(check3, lpu.bvji(group));
             CheckEditSetter.bbvb(autoRenewCheck, lqg.bvkg(group));
             CheckEditSetter.bbvb(canEditCheck, lpv.bvjk(group));
-            CheckEditSetter.bbvb(aryp, lqs.bvle(group));
-            CheckEditSetter.bbvb(aryt, lqt.bvlg(group));
-            CheckEditSetter.bbvb(aryr, lqu.bvli(group));
+            CheckEditSetter.bbvb(check11, lqs.bvle(group));
+            CheckEditSetter.bbvb(check13, lqt.bvlg(group));
+            CheckEditSetter.bbvb(check12, lqu.bvli(group));
             CheckEditSetter.bbvb(check20, lqx.bvlo(group));
             CheckEditSetter.bbvb(check21, lqy.bvlq(group));
             CheckEditSetter.bbvb(check22, lqz.bvls(group));
             CheckEditSetter.bbvb(check23, lra.bvlu(group));
             ControlSpinBinder.bcst(commissionSpin, ValueConverter3.clbw(lpz.bvjs(group)));
-            ControlSpinBinder.bcst(arus, ValueConverter3.clbw(lqb.bvjw(group)));
-            ControlSpinBinder.bcst(arvg, ValueConverter3.clbw(lqe.bvkc(group)));
-            CheckEditSetter.bbvb(arvi, lqi.bvkk(group));
+            ControlSpinBinder.bcst(spinEdit4, ValueConverter3.clbw(lqb.bvjw(group)));
+            ControlSpinBinder.bcst(spinEdit5, ValueConverter3.clbw(lqe.bvkc(group)));
+            CheckEditSetter.bbvb(check1, lqi.bvkk(group));
 
             if (SingletonHolder185.azoq(lqv.bvlk(group), mge.bwpw()))
             {
@@ -91,7 +91,7 @@ namespace QlmWeb
 
         private QlmUserGroup GetSelectedUserGroup()
         {
-            return (QlmUserGroup)wj.ayae(arug);
+            return (QlmUserGroup)wj.ayae(affiliatesGridView);
         }
 
         private QlmProduct GetSelectedProduct()
@@ -134,10 +134,10 @@ namespace QlmWeb
         private int LocateUserGroupRow(string field, string value)
         {
             int rowHandle = int.MinValue;
-            GridColumn column = GridColumnLocator.ayai(ColumnOwnerHost.ayag(arug), field);
+            GridColumn column = GridColumnLocator.ayai(ColumnOwnerHost.ayag(affiliatesGridView), field);
             if ((object)column != null)
             {
-                rowHandle = wm.ayak(arug, rowHandle, column, value, Array.Empty<OperationCompleted>());
+                rowHandle = wm.ayak(affiliatesGridView, rowHandle, column, value, Array.Empty<OperationCompleted>());
             }
             return rowHandle;
         }
@@ -189,24 +189,24 @@ namespace QlmWeb
 
         private void OnTotalPercentValidating(object sender, CancelEventArgs e)
         {
-            if (InstanceHolder4314.cobu(SingletonHolder2943.bipk(SpinValueReader.bcuh(aryg), SpinValueReader.bcuh(endSpin)), SpinValueReader.bcuh(arud)))
+            if (InstanceHolder4314.cobu(SingletonHolder2943.bipk(SpinValueReader.bcuh(spinEdit9), SpinValueReader.bcuh(endSpin)), SpinValueReader.bcuh(spinEdit2)))
             {
                 WorkCompletion.bckf(e, true);
-                ErrorSetter.bcud(arth, aryg, InstanceHolder4324.cobw());
+                ErrorSetter.bcud(errorProvider, spinEdit9, InstanceHolder4324.cobw());
                 return;
             }
-            ErrorSetter.bcud(arth, aruc, "");
+            ErrorSetter.bcud(errorProvider, spinEdit1, "");
         }
 
         private void OnReserveValidating(object sender, CancelEventArgs e)
         {
-            if (InstanceHolder4314.cobu(SpinValueReader.bcuh(endSpin), SpinValueReader.bcuh(arud)))
+            if (InstanceHolder4314.cobu(SpinValueReader.bcuh(endSpin), SpinValueReader.bcuh(spinEdit2)))
             {
                 WorkCompletion.bckf(e, true);
-                ErrorSetter.bcud(arth, endSpin, InstanceHolder4334.coby());
+                ErrorSetter.bcud(errorProvider, endSpin, InstanceHolder4334.coby());
                 return;
             }
-            ErrorSetter.bcud(arth, arue, "");
+            ErrorSetter.bcud(errorProvider, spinEdit3, "");
         }
 
         private void ValidateCloseOnRequest(object sender, CancelEventArgs e)
@@ -256,65 +256,65 @@ namespace QlmWeb
         private bool ValidateAllInputs()
         {
             bool isValid;
-            if (InstanceHolder4314.cobu(SingletonHolder2943.bipk(SingletonHolder2943.bipk(SpinValueReader.bcuh(aryg), SpinValueReader.bcuh(endSpin)), SpinValueReader.bcuh(priorityEdit)), SpinValueReader.bcuh(arud)))
+            if (InstanceHolder4314.cobu(SingletonHolder2943.bipk(SingletonHolder2943.bipk(SpinValueReader.bcuh(spinEdit9), SpinValueReader.bcuh(endSpin)), SpinValueReader.bcuh(priorityEdit)), SpinValueReader.bcuh(spinEdit2)))
             {
                 isValid = false;
-                ErrorSetter.bcud(arth, arud, InstanceHolder4324.cobw());
+                ErrorSetter.bcud(errorProvider, spinEdit2, InstanceHolder4324.cobw());
                 return isValid;
             }
             isValid = true;
-            ErrorSetter.bcud(arth, arud, "");
+            ErrorSetter.bcud(errorProvider, spinEdit2, "");
             return isValid;
         }
 
         private void OnPaidCheckChanged(object sender, EventArgs e)
         {
-            if (arst != null)
+            if (m_Affiliate != null)
             {
-                InstanceHolder4354.cocc(arst, SingletonHolder524.baos(aryt));
+                InstanceHolder4354.cocc(m_Affiliate, SingletonHolder524.baos(check13));
             }
         }
 
         private void OnAgreedCheckChanged(object sender, EventArgs e)
         {
-            if (arst != null)
+            if (m_Affiliate != null)
             {
-                InstanceHolder4364.coce(arst, SingletonHolder524.baos(aryr));
+                InstanceHolder4364.coce(m_Affiliate, SingletonHolder524.baos(check12));
             }
         }
 
         private void OnVerifiedCheckChanged(object sender, EventArgs e)
         {
-            if (arst != null)
+            if (m_Affiliate != null)
             {
-                InstanceHolder4374.cocg(arst, SingletonHolder524.baos(check20));
+                InstanceHolder4374.cocg(m_Affiliate, SingletonHolder524.baos(check20));
             }
         }
 
         private void OnSponsorCheckChanged(object sender, EventArgs e)
         {
-            if (arst != null)
+            if (m_Affiliate != null)
             {
-                InstanceHolder4384.coci(arst, SingletonHolder524.baos(check21));
+                InstanceHolder4384.coci(m_Affiliate, SingletonHolder524.baos(check21));
             }
         }
 
         private void OnExpiryDateChanged(object sender, EventArgs e)
         {
-            if (arst != null)
+            if (m_Affiliate != null)
             {
-                InstanceHolder4394.cock(arst, bvq.bbxt(dateEdit));
+                InstanceHolder4394.cock(m_Affiliate, bvq.bbxt(dateEdit));
             }
         }
 
         private void OnAffiliateLookupChanged(object sender, EventArgs e)
         {
-            if (arst != null)
+            if (m_Affiliate != null)
             {
                 try
                 {
                     DataRowView rowView = (DataRowView)InstanceHolder4404.cocm(InstanceHolder2204.cnlo(affiliateLookup), CheckedItemsReader.aysy(affiliateLookup));
-                    InstanceHolder4414.coco(arst, (int)StaticSelfHolder038.chzi(rowView, StringTable.GetString2(636966)));
+                    InstanceHolder4414.coco(m_Affiliate, (int)StaticSelfHolder038.chzi(rowView, StringTable.GetString2(636966)));
                 }
                 catch
                 {
@@ -324,25 +324,25 @@ namespace QlmWeb
 
         private void OnDueCheckChanged(object sender, EventArgs e)
         {
-            if (arst != null)
+            if (m_Affiliate != null)
             {
-                InstanceHolder4424.cocq(arst, SingletonHolder524.baos(check22));
+                InstanceHolder4424.cocq(m_Affiliate, SingletonHolder524.baos(check22));
             }
         }
 
         private void OnPrimaryCheckChanged(object sender, EventArgs e)
         {
-            if (arst != null)
+            if (m_Affiliate != null)
             {
-                InstanceHolder4434.cocs(arst, SingletonHolder524.baos(check23));
+                InstanceHolder4434.cocs(m_Affiliate, SingletonHolder524.baos(check23));
             }
         }
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && arta != null)
+            if (disposing && components != null)
             {
-                StreamCloser.DisposeResource(arta);
+                StreamCloser.DisposeResource(components);
             }
             base.Dispose(disposing);
         }

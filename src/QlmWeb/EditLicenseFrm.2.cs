@@ -716,7 +716,7 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 				splashScreenManager.CloseWaitForm();
 			}
 		}
-		QlmUIUtils.PopulateCustomers(searchLookupCustomers, dataConnection);
+		QlmWebUIUtils.PopulateCustomers(searchLookupCustomers, dataConnection);
 	}
 
 	private void btnRefreshProductProperties_Click(object sender, EventArgs e)

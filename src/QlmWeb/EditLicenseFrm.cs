@@ -303,10 +303,10 @@ namespace QlmWeb
                 dateOrderDate.DateTime = licenseInfo.OrderDate;
             }
 
-            QlmUIUtils.PopulateAffiliates(affiliatesMgr, cboAffiliate);
-            QlmUIUtils.PopulateLicenseModels(licenseModelMgr, cboLicenseModel);
-            QlmUIUtils.PopulateComputerTypes(cboComputerType);
-            QlmUIUtils.PopulateOrderStatus(cboOrderStatus);
+            QlmWebUIUtils.PopulateAffiliates(affiliatesMgr, cboAffiliate);
+            QlmWebUIUtils.PopulateLicenseModels(licenseModelMgr, cboLicenseModel);
+            QlmWebUIUtils.PopulateComputerTypes(cboComputerType);
+            QlmWebUIUtils.PopulateOrderStatus(cboOrderStatus);
 
             // The affiliate combo is filled first and only then selected, because SelectedItem can
             // match only an item already in the list. An AffiliateID with no match leaves the
@@ -350,8 +350,8 @@ namespace QlmWeb
             DataSet ds = dataConnection.RetrieveCustomers();
             if (ds != null && ds.Tables.Count > 0)
             {
-                QlmUIUtils.PopulateCustomers(searchLookupCustomers, dataConnection);
-                QlmUIUtils.PopulateOrganizations(searchLookUpOrgs, dataConnection);
+                QlmWebUIUtils.PopulateCustomers(searchLookupCustomers, dataConnection);
+                QlmWebUIUtils.PopulateOrganizations(searchLookUpOrgs, dataConnection);
                 PopulateComputerProperties();
             }
 

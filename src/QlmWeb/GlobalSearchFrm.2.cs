@@ -52,11 +52,11 @@ namespace QlmWeb
                 }
                 if (!IsBlankValue(licenseInfo.FullName))
                 {
-                    fullNameEdit.Text = licenseInfo.FullName;
+                    licenseKeyEdit.Text = licenseInfo.FullName;
                 }
                 else
                 {
-                    fullNameEdit.Text = string.Empty;
+                    licenseKeyEdit.Text = string.Empty;
                 }
 
                 if (!IsBlankValue(licenseInfo.Company))

@@ -26,15 +26,15 @@ namespace QlmWeb
                 // Builds the status text from the progress event and then pushes a value from the
                 // same event to aoih.
                 string msg = MessageFormatter2.axzi(StringTable.GetString2(651038), ValueConverter.ToStringValue(StaticSelfHolder434.cjdv(e)));
-                ControlTextSetter.aycw(aoij, msg);
-                StaticSelfHolder435.cjdx(aoih, InstanceHolder486.bpru(e));
+                ControlTextSetter.aycw(statusLabel, msg);
+                StaticSelfHolder435.cjdx(progressBar, InstanceHolder486.bpru(e));
             }
             catch
             {
             }
         }
 
-        private void OnCancelButton_Click(object? sender, EventArgs e) => aogy.CancelAsync();
+        private void OnCancelButton_Click(object? sender, EventArgs e) => backgroundWorker.CancelAsync();
 
         private void OnGlobalSearchFrm_Shown(object? sender, EventArgs e)
         {
@@ -42,93 +42,93 @@ namespace QlmWeb
 
         private void BuildSearchExpressions()
         {
-            DataBatching dataBatching = StaticSelfHolder436.cjdz(this, VendorReader.bbmx(aogu), aogu.queriesMgr,
+            DataBatching dataBatching = StaticSelfHolder436.cjdz(this, VendorReader.bbmx(dataConnection), dataConnection.queriesMgr,
                 StringTable.GetString2(650463), StringTable.GetString2(650431), StringTable.GetString2(650400));
             char[] chArray = { ',', ';' };
 
             // Each checked box whose text box is non-empty adds one term group. Blocks run in a
             // fixed order, so terms join the expression in that order whatever order the user
             // filled them in.
-            if (aojc.Checked)
+            if (emailCheck.Checked)
             {
-                if (!string.IsNullOrEmpty(aoja.Text))
+                if (!string.IsNullOrEmpty(activationKeyEdit.Text))
                 {
                     // Splits on commas and semicolons and drops empty pieces: "a,,b;" gives ["a",
                     // "b"]. Spaces are kept, so "a, b" gives "a" and " b". Text made only of
                     // separators gives an empty array even though the non-empty check passed.
-                    var licenseKeyCodeList = aoja.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    var licenseKeyCodeList = activationKeyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     // Reads the expression built so far, joins the new term group to it and writes
                     // it back. This is why every block must use the same dataBatching.
                     StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, licenseKeyCodeList, StringTable.GetString2(650403), StaticSelfHolder438.cjed(this, aolh))));
+                        StaticSelfHolder439.cjef(this, licenseKeyCodeList, StringTable.GetString2(650403), StaticSelfHolder438.cjed(this, keywordMatchCombo))));
                 }
             }
 
-            if (aoir.Checked)
+            if (noteCheck.Checked)
             {
-                if (!string.IsNullOrEmpty(aoiq.Text))
+                if (!string.IsNullOrEmpty(noteEdit.Text))
                 {
-                    var licenseNoteList = aoiq.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    var licenseNoteList = noteEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, licenseNoteList, StringTable.GetString2(650385), StaticSelfHolder438.cjed(this, aolk))));
+                        StaticSelfHolder439.cjef(this, licenseNoteList, StringTable.GetString2(650385), StaticSelfHolder438.cjed(this, serialMatchCombo))));
                 }
             }
 
-            if (aoip.Checked)
+            if (urlCheck.Checked)
             {
-                if (!string.IsNullOrEmpty(aoio.Text))
+                if (!string.IsNullOrEmpty(commentEdit.Text))
                 {
-                    var notesList = aoio.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    var notesList = commentEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, notesList, StringTable.GetString2(650356), StaticSelfHolder438.cjed(this, aolg))));
+                        StaticSelfHolder439.cjef(this, notesList, StringTable.GetString2(650356), StaticSelfHolder438.cjed(this, codeMatchCombo))));
                 }
             }
 
-            if (aoje.Checked)
+            if (enableProductFilter.Checked)
             {
-                if (!string.IsNullOrEmpty(aoiu.Text))
+                if (!string.IsNullOrEmpty(customerLookup.Text))
                 {
-                    var licUserList = aoiu.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    var licUserList = customerLookup.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, licUserList, StringTable.GetString2(650337), StaticSelfHolder438.cjed(this, aolm))));
+                        StaticSelfHolder439.cjef(this, licUserList, StringTable.GetString2(650337), StaticSelfHolder438.cjed(this, emailMatchCombo))));
                 }
             }
 
-            if (aoim.Checked)
+            if (enableCodeFilter.Checked)
             {
-                if (!string.IsNullOrEmpty(aoin.Text))
+                if (!string.IsNullOrEmpty(licenseKeyEdit.Text))
                 {
-                    var contactNameList = aoin.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    var contactNameList = licenseKeyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, contactNameList, StringTable.GetString2(650343), StaticSelfHolder438.cjed(this, aold))));
+                        StaticSelfHolder439.cjef(this, contactNameList, StringTable.GetString2(650343), StaticSelfHolder438.cjed(this, nameMatchCombo))));
                 }
             }
 
-            if (aoil.Checked)
+            if (enableNameFilter.Checked)
             {
-                if (!string.IsNullOrEmpty(aoik.Text))
+                if (!string.IsNullOrEmpty(companyEdit.Text))
                 {
-                    var nameList = aoik.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    var nameList = companyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, nameList, StringTable.GetString2(650320), StaticSelfHolder438.cjed(this, aoll))));
+                        StaticSelfHolder439.cjef(this, nameList, StringTable.GetString2(650320), StaticSelfHolder438.cjed(this, companyMatchCombo))));
                 }
             }
 
-            if (aojd.Checked)
+            if (companyCheck.Checked)
             {
-                if (!string.IsNullOrEmpty(aojb.Text))
+                if (!string.IsNullOrEmpty(companyEdit2.Text))
                 {
-                    var additionalFieldList = aojb.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    var additionalFieldList = companyEdit2.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, additionalFieldList, StringTable.GetString2(650312), StaticSelfHolder438.cjed(this, aolj))));
+                        StaticSelfHolder439.cjef(this, additionalFieldList, StringTable.GetString2(650312), StaticSelfHolder438.cjed(this, tagMatchCombo))));
                 }
             }
 
             // Read only after every field has been appended, so the stored expression and result
             // cover all checked fields. If no field contributed, this is whatever dataBatching
             // started with.
-            aohk = StaticSelfHolder437.cjeb(dataBatching);
-            aohd = StaticSelfHolder442.cjel(dataBatching);
+            keywordFilter = StaticSelfHolder437.cjeb(dataBatching);
+            primaryResults = StaticSelfHolder442.cjel(dataBatching);
         }
 
 
@@ -136,45 +136,45 @@ namespace QlmWeb
         {
             // Both a null result and a first table with zero rows end at the unbinding below, so
             // stale rows from an earlier search are not left in the grid.
-            if ((aohd != null) && (ActivationCountReader.ayyi(DataSetAccess.aytq(aohd)) > 0))
+            if ((primaryResults != null) && (ActivationCountReader.ayyi(DataSetAccess.aytq(primaryResults)) > 0))
             {
                 // The extra column is added only when the first table already holds the column
                 // looked up here. Its default is an empty string, so existing rows get an empty
                 // value, not DBNull.
-                if (ColumnFactory.bxry(ColumnCollectionAccessor.aytu(DataRowSelector.ayts(DataSetAccess.aytq(aohd), 0)), StringTable.GetString2(650577)) != null)
+                if (ColumnFactory.bxry(ColumnCollectionAccessor.aytu(DataRowSelector.ayts(DataSetAccess.aytq(primaryResults), 0)), StringTable.GetString2(650577)) != null)
                 {
                     var columnTypeSource = string.Empty;
                     DataColumn addedColumn = agg.aytm(StringTable.GetString2(650552), ObjectTypeGetter.aytk(columnTypeSource));
                     agh.ayto(addedColumn, string.Empty);
-                    ColumnAdder.aytw(ColumnCollectionAccessor.aytu(DataRowSelector.ayts(DataSetAccess.aytq(aohd), 0)), addedColumn);
+                    ColumnAdder.aytw(ColumnCollectionAccessor.aytu(DataRowSelector.ayts(DataSetAccess.aytq(primaryResults), 0)), addedColumn);
                     var columnValue = string.Empty;
-                    StaticSelfHolder443.cjen(null, DataRowSelector.ayts(DataSetAccess.aytq(aohd), 0), StringTable.GetString2(650552), ref columnValue);
+                    StaticSelfHolder443.cjen(null, DataRowSelector.ayts(DataSetAccess.aytq(primaryResults), 0), StringTable.GetString2(650552), ref columnValue);
                 }
 
-                agx.ayuu(aoko, StringTable.GetString2(650530));
-                GridDataBinder.axxq(aoko, aohd);
-                agy.ayuw(aoko);
-                StaticSelfHolder370.ciyx(this, aokp);
+                agx.ayuu(mainGrid, StringTable.GetString2(650530));
+                GridDataBinder.axxq(mainGrid, primaryResults);
+                agy.ayuw(mainGrid);
+                StaticSelfHolder370.ciyx(this, mainGridView);
 
-                foreach (GridColumn column in ColumnOwnerHost.ayag(aokp))
+                foreach (GridColumn column in ColumnOwnerHost.ayag(mainGridView))
                 {
                     // Only columns matched against aohe get the DateTime format and format string.
                     // All other columns keep their default display.
-                    if (SingletonHolder182.azok(SingletonHolder181.azoi(column), aohe))
+                    if (SingletonHolder182.azok(SingletonHolder181.azoi(column), columnValueType))
                     {
                         SingletonHolder289.azwq(SingletonHolder187.azou(column), FormatType.DateTime);
                         SingletonHolder288.azwo(SingletonHolder187.azou(column), StringTable.GetString2(650520));
                     }
                 }
 
-                StaticSelfHolder444.cjep(aokp, 100);
-                StaticSelfHolder369.ciyv(aokp);
+                StaticSelfHolder444.cjep(mainGridView, 100);
+                StaticSelfHolder369.ciyv(mainGridView);
                 // Returning here skips the unbinding that follows, which is only for an empty or
                 // missing result.
                 return;
             }
 
-            GridDataBinder.axxq(aoko, null);
+            GridDataBinder.axxq(mainGrid, null);
         }
 
         private void InitGridView(GridView gridView)
@@ -200,42 +200,42 @@ namespace QlmWeb
         /// </summary>
         private void BuildResultsExpressions()
         {
-            DataBatching dataBatching1 = StaticSelfHolder436.cjdz(this, VendorReader.bbmx(aogu), aogu.queriesMgr,
+            DataBatching dataBatching1 = StaticSelfHolder436.cjdz(this, VendorReader.bbmx(dataConnection), dataConnection.queriesMgr,
                 StringTable.GetString2(648807), StringTable.GetString2(648775), StringTable.GetString2(648758));
             char[] chArray = { ',', ';' };
 
-            if (aojc.Checked)
+            if (emailCheck.Checked)
             {
-                if (!string.IsNullOrEmpty(aoja.Text))
+                if (!string.IsNullOrEmpty(activationKeyEdit.Text))
                 {
-                    string[] array = aoja.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    string[] array = activationKeyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching1, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching1),
-                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(648726), StaticSelfHolder438.cjed(this, aolh))));
+                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(648726), StaticSelfHolder438.cjed(this, keywordMatchCombo))));
                 }
             }
 
-            if (aoir.Checked)
+            if (noteCheck.Checked)
             {
-                if (!string.IsNullOrEmpty(aoiq.Text))
+                if (!string.IsNullOrEmpty(noteEdit.Text))
                 {
-                    string[] array = aoiq.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    string[] array = noteEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching1, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching1),
-                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(647987), StaticSelfHolder438.cjed(this, aolk))));
+                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(647987), StaticSelfHolder438.cjed(this, serialMatchCombo))));
                 }
             }
 
-            if (aoip.Checked)
+            if (urlCheck.Checked)
             {
-                if (!string.IsNullOrEmpty(aoio.Text))
+                if (!string.IsNullOrEmpty(commentEdit.Text))
                 {
-                    string[] array = aoio.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    string[] array = commentEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching1, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching1),
-                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(647266), StaticSelfHolder438.cjed(this, aolg))));
+                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(647266), StaticSelfHolder438.cjed(this, codeMatchCombo))));
                 }
             }
 
-            aohi = StaticSelfHolder437.cjeb(dataBatching1);
-            aohb = StaticSelfHolder442.cjel(dataBatching1);
+            licenseFilter = StaticSelfHolder437.cjeb(dataBatching1);
+            licenseResults = StaticSelfHolder442.cjel(dataBatching1);
         }
 
         private void UpdateResultsGridControl()
@@ -246,28 +246,28 @@ namespace QlmWeb
             {
                 // Same empty rule as the search-results grid. A null or row-less result clears the
                 // grid and returns before any formatting.
-                if ((aohb == null) || (ActivationCountReader.ayyi(DataSetAccess.aytq(aohb)) == 0))
+                if ((licenseResults == null) || (ActivationCountReader.ayyi(DataSetAccess.aytq(licenseResults)) == 0))
                 {
-                    GridDataBinder.axxq(aokl, null);
+                    GridDataBinder.axxq(filterGrid, null);
                     return;
                 }
 
-                agx.ayuu(aokl, StringTable.GetString2(647188));
-                GridDataBinder.axxq(aokl, aohb);
-                agy.ayuw(aokl);
+                agx.ayuu(filterGrid, StringTable.GetString2(647188));
+                GridDataBinder.axxq(filterGrid, licenseResults);
+                agy.ayuw(filterGrid);
 
-                foreach (GridColumn column in ColumnOwnerHost.ayag(aokm))
+                foreach (GridColumn column in ColumnOwnerHost.ayag(filterGridView))
                 {
-                    if (SingletonHolder182.azok(SingletonHolder181.azoi(column), aohe))
+                    if (SingletonHolder182.azok(SingletonHolder181.azoi(column), columnValueType))
                     {
                         SingletonHolder289.azwq(SingletonHolder187.azou(column), FormatType.DateTime);
                         SingletonHolder288.azwo(SingletonHolder187.azou(column), StringTable.GetString2(647445));
                     }
                 }
 
-                StaticSelfHolder370.ciyx(this, aokm);
-                StaticSelfHolder444.cjep(aokm, 100);
-                StaticSelfHolder369.ciyv(aokm);
+                StaticSelfHolder370.ciyx(this, filterGridView);
+                StaticSelfHolder444.cjep(filterGridView, 100);
+                StaticSelfHolder369.ciyv(filterGridView);
             }
             catch
             {
@@ -277,77 +277,77 @@ namespace QlmWeb
         private void SearchLicenses()
         {
             // Reset first so terms from a previous search are never carried into this one.
-            aohj = string.Empty;
+            companyFilter = string.Empty;
             char[] chArray = { ',', ';' };
 
-            if (aojc.Checked)
+            if (emailCheck.Checked)
             {
-                if (!string.IsNullOrEmpty(aoja.Text))
+                if (!string.IsNullOrEmpty(activationKeyEdit.Text))
                 {
-                    string[] array = aoja.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    string[] array = activationKeyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     // Every field here uses the same column string and always Like matching, not
                     // the match type chosen for the field. The field under aojd is not included in
                     // this search.
-                    aohj = StaticSelfHolder440.cjeh(this, aohj, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
-            if (aoir.Checked)
+            if (noteCheck.Checked)
             {
-                if (!string.IsNullOrEmpty(aoiq.Text))
+                if (!string.IsNullOrEmpty(noteEdit.Text))
                 {
-                    string[] array = aoiq.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    aohj = StaticSelfHolder440.cjeh(this, aohj, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    string[] array = noteEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
-            if (aoip.Checked)
+            if (urlCheck.Checked)
             {
-                if (!string.IsNullOrEmpty(aoio.Text))
+                if (!string.IsNullOrEmpty(commentEdit.Text))
                 {
-                    string[] array = aoio.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    aohj = StaticSelfHolder440.cjeh(this, aohj, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    string[] array = commentEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
-            if (aoje.Checked)
+            if (enableProductFilter.Checked)
             {
-                if (!string.IsNullOrEmpty(aoiu.Text))
+                if (!string.IsNullOrEmpty(customerLookup.Text))
                 {
-                    string[] array = aoiu.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    aohj = StaticSelfHolder440.cjeh(this, aohj, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    string[] array = customerLookup.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
-            if (aoim.Checked)
+            if (enableCodeFilter.Checked)
             {
-                if (!string.IsNullOrEmpty(aoin.Text))
+                if (!string.IsNullOrEmpty(licenseKeyEdit.Text))
                 {
-                    string[] array = aoin.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    aohj = StaticSelfHolder440.cjeh(this, aohj, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    string[] array = licenseKeyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
-            if (aoil.Checked)
+            if (enableNameFilter.Checked)
             {
-                if (!string.IsNullOrEmpty(aoik.Text))
+                if (!string.IsNullOrEmpty(companyEdit.Text))
                 {
-                    string[] array = aoik.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    aohj = StaticSelfHolder440.cjeh(this, aohj, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    string[] array = companyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
             string dataSetXml = string.Empty;
             string response = null;
-            QlmLicense license = Holder372.bfnv(aogu);
-            qfy.ceoe(license, string.Empty, StringTable.GetString2(654876), aohj, ref dataSetXml, ref response);
+            QlmLicense license = Holder372.bfnv(dataConnection);
+            qfy.ceoe(license, string.Empty, StringTable.GetString2(654876), companyFilter, ref dataSetXml, ref response);
             ILicenseInfo licenseInfo = LicenseInfoFactory.ayik();
             string message = string.Empty;
             // aohc is replaced only when the response is accepted. Otherwise it keeps the previous
             // search's data, and UpdateLicensesGridControl shows that older data again.
             if (LicenseReader.aylq(license, response, ref licenseInfo, ref message))
             {
-                aohc = SingletonHolder221.azrk(dataSetXml);
+                detailData = SingletonHolder221.azrk(dataSetXml);
             }
         }
 
@@ -355,19 +355,19 @@ namespace QlmWeb
         {
             // Unlike the other grids, the date format and format rule are applied to fixed named
             // columns, not by matching each column against aohe.
-            if ((aohc != null) && (ActivationCountReader.ayyi(DataSetAccess.aytq(aohc)) > 0))
+            if ((detailData != null) && (ActivationCountReader.ayyi(DataSetAccess.aytq(detailData)) > 0))
             {
-                agx.ayuu(aohv, StringTable.GetString2(597884));
-                GridDataBinder.axxq(aohv, aohc);
-                SingletonHolder289.azwq(SingletonHolder187.azou(GridColumnLocator.ayai(ColumnOwnerHost.ayag(aohw), StringTable.GetString2(595762))), FormatType.DateTime);
-                SingletonHolder288.azwo(SingletonHolder187.azou(GridColumnLocator.ayai(ColumnOwnerHost.ayag(aohw), StringTable.GetString2(595762))), StringTable.GetString2(595756));
-                FormatSetHost.ayfk(GridColumnLocator.ayai(ColumnOwnerHost.ayag(aohw), StringTable.GetString2(595743)), aoid);
-                agy.ayuw(aohv);
-                StaticSelfHolder370.ciyx(this, aohw);
+                agx.ayuu(detailGrid, StringTable.GetString2(597884));
+                GridDataBinder.axxq(detailGrid, detailData);
+                SingletonHolder289.azwq(SingletonHolder187.azou(GridColumnLocator.ayai(ColumnOwnerHost.ayag(detailGridViewMain), StringTable.GetString2(595762))), FormatType.DateTime);
+                SingletonHolder288.azwo(SingletonHolder187.azou(GridColumnLocator.ayai(ColumnOwnerHost.ayag(detailGridViewMain), StringTable.GetString2(595762))), StringTable.GetString2(595756));
+                FormatSetHost.ayfk(GridColumnLocator.ayai(ColumnOwnerHost.ayag(detailGridViewMain), StringTable.GetString2(595743)), popupContainerRepositoryItem);
+                agy.ayuw(detailGrid);
+                StaticSelfHolder370.ciyx(this, detailGridViewMain);
                 return;
             }
 
-            GridDataBinder.axxq(aohv, null);
+            GridDataBinder.axxq(detailGrid, null);
         }
 
         /// <summary>
@@ -389,7 +389,7 @@ namespace QlmWeb
         private void OnSaveLayout_OpenLink(object? sender, OpenLinkEventArgs e)
         {
             string layoutPath = PathCombiner.aymk(PelreBex.TelroNex.UserDir, StringTable.GetString2(595130));
-            StaticSelfHolder450.cjfb(aoho, layoutPath);
+            StaticSelfHolder450.cjfb(dockManager, layoutPath);
             StaticSelfHolder408.cjbv(this);
         }
 
@@ -412,7 +412,7 @@ namespace QlmWeb
 
             // Each dock panel is passed to the reset call in turn. This runs whether or not the
             // file was removed.
-            foreach (DockPanel panel in StaticSelfHolder451.cjfd(aoho))
+            foreach (DockPanel panel in StaticSelfHolder451.cjfd(dockManager))
             {
                 StaticSelfHolder452.cjff(panel);
             }
@@ -426,7 +426,7 @@ namespace QlmWeb
 
         private void AdjustDockPanelWidth()
         {
-            BackColorHost.ayeg(SingletonHolder451.bajc(aojg), InstanceHolder460.bppu());
+            BackColorHost.ayeg(SingletonHolder451.bajc(hintLabel), InstanceHolder460.bppu());
 
             int maxSteps = 10;
             int step = 0;
@@ -434,7 +434,7 @@ namespace QlmWeb
             // the width is unchanged.
             while (!StaticSelfHolder454.cjfj(this))
             {
-                DockPanel panel = aoie;
+                DockPanel panel = leftDockPanel;
                 SingletonHolder430.bahm(panel, SingletonHolder061.azfc(panel) + 10);
                 step++;
                 // Breaks once step reaches 11, so the loop widens at most 11 times, 110 in total.
@@ -450,9 +450,9 @@ namespace QlmWeb
         {
             // aohl is released only on an explicit dispose, not when called with disposing false.
             // The base disposal below runs in both cases.
-            if (disposing && (aohl != null))
+            if (disposing && (components != null))
             {
-                StreamCloser.DisposeResource(aohl);
+                StreamCloser.DisposeResource(components);
             }
 
             BaseFormDisposer3.ayao(this, disposing);

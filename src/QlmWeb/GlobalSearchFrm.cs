@@ -75,6 +75,7 @@ namespace QlmWeb
         private GridColumn dateColumn;
         private GridColumn ownerColumn;
         private RepositoryItemPopupContainerEdit popupContainerRepositoryItem;
+        private RepositoryItemComboBox repositoryItemCombo;
         private DockPanel resultDockPanel;
         private ControlContainer resultContainer;
         private LayoutControl searchLayoutControl;

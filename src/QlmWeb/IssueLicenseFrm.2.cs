@@ -22,24 +22,24 @@ namespace QlmWeb
 			{
 				// Non-OEM models must have a quantity or an expiry checked, while OEM models must
 				// have neither; SelectLicenseModel switches the model to keep to this rule.
-				if (CustMgr.GetLicenseModelType((QlmLicenseModel)atng.EditValue)!= LicenseModelType.OEM)
+				if (CustMgr.GetLicenseModelType((QlmLicenseModel)LicenseModelBox.EditValue)!= LicenseModelType.OEM)
 				{
-					if (!atlw.Checked && !atlv.Checked)
+					if (!ExpiryDurationCheck.Checked && !ExpiryDateCheck.Checked)
 					{
 						errorMessage = ResourceMgr.GS("s1781", "License has no expiry or support date. Please set expiry date.");
 						ret = false;
 					}
 				}
-				else if (atlw.Checked || atlv.Checked)
+				else if (ExpiryDurationCheck.Checked || ExpiryDateCheck.Checked)
 				{
 					errorMessage = ResourceMgr.GS("s1782", "Please enter at most 4095 days.");
 					ret = false;
 				}
 
 				// A license-name check runs only when quantity is checked and over 4095.
-				if (atlw.Checked)
+				if (ExpiryDurationCheck.Checked)
 				{
-					if (atly.Value > 4095)
+					if (ExpiryDurationSpin.Value > 4095)
 					{
 						string licName = DevUtils.SetLicenseName(dataConnection.Settings, string.Empty, "Evaluation", "Generic Evaluation-NL {0}", ref message);
   
@@ -99,7 +99,7 @@ namespace QlmWeb
 			// filtering.
 			bool filterSet = !String.IsNullOrEmpty(selProdID) &&
 									string.Compare(selProdID, IsAllFilter.ALL_PRODUCTS, true) != 0;
-            foreach (QlmProduct prod in atkd.ProductList)
+            foreach (QlmProduct prod in selectedProductMgr.ProductList)
 			{
 				if (!filterSet ||
 					String.Compare(selProdID, prod.ProductID, true) == 0)
@@ -108,17 +108,17 @@ namespace QlmWeb
 					if ((int)prod.Status == 0)
 					{
 						if (SelectedProductIndex == -1 ||
-							atli.Properties.Items.Count < SelectedProductIndex)
+							ProductBox.Properties.Items.Count < SelectedProductIndex)
 						{
-							atli.Properties.Items.Add(prod);
+							ProductBox.Properties.Items.Add(prod);
 						}
 					}
 				}
 			}
 
 			// The first listed product is selected whenever the list is not empty.
-			if (atli.Properties.Items.Count > 0)
-				DevUtils.SetSelIndex(atli, 0);
+			if (ProductBox.Properties.Items.Count > 0)
+				DevUtils.SetSelIndex(ProductBox, 0);
 		}
 
 		private void PromptForSelections(object sender, EventArgs e)
@@ -134,13 +134,13 @@ namespace QlmWeb
 				index = 0;
 			DevUtils.SetSelIndex(VersionBox, index);
 
-			index = GetComboIndex(StringTable.GetString2(567442), atle);
+			index = GetComboIndex(StringTable.GetString2(567442), AffiliateBox);
 			if (index != -1)
-				DevUtils.SetSelIndex(atle, index);
+				DevUtils.SetSelIndex(AffiliateBox, index);
 
-			index = GetComboIndex(StringTable.GetString2(567447), atng);
+			index = GetComboIndex(StringTable.GetString2(567447), LicenseModelBox);
 			if (index != -1)
-				DevUtils.SetSelIndex(atng, index);
+				DevUtils.SetSelIndex(LicenseModelBox, index);
 
 			UpdateControls();
 			// The saved layout is restored after UpdateControls has set the control states.
@@ -149,7 +149,7 @@ namespace QlmWeb
 
 		private void ShowFeatures(QlmProduct prod)
 		{
-			atln.DataSource = prod.Features;
+			ProductFeaturesGrid.DataSource = prod.Features;
 		}
 
 		private string GetSelectedProductName()
@@ -164,9 +164,9 @@ namespace QlmWeb
 
 		private void OnProductSelected(object sender, EventArgs e)
 		{
-			if (atli.SelectedIndex != -1)
+			if (ProductBox.SelectedIndex != -1)
 			{
-				QlmProduct product = (QlmProduct)atli.Properties.Items[atli.SelectedIndex];
+				QlmProduct product = (QlmProduct)ProductBox.Properties.Items[ProductBox.SelectedIndex];
 				if (product != null)
 				{
 					// LTD values are set before the feature grid is bound to the same product.
@@ -191,31 +191,31 @@ namespace QlmWeb
 				// Affiliates are reloaded first so that a newly added id is in the data source
 				// before it is selected.
 				LoadAffiliates();
-				atpi.EditValue = affiliateId;
+				EmailLookup.EditValue = affiliateId;
 			}
 		}
 
 		private void LoadAffiliates()
 		{
-			atpi.Properties.DataSource = dataConnection.GetAffiliates().Tables[0];
-			atpi.Properties.ValueMember = StringTable.GetString2(567784);
-			atpi.Properties.DisplayMember = StringTable.GetString2(567784);
-			atpi.Properties.KeyMember = StringTable.GetString2(567784);
+			EmailLookup.Properties.DataSource = dataConnection.GetAffiliates().Tables[0];
+			EmailLookup.Properties.ValueMember = StringTable.GetString2(567784);
+			EmailLookup.Properties.DisplayMember = StringTable.GetString2(567784);
+			EmailLookup.Properties.KeyMember = StringTable.GetString2(567784);
 		}
 
 		private void LoadOrganizations()
 		{
-			atpp.Properties.DataSource = dataConnection.orgMgr.GetOrganizations();
-			atpp.Properties.ValueMember = StringTable.GetString2(567732);
-			atpp.Properties.DisplayMember = StringTable.GetString2(567752);
-			atpp.Properties.KeyMember = StringTable.GetString2(567732);
+			OrganizationLookup.Properties.DataSource = dataConnection.orgMgr.GetOrganizations();
+			OrganizationLookup.Properties.ValueMember = StringTable.GetString2(567732);
+			OrganizationLookup.Properties.DisplayMember = StringTable.GetString2(567752);
+			OrganizationLookup.Properties.KeyMember = StringTable.GetString2(567732);
 			// Organizations are sorted ascending on the first column.
-			atpp.Properties.View.Columns[0].SortOrder = ColumnSortOrder.Ascending;
+			OrganizationLookup.Properties.View.Columns[0].SortOrder = ColumnSortOrder.Ascending;
 		}
 
 		private void OnIncludeExpiredChanged(object sender, EventArgs e)
 		{
-			atpi.Enabled = atlc.Checked;
+			EmailLookup.Enabled = EmailCheck.Checked;
 		}
 
 		private void SelectLicenseModel(bool expirySet)
@@ -224,12 +224,12 @@ namespace QlmWeb
 			{
 				// With a quantity or expiry set, an OEM model is swapped for the saved expiry
 				// model; other models are left as they are.
-				if (atng.EditValue != null && CustMgr.GetLicenseModelType((QlmLicenseModel)atng.EditValue) == LicenseModelType.OEM)
+				if (LicenseModelBox.EditValue != null && CustMgr.GetLicenseModelType((QlmLicenseModel)LicenseModelBox.EditValue) == LicenseModelType.OEM)
 				{
-                    int trialModelIndex = GetComboIndex(Properties.Settings.Default.ExpiryLicenseModel, atng);
+                    int trialModelIndex = GetComboIndex(Properties.Settings.Default.ExpiryLicenseModel, LicenseModelBox);
 					if (trialModelIndex != -1)
 					{
-						DevUtils.SetSelIndex(atng, trialModelIndex);
+						DevUtils.SetSelIndex(LicenseModelBox, trialModelIndex);
 					}
 				}
 			}
@@ -237,26 +237,26 @@ namespace QlmWeb
 			{
 				// With neither set, a fixed model is chosen, and the selection is unchanged if
 				// that model is absent.
-				int modelIndex = GetComboIndex(StringTable.GetString2(566994), atng);
+				int modelIndex = GetComboIndex(StringTable.GetString2(566994), LicenseModelBox);
 				if (modelIndex != -1)
 				{
-					DevUtils.SetSelIndex(atng, modelIndex);
+					DevUtils.SetSelIndex(LicenseModelBox, modelIndex);
 				}
 			}
 		}
 
 		private void OnQuantityCheckChanged(object sender, EventArgs e)
 		{
-			atly.Enabled = atlw.Checked;
+			ExpiryDurationSpin.Enabled = ExpiryDurationCheck.Checked;
 			// Both check handlers pass the combined state, so clearing one box keeps the expiry
 			// model while the other is still checked.
-			SelectLicenseModel(atlw.Checked || atlv.Checked);
+			SelectLicenseModel(ExpiryDurationCheck.Checked || ExpiryDateCheck.Checked);
 		}
 
 		private void OnExpiryCheckChanged(object sender, EventArgs e)
 		{
-			ExpiryDateEdit.Enabled = atlv.Checked;
-			SelectLicenseModel(atlw.Checked || atlv.Checked);
+			ExpiryDateEdit.Enabled = ExpiryDateCheck.Checked;
+			SelectLicenseModel(ExpiryDurationCheck.Checked || ExpiryDateCheck.Checked);
 		}
 
 		private void OnEnableAllFeatures(object sender, EventArgs e)
@@ -270,7 +270,7 @@ namespace QlmWeb
 					// refreshed to show the new values.
 					fnfo.Enabled = true;
 				}
-				atln.RefreshDataSource();
+				ProductFeaturesGrid.RefreshDataSource();
 			}
 		}
 
@@ -283,7 +283,7 @@ namespace QlmWeb
 				{
 					fnfo.Enabled = false;
 				}
-				atln.RefreshDataSource();
+				ProductFeaturesGrid.RefreshDataSource();
 			}
 		}
 

@@ -13,24 +13,24 @@ namespace QlmWeb
         {
             try
             {
-                Properties.Settings.Default.LicProductCode = atli.Text;
-                Properties.Settings.Default.LicMaxVersion = (int)atlg.Value;
+                Properties.Settings.Default.LicProductCode = ProductBox.Text;
+                Properties.Settings.Default.LicMaxVersion = (int)FloatingSeatsSpin.Value;
                 Properties.Settings.Default.LicNumKeys = (int)NumKeysSpin.Value;
-                Properties.Settings.Default.LicLicenseCount = (int)atlf.Value;
-                Properties.Settings.Default.LicUser = atle.Text;
-                Properties.Settings.Default.LicNoAutoGrantCRA = atnc.Checked;
-                Properties.Settings.Default.LicIncludeMaintenance = atld.Checked;
+                Properties.Settings.Default.LicLicenseCount = (int)SeatsSpin.Value;
+                Properties.Settings.Default.LicUser = AffiliateBox.Text;
+                Properties.Settings.Default.LicNoAutoGrantCRA = GenericCheck.Checked;
+                Properties.Settings.Default.LicIncludeMaintenance = MaintenancePlanCheck.Checked;
                 Properties.Settings.Default.LicFeatures = GetFeatures();
                 Properties.Settings.Default.LicUserData1 = UserData1Memo.Text;
-                Properties.Settings.Default.LicComment = atmb.Text;
+                Properties.Settings.Default.LicComment = CommentMemo.Text;
                 Properties.Settings.Default.LicVersion = VersionBox.Text;
-                Properties.Settings.Default.LicLicenseMode = atng.Text;
-                Properties.Settings.Default.LicUseLookup = atlc.Checked;
-                Properties.Settings.Default.LicLookupValue = atpi.Text;
+                Properties.Settings.Default.LicLicenseMode = LicenseModelBox.Text;
+                Properties.Settings.Default.LicUseLookup = EmailCheck.Checked;
+                Properties.Settings.Default.LicLookupValue = EmailLookup.Text;
 
-                if (atlw.Checked)
+                if (ExpiryDurationCheck.Checked)
                 {
-                    decimal expiryDuration = atly.Value;
+                    decimal expiryDuration = ExpiryDurationSpin.Value;
                     // The duration is stored as text so that a non-numeric marker can stand in for
                     // "no duration" when the box is unticked; LoadFormFromSettings reads it back
                     // by comparing strings before converting.
@@ -39,7 +39,7 @@ namespace QlmWeb
                 else
                     Properties.Settings.Default.LicExpiryDuration = StringTable.GetString2(567220);
 
-                if (atlv.Checked)
+                if (ExpiryDateCheck.Checked)
                     Properties.Settings.Default.LicExpiryDate = ExpiryDateEdit.DateTime;
                 else
                     Properties.Settings.Default.LicExpiryDate = DateTime.MinValue;
@@ -47,13 +47,13 @@ namespace QlmWeb
                 // Items[SelectedIndex] throws when nothing is selected (index -1), so the null
                 // check below never guards that case; the outer catch logs it and the product
                 // options and everything after them go unsaved.
-                QlmProduct product = (QlmProduct)atli.Properties.Items[atli.SelectedIndex];
+                QlmProduct product = (QlmProduct)ProductBox.Properties.Items[ProductBox.SelectedIndex];
                 if (product != null)
                 {
                     Properties.Settings.Default.LicProductOptions = product.Options.Value;
                 }
 
-                Properties.Settings.Default.LicOrganization = atpp.Text;
+                Properties.Settings.Default.LicOrganization = OrganizationLookup.Text;
                 Properties.Settings.Default.LicOrderStatus = OrderStatusBox.Text;
                 // Only this call persists the values; an exception on any earlier line skips it,
                 // so a failed save keeps the previous settings.
@@ -70,40 +70,40 @@ namespace QlmWeb
             LicenseInfo loadedLicense = new LicenseInfo();
             try
             {
-                loadedLicense.ProductName = atli.Text;
-                loadedLicense.MaxVersion = (int)atlg.Value;
+                loadedLicense.ProductName = ProductBox.Text;
+                loadedLicense.MaxVersion = (int)FloatingSeatsSpin.Value;
                 loadedLicense.NumKeys = (int)NumKeysSpin.Value;
-                loadedLicense.LicenseCount = (int)atlf.Value;
-                loadedLicense.UserGroup = atle.Text;
-                loadedLicense.NoAutoGrantCRA = atnc.Checked;
+                loadedLicense.LicenseCount = (int)SeatsSpin.Value;
+                loadedLicense.UserGroup = AffiliateBox.Text;
+                loadedLicense.NoAutoGrantCRA = GenericCheck.Checked;
                 loadedLicense.Features = GetFeatures();
                 loadedLicense.UserData1 = UserData1Memo.Text;
-                loadedLicense.Comment = atmb.Text;
+                loadedLicense.Comment = CommentMemo.Text;
                 loadedLicense.Version = VersionBox.Text;
                 // Enum.Parse throws if the combo text is not an ELicenseModel name, and the outer
                 // catch then makes the method return an empty string instead of a key.
                 loadedLicense.LicenseModel = (ELicenseModel)
-                Enum.Parse(typeof(ELicenseModel), atng.Text);
-                loadedLicense.Reference = atos.Text;
-                loadedLicense.Description = atov.Text;
-                loadedLicense.IncludeMaintenance = atld.Checked;
-                loadedLicense.Organization = atpp.Text;
+                Enum.Parse(typeof(ELicenseModel), LicenseModelBox.Text);
+                loadedLicense.Reference = BundleIdEdit.Text;
+                loadedLicense.Description = OrderIdEdit.Text;
+                loadedLicense.IncludeMaintenance = MaintenancePlanCheck.Checked;
+                loadedLicense.Organization = OrganizationLookup.Text;
 
                 // Maintenance info, lookup value, expiry duration and expiry date are set only
                 // when their boxes are ticked, so unticked options keep the LicenseInfo defaults.
-                if (atld.Checked)
+                if (MaintenancePlanCheck.Checked)
                     loadedLicense.MaintenanceInfo = GetMaintenanceInfo();
 
-                if (atlc.Checked)
-                    loadedLicense.LookupValue = atpi.Text;
+                if (EmailCheck.Checked)
+                    loadedLicense.LookupValue = EmailLookup.Text;
 
-                if (atlw.Checked)
-                    loadedLicense.ExpiryDuration = (int)atly.Value;
+                if (ExpiryDurationCheck.Checked)
+                    loadedLicense.ExpiryDuration = (int)ExpiryDurationSpin.Value;
 
-                if (atlv.Checked)
+                if (ExpiryDateCheck.Checked)
                     loadedLicense.ExpiryDate = ExpiryDateEdit.DateTime;
 
-                QlmProduct product = (QlmProduct)atli.Properties.Items[atli.SelectedIndex];
+                QlmProduct product = (QlmProduct)ProductBox.Properties.Items[ProductBox.SelectedIndex];
                 if (product != null)
                     loadedLicense.ProductOptions = product.Options.Value;
 
@@ -193,18 +193,18 @@ namespace QlmWeb
                 }
                 // An unknown product code leaves the current selection; later product options are
                 // then applied only when prod was found.
-                QlmProduct prod = atkd.FindProduct(Properties.Settings.Default.LicProductCode);
+                QlmProduct prod = selectedProductMgr.FindProduct(Properties.Settings.Default.LicProductCode);
                 if (prod != null)
                 {
-                    atli.SelectedItem = prod;
+                    ProductBox.SelectedItem = prod;
                 }
-                atlg.Value = Properties.Settings.Default.LicMaxVersion;
+                FloatingSeatsSpin.Value = Properties.Settings.Default.LicMaxVersion;
                 NumKeysSpin.Value = Properties.Settings.Default.LicNumKeys;
-                atlf.Value = Properties.Settings.Default.LicLicenseCount;
-                user = atkg.GetUser(Properties.Settings.Default.LicUser);
-                if (user != null) atle.SelectedItem = user;
-                atnc.Checked = Properties.Settings.Default.LicNoAutoGrantCRA;
-                atld.Checked = Properties.Settings.Default.LicIncludeMaintenance;
+                SeatsSpin.Value = Properties.Settings.Default.LicLicenseCount;
+                user = affiliatesMgr.GetUser(Properties.Settings.Default.LicUser);
+                if (user != null) AffiliateBox.SelectedItem = user;
+                GenericCheck.Checked = Properties.Settings.Default.LicNoAutoGrantCRA;
+                MaintenancePlanCheck.Checked = Properties.Settings.Default.LicIncludeMaintenance;
 
                 // Clearing first ensures features from a previous selection do not stay ticked
                 // when the saved list is empty or null.
@@ -218,19 +218,19 @@ namespace QlmWeb
                 // object.
                 if (string.IsNullOrEmpty(Properties.Settings.Default.LicLicenseMode))
                     Properties.Settings.Default.LicLicenseMode = StringTable.GetString2(573132);
-                int modelIndex = FindComboIndex(Properties.Settings.Default.LicLicenseMode, atng);
+                int modelIndex = FindComboIndex(Properties.Settings.Default.LicLicenseMode, LicenseModelBox);
                 if (modelIndex != -1)
-                    atng.SelectedIndex = modelIndex;
+                    LicenseModelBox.SelectedIndex = modelIndex;
 
                 UserData1Memo.Text = Properties.Settings.Default.LicUserData1;
-                atmb.Text = Properties.Settings.Default.LicComment;
+                CommentMemo.Text = Properties.Settings.Default.LicComment;
                 // The version comes from the vendor record, not the saved LicVersion, so the
                 // remembered version is never restored here.
                 VersionBox.Text = dataConnection.Vendor.Version;
-                atlc.Checked = Properties.Settings.Default.LicUseLookup;
-                atpi.Enabled = atlc.Checked;
+                EmailCheck.Checked = Properties.Settings.Default.LicUseLookup;
+                EmailLookup.Enabled = EmailCheck.Checked;
                 if (!string.IsNullOrEmpty(Properties.Settings.Default.LicLookupValue))
-                    atpi.EditValue = Properties.Settings.Default.LicLookupValue;
+                    EmailLookup.EditValue = Properties.Settings.Default.LicLookupValue;
 
                 // A saved duration equal to either of these two strings means "no duration": the
                 // box is unticked and the spinner reset to 0. Any other value goes through
@@ -239,13 +239,13 @@ namespace QlmWeb
                 if (Properties.Settings.Default.LicExpiryDuration == StringTable.GetString2(576047)
                     || Properties.Settings.Default.LicExpiryDuration == StringTable.GetString2(576034))
                 {
-                    atlw.Checked = false;
-                    atly.Value = 0;
+                    ExpiryDurationCheck.Checked = false;
+                    ExpiryDurationSpin.Value = 0;
                 }
                 else
                 {
-                    atlw.Checked = true;
-                    atly.Value = Convert.ToInt32(Properties.Settings.Default.LicExpiryDuration);
+                    ExpiryDurationCheck.Checked = true;
+                    ExpiryDurationSpin.Value = Convert.ToInt32(Properties.Settings.Default.LicExpiryDuration);
                 }
 
                 // A failure setting the date is swallowed so the product options and order status
@@ -254,11 +254,11 @@ namespace QlmWeb
                 {
                     if (Properties.Settings.Default.LicExpiryDate == DateTime.MinValue)
                     {
-                        atlv.Checked = false;
+                        ExpiryDateCheck.Checked = false;
                     }
                     else
                     {
-                        atlv.Checked = true;
+                        ExpiryDateCheck.Checked = true;
                         ExpiryDateEdit.DateTime = Properties.Settings.Default.LicExpiryDate;
                     }
                 }
@@ -269,11 +269,11 @@ namespace QlmWeb
                     if (!string.IsNullOrEmpty(Properties.Settings.Default.LicProductOptions))
                     {
                         prod.Options.Value = Properties.Settings.Default.LicProductOptions;
-                        atnt.Refresh();
+                        FeaturesGrid.Refresh();
                     }
                 }
 
-                atpp.Text = Properties.Settings.Default.LicOrganization;
+                OrganizationLookup.Text = Properties.Settings.Default.LicOrganization;
 
                 EOrderStatus orderStatus = EOrderStatus.ENone;
                 try
@@ -287,7 +287,7 @@ namespace QlmWeb
                 // Falls back to ENone when the saved status is empty or does not parse.
                 OrderStatusBox.SelectedItem = orderStatus;
 
-                atln.Refresh();
+                ProductFeaturesGrid.Refresh();
                 // Runs last so control states reflect all restored values; an early template
                 // return skips it.
                 UpdateControls();
@@ -308,25 +308,25 @@ namespace QlmWeb
             try
             {
                 defaultLicenseSettings = lnc.Settings.ToLicenseInfo();
-                QlmProduct productExisted = atkd.FindProduct(defaultLicenseSettings.ProductName);
+                QlmProduct productExisted = selectedProductMgr.FindProduct(defaultLicenseSettings.ProductName);
 
                 if (productExisted != null)
                 {
-                    atli.SelectedItem = productExisted;
+                    ProductBox.SelectedItem = productExisted;
                 }
 
-                atlg.Value = defaultLicenseSettings.MaxVersion;
+                FloatingSeatsSpin.Value = defaultLicenseSettings.MaxVersion;
                 NumKeysSpin.Value = defaultLicenseSettings.NumKeys;
-                atlf.Value = defaultLicenseSettings.LicenseCount;
-                atnc.Checked = defaultLicenseSettings.NoAutoGrantCRA;
+                SeatsSpin.Value = defaultLicenseSettings.LicenseCount;
+                GenericCheck.Checked = defaultLicenseSettings.NoAutoGrantCRA;
                 UserData1Memo.Text = defaultLicenseSettings.UserData1;
-                atmb.Text = defaultLicenseSettings.Comment;
+                CommentMemo.Text = defaultLicenseSettings.Comment;
                 VersionBox.Text = defaultLicenseSettings.Version;
-                atov.Text = defaultLicenseSettings.Description;
-                atos.Text = defaultLicenseSettings.Reference;
-                user = atkg.GetUser(defaultLicenseSettings.UserGroup);
-                if (user != null) atle.SelectedItem = user;
-                atld.Checked = defaultLicenseSettings.IncludeMaintenance;
+                OrderIdEdit.Text = defaultLicenseSettings.Description;
+                BundleIdEdit.Text = defaultLicenseSettings.Reference;
+                user = affiliatesMgr.GetUser(defaultLicenseSettings.UserGroup);
+                if (user != null) AffiliateBox.SelectedItem = user;
+                MaintenancePlanCheck.Checked = defaultLicenseSettings.IncludeMaintenance;
 
                 List<QlmFeatureInfo> features = QlmFeatureInfo.ParseFeatures(defaultLicenseSettings.Features);
                 QlmProduct selectedProduct = GetSelectedProduct();
@@ -334,40 +334,40 @@ namespace QlmWeb
                     SelectFeatures(selectedProduct, features);
 
                 ELicenseModel model = defaultLicenseSettings.LicenseModel;
-                int modelIndex = FindComboIndex(model.ToString(), atng);
+                int modelIndex = FindComboIndex(model.ToString(), LicenseModelBox);
                 if (modelIndex != -1)
-                    atng.SelectedIndex = modelIndex;
+                    LicenseModelBox.SelectedIndex = modelIndex;
 
                 // The lookup box is only ever turned on here; a template with no lookup value
                 // leaves its current state unchanged.
                 if (!string.IsNullOrEmpty(defaultLicenseSettings.LookupValue))
                 {
-                    atlc.Checked = true;
-                    atpi.Enabled = true;
-                    atpi.EditValue = defaultLicenseSettings.LookupValue;
+                    EmailCheck.Checked = true;
+                    EmailLookup.Enabled = true;
+                    EmailLookup.EditValue = defaultLicenseSettings.LookupValue;
                 }
 
                 // Both 0 and -1 count as "no expiry duration".
                 if (defaultLicenseSettings.ExpiryDuration == 0 || defaultLicenseSettings.ExpiryDuration == -1)
                 {
-                    atlw.Checked = false;
-                    atly.Value = 0;
+                    ExpiryDurationCheck.Checked = false;
+                    ExpiryDurationSpin.Value = 0;
                 }
                 else
                 {
-                    atlw.Checked = true;
-                    atly.Value = defaultLicenseSettings.ExpiryDuration;
+                    ExpiryDurationCheck.Checked = true;
+                    ExpiryDurationSpin.Value = defaultLicenseSettings.ExpiryDuration;
                 }
 
                 try
                 {
                     if (defaultLicenseSettings.ExpiryDate == DateTime.MinValue)
                     {
-                        atlv.Checked = false;
+                        ExpiryDateCheck.Checked = false;
                     }
                     else
                     {
-                        atlv.Checked = true;
+                        ExpiryDateCheck.Checked = true;
                         ExpiryDateEdit.DateTime = defaultLicenseSettings.ExpiryDate;
                     }
                 }
@@ -378,7 +378,7 @@ namespace QlmWeb
                     if (!string.IsNullOrEmpty(defaultLicenseSettings.ProductOptions))
                     {
                         productExisted.Options.Value = defaultLicenseSettings.ProductOptions;
-                        atnt.Refresh();
+                        FeaturesGrid.Refresh();
                     }
                 }
 
@@ -386,13 +386,13 @@ namespace QlmWeb
                 // cleared rather than left holding a previous value.
                 QlmOrganization organization = dataConnection.orgMgr.FindOrganization(defaultLicenseSettings.Organization);
                 if (organization != null)
-                    atpp.Text = organization.Name;
+                    OrganizationLookup.Text = organization.Name;
                 else
-                    atpp.Text = string.Empty;
+                    OrganizationLookup.Text = string.Empty;
 
                 OrderStatusBox.SelectedItem = defaultLicenseSettings.OrderStatus;
 
-                atln.Refresh();
+                ProductFeaturesGrid.Refresh();
             }
             catch (System.Exception exp)
             {

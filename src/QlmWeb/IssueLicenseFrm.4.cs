@@ -76,20 +76,20 @@ namespace QlmWeb
 			QlmProduct result = null;
 			try
 			{
-				if (this.atli.SelectedItem == null)
+				if (this.ProductBox.SelectedItem == null)
 				{
 					return null;
 				}
 				// The cast throws when the item is not a QlmProduct; the empty catch lets the code
 				// below look the product up by its text instead.
-				result = (QlmProduct)this.atli.SelectedItem;
+				result = (QlmProduct)this.ProductBox.SelectedItem;
 			}
 			catch
 			{
 			}
 			if (result == null)
 			{
-				string p = Convert.ToString(this.atli.SelectedItem);
+				string p = Convert.ToString(this.ProductBox.SelectedItem);
 				result = QlmApp.productMgr.GetProduct(p);
 			}
 			return result;
@@ -102,9 +102,9 @@ namespace QlmWeb
 
 		private void ShowPreviewTooltip(object sender, EventArgs e)
 		{
-			if (this.atnc.Checked)
+			if (this.GenericCheck.Checked)
 			{
-				GlobalControls.SetToolTipObject(this.atna, this.ToolTips);
+				GlobalControls.SetToolTipObject(this.KeyPicture11, this.ToolTips);
 			}
 		}
 
@@ -113,8 +113,8 @@ namespace QlmWeb
 			try
 			{
 				FeatureUtils.LoadTemplate(p.UID);
-				this.atnt.DataSource = FeatureUtils.GetTemplate(p.UID);
-				this.atnt.ForceInitialize();
+				this.FeaturesGrid.DataSource = FeatureUtils.GetTemplate(p.UID);
+				this.FeaturesGrid.ForceInitialize();
 				foreach (GridColumn gridColumn in this.FeaturesGridView.Columns)
 				{
 					if (gridColumn.ColumnType == typeof(DateTime?))
@@ -156,7 +156,7 @@ namespace QlmWeb
 					value = Convert.ToString(gridView.GetRowCellValue(e.RowHandle, gridView.Columns[QlmHelp._cTemplateTypeTag])).Trim().ToUpper();
 					if (string.Equals(value, QlmHelp._cFlagTag))
 					{
-						e.RepositoryItem = this.atpa;
+						e.RepositoryItem = this.CheckRepository;
 					}
 					else if (string.Equals(value, "LIMIT"))
 					{
@@ -164,21 +164,21 @@ namespace QlmWeb
 					}
 					else if (string.Equals(value, QlmHelp._cQtyTag))
 					{
-						e.RepositoryItem = this.atpc;
+						e.RepositoryItem = this.TextRepository1;
 					}
 					else if (string.Equals(value, "DATE"))
 					{
-						e.RepositoryItem = this.atpd;
+						e.RepositoryItem = this.ExpiryDateRepository;
 					}
 					else if (string.Equals(value, QlmHelp._cCateogryTag))
 					{
-						e.RepositoryItem = this.atpe;
+						e.RepositoryItem = this.TextRepository2;
 					}
 					// This check runs after the type match, so a row whose info text contains the
 					// true-flag tag gets atod even when its type already chose another editor.
 					if (text.Contains(QlmHelp._cFlagTagTrue))
 					{
-						e.RepositoryItem = this.atod;
+						e.RepositoryItem = this.EnabledRepository;
 					}
 				}
 			}
@@ -197,7 +197,7 @@ namespace QlmWeb
 			// The focus moves to the first row, then the last, then back so the grid commits any
 			// pending cell edit before the product is read; removing these steps can lose the last
 			// typed value.
-			QlmProduct qlmProduct = (QlmProduct)this.atli.Properties.Items[this.atli.SelectedIndex];
+			QlmProduct qlmProduct = (QlmProduct)this.ProductBox.Properties.Items[this.ProductBox.SelectedIndex];
 			if (qlmProduct != null)
 			{
 				FeatureUtils.SelectProduct(qlmProduct.UID);
@@ -213,7 +213,7 @@ namespace QlmWeb
 			{
 				int num = this.FeaturesGridView.FocusedRowHandle;
 				text = Convert.ToString(this.FeaturesGridView.GetRowCellValue(num, QlmHelp._cNotesTag));
-				this.atof.Text = text;
+				this.FeaturesMemo.Text = text;
 			}
 			catch
 			{
@@ -249,17 +249,17 @@ namespace QlmWeb
 		{
 			// Keeps atmd 10 pixels above the bottom of atoi and atmc 10 pixels above atmd, so the
 			// buttons follow resizes.
-			this.atmd.Top = this.atoi.Height - this.atmd.Height - 10;
-			this.atmc.Top = this.atmd.Top - this.atmc.Height - 10;
+			this.FooterButton1.Top = this.ButtonPanel.Height - this.FooterButton1.Height - 10;
+			this.FooterButton2.Top = this.FooterButton1.Top - this.FooterButton2.Height - 10;
 		}
 
 		public void SaveLayout()
 		{
 			string value = ".xml";
 			string text = Path.Combine(TelroNex.UserDir, "pfl_StartLayout") + value;
-			this.atmf.SaveLayoutToXml(text);
+			this.RootLayout.SaveLayoutToXml(text);
 			text = Path.Combine(TelroNex.UserDir, "pfl_StartLayout_LeftNavItem") + value;
-			this.atoj.SaveLayoutToXml(text);
+			this.KeysLayout.SaveLayoutToXml(text);
 			string text2 = Path.Combine(TelroNex.UserDir, "pfl_StartLayout_GridIntLic") + value;
 			this.FeaturesGridView.SaveLayoutToXml(text2, OptionsLayoutBase.FullLayout);
 			Properties.Settings.Default.IssueLicenseFrmSize = this.Size;
@@ -274,7 +274,7 @@ namespace QlmWeb
 				string text = Path.Combine(TelroNex.UserDir, "pfl_StartLayout") + value;
 				if (File.Exists(text))
 				{
-					this.atmf.RestoreLayoutFromXml(text);
+					this.RootLayout.RestoreLayoutFromXml(text);
 				}
 				else
 				{
@@ -283,13 +283,13 @@ namespace QlmWeb
 					string text2 = Path.Combine(Path.Combine(TelroNex.UserDir, "MasterDefault"), "pfl_StartLayout") + value;
 					if (File.Exists(text2))
 					{
-						this.atmf.RestoreLayoutFromXml(text2);
+						this.RootLayout.RestoreLayoutFromXml(text2);
 						// File.Copy throws if the target exists; the empty catch then also skips
 						// the line that follows.
 						File.Copy(text2, text);
 					}
 				}
-				this.atmf.OptionsView.UseDefaultDragAndDropRendering = false;
+				this.RootLayout.OptionsView.UseDefaultDragAndDropRendering = false;
 			}
 			catch
 			{
@@ -301,18 +301,18 @@ namespace QlmWeb
 				string text = Path.Combine(TelroNex.UserDir, "pfl_StartLayout_LeftNavItem") + value;
 				if (File.Exists(text))
 				{
-					this.atoj.RestoreLayoutFromXml(text);
+					this.KeysLayout.RestoreLayoutFromXml(text);
 				}
 				else
 				{
 					string text2 = Path.Combine(Path.Combine(TelroNex.UserDir, "MasterDefault"), "pfl_StartLayout_LeftNavItem") + value;
 					if (File.Exists(text2))
 					{
-						this.atoj.RestoreLayoutFromXml(text2);
+						this.KeysLayout.RestoreLayoutFromXml(text2);
 						File.Copy(text2, text);
 					}
 				}
-				this.atoj.OptionsView.UseDefaultDragAndDropRendering = false;
+				this.KeysLayout.OptionsView.UseDefaultDragAndDropRendering = false;
 			}
 			catch
 			{
@@ -359,8 +359,8 @@ namespace QlmWeb
 			{
 				File.Delete(text2);
 			}
-			this.atmf.RestoreDefaultLayout();
-			this.atoj.RestoreDefaultLayout();
+			this.RootLayout.RestoreDefaultLayout();
+			this.KeysLayout.RestoreDefaultLayout();
 			// The grid has no default layout to restore, so its column widths are refitted
 			// instead.
 			this.FeaturesGridView.BestFitColumns(true);
@@ -369,7 +369,7 @@ namespace QlmWeb
 		private void GenerateGuid(object sender, EventArgs e)
 		{
 			Guid guid = Guid.NewGuid();
-			this.atov.Text = guid.ToString();
+			this.OrderIdEdit.Text = guid.ToString();
 		}
 
 		private void FormatDateCell(object sender, RowCellCustomDrawEventArgs e)

@@ -31,7 +31,7 @@ namespace QlmWeb
 			// The layout path is built under the user directory; the file name is appended
 			// directly to the folder string, not combined.
 			string layoutFile = Path.Combine(Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(531725)), StringTable.GetString2(531715)) + fileName;
-			atpi.Properties.View.SaveLayoutToXml(layoutFile);
+			EmailLookup.Properties.View.SaveLayoutToXml(layoutFile);
 		}
 
 		private void InitializeForm(object sender, System.EventArgs e)
@@ -58,13 +58,13 @@ namespace QlmWeb
 
 		private void AssignOrganization(object sender, EventArgs e)
 		{
-			QlmServerUtils.QlmOrganization org = (QlmServerUtils.QlmOrganization)atpp.GetSelectedDataRow();
+			QlmServerUtils.QlmOrganization org = (QlmServerUtils.QlmOrganization)OrganizationLookup.GetSelectedDataRow();
 			// Only fills the organization from the grid row when nothing useful is picked or the
 			// user has not chosen one since loading; OnOrganizationChanged sets IsLoading, which
 			// blocks the overwrite.
 			if (org == null || org.OrganizationName == StringTable.GetString2(530308) || !IsLoading)
 			{
-				DataRowView drv = (DataRowView)atpi.GetSelectedDataRow();
+				DataRowView drv = (DataRowView)EmailLookup.GetSelectedDataRow();
 				if (drv != null)
 				{
 					try
@@ -81,7 +81,7 @@ namespace QlmWeb
 
 								if (org != null)
 								{
-									atpp.EditValue = org.OrganizationName;
+									OrganizationLookup.EditValue = org.OrganizationName;
 									// Clears the flag so a later row change can assign the
 									// organization again.
 									IsLoading = false;
@@ -105,7 +105,7 @@ namespace QlmWeb
 			// it.
 			if (!IsSaving)
 			{
-				if (Helpers.QlmLicenseTypes.IsSignInLicense((ELicenseModel)((QlmServerUtils.QlmLicenseModel)atng.SelectedItem).LicenseModel))
+				if (Helpers.QlmLicenseTypes.IsSignInLicense((ELicenseModel)((QlmServerUtils.QlmLicenseModel)LicenseModelBox.SelectedItem).LicenseModel))
 				{
 					IsSaving = true;
 				}
@@ -117,20 +117,20 @@ namespace QlmWeb
 
 		private void UpdateExpiryDate()
 		{
-			atpu.Enabled = atld.Checked;
-			if (atld.Checked)
+			MaintenanceExpiryDateEdit.Enabled = MaintenancePlanCheck.Checked;
+			if (MaintenancePlanCheck.Checked)
 			{
 				// An empty date editor reads as DateTime.MinValue; only then is a default expiry
 				// filled in, so a date the user typed survives toggling.
-				if (atpu.DateTime == DateTime.MinValue)
+				if (MaintenanceExpiryDateEdit.DateTime == DateTime.MinValue)
 				{
-					atpu.DateTime = DateTime.Now.AddDays(DefaultExpiryDays);
+					MaintenanceExpiryDateEdit.DateTime = DateTime.Now.AddDays(DefaultExpiryDays);
 				}
 			}
 			else
 			{
 				// Unchecking clears the date rather than keeping a stale value.
-				atpu.EditValue = null;
+				MaintenanceExpiryDateEdit.EditValue = null;
 			}
 		}
 
@@ -149,13 +149,13 @@ namespace QlmWeb
 			// Items are built once, on the first opening; later openings reuse them.
 			if (ActionsPopupMenu.ItemLinks.Count == 0)
 			{
-				BarButtonItem item = new BarButtonItem(atpy, StringTable.GetString2(534734));
+				BarButtonItem item = new BarButtonItem(ActionsBarManager, StringTable.GetString2(534734));
 				item.Name = StringTable.GetString2(534734);
 				item.Hint = StringTable.GetString2(534719);
 				item.ItemClick += new ItemClickEventHandler(ApplyTemplateItem);
 				ActionsPopupMenu.ItemLinks.Add(item);
 
-				item = new BarButtonItem(atpy, StringTable.GetString2(534614));
+				item = new BarButtonItem(ActionsBarManager, StringTable.GetString2(534614));
 				item.Name = StringTable.GetString2(534641);
 				item.Hint = StringTable.GetString2(534693);
 				item.ItemClick += new ItemClickEventHandler(OpenTemplateDialog);

@@ -154,6 +154,7 @@ namespace QlmWeb
         private GridColumn ExpiryColumn;
         private RepositoryItemDateEdit ExpiryDateRepository;
         private RepositoryItemCheckEdit EnabledRepository;
+        private RepositoryItemCheckEdit CheckRepository;
         private RepositoryItemSpinEdit SeatsRepository;
         private RepositoryItemTextEdit TextRepository1;
         private RepositoryItemTextEdit TextRepository2;
@@ -209,7 +210,7 @@ namespace QlmWeb
             DateTime emptyDate = default(DateTime);
             ValueType = EnumNameSource.GetObjectType(emptyDate);
             SelectedProductIndex = ProductIndexReader.GetIndex(ProductIndexSource.GetCurrent());
-            SingletonHolder0406.Invoke(this);
+            InitializeComponent();
             // The expiry date editor in the grid starts with DateTime.MinValue and empty text, so
             // a row with no expiry shows blank instead of the minimum date.
             SingletonHolder0416.SetValue(ExpiryDateRepository, DateTime.MinValue);

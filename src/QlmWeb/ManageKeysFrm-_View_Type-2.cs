@@ -358,7 +358,7 @@ namespace QlmWeb
                 try
                 {
                     int id = ids[i];
-                    ActivationFrm activationFrm = new ActivationFrm(GetLicenseInfo(myQlmLic, activeView, id), webUtils.company, QlmServerUtils.QlmApp.productMgr, webUtils.company.affiliatesMgr);
+                    ActivationFrm activationFrm = new ActivationFrm(GetLicenseInfo(myQlmLic, activeView, id), webUtils.company, QlmServerUtils.QlmApp.productMgr, webUtils.DataConnection.affiliatesMgr);
                     // Cancelling any key's dialog ends the whole run. Results gathered for earlier
                     // keys are not shown.
                     if (activationFrm.ShowDialog(this) != DialogResult.OK)

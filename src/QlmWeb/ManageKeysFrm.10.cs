@@ -232,7 +232,7 @@ namespace QlmWeb
                     customRawEmailForm.MailControl.QlmConnTrx = webUtils.ServerLicense.DataConnectionData.ConnectionString;
                     customRawEmailForm.MailControl.QlmConnQuery = webUtils.ServerLicense.DataConnectionData.QueriesConnectionString;
                 }
-                customRawEmailForm.MailControl.AffiliatesMgr = webUtils.ServerLicense.affiliatesMgr;
+                customRawEmailForm.MailControl.AffiliatesMgr = webUtils.DataConnection.affiliatesMgr;
                 customRawEmailForm.MailControl.ProductsDataSet = webUtils.ServerLicense.RenderProductsTable();
 
                 // Placement is restored before the dialog opens and saved after it closes, so the
@@ -390,7 +390,7 @@ namespace QlmWeb
             try
             {
                 DataSet ds = webUtils.ServerLicense.RenderProductsTable();
-                UserGroupsFrm userGroupsFrm = new UserGroupsFrm(webUtils.ServerLicense.affiliatesMgr, webUtils.ServerLicense.queriesMgr,
+                EditAffiliatesFrm userGroupsFrm = new EditAffiliatesFrm(webUtils.DataConnection.affiliatesMgr, webUtils.DataConnection.queriesMgr,
                     QlmUIUtils.Utils.GetLicenseQueryPath(webUtils), ds);
                 // Cancelling the dialog sends nothing to the server.
                 if (userGroupsFrm.ShowDialog() != DialogResult.OK)
@@ -410,7 +410,7 @@ namespace QlmWeb
                 fileName = elapsedTickCount.ToString() + StringTable.GetString2(706591) + StringTable.GetString2(707058);
 
                 string userDir = Path.Combine(TelroNex.UserDir, fileName);
-                webUtils.ServerLicense.affiliatesMgr.ExportUserGroups(userDir);
+                webUtils.DataConnection.affiliatesMgr.ExportUserGroups(userDir);
                 XmlDocument doc = new System.Xml.XmlDocument();
                 doc.Load(userDir);
                 string inXmlStringLicenses;

@@ -341,7 +341,7 @@ namespace QlmWeb
             if (frmSaveQuery.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Check whether it's the existed view name
-                if (QlmQueryView.FindByName(webUtils.Document.queriesMgr, frmSaveQuery.ViewName))
+                if (QlmQueryView.FindByName(webUtils.DataConnection.queriesMgr, frmSaveQuery.ViewName))
                 {
                     // No is the default button, so a duplicate name is kept only when the user
                     // actively confirms. On Yes, a second query with the same name is added.
@@ -354,7 +354,7 @@ namespace QlmWeb
                 QlmServerUtils.IsQuery isq = new IsQuery(frmSaveQuery.ViewName, frmSaveQuery.UseGroup, frmSaveQuery.QueryScope, frmSaveQuery.QueryDepth, frmSaveQuery.AdvSearch, false, string.Empty, string.Empty, string.Empty);
 
                 // Add new query
-                webUtils.Document.queriesMgr.Add(isq);
+                webUtils.DataConnection.queriesMgr.Add(isq);
 
                 // The URL from the active profile is preferred; the stored settings URL is used
                 // when there is no profile or its URL is empty.
@@ -362,11 +362,11 @@ namespace QlmWeb
 
                 if (wsProfile != null && !string.IsNullOrEmpty(wsProfile.WebServiceUrl))
                 {
-                    webUtils.Document.queriesMgr.UpdateQueriesOnServer(wsProfile.WebServiceUrl);
+                    webUtils.DataConnection.queriesMgr.UpdateQueriesOnServer(wsProfile.WebServiceUrl);
                 }
                 else
                 {
-                    webUtils.Document.queriesMgr.UpdateQueriesOnServer(Properties.Settings.Default.WebServiceUrl);
+                    webUtils.DataConnection.queriesMgr.UpdateQueriesOnServer(Properties.Settings.Default.WebServiceUrl);
                 }
 
                 // refresh view
@@ -403,7 +403,7 @@ namespace QlmWeb
             searchesOnServer &= !QlmDesktopUtils.IsGuest(QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document).UserName, Properties.Settings.Default.UserName);
 
             // Without any query, always use the web server
-            if (webUtils.Document.queriesMgr.Queries.Count == 0)
+            if (webUtils.DataConnection.queriesMgr.Queries.Count == 0)
             {
                 searchesOnServer = true;
             }

@@ -30,7 +30,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 	private void SaveKeysClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a)
 	{
 		bool isOperationConfirmed = default;
-		if (!webUtils.IsConnected)
+		if (!webUtils.ConnectionOk)
 		{
 			return;
 		}
@@ -46,15 +46,15 @@ public partial class ManageKeysFrm : FluentDesignForm
 			QlmLicense qlmLicense = webUtils.qwoMain.CreateLicense();
 			// The edited manager keeps the current SQL settings so date formats and variable
 			// replacement stay the same after the swap.
-			t.queriesMgr.sqlSettings = webUtils.qwoMain.queriesMgr.sqlSettings;
-			webUtils.qwoMain.queriesMgr = t.queriesMgr;
+			t.queriesMgr.sqlSettings = webUtils.DataConnection.queriesMgr.sqlSettings;
+			webUtils.DataConnection.queriesMgr = t.queriesMgr;
 			if ((webUtils.qwoMain != null) && (webUtils.qwoMain.Vendor != null) && !string.IsNullOrEmpty(webUtils.qwoMain.Vendor.QueriesFile))
 			{
-				webUtils.qwoMain.queriesMgr.SaveQueries(webUtils.qwoMain.Vendor.QueriesFile);
+				webUtils.DataConnection.queriesMgr.SaveQueries(webUtils.qwoMain.Vendor.QueriesFile);
 			}
 			else
 			{
-				webUtils.qwoMain.queriesMgr.SaveQueries(QlmWebSettings.Default.QueriesFile);
+				webUtils.DataConnection.queriesMgr.SaveQueries(QlmWebSettings.Default.QueriesFile);
 			}
 			if (isOperationConfirmed)
 			{
@@ -216,16 +216,16 @@ public partial class ManageKeysFrm : FluentDesignForm
 				{
 					text = string.Concat(text, string.Format(StringTable.GetString2(718701)));
 				}
-				QlmServerUtils.IsQueriesMgr queriesMgr = webUtils.qwoMain.queriesMgr;
+				QlmServerUtils.IsQueriesMgr queriesMgr = webUtils.DataConnection.queriesMgr;
 				string entry = StringTable.GetString2(659169);
 				string num = StringTable.GetString2(659137);
 				string entry2 = StringTable.GetString2(659112);
 				// The date condition uses local time, while the outer format wraps it with UTC
 				// time; both use the SQL date format from the settings.
 				DateTime time = DateTime.Now;
-				string a = queriesMgr.GetDateCondition(entry, num, entry2, time.ToString(webUtils.qwoMain.queriesMgr.sqlSettings.sqlDateTimeFormat), true, false);
+				string a = queriesMgr.GetDateCondition(entry, num, entry2, time.ToString(webUtils.DataConnection.queriesMgr.sqlSettings.sqlDateTimeFormat), true, false);
 				time = DateTime.UtcNow;
-				a = string.Format(StringTable.GetString2(659115), time.ToString(webUtils.qwoMain.queriesMgr.sqlSettings.sqlDateTimeFormat), a);
+				a = string.Format(StringTable.GetString2(659115), time.ToString(webUtils.DataConnection.queriesMgr.sqlSettings.sqlDateTimeFormat), a);
 				text = string.Concat(text, a);
 			}
 			text = string.Concat(text, StringTable.GetString2(659047));
@@ -238,7 +238,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			}
 			// Variables in the query SQL are replaced here, after the combining, so the joined
 			// parts are all expanded.
-			result = string.Concat(result, string.Format(StringTable.GetString2(658990), webUtils.qwoMain.queriesMgr.ReplaceVariables(text2)));
+			result = string.Concat(result, string.Format(StringTable.GetString2(658990), webUtils.DataConnection.queriesMgr.ReplaceVariables(text2)));
 			if (!string.IsNullOrEmpty(text))
 			{
 				result = string.Concat(result, text);

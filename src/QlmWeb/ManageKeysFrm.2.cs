@@ -28,7 +28,7 @@ namespace QlmWeb
             DataUtils.ParseResultsXml(result, string.Empty, false, ref strMessage, ref strData, ref bError);
             // The result is parsed before the connection check. A dropped connection yields 0
             // without showing anything.
-            if (!webUtils.IsConnected)
+            if (!webUtils.ConnectionOk)
             {
                 return 0;
             }
@@ -42,7 +42,7 @@ namespace QlmWeb
             }
             else
             {
-                nRows = LoadSearchResults(dataSet, searchHistoricalData, mergeData);
+                nRows = LoadKeyGrid(dataSet, searchHistoricalData, mergeData);
             }
             return nRows;
         }
@@ -59,7 +59,7 @@ namespace QlmWeb
 			bool failed = false;
 			try
             {
-                EditMultipleActivationsKeyFrm keyForm = EditMultipleActivationsKeyFrm.newInstance(webUtils.ProductMgr.queriesMgr, activationLog.ActivationKey, activationLog.ComputerName, activationLog.ComputerID, activationLog.ProductID, activationLog.MajorVersion, activationLog.MinorVersion, activationLog.Email, activationLog.LogDate);
+                EditLicenseFrm keyForm = EditLicenseFrm.newInstance(webUtils.DataConnection.queriesMgr, activationLog.ActivationKey, activationLog.ComputerName, activationLog.ComputerID, activationLog.ProductID, activationLog.MajorVersion, activationLog.MinorVersion, activationLog.Email, activationLog.LogDate);
 				if (keyForm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 				{
 					string strFolder = keyForm.OutputFolder;
@@ -233,7 +233,7 @@ namespace QlmWeb
                     bEdited = true;
 
                     string strTitle = DataUtils.GetLicenseDescription(licenseInfo.LicenseID, licenseInfo.ComputerKey, licenseInfo.ActivationKey, webUtils.ProductMgr.Vendor.Name);
-                    EditLicenseFrm licenseForm = EditLicenseFrm.newInstance(webUtils.ProductMgr, licenseInfo, strTitle);
+                    EditLicenseFrm licenseForm = new EditLicenseFrm(webUtils.DataConnection, licenseInfo, strTitle);
 					if (licenseForm.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
 					{
 						continue;
@@ -348,7 +348,7 @@ namespace QlmWeb
 				// current search field and value, and the grid selection is not kept.
 				if (!bError)
 				{
-					webUtils.ProductMgr.SearchLicenseKeys(SearchField, SearchValue, ActivateOnline, ActivateOffline, SearchExactMatch, out string strDataSet, out string strSearchResults);
+					webUtils.ProductMgr.SearchLicenseKeys(GetSearchField(), GetSearchValue(), ActivateOnline, ActivateOffline, SearchExactMatch, out string strDataSet, out string strSearchResults);
 					ProcessSearchResults(strDataSet, strSearchResults, ActivateOnline, false);
 					return;
 				}

@@ -222,7 +222,7 @@ namespace QlmWeb
 
                     string query = null;
                     string filter = null;
-                    BuildKeysQuery(webUtils.DataConnection, SearchText, SearchColumn, ActivateOnline, ActivateOffline, CustomerFilter, ref query, ref filter);
+                    BuildKeysQuery(webUtils.DataConnection, GetSearchValue(), GetSearchField(), ActivateOnline, ActivateOffline, CustomerFilter, ref query, ref filter);
                     LoadKeys(query, filter, ActivateOnline, false);
                     // ApplyKeyDetails runs after LoadKeys so the reloaded grid is followed by the
                     // new keys in the key box and reset combo selections.
@@ -354,7 +354,7 @@ namespace QlmWeb
 
                     string query = null;
                     string filter = null;
-                    BuildKeysQuery(webUtils.DataConnection, SearchText, SearchColumn, ActivateOnline, ActivateOffline, CustomerFilter, ref query, ref filter);
+                    BuildKeysQuery(webUtils.DataConnection, GetSearchValue(), GetSearchField(), ActivateOnline, ActivateOffline, CustomerFilter, ref query, ref filter);
                     LoadKeys(query, filter, ActivateOnline, false);
                     ApplyKeyDetails(upgradedKeys);
                 }

@@ -109,7 +109,7 @@ namespace QlmWeb
                 // The grid is requeried with the current filters after the results dialog closes,
                 // so removed rows disappear from the view.
                 webUtils.Manager.QueryLicenseKeys(ProductFilter, VersionFilter, ActivateOnline, ActivateOffline, SearchFilter, ref queryText, ref message);
-                DisplayLicenseKeys(queryText, message, ActivateOnline, false);
+                ProcessSearchResults(queryText, message, ActivateOnline, false);
                 return;
             }
             // Reached when every row was skipped or threw, so no result was recorded.
@@ -148,7 +148,7 @@ namespace QlmWeb
             QlmLicense license = webUtils.Manager.License;
             if (illegalComputersForm == null || illegalComputersForm.IsDisposed)
             {
-                illegalComputersForm = new IllegalComputersFrm2(license, string.Empty, webUtils.Manager.Vendor, webUtils.Manager.queriesMgr);
+                illegalComputersForm = new IllegalComputersFrm2(license, string.Empty, webUtils.Manager.Vendor, webUtils.DataConnection.queriesMgr);
             }
             else
             {
@@ -330,7 +330,7 @@ namespace QlmWeb
                 InitControlsAndShowDataGrid(StringTable.GetString2(645142), sql, true);
                 if (webUtils.Manager.QueryLicenseKeys(ProductFilter, VersionFilter, false, false, SearchFilter, ref queryText, ref message))
                 {
-                    DisplayLicenseKeys(queryText, message, false, false);
+                    ProcessSearchResults(queryText, message, false, false);
                 }
                 else
                 {
@@ -372,7 +372,7 @@ namespace QlmWeb
             try
             {
                 // Without a connection nothing is queried and the grid keeps its current contents.
-                if (webUtils == null || !webUtils.IsConnected)
+                if (webUtils == null || !webUtils.ConnectionOk)
                 {
                     Logs.AddWarningEvent(TelroNex.m_evtLog, string.Format(StringTable.GetString2(645566)), 405, StringTable.GetString2(645421));
                     return;
@@ -416,7 +416,7 @@ namespace QlmWeb
                                 ActivateOnline = string.Compare(currentQuery.QueryType, StringTable.GetString2(644639), true) == 0;
                                 if (webUtils.Manager.QueryLicenseKeys(ProductFilter, VersionFilter, ActivateOnline, offline, SearchFilter, ref queryText, ref message))
                                 {
-                                    DisplayLicenseKeys(queryText, message, ActivateOnline, false);
+                                    ProcessSearchResults(queryText, message, ActivateOnline, false);
                                     // The query name is stored as the last query only after a
                                     // successful load, and it is not saved to disk here.
                                     Properties.Settings.Default.LastQuery = currentQuery.Name;

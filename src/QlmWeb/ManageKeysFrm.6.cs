@@ -124,7 +124,7 @@ namespace QlmWeb
             string strResult = "";
 
             try {
-                if (webUtils == null || webUtils.EvaluateData == null || webUtils.EvaluateData.queriesMgr == null) {
+                if (webUtils == null || webUtils.EvaluateData == null || webUtils.DataConnection.queriesMgr == null) {
                     IsEvtLog.Event(PelreBex.TelroNex.m_evtLog, PelreBex.loc("ABJA"), 405, "ManageKeysFrm");
                     return;
                 }
@@ -179,7 +179,7 @@ namespace QlmWeb
                         }
 
                         if (IqUI.InvokeQueryAndEnrollURL(webUtils, currentQuery, ActivateOnline, out redirect, out strResult, out dontAsk, null, WEB_EXTENSION) == true) {
-                            ShowQueryResult(redirect, strResult, ActivateOnline, false);
+                            ProcessSearchResults(redirect, strResult, ActivateOnline, false);
                             // The default is saved only when the query succeeds. A failed query
                             // therefore does not become the one highlighted on the next
                             // PopulateQueries.
@@ -337,7 +337,7 @@ namespace QlmWeb
             navigationAccordion.Elements.Clear();
             // Queries are listed in queriesMgr order. Each non-group query joins the most recent
             // group above it. Hidden queries are skipped, and so are their positions.
-            foreach (IsQuery query in webUtils.EvaluateData.queriesMgr) {
+            foreach (IsQuery query in webUtils.DataConnection.queriesMgr) {
                 if (query.IsVisible) {
                     if (query.IsGroup) {
                         group = AddQueryElement(query, ref linkTop);
@@ -370,7 +370,7 @@ namespace QlmWeb
             }
             // Used when the saved default is not found among the group items. It keeps
             // currentQuery pointing at some query, but nothing is selected in the menu.
-            currentQuery = webUtils.EvaluateData.queriesMgr.FindQuery(IsUQLMW.EVALUATION_SERVER_QUERY); // Make sure some query is selected.
+            currentQuery = webUtils.DataConnection.queriesMgr.FindQuery(IsUQLMW.EVALUATION_SERVER_QUERY); // Make sure some query is selected.
         }
         #endregion Menu populate
     }

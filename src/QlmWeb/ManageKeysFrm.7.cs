@@ -53,7 +53,7 @@ namespace QlmWeb
       QlmServerUtils.IsQuery savedQuery = this.pendingQuery;
       try
       {
-        string selectSqlStatement = this.webUtils.wsUtils.queriesMgr.CreateSqlStatementFromQry(str2, qry, this.BundleComboBox.Text, idValue);
+        string selectSqlStatement = this.webUtils.DataConnection.queriesMgr.CreateSqlStatementFromQry(str2, qry, this.BundleComboBox.Text, idValue);
         if (this.pendingQuery != null)
           ConsoleTool.consoleAlert(this, StringTable.GetString2(591498), selectSqlStatement, true);
         WsKeyExtern.querySearch(this.webUtils.wsUtils, this.GetCustomEditorControl(), this.GetQueryText(), this.ActivateOnline, this.ActivateOffline, this.GetCustomFields(), ref keysXml, ref response);
@@ -114,20 +114,20 @@ namespace QlmWeb
         if (qry == StringTable.GetString2(590839))
         {
           string queryTitle = this.getQueryTitle(StaticSelfHolder098.Instance.SearchFields[0]);
-          selectSqlStatement = this.webUtils.wsUtils.queriesMgr.CreateSqlStatementFromQry(customName, queryTitle, this.BundleComboBox.Text, idValue);
+          selectSqlStatement = this.webUtils.DataConnection.queriesMgr.CreateSqlStatementFromQry(customName, queryTitle, this.BundleComboBox.Text, idValue);
           if (ConsoleTool.IsWebConsole(this) && this.pendingQuery != null)
             ConsoleTool.saveQueryToPadFile(this.pendingQuery, this.FieldSelector.Text, selectSqlStatement);
           else
             ConsoleTool.consoleAlert(this, "Web Console setting is empty - unable to change the query title!", selectSqlStatement, false);
           for (int index = 1; index < StaticSelfHolder098.Instance.SearchFields.Count; index++)
           {
-            string statement = this.webUtils.wsUtils.queriesMgr.CreateSqlStatementFromQry(customName, this.getQueryTitle(StaticSelfHolder098.Instance.SearchFields[index]), this.BundleComboBox.Text, idValue);
+            string statement = this.webUtils.DataConnection.queriesMgr.CreateSqlStatementFromQry(customName, this.getQueryTitle(StaticSelfHolder098.Instance.SearchFields[index]), this.BundleComboBox.Text, idValue);
             ConsoleTool.saveQueryToPadFile(this.pendingQuery, StringTable.GetString2(590783), statement);
           }
         }
         else
         {
-          selectSqlStatement = this.webUtils.wsUtils.queriesMgr.CreateSqlStatementFromQry(customName, qry, this.BundleComboBox.Text, idValue);
+          selectSqlStatement = this.webUtils.DataConnection.queriesMgr.CreateSqlStatementFromQry(customName, qry, this.BundleComboBox.Text, idValue);
           if (ConsoleTool.IsWebConsole(this) && this.pendingQuery != null)
             ConsoleTool.saveQueryToPadFile(this.pendingQuery, this.FieldSelector.Text, selectSqlStatement);
           else

@@ -242,19 +242,19 @@ public partial class ManageKeysFrm : FluentDesignForm
 		int num = (int)statusBarItems.statusBarProgress.EditValue;
 		// Without a query app, a database list or a live connection, nothing below can run. The
 		// form is left as it is, and the progress bar is not moved.
-		if (webUtils.qlmWebApp == null || webUtils.qlmWebApp.dbListResults == null || !webUtils.IsConnected)
+		if (webUtils.qlmWebApp == null || webUtils.qlmWebApp.dbListResults == null || !webUtils.ConnectionOk)
 		{
 			return;
 		}
-		if (string.Compare(webUtils.profile.Url, webUtils.profile.DemoUrl, true) == 0)
+		if (string.Compare(webUtils.CurrentWebServiceProfile.Url, webUtils.CurrentWebServiceProfile.DemoUrl, true) == 0)
 		{
 			// Warns once for each demo URL. lastAlertedDatabase stores the URL last warned about,
 			// so reinitializing against the same demo server does not show the box again.
-			if (string.Compare(webUtils.profile.Url, lastAlertedDatabase, true) != 0)
+			if (string.Compare(webUtils.CurrentWebServiceProfile.Url, lastAlertedDatabase, true) != 0)
 			{
-				string msgText = string.Format(WebResources.DemoServerWarning, webUtils.profile.Url);
+				string msgText = string.Format(WebResources.DemoServerWarning, webUtils.CurrentWebServiceProfile.Url);
 				XtraMessageBox.Show(this, msgText, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-				lastAlertedDatabase = webUtils.profile.Url;
+				lastAlertedDatabase = webUtils.CurrentWebServiceProfile.Url;
 			}
 		}
 		num += 5;
@@ -302,7 +302,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		{
 			queriesFile = webUtils.qlmWebApp.dbListResults.QueriesFile;
 		}
-		webUtils.qlmWebApp.queriesMgr.Load(queriesFile);
+		webUtils.DataConnection.queriesMgr.Load(queriesFile);
 		// On a site swap, false is passed to InitializeGrid, unlike a first load.
 		InitializeGrid(!swappingSites);
 		FieldSelector.SelectedItem = FindFieldItem(StringTable.GetString2(582140), FieldSelector);
@@ -318,7 +318,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		if (currentQuery != null)
 		{
 			webUtils.qlmWebApp.RunQuery(GetSearchField(), GetSearchValue(), ActivateOnline, ActivateOffline, GetSearchOperator(), ref searchResult, ref searchMessage);
-			ShowSearchResult(searchResult, searchMessage, ActivateOnline, false);
+			ProcessSearchResults(searchResult, searchMessage, ActivateOnline, false);
 		}
 		UpdateButtons();
 		num += 5;
@@ -491,5 +491,105 @@ public partial class ManageKeysFrm : FluentDesignForm
 				statusMsg = string.Concat(statusMsg, StringTable.GetString2(525024), currentQuery.Name);
 			}
 		}
+	}
+
+	/// <summary>
+	/// The field chosen in the search-field combo; its item type decides how the value is
+	/// formatted in SQL.
+	/// </summary>
+	private string GetSearchField()
+	{
+		return OrganizationComboBox.Text;
+	}
+
+	private string GetSearchValue()
+	{
+		return KeyTextBox.Text.Trim();
+	}
+
+	private string GetSearchOperator()
+	{
+		return "=";
+	}
+
+	/// <summary>
+	/// Builds the selected query's SQL and the search filter for the key list.
+	/// </summary>
+	private void BuildKeysQuery(global::QlmUIUtils.QlmDataConnection dataConnection, string searchText, string searchColumn, bool searchHistoricalData, bool searchActivationLog, string customerFilter, ref string query, ref string filter)
+	{
+		query = currentQuery != null ? dataConnection.queriesMgr.ParseSql(currentQuery.Sql) : string.Empty;
+		filter = string.Empty;
+		if (!string.IsNullOrEmpty(searchText) && !string.IsNullOrEmpty(searchColumn))
+		{
+			string dataType = QlmServerUtils.DbUtils.SqlStrType;
+			if (OrganizationComboBox.SelectedItem is ComboItem item && item.ItemType == typeof(DateTime))
+			{
+				dataType = QlmServerUtils.DbUtils.SqlDateType;
+			}
+			filter = dataConnection.queriesMgr.FormatSql(dataType, searchColumn, GetSearchOperator(), searchText);
+		}
+		if (!string.IsNullOrEmpty(customerFilter))
+		{
+			filter = filter.Length == 0 ? customerFilter : string.Concat(filter, " AND ", customerFilter);
+		}
+	}
+
+	/// <summary>
+	/// Runs the query on the server and shows the keys it returns. Returns the number of rows
+	/// loaded, or -1 when nothing could be loaded.
+	/// </summary>
+	private int LoadKeys(string query, string filter, bool searchHistoricalData, bool mergeData)
+	{
+		string sql = query ?? string.Empty;
+		if (!string.IsNullOrEmpty(filter))
+		{
+			sql = sql.Length == 0 ? filter : string.Concat("(", sql, ") AND (", filter, ")");
+		}
+		string table = currentQuery != null ? currentQuery.Table : string.Empty;
+		webUtils.DataConnection.ExecuteQuery(table, sql, searchHistoricalData, ActivateOffline, false, out string dataSet, out string result);
+		int rows = ProcessSearchResults(dataSet, result, searchHistoricalData, mergeData);
+		UpdateButtons();
+		return rows;
+	}
+
+	private int RefreshKeys()
+	{
+		string query = null;
+		string filter = null;
+		BuildKeysQuery(webUtils.DataConnection, GetSearchValue(), GetSearchField(), ActivateOnline, ActivateOffline, string.Empty, ref query, ref filter);
+		return LoadKeys(query, filter, ActivateOnline, false);
+	}
+
+	/// <summary>
+	/// Shows the keys a given SQL statement selects (used by the main form's dashboard links).
+	/// </summary>
+	public void ShowKeys(string sql)
+	{
+		LoadKeys(sql, string.Empty, ActivateOnline, false);
+	}
+
+	private void InitializeGrid(bool firstLoad)
+	{
+		gridView = gridControl.MainView as GridView;
+		activeView = gridControl.MainView;
+		if (firstLoad && gridView != null)
+		{
+			gridView.OptionsBehavior.Editable = false;
+		}
+	}
+
+	private void SetupColumns()
+	{
+		if (gridView != null && gridView.Columns.Count > 0)
+		{
+			gridView.BestFitColumns();
+		}
+	}
+
+	private void UpdateButtons()
+	{
+		bool hasRows = activeView != null && activeView.RowCount > 0;
+		editButtonItem.Enabled = hasRows;
+		deleteButtonItem.Enabled = hasRows;
 	}
 }

@@ -198,16 +198,16 @@ namespace QlmWeb
 
 		private void SaveEndpointSettings()
 		{
-			smtpSettings.Host = smtpHostText.Text;
+			smtpSettings.Host = smtpServerText.Text;
 			smtpSettings.UserName = smtpUserText.Text;
 			smtpSettings.Password = smtpPasswordText.Text;
 			// int.Parse throws on an empty or non-numeric port. The exception reaches the catch in
 			// LoadSettings, and the settings not yet saved are lost.
 			smtpSettings.Port = int.Parse(smtpPortText.Text);
-			smtpSettings.FromAddress = smtpFromText.Text;
-			smtpSettings.EnableSsl = smtpSslCheck.Checked;
-			smtpSettings.DisplayName = smtpDisplayNameText.Text;
-			smtpSettings.UseDefaultCredentials = smtpDefaultCredentialsCheck.Checked;
+			smtpSettings.FromAddress = smtpSenderEmailText.Text;
+			smtpSettings.EnableSsl = smtpEncryptedCheck.Checked;
+			smtpSettings.DisplayName = smtpSenderAliasText.Text;
+			smtpSettings.UseDefaultCredentials = smtpAuthCheck.Checked;
 		}
 
 		private void SaveEmbeddingSettings()
@@ -215,10 +215,10 @@ namespace QlmWeb
 			gmailApiSettings.ClientSecret = gmailClientSecretText.Text;
 			gmailApiSettings.ClientId = gmailClientIdText.Text;
 			gmailApiSettings.Sender = gmailSenderText.Text;
-			gmailApiSettings.Enabled = gmailEnabledCheck.Checked;
+			gmailApiSettings.Enabled = gmailCheck1.Checked;
 			// The cast assumes the combo holds an ImagesEmbedding value. A null or other type
 			// throws.
-			gmailApiSettings.ImagesEmbedding = (PelreBex.ImagesEmbedding)gmailImagesEmbeddingCombo.EditValue;
+			gmailApiSettings.ImagesEmbedding = (PelreBex.ImagesEmbedding)gmailImageHandlingLookUp.EditValue;
 		}
 
 		private void SaveBrandingSettings()
@@ -226,35 +226,35 @@ namespace QlmWeb
 			graphMailSettings.ClientSecret = graphClientSecretText.Text;
 			graphMailSettings.Sender = graphSenderText.Text;
 			graphMailSettings.ClientId = graphClientIdText.Text;
-			graphMailSettings.ImagesEmbedding = (PelreBex.ImagesEmbedding)graphImagesEmbeddingCombo.EditValue;
+			graphMailSettings.ImagesEmbedding = (PelreBex.ImagesEmbedding)graphImageHandlingLookUp.EditValue;
 		}
 
 		private void LoadSettings()
 		{
 			try
 			{
-				serverUrl = serverUrlText.Text;
-				customerSiteUrl = customerSiteUrlText.Text;
-				storeUrl = storeUrlText.Text;
-				affiliatesPortalUrl = affiliatesPortalUrlText.Text;
-				startQlmAgent = startAgentCheck.Checked;
+				emptyString2 = serverUrlText.Text;
+				m_StartPage = customerSiteUrlText.Text;
+				emptyString3 = storeUrlText.Text;
+				affiliatesPortalUrl = affiliatesPortalText.Text;
+				startQlmAgent = startQlmAgentOnLoadCheck.Checked;
 				recentOrders = Convert.ToInt32(recentOrdersSpin.Value);
-				recentCustomers = Convert.ToInt32(recentCustomersSpin.Value);
+				m_UpcomingRenewals = Convert.ToInt32(upcomingRenewalsSpin.Value);
 				activeUserThreshold = Convert.ToInt32(activeUserThresholdSpin.Value);
 				useAgentAsService = skipDailyTasksCheck.Checked;
 				SaveEndpointSettings();
 				SaveEmbeddingSettings();
 				SaveBrandingSettings();
-				global::QlmWeb.Properties.Settings.Default.GeneralOption1 = generalOptionCheck1.Checked;
-				global::QlmWeb.Properties.Settings.Default.GeneralOption2 = generalOptionCheck2.Checked;
-				global::QlmWeb.Properties.Settings.Default.ImagesFolder = imagesText2.Text;
+				global::QlmWeb.Properties.Settings.Default.GeneralOption1 = inlineImageCheck.Checked;
+				global::QlmWeb.Properties.Settings.Default.GeneralOption2 = inlineImageCheck2.Checked;
+				global::QlmWeb.Properties.Settings.Default.ImagesFolder = updateText.Text;
 				global::QlmWeb.Properties.Settings.Default.ImagesValue1 = (int)imagesSpin1.Value;
 
 				// Commas and semicolons both separate field names, and empty entries are dropped.
 				// For example "a,,b;" gives a and b. When no names are left, one default entry is
 				// stored so the list is never empty.
 				char[] separators = new char[] { ',', ';' };
-				string[] fields = customFieldsText.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+				string[] fields = commonFieldKeysText.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
 				StringCollection customFields = new StringCollection();
 				if (fields.Length == 0)
 					customFields.Add(StringTable.GetString2(574956));
@@ -270,23 +270,23 @@ namespace QlmWeb
 					commonFields.AddRange(fields);
 				global::QlmWeb.Properties.Settings.Default.CommonFields = commonFields;
 
-				global::QlmWeb.Properties.Settings.Default.ImagesUrl = imagesText1.Text;
+				global::QlmWeb.Properties.Settings.Default.ImagesUrl = imagesText.Text;
 				overwriteLocalEmailTemplates = imagesCheck2.Checked;
-				doNotSendEmptyEmails = imagesCheck1.Checked;
+				doNotSendEmptyEmails = doNotSendEmptyEmailsCheck.Checked;
 				skipSpecialDailyTasks = skipSpecialDailyTasksCheck.Checked;
 				allowExpiryDateOnPermanentLicense = allowExpiryCheck.Checked;
-				displayProductPropertiesInColumns = productPropertiesColumnsCheck.Checked;
+				displayProductPropertiesInColumns = displayProductPropertiesCheck.Checked;
 				global::QlmWeb.Properties.Settings.Default.LicenseOption = licenseOptionText.Text;
 				global::QlmWeb.Properties.Settings.Default.ImagesValue2 = Convert.ToInt32(imagesSpin2.Value);
 				global::QlmWeb.Properties.Settings.Default.ImagesValue3 = Convert.ToInt32(imagesSpin3.Value);
 				global::QlmWeb.Properties.Settings.Default.ImagesValue4 = Convert.ToInt32(imagesSpin4.Value);
-				global::QlmWeb.Properties.Settings.Default.DisplayValue = Convert.ToInt32(displaySpin.Value);
+				global::QlmWeb.Properties.Settings.Default.DisplayValue = Convert.ToInt32(imagesSpin5.Value);
 
 				StringCollection displayList = new StringCollection();
 				// Unlike the field lists, empty entries are kept here. "x;;y" stores three items,
 				// and an empty text stores an empty collection.
-				if (!string.IsNullOrEmpty(displayListText.Text))
-					displayList.AddRange(displayListText.Text.Split(';', StringSplitOptions.None));
+				if (!string.IsNullOrEmpty(imagesListText.Text))
+					displayList.AddRange(imagesListText.Text.Split(';', StringSplitOptions.None));
 				global::QlmWeb.Properties.Settings.Default.DisplayList = displayList;
 
 				// This first Save writes everything set so far. The agent, profile and license

@@ -20,9 +20,9 @@ namespace QlmWeb
 			{
 				// The settings built from the form replace TelroNex.soGraphMail before the send is
 				// tried, so they stay in effect even if the test fails.
-				ImagesEmbedding @enum = (ImagesEmbedding)ateq.EditValue;
+				ImagesEmbedding @enum = (ImagesEmbedding)graphImageHandlingLookUp.EditValue;
 				// graphClientSecretText is passed first; LoadGraphSettings fills it from tenantId.
-				TelroNex.soGraphMail = QlmActivationControl.CreateSoGraphMail(graphClientSecretText.Text, ateb.Text, atdy.Text, atei.Text, @enum);
+				TelroNex.soGraphMail = QlmActivationControl.CreateSoGraphMail(graphClientSecretText.Text, graphClientIdText.Text, graphTenantIdText.Text, graphSenderText.Text, @enum);
 				// The inner catch covers only the send and adds inner-exception detail. The outer
 				// catch covers building the settings, including an invalid cast of the embedding
 				// value.
@@ -30,7 +30,7 @@ namespace QlmWeb
 				{
 					// atei is both sender and recipient, so the test mail goes back to the same
 					// mailbox.
-					SoSendMailResult soSendMailResult = SoGraphApi.SendMail(TelroNex.soGraphMail, atei.Text, atei.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GRAPH_TEST_MESSAGE", null);
+					SoSendMailResult soSendMailResult = SoGraphApi.SendMail(TelroNex.soGraphMail, graphSenderText.Text, graphSenderText.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GRAPH_TEST_MESSAGE", null);
 					if (!soSendMailResult.result)
 					{
 						XtraMessageBox.Show(this, soSendMailResult.errorMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -55,10 +55,10 @@ namespace QlmWeb
 		{
 			try
 			{
-				ImagesEmbedding @enum = (ImagesEmbedding)atev.EditValue;
+				ImagesEmbedding @enum = (ImagesEmbedding)gmailImageHandlingLookUp.EditValue;
 				// The settings built from the form replace TelroNex.soGmail before sending.
 				// gmailSenderText is both sender and recipient of the test.
-				TelroNex.soGmail = QlmActivationControl.CreateSoGmail(gmailClientSecretText.Text, atfg.Text, gmailSenderText.Text, atfo.Checked, @enum);
+				TelroNex.soGmail = QlmActivationControl.CreateSoGmail(gmailClientSecretText.Text, gmailClientIdText.Text, gmailSenderText.Text, gmailCheck2.Checked, @enum);
 				try
 				{
 					SoSendMailResult soSendMailResult = SoGmailApi.SendMail(TelroNex.soGmail, gmailSenderText.Text, gmailSenderText.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GMAIL_TEST_MESSAGE", null);
@@ -86,22 +86,22 @@ namespace QlmWeb
 		{
 			// A PasswordChar of '\0' means the text is shown, so each click flips between shown
 			// and masked with '*'.
-			if (atdy.Properties.PasswordChar == '\0')
+			if (graphTenantIdText.Properties.PasswordChar == '\0')
 			{
-				atdy.Properties.PasswordChar = '*';
+				graphTenantIdText.Properties.PasswordChar = '*';
 				return;
 			}
-			atdy.Properties.PasswordChar = '\0';
+			graphTenantIdText.Properties.PasswordChar = '\0';
 		}
 
 		private void ToggleGmailSecretMask(object sender, EventArgs e)
 		{
-			if (atfg.Properties.PasswordChar == '\0')
+			if (gmailClientIdText.Properties.PasswordChar == '\0')
 			{
-				atfg.Properties.PasswordChar = '*';
+				gmailClientIdText.Properties.PasswordChar = '*';
 				return;
 			}
-			atfg.Properties.PasswordChar = '\0';
+			gmailClientIdText.Properties.PasswordChar = '\0';
 		}
 
 		private void OpenHelpLink(object sender, OpenLinkEventArgs e)
@@ -133,12 +133,12 @@ namespace QlmWeb
 					{
 						GoogleClientSecrets googleClientSecrets = JsonConvert.DeserializeObject<GoogleClientSecrets>(text);
 						gmailClientSecretText.Text = googleClientSecrets.Web.ClientId;
-						atfg.Text = googleClientSecrets.Web.ClientSecret;
+						gmailClientIdText.Text = googleClientSecrets.Web.ClientSecret;
 					}
 					else
 					{
 						gmailClientSecretText.Text = gmailCredentials.client_id;
-						atfg.Text = gmailCredentials.client_secret;
+						gmailClientIdText.Text = gmailCredentials.client_secret;
 					}
 					break;
 				}
@@ -203,10 +203,10 @@ namespace QlmWeb
 			SoGmailApi soGmailApi = QlmWebUtils.LoadSoGmailSettings(string.Empty, false);
 			webUtils.SaveSoGmailSettings(soGmailApi);
 			gmailClientSecretText.Text = soGmailApi.clientId;
-			atfg.Text = soGmailApi.clientSecret;
+			gmailClientIdText.Text = soGmailApi.clientSecret;
 			gmailSenderText.Text = soGmailApi.userMail;
-			atfo.Checked = soGmailApi.demoMode;
-			atev.EditValue = soGmailApi.imagesEmbedding;
+			gmailCheck2.Checked = soGmailApi.demoMode;
+			gmailImageHandlingLookUp.EditValue = soGmailApi.imagesEmbedding;
 		}
 
 		private void LoadGraphSettings(object sender, EventArgs e)
@@ -214,44 +214,44 @@ namespace QlmWeb
 			SoGraphMail soGraphMail = QlmWebUtils.LoadSoGraphSettings();
 			webUtils.SaveSoGraphSettings(soGraphMail);
 			graphClientSecretText.Text = soGraphMail.tenantId;
-			ateb.Text = soGraphMail.clientId;
-			atdy.Text = soGraphMail.clientSecret;
-			ateq.EditValue = soGraphMail.imagesEmbedding;
+			graphClientIdText.Text = soGraphMail.clientId;
+			graphTenantIdText.Text = soGraphMail.clientSecret;
+			graphImageHandlingLookUp.EditValue = soGraphMail.imagesEmbedding;
 		}
 
 		private void LoadSmtpSettings(object sender, EventArgs e)
 		{
 			SmtpSender smtpSender = QlmWebUtils.LoadSoSmtpSettings();
 			webUtils.SaveSoSmtpSettings(smtpSender);
-			atax.Text = smtpSender.senderName;
-			ataw.Text = smtpSender.userName;
-			atav.Text = smtpSender.from;
+			smtpSenderAliasText.Text = smtpSender.senderName;
+			smtpUserText.Text = smtpSender.userName;
+			smtpSenderEmailText.Text = smtpSender.from;
 			// The port is shown as text, so editing it leaves it a string until it is saved.
-			atau.Text = smtpSender.port.ToString();
-			atat.Text = smtpSender.password;
-			atas.Text = smtpSender.host;
-			atar.Checked = smtpSender.useSsl;
+			smtpPortText.Text = smtpSender.port.ToString();
+			smtpPasswordText.Text = smtpSender.password;
+			smtpServerText.Text = smtpSender.host;
+			smtpEncryptedCheck.Checked = smtpSender.useSsl;
 		}
 
 		private void TrimSmtpUser(object sender, EventArgs e)
 		{
-			ataw.Text = ataw.Text.Trim();
+			smtpUserText.Text = smtpUserText.Text.Trim();
 		}
 
 		private void TrimSmtpFrom(object sender, EventArgs e)
 		{
-			atav.Text = atav.Text.Trim();
+			smtpSenderEmailText.Text = smtpSenderEmailText.Text.Trim();
 		}
 
 		private void TrimSmtpPassword(object sender, EventArgs e)
 		{
-			atat.Text = atat.Text.Trim();
+			smtpPasswordText.Text = smtpPasswordText.Text.Trim();
 		}
 
 		private void TrimSmtpPort(object sender, EventArgs e)
 		{
 			// TrimSmtpPort trims atas, which LoadSmtpSettings fills from host.
-			atas.Text = atas.Text.Trim();
+			smtpServerText.Text = smtpServerText.Text.Trim();
 		}
 
 		private void TrimGraphClientSecret(object sender, EventArgs e)
@@ -261,17 +261,17 @@ namespace QlmWeb
 
 		private void TrimGraphMailbox(object sender, EventArgs e)
 		{
-			ateb.Text = ateb.Text.Trim();
+			graphClientIdText.Text = graphClientIdText.Text.Trim();
 		}
 
 		private void TrimGraphClientId(object sender, EventArgs e)
 		{
-			atdy.Text = atdy.Text.Trim();
+			graphTenantIdText.Text = graphTenantIdText.Text.Trim();
 		}
 
 		private void TrimGraphRecipient(object sender, EventArgs e)
 		{
-			atei.Text = atei.Text.Trim();
+			graphSenderText.Text = graphSenderText.Text.Trim();
 		}
 
 		private void TrimGmailClientSecret(object sender, EventArgs e)
@@ -281,7 +281,7 @@ namespace QlmWeb
 
 		private void TrimGmailClientId(object sender, EventArgs e)
 		{
-			atfg.Text = atfg.Text.Trim();
+			gmailClientIdText.Text = gmailClientIdText.Text.Trim();
 		}
 
 		private void TrimGmailSender(object sender, EventArgs e)

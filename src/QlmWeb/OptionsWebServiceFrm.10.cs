@@ -42,9 +42,9 @@ namespace QlmWeb
                     // Only an expired key gets the second image. Every other status, including any
                     // added to ELicenseStatus later, draws the first image.
                     if (status != ELicenseStatus.EKeyExpired)
-                        e.Cache.DrawImage(ardd.Images[0], e.Bounds);
+                        e.Cache.DrawImage(statusImages.Images[0], e.Bounds);
                     else
-                        e.Cache.DrawImage(ardd.Images[1], e.Bounds);
+                        e.Cache.DrawImage(statusImages.Images[1], e.Bounds);
                 }
                 catch (Exception exp)
                 {
@@ -64,17 +64,17 @@ namespace QlmWeb
 
         private void HandleUserNameEditAction(object sender, EventArgs e)
         {
-            IsWinFormFun.COPYDATA(this, arcb);
+            IsWinFormFun.COPYDATA(this, userNameEdit);
         }
 
         private void HandleUrlEditAction(object sender, EventArgs e)
         {
-            IsWinFormFun.COPYDATA(this, arep);
+            IsWinFormFun.COPYDATA(this, urlEdit);
         }
 
         private void HandlePasswordEditAction(object sender, EventArgs e)
         {
-            IsWinFormFun.COPYDATA(this, arce);
+            IsWinFormFun.COPYDATA(this, passwordEdit);
         }
 
         private void NormalizeEditValue(TextEdit te)

@@ -90,16 +90,16 @@ namespace QlmWeb
         {
             // Settings are saved only when aquf is set. The dialog then always closes with Cancel,
             // even after a save.
-            if (aquf) webUtils.Settings.Save();
+            if (settingsChanged) webUtils.Settings.Save();
             DialogResult = DialogResult.Cancel;
             Close();
         }
 
         private void OnApplyClick(object sender, EventArgs e)
         {
-            aquy.Url = ServerUrl.Text.Trim();
+            currentProfile.Url = ServerUrl.Text.Trim();
             ResultsFrm resultsFrm = ResultsHelper.GetForm();
-            webUtils.ConnectToWebService(aquy, DatabaseServer.Text.Trim(), DatabaseName.Text.Trim(), true, true, this, true, false, resultsFrm);
+            webUtils.ConnectToWebService(currentProfile, DatabaseServer.Text.Trim(), DatabaseName.Text.Trim(), true, true, this, true, false, resultsFrm);
         }
 
         private void OnTestConnectionClick(object sender, EventArgs e)
@@ -110,14 +110,14 @@ namespace QlmWeb
                 // profile at it for a moment. The finally block restores the main URL even if the
                 // connect call throws, so later Apply or sync calls never go to the backup by
                 // mistake.
-                aquy.Url = disasterRecoveryUrlEdit.Text;
+                currentProfile.Url = disasterRecoveryUrlEdit.Text;
                 ResultsFrm resultsFrm = ResultsHelper.GetForm();
-                webUtils.ConnectToWebService(aquy, DatabaseServer.Text, DatabaseName.Text, true, true, this, true, false, resultsFrm);
+                webUtils.ConnectToWebService(currentProfile, DatabaseServer.Text, DatabaseName.Text, true, true, this, true, false, resultsFrm);
             }
             finally
             {
                 // This restores the untrimmed text, while Apply stores a trimmed copy.
-                aquy.Url = ServerUrl.Text;
+                currentProfile.Url = ServerUrl.Text;
             }
         }
 
@@ -174,7 +174,7 @@ namespace QlmWeb
                 // unchanged.
                 if (webUtils.ConfirmOverwrite(WebResources.ConfirmProductsUpload, ref overwriteDecision))
                 {
-                    webUtils.UploadProductsDbToService(aquy, ref serverDateTime, this, ProductsSynchronization.NeedsUpload, true, arao.Checked, overwriteDecision, ref remoteQlmVersion);
+                    webUtils.UploadProductsDbToService(currentProfile, ref serverDateTime, this, ProductsSynchronization.NeedsUpload, true, forceUploadCheck.Checked, overwriteDecision, ref remoteQlmVersion);
                 }
                 // This runs even when the overwrite is declined, so the time that was read, or
                 // tick 0, is written back.
@@ -193,7 +193,7 @@ namespace QlmWeb
                 string errorMessage = string.Empty;
                 int itemCount = 0;
                 bool bCreated = false;
-                string message = string.Format(WebResources.ConfirmSynchronizeProfile, aquy.Name);
+                string message = string.Format(WebResources.ConfirmSynchronizeProfile, currentProfile.Name);
                 // This is only the starting choice. ConfirmSynchronization can replace it through
                 // the ref parameter.
                 QlmApp.EProductOverwriteOptions overwriteDecision = QlmApp.EProductOverwriteOptions.OverwriteAndDiscard;
@@ -206,21 +206,21 @@ namespace QlmWeb
                 // throws on an empty or invalid path, and the outer catch shows that error.
                 if (!Directory.Exists(Path.GetDirectoryName(displayNameEdit.Text)))
                 {
-                    aquy.LocalDatabasePath = displayNameEdit.Text;
-                    if (webUtils.Settings.UpdateLocalDatabasePath(aquy))
-                        displayNameEdit.Text = aquy.LocalDatabasePath;
+                    currentProfile.LocalDatabasePath = displayNameEdit.Text;
+                    if (webUtils.Settings.UpdateLocalDatabasePath(currentProfile))
+                        displayNameEdit.Text = currentProfile.LocalDatabasePath;
                 }
                 ResultsFrm resultsFrm = ResultsHelper.GetForm();
-                aqui = webUtils.SynchronizeRegistrationData(ServerUrl.Text, DatabaseName.Text, displayNameEdit.Text, true, overwriteDecision, resultsFrm, ref errorMessage, ref itemCount);
-                if (aran.Checked)
+                registrationSynchronized = webUtils.SynchronizeRegistrationData(ServerUrl.Text, DatabaseName.Text, displayNameEdit.Text, true, overwriteDecision, resultsFrm, ref errorMessage, ref itemCount);
+                if (syncRegistrationCheck.Checked)
                 {
                     // This is the same folder check as above, applied to the profile directory
                     // before it is synchronized.
                     if (!Directory.Exists(Path.GetDirectoryName(profileDirEdit.Text)))
                     {
-                        aquy.ProfileDirectory = profileDirEdit.Text;
-                        if (webUtils.Settings.UpdateProfileDirectory(aquy))
-                            profileDirEdit.Text = aquy.ProfileDirectory;
+                        currentProfile.ProfileDirectory = profileDirEdit.Text;
+                        if (webUtils.Settings.UpdateProfileDirectory(currentProfile))
+                            profileDirEdit.Text = currentProfile.ProfileDirectory;
                     }
                     if (!webUtils.SynchronizeProfileDirectory(ServerUrl.Text, DatabaseName.Text, profileDirEdit.Text, ref bCreated, ref errorMessage))
                         resultsFrm.Results.StoreResult(errorMessage, QlmLicenseLib.ResultData.EItemType.Error);
@@ -273,18 +273,18 @@ namespace QlmWeb
 
         private void OnShowAuthKeyChanged(object sender, EventArgs e)
         {
-            if (arek.Checked)
+            if (showAuthKeyCheck.Checked)
             {
                 char cPasswordChar = '\0';
-                arem.Properties.PasswordChar = cPasswordChar;
+                secretKeyEdit.Properties.PasswordChar = cPasswordChar;
                 return;
             }
-            arem.Properties.PasswordChar = '*';
+            secretKeyEdit.Properties.PasswordChar = '*';
         }
 
         private void OnShowTokenChanged(object sender, EventArgs e)
         {
-            if (arbo.Checked)
+            if (showTokenCheck.Checked)
             {
                 char cPasswordChar = '\0';
                 authEdit1.Properties.PasswordChar = cPasswordChar;
@@ -298,10 +298,10 @@ namespace QlmWeb
             if (authCheck2.Checked)
             {
                 char cPasswordChar = '\0';
-                arbr.Properties.PasswordChar = cPasswordChar;
+                proxyPasswordEdit.Properties.PasswordChar = cPasswordChar;
                 return;
             }
-            arbr.Properties.PasswordChar = '*';
+            proxyPasswordEdit.Properties.PasswordChar = '*';
         }
     }
 }

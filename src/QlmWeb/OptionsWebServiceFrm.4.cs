@@ -290,14 +290,14 @@ namespace QlmWeb
          {
             // Stores the form into the profile shown so far before switching, so edits are not
             // lost when another profile is picked.
-            InstanceHolder1814.cnio(this, aquy);
+            InstanceHolder1814.cnio(this, currentProfile);
 
-            aquy = (QlmServerUtils.WebServiceProfile)SingletonHolder203.azqa(licenseComboBox);
+            currentProfile = (QlmServerUtils.WebServiceProfile)SingletonHolder203.azqa(licenseComboBox);
 
             // Nothing is loaded when the combo has no profile selected; any exception while
             // switching is swallowed.
-            if (aquy != null)
-               InstanceHolder1324.cneu(this, aquy);
+            if (currentProfile != null)
+               InstanceHolder1324.cneu(this, currentProfile);
          }
          catch
          {
@@ -310,7 +310,7 @@ namespace QlmWeb
          WebAuthOption authOption = default;
          // Form values are written to the profile only when aquf is set; otherwise only the final
          // call runs.
-         if (aquf)
+         if (settingsChanged)
          {
             if (p != null)
             {
@@ -339,17 +339,17 @@ namespace QlmWeb
                mws.bxww(p, StringNormalizer.aytc(DatabaseCatalog.Text));
                mwt.bxwy(p, StringNormalizer.aytc(DatabaseUser.Text));
                mwu.bxxa(p, StringNormalizer.aytc(DatabasePassword.Text));
-               mwv.bxxc(p, StringNormalizer.aytc(arce.Text));
-               mww.bxxe(p, StringNormalizer.aytc(arcb.Text));
-               mwx.bxxg(p, StringNormalizer.aytc(arep.Text));
+               mwv.bxxc(p, StringNormalizer.aytc(passwordEdit.Text));
+               mww.bxxe(p, StringNormalizer.aytc(userNameEdit.Text));
+               mwx.bxxg(p, StringNormalizer.aytc(urlEdit.Text));
                mwy.bxxi(p, StringNormalizer.aytc(txtGoogleClientID.Text));
                mwz.bxxk(p, StringNormalizer.aytc(ClientSecret.Text));
-               mxa.bxxm(p, StringNormalizer.aytc(arch.Text));
-               mvs.bxuw(p, StringNormalizer.aytc(arah.Text));
+               mxa.bxxm(p, StringNormalizer.aytc(clientTenantEdit.Text));
+               mvs.bxuw(p, StringNormalizer.aytc(profileInfoEdit.Text));
                mxh.bxya(p, authEdit1.Text);
-               mxi.bxyc(p, arbr.Text);
-               mxf.bxxw(p, SingletonHolder0182.bcvv(SpinValueReader.bcuh(arby)));
-               mwh.bxwa(p, StringNormalizer.aytc(arem.Text));
+               mxi.bxyc(p, proxyPasswordEdit.Text);
+               mxf.bxxw(p, SingletonHolder0182.bcvv(SpinValueReader.bcuh(portSpin)));
+               mwh.bxwa(p, StringNormalizer.aytc(secretKeyEdit.Text));
 
                // Rows of the date-format grid are matched by their field name; unknown names are
                // skipped and any error leaves the remaining rows unread.
@@ -451,7 +451,7 @@ namespace QlmWeb
          QlmServerUtils.WebServiceProfile.ELoggingLevel loggingLevel;
          // Keeps the incoming aquf value, which is restored at the end unless a default was filled
          // in below.
-         bool bChanged = aquf;
+         bool bChanged = settingsChanged;
 
          InstanceHolder2034.cnkg(webUtils, webProfile);
          ServerUrl.Text                = ProfileUrlSource.bxyg(webProfile);
@@ -472,25 +472,25 @@ namespace QlmWeb
          DatabaseServer.Text           = SingletonHolder075.azge(webProfile);
          DatabaseName.Text             = SingletonHolder077.azgi(webProfile);
          authEdit1.Text                = myg.bxzy(webProfile);
-         arbr.Text                     = myh.byaa(webProfile);
+         proxyPasswordEdit.Text                     = myh.byaa(webProfile);
          DatabaseHost.Text             = mvk.bxug(webProfile);
          DatabaseCatalog.Text          = mxv.bxzc(webProfile);
          DatabaseUser.Text             = mvl.bxui(webProfile);
          DatabasePassword.Text         = mvm.bxuk(webProfile);
-         arce.Text                     = mxw.bxze(webProfile);
-         arcb.Text                     = mxx.bxzg(webProfile);
-         arep.Text                     = mxy.bxzi(webProfile);
+         passwordEdit.Text                     = mxw.bxze(webProfile);
+         userNameEdit.Text                     = mxx.bxzg(webProfile);
+         urlEdit.Text                     = mxy.bxzi(webProfile);
          txtGoogleClientID.Text        = mxz.bxzk(webProfile);
          ClientSecret.Text             = mya.bxzm(webProfile);
-         arch.Text                     = myb.bxzo(webProfile);
-         arem.Text                     = mxp.bxyq(webProfile);
+         clientTenantEdit.Text                     = myb.bxzo(webProfile);
+         secretKeyEdit.Text                     = mxp.bxyq(webProfile);
 
          // When the display path fails the check, it is made relative to the user directory and
          // aquf is cleared.
          if (!Holder185.bezl(mvt.bxuy(webProfile)))
          {
             mvu.bxva(webProfile, Path.Combine(TelroNex.UserDir, mvt.bxuy(webProfile)));
-            aquf = false;
+            settingsChanged = false;
          }
 
          displayNameEdit.Text = mvt.bxuy(webProfile);
@@ -518,26 +518,26 @@ namespace QlmWeb
             bChanged = true;
          }
 
-         arah.Text = SingletonHolder2882.bdqp(webProfile);
+         profileInfoEdit.Text = SingletonHolder2882.bdqp(webProfile);
 
-         ControlSpinBinder.bcst(arby, cgd.bcsr(mvj.bxue(webProfile)));
+         ControlSpinBinder.bcst(portSpin, cgd.bcsr(mvj.bxue(webProfile)));
          InstanceHolder2054.cnkk(this, ProductNameReader.aypw(webProfile));
          InstanceHolder2064.cnkm(this, webProfile);
          // Set only after all controls are filled, so changes made while loading do not count as
          // user edits.
-         aquf = bChanged;
+         settingsChanged = bChanged;
          InstanceHolder2074.cnko(this, false);
 
          // The database tab and arcg are hidden in this mode and shown otherwise.
          if (InstanceHolder2084.cnkq(webUtils))
          {
             SingletonHolder302.azxq(databaseTab, false);
-            SingletonHolder302.azxq(arcg, false);
+            SingletonHolder302.azxq(advancedTab, false);
             return;
          }
 
          SingletonHolder302.azxq(databaseTab, true);
-         SingletonHolder302.azxq(arcg, true);
+         SingletonHolder302.azxq(advancedTab, true);
       }
     }
 }

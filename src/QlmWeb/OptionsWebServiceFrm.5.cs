@@ -41,7 +41,7 @@ namespace QlmWeb
                         {
                             // String.Equals is ordinal and case-sensitive, so group names that
                             // differ only in case are treated as different groups.
-                            if (!String.Equals(profile.CustomerGroup, aquy.CustomerGroup))
+                            if (!String.Equals(profile.CustomerGroup, currentProfile.CustomerGroup))
                                 continue;
 
                             licenseComboBox.Properties.Items.Add(profile);
@@ -54,7 +54,7 @@ namespace QlmWeb
 
                     // An empty host (the blank first entry that PopulateProfileNames adds) turns
                     // the host filter off, so every remaining profile is listed.
-                    string sHost = areg.Text;
+                    string sHost = hostNameCombo.Text;
 
                     if (!String.IsNullOrEmpty(sHost))
                     {
@@ -70,7 +70,7 @@ namespace QlmWeb
 
                 // The count is taken from profiles actually added, so after an exception part way
                 // through the label keeps its old text.
-                arbe.Text = string.Format(QlmStatusMsgs.QLM_MSG_1058, iItemCount);
+                itemCountLabel.Text = string.Format(QlmStatusMsgs.QLM_MSG_1058, iItemCount);
             }
             catch (Exception ex)
             {
@@ -87,9 +87,9 @@ namespace QlmWeb
 
             try
             {
-                areg.Properties.Items.Clear();
+                hostNameCombo.Properties.Items.Clear();
                 // The blank first entry lets the user pick "no host filter".
-                areg.Properties.Items.Add("");
+                hostNameCombo.Properties.Items.Add("");
 
                 // Build unique set of host names.
                 foreach (WebServiceProfile profile in webUtils.WebServiceProfiles.Values)
@@ -105,7 +105,7 @@ namespace QlmWeb
                 // Add items.
                 foreach (DictionaryEntry entry in htHosts)
                 {
-                    areg.Properties.Items.Add(entry.Key);
+                    hostNameCombo.Properties.Items.Add(entry.Key);
                 }
             }
             catch (Exception ex)
@@ -118,7 +118,7 @@ namespace QlmWeb
         {
             try
             {
-                if (this.ardh != null)
+                if (this.imageHandlingLookupRepo != null)
                 {
                     // Create data source.
                     BindingList<ImagesEmbeddingEnumWrapper> bindingList = new BindingList<ImagesEmbeddingEnumWrapper>();
@@ -127,18 +127,18 @@ namespace QlmWeb
                     bindingList.Add(new ImagesEmbeddingEnumWrapper(ImagesEmbedding.InlineContentId));
 
                     // Assign data source to the repository.
-                    this.ardh.DataSource = bindingList;
+                    this.imageHandlingLookupRepo.DataSource = bindingList;
                     // Specify the field, whose values will be edited.
-                    this.ardh.ValueMember = "Val";
+                    this.imageHandlingLookupRepo.ValueMember = "Val";
                     // Specify the field, whose values will be displayed within the in-place editor.
-                    this.ardh.DisplayMember = "Caption";
+                    this.imageHandlingLookupRepo.DisplayMember = "Caption";
                     // Hide or show the header within the edit window.
-                    this.ardh.ShowHeader = false;
+                    this.imageHandlingLookupRepo.ShowHeader = false;
 
                     // Removing the handler before adding it keeps a single subscription when this
                     // method runs more than once.
-                    this.ardh.QueryPopUp -= new CancelEventHandler(OnLookUpQueryPopUp);
-                    this.ardh.QueryPopUp += new CancelEventHandler(OnLookUpQueryPopUp);
+                    this.imageHandlingLookupRepo.QueryPopUp -= new CancelEventHandler(OnLookUpQueryPopUp);
+                    this.imageHandlingLookupRepo.QueryPopUp += new CancelEventHandler(OnLookUpQueryPopUp);
                 }
             }
             catch (Exception ex)
@@ -151,7 +151,7 @@ namespace QlmWeb
         {
             try
             {
-                if (this.ardi != null)
+                if (this.signatureAlgorithmLookupRepo != null)
                 {
                     // Create data source.
                     BindingList<SignatureAlgorithmEnumWrapper> bindingList = new BindingList<SignatureAlgorithmEnumWrapper>();
@@ -160,18 +160,18 @@ namespace QlmWeb
                     bindingList.Add(new SignatureAlgorithmEnumWrapper(IsRSACrypt.ESignatureAlgorithm.Sha256));
 
                     // Assign data source to the repository.
-                    this.ardi.DataSource = bindingList;
+                    this.signatureAlgorithmLookupRepo.DataSource = bindingList;
                     // Specify the field, whose values will be displayed within the in-place editor.
-                    this.ardi.DisplayMember = "Caption";
+                    this.signatureAlgorithmLookupRepo.DisplayMember = "Caption";
                     // Specify the field, whose values will be edited.
-                    this.ardi.ValueMember = "Val";
+                    this.signatureAlgorithmLookupRepo.ValueMember = "Val";
                     // Hide or show the header within the edit window.
-                    this.ardi.ShowHeader = false;
+                    this.signatureAlgorithmLookupRepo.ShowHeader = false;
 
                     // Removing the handler before adding it keeps a single subscription when this
                     // method runs more than once.
-                    this.ardi.QueryPopUp -= new CancelEventHandler(OnLookUpQueryPopUp);
-                    this.ardi.QueryPopUp += new CancelEventHandler(OnLookUpQueryPopUp);
+                    this.signatureAlgorithmLookupRepo.QueryPopUp -= new CancelEventHandler(OnLookUpQueryPopUp);
+                    this.signatureAlgorithmLookupRepo.QueryPopUp += new CancelEventHandler(OnLookUpQueryPopUp);
                 }
             }
             catch (Exception ex)
@@ -200,18 +200,18 @@ namespace QlmWeb
         {
             try
             {
-                if (this.ardg != null)
+                if (this.themeComboRepo != null)
                 {
                     // Items are added without clearing first, so calling this again lists each
                     // theme twice; the same is true of the e-mail providers and addresses.
-                    ardg.Items.Add(customerSiteThemes.white.ToString());
-                    ardg.Items.Add(customerSiteThemes.purple.ToString());
-                    ardg.Items.Add(customerSiteThemes.blue.ToString());
-                    ardg.Items.Add(customerSiteThemes.green.ToString());
-                    ardg.Items.Add(customerSiteThemes.grey.ToString());
-                    ardg.Items.Add(customerSiteThemes.maroon.ToString());
+                    themeComboRepo.Items.Add(customerSiteThemes.white.ToString());
+                    themeComboRepo.Items.Add(customerSiteThemes.purple.ToString());
+                    themeComboRepo.Items.Add(customerSiteThemes.blue.ToString());
+                    themeComboRepo.Items.Add(customerSiteThemes.green.ToString());
+                    themeComboRepo.Items.Add(customerSiteThemes.grey.ToString());
+                    themeComboRepo.Items.Add(customerSiteThemes.maroon.ToString());
 
-                    ardg.TextEditStyle = TextEditStyles.HideTextEditor;
+                    themeComboRepo.TextEditStyle = TextEditStyles.HideTextEditor;
                 }
             }
             catch (Exception ex)
@@ -224,13 +224,13 @@ namespace QlmWeb
         {
             try
             {
-                if (this.ardf != null)
+                if (this.emailProviderComboRepo != null)
                 {
-                    this.ardf.Items.Add(EmailAccountProvider.GmailApi.ToString());
-                    this.ardf.Items.Add(EmailAccountProvider.MicrosoftGraphApi.ToString());
-                    this.ardf.Items.Add(EmailAccountProvider.Smtp.ToString());
+                    this.emailProviderComboRepo.Items.Add(EmailAccountProvider.GmailApi.ToString());
+                    this.emailProviderComboRepo.Items.Add(EmailAccountProvider.MicrosoftGraphApi.ToString());
+                    this.emailProviderComboRepo.Items.Add(EmailAccountProvider.Smtp.ToString());
 
-                    this.ardf.TextEditStyle = TextEditStyles.HideTextEditor;
+                    this.emailProviderComboRepo.TextEditStyle = TextEditStyles.HideTextEditor;
                 }
             }
             catch (Exception ex)
@@ -333,9 +333,9 @@ namespace QlmWeb
         {
             // Profiles are saved whenever the aquf flag is set, even if the wizard was cancelled;
             // the wizard's result is still returned to the caller.
-            bool bDialogResult = QlmWebUtils.WebProfileOptionsWizardFrm.Showdialog(this, aquy);
+            bool bDialogResult = QlmWebUtils.WebProfileOptionsWizardFrm.Showdialog(this, currentProfile);
 
-            if (aquf)
+            if (settingsChanged)
                 webUtils.WebServiceProfiles.Save();
             
             return bDialogResult;

@@ -58,9 +58,9 @@ public partial class OptionsWebServiceFrm : XtraForm
 
    public string AdminEncryptionKey => DatabaseName.Text;
 
-   public string DataEncryptionKey => arem.Text;
+   public string DataEncryptionKey => secretKeyEdit.Text;
 
-   public string RecaptchSiteKey => arbr.Text;
+   public string RecaptchSiteKey => proxyPasswordEdit.Text;
 
    public string RecaptchaSecretKey => authEdit1.Text;
 
@@ -130,7 +130,7 @@ public partial class OptionsWebServiceFrm : XtraForm
    void MarkChanged(object? sender, EventArgs e)
    {
       // Only raises the changed flag; nothing here clears it.
-      aquf = true;
+      settingsChanged = true;
    }
 
    #endregion
@@ -140,13 +140,13 @@ public partial class OptionsWebServiceFrm : XtraForm
 
    void OpenWebServiceAuthentication(object? sender, EventArgs e)
    {
-      WebServiceAuthenticationFrm WebAuthenificationFrm = new(aquy.WebAuthentication);
+      WebServiceAuthenticationFrm WebAuthenificationFrm = new(currentProfile.WebAuthentication);
 
       // The edited authentication is copied back and the form marked changed only when the dialog
       // is confirmed; a cancel keeps the old value.
       if (WebAuthenificationFrm.ShowDialog(this) == DialogResult.OK)
       {
-         aquy.WebAuthentication = WebAuthenificationFrm.WebAuthentication;
+         currentProfile.WebAuthentication = WebAuthenificationFrm.WebAuthentication;
 
          MarkChanged(sender, e);
       }
@@ -170,7 +170,7 @@ public partial class OptionsWebServiceFrm : XtraForm
          {
             authSettingsButton.Enabled = false;
 
-            aquy.WebAuthentication = null;
+            currentProfile.WebAuthentication = null;
          }
          else if (selectedRow.Authentication == EWebAuthentication.EWindows || selectedRow.Authentication == EWebAuthentication.EForms)
          {
@@ -215,7 +215,7 @@ public partial class OptionsWebServiceFrm : XtraForm
 
    void GenerateDataKey(object? sender, EventArgs e)
    {
-      arem.Text = string.Concat(StringTable.GetString2(530783), StrUtils.RandomKey(), StringTable.GetString2(530753));
+      secretKeyEdit.Text = string.Concat(StringTable.GetString2(530783), StrUtils.RandomKey(), StringTable.GetString2(530753));
 
       MarkChanged(sender, e);
    }
@@ -262,7 +262,7 @@ public partial class OptionsWebServiceFrm : XtraForm
 
       ILicenseInfo licInfo = new LicenseInfo();
 
-      if (webUtils.ActivateLicense(aquy, licenseKey, ref licInfo))
+      if (webUtils.ActivateLicense(currentProfile, licenseKey, ref licInfo))
       {
          QLM.Internal.LicenseCheck licenseCheck = new();
 
@@ -270,7 +270,7 @@ public partial class OptionsWebServiceFrm : XtraForm
          // was given the key without this step.
          licenseKey = licenseKey.Replace(StringTable.GetString2(529975), "");
 
-         ApplyLicenseKey(aquy, licenseCheck, licenseKey);
+         ApplyLicenseKey(currentProfile, licenseCheck, licenseKey);
 
          message = licInfo.Message;
 
@@ -323,13 +323,13 @@ public partial class OptionsWebServiceFrm : XtraForm
          return;
       }
 
-      if (webUtils.DeactivateLicense(aquy, adminKeyEdit.Text.Trim(), ref message))
+      if (webUtils.DeactivateLicense(currentProfile, adminKeyEdit.Text.Trim(), ref message))
       {
          // The key is cleared from both the box and the settings only after the service confirms
          // the release; on failure both keep it.
          adminKeyEdit.Text = string.Empty;
 
-         aquy.LicenseKey = string.Empty;
+         currentProfile.LicenseKey = string.Empty;
 
          XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
 
@@ -428,7 +428,7 @@ public partial class OptionsWebServiceFrm : XtraForm
          // before sending.
          allKeys = StrUtils.ReplaceChars(allKeys, separators, ';');
 
-         if (webUtils.AddPortalLicenseKeys(aquy, allKeys, true, ref message))
+         if (webUtils.AddPortalLicenseKeys(currentProfile, allKeys, true, ref message))
          {
             // The grid gains a row only when the typed key is not already listed; the service call
             // above happens in either case.

@@ -176,7 +176,7 @@ namespace QlmWeb
 				DatabaseHost.Text, DatabaseCatalog.Text, 
 				DatabaseUser.Text, DatabasePassword.Text, 
 				DatabaseServer.Text, DatabaseName.Text, 
-				ServerUrl.Text, azureService, arcb.Text, 
+				ServerUrl.Text, azureService, userNameEdit.Text, 
 				ref source);
 			
 			// source starts as null and relies on CopyCommonFiles assigning it through the ref
@@ -199,19 +199,19 @@ namespace QlmWeb
 				StringTable.GetString2(539693));
 			string settingsFile = Path.Combine(rootFolder, 
 				StringTable.GetString2(538413));
-			string customerSiteUrl = StringUtils.Trim(arep.Text);
+			string customerSiteUrl = StringUtils.Trim(urlEdit.Text);
 
 			if (azureService)
 			{
 				// In cloud mode nothing is written to the config or index file unless an API
 				// address is given; the settings file below is still updated.
-				if (!string.IsNullOrEmpty(arce.Text))
+				if (!string.IsNullOrEmpty(passwordEdit.Text))
 				{
 					// Drops everything after the last '/' of the entered address and appends a
 					// fixed suffix, so only the base of the entered URL is kept.
-					string apiUrl = StringUtils.SubstringRemoveAfterLast(arce.Text, '/');
+					string apiUrl = StringUtils.SubstringRemoveAfterLast(passwordEdit.Text, '/');
 					apiUrl = string.Concat(apiUrl, StringTable.GetString2(537675));
-					ApplyEndpointUrls(configFile, apiUrl, arcb.Text, customerSiteUrl);
+					ApplyEndpointUrls(configFile, apiUrl, userNameEdit.Text, customerSiteUrl);
 					string indexFile = Path.Combine(rootFolder, 
 						StringTable.GetString2(537787));
 					ReplaceBaseTagInFile(indexFile, StringTable.GetString2(538383));
@@ -219,8 +219,8 @@ namespace QlmWeb
 			}
 			else
 			{
-				string apiUrl = arce.Text;
-				string portalUrl = arcb.Text;
+				string apiUrl = passwordEdit.Text;
+				string portalUrl = userNameEdit.Text;
 				// For local hosting an empty portal or API address is derived from the server URL
 				// by a text replacement, so the server URL must contain the replaced part for the
 				// result to differ from it.
@@ -288,7 +288,7 @@ namespace QlmWeb
 				Dictionary<string, string> settings = new Dictionary<string, string>(2);
 				settings.Add(StringTable.GetString2(545996), DatabaseServer.Text);
 				settings.Add(StringTable.GetString2(545975), DatabaseName.Text);
-				settings.Add(StringTable.GetString2(545946), arem.Text);
+				settings.Add(StringTable.GetString2(545946), secretKeyEdit.Text);
 				if (dbType == IsMiscPT.DbType.MsAccess)
 				{
 					settings.Add(StringTable.GetString2(545932), 
@@ -364,11 +364,11 @@ namespace QlmWeb
 					{
 						settings.Add(StringTable.GetString2(545717), ServerUrl.Text);
 					}
-					if (!string.IsNullOrEmpty(arcb.Text))
+					if (!string.IsNullOrEmpty(userNameEdit.Text))
 					{
 						// Only the scheme, host and port of the portal address are stored, e.g. a
 						// portal URL with a path reduces to its site root.
-						Uri portalUri = new Uri(arcb.Text);
+						Uri portalUri = new Uri(userNameEdit.Text);
 						settings.Add(StringTable.GetString2(554925), 
 							portalUri.GetLeftPart(UriPartial.Authority));
 					}
@@ -387,11 +387,11 @@ namespace QlmWeb
 						StringTable.GetString2(554844));
 					if (azureService)
 					{
-						if (!string.IsNullOrEmpty(arce.Text))
+						if (!string.IsNullOrEmpty(passwordEdit.Text))
 						{
-							string apiUrl = StringUtils.SubstringRemoveAfterLast(arce.Text, '/');
+							string apiUrl = StringUtils.SubstringRemoveAfterLast(passwordEdit.Text, '/');
 							apiUrl = string.Concat(apiUrl, StringTable.GetString2(554775));
-							ApplyEndpointUrls(configFile, apiUrl, arcb.Text, arep.Text);
+							ApplyEndpointUrls(configFile, apiUrl, userNameEdit.Text, urlEdit.Text);
 							string indexFile = Path.Combine(rootFolder, 
 								StringTable.GetString2(554754));
 							ReplaceBaseTagInFile(indexFile, StringTable.GetString2(554178));
@@ -399,8 +399,8 @@ namespace QlmWeb
 					}
 					else
 					{
-						string apiUrl = arce.Text;
-						string portalUrl = arcb.Text;
+						string apiUrl = passwordEdit.Text;
+						string portalUrl = userNameEdit.Text;
 						if (string.IsNullOrEmpty(portalUrl))
 						{
 							portalUrl = serverUrl.Replace(StringTable.GetString2(626547), 
@@ -417,7 +417,7 @@ namespace QlmWeb
 						// Unlike WritePortalFiles, the local branch here writes the portal URL as
 						// the base tag without appending the fixed suffix.
 						ReplaceBaseTagInFile(indexFile, portalUri.ToString());
-						ApplyEndpointUrls(configFile, apiUrl, portalUrl, arep.Text);
+						ApplyEndpointUrls(configFile, apiUrl, portalUrl, urlEdit.Text);
 					}
 				}
 
@@ -461,7 +461,7 @@ namespace QlmWeb
 					content = content.Remove(position, end - position + 1);
 					content = content.Insert(position, 
 						string.Format(StringTable.GetString2(634771), 
-						tag, arbr.Text));
+						tag, proxyPasswordEdit.Text));
 				}
 			}
 			return content;
@@ -477,9 +477,9 @@ namespace QlmWeb
 			{
 				string content = File.ReadAllText(file, Encoding.UTF8);
 				string tag = StringTable.GetString2(633269);
-				content = ReplaceTagContent(content, tag, arbr.Text);
+				content = ReplaceTagContent(content, tag, proxyPasswordEdit.Text);
 				string secondTag = StringTable.GetString2(633249);
-				content = ReplaceTagContent(content, secondTag, arbr.Text);
+				content = ReplaceTagContent(content, secondTag, proxyPasswordEdit.Text);
 				File.WriteAllText(file, content, Encoding.UTF8);
 			}
 		}
@@ -572,7 +572,7 @@ namespace QlmWeb
 						content = ConfigUtils.UpdateWebConfigAppSetting(content, 
 							StringTable.GetString2(638230), clientSecret);
 					}
-					string settingValue = arch.Text;
+					string settingValue = clientTenantEdit.Text;
 					if (!string.IsNullOrEmpty(settingValue))
 					{
 						content = ConfigUtils.UpdateWebConfigAppSetting(content, 

@@ -22,26 +22,26 @@ namespace QlmWeb
                 int index = -1;
 
                 // Create a new configuration
-                aquy = new QlmServerUtils.WebServiceProfile(UpdateTools.GetCurrentQlmProductCode(webUtils), licenseComboBox.Text);
+                currentProfile = new QlmServerUtils.WebServiceProfile(UpdateTools.GetCurrentQlmProductCode(webUtils), licenseComboBox.Text);
 
                 // Get the name of the new configuration
-                dlg.NameEdit.Text = aquy.Name;
+                dlg.NameEdit.Text = currentProfile.Name;
 
                 // The name dialog only opens once the profile object exists; cancelling leaves the
                 // new profile unsaved and the dirty flag unchanged.
-                if (aquy != null && dlg.ShowDialog(this) == DialogResult.OK)
+                if (currentProfile != null && dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     // Set the profiles name
-                    aquy.Name = dlg.NameEdit.Text.Trim();
+                    currentProfile.Name = dlg.NameEdit.Text.Trim();
 
                     // The list is rebuilt before searching for the new name; if the name is not
                     // found the current selection is kept.
                     LoadProfiles();
-                    index = FindProfileIndex(aquy.Name, licenseComboBox);
+                    index = FindProfileIndex(currentProfile.Name, licenseComboBox);
                     if (index != -1)
                         licenseComboBox.SelectedIndex = index;
 
-                    aquf = true;
+                    settingsChanged = true;
                 }
             }
             catch (Exception ex)
@@ -69,7 +69,7 @@ namespace QlmWeb
                         // Delete the current configuration
                         WbsUtils.UIFactory.DeleteConfiguration(UpdateTools.GetCurrentQlmProductCode(webUtils), licenseComboBox.Text);
                         licenseComboBox.Properties.Items.RemoveAt(index);
-                        aquf = true;
+                        settingsChanged = true;
 
                         // After removing the last entry, clamp the selection to the new last item;
                         // with an empty list this leaves -1, which clears the selection.
@@ -169,7 +169,7 @@ namespace QlmWeb
                 mainGridView.UpdateCurrentRow();
                 mainGridView.MakeRowVisible(mainGridView.FocusedRowHandle, true);
                 mainGridView.ShowEditor();
-                aqug = true;
+                profilesChanged = true;
             }
             catch (Exception ex)
             {
@@ -186,7 +186,7 @@ namespace QlmWeb
             if (IsRowBlank(mainGridView.FocusedRowHandle))
             {
                 mainGridView.DeleteRow(mainGridView.FocusedRowHandle);
-                aqug = true;
+                profilesChanged = true;
             }
         }
 
@@ -233,7 +233,7 @@ namespace QlmWeb
             try
             {
                 Cursor = Cursors.WaitCursor;
-                EditProfile(aquy);
+                EditProfile(currentProfile);
             }
             finally
             {
@@ -310,12 +310,12 @@ namespace QlmWeb
 
         private void BrowseFolder(object sender, EventArgs e)
         {
-            araj.Description = "Please Select the Directory you would like to return";
-            araj.SelectedPath = aquy.ConfigFolder;
+            folderBrowserDialog.Description = "Please Select the Directory you would like to return";
+            folderBrowserDialog.SelectedPath = currentProfile.ConfigFolder;
 
-            if (araj.ShowDialog(this) == DialogResult.OK)
+            if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
-                arah.Text = araj.SelectedPath;
+                profileInfoEdit.Text = folderBrowserDialog.SelectedPath;
                 OnSettingChanged(sender, e);
             }
         }
@@ -342,7 +342,7 @@ namespace QlmWeb
         private void SelectProductVersion(object sender, EventArgs e)
         {
             // With no profile selected, the version dialog starts with no preselected version.
-            string productVersion = (aquy == null) ? String.Empty : aquy.ProductVersion;
+            string productVersion = (currentProfile == null) ? String.Empty : currentProfile.ProductVersion;
 
             using (SelectProductVersionFrm frmPatch = new SelectProductVersionFrm(QlmApp.productMgr, productVersion))
             {

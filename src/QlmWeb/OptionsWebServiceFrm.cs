@@ -19,6 +19,120 @@ namespace QlmWeb
 {
     public partial class OptionsWebServiceFrm : DevExpress.XtraEditors.XtraForm
     {
+        private System.ComponentModel.IContainer components;
+        private DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider errorProvider;
+        private FolderBrowserDialog folderBrowserDialog;
+        private ImageCollection statusImages;
+        private ImageCollection buttonImages;
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit browseButtonEdit;
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit urlButtonRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit folderButtonRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit authLookupRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit imageHandlingLookupRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit signatureAlgorithmLookupRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox yesNoComboRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox providerComboRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox logLevelComboRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox hashComboRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox cultureComboRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox authMethodCombo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox themeComboRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox emailProviderComboRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit timeoutSpinRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit retrySpinRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit numericSpinRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit passwordTextRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit emailTextRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemTextEdit licenseStatusRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit memoEditRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit enabledCheckRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemDateEdit dateEditRepo;
+        private DevExpress.XtraTab.XtraTabControl tabControl;
+        private DevExpress.XtraTab.XtraTabPage generalTab;
+        private ComboBoxEdit licenseComboBox;
+        private TextEdit displayNameEdit;
+        private SimpleButton browseInstallDirButton;
+        private TextEdit profileDirEdit;
+        private SimpleButton browseSecondaryDirButton;
+        private TextEdit ServerUrl;
+        private TextEdit disasterRecoveryUrlEdit;
+        private ComboBoxEdit siteSelector;
+        private TextEdit webServiceUrlEdit;
+        private TextEdit hostNameEdit;
+        private ComboBoxEdit hostNameCombo;
+        private ComboBoxEdit clientsModeCombo;
+        private TextEdit adminKeyEdit;
+        private TextEdit userNameEdit;
+        private TextEdit passwordEdit;
+        private TextEdit urlEdit;
+        private CheckEdit showPasswordCheck;
+        private SimpleButton testConnectionButton;
+        private SimpleButton refreshButton;
+        private DevExpress.XtraTab.XtraTabPage databaseTab;
+        private ComboBoxEdit dbEngineCombo;
+        private TextEdit DatabaseServer;
+        private TextEdit DatabaseHost;
+        private TextEdit DatabaseName;
+        private TextEdit DatabaseCatalog;
+        private TextEdit DatabaseUser;
+        private TextEdit DatabasePassword;
+        private CheckEdit showSecondPasswordCheck;
+        private TextEdit SourceFolder;
+        private ComboBoxEdit repairOptionsCombo;
+        private SimpleButton repairButton;
+        private CheckEdit syncRegistrationCheck;
+        private CheckEdit forceUploadCheck;
+        private SimpleButton syncProductButton;
+        private SimpleButton runSyncButton;
+        private LabelControl itemCountLabel;
+        private DevExpress.XtraTab.XtraTabPage advancedTab;
+        private ComboBoxEdit authComboBox;
+        private SimpleButton authSettingsButton;
+        private TextEdit authEdit1;
+        private TextEdit proxyPasswordEdit;
+        private CheckEdit authCheck2;
+        private SpinEdit portSpin;
+        private TextEdit txtGoogleClientID;
+        private TextEdit ClientSecret;
+        private TextEdit clientTenantEdit;
+        private TextEdit profileInfoEdit;
+        private TextEdit secretKeyEdit;
+        private CheckEdit showAuthKeyCheck;
+        private CheckEdit showTokenCheck;
+        private CheckEdit showPasswordCheck2;
+        private CheckEdit apiEnabledCheck;
+        private LabelControl apiSecretLabel;
+        private LabelControl secondaryLabel;
+        private LabelControl layoutLabel;
+        private DevExpress.XtraGrid.GridControl mainGrid;
+        private DevExpress.XtraTab.XtraTabPage licenseTab;
+        private TextEdit gridFilterEdit;
+        private CheckEdit matchAllCheck;
+        private LabelControl licenseExpiryLabel;
+        private DevExpress.XtraGrid.GridControl licenseGrid;
+        private DevExpress.XtraGrid.Views.Grid.GridView gridView;
+        private SimpleButton applyButton;
+        private SimpleButton closeButton;
+        private QlmWebUtils webUtils;
+        private QlmServerUtils.WebServiceProfile currentProfile;
+        private bool settingsChanged;
+        private bool profilesChanged;
+        private bool registrationSynchronized;
+        private bool m_sendHandshake;
+        private bool connectToPrimarySiteFlag;
+        private bool m_bCurLicChanged;
+        private GridControlState gridState;
+        private List<ILicenseInfo> portalLicenseKeyList = new List<ILicenseInfo>();
+        private QlmGridCustomizationHelper gridCustomization;
+        private string customizationFileName;
+        private Type formattedColumnType;
+
+        public OptionsWebServiceFrm(Form owner, QlmWebUtils webUtils)
+        {
+            this.webUtils = webUtils;
+            InitializeComponent();
+        }
+
         #region Events
 
         private void ConfigureBrowseButton()
@@ -54,23 +168,23 @@ namespace QlmWeb
                 InstanceHolder1304.cneq(this);
                 InstanceHolder1314.cnes(this);
 
-                if (aquy != null)
+                if (currentProfile != null)
                 {
-                    if (!Holder185.bezl(aquy.ProfileFile))
+                    if (!Holder185.bezl(currentProfile.ProfileFile))
                     {
-                        aquy.ProfileFile = Path.Combine(TelroNex.UserDir, aquy.ProfileFile);
+                        currentProfile.ProfileFile = Path.Combine(TelroNex.UserDir, currentProfile.ProfileFile);
                     }
 
-                    InstanceHolder1324.cneu(this, aquy);
+                    InstanceHolder1324.cneu(this, currentProfile);
 
                     // ===== Active Site =====
                     siteSelector.Properties.Items[0].Value = SelectedSite.ActiveSite;
                     siteSelector.Properties.Items[1].Value = SelectedSite.DRSite;
 
                     // A settings file path is derived only for a profile that has none.
-                    if (string.IsNullOrEmpty(aquy.SettingsFile))
+                    if (string.IsNullOrEmpty(currentProfile.SettingsFile))
                     {
-                        if (CopyProfileFiles(aquy))
+                        if (CopyProfileFiles(currentProfile))
                             profileChanged = true;
                     }
 
@@ -80,7 +194,7 @@ namespace QlmWeb
 
                 InstanceHolder1354.cnfa(this);
 
-                index = InstanceHolder1364.cnfc(this, ProfileNameHelper.aypg(aquy), licenseComboBox);
+                index = InstanceHolder1364.cnfc(this, ProfileNameHelper.aypg(currentProfile), licenseComboBox);
                 // When the profile is not found (-1), the first entry is selected.
                 if (index == -1)
                     index = 0;
@@ -91,7 +205,7 @@ namespace QlmWeb
                 licenseComboBox.SelectedIndexChanged += LoadSelectedProfile;
                 // This records whether a settings file path was created for the profile while the
                 // dialog opened.
-                aquf = profileChanged;
+                settingsChanged = profileChanged;
                 Holder271.bfgb(InstanceHolder1374.cnfe(StaticSelfHolder098.cidy()), this, true);
             }
             catch (Exception ex)
@@ -120,13 +234,13 @@ namespace QlmWeb
                 // error marker are both cleared.
                 if (InstanceHolder1394.cnfi(license) == DateTime.MinValue)
                 {
-                    arda.Text = string.Empty;
-                    arde.SetError(adminKeyEdit, "");
+                    licenseExpiryLabel.Text = string.Empty;
+                    errorProvider.SetError(adminKeyEdit, "");
                     return;
                 }
 
                 DateTime expireDate = InstanceHolder1394.cnfi(license);
-                arda.Text = string.Format(StringTable.GetString2(507375), expireDate.ToString(StringTable.GetString2(507351)));
+                licenseExpiryLabel.Text = string.Format(StringTable.GetString2(507375), expireDate.ToString(StringTable.GetString2(507351)));
 
                 // Only a date in the past is checked further; a future expiry clears the error and
                 // keeps the label.
@@ -138,19 +252,19 @@ namespace QlmWeb
                     // it is 24 hours past and shows the error.
                     if (InstanceHolder1394.cnfi(license) > DateTime.Now.Subtract(new TimeSpan(23, 0, 0)))
                     {
-                        InstanceHolder1414.cnfm(arde, adminKeyEdit, ErrorType.Warning);
+                        InstanceHolder1414.cnfm(errorProvider, adminKeyEdit, ErrorType.Warning);
                         return;
                     }
 
-                    arde.SetError(adminKeyEdit, StringTable.GetString2(507295));
+                    errorProvider.SetError(adminKeyEdit, StringTable.GetString2(507295));
                     return;
                 }
 
-                arde.SetError(adminKeyEdit, "");
+                errorProvider.SetError(adminKeyEdit, "");
                 return;
             }
 
-            arde.SetError(adminKeyEdit, "");
+            errorProvider.SetError(adminKeyEdit, "");
         }
 
         private void LoadPortalLicenses(QlmServerUtils.WebServiceProfile profile)
@@ -172,15 +286,15 @@ namespace QlmWeb
 
             // The profile's own key is used only when product settings give no key.
             if (string.IsNullOrEmpty(key))
-                key = aquy.PortalLicenseKey;
+                key = currentProfile.PortalLicenseKey;
 
             ValidateLicenseKey(profile, licenseCheck, key);
 
             // The profile's key list is used only when product settings give no list.
             if (string.IsNullOrEmpty(keyList))
-                keyList = aquy.PortalLicenseKeys;
+                keyList = currentProfile.PortalLicenseKeys;
 
-            gridView.Columns[StringTable.GetString2(505390)].ColumnEdit = ardc;
+            gridView.Columns[StringTable.GetString2(505390)].ColumnEdit = licenseStatusRepo;
 
             // ===== Load all license list key in datagrid =====
             portalLicenseKeyList.Clear();
@@ -281,7 +395,7 @@ namespace QlmWeb
             }
 
             // This flag is reset even after a logged error, because the catch does not rethrow.
-            aqug = false;
+            profilesChanged = false;
         }
 
         private bool CopyProfileFiles(QlmServerUtils.WebServiceProfile profile)
@@ -342,12 +456,12 @@ namespace QlmWeb
         private void ApplyGridState()
         {
             // The state object is built once and reused on later calls.
-            if (aqut == null)
+            if (gridState == null)
             {
-                aqut = InstanceHolder1514.cngg(new GridControlState.ViewDescriptor[]
+                gridState = InstanceHolder1514.cngg(new GridControlState.ViewDescriptor[]
                     { new GridControlState.ViewDescriptor("", StringTable.GetString2(514600)) });
             }
-            InstanceHolder1524.cngi(aqut, mainGridView);
+            InstanceHolder1524.cngi(gridState, mainGridView);
         }
 
         private void RestoreGridLayout()
@@ -414,5 +528,331 @@ namespace QlmWeb
             }
         }
         #endregion
+    
+        private void InitializeComponent()
+        {
+            components = new System.ComponentModel.Container();
+            errorProvider = new DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider(components);
+            folderBrowserDialog = new FolderBrowserDialog();
+            statusImages = new ImageCollection(components);
+            buttonImages = new ImageCollection(components);
+            browseButtonEdit = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+            urlButtonRepo = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+            folderButtonRepo = new DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit();
+            authLookupRepo = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            imageHandlingLookupRepo = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            signatureAlgorithmLookupRepo = new DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit();
+            yesNoComboRepo = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            providerComboRepo = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            logLevelComboRepo = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            hashComboRepo = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            cultureComboRepo = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            authMethodCombo = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            themeComboRepo = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            emailProviderComboRepo = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
+            timeoutSpinRepo = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
+            retrySpinRepo = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
+            numericSpinRepo = new DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit();
+            passwordTextRepo = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            emailTextRepo = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            licenseStatusRepo = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+            memoEditRepo = new DevExpress.XtraEditors.Repository.RepositoryItemMemoEdit();
+            enabledCheckRepo = new DevExpress.XtraEditors.Repository.RepositoryItemCheckEdit();
+            dateEditRepo = new DevExpress.XtraEditors.Repository.RepositoryItemDateEdit();
+            tabControl = new DevExpress.XtraTab.XtraTabControl();
+            generalTab = new DevExpress.XtraTab.XtraTabPage();
+            licenseComboBox = new ComboBoxEdit();
+            displayNameEdit = new TextEdit();
+            browseInstallDirButton = new SimpleButton();
+            profileDirEdit = new TextEdit();
+            browseSecondaryDirButton = new SimpleButton();
+            ServerUrl = new TextEdit();
+            disasterRecoveryUrlEdit = new TextEdit();
+            siteSelector = new ComboBoxEdit();
+            webServiceUrlEdit = new TextEdit();
+            hostNameEdit = new TextEdit();
+            hostNameCombo = new ComboBoxEdit();
+            clientsModeCombo = new ComboBoxEdit();
+            adminKeyEdit = new TextEdit();
+            userNameEdit = new TextEdit();
+            passwordEdit = new TextEdit();
+            urlEdit = new TextEdit();
+            showPasswordCheck = new CheckEdit();
+            testConnectionButton = new SimpleButton();
+            refreshButton = new SimpleButton();
+            databaseTab = new DevExpress.XtraTab.XtraTabPage();
+            dbEngineCombo = new ComboBoxEdit();
+            DatabaseServer = new TextEdit();
+            DatabaseHost = new TextEdit();
+            DatabaseName = new TextEdit();
+            DatabaseCatalog = new TextEdit();
+            DatabaseUser = new TextEdit();
+            DatabasePassword = new TextEdit();
+            showSecondPasswordCheck = new CheckEdit();
+            SourceFolder = new TextEdit();
+            repairOptionsCombo = new ComboBoxEdit();
+            repairButton = new SimpleButton();
+            syncRegistrationCheck = new CheckEdit();
+            forceUploadCheck = new CheckEdit();
+            syncProductButton = new SimpleButton();
+            runSyncButton = new SimpleButton();
+            itemCountLabel = new LabelControl();
+            advancedTab = new DevExpress.XtraTab.XtraTabPage();
+            authComboBox = new ComboBoxEdit();
+            authSettingsButton = new SimpleButton();
+            authEdit1 = new TextEdit();
+            proxyPasswordEdit = new TextEdit();
+            authCheck2 = new CheckEdit();
+            portSpin = new SpinEdit();
+            txtGoogleClientID = new TextEdit();
+            ClientSecret = new TextEdit();
+            clientTenantEdit = new TextEdit();
+            profileInfoEdit = new TextEdit();
+            secretKeyEdit = new TextEdit();
+            showAuthKeyCheck = new CheckEdit();
+            showTokenCheck = new CheckEdit();
+            showPasswordCheck2 = new CheckEdit();
+            apiEnabledCheck = new CheckEdit();
+            apiSecretLabel = new LabelControl();
+            secondaryLabel = new LabelControl();
+            layoutLabel = new LabelControl();
+            mainGrid = new DevExpress.XtraGrid.GridControl();
+            mainGridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+            licenseTab = new DevExpress.XtraTab.XtraTabPage();
+            gridFilterEdit = new TextEdit();
+            matchAllCheck = new CheckEdit();
+            licenseExpiryLabel = new LabelControl();
+            licenseGrid = new DevExpress.XtraGrid.GridControl();
+            gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
+            applyButton = new SimpleButton();
+            closeButton = new SimpleButton();
+            SuspendLayout();
+            tabControl.Name = "tabControl";
+            tabControl.Bounds = new System.Drawing.Rectangle(0, 0, 660, 600);
+            Controls.Add(tabControl);
+            generalTab.Name = "generalTab";
+            tabControl.TabPages.Add(generalTab);
+            licenseComboBox.Name = "licenseComboBox";
+            licenseComboBox.Bounds = new System.Drawing.Rectangle(12, 12, 360, 22);
+            generalTab.Controls.Add(licenseComboBox);
+            displayNameEdit.Name = "displayNameEdit";
+            displayNameEdit.Bounds = new System.Drawing.Rectangle(12, 40, 360, 22);
+            generalTab.Controls.Add(displayNameEdit);
+            browseInstallDirButton.Name = "browseInstallDirButton";
+            browseInstallDirButton.Click += OnBrowseInstallDirClick;
+            browseInstallDirButton.Bounds = new System.Drawing.Rectangle(12, 68, 360, 22);
+            generalTab.Controls.Add(browseInstallDirButton);
+            profileDirEdit.Name = "profileDirEdit";
+            profileDirEdit.Bounds = new System.Drawing.Rectangle(12, 96, 360, 22);
+            generalTab.Controls.Add(profileDirEdit);
+            browseSecondaryDirButton.Name = "browseSecondaryDirButton";
+            browseSecondaryDirButton.Click += OnBrowseSecondaryDirClick;
+            browseSecondaryDirButton.Bounds = new System.Drawing.Rectangle(12, 124, 360, 22);
+            generalTab.Controls.Add(browseSecondaryDirButton);
+            ServerUrl.Name = "ServerUrl";
+            ServerUrl.Bounds = new System.Drawing.Rectangle(12, 152, 360, 22);
+            generalTab.Controls.Add(ServerUrl);
+            disasterRecoveryUrlEdit.Name = "disasterRecoveryUrlEdit";
+            disasterRecoveryUrlEdit.Bounds = new System.Drawing.Rectangle(12, 180, 360, 22);
+            generalTab.Controls.Add(disasterRecoveryUrlEdit);
+            siteSelector.Name = "siteSelector";
+            siteSelector.SelectedIndexChanged += OnSiteSelectionChanged;
+            siteSelector.Bounds = new System.Drawing.Rectangle(12, 208, 360, 22);
+            generalTab.Controls.Add(siteSelector);
+            webServiceUrlEdit.Name = "webServiceUrlEdit";
+            webServiceUrlEdit.Bounds = new System.Drawing.Rectangle(12, 236, 360, 22);
+            generalTab.Controls.Add(webServiceUrlEdit);
+            hostNameEdit.Name = "hostNameEdit";
+            hostNameEdit.Bounds = new System.Drawing.Rectangle(12, 264, 360, 22);
+            generalTab.Controls.Add(hostNameEdit);
+            hostNameCombo.Name = "hostNameCombo";
+            hostNameCombo.Bounds = new System.Drawing.Rectangle(12, 292, 360, 22);
+            generalTab.Controls.Add(hostNameCombo);
+            clientsModeCombo.Name = "clientsModeCombo";
+            clientsModeCombo.Bounds = new System.Drawing.Rectangle(12, 320, 360, 22);
+            generalTab.Controls.Add(clientsModeCombo);
+            adminKeyEdit.Name = "adminKeyEdit";
+            adminKeyEdit.Bounds = new System.Drawing.Rectangle(12, 348, 360, 22);
+            generalTab.Controls.Add(adminKeyEdit);
+            userNameEdit.Name = "userNameEdit";
+            userNameEdit.DoubleClick += HandleUserNameEditAction;
+            userNameEdit.Bounds = new System.Drawing.Rectangle(12, 376, 360, 22);
+            generalTab.Controls.Add(userNameEdit);
+            passwordEdit.Name = "passwordEdit";
+            passwordEdit.DoubleClick += HandlePasswordEditAction;
+            passwordEdit.Bounds = new System.Drawing.Rectangle(12, 404, 360, 22);
+            generalTab.Controls.Add(passwordEdit);
+            urlEdit.Name = "urlEdit";
+            urlEdit.DoubleClick += HandleUrlEditAction;
+            urlEdit.Bounds = new System.Drawing.Rectangle(12, 432, 360, 22);
+            generalTab.Controls.Add(urlEdit);
+            showPasswordCheck.Name = "showPasswordCheck";
+            showPasswordCheck.CheckedChanged += OnShowPasswordChanged;
+            showPasswordCheck.Bounds = new System.Drawing.Rectangle(12, 460, 360, 22);
+            generalTab.Controls.Add(showPasswordCheck);
+            testConnectionButton.Name = "testConnectionButton";
+            testConnectionButton.Click += OnTestConnectionClick;
+            testConnectionButton.Bounds = new System.Drawing.Rectangle(12, 488, 360, 22);
+            generalTab.Controls.Add(testConnectionButton);
+            refreshButton.Name = "refreshButton";
+            refreshButton.Click += OnRefreshClick;
+            refreshButton.Bounds = new System.Drawing.Rectangle(12, 516, 360, 22);
+            generalTab.Controls.Add(refreshButton);
+            databaseTab.Name = "databaseTab";
+            tabControl.TabPages.Add(databaseTab);
+            dbEngineCombo.Name = "dbEngineCombo";
+            dbEngineCombo.Bounds = new System.Drawing.Rectangle(12, 12, 360, 22);
+            databaseTab.Controls.Add(dbEngineCombo);
+            DatabaseServer.Name = "DatabaseServer";
+            DatabaseServer.Bounds = new System.Drawing.Rectangle(12, 40, 360, 22);
+            databaseTab.Controls.Add(DatabaseServer);
+            DatabaseHost.Name = "DatabaseHost";
+            DatabaseHost.Bounds = new System.Drawing.Rectangle(12, 68, 360, 22);
+            databaseTab.Controls.Add(DatabaseHost);
+            DatabaseName.Name = "DatabaseName";
+            DatabaseName.Bounds = new System.Drawing.Rectangle(12, 96, 360, 22);
+            databaseTab.Controls.Add(DatabaseName);
+            DatabaseCatalog.Name = "DatabaseCatalog";
+            DatabaseCatalog.Bounds = new System.Drawing.Rectangle(12, 124, 360, 22);
+            databaseTab.Controls.Add(DatabaseCatalog);
+            DatabaseUser.Name = "DatabaseUser";
+            DatabaseUser.Bounds = new System.Drawing.Rectangle(12, 152, 360, 22);
+            databaseTab.Controls.Add(DatabaseUser);
+            DatabasePassword.Name = "DatabasePassword";
+            DatabasePassword.Bounds = new System.Drawing.Rectangle(12, 180, 360, 22);
+            databaseTab.Controls.Add(DatabasePassword);
+            showSecondPasswordCheck.Name = "showSecondPasswordCheck";
+            showSecondPasswordCheck.CheckedChanged += OnShowSecondPasswordChanged;
+            showSecondPasswordCheck.Bounds = new System.Drawing.Rectangle(12, 208, 360, 22);
+            databaseTab.Controls.Add(showSecondPasswordCheck);
+            SourceFolder.Name = "SourceFolder";
+            SourceFolder.Bounds = new System.Drawing.Rectangle(12, 236, 360, 22);
+            databaseTab.Controls.Add(SourceFolder);
+            repairOptionsCombo.Name = "repairOptionsCombo";
+            repairOptionsCombo.SelectedIndexChanged += OnRepairOptionChanged;
+            repairOptionsCombo.Bounds = new System.Drawing.Rectangle(12, 264, 360, 22);
+            databaseTab.Controls.Add(repairOptionsCombo);
+            repairButton.Name = "repairButton";
+            repairButton.Click += RunRepair;
+            repairButton.Bounds = new System.Drawing.Rectangle(12, 292, 360, 22);
+            databaseTab.Controls.Add(repairButton);
+            syncRegistrationCheck.Name = "syncRegistrationCheck";
+            syncRegistrationCheck.Bounds = new System.Drawing.Rectangle(12, 320, 360, 22);
+            databaseTab.Controls.Add(syncRegistrationCheck);
+            forceUploadCheck.Name = "forceUploadCheck";
+            forceUploadCheck.Bounds = new System.Drawing.Rectangle(12, 348, 360, 22);
+            databaseTab.Controls.Add(forceUploadCheck);
+            syncProductButton.Name = "syncProductButton";
+            syncProductButton.Click += OnSyncProductClick;
+            syncProductButton.Bounds = new System.Drawing.Rectangle(12, 376, 360, 22);
+            databaseTab.Controls.Add(syncProductButton);
+            runSyncButton.Name = "runSyncButton";
+            runSyncButton.Click += OnRunSyncClick;
+            runSyncButton.Bounds = new System.Drawing.Rectangle(12, 404, 360, 22);
+            databaseTab.Controls.Add(runSyncButton);
+            itemCountLabel.Name = "itemCountLabel";
+            itemCountLabel.Bounds = new System.Drawing.Rectangle(12, 432, 360, 22);
+            databaseTab.Controls.Add(itemCountLabel);
+            advancedTab.Name = "advancedTab";
+            tabControl.TabPages.Add(advancedTab);
+            authComboBox.Name = "authComboBox";
+            authComboBox.Bounds = new System.Drawing.Rectangle(12, 12, 360, 22);
+            advancedTab.Controls.Add(authComboBox);
+            authSettingsButton.Name = "authSettingsButton";
+            authSettingsButton.Click += OpenWebServiceAuthentication;
+            authSettingsButton.Bounds = new System.Drawing.Rectangle(12, 40, 360, 22);
+            advancedTab.Controls.Add(authSettingsButton);
+            authEdit1.Name = "authEdit1";
+            authEdit1.Bounds = new System.Drawing.Rectangle(12, 68, 360, 22);
+            advancedTab.Controls.Add(authEdit1);
+            proxyPasswordEdit.Name = "proxyPasswordEdit";
+            proxyPasswordEdit.Bounds = new System.Drawing.Rectangle(12, 96, 360, 22);
+            advancedTab.Controls.Add(proxyPasswordEdit);
+            authCheck2.Name = "authCheck2";
+            authCheck2.CheckedChanged += OnShowSecretChanged;
+            authCheck2.Bounds = new System.Drawing.Rectangle(12, 124, 360, 22);
+            advancedTab.Controls.Add(authCheck2);
+            portSpin.Name = "portSpin";
+            portSpin.Bounds = new System.Drawing.Rectangle(12, 152, 360, 22);
+            advancedTab.Controls.Add(portSpin);
+            txtGoogleClientID.Name = "txtGoogleClientID";
+            txtGoogleClientID.Bounds = new System.Drawing.Rectangle(12, 180, 360, 22);
+            advancedTab.Controls.Add(txtGoogleClientID);
+            ClientSecret.Name = "ClientSecret";
+            ClientSecret.Bounds = new System.Drawing.Rectangle(12, 208, 360, 22);
+            advancedTab.Controls.Add(ClientSecret);
+            clientTenantEdit.Name = "clientTenantEdit";
+            clientTenantEdit.Bounds = new System.Drawing.Rectangle(12, 236, 360, 22);
+            advancedTab.Controls.Add(clientTenantEdit);
+            profileInfoEdit.Name = "profileInfoEdit";
+            profileInfoEdit.Bounds = new System.Drawing.Rectangle(12, 264, 360, 22);
+            advancedTab.Controls.Add(profileInfoEdit);
+            secretKeyEdit.Name = "secretKeyEdit";
+            secretKeyEdit.Bounds = new System.Drawing.Rectangle(12, 292, 360, 22);
+            advancedTab.Controls.Add(secretKeyEdit);
+            showAuthKeyCheck.Name = "showAuthKeyCheck";
+            showAuthKeyCheck.CheckedChanged += OnShowAuthKeyChanged;
+            showAuthKeyCheck.Bounds = new System.Drawing.Rectangle(12, 320, 360, 22);
+            advancedTab.Controls.Add(showAuthKeyCheck);
+            showTokenCheck.Name = "showTokenCheck";
+            showTokenCheck.CheckedChanged += OnShowTokenChanged;
+            showTokenCheck.Bounds = new System.Drawing.Rectangle(12, 348, 360, 22);
+            advancedTab.Controls.Add(showTokenCheck);
+            showPasswordCheck2.Name = "showPasswordCheck2";
+            showPasswordCheck2.Bounds = new System.Drawing.Rectangle(12, 376, 360, 22);
+            advancedTab.Controls.Add(showPasswordCheck2);
+            apiEnabledCheck.Name = "apiEnabledCheck";
+            apiEnabledCheck.CheckedChanged += MaskPasswordBox;
+            apiEnabledCheck.Bounds = new System.Drawing.Rectangle(12, 404, 360, 22);
+            advancedTab.Controls.Add(apiEnabledCheck);
+            apiSecretLabel.Name = "apiSecretLabel";
+            apiSecretLabel.Bounds = new System.Drawing.Rectangle(12, 432, 360, 22);
+            advancedTab.Controls.Add(apiSecretLabel);
+            secondaryLabel.Name = "secondaryLabel";
+            secondaryLabel.Bounds = new System.Drawing.Rectangle(12, 460, 360, 22);
+            advancedTab.Controls.Add(secondaryLabel);
+            layoutLabel.Name = "layoutLabel";
+            layoutLabel.Bounds = new System.Drawing.Rectangle(12, 488, 360, 22);
+            advancedTab.Controls.Add(layoutLabel);
+            mainGrid.Name = "mainGrid";
+            mainGrid.Bounds = new System.Drawing.Rectangle(12, 516, 600, 200);
+            advancedTab.Controls.Add(mainGrid);
+            mainGridView.Name = "mainGridView";
+            mainGridView.CustomRowCellEdit += new DevExpress.XtraGrid.Views.Grid.CustomRowCellEditEventHandler(OnCustomRowCellEdit);
+            mainGridView.CellValueChanged += new DevExpress.XtraGrid.Views.Base.CellValueChangedEventHandler(OnCellValueChanged);
+            mainGrid.MainView = mainGridView;
+            licenseTab.Name = "licenseTab";
+            tabControl.TabPages.Add(licenseTab);
+            gridFilterEdit.Name = "gridFilterEdit";
+            gridFilterEdit.Bounds = new System.Drawing.Rectangle(12, 12, 360, 22);
+            licenseTab.Controls.Add(gridFilterEdit);
+            matchAllCheck.Name = "matchAllCheck";
+            matchAllCheck.Bounds = new System.Drawing.Rectangle(12, 40, 360, 22);
+            licenseTab.Controls.Add(matchAllCheck);
+            licenseExpiryLabel.Name = "licenseExpiryLabel";
+            licenseExpiryLabel.Bounds = new System.Drawing.Rectangle(12, 68, 360, 22);
+            licenseTab.Controls.Add(licenseExpiryLabel);
+            licenseGrid.Name = "licenseGrid";
+            licenseGrid.Bounds = new System.Drawing.Rectangle(12, 96, 600, 200);
+            licenseTab.Controls.Add(licenseGrid);
+            gridView.Name = "gridView";
+            gridView.RowClick += new DevExpress.XtraGrid.Views.Grid.RowClickEventHandler(OnLicenseRowClick);
+            gridView.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(HandleCellCustomDraw);
+            licenseGrid.MainView = gridView;
+            applyButton.Name = "applyButton";
+            applyButton.Click += OnApplyClick;
+            applyButton.Bounds = new System.Drawing.Rectangle(12, 610, 360, 22);
+            Controls.Add(applyButton);
+            closeButton.Name = "closeButton";
+            closeButton.Click += OnCloseClick;
+            closeButton.Bounds = new System.Drawing.Rectangle(12, 638, 360, 22);
+            Controls.Add(closeButton);
+            Load += OnFormLoad;
+            Load += InitializeForm;
+            FormClosing += OnFormClosing;
+            ClientSize = new System.Drawing.Size(680, 744);
+            Name = "OptionsWebServiceFrm";
+            ResumeLayout(false);
+        }
     }
 }

@@ -45,7 +45,7 @@ namespace QlmWeb
             SingletonHolder569.basf(openFileDialog, StringTable.GetString2(580622));
             if (openFileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                atbh.Text = openFileDialog.FileName;
+                queriesFileText.Text = openFileDialog.FileName;
             }
         }
 
@@ -56,17 +56,17 @@ namespace QlmWeb
 
         public string QueriesXmlFile
         {
-            get { return SingletonHolder238.azss(atbh); }
+            get { return SingletonHolder238.azss(queriesFileText); }
         }
 
         public string BackupFolder
         {
-            get { return SingletonHolder238.azss(atbd); }
+            get { return SingletonHolder238.azss(backupFolderText); }
         }
 
         public string EmailTemplatesFolder
         {
-            get { return SingletonHolder238.azss(atbg); }
+            get { return SingletonHolder238.azss(emailTemplatesText); }
         }
 
         public string AffiliatesPortalUrl
@@ -76,7 +76,7 @@ namespace QlmWeb
 
         public bool StartQLMAgent
         {
-            get { return SingletonHolder524.baos(atde); }
+            get { return SingletonHolder524.baos(startQlmAgentCheck); }
         }
 
         public bool UseAgentAsService
@@ -126,17 +126,17 @@ namespace QlmWeb
 
         public bool ApplySMTPSettingsToServer
         {
-            get { return SingletonHolder524.baos(aten); }
+            get { return SingletonHolder524.baos(smtpApplyToServerCheck); }
         }
 
         public bool ApplyGraphApiSettingsToServer
         {
-            get { return SingletonHolder524.baos(atfr); }
+            get { return SingletonHolder524.baos(graphApplyToServerCheck); }
         }
 
         public bool ApplyGmailApiSettingsToServer
         {
-            get { return SingletonHolder524.baos(atft); }
+            get { return SingletonHolder524.baos(gmailApplyToServerCheck); }
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace QlmWeb
         {
             get
             {
-                vin.corl(TelroNex.soGraphMail, (ImagesEmbedding)CheckedItemsReader.aysy(ateq));
+                vin.corl(TelroNex.soGraphMail, (ImagesEmbedding)CheckedItemsReader.aysy(graphImageHandlingLookUp));
                 return (int)via.coqk(TelroNex.soGraphMail);
             }
         }
@@ -160,7 +160,7 @@ namespace QlmWeb
         {
             get
             {
-                vir.cort(TelroNex.soGmail, (ImagesEmbedding)CheckedItemsReader.aysy(atev));
+                vir.cort(TelroNex.soGmail, (ImagesEmbedding)CheckedItemsReader.aysy(gmailImageHandlingLookUp));
                 return (int)vib.coqm(TelroNex.soGmail);
             }
         }
@@ -181,8 +181,8 @@ namespace QlmWeb
                 // The server and database field values are passed twice, once inside the built
                 // connection data and again as separate arguments.
                 if (Holder3572.cfsh(
-                    txj.clvk(SingletonHolder238.azss(atax), SingletonHolder238.azss(ataw), SingletonHolder238.azss(atav), SingletonHolder009.azbc(SingletonHolder238.azss(atau)), SingletonHolder524.baos(atar), SingletonHolder238.azss(atat), SingletonHolder238.azss(atas), true),
-                    SingletonHolder238.azss(ataw), SingletonHolder238.azss(atax), SingletonHolder238.azss(ataw), "", "", StringTable.GetString2(581043), StringTable.GetString2(581016), false, null, ref strCurPwd, ref strMsgBoxInputData))
+                    txj.clvk(SingletonHolder238.azss(smtpSenderAliasText), SingletonHolder238.azss(smtpUserText), SingletonHolder238.azss(smtpSenderEmailText), SingletonHolder009.azbc(SingletonHolder238.azss(smtpPortText)), SingletonHolder524.baos(smtpEncryptedCheck), SingletonHolder238.azss(smtpPasswordText), SingletonHolder238.azss(smtpServerText), true),
+                    SingletonHolder238.azss(smtpUserText), SingletonHolder238.azss(smtpSenderAliasText), SingletonHolder238.azss(smtpUserText), "", "", StringTable.GetString2(581043), StringTable.GetString2(581016), false, null, ref strCurPwd, ref strMsgBoxInputData))
                 {
                     SingletonHolder011.azbg(this, StringTable.GetString2(581004), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -205,7 +205,7 @@ namespace QlmWeb
         private void OnBackupToggleChanged(object sender, EventArgs e)
         {
             // The backup panel follows the backup toggle on every change.
-            ComboEnabler.bbvr(atcm, SingletonHolder524.baos(atap));
+            ComboEnabler.bbvr(smtpPanel, SingletonHolder524.baos(smtpAuthCheck));
         }
 
         /// <summary>
@@ -218,10 +218,10 @@ namespace QlmWeb
             SingletonHolder4082.bdzv(folderBrowserDialog, StringTable.GetString2(580973));
             // Opens the folder dialog at the current text of the field it will fill, so the last
             // choice is preselected.
-            SingletonHolder4092.bdzx(folderBrowserDialog, SingletonHolder238.azss(atbg));
+            SingletonHolder4092.bdzx(folderBrowserDialog, SingletonHolder238.azss(emailTemplatesText));
             if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
-                atbg.Text = SingletonHolder4102.bdzz(folderBrowserDialog);
+                emailTemplatesText.Text = SingletonHolder4102.bdzz(folderBrowserDialog);
             }
         }
 
@@ -233,10 +233,10 @@ namespace QlmWeb
         private void OnBrowseEmailTemplatesClick(object sender, EventArgs e)
         {
             SingletonHolder4082.bdzv(folderBrowserDialog, StringTable.GetString2(580286));
-            SingletonHolder4092.bdzx(folderBrowserDialog, SingletonHolder238.azss(atbd));
+            SingletonHolder4092.bdzx(folderBrowserDialog, SingletonHolder238.azss(backupFolderText));
             if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
-                atbd.Text = SingletonHolder4102.bdzz(folderBrowserDialog);
+                backupFolderText.Text = SingletonHolder4102.bdzz(folderBrowserDialog);
             }
         }
 
@@ -333,7 +333,7 @@ namespace QlmWeb
 
         private void OnStartServiceClick(object sender, EventArgs e)
         {
-            if (cbn.bcjn(atcr))
+            if (cbn.bcjn(licenseLinkLabel1))
             {
                 try
                 {
@@ -354,7 +354,7 @@ namespace QlmWeb
         private void UpdateServiceStatus(ServiceController sc)
         {
             SingletonHolder0196.cqcz(sc);
-            atdi.Text = MessageFormatter2.axzi(StringTable.GetString2(584942), (object)twq.clty(sc));
+            licenseLabel4.Text = MessageFormatter2.axzi(StringTable.GetString2(584942), (object)twq.clty(sc));
             // The start and stop links stay disabled when the service option is off or the check
             // fails. In that case the status label above is still updated.
             if (!SingletonHolder0166.cqct(this) || !SingletonHolder524.baos(skipDailyTasksCheck))
@@ -505,7 +505,7 @@ namespace QlmWeb
             SingletonHolder569.basf(openFileDialog, StringTable.GetString2(582367));
             if (openFileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                atdo.Text = openFileDialog.FileName;
+                importFileText.Text = openFileDialog.FileName;
             }
         }
     }

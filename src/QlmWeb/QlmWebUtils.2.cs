@@ -212,10 +212,10 @@ namespace QlmWeb
                 if (showProgress)
                 {
                     Point formCenter = new Point(
-                        asdr.Location.X + (asdr.Width / 3),
-                        asdr.Location.Y + (asdr.Height / 4));
+                        parentForm.Location.X + (parentForm.Width / 3),
+                        parentForm.Location.Y + (parentForm.Height / 4));
                     progressBarFrm
-                        = new IsUIUtils.ProgressBarFrm(asdr, formCenter,
+                        = new IsUIUtils.ProgressBarFrm(parentForm, formCenter,
                             new Size(400, 111),
                             WebResources.InitializingTitle,
                             WebResources.InitializingLabel);
@@ -256,7 +256,7 @@ namespace QlmWeb
                         try
                         {
                             DialogResult dialogResult
-                                = initialSetupFrm.ShowDialog(asdr);
+                                = initialSetupFrm.ShowDialog(parentForm);
                             if (dialogResult == DialogResult.OK)
                             {
                                 if (string.IsNullOrEmpty(initialSetupFrm.newWebServiceProfileName))
@@ -337,7 +337,7 @@ namespace QlmWeb
                     }
                     catch (Exception e)
                     {
-                        MessageBox.Show(asdr, ExceptionUtils.FormatMessage(e),
+                        MessageBox.Show(parentForm, ExceptionUtils.FormatMessage(e),
                             TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
@@ -370,7 +370,7 @@ namespace QlmWeb
                     if (!LicenseKeyLockManager(true, ref portalLimitWarningShown))
                     {
                         throw new Exception(StringTable.GetString2(524233)
-                            + asdi.Name);
+                            + webServiceProfile.Name);
                     }
                 }
             }
@@ -443,7 +443,7 @@ namespace QlmWeb
                 progressBarFrm.SetProgress(WebResources.LoadingScheduledTasks, progressBarValue);
             }
             scheduledTasksMgr
-                = new ScheduledTasksMgr(asdr);
+                = new ScheduledTasksMgr(parentForm);
 
             statusBarProgressValue += 5;
             StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
@@ -508,7 +508,7 @@ namespace QlmWeb
             if (TelroNex.LicenseState() == TelroNex.ELicenseState.LicenseExpired)
             {
                 message = WebResources.LicenseExpiredMessage;
-                MessageBox.Show(asdr, message,
+                MessageBox.Show(parentForm, message,
                     TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
@@ -516,7 +516,7 @@ namespace QlmWeb
             if (TelroNex.LicenseState() == TelroNex.ELicenseState.LicenseInvalid)
             {
                 string msg = WebResources.LicenseInvalidMessage;
-                MessageBox.Show(asdr, msg,
+                MessageBox.Show(parentForm, msg,
                     TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 return false;

@@ -26,7 +26,7 @@ namespace QlmWeb
             {
                 Properties.Settings settings = Properties.Settings.Default;
                 OptionsFrm opt = new OptionsFrm(
-                    m_parentForm,
+                    parentForm,
                     this,
                     settings.Language,
                     settings.SkinName,
@@ -52,7 +52,7 @@ namespace QlmWeb
                     settings.GmailImagesEmbedding,
                     settings.KeepActivityLogInDays
                     );
-                switch (opt.ShowDialog(m_parentForm))
+                switch (opt.ShowDialog(parentForm))
                 {
                     case DialogResult.OK:
                         // Lire les options
@@ -125,7 +125,7 @@ namespace QlmWeb
                                     // still saved below, so an invalid configuration is kept.
                                     if (!ValidateLicenseXml(out smtpError))
                                     {
-                                        MessageBox.Show(m_parentForm, smtpError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        MessageBox.Show(parentForm, smtpError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                 }
                             }
@@ -159,7 +159,7 @@ namespace QlmWeb
                                 {
                                     if (!ValidateGraphMailLicense(out graphMailError))
                                     {
-                                        MessageBox.Show(m_parentForm, graphMailError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        MessageBox.Show(parentForm, graphMailError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                 }
                             }
@@ -173,7 +173,7 @@ namespace QlmWeb
                                 {
                                     if (!ValidateGmailLicense(out gmailError))
                                     {
-                                        MessageBox.Show(m_parentForm, gmailError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                        MessageBox.Show(parentForm, gmailError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                     }
                                 }
                             }

@@ -36,7 +36,7 @@ namespace QlmWeb
             // .NET "True" or "False".
             new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(575548), enabled.ToString().ToLower(), StringTable.GetString2(581332)).WriteTo(xmlCfgArg);
             xmlCfgArg.Close();
-            return GetQlmLicense(this.GetCurrentWebServiceProfile()).MailValidateConfig(string.Empty, xmlCfgArg.ToString(), ref errorMessage);
+            return GetQlmLicense(this.CurrentWebServiceProfile).MailValidateConfig(string.Empty, xmlCfgArg.ToString(), ref errorMessage);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace QlmWeb
 
             try
             {
-                QlmLicense qlmData = GetQlmLicense(this.GetCurrentWebServiceProfile());
+                QlmLicense qlmData = GetQlmLicense(this.CurrentWebServiceProfile);
                 soGmailApi.SenderName = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581161), ref errorMessage);
                 soGmailApi.SenderEmail = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581188), ref errorMessage);
                 soGmailApi.EmailSubject = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581134), ref errorMessage);
@@ -72,19 +72,19 @@ namespace QlmWeb
 
         public void SetWindowTitle()
         {
-            if (m_hostForm != null)
+            if (parentForm != null)
             {
-                m_hostForm.Text = StringTable.GetString2(581561);
+                parentForm.Text = StringTable.GetString2(581561);
                 // The profile name check goes through GetCurrentWebServiceProfile while the name
                 // and URLs are read from m_wsp, so both must refer to the same profile.
-                if (!string.IsNullOrEmpty(this.GetCurrentWebServiceProfile().ProfileName))
+                if (!string.IsNullOrEmpty(this.CurrentWebServiceProfile.ProfileName))
                 {
-                    m_hostForm.Text = string.Concat(m_hostForm.Text, StringTable.GetString2(581527), m_wsp.ProfileName);
+                    parentForm.Text = string.Concat(parentForm.Text, StringTable.GetString2(581527), webServiceProfile.ProfileName);
                     // An extra suffix is appended only when the URL in use equals the default URL,
                     // compared case-sensitively.
-                    if (string.Equals(m_wsp.DefaultUrl, m_wsp.Url))
+                    if (string.Equals(webServiceProfile.DefaultUrl, webServiceProfile.Url))
                     {
-                        m_hostForm.Text = m_hostForm.Text + StringTable.GetString2(581510);
+                        parentForm.Text = parentForm.Text + StringTable.GetString2(581510);
                     }
                 }
             }
@@ -316,10 +316,10 @@ namespace QlmWeb
             refreshData = false;
             try
             {
-                OptionsWebServiceFrm webOptions = new OptionsWebServiceFrm(m_hostForm, this);
+                OptionsWebServiceFrm webOptions = new OptionsWebServiceFrm(parentForm, this);
                 webOptions.TopMost = topMost;
-                originalWsp = this.GetCurrentWebServiceProfile();
-                if (webOptions.ShowDialog(m_hostForm) == DialogResult.OK)
+                originalWsp = this.CurrentWebServiceProfile;
+                if (webOptions.ShowDialog(parentForm) == DialogResult.OK)
                 {
                     settingsChanged = webOptions.GetPortalLicenseSettingsChanged();
                     // Portal key and URL are compared ignoring case; a change to either one counts
@@ -346,19 +346,19 @@ namespace QlmWeb
                         settings.DataDirectory = dataDirectory;
                         // Reconnect does not wait for other processes, so the dialog returns while
                         // the connection to the new directory may still be opening.
-                        m_dbConnection.Reconnect(QlmDataConnection.EWaitForProcess.DoNotWait);
+                        dataConnection.Reconnect(QlmDataConnection.EWaitForProcess.DoNotWait);
                         settingsChanged = true;
                     }
 
-                    if (this.GetCurrentWebServiceProfile() == null
+                    if (this.CurrentWebServiceProfile == null
                         || (webOptions.GetWebServiceProfileData().ConnectionSettings != null
-                            && this.GetCurrentWebServiceProfile().ConnectionSettings != null
-                            && webOptions.GetWebServiceProfileData().ConnectionSettings.SecurityMode == this.GetCurrentWebServiceProfile().ConnectionSettings.SecurityMode))
+                            && this.CurrentWebServiceProfile.ConnectionSettings != null
+                            && webOptions.GetWebServiceProfileData().ConnectionSettings.SecurityMode == this.CurrentWebServiceProfile.ConnectionSettings.SecurityMode))
                     {
                         settingsChanged = true;
                     }
 
-                    if (this.GetCurrentWebServiceProfile() != null)
+                    if (this.CurrentWebServiceProfile != null)
                     {
                         if (portalLicChanged)
                         {
@@ -368,15 +368,15 @@ namespace QlmWeb
                             // profile.
                             this.SetWebSvcProfile(webOptions.GetWebServiceProfileData());
                             settingsChanged = true;
-                            this.GetCurrentWebServiceProfile().PortalLicenseKey = webOptions.GetPortalLicense();
-                            this.GetCurrentWebServiceProfile().PortalServerUrl = webOptions.GetPortalServerUrl();
+                            this.CurrentWebServiceProfile.PortalLicenseKey = webOptions.GetPortalLicense();
+                            this.CurrentWebServiceProfile.PortalServerUrl = webOptions.GetPortalServerUrl();
                             // A server manager is created only when none exists, so an existing
                             // one is reused with the new profile.
                             if (this.GetServerManager() == null)
-                                this.SetServerManager(this.GetCurrentWebServiceProfile().CreateServerManager(QlmProxyData.proxyData));
+                                this.SetServerManager(this.CurrentWebServiceProfile.CreateServerManager(QlmProxyData.proxyData));
                             string errorMessage = string.Empty;
                             string connectError = string.Empty;
-                            if (this.ConnectToServer(this.GetCurrentWebServiceProfile(), true, ref connectError))
+                            if (this.ConnectToServer(this.CurrentWebServiceProfile, true, ref connectError))
                             {
                                 this.GetServerManager().Initialize(true, ref errorMessage);
                                 this.GetServerManager().Refresh(true, ref errorMessage);
@@ -384,7 +384,7 @@ namespace QlmWeb
                                 // Initialize and Refresh; if the connection fails the profile
                                 // keeps its previous ServerValue.
                                 string serverValue = this.GetServerManager().License.GetConfigValue(string.Empty, StringTable.GetString2(580189), StringTable.GetString2(580110), ref errorMessage);
-                                this.GetCurrentWebServiceProfile().ServerValue = serverValue;
+                                this.CurrentWebServiceProfile.ServerValue = serverValue;
                             }
                         }
                         else
@@ -395,10 +395,10 @@ namespace QlmWeb
                         if (string.Compare(Properties.Settings.Default.ActiveProfile, webOptions.GetActiveProfile(), true) != 0)
                         {
                             Properties.Settings.Default.ActiveProfile = webOptions.GetActiveProfile();
-                            this.LoadProduct(this.GetCurrentWebServiceProfile().ProductID, this.GetCurrentWebServiceProfile().MajorVersion);
+                            this.LoadProduct(this.CurrentWebServiceProfile.ProductID, this.CurrentWebServiceProfile.MajorVersion);
                         }
                         if (!string.IsNullOrWhiteSpace(webOptions.GetPortalLicense()))
-                            scheduledTasksMgr.LoadTasks(this.GetCurrentWebServiceProfile().ProfileName);
+                            scheduledTasksMgr.LoadTasks(this.CurrentWebServiceProfile.ProfileName);
                         // Settings are saved only when something marked them as changed, but
                         // refreshData is set to true further down on every OK path anyway.
                         if (settingsChanged)
@@ -414,15 +414,15 @@ namespace QlmWeb
                         this.SetWebSvcProfile(webOptions.GetWebServiceProfileData());
                         refreshData = true;
                         if (this.GetServerManager() == null)
-                            this.SetServerManager(this.GetCurrentWebServiceProfile().CreateServerManager(QlmProxyData.proxyData));
+                            this.SetServerManager(this.CurrentWebServiceProfile.CreateServerManager(QlmProxyData.proxyData));
                         string connectError = string.Empty;
-                        if (this.ConnectToServer(this.GetCurrentWebServiceProfile(), true, ref connectError))
+                        if (this.ConnectToServer(this.CurrentWebServiceProfile, true, ref connectError))
                         {
                             string errorMessage = string.Empty;
                             this.GetServerManager().Reload(true, ref errorMessage);
                         }
                         Properties.Settings.Default.ActiveProfile = webOptions.GetActiveProfile();
-                        this.LoadProduct(this.GetCurrentWebServiceProfile().ProductID, this.GetCurrentWebServiceProfile().MajorVersion);
+                        this.LoadProduct(this.CurrentWebServiceProfile.ProductID, this.CurrentWebServiceProfile.MajorVersion);
                     }
                     this.RefreshUI();
                     refreshData = true;

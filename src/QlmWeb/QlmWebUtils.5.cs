@@ -30,9 +30,9 @@ private void ImportProductFiles()
 		{
 			PelreBex.ExUtils.LogMessage(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(579142), 366, StringTable.GetString2(579093));
 				
-			if (asdi != null)
+			if (webServiceProfile != null)
 			{
-				vdir = WIZUtils.GetUniqueVirtualDirName(asdi);
+				vdir = WIZUtils.GetUniqueVirtualDirName(webServiceProfile);
 			
 				if (!PelreBex.StringUtils.IsEmpty(vdir))
 				{
@@ -352,7 +352,7 @@ public ProductsSynchronization SynchronizeProductsWithServer(
         {
             // The sync updates wmClientClock by ref; when the server is ML no sync runs, and the
             // unchanged clock is written back.
-            eRet = this.SynchronizeProductsWithServer(Profile, ref wmClientClock, this.asdr, syncAction, displayResults, false, QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, out serverVersion);
+            eRet = this.SynchronizeProductsWithServer(Profile, ref wmClientClock, this.parentForm, syncAction, displayResults, false, QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, out serverVersion);
         }
 
         // Only the in-memory setting is updated here; nothing in this method saves it.

@@ -213,7 +213,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                ShowMessageBox(asdr, ex.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                ShowMessageBox(parentForm, ex.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 TelroNex.m_evtLog.WriteExceptionEntry(ex, "Unhandled exception", 150, "IsProIdentity");
                 // After the error is shown and logged, it is rethrown to the caller.
                 throw ex;
@@ -232,7 +232,7 @@ namespace QlmWeb
             qlmMsgBox.Button1Text = StringTable.GetString2(535331);
             qlmMsgBox.Button2Text = StringTable.GetString2(535397);
             qlmMsgBox.Button3Text = WebResources.Cancel;
-            qlmMsgBox.ShowDialog(asdr);
+            qlmMsgBox.ShowDialog(parentForm);
             if (qlmMsgBox.SelectedButton == 1)
             {
                 overwrite = QlmApp.EProductOverwriteOptions.OverwriteAndDiscard;
@@ -260,7 +260,7 @@ namespace QlmWeb
             qlmMsgBox.Button2Text = StringTable.GetString2(534780);
             qlmMsgBox.Button3Text = StringTable.GetString2(534750);
             qlmMsgBox.Button4Text = WebResources.Cancel;
-            qlmMsgBox.ShowDialog(asdr);
+            qlmMsgBox.ShowDialog(parentForm);
             if (qlmMsgBox.SelectedButton == 1)
             {
                 overwrite = QlmApp.EProductOverwriteOptions.Overwrite;

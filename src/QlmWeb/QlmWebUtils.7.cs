@@ -152,7 +152,7 @@ namespace QlmWeb
 
                 // Cancel is the default button, so anything but an explicit OK leaves the error
                 // flag set and skips the health check.
-                if (ShowCenteredMessage(asdr, msg,
+                if (ShowCenteredMessage(parentForm, msg,
                     TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OKCancel,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.OK)
@@ -194,7 +194,7 @@ namespace QlmWeb
                     frm.ResultMgr.DisplayResult(ex.Message, ResultData.EItemType.Error);
                 }
 
-                frm.DisplayFormFromMainThread(asdr);
+                frm.DisplayFormFromMainThread(parentForm);
 
                 // The connection error flag is cleared and saved only when the health check gave
                 // no error. Otherwise the next RefreshSettings repeats the prompt.
@@ -294,12 +294,12 @@ namespace QlmWeb
 
         public WebServiceProfile CurrentWebServiceProfile
         {
-            get { return asdi; }
+            get { return webServiceProfile; }
             // The connection follows the profile only when it already exists. Otherwise
             // SynchronizeProfile builds it from the profile it is given.
             set
             {
-                asdi = value;
+                webServiceProfile = value;
 
                 // If the user changes the profile, the data connection is updated too.
                 if (DataConnection != null)
@@ -309,8 +309,8 @@ namespace QlmWeb
 
         public QlmDataConnection DataConnection
         {
-            get { return asdg; }
-            set { asdg = value; }
+            get { return dataConnection; }
+            set { dataConnection = value; }
         }
 
         public System.Version ServerVersion
@@ -321,8 +321,8 @@ namespace QlmWeb
 
         public System.Version ServerWebServiceVersion
         {
-            get { return asdo; }
-            set { asdo = value; }
+            get { return webModificationVersion; }
+            set { webModificationVersion = value; }
         }
 
         private DialogResult ShowCenteredMessage(Control parentWnd, string msg, string caption, MessageBoxButtons button, MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)

@@ -64,7 +64,7 @@ namespace QlmWeb
 							// local file's timestamp differs from the server's.
 							if (timestampUTC == DateTime.MinValue)
 							{
-								string text2 = string.Format(StringTable.GetString2(541332), queriesMgr.Count, data.queriesMgr.Count);
+								string text2 = string.Format(StringTable.GetString2(541332), queriesMgr.Count, dataConnection.queriesMgr.Count);
 								// The topmost owner form keeps the question above other windows,
 								// since this can run without a visible parent.
 								Form form = new Form();
@@ -80,7 +80,7 @@ namespace QlmWeb
 							}
 							else if (!QlmUtils.SameTimestamp(queriesFilename, timestampUTC))
 							{
-								string text3 = string.Format(StringTable.GetString2(541622), queriesMgr.Count, data.queriesMgr.Count);
+								string text3 = string.Format(StringTable.GetString2(541622), queriesMgr.Count, dataConnection.queriesMgr.Count);
 								Form form2 = new Form();
 								form2.TopMost = true;
 								form2.StartPosition = FormStartPosition.CenterScreen;
@@ -94,7 +94,7 @@ namespace QlmWeb
 							// manager reloads it so both match.
 							File.Copy(queriesFilenameTemp, queriesFilename, true);
 							File.Delete(queriesFilenameTemp);
-							data.queriesMgr.Load(queriesFilename);
+							dataConnection.queriesMgr.Load(queriesFilename);
 							// Stamping the file with the server timestamp lets a later call with
 							// the same timestamp pass SameTimestamp and skip the prompt.
 							if (timestampUTC != DateTime.MinValue)
@@ -132,7 +132,7 @@ namespace QlmWeb
 		{
 			string fileName = Path.Combine(TelroNex.UserDir, "failedscheduledtasks.xml");
 			ScheduledTask.ActionType actionType = ScheduledTask.ActionType.Background;
-			ScheduledTasksMgr tasksMgr = new ScheduledTasksMgr(asdr);
+			ScheduledTasksMgr tasksMgr = new ScheduledTasksMgr(parentForm);
 			tasksMgr.Load(fileName, actionType);
 			List<ActionLogger> result = tasksMgr.GetFailedActions(true, Properties.Settings.Default.FailedTasksDays, Properties.Settings.Default.MaxFailedTasks);
 			barBtnScheduledTasksStatus.Visibility = BarItemVisibility.Always;
@@ -175,7 +175,7 @@ namespace QlmWeb
 				}
 				if (popupCommand.nonScheduledAction == StringTable.GetString2(548579))
 				{
-					new EditScheduledTaskForm(scheduledTasksMgr, asdg.queriesMgr, this).ShowDialog(hyperLinkEdit);
+					new EditScheduledTaskForm(scheduledTasksMgr, dataConnection.queriesMgr, this).ShowDialog(hyperLinkEdit);
 				}
 				else if (popupCommand.nonScheduledAction == StringTable.GetString2(548546))
 				{

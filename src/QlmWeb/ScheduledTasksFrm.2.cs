@@ -15,11 +15,11 @@ namespace QlmWeb
         {
             try
             {
-                this.cboSmtpAccount.Properties.Items.Clear();
+                this.cboEmailProvider.Properties.Items.Clear();
                 QlmUtils.OutlookAccountData[] dataAccounts = CustomSmtpHelper.ListOutlookAccounts(outlookProfile);
                 if ((dataAccounts != null))
                 {
-                    this.cboSmtpAccount.Properties.Items.AddRange(dataAccounts);
+                    this.cboEmailProvider.Properties.Items.AddRange(dataAccounts);
                 }
             }
             catch (Exception qlmErrex)
@@ -38,8 +38,8 @@ namespace QlmWeb
             {
                 if ((PelreBex.TelroNex.smtpSender.IsUsable))
                 {
-                    this.cboSmtpAccount.Properties.Items.Clear();
-                    this.cboSmtpAccount.Properties.Items.Add(PelreBex.TelroNex.smtpSender.clone());
+                    this.cboEmailProvider.Properties.Items.Clear();
+                    this.cboEmailProvider.Properties.Items.Add(PelreBex.TelroNex.smtpSender.clone());
                 }
             }
         }
@@ -50,8 +50,8 @@ namespace QlmWeb
             {
                 if ((PelreBex.TelroNex.soGraphMail.IsUsable))
                 {
-                    this.cboSmtpAccount.Properties.Items.Clear();
-                    this.cboSmtpAccount.Properties.Items.Add(PelreBex.TelroNex.soGraphMail.clone());
+                    this.cboEmailProvider.Properties.Items.Clear();
+                    this.cboEmailProvider.Properties.Items.Add(PelreBex.TelroNex.soGraphMail.clone());
                 }
             }
         }
@@ -62,8 +62,8 @@ namespace QlmWeb
             {
                 if ((PelreBex.TelroNex.soGmail.IsUsable))
                 {
-                    this.cboSmtpAccount.Properties.Items.Clear();
-                    this.cboSmtpAccount.Properties.Items.Add(PelreBex.TelroNex.soGmail.clone());
+                    this.cboEmailProvider.Properties.Items.Clear();
+                    this.cboEmailProvider.Properties.Items.Add(PelreBex.TelroNex.soGmail.clone());
                 }
             }
         }
@@ -76,14 +76,14 @@ namespace QlmWeb
         {
             try
             {
-                this.cboQuery.Properties.Items.Clear();
+                this.cboSchedule.Properties.Items.Clear();
                 if (((qm != null) && (qm.Queries != null)))
                 {
                     foreach (QlmServerUtils.IsQuery qry in qm.Queries)
                     {
                         if (!qry.IstQuery)
                         {
-                            this.cboQuery.Properties.Items.Add(qry);
+                            this.cboSchedule.Properties.Items.Add(qry);
                         }
                     }
                 }
@@ -103,32 +103,32 @@ namespace QlmWeb
                 this.AddQueries(this.queriesManager);
                 // The run units are added only on the first load, so calling this again does not
                 // duplicate Days, Hours and Minutes. Days is the default selection.
-                if ((this.cboRunUnits.Properties.Items.Count == 0))
+                if ((this.cboDisplayWarning.Properties.Items.Count == 0))
                 {
                     var runUnit = new ScheduledTasksFrm.RunUnitData();
                     runUnit.Caption = WebResources.Days;
                     runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Days;
-                    this.cboRunUnits.Properties.Items.Add(runUnit);
-                    this.cboRunUnits.SelectedItem = runUnit;
+                    this.cboDisplayWarning.Properties.Items.Add(runUnit);
+                    this.cboDisplayWarning.SelectedItem = runUnit;
 
                     runUnit = new ScheduledTasksFrm.RunUnitData();
                     runUnit.Caption = WebResources.Hours;
                     runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Hours;
-                    this.cboRunUnits.Properties.Items.Add(runUnit);
+                    this.cboDisplayWarning.Properties.Items.Add(runUnit);
 
                     runUnit = new ScheduledTasksFrm.RunUnitData();
                     runUnit.Caption = WebResources.Minutes;
                     runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Minutes;
-                    this.cboRunUnits.Properties.Items.Add(runUnit);
+                    this.cboDisplayWarning.Properties.Items.Add(runUnit);
                 }
                 tasksFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(592335));
                 actionType = Properties.Settings.Default.ServerTasks ? QlmUIUtils.ScheduledTask.ActionType.ServerTask : QlmUIUtils.ScheduledTask.ActionType.ClientTask;
                 this.taskManager.LoadTasks(tasksFile, actionType);
                 // Binding happens after LoadTasks so the grid shows the loaded list.
-                this.gridTasks.DataSource = this.taskManager.scheduledTasks;
+                this.TaskGrid1.DataSource = this.taskManager.scheduledTasks;
                 // Each call adds another handler, so repeated loads would raise
                 // OnFocusedTaskChanged several times per focus change.
-                this.gridViewTasks.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
+                this.TaskGridView1.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
             }
             catch (Exception exc)
             {
@@ -142,8 +142,8 @@ namespace QlmWeb
             // Fallback order for the templates folder: the task's profile folder, then the
             // application setting, then a folder under the user directory.
             QlmUIUtils.ScheduledTask task = this.CurrentTask;
-            this.cboTemplate.Properties.Items.Clear();
-            this.cboTemplate.Text = "";
+            this.cboWebIndexFilename.Properties.Items.Clear();
+            this.cboWebIndexFilename.Text = "";
             templatesFolder = string.Empty;
             if ((task != null))
             {
@@ -170,7 +170,7 @@ namespace QlmWeb
                     {
                         EmailTemplateData template = new EmailTemplateData();
                         template.FilePath = templateFile.FullName;
-                        this.cboTemplate.Properties.Items.Add(template);
+                        this.cboWebIndexFilename.Properties.Items.Add(template);
                     }
                 }
             }
@@ -184,29 +184,29 @@ namespace QlmWeb
         private void SaveTask(object sender, EventArgs e)
         {
             this.FillTaskDetails(this.CurrentTask);
-            this.IsLoading = true;
+            this.LoadingTask = true;
             try
             {
                 QlmUIUtils.ScheduledTask task = this.taskManager.AddNewTask();
-                this.txtTaskName.Text = task.Name;
+                this.txtTask.Text = task.Name;
                 this.emailSubjectText.Text = string.Empty;
-                if ((this.cboTemplate.Properties.Items.Count > 0))
+                if ((this.cboWebIndexFilename.Properties.Items.Count > 0))
                 {
-                    this.cboTemplate.SelectedIndex = 0;
+                    this.cboWebIndexFilename.SelectedIndex = 0;
                 }
-                if ((this.cboQuery.Properties.Items.Count > 0))
+                if ((this.cboSchedule.Properties.Items.Count > 0))
                 {
-                    this.cboQuery.SelectedIndex = 0;
+                    this.cboSchedule.SelectedIndex = 0;
                 }
-                this.chkEnabled.Checked = true;
+                this.chkDisplayErrors.Checked = true;
                 this.ShowTask(task);
-                this.gridTasks.RefreshDataSource();
+                this.TaskGrid1.RefreshDataSource();
                 // int.MinValue is the "not found" result, so focus moves only when the new task's
                 // row is present.
-                int rowHandle = this.FindTaskRowHandle(StringTable.GetString2(591742), task.Name);
+                int rowHandle = this.FindRowHandle(StringTable.GetString2(591742), task.Name);
                 if ((rowHandle != int.MinValue))
                 {
-                    this.gridViewTasks.FocusedRowHandle = rowHandle;
+                    this.TaskGridView1.FocusedRowHandle = rowHandle;
                 }
                 this.RefreshTaskDetails();
             }
@@ -215,10 +215,10 @@ namespace QlmWeb
             }
             finally
             {
-                this.IsLoading = false;
+                this.LoadingTask = false;
             }
             // This is set even when an exception was swallowed above.
-            this.tasksChanged = true;
+            this.dirty = true;
         }
 
         /// <summary>
@@ -230,19 +230,19 @@ namespace QlmWeb
             QlmUIUtils.ScheduledTask task = this.CurrentTask;
             if ((task != null))
             {
-                task.Name = this.txtTaskName.Text;
+                task.Name = this.txtTask.Text;
                 QlmUIUtils.ActionEmail actionEmail = task.EmailAction;
                 actionEmail.Subject = this.emailSubjectText.Text;
-                if ((this.cboTemplate.SelectedIndex != -1))
+                if ((this.cboWebIndexFilename.SelectedIndex != -1))
                 {
-                    EmailTemplateData template = (EmailTemplateData)this.cboTemplate.SelectedItem;
+                    EmailTemplateData template = (EmailTemplateData)this.cboWebIndexFilename.SelectedItem;
                     actionEmail.EmailTemplate = template.FilePath;
                 }
-                if ((this.cboQuery.SelectedIndex != -1))
+                if ((this.cboSchedule.SelectedIndex != -1))
                 {
-                    task.QueryName = this.cboQuery.SelectedItem.ToString();
+                    task.QueryName = this.cboSchedule.SelectedItem.ToString();
                 }
-                task.Enabled = this.chkEnabled.Checked;
+                task.Enabled = this.chkDisplayErrors.Checked;
                 this.ApplySentEmailCount(task);
                 this.ApplyAggregateEmailCount(task);
             }
@@ -285,7 +285,7 @@ namespace QlmWeb
                     }
                 }
             }
-            this.cboEmails.SetEditValue(sendTo);
+            this.cboSendMailTo.SetEditValue(sendTo);
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace QlmWeb
         private void ApplySentEmailCount(QlmUIUtils.ScheduledTask task)
         {
             int total = 0;
-            foreach (object value in this.cboEmails.Properties.Items.GetCheckedValues())
+            foreach (object value in this.cboSendMailTo.Properties.Items.GetCheckedValues())
             {
                 total += (int)value;
             }
@@ -341,31 +341,31 @@ namespace QlmWeb
         private void FillTaskDetails(QlmUIUtils.ScheduledTask task)
         {
             char[] separators = new char[] { ':', ' ' };
-            if (this.IsModified)
+            if (this.taskModified)
             {
-                if (!this.IsLoading)
+                if (!this.LoadingTask)
                 {
                     this.pendingSave = true;
                     if ((task != null))
                     {
-                        if ((task.Name != this.txtTaskName.Text))
+                        if ((task.Name != this.txtTask.Text))
                         {
                             // The rename goes through the task manager before Name is assigned,
                             // because the comparison with the old name only works while the task
                             // still holds it.
-                            this.taskManager.RenameTask(task, this.txtTaskName.Text);
+                            this.taskManager.RenameTask(task, this.txtTask.Text);
                         }
-                        task.Name = this.txtTaskName.Text;
-                        if ((this.cboQuery.SelectedIndex != -1))
+                        task.Name = this.txtTask.Text;
+                        if ((this.cboSchedule.SelectedIndex != -1))
                         {
-                            task.QueryName = this.cboQuery.SelectedItem.ToString();
+                            task.QueryName = this.cboSchedule.SelectedItem.ToString();
                         }
-                        task.Enabled = this.chkEnabled.Checked;
+                        task.Enabled = this.chkDisplayErrors.Checked;
                         this.ApplySentEmailCount(task);
                         this.ApplyAggregateEmailCount(task);
-                        task.Frequency = (int)this.spnFrequency.Value;
+                        task.Frequency = (int)this.spinNumber.Value;
 
-                        string[] timeParts = this.dtSetActionTime.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+                        string[] timeParts = this.txtMailSubject.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
                         try
                         {
                             // The time editor's text is split on ':' and space, and only the first
@@ -381,24 +381,24 @@ namespace QlmWeb
                             // instead of throwing.
                             task.ActionTime = new DateTime(2013, 12, 31, 0, 0, 0);
                         }
-                        if ((this.dtStartDate.EditValue != null))
+                        if ((this.dateEditFrom.EditValue != null))
                         {
-                            task.StartTime = (DateTime)this.dtStartDate.EditValue;
+                            task.StartTime = (DateTime)this.dateEditFrom.EditValue;
                         }
                         // This cast assumes a run unit is selected. LoadScheduledTask always
                         // preselects Days when it fills the list, but a null selection would throw
                         // here.
-                        var objRunUnitData = (ScheduledTasksFrm.RunUnitData)this.cboRunUnits.SelectedItem;
+                        var objRunUnitData = (ScheduledTasksFrm.RunUnitData)this.cboDisplayWarning.SelectedItem;
                         task.RunUnits = objRunUnitData.runUnits;
                         if ((this.profileCombo.SelectedItem != null))
                         {
                             task.ProfileName = this.profileCombo.SelectedItem.ToString();
                         }
-                        task.BccMe = this.cboxBCCMe.Checked;
+                        task.BccMe = this.chkSendWMByMail.Checked;
                         task.Command = this.commandMemo.Text;
 
                         QlmUIUtils.ActionEmail actionEmail = task.EmailAction;
-                        if (this.chkEmail.Checked)
+                        if (this.chDirCreateIfNotExist.Checked)
                         {
                             if ((actionEmail == null))
                             {
@@ -406,24 +406,24 @@ namespace QlmWeb
                                 task.AddAction(actionEmail);
                             }
                             actionEmail.Subject = this.emailSubjectText.Text;
-                            if ((this.cboTemplate.SelectedIndex != -1))
+                            if ((this.cboWebIndexFilename.SelectedIndex != -1))
                             {
-                                EmailTemplateData template = (EmailTemplateData)this.cboTemplate.SelectedItem;
+                                EmailTemplateData template = (EmailTemplateData)this.cboWebIndexFilename.SelectedItem;
                                 // The template is stored via ToString() here, while
                                 // ApplyEmailAction stores template.FilePath, so the two paths can
                                 // write different strings for the same selection.
                                 actionEmail.EmailTemplate = template.ToString();
                             }
-                            if ((this.cbxOAProfile.SelectedItem != null))
+                            if ((this.cboWebFileExt.SelectedItem != null))
                             {
-                                actionEmail.OutlookProfile = this.cbxOAProfile.SelectedItem.ToString();
+                                actionEmail.OutlookProfile = this.cboWebFileExt.SelectedItem.ToString();
                             }
-                            if ((this.cboSmtpAccount.SelectedItem != null))
+                            if ((this.cboEmailProvider.SelectedItem != null))
                             {
-                                actionEmail.SmtpAccount = this.cboSmtpAccount.SelectedItem.ToString();
+                                actionEmail.SmtpAccount = this.cboEmailProvider.SelectedItem.ToString();
                             }
-                            actionEmail.To = this.txtToRecipient.Text;
-                            actionEmail.Cc = this.txtCCRecipient.Text;
+                            actionEmail.To = this.txtWebSubDirPageNo.Text;
+                            actionEmail.Cc = this.txtWebDirRootName.Text;
                             actionEmail.Body = this.emailBodyText.Text;
                         }
                         else if ((actionEmail != null))
@@ -432,7 +432,7 @@ namespace QlmWeb
                         }
 
                         QlmUIUtils.ActionAlert actionAlert = task.AlertAction;
-                        if (this.chkAlert.Checked)
+                        if (this.chkWebDirPageRemote.Checked)
                         {
                             if ((actionAlert == null))
                             {
@@ -447,15 +447,15 @@ namespace QlmWeb
                         }
 
                         QlmUIUtils.ActionWebhook actionWebhook = task.WebhookAction;
-                        if (this.chkWebhook.Checked)
+                        if (this.chkStoreWMLocally.Checked)
                         {
                             if ((actionWebhook == null))
                             {
                                 actionWebhook = new QlmUIUtils.ActionWebhook();
                                 task.AddAction(actionWebhook);
                             }
-                            actionWebhook.Url = this.txtWebhookURL.Text;
-                            actionWebhook.Payload = this.txtWebhookPayload.Text;
+                            actionWebhook.Url = this.txtStoreWMFolders.Text;
+                            actionWebhook.Payload = this.txtWMSubject.Text;
                             actionWebhook.Notes = this.notesMemo.Text;
                             actionWebhook.Enabled = true;
                         }
@@ -463,7 +463,7 @@ namespace QlmWeb
                         {
                             actionWebhook.Enabled = false;
                         }
-                        this.IsModified = false;
+                        this.taskModified = false;
                     }
                 }
             }

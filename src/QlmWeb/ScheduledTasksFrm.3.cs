@@ -24,26 +24,26 @@ namespace QlmWeb
         /// </summary>
         private void OnEmailProviderChanged(object sender, EventArgs e)
         {
-            if (aspb.SelectedItem != null)
+            if (cboEmailProvider.SelectedItem != null)
             {
-                if (string.Equals(aspb.Text, PelreBex.SoGraphMail.MICROSOFT_GRAPH_API))
+                if (string.Equals(cboEmailProvider.Text, PelreBex.SoGraphMail.MICROSOFT_GRAPH_API))
                 {
                     this.ProcessGraphEmail();
                     return;
                 }
 
-                if ((string.Equals(aspb.Text, PelreBex.SoGmailApi.GMAIL_API) == true))
+                if ((string.Equals(cboEmailProvider.Text, PelreBex.SoGmailApi.GMAIL_API) == true))
                 {
                     this.ProcessGmailEmail();
                     return;
                 }
 
-                if ((string.Equals(aspb.Text, QlmStandardLang.LanguageDatabase.PstrEmailDefault) == true))
+                if ((string.Equals(cboEmailProvider.Text, QlmStandardLang.LanguageDatabase.PstrEmailDefault) == true))
                 {
                     this.ProcessDefaultEmail();
                     return;
                 }
-                this.ProcessOWAEmail(aspb.Text);
+                this.ProcessOWAEmail(cboEmailProvider.Text);
             }
         }
 
@@ -54,7 +54,7 @@ namespace QlmWeb
         private void OnEmailEnabledChanged(object sender, EventArgs e)
         {
             // Email editors are usable only when email is checked and the task itself is active.
-            SetEmailControlsEnabled(asow.Checked && asos.Checked);
+            SetEmailControlsEnabled(chDirCreateIfNotExist.Checked && chkDisplayErrors.Checked);
             State(true);
         }
 
@@ -70,43 +70,43 @@ namespace QlmWeb
 
         private void OnAlertEnabledChanged(object sender, EventArgs e)
         {
-            this.SetAlertMessageEnabled(aspg.Checked);
+            this.SetAlertMessageEnabled(chkWebDirPageRemote.Checked);
             this.State(true);
         }
 
         private void OnWebhookEnabledChanged(object sender, EventArgs e)
         {
-            this.SetWebhookControlsEnabled(asri.Checked);
+            this.SetWebhookControlsEnabled(chkStoreWMLocally.Checked);
             State(true);
         }
 
         private void SetTaskControlsEnabled(bool enable)
         {
-            asor.Enabled = enable;
+            txtTask.Enabled = enable;
             profileCombo.Enabled = enable;
-            asop.Enabled = enable;
-            asot.Enabled = enable;
-            ason.Enabled = enable;
-            aspw.Enabled = enable;
-            asoo.Enabled = enable;
-            asot.Enabled = enable;
-            aspy.Enabled = enable;
+            cboSchedule.Enabled = enable;
+            xtraTabWebSite.Enabled = enable;
+            spinNumber.Enabled = enable;
+            txtMailSubject.Enabled = enable;
+            cboDisplayWarning.Enabled = enable;
+            xtraTabWebSite.Enabled = enable;
+            dateEditTo.Enabled = enable;
 
             // Email editors also depend on the email checkbox, so enabling the task does not
             // unlock them on its own.
-            SetEmailControlsEnabled(enable && asow.Checked);
+            SetEmailControlsEnabled(enable && chDirCreateIfNotExist.Checked);
         }
 
         private void SetEmailControlsEnabled(bool enable)
         {
-            aspc.Enabled = enable;
-            aspa.Enabled = enable;
+            txtWebSubDirPageNo.Enabled = enable;
+            txtWebDirRootName.Enabled = enable;
             emailSubjectText.Enabled = enable;
-            asoy.Enabled = enable;
-            asox.Enabled = enable;
-            aspb.Enabled = enable;
-            asqr.Enabled = enable;
-            asra.Enabled = enable;
+            cboWebIndexFilename.Enabled = enable;
+            cboWebFileExt.Enabled = enable;
+            cboEmailProvider.Enabled = enable;
+            cboSendMailTo.Enabled = enable;
+            cboAggregateEmails.Enabled = enable;
         }
 
         private void SetAlertMessageEnabled(bool enable)
@@ -116,8 +116,8 @@ namespace QlmWeb
 
         private void SetWebhookControlsEnabled(bool enable)
         {
-            asrk.Enabled = enable;
-            asro.Enabled = enable;
+            txtStoreWMFolders.Enabled = enable;
+            txtWMSubject.Enabled = enable;
             notesMemo.Enabled = enable;
         }
 
@@ -175,44 +175,44 @@ namespace QlmWeb
                         }
                     }
 
-                    asor.Text = scheduledTask.name;
+                    txtTask.Text = scheduledTask.name;
 
                     // In server mode an undefined start date shows as an empty editor rather than
                     // being converted to local time.
                     if (StaticSelfHolder098.Instance.IsServerMode && IsUndefinedDate(scheduledTask.startDate))
-                        aspx.EditValue = "";
+                        dateEditFrom.EditValue = "";
                     else
-                        aspx.EditValue = scheduledTask.startDate.ToLocalTime();
+                        dateEditFrom.EditValue = scheduledTask.startDate.ToLocalTime();
 
-                    int index = FindComboIndex(scheduledTask.job, asop);
+                    int index = FindComboIndex(scheduledTask.job, cboSchedule);
 
                     if (index != -1)
-                        asop.SelectedIndex = index;
+                        cboSchedule.SelectedIndex = index;
                     else
                     {
                         // An unknown job name leaves the combo blank instead of keeping the
                         // previous task's selection.
-                        asop.Text = string.Empty;
+                        cboSchedule.Text = string.Empty;
                     }
 
-                    asos.Checked = scheduledTask.active;
+                    chkDisplayErrors.Checked = scheduledTask.active;
 
                     profileCombo.SelectedItem = webServiceProfile;
-                    asrr.Checked = scheduledTask.commandEnabled;
+                    chkSendWMByMail.Checked = scheduledTask.commandEnabled;
                     ShowTaskFilters(scheduledTask);
                     ShowTaskDays(scheduledTask);
-                    ason.Value = scheduledTask.interval;
-                    aspw.Text = scheduledTask.lastRun.ToString(StringTable.GetString2(591322));
+                    spinNumber.Value = scheduledTask.interval;
+                    txtMailSubject.Text = scheduledTask.lastRun.ToString(StringTable.GetString2(591322));
                     commandMemo.Text = scheduledTask.command;
 
-                    foreach (RunUnitData runUnit in asoo.Properties.Items)
+                    foreach (RunUnitData runUnit in cboDisplayWarning.Properties.Items)
                         if (runUnit.runUnits == scheduledTask.runUnit)
                         {
-                            asoo.SelectedItem = runUnit;
+                            cboDisplayWarning.SelectedItem = runUnit;
                             break;
                         }
 
-                    aspy.EditValue = scheduledTask.endDate;
+                    dateEditTo.EditValue = scheduledTask.endDate;
 
                     ActionEmail emailAction = scheduledTask.GetAction<ActionEmail>();
 
@@ -220,15 +220,15 @@ namespace QlmWeb
                     {
                         emailSubjectText.Text = emailAction.Subject;
 
-                        index = FindComboIndex(emailAction.ServerApi, aspb);
+                        index = FindComboIndex(emailAction.ServerApi, cboEmailProvider);
                         if (index != -1)
-                            aspb.SelectedIndex = index;
+                            cboEmailProvider.SelectedIndex = index;
                         else
                             paramTravelReportError = true;
 
-                        index = FindComboIndex(emailAction.SmtpEncryption, asoy);
+                        index = FindComboIndex(emailAction.SmtpEncryption, cboWebIndexFilename);
                         if (index != -1)
-                            asoy.SelectedIndex = index;
+                            cboWebIndexFilename.SelectedIndex = index;
                         else
                             paramTravelReportError = true;
 
@@ -239,67 +239,67 @@ namespace QlmWeb
                         if (SettingProfileMgr.IsEncrypted(url))
                             url = SettingProfileMgr.Decrypt(url);
 
-                        index = FindComboIndex(url, asox);
+                        index = FindComboIndex(url, cboWebFileExt);
 
                         if (index != -1)
-                            asox.SelectedIndex = index;
+                            cboWebFileExt.SelectedIndex = index;
                         else if (!string.IsNullOrEmpty(url))
                         {
                             paramTravelReportError = true;
                         }
 
-                        aspc.Text = emailAction.Cc;
-                        aspa.Text = emailAction.Bcc;
-                        asow.Checked = true;
+                        txtWebSubDirPageNo.Text = emailAction.Cc;
+                        txtWebDirRootName.Text = emailAction.Bcc;
+                        chDirCreateIfNotExist.Checked = true;
                         emailBodyText.Text = emailAction.Body;
                     }
                     else
-                        asow.Checked = false;
+                        chDirCreateIfNotExist.Checked = false;
 
                     var webhookAction = scheduledTask.GetAction<ActionWebhook>();
                     if (webhookAction != null)
                     {
-                        asrk.Text = webhookAction.Url;
-                        asro.Text = webhookAction.Username;
+                        txtStoreWMFolders.Text = webhookAction.Url;
+                        txtWMSubject.Text = webhookAction.Username;
                         notesMemo.Text = webhookAction.Password;
-                        asri.Checked = webhookAction.Active;
+                        chkStoreWMLocally.Checked = webhookAction.Active;
                     }
                     else
                     {
-                        asri.Checked = false;
-                        asrk.Text = string.Empty;
-                        asro.Text = string.Empty;
+                        chkStoreWMLocally.Checked = false;
+                        txtStoreWMFolders.Text = string.Empty;
+                        txtWMSubject.Text = string.Empty;
                         notesMemo.Text = string.Empty;
                     }
 
                     // Runs after asow has been set from the email action, because
                     // SetTaskControlsEnabled reads asow.Checked to decide the email controls.
-                    SetTaskControlsEnabled(asos.Checked);
+                    SetTaskControlsEnabled(chkDisplayErrors.Checked);
 
                     ActionAlert alertAction = scheduledTask.GetAction<ActionAlert>();
                     if (alertAction != null)
                     {
-                        aspg.Checked = true;
+                        chkWebDirPageRemote.Checked = true;
                         alertMessageMemo.Text = alertAction.Message;
-                        asot.SelectedTabPage = aspd;
+                        xtraTabWebSite.SelectedTabPage = xtraTabWebSiteRemote;
                     }
                     else
                     {
-                        aspg.Checked = false;
+                        chkWebDirPageRemote.Checked = false;
                         alertMessageMemo.Text = string.Empty;
                     }
 
                     // Tab priority when several actions exist is email, then alert, then an active
                     // webhook. With none of them the current tab is kept.
                     if (emailAction != null)
-                        asot.SelectedTabPage = asou;
+                        xtraTabWebSite.SelectedTabPage = xtraTabWebSiteLocal;
                     else if (alertAction != null)
                     {
-                        asot.SelectedTabPage = aspd;
+                        xtraTabWebSite.SelectedTabPage = xtraTabWebSiteRemote;
                     }
                     else if (webhookAction != null)
                         if (webhookAction.Active)
-                            asot.SelectedTabPage = advancedTab;
+                            xtraTabWebSite.SelectedTabPage = advancedTab;
 
                     // State(false) marks a clean load. True flags the form as changed because some
                     // stored value could not be shown.
@@ -332,7 +332,7 @@ namespace QlmWeb
         {
             // The clicked row becomes the current task first. The editors are then filled from the
             // grid's focused row.
-            ScheduledTask scheduledTask = (ScheduledTask)asol.GetRow(e.FocusedRowHandle);
+            ScheduledTask scheduledTask = (ScheduledTask)TaskGridView1.GetRow(e.FocusedRowHandle);
 
             SetCurrentTask(scheduledTask);
 
@@ -343,7 +343,7 @@ namespace QlmWeb
 
         private ScheduledTask GetFocusedTask()
         {
-            return (ScheduledTask)asol.GetFocusedRow();
+            return (ScheduledTask)TaskGridView1.GetFocusedRow();
         }
 
         private void OpenHelpPage(object sender, ItemClickEventArgs e)
@@ -362,27 +362,27 @@ namespace QlmWeb
             {
                 // The handler is detached so that changing the selection below does not run
                 // ShowTask twice. The finally block always reattaches it.
-                asol.FocusedRowChanged -= new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
+                TaskGridView1.FocusedRowChanged -= new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
 
                 scheduledTask = GetFocusedTask();
 
-                selectedRow = GridViewUtils.GetSelectedRowIndex(asol);
+                selectedRow = GridViewUtils.GetSelectedRowIndex(TaskGridView1);
 
                 // Adds the focused task back through the task manager. A false return is reported,
                 // but the grid is still refreshed.
                 if (!taskManager.Add(scheduledTask))
                     XtraMessageBox.Show(StringTable.GetString2(590645));
 
-                asok.RefreshDataSource();
+                TaskGrid1.RefreshDataSource();
 
                 taskCount = taskManager.scheduledTasks.Count;
 
                 // Keeps the same row selected after the refresh. If the list got shorter, the last
                 // row is selected instead. For example, row 5 with 3 tasks selects row 2.
                 if (selectedRow >= taskCount)
-                    GridViewUtils.SetSelectedIndex(asol, taskCount - 1);
+                    GridViewUtils.SetSelectedIndex(TaskGridView1, taskCount - 1);
                 else
-                    GridViewUtils.SetSelectedIndex(asol, selectedRow);
+                    GridViewUtils.SetSelectedIndex(TaskGridView1, selectedRow);
 
                 focusedTask = GetFocusedTask();
 
@@ -390,7 +390,7 @@ namespace QlmWeb
             }
             finally
             {
-                asol.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
+                TaskGridView1.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
             }
 
             State(true);
@@ -422,11 +422,11 @@ namespace QlmWeb
 
             try
             {
-                DevExpress.XtraGrid.Columns.GridColumn col = asol.Columns.ColumnByFieldName(field);
+                DevExpress.XtraGrid.Columns.GridColumn col = TaskGridView1.Columns.ColumnByFieldName(field);
 
                 if (col != null)
                 {
-                    rowHandle = asol.LocateByValue(rowHandle, col, value);
+                    rowHandle = TaskGridView1.LocateByValue(rowHandle, col, value);
                 }
             }
             catch
@@ -443,7 +443,7 @@ namespace QlmWeb
 
         private void OnTaskEnabledChanged(object sender, EventArgs e)
         {
-            SetTaskControlsEnabled(asos.Checked);
+            SetTaskControlsEnabled(chkDisplayErrors.Checked);
             State(true);
         }
 

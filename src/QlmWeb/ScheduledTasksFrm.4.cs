@@ -21,12 +21,12 @@ namespace QlmWeb {
             // The new-task button and aspp follow the argument, while asqy is always set to the
             // opposite.
             newTaskButton.Enabled   = enable;
-            aspp.Enabled            = enable;
-            asqy.Enabled            = !enable;
+            btnRun.Enabled            = enable;
+            btnView.Enabled            = !enable;
         }
 
         private void OnTabPageChanged(object sender, TabPageChangedEventArgs e) {
-            if (asqt.SelectedTabPage == asqu) {
+            if (xtraTabWebMail.SelectedTabPage == xtraTabWebMailMessages) {
                 SetButtonsEnabled(true);
                 return;
             }
@@ -93,7 +93,7 @@ namespace QlmWeb {
             } catch { /* do nothing */ }
         }
         private void ApplyTaskChanges() {
-            ScheduledTask t = GetSelectedTask();
+            ScheduledTask t = GetFocusedTask();
 
             t.log.Enabled = true;
 
@@ -130,10 +130,10 @@ namespace QlmWeb {
             RefreshTasks();
         }
         private void OnTimeComboResize(object sender, EventArgs e) {
-            asoo.Width = asop.Right - asoo.Left;
+            cboDisplayWarning.Width = cboSchedule.Right - cboDisplayWarning.Left;
         }
         private void OnEditTaskClick(object sender, EventArgs e) {
-            EditTask(GetSelectedTask());
+            EditTask(GetFocusedTask());
         }
 
         private void WriteScheduleLog(ScheduledTask t, int day, int hour, int minute) {
@@ -151,7 +151,7 @@ namespace QlmWeb {
             TimeSpan ts;
             char[] separators = new[] { ':', ' ' };
 
-            string[] units = aspw.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+            string[] units = txtMailSubject.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
             try {
                 // Only the hour and minute of RunTime are used below; the date part is never read.
                 // Fewer than two pieces, a non-number, or an hour above 23 or a minute above 59
@@ -259,7 +259,7 @@ namespace QlmWeb {
         private void OnEnabledCellValueChanged(object sender, CellValueChangedEventArgs e) {
             if (e.Column.FieldName == "Enable") {
                 bool enable = (bool)e.Value;
-                ScheduledTask t = GetSelectedTask();
+                ScheduledTask t = GetFocusedTask();
 
                 // The form is only marked modified when the value actually changes, but the task,
                 // the check item and the menu are updated regardless.
@@ -268,33 +268,33 @@ namespace QlmWeb {
                 }
 
                 t.Enabled = enable;
-                asos.Checked = enable;
+                chkDisplayErrors.Checked = enable;
                 UpdateMenu(enable);
             }
         }
         private void OnDeleteTaskClick(object sender, ItemClickEventArgs e) {
             int newIndex=0;
 
-            ScheduledTask t = GetSelectedTask();
+            ScheduledTask t = GetFocusedTask();
             if (t != null) {
                 ScheduledTask task = taskManager.DeleteTask(t);
 
-                asok.RefreshDataSource();
+                TaskGrid1.RefreshDataSource();
                 // A result of int.MinValue from FindRowHandle means the title was not found; focus
                 // then moves to the last task.
                 newIndex = FindRowHandle("Scheduled Task", task.taskTitle);
                 if(newIndex == int.MinValue) {
-                    asol.FocusedRowHandle = taskManager.scheduledTasks.Count - 1;
+                    TaskGridView1.FocusedRowHandle = taskManager.scheduledTasks.Count - 1;
                 } else {
-                    asol.FocusedRowHandle = newIndex;
+                    TaskGridView1.FocusedRowHandle = newIndex;
                 }
-                asns = true;
+                dirty = true;
             }
         }
 
         protected override void Dispose(bool disposing) {
-            if (disposing && asny != null) {
-                asny.Dispose();
+            if (disposing && components != null) {
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

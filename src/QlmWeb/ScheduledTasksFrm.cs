@@ -62,14 +62,14 @@ namespace QlmWeb
         private CheckEdit chkWebDirPageRemote;
         private BarManager barManager1;
         private Bar bar1;
-        private BarLargeButtonItem newTaskButton;
+        private BarButtonItem newTaskButton;
         private BarDockControl barDockControlTop;
         private BarDockControl barDockControlBottom;
         private BarDockControl barDockControlLeft;
         private BarDockControl barDockControlRight;
         private DevExpress.Utils.ImageCollection imageCollection1;
-        private BarLargeButtonItem btnView;
-        private BarLargeButtonItem closeButton;
+        private BarButtonItem btnView;
+        private BarButtonItem closeButton;
         private DevExpress.XtraLayout.LayoutControl layoutControl1;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemGrid;
@@ -103,7 +103,7 @@ namespace QlmWeb
         private XtraTabPage logTab;
         private DevExpress.XtraGrid.GridControl logGrid;
         private GridView detailGridView;
-        private BarLargeButtonItem btnTMTView;
+        private BarButtonItem btnTMTView;
         private Label logLabel;
         private CheckedComboBoxEdit cboAggregateEmails;
         private PictureEdit aggregateIcon;
@@ -147,7 +147,7 @@ namespace QlmWeb
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem17;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem18;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem19;
-        private BarLargeButtonItem btnRun;
+        private BarButtonItem btnRun;
 
         #endregion
 

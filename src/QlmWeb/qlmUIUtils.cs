@@ -28,7 +28,7 @@ namespace QlmWeb
     /// <summary>
     /// Static helpers shared by the management screens for customer dialogs and pick-list filling.
     /// </summary>
-    public class QlmUIUtils
+    public class QlmWebUIUtils
     {
         private const string ClassName = "QlmUIUtils";
         public const int DATAGRIDCOL_CHECK = 23;

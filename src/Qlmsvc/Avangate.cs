@@ -74,7 +74,7 @@ namespace Qlmsvc
                 m_context.Response.ContentType = QlmConstants.Text.PLAIN;
                 WriteResponseBody(QlmConstants.Text.QLM_SENDING);
             }
-            StringUtils.AppendFormat(Log, "Start: writeType=");
+            Log.AppendFormat("Start: writeType=");
         }
 
         override public void WriteKeyStart(int nProductID, int nMajorVersion, int nMinorVersion)
@@ -295,7 +295,7 @@ namespace Qlmsvc
 
         override public void WriteEnd()
 		{
-			if (StringUtils.IsEqual(ProviderName, QlmConstants.Provider.AVANGATE))
+			if (string.Equals(ProviderName, QlmConstants.Provider.AVANGATE, StringComparison.OrdinalIgnoreCase))
 			{
 				if (isResult != null && isResult.Success)
 					WriteFinalLicense(isResult.ResultFile);
@@ -319,7 +319,7 @@ namespace Qlmsvc
             if (m_context != null)
                 WriteResponseBody(response);
 
-            StringUtils.AppendFormat(Log, StringTable.GetString2(620036), message, response);
+            Log.AppendFormat(StringTable.GetString2(620036), message, response);
         }
 
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
@@ -350,7 +350,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringUtils.IsEmptyOrNull(orderID))
+                if (string.IsNullOrEmpty(orderID))
                 {
                     if (m_context != null)
                         orderID = GetXmlField(m_context.Request, "order_number");
@@ -375,7 +375,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringUtils.IsEmptyOrNull(customerEmail))
+                if (string.IsNullOrEmpty(customerEmail))
                 {
                     if (m_context != null)
                     {
@@ -390,7 +390,7 @@ namespace Qlmsvc
 		{
 			get
 			{
-				if (StringUtils.IsEmptyOrNull(customerName))
+				if (string.IsNullOrEmpty(customerName))
 				{
 					if (m_context != null)
 					{
@@ -407,7 +407,7 @@ namespace Qlmsvc
 		{
 			get
 			{
-				if (StringUtils.IsEmptyOrNull(customerCompany))
+				if (string.IsNullOrEmpty(customerCompany))
 				{
 					if (m_context != null)
 					{
@@ -422,7 +422,7 @@ namespace Qlmsvc
 		{
 			get
 			{
-				if (StringUtils.IsEmptyOrNull(customerAddress1))
+				if (string.IsNullOrEmpty(customerAddress1))
 				{
 					if (m_context != null)
 					{
@@ -437,7 +437,7 @@ namespace Qlmsvc
 		{
 			get
 			{
-				if (StringUtils.IsEmptyOrNull(customerAddress2))
+				if (string.IsNullOrEmpty(customerAddress2))
 				{
 					if (m_context != null)
 					{
@@ -452,7 +452,7 @@ namespace Qlmsvc
 		{
 			get
 			{
-				if (StringUtils.IsEmptyOrNull(customerCity))
+				if (string.IsNullOrEmpty(customerCity))
 				{
 					if (m_context != null)
 					{
@@ -467,7 +467,7 @@ namespace Qlmsvc
 		{
 			get
 			{
-				if (StringUtils.IsEmptyOrNull(customerState))
+				if (string.IsNullOrEmpty(customerState))
 				{
 					if (m_context != null)
 					{
@@ -482,7 +482,7 @@ namespace Qlmsvc
 		{
 			get
 			{
-				if (StringUtils.IsEmptyOrNull(customerZip))
+				if (string.IsNullOrEmpty(customerZip))
 				{
 					if (m_context != null)
 					{
@@ -497,7 +497,7 @@ namespace Qlmsvc
 		{
 			get
 			{
-				if (StringUtils.IsEmptyOrNull(customerCountry))
+				if (string.IsNullOrEmpty(customerCountry))
 				{
 					if (m_context != null)
 					{
@@ -512,7 +512,7 @@ namespace Qlmsvc
 		{
 			get
 			{
-				if (StringUtils.IsEmptyOrNull(customerPhone))
+				if (string.IsNullOrEmpty(customerPhone))
 				{
 					if (m_context != null)
 					{
@@ -576,49 +576,49 @@ namespace Qlmsvc
                 {
                     string body = ReadRequestBody();
 
-                    ds.InsertQuery(QlmConstants.LogType.GENERAL, 5, (short)ResponseCode.INFO, DateTime.Now,
+                    ds.Insert(QlmConstants.LogType.GENERAL, 5, (short)ResponseCode.INFO, DateTime.Now,
                         QlmConstants.ProductName.QLM, string.Empty, String.Format("--> bundle_item={0}", body));
 
-                    if (!StringUtils.IsEmptyOrNull(body))
+                    if (!string.IsNullOrEmpty(body))
                     {
                         string fieldName = String.Format(StringTable.GetString2(694694), body);
 
-                        ds.InsertQuery(QlmConstants.LogType.GENERAL, 10, (short)ResponseCode.INFO, DateTime.Now,
+                        ds.Insert(QlmConstants.LogType.GENERAL, 10, (short)ResponseCode.INFO, DateTime.Now,
                             QlmConstants.ProductName.QLM, string.Empty, String.Format(StringTable.GetString2(694578), fieldName));
 
                         string bundle = GetXmlField(m_context.Request, fieldName);
 
-                        ds.InsertQuery(QlmConstants.LogType.GENERAL, 15, (short)ResponseCode.INFO, DateTime.Now,
+                        ds.Insert(QlmConstants.LogType.GENERAL, 15, (short)ResponseCode.INFO, DateTime.Now,
                             QlmConstants.ProductName.QLM, string.Empty, String.Format("--> {0}", bundle));
 
                         char[] delim = new char[] { '=' };
                         string[] param = bundle.Split(delim, StringSplitOptions.RemoveEmptyEntries);
                         if (param.Length > 1)
                         {
-                            ds.InsertQuery(QlmConstants.LogType.GENERAL, 20, (short)ResponseCode.INFO, DateTime.Now,
+                            ds.Insert(QlmConstants.LogType.GENERAL, 20, (short)ResponseCode.INFO, DateTime.Now,
                                 QlmConstants.ProductName.QLM, string.Empty, $"--> bundle_count= {param[1]}");
 
                             if (int.TryParse(param[1], out int _qty))
                             {
                                 quantity = _qty;
 
-                                ds.InsertQuery(QlmConstants.LogType.GENERAL, 25, (short)ResponseCode.INFO, DateTime.Now,
+                                ds.Insert(QlmConstants.LogType.GENERAL, 25, (short)ResponseCode.INFO, DateTime.Now,
                                     QlmConstants.ProductName.QLM, string.Empty, $"--> posted quantiy= {quantity}");
 
                                 return quantity;
                             }
 
-                            ds.InsertQuery(QlmConstants.LogType.GENERAL, 30, (short)ResponseCode.INFO, DateTime.Now,
+                            ds.Insert(QlmConstants.LogType.GENERAL, 30, (short)ResponseCode.INFO, DateTime.Now,
                                 QlmConstants.ProductName.QLM, string.Empty, String.Format("--> bundle_item={0}", body));
                         }
                     }
                     else
                     {
-                        ds.InsertQuery(QlmConstants.LogType.GENERAL, 35, (short)ResponseCode.INFO, DateTime.Now,
+                        ds.Insert(QlmConstants.LogType.GENERAL, 35, (short)ResponseCode.INFO, DateTime.Now,
                             QlmConstants.ProductName.QLM, string.Empty, string.Format(StringTable.GetString2(692232)));
                     }
 
-                    ds.InsertQuery(QlmConstants.LogType.GENERAL, 40, (short)ResponseCode.INFO, DateTime.Now,
+                    ds.Insert(QlmConstants.LogType.GENERAL, 40, (short)ResponseCode.INFO, DateTime.Now,
                         QlmConstants.ProductName.QLM, string.Empty, StringTable.GetString2(692706));
 
                     int qty = quantity;
@@ -634,12 +634,12 @@ namespace Qlmsvc
 
                     try
                     {
-                        if (StringUtils.IsEmptyOrNull(postData))
+                        if (string.IsNullOrEmpty(postData))
                         {
                             postData = GetXmlField(m_context.Request, QlmConstants.HttpMethods.POST);
                         }
 
-                        if (!StringUtils.IsEmptyOrNull(postData))
+                        if (!string.IsNullOrEmpty(postData))
                         {
                             qty = Convert.ToInt32(postData);
                         }
@@ -665,11 +665,11 @@ namespace Qlmsvc
 				if (m_context != null)
 				{
 					expiryDateArg = RequestQueryString(m_context.Request, QlmConstants.Config.EVAL_PRODUCT_ID);
-					if (StringUtils.IsEmptyOrNull(expiryDateArg))
+					if (string.IsNullOrEmpty(expiryDateArg))
 						expiryDateArg = GetXmlField(m_context.Request, QlmConstants.Config.EVAL_PRODUCT_ID);
 
 					string strNotes = GetXmlField(m_context.Request, "licensee_notes");
-					if (StringUtils.IsEmptyOrNull(strNotes) || StringUtils.Compare(strNotes, QlmConstants.Text.NOT_APPLICABLE, true) != 0)
+					if (string.IsNullOrEmpty(strNotes) || StringUtils.Compare(strNotes, QlmConstants.Text.NOT_APPLICABLE, true) != 0)
 					{
 						expiryDate = expiryDateArg;
 					}
@@ -731,9 +731,9 @@ namespace Qlmsvc
 			StringBuilder sbError = new StringBuilder();
             StringBuilder sbLog = new StringBuilder();
 
-			if (StringUtils.IsEmptyOrNull(payload))
+			if (string.IsNullOrEmpty(payload))
             {
-                StringUtils.AppendFormat(sbLog, StringTable.GetString2(698370));
+                sbLog.AppendFormat(StringTable.GetString2(698370));
                 sbLog.AppendLine();
 				return null;
             }
@@ -751,26 +751,26 @@ namespace Qlmsvc
 				}
 				catch (Exception)
 				{
-					StringUtils.AppendFormat(sbError, "Error parsing POST message. Not valid form posting data:{0}", payload);
+					sbError.AppendFormat("Error parsing POST message. Not valid form posting data:{0}", payload);
 					return null;
 				}
 
 				if (!ValidateIPNHash(m_context, nvc, sbLog))
 				{
-					StringUtils.AppendFormat(sbError, "This message does not pass message authenthication. Webhook cannot proceed.");
+					sbError.AppendFormat("This message does not pass message authenthication. Webhook cannot proceed.");
 					return null;
 				}
-				StringUtils.AppendFormat(sbLog, "Message authenticated. Continue processing...");
+				sbLog.AppendFormat("Message authenticated. Continue processing...");
 				sbLog.AppendLine();
-				string msgType = hUtils.GetNvcString(nvc, "MESSAGE_TYPE");
-				if (!StringUtils.IsEmptyOrNull(msgType))
+				string msgType = (nvc["MESSAGE_TYPE"] ?? string.Empty);
+				if (!string.IsNullOrEmpty(msgType))
 				{
                     ProcessInstantPaymentNotification(nvc, qlmLicense, actions, sbError, sbLog);
 				}
 			}
             catch (Exception ex)
             {
-                StringUtils.AppendFormat(sbError, "Error occurred: {0}", ex.Message);
+                sbError.AppendFormat("Error occurred: {0}", ex.Message);
             }
             finally
 			{
@@ -784,37 +784,37 @@ namespace Qlmsvc
         void ProcessInstantPaymentNotification(NameValueCollection nvc, QlmLicense qlmLicense, List<WebHookAction> actions, StringBuilder sbError, StringBuilder sbLog)
         {
             string responseDate = DateTime.Now.ToString(StringTable.GetString2(698207));
-            string orderNumber = hUtils.GetNvcString(nvc, StringTable.GetString2(698226));
+            string orderNumber = (nvc[StringTable.GetString2(698226)] ?? string.Empty);
 
             if (IsOrderRejected(qlmLicense, orderNumber, out string validationMessage))
             {
-                StringUtils.AppendFormat(sbError, StringTable.GetString2(702485) + orderNumber + StringTable.GetString2(702968) + validationMessage);
+                sbError.AppendFormat(StringTable.GetString2(702485) + orderNumber + StringTable.GetString2(702968) + validationMessage);
                 return;
             }
-            StringUtils.AppendFormat(sbLog, validationMessage);
+            sbLog.AppendFormat(validationMessage);
             sbLog.AppendLine();
 
-            string email = hUtils.GetNvcString(nvc, StringTable.GetString2(702904));
-            if (!StringUtils.IsEmptyOrNull(email))
+            string email = (nvc[StringTable.GetString2(702904)] ?? string.Empty);
+            if (!string.IsNullOrEmpty(email))
             {
                 WebHookAction customerAction = ProcessCustomerAction(nvc, sbError, sbLog);
                 actions.Add(customerAction);
             }
 
             char[] delim = new char[] { ',' };
-            string subscriptionID = hUtils.GetNvcString(nvc, StringTable.GetString2(701637));
-            string licenseType = hUtils.GetNvcString(nvc, StringTable.GetString2(702400));
-            string[] productCodes = hUtils.GetNvcString(nvc, StringTable.GetString2(701618)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
-            string[] expiryDates = hUtils.GetNvcString(nvc, StringTable.GetString2(701651)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string subscriptionID = (nvc[StringTable.GetString2(701637)] ?? string.Empty);
+            string licenseType = (nvc[StringTable.GetString2(702400)] ?? string.Empty);
+            string[] productCodes = (nvc[StringTable.GetString2(701618)] ?? string.Empty).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] expiryDates = (nvc[StringTable.GetString2(701651)] ?? string.Empty).Split(delim, StringSplitOptions.RemoveEmptyEntries);
             int count = productCodes.Length;
-            string[] quantities = hUtils.GetNvcString(nvc, StringTable.GetString2(702910)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] quantities = (nvc[StringTable.GetString2(702910)] ?? string.Empty).Split(delim, StringSplitOptions.RemoveEmptyEntries);
 
-            StringUtils.AppendFormat(sbLog, StringTable.GetString2(701612), count);
+            sbLog.AppendFormat(StringTable.GetString2(701612), count);
             sbLog.AppendLine();
 
             for (int x = 0; x < count; x++)
             {
-                StringUtils.AppendFormat(sbLog, StringTable.GetString2(702390), productCodes[x]);
+                sbLog.AppendFormat(StringTable.GetString2(702390), productCodes[x]);
                 sbLog.AppendLine();
 
                 WebHookAction action = ProcessAddLicense(nvc, orderNumber, subscriptionID, email, productCodes[x], quantities[x], licenseType, expiryDates[x], sbError, sbLog);
@@ -825,8 +825,8 @@ namespace Qlmsvc
                     action.sendMail = true;
                     try
                     {
-                        if (StringUtils.IsEmptyOrNull(action.emailTemplate))
-                            action.emailTemplate = hUtils.GetNvcString(nvc, StringTable.GetString2(701578));
+                        if (string.IsNullOrEmpty(action.emailTemplate))
+                            action.emailTemplate = (nvc[StringTable.GetString2(701578)] ?? string.Empty);
                     }
                     catch
                     {
@@ -834,7 +834,7 @@ namespace Qlmsvc
                 }
             }
 
-            string[] productNames = hUtils.GetNvcString(nvc, StringTable.GetString2(701563)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] productNames = (nvc[StringTable.GetString2(701563)] ?? string.Empty).Split(delim, StringSplitOptions.RemoveEmptyEntries);
             hashMessage = string.Format(StringTable.GetString2(701872),
                 productCodes[0].Length, productCodes[0],
                 productNames[0].Length, productNames[0],
@@ -844,33 +844,33 @@ namespace Qlmsvc
             if (qlmContext.HttpContext != null)
                 WriteResponseBody(response);
 
-            StringUtils.AppendFormat(sbLog, StringTable.GetString2(701832) + responseDate + StringTable.GetString2(701773) + hashMessage);
-            StringUtils.AppendFormat(sbLog, StringTable.GetString2(701153) + response);
+            sbLog.AppendFormat(StringTable.GetString2(701832) + responseDate + StringTable.GetString2(701773) + hashMessage);
+            sbLog.AppendFormat(StringTable.GetString2(701153) + response);
         }
 
         void ProcessOrderNotification(NameValueCollection nvc, QlmLicense qlmLicense, List<WebHookAction> actions, StringBuilder sbError, StringBuilder sbLog)
         {
-            string ipnDate = hUtils.GetNvcString(nvc, StringTable.GetString2(701360));
-            string orderStatus = hUtils.GetNvcString(nvc, StringTable.GetString2(701325));
+            string ipnDate = (nvc[StringTable.GetString2(701360)] ?? string.Empty);
+            string orderStatus = (nvc[StringTable.GetString2(701325)] ?? string.Empty);
 
-            if (StringUtils.IsEmptyOrNull(orderStatus)
+            if (string.IsNullOrEmpty(orderStatus)
                 || (orderStatus.ToLower() != StringTable.GetString2(701300) && orderStatus.ToLower() != StringTable.GetString2(701275)))
             {
-                StringUtils.AppendFormat(sbError, StringTable.GetString2(701238) + orderStatus);
+                sbError.AppendFormat(StringTable.GetString2(701238) + orderStatus);
                 return;
             }
 
-            string orderNumber = hUtils.GetNvcString(nvc, StringTable.GetString2(700642));
+            string orderNumber = (nvc[StringTable.GetString2(700642)] ?? string.Empty);
             if (IsOrderRejected(qlmLicense, orderNumber, out string validationMessage))
             {
-                StringUtils.AppendFormat(sbError, StringTable.GetString2(700595) + orderNumber + StringTable.GetString2(700586) + validationMessage);
+                sbError.AppendFormat(StringTable.GetString2(700595) + orderNumber + StringTable.GetString2(700586) + validationMessage);
                 return;
             }
-            StringUtils.AppendFormat(sbLog, validationMessage);
+            sbLog.AppendFormat(validationMessage);
             sbLog.AppendLine();
 
-            string email = hUtils.GetNvcString(nvc, StringTable.GetString2(700525));
-            if (!StringUtils.IsEmptyOrNull(email))
+            string email = (nvc[StringTable.GetString2(700525)] ?? string.Empty);
+            if (!string.IsNullOrEmpty(email))
             {
                 WebHookAction customerAction = ProcessCustomerUpdateAction(nvc, sbError, sbLog);
                 actions.Add(customerAction);
@@ -879,19 +879,19 @@ namespace Qlmsvc
             WebHookAction groupAction = new WebHookAction();
 
             char[] delim = new char[] { ',' };
-            string[] subscriptionIDs = hUtils.GetNvcString(nvc, StringTable.GetString2(700450)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
-            string[] licenseTypes = hUtils.GetNvcString(nvc, StringTable.GetString2(700484)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
-            string[] productCodes = hUtils.GetNvcString(nvc, StringTable.GetString2(700419)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
-            string[] expiryDates = hUtils.GetNvcString(nvc, StringTable.GetString2(700901)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] subscriptionIDs = (nvc[StringTable.GetString2(700450)] ?? string.Empty).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] licenseTypes = (nvc[StringTable.GetString2(700484)] ?? string.Empty).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] productCodes = (nvc[StringTable.GetString2(700419)] ?? string.Empty).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] expiryDates = (nvc[StringTable.GetString2(700901)] ?? string.Empty).Split(delim, StringSplitOptions.RemoveEmptyEntries);
             int count = productCodes.Length;
-            string[] quantities = hUtils.GetNvcString(nvc, StringTable.GetString2(700490)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] quantities = (nvc[StringTable.GetString2(700490)] ?? string.Empty).Split(delim, StringSplitOptions.RemoveEmptyEntries);
 
-            StringUtils.AppendFormat(sbLog, StringTable.GetString2(708252), count);
+            sbLog.AppendFormat(StringTable.GetString2(708252), count);
             sbLog.AppendLine();
 
             for (int x = 0; x < count; x++)
             {
-                StringUtils.AppendFormat(sbLog, StringTable.GetString2(708218), productCodes[x]);
+                sbLog.AppendFormat(StringTable.GetString2(708218), productCodes[x]);
                 sbLog.AppendLine();
 
                 string expiryDate = string.Empty;
@@ -909,15 +909,15 @@ namespace Qlmsvc
                     action.sendMail = true;
                     try
                     {
-                        if (StringUtils.IsEmptyOrNull(action.emailTemplate))
-                            action.emailTemplate = hUtils.GetNvcString(nvc, StringTable.GetString2(708194));
+                        if (string.IsNullOrEmpty(action.emailTemplate))
+                            action.emailTemplate = (nvc[StringTable.GetString2(708194)] ?? string.Empty);
                     }
                     catch
                     {
                     }
                 }
 
-                if (StringUtils.IsEqual(hUtils.GetNvcString(action.nvc, StringTable.GetString2(708179)), StringTable.GetString2(708158)))
+                if (string.Equals((action.nvc[StringTable.GetString2(708179)] ?? string.Empty), StringTable.GetString2(708158), StringComparison.OrdinalIgnoreCase))
                 {
                     sbLog.AppendLine($"{StringTable.GetString2(708109)}{productCodes[x]}{StringTable.GetString2(708561)}");
                     groupAction.name = StringTable.GetString2(708134);
@@ -932,7 +932,7 @@ namespace Qlmsvc
             if (groupAction.relatedActions.Count > 0)
                 actions.Add(groupAction);
 
-            string[] productNames = hUtils.GetNvcString(nvc, StringTable.GetString2(708361)).Split(delim, StringSplitOptions.RemoveEmptyEntries);
+            string[] productNames = (nvc[StringTable.GetString2(708361)] ?? string.Empty).Split(delim, StringSplitOptions.RemoveEmptyEntries);
             hashMessage = string.Format(StringTable.GetString2(708357),
                 productCodes[0].Length, productCodes[0],
                 productNames[0].Length, productNames[0],
@@ -942,8 +942,8 @@ namespace Qlmsvc
             {
                 string response = GenerateSigResponse(qlmContext.HttpContext.Request, nvc, ProviderSharedKey);
                 WriteResponseBody(response);
-                StringUtils.AppendFormat(sbLog, StringTable.GetString2(706984) + ipnDate + StringTable.GetString2(706967) + hashMessage);
-                StringUtils.AppendFormat(sbLog, StringTable.GetString2(705895) + response);
+                sbLog.AppendFormat(StringTable.GetString2(706984) + ipnDate + StringTable.GetString2(706967) + hashMessage);
+                sbLog.AppendFormat(StringTable.GetString2(705895) + response);
             }
         }
 
@@ -976,7 +976,7 @@ namespace Qlmsvc
 			nvcArgs = Utils.CmdLineToNvc(cmdLine);
 			action.urlArgs = cmdLine;
 
-			StringUtils.AppendFormat(sbLog, $"{StringTable.GetString2(715929)}{cmdLine}{StringTable.GetString2(715906)}{nvcArgs.Count}{StringTable.GetString2(715884)}{email}{StringTable.GetString2(715867)}{quantity}{StringTable.GetString2(715845)}", cmdLine, nvcArgs.Count);
+			sbLog.AppendFormat($"{StringTable.GetString2(715929)}{cmdLine}{StringTable.GetString2(715906)}{nvcArgs.Count}{StringTable.GetString2(715884)}{email}{StringTable.GetString2(715867)}{quantity}{StringTable.GetString2(715845)}", cmdLine, nvcArgs.Count);
 			sbLog.AppendLine();
 
 			nvcArgs.Add("OrderNumber", orderNumber);
@@ -984,24 +984,24 @@ namespace Qlmsvc
 			nvcArgs.Add(StringTable.GetString2(713840), quantity);
 			nvcArgs.Add("BuyersEmail", email);
 
-            if (!StringUtils.IsEmptyOrNull(expiryDate)) 
+            if (!string.IsNullOrEmpty(expiryDate)) 
             {
 				DateTime dtExpiry = DateTime.ParseExact(expiryDate, StringTable.GetString2(713826), CultureInfo.InvariantCulture);
 				nvcArgs.Add(CmdLine.ExpiryDate, dtExpiry.ToString("yyyy/MM/dd"));
 			}
 
-			if (StringUtils.IsEqual(licenseType, "Mobile App OEM"))
+			if (string.Equals(licenseType, "Mobile App OEM", StringComparison.OrdinalIgnoreCase))
 			{
 				action.name = "webhook_avangate_license_subscription";
-				action.emailTemplate = NvcHelper.GetNvcString(nvcArgs, "email_template");
+				action.emailTemplate = (nvcArgs["email_template"] ?? string.Empty);
 			}
 			else
 			{
 				action.name = "webhook_avangate_add_license";
-				action.emailTemplate = NvcHelper.GetNvcString(nvcArgs, "email_template");
+				action.emailTemplate = (nvcArgs["email_template"] ?? string.Empty);
 			}
 
-			if (!StringUtils.IsEmptyOrNull(subscriptionID))
+			if (!string.IsNullOrEmpty(subscriptionID))
 			{
 				nvcArgs.Add("SubscriptionID", subscriptionID);
 			}
@@ -1009,7 +1009,7 @@ namespace Qlmsvc
 			action.sendMail = true;
 			try
 			{
-				if (StringUtils.IsEqual(NvcHelper.GetNvcString(nvcArgs, StringTable.GetString2(713540)), StringTable.GetString2(712879)))
+				if (string.Equals((nvcArgs[StringTable.GetString2(713540)] ?? string.Empty), StringTable.GetString2(712879), StringComparison.OrdinalIgnoreCase))
 					action.sendMail = false;
 			}
 			catch
@@ -1033,31 +1033,31 @@ namespace Qlmsvc
 			nvcArgs = Utils.CmdLineToNvc(cmdLine);
 			action.urlArgs = cmdLine;
 
-			StringUtils.AppendFormat(sbLog, $"{StringTable.GetString2(718114)}{cmdLine}{StringTable.GetString2(717493)}{nvcArgs.Count}{StringTable.GetString2(717484)}{email}{StringTable.GetString2(717467)}", cmdLine, nvcArgs.Count);
+			sbLog.AppendFormat($"{StringTable.GetString2(718114)}{cmdLine}{StringTable.GetString2(717493)}{nvcArgs.Count}{StringTable.GetString2(717484)}{email}{StringTable.GetString2(717467)}", cmdLine, nvcArgs.Count);
 			sbLog.AppendLine();
 
 			nvcArgs.Add("OrderNumber", orderNumber);
 			nvcArgs.Add(CmdLine.QuantityArg, quantity);
 			nvcArgs.Add("BuyersEmail", email);
 
-            if (!StringUtils.IsEmptyOrNull(expiryDate))
+            if (!string.IsNullOrEmpty(expiryDate))
             {
                 DateTime dtExpiry = DateTime.ParseExact(expiryDate, StringTable.GetString2(717427), CultureInfo.InvariantCulture);
                 nvcArgs.Add(CmdLine.ExpiryDate, dtExpiry.ToString("yyyy/MM/dd"));
             }
 
-			if (StringUtils.IsEqual(licenseType, "Mobile App OEM"))
+			if (string.Equals(licenseType, "Mobile App OEM", StringComparison.OrdinalIgnoreCase))
 			{
 				action.name = "webhook_avangate_license_subscription";
-				action.emailTemplate = NvcHelper.GetNvcString(nvcArgs, "email_template");
+				action.emailTemplate = (nvcArgs["email_template"] ?? string.Empty);
 			}
 			else
 			{
 				action.name = "webhook_avangate_license_update";
-				action.emailTemplate = NvcHelper.GetNvcString(nvcArgs, "email_template");
+				action.emailTemplate = (nvcArgs["email_template"] ?? string.Empty);
 			}
 
-			if (!StringUtils.IsEmptyOrNull(subscriptionID))
+			if (!string.IsNullOrEmpty(subscriptionID))
 			{
 				nvcArgs.Add("SubscriptionID", subscriptionID);
 			}
@@ -1073,15 +1073,15 @@ namespace Qlmsvc
             WebHookAction action = new WebHookAction();
 
             action.name = StringTable.GetString2(717649);
-            nvcArgs.Add(StringTable.GetString2(717620), hUtils.GetNvcString(nvc, StringTable.GetString2(716841)));
-            nvcArgs.Add(StringTable.GetString2(716847), hUtils.GetNvcString(nvc, StringTable.GetString2(716824)) + StringTable.GetString2(717298) + hUtils.GetNvcString(nvc, StringTable.GetString2(658067)));
-            nvcArgs.Add(StringTable.GetString2(658061), hUtils.GetNvcString(nvc, StringTable.GetString2(657968)));
-            nvcArgs.Add(StringTable.GetString2(657962), hUtils.GetNvcString(nvc, StringTable.GetString2(657955)));
-            nvcArgs.Add(StringTable.GetString2(657947), hUtils.GetNvcString(nvc, StringTable.GetString2(657529)));
-            nvcArgs.Add(StringTable.GetString2(657534), hUtils.GetNvcString(nvc, StringTable.GetString2(657505)));
-            nvcArgs.Add(StringTable.GetString2(657511), hUtils.GetNvcString(nvc, StringTable.GetString2(657478)));
-            nvcArgs.Add(StringTable.GetString2(657451), hUtils.GetNvcString(nvc, StringTable.GetString2(657443)));
-            nvcArgs.Add(StringTable.GetString2(657435), hUtils.GetNvcString(nvc, StringTable.GetString2(657425)));
+            nvcArgs.Add(StringTable.GetString2(717620), (nvc[StringTable.GetString2(716841)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(716847), (nvc[StringTable.GetString2(716824)] ?? string.Empty) + StringTable.GetString2(717298) + (nvc[StringTable.GetString2(658067)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(658061), (nvc[StringTable.GetString2(657968)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(657962), (nvc[StringTable.GetString2(657955)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(657947), (nvc[StringTable.GetString2(657529)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(657534), (nvc[StringTable.GetString2(657505)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(657511), (nvc[StringTable.GetString2(657478)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(657451), (nvc[StringTable.GetString2(657443)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(657435), (nvc[StringTable.GetString2(657425)] ?? string.Empty));
 
             action.nvc = nvcArgs;
             action.sendMail = false;
@@ -1095,16 +1095,16 @@ namespace Qlmsvc
             WebHookAction action = new WebHookAction();
 
             action.name = StringTable.GetString2(657899);
-            nvcArgs.Add(StringTable.GetString2(657856), hUtils.GetNvcString(nvc, StringTable.GetString2(656342)));
-            nvcArgs.Add(StringTable.GetString2(662071), hUtils.GetNvcString(nvc, StringTable.GetString2(662032)) + StringTable.GetString2(662495) + hUtils.GetNvcString(nvc, StringTable.GetString2(662481)));
-            nvcArgs.Add(StringTable.GetString2(662474), hUtils.GetNvcString(nvc, StringTable.GetString2(662466)));
-            nvcArgs.Add(StringTable.GetString2(662442), hUtils.GetNvcString(nvc, StringTable.GetString2(662435)));
-            nvcArgs.Add(StringTable.GetString2(661276), hUtils.GetNvcString(nvc, StringTable.GetString2(661269)));
-            nvcArgs.Add(StringTable.GetString2(660720), hUtils.GetNvcString(nvc, StringTable.GetString2(660725)));
-            nvcArgs.Add(StringTable.GetString2(660699), hUtils.GetNvcString(nvc, StringTable.GetString2(660683)));
-            nvcArgs.Add(StringTable.GetString2(660675), hUtils.GetNvcString(nvc, StringTable.GetString2(660667)));
-            nvcArgs.Add(StringTable.GetString2(660661), hUtils.GetNvcString(nvc, StringTable.GetString2(660653)));
-            nvcArgs.Add(StringTable.GetString2(660625), hUtils.GetNvcString(nvc, StringTable.GetString2(660631)));
+            nvcArgs.Add(StringTable.GetString2(657856), (nvc[StringTable.GetString2(656342)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(662071), (nvc[StringTable.GetString2(662032)] ?? string.Empty) + StringTable.GetString2(662495) + (nvc[StringTable.GetString2(662481)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(662474), (nvc[StringTable.GetString2(662466)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(662442), (nvc[StringTable.GetString2(662435)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(661276), (nvc[StringTable.GetString2(661269)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(660720), (nvc[StringTable.GetString2(660725)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(660699), (nvc[StringTable.GetString2(660683)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(660675), (nvc[StringTable.GetString2(660667)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(660661), (nvc[StringTable.GetString2(660653)] ?? string.Empty));
+            nvcArgs.Add(StringTable.GetString2(660625), (nvc[StringTable.GetString2(660631)] ?? string.Empty));
 
             action.nvc = nvcArgs;
             action.sendMail = false;
@@ -1156,14 +1156,14 @@ namespace Qlmsvc
 
             try
             {
-                string orderReference = hUtils.GetNvcString(nvc, StringTable.GetString2(660864));
+                string orderReference = (nvc[StringTable.GetString2(660864)] ?? string.Empty);
                 string secretKey = ProviderSharedKey;
-                string orderNumber = hUtils.GetNvcString(nvc, StringTable.GetString2(660810));
+                string orderNumber = (nvc[StringTable.GetString2(660810)] ?? string.Empty);
                 decimal orderAmount = ComputeOrderAmount(nvc);
                 string amount = orderAmount.ToString();
-                if (StringUtils.IsEmptyOrNull(amount))
-                    amount = hUtils.GetNvcString(nvc, StringTable.GetString2(660781));
-                string currency = hUtils.GetNvcString(nvc, StringTable.GetString2(660764));
+                if (string.IsNullOrEmpty(amount))
+                    amount = (nvc[StringTable.GetString2(660781)] ?? string.Empty);
+                string currency = (nvc[StringTable.GetString2(660764)] ?? string.Empty);
 
                 DateTime now = DateTime.Now;
                 string requestDate = now.ToString(StringTable.GetString2(666907));
@@ -1179,7 +1179,7 @@ namespace Qlmsvc
                 sbLog.AppendLine($"{StringTable.GetString2(659608)}{currency}");
                 sbLog.AppendLine($"{StringTable.GetString2(659629)}{requestDate}");
                 sbLog.AppendLine($"{StringTable.GetString2(666895)}{requestType}");
-                sbLog.AppendLine($"{StringTable.GetString2(666072)}{(StringUtils.IsEmptyOrNull(secretKey) ? StringTable.GetString2(666069) : new string('*', secretKey.Length))}");
+                sbLog.AppendLine($"{StringTable.GetString2(666072)}{(string.IsNullOrEmpty(secretKey) ? StringTable.GetString2(666069) : new string('*', secretKey.Length))}");
                 sbLog.AppendLine();
 
                 string hashSource = $"{orderReference.Length}{orderReference}{orderNumber.Length}{orderNumber}{amount.Length}{amount}{currency.Length}{currency}{requestDate.Length}{requestDate}";

@@ -49,7 +49,7 @@ namespace Qlmsvc
                 // already supplied a referrer argument.
                 if (!hashArguments.Contains("referrer"))
                 {
-                    string avkey = this.RequestForm(context.Request, "referrer");
+                    string avkey = RequestForm(context.Request, "referrer");
                     if (!String.IsNullOrEmpty(avkey))
                     {
                         hashArguments["is_avkey"] = avkey;
@@ -190,30 +190,30 @@ namespace Qlmsvc
         private string GetItemIdPlan(NameValueCollection coll, string licenseType, string key)
         {
             string item_plan = licenseType + "_ProductPlan_" + key;
-            return KeyMgrUtils.JsonGetValue(coll, item_plan);
+            return coll[item_plan];
         }
 
         private string GetItemPlanFeatures(NameValueCollection coll, string licenseType, string key)
         {
             string item_features = licenseType + "_Features_" + key;
-            return KeyMgrUtils.JsonGetValue(coll, item_features);
+            return coll[item_features];
         }
 
         private string GetItemCustField(NameValueCollection coll, string key)
         {
             string item_enabled = "field_" + key;
-            return KeyMgrUtils.JsonGetValue(coll, item_enabled);
+            return coll[item_enabled];
         }
 
         private string GetItemPlanQuantities(NameValueCollection coll, string key)
         {
-            return KeyMgrUtils.JsonGetValue(coll, "cid_" + key);
+            return coll["cid_" + key];
         }
 
         private string GetItemPlanDeployments(NameValueCollection coll, string licenseType, string key)
         {
             string item_deployments = licenseType + "_ProductDeployments_" + key;
-            return KeyMgrUtils.JsonGetValue(coll, item_deployments);
+            return coll[item_deployments];
         }
 
         private WebHookAction HandleSubscriptionCreated(NameValueCollection coll, string licenseType, ref StringBuilder sbLog)
@@ -251,16 +251,16 @@ namespace Qlmsvc
                     }
                 }
 
-                HashMgr.AddToHash(nvc, "QlmFeatures", item_features);
-                HashMgr.AddToHash(nvc, "ProductPlan", item_planID);
-                HashMgr.AddToHash(nvc, "ProductID", this.GetItemIdPlan(coll, licenseType, "ProductID"));
-                HashMgr.AddToHash(nvc, "MajorVersion", this.GetItemIdPlan(coll, licenseType, "MajorVersion"));
-                HashMgr.AddToHash(nvc, "MinorVersion", this.GetItemIdPlan(coll, licenseType, "MinorVersion"));
-                HashMgr.AddToHash(nvc, "LicenseModel", this.GetItemIdPlan(coll, licenseType, "LicenseModel"));
-                HashMgr.AddToHash(nvc, "ExpiryDuration", this.GetItemIdPlan(coll, licenseType, "ExpiryDuration"));
-                HashMgr.AddToHash(nvc, "ActKeyTemplateName", this.GetItemIdPlan(coll, licenseType, "ActKeyTemplateName"));
-                HashMgr.AddToHash(nvc, "ActKeyTemplateText", this.GetItemIdPlan(coll, licenseType, "ActKeyTemplateText"));
-                HashMgr.AddToHash(nvc, "QlmQuantity_Features_Plans", this.GetItemIdPlan(coll, licenseType, "QlmQuantity_Features_Plans"));
+                nvc.Add("QlmFeatures", item_features);
+                nvc.Add("ProductPlan", item_planID);
+                nvc.Add("ProductID", this.GetItemIdPlan(coll, licenseType, "ProductID"));
+                nvc.Add("MajorVersion", this.GetItemIdPlan(coll, licenseType, "MajorVersion"));
+                nvc.Add("MinorVersion", this.GetItemIdPlan(coll, licenseType, "MinorVersion"));
+                nvc.Add("LicenseModel", this.GetItemIdPlan(coll, licenseType, "LicenseModel"));
+                nvc.Add("ExpiryDuration", this.GetItemIdPlan(coll, licenseType, "ExpiryDuration"));
+                nvc.Add("ActKeyTemplateName", this.GetItemIdPlan(coll, licenseType, "ActKeyTemplateName"));
+                nvc.Add("ActKeyTemplateText", this.GetItemIdPlan(coll, licenseType, "ActKeyTemplateText"));
+                nvc.Add("QlmQuantity_Features_Plans", this.GetItemIdPlan(coll, licenseType, "QlmQuantity_Features_Plans"));
                 rv.nvc = nvc;
             }
             catch (Exception e)
@@ -279,7 +279,7 @@ namespace Qlmsvc
             try
             {
                 this.qlmServerPropertyMgr.ReadServerProperties();
-                int subscriptionID = Convert.ToInt32(KeyMgrUtils.JsonGetValue(coll, "payload[subscription][id]"));
+                int subscriptionID = Convert.ToInt32(coll["payload[subscription][id]"]);
                 int quantity = 1;
                 string features = string.Empty;
                 string productKey = string.Empty;
@@ -292,7 +292,7 @@ namespace Qlmsvc
                 {
                     try
                     {
-                        string qlmQuantity = KeyMgrUtils.JsonGetValue(coll, "payload[subscription][quantity]");
+                        string qlmQuantity = coll["payload[subscription][quantity]"];
                         if (!String.IsNullOrEmpty(qlmQuantity))
                         {
                             // A quantity that fails to parse is swallowed and leaves quantity at 1
@@ -306,8 +306,8 @@ namespace Qlmsvc
                     {
                     }
 
-                    productKey = "pid_" + KeyMgrUtils.JsonGetValue(coll, "payload[product][id]");
-                    this.orderID = KeyMgrUtils.JsonGetValue(coll, "payload[subscription][id]");
+                    productKey = "pid_" + coll["payload[product][id]"];
+                    this.orderID = coll["payload[subscription][id]"];
                     this.SubscriptionID = subscriptionID.ToString();
                     sbLog.AppendFormat("Product: {0}", productKey);
                     sbLog.AppendLine();
@@ -315,7 +315,7 @@ namespace Qlmsvc
                 else
                 {
                     this.GetLicenseInfo(coll, licenseType, ref quantity, ref features, ref sbLog);
-                    productKey = "pid_" + KeyMgrUtils.JsonGetValue(coll, "payload[subscription][product][id]");
+                    productKey = "pid_" + coll["payload[subscription][product][id]"];
                     // In the component branch the order ID comes from the "cid_subscription_id"
                     // entry rather than the payload id, while SubscriptionID still comes from the
                     // payload.
@@ -329,25 +329,25 @@ namespace Qlmsvc
                 // less is left out of the action instead of being sent.
                 if (quantity > 0)
                 {
-                    HashMgr.AddToHash(nvc, "Quantity", quantity.ToString());
+                    nvc.Add("Quantity", quantity.ToString());
                 }
-                HashMgr.AddToHash(nvc, "OrderID", this.orderID);
-                HashMgr.AddToHash(nvc, "ReceiptID", this.receiptID);
+                nvc.Add("OrderID", this.orderID);
+                nvc.Add("ReceiptID", this.receiptID);
                 if (!String.IsNullOrEmpty(features))
                 {
-                    HashMgr.AddToHash(nvc, "Features", features);
+                    nvc.Add("Features", features);
                 }
 
-                string state = KeyMgrUtils.JsonGetValue(coll, "payload[subscription][state]");
+                string state = coll["payload[subscription][state]"];
                 // Only the exact, case-sensitive state "active" enables the license; every other
                 // state, including a missing one, sends Enabled=false.
                 if (0 == String.Compare(state, "active"))
                 {
-                    HashMgr.AddToHash(nvc, "Enabled", "true");
+                    nvc.Add("Enabled", "true");
                 }
                 else
                 {
-                    HashMgr.AddToHash(nvc, "Enabled", "false");
+                    nvc.Add("Enabled", "false");
                 }
 
                 string periodEnd = this.GetItemPlanDeployments(coll, licenseType, "ExpiryDate");
@@ -361,7 +361,7 @@ namespace Qlmsvc
                     // The date is written back in the server's configured format, so "2030-01-31"
                     // with a "MM/dd/yyyy" setting becomes "01/31/2030".
                     string serverDateFormat = this.qlmServerPropertyMgr.GetServerProperty(this.m_context, "options", "dateFormat", "yyyy-MM-dd");
-                    HashMgr.AddToHash(nvc, "ExpiryDate", expiryDate.ToString(serverDateFormat, CultureInfo.InvariantCulture));
+                    nvc.Add("ExpiryDate", expiryDate.ToString(serverDateFormat, CultureInfo.InvariantCulture));
                     sbLog.AppendFormat("Expiry date: {0}", expiryDate.ToString(serverDateFormat));
                     sbLog.AppendLine();
                 }
@@ -386,7 +386,7 @@ namespace Qlmsvc
                 {
                     rv.name = "subscription_updated";
                     sbLog.Append("License found for subscription: " + subscriptionID.ToString());
-                    string previousState = KeyMgrUtils.JsonGetValue(coll, "payload[previous_subscription_state]");
+                    string previousState = coll["payload[previous_subscription_state]"];
                     if (previousState != null)
                     {
                         // The license is flagged as reactivated only on the move from past_due to
@@ -395,7 +395,7 @@ namespace Qlmsvc
                         {
                             if (0 == String.Compare(state, "active"))
                             {
-                                HashMgr.AddToHash(nvc, "Reactivated", "true");
+                                nvc.Add("Reactivated", "true");
                             }
                         }
                     }
@@ -419,7 +419,7 @@ namespace Qlmsvc
                         // and the send-mail flag come only from the product's URL arguments.
                         if (String.IsNullOrEmpty(rv.emailTemplate))
                         {
-                            rv.emailTemplate = KeyMgrUtils.JsonGetValue(urlColl, "emailTemplate");
+                            rv.emailTemplate = urlColl["emailTemplate"];
                             if (!String.IsNullOrEmpty(rv.emailTemplate))
                             {
                                 rv.sendMail = true;
@@ -533,9 +533,9 @@ namespace Qlmsvc
                 // passed through as is.
                 this.receiptID = subscriptionID;
                 this.orderID = subscriptionID;
-                HashMgr.AddToHash(nvc, "OrderID", this.orderID);
-                HashMgr.AddToHash(nvc, "ReceiptID", this.receiptID);
-                HashMgr.AddToHash(nvc, "Vendor", "Chargify");
+                nvc.Add("OrderID", this.orderID);
+                nvc.Add("ReceiptID", this.receiptID);
+                nvc.Add("Vendor", "Chargify");
                 rv.nvc = nvc;
                 sbLog.AppendFormat("SubscriptionId: {0}", subscriptionID);
             }
@@ -569,7 +569,7 @@ namespace Qlmsvc
             {
                 NameValueCollection coll = KeyMgrUtils.JsonArgsToNameValueCollection(json);
                 string licenseType = "Chargify";
-                string subscriptionID = KeyMgrUtils.JsonGetValue(coll, "payload[subscription][id]");
+                string subscriptionID = coll["payload[subscription][id]"];
                 if (String.IsNullOrEmpty(subscriptionID))
                 {
                     sbLog.Append("Subscription ID not found.");
@@ -579,7 +579,7 @@ namespace Qlmsvc
                 string activity = "payload[event]";
                 // An issued invoice is handled only as a charge against the subscription and
                 // returns at once, so the subscription handlers below never run for that event.
-                if (0 == String.Compare(KeyMgrUtils.JsonGetValue(coll, activity), "invoice_issued"))
+                if (0 == String.Compare(coll[activity], "invoice_issued"))
                 {
                     WebHookAction wha = this.HandleChargeCreated(coll, subscriptionID, ref sbLog);
                     if (wha != null)

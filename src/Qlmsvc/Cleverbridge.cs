@@ -5,6 +5,9 @@ namespace Qlmsvc
 {
 	public class Cleverbridge : ECommerceProvider 
 	{
+		// The V6.2 response mode of the store; off unless set.
+		private bool bIsV6Response = false;
+
 		public Cleverbridge(QlmServerHelper.QlmContext qlmContext) : base(qlmContext)
 		{
 		}
@@ -50,7 +53,7 @@ namespace Qlmsvc
 			{
                 // Order and receipt numbers from the arguments are cached in the fields, so the
                 // OrderID and ReceiptID getters return them without reading the request.
-                CopyKBAMutableProperties(hashArguments);
+                base.SetPropertiesFromHashtable(hashArguments);
                 if (hashArguments.ContainsKey("order_number"))
 				{
 					orderID = Convert.ToString(hashArguments["order_number"]);
@@ -90,7 +93,7 @@ namespace Qlmsvc
 		{
             // In V6 mode an upgrade writes nothing here, because WriteUpgradeLicenseResponse
             // produces that reply instead.
-            if (bIsV6Response == true && WriteType == EWriteType.UpgradeLicense)
+            if (bIsV6Response == true && writeType == EWriteType.UpgradeLicense)
             {
                 return string.Empty;
             }
@@ -118,7 +121,7 @@ namespace Qlmsvc
                 {
                     if (!isResult.Success)
                     {
-                        WriteError(isResult.CompleteText);
+                        WriteError(isResult.XmlString);
                     }
                 }
             }
@@ -126,9 +129,9 @@ namespace Qlmsvc
             {
                 if (isResult != null)
                 {
-                    if (isResult.ExceptionOccurred)
+                    if (!isResult.Success)
                     {
-                        WriteError(isResult.CompleteText);
+                        WriteError(isResult.XmlString);
                     }
                 }
             }
@@ -144,14 +147,14 @@ namespace Qlmsvc
 			// Outside V6 mode an upgrade writes no response at all.
 			if (bIsV6Response == true) //support Cleverbridge history::support.cleverbridge.com/customer/en/portal/articles/2918341-v6-2-response-mode
 			{
-				WriteUpgradeLicenseResponseV6(activationKey, msg, success);
+				base.WriteUpgradeLicenseResponse(activationKey, msg, success);
 			}
 		}        
 
         public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
         {
             // Renewals always use the V6 reply form, whatever bIsV6Response holds.
-            WriteRenewSubscriptionResponseV6(activationKey, msg, success);
+            base.WriteRenewSubscriptionResponse(activationKey, msg, success);
         }
 
         #region Order, Customer, and Product methods
@@ -165,14 +168,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(orderID) == false)
+                if (string.IsNullOrEmpty(orderID) == false)
                 {
                     return orderID;
                 }
 
                 if (m_context != null)
                 {
-                    orderID = QlmLicense.ReadTextParamInContext(this, m_context.Request, "order_number");
+                    orderID = RequestForm(m_context.Request, "order_number");
                 }
 
                 return orderID;
@@ -183,14 +186,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(receiptID) == false)
+                if (string.IsNullOrEmpty(receiptID) == false)
                 {
                     return receiptID;
                 }
 
                 if (m_context != null)
                 {
-                    receiptID = QlmLicense.ReadTextParamInContext(this, m_context.Request, "receipt_number");
+                    receiptID = RequestForm(m_context.Request, "receipt_number");
                 }
 
                 return receiptID;
@@ -201,14 +204,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(customerEmail) == false)
+                if (string.IsNullOrEmpty(customerEmail) == false)
                 {
                     return customerEmail;
                 }
 
                 if (m_context != null)
                 {
-                    customerEmail = QlmLicense.ReadTextParamInContext(this, m_context.Request, "email");
+                    customerEmail = RequestForm(m_context.Request, "email");
                 }
 
                 return customerEmail;
@@ -219,23 +222,23 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(customerName) == false)
+                if (string.IsNullOrEmpty(customerName) == false)
                 {
                     return customerName;
                 }
                 if (m_context != null)
                 {
                     // This local hides the field, so the value read is never cached.
-                    string customerName = QlmLicense.ReadTextParamInContext(this, m_context.Request, "first_name");
+                    string customerName = RequestForm(m_context.Request, "first_name");
 
                     // If first_name is empty, the name becomes first_name + " " + last_name. With
                     // both empty, the result is a single space.
-                    if (QlmLicense.IsNullOrEmpty(customerName))
+                    if (string.IsNullOrEmpty(customerName))
                     {
                         string firstName = string.Empty;
-                        firstName = QlmLicense.ReadTextParamInContext(this, m_context.Request, "first_name");
+                        firstName = RequestForm(m_context.Request, "first_name");
                         string lastName = string.Empty;
-                        lastName = QlmLicense.ReadTextParamInContext(this, m_context.Request, "last_name");
+                        lastName = RequestForm(m_context.Request, "last_name");
                         customerName = firstName + " " + lastName;
                     }
                     return customerName;
@@ -249,14 +252,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(customerCompany) == false)
+                if (string.IsNullOrEmpty(customerCompany) == false)
                 {
                     return customerCompany;
                 }
 
                 if (m_context != null)
                 {
-                    return QlmLicense.ReadTextParamInContext(this, m_context.Request, "company");
+                    return RequestForm(m_context.Request, "company");
                 }
 
                 return customerCompany;
@@ -267,14 +270,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(customerAddress1) == false)
+                if (string.IsNullOrEmpty(customerAddress1) == false)
                 {
                     return customerAddress1;
                 }
 
                 if (m_context != null)
                 {
-                    return QlmLicense.ReadTextParamInContext(this, m_context.Request, "address1");
+                    return RequestForm(m_context.Request, "address1");
                 }
 
                 return customerAddress1;
@@ -285,14 +288,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(customerAddress2) == false)
+                if (string.IsNullOrEmpty(customerAddress2) == false)
                 {
                     return customerAddress2;
                 }
 
                 if (m_context != null)
                 {
-                    return QlmLicense.ReadTextParamInContext(this, m_context.Request, "address2");
+                    return RequestForm(m_context.Request, "address2");
                 }
 
                 return customerAddress2;
@@ -303,14 +306,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(customerCity) == false)
+                if (string.IsNullOrEmpty(customerCity) == false)
                 {
                     return customerCity;
                 }
 
                 if (m_context != null)
                 {
-                    return QlmLicense.ReadTextParamInContext(this, m_context.Request, "city");
+                    return RequestForm(m_context.Request, "city");
                 }
 
                 return customerCity;
@@ -321,14 +324,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(customerState) == false)
+                if (string.IsNullOrEmpty(customerState) == false)
                 {
                     return customerState;
                 }
 
                 if (m_context != null)
                 {
-                    return QlmLicense.ReadTextParamInContext(this, m_context.Request, "state");
+                    return RequestForm(m_context.Request, "state");
                 }
 
                 return customerState;
@@ -339,14 +342,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(customerZip) == false)
+                if (string.IsNullOrEmpty(customerZip) == false)
                 {
                     return customerZip;
                 }
 
                 if (m_context != null)
                 {
-                    return QlmLicense.ReadTextParamInContext(this, m_context.Request, "zip");
+                    return RequestForm(m_context.Request, "zip");
                 }
 
                 return customerZip;
@@ -357,14 +360,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(customerCountry) == false)
+                if (string.IsNullOrEmpty(customerCountry) == false)
                 {
                     return customerCountry;
                 }
 
                 if (m_context != null)
                 {
-                    return QlmLicense.ReadTextParamInContext(this, m_context.Request, "country");
+                    return RequestForm(m_context.Request, "country");
                 }
 
                 return customerCountry;                
@@ -375,14 +378,14 @@ namespace Qlmsvc
         {
             get
             {
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(customerPhone) == false)
+                if (string.IsNullOrEmpty(customerPhone) == false)
                 {
                     return customerPhone;
                 }
 
                 if (m_context != null)
                 {
-                    return QlmLicense.ReadTextParamInContext(this, m_context.Request, "telephone");
+                    return RequestForm(m_context.Request, "telephone");
                 }
 
                 return customerPhone;
@@ -411,7 +414,7 @@ namespace Qlmsvc
             {
                 // bQuantity() returning -1 means no quantity was found, and the fallback is 1. The
                 // result is stored in the shared quantity field that RawQuantity also checks.
-                quantity = bQuantity();
+                quantity = RawQuantity;
                 if (quantity == -1)
                 {
                     quantity = 1;
@@ -440,18 +443,18 @@ namespace Qlmsvc
                         // The base reader is tried first, then the QlmLicense reader. A missing or
                         // non-numeric value leaves quantity unchanged, and a -1 stays cached as
                         // -1.
-                        strQuantity = ReadTextParamInContext(this, m_context.Request, "$unit_qty_idprod");
+                        strQuantity = RequestQueryString(m_context.Request, "$unit_qty_idprod");
                     }
                     catch
                     {
                     }
                     try
                     {
-                        if (Qlmsvc.QlmLicense.IsNullOrEmpty(strQuantity))
+                        if (string.IsNullOrEmpty(strQuantity))
                         {
-                            strQuantity = QlmLicense.ReadTextParamInContext(this, m_context.Request, "$unit_qty_idprod");
+                            strQuantity = RequestForm(m_context.Request, "$unit_qty_idprod");
                         }
-                        if (Qlmsvc.QlmLicense.IsNullOrEmpty(strQuantity) == false)
+                        if (string.IsNullOrEmpty(strQuantity) == false)
                         {
                             temp = Convert.ToInt32(strQuantity);
                         }
@@ -471,13 +474,13 @@ namespace Qlmsvc
         {
             if (m_context != null)
             {
-                string m_strArguments = ReadTextParamInContext(this, m_context.Request, "PostData");
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(m_strArguments))
+                string m_strArguments = RequestQueryString(m_context.Request, "PostData");
+                if (string.IsNullOrEmpty(m_strArguments))
                 {
-                    m_strArguments = QlmLicense.ReadTextParamInContext(this, m_context.Request, "PostData");
+                    m_strArguments = RequestForm(m_context.Request, "PostData");
                 }
 
-                if (Qlmsvc.QlmLicense.IsNullOrEmpty(m_strArguments) == false)
+                if (string.IsNullOrEmpty(m_strArguments) == false)
                 {
                     // Splitting only on '=' makes even indexes names and odd indexes values.
                     // "a=1=b=2" gives [a,1,b,2]. RemoveEmptyEntries drops empty values, which
@@ -499,7 +502,7 @@ namespace Qlmsvc
                     // Only when no PostData text exists is the property read as its own request
                     // parameter. If PostData exists but lacks the property, the result is an empty
                     // string.
-                    return QlmLicense.ReadTextParamInContext(this, m_context.Request, property);
+                    return RequestForm(m_context.Request, property);
                 }
             }
 
@@ -517,7 +520,7 @@ namespace Qlmsvc
                     string mnp = GetFormValue("maintenancePlanId");
                     try
                     {
-                        if (Qlmsvc.QlmLicense.IsNullOrEmpty(mnp))
+                        if (string.IsNullOrEmpty(mnp))
                         {
                             maintenancePlan = 0;
                         }

@@ -9,18 +9,49 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;
 using QlmLicenseLib;
 using QlmServerHelper;
-using QuickLicenseLite;
 
 namespace Qlmsvc
 {
     public class FastSpring : ECommerceProvider
     {
         protected const string FORMKEY_SECURITY_REQUEST_HASH = "security_request_hash";
+        protected const string HTTP_QUERY_ORDERID = "reference";
+        protected const string HTTP_QUERY_REFERENCE = "reference";
+        protected const string HTTP_QUERY_RECEIPTID = "id";
+        protected const string HTTP_QUERY_FSID = "fsid";
+        protected const string HTTP_QUERY_EMAIL = "email";
+        protected const string HTTP_QUERY_FULLNAME = "name";
+        protected const string HTTP_QUERY_FIRSTNAME = "first";
+        protected const string HTTP_QUERY_LASTNAME = "last";
+        protected const string HTTP_QUERY_COMPANY = "company";
+        protected const string HTTP_QUERY_ADDRESS = "addressLine1";
+        protected const string HTTP_QUERY_ADDRESS_2 = "addressLine2";
+        protected const string HTTP_QUERY_CITY = "city";
+        protected const string HTTP_QUERY_STATE = "region";
+        protected const string HTTP_QUERY_ZIP = "postalCode";
+        protected const string HTTP_QUERY_COUNTRY = "country";
+        protected const string HTTP_QUERY_PHONE = "phone";
+        protected const string HTTP_QUERY_MESSAGE = "message";
+        protected const string HTTP_QUERY_MAINTENANCEPLANID = "maintenance_plan";
+        protected const string HTTP_QUERY_FASTSPRING_QUANTITY = "quantity";
+        protected const string HTTP_QUERY_AVWORKNAME = "name";
+        protected const string HTTP_QUERY_AVWORKPHONE = "phone";
+        protected const string HTTP_QUERY_AVWORKCOMPANY = "company";
+        protected const string HTTP_QUERY_AVWORKADDRESS = "address1";
+        protected const string HTTP_QUERY_AVWORKCITY = "city";
+        protected const string HTTP_QUERY_AVWORKSTATE = "state";
+        protected const string HTTP_QUERY_AVWORKZIP = "zip";
+        protected const string HTTP_QUERY_AVWORKCOUNTRY = "country";
+        protected const string PARAM_ORDER_ID = "order_id";
+        protected const string PARAM_INTERNAL_ORDER_ID = "internal_order_id";
+        protected const string PARAM_EMAIL = "customer_email";
+        protected const string PARAM_QUANTITY = "quantity";
+        protected const string QTY_PROPERTY = "1";
 
         public FastSpring(QlmServerHelper.QlmContext qlmContext)
             : base(qlmContext)
         {
-            Initialize();
+            SetDefaults();
         }
 
         public FastSpring(QlmServerHelper.QlmContext qlmContext, HttpContext m_context)
@@ -41,6 +72,26 @@ namespace Qlmsvc
         private bool HasProperty(System.Dynamic.ExpandoObject obj, string propertyName)
         {
             return obj != null && ((IDictionary<string, object>)obj).ContainsKey(propertyName);
+        }
+
+        private string GetValue(System.Dynamic.ExpandoObject obj, string propertyName)
+        {
+            return HasProperty(obj, propertyName) ? Convert.ToString(((IDictionary<string, object>)obj)[propertyName]) : string.Empty;
+        }
+
+        private void AddPropertyIfPresent(NameValueCollection nvc, System.Dynamic.ExpandoObject obj, string key, string propertyName)
+        {
+            if (HasProperty(obj, propertyName))
+                nvc.Add(key, GetValue(obj, propertyName));
+        }
+
+        /// <summary>
+        /// MD5 of the request values and the private key, as lower-case hex.
+        /// </summary>
+        private static string ComputeHash(string payload)
+        {
+            using (System.Security.Cryptography.MD5 md5 = System.Security.Cryptography.MD5.Create())
+                return string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(payload)).Select(b => b.ToString("x2")));
         }
 
         public override void ParseUrl(HttpContext context, Hashtable hashArguments, ref string errorMessage)
@@ -85,7 +136,7 @@ namespace Qlmsvc
         {
             if (m_strKeys.Length > 0)
             {
-                if (QlmLicenseLib.LicenseUtils.GenerateAll(this))
+                if (m_context != null)
                     m_strKeys += ";" + strKey;
                 else
                     m_strKeys += ";" + strKey;
@@ -99,7 +150,7 @@ namespace Qlmsvc
             string responseObj = string.Empty;
             if (m_context != null)
             {
-                if (QlmLicenseLib.LicenseUtils.GenerateAll(this))
+                if (m_context != null)
                 {
                     responseObj = m_strKeys;
                     WriteResponse(m_strKeys);
@@ -116,7 +167,7 @@ namespace Qlmsvc
         // Send back the license key to the client
         public override void WriteEnd()
         {
-            if (QlmLicenseLib.LicenseUtils.GenerateAll(this))
+            if (m_context != null)
             {
                 if (isResult != null && isResult.qlmLicense != null)
                     WriteResponse(isResult.qlmLicense.LicenseKey);
@@ -132,7 +183,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (LicenseUtils.GenerateAll(this))
+                if (m_context != null)
                 {
                     if (isResult != null && isResult.qlmLicense != null)
                         return true;
@@ -168,7 +219,7 @@ namespace Qlmsvc
 
             try
             {
-                if (string.IsNullOrEmpty(DefaultProductPrivateKey))
+                if (string.IsNullOrEmpty(ProviderSharedKey))
                 {
                     sbLog.Append("Missing default product private key. Skipping request validation.");
                     sbLog.AppendLine();
@@ -192,7 +243,7 @@ namespace Qlmsvc
                     payload = string.Concat(payload, (string)m_context.Request.Form[name]);
                 }
                 string unsignedPayload = payload;
-                payload = string.Concat(payload, DefaultProductPrivateKey);	//append the default private product key. Mandatory.
+                payload = string.Concat(payload, ProviderSharedKey);	//append the default private product key. Mandatory.
 
                 sbLog.AppendFormat("Payload: {0}", unsignedPayload);
                 sbLog.AppendLine();
@@ -232,7 +283,7 @@ namespace Qlmsvc
             if (m_context != null)
             {
                 /* privatekey */
-                if (string.IsNullOrEmpty(PrivateKey))
+                if (string.IsNullOrEmpty(ProviderSharedKey))
                 {
                     sbLog.Append("Missing signature config value.");
                     sbLog.AppendLine();
@@ -251,7 +302,7 @@ namespace Qlmsvc
                 sbLog.AppendFormat("Signature: {0}", signature);
                 sbLog.AppendLine();
 
-                string computedSignature = ComputeHashFastSpring(payload, PrivateKey);
+                string computedSignature = CalcHMACSHA256HashBase64(payload, ProviderSharedKey);
 
                 if (computedSignature != signature)
                 {
@@ -670,7 +721,7 @@ namespace Qlmsvc
                     string strqty = string.Empty;
                     try
                     {
-                        strqty = RequestQuery(m_context.Request, PARAM_QUANTITY);
+                        strqty = RequestQueryString(m_context.Request, PARAM_QUANTITY);
                     }
                     catch
                     { }
@@ -699,7 +750,7 @@ namespace Qlmsvc
         {
             if (m_context != null)
             {
-                string itemsParamWithUrlEncoding = RequestQuery(m_context.Request, "items");
+                string itemsParamWithUrlEncoding = RequestQueryString(m_context.Request, "items");
                 if (String.IsNullOrEmpty(itemsParamWithUrlEncoding))
                 {
                     itemsParamWithUrlEncoding = RequestForm(m_context.Request, "items");

@@ -59,7 +59,7 @@ namespace Qlmsvc
                 // referrer is copied, and it goes into is_avkey rather than referrer.
                 if (hashArguments.Contains("referrer") == false)
                 {
-                    string referrer = this.RequestForm(context.Request, "referrer");
+                    string referrer = RequestForm(context.Request, "referrer");
                     if (!string.IsNullOrEmpty(referrer))
                     {
                         // We can extract the activation keys from referrer

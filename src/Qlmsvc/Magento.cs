@@ -157,7 +157,7 @@ namespace Qlmsvc
         /// </summary>
         private string ParseNode(XmlNode parentNode, string property, StringBuilder sbLog, StringBuilder sbError)
         {
-            XmlNode node = XmlUtils.SelectSingleNode(parentNode, property);
+            XmlNode node = parentNode.SelectSingleNode(property);
             if (node != null) {
                 sbLog.AppendFormat("Node:{0}, Value:{1}", property, node.InnerText);
                 sbLog.AppendLine();
@@ -260,14 +260,14 @@ namespace Qlmsvc
                 string apiKeyValue = String.Empty;
                 // If there is no ApiKey element, every order action still carries api_key with an
                 // empty value.
-                XmlNode apiKeyNode = XmlUtils.SelectSingleNode(xmlRequestDocument, "ecommerce/ApiKey");
+                XmlNode apiKeyNode = xmlRequestDocument.SelectSingleNode("ecommerce/ApiKey");
                 if (apiKeyNode != null) {
                     apiKeyValue = apiKeyNode.InnerText;
                     sbLog.AppendFormat("Found api_key");
                     sbLog.AppendLine();
                 }
 
-                XmlNode customerNode = XmlUtils.SelectSingleNode(xmlRequestDocument, "ecommerce/Customer");
+                XmlNode customerNode = xmlRequestDocument.SelectSingleNode("ecommerce/Customer");
                 if (customerNode != null) {
                     WebHookAction updateCustomerAction = ParseCustomerNode(customerNode, sbError, sbLog);
                     actions.Add(updateCustomerAction);
@@ -285,7 +285,7 @@ namespace Qlmsvc
                     // NameValueCollection.Add appends rather than replaces, so if the URL also has
                     // api_key, both values are kept under that key.
                     nvc.Add("api_key", apiKeyValue);
-                    string avf_url = StringUtils.GetNodeValue(XmlUtils.SelectSingleNode(orderNode, "change_url"));
+                    string avf_url = orderNode.SelectSingleNode("change_url")?.InnerText;
                     NameValueCollection urlArgs = StringUtils.ParseNameValues(avf_url);
                     sbLog.AppendFormat("change_url:{0}", avf_url);
                     sbLog.AppendLine();
@@ -298,7 +298,7 @@ namespace Qlmsvc
                     action.nvc = nvc;
                     action.nvc.Add(urlArgs);
 
-                    string status = StringUtils.GetNodeValue(XmlUtils.SelectSingleNode(orderNode, "changed_action"));
+                    string status = orderNode.SelectSingleNode("changed_action")?.InnerText;
                     sbLog.AppendFormat("status:{0}", status);
                     sbLog.AppendLine();
                     // Added last, so a "status" from change_url comes first under that key.
@@ -348,7 +348,7 @@ namespace Qlmsvc
             nvc.Add("firstlast", name);
             
             // customer address
-            XmlNode addressNode = XmlUtils.SelectSingleNode(customerNode, "address");
+            XmlNode addressNode = customerNode.SelectSingleNode("address");
             if (addressNode != null) {
                 // Both capitalized and lower-case tag names are tried, because either form may
                 // appear in the address element.
@@ -371,7 +371,7 @@ namespace Qlmsvc
 
         private string ParseNodeValue(XmlNode node, string tag)
         {
-            return StringUtils.GetNodeValue(XmlUtils.SelectSingleNode(node, tag));
+            return node.SelectSingleNode(tag)?.InnerText;
         }
 
         private string AddToNvc(NameValueCollection nvc, XmlNode node, string tag)

@@ -127,8 +127,7 @@ namespace Qlmsvc
                 if (ValidateWebhookRequest(xml, sbError, sbLog))
                 {
                     doc.LoadXml(xml);
-                    string eventType = QlmXmlHelper.GetInnerXml(
-                        XmlUtils.GetElementByTagName(doc, "event/type"));
+                    string eventType = doc.SelectSingleNode("event/type").InnerXml;
                     sbLog.AppendFormat("Event Type: {0}{1}", eventType, Environment.NewLine);
                     if (eventType == "order_paid")
                         HandleOrderPaidEvent(doc, actions, sbError, sbLog);
@@ -185,17 +184,17 @@ namespace Qlmsvc
         void HandleOrderPaidEvent(XmlDocument doc, List<WebHookAction> actions, StringBuilder sbError, StringBuilder sbLog)
         {
             string orderReference = string.Empty;
-            XmlNode orderNode = XmlUtils.GetElementByTagName(doc, "event/data/order");
+            XmlNode orderNode = doc.SelectSingleNode("event/data/order");
             string subscriptionID = orderNode.Attributes["subscription_id"].Value;
             string orderId = orderNode.Attributes["id"].Value;
             orderReference = String.Format("{0}_{1}", orderId, subscriptionID);
-            XmlNode customerNode = XmlUtils.GetElementByTagName(doc, "event/data/order/customer");
+            XmlNode customerNode = doc.SelectSingleNode("event/data/order/customer");
             if (customerNode != null)
             {
                 WebHookAction customerAction = ProcessCustomerNode(customerNode, sbError, sbLog);
                 actions.Add(customerAction);
             }
-            XmlNodeList orderLines = XmlUtils.GetElementsByTagName(doc, "event/data/order/order_lines/order_line");
+            XmlNodeList orderLines = doc.SelectNodes("event/data/order/order_lines/order_line");
             char[] slash = new char[] { '/' };
             IEnumerator ieOrderLines = orderLines.GetEnumerator();
             try
@@ -212,7 +211,7 @@ namespace Qlmsvc
                     {
                         sku = args[0];
                         string strTemplate = QlmHelper.GetProductAttribute(qlmProperties, m_context, "Paymotion Template", sku, "");
-                        if (!QlmHelper.isNullOrEmptyString(strTemplate))
+                        if (!string.IsNullOrEmpty(strTemplate))
                         {
                             template = strTemplate;
                             if (template.StartsWith("https://is5.oblavia.com/emailTemplates/quabeTor.xml")
@@ -249,11 +248,11 @@ namespace Qlmsvc
         void HandleCustomerCreatedEvent(XmlDocument doc, List<WebHookAction> actions, StringBuilder sbError, StringBuilder sbLog)
         {
             string orderReference = string.Empty;
-            XmlNode orderNode = XmlUtils.GetElementByTagName(doc, "event/data/orders/order");
+            XmlNode orderNode = doc.SelectSingleNode("event/data/orders/order");
             string subscriptionID = orderNode.Attributes["subscription_id"].Value;
             string orderId = orderNode.Attributes["id"].Value;
             orderReference = String.Format("{0}_{1}", orderId, subscriptionID);
-            XmlNodeList orderLines = XmlUtils.GetElementsByTagName(doc, "event/data/orders/order/order_lines/order_line");
+            XmlNodeList orderLines = doc.SelectNodes("event/data/orders/order/order_lines/order_line");
             char[] slash = new char[] { '/' };
             IEnumerator ieOrderLines = orderLines.GetEnumerator();
             try
@@ -270,7 +269,7 @@ namespace Qlmsvc
                     {
                         sku = args[0] + "_Customer";
                         string strTemplate = QlmHelper.GetProductAttribute(qlmProperties, m_context, "Paymotion Template", sku, "");
-                        if (!QlmHelper.isNullOrEmptyString(strTemplate))
+                        if (!string.IsNullOrEmpty(strTemplate))
                         {
                             template = strTemplate;
                             if (template.StartsWith("https://is5.oblavia.com/emailTemplates/quabeTor.xml")
@@ -306,7 +305,7 @@ namespace Qlmsvc
         }
         void FixupSubscriptionID(XmlNode node, NameValueCollection nvc, string subscriptionID)
         {
-            if (XmlUtils.GetElementByTagName(node, "subscription") != null)
+            if (node.SelectSingleNode("subscription") != null)
             {
                 DateTime expirationDt = DateTime.ParseExact(node.Attributes["expires_at"].Value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
                 QlmHelper.nvcSetValue(nvc, "Merchant Subscription ID", subscriptionID);
@@ -323,7 +322,7 @@ namespace Qlmsvc
             string email = AddToNvc(nvc, customerNode, "email");
             this.customerEmail = email;
             QlmHelper.nvcSetValue(nvc, "id", id);
-            if (XmlUtils.GetElementByTagName(customerNode, "address") != null)
+            if (customerNode.SelectSingleNode("address") != null)
             {
                 AddToNvc(nvc, customerNode, "first_name");
                 AddToNvc(nvc, customerNode, "last_name");
@@ -340,7 +339,7 @@ namespace Qlmsvc
         }
         string GetInnerXML(XmlNode node, string tag)
         {
-            XmlNode elem = XmlUtils.GetElementByTagName(node, tag);
+            XmlNode elem = node.SelectSingleNode(tag);
             if (elem != null)
                 return elem.InnerText;
             return string.Empty;
@@ -348,7 +347,7 @@ namespace Qlmsvc
         string AddToNvc(NameValueCollection nvc, XmlNode node, string tag)
         {
             string value = GetInnerXML(node, tag);
-            if (!QlmHelper.isNullOrEmptyString(value))
+            if (!string.IsNullOrEmpty(value))
             {
                 QlmHelper.nvcSetValue(nvc, tag, value);
             }
@@ -363,7 +362,7 @@ namespace Qlmsvc
                     return orderID;
                 if (m_context != null)
                 {
-                    orderID = this.RequestForm(m_context.Request, "is_ORDER_ID");
+                    orderID = RequestForm(m_context.Request, "is_ORDER_ID");
                 }
                 return orderID;
             }
@@ -377,7 +376,7 @@ namespace Qlmsvc
                     return receiptID;
                 if (m_context != null)
                 {
-                    receiptID = this.RequestForm(m_context.Request, "is_PAYMENTREQUEST_0_TRANSACTIONID");
+                    receiptID = RequestForm(m_context.Request, "is_PAYMENTREQUEST_0_TRANSACTIONID");
                 }
                 return receiptID;
             }
@@ -386,13 +385,13 @@ namespace Qlmsvc
         public override string CustomerEmail
         {
             get {
-                if (!QlmHelper.isNullOrEmptyString(customerEmail))
+                if (!string.IsNullOrEmpty(customerEmail))
                     return customerEmail;
                 if (m_context != null)
                 {
-                    customerEmail = this.RequestForm(m_context.Request, "is_EMAIL");
-                    if (QlmHelper.isNullOrEmptyString(customerEmail))
-                        customerEmail = this.RequestForm(m_context.Request, "is_BUYERID");
+                    customerEmail = RequestForm(m_context.Request, "is_EMAIL");
+                    if (string.IsNullOrEmpty(customerEmail))
+                        customerEmail = RequestForm(m_context.Request, "is_BUYERID");
                 }
                 return customerEmail; 
             }
@@ -405,11 +404,11 @@ namespace Qlmsvc
                     return customerName;
                 if (m_context != null)
                 {
-                    string strName = this.RequestForm(m_context.Request, "is_NAME");
+                    string strName = RequestForm(m_context.Request, "is_NAME");
                     if (String.IsNullOrEmpty(strName))
                     {
-                        string strFirstName = this.RequestForm(m_context.Request, "is_FIRSTNAME");
-                        string strLastName = this.RequestForm(m_context.Request, "is_LASTNAME");
+                        string strFirstName = RequestForm(m_context.Request, "is_FIRSTNAME");
+                        string strLastName = RequestForm(m_context.Request, "is_LASTNAME");
                         strName = strFirstName + " " + strLastName;
                     }
                     return strName;
@@ -424,7 +423,7 @@ namespace Qlmsvc
                 if (string.IsNullOrEmpty(customerCompany) == false)
                     return customerCompany;
                 if (m_context != null)
-                    return this.RequestForm(m_context.Request, "BUSINESS");
+                    return RequestForm(m_context.Request, "BUSINESS");
                 return customerCompany;
             }
         }
@@ -435,7 +434,7 @@ namespace Qlmsvc
                 if (string.IsNullOrEmpty(customerAddress1) == false)
                     return customerAddress1;
                 if (m_context != null)
-                    return this.RequestForm(m_context.Request, "SHIPTOSTREET");
+                    return RequestForm(m_context.Request, "SHIPTOSTREET");
                 return customerAddress1;
             }
         }
@@ -446,7 +445,7 @@ namespace Qlmsvc
                 if (string.IsNullOrEmpty(customerAddress2) == false)
                     return customerAddress2;
                 if (m_context != null)
-                    return this.RequestForm(m_context.Request, "SHIPTOSTREET2");
+                    return RequestForm(m_context.Request, "SHIPTOSTREET2");
                 return customerAddress2;
             }
         }
@@ -457,7 +456,7 @@ namespace Qlmsvc
                 if (string.IsNullOrEmpty(customerCity) == false)
                     return customerCity;
                 if (m_context != null)
-                    return this.RequestForm(m_context.Request, "SHIPTOCITY");
+                    return RequestForm(m_context.Request, "SHIPTOCITY");
                 return customerCity;
             }
         }
@@ -468,7 +467,7 @@ namespace Qlmsvc
                 if (string.IsNullOrEmpty(customerState) == false)
                     return customerState;
                 if (m_context != null)
-                    return this.RequestForm(m_context.Request, "SHIPTOSTATE");
+                    return RequestForm(m_context.Request, "SHIPTOSTATE");
                 return customerState;
             }
         }
@@ -479,7 +478,7 @@ namespace Qlmsvc
                 if (string.IsNullOrEmpty(customerZip) == false)
                     return customerZip;
                 if (m_context != null)
-                    return this.RequestForm(m_context.Request, "SHIPTOZIP");
+                    return RequestForm(m_context.Request, "SHIPTOZIP");
                 return customerZip;
             }
         }
@@ -490,7 +489,7 @@ namespace Qlmsvc
                 if (string.IsNullOrEmpty(customerCountry) == false)
                     return customerCountry;
                 if (m_context != null)
-                    return this.RequestForm(m_context.Request, "SHIPTOCOUNTRY");
+                    return RequestForm(m_context.Request, "SHIPTOCOUNTRY");
                 return customerCountry;
             }
         }
@@ -501,7 +500,7 @@ namespace Qlmsvc
                 if (string.IsNullOrEmpty(customerPhone) == false)
                     return customerPhone;
                 if (m_context != null)
-                    return this.RequestForm(m_context.Request, "PHONE1");
+                    return RequestForm(m_context.Request, "PHONE1");
                 return customerPhone;
             }
         }

@@ -64,8 +64,8 @@ namespace Qlmsvc
             {
                 if (IsDebugMode())
                 {
-                    DEUtil.PrintLine(this, "<CompanyName>" + CompanyName + "</CompanyName>");
-                    DEUtil.PrintLine(this, "<ProviderName>" + ProviderName + "</ProviderName>");
+                    WriteLine("<CompanyName>" + CompanyName + "</CompanyName>");
+                    WriteLine("<ProviderName>" + ProviderName + "</ProviderName>");
                 }
             }
         }
@@ -91,7 +91,7 @@ namespace Qlmsvc
                     buffer.Append("<ProductID>" + Convert.ToString(nProductID) + "</ProductID>");
                     buffer.Append("<MajorVersion>" + Convert.ToString(nMajorVersion) + "</MajorVersion>");
                     buffer.Append("<MinorVersion>" + Convert.ToString(nMinorVersion) + "</MinorVersion>");
-                    DEUtil.PrintLine(this, buffer.ToString());
+                    WriteLine(buffer.ToString());
                 }
             }
         }
@@ -105,7 +105,7 @@ namespace Qlmsvc
             else if (m_context != null)
             {
                 if (IsDebugMode())
-                    DEUtil.PrintLine(this, "<Key>" + strKey + "</Key>");
+                    WriteLine("<Key>" + strKey + "</Key>");
             }
         }
 
@@ -119,7 +119,7 @@ namespace Qlmsvc
             {
                 if (IsDebugMode())
                 {
-                    DEUtil.PrintLine(this, "</Keys>");
+                    WriteLine("</Keys>");
                 }
             }
             return "";
@@ -132,30 +132,30 @@ namespace Qlmsvc
 
         public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
         {
-            if (HttpUtils.BaseUrl(this).Contains("getupgradelicenseresponse"))
-                UpgradeLicense.WriteUpgradeLicenseResponse(this, activationKey, msg, success);
+            if (QlmServerHelper.QlmContext.HttpContextGetUrl(m_context).Contains("getupgradelicenseresponse"))
+                base.WriteUpgradeLicenseResponse(activationKey, msg, success);
         }
 
         public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
         {
-            DEUtil.PrintLine(this, "WriteRenewSubscriptionResponse");
+            WriteLine("WriteRenewSubscriptionResponse");
 
             if (success)
             {
-                DEUtil.PrintLine(this, "success true");
-                DEUtil.PrintLine(this, msg);
-                DEUtil.PrintLine(this, "<RenewSubscriptionResult>");
-                DEUtil.PrintLine(this, "<ActivationKey>");
-                DEUtil.PrintLine(this, activationKey);
-                DEUtil.PrintLine(this, "</ActivationKey>");
+                WriteLine("success true");
+                WriteLine(msg);
+                WriteLine("<RenewSubscriptionResult>");
+                WriteLine("<ActivationKey>");
+                WriteLine(activationKey);
+                WriteLine("</ActivationKey>");
             }
             else
             {
-                DEUtil.PrintLine(this, "<RenewSubscriptionResult><Results>Failed</Results><Reason>");
-                DEUtil.PrintLine(this, msg);
-                DEUtil.PrintLine(this, "</Reason>");
+                WriteLine("<RenewSubscriptionResult><Results>Failed</Results><Reason>");
+                WriteLine(msg);
+                WriteLine("</Reason>");
             }
-            DEUtil.PrintLine(this, "</RenewSubscriptionResult>");
+            WriteLine("</RenewSubscriptionResult>");
             
         }
 
@@ -165,7 +165,7 @@ namespace Qlmsvc
         {
             get
             {
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "orderid");
+                return RequestForm(m_context.Request, "orderid");
             }
         }
 
@@ -177,10 +177,10 @@ namespace Qlmsvc
                 {
                     if (m_context != null)
                     {
-                        receiptID = HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "receiptid");
+                        receiptID = RequestForm(m_context.Request, "receiptid");
 
                         if (String.IsNullOrEmpty(receiptID))
-                            receiptID = HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "receiptID");
+                            receiptID = RequestForm(m_context.Request, "receiptID");
                         
                     }
                 }
@@ -195,7 +195,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerEmail))
                     return customerEmail;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "customeremail");
+                return RequestForm(m_context.Request, "customeremail");
             }
         }
 
@@ -205,8 +205,8 @@ namespace Qlmsvc
             {
                 if (!String.IsNullOrWhiteSpace(customerName))
                     return customerName;
-                string l = HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "lastname");
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "firstname") + " " + l;
+                string l = RequestForm(m_context.Request, "lastname");
+                return RequestForm(m_context.Request, "firstname") + " " + l;
             }
         }
 
@@ -217,7 +217,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerCompany))
                     return customerCompany;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "customercompany");
+                return RequestForm(m_context.Request, "customercompany");
             }
         }
 
@@ -228,7 +228,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerAddress1))
                     return customerAddress1;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "address1");
+                return RequestForm(m_context.Request, "address1");
             }
         }
 
@@ -239,7 +239,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerAddress2))
                     return customerAddress2;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "address2");
+                return RequestForm(m_context.Request, "address2");
             }
         }
 
@@ -250,7 +250,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerCity))
                     return customerCity;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "city");
+                return RequestForm(m_context.Request, "city");
             }
         }
 
@@ -261,7 +261,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerState))
                     return customerState;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "state");
+                return RequestForm(m_context.Request, "state");
             }
         }
 
@@ -272,7 +272,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerZip))
                     return customerZip;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "zip");
+                return RequestForm(m_context.Request, "zip");
             }
         }
 
@@ -283,7 +283,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerCountry))
                     return customerCountry;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "country");
+                return RequestForm(m_context.Request, "country");
             }
         }
 
@@ -294,7 +294,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerPhone))
                     return customerPhone;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "phonenumber");
+                return RequestForm(m_context.Request, "phonenumber");
             }
         }
 
@@ -305,7 +305,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerIP))
                     return customerIP;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "ip");
+                return RequestForm(m_context.Request, "ip");
             }
         }
 
@@ -316,7 +316,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrWhiteSpace(customerNotes))
                     return customerNotes;
 
-                return HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "customernotes");
+                return RequestForm(m_context.Request, "customernotes");
             }
         }
 
@@ -324,7 +324,7 @@ namespace Qlmsvc
         {
             get
             {
-                quantity = GetQuantityFromOrder();
+                quantity = RawQuantity;
 
                 if (quantity == -1)
                 {
@@ -348,13 +348,13 @@ namespace Qlmsvc
 
                 try
                 {
-                    if (HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "custom").IndexOf("AdvancedUpgrade") == 0)
+                    if (RequestForm(m_context.Request, "custom").IndexOf("AdvancedUpgrade") == 0)
                     {
-                        num = Convert.ToInt32(HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "option_selection1"));
+                        num = Convert.ToInt32(RequestForm(m_context.Request, "option_selection1"));
                     }
                     else
                     {
-                        num = Convert.ToInt32(HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "num_cart_items"));
+                        num = Convert.ToInt32(RequestForm(m_context.Request, "num_cart_items"));
                     }
                 }
                 catch
@@ -373,9 +373,9 @@ namespace Qlmsvc
                 int nPlanSelection = 0;
                 try
                 {
-                    IFormCollection request = HttpUtils.GetFormCollection(m_context);
+                    IFormCollection request = m_context.Request.Form;
 
-                    if (HttpUtils.FormValue(this, HttpUtils.CreateStringFromRequest(m_context), "custom").IndexOf("Maintenance") == 0)
+                    if (RequestForm(m_context.Request, "custom").IndexOf("Maintenance") == 0)
                     {
                         System.Collections.Generic.IEnumerator<String> keys = request.Keys.GetEnumerator();
                         try
@@ -405,7 +405,7 @@ namespace Qlmsvc
                 }
 
                 if (nPlanSelection == 0)
-                    nPlanSelection = Upgrade.MaintenancePlan(this);
+                    nPlanSelection = base.MaintenancePlan;
 
                 return nPlanSelection;
             }

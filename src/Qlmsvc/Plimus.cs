@@ -38,9 +38,9 @@ namespace Qlmsvc
                 // Each field is copied only when its key is present, so an existing value is not
                 // cleared by an absent key.
                 if (SingletonHolder0973.biaf(hashArguments, "info[purchase_id]"))
-                    orderID = ValueConverter.ToStringValue(SingletonHolder155.azmi(hashArguments, "info[purchase_id]"));
+                    orderID = Convert.ToString(SingletonHolder155.azmi(hashArguments, "info[purchase_id]"));
                 if (SingletonHolder0973.biaf(hashArguments, "info[transaction_id]"))
-                    receiptID = ValueConverter.ToStringValue(SingletonHolder155.azmi(hashArguments, "info[transaction_id]"));
+                    receiptID = Convert.ToString(SingletonHolder155.azmi(hashArguments, "info[transaction_id]"));
             }
             catch
             {

@@ -46,7 +46,7 @@ namespace Qlmsvc
 
         public override void WriteStart(EWriteType writeType)
         {
-            Debug.WriteIfExists(this);
+            System.Diagnostics.Debug.WriteLine(this);
 
             base.WriteStart(writeType);
 
@@ -99,7 +99,7 @@ namespace Qlmsvc
             result = result + temp_result;
 
             if (isResult != null)
-                xmlAppendChild(isResult, temp_result);
+                isResult.WriteRaw(temp_result);
         }
 
         /// <summary>
@@ -115,7 +115,7 @@ namespace Qlmsvc
             result = result + temp_result;
 
             if (isResult != null)
-                xmlAppendChild(isResult, temp_result);
+                isResult.WriteRaw(temp_result);
         }
 
         /// <summary>
@@ -138,7 +138,7 @@ namespace Qlmsvc
             result += temp_result;
 
             if (isResult != null)
-                xmlAppendChild(isResult, temp_result);
+                isResult.WriteRaw(temp_result);
         }
         // </snippet72>
 
@@ -151,7 +151,7 @@ namespace Qlmsvc
                 {
                     if (string.IsNullOrEmpty(result))
                     {
-                        send(xmlHelper.asString(isResult));
+                        WriteResponse(isResult.XmlString);
                         return;
                     }
                 }
@@ -164,16 +164,16 @@ namespace Qlmsvc
                     }
                 }
 
-                send(resultStart + result + resultEnd);
+                WriteResponse(resultStart + result + resultEnd);
                 return;
             }
             // </snippet73>
 
             if (isResult != null)
             {
-                if (!IsEmptyResult(xmlHelper.asString(isResult)))
+                if (!string.IsNullOrEmpty(isResult.XmlString))
                 {
-                    send(xmlHelper.asString(isResult));
+                    WriteResponse(isResult.XmlString);
                     return;
                 }
             }
@@ -186,7 +186,7 @@ namespace Qlmsvc
                 }
             }
 
-            send(resultStart + result + resultEnd);
+            WriteResponse(resultStart + result + resultEnd);
         }
 
         public override List<WebHookAction> WebHookHandler(string json, QlmLicenseLib.QlmLicense qlmLicense, out string errorMessage, out string logMessage)
@@ -266,7 +266,7 @@ namespace Qlmsvc
             {
                 if (m_context != null)
                 {
-                    string str_maintenancePlan = Utils.Request.RequestPayload(this, LQOrder.S.att_maintenanceplan);
+                    string str_maintenancePlan = GetCustomFieldValue(LQOrder.S.att_maintenanceplan);
 
                     try
                     {
@@ -556,7 +556,7 @@ namespace Qlmsvc
         {
             get
             {
-                quantity = Utils.Execution.ProductQuantity(this);
+                quantity = RawQuantity;
                 if (quantity == -1)
                 {
                     quantity = 1;

@@ -10,9 +10,7 @@ using System.Text;
 using Microsoft.AspNetCore.Http;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using QlmcommonV2;
 using QlmLicenseLib;
-using QlmRecurring;
 using QlmServerHelper;
 using QlmServerUtils;
 
@@ -25,7 +23,7 @@ namespace Qlmsvc
         public QuickBooks(QlmContext qlmContext)
             : base(qlmContext)
         {
-            _propertyMgr = QlmServer.GetPropertyMgr(qlmContext);
+            _propertyMgr = new QlmServerPropertyMgr(qlmContext);
         }
 
         public QuickBooks(QlmContext qlmContext, HttpContext m_context) : base(qlmContext, m_context)
@@ -42,7 +40,7 @@ namespace Qlmsvc
             {
                 if (hashArguments.Contains("referrer"))
                     return;
-                string referrer = this.RequestForm(context.Request, "referrer");
+                string referrer = RequestForm(context.Request, "referrer");
                 if (string.IsNullOrEmpty(referrer))
                     return;
                 hashArguments["is_avkey"] = referrer;
@@ -71,27 +69,27 @@ namespace Qlmsvc
             if (this.m_context != null)
             {
                 keys = this.m_strKeys;
-                this.AddOutput(this.m_strKeys);
+                WriteResponse(this.m_strKeys);
             }
             return keys;
         }
 
         public override void WriteEnd()
         {
-            if (string.Equals(this.Referrer, StringTable.GetString2(673792)))
+            if (string.Equals(RequestForm(this.m_context.Request, "referrer"), StringTable.GetString2(673792)))
             {
-                if (this.isResult != null && this.isResult.IsValid)
-                    this.AddOutput(this.isResult._isErrorMessage);
+                if (this.isResult != null && this.isResult.Success)
+                    WriteResponse(this.isResult.ErrorMessage);
             }
-            else if (this.isResult != null && this.HasResultOutput)
+            else if (this.isResult != null && this.WriteEndResponse)
             {
-                this.AddOutput(this.isResult._isErrorMessage);
+                WriteResponse(this.isResult.ErrorMessage);
             }
         }
 
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
         {
-            this.AddOutput(msg);
+            WriteResponse(msg);
         }
 
         public override void WriteUpgradeLicenseResponse(
@@ -99,9 +97,9 @@ namespace Qlmsvc
           string msg,
           bool success)
         {
-            if (!string.Equals(this.Referrer, StringTable.GetString2(673799)))
+            if (!string.Equals(RequestForm(this.m_context.Request, "referrer"), StringTable.GetString2(673799)))
                 return;
-            QBOOutput.WriteResponse(this, activationKey, msg, success);
+            base.WriteUpgradeLicenseResponse(activationKey, msg, success);
         }
 
         public override void WriteRenewSubscriptionResponse(
@@ -109,9 +107,9 @@ namespace Qlmsvc
           string msg,
           bool success)
         {
-            if (!string.Equals(this.Referrer, StringTable.GetString2(674173)))
+            if (!string.Equals(RequestForm(this.m_context.Request, "referrer"), StringTable.GetString2(674173)))
                 return;
-            QBORenewSubscriptionOutput.WriteResponse(this, activationKey, msg, success);
+            base.WriteRenewSubscriptionResponse(activationKey, msg, success);
         }
 
         private string GetVal(Dictionary<string, object> item, string property)
@@ -233,7 +231,7 @@ namespace Qlmsvc
                                     bool flag = true;
                                     if (this.m_context != null)
                                     {
-                                        string strWebhookSendMail = this.QueryString(this.m_context.Request, "WEBHOOK_SEND_MAIL");
+                                        string strWebhookSendMail = RequestQueryString(this.m_context.Request, "WEBHOOK_SEND_MAIL");
                                         if (!string.IsNullOrEmpty(strWebhookSendMail) && bool.TryParse(strWebhookSendMail, out bool result))
                                             flag = result;
                                     }
@@ -326,7 +324,7 @@ namespace Qlmsvc
             }
             catch (Exception ex)
             {
-                sbLog.Append($"Exception in Qlmsvc.QuickBooks.QuickBooksCreateAction: {ErrorMessage(ex)}");
+                sbLog.Append($"Exception in Qlmsvc.QuickBooks.QuickBooksCreateAction: {ex.Message}");
             }
             return webHookAction;
         }
@@ -360,7 +358,7 @@ namespace Qlmsvc
             get
             {
                 if (string.IsNullOrEmpty(orderID) && m_context != null)
-                    orderID = QueryString(m_context.Request, "OrderClass.id");
+                    orderID = RequestQueryString(m_context.Request, "OrderClass.id");
                 return orderID;
             }
         }
@@ -371,11 +369,11 @@ namespace Qlmsvc
             {
                 if (string.IsNullOrEmpty(receiptID) && m_context != null)
                 {
-                    receiptID = QueryString(m_context.Request, "OrderClass.id");
+                    receiptID = RequestQueryString(m_context.Request, "OrderClass.id");
                     if (string.IsNullOrEmpty(receiptID))
-                        receiptID = QueryString(m_context.Request, "id");
+                        receiptID = RequestQueryString(m_context.Request, "id");
                     if (string.IsNullOrEmpty(receiptID))
-                        receiptID = QueryString(m_context.Request, "DocNumber");
+                        receiptID = RequestQueryString(m_context.Request, "DocNumber");
                 }
                 return receiptID;
             }
@@ -386,7 +384,7 @@ namespace Qlmsvc
             get
             {
                 if (string.IsNullOrEmpty(customerEmail) && m_context != null)
-                    customerEmail = QueryString(m_context.Request, "OrderClass.email");
+                    customerEmail = RequestQueryString(m_context.Request, "OrderClass.email");
                 return customerEmail;
             }
         }
@@ -397,11 +395,11 @@ namespace Qlmsvc
             {
                 if (string.IsNullOrEmpty(customerName) && m_context != null)
                 {
-                    string name = QueryString(m_context.Request, "OrderClass.customer.name");
+                    string name = RequestQueryString(m_context.Request, "OrderClass.customer.name");
                     if (string.IsNullOrEmpty(name))
                     {
-                        string firstName = QueryString(m_context.Request, "OrderClass.billingAddress.first_name");
-                        string lastName = QueryString(m_context.Request, "OrderClass.billingAddress.last_name");
+                        string firstName = RequestQueryString(m_context.Request, "OrderClass.billingAddress.first_name");
+                        string lastName = RequestQueryString(m_context.Request, "OrderClass.billingAddress.last_name");
                         name = firstName + " " + lastName;
                     }
                     return name;
@@ -415,7 +413,7 @@ namespace Qlmsvc
             get
             {
                 if (string.IsNullOrEmpty(customerCompany) && m_context != null)
-                    return QueryString(m_context.Request, "OrderClass.billingAddress.company");
+                    return RequestQueryString(m_context.Request, "OrderClass.billingAddress.company");
                 return customerCompany;
             }
         }
@@ -425,7 +423,7 @@ namespace Qlmsvc
             get
             {
                 if (string.IsNullOrEmpty(customerAddress1) && m_context != null)
-                    return QueryString(m_context.Request, "OrderClass.billingAddress.street1");
+                    return RequestQueryString(m_context.Request, "OrderClass.billingAddress.street1");
                 return customerAddress1;
             }
         }
@@ -435,7 +433,7 @@ namespace Qlmsvc
             get
             {
                 if (string.IsNullOrEmpty(customerAddress2) && m_context != null)
-                    return QueryString(m_context.Request, "OrderClass.billingAddress.street2");
+                    return RequestQueryString(m_context.Request, "OrderClass.billingAddress.street2");
                 return customerAddress2;
             }
         }
@@ -445,7 +443,7 @@ namespace Qlmsvc
             get
             {
                 if (string.IsNullOrEmpty(customerCity) && m_context != null)
-                    return QueryString(m_context.Request, "OrderClass.billingAddress.city");
+                    return RequestQueryString(m_context.Request, "OrderClass.billingAddress.city");
                 return customerCity;
             }
         }
@@ -455,7 +453,7 @@ namespace Qlmsvc
             get
             {
                 if (string.IsNullOrEmpty(customerState) && m_context != null)
-                    return QueryString(m_context.Request, "OrderClass.billingAddress.state");
+                    return RequestQueryString(m_context.Request, "OrderClass.billingAddress.state");
                 return customerState;
             }
         }
@@ -465,7 +463,7 @@ namespace Qlmsvc
             get
             {
                 if (string.IsNullOrEmpty(customerZip) && m_context != null)
-                    return QueryString(m_context.Request, "OrderClass.billingAddress.zip");
+                    return RequestQueryString(m_context.Request, "OrderClass.billingAddress.zip");
                 return customerZip;
             }
         }
@@ -475,7 +473,7 @@ namespace Qlmsvc
             get
             {
                 if (string.IsNullOrEmpty(customerCountry) && m_context != null)
-                    return QueryString(m_context.Request, "OrderClass.billingAddress.country");
+                    return RequestQueryString(m_context.Request, "OrderClass.billingAddress.country");
                 return customerCountry;
             }
         }
@@ -485,7 +483,7 @@ namespace Qlmsvc
             get
             {
                 if (string.IsNullOrEmpty(customerPhone) && m_context != null)
-                    return QueryString(m_context.Request, "OrderClass.billingAddress.phone");
+                    return RequestQueryString(m_context.Request, "OrderClass.billingAddress.phone");
                 return customerPhone;
             }
         }
@@ -515,7 +513,7 @@ namespace Qlmsvc
                     string str = string.Empty;
                     try
                     {
-                        str = this.RequestForm(this.m_context.Request, "OrderClass.qty");
+                        str = RequestForm(this.m_context.Request, "OrderClass.qty");
                     }
                     catch
                     {
@@ -523,7 +521,7 @@ namespace Qlmsvc
                     try
                     {
                         if (string.IsNullOrEmpty(str))
-                            str = this.QueryString(this.m_context.Request, "OrderClass.qty");
+                            str = RequestQueryString(this.m_context.Request, "OrderClass.qty");
                         if (!string.IsNullOrEmpty(str))
                             num = Convert.ToInt32(str);
                     }
@@ -542,7 +540,7 @@ namespace Qlmsvc
             {
                 string strCustomProperty = RequestForm(m_context.Request, StringTable.GetString2(764771));
                 if (string.IsNullOrEmpty(strCustomProperty))
-                    strCustomProperty = QueryString(m_context.Request, StringTable.GetString2(764771));
+                    strCustomProperty = RequestQueryString(m_context.Request, StringTable.GetString2(764771));
 
                 if (!string.IsNullOrEmpty(strCustomProperty))
                 {
@@ -555,7 +553,7 @@ namespace Qlmsvc
                 }
                 else
                 {
-                    return QueryString(m_context.Request, property);
+                    return RequestQueryString(m_context.Request, property);
                 }
             }
             return string.Empty;

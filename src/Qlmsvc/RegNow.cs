@@ -2,9 +2,6 @@
 
 using System.Collections;
 
-using QLML_CSFunctions;
-using QLML_DBFunctions;
-using QLML_FileFunctions;
 using Microsoft.AspNetCore.Http;
 
 #endregion
@@ -51,18 +48,18 @@ namespace Qlmsvc
             try
             {
                 // Generic settings
-                PropertyTools.SetObjectPropertiesFromHashtable(this, hashArguments);
+                base.SetPropertiesFromHashtable(hashArguments);
                 // RegNow specific settings
-                if (hashArguments.ContainsKey(StringTools.CS("square~AC_REORDER_NUMBER")))
+                if (hashArguments.ContainsKey("AC_REORDER_NUMBER"))
                 {
                     // A value under this key overrides any order ID set by the generic copy above.
-                    orderID = ValueConverter.ToStringValue(hashArguments[StringTools.CS("square~AC_REORDER_NUMBER")]);
+                    orderID = Convert.ToString(hashArguments["AC_REORDER_NUMBER"]);
                 }
-                if (hashArguments.ContainsKey(StringTools.CS("square~AC_INVOICE_NUMBER")))
+                if (hashArguments.ContainsKey("AC_INVOICE_NUMBER"))
                 {
                     // A value under this key overrides any receipt ID set by the generic copy
                     // above.
-                    receiptID = ValueConverter.ToStringValue(hashArguments[StringTools.CS("square~AC_INVOICE_NUMBER")]);
+                    receiptID = Convert.ToString(hashArguments["AC_INVOICE_NUMBER"]);
                 }
             }
             catch
@@ -110,7 +107,7 @@ namespace Qlmsvc
             if (m_context != null)
             {
                 strAuthorization = m_strKeys;
-                WriteFastSpringASIResponseStream(m_strKeys);
+                WriteResponse(m_strKeys);
             }
             return (strAuthorization);
         }
@@ -129,7 +126,7 @@ namespace Qlmsvc
                 {
                     if (!string.IsNullOrEmpty(isResult.Message))
                     {
-                        WriteFastSpringASIResponseStream(isResult.Message);
+                        WriteResponse(isResult.Message);
                     }
                 }
             }
@@ -137,9 +134,9 @@ namespace Qlmsvc
             {
                 if (isResult != null)
                 {
-                    if (OrderConfirmationTools.OrderObjectSentSuccesfully)
+                    if (isResult.Success)
                     {
-                        WriteFastSpringASIResponseStream(isResult.Message);
+                        WriteResponse(isResult.Message);
                     }
                 }
             }
@@ -153,7 +150,7 @@ namespace Qlmsvc
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
         {
             // The message is written as given, whether or not the EC50 email setting is on.
-            WriteFastSpringASIResponseStream(msg);
+            WriteResponse(msg);
         }
 
         /// <summary>
@@ -197,13 +194,13 @@ namespace Qlmsvc
             {
                 // A value set from the settings wins over the posted form. The form is read only
                 // when it is empty and an HTTP context exists.
-                if (StringTools.IsNonEmptyString(orderID))
+                if (!string.IsNullOrEmpty(orderID))
                 {
                     return (orderID);
                 }
                 if (m_context != null)
                 {
-                    return (OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~patron_id")));
+                    return (RequestForm(m_context.Request, "patron_id"));
                 }
                 // Without an HTTP context the stored value is returned even when it is null or
                 // empty.
@@ -220,13 +217,13 @@ namespace Qlmsvc
             {
                 // A customer value set from the settings wins over the posted form; the same order
                 // is used by each of the customer properties below.
-                if (StringTools.IsNonEmptyString(customerEmail))
+                if (!string.IsNullOrEmpty(customerEmail))
                 {
                     return (customerEmail);
                 }
                 if (m_context != null)
                 {
-                    return (OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_EMAIL")));
+                    return (RequestForm(m_context.Request, "CU_EMAIL"));
                 }
                 return (customerEmail);
             }
@@ -239,21 +236,21 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringTools.IsNonEmptyString(customerName))
+                if (!string.IsNullOrEmpty(customerName))
                 {
                     return (customerName);
                 }
                 if (m_context != null)
                 {
-                    string strFullName = OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_CARDNAME"));
+                    string strFullName = RequestForm(m_context.Request, "CU_CARDNAME");
                     // When the single name field is empty, the name is built from two separate
                     // fields joined by the given separator. If both are empty too, the result is
                     // just the separator, not an empty string.
-                    if (StringTools.IsNullOrEmpty(strFullName))
+                    if (string.IsNullOrEmpty(strFullName))
                     {
-                        string strFirstName = OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_BILL_FIRSTNAME"));
-                        string strLastName = OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_BILL_LASTNAME"));
-                        strFullName = strFirstName + StringTools.CS(" ") + strLastName;
+                        string strFirstName = RequestForm(m_context.Request, "CU_BILL_FIRSTNAME");
+                        string strLastName = RequestForm(m_context.Request, "CU_BILL_LASTNAME");
+                        strFullName = strFirstName + " " + strLastName;
                     }
                     return (strFullName);
                 }
@@ -268,13 +265,13 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringTools.IsNonEmptyString(customerCompany))
+                if (!string.IsNullOrEmpty(customerCompany))
                 {
                     return (customerCompany);
                 }
                 if (m_context != null)
                 {
-                    return (OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_COMPANY")));
+                    return (RequestForm(m_context.Request, "CU_COMPANY"));
                 }
                 return (customerCompany);
             }
@@ -287,13 +284,13 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringTools.IsNonEmptyString(customerAddress1))
+                if (!string.IsNullOrEmpty(customerAddress1))
                 {
                     return (customerAddress1);
                 }
                 if (m_context != null)
                 {
-                    return (OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_ADDRESS")));
+                    return (RequestForm(m_context.Request, "CU_ADDRESS"));
                 }
                 return (customerAddress1);
             }
@@ -306,13 +303,13 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringTools.IsNonEmptyString(customerAddress2))
+                if (!string.IsNullOrEmpty(customerAddress2))
                 {
                     return (customerAddress2);
                 }
                 if (m_context != null)
                 {
-                    return (OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_ADDRESS2")));
+                    return (RequestForm(m_context.Request, "CU_ADDRESS2"));
                 }
                 return (customerAddress2);
             }
@@ -325,13 +322,13 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringTools.IsNonEmptyString(customerCity))
+                if (!string.IsNullOrEmpty(customerCity))
                 {
                     return (customerCity);
                 }
                 if (m_context != null)
                 {
-                    return (OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_CITY")));
+                    return (RequestForm(m_context.Request, "CU_CITY"));
                 }
                 return (customerCity);
             }
@@ -344,13 +341,13 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringTools.IsNonEmptyString(customerState))
+                if (!string.IsNullOrEmpty(customerState))
                 {
                     return (customerState);
                 }
                 if (m_context != null)
                 {
-                    return (OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_STATE")));
+                    return (RequestForm(m_context.Request, "CU_STATE"));
                 }
                 return (customerState);
             }
@@ -363,13 +360,13 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringTools.IsNonEmptyString(customerZip))
+                if (!string.IsNullOrEmpty(customerZip))
                 {
                     return (customerZip);
                 }
                 if (m_context != null)
                 {
-                    return (OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_ZIP")));
+                    return (RequestForm(m_context.Request, "CU_ZIP"));
                 }
                 return (customerZip);
             }
@@ -382,13 +379,13 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringTools.IsNonEmptyString(customerCountry))
+                if (!string.IsNullOrEmpty(customerCountry))
                 {
                     return (customerCountry);
                 }
                 if (m_context != null)
                 {
-                    return (OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_COUNTRY")));
+                    return (RequestForm(m_context.Request, "CU_COUNTRY"));
                 }
                 return (customerCountry);
             }
@@ -401,13 +398,13 @@ namespace Qlmsvc
         {
             get
             {
-                if (StringTools.IsNonEmptyString(customerPhone))
+                if (!string.IsNullOrEmpty(customerPhone))
                 {
                     return (customerPhone);
                 }
                 if (m_context != null)
                 {
-                    return (OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~CU_PHONE")));
+                    return (RequestForm(m_context.Request, "CU_PHONE"));
                 }
                 return (customerPhone);
             }
@@ -446,7 +443,7 @@ namespace Qlmsvc
             {
                 // Each read recomputes and overwrites the quantity field, so RawQuantity
                 // afterwards returns this value instead of reading the form.
-                quantity = QuantityReader.GetQuantity(this);
+                quantity = RawQuantity;
                 // -1 means no quantity was found; an order then counts as one unit. For example, a
                 // result of -1 returns 1 and 3 returns 3.
                 if (quantity == -1)
@@ -477,7 +474,7 @@ namespace Qlmsvc
                     int val = quantity;
                     try
                     {
-                        val = ConversionHelper.int32(OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~quantity")));
+                        val = Convert.ToInt32(RequestForm(m_context.Request, "quantity"));
                     }
                     catch
                     {
@@ -506,7 +503,7 @@ namespace Qlmsvc
                     string strMaint = string.Empty;
                     try
                     {
-                        strMaint = OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~maintenance_length"));
+                        strMaint = RequestForm(m_context.Request, "maintenance_length");
                     }
                     catch
                     {
@@ -515,11 +512,11 @@ namespace Qlmsvc
                     {
                         if ((strMaint == null) || (strMaint == string.Empty))
                         {
-                            strMaint = OrderReceiptObj.GetStringValueFromDictionary(WebVars.Form, StringTools.CS("square~maintenance_length"));
+                            strMaint = RequestForm(m_context.Request, "maintenance_length");
                         }
                         // An empty or non-numeric value makes the conversion fail and the plan
                         // falls back to 0 months.
-                        val = ConversionHelper.int32(strMaint);
+                        val = Convert.ToInt32(strMaint);
                     }
                     catch
                     {

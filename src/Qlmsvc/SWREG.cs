@@ -62,7 +62,7 @@ public class SWREG : ECommerceProvider
     {
         if (m_context != null)
         {
-            debugEcho("_PRODUCTID=");
+            WriteResponse("_PRODUCTID=");
         }
     }
 
@@ -91,7 +91,7 @@ public class SWREG : ECommerceProvider
         if (m_context != null)
         {
             Data = m_strKeys + StringTable.GetString2(714231);
-            debugEcho(Data);
+            WriteResponse(Data);
         }
 
         return Data;
@@ -111,7 +111,7 @@ public class SWREG : ECommerceProvider
 
             if (m_context != null)
             {
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:ORDERID"));
                 return stringRequestValue;
             }
@@ -131,7 +131,7 @@ public class SWREG : ECommerceProvider
 
             if (m_context != null)
             {
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:CUSTOMEREMAIL"));
                 return stringRequestValue;
             }
@@ -153,13 +153,13 @@ public class SWREG : ECommerceProvider
             {
                 // Falls back to first and last name when the full name is empty; with both missing
                 // the result is a single space.
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:NAME"));
                 if (stringRequestValue.Length == 0)
                 {
-                    var firstName = GetRequestValue(m_context.Request,
+                    var firstName = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                         ("OPTIONAL:FIRSTNAME"));
-                    var lastName = GetRequestValue(m_context.Request,
+                    var lastName = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                         ("OPTIONAL:LASTNAME"));
                     stringRequestValue = firstName + " " + lastName;
                 }
@@ -182,7 +182,7 @@ public class SWREG : ECommerceProvider
 
             if (m_context != null)
             {
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:COMPANY"));
                 return stringRequestValue;
             }
@@ -202,7 +202,7 @@ public class SWREG : ECommerceProvider
 
             if (m_context != null)
             {
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:ADDRESS1"));
                 return stringRequestValue;
             }
@@ -222,7 +222,7 @@ public class SWREG : ECommerceProvider
 
             if (m_context != null)
             {
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:ADDRESS2"));
                 return stringRequestValue;
             }
@@ -242,7 +242,7 @@ public class SWREG : ECommerceProvider
 
             if (m_context != null)
             {
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:CITY"));
                 return stringRequestValue;
             }
@@ -262,7 +262,7 @@ public class SWREG : ECommerceProvider
 
             if (m_context != null)
             {
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:STATE"));
                 return stringRequestValue;
             }
@@ -282,7 +282,7 @@ public class SWREG : ECommerceProvider
 
             if (m_context != null)
             {
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:ZIP"));
                 return stringRequestValue;
             }
@@ -302,7 +302,7 @@ public class SWREG : ECommerceProvider
 
             if (m_context != null)
             {
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:COUNTRY"));
                 return stringRequestValue;
             }
@@ -322,7 +322,7 @@ public class SWREG : ECommerceProvider
 
             if (m_context != null)
             {
-                var stringRequestValue = GetRequestValue(m_context.Request,
+                var stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                     ("OPTIONAL:PHONE"));
                 return stringRequestValue;
             }
@@ -357,7 +357,7 @@ public class SWREG : ECommerceProvider
                 try
                 {
                     // Conversion failures leave number at -1 so the default of 1 applies below.
-                    number = Convert.ToInt32(GetRequestValue(m_context.Request,
+                    number = Convert.ToInt32(QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                         ("OPTIONAL:QUANTITY")));
                 }
                 catch
@@ -391,7 +391,7 @@ public class SWREG : ECommerceProvider
                 string stringRequestValue = string.Empty;
                 try
                 {
-                    stringRequestValue = GetRequestValue(m_context.Request,
+                    stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                         ("OPTIONAL:MAINTENANCEPLAN"));
                 }
                 catch
@@ -404,7 +404,7 @@ public class SWREG : ECommerceProvider
                     // here inside a handler that maps failure to 0.
                     if (stringRequestValue == null || stringRequestValue == string.Empty)
                     {
-                        stringRequestValue = GetRequestValue(m_context.Request,
+                        stringRequestValue = QlmServerUtils.QlmProvider.RequestGetFieldValue(m_context.Request,
                             ("OPTIONAL:MAINTENANCEPLAN"));
                     }
 

@@ -113,7 +113,7 @@ namespace Qlmsvc
 
 		public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
 		{
-            string callbackUrl = this.RequestForm("callback");
+            string callbackUrl = RequestForm("callback");
             // Only callbacks whose URL contains "v5" get the base class response; otherwise the
             // key is kept in m_strKeys and later emitted by WriteEnd inside the acknowledgement's
             // data element.
@@ -125,7 +125,7 @@ namespace Qlmsvc
 
 		public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
 		{
-            string callbackUrl = this.RequestForm("callback");
+            string callbackUrl = RequestForm("callback");
             if (!string.IsNullOrEmpty(callbackUrl) && callbackUrl.Contains("v5"))
 				base.WriteRenewSubscriptionResponse(activationKey, msg, success);
 			else
@@ -177,7 +177,7 @@ namespace Qlmsvc
 			#region Parse response
 			try
 			{
-				XmlDocument xml = QlmXml.CreateXmlDocument();
+				XmlDocument xml = new XmlDocument();
 				// Clearing the resolver stops the payload from pulling in external entities or
 				// DTDs while loading.
 				xml.XmlResolver = null;
@@ -199,10 +199,10 @@ namespace Qlmsvc
 					XmlElement objectNode = notificationNode[""];
 					XmlNode orderIdNode = objectNode.SelectSingleNode("", objectNsManager);
 					if (orderIdNode != null)
-						orderId = QlmXmlHelper.GetText(orderIdNode);
+						orderId = orderIdNode.InnerText;
 					XmlNode notificationIdNode = objectNode.SelectSingleNode("", objectNsManager);
 					if (notificationIdNode != null)
-						notificationId = QlmXmlHelper.GetText(notificationIdNode);
+						notificationId = notificationIdNode.InnerText;
 				}
 
 				sbLog.AppendFormat("", orderId, notificationId);
@@ -301,7 +301,7 @@ namespace Qlmsvc
 
 		public void ParseResponse(string response, List<WebHookAction> actions, WebHookAction createCustomerAction, string orderid, StringBuilder sbLog)
 		{
-			XmlDocument xml = QlmXml.CreateXmlDocument();
+			XmlDocument xml = new XmlDocument();
 			xml.XmlResolver = null;
 			xml.LoadXml(response);
 
@@ -318,7 +318,7 @@ namespace Qlmsvc
 			}
 
 			#region send_email:create-customer
-			XmlNodeList nodeList = QlmXmlHelper.SelectNodes(rootNode, "send_email:create-customer");
+			XmlNodeList nodeList = rootNode.SelectNodes("send_email:create-customer");
 			// One e-mail action is produced per matching node; with no nodes only the default
 			// action remains.
 			foreach (XmlNode node in nodeList)
@@ -327,13 +327,13 @@ namespace Qlmsvc
 				webHookAction.name = "send_email:create-customer";
 				webHookAction.nvc = new NameValueCollection();
 				actions.Add(webHookAction);
-				string name = QlmXmlHelper.GetText(QlmXmlHelper.FirstChildElement(node, "name"));
+				string name = QlmXmlHelper.FirstChildElement(node, "name").InnerText;
 				string argsText = QlmControls.QlmActivationControl.EvaluateEventArgs.GetSubstituteUrlArgs(this.qlmServerPropertyMgr, this.m_context, "webhook_name", "" + name, "");
 				webHookAction.urlArgs = argsText;
 
 				// A missing or non-numeric status is converted by ToInt, whose fallback value is
 				// what gets recorded.
-				int status = StringHelper.ToInt(StringHelper.URLDecodeUTF8(QlmXmlHelper.GetText(QlmXmlHelper.FirstChildElement(node, "status"))));
+				int status = StringHelper.ToInt(StringHelper.URLDecodeUTF8(QlmXmlHelper.FirstChildElement(node, "status").InnerText));
 				NameValueCollectionHelper.AddAdditionalData(webHookAction.nvc, "webhook_status", status.ToString());
 				NameValueCollectionHelper.AddAdditionalData(webHookAction.nvc, "", orderid);
 				webHookAction.sendMail = true;
@@ -351,7 +351,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrWhiteSpace(this.orderID))
 					return this.orderID;
 				if (this.m_context != null)
-					this.orderID = QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "order_id");
+					this.orderID = RequestForm(this.m_context.Request, "order_id");
 				return this.orderID;
 			}
 		}
@@ -363,7 +363,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrWhiteSpace(this.receiptID))
 					return this.receiptID;
 				if (this.m_context != null)
-					this.receiptID = QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "receipt_id");
+					this.receiptID = RequestForm(this.m_context.Request, "receipt_id");
 				return this.receiptID;
 			}
 		}
@@ -375,7 +375,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrEmpty(this.customerEmail))
 					return this.customerEmail;
 				if (this.m_context != null)
-					this.customerEmail = QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "email");
+					this.customerEmail = RequestForm(this.m_context.Request, "email");
 				return this.customerEmail;
 			}
 		}
@@ -389,7 +389,7 @@ namespace Qlmsvc
 				// Unlike OrderID, the form value is returned without caching, so every access
 				// reads the request again.
 				if (this.m_context != null)
-					return QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "first_name");
+					return RequestForm(this.m_context.Request, "first_name");
 				return this.customerName;
 			}
 		}
@@ -401,7 +401,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrWhiteSpace(this.customerCompany))
 					return this.customerCompany;
 				if (this.m_context != null)
-					return QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "company");
+					return RequestForm(this.m_context.Request, "company");
 				return this.customerCompany;
 			}
 		}
@@ -413,7 +413,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrWhiteSpace(this.customerAddress1))
 					return this.customerAddress1;
 				if (this.m_context != null)
-					return QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "address1");
+					return RequestForm(this.m_context.Request, "address1");
 				return this.customerAddress1;
 			}
 		}
@@ -425,7 +425,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrWhiteSpace(this.customerAddress2))
 					return this.customerAddress2;
 				if (this.m_context != null)
-					return QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "address2");
+					return RequestForm(this.m_context.Request, "address2");
 				return this.customerAddress2;
 			}
 		}
@@ -437,7 +437,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrWhiteSpace(this.customerCity))
 					return this.customerCity;
 				if (this.m_context != null)
-					return QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "city");
+					return RequestForm(this.m_context.Request, "city");
 				return this.customerCity;
 			}
 		}
@@ -449,7 +449,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrWhiteSpace(this.customerState))
 					return this.customerState;
 				if (this.m_context != null)
-					return QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "state");
+					return RequestForm(this.m_context.Request, "state");
 				return this.customerState;
 			}
 		}
@@ -461,7 +461,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrWhiteSpace(this.customerZip))
 					return this.customerZip;
 				if (this.m_context != null)
-					return QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "zip");
+					return RequestForm(this.m_context.Request, "zip");
 				return this.customerZip;
 			}
 		}
@@ -473,7 +473,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrWhiteSpace(this.customerCountry))
 					return this.customerCountry;
 				if (this.m_context != null)
-					return QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "country");
+					return RequestForm(this.m_context.Request, "country");
 				return this.customerCountry;
 			}
 		}
@@ -485,7 +485,7 @@ namespace Qlmsvc
 				if (!string.IsNullOrWhiteSpace(this.customerPhone))
 					return this.customerPhone;
 				if (this.m_context != null)
-					return QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "phone");
+					return RequestForm(this.m_context.Request, "phone");
 				return this.customerPhone;
 			}
 		}
@@ -537,7 +537,7 @@ namespace Qlmsvc
 						// The base lookup may fail or come back empty, so the helper's lookup is
 						// tried second; a non-numeric value leaves qty unchanged.
 						if (string.IsNullOrEmpty(quantity))
-							quantity = QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "quantity");
+							quantity = RequestForm(this.m_context.Request, "quantity");
 						if (!string.IsNullOrEmpty(quantity))
 							qty = Convert.ToInt32(quantity);
 					}
@@ -555,7 +555,7 @@ namespace Qlmsvc
 			{
 				string custom_field = RequestForm(this.m_context.Request, "custom_field");
 				if (string.IsNullOrEmpty(custom_field))
-					custom_field = QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, "custom_field");
+					custom_field = RequestForm(this.m_context.Request, "custom_field");
 				if (!string.IsNullOrEmpty(custom_field))
 				{
 					char[] delimChar = { '=' };
@@ -573,7 +573,7 @@ namespace Qlmsvc
 					}
 				}
 				else
-					return QlmServerHelper.QlmServerHelper.RequestForm(this, this.m_context.Request, property);
+					return RequestForm(this.m_context.Request, property);
 			}
 			return string.Empty;
 		}

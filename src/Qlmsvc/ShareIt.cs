@@ -53,10 +53,10 @@ namespace Qlmsvc
                 this.DumpArgumentsToLogFile(hashArguments);
 
                 if (hashArguments.ContainsKey("orderId"))
-                    this.orderID = StringUtils.FromObject(hashArguments["orderId"]);
+                    this.orderID = Convert.ToString(hashArguments["orderId"]);
 
                 if (hashArguments.ContainsKey("receiptId"))
-                    this.receiptID = StringUtils.FromObject(hashArguments["receiptId"]);
+                    this.receiptID = Convert.ToString(hashArguments["receiptId"]);
 
             }
             catch
@@ -467,12 +467,12 @@ namespace Qlmsvc
             }
             catch (Exception ex)
             {
-                debugLogMsg.Append(StringUtils.FromObject(ex));
+                debugLogMsg.Append(Convert.ToString(ex));
             }
             finally
             {
-                logMessage = StringUtils.FromObject(debugLogMsg);
-                errorMessage += StringUtils.FromObject(sbErr);
+                logMessage = Convert.ToString(debugLogMsg);
+                errorMessage += Convert.ToString(sbErr);
             }
 
             return _whactions;

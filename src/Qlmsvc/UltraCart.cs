@@ -108,7 +108,7 @@ namespace Qlmsvc
                 {
                     string strTemp              = "An error has occured while retrieving POST data. " + ex.ToString();
                     strResponse = "An error has occured while retrieving POST data.";
-                    adapter.AddEvent("UltraCart", 5, 8, DateTime.Now, "AuthenticateUser", string.Empty, strTemp);
+                    adapter.Insert("UltraCart", 5, 8, DateTime.Now, "AuthenticateUser", string.Empty, strTemp);
                     return false;
                 }
 
@@ -127,7 +127,7 @@ namespace Qlmsvc
 
                     string strTemp = string.Format("Hash codes do not match.contactID:{0} ultracartkey: {2} md5:{1}", ccNumber, strMD5Hash, strQlmHash);
                     strResponse = "Authentication failed.";
-                    adapter.AddEvent("UltraCart", 50, 8, DateTime.Now, "AuthenticateUser", string.Empty, strTemp);
+                    adapter.Insert("UltraCart", 50, 8, DateTime.Now, "AuthenticateUser", string.Empty, strTemp);
 
                     bResult = false;
                 }
@@ -135,7 +135,7 @@ namespace Qlmsvc
                 {
                     string strTemp              = "An error has occured while retrieving data password. " + ex.ToString();
                     strResponse = "An error has occured while retrieving data password";
-                    adapter.AddEvent("UltraCart", 55, 8, DateTime.Now, "AuthenticateUser", string.Empty, strTemp);
+                    adapter.Insert("UltraCart", 55, 8, DateTime.Now, "AuthenticateUser", string.Empty, strTemp);
 
                     bResult = false;
                 }
@@ -186,7 +186,7 @@ namespace Qlmsvc
 
                 string strLogError = string.Format("ExtractArguments: Product not properly defined. product id: {0} majorversion: {1} minorversion: {2} features: {3}", productID, majorVersion, minorVersion, features);
 
-                adapter.AddEvent("UltraCart", 20, 8, DateTime.UtcNow, "ExtractArguments", string.Empty, strLogError);
+                adapter.Insert("UltraCart", 20, 8, DateTime.UtcNow, "ExtractArguments", string.Empty, strLogError);
 
                 WriteError(strError);
             }
@@ -214,7 +214,7 @@ namespace Qlmsvc
 
         public override void WriteKey(string strKey)
         {
-            if (CommonUtils.IfNullIsEmpty(this.m_strKeys).Length > 0)
+            if ((this.m_strKeys ?? string.Empty).Length > 0)
                 this.m_strKeys += "," + strKey + ";";
             else
                 this.m_strKeys = "," + strKey + ";";
@@ -298,10 +298,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Id");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Id");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult = string.Empty; }
@@ -314,7 +314,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.m_ccNumber).Length > 0 || m_request == null)
+                if ((this.m_ccNumber ?? string.Empty).Length > 0 || m_request == null)
                     return this.m_ccNumber;
 
                 string          strResult   = string.Empty;
@@ -323,10 +323,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Email");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Email");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -339,7 +339,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.orderID).Length > 0 || m_request == null)
+                if ((this.orderID ?? string.Empty).Length > 0 || m_request == null)
                     return this.orderID;
 
                 string          strResult   = string.Empty;
@@ -348,10 +348,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Email");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Email");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -364,7 +364,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.customerEmail).Length > 0 || m_request == null)
+                if ((this.customerEmail ?? string.Empty).Length > 0 || m_request == null)
                     return this.customerEmail;
 
                 string          strResult   = string.Empty;
@@ -373,10 +373,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Email");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Email");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -392,7 +392,7 @@ namespace Qlmsvc
                 XmlNode lastNameNode, firstNameNode;
                 string   strName, strLastName;
 
-                if (CommonUtils.IfNullIsEmpty(this.customerName).Length > 0 || m_request == null)
+                if ((this.customerName ?? string.Empty).Length > 0 || m_request == null)
                     return this.customerName;
 
                 string          strResult   = string.Empty;
@@ -402,19 +402,19 @@ namespace Qlmsvc
                 {
                     QlmSvc.GetNode(this.dataPayload);
 
-                    firstNameNode        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/FirstName");
-                    lastNameNode         = QlmSvc.SelectSingleNode(this.dataPayload, "customer/LastName");   
+                    firstNameNode        = this.dataPayload.SelectSingleNode("customer/FirstName");
+                    lastNameNode         = this.dataPayload.SelectSingleNode("customer/LastName");   
 
                     strLastName          = string.Empty;
                     
                     
                     if (lastNameNode != null)
-                      strLastName          = QlmSvc.InnerText(lastNameNode);
+                      strLastName          = lastNameNode.InnerText;
 
                     strName              = string.Empty;
 
                     if (firstNameNode != null)
-                        strName          = QlmSvc.InnerText(firstNameNode);
+                        strName          = firstNameNode.InnerText;
 
                     strResult            = strName + " " + strLastName;
                 }
@@ -429,7 +429,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.customerCompany).Length > 0 || m_request == null)
+                if ((this.customerCompany ?? string.Empty).Length > 0 || m_request == null)
                     return this.customerCompany;
 
                 string          strResult   = string.Empty;
@@ -438,10 +438,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Company");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Company");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -454,7 +454,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.customerAddress1).Length > 0 || m_request == null)
+                if ((this.customerAddress1 ?? string.Empty).Length > 0 || m_request == null)
                     return this.customerAddress1;
 
                 string          strResult   = string.Empty;
@@ -463,10 +463,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingAddress1");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingAddress1");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -479,7 +479,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.customerAddress2).Length > 0 || m_request == null)
+                if ((this.customerAddress2 ?? string.Empty).Length > 0 || m_request == null)
                     return this.customerAddress2;
 
                 string          strResult   = string.Empty;
@@ -488,10 +488,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingAddress2");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingAddress2");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -504,7 +504,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.customerCity).Length > 0 || m_request == null)
+                if ((this.customerCity ?? string.Empty).Length > 0 || m_request == null)
                     return this.customerCity;
 
                 string          strResult   = string.Empty;
@@ -513,10 +513,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingCity");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingCity");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -529,7 +529,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.customerState).Length > 0 || m_request == null)
+                if ((this.customerState ?? string.Empty).Length > 0 || m_request == null)
                     return this.customerState;
 
                 string          strResult   = string.Empty;
@@ -538,10 +538,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingState");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingState");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -554,7 +554,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.customerZip).Length > 0 || m_request == null)
+                if ((this.customerZip ?? string.Empty).Length > 0 || m_request == null)
                     return this.customerZip;
 
                 string          strResult   = string.Empty;
@@ -563,10 +563,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingZip");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingZip");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -579,7 +579,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.customerCountry).Length > 0 || m_request == null)
+                if ((this.customerCountry ?? string.Empty).Length > 0 || m_request == null)
                     return this.customerCountry;
 
                 string          strResult   = string.Empty;
@@ -588,10 +588,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/BillingCountry");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingCountry");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -604,7 +604,7 @@ namespace Qlmsvc
         {
             get
             {
-                if (CommonUtils.IfNullIsEmpty(this.customerPhone).Length > 0 || m_request == null)
+                if ((this.customerPhone ?? string.Empty).Length > 0 || m_request == null)
                     return this.customerPhone;
 
                 string          strResult   = string.Empty;
@@ -613,10 +613,10 @@ namespace Qlmsvc
                 try
                 {
                     QlmSvc.GetNode(this.dataPayload);
-                    XmlNode      node        = QlmSvc.SelectSingleNode(this.dataPayload, "customer/Phone");
+                    XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Phone");
 
                     if (node != null)
-                        strResult       = QlmSvc.InnerText(node);
+                        strResult       = node.InnerText;
                 }
 
                 catch   { strResult     = string.Empty; }
@@ -670,10 +670,10 @@ namespace Qlmsvc
 
                         try
                         {
-                            XmlNode      node       = QlmSvc.SelectSingleNode(this.dataPayload, "items/Quantity");
+                            XmlNode      node       = this.dataPayload.SelectSingleNode("items/Quantity");
 
                             if (node != null)
-                                qty   = Utils.FromString(QlmSvc.InnerText(node));
+                                qty   = Utils.FromString(node.InnerText);
                         }
 
                         catch   { qty = 1; }
@@ -705,7 +705,7 @@ namespace Qlmsvc
                 {
                     XmlNodeList custom_fields = this.dataPayload.SelectNodes("items/CustomFields");
 
-                    adapter.AddEvent("UltraCart", 25, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, custom_fields.Count.ToString());
+                    adapter.Insert("UltraCart", 25, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, custom_fields.Count.ToString());
 
                     foreach (XmlNode field in custom_fields)
                     {
@@ -744,8 +744,8 @@ namespace Qlmsvc
                 {
                     nMaintenancePlan = 0;
 
-                    adapter.AddEvent("UltraCart", 30, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, StringHelper.SafeString(ex));
-                    adapter.AddEvent("UltraCart", 35, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, Utils.SafeString(this.dataPayload));
+                    adapter.Insert("UltraCart", 30, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, StringHelper.SafeString(ex));
+                    adapter.Insert("UltraCart", 35, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, Utils.SafeString(this.dataPayload));
                 }
                 return nMaintenancePlan;
             }
@@ -782,8 +782,8 @@ namespace Qlmsvc
             }
             catch (XPathException ex)
             {
-                adapter.AddEvent("UltraCart", 40, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, StringHelper.SafeString(ex));
-                adapter.AddEvent("UltraCart", 45, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, Utils.SafeString(this.dataPayload));
+                adapter.Insert("UltraCart", 40, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, StringHelper.SafeString(ex));
+                adapter.Insert("UltraCart", 45, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, Utils.SafeString(this.dataPayload));
 
                 strResult = "";
             }

@@ -93,7 +93,7 @@ public class WooCommerce : ECommerceProvider
         var result = string.Empty;
         // Upgrade requests return nothing here; their outcome goes out through
         // WriteUpgradeLicenseResponse instead.
-        if (m_type == EWriteType.UpgradeLicense)
+        if (writeType == EWriteType.UpgradeLicense)
         {
             return string.Empty;
         }
@@ -103,7 +103,7 @@ public class WooCommerce : ECommerceProvider
         if (m_context != null)
         {
             result = m_strKeys;
-            Response_Write(m_strKeys);
+            WriteResponse(m_strKeys);
         }
 
         return result;
@@ -116,13 +116,13 @@ public class WooCommerce : ECommerceProvider
     {
         // For key generation the XML result is written only when keys exist; a result without keys
         // writes nothing.
-        if (m_type == EWriteType.GenerateKey)
+        if (writeType == EWriteType.GenerateKey)
         {
             if (isResult != null)
             {
                 if (isResult.ActivationKeys != null)
                 {
-                    Response_Write(isResult.ToXML());
+                    WriteResponse(isResult.ToXML());
                     return;
                 }
             }
@@ -130,9 +130,9 @@ public class WooCommerce : ECommerceProvider
         else if (isResult != null)
         {
             // For other request types the result is written only when a response stream exists.
-            if (Response_Exists())
+            if (m_context != null)
             {
-                Response_Write(isResult.ToXML());
+                WriteResponse(isResult.ToXML());
             }
         }
     }
@@ -150,7 +150,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Receipt_ID
-                receiptID = m_utils.Request_Form(m_context, "WooCommerce.Receipt_ID");
+                receiptID = RequestForm(m_context.Request, "WooCommerce.Receipt_ID");
             }
 
             return receiptID;
@@ -170,7 +170,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Customer_Mail
-                return m_utils.Request_Form(m_context, "WooCommerce.Customer_Mail");
+                return RequestForm(m_context.Request, "WooCommerce.Customer_Mail");
             }
 
             return customerEmail;
@@ -186,7 +186,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Customer_Name
-                return m_utils.Request_Form(m_context, "WooCommerce.Customer_Name");
+                return RequestForm(m_context.Request, "WooCommerce.Customer_Name");
             }
             else
             {
@@ -202,7 +202,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Customer_Company
-                return m_utils.Request_Form(m_context, "WooCommerce.Customer_Company");
+                return RequestForm(m_context.Request, "WooCommerce.Customer_Company");
             }
             else
             {
@@ -218,7 +218,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Customer_Address1
-                return m_utils.Request_Form(m_context, "WooCommerce.Customer_Address1");
+                return RequestForm(m_context.Request, "WooCommerce.Customer_Address1");
             }
             else
             {
@@ -234,7 +234,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Customer_Address2
-                return m_utils.Request_Form(m_context, "WooCommerce.Customer_Address2");
+                return RequestForm(m_context.Request, "WooCommerce.Customer_Address2");
             }
             else
             {
@@ -250,7 +250,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Customer_City
-                return m_utils.Request_Form(m_context, "WooCommerce.Customer_City");
+                return RequestForm(m_context.Request, "WooCommerce.Customer_City");
             }
             else
             {
@@ -266,7 +266,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Customer_State
-                return m_utils.Request_Form(m_context, "WooCommerce.Customer_State");
+                return RequestForm(m_context.Request, "WooCommerce.Customer_State");
             }
             else
             {
@@ -282,7 +282,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Customer_Zip
-                return m_utils.Request_Form(m_context, "WooCommerce.Customer_Zip");
+                return RequestForm(m_context.Request, "WooCommerce.Customer_Zip");
             }
             else
             {
@@ -298,7 +298,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Customer_Country
-                return m_utils.Request_Form(m_context, "WooCommerce.Customer_Country");
+                return RequestForm(m_context.Request, "WooCommerce.Customer_Country");
             }
             else
             {
@@ -314,7 +314,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.Customer_Phone
-                return m_utils.Request_Form(m_context, "WooCommerce.Customer_Phone");
+                return RequestForm(m_context.Request, "WooCommerce.Customer_Phone");
             }
             else
             {
@@ -371,7 +371,7 @@ public class WooCommerce : ECommerceProvider
                     // turns that into 1.
                     try
                     {
-                        quantity = m_utils.NumberParse(m_utils.Request_Form(m_context, "WooCommerce.QTY"));
+                        quantity = int.Parse(RequestForm(m_context.Request, "WooCommerce.QTY"));
                     }
                     catch
                     {
@@ -397,7 +397,7 @@ public class WooCommerce : ECommerceProvider
                 {
                     // Reads the form field directly because going through the MaintenancePlan
                     // property here would call this getter again.
-                    strPlan = m_utils.Request_Form(m_context, "WooCommerce.MaintenancePlan"); // This is within the "if Context != null" so don't use Mainenance_Plan or it'll recurse
+                    strPlan = RequestForm(m_context.Request, "WooCommerce.MaintenancePlan"); // This is within the "if Context != null" so don't use Mainenance_Plan or it'll recurse
                 }
                 catch
                 {
@@ -409,12 +409,12 @@ public class WooCommerce : ECommerceProvider
                     // up.
                     if (strPlan.Length == 0)
                     {
-                        strPlan = m_utils.Request_Form(m_context, "WooCommerce.MaintenancePlan");
+                        strPlan = RequestForm(m_context.Request, "WooCommerce.MaintenancePlan");
                     }
 
                     if (strPlan.Length > 0)
                     {
-                        nResult = m_utils.NumberParse(strPlan);
+                        nResult = int.Parse(strPlan);
                     }
                 }
                 catch
@@ -443,7 +443,7 @@ public class WooCommerce : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: WooCommerce.OrderID
-                return m_utils.Request_Form(m_context, "WooCommerce.OrderID");
+                return RequestForm(m_context.Request, "WooCommerce.OrderID");
             }
 
             return orderID;
@@ -453,7 +453,7 @@ public class WooCommerce : ECommerceProvider
     public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
     {
         // Only the message goes back to the storefront; the activation key is not written.
-        Response_Write(msg);
+        WriteResponse(msg);
     }
 
     public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)

@@ -90,7 +90,7 @@ public class Xcart : ECommerceProvider
         var result = string.Empty;
         // Upgrade requests return nothing here; their outcome goes out through
         // WriteUpgradeLicenseResponse instead.
-        if (m_type == EWriteType.UpgradeLicense)
+        if (writeType == EWriteType.UpgradeLicense)
         {
             return string.Empty;
         }
@@ -100,7 +100,7 @@ public class Xcart : ECommerceProvider
         if (m_context != null)
         {
             result = m_strKeys;
-            Response_Write(m_strKeys);
+            WriteResponse(m_strKeys);
         }
 
         return result;
@@ -113,13 +113,13 @@ public class Xcart : ECommerceProvider
     {
         // For key generation the XML result is written only when keys exist; a result without keys
         // writes nothing.
-        if (m_type == EWriteType.GenerateKey)
+        if (writeType == EWriteType.GenerateKey)
         {
             if (isResult != null)
             {
                 if (isResult.ActivationKeys != null)
                 {
-                    Response_Write(isResult.ToXML());
+                    WriteResponse(isResult.ToXML());
                     return;
                 }
             }
@@ -127,9 +127,9 @@ public class Xcart : ECommerceProvider
         else if (isResult != null)
         {
             // For other request types the result is written only when a response stream exists.
-            if (Response_Exists())
+            if (m_context != null)
             {
-                Response_Write(isResult.ToXML());
+                WriteResponse(isResult.ToXML());
             }
         }
     }
@@ -139,23 +139,23 @@ public class Xcart : ECommerceProvider
     /// </summary>
     public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
     {
-        Response_Write(msg);
+        WriteResponse(msg);
     }
 
     public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
     {
         // The upgrade response is sent only while this provider is handling an upgrade request;
         // for other request types the call does nothing.
-        if (m_type == EWriteType.UpgradeLicense)
+        if (writeType == EWriteType.UpgradeLicense)
         {
-            ctrlXcart.execXcartUpgradeLicenseResponse(this, activationKey, msg, success);
+            base.WriteUpgradeLicenseResponse(activationKey, msg, success);
         }
     }
 
     public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
     {
         // Unlike the upgrade response, this is sent whatever the current request type.
-        ctrlXcart.execXcartRenewSubscriptionResponse(this, activationKey, msg, success);
+        base.WriteRenewSubscriptionResponse(activationKey, msg, success);
     }
 
     public override string OrderID
@@ -171,7 +171,7 @@ public class Xcart : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: CART_ORDER_ID
-                return m_utils.Request_Form(m_context, "CART_ORDER_ID");
+                return RequestForm(m_context.Request, "CART_ORDER_ID");
             }
 
             return orderID;
@@ -194,7 +194,7 @@ public class Xcart : ECommerceProvider
                 if (m_context != null)
                 {
                     // This is sent from the Storefront as a hidden field: CUSTOMER_EMAIL
-                    customerEmail = m_utils.Request_Form(m_context, "CUSTOMER_EMAIL");
+                    customerEmail = RequestForm(m_context.Request, "CUSTOMER_EMAIL");
                 }
             }
             catch
@@ -227,13 +227,13 @@ public class Xcart : ECommerceProvider
                 // X-cart allows the customer to fill firstname and lastname separately
 
                 // This is sent from the Storefront as a hidden field: BILL_FIRSTNAME
-                var name = m_utils.Request_Form(m_context, "BILL_FIRSTNAME");
+                var name = RequestForm(m_context.Request, "BILL_FIRSTNAME");
                 // When BILL_FIRSTNAME is empty the name is built from first and last name, so with
                 // both fields empty the result is a single space.
                 if (name.Length == 0)
                 {
-                    var firstName = m_utils.Request_Form(m_context, "BILL_FIRSTNAME");
-                    var lastName = m_utils.Request_Form(m_context, "BILL_LASTNAME");
+                    var firstName = RequestForm(m_context.Request, "BILL_FIRSTNAME");
+                    var lastName = RequestForm(m_context.Request, "BILL_LASTNAME");
                     name = firstName + " " + lastName;
                 }
 
@@ -257,7 +257,7 @@ public class Xcart : ECommerceProvider
             if (m_context != null)
             {
                 // This is sent from the Storefront as a hidden field: BILL_COMPANY
-                return m_utils.Request_Form(m_context, "BILL_COMPANY");
+                return RequestForm(m_context.Request, "BILL_COMPANY");
             }
 
             return customerCompany;
@@ -276,7 +276,7 @@ public class Xcart : ECommerceProvider
 
             if (m_context != null)
             {
-                return m_utils.Request_Form(m_context, "BILL_ADDRESS");
+                return RequestForm(m_context.Request, "BILL_ADDRESS");
             }
 
             return customerAddress1;
@@ -295,7 +295,7 @@ public class Xcart : ECommerceProvider
 
             if (m_context != null)
             {
-                return m_utils.Request_Form(m_context, "BILL_ADDRESS_2");
+                return RequestForm(m_context.Request, "BILL_ADDRESS_2");
             }
 
             return customerAddress2;
@@ -314,7 +314,7 @@ public class Xcart : ECommerceProvider
 
             if (m_context != null)
             {
-                return m_utils.Request_Form(m_context, "BILL_CITY");
+                return RequestForm(m_context.Request, "BILL_CITY");
             }
 
             return customerCity;
@@ -333,7 +333,7 @@ public class Xcart : ECommerceProvider
 
             if (m_context != null)
             {
-                return m_utils.Request_Form(m_context, "BILL_STATE");
+                return RequestForm(m_context.Request, "BILL_STATE");
             }
 
             return customerState;
@@ -352,7 +352,7 @@ public class Xcart : ECommerceProvider
 
             if (m_context != null)
             {
-                return m_utils.Request_Form(m_context, "BILL_ZIP");
+                return RequestForm(m_context.Request, "BILL_ZIP");
             }
 
             return customerZip;
@@ -371,7 +371,7 @@ public class Xcart : ECommerceProvider
 
             if (m_context != null)
             {
-                return m_utils.Request_Form(m_context, "BILL_COUNTRY");
+                return RequestForm(m_context.Request, "BILL_COUNTRY");
             }
 
             return customerCountry;
@@ -390,7 +390,7 @@ public class Xcart : ECommerceProvider
 
             if (m_context != null)
             {
-                return m_utils.Request_Form(m_context, "BILL_PHONE");
+                return RequestForm(m_context.Request, "BILL_PHONE");
             }
 
             return customerPhone;
@@ -445,7 +445,7 @@ public class Xcart : ECommerceProvider
                     {
                         // The query string is tried first, and the form's QUANTITY field is used
                         // only when the query string gives nothing.
-                        strQuantity = m_utils.Request_QueryString(m_context, "QUANTITY");
+                        strQuantity = RequestQueryString(m_context.Request, "QUANTITY");
                     }
                     catch
                     {
@@ -455,12 +455,12 @@ public class Xcart : ECommerceProvider
                     {
                         if (string.IsNullOrEmpty(strQuantity))
                         {
-                            strQuantity = m_utils.Request_Form(m_context, "QUANTITY");
+                            strQuantity = RequestForm(m_context.Request, "QUANTITY");
                         }
 
                         if (!string.IsNullOrEmpty(strQuantity))
                         {
-                            value = m_utils.NumberParse(strQuantity);
+                            value = int.Parse(strQuantity);
                         }
                     }
                     catch

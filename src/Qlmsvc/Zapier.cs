@@ -1,5 +1,4 @@
 using QlmLicenseLib;
-using QlmQueues;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -7,6 +6,7 @@ using System.Collections.Specialized;
 using System.Linq;
 using Microsoft.AspNetCore.Http;
 using System.Web;
+using HttpContext = Microsoft.AspNetCore.Http.HttpContext;
 using System.IO;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -15,6 +15,8 @@ namespace Qlmsvc
 {
     public class Zapier : ECommerceProvider
     {
+        private string editionCode = string.Empty;
+
         public Zapier( QlmServerHelper.QlmContext qlmContext ) : base( qlmContext )
         {
         }
@@ -56,12 +58,12 @@ namespace Qlmsvc
         {
             string jsonResult = string.Empty;
             
-            if( editionCode == "RFP" && EWriteType == EWriteType.UpgradeLicense ){ return string.Empty; }
+            if( editionCode == "RFP" && writeType == EWriteType.UpgradeLicense ){ return string.Empty; }
             
             if ( m_context != null )
             {
                 jsonResult = m_strKeys;
-                JSON( m_strKeys );
+                WriteResponse( m_strKeys );
             }
             return jsonResult;
         }
@@ -74,7 +76,7 @@ namespace Qlmsvc
                 {
                     if ( isResult.Success )
                     {
-                        JSON( isResult.ErrorMessage );
+                        WriteResponse( isResult.ErrorMessage );
                     }
                 }
             }
@@ -82,9 +84,9 @@ namespace Qlmsvc
             {
                 if ( isResult != null )
                 {
-                    if ( isResult.Error )
+                    if ( !isResult.Success )
                     {
-                        JSON( isResult.ErrorMessage );
+                        WriteResponse( isResult.ErrorMessage );
                     }
                 }
             }
@@ -92,7 +94,7 @@ namespace Qlmsvc
 
         public override void WriteMaintenanceRenewalResponse( string activationKey, string msg )
         {
-            JSON( msg );
+            WriteResponse( msg );
         }
 
         public override void WriteUpgradeLicenseResponse( string activationKey, string msg, bool success )
@@ -119,7 +121,7 @@ namespace Qlmsvc
                 dynamic dynObj = JsonConvert.DeserializeObject<object>( json );
                 foreach ( KeyValuePair<string, object> obj in dynObj )
                 {
-                    string baseDir = Path.TrimEndingDirectorySeparator( Path.GetFullPath( Directory.GetCurrentDirectory() ) );
+                    string baseDir = Path.GetFullPath( Directory.GetCurrentDirectory() ).TrimEnd( Path.DirectorySeparatorChar );
                     string dirPath = Path.GetFullPath( Path.Combine( baseDir, Convert.ToString( obj.Key ) ) );
                     if ( dirPath.StartsWith( baseDir + Path.DirectorySeparatorChar, StringComparison.Ordinal ) )
                     {
@@ -180,7 +182,7 @@ namespace Qlmsvc
                             WebHookAction qlmqueuedItem2 = new WebHookAction();
                             qlmqueuedItem2.name = type;
                             NameValueCollection nVCollection = new NameValueCollection();
-                            SQLLog( nVCollection, value2, "email", "email" );
+                            AddPropertyIfPresent( nVCollection, value2, "email", "email" );
                             string to = GetValue( value2, "to" );
                             string kak = GetValue( value2, "activation_key" );
                             string strTo = string.Empty;
@@ -199,14 +201,14 @@ namespace Qlmsvc
                             }
                             nVCollection.Add( "TO", strTo );
 
-                            SQLLog( nVCollection, value2, "ORDER_ID", "order_id" );
-                            SQLLog( nVCollection, value2, "PRODUCT_ID", "product_id" );
-                            SQLLog( nVCollection, value3, "RECEIPT_URL", "url" );
-                            SQLLog( nVCollection, value3, "LICENSE_GEN", "kak" );
-                            SQLLog( nVCollection, value3, "QUANTITY", "quantity" );
-                            SQLLog( nVCollection, value3, "PRICE", "price" );
-                            SQLLog( nVCollection, value3, "CURRENCY", "currency" );
-                            SQLLog( nVCollection, value3, "EDITION", "edition" );
+                            AddPropertyIfPresent( nVCollection, value2, "ORDER_ID", "order_id" );
+                            AddPropertyIfPresent( nVCollection, value2, "PRODUCT_ID", "product_id" );
+                            AddPropertyIfPresent( nVCollection, value3, "RECEIPT_URL", "url" );
+                            AddPropertyIfPresent( nVCollection, value3, "LICENSE_GEN", "kak" );
+                            AddPropertyIfPresent( nVCollection, value3, "QUANTITY", "quantity" );
+                            AddPropertyIfPresent( nVCollection, value3, "PRICE", "price" );
+                            AddPropertyIfPresent( nVCollection, value3, "CURRENCY", "currency" );
+                            AddPropertyIfPresent( nVCollection, value3, "EDITION", "edition" );
 
                             qlmqueuedItem2.nvc = nVCollection;
                             list.Add( qlmqueuedItem2 );
@@ -381,7 +383,7 @@ namespace Qlmsvc
         {
             get
             {
-                quantity = GetLicenseQuantityFromSurname();
+                quantity = RawQuantity;
                 if(quantity==-1)
                 {
                     quantity = 1;
@@ -423,6 +425,17 @@ namespace Qlmsvc
                 }
                 return quantity;
             }
+        }
+
+        private static string GetValue( Dictionary<string, object> values, string key )
+        {
+            if ( values == null || values.ContainsKey( key ) == false ) { return string.Empty; }
+            return Convert.ToString( values[key] );
+        }
+
+        private static void AddPropertyIfPresent( NameValueCollection nvc, Dictionary<string, object> values, string name, string key )
+        {
+            if ( values != null && values.ContainsKey( key ) ) { nvc.Add( name, Convert.ToString( values[key] ) ); }
         }
 
         string PropertyValue( string property )

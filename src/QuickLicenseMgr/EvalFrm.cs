@@ -84,7 +84,7 @@ namespace QuickLicenseMgr
             // The subject joins the product name and version with no separator, for example "Tool"
             // and "2.1" give "Tool2.1".
             string subject = string.Concat(Application.ProductName, PelreBex.TelroNex.SOFTWARE_VERSION);
-            PelreBex.TelroNex.SendEmail(PelreBex.TelroNex.COMPANY_EMAIL, subject, body);
+            IsBrowserUtils.BrowserMethods.OpenMailClient(PelreBex.TelroNex.COMPANY_EMAIL, subject, body);
         }
 
         private void btnOK_Click(object sender, System.EventArgs e)

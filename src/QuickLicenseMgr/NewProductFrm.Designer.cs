@@ -10,9 +10,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using QlmLicenseLib;
 
 using QuickLicenseMgr;
-using QuickLicenseMgr.Ent;
-using QuickLicenseMgr.Ent.Util;
-using QlmUI;
 namespace QuickLicenseMgr
 {
     partial class NewProductFrm

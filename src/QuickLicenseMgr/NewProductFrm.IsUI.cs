@@ -8,8 +8,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using QlmLicenseLib;
 
 using QuickLicenseMgr;
-using QuickLicenseMgr.Ent;
-using QuickLicenseMgr.Ent.Util;
 using QlmServerUtils;
 
 namespace QuickLicenseMgr
@@ -60,7 +58,7 @@ namespace QuickLicenseMgr
                     if (CheckEdit_ClearData.Checked == true)
                         m_guidProduct = prod.GUID;
                     else
-                        m_guidProduct = "QSID-" + QlmWmiUtils.GetGUID32();
+                        m_guidProduct = "QSID-" + Guid.NewGuid().ToString("N");
 
                     m_majorVersion = prod.MajorVersion;
                     m_minorVersion = prod.MinorVersion;

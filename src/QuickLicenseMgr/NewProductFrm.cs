@@ -8,9 +8,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using QlmLicenseLib;
 
 using QuickLicenseMgr;
-using QuickLicenseMgr.Ent;
-using QuickLicenseMgr.Ent.Util;
-using QlmUI;
 using QlmServerUtils;
 
 namespace QuickLicenseMgr
@@ -53,9 +50,9 @@ namespace QuickLicenseMgr
         {
             try
             {
-                if (QlmApp.productMgr.Count() > 0)
+                if (QlmApp.productMgr.Products.Count > 0)
                 {
-                    foreach (QlmProduct prod in QlmApp.productMgr.GetList())
+                    foreach (QlmProduct prod in QlmApp.productMgr.Products.Values)
                     {
                         if ((int)(prod.CategoryID) != 0)
                             continue;

@@ -1097,7 +1097,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
         }
         catch (Exception ex)
         {
-            PelreBex.IsEventLog.LogException(PelreBex.TelroNex.m_evtLog, ex);
+            PelreBex.TelroNex.m_evtLog.WriteException(ex);
         }
     }
 
@@ -1131,12 +1131,12 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
                 cmbGeneral.SelectedIndex = index;
 
             txtProxyUser.Text = settings.ProxyUserName;
-            txtProxyDomain.Text = settings.ProxyDomain;
+            txtProxyDomain.Text = settings.proxyDomain;
             txtProxyServer.Text = settings.ProxyServer;
-            txtProxyPort.Text = settings.ProxyPort;
-            txtProxyPassword.Text = KeyEncryptor.Decrypt(settings.ProxyPassword, PelreBex.TelroNex.ISGUIDE);
+            txtProxyPort.Text = settings.proxyPort;
+            txtProxyPassword.Text = PelreBex.IsCrypt.Decrypt(settings.ProxyPassword, PelreBex.TelroNex.ISGUIDE);
             cbProxyAuthentication.Checked = settings.UseProxyAuthentication;
-            cbProxyServer.Checked = settings.UseProxyServer;
+            cbProxyServer.Checked = settings.useProxy;
             cbOption1.Checked = settings.GeneralOption1;
             cbIconColor.Checked = settings.AssociateFiles;
             button1.Enabled = cbIconColor.Checked;
@@ -1196,7 +1196,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
         }
         catch (Exception ex)
         {
-            PelreBex.IsEventLog.LogException(PelreBex.TelroNex.m_evtLog, ex);
+            PelreBex.TelroNex.m_evtLog.WriteException(ex);
         }
     }
 
@@ -1263,21 +1263,21 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
             settings.ProxyUserName = txtProxyUser.Text;
             // The password is stored encrypted with the same key LoadSettings uses to decrypt it;
             // the proxy data receives the encrypted form, not the plain text.
-            string encryptedPassword = KeyEncryptor.Encrypt(txtProxyPassword.Text, PelreBex.TelroNex.ISGUIDE);
+            string encryptedPassword = PelreBex.IsCrypt.Encrypt(txtProxyPassword.Text, PelreBex.TelroNex.ISGUIDE);
             settings.ProxyPassword = encryptedPassword;
-            settings.ProxyDomain = txtProxyDomain.Text;
+            settings.proxyDomain = txtProxyDomain.Text;
             settings.UseProxyAuthentication = cbProxyAuthentication.Checked;
-            settings.UseProxyServer = cbProxyServer.Checked;
+            settings.useProxy = cbProxyServer.Checked;
             settings.ProxyServer = txtProxyServer.Text;
-            settings.ProxyPort = txtProxyPort.Text;
+            settings.proxyPort = txtProxyPort.Text;
 
             QlmLicenseLib.QlmProxyData.proxyData.UseAuthentication = settings.UseProxyAuthentication;
             QlmLicenseLib.QlmProxyData.proxyData.UserName = settings.ProxyUserName;
             QlmLicenseLib.QlmProxyData.proxyData.Password = encryptedPassword;
-            QlmLicenseLib.QlmProxyData.proxyData.Domain = settings.ProxyDomain;
-            QlmLicenseLib.QlmProxyData.proxyData.UseProxyServer = settings.UseProxyServer;
+            QlmLicenseLib.QlmProxyData.proxyData.Domain = settings.proxyDomain;
+            QlmLicenseLib.QlmProxyData.proxyData.UseProxyServer = settings.useProxy;
             QlmLicenseLib.QlmProxyData.proxyData.Server = settings.ProxyServer;
-            QlmLicenseLib.QlmProxyData.proxyData.Port = settings.ProxyPort;
+            QlmLicenseLib.QlmProxyData.proxyData.Port = settings.proxyPort;
 
             settings.GeneralOption1 = cbOption1.Checked;
             PelreBex.TelroNex.GeneralOption1 = settings.GeneralOption1;
@@ -1314,7 +1314,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
         }
         catch (Exception ex)
         {
-            PelreBex.IsEventLog.LogException(PelreBex.TelroNex.m_evtLog, ex);
+            PelreBex.TelroNex.m_evtLog.WriteException(ex);
         }
 
         return true;
@@ -1349,7 +1349,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
 
     private void helpLink1_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs e)
     {
-        PelreBex.IsProcess.Start(StringTable.GetString2(27759), "", false, ProcessWindowStyle.Normal, true);
+        IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(27759), "", false, ProcessWindowStyle.Normal, true);
     }
 
     private void PreferencesFrm_Closed(object sender, System.EventArgs e)
@@ -1439,7 +1439,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
         }
 
         string subject = string.Format(Resources.SupportEmailSubject, PelreBex.TelroNex.SOFTWARE_VERSION);
-        PelreBex.IsMail.OpenMailClient(PelreBex.TelroNex.COMPANY_EMAIL, subject, body);
+        IsBrowserUtils.BrowserMethods.OpenMailClient(PelreBex.TelroNex.COMPANY_EMAIL, subject, body);
     }
 
     /// <summary>
@@ -1450,7 +1450,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
         string logFile = txtLogFile.Text;
         if (File.Exists(logFile))
         {
-            PelreBex.IsProcess.Start(StringTable.GetString2(28044), logFile, false, ProcessWindowStyle.Normal);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(28044), logFile, false, ProcessWindowStyle.Normal);
             return;
         }
 
@@ -1522,7 +1522,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
         }
         Settings.Default.Save();
 
-        mainFrm.ApplySkin(cbSkins.Text);
+        mainFrm.ApplyLookAndFeel(cbSkins.Text);
     }
 
     private void okButton_Click(object sender, System.EventArgs e)
@@ -1571,14 +1571,14 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
     {
         modified = true;
         Settings.Default.FontSize = cbFontSize.Text;
-        mainFrm.ApplyFont();
+        mainFrm.ApplyLookAndFeelFonts();
     }
 
     private void fontEdit_SelectedIndexChanged(object sender, System.EventArgs e)
     {
         modified = true;
         Settings.Default.FontName = fontEdit.EditValue.ToString();
-        mainFrm.ApplyFont();
+        mainFrm.ApplyLookAndFeelFonts();
     }
 
     /// <summary>

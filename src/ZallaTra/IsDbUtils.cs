@@ -377,7 +377,7 @@ WHERE type = 'P' AND name = '{spLiteral}'
                 return false;
             }
             DbCommand cmd = connection.CreateCommand();
-            string owner = QuickLicenseSQL.GetConnectionParameter(connection).dbUser;
+            string owner = new System.Data.SqlClient.SqlConnectionStringBuilder(connection.ConnectionString).UserID;
             string commandText = $@"GRANT EXECUTE ON {sqlObject} TO {spRole}";
             cmd.CommandText = commandText;
             sdr = cmd.ExecuteReader();
@@ -408,7 +408,7 @@ WHERE type = 'P' AND name = '{spLiteral}'
                 return false;
             }
             DbCommand cmd = connection.CreateCommand();
-            string owner = QuickLicenseSQL.GetConnectionParameter(connection).dbUser;
+            string owner = new System.Data.SqlClient.SqlConnectionStringBuilder(connection.ConnectionString).UserID;
             string commandText = $@"CREATE ROLE {roleName}";
             cmd.CommandText = commandText;
             sdr = cmd.ExecuteReader();
@@ -451,8 +451,8 @@ WHERE type = 'P' AND name = '{spLiteral}'
                 return false;
             }
             DbCommand cmd = connection.CreateCommand();
-            string owner = QuickLicenseSQL.GetConnectionParameter(connection).dbUser;
-            string member = (PelreBex.Common.SplitString(owner, "\\")[1]);
+            string owner = new System.Data.SqlClient.SqlConnectionStringBuilder(connection.ConnectionString).UserID;
+            string member = (owner.Split('\\')[1]);
             string commandText = $@"ALTER ROLE {roleName} ADD MEMBER {member}";
             cmd.CommandText = commandText;
             sdr = cmd.ExecuteReader();
@@ -483,7 +483,7 @@ WHERE type = 'P' AND name = '{spLiteral}'
                 return false;
             }
             DbCommand cmd = connection.CreateCommand();
-            string owner = QuickLicenseSQL.GetConnectionParameter(connection).dbUser;
+            string owner = new System.Data.SqlClient.SqlConnectionStringBuilder(connection.ConnectionString).UserID;
             string commandText = $@"ALTER ROLE {roleName} ADD MEMBER {user}";
             cmd.CommandText = commandText;
             sdr = cmd.ExecuteReader();

@@ -142,7 +142,7 @@ public class IsSqlStatementBuilder
 		for(int i2=0;i2<num;i2++)
 		{
 			entry=(IsSqlStatementBuilder.SqlEntry) (entries[i2]);
-			if(entry.DataType==SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.SqlServer)
+			if(entry.DataType==SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.Sql)
 			{
 				stringBuilder.Append(string.Concat(StringTable.GetString2(703543), entry.Value, StringTable.GetString2(703812)));
 			}
@@ -169,7 +169,7 @@ public class IsSqlStatementBuilder
 		{
 			entry=(IsSqlStatementBuilder.SqlEntry) (entries[i]);
 			stringBuilder.Append(entry.FieldName);
-			if(sqlSyntax==ZallaTraFactory.SqlSyntax.SqlServer && entry.DataType==IsSqlStatementBuilder.SqlType.SqlNVarChar)
+			if(sqlSyntax==ZallaTraFactory.SqlSyntax.Sql && entry.DataType==IsSqlStatementBuilder.SqlType.SqlNVarChar)
 			{
 				stringBuilder.Append(string.Concat(StringTable.GetString2(701844),entry.Value,StringTable.GetString2(708285)));
 			}
@@ -195,7 +195,7 @@ public class IsSqlStatementBuilder
 		{
 			entry=(IsSqlStatementBuilder.SqlEntry) (whereEntries[i]);
 			stringBuilder.Append(entry.FieldName);
-			if(entry.DataType==IsSqlStatementBuilder.SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.SqlServer)
+			if(entry.DataType==IsSqlStatementBuilder.SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.Sql)
 			{
 				stringBuilder.Append(string.Concat(StringTable.GetString2(701844),entry.Value,StringTable.GetString2(708285)));
 			}
@@ -226,7 +226,7 @@ public class IsSqlStatementBuilder
 		{
 			IsSqlStatementBuilder.SqlEntry entry=(IsSqlStatementBuilder.SqlEntry) (whereEntries[i]);
 			stringBuilder.Append(entry.FieldName);
-			if(entry.DataType==IsSqlStatementBuilder.SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.SqlServer)
+			if(entry.DataType==IsSqlStatementBuilder.SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.Sql)
 			{
 				stringBuilder.Append(string.Concat(StringTable.GetString2(706897),entry.Value,StringTable.GetString2(706901)));
 			}
@@ -253,7 +253,7 @@ public class IsSqlStatementBuilder
 			IsSqlStatementBuilder.SqlEntry entry=(IsSqlStatementBuilder.SqlEntry) (whereEntries[i]);
 			stringBuilder.Append(entry.FieldName);
 			stringBuilder.Append(entry.ComparisonOperator);
-			if(entry.DataType==IsSqlStatementBuilder.SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.SqlServer)
+			if(entry.DataType==IsSqlStatementBuilder.SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.Sql)
 			{
 				stringBuilder.Append(string.Concat(StringTable.GetString2(706184), entry.Value, StringTable.GetString2(706170)));
 			}

@@ -6,7 +6,6 @@ using System.Data.OleDb;
 using System.Data.SqlClient;
 using System.Text;
 using System.Text.RegularExpressions;
-using IsLib;
 using PelreBex;
 
 namespace ZallaTra
@@ -113,7 +112,7 @@ namespace ZallaTra
 
                     // When OLE DB is not supported this returns null instead of throwing, so
                     // callers must check for null.
-                    if (IsLibEncode.IsOleDbSupported())
+                    if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
                         return new OleDbConnection(connectionString);
                     
                     return null;
@@ -138,7 +137,7 @@ namespace ZallaTra
 
                 case DbEngine.OleDb:
 
-                    if (IsLibEncode.IsOleDbSupported())
+                    if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
                         return new OleDbCommand(null, connection as OleDbConnection);
                     
                     return null;
@@ -167,7 +166,7 @@ namespace ZallaTra
 
                 case DbEngine.OleDb:
 
-                    if (IsLibEncode.IsOleDbSupported())
+                    if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
                     {
                         var oleDbCommand = command as OleDbCommand;
                         if (oleDbCommand.Connection.State == ConnectionState.Closed) oleDbCommand.Connection.Open();
@@ -198,7 +197,7 @@ namespace ZallaTra
 
                 case DbEngine.OleDb:
 
-                    if (IsLibEncode.IsOleDbSupported())
+                    if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
                         return (command as OleDbCommand).ExecuteNonQuery();
                     
                     // -1 signals that OLE DB is unavailable. No statement was run.
@@ -225,7 +224,7 @@ namespace ZallaTra
 
                 case DbEngine.OleDb:
 
-                    if (IsLibEncode.IsOleDbSupported())
+                    if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
                         return (command as OleDbCommand).ExecuteScalar();
                     
                     return null;                    
@@ -244,7 +243,7 @@ namespace ZallaTra
                     return new SqlDataAdapter();
 
                 case DbEngine.OleDb:
-                    if (IsLibEncode.IsOleDbSupported())
+                    if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
                         return new OleDbDataAdapter();
                     
                     return null; 
@@ -265,7 +264,7 @@ namespace ZallaTra
 
                 case DbEngine.OleDb:
 
-                    if (IsLibEncode.IsOleDbSupported())
+                    if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
                         return new OleDbDataAdapter(command, connectionString);
                     
                     return null;                    
@@ -292,7 +291,7 @@ namespace ZallaTra
 
                 case DbEngine.OleDb:
 
-                    if (IsLibEncode.IsOleDbSupported())
+                    if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
                         return new OleDbCommandBuilder((OleDbDataAdapter)dataAdapter);
                     
                     return null;                    

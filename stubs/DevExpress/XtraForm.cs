@@ -1,9 +1,26 @@
 // Stand-in for DevExpress: XtraForm, the base of the console's forms.
+using System.Drawing;
 using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
 {
   public class XtraForm : Form
   {
+    public XtraForm() { Appearance = new AppearanceObject(this); }
+    public AppearanceObject Appearance { get; }
+    public FormIconOptions IconOptions => iconOptions ?? (iconOptions = new FormIconOptions(this));
+    FormIconOptions iconOptions;
+    public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
   }
+  public class FormIconOptions
+  {
+    readonly Form form;
+    public FormIconOptions(Form form) { this.form = form; }
+    public Icon Icon { get => form.Icon; set => form.Icon = value; }
+    public Image Image { get; set; }
+    public bool ShowIcon { get => form.ShowIcon; set => form.ShowIcon = value; }
+  }
+  public class XtraUserControl : UserControl { }
 }

@@ -2,14 +2,8 @@ using System;
 using System.Data;
 using System.Data.OleDb;
 
-namespace ComputerTypesData.AffiliatesDsTableAdapters
+namespace QlmSvcLib.AffiliatesDsTableAdapters
 {
-    [global::System.ComponentModel.DesignerCategoryAttribute("code")]
-    [global::System.ComponentModel.ToolboxItem(true)]
-    [global::System.ComponentModel.DataObjectAttribute(true)]
-    [global::System.ComponentModel.DesignerAttribute("Microsoft.VSDesigner.DataSource.Design.TableAdapterDesigner, Microsoft.VSDesigner" +
-        ", Version=10.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
-    [global::System.ComponentModel.Design.HelpKeywordAttribute("vs.data.TableAdapter")]
     public partial class AffiliatesTableAdapter : global::System.ComponentModel.Component {
         /// <summary>
         /// Writes every editable column of one affiliate row in a single UPDATE and returns the

@@ -1,4 +1,4 @@
-namespace ComputerTypesData.AffiliatesDsTableAdapters {
+namespace QlmSvcLib.AffiliatesDsTableAdapters {
 
     public partial class AffiliatesTableAdapter : global::System.ComponentModel.Component {
         

@@ -13,12 +13,12 @@ namespace DrameTix.Properties {
 
         private QlmUtils.QlmAppJsonSettings QlmApplicationSettings
         {
-            get { return global::QlmUtils.BelnoToJsonSettings.Current.Settings.AppSettings; }
+            get { return global::QlmUtils.QlmJsonSettingsManager.Instance.Settings.QlmApp; }
         }
 
         private QlmUtils.QlmWebJsonSettings QlmWebServiceSettings
         {
-            get { return global::QlmUtils.BelnoToJsonSettings.Current.Settings.WebSettings; }
+            get { return global::QlmUtils.QlmJsonSettingsManager.Instance.Settings.QlmWeb; }
         }
 
         public static Settings Synchronized(global::System.Configuration.SettingsBase settings) {
@@ -34,665 +34,1035 @@ namespace DrameTix.Properties {
 
         public bool showStartupWizard {
             get {
-                return this.QlmApplicationSettings.showStartupWizard;
+                return this.QlmApplicationSettings.ShowStartupWizard;
             }
             set {
-                this.QlmApplicationSettings.showStartupWizard = value;
+                this.QlmApplicationSettings.ShowStartupWizard = value;
             }
         }
         
         public int startupWizardLicenseModel {
             get {
-                return this.QlmApplicationSettings.startupWizardLicenseModel;
+                return this.QlmApplicationSettings.StartupWizardLicenseModel;
             }
             set {
-                this.QlmApplicationSettings.startupWizardLicenseModel = value;
+                this.QlmApplicationSettings.StartupWizardLicenseModel = value;
             }
         }
         
         public string licenseKey {
             get {
-                return this.QlmApplicationSettings.licenseKey;
+                return this.QlmApplicationSettings.LicenseKey;
             }
             set {
-                this.QlmApplicationSettings.licenseKey = value;
+                this.QlmApplicationSettings.LicenseKey = value;
             }
         }
         
         public int startupWizardLanguage {
             get {
-                return this.QlmApplicationSettings.startupWizardLanguage;
+                return this.QlmApplicationSettings.StartupWizardLanguage;
             }
             set {
-                this.QlmApplicationSettings.startupWizardLanguage = value;
+                this.QlmApplicationSettings.StartupWizardLanguage = value;
             }
         }
         
         public int starupWizardAppType {
             get {
-                return this.QlmApplicationSettings.starupWizardAppType;
+                return this.QlmApplicationSettings.StarupWizardAppType;
             }
             set {
-                this.QlmApplicationSettings.starupWizardAppType = value;
+                this.QlmApplicationSettings.StarupWizardAppType = value;
             }
         }
         
         public string webServiceProfile {
             get {
-                return this.QlmApplicationSettings.webServiceProfile;
+                return this.QlmApplicationSettings.WebServiceProfile;
             }
             set {
-                this.QlmApplicationSettings.webServiceProfile = value;
+                this.QlmApplicationSettings.WebServiceProfile = value;
             }
         }
         
         public bool connectToWSAtStartup {
             get {
-                return this.QlmApplicationSettings.connectToWSAtStartup;
+                return this.QlmApplicationSettings.ConnectToWSAtStartup;
             }
             set {
-                this.QlmApplicationSettings.connectToWSAtStartup = value;
+                this.QlmApplicationSettings.ConnectToWSAtStartup = value;
             }
         }
         
         public string mainWindowGeometry {
             get {
-                return this.QlmApplicationSettings.mainWindowGeometry;
+                return this.QlmApplicationSettings.MainWindowGeometry;
             }
             set {
-                this.QlmApplicationSettings.mainWindowGeometry = value;
+                this.QlmApplicationSettings.MainWindowGeometry = value;
             }
         }
         
         public string logFilename {
             get {
-                return this.QlmApplicationSettings.logFilename;
+                return this.QlmApplicationSettings.LogFilename;
             }
             set {
-                this.QlmApplicationSettings.logFilename = value;
+                this.QlmApplicationSettings.LogFilename = value;
             }
         }
         
         public bool logToFile {
             get {
-                return this.QlmApplicationSettings.logToFile;
+                return this.QlmApplicationSettings.LogToFile;
             }
             set {
-                this.QlmApplicationSettings.logToFile = value;
+                this.QlmApplicationSettings.LogToFile = value;
             }
         }
         
         public int logMaxSize {
             get {
-                return this.QlmApplicationSettings.logMaxSize;
+                return this.QlmApplicationSettings.LogMaxSize;
             }
             set {
-                this.QlmApplicationSettings.logMaxSize = value;
+                this.QlmApplicationSettings.LogMaxSize = value;
             }
         }
         
         public bool logClearLogFile {
             get {
-                return this.QlmApplicationSettings.logClearLogFile;
+                return this.QlmApplicationSettings.LogClearLogFile;
             }
             set {
-                this.QlmApplicationSettings.logClearLogFile = value;
+                this.QlmApplicationSettings.LogClearLogFile = value;
             }
         }
         
         public bool logToEventLog {
             get {
-                return this.QlmApplicationSettings.logToEventLog;
+                return this.QlmApplicationSettings.LogToEventLog;
             }
             set {
-                this.QlmApplicationSettings.logToEventLog = value;
+                this.QlmApplicationSettings.LogToEventLog = value;
             }
         }
         
         public bool logErrors {
             get {
-                return this.QlmApplicationSettings.logErrors;
+                return this.QlmApplicationSettings.LogErrors;
             }
             set {
-                this.QlmApplicationSettings.logErrors = value;
+                this.QlmApplicationSettings.LogErrors = value;
             }
         }
         
         public bool logWarnings {
             get {
-                return this.QlmApplicationSettings.logWarnings;
+                return this.QlmApplicationSettings.LogWarnings;
             }
             set {
-                this.QlmApplicationSettings.logWarnings = value;
+                this.QlmApplicationSettings.LogWarnings = value;
             }
         }
         
         public bool logInformation {
             get {
-                return this.QlmApplicationSettings.logInformation;
+                return this.QlmApplicationSettings.LogInformation;
             }
             set {
-                this.QlmApplicationSettings.logInformation = value;
+                this.QlmApplicationSettings.LogInformation = value;
             }
         }
         
         public bool useProxy {
             get {
-                return this.QlmApplicationSettings.useProxy;
+                return this.QlmApplicationSettings.UseProxy;
             }
             set {
-                this.QlmApplicationSettings.useProxy = value;
+                this.QlmApplicationSettings.UseProxy = value;
             }
         }
         
         public string proxyUser {
             get {
-                return this.QlmApplicationSettings.proxyUser;
+                return this.QlmApplicationSettings.ProxyUser;
             }
             set {
-                this.QlmApplicationSettings.proxyUser = value;
+                this.QlmApplicationSettings.ProxyUser = value;
             }
         }
         
         public string proxyDomain {
             get {
-                return this.QlmApplicationSettings.proxyDomain;
+                return this.QlmApplicationSettings.ProxyDomain;
             }
             set {
-                this.QlmApplicationSettings.proxyDomain = value;
+                this.QlmApplicationSettings.ProxyDomain = value;
             }
         }
         
         public string proxyPwd {
             get {
-                return this.QlmApplicationSettings.proxyPwd;
+                return this.QlmApplicationSettings.ProxyPwd;
             }
             set {
-                this.QlmApplicationSettings.proxyPwd = value;
+                this.QlmApplicationSettings.ProxyPwd = value;
             }
         }
         
         public bool useProxyHost {
             get {
-                return this.QlmApplicationSettings.useProxyHost;
+                return this.QlmApplicationSettings.UseProxyHost;
             }
             set {
-                this.QlmApplicationSettings.useProxyHost = value;
+                this.QlmApplicationSettings.UseProxyHost = value;
             }
         }
         
         public string proxyHost {
             get {
-                return this.QlmApplicationSettings.proxyHost;
+                return this.QlmApplicationSettings.ProxyHost;
             }
             set {
-                this.QlmApplicationSettings.proxyHost = value;
+                this.QlmApplicationSettings.ProxyHost = value;
             }
         }
         
         public string proxyPort {
             get {
-                return this.QlmApplicationSettings.proxyPort;
+                return this.QlmApplicationSettings.ProxyPort;
             }
             set {
-                this.QlmApplicationSettings.proxyPort = value;
+                this.QlmApplicationSettings.ProxyPort = value;
             }
         }
         
         public string colorTheme {
             get {
-                return this.QlmApplicationSettings.colorTheme;
+                return this.QlmApplicationSettings.ColorTheme;
             }
             set {
-                this.QlmApplicationSettings.colorTheme = value;
+                this.QlmApplicationSettings.ColorTheme = value;
             }
         }
 
         public string colorPalette
         {
             get {
-                return this.QlmApplicationSettings.colorPalette;
+                return this.QlmApplicationSettings.ColorPalette;
             }
             set {
-                this.QlmApplicationSettings.colorPalette = value;
+                this.QlmApplicationSettings.ColorPalette = value;
             }
         }
         
         public bool colorThemeSelected {
             get {
-                return this.QlmApplicationSettings.colorThemeSelected;
+                return this.QlmApplicationSettings.ColorThemeSelected;
             }
             set {
-                this.QlmApplicationSettings.colorThemeSelected = value;
+                this.QlmApplicationSettings.ColorThemeSelected = value;
             }
         }
         
         public string systemFontSize {
             get {
-                return this.QlmWebServiceSettings.systemFontSize;
+                return this.QlmWebServiceSettings.SystemFontSize;
             }
             set {
-                this.QlmWebServiceSettings.systemFontSize = value;
+                this.QlmWebServiceSettings.SystemFontSize = value;
             }
         }
 		
         public string systemFont {
             get {
-                return this.QlmApplicationSettings.systemFont;
+                return this.QlmApplicationSettings.SystemFont;
             }
             set {
-                this.QlmApplicationSettings.systemFont = value;
+                this.QlmApplicationSettings.SystemFont = value;
             }
         }
 		
         public string navBarSkin {
             get {
-                return this.QlmApplicationSettings.navBarSkin;
+                return this.QlmApplicationSettings.NavBarSkin;
             }
             set {
-                this.QlmApplicationSettings.navBarSkin = value;
+                this.QlmApplicationSettings.NavBarSkin = value;
             }
         }
         
         public string ribbonSkin {
             get {
-                return this.QlmApplicationSettings.ribbonSkin;
+                return this.QlmApplicationSettings.RibbonSkin;
             }
             set {
-                this.QlmApplicationSettings.ribbonSkin = value;
+                this.QlmApplicationSettings.RibbonSkin = value;
             }
         }
         
         public bool upgradeConfig {
             get {
-                return this.QlmWebServiceSettings.upgradeConfig;
+                return this.QlmWebServiceSettings.UpgradeConfig;
             }
             set {
-                this.QlmWebServiceSettings.upgradeConfig = value;
+                this.QlmWebServiceSettings.UpgradeConfig = value;
             }
         }
         
         public bool upgradeDb {
             get {
-                return this.QlmWebServiceSettings.upgradeDb;
+                return this.QlmWebServiceSettings.UpgradeDb;
             }
             set {
-                this.QlmWebServiceSettings.upgradeDb = value;
+                this.QlmWebServiceSettings.UpgradeDb = value;
             }
         }
         
         public bool enableBeta {
             get {
-                return this.QlmWebServiceSettings.enableBeta;
+                return this.QlmWebServiceSettings.EnableBeta;
             }
             set {
-                this.QlmWebServiceSettings.enableBeta = value;
+                this.QlmWebServiceSettings.EnableBeta = value;
             }
         }
         
         public string engineVersion {
             get {
-                return this.QlmWebServiceSettings.engineVersion;
+                return this.QlmWebServiceSettings.EngineVersion;
             }
             set {
-                this.QlmWebServiceSettings.engineVersion = value;
+                this.QlmWebServiceSettings.EngineVersion = value;
             }
         }
         
         public bool enableMultiByte {
             get {
-                return this.QlmApplicationSettings.enableMultiByte;
+                return this.QlmApplicationSettings.EnableMultiByte;
             }
             set {
-                this.QlmApplicationSettings.enableMultiByte = value;
+                this.QlmApplicationSettings.EnableMultiByte = value;
             }
         }
         
         public string productsXmlFile {
             get {
-                return this.QlmWebServiceSettings.productsXmlFile;
+                return this.QlmWebServiceSettings.ProductsXmlFile;
             }
             set {
-                this.QlmWebServiceSettings.productsXmlFile = value;
+                this.QlmWebServiceSettings.ProductsXmlFile = value;
             }
         }
         
         public bool allowEditEncryptionKeys {
             get {
-                return this.QlmApplicationSettings.allowEditEncryptionKeys;
+                return this.QlmApplicationSettings.AllowEditEncryptionKeys;
             }
             set {
-                this.QlmApplicationSettings.allowEditEncryptionKeys = value;
+                this.QlmApplicationSettings.AllowEditEncryptionKeys = value;
             }
         }
         
         public int rsaBitStrength {
             get {
-                return this.QlmApplicationSettings.rsaBitStrength;
+                return this.QlmApplicationSettings.RsaBitStrength;
             }
             set {
-                this.QlmApplicationSettings.rsaBitStrength = value;
+                this.QlmApplicationSettings.RsaBitStrength = value;
             }
         }
         
         public bool showCodeGeneratorWarning {
             get {
-                return this.QlmApplicationSettings.showCodeGeneratorWarning;
+                return this.QlmApplicationSettings.ShowCodeGeneratorWarning;
             }
             set {
-                this.QlmApplicationSettings.showCodeGeneratorWarning = value;
+                this.QlmApplicationSettings.ShowCodeGeneratorWarning = value;
             }
         }
         
         public int releaseNotesFormat {
             get {
-                return this.QlmApplicationSettings.releaseNotesFormat;
+                return this.QlmApplicationSettings.ReleaseNotesFormat;
             }
             set {
-                this.QlmApplicationSettings.releaseNotesFormat = value;
+                this.QlmApplicationSettings.ReleaseNotesFormat = value;
             }
         }
         
         public System.DateTime generateKeyDate {
             get {
-                System.Nullable<System.DateTime> setting = this.QlmWebServiceSettings.generateKeyDate;
+                System.Nullable<System.DateTime> setting = this.QlmWebServiceSettings.GenerateKeyDate;
                 return setting.HasValue ? setting.Value : System.DateTime.MinValue;
             }
             set {
-                this.QlmWebServiceSettings.generateKeyDate = new System.Nullable<System.DateTime>(value);
+                this.QlmWebServiceSettings.GenerateKeyDate = new System.Nullable<System.DateTime>(value);
             }
         }
         
         public int generateKeyDuration {
             get {
-                return this.QlmWebServiceSettings.generateKeyDuration;
+                return this.QlmWebServiceSettings.GenerateKeyDuration;
             }
             set {
-                this.QlmWebServiceSettings.generateKeyDuration = value;
+                this.QlmWebServiceSettings.GenerateKeyDuration = value;
             }
         }
         
         public string generateKeyFeatures {
             get {
-                return this.QlmWebServiceSettings.generateKeyFeatures;
+                return this.QlmWebServiceSettings.GenerateKeyFeatures;
             }
             set {
-                this.QlmWebServiceSettings.generateKeyFeatures = value;
+                this.QlmWebServiceSettings.GenerateKeyFeatures = value;
             }
         }
         
         public char generateKeyLicenseType {
             get {
-                string value = this.QlmWebServiceSettings.generateKeyLicenseType;
+                string value = this.QlmWebServiceSettings.GenerateKeyLicenseType;
                 return (!string.IsNullOrEmpty(value) ? value[0] : 'T');
             }
             set {
-                this.QlmWebServiceSettings.generateKeyLicenseType = value.ToString();
+                this.QlmWebServiceSettings.GenerateKeyLicenseType = value.ToString();
             }
         }
         
         public int generateKeyNumKeys {
             get {
-                return this.QlmWebServiceSettings.generateKeyNumKeys;
+                return this.QlmWebServiceSettings.GenerateKeyNumKeys;
             }
             set {
-                this.QlmWebServiceSettings.generateKeyNumKeys = value;
+                this.QlmWebServiceSettings.GenerateKeyNumKeys = value;
             }
         }
         
         public string generateKeyProduct {
             get {
-                return this.QlmWebServiceSettings.generateKeyProduct;
+                return this.QlmWebServiceSettings.GenerateKeyProduct;
             }
             set {
-                this.QlmWebServiceSettings.generateKeyProduct = value;
+                this.QlmWebServiceSettings.GenerateKeyProduct = value;
             }
         }
         
         public int generateKeySeats {
             get {
-                return this.QlmWebServiceSettings.generateKeySeats;
+                return this.QlmWebServiceSettings.GenerateKeySeats;
             }
             set {
-                this.QlmWebServiceSettings.generateKeySeats = value;
+                this.QlmWebServiceSettings.GenerateKeySeats = value;
             }
         }
         
         public string generateKeyEngine {
             get {
-                return this.QlmWebServiceSettings.generateKeyEngine;
+                return this.QlmWebServiceSettings.GenerateKeyEngine;
             }
             set {
-                this.QlmWebServiceSettings.generateKeyEngine = value;
+                this.QlmWebServiceSettings.GenerateKeyEngine = value;
             }
         }
         
         public bool showGenerateKeysTab {
             get {
-                return this.QlmApplicationSettings.showGenerateKeysTab;
+                return this.QlmApplicationSettings.ShowGenerateKeysTab;
             }
             set {
-                this.QlmApplicationSettings.showGenerateKeysTab = value;
+                this.QlmApplicationSettings.ShowGenerateKeysTab = value;
             }
         }
         
         public bool doNotShowGenerateKeysWarning {
             get {
-                return this.QlmApplicationSettings.doNotShowGenerateKeysWarning;
+                return this.QlmApplicationSettings.DoNotShowGenerateKeysWarning;
             }
             set {
-                this.QlmApplicationSettings.doNotShowGenerateKeysWarning = value;
+                this.QlmApplicationSettings.DoNotShowGenerateKeysWarning = value;
             }
         }
         
         public int splitterVerticalWizardPreviewPosition {
             get {
-                return this.QlmApplicationSettings.splitterVerticalWizardPreviewPosition;
+                return this.QlmApplicationSettings.SplitterVerticalWizardPreviewPosition;
             }
             set {
-                this.QlmApplicationSettings.splitterVerticalWizardPreviewPosition = value;
+                this.QlmApplicationSettings.SplitterVerticalWizardPreviewPosition = value;
             }
         }
         
         public bool enableVisualStudioIntegration {
             get {
-                return this.QlmApplicationSettings.enableVisualStudioIntegration;
+                return this.QlmApplicationSettings.EnableVisualStudioIntegration;
             }
             set {
-                this.QlmApplicationSettings.enableVisualStudioIntegration = value;
+                this.QlmApplicationSettings.EnableVisualStudioIntegration = value;
             }
         }
         
         public int analyticsLastDayFilter {
             get {
-                return this.QlmApplicationSettings.analyticsLastDayFilter;
+                return this.QlmApplicationSettings.AnalyticsLastDayFilter;
             }
             set {
-                this.QlmApplicationSettings.analyticsLastDayFilter = value;
+                this.QlmApplicationSettings.AnalyticsLastDayFilter = value;
             }
         }
         
         public string analyticsLastDateFieldFilter {
             get {
-                return this.QlmApplicationSettings.analyticsLastDateFieldFilter;
+                return this.QlmApplicationSettings.AnalyticsLastDateFieldFilter;
             }
             set {
-                this.QlmApplicationSettings.analyticsLastDateFieldFilter = value;
+                this.QlmApplicationSettings.AnalyticsLastDateFieldFilter = value;
             }
         }
         
         public string analyticsLastLicenseModel {
             get {
-                return this.QlmApplicationSettings.analyticsLastLicenseModel;
+                return this.QlmApplicationSettings.AnalyticsLastLicenseModel;
             }
             set {
-                this.QlmApplicationSettings.analyticsLastLicenseModel = value;
+                this.QlmApplicationSettings.AnalyticsLastLicenseModel = value;
             }
         }
         
         public System.DateTime analyticsCustomDateFilterFrom {
             get {
-                System.Nullable<System.DateTime> value = this.QlmApplicationSettings.analyticsCustomDateFilterFrom;
+                System.Nullable<System.DateTime> value = this.QlmApplicationSettings.AnalyticsCustomDateFilterFrom;
                 return value.HasValue? value.Value : System.DateTime.MinValue;
             }
             set {
-                this.QlmApplicationSettings.analyticsCustomDateFilterFrom = new System.Nullable<System.DateTime>(value);
+                this.QlmApplicationSettings.AnalyticsCustomDateFilterFrom = new System.Nullable<System.DateTime>(value);
             }
         }
         
         public System.DateTime analyticsCustomDateFilterTo {
             get {
-                System.Nullable<System.DateTime> value = this.QlmApplicationSettings.analyticsCustomDateFilterTo;
+                System.Nullable<System.DateTime> value = this.QlmApplicationSettings.AnalyticsCustomDateFilterTo;
                 return value.HasValue? value.Value : System.DateTime.MinValue;
             }
             set {
-                this.QlmApplicationSettings.analyticsCustomDateFilterTo = new System.Nullable<System.DateTime>(value);
+                this.QlmApplicationSettings.AnalyticsCustomDateFilterTo = new System.Nullable<System.DateTime>(value);
             }
         }
         
         public int analyticsStartupTabPage {
             get {
-                return this.QlmApplicationSettings.analyticsStartupTabPage;
+                return this.QlmApplicationSettings.AnalyticsStartupTabPage;
             }
             set {
-                this.QlmApplicationSettings.analyticsStartupTabPage = value;
+                this.QlmApplicationSettings.AnalyticsStartupTabPage = value;
             }
         }
         
         public int trialAnalyticsLastDayFilter {
             get {
-                return this.QlmApplicationSettings.trialAnalyticsLastDayFilter;
+                return this.QlmApplicationSettings.TrialAnalyticsLastDayFilter;
             }
             set {
-                this.QlmApplicationSettings.trialAnalyticsLastDayFilter = value;
+                this.QlmApplicationSettings.TrialAnalyticsLastDayFilter = value;
             }
         }
         
         public string trialAnalyticsLastDateFieldFilter {
             get {
-                return this.QlmApplicationSettings.trialAnalyticsLastDateFieldFilter;
+                return this.QlmApplicationSettings.TrialAnalyticsLastDateFieldFilter;
             }
             set {
-                this.QlmApplicationSettings.trialAnalyticsLastDateFieldFilter = value;
+                this.QlmApplicationSettings.TrialAnalyticsLastDateFieldFilter = value;
             }
         }
         
         public string trialAnalyticsProductFilter {
             get {
-                return this.QlmApplicationSettings.trialAnalyticsProductFilter;
+                return this.QlmApplicationSettings.TrialAnalyticsProductFilter;
             }
             set {
-                this.QlmApplicationSettings.trialAnalyticsProductFilter = value;
+                this.QlmApplicationSettings.TrialAnalyticsProductFilter = value;
             }
         }
         
         public string lastWrappedAppFile {
             get {
-                return this.QlmApplicationSettings.lastWrappedAppFile;
+                return this.QlmApplicationSettings.LastWrappedAppFile;
             }
             set {
-                this.QlmApplicationSettings.lastWrappedAppFile = value;
+                this.QlmApplicationSettings.LastWrappedAppFile = value;
             }
         }
         
         public string lastWrappedAppIconFile {
             get {
-                return this.QlmApplicationSettings.lastWrappedAppIconFile;
+                return this.QlmApplicationSettings.LastWrappedAppIconFile;
             }
             set {
-                this.QlmApplicationSettings.lastWrappedAppIconFile = value;
+                this.QlmApplicationSettings.LastWrappedAppIconFile = value;
             }
         }
         
         public string lastWrappedDigitalCertificate {
             get {
-                return this.QlmApplicationSettings.lastWrappedDigitalCertificate;
+                return this.QlmApplicationSettings.LastWrappedDigitalCertificate;
             }
             set {
-                this.QlmApplicationSettings.lastWrappedDigitalCertificate = value;
+                this.QlmApplicationSettings.LastWrappedDigitalCertificate = value;
             }
         }
         
         public string protectedAppWizardTargetFolder {
             get {
-                return this.QlmApplicationSettings.protectedAppWizardTargetFolder;
+                return this.QlmApplicationSettings.ProtectedAppWizardTargetFolder;
             }
             set {
-                this.QlmApplicationSettings.protectedAppWizardTargetFolder = value;
+                this.QlmApplicationSettings.ProtectedAppWizardTargetFolder = value;
             }
         }
         
         public string protectedAppWizardSourceFolder {
             get {
-                return this.QlmApplicationSettings.protectedAppWizardSourceFolder;
+                return this.QlmApplicationSettings.ProtectedAppWizardSourceFolder;
             }
             set {
-                this.QlmApplicationSettings.protectedAppWizardSourceFolder = value;
+                this.QlmApplicationSettings.ProtectedAppWizardSourceFolder = value;
             }
         }
         
         public string lastWrappedDigitalCertificateTimestampUrl {
             get {
-                return this.QlmApplicationSettings.lastWrappedDigitalCertificateTimestampUrl;
+                return this.QlmApplicationSettings.LastWrappedDigitalCertificateTimestampUrl;
             }
             set {
-                this.QlmApplicationSettings.lastWrappedDigitalCertificateTimestampUrl = value;
+                this.QlmApplicationSettings.LastWrappedDigitalCertificateTimestampUrl = value;
             }
         }
         
         public string lastWrappedBitness {
             get {
-                return this.QlmApplicationSettings.lastWrappedBitness;
+                return this.QlmApplicationSettings.LastWrappedBitness;
             }
             set {
-                this.QlmApplicationSettings.lastWrappedBitness = value;
+                this.QlmApplicationSettings.LastWrappedBitness = value;
             }
         }
         
         public string signToolPath {
             get {
-                return this.QlmApplicationSettings.signToolPath;
+                return this.QlmApplicationSettings.SignToolPath;
             }
             set {
-                this.QlmApplicationSettings.signToolPath = value;
+                this.QlmApplicationSettings.SignToolPath = value;
             }
         }
         
         public bool enableClientLanguageDetection {
             get {
-                return this.QlmApplicationSettings.enableClientLanguageDetection;
+                return this.QlmApplicationSettings.EnableClientLanguageDetection;
             }
             set {
-                this.QlmApplicationSettings.enableClientLanguageDetection = value;
+                this.QlmApplicationSettings.EnableClientLanguageDetection = value;
             }
         }
         
         public bool preventUserAccountsForMsAccess {
             get {
-                return this.QlmApplicationSettings.preventUserAccountsForMsAccess;
+                return this.QlmApplicationSettings.PreventUserAccountsForMsAccess;
             }
             set {
-                this.QlmApplicationSettings.preventUserAccountsForMsAccess = value;
+                this.QlmApplicationSettings.PreventUserAccountsForMsAccess = value;
             }
         }
         
         public bool showNoneUserGroupInUserAccounts {
             get {
-                return this.QlmWebServiceSettings.showNoneUserGroupInUserAccounts;
+                return this.QlmWebServiceSettings.ShowNoneUserGroupInUserAccounts;
             }
             set {
-                this.QlmWebServiceSettings.showNoneUserGroupInUserAccounts = value;
+                this.QlmWebServiceSettings.ShowNoneUserGroupInUserAccounts = value;
+            }
+        }
+        
+        public string ActivationKey {
+            get {
+                return this.QlmApplicationSettings.ActivationKey;
+            }
+            set {
+                this.QlmApplicationSettings.ActivationKey = value;
+            }
+        }
+        
+        public string AnalyticsReportOptions {
+            get {
+                return this.QlmApplicationSettings.AnalyticsReportOptions;
+            }
+            set {
+                this.QlmApplicationSettings.AnalyticsReportOptions = value;
+            }
+        }
+        
+        public bool AskUserInfo {
+            get {
+                return this.QlmApplicationSettings.AskUserInfo;
+            }
+            set {
+                this.QlmApplicationSettings.AskUserInfo = value;
+            }
+        }
+        
+        public bool AskUserLogging {
+            get {
+                return this.QlmApplicationSettings.AskUserLogging;
+            }
+            set {
+                this.QlmApplicationSettings.AskUserLogging = value;
+            }
+        }
+        
+        public bool AskUserReason {
+            get {
+                return this.QlmApplicationSettings.AskUserReason;
+            }
+            set {
+                this.QlmApplicationSettings.AskUserReason = value;
+            }
+        }
+        
+        public bool AssociateFiles {
+            get {
+                return this.QlmApplicationSettings.AssociateFiles;
+            }
+            set {
+                this.QlmApplicationSettings.AssociateFiles = value;
+            }
+        }
+        
+        public int CommunicationTimeout {
+            get {
+                return this.QlmApplicationSettings.CommunicationTimeout;
+            }
+            set {
+                this.QlmApplicationSettings.CommunicationTimeout = value;
+            }
+        }
+        
+        public string ConfigurationFile {
+            get {
+                return this.QlmApplicationSettings.ConfigurationFile;
+            }
+            set {
+                this.QlmApplicationSettings.ConfigurationFile = value;
+            }
+        }
+        
+        public string DataPath {
+            get {
+                return this.QlmApplicationSettings.DataPath;
+            }
+            set {
+                this.QlmApplicationSettings.DataPath = value;
+            }
+        }
+        
+        public int DefaultProductId {
+            get {
+                return this.QlmApplicationSettings.DefaultProductId;
+            }
+            set {
+                this.QlmApplicationSettings.DefaultProductId = value;
+            }
+        }
+        
+        public string DefaultSkinName {
+            get {
+                return this.QlmApplicationSettings.DefaultSkinName;
+            }
+            set {
+                this.QlmApplicationSettings.DefaultSkinName = value;
+            }
+        }
+        
+        public string DisplayMode {
+            get {
+                return this.QlmApplicationSettings.DisplayMode;
+            }
+            set {
+                this.QlmApplicationSettings.DisplayMode = value;
+            }
+        }
+        
+        public int DisplayScale {
+            get {
+                return this.QlmApplicationSettings.DisplayScale;
+            }
+            set {
+                this.QlmApplicationSettings.DisplayScale = value;
+            }
+        }
+        
+        public bool EnableLogging {
+            get {
+                return this.QlmApplicationSettings.EnableLogging;
+            }
+            set {
+                this.QlmApplicationSettings.EnableLogging = value;
+            }
+        }
+        
+        public string FontName {
+            get {
+                return this.QlmApplicationSettings.FontName;
+            }
+            set {
+                this.QlmApplicationSettings.FontName = value;
+            }
+        }
+        
+        public string FontSize {
+            get {
+                return this.QlmApplicationSettings.FontSize;
+            }
+            set {
+                this.QlmApplicationSettings.FontSize = value;
+            }
+        }
+        
+        public bool GeneralOption1 {
+            get {
+                return this.QlmApplicationSettings.GeneralOption1;
+            }
+            set {
+                this.QlmApplicationSettings.GeneralOption1 = value;
+            }
+        }
+        
+        public bool GeneralOption2 {
+            get {
+                return this.QlmApplicationSettings.GeneralOption2;
+            }
+            set {
+                this.QlmApplicationSettings.GeneralOption2 = value;
+            }
+        }
+        
+        public bool GeneralOption3 {
+            get {
+                return this.QlmApplicationSettings.GeneralOption3;
+            }
+            set {
+                this.QlmApplicationSettings.GeneralOption3 = value;
+            }
+        }
+        
+        public bool GeneralOption4 {
+            get {
+                return this.QlmApplicationSettings.GeneralOption4;
+            }
+            set {
+                this.QlmApplicationSettings.GeneralOption4 = value;
+            }
+        }
+        
+        public string LastSkinName {
+            get {
+                return this.QlmApplicationSettings.LastSkinName;
+            }
+            set {
+                this.QlmApplicationSettings.LastSkinName = value;
+            }
+        }
+        
+        public string LegacySettings {
+            get {
+                return this.QlmApplicationSettings.LegacySettings;
+            }
+            set {
+                this.QlmApplicationSettings.LegacySettings = value;
+            }
+        }
+        
+        public string LicenseServerUrl {
+            get {
+                return this.QlmApplicationSettings.LicenseServerUrl;
+            }
+            set {
+                this.QlmApplicationSettings.LicenseServerUrl = value;
+            }
+        }
+        
+        public bool LimitLogSize {
+            get {
+                return this.QlmApplicationSettings.LimitLogSize;
+            }
+            set {
+                this.QlmApplicationSettings.LimitLogSize = value;
+            }
+        }
+        
+        public bool LogDetails {
+            get {
+                return this.QlmApplicationSettings.LogDetails;
+            }
+            set {
+                this.QlmApplicationSettings.LogDetails = value;
+            }
+        }
+        
+        public string LogFile {
+            get {
+                return this.QlmApplicationSettings.LogFile;
+            }
+            set {
+                this.QlmApplicationSettings.LogFile = value;
+            }
+        }
+        
+        public int MaxLogSize {
+            get {
+                return this.QlmApplicationSettings.MaxLogSize;
+            }
+            set {
+                this.QlmApplicationSettings.MaxLogSize = value;
+            }
+        }
+        
+        public string NoProxyHosts {
+            get {
+                return this.QlmApplicationSettings.NoProxyHosts;
+            }
+            set {
+                this.QlmApplicationSettings.NoProxyHosts = value;
+            }
+        }
+        
+        public string ProductsFile {
+            get {
+                return this.QlmApplicationSettings.ProductsFile;
+            }
+            set {
+                this.QlmApplicationSettings.ProductsFile = value;
+            }
+        }
+        
+        public string ProxyPassword {
+            get {
+                return this.QlmApplicationSettings.ProxyPassword;
+            }
+            set {
+                this.QlmApplicationSettings.ProxyPassword = value;
+            }
+        }
+        
+        public string ProxyServer {
+            get {
+                return this.QlmApplicationSettings.ProxyServer;
+            }
+            set {
+                this.QlmApplicationSettings.ProxyServer = value;
+            }
+        }
+        
+        public string ProxyUserName {
+            get {
+                return this.QlmApplicationSettings.ProxyUserName;
+            }
+            set {
+                this.QlmApplicationSettings.ProxyUserName = value;
+            }
+        }
+        
+        public bool ShowActivationPage {
+            get {
+                return this.QlmApplicationSettings.ShowActivationPage;
+            }
+            set {
+                this.QlmApplicationSettings.ShowActivationPage = value;
+            }
+        }
+        
+        public bool ShowReleaseNotes {
+            get {
+                return this.QlmApplicationSettings.ShowReleaseNotes;
+            }
+            set {
+                this.QlmApplicationSettings.ShowReleaseNotes = value;
+            }
+        }
+        
+        public string SkinName {
+            get {
+                return this.QlmApplicationSettings.SkinName;
+            }
+            set {
+                this.QlmApplicationSettings.SkinName = value;
+            }
+        }
+        
+        public string SkinPalette {
+            get {
+                return this.QlmApplicationSettings.SkinPalette;
+            }
+            set {
+                this.QlmApplicationSettings.SkinPalette = value;
+            }
+        }
+        
+        public bool SkinSelectionShown {
+            get {
+                return this.QlmApplicationSettings.SkinSelectionShown;
+            }
+            set {
+                this.QlmApplicationSettings.SkinSelectionShown = value;
+            }
+        }
+        
+        public bool UpgradeRequired {
+            get {
+                return this.QlmApplicationSettings.UpgradeRequired;
+            }
+            set {
+                this.QlmApplicationSettings.UpgradeRequired = value;
+            }
+        }
+        
+        public bool UseCustomServer {
+            get {
+                return this.QlmApplicationSettings.UseCustomServer;
+            }
+            set {
+                this.QlmApplicationSettings.UseCustomServer = value;
+            }
+        }
+        
+        public bool UseProxyAuthentication {
+            get {
+                return this.QlmApplicationSettings.UseProxyAuthentication;
+            }
+            set {
+                this.QlmApplicationSettings.UseProxyAuthentication = value;
+            }
+        }
+        
+        /// <summary>Throws when a value entered on the preferences page cannot be used.</summary>
+        public void Validate()
+        {
+            int port;
+            if (!string.IsNullOrEmpty(this.proxyPort) && !(int.TryParse(this.proxyPort, out port) && port > 0 && port <= 65535))
+            {
+                throw new global::System.ArgumentException(nameof(this.proxyPort));
             }
         }
         
         public void Save()
         {
-            global::QlmUtils.BelnoToJsonSettings.Current.Save();
+            global::QlmUtils.QlmJsonSettingsManager.Instance.Save();
         }
 
         public void Reload()
         {
-            global::QlmUtils.BelnoToJsonSettings.Current.Reload();
+            global::QlmUtils.QlmJsonSettingsManager.Instance.Reload();
         }
 
         public Settings() {

@@ -112,12 +112,12 @@ public class AzureAuth
         {
             string content = await GetHttpContentWithToken(AzureGraphAPIEndpoint, authResult.AccessToken);
 
-            response.email = authResult.Account.Username;
+            response.Username = authResult.Account.Username;
 
-            response.AzureGraphAPIEndpoint = authResult.Account.Environment;
+            response.Environment = authResult.Account.Environment;
 
             // The raw access token is stored here, so callers can pass it to GetUserDetails.
-            response.SignInSessionStatus = authResult.AccessToken;
+            response.AccessToken = authResult.AccessToken;
         }
 
         return response;
@@ -134,8 +134,8 @@ public class AzureAuth
         try
         {
             var jsonContent = JsonObject.Parse(content);
-            response.email = jsonContent["displayName"].ToString();
-            response.email = jsonContent["mail"].ToString();
+            response.Username = jsonContent["displayName"].ToString();
+            response.Username = jsonContent["mail"].ToString();
 
         }
         catch(Exception ex)
@@ -161,7 +161,7 @@ public class AzureAuth
 
         // Hooks persistence into the user token cache, so GetAccountsAsync can return accounts
         // from earlier runs.
-        TokenCacheHelper.EnableSerialization(clientApp.UserTokenCache);
+        TokenCacheSerializer.EnableSerialization(clientApp.UserTokenCache);
     }
 
     public async Task<string> GetHttpContentWithToken(string url, string token)

@@ -1,10 +1,7 @@
-using EPocalipse.IFilter;
 using System.Resources;
 using System.Windows.Forms;
 using System.Reflection;
 using QlmLicenseLib;
-using IsStringLib;
-using IsFormsLib;
 using MimeKit;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Columns;
@@ -14,7 +11,6 @@ using System.Data.OleDb;
 using System.Xml.Serialization;
 using System.IO;
 using System.Security.Cryptography;
-using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.Utils;
 
 using Microsoft.Identity.Client;
@@ -37,7 +33,7 @@ namespace QlmAuthentication.Azure
         /// Path to the token cache
         /// </summary>
         public static readonly string CacheFilePath =
-            QlmDirectoryInfo.AppDataPath(System.Reflection.Assembly.GetExecutingAssembly()) + @"\msalcache.bin3";
+            Application.UserAppDataPath + @"\msalcache.bin3";
 
         /// <summary>
         /// Serializes file access within this process; the before and after callbacks can run on

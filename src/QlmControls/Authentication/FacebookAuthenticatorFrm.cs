@@ -166,7 +166,7 @@ namespace QlmControls.Authentication
                             if (response != null)
                             {
                                 FacebookAccessToken = accessToken;
-                                FacebookAuthenticatorSser.SetFacebookMessage(response, accessToken);
+                                response.AccessToken = accessToken;
                             }
 
                             tcs.TrySetResult(response);

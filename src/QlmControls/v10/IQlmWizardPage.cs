@@ -5,7 +5,6 @@ using DevExpress.XtraEditors.DXErrorProvider;
 using System.Drawing.Design;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraPdfViewer;
-using QlmLicense;
 using QlmLicenseLib;
 using QlmControls;
 

@@ -239,12 +239,12 @@ namespace QlmControls.v10
             try
             {
                 ResetStatus();
-                FacebookResponse facebookResponse = await FacebookAuth.Authorize(FacebookAppId, ExtendedPermissions, facebookOAuthRedirectUri);
+                FacebookResponse facebookResponse = await QlmControls.Authentication.FacebookAuthenticatorFrm.AuthenticateAsync(FacebookAppId, ExtendedPermissions, facebookOAuthRedirectUri);
                 // A null response leaves Verified as it was, and the else branch then reports the
                 // failure.
                 if (facebookResponse != null)
                 {
-                    Verified = string.Compare(email, facebookResponse.email, true) == 0;
+                    Verified = string.Compare(email, facebookResponse.Mail, true) == 0;
                 }
 
                 if (Verified)
@@ -252,7 +252,7 @@ namespace QlmControls.v10
                     authProvider = EAuthProvider.Facebook;
                     // Reached only when Verified is true. If an earlier attempt left Verified
                     // true, a null response still reaches this line.
-                    this.accessToken = facebookResponse.access_token;
+                    this.accessToken = facebookResponse.AccessToken;
                     AccountAuthentication();
                     DialogResult = DialogResult.OK;
                     Close();
@@ -262,7 +262,7 @@ namespace QlmControls.v10
                     lastStatus = QlmControlResources.LocalizedText008;
                     // Signs out of Facebook before the error shows, so a mismatched account is not
                     // kept for the next try.
-                    FacebookAuth.Logout();
+                    _ = QlmControls.Authentication.FacebookAuthenticatorFrm.Logout();
                     MessageBox.Show(this, QlmControlResources.LocalizedText008, QlmControlResources.LocalizedText070, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }

@@ -23,7 +23,7 @@ public class QlmScanQrCodeFrm : wizardPopupForm
     private System.ComponentModel.IContainer components = null;
     QlmButton wzbtnClose;
     internal System.Windows.Forms.Label titleLabel;
-    private QlmLicenseLib.QlmButton wzbtnHelp;
+    private QlmControls.QlmButton wzbtnHelp;
     private System.Windows.Forms.Label qlmlblQrCodeTitle;
     private System.Windows.Forms.Panel qlmpanQrCodeHeader;
     private System.Windows.Forms.Panel qlmpanFormBottom;
@@ -290,9 +290,9 @@ public class QlmScanQrCodeFrm : wizardPopupForm
     {
         this.components = new System.ComponentModel.Container();
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QlmScanQrCodeFrm));
-        this.wzbtnClose = new QlmLicenseLib.QlmButton();
+        this.wzbtnClose = new QlmControls.QlmButton();
         this.titleLabel = new System.Windows.Forms.Label();
-        this.wzbtnHelp = new QlmLicenseLib.QlmButton();
+        this.wzbtnHelp = new QlmControls.QlmButton();
         this.qlmlblQrCodeTitle = new System.Windows.Forms.Label();
         this.qlmpanQrCodeHeader = new System.Windows.Forms.Panel();
         this.qlmpanFormBottom = new System.Windows.Forms.Panel();

@@ -2,8 +2,6 @@ using System.ComponentModel;
 using System.Drawing.Printing;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using QlmLicenseLib.v10;
-using QlmControls.v10.Helper;
 using QlmLicenseLib;
 using System.Drawing.Design;
 using DevExpress.Office.Utils;

@@ -474,9 +474,9 @@ using System.Xml.Serialization;
             set
             {
                 floatingLicenseDbPath = value;
-                // Unlike the other setters, this writes to aifo.ailc without a null check, so aifo
+                // Unlike the other setters, this writes to floatingLicensePage.ailc without a null check, so floatingLicensePage
                 // must already exist when the property is set.
-                aifo.ailc.Text = value;
+                floatingLicensePage.ailc.Text = value;
                 if (license != null)
                 {
                     license.QlmFloatingLicenseDbPath = value;
@@ -521,9 +521,9 @@ using System.Xml.Serialization;
                     }
                     // Label updates fail silently: the empty catch below means a missing resource
                     // or control leaves the stored format unchanged and raises nothing.
-                    if (aifo.ailm != null)
+                    if (floatingLicensePage.ailm != null)
                     {
-                        aifo.ailm.Text = format;
+                        floatingLicensePage.ailm.Text = format;
                     }
                 }
                 catch

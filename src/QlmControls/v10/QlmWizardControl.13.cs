@@ -23,12 +23,12 @@ namespace QlmControls.v10
         {
             // The caption lives only in the label. There is no backing field, so the value depends
             // on the registration page existing.
-            get { return aifm.QlmUserRegistrationCaptionLabel.Text; }
+            get { return registerUserPage.QlmUserRegistrationCaptionLabel.Text; }
             set
             {
                 // Failures are ignored so that a missing page does not break designer
                 // deserialization.
-                try { aifm.QlmUserRegistrationCaptionLabel.Text = value; }
+                try { registerUserPage.QlmUserRegistrationCaptionLabel.Text = value; }
                 catch { }
             }
         }
@@ -41,10 +41,10 @@ namespace QlmControls.v10
         [DefaultValue(typeof(string), "User Registration")]
         public string QlmUserRegistrationTitle
         {
-            get { return aifm.QlmUserRegistrationTitleLabel.Text; }
+            get { return registerUserPage.QlmUserRegistrationTitleLabel.Text; }
             set
             {
-                try { aifm.QlmUserRegistrationTitleLabel.Text = value; }
+                try { registerUserPage.QlmUserRegistrationTitleLabel.Text = value; }
                 catch { }
             }
         }
@@ -57,13 +57,13 @@ namespace QlmControls.v10
         [DefaultValue(typeof(string), "&Register")]
         public string QlmRegisterUserCaption
         {
-            get { return aifm.RegisterButton.Text; }
+            get { return registerUserPage.RegisterButton.Text; }
             set
             {
-                aifm.RegisterButton.Text = value;
+                registerUserPage.RegisterButton.Text = value;
                 // The button is resized after the text changes, so a longer caption still fits.
                 // This setter has no try/catch, unlike the label setters.
-                Utilities.UpdateSaveButtonWidth(this, aifm.RegisterButton, 1.25);
+                Utilities.UpdateSaveButtonWidth(this, registerUserPage.RegisterButton, 1.25);
             }
         }
 
@@ -287,7 +287,7 @@ namespace QlmControls.v10
             get { return this.checkForUpdatesDownloadImage; }
             // A null value falls back to the built-in image, so the getter never returns null
             // after a set.
-            set { this.checkForUpdatesDownloadImage = value ?? Properties.Resources.deactivate_32x32_blue; }
+            set { this.checkForUpdatesDownloadImage = value ?? QlmControlResourceBitmaps.deactivate_32x32_blue; }
         }
 
         /// <summary>
@@ -301,7 +301,7 @@ namespace QlmControls.v10
         {
             get { return this.checkForUpdatesInstallImage; }
             // Null falls back to the default install image, in the same way as the download image.
-            set { this.checkForUpdatesInstallImage = value ?? Properties.Resources.install_monitor_blue; }
+            set { this.checkForUpdatesInstallImage = value ?? QlmControlResourceBitmaps.install_monitor_blue; }
         }
 
         /// <summary>
@@ -428,27 +428,27 @@ namespace QlmControls.v10
                 {
                     formBackColor = value;
                     // welcomePage can be null, for example when the page was never created. In
-                    // that case only aifl and the other pages are recoloured.
+                    // that case only activationMethodPage and the other pages are recoloured.
                     if (null != welcomePage)
                     {
                         Utilities.SetPanelColor(welcomePage.notesBox, value);
                         Utilities.SetTransparentControlBackColor(welcomePage, value);
-                        Utilities.SetTransparentControlBackColor(aifl, value);
+                        Utilities.SetTransparentControlBackColor(activationMethodPage, value);
                     }
                     else
                     {
-                        Utilities.SetTransparentControlBackColor(aifl, value);
+                        Utilities.SetTransparentControlBackColor(activationMethodPage, value);
                     }
                     // The pages after this point are dereferenced without null checks. If one of
                     // them is missing, the catch stops the remaining pages from being recoloured,
                     // but formBackColor has already been updated.
-                    Utilities.SetTransparentControlBackColor(aifm, value);
+                    Utilities.SetTransparentControlBackColor(registerUserPage, value);
                     Utilities.SetTransparentControlBackColor(deactivationPage, value);
                     Utilities.SetTransparentControlBackColor(onlineActivationPage, value);
                     Utilities.SetTransparentControlBackColor(offlineActivationPage, value);
-                    Utilities.SetTransparentControlBackColor(aifo, value);
-                    Utilities.SetTransparentControlBackColor(aifr, value);
-                    Utilities.SetTransparentControlBackColor(aifs, value);
+                    Utilities.SetTransparentControlBackColor(floatingLicensePage, value);
+                    Utilities.SetTransparentControlBackColor(privacyPolicyPage, value);
+                    Utilities.SetTransparentControlBackColor(eulaPage, value);
                     // Refreshes once, after every page has been recoloured, rather than once per
                     // page.
                     SingletonHolder166.Refresh(this);
@@ -537,19 +537,19 @@ namespace QlmControls.v10
                     if (null != welcomePage)
                     {
                         Utilities.SetLeftPanelColor(welcomePage, value);
-                        Utilities.SetLeftPanelColor(aifl, value);
+                        Utilities.SetLeftPanelColor(activationMethodPage, value);
                     }
                     else
                     {
-                        Utilities.SetLeftPanelColor(aifl, value);
+                        Utilities.SetLeftPanelColor(activationMethodPage, value);
                     }
-                    Utilities.SetLeftPanelColor(aifm, value);
+                    Utilities.SetLeftPanelColor(registerUserPage, value);
                     Utilities.SetLeftPanelColor(deactivationPage, value);
                     Utilities.SetLeftPanelColor(onlineActivationPage, value);
                     Utilities.SetLeftPanelColor(offlineActivationPage, value);
-                    Utilities.SetLeftPanelColor(aifo, value);
-                    Utilities.SetLeftPanelColor(aifr, value);
-                    Utilities.SetLeftPanelColor(aifs, value);
+                    Utilities.SetLeftPanelColor(floatingLicensePage, value);
+                    Utilities.SetLeftPanelColor(privacyPolicyPage, value);
+                    Utilities.SetLeftPanelColor(eulaPage, value);
                     SingletonHolder166.Refresh(this);
                 }
                 catch { }

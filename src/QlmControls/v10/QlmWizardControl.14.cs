@@ -46,7 +46,7 @@ namespace QlmControls.v10
                         welcomePage.lblVersion.ForeColor = value;
                     }
 
-                    aifl.descriptionLabel.ForeColor = value;
+                    activationMethodPage.descriptionLabel.ForeColor = value;
 
                     onlineActivationPage.lblTitle.ForeColor = value;
                     onlineActivationPage.hintLabel.ForeColor = value;
@@ -59,17 +59,17 @@ namespace QlmControls.v10
                     deactivationPage.messageLabel.ForeColor = value;
                     deactivationPage.captionLabel.ForeColor = value;
 
-                    aifm.lblName.ForeColor = value;
-                    aifm.lblEmail.ForeColor = value;
-                    aifm.lblCompany.ForeColor = value;
-                    aifm.lblLicenseKey.ForeColor = value;
-                    aifm.lblProductKey.ForeColor = value;
-                    aifm.lblTitle.ForeColor = value;
+                    registerUserPage.lblName.ForeColor = value;
+                    registerUserPage.lblEmail.ForeColor = value;
+                    registerUserPage.lblCompany.ForeColor = value;
+                    registerUserPage.lblLicenseKey.ForeColor = value;
+                    registerUserPage.lblProductKey.ForeColor = value;
+                    registerUserPage.lblTitle.ForeColor = value;
 
-                    aifo.lblTitle.ForeColor = value;
-                    aifo.lblStatus.ForeColor = value;
-                    aifo.lblDetails.ForeColor = value;
-                    aifo.ServerLabel.ForeColor = value;
+                    floatingLicensePage.lblTitle.ForeColor = value;
+                    floatingLicensePage.lblStatus.ForeColor = value;
+                    floatingLicensePage.lblDetails.ForeColor = value;
+                    floatingLicensePage.ServerLabel.ForeColor = value;
 
                     // The save and load links take the plain foreground colour as their normal
                     // link colour, so they match the labels around them.
@@ -117,8 +117,8 @@ namespace QlmControls.v10
                         ScaleButtonRadius(welcomePage.btnUpgradeKeyToSubscription, value, 60);
                     }
 
-                    ScaleButtonRadius(aifl.onlineButton, value, 60);
-                    ScaleButtonRadius(aifl.offlineButton, value, 60);
+                    ScaleButtonRadius(activationMethodPage.onlineButton, value, 60);
+                    ScaleButtonRadius(activationMethodPage.offlineButton, value, 60);
 
                     ScaleButtonRadius(onlineActivationPage.btnActivateLicense, value, 25);
                     ScaleButtonRadius(onlineActivationPage.btnBack, value, 25);
@@ -128,19 +128,19 @@ namespace QlmControls.v10
                     // the requested radius.
                     ScaleButtonRadius(offlineActivationPage.CopyButton, value, 16);
 
-                    ScaleButtonRadius(aifo.BrowseButton, value, 16);
-                    ScaleButtonRadius(aifo.btnCheckLicense, value, 25);
+                    ScaleButtonRadius(floatingLicensePage.BrowseButton, value, 16);
+                    ScaleButtonRadius(floatingLicensePage.btnCheckLicense, value, 25);
 
                     ScaleButtonRadius(deactivationPage.btnDeactivateLicense, value, 25);
                     ScaleButtonRadius(deactivationPage.confirmButton, value, 25);
 
-                    ScaleButtonRadius(aifm.btnNext, value, 25);
-                    ScaleButtonRadius(aifm.btnCancel, value, 25);
+                    ScaleButtonRadius(registerUserPage.btnNext, value, 25);
+                    ScaleButtonRadius(registerUserPage.btnCancel, value, 25);
 
-                    ScaleButtonRadius(aifr.btnPrivacyAcceptState, value, 25);
-                    ScaleButtonRadius(aifr.btnPrivacyDeclineState, value, 25);
+                    ScaleButtonRadius(privacyPolicyPage.btnPrivacyAcceptState, value, 25);
+                    ScaleButtonRadius(privacyPolicyPage.btnPrivacyDeclineState, value, 25);
 
-                    ScaleButtonRadius(aifs.btnAcceptEULA, value, 25);
+                    ScaleButtonRadius(eulaPage.btnAcceptEULA, value, 25);
 
                     Invalidate();
                 }
@@ -184,10 +184,10 @@ namespace QlmControls.v10
                 aibr = value;
                 try
                 {
-                    aifm.tbxLicenseAdminNameToUse.BorderRadius = value;
-                    aifm.tbxBuyerLicenseKey.BorderRadius = value;
-                    aifm.tbxLicenseAdminEmailToUse.BorderRadius = value;
-                    aifm.tbxProductLicenseKey.BorderRadius = value;
+                    registerUserPage.tbxLicenseAdminNameToUse.BorderRadius = value;
+                    registerUserPage.tbxBuyerLicenseKey.BorderRadius = value;
+                    registerUserPage.tbxLicenseAdminEmailToUse.BorderRadius = value;
+                    registerUserPage.tbxProductLicenseKey.BorderRadius = value;
 
                     onlineActivationPage.emailTextBox.BorderRadius = value;
 
@@ -198,7 +198,7 @@ namespace QlmControls.v10
                     offlineActivationPage.ResponseBox.BorderRadius = value;
                     offlineActivationPage.SecondaryCodeBox.BorderRadius = value;
 
-                    aifo.tbxServerUrl.BorderRadius = value;
+                    floatingLicensePage.tbxServerUrl.BorderRadius = value;
 
                     Invalidate();
                 }
@@ -257,8 +257,8 @@ namespace QlmControls.v10
                         welcomePage.notesBox.HoverColor = value;
                     }
 
-                    aifl.onlineButton.HoverColor = value;
-                    aifl.offlineButton.HoverColor = value;
+                    activationMethodPage.onlineButton.HoverColor = value;
+                    activationMethodPage.offlineButton.HoverColor = value;
 
                     onlineActivationPage.btnActivateLicense.HoverColor = value;
                     onlineActivationPage.btnBack.HoverColor = value;
@@ -266,24 +266,24 @@ namespace QlmControls.v10
                     offlineActivationPage.ActivateButton.HoverColor = value;
                     offlineActivationPage.CopyButton.HoverColor = value;
 
-                    aifo.BrowseButton.HoverColor = value;
-                    aifo.btnCheckLicense.HoverColor = value;
+                    floatingLicensePage.BrowseButton.HoverColor = value;
+                    floatingLicensePage.btnCheckLicense.HoverColor = value;
                     // This button gets the colour as its hover border, not as its hover fill.
-                    aifo.btnServerSettings.HoverBorderColor = value;
+                    floatingLicensePage.btnServerSettings.HoverBorderColor = value;
 
                     deactivationPage.btnDeactivateLicense.HoverColor = value;
                     deactivationPage.confirmButton.HoverColor = value;
 
-                    aifm.btnNext.HoverColor = value;
-                    aifm.btnCancel.HoverColor = value;
+                    registerUserPage.btnNext.HoverColor = value;
+                    registerUserPage.btnCancel.HoverColor = value;
                     // Text fields share the button hover colour, so focus and hover look the same
                     // across every page.
-                    aifm.tbxLicenseAdminNameToUse.HoverColor = value;
-                    aifm.tbxBuyerLicenseKey.HoverColor = value;
-                    aifm.tbxLicenseAdminEmailToUse.HoverColor = value;
-                    aifm.tbxProductLicenseKey.HoverColor = value;
+                    registerUserPage.tbxLicenseAdminNameToUse.HoverColor = value;
+                    registerUserPage.tbxBuyerLicenseKey.HoverColor = value;
+                    registerUserPage.tbxLicenseAdminEmailToUse.HoverColor = value;
+                    registerUserPage.tbxProductLicenseKey.HoverColor = value;
                     // This button also gets the colour as its hover border, not as its hover fill.
-                    aifm.btnViewPrivacyPolicy.HoverBorderColor = value;
+                    registerUserPage.btnViewPrivacyPolicy.HoverBorderColor = value;
 
                     onlineActivationPage.emailTextBox.HoverColor = value;
 
@@ -292,12 +292,12 @@ namespace QlmControls.v10
                     offlineActivationPage.ResponseBox.HoverColor = value;
                     offlineActivationPage.SecondaryCodeBox.HoverColor = value;
 
-                    aifo.tbxServerUrl.HoverColor = value;
+                    floatingLicensePage.tbxServerUrl.HoverColor = value;
 
-                    aifr.btnPrivacyAcceptState.HoverColor = value;
-                    aifr.btnPrivacyDeclineState.HoverColor = value;
+                    privacyPolicyPage.btnPrivacyAcceptState.HoverColor = value;
+                    privacyPolicyPage.btnPrivacyDeclineState.HoverColor = value;
 
-                    aifs.btnAcceptEULA.HoverColor = value;
+                    eulaPage.btnAcceptEULA.HoverColor = value;
 
                     Invalidate();
                 }
@@ -346,8 +346,8 @@ namespace QlmControls.v10
                         welcomePage.btnUpgradeKeyToSubscription.HoverForeColor = value;
                     }
 
-                    aifl.onlineButton.HoverForeColor = value;
-                    aifl.offlineButton.HoverForeColor = value;
+                    activationMethodPage.onlineButton.HoverForeColor = value;
+                    activationMethodPage.offlineButton.HoverForeColor = value;
 
                     onlineActivationPage.btnActivateLicense.HoverForeColor = value;
                     onlineActivationPage.btnBack.HoverForeColor = value;
@@ -359,8 +359,8 @@ namespace QlmControls.v10
                     deactivationPage.btnDeactivateLicense.HoverForeColor = value;
                     deactivationPage.confirmButton.HoverForeColor = value;
 
-                    aifo.BrowseButton.HoverForeColor = value;
-                    aifo.btnCheckLicense.HoverForeColor = value;
+                    floatingLicensePage.BrowseButton.HoverForeColor = value;
+                    floatingLicensePage.btnCheckLicense.HoverForeColor = value;
 
                     // The links use the hover text colour while pressed, so they match button text
                     // under the pointer.
@@ -371,13 +371,13 @@ namespace QlmControls.v10
                     // links.
                     linkEULA.ActiveLinkColor = value;
 
-                    aifm.btnNext.HoverForeColor = value;
-                    aifm.btnCancel.HoverForeColor = value;
+                    registerUserPage.btnNext.HoverForeColor = value;
+                    registerUserPage.btnCancel.HoverForeColor = value;
 
-                    aifr.btnPrivacyAcceptState.HoverForeColor = value;
-                    aifr.btnPrivacyDeclineState.HoverForeColor = value;
+                    privacyPolicyPage.btnPrivacyAcceptState.HoverForeColor = value;
+                    privacyPolicyPage.btnPrivacyDeclineState.HoverForeColor = value;
 
-                    aifs.btnAcceptEULA.HoverForeColor = value;
+                    eulaPage.btnAcceptEULA.HoverForeColor = value;
 
                     Invalidate();
                 }

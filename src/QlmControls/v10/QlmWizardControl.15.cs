@@ -62,10 +62,10 @@ namespace QlmControls.v10
 						{
 						}
 					}
-					InstanceHolder299.bpdk(aifl.onlineButton, value);
-					InstanceHolder300.bpdm(aifl.onlineButton, value);
-					InstanceHolder299.bpdk(aifl.offlineButton, value);
-					InstanceHolder300.bpdm(aifl.offlineButton, value);
+					InstanceHolder299.bpdk(activationMethodPage.onlineButton, value);
+					InstanceHolder300.bpdm(activationMethodPage.onlineButton, value);
+					InstanceHolder299.bpdk(activationMethodPage.offlineButton, value);
+					InstanceHolder300.bpdm(activationMethodPage.offlineButton, value);
 					InstanceHolder299.bpdk(onlineActivationPage.airc, value);
 					InstanceHolder300.bpdm(onlineActivationPage.airc, value);
 					InstanceHolder299.bpdk(onlineActivationPage.aire, value);
@@ -76,18 +76,18 @@ namespace QlmControls.v10
 					InstanceHolder300.bpdm(deactivationPage.aiks, value);
 					InstanceHolder299.bpdk(deactivationPage.confirmButton, value);
 					InstanceHolder300.bpdm(deactivationPage.confirmButton, value);
-					InstanceHolder299.bpdk(aifo.BrowseButton, value);
-					InstanceHolder300.bpdm(aifo.BrowseButton, value);
-					InstanceHolder299.bpdk(aifo.aili, value);
-					InstanceHolder300.bpdm(aifo.aili, value);
-					InstanceHolder299.bpdk(aifm.ainf, value);
-					InstanceHolder300.bpdm(aifm.ainf, value);
-					InstanceHolder299.bpdk(aifm.ainl, value);
-					InstanceHolder300.bpdm(aifm.ainl, value);
-					// aifr and aifs receive only the bpdm call, not bpdk.
-					InstanceHolder300.bpdm(aifr.aims, value);
-					InstanceHolder300.bpdm(aifr.aimt, value);
-					InstanceHolder300.bpdm(aifs.aimf, value);
+					InstanceHolder299.bpdk(floatingLicensePage.BrowseButton, value);
+					InstanceHolder300.bpdm(floatingLicensePage.BrowseButton, value);
+					InstanceHolder299.bpdk(floatingLicensePage.aili, value);
+					InstanceHolder300.bpdm(floatingLicensePage.aili, value);
+					InstanceHolder299.bpdk(registerUserPage.btnNext, value);
+					InstanceHolder300.bpdm(registerUserPage.btnNext, value);
+					InstanceHolder299.bpdk(registerUserPage.btnCancel, value);
+					InstanceHolder300.bpdm(registerUserPage.btnCancel, value);
+					// privacyPolicyPage and eulaPage receive only the bpdm call, not bpdk.
+					InstanceHolder300.bpdm(privacyPolicyPage.aims, value);
+					InstanceHolder300.bpdm(privacyPolicyPage.aimt, value);
+					InstanceHolder300.bpdm(eulaPage.aimf, value);
 					// Runs only after every control has its colour, so one refresh covers all
 					// pages.
 					ControlLayoutRefresher.brrs(this);
@@ -157,20 +157,20 @@ namespace QlmControls.v10
 						InstanceHolder305.bpdw(welcomePage.aits, value);
 						InstanceHolder305.bpdw(welcomePage.aitt, value);
 					}
-					InstanceHolder305.bpdw(aifl.onlineButton, value);
-					InstanceHolder305.bpdw(aifl.offlineButton, value);
+					InstanceHolder305.bpdw(activationMethodPage.onlineButton, value);
+					InstanceHolder305.bpdw(activationMethodPage.offlineButton, value);
 					InstanceHolder305.bpdw(onlineActivationPage.airc, value);
 					InstanceHolder305.bpdw(onlineActivationPage.aire, value);
 					InstanceHolder305.bpdw(offlineActivationPage.ActivateButton, value);
 					InstanceHolder305.bpdw(deactivationPage.aiks, value);
 					InstanceHolder305.bpdw(deactivationPage.confirmButton, value);
-					InstanceHolder305.bpdw(aifo.BrowseButton, value);
-					InstanceHolder305.bpdw(aifo.aili, value);
-					InstanceHolder305.bpdw(aifm.ainf, value);
-					InstanceHolder305.bpdw(aifm.ainl, value);
-					InstanceHolder305.bpdw(aifr.aims, value);
-					InstanceHolder305.bpdw(aifr.aimt, value);
-					InstanceHolder305.bpdw(aifs.aimf, value);
+					InstanceHolder305.bpdw(floatingLicensePage.BrowseButton, value);
+					InstanceHolder305.bpdw(floatingLicensePage.aili, value);
+					InstanceHolder305.bpdw(registerUserPage.btnNext, value);
+					InstanceHolder305.bpdw(registerUserPage.btnCancel, value);
+					InstanceHolder305.bpdw(privacyPolicyPage.aims, value);
+					InstanceHolder305.bpdw(privacyPolicyPage.aimt, value);
+					InstanceHolder305.bpdw(eulaPage.aimf, value);
 					// welcomePage.aitm is reached here without a null check. This inner try keeps
 					// such a failure from skipping the page bindings below.
 					try
@@ -196,14 +196,14 @@ namespace QlmControls.v10
 					{
 						PageBindingWriter.brrw(welcomePage, value);
 					}
-					PageBindingWriter.brrw(aifl, value);
+					PageBindingWriter.brrw(activationMethodPage, value);
 					PageBindingWriter.brrw(onlineActivationPage, value);
 					PageBindingWriter.brrw(offlineActivationPage, value);
 					PageBindingWriter.brrw(deactivationPage, value);
-					PageBindingWriter.brrw(aifo, value);
-					PageBindingWriter.brrw(aifm, value);
-					PageBindingWriter.brrw(aifs, value);
-					PageBindingWriter.brrw(aifr, value);
+					PageBindingWriter.brrw(floatingLicensePage, value);
+					PageBindingWriter.brrw(registerUserPage, value);
+					PageBindingWriter.brrw(eulaPage, value);
+					PageBindingWriter.brrw(privacyPolicyPage, value);
 					// The invalidation runs once, after every page has been updated.
 					ControlInvalidator.brrc(this);
 					SingletonHolder166.azne(this);
@@ -234,14 +234,14 @@ namespace QlmControls.v10
 					TextColorSetter.bpxw(offlineActivationPage.ResponseBox, value);
 					TextColorSetter.bpxw(offlineActivationPage.SecondaryCodeBox, value);
 					TextColorSetter.bpxw(deactivationPage.codeTextBox, value);
-					TextColorSetter.bpxw(aifo.ailc, value);
-					TextColorSetter.bpxw(aifm.aint, value);
-					TextColorSetter.bpxw(aifm.ainu, value);
-					TextColorSetter.bpxw(aifm.ainv, value);
-					TextColorSetter.bpxw(aifm.ains, value);
+					TextColorSetter.bpxw(floatingLicensePage.ailc, value);
+					TextColorSetter.bpxw(registerUserPage.tbxLicenseAdminNameToUse, value);
+					TextColorSetter.bpxw(registerUserPage.tbxBuyerLicenseKey, value);
+					TextColorSetter.bpxw(registerUserPage.tbxLicenseAdminEmailToUse, value);
+					TextColorSetter.bpxw(registerUserPage.tbxProductLicenseKey, value);
 					// These two controls are set through azeg rather than bpxw.
-					SingletonHolder050.azeg(aifm.ainx, value);
-					SingletonHolder050.azeg(aifo.ailm, value);
+					SingletonHolder050.azeg(registerUserPage.userEmail, value);
+					SingletonHolder050.azeg(floatingLicensePage.ailm, value);
 					SingletonHolder166.azne(this);
 				}
 				catch
@@ -277,20 +277,20 @@ namespace QlmControls.v10
 						SingletonHolder055.azeq(welcomePage.notesBox, value);
 						SingletonHolder055.azeq(welcomePage.aitm, value);
 					}
-					InstanceHolder301.bpdo(aifl.onlineButton, value);
-					InstanceHolder301.bpdo(aifl.offlineButton, value);
+					InstanceHolder301.bpdo(activationMethodPage.onlineButton, value);
+					InstanceHolder301.bpdo(activationMethodPage.offlineButton, value);
 					InstanceHolder301.bpdo(onlineActivationPage.airc, value);
 					InstanceHolder301.bpdo(onlineActivationPage.aire, value);
 					InstanceHolder301.bpdo(offlineActivationPage.ActivateButton, value);
 					InstanceHolder301.bpdo(deactivationPage.aiks, value);
 					InstanceHolder301.bpdo(deactivationPage.confirmButton, value);
-					InstanceHolder301.bpdo(aifo.BrowseButton, value);
-					InstanceHolder301.bpdo(aifo.aili, value);
-					InstanceHolder301.bpdo(aifm.ainl, value);
-					InstanceHolder301.bpdo(aifm.ainf, value);
-					InstanceHolder301.bpdo(aifr.aims, value);
-					InstanceHolder301.bpdo(aifr.aimt, value);
-					InstanceHolder301.bpdo(aifs.aimf, value);
+					InstanceHolder301.bpdo(floatingLicensePage.BrowseButton, value);
+					InstanceHolder301.bpdo(floatingLicensePage.aili, value);
+					InstanceHolder301.bpdo(registerUserPage.btnCancel, value);
+					InstanceHolder301.bpdo(registerUserPage.btnNext, value);
+					InstanceHolder301.bpdo(privacyPolicyPage.aims, value);
+					InstanceHolder301.bpdo(privacyPolicyPage.aimt, value);
+					InstanceHolder301.bpdo(eulaPage.aimf, value);
 					SingletonHolder166.azne(this);
 				}
 				catch
@@ -329,12 +329,12 @@ namespace QlmControls.v10
 						ControlFontSetter.bgjp(welcomePage.aitx, value);
 						ControlFontSetter.bgjp(welcomePage.aity, value);
 					}
-					ControlFontSetter.bgjp(aifl.descriptionLabel, value);
+					ControlFontSetter.bgjp(activationMethodPage.descriptionLabel, value);
 					ControlFontSetter.bgjp(onlineActivationPage.aird, value);
 					ControlFontSetter.bgjp(offlineActivationPage.MessageLabel, value);
 					ControlFontSetter.bgjp(deactivationPage.messageLabel, value);
-					ControlFontSetter.bgjp(aifo.aild, value);
-					ControlFontSetter.bgjp(aifm.aing, value);
+					ControlFontSetter.bgjp(floatingLicensePage.aild, value);
+					ControlFontSetter.bgjp(registerUserPage.lblTitle, value);
 					ControlFontSetter.bgjp(LabelHeader, value);
 					ControlFontSetter.bgjp(linkEULA, value);
 					ControlFontSetter.bgjp(offlineActivationPage.aips, value);

@@ -45,19 +45,19 @@ namespace QlmControls.v10
                     if (this.welcomePage != null)
                         InstanceHolder387.bpke(this.welcomePage.aitt, value);
 
-                    InstanceHolder387.bpke(this.aifl.offlineButton, value);
-                    InstanceHolder387.bpke(this.aifl.onlineButton, value);
+                    InstanceHolder387.bpke(this.activationMethodPage.offlineButton, value);
+                    InstanceHolder387.bpke(this.activationMethodPage.onlineButton, value);
                     InstanceHolder387.bpke(this.onlineActivationPage.airc, value);
                     InstanceHolder387.bpke(this.onlineActivationPage.aire, value);
                     InstanceHolder387.bpke(this.offlineActivationPage.ActivateButton, value);
                     InstanceHolder387.bpke(this.deactivationPage.aiks, value);
                     InstanceHolder387.bpke(this.deactivationPage.confirmButton, value);
-                    InstanceHolder387.bpke(this.aifo.aili, value);
-                    InstanceHolder387.bpke(this.aifm.ainl, value);
-                    InstanceHolder387.bpke(this.aifm.ainf, value);
-                    InstanceHolder387.bpke(this.aifr.aims, value);
-                    InstanceHolder387.bpke(this.aifr.aimt, value);
-                    InstanceHolder387.bpke(this.aifs.aimf, value);
+                    InstanceHolder387.bpke(this.floatingLicensePage.aili, value);
+                    InstanceHolder387.bpke(this.registerUserPage.btnCancel, value);
+                    InstanceHolder387.bpke(this.registerUserPage.btnNext, value);
+                    InstanceHolder387.bpke(this.privacyPolicyPage.aims, value);
+                    InstanceHolder387.bpke(this.privacyPolicyPage.aimt, value);
+                    InstanceHolder387.bpke(this.eulaPage.aimf, value);
 
                     // The notes box on the welcome page takes the button font, not the text font,
                     // so changing QlmFontText leaves it as it is.
@@ -119,14 +119,14 @@ namespace QlmControls.v10
                     SingletonHolder055.azeq(this.deactivationPage.codeTextBox, value);
                     SingletonHolder055.azeq(this.offlineActivationPage.ResponseBox, value);
                     SingletonHolder055.azeq(this.offlineActivationPage.SecondaryCodeBox, value);
-                    SingletonHolder055.azeq(this.aifo.ailc, value);
-                    SingletonHolder055.azeq(this.aifm.aint, value);
-                    SingletonHolder055.azeq(this.aifm.ainu, value);
-                    SingletonHolder055.azeq(this.aifm.ainv, value);
-                    SingletonHolder055.azeq(this.aifm.ains, value);
-                    SingletonHolder055.azeq(this.aifm.ainx, value);
-                    SingletonHolder055.azeq(this.aifo.ailm, value);
-                    SingletonHolder055.azeq(this.aifm.ainx, value);
+                    SingletonHolder055.azeq(this.floatingLicensePage.ailc, value);
+                    SingletonHolder055.azeq(this.registerUserPage.tbxLicenseAdminNameToUse, value);
+                    SingletonHolder055.azeq(this.registerUserPage.tbxBuyerLicenseKey, value);
+                    SingletonHolder055.azeq(this.registerUserPage.tbxLicenseAdminEmailToUse, value);
+                    SingletonHolder055.azeq(this.registerUserPage.tbxProductLicenseKey, value);
+                    SingletonHolder055.azeq(this.registerUserPage.userEmail, value);
+                    SingletonHolder055.azeq(this.floatingLicensePage.ailm, value);
+                    SingletonHolder055.azeq(this.registerUserPage.userEmail, value);
                     // Resize control
                     SingletonHolder166.azne(this);
                 }
@@ -144,8 +144,8 @@ namespace QlmControls.v10
         {
             get
             {
-                // The reported border colour is read from aifm.aint alone.
-                return juc.brsg(this.aifm.aint);
+                // The reported border colour is read from registerUserPage.tbxLicenseAdminNameToUse alone.
+                return juc.brsg(this.registerUserPage.tbxLicenseAdminNameToUse);
             }
 
             set
@@ -158,16 +158,16 @@ namespace QlmControls.v10
                     InstanceHolder395.bpku(this.offlineActivationPage.ResponseBox, value);
                     InstanceHolder395.bpku(this.offlineActivationPage.SecondaryCodeBox, value);
                     InstanceHolder395.bpku(this.deactivationPage.codeTextBox, value);
-                    InstanceHolder395.bpku(this.aifo.ailc, value);
-                    InstanceHolder395.bpku(this.aifm.aint, value);
-                    InstanceHolder395.bpku(this.aifm.ainu, value);
-                    InstanceHolder395.bpku(this.aifm.ainv, value);
-                    InstanceHolder395.bpku(this.aifm.ains, value);
+                    InstanceHolder395.bpku(this.floatingLicensePage.ailc, value);
+                    InstanceHolder395.bpku(this.registerUserPage.tbxLicenseAdminNameToUse, value);
+                    InstanceHolder395.bpku(this.registerUserPage.tbxBuyerLicenseKey, value);
+                    InstanceHolder395.bpku(this.registerUserPage.tbxLicenseAdminEmailToUse, value);
+                    InstanceHolder395.bpku(this.registerUserPage.tbxProductLicenseKey, value);
                     // These last two controls are set through jub.brse rather than
                     // InstanceHolder395.bpku, so they take the border colour by a different route
                     // from the text boxes above.
-                    jub.brse(this.aifm.ainx, value);
-                    jub.brse(this.aifo.ailm, value);
+                    jub.brse(this.registerUserPage.userEmail, value);
+                    jub.brse(this.floatingLicensePage.ailm, value);
                     SingletonHolder166.azne(this);
                 }
                 catch { }
@@ -199,13 +199,13 @@ namespace QlmControls.v10
                     ControlFontSetter.bgjp(this.offlineActivationPage.ResponseBox, value);
                     ControlFontSetter.bgjp(this.offlineActivationPage.SecondaryCodeBox, value);
                     ControlFontSetter.bgjp(this.deactivationPage.codeTextBox, value);
-                    ControlFontSetter.bgjp(this.aifo.ailc, value);
-                    ControlFontSetter.bgjp(this.aifm.aint, value);
-                    ControlFontSetter.bgjp(this.aifm.ainu, value);
-                    ControlFontSetter.bgjp(this.aifm.ainv, value);
-                    ControlFontSetter.bgjp(this.aifm.ains, value);
-                    ControlFontSetter.bgjp(this.aifo.ailm, value);
-                    ControlFontSetter.bgjp(this.aifm.ainx, value);
+                    ControlFontSetter.bgjp(this.floatingLicensePage.ailc, value);
+                    ControlFontSetter.bgjp(this.registerUserPage.tbxLicenseAdminNameToUse, value);
+                    ControlFontSetter.bgjp(this.registerUserPage.tbxBuyerLicenseKey, value);
+                    ControlFontSetter.bgjp(this.registerUserPage.tbxLicenseAdminEmailToUse, value);
+                    ControlFontSetter.bgjp(this.registerUserPage.tbxProductLicenseKey, value);
+                    ControlFontSetter.bgjp(this.floatingLicensePage.ailm, value);
+                    ControlFontSetter.bgjp(this.registerUserPage.userEmail, value);
                     // Resize control
                     SingletonHolder166.azne(this);
                 }
@@ -244,11 +244,11 @@ namespace QlmControls.v10
                         SingletonHolder055.azeq(this.welcomePage.aito, value);
                     SingletonHolder055.azeq(this.onlineActivationPage.aira, value);
                     SingletonHolder055.azeq(this.offlineActivationPage.aiph, value);
-                    SingletonHolder055.azeq(this.aifo.ailb, value);
+                    SingletonHolder055.azeq(this.floatingLicensePage.ailb, value);
                     // The deactivation note label takes the result colour, but the result font
                     // setter below does not set its font.
                     SingletonHolder055.azeq(this.deactivationPage.noteLabel, value);
-                    SingletonHolder055.azeq(this.aifm.aine, value);
+                    SingletonHolder055.azeq(this.registerUserPage.QlmUserRegistrationCaptionLabel, value);
                     // Resize control
                     SingletonHolder166.azne(this);
                 }
@@ -281,8 +281,8 @@ namespace QlmControls.v10
                         ControlFontSetter.bgjp(this.welcomePage.aito, value);
                     ControlFontSetter.bgjp(this.onlineActivationPage.aira, value);
                     ControlFontSetter.bgjp(this.offlineActivationPage.aiph, value);
-                    ControlFontSetter.bgjp(this.aifo.ailb, value);
-                    ControlFontSetter.bgjp(this.aifm.aine, value);
+                    ControlFontSetter.bgjp(this.floatingLicensePage.ailb, value);
+                    ControlFontSetter.bgjp(this.registerUserPage.QlmUserRegistrationCaptionLabel, value);
                     // Resize control
                     SingletonHolder166.azne(this);
                 }
@@ -336,7 +336,7 @@ namespace QlmControls.v10
                     // are not touched.
                     SingletonHolder418.bago(this.onlineActivationPage.aire, value);
                     SingletonHolder418.bago(this.deactivationPage.confirmButton, value);
-                    SingletonHolder418.bago(this.aifm.ainl, value);
+                    SingletonHolder418.bago(this.registerUserPage.btnCancel, value);
                 }
                 catch { }
             }

@@ -17,7 +17,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return aifl.iconPictureBox.Image;
+                return activationMethodPage.iconPictureBox.Image;
             }
             // A null value restores the built-in image instead of clearing the picture. The catch
             // hides errors from a child control that does not exist yet, which can happen while
@@ -28,13 +28,13 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        aifl.iconPictureBox.Image = QlmControlResourceBitmaps.activate_method_blue;
+                        activationMethodPage.iconPictureBox.Image = QlmControlResourceBitmaps.activate_method_blue;
                     }
                     else
                     {
-                        aifl.iconPictureBox.Image = value;
+                        activationMethodPage.iconPictureBox.Image = value;
                     }
-                    aifl.Refresh();
+                    activationMethodPage.Refresh();
                 }
                 catch
                 {
@@ -80,7 +80,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return aifl.onlineButton.Image;
+                return activationMethodPage.onlineButton.Image;
             }
             set
             {
@@ -88,11 +88,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        aifl.onlineButton.Image = QlmControlResourceBitmaps.activate_48x48_blue;
+                        activationMethodPage.onlineButton.Image = QlmControlResourceBitmaps.activate_48x48_blue;
                     }
                     else
                     {
-                        aifl.onlineButton.Image = value;
+                        activationMethodPage.onlineButton.Image = value;
                     }
                 }
                 catch
@@ -108,7 +108,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return aifl.offlineButton.Image;
+                return activationMethodPage.offlineButton.Image;
             }
             set
             {
@@ -116,11 +116,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        aifl.offlineButton.Image = QlmControlResourceBitmaps.cloud_offline_48x48_blue;
+                        activationMethodPage.offlineButton.Image = QlmControlResourceBitmaps.cloud_offline_48x48_blue;
                     }
                     else
                     {
-                        aifl.offlineButton.Image = value;
+                        activationMethodPage.offlineButton.Image = value;
                     }
                 }
                 catch
@@ -220,7 +220,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return aifs.aima.Image;
+                return eulaPage.aima.Image;
             }
             set
             {
@@ -228,11 +228,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        aifs.aima.Image = QlmControlResourceBitmaps.eula_blue;
+                        eulaPage.aima.Image = QlmControlResourceBitmaps.eula_blue;
                     }
                     else
                     {
-                        aifs.aima.Image = value;
+                        eulaPage.aima.Image = value;
                     }
                 }
                 catch
@@ -248,7 +248,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return aifr.aimn.Image;
+                return privacyPolicyPage.aimn.Image;
             }
             set
             {
@@ -256,11 +256,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        aifr.aimn.Image = QlmControlResourceBitmaps.shield_lock_blue;
+                        privacyPolicyPage.aimn.Image = QlmControlResourceBitmaps.shield_lock_blue;
                     }
                     else
                     {
-                        aifr.aimn.Image = value;
+                        privacyPolicyPage.aimn.Image = value;
                     }
                 }
                 catch
@@ -297,7 +297,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return aifm.aini.Image;
+                return registerUserPage.iconPictureBox.Image;
             }
             set
             {
@@ -305,11 +305,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        aifm.aini.Image = QlmControlResourceBitmaps.user_registration_blue;
+                        registerUserPage.iconPictureBox.Image = QlmControlResourceBitmaps.user_registration_blue;
                     }
                     else
                     {
-                        aifm.aini.Image = value;
+                        registerUserPage.iconPictureBox.Image = value;
                     }
                 }
                 catch
@@ -325,7 +325,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return aifo.ailo.Image;
+                return floatingLicensePage.ailo.Image;
             }
             set
             {
@@ -333,11 +333,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        aifo.ailo.Image = QlmControlResourceBitmaps.floating_license_blue;
+                        floatingLicensePage.ailo.Image = QlmControlResourceBitmaps.floating_license_blue;
                     }
                     else
                     {
-                        aifo.ailo.Image = value;
+                        floatingLicensePage.ailo.Image = value;
                     }
                 }
                 catch
@@ -505,11 +505,11 @@ namespace QlmControls.v10
         {
             get
             {
-                return aifo.ailn.Text;
+                return floatingLicensePage.ailn.Text;
             }
             set
             {
-                aifo.ailn.Text = value;
+                floatingLicensePage.ailn.Text = value;
             }
         }
 
@@ -520,7 +520,7 @@ namespace QlmControls.v10
         {
           get
           {
-            return this.aifo.aild.AppearanceHeader.ForeColor;
+            return this.floatingLicensePage.aild.AppearanceHeader.ForeColor;
           }
 
           // UseForeColor must be set to true, or DevExpress ignores the assigned header color.
@@ -528,8 +528,8 @@ namespace QlmControls.v10
           {
             try
             {
-              this.aifo.aild.AppearanceHeader.Options.UseForeColor = true;
-              this.aifo.aild.AppearanceHeader.ForeColor = value;
+              this.floatingLicensePage.aild.AppearanceHeader.Options.UseForeColor = true;
+              this.floatingLicensePage.aild.AppearanceHeader.ForeColor = value;
               this.Refresh();
             }
             catch
@@ -545,7 +545,7 @@ namespace QlmControls.v10
         {
           get
           {
-            return this.aifo.aild.AppearanceHeader.Font;
+            return this.floatingLicensePage.aild.AppearanceHeader.Font;
           }
 
           // UseFont must be set to true, or DevExpress ignores the assigned header font.
@@ -553,8 +553,8 @@ namespace QlmControls.v10
           {
             try
             {
-              this.aifo.aild.AppearanceHeader.Options.UseFont = true;
-              this.aifo.aild.AppearanceHeader.Font = value;
+              this.floatingLicensePage.aild.AppearanceHeader.Options.UseFont = true;
+              this.floatingLicensePage.aild.AppearanceHeader.Font = value;
               this.Refresh();
             }
             catch
@@ -747,31 +747,31 @@ namespace QlmControls.v10
             if (!string.IsNullOrEmpty(QlmBundleFile) && File.Exists(QlmBundleFile))
             {
                 aiec.Add(this.bundlePage);
-                this.bundlePage.QlmPage = this;
+                this.bundlePage.WizardParent = this;
             }
             // The welcome page is added even when it is null, so the list position stays fixed;
             // only the back-reference is guarded.
             aiec.Add(this.welcomePage);
             if ((this.welcomePage != null))
             {
-                this.welcomePage.QlmPage = this;
+                this.welcomePage.WizardParent = this;
             }
-            aiec.Add(this.aifs);
-            this.aifs.QlmPage = this;
-            aiec.Add(this.aifo);
-            this.aifo.QlmPage = this;
-            aiec.Add(this.aifl);
-            this.aifl.QlmPage = this;
-            aiec.Add(this.aifr);
-            this.aifr.QlmPage = this;
-            aiec.Add(this.aifm);
-            this.aifm.QlmPage = this;
+            aiec.Add(this.eulaPage);
+            this.eulaPage.WizardParent = this;
+            aiec.Add(this.floatingLicensePage);
+            this.floatingLicensePage.WizardParent = this;
+            aiec.Add(this.activationMethodPage);
+            this.activationMethodPage.WizardParent = this;
+            aiec.Add(this.privacyPolicyPage);
+            this.privacyPolicyPage.WizardParent = this;
+            aiec.Add(this.registerUserPage);
+            this.registerUserPage.WizardParent = this;
             aiec.Add(this.onlineActivationPage);
-            this.onlineActivationPage.QlmPage = this;
+            this.onlineActivationPage.WizardParent = this;
             aiec.Add(this.offlineActivationPage);
-            this.offlineActivationPage.QlmPage = this;
+            this.offlineActivationPage.WizardParent = this;
             aiec.Add(this.deactivationPage);
-            this.deactivationPage.QlmPage = this;
+            this.deactivationPage.WizardParent = this;
         }
 
         internal void SetNavigationButtons(bool showPrev)

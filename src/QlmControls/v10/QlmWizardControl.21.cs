@@ -28,11 +28,11 @@ namespace QlmControls.v10
             this.footerPanel = new();
             this.welcomePage = new();
             this.bundlePage = new();
-            this.thirdPage = new();
-            this.fourthPage = new();
-            this.fifthPage = new();
-            this.sixthPage = new();
-            this.seventhPage = new();
+            this.activationMethodPage = new();
+            this.registerUserPage = new();
+            this.floatingLicensePage = new();
+            this.privacyPolicyPage = new();
+            this.eulaPage = new();
             this.deactivationPage = new();
             this.offlineActivationPage = new();
             this.onlineActivationPage = new();
@@ -298,11 +298,11 @@ namespace QlmControls.v10
             // 
             this.footerPanel.Controls.Add(this.welcomePage);
             this.footerPanel.Controls.Add(this.bundlePage);
-            this.footerPanel.Controls.Add(this.thirdPage);
-            this.footerPanel.Controls.Add(this.fourthPage);
-            this.footerPanel.Controls.Add(this.fifthPage);
-            this.footerPanel.Controls.Add(this.sixthPage);
-            this.footerPanel.Controls.Add(this.seventhPage);
+            this.footerPanel.Controls.Add(this.activationMethodPage);
+            this.footerPanel.Controls.Add(this.registerUserPage);
+            this.footerPanel.Controls.Add(this.floatingLicensePage);
+            this.footerPanel.Controls.Add(this.privacyPolicyPage);
+            this.footerPanel.Controls.Add(this.eulaPage);
             this.footerPanel.Controls.Add(this.deactivationPage);
             this.footerPanel.Controls.Add(this.offlineActivationPage);
             this.footerPanel.Controls.Add(this.onlineActivationPage);
@@ -339,69 +339,69 @@ namespace QlmControls.v10
             jzc.bscg(this.bundlePage, null);
             this.bundlePage.Visible = false;
             // 
-            // thirdPage
+            // activationMethodPage
             // 
-            this.thirdPage.BackColor = SingletonHolder350.babi();
-            this.thirdPage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.thirdPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
-            this.thirdPage.Location = new System.Drawing.Point(0, 0);
-            this.thirdPage.Margin = new System.Windows.Forms.Padding(4);
-            this.thirdPage.Name = StringTable.GetString2(257793);
-            jzd.bsci(this.thirdPage, true);
-            this.thirdPage.Size = new System.Drawing.Size(660, 512);
-            this.thirdPage.TabIndex = 2;
-            jzc.bscg(this.thirdPage, null);
+            this.activationMethodPage.BackColor = SingletonHolder350.babi();
+            this.activationMethodPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.activationMethodPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.activationMethodPage.Location = new System.Drawing.Point(0, 0);
+            this.activationMethodPage.Margin = new System.Windows.Forms.Padding(4);
+            this.activationMethodPage.Name = StringTable.GetString2(257793);
+            jzd.bsci(this.activationMethodPage, true);
+            this.activationMethodPage.Size = new System.Drawing.Size(660, 512);
+            this.activationMethodPage.TabIndex = 2;
+            jzc.bscg(this.activationMethodPage, null);
             // 
-            // fourthPage
+            // registerUserPage
             // 
-            this.fourthPage.BackColor = SingletonHolder350.babi();
-            this.fourthPage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.fourthPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
-            this.fourthPage.Location = new System.Drawing.Point(0, 0);
-            this.fourthPage.Margin = new System.Windows.Forms.Padding(4);
-            this.fourthPage.Name = StringTable.GetString2(239149);
-            this.fourthPage.Size = new System.Drawing.Size(660, 512);
-            this.fourthPage.TabIndex = 2;
-            Holder105.beth(this.fourthPage, "");
-            jzc.bscg(this.fourthPage, null);
+            this.registerUserPage.BackColor = SingletonHolder350.babi();
+            this.registerUserPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.registerUserPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.registerUserPage.Location = new System.Drawing.Point(0, 0);
+            this.registerUserPage.Margin = new System.Windows.Forms.Padding(4);
+            this.registerUserPage.Name = StringTable.GetString2(239149);
+            this.registerUserPage.Size = new System.Drawing.Size(660, 512);
+            this.registerUserPage.TabIndex = 2;
+            Holder105.beth(this.registerUserPage, "");
+            jzc.bscg(this.registerUserPage, null);
             // 
-            // fifthPage
+            // floatingLicensePage
             // 
-            this.fifthPage.BackColor = SingletonHolder350.babi();
-            this.fifthPage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.fifthPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
-            this.fifthPage.Location = new System.Drawing.Point(0, 0);
-            this.fifthPage.Margin = new System.Windows.Forms.Padding(4);
-            this.fifthPage.Name = StringTable.GetString2(239509);
-            this.fifthPage.Size = new System.Drawing.Size(660, 512);
-            this.fifthPage.TabIndex = 2;
-            Holder105.beth(this.fifthPage, "");
-            jzc.bscg(this.fifthPage, null);
+            this.floatingLicensePage.BackColor = SingletonHolder350.babi();
+            this.floatingLicensePage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.floatingLicensePage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.floatingLicensePage.Location = new System.Drawing.Point(0, 0);
+            this.floatingLicensePage.Margin = new System.Windows.Forms.Padding(4);
+            this.floatingLicensePage.Name = StringTable.GetString2(239509);
+            this.floatingLicensePage.Size = new System.Drawing.Size(660, 512);
+            this.floatingLicensePage.TabIndex = 2;
+            Holder105.beth(this.floatingLicensePage, "");
+            jzc.bscg(this.floatingLicensePage, null);
             // 
-            // sixthPage
+            // privacyPolicyPage
             // 
-            this.sixthPage.BackColor = SingletonHolder350.babi();
-            this.sixthPage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.sixthPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
-            this.sixthPage.Location = new System.Drawing.Point(0, 0);
-            this.sixthPage.Margin = new System.Windows.Forms.Padding(4);
-            this.sixthPage.Name = StringTable.GetString2(237606);
-            this.sixthPage.Size = new System.Drawing.Size(660, 512);
-            this.sixthPage.TabIndex = 2;
-            Holder105.beth(this.sixthPage, "");
-            jzc.bscg(this.sixthPage, null);
+            this.privacyPolicyPage.BackColor = SingletonHolder350.babi();
+            this.privacyPolicyPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.privacyPolicyPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.privacyPolicyPage.Location = new System.Drawing.Point(0, 0);
+            this.privacyPolicyPage.Margin = new System.Windows.Forms.Padding(4);
+            this.privacyPolicyPage.Name = StringTable.GetString2(237606);
+            this.privacyPolicyPage.Size = new System.Drawing.Size(660, 512);
+            this.privacyPolicyPage.TabIndex = 2;
+            Holder105.beth(this.privacyPolicyPage, "");
+            jzc.bscg(this.privacyPolicyPage, null);
             // 
-            // seventhPage
+            // eulaPage
             // 
-            this.seventhPage.BackColor = SingletonHolder350.babi();
-            this.seventhPage.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.seventhPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
-            this.seventhPage.Location = new System.Drawing.Point(0, 0);
-            this.seventhPage.Margin = new System.Windows.Forms.Padding(4);
-            this.seventhPage.Name = StringTable.GetString2(260322);
-            this.seventhPage.Size = new System.Drawing.Size(660, 512);
-            this.seventhPage.TabIndex = 7;
-            jzc.bscg(this.seventhPage, null);
+            this.eulaPage.BackColor = SingletonHolder350.babi();
+            this.eulaPage.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.eulaPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+            this.eulaPage.Location = new System.Drawing.Point(0, 0);
+            this.eulaPage.Margin = new System.Windows.Forms.Padding(4);
+            this.eulaPage.Name = StringTable.GetString2(260322);
+            this.eulaPage.Size = new System.Drawing.Size(660, 512);
+            this.eulaPage.TabIndex = 7;
+            jzc.bscg(this.eulaPage, null);
             // 
             // deactivationPage
             // 

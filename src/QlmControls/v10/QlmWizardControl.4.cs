@@ -202,7 +202,7 @@ namespace QlmControls.v10
         {
             // Builds the dialog from the current proxy fields, so a cancelled dialog leaves those
             // fields and the license proxy settings unchanged.
-            QlmProxySettingsFrm2 proxySettingsForm = new QlmProxySettingsFrm2(proxyEnabled, proxyUser, proxyDomain, proxyPwd, proxyHost, proxyPort);
+            QlmProxySettingsFrm proxySettingsForm = new QlmProxySettingsFrm(proxyEnabled, proxyUser, proxyDomain, proxyPwd, proxyHost, proxyPort);
             proxySettingsForm.ApplyAppearance(FormBackColor, FormForeColor, FormFont, LabelForeColor, LabelFont,
                 TextBoxBackColor, TextBoxForeColor, TextBoxFont, ButtonBackColor, ButtonForeColor,
                 ButtonHoverColor, ButtonFont, ButtonHoverBackColor, ButtonBorderColor, PanelBackColor,
@@ -229,7 +229,7 @@ namespace QlmControls.v10
                 license.ProxyDomain = proxySettingsForm.ProxyDomain;
                 // The license takes the password as a plain string, so the secure string from the
                 // dialog is converted here.
-                license.ProxyPassword = SecureStringConverter.ToUnsecureString(proxySettingsForm.ProxyPwd);
+                license.ProxyPassword = PelreBex.IsCrypt.SecureStringToString(proxySettingsForm.ProxyPwd);
                 license.UseProxy = true;
             }
             else

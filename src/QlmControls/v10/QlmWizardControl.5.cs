@@ -40,7 +40,7 @@ namespace QlmControls.v10
                 // page is shown. Otherwise it stays empty and is passed on as is.
                 if (string.IsNullOrEmpty(email))
                 {
-                    if (ShowRegisterUserPage) email = aifm.userEmail.Text.Trim();
+                    if (ShowRegisterUserPage) email = registerUserPage.userEmail.Text.Trim();
                 }
 
                 // With EIncrementActivationCount.NonCloudLicenses, only non-cloud licenses raise

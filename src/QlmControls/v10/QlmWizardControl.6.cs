@@ -26,9 +26,9 @@ namespace QlmControls.v10
 			InfoMessageSetter.SetMessage(this, string.Empty, true);
 			PageResetter.Reset(this);
 
-			if ( aifo.lblFloatingLicenseAvailability != null )
+			if ( floatingLicensePage.lblFloatingLicenseAvailability != null )
 			{
-				ControlTextSetter.SetText(aifo.lblFloatingLicenseAvailability, string.Empty);
+				ControlTextSetter.SetText(floatingLicensePage.lblFloatingLicenseAvailability, string.Empty);
 			}
 
 			ControlEnabler.SetEnabled(this, false);

@@ -60,13 +60,13 @@ namespace QlmControls.v10 {
         {
             try {
                 // A null image clears more controls than a non-null one sets: the deactivation
-                // footer icon and the aifo result image are cleared only on this path.
+                // footer icon and the floatingLicensePage result image are cleared only on this path.
                 if (image == null) {
                     if (updateStatusOfAllPages) {
                         SingletonHolder504.SetImage(onlineActivationPage.resultImage, null);
                         SingletonHolder504.SetImage(offlineActivationPage.BrandImage, null);
                         SingletonHolder504.SetImage(deactivationPage.footerIcon, null);
-                        SingletonHolder504.SetImage(aifo.resultImage, null);
+                        SingletonHolder504.SetImage(floatingLicensePage.resultImage, null);
                     }
 
                     // On this path the welcome page is used without a null check; if it is null,
@@ -99,7 +99,7 @@ namespace QlmControls.v10 {
                         SingletonHolder504.SetImage(onlineActivationPage.resultImage, null);
                         SingletonHolder504.SetImage(offlineActivationPage.BrandImage, null);
                         SingletonHolder504.SetImage(deactivationPage.footerIcon, null);
-                        SingletonHolder504.SetImage(aifo.resultImage, null);
+                        SingletonHolder504.SetImage(floatingLicensePage.resultImage, null);
                     }
 
                     SingletonHolder504.SetImage(welcomePage.resultImage, null);

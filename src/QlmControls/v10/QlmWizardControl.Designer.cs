@@ -26,16 +26,16 @@ namespace QlmControls.v10
                     if (welcomePage != null)
                         welcomePage.labelStepTitle.ForeColor = value;
 
-                    aifm.ainq.ForeColor = value;
-                    aifl.titleLabel.ForeColor = value;
+                    registerUserPage.QlmUserRegistrationTitleLabel.ForeColor = value;
+                    activationMethodPage.titleLabel.ForeColor = value;
                     deactivationPage.titleLabel.ForeColor = value;
-                    aifo.ailf.ForeColor = value;
+                    floatingLicensePage.ailf.ForeColor = value;
                     offlineActivationPage.TitleLabel.ForeColor = value;
                     onlineActivationPage.airi.ForeColor = value;
-                    aifm.ainq.ForeColor = value;
-                    aifo.ailf.ForeColor = value;
-                    aifs.aimd.ForeColor = value;
-                    aifr.titleLabel.ForeColor = value;
+                    registerUserPage.QlmUserRegistrationTitleLabel.ForeColor = value;
+                    floatingLicensePage.ailf.ForeColor = value;
+                    eulaPage.aimd.ForeColor = value;
+                    privacyPolicyPage.titleLabel.ForeColor = value;
                 }
                 catch (Exception err)
                 {
@@ -68,14 +68,14 @@ namespace QlmControls.v10
                     if (welcomePage != null)
                         welcomePage.labelStepTitle.Font = value;
 
-                    aifm.ainq.Font = value;
-                    aifl.titleLabel.Font = value;
+                    registerUserPage.QlmUserRegistrationTitleLabel.Font = value;
+                    activationMethodPage.titleLabel.Font = value;
                     deactivationPage.titleLabel.Font = value;
-                    aifo.ailf.Font = value;
+                    floatingLicensePage.ailf.Font = value;
                     offlineActivationPage.TitleLabel.Font = value;
                     onlineActivationPage.airi.Font = value;
-                    aifs.aimd.Font = value;
-                    aifr.titleLabel.Font = value;
+                    eulaPage.aimd.Font = value;
+                    privacyPolicyPage.titleLabel.Font = value;
                     Refresh();
                 }
                 catch (Exception err)
@@ -130,12 +130,12 @@ namespace QlmControls.v10
            global::System.ComponentModel.DefaultValue(typeof(System.String), "Activation Method")]
         public global::System.String QlmActivationMethodTitle
         {
-            get { return aifl.titleLabel.Text; }
+            get { return activationMethodPage.titleLabel.Text; }
             set
             {
                 try
                 {
-                    aifl.titleLabel.Text = value;
+                    activationMethodPage.titleLabel.Text = value;
                 }
                 catch (Exception err)
                 {
@@ -149,12 +149,12 @@ namespace QlmControls.v10
            global::System.ComponentModel.Browsable(false)]
         public global::System.Drawing.Color QlmActivationMethodTitleForeColor
         {
-            get { return aifl.titleLabel.ForeColor; }
+            get { return activationMethodPage.titleLabel.ForeColor; }
             set
             {
                 try
                 {
-                    aifl.titleLabel.ForeColor = value;
+                    activationMethodPage.titleLabel.ForeColor = value;
                     Refresh();
                 }
                 catch (Exception err)
@@ -169,12 +169,12 @@ namespace QlmControls.v10
             global::System.ComponentModel.Browsable(false)]
         public global::System.Drawing.Font QlmActivationMethodTitleFont
         {
-            get { return aifl.titleLabel.Font; }
+            get { return activationMethodPage.titleLabel.Font; }
             set
             {
                 try
                 {
-                    aifl.titleLabel.Font = value;
+                    activationMethodPage.titleLabel.Font = value;
                     Refresh();
                 }
                 catch (Exception err)
@@ -188,12 +188,12 @@ namespace QlmControls.v10
            global::System.ComponentModel.DefaultValue(typeof(System.String), "Select the operation you want to perform. If you are connected to the internet, you can activate your license automatically online. Otherwise, select to Activate Offline.")]
         public global::System.String QlmActivationMethodCaption
         {
-            get { return aifl.descriptionLabel.Text; }
+            get { return activationMethodPage.descriptionLabel.Text; }
             set
             {
                 try
                 {
-                    aifl.descriptionLabel.Text = value;
+                    activationMethodPage.descriptionLabel.Text = value;
                 }
                 catch (Exception err)
                 {
@@ -207,12 +207,12 @@ namespace QlmControls.v10
             global::System.ComponentModel.Browsable(false)]
         public global::System.Drawing.Color QlmActivationMethodCaptionForeColor
         {
-            get { return aifl.descriptionLabel.ForeColor; }
+            get { return activationMethodPage.descriptionLabel.ForeColor; }
             set
             {
                 try
                 {
-                    aifl.descriptionLabel.ForeColor = value;
+                    activationMethodPage.descriptionLabel.ForeColor = value;
                     Refresh();
                 }
                 catch (Exception err)
@@ -227,12 +227,12 @@ namespace QlmControls.v10
            global::System.ComponentModel.Browsable(false)]
         public global::System.Drawing.Font QlmActivationMethodCaptionFont
         {
-            get { return aifl.descriptionLabel.Font; }
+            get { return activationMethodPage.descriptionLabel.Font; }
             set
             {
                 try
                 {
-                    aifl.descriptionLabel.Font = value;
+                    activationMethodPage.descriptionLabel.Font = value;
                     Refresh();
                 }
                 catch (Exception err)
@@ -442,7 +442,7 @@ namespace QlmControls.v10
             get { return eulaCaption; }
             set
             {
-                this.aifs.aimd.Text = value;
+                this.eulaPage.aimd.Text = value;
                 this.linkEULA.Text = value;
                 eulaCaption = value;
             }
@@ -456,8 +456,8 @@ namespace QlmControls.v10
             get { return privacyPolicyCaption; }
             set
             {
-                if (aifr.titleLabel != null)
-                    aifr.titleLabel.Text = value;
+                if (privacyPolicyPage.titleLabel != null)
+                    privacyPolicyPage.titleLabel.Text = value;
                 privacyPolicyCaption = value;
             }
         }
@@ -470,10 +470,10 @@ namespace QlmControls.v10
             get { return privacyPolicy; }
             set {
                 privacyPolicy = value;
-                if (aifr.aimu != null)
+                if (privacyPolicyPage.aimu != null)
                 {
-                    aifr.aimu.AllowWebBrowserDrop = true;
-                    aifr.aimu.DocumentText = value;
+                    privacyPolicyPage.aimu.AllowWebBrowserDrop = true;
+                    privacyPolicyPage.aimu.DocumentText = value;
                 }
             }
         }
@@ -487,8 +487,8 @@ namespace QlmControls.v10
             set
             {
                 eula = value;
-                if (aifs.aimg != null)
-                    aifs.aimg.DocumentText = value;
+                if (eulaPage.aimg != null)
+                    eulaPage.aimg.DocumentText = value;
             }
         }
     }

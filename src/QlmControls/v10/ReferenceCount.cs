@@ -20,7 +20,7 @@ namespace QlmControls.v10
             {
                 key = key.Replace("\0", "");
 
-                ReferenceCount refCount = referenceCount.GetValueOrDefault(key);
+                referenceCount.TryGetValue(key, out ReferenceCount refCount);
                 if (refCount == null)
                 {
                     refCount = new ReferenceCount();
@@ -39,7 +39,7 @@ namespace QlmControls.v10
             {
                 key = key.Replace("\0", "");
 
-                ReferenceCount refCount = referenceCount.GetValueOrDefault(key);
+                referenceCount.TryGetValue(key, out ReferenceCount refCount);
                 if (refCount != null)
                 {
                     // There is no lower bound: decrementing past zero goes negative, and the entry

@@ -37,7 +37,7 @@ namespace QlmControls.v10
                     SharedStatusRestriction.IsActive(this)))
                     bShow = true;
             }
-            else if (pg == aifs)
+            else if (pg == eulaPage)
             {
                 if (!(EulaRestriction.IsActive(this) ||
                     RegistrationRestriction.IsActive(this) ||
@@ -47,7 +47,7 @@ namespace QlmControls.v10
                     SharedStatusRestriction.IsActive(this)))
                     bShow = true;
             }
-            else if (pg == aifl)
+            else if (pg == activationMethodPage)
             {
                 if (!(RegistrationRestriction.IsActive(this) ||
                     SharedRestriction.IsActive(this) ||
@@ -61,14 +61,14 @@ namespace QlmControls.v10
                 // The offline and online activation pages can always be reached.
                 bShow = true;
             }
-            else if (pg == aifr)
+            else if (pg == privacyPolicyPage)
             {
                 if (!(SharedRestriction.IsActive(this) ||
                     PrivacyRestriction.IsActive(this) ||
                     SharedStatusRestriction.IsActive(this)))
                     bShow = true;
             }
-            else if (pg == aifm)
+            else if (pg == registerUserPage)
             {
                 if (!(SharedRestriction.IsActive(this) ||
                     SharedStatusRestriction.IsActive(this) ||
@@ -79,7 +79,7 @@ namespace QlmControls.v10
             {
                 bShow = true;
             }
-            else if (pg == aifo)
+            else if (pg == floatingLicensePage)
             {
                 // This page needs an available trial and no floating-license restriction.
                 if (IsTrialAvailable)

@@ -51,12 +51,12 @@ public class wizardPageEula : QlmWizardPage, IDisposable
 
     public override void PostInitialize()
     {
-        if (WizardControl != null)
+        if (wizardParent != null)
         {
             lblTitle.Text = Functions.GetEulaTitle(wizardParent);
             eulaBrowser.ScriptErrorsSuppressed = true;
-            eulaBrowser.Navigate(Functions.GetEulaUrl(WizardControl));
-            picWizard.Image = Functions.GetWizardImage(WizardControl, picWizard.Image);
+            eulaBrowser.Navigate(Functions.GetEulaUrl(wizardParent));
+            picWizard.Image = Functions.GetWizardImage(wizardParent, picWizard.Image);
         }
         Functions.SetWizardButtons(this);
     }
@@ -86,35 +86,35 @@ public class wizardPageEula : QlmWizardPage, IDisposable
     {
         if (Functions.IsTrial(wizardParent))
         {
-            if ((wizardParent.floatingLicenseCheckBoxVisible && WizardControl.welcomePage.chkFloatingLicense.Checked) || !wizardParent.floatingLicenseCheckBoxVisible)
+            if ((wizardParent.floatingLicenseCheckBoxVisible && wizardParent.welcomePage.chkFloatingLicense.Checked) || !wizardParent.floatingLicenseCheckBoxVisible)
             {
-                Functions.ShowPage(Functions.GetNextPage(wizardParent, WizardControl.trialPage));
+                Functions.ShowPage(Functions.GetNextPage(wizardParent, wizardParent.trialPage));
                 return;
             }
         }
-        if (!Functions.IsSilent(wizardParent) && !Functions.IsRehostOnline(wizardParent) && !Functions.IsReactivate(wizardParent) && !Functions.HasLicenseKey(WizardControl))
+        if (!Functions.IsSilent(wizardParent) && !Functions.IsRehostOnline(wizardParent) && !Functions.IsReactivate(wizardParent) && !Functions.HasLicenseKey(wizardParent))
         {
-            Functions.ShowPage(Functions.GetNextPage(wizardParent, WizardControl.activationPage));
+            Functions.ShowPage(Functions.GetNextPage(wizardParent, wizardParent.activationPage));
             return;
         }
         if (Functions.LicenseExpired(wizardParent))
         {
-            Functions.ShowPage(Functions.GetNextPage(wizardParent, WizardControl.expiredPage));
+            Functions.ShowPage(Functions.GetNextPage(wizardParent, wizardParent.expiredPage));
             return;
         }
         if (Functions.IsOfflineMode(wizardParent))
         {
-            Functions.ShowPage(Functions.GetNextPage(wizardParent, WizardControl.offlinePage));
+            Functions.ShowPage(Functions.GetNextPage(wizardParent, wizardParent.offlinePage));
             return;
         }
         if (Functions.IsReactivate(wizardParent) && Functions.IsRehostUsingLimits(wizardParent.licenseInfo))
         {
-            Functions.ShowPage(Functions.GetNextPage(wizardParent, WizardControl.reactivatePage));
+            Functions.ShowPage(Functions.GetNextPage(wizardParent, wizardParent.reactivatePage));
             return;
         }
         if (Functions.IsRehostOnline(wizardParent) && !Functions.IsRehostUsingLimits(wizardParent.licenseInfo))
         {
-            Functions.ShowPage(Functions.GetNextPage(wizardParent, WizardControl.StatusDeactivated));
+            Functions.ShowPage(Functions.GetNextPage(wizardParent, wizardParent.StatusDeactivated));
             return;
         }
         Functions.ShowPage(this);
@@ -147,7 +147,7 @@ public class wizardPageEula : QlmWizardPage, IDisposable
         this.errorProvider = new System.Windows.Forms.ErrorProvider(this.components);
         this.tableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
         this.eulaBrowser = new System.Windows.Forms.WebBrowser();
-        this.btnOffline = new QlmControls.v10.QlmButton();
+        this.btnOffline = new QlmControls.QlmButton();
         ((System.ComponentModel.ISupportInitialize)this.picWizard).BeginInit();
         ((System.ComponentModel.ISupportInitialize)this.errorProvider).BeginInit();
         this.tableLayoutPanel.SuspendLayout();

@@ -77,21 +77,21 @@ namespace QlmControls.v10
         
         public override void PostInitialize()
         {
-            if ((WizardControlGetter.Get(this) != null))
+            if ((wizardParent != null))
             {
                 MessageLabel.Text = OfflineMessageProvider.GetMessage(wizardParent);
             }
-            KeyImage.Image = ThemedImageProvider.GetImage(WizardControlGetter.Get(this), KeyImage.Image);
-            PageIcon.Image = ThemedImageProvider.GetImage(WizardControlGetter.Get(this), PageIcon.Image);
-            BrandImage.Image = ThemedImageProvider.GetImage(WizardControlGetter.Get(this), BrandImage.Image);
-            ResponseBox.Text = ResponseTextProvider.GetResponse(WizardControlGetter.Get(this));
+            KeyImage.Image = ThemedImageProvider.GetImage(wizardParent, KeyImage.Image);
+            PageIcon.Image = ThemedImageProvider.GetImage(wizardParent, PageIcon.Image);
+            BrandImage.Image = ThemedImageProvider.GetImage(wizardParent, BrandImage.Image);
+            ResponseBox.Text = ResponseTextProvider.GetResponse(wizardParent);
             PageLayoutRefresher.Refresh(this);
         }
         
         private void ActivateButton_Click(object sender, EventArgs e)
         {
-            OfflineActivationHandler.Activate(WizardControlGetter.Get(this), sender, e);
-            ButtonScaler.Scale(WizardControlGetter.Get(this), ActivateButton, 1.2);
+            OfflineActivationHandler.Activate(wizardParent, sender, e);
+            ButtonScaler.Scale(wizardParent, ActivateButton, 1.2);
             if (wizardParent.ActivationComplete)
             {
                 bool canFinish = FinishChecker.CanFinish(wizardParent, this);
@@ -141,13 +141,13 @@ namespace QlmControls.v10
         {
             // This can be called before the page is attached to a wizard, so it does nothing until
             // one exists.
-            if ((WizardControlGetter.Get(this) == null))
+            if ((wizardParent == null))
             {
                 return;
             }
             // Uses the same 1.2 scale factor as ActivateButton_Click, so both paths size the
             // button alike.
-            ButtonScaler.Scale(WizardControlGetter.Get(this), ActivateButton, 1.2);
+            ButtonScaler.Scale(wizardParent, ActivateButton, 1.2);
             ActivateButton.Anchor = AnchorStyles.Right;
         }
         
@@ -158,14 +158,14 @@ namespace QlmControls.v10
             // key never updates oldEmail, so every edit to an invalid key is checked again.
             if (oldEmail == ActivationKeyBox.Text)
             {
-                ResponseBox.Text = ResponseTextProvider.GetResponse(WizardControlGetter.Get(this));
+                ResponseBox.Text = ResponseTextProvider.GetResponse(wizardParent);
             }
             else
             {
                 // The key is handed to the wizard before the validity check, so the wizard sees
                 // the current text even when it fails.
-                InstanceHolder151.SetActivationKey(WizardControlGetter.Get(this), ActivationKeyBox.Text);
-                if (ActivationKeyChecker.IsValid(WizardControlGetter.Get(this)))
+                InstanceHolder151.SetActivationKey(wizardParent, ActivationKeyBox.Text);
+                if (ActivationKeyChecker.IsValid(wizardParent))
                 {
                     oldEmail = ActivationKeyBox.Text;
                     string emailAddr;
@@ -179,22 +179,22 @@ namespace QlmControls.v10
                     flag2 = String.Empty;
                     // Clear ActivationComplete before validating so that a new key does not
                     // inherit the finished state of an earlier one.
-                    WizardControlGetter.Get(this).ActivationComplete = false;
+                    wizardParent.ActivationComplete = false;
                     flag3 = false;
-                    LicenseValidator.Validate(WizardControlGetter.Get(this), emailAddr, true, true, true, ref flag1, ref flag2, ref flag3);
-                    if (WizardControlGetter.Get(this).IsKeyValid)
+                    LicenseValidator.Validate(wizardParent, emailAddr, true, true, true, ref flag1, ref flag2, ref flag3);
+                    if (wizardParent.IsKeyValid)
                     {
-                        KeyUpdateStarter.Run(WizardControlGetter.Get(this));
+                        KeyUpdateStarter.Run(wizardParent);
                         // Keep the online activation and deactivation pages showing the same
                         // normalized key as this page.
-                        WizardControlGetter.Get(this).onlineActivationPage.ActivationKeyBox.Text = emailAddr;
-                        WizardControlGetter.Get(this).deactivationPage.ActivationKeyBox.Text = emailAddr;
-                        KeyUpdateFinisher.Run(WizardControlGetter.Get(this));
+                        wizardParent.onlineActivationPage.ActivationKeyBox.Text = emailAddr;
+                        wizardParent.deactivationPage.ActivationKeyBox.Text = emailAddr;
+                        KeyUpdateFinisher.Run(wizardParent);
                         // The request uses whatever SecondaryCodeBox holds at this moment. Editing
                         // only the secondary code does not rebuild it, because
                         // SecondaryCodeBox_Changed reacts only when the box is emptied.
-                        OfflineRequestBuilder.Build(WizardControlGetter.Get(this), emailAddr, SecondaryCodeBox.Text);
-                        ResponseBox.Text = ResponseTextProvider.GetResponse(WizardControlGetter.Get(this));
+                        OfflineRequestBuilder.Build(wizardParent, emailAddr, SecondaryCodeBox.Text);
+                        ResponseBox.Text = ResponseTextProvider.GetResponse(wizardParent);
                     }
                 }
             }
@@ -217,27 +217,27 @@ namespace QlmControls.v10
         {
             // The scanner is refused only when the wizard holds no key and the key box is also
             // empty. Either one is enough to continue.
-            if (String.IsNullOrEmpty(InstanceHolder178.GetActivationKey(WizardControlGetter.Get(this))))
+            if (String.IsNullOrEmpty(InstanceHolder178.GetActivationKey(wizardParent)))
             {
                 if (String.IsNullOrEmpty(ActivationKeyBox.Text))
                 {
-                    SingletonHolder437.Show(this, MissingKeyMessage.Get(), MessageCaptionProvider.Get(WizardControlGetter.Get(this)), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    SingletonHolder437.Show(this, MissingKeyMessage.Get(), MessageCaptionProvider.Get(wizardParent), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
             }
-            QlmScanQrCodeFrm qrCodeScanner = new QlmScanQrCodeFrm(WizardControlGetter.Get(this), QrCodeTitle.Get(), QrCodeTextProvider.Get(WizardControlGetter.Get(this)), StringTable.GetString2(168787), QrCodeOptionA.Get(WizardControlGetter.Get(this)), QrCodeOptionB.Get(WizardControlGetter.Get(this)));
-            QrCodeThemeApplier.Apply(qrCodeScanner, ThemeSetting01.Get(WizardControlGetter.Get(this)), ThemeSetting02.Get(WizardControlGetter.Get(this)), ThemeSetting03.Get(WizardControlGetter.Get(this)), ThemeSetting04.Get(WizardControlGetter.Get(this)), ThemeSetting05.Get(WizardControlGetter.Get(this)), ThemeSetting06.Get(WizardControlGetter.Get(this)), ThemeSetting07.Get(WizardControlGetter.Get(this)), ThemeSetting08.Get(WizardControlGetter.Get(this)), ThemeSetting09.Get(WizardControlGetter.Get(this)), ThemeSetting10.Get(WizardControlGetter.Get(this)), ThemeSetting11.Get(WizardControlGetter.Get(this)), ThemeSetting12.Get(WizardControlGetter.Get(this)), ThemeSetting13.Get(WizardControlGetter.Get(this)), ThemeSetting14.Get(WizardControlGetter.Get(this)), ThemeSetting15.Get(WizardControlGetter.Get(this)), ThemeSetting16.Get(WizardControlGetter.Get(this)), ThemeSetting17.Get(WizardControlGetter.Get(this)), ThemeSetting18.Get(WizardControlGetter.Get(this)), ThemeSetting19.Get(WizardControlGetter.Get(this)), ThemeSetting20.Get(WizardControlGetter.Get(this)), ThemeSetting21.Get(WizardControlGetter.Get(this)));
+            QlmScanQrCodeFrm qrCodeScanner = new QlmScanQrCodeFrm(wizardParent, QrCodeTitle.Get(), QrCodeTextProvider.Get(wizardParent), StringTable.GetString2(168787), QrCodeOptionA.Get(wizardParent), QrCodeOptionB.Get(wizardParent));
+            QrCodeThemeApplier.Apply(qrCodeScanner, ThemeSetting01.Get(wizardParent), ThemeSetting02.Get(wizardParent), ThemeSetting03.Get(wizardParent), ThemeSetting04.Get(wizardParent), ThemeSetting05.Get(wizardParent), ThemeSetting06.Get(wizardParent), ThemeSetting07.Get(wizardParent), ThemeSetting08.Get(wizardParent), ThemeSetting09.Get(wizardParent), ThemeSetting10.Get(wizardParent), ThemeSetting11.Get(wizardParent), ThemeSetting12.Get(wizardParent), ThemeSetting13.Get(wizardParent), ThemeSetting14.Get(wizardParent), ThemeSetting15.Get(wizardParent), ThemeSetting16.Get(wizardParent), ThemeSetting17.Get(wizardParent), ThemeSetting18.Get(wizardParent), ThemeSetting19.Get(wizardParent), ThemeSetting20.Get(wizardParent), ThemeSetting21.Get(wizardParent));
             SingletonHolder1503.Show(qrCodeScanner, this);
         }
         
         private void OpenUrlLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             // With no URL, nothing is launched, but LinkClickNotifier still runs.
-            if (!String.IsNullOrEmpty(UrlProvider.GetUrl(WizardControlGetter.Get(this))))
+            if (!String.IsNullOrEmpty(UrlProvider.GetUrl(wizardParent)))
             {
                 try
                 {
-                    string url = SingletonHolder4952.Prepare(UrlProvider.GetUrl(WizardControlGetter.Get(this)));
+                    string url = SingletonHolder4952.Prepare(UrlProvider.GetUrl(wizardParent));
                     ProcessStartInfo sInfo = new ProcessStartInfo();
                     sInfo.FileName = url;
                     // UseShellExecute lets the shell open the URL with the default handler instead
@@ -249,7 +249,7 @@ namespace QlmControls.v10
                 {
                 }
             }
-            LinkClickNotifier.Notify(WizardControlGetter.Get(this), sender, e);
+            LinkClickNotifier.Notify(wizardParent, sender, e);
         }
         
         private void Page_LayoutChanged(object sender, EventArgs e)
@@ -266,12 +266,12 @@ namespace QlmControls.v10
         
         private void KeyImage_Click(object sender, EventArgs e)
         {
-            ImageClickHandler.Handle(WizardControlGetter.Get(this));
+            ImageClickHandler.Handle(wizardParent);
         }
         
         private void BrandImage_Click(object sender, EventArgs e)
         {
-            ImageClickHandler.Handle(WizardControlGetter.Get(this));
+            ImageClickHandler.Handle(wizardParent);
         }
         
         private void InitializeComponent()

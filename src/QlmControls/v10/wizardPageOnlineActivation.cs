@@ -91,7 +91,7 @@ public class wizardPageOnlineActivation : QlmWizardPage
     /// </summary>
     internal void OnEmailValidating(object sender, CancelEventArgs e)
     {
-        if (MyWizardControl.EmailActivationEnabled)
+        if (wizardParent.EmailActivationEnabled)
         {
             fValidActivationCode = IsEmailValid();
         }
@@ -117,22 +117,22 @@ public class wizardPageOnlineActivation : QlmWizardPage
     {
         // Computed again here rather than taken from the Validating handler, so a click uses the
         // current text even if validation has not run.
-        fValidActivationCode = MyWizardControl.EmailActivationEnabled && IsEmailValid();
+        fValidActivationCode = wizardParent.EmailActivationEnabled && IsEmailValid();
         if (fValidActivationCode)
         {
-            MyWizardControl.UpdateActivationState(emailTextBox.Text);
+            wizardParent.UpdateActivationState(emailTextBox.Text);
         }
         else
         {
-            MyWizardControl.ClearActivationState();
+            wizardParent.ClearActivationState();
         }
         // Page handlers are notified after the activation state is set or cleared, so they see the
         // result of this click.
-        MyWizardControl.NotifyWizardPageHandlers(sender, e);
+        wizardParent.NotifyWizardPageHandlers(sender, e);
         // Outside trial preview this click changes no wizard button.
         if (wizardParent.isTrialPreview)
         {
-            if (MyWizardControl.ValidActivationCode && (wizardParent.GetProductPrivacyConsentStatus() != QlmWizardControl.EPrivacyConsentStatus.Published))
+            if (wizardParent.ValidActivationCode && (wizardParent.GetProductPrivacyConsentStatus() != QlmWizardControl.EPrivacyConsentStatus.Published))
             {
                 // If the user has an ActivationCode for the license then automatically upgrade 
                 // the privacy settings to Published.
@@ -196,12 +196,12 @@ public class wizardPageOnlineActivation : QlmWizardPage
 
     private void btnActivationBack_Click(object sender, EventArgs e)
     {
-        MyWizardControl.OperationBackClicked();
+        wizardParent.OperationBackClicked();
     }
 
     private void OnEmailTextChanged(object sender, EventArgs e)
     {
-        if (MyWizardControl.EmailActivationEnabled)
+        if (wizardParent.EmailActivationEnabled)
         {
             fValidActivationCode = IsEmailValid();
         }
@@ -215,13 +215,13 @@ public class wizardPageOnlineActivation : QlmWizardPage
         {
             lblPasswordMessage.Text = string.Empty;
             picActivationErrorIcon.Image = null;
-            infoIcon.Image = MyWizardControl.SuccessImage;
+            infoIcon.Image = wizardParent.SuccessImage;
             return;
         }
 
         // Reached only when the e-mail path did not accept the text, so the same text is then
         // tried as an activation key while online activation is enabled.
-        if (MyWizardControl.OnlineActivationEnabled)
+        if (wizardParent.OnlineActivationEnabled)
         {
             this.strActivationCode = emailTextBox.Text;
 
@@ -232,20 +232,20 @@ public class wizardPageOnlineActivation : QlmWizardPage
             string strErrorMessage = string.Empty;
             // Cleared before ProcessActivationKey runs, so the key is processed outside
             // trial-preview mode.
-            MyWizardControl.isTrialPreview = false;
+            wizardParent.isTrialPreview = false;
             bool fUpgradePrivacySettings = false;
-            MyWizardControl.ProcessActivationKey(strEnterText, true, true, true, ref fEmailLicenseKey, ref strErrorMessage, ref fUpgradePrivacySettings);
+            wizardParent.ProcessActivationKey(strEnterText, true, true, true, ref fEmailLicenseKey, ref strErrorMessage, ref fUpgradePrivacySettings);
 
             // On an accepted key the offline-activation and deactivation pages get the same key,
             // and the computer key is read only after UpdateLicenseInfo has run.
-            if (MyWizardControl.keyAccepted)
+            if (wizardParent.keyAccepted)
             {
-                MyWizardControl.StoreActivationKey();
-                MyWizardControl.offlineActivationPage.activationKeyTextBox.Text = strEnterText;
-                MyWizardControl.deactivationPage.activationKeyTextBox.Text = strEnterText;
-                MyWizardControl.ActivationKey = strEnterText;
-                MyWizardControl.UpdateLicenseInfo();
-                MyWizardControl.offlineActivationPage.computerKeyTextBox.Text = MyWizardControl.GetComputerKey();
+                wizardParent.StoreActivationKey();
+                wizardParent.offlineActivationPage.activationKeyTextBox.Text = strEnterText;
+                wizardParent.deactivationPage.activationKeyTextBox.Text = strEnterText;
+                wizardParent.ActivationKey = strEnterText;
+                wizardParent.UpdateLicenseInfo();
+                wizardParent.offlineActivationPage.computerKeyTextBox.Text = wizardParent.GetComputerKey();
             }
         }
     }
@@ -257,28 +257,28 @@ public class wizardPageOnlineActivation : QlmWizardPage
 
     public override void PostInitialize()
     {
-        // Theming and the button scaling need MyWizardControl; RefreshPage still runs without it.
-        if (MyWizardControl != null)
+        // Theming and the button scaling need wizardParent; RefreshPage still runs without it.
+        if (wizardParent != null)
         {
             lblActivationTop.Text = wizardParent.GetOnlineActivationText();
-            infoIcon.Image = MyWizardControl.ApplyThemeColor(infoIcon.Image);
-            picActivation.Image = MyWizardControl.ApplyThemeColor(picActivation.Image);
-            picActivationErrorIcon.Image = MyWizardControl.ApplyThemeColor(picActivationErrorIcon.Image);
+            infoIcon.Image = wizardParent.ApplyThemeColor(infoIcon.Image);
+            picActivation.Image = wizardParent.ApplyThemeColor(picActivation.Image);
+            picActivationErrorIcon.Image = wizardParent.ApplyThemeColor(picActivationErrorIcon.Image);
             // Scaled by a factor of 1.2, so the 109x31 minimum size from InitializeComponent would
             // become about 131x37.
-            MyWizardControl.ScaleButton(btnActivationReactivate, 1.2);
+            wizardParent.ScaleButton(btnActivationReactivate, 1.2);
         }
         RefreshPage();
     }
 
     private void infoIcon_Click(object sender, EventArgs e)
     {
-        MyWizardControl.RequestOnlineActivationFocus();
+        wizardParent.RequestOnlineActivationFocus();
     }
 
     private void picActivationErrorIcon_Click(object sender, EventArgs e)
     {
-        MyWizardControl.RequestOnlineActivationFocus();
+        wizardParent.RequestOnlineActivationFocus();
     }
 
     private void InitializeComponent()

@@ -1,0 +1,40 @@
+// Stand-in for the console's resources, which are not in the repo: each image is a blank
+// placeholder bitmap and each string returns its own resource name.
+using System.Drawing;
+
+namespace DrameTix.Properties
+{
+    public static class Resources
+    {
+        private static Bitmap Blank()
+        {
+            return new Bitmap(16, 16);
+        }
+
+        public static Bitmap ActiveCustomersTileImage { get { return Blank(); } }
+        public static Bitmap AlertTileImage { get { return Blank(); } }
+        public static Bitmap AppIcon { get { return Blank(); } }
+        public static Bitmap CustomersTileImage { get { return Blank(); } }
+        public static Bitmap FileAssociation { get { return Blank(); } }
+        public static Bitmap InstallsTileImage { get { return Blank(); } }
+        public static Bitmap OpenFile { get { return Blank(); } }
+        public static Bitmap OrdersTileImage { get { return Blank(); } }
+        public static Bitmap ProductsTileImage { get { return Blank(); } }
+        public static Bitmap RenewalsTileImage { get { return Blank(); } }
+        public static Bitmap SaveAndClose { get { return Blank(); } }
+        public static Bitmap SummaryTileImage { get { return Blank(); } }
+        public static Bitmap WindowsTileImage { get { return Blank(); } }
+
+        public static string AllProducts { get { return nameof(AllProducts); } }
+        public static string DashboardFrmId { get { return nameof(DashboardFrmId); } }
+        public static string DashboardFrmTitle { get { return nameof(DashboardFrmTitle); } }
+        public static string ErrSignFile { get { return nameof(ErrSignFile); } }
+        public static string LogFileNotFound { get { return nameof(LogFileNotFound); } }
+        public static string MsgOverwriteFile { get { return nameof(MsgOverwriteFile); } }
+        public static string SaveSettingsError { get { return nameof(SaveSettingsError); } }
+        public static string SupportEmailBody { get { return nameof(SupportEmailBody); } }
+        public static string SupportEmailDetails { get { return nameof(SupportEmailDetails); } }
+        public static string SupportEmailSubject { get { return nameof(SupportEmailSubject); } }
+        public static string SupportEmailWithLog { get { return nameof(SupportEmailWithLog); } }
+    }
+}

@@ -1,0 +1,22 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace IsVisualStudios
+{
+    /// <summary>
+    /// The COM message filter interface (ole32 CoRegisterMessageFilter): retries the calls that a
+    /// busy Visual Studio instance rejects.
+    /// </summary>
+    [ComImport, Guid("00000016-0000-0000-C000-000000000046"), InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
+    public interface IOleMessageFilter
+    {
+        [PreserveSig]
+        int HandleInComingCall(int dwCallType, IntPtr hTaskCaller, int dwTickCount, IntPtr lpInterfaceInfo);
+
+        [PreserveSig]
+        int RetryRejectedCall(IntPtr hTaskCallee, int dwTickCount, int dwRejectType);
+
+        [PreserveSig]
+        int MessagePending(IntPtr hTaskCallee, int dwTickCount, int dwPendingType);
+    }
+}

@@ -1,0 +1,35 @@
+using System.Drawing;
+using System.Globalization;
+using System.Reflection;
+using System.Resources;
+
+namespace QlmControls
+{
+    /// <summary>
+    /// Resource manager of the controls' resource classes. The .resx files are not in the
+    /// sources, so a resource the assembly does not embed is a blank placeholder bitmap (images)
+    /// or its own resource name (strings).
+    /// </summary>
+    internal class PlaceholderResourceManager : ResourceManager
+    {
+        public PlaceholderResourceManager(string baseName, Assembly assembly) : base(baseName, assembly)
+        {
+        }
+
+        public override object GetObject(string name, CultureInfo culture)
+        {
+            object obj = null;
+            try { obj = base.GetObject(name, culture); }
+            catch (MissingManifestResourceException) { }
+            return obj ?? new Bitmap(16, 16);
+        }
+
+        public override string GetString(string name, CultureInfo culture)
+        {
+            string text = null;
+            try { text = base.GetString(name, culture); }
+            catch (MissingManifestResourceException) { }
+            return text ?? name;
+        }
+    }
+}
