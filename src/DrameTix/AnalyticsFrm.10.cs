@@ -21,7 +21,14 @@ public partial class AnalyticsFrm : DevExpress.XtraEditors.XtraForm
     {
         // The column value is converted to a string first, so every cell goes through
         // ParseDayValue whatever its stored type.
-        return ParseDayValue(ValueConverter.ToStringValue(x[StringTable.GetString2(210870)]));
+        return ParseDayValue(Convert.ToString(x[StringTable.GetString2(210870)]));
+    }
+
+    /// <summary>The whole number of days in the text; text that is not a number counts as 0.</summary>
+    private static int ParseDayValue(string text)
+    {
+        int days;
+        return int.TryParse(text, out days) ? days : 0;
     }
 
     /// <summary>
@@ -76,7 +83,7 @@ public partial class AnalyticsFrm : DevExpress.XtraEditors.XtraForm
             // Null or empty keys get a fixed label, and other keys are trimmed; two keys that
             // differ only by surrounding spaces stay separate groups but can show the same label.
             return new LabelCount<string, int>(
-                StringEmptyChecker.IsNullOrEmpty(operatingSystems.Key) ? StringTable.GetString2(35851) : operatingSystems.Key.Trim(),
+                string.IsNullOrEmpty(operatingSystems.Key) ? StringTable.GetString2(35851) : operatingSystems.Key.Trim(),
                 operatingSystems.Count());
         }
 
@@ -94,7 +101,7 @@ public partial class AnalyticsFrm : DevExpress.XtraEditors.XtraForm
         {
             // Unlike the operating system and product counts, custom data keys are not trimmed.
             return new NamedCount<string, int>(
-                StringEmptyChecker.IsNullOrEmpty(customData.Key) ? StringTable.GetString2(36274) : customData.Key,
+                string.IsNullOrEmpty(customData.Key) ? StringTable.GetString2(36274) : customData.Key,
                 customData.Count());
         }
 
@@ -107,7 +114,7 @@ public partial class AnalyticsFrm : DevExpress.XtraEditors.XtraForm
         {
             // Same shape as CountCustomData but with its own fallback label for an empty key.
             return new NamedCount<string, int>(
-                StringEmptyChecker.IsNullOrEmpty(customData.Key) ? StringTable.GetString2(36264) : customData.Key,
+                string.IsNullOrEmpty(customData.Key) ? StringTable.GetString2(36264) : customData.Key,
                 customData.Count());
         }
 
@@ -125,7 +132,7 @@ public partial class AnalyticsFrm : DevExpress.XtraEditors.XtraForm
         {
             // Product names are trimmed for display; an empty name falls back to a fixed label.
             return new ProductCount<string, int>(
-                StringEmptyChecker.IsNullOrEmpty(products.Key) ? StringTable.GetString2(36250) : products.Key.Trim(),
+                string.IsNullOrEmpty(products.Key) ? StringTable.GetString2(36250) : products.Key.Trim(),
                 products.Count());
         }
 
@@ -143,7 +150,7 @@ public partial class AnalyticsFrm : DevExpress.XtraEditors.XtraForm
         {
             // License model keys keep their whitespace, and only a null or empty key is replaced.
             return new LicenseCount<string, int>(
-                StringEmptyChecker.IsNullOrEmpty(licenseModel.Key) ? StringTable.GetString2(36220) : licenseModel.Key,
+                string.IsNullOrEmpty(licenseModel.Key) ? StringTable.GetString2(36220) : licenseModel.Key,
                 licenseModel.Count());
         }
 
@@ -160,8 +167,8 @@ public partial class AnalyticsFrm : DevExpress.XtraEditors.XtraForm
             // Product and version each get their own fallback label, so a row missing only the
             // version still shows its product.
             return new ProductVersionCount<string, string, int>(
-                StringEmptyChecker.IsNullOrEmpty(products.Key.Product) ? StringTable.GetString2(36169) : products.Key.Product.Trim(),
-                StringEmptyChecker.IsNullOrEmpty(products.Key.Version) ? StringTable.GetString2(36160) : products.Key.Version.Trim(),
+                string.IsNullOrEmpty(products.Key.Product) ? StringTable.GetString2(36169) : products.Key.Product.Trim(),
+                string.IsNullOrEmpty(products.Key.Version) ? StringTable.GetString2(36160) : products.Key.Version.Trim(),
                 products.Count());
         }
 
@@ -177,8 +184,8 @@ public partial class AnalyticsFrm : DevExpress.XtraEditors.XtraForm
         internal GroupSummary<string, string, int> CountProductEditions(IGrouping<GroupKey<string, string>, DataRow> products)
         {
             return new GroupSummary<string, string, int>(
-                StringEmptyChecker.IsNullOrEmpty(products.Key.Product) ? StringTable.GetString2(35573) : products.Key.Product.Trim(),
-                StringEmptyChecker.IsNullOrEmpty(products.Key.Edition) ? StringTable.GetString2(35555) : products.Key.Edition.Trim(),
+                string.IsNullOrEmpty(products.Key.Product) ? StringTable.GetString2(35573) : products.Key.Product.Trim(),
+                string.IsNullOrEmpty(products.Key.Edition) ? StringTable.GetString2(35555) : products.Key.Edition.Trim(),
                 products.Count());
         }
     }

@@ -183,7 +183,7 @@ namespace DrameTix
             {
                 // Errors are logged rather than rethrown, so a failing query leaves the charts
                 // showing their previous state.
-                TelroNex.m_evtLog.QuickWriteEntry(e, "LoadInstalledSystemsError", 5, "LoadInstalledSystemsError");
+                TelroNex.m_evtLog.WriteException(e, "LoadInstalledSystemsError", 5, "LoadInstalledSystemsError");
             }
         }
 
@@ -205,11 +205,11 @@ namespace DrameTix
                 QlmAnalyticsUtils.SetMrrBusinessUsersSeriesData(this, analytics, BreakdownChart,
                     filter, StringTable.GetString2(61226));
 
-                QlmAnalyticsUtils.SetProductSeriesData(this, allInstallsDS, chartProduct, filter, StringTable.GetString2(61226));
+                QlmAnalyticsUtils.SetProductSeriesData(this, allInstallsDS, productChart, filter, StringTable.GetString2(61226));
             }
             catch (Exception e)
             {
-                TelroNex.m_evtLog.QuickWriteEntry(e, "LoadUsageDataError", 5, "LoadUsageDataError");
+                TelroNex.m_evtLog.WriteException(e, "LoadUsageDataError", 5, "LoadUsageDataError");
             }
         }
 
@@ -344,7 +344,7 @@ namespace DrameTix
             {
                 // On failure the method still returns ReportDataSet, which may hold the result of
                 // an earlier call.
-                TelroNex.m_evtLog.QuickWriteEntry(e, "LoadGridDataError", 35, "LoadGridDataError");
+                TelroNex.m_evtLog.WriteException(e, "LoadGridDataError", 35, "LoadGridDataError");
             }
 
             return ReportDataSet;
@@ -374,7 +374,7 @@ namespace DrameTix
             }
             catch (Exception e)
             {
-                TelroNex.m_evtLog.QuickWriteEntry(e, "LoadActiveTrialsError", 40, "LoadActiveTrialsError");
+                TelroNex.m_evtLog.WriteException(e, "LoadActiveTrialsError", 40, "LoadActiveTrialsError");
             }
         }
 

@@ -77,7 +77,7 @@ namespace DrameTix
 
                 AddChartTitles(chart, StringTable.GetString2(62146), StringTable.GetString2(62116));
             }
-            catch (Exception ex) { EventLogWriter.WriteException(TelroNex.m_evtLog, ex, StringTable.GetString2(61991), 85, StringTable.GetString2(62457)); }
+            catch (Exception ex) { TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(61991), 85, StringTable.GetString2(62457)); }
         }
 
         private void ShowInfoDialog(object sender, EventArgs e)
@@ -153,7 +153,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                EventLogWriter.WriteException(TelroNex.m_evtLog, ex, StringTable.GetString2(7477), 125, StringTable.GetString2(7442));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(7477), 125, StringTable.GetString2(7442));
             }
         }
 
@@ -282,7 +282,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                EventLogWriter.WriteException(TelroNex.m_evtLog, ex, StringTable.GetString2(12224), 80, StringTable.GetString2(12116));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(12224), 80, StringTable.GetString2(12116));
             }
         }
 
@@ -319,7 +319,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                EventLogWriter.WriteException(TelroNex.m_evtLog, ex, StringTable.GetString2(12733), 30, StringTable.GetString2(12688));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(12733), 30, StringTable.GetString2(12688));
             }
         }
 

@@ -51,7 +51,7 @@ public partial class AnalyticsFrm : XtraForm
     /// </summary>
     private void OnLoadAnalytics(object sender, EventArgs e)
     {
-        if (IsThreadHelperClass.SafeGetIsDisposed(this))
+        if (this.IsDisposed)
         {
             return;
         }
@@ -102,14 +102,14 @@ public partial class AnalyticsFrm : XtraForm
             }
             catch (Exception ex)
             {
-                TelroNex.m_evtLog.LogWarning(ex, ResourceAnalytics.ERR_RESTORE_MINMIZE_SIZE, 105, ex.ToString());
+                TelroNex.m_evtLog.WriteWarning(ex, ResourceAnalytics.ERR_RESTORE_MINMIZE_SIZE, 105, ex.ToString());
             }
             ReloadData();
             mainForm.HideModalLayer();
         }
         catch (Exception ex2)
         {
-            TelroNex.m_evtLog.LogWarning(ex2, ResourceAnalytics.ERR_LOAD_ANALYTICS, 110, ex2.ToString());
+            TelroNex.m_evtLog.WriteWarning(ex2, ResourceAnalytics.ERR_LOAD_ANALYTICS, 110, ex2.ToString());
             QlmMessageBox(ex2.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
@@ -153,7 +153,7 @@ public partial class AnalyticsFrm : XtraForm
         }
         catch (Exception ex)
         {
-            TelroNex.m_evtLog.LogWarning(ex, ResourceAnalytics.CANNOT_LOAD_PRODUCT_CBO, 95, ex.ToString());
+            TelroNex.m_evtLog.WriteWarning(ex, ResourceAnalytics.CANNOT_LOAD_PRODUCT_CBO, 95, ex.ToString());
         }
     }
 
@@ -173,12 +173,12 @@ public partial class AnalyticsFrm : XtraForm
             return;
         }
         string extension = ".xml";
-        string pathWrite2 = IsIOUtils.CombinePaths(TelroNex.UserDir, "QuickLicenseMgr\\Undo");
-        string pathWrite3 = IsIOUtils.CombinePaths(pathWrite2, "AnalyticsXmlUndo") + extension;
+        string pathWrite2 = Path.Combine(TelroNex.UserDir, "QuickLicenseMgr\\Undo");
+        string pathWrite3 = Path.Combine(pathWrite2, "AnalyticsXmlUndo") + extension;
         MainLayout.SaveLayoutToXml(pathWrite3);
-        string pathWrite4 = IsIOUtils.CombinePaths(pathWrite2, "AnalyticsGridUndo") + extension;
+        string pathWrite4 = Path.Combine(pathWrite2, "AnalyticsGridUndo") + extension;
         PageGrid.SaveLayoutToXml(pathWrite4, DevExpress.Utils.OptionsLayoutBase.FullLayout);
-        string pathWrite5 = IsIOUtils.CombinePaths(pathWrite2, "AnalyticsSrvSolGridUndo") + extension;
+        string pathWrite5 = Path.Combine(pathWrite2, "AnalyticsSrvSolGridUndo") + extension;
         DetailGrid.SaveLayoutToXml(pathWrite5, DevExpress.Utils.OptionsLayoutBase.FullLayout);
         TelroNex.m_appContext.LastTabPageUse = ResultTabs.SelectedTabPage.Name;
         TelroNex.m_appContext.SaveSettings();
@@ -192,7 +192,7 @@ public partial class AnalyticsFrm : XtraForm
         try
         {
             string extension = ".xml";
-            string path = IsIOUtils.CombinePaths(IsIOUtils.CombinePaths(TelroNex.UserDir, "QuickLicenseMgr\\Undo"), "AnalyticsGridUndo") + extension;
+            string path = Path.Combine(Path.Combine(TelroNex.UserDir, "QuickLicenseMgr\\Undo"), "AnalyticsGridUndo") + extension;
             if (File.Exists(path))
             {
                 PageGrid.RestoreLayoutFromXml(path);
@@ -200,7 +200,7 @@ public partial class AnalyticsFrm : XtraForm
         }
         catch (Exception ex)
         {
-            TelroNex.m_evtLog.LogWarning(ex, ResourceAnalytics.ERR_LOAD_GUI_LAYOUT_FAIL, 100, ex.ToString());
+            TelroNex.m_evtLog.WriteWarning(ex, ResourceAnalytics.ERR_LOAD_GUI_LAYOUT_FAIL, 100, ex.ToString());
         }
     }
 
@@ -310,7 +310,7 @@ public partial class AnalyticsFrm : XtraForm
             }
             catch (Exception ex)
             {
-                TelroNex.m_evtLog.LogWarning(ex, ResourceAnalytics.ERR_LOAD_ANALYTICS_FROM_CACHE, 45, ex.ToString());
+                TelroNex.m_evtLog.WriteWarning(ex, ResourceAnalytics.ERR_LOAD_ANALYTICS_FROM_CACHE, 45, ex.ToString());
             }
             finally
             {

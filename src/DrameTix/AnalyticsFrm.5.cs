@@ -37,17 +37,17 @@ namespace DrameTix
             }
             // Checks are restored only when every product named in the filter exists in the list.
             // Otherwise all checks are cleared, so the box never shows a partial match.
-            if (!string.IsNullOrEmpty(DevExpressUtils.GetFilter()) && MatchesProductSelection(DevExpressUtils.GetFilter(), ceProductFilter))
+            if (!string.IsNullOrEmpty(DevExpressUtils.GetFilter()) && MatchesProductSelection(DevExpressUtils.GetFilter(), ProductFilter))
             {
                 // Both branches set the same property, so only the check state differs between
                 // them.
-                DevExpressUtils.SetFilterProperty(ceProductFilter.Properties, DevExpress.Utils.DefaultBoolean.True);
-                DevExpressUtils.SetCheckedState(ceProductFilter, DevExpressUtils.GetFilter());
+                DevExpressUtils.SetFilterProperty(ProductFilter.Properties, DevExpress.Utils.DefaultBoolean.True);
+                DevExpressUtils.SetCheckedState(ProductFilter, DevExpressUtils.GetFilter());
             }
             else
             {
-                DevExpressUtils.SetFilterProperty(ceProductFilter.Properties, DevExpress.Utils.DefaultBoolean.True);
-                DevExpressUtils.ClearChecks(ceProductFilter);
+                DevExpressUtils.SetFilterProperty(ProductFilter.Properties, DevExpress.Utils.DefaultBoolean.True);
+                DevExpressUtils.ClearChecks(ProductFilter);
             }
         }
 

@@ -56,7 +56,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                EventLogWriter.aysk(TelroNex.m_evtLog, ex, StringTable.GetString2(92593), 75, StringTable.GetString2(92562));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(92593), 75, StringTable.GetString2(92562));
             }
         }
         // -------------------------------------------------------
@@ -154,7 +154,7 @@ namespace DrameTix
                 // group value.
                 if (StringMatcher.axzw(SingletonHolder174.aznu(SingletonHolder173.azns(gridGroupRowInfo)), string.Empty))
                 {
-                    text = ValueConverter.ToStringValue(SingletonHolder173.azns(gridGroupRowInfo));
+                    text = Convert.ToString(SingletonHolder173.azns(gridGroupRowInfo));
                 }
                 int num = 0;
                 // num is filled by the call for this group row and then shown in the label next to
@@ -166,7 +166,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                EventLogWriter.aysk(TelroNex.m_evtLog, ex, StringTable.GetString2(97306), 15, StringTable.GetString2(97764));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(97306), 15, StringTable.GetString2(97764));
             }
         }
         void DrawDateCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
@@ -198,34 +198,34 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                EventLogWriter.aysk(TelroNex.m_evtLog, ex, StringTable.GetString2(97745), 20, StringTable.GetString2(97726));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(97745), 20, StringTable.GetString2(97726));
             }
         }
         // -------------------------------------------------------
         // apply
         void ApplyFilters()
         {
-            SingletonHolder190.azpa(AppContext.ayos(), SelectedProduct.DaysFilter);
-            SingletonHolder191.azpc(AppContext.ayos(), SelectedProduct.DateFieldFilter);
-            SingletonHolder192.azpe(AppContext.ayos(), TitleSource.DaysFilter);
-            adx.ayow(AppContext.ayos(), TitleSource.DateFieldFilter);
-            SingletonHolder193.azpg(AppContext.ayos(), ValueConverter.ToStringValue(CheckedItemsReader.aysy(productCheckedCombo)));
-            SingletonHolder194.azpi(AppContext.ayos(), ValueConverter.ToStringValue(CheckedItemsReader.aysy(ProductFilter)));
+            SingletonHolder190.azpa(DrameTix.Properties.Settings.Default, SelectedProduct.DaysFilter);
+            SingletonHolder191.azpc(DrameTix.Properties.Settings.Default, SelectedProduct.DateFieldFilter);
+            SingletonHolder192.azpe(DrameTix.Properties.Settings.Default, TitleSource.DaysFilter);
+            adx.ayow(DrameTix.Properties.Settings.Default, TitleSource.DateFieldFilter);
+            SingletonHolder193.azpg(DrameTix.Properties.Settings.Default, Convert.ToString(CheckedItemsReader.aysy(productCheckedCombo)));
+            SingletonHolder194.azpi(DrameTix.Properties.Settings.Default, Convert.ToString(CheckedItemsReader.aysy(ProductFilter)));
             // Only a start date that differs from DateTime.MinValue is written to the settings, so
             // an unset range leaves the stored start date as it was.
             if (DateComparer.ayjw(StartDate, DateTime.MinValue))
             {
-                SingletonHolder195.azpk(AppContext.ayos(), StartDate);
+                SingletonHolder195.azpk(DrameTix.Properties.Settings.Default, StartDate);
             }
             // The end date follows the same rule as the start date: DateTime.MinValue means unset
             // and is not stored.
             if (DateComparer.ayjw(EndDate, DateTime.MinValue))
             {
-                SingletonHolder196.azpm(AppContext.ayos(), EndDate);
+                SingletonHolder196.azpm(DrameTix.Properties.Settings.Default, EndDate);
             }
             // This call runs after every filter value above has been set, so what it receives
             // already holds the full set of filters.
-            SingletonHolder040.azdm(AppContext.ayos());
+            SingletonHolder040.azdm(DrameTix.Properties.Settings.Default);
         }
         // -------------------------------------------------------
         void HandleFormActivated(object sender, EventArgs e)
@@ -235,7 +235,7 @@ namespace DrameTix
             {
                 if (hasUpdated)
                 {
-                    FormRefresher.aypm(this);
+                    this.Refresh();
                 }
             }
         }
@@ -266,7 +266,7 @@ namespace DrameTix
                 // were selected.
                 if (analytics != null)
                 {
-                    string text = ValueConverter.ToStringValue(dataRow[StringTable.GetString2(97626)]);
+                    string text = Convert.ToString(dataRow[StringTable.GetString2(97626)]);
                     // A failure on one row is logged with its error text and the loop moves on, so
                     // the remaining selected rows are still processed.
                     if (!SingletonHolder199.azps(analytics, text, ref errorText))
@@ -279,7 +279,7 @@ namespace DrameTix
             // delete that fails is logged but still leads to a refresh.
             if (array.Length != 0)
             {
-                FormRefresher.aypm(this);
+                this.Refresh();
             }
         }
         // -------------------------------------------------------
@@ -297,7 +297,7 @@ namespace DrameTix
         {
             try
             {
-                string text = ValueConverter.ToStringValue(SingletonHolder203.azqa(periodCombo));
+                string text = Convert.ToString(SingletonHolder203.azqa(periodCombo));
                 // The first product whose name matches the period combo text wins. If none
                 // matches, SelectedProduct keeps its previous value.
                 foreach (SearchItem item in ProductList)
@@ -317,7 +317,7 @@ namespace DrameTix
                         return;
                     }
                 }
-                FormRefresher.aypm(this);
+                this.Refresh();
             }
             catch (Exception)
             {
@@ -326,7 +326,7 @@ namespace DrameTix
         // -------------------------------------------------------
         void OnRefreshClick(object sender, EventArgs e)
         {
-            FormRefresher.aypm(this);
+            this.Refresh();
         }
         // -------------------------------------------------------
         void UpdateDurationDays()

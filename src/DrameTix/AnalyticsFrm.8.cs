@@ -48,22 +48,22 @@ namespace DrameTix
                             while (EnumeratorMoveNext2.axxm(enumerator))
                             {
                                 var row = (DataRow)SingletonHolder032.azcw(enumerator);
-                                valuesProduct = ValueConverter.ToStringValue(SingletonHolder151.azma(row, StringTable.GetString2(167565)));
+                                valuesProduct = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167565)));
                                 // Each row is matched on its key column. Rows with any other key
                                 // are ignored, and if a key appears twice the later row wins.
                                 if (StringMatcher.axzw(valuesProduct, StringTable.GetString2(167461)))
                                 {
                                     // The three branches read the same value column and differ
                                     // only in which field receives it.
-                                    editionTitle = ValueConverter.ToStringValue(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
+                                    editionTitle = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
                                 }
                                 else if (StringMatcher.axzw(valuesProduct, StringTable.GetString2(167914)))
                                 {
-                                    endDateText = ValueConverter.ToStringValue(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
+                                    endDateText = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
                                 }
                                 else if (StringMatcher.axzw(valuesProduct, StringTable.GetString2(167901)))
                                 {
-                                    startDateText = ValueConverter.ToStringValue(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
+                                    startDateText = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
                                 }
                             }
                             }
@@ -82,7 +82,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(167872), 90, StringTable.GetString2(167860));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(167872), 90, StringTable.GetString2(167860));
             }
         }
         //
@@ -97,13 +97,13 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(167116), 120, StringTable.GetString2(167040));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(167116), 120, StringTable.GetString2(167040));
             }
         }
         //
         private void OnFormShown(object sender, EventArgs e)
         {
-            FormRefresher.aypm(this);
+            this.Refresh();
         }
 
         private void OnFormActivated(object sender, EventArgs e)
@@ -119,7 +119,7 @@ namespace DrameTix
         {
             try
             {
-                string selectedCompany = ValueConverter.ToStringValue(SingletonHolder203.azqa(periodCombo));
+                string selectedCompany = Convert.ToString(SingletonHolder203.azqa(periodCombo));
                 var enumerator = SingletonHolder204.azqc(ProductList);
                 try
                 {
@@ -146,7 +146,7 @@ namespace DrameTix
                     return;
                 }
 
-                FormRefresher.aypm(this);
+                this.Refresh();
             }
             catch (Exception)
             {
@@ -161,7 +161,7 @@ namespace DrameTix
         {
             try
             {
-                string selectedCompany = ValueConverter.ToStringValue(SingletonHolder203.azqa(VersionCombo));
+                string selectedCompany = Convert.ToString(SingletonHolder203.azqa(VersionCombo));
                 var enumerator = SingletonHolder204.azqc(ProductList);
                 try
                 {
@@ -216,7 +216,7 @@ namespace DrameTix
         /// </summary>
         private void ExportFieldsClick(object sender, EventArgs e)
         {
-            SingletonHolder193.azpg(global::AppContext.ayos(), ValueConverter.ToStringValue(CheckedItemsReader.aysy(productCheckedCombo)));
+            SingletonHolder193.azpg(DrameTix.Properties.Settings.Default, Convert.ToString(CheckedItemsReader.aysy(productCheckedCombo)));
             SingletonHolder069.azfs(this);
         }
 
@@ -228,7 +228,7 @@ namespace DrameTix
             {
                 if (SingletonHolder227.azrw(PageGrid) == null)
                 {
-                    FormRefresher.aypm(this);
+                    this.Refresh();
                     return;
                 }
                 SingletonHolder070.azfu(this);
@@ -261,7 +261,7 @@ namespace DrameTix
             inst = SingletonHolder228.azry(periodRadioGroup);
             if (inst != -1)
             {
-                string selectedVersionStr = ValueConverter.ToStringValue(SingletonHolder232.azsg(SingletonHolder231.azse(SingletonHolder230.azsc(SingletonHolder229.azsa(periodRadioGroup)), inst)));
+                string selectedVersionStr = Convert.ToString(SingletonHolder232.azsg(SingletonHolder231.azse(SingletonHolder230.azsc(SingletonHolder229.azsa(periodRadioGroup)), inst)));
                 // Each recognised period binds its own filtered view. An unrecognised value falls
                 // back to the full first table of dsTrials, just like no selection.
                 if (StringMatcher.axzw(selectedVersionStr, StringTable.GetString2(167021)))

@@ -448,7 +448,7 @@ namespace DrameTix
         private string BuildDateFilter(string fieldName, string sql_operator)
         {
             IsQueriesMgr queriesMgr = new IsQueriesMgr();
-            queriesMgr.Initialize(ServiceProfile.DbProvider, ServiceProfile.DbSettings.sqlDateTimeFormat);
+            queriesMgr.Initialize(ServiceProfile.DbEngine, ServiceProfile.SQLSettings.sqlDateTimeFormat);
             queriesMgr.LoadQueries(StringTable.GetString2(49059));
             // This overwrites the format passed to Initialize, so the query file's format, not the
             // profile's, governs how the formatted query reads dates.

@@ -28,7 +28,7 @@ namespace DrameTix
                     SetLoadingMode(true);
                     allowEdit = false;
                     _origProduct = aProduct;
-                    buildNumberEdit.Text = aProduct.ProductID.ToString();
+                    buildNumberEdit.Text = aProduct.ID.ToString();
                     nameEdit.Text = aProduct.Name;
                     htmlEdit2.Text = aProduct.MajorVersion.ToString();
                     htmlEdit1.Text = aProduct.MinorVersion.ToString();
@@ -40,7 +40,7 @@ namespace DrameTix
 
                     codeEdit.Text = aProduct.WebServiceUrl;
                     versionEdit.Text = aProduct.WebServiceKey;
-                    downloadUrlEdit.Text = aProduct.ProductGuid;
+                    downloadUrlEdit.Text = aProduct.GUID;
                     DateTime expiryDate = aProduct.ExpiryDate;
                     expiryDateEdit.Text = expiryDate.ToString(StringTable.GetString2(35269));
                     majorVersionEdit.Text = aProduct.LicenseServerUrl;
@@ -57,7 +57,7 @@ namespace DrameTix
                     channelComboBox.EditValueChanging += OnProductChanging;
                     featureGridView.CellValueChanged += OnGridCellValueChanged;
 
-                    productCodeEdit.Text = aProduct.ProductCode;
+                    productCodeEdit.Text = aProduct.VendorProductID;
                     notesMemo.Text = aProduct.Notes;
 
                     QlmVendor vendor = FindVendor(aProduct.VendorName);
@@ -256,7 +256,7 @@ namespace DrameTix
                 // An empty list gives 0.
                 for (int i = 0; i < cboxProducts.Properties.Items.Count; ++i)
                 {
-                    if (((QlmProduct)cboxProducts.Properties.Items[i]).ProductID == productID)
+                    if (((QlmProduct)cboxProducts.Properties.Items[i]).ID == productID)
                     {
                         count++;
                     }

@@ -99,10 +99,10 @@ namespace DrameTix
 
                 // Looks up by product ID and version first and falls back to name and version, so
                 // either match counts as a duplicate.
-                productByName = QlmApp.productMgr.GetProductByID(Convert.ToInt32(buildNumberEdit.Text), Convert.ToInt32(htmlEdit2.Text), Convert.ToInt32(htmlEdit1.Text));
+                productByName = QlmApp.productMgr.FindProduct(Convert.ToInt32(buildNumberEdit.Text), Convert.ToInt32(htmlEdit2.Text), Convert.ToInt32(htmlEdit1.Text));
                 if (productByName == null)
                 {
-                    productByName = QlmApp.productMgr.GetProductByName(nameEdit.Text, Convert.ToInt32(htmlEdit2.Text), Convert.ToInt32(htmlEdit1.Text));
+                    productByName = QlmApp.productMgr.FindProduct(nameEdit.Text, Convert.ToInt32(htmlEdit2.Text), Convert.ToInt32(htmlEdit1.Text));
                 }
 
                 // Reference comparison, so the product being edited never counts as a duplicate of
@@ -135,7 +135,7 @@ namespace DrameTix
             if (product == null)
             {
                 string productNameToClone = Convert.ToString(cboxProducts.SelectedItem);
-                product = QlmApp.productMgr.GetProductByName(productNameToClone);
+                product = QlmApp.productMgr.FindProduct(productNameToClone);
             }
 
             return product;
@@ -168,21 +168,21 @@ namespace DrameTix
                     int nMinor = Convert.ToInt32(htmlEdit1.Text);
                     bool bKeyChanged = false;
 
-                    if (String.Compare(product.Name, name, false) != 0 || product.ProductID != nProductID ||
+                    if (String.Compare(product.Name, name, false) != 0 || product.ID != nProductID ||
                         nMajor != product.MajorVersion || nMinor != product.MinorVersion)
                     {
                         // sortedProducts is keyed by product.ToString(), so the entry must be
                         // removed under its old key before name, ID or version change; otherwise
                         // the old key would stay behind pointing at the renamed product.
-                        QlmApp.productMgr.sortedProducts.Remove(product.ToString());
+                        QlmApp.productMgr.Products.Remove(product.ToString());
                         bKeyChanged = true;
                     }
 
                     product.Name = nameEdit.Text;
-                    product.ProductID = Convert.ToInt32(buildNumberEdit.Text);
+                    product.ID = Convert.ToInt32(buildNumberEdit.Text);
                     product.MajorVersion = Convert.ToInt32(htmlEdit2.Text);
                     product.MinorVersion = Convert.ToInt32(htmlEdit1.Text);
-                    product.Code = codeEdit.Text;
+                    product.VendorProductID = codeEdit.Text;
                     product.FullName = versionEdit.Text;
                     product.CustomMessage = downloadUrlEdit.Text;
                     product.ReleaseDate = releaseDateEdit.DateTime;
@@ -192,7 +192,7 @@ namespace DrameTix
                     product.Email = majorVersionEdit.Text;
                     product.Phone = minorVersionEdit.Text;
                     product.Company = maskFirstEdit.Text;
-                    product.LatestVersionURL = maskSecondEdit.Text;
+                    product.LatestVersionUrl = maskSecondEdit.Text;
                     product.Notes = notesMemo.Text;
                     product.ExcludeFromWebReporting = htmlCheck.Checked;
                     product.MarkedAsPaidProduct = publishCheck.Checked;
@@ -212,19 +212,19 @@ namespace DrameTix
                     catch
                     {
                     }
-                    product.VendorCode = vendorCode;
+                    product.VendorID = vendorCode;
 
-                    product.ProductCode = productCodeEdit.Text;
+                    product.VendorProductID = productCodeEdit.Text;
                     // The modification time is also written into expiryDateEdit so the form shows
                     // the saved timestamp.
-                    product.LastModified = DateTime.Now;
-                    expiryDateEdit.Text = product.LastModified.ToString(StringTable.GetString2(45099));
+                    product.ModifiedDate = DateTime.Now;
+                    expiryDateEdit.Text = product.ModifiedDate.ToString(StringTable.GetString2(45099));
 
                     if (bKeyChanged)
                     {
                         // Re-adds under the key built from the new values; only done when the key
                         // was removed above, so unchanged products keep their entry.
-                        QlmApp.productMgr.sortedProducts.Add(product.ToString(), product);
+                        QlmApp.productMgr.Products.Add(product.ToString(), product);
                     }
 
                     bSaved = true;
@@ -234,7 +234,7 @@ namespace DrameTix
                     // With no current product nothing is written, and the product selector is
                     // reset to the current index.
                     message = PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED;
-                    cboxProducts.SelectedIndex = GetCurrentProductIndex();
+                    cboxProducts.SelectedIndex = FindProductIndex(_origProduct);
                     bSaved = false;
                 }
 
@@ -247,7 +247,7 @@ namespace DrameTix
                 message = PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED + "\n" + PelreBex.TelroNex.GetExceptionString(ex);
                 // On any failure the selector is reset to the current product index as well, after
                 // the exception is logged.
-                cboxProducts.SelectedIndex = GetCurrentProductIndex();
+                cboxProducts.SelectedIndex = FindProductIndex(_origProduct);
                 bSaved = false;
                 bResult = false;
             }
@@ -351,15 +351,15 @@ namespace DrameTix
         {
             int nIndex = 0;
             IEnumerator<QlmProduct> enumerator =
-                QlmApp.productMgr.sortedProducts.Values.GetEnumerator();
+                QlmApp.productMgr.Products.Values.GetEnumerator();
             try
             {
                 while (enumerator.MoveNext())
                 {
                     QlmProduct product = enumerator.Current;
-                    if (product.ProductID > nIndex)
+                    if (product.ID > nIndex)
                     {
-                        nIndex = product.ProductID;
+                        nIndex = product.ID;
                     }
                 }
             }
@@ -513,7 +513,7 @@ namespace DrameTix
                 {
                     if (nSelIndex == -1)
                     {
-                        nSelIndex = GetCurrentProductIndex();
+                        nSelIndex = FindProductIndex(_origProduct);
                     }
 
                     // A remembered index past the end of the list falls back to the first product.

@@ -170,7 +170,7 @@ public partial class DefineProductsFrm : QlmForm
     {
         string tmpDir;
         // The export file is written under the user directory, not the working directory.
-        tmpDir = PathCombiner.aymk(PelreBex.TelroNex.UserDir, StringTable.GetString2(49971));
+        tmpDir = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(49971));
         SingletonHolder037.azdg(featureGridView, tmpDir, SingletonHolder036.azde());
     }
 
@@ -191,14 +191,14 @@ public partial class DefineProductsFrm : QlmForm
 
         if (SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
         {
-            MessageDisplay.bcbx(AppContext2.bcbr(), this, DialogSizer.bcbt(RegistryReader.bbmh(AppContext.ayos()), new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
+            MessageDisplay.bcbx(AppContext2.bcbr(), this, DialogSizer.bcbt(RegistryReader.bbmh(DrameTix.Properties.Settings.Default), new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
         }
 
         // When bestCost is not -1, it caps the number of products that may exist. If the combo
         // already holds that many, creation is refused.
         if (bestCost != -1)
         {
-            if (CollectionCounter.bbsb(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts))) >= bestCost)
+            if (cboxProducts.Properties.Items.Count >= bestCost)
             {
                 string strMsg = "";
                 strMsg = MessageFormatter2.axzi(bxt.bcbz(), bestCost);
@@ -218,12 +218,12 @@ public partial class DefineProductsFrm : QlmForm
                 QlmServerUtils.QlmProduct product = null;
                 product = bxv.bccd(this);
                 bwh.bbzb(uv.axxc(QlmServerUtils.QlmApp.productMgr), wb.axzo(product), product);
-                adr.ayok(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts)), product);
+                adr.ayok(cboxProducts.Properties.Items, product);
                 bxw.bccf(cboxProducts, product);
                 bxx.bcch(this);
                 bvv.bbyd(product, SingletonHolder238.azss(majorVersionEdit));
                 bvw.bbyf(product, SingletonHolder238.azss(minorVersionEdit));
-                bxz.bccl(this, bxy.bccj(AppContext.ayos()));
+                bxz.bccl(this, bxy.bccj(DrameTix.Properties.Settings.Default));
                 bvx.bbyh(product, SingletonHolder238.azss(maskFirstEdit));
                 bvy.bbyj(product, SingletonHolder238.azss(maskSecondEdit));
                 bux.bbwh(nameEdit);
@@ -236,7 +236,7 @@ public partial class DefineProductsFrm : QlmForm
                 if (ObjectComparer.bbrh(qProduct, null))
                 {
                     largestProdId = SingletonHolder082.azgs(qProduct);
-                    ComboEnabler.bbvr(codeEdit, false);
+                    codeEdit.Enabled = false;
                     nNewMinorVersion = ProductEditionSource.axyy(qProduct);
                     tempProduct = qProduct;
                     // Probes successive minor version numbers by product ID and then by product
@@ -248,19 +248,19 @@ public partial class DefineProductsFrm : QlmForm
                         tempProduct = byb.bccp(QlmServerUtils.QlmApp.productMgr, newProductFrm.m_nProductID, nNewMinorVersion, 0, false);
                         if (ProductComparer.bbwt(tempProduct, null))
                         {
-                            tempProduct = byc.bccr(QlmServerUtils.QlmApp.productMgr, ProductNameReader2.axyw(qProduct), nNewMinorVersion, 0, false);
+                            tempProduct = byc.bccr(QlmServerUtils.QlmApp.productMgr, qProduct.Name, nNewMinorVersion, 0, false);
                         }
                     }
                     if (!productPricingVisible)
                     {
-                        ComboEnabler.bbvr(addButton, false);
+                        addButton.Enabled = false;
                     }
                     // The final lookup passes true, unlike the probes. A product returned here is
                     // reused and marked Valid instead of creating a duplicate.
-                    tempProduct = byc.bccr(QlmServerUtils.QlmApp.productMgr, ProductNameReader2.axyw(qProduct), nNewMinorVersion, 0, true);
+                    tempProduct = byc.bccr(QlmServerUtils.QlmApp.productMgr, qProduct.Name, nNewMinorVersion, 0, true);
                     if (ProductComparer.bbwt(tempProduct, null))
                     {
-                        string product_code = ProductNameReader2.axyw(qProduct);
+                        string product_code = qProduct.Name;
                         int major_version = SingletonHolder082.azgs(qProduct);
                         int minor_version = nNewMinorVersion;
                         int build_version = 0;
@@ -268,7 +268,7 @@ public partial class DefineProductsFrm : QlmForm
                         string product_id = strProductCode;
                         string notes_file = "";
                         DateTime utc_date_created = Clock2.ayqw();
-                        DateTime utc_date_expires = Clock.ayqq();
+                        DateTime utc_date_expires = DateTime.Now;
                         Guid guidLicAuthKey = default;
                         guidLicAuthKey = byd.bcct();
                         string licAuthKey = guidLicAuthKey.ToString();
@@ -298,7 +298,7 @@ public partial class DefineProductsFrm : QlmForm
                         bym.bcdl(tempProduct, QlmServerUtils.QlmProduct.EProductStatus.Valid);
                     }
                     bsn.bbrp(this, false);
-                    adr.ayok(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts)), tempProduct);
+                    adr.ayok(cboxProducts.Properties.Items, tempProduct);
                     bxw.bccf(cboxProducts, tempProduct);
                     buu.bbwb(this);
                 }
@@ -325,9 +325,9 @@ public partial class DefineProductsFrm : QlmForm
 
         if (SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
         {
-            MessageDisplay.bcbx(AppContext2.bcbr(), this, DialogSizer.bcbt(RegistryReader.bbmh(AppContext.ayos()), new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
+            MessageDisplay.bcbx(AppContext2.bcbr(), this, DialogSizer.bcbt(RegistryReader.bbmh(DrameTix.Properties.Settings.Default), new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
         }
-        else if (CollectionCounter.bbsb(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts))) == 0)
+        else if (cboxProducts.Properties.Items.Count == 0)
         {
             return;
         }
@@ -361,7 +361,7 @@ public partial class DefineProductsFrm : QlmForm
                     bsu.bbsd(QlmServerUtils.QlmApp.productMgr, qProduct);
                 }
                 byp.bcdr(QlmServerUtils.QlmApp.productMgr, byo.bcdp(), StringTable.GetString2(56980));
-                byq.bcdt(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts)), qProduct);
+                byq.bcdt(cboxProducts.Properties.Items, qProduct);
             }
             else
             {
@@ -382,7 +382,7 @@ public partial class DefineProductsFrm : QlmForm
             {
                 btb.bbsr(this);
                 btc.bbst(this, false);
-                ControlTextSetter.aycw(cboxProducts, "");
+                cboxProducts.Text = "";
             }
             else
             {
@@ -398,7 +398,7 @@ public partial class DefineProductsFrm : QlmForm
         catch (Exception ex)
         {
             string strDetails;
-            strDetails = SingletonHolder113.azjc(byt.bcdz(), strErrorMsg, ExceptionFormatter.aymo(ex));
+            strDetails = SingletonHolder113.azjc(byt.bcdz(), strErrorMsg, ex.Message);
 
             SingletonHolder011.azbg(this, strDetails, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 35, StringTable.GetString2(57271));
@@ -418,6 +418,6 @@ public partial class DefineProductsFrm : QlmForm
     {
         // The count shown is the number of entries in the product combo, so it reflects products
         // added or removed on this form.
-        SingletonHolder274.azvm(countLayoutItem, MessageFormatter2.axzi(StringTable.GetString2(56390), CollectionCounter.bbsb(ComboItemsProvider.ayoi(ComboEditProvider.ayog(cboxProducts)))));
+        SingletonHolder274.azvm(countLayoutItem, MessageFormatter2.axzi(StringTable.GetString2(56390), cboxProducts.Properties.Items.Count));
     }
 }

@@ -29,9 +29,9 @@ namespace DrameTix
             {
                 // The data is bound and the grid initialized before the saved layout is restored,
                 // so the restored XML is applied to columns that already exist.
-                GridDataBinder.Bind(limitsGrid, GridSourceBuilder.Build(_origProduct.Properties));
+                GridDataBinder.Bind(limitsGrid, GridSourceBuilder.Build(_origProduct.ProductProperties));
                 GridInitializer.Initialize(limitsGrid);
-                layoutFile = PathCombiner.Combine(TelroNex.UserDir, StringTable.GetString2(57483));
+                layoutFile = Path.Combine(TelroNex.UserDir, StringTable.GetString2(57483));
                 // The layout is optional: with no saved file the grid keeps the columns produced
                 // by initialization.
                 if (FileChecker.Exists(layoutFile))
@@ -73,9 +73,9 @@ namespace DrameTix
             featureGridView.FocusedRowHandle = 0;
             featureGridView.FocusedRowHandle = featureGridView.RowCount - 1;
             featureGridView.FocusedRowHandle = focusedRow;
-            ProductPropertyHelper.Prepare(_origProduct.Properties);
-            ProductPropertyHelper.Stamp(_origProduct.Properties, Clock.Now());
-            ProductPropertyHelper.Finish(_origProduct.Properties);
+            ProductPropertyHelper.Prepare(_origProduct.ProductProperties);
+            ProductPropertyHelper.Stamp(_origProduct.ProductProperties, DateTime.Now);
+            ProductPropertyHelper.Finish(_origProduct.ProductProperties);
         }
 
         private void ShowValueLabelTip(object sender, EventArgs e)
@@ -148,8 +148,8 @@ namespace DrameTix
                     return;
                 }
                 GridView gridView = sender as GridView;
-                text = ByteConverter.Convert(StringNormalizer.Normalize(ValueConverter.ToStringValue(gridView.GetRowCellValue(e.RowHandle, GridColumnLocator.Find(ColumnOwnerHost.GetColumns(gridView), StringTable.GetString2(64514))))));
-                typeText = StringNormalizer.Normalize(ValueConverter.ToStringValue(gridView.GetRowCellValue(e.RowHandle, GridColumnLocator.Find(ColumnOwnerHost.GetColumns(gridView), StringTable.GetString2(65020)))));
+                text = ByteConverter.Convert(StringNormalizer.Normalize(Convert.ToString(gridView.GetRowCellValue(e.RowHandle, GridColumnLocator.Find(ColumnOwnerHost.GetColumns(gridView), StringTable.GetString2(64514))))));
+                typeText = StringNormalizer.Normalize(Convert.ToString(gridView.GetRowCellValue(e.RowHandle, GridColumnLocator.Find(ColumnOwnerHost.GetColumns(gridView), StringTable.GetString2(65020)))));
                 // A row whose type matches gets the check editor and a row matching the other type
                 // gets the spin editor. All other rows keep the default editor.
                 if (StringMatcher.IsMatch(typeText, StringTable.GetString2(64519)))
@@ -192,7 +192,7 @@ namespace DrameTix
             bool missing = false;
             if (StringMatcher.IsMatch(ValueReader2.GetFieldName(gridView.FocusedColumn), StringTable.GetString2(64072)))
             {
-                text = ValueConverter.ToStringValue(e.Value);
+                text = Convert.ToString(e.Value);
                 property = (QlmProductProperty)gridView.GetFocusedRow();
                 if (property != null)
                 {
@@ -205,7 +205,7 @@ namespace DrameTix
             }
             else if (StringMatcher.IsMatch(ValueReader2.GetFieldName(gridView.FocusedColumn), StringTable.GetString2(63186)))
             {
-                string category = ValueConverter.ToStringValue(e.Value);
+                string category = Convert.ToString(e.Value);
                 QlmProductProperty focusedProperty = (QlmProductProperty)gridView.GetFocusedRow();
                 if (focusedProperty != null)
                 {
@@ -231,7 +231,7 @@ namespace DrameTix
         {
             // The property being edited is passed in as well, presumably so it is not reported as
             // a duplicate of itself.
-            if (ProductPropertyLookup.Exists(_origProduct.Properties, category, name, property))
+            if (ProductPropertyLookup.Exists(_origProduct.ProductProperties, category, name, property))
             {
                 e.Valid = false;
                 e.ErrorText = StringTable.GetString2(62607);
@@ -242,7 +242,7 @@ namespace DrameTix
         {
             string path = null;
             HtmlEditor htmlEditor = null;
-            UrlResolver.Resolve(this, SingletonHolder238.GetText(descriptionMemo), ref path);
+            UrlResolver.Resolve(this, descriptionMemo.Text, ref path);
             htmlEditor = new HtmlEditor(StringTable.GetString2(62961), path);
             ClipboardWriter.Show(htmlEditor);
             // The memo text, the modified flag and the HTML preview change only when the editor
@@ -250,7 +250,7 @@ namespace DrameTix
             if (HtmlEditorState.IsAccepted(htmlEditor))
             {
                 FormStateHelper.MarkModified(this);
-                ControlTextSetter.SetText(descriptionMemo, HtmlEditorState.GetHtml(htmlEditor));
+                descriptionMemo.Text = HtmlEditorState.GetHtml(htmlEditor);
                 SetBrowserDocument(htmlLatestVersionNotes, HtmlEditorState.GetHtml(htmlEditor));
             }
         }
@@ -261,10 +261,10 @@ namespace DrameTix
             try
             {
                 int rowHandle = featureGridView.FocusedRowHandle;
-                text = ValueConverter.ToStringValue(LicenseChecker.GetCellValue(featureGridView, rowHandle, StringTable.GetString2(61796)));
+                text = Convert.ToString(LicenseChecker.GetCellValue(featureGridView, rowHandle, StringTable.GetString2(61796)));
                 // Any exception while reading the description cell is swallowed, for example when
                 // no row is focused, and the editor keeps its previous text.
-                ControlTextSetter.SetText(descriptionEditor, text);
+                descriptionEditor.Text = text;
             }
             catch
             {
@@ -282,7 +282,7 @@ namespace DrameTix
             ApplyViewMode(value);
             // The chosen mode is both applied and stored, so OnFormLoad restores the same view on
             // the next open.
-            ViewModeSetting.Set(global::AppContext.GetCurrent(), (int)value);
+            ViewModeSetting.Set(DrameTix.Properties.Settings.Default, (int)value);
         }
 
         /// <summary>
@@ -320,13 +320,13 @@ namespace DrameTix
             // This holds typeof(DateTime) and is the column type that LoadProductGrid formats as a
             // date.
             m_variableTab = dateValue.GetType();
-            string path = PathCombiner.Combine(TelroNex.InstallDir, TelroNex.FOLDER_IMAGES);
+            string path = Path.Combine(TelroNex.InstallDir, TelroNex.FOLDER_IMAGES);
             try
             {
                 // If either image fails to load, the exception is logged and loading continues, so
                 // both image fields may stay null.
-                m_downImage = BitmapLoader.Load(PathCombiner.Combine(path, StringTable.GetString2(61738)));
-                m_enterpriseOnlyDownImage = BitmapLoader.Load(PathCombiner.Combine(path, StringTable.GetString2(61718)));
+                m_downImage = BitmapLoader.Load(Path.Combine(path, StringTable.GetString2(61738)));
+                m_enterpriseOnlyDownImage = BitmapLoader.Load(Path.Combine(path, StringTable.GetString2(61718)));
             }
             catch (Exception ex)
             {
@@ -340,8 +340,8 @@ namespace DrameTix
             ComboBoxFiller.Fill(cboxProducts);
             // The view mode is applied before the radio group's value is set from the same stored
             // setting, so the panel matches the radio selection when the form first shows.
-            ApplyViewMode((InitStep)ViewModeSetting.Get(global::AppContext.GetCurrent()));
-            channelRadio.EditValue = (object)ViewModeSetting.Get(global::AppContext.GetCurrent());
+            ApplyViewMode((InitStep)ViewModeSetting.Get(DrameTix.Properties.Settings.Default));
+            channelRadio.EditValue = (object)ViewModeSetting.Get(DrameTix.Properties.Settings.Default);
             FormSetup.Localize(this);
         }
 

@@ -187,8 +187,8 @@ namespace DrameTix
                                 {
                                     System.Version pVersion = null;
 
-                                    m_webUtils.QlmTasks_ProductsSynchronization(ProductsSynchronization.PromptDownload,
-                                                                          true, ref pVersion);
+                                    m_webUtils.SynchronizeProductsWithServer(ProductsSynchronization.PromptDownload,
+                                                                          true, out pVersion);
                                 }
                             }
 

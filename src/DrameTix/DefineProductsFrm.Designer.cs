@@ -30,7 +30,7 @@ namespace DrameTix
                 return;
             }
 
-            if (CollectionCounter.Count(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(cboxProducts))) == 0)
+            if (cboxProducts.Properties.Items.Count == 0)
             {
                 return;
             }
@@ -76,13 +76,13 @@ namespace DrameTix
                             ProductComboLoader.Reload(cboxProducts);
                             ProductFormLoader.Load(this, true);
 
-                            if (CodeWarningSetting.IsEnabled(AppContext.GetCurrent()))
+                            if (CodeWarningSetting.IsEnabled(DrameTix.Properties.Settings.Default))
                             {
                                 dialog = CodeGeneratorWarningFactory.Create();
 
-                                StartupLauncher.ShowDialog(dialog, this);
+                                dialog.ShowDialog(this);
 
-                                CodeWarningSettingWriter.SetEnabled(AppContext.GetCurrent(), !CodeWarningDialogReader.IsDontShowChecked(dialog));
+                                CodeWarningSettingWriter.SetEnabled(DrameTix.Properties.Settings.Default, !CodeWarningDialogReader.IsDontShowChecked(dialog));
                             }
                         }
                         else
@@ -94,7 +94,7 @@ namespace DrameTix
             }
             catch (System.Exception exc)
             {
-                text = MessageFormatter2.Format(SaveErrorMessage.GetText(), ExceptionFormatter.GetMessage(exc));
+                text = string.Format(SaveErrorMessage.GetText(), exc.Message);
                 SingletonHolder011.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -113,7 +113,7 @@ namespace DrameTix
 
         private void UpdateMaskFirst(object sender, EventArgs e)
         {
-            if (SingletonHolder524.IsChecked(enabledCheck))
+            if (enabledCheck.Checked)
             {
                 CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(majorVersionEdit), '\0');
             }
@@ -125,7 +125,7 @@ namespace DrameTix
 
         private void UpdateMaskSecond(object sender, EventArgs e)
         {
-            if (SingletonHolder524.IsChecked(maskSecondCheck))
+            if (maskSecondCheck.Checked)
             {
                 CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(maskFirstEdit), '\0');
             }
@@ -154,8 +154,8 @@ namespace DrameTix
                 {
                     FeatureDescriptionWriter.SetDescription(featureInfo, DialogDescriptionReader.GetDescription(dialog));
 
-                    GridRefresher.RefreshDataSource(featureGrid);
-                    ProductFormRefresher.Refresh(this);
+                    featureGrid.RefreshDataSource();
+                    this.Refresh();
                     ProductFormLoader.Load(this, true);
                     return;
                 }
@@ -168,13 +168,13 @@ namespace DrameTix
                     FeatureDescriptionWriter.SetDescription(featureInfo, DialogDescriptionReader.GetDescription(dialog));
                     FeatureIdWriter.SetId(featureInfo, featureId);
 
-                    GridRefresher.RefreshDataSource(featureGrid);
-                    ProductFormRefresher.Refresh(this);
+                    featureGrid.RefreshDataSource();
+                    this.Refresh();
                     ProductFormLoader.Load(this, true);
                     return;
                 }
 
-                FeatureMessageBox.Show(MessageFormatter2.Format(FeatureLimitMessage.GetText(), 8), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                FeatureMessageBox.Show(string.Format(FeatureLimitMessage.GetText(), 8), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -184,7 +184,7 @@ namespace DrameTix
 
             if (SingletonHolder412.GetLicenseState() == TelroNex.ELicenseState.LicenseEvalOK)
             {
-                MessageDisplay.Show(AppContext2.CreateMessageBox(), this, DialogSizer.Fit(RegistryReader.GetTrialReminder(AppContext.GetCurrent()), new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+                MessageDisplay.Show(AppContext2.CreateMessageBox(), this, DialogSizer.Fit(RegistryReader.GetTrialReminder(DrameTix.Properties.Settings.Default), new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
             }
 
             AppContext2.CreateMessageBox();
@@ -193,9 +193,9 @@ namespace DrameTix
             {
                 guid = GuidFactory.NewGuid();
 
-                ControlTextSetter.SetText(versionEdit, StringJoiner2.Concat(StringTable.GetString2(60790), guid.ToString(), StringTable.GetString2(60704)));
+                versionEdit.Text = StringJoiner2.Concat(StringTable.GetString2(60790), guid.ToString(), StringTable.GetString2(60704));
 
-                ProductFormRefresher.Refresh(this);
+                this.Refresh();
                 ProductFormLoader.Load(this, true);
             }
         }
@@ -206,7 +206,7 @@ namespace DrameTix
 
             if (SingletonHolder412.GetLicenseState() == TelroNex.ELicenseState.LicenseEvalOK)
             {
-                MessageDisplay.Show(dialog, this, DialogSizer.Fit(RegistryReader.GetTrialReminder(AppContext.GetCurrent()), new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+                MessageDisplay.Show(dialog, this, DialogSizer.Fit(RegistryReader.GetTrialReminder(DrameTix.Properties.Settings.Default), new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
             }
 
             if (SingletonHolder479.Show(this, RegenerateKeysQuestion.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
@@ -218,11 +218,11 @@ namespace DrameTix
 
         private int GetBitStrength()
         {
-            int bitStrength = BitStrengthPreference.Get(AppContext.GetCurrent());
+            int bitStrength = BitStrengthPreference.Get(DrameTix.Properties.Settings.Default);
 
-            string bitStrengthString = SingletonHolder238.GetText(channelComboBox);
+            string bitStrengthString = channelComboBox.Text;
 
-            if (StringEmptyChecker.IsNullOrEmpty(bitStrengthString) == false)
+            if (string.IsNullOrEmpty(bitStrengthString) == false)
             {
                 int newBitStrength = bitStrength;
 
@@ -237,16 +237,16 @@ namespace DrameTix
 
         private void AddFirstKey()
         {
-            KeyHistoryList.Add(FirstKeyHistoryReader.GetHistory(_origProduct), KeyHistoryEntryFactory.Create(SingletonHolder238.GetText(minorVersionEdit), SingletonHolder238.GetText(majorVersionEdit), Clock.GetNow()));
+            KeyHistoryList.Add(FirstKeyHistoryReader.GetHistory(_origProduct), KeyHistoryEntryFactory.Create(minorVersionEdit.Text, majorVersionEdit.Text, DateTime.Now));
 
-            GridRefresher.RefreshDataSource(actionsGrid);
+            actionsGrid.RefreshDataSource();
         }
 
         private void AddSecondKey()
         {
-            KeyHistoryList.Add(SecondKeyHistoryReader.GetHistory(_origProduct), KeyHistoryEntryFactory.Create(SingletonHolder238.GetText(maskSecondEdit), SingletonHolder238.GetText(maskFirstEdit), Clock.GetNow()));
+            KeyHistoryList.Add(SecondKeyHistoryReader.GetHistory(_origProduct), KeyHistoryEntryFactory.Create(maskSecondEdit.Text, maskFirstEdit.Text, DateTime.Now));
 
-            GridRefresher.RefreshDataSource(secondaryGrid);
+            secondaryGrid.RefreshDataSource();
         }
 
         private void GenerateKeys()
@@ -257,14 +257,14 @@ namespace DrameTix
             {
                 KeyPairGenerator.Generate(KeyGeneratorFactory.Create(5), ref privateKeyString, ref publicKeyString);
 
-                ControlTextSetter.SetText(majorVersionEdit, privateKeyString);
-                ControlTextSetter.SetText(minorVersionEdit, publicKeyString);
+                majorVersionEdit.Text = privateKeyString;
+                minorVersionEdit.Text = publicKeyString;
 
-                ProductFormRefresher.Refresh(this);
+                this.Refresh();
             }
             catch (Exception exc)
             {
-                SingletonHolder011.Show(this, ExceptionFormatter.GetMessage(exc), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                SingletonHolder011.Show(this, exc.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -272,17 +272,17 @@ namespace DrameTix
         {
             string privateKeyString = default, publicKeyString = default;
 
-            int keySize = bitStrength == -1 ? BitStrengthPreference.Get(AppContext.GetCurrent()) : bitStrength;
+            int keySize = bitStrength == -1 ? BitStrengthPreference.Get(DrameTix.Properties.Settings.Default) : bitStrength;
 
             privateKeyString = string.Empty;
             publicKeyString = string.Empty;
 
             if (RsaKeyExporter.TryExport(RsaCryptFactory.Create(string.Empty, keySize), ref privateKeyString, ref publicKeyString))
             {
-                ControlTextSetter.SetText(maskFirstEdit, privateKeyString);
-                ControlTextSetter.SetText(maskSecondEdit, publicKeyString);
+                maskFirstEdit.Text = privateKeyString;
+                maskSecondEdit.Text = publicKeyString;
 
-                ProductFormRefresher.Refresh(this);
+                this.Refresh();
             }
         }
 
@@ -303,7 +303,7 @@ namespace DrameTix
 
         private void ReloadForm(object sender, EventArgs e)
         {
-            ProductFormRefresher.Refresh(this);
+            this.Refresh();
 
             ProductFormLoader.Load(this, true);
         }
@@ -315,7 +315,7 @@ namespace DrameTix
 
         private void ResetForm(object sender, EventArgs e)
         {
-            ProductFormRefresher.Refresh(this);
+            this.Refresh();
         }
 
         private void ShowGenerateDialog(object sender, EventArgs e)
@@ -327,7 +327,7 @@ namespace DrameTix
         {
             if (SingletonHolder412.GetLicenseState() == TelroNex.ELicenseState.LicenseEvalOK)
             {
-                MessageDisplay.Show(AppContext2.CreateMessageBox(), this, DialogSizer.Fit(RegistryReader.GetTrialReminder(AppContext.GetCurrent()), new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+                MessageDisplay.Show(AppContext2.CreateMessageBox(), this, DialogSizer.Fit(RegistryReader.GetTrialReminder(DrameTix.Properties.Settings.Default), new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
             }
 
             if (SingletonHolder479.Show(this, RegenerateCodesQuestion.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
@@ -357,9 +357,9 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(minorVersionEdit)) > 0)
+                if (SingletonHolder431.GetLength(minorVersionEdit.Text) > 0)
                 {
-                    ClipboardWriter.SetText(SingletonHolder238.GetText(minorVersionEdit), TextDataFormat.Text);
+                    Clipboard.SetText(minorVersionEdit.Text, TextDataFormat.Text);
                 }
             }
             catch
@@ -371,9 +371,9 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(majorVersionEdit)) > 0)
+                if (SingletonHolder431.GetLength(majorVersionEdit.Text) > 0)
                 {
-                    ClipboardWriter.SetText(SingletonHolder238.GetText(majorVersionEdit), TextDataFormat.Text);
+                    Clipboard.SetText(majorVersionEdit.Text, TextDataFormat.Text);
                 }
             }
             catch
@@ -385,9 +385,9 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(maskSecondEdit)) > 0)
+                if (SingletonHolder431.GetLength(maskSecondEdit.Text) > 0)
                 {
-                    ClipboardWriter.SetText(SingletonHolder238.GetText(maskSecondEdit), TextDataFormat.Text);
+                    Clipboard.SetText(maskSecondEdit.Text, TextDataFormat.Text);
                 }
             }
             catch
@@ -399,9 +399,9 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(SingletonHolder238.GetText(maskFirstEdit)) > 0)
+                if (SingletonHolder431.GetLength(maskFirstEdit.Text) > 0)
                 {
-                    ClipboardWriter.SetText(SingletonHolder238.GetText(maskFirstEdit), TextDataFormat.Text);
+                    Clipboard.SetText(maskFirstEdit.Text, TextDataFormat.Text);
                 }
             }
             catch
@@ -419,14 +419,14 @@ namespace DrameTix
             int maxIndex = 1000;
 
             string release = StringTable.GetString2(57908);
-            string productName = MessageFormatter2.Format(StringTable.GetString2(57871), index);
+            string productName = string.Format(StringTable.GetString2(57871), index);
             string fullName = SingletonHolder113.Format(StringTable.GetString2(60007), productName, release);
 
             while (ObjectComparer.AreNotEqual(ProductFinder.FindByName(QlmServerUtils.QlmApp.productMgr, fullName), null))
             {
                 index++;
 
-                productName = MessageFormatter2.Format(StringTable.GetString2(57871), index);
+                productName = string.Format(StringTable.GetString2(57871), index);
                 fullName = SingletonHolder113.Format(StringTable.GetString2(60007), productName, release);
 
                 if (index > maxIndex)
@@ -439,21 +439,21 @@ namespace DrameTix
 
             Guid guid = GuidFactory.NewGuid();
 
-            return ProductFactory.Create(productName, ProductFormReader.GetSelectedValue(this), 1, 0, "", description, "", Clock2.GetDate(), Clock.GetNow(), guid.ToString());
+            return ProductFactory.Create(productName, ProductFormReader.GetSelectedValue(this), 1, 0, "", description, "", Clock2.GetDate(), DateTime.Now, guid.ToString());
         }
 
         private void ExportFeatures(object sender, EventArgs e)
         {
             FeatureGridExporter.Export(featureGridView, FeatureGridReader.GetSelection(featureGridView));
 
-            ProductFormRefresher.Refresh(this);
+            this.Refresh();
         }
 
         private void OpenProductDetails(object sender, EventArgs e)
         {
             ProductDetailsViewer.Show(ProductIdReader.GetProductId(_origProduct));
 
-            ProductFormRefresher.Refresh(this);
+            this.Refresh();
         }
 
         private void ExecuteProductAction()
@@ -464,7 +464,7 @@ namespace DrameTix
             }
             catch (Exception exc)
             {
-                EventLogWriter.WriteException(TelroNex.m_evtLog, exc, StringTable.GetString2(57595), 65, StringTable.GetString2(57503));
+                TelroNex.m_evtLog.WriteException(exc, StringTable.GetString2(57595), 65, StringTable.GetString2(57503));
             }
         }
     }

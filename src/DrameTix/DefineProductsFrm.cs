@@ -251,7 +251,7 @@ namespace DrameTix
             // This subscribes to a static event, so the manager keeps a reference to this form and
             // calls LoadProducts after every product update for as long as the subscription stays
             // in place.
-            QlmServerUtils.QlmProductMgr.ProductsUpdated += new QlmServerUtils.QlmProductMgr.ProductsUpdatedEventHandler(LoadProducts);
+            QlmServerUtils.QlmProductMgr.OnProductsUpdated += new QlmServerUtils.QlmProductMgr.ProductsUpdatedEventHandler(LoadProducts);
             InitializeComponent();
 
             // The enforce and limit-type choices are added after InitializeComponent because the
@@ -308,16 +308,16 @@ namespace DrameTix
             // auto-select the vendor of the current product
             try
             {
-                QlmServerUtils.QlmProduct prod = CurrentProduct;
+                QlmServerUtils.QlmProduct prod = GetSelectedProduct();
                 if (prod != null)
                 {
                     // A vendor code that is empty or equal to the empty GUID, compared without
                     // regard to case, counts as unassigned. Only a real code gets its vendor
                     // selected.
-                    if (!string.IsNullOrEmpty(prod.VendorCode)
-                        && !(prod.VendorCode.Equals(Guid.Empty.ToString(), StringComparison.CurrentCultureIgnoreCase)))
+                    if (!string.IsNullOrEmpty(prod.VendorID)
+                        && !(prod.VendorID.Equals(Guid.Empty.ToString(), StringComparison.CurrentCultureIgnoreCase)))
                     {
-                        var prodVendor = PreAssignedVendor(prod.VendorCode);
+                        var prodVendor = FindVendor(prod.VendorID);
                         this.vendorComboBox.SelectedItem = prodVendor;
                         // Selecting the vendor programmatically could otherwise mark the form as
                         // changed. Resetting the flag keeps a freshly loaded product from
@@ -473,9 +473,9 @@ namespace DrameTix
         {
             // The previous product's details are cleared before the current one is displayed, so
             // fields the new product leaves unset do not keep the old product's values.
-            ClearProductDetails();
-            QlmServerUtils.QlmProduct product = CurrentProduct;
-            DisplayProduct(product);
+            ClearFields();
+            QlmServerUtils.QlmProduct product = GetSelectedProduct();
+            LoadProduct(product);
         }
         #endregion
     }

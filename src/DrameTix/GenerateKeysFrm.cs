@@ -149,7 +149,7 @@ namespace DrameTix
           LicenseType = QlmLicenseLib.ELicenseType.Activation
         });
       }
-      LicenseChoice index = FindLicenseChoice((QlmLicenseLib.ELicenseType) cfz.bcsj(AppContext.ayos()));
+      LicenseChoice index = FindLicenseChoice((QlmLicenseLib.ELicenseType) cfz.bcsj(DrameTix.Properties.Settings.Default));
       if (index != null)
         cmbLicenseType.SelectedItem = index;
       else
@@ -161,10 +161,10 @@ namespace DrameTix
       {
         // DateTime.MinValue means no start date was stored. SaveSettings writes exactly that value
         // when the box is unchecked.
-        if (cgb.bcsn(AppContext.ayos()) != System.DateTime.MinValue)
+        if (cgb.bcsn(DrameTix.Properties.Settings.Default) != System.DateTime.MinValue)
         {
           cbAllowMajMinVers.Checked = true;
-          txtEditEvalStartDate.DateTime = cgb.bcsn(AppContext.ayos());
+          txtEditEvalStartDate.DateTime = cgb.bcsn(DrameTix.Properties.Settings.Default);
           rbActivation.Checked = true;
         }
         else
@@ -177,16 +177,16 @@ namespace DrameTix
       }
       // Only a stored value above 0 re-enables the fixed major version. SaveSettings writes -1
       // when the box is unchecked.
-      if (cgc.bcsp(AppContext.ayos()) > 0)
+      if (cgc.bcsp(DrameTix.Properties.Settings.Default) > 0)
       {
         cbAllowCopy.Checked = true;
-        spinMajorVersion.Value = cgc.bcsp(AppContext.ayos());
+        spinMajorVersion.Value = cgc.bcsp(DrameTix.Properties.Settings.Default);
         rbActivation.Checked = true;
       }
-      spinNumUsers.Value = cgf.bcsv(AppContext.ayos());
-      spinMaxUsedCodes.Value = cgg.bcsx(AppContext.ayos());
-      cmbVersion.Text = cgh.bcsz(AppContext.ayos());
-      FeatureDefinitionParser.bctd(cgi.bctb(AppContext.ayos()));
+      spinNumUsers.Value = cgf.bcsv(DrameTix.Properties.Settings.Default);
+      spinMaxUsedCodes.Value = cgg.bcsx(DrameTix.Properties.Settings.Default);
+      cmbVersion.Text = cgh.bcsz(DrameTix.Properties.Settings.Default);
+      FeatureDefinitionParser.bctd(cgi.bctb(DrameTix.Properties.Settings.Default));
       UpdateControls();
       cgk.bctf(toolTipController, lblNumUsers, StringTable.GetString2(32849));
       cgk.bctf(toolTipController, lblNumKeys, StringTable.GetString2(32884));
@@ -242,13 +242,13 @@ namespace DrameTix
       if (qlmProduct == null)
         return;
       string productID = WebServiceUrlSource.bbtf(qlmProduct);
-      string productCode = ProductNameReader2.axyw(qlmProduct);
+      string productCode = qlmProduct.Name;
       string databaseDirectory = WebServiceKeySource.bbth(qlmProduct);
 
       try
       {
         QlmLicenseLib.QlmLicense license = SingletonHolder073.azga(true, string.Empty, string.Empty, string.Empty, false);
-        LicenseMultiByteWriter.bctn(license, cgn.bctl(AppContext.ayos()));
+        LicenseMultiByteWriter.bctn(license, cgn.bctl(DrameTix.Properties.Settings.Default));
         LicenseGenericKeysWriter.bctp(license, true);
         int numChars = SingletonHolder082.azgs(qlmProduct);
         int productFeatureCode = ProductEditionSource.axyy(qlmProduct);
@@ -359,20 +359,20 @@ namespace DrameTix
 
         // The warning dialog appears only while the stored flag is false. Settings are written
         // only if the dialog changed that flag.
-        if (!SingletonHolder0082.bcvb(AppContext.ayos()))
+        if (!SingletonHolder0082.bcvb(DrameTix.Properties.Settings.Default))
         {
           QuickLicenseMgr.GenerateKeysWarning generateKeysWarning = SingletonHolder0092.bcvd();
-          StartupLauncher.ayye(generateKeysWarning, this);
-          if (SingletonHolder0082.bcvb(AppContext.ayos()) != SingletonHolder0102.bcvf(generateKeysWarning))
+          generateKeysWarning.ShowDialog(this);
+          if (SingletonHolder0082.bcvb(DrameTix.Properties.Settings.Default) != SingletonHolder0102.bcvf(generateKeysWarning))
           {
-            SingletonHolder0112.bcvh(AppContext.ayos(), SingletonHolder0102.bcvf(generateKeysWarning));
-            SingletonHolder040.azdm(AppContext.ayos());
+            SingletonHolder0112.bcvh(DrameTix.Properties.Settings.Default, SingletonHolder0102.bcvf(generateKeysWarning));
+            SingletonHolder040.azdm(DrameTix.Properties.Settings.Default);
           }
         }
       }
       catch (Exception ex)
       {
-        EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(38087), 10, StringTable.GetString2(38054));
+        PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(38087), 10, StringTable.GetString2(38054));
       }
     }
 
@@ -558,23 +558,23 @@ namespace DrameTix
     private void SaveSettings()
     {
       if (cbAllowMajMinVers.Checked)
-        SingletonHolder0172.bcvt(AppContext.ayos(), txtEditEvalStartDate.DateTime);
+        SingletonHolder0172.bcvt(DrameTix.Properties.Settings.Default, txtEditEvalStartDate.DateTime);
       else
-        SingletonHolder0172.bcvt(AppContext.ayos(), System.DateTime.MinValue);
+        SingletonHolder0172.bcvt(DrameTix.Properties.Settings.Default, System.DateTime.MinValue);
       if (cbAllowCopy.Checked)
-        SingletonHolder0192.bcvx(AppContext.ayos(), (int)spinMajorVersion.Value);
+        SingletonHolder0192.bcvx(DrameTix.Properties.Settings.Default, (int)spinMajorVersion.Value);
       else
-        SingletonHolder0192.bcvx(AppContext.ayos(), -1);
-      SingletonHolder0202.bcvz(AppContext.ayos(), cmbVersion.Text);
-      SingletonHolder0212.bcwb(AppContext.ayos(), GetSelectedFeatures());
+        SingletonHolder0192.bcvx(DrameTix.Properties.Settings.Default, -1);
+      SingletonHolder0202.bcvz(DrameTix.Properties.Settings.Default, cmbVersion.Text);
+      SingletonHolder0212.bcwb(DrameTix.Properties.Settings.Default, GetSelectedFeatures());
       LicenseChoice selectedItem = (LicenseChoice)cmbLicenseType.SelectedItem;
       // The license type is stored as its enum value cast to char. Load casts it back through
       // cfz.bcsj.
-      SingletonHolder0222.bcwd(AppContext.ayos(), (char) (int) selectedItem.LicenseType);
-      SingletonHolder0232.bcwf(AppContext.ayos(), (int)spinMaxUsedCodes.Value);
-      SingletonHolder0242.bcwh(AppContext.ayos(), cmbProduct.Text);
-      SingletonHolder0252.bcwj(AppContext.ayos(), (int)spinNumUsers.Value);
-      SingletonHolder040.azdm(AppContext.ayos());
+      SingletonHolder0222.bcwd(DrameTix.Properties.Settings.Default, (char) (int) selectedItem.LicenseType);
+      SingletonHolder0232.bcwf(DrameTix.Properties.Settings.Default, (int)spinMaxUsedCodes.Value);
+      SingletonHolder0242.bcwh(DrameTix.Properties.Settings.Default, cmbProduct.Text);
+      SingletonHolder0252.bcwj(DrameTix.Properties.Settings.Default, (int)spinNumUsers.Value);
+      SingletonHolder040.azdm(DrameTix.Properties.Settings.Default);
     }
 
     private LicenseChoice FindLicenseChoice(QlmLicenseLib.ELicenseType licenseType)
@@ -861,7 +861,7 @@ namespace DrameTix
       lblLicenseType.Size = new Size(66, 13);
       lblLicenseType.TabIndex = 39;
       lblLicenseType.Text = StringTable.GetString2(24326);
-      ControlTag.aydg(lblLicenseType, StringTable.GetString2(20995));
+      lblLicenseType.Tag = StringTable.GetString2(20995);
       cct.bclz(lblLicenseType, StringTable.GetString2(16422));
       // 
       // txtEditInfo
@@ -871,7 +871,7 @@ namespace DrameTix
       txtEditInfo.Name = StringTable.GetString2(4577);
       txtEditInfo.Size = new Size(133, 20);
       txtEditInfo.TabIndex = 36;
-      ControlTag.aydg(txtEditInfo, StringTable.GetString2(4555));
+      txtEditInfo.Tag = StringTable.GetString2(4555);
       // 
       // spinMaxUsedCodes
       // 
@@ -898,7 +898,7 @@ namespace DrameTix
       cmbLicenseType.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.DisableTextEditor;
       cmbLicenseType.Size = new Size(176, 20);
       cmbLicenseType.TabIndex = 36;
-      ControlTag.aydg(cmbLicenseType, StringTable.GetString2(4555));
+      cmbLicenseType.Tag = StringTable.GetString2(4555);
       cct.bclz(cmbLicenseType, StringTable.GetString2(20696));
       cmbLicenseType.SelectedIndexChanged += new EventHandler(cmbLicenseType_SelectedIndexChanged);
       SingletonHolder0352.bcxd(cmbLicenseType, new EventHandler(cmbLicenseType_Changed));
@@ -933,7 +933,7 @@ namespace DrameTix
       lblNumUsers.Size = new Size(147, 13);
       lblNumUsers.TabIndex = 30;
       lblNumUsers.Text = StringTable.GetString2(15322);
-      ControlTag.aydg(lblNumUsers, StringTable.GetString2(14057));
+      lblNumUsers.Tag = StringTable.GetString2(14057);
       cct.bclz(lblNumUsers, StringTable.GetString2(13879));
       // 
       // lblVersion
@@ -943,7 +943,7 @@ namespace DrameTix
       lblVersion.Size = new Size(74, 13);
       lblVersion.TabIndex = 32;
       lblVersion.Text = StringTable.GetString2(17201);
-      ControlTag.aydg(lblVersion, StringTable.GetString2(16608));
+      lblVersion.Tag = StringTable.GetString2(16608);
       cct.bclz(lblVersion, StringTable.GetString2(16422));
       // 
       // lblNumKeys
@@ -953,7 +953,7 @@ namespace DrameTix
       lblNumKeys.Size = new Size(174, 13);
       lblNumKeys.TabIndex = 31;
       lblNumKeys.Text = StringTable.GetString2(51285);
-      ControlTag.aydg(lblNumKeys, componentResourceManager.GetString(StringTable.GetString2(51242)));
+      lblNumKeys.Tag = componentResourceManager.GetString(StringTable.GetString2(51242));
       cct.bclz(lblNumKeys, StringTable.GetString2(51203));
       // 
       // groupControl2
@@ -1067,7 +1067,7 @@ namespace DrameTix
       cbAllowMajMinVers.Properties.Caption = StringTable.GetString2(49061);
       cbAllowMajMinVers.Size = new Size(75, 20);
       cbAllowMajMinVers.TabIndex = 40;
-      ControlTag.aydg(cbAllowMajMinVers, StringTable.GetString2(7657));
+      cbAllowMajMinVers.Tag = StringTable.GetString2(7657);
       cct.bclz(cbAllowMajMinVers, StringTable.GetString2(7540));
       cbAllowMajMinVers.CheckedChanged += new EventHandler(cbAllowMajMinVers_CheckedChanged);
       // 
@@ -1078,7 +1078,7 @@ namespace DrameTix
       cbAllowCopy.Properties.Caption = StringTable.GetString2(4339);
       cbAllowCopy.Size = new Size(75, 20);
       cbAllowCopy.TabIndex = 36;
-      ControlTag.aydg(cbAllowCopy, StringTable.GetString2(4321));
+      cbAllowCopy.Tag = StringTable.GetString2(4321);
       cct.bclz(cbAllowCopy, StringTable.GetString2(4211));
       cbAllowCopy.CheckedChanged += new EventHandler(cbAllowCopy_CheckedChanged);
       // 

@@ -24,7 +24,7 @@ namespace DrameTix
         private void ActivationControl1_OnPurchase()
         {
             // Refreshes the cached licence state after a purchase; the result is not used here.
-            TelroNex.GetLicenseState();
+            _ = TelroNex.LicenseStatus;
         }
 
         private void LicenseActivationFrm_Enter(object sender, EventArgs e)
@@ -58,7 +58,7 @@ namespace DrameTix
                 }
                 else
                 {
-                    TelroNex.ELicenseState eState = TelroNex.GetLicenseState();
+                    TelroNex.ELicenseState eState = TelroNex.LicenseStatus;
                     if (eState == TelroNex.ELicenseState.LicenseMachineInvalid)
                     {
                         string strMsgFormat = TelroNex.ERR_MSG_ACTIVATE_KEY_ON_ANOTHER_MACHINE;
@@ -77,7 +77,7 @@ namespace DrameTix
 
         private void LinkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) 
         {
-            ShellExecuter.OpenFile(e.Link.LinkData.ToString(), "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(e.Link.LinkData.ToString(), "", false, ProcessWindowStyle.Normal, true);
         }
 
         /// <summary>
@@ -113,7 +113,7 @@ namespace DrameTix
 
         private void LinkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) 
         {
-            ShellExecuter.OpenFile(e.Link.LinkData.ToString(), "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(e.Link.LinkData.ToString(), "", false, ProcessWindowStyle.Normal, true);
         }
  
         /// <summary>
@@ -138,7 +138,7 @@ namespace DrameTix
                     if (status.HasFlag(QlmControls.QlmActivationControl.ActivateEventArgs.ELicActivationStatus.ActivationTrialExpired))
                     {
                         strMsg = a.message;
-                        TelroNex.SetLicenseState(TelroNex.ELicenseState.LicenseExpired);
+                        TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseExpired;
                     }
                     else
                     {
@@ -146,7 +146,7 @@ namespace DrameTix
                         strMsg = strMsg + "\n";
                         strMsg = strMsg + a.message;
                         strMsg = strMsg + TelroNex.MSG_ACTIVATE_EVALUATION;
-                        TelroNex.SetLicenseState(TelroNex.ELicenseState.LicenseEvalOK);
+                        TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseEvalOK;
                         TelroNex.SetLicenseKey(strKey);
                         QlmLicenseLib.LicenseUtil.WriteKeyToFile(this.robinActivation.LicenseKey, this.robinActivation.DataKey);
 
@@ -163,7 +163,7 @@ namespace DrameTix
                     // Only a full activation writes the permissions file, into the folder that
                     // holds this assembly.
                     QlmPermissions.WritePermissionsToFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), this.robinActivation.CustomPermFileName);
-                    TelroNex.SetLicenseState(TelroNex.ELicenseState.LicenseOK);
+                    TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseOK;
                     TelroNex.SetLicenseKey(strKey);
                     QlmLicenseLib.LicenseUtil.WriteKeyToFile(this.robinActivation.LicenseKey, this.robinActivation.DataKey);
 
@@ -189,12 +189,12 @@ namespace DrameTix
                 // gives one, otherwise a fixed message.
                 if (!string.IsNullOrEmpty(a.message))
                 {
-                    TelroNex.SetLicenseState(TelroNex.ELicenseState.LicenseInvalid);
+                    TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseInvalid;
                     MessageBox.Show((IWin32Window)this, a.message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else 
                 {
-                    TelroNex.SetLicenseState(TelroNex.ELicenseState.LicenseInvalid);
+                    TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseInvalid;
                     strMsg = TelroNex.ERR_MSG_ACTIVATE_SW_NO_MORE_FUNC; 
                     MessageBox.Show((IWin32Window)this, strMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }

@@ -49,12 +49,12 @@ namespace DrameTix {
 		/// the group controls.
 		/// </summary>
 		private void LoadPageControls() {
-			tboxFileName.Text = AppContext.Settings.ProxyAddress;
-			UserEdit.Text = AppContext.Settings.ProxyUser;
-			PasswordEdit.Text = AppContext.Settings.ProxyPassword;
-			dataPathTbox.Text = AppContext.Settings.ProxyDomain;
-			TimeoutEdit.Text = AppContext.Settings.ProxyTimeout;
-			AdvancedCombo.Text = AppContext.Settings.ProxyMode;
+			tboxFileName.Text = DrameTix.Properties.Settings.Default.proxyHost;
+			UserEdit.Text = DrameTix.Properties.Settings.Default.proxyUser;
+			PasswordEdit.Text = DrameTix.Properties.Settings.Default.proxyPwd;
+			dataPathTbox.Text = DrameTix.Properties.Settings.Default.proxyDomain;
+			TimeoutEdit.Text = DrameTix.Properties.Settings.Default.ProxyTimeout;
+			AdvancedCombo.Text = DrameTix.Properties.Settings.Default.ProxyMode;
 			groupControl2.Font = Font;
 			ActionGroup.Font = Font;
 			groupControl6.Font = Font;
@@ -70,13 +70,13 @@ namespace DrameTix {
 		/// Mirrors LoadPageControls and persists the values immediately through Save.
 		/// </summary>
 		private void SavePageControls() {
-			AppContext.Settings.ProxyAddress = tboxFileName.Text;
-			AppContext.Settings.ProxyUser = UserEdit.Text;
-			AppContext.Settings.ProxyPassword = PasswordEdit.Text;
-			AppContext.Settings.ProxyDomain = dataPathTbox.Text;
-			AppContext.Settings.ProxyTimeout = TimeoutEdit.Text;
-			AppContext.Settings.ProxyMode = AdvancedCombo.Text;
-			AppContext.Settings.Save();
+			DrameTix.Properties.Settings.Default.proxyHost = tboxFileName.Text;
+			DrameTix.Properties.Settings.Default.proxyUser = UserEdit.Text;
+			DrameTix.Properties.Settings.Default.proxyPwd = PasswordEdit.Text;
+			DrameTix.Properties.Settings.Default.proxyDomain = dataPathTbox.Text;
+			DrameTix.Properties.Settings.Default.ProxyTimeout = TimeoutEdit.Text;
+			DrameTix.Properties.Settings.Default.ProxyMode = AdvancedCombo.Text;
+			DrameTix.Properties.Settings.Default.Save();
 		}
 		#endregion Settings Files
 
@@ -153,7 +153,7 @@ namespace DrameTix {
 					QlmWizardDashboardFunctions.SetWebServiceKey(wizardControl2, product.WebServiceKey);
 					QlmWizardDashboardFunctions.SetProductEdition(wizardControl2, product.Edition);
 					QlmWizardDashboardFunctions.SetProductBuild(wizardControl2, product.Build);
-					QlmWizardDashboardFunctions.SetProductGuid(wizardControl2, product.Guid);
+					QlmWizardDashboardFunctions.SetProductGuid(wizardControl2, product.GUID);
 					QlmWizardDashboardFunctions.SetWebServiceName(wizardControl2, product.WebServiceName);
 					QlmWizardDashboardFunctions.SetProfileName(wizardControl2, product.ProfileName);
 					QlmWizardDashboardFunctions.SetAppIdRegistryApp(wizardControl2, product.Name);

@@ -5,8 +5,8 @@ using DrameTix.Properties;
 using PelreBex;
 using QLM.Internal;
 using QlmLicenseLib;
-using QlmServerUtils.QlmProductMgr;
-using QlmUIUtils.CodeGenerator;
+using static QlmServerUtils.QlmProductMgr;
+using static QlmUIUtils.CodeGenerator;
 using System;
 using System.Diagnostics;
 using System.IO;
@@ -197,8 +197,8 @@ namespace DrameTix
 
                 // The handler is added every time this runs, so calling it more than once attaches
                 // ImportProductDefinitions again each time.
-                ProductMgr.ProductsUpdated += new ProductsUpdatedEventHandler(ImportProductDefinitions);
-                dataPathTbox.Text = global::AppContext.GetSettings().OutputFolder;
+                QlmServerUtils.QlmProductMgr.OnProductsUpdated += new ProductsUpdatedEventHandler(ImportProductDefinitions);
+                dataPathTbox.Text = DrameTix.Properties.Settings.Default.protectedAppWizardTargetFolder;
 
                 this.ConfigureBrowseButton();
                 cbCodeGenTargetUpdateLang.Enabled = mdev.Checked;
@@ -316,7 +316,7 @@ namespace DrameTix
                     catch { }
                 }
 
-                bool evalLicense = (TelroNex.LicenseState == TelroNex.ELicenseState.LicenseEvalOK);
+                bool evalLicense = (TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseEvalOK);
                 string errMsg = string.Empty;
                 int txion = 0;
 
@@ -324,7 +324,7 @@ namespace DrameTix
                 // that never succeeds blocks the UI thread for about 2.5 seconds. errMsg keeps the
                 // text from the last failed attempt, and that text is what gets logged and shown.
                 while (txion < 5) {
-                    if (this.WrapTargetFile(targetFile, evalLicense, fileToWrap, settingsXml, webProfile.WebServiceUrl, ref errMsg)) {
+                    if (this.WrapTargetFile(targetFile, evalLicense, fileToWrap, settingsXml, webProfile.Url, ref errMsg)) {
                         okToStartAgain = true;
                         break;
                     }
@@ -340,19 +340,19 @@ namespace DrameTix
                         // success.
                         if (!Utils.SignFile(targetFile, password, urlEdit.Text, TimeoutEdit.Text, ref errMsg)) {
                             string warnMsg = string.Format(Resources.ErrSignFile, targetFile, errMsg);
-                            TelroNex.m_evtLog.ELog(warnMsg, 40, StringTable.GetString2(4658));
+                            TelroNex.m_evtLog.WriteError(warnMsg, 40, StringTable.GetString2(4658));
                             XtraMessageBox.Show(this, warnMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }
                     }
                 }
 
                 if (!okToStartAgain) {
-                    TelroNex.m_evtLog.ELog(errMsg, 35, StringTable.GetString2(4658));
+                    TelroNex.m_evtLog.WriteError(errMsg, 35, StringTable.GetString2(4658));
                     XtraMessageBox.Show(this, errMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch(Exception ex) {
-                TelroNex.m_evtLog.ELog(ex, 30, StringTable.GetString2(4658));
+                TelroNex.m_evtLog.WriteException(ex, 30, StringTable.GetString2(4658));
                 XtraMessageBox.Show(this, Utils.BuildExceptionMessage(ex), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             return okToStartAgain;

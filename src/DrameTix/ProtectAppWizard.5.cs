@@ -11,7 +11,7 @@ using QlmWeb;
 using DevExpress.XtraVerticalGrid;
 using DevExpress.XtraLayout.Utils;
 using System.IO;
-using QlmUIUtils.CodeGenerator;
+using static QlmUIUtils.CodeGenerator;
 namespace DrameTix
 {
     public partial class ProtectAppWizard : DevExpress.XtraEditors.XtraForm
@@ -24,9 +24,9 @@ namespace DrameTix
         private void CopyRequiredFile(string targetFolder, RequiredFile a, List<string> savedFiles)
         {
             string msg;
-            if (!string.IsNullOrEmpty(a.TargetSubPath)) targetFolder = PelreBex.IsFileFolder.JoinPath(targetFolder, a.TargetSubPath);
+            if (!string.IsNullOrEmpty(a.TargetSubPath)) targetFolder = Path.Combine(targetFolder, a.TargetSubPath);
 
-            string destinationPath = PelreBex.IsFileFolder.JoinPath(targetFolder, PelreBex.IsFileFolder.GetFileName(a.Path));
+            string destinationPath = Path.Combine(targetFolder, PelreBex.IsFileFolder.GetFileName(a.Path));
             if (System.IO.File.Exists(destinationPath))
             {
                 msg = IsString.Format(IsLanguageResource.IsString_29933, destinationPath);
@@ -58,7 +58,7 @@ namespace DrameTix
         {
             folderBrowserDialog1.Description = IsLanguageResource.IsString_32910;
             folderBrowserDialog1.SelectedPath = System.IO.Path.GetDirectoryName(AppContext.BaseDirectory);
-            if (System.Windows.Forms.DialogResult.OK == IsControl.ShowModalDialog(folderBrowserDialog1, this))
+            if (System.Windows.Forms.DialogResult.OK == folderBrowserDialog1.ShowDialog(this))
             {
                 dataPathTbox.Text = folderBrowserDialog1.SelectedPath;
                 UpdateNavigationButtons();
@@ -76,7 +76,7 @@ namespace DrameTix
                 String productFile;
                 filterByTag = false;
                 ptag = string.Empty;
-                profile = (QlmServerUtils.WebServiceProfile)IsControl.GetCurrentSelected(profileCombo);
+                profile = (QlmServerUtils.WebServiceProfile)profileCombo.SelectedItem;
                 if (profile != null)
                 {
                     ptag = QlmWebUtils.GetWebServiceProfilePTag(profile);
@@ -87,7 +87,7 @@ namespace DrameTix
                 }
                 productCombo.Properties.Items.Clear();
                 webUrlDDL.Properties.Items.Clear();
-                foreach (QlmProduct item in QlmApp.productMgr.GetEntityList())
+                foreach (QlmProduct item in QlmApp.productMgr.Products.Values)
                 {
                     // The tag match ignores case.
                     if (!filterByTag || (string.Compare(ptag, item.ProductTag, true) == 0))
@@ -103,10 +103,10 @@ namespace DrameTix
                 }
                 if (productCombo.Properties.Items.Count > 0)
                 {
-                    IsControl.SetCurrentSelected(productCombo, 0);
+                    productCombo.SelectedIndex = 0;
                     // This selects index 0 in the second list even when it could be empty, because
                     // only productCombo's count is checked.
-                    IsControl.SetCurrentSelected(webUrlDDL, 0);
+                    webUrlDDL.SelectedIndex = 0;
                     // Removing the handler before adding it again stops it from being attached
                     // twice when the products are repopulated, which would otherwise refresh the
                     // details twice per change.
@@ -139,18 +139,18 @@ namespace DrameTix
                     // profile is used only when no web utility or URL is available.
                     if (webUtils != null)
                     {
-                        if (webUtils.LicenseServerUrl != null)
+                        if (webUtils.CurrentWebServiceProfile.Url != null)
                         {
-                            IsControl.SetText(profileCombo, webUtils.LicenseServerUrl);
+                            profileCombo.Text = webUtils.CurrentWebServiceProfile.Url;
                         }
                         else
                         {
-                            IsControl.SetCurrentSelected(profileCombo, 0);
+                            profileCombo.SelectedIndex = 0;
                         }
                     }
                     else
                     {
-                        IsControl.SetCurrentSelected(profileCombo, 0);
+                        profileCombo.SelectedIndex = 0;
                     }
                 }
 
@@ -178,11 +178,11 @@ namespace DrameTix
 
             productFile = string.Empty;
             productFileVersion = null;
-            foreach (QlmProduct item in QlmApp.productMgr.GetEntityList())
+            foreach (QlmProduct item in QlmApp.productMgr.Products.Values)
             {
                 try
                 {
-                    if (item.Id == product.Id)
+                    if (item.ID == product.ID)
                     {
                         if (TryFindProductsFile(item, profile, out fullPath))
                         {
@@ -211,7 +211,7 @@ namespace DrameTix
             if ((String.IsNullOrEmpty(productFile)) && anyProduct)
             {
                 // find any version if we can't find a particular version
-                foreach (QlmProduct item in QlmApp.productMgr.GetEntityList())
+                foreach (QlmProduct item in QlmApp.productMgr.Products.Values)
                 {
                     try
                     {
@@ -235,15 +235,15 @@ namespace DrameTix
         private bool TryFindProductsFile(QlmProduct product, QlmServerUtils.WebServiceProfile profile, out String productsFile)
         {
             bool retVal;
-            String dataDir = IsFileFolder.JoinPath(TelroNex.UserDir, IsLanguageResource.IsString_28188);
+            String dataDir = Path.Combine(TelroNex.UserDir, IsLanguageResource.IsString_28188);
             String targetDir = dataDir;
             // Without a profile, the profile-specific lookup is made in the data folder itself.
-            if (profile != null) targetDir = IsFileFolder.JoinPath(dataDir, QlmLicenseLib.QlmCipher.GetUniqueRemoteUrl(profile));
-            productsFile = String.Concat(IsFileFolder.JoinPath(targetDir, QlmLicenseLib.QlmCipher.GetValidFileName(product)), IsLanguageResource.IsString_29935);
+            if (profile != null) targetDir = Path.Combine(dataDir, QlmLicenseLib.QlmCipher.GetUniqueRemoteUrl(profile));
+            productsFile = String.Concat(Path.Combine(targetDir, QlmLicenseLib.QlmCipher.GetValidFileName(product)), IsLanguageResource.IsString_29935);
             retVal = System.IO.File.Exists(productsFile);
             if (!retVal)
             {
-                productsFile = String.Concat(IsFileFolder.JoinPath(dataDir, String.Concat(QlmLicenseLib.QlmStrCipher.GetProductTag(product), '_')), IsLanguageResource.IsString_29935);
+                productsFile = String.Concat(Path.Combine(dataDir, String.Concat(QlmLicenseLib.QlmStrCipher.GetProductTag(product), '_')), IsLanguageResource.IsString_29935);
                 retVal = System.IO.File.Exists(productsFile);
             }
             return retVal;
@@ -256,11 +256,11 @@ namespace DrameTix
 
         private void RefreshProductDetails()
         {
-            prod = (QlmProduct)IsControl.GetCurrentSelected(productCombo);
+            prod = (QlmProduct)productCombo.SelectedItem;
             Boolean altLic = true;
             if (prod != null)
             {
-                QlmServerUtils.WebServiceProfile profile = (QlmServerUtils.WebServiceProfile)IsControl.GetCurrentSelected(profileCombo);
+                QlmServerUtils.WebServiceProfile profile = (QlmServerUtils.WebServiceProfile)profileCombo.SelectedItem;
                 string productFile = string.Empty;
                 // Lookup order: the product's own file, then the newest version with the same Id,
                 // then the file of any product. altLic is cleared only when the last fallback is
@@ -275,7 +275,7 @@ namespace DrameTix
                     }
                 }
                 WebBrowserEmbedded.LoadProductFileDoc(this, productFile, altLic);
-                IsControl.Refresh(qlmProductProperties);
+                qlmProductProperties.Refresh();
             }
         }
 
@@ -289,16 +289,16 @@ namespace DrameTix
 
         private void UpdateWizardOptions()
         {
-            QlmServerUtils.WebServiceProfile profile = (QlmServerUtils.WebServiceProfile)IsControl.GetCurrentSelected(profileCombo);
+            QlmServerUtils.WebServiceProfile profile = (QlmServerUtils.WebServiceProfile)profileCombo.SelectedItem;
             if (profile != null)
             {
-                wizardControl2.ProfileName = QlmWebUtils.GetWebServiceProfileName(profile);
+                wizardControl2.ProfileName = profile.Name;
                 wizardControl2.LicenseServerUrl = profile.Url;
                 // The server URL is only rebuilt when _updateWebTables is set. ProfileName and
                 // LicenseServerUrl are always updated.
                 if (_updateWebTables) ConfigureServerUrl(profile.Url);
                 LoadPropertyGrid();
-                IsControl.Refresh(qlmProductProperties);
+                qlmProductProperties.Refresh();
             }
         }
 

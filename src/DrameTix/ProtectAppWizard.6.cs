@@ -145,7 +145,7 @@ namespace DrameTix {
 
             if (this.productCombo.Properties.Items.Count > 0) {
                 foreach (QlmServerUtils.QlmProduct prod in this.productCombo.Properties.Items) {
-                    if (ValueConverter.ToStringValue(prod).StartsWith(productName)) {
+                    if (Convert.ToString(prod).StartsWith(productName)) {
                         this.productCombo.EditValue = prod;
                         return;
                     }
@@ -308,7 +308,7 @@ namespace DrameTix {
             // Cancel is relabelled as the download-page button in OnMessageShowing, so choosing it
             // opens that page rather than aborting anything.
             if (XtraMessageBox.Show(args) == DialogResult.Cancel) {
-                SingletonHolder438.baic(StringTable.GetString2(121386), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+                IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(121386), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
             }
         }
 

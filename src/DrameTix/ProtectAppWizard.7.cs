@@ -19,7 +19,7 @@ namespace DrameTix
         {
             // Each option handler acts only when its own box becomes checked, which suits
             // radio-style options where the newly ticked one drives the page.
-            if (!SingletonHolder524.IsChecked(checkEdit2))
+            if (!checkEdit2.Checked)
             {
                 return;
             }
@@ -36,7 +36,7 @@ namespace DrameTix
 
         private void HandleUpgradeCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(checkEdit4))
+            if (!checkEdit4.Checked)
             {
                 return;
             }
@@ -51,7 +51,7 @@ namespace DrameTix
 
         private void HandleTrialCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(checkEdit3))
+            if (!checkEdit3.Checked)
             {
                 return;
             }
@@ -66,7 +66,7 @@ namespace DrameTix
 
         private void HandleLicenseCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(checkEdit6))
+            if (!checkEdit6.Checked)
             {
                 return;
             }
@@ -84,7 +84,7 @@ namespace DrameTix
 
         private void HandleSilentCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(checkEditParialCGEUpdate))
+            if (!checkEditParialCGEUpdate.Checked)
             {
                 return;
             }
@@ -98,7 +98,7 @@ namespace DrameTix
 
         private void HandleDemoCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(checkEditUpload))
+            if (!checkEditUpload.Checked)
             {
                 return;
             }
@@ -112,7 +112,7 @@ namespace DrameTix
 
         private void HandleReportCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(checkEdit5))
+            if (!checkEdit5.Checked)
             {
                 return;
             }
@@ -127,7 +127,7 @@ namespace DrameTix
 
         private void HandleRegisterCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(pterm))
+            if (!pterm.Checked)
             {
                 return;
             }
@@ -142,7 +142,7 @@ namespace DrameTix
 
         private void HandleAutoStartCheckChanged(object sender, System.EventArgs e)
         {
-            if (!SingletonHolder524.IsChecked(lexp))
+            if (!lexp.Checked)
             {
                 return;
             }
@@ -159,9 +159,9 @@ namespace DrameTix
         {
             // Runs before the early return so cbCodeGenTargetUpdateLang is disabled on untick as well as enabled on
             // tick; moving it below the return would leave cbCodeGenTargetUpdateLang enabled after unticking.
-            ComboEnabler.SetEnabled(cbCodeGenTargetUpdateLang, SingletonHolder524.IsChecked(mdev));
+            cbCodeGenTargetUpdateLang.Enabled = mdev.Checked;
 
-            if (!SingletonHolder524.IsChecked(mdev))
+            if (!mdev.Checked)
             {
                 return;
             }
@@ -177,7 +177,7 @@ namespace DrameTix
         private void HandleAgreeCheckChanged(object sender, System.EventArgs e)
         {
             // Unticking still enables Next, so clearing this box never blocks navigation.
-            if (!SingletonHolder524.IsChecked(checkEdit1))
+            if (!checkEdit1.Checked)
             {
                 SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
                 return;
@@ -217,7 +217,7 @@ namespace DrameTix
             // size; any answer other than Yes skips the startup wizard and leaves settings
             // untouched.
             if (SingletonHolder4602.ShowMessage(AppContext2.GetInstance(), this,
-                    DialogSizer.GetSize(RegistryReader.Read(AppContext.GetSettings()), new Size(500, 300)),
+                    DialogSizer.GetSize(RegistryReader.Read(DrameTix.Properties.Settings.Default), new Size(500, 300)),
                     message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.Yes, DialogResult.No) != DialogResult.Yes)
             {
                 return;
@@ -226,30 +226,30 @@ namespace DrameTix
             // The wizard opens with the current saved language, app type, license model and
             // option, so closing it without changes writes the same values back.
             StartupWizardFrm startupWizardFrm = SingletonHolder4652.Create(
-                (StartupWizardFrm.QlmLanguage) SingletonHolder4612.GetLanguage(AppContext.GetSettings()),
-                (StartupWizardFrm.QlmAppType) SingletonHolder4622.GetAppType(AppContext.GetSettings()),
-                (StartupWizardFrm.QlmLicenseModel) SingletonHolder4632.GetLicenseModel(AppContext.GetSettings()),
-                SingletonHolder4642.GetOption(AppContext.GetSettings()));
+                (StartupWizardFrm.QlmLanguage) SingletonHolder4612.GetLanguage(DrameTix.Properties.Settings.Default),
+                (StartupWizardFrm.QlmAppType) SingletonHolder4622.GetAppType(DrameTix.Properties.Settings.Default),
+                (StartupWizardFrm.QlmLicenseModel) SingletonHolder4632.GetLicenseModel(DrameTix.Properties.Settings.Default),
+                SingletonHolder4642.GetOption(DrameTix.Properties.Settings.Default));
 
             // Shown modally with this form as owner, so the settings writes below run only after
             // the wizard closes.
-            StartupLauncher.ShowDialog(startupWizardFrm, this);
+            startupWizardFrm.ShowDialog(this);
 
             // The enum is cast to int and then to short to fit the settings field; an enum value
             // outside the short range would wrap instead of failing.
-            SingletonHolder4672.SetLanguage(AppContext.GetSettings(), (short) (int) SingletonHolder4662.GetLanguage(startupWizardFrm));
-            SingletonHolder4692.SetAppType(AppContext.GetSettings(), (short) (int) SingletonHolder4682.GetAppType(startupWizardFrm));
-            SingletonHolder4712.SetLicenseModel(AppContext.GetSettings(), (short) (int) SingletonHolder4702.GetLicenseModel(startupWizardFrm));
+            SingletonHolder4672.SetLanguage(DrameTix.Properties.Settings.Default, (short) (int) SingletonHolder4662.GetLanguage(startupWizardFrm));
+            SingletonHolder4692.SetAppType(DrameTix.Properties.Settings.Default, (short) (int) SingletonHolder4682.GetAppType(startupWizardFrm));
+            SingletonHolder4712.SetLicenseModel(DrameTix.Properties.Settings.Default, (short) (int) SingletonHolder4702.GetLicenseModel(startupWizardFrm));
             // Saved regardless of how the wizard was closed, since no dialog result is checked.
-            SingletonHolder4732.SetOption(AppContext.GetSettings(), SingletonHolder4722.GetOption(startupWizardFrm));
+            SingletonHolder4732.SetOption(DrameTix.Properties.Settings.Default, SingletonHolder4722.GetOption(startupWizardFrm));
         }
 
         private void HandleFinishCheckChanged(object sender, System.EventArgs e)
         {
             // Unticking restores descLabelCodeGen's text, undoing the caption this handler sets when ticked.
-            if (!SingletonHolder524.IsChecked(checkEdit7))
+            if (!checkEdit7.Checked)
             {
-                ControlTextSetter.SetText(descLabelCodeGen, SingletonHolder4792.GetText());
+                descLabelCodeGen.Text = SingletonHolder4792.GetText();
                 return;
             }
 
@@ -264,11 +264,11 @@ namespace DrameTix
             // options reveal their own group.
             SingletonHolder4572.ShowGroup(this, groupControl2, checkEdit7);
 
-            ControlTextSetter.SetText(ReviewLabel, SingletonHolder4742.GetText());
-            ControlTextSetter.SetText(CredentialsGroup, SingletonHolder4752.GetText());
-            ControlTextSetter.SetText(HeaderLabel, SingletonHolder4762.GetText());
-            ControlTextSetter.SetText(ConfigPage, SingletonHolder4772.GetText());
-            ControlTextSetter.SetText(descLabelCodeGen, SingletonHolder4782.GetText());
+            ReviewLabel.Text = SingletonHolder4742.GetText();
+            CredentialsGroup.Text = SingletonHolder4752.GetText();
+            HeaderLabel.Text = SingletonHolder4762.GetText();
+            ConfigPage.Text = SingletonHolder4772.GetText();
+            descLabelCodeGen.Text = SingletonHolder4782.GetText();
 
             SingletonHolder418.SetVisible(AdvancedLabel, false);
             SingletonHolder418.SetVisible(AdvancedCombo, false);

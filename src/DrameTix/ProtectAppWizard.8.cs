@@ -22,7 +22,7 @@ namespace DrameTix
             // repositioned.
             if (AcceptCheck.Checked)
             {
-                MessageDisplay.bcbx(AppContext2.bcbr(), this, DialogSizer.bcbt(RegistryReader.bbmh(AppContext.ayos()), new Size(500, 280)), SingletonHolder4802.befj(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Exclamation, DialogResult.OK);
+                MessageDisplay.bcbx(AppContext2.bcbr(), this, DialogSizer.bcbt(RegistryReader.bbmh(DrameTix.Properties.Settings.Default), new Size(500, 280)), SingletonHolder4802.befj(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Exclamation, DialogResult.OK);
 
                 ClearStatusText();
                 SingletonHolder1772.bdib(wizardControl).AllowNext = true;
@@ -127,13 +127,13 @@ namespace DrameTix
                 SingletonHolder569.basf(FileDialog, StringTable.GetString2(126188));
 
             TextClearer.axxu(FileDialog, "");
-            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(AppContext.ayos()));
+            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(DrameTix.Properties.Settings.Default));
 
             if (FileDialog.ShowDialog(this) == DialogResult.OK)
             {
                 tboxFileName.Text = FileDialog.FileName;
                 // The folder of the chosen file is stored so later dialogs open in the same place.
-                SingletonHolder4912.begf(AppContext.ayos(), SingletonHolder0642.bczj(FileDialog.FileName));
+                SingletonHolder4912.begf(DrameTix.Properties.Settings.Default, SingletonHolder0642.bczj(FileDialog.FileName));
             }
         }
 
@@ -141,7 +141,7 @@ namespace DrameTix
         {
             SingletonHolder569.basf(FileDialog, StringTable.GetString2(126040));
             TextClearer.axxu(FileDialog, "");
-            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(AppContext.ayos()));
+            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(DrameTix.Properties.Settings.Default));
 
             if (FileDialog.ShowDialog(this) == DialogResult.OK)
                 UserEdit.Text = FileDialog.FileName;
@@ -151,7 +151,7 @@ namespace DrameTix
         {
             SingletonHolder569.basf(FileDialog, StringTable.GetString2(126389));
             TextClearer.axxu(FileDialog, "");
-            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(AppContext.ayos()));
+            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(DrameTix.Properties.Settings.Default));
 
             if (FileDialog.ShowDialog(this) == DialogResult.OK)
                 PasswordEdit.Text = FileDialog.FileName;
@@ -211,7 +211,7 @@ namespace DrameTix
 
         private void OpenLinkInBrowser(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
         {
-            SingletonHolder438.baic(e.Link, "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(e.Link, "", false, ProcessWindowStyle.Normal, true);
         }
 
         private void OpenLinkSafely(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
@@ -220,7 +220,7 @@ namespace DrameTix
             {
                 // Any failure to build or open the link is ignored, so a click on a bad link does
                 // nothing.
-                SingletonHolder438.baic(SingletonHolder4952.begn(SingletonHolder0642.bczj(SingletonHolder4942.begl(e))), "", false, ProcessWindowStyle.Normal, true);
+                IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(SingletonHolder4952.begn(SingletonHolder0642.bczj(SingletonHolder4942.begl(e))), "", false, ProcessWindowStyle.Normal, true);
             }
             catch
             {
@@ -278,12 +278,12 @@ namespace DrameTix
 
         private void OpenSupportLink(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
         {
-            SingletonHolder438.baic(StringTable.GetString2(126239), "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(126239), "", false, ProcessWindowStyle.Normal, true);
         }
 
         private void OpenDocumentationLink(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
         {
-            SingletonHolder438.baic(StringTable.GetString2(125623), "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(125623), "", false, ProcessWindowStyle.Normal, true);
         }
 
         public static string IconFromFilePath(string filePath)
@@ -316,13 +316,13 @@ namespace DrameTix
         private void BrowseLicenseFile(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
         {
             SingletonHolder569.basf(FileDialog, StringTable.GetString2(125944));
-            TextClearer.axxu(FileDialog, SingletonHolder5042.behf(AppContext.ayos()));
-            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(AppContext.ayos()));
+            TextClearer.axxu(FileDialog, SingletonHolder5042.behf(DrameTix.Properties.Settings.Default));
+            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(DrameTix.Properties.Settings.Default));
 
             if (FileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                SingletonHolder5052.behh(AppContext.ayos(), FileDialog.FileName);
-                SingletonHolder040.azdm(AppContext.ayos());
+                SingletonHolder5052.behh(DrameTix.Properties.Settings.Default, FileDialog.FileName);
+                SingletonHolder040.azdm(DrameTix.Properties.Settings.Default);
             }
         }
 
@@ -359,8 +359,8 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                errorMessage = ExceptionFormatter.aymo(ex);
-                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(125696), 60, StringTable.GetString2(125368));
+                errorMessage = ex.Message;
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(125696), 60, StringTable.GetString2(125368));
             }
 
             return flag;
@@ -378,12 +378,12 @@ namespace DrameTix
                 // user is warned and nothing changes.
                 if (ProductComparer.bbwt(prod, newProduct))
                 { 
-                    SingletonHolder011.azbg(this, SingletonHolder113.azjc(StringTable.GetString2(123747), ProductNameReader2.axyw(newProduct), ProductNameReader2.axyw(prod)),
+                    SingletonHolder011.azbg(this, SingletonHolder113.azjc(StringTable.GetString2(123747), newProduct.Name, prod.Name),
                         PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
-                if (SingletonHolder011.azbg(this, SingletonHolder113.azjc(StringTable.GetString2(122932), ProductNameReader2.axyw(newProduct), ProductNameReader2.axyw(prod)), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                if (SingletonHolder011.azbg(this, SingletonHolder113.azjc(StringTable.GetString2(122932), newProduct.Name, prod.Name), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     return;
 
                 // The web service profile work runs only when this check on newProduct and null
@@ -397,7 +397,7 @@ namespace DrameTix
                     // is found and the user answers No, the operation stops before the new product
                     // is touched.
                     if (SingletonHolder4112.beab(this, prod, webServiceProfile, ref str) &&
-                        SingletonHolder011.azbg(this, MessageFormatter2.axzi(StringTable.GetString2(123296), ProductNameReader2.axyw(prod)), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                        SingletonHolder011.azbg(this, MessageFormatter2.axzi(StringTable.GetString2(123296), prod.Name), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         return;
 
                     // The new product's entry is reused when it exists; otherwise one is created,
@@ -410,7 +410,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                SingletonHolder011.azbg(this, ExceptionFormatter.aymo(ex), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                SingletonHolder011.azbg(this, ex.Message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 

@@ -36,7 +36,7 @@ namespace DrameTix
 					}
 					catch (global::System.Exception ex)
 					{
-						PelreBex.IsMisc.LogEventMsg(PelreBex.TelroNex.m_evtLog, ex, string.Format(StringTable.GetString2(37803), PelreBex.TelroNex.UserDir), 5, StringTable.GetString2(37753));
+						PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(37803), PelreBex.TelroNex.UserDir), 5, StringTable.GetString2(37753));
 					}
 				}
 				usrFilePath = Path.Combine((PelreBex.TelroNex.UserDir), StringTable.GetString2(43407));
@@ -51,7 +51,7 @@ namespace DrameTix
 			}
 			catch (global::System.Exception cEx)
 			{
-				PelreBex.IsMisc.LogEventMsg(PelreBex.TelroNex.m_evtLog, cEx, StringTable.GetString2(43335), 10, StringTable.GetString2(37753));
+				PelreBex.TelroNex.m_evtLog.WriteException(cEx, StringTable.GetString2(43335), 10, StringTable.GetString2(37753));
 			}
 		}
 		/// <summary>
@@ -94,7 +94,7 @@ namespace DrameTix
 					}
 					catch (global::System.Exception ex)
 					{
-						PelreBex.IsMisc.LogEventMsg(PelreBex.TelroNex.m_evtLog, ex, string.Format(StringTable.GetString2(42670), PelreBex.TelroNex.UserDir), 5, StringTable.GetString2(42583));
+						PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(42670), PelreBex.TelroNex.UserDir), 5, StringTable.GetString2(42583));
 					}
 				}
 				var sourceDirPath = Path.Combine((PelreBex.TelroNex.UserDir), StringTable.GetString2(42497), StringTable.GetString2(43000));
@@ -114,7 +114,7 @@ namespace DrameTix
 			}
 			catch (global::System.Exception cEx)
 			{
-				PelreBex.IsMisc.LogEventMsg(PelreBex.TelroNex.m_evtLog, cEx, StringTable.GetString2(42230), 10, StringTable.GetString2(42583));
+				PelreBex.TelroNex.m_evtLog.WriteException(cEx, StringTable.GetString2(42230), 10, StringTable.GetString2(42583));
 			}
 		}
 
@@ -154,22 +154,22 @@ namespace DrameTix
 				}
 				catch (global::System.Exception ex)
 				{
-					PelreBex.IsMisc.LogEventMsg(PelreBex.TelroNex.m_evtLog, ex, 65, StringTable.GetString2(46742));
+					PelreBex.TelroNex.m_evtLog.WriteException(ex, 65, StringTable.GetString2(46742));
 				}
 			}
 			ActivateBarItem.Visibility = BarItemVisibility.Always;
 			rpgServerSettings.Visible = true;
 			// UseProxy is always copied. Address, port and basic authentication are applied only
 			// when the proxy is on, while the credentials and bypass hosts are copied either way.
-			QlmLicenseLib.QlmProxyData.proxyData.UseProxy = Settings.Default.useProxy;
-			if (Settings.Default.useProxy == true)
+			QlmLicenseLib.QlmProxyData.proxyData.UseProxy = Settings.Default.useProxyHost;
+			if (Settings.Default.useProxyHost == true)
 			{
-				QlmLicenseLib.QlmProxyData.proxyData.ProxyAddress = Settings.Default.ProxyServer;
+				QlmLicenseLib.QlmProxyData.proxyData.ProxyAddress = Settings.Default.proxyHost;
 				QlmLicenseLib.QlmProxyData.proxyData.ProxyPort = Settings.Default.proxyPort;
-				QlmLicenseLib.QlmProxyData.proxyData.BasicAccessAuthentication = Settings.Default.UseProxyAuthentication;
+				QlmLicenseLib.QlmProxyData.proxyData.BasicAccessAuthentication = Settings.Default.useProxy;
 			}
-			QlmLicenseLib.QlmProxyData.proxyData.ProxyUsername = Settings.Default.ProxyUserName;
-			QlmLicenseLib.QlmProxyData.proxyData.ProxyPassword = Settings.Default.ProxyPassword;
+			QlmLicenseLib.QlmProxyData.proxyData.ProxyUsername = Settings.Default.proxyUser;
+			QlmLicenseLib.QlmProxyData.proxyData.ProxyPassword = Settings.Default.proxyPwd;
 			QlmLicenseLib.QlmProxyData.proxyData.NonProxyHosts = Settings.Default.NoProxyHosts;
 			if (SplashCommon.SplashForm != null)
 			{
@@ -189,7 +189,7 @@ namespace DrameTix
 			if (QlmLicense.CheckLicenseProductsBasedOnUserTablesDir(ref activationKey, productDataPath, ref prodNames,
 				ref licType, ref errMsg) == false)
 			{
-				if (DrameTix.IsProduct.GetLicenseState() == PelreBex.TelroNex.ELicenseState.LicenseExceededAllowedInstances)
+				if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExceededAllowedInstances)
 				{
 					CustomMsgBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 					// Calling Close inside Load followed by return skips all the setup below, so
@@ -197,13 +197,13 @@ namespace DrameTix
 					this.Close();
 					return;
 				}
-				if (DrameTix.IsProduct.GetLicenseState() == PelreBex.TelroNex.ELicenseState.LicenseOffline)
+				if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseOffline)
 				{
 					CustomMsgBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 					this.Close();
 					return;
 				}
-				if (DrameTix.IsProduct.GetLicenseState() == PelreBex.TelroNex.ELicenseState.LicenseInvalid)
+				if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid)
 				{
 					CustomMsgBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				}
@@ -230,7 +230,7 @@ namespace DrameTix
 					}
 					else
 					{
-						PelreBex.IsEventLog.SetEventLogMsg(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(46874), 70, StringTable.GetString2(46742));
+						PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(46874), 70, StringTable.GetString2(46742));
 					}
 				}
 				int res = PelreBex.IsLicenseAdm.ImportLicenseDb(QlmServerUtils.QlmApp.License, productsAndQueriesDirPath, msgTxt, true, true);
@@ -249,17 +249,17 @@ namespace DrameTix
 			}
 			else
 			{
-				PelreBex.IsMisc.LogEventMsg(PelreBex.TelroNex.m_evtLog, string.Format(StringTable.GetString2(46335), DrameTix.IsProduct.GetProductVersion(), errMsg), 75, StringTable.GetString2(46742));
+				PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(46335), PelreBex.TelroNex.SOFTWARE_VERSION, errMsg), 75, StringTable.GetString2(46742));
 			}
 			EntPageGroup.Visible = QlmServerUtils.QlmApp.qlmEntEnabled;
 			ToolsBarItem.Visibility = ((QlmServerUtils.QlmApp.qlmEntEnabled) ? BarItemVisibility.Always : BarItemVisibility.Never);
 			ConfigBarItem.Visibility = ((QlmServerUtils.QlmApp.qlmEntEnabled) ? BarItemVisibility.Always : BarItemVisibility.Never);
 			// activationKey holds whatever the last check left in it, even when that check failed.
-			Settings.Default.ActivationKey = activationKey;
+			Settings.Default.licenseKey = activationKey;
 			QlmServerUtils.QlmApp.LicenseServerUrl = Settings.Default.LicenseServerUrl;
 			QlmServerUtils.QlmApp.CommunicationTimeout = Settings.Default.CommunicationTimeout;
 			QlmServerUtils.QlmApp.DefaultProductId = Settings.Default.DefaultProductId;
-			DrameTix.IsProduct.GetLicenseState();
+			_ = PelreBex.TelroNex.LicenseStatus;
 			barBtnSaveColorScheme.Visibility = BarItemVisibility.Never;
 			barBtnResetApplicationLayout.Visibility = BarItemVisibility.Never;
 			barBtnAppSplashScreen.Visibility = BarItemVisibility.Never;
@@ -294,7 +294,7 @@ namespace DrameTix
 			EnableTabs(string.Empty);
 			InitializeViews();
 			InitializeCommands();
-			QlmServerUtils.QlmProductMgr.ProductsUpdated += new QlmServerUtils.QlmProductMgr.ProductsUpdatedEventHandler(OnProductsUpdated);
+			QlmServerUtils.QlmProductMgr.OnProductsUpdated += new QlmServerUtils.QlmProductMgr.ProductsUpdatedEventHandler(OnProductsUpdated);
 			AttachEventHandlers();
 			// Failures while closing the splash are swallowed so that they cannot abort loading.
 			if (SplashScreenManager.Default != null)
@@ -310,7 +310,7 @@ namespace DrameTix
 					}
 				}
 			}
-			DrameTix.IsProduct.GetLicenseState();
+			_ = PelreBex.TelroNex.LicenseStatus;
 			UpdateRibbonState();
 			UpdateStatusBar();
 			if (qlmWebUtils != null)
@@ -330,9 +330,9 @@ namespace DrameTix
 		{
 			if (qlmWebUtils != null)
 			{
-				if (qlmWebUtils.IsOnline)
+				if (qlmWebUtils.ConnectionOk)
 				{
-					if (DrameTix.IsProduct.IsLicenseActivated(QlmServerUtils.QlmApp.License, DrameTix.IsProduct.GetProductVersion()) == false)
+					if (DrameTix.IsProduct.IsLicenseActivated(QlmServerUtils.QlmApp.License, PelreBex.TelroNex.SOFTWARE_VERSION) == false)
 					{
 						if ((int)DrameTix.IsProduct.GetNewActType(QlmServerUtils.QlmApp.License) == 0)
 						{
@@ -360,8 +360,8 @@ namespace DrameTix
 		{
 			// When the state is locked, eight pages are hidden and a fixed page is selected. The
 			// edition rules below are then skipped.
-			bool isEnterpriseLocked = ((DrameTix.IsProduct.GetLicenseState() == PelreBex.TelroNex.ELicenseState.LicenseInvalid) ||
-					(DrameTix.IsProduct.GetLicenseState() == PelreBex.TelroNex.ELicenseState.LicenseNotSet));
+			bool isEnterpriseLocked = ((PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid) ||
+					(PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseNotSet));
 			RibbonControl.Pages[StringTable.GetString2(53204)].Visible = !isEnterpriseLocked;
 			RibbonControl.Pages[StringTable.GetString2(52629)].Visible = !isEnterpriseLocked;
 			RibbonControl.Pages[StringTable.GetString2(52400)].Visible = !isEnterpriseLocked;
@@ -372,7 +372,7 @@ namespace DrameTix
 			RibbonControl.Pages[StringTable.GetString2(53218)].Visible = !isEnterpriseLocked;
 			if (isEnterpriseLocked)
 			{
-				SelectPage(RibbonControl, RibbonControl.Pages[StringTable.GetString2(52585)]);
+				RibbonControl.SelectedPage = RibbonControl.Pages[StringTable.GetString2(52585)];
 				return;
 			}
 			// With neither the Pro nor the document protection edition enabled, four of the pages
@@ -393,7 +393,7 @@ namespace DrameTix
 			}
 			// This overrides the activation page choice made above. During a valid evaluation the
 			// page is always shown; otherwise the user setting decides.
-			if (DrameTix.IsProduct.GetLicenseState() == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
+			if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
 			{
 				RibbonControl.Pages[StringTable.GetString2(53232)].Visible = true;
 			}
@@ -403,19 +403,19 @@ namespace DrameTix
 			}
 			// The Invalid state has already returned above, so in practice only Expired reaches
 			// this branch. It forces the same fixed page and ignores selectedPage.
-			if ((DrameTix.IsProduct.GetLicenseState() == PelreBex.TelroNex.ELicenseState.LicenseExpired) ||
-					(DrameTix.IsProduct.GetLicenseState() == PelreBex.TelroNex.ELicenseState.LicenseInvalid))
+			if ((PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExpired) ||
+					(PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid))
 			{
-				SelectPage(RibbonControl, RibbonControl.Pages[StringTable.GetString2(52585)]);
+				RibbonControl.SelectedPage = RibbonControl.Pages[StringTable.GetString2(52585)];
 				return;
 			}
 			// An empty or null selectedPage falls back to the default page.
 			if (string.IsNullOrEmpty(selectedPage) == false)
 			{
-				SelectPage(RibbonControl, RibbonControl.Pages[selectedPage]);
+				RibbonControl.SelectedPage = RibbonControl.Pages[selectedPage];
 				return;
 			}
-			SelectPage(RibbonControl, RibbonControl.Pages[StringTable.GetString2(52580)]);
+			RibbonControl.SelectedPage = RibbonControl.Pages[StringTable.GetString2(52580)];
 		}
 		private void ApplySkinSelection()
 		{
@@ -423,16 +423,16 @@ namespace DrameTix
 			// Cancelling the dialog leaves the flag unset, so the dialog is offered again next
 			// time. The flag is set and saved only when the user ticks the option not to show it
 			// again.
-			if (Settings.Default.SkinSelectionShown == false)
+			if (Settings.Default.colorThemeSelected == false)
 			{
-				aSkinSel = new QlmSkinSelection(this, Settings.Default.SkinName, Settings.Default.SkinPalette);
+				aSkinSel = new QlmSkinSelection(this, Settings.Default.colorTheme, Settings.Default.SkinPalette);
 				if (aSkinSel.ShowDialog(this) != DialogResult.OK)
 				{
 					return;
 				}
 				if (aSkinSel.DoNotShowAgain)
 				{
-					Settings.Default.SkinSelectionShown = true;
+					Settings.Default.colorThemeSelected = true;
 					Settings.Default.Save();
 				}
 				RefreshDisplay();
@@ -444,7 +444,7 @@ namespace DrameTix
 			// Null or empty names are ignored, so the stored products file is kept.
 			if (string.IsNullOrEmpty(productsFilename) == false)
 			{
-				Settings.Default.ProductsFile = productsFilename;
+				Settings.Default.productsXmlFile = productsFilename;
 			}
 		}
 		private void RefreshDisplay()

@@ -24,15 +24,15 @@ namespace DrameTix
         /// </summary>
         private void MainFormClosing(object sender, FormClosingEventArgs e)
         {
-            WindowUtilities.SaveFormStatus(AppContext.GetSettings(), Bounds);
+            WindowUtilities.SaveFormStatus(DrameTix.Properties.Settings.Default, Bounds);
             if (qlmWebUtils is object)
             {
-                if (qlmWebUtils.ServiceInterface is object)
+                if (qlmWebUtils.CurrentWebServiceProfile is object)
                 {
                     // The licence settings are saved under the profile that is actually connected,
                     // not the configured one. They are skipped when the login produced no service
                     // interface.
-                    QlmSettings.SaveQlmLicenseSettings(AppContext.GetSettings(), ProfileNameHelper.GetProfileName(qlmWebUtils.ServiceInterface));
+                    QlmSettings.SaveQlmLicenseSettings(DrameTix.Properties.Settings.Default, qlmWebUtils.CurrentWebServiceProfile.Name);
                 }
 
                 if (manageKeysFrm is object)
@@ -56,7 +56,7 @@ namespace DrameTix
 
             // This must stay last. The key and customer pages write into the same settings object
             // during their closing handlers, and anything written after this is lost.
-            AppContext.GetSettings().Save();
+            DrameTix.Properties.Settings.Default.Save();
         }
 
         private void ShowLicenseForm(RibbonControl ribbon)
@@ -98,7 +98,7 @@ namespace DrameTix
             // connection message when validation is requested and the earlier login failed.
             if (qlmWebUtils is null)
             {
-                qlmWebUtils = QlmUIUtils.QlmUIUtils.LoginAndGetQlmServiceInfo(this, AppContext.GetSettings().ProfileName, null, StatusItems, showProgress, validateConnectivity);
+                qlmWebUtils = new QlmWebUtils(this, DrameTix.Properties.Settings.Default.webServiceProfile, null, StatusItems, showProgress, validateConnectivity);
                 dataConnection = qlmWebUtils.DataConnection;
                 if (dashboardForm is not null)
                 {
@@ -107,14 +107,14 @@ namespace DrameTix
                     dashboardForm.SetServiceInterface(dataConnection);
                 }
             }
-            else if (!qlmWebUtils.Success & validateConnectivity)
+            else if (!qlmWebUtils.ConnectionOk & validateConnectivity)
             {
                 // Falls back to the configured profile name when the failed login left no service
                 // interface to name the profile.
-                string oper = AppContext.GetSettings().ProfileName;
-                if (qlmWebUtils.ServiceInterface is not null)
+                string oper = DrameTix.Properties.Settings.Default.webServiceProfile;
+                if (qlmWebUtils.CurrentWebServiceProfile is not null)
                 {
-                    oper = ProfileNameHelper.GetProfileName(qlmWebUtils.ServiceInterface);
+                    oper = qlmWebUtils.CurrentWebServiceProfile.Name;
                 }
 
                 QlmLogin.DisplayConnectionMessage(qlmWebUtils, oper, true, validateConnectivity);
@@ -131,7 +131,7 @@ namespace DrameTix
             {
                 manageKeysFrm = new ManageKeysFrm(this, qlmWebUtils, StatusItems);
                 LayoutChildForm(RibbonControl, manageKeysFrm);
-                manageKeysFrm.ApplyUserSecurity(AppContext.GetSettings().UserSecurity);
+                manageKeysFrm.ApplyUserSecurity(DrameTix.Properties.Settings.Default.UserSecurity);
                 manageKeysFrm.Initialize(false);
                 StatusItems.statusBarProgress.EditValue = 100;
             }
@@ -146,9 +146,9 @@ namespace DrameTix
             // Licence info is loaded before the version and expiry checks so that they read
             // current data. opMessage is reused by the expiry check after the version check may
             // have filled it.
-            if (qlmWebUtils.Success & validateConnectivity)
+            if (qlmWebUtils.ConnectionOk & validateConnectivity)
             {
-                qlmWebUtils.DataConnection.LoadLicenseInfo(qlmWebUtils.ServiceInterface);
+                qlmWebUtils.DataConnection.LoadLicenseInfo(qlmWebUtils.CurrentWebServiceProfile);
                 if (dataConnection.ValidateInstalledVersion(false, ref opMessage) == false)
                 {
                     if (!string.IsNullOrEmpty(opMessage))
@@ -160,7 +160,7 @@ namespace DrameTix
                 dataConnection.ValidateExpirationDate(false, ref opMessage);
             }
 
-            if (qlmWebUtils.Success)
+            if (qlmWebUtils.ConnectionOk)
             {
                 // is_historyon makes the startup-page restore happen only once per session, after the
                 // first successful login. IsRestoring brackets the call so page-change handlers
@@ -168,7 +168,7 @@ namespace DrameTix
                 if (is_historyon == false)
                 {
                     QlmSession.Current.StartupPage.IsRestoring = true;
-                    QlmSession.Current.StartupPage.RestorePageIniState(QlmSession.Current.IniFile, QlmSession.Current.SectionName, Environment.UserName, null, null, ProductNameReader.GetProductName(qlmWebUtils.ServiceInterface));
+                    QlmSession.Current.StartupPage.RestorePageIniState(QlmSession.Current.IniFile, QlmSession.Current.SectionName, Environment.UserName, null, null, ProductNameReader.GetProductName(qlmWebUtils.CurrentWebServiceProfile));
                     QlmSession.Current.StartupPage.IsRestoring = false;
                     is_historyon = true;
                 }
@@ -256,14 +256,14 @@ namespace DrameTix
                     {
                         if (SplashScreenManager.Default is not null)
                         {
-                            SplashScreenManager.Default.SendCommand(SplashScreen1.SplashScreenCommand.UpdateStatus, StringTable.GetString2(61264) + AppContext.GetSettings().ProfileName);
+                            SplashScreenManager.Default.SendCommand(SplashScreen1.SplashScreenCommand.UpdateStatus, StringTable.GetString2(61264) + DrameTix.Properties.Settings.Default.webServiceProfile);
                         }
 
                         HelpBrowserForm = new IsWebBrowserFrm();
                         LayoutChildForm(ribbonControl, HelpBrowserForm);
                         // No progress is shown here because the splash screen reports status
                         // during this step.
-                        ConnectToService(manageKeysFrm, AppContext.GetSettings().ValidateConnectivity, false);
+                        ConnectToService(manageKeysFrm, DrameTix.Properties.Settings.Default.connectToWSAtStartup, false);
                         dashboardForm = new DashboardFrm(this, dataConnection, Environment.UserName);
                         LayoutChildForm(ribbonControl, dashboardForm);
                     }
@@ -276,7 +276,7 @@ namespace DrameTix
                     {
                         // The product and protection pages take the login result in their
                         // constructors, so the login must run before they are created.
-                        ShowForm(manageKeysFrm, AppContext.GetSettings().ValidateConnectivity);
+                        ShowForm(manageKeysFrm, DrameTix.Properties.Settings.Default.connectToWSAtStartup);
                         defineProductsForm = new DefineProductsFrm(qlmWebUtils);
                         LayoutChildForm(ribbonControl, defineProductsForm);
                     }
@@ -287,7 +287,7 @@ namespace DrameTix
                 {
                     if (protectAppWizard is null)
                     {
-                        ShowForm(manageKeysFrm, AppContext.GetSettings().ValidateConnectivity);
+                        ShowForm(manageKeysFrm, DrameTix.Properties.Settings.Default.connectToWSAtStartup);
                         protectAppWizard = new ProtectAppWizard(this, qlmWebUtils);
                         LayoutChildForm(ribbonControl, protectAppWizard);
                     }
@@ -333,12 +333,12 @@ namespace DrameTix
                     {
                         // Later visits refresh analytics with the current service interface,
                         // because a reconnect may have replaced it.
-                        analyticsForm = new AnalyticsFrm(this, qlmWebUtils.ServiceInterface, StatusItems);
+                        analyticsForm = new AnalyticsFrm(this, qlmWebUtils.CurrentWebServiceProfile, StatusItems);
                         LayoutChildForm(ribbonControl, analyticsForm);
                     }
                     else
                     {
-                        analyticsForm.SetAnalytics(qlmWebUtils.ServiceInterface);
+                        analyticsForm.WebService = qlmWebUtils.CurrentWebServiceProfile;
                     }
 
                     formToDisplay = analyticsForm;
@@ -347,7 +347,7 @@ namespace DrameTix
                 {
                     if (backupRestoreForm is null)
                     {
-                        backupRestoreForm = new BackupRestoreFrm(qlmWebUtils.BackupRestoreToolPath);
+                        backupRestoreForm = new BackupRestoreFrm(qlmWebUtils.WebServiceProfileManager);
                         LayoutChildForm(ribbonControl, backupRestoreForm);
                     }
 
@@ -437,22 +437,22 @@ namespace DrameTix
 
         private void OnNavigationItemOneClick(object sender, ItemClickEventArgs e)
         {
-            ViewPage(StringTable.GetString2(60293), true);
+            OpenCompanyPage(StringTable.GetString2(60293), true);
         }
 
         private void OnNavigationItemTwoClick(object sender, ItemClickEventArgs e)
         {
-            ViewPage(StringTable.GetString2(60195), true);
+            OpenCompanyPage(StringTable.GetString2(60195), true);
         }
 
         private void OnNavigationItemThreeClick(object sender, ItemClickEventArgs e)
         {
-            ViewPage(StringTable.GetString2(59566), true);
+            OpenCompanyPage(StringTable.GetString2(59566), true);
         }
 
         private void OnNavigationItemFourClick(object sender, ItemClickEventArgs e)
         {
-            ViewPage(StringTable.GetString2(63903), true);
+            OpenCompanyPage(StringTable.GetString2(63903), true);
         }
 
         /// <summary>
@@ -484,17 +484,17 @@ namespace DrameTix
 
         private void OnProductAddClick(object sender, ItemClickEventArgs e)
         {
-            defineProductsForm.AddProduct(sender, e);
+            defineProductsForm.barBtnNew_ItemClick(sender, e);
         }
 
         private void OnProductEditClick(object sender, ItemClickEventArgs e)
         {
-            defineProductsForm.EditProduct(sender, e);
+            defineProductsForm.barBtnSave_ItemClick(sender, e);
         }
 
         private void OnProductDeleteClick(object sender, ItemClickEventArgs e)
         {
-            defineProductsForm.DeleteProduct(sender, e);
+            defineProductsForm.barBtnDelete_ItemClick(sender, e);
         }
 
         private void OnProtectAppClick(object sender, ItemClickEventArgs e)
@@ -507,7 +507,7 @@ namespace DrameTix
             // Key generation and validation run only when the login result grants permission.
             if (qlmWebUtils.HasPermission)
             {
-                generateKeysForm.GenerateKeys(sender, e);
+                generateKeysForm.barBtnGenerate_ItemClick(sender, e);
             }
         }
 

@@ -30,19 +30,19 @@ namespace DrameTix
             // The wizard opens with the saved values, cast to its own enums, so each stored short
             // must match a member of the matching enum.
             var startupWizardFrm = new StartupWizardFrm(
-                (StartupWizardFrm.QlmLanguage)QlmSettings.Default.UserLanguage,
-                (StartupWizardFrm.QlmAppType)QlmSettings.Default.AppType,
-                (StartupWizardFrm.QlmLicenseModel)QlmSettings.Default.LicenseModel,
-                QlmSettings.Default.ShowStartupWizard);
+                (StartupWizardFrm.QlmLanguage)Properties.Settings.Default.startupWizardLanguage,
+                (StartupWizardFrm.QlmAppType)Properties.Settings.Default.starupWizardAppType,
+                (StartupWizardFrm.QlmLicenseModel)Properties.Settings.Default.startupWizardLicenseModel,
+                Properties.Settings.Default.showStartupWizard);
 
             startupWizardFrm.ShowDialog(parent);
 
             // Whatever the dialog result, the wizard's values are always copied back, including
             // the show-at-startup flag that decides whether it runs again.
-            QlmSettings.Default.UserLanguage = (short)startupWizardFrm.Language;
-            QlmSettings.Default.AppType = (short)startupWizardFrm.AppType;
-            QlmSettings.Default.LicenseModel = (short)startupWizardFrm.LicenseModel;
-            QlmSettings.Default.ShowStartupWizard = startupWizardFrm.ShowAtStartup;
+            Properties.Settings.Default.startupWizardLanguage = (short)startupWizardFrm.Language;
+            Properties.Settings.Default.starupWizardAppType = (short)startupWizardFrm.AppType;
+            Properties.Settings.Default.startupWizardLicenseModel = (short)startupWizardFrm.LicenseModel;
+            Properties.Settings.Default.showStartupWizard = startupWizardFrm.ShowAtStartup;
         }
         #endregion
 
@@ -50,7 +50,7 @@ namespace DrameTix
         {
             // The wizard runs only while the saved flag is set, and the wizard itself can clear
             // it.
-            if (QlmSettings.Default.ShowStartupWizard)
+            if (Properties.Settings.Default.showStartupWizard)
                 RunStartupWizard(this);
         }
 
@@ -72,7 +72,7 @@ namespace DrameTix
             {
                 if (defineProductsForm != null)
                 {
-                    defineProductsForm.LoadVendors(dataConnection.vendorsMgr);
+                    defineProductsForm.VendorsMgr = dataConnection.vendorsMgr;
                 }
             }
         }
@@ -99,37 +99,37 @@ namespace DrameTix
 
         private void osrClicked(object sender, ItemClickEventArgs a)
         {
-            ComFuncs.RunProcess(StringTable.GetString2(11774), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(11774), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
         }
         private void OnDemosClicked(object sender, ItemClickEventArgs a)
         {
-            ComFuncs.RunProcess(StringTable.GetString2(11687), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(11687), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
         }
 
         private void OnLibrariesClicked(object sender, ItemClickEventArgs a)
         {
-            ComFuncs.RunProcess(StringTable.GetString2(11589), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(11589), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
         }
 
         private void DownloadToolsClicked(object sender, ItemClickEventArgs a)
         {
-            ComFuncs.RunProcess(StringTable.GetString2(11239), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(11239), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
         }
 
         private void OnCommunityClicked(object sender, ItemClickEventArgs a)
         {
-            ComFuncs.RunProcess(StringTable.GetString2(11084), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(11084), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
         }
 
         private void OnForumClicked(object sender, ItemClickEventArgs a)
         {
-            ComFuncs.RunProcess(StringTable.GetString2(10484), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(10484), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
         }
         #endregion
 
         private void OnAnalyticsRefreshClicked(object sender, ItemClickEventArgs a)
         {
-            analyticsForm.RefreshData();
+            analyticsForm.ReloadData();
         }
 
         private void OnAnalyticsPrintClicked(object sender, ItemClickEventArgs a)
@@ -208,39 +208,39 @@ namespace DrameTix
             {
                 // An empty font name is replaced with Tahoma and written back to the settings
                 // before the size is chosen.
-                if (string.IsNullOrEmpty(QlmSettings.Default.AppFontName))
+                if (string.IsNullOrEmpty(Properties.Settings.Default.systemFont))
                 {
-                    QlmSettings.Default.AppFontName = "Tahoma";
+                    Properties.Settings.Default.systemFont = "Tahoma";
                 }
                 // Size names compare case-insensitively. Huge is 11pt, Large 10, Normal 9, Small
                 // 8, and any other value falls back to 10.
-                if (String.Compare(QlmSettings.Default.SkinAppFontSize, "Huge", true) == 0)
+                if (String.Compare(Properties.Settings.Default.systemFontSize, "Huge", true) == 0)
                 {
-                    Font font = ComFuncs.GetFont(QlmSettings.Default.AppFontName, 11);
+                    Font font = ComFuncs.GetFont(Properties.Settings.Default.systemFont, 11);
                     AppearanceObject.DefaultFont = font;
                     QlmGlobals.SkinAppFont = font;//11
                 }
-                else if (String.Compare(QlmSettings.Default.SkinAppFontSize, "Large", true) == 0)
+                else if (String.Compare(Properties.Settings.Default.systemFontSize, "Large", true) == 0)
                 {
-                    Font font = ComFuncs.GetFont(QlmSettings.Default.AppFontName, 10);
+                    Font font = ComFuncs.GetFont(Properties.Settings.Default.systemFont, 10);
                     AppearanceObject.DefaultFont = font;
                     QlmGlobals.SkinAppFont = font;//10
                 }
-                else if (String.Compare(QlmSettings.Default.SkinAppFontSize, "Normal", true) == 0)
+                else if (String.Compare(Properties.Settings.Default.systemFontSize, "Normal", true) == 0)
                 {
-                    Font font = ComFuncs.GetFont(QlmSettings.Default.AppFontName, 9);
+                    Font font = ComFuncs.GetFont(Properties.Settings.Default.systemFont, 9);
                     AppearanceObject.DefaultFont = font;
                     QlmGlobals.SkinAppFont = font;//9
                 }
-                else if (String.Compare(QlmSettings.Default.SkinAppFontSize, "Small", true) == 0)
+                else if (String.Compare(Properties.Settings.Default.systemFontSize, "Small", true) == 0)
                 {
-                    Font font = ComFuncs.GetFont(QlmSettings.Default.AppFontName, 8);
+                    Font font = ComFuncs.GetFont(Properties.Settings.Default.systemFont, 8);
                     AppearanceObject.DefaultFont = font;
                     QlmGlobals.SkinAppFont = font;//8
                 }
                 else
                 {
-                    Font font = ComFuncs.GetFont(QlmSettings.Default.AppFontName, 10);
+                    Font font = ComFuncs.GetFont(Properties.Settings.Default.systemFont, 10);
                     AppearanceObject.DefaultFont = font;
                     QlmGlobals.SkinAppFont = font;//10
                 }
@@ -297,22 +297,22 @@ namespace DrameTix
             CommonUI.RemoveSkinChangedHandler(this);
 
             // These two theme ids map to fixed skin names and win over any saved palette.
-            if (String.Compare(QlmSettings.Default.ThemeId, StringTable.GetString2(9419), true) == 0)
+            if (String.Compare(Properties.Settings.Default.colorTheme, StringTable.GetString2(9419), true) == 0)
             {
                 defaultLookAndFeel.LookAndFeel.SetSkinStyle(StringTable.GetString2(9415));
             }
-            else if (String.Compare(QlmSettings.Default.ThemeId, StringTable.GetString2(9399), true) == 0)
+            else if (String.Compare(Properties.Settings.Default.colorTheme, StringTable.GetString2(9399), true) == 0)
             {
                 defaultLookAndFeel.LookAndFeel.SetSkinStyle(StringTable.GetString2(9381));
             }
-            else if (String.IsNullOrEmpty(QlmSettings.Default.ThemePalette) || !HasSvgPalette(QlmSettings.Default.ThemeId, QlmSettings.Default.ThemePalette))
+            else if (String.IsNullOrEmpty(Properties.Settings.Default.SkinPalette) || !HasSvgPalette(Properties.Settings.Default.colorTheme, Properties.Settings.Default.SkinPalette))
             {
-                defaultLookAndFeel.LookAndFeel.SetSkinStyle(QlmSettings.Default.ThemeId);
+                defaultLookAndFeel.LookAndFeel.SetSkinStyle(Properties.Settings.Default.colorTheme);
             }
             else
             {
                 // Set the skin's svg palette
-                defaultLookAndFeel.LookAndFeel.SetSkinStyle(QlmSettings.Default.ThemeId, QlmSettings.Default.ThemePalette);
+                defaultLookAndFeel.LookAndFeel.SetSkinStyle(Properties.Settings.Default.colorTheme, Properties.Settings.Default.SkinPalette);
             }
 
             CommonUI.SetSkinChangedHandler(this);
@@ -343,7 +343,7 @@ namespace DrameTix
         {
             // Keys are never shown while the license is invalid or expired. The call returns
             // before any wait form appears.
-            if (TelroNex.QlmLicenseState == TelroNex.ELicenseState.LicenseInvalid || TelroNex.QlmLicenseState == TelroNex.ELicenseState.LicenseExpired)
+            if (TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseInvalid || TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseExpired)
                 return;
             // The wait form is placed by hand rather than centred by the form. The offsets 123 and
             // 36 are taken off the main window's centre, so a 1000x700 window at 0,0 puts it at
@@ -448,7 +448,7 @@ namespace DrameTix
 
         private void OnAnalyticsExportClicked(object sender, ItemClickEventArgs a)
         {
-            analyticsForm.ExportData();
+            analyticsForm.barButtonExport_ItemClick(sender, a);
         }
 
         private void OnAnalyticsCustomizeClicked(object sender, ItemClickEventArgs a)

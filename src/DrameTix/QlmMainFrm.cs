@@ -301,7 +301,7 @@ namespace DrameTix
 			}
 			catch (Exception ex)
 			{
-                string strMessage = "Failed to initialize main form." + "\r\n" + ExceptionMethods.ToString(ex);
+                string strMessage = "Failed to initialize main form." + "\r\n" + ex.ToString();
                 // A throwaway TopMost owner keeps the message box above other windows, such as the
                 // splash screen, instead of behind them.
                 Form topMostForm = new Form();
@@ -331,11 +331,11 @@ namespace DrameTix
 				// same RegistrySection.
 				LoadPreferences();
 
-                SetEventLogLoggingString(PelreBex.TelroNex.m_evtLog, MsgBox_QuickLicenseMgr, 15, string.Empty);
+                PelreBex.TelroNex.m_evtLog.WriteInformation(MsgBox_QuickLicenseMgr, 15, string.Empty);
 			}
 			catch (Exception ex)
 			{
-				string sMessage = "Failed to retrieve the current configuration during initialization." + "\r\n" + ExceptionMethods.ToString(ex);
+				string sMessage = "Failed to retrieve the current configuration during initialization." + "\r\n" + ex.ToString();
                 Form topMostForm = new Form();
                 topMostForm.TopMost = true;
                 MessageBox.Show(topMostForm, sMessage, MsgBox_Error, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -461,9 +461,9 @@ namespace DrameTix
         void ShowAboutDialog(string subtitle)
         {
             string sTitle = PelreBex.TelroNex.PRODUCT_NAME;
-            sTitle = StringMethods.Concat(sTitle, StringMethods.AddSpace());
+            sTitle = string.Concat(sTitle, " ");
 
-            sTitle = StringMethods.Concat(sTitle, subtitle);
+            sTitle = string.Concat(sTitle, subtitle);
 
             this.Text = sTitle;
         }
@@ -525,7 +525,7 @@ namespace DrameTix
             if (page.StartsWith("https"))
                 WebsiteUrl = page;
             else
-                WebsiteUrl = StringMethods.Concat(PelreBex.TelroNex.COMPANY_URL, "/", page);
+                WebsiteUrl = string.Concat(PelreBex.TelroNex.COMPANY_URL, "/", page);
 
             string strUrl = string.Empty;
 
@@ -534,7 +534,7 @@ namespace DrameTix
             IsBrowserUtils.BrowserMethods.SendGETRequestUrl(WebsiteUrl, ref strUrl);
             if (!String.IsNullOrEmpty(strUrl))
             {
-                SetEventLogLoggingString(PelreBex.TelroNex.m_evtLog, StringMethods.Concat(PelreBex.TelroNex.GetResourceString("PRELOAD_URL_1"), strUrl), 30, PelreBex.TelroNex.GetResourceString("MSG_QLM_INFO"));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(string.Concat(PelreBex.TelroNex.GetResourceString("PRELOAD_URL_1"), strUrl), 30, PelreBex.TelroNex.GetResourceString("MSG_QLM_INFO"));
                 return;
             }
 

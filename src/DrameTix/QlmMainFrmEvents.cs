@@ -209,7 +209,7 @@ namespace DrameTix
 
         void OpenCompanyWebsite(Object sender, ItemClickEventArgs a)
         {
-            SingletonHolder438.Invoke(TelroNex.COMPANY_URL, "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(TelroNex.COMPANY_URL, "", false, ProcessWindowStyle.Normal, true);
         }
 
         void HandleHelpRequest(Object sender, ItemClickEventArgs a)
@@ -227,20 +227,20 @@ namespace DrameTix
         /// </summary>
         void ReloadMainForm(Object sender, ItemClickEventArgs a)
         {
-            String sPrevSetting = SingletonHolder530.Invoke(AppContext.GetCurrent());
+            String sPrevSetting = SingletonHolder530.Invoke(DrameTix.Properties.Settings.Default);
 
             StartupLauncher.Launch(Holder247.Invoke(this), this);
             Holder162.Invoke(this);
 
-            if (ValueEqualityChecker.AreEqual(sPrevSetting, SingletonHolder530.Invoke(AppContext.GetCurrent())))
+            if (ValueEqualityChecker.AreEqual(sPrevSetting, SingletonHolder530.Invoke(DrameTix.Properties.Settings.Default)))
             {
                 Holder408.Invoke(this);
             }
 
             // Reloads the settings from the registry after the relaunch, then updates the ribbon
             // item found by the string-table name from the current context.
-            Holder409.Invoke(AppContext.GetCurrent(), RegistryReader.Read(AppContext.GetCurrent()));
-            Holder263.Invoke(Holder262.Invoke(RibbonItemsAccessor.Invoke(RibbonControl), StringTable.GetString2(11467)), Holder265.Invoke(AppContext.GetCurrent()));
+            Holder409.Invoke(DrameTix.Properties.Settings.Default, RegistryReader.Read(DrameTix.Properties.Settings.Default));
+            Holder263.Invoke(Holder262.Invoke(RibbonItemsAccessor.Invoke(RibbonControl), StringTable.GetString2(11467)), Holder265.Invoke(DrameTix.Properties.Settings.Default));
         }
 
         void HandleKeysAdminClick(Object sender, ItemClickEventArgs a)
@@ -269,7 +269,7 @@ namespace DrameTix
         /// </summary>
         void ApplyThemeImages()
         {
-            if (Holder411.Invoke(SingletonHolder530.Invoke(AppContext.GetCurrent())) == QlmApp.EThemeDarkness.Dark)
+            if (Holder411.Invoke(SingletonHolder530.Invoke(DrameTix.Properties.Settings.Default)) == QlmApp.EThemeDarkness.Dark)
             {
                 Holder412.Invoke(RibbonControl, darkImages);
                 Holder413.Invoke(RibbonControl, darkLargeImages);
@@ -284,7 +284,7 @@ namespace DrameTix
             // is present.
             if (manageKeysFrm != null)
             {
-                Holder295.Invoke(manageKeysFrm, SingletonHolder530.Invoke(AppContext.GetCurrent()));
+                Holder295.Invoke(manageKeysFrm, SingletonHolder530.Invoke(DrameTix.Properties.Settings.Default));
             }
         }
 

@@ -55,25 +55,25 @@ namespace DrameTix
 
             if (xx == "Basic&Palettes->OfficeBlue-Dark")
             {
-                Properties.Settings.Default.SkinName = "The Bezier";
+                Properties.Settings.Default.colorTheme = "The Bezier";
                 Properties.Settings.Default.SkinPalette = "Palette Dark";
             }
             else if (xx == "Basic&Palettes->OfficeBlue-Light")
             {
-                Properties.Settings.Default.SkinName = "The Bezier";
+                Properties.Settings.Default.colorTheme = "The Bezier";
                 Properties.Settings.Default.SkinPalette = "Palette Light";
             }
             else
             {
-                Properties.Settings.Default.SkinName = "The Bezier";
+                Properties.Settings.Default.colorTheme = "The Bezier";
                 Properties.Settings.Default.SkinPalette = "Palette Default";
             }
 
-            UserLookAndFeel.Default.SetSkinStyle(Properties.Settings.Default.SkinName, Properties.Settings.Default.SkinPalette);
+            UserLookAndFeel.Default.SetSkinStyle(Properties.Settings.Default.colorTheme, Properties.Settings.Default.SkinPalette);
             UserLookAndFeel.Default.SkinName = "The Bezier";
             // Save comes before ApplyLookAndFeel, so the main window sees values already stored.
             Properties.Settings.Default.Save();
-            _mainFrm.ApplyLookAndFeel(Properties.Settings.Default.SkinName);
+            _mainFrm.ApplyLookAndFeel(Properties.Settings.Default.colorTheme);
         }
     }
 }

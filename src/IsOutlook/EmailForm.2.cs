@@ -29,22 +29,22 @@ namespace IsOutlook
 
             // A null customer list ends the send before anything goes out, including the single
             // typed-address message below.
-            if (aead.customerList == null)
+            if (mQlmMailer.customerList == null)
                 return;
 
             // When the body template has no customer variables, one message goes to the typed To,
             // Cc and Bcc fields and the per-customer loop is skipped, so no progress, delay or
             // owner copies apply. This check comes after the null check but before any row is
             // read, so an empty customer list still sends that single message.
-            if (aead.HasNoCustomerVariables(aead.emailContextDataMap.htmlText) == true)
+            if (mQlmMailer.HasNoCustomerVariables(mQlmMailer.emailContextDataMap.htmlText) == true)
             {
-                aead.SendEmailViaAccount(toEdit.Text, ccEdit.Text, bccEdit.Text, subjectEdit.Text, aead.emailContextDataMap.htmlText, aead.emailContextDataMap.accountData, (aead.embedPdfButton ? 1 : 0), 0, ref errorMsg);
+                mQlmMailer.SendEmailViaAccount(toEdit.Text, ccEdit.Text, bccEdit.Text, subjectEdit.Text, mQlmMailer.emailContextDataMap.htmlText, mQlmMailer.emailContextDataMap.accountData, (mQlmMailer.embedPdfButton ? 1 : 0), 0, ref errorMsg);
 
                 return;
             }
 
             i = 0;
-            foreach (DataRow item in aead.customerList)
+            foreach (DataRow item in mQlmMailer.customerList)
             {
                 try
                 {
@@ -53,7 +53,7 @@ namespace IsOutlook
                     // 3".
                     i++;
 
-                    token = aead.cancellationToken;
+                    token = mQlmMailer.cancellationToken;
                     // Cancellation is checked once per row, before anything is sent. A request
                     // made during a send takes effect at the next row. Only
                     // OperationCanceledException leaves the loop; every other exception is logged
@@ -65,29 +65,29 @@ namespace IsOutlook
                     // message.
                     ccEmailAddress = string.Empty;
 
-                    if (aead.embedPdfButton == true)
+                    if (mQlmMailer.embedPdfButton == true)
                     {
-                        toEmailAddress = aead.GetCustomerProperty(item, "WorkEmailAddress");
-                        ccEmailAddress = aead.GetCustomerProperty(item, "LastName");
+                        toEmailAddress = mQlmMailer.GetCustomerProperty(item, "WorkEmailAddress");
+                        ccEmailAddress = mQlmMailer.GetCustomerProperty(item, "LastName");
                     }
                     else
                     {
                         toEmailAddress = toEdit.Text;
                     }
 
-                    splashManager.SetWaitFormDescription(string.Format("Sending email {0} of {1}", i, aead.customerList.Count));
+                    splashManager.SetWaitFormDescription(string.Format("Sending email {0} of {1}", i, mQlmMailer.customerList.Count));
 
                     splashManager.SetWaitFormCaption("Sending to: " + toEmailAddress);
 
                     // Bcc is reloaded from the template for every row, so owner addresses appended
                     // for earlier rows do not pile up.
-                    bccEmailAddress = aead.emailContextDataMap.bcc;
+                    bccEmailAddress = mQlmMailer.emailContextDataMap.bcc;
 
-                    firstName = aead.GetCustomerProperty(item, "FirstName");
+                    firstName = mQlmMailer.GetCustomerProperty(item, "FirstName");
 
                     // The caption is already updated when a duplicate is skipped, so the skipped
                     // address is still shown briefly.
-                    if (aead.IsDuplicateRecipient(toEmailAddress, firstName, sendOneEmailPerCustomer) == true)
+                    if (mQlmMailer.IsDuplicateRecipient(toEmailAddress, firstName, sendOneEmailPerCustomer) == true)
                         continue;
 
                     // A fresh list for each row. Both the subject and body replacements receive
@@ -100,9 +100,9 @@ namespace IsOutlook
                     additionalArgsFromCaller = new MailProcessorCallbackArgs();
 
                     //Replace variables with customer information, e.g. FirstName.
-                    subject = aead.ReplaceCustomerVariablesWithValues(item, aead.emailContextDataMap.subject, pdfFileList, 0, null);
+                    subject = mQlmMailer.ReplaceCustomerVariablesWithValues(item, mQlmMailer.emailContextDataMap.subject, pdfFileList, 0, null);
 
-                    var body = aead.ReplaceCustomerVariablesWithValues(item, aead.emailContextDataMap.htmlText, pdfFileList, 0, additionalArgsFromCaller);
+                    var body = mQlmMailer.ReplaceCustomerVariablesWithValues(item, mQlmMailer.emailContextDataMap.htmlText, pdfFileList, 0, additionalArgsFromCaller);
 
                     // The owner lookup sits in an empty catch, so a failure here only drops the
                     // owner copy and the message is still sent.
@@ -112,7 +112,7 @@ namespace IsOutlook
 
                         // Owner copies depend only on a Graph account object existing and the
                         // checkbox being ticked, not on which provider the selected account uses.
-                        if (aead.graphApiEmailAccount != null && aead.emailContextDataMap.bccUserGroupOwner == true)
+                        if (mQlmMailer.graphApiEmailAccount != null && mQlmMailer.emailContextDataMap.bccUserGroupOwner == true)
                         {
                             var userGroupEmailUID = Convert.ToString(item["UserGroupEmailUID"]);
 
@@ -123,19 +123,19 @@ namespace IsOutlook
                                 if (string.Compare(userGroupEmailUID, "ADMIN", true) != 0)
                                 {
 
-                                    emailUserGroup = aead.graphApiEmailAccount.GetUserGroupByEmailUID(userGroupEmailUID);
+                                    emailUserGroup = mQlmMailer.graphApiEmailAccount.GetUserGroupByEmailUID(userGroupEmailUID);
 
 
                                     // A userId of -1 is treated as having no group.
                                     if (emailUserGroup != null && emailUserGroup.userId != -1)
                                     {
                                         //Find the user group in the spreadsheet.
-                                        var userGroupRow = aead.userGroupsDataset.Tables[0].Select("Id = " + emailUserGroup.userId);
+                                        var userGroupRow = mQlmMailer.userGroupsDataset.Tables[0].Select("Id = " + emailUserGroup.userId);
 
                                         if (userGroupRow != null && userGroupRow.Length > 0)
                                         {
                                             //Get the email UID value.
-                                            var contactEmailAddress = aead.GetCustomerProperty(userGroupRow[0], "WorkEmailAddress");
+                                            var contactEmailAddress = mQlmMailer.GetCustomerProperty(userGroupRow[0], "WorkEmailAddress");
 
                                             if (string.IsNullOrEmpty(contactEmailAddress) == false)
                                             {
@@ -165,16 +165,16 @@ namespace IsOutlook
 
                     // Cc is built in this order: template Cc, then addresses gathered during
                     // replacement, then the per-row address.
-                    string ccList = aead.emailContextDataMap.cc;
+                    string ccList = mQlmMailer.emailContextDataMap.cc;
                     ccList = MiscUtils.AddEmailAddresses(ccList, additionalArgsFromCaller.ccRecipients);
                     ccList = MiscUtils.AddEmailAddresses(ccList, ccEmailAddress);
 
-                    aead.SendEmailViaAccount(toEmailAddress, ccList, bccEmailAddress, subject, body, pdfFileList, aead.emailContextDataMap.accountData, replyToEdit.Text, string.Empty, ref debugMsg);
+                    mQlmMailer.SendEmailViaAccount(toEmailAddress, ccList, bccEmailAddress, subject, body, pdfFileList, mQlmMailer.emailContextDataMap.accountData, replyToEdit.Text, string.Empty, ref debugMsg);
 
                     // The pause is in milliseconds and runs only after a send returns. A row
                     // skipped as a duplicate, or one that throws, moves on without waiting.
-                    if (aead.emailDelay > 0)
-                        Thread.Sleep(aead.emailDelay);
+                    if (mQlmMailer.emailDelay > 0)
+                        Thread.Sleep(mQlmMailer.emailDelay);
                 }
                 catch (OperationCanceledException ex)
                 {
@@ -195,29 +195,29 @@ namespace IsOutlook
             {
                 // Each provider's settings are checked before the wait form opens. A missing
                 // setting shows a warning and returns with the form left open.
-                aead.emailContextDataMap.accountData = (SoEmailAccount)accountCombo.SelectedItem;
+                mQlmMailer.emailContextDataMap.accountData = (SoEmailAccount)accountCombo.SelectedItem;
 
-                if (aead.emailContextDataMap.accountData.provider == PelreBex.EmailAccountProvider.Smtp)
+                if (mQlmMailer.emailContextDataMap.accountData.provider == PelreBex.EmailAccountProvider.Smtp)
                 {
-                    if (aead.smtpEmailAccount == null || aead.smtpEmailAccount.IsConfigured() == false)
+                    if (mQlmMailer.smtpEmailAccount == null || mQlmMailer.smtpEmailAccount.IsConfigured() == false)
                     {
                         XtraMessageBox.Show(this, "Please configure the SMTP account before sending.", PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                 }
 
-                if (aead.emailContextDataMap.accountData.provider == PelreBex.EmailAccountProvider.MicrosoftGraphApi)
+                if (mQlmMailer.emailContextDataMap.accountData.provider == PelreBex.EmailAccountProvider.MicrosoftGraphApi)
                 {
-                    if (aead.graphApiEmailAccount == null || string.IsNullOrEmpty(aead.graphApiEmailAccount.clientId) == true)
+                    if (mQlmMailer.graphApiEmailAccount == null || string.IsNullOrEmpty(mQlmMailer.graphApiEmailAccount.clientId) == true)
                     {
                         XtraMessageBox.Show(this, "Please configure the Microsoft Graph account before sending.", PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
                 }
 
-                if (aead.emailContextDataMap.accountData.provider == PelreBex.EmailAccountProvider.GmailApi)
+                if (mQlmMailer.emailContextDataMap.accountData.provider == PelreBex.EmailAccountProvider.GmailApi)
                 {
-                    if (aead.gmailApiEmailAccount == null || string.IsNullOrEmpty(aead.gmailApiEmailAccount.clientSecret) == true)
+                    if (mQlmMailer.gmailApiEmailAccount == null || string.IsNullOrEmpty(mQlmMailer.gmailApiEmailAccount.clientSecret) == true)
                     {
                         XtraMessageBox.Show(this, "Please configure the Gmail account before sending.", PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
@@ -234,28 +234,28 @@ namespace IsOutlook
                 {
                     // When aeac is set, the body is read from the file named by the second combo's
                     // entry instead of the editor.
-                    aead.emailContextDataMap.htmlText = QlmUtils.FileUtils.GetTextFromFile(selectedEntry.name);
+                    mQlmMailer.emailContextDataMap.htmlText = QlmUtils.FileUtils.GetTextFromFile(selectedEntry.name);
                 }
                 else
                 {
-                    aead.emailContextDataMap.htmlText = bodyEditor.Document.GetHtmlText(bodyEditor.Document.Range, new DataStringUriProvider(), options);
+                    mQlmMailer.emailContextDataMap.htmlText = bodyEditor.Document.GetHtmlText(bodyEditor.Document.Range, new DataStringUriProvider(), options);
                 }
 
-                aead.emailContextDataMap.to = toEdit.Text;
-                aead.emailContextDataMap.cc = ccEdit.Text;
-                aead.emailContextDataMap.bcc = bccEdit.Text;
-                aead.emailContextDataMap.subject = subjectEdit.Text;
-                aead.emailContextDataMap.bccUserGroupOwner = bccCheckItem.Checked;
+                mQlmMailer.emailContextDataMap.to = toEdit.Text;
+                mQlmMailer.emailContextDataMap.cc = ccEdit.Text;
+                mQlmMailer.emailContextDataMap.bcc = bccEdit.Text;
+                mQlmMailer.emailContextDataMap.subject = subjectEdit.Text;
+                mQlmMailer.emailContextDataMap.bccUserGroupOwner = bccCheckItem.Checked;
 
                 // A new source for every send keeps an earlier cancellation from carrying over. It
                 // is handed to the wait form so that form can cancel the loop.
-                aead.tokenSrc = new CancellationTokenSource();
-                aead.cancellationToken = aead.tokenSrc.Token;
-                aead.tokenSrc.TryReset();
+                mQlmMailer.tokenSrc = new CancellationTokenSource();
+                mQlmMailer.cancellationToken = mQlmMailer.tokenSrc.Token;
+                mQlmMailer.tokenSrc.TryReset();
 
                 splashManager = new SplashScreenManager(this, typeof(WaitForm1), true, true);
                 splashManager.ShowWaitForm();
-                splashManager.SendCommand(WaitForm1.WaitFormCommand.SendObject, aead.tokenSrc);
+                splashManager.SendCommand(WaitForm1.WaitFormCommand.SendObject, mQlmMailer.tokenSrc);
                 splashManager.SetWaitFormDescription("Preparing to send emails");
 
                 // This call catches its own errors, so the wait form always closes and the form
@@ -266,10 +266,10 @@ namespace IsOutlook
                 splashManager.CloseWaitForm();
 
                 // Validation errors are shown only after the wait form has closed.
-                if (aead.emailValidationCheckInfo.result == false)
+                if (mQlmMailer.emailValidationCheckInfo.result == false)
                 {
-                    XtraMessageBox.Show(this, aead.emailValidationCheckInfo.errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                    QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, aead.emailValidationCheckInfo.errorMessage, 25, "SendEmailButton_Click");
+                    XtraMessageBox.Show(this, mQlmMailer.emailValidationCheckInfo.errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, mQlmMailer.emailValidationCheckInfo.errorMessage, 25, "SendEmailButton_Click");
                 }
 
                 this.DialogResult = DialogResult.OK;
@@ -292,7 +292,7 @@ namespace IsOutlook
             {
                 errorMessage = QlmUtils.StrUtils.Concatenate("EmailForm:btnSend_Click", ex.Message);
 
-                if (aead.showErrorMessages == true)
+                if (mQlmMailer.showErrorMessages == true)
                 {
                     XtraMessageBox.Show(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
@@ -325,11 +325,11 @@ namespace IsOutlook
                 {
                     address = addresses[index];
 
-                    if (aead.IsDuplicateRecipient(address, string.Empty, false) == false)
+                    if (mQlmMailer.IsDuplicateRecipient(address, string.Empty, false) == false)
                     {
                         // Each address gets its own message with no Cc or Bcc. An exception stops
                         // all remaining addresses.
-                        aead.SendEmailViaAccount(address, string.Empty, string.Empty, subjectEdit.Text, bodyEditor.Document.HtmlText, null, account, replyToEdit.Text, string.Empty, ref debugMsg);
+                        mQlmMailer.SendEmailViaAccount(address, string.Empty, string.Empty, subjectEdit.Text, bodyEditor.Document.HtmlText, null, account, replyToEdit.Text, string.Empty, ref debugMsg);
                     }
                 }
             }
@@ -337,7 +337,7 @@ namespace IsOutlook
             {
                 errorMessage = QlmUtils.StrUtils.Concatenate("EmailForm:SendEmailToMyselfButton_Click", ex.Message);
 
-                if (aead.showErrorMessages == true)
+                if (mQlmMailer.showErrorMessages == true)
                 {
                     XtraMessageBox.Show(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
@@ -382,7 +382,7 @@ namespace IsOutlook
                 // If the account object is null, this line throws before the combo is cleared, so
                 // the previous items stay. Otherwise the combo holds only this account, and it is
                 // selected.
-                account = aead.graphApiEmailAccount.emailAccount;
+                account = mQlmMailer.graphApiEmailAccount.emailAccount;
 
                 accountCombo.Properties.Items.Clear();
                 accountCombo.Properties.Items.Add(account);
@@ -401,7 +401,7 @@ namespace IsOutlook
             {
                 QlmUtils.QlmLogFile.LogInfo(PelreBex.TelroNex.m_evtLog, "Applying the Gmail account", 187, "EmailForm:ApplyGmailAccount");
 
-                account = aead.gmailApiEmailAccount.emailAccount;
+                account = mQlmMailer.gmailApiEmailAccount.emailAccount;
 
                 accountCombo.Properties.Items.Clear();
                 accountCombo.Properties.Items.Add(account);
@@ -420,7 +420,7 @@ namespace IsOutlook
             {
                 QlmUtils.QlmLogFile.LogInfo(PelreBex.TelroNex.m_evtLog, "Applying the SMTP account", 185, "EmailForm:ApplySmtpAccount");
 
-                account = aead.smtpEmailAccount.emailAccount;
+                account = mQlmMailer.smtpEmailAccount.emailAccount;
 
                 accountCombo.Properties.Items.Clear();
                 accountCombo.Properties.Items.Add(account);

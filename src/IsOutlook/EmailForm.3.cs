@@ -70,9 +70,9 @@ namespace IsOutlook
             int index = -1;
             try
             {
-                if (SingletonHolder0334.bhvh(aead) != null)
+                if (SingletonHolder0334.bhvh(mQlmMailer) != null)
                 {
-                    if (SingletonHolder0344.bhvj(SingletonHolder0334.bhvh(aead)))
+                    if (SingletonHolder0344.bhvj(SingletonHolder0334.bhvh(mQlmMailer)))
                     {
                         SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(9508), 175, StringTable.GetString2(8945));
 
@@ -106,9 +106,9 @@ namespace IsOutlook
             int index = -1;
             try
             {
-                if (SingletonHolder0354.bhvl(aead) != null)
+                if (SingletonHolder0354.bhvl(mQlmMailer) != null)
                 {
-                    if (SingletonHolder0603.bhxj(SingletonHolder0354.bhvl(aead)))
+                    if (SingletonHolder0603.bhxj(SingletonHolder0354.bhvl(mQlmMailer)))
                     {
                         SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8968), 176, StringTable.GetString2(8385));
 
@@ -139,9 +139,9 @@ namespace IsOutlook
             int index = -1;
             try
             {
-                if (SingletonHolder0374.bhvp(aead) != null)
+                if (SingletonHolder0374.bhvp(mQlmMailer) != null)
                 {
-                    if (SingletonHolder0613.bhxl(SingletonHolder0374.bhvp(aead)))
+                    if (SingletonHolder0613.bhxl(SingletonHolder0374.bhvp(mQlmMailer)))
                     {
                         SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8486), 177, StringTable.GetString2(15947));
 
@@ -182,7 +182,7 @@ namespace IsOutlook
                 SingletonHolder0653.bhxt(this);
                 SingletonHolder0663.bhxv(this);
 
-                if (SingletonHolder0084.bhtj(aead) != null)
+                if (SingletonHolder0084.bhtj(mQlmMailer) != null)
                 {
                     string to = string.Empty;
 
@@ -190,13 +190,13 @@ namespace IsOutlook
 
                     // Builds the To line from every row, appending the separator after each
                     // address, so two rows give "a" + sep + "b" + sep with a trailing separator.
-                    foreach (DataRow dr in SingletonHolder0084.bhtj(aead))
+                    foreach (DataRow dr in SingletonHolder0084.bhtj(mQlmMailer))
                     {
                         // A failing row is logged and skipped so one bad record does not leave the
                         // whole recipient list empty.
                         try
                         {
-                            string bookMarkValue1 = SingletonHolder0164.bhtz(aead, dr, StringTable.GetString2(16243));
+                            string bookMarkValue1 = SingletonHolder0164.bhtz(mQlmMailer, dr, StringTable.GetString2(16243));
 
                             to = string.Concat(to, bookMarkValue1);
 
@@ -204,7 +204,7 @@ namespace IsOutlook
 
                             // Cc is overwritten on each row, so only the last row's value
                             // survives.
-                            cc = SingletonHolder0164.bhtz(aead, dr, StringTable.GetString2(16233));
+                            cc = SingletonHolder0164.bhtz(mQlmMailer, dr, StringTable.GetString2(16233));
                         }
                         catch (Exception subLoopEx)
                         {
@@ -220,16 +220,16 @@ namespace IsOutlook
 
                     hasLocalChanges = SingletonHolder0034.bhsz(this);
 
-                    SingletonHolder0044.bhtb(aead, hasLocalChanges);
+                    SingletonHolder0044.bhtb(mQlmMailer, hasLocalChanges);
 
                     // Cc is prefilled only when this flag is false; otherwise the existing Cc text
                     // is left as is.
-                    if (SingletonHolder0054.bhtd(aead) == false)
+                    if (SingletonHolder0054.bhtd(mQlmMailer) == false)
                     {
                         ccEdit.Text = cc;
                     }
 
-                    SingletonHolder0064.bhtf(toEdit, SingletonHolder0054.bhtd(aead));
+                    SingletonHolder0064.bhtf(toEdit, SingletonHolder0054.bhtd(mQlmMailer));
                 }
 
                 SingletonHolder0673.bhxx(this);
@@ -267,9 +267,9 @@ namespace IsOutlook
             {
                 // Without a template folder there is nothing to list, so the setting is reset and
                 // the exception below sends control straight to the logging catch.
-                if (string.IsNullOrEmpty(SingletonHolder0693.bhyb(aead)))
+                if (string.IsNullOrEmpty(SingletonHolder0693.bhyb(mQlmMailer)))
                 {
-                    SingletonHolder0703.bhyd(aead, string.Empty);
+                    SingletonHolder0703.bhyd(mQlmMailer, string.Empty);
 
                     throw new Exception(StringTable.GetString2(15048));
                 }
@@ -282,7 +282,7 @@ namespace IsOutlook
 
                 accountCombo2.Properties.Items.Add(mailAccountConfig);
 
-                smtpServerAttachments = new DirectoryInfo(SingletonHolder0693.bhyb(aead)).GetFiles(StringTable.GetString2(15273));
+                smtpServerAttachments = new DirectoryInfo(SingletonHolder0693.bhyb(mQlmMailer)).GetFiles(StringTable.GetString2(15273));
 
                 if (smtpServerAttachments != null)
                 {
@@ -303,7 +303,7 @@ namespace IsOutlook
             }
             catch (Exception ex)
             {
-                string errMessage = string.Format(StringTable.GetString2(15264), SingletonHolder0693.bhyb(aead));
+                string errMessage = string.Format(StringTable.GetString2(15264), SingletonHolder0693.bhyb(mQlmMailer));
 
                 EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, errMessage, 5, StringTable.GetString2(15231));
             }
@@ -387,21 +387,21 @@ namespace IsOutlook
                 // When the loaded body passes this check, To is rebuilt from the current text and
                 // the local-change flag is cleared; otherwise the saved prefilled To and earlier
                 // flags are restored.
-                if (SingletonHolder0783.bhyt(aead, SingletonHolder0543.bhwx(SingletonHolder549.baqq(bodyEditor))))
+                if (SingletonHolder0783.bhyt(mQlmMailer, SingletonHolder0543.bhwx(SingletonHolder549.baqq(bodyEditor))))
                 {
                     SingletonHolder0064.bhtf(toEdit, false);
 
                     toEdit.Text = SingletonHolder0793.bhyv(this, toEdit.Text);
 
-                    SingletonHolder0044.bhtb(aead, false);
+                    SingletonHolder0044.bhtb(mQlmMailer, false);
                 }
                 else
                 {
                     toEdit.Text = aeag;
 
-                    SingletonHolder0044.bhtb(aead, hasLocalChanges);
+                    SingletonHolder0044.bhtb(mQlmMailer, hasLocalChanges);
 
-                    SingletonHolder0064.bhtf(toEdit, SingletonHolder0054.bhtd(aead));
+                    SingletonHolder0064.bhtf(toEdit, SingletonHolder0054.bhtd(mQlmMailer));
                 }
             }
             catch (Exception ex)

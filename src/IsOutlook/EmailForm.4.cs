@@ -78,7 +78,7 @@ namespace IsOutlook
             QlmSupport.PrintApp(this, item.name, htmlEditorName, aeac);
         }
 
-        public QlmEmailer EmailHelper => aead;
+        public QlmEmailer EmailHelper => mQlmMailer;
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public EmailAccountProvider DefaultEmailProvider

@@ -6,7 +6,6 @@ using Microsoft.Win32;
 using System.IO;
 using System.Security.Cryptography;
 using Is.Util;
-using Is.Util.Encryption;
 using Is.Types;
 
 namespace PelreBex
@@ -534,7 +533,7 @@ namespace PelreBex
 								{
 									strKeyTrue = TelroNex.ISGUIDE;
 								}
-								att.val = Cryptographer.SimpleStringDecrypt(s, strKeyTrue);
+								att.val = IsCrypt.Decrypt(s, strKeyTrue);
 							}
 						}
 					}
@@ -586,7 +585,7 @@ namespace PelreBex
 							{
 								strKeyTrue = TelroNex.ISGUIDE;
 							}
-							string strEncrypted = Cryptographer.SimpleStringEncrypt((string)att.val, strKeyTrue);
+							string strEncrypted = IsCrypt.Encrypt((string)att.val, strKeyTrue);
                             hkcu.SetValue(att.name, strEncrypted);
 						}
 						else
@@ -635,7 +634,7 @@ namespace PelreBex
 								{
 									strKeyTrue = TelroNex.ISGUIDE;
 								}
-								string strEncrypted = Cryptographer.SimpleStringEncrypt((string)att.val, strKeyTrue);
+								string strEncrypted = IsCrypt.Encrypt((string)att.val, strKeyTrue);
 								hkcu.SetValue(att.name, strEncrypted);
 							}
 							else
@@ -688,7 +687,7 @@ namespace PelreBex
 					XmlDocument doc = new XmlDocument();
 					doc.Load(s);
 
-					optionsNode = IsXmlHelper.GetNode(doc, doc, "Options", false);
+					optionsNode = IsXmlUtils.SelectSingleNode(doc, doc, "Options", false);
 					LoadFromNode(doc, optionsNode);
 					bLoaded = true;
 				}
@@ -730,7 +729,7 @@ namespace PelreBex
 					string dataType = att.dataType.ToString();
 					if (dataType == DataType.DT_String)
 					{
-						string val = XmlHelper.GetValue(xmlNode, att.name, "");
+						string val = IsXmlUtils.GetStringAttribute(xmlNode, att.name, "");
 						if (att.encrypt)
 						{
 							att.val = val;
@@ -743,7 +742,7 @@ namespace PelreBex
 								{
 									strKeyTrue = TelroNex.ISGUIDE;
 								}
-								att.val = Cryptographer.SimpleStringDecrypt(att.val.ToString(), strKeyTrue);
+								att.val = IsCrypt.Decrypt(att.val.ToString(), strKeyTrue);
 							}
 							else
 							{
@@ -760,11 +759,11 @@ namespace PelreBex
 					}
 					else if (dataType == DataType.DT_Int)
 					{
-						att.val = XmlHelper.GetValue(xmlNode, att.name, 0);
+						att.val = IsXmlUtils.GetInt32Attribute(xmlNode, att.name, 0);
 					}
 					else if (dataType == DataType.DT_Bool)
 					{
-						att.val = XmlHelper.GetValue(xmlNode, att.name, false);
+						att.val = IsXmlUtils.GetBoolAttribute(xmlNode, att.name, false);
 					}
 				}
 
@@ -773,7 +772,7 @@ namespace PelreBex
 				// attribute, and it then loads recursively.
 				foreach (XmlNode node in xmlNode.ChildNodes)
 				{
-					string strCaption = XmlHelper.GetValue(node, "caption", string.Empty);
+					string strCaption = IsXmlUtils.GetStringAttribute(node, "caption", string.Empty);
 					IsOptions obj = GetChild(node.Name, "caption");
 					if (null == obj)
 					{
@@ -877,7 +876,7 @@ namespace PelreBex
 										{
 											strKeyTrue = TelroNex.ISGUIDE;
 										}
-										sValue = Cryptographer.SimpleStringEncrypt((string)att.val, strKeyTrue);
+										sValue = IsCrypt.Encrypt((string)att.val, strKeyTrue);
 									}
 								}
 								else

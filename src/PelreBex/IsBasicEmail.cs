@@ -64,7 +64,7 @@ namespace PelreBex
             {
                 // A missing attachment file or an unreachable server ends up here; the caller only
                 // sees false.
-                IsLogging.IsLog.WriteEventLog(e.ToString());
+                TelroNex.WriteError(e.ToString(), 0, "IsBasicEmail");
             }
             return bResult;
         }

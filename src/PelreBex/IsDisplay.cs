@@ -236,7 +236,7 @@ namespace PelreBex
             }
             catch (Exception ex)
             {
-                IsMessage.SendError(TelroNex.m_evtLog, ex, "Failed to enumerate the display modes.", 5, PRODUCT_TEXTS.ID_STEP_07158);
+                TelroNex.WriteException(ex, "Failed to enumerate the display modes.", 5, MODULE_NAME);
             }
             return al;
         }
@@ -322,7 +322,7 @@ namespace PelreBex
             }
             catch (Exception ex)
             {
-                IsMessage.Show(TelroNex.m_evtLog, ex, 10, PRODUCT_TEXTS.ID_STEP_07202);
+                TelroNex.WriteException(ex, 10, MODULE_NAME);
             }
         }
 
@@ -370,7 +370,7 @@ namespace PelreBex
             }
             catch (Exception ex)
             {
-                IsMessage.Show(TelroNex.m_evtLog, ex, 15, PRODUCT_TEXTS.ID_STEP_07237);
+                TelroNex.WriteException(ex, 15, MODULE_NAME);
             }
             return bExtended;
         }
@@ -439,7 +439,7 @@ namespace PelreBex
                     iRet = IsDisplay.ChangeDisplaySettings(ref dm, IsDisplay.CDS_UPDATEREGISTRY);
                     if (iRet == DISP_CHANGE_SUCCESSFUL)
                     {
-                        IsMessage.Show(TelroNex.m_evtLog, "Display settings changed.", 25, PRODUCT_TEXTS.ID_STEP_07284);
+                        TelroNex.WriteInformation("Display settings changed.", 25, MODULE_NAME);
                         retVal = true;
                         // success, return with the variation value set 
                     }
@@ -448,14 +448,14 @@ namespace PelreBex
                         switch (iRet)
                         {
                             case IsDisplay.DISP_CHANGE_RESTART:
-                                IsMessage.Show(TelroNex.m_evtLog, "Display settings changed, a restart is required.", 30, PRODUCT_TEXTS.ID_STEP_07284);
+                                TelroNex.WriteInformation("Display settings changed, a restart is required.", 30, MODULE_NAME);
                                 retVal = true;
                                 bRequiresReboot = true;
                                 break;
                             case IsDisplay.DISP_CHANGE_NOTUPDATED:
                             case IsDisplay.DISP_CHANGE_BADMODE:
                             default:
-                                IsMessage.SendError(TelroNex.m_evtLog, PRODUCT_TEXTS.ID_STEP_07285, 35, PRODUCT_TEXTS.ID_STEP_07284);
+                                TelroNex.WriteError("ID_STEP_07285", 35, MODULE_NAME);
                                 retVal = false;
                                 break;
                         }
@@ -464,7 +464,7 @@ namespace PelreBex
                 else
                 {
                     // failed to change setting
-                    IsMessage.SendError(TelroNex.m_evtLog, PRODUCT_TEXTS.ID_STEP_07283, 20, PRODUCT_TEXTS.ID_STEP_07284);
+                    TelroNex.WriteError("ID_STEP_07283", 20, MODULE_NAME);
                 }
             }
             return retVal;

@@ -162,7 +162,7 @@ namespace PelreBex
             }
             catch (Exception ex)
             {
-                IsLogger.Warn(ISLib.ExceptionUtil.GetDetail(ex));
+                TelroNex.WriteWarning(ex, 0, "IsMisc");
             }
             return apps;
         }
@@ -391,38 +391,38 @@ namespace PelreBex
                 Process process = Process.GetCurrentProcess();
 
                 ///- メモリサイズ表示
-                IsLogger.Diag(String.Format("WorkingSet={0}", process.WorkingSet64), 5, "IsMisc");
+                TelroNex.WriteInformation(String.Format("WorkingSet={0}", process.WorkingSet64), 5, "IsMisc");
 
                 // Zero or a negative size leaves that limit unchanged, so either bound can be set
                 // alone.
                 if (lnMinSize > 0)
                 {
-                    process.MinWorkingSet = lnMinSize;
+                    process.MinWorkingSet = (IntPtr)lnMinSize;
                 }
 
                 if (lnMaxSize > 0)
                 {
-                    process.MaxWorkingSet = lnMaxSize;
+                    process.MaxWorkingSet = (IntPtr)lnMaxSize;
                 }
 
                 /// -メモリサイズ表示
-                IsLogger.Diag(String.Format("WorkingSet={0}", process.WorkingSet64), 10, "IsMisc");
+                TelroNex.WriteInformation(String.Format("WorkingSet={0}", process.WorkingSet64), 10, "IsMisc");
             }
             catch (PlatformNotSupportedException exc)
             {
-                IsLogger.Error(exc, 15, "IsMisc");
+                TelroNex.WriteException(exc, 15, "IsMisc");
             }
             catch (NotSupportedException exc)
             {
-                IsLogger.Error(exc, 20, "IsMisc");
+                TelroNex.WriteException(exc, 20, "IsMisc");
             }
             catch (InvalidOperationException exc)
             {
-                IsLogger.Error(exc, 25, "IsMisc");
+                TelroNex.WriteException(exc, 25, "IsMisc");
             }
             catch (Exception exc)
             {
-                IsLogger.Error(exc, 30, "IsMisc");
+                TelroNex.WriteException(exc, 30, "IsMisc");
             }
         }
         

@@ -101,7 +101,7 @@ namespace PelreBex
 
         public static string HideConnectionStringInfo(string connectionString)
         {
-            if (IsStrPT.IsNullOrEmpty(connectionString))
+            if (string.IsNullOrEmpty(connectionString))
                 return connectionString;
 
             // Only the first match of each key is masked. The search ignores case, so "User" can
@@ -175,7 +175,7 @@ namespace PelreBex
                 {
                     XmlNode currentNode = (XmlNode)ienum.Current;
 
-                    string sSetting = IsXmlUtils.GetAttributeValue(currentNode, "name", string.Empty);
+                    string sSetting = IsXmlUtils.GetStringAttribute(currentNode, "name", string.Empty);
 
                     foreach (KeyValuePair<string, string> p in properties)
                     {
@@ -220,7 +220,7 @@ namespace PelreBex
                     {
                         XmlNode currentNode = (XmlNode)ienum.Current;
 
-                        if (IsXmlUtils.GetAttributeValue(currentNode, "key", string.Empty) != p.Key)
+                        if (IsXmlUtils.GetStringAttribute(currentNode, "key", string.Empty) != p.Key)
                             continue;
 
                         ((XmlElement)currentNode).SetAttribute("value", p.Value);
@@ -286,16 +286,16 @@ namespace PelreBex
             {
                 // An Office install is counted when an Outlook "Bitness" value exists under either
                 // the 32-bit-on-64-bit key or the native key.
-                var prop = IsRegistry.GetRegistryEntry(Microsoft.Win32.Registry.LocalMachine, key, "Bitness");
+                var prop = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key)?.GetValue("Bitness")?.ToString();
 
-                if (IsStrPT.IsNullOrEmpty(prop) == false)
+                if (string.IsNullOrEmpty(prop) == false)
                     return true;
             }
             key = System.String.Format("SOFTWARE\\Microsoft\\Office\\{0}\\Outlook", officeVersion);
             {
-                var prop = IsRegistry.GetRegistryEntry(Microsoft.Win32.Registry.LocalMachine, key, "Bitness");
+                var prop = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(key)?.GetValue("Bitness")?.ToString();
 
-                if (IsStrPT.IsNullOrEmpty(prop) == false)
+                if (string.IsNullOrEmpty(prop) == false)
                     return true;
             }
 
@@ -350,7 +350,7 @@ namespace PelreBex
             try
             {
                 // A missing file is skipped silently. Other failures are rethrown to the caller.
-                if (false == IsFilePT.IsFileExist(webConfig))
+                if (false == File.Exists(webConfig))
                     return;
 
                 System.Configuration.ExeConfigurationFileMap configMap = new System.Configuration.ExeConfigurationFileMap();
@@ -425,7 +425,7 @@ namespace PelreBex
 
             try
             {
-                if (false == IsFilePT.IsFileExist(webConfig))
+                if (false == File.Exists(webConfig))
                     return;
 
                 System.Configuration.ExeConfigurationFileMap configMap = new System.Configuration.ExeConfigurationFileMap();
@@ -537,7 +537,7 @@ namespace PelreBex
                 if (section.Settings.Get(setting) != null)
                 {
                     // A missing setting or a section that throws both fall back to defaultValue.
-                    return IsXmlUtils.GetValue(section.Settings.Get(setting).Value.ValueXml);
+                    return section.Settings.Get(setting).Value.ValueXml.InnerText;
                 }
             }
             catch { }
@@ -552,7 +552,7 @@ namespace PelreBex
 
             // An empty oldValue would match at every position, so the string is returned
             // unchanged.
-            if (IsStrPT.IsNullOrEmpty(oldValue))
+            if (string.IsNullOrEmpty(oldValue))
                 return s;
 
             int oldValueLength = oldValue.Length;
@@ -748,7 +748,7 @@ namespace PelreBex
         /// <returns></returns>
         public static string AppendString(string source, string toAppend, string separator)
         {
-            if (IsStrPT.IsNullOrEmpty(source))
+            if (string.IsNullOrEmpty(source))
                 return toAppend;
 
             return String.Concat(source, separator, toAppend);
@@ -900,7 +900,7 @@ namespace PelreBex
 
         public static bool IsEmailAddress(string email)
         {
-            if (IsStrPT.IsNullOrEmpty(email) == true)
+            if (string.IsNullOrEmpty(email) == true)
                 return false;
 
             // The pattern is not anchored, so text that only contains an address somewhere inside
@@ -914,7 +914,7 @@ namespace PelreBex
         {
             // Leading '?' and '&' are stripped so the first key parses cleanly. A null or empty
             // query gives an empty collection.
-            return (IsStrPT.IsNullOrEmpty(query) == false) ? System.Web.HttpUtility.ParseQueryString(query.TrimStart(new char[] { '&', '?' })) : new NameValueCollection();
+            return (string.IsNullOrEmpty(query) == false) ? System.Web.HttpUtility.ParseQueryString(query.TrimStart(new char[] { '&', '?' })) : new NameValueCollection();
         }
 
         public static string ConvertBytesToReadableFormat(long bytes)
@@ -950,7 +950,7 @@ namespace PelreBex
         /// <returns></returns>
         public static string TrimAll(string val)
         {
-            if (IsStrPT.IsNullOrEmpty(val) == false)
+            if (string.IsNullOrEmpty(val) == false)
             {
                 // Trim already removes CR and LF, so the second Trim only matters when other
                 // characters are involved.
@@ -973,7 +973,7 @@ namespace PelreBex
             {
                 foreach (var address in recipients)
                 {
-                    if (IsStrPT.IsNullOrEmpty(address) == false)
+                    if (string.IsNullOrEmpty(address) == false)
                     {
                         // Only an entry that equals this exact text, ignoring case, is removed.
                         // Full addresses at that domain are kept.
@@ -996,7 +996,7 @@ namespace PelreBex
         /// <returns></returns>
         public static string EscapeSingleQuotes(string input)
         {
-            if (IsStrPT.IsNullOrEmpty(input) == false)
+            if (string.IsNullOrEmpty(input) == false)
             {
                 return input.Replace("'", "&apos;");
             }
@@ -1008,7 +1008,7 @@ namespace PelreBex
         {
             // Everything the pattern matches is handed to the mailbox parser one piece at a time.
             // Pieces that fail to parse are skipped without any error.
-            if (recipients.IsNullOrEmpty())
+            if (string.IsNullOrEmpty(recipients))
                 return new string[] { };
 
             recipients = recipients.Replace("<", "");
@@ -1025,7 +1025,7 @@ namespace PelreBex
             {
                 var m = item.Groups["item"].Value.Trim();
 
-                if (IsStrPT.IsNullOrEmpty(m) == false)
+                if (string.IsNullOrEmpty(m) == false)
                 {
                     if (string.Equals(m, "@", StringComparison.OrdinalIgnoreCase) == false)
                     {
@@ -1055,7 +1055,7 @@ namespace PelreBex
         public static bool IsNullByteString(string value)
         {
             // A null or empty string is not counted as a string made only of null characters.
-            if (IsStrPT.IsNullOrEmpty(value))
+            if (string.IsNullOrEmpty(value))
                 return false;
 
             foreach (char c in value)

@@ -28,11 +28,11 @@ namespace PelreBex
 
       if (string.IsNullOrWhiteSpace(prk) == false)
       {
-        if (IsStringUtils.GetKeyLength(prk) >= 3000)
+        if (prk.Length >= 3000)
         {
           iResult = 4096;
         }
-        else if (IsStringUtils.GetKeyLength(prk) > 1500)
+        else if (prk.Length > 1500)
         {
           iResult = 2048;
         }
@@ -89,7 +89,7 @@ namespace PelreBex
     {
       if (string.IsNullOrWhiteSpace(m_PublicKeyXml))
       {
-        SetLicenseError(m_MissingPublicKeyError);
+        TelroNex.WriteError(m_MissingPublicKeyError, 0, "IsRSACrypt");
       }
 
       string sResult;
@@ -118,7 +118,7 @@ namespace PelreBex
         privateKeyWithPublicKeyXmlString = rsa.ToXmlString(true);
         publicKeyXmlString = rsa.ToXmlString(false);
 
-        privateKey = StringUtils.PutStr(StringUtils.TStr.FromPrivateKeySeparator, privateKeyWithPublicKeyXmlString);
+        privateKey = privateKeyWithPublicKeyXmlString;
 
         var keyXmlDoc = new XmlDocument();
         keyXmlDoc.LoadXml(privateKeyWithPublicKeyXmlString);
@@ -173,7 +173,7 @@ namespace PelreBex
         if (element != null)
           q = element.InnerText;
 
-        privateKey = StringUtils.PutStr(StringUtils.TStr.FromPublicKeySeparator, modulus, q);
+        privateKey = string.Join(",", modulus, q);
 
         success = true;
       }
@@ -238,7 +238,7 @@ namespace PelreBex
       var xmlDoc = new XmlDocument();
       xmlDoc.LoadXml(xmlFragment);
 
-      var signedXml = PelreBex.D_SignedXml.Create(xmlDoc);
+      var signedXml = new SignedXml(xmlDoc);
 
       var nodeList = xmlDoc.GetElementsByTagName("Signature");
 
@@ -255,7 +255,7 @@ namespace PelreBex
 
     private SignedXml GetSignedXml(XmlDocument doc, ESignatureAlgorithm a)
     {
-      var signedXml = D_SignedXml.Create(doc);
+      var signedXml = new SignedXml(doc);
 
       if (a == ESignatureAlgorithm.Sha256)
       {
@@ -290,7 +290,7 @@ namespace PelreBex
 
       if (a == ESignatureAlgorithm.Sha256)
       {
-        var xmldiginv6 = new XmlDecoderTransform();
+        var xmldiginv6 = new XmlDsigExcC14NTransform();
 
         reference.AddTransform(xmldiginv6);
 

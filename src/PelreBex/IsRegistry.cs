@@ -81,6 +81,19 @@ namespace PelreBex
         /// Strip the top key off a key path, e.g. "HKEY_CLASSES_ROOT/aaa/bbb"
         /// becomes "aaa/bbb"
         /// </summary>
+        /// <summary>
+        /// True when the registry can be read, as on Windows or under Mono's emulated registry.
+        /// </summary>
+        public static bool HasRegistry() {
+            try {
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey("Software")) {
+                    return key != null;
+                }
+            } catch (Exception) {
+                return false;
+            }
+        }
+
         public static string StripTopKeyFromKeyPath(String strPath) {
             // Splits at the first "/" only. For example, "HKEY_USERS/a/b" gives "a/b". Without a
             // "/", the whole path comes back.

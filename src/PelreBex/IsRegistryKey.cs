@@ -17,7 +17,7 @@ namespace PelreBex
         /// </summary>
         public static void SetValue(RegistryKey topkey, string subkey, string name, Object keyValue)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return;
             }
@@ -33,7 +33,7 @@ namespace PelreBex
         /// </summary>
         public static void SetValue(RegistryKey key, string name, Object keyValue)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return;
             }
@@ -89,7 +89,7 @@ namespace PelreBex
         /// </summary>
         public static RegistryKey GetKey(RegistryKey topkey, string subkey)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return null;
             }
@@ -112,7 +112,7 @@ namespace PelreBex
         /// </summary>
         public static Object GetValue(RegistryKey topkey, string subkey, string name)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return null;
             }
@@ -139,7 +139,7 @@ namespace PelreBex
         {
             Object oValue = null;
 
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return null;
             }
@@ -170,7 +170,7 @@ namespace PelreBex
 
         public static String GetStringValue(RegistryKey topkey, string subkey, string name)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return string.Empty;
             }
@@ -198,7 +198,7 @@ namespace PelreBex
         {
             string strValue = string.Empty;
 
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return string.Empty;
             }
@@ -221,7 +221,7 @@ namespace PelreBex
 
         public static int GetIntValue(RegistryKey topkey, string subkey, string name, int nDefault)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return nDefault;
             }
@@ -249,7 +249,7 @@ namespace PelreBex
         {
             int ret = nDefault;
 
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return nDefault;
             }
@@ -281,7 +281,7 @@ namespace PelreBex
 
         public static bool GetBoolValue(RegistryKey topkey, string subkey, string name, bool bDefault)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return bDefault;
             }
@@ -309,7 +309,7 @@ namespace PelreBex
         {
             bool ret = bDefault;
 
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return bDefault;
             }
@@ -337,7 +337,7 @@ namespace PelreBex
         /// </summary>
         public static void Delete(RegistryKey topkey, string subkey, string name)
         {
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return;
             }

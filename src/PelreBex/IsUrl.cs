@@ -104,7 +104,7 @@ namespace PelreBex
             {
                 // Errors are logged, not rethrown, so callers must expect null slots in the
                 // result.
-                DebugHandler.OnException(ex, 5, CLASSNAME + "::ParseValue");
+                TelroNex.WriteException(ex, 5, CLASSNAME + "::ParseValue");
             }
             return (pData);
         }

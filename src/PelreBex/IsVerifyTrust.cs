@@ -202,19 +202,19 @@ public static class IsVerifyTrust
 
   private static bool SubjectNameOrOrganizationEquals(X500DistinguishedName name, string value)
   {
-    foreach (var rdn in name.EnumerateRelativeDistinguishedNames())
+    foreach (var rdn in name.Format(true).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries))
     {
       // Multi-valued components are skipped entirely, so a common name or organization inside one
       // never matches.
-      if (rdn.HasMultipleElements)
+      if (rdn.Contains(" + ") || rdn.IndexOf('=') < 0)
       {
         continue;
       }
-      var oid = rdn.GetSingleElementType().Value;
+      var oid = rdn.Substring(0, rdn.IndexOf('=')).Trim();
       // Only common name and organization components are compared; other attributes such as
       // country are ignored.
-      if ((oid == "2.5.4.3" || oid == "2.5.4.10")
-          && string.Equals(rdn.GetSingleElementValue(), value, StringComparison.OrdinalIgnoreCase))
+      if ((oid == "CN" || oid == "O")
+          && string.Equals(rdn.Substring(rdn.IndexOf('=') + 1).Trim().Trim('"'), value, StringComparison.OrdinalIgnoreCase))
       {
         return true;
       }

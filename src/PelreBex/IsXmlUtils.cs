@@ -33,7 +33,7 @@ namespace PelreBex
 
             catch (Exception ex)
             {
-                IsFileUtils.NxLogException(ex, strAttribute, 5, THIS_FILE);
+                TelroNex.WriteException(ex, strAttribute, 5, THIS_FILE);
             }
 
             return ret;
@@ -50,7 +50,7 @@ namespace PelreBex
                 {
                     if (xmlNode.Attributes[strAttribute] != null)
                     {
-                        ret = IsEvalDataConversionUtils.ConvertToDate(xmlNode.Attributes[strAttribute].Value, dateFormat);
+                        ret = DateTime.ParseExact(xmlNode.Attributes[strAttribute].Value, dateFormat, System.Globalization.CultureInfo.InvariantCulture);
                     }
                 }
             }
@@ -58,7 +58,7 @@ namespace PelreBex
 
             catch (Exception ex)
             {
-                IsFileUtils.NxLogException(ex, strAttribute, 125, THIS_FILE);
+                TelroNex.WriteException(ex, strAttribute, 125, THIS_FILE);
             }
 
             return ret;
@@ -90,7 +90,7 @@ namespace PelreBex
             {
                 // xmlNode is not null here, because the only throwing call is inside the null
                 // check.
-                IsFileUtils.NxLogException(e, string.Format("Invalid bool fmt: [{0}]==[{1}]", xmlNode.Name, strAttribute), 10, THIS_FILE);
+                TelroNex.WriteException(e, string.Format("Invalid bool fmt: [{0}]==[{1}]", xmlNode.Name, strAttribute), 10, THIS_FILE);
             }
 
             return bRet;
@@ -112,13 +112,13 @@ namespace PelreBex
                         // As in GetBoolAttribute, an empty value keeps the default and is not
                         // treated as a parse error.
                         if (strVal.Length > 0)
-                            bRet = IsEvalDataConversionUtils.ConvertToIsBool(strVal);
+                            bRet = (strVal == "1" || string.Equals(strVal, "true", StringComparison.OrdinalIgnoreCase));
                     }
                 }
             }
             catch (Exception e)
             {
-                IsFileUtils.NxLogException(e, strAttribute, 15, THIS_FILE);
+                TelroNex.WriteException(e, strAttribute, 15, THIS_FILE);
             }
 
             return bRet;
@@ -146,7 +146,7 @@ namespace PelreBex
             }
             catch (Exception e)
             {
-                IsFileUtils.NxLogException(e, strAttribute, 20, THIS_FILE);
+                TelroNex.WriteException(e, strAttribute, 20, THIS_FILE);
             }
 
             return nRet;
@@ -176,7 +176,7 @@ namespace PelreBex
             }
             catch (Exception e)
             {
-                IsFileUtils.NxLogException(e, strAttribute, 25, THIS_FILE);
+                TelroNex.WriteException(e, strAttribute, 25, THIS_FILE);
             }
 
             return nRet;
@@ -208,7 +208,7 @@ namespace PelreBex
             }
             catch (Exception e)
             {
-                IsFileUtils.NxLogException(e, strAttribute, 30, THIS_FILE);
+                TelroNex.WriteException(e, strAttribute, 30, THIS_FILE);
             }
         }
 
@@ -232,7 +232,7 @@ namespace PelreBex
             }
             catch (Exception e)
             {
-                IsFileUtils.NxLogException(e, strAttribute, 35, THIS_FILE);
+                TelroNex.WriteException(e, strAttribute, 35, THIS_FILE);
             }
         }
 
@@ -256,7 +256,7 @@ namespace PelreBex
             }
             catch (Exception e)
             {
-                IsFileUtils.NxLogException(e, strAttribute, 40, THIS_FILE);
+                TelroNex.WriteException(e, strAttribute, 40, THIS_FILE);
             }
         }
 
@@ -278,7 +278,7 @@ namespace PelreBex
             }
             catch (Exception e)
             {
-                IsFileUtils.NxLogException(e, strAttribute, 45, THIS_FILE);
+                TelroNex.WriteException(e, strAttribute, 45, THIS_FILE);
             }
         }
 
@@ -493,7 +493,7 @@ namespace PelreBex
             }
             catch (System.Exception ex)
             {
-                IsFileUtils.NxLogException(ex, "IsXmlUtils.cs", 50, THIS_FILE);
+                TelroNex.WriteException(ex, "IsXmlUtils.cs", 50, THIS_FILE);
             }
 
             return node;
@@ -526,7 +526,7 @@ namespace PelreBex
             }
             catch (Exception ex)
             {
-                IsFileUtils.NxLogException(ex, 55, THIS_FILE);
+                TelroNex.WriteException(ex, 55, THIS_FILE);
             }
 
 
@@ -548,7 +548,7 @@ namespace PelreBex
                     try
                     {
                         XmlAttribute attr = node.Attributes[strAttribute];
-                        if ((attr != null) && (IsStString.bcmp(attr.Value, strValue, true) == 0))
+                        if ((attr != null) && (string.Compare(attr.Value, strValue, true) == 0))
                             return node;
                     }
                     catch { }
@@ -558,7 +558,7 @@ namespace PelreBex
             }
             catch (Exception ex)
             {
-                IsFileUtils.NxLogException(ex, 60, THIS_FILE);
+                TelroNex.WriteException(ex, 60, THIS_FILE);
             }
             return null;
         }
@@ -573,36 +573,36 @@ namespace PelreBex
             System.IO.StreamReader importStream = null;
             System.Xml.XmlDocument doc = null;
 
-            NxLog.Write(LogType.logTypeTrace, "ReadStringFromFile()");
+            TelroNex.WriteInformation("ReadStringFromFile()", 0, THIS_FILE);
             try
             {
                 doc = new System.Xml.XmlDocument();
 
                 {
-                    importStream = IsFileUtils.OpenTextFile(strFileName);
+                    importStream = new StreamReader(strFileName);
 
                     strContent = importStream.ReadToEnd();
 
                     // With no resolver, external DTDs and entities referenced by the file are not
                     // fetched while the content is parsed.
                     doc.XmlResolver = null;
-                    IsXmlEncodeUtils.FixUpDocument(doc, strContent);
+                    doc.LoadXml(strContent);
                 }
             }
             catch (System.Xml.XmlException e)
             {
-                IsFileUtils.NxLogException(e, 70, THIS_FILE);
+                TelroNex.WriteException(e, 70, THIS_FILE);
             }
             catch (Exception e)
             {
-                IsFileUtils.NxLogException(e, 75, THIS_FILE);
+                TelroNex.WriteException(e, 75, THIS_FILE);
             }
 
             finally
             {
                 // Runs on both success and failure, so the file handle is released even when
                 // parsing throws.
-                IsFileUtils.CloseStream(importStream);
+                importStream?.Close();
             }
             return doc;
         }
@@ -670,7 +670,7 @@ namespace PelreBex
             }
             catch (Exception ex)
             {
-                IsFileUtils.NxLogException(ex, 80, THIS_FILE);
+                TelroNex.WriteException(ex, 80, THIS_FILE);
             }
 
             return strRetVal;
@@ -687,13 +687,13 @@ namespace PelreBex
                 XmlAttribute xmlAttr = dictAttributes[strProperty];
                 if (xmlAttr != null)
                 {
-                    return IsEvalDataConversionUtils.ConvertToBoolean(xmlAttr.Value);
+                    return (xmlAttr.Value == "1" || string.Equals(xmlAttr.Value, "true", StringComparison.OrdinalIgnoreCase));
                 }
             }
             catch (Exception e)
             {
                 string strErrorMsg = string.Format("[{0}],[{1}]", strObject, strProperty);
-                IsFileUtils.NxLogException(e, strErrorMsg, 85, THIS_FILE);
+                TelroNex.WriteException(e, strErrorMsg, 85, THIS_FILE);
             }
 
             return false;
@@ -712,7 +712,7 @@ namespace PelreBex
             catch (Exception e)
             {
                 string strErrorMsg = string.Format("[{0}],[{1}]", strObject, strProperty);
-                IsFileUtils.NxLogException(e, strErrorMsg, 90, THIS_FILE);
+                TelroNex.WriteException(e, strErrorMsg, 90, THIS_FILE);
             }
 
             return string.Empty;
@@ -733,7 +733,7 @@ namespace PelreBex
             catch (Exception e)
             {
                 string strErrorMsg = string.Format("[{0}],[{1}]", strObject, strProperty);
-                IsFileUtils.NxLogException(e, strErrorMsg, 95, THIS_FILE);
+                TelroNex.WriteException(e, strErrorMsg, 95, THIS_FILE);
             }
 
             return 0;
@@ -754,7 +754,7 @@ namespace PelreBex
             catch (Exception e)
             {
                 string strErrorMsg = string.Format("[{0}],[{1}]", strObject, strProperty);
-                IsFileUtils.NxLogException(e, strErrorMsg, 100, THIS_FILE);
+                TelroNex.WriteException(e, strErrorMsg, 100, THIS_FILE);
             }
 
             return 0;
@@ -777,7 +777,7 @@ namespace PelreBex
 
                 while (true)
                 {
-                    strItem = IsStString.Format("{0}_{1}", strProperty, i);
+                    strItem = string.Format("{0}_{1}", strProperty, i);
 
                     string strTag = string.Empty;
                     if (dictAttributes[strItem] != null)
@@ -799,7 +799,7 @@ namespace PelreBex
             catch (Exception ex)
             {
                 string strErrorMsg = string.Format("[{0}],[{1}]", strObject, strProperty);
-                IsFileUtils.NxLogException(ex, strErrorMsg, 105, THIS_FILE);
+                TelroNex.WriteException(ex, strErrorMsg, 105, THIS_FILE);
             }
 
             size = coll.Count;
@@ -836,7 +836,7 @@ namespace PelreBex
             {
                 for (int i = 0; i < values.Length; i++)
                 {
-                    strItem = IsStString.Format("{0}_{1}", strProperty, i);
+                    strItem = string.Format("{0}_{1}", strProperty, i);
 
                     if (dictAttributes[strItem] == null)
                     {
@@ -852,7 +852,7 @@ namespace PelreBex
             catch (Exception e)
             {
                 string strErrorMsg = string.Format("[{0}]-[{1}]", strObject, strProperty);
-                IsFileUtils.NxLogException(e, strErrorMsg, 110, THIS_FILE);
+                TelroNex.WriteException(e, strErrorMsg, 110, THIS_FILE);
             }
         }
 
@@ -873,7 +873,7 @@ namespace PelreBex
             }
             catch (Exception e)
             {
-                IsFileUtils.NxLogException(e, 115, THIS_FILE);
+                TelroNex.WriteException(e, 115, THIS_FILE);
             }
         }
 
@@ -910,7 +910,7 @@ namespace PelreBex
             }
             catch (Exception ex)
             {
-                IsFileUtils.NxLogException(ex, 120, THIS_FILE);
+                TelroNex.WriteException(ex, 120, THIS_FILE);
             }
 
             return retVal;
@@ -929,12 +929,12 @@ namespace PelreBex
                 XmlNode node = parentNode.SelectSingleNode(nodeName);
                 if (node != null)
                 {
-                    retVal = IsEvalDataConversionUtils.ConvertToInt32(node.InnerText);
+                    retVal = Convert.ToInt32(node.InnerText);
                 }
             }
             catch (Exception ex)
             {
-                IsFileUtils.NxLogException(ex, 121, THIS_FILE);
+                TelroNex.WriteException(ex, 121, THIS_FILE);
             }
             return retVal;
         }
@@ -948,12 +948,12 @@ namespace PelreBex
                 XmlNode node = parentNode.SelectSingleNode(nodeName);
                 if (node != null)
                 {
-                    retVal = IsEvalDataConversionUtils.ConvertToBoolean(node.InnerText);
+                    retVal = (node.InnerText == "1" || string.Equals(node.InnerText, "true", StringComparison.OrdinalIgnoreCase));
                 }
             }
             catch (Exception ex)
             {
-                IsFileUtils.NxLogException(ex, 121, THIS_FILE);
+                TelroNex.WriteException(ex, 121, THIS_FILE);
             }
             return retVal;
         }

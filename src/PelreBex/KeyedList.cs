@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Specialized;
 
 namespace PelreBex
 {
@@ -68,7 +69,7 @@ namespace PelreBex
 			objectList.RemoveAt(idx);
 		}
 
-		IDictionaryEnumerator IDictionary.GetEnumerator()
+		public IDictionaryEnumerator GetEnumerator()
 		{
 			// The enumerator reads the live list, so changes made while enumerating are not
 			// detected.

@@ -389,7 +389,7 @@ namespace PelreBex
 			{
                 // Enumeration errors are only logged, and the method then reports that nothing was
                 // found.
-                rgnaLog.Log(ex, ErrorLevel.Warning, "Error in: http://code.example/ras/dialer.cs");
+                TelroNex.WriteWarning(ex, "Error in: http://code.example/ras/dialer.cs", 0, "RasDialer");
 			}
 
 			return false;

@@ -26,11 +26,11 @@ namespace PelreBex
 				// starts the file over.
 				if (m_XmlOut != null)
 				{
-					FinishDocument(string.Empty, string.Empty);
+					m_XmlOut.WriteEndDocument(); m_XmlOut.Close();
 				}
 
 				// create new XmlDocument
-				m_XmlOut = new XmlTextWriter(m_strFileName, IsEncoding.XmlEncoding());
+				m_XmlOut = new XmlTextWriter(m_strFileName, System.Text.Encoding.UTF8);
 
 				m_XmlOut.Formatting = Formatting.Indented;
 				m_XmlOut.Indentation = 4;
@@ -71,27 +71,27 @@ namespace PelreBex
 			{
 				// Each exception type is logged with its own code, from 5 to 30, and none is
 				// rethrown. A failure leaves m_XmlOut as far as it got, possibly null.
-				IsMessage.LogException(ex1, 5, "ImportReconciliatedAssets");
+				TelroNex.WriteException(ex1, 5, "ImportReconciliatedAssets");
 			}
 			catch (System.ArgumentException ex2)
 			{
-				IsMessage.LogException(ex2, 10, "ImportReconciliatedAssets");
+				TelroNex.WriteException(ex2, 10, "ImportReconciliatedAssets");
 			}
 			catch (System.UnauthorizedAccessException ex3)
 			{
-				IsMessage.LogException(ex3, 15, "ImportReconciliatedAssets");
+				TelroNex.WriteException(ex3, 15, "ImportReconciliatedAssets");
 			}
 			catch (System.IO.DirectoryNotFoundException ex4)
 			{
-				IsMessage.LogException(ex4, 20, "ImportReconciliatedAssets");
+				TelroNex.WriteException(ex4, 20, "ImportReconciliatedAssets");
 			}
 			catch (System.IO.IOException ex5)
 			{
-				IsMessage.LogException(ex5, 25, "ImportReconciliatedAssets");
+				TelroNex.WriteException(ex5, 25, "ImportReconciliatedAssets");
 			}
 			catch (System.Exception ex6)
 			{
-				IsMessage.LogException(ex6, 30, "ImportReconciliatedAssets");
+				TelroNex.WriteException(ex6, 30, "ImportReconciliatedAssets");
 			}
 		}
 
@@ -117,12 +117,12 @@ namespace PelreBex
 				}
 				catch (XmlException ex)
 				{
-					IsMessage.LogException(ex, 35, string.Format("OpenXmlDocument"));
+					TelroNex.WriteException(ex, 35, string.Format("OpenXmlDocument"));
 					m_XmlConfig = null;
 				}
 				catch (Exception ex)
 				{
-					IsMessage.LogException(ex, 40, string.Format("OpenXmlDocument"));
+					TelroNex.WriteException(ex, 40, string.Format("OpenXmlDocument"));
 					m_XmlConfig = null;
 				}
 			}
@@ -138,24 +138,24 @@ namespace PelreBex
 				return;
 			}
 
-			XmlNode xmlRoot = IsXmlTools.SelectNode(m_XmlConfig, null, "/report_data/report_detail", true);
+			XmlNode xmlRoot = IsXmlUtils.SelectSingleNode(m_XmlConfig, null, "/report_data/report_detail", true);
 
 			if (xmlRoot != null)
 			{
-				XmlTools.SetNodeValue(IsXmlTools.SelectNode(m_XmlConfig, xmlRoot, "report_title", true), strTitle);
-				XmlTools.SetNodeValue(IsXmlTools.SelectNode(m_XmlConfig, xmlRoot, "report_definition", true), strCaption);
+				IsXmlUtils.SelectSingleNode(m_XmlConfig, xmlRoot, "report_title", true).InnerText = strTitle;
+				IsXmlUtils.SelectSingleNode(m_XmlConfig, xmlRoot, "report_definition", true).InnerText = strCaption;
 
-				XmlNode xmlStartSystem = IsXmlTools.SelectNode(m_XmlConfig, xmlRoot, "report_system", true);
+				XmlNode xmlStartSystem = IsXmlUtils.SelectSingleNode(m_XmlConfig, xmlRoot, "report_system", true);
 				// report_system becomes "yes" only when a computer_name node exists and has child
 				// content; otherwise it is "no".
-				XmlNode xmlStartComputerName = IsXmlTools.SelectNode(m_XmlConfig, null, "/report_data/computer_name", false);
+				XmlNode xmlStartComputerName = IsXmlUtils.SelectSingleNode(m_XmlConfig, null, "/report_data/computer_name", false);
 				if (xmlStartComputerName != null && xmlStartComputerName.HasChildNodes)
 				{
-					XmlTools.SetNodeValue(xmlStartSystem, "yes");
+					xmlStartSystem.InnerText = "yes";
 				}
 				else
 				{
-					XmlTools.SetNodeValue(xmlStartSystem, "no");
+					xmlStartSystem.InnerText = "no";
 				}
 			}
 		}
@@ -203,7 +203,7 @@ namespace PelreBex
 
             // Each report_detail holds its number, description, an empty level, the icon path, and
             // a nested report_comment block.
-            XmlTools.WriteElementString(m_XmlOut, "report_number_progressive", IsNumbers.IntToString(m_countMessage));
+            m_XmlOut.WriteElementString("report_number_progressive", m_countMessage.ToString());
 
             m_XmlOut.WriteStartElement("report_definition");
             m_XmlOut.WriteString(strDescription);
@@ -249,7 +249,7 @@ namespace PelreBex
                 return;
             }
 
-            XmlNode xmlRoot = IsXmlTools.SelectNode(m_XmlConfig, null, "/report_data/report_detail", true);
+            XmlNode xmlRoot = IsXmlUtils.SelectSingleNode(m_XmlConfig, null, "/report_data/report_detail", true);
 
             if (xmlRoot != null)
             {
@@ -267,22 +267,22 @@ namespace PelreBex
 
                 // Here the progressive number is stored as an attribute, while AddMessage writes
                 // it as a child element.
-                XmlNode xmlDetail = IsXmlTools.AddNode(m_XmlConfig, xmlRoot, "report_detail");
+                XmlNode xmlDetail = IsXmlUtils.AddNode(m_XmlConfig, xmlRoot, "report_detail");
 
-                IsXmlTools.SetAttribute(m_XmlConfig, xmlDetail, "report_number_progressive", m_countMessage.ToString());
-                IsXmlTools.SetNodeValue(IsXmlTools.AddNode(m_XmlConfig, xmlDetail, "report_definition"), strDescription);
-                IsXmlTools.SetNodeValue(IsXmlTools.AddNode(m_XmlConfig, xmlDetail, "report_level"), "");
+                IsXmlUtils.AddStringAttribute(m_XmlConfig, xmlDetail, "report_number_progressive", m_countMessage.ToString());
+                IsXmlUtils.AddNode(m_XmlConfig, xmlDetail, "report_definition").InnerText = strDescription;
+                IsXmlUtils.AddNode(m_XmlConfig, xmlDetail, "report_level").InnerText = "";
 
                 string typeDetail = this.GetTypeDescription(eType);
 
-                XmlNode xmlType = IsXmlTools.AddNode(m_XmlConfig, xmlDetail, "report_type_detail");
-                IsXmlTools.SetNodeValue(xmlType, typeDetail);
-                XmlNode xmlComment = IsXmlTools.AddNode(m_XmlConfig, xmlDetail, "report_comment");
-                IsXmlTools.SetNodeValue(xmlType, typeDetail);
+                XmlNode xmlType = IsXmlUtils.AddNode(m_XmlConfig, xmlDetail, "report_type_detail");
+                xmlType.InnerText = typeDetail;
+                XmlNode xmlComment = IsXmlUtils.AddNode(m_XmlConfig, xmlDetail, "report_comment");
+                xmlType.InnerText = typeDetail;
 
-                IsXmlTools.SetNodeValue(IsXmlTools.AddNode(m_XmlConfig, xmlComment, "report_definition"), "Comment");
-                IsXmlTools.SetNodeValue(IsXmlTools.AddNode(m_XmlConfig, xmlComment, "report_level"), strComment);
-                IsXmlTools.SetNodeValue(IsXmlTools.AddNode(m_XmlConfig, xmlComment, "report_type_detail"), typeDetail);
+                IsXmlUtils.AddNode(m_XmlConfig, xmlComment, "report_definition").InnerText = "Comment";
+                IsXmlUtils.AddNode(m_XmlConfig, xmlComment, "report_level").InnerText = strComment;
+                IsXmlUtils.AddNode(m_XmlConfig, xmlComment, "report_type_detail").InnerText = typeDetail;
             }
 		}
 

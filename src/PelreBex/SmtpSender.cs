@@ -6,7 +6,6 @@ using System.Net;
 using System.IO;
 
 using QlmLicenseLib;
-using PelreBex.Enums;
 
 namespace PelreBex
 {
@@ -157,7 +156,7 @@ namespace PelreBex
 				var infoString = $"Starting Email Process Email information: {from} {to} {SmtpServer} {SmtpPort} {SmtpRequiresSSL} {LogonUser}";
 				sbLog.AppendFormat(infoString);
 				sbLog.AppendLine();
-				QlmLicense.LogMessage(infoString, cCLASS_NAME, "SendMail");
+				TelroNex.WriteInformation(infoString, 0, cCLASS_NAME + ".SendMail");
 
 				// Process display name & email address from picker textbox values, i.e. "Name <address>"
 				var (parsedDisplayName, emailAddress) = ExtractDisplayNameAndEmail(from);
@@ -228,7 +227,7 @@ namespace PelreBex
 					sbError.Append(errorMessage);
 					sbError.AppendLine();
 
-					IsException.Raise(errorMessage, cCLASS_NAME, "SendMail");
+					TelroNex.WriteError(errorMessage, 0, cCLASS_NAME + ".SendMail");
 
 					// errorMessage is already set at this point. The finally block still fills
 					// logMessage on this early return.
@@ -294,7 +293,7 @@ namespace PelreBex
 							var sentInfo = $"Message sent with Addresses: {from} {to} {SmtpServer} {LogonUser}";
 							sbLog.Append(sentInfo);
 							sbLog.AppendLine();
-							QlmLicense.LogMessage(sentInfo, cCLASS_NAME, "SendMail");
+							TelroNex.WriteInformation(sentInfo, 0, cCLASS_NAME + ".SendMail");
 						}
 						catch (Exception exPop)
 						{
@@ -309,7 +308,7 @@ namespace PelreBex
 
 							errorMessage = sbError.ToString();
 
-							QlmLicense.LogException(exPop, sbError.ToString(), cCLASS_NAME, "SendMail");
+							TelroNex.WriteException(exPop, sbError.ToString(), 0, cCLASS_NAME + ".SendMail");
 						}
 
 						// The logger has written to the end of the stream, so it is rewound before
@@ -338,7 +337,7 @@ namespace PelreBex
 
 				errorMessage = sbError.ToString();
 
-				QlmLicense.LogException(exTop, sbError.ToString(), cCLASS_NAME, "SendMail");
+				TelroNex.WriteException(exTop, sbError.ToString(), 0, cCLASS_NAME + ".SendMail");
 			}
 			finally
 			{
@@ -381,7 +380,7 @@ namespace PelreBex
 			{
 				sbLog.AppendFormat(infoString);
 				sbLog.AppendLine();
-				QlmLicense.LogMessage(infoString, cCLASS_NAME, "SendMail_Old");
+				TelroNex.WriteInformation(infoString, 0, cCLASS_NAME + ".SendMail_Old");
 
 				message = new MailMessage();
 
@@ -481,7 +480,7 @@ namespace PelreBex
 				var sentInfo = string.Format("Message sent: {0} {1} {2} {3}", from, to, SmtpServer, LogonUser);
 				sbLog.Append(sentInfo);
 				sbLog.AppendLine();
-				QlmLicense.LogMessage(sentInfo, cCLASS_NAME, "SendMail_Old");
+				TelroNex.WriteInformation(sentInfo, 0, cCLASS_NAME + ".SendMail_Old");
 
 				sbLog.Append("Releasing message resources");
 				sbLog.AppendLine();
@@ -527,7 +526,7 @@ namespace PelreBex
 						}
 						catch (Exception eX)
 						{
-							QlmLicense.LogException(eX, "Could not delete file: " + iData.imageFile, cCLASS_NAME, "SendMail_Old");
+							TelroNex.WriteException(eX, "Could not delete file: " + iData.imageFile, 0, cCLASS_NAME + ".SendMail_Old");
 						}
 					}
 					imagesData.Clear();
@@ -550,7 +549,7 @@ namespace PelreBex
 				sbLog.Append("Stack Trace: " + ex.StackTrace);
 				sbLog.AppendLine();
 
-				QlmLicense.LogException(ex, sbLog.ToString(), cCLASS_NAME, "SendMail_Old");
+				TelroNex.WriteException(ex, sbLog.ToString(), 0, cCLASS_NAME + ".SendMail_Old");
 			}
 			finally
 			{
@@ -660,7 +659,7 @@ namespace PelreBex
 						// A GUID plus the running index keeps names unique, for example
 						// "<guid>2.png" for the second image.
 						var tempImageFile = Guid.NewGuid().ToString() + imageIndex + "." + imageType;
-						imageData.imageFile = Path.Combine(IsClientData.TempFolder, tempImageFile);
+						imageData.imageFile = Path.Combine(Path.GetTempPath(), tempImageFile);
 
 						using (var fs = new FileStream(imageData.imageFile, FileMode.Create))
 						{
@@ -684,7 +683,7 @@ namespace PelreBex
 			}
 			catch (Exception ex)
 			{
-				QlmLicense.LogException(ex, "Error processing HTML images", cCLASS_NAME, "ProcessHtml");
+				TelroNex.WriteException(ex, "Error processing HTML images", 0, cCLASS_NAME + ".ProcessHtml");
 				errorMessage += ex.Message;
 			}
 

@@ -113,14 +113,14 @@ namespace PelreBex
 
                     // Set working set
 
-                    m_objProcess.MaxWorkingSet = m_intProposedMax;
+                    m_objProcess.MaxWorkingSet = (IntPtr)m_intProposedMax;
 
                 }
             }
-            catch (PlatformNotSupportedException exc) { Log.Write(exc.Message, 5, m_strClassName); }
-            catch (NotSupportedException exc) { Log.Write(exc.Message, 10, m_strClassName); }
-            catch (InvalidOperationException exc) { Log.Write(exc.Message, 15, m_strClassName); }
-            catch (Exception exc) { Log.Write(exc.Message, 20, m_strClassName); }
+            catch (PlatformNotSupportedException exc) { TelroNex.WriteWarning(exc.Message, 5, m_strClassName); }
+            catch (NotSupportedException exc) { TelroNex.WriteWarning(exc.Message, 10, m_strClassName); }
+            catch (InvalidOperationException exc) { TelroNex.WriteWarning(exc.Message, 15, m_strClassName); }
+            catch (Exception exc) { TelroNex.WriteWarning(exc.Message, 20, m_strClassName); }
 
         }
 

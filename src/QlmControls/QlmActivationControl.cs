@@ -373,7 +373,7 @@ namespace QlmControls
 
                 string licenseKey = keyLicenseKey.Text.Trim();
                 baseProps.license.ActivateLicense(baseProps.QlmWebServiceUrl, licenseKey, computerID,
-                                                  Environment.MachineName, baseProps.QlmVersion, qlmUserData, ref response);
+                                                  Environment.MachineName, baseProps.QlmVersion, qlmUserData, out response);
                 ILicenseInfo licenseInfo = new LicenseInfo();
                 string message = string.Empty;
 
@@ -467,7 +467,7 @@ namespace QlmControls
                 licenseKey = licenseKey.Trim();
 
                 baseProps.InitializeLicense();
-                baseProps.license.ValidateLicense(licenseKey, baseProps.ResolveComputerId());
+                baseProps.license.ValidateLicenseEx(licenseKey, baseProps.ResolveComputerId());
                 ELicenseStatus licenseStatus = baseProps.license.GetStatus();
                 baseProps.QlmLicenseStatus = licenseStatus;
                 string resultMsg = baseProps.license.GetErrorMessage(licenseKey, (int)licenseStatus);
@@ -581,7 +581,7 @@ namespace QlmControls
             // Loads the stored keys, or keys supplied by the host, into the boxes. It validates
             // them, falls back to the evaluation key, shows the computer ID and then applies the
             // saved proxy settings.
-            EnableProxySettingsButton(true);
+            buttonProxySettings.Enabled = true;
 
             activationKey = string.Empty;
             computerKey = string.Empty;
@@ -627,7 +627,7 @@ namespace QlmControls
             // and is shown in the license key box.
             if (string.IsNullOrEmpty(licInfo))
             {
-                licInfo = GetEvaluationLicense();
+                licInfo = baseProps.QlmEvaluationLicenseKey;
                 if (string.IsNullOrEmpty(licInfo))
                     keyLicenseKey.Text = string.Empty;
                 else
@@ -678,7 +678,7 @@ namespace QlmControls
                 string settings = File.ReadAllText(string.Concat(baseProps.license.GetDataFolder(), StringTable.GetString2(71501)));
                 if (settings.Length > 0)
                 {
-                    settings = DecryptString(settings, GetKeyBytes(GetProxySettingsKey()), Encoding.UTF8);
+                    settings = PelreBex.IsCrypt.Decrypt(settings, GetProxySettingsKey());
                     char[] separators = new char[] { ';' };
                     // The decrypted text is split on ';' into enabled;user;domain;password and may
                     // add host;port. With "true;u;d;p;proxy;8080", the proxy is turned on with
@@ -691,11 +691,11 @@ namespace QlmControls
                         proxyDomain = parts[2];
                         // The password is kept encoded in this control, but the license engine is
                         // given the plain password.
-                        proxyPwd = SecureStringEncoder.Encode(parts[3]);
+                        proxyPwd = PelreBex.IsCrypt.StringToSecureString(parts[3]);
                         baseProps.license.ProxyUser = proxyUser;
                         baseProps.license.ProxyDomain = proxyDomain;
                         baseProps.license.ProxyPassword = parts[3];
-                        baseProps.license.UseProxy = proxyEnabled;
+                        baseProps.license.UseProxyServer = proxyEnabled;
                         // Host and port are read only when there are exactly 6 parts. A port that
                         // is not a number leaves the host and port unchanged, while the first four
                         // settings still apply.
@@ -777,11 +777,11 @@ namespace QlmControls
                 ActivateEventArgs args = new ActivateEventArgs();
                 args.activationKey = activationKey;
                 args.computerID = QlmComputerID;
-                args.computerKey = GetComputerKey();
+                args.computerKey = keyComputerKey.Text;
                 args.message = labelResult.Text;
                 // The status from the last validation or activation is preferred. The engine is
-                // queried only while the status is still EUndefined.
-                if (baseProps.QlmLicenseStatus != ELicenseStatus.EUndefined)
+                // queried only while the status is still EKeyNotSet.
+                if (baseProps.QlmLicenseStatus != ELicenseStatus.EKeyNotSet)
                     args.status = baseProps.QlmLicenseStatus;
                 else
                     args.status = baseProps.license.GetStatus();
@@ -808,9 +808,9 @@ namespace QlmControls
                 ActivateEventArgs args = new ActivateEventArgs();
                 args.activationKey = activationKey;
                 args.computerID = QlmComputerID;
-                args.computerKey = GetComputerKey();
+                args.computerKey = keyComputerKey.Text;
                 args.message = labelResult.Text;
-                if (baseProps.QlmLicenseStatus != ELicenseStatus.EUndefined)
+                if (baseProps.QlmLicenseStatus != ELicenseStatus.EKeyNotSet)
                     args.status = baseProps.QlmLicenseStatus;
                 else
                     args.status = baseProps.license.GetStatus();
@@ -836,7 +836,7 @@ namespace QlmControls
             {
                 WriteKeysEventArgs args = new WriteKeysEventArgs();
                 args.activationKey = activationKey;
-                args.computerKey = GetComputerKey();
+                args.computerKey = keyComputerKey.Text;
                 QlmWriteKeys(sender, args);
             }
         }
@@ -904,7 +904,7 @@ namespace QlmControls
             // the configured group sizes.
             if (baseProps.QlmFormatLicenseKey)
             {
-                return LocalizationFormatter.FormatKey(key.Trim(), baseProps.QlmFormatLicenseKeyGroupSize,
+                return QlmLicense.FormatLicenseKey(key.Trim(), baseProps.QlmFormatLicenseKeyGroupSize,
                                                        baseProps.QlmFormatLicenseKeyMaxGroupSize);
             }
             return key.Trim();
@@ -951,13 +951,13 @@ namespace QlmControls
         {
             get
             {
-                return basePropsUI.EvaluationLicenseKey;
+                return baseProps.QlmEvaluationLicenseKey;
             }
             set
             {
                 // The evaluation key is also shown in the license key box right away. At run time
                 // this raises TextChanged and so validates the key.
-                basePropsUI.EvaluationLicenseKey = value;
+                baseProps.QlmEvaluationLicenseKey = value;
                 try
                 {
                     if (string.IsNullOrEmpty(value))
@@ -1175,13 +1175,13 @@ namespace QlmControls
         {
             get
             {
-                return headerPanel.Visible;
+                return panelResult.Visible;
             }
             set
             {
                 try
                 {
-                    headerPanel.Visible = value;
+                    panelResult.Visible = value;
                 }
                 catch
                 {
@@ -1687,7 +1687,7 @@ namespace QlmControls
             this.panelBackground.CornerRadius = 8;
             this.panelBackground.CornerCurveMode = CornerCurveMode.None;
             resources.ApplyResources(this.panelBackground, StringTable.GetString2(76371));
-            this.panelBackground.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.Vertical;
+            this.panelBackground.GradientMode = LinearGradientMode.Vertical;
             this.panelBackground.Name = StringTable.GetString2(76371);
             // 
             // panelResult
@@ -1702,7 +1702,7 @@ namespace QlmControls
             this.panelResult.CornerCurveMode = CornerCurveMode.None;
             resources.ApplyResources(this.panelResult, StringTable.GetString2(69876));
             this.panelResult.ForeColor = System.Drawing.Color.Black;
-            this.panelResult.GradientMode = System.Drawing.Drawing2D.LinearGradientMode.Vertical;
+            this.panelResult.GradientMode = LinearGradientMode.Vertical;
             this.panelResult.Name = StringTable.GetString2(69876);
             // 
             // buttonActivate

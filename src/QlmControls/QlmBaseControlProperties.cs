@@ -10,7 +10,7 @@ using QlmLicenseLib;
 namespace QlmControls
 {
     [XmlType("QlmBaseControlProperties", Namespace = "http://bratelor.co/schema/2"), XmlRoot("QlmBaseControlProperties", Namespace = "http://bratelor.co/schema/2", IsNullable = false)]
-    [TypeConverter(typeof(ExpandablePropertiesConverter))]
+    [TypeConverter(typeof(ExpandableObjectConverter))]
     public class QlmBaseControlProperties
     {
         protected int productID = 1;
@@ -109,7 +109,7 @@ namespace QlmControls
             {
                 storeKeysCommonDataFilename = value;
                 if (license != null)
-                    StoreKeysFilenameSetter.StoreKeysCommonDataFilename(license, value);
+                    license.StoreKeysCommonDataFilename = value;
             }
         }
 
@@ -122,7 +122,7 @@ namespace QlmControls
             {
                 this.storeKeysCommonDataFolder = value;
                 if (license != null)
-                    StoreKeysFolderSetter.StoreKeysCommonDataFolder(license, value);
+                    license.StoreKeysCommonDataFolder = value;
             }
         }
 
@@ -135,20 +135,20 @@ namespace QlmControls
         {
             get
             {
-                string key = Base64Encoder2.EncryptWithDPAPI(PelreBex.IsCrypt.SecureStringToString(this.communicationEncryptionKey), EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                string key = QlmLicenseLib.DPAPI.ProtectData(PelreBex.IsCrypt.SecureStringToString(this.communicationEncryptionKey), typeof(QlmBaseControlProperties).FullName);
                 return key;
             }
             // Unlike the other encrypted setters, this one has no empty check, so an empty value
             // is passed straight to the decryptor.
             set
             {
-                string key = Utilities.DecryptWithDPAPI(value, EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                string key = QlmLicenseLib.DPAPI.UnProtectData(value, typeof(QlmBaseControlProperties).FullName);
                 this.communicationEncryptionKey = PelreBex.IsCrypt.StringToSecureString(key);
 
                 // Pushed to the live license right away, without marking it dirty, so no rebuild
                 // is needed.
                 if (license != null)
-                    SingletonHolder076.CommunicationEncryptionKey(license, key);
+                    license.CommunicationEncryptionKey = key;
             }
         }
 
@@ -168,7 +168,7 @@ namespace QlmControls
             {
                 this.communicationEncryptionKey = PelreBex.IsCrypt.StringToSecureString(value);
                 if (license != null)
-                    SingletonHolder076.CommunicationEncryptionKey(license, value);
+                    license.CommunicationEncryptionKey = value;
             }
         }
 
@@ -260,7 +260,7 @@ namespace QlmControls
         {
             get
             {
-                string id = Base64Encoder2.EncryptWithDPAPI(IntReferenceFormatter.Format(ref productID), EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                string id = QlmLicenseLib.DPAPI.ProtectData(productID.ToString(), typeof(QlmBaseControlProperties).FullName);
 
                 return id;
             }
@@ -269,11 +269,11 @@ namespace QlmControls
                 // Empty or null input is ignored, so the current ID stays in place.
                 if (string.IsNullOrEmpty(value) == false)
                 {
-                    string id = Utilities.DecryptWithDPAPI(value, EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                    string id = QlmLicenseLib.DPAPI.UnProtectData(value, typeof(QlmBaseControlProperties).FullName);
 
                     // Assigned to the field directly, so LicenseDirty is not set. A license that
                     // already exists keeps the old ID until some other change marks it dirty.
-                    this.productID = SingletonHolder009.Parse(id);
+                    this.productID = int.Parse(id);
                 }
             }
         }
@@ -334,7 +334,7 @@ namespace QlmControls
         {
             get
             {
-                string key = Base64Encoder2.EncryptWithDPAPI(PelreBex.IsCrypt.SecureStringToString(this.encryptionKey), EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                string key = QlmLicenseLib.DPAPI.ProtectData(PelreBex.IsCrypt.SecureStringToString(this.encryptionKey), typeof(QlmBaseControlProperties).FullName);
                 return key;
             }
             set
@@ -343,7 +343,7 @@ namespace QlmControls
                 // license dirty.
                 if (string.IsNullOrEmpty(value) == false)
                 {
-                    string key = Utilities.DecryptWithDPAPI(value, EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                    string key = QlmLicenseLib.DPAPI.UnProtectData(value, typeof(QlmBaseControlProperties).FullName);
 
                     this.encryptionKey = PelreBex.IsCrypt.StringToSecureString(key);
                 }
@@ -381,7 +381,7 @@ namespace QlmControls
                 {
                     this.qlmVersion = value;
                     if (license != null)
-                        SingletonHolder0062.QlmVersion(license, value);
+                        license.Version = value;
                 }
             }
         }
@@ -400,7 +400,7 @@ namespace QlmControls
                     this.publicKey = value;
                     if (license != null)
                     {
-                        SingletonHolder0052.PublicKey(license, value);
+                        license.PublicKey = value;
                         this.LicenseDirty = true;
                     }
                 }
@@ -415,14 +415,14 @@ namespace QlmControls
         {
             get
             {
-                string key = Base64Encoder2.EncryptWithDPAPI(PelreBex.IsCrypt.SecureStringToString(this.persistenceKey), EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                string key = QlmLicenseLib.DPAPI.ProtectData(PelreBex.IsCrypt.SecureStringToString(this.persistenceKey), typeof(QlmBaseControlProperties).FullName);
                 return key;
             }
             set
             {
                 if (string.IsNullOrEmpty(value) == false)
                 {
-                    string key = Utilities.DecryptWithDPAPI(value, EntropyConverter.Convert(CustomEntropy.GetCustomEntropy()), EncodingProvider.GetEncoding());
+                    string key = QlmLicenseLib.DPAPI.UnProtectData(value, typeof(QlmBaseControlProperties).FullName);
 
                     this.persistenceKey = PelreBex.IsCrypt.StringToSecureString(key);
                 }
@@ -487,7 +487,7 @@ namespace QlmControls
             {
                 this.storeKeysTo = value;
                 if (license != null)
-                    KeyStorageLocationWriter.StoreKeysTo(license, value);
+                    license.StoreKeysLocation = value;
             }
         }
 
@@ -500,7 +500,7 @@ namespace QlmControls
             {
                 this.overrideKeyStoreRegistry = value;
                 if (license != null)
-                    LicenseRegistryKeyWriter.OverrideRegistryKey(license, value);
+                    license.OverrideKeyStoreRegistry = value;
             }
         }
 
@@ -513,7 +513,7 @@ namespace QlmControls
             {
                 this.storeKeysOption = value;
                 if (license != null)
-                    LicenseStoreOptionsWriter.KeysStore(license, value);
+                    license.StoreKeysOptions = value;
             }
         }
 
@@ -526,7 +526,7 @@ namespace QlmControls
             {
                 this.evaluationPerUser = value;
                 if (license != null)
-                    LicenseEvaluationUserWriter.EvaluationPerUser(license, value);
+                    license.EvaluationPerUser = value;
             }
         }
 
@@ -539,7 +539,7 @@ namespace QlmControls
             {
                 this.favorMachineLevelLicenseKey = value;
                 if (license != null)
-                    LicenseMachineLevelWriter.FavorMachineLevelLicenseKey(license, value);
+                    license.FavorMachineLevelLicenseKey = value;
             }
         }
 
@@ -561,7 +561,7 @@ namespace QlmControls
             {
                 this.enableMultiByte = value;
                 if (license != null)
-                    LicenseMultiByteWriter.EnableMultiByte(license, value);
+                    license.EnableMultibyte = value;
             }
         }
 
@@ -574,7 +574,7 @@ namespace QlmControls
             {
                 this.enableSoapExtension = value;
                 if (license != null)
-                    LicenseSoapWriter.EnableSoapExtension(license, value);
+                    license.EnableSoapExtension = value;
             }
         }
 
@@ -592,7 +592,7 @@ namespace QlmControls
                 {
                     this.communicationProtocolType = value;
                     if (license != null)
-                        LicenseCommunicationWriter.CommunicationProtocolType(license, value);
+                        license.CommunicationProtocolType = value;
                     this.LicenseDirty = true;
                 }
             }
@@ -610,7 +610,7 @@ namespace QlmControls
             {
                 case QlmBaseControl.LicenseType.ComputerDefined:
                     {
-                        computerGUID = ComputerNameProvider.GetComputerID();
+                        computerGUID = Environment.MachineName;
                         break;
                     }
                 case QlmBaseControl.LicenseType.UserDefined:
@@ -638,19 +638,19 @@ namespace QlmControls
                 {
                     // The license must be created before any of the writers below run, since each
                     // of them writes into this instance.
-                    this.license = QlmSettings.CreateLicense(new QlmSettingsInformation(this));
+                    this.license = new QlmLicenseLib.QlmLicense();
 
-                    LicenseEvaluationUserWriter.EvaluationPerUser(license, this.QlmEvaluationPerUser);
-                    LicenseStoreOptionsWriter.KeysStore(license, this.QlmStoreKeysOptions);
-                    SingletonHolder0062.QlmVersion(license, this.QlmVersion);
-                    LicenseCommunicationWriter.CommunicationProtocolType(license, this.QlmCommunicationProtocolType);
-                    SingletonHolder076.CommunicationEncryptionKey(license, PelreBex.IsCrypt.SecureStringToString(this.communicationEncryptionKey));
-                    SingletonHolder0032.CryptographicKeys(license, CryptographicKeyArgument1.Read(this), CryptographicKeyArgument2.Read(this), CryptographicKeyArgument3.Read(this), CryptographicKeyArgument4.Read(this), PelreBex.IsCrypt.SecureStringToString(this.encryptionKey), PelreBex.IsCrypt.SecureStringToString(this.persistenceKey));
-                    SingletonHolder0052.PublicKey(license, this.QlmPublicKey);
-                    KeyStorageLocationWriter.StoreKeysTo(license, this.QlmStoreKeysLocation);
-                    LicenseMultiByteWriter.EnableMultiByte(license, this.QlmEnableMultiByte);
-                    LicenseSoapWriter.EnableSoapExtension(license, this.QlmEnableSoapExtension);
-                    LicenseRegistryKeyWriter.OverrideRegistryKey(license, this.QlmOverrideKeyStoreRegistry);
+                    license.EvaluationPerUser = this.QlmEvaluationPerUser;
+                    license.StoreKeysOptions = this.QlmStoreKeysOptions;
+                    license.Version = this.QlmVersion;
+                    license.CommunicationProtocolType = this.QlmCommunicationProtocolType;
+                    license.CommunicationEncryptionKey = PelreBex.IsCrypt.SecureStringToString(this.communicationEncryptionKey);
+                    license.DefineProduct(this.productID, this.productName, this.majorVersion, this.minorVersion, PelreBex.IsCrypt.SecureStringToString(this.encryptionKey), PelreBex.IsCrypt.SecureStringToString(this.persistenceKey));
+                    license.PublicKey = this.QlmPublicKey;
+                    license.StoreKeysLocation = this.QlmStoreKeysLocation;
+                    license.EnableMultibyte = this.QlmEnableMultiByte;
+                    license.EnableSoapExtension = this.QlmEnableSoapExtension;
+                    license.OverrideKeyStoreRegistry = this.QlmOverrideKeyStoreRegistry;
                     // This check runs after all settings are applied, so a failure here still
                     // leaves a fully configured license object in place.
                     QlmSettings.ValidateMinimumFrameworkVersion(license, QlmLicenseLib.ELicenseEngineLibrary.DotNet);
@@ -666,7 +666,7 @@ namespace QlmControls
             {
                 // Errors are shown to the user and not rethrown. Callers continue with whatever
                 // license object exists, which may be null or only partly configured.
-                MessageBox.Show(ExceptionFormatter.StackTraceInfo(ex), "License Status and Trial Analytics", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(ex.ToString(), "License Status and Trial Analytics", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -678,7 +678,7 @@ namespace QlmControls
                 // Returns EKeyInvalid when there is no license or no owner control. Otherwise a
                 // licenseStatus of -1 on the owner means no status has been set, so the engine is
                 // asked. Any other value is cast back to ELicenseStatus and used as is.
-                return this.license != null && this.OwnerControl != null ? this.OwnerControl.licenseStatus == -1 ? LicenseStatusReader.GetLicenseStatus(this.license) : (ELicenseStatus)this.OwnerControl.licenseStatus : ELicenseStatus.EKeyInvalid;
+                return this.license != null && this.OwnerControl != null ? this.OwnerControl.licenseStatus == -1 ? this.license.GetStatus() : (ELicenseStatus)this.OwnerControl.licenseStatus : ELicenseStatus.EKeyInvalid;
             }
             // Stores an override on the owner control. Without an owner the value is dropped.
             set
@@ -713,10 +713,10 @@ namespace QlmControls
 
                 // With no license object, the type falls back to PermanentGeneric, so the floating
                 // check below does not reject it.
-                QlmLicenseLib.ELicenseType type = license != null ? LicenseTypeReader.GetLicenseType(license) : ELicenseType.PermanentGeneric;
+                QlmLicenseLib.ELicenseType type = license != null ? license.LicenseType : ELicenseType.PermanentGeneric;
 
                 // Floating license types always report not valid here, whatever their status.
-                if (InstanceHolder003.IsFloating(type))
+                if (license != null && license.IsFloatingLicense(type))
                     return false;
 
                 return true;

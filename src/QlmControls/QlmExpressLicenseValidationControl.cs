@@ -431,7 +431,7 @@ namespace QlmControls
                 // Any of the bits 8, 16, 32, 128 or 256 in the status marks the key as not usable.
                 // This check runs before the bit 4 check, so such a key stays invalid whatever
                 // else is set.
-                if (IsTrue(status, 8) || IsTrue(status, 16) || IsTrue(status, 32) || IsTrue(status, 256) || IsTrue(status, 128))
+                if (IsStatusSet(status, 8) || IsStatusSet(status, 16) || IsStatusSet(status, 32) || IsStatusSet(status, 256) || IsStatusSet(status, 128))
                 {
                     pictureBox4.Image = imageList1.Images[StringTable.GetString2(178449)];
                     if (updateStatus)
@@ -440,9 +440,9 @@ namespace QlmControls
                     }
                     isValid = false;
                 }
-                else if (IsTrue(status, 4))
+                else if (IsStatusSet(status, 4))
                 {
-                    if (IsTrue(status, 64))
+                    if (IsStatusSet(status, 64))
                     {
                         pictureBox4.Image = imageList1.Images[StringTable.GetString2(177888)];
                         if (updateStatus)
@@ -465,13 +465,13 @@ namespace QlmControls
                 // Bit 512 is tested after the blocks above and overrides them: it sets both
                 // pictures and returns true even when an earlier bit marked the key invalid. It
                 // updates pictureBox1 even when updateStatus is false.
-                if (IsTrue(status, 512))
+                if (IsStatusSet(status, 512))
                 {
                     pictureBox4.Image = imageList1.Images[StringTable.GetString2(177213)];
                     pictureBox1.Image = imageList2.Images[StringTable.GetString2(177213)];
                     isValid = true;
                 }
-                else if (IsTrue(status, 2))
+                else if (IsStatusSet(status, 2))
                 {
                     pictureBox4.Image = imageList1.Images[StringTable.GetString2(177393)];
                     if (updateStatus)
@@ -678,8 +678,8 @@ namespace QlmControls
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Visible)]
         public string QlmEvaluationLicenseKey
         {
-            get { return this.basePropsUI.EvaluationLicenseKey; }
-            set { this.basePropsUI.EvaluationLicenseKey = value; }
+            get { return this.baseProps.QlmEvaluationLicenseKey; }
+            set { this.baseProps.QlmEvaluationLicenseKey = value; }
         }
 
         /// <summary>
@@ -1035,7 +1035,7 @@ namespace QlmControls
             this.mainPanel.Controls.Add(this.rbHaveKey);
             this.mainPanel.Controls.Add(this.rbTrial);
             this.mainPanel.CornerRadius = 8;
-            this.mainPanel.CurveMode = CornerCurveMode.None;
+            this.mainPanel.CornerCurveMode = CornerCurveMode.None;
             resources.ApplyResources(this.mainPanel, StringTable.GetString2(176304));
             this.mainPanel.GradientMode = LinearGradientMode.Vertical;
             this.mainPanel.Name = StringTable.GetString2(176304);
@@ -1049,7 +1049,7 @@ namespace QlmControls
             this.headerPanel2.Controls.Add(this.lblText2);
             this.headerPanel2.Controls.Add(this.pictureBox1);
             this.headerPanel2.CornerRadius = 8;
-            this.headerPanel2.CurveMode = CornerCurveMode.None;
+            this.headerPanel2.CornerCurveMode = CornerCurveMode.None;
             resources.ApplyResources(this.headerPanel2, StringTable.GetString2(181127));
             this.headerPanel2.ForeColor = SingletonHolder054.GetColor();
             this.headerPanel2.GradientMode = LinearGradientMode.Vertical;

@@ -133,7 +133,7 @@ namespace QlmControls
 
         private void BtnProxyClick(object sender, System.EventArgs e)
         {
-            ShowProxySettings(this._mainPanel.BackColor, this._mainPanel.GradientColor);
+            ShowProxySettings(this._mainPanel.BackColor, this._mainPanel.BackColor2);
         }
 
 		/// <summary>
@@ -210,7 +210,7 @@ namespace QlmControls
                         // A key that failed validation may still go on to ValidateAndStoreKeys
                         // when bit 64 of the status is set; any other failure stops offline
                         // activation at this point.
-                        if(IsTrue(iLicenseStatus, 64) == false)
+                        if(IsStatusSet(iLicenseStatus, 64) == false)
                         {
                             _errorProvider1.SetError(this._txtLicenseKey, Properties.Resources.InvalidActivationKey);
                             return;
@@ -408,15 +408,15 @@ namespace QlmControls
                 // below when the caller allows an invalid version; Activate and UpdateDisplay rely
                 // on this for floating keys.
                 bool bIgnoreStatus = allowInvalidVersion
-                    && IsTrue(iStatus, 32)
-                    && IsTrue(iStatus, 16) == false
+                    && IsStatusSet(iStatus, 32)
+                    && IsStatusSet(iStatus, 16) == false
                     && baseProps.license.IsFloatingLicense(baseProps.license.LicenseType);
 
                 if(bIgnoreStatus == false)
                 {
                     // Any one of bits 8, 16, 32, 128 or 256 marks the key invalid, unless the
                     // check was skipped above.
-                    if(IsTrue(iStatus, 8) || IsTrue(iStatus, 16) || IsTrue(iStatus, 32) || IsTrue(iStatus, 256) || IsTrue(iStatus, 128))
+                    if(IsStatusSet(iStatus, 8) || IsStatusSet(iStatus, 16) || IsStatusSet(iStatus, 32) || IsStatusSet(iStatus, 256) || IsStatusSet(iStatus, 128))
                     {
                         this._picError.Image = imageList3.Images[StringTable.GetString2(141278)];
                         if(updateStatus)
@@ -430,9 +430,9 @@ namespace QlmControls
                 if(bValid)
                 {
                     // Bit 4 together with bit 64 still fails the key; bit 4 alone passes.
-                    if(IsTrue(iStatus, 4))
+                    if(IsStatusSet(iStatus, 4))
                     {
-                        if(IsTrue(iStatus, 64))
+                        if(IsStatusSet(iStatus, 64))
                         {
                             this._picError.Image = imageList3.Images[StringTable.GetString2(141234)];
                             if(updateStatus)
@@ -462,7 +462,7 @@ namespace QlmControls
                         sMessage = baseProps.license.GetErrorMessage(licenseKey, 512);
                         bValid = true;
                     }
-                    else if(IsTrue(iStatus, 2))
+                    else if(IsStatusSet(iStatus, 2))
                     {
                         this._picError.Image = imageList3.Images[StringTable.GetString2(141166)];
                         if(updateStatus)
@@ -570,7 +570,7 @@ namespace QlmControls
                 {
                     // The file content is decrypted with a key derived from the current Windows
                     // user name, so a file saved under one user cannot be read under another.
-                    sProxySettings = DecryptProxySettings(sProxySettings, GetProxySettingsKey(Environment.UserName), Encoding.UTF8);
+                    sProxySettings = PelreBex.IsCrypt.Decrypt(sProxySettings, GetProxySettingsKey(Environment.UserName));
 
                     char[] separators = new char[]{';'};
                     string[] settings = sProxySettings.Split(separators, StringSplitOptions.None);
@@ -582,13 +582,13 @@ namespace QlmControls
                         proxyEnabled = Convert.ToBoolean(settings[0]);
                         proxyUser = settings[1];
                         proxyDomain = settings[2];
-                        proxyPwd = ConvertToSecureString(settings[3]);
+                        proxyPwd = PelreBex.IsCrypt.StringToSecureString(settings[3]);
                         baseProps.license.ProxyUser = proxyUser;
                         baseProps.license.ProxyDomain = proxyDomain;
                         // The password is kept twice: as a SecureString in proxyPwd and as plain
                         // text handed to the license library.
                         baseProps.license.ProxyPassword = settings[3];
-                        baseProps.license.ProxyEnabled = proxyEnabled;
+                        baseProps.license.UseProxyServer = proxyEnabled;
 
                         // Host and port are used only when there are exactly six parts; a bad port
                         // is ignored on its own so the first four settings still apply.
@@ -790,14 +790,14 @@ namespace QlmControls
              {
                 // The key is also written into the license key box, which raises TextChanged and
                 // validates it once the handler is attached.
-                basePropsUI.EvaluationLicenseKey = value;
+                baseProps.QlmEvaluationLicenseKey = value;
                 try
                 {
 			        this._txtLicenseKey.Text = value;
                 }
                 catch{}
             }
-            get { return basePropsUI.EvaluationLicenseKey; }
+            get { return baseProps.QlmEvaluationLicenseKey; }
         }
         
         /// <summary>
@@ -883,11 +883,11 @@ namespace QlmControls
             {
                 try
                 {
-					this._mainPanel.GradientColor = value;
+					this._mainPanel.BackColor2 = value;
                 }
                 catch{}
             }
-            get{ return this._mainPanel.GradientColor; }
+            get{ return this._mainPanel.BackColor2; }
         } 
 
         /// <summary>
@@ -1427,7 +1427,7 @@ namespace QlmControls
             // trimmed in both cases, and a null key throws.
             if(baseProps.QlmFormatLicenseKey)
             {
-                return InsertKeySeparators(key.Trim(), baseProps.QlmFormatLicenseKeyGroupSize, baseProps.KeySeparator);
+                return QlmLicense.FormatLicenseKey(key.Trim(), baseProps.QlmFormatLicenseKeyGroupSize, baseProps.QlmFormatLicenseKeyMaxGroupSize);
             }
             return key.Trim();
         }
@@ -1665,7 +1665,7 @@ namespace QlmControls
             // 
             resources.ApplyResources(this._mainPanel, StringTable.GetString2(163211));
             this._mainPanel.BackColor = System.Drawing.Color.WhiteSmoke;
-            this._mainPanel.GradientColor = System.Drawing.Color.Gainsboro;
+            this._mainPanel.BackColor2 = System.Drawing.Color.Gainsboro;
             this._mainPanel.BorderColor = System.Drawing.Color.White;
             this._mainPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this._mainPanel.Controls.Add(this.headerPanel3);
@@ -1675,8 +1675,8 @@ namespace QlmControls
             this._mainPanel.Controls.Add(this._btnProxy);
             this._mainPanel.Controls.Add(this._rbHaveKey);
             this._mainPanel.Controls.Add(this._rbEvaluate);
-            this._mainPanel.Curvature = 8;
-            this._mainPanel.CurveMode = CornerCurveMode.BottomRight_BottomLeft;
+            this._mainPanel.CornerRadius = 8;
+            this._mainPanel.CornerCurveMode = CornerCurveMode.BottomRight_BottomLeft;
             this._errorProvider1.SetError(this._mainPanel, resources.GetString(StringTable.GetString2(160867)));
             this._mainPanel.GradientMode = LinearGradientMode.Vertical;
             this._errorProvider1.SetIconAlignment(this._mainPanel, ((System.Windows.Forms.ErrorIconAlignment)(resources.GetObject(StringTable.GetString2(163285)))));
@@ -1688,13 +1688,13 @@ namespace QlmControls
             // 
             resources.ApplyResources(this.headerPanel3, StringTable.GetString2(154463));
             this.headerPanel3.BackColor = System.Drawing.Color.White;
-            this.headerPanel3.GradientColor = System.Drawing.Color.LightSteelBlue;
+            this.headerPanel3.BackColor2 = System.Drawing.Color.LightSteelBlue;
             this.headerPanel3.BorderColor = System.Drawing.Color.White;
             this.headerPanel3.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.headerPanel3.Controls.Add(this._lblDisplay);
             this.headerPanel3.Controls.Add(this._pictureBox1);
-            this.headerPanel3.Curvature = 8;
-            this.headerPanel3.CurveMode = CornerCurveMode.BottomRight_BottomLeft;
+            this.headerPanel3.CornerRadius = 8;
+            this.headerPanel3.CornerCurveMode = CornerCurveMode.BottomRight_BottomLeft;
             this._errorProvider1.SetError(this.headerPanel3, resources.GetString(StringTable.GetString2(154359)));
             this.headerPanel3.ForeColor = System.Drawing.Color.Black;
             this.headerPanel3.GradientMode = LinearGradientMode.Vertical;

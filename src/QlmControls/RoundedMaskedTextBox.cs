@@ -26,7 +26,7 @@ namespace QlmControls
         do
         {
           eventHandler1 = eventHandler2;
-          EventHandler value1 = (EventHandler) DelegateCombiner.bjqx(eventHandler1, value);
+          EventHandler value1 = (EventHandler) Delegate.Combine(eventHandler1, value);
           eventHandler2 = Interlocked.CompareExchange<EventHandler>(ref this.contentChanged, value1, eventHandler1);
         }
         while (eventHandler2 != eventHandler1);
@@ -39,60 +39,60 @@ namespace QlmControls
         do
         {
           eventHandler1 = eventHandler2;
-          EventHandler eventHandler3 = (EventHandler) DelegateRemover.bjqz(eventHandler1, value);
+          EventHandler eventHandler3 = (EventHandler) Delegate.Remove(eventHandler1, value);
           eventHandler2 = Interlocked.CompareExchange<EventHandler>(ref this.contentChanged, eventHandler3, eventHandler1);
         }
         while (eventHandler2 != eventHandler1);
       }
     }
 
-    private Color normalColor = SingletonHolder334.baac();
-    private Color highlightColor = edc.bglf();
+    private Color normalColor = Color.LightGray;
+    private Color highlightColor = Color.DodgerBlue;
     private int borderWidth = 2;
 
     public ActivationTextBox()
     {
-      bpp.bblt(this, true);
-      InstanceHolder230.boyc(this, InstanceHolder229.boya());
-      ControlDockSetter.aycc(this, DockStyle.Fill);
-      InstanceHolder094.bonp(this, BorderStyle.None);
-      ControlDockSetter.aycc(InstanceHolder231.boye(this), DockStyle.Fill);
-      hzc.boco(InstanceHolder231.boye(this), BorderStyle.None);
-      InstanceHolder235.boym(this);
-      ControlFontSetter.bgjp(InstanceHolder231.boye(this), SingletonHolder494.bamk(StringTable.GetString2(67319), 12f));
-      InstanceHolder232.boyg(this);
-      Holder137.bevt(this, new EventHandler(this.HandleResize));
+      this.DoubleBuffered = true;
+      this.innerMaskedBox = new MaskedTextBox();
+      this.Dock = DockStyle.Fill;
+      this.BorderStyle = BorderStyle.None;
+      this.innerMaskedBox.Dock = DockStyle.Fill;
+      this.innerMaskedBox.BorderStyle = BorderStyle.None;
+      this.UpdateRegion();
+      this.innerMaskedBox.Font = new Font(StringTable.GetString2(67319), 12f);
+      this.AdjustPadding();
+      this.Resize += new EventHandler(this.HandleResize);
       // Starting padding matches the smallest-font step in AdjustPadding.
-      InstanceHolder096.bont(this, new Padding(8));
-      ControlVisibilitySetter.bbkt(InstanceHolder231.boye(this), false);
+      this.Padding = new Padding(8);
+      this.innerMaskedBox.Multiline = false;
       // This replaces the field's starting value of 2, so a new instance draws a 1 pixel border.
       this.borderWidth = 1;
-      SingletonHolder1612.bdgv(InstanceHolder231.boye(this), new EventHandler(this.HandleInnerStateChanged));
-      ControlAdder.ayca(FormControlsAccessor.ayhs(this), InstanceHolder231.boye(this));
-      SingletonHolder0352.bcxd(InstanceHolder231.boye(this), new EventHandler(this.HandleInnerStateChanged));
-      InstanceHolder234.boyk(InstanceHolder231.boye(this), HorizontalAlignment.Left);
-      InstanceHolder233.boyi(InstanceHolder231.boye(this), new EventHandler(this.HandleInnerStateChanged));
+      this.innerMaskedBox.GotFocus += new EventHandler(this.HandleInnerStateChanged);
+      this.Controls.Add(this.innerMaskedBox);
+      this.innerMaskedBox.LostFocus += new EventHandler(this.HandleInnerStateChanged);
+      this.innerMaskedBox.TextAlign = HorizontalAlignment.Left;
+      this.innerMaskedBox.TextChanged += new EventHandler(this.HandleInnerStateChanged);
     }
 
-    private void DrawSimpleBorder(object sender, PaintEventArgs e) => fti.bjrh(SingletonHolder408.bafu(e), SingletonHolder407.bafs(this.normalColor), 0, 0, SingletonHolder420.bags(this) - 1, Holder320.bfjv(this) - 1);
+    private void DrawSimpleBorder(object sender, PaintEventArgs e) => e.Graphics.DrawRectangle(new Pen(this.normalColor), 0, 0, this.Width - 1, this.Height - 1);
 
-    private void HandleResize(object sender, EventArgs e) => InstanceHolder235.boym(this);
+    private void HandleResize(object sender, EventArgs e) => this.UpdateRegion();
 
     private void UpdateRegion()
     {
       // A zero or negative size is skipped, so no region is built for an empty rectangle.
-      if (SingletonHolder420.bags(this) <= 0 || Holder320.bfjv(this) <= 0)
+      if (this.Width <= 0 || this.Height <= 0)
         return;
-      GraphicsPath path = InstanceHolder236.boyo(new Rectangle(0, 0, SingletonHolder420.bags(this), Holder320.bfjv(this)), this.cornerRadius);
+      GraphicsPath path = CreateRoundedPath(new Rectangle(0, 0, this.Width, this.Height), this.cornerRadius);
       try
       {
         // The path is disposed right after the region is made from it.
-        SingletonHolder2063.biiq(this, SingletonHolder391.baem(path));
+        this.Region = new Region(path);
       }
       finally
       {
         if (path != null)
-          StreamCloser.DisposeResource(path);
+          path.Dispose();
       }
     }
 
@@ -102,37 +102,37 @@ namespace QlmControls
     /// </summary>
     private static GraphicsPath CreateRoundedPath(Rectangle rect, int radius)
     {
-      GraphicsPath path = SingletonHolder439.baie();
+      GraphicsPath path = new GraphicsPath();
       if (radius <= 0)
       {
-        SingletonHolder440.baig(path, rect);
-        SingletonHolder446.bais(path);
+        path.AddRectangle(rect);
+        path.CloseFigure();
         return path;
       }
       // The arc box size comes from twice the radius and the rectangle's two dimensions, so a
       // radius too large for the box cannot push the arcs past it. For example, radius 6 gives a
       // 12 by 12 arc box.
-      int num1 = SingletonHolder2823.biom(radius * 2, SingletonHolder2823.biom(SingletonHolder2543.bimi(ref rect), Holder461.bfur(ref rect)));
+      int num1 = Math.Min(radius * 2, Math.Min(rect.Width, rect.Height));
       Size size = new Size(num1, num1);
-      Rectangle r = new Rectangle(InstanceHolder237.boyq(ref rect), size);
+      Rectangle r = new Rectangle(rect.Location, size);
       // The four quarter arcs go round the box clockwise: start angles 180, 270, 0 and 90 with a
       // 90 degree sweep each. The arc box is shifted between calls so each arc sits in its own
       // corner. Closing the figure joins the arcs with straight edges.
-      InstanceHolder238.boys(path, r, 180f, 90f);
-      SingletonHolder3883.biwr(ref r, SingletonHolder444.baio(ref rect) - num1);
-      InstanceHolder238.boys(path, r, 270f, 90f);
-      SingletonHolder3343.bism(ref r, SingletonHolder445.baiq(ref rect) - num1);
-      InstanceHolder238.boys(path, r, 0f, 90f);
-      SingletonHolder3883.biwr(ref r, SingletonHolder1802.bdih(ref rect));
-      InstanceHolder238.boys(path, r, 90f, 90f);
-      SingletonHolder446.bais(path);
+      path.AddArc(r, 180f, 90f);
+      r.X = rect.Right - num1;
+      path.AddArc(r, 270f, 90f);
+      r.Y = rect.Bottom - num1;
+      path.AddArc(r, 0f, 90f);
+      r.X = rect.Left;
+      path.AddArc(r, 90f, 90f);
+      path.CloseFigure();
       return path;
     }
 
     public void SubscribeTextEvents()
     {
-      InstanceHolder239.boyu(this);
-      KeyDownBinder.bbvz(InstanceHolder231.boye(this), new EventHandler(this.HandleContentChanged));
+      this.TryUnsubscribeTextEvents();
+      this.innerMaskedBox.TextChanged += new EventHandler(this.HandleContentChanged);
     }
 
     /// <summary>
@@ -143,7 +143,7 @@ namespace QlmControls
       bool flag;
       try
       {
-        bus.bbvx(InstanceHolder231.boye(this), new EventHandler(this.HandleContentChanged));
+        this.innerMaskedBox.TextChanged -= new EventHandler(this.HandleContentChanged);
         flag = true;
       }
       catch
@@ -153,7 +153,7 @@ namespace QlmControls
       return flag;
     }
 
-    private void HandleInnerStateChanged(object sender, EventArgs e) => ftn.bjrr(this);
+    private void HandleInnerStateChanged(object sender, EventArgs e) => this.Invalidate();
 
     private void HandleContentChanged(object sender, EventArgs e)
     {
@@ -161,79 +161,79 @@ namespace QlmControls
       // told of the change.
       if (this.isSuspended)
       {
-        ControlTextSetter.aycw(this.innerMaskedBox, enq.bhgh(SingletonHolder238.azss(this.innerMaskedBox)));
+        this.innerMaskedBox.Text = this.innerMaskedBox.Text.Trim();
         MaskedTextBox maskedTextBox = this.innerMaskedBox;
-        int hintInt = InstanceHolder240.boyw(maskedTextBox);
-        InstanceHolder241.boyy(maskedTextBox, hintInt, 0);
+        int hintInt = maskedTextBox.TextLength;
+        maskedTextBox.Select(hintInt, 0);
       }
       // With no subscribers, nothing is raised.
       if (this.contentChanged == null)
         return;
-      gaf.bkfb(this.contentChanged, sender, e);
+      this.contentChanged(sender, e);
     }
 
     protected override void OnPaint(PaintEventArgs e)
     {
-      InstanceHolder242.boza(this, e);
-      SingletonHolder409.bafw(SingletonHolder408.bafu(e), SmoothingMode.AntiAlias);
-      InstanceHolder243.bozc(SingletonHolder408.bafu(e), SingletonHolder057.azeu(this) != null ? SingletonHolder404.bafm(SingletonHolder057.azeu(this)) : ecv.bgkr());
+      base.OnPaint(e);
+      e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
+      e.Graphics.Clear(this.Parent != null ? this.Parent.BackColor : SystemColors.Control);
       // The highlight colour is used when either the inner box's state check or IsHighlighted is
       // true. Otherwise the normal colour is used.
-      Color color = !htz.bnsk(InstanceHolder231.boye(this)) && !this.isHighlighted ? this.normalColor : this.highlightColor;
+      Color color = !this.innerMaskedBox.Focused && !this.isHighlighted ? this.normalColor : this.highlightColor;
       int x = 0;
       int y = 0;
-      Size size = InstanceHolder220.boxi(this);
+      Size size = this.Size;
       // One is taken off the width and height so the right and bottom edges land on pixels inside
       // the control.
-      int num1 = ail.ayxw(ref size) - 1;
-      size = InstanceHolder220.boxi(this);
-      int height = aim.ayxy(ref size) - 1;
+      int num1 = size.Width - 1;
+      size = this.Size;
+      int height = size.Height - 1;
       Rectangle rectangle = new Rectangle(x, y, num1, height);
-      GraphicsPath path1 = InstanceHolder236.boyo(rectangle, this.cornerRadius);
+      GraphicsPath path1 = CreateRoundedPath(rectangle, this.cornerRadius);
       try
       {
-        SolidBrush solidBrush = SingletonHolder2313.biko(InstanceHolder244.boze(this));
+        SolidBrush solidBrush = new SolidBrush(this.InnerBackColor);
         try
         {
-          SingletonHolder2303.bikm(SingletonHolder408.bafu(e), solidBrush, path1);
+          e.Graphics.FillPath(solidBrush, path1);
         }
         finally
         {
           if (solidBrush != null)
-            StreamCloser.DisposeResource(solidBrush);
+            solidBrush.Dispose();
         }
       }
       finally
       {
         if (path1 != null)
-          StreamCloser.DisposeResource(path1);
+          path1.Dispose();
       }
       // Half the border width is used as an inset because a pen stroke is centred on its path.
       // Insetting the path keeps the whole stroke inside the control. With width 2 the inset is 1,
       // and a corner radius of 8 becomes 7 for the border path.
-      int num2 = (int) InstanceHolder245.bozg((double) this.borderWidth / 2.0);
-      Rectangle rect = huo.bntm(rectangle, -num2, -num2);
+      int num2 = (int) Math.Ceiling((double) this.borderWidth / 2.0);
+      Rectangle rect = Rectangle.Inflate(rectangle, -num2, -num2);
       // The border radius shrinks by the same inset so the border curve follows the filled shape,
       // and the result is combined with 0 so a small radius does not go negative.
-      int radius = SingletonHolder1832.bdin(0, this.cornerRadius - num2);
-      GraphicsPath path2 = InstanceHolder236.boyo(rect, radius);
+      int radius = Math.Max(0, this.cornerRadius - num2);
+      GraphicsPath path2 = CreateRoundedPath(rect, radius);
       try
       {
-        Pen pen = SingletonHolder2343.biku(color, this.borderWidth);
+        Pen pen = new Pen(color, this.borderWidth);
         try
         {
-          SingletonHolder410.bafy(SingletonHolder408.bafu(e), pen, path2);
+          e.Graphics.DrawPath(pen, path2);
         }
         finally
         {
           if (pen != null)
-            StreamCloser.DisposeResource(pen);
+            pen.Dispose();
         }
       }
       finally
       {
         if (path2 != null)
-          StreamCloser.DisposeResource(path2);
+          path2.Dispose();
       }
     }
 
@@ -261,7 +261,7 @@ namespace QlmControls
       get => this.normalColor;
       set
       {
-        SingletonHolder050.azeg(this, value);
+        this.Invalidate();
         this.normalColor = value;
       }
     }
@@ -272,7 +272,7 @@ namespace QlmControls
       get => this.highlightColor;
       set
       {
-        SingletonHolder050.azeg(this, value);
+        this.Invalidate();
         this.highlightColor = value;
       }
     }
@@ -290,43 +290,43 @@ namespace QlmControls
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public override string Text
     {
-      get => SingletonHolder238.azss(this.innerMaskedBox);
-      set => ControlTextSetter.aycw(this.innerMaskedBox, value);
+      get => this.innerMaskedBox.Text;
+      set => this.innerMaskedBox.Text = value;
     }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public HorizontalAlignment TextAlign
     {
-      get => InstanceHolder246.bozi(InstanceHolder231.boye(this));
-      set => InstanceHolder234.boyk(InstanceHolder231.boye(this), value);
+      get => this.innerMaskedBox.TextAlign;
+      set => this.innerMaskedBox.TextAlign = value;
     }
 
     /// <summary>Text box background color</summary>
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public Color InnerBackColor
     {
-      get => SingletonHolder404.bafm(this.innerMaskedBox);
-      set => SingletonHolder050.azeg(this.innerMaskedBox, value);
+      get => this.innerMaskedBox.BackColor;
+      set => this.innerMaskedBox.BackColor = value;
     }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public override Color ForeColor
     {
-      get => SingletonHolder2483.bilw(this.innerMaskedBox);
-      set => SingletonHolder055.azeq(this.innerMaskedBox, value);
+      get => this.innerMaskedBox.ForeColor;
+      set => this.innerMaskedBox.ForeColor = value;
     }
 
     /// <summary>change the font</summary>
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public override Font Font
     {
-      get => SingletonHolder393.baeq(this.innerMaskedBox);
+      get => this.innerMaskedBox.Font;
       set
       {
-        ControlFontSetter.bgjp(this.innerMaskedBox, value);
+        this.innerMaskedBox.Font = value;
         // The same call made in the constructor is repeated after a font change, so the layout
         // follows the new size.
-        InstanceHolder232.boyg(this);
+        this.AdjustPadding();
       }
     }
 
@@ -336,43 +336,43 @@ namespace QlmControls
     /// </summary>
     private void AdjustPadding()
     {
-      float fontSize = SingletonHolder2513.bimc(SingletonHolder393.baeq(this.innerMaskedBox));
+      float fontSize = this.innerMaskedBox.Font.Size;
       if (fontSize < 12f)
-        InstanceHolder096.bont(this, new Padding(8));
+        this.Padding = new Padding(8);
       else if (fontSize < 16f)
-        InstanceHolder096.bont(this, new Padding(6));
+        this.Padding = new Padding(6);
       else if (fontSize < 20f)
-        InstanceHolder096.bont(this, new Padding(4));
+        this.Padding = new Padding(4);
       else if (fontSize < 24f)
-        InstanceHolder096.bont(this, new Padding(2));
+        this.Padding = new Padding(2);
     }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public BorderStyle InnerBorderStyle
     {
-      get => InstanceHolder247.bozk(this.innerMaskedBox);
-      set => hzc.boco(this.innerMaskedBox, value);
+      get => this.innerMaskedBox.BorderStyle;
+      set => this.innerMaskedBox.BorderStyle = value;
     }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public bool InnerReadOnly
     {
-      get => InstanceHolder248.bozm(InstanceHolder231.boye(this));
-      set => InstanceHolder249.bozo(InstanceHolder231.boye(this), value);
+      get => this.innerMaskedBox.ReadOnly;
+      set => this.innerMaskedBox.ReadOnly = value;
     }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public string Mask
     {
-      get => InstanceHolder250.bozq(InstanceHolder231.boye(this));
+      get => this.innerMaskedBox.Mask;
       set
       {
         // The text format and prompt character are set before the mask is assigned, so the new
         // mask is applied under those settings.
-        InstanceHolder251.bozs(InstanceHolder231.boye(this), MaskFormat.ExcludePromptAndLiterals);
-        InstanceHolder253.bozw(InstanceHolder231.boye(this), ' ');
-        InstanceHolder254.bozy(InstanceHolder231.boye(this), value);
-        InstanceHolder252.bozu(InstanceHolder231.boye(this), true);
+        this.innerMaskedBox.TextMaskFormat = MaskFormat.ExcludePromptAndLiterals;
+        this.innerMaskedBox.PromptChar = ' ';
+        this.innerMaskedBox.Mask = value;
+        this.innerMaskedBox.HidePromptOnLeave = true;
       }
     }
 
@@ -392,40 +392,48 @@ namespace QlmControls
         // After the radius is stored, the call that also runs on resize is repeated so the shape
         // picks up the new radius at once.
         this.cornerRadius = value;
-        InstanceHolder235.boym(this);
-        ftn.bjrr(this);
+        this.UpdateRegion();
+        this.Invalidate();
       }
     }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public int ControlHeight
     {
-      get => Holder320.bfjv(this);
+      get => this.Height;
       set
       {
         // The inner box is sized first, then the outer control.
-        SingletonHolder430.bahm(InstanceHolder231.boye(this), value);
-        eez.bgoz(this, value);
+        this.innerMaskedBox.Height = value;
+        this.Height = value;
       }
     }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public Size ControlSize
     {
-      get => SingletonHolder2043.biim(this);
+      get => this.Size;
       set
       {
         // The inner box is sized first, then the outer control.
-        ControlSizeSetter.aycs(InstanceHolder231.boye(this), value);
-        hts.bnrw(this, value);
+        this.innerMaskedBox.Size = value;
+        this.Size = value;
       }
     }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public bool ReadOnly
     {
-      get => InstanceHolder255.bpaa(InstanceHolder231.boye(this));
-      set => InstanceHolder256.bpac(InstanceHolder231.boye(this), value);
+      get => this.innerMaskedBox.ReadOnly;
+      set => this.innerMaskedBox.ReadOnly = value;
+    }
+
+    /// <summary>Hides the typed characters (passwords).</summary>
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public bool IsPassword
+    {
+      get => this.innerMaskedBox.UseSystemPasswordChar;
+      set => this.innerMaskedBox.UseSystemPasswordChar = value;
     }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -252,7 +252,7 @@ namespace QlmControls
 			// = 2. Negative results are clamped to 0.
 			double scale = defaultRadius / 25d;
 			int radius = (int)Math.Floor(requestedRadius * scale);
-			button.ButtonBorderRadius = Math.Max(0, radius);
+			button.BorderRadius = Math.Max(0, radius);
 		}
 
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]

@@ -118,11 +118,11 @@ namespace QlmLicenseLib
       catch (System.Net.WebException ex)
       {
         // Both catch blocks put the value returned by WriteLog into strError.
-        strError = QlmLicenseLib.Utility.WriteLog(ex);
+        strError = ex.Message;
       }
       catch (System.Exception ex)
       {
-        strError = QlmLicenseLib.Utility.WriteLog(ex); 
+        strError = ex.Message; 
       }
       finally
       {

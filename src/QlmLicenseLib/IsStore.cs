@@ -224,19 +224,19 @@ namespace QlmLicenseLib
 			string result = string.Empty;
 			try
 			{
-				string folder = IsFolders.GetFolderCommonApplicationData("Quick License Manager");
+				string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Quick License Manager");
 				result = IsStore.ReadOldIsolatedDataNotRemove(name, folder);
 				if (!string.IsNullOrEmpty(result))
 				{
 					return result;
 				}
-				folder = IsFolders.GetFolderCommonApplicationData("AlvaRo");
+				folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "AlvaRo");
 				result = IsStore.ReadOldIsolatedDataNotRemove(name, folder);
 				if (!string.IsNullOrEmpty(result))
 				{
 					return result;
 				}
-				folder = IsFolders.GetFolderCommonApplicationData("AlvaRo Mobile");
+				folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "AlvaRo Mobile");
 				result = IsStore.ReadOldIsolatedDataNotRemove(name, folder);
 				if (!string.IsNullOrEmpty(result))
 				{
@@ -259,7 +259,7 @@ namespace QlmLicenseLib
 			string result = string.Empty;
 			try
 			{
-				string folder = IsFolders.GetFolderCommonApplicationData("Quick License Manager");
+				string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "Quick License Manager");
 				result = IsStore.FindIsolatedStorageFile(name, folder);
 				if (!string.IsNullOrEmpty(result))
 				{
@@ -271,7 +271,7 @@ namespace QlmLicenseLib
 					{
 					}
 				}
-				folder = IsFolders.GetFolderCommonApplicationData("AlvaRo");
+				folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "AlvaRo");
 				result = IsStore.FindIsolatedStorageFile(name, folder);
 				if (!string.IsNullOrEmpty(result))
 				{
@@ -283,7 +283,7 @@ namespace QlmLicenseLib
 					{
 					}
 				}
-				folder = IsFolders.GetFolderCommonApplicationData("AlvaRo Mobile");
+				folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData), "AlvaRo Mobile");
 				result = IsStore.FindIsolatedStorageFile(name, folder);
 				if (!string.IsNullOrEmpty(result))
 				{

@@ -50,7 +50,7 @@ internal class LockFileManager : IDisposable
                     if (attempts > maxRetries)
                     {
                         QlmLicense.LogEvent(1, 195, StringTable.GetString2(598181), string.Format(StringTable.GetString2(598174), lockFile));
-                        throw ExceptionFactory.Create(string.Format(StaticHolder408.GetText(), lockFile));
+                        throw new IOException(string.Format(StringTable.GetString2(598174), lockFile));
                     }
 
                     // Have another go
@@ -61,7 +61,7 @@ internal class LockFileManager : IDisposable
             else if (result == LockResult.Error)
             {
                 QlmLicense.LogEvent(1, 200, StringTable.GetString2(598181), string.Format(StringTable.GetString2(598124), lockFile));
-                throw ExceptionFactory.Create(string.Format(StaticHolder408.GetText(), lockFile));
+                throw new IOException(string.Format(StringTable.GetString2(598124), lockFile));
             }
         }
         finally
@@ -165,8 +165,8 @@ internal class LockFileManager : IDisposable
             var writer = File.CreateText(lockFilePath);
             try
             {
-                DateTime now = Clock2.Now();
-                writer.WriteLine(StringTable.GetString2(604289), nodeName, UtcTime.Convert(ref now));
+                DateTime now = DateTime.Now;
+                writer.WriteLine(StringTable.GetString2(604289), nodeName, now.ToUniversalTime());
             }
             finally
             {
@@ -179,7 +179,7 @@ internal class LockFileManager : IDisposable
         }
         catch (Exception ex)
         {
-            QlmLicense.LogEvent(4, 190, StringTable.GetString2(604239), ErrorMessageBuilder.Build(StringTable.GetString2(603141), lockFilePath, nodeName, ex.Message));
+            QlmLicense.LogEvent(4, 190, StringTable.GetString2(604239), string.Format(StringTable.GetString2(603141), lockFilePath, nodeName, ex.Message));
         }
         return r;
     }

@@ -82,7 +82,7 @@ namespace QlmLicenseLib
             catch (Exception e)
             {
                 // Errors are logged only, so callers cannot tell a failure from an absent value.
-                ErrorLog.Instance.LogError(Util.TrimException(e));
+                QlmLicense.LogEvent(1, 0, "NativeRegistry", e.Message);
                 // for now eat the exception
                 return ret;
             }

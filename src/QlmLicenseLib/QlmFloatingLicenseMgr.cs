@@ -167,24 +167,24 @@ namespace QlmLicenseLib
                 _lockFilePath = Path.Combine(Path.GetDirectoryName(path), xmlLockFileName);
                 if (!File.Exists(path))
                 {
-                    throw ExceptionFactory.Create(string.Format(IsQlmLicenseLib.Resource1.Error_FileDoesntExist, path));
+                    throw ExceptionFactory.Create(string.Format(Resources.Error_FileDoesntExist, path));
                 }
 
                 if ((File.GetAttributes(path) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                 {
-                    throw ExceptionFactory.Create(string.Format(IsQlmLicenseLib.Resource1.Error_CannotLoadDbFile, path));
+                    throw ExceptionFactory.Create(string.Format(Resources.Error_CannotLoadDbFile, path));
                 }
 
                 // This checks the unexpanded dbPath argument. Only the extension is tested, and
                 // expansion leaves the extension as it is.
                 if (!IsDbFileValid(dbPath))
                 {
-                    throw ExceptionFactory.Create(string.Format(IsQlmLicenseLib.Resource1.Error_CouldNotOpenDbFile, path));
+                    throw ExceptionFactory.Create(string.Format(Resources.Error_CouldNotOpenDbFile, path));
                 }
                 bool getDbDataResult = GetDbDataEx1(out dbPathInDb, out decryptedDbPath, out dbActivationKey, out dbComputerKey, out dbComputerID, out dbMajorVersion, out dbMinorVersion, out dbError);
                 if (!getDbDataResult)
                 {
-                    throw ExceptionFactory.Create(string.Format(IsQlmLicenseLib.Resource1.Error_OpeningDbFile, dbPath, GetLastErrorMessage()));
+                    throw ExceptionFactory.Create(string.Format(Resources.Error_OpeningDbFile, dbPath, GetLastErrorMessage()));
                 }
                 // An empty activation key means the db holds no registration. The cached keys and
                 // versions are only overwritten when a key is present.
@@ -362,7 +362,7 @@ namespace QlmLicenseLib
                 }
                 else if (AddNewNode(nodeName))
                 {
-                    message = string.Format(IsQlmLicenseLib.Resource1.Status_NodeActivated, nodeName);
+                    message = string.Format(Resources.Status_NodeActivated, nodeName);
                     result = QlmActivationStatus.Activated;
                 }
                 else
@@ -385,12 +385,12 @@ namespace QlmLicenseLib
                 // keeps the seat reserved while the node is away.
                 if (IsOffline(out wasOffline, out offlineError))
                 {
-                    message = IsQlmLicenseLib.Resource1.Error_FailedToReleaseLicense;
+                    message = Resources.Error_FailedToReleaseLicense;
                     return false;
                 }
                 if (RemoveNode(nodeName))
                 {
-                    message = string.Format(IsQlmLicenseLib.Resource1.Status_LicenseReleased, nodeName);
+                    message = string.Format(Resources.Status_LicenseReleased, nodeName);
                     result = true;
                 }
                 else
@@ -423,7 +423,7 @@ namespace QlmLicenseLib
             else
             {
                 result = QlmActivationStatus.NotActivated;
-                message = string.Format(IsQlmLicenseLib.Resource1.Status_NodeNotActivated, nodeName);
+                message = string.Format(Resources.Status_NodeNotActivated, nodeName);
             }
             return result;
         }
@@ -464,12 +464,12 @@ namespace QlmLicenseLib
                     }
                     return node.OuterXml;
                 }
-                message = string.Format(IsQlmLicenseLib.Resource1.Error_DbFileNotFound, dbPath);
+                message = string.Format(Resources.Error_DbFileNotFound, dbPath);
             }
             catch(Exception e)
             {
                 message = e.Message;
-                QlmLicense.LogEvent(1, 210, IsQlmLicenseLib.Resource1.Error_ErrorGettingActivatedLicenses, string.Format(IsQlmLicenseLib.Resource1.lic_Mgr_ErrorMessage, e.Message));
+                QlmLicense.LogEvent(1, 210, Resources.Error_ErrorGettingActivatedLicenses, string.Format(Resources.lic_Mgr_ErrorMessage, e.Message));
             }
 
             return string.Empty;
@@ -498,13 +498,13 @@ namespace QlmLicenseLib
             bool result = false;
             try
             {
-                QlmLicense.LogEvent(4, 100, DebugLog_Category, string.Format(IsQlmLicenseLib.Resource1.Status_CheckingIfNodeIsOffline, _nodeName));
+                QlmLicense.LogEvent(4, 100, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOffline, _nodeName));
                 NodeInfo nodeInfo = null;
                 int numNodes = 0;
                  
                 if (IsNodeRegistered(_nodeName, false, out nodeInfo, out numNodes))
                 {
-                    QlmLicense.LogEvent(4, 120, DebugLog_Category, string.Format(IsQlmLicenseLib.Resource1.Status_CheckingIfIsOfflineAmongRegisteredNodes1, _nodeName, numNodes));
+                    QlmLicense.LogEvent(4, 120, DebugLog_Category, string.Format(Resources.Status_CheckingIfIsOfflineAmongRegisteredNodes1, _nodeName, numNodes));
                     if (nodeInfo.Offline)
                     {
                         int daysOffline = 0;
@@ -519,28 +519,28 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        QlmLicense.LogEvent(4, 130, DebugLog_Category, string.Format(IsQlmLicenseLib.Resource1.Status_CheckingIfNodeIsOfflineStatus, _nodeName));
+                        QlmLicense.LogEvent(4, 130, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOfflineStatus, _nodeName));
                     }
                 }
                 else
                 {
-                    QlmLicense.LogEvent(4, 135, DebugLog_Category, string.Format(IsQlmLicenseLib.Resource1.Status_CheckingIfNodeIsOfflineIsNotRegister, _nodeName));
+                    QlmLicense.LogEvent(4, 135, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOfflineIsNotRegister, _nodeName));
                     // A node with no entry can still count as offline when WasNodeOffline reports
                     // success. ReleaseFloatingLicense then refuses to release it.
                     if (WasNodeOffline(out wasOffline, out errorMessage))
                     {
-                        QlmLicense.LogEvent(4, 140, DebugLog_Category, string.Format(IsQlmLicenseLib.Resource1.Status_CheckingIfIsOfflineRegisterNodeIsSuccess, _nodeName));
+                        QlmLicense.LogEvent(4, 140, DebugLog_Category, string.Format(Resources.Status_CheckingIfIsOfflineRegisterNodeIsSuccess, _nodeName));
                         result = true;
                     }
                     else
                     {
-                        QlmLicense.LogEvent(1, 145, DebugLog_Category, string.Format(IsQlmLicenseLib.Resource1.Status_CheckingIfNodeIsOfflineStatus, _nodeName));
+                        QlmLicense.LogEvent(1, 145, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOfflineStatus, _nodeName));
                     }
                 }
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 150, DebugLog_Category, string.Format(IsQlmLicenseLib.Resource1.Error_CheckingIfNodeIsOffline, _nodeName, e.Message));
+                QlmLicense.LogEvent(1, 150, DebugLog_Category, string.Format(Resources.Error_CheckingIfNodeIsOffline, _nodeName, e.Message));
             }
 
             return result;
@@ -594,7 +594,7 @@ namespace QlmLicenseLib
                 XmlDocument doc = Xml_LoadDocument();
                 if (doc == null)
                 {
-                    errorMessage = string.Format(IsQlmLicenseLib.Resource1.Error_CannotLoadDbFile, dbPath);
+                    errorMessage = string.Format(Resources.Error_CannotLoadDbFile, dbPath);
                     return false;
                 }
                 XmlNode node = doc.SelectSingleNode(xmlTagDb_Data);
@@ -608,14 +608,14 @@ namespace QlmLicenseLib
                     }
                     catch(Exception e)
                     {
-                        errorMessage = string.Format(IsQlmLicenseLib.Resource1.Error_ReadingDbFile, dbPath, e.Message);
+                        errorMessage = string.Format(Resources.Error_ReadingDbFile, dbPath, e.Message);
                         QlmLicense.LogEvent(1, 60, xmlTagDb_DbClass, errorMessage);
                     }
                 }
             }
             catch(Exception e)
             {
-                errorMessage = string.Format(IsQlmLicenseLib.Resource1.Error_LoadingDbFile, dbPath, e.Message);
+                errorMessage = string.Format(Resources.Error_LoadingDbFile, dbPath, e.Message);
                 QlmLicense.LogEvent(1, 5, xmlTagDb_DbClass, errorMessage);
                 // Load errors are rethrown, while attribute read errors only return false with a
                 // message.
@@ -760,19 +760,19 @@ namespace QlmLicenseLib
                 minorVersion = -1;
                 if (string.IsNullOrEmpty(dbPath))
                 {
-                    errorMessage = IsQlmLicenseLib.Resource1.Error_DbFileMissing;
+                    errorMessage = Resources.Error_DbFileMissing;
                     return false;
                 }
                 if (File.Exists(dbPath) == false)
                 {
-                    errorMessage = string.Format(IsQlmLicenseLib.Resource1.Error_DbFileMissing, dbPath);
+                    errorMessage = string.Format(Resources.Error_DbFileMissing, dbPath);
                     return false;
                 }
                 XmlDocument doc = Xml_LoadDocument();
                 
                 if (doc == null)
                 {
-                    errorMessage = string.Format(IsQlmLicenseLib.Resource1.Error_CannotLoadDbFile, dbPath);
+                    errorMessage = string.Format(Resources.Error_CannotLoadDbFile, dbPath);
                     return false;
                 }
                 XmlNode node = doc.SelectSingleNode(xmlTagDb_LicenseRegistration);
@@ -799,14 +799,14 @@ namespace QlmLicenseLib
                     }
                     catch(Exception e)
                     {
-                        errorMessage = string.Format(IsQlmLicenseLib.Resource1.Error_ReadingDbFile, dbPath, e.Message);
+                        errorMessage = string.Format(Resources.Error_ReadingDbFile, dbPath, e.Message);
                         QlmLicense.LogEvent(1, 60, xmlTagDb_DbClass, errorMessage);
                     }
                 }
             }
             catch(Exception e)
             {
-                errorMessage = string.Format(IsQlmLicenseLib.Resource1.Error_LoadingDbFile, dbPath, e.Message);
+                errorMessage = string.Format(Resources.Error_LoadingDbFile, dbPath, e.Message);
                 QlmLicense.LogEvent(1, 5, xmlTagDb_DbClass, errorMessage);
                 throw;
             }
@@ -831,7 +831,7 @@ namespace QlmLicenseLib
             {
                 if (string.IsNullOrEmpty(computerKey))
                 {
-                    errorMsg = string.Format(IsQlmLicenseLib.Resource1.Error_FloatingRegKeyNotFoundInDbFile);
+                    errorMsg = string.Format(Resources.Error_FloatingRegKeyNotFoundInDbFile);
                     return false;
                 }
             }
@@ -889,23 +889,23 @@ namespace QlmLicenseLib
                     {
                         return QlmActivationStatus.DbValid;
                     }
-                    message = string.Format(IsQlmLicenseLib.Resource1.Error_DbFileNotFound, dbPath);
+                    message = string.Format(Resources.Error_DbFileNotFound, dbPath);
                     return QlmActivationStatus.DbNotFound;
                 }
                 if (string.IsNullOrEmpty(activationKey))
                 {
                     result = QlmActivationStatus.DbNoLicense;
-                    message = string.Format(IsQlmLicenseLib.Resource1.Error_FloatingRegKeyNotFoundInDbFile);
+                    message = string.Format(Resources.Error_FloatingRegKeyNotFoundInDbFile);
                 }
                 else
                 {
                     result = QlmActivationStatus.DbPathMismatch;
-                    message = string.Format(IsQlmLicenseLib.Resource1.Error_DbPathMismatch, decryptedDbPath, dbPath);
+                    message = string.Format(Resources.Error_DbPathMismatch, decryptedDbPath, dbPath);
                 }
             }
             else
             {
-                message = string.Concat(message, string.Format(IsQlmLicenseLib.Resource1.Error_VerifyingLicense, dbPath));
+                message = string.Concat(message, string.Format(Resources.Error_VerifyingLicense, dbPath));
                 // GetDbData clears the path before it fails, so this branch is taken on every
                 // GetDbData failure that returns normally.
                 if (string.IsNullOrEmpty(dbPathInDb))
@@ -1442,13 +1442,13 @@ namespace QlmLicenseLib
                     XPathNodeIterator iterator = doc.CreateNavigator().Select(xpath_NamedLicenses);
                     while (iterator.MoveNext())
                     {
-                        QlmLicense.LogEvent(4, 205, xmlTagDb_DbClass, string.Format(IsQlmLicenseLib.Resource1.Status_SearchingNodeToRemove, nodeName));
+                        QlmLicense.LogEvent(4, 205, xmlTagDb_DbClass, string.Format(Resources.Status_SearchingNodeToRemove, nodeName));
                         XPathNavigator sub = iterator.Current;
                         if (string.Compare(sub.GetAttribute(xmlAttrib_Nm, ""), nodeName, true) != 0)
                         {
                             continue;
                         }
-                        QlmLicense.LogEvent(4, 210, xmlTagDb_DbClass, string.Format(IsQlmLicenseLib.Resource1.Status_RemovingNode, nodeName));
+                        QlmLicense.LogEvent(4, 210, xmlTagDb_DbClass, string.Format(Resources.Status_RemovingNode, nodeName));
                         sub.DeleteSelf();
                         doc.Save(dbPath);
                         result = true;

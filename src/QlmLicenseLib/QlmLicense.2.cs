@@ -42,12 +42,12 @@ namespace QlmLicenseLib
 				computerID =  GetComputerIDEx1(licenseBinding, licenseKey);
 			}
 
-			var statusMessage = GetLicenseDetails(licenseKey, computerID, skipWrites,
+			var statusMessage = ValidateLicenseEx2(licenseKey, computerID, skipWrites,
 				skipExpiryValidation);
 
 			// The numeric status comes from a separate call after GetLicenseDetails. It reflects
 			// the most recent validation, so the two calls must stay paired and in this order.
-			int status = (int)GetLicenseDetailsEx();
+			int status = (int)GetStatus();
 
 			// If this is MAC binding and the validation failed, then
 			// retry the validation with each Mac address of the machine.
@@ -60,7 +60,7 @@ namespace QlmLicenseLib
 						// This runs only when the first validation set bit 8 or 256. An empty list
 						// gives an empty array, so the loop does not run and the first result
 						// stands.
-						string macIdList = qlmHardware.GetQlmMacIDList(true);
+						string macIdList = qlmHardware.GetMACAddresses(true);
 						char[] delimiter = { ';' };
 						string validatedMacID = String.Empty;
 						string[] macID = macIdList.Split(delimiter, StringSplitOptions.RemoveEmptyEntries);
@@ -69,8 +69,8 @@ namespace QlmLicenseLib
 						for (int i = 0; HasValidationFailed(status) && i < macID.Length; ++i)
 						{
 							validatedMacID = macID[i];
-							statusMessage = GetLicenseDetails(licenseKey, validatedMacID, skipWrites, skipExpiryValidation);
-							status = (int)GetLicenseDetailsEx();
+							statusMessage = ValidateLicenseEx2(licenseKey, validatedMacID, skipWrites, skipExpiryValidation);
+							status = (int)GetStatus();
 						}
 
 						if (!HasValidationFailed(status))
@@ -78,7 +78,7 @@ namespace QlmLicenseLib
 							// computerID is replaced only when the ID that GetComputerIDEx reports
 							// is not excluded. Otherwise the retry with older encryption keys
 							// below uses the caller's computerID.
-							if (!IsExcludedMacID(GetComputerIDEx()))
+							if (qlmHardware.IsValidIdentifier1(validatedMacID))
 							{
 								computerID = validatedMacID;
 							}
@@ -103,10 +103,10 @@ namespace QlmLicenseLib
 				{
 					var keys = PreviousEncryptionKeys.Split(new char[] { ';' }, StringSplitOptions.RemoveEmptyEntries);
 
-					// The current key is saved before the loop, which changes CurrentEncryptionKey
+					// The current key is saved before the loop, which changes EncryptionKey
 					// on every pass. It is put back afterwards whether or not an older key
 					// succeeded, or an exception ended the loop.
-					var currentKey = CurrentEncryptionKey;
+					var currentKey = EncryptionKey;
 
 					try
 					{
@@ -114,11 +114,11 @@ namespace QlmLicenseLib
 						{
 							//Now set key to the old key and try again
 
-							CurrentEncryptionKey = key;
-							statusMessage = GetLicenseDetails(licenseKey, computerID, skipWrites,
+							EncryptionKey = key;
+							statusMessage = ValidateLicenseEx2(licenseKey, computerID, skipWrites,
 								skipExpiryValidation);
 
-							status = (int)GetLicenseDetailsEx();
+							status = (int)GetStatus();
 							// An older key counts as accepted only when none of the bits 8, 16,
 							// 128 and 256 are set. For example, status 8|16 = 24 fails, while
 							// status 0 or 64 is accepted.
@@ -142,7 +142,7 @@ namespace QlmLicenseLib
 
 					// This runs after the try/catch, so the caller's key is always restored,
 					// including when no older key validated.
-					CurrentEncryptionKey = currentKey;
+					EncryptionKey = currentKey;
 				}
 			}
 
@@ -269,7 +269,7 @@ namespace QlmLicenseLib
 						// MAC address found.
 						if (string.IsNullOrEmpty(computerID))
 						{
-							result = qlmHardware.GetQlmMacID(true);
+							result = qlmHardware.GetFirstMACAddress(true);
 						}
 						else
 						{
@@ -279,60 +279,60 @@ namespace QlmLicenseLib
 					break;
 				case ELicenseBinding.VolumeSerialNumber:
 					// The volume serial number is always read from drive C.
-					result = qlmHardware.GetQlmHddID("C");
+					result = qlmHardware.GetVolumeSerialNumber("C");
 					break;
 				case ELicenseBinding.SystemManagementBiosUuid:
-					result = qlmHardware.GetQlmBiosUuidNumber();
+					result = qlmHardware.GetBiosUuid();
 					break;
 				case ELicenseBinding.MotherBoardSerialNumber:
-					result = qlmHardware.GetQlmMotherBoardSerNumber();
+					result = qlmHardware.GetMotherBoardSerialNumber();
 					break;
 				case ELicenseBinding.QlmUniqueSystemIdentifier1:
-					result = qlmHardware.GetQlmBoardManuProductSerNumber();
+					result = qlmHardware.GetUniqueSystemIdentifier1();
 					break;
 				case ELicenseBinding.QlmUniqueSystemIdentifier2:
 					{
 						string CPUSignature = null;
-						result = qlmHardware.GetQlmCPUSignature(ref CPUSignature);
+						result = qlmHardware.GetUniqueSystemIdentifierEx2(out CPUSignature);
 
 						if (!string.IsNullOrEmpty(CPUSignature))
-							QlmLicense.QlmTraceLog(4, 685, "Qlm_QlmLicense", CPUSignature);
+							QlmLicense.LogEvent(4, 685, "Qlm_QlmLicense", CPUSignature);
 					}
 					break;
 				case ELicenseBinding.ActiveDirectoryComputerDomain:
 					{
 						string compDomain = null;
-						result = qlmHardware.GetQlmComputerDomain(ref compDomain);
+						result = qlmHardware.GetActiveDirectoryComputerDomain(out compDomain);
 						if (string.IsNullOrEmpty(result))
-							QlmLicense.QlmTraceLog(2, 425, "Qlm_QlmLicense", compDomain);
+							QlmLicense.LogEvent(2, 425, "Qlm_QlmLicense", compDomain);
 					}
 					break;
 				case ELicenseBinding.ActiveDirectoryAppDomain:
 					{
 						string appDomain = null;
-						result = qlmHardware.GetApplicationDomain(ref appDomain);
+						result = qlmHardware.GetActiveDirectoryAppDomain(out appDomain);
 						if (string.IsNullOrEmpty(result))
-							QlmLicense.QlmTraceLog(2, 430, "Qlm_QlmLicense", appDomain);
+							QlmLicense.LogEvent(2, 430, "Qlm_QlmLicense", appDomain);
 					}
 					break;
 				case ELicenseBinding.LoggedInUser:
 					{
 						string user = null;
-						result = qlmHardware.GetLoggedbInUser(ref user);
+						result = qlmHardware.GetLoggedInUser(out user);
 						if (string.IsNullOrEmpty(result))
-							QlmLicense.QlmTraceLog(2, 620, "Qlm_QlmLicense", user);
+							QlmLicense.LogEvent(2, 620, "Qlm_QlmLicense", user);
 					}
 					break;
 				case ELicenseBinding.USBKey:
-					result = qlmHardware.GetUSBKeyID();
+					result = qlmHardware.GetUSBSerialNumber();
 					if (string.IsNullOrEmpty(result))
-						QlmLicense.QlmTraceLog(2, 625, "Qlm_QlmLicense",
+						QlmLicense.LogEvent(2, 625, "Qlm_QlmLicense",
 							"USB Key is inserted.");
 					break;
 				case ELicenseBinding.DockerContainer:
-					result = qlmHardware.GetDockerContainerId();
+					result = (qlmHardware.RunningInDockerContainer() ? qlmHardware.GetMachineName() : string.Empty);
 					if (string.IsNullOrEmpty(result))
-						QlmLicense.QlmTraceLog(2, 675, "Qlm_QlmLicense",
+						QlmLicense.LogEvent(2, 675, "Qlm_QlmLicense",
 							"Software is running in docker container.");
 					break;
 				case ELicenseBinding.None:
@@ -358,7 +358,7 @@ namespace QlmLicenseLib
 		[SecuritySafeCritical]
 		public string GetLicenseDetails(string licenseKey, string computerID)
 		{
-			return GetLicenseDetails(licenseKey, computerID, true, true);
+			return ValidateLicenseEx2(licenseKey, computerID, true, true);
 		}
 
 		/// <summary>
@@ -397,7 +397,7 @@ namespace QlmLicenseLib
 			{
 				// An empty key gets the same status, 8, as a failed integrity check.
 				netLicenseMgr.LicenseStatus = StatusKeyInvalid;
-				return QlmResourcesLib.Resources.TamperedLicenseKey;
+				return Resources.TamperedLicenseKey;
 			}
 
 			if (IsLicenseManagerAvailable())
@@ -518,7 +518,7 @@ namespace QlmLicenseLib
 					features = netLicenseMgr.GetFeatures(i);
 					if (features > 0)
 					{
-						str = str + GetFeatureSetAsString(i.ToString(), features.ToString());
+						str = str + BuildFeatureString(i.ToString(), features.ToString());
 					}
 				}
 
@@ -738,14 +738,14 @@ namespace QlmLicenseLib
 			set
 			{
 				//set it first
-				netLicenseMgr.LogFile = Security.SecureString(value);
+				netLicenseMgr.LogFile = value;
 				// The location is logged only when the global QlmLogFile is set. The value has
 				// already been passed to the manager above.
 				if (!string.IsNullOrEmpty(QlmLicense.QlmLogFile))
 				{
 					//Now log the location of the log file
 					var folder = System.IO.Path.GetDirectoryName(value);
-					QlmLicense.QlmTraceLog(string.Concat(System.IO.Path.Combine(System.IO.Path.GetPathRoot(value), System.IO.Path.GetFileName(value)), @"Logs\QlmLicenseLib.log", folder));
+					QlmLicense.LogInfo(0, "Qlm_QlmLicense", string.Concat(System.IO.Path.Combine(System.IO.Path.GetPathRoot(value), System.IO.Path.GetFileName(value)), @"Logs\QlmLicenseLib.log", folder));
 				}
 			}
 		}
@@ -776,7 +776,7 @@ namespace QlmLicenseLib
 			{
 				qlmLogFile = value;
 				// Setting the global log file also starts tracing to it.
-				QlmTraceLogBegin(value);
+				SetLogFilename(value);
 			}
 
 			#endregion
@@ -900,12 +900,12 @@ namespace QlmLicenseLib
 		{
 			get
 			{
-				return wsUtils.ProxyServerUser;
+				return wsUtils.ProxyUser;
 			}
 
 			set
 			{
-				wsUtils.ProxyServerUser = value;
+				wsUtils.ProxyUser = value;
 			}
 		}
 
@@ -916,12 +916,12 @@ namespace QlmLicenseLib
 		{
 			get
 			{
-				return wsUtils.ProxyServerPassword;
+				return wsUtils.ProxyPassword;
 			}
 
 			set
 			{
-				wsUtils.ProxyServerPassword = value;
+				wsUtils.ProxyPassword = value;
 			}
 		}
 
@@ -932,12 +932,12 @@ namespace QlmLicenseLib
 		{
 			get
 			{
-				return wsUtils.ProxyServerDomain;
+				return wsUtils.ProxyDomain;
 			}
 
 			set
 			{
-				wsUtils.ProxyServerDomain = value;
+				wsUtils.ProxyDomain = value;
 			}
 		}
 
@@ -948,12 +948,12 @@ namespace QlmLicenseLib
 		{
 			get
 			{
-				return wsUtils.ProxyServerHost;
+				return wsUtils.ProxyHost;
 			}
 
 			set
 			{
-				wsUtils.ProxyServerHost = value;
+				wsUtils.ProxyHost = value;
 			}
 		}
 
@@ -964,12 +964,12 @@ namespace QlmLicenseLib
 		{
 			get
 			{
-				return wsUtils.ProxyServerPort;
+				return wsUtils.ProxyPort;
 			}
 
 			set
 			{
-				wsUtils.ProxyServerPort = value;
+				wsUtils.ProxyPort = value;
 			}
 		}
 
@@ -980,12 +980,12 @@ namespace QlmLicenseLib
 		{
 			get
 			{
-				return wsUtils.UseProxyServer;
+				return wsUtils.UseProxy;
 			}
 
 			set
 			{
-				wsUtils.UseProxyServer = value;
+				wsUtils.UseProxy = value;
 			}
 		}
 

@@ -9,7 +9,6 @@ using System.Security.Cryptography.X509Certificates;
 using System.Security.Principal;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using QlmLicenseLib.Properties;
 using QlmAspService;
 using QlmLicenseLib.QlmWebService;
 

@@ -426,7 +426,7 @@ namespace QlmLicenseLib
             }
             // DateTime.Today goes into the encryption, so the code made for the same key and
             // computer can be different on another day.
-            return EncryptionLib.Encoding.EncryptEx(activationKey, computerID, this.EncryptionKey, DateTime.Today);
+            return QlmMisc.CreateDeactivationCode(activationKey, computerID, this.EncryptionKey, DateTime.Today);
         }
 
         /// <summary>

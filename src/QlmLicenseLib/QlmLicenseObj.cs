@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Xml;
 using System.Net;
-using QlmLicenseLib.Properties;
 using QlmLicenseLib.QlmWebService;
 
 namespace QlmLicenseLib

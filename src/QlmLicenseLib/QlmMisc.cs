@@ -203,7 +203,7 @@ public class QlmMisc
 			ckey,
 			dt.ToString("yyyy-MM-dd")
 		};
-		return CodeEncoder.Encode(string.Format(format, args));
+		return CalculateMd5Hash(string.Format(format, args));
 	}
 
 	public static bool VerifyDeactivationCode(string activationKey, string computerID, string ckey, string deactivationCode)

@@ -26,7 +26,7 @@ namespace QlmLicenseLib {
         internal static global::System.Resources.ResourceManager ResourceManagerInstance {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("QlmLicenseLib.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new NameResourceManager("QlmLicenseLib.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -560,6 +560,576 @@ namespace QlmLicenseLib {
         internal static string ResourceText85 {
             get {
                 return ResourceManagerInstance.GetString("Res_CCA_No", resourceCulture);
+            }
+        }
+            
+        internal static string CustomerInfoRetrievalFailed {
+            get {
+                return ResourceManagerInstance.GetString("CustomerInfoRetrievalFailed", resourceCulture);
+            }
+        }
+        
+        internal static string EvalLicenseEnds {
+            get {
+                return ResourceManagerInstance.GetString("EvalLicenseEnds", resourceCulture);
+            }
+        }
+        
+        internal static string ILCMP_0020 {
+            get {
+                return ResourceManagerInstance.GetString("ILCMP_0020", resourceCulture);
+            }
+        }
+        
+        internal static string ILGALLI_00091 {
+            get {
+                return ResourceManagerInstance.GetString("ILGALLI_00091", resourceCulture);
+            }
+        }
+        
+        internal static string ILGALLI_00092 {
+            get {
+                return ResourceManagerInstance.GetString("ILGALLI_00092", resourceCulture);
+            }
+        }
+        
+        internal static string ILGLI_00072 {
+            get {
+                return ResourceManagerInstance.GetString("ILGLI_00072", resourceCulture);
+            }
+        }
+        
+        internal static string ILGLI_00075 {
+            get {
+                return ResourceManagerInstance.GetString("ILGLI_00075", resourceCulture);
+            }
+        }
+        
+        internal static string ILGMPRDBCK_0020 {
+            get {
+                return ResourceManagerInstance.GetString("ILGMPRDBCK_0020", resourceCulture);
+            }
+        }
+        
+        internal static string ILGMPRD_0020 {
+            get {
+                return ResourceManagerInstance.GetString("ILGMPRD_0020", resourceCulture);
+            }
+        }
+        
+        internal static string ILIC_00062 {
+            get {
+                return ResourceManagerInstance.GetString("ILIC_00062", resourceCulture);
+            }
+        }
+        
+        internal static string ILRMPENDTS_0032 {
+            get {
+                return ResourceManagerInstance.GetString("ILRMPENDTS_0032", resourceCulture);
+            }
+        }
+        
+        internal static string ILRMPEND_0032 {
+            get {
+                return ResourceManagerInstance.GetString("ILRMPEND_0032", resourceCulture);
+            }
+        }
+        
+        internal static string ILSMPRD_0020 {
+            get {
+                return ResourceManagerInstance.GetString("ILSMPRD_0020", resourceCulture);
+            }
+        }
+        
+        internal static string ILUL_00021 {
+            get {
+                return ResourceManagerInstance.GetString("ILUL_00021", resourceCulture);
+            }
+        }
+        
+        internal static string ILUOS_00020 {
+            get {
+                return ResourceManagerInstance.GetString("ILUOS_00020", resourceCulture);
+            }
+        }
+        
+        internal static string LicenseEnds {
+            get {
+                return ResourceManagerInstance.GetString("LicenseEnds", resourceCulture);
+            }
+        }
+        
+        internal static string LicenseInvalid {
+            get {
+                return ResourceManagerInstance.GetString("LicenseInvalid", resourceCulture);
+            }
+        }
+        
+        internal static string LicenseKeyEnds {
+            get {
+                return ResourceManagerInstance.GetString("LicenseKeyEnds", resourceCulture);
+            }
+        }
+        
+        internal static string LicenseKeyNotValidOnClient {
+            get {
+                return ResourceManagerInstance.GetString("LicenseKeyNotValidOnClient", resourceCulture);
+            }
+        }
+        
+        internal static string NoFloatingLicenses {
+            get {
+                return ResourceManagerInstance.GetString("NoFloatingLicenses", resourceCulture);
+            }
+        }
+        
+        internal static string No_ActivationKey {
+            get {
+                return ResourceManagerInstance.GetString("No_ActivationKey", resourceCulture);
+            }
+        }
+        
+        internal static string No_WebServiceUrl {
+            get {
+                return ResourceManagerInstance.GetString("No_WebServiceUrl", resourceCulture);
+            }
+        }
+        
+        internal static string OrderRetrievalFailed {
+            get {
+                return ResourceManagerInstance.GetString("OrderRetrievalFailed", resourceCulture);
+            }
+        }
+        
+        internal static string ProductPropertiesRetrievalFailed {
+            get {
+                return ResourceManagerInstance.GetString("ProductPropertiesRetrievalFailed", resourceCulture);
+            }
+        }
+        
+        internal static string ProductVersionOut {
+            get {
+                return ResourceManagerInstance.GetString("ProductVersionOut", resourceCulture);
+            }
+        }
+        
+        internal static string ProductofActivate {
+            get {
+                return ResourceManagerInstance.GetString("ProductofActivate", resourceCulture);
+            }
+        }
+        
+        internal static string QVF2_Init {
+            get {
+                return ResourceManagerInstance.GetString("QVF2_Init", resourceCulture);
+            }
+        }
+        
+        internal static string Res_CBFL_CheckedOutButFailedToConnectToServer {
+            get {
+                return ResourceManagerInstance.GetString("Res_CBFL_CheckedOutButFailedToConnectToServer", resourceCulture);
+            }
+        }
+        
+        internal static string Res_CBFL_NoMoreLicenses {
+            get {
+                return ResourceManagerInstance.GetString("Res_CBFL_NoMoreLicenses", resourceCulture);
+            }
+        }
+        
+        internal static string Res_CBFL_OfflineTimeExceeded {
+            get {
+                return ResourceManagerInstance.GetString("Res_CBFL_OfflineTimeExceeded", resourceCulture);
+            }
+        }
+        
+        internal static string Res_CBFL_QlmLicenseNotRegistered {
+            get {
+                return ResourceManagerInstance.GetString("Res_CBFL_QlmLicenseNotRegistered", resourceCulture);
+            }
+        }
+        
+        internal static string Res_CBFL_SystemDateTampering {
+            get {
+                return ResourceManagerInstance.GetString("Res_CBFL_SystemDateTampering", resourceCulture);
+            }
+        }
+        
+        internal static string ServerError {
+            get {
+                return ResourceManagerInstance.GetString("ServerError", resourceCulture);
+            }
+        }
+        
+        internal static string Server_Valid {
+            get {
+                return ResourceManagerInstance.GetString("Server_Valid", resourceCulture);
+            }
+        }
+        
+        internal static string TamperedLicenseKey {
+            get {
+                return ResourceManagerInstance.GetString("TamperedLicenseKey", resourceCulture);
+            }
+        }
+        
+        internal static string Tools {
+            get {
+                return ResourceManagerInstance.GetString("Tools", resourceCulture);
+            }
+        }
+        
+        internal static string TrialDaysLeftLicense {
+            get {
+                return ResourceManagerInstance.GetString("TrialDaysLeftLicense", resourceCulture);
+            }
+        }
+        
+        internal static string TrialPeriodEnds {
+            get {
+                return ResourceManagerInstance.GetString("TrialPeriodEnds", resourceCulture);
+            }
+        }
+        
+        internal static string UserDataRetrievalFailed {
+            get {
+                return ResourceManagerInstance.GetString("UserDataRetrievalFailed", resourceCulture);
+            }
+        }
+        
+        internal static string UserDataSaveFailed {
+            get {
+                return ResourceManagerInstance.GetString("UserDataSaveFailed", resourceCulture);
+            }
+        }
+        
+        internal static string WebException {
+            get {
+                return ResourceManagerInstance.GetString("WebException", resourceCulture);
+            }
+        }
+        
+        internal static string Web_Service_Error {
+            get {
+                return ResourceManagerInstance.GetString("Web_Service_Error", resourceCulture);
+            }
+        }
+        
+        internal static string YourLicenseFileEnds {
+            get {
+                return ResourceManagerInstance.GetString("YourLicenseFileEnds", resourceCulture);
+            }
+        }
+        
+        internal static string _107 {
+            get {
+                return ResourceManagerInstance.GetString("_107", resourceCulture);
+            }
+        }
+        
+        internal static string _167 {
+            get {
+                return ResourceManagerInstance.GetString("_167", resourceCulture);
+            }
+        }
+        
+        internal static string _291 {
+            get {
+                return ResourceManagerInstance.GetString("_291", resourceCulture);
+            }
+        }
+        
+        internal static string _741 {
+            get {
+                return ResourceManagerInstance.GetString("_741", resourceCulture);
+            }
+        }
+        
+        internal static string _745 {
+            get {
+                return ResourceManagerInstance.GetString("_745", resourceCulture);
+            }
+        }
+        
+        internal static string _757 {
+            get {
+                return ResourceManagerInstance.GetString("_757", resourceCulture);
+            }
+        }
+        
+        internal static string _798 {
+            get {
+                return ResourceManagerInstance.GetString("_798", resourceCulture);
+            }
+        }
+        
+        internal static string _799 {
+            get {
+                return ResourceManagerInstance.GetString("_799", resourceCulture);
+            }
+        }
+        
+        internal static string _948 {
+            get {
+                return ResourceManagerInstance.GetString("_948", resourceCulture);
+            }
+        }
+        
+        internal static string _949 {
+            get {
+                return ResourceManagerInstance.GetString("_949", resourceCulture);
+            }
+        }
+        
+        internal static string cojh {
+            get {
+                return ResourceManagerInstance.GetString("cojh", resourceCulture);
+            }
+        }
+        
+        internal static string colp {
+            get {
+                return ResourceManagerInstance.GetString("colp", resourceCulture);
+            }
+        }
+        
+        internal static string dabi {
+            get {
+                return ResourceManagerInstance.GetString("dabi", resourceCulture);
+            }
+        }
+        
+        internal static string dacn {
+            get {
+                return ResourceManagerInstance.GetString("dacn", resourceCulture);
+            }
+        }
+        
+        internal static string daco {
+            get {
+                return ResourceManagerInstance.GetString("daco", resourceCulture);
+            }
+        }
+        
+        internal static string dbeh {
+            get {
+                return ResourceManagerInstance.GetString("dbeh", resourceCulture);
+            }
+        }
+        
+        internal static string dbei {
+            get {
+                return ResourceManagerInstance.GetString("dbei", resourceCulture);
+            }
+        }
+        
+        internal static string dbej {
+            get {
+                return ResourceManagerInstance.GetString("dbej", resourceCulture);
+            }
+        }
+        
+        internal static string dbek {
+            get {
+                return ResourceManagerInstance.GetString("dbek", resourceCulture);
+            }
+        }
+        
+        internal static string dbel {
+            get {
+                return ResourceManagerInstance.GetString("dbel", resourceCulture);
+            }
+        }
+        
+        internal static string dbem {
+            get {
+                return ResourceManagerInstance.GetString("dbem", resourceCulture);
+            }
+        }
+        
+        internal static string dben {
+            get {
+                return ResourceManagerInstance.GetString("dben", resourceCulture);
+            }
+        }
+        
+        internal static string ecommmProvidres {
+            get {
+                return ResourceManagerInstance.GetString("ecommmProvidres", resourceCulture);
+            }
+        }
+        
+        internal static string license_upgrade_failed_with_erno {
+            get {
+                return ResourceManagerInstance.GetString("license_upgrade_failed_with_erno", resourceCulture);
+            }
+        }
+
+        
+        internal static string Error_CannotLoadDbFile {
+            get {
+                return ResourceManagerInstance.GetString("Error_CannotLoadDbFile", resourceCulture);
+            }
+        }
+        
+        internal static string Error_CheckingIfNodeIsOffline {
+            get {
+                return ResourceManagerInstance.GetString("Error_CheckingIfNodeIsOffline", resourceCulture);
+            }
+        }
+        
+        internal static string Error_CouldNotOpenDbFile {
+            get {
+                return ResourceManagerInstance.GetString("Error_CouldNotOpenDbFile", resourceCulture);
+            }
+        }
+        
+        internal static string Error_DbFileMissing {
+            get {
+                return ResourceManagerInstance.GetString("Error_DbFileMissing", resourceCulture);
+            }
+        }
+        
+        internal static string Error_DbFileNotFound {
+            get {
+                return ResourceManagerInstance.GetString("Error_DbFileNotFound", resourceCulture);
+            }
+        }
+        
+        internal static string Error_DbPathMismatch {
+            get {
+                return ResourceManagerInstance.GetString("Error_DbPathMismatch", resourceCulture);
+            }
+        }
+        
+        internal static string Error_ErrorGettingActivatedLicenses {
+            get {
+                return ResourceManagerInstance.GetString("Error_ErrorGettingActivatedLicenses", resourceCulture);
+            }
+        }
+        
+        internal static string Error_FailedToReleaseLicense {
+            get {
+                return ResourceManagerInstance.GetString("Error_FailedToReleaseLicense", resourceCulture);
+            }
+        }
+        
+        internal static string Error_FileDoesntExist {
+            get {
+                return ResourceManagerInstance.GetString("Error_FileDoesntExist", resourceCulture);
+            }
+        }
+        
+        internal static string Error_FloatingRegKeyNotFoundInDbFile {
+            get {
+                return ResourceManagerInstance.GetString("Error_FloatingRegKeyNotFoundInDbFile", resourceCulture);
+            }
+        }
+        
+        internal static string Error_LoadingDbFile {
+            get {
+                return ResourceManagerInstance.GetString("Error_LoadingDbFile", resourceCulture);
+            }
+        }
+        
+        internal static string Error_OpeningDbFile {
+            get {
+                return ResourceManagerInstance.GetString("Error_OpeningDbFile", resourceCulture);
+            }
+        }
+        
+        internal static string Error_ReadingDbFile {
+            get {
+                return ResourceManagerInstance.GetString("Error_ReadingDbFile", resourceCulture);
+            }
+        }
+        
+        internal static string Error_VerifyingLicense {
+            get {
+                return ResourceManagerInstance.GetString("Error_VerifyingLicense", resourceCulture);
+            }
+        }
+        
+        internal static string Status_CheckingIfIsOfflineAmongRegisteredNodes1 {
+            get {
+                return ResourceManagerInstance.GetString("Status_CheckingIfIsOfflineAmongRegisteredNodes1", resourceCulture);
+            }
+        }
+        
+        internal static string Status_CheckingIfIsOfflineRegisterNodeIsSuccess {
+            get {
+                return ResourceManagerInstance.GetString("Status_CheckingIfIsOfflineRegisterNodeIsSuccess", resourceCulture);
+            }
+        }
+        
+        internal static string Status_CheckingIfNodeIsOffline {
+            get {
+                return ResourceManagerInstance.GetString("Status_CheckingIfNodeIsOffline", resourceCulture);
+            }
+        }
+        
+        internal static string Status_CheckingIfNodeIsOfflineIsNotRegister {
+            get {
+                return ResourceManagerInstance.GetString("Status_CheckingIfNodeIsOfflineIsNotRegister", resourceCulture);
+            }
+        }
+        
+        internal static string Status_CheckingIfNodeIsOfflineStatus {
+            get {
+                return ResourceManagerInstance.GetString("Status_CheckingIfNodeIsOfflineStatus", resourceCulture);
+            }
+        }
+        
+        internal static string Status_LicenseReleased {
+            get {
+                return ResourceManagerInstance.GetString("Status_LicenseReleased", resourceCulture);
+            }
+        }
+        
+        internal static string Status_NodeActivated {
+            get {
+                return ResourceManagerInstance.GetString("Status_NodeActivated", resourceCulture);
+            }
+        }
+        
+        internal static string Status_NodeNotActivated {
+            get {
+                return ResourceManagerInstance.GetString("Status_NodeNotActivated", resourceCulture);
+            }
+        }
+        
+        internal static string Status_RemovingNode {
+            get {
+                return ResourceManagerInstance.GetString("Status_RemovingNode", resourceCulture);
+            }
+        }
+        
+        internal static string Status_SearchingNodeToRemove {
+            get {
+                return ResourceManagerInstance.GetString("Status_SearchingNodeToRemove", resourceCulture);
+            }
+        }
+        
+        internal static string lic_Mgr_ErrorMessage {
+            get {
+                return ResourceManagerInstance.GetString("lic_Mgr_ErrorMessage", resourceCulture);
+            }
+        }
+
+        /// <summary>
+        ///   There are no .resx files: a string the resources do not hold is returned as its own name.
+        /// </summary>
+        private sealed class NameResourceManager : global::System.Resources.ResourceManager {
+            internal NameResourceManager(string baseName, global::System.Reflection.Assembly assembly) : base(baseName, assembly) {
+            }
+
+            public override string GetString(string name, global::System.Globalization.CultureInfo culture) {
+                try {
+                    return base.GetString(name, culture) ?? name;
+                }
+                catch (global::System.Resources.MissingManifestResourceException) {
+                    return name;
+                }
             }
         }
     }

@@ -270,7 +270,7 @@ namespace QlmServerUtils
                 QlmDbUtils.LogEvent(qlmContext, StringTable.GetString2(134803), QlmDbUtils.loggingLevel, 20, QlmEventType.Verbose, StringTable.GetString2(134798), string.Empty, commandText);
 
                 command.CommandText = commandText;
-                DbDataAdapter adapter = QlmServerHelper.CreateDataAdapter();
+                DbDataAdapter adapter = ZallaTra.ZallaTraFactory.CreateDataAdapter();
 
                 adapter.SelectCommand = command;
                 ds = new DataSet();
@@ -366,7 +366,7 @@ namespace QlmServerUtils
                     }
                 }
 
-                DbDataAdapter adapter = QlmServerHelper.CreateDataAdapter();
+                DbDataAdapter adapter = ZallaTra.ZallaTraFactory.CreateDataAdapter();
                 adapter.SelectCommand = command;
                 ds = new DataSet();
                 try

@@ -1248,9 +1248,7 @@ namespace QlmServerUtils
         {
             QlmLicenseLib.QlmLicense license = SingletonHolder073.GetBlankLicense(false, String.Empty, String.Empty, String.Empty, false);
             SingletonHolder076.SetCommunicationEncryptionKey(license, mCommunicationEncryptionKey);
-            SingletonHolder0032.DefineProduct(license, SingletonHolder082.GetProductId(p), p.Name,
-                ProductEditionSource.GetValue(p), ProductBuildSource.GetValue(p),
-                WebServiceUrlSource.GetValue(p), WebServiceKeySource.GetValue(p));
+            license.DefineProduct(SingletonHolder082.GetProductId(p), p.Name, ProductEditionSource.GetValue(p), ProductBuildSource.GetValue(p), WebServiceUrlSource.GetValue(p), WebServiceKeySource.GetValue(p));
 
             return license;
         }

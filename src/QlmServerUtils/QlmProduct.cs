@@ -3,8 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using QlmLicenseLib;
+using PelreBex;
 using System.ComponentModel;
-using ReusableComponents;
 using System.Linq;
 
 namespace QlmServerUtils {
@@ -172,12 +172,12 @@ namespace QlmServerUtils {
               // as 0.
               retVal = ourVersion > otherVersion ? 1 : -1;
             } catch (Exception ex) {
-              Logger.LogSystemError(ex.Message, 25, THIS);
+              TelroNex.WriteError(ex.Message, 25, THIS);
             }
           }
         }
         catch (Exception ex) {
-          Logger.LogSystemError(ex.Message, 30, THIS);
+          TelroNex.WriteError(ex.Message, 30, THIS);
         }
         return retVal;
       }
@@ -247,17 +247,17 @@ namespace QlmServerUtils {
         // The key strings are copied into this product's own key manager rather than sharing the
         // source manager, so later changes to the active pair of one product do not reach the
         // other.
-        keysManager.ActiveKeyPair.PublicKey = product.KeysManager.ActiveKeyPair.PublicKey;
-        keysManager.ActiveKeyPair.PrivateKey = product.KeysManager.ActiveKeyPair.PrivateKey;
-        keysManager.ActiveMKeyPair.PublicKey = product.KeysManager.ActiveMKeyPair.PublicKey;
-        keysManager.ActiveMKeyPair.PrivateKey = product.KeysManager.ActiveMKeyPair.PrivateKey;
+        keysManager.EccKey.PublicKey = product.KeysManager.EccKey.PublicKey;
+        keysManager.EccKey.PrivateKey = product.KeysManager.EccKey.PrivateKey;
+        keysManager.RsaKey.PublicKey = product.KeysManager.RsaKey.PublicKey;
+        keysManager.RsaKey.PrivateKey = product.KeysManager.RsaKey.PrivateKey;
         // The previous key pairs are added by reference, so both products hold the same QlmKeyPair
         // objects.
-        foreach (QlmKeyPair keyPair in product.KeysManager.PreviousEncryptionKeys) {
-          KeysManager.PreviousEncryptionKeys.Add(keyPair);
+        foreach (QlmKeyPair keyPair in product.KeysManager.PreviousEccKeys) {
+          KeysManager.PreviousEccKeys.Add(keyPair);
         }
-        foreach (QlmKeyPair keyPair in product.KeysManager.PreviousMEncryptionKeys) {
-          KeysManager.PreviousMEncryptionKeys.Add(keyPair);
+        foreach (QlmKeyPair keyPair in product.KeysManager.PreviousRSAKeys) {
+          KeysManager.PreviousRSAKeys.Add(keyPair);
         }
         ReleaseDate = product.ReleaseDate;
         ModifiedDate = product.ModifiedDate;
@@ -489,14 +489,14 @@ namespace QlmServerUtils {
       /// </summary>
       public string PrivateKey {
         get {
-          return keysManager.ActiveKeyPair.PrivateKey;
+          return keysManager.EccKey.PrivateKey;
         }
         set {
           if (!(String.IsNullOrEmpty(value))) {
-            keysManager.ActiveKeyPair.PrivateKey = value.Trim();
+            keysManager.EccKey.PrivateKey = value.Trim();
           }
           else {
-            keysManager.ActiveKeyPair.PrivateKey = string.Empty;
+            keysManager.EccKey.PrivateKey = string.Empty;
           }
         }
       }
@@ -506,14 +506,14 @@ namespace QlmServerUtils {
       /// </summary>
       public string PublicKey {
         get {
-          return keysManager.ActiveKeyPair.PublicKey;
+          return keysManager.EccKey.PublicKey;
         }
         set {
           if (!(String.IsNullOrEmpty(value))) {
-            keysManager.ActiveKeyPair.PublicKey = value.Trim();
+            keysManager.EccKey.PublicKey = value.Trim();
           }
           else {
-            keysManager.ActiveKeyPair.PublicKey = string.Empty;
+            keysManager.EccKey.PublicKey = string.Empty;
           }
         }
       }
@@ -553,14 +553,14 @@ namespace QlmServerUtils {
       /// </summary>
       public string MobilePrivateKey {
         get {
-          return keysManager.ActiveMKeyPair.PrivateKey;
+          return keysManager.RsaKey.PrivateKey;
         }
         set {
           if (!(String.IsNullOrEmpty(value))) {
-            keysManager.ActiveMKeyPair.PrivateKey = value.Trim();
+            keysManager.RsaKey.PrivateKey = value.Trim();
           }
           else {
-            keysManager.ActiveMKeyPair.PrivateKey = string.Empty;
+            keysManager.RsaKey.PrivateKey = string.Empty;
           }
         }
       }
@@ -570,14 +570,14 @@ namespace QlmServerUtils {
       /// </summary>
       public string MobilePublicKey {
         get {
-          return keysManager.ActiveMKeyPair.PublicKey;
+          return keysManager.RsaKey.PublicKey;
         }
         set {
           if (!(String.IsNullOrEmpty(value))) {
-            keysManager.ActiveMKeyPair.PublicKey = value.Trim();
+            keysManager.RsaKey.PublicKey = value.Trim();
           }
           else {
-            keysManager.ActiveMKeyPair.PublicKey = string.Empty;
+            keysManager.RsaKey.PublicKey = string.Empty;
           }
         }
       }
@@ -631,10 +631,10 @@ namespace QlmServerUtils {
       /// </summary>
       public List<QlmKeyPair> PreviousEncryptionKeys {
         get {
-          return keysManager.PreviousEncryptionKeys;
+          return keysManager.PreviousEccKeys;
         }
         set {
-          keysManager.PreviousEncryptionKeys = value;
+          keysManager.PreviousEccKeys = value;
         }
       }
       /// <summary>
@@ -642,10 +642,10 @@ namespace QlmServerUtils {
       /// </summary>
       public List<QlmKeyPair> PreviousMEncryptionKeys {
         get {
-          return keysManager.PreviousMEncryptionKeys;
+          return keysManager.PreviousRSAKeys;
         }
         set {
-          keysManager.PreviousMEncryptionKeys = value;
+          keysManager.PreviousRSAKeys = value;
         }
       }
       /// <summary>
@@ -739,14 +739,14 @@ namespace QlmServerUtils {
               // read as "set:id:name", and fewer than three parts throws and is logged, skipping
               // that entry.
               if (fArray.Length == 2) {
-                newFeature.SetFeatureSet(0);
-                newFeature.SetFeatureID(Convert.ToInt32(fArray[0]));
-                newFeature.SetFeatureDescription(fArray[1]);
+                newFeature.Set = 0;
+                newFeature.Id = Convert.ToInt32(fArray[0]);
+                newFeature.Name = fArray[1];
               }
               else {
-                newFeature.SetFeatureSet(Convert.ToInt32(fArray[0]));
-                newFeature.SetFeatureID(Convert.ToInt32(fArray[1]));
-                newFeature.SetFeatureDescription(fArray[2]);
+                newFeature.Set = Convert.ToInt32(fArray[0]);
+                newFeature.Id = Convert.ToInt32(fArray[1]);
+                newFeature.Name = fArray[2];
               }
               newFeature.Selected = false;
               Features.Add(newFeature);
@@ -754,7 +754,7 @@ namespace QlmServerUtils {
             }
           }
           catch (Exception ex) {
-            Logger.LogSystemError(ex, "Feature parse error", 5, "QlmProduct");
+            TelroNex.WriteException(ex, "Feature parse error", 5, "QlmProduct");
           }
         } // Ends the foreach loop
       }
@@ -765,7 +765,7 @@ namespace QlmServerUtils {
       public void InitializeSelectedFeatures(QlmLicense license) {
         if (Features != null) {
           foreach (QlmFeatureInfo fi in Features) {
-            if (QlmUtils.LicenseContainsFeature(license, fi.FeatureSet, fi.FeatureID)) {
+            if (QlmUtils.LicenseContainsFeature(license, fi.Set, fi.Id)) {
               fi.Selected = true;
             }
             else {
@@ -785,8 +785,8 @@ namespace QlmServerUtils {
         foreach (QlmFeatureInfo fi in featuresInfo) {
           // Features whose set falls outside 0..MAX_FEATURE_SET-1 are dropped rather than indexing
           // past the mask array.
-          if (fi.Selected && (fi.FeatureSet >= 0) && (fi.FeatureSet < MAX_FEATURE_SET)) {
-            featureMasks[fi.FeatureSet] |= fi.FeatureID;
+          if (fi.Selected && (fi.Set >= 0) && (fi.Set < MAX_FEATURE_SET)) {
+            featureMasks[fi.Set] |= fi.Id;
           }
         }
         StringBuilder sb = new StringBuilder();
@@ -904,25 +904,25 @@ namespace QlmServerUtils {
             featureString = Product.ConvertToFeatureNames(features, featureSetSeparator);
           }
           else {
-            Logger.LogSystemError($"Product({productID}.{majorVersion}.{minorVersion}) not found.", 10, "GetEnabledFeatures");
+            TelroNex.WriteError($"Product({productID}.{majorVersion}.{minorVersion}) not found.", 10, "GetEnabledFeatures");
           }
         }
         else {
-          Logger.LogSystemError($"Version({productID}.{majorVersion}.{minorVersion}) not found.", 15, "GetEnabledFeatures");
+          TelroNex.WriteError($"Version({productID}.{majorVersion}.{minorVersion}) not found.", 15, "GetEnabledFeatures");
         }
       }
       catch(Exception ex) {
-        Logger.LogSystemError(ex, 5, "GetEnabledFeatures");
+        TelroNex.WriteException(ex, 5, "GetEnabledFeatures");
       }
       return featureString;
     }
 
     public void SelectFeatures(int featureSet, int selectedFeatures) {
       foreach (QlmFeatureInfo fi in Features) {
-        if (fi.FeatureSet == featureSet) {
+        if (fi.Set == featureSet) {
           // Features in other sets keep their current selection; only the given set is rewritten
           // from the mask.
-          fi.Selected = IsFeatureEnabled(fi.FeatureID, selectedFeatures);
+          fi.Selected = IsFeatureEnabled(fi.Id, selectedFeatures);
         }
       }
     }
@@ -945,14 +945,14 @@ namespace QlmServerUtils {
       // Two passes, first to size the array exactly, then to fill it in the list's order.
       int count = 0;
       foreach (QlmFeatureInfo fi in Features) {
-        if ((fi.Selected) && (featureSet == fi.FeatureSet)) {
+        if ((fi.Selected) && (featureSet == fi.Set)) {
           ++count;
         }
       }
       QlmFeatureInfo[] fTable = new QlmFeatureInfo[count];
       count = 0; // reuse
       foreach (QlmFeatureInfo fi in Features) {
-        if ((fi.Selected) && (featureSet == fi.FeatureSet)) {
+        if ((fi.Selected) && (featureSet == fi.Set)) {
           fTable[count] = fi;
           ++count;
         }
@@ -987,8 +987,8 @@ namespace QlmServerUtils {
           // Null entries in the list are skipped; null is returned when no feature matches both
           // set and ID.
           if (fi != null) {
-            if (fi.FeatureSet == featureSet) {
-              if (fi.FeatureID == featureID) {
+            if (fi.Set == featureSet) {
+              if (fi.Id == featureID) {
                 featureInfo = fi;
                 break;
               }
@@ -1007,8 +1007,8 @@ namespace QlmServerUtils {
         foreach (QlmFeatureInfo fi in Features) {
           // Counts distinct set values actually used, not the highest set number; features in sets
           // 0 and 3 give 2.
-          if (!(htFeatureSets.Contains(fi.FeatureSet))) {
-            htFeatureSets.Add(fi.FeatureSet, fi);
+          if (!(htFeatureSets.Contains(fi.Set))) {
+            htFeatureSets.Add(fi.Set, fi);
           }
         }
         return htFeatureSets.Count;
@@ -1024,9 +1024,9 @@ namespace QlmServerUtils {
           if (fi.Selected) {
             string strFeatureName = string.Empty;
             if (includeName) {
-              strFeatureName = fi.FeatureName;
+              strFeatureName = fi.Name;
             }
-            strFeatures += BuildFeatureString(fi.FeatureSet.ToString(), fi.FeatureID.ToString(), strFeatureName);
+            strFeatures += BuildFeatureString(fi.Set.ToString(), fi.Id.ToString(), strFeatureName);
           }
         }
         return strFeatures;
@@ -1035,7 +1035,7 @@ namespace QlmServerUtils {
       public string GetAllFeatures() {
         string strFeatures = string.Empty;
         foreach (QlmFeatureInfo fi in Features) {
-          strFeatures += BuildFeatureString(fi.FeatureSet.ToString(), fi.FeatureID.ToString(), fi.FeatureName);
+          strFeatures += BuildFeatureString(fi.Set.ToString(), fi.Id.ToString(), fi.Name);
         }
         return strFeatures;
       }
@@ -1089,7 +1089,7 @@ namespace QlmServerUtils {
               // Several features that share the same set and ID are joined with a single space.
               retVal += " "; // Features with the same feature ID
             }
-            retVal += fi.FeatureName;
+            retVal += fi.Name;
           }
         }
         return retVal;

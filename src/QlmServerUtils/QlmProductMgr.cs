@@ -169,7 +169,7 @@ namespace QlmServerUtils
                     QlmProduct fromProduct = new(product, deselectFeatures);
                     // The copy is stored under the source product's UniqueKey, so the new list
                     // keeps the same keys and order as the source.
-                    this.m_htProducts[product.UniqueKey] = fromProduct;
+                    this.m_htProducts[product.UniqueName()] = fromProduct;
                 }
             }
         }
@@ -284,7 +284,7 @@ namespace QlmServerUtils
                 if (s.Length == 0)
                 {
                     s = IsXmlUtils.GetStringAttribute(nodeKeys, StringTable.GetString2(232067), string.Empty);
-                    if (VersionParser.Parse(this.ProductVersion).Major >= 2)
+                    if (new Version(this.ProductVersion).Major >= 2)
                     {
                         s = SingletonHolder3122.Decrypt(s, ValueConverter2.ToKey(KeyStore.GetKey()));
                     }
@@ -299,8 +299,8 @@ namespace QlmServerUtils
 
                 if (product != null)
                 {
-                    if (string.Compare(product.ProductName, StringTable.GetString2(231984), false) == 0 &&
-                        product.ProductGuid == StringTable.GetString2(231989) &&
+                    if (string.Compare(product.Name, StringTable.GetString2(231984), false) == 0 &&
+                        product.GUID == StringTable.GetString2(231989) &&
                         product.EncryptionKey == StringTable.GetString2(231948))
                     {
                         product.PublicKey = StringTable.GetString2(232419);
@@ -345,11 +345,11 @@ namespace QlmServerUtils
                 }
                 else
                 {
-                    QlmConsole.WriteLine("Product has encrypted private key", 85, "_VendorProcessKeyPair");
+                    TelroNex.WriteInformation("Product has encrypted private key", 85, "_VendorProcessKeyPair");
                     // The encrypted form is decrypted with the key from KeyStore; Save encrypts
                     // with the same key, so both must stay in step.
                     prk = SingletonHolder3122.Decrypt(prk, ValueConverter2.ToKey(KeyStore.GetKey()));
-                    QlmConsole.WriteLine("Incorrect password too long", 90, "_VendorProcessKeyPair");
+                    TelroNex.WriteInformation("Incorrect password too long", 90, "_VendorProcessKeyPair");
                     // A decrypted value of 13 or 14 characters is cut to its first 12 and the file
                     // is marked for rewriting; shorter or longer values are kept whole.
                     if (prk.Length > 12 && prk.Length <= 14)
@@ -365,7 +365,7 @@ namespace QlmServerUtils
                 if (string.IsNullOrEmpty(prk) || string.IsNullOrEmpty(puk))
                 {
                     mustSave = true;
-                    QlmConsole.WriteLine(string.Format("Product does not have a private key, an new pair will be generated"), 95, "_VendorProcessKeyPair");
+                    TelroNex.WriteInformation(string.Format("Product does not have a private key, an new pair will be generated"), 95, "_VendorProcessKeyPair");
 
                     if (productType == KeySource.Primary)
                     {
@@ -373,9 +373,9 @@ namespace QlmServerUtils
                         // passed to KeyPairGenerator apply only to the first missing pair.
                         if (string.IsNullOrEmpty(m_generatedPrivateKey))
                         {
-                            QlmConsole.WriteLine(string.Format(StringTable.GetString2(236462)), 100, "_VendorProcessKeyPair");
+                            TelroNex.WriteInformation(string.Format(StringTable.GetString2(236462)), 100, "_VendorProcessKeyPair");
                             KeyPairGenerator.Generate(KeyGeneratorOptions.Create(5), ref m_generatedPrivateKey, ref m_generatedPublicKey);
-                            QlmConsole.WriteLine(string.Format(StringTable.GetString2(234099)), 105, "_VendorProcessKeyPair");
+                            TelroNex.WriteInformation(string.Format(StringTable.GetString2(234099)), 105, "_VendorProcessKeyPair");
                         }
 
                         prk = m_generatedPrivateKey;
@@ -385,14 +385,14 @@ namespace QlmServerUtils
                     {
                         if (string.IsNullOrEmpty(m_generatedRsaPrivateKey))
                         {
-                            QlmConsole.WriteLine(string.Format(StringTable.GetString2(236462)), 110, "_VendorProcessKeyPair");
+                            TelroNex.WriteInformation(string.Format(StringTable.GetString2(236462)), 110, "_VendorProcessKeyPair");
                             // 1024-bit pair. ToXmlString(true) includes the private parameters and
                             // ToXmlString(false) only the public ones, which is why the same
                             // object yields both strings.
                             RSACryptoServiceProvider rsa = new RSACryptoServiceProvider(1024);
                             m_generatedRsaPrivateKey = rsa.ToXmlString(true);
                             m_generatedRsaPublicKey = rsa.ToXmlString(false);
-                            QlmConsole.WriteLine(string.Format(StringTable.GetString2(234099)), 115, "_VendorProcessKeyPair");
+                            TelroNex.WriteInformation(string.Format(StringTable.GetString2(234099)), 115, "_VendorProcessKeyPair");
                         }
 
                         prk = m_generatedRsaPrivateKey;
@@ -542,7 +542,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.DownloadUrl = Convert.ToString(dataRow[StringTable.GetString2(240902)]).Trim();
+                            qlmProduct.LatestVersionUrl = Convert.ToString(dataRow[StringTable.GetString2(240902)]).Trim();
                         }
                         catch
                         {
@@ -559,7 +559,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.AvailableToCustomers = BoolConverter.ToBoolean(dataRow[StringTable.GetString2(240291)]);
+                            qlmProduct.IncludeOnCustomerSite = Convert.ToBoolean(dataRow[StringTable.GetString2(240291)]);
                         }
                         catch
                         {
@@ -567,7 +567,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.Enabled = BoolConverter.ToBoolean(dataRow[StringTable.GetString2(238643)]);
+                            qlmProduct.Enabled = Convert.ToBoolean(dataRow[StringTable.GetString2(238643)]);
                         }
                         catch
                         {
@@ -589,7 +589,7 @@ namespace QlmServerUtils
                         try
                         {
                             Monitor.Enter(@lock, ref lockTaken);
-                            m_htProducts[qlmProduct.UniqueKey] = qlmProduct;
+                            m_htProducts[qlmProduct.UniqueName()] = qlmProduct;
                         }
                         finally
                         {
@@ -672,7 +672,7 @@ namespace QlmServerUtils
 
             try
             {
-                filename = SingletonHolder4952.ResolvePath(filename);
+                filename = Path.GetFullPath(filename);
 
                 // The path is resolved first, so relative names are checked and loaded against the
                 // resolved location.
@@ -716,7 +716,7 @@ namespace QlmServerUtils
 
             if (!string.IsNullOrEmpty(versionFileString))
             {
-                versionFile = VersionParser.Parse(versionFileString);
+                versionFile = new Version(versionFileString);
             }
 
             return versionFile;
@@ -740,7 +740,7 @@ namespace QlmServerUtils
             {
                 // A missing file returns false and leaves the current list, file name and version
                 // untouched.
-                filename = SingletonHolder4952.ResolvePath(filename);
+                filename = Path.GetFullPath(filename);
                 if (!File.Exists(filename))
                 {
                     return false;
@@ -748,7 +748,7 @@ namespace QlmServerUtils
 
                 // Taken before loading so that products without a modified date can be stamped
                 // with the file's own write time.
-                DateTime dtFileLastModifiedUtc = SingletonHolder3632.GetLastWriteTimeUtc(filename);
+                DateTime dtFileLastModifiedUtc = File.GetLastWriteTimeUtc(filename);
                 XmlDocument doc = new XmlDocument();
                 doc.Load(filename);
                 // The list is emptied before any product is parsed. If parsing then fails, the
@@ -824,7 +824,7 @@ namespace QlmServerUtils
                     int productId = -1;
                     try
                     {
-                        productId = IntegerParser.Parse(productIdText);
+                        productId = int.Parse(productIdText);
                     }
                     catch
                     {
@@ -843,7 +843,7 @@ namespace QlmServerUtils
                     int majorVersion = 1;
                     try
                     {
-                        majorVersion = IntegerParser.Parse(majorText);
+                        majorVersion = int.Parse(majorText);
                     }
                     catch
                     {
@@ -855,7 +855,7 @@ namespace QlmServerUtils
                     int minorVersion = 0;
                     try
                     {
-                        minorVersion = IntegerParser.Parse(minorText);
+                        minorVersion = int.Parse(minorText);
                     }
                     catch
                     {
@@ -957,7 +957,7 @@ namespace QlmServerUtils
                         att = productNode.Attributes[StringTable.GetString2(253081)];
                         if (att != null)
                         {
-                            qlmProduct.DownloadUrl = att.Value;
+                            qlmProduct.LatestVersionUrl = att.Value;
                         }
                     }
                     catch
@@ -983,7 +983,7 @@ namespace QlmServerUtils
                     {
                         try
                         {
-                            qlmProduct.AvailableToCustomers = SingletonHolder3022.ToBoolean(att.Value);
+                            qlmProduct.IncludeOnCustomerSite = Convert.ToBoolean(att.Value);
                         }
                         catch
                         {
@@ -995,7 +995,7 @@ namespace QlmServerUtils
                     {
                         try
                         {
-                            qlmProduct.Enabled = SingletonHolder3022.ToBoolean(att.Value);
+                            qlmProduct.Enabled = Convert.ToBoolean(att.Value);
                         }
                         catch
                         {
@@ -1034,12 +1034,12 @@ namespace QlmServerUtils
                         // continues with the next node.
                         lock (ProductsLock)
                         {
-                            m_htProducts[qlmProduct.UniqueKey] = qlmProduct;
+                            m_htProducts[qlmProduct.UniqueName()] = qlmProduct;
                         }
                     }
                     catch (Exception ex)
                     {
-                        TelroNex.WriteException(ex, qlmProduct.UniqueKey, 70, "Load");
+                        TelroNex.WriteException(ex, qlmProduct.UniqueName(), 70, "Load");
                     }
                 }
 
@@ -1077,7 +1077,7 @@ namespace QlmServerUtils
 
             try
             {
-                filename = SingletonHolder4952.ResolvePath(filename);
+                filename = Path.GetFullPath(filename);
                 if (!File.Exists(filename))
                 {
                     return false;
@@ -1113,7 +1113,7 @@ namespace QlmServerUtils
 
                     foreach (QlmProduct current in olddel)
                     {
-                        this.Products.Remove(current.UniqueKey);
+                        this.Products.Remove(current.UniqueName());
                     }
                 }
                 finally
@@ -1132,7 +1132,7 @@ namespace QlmServerUtils
                     // The save changes the file's write time; it is set back to the caller's value
                     // so time comparisons against the file see that value, not the moment of this
                     // save.
-                    SingletonHolder1393.SetLastWriteTimeUtc(filename, dtFileLastModifiedUtc);
+                    File.SetLastWriteTimeUtc(filename, dtFileLastModifiedUtc);
                     QlmProductMgr.ProductsUpdated(filename, string.Empty, string.Empty, "*internal code*");
                 }
             }
@@ -1160,7 +1160,7 @@ namespace QlmServerUtils
 
             try
             {
-                SingletonHolder3742.WriteLine(TelroNex.m_evtLog, string.Format("Entering QlmProductMgr.Save()", filename), 140, "Save");
+                TelroNex.WriteInformation(string.Format("Entering QlmProductMgr.Save()", filename), 140, "Save");
 
                 // Runs before the writer is created; the writer then overwrites the file at
                 // filename.
@@ -1185,12 +1185,12 @@ namespace QlmServerUtils
                     foreach (QlmProduct qlmProduct in this.m_htProducts.Values)
                     {
                         writer.WriteStartElement(StringTable.GetString2(250121));
-                        writer.WriteAttributeString(StringTable.GetString2(257782), qlmProduct.ProductName);
-                        writer.WriteAttributeString(StringTable.GetString2(200487), qlmProduct.ProductId.ToString());
+                        writer.WriteAttributeString(StringTable.GetString2(257782), qlmProduct.Name);
+                        writer.WriteAttributeString(StringTable.GetString2(200487), qlmProduct.ID.ToString());
                         writer.WriteAttributeString(StringTable.GetString2(200474), qlmProduct.MajorVersion.ToString());
                         writer.WriteAttributeString(StringTable.GetString2(200464), qlmProduct.MinorVersion.ToString());
                         writer.WriteAttributeString(StringTable.GetString2(199823), qlmProduct.EncryptionKey);
-                        writer.WriteAttributeString(StringTable.GetString2(257705), qlmProduct.ProductGuid);
+                        writer.WriteAttributeString(StringTable.GetString2(257705), qlmProduct.GUID);
                         writer.WriteAttributeString(StringTable.GetString2(257845), qlmProduct.UniqueID);
 
                         // The modified date and release date are written with different formats
@@ -1220,7 +1220,7 @@ namespace QlmServerUtils
                         writer.WriteAttributeString(StringTable.GetString2(253953), encryptedKey);
                         writer.WriteAttributeString(StringTable.GetString2(261571), qlmProduct.MobilePublicKey);
 
-                        writer.WriteAttributeString(StringTable.GetString2(256231), qlmProduct.AvailableToCustomers.ToString());
+                        writer.WriteAttributeString(StringTable.GetString2(256231), qlmProduct.IncludeOnCustomerSite.ToString());
                         writer.WriteAttributeString(StringTable.GetString2(256199), qlmProduct.Enabled.ToString());
                         writer.WriteAttributeString(StringTable.GetString2(250296), qlmProduct.Status.ToString());
                         // The feature strings come from FeatureTemplate, so features selected on
@@ -1263,7 +1263,7 @@ namespace QlmServerUtils
 
             try
             {
-                SingletonHolder3742.WriteLine(TelroNex.m_evtLog, string.Format("Entering QlmProductMgr.Save()", filename), 145, "Save");
+                TelroNex.WriteInformation(string.Format("Entering QlmProductMgr.Save()", filename), 145, "Save");
 
                 SingletonHolder1633.PrepareFile(filename, StringTable.GetString2(199545), ref backupPath);
                 settings = new XmlWriterSettings();
@@ -1505,7 +1505,7 @@ namespace QlmServerUtils
                 try
                 {
                     Monitor.Enter(@lock, ref lockTaken);
-                    m_htProducts[product.UniqueKey] = product;
+                    m_htProducts[product.UniqueName()] = product;
                 }
                 finally
                 {
@@ -1556,7 +1556,7 @@ namespace QlmServerUtils
                             QlmProduct current = enumerator.Current;
                             // The id and both version parts must all match exactly; there is no
                             // wildcard value.
-                            if (current.ProductId == productID && current.MajorVersion == majorVersion)
+                            if (current.ID == productID && current.MajorVersion == majorVersion)
                             {
                                 if (current.MinorVersion == minorVersion)
                                 {
@@ -1616,7 +1616,7 @@ namespace QlmServerUtils
 
                             // The name comparison is ordinal and case-sensitive, unlike the text
                             // overload below.
-                            if (current.ProductName == productName &&
+                            if (current.Name == productName &&
                                 majorVersion == current.MajorVersion)
                             {
                                 if (minorVersion == current.MinorVersion)
@@ -1668,7 +1668,7 @@ namespace QlmServerUtils
                                 // Each product is formatted with the table template and compared
                                 // case-insensitively, so productText must follow that template
                                 // exactly apart from letter case.
-                                string text = string.Format(StringTable.GetString2(224360), current.ProductName, current.MajorVersion, current.MinorVersion);
+                                string text = string.Format(StringTable.GetString2(224360), current.Name, current.MajorVersion, current.MinorVersion);
                                 if (string.Compare(productText, text, true) == 0)
                                 {
                                     return current;
@@ -1760,7 +1760,7 @@ namespace QlmServerUtils
                     while (enumerator.MoveNext())
                     {
                         QlmProduct current = enumerator.Current;
-                        if (current.AvailableToCustomers && current.ProductId == productID)
+                        if (current.IncludeOnCustomerSite && current.ID == productID)
                         {
                             // Only products that are available to customers and released on or
                             // before the renewal date are considered. Status is not checked.
@@ -1846,7 +1846,7 @@ namespace QlmServerUtils
                         {
                             // Returning immediately after Remove keeps the enumerator from
                             // advancing over the changed list, which would throw.
-                            this.m_htProducts.Remove(current.UniqueKey);
+                            this.m_htProducts.Remove(current.UniqueName());
                             flag = true;
                             return flag;
                         }
@@ -2029,14 +2029,14 @@ namespace QlmServerUtils
                 {
                     // productID -1 means any product; any other value restricts the search to
                     // products with that id.
-                    if (current == null || (productID != -1 && current.ProductId != productID))
+                    if (current == null || (productID != -1 && current.ID != productID))
                     {
                         continue;
                     }
 
-                    SingletonHolder0032.DefineProduct(license, current.ProductId, current.ProductName, current.MajorVersion, current.MinorVersion, current.EncryptionKey, current.ProductGuid);
-                    SingletonHolder0052.SetPublicKey(license, current.PublicKey);
-                    SingletonHolder0042.SetPrivateKey(license, current.PrivateKey);
+                    license.DefineProduct(current.ID, current.Name, current.MajorVersion, current.MinorVersion, current.EncryptionKey, current.GUID);
+                    license.PublicKey = current.PublicKey;
+                    license.PrivateKey = current.PrivateKey;
                     LicenseValidator.Validate(license, licenseKey, computerID);
                     status = (int)LicenseStatusReader.GetStatus(license);
 
@@ -2052,8 +2052,8 @@ namespace QlmServerUtils
                     // issued under a replaced pair still resolve.
                     foreach (QlmKeyPair keyPair in current.PreviousKeys)
                     {
-                        SingletonHolder0052.SetPublicKey(license, keyPair.PublicKey);
-                        SingletonHolder0042.SetPrivateKey(license, keyPair.PrivateKey);
+                        license.PublicKey = keyPair.PublicKey;
+                        license.PrivateKey = keyPair.PrivateKey;
                         LicenseValidator.Validate(license, licenseKey, computerID);
                         status = (int)LicenseStatusReader.GetStatus(license);
 
@@ -2202,7 +2202,7 @@ namespace QlmServerUtils
                 {
                     if (qlmProduct.GetLicenseInfoFromLicense(license, licenseKey, computerID, ref licenseResults, ref eLicenseStatus))
                     {
-                        licenseResults = this.GetHtmlPair(LicenseDetailLabels.Product, string.Format(StringTable.GetString2(305989), qlmProduct.ProductName, qlmProduct.MajorVersion, qlmProduct.MinorVersion), displayFormat);
+                        licenseResults = this.GetHtmlPair(LicenseDetailLabels.Product, string.Format(StringTable.GetString2(305989), qlmProduct.Name, qlmProduct.MajorVersion, qlmProduct.MinorVersion), displayFormat);
                         // The master view shows counts, listing the requested count only when it
                         // was given (not -1) and differs from MaxLicenses, and floating seats only
                         // above 1. Otherwise a non-master license with more than one seat shows
@@ -2340,7 +2340,7 @@ namespace QlmServerUtils
                     {
                         // Lookup includes deleted products, so a deleted product in pmgr is also
                         // removed when not newer.
-                        QlmProduct product = pmgr.FindProduct(current.ProductId, current.MajorVersion, current.MinorVersion);
+                        QlmProduct product = pmgr.FindProduct(current.ID, current.MajorVersion, current.MinorVersion);
                         if (product != null)
                         {
                             // Equal dates count as not modified. For example, if this manager's
@@ -2354,7 +2354,7 @@ namespace QlmServerUtils
                     }
                     catch (Exception ex)
                     {
-                        SingletonHolder3742.WriteLine(TelroNex.m_evtLog, string.Format("Problem getting modified, {0}", ex.Message), 150, "GetModifiedProducts");
+                        TelroNex.WriteInformation(string.Format("Problem getting modified, {0}", ex.Message), 150, "GetModifiedProducts");
                     }
                 }
             }

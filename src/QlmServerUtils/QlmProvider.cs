@@ -1499,12 +1499,12 @@ namespace QlmServerUtils
                 {
                     items = new[] { param_seperator };
                     values = argument.Split(items, StringSplitOptions.RemoveEmptyEntries);
-                    properties = QlmProductProperties.Create();
+                    properties = new QlmProductProperties();
                     for (index = 0; index < values.Length; index++)
                     {
                         item = ParseItem(values[index], product.GetProductProperties(), enforce);
                         if (item is not null)
-                            properties.AddOrSetProperty(item);
+                            ((QlmProductProperties)properties).AddProductProperty(item);
                     }
 
                     serializeProperties = properties.Serialize();
@@ -1551,12 +1551,12 @@ namespace QlmServerUtils
                                 // "5", and "-2" gives Decrement with "2".
                                 if (val[0] == '+')
                                 {
-                                    property.Operator = EProductPropertyOperation.Increment;
+                                    property.Operation = EProductPropertyOperation.Increment;
                                     val = val.Substring(1);
                                 }
                                 else if (val[0] == '-')
                                 {
-                                    property.Operator = EProductPropertyOperation.Decrement;
+                                    property.Operation = EProductPropertyOperation.Decrement;
                                     val = val.Substring(1);
                                 }
                             }
@@ -1569,11 +1569,11 @@ namespace QlmServerUtils
                                     // Parsed with the invariant culture in the primary format and
                                     // then the alternate format; if both fail, the property keeps
                                     // the value set above but no mode or enforce setting.
-                                    property.Mode = DateTime.ParseExact(values[2], PROPERTY_DATE_FORMAT, CultureInfo.InvariantCulture);
+                                    property.LastValueUpdate = DateTime.ParseExact(values[2], PROPERTY_DATE_FORMAT, CultureInfo.InvariantCulture);
                                 }
                                 catch
                                 {
-                                    property.Mode = DateTime.ParseExact(values[2], PROPERTY_DATE_FORMAT_ALT, CultureInfo.InvariantCulture);
+                                    property.LastValueUpdate = DateTime.ParseExact(values[2], PROPERTY_DATE_FORMAT_ALT, CultureInfo.InvariantCulture);
                                 }
                             }
 

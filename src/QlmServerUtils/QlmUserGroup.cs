@@ -918,8 +918,8 @@ namespace QlmServerUtils
       {
         // The connection string stays empty unless the context supplies a non-empty one. It can
         // also be set later through ConnectionString.
-        if (!String.IsNullOrEmpty(QlmServerHelper.GetConnectionString(qlmContext)))
-          this.connectionString = QlmServerHelper.GetConnectionString(qlmContext);
+        if (!String.IsNullOrEmpty(qlmContext.ConnectionString))
+          this.connectionString = qlmContext.ConnectionString;
       }
       // affiliateID and name must not be null, because Trim is called on them directly.
       this.affiliateID = affiliateID.Trim();
@@ -987,8 +987,8 @@ namespace QlmServerUtils
       this.qlmContext = qlmContext;
       if (qlmContext != null)
       {
-        if (!String.IsNullOrEmpty(QlmServerHelper.GetConnectionString(qlmContext)))
-          this.connectionString = QlmServerHelper.GetConnectionString(qlmContext);
+        if (!String.IsNullOrEmpty(qlmContext.ConnectionString))
+          this.connectionString = qlmContext.ConnectionString;
       }
       this.affiliateID = affiliateID.Trim();
       this.name = name.Trim();

@@ -5,6 +5,7 @@ using System.IO;
 using System.Text;
 using System.Xml;
 using QlmLicenseLib;
+using PelreBex;
 using QlmSvcLib;
 using QlmSvcLib.VendorsDSTableAdapters;
 using QlmSvcLib.EventLogDsTableAdapters;

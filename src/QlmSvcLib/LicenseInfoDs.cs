@@ -262,10 +262,13 @@ namespace QlmSvcLib.LicenseInfoDsTableAdapters
     {
         public qryLicenseInfoTableAdapter() : base(
             "SELECT * FROM qryLicenseInfo",
-            "SELECT * FROM qryLicenseInfo WHERE ActivationKey = ?")
+            "SELECT * FROM qryLicenseInfo WHERE ActivationKey = ?",
+            "SELECT * FROM qryLicenseInfo WHERE AffiliateID = ?")
         {
         }
 
         public virtual LicenseInfoDs.qryLicenseInfoDataTable GetLicenseInfo(string ActivationKey) => this.GetBy(1, ActivationKey);
+
+        public virtual int Fill(LicenseInfoDs.qryLicenseInfoDataTable dataTable, string AffiliateID) => this.FillBy(dataTable, 2, AffiliateID);
     }
 }

@@ -49,10 +49,6 @@ namespace QlmSvcLib
 
         public TRow this[int index] => (TRow)this.Rows[index];
 
-        protected TRow NewTypedRow() => (TRow)this.NewRow();
-
-        protected TRow FindByKey(params object[] keys) => (TRow)this.Rows.Find(keys);
-
         protected override Type GetRowType() => typeof(TRow);
 
         protected override DataRow NewRowFromBuilder(DataRowBuilder builder) => this.createRow(builder);

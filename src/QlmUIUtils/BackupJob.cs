@@ -372,18 +372,18 @@ namespace QlmUIUtils
                 QlmLicense lic = QlmLicenseLib.Controller.EvaluateLicense(false, m_qprx.PrimaryHostName,
                                                                                   m_qprx.PrimaryPort.ToString(),
                                                                                   m_qprx.PrimaryURLPath, false);
-                LicenseAccess.SetProductUrl(lic, wsp.ProductURL);
+                LicenseAccess.SetProductUrl(lic, wsp.Url);
                 LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
                 // Timeout is given in minutes and converted to milliseconds. For example, 60
                 // becomes 3,600,000.
                 LicenseAccess.SetTimeout(lic, tableBackupTimeout * 60 * 1000);
                 if (restoreToDRSite)
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.DRURL);
+                    LicenseAccess.SetDRServers(lic, wsp.DisasterRecoveryUrl);
                 }
                 else
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.PrimaryURL);
+                    LicenseAccess.SetDRServers(lic, wsp.Url);
                 }
                 string restoreError = string.Empty;
                 if (!UIUtils.RestoreTableFromBackupData(lic, string.Empty, dataSetFile,
@@ -438,11 +438,11 @@ namespace QlmUIUtils
                 // PrimaryURL otherwise.
                 if (restoreToDRSite)
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.DRURL);
+                    LicenseAccess.SetDRServers(lic, wsp.DisasterRecoveryUrl);
                 }
                 else
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.PrimaryURL);
+                    LicenseAccess.SetDRServers(lic, wsp.Url);
                 }
 
                 LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
@@ -513,9 +513,9 @@ namespace QlmUIUtils
             bool result = true;
             if (this.AutoRestoreToDR)
             {
-                if (!string.IsNullOrEmpty(wsp.DRURL))
+                if (!string.IsNullOrEmpty(wsp.DisasterRecoveryUrl))
                 {
-                    if (string.Compare(wsp.PrimaryURL, wsp.DRURL, true) == 0)
+                    if (string.Compare(wsp.Url, wsp.DisasterRecoveryUrl, true) == 0)
                     {
                         results.Add(new BackupResult(wsp.ToString(), string.Empty,
                                         string.Format("There is no DR configuration defined for site: {0}",
@@ -566,16 +566,16 @@ namespace QlmUIUtils
 
                 QlmLicense lic = QlmLicenseLib.Controller.EvaluateLicense(false, m_qprx.PrimaryHostName, m_qprx.PrimaryPort.ToString(),
                                                                            m_qprx.PrimaryURLPath, false);
-                LicenseAccess.SetProductUrl(lic, this.webSvcProfile.ProductURL);
+                LicenseAccess.SetProductUrl(lic, this.webSvcProfile.Url);
                 LicenseAccess.SetOfflineServer(lic, this.webSvcProfile.ToOfflineUrl());
 
                 try
                 {
                     this.primarySiteInfo = DashboardInfoBuilder.Build(lic, this.webSvcProfile.GetBaseServerName(), 0, 0);
                     result = true;
-                    if (!string.IsNullOrEmpty(this.webSvcProfile.DRURL))
+                    if (!string.IsNullOrEmpty(this.webSvcProfile.DisasterRecoveryUrl))
                     {
-                        this.drSiteInfo = DashboardInfoBuilder.Build(lic, this.webSvcProfile.DRURL, 0, 0);
+                        this.drSiteInfo = DashboardInfoBuilder.Build(lic, this.webSvcProfile.DisasterRecoveryUrl, 0, 0);
                         // A positive delta means the primary has more records. For example, with a
                         // threshold of 50, a primary at 1200 and a DR at 1180 gives 20, a warning;
                         // at 1100 it gives 100, an error. A delta exactly equal to the threshold
@@ -693,7 +693,7 @@ namespace QlmUIUtils
                 QlmLicense lic = QlmLicenseLib.Controller.EvaluateLicense(false, m_qprx.PrimaryHostName,
                                                                           m_qprx.PrimaryPort.ToString(),
                                                                           m_qprx.PrimaryURLPath, false);
-                LicenseAccess.SetProductUrl(lic, wsp.ProductURL);
+                LicenseAccess.SetProductUrl(lic, wsp.Url);
                 LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
                 LicenseAccess.SetTimeout(lic, tableBackupTimeout * 60 * 1000);
                 startTime = DateTime.Now;
@@ -706,7 +706,7 @@ namespace QlmUIUtils
                 }
                 else
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.PrimaryURL);
+                    LicenseAccess.SetDRServers(lic, wsp.Url);
                 }
                 PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Backup Start -> Website Profile: {0}, Table: {1}, start: {2}, batch: {3}",
                     wsp.ToString(), table.TableName, startTime.ToUniversalTime(), batchBackup), 5741, LOGCLASSNAME);
@@ -1328,7 +1328,7 @@ namespace QlmUIUtils
                 QlmLicense lic = QlmLicenseLib.Controller.EvaluateLicense(false, m_qprx.PrimaryHostName,
                                                                           m_qprx.PrimaryPort.ToString(),
                                                                           m_qprx.PrimaryURLPath, false);
-                LicenseAccess.SetProductUrl(lic, wsp.ProductURL);
+                LicenseAccess.SetProductUrl(lic, wsp.Url);
                 LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
                 string serverUrl;
                 if (this.AlwaysBackupPrimary)
@@ -1337,7 +1337,7 @@ namespace QlmUIUtils
                 }
                 else
                 {
-                    serverUrl = wsp.PrimaryURL;
+                    serverUrl = wsp.Url;
                 }
                 if (string.IsNullOrEmpty(serverUrl))
                 {
@@ -1357,7 +1357,7 @@ namespace QlmUIUtils
                     string webServiceVersionText = string.Empty;
                     // Extended info is queried on PrimaryURL, while ping and the fallback use
                     // serverUrl.
-                    if (lic.GetServerInfoEx(wsp.PrimaryURL, ref versionText, ref serverInfo, ref serverTime, ref lastUpdate,
+                    if (lic.GetServerInfoEx(wsp.Url, ref versionText, ref serverInfo, ref serverTime, ref lastUpdate,
                                             ref extraInfo1, ref extraInfo2, ref webServiceVersionText, ref extraInfo3))
                     {
                         if (string.IsNullOrEmpty(versionText))

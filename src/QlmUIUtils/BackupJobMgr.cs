@@ -274,7 +274,7 @@ namespace QlmUIUtils
             }
             catch (Exception e)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(e,
+                PelreBex.TelroNex.m_evtLog.WriteException(e,
                     StringTable.GetString2(457817),
                     5505, StringTable.GetString2(457784));
                 return false;
@@ -290,7 +290,7 @@ namespace QlmUIUtils
             }
             catch (Exception e)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(e,
+                PelreBex.TelroNex.m_evtLog.WriteException(e,
                     StringTable.GetString2(457764),
                     5510, StringTable.GetString2(458226));
                 return false;
@@ -306,7 +306,7 @@ namespace QlmUIUtils
             }
             catch (Exception exp)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(exp, StringTable.GetString2(458223),
+                PelreBex.TelroNex.m_evtLog.WriteException(exp, StringTable.GetString2(458223),
                     5515, StringTable.GetString2(457319));
                 return false;
             }
@@ -386,7 +386,7 @@ namespace QlmUIUtils
             }
             catch (Exception e)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(e,
+                PelreBex.TelroNex.m_evtLog.WriteException(e,
                     string.Format(StringTable.GetString2(457290), jobName),
                     5520, StringTable.GetString2(456836));
             }
@@ -446,7 +446,7 @@ namespace QlmUIUtils
                     {
                         bj.RunEvery = 1;
                         bj.RunTimeUnit = BackupJob.RunUnits.Days;
-                        PelreBex.TelroNex.m_evtLog.LogWarning(errMsg,
+                        PelreBex.TelroNex.m_evtLog.WriteWarning(errMsg,
                             5580, StringTable.GetString2(407853));
                     }
                 }
@@ -456,7 +456,7 @@ namespace QlmUIUtils
             }
             catch (Exception e)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(e,
+                PelreBex.TelroNex.m_evtLog.WriteException(e,
                     string.Format(StringTable.GetString2(407077), backupJobsSettingFile),
                     5525, StringTable.GetString2(407853));
             }
@@ -530,7 +530,7 @@ namespace QlmUIUtils
             }
             catch (Exception e)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(e,
+                PelreBex.TelroNex.m_evtLog.WriteException(e,
                     string.Format(StringTable.GetString2(414210), fileName),
                     5530, StringTable.GetString2(414703));
                 // Rethrowing after logging means callers such as PerformBackup land in their own
@@ -595,7 +595,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(ex,
+                PelreBex.TelroNex.m_evtLog.WriteException(ex,
                     string.Format(StringTable.GetString2(421543), hour, minute),
                     5625, StringTable.GetString2(421844));
             }
@@ -625,7 +625,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(ex,
+                PelreBex.TelroNex.m_evtLog.WriteException(ex,
                     string.Format(StringTable.GetString2(420660), endHour, endMinute),
                     5625, StringTable.GetString2(420023));
             }
@@ -662,7 +662,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(ex,
+                PelreBex.TelroNex.m_evtLog.WriteException(ex,
                     string.Format(StringTable.GetString2(420202), hour, minute),
                     5625, StringTable.GetString2(419575));
             }
@@ -727,7 +727,7 @@ namespace QlmUIUtils
                         runEnd = ComputeEndTime(now, startHr, startMin, endHr, endMin);
                         runStart = ComputeStartTime(now, startHr, startMin, runEnd);
                         ts = runEnd - runStart;
-                        PelreBex.TelroNex.m_evtLog.LogInfo(
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(
                             string.Format(StringTable.GetString2(417934),
                                 runStart.ToString(StringTable.GetString2(417861)),
                                 runEnd.ToString(StringTable.GetString2(417861)),
@@ -741,7 +741,7 @@ namespace QlmUIUtils
                         }
                         else
                         {
-                            PelreBex.TelroNex.m_evtLog.LogInfo(
+                            PelreBex.TelroNex.m_evtLog.WriteInformation(
                                 string.Format(StringTable.GetString2(417804), now.Hour, now.Minute),
                                 5635, StringTable.GetString2(417825));
                             // The wait is measured to the next start time, not to the end of the
@@ -758,7 +758,7 @@ namespace QlmUIUtils
             }
             catch(Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(ex,
+                PelreBex.TelroNex.m_evtLog.WriteException(ex,
                     string.Format(StringTable.GetString2(418240), backupJob.Name),
                     5620, StringTable.GetString2(417825));
             }
@@ -809,7 +809,7 @@ namespace QlmUIUtils
                 // iterates.
                 List<BackupJob> backupList = new List<BackupJob>(m_backupJobList);
                 backupList.Sort(new BackupJobComparer());
-                PelreBex.TelroNex.m_evtLog.LogInfo(StringTable.GetString2(425631),
+                PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(425631),
                     5605, StringTable.GetString2(425571));
 
                 //see if we should do backups now
@@ -885,7 +885,7 @@ namespace QlmUIUtils
                 if (!string.IsNullOrEmpty(m_adminEmails) && bBackupIsDone)
                 {
                     AppendReportFooter(sbBackupLogs);
-                    PelreBex.TelroNex.m_evtLog.LogInfo(
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(
                         string.Format(StringTable.GetString2(425504), m_adminEmails, m_emailProvider),
                         5566, StringTable.GetString2(425571));
                     subject = string.Format(StringTable.GetString2(425548), DateTime.Now.ToString());
@@ -894,14 +894,14 @@ namespace QlmUIUtils
                 }
                 else
                 {
-                    PelreBex.TelroNex.m_evtLog.LogInfo(
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(
                         StringTable.GetString2(495755),
                         5565, StringTable.GetString2(425571));
                 }
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(ex,
+                PelreBex.TelroNex.m_evtLog.WriteException(ex,
                     StringTable.GetString2(495629),
                     5615, StringTable.GetString2(425571));
 
@@ -1023,7 +1023,7 @@ namespace QlmUIUtils
                 table,
                 message);
 
-            PelreBex.TelroNex.m_evtLog.LogInfo(
+            PelreBex.TelroNex.m_evtLog.WriteInformation(
                 string.Format(StringTable.GetString2(501877), job, table, message),
                 5600, StringTable.GetString2(501834));
         }
@@ -1071,7 +1071,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(ex,
+                PelreBex.TelroNex.m_evtLog.WriteException(ex,
                     string.Format(StringTable.GetString2(501805), backupJob.Name),
                     5575, StringTable.GetString2(502233));
             }
@@ -1187,7 +1187,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(ex,
+                PelreBex.TelroNex.m_evtLog.WriteException(ex,
                     string.Format(StringTable.GetString2(500430), filePath),
                     5545, StringTable.GetString2(500399));
 
@@ -1234,7 +1234,7 @@ namespace QlmUIUtils
             }
             catch (Exception e)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(e,
+                PelreBex.TelroNex.m_evtLog.WriteException(e,
                     string.Format(StringTable.GetString2(507717), fileName),
                     5555, StringTable.GetString2(507671));
                 throw e;

@@ -116,7 +116,7 @@ namespace QlmUIUtils
                         string indent = Environment.NewLine + StringTable.GetString2(511842);
                         // The header format takes the six product values as {0}..{5} and has no
                         // indent argument, so it must stay the first piece appended.
-                        codeInsert = string.Format(StringTable.GetString2(505168), SingletonHolder082.GetValue(product), ProductNameReader2.GetValue(product), ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(505168), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
                         // Takes only the indent argument.
                         codeInsert += string.Format(StringTable.GetString2(511938), indent);
                         // The web-service name line is written only when a name is set. When it is
@@ -230,7 +230,7 @@ namespace QlmUIUtils
                         string indent = Environment.NewLine + StringTable.GetString2(511842);
                         // Same six product values as the C# header, formatted with a VB-specific
                         // string.
-                        codeInsert = string.Format(StringTable.GetString2(513218), SingletonHolder082.GetValue(product), ProductNameReader2.GetValue(product), ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(513218), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
                         codeInsert += string.Format(StringTable.GetString2(513159), indent);
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                             codeInsert += string.Format(StringTable.GetString2(513079), indent, WebServiceNameSource.GetValue(product));
@@ -314,7 +314,7 @@ namespace QlmUIUtils
                     {
                         // The VC++ indent uses a different prefix from the .NET one.
                         string indent = Environment.NewLine + StringTable.GetString2(516120);
-                        codeInsert = string.Format(StringTable.GetString2(491090), SingletonHolder082.GetValue(product), ProductNameReader2.GetValue(product), ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(491090), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
                         codeInsert += string.Format(StringTable.GetString2(560814), indent);
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                             codeInsert += string.Format(StringTable.GetString2(560705), indent, WebServiceNameSource.GetValue(product));
@@ -400,7 +400,7 @@ namespace QlmUIUtils
                         // A bare newline with no indent prefix. This branch reuses the C# header
                         // format string.
                         string indent = Environment.NewLine;
-                        codeInsert = string.Format(StringTable.GetString2(505168), SingletonHolder082.GetValue(product), ProductNameReader2.GetValue(product), ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(505168), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
                         codeInsert += string.Format(StringTable.GetString2(575147), indent);
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                             codeInsert += string.Format(StringTable.GetString2(575069), indent, WebServiceNameSource.GetValue(product));
@@ -481,7 +481,7 @@ namespace QlmUIUtils
                         string indent = Environment.NewLine;
                         // This header format string takes the indent as a seventh argument ({6})
                         // after the six product values.
-                        codeInsert = string.Format(StringTable.GetString2(526657), SingletonHolder082.GetValue(product), ProductNameReader2.GetValue(product), ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product), indent);
+                        codeInsert = string.Format(StringTable.GetString2(526657), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product), indent);
                         codeInsert += string.Format(StringTable.GetString2(525441), indent);
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                             codeInsert += string.Format(StringTable.GetString2(525346), indent, WebServiceNameSource.GetValue(product));
@@ -559,7 +559,7 @@ namespace QlmUIUtils
                         t3 = StringTable.GetString2(526748);
 
                         string indent = Environment.NewLine + StringTable.GetString2(516120);
-                        codeInsert = string.Format(StringTable.GetString2(534332), SingletonHolder082.GetValue(product), ProductNameReader2.GetValue(product), ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(534332), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
                         // Unlike the earlier targets, this is the engine-library line rather than
                         // the indent-only line. It reads license without a null check.
                         codeInsert += string.Format(StringTable.GetString2(540364), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
@@ -638,7 +638,7 @@ namespace QlmUIUtils
                         t2 = StringTable.GetString2(526826);
 
                         string indent = Environment.NewLine + StringTable.GetString2(558785);
-                        codeInsert = string.Format(StringTable.GetString2(543800), SingletonHolder082.GetValue(product), ProductNameReader2.GetValue(product), ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(543800), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
                         codeInsert += string.Format(StringTable.GetString2(544241), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                         {
@@ -719,7 +719,7 @@ namespace QlmUIUtils
                         t2 = StringTable.GetString2(526826);
 
                         string indent = Environment.NewLine + StringTable.GetString2(558785);
-                        codeInsert = string.Format(StringTable.GetString2(543800), SingletonHolder082.GetValue(product), ProductNameReader2.GetValue(product), ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(543800), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
                         codeInsert += string.Format(StringTable.GetString2(634764), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                         {
@@ -814,7 +814,7 @@ namespace QlmUIUtils
 
                         string indent = Environment.NewLine + StringTable.GetString2(516120);
                         // Here the indent is argument {0}, ahead of the six product values.
-                        codeInsert += string.Format(StringTable.GetString2(516223), indent, SingletonHolder082.GetValue(product), ProductNameReader2.GetValue(product), ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert += string.Format(StringTable.GetString2(516223), indent, SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
                         codeInsert += string.Format(StringTable.GetString2(516102), indent);
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                             codeInsert += string.Format(StringTable.GetString2(461700), indent, WebServiceNameSource.GetValue(product));

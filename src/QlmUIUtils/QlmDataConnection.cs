@@ -103,7 +103,7 @@ namespace QlmUIUtils
             try
             {
                 QlmLicenseLib.QlmLicense licenseObject = GetLicenseObject();
-                serverInfo = IsQueriesMgr.getDbInfo(licenseObject, wsp.serviceUrl);
+                serverInfo = IsQueriesMgr.getDbInfo(licenseObject, wsp.Url);
             }
             catch
             {
@@ -166,7 +166,7 @@ namespace QlmUIUtils
                 QlmLicenseLib.QlmLicense license = GetLicenseObject();
                 DateTime serverModified = DateTime.MinValue;
                 String affiliatesData = string.Empty;
-                UiDataMgr.getAffiliates(license, CurrentWebServiceProfile.serviceUrl, ref serverModified, ref affiliatesData, ref response);
+                UiDataMgr.getAffiliates(license, CurrentWebServiceProfile.Url, ref serverModified, ref affiliatesData, ref response);
                 // setup affiliates
                 affiliatesMgr.saveToFile(downloadFileName, affiliatesData);
                 ok = affiliatesMgr.initializeFromFile(downloadFileName);
@@ -244,7 +244,7 @@ namespace QlmUIUtils
                 QlmLicenseLib.QlmLicense license = GetLicenseObject();
                 DateTime serverModified = DateTime.MinValue;
                 String organizationsData = string.Empty;
-                UiDataMgr.getOrganizations(license, CurrentWebServiceProfile.serviceUrl, ref serverModified, ref organizationsData, ref response);
+                UiDataMgr.getOrganizations(license, CurrentWebServiceProfile.Url, ref serverModified, ref organizationsData, ref response);
                 // setup organizations
                 ok = orgMgr.initializeFromXML(organizationsData);
             }
@@ -304,7 +304,7 @@ namespace QlmUIUtils
                 }
                 vendorsMgr = QlmVendorsMgr.getVendorsMgr(null);
                 QlmLicenseLib.QlmLicense license = GetLicenseObject();
-                ok = vendorsMgr.downloadVendors(license, CurrentWebServiceProfile.serviceUrl, ref response);
+                ok = vendorsMgr.downloadVendors(license, CurrentWebServiceProfile.Url, ref response);
                 // Set whatever downloadVendors returned, so a failed download is not retried
                 // without force.
                 vendorsMgr.IsCacheInitialized = true;
@@ -374,7 +374,7 @@ namespace QlmUIUtils
                 userAccountsMgr = QlmUserAccountsMgr.getUserAccountsMgr(null, -1, 3);
                 // download most recent accounts list and initialize local management
                 accountsData = string.Empty;
-                UiDataMgr.getUserAccounts(license, CurrentWebServiceProfile.serviceUrl, ref accountsData, ref accountsResponse);
+                UiDataMgr.getUserAccounts(license, CurrentWebServiceProfile.Url, ref accountsData, ref accountsResponse);
                 response = string.Empty;
                 // This branch replaces ok, so once the accounts call returns, the affiliates
                 // outcome no longer decides the return value.
@@ -398,9 +398,9 @@ namespace QlmUIUtils
                 userAccountsMgr.setCacheSet(true);
                 // userAccountId is taken from the account whose user name matches the profile
                 // credentials. It is left unchanged when no account matches.
-                if (CurrentWebServiceProfile.credentials != null)
+                if (CurrentWebServiceProfile.WSCredentials != null)
                 {
-                    QlmServerUtils.QlmUserAccount account = userAccountsMgr.getAccountInfo(CurrentWebServiceProfile.credentials.UserName);
+                    QlmServerUtils.QlmUserAccount account = userAccountsMgr.getAccountInfo(CurrentWebServiceProfile.WSCredentials.UserName);
                     if (account != null)
                     {
                         CurrentWebServiceProfile.userAccountId = account.Id;
@@ -469,13 +469,13 @@ namespace QlmUIUtils
             {
                 // Empty when there is no profile, and setting it then has no effect.
                 if (CurrentWebServiceProfile != null)
-                    return CurrentWebServiceProfile.communicationEncryptionKey;
+                    return CurrentWebServiceProfile.CommunicationEncryptionKey;
                 return string.Empty;
             }
             set
             {
                 if (CurrentWebServiceProfile != null)
-                    CurrentWebServiceProfile.communicationEncryptionKey = value;
+                    CurrentWebServiceProfile.CommunicationEncryptionKey = value;
             }
         }
 
@@ -484,13 +484,13 @@ namespace QlmUIUtils
             get
             {
                 if (CurrentWebServiceProfile != null)
-                    return CurrentWebServiceProfile.adminEncryptionKey;
+                    return CurrentWebServiceProfile.AdminEncryptionKey;
                 return string.Empty;
             }
             set
             {
                 if (CurrentWebServiceProfile != null)
-                    CurrentWebServiceProfile.adminEncryptionKey = value;
+                    CurrentWebServiceProfile.AdminEncryptionKey = value;
             }
         }
 
@@ -587,17 +587,17 @@ namespace QlmUIUtils
             {
                 // An empty service URL on wsp falls back to the current profile's URL. The admin
                 // key always comes from the current profile, and the credentials from wsp.
-                if (wsp.serviceUrl.Length != 0)
+                if (wsp.Url.Length != 0)
                 {
-                    license.setServiceUrl(wsp.serviceUrl);
+                    license.setServiceUrl(wsp.Url);
                 }
                 else
                 {
-                    license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                    license.setServiceUrl(CurrentWebServiceProfile.Url);
                 }
-                license.setAdminEncryptionKey(CurrentWebServiceProfile.adminEncryptionKey);
+                license.setAdminEncryptionKey(CurrentWebServiceProfile.AdminEncryptionKey);
 
-                SetupProxyServer(license, currentProxyData, wsp.credentials);
+                SetupProxyServer(license, currentProxyData, wsp.WSCredentials);
                 IsQueriesMgr.getFieldList(license, string.Empty, table, ref mydataSet, ref errorMessage);
             }
             catch (Exception ex)
@@ -740,15 +740,15 @@ namespace QlmUIUtils
             try
             {
                 QlmLicenseLib.AdminLicenseClient license = new QlmLicenseLib.AdminLicenseClient();
-                license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
-                license.setAdminEncryptionKey(CurrentWebServiceProfile.adminEncryptionKey);
+                license.setServiceUrl(CurrentWebServiceProfile.Url);
+                license.setAdminEncryptionKey(CurrentWebServiceProfile.AdminEncryptionKey);
                 
-                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.credentials);
+                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
 
                 // The templates file is written into the folder first, then read back as bytes for
                 // the upload.
                 string emailTemplates = Path.Combine(emailTemplatesFolder, FileNameDefs.EMAIL_TEMPLATES_FILE);
-                QlmEmailTemplatesMgr.getEmailTemplatesMgr(null, CurrentWebServiceProfile.communicationEncryptionKey, string.Empty).saveEmailTemplateFile(emailTemplates, emailTemplatesFolder);
+                QlmEmailTemplatesMgr.getEmailTemplatesMgr(null, CurrentWebServiceProfile.CommunicationEncryptionKey, string.Empty).saveEmailTemplateFile(emailTemplates, emailTemplatesFolder);
                 using (StreamReader reader = File.OpenText(emailTemplates))
                 {
                     byte[] bytes = File.ReadAllBytes(emailTemplates);
@@ -776,9 +776,9 @@ namespace QlmUIUtils
             try
             {
                 QlmLicenseLib.AdminLicenseClient license = new QlmLicenseLib.AdminLicenseClient();
-                license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
-                license.setAdminEncryptionKey(CurrentWebServiceProfile.adminEncryptionKey);
-                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.credentials);
+                license.setServiceUrl(CurrentWebServiceProfile.Url);
+                license.setAdminEncryptionKey(CurrentWebServiceProfile.AdminEncryptionKey);
+                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 byte[] bytes = null;
                 // A failed download throws with the server response, and is logged and rethrown
                 // below.
@@ -792,7 +792,7 @@ namespace QlmUIUtils
                 {
                     doBackup = true;
                 }
-                QlmEmailTemplatesMgr.getEmailTemplatesMgr(null, CurrentWebServiceProfile.communicationEncryptionKey, string.Empty).createEmailTemplateFile(bytes, emailTemplatesFolder, doBackup);
+                QlmEmailTemplatesMgr.getEmailTemplatesMgr(null, CurrentWebServiceProfile.CommunicationEncryptionKey, string.Empty).createEmailTemplateFile(bytes, emailTemplatesFolder, doBackup);
             }
             catch (Exception ex)
             {
@@ -829,7 +829,7 @@ namespace QlmUIUtils
                 strServerVersion = string.Empty;
                 try
                 {
-                    IsQueriesMgr.getServerInfo2(license, wsp.serviceUrl, ref strServerDatabaseVersion, ref dataSet, ref productsModified, ref vendorsModified, ref serverName, ref serverState, ref strServerVersion, ref stateFile);
+                    IsQueriesMgr.getServerInfo2(license, wsp.Url, ref strServerDatabaseVersion, ref dataSet, ref productsModified, ref vendorsModified, ref serverName, ref serverState, ref strServerVersion, ref stateFile);
                 }
                 catch
                 {
@@ -902,7 +902,7 @@ namespace QlmUIUtils
                 // instead; it leaves strServerVersion empty, so serverVersion stays 0.0.
                 try
                 {
-                    IsQueriesMgr.getServerInfo2(license, wsp.serviceUrl, ref dbVersion, ref dataSet, ref productsModified, ref vendorsModified, ref serverName, ref serverState, ref strServerVersion, ref stateFile);
+                    IsQueriesMgr.getServerInfo2(license, wsp.Url, ref dbVersion, ref dataSet, ref productsModified, ref vendorsModified, ref serverName, ref serverState, ref strServerVersion, ref stateFile);
                 }
                 catch
                 {
@@ -975,9 +975,9 @@ namespace QlmUIUtils
                 }
                 else
                 {
-                    license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                    license.setServiceUrl(CurrentWebServiceProfile.Url);
                 }
-                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.credentials);
+                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 string dataSetLRids = string.Empty;
                 string queryresult = string.Empty;
                 IsQueriesMgr.executeQuery(license, serviceUrl, QlmDataSource.QlmDatabase.LICENSES_TABLE_NAME, string.Empty, ref dataSetLRids, ref queryresult);
@@ -1010,9 +1010,9 @@ namespace QlmUIUtils
                 }
                 else
                 {
-                    license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                    license.setServiceUrl(CurrentWebServiceProfile.Url);
                 }
-                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.credentials);
+                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 // The command's return value becomes errorMessage, and the data set string is the
                 // method result.
                 errorMessage = IsQueriesMgr.upgradeDB(license, string.Empty, PelreBex.TelroNex.SOFTWARE_VERSION, repairOptions, ref returnedDataSetString);
@@ -1044,9 +1044,9 @@ namespace QlmUIUtils
                 }
                 else
                 {
-                    license.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                    license.setServiceUrl(CurrentWebServiceProfile.Url);
                 }
-                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.credentials);
+                SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 // Runs the same command with NoRepair, so only the data set string is used.
                 IsQueriesMgr.upgradeDB(license, string.Empty, PelreBex.TelroNex.SOFTWARE_VERSION, QlmLicenseLib.ERepairOptions.NoRepair, ref returnedDataSetString);
             }
@@ -1269,11 +1269,11 @@ namespace QlmUIUtils
             try
             {
                 QlmLicenseLib.QlmLicense lic = QlmLicenseFactory.getLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
-                lic.setServiceUrl(CurrentWebServiceProfile.serviceUrl);
+                lic.setServiceUrl(CurrentWebServiceProfile.Url);
                 lic.setAdminEncryptionKey(AdminEncryptionKey);
                 // Proxy settings come from the static QlmProxyData.proxyData, not from the data
                 // given to the constructor.
-                SetupProxyServer(lic, QlmLicenseLib.QlmProxyData.proxyData, CurrentWebServiceProfile.credentials);
+                SetupProxyServer(lic, QlmLicenseLib.QlmProxyData.proxyData, CurrentWebServiceProfile.WSCredentials);
                 PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(395691), query, table), 55, LogSource);
                 if (getDataSetInBatches)
                 {
@@ -1311,11 +1311,11 @@ namespace QlmUIUtils
         {
             // wsp must not be null. Proxy settings come from the static QlmProxyData.proxyData.
             QlmLicenseLib.QlmLicense license = QlmLicenseFactory.getLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
-            license.setProfileName(wsp.profileName);
+            license.setProfileName(wsp.Name);
             license.setCommunicationEncryptionKey(wsp.communicationEncryptionKey);
             license.setAdminEncryptionKey(wsp.adminEncryptionKey);
-            license.setServiceUrl(wsp.serviceUrl);
-            SetupProxyServer(license, QlmLicenseLib.QlmProxyData.proxyData, wsp.credentials);
+            license.setServiceUrl(wsp.Url);
+            SetupProxyServer(license, QlmLicenseLib.QlmProxyData.proxyData, wsp.WSCredentials);
             return license;
         }
         public DataSet DsCustomers

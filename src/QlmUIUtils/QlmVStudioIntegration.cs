@@ -23,7 +23,7 @@ namespace QlmUIUtils
             string causeMessage = null;
             try
             {
-                TelroNex.m_evtLog.Write("EnableVisualStudioIntegration", 15, m_mmmId);
+                TelroNex.m_evtLog.WriteInformation("EnableVisualStudioIntegration", 15, m_mmmId);
 
                 string iniFilePath = string.Empty; string productName = string.Empty;
 
@@ -42,7 +42,7 @@ namespace QlmUIUtils
                 IsBool enableRequestResourcesTask = IsBool.IsNotSet;
                 IsBool enableShareLicFilesTask = IsBool.IsNotSet;
 
-                iniFilePath = PathCombiner.Combine(baseFolder, "ActsDotNet.ini");
+                iniFilePath = Path.Combine(baseFolder, "ActsDotNet.ini");
                 productName = "ActiveXLibName";
 
                 // The list is rebuilt here with the same three entries, so the earlier contents
@@ -71,7 +71,7 @@ namespace QlmUIUtils
 
                     // A cause message is only logged, never thrown, so UpdateIntegration still
                     // runs with whatever values the read left in the flags.
-                    if (!StringEmptyChecker.IsNullOrEmpty(causeMessage))
+                    if (!string.IsNullOrEmpty(causeMessage))
                     {
                         TelroNex.m_evtLog.WriteError(causeMessage, 21045, m_mmmId);
                     }
@@ -88,7 +88,7 @@ namespace QlmUIUtils
                 }
 
                 // get activation setting from file, if it exists
-                string detFilePath = PathCombiner.Combine(baseFolder, "DotNetAct.ini");
+                string detFilePath = Path.Combine(baseFolder, "DotNetAct.ini");
                 // This read fills six of the flags after UpdateIntegration has already used them,
                 // and nothing later in this method reads them.
                 Holder1842.ReadSettingsFile(detFilePath, ref enableSetEnterpriseInhConstantTask,
@@ -106,7 +106,7 @@ namespace QlmUIUtils
             {
                 // The closing entry 21020 is written on every exit, success or failure, so each
                 // call logs a start (15) and an end pair.
-                TelroNex.m_evtLog.Write("EnableVisualStudioIntegration", 21020, m_mmmId);
+                TelroNex.m_evtLog.WriteInformation("EnableVisualStudioIntegration", 21020, m_mmmId);
             }
         }
 
@@ -121,9 +121,9 @@ namespace QlmUIUtils
             string sourceFile2 = null;
             try
             {
-                string sourceFile1 = PathCombiner.Combine(baseFolder, "IsQlmLicenseMgr.ini");
+                string sourceFile1 = Path.Combine(baseFolder, "IsQlmLicenseMgr.ini");
 
-                sourceFile2 = PathCombiner.Combine(baseFolder, "DotNetAct.ini");
+                sourceFile2 = Path.Combine(baseFolder, "DotNetAct.ini");
                 string firstTarget = "VisualStudioTarget1";
                 // Each target is restored from two files in turn: the first target from
                 // IsQlmLicenseMgr.ini then DotNetAct.ini, the second from ClientDllSource.ini then
@@ -131,8 +131,8 @@ namespace QlmUIUtils
                 Holder1852.RestoreIntegration(firstTarget, sourceFile1);
                 Holder1852.RestoreIntegration(firstTarget, sourceFile2);
 
-                sourceFile1 = PathCombiner.Combine(baseFolder, "ClientDllSource.ini");
-                sourceFile2 = PathCombiner.Combine(baseFolder, "ClientDllTarget.ini");
+                sourceFile1 = Path.Combine(baseFolder, "ClientDllSource.ini");
+                sourceFile2 = Path.Combine(baseFolder, "ClientDllTarget.ini");
                 string secondTarget = "VisualStudioTarget2";
                 Holder1852.RestoreIntegration(secondTarget, sourceFile1);
                 Holder1852.RestoreIntegration(secondTarget, sourceFile2);

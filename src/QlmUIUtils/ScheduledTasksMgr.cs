@@ -128,7 +128,7 @@ namespace QlmUIUtils
 
             ActionEmail actEmail = new ActionEmail(newName);
 
-            task.Add(actEmail);
+            task.AddAction(actEmail);
 
             scheduledTasks.Add(task);
 
@@ -142,7 +142,7 @@ namespace QlmUIUtils
         {
             if (taskToDuplicate != null)
             {
-                ScheduledTask task = new ScheduledTask(taskToDuplicate.Name + " (copy)", taskToDuplicate.Query, taskToDuplicate.Enabled, taskToDuplicate.RunEvery, taskToDuplicate.RunUnit, taskToDuplicate.StartingAt, taskToDuplicate.StartingOn, taskToDuplicate.WebServiceProfileID, taskToDuplicate.SendMailTo, taskToDuplicate.AggregateEmails, taskToDuplicate.LicenseFileName, taskToDuplicate.ForceStartTime, taskToDuplicate.Notes);
+                ScheduledTask task = new ScheduledTask(taskToDuplicate.Name + " (copy)", taskToDuplicate.Query, taskToDuplicate.Enabled, taskToDuplicate.RunEvery, taskToDuplicate.RunTimeUnit, taskToDuplicate.StartingAt, taskToDuplicate.StartingOn, taskToDuplicate.WebServiceProfile, taskToDuplicate.SendMailTo, taskToDuplicate.AggregateEmails, taskToDuplicate.LicenseFileName, taskToDuplicate.ForceStartTime, taskToDuplicate.Notes);
                 foreach (Action action in taskToDuplicate.Actions)
                 {
                     task.Actions.Add(action.Duplicate());
@@ -164,7 +164,7 @@ namespace QlmUIUtils
 
             ActionEmail actEmail = new ActionEmail(name);
 
-            task.Add(actEmail);
+            task.AddAction(actEmail);
 
             scheduledTasks.Add(task);
 
@@ -364,7 +364,7 @@ namespace QlmUIUtils
                         {
                             ActionEmail actEmail = new ActionEmail(Utils.GetXmlElement(node, "TaskName"), Utils.GetXmlElement(actionNode, "To"), Utils.GetXmlElement(actionNode, "Cc"), Utils.GetXmlElement(actionNode, "Bcc"), Utils.GetXmlElement(actionNode, "Subject"), Utils.GetXmlElement(actionNode, "Body"), Utils.GetXmlElement(actionNode, "TemplateFile"), sendMailTo, Utils.GetXmlElement(actionNode, "EmailFrom"), Utils.GetXmlElement(actionNode, "EmailFromDisplayName"), m_emailDateFormat);
 
-                            task.Add(actEmail);
+                            task.AddAction(actEmail);
                         }
                         foreach (XmlNode actionNode in node.SelectNodes("Actions/Alert"))
                         {
@@ -372,13 +372,13 @@ namespace QlmUIUtils
                             // action node instead of the task node.
                             ActionAlert actAlert = new ActionAlert(Utils.GetXmlElement(actionNode, "TaskName"));
 
-                            task.Add(actAlert);
+                            task.AddAction(actAlert);
                         }
                         foreach (XmlNode actionNode in node.SelectNodes("Actions/ClearMaintenancePlan"))
                         {
                             ActionClearMaintenancePlan actClearMaintenancePlan = new ActionClearMaintenancePlan(Utils.GetXmlElement(node, "TaskName"), Utils.GetXmlElement(actionNode, "ProductID"));
 
-                            task.Add(actClearMaintenancePlan);
+                            task.AddAction(actClearMaintenancePlan);
                         }
                         foreach (XmlNode actionNode in node.SelectNodes("Actions/Webhook"))
                         {
@@ -391,7 +391,7 @@ namespace QlmUIUtils
 
                             ActionWebhook ah = new ActionWebhook(Utils.GetXmlElement(node, "TaskName"), Utils.GetXmlElement(actionNode, "URL"), Utils.GetXmlElement(actionNode, "HTTPmethod"), Utils.GetXmlElement(actionNode, "HTTPheaders"), webhookEnabled);
 
-                            task.Add(ah);
+                            task.AddAction(ah);
                         }
 
                         string sLoad = Utils.GetXmlElement(node, "LastActivationRunTime");
@@ -406,9 +406,9 @@ namespace QlmUIUtils
 
                             if (tmpLastActivationRunTime != DateTime.MinValue)
                             {
-                                if (task.LogTask != null)
+                                if (task.ScheduledTaskLogger != null)
                                 {
-                                    task.LogTask.LastRun = tmpLastActivationRunTime;
+                                    task.ScheduledTaskLogger.LastRun = tmpLastActivationRunTime;
                                     DocumentDirty = true;
                                 }
                             }
@@ -463,10 +463,10 @@ namespace QlmUIUtils
                     strWriter.WriteElementString("Query", st.Query);
                     strWriter.WriteElementString("Enabled", st.Enabled.ToString());
                     strWriter.WriteElementString("RunEvery", st.RunEvery.ToString());
-                    strWriter.WriteElementString("RunUnit", ((int)st.RunUnit).ToString());
+                    strWriter.WriteElementString("RunUnit", ((int)st.RunTimeUnit).ToString());
                     strWriter.WriteElementString("StartingOn", st.StartingOn.ToString("yyyy-MM-ddTHH:mm:ss"));
                     strWriter.WriteElementString("StartingAt", st.StartingAt.ToString("yyyy-MM-ddTHH:mm:ss"));
-                    strWriter.WriteElementString("WebServiceProfileName", st.WebServiceProfileID);
+                    strWriter.WriteElementString("WebServiceProfileName", st.WebServiceProfile);
                     strWriter.WriteElementString("SendMailTo", st.SendMailTo.ToString());
                     strWriter.WriteElementString("AggregateEmails", st.AggregateEmails.ToString());
                     strWriter.WriteElementString("ForceStartTime", st.ForceStartTime.ToString());
@@ -610,12 +610,12 @@ namespace QlmUIUtils
                     {
                         Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Loading Logs for task {0}.", sAttr), 95, m_source);
 
-                        logger = scheduledTask.LogTask;
+                        logger = scheduledTask.ScheduledTaskLogger;
 
                         if (logger == null)
                         {
                             logger = new ScheduledTaskLogger(scheduledTask, false);
-                            scheduledTask.LogTask = logger;
+                            scheduledTask.ScheduledTaskLogger = logger;
                         }
 
                         logger.ForceRunNow = Utils.GetXmlElement(node, "ForceRun", false);
@@ -642,16 +642,16 @@ namespace QlmUIUtils
                         string sNextRun = Utils.GetXmlElement(node, "NextRun");
                         if (string.IsNullOrEmpty(sNextRun) == false)
                         {
-                            logger.NextRun = DateTime.ParseExact(sNextRun, "yyyy-MM-ddTHH:mm:ss", null);
+                            logger.NextRunDate = DateTime.ParseExact(sNextRun, "yyyy-MM-ddTHH:mm:ss", null);
                             // A NextRun already in the past means a run was missed while nothing
                             // was running. The task recalculates its schedule from now, and the
                             // miss is logged only when the recalculation did not mark the task
                             // modified.
-                            if (logger.NextRun < DateTime.Now)
+                            if (logger.NextRunDate < DateTime.Now)
                             {
-                                DateTime missedRun = logger.NextRun;
+                                DateTime missedRun = logger.NextRunDate;
                                 StringBuilder messageText = new StringBuilder();
-                                scheduledTask.recalculateTaskSchedule(DateTime.Now, messageText);
+                                scheduledTask.ComputeNextRunDate(DateTime.Now, messageText);
                                 if (scheduledTask.Modified == false)
                                 {
                                     Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Task {0} should have run at {1}. {2}", sAttr, missedRun.ToString("yyyy-MM-ddTHH:mm:ss"), messageText.ToString()), 113, m_source);
@@ -659,13 +659,13 @@ namespace QlmUIUtils
                             }
                             else
                             {
-                                Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Task {0} will next run at {1}.", sAttr, logger.NextRun.ToString("yyyy-MM-ddTHH:mm:ss")), 111, m_source);
+                                Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Task {0} will next run at {1}.", sAttr, logger.NextRunDate.ToString("yyyy-MM-ddTHH:mm:ss")), 111, m_source);
                             }
                         }
                         else
                         {
                             StringBuilder messageText = new StringBuilder();
-                            scheduledTask.recalculateTaskSchedule(DateTime.Now, messageText);
+                            scheduledTask.ComputeNextRunDate(DateTime.Now, messageText);
                             Utils.logWarningToEventLog(TelroNex.m_evtLog, string.Format("Task {0} has no next run time in the task logs. {1}", sAttr, messageText.ToString()), 112, m_source);
                         }
 
@@ -677,15 +677,15 @@ namespace QlmUIUtils
                             string sStatus = Utils.GetXmlElement(node, "TaskStatus");
                             if (string.IsNullOrEmpty(sStatus) == false)
                             {
-                                logger.Log = (ActionLogger.TaskStatus)Enum.Parse(typeof(ActionLogger.TaskStatus), sStatus);
+                                logger.LastRunStatus = (ActionLogger.TaskStatus)Enum.Parse(typeof(ActionLogger.TaskStatus), sStatus);
                             }
-                            logger.StatusMessage = Utils.GetXmlElement(node, "StatusMessage");
+                            logger.LastRunMessage = Utils.GetXmlElement(node, "StatusMessage");
                             string sStatusTime = Utils.GetXmlElement(node, "StatusTime");
                             if (sStatusTime.Length > 0)
                             {
-                                logger.StatusTime = DateTime.ParseExact(sStatusTime, "yyyy-MM-ddTHH:mm:ss", null);
+                                logger.LastRun = DateTime.ParseExact(sStatusTime, "yyyy-MM-ddTHH:mm:ss", null);
                             }
-                            logger.LogMessage = Utils.GetXmlElement(node, "LogMessage");
+                            logger.LastErrorMessage = Utils.GetXmlElement(node, "LogMessage");
                         }
 
                         // Email action state is kept only when background actions are being
@@ -701,11 +701,11 @@ namespace QlmUIUtils
                             {
                                 if (logger.EmailLogger == null)
                                 {
-                                    logger.actionLoggers.Add(new ActionLogger(new ActionEmail(scheduledTask.Name)));
+                                    logger.ActionLoggers.Add(new ActionLogger(new ActionEmail(scheduledTask.Name)));
                                 }
                                 else
                                 {
-                                    logger.EmailLogger.TaskName = scheduledTask.Name;
+                                    logger.EmailLogger.Name = scheduledTask.Name;
                                 }
                                 string sActionLastRun = Utils.GetXmlElement(emailNode, "LastRun");
                                 if (string.IsNullOrEmpty(sActionLastRun) == false)
@@ -715,20 +715,20 @@ namespace QlmUIUtils
                                 string sActionStatus = Utils.GetXmlElement(emailNode, "TaskStatus");
                                 if (string.IsNullOrEmpty(sActionStatus) == false)
                                 {
-                                    logger.EmailLogger.Log = (ActionLogger.TaskStatus)Enum.Parse(typeof(ActionLogger.TaskStatus), sActionStatus);
+                                    logger.EmailLogger.LastRunStatus = (ActionLogger.TaskStatus)Enum.Parse(typeof(ActionLogger.TaskStatus), sActionStatus);
                                 }
-                                logger.EmailLogger.StatusMessage = Utils.GetXmlElement(emailNode, "StatusMessage");
+                                logger.EmailLogger.LastRunMessage = Utils.GetXmlElement(emailNode, "StatusMessage");
                                 string sActionStatusTime = Utils.GetXmlElement(emailNode, "StatusTime");
                                 if (string.IsNullOrEmpty(sActionStatusTime) == false)
                                 {
-                                    logger.EmailLogger.StatusTime = DateTime.ParseExact(sActionStatusTime, "yyyy-MM-ddTHH:mm:ss", null);
+                                    logger.EmailLogger.LastRun = DateTime.ParseExact(sActionStatusTime, "yyyy-MM-ddTHH:mm:ss", null);
                                 }
-                                logger.EmailLogger.LogMessage = Utils.GetXmlElement(emailNode, "LogMessage");
+                                logger.EmailLogger.LastErrorMessage = Utils.GetXmlElement(emailNode, "LogMessage");
                             }
                         }
                         else
                         {
-                            logger.RemoveActionLogger(typeof(ActionEmail));
+                            logger.DeleteActionLogger(typeof(ActionEmail));
                         }
 
                         if ((actionTypesToProcess & ScheduledTask.ActionType.UI) != 0)
@@ -738,11 +738,11 @@ namespace QlmUIUtils
                             {
                                 if (logger.AlertLogger == null)
                                 {
-                                    logger.actionLoggers.Add(new ActionLogger(new ActionAlert(scheduledTask.Name)));
+                                    logger.ActionLoggers.Add(new ActionLogger(new ActionAlert(scheduledTask.Name)));
                                 }
                                 else
                                 {
-                                    logger.AlertLogger.TaskName = scheduledTask.Name;
+                                    logger.AlertLogger.Name = scheduledTask.Name;
                                 }
                                 string sActionLastRun = Utils.GetXmlElement(alertNode, "LastRun");
                                 if (string.IsNullOrEmpty(sActionLastRun) == false)
@@ -752,20 +752,20 @@ namespace QlmUIUtils
                                 string sActionStatus = Utils.GetXmlElement(alertNode, "TaskStatus");
                                 if (string.IsNullOrEmpty(sActionStatus) == false)
                                 {
-                                    logger.AlertLogger.Log = (ActionLogger.TaskStatus)Enum.Parse(typeof(ActionLogger.TaskStatus), sActionStatus);
+                                    logger.AlertLogger.LastRunStatus = (ActionLogger.TaskStatus)Enum.Parse(typeof(ActionLogger.TaskStatus), sActionStatus);
                                 }
-                                logger.AlertLogger.StatusMessage = Utils.GetXmlElement(alertNode, "StatusMessage");
+                                logger.AlertLogger.LastRunMessage = Utils.GetXmlElement(alertNode, "StatusMessage");
                                 string sActionStatusTime = Utils.GetXmlElement(alertNode, "StatusTime");
                                 if (string.IsNullOrEmpty(sActionStatusTime) == false)
                                 {
-                                    logger.AlertLogger.StatusTime = DateTime.ParseExact(sActionStatusTime, "yyyy-MM-ddTHH:mm:ss", null);
+                                    logger.AlertLogger.LastRun = DateTime.ParseExact(sActionStatusTime, "yyyy-MM-ddTHH:mm:ss", null);
                                 }
-                                logger.AlertLogger.LogMessage = Utils.GetXmlElement(alertNode, "LogMessage");
+                                logger.AlertLogger.LastErrorMessage = Utils.GetXmlElement(alertNode, "LogMessage");
                             }
                         }
                         else
                         {
-                            logger.RemoveActionLogger(typeof(ActionAlert));
+                            logger.DeleteActionLogger(typeof(ActionAlert));
                         }
                     }
                 }
@@ -805,9 +805,9 @@ namespace QlmUIUtils
                 List<ScheduledTaskLogger> sl = new List<ScheduledTaskLogger>(scheduledTasks.Count);
                 foreach (ScheduledTask scheduledTask in this.scheduledTasks)
                 {
-                    if (scheduledTask.LogTask != null)
+                    if (scheduledTask.ScheduledTaskLogger != null)
                     {
-                        sl.Add(scheduledTask.LogTask);
+                        sl.Add(scheduledTask.ScheduledTaskLogger);
                     }
                 }
                 return sl;
@@ -894,18 +894,18 @@ namespace QlmUIUtils
                 {
                     strWriter.WriteStartElement("Log");
                     strWriter.WriteElementString("taskName", st.Name);
-                    strWriter.WriteElementString("LastRun", st.LogTask.LastRun.ToString("yyyy-MM-ddTHH:mm:ss"));
-                    strWriter.WriteElementString("TaskStatus", st.LogTask.Log.ToString());
-                    strWriter.WriteElementString("StatusMessage", st.LogTask.StatusMessage);
-                    strWriter.WriteElementString("StatusTime", st.LogTask.StatusTime.ToString("yyyy-MM-ddTHH:mm:ss"));
-                    strWriter.WriteElementString("LogMessage", st.LogTask.LogMessage);
-                    strWriter.WriteElementString("ForceRun", st.LogTask.ForceRun.ToString());
-                    strWriter.WriteElementString("NextRun", st.LogTask.NextRun.ToString("yyyy-MM-ddTHH:mm:ss"));
+                    strWriter.WriteElementString("LastRun", st.ScheduledTaskLogger.LastRun.ToString("yyyy-MM-ddTHH:mm:ss"));
+                    strWriter.WriteElementString("TaskStatus", st.ScheduledTaskLogger.LastRunStatus.ToString());
+                    strWriter.WriteElementString("StatusMessage", st.ScheduledTaskLogger.LastRunMessage);
+                    strWriter.WriteElementString("StatusTime", st.ScheduledTaskLogger.LastRun.ToString("yyyy-MM-ddTHH:mm:ss"));
+                    strWriter.WriteElementString("LogMessage", st.ScheduledTaskLogger.LastErrorMessage);
+                    strWriter.WriteElementString("ForceRun", st.ScheduledTaskLogger.ForceRunNow.ToString());
+                    strWriter.WriteElementString("NextRun", st.ScheduledTaskLogger.NextRunDate.ToString("yyyy-MM-ddTHH:mm:ss"));
 
                     strWriter.WriteStartElement("Actions");
-                    foreach (ActionLogger actionTask in st.LogTask.actionLoggers)
+                    foreach (ActionLogger actionTask in st.ScheduledTaskLogger.ActionLoggers)
                     {
-                        bool isAlert = actionTask.Action is ActionAlert;
+                        bool isAlert = actionTask.LoggerAction is ActionAlert;
                         // Which action loggers are written depends on the pass type. UI writes
                         // only alert loggers, Background writes everything except alerts, and All
                         // writes every logger.
@@ -919,12 +919,12 @@ namespace QlmUIUtils
 
                         if (!(actionTypesToProcess == ScheduledTask.ActionType.Background && isAlert))
                         {
-                            strWriter.WriteStartElement(actionTask.Action.GetType().ToString());
+                            strWriter.WriteStartElement(actionTask.LoggerAction.GetType().ToString());
                             strWriter.WriteElementString("LastRun", actionTask.LastRun.ToString("yyyy-MM-ddTHH:mm:ss"));
-                            strWriter.WriteElementString("TaskStatus", actionTask.Log.ToString());
-                            strWriter.WriteElementString("StatusMessage", actionTask.StatusMessage);
-                            strWriter.WriteElementString("StatusTime", actionTask.StatusTime.ToString("yyyy-MM-ddTHH:mm:ss"));
-                            strWriter.WriteElementString("LogMessage", actionTask.LogMessage);
+                            strWriter.WriteElementString("TaskStatus", actionTask.LastRunStatus.ToString());
+                            strWriter.WriteElementString("StatusMessage", actionTask.LastRunMessage);
+                            strWriter.WriteElementString("StatusTime", actionTask.LastRun.ToString("yyyy-MM-ddTHH:mm:ss"));
+                            strWriter.WriteElementString("LogMessage", actionTask.LastErrorMessage);
                             strWriter.WriteEndElement();
                         }
                     }
@@ -956,17 +956,17 @@ namespace QlmUIUtils
             DateTime d = DateTime.Now;
             foreach (ScheduledTaskLogger ts in Loggers)
             {
-                foreach (ActionLogger au in ts.actionLoggers)
+                foreach (ActionLogger au in ts.ActionLoggers)
                 {
-                    if (au.Log == ActionLogger.TaskStatus.Failed)
+                    if (au.LastRunStatus == ActionLogger.TaskStatus.Failed)
                     {
-                        if (au.StatusTime != DateTime.MinValue)
+                        if (au.LastRun != DateTime.MinValue)
                         {
                             if (lastXDays != -1)
                             {
-                                if (au.StatusTime < d.AddDays(-lastXDays))
+                                if (au.LastRun < d.AddDays(-lastXDays))
                                 {
-                                    Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Task '{0}'. Ignoring error older than '{1}'", ts.Task.Name, au.StatusTime.ToString()), 135, m_source);
+                                    Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Task '{0}'. Ignoring error older than '{1}'", ts.ScheduledTask.Name, au.LastRun.ToString()), 135, m_source);
                                     continue;
                                 }
                             }
@@ -974,7 +974,7 @@ namespace QlmUIUtils
                         }
                         else
                         {
-                            Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Task '{0}'. Ignoring error with MinValue", ts.Task.Name), 140, m_source);
+                            Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Task '{0}'. Ignoring error with MinValue", ts.ScheduledTask.Name), 140, m_source);
                         }
                     }
                 }
@@ -983,7 +983,7 @@ namespace QlmUIUtils
             Utils.logToEventLog(TelroNex.m_evtLog, string.Format("FindErrors in sl={0}.", sl.Count), 145, m_source);
             // The lambda's parameters are given as (b, a) and compare a to b, which gives a
             // descending order by StatusTime.
-            sl.Sort((ActionLogger b, ActionLogger a) => a.StatusTime.CompareTo(b.StatusTime));
+            sl.Sort((ActionLogger b, ActionLogger a) => a.LastRun.CompareTo(b.LastRun));
             if (maxErrors != -1 && sl.Count > maxErrors)
             {
                 sl = sl.Take(maxErrors).ToList();
@@ -1031,7 +1031,7 @@ namespace QlmUIUtils
         {
             TimeSpan nextIteration = new TimeSpan(0, 0, 30);//Try again in 30 seconds if we cannot calculate the next interval
 
-            switch (scheduledTask.RunUnit)
+            switch (scheduledTask.RunTimeUnit)
             {
                 case ScheduledTask.RunUnits.Days:
                     nextIteration = new TimeSpan(scheduledTask.RunEvery, 0, 0, 0);
@@ -1061,15 +1061,15 @@ namespace QlmUIUtils
             // listed tasks, and it is covered by the loop.
             if (this.scheduledTasks.Count == 0 && st != null)
             {
-                soonestTask = st.LogTask.NextRun;
+                soonestTask = st.ScheduledTaskLogger.NextRunDate;
             }
             else
             {
                 foreach (ScheduledTask task in scheduledTasks)
                 {
-                    if (task.LogTask.NextRun < soonestTask)
+                    if (task.ScheduledTaskLogger.NextRunDate < soonestTask)
                     {
-                        soonestTask = task.LogTask.NextRun;
+                        soonestTask = task.ScheduledTaskLogger.NextRunDate;
                     }
                 }
             }
@@ -1093,12 +1093,12 @@ namespace QlmUIUtils
         {
             try
             {
-                if (scheduledTask.ForceStartTime == true && scheduledTask.RunUnit != ScheduledTask.RunUnits.Days)
+                if (scheduledTask.ForceStartTime == true && scheduledTask.RunTimeUnit != ScheduledTask.RunUnits.Days)
                 {
                     StringBuilder messageText = new StringBuilder();
-                    scheduledTask.recalculateTaskSchedule(now, messageText);
+                    scheduledTask.ComputeNextRunDate(now, messageText);
                 }
-                else if (scheduledTask.LogTask.LastRun == DateTime.MinValue)
+                else if (scheduledTask.ScheduledTaskLogger.LastRun == DateTime.MinValue)
                 {
                     DateTime startingOn = scheduledTask.StartingOn;
                     DateTime startingAt = scheduledTask.StartingAt;
@@ -1106,9 +1106,9 @@ namespace QlmUIUtils
                     // StartingAt's hour and minute, whatever the run unit.
                     if (startingOn.Date > now.Date)
                     {
-                        scheduledTask.LogTask.NextRun = new DateTime(startingOn.Year, startingOn.Month, startingOn.Day, startingAt.Hour, startingAt.Minute, 0);
+                        scheduledTask.ScheduledTaskLogger.NextRunDate = new DateTime(startingOn.Year, startingOn.Month, startingOn.Day, startingAt.Hour, startingAt.Minute, 0);
                     }
-                    else if (scheduledTask.RunUnit == ScheduledTask.RunUnits.Days)
+                    else if (scheduledTask.RunTimeUnit == ScheduledTask.RunUnits.Days)
                     {
                         // For a daily task whose start time has passed today, the first run is set
                         // for the next whole hour at StartingAt's minute instead of waiting a day.
@@ -1116,32 +1116,32 @@ namespace QlmUIUtils
                         // today.
                         if (now.Hour > startingAt.Hour || (now.Hour == startingAt.Hour && now.Minute > startingAt.Minute))
                         {
-                            scheduledTask.LogTask.NextRun = new DateTime(now.Year, now.Month, now.Day, now.Hour + 1, startingAt.Minute, 0);
+                            scheduledTask.ScheduledTaskLogger.NextRunDate = new DateTime(now.Year, now.Month, now.Day, now.Hour + 1, startingAt.Minute, 0);
                         }
                         else
                         {
-                            scheduledTask.LogTask.NextRun = new DateTime(now.Year, now.Month, now.Day, startingAt.Hour, startingAt.Minute, 0);
+                            scheduledTask.ScheduledTaskLogger.NextRunDate = new DateTime(now.Year, now.Month, now.Day, startingAt.Hour, startingAt.Minute, 0);
                         }
                     }
-                    else if (scheduledTask.RunUnit == ScheduledTask.RunUnits.Hours)
+                    else if (scheduledTask.RunTimeUnit == ScheduledTask.RunUnits.Hours)
                     {
                         // For an hourly task, the first run is at StartingAt's minute. That is in
                         // the next hour if this hour's minute has passed, otherwise at
                         // StartingAt's own hour.
                         if (now.Minute > startingAt.Minute)
                         {
-                            scheduledTask.LogTask.NextRun = new DateTime(now.Year, now.Month, now.Day, now.Hour + 1, startingAt.Minute, 0);
+                            scheduledTask.ScheduledTaskLogger.NextRunDate = new DateTime(now.Year, now.Month, now.Day, now.Hour + 1, startingAt.Minute, 0);
                         }
                         else
                         {
-                            scheduledTask.LogTask.NextRun = new DateTime(now.Year, now.Month, now.Day, startingAt.Hour, startingAt.Minute, 0);
+                            scheduledTask.ScheduledTaskLogger.NextRunDate = new DateTime(now.Year, now.Month, now.Day, startingAt.Hour, startingAt.Minute, 0);
                         }
                     }
-                    else if (scheduledTask.RunUnit == ScheduledTask.RunUnits.Minutes)
+                    else if (scheduledTask.RunTimeUnit == ScheduledTask.RunUnits.Minutes)
                     {
                         // A minute task that has never run is scheduled for the start of the next
                         // minute. Seconds are dropped.
-                        scheduledTask.LogTask.NextRun = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute + 1, 0);
+                        scheduledTask.ScheduledTaskLogger.NextRunDate = new DateTime(now.Year, now.Month, now.Day, now.Hour, now.Minute + 1, 0);
                     }
                 }
                 else
@@ -1150,10 +1150,10 @@ namespace QlmUIUtils
                     // is older than one interval therefore gets a NextRun in the past, which
                     // CalculateNextTimerInterval turns into a 30 second wait.
                     TimeSpan nextIteration = CalculateNextIteration(scheduledTask);
-                    scheduledTask.LogTask.NextRun = scheduledTask.LogTask.LastRun.Add(nextIteration);
+                    scheduledTask.ScheduledTaskLogger.NextRunDate = scheduledTask.ScheduledTaskLogger.LastRun.Add(nextIteration);
                 }
 
-                Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Task {0} will next run at {1}", scheduledTask.Name, scheduledTask.LogTask.NextRun.ToString("yyyy-MM-ddTHH:mm:ss")), 119, m_source);
+                Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Task {0} will next run at {1}", scheduledTask.Name, scheduledTask.ScheduledTaskLogger.NextRunDate.ToString("yyyy-MM-ddTHH:mm:ss")), 119, m_source);
 
                 CalculateNextTimerInterval(now, scheduledTask, ref nextTask);
 
@@ -1255,7 +1255,7 @@ namespace QlmUIUtils
                     // interval takes effect in this same pass.
                     Checkmessages(task);
 
-                    Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Environment - Process scheduled task {0}. Last run {1}.", task.Name, task.LogTask.LastRun.ToString("yyyy-MM-ddTHH:mm:ss")), 70, m_source);
+                    Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Environment - Process scheduled task {0}. Last run {1}.", task.Name, task.ScheduledTaskLogger.LastRun.ToString("yyyy-MM-ddTHH:mm:ss")), 70, m_source);
 
                     if (task.Enabled == false || task.Actions.Count == 0)
                     {
@@ -1274,11 +1274,11 @@ namespace QlmUIUtils
                     }
 
                     bool forceStartTimeJustRan = false;
-                    switch (task.RunUnit)
+                    switch (task.RunTimeUnit)
                     {
                         case ScheduledTask.RunUnits.Days:
                             {
-                                TimeSpan ts = now.Subtract(task.LogTask.LastRun);
+                                TimeSpan ts = now.Subtract(task.ScheduledTaskLogger.LastRun);
                                 bool inTimeWindow = task.IsInActionTypeTimeWindow(now, ref reason);
 
                                 if (inTimeWindow)
@@ -1294,9 +1294,9 @@ namespace QlmUIUtils
                                 // reach HasDateTimeArrived, whatever the day count or ForceRun
                                 // say. The day count only matters when the task is outside its
                                 // action-type time window.
-                                if ((ts.Days >= task.RunEvery || task.LogTask.ForceRun) | inTimeWindow)
+                                if ((ts.Days >= task.RunEvery || task.ScheduledTaskLogger.ForceRunNow) | inTimeWindow)
                                 {
-                                    if (task.HasDateTimeArrived(now, true, true))
+                                    if (task.CheckStartCriteria(now, true, true))
                                     {
                                         ProcessScheduledTask(worker, task, actionTypesToProcess);
                                         tasksRun = true;
@@ -1323,22 +1323,22 @@ namespace QlmUIUtils
                                 // backdated by exactly RunEvery hours so the elapsed-time test
                                 // below is met at once. For example, at 10:00 with RunEvery = 3,
                                 // LastRun becomes 07:00 and ts is 3 hours.
-                                if (task.LogTask.LastRun == DateTime.MinValue)
+                                if (task.ScheduledTaskLogger.LastRun == DateTime.MinValue)
                                 {
                                     // This uses DateTime.Now instead of 'now', so it ignores
                                     // SimulatedTime while the rest of the branch uses it.
                                     TimeSpan sinceStart = DateTime.Now.Subtract(new DateTime(now.Year, now.Month, now.Day, task.StartingAt.Hour, task.StartingAt.Minute, 0));
                                     if ((long)sinceStart.TotalMinutes >= 0)
                                     {
-                                        task.LogTask.LastRun = now.Subtract(new TimeSpan(0, task.RunEvery, 0, 0));
+                                        task.ScheduledTaskLogger.LastRun = now.Subtract(new TimeSpan(0, task.RunEvery, 0, 0));
                                         tasksRun = true;
                                         forceStartTimeJustRan = true;
                                     }
                                 }
-                                TimeSpan ts = now.Subtract(task.LogTask.LastRun);
-                                if (ts.TotalHours >= task.RunEvery || task.LogTask.ForceRun)
+                                TimeSpan ts = now.Subtract(task.ScheduledTaskLogger.LastRun);
+                                if (ts.TotalHours >= task.RunEvery || task.ScheduledTaskLogger.ForceRunNow)
                                 {
-                                    if (task.HasDateTimeArrived(now, forceStartTimeJustRan, true))
+                                    if (task.CheckStartCriteria(now, forceStartTimeJustRan, true))
                                     {
                                         ProcessScheduledTask(worker, task, actionTypesToProcess);
                                         tasksRun = true;
@@ -1358,18 +1358,18 @@ namespace QlmUIUtils
                                 // minutes, with no start-time check, so they become due on the
                                 // first pass. For example, at 10:00 with RunEvery = 5, LastRun
                                 // becomes 09:55.
-                                if (task.LogTask.LastRun == DateTime.MinValue)
+                                if (task.ScheduledTaskLogger.LastRun == DateTime.MinValue)
                                 {
-                                    task.LogTask.LastRun = now.Subtract(new TimeSpan(0, 0, task.RunEvery, 0));
+                                    task.ScheduledTaskLogger.LastRun = now.Subtract(new TimeSpan(0, 0, task.RunEvery, 0));
                                     tasksRun = true;
                                     forceStartTimeJustRan = true;
                                 }
-                                TimeSpan ts = now.Subtract(task.LogTask.LastRun);
-                                if (ts.TotalMinutes >= task.RunEvery || task.LogTask.ForceRun)
+                                TimeSpan ts = now.Subtract(task.ScheduledTaskLogger.LastRun);
+                                if (ts.TotalMinutes >= task.RunEvery || task.ScheduledTaskLogger.ForceRunNow)
                                 {
                                     // forceStartTimeJustRan is passed for both flags here, while
                                     // the hourly branch always passes true as the third argument.
-                                    if (task.HasDateTimeArrived(now, forceStartTimeJustRan, forceStartTimeJustRan))
+                                    if (task.CheckStartCriteria(now, forceStartTimeJustRan, forceStartTimeJustRan))
                                     {
                                         ProcessScheduledTask(worker, task, actionTypesToProcess);
                                         tasksRun = true;
@@ -1427,14 +1427,14 @@ namespace QlmUIUtils
                 {
                     return;
                 }
-                WebServiceProfile webServiceProfile = QlmUtils.findWSPbyName(webServiceProfileMgr, task.WebServiceProfileID);
+                WebServiceProfile webServiceProfile = QlmUtils.findWSPbyName(webServiceProfileMgr, task.WebServiceProfile);
                 if (webServiceProfile == null)
                 {
                     return;
                 }
                 if (QlmUtils.isHostedLicenseServer(webServiceProfile.Url))
                 {
-                    if (task.RunUnit == ScheduledTask.RunUnits.Minutes && task.RunEvery < 5)
+                    if (task.RunTimeUnit == ScheduledTask.RunUnits.Minutes && task.RunEvery < 5)
                     {
                         task.RunEvery = 5;
                     }
@@ -1602,7 +1602,7 @@ namespace QlmUIUtils
                 webServiceProfileMgr = GetWSPmgr();
                 if (webServiceProfileMgr != null)
                 {
-                    QlmServerUtils.WebServiceProfile webServiceProfile = QlmUtils.findWSPbyName(webServiceProfileMgr, scheduledTask.WebServiceProfileID);
+                    QlmServerUtils.WebServiceProfile webServiceProfile = QlmUtils.findWSPbyName(webServiceProfileMgr, scheduledTask.WebServiceProfile);
                     if (webServiceProfile != null)
                     {
                         QlmServerUtils.IsQueriesMgr queriesMgr = QlmUtils.getNewIsQueriesMgr();
@@ -1617,11 +1617,11 @@ namespace QlmUIUtils
                                 // On a first run LastRun is stamped with now before the query
                                 // source is built, so the query starts from this moment rather
                                 // than from DateTime.MinValue.
-                                if (scheduledTask.LogTask.LastRun == DateTime.MinValue)
+                                if (scheduledTask.ScheduledTaskLogger.LastRun == DateTime.MinValue)
                                 {
-                                    scheduledTask.LogTask.LastRun = DateTime.Now;
+                                    scheduledTask.ScheduledTaskLogger.LastRun = DateTime.Now;
                                 }
-                                DateTime lastRun = scheduledTask.LogTask.LastRun;
+                                DateTime lastRun = scheduledTask.ScheduledTaskLogger.LastRun;
                                 DateTime lastRunGmt = lastRun.ToUniversalTime();
                                 string sSource = queriesMgr.getQuerySource(query.Name, lastRunGmt);
                                 foreach (Action action in scheduledTask.Actions)
@@ -1642,21 +1642,21 @@ namespace QlmUIUtils
                             {
                                 statusMessage = string.Format("Error while reading query '{1}' for task '{0}'.", scheduledTask.Name, scheduledTask.Query);
                                 Utils.logErrorToEventLog(TelroNex.m_evtLog, statusMessage, 35, m_source);
-                                scheduledTask.LogTask.StatusTime = DateTime.Now;
-                                scheduledTask.LogTask.LastRun = scheduledTask.LogTask.StatusTime;
-                                scheduledTask.LogTask.StatusMessage = statusMessage;
-                                scheduledTask.LogTask.LogMessage = statusMessage;
-                                scheduledTask.LogTask.Log = ActionLogger.TaskStatus.Failed;
+                                scheduledTask.ScheduledTaskLogger.LastRun = DateTime.Now;
+                                scheduledTask.ScheduledTaskLogger.LastRun = scheduledTask.ScheduledTaskLogger.LastRun;
+                                scheduledTask.ScheduledTaskLogger.LastRunMessage = statusMessage;
+                                scheduledTask.ScheduledTaskLogger.LastErrorMessage = statusMessage;
+                                scheduledTask.ScheduledTaskLogger.LastRunStatus = ActionLogger.TaskStatus.Failed;
                             }
                         }
                         else
                         {
                             statusMessage = string.Format("Error while attempting to get a sql connection for task '{0}'.", scheduledTask.Name);
                             Utils.logErrorToEventLog(TelroNex.m_evtLog, statusMessage, 25, m_source);
-                            scheduledTask.LogTask.StatusTime = DateTime.Now;
-                            scheduledTask.LogTask.LastRun = scheduledTask.LogTask.StatusTime;
-                            scheduledTask.LogTask.LogMessage = statusMessage;
-                            scheduledTask.LogTask.Log = ActionLogger.TaskStatus.Failed;
+                            scheduledTask.ScheduledTaskLogger.LastRun = DateTime.Now;
+                            scheduledTask.ScheduledTaskLogger.LastRun = scheduledTask.ScheduledTaskLogger.LastRun;
+                            scheduledTask.ScheduledTaskLogger.LastErrorMessage = statusMessage;
+                            scheduledTask.ScheduledTaskLogger.LastRunStatus = ActionLogger.TaskStatus.Failed;
                         }
                     }
                 }
@@ -1664,13 +1664,13 @@ namespace QlmUIUtils
                 {
                     statusMessage = string.Format("Error while attempting to retrieve the web service profile for task '{0}'.", scheduledTask.Name);
                     Utils.logErrorToEventLog(TelroNex.m_evtLog, statusMessage, 30, m_source);
-                    scheduledTask.LogTask.StatusTime = DateTime.Now;
-                    scheduledTask.LogTask.LastRun = scheduledTask.LogTask.StatusTime;
-                    scheduledTask.LogTask.LogMessage = statusMessage;
-                    scheduledTask.LogTask.Log = ActionLogger.TaskStatus.Failed;
+                    scheduledTask.ScheduledTaskLogger.LastRun = DateTime.Now;
+                    scheduledTask.ScheduledTaskLogger.LastRun = scheduledTask.ScheduledTaskLogger.LastRun;
+                    scheduledTask.ScheduledTaskLogger.LastErrorMessage = statusMessage;
+                    scheduledTask.ScheduledTaskLogger.LastRunStatus = ActionLogger.TaskStatus.Failed;
                 }
 
-                scheduledTask.LogTask.ForceRun = false;
+                scheduledTask.ScheduledTaskLogger.ForceRunNow = false;
             }
             catch (Exception ex)
             {
@@ -1741,7 +1741,7 @@ namespace QlmUIUtils
 
             foreach (ScheduledTask task in scheduledTasks)
             {
-                QlmServerUtils.WebServiceProfile webServiceProfile = QlmUtils.findWSPbyName(webServiceProfileMgr, task.WebServiceProfileID);
+                QlmServerUtils.WebServiceProfile webServiceProfile = QlmUtils.findWSPbyName(webServiceProfileMgr, task.WebServiceProfile);
                 if (webServiceProfile != null)
                 {
                     if (QlmUtils.isDemoLicenseServer(webServiceProfile.Url))

@@ -106,7 +106,7 @@ namespace QlmUtils
                 SoGmail = soGmail;
                 mp = mailProcessor;
 
-                if (!StringUtils.IsNullOrWSOrEmpty(emailDateFormat))
+                if (!string.IsNullOrWhiteSpace(emailDateFormat))
                 {
                     EmailDateFormat = emailDateFormat;
                 }
@@ -114,7 +114,7 @@ namespace QlmUtils
             }
             catch (Exception ex)
             {
-                TelroNex.m_evtLog.NewEvent(ex, FormatLibrary.Resources.Symbols.m_catastrophic, 5, cs_module_name);
+                TelroNex.m_evtLog.WriteException(ex, 5, cs_module_name);
                 throw ex;
             }
         }
@@ -138,7 +138,7 @@ namespace QlmUtils
                 SoGraphMail = soGraphMail;
                 SoGmail = soGmail;
 
-                if (!StringUtils.IsNullOrWSOrEmpty(emailDateFormat))
+                if (!string.IsNullOrWhiteSpace(emailDateFormat))
                 {
                     EmailDateFormat = emailDateFormat;
                 }
@@ -146,7 +146,7 @@ namespace QlmUtils
             }
             catch (Exception ex)
             {
-                TelroNex.m_evtLog.NewEvent(ex, FormatLibrary.Resources.Symbols.m_catastrophic, 10, cs_module_name);
+                TelroNex.m_evtLog.WriteException(ex, 10, cs_module_name);
                 throw ex;
             }
         }
@@ -189,13 +189,13 @@ namespace QlmUtils
 
             try
             {
-                TelroNex.m_evtLog.NewEvent(EventType.Debug, "Entered.", 15, cs_module_name);
+                TelroNex.m_evtLog.WriteInformation("Entered.", 15, cs_module_name);
 
                 // When To is empty, the Cc list is promoted to To and Cc is cleared. When both are
                 // empty, nothing is sent.
-                if (StringUtils.IsNullOrWSOrEmpty(recipient))
+                if (string.IsNullOrWhiteSpace(recipient))
                 {
-                    if (StringUtils.IsNullOrWSOrEmpty(ccRecipients))
+                    if (string.IsNullOrWhiteSpace(ccRecipients))
                     {
                         errorMessage = "Recipients cannot be empty.";
                         return false;
@@ -211,17 +211,17 @@ namespace QlmUtils
                 // the cast throws, and the outer catch reports the failure.
                 if (accountData.GetProvider() == EmailAccountProvider.Smtp)
                 {
-                    TelroNex.m_evtLog.NewEvent(EventType.Debug, "Sending mail via SMTP.", 20, cs_module_name);
+                    TelroNex.m_evtLog.WriteInformation("Sending mail via SMTP.", 20, cs_module_name);
                     SoSmtpEmailAccount emailAccountData = (SoSmtpEmailAccount)accountData;
 
                     // The sender address and display name fall back to the SMTP settings. This
                     // fallback exists only in the SMTP branch.
-                    if (StringUtils.IsNullOrWSOrEmpty(emailFrom))
+                    if (string.IsNullOrWhiteSpace(emailFrom))
                     {
                         emailFrom = SmtpUtils.SettingGetFrom(emailAccountData.soSmtp);
                     }
 
-                    if (StringUtils.IsNullOrWSOrEmpty(emailFromDisplayName))
+                    if (string.IsNullOrWhiteSpace(emailFromDisplayName))
                     {
                         emailFromDisplayName = SmtpUtils.SettingGetFromDisplayName(emailAccountData.soSmtp);
                     }
@@ -235,7 +235,7 @@ namespace QlmUtils
 
                     if (!result)
                     {
-                        TelroNex.m_evtLog.NewEvent(FormatLibrary.Resources.Symbols.m_catastrophic, internetMessageId, 25, cs_module_name);
+                        TelroNex.m_evtLog.WriteError(internetMessageId, 25, cs_module_name);
 
                         if (ShowMessageBoxes)
                         {
@@ -247,7 +247,7 @@ namespace QlmUtils
                 }
                 else if (accountData.GetProvider() == EmailAccountProvider.MicrosoftGraphApi)
                 {
-                    TelroNex.m_evtLog.NewEvent(EventType.Debug, "Sending mail via Microsoft Graph Api.", 30, cs_module_name);
+                    TelroNex.m_evtLog.WriteInformation("Sending mail via Microsoft Graph Api.", 30, cs_module_name);
                     SoGraphApiEmailAccount emailAccountData = (SoGraphApiEmailAccount)accountData;        
 
                     try
@@ -268,7 +268,7 @@ namespace QlmUtils
                     catch (Exception ex)
                     {
                         errorMessage = ex.Message;
-                        TelroNex.m_evtLog.NewEvent(FormatLibrary.Resources.Symbols.m_catastrophic, ex.Message, 206, cs_module_name);
+                        TelroNex.m_evtLog.WriteError(ex.Message, 206, cs_module_name);
 
                         if (ShowMessageBoxes)
                         {
@@ -279,7 +279,7 @@ namespace QlmUtils
                 }
                 else if (accountData.GetProvider() == EmailAccountProvider.GmailApi)
                 {
-                    TelroNex.m_evtLog.NewEvent(EventType.Debug, "Sending mail via Gmail Api.", 31, cs_module_name);
+                    TelroNex.m_evtLog.WriteInformation("Sending mail via Gmail Api.", 31, cs_module_name);
                     SoGmailApiEmailAccount emailAccountData = (SoGmailApiEmailAccount)accountData;
 
                     try
@@ -300,7 +300,7 @@ namespace QlmUtils
                     catch (Exception ex)
                     {
                         errorMessage = ex.Message;
-                        TelroNex.m_evtLog.NewEvent(FormatLibrary.Resources.Symbols.m_catastrophic, ex.Message, 206, cs_module_name);
+                        TelroNex.m_evtLog.WriteError(ex.Message, 206, cs_module_name);
 
                         if (ShowMessageBoxes)
                         {
@@ -313,7 +313,7 @@ namespace QlmUtils
                 {
                     // Any provider other than SMTP, Graph or Gmail is sent through Outlook, and
                     // the account must then be OutlookAccountData.
-                    TelroNex.m_evtLog.NewEvent(EventType.Debug, "Sending mail via Outlook.", 35, cs_module_name);
+                    TelroNex.m_evtLog.WriteInformation("Sending mail via Outlook.", 35, cs_module_name);
                     result = _SendSimpleMail_ViaOutlook(recipient, ccRecipients, bccRecipients,
                             subject, body, attachments, accountData, emailFrom, out errorMessage);
 
@@ -333,7 +333,7 @@ namespace QlmUtils
                             MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
 
-                TelroNex.m_evtLog.NewEvent(FormatLibrary.Resources.Symbols.m_catastrophic, errorMessage, 40, cs_module_name);
+                TelroNex.m_evtLog.WriteError(errorMessage, 40, cs_module_name);
             }
 
             return result;
@@ -348,11 +348,11 @@ namespace QlmUtils
         {
             string result = recipients.Trim();
 
-            if (StringUtils.IsNullOrWSOrEmpty(result))
+            if (string.IsNullOrWhiteSpace(result))
             {
                 result = newrecipients;
             }
-            else if (!StringUtils.IsNullOrWSOrEmpty(newrecipients))
+            else if (!string.IsNullOrWhiteSpace(newrecipients))
             {
                 if (result[result.Length - 1] != ';')
                 {
@@ -416,13 +416,13 @@ namespace QlmUtils
                             {
                                 MailProcessorCallbackArgs mailProcessorCallbackArgs = new();
 
-                                TelroNex.m_evtLog.NewEvent(EventType.Debug, "Processing: " + activationScreenURL, 45, cs_module_name);
+                                TelroNex.m_evtLog.WriteInformation("Processing: " + activationScreenURL, 45, cs_module_name);
 
                                 // The subject is processed with sendMailTo 0 and no callback args,
                                 // so only the body pass can add recipients.
                                 string processedSubject = ProcessVariables2(dgvr, subject, attachments, 0, null);
 
-                                TelroNex.m_evtLog.NewEvent(EventType.Debug, "Processing body for: " + activationScreenURL, 50, cs_module_name);
+                                TelroNex.m_evtLog.WriteInformation("Processing body for: " + activationScreenURL, 50, cs_module_name);
 
                                 string processedBody = ProcessVariables2(dgvr, body, attachments, sendMailTo, mailProcessorCallbackArgs);
 
@@ -430,7 +430,7 @@ namespace QlmUtils
                                 // has to stay after that call.
                                 string current_recipients = PopulateRecipients(ccRecipients, sendMailTo, mailProcessorCallbackArgs, distributionList);
 
-                                TelroNex.m_evtLog.NewEvent(EventType.Debug, "Sending " + activationScreenURL + " to: " + recipients + ", cc: " + ccRecipients, 55, cs_module_name);
+                                TelroNex.m_evtLog.WriteInformation("Sending " + activationScreenURL + " to: " + recipients + ", cc: " + ccRecipients, 55, cs_module_name);
 
                                 bool res = _SendMail_ViaOption(recipients, current_recipients, bccRecipients,
                                                                  processedSubject, processedBody, attachments, accountData, emailFrom, emailFromDisplayName, out errorMessage);
@@ -452,14 +452,14 @@ namespace QlmUtils
                             }
                             else
                             {
-                                TelroNex.m_evtLog.NewEvent(EventType.Debug, "Already sent: " + activationScreenURL + " to: " + recipients, 60, cs_module_name);
+                                TelroNex.m_evtLog.WriteInformation("Already sent: " + activationScreenURL + " to: " + recipients, 60, cs_module_name);
                             }
                         }
                         catch (Exception ex)
                         {
                             // A failure on one row is logged and the loop continues. The overall
                             // result is not changed by an exception here.
-                            TelroNex.m_evtLog.NewEvent(ex, "Sending to: " + recipients + ", URL: " + activationScreenURL, 65, cs_module_name);
+                            TelroNex.m_evtLog.WriteException(ex, "Sending to: " + recipients + ", URL: " + activationScreenURL, 65, cs_module_name);
                         }
                     }
                 }
@@ -474,7 +474,7 @@ namespace QlmUtils
         /// </summary>
         string _ToggleRecipient(string recipient1, string recipient2)
         {
-            if (!StringUtils.IsNullOrWSOrEmpty(recipient1))
+            if (!string.IsNullOrWhiteSpace(recipient1))
             {
                 char c = recipient1[recipient1.Length - 1];
                 if (c != ',' && c != ';')
@@ -494,7 +494,7 @@ namespace QlmUtils
 
             try
             {
-                TelroNex.m_evtLog.NewEvent(EventType.Debug, "Entered.", 70, cs_module_name);
+                TelroNex.m_evtLog.WriteInformation("Entered.", 70, cs_module_name);
 
                 // A null recipient throws here and ends up in the catch as a failure, not in the
                 // false return.
@@ -503,10 +503,10 @@ namespace QlmUtils
                     return false;
                 }
 
-                TelroNex.m_evtLog.NewEvent(EventType.Debug, "Using outlook server.", 75, cs_module_name);
+                TelroNex.m_evtLog.WriteInformation("Using outlook server.", 75, cs_module_name);
 
                 OutlookAccountData outlookAccount = (OutlookAccountData)emailAccountData;
-                TelroNex.m_evtLog.NewEvent(EventType.Debug, string.Format("Sending email from: {0}, to: {1}, ccto: {2}, bccto: {3}.", emailFrom, recipient, ccRecipients, bccRecipients), 80, cs_module_name);
+                TelroNex.m_evtLog.WriteInformation(string.Format("Sending email from: {0}, to: {1}, ccto: {2}, bccto: {3}.", emailFrom, recipient, ccRecipients, bccRecipients), 80, cs_module_name);
                 OutlookUtils.SendMail(outlookAccount, emailFrom, recipient, ccRecipients, bccRecipients, subject, body, attachments);
 
                 // Success means only that Outlook accepted the call without throwing.
@@ -521,7 +521,7 @@ namespace QlmUtils
                     MessageBox.Show(parent, errorMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK,
                             MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
-                TelroNex.m_evtLog.NewEvent(FormatLibrary.Resources.Symbols.m_catastrophic, errorMessage, 85, cs_module_name);
+                TelroNex.m_evtLog.WriteError(errorMessage, 85, cs_module_name);
             }
             return result;
         }
@@ -544,7 +544,7 @@ namespace QlmUtils
                 {
                     if (TelroNex.soGraphMail != null)
                     {
-                        if (!StringUtils.IsNullOrWSOrEmpty(TelroNex.soGraphMail.settingEmailAddress))
+                        if (!string.IsNullOrWhiteSpace(TelroNex.soGraphMail.settingEmailAddress))
                         {
                             emailAccountData = GraphApiUtils.GetAccountFromSettings(TelroNex.soGraphMail);
                         }
@@ -554,7 +554,7 @@ namespace QlmUtils
                 {
                     if (TelroNex.soGmail != null)
                     {
-                        if (!StringUtils.IsNullOrWSOrEmpty(TelroNex.soGmail.settingEmailAddress))
+                        if (!string.IsNullOrWhiteSpace(TelroNex.soGmail.settingEmailAddress))
                         {
                             emailAccountData = GmailUtils.GetAccountFromSettings(TelroNex.soGmail);
                         }
@@ -570,7 +570,7 @@ namespace QlmUtils
             }
             catch (Exception ex)
             {
-                TelroNex.m_evtLog.NewEvent(ex, "Mail send fail (errors)", 5570, cs_module_name);
+                TelroNex.m_evtLog.WriteException(ex, "Mail send fail (errors)", 5570, cs_module_name);
             }
         }
 
@@ -603,7 +603,7 @@ namespace QlmUtils
                 }
                 catch (Exception ex)
                 {
-                    TelroNex.m_evtLog.NewEvent(ex, FormatLibrary.Resources.Symbols.m_info, 90, cs_module_name);
+                    TelroNex.m_evtLog.WriteException(ex, 90, cs_module_name);
                 }
             }
 
@@ -671,7 +671,7 @@ namespace QlmUtils
                 }
                 catch (Exception ex)
                 {
-                    TelroNex.m_evtLog.NewEvent(ex, FormatLibrary.Resources.Symbols.m_info, 95, cs_module_name);
+                    TelroNex.m_evtLog.WriteException(ex, 95, cs_module_name);
                 }
             }
 
@@ -779,21 +779,21 @@ namespace QlmUtils
                 }
                 catch (Exception ex)
                 {
-                    TelroNex.m_evtLog.NewEvent(ex, FormatLibrary.Resources.Symbols.m_unexpected, 100, cs_module_name);
+                    TelroNex.m_evtLog.WriteException(ex, 100, cs_module_name);
                 }
             }
 
             if (emailAccountData.GetProvider() == EmailAccountProvider.Smtp)
             {
-                TelroNex.m_evtLog.NewEvent(EventType.Debug, "Mail send attempt via SMTP.", 105, cs_module_name);
+                TelroNex.m_evtLog.WriteInformation("Mail send attempt via SMTP.", 105, cs_module_name);
             }
             else if (emailAccountData.GetProvider() == EmailAccountProvider.MicrosoftGraphApi)
             {
-                TelroNex.m_evtLog.NewEvent(EventType.Debug, "Mail send attempt via Microsoft Graph Api.", 110, cs_module_name);
+                TelroNex.m_evtLog.WriteInformation("Mail send attempt via Microsoft Graph Api.", 110, cs_module_name);
             }
             else
             {
-                TelroNex.m_evtLog.NewEvent(EventType.Debug, "Mail send attempt.", 115, cs_module_name);
+                TelroNex.m_evtLog.WriteInformation("Mail send attempt.", 115, cs_module_name);
             }
 
             if (dgvrows.Count > 0)
@@ -864,13 +864,13 @@ namespace QlmUtils
             {
                 if (BitBool.IsSet(sendMailTo, 2))
                 {
-                    if (!StringUtils.IsNullOrWSOrEmpty(mailProcessorCallbackArgs.userGroupEmail))
+                    if (!string.IsNullOrWhiteSpace(mailProcessorCallbackArgs.userGroupEmail))
                     {
                         result = AppendRecipients(result, mailProcessorCallbackArgs.userGroupEmail);
                     }
                 }
 
-                if (!StringUtils.IsNullOrWSOrEmpty(mailProcessorCallbackArgs.ccRecipients))
+                if (!string.IsNullOrWhiteSpace(mailProcessorCallbackArgs.ccRecipients))
                 {
                     result = AppendRecipients(result, mailProcessorCallbackArgs.ccRecipients);
                 }
@@ -914,7 +914,7 @@ namespace QlmUtils
                 }
                 catch (Exception e)
                 {
-                    TelroNex.m_evtLog.NewEvent(e, "findText=" + findText + ", replaceText=" + replaceText, 120, cs_module_name);
+                    TelroNex.m_evtLog.WriteException(e, "findText=" + findText + ", replaceText=" + replaceText, 120, cs_module_name);
                 }
             }
 
@@ -933,7 +933,7 @@ namespace QlmUtils
             string hashKey = string.Empty;
 
             // An empty recipient is never treated as a duplicate and is not recorded.
-            if (StringUtils.IsNullOrWSOrEmpty(recipient))
+            if (string.IsNullOrWhiteSpace(recipient))
             {
                 return false;
             }
@@ -949,7 +949,7 @@ namespace QlmUtils
 
             try
             {
-                if (StringUtils.IsNullOrWSOrEmpty(hashKey))
+                if (string.IsNullOrWhiteSpace(hashKey))
                 {
                     return false;
                 }
@@ -971,7 +971,7 @@ namespace QlmUtils
                     MessageBox.Show(parent, errorMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK,
                             MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
-                TelroNex.m_evtLog.NewEvent(FormatLibrary.Resources.Symbols.m_catastrophic, errorMessage, 130, cs_module_name);
+                TelroNex.m_evtLog.WriteError(errorMessage, 130, cs_module_name);
             }
 
             return result;
@@ -1020,7 +1020,7 @@ namespace QlmUtils
                             MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
 
-                TelroNex.m_evtLog.NewEvent(FormatLibrary.Resources.Symbols.m_catastrophic, errorMessage, 135, cs_module_name);
+                TelroNex.m_evtLog.WriteError(errorMessage, 135, cs_module_name);
             }
 
             return result;

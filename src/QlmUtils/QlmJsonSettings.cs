@@ -198,7 +198,8 @@ namespace QlmUtils
         public string Language { get; set; } = String.Empty;
         public string Country { get; set; } = String.Empty;
         // Console settings read and written through DrameTix.Properties.Settings.
-        public string ActivationKey { get; set; } = String.Empty;
+        public string ProxyTimeout { get; set; } = String.Empty;
+        public string ProxyMode { get; set; } = String.Empty;
         public string AnalyticsReportOptions { get; set; } = String.Empty;
         public bool AskUserInfo { get; set; } = false;
         public bool AskUserLogging { get; set; } = false;
@@ -211,9 +212,6 @@ namespace QlmUtils
         public string DefaultSkinName { get; set; } = String.Empty;
         public string DisplayMode { get; set; } = String.Empty;
         public int DisplayScale { get; set; } = 100;
-        public bool EnableLogging { get; set; } = false;
-        public string FontName { get; set; } = String.Empty;
-        public string FontSize { get; set; } = String.Empty;
         public bool GeneralOption1 { get; set; } = false;
         public bool GeneralOption2 { get; set; } = false;
         public bool GeneralOption3 { get; set; } = false;
@@ -222,21 +220,11 @@ namespace QlmUtils
         public string LegacySettings { get; set; } = String.Empty;
         public string LicenseServerUrl { get; set; } = String.Empty;
         public bool LimitLogSize { get; set; } = false;
-        public bool LogDetails { get; set; } = false;
-        public string LogFile { get; set; } = String.Empty;
-        public int MaxLogSize { get; set; } = 512;
         public string NoProxyHosts { get; set; } = String.Empty;
-        public string ProductsFile { get; set; } = String.Empty;
-        public string ProxyPassword { get; set; } = String.Empty;
-        public string ProxyServer { get; set; } = String.Empty;
-        public string ProxyUserName { get; set; } = String.Empty;
         public bool ShowActivationPage { get; set; } = true;
         public bool ShowReleaseNotes { get; set; } = false;
-        public string SkinName { get; set; } = String.Empty;
         public string SkinPalette { get; set; } = String.Empty;
-        public bool SkinSelectionShown { get; set; } = false;
         public bool UpgradeRequired { get; set; } = true;
         public bool UseCustomServer { get; set; } = false;
-        public bool UseProxyAuthentication { get; set; } = false;
     }
 }

@@ -56,7 +56,7 @@ namespace QlmUtils
             }
             else
             {
-               TelroNex.m_evtLog.WriteEventLog("SaveSettings, missing config!", 50, THIS_FILE);// *ERROR*
+               TelroNex.m_evtLog.WriteInformation("SaveSettings, missing config!", 50, THIS_FILE);// *ERROR*
             }
 
          }
@@ -64,11 +64,11 @@ namespace QlmUtils
          {
             if (config != null)
             {
-               TelroNex.m_evtLog.WriteEventLog(e, "Settings save failed for: " + config.FilePath + "!", 45, THIS_FILE);// *ERROR*
+               TelroNex.m_evtLog.WriteException(e, "Settings save failed for: " + config.FilePath + "!", 45, THIS_FILE);// *ERROR*
             }
             else
             {
-               TelroNex.m_evtLog.WriteEventLog(e, "Settings save failed!", 46, THIS_FILE);// *ERROR*
+               TelroNex.m_evtLog.WriteException(e, "Settings save failed!", 46, THIS_FILE);// *ERROR*
             }
          }
       }
@@ -137,7 +137,7 @@ namespace QlmUtils
          bool copied = false;
          try
          {
-            TelroNex.m_evtLog.WriteEventLog("CopySettingsFromPreviousVersion.", 45, QlmWeb.APPLICATION_FOLDER);// *DBG*
+            TelroNex.m_evtLog.WriteInformation("CopySettingsFromPreviousVersion.", 45, QlmWeb.APPLICATION_FOLDER);// *DBG*
 
             // Empty arguments fall back to the QlmWeb company and application names. These
             // together pick the folder under LocalApplicationData that is searched.
@@ -159,7 +159,7 @@ namespace QlmUtils
                      File.Delete(sourceFilePath);
 
                      string msg = "Use first, backup of app config file... returns true (ie: copy previous NEVER done, flag event for display to user). {0}";
-                     TelroNex.m_evtLog.WriteEventLog(string.Format(msg, tgtFolder), 5, QlmWeb.APPLICATION_FOLDER);
+                     TelroNex.m_evtLog.WriteInformation(string.Format(msg, tgtFolder), 5, QlmWeb.APPLICATION_FOLDER);
 
                      return true;
                   }
@@ -174,7 +174,7 @@ namespace QlmUtils
             string userAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             userAppData = Path.Combine(userAppData, companyFolder);
             string currentVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            TelroNex.m_evtLog.WriteEventLog(string.Format("User app data folder: {0}", userAppData), 10, QlmWeb.APPLICATION_FOLDER);
+            TelroNex.m_evtLog.WriteInformation(string.Format("User app data folder: {0}", userAppData), 10, QlmWeb.APPLICATION_FOLDER);
 
             string[] dirs = null;
             if (Directory.Exists(userAppData))
@@ -223,7 +223,7 @@ namespace QlmUtils
                   }
                }
                string latestVersionPath = Path.Combine(latestVersionDir, "update.config");
-               TelroNex.m_evtLog.WriteEventLog(string.Format("Latest pevious version config path = {0}", latestVersionPath), 15, QlmWeb.APPLICATION_FOLDER);
+               TelroNex.m_evtLog.WriteInformation(string.Format("Latest pevious version config path = {0}", latestVersionPath), 15, QlmWeb.APPLICATION_FOLDER);
 
                // A previous version counts as copyable only if it left an update.config marker in
                // its folder.
@@ -236,13 +236,13 @@ namespace QlmUtils
                   if (string.Compare(latestVersionDir, tgtFolder, true) != 0)
                   {
                      File.Copy(latestVersionDir, tgtFolder, true);
-                     TelroNex.m_evtLog.WriteEventLog(string.Format("failed copy source config file {0} to target folder {1}",
+                     TelroNex.m_evtLog.WriteInformation(string.Format("failed copy source config file {0} to target folder {1}",
                                                         latestVersionDir, tgtFolder), 20, QlmWeb.APPLICATION_FOLDER);
 
                      // The copied folder is renamed to the running assembly's version. That way
                      // the configuration system finds it as this version's settings.
                      string targetVersionFolder = Path.Combine(Path.GetDirectoryName(tgtFolder), currentVersion);
-                     TelroNex.m_evtLog.WriteEventLog(string.Format("Move config folder {0} to {1}", tgtFolder, targetVersionFolder),
+                     TelroNex.m_evtLog.WriteInformation(string.Format("Move config folder {0} to {1}", tgtFolder, targetVersionFolder),
                                                   30, QlmWeb.APPLICATION_FOLDER);
                      Directory.Move(tgtFolder, targetVersionFolder);
                      // The marker is removed after the move, so the next start does not treat the
@@ -257,7 +257,7 @@ namespace QlmUtils
          }
          catch (Exception e)
          {
-            TelroNex.m_evtLog.WriteEventLog(e, 25, QlmWeb.APPLICATION_FOLDER);
+            TelroNex.m_evtLog.WriteException(e, 25, QlmWeb.APPLICATION_FOLDER);
          }
 
          return copied;
@@ -271,7 +271,7 @@ namespace QlmUtils
          bool copied = true;
          try
          {
-            TelroNex.m_evtLog.WriteEventLog("CopyNet4SettingsToNet6.", 40, QlmWeb.APPLICATION_FOLDER);// *DBG*
+            TelroNex.m_evtLog.WriteInformation("CopyNet4SettingsToNet6.", 40, QlmWeb.APPLICATION_FOLDER);// *DBG*
 
             if (string.IsNullOrEmpty(companyFolder)) { companyFolder = QlmWeb.COMPANY_NAME; }
             if (string.IsNullOrEmpty(appFolder)) { appFolder = QlmWeb.APPLICATION_FOLDER; }
@@ -287,7 +287,7 @@ namespace QlmUtils
                   File.Delete(Path.Combine(tgtFolder, versionName + ".config"));
 
                   string msg = "Use first, backup of app config file... returns true (ie: copy previous NEVER done, flag event for display to user). {0}";
-                  TelroNex.m_evtLog.WriteEventLog(string.Format(msg, tgtFolder), 5, QlmWeb.APPLICATION_FOLDER);
+                  TelroNex.m_evtLog.WriteInformation(string.Format(msg, tgtFolder), 5, QlmWeb.APPLICATION_FOLDER);
 
                   return true;
                }
@@ -299,7 +299,7 @@ namespace QlmUtils
             string userAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             userAppData = Path.Combine(userAppData, companyFolder);
             string currentVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            TelroNex.m_evtLog.WriteEventLog(string.Format("User app data folder: {0}", userAppData), 10, QlmWeb.APPLICATION_FOLDER);
+            TelroNex.m_evtLog.WriteInformation(string.Format("User app data folder: {0}", userAppData), 10, QlmWeb.APPLICATION_FOLDER);
 
             string[] dirs = null;
             if (Directory.Exists(userAppData))
@@ -339,18 +339,18 @@ namespace QlmUtils
                   }
                }
                string latestVersionPath = Path.Combine(latestVersionDir, "update.config");
-               TelroNex.m_evtLog.WriteEventLog(string.Format("Latest pevious version config path = {0}", latestVersionPath), 15, QlmWeb.APPLICATION_FOLDER);// *DBG*
+               TelroNex.m_evtLog.WriteInformation(string.Format("Latest pevious version config path = {0}", latestVersionPath), 15, QlmWeb.APPLICATION_FOLDER);// *DBG*
 
                if (File.Exists(latestVersionPath) == true)
                {
                   // Path the target is to does NOT include config version folder, so create it.
                   tgtFolder = Path.Combine(tgtFolder, Path.GetFileName(latestVersionDir));
                   File.Copy(latestVersionDir, tgtFolder, true);
-                  TelroNex.m_evtLog.WriteEventLog(string.Format("failed copy source config file {0} to target folder {1}",
+                  TelroNex.m_evtLog.WriteInformation(string.Format("failed copy source config file {0} to target folder {1}",
                                                      latestVersionDir, tgtFolder), 20, QlmWeb.APPLICATION_FOLDER);
 
                   string targetVersionFolder = Path.Combine(Path.GetDirectoryName(tgtFolder), currentVersion);
-                  TelroNex.m_evtLog.WriteEventLog(string.Format("Move config folder {0} to {1}", tgtFolder, targetVersionFolder),
+                  TelroNex.m_evtLog.WriteInformation(string.Format("Move config folder {0} to {1}", tgtFolder, targetVersionFolder),
                                                30, QlmWeb.APPLICATION_FOLDER);
                   Directory.Move(tgtFolder, targetVersionFolder);
 
@@ -361,7 +361,7 @@ namespace QlmUtils
          catch (Exception e)
          {
             copied = false;
-            TelroNex.m_evtLog.WriteEventLog(e, 25, QlmWeb.APPLICATION_FOLDER);// *ERROR*
+            TelroNex.m_evtLog.WriteException(e, 25, QlmWeb.APPLICATION_FOLDER);// *ERROR*
          }
 
          return copied;

@@ -559,5 +559,187 @@ namespace QlmUtils
         public int AdvancedFilterFormProductPropertyMatchOptions { get => advancedFilterFormProductPropertyMatchOptions; set => advancedFilterFormProductPropertyMatchOptions = value; }
         public bool DisplayProductPropertiesInColumns { get => displayProductPropertiesInColumns; set => displayProductPropertiesInColumns = value; }
         public bool EnableClientLanguageDetection { get => enableClientLanguageDetection; set => enableClientLanguageDetection = value; }
+        // Settings of the QlmWeb forms (read and written through QlmWeb.Properties.Settings).
+        public string ActAttemptsColumns { get; set; } = String.Empty;
+        public int ActAttemptsFilter { get; set; }
+        public System.Drawing.Point ActAttemptsLocation { get; set; }
+        public System.Drawing.Size ActAttemptsSize { get; set; }
+        public string ActiveProfile { get; set; } = String.Empty;
+        public int ActiveUserThreshold { get; set; }
+        public int AddressMatchType { get; set; }
+        public string AdvancedFeatureFilter { get; set; } = String.Empty;
+        public QlmServerUtils.QlmProduct.FeatureMatchOptions AdvancedFeatureMatchOption { get; set; }
+        public bool AdvancedFilterByMajorVersion { get; set; }
+        public bool AdvancedFilterByMinorVersion { get; set; }
+        public bool AdvancedFilterByProduct { get; set; }
+        public string AdvancedFilterProduct { get; set; } = String.Empty;
+        public string AdvancedLicensesFilter { get; set; } = String.Empty;
+        public QlmServerUtils.QlmProduct.MergeResultsOptions AdvancedMergeResultsOption { get; set; }
+        public QlmServerUtils.QlmProduct.ProductPropertyMatchOptions AdvancedProductPropertyMatchOption { get; set; }
+        public string AffiliateId { get; set; } = String.Empty;
+        public int AgentPort { get; set; }
+        public bool CheckServiceOnStartup { get; set; }
+        public int CodeMatchType { get; set; }
+        public System.Collections.Specialized.StringCollection CommonFields { get; set; }
+        public int CompanyMatchType { get; set; }
+        public System.DateTime CompanyProductsDefaultModifiedDate { get; set; }
+        public System.Collections.Specialized.StringCollection CustomerCommonFields { get; set; }
+        public string CustomerFilterColumn { get; set; } = String.Empty;
+        public string CustomerFilterOperator { get; set; } = String.Empty;
+        public System.Collections.Specialized.StringCollection CustomFields { get; set; }
+        public string DefaultProductName { get; set; } = String.Empty;
+        public string DefaultQueryName { get; set; } = String.Empty;
+        public double DialogScale { get; set; }
+        public System.Collections.Specialized.StringCollection DisplayList { get; set; }
+        public int DisplayValue { get; set; }
+        public int EmailAccountProvider { get; set; }
+        public string EmailBcc { get; set; } = String.Empty;
+        public string EmailCc { get; set; } = String.Empty;
+        public string EmailFolderPath { get; set; } = String.Empty;
+        public string EmailFormat { get; set; } = String.Empty;
+        public System.Drawing.Rectangle EmailFormBounds { get; set; }
+        public string EmailFormLayout { get; set; } = String.Empty;
+        public System.Drawing.Point EmailFormLocation { get; set; }
+        public System.Drawing.Size EmailFormSize { get; set; }
+        public int EmailFormWindowState { get; set; }
+        public int EmailMatchType { get; set; }
+        public string EmailNotificationLogin { get; set; } = String.Empty;
+        public string EmailSignature { get; set; } = String.Empty;
+        public string EmailSubject { get; set; } = String.Empty;
+        public string EmailTemplate { get; set; } = String.Empty;
+        public string EmailTemplatesPath { get; set; } = String.Empty;
+        public int EventLogsDaysFilter { get; set; }
+        public System.Drawing.Point EventLogsFrmLocation { get; set; }
+        public System.Drawing.Size EventLogsFrmSize { get; set; }
+        public string EventLogsGridCustomization { get; set; } = String.Empty;
+        public System.DateTime ExpiryDate { get; set; }
+        public int ExpiryDuration { get; set; }
+        public string ExpiryLicenseModel { get; set; } = String.Empty;
+        public int FailedTasksDays { get; set; }
+        public string Features { get; set; } = String.Empty;
+        public bool FirstRun { get; set; }
+        public bool GeneralOption1 { get; set; }
+        public bool GeneralOption2 { get; set; }
+        public string GmailAccessSecret { get; set; } = String.Empty;
+        public string GmailCredentialUserEmail { get; set; } = String.Empty;
+        public int GmailImages { get; set; }
+        public bool GmailOption2 { get; set; }
+        public bool GmailOption3 { get; set; }
+        public string GmailProjectId { get; set; } = String.Empty;
+        public string GmailScope { get; set; } = String.Empty;
+        public bool GraphAuthWithoutBrowser { get; set; }
+        public string GraphMailAccessSecret { get; set; } = String.Empty;
+        public string GraphMailApplicationId { get; set; } = String.Empty;
+        public string GraphMailDirectoryId { get; set; } = String.Empty;
+        public string GraphMailEmailSender { get; set; } = String.Empty;
+        public int GraphMailImages { get; set; }
+        public bool HideServiceWarning { get; set; }
+        public string HostedServerUrl { get; set; } = String.Empty;
+        public System.Collections.Specialized.StringCollection IgnoredEventLogEntries { get; set; }
+        public int IllegalComputersBatchFilter { get; set; }
+        public System.Drawing.Size IllegalComputersFrmSize { get; set; }
+        public System.Windows.Forms.FormWindowState IllegalComputersFrmWindowState { get; set; }
+        public string IllegalComputersGridLayout { get; set; } = String.Empty;
+        public string ImagesFolder { get; set; } = String.Empty;
+        public System.Collections.Specialized.StringCollection ImagesList { get; set; }
+        public string ImagesText { get; set; } = String.Empty;
+        public string ImagesUrl { get; set; } = String.Empty;
+        public int ImagesValue1 { get; set; }
+        public int ImagesValue2 { get; set; }
+        public int ImagesValue3 { get; set; }
+        public int ImagesValue4 { get; set; }
+        public int ImagesValue5 { get; set; }
+        public bool IncludeAllFeatures { get; set; }
+        public bool InlineImageOption1 { get; set; }
+        public bool InlineImageOption2 { get; set; }
+        public System.Drawing.Size IssueLicenseFrmSize { get; set; }
+        public string IssueLicenseLayout { get; set; } = String.Empty;
+        public string KeyType { get; set; } = String.Empty;
+        public int Keyword2MatchType { get; set; }
+        public int KeywordMatchType { get; set; }
+        public string Language { get; set; } = String.Empty;
+        public string LastEdition { get; set; } = String.Empty;
+        public string LastProduct { get; set; } = String.Empty;
+        public string LastQuery { get; set; } = String.Empty;
+        public int LastSettingsTemplateID { get; set; }
+        public System.DateTime LastSyncTime { get; set; }
+        public string LastUpgradeRequestVersion { get; set; } = String.Empty;
+        public string LastVersion { get; set; } = String.Empty;
+        public bool LaunchAtStartup { get; set; }
+        public string LicComment { get; set; } = String.Empty;
+        public string LicenseModel { get; set; } = String.Empty;
+        public string LicenseOption { get; set; } = String.Empty;
+        public string LicenseType { get; set; } = String.Empty;
+        public int LicenseValue { get; set; }
+        public System.DateTime LicExpiryDate { get; set; }
+        public string LicExpiryDuration { get; set; } = String.Empty;
+        public string LicFeatures { get; set; } = String.Empty;
+        public bool LicIncludeMaintenance { get; set; }
+        public int LicLicenseCount { get; set; }
+        public string LicLicenseMode { get; set; } = String.Empty;
+        public string LicLookupValue { get; set; } = String.Empty;
+        public int LicMaxVersion { get; set; }
+        public bool LicNoAutoGrantCRA { get; set; }
+        public int LicNumKeys { get; set; }
+        public string LicOrderStatus { get; set; } = String.Empty;
+        public string LicOrganization { get; set; } = String.Empty;
+        public string LicProductCode { get; set; } = String.Empty;
+        public string LicProductOptions { get; set; } = String.Empty;
+        public int LicTemplateId { get; set; }
+        public bool LicUseLookup { get; set; }
+        public string LicUser { get; set; } = String.Empty;
+        public string LicUserData1 { get; set; } = String.Empty;
+        public string LicVersion { get; set; } = String.Empty;
+        public string Locale { get; set; } = String.Empty;
+        public string ManageKeysView { get; set; } = String.Empty;
+        public string ManageKeysViewType { get; set; } = String.Empty;
+        public int MaxActivations { get; set; }
+        public int MaxFailedTasks { get; set; }
+        public int NameMatchType { get; set; }
+        public int NumLicenses { get; set; }
+        public string OrganizationId { get; set; } = String.Empty;
+        public string OutlookProfile { get; set; } = String.Empty;
+        public string OutputFormat { get; set; } = String.Empty;
+        public int OwnerMatchType { get; set; }
+        public bool PrintAutoWidth { get; set; }
+        public bool PrintHorzLines { get; set; }
+        public string ProductName { get; set; } = String.Empty;
+        public string ProfileName { get; set; } = String.Empty;
+        public string QlmWebSite { get; set; } = String.Empty;
+        public string QueriesFile { get; set; } = String.Empty;
+        public System.Drawing.Point ScheduledTasksFrmLocation { get; set; }
+        public System.Drawing.Size ScheduledTasksFrmSize { get; set; }
+        public string SearchBundle { get; set; } = String.Empty;
+        public string SearchField { get; set; } = String.Empty;
+        public int SendEventLogPopupAgainAfterDays { get; set; }
+        public int SerialMatchType { get; set; }
+        public bool ServerTasks { get; set; }
+        public bool ShowAllCustomers { get; set; }
+        public bool ShowQueryName { get; set; }
+        public string SmtpDomain { get; set; } = String.Empty;
+        public string SmtpFrom { get; set; } = String.Empty;
+        public string SmtpHost { get; set; } = String.Empty;
+        public string SmtpPassword { get; set; } = String.Empty;
+        public bool SmtpSslEnabled { get; set; }
+        public string SmtpTo { get; set; } = String.Empty;
+        public string SmtpUserId { get; set; } = String.Empty;
+        public int TagMatchType { get; set; }
+        public int TrialDays { get; set; }
+        public System.DateTime TrialExpDate { get; set; }
+        public string TrialFeatures { get; set; } = String.Empty;
+        public char TrialLicenseType { get; set; }
+        public int TrialNumKeys { get; set; }
+        public int TrialNumLicenses { get; set; }
+        public string TrialProduct { get; set; } = String.Empty;
+        public string TrialVersion { get; set; } = String.Empty;
+        public int UcDateRangesRadioGroupIndex { get; set; }
+        public string UpdateLocation { get; set; } = String.Empty;
+        public bool UseExpiry { get; set; }
+        public bool UseQuantity { get; set; }
+        public string UserName { get; set; } = String.Empty;
+        public string UserSettingsFile { get; set; } = String.Empty;
+        public string WebServiceUrl { get; set; } = String.Empty;
+        public string WebSiteEmailFromAddress { get; set; } = String.Empty;
+        public string WebSiteEmailFromName { get; set; } = String.Empty;
     }
 }

@@ -206,7 +206,7 @@ namespace QlmWeb
       /// and reading Id throws. MajorVersion, MinorVersion and EncryptionKey have the same
       /// precondition.
       /// </summary>
-      public int ProductID => ((QlmProduct)this.m_productsCombo.EditValue).Id;
+      public int ProductID => ((QlmProduct)this.m_productsCombo.EditValue).ID;
       
       public int MajorVersion => ((QlmProduct)this.m_productsCombo.EditValue).MajorVersion;
       
@@ -233,7 +233,7 @@ namespace QlmWeb
                // string is returned when no affiliate is chosen.
                if (group1 != null)
                {
-                  text1 = group1.Code;
+                  text1 = group1.AffiliateID;
                }
             }
             return text1;
@@ -305,7 +305,7 @@ namespace QlmWeb
          this.m_activationKeyEdit.Text = this.licenseInfo.ActivationKey;
          this.m_computerIdEdit.Text = this.licenseInfo.ComputerID;
          this.m_computerNameEdit.Text = this.licenseInfo.ComputerName;
-         IEnumerator<QlmProduct> enumerator1 = this.productMgr.GetProducts().Values.GetEnumerator();
+         IEnumerator<QlmProduct> enumerator1 = this.productMgr.Products.Values.GetEnumerator();
          try
          {
             while (enumerator1.MoveNext())

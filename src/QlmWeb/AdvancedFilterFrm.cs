@@ -188,11 +188,11 @@ namespace QlmWeb
 		{
 			try
 			{
-				product.ProductPropertiesMgr.Load();
-				BindingList<IQlmProductProperty> productProperties = product.ProductPropertiesMgr.GetBindingList();
+				product.ProductProperties.Load();
+				BindingList<IQlmProductProperty> productProperties = product.ProductProperties.GetBindingList();
 
 				// Properties that are internal to the product are checked.
-				if (_internalProdFeaturesIndex.TryGetValue(product.uId, out HashSet<string> internalSet))
+				if (_internalProdFeaturesIndex.TryGetValue(product.ID, out HashSet<string> internalSet))
 				{
 					foreach (IQlmProductProperty item in productProperties)
 					{
@@ -440,7 +440,7 @@ namespace QlmWeb
 					// The enforce clauses always use AND, whatever the property match option is.
 					// Each one is added only when a product is selected.
 					if (sql.Length > 0) sql.Append(" AND ");
-					sql.Append($"ProductID = {selectedProduct.uId} ");
+					sql.Append($"ProductID = {selectedProduct.ID} ");
 				}
 			}
 
@@ -450,7 +450,7 @@ namespace QlmWeb
 				if (selectedProduct != null)
 				{
 					if (sql.Length > 0) sql.Append(" AND ");
-					sql.Append($"MajorVersion = {selectedProduct.VersionMajor} ");
+					sql.Append($"MajorVersion = {selectedProduct.MajorVersion} ");
 				}
 			}
 
@@ -460,7 +460,7 @@ namespace QlmWeb
 				if (selectedProduct != null)
 				{
 					if (sql.Length > 0) sql.Append(" AND ");
-					sql.Append($"MinorVersion = {selectedProduct.VersionMinor} ");
+					sql.Append($"MinorVersion = {selectedProduct.MinorVersion} ");
 				}
 			}
 

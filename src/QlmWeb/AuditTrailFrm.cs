@@ -186,8 +186,8 @@ namespace QlmWeb
                     splashManager.ShowWaitForm();
 
                     QlmLicense lic = Util.CreateQlmLicense(false, string.Empty, string.Empty, string.Empty, false);
-                    lic.DefaultWebServiceUrl = m_webServiceProfile.sUrl;
-                    lic.AdminEncryptionKey = m_webServiceProfile.sAdminEncryptionKey;
+                    lic.DefaultWebServiceUrl = m_webServiceProfile.Url;
+                    lic.AdminEncryptionKey = m_webServiceProfile.AdminEncryptionKey;
                     QlmLicenseMgrWS.ProxyDataInitiation(lic, QlmProxyData.proxyData, m_webServiceProfile.GetLicenseProxyData());
 
                     string sDataSet = string.Empty;
@@ -419,11 +419,11 @@ namespace QlmWeb
             // Deletes use the same filter as the view. With "All" and every category checked the
             // filter is empty, and the server applies its own rule for an empty filter.
             string sFilter = BuildFilterString();
-            Util.ValidateSqlFilter(sFilter, m_webServiceProfile.sAdminEncryptionKey);
+            Util.ValidateSqlFilter(sFilter, m_webServiceProfile.AdminEncryptionKey);
 
             AdminLicenseClient adminClient = new AdminLicenseClient();
-            adminClient.DefaultWebServiceUrl = m_webServiceProfile.sUrl;
-            adminClient.AdminEncryptionKey = m_webServiceProfile.sAdminEncryptionKey;
+            adminClient.DefaultWebServiceUrl = m_webServiceProfile.Url;
+            adminClient.AdminEncryptionKey = m_webServiceProfile.AdminEncryptionKey;
             QlmLicenseMgrWS.ProxyDataInitiation(adminClient, QlmProxyData.proxyData, m_webServiceProfile.GetLicenseProxyData());
 
             string sResponse = null;
@@ -549,11 +549,11 @@ namespace QlmWeb
                 return;
             }
 
-            Util.ValidateSqlFilter(sFilter, m_webServiceProfile.sAdminEncryptionKey);
+            Util.ValidateSqlFilter(sFilter, m_webServiceProfile.AdminEncryptionKey);
 
             AdminLicenseClient adminClient = new AdminLicenseClient();
-            adminClient.DefaultWebServiceUrl = m_webServiceProfile.sUrl;
-            adminClient.AdminEncryptionKey = m_webServiceProfile.sAdminEncryptionKey;
+            adminClient.DefaultWebServiceUrl = m_webServiceProfile.Url;
+            adminClient.AdminEncryptionKey = m_webServiceProfile.AdminEncryptionKey;
             QlmLicenseMgrWS.ProxyDataInitiation(adminClient, QlmProxyData.proxyData, m_webServiceProfile.GetLicenseProxyData());
 
             string sResponse = null;
@@ -687,11 +687,11 @@ namespace QlmWeb
                 return;
             }
 
-            Util.ValidateSqlFilter(sFilter, m_webServiceProfile.sAdminEncryptionKey);
+            Util.ValidateSqlFilter(sFilter, m_webServiceProfile.AdminEncryptionKey);
 
             AdminLicenseClient adminClient = new AdminLicenseClient();
-            adminClient.DefaultWebServiceUrl = m_webServiceProfile.sUrl;
-            adminClient.AdminEncryptionKey = m_webServiceProfile.sAdminEncryptionKey;
+            adminClient.DefaultWebServiceUrl = m_webServiceProfile.Url;
+            adminClient.AdminEncryptionKey = m_webServiceProfile.AdminEncryptionKey;
             QlmLicenseMgrWS.ProxyDataInitiation(adminClient, QlmProxyData.proxyData, m_webServiceProfile.GetLicenseProxyData());
 
             string sResponse = null;

@@ -254,7 +254,7 @@ namespace QlmWeb
                 }
                 if (job.Enabled)
                 {
-                    job.BackupFiles(ref warnings);
+                    job.BackupSets(ref warnings);
                     jobCount++;
                     // Integer arithmetic runs before the conversion to double, so the result is
                     // already truncated; with 3 enabled jobs the first report is 1 * 100 / 3 = 33,
@@ -444,7 +444,7 @@ namespace QlmWeb
                         continue;
                     }
                     BackupJob job = BackupJobMgr.GetBackupJob(selectedBackup);
-                    WebServiceProfile webServiceProfile = job.WebServiceProfile;
+                    WebServiceProfile webServiceProfile = job.WebSvcProfile;
                     // Rows whose job has no profile or an empty URL are skipped without a message.
                     if (webServiceProfile == null || String.IsNullOrEmpty(webServiceProfile.Url))
                     {   // A disaster recovery service is not defined.
@@ -688,7 +688,7 @@ namespace QlmWeb
                 selected = (WebServiceProfile)edtBackupUrlSchedTask.SelectedItem;
             }
             edtBackupUrlSchedTask.Properties.Items.Clear();
-            foreach (WebServiceProfile webServiceProfile in m_WebServiceProfileMgr.Profiles)
+            foreach (WebServiceProfile webServiceProfile in m_WebServiceProfileMgr.WebServiceProfiles)
             {
                 edtBackupUrlSchedTask.Properties.Items.Add(webServiceProfile);
             }
@@ -736,12 +736,12 @@ namespace QlmWeb
             chkEnabled.Checked = job.Enabled;
             chkSendEmail.Checked = job.SendEmail;
             chkSkipConfirmation.Checked = job.SkipConfirmation;
-            seBackupRunTimeSpan.Value = job.RunTimespan;
+            seBackupRunTimeSpan.Value = job.RunEvery;
             edtStartDate.Text = job.StartDate;
             edtStartTime.Text = job.StartTime;
-            if (job.WebServiceProfile != null)
+            if (job.WebSvcProfile != null)
             {
-                int index = FindComboIndex(job.WebServiceProfile.Name, edtBackupUrlSchedTask);
+                int index = FindComboIndex(job.WebSvcProfile.Name, edtBackupUrlSchedTask);
                 if (index != -1)
                 {
                     edtBackupUrlSchedTask.SelectedIndex = index;
@@ -867,7 +867,7 @@ namespace QlmWeb
             string warnings = String.Empty;
             // Runs on the UI thread. The grid refreshes only when the backup reports success, and
             // the warnings are not shown.
-            if (job.BackupFiles(ref warnings))
+            if (job.BackupSets(ref warnings))
             {
                 gridControlBackups.RefreshDataSource();
             }
@@ -1000,7 +1000,7 @@ namespace QlmWeb
             {   // Nothing selected.
                 return;
             }
-            job.WebServiceProfile = (WebServiceProfile)edtBackupUrlSchedTask.SelectedItem;
+            job.WebSvcProfile = (WebServiceProfile)edtBackupUrlSchedTask.SelectedItem;
             m_Dirty = true;
         }
 
@@ -1011,7 +1011,7 @@ namespace QlmWeb
             {   // Nothing selected.
                 return;
             }
-            job.RunTimespan = Convert.ToInt32(seBackupRunTimeSpan.Value);
+            job.RunEvery = Convert.ToInt32(seBackupRunTimeSpan.Value);
             m_Dirty = true;
         }
 
@@ -1075,7 +1075,7 @@ namespace QlmWeb
                     {
                         imageIndex = 2;
                     }
-                    else if (status == BackupLogger.BackupStatus.None)
+                    else if (status == BackupLogger.BackupStatus.NeverRun)
                     {
                         imageIndex = 3;
                     }
@@ -1226,15 +1226,15 @@ namespace QlmWeb
         /// <returns>A result data item type.</returns>
         ResultData.EItemType ReturnResultType(BackupResult result)
         {
-            if (result.Type == BackupResult.BackupResultType.Information)
+            if (result.ResultType == BackupResult.BackupResultType.Information)
             {
                 return ResultData.EItemType.Information;
             }
-            else if (result.Type == BackupResult.BackupResultType.Warning)
+            else if (result.ResultType == BackupResult.BackupResultType.Warning)
             {
                 return ResultData.EItemType.Warning;
             }
-            else if (result.Type == BackupResult.BackupResultType.Error)
+            else if (result.ResultType == BackupResult.BackupResultType.Error)
             {
                 return ResultData.EItemType.Error;
             }
@@ -1255,7 +1255,7 @@ namespace QlmWeb
             foreach (BackupResult result in results)
             {
                 ResultData.EItemType itemType = ReturnResultType(result);
-                frm.ResultData.AddItem(result.Text, itemType);
+                frm.ResultData.AddItem(result.Message, itemType);
             }
             // The dialog is modal and shown even when the results list is empty.
             frm.ShowDialog(this);

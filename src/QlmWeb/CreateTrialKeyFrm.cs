@@ -222,9 +222,9 @@ namespace QlmWeb
                 QlmProduct selProduct = (QlmProduct)cbProduct.Properties.Items[cbProduct.SelectedIndex];
                 if (selProduct != null)
                 {
-                    string sProdID = selProduct.OnlineProductId;
-                    string sProdName = selProduct.ProductName;
-                    string sProdLic = selProduct.LicGuid;
+                    string sProdID = selProduct.VendorProductID;
+                    string sProdName = selProduct.Name;
+                    string sProdLic = selProduct.GUID;
 
                     try
                     {
@@ -234,7 +234,7 @@ namespace QlmWeb
                         licNew.MultiByte = true;
                         licNew.LoadProperties = (true);
 
-                        int nProductId = selProduct.ProductId;
+                        int nProductId = selProduct.ID;
                         int nMajorVersion = selProduct.MajorVersion;
                         int nMinorVersion = selProduct.MinorVersion;
                         // Every key is split into groups of this many characters.

@@ -70,7 +70,7 @@ namespace QlmWeb
             mQlmWebUtils = webUtils;
 
             if (mQlmWebUtils != null)
-                _qlmActivationMgr = QlmWebUtils2.GetQlmConnection(webUtils);
+                _qlmActivationMgr = webUtils.DataConnection;
 
             mStatusBarItems = statusBarItems;
 
@@ -101,7 +101,7 @@ namespace QlmWeb
             // Update the UI if there is an error...
             if (result.Length > 0)
             {
-                DialogUtils.MessageBoxCustom(this, result, PelreBex.TelroNex.PRODUCT_NAME,
+                XtraMessageBox.Show(this, result, PelreBex.TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
@@ -227,8 +227,8 @@ namespace QlmWeb
 
                         if (hasError && resultMessage.Length > 0)
                         {
-                            ResultsFrm Frm = ResultsFrmUtils.ResultsFrm;
-                            ResultsFrmUtils.AddGridItem(ResultsFrmUtils.GetGridView(Frm), resultMessage, hasError ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
+                            ResultsFrm Frm = new ResultsFrm();
+                            Frm.ResultDataMgr.AddItem(resultMessage, hasError ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                             Frm.Show();
                         }
                     }
@@ -237,7 +237,7 @@ namespace QlmWeb
             catch (Exception ex)
             {
                 string str = string.Format(StringTable.GetString2(523517), query, ex.ToString(), Message, dataSet);
-                DialogUtils.MessageBoxCustom(this, str, PelreBex.TelroNex.PRODUCT_NAME,
+                XtraMessageBox.Show(this, str, PelreBex.TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 QlmLicenseLib.DebugLogging.DebugAddError(PelreBex.TelroNex.m_evtLog, str, 115, StringTable.GetString2(523443));
             }
@@ -255,7 +255,7 @@ namespace QlmWeb
                 // the query fails the grid keeps its current rows.
                 if (string.IsNullOrEmpty(Query))
                 {
-                    Load_GridView(gvOrganizations, CustomersFrmUtils.GetOrganizations(QlmWebUtils2.GetQlmConnection(mQlmWebUtils)));
+                    Load_GridView(gvOrganizations, CustomersFrmUtils.GetOrganizations(mQlmWebUtils.DataConnection));
                 }
                 else if (GetSql(StringTable.GetString2(461552), Query, ref Result))
                 {
@@ -265,7 +265,7 @@ namespace QlmWeb
             catch (Exception ex)
             {                                                                                               
                 string str = string.Format(StringTable.GetString2(461800), ex.ToString());
-                DialogUtils.MessageBoxCustom(this, str, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                XtraMessageBox.Show(this, str, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 QlmLicenseLib.DebugLogging.DebugAddError(PelreBex.TelroNex.m_evtLog, str, 30, StringTable.GetString2(461746));
             }
         }
@@ -308,12 +308,12 @@ namespace QlmWeb
                         {
                             string firstField = Properties.Settings.Default.CustomerCommonFields[0];
 
-                            query = QlmSupport.BuildFilterQuery(QlmWebUtils2.GetQlmConnection(mQlmWebUtils).queriesMgr, columnType, firstField, cmbFilterOperator.Text, filterValue);
+                            query = QlmSupport.BuildFilterQuery(mQlmWebUtils.DataConnection.queriesMgr, columnType, firstField, cmbFilterOperator.Text, filterValue);
                             commonQuery = new QlmServerUtils.IsQuery(StringTable.GetString2(461570), StringTable.GetString2(460964), query, "", false, false, "", "", "");
 
                             for (index = 1; index < Properties.Settings.Default.CustomerCommonFields.Count; index++)
                             {
-                                fieldQuery = QlmSupport.BuildFilterQuery(QlmWebUtils2.GetQlmConnection(mQlmWebUtils).queriesMgr, columnType, Properties.Settings.Default.CustomerCommonFields[index], cmbFilterOperator.Text, filterValue);
+                                fieldQuery = QlmSupport.BuildFilterQuery(mQlmWebUtils.DataConnection.queriesMgr, columnType, Properties.Settings.Default.CustomerCommonFields[index], cmbFilterOperator.Text, filterValue);
                                 commonQuery.AddCondition(StringTable.GetString2(461586), fieldQuery);
                             }
 
@@ -330,7 +330,7 @@ namespace QlmWeb
                 catch (Exception ex)
                 {
                     string str = string.Format(StringTable.GetString2(460946), columnName, cmbFilterOperator.Text, filterValue, ex.ToString());
-                    DialogUtils.MessageBoxCustom(this, str, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    XtraMessageBox.Show(this, str, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                     QlmLicenseLib.DebugLogging.DebugAddError(PelreBex.TelroNex.m_evtLog, str, 35, StringTable.GetString2(466744));
                 }
             }
@@ -447,7 +447,7 @@ namespace QlmWeb
 
         private void btnSearch_Click(object sender, EventArgs e)
         {
-            if (QlmWebUtils2.IsConnected(mQlmWebUtils) == false) return;
+            if (mQlmWebUtils.ConnectionOk == false) return;
 
             LoadCustomers(false);
         }
@@ -471,7 +471,7 @@ namespace QlmWeb
         /// </summary>
         private void rbAllOrganizations_CheckedChanged(object sender, EventArgs e)
         {
-            if (QlmWebUtils2.IsConnected(mQlmWebUtils) == false) return;
+            if (mQlmWebUtils.ConnectionOk == false) return;
 
             EnableFilterControls(rbSelectedFilterOnly.Checked);
 
@@ -503,13 +503,13 @@ namespace QlmWeb
             int[] selectedRows;
             string email, productId;
             bool sendEmail = false;
-            ResultsFrm Frm = ResultsFrmUtils.ResultsFrm;
+            ResultsFrm Frm = new ResultsFrm();
             int rowHandle;
             int row;
             
             if (GetSelectedRows(gvOrganizations, out selectedRows) == false)
             {
-                DialogUtils.MessageBoxCustom(this, CustomersFrmUtils.GetSelectOrgMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
+                XtraMessageBox.Show(this, CustomersFrmUtils.GetSelectOrgMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -518,47 +518,47 @@ namespace QlmWeb
             {
                 rowHandle = selectedRows[row];
 
-                email = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(465515));
-                productId = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(465520));
+                email = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(465515)));
+                productId = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(465520)));
 
                 if (string.Compare(email, StringTable.GetString2(465551), true) == 0 ||
                     string.Equals(productId, StringTable.GetString2(465505)))
                 {
-                    DialogUtils.MessageBoxCustom(this, StringTable.GetString2(464419), PelreBex.TelroNex.PRODUCT_NAME,
+                    XtraMessageBox.Show(this, StringTable.GetString2(464419), PelreBex.TelroNex.PRODUCT_NAME,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
                 QlmLicenseLib.QlmCustomerInfo customer = new QlmLicenseLib.QlmCustomerInfo();
 
-                customer.FullName = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(464892));
-                customer.FirstName = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(464885));
-                customer.LastName = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(464874));
-                customer.Company = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(464878));
-                customer.Affiliate.AffiliateId = GridUtils.CellGetCurrentValueAsInt32(gvOrganizations, rowHandle, StringTable.GetString2(464868), -1);
-                customer.Address1 = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(464851));
-                customer.Address2 = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(464825));
-                customer.City = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(464811));
-                customer.State = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(464797));
-                customer.Zip = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(470345));
-                customer.Country = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(468730));
-                customer.Phone = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(468679));
-                customer.Fax = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(467089));
-                customer.Mobile = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(466972));
-                customer.CreationDate = GridUtils.CellGetCurrentValueAsDateTime(gvOrganizations, rowHandle, StringTable.GetString2(467357));
-                customer.Notes = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(473619));
-                customer.Title = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(479873));
-                customer.Email = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(465515));
-                customer.UserData1 = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(479863));
-                customer.UserData2 = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(479840));
-                customer.LastUpdatedDate = GridUtils.CellGetCurrentValueAsDateTime(gvOrganizations, rowHandle, StringTable.GetString2(479834));
-                customer.UserData3 = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(479831));
+                customer.FullName = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464892)));
+                customer.FirstName = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464885)));
+                customer.LastName = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464874)));
+                customer.Company = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464878)));
+                customer.Affiliate.AffiliateId = (gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464868)) is object v ? Convert.ToInt32(v) : -1);
+                customer.Address1 = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464851)));
+                customer.Address2 = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464825)));
+                customer.City = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464811)));
+                customer.State = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464797)));
+                customer.Zip = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(470345)));
+                customer.Country = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(468730)));
+                customer.Phone = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(468679)));
+                customer.Fax = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(467089)));
+                customer.Mobile = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(466972)));
+                customer.CreationDate = Convert.ToDateTime(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(467357)));
+                customer.Notes = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(473619)));
+                customer.Title = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(479873)));
+                customer.Email = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(465515)));
+                customer.UserData1 = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(479863)));
+                customer.UserData2 = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(479840)));
+                customer.LastUpdatedDate = Convert.ToDateTime(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(479834)));
+                customer.UserData3 = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(479831)));
                 customer.LastAccessedDate = DateTime.MaxValue;
 
                 // OptIn defaults to true when the cell is missing or cannot be read.
                 try
                 {
-                    customer.OptIn = GridUtils.CellGetCurrentValueAsBoolean(gvOrganizations, rowHandle, StringTable.GetString2(486771), true);
+                    customer.OptIn = Convert.ToBoolean(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(486771)));
                 }
                 catch
                 {
@@ -572,7 +572,7 @@ namespace QlmWeb
                 if (sendEmail)
                 {
                     string message = string.Format(StringTable.GetString2(486757), email);
-                    if (DialogUtils.MessageBoxCustom(this, message, PelreBex.TelroNex.PRODUCT_NAME,
+                    if (XtraMessageBox.Show(this, message, PelreBex.TelroNex.PRODUCT_NAME,
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         SendCustomerEmail(rowHandle, customer.Email);
@@ -582,7 +582,7 @@ namespace QlmWeb
 
             // Server sync and the results dialog happen only when the edits produced result items.
             // The grid reloads in either case.
-            if (ResultsFrmUtils.HasItems(ResultsFrmUtils.GetGridView(Frm)))
+            if (Frm.HasRows)
             {
                 QlmStoreConnectionMgr.UpdateDB(_qlmActivationMgr, global::QlmUIUtils.QlmDataConnection.EWaitForProcess.DoNotWait);
                 Frm.ShowDialog(this);
@@ -600,18 +600,18 @@ namespace QlmWeb
             string deleteResult = null, resultMessage = null, resultData = null;
             bool hasError = false;
 
-            if (DialogUtils.MessageBoxCustom(this, CustomersFrmUtils.GetDeleteMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
+            if (XtraMessageBox.Show(this, CustomersFrmUtils.GetDeleteMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
                 MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
             }
 
-            ResultsFrm Frm = ResultsFrmUtils.ResultsFrm;
+            ResultsFrm Frm = new ResultsFrm();
 
             int[] selectedRows;
             if (GetSelectedRows(gvOrganizations, out selectedRows) == false)
             {
-                DialogUtils.MessageBoxCustom(this, CustomersFrmUtils.GetSelectOrgMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
+                XtraMessageBox.Show(this, CustomersFrmUtils.GetSelectOrgMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -625,13 +625,13 @@ namespace QlmWeb
                 {
                     rowHandle = selectedRows[row];
 
-                    string customerId = GridUtils.CellGetCurrentValueAsString(gvOrganizations,
-                        rowHandle, StringTable.GetString2(485420));
+                    string customerId = Convert.ToString(gvOrganizations.GetRowCellValue(
+                        rowHandle, StringTable.GetString2(485420)));
 
                     // This id marks the owner record, which is never deleted.
                     if (string.Compare(customerId, StringTable.GetString2(485410), true) == 0)
                     {
-                        DialogUtils.MessageBoxCustom(this, CustomersFrmUtils.GetOwnerCantBeDeletedText(), PelreBex.TelroNex.PRODUCT_NAME,
+                        XtraMessageBox.Show(this, CustomersFrmUtils.GetOwnerCantBeDeletedText(), PelreBex.TelroNex.PRODUCT_NAME,
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         continue;
                     }
@@ -640,7 +640,7 @@ namespace QlmWeb
                     {
                         if (CustomersFrmUtils.IsSameServer(_qlmActivationMgr.orgActivation.WebServiceUrl, Properties.Settings.Default.HostedServerUrl))
                         {
-                            DialogUtils.MessageBoxCustom(this, CustomersFrmUtils.GetCantDeleteText(), PelreBex.TelroNex.PRODUCT_NAME,
+                            XtraMessageBox.Show(this, CustomersFrmUtils.GetCantDeleteText(), PelreBex.TelroNex.PRODUCT_NAME,
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             continue;
                         }
@@ -662,7 +662,7 @@ namespace QlmWeb
                     
                     if (resultMessage.Length > 0)
                     {
-                        ResultsFrmUtils.AddGridItem(ResultsFrmUtils.GetGridView(Frm), resultMessage, hasError ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
+                        Frm.ResultDataMgr.AddItem(resultMessage, hasError ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                     }
                 }
                 catch
@@ -670,7 +670,7 @@ namespace QlmWeb
                 }
             }
 
-            if (ResultsFrmUtils.HasItems(ResultsFrmUtils.GetGridView(Frm)))
+            if (Frm.HasRows)
             {
                 QlmStoreConnectionMgr.UpdateDB(_qlmActivationMgr, global::QlmUIUtils.QlmDataConnection.EWaitForProcess.DoNotWait);
                 Frm.ShowDialog(this);
@@ -680,7 +680,7 @@ namespace QlmWeb
 
             // Shown whenever no result items were produced, including when every selected row was
             // skipped.
-            DialogUtils.MessageBoxCustom(this, CustomersFrmUtils.GetNoCustomersDeletedText(), PelreBex.TelroNex.PRODUCT_NAME,
+            XtraMessageBox.Show(this, CustomersFrmUtils.GetNoCustomersDeletedText(), PelreBex.TelroNex.PRODUCT_NAME,
                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
@@ -707,7 +707,7 @@ namespace QlmWeb
             {
                 SplashFrm.ShowSplashScreen(null, null);
 
-                global::QlmUIUtils.QlmDataConnection connection = QlmWebUtils2.GetQlmConnection(mQlmWebUtils);
+                global::QlmUIUtils.QlmDataConnection connection = mQlmWebUtils.DataConnection;
 
                 qlmLicenseObj = QlmProxyData.GetLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
                 qlmLicenseObj.DefaultWebServiceUrl = connection.orgActivation.WebServiceUrl;
@@ -725,11 +725,11 @@ namespace QlmWeb
                 {
                     // Cleared before loading, so the editor starts from the server's list rather
                     // than adding to the old one.
-                    QlmWebUtils2.GetQlmConnection(mQlmWebUtils).orgMgr.Organizations.Clear();
-                    QlmWebUtils2.GetQlmConnection(mQlmWebUtils).orgMgr.LoadFromXml(organizationsXml);
-                    EditOrganizationsFrmUtils.Initialize(QlmWebUtils2.GetQlmConnection(mQlmWebUtils), this);
+                    mQlmWebUtils.DataConnection.orgMgr.Organizations.Clear();
+                    mQlmWebUtils.DataConnection.orgMgr.LoadFromXml(organizationsXml);
+                    EditOrganizationsFrmUtils.Initialize(mQlmWebUtils.DataConnection, this);
 
-                    frm = EditOrganizationsFrmUtils.GetForm(QlmWebUtils2.GetQlmConnection(mQlmWebUtils), qlmLicenseObj, QlmWebUtils2.GetQlmConnection(mQlmWebUtils).orgMgr, QlmWebUtils2.GetQlmConnection(mQlmWebUtils).affiliatesMgr);
+                    frm = EditOrganizationsFrmUtils.GetForm(mQlmWebUtils.DataConnection, qlmLicenseObj, mQlmWebUtils.DataConnection.orgMgr, mQlmWebUtils.DataConnection.affiliatesMgr);
 
                     if (splashShown)
                     {
@@ -739,14 +739,14 @@ namespace QlmWeb
 
                     if (frm.ShowDialog(this) == DialogResult.OK)
                     {
-                        string orgsXml = QlmOrgBusiness1.GetOrgsXml(QlmWebUtils2.GetQlmConnection(mQlmWebUtils).orgMgr, true, ref modified);
+                        string orgsXml = QlmOrgBusiness1.GetOrgsXml(mQlmWebUtils.DataConnection.orgMgr, true, ref modified);
 
                         // Nothing is posted when GetOrgsXml reports no changes.
                         if (modified)
                         {
                             if (QlmOrgBusiness.PostDataRM(qlmLicenseObj, string.Empty, orgsXml, DateTime.Now, ref postMessage) == false)
                             {
-                                DialogUtils.MessageBoxCustom(this, postMessage, PelreBex.TelroNex.PRODUCT_NAME,
+                                XtraMessageBox.Show(this, postMessage, PelreBex.TelroNex.PRODUCT_NAME,
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                             else
@@ -759,8 +759,8 @@ namespace QlmWeb
 
                                 if (qlmLicenseObj.GetLicenseInfo(ProductVersion, ref licenseInfo, ref errorMessage))
                                 {
-                                    QlmWebUtils2.GetQlmConnection(mQlmWebUtils).orgMgr.Organizations.Clear();
-                                    QlmWebUtils2.GetQlmConnection(mQlmWebUtils).orgMgr.LoadFromXml(organizationsXml);
+                                    mQlmWebUtils.DataConnection.orgMgr.Organizations.Clear();
+                                    mQlmWebUtils.DataConnection.orgMgr.LoadFromXml(organizationsXml);
                                 }
                             }
 
@@ -782,7 +782,7 @@ namespace QlmWeb
                         splashShown = false;
                     }
 
-                    DialogUtils.MessageBoxCustom(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME,
+                    XtraMessageBox.Show(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
@@ -928,7 +928,7 @@ namespace QlmWeb
                 if (sendEmail)
                 {
                     string msg = string.Format(StringTable.GetString2(559039), email);
-                    if (DialogUtils.MessageBoxCustom(this, msg, PelreBex.TelroNex.PRODUCT_NAME,
+                    if (XtraMessageBox.Show(this, msg, PelreBex.TelroNex.PRODUCT_NAME,
                         MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                     {
                         // Row handle 0 relies on the reload above, filtered by the new email,
@@ -1009,7 +1009,7 @@ namespace QlmWeb
             int[] selectedRows;
             if (GetSelectedRows(gvOrganizations, out selectedRows) == false)
             {
-                DialogUtils.MessageBoxCustom(this, CustomersFrmUtils.GetSelectOrgMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
+                XtraMessageBox.Show(this, CustomersFrmUtils.GetSelectOrgMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -1110,7 +1110,7 @@ namespace QlmWeb
             {
                 if (drl == null || drl.Count == 0)
                 {
-                    DialogUtils.MessageBoxCustom(this, CustomersFrmUtils.GetNoRowsToEmailText(), PelreBex.TelroNex.PRODUCT_NAME,
+                    XtraMessageBox.Show(this, CustomersFrmUtils.GetNoRowsToEmailText(), PelreBex.TelroNex.PRODUCT_NAME,
                         MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
@@ -1123,7 +1123,7 @@ namespace QlmWeb
                     Properties.Settings.Default.EmailCc, Properties.Settings.Default.EmailBcc, Properties.Settings.Default.EmailSignature,
                     (PelreBex.EmailAccountProvider)Properties.Settings.Default.EmailAccountProvider, Properties.Settings.Default.EmailFormat);
 
-                emailForm.Options.ReplyTo = QlmWebUtils2.GetQlmConnection(mQlmWebUtils).ReplyToAddress;
+                emailForm.Options.ReplyTo = mQlmWebUtils.DataConnection.ReplyToAddress;
 
                 QlmUISupport2.RestoreFormLayout(Properties.Settings.Default.EmailFormLayout, emailForm, true);
 
@@ -1133,7 +1133,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                DialogUtils.MessageBoxCustom(this,
+                XtraMessageBox.Show(this,
                     CustomersFrmUtils.GetCustomersFrmUtilsLoadCustomerMailText(),
                     PelreBex.TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1161,10 +1161,10 @@ namespace QlmWeb
         private QlmLicense GetLicense()
         {
             QlmLicenseLib.QlmLicense qlmLicenseObj = QlmProxyData.GetLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
-            qlmLicenseObj.DefaultWebServiceUrl = QlmWebUtils2.GetQlmConnection(mQlmWebUtils).orgActivation.WebServiceUrl;
-            qlmLicenseObj.CommunicationEncryptionKey = QlmWebUtils2.GetQlmConnection(mQlmWebUtils).orgActivation.CommunicationEncryptionKey;
-            qlmLicenseObj.AdminEncryptionKey = QlmWebUtils2.GetQlmConnection(mQlmWebUtils).orgActivation.AdminEncryptionKey;
-            qlmLicenseObj.SetProxyData(QlmLicenseLib.QlmProxyData.proxyData, QlmSupport.GetSuppGateway(QlmWebUtils2.GetQlmConnection(mQlmWebUtils).orgActivation));
+            qlmLicenseObj.DefaultWebServiceUrl = mQlmWebUtils.DataConnection.orgActivation.WebServiceUrl;
+            qlmLicenseObj.CommunicationEncryptionKey = mQlmWebUtils.DataConnection.orgActivation.CommunicationEncryptionKey;
+            qlmLicenseObj.AdminEncryptionKey = mQlmWebUtils.DataConnection.orgActivation.AdminEncryptionKey;
+            qlmLicenseObj.SetProxyData(QlmLicenseLib.QlmProxyData.proxyData, QlmSupport.GetSuppGateway(mQlmWebUtils.DataConnection.orgActivation));
             return qlmLicenseObj;
         }
 
@@ -1232,7 +1232,7 @@ namespace QlmWeb
                 int[] selectedRows;
                 if (GetSelectedRows(gvOrganizations, out selectedRows) == false)
                 {
-                    DialogUtils.MessageBoxCustom(this, CustomersFrmUtils.GetSelectOrgMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
+                    XtraMessageBox.Show(this, CustomersFrmUtils.GetSelectOrgMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
@@ -1247,19 +1247,19 @@ namespace QlmWeb
 
                 organization = frm.GetOrganization();
 
-                Frm = ResultsFrmUtils.ResultsFrm;
+                Frm = new ResultsFrm();
 
                 for (row = 0; row < selectedRows.Length; row++)
                 {
                     rowHandle = selectedRows[row];
 
-                    customerId = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(567452));
-                    productId = GridUtils.CellGetCurrentValueAsString(gvOrganizations, rowHandle, StringTable.GetString2(566559));
+                    customerId = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(567452)));
+                    productId = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(566559)));
 
                     if (string.Compare(customerId, StringTable.GetString2(566569), true) == 0 ||
                         string.Equals(productId, StringTable.GetString2(566538)))
                     {
-                        DialogUtils.MessageBoxCustom(this, StringTable.GetString2(566541), PelreBex.TelroNex.PRODUCT_NAME,
+                        XtraMessageBox.Show(this, StringTable.GetString2(566541), PelreBex.TelroNex.PRODUCT_NAME,
                             MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
                     }
@@ -1267,20 +1267,20 @@ namespace QlmWeb
                     string orgName = string.Empty;
                     if (organization != null)
                     {
-                        orgName = organization.OrgName;
+                        orgName = organization.OrganizationName;
                     }
 
                     if (QlmOrgBusiness.SetCustomerOrganization(qlmLicenseObj, string.Empty, orgName, customerId, ref message))
                     {
-                        ResultsFrmUtils.AddGridItem(ResultsFrmUtils.GetGridView(Frm), message, QlmLicenseLib.ResultData.EItemType.Information);
+                        Frm.ResultDataMgr.AddItem(message, QlmLicenseLib.ResultData.EItemType.Information);
                     }
                     else
                     {
-                        ResultsFrmUtils.AddGridItem(ResultsFrmUtils.GetGridView(Frm), message, QlmLicenseLib.ResultData.EItemType.Error);
+                        Frm.ResultDataMgr.AddItem(message, QlmLicenseLib.ResultData.EItemType.Error);
                     }
                 }
 
-                if (!ResultsFrmUtils.HasItems(ResultsFrmUtils.GetGridView(Frm)))
+                if (!Frm.HasRows)
                 {
                     return;
                 }
@@ -1342,11 +1342,11 @@ namespace QlmWeb
 
                 // Only rows whose cell for this column is empty are migrated. Rows with a value
                 // are left untouched in both passes.
-                if (string.IsNullOrEmpty(GridUtils.CellGetCurrentValueAsString(gridView, rowHandle, StringTable.GetString2(566241))))
+                if (string.IsNullOrEmpty(Convert.ToString(gridView.GetRowCellValue(rowHandle, StringTable.GetString2(566241)))))
                 {
                     // The company name is trimmed and used as the organization's name. A blank
                     // name skips the row.
-                    string companyName = GridUtils.CellGetCurrentValueAsString(gridView, rowHandle, StringTable.GetString2(566214)).Trim();
+                    string companyName = Convert.ToString(gridView.GetRowCellValue(rowHandle, StringTable.GetString2(566214))).Trim();
                     if (string.IsNullOrEmpty(companyName) == false)
                     {
                         // Lookup is by company name. A second selected row with the same company
@@ -1354,19 +1354,19 @@ namespace QlmWeb
                         QlmServerUtils.QlmOrganization organization = orgMgr.FindOrganization(companyName);
                         if (organization == null)
                         {
-                            string strNumberOfUsers = GridUtils.CellGetCurrentValueAsString(gridView, rowHandle, StringTable.GetString2(566206));
+                            string strNumberOfUsers = Convert.ToString(gridView.GetRowCellValue(rowHandle, StringTable.GetString2(566206)));
                             int numberOfUsers = -1;
                             // TryParse sets its out value to 0 when parsing fails, so a
                             // non-numeric or empty cell gives 0 users, not -1.
                             int.TryParse(strNumberOfUsers, out numberOfUsers);
 
-                            string orgEmail = GridUtils.CellGetCurrentValueAsString(gridView, rowHandle, StringTable.GetString2(566128));
-                            string orgSite = GridUtils.CellGetCurrentValueAsString(gridView, rowHandle, StringTable.GetString2(566103));
+                            string orgEmail = Convert.ToString(gridView.GetRowCellValue(rowHandle, StringTable.GetString2(566128)));
+                            string orgSite = Convert.ToString(gridView.GetRowCellValue(rowHandle, StringTable.GetString2(566103)));
 
                             organization = new QlmServerUtils.QlmOrganization(null, -1, companyName, numberOfUsers, -1, orgEmail, orgSite, string.Empty, false);
                             orgMgr.AddOrganization(organization);
 
-                            _migrateArgs.progressMessage = string.Format(CustomersFrmUtils.GetCreatingOrganizationText(), organization.OrgName);
+                            _migrateArgs.progressMessage = string.Format(CustomersFrmUtils.GetCreatingOrganizationText(), organization.OrganizationName);
                             // Percent done, counted from the row index before this row is handled.
                             // Integer division rounds down, so row 3 of 8 gives 3 * 100 / 8 = 37.
                             // Since row < Length, this pass never reaches 100.
@@ -1406,29 +1406,29 @@ namespace QlmWeb
 
                 // Pass two repeats pass one's row filter, so it only touches rows that pass one
                 // could have handled.
-                if (string.IsNullOrEmpty(GridUtils.CellGetCurrentValueAsString(gridView, rowHandle, StringTable.GetString2(566241))))
+                if (string.IsNullOrEmpty(Convert.ToString(gridView.GetRowCellValue(rowHandle, StringTable.GetString2(566241)))))
                 {
-                    string companyName = GridUtils.CellGetCurrentValueAsString(gridView, rowHandle, StringTable.GetString2(566214)).Trim();
+                    string companyName = Convert.ToString(gridView.GetRowCellValue(rowHandle, StringTable.GetString2(566214))).Trim();
                     if (string.IsNullOrEmpty(companyName) == false)
                     {
                         QlmServerUtils.QlmOrganization organization = orgMgr.FindOrganization(companyName);
                         if (organization != null)
                         {
-                            string customerId = GridUtils.CellGetCurrentValueAsString(gridView, rowHandle, StringTable.GetString2(566093)).Trim();
+                            string customerId = Convert.ToString(gridView.GetRowCellValue(rowHandle, StringTable.GetString2(566093))).Trim();
 
-                            _migrateArgs.progressMessage = string.Format(CustomersFrmUtils.GetSettingOrganizationText(), organization.OrgName);
+                            _migrateArgs.progressMessage = string.Format(CustomersFrmUtils.GetSettingOrganizationText(), organization.OrganizationName);
                             progress = row * 100 / selectedRows.Length;
                             backgroundWorker.ReportProgress(progress, _migrateArgs);
 
                             // Each assignment is one server call. Success and failure both add a
                             // line to the results grid, and a failure does not stop later rows.
-                            if (QlmOrgBusiness.SetCustomerOrganization(qlmLicenseObj, string.Empty, organization.OrgName, customerId, ref resultMessage))
+                            if (QlmOrgBusiness.SetCustomerOrganization(qlmLicenseObj, string.Empty, organization.OrganizationName, customerId, ref resultMessage))
                             {
-                                ResultsFrmUtils.AddGridItem(ResultsFrmUtils.GetGridView(resultsFrm), resultMessage, QlmLicenseLib.ResultData.EItemType.Information);
+                                resultsFrm.ResultDataMgr.AddItem(resultMessage, QlmLicenseLib.ResultData.EItemType.Information);
                             }
                             else
                             {
-                                ResultsFrmUtils.AddGridItem(ResultsFrmUtils.GetGridView(resultsFrm), resultMessage, QlmLicenseLib.ResultData.EItemType.Error);
+                                resultsFrm.ResultDataMgr.AddItem(resultMessage, QlmLicenseLib.ResultData.EItemType.Error);
                             }
                         }
                     }
@@ -1461,7 +1461,7 @@ namespace QlmWeb
                 }
 
                 // The results window opens only when the migration added at least one row to it.
-                if (QlmDataUtils.GetTableRowCount(ResultsFrmUtils.GetDataTable(ResultsFrmUtils.GetGridView(_migrateArgs.resultsFrm))) > 0)
+                if (_migrateArgs.resultsFrm.HasRows)
                 {
                     _migrateArgs.resultsFrm.Show();
                 }
@@ -1536,12 +1536,12 @@ namespace QlmWeb
                 int[] selectedRows;
                 if (GetSelectedRows(gvOrganizations, out selectedRows) == false)
                 {
-                    DialogUtils.MessageBoxCustom(this, CustomersFrmUtils.GetSelectOrgMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
+                    XtraMessageBox.Show(this, CustomersFrmUtils.GetSelectOrgMsgText(), PelreBex.TelroNex.PRODUCT_NAME,
                         MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
-                ResultsFrm Frm = ResultsFrmUtils.ResultsFrm;
+                ResultsFrm Frm = new ResultsFrm();
 
                 orgMgr = GetOrgMgr();
 

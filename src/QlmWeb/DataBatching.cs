@@ -97,11 +97,11 @@ namespace QlmWeb
       {
         if (!string.IsNullOrEmpty(filter))
         {
-          filter = StringUtils.Concat(filter, " order by ");
+          filter = string.Concat(filter, " order by ");
         }
         // Sorting by batch ID descending with a limit of 1 returns just the newest row. " order by
         // " is only inserted after a non-empty filter.
-        filter = StringUtils.Concat(filter, string.Format(" {0} desc", m_batchIDFieldName, lastBatchID));
+        filter = string.Concat(filter, string.Format(" {0} desc", m_batchIDFieldName, lastBatchID));
 
         DataSet lastDs;
         DataTable lastDt;
@@ -126,7 +126,7 @@ namespace QlmWeb
       }
       catch(Exception ex)
       {
-        String exMsg = String.Format("GetLocalLastBatchID: {0}\r\n{1}", filter, StringUtils.Concat(ex.Message, ex.GetBaseException().Message));
+        String exMsg = String.Format("GetLocalLastBatchID: {0}\r\n{1}", filter, string.Concat(ex.Message, ex.GetBaseException().Message));
         TelroNex.m_evtLog.WriteError(exMsg, 65, s_dataPagingSection);
         XtraMessageBox.Show(m_parentForm, exMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
       }
@@ -184,24 +184,24 @@ namespace QlmWeb
               {
                 if (!string.IsNullOrEmpty(xml))
                 {
-                  xml = StringUtils.Concat(xml, " and ");
+                  xml = string.Concat(xml, " and ");
                 }
                 // The first pass asks only for batches newer than the newest one held locally, so
                 // the query is "<filter> and <batch> > <localLast>". With no local rows localLast
                 // is -1 and every batch above -1 is requested.
-                xml = StringUtils.Concat(xml, string.Format("{0} > {1}", m_batchIDFieldName, localLastBatchID));
+                xml = string.Concat(xml, string.Format("{0} > {1}", m_batchIDFieldName, localLastBatchID));
               }
               else
               {
                 xml = filter;
                 if (!string.IsNullOrEmpty(xml))
                 {
-                  xml = StringUtils.Concat(xml, " and ");
+                  xml = string.Concat(xml, " and ");
                 }
                 // Later passes rebuild from the plain filter and ask for batches from the previous
                 // page's last batch ID up to localLast, inclusive. Resetting lastBatchID to 0 ends
                 // the loop unless this page sets it again.
-                xml = StringUtils.Concat(xml, string.Format("{0} >= {1} and {0} <= {2}", m_batchIDFieldName, lastBatchID, localLastBatchID));
+                xml = string.Concat(xml, string.Format("{0} >= {1} and {0} <= {2}", m_batchIDFieldName, lastBatchID, localLastBatchID));
                 lastBatchID = 0;
               }
               qlmLicense.QueryData(string.Empty, m_table, xml, m_defaultMaxResults, ref errMsg, ref response);
@@ -262,7 +262,7 @@ namespace QlmWeb
           }
           catch (Exception ex)
           {
-            string exMsg = string.Format("GetData: {0}\r\n{1}", xml, StringUtils.Concat(ex.Message, ex.GetBaseException().Message));
+            string exMsg = string.Format("GetData: {0}\r\n{1}", xml, string.Concat(ex.Message, ex.GetBaseException().Message));
             XtraMessageBox.Show(m_parentForm, exMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             TelroNex.m_evtLog.WriteError(exMsg, 35, s_dataPagingSection);
           }

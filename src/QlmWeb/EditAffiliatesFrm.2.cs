@@ -70,16 +70,16 @@ public partial class EditAffiliatesFrm : XtraForm
 		{
 			// While the ID still equals the name (as AddGroup creates it), renaming carries the ID
 			// along. Once they differ, only Name changes and the ID stays fixed.
-			if (m_Affiliate.AffiliateID == m_Affiliate.Name)
+			if (m_Affiliate.AffiliateID == m_Affiliate.AffiliateName)
 			{
 				string name;
 				// Both fields take the same trimmed text, so the next rename still sees them as
 				// equal.
 				m_Affiliate.AffiliateID = name = nameEdit.Text.Trim();
-				m_Affiliate.Name = name;
+				m_Affiliate.AffiliateName = name;
 				return;
 			}
-			m_Affiliate.Name = nameEdit.Text.Trim();
+			m_Affiliate.AffiliateName = nameEdit.Text.Trim();
 		}
 	}
 
@@ -125,7 +125,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	{
 		if (m_Affiliate != null)
 		{
-			m_Affiliate.CanExportData = canExportDataCheck.Checked;
+			m_Affiliate.CanExportKeys = canExportDataCheck.Checked;
 		}
 	}
 
@@ -229,7 +229,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	{
 		if (m_Affiliate != null)
 		{
-			m_Affiliate.CanDelete = check4.Checked;
+			m_Affiliate.CanDeleteKeys = check4.Checked;
 		}
 	}
 
@@ -237,7 +237,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	{
 		if (m_Affiliate != null)
 		{
-			m_Affiliate.CanEdit = autoRenewCheck.Checked;
+			m_Affiliate.CanEditLicense = autoRenewCheck.Checked;
 		}
 	}
 
@@ -285,7 +285,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	{
 		if (m_Affiliate != null)
 		{
-			m_Affiliate.CanSendEmail = canEditCheck.Checked;
+			m_Affiliate.CanSendMail = canEditCheck.Checked;
 		}
 	}
 
@@ -398,15 +398,15 @@ public partial class EditAffiliatesFrm : XtraForm
 	/// </summary>
 	private void AddGroup(object sender, DevExpress.XtraBars.ItemClickEventArgs a)
 	{
-		string name = m_AffiliatesMgr.GetNextGroupName();
+		string name = m_AffiliatesMgr.GenerateAffiliateID();
 		QlmUserGroup group = new QlmUserGroup(null, name, name, 2L, 1L, 1000L, 0L, string.Empty);
-		group.Name = name;
-		m_AffiliatesMgr.Add(group);
+		group.AffiliateName = name;
+		m_AffiliatesMgr.AddAffiliate(group);
 		m_Affiliates = m_AffiliatesMgr.UserGroups;
 		// Setting the data source to null first forces the grid to rebind to the refreshed list.
 		affiliatesGrid.DataSource = null;
 		affiliatesGrid.DataSource = m_Affiliates;
-		int rowHandle = LocateGroupRow(StringTable.GetString2(637546), group.ID);
+		int rowHandle = LocateGroupRow(StringTable.GetString2(637546), group.AffiliateID);
 		// int.MinValue means the row was not found, so focus is left unchanged.
 		if (rowHandle != int.MinValue)
 		{
@@ -417,7 +417,7 @@ public partial class EditAffiliatesFrm : XtraForm
 		// all e-mail templates are selected for it.
 		group.Permissions = GetCheckedPermissions();
 		SelectAllQueries(true);
-		group.Queries = GetSelectedQueries();
+		group.Searches = GetSelectedQueries();
 		SelectAllEmailTemplates(true);
 		group.EmailTemplates = GetSelectedEmailTemplates();
 		EnableEditors(true);

@@ -13,7 +13,7 @@ namespace QlmWeb
     {
         private void OnFocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
         {
-            QlmUserGroup group = InstanceHolder4244.cobg(this);
+            QlmUserGroup group = GetSelectedUserGroup();
             if (group == null)
             {
                 return;
@@ -21,48 +21,48 @@ namespace QlmWeb
 
             m_Affiliate = group;
 
-            ControlTextSetter.aycw(nameEdit, lpk.bvio(group));
-            ControlTextSetter.aycw(headerLabel, lpk.bvio(group));
-            ControlSpinBinder.bcst(spinEdit1, ValueConverter3.clbw(lpl.bviq(group)));
-            ControlSpinBinder.bcst(spinEdit3, ValueConverter3.clbw(lpm.bvis(group)));
-            ControlSpinBinder.bcst(spinEdit2, ValueConverter3.clbw(lpn.bviu(group)));
-            ControlSpinBinder.bcst(endSpin, ValueConverter3.clbw(lqm.bvks(group)));
-            ControlSpinBinder.bcst(spinEdit9, ValueConverter3.clbw(lqn.bvku(group)));
-            ControlSpinBinder.bcst(priorityEdit, ValueConverter3.clbw(lqw.bvlm(group)));
-            ControlSpinBinder.bcst(spinEdit8, ValueConverter3.clbw(lqo.bvkw(group)));
-            ControlSpinBinder.bcst(spinEdit7, ValueConverter3.clbw(lqp.bvky(group)));
-            ControlSpinBinder.bcst(spinEdit6, ValueConverter3.clbw(lqq.bvla(group)));
-            ControlSpinBinder.bcst(spinEdit10, ValueConverter3.clbw(lqr.bvlc(group)));
+            nameEdit.Text = group.AffiliateName;
+            headerLabel.Text = group.AffiliateName;
+            spinEdit1.Value = Convert.ToDecimal(group.MaxSessions);
+            spinEdit3.Value = Convert.ToDecimal(group.MaxUploads);
+            spinEdit2.Value = Convert.ToDecimal(group.MaxDownloads);
+            endSpin.Value = Convert.ToDecimal(group.Quota);
+            spinEdit9.Value = Convert.ToDecimal(group.BatchSize);
+            priorityEdit.Value = Convert.ToDecimal(group.Priority);
+            spinEdit8.Value = Convert.ToDecimal(group.Delay);
+            spinEdit7.Value = Convert.ToDecimal(group.Retry);
+            spinEdit6.Value = Convert.ToDecimal(group.Timeout);
+            spinEdit10.Value = Convert.ToDecimal(group.Limit);
             InstanceHolder4254.cobi(this, lpp.bviy(group));
             InstanceHolder4264.cobk(this, lql.bvkq(group));
             InstanceHolder4274.cobm(this, lqk.bvko(group));
-            CheckEditSetter.bbvb(canExportDataCheck, lpq.bvja(group));
-            CheckEditSetter.bbvb(billingCheck, lpr.bvjc(group));
-            CheckEditSetter.bbvb(check8, lps.bvje(group));
-            CheckEditSetter.bbvb(canUseBillingCheck, lpt.bvjg(group));
-            CheckEditSetter.bbvb(canManageAffiliatesCheck, lqh.bvki(group));
-            CheckEditSetter.bbvb(check2, lqj.bvkm(group));
-            CheckEditSetter.bbvb(check10, lpw.bvjm(group));
-            CheckEditSetter.bbvb(check9, lpx.bvjo(group));
-            CheckEditSetter.bbvb(check7, lpy.bvjq(group));
-            CheckEditSetter.bbvb(check6, lqa.bvju(group));
-            CheckEditSetter.bbvb(canManageTemplatesCheck, lqc.bvjy(group));
-            CheckEditSetter.bbvb(check5, lqd.bvka(group));
-            CheckEditSetter.bbvb(check4, lqf.bvke(group));
-            CheckEditSetter.bbvb(check3, lpu.bvji(group));
-            CheckEditSetter.bbvb(autoRenewCheck, lqg.bvkg(group));
-            CheckEditSetter.bbvb(canEditCheck, lpv.bvjk(group));
-            CheckEditSetter.bbvb(check11, lqs.bvle(group));
-            CheckEditSetter.bbvb(check13, lqt.bvlg(group));
-            CheckEditSetter.bbvb(check12, lqu.bvli(group));
-            CheckEditSetter.bbvb(check20, lqx.bvlo(group));
-            CheckEditSetter.bbvb(check21, lqy.bvlq(group));
-            CheckEditSetter.bbvb(check22, lqz.bvls(group));
-            CheckEditSetter.bbvb(check23, lra.bvlu(group));
-            ControlSpinBinder.bcst(commissionSpin, ValueConverter3.clbw(lpz.bvjs(group)));
-            ControlSpinBinder.bcst(spinEdit4, ValueConverter3.clbw(lqb.bvjw(group)));
-            ControlSpinBinder.bcst(spinEdit5, ValueConverter3.clbw(lqe.bvkc(group)));
-            CheckEditSetter.bbvb(check1, lqi.bvkk(group));
+            canExportDataCheck.Checked = group.CanExportKeys;
+            billingCheck.Checked = group.CanManageGroups;
+            check8.Checked = group.CanSchedule;
+            canUseBillingCheck.Checked = group.CanAudit;
+            canManageAffiliatesCheck.Checked = group.CanImportData;
+            check2.Checked = group.CanView;
+            check10.Checked = group.CanAccessApi;
+            check9.Checked = group.CanUseBilling;
+            check7.Checked = group.CanManageAffiliates;
+            check6.Checked = group.CanViewLogs;
+            canManageTemplatesCheck.Checked = group.CanManageUsers;
+            check5.Checked = group.CanManageTemplates;
+            check4.Checked = group.CanDeleteKeys;
+            check3.Checked = group.CanRunReport;
+            autoRenewCheck.Checked = group.CanEditLicense;
+            canEditCheck.Checked = group.CanSendMail;
+            check11.Checked = group.AllowBulk;
+            check13.Checked = lqt.bvlg(group);
+            check12.Checked = lqu.bvli(group);
+            check20.Checked = lqx.bvlo(group);
+            check21.Checked = lqy.bvlq(group);
+            check22.Checked = lqz.bvls(group);
+            check23.Checked = lra.bvlu(group);
+            commissionSpin.Value = Convert.ToDecimal(group.MaxQueries);
+            spinEdit4.Value = Convert.ToDecimal(group.MaxReports);
+            spinEdit5.Value = Convert.ToDecimal(group.MaxExports);
+            check1.Checked = group.AllowExport;
 
             if (SingletonHolder185.azoq(lqv.bvlk(group), mge.bwpw()))
             {
@@ -73,15 +73,15 @@ namespace QlmWeb
             {
                 SingletonHolder034.azda(affiliateLookup, StringTable.GetString2(637731));
             }
-            else if (emailsData != null && ActivationCountReader.ayyi(DataSetAccess.aytq(emailsData)) > 0)
+            else if (emailsData != null && emailsData.Tables.Count > 0)
             {
-                DataRow row = ksg.btok(ArrayAccessor.ayyk(DataRowSelector.ayts(DataSetAccess.aytq(emailsData), 0)), (object)SingletonHolder0254.bhur(group));
+                DataRow row = ksg.btok(ArrayAccessor.ayyk(emailsData.Tables[0]), (object)SingletonHolder0254.bhur(group));
                 if (row != null)
                 {
                     object value = SingletonHolder151.azma(row, StringTable.GetString2(637722));
                     if (value != null)
                     {
-                        SingletonHolder034.azda(affiliateLookup, ValueConverter.ToStringValue(value));
+                        SingletonHolder034.azda(affiliateLookup, Convert.ToString(value));
                     }
                 }
             }
@@ -112,7 +112,7 @@ namespace QlmWeb
         private int LocateProductRow(string field, string value)
         {
             int rowHandle = int.MinValue;
-            GridColumn column = GridColumnLocator.ayai(ColumnOwnerHost.ayag(productGrid), field);
+            GridColumn column = productGrid.Columns[field];
             if ((object)column != null)
             {
                 rowHandle = wm.ayak(productGrid, rowHandle, column, value, Array.Empty<OperationCompleted>());
@@ -123,7 +123,7 @@ namespace QlmWeb
         private int LocateEmailTemplateRow(string field, string value)
         {
             int rowHandle = int.MinValue;
-            GridColumn column = GridColumnLocator.ayai(ColumnOwnerHost.ayag(emailTemplateGrid), field);
+            GridColumn column = emailTemplateGrid.Columns[field];
             if ((object)column != null)
             {
                 rowHandle = wm.ayak(emailTemplateGrid, rowHandle, column, value, Array.Empty<OperationCompleted>());
@@ -134,7 +134,7 @@ namespace QlmWeb
         private int LocateUserGroupRow(string field, string value)
         {
             int rowHandle = int.MinValue;
-            GridColumn column = GridColumnLocator.ayai(ColumnOwnerHost.ayag(affiliatesGridView), field);
+            GridColumn column = affiliatesGridView.Columns[field];
             if ((object)column != null)
             {
                 rowHandle = wm.ayak(affiliatesGridView, rowHandle, column, value, Array.Empty<OperationCompleted>());
@@ -148,8 +148,8 @@ namespace QlmWeb
             QlmProduct product = InstanceHolder4284.cobo(this);
             if (ObjectComparer.bbrh(product, null))
             {
-                wd.axzs(product, SingletonHolder524.baos(checkEdit));
-                QlmUserGroup group = InstanceHolder4244.cobg(this);
+                wd.axzs(product, checkEdit.Checked);
+                QlmUserGroup group = GetSelectedUserGroup();
                 if (group != null)
                 {
                     InstanceHolder4154.coao(group, InstanceHolder4144.coam(this));
@@ -163,8 +163,8 @@ namespace QlmWeb
             QlmEmailTemplate template = InstanceHolder4294.cobq(this);
             if (template != null)
             {
-                InstanceHolder3764.cnxo(template, SingletonHolder524.baos(checkEdit));
-                QlmUserGroup group = InstanceHolder4244.cobg(this);
+                InstanceHolder3764.cnxo(template, checkEdit.Checked);
+                QlmUserGroup group = GetSelectedUserGroup();
                 if (group != null)
                 {
                     InstanceHolder4234.cobe(group, InstanceHolder4224.cobc(this));
@@ -178,8 +178,8 @@ namespace QlmWeb
             IsQuery query = InstanceHolder4304.cobs(this);
             if (query != null)
             {
-                mvb.bxto(query, SingletonHolder524.baos(checkEdit));
-                QlmUserGroup group = InstanceHolder4244.cobg(this);
+                mvb.bxto(query, checkEdit.Checked);
+                QlmUserGroup group = GetSelectedUserGroup();
                 if (group != null)
                 {
                     InstanceHolder4214.coba(group, InstanceHolder4204.coay(this));
@@ -189,9 +189,9 @@ namespace QlmWeb
 
         private void OnTotalPercentValidating(object sender, CancelEventArgs e)
         {
-            if (InstanceHolder4314.cobu(SingletonHolder2943.bipk(SpinValueReader.bcuh(spinEdit9), SpinValueReader.bcuh(endSpin)), SpinValueReader.bcuh(spinEdit2)))
+            if (InstanceHolder4314.cobu(SingletonHolder2943.bipk(spinEdit9.Value, endSpin.Value), spinEdit2.Value))
             {
-                WorkCompletion.bckf(e, true);
+                e.Cancel = true;
                 ErrorSetter.bcud(errorProvider, spinEdit9, InstanceHolder4324.cobw());
                 return;
             }
@@ -200,9 +200,9 @@ namespace QlmWeb
 
         private void OnReserveValidating(object sender, CancelEventArgs e)
         {
-            if (InstanceHolder4314.cobu(SpinValueReader.bcuh(endSpin), SpinValueReader.bcuh(spinEdit2)))
+            if (InstanceHolder4314.cobu(endSpin.Value, spinEdit2.Value))
             {
-                WorkCompletion.bckf(e, true);
+                e.Cancel = true;
                 ErrorSetter.bcud(errorProvider, endSpin, InstanceHolder4334.coby());
                 return;
             }
@@ -213,7 +213,7 @@ namespace QlmWeb
         {
             if (!InstanceHolder4344.coca(this))
             {
-                WorkCompletion.bckf(e, true);
+                e.Cancel = true;
             }
         }
 
@@ -225,7 +225,7 @@ namespace QlmWeb
         {
             if (!InstanceHolder4344.coca(this))
             {
-                WorkCompletion.bckf(e, true);
+                e.Cancel = true;
             }
         }
 
@@ -233,7 +233,7 @@ namespace QlmWeb
         {
             if (!InstanceHolder4344.coca(this))
             {
-                WorkCompletion.bckf(e, true);
+                e.Cancel = true;
             }
         }
 
@@ -241,7 +241,7 @@ namespace QlmWeb
         {
             if (!InstanceHolder4344.coca(this))
             {
-                WorkCompletion.bckf(e, true);
+                e.Cancel = true;
             }
         }
 
@@ -256,7 +256,7 @@ namespace QlmWeb
         private bool ValidateAllInputs()
         {
             bool isValid;
-            if (InstanceHolder4314.cobu(SingletonHolder2943.bipk(SingletonHolder2943.bipk(SpinValueReader.bcuh(spinEdit9), SpinValueReader.bcuh(endSpin)), SpinValueReader.bcuh(priorityEdit)), SpinValueReader.bcuh(spinEdit2)))
+            if (InstanceHolder4314.cobu(SingletonHolder2943.bipk(SingletonHolder2943.bipk(spinEdit9.Value, endSpin.Value), priorityEdit.Value), spinEdit2.Value))
             {
                 isValid = false;
                 ErrorSetter.bcud(errorProvider, spinEdit2, InstanceHolder4324.cobw());
@@ -271,7 +271,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4354.cocc(m_Affiliate, SingletonHolder524.baos(check13));
+                InstanceHolder4354.cocc(m_Affiliate, check13.Checked);
             }
         }
 
@@ -279,7 +279,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4364.coce(m_Affiliate, SingletonHolder524.baos(check12));
+                InstanceHolder4364.coce(m_Affiliate, check12.Checked);
             }
         }
 
@@ -287,7 +287,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4374.cocg(m_Affiliate, SingletonHolder524.baos(check20));
+                InstanceHolder4374.cocg(m_Affiliate, check20.Checked);
             }
         }
 
@@ -295,7 +295,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4384.coci(m_Affiliate, SingletonHolder524.baos(check21));
+                InstanceHolder4384.coci(m_Affiliate, check21.Checked);
             }
         }
 
@@ -313,7 +313,7 @@ namespace QlmWeb
             {
                 try
                 {
-                    DataRowView rowView = (DataRowView)InstanceHolder4404.cocm(InstanceHolder2204.cnlo(affiliateLookup), CheckedItemsReader.aysy(affiliateLookup));
+                    DataRowView rowView = (DataRowView)InstanceHolder4404.cocm(InstanceHolder2204.cnlo(affiliateLookup), affiliateLookup.EditValue);
                     InstanceHolder4414.coco(m_Affiliate, (int)StaticSelfHolder038.chzi(rowView, StringTable.GetString2(636966)));
                 }
                 catch
@@ -326,7 +326,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4424.cocq(m_Affiliate, SingletonHolder524.baos(check22));
+                InstanceHolder4424.cocq(m_Affiliate, check22.Checked);
             }
         }
 
@@ -334,7 +334,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4434.cocs(m_Affiliate, SingletonHolder524.baos(check23));
+                InstanceHolder4434.cocs(m_Affiliate, check23.Checked);
             }
         }
 
@@ -342,7 +342,7 @@ namespace QlmWeb
         {
             if (disposing && components != null)
             {
-                StreamCloser.DisposeResource(components);
+                components.Dispose();
             }
             base.Dispose(disposing);
         }

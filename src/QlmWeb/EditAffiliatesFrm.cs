@@ -285,8 +285,8 @@ public partial class EditAffiliatesFrm : XtraForm
         // remain. The grid and BuildEmailTemplatesText both read this same emailTemplates
         // collection.
         m_EmailsTemplatesMgr = new QlmEmailTemplatesMgr(null, string.Empty, string.Empty);
-        m_EmailsTemplatesMgr.LoadTemplates(folder);
-        emailTemplatesGridControl.DataSource = m_EmailsTemplatesMgr.emailTemplates;
+        m_EmailsTemplatesMgr.LoadEmailTemplates(folder);
+        emailTemplatesGridControl.DataSource = m_EmailsTemplatesMgr.EmailTemplates;
     }
 
     private void BindQueries()
@@ -333,9 +333,9 @@ public partial class EditAffiliatesFrm : XtraForm
         string text = string.Empty;
         foreach (QlmProduct product in products)
         {
-            if (product.Check)
+            if (product.Selected)
             {
-                text = CrcChecker.AddCSValueToString(text, product.Id);
+                text = CrcChecker.AddCSValueToString(text, product.ID);
             }
         }
         return text;
@@ -348,11 +348,11 @@ public partial class EditAffiliatesFrm : XtraForm
     private string BuildEmailTemplatesText()
     {
         string text = string.Empty;
-        foreach (QlmEmailTemplate emailTemplate in m_EmailsTemplatesMgr.emailTemplates)
+        foreach (QlmEmailTemplate emailTemplate in m_EmailsTemplatesMgr.EmailTemplates)
         {
-            if (emailTemplate.Check)
+            if (emailTemplate.Selected)
             {
-                text = CrcChecker.AddCSValueToString(text, emailTemplate.FileName);
+                text = CrcChecker.AddCSValueToString(text, emailTemplate.Filename);
             }
         }
         return text;
@@ -366,7 +366,7 @@ public partial class EditAffiliatesFrm : XtraForm
         string text = string.Empty;
         foreach (IsQuery query in m_QueriesMgr.Queries)
         {
-            if (query.Check)
+            if (query.Selected)
             {
                 text = CrcChecker.AddCSValueToString(text, query.Id);
             }
@@ -378,15 +378,15 @@ public partial class EditAffiliatesFrm : XtraForm
     {
         foreach (QlmProduct product in products)
         {
-            product.Check = check;
+            product.Selected = check;
         }
     }
 
     private void SetAllEmailTemplatesChecked(bool check)
     {
-        foreach (QlmEmailTemplate emailTemplate in m_EmailsTemplatesMgr.emailTemplates)
+        foreach (QlmEmailTemplate emailTemplate in m_EmailsTemplatesMgr.EmailTemplates)
         {
-            emailTemplate.Check = check;
+            emailTemplate.Selected = check;
         }
     }
 
@@ -394,7 +394,7 @@ public partial class EditAffiliatesFrm : XtraForm
     {
         foreach (IsQuery query in m_QueriesMgr.Queries)
         {
-            query.Check = check;
+            query.Selected = check;
         }
     }
 
@@ -437,9 +437,9 @@ public partial class EditAffiliatesFrm : XtraForm
                 string[] array = values;
                 foreach (string value in array)
                 {
-                    if (product.Id == value)
+                    if (product.ID == value)
                     {
-                        product.Check = true;
+                        product.Selected = true;
                         break;
                     }
                 }

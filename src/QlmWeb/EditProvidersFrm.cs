@@ -147,7 +147,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.Name = edName.Text;
+                _currentProvider.ProviderName = edName.Text;
             }
         }
 
@@ -171,7 +171,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.WsUrl = edUrl.Text;
+                _currentProvider.Url = edUrl.Text;
             }
         }
 
@@ -179,7 +179,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.UserPassword = edUserPassword.Text;
+                _currentProvider.Password = edUserPassword.Text;
             }
         }
 
@@ -275,17 +275,17 @@ namespace QlmWeb
                 // EditValueChanged handler skips its write-back; without this, loading one field
                 // would copy stale editor values into the newly focused provider.
                 _currentProvider = null;
-                edName.Text = provider.Name;
+                edName.Text = provider.ProviderName;
                 edPricingPlanID.Text = provider.PricingPlanId;
                 edWebsiteProviderScript.Text = provider.WebsiteProviderScript;
-                edUrl.Text = provider.WsUrl;
-                edUserPassword.Text = provider.UserPassword;
+                edUrl.Text = provider.Url;
+                edUserPassword.Text = provider.Password;
                 chkHasBeenChecked.Checked = provider.HasBeenChecked;
                 chkDefaultProvider.Checked = provider.IsDefault;
-                edUserName.Text = provider.UserName;
-                edLibPassword.Text = provider.LibPassword;
-                edConnectionString.Text = provider.ConnectionString;
-                edAddress.Text = provider.Address;
+                edUserName.Text = provider.User;
+                edLibPassword.Text = provider.Password;
+                edConnectionString.Text = provider.ApiKey;
+                edAddress.Text = provider.Url;
                 memoResult.Text = string.Empty;
                 // The provider is set again only after every editor holds its values, so edits
                 // made from now on go to this provider.
@@ -325,7 +325,7 @@ namespace QlmWeb
             navigationGridCtrl.RefreshDataSource();
             // A new focused row fills the editors through OnFocusedRowChanged before the editors
             // are enabled.
-            rowHandle = GetRowHandle(StringTable.GetString2(501144), newProvider.Name);
+            rowHandle = GetRowHandle(StringTable.GetString2(501144), newProvider.ProviderName);
             if (rowHandle != int.MinValue)
             {
                 navigationGridView.FocusedRowHandle = rowHandle;
@@ -346,7 +346,7 @@ namespace QlmWeb
             int iRemIdx = navigationGridView.FocusedRowHandle;
             // The grid is refreshed and focus moved even when removal fails, after the message is
             // shown.
-            if (!_providersMgr.RemoveProvider(currProvider))
+            if (!_providersMgr.DeleteProvider(currProvider))
             {
                 XtraMessageBox.Show(StringTable.GetString2(501079));
             }
@@ -372,7 +372,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.UserName = edUserName.Text;
+                _currentProvider.User = edUserName.Text;
             }
         }
 
@@ -380,7 +380,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.LibPassword = edLibPassword.Text;
+                _currentProvider.Password = edLibPassword.Text;
             }
         }
 
@@ -388,7 +388,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.ConnectionString = edConnectionString.Text;
+                _currentProvider.ApiKey = edConnectionString.Text;
             }
         }
 
@@ -396,7 +396,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.Address = edAddress.Text;
+                _currentProvider.Url = edAddress.Text;
             }
         }
 
@@ -430,11 +430,11 @@ namespace QlmWeb
             try
             {
                 // Get provider plan.
-                ECommerceProvider provider = QlmWebUtils.ECommerceProviderProxy(QlmWebUtils.AppConfig, null, null, _currentProvider.Name, false, false, _providersMgr);
+                ECommerceProvider provider = QlmWebUtils.ECommerceProviderProxy(QlmWebUtils.AppConfig, null, null, _currentProvider.ProviderName, false, false, _providersMgr);
                 // Get action path
                 string actionPath = edAddress.Text.Replace(StringTable.GetString2(500465), "");
                 // Validate Provider.
-                if (_webUtils.ValidateCertificate(_webUtils.AppConfigHandler, actionPath, _currentProvider.Name, QlmWebUtils.ProviderProperties(provider), QlmWebUtils.ProviderMethods(provider), QlmWebUtils.ProviderRules(provider), QlmWebUtils.ProviderState(provider), out lic) == false)
+                if (_webUtils.ValidateCertificate(_webUtils.AppConfigHandler, actionPath, _currentProvider.ProviderName, QlmWebUtils.ProviderProperties(provider), QlmWebUtils.ProviderMethods(provider), QlmWebUtils.ProviderRules(provider), QlmWebUtils.ProviderState(provider), out lic) == false)
                 {
                     memoResult.Text = QlmWebUtils.ExtractWarnings(lic);
                 }
@@ -442,7 +442,7 @@ namespace QlmWeb
                 {
                     // Only a successful check writes the trimmed address and the plan from the
                     // license back into the provider.
-                    _currentProvider.Address = actionPath;
+                    _currentProvider.Url = actionPath;
                     _currentProvider.Plan = QlmWebUtils.ExtractPlan(lic);
                     message = string.Format(StringTable.GetString2(500469));
                     // DateTime.MinValue means no expiry date, so the expiry line is added only for
@@ -529,10 +529,10 @@ namespace QlmWeb
                     return;
                 }
 
-                ECommerceProvider provider = QlmWebUtils.ECommerceProviderProxy(QlmWebUtils.AppConfig, null, null, _currentProvider.Name, false, false, _providersMgr);
+                ECommerceProvider provider = QlmWebUtils.ECommerceProviderProxy(QlmWebUtils.AppConfig, null, null, _currentProvider.ProviderName, false, false, _providersMgr);
                 string actionPath = edAddress.Text.Replace(StringTable.GetString2(499958), "");
 
-                if (_webUtils.ValidateLicense(_webUtils.AppConfigHandler, actionPath, _currentProvider.Name, QlmWebUtils.ProviderProperties(provider), QlmWebUtils.ProviderMethods(provider), QlmWebUtils.ProviderRules(provider), QlmWebUtils.ProviderState(provider), out lic) == false)
+                if (_webUtils.ValidateLicense(_webUtils.AppConfigHandler, actionPath, _currentProvider.ProviderName, QlmWebUtils.ProviderProperties(provider), QlmWebUtils.ProviderMethods(provider), QlmWebUtils.ProviderRules(provider), QlmWebUtils.ProviderState(provider), out lic) == false)
                 {
                     // A null lic means there were no warnings to show, so a generic message naming
                     // the address and the provider is shown instead.
@@ -542,7 +542,7 @@ namespace QlmWeb
                         XtraMessageBox.Show(this, QlmWebUtils.ExtractWarnings(lic), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
-                    string errMsg = string.Format(StringTable.GetString2(499931), actionPath, _currentProvider.Name);
+                    string errMsg = string.Format(StringTable.GetString2(499931), actionPath, _currentProvider.ProviderName);
                     XtraMessageBox.Show(this, errMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }

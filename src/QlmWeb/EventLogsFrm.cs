@@ -1028,7 +1028,7 @@ namespace QlmWeb
                             lp_splash.ShowWaitForm();
 
                             qlmLicense = QlmLicenseHelper.CreateLicense(false, string.Empty, string.Empty, string.Empty, false);
-                            qlmLicense.DefaultWebServiceUrl = m_wsProfile.WebServiceUrl;
+                            qlmLicense.DefaultWebServiceUrl = m_wsProfile.Url;
                             qlmLicense.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
                             qlmLicense.SetProxy(QlmProxyData.proxyData, m_wsProfile.ProxySettings);
                             TelroNex.m_evtLog.LogInfo(string.Format(StringTable.GetString2(552863), sqlQuery), 45, StringTable.GetString2(545888));
@@ -1503,7 +1503,7 @@ namespace QlmWeb
             // request is built.
             IsQueriesMgr.ValidateQuery(sqlQuery, m_wsProfile.AdminEncryptionKey);
             adminClient = new AdminLicenseClient();
-            adminClient.DefaultWebServiceUrl = m_wsProfile.WebServiceUrl;
+            adminClient.DefaultWebServiceUrl = m_wsProfile.Url;
             adminClient.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
             adminClient.SetProxy(QlmProxyData.proxyData, m_wsProfile.ProxySettings);
 
@@ -1562,7 +1562,7 @@ namespace QlmWeb
 
             IsQueriesMgr.ValidateQuery(sqlQuery, m_wsProfile.AdminEncryptionKey);
             AdminLicenseClient adminClient = new AdminLicenseClient();
-            adminClient.DefaultWebServiceUrl = m_wsProfile.WebServiceUrl;
+            adminClient.DefaultWebServiceUrl = m_wsProfile.Url;
             adminClient.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
             adminClient.SetProxy(QlmProxyData.proxyData, m_wsProfile.ProxySettings);
 
@@ -1620,7 +1620,7 @@ namespace QlmWeb
 
             IsQueriesMgr.ValidateQuery(sqlStatement, m_wsProfile.AdminEncryptionKey);
             AdminLicenseClient adminClient = new AdminLicenseClient();
-            adminClient.DefaultWebServiceUrl = m_wsProfile.WebServiceUrl;
+            adminClient.DefaultWebServiceUrl = m_wsProfile.Url;
             adminClient.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
             adminClient.SetProxy(QlmProxyData.proxyData, m_wsProfile.ProxySettings);
 

@@ -52,11 +52,11 @@ namespace QlmWeb
                 }
                 if (!IsBlankValue(licenseInfo.FullName))
                 {
-                    licenseKeyEdit.Text = licenseInfo.FullName;
+                    fullNameEdit.Text = licenseInfo.FullName;
                 }
                 else
                 {
-                    licenseKeyEdit.Text = string.Empty;
+                    fullNameEdit.Text = string.Empty;
                 }
 
                 if (!IsBlankValue(licenseInfo.Company))

@@ -24,9 +24,9 @@ public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
                 nameFilter = AppendFilter(nameFilter, BuildSearchFilter(values, "Email", GetMatchType(ownerMatchCombo)));
             }
 
-            if (enableCodeFilter.Checked && !string.IsNullOrEmpty(licenseKeyEdit.Text))
+            if (enableCodeFilter.Checked && !string.IsNullOrEmpty(fullNameEdit.Text))
             {
-                string[] values = licenseKeyEdit.Text.Split(keywords_delims, StringSplitOptions.RemoveEmptyEntries);
+                string[] values = fullNameEdit.Text.Split(keywords_delims, StringSplitOptions.RemoveEmptyEntries);
                 nameFilter = AppendFilter(nameFilter, BuildSearchFilter(values, "FullName", GetMatchType(nameMatchCombo)));
             }
 
@@ -66,13 +66,13 @@ public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
             if (urlCheck.Checked && !string.IsNullOrEmpty(commentEdit.Text))
             {
                 string[] values = commentEdit.Text.Split(keywords_delims, StringSplitOptions.RemoveEmptyEntries);
-                nameFilter = AppendFilter(nameFilter, BuildSearchFilter(values, "Comment", GetMatchType(codeMatchCombo)));
+                nameFilter = AppendFilter(nameFilter, BuildSearchFilter(values, "Comment", GetMatchType(commentMatchCombo)));
             }
 
             if (noteCheck.Checked && !string.IsNullOrEmpty(noteEdit.Text))
             {
                 string[] values = noteEdit.Text.Split(keywords_delims, StringSplitOptions.RemoveEmptyEntries);
-                nameFilter = AppendFilter(nameFilter, BuildSearchFilter(values, "UserData1", GetMatchType(serialMatchCombo)));
+                nameFilter = AppendFilter(nameFilter, BuildSearchFilter(values, "UserData1", GetMatchType(noteMatchCombo)));
             }
             // With no field both checked and filled, the method returns null instead of an empty
             // list, and the caller must tell the two apart.
@@ -166,12 +166,12 @@ public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
 
             if (urlCheck.Checked)
             {
-                codeFilter = AppendFilter(codeFilter, BuildSearchFilter(new[] { info.Comment }, "Comment", GetMatchType(codeMatchCombo)));
+                codeFilter = AppendFilter(codeFilter, BuildSearchFilter(new[] { info.Comment }, "Comment", GetMatchType(commentMatchCombo)));
             }
 
             if (noteCheck.Checked)
             {
-                codeFilter = AppendFilter(codeFilter, BuildSearchFilter(new[] { info.UserData }, "UserData1", GetMatchType(serialMatchCombo)));
+                codeFilter = AppendFilter(codeFilter, BuildSearchFilter(new[] { info.UserData }, "UserData1", GetMatchType(noteMatchCombo)));
             }
         }
         // If no field is checked, or liAnalytics is empty, the filter stays empty and null is
@@ -254,9 +254,9 @@ public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
                 }
             }
         }
-        if (productCheck.Checked)
+        if (installIdCheck.Checked)
         {
-            string szInstallID = productEdit.Text;
+            string szInstallID = installIdEdit.Text;
             if (!string.IsNullOrEmpty(szInstallID))
             {
                 if (!string.IsNullOrEmpty(emailFilter))
@@ -274,9 +274,9 @@ public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
             string[] values = customerLookup.Text.Split(keywords_delims, StringSplitOptions.RemoveEmptyEntries);
             emailFilter = AppendFilter(emailFilter, BuildSearchFilter(values, "Email", GetMatchType(ownerMatchCombo)));
         }
-        if (enableCodeFilter.Checked && !IsBlankValue(licenseKeyEdit.Text))
+        if (enableCodeFilter.Checked && !IsBlankValue(fullNameEdit.Text))
         {
-            string[] values = licenseKeyEdit.Text.Split(keywords_delims, StringSplitOptions.RemoveEmptyEntries);
+            string[] values = fullNameEdit.Text.Split(keywords_delims, StringSplitOptions.RemoveEmptyEntries);
             emailFilter = AppendFilter(emailFilter, BuildSearchFilter(values, "FullName", GetMatchType(nameMatchCombo)));
         }
         if (enableNameFilter.Checked && !IsBlankValue(companyEdit.Text))
@@ -370,7 +370,7 @@ public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
     /// </summary>
     private void OnFullNameCheckedChanged(object sender, EventArgs e)
     {
-        licenseKeyEdit.Enabled = enableCodeFilter.Checked;
+        fullNameEdit.Enabled = enableCodeFilter.Checked;
     }
 
     private void OnCompanyCheckedChanged(object sender, EventArgs e)
@@ -390,7 +390,7 @@ public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
 
     private void OnInstallIdCheckedChanged(object sender, EventArgs e)
     {
-        productEdit.Enabled = productCheck.Checked;
+        installIdEdit.Enabled = installIdCheck.Checked;
     }
 
     private void OnComputerIdCheckedChanged(object sender, EventArgs e)

@@ -25,8 +25,8 @@ namespace QlmWeb
             {
                 // Builds the status text from the progress event and then pushes a value from the
                 // same event to aoih.
-                string msg = MessageFormatter2.axzi(StringTable.GetString2(651038), ValueConverter.ToStringValue(StaticSelfHolder434.cjdv(e)));
-                ControlTextSetter.aycw(statusLabel, msg);
+                string msg = string.Format(StringTable.GetString2(651038), Convert.ToString(StaticSelfHolder434.cjdv(e)));
+                statusLabel.Text = msg;
                 StaticSelfHolder435.cjdx(progressBar, InstanceHolder486.bpru(e));
             }
             catch
@@ -70,7 +70,7 @@ namespace QlmWeb
                 {
                     var licenseNoteList = noteEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, licenseNoteList, StringTable.GetString2(650385), StaticSelfHolder438.cjed(this, serialMatchCombo))));
+                        StaticSelfHolder439.cjef(this, licenseNoteList, StringTable.GetString2(650385), StaticSelfHolder438.cjed(this, noteMatchCombo))));
                 }
             }
 
@@ -80,7 +80,7 @@ namespace QlmWeb
                 {
                     var notesList = commentEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, notesList, StringTable.GetString2(650356), StaticSelfHolder438.cjed(this, codeMatchCombo))));
+                        StaticSelfHolder439.cjef(this, notesList, StringTable.GetString2(650356), StaticSelfHolder438.cjed(this, commentMatchCombo))));
                 }
             }
 
@@ -96,9 +96,9 @@ namespace QlmWeb
 
             if (enableCodeFilter.Checked)
             {
-                if (!string.IsNullOrEmpty(licenseKeyEdit.Text))
+                if (!string.IsNullOrEmpty(fullNameEdit.Text))
                 {
-                    var contactNameList = licenseKeyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    var contactNameList = fullNameEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
                         StaticSelfHolder439.cjef(this, contactNameList, StringTable.GetString2(650343), StaticSelfHolder438.cjed(this, nameMatchCombo))));
                 }
@@ -136,27 +136,27 @@ namespace QlmWeb
         {
             // Both a null result and a first table with zero rows end at the unbinding below, so
             // stale rows from an earlier search are not left in the grid.
-            if ((primaryResults != null) && (ActivationCountReader.ayyi(DataSetAccess.aytq(primaryResults)) > 0))
+            if ((primaryResults != null) && (primaryResults.Tables.Count > 0))
             {
                 // The extra column is added only when the first table already holds the column
                 // looked up here. Its default is an empty string, so existing rows get an empty
                 // value, not DBNull.
-                if (ColumnFactory.bxry(ColumnCollectionAccessor.aytu(DataRowSelector.ayts(DataSetAccess.aytq(primaryResults), 0)), StringTable.GetString2(650577)) != null)
+                if (ColumnFactory.bxry(ColumnCollectionAccessor.aytu(primaryResults.Tables[0]), StringTable.GetString2(650577)) != null)
                 {
                     var columnTypeSource = string.Empty;
                     DataColumn addedColumn = agg.aytm(StringTable.GetString2(650552), ObjectTypeGetter.aytk(columnTypeSource));
                     agh.ayto(addedColumn, string.Empty);
-                    ColumnAdder.aytw(ColumnCollectionAccessor.aytu(DataRowSelector.ayts(DataSetAccess.aytq(primaryResults), 0)), addedColumn);
+                    ColumnAdder.aytw(ColumnCollectionAccessor.aytu(primaryResults.Tables[0]), addedColumn);
                     var columnValue = string.Empty;
-                    StaticSelfHolder443.cjen(null, DataRowSelector.ayts(DataSetAccess.aytq(primaryResults), 0), StringTable.GetString2(650552), ref columnValue);
+                    StaticSelfHolder443.cjen(null, primaryResults.Tables[0], StringTable.GetString2(650552), ref columnValue);
                 }
 
                 agx.ayuu(mainGrid, StringTable.GetString2(650530));
-                GridDataBinder.axxq(mainGrid, primaryResults);
+                mainGrid.DataSource = primaryResults;
                 agy.ayuw(mainGrid);
                 StaticSelfHolder370.ciyx(this, mainGridView);
 
-                foreach (GridColumn column in ColumnOwnerHost.ayag(mainGridView))
+                foreach (GridColumn column in mainGridView.Columns)
                 {
                     // Only columns matched against aohe get the DateTime format and format string.
                     // All other columns keep their default display.
@@ -174,7 +174,7 @@ namespace QlmWeb
                 return;
             }
 
-            GridDataBinder.axxq(mainGrid, null);
+            mainGrid.DataSource = null;
         }
 
         private void InitGridView(GridView gridView)
@@ -187,8 +187,8 @@ namespace QlmWeb
                 return;
             }
 
-            aeh.aypq(StaticSelfHolder446.cjet(Holder5133.chty(ColumnOwnerHost.ayag(gridView), columnIndex)));
-            StaticSelfHolder447.cjev(StaticSelfHolder446.cjet(Holder5133.chty(ColumnOwnerHost.ayag(gridView), columnIndex)),
+            aeh.aypq(StaticSelfHolder446.cjet(Holder5133.chty(gridView.Columns, columnIndex)));
+            StaticSelfHolder447.cjev(StaticSelfHolder446.cjet(Holder5133.chty(gridView.Columns, columnIndex)),
                 DevExpress.Data.SummaryItemType.Count, "", StringTable.GetString2(648839));
             GridFocusStateHost.ayuc(GridDataHost.ayfa(gridView), true);
         }
@@ -220,7 +220,7 @@ namespace QlmWeb
                 {
                     string[] array = noteEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching1, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching1),
-                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(647987), StaticSelfHolder438.cjed(this, serialMatchCombo))));
+                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(647987), StaticSelfHolder438.cjed(this, noteMatchCombo))));
                 }
             }
 
@@ -230,7 +230,7 @@ namespace QlmWeb
                 {
                     string[] array = commentEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     StaticSelfHolder441.cjej(dataBatching1, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching1),
-                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(647266), StaticSelfHolder438.cjed(this, codeMatchCombo))));
+                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(647266), StaticSelfHolder438.cjed(this, commentMatchCombo))));
                 }
             }
 
@@ -246,17 +246,17 @@ namespace QlmWeb
             {
                 // Same empty rule as the search-results grid. A null or row-less result clears the
                 // grid and returns before any formatting.
-                if ((licenseResults == null) || (ActivationCountReader.ayyi(DataSetAccess.aytq(licenseResults)) == 0))
+                if ((licenseResults == null) || (licenseResults.Tables.Count == 0))
                 {
-                    GridDataBinder.axxq(filterGrid, null);
+                    filterGrid.DataSource = null;
                     return;
                 }
 
                 agx.ayuu(filterGrid, StringTable.GetString2(647188));
-                GridDataBinder.axxq(filterGrid, licenseResults);
+                filterGrid.DataSource = licenseResults;
                 agy.ayuw(filterGrid);
 
-                foreach (GridColumn column in ColumnOwnerHost.ayag(filterGridView))
+                foreach (GridColumn column in filterGridView.Columns)
                 {
                     if (SingletonHolder182.azok(SingletonHolder181.azoi(column), columnValueType))
                     {
@@ -321,9 +321,9 @@ namespace QlmWeb
 
             if (enableCodeFilter.Checked)
             {
-                if (!string.IsNullOrEmpty(licenseKeyEdit.Text))
+                if (!string.IsNullOrEmpty(fullNameEdit.Text))
                 {
-                    string[] array = licenseKeyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
+                    string[] array = fullNameEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
@@ -339,7 +339,7 @@ namespace QlmWeb
 
             string dataSetXml = string.Empty;
             string response = null;
-            QlmLicense license = Holder372.bfnv(dataConnection);
+            QlmLicense license = dataConnection.GetLicenseObject();
             qfy.ceoe(license, string.Empty, StringTable.GetString2(654876), companyFilter, ref dataSetXml, ref response);
             ILicenseInfo licenseInfo = LicenseInfoFactory.ayik();
             string message = string.Empty;
@@ -355,19 +355,19 @@ namespace QlmWeb
         {
             // Unlike the other grids, the date format and format rule are applied to fixed named
             // columns, not by matching each column against aohe.
-            if ((detailData != null) && (ActivationCountReader.ayyi(DataSetAccess.aytq(detailData)) > 0))
+            if ((detailData != null) && (detailData.Tables.Count > 0))
             {
                 agx.ayuu(detailGrid, StringTable.GetString2(597884));
-                GridDataBinder.axxq(detailGrid, detailData);
-                SingletonHolder289.azwq(SingletonHolder187.azou(GridColumnLocator.ayai(ColumnOwnerHost.ayag(detailGridViewMain), StringTable.GetString2(595762))), FormatType.DateTime);
-                SingletonHolder288.azwo(SingletonHolder187.azou(GridColumnLocator.ayai(ColumnOwnerHost.ayag(detailGridViewMain), StringTable.GetString2(595762))), StringTable.GetString2(595756));
-                FormatSetHost.ayfk(GridColumnLocator.ayai(ColumnOwnerHost.ayag(detailGridViewMain), StringTable.GetString2(595743)), popupContainerRepositoryItem);
+                detailGrid.DataSource = detailData;
+                SingletonHolder289.azwq(SingletonHolder187.azou(detailGridViewMain.Columns[StringTable.GetString2(595762)]), FormatType.DateTime);
+                SingletonHolder288.azwo(SingletonHolder187.azou(detailGridViewMain.Columns[StringTable.GetString2(595762)]), StringTable.GetString2(595756));
+                FormatSetHost.ayfk(detailGridViewMain.Columns[StringTable.GetString2(595743)], popupContainerRepositoryItem);
                 agy.ayuw(detailGrid);
                 StaticSelfHolder370.ciyx(this, detailGridViewMain);
                 return;
             }
 
-            GridDataBinder.axxq(detailGrid, null);
+            detailGrid.DataSource = null;
         }
 
         /// <summary>
@@ -388,18 +388,18 @@ namespace QlmWeb
 
         private void OnSaveLayout_OpenLink(object? sender, OpenLinkEventArgs e)
         {
-            string layoutPath = PathCombiner.aymk(PelreBex.TelroNex.UserDir, StringTable.GetString2(595130));
+            string layoutPath = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(595130));
             StaticSelfHolder450.cjfb(dockManager, layoutPath);
             StaticSelfHolder408.cjbv(this);
         }
 
         private void OnResetLayout_OpenLink(object? sender, OpenLinkEventArgs e)
         {
-            string layoutPath = PathCombiner.aymk(PelreBex.TelroNex.UserDir, StringTable.GetString2(601392));
+            string layoutPath = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(601392));
             // The file is deleted only if it exists. A failed delete is ignored and the panels
             // below are still reset, so the on-screen layout returns to default even if the file
             // stays.
-            if (FileChecker.ayiu(layoutPath))
+            if (File.Exists(layoutPath))
             {
                 try
                 {
@@ -452,7 +452,7 @@ namespace QlmWeb
             // The base disposal below runs in both cases.
             if (disposing && (components != null))
             {
-                StreamCloser.DisposeResource(components);
+                components.Dispose();
             }
 
             BaseFormDisposer3.ayao(this, disposing);

@@ -76,22 +76,22 @@ namespace QlmWeb
         private GridColumn ownerColumn;
         private RepositoryItemPopupContainerEdit popupContainerRepositoryItem;
         private RepositoryItemComboBox repositoryItemCombo;
-        private DockPanel resultDockPanel;
+        private DockPanel topDockPanel;
         private ControlContainer resultContainer;
-        private LayoutControl searchLayoutControl;
+        private LayoutControl layoutControl;
         private ProgressBarControl progressBar;
         private SimpleButton searchButton;
         private LabelControl statusLabel;
         private TextEdit companyEdit;
         private CheckEdit enableNameFilter;
         private CheckEdit enableCodeFilter;
-        private TextEdit licenseKeyEdit;
+        private TextEdit fullNameEdit;
         private TextEdit computerNameEdit;
         private CheckEdit enableSerialFilter;
         private TextEdit companyEdit2;
         private CheckEdit companyCheck;
-        private TextEdit productEdit;
-        private CheckEdit productCheck;
+        private TextEdit installIdEdit;
+        private CheckEdit installIdCheck;
         private GridLookUpEdit customerLookup;
         private GridView lookupGridView;
         private GridColumn lookupNameColumn;
@@ -107,28 +107,28 @@ namespace QlmWeb
         private SimpleButton clearButton;
         private PictureBox logoPictureBox;
         private LayoutControlGroup rootLayoutGroup;
-        private LayoutControlItem layoutControlItem1;
-        private LayoutControlItem layoutControlItem2;
-        private LayoutControlItem layoutControlItem3;
-        private LayoutControlItem layoutControlItem4;
-        private LayoutControlItem layoutControlItem5;
-        private LayoutControlItem layoutControlItem6;
-        private LayoutControlItem layoutControlItem7;
-        private LayoutControlItem layoutControlItem8;
-        private LayoutControlItem layoutControlItem9;
+        private LayoutControlItem logoLayoutItem;
+        private LayoutControlItem hintLayoutItem;
+        private LayoutControlItem clearLayoutItem;
+        private LayoutControlItem productCheckLayoutItem;
+        private LayoutControlItem customerLookupLayoutItem;
+        private LayoutControlItem companyCheckLayoutItem;
+        private LayoutControlItem companyEdit2LayoutItem;
+        private LayoutControlItem nameFilterLayoutItem;
+        private LayoutControlItem companyEditLayoutItem;
         private LayoutControlItem gridLayoutItem;
-        private LayoutControlItem layoutControlItem10;
-        private LayoutControlItem layoutControlItem11;
-        private LayoutControlItem layoutControlItem12;
+        private LayoutControlItem addressCheckLayoutItem;
+        private LayoutControlItem addressEditLayoutItem;
+        private LayoutControlItem statusLayoutItem;
         private LayoutControlItem progressLayoutItem;
-        private LayoutControlItem layoutControlItem13;
-        private LayoutControlItem layoutControlItem14;
-        private LayoutControlItem layoutControlItem15;
-        private LayoutControlItem layoutControlItem16;
-        private LayoutControlItem layoutControlItem17;
-        private LayoutControlItem layoutControlItem18;
-        private LayoutControlItem layoutControlItem19;
-        private LayoutControlItem layoutControlItem20;
+        private LayoutControlItem codeFilterLayoutItem;
+        private LayoutControlItem fullNameLayoutItem;
+        private LayoutControlItem emailCheckLayoutItem;
+        private LayoutControlItem activationKeyLayoutItem;
+        private LayoutControlItem serialFilterLayoutItem;
+        private LayoutControlItem computerNameLayoutItem;
+        private LayoutControlItem installIdCheckLayoutItem;
+        private LayoutControlItem installIdLayoutItem;
         private DockPanel leftDockPanel;
         private DockPanel rightDockPanel;
         private ControlContainer rightContainer;
@@ -142,37 +142,37 @@ namespace QlmWeb
         private GridView detailGridViewMain;
         private HyperLinkEdit websiteLink;
         private HyperLinkEdit supportLink;
-        private LayoutControlItem layoutControlItem21;
-        private LayoutControlItem layoutControlItem22;
+        private LayoutControlItem supportLinkLayoutItem;
+        private LayoutControlItem websiteLinkLayoutItem;
         private TextEdit noteEdit;
         private CheckEdit noteCheck;
         private TextEdit commentEdit;
         private CheckEdit urlCheck;
-        private LayoutControlItem layoutControlItem23;
-        private LayoutControlItem layoutControlItem24;
-        private LayoutControlItem layoutControlItem25;
-        private LayoutControlItem layoutControlItem26;
-        private LayoutControlItem layoutControlItem27;
+        private LayoutControlItem urlCheckLayoutItem;
+        private LayoutControlItem commentLayoutItem;
+        private LayoutControlItem noteCheckLayoutItem;
+        private LayoutControlItem noteLayoutItem;
+        private LayoutControlItem ownerMatchLayoutItem;
         private ComboBoxEdit nameMatchCombo;
-        private ComboBoxEdit codeMatchCombo;
+        private ComboBoxEdit commentMatchCombo;
         private ComboBoxEdit emailMatchCombo;
         private ComboBoxEdit addressMatchCombo;
         private ComboBoxEdit keywordMatchCombo;
-        private ComboBoxEdit serialMatchCombo;
+        private ComboBoxEdit noteMatchCombo;
         private ComboBoxEdit keywordMatchCombo2;
         private ComboBoxEdit tagMatchCombo;
         private ComboBoxEdit companyMatchCombo;
         private ComboBoxEdit ownerMatchCombo;
-        private LayoutControlItem layoutControlItem28;
-        private LayoutControlItem layoutControlItem29;
-        private LayoutControlItem layoutControlItem30;
-        private LayoutControlItem layoutControlItem31;
-        private LayoutControlItem layoutControlItem32;
-        private LayoutControlItem layoutControlItem33;
-        private LayoutControlItem layoutControlItem34;
-        private LayoutControlItem layoutControlItem35;
-        private LayoutControlItem layoutControlItem36;
-        private LayoutControlItem layoutControlItem37;
+        private LayoutControlItem companyMatchLayoutItem;
+        private LayoutControlItem tagMatchLayoutItem;
+        private LayoutControlItem keywordMatch2LayoutItem;
+        private LayoutControlItem commentMatchLayoutItem;
+        private LayoutControlItem keywordMatchLayoutItem;
+        private LayoutControlItem addressMatchLayoutItem;
+        private LayoutControlItem emailMatchLayoutItem;
+        private LayoutControlItem noteMatchLayoutItem;
+        private LayoutControlItem nameMatchLayoutItem;
+        private LayoutControlItem extraLayoutItem;
 
         public GlobalSearchFrm(QlmDataConnection dataConnection)
         {
@@ -397,9 +397,9 @@ namespace QlmWeb
             keywordMatchCombo2.Properties.Items.Add(matchType);
             PopulateMatchTypes(keywordMatchCombo2, Properties.Settings.Default.Keyword2MatchType);
 
-            serialMatchCombo.Properties.Items.Add(matchType2);
-            serialMatchCombo.Properties.Items.Add(matchType);
-            PopulateMatchTypes(serialMatchCombo, Properties.Settings.Default.SerialMatchType);
+            noteMatchCombo.Properties.Items.Add(matchType2);
+            noteMatchCombo.Properties.Items.Add(matchType);
+            PopulateMatchTypes(noteMatchCombo, Properties.Settings.Default.SerialMatchType);
 
             nameMatchCombo.Properties.Items.Add(matchType2);
             nameMatchCombo.Properties.Items.Add(matchType);
@@ -417,9 +417,9 @@ namespace QlmWeb
             emailMatchCombo.Properties.Items.Add(matchType);
             PopulateMatchTypes(emailMatchCombo, Properties.Settings.Default.EmailMatchType);
 
-            codeMatchCombo.Properties.Items.Add(matchType2);
-            codeMatchCombo.Properties.Items.Add(matchType);
-            PopulateMatchTypes(codeMatchCombo, Properties.Settings.Default.CodeMatchType);
+            commentMatchCombo.Properties.Items.Add(matchType2);
+            commentMatchCombo.Properties.Items.Add(matchType);
+            PopulateMatchTypes(commentMatchCombo, Properties.Settings.Default.CodeMatchType);
         }
 
         /// <summary>
@@ -429,11 +429,11 @@ namespace QlmWeb
         private void SetFieldsEnabled(bool enable)
         {
             customerLookup.Enabled = enable;
-            licenseKeyEdit.Enabled = enable;
+            fullNameEdit.Enabled = enable;
             companyEdit.Enabled = enable;
             addressEdit.Enabled = enable;
             activationKeyEdit.Enabled = enable;
-            productEdit.Enabled = enable;
+            installIdEdit.Enabled = enable;
             companyEdit2.Enabled = enable;
             computerNameEdit.Enabled = enable;
             commentEdit.Enabled = enable;

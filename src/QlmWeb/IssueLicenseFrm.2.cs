@@ -22,24 +22,24 @@ namespace QlmWeb
 			{
 				// Non-OEM models must have a quantity or an expiry checked, while OEM models must
 				// have neither; SelectLicenseModel switches the model to keep to this rule.
-				if (CustMgr.GetLicenseModelType((QlmLicenseModel)LicenseModelBox.EditValue)!= LicenseModelType.OEM)
+				if (CustMgr.GetLicenseModelType((QlmLicenseModel)KeyTypeBox.EditValue)!= LicenseModelType.OEM)
 				{
-					if (!ExpiryDurationCheck.Checked && !ExpiryDateCheck.Checked)
+					if (!DurationCheck.Checked && !ExpiryCheck.Checked)
 					{
 						errorMessage = ResourceMgr.GS("s1781", "License has no expiry or support date. Please set expiry date.");
 						ret = false;
 					}
 				}
-				else if (ExpiryDurationCheck.Checked || ExpiryDateCheck.Checked)
+				else if (DurationCheck.Checked || ExpiryCheck.Checked)
 				{
 					errorMessage = ResourceMgr.GS("s1782", "Please enter at most 4095 days.");
 					ret = false;
 				}
 
 				// A license-name check runs only when quantity is checked and over 4095.
-				if (ExpiryDurationCheck.Checked)
+				if (DurationCheck.Checked)
 				{
-					if (ExpiryDurationSpin.Value > 4095)
+					if (DurationSpin.Value > 4095)
 					{
 						string licName = DevUtils.SetLicenseName(dataConnection.Settings, string.Empty, "Evaluation", "Generic Evaluation-NL {0}", ref message);
   
@@ -99,10 +99,10 @@ namespace QlmWeb
 			// filtering.
 			bool filterSet = !String.IsNullOrEmpty(selProdID) &&
 									string.Compare(selProdID, IsAllFilter.ALL_PRODUCTS, true) != 0;
-            foreach (QlmProduct prod in selectedProductMgr.ProductList)
+            foreach (QlmProduct prod in selectedProductMgr.Products)
 			{
 				if (!filterSet ||
-					String.Compare(selProdID, prod.ProductID, true) == 0)
+					String.Compare(selProdID, prod.ID, true) == 0)
 				{
 					// Only products with status 0 are listed.
 					if ((int)prod.Status == 0)
@@ -134,13 +134,13 @@ namespace QlmWeb
 				index = 0;
 			DevUtils.SetSelIndex(VersionBox, index);
 
-			index = GetComboIndex(StringTable.GetString2(567442), AffiliateBox);
+			index = GetComboIndex(StringTable.GetString2(567442), SummaryOptionBox);
 			if (index != -1)
-				DevUtils.SetSelIndex(AffiliateBox, index);
+				DevUtils.SetSelIndex(SummaryOptionBox, index);
 
-			index = GetComboIndex(StringTable.GetString2(567447), LicenseModelBox);
+			index = GetComboIndex(StringTable.GetString2(567447), KeyTypeBox);
 			if (index != -1)
-				DevUtils.SetSelIndex(LicenseModelBox, index);
+				DevUtils.SetSelIndex(KeyTypeBox, index);
 
 			UpdateControls();
 			// The saved layout is restored after UpdateControls has set the control states.
@@ -149,7 +149,7 @@ namespace QlmWeb
 
 		private void ShowFeatures(QlmProduct prod)
 		{
-			ProductFeaturesGrid.DataSource = prod.Features;
+			FeatureSetGrid.DataSource = prod.Features;
 		}
 
 		private string GetSelectedProductName()
@@ -191,16 +191,16 @@ namespace QlmWeb
 				// Affiliates are reloaded first so that a newly added id is in the data source
 				// before it is selected.
 				LoadAffiliates();
-				EmailLookup.EditValue = affiliateId;
+				ProductLookup.EditValue = affiliateId;
 			}
 		}
 
 		private void LoadAffiliates()
 		{
-			EmailLookup.Properties.DataSource = dataConnection.GetAffiliates().Tables[0];
-			EmailLookup.Properties.ValueMember = StringTable.GetString2(567784);
-			EmailLookup.Properties.DisplayMember = StringTable.GetString2(567784);
-			EmailLookup.Properties.KeyMember = StringTable.GetString2(567784);
+			ProductLookup.Properties.DataSource = dataConnection.GetAffiliates().Tables[0];
+			ProductLookup.Properties.ValueMember = StringTable.GetString2(567784);
+			ProductLookup.Properties.DisplayMember = StringTable.GetString2(567784);
+			ProductLookup.Properties.KeyMember = StringTable.GetString2(567784);
 		}
 
 		private void LoadOrganizations()
@@ -215,7 +215,7 @@ namespace QlmWeb
 
 		private void OnIncludeExpiredChanged(object sender, EventArgs e)
 		{
-			EmailLookup.Enabled = EmailCheck.Checked;
+			ProductLookup.Enabled = IncludeExpiredCheck.Checked;
 		}
 
 		private void SelectLicenseModel(bool expirySet)
@@ -224,12 +224,12 @@ namespace QlmWeb
 			{
 				// With a quantity or expiry set, an OEM model is swapped for the saved expiry
 				// model; other models are left as they are.
-				if (LicenseModelBox.EditValue != null && CustMgr.GetLicenseModelType((QlmLicenseModel)LicenseModelBox.EditValue) == LicenseModelType.OEM)
+				if (KeyTypeBox.EditValue != null && CustMgr.GetLicenseModelType((QlmLicenseModel)KeyTypeBox.EditValue) == LicenseModelType.OEM)
 				{
-                    int trialModelIndex = GetComboIndex(Properties.Settings.Default.ExpiryLicenseModel, LicenseModelBox);
+                    int trialModelIndex = GetComboIndex(Properties.Settings.Default.ExpiryLicenseModel, KeyTypeBox);
 					if (trialModelIndex != -1)
 					{
-						DevUtils.SetSelIndex(LicenseModelBox, trialModelIndex);
+						DevUtils.SetSelIndex(KeyTypeBox, trialModelIndex);
 					}
 				}
 			}
@@ -237,26 +237,26 @@ namespace QlmWeb
 			{
 				// With neither set, a fixed model is chosen, and the selection is unchanged if
 				// that model is absent.
-				int modelIndex = GetComboIndex(StringTable.GetString2(566994), LicenseModelBox);
+				int modelIndex = GetComboIndex(StringTable.GetString2(566994), KeyTypeBox);
 				if (modelIndex != -1)
 				{
-					DevUtils.SetSelIndex(LicenseModelBox, modelIndex);
+					DevUtils.SetSelIndex(KeyTypeBox, modelIndex);
 				}
 			}
 		}
 
 		private void OnQuantityCheckChanged(object sender, EventArgs e)
 		{
-			ExpiryDurationSpin.Enabled = ExpiryDurationCheck.Checked;
+			DurationSpin.Enabled = DurationCheck.Checked;
 			// Both check handlers pass the combined state, so clearing one box keeps the expiry
 			// model while the other is still checked.
-			SelectLicenseModel(ExpiryDurationCheck.Checked || ExpiryDateCheck.Checked);
+			SelectLicenseModel(DurationCheck.Checked || ExpiryCheck.Checked);
 		}
 
 		private void OnExpiryCheckChanged(object sender, EventArgs e)
 		{
-			ExpiryDateEdit.Enabled = ExpiryDateCheck.Checked;
-			SelectLicenseModel(ExpiryDurationCheck.Checked || ExpiryDateCheck.Checked);
+			ExpiryDateEdit.Enabled = ExpiryCheck.Checked;
+			SelectLicenseModel(DurationCheck.Checked || ExpiryCheck.Checked);
 		}
 
 		private void OnEnableAllFeatures(object sender, EventArgs e)
@@ -270,7 +270,7 @@ namespace QlmWeb
 					// refreshed to show the new values.
 					fnfo.Enabled = true;
 				}
-				ProductFeaturesGrid.RefreshDataSource();
+				FeatureSetGrid.RefreshDataSource();
 			}
 		}
 
@@ -283,7 +283,7 @@ namespace QlmWeb
 				{
 					fnfo.Enabled = false;
 				}
-				ProductFeaturesGrid.RefreshDataSource();
+				FeatureSetGrid.RefreshDataSource();
 			}
 		}
 

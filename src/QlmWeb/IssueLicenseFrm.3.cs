@@ -14,23 +14,23 @@ namespace QlmWeb
             try
             {
                 Properties.Settings.Default.LicProductCode = ProductBox.Text;
-                Properties.Settings.Default.LicMaxVersion = (int)FloatingSeatsSpin.Value;
+                Properties.Settings.Default.LicMaxVersion = (int)ActivationCountSpin.Value;
                 Properties.Settings.Default.LicNumKeys = (int)NumKeysSpin.Value;
-                Properties.Settings.Default.LicLicenseCount = (int)SeatsSpin.Value;
-                Properties.Settings.Default.LicUser = AffiliateBox.Text;
-                Properties.Settings.Default.LicNoAutoGrantCRA = GenericCheck.Checked;
-                Properties.Settings.Default.LicIncludeMaintenance = MaintenancePlanCheck.Checked;
+                Properties.Settings.Default.LicLicenseCount = (int)UserCountSpin.Value;
+                Properties.Settings.Default.LicUser = SummaryOptionBox.Text;
+                Properties.Settings.Default.LicNoAutoGrantCRA = FeatureCheck.Checked;
+                Properties.Settings.Default.LicIncludeMaintenance = LicenseModelCheck.Checked;
                 Properties.Settings.Default.LicFeatures = GetFeatures();
                 Properties.Settings.Default.LicUserData1 = UserData1Memo.Text;
-                Properties.Settings.Default.LicComment = CommentMemo.Text;
+                Properties.Settings.Default.LicComment = UserData2Memo.Text;
                 Properties.Settings.Default.LicVersion = VersionBox.Text;
-                Properties.Settings.Default.LicLicenseMode = LicenseModelBox.Text;
-                Properties.Settings.Default.LicUseLookup = EmailCheck.Checked;
-                Properties.Settings.Default.LicLookupValue = EmailLookup.Text;
+                Properties.Settings.Default.LicLicenseMode = KeyTypeBox.Text;
+                Properties.Settings.Default.LicUseLookup = IncludeExpiredCheck.Checked;
+                Properties.Settings.Default.LicLookupValue = ProductLookup.Text;
 
-                if (ExpiryDurationCheck.Checked)
+                if (DurationCheck.Checked)
                 {
-                    decimal expiryDuration = ExpiryDurationSpin.Value;
+                    decimal expiryDuration = DurationSpin.Value;
                     // The duration is stored as text so that a non-numeric marker can stand in for
                     // "no duration" when the box is unticked; LoadFormFromSettings reads it back
                     // by comparing strings before converting.
@@ -39,7 +39,7 @@ namespace QlmWeb
                 else
                     Properties.Settings.Default.LicExpiryDuration = StringTable.GetString2(567220);
 
-                if (ExpiryDateCheck.Checked)
+                if (ExpiryCheck.Checked)
                     Properties.Settings.Default.LicExpiryDate = ExpiryDateEdit.DateTime;
                 else
                     Properties.Settings.Default.LicExpiryDate = DateTime.MinValue;
@@ -71,36 +71,36 @@ namespace QlmWeb
             try
             {
                 loadedLicense.ProductName = ProductBox.Text;
-                loadedLicense.MaxVersion = (int)FloatingSeatsSpin.Value;
+                loadedLicense.MaxVersion = (int)ActivationCountSpin.Value;
                 loadedLicense.NumKeys = (int)NumKeysSpin.Value;
-                loadedLicense.LicenseCount = (int)SeatsSpin.Value;
-                loadedLicense.UserGroup = AffiliateBox.Text;
-                loadedLicense.NoAutoGrantCRA = GenericCheck.Checked;
+                loadedLicense.LicenseCount = (int)UserCountSpin.Value;
+                loadedLicense.UserGroup = SummaryOptionBox.Text;
+                loadedLicense.NoAutoGrantCRA = FeatureCheck.Checked;
                 loadedLicense.Features = GetFeatures();
                 loadedLicense.UserData1 = UserData1Memo.Text;
-                loadedLicense.Comment = CommentMemo.Text;
+                loadedLicense.Comment = UserData2Memo.Text;
                 loadedLicense.Version = VersionBox.Text;
                 // Enum.Parse throws if the combo text is not an ELicenseModel name, and the outer
                 // catch then makes the method return an empty string instead of a key.
                 loadedLicense.LicenseModel = (ELicenseModel)
-                Enum.Parse(typeof(ELicenseModel), LicenseModelBox.Text);
-                loadedLicense.Reference = BundleIdEdit.Text;
-                loadedLicense.Description = OrderIdEdit.Text;
-                loadedLicense.IncludeMaintenance = MaintenancePlanCheck.Checked;
+                Enum.Parse(typeof(ELicenseModel), KeyTypeBox.Text);
+                loadedLicense.Reference = SummaryTextBox.Text;
+                loadedLicense.Description = GuidTextBox.Text;
+                loadedLicense.IncludeMaintenance = LicenseModelCheck.Checked;
                 loadedLicense.Organization = OrganizationLookup.Text;
 
                 // Maintenance info, lookup value, expiry duration and expiry date are set only
                 // when their boxes are ticked, so unticked options keep the LicenseInfo defaults.
-                if (MaintenancePlanCheck.Checked)
+                if (LicenseModelCheck.Checked)
                     loadedLicense.MaintenanceInfo = GetMaintenanceInfo();
 
-                if (EmailCheck.Checked)
-                    loadedLicense.LookupValue = EmailLookup.Text;
+                if (IncludeExpiredCheck.Checked)
+                    loadedLicense.LookupValue = ProductLookup.Text;
 
-                if (ExpiryDurationCheck.Checked)
-                    loadedLicense.ExpiryDuration = (int)ExpiryDurationSpin.Value;
+                if (DurationCheck.Checked)
+                    loadedLicense.ExpiryDuration = (int)DurationSpin.Value;
 
-                if (ExpiryDateCheck.Checked)
+                if (ExpiryCheck.Checked)
                     loadedLicense.ExpiryDate = ExpiryDateEdit.DateTime;
 
                 QlmProduct product = (QlmProduct)ProductBox.Properties.Items[ProductBox.SelectedIndex];
@@ -198,13 +198,13 @@ namespace QlmWeb
                 {
                     ProductBox.SelectedItem = prod;
                 }
-                FloatingSeatsSpin.Value = Properties.Settings.Default.LicMaxVersion;
+                ActivationCountSpin.Value = Properties.Settings.Default.LicMaxVersion;
                 NumKeysSpin.Value = Properties.Settings.Default.LicNumKeys;
-                SeatsSpin.Value = Properties.Settings.Default.LicLicenseCount;
-                user = affiliatesMgr.GetUser(Properties.Settings.Default.LicUser);
-                if (user != null) AffiliateBox.SelectedItem = user;
-                GenericCheck.Checked = Properties.Settings.Default.LicNoAutoGrantCRA;
-                MaintenancePlanCheck.Checked = Properties.Settings.Default.LicIncludeMaintenance;
+                UserCountSpin.Value = Properties.Settings.Default.LicLicenseCount;
+                user = affiliatesMgr.FindAffiliate(Properties.Settings.Default.LicUser);
+                if (user != null) SummaryOptionBox.SelectedItem = user;
+                FeatureCheck.Checked = Properties.Settings.Default.LicNoAutoGrantCRA;
+                LicenseModelCheck.Checked = Properties.Settings.Default.LicIncludeMaintenance;
 
                 // Clearing first ensures features from a previous selection do not stay ticked
                 // when the saved list is empty or null.
@@ -218,19 +218,19 @@ namespace QlmWeb
                 // object.
                 if (string.IsNullOrEmpty(Properties.Settings.Default.LicLicenseMode))
                     Properties.Settings.Default.LicLicenseMode = StringTable.GetString2(573132);
-                int modelIndex = FindComboIndex(Properties.Settings.Default.LicLicenseMode, LicenseModelBox);
+                int modelIndex = FindComboIndex(Properties.Settings.Default.LicLicenseMode, KeyTypeBox);
                 if (modelIndex != -1)
-                    LicenseModelBox.SelectedIndex = modelIndex;
+                    KeyTypeBox.SelectedIndex = modelIndex;
 
                 UserData1Memo.Text = Properties.Settings.Default.LicUserData1;
-                CommentMemo.Text = Properties.Settings.Default.LicComment;
+                UserData2Memo.Text = Properties.Settings.Default.LicComment;
                 // The version comes from the vendor record, not the saved LicVersion, so the
                 // remembered version is never restored here.
                 VersionBox.Text = dataConnection.Vendor.Version;
-                EmailCheck.Checked = Properties.Settings.Default.LicUseLookup;
-                EmailLookup.Enabled = EmailCheck.Checked;
+                IncludeExpiredCheck.Checked = Properties.Settings.Default.LicUseLookup;
+                ProductLookup.Enabled = IncludeExpiredCheck.Checked;
                 if (!string.IsNullOrEmpty(Properties.Settings.Default.LicLookupValue))
-                    EmailLookup.EditValue = Properties.Settings.Default.LicLookupValue;
+                    ProductLookup.EditValue = Properties.Settings.Default.LicLookupValue;
 
                 // A saved duration equal to either of these two strings means "no duration": the
                 // box is unticked and the spinner reset to 0. Any other value goes through
@@ -239,13 +239,13 @@ namespace QlmWeb
                 if (Properties.Settings.Default.LicExpiryDuration == StringTable.GetString2(576047)
                     || Properties.Settings.Default.LicExpiryDuration == StringTable.GetString2(576034))
                 {
-                    ExpiryDurationCheck.Checked = false;
-                    ExpiryDurationSpin.Value = 0;
+                    DurationCheck.Checked = false;
+                    DurationSpin.Value = 0;
                 }
                 else
                 {
-                    ExpiryDurationCheck.Checked = true;
-                    ExpiryDurationSpin.Value = Convert.ToInt32(Properties.Settings.Default.LicExpiryDuration);
+                    DurationCheck.Checked = true;
+                    DurationSpin.Value = Convert.ToInt32(Properties.Settings.Default.LicExpiryDuration);
                 }
 
                 // A failure setting the date is swallowed so the product options and order status
@@ -254,11 +254,11 @@ namespace QlmWeb
                 {
                     if (Properties.Settings.Default.LicExpiryDate == DateTime.MinValue)
                     {
-                        ExpiryDateCheck.Checked = false;
+                        ExpiryCheck.Checked = false;
                     }
                     else
                     {
-                        ExpiryDateCheck.Checked = true;
+                        ExpiryCheck.Checked = true;
                         ExpiryDateEdit.DateTime = Properties.Settings.Default.LicExpiryDate;
                     }
                 }
@@ -287,7 +287,7 @@ namespace QlmWeb
                 // Falls back to ENone when the saved status is empty or does not parse.
                 OrderStatusBox.SelectedItem = orderStatus;
 
-                ProductFeaturesGrid.Refresh();
+                FeatureSetGrid.Refresh();
                 // Runs last so control states reflect all restored values; an early template
                 // return skips it.
                 UpdateControls();
@@ -315,18 +315,18 @@ namespace QlmWeb
                     ProductBox.SelectedItem = productExisted;
                 }
 
-                FloatingSeatsSpin.Value = defaultLicenseSettings.MaxVersion;
+                ActivationCountSpin.Value = defaultLicenseSettings.MaxVersion;
                 NumKeysSpin.Value = defaultLicenseSettings.NumKeys;
-                SeatsSpin.Value = defaultLicenseSettings.LicenseCount;
-                GenericCheck.Checked = defaultLicenseSettings.NoAutoGrantCRA;
+                UserCountSpin.Value = defaultLicenseSettings.LicenseCount;
+                FeatureCheck.Checked = defaultLicenseSettings.NoAutoGrantCRA;
                 UserData1Memo.Text = defaultLicenseSettings.UserData1;
-                CommentMemo.Text = defaultLicenseSettings.Comment;
+                UserData2Memo.Text = defaultLicenseSettings.Comment;
                 VersionBox.Text = defaultLicenseSettings.Version;
-                OrderIdEdit.Text = defaultLicenseSettings.Description;
-                BundleIdEdit.Text = defaultLicenseSettings.Reference;
-                user = affiliatesMgr.GetUser(defaultLicenseSettings.UserGroup);
-                if (user != null) AffiliateBox.SelectedItem = user;
-                MaintenancePlanCheck.Checked = defaultLicenseSettings.IncludeMaintenance;
+                GuidTextBox.Text = defaultLicenseSettings.Description;
+                SummaryTextBox.Text = defaultLicenseSettings.Reference;
+                user = affiliatesMgr.FindAffiliate(defaultLicenseSettings.UserGroup);
+                if (user != null) SummaryOptionBox.SelectedItem = user;
+                LicenseModelCheck.Checked = defaultLicenseSettings.IncludeMaintenance;
 
                 List<QlmFeatureInfo> features = QlmFeatureInfo.ParseFeatures(defaultLicenseSettings.Features);
                 QlmProduct selectedProduct = GetSelectedProduct();
@@ -334,40 +334,40 @@ namespace QlmWeb
                     SelectFeatures(selectedProduct, features);
 
                 ELicenseModel model = defaultLicenseSettings.LicenseModel;
-                int modelIndex = FindComboIndex(model.ToString(), LicenseModelBox);
+                int modelIndex = FindComboIndex(model.ToString(), KeyTypeBox);
                 if (modelIndex != -1)
-                    LicenseModelBox.SelectedIndex = modelIndex;
+                    KeyTypeBox.SelectedIndex = modelIndex;
 
                 // The lookup box is only ever turned on here; a template with no lookup value
                 // leaves its current state unchanged.
                 if (!string.IsNullOrEmpty(defaultLicenseSettings.LookupValue))
                 {
-                    EmailCheck.Checked = true;
-                    EmailLookup.Enabled = true;
-                    EmailLookup.EditValue = defaultLicenseSettings.LookupValue;
+                    IncludeExpiredCheck.Checked = true;
+                    ProductLookup.Enabled = true;
+                    ProductLookup.EditValue = defaultLicenseSettings.LookupValue;
                 }
 
                 // Both 0 and -1 count as "no expiry duration".
                 if (defaultLicenseSettings.ExpiryDuration == 0 || defaultLicenseSettings.ExpiryDuration == -1)
                 {
-                    ExpiryDurationCheck.Checked = false;
-                    ExpiryDurationSpin.Value = 0;
+                    DurationCheck.Checked = false;
+                    DurationSpin.Value = 0;
                 }
                 else
                 {
-                    ExpiryDurationCheck.Checked = true;
-                    ExpiryDurationSpin.Value = defaultLicenseSettings.ExpiryDuration;
+                    DurationCheck.Checked = true;
+                    DurationSpin.Value = defaultLicenseSettings.ExpiryDuration;
                 }
 
                 try
                 {
                     if (defaultLicenseSettings.ExpiryDate == DateTime.MinValue)
                     {
-                        ExpiryDateCheck.Checked = false;
+                        ExpiryCheck.Checked = false;
                     }
                     else
                     {
-                        ExpiryDateCheck.Checked = true;
+                        ExpiryCheck.Checked = true;
                         ExpiryDateEdit.DateTime = defaultLicenseSettings.ExpiryDate;
                     }
                 }
@@ -386,13 +386,13 @@ namespace QlmWeb
                 // cleared rather than left holding a previous value.
                 QlmOrganization organization = dataConnection.orgMgr.FindOrganization(defaultLicenseSettings.Organization);
                 if (organization != null)
-                    OrganizationLookup.Text = organization.Name;
+                    OrganizationLookup.Text = organization.OrganizationName;
                 else
                     OrganizationLookup.Text = string.Empty;
 
                 OrderStatusBox.SelectedItem = defaultLicenseSettings.OrderStatus;
 
-                ProductFeaturesGrid.Refresh();
+                FeatureSetGrid.Refresh();
             }
             catch (System.Exception exp)
             {

@@ -97,14 +97,14 @@ namespace QlmWeb
 
 		private void ShowHelpTooltip(object sender, EventArgs e)
 		{
-			GlobalControls.SetToolTipObject(this.TitleLabel, this.ToolTips);
+			GlobalControls.SetToolTipObject(this.NumKeysLabel, this.ToolTips);
 		}
 
 		private void ShowPreviewTooltip(object sender, EventArgs e)
 		{
-			if (this.GenericCheck.Checked)
+			if (this.FeatureCheck.Checked)
 			{
-				GlobalControls.SetToolTipObject(this.KeyPicture11, this.ToolTips);
+				GlobalControls.SetToolTipObject(this.FeaturePicture, this.ToolTips);
 			}
 		}
 
@@ -112,8 +112,8 @@ namespace QlmWeb
 		{
 			try
 			{
-				FeatureUtils.LoadTemplate(p.UID);
-				this.FeaturesGrid.DataSource = FeatureUtils.GetTemplate(p.UID);
+				FeatureUtils.LoadTemplate(p.ID);
+				this.FeaturesGrid.DataSource = FeatureUtils.GetTemplate(p.ID);
 				this.FeaturesGrid.ForceInitialize();
 				foreach (GridColumn gridColumn in this.FeaturesGridView.Columns)
 				{
@@ -164,15 +164,15 @@ namespace QlmWeb
 					}
 					else if (string.Equals(value, QlmHelp._cQtyTag))
 					{
-						e.RepositoryItem = this.TextRepository1;
+						e.RepositoryItem = this.MaskRepository1;
 					}
 					else if (string.Equals(value, "DATE"))
 					{
-						e.RepositoryItem = this.ExpiryDateRepository;
+						e.RepositoryItem = this.ExpiryRepository;
 					}
 					else if (string.Equals(value, QlmHelp._cCateogryTag))
 					{
-						e.RepositoryItem = this.TextRepository2;
+						e.RepositoryItem = this.MaskRepository2;
 					}
 					// This check runs after the type match, so a row whose info text contains the
 					// true-flag tag gets atod even when its type already chose another editor.
@@ -200,8 +200,8 @@ namespace QlmWeb
 			QlmProduct qlmProduct = (QlmProduct)this.ProductBox.Properties.Items[this.ProductBox.SelectedIndex];
 			if (qlmProduct != null)
 			{
-				FeatureUtils.SelectProduct(qlmProduct.UID);
-				return IsRegistry.DecryptString(qlmProduct.UID);
+				FeatureUtils.SelectProduct(qlmProduct.ID);
+				return IsRegistry.DecryptString(qlmProduct.ID);
 			}
 			return string.Empty;
 		}
@@ -213,7 +213,7 @@ namespace QlmWeb
 			{
 				int num = this.FeaturesGridView.FocusedRowHandle;
 				text = Convert.ToString(this.FeaturesGridView.GetRowCellValue(num, QlmHelp._cNotesTag));
-				this.FeaturesMemo.Text = text;
+				this.FeatureNotesMemo.Text = text;
 			}
 			catch
 			{
@@ -249,15 +249,15 @@ namespace QlmWeb
 		{
 			// Keeps atmd 10 pixels above the bottom of atoi and atmc 10 pixels above atmd, so the
 			// buttons follow resizes.
-			this.FooterButton1.Top = this.ButtonPanel.Height - this.FooterButton1.Height - 10;
-			this.FooterButton2.Top = this.FooterButton1.Top - this.FooterButton2.Height - 10;
+			this.OkButton.Top = this.ButtonsPanel.Height - this.OkButton.Height - 10;
+			this.DismissButton.Top = this.OkButton.Top - this.DismissButton.Height - 10;
 		}
 
 		public void SaveLayout()
 		{
 			string value = ".xml";
 			string text = Path.Combine(TelroNex.UserDir, "pfl_StartLayout") + value;
-			this.RootLayout.SaveLayoutToXml(text);
+			this.MainLayout.SaveLayoutToXml(text);
 			text = Path.Combine(TelroNex.UserDir, "pfl_StartLayout_LeftNavItem") + value;
 			this.KeysLayout.SaveLayoutToXml(text);
 			string text2 = Path.Combine(TelroNex.UserDir, "pfl_StartLayout_GridIntLic") + value;
@@ -274,7 +274,7 @@ namespace QlmWeb
 				string text = Path.Combine(TelroNex.UserDir, "pfl_StartLayout") + value;
 				if (File.Exists(text))
 				{
-					this.RootLayout.RestoreLayoutFromXml(text);
+					this.MainLayout.RestoreLayoutFromXml(text);
 				}
 				else
 				{
@@ -283,13 +283,13 @@ namespace QlmWeb
 					string text2 = Path.Combine(Path.Combine(TelroNex.UserDir, "MasterDefault"), "pfl_StartLayout") + value;
 					if (File.Exists(text2))
 					{
-						this.RootLayout.RestoreLayoutFromXml(text2);
+						this.MainLayout.RestoreLayoutFromXml(text2);
 						// File.Copy throws if the target exists; the empty catch then also skips
 						// the line that follows.
 						File.Copy(text2, text);
 					}
 				}
-				this.RootLayout.OptionsView.UseDefaultDragAndDropRendering = false;
+				this.MainLayout.OptionsView.UseDefaultDragAndDropRendering = false;
 			}
 			catch
 			{
@@ -359,7 +359,7 @@ namespace QlmWeb
 			{
 				File.Delete(text2);
 			}
-			this.RootLayout.RestoreDefaultLayout();
+			this.MainLayout.RestoreDefaultLayout();
 			this.KeysLayout.RestoreDefaultLayout();
 			// The grid has no default layout to restore, so its column widths are refitted
 			// instead.
@@ -369,7 +369,7 @@ namespace QlmWeb
 		private void GenerateGuid(object sender, EventArgs e)
 		{
 			Guid guid = Guid.NewGuid();
-			this.OrderIdEdit.Text = guid.ToString();
+			this.GuidTextBox.Text = guid.ToString();
 		}
 
 		private void FormatDateCell(object sender, RowCellCustomDrawEventArgs e)

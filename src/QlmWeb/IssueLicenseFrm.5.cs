@@ -31,7 +31,7 @@ namespace QlmWeb
 			// The layout path is built under the user directory; the file name is appended
 			// directly to the folder string, not combined.
 			string layoutFile = Path.Combine(Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(531725)), StringTable.GetString2(531715)) + fileName;
-			EmailLookup.Properties.View.SaveLayoutToXml(layoutFile);
+			ProductLookup.Properties.View.SaveLayoutToXml(layoutFile);
 		}
 
 		private void InitializeForm(object sender, System.EventArgs e)
@@ -64,7 +64,7 @@ namespace QlmWeb
 			// blocks the overwrite.
 			if (org == null || org.OrganizationName == StringTable.GetString2(530308) || !IsLoading)
 			{
-				DataRowView drv = (DataRowView)EmailLookup.GetSelectedDataRow();
+				DataRowView drv = (DataRowView)ProductLookup.GetSelectedDataRow();
 				if (drv != null)
 				{
 					try
@@ -77,7 +77,7 @@ namespace QlmWeb
 
 							if (orgID != -1)
 							{
-								org = dataConnection.orgMgr.GetOrganizationByID(orgID);
+								org = dataConnection.orgMgr.FindOrganization(orgID);
 
 								if (org != null)
 								{
@@ -105,7 +105,7 @@ namespace QlmWeb
 			// it.
 			if (!IsSaving)
 			{
-				if (Helpers.QlmLicenseTypes.IsSignInLicense((ELicenseModel)((QlmServerUtils.QlmLicenseModel)LicenseModelBox.SelectedItem).LicenseModel))
+				if (Helpers.QlmLicenseTypes.IsSignInLicense((ELicenseModel)((QlmServerUtils.QlmLicenseModel)KeyTypeBox.SelectedItem).LicenseModel))
 				{
 					IsSaving = true;
 				}
@@ -117,20 +117,20 @@ namespace QlmWeb
 
 		private void UpdateExpiryDate()
 		{
-			MaintenanceExpiryDateEdit.Enabled = MaintenancePlanCheck.Checked;
-			if (MaintenancePlanCheck.Checked)
+			IssueDatePicker.Enabled = LicenseModelCheck.Checked;
+			if (LicenseModelCheck.Checked)
 			{
 				// An empty date editor reads as DateTime.MinValue; only then is a default expiry
 				// filled in, so a date the user typed survives toggling.
-				if (MaintenanceExpiryDateEdit.DateTime == DateTime.MinValue)
+				if (IssueDatePicker.DateTime == DateTime.MinValue)
 				{
-					MaintenanceExpiryDateEdit.DateTime = DateTime.Now.AddDays(DefaultExpiryDays);
+					IssueDatePicker.DateTime = DateTime.Now.AddDays(DefaultExpiryDays);
 				}
 			}
 			else
 			{
 				// Unchecking clears the date rather than keeping a stale value.
-				MaintenanceExpiryDateEdit.EditValue = null;
+				IssueDatePicker.EditValue = null;
 			}
 		}
 

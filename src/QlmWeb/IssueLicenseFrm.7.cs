@@ -122,107 +122,107 @@ namespace QlmWeb
             ToolTipItem tip19Item = new ToolTipItem();
             ToolTipSeparatorItem tip19Separator = new ToolTipSeparatorItem();
             ToolTipTitleItem tip19Footer = new ToolTipTitleItem();
-            TitleLabel = new LabelControl();
+            NumKeysLabel = new LabelControl();
             ToolTips = new ToolTipController(Components);
             SubtitleLabel = new LabelControl();
-            DescriptionLabel = new LabelControl();
+            ActivationCountLabel = new LabelControl();
             HintLabel = new LabelControl();
-            InfoLabel = new LabelControl();
+            UserCountLabel = new LabelControl();
             HeaderPanel = new PanelControl();
             LogoPicture = new PictureBox();
             VersionLabel = new LabelControl();
             MainTabs = new XtraTabControl();
-            GeneralTab = new XtraTabPage();
+            KeysTab = new XtraTabPage();
             KeysLayout = new LayoutControl();
-            OptionsGroup = new GroupControl();
-            MaintenanceExpiryDateEdit = new DateEdit();
-            OrderButton = new SimpleButton();
-            OrderIdPicture = new PictureEdit();
+            IssueGroup = new GroupControl();
+            IssueDatePicker = new DateEdit();
+            GenerateGuidButton = new SimpleButton();
+            GuidPicture = new PictureEdit();
             KeyPicture1 = new PictureEdit();
-            OrderIdEdit = new TextEdit();
-            OrderIdLabel = new Label();
-            MaintenancePlanCheck = new CheckEdit();
+            GuidTextBox = new TextEdit();
+            GuidLabel = new Label();
+            LicenseModelCheck = new CheckEdit();
             ProductBox = new ComboBoxEdit();
-            ProductFeaturesGroup = new GroupControl();
+            FeatureSetGroup = new GroupControl();
             KeyPicture2 = new PictureEdit();
-            ProductFeaturesButton1 = new SimpleButton();
-            ProductFeaturesButton2 = new SimpleButton();
-            ProductFeaturesGrid = new GridControl();
-            ProductFeaturesView = new GridView();
-            SelectColumn = new GridColumn();
+            DisableAllButton = new SimpleButton();
+            EnableAllButton = new SimpleButton();
+            FeatureSetGrid = new GridControl();
+            FeatureSetView = new GridView();
+            FeatureSelectColumn = new GridColumn();
             SelectCheckEditor = new RepositoryItemCheckEdit();
-            ProductFeatureColumn1 = new GridColumn();
-            ProductFeatureColumn2 = new GridColumn();
-            ProductFeatureColumn3 = new GridColumn();
+            FeatureSetCodeColumn = new GridColumn();
+            FeatureSetIdColumn = new GridColumn();
+            FeatureSetValueColumn = new GridColumn();
             SummaryGroup = new GroupControl();
             OrganizationLookup = new SearchLookUpEdit();
             OrganizationLookupView = new GridView();
             OrganizationNameColumn = new GridColumn();
-            MaintenancePicture = new PictureEdit();
-            MaintenanceLabel = new Label();
-            OrganizationButton = new SimpleButton();
-            EmailLookup = new SearchLookUpEdit();
+            OrganizationPicture = new PictureEdit();
+            OrganizationLabel = new Label();
+            ProductRefreshButton = new SimpleButton();
+            ProductLookup = new SearchLookUpEdit();
             ProductLookupView = new GridView();
-            LookupColumn1 = new GridColumn();
-            LookupColumn2 = new GridColumn();
-            LookupColumn3 = new GridColumn();
-            LookupColumn4 = new GridColumn();
-            BundlePicture = new PictureEdit();
-            BundleIdEdit = new TextEdit();
-            BundleIdLabel = new Label();
+            ProductNameColumn = new GridColumn();
+            ProductVersionColumn = new GridColumn();
+            ProductOrganizationColumn = new GridColumn();
+            ProductIdColumn = new GridColumn();
+            SummaryTextPicture = new PictureEdit();
+            SummaryTextBox = new TextEdit();
+            SummaryTextLabel = new Label();
             KeyPicture3 = new PictureEdit();
             KeyPicture4 = new PictureEdit();
-            AffiliateBox = new ComboBoxEdit();
-            EmailCheck = new CheckEdit();
-            BundleButton = new SimpleButton();
-            LicenseModelGroup = new GroupControl();
-            GenericPicture = new PictureEdit();
+            SummaryOptionBox = new ComboBoxEdit();
+            IncludeExpiredCheck = new CheckEdit();
+            PickAffiliateButton = new SimpleButton();
+            KeysGroup = new GroupControl();
+            KeyTypePicture = new PictureEdit();
             KeyPicture5 = new PictureEdit();
-            LicenseModelLabel = new LabelControl();
-            LicenseModelBox = new ComboBoxEdit();
+            KeyTypeLabel = new LabelControl();
+            KeyTypeBox = new ComboBoxEdit();
             KeyPicture6 = new PictureEdit();
             KeyPicture7 = new PictureEdit();
             NumKeysSpin = new SpinEdit();
-            FloatingSeatsSpin = new SpinEdit();
-            SeatsSpin = new SpinEdit();
+            ActivationCountSpin = new SpinEdit();
+            UserCountSpin = new SpinEdit();
             ExpiryGroup = new GroupControl();
             KeyPicture8 = new PictureEdit();
             KeyPicture9 = new PictureEdit();
-            ExpiryDateCheck = new CheckEdit();
-            ExpiryDurationCheck = new CheckEdit();
+            ExpiryCheck = new CheckEdit();
+            DurationCheck = new CheckEdit();
             ExpiryDateEdit = new DateEdit();
-            ExpiryDurationSpin = new SpinEdit();
+            DurationSpin = new SpinEdit();
             DurationLabel = new LabelControl();
             KeysLayoutGroup = new LayoutControlGroup();
             KeysItem = new LayoutControlItem();
-            KeysItem2 = new LayoutControlItem();
-            KeysItem3 = new LayoutControlItem();
-            KeysItem4 = new LayoutControlItem();
-            KeysItem5 = new LayoutControlItem();
-            KeysItem6 = new LayoutControlItem();
-            RootSplitter1 = new SplitterItem();
-            RootSplitter2 = new SplitterItem();
-            UserDataTab = new XtraTabPage();
+            SummaryItem = new LayoutControlItem();
+            ExpiryItem = new LayoutControlItem();
+            IssueItem = new LayoutControlItem();
+            FeatureSetItem = new LayoutControlItem();
+            ProductItem = new LayoutControlItem();
+            LowerSplitter = new SplitterItem();
+            UpperSplitter = new SplitterItem();
+            UserData1Tab = new XtraTabPage();
             NotesPicture = new PictureEdit();
             UserData1Memo = new MemoEdit();
-            CommentTab = new XtraTabPage();
+            UserData2Tab = new XtraTabPage();
             KeyPicture10 = new PictureEdit();
-            CommentMemo = new MemoEdit();
+            UserData2Memo = new MemoEdit();
             LicenseTab = new XtraTabPage();
-            DetailsGroup = new GroupControl();
+            LicenseGroup = new GroupControl();
             OrderStatusPicture = new PictureEdit();
             OrderStatusLabel = new LabelControl();
             OrderStatusBox = new ComboBoxEdit();
             ModelPicture = new PictureEdit();
-            VersionCaptionLabel = new LabelControl();
+            ModelLabel = new LabelControl();
             VersionBox = new ComboBoxEdit();
             FeatureLabel = new LabelControl();
-            KeyPicture11 = new PictureEdit();
-            GenericCheck = new CheckEdit();
+            FeaturePicture = new PictureEdit();
+            FeatureCheck = new CheckEdit();
             FeaturesTab = new XtraTabPage();
             FeaturesLayout = new LayoutControl();
             SearchButton = new SimpleButton();
-            FeaturesMemo = new MemoEdit();
+            FeatureNotesMemo = new MemoEdit();
             FeaturesGrid = new GridControl();
             FeaturesGridView = new GridView();
             FeatureNameColumn = new GridColumn();
@@ -230,22 +230,22 @@ namespace QlmWeb
             FeatureEnabledColumn = new GridColumn();
             EnabledRepository = new RepositoryItemComboBox();
             FeatureValueColumn = new GridColumn();
-            FeatureColumn5 = new GridColumn();
-            FeatureColumn6 = new GridColumn();
-            FeatureColumn7 = new GridColumn();
-            ExpiryColumn = new GridColumn();
-            ExpiryDateRepository = new RepositoryItemDateEdit();
+            FeatureInfoColumn = new GridColumn();
+            FeatureIdColumn = new GridColumn();
+            FeatureTypeColumn = new GridColumn();
+            FeatureExpiryColumn = new GridColumn();
+            ExpiryRepository = new RepositoryItemDateEdit();
             CheckRepository = new RepositoryItemCheckEdit();
             SeatsRepository = new RepositoryItemSpinEdit();
-            TextRepository1 = new RepositoryItemTextEdit();
-            TextRepository2 = new RepositoryItemTextEdit();
-            TextRepository3 = new RepositoryItemTextEdit();
-            FeatureTextRepository = new RepositoryItemTextEdit();
-            SearchItem = new LayoutControlItem();
+            MaskRepository1 = new RepositoryItemTextEdit();
+            MaskRepository2 = new RepositoryItemTextEdit();
+            MaskRepository3 = new RepositoryItemTextEdit();
+            PasswordRepository = new RepositoryItemTextEdit();
+            SearchButtonItem = new LayoutControlItem();
             FeaturesLayoutGroup = new LayoutControlGroup();
             FeaturesGridItem = new LayoutControlItem();
-            FeaturesMemoItem = new LayoutControlItem();
-            SearchSplitter = new SplitterItem();
+            FeatureNotesItem = new LayoutControlItem();
+            FeaturesSplitter = new SplitterItem();
             StatusPicture = new PictureEdit();
             RefreshButton = new SimpleButton();
             ActionsDropDown = new DropDownButton();
@@ -260,137 +260,137 @@ namespace QlmWeb
             DeleteItem = new BarButtonItem();
             ActiveItem = new BarCheckItem();
             ExpiryTypeBox = new ComboBoxEdit();
-            FooterButton1 = new SimpleButton();
-            FooterButton2 = new SimpleButton();
-            FooterButton3 = new SimpleButton();
-            OptionsButton = new SimpleButton();
-            ButtonPanel = new Panel();
+            OkButton = new SimpleButton();
+            DismissButton = new SimpleButton();
+            HelpLinkButton = new SimpleButton();
+            ResetSettingsButton = new SimpleButton();
+            ButtonsPanel = new Panel();
             StatusCaptionLabel = new LabelControl();
-            FeaturesEditButton = new SimpleButton();
-            RootLayout = new LayoutControl();
-            RootLayoutGroup = new LayoutControlGroup();
-            RootItem1 = new LayoutControlItem();
-            RootItem2 = new LayoutControlItem();
-            RootItem3 = new LayoutControlItem();
+            ResetLayoutButton = new SimpleButton();
+            MainLayout = new LayoutControl();
+            MainLayoutGroup = new LayoutControlGroup();
+            HeaderItem = new LayoutControlItem();
+            TabsItem = new LayoutControlItem();
+            ButtonsItem = new LayoutControlItem();
             ((ISupportInitialize)HeaderPanel).BeginInit();
             HeaderPanel.SuspendLayout();
             ((ISupportInitialize)LogoPicture).BeginInit();
             ((ISupportInitialize)MainTabs).BeginInit();
             MainTabs.SuspendLayout();
-            GeneralTab.SuspendLayout();
+            KeysTab.SuspendLayout();
             ((ISupportInitialize)KeysLayout).BeginInit();
             KeysLayout.SuspendLayout();
-            ((ISupportInitialize)OptionsGroup).BeginInit();
-            OptionsGroup.SuspendLayout();
-            ((ISupportInitialize)MaintenanceExpiryDateEdit.Properties).BeginInit();
-            ((ISupportInitialize)MaintenanceExpiryDateEdit.Properties.CalendarTimeProperties).BeginInit();
-            ((ISupportInitialize)OrderIdPicture.Properties).BeginInit();
+            ((ISupportInitialize)IssueGroup).BeginInit();
+            IssueGroup.SuspendLayout();
+            ((ISupportInitialize)IssueDatePicker.Properties).BeginInit();
+            ((ISupportInitialize)IssueDatePicker.Properties.CalendarTimeProperties).BeginInit();
+            ((ISupportInitialize)GuidPicture.Properties).BeginInit();
             ((ISupportInitialize)KeyPicture1.Properties).BeginInit();
-            ((ISupportInitialize)OrderIdEdit.Properties).BeginInit();
-            ((ISupportInitialize)MaintenancePlanCheck.Properties).BeginInit();
+            ((ISupportInitialize)GuidTextBox.Properties).BeginInit();
+            ((ISupportInitialize)LicenseModelCheck.Properties).BeginInit();
             ((ISupportInitialize)ProductBox.Properties).BeginInit();
-            ((ISupportInitialize)ProductFeaturesGroup).BeginInit();
-            ProductFeaturesGroup.SuspendLayout();
+            ((ISupportInitialize)FeatureSetGroup).BeginInit();
+            FeatureSetGroup.SuspendLayout();
             ((ISupportInitialize)KeyPicture2.Properties).BeginInit();
-            ((ISupportInitialize)ProductFeaturesGrid).BeginInit();
-            ((ISupportInitialize)ProductFeaturesView).BeginInit();
+            ((ISupportInitialize)FeatureSetGrid).BeginInit();
+            ((ISupportInitialize)FeatureSetView).BeginInit();
             ((ISupportInitialize)SelectCheckEditor).BeginInit();
             ((ISupportInitialize)SummaryGroup).BeginInit();
             SummaryGroup.SuspendLayout();
             ((ISupportInitialize)OrganizationLookup.Properties).BeginInit();
             ((ISupportInitialize)OrganizationLookupView).BeginInit();
-            ((ISupportInitialize)MaintenancePicture.Properties).BeginInit();
-            ((ISupportInitialize)EmailLookup.Properties).BeginInit();
+            ((ISupportInitialize)OrganizationPicture.Properties).BeginInit();
+            ((ISupportInitialize)ProductLookup.Properties).BeginInit();
             ((ISupportInitialize)ProductLookupView).BeginInit();
-            ((ISupportInitialize)BundlePicture.Properties).BeginInit();
-            ((ISupportInitialize)BundleIdEdit.Properties).BeginInit();
+            ((ISupportInitialize)SummaryTextPicture.Properties).BeginInit();
+            ((ISupportInitialize)SummaryTextBox.Properties).BeginInit();
             ((ISupportInitialize)KeyPicture3.Properties).BeginInit();
             ((ISupportInitialize)KeyPicture4.Properties).BeginInit();
-            ((ISupportInitialize)AffiliateBox.Properties).BeginInit();
-            ((ISupportInitialize)EmailCheck.Properties).BeginInit();
-            ((ISupportInitialize)LicenseModelGroup).BeginInit();
-            LicenseModelGroup.SuspendLayout();
-            ((ISupportInitialize)GenericPicture.Properties).BeginInit();
+            ((ISupportInitialize)SummaryOptionBox.Properties).BeginInit();
+            ((ISupportInitialize)IncludeExpiredCheck.Properties).BeginInit();
+            ((ISupportInitialize)KeysGroup).BeginInit();
+            KeysGroup.SuspendLayout();
+            ((ISupportInitialize)KeyTypePicture.Properties).BeginInit();
             ((ISupportInitialize)KeyPicture5.Properties).BeginInit();
-            ((ISupportInitialize)LicenseModelBox.Properties).BeginInit();
+            ((ISupportInitialize)KeyTypeBox.Properties).BeginInit();
             ((ISupportInitialize)KeyPicture6.Properties).BeginInit();
             ((ISupportInitialize)KeyPicture7.Properties).BeginInit();
             ((ISupportInitialize)NumKeysSpin.Properties).BeginInit();
-            ((ISupportInitialize)FloatingSeatsSpin.Properties).BeginInit();
-            ((ISupportInitialize)SeatsSpin.Properties).BeginInit();
+            ((ISupportInitialize)ActivationCountSpin.Properties).BeginInit();
+            ((ISupportInitialize)UserCountSpin.Properties).BeginInit();
             ((ISupportInitialize)ExpiryGroup).BeginInit();
             ExpiryGroup.SuspendLayout();
             ((ISupportInitialize)KeyPicture8.Properties).BeginInit();
             ((ISupportInitialize)KeyPicture9.Properties).BeginInit();
-            ((ISupportInitialize)ExpiryDateCheck.Properties).BeginInit();
-            ((ISupportInitialize)ExpiryDurationCheck.Properties).BeginInit();
+            ((ISupportInitialize)ExpiryCheck.Properties).BeginInit();
+            ((ISupportInitialize)DurationCheck.Properties).BeginInit();
             ((ISupportInitialize)ExpiryDateEdit.Properties).BeginInit();
             ((ISupportInitialize)ExpiryDateEdit.Properties.CalendarTimeProperties).BeginInit();
-            ((ISupportInitialize)ExpiryDurationSpin.Properties).BeginInit();
+            ((ISupportInitialize)DurationSpin.Properties).BeginInit();
             ((ISupportInitialize)KeysLayoutGroup).BeginInit();
             ((ISupportInitialize)KeysItem).BeginInit();
-            ((ISupportInitialize)KeysItem2).BeginInit();
-            ((ISupportInitialize)KeysItem3).BeginInit();
-            ((ISupportInitialize)KeysItem4).BeginInit();
-            ((ISupportInitialize)KeysItem5).BeginInit();
-            ((ISupportInitialize)KeysItem6).BeginInit();
-            ((ISupportInitialize)RootSplitter1).BeginInit();
-            ((ISupportInitialize)RootSplitter2).BeginInit();
-            UserDataTab.SuspendLayout();
+            ((ISupportInitialize)SummaryItem).BeginInit();
+            ((ISupportInitialize)ExpiryItem).BeginInit();
+            ((ISupportInitialize)IssueItem).BeginInit();
+            ((ISupportInitialize)FeatureSetItem).BeginInit();
+            ((ISupportInitialize)ProductItem).BeginInit();
+            ((ISupportInitialize)LowerSplitter).BeginInit();
+            ((ISupportInitialize)UpperSplitter).BeginInit();
+            UserData1Tab.SuspendLayout();
             ((ISupportInitialize)NotesPicture.Properties).BeginInit();
             ((ISupportInitialize)UserData1Memo.Properties).BeginInit();
-            CommentTab.SuspendLayout();
+            UserData2Tab.SuspendLayout();
             ((ISupportInitialize)KeyPicture10.Properties).BeginInit();
-            ((ISupportInitialize)CommentMemo.Properties).BeginInit();
+            ((ISupportInitialize)UserData2Memo.Properties).BeginInit();
             LicenseTab.SuspendLayout();
-            ((ISupportInitialize)DetailsGroup).BeginInit();
-            DetailsGroup.SuspendLayout();
+            ((ISupportInitialize)LicenseGroup).BeginInit();
+            LicenseGroup.SuspendLayout();
             ((ISupportInitialize)OrderStatusPicture.Properties).BeginInit();
             ((ISupportInitialize)OrderStatusBox.Properties).BeginInit();
             ((ISupportInitialize)ModelPicture.Properties).BeginInit();
             ((ISupportInitialize)VersionBox.Properties).BeginInit();
-            ((ISupportInitialize)KeyPicture11.Properties).BeginInit();
-            ((ISupportInitialize)GenericCheck.Properties).BeginInit();
+            ((ISupportInitialize)FeaturePicture.Properties).BeginInit();
+            ((ISupportInitialize)FeatureCheck.Properties).BeginInit();
             FeaturesTab.SuspendLayout();
             ((ISupportInitialize)FeaturesLayout).BeginInit();
             FeaturesLayout.SuspendLayout();
-            ((ISupportInitialize)FeaturesMemo.Properties).BeginInit();
+            ((ISupportInitialize)FeatureNotesMemo.Properties).BeginInit();
             ((ISupportInitialize)FeaturesGrid).BeginInit();
             ((ISupportInitialize)FeaturesGridView).BeginInit();
             ((ISupportInitialize)EnabledRepository).BeginInit();
-            ((ISupportInitialize)ExpiryDateRepository).BeginInit();
-            ((ISupportInitialize)ExpiryDateRepository.CalendarTimeProperties).BeginInit();
+            ((ISupportInitialize)ExpiryRepository).BeginInit();
+            ((ISupportInitialize)ExpiryRepository.CalendarTimeProperties).BeginInit();
             ((ISupportInitialize)CheckRepository).BeginInit();
             ((ISupportInitialize)SeatsRepository).BeginInit();
-            ((ISupportInitialize)TextRepository1).BeginInit();
-            ((ISupportInitialize)TextRepository2).BeginInit();
-            ((ISupportInitialize)TextRepository3).BeginInit();
-            ((ISupportInitialize)FeatureTextRepository).BeginInit();
-            ((ISupportInitialize)SearchItem).BeginInit();
+            ((ISupportInitialize)MaskRepository1).BeginInit();
+            ((ISupportInitialize)MaskRepository2).BeginInit();
+            ((ISupportInitialize)MaskRepository3).BeginInit();
+            ((ISupportInitialize)PasswordRepository).BeginInit();
+            ((ISupportInitialize)SearchButtonItem).BeginInit();
             ((ISupportInitialize)FeaturesLayoutGroup).BeginInit();
             ((ISupportInitialize)FeaturesGridItem).BeginInit();
-            ((ISupportInitialize)FeaturesMemoItem).BeginInit();
-            ((ISupportInitialize)SearchSplitter).BeginInit();
+            ((ISupportInitialize)FeatureNotesItem).BeginInit();
+            ((ISupportInitialize)FeaturesSplitter).BeginInit();
             ((ISupportInitialize)StatusPicture.Properties).BeginInit();
             ((ISupportInitialize)ActionsPopupMenu).BeginInit();
             ((ISupportInitialize)ActionsBarManager).BeginInit();
             ((ISupportInitialize)ExpiryTypeBox.Properties).BeginInit();
-            ButtonPanel.SuspendLayout();
-            ((ISupportInitialize)RootLayout).BeginInit();
-            RootLayout.SuspendLayout();
-            ((ISupportInitialize)RootLayoutGroup).BeginInit();
-            ((ISupportInitialize)RootItem1).BeginInit();
-            ((ISupportInitialize)RootItem2).BeginInit();
-            ((ISupportInitialize)RootItem3).BeginInit();
+            ButtonsPanel.SuspendLayout();
+            ((ISupportInitialize)MainLayout).BeginInit();
+            MainLayout.SuspendLayout();
+            ((ISupportInitialize)MainLayoutGroup).BeginInit();
+            ((ISupportInitialize)HeaderItem).BeginInit();
+            ((ISupportInitialize)TabsItem).BeginInit();
+            ((ISupportInitialize)ButtonsItem).BeginInit();
             SuspendLayout();
             // 
             // NumKeysLabel
             // 
-            TitleLabel.Location = new Point(11, 40);
-            TitleLabel.Name = StringTable.GetString2(610636);
-            TitleLabel.Size = new Size(79, 13);
-            TitleLabel.TabIndex = 0;
-            TitleLabel.Text = StringTable.GetString2(618080);
+            NumKeysLabel.Location = new Point(11, 40);
+            NumKeysLabel.Name = StringTable.GetString2(610636);
+            NumKeysLabel.Size = new Size(79, 13);
+            NumKeysLabel.TabIndex = 0;
+            NumKeysLabel.Text = StringTable.GetString2(618080);
             // 
             // ToolTips
             // 
@@ -418,11 +418,11 @@ namespace QlmWeb
             // 
             // ActivationCountLabel
             // 
-            DescriptionLabel.Location = new Point(11, 75);
-            DescriptionLabel.Name = StringTable.GetString2(555877);
-            DescriptionLabel.Size = new Size(96, 13);
-            DescriptionLabel.TabIndex = 3;
-            DescriptionLabel.Text = StringTable.GetString2(555855);
+            ActivationCountLabel.Location = new Point(11, 75);
+            ActivationCountLabel.Name = StringTable.GetString2(555877);
+            ActivationCountLabel.Size = new Size(96, 13);
+            ActivationCountLabel.TabIndex = 3;
+            ActivationCountLabel.Text = StringTable.GetString2(555855);
             // 
             // HintLabel
             // 
@@ -434,11 +434,11 @@ namespace QlmWeb
             // 
             // UserCountLabel
             // 
-            InfoLabel.Location = new Point(11, 111);
-            InfoLabel.Name = StringTable.GetString2(555168);
-            InfoLabel.Size = new Size(71, 13);
-            InfoLabel.TabIndex = 6;
-            InfoLabel.Text = StringTable.GetString2(555151);
+            UserCountLabel.Location = new Point(11, 111);
+            UserCountLabel.Name = StringTable.GetString2(555168);
+            UserCountLabel.Size = new Size(71, 13);
+            UserCountLabel.TabIndex = 6;
+            UserCountLabel.Text = StringTable.GetString2(555151);
             // 
             // HeaderPanel
             // 
@@ -480,25 +480,25 @@ namespace QlmWeb
             MainTabs.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
             MainTabs.Location = new Point(12, 78);
             MainTabs.Name = StringTable.GetString2(555348);
-            MainTabs.SelectedTabPage = GeneralTab;
+            MainTabs.SelectedTabPage = KeysTab;
             MainTabs.Size = new Size(774, 643);
             MainTabs.TabIndex = 2;
-            MainTabs.TabPages.AddRange(new XtraTabPage[] { GeneralTab, UserDataTab, CommentTab, LicenseTab, FeaturesTab });
+            MainTabs.TabPages.AddRange(new XtraTabPage[] { KeysTab, UserData1Tab, UserData2Tab, LicenseTab, FeaturesTab });
             // 
             // KeysTab
             // 
-            GeneralTab.Controls.Add(KeysLayout);
-            GeneralTab.Name = StringTable.GetString2(555306);
-            GeneralTab.Size = new Size(772, 618);
-            GeneralTab.Text = StringTable.GetString2(555286);
+            KeysTab.Controls.Add(KeysLayout);
+            KeysTab.Name = StringTable.GetString2(555306);
+            KeysTab.Size = new Size(772, 618);
+            KeysTab.Text = StringTable.GetString2(555286);
             // 
             // KeysLayout
             // 
-            KeysLayout.Controls.Add(OptionsGroup);
+            KeysLayout.Controls.Add(IssueGroup);
             KeysLayout.Controls.Add(ProductBox);
-            KeysLayout.Controls.Add(ProductFeaturesGroup);
+            KeysLayout.Controls.Add(FeatureSetGroup);
             KeysLayout.Controls.Add(SummaryGroup);
-            KeysLayout.Controls.Add(LicenseModelGroup);
+            KeysLayout.Controls.Add(KeysGroup);
             KeysLayout.Controls.Add(ExpiryGroup);
             KeysLayout.Dock = DockStyle.Fill;
             KeysLayout.Location = new Point(0, 0);
@@ -511,54 +511,54 @@ namespace QlmWeb
             // 
             // IssueGroup
             // 
-            OptionsGroup.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            OptionsGroup.Controls.Add(MaintenanceExpiryDateEdit);
-            OptionsGroup.Controls.Add(OrderButton);
-            OptionsGroup.Controls.Add(OrderIdPicture);
-            OptionsGroup.Controls.Add(KeyPicture1);
-            OptionsGroup.Controls.Add(OrderIdEdit);
-            OptionsGroup.Controls.Add(HintLabel);
-            OptionsGroup.Controls.Add(OrderIdLabel);
-            OptionsGroup.Controls.Add(MaintenancePlanCheck);
-            OptionsGroup.Location = new Point(350, 252);
-            OptionsGroup.Name = StringTable.GetString2(648507);
-            OptionsGroup.Size = new Size(415, 173);
-            OptionsGroup.TabIndex = 9;
-            OptionsGroup.Text = StringTable.GetString2(648470);
+            IssueGroup.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            IssueGroup.Controls.Add(IssueDatePicker);
+            IssueGroup.Controls.Add(GenerateGuidButton);
+            IssueGroup.Controls.Add(GuidPicture);
+            IssueGroup.Controls.Add(KeyPicture1);
+            IssueGroup.Controls.Add(GuidTextBox);
+            IssueGroup.Controls.Add(HintLabel);
+            IssueGroup.Controls.Add(GuidLabel);
+            IssueGroup.Controls.Add(LicenseModelCheck);
+            IssueGroup.Location = new Point(350, 252);
+            IssueGroup.Name = StringTable.GetString2(648507);
+            IssueGroup.Size = new Size(415, 173);
+            IssueGroup.TabIndex = 9;
+            IssueGroup.Text = StringTable.GetString2(648470);
             // 
             // IssueDatePicker
             // 
-            MaintenanceExpiryDateEdit.EditValue = null;
-            MaintenanceExpiryDateEdit.Location = new Point(146, 35);
-            MaintenanceExpiryDateEdit.Name = StringTable.GetString2(647920);
-            MaintenanceExpiryDateEdit.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            MaintenanceExpiryDateEdit.Properties.CalendarTimeProperties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            MaintenanceExpiryDateEdit.Size = new Size(208, 20);
-            MaintenanceExpiryDateEdit.TabIndex = 2;
+            IssueDatePicker.EditValue = null;
+            IssueDatePicker.Location = new Point(146, 35);
+            IssueDatePicker.Name = StringTable.GetString2(647920);
+            IssueDatePicker.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            IssueDatePicker.Properties.CalendarTimeProperties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            IssueDatePicker.Size = new Size(208, 20);
+            IssueDatePicker.TabIndex = 2;
             // 
             // GenerateGuidButton
             // 
-            OrderButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            OrderButton.Location = new Point(366, 70);
-            OrderButton.Name = StringTable.GetString2(647848);
-            OrderButton.Size = new Size(19, 23);
-            OrderButton.TabIndex = 6;
-            OrderButton.Text = StringTable.GetString2(647836);
-            OrderButton.ToolTip = StringTable.GetString2(647780);
-            OrderButton.Click += new EventHandler(GenerateGuid);
+            GenerateGuidButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            GenerateGuidButton.Location = new Point(366, 70);
+            GenerateGuidButton.Name = StringTable.GetString2(647848);
+            GenerateGuidButton.Size = new Size(19, 23);
+            GenerateGuidButton.TabIndex = 6;
+            GenerateGuidButton.Text = StringTable.GetString2(647836);
+            GenerateGuidButton.ToolTip = StringTable.GetString2(647780);
+            GenerateGuidButton.Click += new EventHandler(GenerateGuid);
             // 
             // GuidPicture
             // 
-            OrderIdPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            OrderIdPicture.EditValue = StaticSelfHolder133.GetHelpImage();
-            OrderIdPicture.Location = new Point(387, 70);
-            OrderIdPicture.Name = StringTable.GetString2(647657);
-            OrderIdPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
-            OrderIdPicture.Properties.Appearance.Options.UseBackColor = true;
-            OrderIdPicture.Properties.BorderStyle = BorderStyles.NoBorder;
-            OrderIdPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
-            OrderIdPicture.Properties.ShowMenu = false;
-            OrderIdPicture.Size = new Size(20, 20);
+            GuidPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            GuidPicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            GuidPicture.Location = new Point(387, 70);
+            GuidPicture.Name = StringTable.GetString2(647657);
+            GuidPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            GuidPicture.Properties.Appearance.Options.UseBackColor = true;
+            GuidPicture.Properties.BorderStyle = BorderStyles.NoBorder;
+            GuidPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
+            GuidPicture.Properties.ShowMenu = false;
+            GuidPicture.Size = new Size(20, 20);
             tip1.AllowHtmlText = DefaultBoolean.True;
             tip1Title.Appearance.Image = StaticSelfHolder134.GetInfoImage();
             tip1Title.Appearance.Options.UseImage = true;
@@ -572,9 +572,9 @@ namespace QlmWeb
             tip1.Items.Add(tip1Item);
             tip1.Items.Add(tip1Separator);
             tip1.Items.Add(tip1Footer);
-            OrderIdPicture.SuperTip = tip1;
-            OrderIdPicture.TabIndex = 7;
-            OrderIdPicture.ToolTipIconType = ToolTipIconType.Hand;
+            GuidPicture.SuperTip = tip1;
+            GuidPicture.TabIndex = 7;
+            GuidPicture.ToolTipIconType = ToolTipIconType.Hand;
             // 
             // KeyPicture1
             // 
@@ -605,30 +605,30 @@ namespace QlmWeb
             // 
             // GuidTextBox
             // 
-            OrderIdEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            OrderIdEdit.EditValue = "";
-            OrderIdEdit.Location = new Point(124, 70);
-            OrderIdEdit.Name = StringTable.GetString2(590969);
-            OrderIdEdit.Size = new Size(236, 20);
-            OrderIdEdit.TabIndex = 5;
+            GuidTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            GuidTextBox.EditValue = "";
+            GuidTextBox.Location = new Point(124, 70);
+            GuidTextBox.Name = StringTable.GetString2(590969);
+            GuidTextBox.Size = new Size(236, 20);
+            GuidTextBox.TabIndex = 5;
             // 
             // GuidLabel
             // 
-            OrderIdLabel.AutoSize = true;
-            OrderIdLabel.Location = new Point(5, 70);
-            OrderIdLabel.Name = StringTable.GetString2(626174);
-            OrderIdLabel.Size = new Size(57, 13);
-            OrderIdLabel.TabIndex = 4;
-            OrderIdLabel.Text = StringTable.GetString2(626064);
+            GuidLabel.AutoSize = true;
+            GuidLabel.Location = new Point(5, 70);
+            GuidLabel.Name = StringTable.GetString2(626174);
+            GuidLabel.Size = new Size(57, 13);
+            GuidLabel.TabIndex = 4;
+            GuidLabel.Text = StringTable.GetString2(626064);
             // 
             // LicenseModelCheck
             // 
-            MaintenancePlanCheck.Location = new Point(124, 35);
-            MaintenancePlanCheck.Name = StringTable.GetString2(623087);
-            MaintenancePlanCheck.Properties.Caption = "";
-            MaintenancePlanCheck.Size = new Size(18, 20);
-            MaintenancePlanCheck.TabIndex = 1;
-            MaintenancePlanCheck.CheckedChanged += new EventHandler(OnLicenseModelChanged);
+            LicenseModelCheck.Location = new Point(124, 35);
+            LicenseModelCheck.Name = StringTable.GetString2(623087);
+            LicenseModelCheck.Properties.Caption = "";
+            LicenseModelCheck.Size = new Size(18, 20);
+            LicenseModelCheck.TabIndex = 1;
+            LicenseModelCheck.CheckedChanged += new EventHandler(OnLicenseModelChanged);
             // 
             // ProductBox
             // 
@@ -646,16 +646,16 @@ namespace QlmWeb
             // 
             // FeatureSetGroup
             // 
-            ProductFeaturesGroup.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            ProductFeaturesGroup.Controls.Add(KeyPicture2);
-            ProductFeaturesGroup.Controls.Add(ProductFeaturesButton1);
-            ProductFeaturesGroup.Controls.Add(ProductFeaturesButton2);
-            ProductFeaturesGroup.Controls.Add(ProductFeaturesGrid);
-            ProductFeaturesGroup.Location = new Point(7, 439);
-            ProductFeaturesGroup.Name = StringTable.GetString2(622886);
-            ProductFeaturesGroup.Size = new Size(758, 172);
-            ProductFeaturesGroup.TabIndex = 10;
-            ProductFeaturesGroup.Text = StringTable.GetString2(630486);
+            FeatureSetGroup.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            FeatureSetGroup.Controls.Add(KeyPicture2);
+            FeatureSetGroup.Controls.Add(DisableAllButton);
+            FeatureSetGroup.Controls.Add(EnableAllButton);
+            FeatureSetGroup.Controls.Add(FeatureSetGrid);
+            FeatureSetGroup.Location = new Point(7, 439);
+            FeatureSetGroup.Name = StringTable.GetString2(622886);
+            FeatureSetGroup.Size = new Size(758, 172);
+            FeatureSetGroup.TabIndex = 10;
+            FeatureSetGroup.Text = StringTable.GetString2(630486);
             // 
             // KeyPicture2
             // 
@@ -686,58 +686,58 @@ namespace QlmWeb
             // 
             // DisableAllButton
             // 
-            ProductFeaturesButton1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            ProductFeaturesButton1.ImageOptions.Image = SingletonHolder1855.GetImage();
-            ProductFeaturesButton1.Location = new Point(726, 58);
-            ProductFeaturesButton1.Name = StringTable.GetString2(630724);
-            ProductFeaturesButton1.Size = new Size(27, 23);
-            ProductFeaturesButton1.TabIndex = 3;
-            ProductFeaturesButton1.ToolTip = StringTable.GetString2(630674);
-            ProductFeaturesButton1.ToolTipController = ToolTips;
-            ProductFeaturesButton1.Click += new EventHandler(OnDisableAllFeatures);
+            DisableAllButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            DisableAllButton.ImageOptions.Image = SingletonHolder1855.GetImage();
+            DisableAllButton.Location = new Point(726, 58);
+            DisableAllButton.Name = StringTable.GetString2(630724);
+            DisableAllButton.Size = new Size(27, 23);
+            DisableAllButton.TabIndex = 3;
+            DisableAllButton.ToolTip = StringTable.GetString2(630674);
+            DisableAllButton.ToolTipController = ToolTips;
+            DisableAllButton.Click += new EventHandler(OnDisableAllFeatures);
             // 
             // EnableAllButton
             // 
-            ProductFeaturesButton2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            ProductFeaturesButton2.ImageOptions.Image = SingletonHolder1865.GetImage();
-            ProductFeaturesButton2.Location = new Point(726, 27);
-            ProductFeaturesButton2.Name = StringTable.GetString2(630644);
-            ProductFeaturesButton2.Size = new Size(27, 23);
-            ProductFeaturesButton2.TabIndex = 2;
-            ProductFeaturesButton2.ToolTip = StringTable.GetString2(630592);
-            ProductFeaturesButton2.ToolTipController = ToolTips;
-            ProductFeaturesButton2.Click += new EventHandler(OnEnableAllFeatures);
+            EnableAllButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            EnableAllButton.ImageOptions.Image = SingletonHolder1865.GetImage();
+            EnableAllButton.Location = new Point(726, 27);
+            EnableAllButton.Name = StringTable.GetString2(630644);
+            EnableAllButton.Size = new Size(27, 23);
+            EnableAllButton.TabIndex = 2;
+            EnableAllButton.ToolTip = StringTable.GetString2(630592);
+            EnableAllButton.ToolTipController = ToolTips;
+            EnableAllButton.Click += new EventHandler(OnEnableAllFeatures);
             // 
             // FeatureSetGrid
             // 
-            ProductFeaturesGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            ProductFeaturesGrid.Location = new Point(0, 27);
-            ProductFeaturesGrid.MainView = ProductFeaturesView;
-            ProductFeaturesGrid.Name = StringTable.GetString2(554690);
-            ProductFeaturesGrid.RepositoryItems.AddRange(new RepositoryItem[] { SelectCheckEditor });
-            ProductFeaturesGrid.Size = new Size(720, 140);
-            ProductFeaturesGrid.TabIndex = 1;
-            ProductFeaturesGrid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { ProductFeaturesView });
+            FeatureSetGrid.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            FeatureSetGrid.Location = new Point(0, 27);
+            FeatureSetGrid.MainView = FeatureSetView;
+            FeatureSetGrid.Name = StringTable.GetString2(554690);
+            FeatureSetGrid.RepositoryItems.AddRange(new RepositoryItem[] { SelectCheckEditor });
+            FeatureSetGrid.Size = new Size(720, 140);
+            FeatureSetGrid.TabIndex = 1;
+            FeatureSetGrid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { FeatureSetView });
             // 
             // FeatureSetView
             // 
-            ProductFeaturesView.Columns.AddRange(new GridColumn[] { SelectColumn, ProductFeatureColumn1, ProductFeatureColumn2, ProductFeatureColumn3 });
-            ProductFeaturesView.FocusRectStyle = DrawFocusRectStyle.RowFullFocus;
-            ProductFeaturesView.GridControl = ProductFeaturesGrid;
-            ProductFeaturesView.Name = StringTable.GetString2(554666);
-            ProductFeaturesView.OptionsView.ShowGroupPanel = false;
-            ProductFeaturesView.OptionsView.ShowIndicator = false;
-            ProductFeaturesView.SortInfo.AddRange(new GridColumnSortInfo[] { new GridColumnSortInfo(ProductFeatureColumn2, ColumnSortOrder.Ascending), new GridColumnSortInfo(ProductFeatureColumn3, ColumnSortOrder.Ascending) });
+            FeatureSetView.Columns.AddRange(new GridColumn[] { FeatureSelectColumn, FeatureSetCodeColumn, FeatureSetIdColumn, FeatureSetValueColumn });
+            FeatureSetView.FocusRectStyle = DrawFocusRectStyle.RowFullFocus;
+            FeatureSetView.GridControl = FeatureSetGrid;
+            FeatureSetView.Name = StringTable.GetString2(554666);
+            FeatureSetView.OptionsView.ShowGroupPanel = false;
+            FeatureSetView.OptionsView.ShowIndicator = false;
+            FeatureSetView.SortInfo.AddRange(new GridColumnSortInfo[] { new GridColumnSortInfo(FeatureSetIdColumn, ColumnSortOrder.Ascending), new GridColumnSortInfo(FeatureSetValueColumn, ColumnSortOrder.Ascending) });
             // 
             // FeatureSelectColumn
             // 
-            SelectColumn.Caption = StringTable.GetString2(554576);
-            SelectColumn.ColumnEdit = SelectCheckEditor;
-            SelectColumn.FieldName = StringTable.GetString2(554551);
-            SelectColumn.Name = StringTable.GetString2(554999);
-            SelectColumn.Visible = true;
-            SelectColumn.VisibleIndex = 0;
-            SelectColumn.Width = 30;
+            FeatureSelectColumn.Caption = StringTable.GetString2(554576);
+            FeatureSelectColumn.ColumnEdit = SelectCheckEditor;
+            FeatureSelectColumn.FieldName = StringTable.GetString2(554551);
+            FeatureSelectColumn.Name = StringTable.GetString2(554999);
+            FeatureSelectColumn.Visible = true;
+            FeatureSelectColumn.VisibleIndex = 0;
+            FeatureSelectColumn.Width = 30;
             // 
             // SelectCheckEditor
             // 
@@ -747,60 +747,60 @@ namespace QlmWeb
             // 
             // FeatureSetCodeColumn
             // 
-            ProductFeatureColumn1.Caption = StringTable.GetString2(554765);
-            ProductFeatureColumn1.FieldName = StringTable.GetString2(554765);
-            ProductFeatureColumn1.Name = StringTable.GetString2(554206);
-            ProductFeatureColumn1.OptionsColumn.AllowEdit = false;
-            ProductFeatureColumn1.OptionsColumn.AllowFocus = false;
-            ProductFeatureColumn1.Visible = true;
-            ProductFeatureColumn1.VisibleIndex = 1;
-            ProductFeatureColumn1.Width = 200;
+            FeatureSetCodeColumn.Caption = StringTable.GetString2(554765);
+            FeatureSetCodeColumn.FieldName = StringTable.GetString2(554765);
+            FeatureSetCodeColumn.Name = StringTable.GetString2(554206);
+            FeatureSetCodeColumn.OptionsColumn.AllowEdit = false;
+            FeatureSetCodeColumn.OptionsColumn.AllowFocus = false;
+            FeatureSetCodeColumn.Visible = true;
+            FeatureSetCodeColumn.VisibleIndex = 1;
+            FeatureSetCodeColumn.Width = 200;
             // 
             // FeatureSetIdColumn
             // 
-            ProductFeatureColumn2.AppearanceCell.Options.UseTextOptions = true;
-            ProductFeatureColumn2.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
-            ProductFeatureColumn2.Caption = StringTable.GetString2(553822);
-            ProductFeatureColumn2.FieldName = StringTable.GetString2(553822);
-            ProductFeatureColumn2.Name = StringTable.GetString2(626516);
-            ProductFeatureColumn2.OptionsColumn.AllowEdit = false;
-            ProductFeatureColumn2.OptionsColumn.AllowFocus = false;
-            ProductFeatureColumn2.SortMode = ColumnSortMode.Value;
-            ProductFeatureColumn2.Visible = true;
-            ProductFeatureColumn2.VisibleIndex = 2;
-            ProductFeatureColumn2.Width = 80;
+            FeatureSetIdColumn.AppearanceCell.Options.UseTextOptions = true;
+            FeatureSetIdColumn.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
+            FeatureSetIdColumn.Caption = StringTable.GetString2(553822);
+            FeatureSetIdColumn.FieldName = StringTable.GetString2(553822);
+            FeatureSetIdColumn.Name = StringTable.GetString2(626516);
+            FeatureSetIdColumn.OptionsColumn.AllowEdit = false;
+            FeatureSetIdColumn.OptionsColumn.AllowFocus = false;
+            FeatureSetIdColumn.SortMode = ColumnSortMode.Value;
+            FeatureSetIdColumn.Visible = true;
+            FeatureSetIdColumn.VisibleIndex = 2;
+            FeatureSetIdColumn.Width = 80;
             // 
             // FeatureSetValueColumn
             // 
-            ProductFeatureColumn3.AppearanceCell.Options.UseTextOptions = true;
-            ProductFeatureColumn3.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
-            ProductFeatureColumn3.Caption = StringTable.GetString2(625877);
-            ProductFeatureColumn3.FieldName = StringTable.GetString2(625838);
-            ProductFeatureColumn3.Name = StringTable.GetString2(625768);
-            ProductFeatureColumn3.OptionsColumn.AllowEdit = false;
-            ProductFeatureColumn3.OptionsColumn.AllowFocus = false;
-            ProductFeatureColumn3.SortMode = ColumnSortMode.Value;
-            ProductFeatureColumn3.Visible = true;
-            ProductFeatureColumn3.VisibleIndex = 3;
-            ProductFeatureColumn3.Width = 80;
+            FeatureSetValueColumn.AppearanceCell.Options.UseTextOptions = true;
+            FeatureSetValueColumn.AppearanceCell.TextOptions.HAlignment = HorzAlignment.Near;
+            FeatureSetValueColumn.Caption = StringTable.GetString2(625877);
+            FeatureSetValueColumn.FieldName = StringTable.GetString2(625838);
+            FeatureSetValueColumn.Name = StringTable.GetString2(625768);
+            FeatureSetValueColumn.OptionsColumn.AllowEdit = false;
+            FeatureSetValueColumn.OptionsColumn.AllowFocus = false;
+            FeatureSetValueColumn.SortMode = ColumnSortMode.Value;
+            FeatureSetValueColumn.Visible = true;
+            FeatureSetValueColumn.VisibleIndex = 3;
+            FeatureSetValueColumn.Width = 80;
             // 
             // SummaryGroup
             // 
             SummaryGroup.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             SummaryGroup.Controls.Add(OrganizationLookup);
-            SummaryGroup.Controls.Add(MaintenancePicture);
-            SummaryGroup.Controls.Add(MaintenanceLabel);
-            SummaryGroup.Controls.Add(OrganizationButton);
-            SummaryGroup.Controls.Add(EmailLookup);
-            SummaryGroup.Controls.Add(BundlePicture);
-            SummaryGroup.Controls.Add(BundleIdEdit);
-            SummaryGroup.Controls.Add(BundleIdLabel);
+            SummaryGroup.Controls.Add(OrganizationPicture);
+            SummaryGroup.Controls.Add(OrganizationLabel);
+            SummaryGroup.Controls.Add(ProductRefreshButton);
+            SummaryGroup.Controls.Add(ProductLookup);
+            SummaryGroup.Controls.Add(SummaryTextPicture);
+            SummaryGroup.Controls.Add(SummaryTextBox);
+            SummaryGroup.Controls.Add(SummaryTextLabel);
             SummaryGroup.Controls.Add(KeyPicture3);
             SummaryGroup.Controls.Add(KeyPicture4);
             SummaryGroup.Controls.Add(SubtitleLabel);
-            SummaryGroup.Controls.Add(AffiliateBox);
-            SummaryGroup.Controls.Add(EmailCheck);
-            SummaryGroup.Controls.Add(BundleButton);
+            SummaryGroup.Controls.Add(SummaryOptionBox);
+            SummaryGroup.Controls.Add(IncludeExpiredCheck);
+            SummaryGroup.Controls.Add(PickAffiliateButton);
             SummaryGroup.Location = new Point(350, 37);
             SummaryGroup.Name = StringTable.GetString2(625754);
             SummaryGroup.Size = new Size(415, 201);
@@ -839,16 +839,16 @@ namespace QlmWeb
             // 
             // OrganizationPicture
             // 
-            MaintenancePicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            MaintenancePicture.EditValue = StaticSelfHolder133.GetHelpImage();
-            MaintenancePicture.Location = new Point(390, 70);
-            MaintenancePicture.Name = StringTable.GetString2(604000);
-            MaintenancePicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
-            MaintenancePicture.Properties.Appearance.Options.UseBackColor = true;
-            MaintenancePicture.Properties.BorderStyle = BorderStyles.NoBorder;
-            MaintenancePicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
-            MaintenancePicture.Properties.ShowMenu = false;
-            MaintenancePicture.Size = new Size(20, 20);
+            OrganizationPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            OrganizationPicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            OrganizationPicture.Location = new Point(390, 70);
+            OrganizationPicture.Name = StringTable.GetString2(604000);
+            OrganizationPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            OrganizationPicture.Properties.Appearance.Options.UseBackColor = true;
+            OrganizationPicture.Properties.BorderStyle = BorderStyles.NoBorder;
+            OrganizationPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
+            OrganizationPicture.Properties.ShowMenu = false;
+            OrganizationPicture.Size = new Size(20, 20);
             tip4.AllowHtmlText = DefaultBoolean.True;
             tip4Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
             tip4Title.Text = StringTable.GetString2(539015);
@@ -860,50 +860,50 @@ namespace QlmWeb
             tip4.Items.Add(tip4Item);
             tip4.Items.Add(tip4Separator);
             tip4.Items.Add(tip4Footer);
-            MaintenancePicture.SuperTip = tip4;
-            MaintenancePicture.TabIndex = 6;
-            MaintenancePicture.ToolTipIconType = ToolTipIconType.Hand;
+            OrganizationPicture.SuperTip = tip4;
+            OrganizationPicture.TabIndex = 6;
+            OrganizationPicture.ToolTipIconType = ToolTipIconType.Hand;
             // 
             // OrganizationLabel
             // 
-            MaintenanceLabel.AutoSize = true;
-            MaintenanceLabel.Location = new Point(8, 70);
-            MaintenanceLabel.Name = StringTable.GetString2(609891);
-            MaintenanceLabel.Size = new Size(72, 13);
-            MaintenanceLabel.TabIndex = 4;
-            MaintenanceLabel.Text = StringTable.GetString2(609866);
+            OrganizationLabel.AutoSize = true;
+            OrganizationLabel.Location = new Point(8, 70);
+            OrganizationLabel.Name = StringTable.GetString2(609891);
+            OrganizationLabel.Size = new Size(72, 13);
+            OrganizationLabel.TabIndex = 4;
+            OrganizationLabel.Text = StringTable.GetString2(609866);
             // 
             // ProductRefreshButton
             // 
-            OrganizationButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            OrganizationButton.AutoSize = true;
-            OrganizationButton.ImageOptions.Image = SearchImageHolder.GetImage();
-            OrganizationButton.Location = new Point(334, 35);
-            OrganizationButton.Name = StringTable.GetString2(609849);
-            OrganizationButton.Size = new Size(22, 22);
-            OrganizationButton.TabIndex = 2;
-            OrganizationButton.Click += new EventHandler(InitializeForm);
+            ProductRefreshButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            ProductRefreshButton.AutoSize = true;
+            ProductRefreshButton.ImageOptions.Image = SearchImageHolder.GetImage();
+            ProductRefreshButton.Location = new Point(334, 35);
+            ProductRefreshButton.Name = StringTable.GetString2(609849);
+            ProductRefreshButton.Size = new Size(22, 22);
+            ProductRefreshButton.TabIndex = 2;
+            ProductRefreshButton.Click += new EventHandler(InitializeForm);
             // 
             // ProductLookup
             // 
-            EmailLookup.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            EmailLookup.Location = new Point(146, 35);
-            EmailLookup.Name = StringTable.GetString2(610291);
-            EmailLookup.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            EmailLookup.Properties.DisplayMember = StringTable.GetString2(603815);
-            EmailLookup.Properties.PopupView = ProductLookupView;
-            EmailLookup.Size = new Size(181, 20);
-            EmailLookup.TabIndex = 1;
-            EmailLookup.EditValueChanged += new EventHandler(AssignOrganization);
+            ProductLookup.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            ProductLookup.Location = new Point(146, 35);
+            ProductLookup.Name = StringTable.GetString2(610291);
+            ProductLookup.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            ProductLookup.Properties.DisplayMember = StringTable.GetString2(603815);
+            ProductLookup.Properties.PopupView = ProductLookupView;
+            ProductLookup.Size = new Size(181, 20);
+            ProductLookup.TabIndex = 1;
+            ProductLookup.EditValueChanged += new EventHandler(AssignOrganization);
             // 
             // ProductLookupView
             // 
             ProductLookupView.Appearance.HeaderPanel.Options.UseTextOptions = true;
             ProductLookupView.Appearance.HeaderPanel.TextOptions.HAlignment = HorzAlignment.Near;
-            ProductLookupView.FocusedColumn = LookupColumn1;
-            ProductLookupView.Columns.AddRange(new GridColumn[] { LookupColumn1, LookupColumn2, LookupColumn3, LookupColumn4 });
+            ProductLookupView.FocusedColumn = ProductNameColumn;
+            ProductLookupView.Columns.AddRange(new GridColumn[] { ProductNameColumn, ProductVersionColumn, ProductOrganizationColumn, ProductIdColumn });
             ProductLookupView.FocusRectStyle = DrawFocusRectStyle.RowFocus;
-            ProductLookupView.GroupSummary.AddRange(new GridSummaryItem[] { new GridGroupSummaryItem(SummaryItemType.Count, StringTable.GetString2(532799), LookupColumn1, "") });
+            ProductLookupView.GroupSummary.AddRange(new GridSummaryItem[] { new GridGroupSummaryItem(SummaryItemType.Count, StringTable.GetString2(532799), ProductNameColumn, "") });
             ProductLookupView.Name = StringTable.GetString2(609421);
             ProductLookupView.OptionsSelection.EnableAppearanceFocusedCell = false;
             ProductLookupView.OptionsView.ShowAutoFilterRow = true;
@@ -911,48 +911,48 @@ namespace QlmWeb
             // 
             // ProductNameColumn
             // 
-            LookupColumn1.Caption = StringTable.GetString2(532799);
-            LookupColumn1.FieldName = StringTable.GetString2(532799);
-            LookupColumn1.Name = StringTable.GetString2(532754);
-            LookupColumn1.Visible = true;
-            LookupColumn1.VisibleIndex = 0;
+            ProductNameColumn.Caption = StringTable.GetString2(532799);
+            ProductNameColumn.FieldName = StringTable.GetString2(532799);
+            ProductNameColumn.Name = StringTable.GetString2(532754);
+            ProductNameColumn.Visible = true;
+            ProductNameColumn.VisibleIndex = 0;
             // 
             // ProductVersionColumn
             // 
-            LookupColumn2.Caption = StringTable.GetString2(538713);
-            LookupColumn2.FieldName = StringTable.GetString2(538713);
-            LookupColumn2.Name = StringTable.GetString2(539084);
-            LookupColumn2.Visible = true;
-            LookupColumn2.VisibleIndex = 1;
+            ProductVersionColumn.Caption = StringTable.GetString2(538713);
+            ProductVersionColumn.FieldName = StringTable.GetString2(538713);
+            ProductVersionColumn.Name = StringTable.GetString2(539084);
+            ProductVersionColumn.Visible = true;
+            ProductVersionColumn.VisibleIndex = 1;
             // 
             // ProductOrganizationColumn
             // 
-            LookupColumn3.Caption = StringTable.GetString2(539015);
-            LookupColumn3.FieldName = StringTable.GetString2(538440);
-            LookupColumn3.Name = StringTable.GetString2(538425);
-            LookupColumn3.Visible = true;
-            LookupColumn3.VisibleIndex = 3;
+            ProductOrganizationColumn.Caption = StringTable.GetString2(539015);
+            ProductOrganizationColumn.FieldName = StringTable.GetString2(538440);
+            ProductOrganizationColumn.Name = StringTable.GetString2(538425);
+            ProductOrganizationColumn.Visible = true;
+            ProductOrganizationColumn.VisibleIndex = 3;
             // 
             // ProductIdColumn
             // 
-            LookupColumn4.Caption = StringTable.GetString2(537847);
-            LookupColumn4.FieldName = StringTable.GetString2(537847);
-            LookupColumn4.Name = StringTable.GetString2(537839);
-            LookupColumn4.Visible = true;
-            LookupColumn4.VisibleIndex = 2;
+            ProductIdColumn.Caption = StringTable.GetString2(537847);
+            ProductIdColumn.FieldName = StringTable.GetString2(537847);
+            ProductIdColumn.Name = StringTable.GetString2(537839);
+            ProductIdColumn.Visible = true;
+            ProductIdColumn.VisibleIndex = 2;
             // 
             // SummaryTextPicture
             // 
-            BundlePicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            BundlePicture.EditValue = StaticSelfHolder133.GetHelpImage();
-            BundlePicture.Location = new Point(390, 140);
-            BundlePicture.Name = StringTable.GetString2(537803);
-            BundlePicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
-            BundlePicture.Properties.Appearance.Options.UseBackColor = true;
-            BundlePicture.Properties.BorderStyle = BorderStyles.NoBorder;
-            BundlePicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
-            BundlePicture.Properties.ShowMenu = false;
-            BundlePicture.Size = new Size(20, 20);
+            SummaryTextPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            SummaryTextPicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            SummaryTextPicture.Location = new Point(390, 140);
+            SummaryTextPicture.Name = StringTable.GetString2(537803);
+            SummaryTextPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            SummaryTextPicture.Properties.Appearance.Options.UseBackColor = true;
+            SummaryTextPicture.Properties.BorderStyle = BorderStyles.NoBorder;
+            SummaryTextPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
+            SummaryTextPicture.Properties.ShowMenu = false;
+            SummaryTextPicture.Size = new Size(20, 20);
             tip5.AllowHtmlText = DefaultBoolean.True;
             tip5Title.Appearance.Image = StaticSelfHolder134.GetInfoImage();
             tip5Title.Appearance.Options.UseImage = true;
@@ -966,26 +966,26 @@ namespace QlmWeb
             tip5.Items.Add(tip5Item);
             tip5.Items.Add(tip5Separator);
             tip5.Items.Add(tip5Footer);
-            BundlePicture.SuperTip = tip5;
-            BundlePicture.TabIndex = 12;
-            BundlePicture.ToolTipIconType = ToolTipIconType.Hand;
+            SummaryTextPicture.SuperTip = tip5;
+            SummaryTextPicture.TabIndex = 12;
+            SummaryTextPicture.ToolTipIconType = ToolTipIconType.Hand;
             // 
             // SummaryTextBox
             // 
-            BundleIdEdit.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            BundleIdEdit.Location = new Point(146, 140);
-            BundleIdEdit.Name = StringTable.GetString2(541808);
-            BundleIdEdit.Size = new Size(238, 20);
-            BundleIdEdit.TabIndex = 11;
+            SummaryTextBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            SummaryTextBox.Location = new Point(146, 140);
+            SummaryTextBox.Name = StringTable.GetString2(541808);
+            SummaryTextBox.Size = new Size(238, 20);
+            SummaryTextBox.TabIndex = 11;
             // 
             // SummaryTextLabel
             // 
-            BundleIdLabel.AutoSize = true;
-            BundleIdLabel.Location = new Point(8, 140);
-            BundleIdLabel.Name = StringTable.GetString2(548725);
-            BundleIdLabel.Size = new Size(53, 13);
-            BundleIdLabel.TabIndex = 10;
-            BundleIdLabel.Text = StringTable.GetString2(548688);
+            SummaryTextLabel.AutoSize = true;
+            SummaryTextLabel.Location = new Point(8, 140);
+            SummaryTextLabel.Name = StringTable.GetString2(548725);
+            SummaryTextLabel.Size = new Size(53, 13);
+            SummaryTextLabel.TabIndex = 10;
+            SummaryTextLabel.Text = StringTable.GetString2(548688);
             // 
             // KeyPicture3
             // 
@@ -1046,67 +1046,67 @@ namespace QlmWeb
             // 
             // SummaryOptionBox
             // 
-            AffiliateBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            AffiliateBox.Location = new Point(146, 105);
-            AffiliateBox.Name = StringTable.GetString2(606863);
-            AffiliateBox.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            AffiliateBox.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
-            AffiliateBox.Size = new Size(238, 20);
-            AffiliateBox.TabIndex = 8;
+            SummaryOptionBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            SummaryOptionBox.Location = new Point(146, 105);
+            SummaryOptionBox.Name = StringTable.GetString2(606863);
+            SummaryOptionBox.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            SummaryOptionBox.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+            SummaryOptionBox.Size = new Size(238, 20);
+            SummaryOptionBox.TabIndex = 8;
             // 
             // IncludeExpiredCheck
             // 
-            EmailCheck.Location = new Point(5, 35);
-            EmailCheck.Name = StringTable.GetString2(606588);
-            EmailCheck.Properties.Caption = StringTable.GetString2(606465);
-            EmailCheck.Size = new Size(130, 20);
-            EmailCheck.TabIndex = 0;
-            EmailCheck.CheckedChanged += new EventHandler(OnIncludeExpiredChanged);
+            IncludeExpiredCheck.Location = new Point(5, 35);
+            IncludeExpiredCheck.Name = StringTable.GetString2(606588);
+            IncludeExpiredCheck.Properties.Caption = StringTable.GetString2(606465);
+            IncludeExpiredCheck.Size = new Size(130, 20);
+            IncludeExpiredCheck.TabIndex = 0;
+            IncludeExpiredCheck.CheckedChanged += new EventHandler(OnIncludeExpiredChanged);
             // 
             // PickAffiliateButton
             // 
-            BundleButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            BundleButton.AutoSize = true;
-            BundleButton.ImageOptions.Image = PickImageHolder.GetImage();
-            BundleButton.Location = new Point(362, 35);
-            BundleButton.Name = StringTable.GetString2(612449);
-            BundleButton.Size = new Size(22, 22);
-            BundleButton.TabIndex = 66;
-            BundleButton.Click += new EventHandler(OnPickAffiliate);
+            PickAffiliateButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            PickAffiliateButton.AutoSize = true;
+            PickAffiliateButton.ImageOptions.Image = PickImageHolder.GetImage();
+            PickAffiliateButton.Location = new Point(362, 35);
+            PickAffiliateButton.Name = StringTable.GetString2(612449);
+            PickAffiliateButton.Size = new Size(22, 22);
+            PickAffiliateButton.TabIndex = 66;
+            PickAffiliateButton.Click += new EventHandler(OnPickAffiliate);
             // 
             // KeysGroup
             // 
-            LicenseModelGroup.Controls.Add(GenericPicture);
-            LicenseModelGroup.Controls.Add(KeyPicture5);
-            LicenseModelGroup.Controls.Add(LicenseModelLabel);
-            LicenseModelGroup.Controls.Add(LicenseModelBox);
-            LicenseModelGroup.Controls.Add(KeyPicture6);
-            LicenseModelGroup.Controls.Add(KeyPicture7);
-            LicenseModelGroup.Controls.Add(TitleLabel);
-            LicenseModelGroup.Controls.Add(InfoLabel);
-            LicenseModelGroup.Controls.Add(DescriptionLabel);
-            LicenseModelGroup.Controls.Add(NumKeysSpin);
-            LicenseModelGroup.Controls.Add(FloatingSeatsSpin);
-            LicenseModelGroup.Controls.Add(SeatsSpin);
-            LicenseModelGroup.Location = new Point(7, 37);
-            LicenseModelGroup.MinimumSize = new Size(0, 149);
-            LicenseModelGroup.Name = StringTable.GetString2(611881);
-            LicenseModelGroup.Size = new Size(339, 201);
-            LicenseModelGroup.TabIndex = 6;
-            LicenseModelGroup.Text = StringTable.GetString2(610726);
+            KeysGroup.Controls.Add(KeyTypePicture);
+            KeysGroup.Controls.Add(KeyPicture5);
+            KeysGroup.Controls.Add(KeyTypeLabel);
+            KeysGroup.Controls.Add(KeyTypeBox);
+            KeysGroup.Controls.Add(KeyPicture6);
+            KeysGroup.Controls.Add(KeyPicture7);
+            KeysGroup.Controls.Add(NumKeysLabel);
+            KeysGroup.Controls.Add(UserCountLabel);
+            KeysGroup.Controls.Add(ActivationCountLabel);
+            KeysGroup.Controls.Add(NumKeysSpin);
+            KeysGroup.Controls.Add(ActivationCountSpin);
+            KeysGroup.Controls.Add(UserCountSpin);
+            KeysGroup.Location = new Point(7, 37);
+            KeysGroup.MinimumSize = new Size(0, 149);
+            KeysGroup.Name = StringTable.GetString2(611881);
+            KeysGroup.Size = new Size(339, 201);
+            KeysGroup.TabIndex = 6;
+            KeysGroup.Text = StringTable.GetString2(610726);
             // 
             // KeyTypePicture
             // 
-            GenericPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            GenericPicture.EditValue = StaticSelfHolder133.GetHelpImage();
-            GenericPicture.Location = new Point(315, 140);
-            GenericPicture.Name = StringTable.GetString2(610675);
-            GenericPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
-            GenericPicture.Properties.Appearance.Options.UseBackColor = true;
-            GenericPicture.Properties.BorderStyle = BorderStyles.NoBorder;
-            GenericPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
-            GenericPicture.Properties.ShowMenu = false;
-            GenericPicture.Size = new Size(20, 20);
+            KeyTypePicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
+            KeyTypePicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyTypePicture.Location = new Point(315, 140);
+            KeyTypePicture.Name = StringTable.GetString2(610675);
+            KeyTypePicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyTypePicture.Properties.Appearance.Options.UseBackColor = true;
+            KeyTypePicture.Properties.BorderStyle = BorderStyles.NoBorder;
+            KeyTypePicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
+            KeyTypePicture.Properties.ShowMenu = false;
+            KeyTypePicture.Size = new Size(20, 20);
             tip8.AllowHtmlText = DefaultBoolean.True;
             tip8Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
             tip8Title.Text = StringTable.GetString2(545663);
@@ -1118,10 +1118,10 @@ namespace QlmWeb
             tip8.Items.Add(tip8Item);
             tip8.Items.Add(tip8Separator);
             tip8.Items.Add(tip8Footer);
-            GenericPicture.SuperTip = tip8;
-            GenericPicture.TabIndex = 11;
-            GenericPicture.ToolTipController = ToolTips;
-            GenericPicture.ToolTipIconType = ToolTipIconType.Hand;
+            KeyTypePicture.SuperTip = tip8;
+            KeyTypePicture.TabIndex = 11;
+            KeyTypePicture.ToolTipController = ToolTips;
+            KeyTypePicture.ToolTipIconType = ToolTipIconType.Hand;
             // 
             // KeyPicture5
             // 
@@ -1152,22 +1152,22 @@ namespace QlmWeb
             // 
             // KeyTypeLabel
             // 
-            LicenseModelLabel.Location = new Point(11, 143);
-            LicenseModelLabel.Name = StringTable.GetString2(549985);
-            LicenseModelLabel.Size = new Size(70, 13);
-            LicenseModelLabel.TabIndex = 9;
-            LicenseModelLabel.Text = StringTable.GetString2(549968);
+            KeyTypeLabel.Location = new Point(11, 143);
+            KeyTypeLabel.Name = StringTable.GetString2(549985);
+            KeyTypeLabel.Size = new Size(70, 13);
+            KeyTypeLabel.TabIndex = 9;
+            KeyTypeLabel.Text = StringTable.GetString2(549968);
             // 
             // KeyTypeBox
             // 
-            LicenseModelBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            LicenseModelBox.Location = new Point(139, 140);
-            LicenseModelBox.Name = StringTable.GetString2(549957);
-            LicenseModelBox.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            LicenseModelBox.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
-            LicenseModelBox.Size = new Size(171, 20);
-            LicenseModelBox.TabIndex = 10;
-            LicenseModelBox.SelectedIndexChanged += new EventHandler(IssueLicenseClick);
+            KeyTypeBox.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
+            KeyTypeBox.Location = new Point(139, 140);
+            KeyTypeBox.Name = StringTable.GetString2(549957);
+            KeyTypeBox.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            KeyTypeBox.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
+            KeyTypeBox.Size = new Size(171, 20);
+            KeyTypeBox.TabIndex = 10;
+            KeyTypeBox.SelectedIndexChanged += new EventHandler(IssueLicenseClick);
             // 
             // KeyPicture6
             // 
@@ -1235,37 +1235,37 @@ namespace QlmWeb
             // 
             // ActivationCountSpin
             // 
-            FloatingSeatsSpin.EditValue = new decimal(new int[] { 1, 0, 0, 0 });
-            FloatingSeatsSpin.Location = new Point(139, 70);
-            FloatingSeatsSpin.Name = StringTable.GetString2(614653);
-            FloatingSeatsSpin.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            FloatingSeatsSpin.Properties.IsFloatValue = false;
-            FloatingSeatsSpin.Properties.MaskSettings.Set(StringTable.GetString2(615915), StringTable.GetString2(638940));
-            FloatingSeatsSpin.Properties.MaxValue = new decimal(new int[] { 65535, 0, 0, 0 });
-            FloatingSeatsSpin.Properties.MinValue = new decimal(new int[] { 1, 0, 0, 0 });
-            FloatingSeatsSpin.Size = new Size(80, 20);
-            FloatingSeatsSpin.TabIndex = 4;
+            ActivationCountSpin.EditValue = new decimal(new int[] { 1, 0, 0, 0 });
+            ActivationCountSpin.Location = new Point(139, 70);
+            ActivationCountSpin.Name = StringTable.GetString2(614653);
+            ActivationCountSpin.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            ActivationCountSpin.Properties.IsFloatValue = false;
+            ActivationCountSpin.Properties.MaskSettings.Set(StringTable.GetString2(615915), StringTable.GetString2(638940));
+            ActivationCountSpin.Properties.MaxValue = new decimal(new int[] { 65535, 0, 0, 0 });
+            ActivationCountSpin.Properties.MinValue = new decimal(new int[] { 1, 0, 0, 0 });
+            ActivationCountSpin.Size = new Size(80, 20);
+            ActivationCountSpin.TabIndex = 4;
             // 
             // UserCountSpin
             // 
-            SeatsSpin.EditValue = new decimal(new int[] { 0, 0, 0, 0 });
-            SeatsSpin.Location = new Point(139, 105);
-            SeatsSpin.Name = StringTable.GetString2(618249);
-            SeatsSpin.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            SeatsSpin.Properties.IsFloatValue = false;
-            SeatsSpin.Properties.Mask.EditMask = StringTable.GetString2(638940);
-            SeatsSpin.Properties.MaxValue = new decimal(new int[] { 65535, 0, 0, 0 });
-            SeatsSpin.Size = new Size(80, 20);
-            SeatsSpin.TabIndex = 7;
+            UserCountSpin.EditValue = new decimal(new int[] { 0, 0, 0, 0 });
+            UserCountSpin.Location = new Point(139, 105);
+            UserCountSpin.Name = StringTable.GetString2(618249);
+            UserCountSpin.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            UserCountSpin.Properties.IsFloatValue = false;
+            UserCountSpin.Properties.Mask.EditMask = StringTable.GetString2(638940);
+            UserCountSpin.Properties.MaxValue = new decimal(new int[] { 65535, 0, 0, 0 });
+            UserCountSpin.Size = new Size(80, 20);
+            UserCountSpin.TabIndex = 7;
             // 
             // ExpiryGroup
             // 
             ExpiryGroup.Controls.Add(KeyPicture8);
             ExpiryGroup.Controls.Add(KeyPicture9);
-            ExpiryGroup.Controls.Add(ExpiryDateCheck);
-            ExpiryGroup.Controls.Add(ExpiryDurationCheck);
+            ExpiryGroup.Controls.Add(ExpiryCheck);
+            ExpiryGroup.Controls.Add(DurationCheck);
             ExpiryGroup.Controls.Add(ExpiryDateEdit);
-            ExpiryGroup.Controls.Add(ExpiryDurationSpin);
+            ExpiryGroup.Controls.Add(DurationSpin);
             ExpiryGroup.Controls.Add(DurationLabel);
             ExpiryGroup.Location = new Point(7, 252);
             ExpiryGroup.MinimumSize = new Size(0, 89);
@@ -1332,21 +1332,21 @@ namespace QlmWeb
             // 
             // ExpiryCheck
             // 
-            ExpiryDateCheck.Location = new Point(11, 70);
-            ExpiryDateCheck.Name = StringTable.GetString2(638600);
-            ExpiryDateCheck.Properties.Caption = StringTable.GetString2(638598);
-            ExpiryDateCheck.Size = new Size(112, 20);
-            ExpiryDateCheck.TabIndex = 4;
-            ExpiryDateCheck.CheckedChanged += new EventHandler(OnExpiryCheckChanged);
+            ExpiryCheck.Location = new Point(11, 70);
+            ExpiryCheck.Name = StringTable.GetString2(638600);
+            ExpiryCheck.Properties.Caption = StringTable.GetString2(638598);
+            ExpiryCheck.Size = new Size(112, 20);
+            ExpiryCheck.TabIndex = 4;
+            ExpiryCheck.CheckedChanged += new EventHandler(OnExpiryCheckChanged);
             // 
             // DurationCheck
             // 
-            ExpiryDurationCheck.Location = new Point(11, 35);
-            ExpiryDurationCheck.Name = StringTable.GetString2(638564);
-            ExpiryDurationCheck.Properties.Caption = StringTable.GetString2(638522);
-            ExpiryDurationCheck.Size = new Size(118, 20);
-            ExpiryDurationCheck.TabIndex = 0;
-            ExpiryDurationCheck.CheckedChanged += new EventHandler(OnQuantityCheckChanged);
+            DurationCheck.Location = new Point(11, 35);
+            DurationCheck.Name = StringTable.GetString2(638564);
+            DurationCheck.Properties.Caption = StringTable.GetString2(638522);
+            DurationCheck.Size = new Size(118, 20);
+            DurationCheck.TabIndex = 0;
+            DurationCheck.CheckedChanged += new EventHandler(OnQuantityCheckChanged);
             // 
             // ExpiryDateEdit
             // 
@@ -1360,18 +1360,18 @@ namespace QlmWeb
             // 
             // DurationSpin
             // 
-            ExpiryDurationSpin.EditValue = new decimal(new int[] { 15, 0, 0, 0 });
-            ExpiryDurationSpin.Location = new Point(139, 35);
-            ExpiryDurationSpin.Name = StringTable.GetString2(638491);
-            ExpiryDurationSpin.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            ExpiryDurationSpin.Properties.DisplayFormat.FormatString = StringTable.GetString2(638955);
-            ExpiryDurationSpin.Properties.DisplayFormat.FormatType = FormatType.Numeric;
-            ExpiryDurationSpin.Properties.EditFormat.FormatString = StringTable.GetString2(638955);
-            ExpiryDurationSpin.Properties.EditFormat.FormatType = FormatType.Numeric;
-            ExpiryDurationSpin.Properties.IsFloatValue = false;
-            ExpiryDurationSpin.Properties.Mask.EditMask = StringTable.GetString2(638940);
-            ExpiryDurationSpin.Size = new Size(58, 20);
-            ExpiryDurationSpin.TabIndex = 1;
+            DurationSpin.EditValue = new decimal(new int[] { 15, 0, 0, 0 });
+            DurationSpin.Location = new Point(139, 35);
+            DurationSpin.Name = StringTable.GetString2(638491);
+            DurationSpin.Properties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            DurationSpin.Properties.DisplayFormat.FormatString = StringTable.GetString2(638955);
+            DurationSpin.Properties.DisplayFormat.FormatType = FormatType.Numeric;
+            DurationSpin.Properties.EditFormat.FormatString = StringTable.GetString2(638955);
+            DurationSpin.Properties.EditFormat.FormatType = FormatType.Numeric;
+            DurationSpin.Properties.IsFloatValue = false;
+            DurationSpin.Properties.Mask.EditMask = StringTable.GetString2(638940);
+            DurationSpin.Size = new Size(58, 20);
+            DurationSpin.TabIndex = 1;
             // 
             // DurationLabel
             // 
@@ -1387,7 +1387,7 @@ namespace QlmWeb
             KeysLayoutGroup.CustomizationFormText = StringTable.GetString2(605371);
             KeysLayoutGroup.EnableIndentsWithoutBorders = DefaultBoolean.True;
             KeysLayoutGroup.GroupBordersVisible = false;
-            KeysLayoutGroup.Items.AddRange(new BaseLayoutItem[] { KeysItem, KeysItem2, KeysItem3, KeysItem4, KeysItem5, KeysItem6, RootSplitter1, RootSplitter2 });
+            KeysLayoutGroup.Items.AddRange(new BaseLayoutItem[] { KeysItem, SummaryItem, ExpiryItem, IssueItem, FeatureSetItem, ProductItem, LowerSplitter, UpperSplitter });
             KeysLayoutGroup.Name = StringTable.GetString2(601589);
             KeysLayoutGroup.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 5, 5, 5);
             KeysLayoutGroup.Size = new Size(772, 618);
@@ -1395,7 +1395,7 @@ namespace QlmWeb
             // 
             // KeysItem
             // 
-            KeysItem.Control = LicenseModelGroup;
+            KeysItem.Control = KeysGroup;
             KeysItem.CustomizationFormText = StringTable.GetString2(605190);
             KeysItem.Location = new Point(0, 30);
             KeysItem.Name = StringTable.GetString2(605190);
@@ -1405,77 +1405,77 @@ namespace QlmWeb
             // 
             // SummaryItem
             // 
-            KeysItem2.Control = SummaryGroup;
-            KeysItem2.CustomizationFormText = StringTable.GetString2(605579);
-            KeysItem2.Location = new Point(343, 30);
-            KeysItem2.Name = StringTable.GetString2(605549);
-            KeysItem2.Size = new Size(419, 205);
-            KeysItem2.Text = StringTable.GetString2(605579);
-            KeysItem2.TextSize = new Size(0, 0);
-            KeysItem2.TextVisible = false;
+            SummaryItem.Control = SummaryGroup;
+            SummaryItem.CustomizationFormText = StringTable.GetString2(605579);
+            SummaryItem.Location = new Point(343, 30);
+            SummaryItem.Name = StringTable.GetString2(605549);
+            SummaryItem.Size = new Size(419, 205);
+            SummaryItem.Text = StringTable.GetString2(605579);
+            SummaryItem.TextSize = new Size(0, 0);
+            SummaryItem.TextVisible = false;
             // 
             // ExpiryItem
             // 
-            KeysItem3.Control = ExpiryGroup;
-            KeysItem3.CustomizationFormText = StringTable.GetString2(604873);
-            KeysItem3.Location = new Point(0, 245);
-            KeysItem3.Name = StringTable.GetString2(604873);
-            KeysItem3.Size = new Size(343, 177);
-            KeysItem3.TextSize = new Size(0, 0);
-            KeysItem3.TextVisible = false;
+            ExpiryItem.Control = ExpiryGroup;
+            ExpiryItem.CustomizationFormText = StringTable.GetString2(604873);
+            ExpiryItem.Location = new Point(0, 245);
+            ExpiryItem.Name = StringTable.GetString2(604873);
+            ExpiryItem.Size = new Size(343, 177);
+            ExpiryItem.TextSize = new Size(0, 0);
+            ExpiryItem.TextVisible = false;
             // 
             // IssueItem
             // 
-            KeysItem4.Control = OptionsGroup;
-            KeysItem4.CustomizationFormText = StringTable.GetString2(604744);
-            KeysItem4.Location = new Point(343, 245);
-            KeysItem4.Name = StringTable.GetString2(604744);
-            KeysItem4.Size = new Size(419, 177);
-            KeysItem4.TextSize = new Size(0, 0);
-            KeysItem4.TextVisible = false;
+            IssueItem.Control = IssueGroup;
+            IssueItem.CustomizationFormText = StringTable.GetString2(604744);
+            IssueItem.Location = new Point(343, 245);
+            IssueItem.Name = StringTable.GetString2(604744);
+            IssueItem.Size = new Size(419, 177);
+            IssueItem.TextSize = new Size(0, 0);
+            IssueItem.TextVisible = false;
             // 
             // FeatureSetItem
             // 
-            KeysItem5.Control = ProductFeaturesGroup;
-            KeysItem5.CustomizationFormText = StringTable.GetString2(605148);
-            KeysItem5.Location = new Point(0, 432);
-            KeysItem5.Name = StringTable.GetString2(605148);
-            KeysItem5.Size = new Size(762, 176);
-            KeysItem5.TextSize = new Size(0, 0);
-            KeysItem5.TextVisible = false;
+            FeatureSetItem.Control = FeatureSetGroup;
+            FeatureSetItem.CustomizationFormText = StringTable.GetString2(605148);
+            FeatureSetItem.Location = new Point(0, 432);
+            FeatureSetItem.Name = StringTable.GetString2(605148);
+            FeatureSetItem.Size = new Size(762, 176);
+            FeatureSetItem.TextSize = new Size(0, 0);
+            FeatureSetItem.TextVisible = false;
             // 
             // ProductItem
             // 
-            KeysItem6.Control = ProductBox;
-            KeysItem6.CustomizationFormText = StringTable.GetString2(604310);
-            KeysItem6.Location = new Point(0, 0);
-            KeysItem6.Name = StringTable.GetString2(604310);
-            KeysItem6.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 5, 5, 5);
-            KeysItem6.Size = new Size(762, 30);
-            KeysItem6.Text = StringTable.GetString2(604632);
-            KeysItem6.TextSize = new Size(37, 13);
+            ProductItem.Control = ProductBox;
+            ProductItem.CustomizationFormText = StringTable.GetString2(604310);
+            ProductItem.Location = new Point(0, 0);
+            ProductItem.Name = StringTable.GetString2(604310);
+            ProductItem.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 5, 5, 5);
+            ProductItem.Size = new Size(762, 30);
+            ProductItem.Text = StringTable.GetString2(604632);
+            ProductItem.TextSize = new Size(37, 13);
             // 
             // LowerSplitter
             // 
-            RootSplitter1.AllowHotTrack = true;
-            RootSplitter1.Location = new Point(0, 422);
-            RootSplitter1.Name = StringTable.GetString2(604613);
-            RootSplitter1.Size = new Size(762, 10);
+            LowerSplitter.AllowHotTrack = true;
+            LowerSplitter.Location = new Point(0, 422);
+            LowerSplitter.Name = StringTable.GetString2(604613);
+            LowerSplitter.Size = new Size(762, 10);
             // 
             // UpperSplitter
             // 
-            RootSplitter2.AllowHotTrack = true;
-            RootSplitter2.Location = new Point(0, 235);
-            RootSplitter2.Name = StringTable.GetString2(604543);
-            RootSplitter2.Size = new Size(762, 10);
+            UpperSplitter.AllowHotTrack = true;
+            UpperSplitter.Location = new Point(0, 235);
+            UpperSplitter.Name = StringTable.GetString2(604543);
+            UpperSplitter.Size = new Size(762, 10);
             // 
             // UserData1Tab
             // 
-            UserDataTab.Controls.Add(NotesPicture);
-            UserDataTab.Controls.Add(UserData1Memo);
-            UserDataTab.Name = StringTable.GetString2(604418);
-            UserDataTab.Size = new Size(772, 618);
-            UserDataTab.Text = StringTable.GetString2(647161);
+            UserData1Tab.Controls.Add(NotesPicture);
+            UserData1Tab.Controls.Add(UserData1Memo);
+            UserData1Tab.Name = StringTable.GetString2(604418);
+            UserData1Tab.Size = new Size(772, 618);
+            UserData1Tab.Text = StringTable.GetString2(647161);
             // 
             // NotesPicture
             // 
@@ -1514,11 +1514,11 @@ namespace QlmWeb
             // 
             // UserData2Tab
             // 
-            CommentTab.Controls.Add(KeyPicture10);
-            CommentTab.Controls.Add(CommentMemo);
-            CommentTab.Name = StringTable.GetString2(646933);
-            CommentTab.Size = new Size(772, 618);
-            CommentTab.Text = StringTable.GetString2(646328);
+            UserData2Tab.Controls.Add(KeyPicture10);
+            UserData2Tab.Controls.Add(UserData2Memo);
+            UserData2Tab.Name = StringTable.GetString2(646933);
+            UserData2Tab.Size = new Size(772, 618);
+            UserData2Tab.Text = StringTable.GetString2(646328);
             // 
             // KeyPicture10
             // 
@@ -1552,36 +1552,36 @@ namespace QlmWeb
             // 
             // UserData2Memo
             // 
-            CommentMemo.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            CommentMemo.Location = new Point(8, 8);
-            CommentMemo.Name = StringTable.GetString2(646583);
-            CommentMemo.Properties.MaxLength = 255;
-            CommentMemo.Size = new Size(733, 596);
-            CommentMemo.TabIndex = 60;
+            UserData2Memo.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            UserData2Memo.Location = new Point(8, 8);
+            UserData2Memo.Name = StringTable.GetString2(646583);
+            UserData2Memo.Properties.MaxLength = 255;
+            UserData2Memo.Size = new Size(733, 596);
+            UserData2Memo.TabIndex = 60;
             // 
             // LicenseTab
             // 
-            LicenseTab.Controls.Add(DetailsGroup);
+            LicenseTab.Controls.Add(LicenseGroup);
             LicenseTab.Name = StringTable.GetString2(646520);
             LicenseTab.Size = new Size(772, 618);
             LicenseTab.Text = StringTable.GetString2(644674);
             // 
             // LicenseGroup
             // 
-            DetailsGroup.Controls.Add(OrderStatusPicture);
-            DetailsGroup.Controls.Add(OrderStatusLabel);
-            DetailsGroup.Controls.Add(OrderStatusBox);
-            DetailsGroup.Controls.Add(ModelPicture);
-            DetailsGroup.Controls.Add(VersionCaptionLabel);
-            DetailsGroup.Controls.Add(VersionBox);
-            DetailsGroup.Controls.Add(FeatureLabel);
-            DetailsGroup.Controls.Add(KeyPicture11);
-            DetailsGroup.Controls.Add(GenericCheck);
-            DetailsGroup.Location = new Point(11, 15);
-            DetailsGroup.Name = StringTable.GetString2(644667);
-            DetailsGroup.Size = new Size(743, 167);
-            DetailsGroup.TabIndex = 0;
-            DetailsGroup.Text = StringTable.GetString2(644613);
+            LicenseGroup.Controls.Add(OrderStatusPicture);
+            LicenseGroup.Controls.Add(OrderStatusLabel);
+            LicenseGroup.Controls.Add(OrderStatusBox);
+            LicenseGroup.Controls.Add(ModelPicture);
+            LicenseGroup.Controls.Add(ModelLabel);
+            LicenseGroup.Controls.Add(VersionBox);
+            LicenseGroup.Controls.Add(FeatureLabel);
+            LicenseGroup.Controls.Add(FeaturePicture);
+            LicenseGroup.Controls.Add(FeatureCheck);
+            LicenseGroup.Location = new Point(11, 15);
+            LicenseGroup.Name = StringTable.GetString2(644667);
+            LicenseGroup.Size = new Size(743, 167);
+            LicenseGroup.TabIndex = 0;
+            LicenseGroup.Text = StringTable.GetString2(644613);
             // 
             // OrderStatusPicture
             // 
@@ -1657,11 +1657,11 @@ namespace QlmWeb
             // 
             // ModelLabel
             // 
-            VersionCaptionLabel.Location = new Point(18, 70);
-            VersionCaptionLabel.Name = StringTable.GetString2(635836);
-            VersionCaptionLabel.Size = new Size(98, 13);
-            VersionCaptionLabel.TabIndex = 3;
-            VersionCaptionLabel.Text = StringTable.GetString2(635782);
+            ModelLabel.Location = new Point(18, 70);
+            ModelLabel.Name = StringTable.GetString2(635836);
+            ModelLabel.Size = new Size(98, 13);
+            ModelLabel.TabIndex = 3;
+            ModelLabel.Text = StringTable.GetString2(635782);
             // 
             // VersionBox
             // 
@@ -1685,15 +1685,15 @@ namespace QlmWeb
             // 
             // FeaturePicture
             // 
-            KeyPicture11.EditValue = StaticSelfHolder133.GetHelpImage();
-            KeyPicture11.Location = new Point(344, 35);
-            KeyPicture11.Name = StringTable.GetString2(642601);
-            KeyPicture11.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
-            KeyPicture11.Properties.Appearance.Options.UseBackColor = true;
-            KeyPicture11.Properties.BorderStyle = BorderStyles.NoBorder;
-            KeyPicture11.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
-            KeyPicture11.Properties.ShowMenu = false;
-            KeyPicture11.Size = new Size(20, 20);
+            FeaturePicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            FeaturePicture.Location = new Point(344, 35);
+            FeaturePicture.Name = StringTable.GetString2(642601);
+            FeaturePicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            FeaturePicture.Properties.Appearance.Options.UseBackColor = true;
+            FeaturePicture.Properties.BorderStyle = BorderStyles.NoBorder;
+            FeaturePicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
+            FeaturePicture.Properties.ShowMenu = false;
+            FeaturePicture.Size = new Size(20, 20);
             tip18.AllowHtmlText = DefaultBoolean.True;
             tip18Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
             tip18Title.Text = StringTable.GetString2(646718);
@@ -1704,20 +1704,20 @@ namespace QlmWeb
             tip18.Items.Add(tip18Item);
             tip18.Items.Add(tip18Separator);
             tip18.Items.Add(tip18Footer);
-            KeyPicture11.SuperTip = tip18;
-            KeyPicture11.TabIndex = 2;
-            KeyPicture11.ToolTipController = ToolTips;
-            KeyPicture11.ToolTipIconType = ToolTipIconType.Hand;
+            FeaturePicture.SuperTip = tip18;
+            FeaturePicture.TabIndex = 2;
+            FeaturePicture.ToolTipController = ToolTips;
+            FeaturePicture.ToolTipIconType = ToolTipIconType.Hand;
             // 
             // FeatureCheck
             // 
-            GenericCheck.Location = new Point(200, 35);
-            GenericCheck.Margin = new Padding(0);
-            GenericCheck.Name = StringTable.GetString2(640526);
-            GenericCheck.Properties.Caption = "";
-            GenericCheck.Size = new Size(20, 20);
-            GenericCheck.TabIndex = 1;
-            GenericCheck.CheckedChanged += new EventHandler(ShowPreviewTooltip);
+            FeatureCheck.Location = new Point(200, 35);
+            FeatureCheck.Margin = new Padding(0);
+            FeatureCheck.Name = StringTable.GetString2(640526);
+            FeatureCheck.Properties.Caption = "";
+            FeatureCheck.Size = new Size(20, 20);
+            FeatureCheck.TabIndex = 1;
+            FeatureCheck.CheckedChanged += new EventHandler(ShowPreviewTooltip);
             // 
             // FeaturesTab
             // 
@@ -1729,10 +1729,10 @@ namespace QlmWeb
             // FeaturesLayout
             // 
             FeaturesLayout.Controls.Add(SearchButton);
-            FeaturesLayout.Controls.Add(FeaturesMemo);
+            FeaturesLayout.Controls.Add(FeatureNotesMemo);
             FeaturesLayout.Controls.Add(FeaturesGrid);
             FeaturesLayout.Dock = DockStyle.Fill;
-            FeaturesLayout.HiddenItems.AddRange(new BaseLayoutItem[] { SearchItem });
+            FeaturesLayout.HiddenItems.AddRange(new BaseLayoutItem[] { SearchButtonItem });
             FeaturesLayout.Location = new Point(0, 0);
             FeaturesLayout.Name = StringTable.GetString2(635231);
             FeaturesLayout.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle(1705, 522, 650, 400);
@@ -1755,11 +1755,11 @@ namespace QlmWeb
             // 
             // FeatureNotesMemo
             // 
-            FeaturesMemo.Location = new Point(12, 535);
-            FeaturesMemo.Name = StringTable.GetString2(635019);
-            FeaturesMemo.Size = new Size(748, 71);
-            FeaturesMemo.StyleController = FeaturesLayout;
-            FeaturesMemo.TabIndex = 42;
+            FeatureNotesMemo.Location = new Point(12, 535);
+            FeatureNotesMemo.Name = StringTable.GetString2(635019);
+            FeatureNotesMemo.Size = new Size(748, 71);
+            FeatureNotesMemo.StyleController = FeaturesLayout;
+            FeatureNotesMemo.TabIndex = 42;
             // 
             // FeaturesGrid
             // 
@@ -1767,14 +1767,14 @@ namespace QlmWeb
             FeaturesGrid.Location = new Point(12, 12);
             FeaturesGrid.MainView = FeaturesGridView;
             FeaturesGrid.Name = StringTable.GetString2(634937);
-            FeaturesGrid.RepositoryItems.AddRange(new RepositoryItem[] { CheckRepository, SeatsRepository, TextRepository1, TextRepository2, TextRepository3, FeatureTextRepository, EnabledRepository, ExpiryDateRepository });
+            FeaturesGrid.RepositoryItems.AddRange(new RepositoryItem[] { CheckRepository, SeatsRepository, MaskRepository1, MaskRepository2, MaskRepository3, PasswordRepository, EnabledRepository, ExpiryRepository });
             FeaturesGrid.Size = new Size(748, 493);
             FeaturesGrid.TabIndex = 40;
             FeaturesGrid.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] { FeaturesGridView });
             // 
             // FeaturesGridView
             // 
-            FeaturesGridView.Columns.AddRange(new GridColumn[] { FeatureNameColumn, FeatureCodeColumn, FeatureEnabledColumn, FeatureValueColumn, FeatureColumn5, FeatureColumn6, FeatureColumn7, ExpiryColumn });
+            FeaturesGridView.Columns.AddRange(new GridColumn[] { FeatureNameColumn, FeatureCodeColumn, FeatureEnabledColumn, FeatureValueColumn, FeatureInfoColumn, FeatureIdColumn, FeatureTypeColumn, FeatureExpiryColumn });
             FeaturesGridView.DetailTabHeaderLocation = TabHeaderLocation.Top;
             FeaturesGridView.GridControl = FeaturesGrid;
             FeaturesGridView.Name = StringTable.GetString2(642688);
@@ -1835,42 +1835,42 @@ namespace QlmWeb
             // 
             // FeatureInfoColumn
             // 
-            FeatureColumn5.Caption = StringTable.GetString2(649216);
-            FeatureColumn5.FieldName = StringTable.GetString2(649216);
-            FeatureColumn5.Name = StringTable.GetString2(649637);
-            FeatureColumn5.Width = 196;
+            FeatureInfoColumn.Caption = StringTable.GetString2(649216);
+            FeatureInfoColumn.FieldName = StringTable.GetString2(649216);
+            FeatureInfoColumn.Name = StringTable.GetString2(649637);
+            FeatureInfoColumn.Width = 196;
             // 
             // FeatureIdColumn
             // 
-            FeatureColumn6.Caption = StringTable.GetString2(625877);
-            FeatureColumn6.FieldName = StringTable.GetString2(625877);
-            FeatureColumn6.Name = StringTable.GetString2(649549);
+            FeatureIdColumn.Caption = StringTable.GetString2(625877);
+            FeatureIdColumn.FieldName = StringTable.GetString2(625877);
+            FeatureIdColumn.Name = StringTable.GetString2(649549);
             // 
             // FeatureTypeColumn
             // 
-            FeatureColumn7.Caption = StringTable.GetString2(649519);
-            FeatureColumn7.FieldName = StringTable.GetString2(649493);
-            FeatureColumn7.Name = StringTable.GetString2(648881);
-            FeatureColumn7.Visible = true;
-            FeatureColumn7.VisibleIndex = 2;
+            FeatureTypeColumn.Caption = StringTable.GetString2(649519);
+            FeatureTypeColumn.FieldName = StringTable.GetString2(649493);
+            FeatureTypeColumn.Name = StringTable.GetString2(648881);
+            FeatureTypeColumn.Visible = true;
+            FeatureTypeColumn.VisibleIndex = 2;
             // 
             // FeatureExpiryColumn
             // 
-            ExpiryColumn.Caption = StringTable.GetString2(630591);
-            ExpiryColumn.ColumnEdit = ExpiryDateRepository;
-            ExpiryColumn.DisplayFormat.FormatString = StringTable.GetString2(648810);
-            ExpiryColumn.DisplayFormat.FormatType = FormatType.DateTime;
-            ExpiryColumn.FieldName = StringTable.GetString2(648812);
-            ExpiryColumn.Name = StringTable.GetString2(648745);
-            ExpiryColumn.Visible = true;
-            ExpiryColumn.VisibleIndex = 3;
+            FeatureExpiryColumn.Caption = StringTable.GetString2(630591);
+            FeatureExpiryColumn.ColumnEdit = ExpiryRepository;
+            FeatureExpiryColumn.DisplayFormat.FormatString = StringTable.GetString2(648810);
+            FeatureExpiryColumn.DisplayFormat.FormatType = FormatType.DateTime;
+            FeatureExpiryColumn.FieldName = StringTable.GetString2(648812);
+            FeatureExpiryColumn.Name = StringTable.GetString2(648745);
+            FeatureExpiryColumn.Visible = true;
+            FeatureExpiryColumn.VisibleIndex = 3;
             // 
             // ExpiryRepository
             // 
-            ExpiryDateRepository.AutoHeight = false;
-            ExpiryDateRepository.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            ExpiryDateRepository.CalendarTimeProperties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
-            ExpiryDateRepository.Name = StringTable.GetString2(649162);
+            ExpiryRepository.AutoHeight = false;
+            ExpiryRepository.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            ExpiryRepository.CalendarTimeProperties.Buttons.AddRange(new EditorButton[] { new EditorButton(ButtonPredefines.Combo) });
+            ExpiryRepository.Name = StringTable.GetString2(649162);
             // 
             // CheckRepository
             // 
@@ -1886,44 +1886,44 @@ namespace QlmWeb
             // 
             // MaskRepository1
             // 
-            TextRepository1.Mask.EditMask = StringTable.GetString2(648429);
-            TextRepository1.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-            TextRepository1.Name = StringTable.GetString2(648235);
+            MaskRepository1.Mask.EditMask = StringTable.GetString2(648429);
+            MaskRepository1.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+            MaskRepository1.Name = StringTable.GetString2(648235);
             // 
             // MaskRepository2
             // 
-            TextRepository2.Mask.EditMask = StringTable.GetString2(648682);
-            TextRepository2.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-            TextRepository2.Name = StringTable.GetString2(648621);
+            MaskRepository2.Mask.EditMask = StringTable.GetString2(648682);
+            MaskRepository2.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+            MaskRepository2.Name = StringTable.GetString2(648621);
             // 
             // MaskRepository3
             // 
-            TextRepository3.Mask.EditMask = StringTable.GetString2(648528);
-            TextRepository3.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
-            TextRepository3.Name = StringTable.GetString2(601761);
+            MaskRepository3.Mask.EditMask = StringTable.GetString2(648528);
+            MaskRepository3.Mask.MaskType = DevExpress.XtraEditors.Mask.MaskType.RegEx;
+            MaskRepository3.Name = StringTable.GetString2(601761);
             // 
             // PasswordRepository
             // 
-            FeatureTextRepository.AutoHeight = false;
-            FeatureTextRepository.Name = StringTable.GetString2(601713);
-            FeatureTextRepository.PasswordChar = '*';
+            PasswordRepository.AutoHeight = false;
+            PasswordRepository.Name = StringTable.GetString2(601713);
+            PasswordRepository.PasswordChar = '*';
             // 
             // SearchButtonItem
             // 
-            SearchItem.Control = SearchButton;
-            SearchItem.CustomizationFormText = StringTable.GetString2(601237);
-            SearchItem.Location = new Point(521, 405);
-            SearchItem.Name = StringTable.GetString2(601206);
-            SearchItem.Size = new Size(163, 42);
-            SearchItem.Text = StringTable.GetString2(554576);
-            SearchItem.TextLocation = Locations.Top;
-            SearchItem.TextSize = new Size(53, 13);
+            SearchButtonItem.Control = SearchButton;
+            SearchButtonItem.CustomizationFormText = StringTable.GetString2(601237);
+            SearchButtonItem.Location = new Point(521, 405);
+            SearchButtonItem.Name = StringTable.GetString2(601206);
+            SearchButtonItem.Size = new Size(163, 42);
+            SearchButtonItem.Text = StringTable.GetString2(554576);
+            SearchButtonItem.TextLocation = Locations.Top;
+            SearchButtonItem.TextSize = new Size(53, 13);
             // 
             // FeaturesLayoutGroup
             // 
             FeaturesLayoutGroup.EnableIndentsWithoutBorders = DefaultBoolean.True;
             FeaturesLayoutGroup.GroupBordersVisible = false;
-            FeaturesLayoutGroup.Items.AddRange(new BaseLayoutItem[] { FeaturesGridItem, FeaturesMemoItem, SearchSplitter });
+            FeaturesLayoutGroup.Items.AddRange(new BaseLayoutItem[] { FeaturesGridItem, FeatureNotesItem, FeaturesSplitter });
             FeaturesLayoutGroup.Name = StringTable.GetString2(601589);
             FeaturesLayoutGroup.Size = new Size(772, 618);
             FeaturesLayoutGroup.TextVisible = false;
@@ -1939,20 +1939,20 @@ namespace QlmWeb
             // 
             // FeatureNotesItem
             // 
-            FeaturesMemoItem.Control = FeaturesMemo;
-            FeaturesMemoItem.Location = new Point(0, 507);
-            FeaturesMemoItem.Name = StringTable.GetString2(599580);
-            FeaturesMemoItem.Size = new Size(752, 91);
-            FeaturesMemoItem.Text = StringTable.GetString2(599225);
-            FeaturesMemoItem.TextLocation = Locations.Top;
-            FeaturesMemoItem.TextSize = new Size(53, 13);
+            FeatureNotesItem.Control = FeatureNotesMemo;
+            FeatureNotesItem.Location = new Point(0, 507);
+            FeatureNotesItem.Name = StringTable.GetString2(599580);
+            FeatureNotesItem.Size = new Size(752, 91);
+            FeatureNotesItem.Text = StringTable.GetString2(599225);
+            FeatureNotesItem.TextLocation = Locations.Top;
+            FeatureNotesItem.TextSize = new Size(53, 13);
             // 
             // FeaturesSplitter
             // 
-            SearchSplitter.AllowHotTrack = true;
-            SearchSplitter.Location = new Point(0, 497);
-            SearchSplitter.Name = StringTable.GetString2(599207);
-            SearchSplitter.Size = new Size(752, 10);
+            FeaturesSplitter.AllowHotTrack = true;
+            FeaturesSplitter.Location = new Point(0, 497);
+            FeaturesSplitter.Name = StringTable.GetString2(599207);
+            FeaturesSplitter.Size = new Size(752, 10);
             // 
             // StatusPicture
             // 
@@ -2097,68 +2097,68 @@ namespace QlmWeb
             // 
             // OkButton
             // 
-            FooterButton1.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            FooterButton1.Location = new Point(612, 9);
-            FooterButton1.Name = StringTable.GetString2(596701);
-            FooterButton1.Size = new Size(75, 24);
-            FooterButton1.TabIndex = 4;
-            FooterButton1.Text = StringTable.GetString2(596644);
-            FooterButton1.Click += new EventHandler(OnConfirmClick);
+            OkButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            OkButton.Location = new Point(612, 9);
+            OkButton.Name = StringTable.GetString2(596701);
+            OkButton.Size = new Size(75, 24);
+            OkButton.TabIndex = 4;
+            OkButton.Text = StringTable.GetString2(596644);
+            OkButton.Click += new EventHandler(OnConfirmClick);
             // 
             // DismissButton
             // 
-            FooterButton2.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            FooterButton2.DialogResult = DialogResult.Cancel;
-            FooterButton2.Location = new Point(693, 9);
-            FooterButton2.Name = StringTable.GetString2(596608);
-            FooterButton2.Size = new Size(75, 24);
-            FooterButton2.TabIndex = 5;
-            FooterButton2.Text = StringTable.GetString2(596545);
-            FooterButton2.Click += new EventHandler(OnCancelClick);
+            DismissButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            DismissButton.DialogResult = DialogResult.Cancel;
+            DismissButton.Location = new Point(693, 9);
+            DismissButton.Name = StringTable.GetString2(596608);
+            DismissButton.Size = new Size(75, 24);
+            DismissButton.TabIndex = 5;
+            DismissButton.Text = StringTable.GetString2(596545);
+            DismissButton.Click += new EventHandler(OnCancelClick);
             // 
             // HelpLinkButton
             // 
-            FooterButton3.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            FooterButton3.AutoSize = true;
-            FooterButton3.ImageOptions.Image = HelpImageHolder.GetImage();
-            FooterButton3.Location = new Point(515, 9);
-            FooterButton3.MinimumSize = new Size(75, 24);
-            FooterButton3.Name = StringTable.GetString2(609338);
-            FooterButton3.Size = new Size(75, 24);
-            FooterButton3.TabIndex = 3;
-            FooterButton3.Text = StringTable.GetString2(609774);
-            FooterButton3.Click += new EventHandler(OpenHelpLink);
+            HelpLinkButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            HelpLinkButton.AutoSize = true;
+            HelpLinkButton.ImageOptions.Image = HelpImageHolder.GetImage();
+            HelpLinkButton.Location = new Point(515, 9);
+            HelpLinkButton.MinimumSize = new Size(75, 24);
+            HelpLinkButton.Name = StringTable.GetString2(609338);
+            HelpLinkButton.Size = new Size(75, 24);
+            HelpLinkButton.TabIndex = 3;
+            HelpLinkButton.Text = StringTable.GetString2(609774);
+            HelpLinkButton.Click += new EventHandler(OpenHelpLink);
             // 
             // ResetSettingsButton
             // 
-            OptionsButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            OptionsButton.AutoSize = true;
-            OptionsButton.ImageOptions.Image = SearchImageHolder.GetImage();
-            OptionsButton.Location = new Point(373, 9);
-            OptionsButton.MinimumSize = new Size(0, 24);
-            OptionsButton.Name = StringTable.GetString2(608538);
-            OptionsButton.Size = new Size(22, 24);
-            OptionsButton.TabIndex = 1;
-            OptionsButton.ToolTip = StringTable.GetString2(607819);
-            OptionsButton.Visible = false;
-            OptionsButton.Click += new EventHandler(ResetSettings);
+            ResetSettingsButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            ResetSettingsButton.AutoSize = true;
+            ResetSettingsButton.ImageOptions.Image = SearchImageHolder.GetImage();
+            ResetSettingsButton.Location = new Point(373, 9);
+            ResetSettingsButton.MinimumSize = new Size(0, 24);
+            ResetSettingsButton.Name = StringTable.GetString2(608538);
+            ResetSettingsButton.Size = new Size(22, 24);
+            ResetSettingsButton.TabIndex = 1;
+            ResetSettingsButton.ToolTip = StringTable.GetString2(607819);
+            ResetSettingsButton.Visible = false;
+            ResetSettingsButton.Click += new EventHandler(ResetSettings);
             // 
             // ButtonsPanel
             // 
-            ButtonPanel.Controls.Add(StatusCaptionLabel);
-            ButtonPanel.Controls.Add(FeaturesEditButton);
-            ButtonPanel.Controls.Add(FooterButton2);
-            ButtonPanel.Controls.Add(OptionsButton);
-            ButtonPanel.Controls.Add(FooterButton1);
-            ButtonPanel.Controls.Add(StatusPicture);
-            ButtonPanel.Controls.Add(RefreshButton);
-            ButtonPanel.Controls.Add(FooterButton3);
-            ButtonPanel.Controls.Add(ActionsDropDown);
-            ButtonPanel.Controls.Add(ExpiryTypeBox);
-            ButtonPanel.Location = new Point(12, 725);
-            ButtonPanel.Name = StringTable.GetString2(608236);
-            ButtonPanel.Size = new Size(774, 41);
-            ButtonPanel.TabIndex = 1;
+            ButtonsPanel.Controls.Add(StatusCaptionLabel);
+            ButtonsPanel.Controls.Add(ResetLayoutButton);
+            ButtonsPanel.Controls.Add(DismissButton);
+            ButtonsPanel.Controls.Add(ResetSettingsButton);
+            ButtonsPanel.Controls.Add(OkButton);
+            ButtonsPanel.Controls.Add(StatusPicture);
+            ButtonsPanel.Controls.Add(RefreshButton);
+            ButtonsPanel.Controls.Add(HelpLinkButton);
+            ButtonsPanel.Controls.Add(ActionsDropDown);
+            ButtonsPanel.Controls.Add(ExpiryTypeBox);
+            ButtonsPanel.Location = new Point(12, 725);
+            ButtonsPanel.Name = StringTable.GetString2(608236);
+            ButtonsPanel.Size = new Size(774, 41);
+            ButtonsPanel.TabIndex = 1;
             // 
             // StatusCaptionLabel
             // 
@@ -2171,77 +2171,77 @@ namespace QlmWeb
             // 
             // ResetLayoutButton
             // 
-            FeaturesEditButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            FeaturesEditButton.AutoSize = true;
-            FeaturesEditButton.Location = new Point(416, 9);
-            FeaturesEditButton.MinimumSize = new Size(75, 24);
-            FeaturesEditButton.Name = StringTable.GetString2(608039);
-            FeaturesEditButton.Size = new Size(75, 24);
-            FeaturesEditButton.TabIndex = 2;
-            FeaturesEditButton.Text = StringTable.GetString2(607477);
-            FeaturesEditButton.Click += new EventHandler(ResetLayouts);
+            ResetLayoutButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+            ResetLayoutButton.AutoSize = true;
+            ResetLayoutButton.Location = new Point(416, 9);
+            ResetLayoutButton.MinimumSize = new Size(75, 24);
+            ResetLayoutButton.Name = StringTable.GetString2(608039);
+            ResetLayoutButton.Size = new Size(75, 24);
+            ResetLayoutButton.TabIndex = 2;
+            ResetLayoutButton.Text = StringTable.GetString2(607477);
+            ResetLayoutButton.Click += new EventHandler(ResetLayouts);
             // 
             // MainLayout
             // 
-            RootLayout.Controls.Add(ButtonPanel);
-            RootLayout.Controls.Add(HeaderPanel);
-            RootLayout.Controls.Add(MainTabs);
-            RootLayout.Dock = DockStyle.Fill;
-            RootLayout.Location = new Point(0, 0);
-            RootLayout.Name = StringTable.GetString2(635378);
-            RootLayout.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle(934, 80, 447, 420);
-            RootLayout.Root = RootLayoutGroup;
-            RootLayout.Size = new Size(798, 768);
-            RootLayout.TabIndex = 0;
-            RootLayout.Text = StringTable.GetString2(635378);
+            MainLayout.Controls.Add(ButtonsPanel);
+            MainLayout.Controls.Add(HeaderPanel);
+            MainLayout.Controls.Add(MainTabs);
+            MainLayout.Dock = DockStyle.Fill;
+            MainLayout.Location = new Point(0, 0);
+            MainLayout.Name = StringTable.GetString2(635378);
+            MainLayout.OptionsCustomizationForm.DesignTimeCustomizationFormPositionAndSize = new Rectangle(934, 80, 447, 420);
+            MainLayout.Root = MainLayoutGroup;
+            MainLayout.Size = new Size(798, 768);
+            MainLayout.TabIndex = 0;
+            MainLayout.Text = StringTable.GetString2(635378);
             // 
             // MainLayoutGroup
             // 
-            RootLayoutGroup.EnableIndentsWithoutBorders = DefaultBoolean.True;
-            RootLayoutGroup.GroupBordersVisible = false;
-            RootLayoutGroup.Items.AddRange(new BaseLayoutItem[] { RootItem1, RootItem2, RootItem3 });
-            RootLayoutGroup.Name = StringTable.GetString2(601589);
-            RootLayoutGroup.Padding = new DevExpress.XtraLayout.Utils.Padding(10, 10, 0, 0);
-            RootLayoutGroup.Size = new Size(798, 768);
-            RootLayoutGroup.TextVisible = false;
+            MainLayoutGroup.EnableIndentsWithoutBorders = DefaultBoolean.True;
+            MainLayoutGroup.GroupBordersVisible = false;
+            MainLayoutGroup.Items.AddRange(new BaseLayoutItem[] { HeaderItem, TabsItem, ButtonsItem });
+            MainLayoutGroup.Name = StringTable.GetString2(601589);
+            MainLayoutGroup.Padding = new DevExpress.XtraLayout.Utils.Padding(10, 10, 0, 0);
+            MainLayoutGroup.Size = new Size(798, 768);
+            MainLayoutGroup.TextVisible = false;
             // 
             // HeaderItem
             // 
-            RootItem1.Control = HeaderPanel;
-            RootItem1.Location = new Point(0, 0);
-            RootItem1.Name = StringTable.GetString2(607351);
-            RootItem1.Size = new Size(778, 76);
-            RootItem1.TextSize = new Size(0, 0);
-            RootItem1.TextVisible = false;
+            HeaderItem.Control = HeaderPanel;
+            HeaderItem.Location = new Point(0, 0);
+            HeaderItem.Name = StringTable.GetString2(607351);
+            HeaderItem.Size = new Size(778, 76);
+            HeaderItem.TextSize = new Size(0, 0);
+            HeaderItem.TextVisible = false;
             // 
             // TabsItem
             // 
-            RootItem2.Control = MainTabs;
-            RootItem2.Location = new Point(0, 76);
-            RootItem2.Name = StringTable.GetString2(607274);
-            RootItem2.Size = new Size(778, 647);
-            RootItem2.TextSize = new Size(0, 0);
-            RootItem2.TextVisible = false;
+            TabsItem.Control = MainTabs;
+            TabsItem.Location = new Point(0, 76);
+            TabsItem.Name = StringTable.GetString2(607274);
+            TabsItem.Size = new Size(778, 647);
+            TabsItem.TextSize = new Size(0, 0);
+            TabsItem.TextVisible = false;
             // 
             // ButtonsItem
             // 
-            RootItem3.Control = ButtonPanel;
-            RootItem3.Location = new Point(0, 723);
-            RootItem3.MaxSize = new Size(0, 45);
-            RootItem3.MinSize = new Size(104, 40);
-            RootItem3.Name = StringTable.GetString2(555983);
-            RootItem3.Size = new Size(778, 45);
-            RootItem3.SizeConstraintsType = SizeConstraintsType.Custom;
-            RootItem3.TextSize = new Size(0, 0);
-            RootItem3.TextVisible = false;
+            ButtonsItem.Control = ButtonsPanel;
+            ButtonsItem.Location = new Point(0, 723);
+            ButtonsItem.MaxSize = new Size(0, 45);
+            ButtonsItem.MinSize = new Size(104, 40);
+            ButtonsItem.Name = StringTable.GetString2(555983);
+            ButtonsItem.Size = new Size(778, 45);
+            ButtonsItem.SizeConstraintsType = SizeConstraintsType.Custom;
+            ButtonsItem.TextSize = new Size(0, 0);
+            ButtonsItem.TextVisible = false;
             // 
             // IssueLicenseFrm
             // 
-            AcceptButton = FooterButton1;
+            AcceptButton = OkButton;
             AutoSizeMode = AutoSizeMode.GrowAndShrink;
-            CancelButton = FooterButton2;
+            CancelButton = DismissButton;
             ClientSize = new Size(798, 768);
-            Controls.Add(RootLayout);
+            Controls.Add(MainLayout);
             Controls.Add(LeftDock);
             Controls.Add(RightDock);
             Controls.Add(BottomDock);
@@ -2260,116 +2260,116 @@ namespace QlmWeb
             ((ISupportInitialize)LogoPicture).EndInit();
             ((ISupportInitialize)MainTabs).EndInit();
             MainTabs.ResumeLayout(false);
-            GeneralTab.ResumeLayout(false);
+            KeysTab.ResumeLayout(false);
             ((ISupportInitialize)KeysLayout).EndInit();
             KeysLayout.ResumeLayout(false);
-            ((ISupportInitialize)OptionsGroup).EndInit();
-            OptionsGroup.ResumeLayout(false);
-            OptionsGroup.PerformLayout();
-            ((ISupportInitialize)MaintenanceExpiryDateEdit.Properties.CalendarTimeProperties).EndInit();
-            ((ISupportInitialize)MaintenanceExpiryDateEdit.Properties).EndInit();
-            ((ISupportInitialize)OrderIdPicture.Properties).EndInit();
+            ((ISupportInitialize)IssueGroup).EndInit();
+            IssueGroup.ResumeLayout(false);
+            IssueGroup.PerformLayout();
+            ((ISupportInitialize)IssueDatePicker.Properties.CalendarTimeProperties).EndInit();
+            ((ISupportInitialize)IssueDatePicker.Properties).EndInit();
+            ((ISupportInitialize)GuidPicture.Properties).EndInit();
             ((ISupportInitialize)KeyPicture1.Properties).EndInit();
-            ((ISupportInitialize)OrderIdEdit.Properties).EndInit();
-            ((ISupportInitialize)MaintenancePlanCheck.Properties).EndInit();
+            ((ISupportInitialize)GuidTextBox.Properties).EndInit();
+            ((ISupportInitialize)LicenseModelCheck.Properties).EndInit();
             ((ISupportInitialize)ProductBox.Properties).EndInit();
-            ((ISupportInitialize)ProductFeaturesGroup).EndInit();
-            ProductFeaturesGroup.ResumeLayout(false);
+            ((ISupportInitialize)FeatureSetGroup).EndInit();
+            FeatureSetGroup.ResumeLayout(false);
             ((ISupportInitialize)KeyPicture2.Properties).EndInit();
-            ((ISupportInitialize)ProductFeaturesGrid).EndInit();
-            ((ISupportInitialize)ProductFeaturesView).EndInit();
+            ((ISupportInitialize)FeatureSetGrid).EndInit();
+            ((ISupportInitialize)FeatureSetView).EndInit();
             ((ISupportInitialize)SelectCheckEditor).EndInit();
             ((ISupportInitialize)SummaryGroup).EndInit();
             SummaryGroup.ResumeLayout(false);
             SummaryGroup.PerformLayout();
             ((ISupportInitialize)OrganizationLookup.Properties).EndInit();
             ((ISupportInitialize)OrganizationLookupView).EndInit();
-            ((ISupportInitialize)MaintenancePicture.Properties).EndInit();
-            ((ISupportInitialize)EmailLookup.Properties).EndInit();
+            ((ISupportInitialize)OrganizationPicture.Properties).EndInit();
+            ((ISupportInitialize)ProductLookup.Properties).EndInit();
             ((ISupportInitialize)ProductLookupView).EndInit();
-            ((ISupportInitialize)BundlePicture.Properties).EndInit();
-            ((ISupportInitialize)BundleIdEdit.Properties).EndInit();
+            ((ISupportInitialize)SummaryTextPicture.Properties).EndInit();
+            ((ISupportInitialize)SummaryTextBox.Properties).EndInit();
             ((ISupportInitialize)KeyPicture3.Properties).EndInit();
             ((ISupportInitialize)KeyPicture4.Properties).EndInit();
-            ((ISupportInitialize)AffiliateBox.Properties).EndInit();
-            ((ISupportInitialize)EmailCheck.Properties).EndInit();
-            ((ISupportInitialize)LicenseModelGroup).EndInit();
-            LicenseModelGroup.ResumeLayout(false);
-            LicenseModelGroup.PerformLayout();
-            ((ISupportInitialize)GenericPicture.Properties).EndInit();
+            ((ISupportInitialize)SummaryOptionBox.Properties).EndInit();
+            ((ISupportInitialize)IncludeExpiredCheck.Properties).EndInit();
+            ((ISupportInitialize)KeysGroup).EndInit();
+            KeysGroup.ResumeLayout(false);
+            KeysGroup.PerformLayout();
+            ((ISupportInitialize)KeyTypePicture.Properties).EndInit();
             ((ISupportInitialize)KeyPicture5.Properties).EndInit();
-            ((ISupportInitialize)LicenseModelBox.Properties).EndInit();
+            ((ISupportInitialize)KeyTypeBox.Properties).EndInit();
             ((ISupportInitialize)KeyPicture6.Properties).EndInit();
             ((ISupportInitialize)KeyPicture7.Properties).EndInit();
             ((ISupportInitialize)NumKeysSpin.Properties).EndInit();
-            ((ISupportInitialize)FloatingSeatsSpin.Properties).EndInit();
-            ((ISupportInitialize)SeatsSpin.Properties).EndInit();
+            ((ISupportInitialize)ActivationCountSpin.Properties).EndInit();
+            ((ISupportInitialize)UserCountSpin.Properties).EndInit();
             ((ISupportInitialize)ExpiryGroup).EndInit();
             ExpiryGroup.ResumeLayout(false);
             ((ISupportInitialize)KeyPicture8.Properties).EndInit();
             ((ISupportInitialize)KeyPicture9.Properties).EndInit();
-            ((ISupportInitialize)ExpiryDateCheck.Properties).EndInit();
-            ((ISupportInitialize)ExpiryDurationCheck.Properties).EndInit();
+            ((ISupportInitialize)ExpiryCheck.Properties).EndInit();
+            ((ISupportInitialize)DurationCheck.Properties).EndInit();
             ((ISupportInitialize)ExpiryDateEdit.Properties.CalendarTimeProperties).EndInit();
             ((ISupportInitialize)ExpiryDateEdit.Properties).EndInit();
-            ((ISupportInitialize)ExpiryDurationSpin.Properties).EndInit();
+            ((ISupportInitialize)DurationSpin.Properties).EndInit();
             ((ISupportInitialize)KeysLayoutGroup).EndInit();
             ((ISupportInitialize)KeysItem).EndInit();
-            ((ISupportInitialize)KeysItem2).EndInit();
-            ((ISupportInitialize)KeysItem3).EndInit();
-            ((ISupportInitialize)KeysItem4).EndInit();
-            ((ISupportInitialize)KeysItem5).EndInit();
-            ((ISupportInitialize)KeysItem6).EndInit();
-            ((ISupportInitialize)RootSplitter1).EndInit();
-            ((ISupportInitialize)RootSplitter2).EndInit();
-            UserDataTab.ResumeLayout(false);
+            ((ISupportInitialize)SummaryItem).EndInit();
+            ((ISupportInitialize)ExpiryItem).EndInit();
+            ((ISupportInitialize)IssueItem).EndInit();
+            ((ISupportInitialize)FeatureSetItem).EndInit();
+            ((ISupportInitialize)ProductItem).EndInit();
+            ((ISupportInitialize)LowerSplitter).EndInit();
+            ((ISupportInitialize)UpperSplitter).EndInit();
+            UserData1Tab.ResumeLayout(false);
             ((ISupportInitialize)NotesPicture.Properties).EndInit();
             ((ISupportInitialize)UserData1Memo.Properties).EndInit();
-            CommentTab.ResumeLayout(false);
+            UserData2Tab.ResumeLayout(false);
             ((ISupportInitialize)KeyPicture10.Properties).EndInit();
-            ((ISupportInitialize)CommentMemo.Properties).EndInit();
+            ((ISupportInitialize)UserData2Memo.Properties).EndInit();
             LicenseTab.ResumeLayout(false);
-            ((ISupportInitialize)DetailsGroup).EndInit();
-            DetailsGroup.ResumeLayout(false);
-            DetailsGroup.PerformLayout();
+            ((ISupportInitialize)LicenseGroup).EndInit();
+            LicenseGroup.ResumeLayout(false);
+            LicenseGroup.PerformLayout();
             ((ISupportInitialize)OrderStatusPicture.Properties).EndInit();
             ((ISupportInitialize)OrderStatusBox.Properties).EndInit();
             ((ISupportInitialize)ModelPicture.Properties).EndInit();
             ((ISupportInitialize)VersionBox.Properties).EndInit();
-            ((ISupportInitialize)KeyPicture11.Properties).EndInit();
-            ((ISupportInitialize)GenericCheck.Properties).EndInit();
+            ((ISupportInitialize)FeaturePicture.Properties).EndInit();
+            ((ISupportInitialize)FeatureCheck.Properties).EndInit();
             FeaturesTab.ResumeLayout(false);
             ((ISupportInitialize)FeaturesLayout).EndInit();
             FeaturesLayout.ResumeLayout(false);
-            ((ISupportInitialize)FeaturesMemo.Properties).EndInit();
+            ((ISupportInitialize)FeatureNotesMemo.Properties).EndInit();
             ((ISupportInitialize)FeaturesGrid).EndInit();
             ((ISupportInitialize)FeaturesGridView).EndInit();
             ((ISupportInitialize)EnabledRepository).EndInit();
-            ((ISupportInitialize)ExpiryDateRepository.CalendarTimeProperties).EndInit();
-            ((ISupportInitialize)ExpiryDateRepository).EndInit();
+            ((ISupportInitialize)ExpiryRepository.CalendarTimeProperties).EndInit();
+            ((ISupportInitialize)ExpiryRepository).EndInit();
             ((ISupportInitialize)CheckRepository).EndInit();
             ((ISupportInitialize)SeatsRepository).EndInit();
-            ((ISupportInitialize)TextRepository1).EndInit();
-            ((ISupportInitialize)TextRepository2).EndInit();
-            ((ISupportInitialize)TextRepository3).EndInit();
-            ((ISupportInitialize)FeatureTextRepository).EndInit();
-            ((ISupportInitialize)SearchItem).EndInit();
+            ((ISupportInitialize)MaskRepository1).EndInit();
+            ((ISupportInitialize)MaskRepository2).EndInit();
+            ((ISupportInitialize)MaskRepository3).EndInit();
+            ((ISupportInitialize)PasswordRepository).EndInit();
+            ((ISupportInitialize)SearchButtonItem).EndInit();
             ((ISupportInitialize)FeaturesLayoutGroup).EndInit();
             ((ISupportInitialize)FeaturesGridItem).EndInit();
-            ((ISupportInitialize)FeaturesMemoItem).EndInit();
-            ((ISupportInitialize)SearchSplitter).EndInit();
+            ((ISupportInitialize)FeatureNotesItem).EndInit();
+            ((ISupportInitialize)FeaturesSplitter).EndInit();
             ((ISupportInitialize)StatusPicture.Properties).EndInit();
             ((ISupportInitialize)ActionsPopupMenu).EndInit();
             ((ISupportInitialize)ActionsBarManager).EndInit();
             ((ISupportInitialize)ExpiryTypeBox.Properties).EndInit();
-            ButtonPanel.ResumeLayout(false);
-            ButtonPanel.PerformLayout();
-            ((ISupportInitialize)RootLayout).EndInit();
-            RootLayout.ResumeLayout(false);
-            ((ISupportInitialize)RootLayoutGroup).EndInit();
-            ((ISupportInitialize)RootItem1).EndInit();
-            ((ISupportInitialize)RootItem2).EndInit();
-            ((ISupportInitialize)RootItem3).EndInit();
+            ButtonsPanel.ResumeLayout(false);
+            ButtonsPanel.PerformLayout();
+            ((ISupportInitialize)MainLayout).EndInit();
+            MainLayout.ResumeLayout(false);
+            ((ISupportInitialize)MainLayoutGroup).EndInit();
+            ((ISupportInitialize)HeaderItem).EndInit();
+            ((ISupportInitialize)TabsItem).EndInit();
+            ((ISupportInitialize)ButtonsItem).EndInit();
             ResumeLayout(false);
             PerformLayout();
         }

@@ -39,58 +39,58 @@ namespace QlmWeb
         private int SelectedProductIndex = -1;
 
         private IContainer Components;
-        private LabelControl TitleLabel;
+        private LabelControl NumKeysLabel;
         private LabelControl SubtitleLabel;
-        private LabelControl DescriptionLabel;
+        private LabelControl ActivationCountLabel;
         private LabelControl HintLabel;
         private PanelControl HeaderPanel;
         private System.Windows.Forms.PictureBox LogoPicture;
         private LabelControl VersionLabel;
         private DevExpress.Utils.ToolTipController ToolTips;
-        private LabelControl InfoLabel;
+        private LabelControl UserCountLabel;
         private XtraTabControl MainTabs;
-        private XtraTabPage GeneralTab;
-        private SimpleButton OptionsButton;
-        private CheckEdit EmailCheck;
-        private CheckEdit MaintenancePlanCheck;
-        private ComboBoxEdit AffiliateBox;
-        private SpinEdit FloatingSeatsSpin;
-        private SpinEdit SeatsSpin;
+        private XtraTabPage KeysTab;
+        private SimpleButton ResetSettingsButton;
+        private CheckEdit IncludeExpiredCheck;
+        private CheckEdit LicenseModelCheck;
+        private ComboBoxEdit SummaryOptionBox;
+        private SpinEdit ActivationCountSpin;
+        private SpinEdit UserCountSpin;
         private SpinEdit NumKeysSpin;
         private ComboBoxEdit ProductBox;
         private XtraTabPage LicenseTab;
-        private GroupControl ProductFeaturesGroup;
-        private SimpleButton ProductFeaturesButton1;
-        private SimpleButton ProductFeaturesButton2;
-        private GridControl ProductFeaturesGrid;
-        private GridView ProductFeaturesView;
-        private GridColumn SelectColumn;
+        private GroupControl FeatureSetGroup;
+        private SimpleButton DisableAllButton;
+        private SimpleButton EnableAllButton;
+        private GridControl FeatureSetGrid;
+        private GridView FeatureSetView;
+        private GridColumn FeatureSelectColumn;
         private RepositoryItemCheckEdit SelectCheckEditor;
-        private GridColumn ProductFeatureColumn1;
-        private GridColumn ProductFeatureColumn2;
-        private GridColumn ProductFeatureColumn3;
+        private GridColumn FeatureSetCodeColumn;
+        private GridColumn FeatureSetIdColumn;
+        private GridColumn FeatureSetValueColumn;
         private GroupControl ExpiryGroup;
-        private CheckEdit ExpiryDateCheck;
-        private CheckEdit ExpiryDurationCheck;
+        private CheckEdit ExpiryCheck;
+        private CheckEdit DurationCheck;
         private DateEdit ExpiryDateEdit;
-        private SpinEdit ExpiryDurationSpin;
+        private SpinEdit DurationSpin;
         private LabelControl DurationLabel;
-        private XtraTabPage CommentTab;
-        private MemoEdit CommentMemo;
-        private SimpleButton FooterButton1;
-        private SimpleButton FooterButton2;
-        private SimpleButton FooterButton3;
+        private XtraTabPage UserData2Tab;
+        private MemoEdit UserData2Memo;
+        private SimpleButton OkButton;
+        private SimpleButton DismissButton;
+        private SimpleButton HelpLinkButton;
         private LayoutControl KeysLayout;
-        private GroupControl OptionsGroup;
+        private GroupControl IssueGroup;
         private GroupControl SummaryGroup;
-        private GroupControl DetailsGroup;
+        private GroupControl LicenseGroup;
         private LayoutControlGroup KeysLayoutGroup;
         private LayoutControlItem KeysItem;
-        private LayoutControlItem KeysItem2;
-        private LayoutControlItem KeysItem3;
-        private LayoutControlItem KeysItem4;
-        private LayoutControlItem KeysItem5;
-        private LayoutControlItem KeysItem6;
+        private LayoutControlItem SummaryItem;
+        private LayoutControlItem ExpiryItem;
+        private LayoutControlItem IssueItem;
+        private LayoutControlItem FeatureSetItem;
+        private LayoutControlItem ProductItem;
         private PictureEdit KeyPicture1;
         private PictureEdit KeyPicture2;
         private PictureEdit KeyPicture3;
@@ -101,17 +101,17 @@ namespace QlmWeb
         private PictureEdit KeyPicture8;
         private PictureEdit KeyPicture9;
         private PictureEdit KeyPicture10;
-        private PictureEdit KeyPicture11;
+        private PictureEdit FeaturePicture;
         private LabelControl FeatureLabel;
-        private CheckEdit GenericCheck;
-        private GroupControl LicenseModelGroup;
-        private PictureEdit GenericPicture;
-        private LabelControl LicenseModelLabel;
-        private ComboBoxEdit LicenseModelBox;
+        private CheckEdit FeatureCheck;
+        private GroupControl KeysGroup;
+        private PictureEdit KeyTypePicture;
+        private LabelControl KeyTypeLabel;
+        private ComboBoxEdit KeyTypeBox;
         private PictureEdit ModelPicture;
-        private LabelControl VersionCaptionLabel;
+        private LabelControl ModelLabel;
         private ComboBoxEdit VersionBox;
-        private XtraTabPage UserDataTab;
+        private XtraTabPage UserData1Tab;
         private PictureEdit NotesPicture;
         private MemoEdit UserData1Memo;
         private PictureEdit OrderStatusPicture;
@@ -127,54 +127,54 @@ namespace QlmWeb
         private GridColumn FeatureEnabledColumn;
         private RepositoryItemComboBox FeatureValueCombo;
         private GridColumn FeatureValueColumn;
-        private GridColumn FeatureColumn5;
-        private GridColumn FeatureColumn6;
-        private GridColumn FeatureColumn7;
-        private RepositoryItemTextEdit FeatureTextRepository;
+        private GridColumn FeatureInfoColumn;
+        private GridColumn FeatureIdColumn;
+        private GridColumn FeatureTypeColumn;
+        private RepositoryItemTextEdit PasswordRepository;
         private LayoutControlItem FeaturesGridItem;
-        private MemoEdit FeaturesMemo;
-        private LayoutControlItem FeaturesMemoItem;
-        private SimpleButton FeaturesEditButton;
-        private System.Windows.Forms.Panel ButtonPanel;
-        private LayoutControl RootLayout;
-        private LayoutControlGroup RootLayoutGroup;
-        private LayoutControlItem RootItem1;
-        private LayoutControlItem RootItem2;
-        private LayoutControlItem RootItem3;
-        private SplitterItem RootSplitter1;
-        private SplitterItem RootSplitter2;
-        private SimpleButton OrderButton;
-        private PictureEdit OrderIdPicture;
-        private TextEdit OrderIdEdit;
-        private System.Windows.Forms.Label OrderIdLabel;
-        private PictureEdit BundlePicture;
-        private TextEdit BundleIdEdit;
-        private System.Windows.Forms.Label BundleIdLabel;
-        private SimpleButton BundleButton;
-        private GridColumn ExpiryColumn;
-        private RepositoryItemDateEdit ExpiryDateRepository;
-        private RepositoryItemCheckEdit EnabledRepository;
+        private MemoEdit FeatureNotesMemo;
+        private LayoutControlItem FeatureNotesItem;
+        private SimpleButton ResetLayoutButton;
+        private System.Windows.Forms.Panel ButtonsPanel;
+        private LayoutControl MainLayout;
+        private LayoutControlGroup MainLayoutGroup;
+        private LayoutControlItem HeaderItem;
+        private LayoutControlItem TabsItem;
+        private LayoutControlItem ButtonsItem;
+        private SplitterItem LowerSplitter;
+        private SplitterItem UpperSplitter;
+        private SimpleButton GenerateGuidButton;
+        private PictureEdit GuidPicture;
+        private TextEdit GuidTextBox;
+        private System.Windows.Forms.Label GuidLabel;
+        private PictureEdit SummaryTextPicture;
+        private TextEdit SummaryTextBox;
+        private System.Windows.Forms.Label SummaryTextLabel;
+        private SimpleButton PickAffiliateButton;
+        private GridColumn FeatureExpiryColumn;
+        private RepositoryItemDateEdit ExpiryRepository;
+        private RepositoryItemComboBox EnabledRepository;
         private RepositoryItemCheckEdit CheckRepository;
         private RepositoryItemSpinEdit SeatsRepository;
-        private RepositoryItemTextEdit TextRepository1;
-        private RepositoryItemTextEdit TextRepository2;
-        private RepositoryItemTextEdit TextRepository3;
+        private RepositoryItemTextEdit MaskRepository1;
+        private RepositoryItemTextEdit MaskRepository2;
+        private RepositoryItemTextEdit MaskRepository3;
         private SimpleButton SearchButton;
-        private LayoutControlItem SearchItem;
-        private SplitterItem SearchSplitter;
-        private SearchLookUpEdit EmailLookup;
+        private LayoutControlItem SearchButtonItem;
+        private SplitterItem FeaturesSplitter;
+        private SearchLookUpEdit ProductLookup;
         private GridView ProductLookupView;
-        private GridColumn LookupColumn1;
-        private GridColumn LookupColumn2;
-        private GridColumn LookupColumn3;
-        private GridColumn LookupColumn4;
-        private SimpleButton OrganizationButton;
+        private GridColumn ProductNameColumn;
+        private GridColumn ProductVersionColumn;
+        private GridColumn ProductOrganizationColumn;
+        private GridColumn ProductIdColumn;
+        private SimpleButton ProductRefreshButton;
         private SearchLookUpEdit OrganizationLookup;
         private GridView OrganizationLookupView;
         private GridColumn OrganizationNameColumn;
-        private PictureEdit MaintenancePicture;
-        private System.Windows.Forms.Label MaintenanceLabel;
-        private DateEdit MaintenanceExpiryDateEdit;
+        private PictureEdit OrganizationPicture;
+        private System.Windows.Forms.Label OrganizationLabel;
+        private DateEdit IssueDatePicker;
         private ComboBoxEdit ExpiryTypeBox;
         private DropDownButton ActionsDropDown;
         private DevExpress.XtraBars.PopupMenu ActionsPopupMenu;
@@ -213,8 +213,8 @@ namespace QlmWeb
             InitializeComponent();
             // The expiry date editor in the grid starts with DateTime.MinValue and empty text, so
             // a row with no expiry shows blank instead of the minimum date.
-            SingletonHolder0416.SetValue(ExpiryDateRepository, DateTime.MinValue);
-            StaticSelfHolder224.SetText(ExpiryDateRepository, string.Empty);
+            SingletonHolder0416.SetValue(ExpiryRepository, DateTime.MinValue);
+            StaticSelfHolder224.SetText(ExpiryRepository, string.Empty);
             LicenseData = AdminLicenseClientFactory.Create(webUtils, AdminLicenseClientSettings.Get(webUtils));
             // The templates are loaded after the license client exists, since the client is passed
             // in.
@@ -225,38 +225,38 @@ namespace QlmWeb
             SingletonHolder0465.Invoke(this);
             // Each expiry editor is enabled only when its matching check box is checked, so at
             // most the active mode can be edited when the form opens.
-            ComboEnabler.SetEnabled(ExpiryDurationSpin, SingletonHolder524.IsChecked(ExpiryDurationCheck));
-            ComboEnabler.SetEnabled(ExpiryDateEdit, SingletonHolder524.IsChecked(ExpiryDateCheck));
+            DurationSpin.Enabled = DurationCheck.Checked;
+            ExpiryDateEdit.Enabled = ExpiryCheck.Checked;
             // The default expiry length is read from stored settings; it replaces 365 only when
             // the text is non-empty and parses as an integer, so a missing or malformed setting
             // keeps the 365-day default.
             string expiryLength = LicenseReader2.ReadSetting(LicenseData, string.Empty, StringTable.GetString2(487963), StringTable.GetString2(487950), ref mergedSettingsContents);
-            if (!StringEmptyChecker.IsNullOrEmpty(expiryLength) && IntParser.TryParse(expiryLength, ref expiryDays))
+            if (!string.IsNullOrEmpty(expiryLength) && IntParser.TryParse(expiryLength, ref expiryDays))
             {
                 DefaultExpiryDays = expiryDays;
             }
 
             string layoutFileName = StringTable.GetString2(488350);
-            string filePath = StringConcatenator.Concat(PathCombiner.Combine(PathCombiner.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(560851)), StringTable.GetString2(560834)), layoutFileName);
+            string filePath = StringConcatenator.Concat(Path.Combine(Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(560851)), StringTable.GetString2(560834)), layoutFileName);
             // A saved layout for the email lookup grid is restored only if the file exists; a
             // first run keeps the designer layout.
-            if (FileChecker.Exists(filePath))
+            if (File.Exists(filePath))
             {
-                SingletonHolder041.RestoreLayout(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(EmailLookup)), filePath);
+                SingletonHolder041.RestoreLayout(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(ProductLookup)), filePath);
             }
 
             // The count summary is added only when the column has none, so a restored layout that
             // already holds one does not get a second.
-            if (CollectionCounter.Count(StaticSelfHolder446.GetSummary(GridColumnLocator.GetColumn(ColumnOwnerHost.GetColumns(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(EmailLookup))), StringTable.GetString2(558788)))) == 0)
+            if (CollectionCounter.Count(StaticSelfHolder446.GetSummary(((StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(ProductLookup))).Columns)[StringTable.GetString2(558788)])) == 0)
             {
-                StaticSelfHolder447.Add(StaticSelfHolder446.GetSummary(GridColumnLocator.GetColumn(ColumnOwnerHost.GetColumns(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(EmailLookup))), StringTable.GetString2(558788))), SummaryItemType.Count, StringTable.GetString2(558788), StringTable.GetString2(558743));
-                GridFocusStateHost.SetOption(GridDataHost.GetOptionsView(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(EmailLookup))), true);
+                StaticSelfHolder447.Add(StaticSelfHolder446.GetSummary(((StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(ProductLookup))).Columns)[StringTable.GetString2(558788)]), SummaryItemType.Count, StringTable.GetString2(558788), StringTable.GetString2(558743));
+                GridFocusStateHost.SetOption(GridDataHost.GetOptionsView(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(ProductLookup))), true);
             }
 
             DataSet dataBySql = DataSetSource.GetDataSet(dataConnection);
             // This step runs only when the returned data set exists and reports at least one
             // entry; a null result is skipped rather than failing.
-            if (dataBySql != null && ActivationCountReader.GetCount(DataSetAccess.GetTables(dataBySql)) > 0)
+            if (dataBySql != null && dataBySql.Tables.Count > 0)
             {
                 SingletonHolder0475.Invoke(this);
             }
@@ -269,7 +269,7 @@ namespace QlmWeb
             // empty string.
             if (affiliatesMgr != null)
             {
-                SingletonHolder4132.AddRange(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(AffiliateBox)), Holder1262.GetItems(affiliatesMgr));
+                SingletonHolder4132.AddRange(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(SummaryOptionBox)), Holder1262.GetItems(affiliatesMgr));
             }
         }
 
@@ -282,13 +282,13 @@ namespace QlmWeb
                 // models are loaded for that version.
                 if (SingletonHolder203.GetSelectedItem(VersionBox) != null)
                 {
-                    value = ValueConverter.ToStringValue(SingletonHolder203.GetSelectedItem(VersionBox));
+                    value = Convert.ToString(SingletonHolder203.GetSelectedItem(VersionBox));
                 }
                 SingletonHolder0495.Load(LicenseModelMgr, value);
                 // Items are cleared before refilling so that rebinding after a version change does
                 // not leave duplicate models in the list.
-                ItemsCleaner.Clear(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(LicenseModelBox)));
-                SingletonHolder4132.AddRange(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(LicenseModelBox)), InstanceHolder4574.GetModels(LicenseModelMgr));
+                ItemsCleaner.Clear(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(KeyTypeBox)));
+                SingletonHolder4132.AddRange(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(KeyTypeBox)), InstanceHolder4574.GetModels(LicenseModelMgr));
             }
         }
 
@@ -310,9 +310,9 @@ namespace QlmWeb
             {
                 // The email counts only when the email option is checked; otherwise an empty
                 // string is returned even if a customer is picked.
-                if (SingletonHolder524.IsChecked(EmailCheck) && CheckedItemsReader.GetEditValue(EmailLookup) != null)
+                if (IncludeExpiredCheck.Checked && ProductLookup.EditValue != null)
                 {
-                    return ValueConverter.ToStringValue(CheckedItemsReader.GetEditValue(EmailLookup));
+                    return Convert.ToString(ProductLookup.EditValue);
                 }
                 return string.Empty;
             }
@@ -388,7 +388,7 @@ namespace QlmWeb
         {
             get
             {
-                return DecimalToIntConverter.ToInt32(SpinValueReader.GetValue(NumKeysSpin));
+                return DecimalToIntConverter.ToInt32(NumKeysSpin.Value);
             }
             set { }
         }
@@ -400,7 +400,7 @@ namespace QlmWeb
         {
             get
             {
-                return DecimalToIntConverter.ToInt32(SpinValueReader.GetValue(SeatsSpin));
+                return DecimalToIntConverter.ToInt32(UserCountSpin.Value);
             }
             set { }
         }
@@ -412,7 +412,7 @@ namespace QlmWeb
         {
             get
             {
-                return DecimalToIntConverter.ToInt32(SpinValueReader.GetValue(FloatingSeatsSpin));
+                return DecimalToIntConverter.ToInt32(ActivationCountSpin.Value);
             }
             set { }
         }
@@ -424,7 +424,7 @@ namespace QlmWeb
         {
             get
             {
-                return SingletonHolder524.IsChecked(GenericCheck);
+                return FeatureCheck.Checked;
             }
             set { }
         }
@@ -436,7 +436,7 @@ namespace QlmWeb
         {
             get
             {
-                return SingletonHolder524.IsChecked(MaintenancePlanCheck);
+                return LicenseModelCheck.Checked;
             }
             set { }
         }
@@ -450,16 +450,16 @@ namespace QlmWeb
                 DateTime result = default(DateTime);
                 try
                 {
-                    if (SingletonHolder524.IsChecked(MaintenancePlanCheck))
+                    if (LicenseModelCheck.Checked)
                     {
-                        result = DateEditReader.GetDateTime(MaintenanceExpiryDateEdit);
+                        result = DateEditReader.GetDateTime(IssueDatePicker);
                         // The editor value is read afresh before each part because the readers
                         // take the date by reference; each read hands year, month and day a value
                         // from the editor rather than one a previous reader may have changed.
                         int year = DateYearReader.GetYear(ref result);
-                        result = DateEditReader.GetDateTime(MaintenanceExpiryDateEdit);
+                        result = DateEditReader.GetDateTime(IssueDatePicker);
                         int month = DateMonthReader.GetMonth(ref result);
-                        result = DateEditReader.GetDateTime(MaintenanceExpiryDateEdit);
+                        result = DateEditReader.GetDateTime(IssueDatePicker);
                         // The date part of the picked value is rebuilt at 23:59:59 so the
                         // maintenance plan stays valid through the whole chosen day rather than
                         // ending at midnight at its start.
@@ -485,7 +485,7 @@ namespace QlmWeb
             {
                 // More than one seat makes this a multiple-activations key; exactly one seat, or
                 // zero, does not.
-                return InstanceHolder4314.IsGreater(SpinValueReader.GetValue(SeatsSpin), decimal.One) ? true : false;
+                return InstanceHolder4314.IsGreater(UserCountSpin.Value, decimal.One) ? true : false;
             }
             set { }
         }
@@ -497,7 +497,7 @@ namespace QlmWeb
         {
             get
             {
-                return ValueConverter.ToStringValue(SingletonHolder203.GetSelectedItem(VersionBox));
+                return Convert.ToString(SingletonHolder203.GetSelectedItem(VersionBox));
             }
             set { }
         }
@@ -509,9 +509,9 @@ namespace QlmWeb
         {
             get
             {
-                if (SingletonHolder203.GetSelectedItem(AffiliateBox) != null)
+                if (SingletonHolder203.GetSelectedItem(SummaryOptionBox) != null)
                 {
-                    QlmUserGroup qlmUserGroup = (QlmUserGroup)SingletonHolder203.GetSelectedItem(AffiliateBox);
+                    QlmUserGroup qlmUserGroup = (QlmUserGroup)SingletonHolder203.GetSelectedItem(SummaryOptionBox);
                     if (qlmUserGroup != null)
                     {
                         return UserGroupIdReader.GetId(qlmUserGroup);
@@ -529,9 +529,9 @@ namespace QlmWeb
         {
             get
             {
-                if (SingletonHolder203.GetSelectedItem(LicenseModelBox) != null)
+                if (SingletonHolder203.GetSelectedItem(KeyTypeBox) != null)
                 {
-                    QlmLicenseModel licenseModel = (QlmLicenseModel)SingletonHolder203.GetSelectedItem(LicenseModelBox);
+                    QlmLicenseModel licenseModel = (QlmLicenseModel)SingletonHolder203.GetSelectedItem(KeyTypeBox);
                     if (licenseModel != null)
                     {
                         return SingletonHolder0505.GetModelId(licenseModel);
@@ -572,7 +572,7 @@ namespace QlmWeb
         {
             get
             {
-                return SingletonHolder238.GetText(OrderIdEdit);
+                return GuidTextBox.Text;
             }
             set { }
         }
@@ -596,7 +596,7 @@ namespace QlmWeb
         {
             get
             {
-                return SingletonHolder238.GetText(UserData1Memo);
+                return UserData1Memo.Text;
             }
             set { }
 
@@ -609,7 +609,7 @@ namespace QlmWeb
         {
             get
             {
-                return SingletonHolder238.GetText(CommentMemo);
+                return UserData2Memo.Text;
             }
             set { }
         }
@@ -644,7 +644,7 @@ namespace QlmWeb
                 DateTime result = default(DateTime);
                 try
                 {
-                    if (SingletonHolder524.IsChecked(ExpiryDateCheck))
+                    if (ExpiryCheck.Checked)
                     {
                         result = DateEditReader.GetDateTime(ExpiryDateEdit);
                         // Each date part is taken from a fresh read of the editor, since the
@@ -679,9 +679,9 @@ namespace QlmWeb
             {
                 try
                 {
-                    if (SingletonHolder524.IsChecked(ExpiryDurationCheck))
+                    if (DurationCheck.Checked)
                     {
-                        return SingletonHolder0182.ToInt32(SpinValueReader.GetValue(ExpiryDurationSpin));
+                        return SingletonHolder0182.ToInt32(DurationSpin.Value);
                     }
                 }
                 catch
@@ -701,11 +701,11 @@ namespace QlmWeb
         {
             get
             {
-                return SingletonHolder238.GetText(BundleIdEdit);
+                return SummaryTextBox.Text;
             }
             set
             {
-                ControlTextSetter.SetText(BundleIdEdit, value);
+                SummaryTextBox.Text = value;
             }
         }
         /// <summary>

@@ -46,12 +46,12 @@ namespace QlmWeb
                 }
 
                 RepositoryItemComboBox cboViews = (RepositoryItemComboBox)statusBarItems.statusBarCboViews.Edit;
-                string cboViewType = ValueConverter.ToStringValue(statusBarItems.statusBarCboViewType.EditValue);
+                string cboViewType = Convert.ToString(statusBarItems.statusBarCboViewType.EditValue);
 
                 // Tag records which view type the list was built for. If the list is filled and
                 // matches the current type (case-insensitive), nothing is reloaded. Callers that
                 // need a reload must clear Items first.
-                if (cboViews.Items.Count != 0 && String.Compare(ValueConverter.ToStringValue(cboViews.Tag), cboViewType, true) == 0)
+                if (cboViews.Items.Count != 0 && String.Compare(Convert.ToString(cboViews.Tag), cboViewType, true) == 0)
                 {
                     return;
                 }
@@ -152,7 +152,7 @@ namespace QlmWeb
                 viewFile = Path.Combine(viewDir, view) + StringTable.GetString2(539168);
                 // The setting takes the combo's value before the combo is switched to the
                 // requested view.
-                Properties.Settings.Default.ManageKeysView = ValueConverter.ToStringValue(statusBarItems.statusBarCboViews.EditValue);
+                Properties.Settings.Default.ManageKeysView = Convert.ToString(statusBarItems.statusBarCboViews.EditValue);
                 statusBarItems.statusBarCboViews.EditValue = view;
 
                 // Card layouts get their own setup and a detail layout. They return before the
@@ -207,12 +207,12 @@ namespace QlmWeb
         public void statusBarCboViews_EditValueChanged(object sender, EventArgs e)
         {
             // Fired by the user or by code that assigns EditValue while the handler is attached.
-            ApplyViewLayout(ValueConverter.ToStringValue(statusBarItems.statusBarCboViews.EditValue));
+            ApplyViewLayout(Convert.ToString(statusBarItems.statusBarCboViews.EditValue));
         }
 
         private bool IsSpecialViewType()
         {
-            if (ValueConverter.ToStringValue(statusBarItems.statusBarCboViewType.EditValue) == StringTable.GetString2(543432))
+            if (Convert.ToString(statusBarItems.statusBarCboViewType.EditValue) == StringTable.GetString2(543432))
             {
                 return true;
             }
@@ -224,7 +224,7 @@ namespace QlmWeb
 
         public void statusBarCboViewType_EditValueChanged(object sender, EventArgs e)
         {
-            string cboViewType = ValueConverter.ToStringValue(statusBarItems.statusBarCboViewType.EditValue);
+            string cboViewType = Convert.ToString(statusBarItems.statusBarCboViewType.EditValue);
             Properties.Settings.Default.ManageKeysViewType = cboViewType;
             // The comparison is case-insensitive. Any other value falls back to the grid view.
             if (String.Compare(cboViewType, StringTable.GetString2(543437), true) == 0)
@@ -252,7 +252,7 @@ namespace QlmWeb
 
             // Overwrites the file of the currently selected view. No prompt is shown and the list
             // is not changed.
-            string fileToSave = ValueConverter.ToStringValue(statusBarItems.statusBarCboViews.EditValue);
+            string fileToSave = Convert.ToString(statusBarItems.statusBarCboViews.EditValue);
             string fileName1 = Path.Combine(viewDir, fileToSave) + fmt;
             activeView.SaveLayoutToXml(fileName1);
         }
@@ -272,7 +272,7 @@ namespace QlmWeb
                 }
 
                 prompt = new PromptNameFrm(StringTable.GetString2(543304), StringTable.GetString2(543303));
-                prompt.PromptName = string.Empty;
+                prompt.Name = string.Empty;
                 if (prompt.ShowDialog() != DialogResult.OK)
                 {
                     return;
@@ -284,20 +284,20 @@ namespace QlmWeb
                     fmt = StringTable.GetString2(543256);
                 }
 
-                string viewFile = Path.Combine(viewDir, prompt.PromptName) + fmt;
+                string viewFile = Path.Combine(viewDir, prompt.Name) + fmt;
                 // Checked before writing, so a name that is saved again is not added to the list a
                 // second time.
                 bool isExist = File.Exists(viewFile);
                 activeView.SaveLayoutToXml(viewFile);
                 if (isExist == false)
                 {
-                    ((RepositoryItemComboBox)statusBarItems.statusBarCboViews.Edit).Items.Add(prompt.PromptName);
+                    ((RepositoryItemComboBox)statusBarItems.statusBarCboViews.Edit).Items.Add(prompt.Name);
                 }
 
                 // Setting EditValue while the handler is attached re-applies the file that was
                 // just saved.
-                Properties.Settings.Default.ManageKeysView = prompt.PromptName;
-                statusBarItems.statusBarCboViews.EditValue = prompt.PromptName;
+                Properties.Settings.Default.ManageKeysView = prompt.Name;
+                statusBarItems.statusBarCboViews.EditValue = prompt.Name;
             }
             catch (System.Exception ex)
             {
@@ -314,7 +314,7 @@ namespace QlmWeb
             string viewFile = string.Empty;
             try
             {
-                viewFile = Path.Combine(Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(543533)), ValueConverter.ToStringValue(statusBarItems.statusBarCboViews.EditValue));
+                viewFile = Path.Combine(Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(543533)), Convert.ToString(statusBarItems.statusBarCboViews.EditValue));
                 viewFile = viewFile + StringTable.GetString2(543523);
                 File.Delete(viewFile);
 
@@ -421,7 +421,7 @@ namespace QlmWeb
                     bActivated = true;
                     string errMsg = string.Format(StringTable.GetString2(542948), ex.Message, response);
                     QlmFileSys.LogEvent(PelreBex.TelroNex.m_evtLog, errMsg, 90, StringTable.GetString2(542966));
-                    resultsFrm.Results.AddItem(errMsg, ResultData.EItemType.Error);
+                    resultsFrm.ResultDataMgr.AddItem(errMsg, ResultData.EItemType.Error);
                 }
             }
 

@@ -52,13 +52,13 @@ namespace QlmWeb
 		private void ApplyProFeatureState()
 		{
 			bool bEnabled = QlmServerUtils.QlmApp.qlmProEnabled || QlmServerUtils.QlmApp.qlmDocProtectionEnabled;
-			ComboEnabler.bbvr(dropDownButton, bEnabled);
-			ComboEnabler.bbvr(navigationAccordion, bEnabled);
-			ComboEnabler.bbvr(searchButton, bEnabled);
-			ComboEnabler.bbvr(BundleComboBox, bEnabled);
-			ComboEnabler.bbvr(OrganizationComboBox, bEnabled);
-			ComboEnabler.bbvr(KeyTextBox, bEnabled);
-			ComboEnabler.bbvr(FieldSelector, bEnabled);
+			dropDownButton.Enabled = bEnabled;
+			navigationAccordion.Enabled = bEnabled;
+			searchButton.Enabled = bEnabled;
+			BundleComboBox.Enabled = bEnabled;
+			OrganizationComboBox.Enabled = bEnabled;
+			KeyTextBox.Enabled = bEnabled;
+			FieldSelector.Enabled = bEnabled;
 		}
 		/// <summary>
 		/// Saves both combo selections before the accordion layout is written to the user
@@ -67,8 +67,8 @@ namespace QlmWeb
 		public void ManageKeysFrm_FormClosing(Object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			string szLayoutPath;
-			ujl.cmtk(StaticSelfHolder098.cidy(), SingletonHolder238.azss(OrganizationComboBox));
-			InstanceHolder0314.cmxa(StaticSelfHolder098.cidy(), SingletonHolder238.azss(BundleComboBox));
+			ujl.cmtk(StaticSelfHolder098.cidy(), OrganizationComboBox.Text);
+			InstanceHolder0314.cmxa(StaticSelfHolder098.cidy(), BundleComboBox.Text);
 			// Exceptions here are ignored on purpose so that closing the form always goes on to
 			// save the layout.
 			try
@@ -78,12 +78,12 @@ namespace QlmWeb
 			catch
 			{
 			}
-			szLayoutPath = PathCombiner.aymk(PelreBex.TelroNex.UserDir, StringTable.GetString2(708678));
+			szLayoutPath = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(708678));
 			InstanceHolder0324.cmxc(navigationAccordion, szLayoutPath);
 		}
 		private void SyncGroupCombo(System.Object sender, System.EventArgs e)
 		{
-			InstanceHolder0314.cmxa(StaticSelfHolder098.cidy(), SingletonHolder238.azss(BundleComboBox));
+			InstanceHolder0314.cmxa(StaticSelfHolder098.cidy(), BundleComboBox.Text);
 		}
 		#endregion
 
@@ -127,7 +127,7 @@ namespace QlmWeb
 				// This column shows an image instead of text: the text is blanked, the image is
 				// picked from the light or dark list according to the theme, and the method
 				// returns without reaching the date formatting below.
-				if (StringMatcher.axzw(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(706252)))
+				if (string.Equals(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(706252)))
 				{
 					try
 					{
@@ -175,7 +175,7 @@ namespace QlmWeb
 				}
 				// Dates in these two columns are formatted as stored; every other date column is
 				// converted first and then formatted with a different pattern.
-				if (StringMatcher.axzw(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(705132)) || StringMatcher.axzw(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(705095)))
+				if (string.Equals(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(705132)) || string.Equals(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(705095)))
 				{
 					dt = (DateTime)SingletonHolder183.azom(e);
 					SingletonHolder189.azoy(e, DateFormatter.ayqs(ref dt, StringTable.GetString2(705070)));
@@ -236,13 +236,13 @@ namespace QlmWeb
 			string szText;
 			QlmServerUtils.QlmProduct objProduct;
 
-			ValueConverter.ToStringValue(LicenseChecker.bciz(view, CellValueReader.cktu(e), StringTable.GetString2(711320)));
+			Convert.ToString(LicenseChecker.bciz(view, CellValueReader.cktu(e), StringTable.GetString2(711320)));
 			iProductId = teo.ckkc(view, CellValueReader.cktu(e), StringTable.GetString2(708793), -1);
 			iMajorVersion = teo.ckkc(view, CellValueReader.cktu(e), StringTable.GetString2(708812), -1);
 			iMinorVersion = teo.ckkc(view, CellValueReader.cktu(e), StringTable.GetString2(710264), -1);
-			Holder372.bfnv(bso.bbrr(webUtils));
+			webUtils.DataConnection.GetLicenseObject();
 			objProduct = bvc.bbwr(QlmServerUtils.QlmApp.productMgr, iProductId, iMajorVersion, iMinorVersion);
-			szFeatures = ValueConverter.ToStringValue(LicenseChecker.bciz(view, CellValueReader.cktu(e), StringTable.GetString2(709256)));
+			szFeatures = Convert.ToString(LicenseChecker.bciz(view, CellValueReader.cktu(e), StringTable.GetString2(709256)));
 			szText = mca.bwhq(objProduct, szFeatures, StringTable.GetString2(708826));
 			InstanceHolder0254.cmwo(e, szText);
 			SingletonHolder189.azoy(e, szText);
@@ -330,7 +330,7 @@ namespace QlmWeb
 		{
 			if (SingletonHolder203.azqa(OrganizationComboBox) != null)
 			{
-				return StringMatcher.axzw(((ComboItem)SingletonHolder203.azqa(OrganizationComboBox)).DisplayName, StringTable.GetString2(708707));
+				return string.Equals(((ComboItem)SingletonHolder203.azqa(OrganizationComboBox)).DisplayName, StringTable.GetString2(708707));
 			}
 			return false;
 		}

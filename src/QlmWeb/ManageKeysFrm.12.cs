@@ -354,15 +354,15 @@ namespace QlmWeb
                 QlmServerUtils.IsQuery isq = new IsQuery(frmSaveQuery.ViewName, frmSaveQuery.UseGroup, frmSaveQuery.QueryScope, frmSaveQuery.QueryDepth, frmSaveQuery.AdvSearch, false, string.Empty, string.Empty, string.Empty);
 
                 // Add new query
-                webUtils.DataConnection.queriesMgr.Add(isq);
+                webUtils.DataConnection.queriesMgr.AddQuery(isq);
 
                 // The URL from the active profile is preferred; the stored settings URL is used
                 // when there is no profile or its URL is empty.
                 wsProfile = QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document);
 
-                if (wsProfile != null && !string.IsNullOrEmpty(wsProfile.WebServiceUrl))
+                if (wsProfile != null && !string.IsNullOrEmpty(wsProfile.Url))
                 {
-                    webUtils.DataConnection.queriesMgr.UpdateQueriesOnServer(wsProfile.WebServiceUrl);
+                    webUtils.DataConnection.queriesMgr.UpdateQueriesOnServer(wsProfile.Url);
                 }
                 else
                 {

@@ -134,7 +134,7 @@ namespace QlmWeb
                         // The support-email case only adds a warning and skips the update for this
                         // key.
                         if (supportLib.Contains(info.SupportEmail) && QlmLicenseLib.DataBinding.OData.compareSupportEmail(ParentForm.webUtils.Decrypt().Vendor.ProductName, QlmLicenseLib.DataBinding.OData.emailMaster()) && !supportLib.Contains(bulkForm.SupportEmail))
-                            results.Results.Add(supportLib.MasterOnlyMessage(), QlmLicenseLib.ResultData.EItemType.Warning);
+                            results.ResultDataMgr.AddItem(supportLib.MasterOnlyMessage(), QlmLicenseLib.ResultData.EItemType.Warning);
                         else if (!string.IsNullOrEmpty(code))
                         {
                             string errMsg = string.Empty, body = string.Empty, xMlstr = string.Empty, extrainfo = string.Empty;
@@ -143,7 +143,7 @@ namespace QlmWeb
                             // only the last key that reached this call.
                             EmployerDe(errMsg, string.Empty, false, ref extrainfo, ref xMlstr, ref success);
                             if (errMsg.Length > 0)
-                                results.Results.Add(extrainfo, success ? QlmLicenseLib.ResultData.EItemType.Information : QlmLicenseLib.ResultData.EItemType.Warning);
+                                results.ResultDataMgr.AddItem(extrainfo, success ? QlmLicenseLib.ResultData.EItemType.Information : QlmLicenseLib.ResultData.EItemType.Warning);
                         }
                     }
                     catch (Exception ex)
@@ -151,7 +151,7 @@ namespace QlmWeb
                         // This message uses the licenseInfo field, not the info of the current
                         // key.
                         string errMsg = string.Format(StringTable.GetString2(501292), licenseInfo.Code, ex.Message);
-                        results.Results.Add(errMsg, QlmLicenseLib.ResultData.EItemType.Error);
+                        results.ResultDataMgr.AddItem(errMsg, QlmLicenseLib.ResultData.EItemType.Error);
                     }
                 }
                 // OnWorkCompleted unpacks this array in the same order: results first, then
@@ -190,7 +190,7 @@ namespace QlmWeb
             string extrainfo=string.Empty, xMlstr = string.Empty;
             // The results are shown, and the server data refreshed, only when an error was
             // recorded. Warnings alone are not shown.
-            if (resultsForm.Results.HasErrors())
+            if (resultsForm.ResultDataMgr.HasErrors())
             {
                 resultsForm.ShowDialog(ParentForm);
                 if (!success)

@@ -37,7 +37,7 @@ namespace QlmWeb
             if (!bError && strMessage.Length > 0)
             {
                 ResultsFrm resultsFrm = new ResultsFrm();
-                resultsFrm.resultsDataSet.AddItem(strMessage, (bError) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Info);
+                resultsFrm.ResultDataMgr.AddItem(strMessage, (bError) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                 resultsFrm.ShowDialog();
             }
             else
@@ -78,7 +78,7 @@ namespace QlmWeb
 					// outcome.
 					if (strResults.Length > 0)
 					{
-						resultsFrm.resultsDataSet.AddItem(strError, (failed) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Info);
+						resultsFrm.ResultDataMgr.AddItem(strError, (failed) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
 					}
 				}
             }
@@ -87,7 +87,7 @@ namespace QlmWeb
                 // Exceptions are collected in the shared results form instead of stopping the
                 // caller's loop.
                 string strItem = string.Format(StringTable.GetString2(542391), activationLog.ActivationKey, ExceptionUtils.ExceptionMessage(ex));
-                resultsFrm.resultsDataSet.AddItem(strItem, QlmLicenseLib.ResultData.EItemType.Error);
+                resultsFrm.ResultDataMgr.AddItem(strItem, QlmLicenseLib.ResultData.EItemType.Error);
 			}
 			return bProcessed;
 		}
@@ -282,7 +282,7 @@ namespace QlmWeb
 						DataUtils.ParseResultsXml(strResults, string.Empty, false, ref strMessage, ref strData, ref bError);
 						if (strResults.Length > 0)
 						{
-							resultsFrm.resultsDataSet.AddItem(strMessage, (bError) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Info);
+							resultsFrm.ResultDataMgr.AddItem(strMessage, (bError) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
 						}
 					}
 					// Changing the email and the organization are separate calls, and they are
@@ -298,7 +298,7 @@ namespace QlmWeb
 							DataUtils.ParseResultsXml(strResults, string.Empty, false, ref strMessage, ref strData, ref bError);
 							if (strResults.Length > 0)
 							{
-								resultsFrm.resultsDataSet.AddItem(strMessage, (bError) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Info);
+								resultsFrm.ResultDataMgr.AddItem(strMessage, (bError) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
 							}
 						}
 						if (QlmApp.qlmEntEnabled)
@@ -318,7 +318,7 @@ namespace QlmWeb
 					// One failing row is added to the results and the loop goes on with the
 					// remaining selected rows.
 					string strItem = string.Format(StringTable.GetString2(541943), licenseInfo.LicenseID, ExceptionUtils.ExceptionMessage(ex));
-					resultsFrm.resultsDataSet.AddItem(strItem, QlmLicenseLib.ResultData.EItemType.Error);
+					resultsFrm.ResultDataMgr.AddItem(strItem, QlmLicenseLib.ResultData.EItemType.Error);
 				}
 			}
 
@@ -341,7 +341,7 @@ namespace QlmWeb
 
             // Any message, from a key edit or an activation log, means something was sent. The
             // results dialog is shown before the grid is refreshed.
-            if (resultsFrm.resultsDataSet.HasItems)
+            if (resultsFrm.ResultDataMgr.HasItems)
 			{
 				resultsFrm.ShowDialog(this);
 				// The search is re-run only when no error was recorded. The grid reloads with the
@@ -410,7 +410,7 @@ namespace QlmWeb
                     LicenseInfo filterLicenseInfo = new LicenseInfo();
                     // -1 means "any" for product, major version and minor version. SelectedProduct
                     // is used only when its flag is set.
-                    filterLicenseInfo.ProductID = (advancedFilterFrm.FilterByProduct) ? advancedFilterFrm.SelectedProduct.ProductID : -1;
+                    filterLicenseInfo.ProductID = (advancedFilterFrm.FilterByProduct) ? advancedFilterFrm.SelectedProduct.ID : -1;
                     filterLicenseInfo.MajorVersion = (advancedFilterFrm.FilterByMajorVersion) ? advancedFilterFrm.SelectedProduct.MajorVersion : -1;
                     filterLicenseInfo.MinorVersion = (advancedFilterFrm.FilterByMinorVersion) ? advancedFilterFrm.SelectedProduct.MinorVersion : -1;
 
@@ -495,7 +495,7 @@ namespace QlmWeb
             // does not clear the stored name.
             if (advancedFilterFrm.SelectedProduct != null)
             {
-                Settings.Default.AdvancedFilterProduct = advancedFilterFrm.SelectedProduct.ProductName;
+                Settings.Default.AdvancedFilterProduct = advancedFilterFrm.SelectedProduct.Name;
             }
             Settings.Default.Save();
         }

@@ -92,7 +92,7 @@ namespace QlmWeb
                 {
                     string outputResult = string.Empty;
                     StaticSelfHolder044.ReleaseActivation(WebUtilsReader.GetSettings(webUtils), key, computerId, computerKey, ref outputResult, ref hasErrors);
-                    StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), outputResult, hasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
+                    frm.ResultDataMgr.AddItem(outputResult, hasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                     bShowResults = true;
                 }
             }
@@ -134,7 +134,7 @@ namespace QlmWeb
 
                     string detailOutput = string.Empty;
                     StaticSelfHolder044.ReleaseActivation(WebUtilsReader.GetSettings(webUtils), ActivationKeyReader3.GetActivationKey(activation), SingletonHolder0015.GetComputerId(activation), SingletonHolder0025.GetComputerKey(activation), ref detailOutput, ref detailHasErrors);
-                    StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), detailOutput, detailHasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
+                    frm.ResultDataMgr.AddItem(detailOutput, detailHasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                     bShowResults = true;
                 }
             }
@@ -186,7 +186,7 @@ namespace QlmWeb
             {
                 StaticSelfHolder179.ValidateKey(key, SingletonHolder077.GetValue(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils)))); //Check license key/
 
-                LicenseReleaseClient.ReleaseLicense(Holder372.CreateLicense(WebUtilsReader.GetSettings(webUtils)), string.Empty, key, computerId, computerKey, true, false, out response);
+                LicenseReleaseClient.ReleaseLicense(webUtils.DataConnection.GetLicenseObject(), string.Empty, key, computerId, computerKey, true, false, out response);
 
                 ReleaseResponseParser.Parse(response, string.Empty, false, ref output, ref message, ref hasErrors);
             }
@@ -213,7 +213,7 @@ namespace QlmWeb
                 XtraMessageBox.Show(this, ManageKeysMessages.GetRenewSelectionMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            QlmLicense qlmLicense = Holder372.CreateLicense(WebUtilsReader.GetSettings(webUtils));
+            QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
 
             // The starting date is taken with the first selected row as reference. A single date
             // is then applied to every selected key.
@@ -239,11 +239,11 @@ namespace QlmWeb
 
                         if (RenewalHelper.RenewSubscription(qlmLicense, ProductNameReader.GetProductName(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), sLicenseKey, dtAsOf, ref outputResult))
                         {
-                            StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), outputResult, QlmLicenseLib.ResultData.EItemType.Information);
+                            frm.ResultDataMgr.AddItem(outputResult, QlmLicenseLib.ResultData.EItemType.Information);
                         }
                         else
                         {
-                            StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), outputResult, QlmLicenseLib.ResultData.EItemType.Error);
+                            frm.ResultDataMgr.AddItem(outputResult, QlmLicenseLib.ResultData.EItemType.Error);
                             bHasErrors = true;
                         }
                         bShowResults = true;
@@ -251,7 +251,7 @@ namespace QlmWeb
                     catch (Exception ex)
                     {
                         bShowResults = true;
-                        StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), ex.Message, QlmLicenseLib.ResultData.EItemType.Error);
+                        frm.ResultDataMgr.AddItem(ex.Message, QlmLicenseLib.ResultData.EItemType.Error);
                         EventLogWriter.WriteException(PelreBex.TelroNex.m_evtLog, ex, string.Format("{0} barBtnLicenseRenewSubscription_ItemClick", ex.Message), 85, "ITSTERROR_RENEWSUBSCRIPTION_EXCEPTION");
                     }
                 }
@@ -283,7 +283,7 @@ namespace QlmWeb
             ResultsFrm frm = new ResultsFrm();
 
             StaticSelfHolder040.GetSelectedRows(activeView, true, out arrSelectedRows, out arrDetailRows);
-            QlmLicense qlmLicense = Holder372.CreateLicense(WebUtilsReader.GetSettings(webUtils));
+            QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
 
             for (int idx = 0; idx < arrSelectedRows.Count; idx++)
             {
@@ -340,12 +340,12 @@ namespace QlmWeb
                     if (LicenseReader.ParseResults(qlmLicense, response, ref licenseInfo, ref message))
                     {
                         hasErrors = false;
-                        StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), LicenseInfoText.GetSuccessText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Information);
+                        frm.ResultDataMgr.AddItem(LicenseInfoText.GetSuccessText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Information);
                     }
                     else
                     {
                         hasErrors = true;
-                        StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), LicenseInfoText.GetErrorText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Error);
+                        frm.ResultDataMgr.AddItem(LicenseInfoText.GetErrorText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Error);
                     }
 
                     // The results dialog opens while the wait form is still up. The finally block
@@ -387,7 +387,7 @@ namespace QlmWeb
                 return;
             }
 
-            QlmLicense qlmLicense = Holder372.CreateLicense(WebUtilsReader.GetSettings(webUtils));
+            QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
 
             for (int idx = 0; idx < arrSelectedRows.Count; idx++)
             {
@@ -417,11 +417,11 @@ namespace QlmWeb
 
             if (LicenseReader.ParseResults(qlmLicense, response, ref licenseInfo, ref message))
             {
-                StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), LicenseInfoText.GetSuccessText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Information);
+                frm.ResultDataMgr.AddItem(LicenseInfoText.GetSuccessText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Information);
             }
             else
             {
-                StaticSelfHolder046.AddResult(StaticSelfHolder045.GetResults(frm), LicenseInfoText.GetErrorText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Error);
+                frm.ResultDataMgr.AddItem(LicenseInfoText.GetErrorText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Error);
             }
 
             frm.ShowDialog(this);

@@ -72,7 +72,7 @@ namespace QlmWeb
                     // msg and success are filled by the call and recorded as one result line per
                     // key, whether it succeeded or failed.
                     DataHandlerForDelete(prod, key, serial, ActivateOnline, ref msg, ref success);
-                    frm.Results.AddResultLine(msg, success ? ResultData.EItemType.Success : ResultData.EItemType.Failed);
+                    frm.ResultDataMgr.AddResultLine(msg, success ? ResultData.EItemType.Success : ResultData.EItemType.Failed);
                     // Marks that at least one result line exists, so the results dialog is shown
                     // and the grid reloaded afterwards.
                     ok = true;
@@ -98,7 +98,7 @@ namespace QlmWeb
                     }
                     historyMsg = string.Empty;
                     DataManagerHistoryLicenseDelete(item.ActivationKey, item.ComputerKey, item.ComputerID, ref historyMsg, ref historyOk);
-                    frm.Results.AddResultLine(historyMsg, historyOk ? ResultData.EItemType.Success : ResultData.EItemType.Failed);
+                    frm.ResultDataMgr.AddResultLine(historyMsg, historyOk ? ResultData.EItemType.Success : ResultData.EItemType.Failed);
                     ok = true;
                 }
             }

@@ -183,7 +183,7 @@ namespace QlmWeb
                             // The default is saved only when the query succeeds. A failed query
                             // therefore does not become the one highlighted on the next
                             // PopulateQueries.
-                            Properties.Settings.Default.DefaultQueryName = currentQuery.uqlm_name;
+                            Properties.Settings.Default.DefaultQueryName = currentQuery.Name;
                         }
                         else {
                             // Clears the grid so rows from the previous query are not shown under
@@ -216,8 +216,8 @@ namespace QlmWeb
             {
                 Image? image = null;
 
-                accordionControlElement.Text = qry.uqlm_name;
-                accordionControlElement.Name = qry.uqlm_name;
+                accordionControlElement.Text = qry.Name;
+                accordionControlElement.Name = qry.Name;
                 // The Tag carries the IsQuery that ActivateSelectedQuery reads back. The Name is
                 // what FindElementByName matches against.
                 accordionControlElement.Tag = qry;
@@ -315,8 +315,8 @@ namespace QlmWeb
                         accordionControlElement.Image = image2;
                     }
                 }
-                accordionControlElement.Text = PelreBex.loc("EEDD") + qry.uqlm_name;
-                accordionControlElement.Name = qry.uqlm_name;
+                accordionControlElement.Text = PelreBex.loc("EEDD") + qry.Name;
+                accordionControlElement.Name = qry.Name;
                 accordionControlElement.Expanded = true;
                 this.navigationAccordion.Elements.Add(accordionControlElement);
             }
@@ -339,7 +339,7 @@ namespace QlmWeb
             // group above it. Hidden queries are skipped, and so are their positions.
             foreach (IsQuery query in webUtils.DataConnection.queriesMgr) {
                 if (query.IsVisible) {
-                    if (query.IsGroup) {
+                    if (query.Separator) {
                         group = AddQueryElement(query, ref linkTop);
                     }
                     else {
@@ -370,7 +370,7 @@ namespace QlmWeb
             }
             // Used when the saved default is not found among the group items. It keeps
             // currentQuery pointing at some query, but nothing is selected in the menu.
-            currentQuery = webUtils.DataConnection.queriesMgr.FindQuery(IsUQLMW.EVALUATION_SERVER_QUERY); // Make sure some query is selected.
+            currentQuery = webUtils.DataConnection.queriesMgr.GetQuery(IsUQLMW.EVALUATION_SERVER_QUERY); // Make sure some query is selected.
         }
         #endregion Menu populate
     }

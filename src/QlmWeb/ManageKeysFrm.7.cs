@@ -42,7 +42,7 @@ namespace QlmWeb
       ManageKeysFrm.ComboItem selectedItem = (ManageKeysFrm.ComboItem) this.OrganizationComboBox.SelectedItem;
       string str2 = string.Empty;
       if (selectedItem.ItemType != null)
-        str2 = ValueConverter.ToStringValue(selectedItem.ItemType);
+        str2 = Convert.ToString(selectedItem.ItemType);
       qry = selectedItem.DisplayName;
       idValue = this.KeyTextBox.Text;
       if (str2 == "FullCusts")
@@ -100,7 +100,7 @@ namespace QlmWeb
       string customName = string.Empty;
       ManageKeysFrm.ComboItem selectedItem = (ManageKeysFrm.ComboItem) this.OrganizationComboBox.SelectedItem;
       if (selectedItem.ItemType != null)
-        customName = ValueConverter.ToStringValue(selectedItem.ItemType);
+        customName = Convert.ToString(selectedItem.ItemType);
       qry = this.getQueryTitle(selectedItem.DisplayName);
       idValue = this.KeyTextBox.Text;
       if (customName == "FullCusts")
@@ -240,7 +240,7 @@ namespace QlmWeb
           disabledLicense = (bool) dr["DisabledLicense"];
         if (dr.IsNull("ActivationKey"))
           return;
-        activationKey = ValueConverter.ToStringValue(dr["ActivationKey"]);
+        activationKey = Convert.ToString(dr["ActivationKey"]);
       }
       catch
       {

@@ -171,7 +171,7 @@ namespace QlmWeb
                     // The format arguments are the filter text, then the query description, then
                     // the row count of the newly loaded table. After a merge, that count is for
                     // this batch only.
-                    string statusLine = string.Format(StringTable.GetString2(602775), keyFilter, currentQuery.QueryDescription, ds.Tables[0].Rows.Count);
+                    string statusLine = string.Format(StringTable.GetString2(602775), keyFilter, currentQuery.Tooltip, ds.Tables[0].Rows.Count);
                     statusBarItems.statusBarStaticTotal.Caption = statusLine;
                     statusText = statusLine;
                     // The caption is set before this block. A tooltip without the expected two
@@ -179,8 +179,8 @@ namespace QlmWeb
                     try
                     {
                         SuperToolTip superTip = statusBarItems.statusBarStaticTotal.SuperTip;
-                        ((ToolTipTitleItem)superTip.Items[0]).Text = currentQuery.QueryDescription;
-                        ((ToolTipItem)superTip.Items[1]).Text = currentQuery.QueryText;
+                        ((ToolTipTitleItem)superTip.Items[0]).Text = currentQuery.Tooltip;
+                        ((ToolTipItem)superTip.Items[1]).Text = currentQuery.Sql;
                     }
                     catch
                     {
@@ -188,7 +188,7 @@ namespace QlmWeb
                 }
                 else if (pendingQuery is not null)
                 {
-                    string queryCaption = GetQueryCaption(pendingQuery.QueryText);
+                    string queryCaption = GetQueryCaption(pendingQuery.Sql);
                     string statusLine = string.Format(StringTable.GetString2(602775), keyFilter, queryCaption, ds.Tables[0].Rows.Count);
                     statusBarItems.statusBarStaticTotal.Caption = statusLine;
                     statusText = statusLine;
@@ -196,7 +196,7 @@ namespace QlmWeb
                     {
                         SuperToolTip superTip = statusBarItems.statusBarStaticTotal.SuperTip;
                         ((ToolTipTitleItem)superTip.Items[0]).Text = "Affiliate Controls";
-                        ((ToolTipItem)superTip.Items[1]).Text = pendingQuery.QueryText;
+                        ((ToolTipItem)superTip.Items[1]).Text = pendingQuery.Sql;
                     }
                     catch
                     {

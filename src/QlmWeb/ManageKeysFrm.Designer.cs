@@ -14,7 +14,7 @@ namespace QlmWeb
    this.toolTipController = new DevExpress.Utils.ToolTipController(this.components);
    this.panelHost = new System.Windows.Forms.Panel();
    this.layoutControl = new DevExpress.XtraLayout.LayoutControl();
-   this.navigationAccordion = new DevExpress.XtraEditors.ListBoxControl();
+   this.navigationAccordion = new DevExpress.XtraBars.Navigation.AccordionControl();
    this.separator = new DevExpress.XtraEditors.SeparatorControl();
    this.dropDownButton = new DevExpress.XtraEditors.DropDownButton();
    this.popupMenu = new DevExpress.XtraBars.PopupMenu(this.components);

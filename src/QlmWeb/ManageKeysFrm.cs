@@ -302,7 +302,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		{
 			queriesFile = webUtils.qlmWebApp.dbListResults.QueriesFile;
 		}
-		webUtils.DataConnection.queriesMgr.Load(queriesFile);
+		webUtils.DataConnection.queriesMgr.LoadQueries(queriesFile);
 		// On a site swap, false is passed to InitializeGrid, unlike a first load.
 		InitializeGrid(!swappingSites);
 		FieldSelector.SelectedItem = FindFieldItem(StringTable.GetString2(582140), FieldSelector);

@@ -252,7 +252,7 @@ namespace QlmWeb
                 {
                     // A missing, empty or non-numeric value falls back to 1, so the user gets the
                     // "select at least one key" message rather than an exception.
-                    rTotal = Convert.ToInt32(ValueConverter.ToStringValue(parentSelectedRow[StringResources.ActivationsTableName]));
+                    rTotal = Convert.ToInt32(Convert.ToString(parentSelectedRow[StringResources.ActivationsTableName]));
                 }
                 catch
                 {
@@ -369,7 +369,7 @@ namespace QlmWeb
             {
                 parentSelectedRow = ((DataRowView)this.parentView.GetRow(selectedRows[0]));
                 // The activation logs are looked up by this row's Quantity_Restored value.
-                string qr = ValueConverter.ToStringValue(parentSelectedRow[StringResources.Quantity_Restored]);
+                string qr = Convert.ToString(parentSelectedRow[StringResources.Quantity_Restored]);
 
                 DataSet ks = manageKeysFrm.GetActivationLogsForKey(qr);
 
@@ -401,5 +401,14 @@ namespace QlmWeb
         }
 
         #endregion
+    }
+
+    /// <summary>
+    /// The kind of view MasterDetailHelper shows the detail rows in.
+    /// </summary>
+    public enum ViewType
+    {
+        Grid,
+        Card
     }
 }

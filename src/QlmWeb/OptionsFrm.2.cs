@@ -77,8 +77,8 @@ namespace QlmWeb
 			if (selectedProfileName == null)
 				selectedProfileName = string.Empty;
 
-			QlmServerUtils.WebServiceProfile profile = webServiceProfileMgr.GetProfileByName(selectedProfileName);
-			if (profile != null && QlmLicenseLib.QlmLicenseLib.IsLongRunningDatabase(profile.dbType))
+			QlmServerUtils.WebServiceProfile profile = webServiceProfileMgr.Find(selectedProfileName);
+			if (profile != null && QlmLicenseLib.QlmLicenseLib.IsLongRunningDatabase(profile.DbEngine))
 			{
 				licenseSpin.Properties.MaxValue = 360;
 				if (licenseSpin.Value > 360)
@@ -136,7 +136,7 @@ namespace QlmWeb
 				return;
 
 			string item = selectedProfileName;
-			QlmServerUtils.WebServiceProfile profile = webServiceProfileMgr.GetProfileByName(item);
+			QlmServerUtils.WebServiceProfile profile = webServiceProfileMgr.Find(item);
 			if (profile == null)
 			{
 				XtraMessageBox.Show(this, "Profile '" + item + "' not found!", StringTable.GetString2(571997), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -147,7 +147,7 @@ namespace QlmWeb
 			if (tables == null)
 				tables = "[]";
 			string text = tables;
-			QlmServerUtils.QlmCloudFloatingLicenseManager licenseManager = QlmLicenseLib.QlmLicenseLib.GetLMX(profile.dbType, profile.connectionString, profile.providerName, agentPort, text);
+			QlmServerUtils.QlmCloudFloatingLicenseManager licenseManager = QlmLicenseLib.QlmLicenseLib.GetLMX(profile.DbEngine, profile.connectionString, profile.providerName, agentPort, text);
 			// The button is disabled to block a second reclaim while one runs. The finally block
 			// turns it back on on every path, the error path included.
 			licenseButton.Enabled = false;
@@ -292,7 +292,7 @@ namespace QlmWeb
 				// This first Save writes everything set so far. The agent, profile and license
 				// values below are saved only by the second Save.
 				global::QlmWeb.Properties.Settings.Default.Save();
-				global::QlmWeb.Properties.Settings.Default.StartQlmAgent = startQlmAgentCheck.Checked;
+				global::QlmWeb.Properties.Settings.Default.startQLMAgent = startQlmAgentCheck.Checked;
 				global::QlmWeb.Properties.Settings.Default.AgentPort = Convert.ToInt32(agentPortSpin.Value);
 
 				object editValue = licenseLookUp.EditValue;

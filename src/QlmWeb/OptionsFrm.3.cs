@@ -22,7 +22,7 @@ namespace QlmWeb
 				// tried, so they stay in effect even if the test fails.
 				ImagesEmbedding @enum = (ImagesEmbedding)graphImageHandlingLookUp.EditValue;
 				// graphClientSecretText is passed first; LoadGraphSettings fills it from tenantId.
-				TelroNex.soGraphMail = QlmActivationControl.CreateSoGraphMail(graphClientSecretText.Text, graphClientIdText.Text, graphTenantIdText.Text, graphSenderText.Text, @enum);
+				TelroNex.soGraphMail = new SoGraphMail(graphClientIdText.Text, graphTenantIdText.Text, graphClientSecretText.Text, graphSenderText.Text, @enum);
 				// The inner catch covers only the send and adds inner-exception detail. The outer
 				// catch covers building the settings, including an invalid cast of the embedding
 				// value.
@@ -58,7 +58,7 @@ namespace QlmWeb
 				ImagesEmbedding @enum = (ImagesEmbedding)gmailImageHandlingLookUp.EditValue;
 				// The settings built from the form replace TelroNex.soGmail before sending.
 				// gmailSenderText is both sender and recipient of the test.
-				TelroNex.soGmail = QlmActivationControl.CreateSoGmail(gmailClientSecretText.Text, gmailClientIdText.Text, gmailSenderText.Text, gmailCheck2.Checked, @enum);
+				TelroNex.soGmail = new SoGmailApi(gmailClientIdText.Text, gmailClientSecretText.Text, gmailSenderText.Text, gmailCheck2.Checked, @enum);
 				try
 				{
 					SoSendMailResult soSendMailResult = SoGmailApi.SendMail(TelroNex.soGmail, gmailSenderText.Text, gmailSenderText.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GMAIL_TEST_MESSAGE", null);

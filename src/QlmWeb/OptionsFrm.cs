@@ -444,7 +444,7 @@ namespace QlmWeb
                 if (Properties.Settings.Default.ImagesList.Count > 0)
                     imagesListText.Text = string.Join(StringTable.GetString2(485252), Properties.Settings.Default.ImagesList.Cast<string>());
 
-                startQlmAgentCheck.Checked = Properties.Settings.Default.StartQlmAgent;
+                startQlmAgentCheck.Checked = Properties.Settings.Default.startQLMAgent;
                 agentPortSpin.Value = Properties.Settings.Default.AgentPort;
                 SelectLicenseType(Properties.Settings.Default.LicenseType);
                 licenseSpin.Value = Properties.Settings.Default.LicenseValue;

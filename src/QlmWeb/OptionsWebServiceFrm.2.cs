@@ -148,7 +148,7 @@ namespace QlmWeb {
                         // When qlmEntEnabled is off, rows whose kind matches are sent with a fixed
                         // value in place of the one in the grid.
                         if (!QlmServerUtils.QlmApp.qlmEntEnabled) {
-                            if (StringMatcher.axzw(kind, StringTable.GetString2(465306)))
+                            if (string.Equals(kind, StringTable.GetString2(465306)))
                                 value = StringTable.GetString2(465284);
                         }
 
@@ -202,7 +202,7 @@ namespace QlmWeb {
         /// the form's text boxes at call time.
         /// </summary>
         QlmLicenseLib.QlmLicense BuildLicense() {
-            QlmLicenseLib.QlmLicense license = Holder372.bfnv(bso.bbrr(webUtils));
+            QlmLicenseLib.QlmLicense license = webUtils.DataConnection.GetLicenseObject();
             SingletonHolder076.azgg(license, DatabaseServer.Text);
             SingletonHolder078.azgk(license, DatabaseName.Text);
             SingletonHolder074.azgc(license, ServerUrl.Text);
@@ -241,9 +241,9 @@ namespace QlmWeb {
             try {
                 WebAuthOption option = null;
                 if (profile != null) {
-                    if (profile.Authentication != null && profile.Authentication.Value == QlmLicenseLib.EWebAuthentication.EWindows)
+                    if (profile.WSCredentials != null && profile.WSCredentials.Value == QlmLicenseLib.EWebAuthentication.EWindows)
                         option = FindAuthOption(QlmLicenseLib.EWebAuthentication.EWindows);
-                    else if (profile.Authentication != null && profile.Authentication.Value == QlmLicenseLib.EWebAuthentication.EForms)
+                    else if (profile.WSCredentials != null && profile.WSCredentials.Value == QlmLicenseLib.EWebAuthentication.EForms)
                         option = FindAuthOption(QlmLicenseLib.EWebAuthentication.EForms);
                     else
                         option = FindAuthOption(QlmLicenseLib.EWebAuthentication.EAnonymous);

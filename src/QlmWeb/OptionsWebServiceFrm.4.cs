@@ -57,7 +57,7 @@ namespace QlmWeb
          }
          catch (Exception exc)
          {
-            StaticSelfHolder046.chzy(StaticSelfHolder045.chzw(resultsFrm), ExceptionFormatter.aymo(exc), QlmLicenseLib.ResultData.EItemType.Error);
+            resultsFrm.ResultDataMgr.AddItem(exc.Message, QlmLicenseLib.ResultData.EItemType.Error);
          }
          finally
          {
@@ -92,15 +92,15 @@ namespace QlmWeb
 
             option            = (ERepairOptions)SingletonHolder203.azqa(repairOptionsCombo);
             strErrors         = string.Empty;
-            strResult         = InstanceHolder1944.cnjo(bso.bbrr(webUtils), ServerUrl.Text, option, ref strErrors);
+            strResult         = InstanceHolder1944.cnjo(webUtils.DataConnection, ServerUrl.Text, option, ref strErrors);
             strDrResult       = string.Empty;
 
             // The backup site is repaired only when its address is filled in; with an empty
             // address strDrResult stays empty and the merge below is skipped.
-            if (!StringEmptyChecker.IsNullOrEmpty(disasterRecoveryUrlEdit.Text))
+            if (!string.IsNullOrEmpty(disasterRecoveryUrlEdit.Text))
             {
                string   strDrErrors    = string.Empty;
-               strDrResult             = InstanceHolder1944.cnjo(bso.bbrr(webUtils), disasterRecoveryUrlEdit.Text, option, ref strDrErrors);
+               strDrResult             = InstanceHolder1944.cnjo(webUtils.DataConnection, disasterRecoveryUrlEdit.Text, option, ref strDrErrors);
                // Backup-site errors are appended after the primary ones, so a single error item
                // reports both sites.
                strErrors               = string.Concat(strErrors, strDrErrors);
@@ -110,13 +110,13 @@ namespace QlmWeb
             // text; the result text is still parsed below either way.
             if (0 < strErrors.Length)
             {
-               StaticSelfHolder046.chzy(StaticSelfHolder045.chzw(resultsFrm), strErrors, QlmLicenseLib.ResultData.EItemType.Error);
+               resultsFrm.ResultDataMgr.AddItem(strErrors, QlmLicenseLib.ResultData.EItemType.Error);
             }
 
             string   strInfo        = string.Empty;
             resultDataMgr           = uek.cmji(strResult, StringTable.GetString2(467338), string.Empty, ref strInfo, ref bHasError);
 
-            if (!StringEmptyChecker.IsNullOrEmpty(strDrResult))
+            if (!string.IsNullOrEmpty(strDrResult))
             {
                // Builds the backup-site manager from strResult, not strDrResult, so both managers
                // come from the primary result; strDrResult only decides whether this block runs.
@@ -136,7 +136,7 @@ namespace QlmWeb
             // Marks the run as failed when any step throws, even if some results were already
             // added.
             bHasError         = true;
-            StaticSelfHolder046.chzy(StaticSelfHolder045.chzw(resultsFrm), ExceptionFormatter.aymo(exc), QlmLicenseLib.ResultData.EItemType.Error);
+            resultsFrm.ResultDataMgr.AddItem(exc.Message, QlmLicenseLib.ResultData.EItemType.Error);
          }
          finally
          {
@@ -158,26 +158,26 @@ namespace QlmWeb
 
          // Installation files are copied only when the profile folder does not exist yet, so files
          // already there are not overwritten.
-         if (!FileChecker.ayiu(mvt.bxuy(webProfile)))
+         if (!File.Exists(mvt.bxuy(webProfile)))
          {
             string   sourceFolder    = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(474710));
-            if (FileChecker.ayiu(sourceFolder))
+            if (File.Exists(sourceFolder))
                SingletonHolder3492.bdvh(sourceFolder, mvt.bxuy(webProfile));
             else
-               SingletonHolder011.azbg(this, MessageFormatter2.axzi(StringTable.GetString2(474681), sourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+               SingletonHolder011.azbg(this, string.Format(StringTable.GetString2(474681), sourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }
 
          string strFolderNameFiles = string.Concat(StringTable.GetString2(473260), SingletonHolder3682.bdwt(ProfileNameHelper.aypg(webProfile), '_'), StringTable.GetString2(474705));
 
          mvw.bxve(webProfile, Path.Combine(TelroNex.UserDir, strFolderNameFiles));
 
-         if (!FileChecker.ayiu(mvv.bxvc(webProfile)))
+         if (!File.Exists(mvv.bxvc(webProfile)))
          {
             string   strSourceFolder      = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(473235));
-            if (FileChecker.ayiu(strSourceFolder))
+            if (File.Exists(strSourceFolder))
                SingletonHolder3492.bdvh(strSourceFolder, mvv.bxvc(webProfile));
             else
-               SingletonHolder011.azbg(this, MessageFormatter2.axzi(StringTable.GetString2(474681), strSourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+               SingletonHolder011.azbg(this, string.Format(StringTable.GetString2(474681), strSourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }
 
          // Runs after both folder paths are set on the profile.
@@ -226,11 +226,11 @@ namespace QlmWeb
          {
             string sourceFolder = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(482333));
 
-            if (FileChecker.ayiu(sourceFolder))
+            if (File.Exists(sourceFolder))
             {
                // Copies only into a target folder that does not exist yet; an existing folder is
                // left as it is.
-               if (!FileChecker.ayiu(mvt.bxuy(webProfile)))
+               if (!File.Exists(mvt.bxuy(webProfile)))
                {
                   try
                   {
@@ -238,7 +238,7 @@ namespace QlmWeb
                   }
                   catch (Exception copyExc)
                   {
-                     string strMessage = ErrorMessageBuilder.axzc(StringTable.GetString2(485649), sourceFolder, mvt.bxuy(webProfile), ExceptionFormatter.aymo(copyExc));
+                     string strMessage = string.Format(StringTable.GetString2(485649), sourceFolder, mvt.bxuy(webProfile), copyExc.Message);
                      SingletonHolder011.azbg(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                   }
                }
@@ -246,9 +246,9 @@ namespace QlmWeb
 
             sourceFolder = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(566020));
 
-            if (FileChecker.ayiu(sourceFolder))
+            if (File.Exists(sourceFolder))
             {
-               if (!FileChecker.ayiu(mvv.bxvc(webProfile)))
+               if (!File.Exists(mvv.bxvc(webProfile)))
                {
                   try
                   {
@@ -256,7 +256,7 @@ namespace QlmWeb
                   }
                   catch (Exception copyExc)
                   {
-                     string strMessage = ErrorMessageBuilder.axzc(StringTable.GetString2(485649), sourceFolder, mvv.bxvc(webProfile), ExceptionFormatter.aymo(copyExc));
+                     string strMessage = string.Format(StringTable.GetString2(485649), sourceFolder, mvv.bxvc(webProfile), copyExc.Message);
                      SingletonHolder011.azbg(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                   }
                }
@@ -314,10 +314,10 @@ namespace QlmWeb
          {
             if (p != null)
             {
-               ServiceProfileStore.bxvo(p, StringNormalizer.aytc(ServerUrl.Text));
-               mwc.bxvq(p, StringNormalizer.aytc(disasterRecoveryUrlEdit.Text));
+               ServiceProfileStore.bxvo(p, ServerUrl.Text.Trim());
+               mwc.bxvq(p, disasterRecoveryUrlEdit.Text.Trim());
 
-               if ((SelectedSite)CheckedItemsReader.aysy(siteSelector) == SelectedSite.ActiveSite)
+               if ((SelectedSite)siteSelector.EditValue == SelectedSite.ActiveSite)
                   mwd.bxvs(p, true);
                else
                   mwd.bxvs(p, false);
@@ -329,27 +329,27 @@ namespace QlmWeb
                // The engine is written both to the profile and to its SQL settings so they agree.
                sqlSettings.dbEngine       = strDbEngine;
 
-               mwf.bxvw(p, StringNormalizer.aytc(DatabaseServer.Text));
-               mwg.bxvy(p, StringNormalizer.aytc(DatabaseName.Text));
-               mwi.bxwc(p, StringNormalizer.aytc(adminKeyEdit.Text));
+               mwf.bxvw(p, DatabaseServer.Text.Trim());
+               mwg.bxvy(p, DatabaseName.Text.Trim());
+               mwi.bxwc(p, adminKeyEdit.Text.Trim());
                mwj.bxwe(p, InstanceHolder1994.cnjy(this));
                mvu.bxva(p, displayNameEdit.Text);
                mvw.bxve(p, profileDirEdit.Text);
-               mwr.bxwu(p, StringNormalizer.aytc(DatabaseHost.Text));
-               mws.bxww(p, StringNormalizer.aytc(DatabaseCatalog.Text));
-               mwt.bxwy(p, StringNormalizer.aytc(DatabaseUser.Text));
-               mwu.bxxa(p, StringNormalizer.aytc(DatabasePassword.Text));
-               mwv.bxxc(p, StringNormalizer.aytc(passwordEdit.Text));
-               mww.bxxe(p, StringNormalizer.aytc(userNameEdit.Text));
-               mwx.bxxg(p, StringNormalizer.aytc(urlEdit.Text));
-               mwy.bxxi(p, StringNormalizer.aytc(txtGoogleClientID.Text));
-               mwz.bxxk(p, StringNormalizer.aytc(ClientSecret.Text));
-               mxa.bxxm(p, StringNormalizer.aytc(clientTenantEdit.Text));
-               mvs.bxuw(p, StringNormalizer.aytc(profileInfoEdit.Text));
+               mwr.bxwu(p, DatabaseHost.Text.Trim());
+               mws.bxww(p, DatabaseCatalog.Text.Trim());
+               mwt.bxwy(p, DatabaseUser.Text.Trim());
+               mwu.bxxa(p, DatabasePassword.Text.Trim());
+               mwv.bxxc(p, passwordEdit.Text.Trim());
+               mww.bxxe(p, userNameEdit.Text.Trim());
+               mwx.bxxg(p, urlEdit.Text.Trim());
+               mwy.bxxi(p, txtGoogleClientID.Text.Trim());
+               mwz.bxxk(p, ClientSecret.Text.Trim());
+               mxa.bxxm(p, clientTenantEdit.Text.Trim());
+               mvs.bxuw(p, profileInfoEdit.Text.Trim());
                mxh.bxya(p, authEdit1.Text);
                mxi.bxyc(p, proxyPasswordEdit.Text);
-               mxf.bxxw(p, SingletonHolder0182.bcvv(SpinValueReader.bcuh(portSpin)));
-               mwh.bxwa(p, StringNormalizer.aytc(secretKeyEdit.Text));
+               mxf.bxxw(p, SingletonHolder0182.bcvv(portSpin.Value));
+               mwh.bxwa(p, secretKeyEdit.Text.Trim());
 
                // Rows of the date-format grid are matched by their field name; unknown names are
                // skipped and any error leaves the remaining rows unread.
@@ -359,21 +359,21 @@ namespace QlmWeb
 
                   for (int i=0; i<rowCount; i++)
                   {
-                     string   strFormatField = StringNormalizer.aytc(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572156))));
-                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(572133)))
-                        aeq.ayqg(p).sqlDateFieldFormat   = StringNormalizer.aytc(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))));
+                     string   strFormatField = (Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572156)))).Trim();
+                     if (string.Equals(strFormatField, StringTable.GetString2(572133)))
+                        aeq.ayqg(p).sqlDateFieldFormat   = (Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082)))).Trim();
                      else 
-                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(576849)))
-                        aeq.ayqg(p).sqlDateTimeFormat    = StringNormalizer.aytc(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))));
+                     if (string.Equals(strFormatField, StringTable.GetString2(576849)))
+                        aeq.ayqg(p).sqlDateTimeFormat    = (Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082)))).Trim();
                      else
-                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(576838)))
-                        aeq.ayqg(p).sqlDateValueFormat   = StringNormalizer.aytc(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))));
+                     if (string.Equals(strFormatField, StringTable.GetString2(576838)))
+                        aeq.ayqg(p).sqlDateValueFormat   = (Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082)))).Trim();
                      else
-                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(576232)))
+                     if (string.Equals(strFormatField, StringTable.GetString2(576232)))
                      {
                         // The date-quote row sets both the quote character and the database engine
                         // name, so this row can override the engine chosen in the combo above.
-                        if (StringContainsChecker.bbrv(ByteConverter.bcht(StringNormalizer.aytc(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))))), StringTable.GetString2(576219)))
+                        if (StringContainsChecker.bbrv(ByteConverter.bcht((Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082)))).Trim()), StringTable.GetString2(576219)))
                         {
                            aeq.ayqg(p).sqlDateQuote         = StringTable.GetString2(574571);
                            mwe.bxvu(p, StringTable.GetString2(581588));
@@ -385,21 +385,21 @@ namespace QlmWeb
                         }
                      }
                      else
-                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(581065)))
+                     if (string.Equals(strFormatField, StringTable.GetString2(581065)))
                      {
                         // The value is stored only when it parses as an integer; otherwise the
                         // profile keeps its earlier value.
                         int Int32 = -1;
 
-                        if (IntParser.bcfn(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))), ref Int32))
+                        if (IntParser.bcfn(Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))), ref Int32))
                            mxd.bxxs(p, Int32);
                      }
                      else
-                     if (StringMatcher.axzw(strFormatField, StringTable.GetString2(579174)))
+                     if (string.Equals(strFormatField, StringTable.GetString2(579174)))
                      {
                         int Int32 = -1;
 
-                        if (IntParser.bcfn(ValueConverter.ToStringValue(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))), ref Int32))
+                        if (IntParser.bcfn(Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))), ref Int32))
                            mxe.bxxu(p, Int32);
                      }
                   }
@@ -427,11 +427,11 @@ namespace QlmWeb
                {
                   if (webUtils != null)
                   {
-                     if (bso.bbrr(webUtils) != null)
+                     if (webUtils.DataConnection != null)
                      {
-                        if (bso.bbrr(webUtils).userAccountsMgr != null)
+                        if (webUtils.DataConnection.userAccountsMgr != null)
                         {
-                           QlmServerUtils.QlmUserAccount userAccount = Holder1482.cfcf(bso.bbrr(webUtils).userAccountsMgr, mxr.bxyu(mwm.bxwk(p)));
+                           QlmServerUtils.QlmUserAccount userAccount = Holder1482.cfcf(webUtils.DataConnection.userAccountsMgr, mxr.bxyu(mwm.bxwk(p)));
                            if (userAccount != null)
                               Holder1502.cfcj(p, Holder1492.cfch(userAccount));
                         }
@@ -439,7 +439,7 @@ namespace QlmWeb
                   }
                }
 
-               mxc.bxxq(p, SingletonHolder524.baos(showPasswordCheck2));
+               mxc.bxxq(p, showPasswordCheck2.Checked);
             }
          }
 
@@ -495,7 +495,7 @@ namespace QlmWeb
 
          displayNameEdit.Text = mvt.bxuy(webProfile);
 
-         if (StringEmptyChecker.IsNullOrEmpty(mvv.bxvc(webProfile)))
+         if (string.IsNullOrEmpty(mvv.bxvc(webProfile)))
          {
             // An empty profile folder is filled with a default, and the profile is then counted as
             // changed.
@@ -508,11 +508,11 @@ namespace QlmWeb
          InstanceHolder2044.cnki(this, webProfile);
          loggingLevel = (QlmServerUtils.WebServiceProfile.ELoggingLevel)myc.bxzq(webProfile);
          bxw.bccf(clientsModeCombo, loggingLevel);
-         CheckEditSetter.bbvb(showPasswordCheck2, myd.bxzs(webProfile));
+         showPasswordCheck2.Checked = myd.bxzs(webProfile);
 
          // An empty service folder is also filled with a default, which marks the profile as
          // changed.
-         if (StringEmptyChecker.IsNullOrEmpty(SingletonHolder2882.bdqp(webProfile)))
+         if (string.IsNullOrEmpty(SingletonHolder2882.bdqp(webProfile)))
          {
             InstanceHolder1974.cnju(this, webProfile);
             bChanged = true;
@@ -520,7 +520,7 @@ namespace QlmWeb
 
          profileInfoEdit.Text = SingletonHolder2882.bdqp(webProfile);
 
-         ControlSpinBinder.bcst(portSpin, cgd.bcsr(mvj.bxue(webProfile)));
+         portSpin.Value = cgd.bcsr(mvj.bxue(webProfile));
          InstanceHolder2054.cnkk(this, ProductNameReader.aypw(webProfile));
          InstanceHolder2064.cnkm(this, webProfile);
          // Set only after all controls are filled, so changes made while loading do not count as

@@ -86,7 +86,7 @@ public partial class OptionsWebServiceFrm : XtraForm
 
             serverProfile = new();
 
-            serverProfile.ProfileId = TelroNex.NewProfileId();
+            serverProfile.Guid = TelroNex.NewProfileId();
 
             // The new profile starts with empty addresses and keys and points at the primary site,
             // so it has to be filled in before it can connect.
@@ -94,11 +94,11 @@ public partial class OptionsWebServiceFrm : XtraForm
 
             serverProfile.DisasterRecoveryUrl = string.Empty;
 
-            serverProfile.ConnectToPrimarySite = true;
+            serverProfile.UsePrimarySite = true;
 
-            serverProfile.IsActive = true;
+            serverProfile.Enabled = true;
 
-            serverProfile.DisplayName = StringTable.GetString2(530486);
+            serverProfile.Name = StringTable.GetString2(530486);
 
             serverProfile.CommunicationEncryptionKey = string.Empty;
 
@@ -140,13 +140,13 @@ public partial class OptionsWebServiceFrm : XtraForm
 
    void OpenWebServiceAuthentication(object? sender, EventArgs e)
    {
-      WebServiceAuthenticationFrm WebAuthenificationFrm = new(currentProfile.WebAuthentication);
+      WebServiceAuthenticationFrm WebAuthenificationFrm = new(currentProfile.WSCredentials);
 
       // The edited authentication is copied back and the form marked changed only when the dialog
       // is confirmed; a cancel keeps the old value.
       if (WebAuthenificationFrm.ShowDialog(this) == DialogResult.OK)
       {
-         currentProfile.WebAuthentication = WebAuthenificationFrm.WebAuthentication;
+         currentProfile.WSCredentials = WebAuthenificationFrm.WebAuthentication;
 
          MarkChanged(sender, e);
       }
@@ -170,7 +170,7 @@ public partial class OptionsWebServiceFrm : XtraForm
          {
             authSettingsButton.Enabled = false;
 
-            currentProfile.WebAuthentication = null;
+            currentProfile.WSCredentials = null;
          }
          else if (selectedRow.Authentication == EWebAuthentication.EWindows || selectedRow.Authentication == EWebAuthentication.EForms)
          {
@@ -329,7 +329,7 @@ public partial class OptionsWebServiceFrm : XtraForm
          // the release; on failure both keep it.
          adminKeyEdit.Text = string.Empty;
 
-         currentProfile.LicenseKey = string.Empty;
+         currentProfile.PortalLicenseKey = string.Empty;
 
          XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
 

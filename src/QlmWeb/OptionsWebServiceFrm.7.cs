@@ -194,12 +194,12 @@ namespace QlmWeb
 		/// </summary>
 		private void WritePortalFiles(string rootFolder, bool azureService)
 		{
-			string serverUrl = StringUtils.Trim(ServerUrl.Text);
+			string serverUrl = ServerUrl.Text.Trim();
 			string configFile = Path.Combine(rootFolder, 
 				StringTable.GetString2(539693));
 			string settingsFile = Path.Combine(rootFolder, 
 				StringTable.GetString2(538413));
-			string customerSiteUrl = StringUtils.Trim(urlEdit.Text);
+			string customerSiteUrl = urlEdit.Text.Trim();
 
 			if (azureService)
 			{
@@ -382,7 +382,7 @@ namespace QlmWeb
 						connectionNames, true, true);
 					connectionNames.Clear();
 
-					string serverUrl = StringUtils.Trim(ServerUrl.Text);
+					string serverUrl = ServerUrl.Text.Trim();
 					string configFile = Path.Combine(rootFolder, 
 						StringTable.GetString2(554844));
 					if (azureService)

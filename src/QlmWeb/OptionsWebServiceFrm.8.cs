@@ -95,16 +95,16 @@ namespace QlmWeb
                     {
                         if (type == IsMiscPT.DbType.MsAccess)
                         {
-                            currentProfile.DatabaseType = "MsAccess";
+                            currentProfile.DbEngine = "MsAccess";
                             // Date literals are quoted with '#' for MsAccess and with a single
                             // quote for SqlServer, matching each engine's SQL syntax.
-                            currentProfile.DatabaseSettings.sqlDateQuote = "#";
+                            currentProfile.SQLSettings.sqlDateQuote = "#";
                             mainGridView.SetRowCellValue(i, "Value", "DefaultDB");
                         }
                         else
                         {
-                            currentProfile.DatabaseSettings.sqlDateQuote = "'";
-                            currentProfile.DatabaseType = "SqlServer";
+                            currentProfile.SQLSettings.sqlDateQuote = "'";
+                            currentProfile.DbEngine = "SqlServer";
                             mainGridView.SetRowCellValue(i, "Value", "QlmConnectionString");
                         }
                         break;
@@ -304,7 +304,7 @@ namespace QlmWeb
                     // loop breaks at once; without the break the next MoveNext would throw.
                     portalLicenseKeyList.Remove(tmpLic);
                     gridFilterEdit.Text = string.Empty;
-                    currentProfile.LicenseKeys = GetLicenseKeys();
+                    currentProfile.PortalLicenseKeys = GetLicenseKeys();
                     OnSettingsChanged(sender, e);
                     break;
                 }
@@ -374,20 +374,20 @@ namespace QlmWeb
             // made to it.
             SaveSettings(currentProfile);
             PromptNameFrm promptFrm = new PromptNameFrm();
-            promptFrm.PromptName = string.Empty;
+            promptFrm.Name = string.Empty;
             if (promptFrm.ShowDialog(this) == DialogResult.OK)
             {
                 try
                 {
                     Cursor = Cursors.WaitCursor;
                     WebServiceProfile profile = new WebServiceProfile();
-                    profile.Name = promptFrm.PromptName.Trim();
-                    profile.Credentials.AuthenticationType = EWebAuthentication.EAnonymous;
+                    profile.Name = promptFrm.Name.Trim();
+                    profile.WSCredentials.AuthenticationType = EWebAuthentication.EAnonymous;
                     profile.Category = "Default";
                     // Default URLs point to this machine's host name; all three start out equal.
                     profile.Url = "http://" + Util.GetHostName() + "/LicenseServer";
                     profile.DisasterRecoveryUrl = "http://" + Util.GetHostName() + "/LicenseServer";
-                    profile.WebServiceUrl = "http://" + Util.GetHostName() + "/LicenseServer";
+                    profile.Url = "http://" + Util.GetHostName() + "/LicenseServer";
                     // Defaults are filled in before the grid is bound, so LoadProfileSettings
                     // shows the filled-in values.
                     SetDefaultSettings(profile);
@@ -415,9 +415,9 @@ namespace QlmWeb
                     hostNameEdit.Text = profile.HostName;
                     ServerUrl.Text = profile.Url;
                     disasterRecoveryUrlEdit.Text = profile.DisasterRecoveryUrl;
-                    DatabaseServer.Text = profile.DatabaseServer;
-                    DatabaseName.Text = profile.DatabaseName;
-                    webServiceUrlEdit.Text = profile.WebServiceUrl;
+                    DatabaseServer.Text = profile.DbServer;
+                    DatabaseName.Text = profile.DbName;
+                    webServiceUrlEdit.Text = profile.Url;
                     licenseGrid.DataSource = null;
                     gridFilterEdit.Text = "";
                     adminKeyEdit.Text = "";

@@ -139,7 +139,7 @@ namespace QlmWeb
                             // Each profile is deployed one after another on the UI thread; a
                             // failed deployment is only traced and the loop continues with the
                             // next profile.
-                            if (UpdateTools.DownloadWsMsi(webUtils, profile, profile.DefaultName, profile.InstallDir, false, false, this, false, false, DCstrList))
+                            if (UpdateTools.DownloadWsMsi(webUtils, profile, profile.Name, profile.InstallDir, false, false, this, false, false, DCstrList))
                                 Trace.WriteLine(string.Format("{0}: Deployed", profile.Name));
                             else
                                 Trace.WriteLine(string.Format("{0}: Not Deployed", profile.Name));

@@ -56,17 +56,17 @@ namespace QlmWeb
 
         public string QueriesXmlFile
         {
-            get { return SingletonHolder238.azss(queriesFileText); }
+            get { return queriesFileText.Text; }
         }
 
         public string BackupFolder
         {
-            get { return SingletonHolder238.azss(backupFolderText); }
+            get { return backupFolderText.Text; }
         }
 
         public string EmailTemplatesFolder
         {
-            get { return SingletonHolder238.azss(emailTemplatesText); }
+            get { return emailTemplatesText.Text; }
         }
 
         public string AffiliatesPortalUrl
@@ -76,12 +76,12 @@ namespace QlmWeb
 
         public bool StartQLMAgent
         {
-            get { return SingletonHolder524.baos(startQlmAgentCheck); }
+            get { return startQlmAgentCheck.Checked; }
         }
 
         public bool UseAgentAsService
         {
-            get { return SingletonHolder524.baos(skipDailyTasksCheck); }
+            get { return skipDailyTasksCheck.Checked; }
         }
 
         public int RecentOrders
@@ -126,17 +126,17 @@ namespace QlmWeb
 
         public bool ApplySMTPSettingsToServer
         {
-            get { return SingletonHolder524.baos(smtpApplyToServerCheck); }
+            get { return smtpApplyToServerCheck.Checked; }
         }
 
         public bool ApplyGraphApiSettingsToServer
         {
-            get { return SingletonHolder524.baos(graphApplyToServerCheck); }
+            get { return graphApplyToServerCheck.Checked; }
         }
 
         public bool ApplyGmailApiSettingsToServer
         {
-            get { return SingletonHolder524.baos(gmailApplyToServerCheck); }
+            get { return gmailApplyToServerCheck.Checked; }
         }
 
         /// <summary>
@@ -148,7 +148,7 @@ namespace QlmWeb
         {
             get
             {
-                vin.corl(TelroNex.soGraphMail, (ImagesEmbedding)CheckedItemsReader.aysy(graphImageHandlingLookUp));
+                vin.corl(TelroNex.soGraphMail, (ImagesEmbedding)graphImageHandlingLookUp.EditValue);
                 return (int)via.coqk(TelroNex.soGraphMail);
             }
         }
@@ -160,7 +160,7 @@ namespace QlmWeb
         {
             get
             {
-                vir.cort(TelroNex.soGmail, (ImagesEmbedding)CheckedItemsReader.aysy(gmailImageHandlingLookUp));
+                vir.cort(TelroNex.soGmail, (ImagesEmbedding)gmailImageHandlingLookUp.EditValue);
                 return (int)vib.coqm(TelroNex.soGmail);
             }
         }
@@ -181,8 +181,8 @@ namespace QlmWeb
                 // The server and database field values are passed twice, once inside the built
                 // connection data and again as separate arguments.
                 if (Holder3572.cfsh(
-                    txj.clvk(SingletonHolder238.azss(smtpSenderAliasText), SingletonHolder238.azss(smtpUserText), SingletonHolder238.azss(smtpSenderEmailText), SingletonHolder009.azbc(SingletonHolder238.azss(smtpPortText)), SingletonHolder524.baos(smtpEncryptedCheck), SingletonHolder238.azss(smtpPasswordText), SingletonHolder238.azss(smtpServerText), true),
-                    SingletonHolder238.azss(smtpUserText), SingletonHolder238.azss(smtpSenderAliasText), SingletonHolder238.azss(smtpUserText), "", "", StringTable.GetString2(581043), StringTable.GetString2(581016), false, null, ref strCurPwd, ref strMsgBoxInputData))
+                    txj.clvk(smtpSenderAliasText.Text, smtpUserText.Text, smtpSenderEmailText.Text, SingletonHolder009.azbc(smtpPortText.Text), smtpEncryptedCheck.Checked, smtpPasswordText.Text, smtpServerText.Text, true),
+                    smtpUserText.Text, smtpSenderAliasText.Text, smtpUserText.Text, "", "", StringTable.GetString2(581043), StringTable.GetString2(581016), false, null, ref strCurPwd, ref strMsgBoxInputData))
                 {
                     SingletonHolder011.azbg(this, StringTable.GetString2(581004), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -195,7 +195,7 @@ namespace QlmWeb
             {
                 // Exceptions from building or testing the connection are shown to the user rather
                 // than closing the dialog.
-                SingletonHolder011.azbg(this, ExceptionFormatter.aymo(h), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                SingletonHolder011.azbg(this, h.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -205,7 +205,7 @@ namespace QlmWeb
         private void OnBackupToggleChanged(object sender, EventArgs e)
         {
             // The backup panel follows the backup toggle on every change.
-            ComboEnabler.bbvr(smtpPanel, SingletonHolder524.baos(smtpAuthCheck));
+            smtpPanel.Enabled = smtpAuthCheck.Checked;
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace QlmWeb
             SingletonHolder4082.bdzv(folderBrowserDialog, StringTable.GetString2(580973));
             // Opens the folder dialog at the current text of the field it will fill, so the last
             // choice is preselected.
-            SingletonHolder4092.bdzx(folderBrowserDialog, SingletonHolder238.azss(emailTemplatesText));
+            SingletonHolder4092.bdzx(folderBrowserDialog, emailTemplatesText.Text);
             if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
                 emailTemplatesText.Text = SingletonHolder4102.bdzz(folderBrowserDialog);
@@ -233,7 +233,7 @@ namespace QlmWeb
         private void OnBrowseEmailTemplatesClick(object sender, EventArgs e)
         {
             SingletonHolder4082.bdzv(folderBrowserDialog, StringTable.GetString2(580286));
-            SingletonHolder4092.bdzx(folderBrowserDialog, SingletonHolder238.azss(backupFolderText));
+            SingletonHolder4092.bdzx(folderBrowserDialog, backupFolderText.Text);
             if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
                 backupFolderText.Text = SingletonHolder4102.bdzz(folderBrowserDialog);
@@ -280,7 +280,7 @@ namespace QlmWeb
             // match the fixed string compared against here. The true argument asks for an
             // ignore-case comparison.
             string value = tww.cluk(HardwareFactory.bqho(), StringTable.GetString2(580008));
-            if (StringEmptyChecker.IsNullOrEmpty(value) || StringComparer2.aypy(value, StringTable.GetString2(578376), true) == 0)
+            if (string.IsNullOrEmpty(value) || StringComparer2.aypy(value, StringTable.GetString2(578376), true) == 0)
             {
                 return false;
             }
@@ -300,7 +300,7 @@ namespace QlmWeb
                 if (!SingletonHolder0166.cqct(this))
                 {
                     // Cancels the change so the box stays unchecked, then explains why.
-                    WorkCompletion.bckf(e, true);
+                    e.Cancel = true;
                     InstanceHolder4814.cofr(true);
                     SingletonHolder011.azbg(this, SingletonHolder0176.cqcv(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -316,14 +316,14 @@ namespace QlmWeb
         {
             // Only queries the service when the service option is checked. Otherwise both
             // start/stop links are switched off.
-            if (SingletonHolder524.baos(skipDailyTasksCheck))
+            if (skipDailyTasksCheck.Checked)
             {
                 ServiceController sc = twn.clts(StringTable.GetString2(578372));
                 SingletonHolder0186.cqcx(this, sc);
                 return;
             }
-            ComboEnabler.bbvr(licenseLinkLabel2, false);
-            ComboEnabler.bbvr(licenseLinkLabel1, false);
+            licenseLinkLabel2.Enabled = false;
+            licenseLinkLabel1.Enabled = false;
         }
 
         private void OnDocumentationLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -342,7 +342,7 @@ namespace QlmWeb
                 }
                 catch (Exception f)
                 {
-                    SingletonHolder011.azbg(this, ExceptionFormatter.aymo(f), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    SingletonHolder011.azbg(this, f.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -354,13 +354,13 @@ namespace QlmWeb
         private void UpdateServiceStatus(ServiceController sc)
         {
             SingletonHolder0196.cqcz(sc);
-            licenseLabel4.Text = MessageFormatter2.axzi(StringTable.GetString2(584942), (object)twq.clty(sc));
+            licenseLabel4.Text = string.Format(StringTable.GetString2(584942), (object)twq.clty(sc));
             // The start and stop links stay disabled when the service option is off or the check
             // fails. In that case the status label above is still updated.
-            if (!SingletonHolder0166.cqct(this) || !SingletonHolder524.baos(skipDailyTasksCheck))
+            if (!SingletonHolder0166.cqct(this) || !skipDailyTasksCheck.Checked)
             {
-                ComboEnabler.bbvr(licenseLinkLabel2, false);
-                ComboEnabler.bbvr(licenseLinkLabel1, false);
+                licenseLinkLabel2.Enabled = false;
+                licenseLinkLabel1.Enabled = false;
                 return;
             }
 
@@ -370,14 +370,14 @@ namespace QlmWeb
             {
                 if (twq.clty(sc) == ServiceControllerStatus.Running)
                 {
-                    ComboEnabler.bbvr(licenseLinkLabel2, false);
-                    ComboEnabler.bbvr(licenseLinkLabel1, true);
+                    licenseLinkLabel2.Enabled = false;
+                    licenseLinkLabel1.Enabled = true;
                     return;
                 }
                 if (twq.clty(sc) == ServiceControllerStatus.Stopped)
                 {
-                    ComboEnabler.bbvr(licenseLinkLabel2, true);
-                    ComboEnabler.bbvr(licenseLinkLabel1, false);
+                    licenseLinkLabel2.Enabled = true;
+                    licenseLinkLabel1.Enabled = false;
                 }
             }
         }
@@ -405,7 +405,7 @@ namespace QlmWeb
             {
                 // A start failure is only logged here. The status check below still runs, so the
                 // user hears about it through that path.
-                DirectoryEnsurer.aynq(ExceptionFormatter.aymo(f));
+                DirectoryEnsurer.aynq(f.Message);
             }
 
             // Reached after the first wait times out or throws. The second poll gives a slow

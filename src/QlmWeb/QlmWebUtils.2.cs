@@ -17,8 +17,8 @@ namespace QlmWeb
             AdminLicenseClient client = new AdminLicenseClient();
             client.Url = wsp.Url;
             client.SetProxy(QlmProxyData.proxyData, wsp.ValidateSslCert);
-            client.User = wsp.User;
-            client.Password = wsp.Password;
+            client.User = wsp.DbUser;
+            client.Password = wsp.DbPassword;
             client.Locale = Properties.Settings.Default.locale;
             // The client is fully configured before the URL length is checked. An empty URL still
             // yields null, so callers must treat null as "no server configured" rather than as a
@@ -47,7 +47,7 @@ namespace QlmWeb
             {
                 // The client is registered before the query. If registration throws, the CAL count
                 // is never requested and -1 is returned.
-                QlmApp.RegisterClient(Environment.MachineName, wsp.User);
+                QlmApp.RegisterClient(Environment.MachineName, wsp.DbUser);
                 i = client.GetNumberOfPortalCALs(string.Empty, ref response);
             }
             catch
@@ -146,12 +146,12 @@ namespace QlmWeb
                 // A named profile is only looked up when profiles exist and a name was given.
                 // Otherwise WebServiceProfile keeps whatever value it already had, and the
                 // fallback branch below decides what to use.
-                if (profileManager.Profiles != null
-                    && profileManager.Profiles.Count > 0
+                if (profileManager.WebServiceProfiles != null
+                    && profileManager.WebServiceProfiles.Count > 0
                     && webServiceProfileName.Length > 0)
                 {
-                    WebServiceProfile = profileManager.GetProfile(webServiceProfileName);
-                    if (WebServiceProfile != null)
+                    WebServiceProfile = profileManager.Find(webServiceProfileName);
+                    if (CurrentWebServiceProfile != null)
                     {
                         DataDirectory = WebServiceProfile.IndexFilename;
                         QlmApp.SetIndexFile(WebServiceProfile.IndexFilename);
@@ -224,14 +224,14 @@ namespace QlmWeb
                 // default profile. If that is also missing, the initial setup dialog runs, and
                 // cancelling or producing no usable profile switches the tool to offline mode.
                 if (string.IsNullOrEmpty(webServiceProfileName)
-                    || WebServiceProfile == null)
+                    || CurrentWebServiceProfile == null)
                 {
                     IsLog.Progress(TelroNex.m_evtLog,
                         string.Format(StringTable.GetString2(512410)),
                         340, StringTable.GetString2(508937));
                     WebServiceProfile
-                        = profileManager.GetProfile(StringTable.GetString2(520051));
-                    if (WebServiceProfile != null)
+                        = profileManager.Find(StringTable.GetString2(520051));
+                    if (CurrentWebServiceProfile != null)
                     {
                         IsLog.Progress(TelroNex.m_evtLog,
                             string.Format(StringTable.GetString2(520035)),
@@ -243,7 +243,7 @@ namespace QlmWeb
                         // so this check is redundant here.
                         if (validateConnectivity)
                         {
-                            InitProxySetup(WebServiceProfile, false, ref label);
+                            InitProxySetup(CurrentWebServiceProfile, false, ref label);
                         }
                     }
                     else
@@ -265,12 +265,12 @@ namespace QlmWeb
                                 }
                                 else
                                 {
-                                    WebServiceProfile = profileManager.GetProfile(initialSetupFrm.newWebServiceProfileName);
-                                    if (WebServiceProfile != null)
+                                    WebServiceProfile = profileManager.Find(initialSetupFrm.newWebServiceProfileName);
+                                    if (CurrentWebServiceProfile != null)
                                     {
                                         DataDirectory = WebServiceProfile.IndexFilename;
                                         QlmApp.SetIndexFile(WebServiceProfile.IndexFilename);
-                                        InitProxySetup(WebServiceProfile, true, ref label);
+                                        InitProxySetup(CurrentWebServiceProfile, true, ref label);
                                     }
                                     else
                                     {
@@ -300,18 +300,18 @@ namespace QlmWeb
                 {
                     if (validateConnectivity)
                     {
-                        if (!InitProxySetup(WebServiceProfile, true, ref label))
+                        if (!InitProxySetup(CurrentWebServiceProfile, true, ref label))
                         {
                             ErrorLog.Write(TelroNex.m_evtLog,
                                 StringTable.GetString2(523890)
-                                    + WebServiceProfile,
+                                    + CurrentWebServiceProfile,
                                 350, StringTable.GetString2(508937));
                         }
                         else
                         {
                             IsLog.Progress(TelroNex.m_evtLog,
                                 StringTable.GetString2(523966)
-                                    + WebServiceProfile,
+                                    + CurrentWebServiceProfile,
                                 345, StringTable.GetString2(508937));
                         }
                     }
@@ -319,15 +319,15 @@ namespace QlmWeb
                 // The value logged here is IsConnected from before the test, not the result of the
                 // test on the next line.
                 IsLog.Progress(TelroNex.m_evtLog,
-                    StringTable.GetString2(523832) + WebServiceProfile + IsConnected,
+                    StringTable.GetString2(523832) + CurrentWebServiceProfile + IsConnected,
                     360, StringTable.GetString2(508937));
                 // WebServiceProfile is dereferenced here without a null check. On the
                 // initial-setup path it can still be null when the dialog is cancelled or the new
                 // profile is not found, and the resulting exception is caught by the catch below,
                 // so IsConnected keeps its previous value.
-                IsConnected = WebServiceProfile.TestConnection(QlmProxyData.proxyData);
-                License.Online = IsConnected;
-                if (IsConnected)
+                ConnectionOk = WebServiceProfile.TestConnection(QlmProxyData.proxyData);
+                License.Online = ConnectionOk;
+                if (ConnectionOk)
                 {
                     try
                     {
@@ -362,9 +362,9 @@ namespace QlmWeb
             // This runs after both try blocks, so it also runs when initialization logged an
             // exception. The exception thrown here is not caught in this method and propagates to
             // the caller, which aborts startup when the local key lock check fails offline.
-            if (!IsConnected)
+            if (!ConnectionOk)
             {
-                if (WebServiceProfile != null)
+                if (CurrentWebServiceProfile != null)
                 {
                     KeysMgr.Load();
                     if (!LicenseKeyLockManager(true, ref portalLimitWarningShown))
@@ -397,11 +397,11 @@ namespace QlmWeb
 
             // LoadProducts needs the profile's file names, so it must run before the server info
             // is fetched and the profile is saved.
-            LoadProducts(WebServiceProfile.ProductsFilename, WebServiceProfile.PricingFilename);
+            LoadProducts(WebServiceProfile.ProductsFile, WebServiceProfile.PricingFilename);
             serverInfo = License.Client.GetServerInfo(string.Empty,
                 StringTable.GetString2(470351), StringTable.GetString2(470322), ref response);
             WebServiceProfile.ServerInfo = serverInfo;
-            SaveProfile(WebServiceProfile);
+            SaveProfile(CurrentWebServiceProfile);
 
             statusBarProgressValue += 5;
             StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
@@ -477,7 +477,7 @@ namespace QlmWeb
 
                 if (productsSynchronization == ProductsSynchronization.NeedsUpload)
                 {
-                    localVersion = QlmApp.productMgr.GetVersion(DataDirectory);
+                    localVersion = QlmApp.productMgr.GetProductFileVersion(DataDirectory);
                     minimumVersion = new Version(2, 1);
                     // A full reload followed by a second upload only happens for files with no
                     // version or a version older than 2.1, and only when NeedsReload accepts the

@@ -77,12 +77,12 @@ namespace QlmWeb
                 parentForm.Text = StringTable.GetString2(581561);
                 // The profile name check goes through GetCurrentWebServiceProfile while the name
                 // and URLs are read from m_wsp, so both must refer to the same profile.
-                if (!string.IsNullOrEmpty(this.CurrentWebServiceProfile.ProfileName))
+                if (!string.IsNullOrEmpty(this.CurrentWebServiceProfile.Name))
                 {
-                    parentForm.Text = string.Concat(parentForm.Text, StringTable.GetString2(581527), webServiceProfile.ProfileName);
+                    parentForm.Text = string.Concat(parentForm.Text, StringTable.GetString2(581527), webServiceProfile.Name);
                     // An extra suffix is appended only when the URL in use equals the default URL,
                     // compared case-sensitively.
-                    if (string.Equals(webServiceProfile.DefaultUrl, webServiceProfile.Url))
+                    if (string.Equals(webServiceProfile.Url, webServiceProfile.Url))
                     {
                         parentForm.Text = parentForm.Text + StringTable.GetString2(581510);
                     }
@@ -207,7 +207,7 @@ namespace QlmWeb
             qlmLicense.AdminEncryptionKey = wsp.AdminEncryptionKey;
             qlmLicense.DefaultLanguage = Properties.Settings.Default.Language;
             qlmLicense.RequestTimeout = -1;
-            QlmLicenseLib.Utilities.SetQlmProxy(qlmLicense, QlmProxyData.proxyData, wsp.ConnectionSettings);
+            QlmLicenseLib.Utilities.SetQlmProxy(qlmLicense, QlmProxyData.proxyData, wsp.SQLSettings);
             return qlmLicense;
         }
         public bool ValidateServerLicense(WebServiceProfile wsp, string portalLicenseKey, bool replaceServerKey, ref string returnMsg)
@@ -352,8 +352,8 @@ namespace QlmWeb
 
                     if (this.CurrentWebServiceProfile == null
                         || (webOptions.GetWebServiceProfileData().ConnectionSettings != null
-                            && this.CurrentWebServiceProfile.ConnectionSettings != null
-                            && webOptions.GetWebServiceProfileData().ConnectionSettings.SecurityMode == this.CurrentWebServiceProfile.ConnectionSettings.SecurityMode))
+                            && this.CurrentWebServiceProfile.SQLSettings != null
+                            && webOptions.GetWebServiceProfileData().ConnectionSettings.SecurityMode == this.CurrentWebServiceProfile.SQLSettings.SecurityMode))
                     {
                         settingsChanged = true;
                     }
@@ -369,7 +369,7 @@ namespace QlmWeb
                             this.SetWebSvcProfile(webOptions.GetWebServiceProfileData());
                             settingsChanged = true;
                             this.CurrentWebServiceProfile.PortalLicenseKey = webOptions.GetPortalLicense();
-                            this.CurrentWebServiceProfile.PortalServerUrl = webOptions.GetPortalServerUrl();
+                            this.CurrentWebServiceProfile.CustomerPortalAPIUrl = webOptions.GetPortalServerUrl();
                             // A server manager is created only when none exists, so an existing
                             // one is reused with the new profile.
                             if (this.GetServerManager() == null)
@@ -398,7 +398,7 @@ namespace QlmWeb
                             this.LoadProduct(this.CurrentWebServiceProfile.ProductID, this.CurrentWebServiceProfile.MajorVersion);
                         }
                         if (!string.IsNullOrWhiteSpace(webOptions.GetPortalLicense()))
-                            scheduledTasksMgr.LoadTasks(this.CurrentWebServiceProfile.ProfileName);
+                            scheduledTasksMgr.Load(this.CurrentWebServiceProfile.Name);
                         // Settings are saved only when something marked them as changed, but
                         // refreshData is set to true further down on every OK path anyway.
                         if (settingsChanged)
@@ -442,9 +442,9 @@ namespace QlmWeb
             try
             {
                 IsQueriesMgr srcQueriesMgr = new IsQueriesMgr(null);
-                srcQueriesMgr.LoadFromXml(srcQueries);
+                srcQueriesMgr.LoadQueries(srcQueries);
                 IsQueriesMgr tgtQueriesMgr = new IsQueriesMgr(null);
-                tgtQueriesMgr.LoadFromXml(tgtQueries);
+                tgtQueriesMgr.LoadQueries(tgtQueries);
                 //
                 // Iterate each query in the source manager.
                 //
@@ -453,7 +453,7 @@ namespace QlmWeb
                 // does not trigger a sync.
                 foreach (IsQuery queryItem in srcQueriesMgr.GetQueries())
                 {
-                    if (!tgtQueriesMgr.ExistsQuery(queryItem.Name))
+                    if (!tgtQueriesMgr.QueryExists(queryItem.Name))
                     {
                         foundAllSrcQueries = false;
                         break;

@@ -181,17 +181,17 @@ private void RegisterInstalledProducts()
 	
 	try
 	{
-		if (Profile != null)
+		if (CurrentWebServiceProfile != null)
 		{
 			// Registration runs only for the one named profile; the files go into a per-profile
 			// subfolder under the user folder.
-			if (String.Equals(Profile.Name, StringTable.GetString2(581865)))
+			if (String.Equals(CurrentWebServiceProfile.Name, StringTable.GetString2(581865)))
 			{
 				dirname = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(581807));
 				if (System.IO.Directory.Exists(dirname))
 				{
 					filenames = System.IO.Directory.GetFiles(dirname, StringTable.GetString2(581745));
-					tgtSubfolder = String.Concat(StringTable.GetString2(587357), Profile.Name);
+					tgtSubfolder = String.Concat(StringTable.GetString2(587357), CurrentWebServiceProfile.Name);
 					for (index = 0; index < filenames.Length; index++)
 					{
 						RelocateUserFile(System.IO.Path.GetFileName(filenames[index]), dirname, tgtSubfolder);
@@ -352,7 +352,7 @@ public ProductsSynchronization SynchronizeProductsWithServer(
         {
             // The sync updates wmClientClock by ref; when the server is ML no sync runs, and the
             // unchanged clock is written back.
-            eRet = this.SynchronizeProductsWithServer(Profile, ref wmClientClock, this.parentForm, syncAction, displayResults, false, QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, out serverVersion);
+            eRet = this.SynchronizeWithServer(CurrentWebServiceProfile, ref wmClientClock, this.parentForm, syncAction, displayResults, false, QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, out serverVersion);
         }
 
         // Only the in-memory setting is updated here; nothing in this method saves it.
@@ -377,9 +377,9 @@ public QlmProductMgr GetServerModifiedProducts()
 
     // The server list goes into a temp file that is deleted only on success. On failure an empty
     // manager is returned and the file is left as it is.
-    if (this.GetAllServerModifiedProducts(Profile.WebServiceUrl, Profile.DrWebServiceUrl, serverProductsFilename, false, QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, resultsFrm_, ref message, ref serverProductCount))
+    if (this.GetAllServerModifiedProducts(CurrentWebServiceProfile.Url, CurrentWebServiceProfile.DrWebServiceUrl, serverProductsFilename, false, QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, resultsFrm_, ref message, ref serverProductCount))
     {
-        results_.LoadFromFile(serverProductsFilename);
+        results_.Load(serverProductsFilename);
         // Narrows the server list to products that differ from the local product manager.
         results_ = QlmApp.productMgr.GetModifiedProducts(results_);
         PelreBex.FileUtils.SafeDeleteFile(serverProductsFilename);
@@ -406,10 +406,10 @@ public ResultDataMgr UpgradeDbSchema(
         string drResults = String.Empty;
         // The DR server is upgraded only when a DR URL is given; its errors are appended to the
         // primary ones and reported as one error message.
-        if (!StringUtils.IsEmpty(drWebServiceUrl))
+        if (!string.IsNullOrEmpty(drWebServiceUrl))
         {
             drResults = this.UtilsService.UpgradeDbSchema(drWebServiceUrl, repairOptions, ref drErrorString);
-            errorString = StringUtils.Concatenate(errorString, drErrorString);
+            errorString = string.Concat(errorString, drErrorString);
         }
 
 
@@ -420,13 +420,13 @@ public ResultDataMgr UpgradeDbSchema(
         string strElementValue = String.Empty;
         ResultDataMgr operationStats;
         ResultDataMgr analysisStats;
-        if (!StringUtils.IsEmpty(statsResults))
+        if (!string.IsNullOrEmpty(statsResults))
         {
             operationStats = GetResultData(statsResults, "operationStats", String.Empty, ref strElementValue, ref bHasError);
             QlmsvcUtils.AddResult(returnValue, operationStats);
         }
 
-        if (!StringUtils.IsEmpty(drResults))
+        if (!string.IsNullOrEmpty(drResults))
         {
             // Both result sets are read from the same "operationStats" element, so primary and DR
             // stats land side by side in the result.

@@ -42,7 +42,7 @@ namespace QlmWeb
                 {
                     supportedServer = true;
                     TelroNex.m_evtLog.WriteDebugEntry(string.Format(StringTable.GetString2(531334)), 410, "IsProIdentity");
-                    Version productsVersion = QlmApp.productMgr.GetFileVersion(GetWebServiceProfileLocalPath(wsp));
+                    Version productsVersion = QlmApp.productMgr.GetProductFileVersion(GetWebServiceProfileLocalPath(wsp));
                     Version minProductsVersion = new Version(2, 1);
                     TelroNex.m_evtLog.WriteDebugEntry(string.Format(StringTable.GetString2(531238), productsVersion), 415, "IsProIdentity");
                     // A product file with no version, or one older than 2.1, always triggers an
@@ -53,7 +53,7 @@ namespace QlmWeb
                         string errorMsg = string.Empty;
                         if (WebService.CheckServerDatabase(wsp, ref errorMsg))
                         {
-                            UpgradeDatabase(wsp.Url, wsp.UserName, ERepairOptions.NoRepair);
+                            UpgradeDatabase(wsp.Url, wsp.DbUser, ERepairOptions.NoRepair);
                         }
                         productSyncServ = ProductsSynchronization.NeedsUpload;
                         TelroNex.m_evtLog.WriteDebugEntry(string.Format(StringTable.GetString2(530638)), 420, "IsProIdentity");
@@ -157,14 +157,14 @@ namespace QlmWeb
                         qlmProductsQuery.Load(GetWebServiceProfileLocalPath(wsp));
                         if (uploadQueries)
                         {
-                            if (!string.IsNullOrEmpty(wsp.QueriesLocalPath))
+                            if (!string.IsNullOrEmpty(wsp.QueriesFile))
                             {
                                 // upload queries from queries file
                                 try
                                 {
                                     XmlDocument msgsFromFile = new XmlDocument();
                                     msgsFromFile.PreserveWhitespace = true;
-                                    msgsFromFile.Load(wsp.QueriesLocalPath);
+                                    msgsFromFile.Load(wsp.QueriesFile);
                                     XmlNode child = qlmProductsQuery.ImportNode(msgsFromFile.DocumentElement, true);
                                     qlmProductsQuery.DocumentElement.AppendChild(child);
                                 }
@@ -325,25 +325,25 @@ namespace QlmWeb
                 {
                     // errMsg holds text only when GetCurrentLicense failed. A failed
                     // DownloadProducts call logs whatever errMsg holds at that point.
-                    ResultsFrm.AddTextEntry(ResultsFrm.GetResultsFrm(resultsFrm), errMsg, QlmLicenseLib.ResultData.EItemType.Error);
+                    resultsFrm.ResultDataMgr.AddItem(errMsg, QlmLicenseLib.ResultData.EItemType.Error);
                 }
                 else if (numUpdatedProducts == 0 && loadAfterDownload == true)
                 {
-                    ResultsFrm.AddTextEntry(ResultsFrm.GetResultsFrm(resultsFrm), WebResources.NoProductsUpdated, QlmLicenseLib.ResultData.EItemType.Information);
+                    resultsFrm.ResultDataMgr.AddItem(WebResources.NoProductsUpdated, QlmLicenseLib.ResultData.EItemType.Information);
                 }
                 else
                 {
-                    string msg = string.Format(WebResources.ProductsUpdated, numUpdatedProducts, QlmApp.productMgr.Items.Count);
-                    ResultsFrm.AddTextEntry(ResultsFrm.GetResultsFrm(resultsFrm), msg, QlmLicenseLib.ResultData.EItemType.Information);
+                    string msg = string.Format(WebResources.ProductsUpdated, numUpdatedProducts, QlmApp.productMgr.Products.Count);
+                    resultsFrm.ResultDataMgr.AddItem(msg, QlmLicenseLib.ResultData.EItemType.Information);
                     msg = string.Format(WebResources.ProductsSavedTo, filename);
-                    ResultsFrm.AddTextEntry(ResultsFrm.GetResultsFrm(resultsFrm), msg, QlmLicenseLib.ResultData.EItemType.Information);
+                    resultsFrm.ResultDataMgr.AddItem(msg, QlmLicenseLib.ResultData.EItemType.Information);
                 }
             }
             catch (Exception ex)
             {
                 errorMessage = string.Format(StringTable.GetString2(534915), filename, ex.Message);
                 TelroNex.WriteExceptionEntry(ex, errorMessage, 20, StringTable.GetString2(534980));
-                ResultsFrm.AddTextEntry(ResultsFrm.GetResultsFrm(resultsFrm), errorMessage, QlmLicenseLib.ResultData.EItemType.Error);
+                resultsFrm.ResultDataMgr.AddItem(errorMessage, QlmLicenseLib.ResultData.EItemType.Error);
             }
             return downloadSuccess;
         }
@@ -362,37 +362,37 @@ namespace QlmWeb
             // With no local products, or with OverwriteAndDiscard, the downloaded file is taken as
             // it stands and every downloaded product is counted as updated, so the local list is
             // discarded.
-            if (localProducts.Items.Count == 0 || a == QlmApp.EProductOverwriteOptions.OverwriteAndDiscard)
+            if (localProducts.Products.Count == 0 || a == QlmApp.EProductOverwriteOptions.OverwriteAndDiscard)
             {
-                numUpdatedProducts = QlmApp.productMgr.Items.Count;
+                numUpdatedProducts = QlmApp.productMgr.Products.Count;
             }
             else
             {
                 // check added products
-                int addedProducts = QlmApp.productMgr.Items.Count - localProducts.Items.Count;
+                int addedProducts = QlmApp.productMgr.Products.Count - localProducts.Products.Count;
                 if (addedProducts > 0)
                     numUpdatedProducts += addedProducts;
 
                 List<QlmProduct> replaceList = new List<QlmProduct>();
-                foreach (QlmProduct localProduct in localProducts.Items)
+                foreach (QlmProduct localProduct in localProducts.Products)
                 {
                     // Products are matched by name, edition and build, so a local product whose
                     // build differs from the server's counts as a different product and is kept
                     // beside it.
-                    QlmProduct serverProduct = QlmApp.productMgr.getProduct(localProduct.prodName, localProduct.edition, localProduct.build);
+                    QlmProduct serverProduct = QlmApp.productMgr.FindProduct(localProduct.Name, localProduct.edition, localProduct.build);
                     if (serverProduct == null)
                     {
                         // product only exists locally
                         if (localProduct.applyOp != ApplyOperation.None)
                             continue;
-                        QlmApp.productMgr.Add(localProduct);
+                        QlmApp.productMgr.AddProduct(localProduct);
                         numUpdatedProducts++;
                         needsSave = true;
                         continue;
                     }
 
                     // version is more up to date locally
-                    if (serverProduct.modifiedTimestamp < localProduct.modifiedTimestamp)
+                    if (serverProduct.ModifiedDate < localProduct.ModifiedDate)
                     {
                         // A newer local copy replaces the server copy only with Overwrite. With
                         // DoNotOverwrite the server copy stays and the product is not counted.
@@ -413,9 +413,9 @@ namespace QlmWeb
                 // replace the server products with the newer local ones
                 foreach (QlmProduct localProduct in replaceList)
                 {
-                    QlmProduct serverProduct = QlmApp.productMgr.getProduct(localProduct.prodName, localProduct.edition, localProduct.build);
-                    QlmApp.productMgr.Remove(serverProduct);
-                    QlmApp.productMgr.Add(localProduct);
+                    QlmProduct serverProduct = QlmApp.productMgr.FindProduct(localProduct.Name, localProduct.edition, localProduct.build);
+                    QlmApp.productMgr.RemoveProduct(serverProduct);
+                    QlmApp.productMgr.AddProduct(localProduct);
                 }
             }
 

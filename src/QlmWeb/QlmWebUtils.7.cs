@@ -92,7 +92,7 @@ namespace QlmWeb
                 // The result form only gets a line when the server text is non-empty, so a silent
                 // failure adds nothing.
                 if (resultsStr.Length > 0)
-                    frm.ResultMgr.DisplayResult(resultsStr, isErr ? ResultData.EItemType.Error : ResultData.EItemType.Info);
+                    frm.ResultMgr.DisplayResult(resultsStr, isErr ? ResultData.EItemType.Error : ResultData.EItemType.Information);
             }
             catch (Exception ex)
             {

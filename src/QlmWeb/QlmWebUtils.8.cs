@@ -57,14 +57,14 @@ namespace QlmWeb
 							// Saving and then reloading the downloaded set through a queries
 							// manager gives the count of incoming queries that the prompt shows
 							// next to the current local count.
-							queriesMgr.Save(queriesFilenameTemp, dataSet);
-							queriesMgr.Load(queriesFilenameTemp);
+							queriesMgr.SaveQueries(queriesFilenameTemp, dataSet);
+							queriesMgr.LoadQueries(queriesFilenameTemp);
 							// DateTime.MinValue means the server returned no timestamp, so the
 							// user is always asked. Otherwise the user is asked only when the
 							// local file's timestamp differs from the server's.
 							if (timestampUTC == DateTime.MinValue)
 							{
-								string text2 = string.Format(StringTable.GetString2(541332), queriesMgr.Count, dataConnection.queriesMgr.Count);
+								string text2 = string.Format(StringTable.GetString2(541332), queriesMgr.Queries.Count, dataConnection.queriesMgr.Queries.Count);
 								// The topmost owner form keeps the question above other windows,
 								// since this can run without a visible parent.
 								Form form = new Form();
@@ -80,7 +80,7 @@ namespace QlmWeb
 							}
 							else if (!QlmUtils.SameTimestamp(queriesFilename, timestampUTC))
 							{
-								string text3 = string.Format(StringTable.GetString2(541622), queriesMgr.Count, dataConnection.queriesMgr.Count);
+								string text3 = string.Format(StringTable.GetString2(541622), queriesMgr.Queries.Count, dataConnection.queriesMgr.Queries.Count);
 								Form form2 = new Form();
 								form2.TopMost = true;
 								form2.StartPosition = FormStartPosition.CenterScreen;
@@ -94,7 +94,7 @@ namespace QlmWeb
 							// manager reloads it so both match.
 							File.Copy(queriesFilenameTemp, queriesFilename, true);
 							File.Delete(queriesFilenameTemp);
-							dataConnection.queriesMgr.Load(queriesFilename);
+							dataConnection.queriesMgr.LoadQueries(queriesFilename);
 							// Stamping the file with the server timestamp lets a later call with
 							// the same timestamp pass SameTimestamp and skip the prompt.
 							if (timestampUTC != DateTime.MinValue)
@@ -175,7 +175,7 @@ namespace QlmWeb
 				}
 				if (popupCommand.nonScheduledAction == StringTable.GetString2(548579))
 				{
-					new EditScheduledTaskForm(scheduledTasksMgr, dataConnection.queriesMgr, this).ShowDialog(hyperLinkEdit);
+					new ScheduledTasksFrm(scheduledTasksMgr, dataConnection.queriesMgr, this).ShowDialog(hyperLinkEdit);
 				}
 				else if (popupCommand.nonScheduledAction == StringTable.GetString2(548546))
 				{
@@ -320,13 +320,13 @@ namespace QlmWeb
 					imageListBoxControl.Items.Add(actionItem);
 
 					ImageListBoxItem timestampItem = new ImageListBoxItem();
-					timestampItem.Value = string.Format(StringTable.GetString2(545452), e.timestamp);
+					timestampItem.Value = string.Format(StringTable.GetString2(545452), e.LastRun);
 					timestampItem.ImageIndex = 0;
 					timestampItem.Description = "";
 					imageListBoxControl.Items.Add(timestampItem);
 
 					ImageListBoxItem messageItem = new ImageListBoxItem();
-					messageItem.Value = string.Format(StringTable.GetString2(552888), e.message);
+					messageItem.Value = string.Format(StringTable.GetString2(552888), e.LastRunMessage);
 					messageItem.ImageIndex = 0;
 					messageItem.Description = "";
 					imageListBoxControl.Items.Add(messageItem);

@@ -103,7 +103,7 @@ namespace QlmWeb
 			ConnectionOk = false;
 			try
 			{
-				if( ( wsp == null ) || string.IsNullOrEmpty( wsp.ServerUrl ) )
+				if( ( wsp == null ) || string.IsNullOrEmpty( wsp.Url ) )
 				{
 					QlmLicense.TraceError( PelreBex.TelroNex.m_evtLog, "Windows Server connection details are required.\n\nNOTE 1: Please enter the Windows Server URL on the 'Configure Server' page.\n\nNOTE 2: This can be same URL as used to access Software Licensing Database.", 355, "QlmWebUtils.Ping" );
 					return false;
@@ -223,7 +223,7 @@ namespace QlmWeb
 								}
 								else
 								{
-									body = string.Format( "Please upgrade the server to version {0}. Server: {1}", serverWebVersion.ToString(), wsp.ServerUrl );
+									body = string.Format( "Please upgrade the server to version {0}. Server: {1}", serverWebVersion.ToString(), wsp.Url );
 									subject = string.Format( "Server upgrade request: {0}", wsp.Name.Replace( "_", "" ) );
 									ticketId = zendesk.CreateTicket( licenseInfo.Email, subject, body, "server_upgrade", out ticketError );
 
@@ -305,7 +305,7 @@ namespace QlmWeb
 
 			try
 			{
-				license.VerifyItYourselfLicense( wsp.ServerUrl, out serverVersion, out myModificationDateLocation,
+				license.VerifyItYourselfLicense( wsp.Url, out serverVersion, out myModificationDateLocation,
 					out modifiedDate, out serverWebModificationDate,
 					out modifiedDateLocationWebService, out myAssemblyCreatedDate,
 					out modifiedDateLocationWebModification, out modifiedDateReportPlugin );
@@ -360,7 +360,7 @@ namespace QlmWeb
 
 			try
 			{
-				resultData = resultsFrm.Results.AddItem( wsp.Name, ResultData.EItemType.Information );
+				resultData = resultsFrm.ResultDataMgr.AddItem( wsp.Name, ResultData.EItemType.Information );
 				string message = string.Empty;
 				DateTime serverTimestamp;
 				isApiError = !webServer.QueryWindowsServerInfo( string.Empty, out serverMessage, out serverTimestamp );
@@ -369,15 +369,15 @@ namespace QlmWeb
 				if( serverMessage.Length > 0 )
 				{
 					isSuccess &= !isApiError;
-					resultsFrm.Results.AddDetail( resultData, serverMessage, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
+					resultsFrm.ResultDataMgr.AddDetail( resultData, serverMessage, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
 				}
 
 				isApiError = !webServer.VerifyWindowsServerVersion( string.Empty, out message );
-				resultsFrm.Results.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
+				resultsFrm.ResultDataMgr.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
 				isSuccess &= !isApiError;
 
 				isApiError = !webServer.VerifyProductsVersion( string.Empty, out message );
-				resultsFrm.Results.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
+				resultsFrm.ResultDataMgr.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
 				isSuccess &= !isApiError;
 
 				isApiError = !webServer.VerifyProductsFileSync( string.Empty, out message );
@@ -409,7 +409,7 @@ namespace QlmWeb
 
 					if( message.Length > 0 )
 					{
-						resultsFrm.Results.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
+						resultsFrm.ResultDataMgr.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
 						isSuccess &= !isApiError;
 					}
 				}
@@ -419,12 +419,12 @@ namespace QlmWeb
 				{
 					message = string.Format( ConnectionSettings.Messages.VendorCredentialsMismatch, message );
 				}
-				resultsFrm.Results.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
+				resultsFrm.ResultDataMgr.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
 				isSuccess &= !isApiError;
 			} catch( Exception exc )
 			{
 				// resultData can still be null here if AddItem itself threw.
-				resultsFrm.Results.AddDetail( resultData, exc.Message, ResultData.EItemType.Error );
+				resultsFrm.ResultDataMgr.AddDetail( resultData, exc.Message, ResultData.EItemType.Error );
 				isSuccess = false;
 			}
 
@@ -446,7 +446,7 @@ namespace QlmWeb
 			}
 			// With displayIfSuccess set the dialog shows even on failure; errors from earlier
 			// items in resultsFrm also count toward HasErrors.
-			if( displayIfSuccess || ( resultsFrm.Results.HasErrors && displayIfError ) )
+			if( displayIfSuccess || ( resultsFrm.ResultDataMgr.HasErrors && displayIfError ) )
 			{
 				resultsFrm.TopMost = true;
 				resultsFrm.ShowDialog( parent );

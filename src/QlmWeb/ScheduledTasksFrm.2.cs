@@ -15,11 +15,11 @@ namespace QlmWeb
         {
             try
             {
-                this.cboEmailProvider.Properties.Items.Clear();
+                this.emailProviderCombo.Properties.Items.Clear();
                 QlmUtils.OutlookAccountData[] dataAccounts = CustomSmtpHelper.ListOutlookAccounts(outlookProfile);
                 if ((dataAccounts != null))
                 {
-                    this.cboEmailProvider.Properties.Items.AddRange(dataAccounts);
+                    this.emailProviderCombo.Properties.Items.AddRange(dataAccounts);
                 }
             }
             catch (Exception qlmErrex)
@@ -38,8 +38,8 @@ namespace QlmWeb
             {
                 if ((PelreBex.TelroNex.smtpSender.IsUsable))
                 {
-                    this.cboEmailProvider.Properties.Items.Clear();
-                    this.cboEmailProvider.Properties.Items.Add(PelreBex.TelroNex.smtpSender.clone());
+                    this.emailProviderCombo.Properties.Items.Clear();
+                    this.emailProviderCombo.Properties.Items.Add(PelreBex.TelroNex.smtpSender.clone());
                 }
             }
         }
@@ -50,8 +50,8 @@ namespace QlmWeb
             {
                 if ((PelreBex.TelroNex.soGraphMail.IsUsable))
                 {
-                    this.cboEmailProvider.Properties.Items.Clear();
-                    this.cboEmailProvider.Properties.Items.Add(PelreBex.TelroNex.soGraphMail.clone());
+                    this.emailProviderCombo.Properties.Items.Clear();
+                    this.emailProviderCombo.Properties.Items.Add(PelreBex.TelroNex.soGraphMail.clone());
                 }
             }
         }
@@ -62,8 +62,8 @@ namespace QlmWeb
             {
                 if ((PelreBex.TelroNex.soGmail.IsUsable))
                 {
-                    this.cboEmailProvider.Properties.Items.Clear();
-                    this.cboEmailProvider.Properties.Items.Add(PelreBex.TelroNex.soGmail.clone());
+                    this.emailProviderCombo.Properties.Items.Clear();
+                    this.emailProviderCombo.Properties.Items.Add(PelreBex.TelroNex.soGmail.clone());
                 }
             }
         }
@@ -76,14 +76,14 @@ namespace QlmWeb
         {
             try
             {
-                this.cboSchedule.Properties.Items.Clear();
+                this.timingCombo.Properties.Items.Clear();
                 if (((qm != null) && (qm.Queries != null)))
                 {
                     foreach (QlmServerUtils.IsQuery qry in qm.Queries)
                     {
                         if (!qry.IstQuery)
                         {
-                            this.cboSchedule.Properties.Items.Add(qry);
+                            this.timingCombo.Properties.Items.Add(qry);
                         }
                     }
                 }
@@ -103,32 +103,32 @@ namespace QlmWeb
                 this.AddQueries(this.queriesManager);
                 // The run units are added only on the first load, so calling this again does not
                 // duplicate Days, Hours and Minutes. Days is the default selection.
-                if ((this.cboDisplayWarning.Properties.Items.Count == 0))
+                if ((this.intervalUnitCombo.Properties.Items.Count == 0))
                 {
                     var runUnit = new ScheduledTasksFrm.RunUnitData();
                     runUnit.Caption = WebResources.Days;
                     runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Days;
-                    this.cboDisplayWarning.Properties.Items.Add(runUnit);
-                    this.cboDisplayWarning.SelectedItem = runUnit;
+                    this.intervalUnitCombo.Properties.Items.Add(runUnit);
+                    this.intervalUnitCombo.SelectedItem = runUnit;
 
                     runUnit = new ScheduledTasksFrm.RunUnitData();
                     runUnit.Caption = WebResources.Hours;
                     runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Hours;
-                    this.cboDisplayWarning.Properties.Items.Add(runUnit);
+                    this.intervalUnitCombo.Properties.Items.Add(runUnit);
 
                     runUnit = new ScheduledTasksFrm.RunUnitData();
                     runUnit.Caption = WebResources.Minutes;
                     runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Minutes;
-                    this.cboDisplayWarning.Properties.Items.Add(runUnit);
+                    this.intervalUnitCombo.Properties.Items.Add(runUnit);
                 }
                 tasksFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(592335));
                 actionType = Properties.Settings.Default.ServerTasks ? QlmUIUtils.ScheduledTask.ActionType.ServerTask : QlmUIUtils.ScheduledTask.ActionType.ClientTask;
-                this.taskManager.LoadTasks(tasksFile, actionType);
+                this.taskManager.Load(tasksFile, actionType);
                 // Binding happens after LoadTasks so the grid shows the loaded list.
-                this.TaskGrid1.DataSource = this.taskManager.scheduledTasks;
+                this.taskGrid.DataSource = this.taskManager.scheduledTasks;
                 // Each call adds another handler, so repeated loads would raise
                 // OnFocusedTaskChanged several times per focus change.
-                this.TaskGridView1.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
+                this.taskGridView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
             }
             catch (Exception exc)
             {
@@ -142,12 +142,12 @@ namespace QlmWeb
             // Fallback order for the templates folder: the task's profile folder, then the
             // application setting, then a folder under the user directory.
             QlmUIUtils.ScheduledTask task = this.CurrentTask;
-            this.cboWebIndexFilename.Properties.Items.Clear();
-            this.cboWebIndexFilename.Text = "";
+            this.emailCombo3.Properties.Items.Clear();
+            this.emailCombo3.Text = "";
             templatesFolder = string.Empty;
             if ((task != null))
             {
-                QlmServerUtils.WebServiceProfile profile = this.profileManager.GetProfile(task.ProfileName);
+                QlmServerUtils.WebServiceProfile profile = this.profileManager.Find(task.WebServiceProfile);
                 if ((profile != null))
                 {
                     templatesFolder = profile.EmailTemplatesFolder;
@@ -170,7 +170,7 @@ namespace QlmWeb
                     {
                         EmailTemplateData template = new EmailTemplateData();
                         template.FilePath = templateFile.FullName;
-                        this.cboWebIndexFilename.Properties.Items.Add(template);
+                        this.emailCombo3.Properties.Items.Add(template);
                     }
                 }
             }
@@ -188,27 +188,27 @@ namespace QlmWeb
             try
             {
                 QlmUIUtils.ScheduledTask task = this.taskManager.AddNewTask();
-                this.txtTask.Text = task.Name;
+                this.taskNameText.Text = task.Name;
                 this.emailSubjectText.Text = string.Empty;
-                if ((this.cboWebIndexFilename.Properties.Items.Count > 0))
+                if ((this.emailCombo3.Properties.Items.Count > 0))
                 {
-                    this.cboWebIndexFilename.SelectedIndex = 0;
+                    this.emailCombo3.SelectedIndex = 0;
                 }
-                if ((this.cboSchedule.Properties.Items.Count > 0))
+                if ((this.timingCombo.Properties.Items.Count > 0))
                 {
-                    this.cboSchedule.SelectedIndex = 0;
+                    this.timingCombo.SelectedIndex = 0;
                 }
-                this.chkDisplayErrors.Checked = true;
+                this.taskEnabledCheck.Checked = true;
                 this.ShowTask(task);
-                this.TaskGrid1.RefreshDataSource();
+                this.taskGrid.RefreshDataSource();
                 // int.MinValue is the "not found" result, so focus moves only when the new task's
                 // row is present.
                 int rowHandle = this.FindRowHandle(StringTable.GetString2(591742), task.Name);
                 if ((rowHandle != int.MinValue))
                 {
-                    this.TaskGridView1.FocusedRowHandle = rowHandle;
+                    this.taskGridView.FocusedRowHandle = rowHandle;
                 }
-                this.RefreshTaskDetails();
+                this.ShowTask(this.GetFocusedTask());
             }
             catch
             {
@@ -230,19 +230,19 @@ namespace QlmWeb
             QlmUIUtils.ScheduledTask task = this.CurrentTask;
             if ((task != null))
             {
-                task.Name = this.txtTask.Text;
-                QlmUIUtils.ActionEmail actionEmail = task.EmailAction;
+                task.Name = this.taskNameText.Text;
+                QlmUIUtils.ActionEmail actionEmail = task.GetEmailAction();
                 actionEmail.Subject = this.emailSubjectText.Text;
-                if ((this.cboWebIndexFilename.SelectedIndex != -1))
+                if ((this.emailCombo3.SelectedIndex != -1))
                 {
-                    EmailTemplateData template = (EmailTemplateData)this.cboWebIndexFilename.SelectedItem;
+                    EmailTemplateData template = (EmailTemplateData)this.emailCombo3.SelectedItem;
                     actionEmail.EmailTemplate = template.FilePath;
                 }
-                if ((this.cboSchedule.SelectedIndex != -1))
+                if ((this.timingCombo.SelectedIndex != -1))
                 {
-                    task.QueryName = this.cboSchedule.SelectedItem.ToString();
+                    task.QueryName = this.timingCombo.SelectedItem.ToString();
                 }
-                task.Enabled = this.chkDisplayErrors.Checked;
+                task.Enabled = this.taskEnabledCheck.Checked;
                 this.ApplySentEmailCount(task);
                 this.ApplyAggregateEmailCount(task);
             }
@@ -260,7 +260,7 @@ namespace QlmWeb
                 if (this.pendingSave)
                 {
                     tasksFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(590998));
-                    this.taskManager.SaveTasks(tasksFile, true);
+                    this.taskManager.Save(tasksFile, true);
                     this.pendingSave = false;
                 }
             }
@@ -285,7 +285,7 @@ namespace QlmWeb
                     }
                 }
             }
-            this.cboSendMailTo.SetEditValue(sendTo);
+            this.sendToCombo.SetEditValue(sendTo);
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace QlmWeb
         private void ApplySentEmailCount(QlmUIUtils.ScheduledTask task)
         {
             int total = 0;
-            foreach (object value in this.cboSendMailTo.Properties.Items.GetCheckedValues())
+            foreach (object value in this.sendToCombo.Properties.Items.GetCheckedValues())
             {
                 total += (int)value;
             }
@@ -316,7 +316,7 @@ namespace QlmWeb
                     }
                 }
             }
-            this.cboAggregateEmails.SetEditValue(aggregateEmails);
+            this.logCombo.SetEditValue(aggregateEmails);
         }
 
         /// <summary>
@@ -325,7 +325,7 @@ namespace QlmWeb
         private void ApplyAggregateEmailCount(QlmUIUtils.ScheduledTask task)
         {
             int total = 0;
-            foreach (object value in this.cboAggregateEmails.Properties.Items.GetCheckedValues())
+            foreach (object value in this.logCombo.Properties.Items.GetCheckedValues())
             {
                 total += (int)value;
             }
@@ -348,24 +348,24 @@ namespace QlmWeb
                     this.pendingSave = true;
                     if ((task != null))
                     {
-                        if ((task.Name != this.txtTask.Text))
+                        if ((task.Name != this.taskNameText.Text))
                         {
                             // The rename goes through the task manager before Name is assigned,
                             // because the comparison with the old name only works while the task
                             // still holds it.
-                            this.taskManager.RenameTask(task, this.txtTask.Text);
+                            this.taskManager.RenameScheduledTask(task, this.taskNameText.Text);
                         }
-                        task.Name = this.txtTask.Text;
-                        if ((this.cboSchedule.SelectedIndex != -1))
+                        task.Name = this.taskNameText.Text;
+                        if ((this.timingCombo.SelectedIndex != -1))
                         {
-                            task.QueryName = this.cboSchedule.SelectedItem.ToString();
+                            task.QueryName = this.timingCombo.SelectedItem.ToString();
                         }
-                        task.Enabled = this.chkDisplayErrors.Checked;
+                        task.Enabled = this.taskEnabledCheck.Checked;
                         this.ApplySentEmailCount(task);
                         this.ApplyAggregateEmailCount(task);
-                        task.Frequency = (int)this.spinNumber.Value;
+                        task.RunEvery = (int)this.intervalSpin.Value;
 
-                        string[] timeParts = this.txtMailSubject.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+                        string[] timeParts = this.dateText.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
                         try
                         {
                             // The time editor's text is split on ':' and space, and only the first
@@ -381,24 +381,24 @@ namespace QlmWeb
                             // instead of throwing.
                             task.ActionTime = new DateTime(2013, 12, 31, 0, 0, 0);
                         }
-                        if ((this.dateEditFrom.EditValue != null))
+                        if ((this.startDate.EditValue != null))
                         {
-                            task.StartTime = (DateTime)this.dateEditFrom.EditValue;
+                            task.StartingAt = (DateTime)this.startDate.EditValue;
                         }
                         // This cast assumes a run unit is selected. LoadScheduledTask always
                         // preselects Days when it fills the list, but a null selection would throw
                         // here.
-                        var objRunUnitData = (ScheduledTasksFrm.RunUnitData)this.cboDisplayWarning.SelectedItem;
+                        var objRunUnitData = (ScheduledTasksFrm.RunUnitData)this.intervalUnitCombo.SelectedItem;
                         task.RunUnits = objRunUnitData.runUnits;
                         if ((this.profileCombo.SelectedItem != null))
                         {
-                            task.ProfileName = this.profileCombo.SelectedItem.ToString();
+                            task.WebServiceProfile = this.profileCombo.SelectedItem.ToString();
                         }
-                        task.BccMe = this.chkSendWMByMail.Checked;
+                        task.BccMe = this.nameCheck.Checked;
                         task.Command = this.commandMemo.Text;
 
-                        QlmUIUtils.ActionEmail actionEmail = task.EmailAction;
-                        if (this.chDirCreateIfNotExist.Checked)
+                        QlmUIUtils.ActionEmail actionEmail = task.GetEmailAction();
+                        if (this.emailEnabledCheck.Checked)
                         {
                             if ((actionEmail == null))
                             {
@@ -406,33 +406,33 @@ namespace QlmWeb
                                 task.AddAction(actionEmail);
                             }
                             actionEmail.Subject = this.emailSubjectText.Text;
-                            if ((this.cboWebIndexFilename.SelectedIndex != -1))
+                            if ((this.emailCombo3.SelectedIndex != -1))
                             {
-                                EmailTemplateData template = (EmailTemplateData)this.cboWebIndexFilename.SelectedItem;
+                                EmailTemplateData template = (EmailTemplateData)this.emailCombo3.SelectedItem;
                                 // The template is stored via ToString() here, while
                                 // ApplyEmailAction stores template.FilePath, so the two paths can
                                 // write different strings for the same selection.
                                 actionEmail.EmailTemplate = template.ToString();
                             }
-                            if ((this.cboWebFileExt.SelectedItem != null))
+                            if ((this.emailCombo2.SelectedItem != null))
                             {
-                                actionEmail.OutlookProfile = this.cboWebFileExt.SelectedItem.ToString();
+                                actionEmail.OutlookProfile = this.emailCombo2.SelectedItem.ToString();
                             }
-                            if ((this.cboEmailProvider.SelectedItem != null))
+                            if ((this.emailProviderCombo.SelectedItem != null))
                             {
-                                actionEmail.SmtpAccount = this.cboEmailProvider.SelectedItem.ToString();
+                                actionEmail.OutlookAccount = this.emailProviderCombo.SelectedItem.ToString();
                             }
-                            actionEmail.To = this.txtWebSubDirPageNo.Text;
-                            actionEmail.Cc = this.txtWebDirRootName.Text;
-                            actionEmail.Body = this.emailBodyText.Text;
+                            actionEmail.To = this.emailText1.Text;
+                            actionEmail.CcRecipients = this.emailText2.Text;
+                            actionEmail.EmailTemplate = this.emailBodyText.Text;
                         }
                         else if ((actionEmail != null))
                         {
                             task.RemoveAction(actionEmail);
                         }
 
-                        QlmUIUtils.ActionAlert actionAlert = task.AlertAction;
-                        if (this.chkWebDirPageRemote.Checked)
+                        QlmUIUtils.ActionAlert actionAlert = task.GetAlertAction();
+                        if (this.alertEnabledCheck.Checked)
                         {
                             if ((actionAlert == null))
                             {
@@ -446,16 +446,16 @@ namespace QlmWeb
                             task.RemoveAction(actionAlert);
                         }
 
-                        QlmUIUtils.ActionWebhook actionWebhook = task.WebhookAction;
-                        if (this.chkStoreWMLocally.Checked)
+                        QlmUIUtils.ActionWebhook actionWebhook = task.GetWebhookAction();
+                        if (this.webhookEnabledCheck.Checked)
                         {
                             if ((actionWebhook == null))
                             {
                                 actionWebhook = new QlmUIUtils.ActionWebhook();
                                 task.AddAction(actionWebhook);
                             }
-                            actionWebhook.Url = this.txtStoreWMFolders.Text;
-                            actionWebhook.Payload = this.txtWMSubject.Text;
+                            actionWebhook.WebhookUrl = this.proxyText.Text;
+                            actionWebhook.UserData = this.authText.Text;
                             actionWebhook.Notes = this.notesMemo.Text;
                             actionWebhook.Enabled = true;
                         }

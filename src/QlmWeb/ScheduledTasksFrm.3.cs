@@ -24,26 +24,26 @@ namespace QlmWeb
         /// </summary>
         private void OnEmailProviderChanged(object sender, EventArgs e)
         {
-            if (cboEmailProvider.SelectedItem != null)
+            if (emailProviderCombo.SelectedItem != null)
             {
-                if (string.Equals(cboEmailProvider.Text, PelreBex.SoGraphMail.MICROSOFT_GRAPH_API))
+                if (string.Equals(emailProviderCombo.Text, PelreBex.SoGraphMail.MICROSOFT_GRAPH_API))
                 {
-                    this.ProcessGraphEmail();
+                    this.AddGraphMailAccount();
                     return;
                 }
 
-                if ((string.Equals(cboEmailProvider.Text, PelreBex.SoGmailApi.GMAIL_API) == true))
+                if ((string.Equals(emailProviderCombo.Text, PelreBex.SoGmailApi.GMAIL_API) == true))
                 {
-                    this.ProcessGmailEmail();
+                    this.AddGmailAccount();
                     return;
                 }
 
-                if ((string.Equals(cboEmailProvider.Text, QlmStandardLang.LanguageDatabase.PstrEmailDefault) == true))
+                if ((string.Equals(emailProviderCombo.Text, QlmStandardLang.LanguageDatabase.PstrEmailDefault) == true))
                 {
-                    this.ProcessDefaultEmail();
+                    this.AddSmtpAccount();
                     return;
                 }
-                this.ProcessOWAEmail(cboEmailProvider.Text);
+                this.LoadOutlookAccounts(emailProviderCombo.Text);
             }
         }
 
@@ -54,7 +54,7 @@ namespace QlmWeb
         private void OnEmailEnabledChanged(object sender, EventArgs e)
         {
             // Email editors are usable only when email is checked and the task itself is active.
-            SetEmailControlsEnabled(chDirCreateIfNotExist.Checked && chkDisplayErrors.Checked);
+            SetEmailControlsEnabled(emailEnabledCheck.Checked && taskEnabledCheck.Checked);
             State(true);
         }
 
@@ -70,43 +70,43 @@ namespace QlmWeb
 
         private void OnAlertEnabledChanged(object sender, EventArgs e)
         {
-            this.SetAlertMessageEnabled(chkWebDirPageRemote.Checked);
+            this.SetAlertMessageEnabled(alertEnabledCheck.Checked);
             this.State(true);
         }
 
         private void OnWebhookEnabledChanged(object sender, EventArgs e)
         {
-            this.SetWebhookControlsEnabled(chkStoreWMLocally.Checked);
+            this.SetWebhookControlsEnabled(webhookEnabledCheck.Checked);
             State(true);
         }
 
         private void SetTaskControlsEnabled(bool enable)
         {
-            txtTask.Enabled = enable;
+            taskNameText.Enabled = enable;
             profileCombo.Enabled = enable;
-            cboSchedule.Enabled = enable;
-            xtraTabWebSite.Enabled = enable;
-            spinNumber.Enabled = enable;
-            txtMailSubject.Enabled = enable;
-            cboDisplayWarning.Enabled = enable;
-            xtraTabWebSite.Enabled = enable;
-            dateEditTo.Enabled = enable;
+            timingCombo.Enabled = enable;
+            detailTabs.Enabled = enable;
+            intervalSpin.Enabled = enable;
+            dateText.Enabled = enable;
+            intervalUnitCombo.Enabled = enable;
+            detailTabs.Enabled = enable;
+            lastRunDate.Enabled = enable;
 
             // Email editors also depend on the email checkbox, so enabling the task does not
             // unlock them on its own.
-            SetEmailControlsEnabled(enable && chDirCreateIfNotExist.Checked);
+            SetEmailControlsEnabled(enable && emailEnabledCheck.Checked);
         }
 
         private void SetEmailControlsEnabled(bool enable)
         {
-            txtWebSubDirPageNo.Enabled = enable;
-            txtWebDirRootName.Enabled = enable;
+            emailText1.Enabled = enable;
+            emailText2.Enabled = enable;
             emailSubjectText.Enabled = enable;
-            cboWebIndexFilename.Enabled = enable;
-            cboWebFileExt.Enabled = enable;
-            cboEmailProvider.Enabled = enable;
-            cboSendMailTo.Enabled = enable;
-            cboAggregateEmails.Enabled = enable;
+            emailCombo3.Enabled = enable;
+            emailCombo2.Enabled = enable;
+            emailProviderCombo.Enabled = enable;
+            sendToCombo.Enabled = enable;
+            logCombo.Enabled = enable;
         }
 
         private void SetAlertMessageEnabled(bool enable)
@@ -116,8 +116,8 @@ namespace QlmWeb
 
         private void SetWebhookControlsEnabled(bool enable)
         {
-            txtStoreWMFolders.Enabled = enable;
-            txtWMSubject.Enabled = enable;
+            proxyText.Enabled = enable;
+            authText.Enabled = enable;
             notesMemo.Enabled = enable;
         }
 
@@ -163,56 +163,56 @@ namespace QlmWeb
                     // undoes it.
                     SetLoading(true);
 
-                    WebServiceProfile webServiceProfile = profileManager.GetProfile(scheduledTask.profileName);
+                    WebServiceProfile webServiceProfile = profileManager.Find(scheduledTask.WebServiceProfile);
 
                     if (webServiceProfile != null)
                     {
-                        if (!string.IsNullOrEmpty(webServiceProfile.key))
+                        if (!string.IsNullOrEmpty(webServiceProfile.CommunicationEncryptionKey))
                         {
                             IsQueriesMgr queriesMgr = new IsQueriesMgr();
-                            queriesMgr.Set(webServiceProfile.key);
+                            queriesMgr.Set(webServiceProfile.CommunicationEncryptionKey);
                             SetQueriesManager(queriesMgr);
                         }
                     }
 
-                    txtTask.Text = scheduledTask.name;
+                    taskNameText.Text = scheduledTask.name;
 
                     // In server mode an undefined start date shows as an empty editor rather than
                     // being converted to local time.
                     if (StaticSelfHolder098.Instance.IsServerMode && IsUndefinedDate(scheduledTask.startDate))
-                        dateEditFrom.EditValue = "";
+                        startDate.EditValue = "";
                     else
-                        dateEditFrom.EditValue = scheduledTask.startDate.ToLocalTime();
+                        startDate.EditValue = scheduledTask.startDate.ToLocalTime();
 
-                    int index = FindComboIndex(scheduledTask.job, cboSchedule);
+                    int index = FindComboIndex(scheduledTask.job, timingCombo);
 
                     if (index != -1)
-                        cboSchedule.SelectedIndex = index;
+                        timingCombo.SelectedIndex = index;
                     else
                     {
                         // An unknown job name leaves the combo blank instead of keeping the
                         // previous task's selection.
-                        cboSchedule.Text = string.Empty;
+                        timingCombo.Text = string.Empty;
                     }
 
-                    chkDisplayErrors.Checked = scheduledTask.active;
+                    taskEnabledCheck.Checked = scheduledTask.active;
 
                     profileCombo.SelectedItem = webServiceProfile;
-                    chkSendWMByMail.Checked = scheduledTask.commandEnabled;
+                    nameCheck.Checked = scheduledTask.commandEnabled;
                     ShowTaskFilters(scheduledTask);
                     ShowTaskDays(scheduledTask);
-                    spinNumber.Value = scheduledTask.interval;
-                    txtMailSubject.Text = scheduledTask.lastRun.ToString(StringTable.GetString2(591322));
+                    intervalSpin.Value = scheduledTask.interval;
+                    dateText.Text = scheduledTask.lastRun.ToString(StringTable.GetString2(591322));
                     commandMemo.Text = scheduledTask.command;
 
-                    foreach (RunUnitData runUnit in cboDisplayWarning.Properties.Items)
+                    foreach (RunUnitData runUnit in intervalUnitCombo.Properties.Items)
                         if (runUnit.runUnits == scheduledTask.runUnit)
                         {
-                            cboDisplayWarning.SelectedItem = runUnit;
+                            intervalUnitCombo.SelectedItem = runUnit;
                             break;
                         }
 
-                    dateEditTo.EditValue = scheduledTask.endDate;
+                    lastRunDate.EditValue = scheduledTask.endDate;
 
                     ActionEmail emailAction = scheduledTask.GetAction<ActionEmail>();
 
@@ -220,15 +220,15 @@ namespace QlmWeb
                     {
                         emailSubjectText.Text = emailAction.Subject;
 
-                        index = FindComboIndex(emailAction.ServerApi, cboEmailProvider);
+                        index = FindComboIndex(emailAction.OutlookAccount, emailProviderCombo);
                         if (index != -1)
-                            cboEmailProvider.SelectedIndex = index;
+                            emailProviderCombo.SelectedIndex = index;
                         else
                             paramTravelReportError = true;
 
-                        index = FindComboIndex(emailAction.SmtpEncryption, cboWebIndexFilename);
+                        index = FindComboIndex(emailAction.SmtpEncryption, emailCombo3);
                         if (index != -1)
-                            cboWebIndexFilename.SelectedIndex = index;
+                            emailCombo3.SelectedIndex = index;
                         else
                             paramTravelReportError = true;
 
@@ -239,67 +239,67 @@ namespace QlmWeb
                         if (SettingProfileMgr.IsEncrypted(url))
                             url = SettingProfileMgr.Decrypt(url);
 
-                        index = FindComboIndex(url, cboWebFileExt);
+                        index = FindComboIndex(url, emailCombo2);
 
                         if (index != -1)
-                            cboWebFileExt.SelectedIndex = index;
+                            emailCombo2.SelectedIndex = index;
                         else if (!string.IsNullOrEmpty(url))
                         {
                             paramTravelReportError = true;
                         }
 
-                        txtWebSubDirPageNo.Text = emailAction.Cc;
-                        txtWebDirRootName.Text = emailAction.Bcc;
-                        chDirCreateIfNotExist.Checked = true;
-                        emailBodyText.Text = emailAction.Body;
+                        emailText1.Text = emailAction.CcRecipients;
+                        emailText2.Text = emailAction.BccRecipients;
+                        emailEnabledCheck.Checked = true;
+                        emailBodyText.Text = emailAction.EmailTemplate;
                     }
                     else
-                        chDirCreateIfNotExist.Checked = false;
+                        emailEnabledCheck.Checked = false;
 
                     var webhookAction = scheduledTask.GetAction<ActionWebhook>();
                     if (webhookAction != null)
                     {
-                        txtStoreWMFolders.Text = webhookAction.Url;
-                        txtWMSubject.Text = webhookAction.Username;
+                        proxyText.Text = webhookAction.Url;
+                        authText.Text = webhookAction.Username;
                         notesMemo.Text = webhookAction.Password;
-                        chkStoreWMLocally.Checked = webhookAction.Active;
+                        webhookEnabledCheck.Checked = webhookAction.Active;
                     }
                     else
                     {
-                        chkStoreWMLocally.Checked = false;
-                        txtStoreWMFolders.Text = string.Empty;
-                        txtWMSubject.Text = string.Empty;
+                        webhookEnabledCheck.Checked = false;
+                        proxyText.Text = string.Empty;
+                        authText.Text = string.Empty;
                         notesMemo.Text = string.Empty;
                     }
 
                     // Runs after asow has been set from the email action, because
                     // SetTaskControlsEnabled reads asow.Checked to decide the email controls.
-                    SetTaskControlsEnabled(chkDisplayErrors.Checked);
+                    SetTaskControlsEnabled(taskEnabledCheck.Checked);
 
                     ActionAlert alertAction = scheduledTask.GetAction<ActionAlert>();
                     if (alertAction != null)
                     {
-                        chkWebDirPageRemote.Checked = true;
+                        alertEnabledCheck.Checked = true;
                         alertMessageMemo.Text = alertAction.Message;
-                        xtraTabWebSite.SelectedTabPage = xtraTabWebSiteRemote;
+                        detailTabs.SelectedTabPage = alertTab;
                     }
                     else
                     {
-                        chkWebDirPageRemote.Checked = false;
+                        alertEnabledCheck.Checked = false;
                         alertMessageMemo.Text = string.Empty;
                     }
 
                     // Tab priority when several actions exist is email, then alert, then an active
                     // webhook. With none of them the current tab is kept.
                     if (emailAction != null)
-                        xtraTabWebSite.SelectedTabPage = xtraTabWebSiteLocal;
+                        detailTabs.SelectedTabPage = emailTab;
                     else if (alertAction != null)
                     {
-                        xtraTabWebSite.SelectedTabPage = xtraTabWebSiteRemote;
+                        detailTabs.SelectedTabPage = alertTab;
                     }
                     else if (webhookAction != null)
                         if (webhookAction.Active)
-                            xtraTabWebSite.SelectedTabPage = advancedTab;
+                            detailTabs.SelectedTabPage = advancedTab;
 
                     // State(false) marks a clean load. True flags the form as changed because some
                     // stored value could not be shown.
@@ -332,7 +332,7 @@ namespace QlmWeb
         {
             // The clicked row becomes the current task first. The editors are then filled from the
             // grid's focused row.
-            ScheduledTask scheduledTask = (ScheduledTask)TaskGridView1.GetRow(e.FocusedRowHandle);
+            ScheduledTask scheduledTask = (ScheduledTask)taskGridView.GetRow(e.FocusedRowHandle);
 
             SetCurrentTask(scheduledTask);
 
@@ -343,7 +343,7 @@ namespace QlmWeb
 
         private ScheduledTask GetFocusedTask()
         {
-            return (ScheduledTask)TaskGridView1.GetFocusedRow();
+            return (ScheduledTask)taskGridView.GetFocusedRow();
         }
 
         private void OpenHelpPage(object sender, ItemClickEventArgs e)
@@ -362,27 +362,27 @@ namespace QlmWeb
             {
                 // The handler is detached so that changing the selection below does not run
                 // ShowTask twice. The finally block always reattaches it.
-                TaskGridView1.FocusedRowChanged -= new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
+                taskGridView.FocusedRowChanged -= new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
 
                 scheduledTask = GetFocusedTask();
 
-                selectedRow = GridViewUtils.GetSelectedRowIndex(TaskGridView1);
+                selectedRow = GridViewUtils.GetSelectedRowIndex(taskGridView);
 
                 // Adds the focused task back through the task manager. A false return is reported,
                 // but the grid is still refreshed.
-                if (!taskManager.Add(scheduledTask))
+                if (!taskManager.AddScheduledTask(scheduledTask))
                     XtraMessageBox.Show(StringTable.GetString2(590645));
 
-                TaskGrid1.RefreshDataSource();
+                taskGrid.RefreshDataSource();
 
                 taskCount = taskManager.scheduledTasks.Count;
 
                 // Keeps the same row selected after the refresh. If the list got shorter, the last
                 // row is selected instead. For example, row 5 with 3 tasks selects row 2.
                 if (selectedRow >= taskCount)
-                    GridViewUtils.SetSelectedIndex(TaskGridView1, taskCount - 1);
+                    GridViewUtils.SetSelectedIndex(taskGridView, taskCount - 1);
                 else
-                    GridViewUtils.SetSelectedIndex(TaskGridView1, selectedRow);
+                    GridViewUtils.SetSelectedIndex(taskGridView, selectedRow);
 
                 focusedTask = GetFocusedTask();
 
@@ -390,7 +390,7 @@ namespace QlmWeb
             }
             finally
             {
-                TaskGridView1.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
+                taskGridView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
             }
 
             State(true);
@@ -422,11 +422,11 @@ namespace QlmWeb
 
             try
             {
-                DevExpress.XtraGrid.Columns.GridColumn col = TaskGridView1.Columns.ColumnByFieldName(field);
+                DevExpress.XtraGrid.Columns.GridColumn col = taskGridView.Columns.ColumnByFieldName(field);
 
                 if (col != null)
                 {
-                    rowHandle = TaskGridView1.LocateByValue(rowHandle, col, value);
+                    rowHandle = taskGridView.LocateByValue(rowHandle, col, value);
                 }
             }
             catch
@@ -443,7 +443,7 @@ namespace QlmWeb
 
         private void OnTaskEnabledChanged(object sender, EventArgs e)
         {
-            SetTaskControlsEnabled(chkDisplayErrors.Checked);
+            SetTaskControlsEnabled(taskEnabledCheck.Checked);
             State(true);
         }
 
@@ -460,16 +460,16 @@ namespace QlmWeb
             {
                 WebServiceProfile webServiceProfile = (WebServiceProfile)profileCombo.SelectedItem;
 
-                GetFocusedTask().profileName = webServiceProfile.name;
+                GetFocusedTask().WebServiceProfile = webServiceProfile.name;
 
-                if(!string.IsNullOrEmpty(webServiceProfile.key))
+                if(!string.IsNullOrEmpty(webServiceProfile.CommunicationEncryptionKey))
                 {
                     queriesMgr = new IsQueriesMgr();
-                    queriesMgr.Set(webServiceProfile.key);
+                    queriesMgr.Set(webServiceProfile.CommunicationEncryptionKey);
                     SetQueriesManager(queriesMgr);
                 }
 
-                LoadQueries();
+                AddQueries(queriesManager);
 
                 OnProfileChanged(sender, e);
             }

@@ -21,12 +21,12 @@ namespace QlmWeb {
             // The new-task button and aspp follow the argument, while asqy is always set to the
             // opposite.
             newTaskButton.Enabled   = enable;
-            btnRun.Enabled            = enable;
-            btnView.Enabled            = !enable;
+            deleteTaskButton.Enabled            = enable;
+            refreshButtonItem.Enabled            = !enable;
         }
 
         private void OnTabPageChanged(object sender, TabPageChangedEventArgs e) {
-            if (xtraTabWebMail.SelectedTabPage == xtraTabWebMailMessages) {
+            if (mainTabs.SelectedTabPage == tasksTab) {
                 SetButtonsEnabled(true);
                 return;
             }
@@ -127,13 +127,13 @@ namespace QlmWeb {
             }
         }
         private void OnRefreshClick(object sender, EventArgs e) {
-            RefreshTasks();
+            RefreshTaskList(sender, null);
         }
         private void OnTimeComboResize(object sender, EventArgs e) {
-            cboDisplayWarning.Width = cboSchedule.Right - cboDisplayWarning.Left;
+            intervalUnitCombo.Width = timingCombo.Right - intervalUnitCombo.Left;
         }
         private void OnEditTaskClick(object sender, EventArgs e) {
-            EditTask(GetFocusedTask());
+            ShowTask(GetFocusedTask());
         }
 
         private void WriteScheduleLog(ScheduledTask t, int day, int hour, int minute) {
@@ -151,7 +151,7 @@ namespace QlmWeb {
             TimeSpan ts;
             char[] separators = new[] { ':', ' ' };
 
-            string[] units = txtMailSubject.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
+            string[] units = dateText.Text.Split(separators, StringSplitOptions.RemoveEmptyEntries);
             try {
                 // Only the hour and minute of RunTime are used below; the date part is never read.
                 // Fewer than two pieces, a non-number, or an hour above 23 or a minute above 59
@@ -164,7 +164,7 @@ namespace QlmWeb {
             }
 
             DateTime dNow = DateTime.Now;
-            if (t.RunUnit == ScheduledTask.RunUnits.Days) {
+            if (t.RunTimeUnit == ScheduledTask.RunUnits.Days) {
                 // Daily schedule when today's run time has already passed. An equal hour and
                 // minute counts as not passed.
                 if (dNow.Hour > t.RunTime.Hour || (dNow.Hour == t.RunTime.Hour && dNow.Minute > t.RunTime.Minute)) {
@@ -185,7 +185,7 @@ namespace QlmWeb {
                     t.log.NextRunTime = dNow.Date.AddDays(-1).AddHours(t.RunTime.Hour).AddMinutes(t.RunTime.Minute);
                 }
 
-            } else if (t.RunUnit == ScheduledTask.RunUnits.Hours) {
+            } else if (t.RunTimeUnit == ScheduledTask.RunUnits.Hours) {
                 // Hourly schedule, in which Variance is the step in hours. A Variance of zero
                 // throws DivideByZeroException. The result of % is negative when the current hour
                 // is below the start hour.
@@ -231,7 +231,7 @@ namespace QlmWeb {
                 }
                 // A log with no action, or with a disabled action, is always hidden whatever the
                 // SD card state.
-                if (li.action == null || !li.action.Enabled) {
+                if (li.LoggerAction == null || !li.LoggerAction.Enabled) {
                     e.Visible = false;
                     e.Handled = true;
 
@@ -264,12 +264,12 @@ namespace QlmWeb {
                 // The form is only marked modified when the value actually changes, but the task,
                 // the check item and the menu are updated regardless.
                 if (t.Enabled != enable) {
-                    SetModified(true);
+                    State(true);
                 }
 
                 t.Enabled = enable;
-                chkDisplayErrors.Checked = enable;
-                UpdateMenu(enable);
+                taskEnabledCheck.Checked = enable;
+                SetTaskControlsEnabled(enable);
             }
         }
         private void OnDeleteTaskClick(object sender, ItemClickEventArgs e) {
@@ -277,16 +277,16 @@ namespace QlmWeb {
 
             ScheduledTask t = GetFocusedTask();
             if (t != null) {
-                ScheduledTask task = taskManager.DeleteTask(t);
+                ScheduledTask task = taskManager.RemoveScheduledTask(t);
 
-                TaskGrid1.RefreshDataSource();
+                taskGrid.RefreshDataSource();
                 // A result of int.MinValue from FindRowHandle means the title was not found; focus
                 // then moves to the last task.
                 newIndex = FindRowHandle("Scheduled Task", task.taskTitle);
                 if(newIndex == int.MinValue) {
-                    TaskGridView1.FocusedRowHandle = taskManager.scheduledTasks.Count - 1;
+                    taskGridView.FocusedRowHandle = taskManager.scheduledTasks.Count - 1;
                 } else {
-                    TaskGridView1.FocusedRowHandle = newIndex;
+                    taskGridView.FocusedRowHandle = newIndex;
                 }
                 dirty = true;
             }
@@ -297,6 +297,77 @@ namespace QlmWeb {
                 components.Dispose();
             }
             base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Form start-up: fills the profile, account, recipient and template lists, loads the
+        /// tasks and restores the saved grid layouts.
+        /// </summary>
+        private void OnScheduleClick(object sender, EventArgs e) {
+            LoadProfileSettings();
+            PopulateEmailAccounts();
+            if (emailProviderCombo.Properties.Items.Count > 0) {
+                SelectEmailAccount();
+            }
+            PopulateSendMailTo();
+            PopulateAggregateEmails();
+            LoadEmailTemplateFiles();
+            LoadScheduledTask();
+            SetupGridColumns();
+            RestoreGridLayout();
+        }
+
+        private void SaveProfileSettings() {
+            Properties.Settings.Default.Save();
+        }
+
+        private void SaveTasks() {
+            taskManager.Save(Path.Combine(TelroNex.UserDir, StringTable.GetString2(590998)), true);
+        }
+
+        private ScheduledTask currentTask;
+
+        private bool pendingSave;
+
+        private ScheduledTask CurrentTask {
+            get { return currentTask; }
+        }
+
+        private void SetCurrentTask(ScheduledTask task) {
+            currentTask = task;
+        }
+
+        /// <summary>
+        /// Marks the current task as changed (true) or as freshly loaded (false); a change also
+        /// makes the form dirty.
+        /// </summary>
+        private void State(bool modified) {
+            taskModified = modified;
+            if (modified) {
+                dirty = true;
+            }
+        }
+
+        private void SetLoading(bool loading) {
+            LoadingTask = loading;
+        }
+
+        private void SetQueriesManager(QlmServerUtils.IsQueriesMgr queriesMgr) {
+            queriesManager = queriesMgr;
+            AddQueries(queriesMgr);
+        }
+
+        private static bool IsUndefinedDate(DateTime date) {
+            return date == DateTime.MinValue;
+        }
+
+        private void ShowTaskFilters(ScheduledTask task) {
+            FillSendToOptions(task);
+            FillAggregateEmailOptions(task);
+        }
+
+        private void UpdateButtons() {
+            SetButtonsEnabled(mainTabs.SelectedTabPage == tasksTab);
         }
     }
 }

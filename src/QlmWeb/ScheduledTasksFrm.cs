@@ -27,57 +27,57 @@ namespace QlmWeb
 
         private System.ComponentModel.IContainer components;
         private Label nameLabel;
-        private Label EmailSubjectLabel;
-        private Label infoLabel;
-        private Label actionLabel;
-        private ToolTip ActionToolTip;
-        private Label lblStatus;
-        private Label LogLabel;
-        private PanelControl pnlPromptOptions;
+        private Label emailLabel4;
+        private Label emailLabel3;
+        private Label alertLabel;
+        private ToolTip toolTip;
+        private Label emailLabel5;
+        private Label emailLabel6;
+        private PanelControl headerPanel;
         private PictureBox logoBox;
-        private Label EMailGrid1Label;
-        private Label EmailToAddressesLabel;
-        private DevExpress.XtraGrid.GridControl TaskGrid1;
-        private GridView TaskGridView1;
-        private DevExpress.XtraGrid.Columns.GridColumn colFile;
-        private SpinEdit spinNumber;
-        private ComboBoxEdit cboDisplayWarning;
-        private ComboBoxEdit cboSchedule;
+        private Label headerLabel;
+        private Label emailLabel2;
+        private DevExpress.XtraGrid.GridControl taskGrid;
+        private GridView taskGridView;
+        private DevExpress.XtraGrid.Columns.GridColumn nameColumn;
+        private SpinEdit intervalSpin;
+        private ComboBoxEdit intervalUnitCombo;
+        private ComboBoxEdit timingCombo;
         private ComboBoxEdit profileCombo;
-        private TextEdit txtMailSubject;
-        private CheckEdit chkDisplayErrors;
-        private XtraTabControl xtraTabWebSite;
-        private XtraTabPage xtraTabWebSiteLocal;
-        private GroupControl grpWebSiteLocal;
-        private CheckEdit chDirCreateIfNotExist;
-        private ComboBoxEdit cboWebIndexFilename;
-        private ComboBoxEdit cboWebFileExt;
+        private TextEdit dateText;
+        private CheckEdit taskEnabledCheck;
+        private XtraTabControl detailTabs;
+        private XtraTabPage emailTab;
+        private GroupControl emailGroup;
+        private CheckEdit emailEnabledCheck;
+        private ComboBoxEdit emailCombo3;
+        private ComboBoxEdit emailCombo2;
         private TextEdit emailSubjectText;
-        private TextEdit txtWebDirRootName;
-        private ComboBoxEdit cboEmailProvider;
-        private TextEdit txtWebSubDirPageNo;
-        private XtraTabPage xtraTabWebSiteRemote;
-        private GroupControl grpWebSiteRemote;
+        private TextEdit emailText2;
+        private ComboBoxEdit emailProviderCombo;
+        private TextEdit emailText1;
+        private XtraTabPage alertTab;
+        private GroupControl alertGroup;
         private MemoEdit alertMessageMemo;
-        private CheckEdit chkWebDirPageRemote;
-        private BarManager barManager1;
-        private Bar bar1;
+        private CheckEdit alertEnabledCheck;
+        private BarManager barManager;
+        private Bar toolBar;
         private BarButtonItem newTaskButton;
         private BarDockControl barDockControlTop;
         private BarDockControl barDockControlBottom;
         private BarDockControl barDockControlLeft;
         private BarDockControl barDockControlRight;
-        private DevExpress.Utils.ImageCollection imageCollection1;
-        private BarButtonItem btnView;
+        private DevExpress.Utils.ImageCollection imageCollection;
+        private BarButtonItem refreshButtonItem;
         private BarButtonItem closeButton;
-        private DevExpress.XtraLayout.LayoutControl layoutControl1;
-        private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroup1;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItemGrid;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItemView;
+        private DevExpress.XtraLayout.LayoutControl mainLayout;
+        private DevExpress.XtraLayout.LayoutControlGroup mainRoot;
+        private DevExpress.XtraLayout.LayoutControlItem taskGridItem;
+        private DevExpress.XtraLayout.LayoutControlItem detailTabsItem;
         private BarStaticItem statusItem;
-        private TextEdit txtTask;
-        private DateEdit dateEditFrom;
-        private DateEdit dateEditTo;
+        private TextEdit taskNameText;
+        private DateEdit startDate;
+        private DateEdit lastRunDate;
         private TextEdit emailBodyText;
         private Label warningLabel;
         private PictureEdit errorIcon;
@@ -90,64 +90,64 @@ namespace QlmWeb
         private System.Windows.Forms.ErrorProvider validationProvider;
         private PictureEdit deleteIcon;
         private PictureEdit addIcon;
-        private PictureEdit picInfo;
+        private PictureEdit timeIcon;
         private PictureEdit exportIcon;
-        private PictureEdit pictureEditInfo6;
+        private PictureEdit nameIcon;
         private PictureEdit settingsIcon;
         private PictureEdit helpIcon;
         private PictureEdit logIcon;
-        private CheckedComboBoxEdit cboSendMailTo;
+        private CheckedComboBoxEdit sendToCombo;
         private Label sendToLabel;
-        private XtraTabControl xtraTabWebMail;
-        private XtraTabPage xtraTabWebMailMessages;
+        private XtraTabControl mainTabs;
+        private XtraTabPage tasksTab;
         private XtraTabPage logTab;
         private DevExpress.XtraGrid.GridControl logGrid;
         private GridView detailGridView;
-        private BarButtonItem btnTMTView;
+        private BarButtonItem runNowButton;
         private Label logLabel;
-        private CheckedComboBoxEdit cboAggregateEmails;
+        private CheckedComboBoxEdit logCombo;
         private PictureEdit aggregateIcon;
         private DevExpress.XtraGrid.Columns.GridColumn logColumn;
-        private DevExpress.XtraLayout.SplitterItem splitterControlItem1;
-        private SimpleButton TestEmailButton;
+        private DevExpress.XtraLayout.SplitterItem splitter;
+        private SimpleButton refreshButton;
         private XtraTabPage advancedTab;
-        private GroupControl grpWebMailMessagesLocal;
+        private GroupControl webhookGroup;
         private PictureEdit advancedIcon;
-        private CheckEdit chkStoreWMLocally;
+        private CheckEdit webhookEnabledCheck;
         private Label proxyLabel;
-        private TextEdit txtStoreWMFolders;
+        private TextEdit proxyText;
         private PictureEdit proxyIcon;
         private PictureEdit authIcon;
         private Label authLabel;
-        private TextEdit txtWMSubject;
+        private TextEdit authText;
         private MemoEdit notesMemo;
         private Label notesLabel;
-        private CheckEdit chkSendWMByMail;
-        private XtraTabPage xtraTabWebMailMessagesRemote;
-        private GroupControl grpWebMailMessagesRemote;
+        private CheckEdit nameCheck;
+        private XtraTabPage commandTab;
+        private GroupControl commandGroup;
         private MemoEdit commandMemo;
         private DevExpress.XtraLayout.LayoutControl detailLayout;
         private DevExpress.XtraLayout.LayoutControlGroup detailRoot;
         private DevExpress.XtraLayout.LayoutControlItem nameItem;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem2;
+        private DevExpress.XtraLayout.LayoutControlItem nameIconItem;
         private DevExpress.XtraLayout.LayoutControlItem startItem;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem4;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem5;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem6;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem7;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem8;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem9;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem10;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem11;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem12;
+        private DevExpress.XtraLayout.LayoutControlItem logIconItem;
+        private DevExpress.XtraLayout.LayoutControlItem timingItem;
+        private DevExpress.XtraLayout.LayoutControlItem exportIconItem;
+        private DevExpress.XtraLayout.LayoutControlItem intervalItem;
+        private DevExpress.XtraLayout.LayoutControlItem intervalUnitItem;
+        private DevExpress.XtraLayout.LayoutControlItem timeIconItem;
+        private DevExpress.XtraLayout.LayoutControlItem startDateItem;
+        private DevExpress.XtraLayout.LayoutControlItem lastRunItem;
+        private DevExpress.XtraLayout.LayoutControlItem helpIconItem;
         private DevExpress.XtraLayout.LayoutControlItem repeatItem;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem14;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem15;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem16;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem17;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem18;
-        private DevExpress.XtraLayout.LayoutControlItem layoutControlItem19;
-        private BarButtonItem btnRun;
+        private DevExpress.XtraLayout.LayoutControlItem dateTextItem;
+        private DevExpress.XtraLayout.LayoutControlItem nameCheckItem;
+        private DevExpress.XtraLayout.LayoutControlItem refreshItem;
+        private DevExpress.XtraLayout.LayoutControlItem settingsIconItem;
+        private DevExpress.XtraLayout.LayoutControlItem taskEnabledItem;
+        private DevExpress.XtraLayout.LayoutControlItem detailLayoutItem;
+        private BarButtonItem deleteTaskButton;
 
         #endregion
 
@@ -232,7 +232,7 @@ namespace QlmWeb
 
             this.webUtils = webUtils;
 
-            TestEmailButton.Visible = true;
+            refreshButton.Visible = true;
 		}
         #endregion
 
@@ -242,7 +242,7 @@ namespace QlmWeb
             // enum members appear here without further changes.
             Array vals = Enum.GetValues(typeof(QlmServerUtils.QlmApp.ESendMailTo));
             foreach (var val in vals)
-                this.cboSendMailTo.Properties.Items.Add(val);
+                this.sendToCombo.Properties.Items.Add(val);
         }
 
         /// <summary>
@@ -258,7 +258,7 @@ namespace QlmWeb
             {
             Array vals = Enum.GetValues(typeof(QlmServerUtils.QlmApp.EAggregateEmails));
             foreach (var val in vals)
-                this.cboAggregateEmails.Properties.Items.Add(val);
+                this.logCombo.Properties.Items.Add(val);
         }
         }
 
@@ -269,18 +269,18 @@ namespace QlmWeb
             PelreBex.EmailAccountProvider provider = (PelreBex.EmailAccountProvider)Properties.Settings.Default.EmailAccountProvider;
             String strProvider = provider.ToString();
             // Every combo item is cast to String, so anything but strings in the list throws here.
-            foreach (Object provider_ in cboEmailProvider.Properties.Items)
+            foreach (Object provider_ in emailProviderCombo.Properties.Items)
             {
                 String strProvider_ = (String)provider_;
                 if (strProvider_.Equals(strProvider))
                 {
-                    cboEmailProvider.Text = strProvider_;
+                    emailProviderCombo.Text = strProvider_;
                     return;
                 }
             }
             // When no item matches the stored provider, the first account is chosen; this throws
             // if the list is empty, because index 0 is then out of range.
-            cboEmailProvider.SelectedIndex = 0;
+            emailProviderCombo.SelectedIndex = 0;
         }
 
         /// <summary>
@@ -355,7 +355,7 @@ namespace QlmWeb
             detailGridView.SaveLayoutToXml(layoutFile, DevExpress.Utils.OptionsLayoutBase.FullLayout);
 
             layoutFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(653221));
-            TaskGridView1.SaveLayoutToXml(layoutFile);
+            taskGridView.SaveLayoutToXml(layoutFile);
         }
 
         /// <summary>
@@ -378,7 +378,7 @@ namespace QlmWeb
 
             layoutFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(652085));
             if (File.Exists(layoutFile))
-                TaskGridView1.RestoreLayoutFromXml(layoutFile);
+                taskGridView.RestoreLayoutFromXml(layoutFile);
         }
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace QlmWeb
         {
             try
             {
-                profileManager.LoadProfiles();
+                profileManager.Load();
                 // The list is cleared before refilling, so calling this again does not duplicate
                 // profile names.
                 profileCombo.Properties.Items.Clear();
@@ -407,29 +407,29 @@ namespace QlmWeb
                 // The account list is rebuilt on each call. The mail accounts come first, followed
                 // by the SMTP, Graph and Gmail entries, each added only when its sender exists and
                 // is configured.
-                cboEmailProvider.Properties.Items.Clear();
+                emailProviderCombo.Properties.Items.Clear();
                 ArrayList accounts = PelreBex.TelroNex.GetEmailAccounts();
                 if (accounts != null)
                 {
                     // Each element of the account list is cast to String as it is read, so a
                     // non-string entry throws and falls into the catch below.
                     foreach (String account in accounts)
-                        cboEmailProvider.Properties.Items.Add(account);
+                        emailProviderCombo.Properties.Items.Add(account);
                 }
                 if (PelreBex.TelroNex.smtpSender != null)
                 {
                     if (PelreBex.TelroNex.smtpSender.IsConfigured)
-                        cboEmailProvider.Properties.Items.Add(StringTable.GetString2(592876));
+                        emailProviderCombo.Properties.Items.Add(StringTable.GetString2(592876));
                 }
                 if (PelreBex.TelroNex.soGraphMail != null)
                 {
                     if (PelreBex.TelroNex.soGraphMail.IsConfigured)
-                        cboEmailProvider.Properties.Items.Add(PelreBex.SoGraphMail.MICROSOFT_GRAPH_API);
+                        emailProviderCombo.Properties.Items.Add(PelreBex.SoGraphMail.MICROSOFT_GRAPH_API);
                 }
                 if (PelreBex.TelroNex.soGmail != null)
                 {
                     if (PelreBex.TelroNex.soGmail.IsConfigured)
-                        cboEmailProvider.Properties.Items.Add(PelreBex.SoGmailApi.GMAIL_API);
+                        emailProviderCombo.Properties.Items.Add(PelreBex.SoGmailApi.GMAIL_API);
                 }
             }
             catch (Exception e)

@@ -47,7 +47,7 @@ namespace QlmWeb
                 // The combo lists each product name once. The first product met with a given name
                 // (compared case-insensitively) is kept, and any later product with the same name
                 // is skipped. SaaS-level products are excluded here and in LoadAllVersions.
-                if (!QlmLicense.IsSaaSLicense((int) product.ProductLevel) && (!flag1 || string.Compare(this._selectedVendorID, product.VendorId, StringComparison.OrdinalIgnoreCase) == 0) && !this._rightProducts.ContainsKey(product.Name))
+                if (!QlmLicense.IsSaaSLicense((int) product.ProductLevel) && (!flag1 || string.Compare(this._selectedVendorID, product.VendorID, StringComparison.OrdinalIgnoreCase) == 0) && !this._rightProducts.ContainsKey(product.Name))
                 {
                     this._rightProducts[product.Name] = product;
                     this.cboFilter.Properties.Items.Add((object) product.Name);
@@ -71,10 +71,10 @@ namespace QlmWeb
             {
                 // Versions are matched by ProductID rather than by name, so every non-SaaS entry
                 // sharing the chosen product's ID is listed. Each one starts out checked.
-                if (!QlmLicense.IsSaaSLicense((int) product.ProductLevel) && product.ProductID == prod.ProductID)
+                if (!QlmLicense.IsSaaSLicense((int) product.ProductLevel) && product.ID == prod.ID)
                 {
-                    string release = string.Format("{0}.{1}", (object) product.ProductMajor, (object) product.ProductMinor);
-                    this.chkVersions.Items.Add((object) new VersionInfo(product.ProductMajor, product.ProductMinor, release), CheckState.Checked);
+                    string release = string.Format("{0}.{1}", (object) product.MajorVersion, (object) product.MinorVersion);
+                    this.chkVersions.Items.Add((object) new VersionInfo(product.MajorVersion, product.MinorVersion, release), CheckState.Checked);
                 }
             }
         }
@@ -133,7 +133,7 @@ namespace QlmWeb
                 {
                     // The filter keeps only the product ID and the checked major/minor pairs, in
                     // list order. Release labels are not included.
-                    this.Filter = PackProductMajorsMinors(selectedBaseProduct.ProductID, lfList);
+                    this.Filter = PackProductMajorsMinors(selectedBaseProduct.ID, lfList);
                     this.DialogResult = DialogResult.OK;
                     this.Close();
                 }

@@ -97,7 +97,7 @@ namespace QlmWeb
       {
         // Items are sorted by the combo box and shown through their ToString; a null manager
         // leaves the list empty.
-        this.organizationComboBox.Properties.Items.AddRange(this.organizationMgr.QlmOrganizations);
+        this.organizationComboBox.Properties.Items.AddRange(this.organizationMgr.Organizations);
       }
     }
 

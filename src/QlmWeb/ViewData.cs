@@ -134,7 +134,7 @@ namespace QlmWeb
 
         void btEdit_Click(object sender, EventArgs e)
         {
-            QlmServerUtils.WebServiceProfile p = m_WebServiceProfileMgr.GetProfile(cbWebServiceProfiles.Text);
+            QlmServerUtils.WebServiceProfile p = m_WebServiceProfileMgr.Find(cbWebServiceProfiles.Text);
             // An unknown profile name is only logged, with no message to the user, and no setup
             // form is opened.
             if (p == null)
@@ -144,13 +144,13 @@ namespace QlmWeb
                 return;
             }
 
-            ResultsFrm resultsFrm = ResultsFrm.GetResultsFrm();
+            ResultsFrm resultsFrm = new ResultsFrm();
             frmDatabaseSetup databasesetupfrmF8 = new frmDatabaseSetup(m_WebUtils, p, m_WebUtils.qlmLicenseMgr.GetProfile(p), m_WebUtils.qlmEmailTemplateMgr.GetProfile(p), true, true, this, true, false, resultsFrm);
         }
 
         void btEditMyQlm_Click(object sender, EventArgs e)
         {            
-            QlmServerUtils.WebServiceProfile p = m_WebServiceProfileMgr.GetProfile(m_sMyQlmProfile);
+            QlmServerUtils.WebServiceProfile p = m_WebServiceProfileMgr.Find(m_sMyQlmProfile);
             // This profile is expected to exist, so its absence is shown to the user as well as
             // logged.
             if (p == null)
@@ -161,7 +161,7 @@ namespace QlmWeb
                 return;
             }
 
-            ResultsFrm resultsFrm = ResultsFrm.GetResultsFrm();
+            ResultsFrm resultsFrm = new ResultsFrm();
             frmDatabaseSetup databasesetupfrmF8 = new frmDatabaseSetup(m_WebUtils, p, m_WebUtils.qlmLicenseMgr.GetProfile(p), m_WebUtils.qlmEmailTemplateMgr.GetProfile(p), true, true, this, true, false, resultsFrm);
         }
 
@@ -219,7 +219,7 @@ namespace QlmWeb
 
             // Only when no profiles exist at all is the shipped profile file restored. If that
             // fails, the error is logged and the combo stays empty.
-            if (m_WebServiceProfileMgr.SortedProfiles.Count == 0)
+            if (m_WebServiceProfileMgr.WebServiceProfiles.Count == 0)
             {
                 try
                 {
@@ -233,7 +233,7 @@ namespace QlmWeb
                     File.Copy(sInstallFile, sUserFile, true);
                     // The profiles are reloaded so that SortedProfiles reflects the copied file
                     // before the combo is filled below.
-                    m_WebServiceProfileMgr.LoadProfiles();
+                    m_WebServiceProfileMgr.Load();
                 }
                 catch (Exception ex)
                 {
@@ -241,7 +241,7 @@ namespace QlmWeb
                 }
             }
 
-            foreach (QlmServerUtils.WebServiceProfile p in m_WebServiceProfileMgr.SortedProfiles)
+            foreach (QlmServerUtils.WebServiceProfile p in m_WebServiceProfileMgr.WebServiceProfiles)
             {
                 cbWebServiceProfiles.Items.Add(p);
             }

@@ -18,7 +18,7 @@ namespace QlmWeb {
         internal static global::System.Resources.ResourceManager ResourceManager {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("QlmWeb.QlmWeb", typeof(WebResources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::QlmControls.PlaceholderResourceManager("QlmWeb.QlmWeb", typeof(WebResources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -2646,6 +2646,275 @@ namespace QlmWeb {
         internal static string Text434 {
             get {
                 return ResourceManager.GetString(StringTable.GetString2(765211), resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Activation {
+            get {
+                object obj = ResourceManager.GetObject("Activation", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string Cancel {
+            get {
+                return ResourceManager.GetString("Cancel", resourceCulture);
+            }
+        }
+        
+        internal static string ConfirmProductsUpload {
+            get {
+                return ResourceManager.GetString("ConfirmProductsUpload", resourceCulture);
+            }
+        }
+        
+        internal static string ConfirmSynchronizeProfile {
+            get {
+                return ResourceManager.GetString("ConfirmSynchronizeProfile", resourceCulture);
+            }
+        }
+        
+        internal static string Days {
+            get {
+                return ResourceManager.GetString("Days", resourceCulture);
+            }
+        }
+        
+        internal static string DemoServerWarning {
+            get {
+                return ResourceManager.GetString("DemoServerWarning", resourceCulture);
+            }
+        }
+        
+        internal static string DetailsSavedTo {
+            get {
+                return ResourceManager.GetString("DetailsSavedTo", resourceCulture);
+            }
+        }
+        
+        internal static string EnterpriseFeatureMessage {
+            get {
+                return ResourceManager.GetString("EnterpriseFeatureMessage", resourceCulture);
+            }
+        }
+        
+        internal static string EstablishConnectionFailed {
+            get {
+                return ResourceManager.GetString("EstablishConnectionFailed", resourceCulture);
+            }
+        }
+        
+        internal static string EstablishConnectionSucceeded {
+            get {
+                return ResourceManager.GetString("EstablishConnectionSucceeded", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Help {
+            get {
+                object obj = ResourceManager.GetObject("Help", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string Hours {
+            get {
+                return ResourceManager.GetString("Hours", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Info {
+            get {
+                object obj = ResourceManager.GetObject("Info", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap InfoIcon {
+            get {
+                object obj = ResourceManager.GetObject("InfoIcon", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap InfoSmall {
+            get {
+                object obj = ResourceManager.GetObject("InfoSmall", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap InfoTitleIcon {
+            get {
+                object obj = ResourceManager.GetObject("InfoTitleIcon", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string InitializingLabel {
+            get {
+                return ResourceManager.GetString("InitializingLabel", resourceCulture);
+            }
+        }
+        
+        internal static string InitializingTitle {
+            get {
+                return ResourceManager.GetString("InitializingTitle", resourceCulture);
+            }
+        }
+        
+        internal static string LicenseExpiredMessage {
+            get {
+                return ResourceManager.GetString("LicenseExpiredMessage", resourceCulture);
+            }
+        }
+        
+        internal static string LicenseInvalidMessage {
+            get {
+                return ResourceManager.GetString("LicenseInvalidMessage", resourceCulture);
+            }
+        }
+        
+        internal static string LoadingDashboard {
+            get {
+                return ResourceManager.GetString("LoadingDashboard", resourceCulture);
+            }
+        }
+        
+        internal static string LoadingScheduledTasks {
+            get {
+                return ResourceManager.GetString("LoadingScheduledTasks", resourceCulture);
+            }
+        }
+        
+        internal static string Minutes {
+            get {
+                return ResourceManager.GetString("Minutes", resourceCulture);
+            }
+        }
+        
+        internal static string NoProductsUpdated {
+            get {
+                return ResourceManager.GetString("NoProductsUpdated", resourceCulture);
+            }
+        }
+        
+        internal static string ProductsModifiedOnBothSides {
+            get {
+                return ResourceManager.GetString("ProductsModifiedOnBothSides", resourceCulture);
+            }
+        }
+        
+        internal static string ProductsSavedTo {
+            get {
+                return ResourceManager.GetString("ProductsSavedTo", resourceCulture);
+            }
+        }
+        
+        internal static string ProductsUpdated {
+            get {
+                return ResourceManager.GetString("ProductsUpdated", resourceCulture);
+            }
+        }
+        
+        internal static string ProfileDirectorySynchronized {
+            get {
+                return ResourceManager.GetString("ProfileDirectorySynchronized", resourceCulture);
+            }
+        }
+        
+        internal static string PromptDownloadProducts {
+            get {
+                return ResourceManager.GetString("PromptDownloadProducts", resourceCulture);
+            }
+        }
+        
+        internal static string PromptUploadProducts {
+            get {
+                return ResourceManager.GetString("PromptUploadProducts", resourceCulture);
+            }
+        }
+        
+        internal static System.Drawing.Bitmap QlmLogo {
+            get {
+                object obj = ResourceManager.GetObject("QlmLogo", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Refresh {
+            get {
+                object obj = ResourceManager.GetObject("Refresh", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap SaveQuery {
+            get {
+                object obj = ResourceManager.GetObject("SaveQuery", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap ScheduledTasks {
+            get {
+                object obj = ResourceManager.GetObject("ScheduledTasks", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static System.Drawing.Bitmap Search {
+            get {
+                object obj = ResourceManager.GetObject("Search", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+        
+        internal static string SearchCompleted {
+            get {
+                return ResourceManager.GetString("SearchCompleted", resourceCulture);
+            }
+        }
+        
+        internal static string ServerUpgradeRequested {
+            get {
+                return ResourceManager.GetString("ServerUpgradeRequested", resourceCulture);
+            }
+        }
+        
+        internal static string ServerUpgradeWarning {
+            get {
+                return ResourceManager.GetString("ServerUpgradeWarning", resourceCulture);
+            }
+        }
+        
+        internal static string ServerVersionOutdated {
+            get {
+                return ResourceManager.GetString("ServerVersionOutdated", resourceCulture);
+            }
+        }
+        
+        internal static string ServiceNotRunningMessage {
+            get {
+                return ResourceManager.GetString("ServiceNotRunningMessage", resourceCulture);
+            }
+        }
+        
+        internal static string ServiceStartModeMessage {
+            get {
+                return ResourceManager.GetString("ServiceStartModeMessage", resourceCulture);
+            }
+        }
+        
+        internal static string SynchronizingProducts {
+            get {
+                return ResourceManager.GetString("SynchronizingProducts", resourceCulture);
+            }
+        }
+        
+        internal static string UploadProducts {
+            get {
+                return ResourceManager.GetString("UploadProducts", resourceCulture);
             }
         }
     }

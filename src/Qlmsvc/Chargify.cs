@@ -131,7 +131,7 @@ namespace Qlmsvc
             if (this.m_context != null)
             {
                 result = this.m_strKeys;
-                this.ReturnResponse(this.m_strKeys);
+                WriteResponse(this.m_strKeys);
             }
 
             return result;
@@ -147,7 +147,7 @@ namespace Qlmsvc
                 {
                     if (this.isResult.Success)
                     {
-                        this.ReturnResponse(this.isResult.BuildReturnString());
+                        WriteResponse(this.isResult.XmlString);
                     }
                 }
             }
@@ -157,9 +157,9 @@ namespace Qlmsvc
                 {
                     // For this provider, a result is written only once it is completed, whether or
                     // not it succeeded.
-                    if (this.isResult.IsCompleted)
+                    if (this.isResult.Success)
                     {
-                        this.ReturnResponse(this.isResult.BuildReturnString());
+                        WriteResponse(this.isResult.XmlString);
                     }
                 }
             }
@@ -167,7 +167,7 @@ namespace Qlmsvc
 
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
         {
-            this.ReturnResponse(msg);
+            WriteResponse(msg);
         }
 
         // upgrade license. | message: always returned | success: true if the license upgrade was success, false otherwise
@@ -638,7 +638,7 @@ namespace Qlmsvc
                 {
                     // The value read from the request is cached in orderID, so later reads do not
                     // parse the request again; an empty result is re-read on every call.
-                    this.orderID = this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "chargify_subscription_id");
+                    this.orderID = RequestForm(this.m_context.Request, "chargify_subscription_id");
                 }
 
                 return this.orderID;
@@ -657,7 +657,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    this.receiptID = this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "chargify_subscription_id");
+                    this.receiptID = RequestForm(this.m_context.Request, "chargify_subscription_id");
                 }
 
                 return this.receiptID;
@@ -675,7 +675,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    this.customerEmail = this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "email");
+                    this.customerEmail = RequestForm(this.m_context.Request, "email");
                 }
 
                 return this.customerEmail;
@@ -695,7 +695,7 @@ namespace Qlmsvc
                 {
                     // Unlike the email, the customer name and the fields below are not cached and
                     // are parsed from the request on every read.
-                    return this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "customer_name");
+                    return RequestForm(this.m_context.Request, "customer_name");
                 }
 
                 return this.customerName;
@@ -713,7 +713,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    return this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "company");
+                    return RequestForm(this.m_context.Request, "company");
                 }
 
                 return this.customerCompany;
@@ -731,7 +731,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    return this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "customer_address");
+                    return RequestForm(this.m_context.Request, "customer_address");
                 }
 
                 return this.customerAddress1;
@@ -749,7 +749,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    return this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "address2");
+                    return RequestForm(this.m_context.Request, "address2");
                 }
 
                 return this.customerAddress2;
@@ -767,7 +767,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    return this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "customer_city");
+                    return RequestForm(this.m_context.Request, "customer_city");
                 }
 
                 return this.customerCity;
@@ -785,7 +785,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    return this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "customer_state");
+                    return RequestForm(this.m_context.Request, "customer_state");
                 }
 
                 return this.customerState;
@@ -803,7 +803,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    return this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "customer_zip");
+                    return RequestForm(this.m_context.Request, "customer_zip");
                 }
 
                 return this.customerZip;
@@ -821,7 +821,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    return this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "customer_country");
+                    return RequestForm(this.m_context.Request, "customer_country");
                 }
 
                 return this.customerCountry;
@@ -839,7 +839,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    return this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "customer_phone");
+                    return RequestForm(this.m_context.Request, "customer_phone");
                 }
 
                 return this.customerPhone;
@@ -897,7 +897,7 @@ namespace Qlmsvc
 
                     try
                     {
-                        qlmQuantity = this.RequestFormNameValueCollection(this.RequestParams(this.m_context.Request), "qlm_quantity");
+                        qlmQuantity = RequestForm(this.m_context.Request, "qlm_quantity");
                     }
                     catch
                     {
@@ -906,7 +906,7 @@ namespace Qlmsvc
                     {
                         if (String.IsNullOrEmpty(qlmQuantity))
                         {
-                            qlmQuantity = this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "qlm_quantity");
+                            qlmQuantity = RequestForm(this.m_context.Request, "qlm_quantity");
                         }
                         if (!String.IsNullOrEmpty(qlmQuantity))
                         {
@@ -934,10 +934,10 @@ namespace Qlmsvc
 
             if (this.m_context != null)
             {
-                string custom_fields = this.RequestFormNameValueCollection(this.RequestParams(this.m_context.Request), "custom_fields");
+                string custom_fields = RequestForm(this.m_context.Request, "custom_fields");
                 if (String.IsNullOrEmpty(custom_fields))
                 {
-                    custom_fields = this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), "custom_fields");
+                    custom_fields = RequestForm(this.m_context.Request, "custom_fields");
                 }
                 if (!String.IsNullOrEmpty(custom_fields))
                 {
@@ -958,7 +958,7 @@ namespace Qlmsvc
                 {
                     // Without custom_fields, the property is read directly as a request parameter
                     // of the same name.
-                    return this.ParseValueFromResponse(this.RequestParams(this.m_context.Request), property);
+                    return RequestForm(this.m_context.Request, property);
                 }
             }
             return res;

@@ -423,6 +423,21 @@ namespace Qlmsvc
         }
 
         /// <summary>
+        /// SHA-256 of a message that already holds the shared key, as lower-case hex.
+        /// </summary>
+        public static string CalcHMACSHA256Hash(string message)
+        {
+            using (SHA256 sha = SHA256.Create())
+            {
+                byte[] hash = sha.ComputeHash(Encoding.UTF8.GetBytes(message ?? string.Empty));
+                StringBuilder sb = new StringBuilder(hash.Length * 2);
+                foreach (byte b in hash)
+                    sb.Append(b.ToString("x2"));
+                return sb.ToString();
+            }
+        }
+
+        /// <summary>
         /// HMAC-SHA256 of a message with the given key, as base64.
         /// </summary>
         public static string CalcHMACSHA256HashBase64(string message, string key)

@@ -11,6 +11,7 @@ using QlmServerUtils;
 using QlmServerHelper;
 
 using Microsoft.AspNetCore.Http;
+using HttpContext = Microsoft.AspNetCore.Http.HttpContext;
 using Newtonsoft.Json;
 
 namespace Qlmsvc
@@ -24,6 +25,11 @@ namespace Qlmsvc
         const string ISO_8601_LONG_FORMAT = "yyyy-MM-ddThh:mm:ss";
         const string JSON_DATETIME_FORMAT = "yyyy-MM-ddTHH:mm:ss.fffK";
         QlmServerPropertyMgr m_serverPropertyMgr;
+        string ApiUserName;
+        string APIPage;
+        int DisplayRefreshRate;
+        int MaxRecentLicenses;
+        bool RetrieveClientVersion;
 
         public HubSpot(QlmContext qlmContext) : base(qlmContext)
         {
@@ -101,7 +107,7 @@ namespace Qlmsvc
             if (m_context != null)
             {
                 ret = m_strKeys;
-                Write(m_strKeys);
+                WriteResponse(m_strKeys);
             }
             return ret;
         }
@@ -113,7 +119,7 @@ namespace Qlmsvc
 
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
         {
-            Write(msg);
+            WriteResponse(msg);
         }
 
         public override string ConstructErrorResponse(string title, string status, string errorMessage)
@@ -832,7 +838,7 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    orderID = RequestForm(Request, "a");
+                    orderID = RequestForm(m_context.Request, "a");
                 }
                 return orderID;
             }
@@ -846,7 +852,7 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    receiptID = RequestForm(Request, "e");
+                    receiptID = RequestForm(m_context.Request, "e");
                 }
                 return receiptID;
             }
@@ -861,7 +867,7 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    customerEmail = RequestForm(Request, "email");
+                    customerEmail = RequestForm(m_context.Request, "email");
                 }
                 return customerEmail;
             }
@@ -878,7 +884,7 @@ namespace Qlmsvc
                 {
                     // Unlike OrderID, ReceiptID and CustomerEmail, this value is returned without
                     // being cached. The request is read again on every access.
-                    return RequestForm(Request, "customerName");
+                    return RequestForm(m_context.Request, "customerName");
                 }
                 return customerName;
             }
@@ -893,7 +899,7 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    return RequestForm(Request, "company");
+                    return RequestForm(m_context.Request, "company");
                 }
                 return customerCompany;
             }
@@ -908,7 +914,7 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    return RequestForm(Request, "address");
+                    return RequestForm(m_context.Request, "address");
                 }
                 return customerAddress1;
             }
@@ -925,7 +931,7 @@ namespace Qlmsvc
                 {
                     // The form key "Address_line_2" differs from the "address2" key used in
                     // WebHookHandler.
-                    return RequestForm(Request, "Address_line_2");
+                    return RequestForm(m_context.Request, "Address_line_2");
                 }
                 return customerAddress2;
             }
@@ -940,7 +946,7 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    return RequestForm(Request, "city");
+                    return RequestForm(m_context.Request, "city");
                 }
                 return customerCity;
             }
@@ -955,7 +961,7 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    return RequestForm(Request, "state");
+                    return RequestForm(m_context.Request, "state");
                 }
                 return customerState;
             }
@@ -970,7 +976,7 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    return RequestForm(Request, "zipcode");
+                    return RequestForm(m_context.Request, "zipcode");
                 }
                 return customerZip;
             }
@@ -985,7 +991,7 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    return RequestForm(Request, "country");
+                    return RequestForm(m_context.Request, "country");
                 }
                 return customerCountry;
             }
@@ -1000,7 +1006,7 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    return RequestForm(Request, "phone_number");
+                    return RequestForm(m_context.Request, "phone_number");
                 }
                 return customerPhone;
             }
@@ -1027,7 +1033,7 @@ namespace Qlmsvc
             get
             {
                 // GetQuantity is called on every read, and -1 is reported as 1.
-                quantity = GetQuantity();
+                quantity = RawQuantity;
                 if (quantity == -1)
                 {
                     quantity = 1; // default
@@ -1051,7 +1057,7 @@ namespace Qlmsvc
                         try
                         {
                             // The query string is checked before the form.
-                            qty = RequestQueryString(Request, "CF_seats");
+                            qty = RequestQueryString(m_context.Request, "CF_seats");
                         }
                         catch
                         {
@@ -1060,7 +1066,7 @@ namespace Qlmsvc
                         {
                             if (string.IsNullOrEmpty(qty))
                             {
-                                qty = RequestForm(Request, "CF_seats");
+                                qty = RequestForm(m_context.Request, "CF_seats");
                             }
 
                             if (!string.IsNullOrEmpty(qty))
@@ -1085,10 +1091,10 @@ namespace Qlmsvc
         {
             if (m_context != null)
             {
-                string strAttributes = RequestQueryString(Request, "attributes");
+                string strAttributes = RequestQueryString(m_context.Request, "attributes");
                 if (string.IsNullOrEmpty(strAttributes))
                 {
-                    strAttributes = RequestForm(Request, "attributes");
+                    strAttributes = RequestForm(m_context.Request, "attributes");
                 }
                 if (string.IsNullOrEmpty(strAttributes) == false)
                 {
@@ -1110,7 +1116,7 @@ namespace Qlmsvc
                 else
                 {
                     // Without an attributes field, the property is read directly from the form.
-                    return RequestForm(Request, property);
+                    return RequestForm(m_context.Request, property);
                 }
             }
             return string.Empty;

@@ -516,7 +516,7 @@ namespace Qlmsvc
         {
             get
             {
-                this.quantity = GetQuantity();
+                this.quantity = RawQuantity;
                 if (this.quantity == -1)
                     this.quantity = 1;
                 return this.quantity;

@@ -8,13 +8,12 @@ using System.Collections.Specialized;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using QlmLicenseLib;
-using QlmCommonLib;
-using QlmClasses;
 using QlmControls;
 using DevExpress.XtraEditors;
 using QlmServerHelper;
 using QlmServerUtils;
 using Microsoft.AspNetCore.Http;
+using HttpContext = Microsoft.AspNetCore.Http.HttpContext;
 
 
 namespace Qlmsvc
@@ -26,13 +25,13 @@ namespace Qlmsvc
 
 		public Salesforce(QlmContext qlmContext) : base(qlmContext)
 		{
-			m_bServerSidePost = true;
-			this.qlmServerPropertyMgr = QlmServerHelper.QlmServerHelper.GetQlmServerPropertyMgr(qlmContext);
+			writeEndResponse = true;
+			this.qlmServerPropertyMgr = new QlmServerPropertyMgr(qlmContext);
 		}
 
 		public Salesforce(QlmContext qlmContext, HttpContext m_context) : base(qlmContext, m_context)
 		{
-			WriteResponse = true;
+			writeEndResponse = true;
 			this.qlmServerPropertyMgr = new QlmServerPropertyMgr(qlmContext);
 		}
 
@@ -103,17 +102,17 @@ namespace Qlmsvc
 			if (isResult != null)
 			{
                 if (!string.IsNullOrEmpty(isResult.additional))
-                    Write(this, isResult.additional);
+                    WriteResponse(isResult.additional);
                 else
-                    Write(this, GetOutboundMessageResponse());
+                    WriteResponse(GetOutboundMessageResponse());
             }
 			else
-				Write(this, GetOutboundMessageResponse());
+				WriteResponse(GetOutboundMessageResponse());
 		}
 
 		public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
 		{
-            string callbackUrl = RequestForm("callback");
+            string callbackUrl = RequestForm(m_context.Request, "callback");
             // Only callbacks whose URL contains "v5" get the base class response; otherwise the
             // key is kept in m_strKeys and later emitted by WriteEnd inside the acknowledgement's
             // data element.
@@ -125,7 +124,7 @@ namespace Qlmsvc
 
 		public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
 		{
-            string callbackUrl = RequestForm("callback");
+            string callbackUrl = RequestForm(m_context.Request, "callback");
             if (!string.IsNullOrEmpty(callbackUrl) && callbackUrl.Contains("v5"))
 				base.WriteRenewSubscriptionResponse(activationKey, msg, success);
 			else
@@ -162,7 +161,7 @@ namespace Qlmsvc
 
 		public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
 		{
-			Write(this, msg);
+			WriteResponse(msg);
 		}
 
 		public override List<WebHookAction> WebHookHandler(string payload, QlmLicense qlmLicense, out string errorMessage, out string logMessage)
@@ -508,7 +507,7 @@ namespace Qlmsvc
 
 		public override int Quantity { get
 			{
-				this.quantity = QlmServerHelper.QlmServerHelper.GetQuantity(this);
+				this.quantity = this.RawQuantity;
 				// A missing quantity (-1) is treated as one unit, so callers of Quantity never see
 				// -1, unlike RawQuantity.
 				if (this.quantity == -1)
@@ -529,7 +528,7 @@ namespace Qlmsvc
 					string quantity = string.Empty;
 					try
 					{
-						quantity = base.RequestForm(this.m_context.Request, "quantity");
+						quantity = RequestForm(this.m_context.Request, "quantity");
 					}
 					catch { }
 					try

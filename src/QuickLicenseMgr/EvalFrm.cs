@@ -37,9 +37,9 @@ namespace QuickLicenseMgr
         {
             // A full licence hides the message and website link; an evaluation still in force
             // shows black text, any other state red.
-            if (PelreBex.TelroNex.LicenseState != PelreBex.TelroNex.ELicenseState.LicenseOK)
+            if (PelreBex.TelroNex.LicenseStatus != PelreBex.TelroNex.ELicenseState.LicenseOK)
             {
-                if (PelreBex.TelroNex.LicenseState == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
+                if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
                     this.lblMessage.ForeColor = System.Drawing.Color.Black;
                 else
                     this.lblMessage.ForeColor = System.Drawing.Color.Red;

@@ -1108,18 +1108,18 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
             eDBPath.Text = QlmServerUtils.QlmApp.DataPath;
 
             Settings settings = Settings.Default;
-            cbEnableLogging.Checked = settings.EnableLogging;
+            cbEnableLogging.Checked = settings.logToFile;
             cbLogLimitSize.Checked = settings.LimitLogSize;
-            spinLogSize.Value = settings.MaxLogSize;
+            spinLogSize.Value = settings.logMaxSize;
             // An empty log file path is replaced with a file in the user directory and written
             // back into the settings object.
-            if (settings.LogFile.Length == 0)
+            if (settings.logFilename.Length == 0)
             {
-                settings.LogFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(12004));
+                settings.logFilename = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(12004));
             }
-            txtLogFile.Text = settings.LogFile;
+            txtLogFile.Text = settings.logFilename;
 
-            cbLogDetails.Checked = settings.LogDetails;
+            cbLogDetails.Checked = settings.logInformation;
             cbAskUserReason.Checked = settings.AskUserReason;
             cbAskUserInfo.Checked = settings.AskUserInfo;
             cbAskUserLogging.Checked = settings.AskUserLogging;
@@ -1130,23 +1130,23 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
             else
                 cmbGeneral.SelectedIndex = index;
 
-            txtProxyUser.Text = settings.ProxyUserName;
+            txtProxyUser.Text = settings.proxyUser;
             txtProxyDomain.Text = settings.proxyDomain;
-            txtProxyServer.Text = settings.ProxyServer;
+            txtProxyServer.Text = settings.proxyHost;
             txtProxyPort.Text = settings.proxyPort;
-            txtProxyPassword.Text = PelreBex.IsCrypt.Decrypt(settings.ProxyPassword, PelreBex.TelroNex.ISGUIDE);
-            cbProxyAuthentication.Checked = settings.UseProxyAuthentication;
-            cbProxyServer.Checked = settings.useProxy;
+            txtProxyPassword.Text = PelreBex.IsCrypt.Decrypt(settings.proxyPwd, PelreBex.TelroNex.ISGUIDE);
+            cbProxyAuthentication.Checked = settings.useProxy;
+            cbProxyServer.Checked = settings.useProxyHost;
             cbOption1.Checked = settings.GeneralOption1;
             cbIconColor.Checked = settings.AssociateFiles;
             button1.Enabled = cbIconColor.Checked;
             cbOption3.Checked = settings.GeneralOption3;
             cbOption4.Checked = settings.GeneralOption4;
 
-            string skinName = settings.SkinName;
+            string skinName = settings.colorTheme;
             // An empty stored skin name falls back to a default; if that name is not among the
             // filtered skins nothing is selected and the palette list stays unfilled.
-            if (string.IsNullOrEmpty(settings.SkinName))
+            if (string.IsNullOrEmpty(settings.colorTheme))
             {
                 skinName = StringTable.GetString2(11981);
             }
@@ -1166,19 +1166,19 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
                     cbPalettes.SelectedIndex = paletteIndex;
             }
 
-            if (string.IsNullOrEmpty(settings.FontSize))
+            if (string.IsNullOrEmpty(settings.systemFontSize))
             {
-                settings.FontSize = StringTable.GetString2(11957);
+                settings.systemFontSize = StringTable.GetString2(11957);
             }
-            int fontSizeIndex = FindItemIndex(settings.FontSize, cbFontSize);
+            int fontSizeIndex = FindItemIndex(settings.systemFontSize, cbFontSize);
             if (fontSizeIndex != -1)
                 cbFontSize.SelectedIndex = fontSizeIndex;
 
-            if (string.IsNullOrEmpty(settings.FontName))
+            if (string.IsNullOrEmpty(settings.systemFont))
             {
-                settings.FontName = StringTable.GetString2(10615);
+                settings.systemFont = StringTable.GetString2(10615);
             }
-            fontEdit.EditValue = settings.FontName;
+            fontEdit.EditValue = settings.systemFont;
 
             cbOption2.Checked = settings.GeneralOption2;
 
@@ -1217,7 +1217,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
         }
         catch (Exception ex)
         {
-            PelreBex.IsEventLog.LogException(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(10139), 5, StringTable.GetString2(10064));
+            PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(10139), 5, StringTable.GetString2(10064));
         }
     }
 
@@ -1245,11 +1245,11 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
                 QlmServerUtils.QlmApp.OpenDatabase(QlmServerUtils.QlmApp.DataPath, string.Empty, string.Empty, StringTable.GetString2(10018));
             }
 
-            settings.EnableLogging = cbEnableLogging.Checked;
+            settings.logToFile = cbEnableLogging.Checked;
             settings.LimitLogSize = cbLogLimitSize.Checked;
-            settings.MaxLogSize = (int)spinLogSize.Value;
-            settings.LogFile = txtLogFile.Text;
-            settings.LogDetails = cbLogDetails.Checked;
+            settings.logMaxSize = (int)spinLogSize.Value;
+            settings.logFilename = txtLogFile.Text;
+            settings.logInformation = cbLogDetails.Checked;
             settings.AskUserReason = cbAskUserReason.Checked;
             settings.AskUserInfo = cbAskUserInfo.Checked;
             settings.AskUserLogging = cbAskUserLogging.Checked;
@@ -1260,24 +1260,24 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
             settings.DisplayMode = displayMode = cmbGeneral.SelectedItem.ToString();
             PelreBex.TelroNex.DisplayMode = displayMode;
 
-            settings.ProxyUserName = txtProxyUser.Text;
+            settings.proxyUser = txtProxyUser.Text;
             // The password is stored encrypted with the same key LoadSettings uses to decrypt it;
             // the proxy data receives the encrypted form, not the plain text.
             string encryptedPassword = PelreBex.IsCrypt.Encrypt(txtProxyPassword.Text, PelreBex.TelroNex.ISGUIDE);
-            settings.ProxyPassword = encryptedPassword;
+            settings.proxyPwd = encryptedPassword;
             settings.proxyDomain = txtProxyDomain.Text;
-            settings.UseProxyAuthentication = cbProxyAuthentication.Checked;
-            settings.useProxy = cbProxyServer.Checked;
-            settings.ProxyServer = txtProxyServer.Text;
+            settings.useProxy = cbProxyAuthentication.Checked;
+            settings.useProxyHost = cbProxyServer.Checked;
+            settings.proxyHost = txtProxyServer.Text;
             settings.proxyPort = txtProxyPort.Text;
 
-            QlmLicenseLib.QlmProxyData.proxyData.UseAuthentication = settings.UseProxyAuthentication;
-            QlmLicenseLib.QlmProxyData.proxyData.UserName = settings.ProxyUserName;
-            QlmLicenseLib.QlmProxyData.proxyData.Password = encryptedPassword;
+            QlmLicenseLib.QlmProxyData.proxyData.BasicAccessAuthentication = settings.useProxy;
+            QlmLicenseLib.QlmProxyData.proxyData.ProxyUsername = settings.proxyUser;
+            QlmLicenseLib.QlmProxyData.proxyData.ProxyPassword = encryptedPassword;
             QlmLicenseLib.QlmProxyData.proxyData.Domain = settings.proxyDomain;
-            QlmLicenseLib.QlmProxyData.proxyData.UseProxyServer = settings.useProxy;
-            QlmLicenseLib.QlmProxyData.proxyData.Server = settings.ProxyServer;
-            QlmLicenseLib.QlmProxyData.proxyData.Port = settings.proxyPort;
+            QlmLicenseLib.QlmProxyData.proxyData.UseProxy = settings.useProxyHost;
+            QlmLicenseLib.QlmProxyData.proxyData.ProxyAddress = settings.proxyHost;
+            QlmLicenseLib.QlmProxyData.proxyData.ProxyPort = settings.proxyPort;
 
             settings.GeneralOption1 = cbOption1.Checked;
             PelreBex.TelroNex.GeneralOption1 = settings.GeneralOption1;
@@ -1292,8 +1292,8 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
 
             settings.DefaultSkinName = cbSkins.Text;
             settings.LastSkinName = cbSkins.Text;
-            settings.FontSize = cbFontSize.Text;
-            settings.FontName = fontEdit.EditValue.ToString();
+            settings.systemFontSize = cbFontSize.Text;
+            settings.systemFont = fontEdit.EditValue.ToString();
             settings.GeneralOption2 = cbOption2.Checked;
             settings.GeneralOption3 = cbOption3.Checked;
             settings.GeneralOption4 = cbOption4.Checked;
@@ -1511,7 +1511,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
         modified = true;
 
         string skinName = cbSkins.Text;
-        Settings.Default.SkinName = skinName;
+        Settings.Default.colorTheme = skinName;
         UserLookAndFeel.Default.SetSkinStyle(skinName);
         SetSkin(cbPalettes, skinName);
         // A skin without custom palettes leaves the palette list empty, so the stored palette is
@@ -1570,14 +1570,14 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
     private void cbFontSize_SelectedIndexChanged(object sender, System.EventArgs e)
     {
         modified = true;
-        Settings.Default.FontSize = cbFontSize.Text;
+        Settings.Default.systemFontSize = cbFontSize.Text;
         mainFrm.ApplyLookAndFeelFonts();
     }
 
     private void fontEdit_SelectedIndexChanged(object sender, System.EventArgs e)
     {
         modified = true;
-        Settings.Default.FontName = fontEdit.EditValue.ToString();
+        Settings.Default.systemFont = fontEdit.EditValue.ToString();
         mainFrm.ApplyLookAndFeelFonts();
     }
 

@@ -115,7 +115,6 @@ namespace DevExpress.Utils
   {
     public SuperToolTip SuperTip { get; set; }
     public ToolTipType ToolTipType { get; set; }
-    public string ToolTip { get; set; }
   }
   public class ToolTipControllerGetActiveObjectInfoEventArgs : EventArgs
   {
@@ -125,7 +124,7 @@ namespace DevExpress.Utils
     public ToolTipControlInfo Info { get; set; }
   }
   public delegate void ToolTipControllerGetActiveObjectInfoEventHandler(object sender, ToolTipControllerGetActiveObjectInfoEventArgs e);
-  public class HyperlinkClickEventArgs : EventArgs { public string Link { get; set; } public string Text { get; set; } }
+  public class HyperlinkClickEventArgs : EventArgs { public string Link { get; set; } }
   public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
 
   /// <summary>Shows tool tips through a WinForms ToolTip.</summary>
@@ -156,7 +155,7 @@ namespace DevExpress.Utils
     public void ShowHint(ToolTipControllerShowEventArgs e, Point p)
     {
       var f = Form.ActiveForm; if (f == null) return;
-      var text = e.SuperTip?.ToString() ?? e.ToolTip;
+      var text = e.SuperTip?.ToString();
       var info = new ToolTipControllerGetActiveObjectInfoEventArgs(f, f.PointToClient(p));
       GetActiveObjectInfo?.Invoke(this, info);
       tip.Show(info.Info?.SuperTip?.ToString() ?? info.Info?.Text ?? text, f, f.PointToClient(p));
@@ -170,8 +169,10 @@ namespace DevExpress.Utils
   }
 
   /// <summary>A list of images kept under names.</summary>
-  public class ImageCollection : Component
+  public class ImageCollection : Component, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public ImageCollection() { }
     public ImageCollection(IContainer container) { container?.Add(this); }
     public Size ImageSize { get; set; } = new Size(16, 16);
@@ -189,7 +190,6 @@ namespace DevExpress.Utils
   public class DXMouseEventArgs : MouseEventArgs
   {
     public DXMouseEventArgs(MouseButtons b, int c, int x, int y, int d) : base(b, c, x, y, d) { }
-    public bool Handled { get; set; }
   }
 }
 
@@ -197,14 +197,10 @@ namespace DevExpress.Utils.Menu
 {
   public class DXMenuItem
   {
-    public DXMenuItem() { }
-    public DXMenuItem(string caption) { Caption = caption; }
-    public DXMenuItem(string caption, EventHandler click) : this(caption) { Click += click; }
     public string Caption { get; set; }
     public bool BeginGroup { get; set; }
-    public bool Enabled { get; set; } = true;
     public event EventHandler Click;
-    public void OnClick() => Click?.Invoke(this, EventArgs.Empty);
+    internal void OnClick() => Click?.Invoke(this, EventArgs.Empty);
   }
   public class DXPopupMenu { public List<DXMenuItem> Items { get; } = new List<DXMenuItem>(); }
 }
@@ -282,7 +278,7 @@ namespace DevExpress.Data.Helpers { internal class Marker { } }
 namespace DevExpress.Data.Mask { public class DateTimeMaskManager { } }
 namespace DevExpress.Data.Mask.Internal
 {
-  public class MaskSettings<T> { readonly Dictionary<string, object> values = new Dictionary<string, object>(); public void Set(string key, object value) => values[key] = value; public object Get(string key) => values.TryGetValue(key, out var v) ? v : null; }
+  public class MaskSettings<T> { readonly Dictionary<string, object> values = new Dictionary<string, object>(); public void Set(string key, object value) => values[key] = value; }
 }
 namespace DevExpress.Charts.Native { public enum ZoomingKind { ZoomIn, ZoomOut } }
 namespace DevExpress.Export { internal class Marker { } }

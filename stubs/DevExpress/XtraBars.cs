@@ -20,12 +20,13 @@ namespace DevExpress.XtraBars
   public enum BarItemPaintStyle { Standard, Caption, CaptionGlyph, CaptionInMenu }
   public enum AnimationType { Default, System, None, Fade }
 
-  public class BarItemAppearances { public AppearanceObject Normal { get; } = new AppearanceObject(); public AppearanceObject Pressed { get; } = new AppearanceObject(); public AppearanceObject Hovered { get; } = new AppearanceObject(); public AppearanceObject Disabled { get; } = new AppearanceObject(); }
+  public class BarItemAppearances { public AppearanceObject Normal { get; } = new AppearanceObject(); public AppearanceObject Pressed { get; } = new AppearanceObject(); }
 
   /// <summary>A command; each place it is shown (a link) is a tool-strip item whose click raises ItemClick with this item.</summary>
   public class BarItem : Component
   {
     internal readonly List<ToolStripItem> shown = new List<ToolStripItem>();
+    internal BarItems Owner;
     string caption = ""; bool enabled = true; BarItemVisibility visibility;
     public string Name { get; set; }
     public int Id { get; set; }
@@ -36,7 +37,6 @@ namespace DevExpress.XtraBars
     public string Hint { get; set; }
     public SuperToolTip SuperTip { get; set; }
     public ImageOptions ImageOptions { get; } = new ImageOptions();
-    public Image Glyph { get => ImageOptions.Image; set => ImageOptions.Image = value; }
     public BarItemPaintStyle PaintStyle { get; set; }
     public BarItemLinkAlignment Alignment { get; set; }
     public BarItemAppearances ItemAppearance { get; } = new BarItemAppearances();
@@ -44,9 +44,7 @@ namespace DevExpress.XtraBars
     public int LargeWidth { get; set; }
     public int LeftIndent { get; set; }
     public Size Size { get; set; }
-    public BarManager Manager { get; set; }
     public event ItemClickEventHandler ItemClick;
-    public void PerformClick() => OnClick(null);
     internal virtual void OnClick(BarItemLink link) => ItemClick?.Invoke(this, new ItemClickEventArgs(this, link));
     internal virtual ToolStripItem Make(bool status) => status ? (ToolStripItem)new ToolStripStatusLabel() : new ToolStripButton();
     internal ToolStripItem CreateToolStripItem(bool status)
@@ -72,11 +70,8 @@ namespace DevExpress.XtraBars
   public class BarButtonItem : BarItem
   {
     public BarButtonItem() { }
-    public BarButtonItem(BarManager manager, string caption) { Manager = manager; Caption = caption; manager?.Items.Add(this); }
-    public BarButtonStyle ButtonStyle { get; set; }
-    public PopupMenu DropDownControl { get; set; }
+    public BarButtonItem(BarManager manager, string caption) { Caption = caption; manager?.Items.Add(this); }
   }
-  public enum BarButtonStyle { Default, Check, DropDown, CheckDropDown }
   public class BarLargeButtonItem : BarButtonItem { }
   /// <summary>A drop-down of further items.</summary>
   public class BarSubItem : BarItem
@@ -102,10 +97,11 @@ namespace DevExpress.XtraBars
     public BarCheckStyles CheckStyle { get; set; }
     public int GroupIndex { get; set; }
     public event ItemClickEventHandler CheckedChanged;
+    /// <summary>A click flips the check; items of one GroupIndex (in the same Items) are checked one at a time.</summary>
     internal override void OnClick(BarItemLink link)
     {
-      if (GroupIndex != 0 && Manager == null) Checked = true;
-      else if (GroupIndex == 0 || AllowAllUp || !Checked) Checked = !Checked || (GroupIndex != 0 && !AllowAllUp);
+      if (GroupIndex == 0 || AllowAllUp) Checked = !Checked; else Checked = true;
+      if (Checked && GroupIndex != 0 && Owner != null) foreach (var other in Owner.OfType<BarCheckItem>()) if (other != this && other.GroupIndex == GroupIndex) other.Checked = false;
       base.OnClick(link);
     }
     internal override void Update(ToolStripItem t) { base.Update(t); if (t is ToolStripButton b) b.Checked = isChecked; }
@@ -129,7 +125,6 @@ namespace DevExpress.XtraBars
     public BarItemLink(BarItem item, ToolStripItem shown) { Item = item; this.shown = shown; }
     public BarItem Item { get; }
     public string Caption => Item.Caption;
-    public bool BeginGroup { get; set; }
     public Rectangle Bounds => shown?.Bounds ?? Rectangle.Empty;
     public Point LinkPointToScreen(Point p) => shown?.Owner?.PointToScreen(new Point(shown.Bounds.X + p.X, shown.Bounds.Y + p.Y)) ?? p;
   }
@@ -139,42 +134,36 @@ namespace DevExpress.XtraBars
     readonly List<BarItemLink> links = new List<BarItemLink>();
     internal ToolStripItemCollection Target;
     internal bool Status;
-    public BarItemLink Add(BarItem item) => Add(item, false);
-    public BarItemLink Add(BarItem item, bool beginGroup)
+    public BarItemLink Add(BarItem item)
     {
       ToolStripItem t = null;
-      if (Target != null) { if (beginGroup && Target.Count > 0) Target.Add(new ToolStripSeparator()); t = item.CreateToolStripItem(Status); Target.Add(t); }
-      var l = new BarItemLink(item, t) { BeginGroup = beginGroup };
+      if (Target != null) { t = item.CreateToolStripItem(Status); Target.Add(t); }
+      var l = new BarItemLink(item, t);
       links.Add(l);
       return l;
     }
-    public void AddRange(BarItem[] items) { foreach (var i in items) Add(i); }
     public int Count => links.Count;
-    public BarItemLink this[int index] => links[index];
-    public void Clear() { links.Clear(); Target?.Clear(); }
     public IEnumerator<BarItemLink> GetEnumerator() => links.GetEnumerator();
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
   }
   public class LinkPersistInfo
   {
     public LinkPersistInfo(BarItem item) { Item = item; }
-    public LinkPersistInfo(BarItem item, bool beginGroup) { Item = item; BeginGroup = beginGroup; }
-    public BarItem Item { get; }
-    public bool BeginGroup { get; set; }
+    internal readonly BarItem Item;
   }
   public class LinksInfo : Collection<LinkPersistInfo>
   {
     internal BarItemLinkCollection Links;
     public void AddRange(LinkPersistInfo[] infos) { foreach (var i in infos) Add(i); }
-    protected override void InsertItem(int index, LinkPersistInfo item) { base.InsertItem(index, item); Links?.Add(item.Item, item.BeginGroup); }
+    protected override void InsertItem(int index, LinkPersistInfo item) { base.InsertItem(index, item); Links?.Add(item.Item); }
   }
   public class BarItems : Collection<BarItem>
   {
+    protected override void InsertItem(int index, BarItem item) { base.InsertItem(index, item); item.Owner = this; }
     public void AddRange(BarItem[] items) { foreach (var i in items) Add(i); }
-    public BarItem this[string name] => this.FirstOrDefault(i => i.Name == name);
   }
 
-  public class OptionsBar { public bool MultiLine { get; set; } public bool UseWholeRow { get; set; } public bool DrawDragBorder { get; set; } = true; }
+  public class OptionsBar { public bool MultiLine { get; set; } public bool UseWholeRow { get; set; } }
   /// <summary>A tool bar of a bar manager, shown as a ToolStrip in the dock control of its side.</summary>
   public class Bar
   {
@@ -189,7 +178,7 @@ namespace DevExpress.XtraBars
     public BarDockStyle DockStyle { get; set; } = BarDockStyle.Top;
     public Point FloatLocation { get; set; }
     public OptionsBar OptionsBar { get; } = new OptionsBar();
-    public BarItemLinkCollection ItemLinks { get; }
+    internal readonly BarItemLinkCollection ItemLinks;
     public LinksInfo LinksPersistInfo { get; }
   }
   public class Bars : Collection<Bar>
@@ -200,8 +189,10 @@ namespace DevExpress.XtraBars
     protected override void InsertItem(int index, Bar item) { base.InsertItem(index, item); manager.Place(); }
   }
   /// <summary>Holds bars and items of a form; each bar is shown in the bar dock control of its side.</summary>
-  public class BarManager : Component
+  public class BarManager : Component, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public BarManager() { Bars = new Bars(this); }
     public BarManager(IContainer container) : this() { container?.Add(this); }
     public Bars Bars { get; }
@@ -211,9 +202,7 @@ namespace DevExpress.XtraBars
     public object Images { get; set; }
     public object LargeImages { get; set; }
     public Bar MainMenu { get; set; }
-    public Bar StatusBar { get; set; }
     public int MaxItemId { get; set; }
-    public BarAndDockingController Controller { get; set; }
     internal void Place()
     {
       foreach (var b in Bars)
@@ -222,8 +211,6 @@ namespace DevExpress.XtraBars
         if (dock != null && b.Strip.Parent != dock) { dock.Controls.Add(b.Strip); dock.Height = Math.Max(dock.Height, b.Strip.Height); }
       }
     }
-    public void BeginUpdate() { }
-    public void EndUpdate() => Place();
   }
   public class BarDockControl : Panel
   {
@@ -232,8 +219,10 @@ namespace DevExpress.XtraBars
     public BarManager Manager { get => manager; set { manager = value; if (value != null && !value.DockControls.Contains(this)) value.DockControls.Add(this); value?.Place(); } }
     protected override void OnDockChanged(EventArgs e) { base.OnDockChanged(e); manager?.Place(); }
   }
-  public class BarAndDockingController : Component
+  public class BarAndDockingController : Component, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public BarAndDockingController() { }
     public BarAndDockingController(IContainer container) { container?.Add(this); }
     public RibbonAppearances AppearancesRibbon { get; } = new RibbonAppearances();
@@ -247,30 +236,30 @@ namespace DevExpress.XtraBars
   {
     public DefaultBarAndDockingController() { }
     public DefaultBarAndDockingController(IContainer container) { container?.Add(this); }
-    public BarAndDockingController Controller { get; } = new BarAndDockingController();
   }
 
   /// <summary>A context menu of bar items.</summary>
-  public class PopupMenu : Component
+  public class PopupMenu : Component, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     readonly ContextMenuStrip menu = new ContextMenuStrip();
     public PopupMenu() { ItemLinks = new BarItemLinkCollection { Target = menu.Items }; LinksPersistInfo = new LinksInfo { Links = ItemLinks }; menu.Opening += (s, e) => BeforePopup?.Invoke(this, e); }
     public PopupMenu(IContainer container) : this() { container?.Add(this); }
     public string Name { get; set; }
     public BarManager Manager { get; set; }
-    public object Ribbon { get; set; }
     public BarItemLinkCollection ItemLinks { get; }
     public LinksInfo LinksPersistInfo { get; }
     public event CancelEventHandler BeforePopup;
     public void ShowPopup(Point screenPoint) => menu.Show(screenPoint);
-    public void HidePopup() => menu.Hide();
   }
   /// <summary>A panel shown as a drop-down at a point of the screen.</summary>
-  public class PopupControlContainer : Panel
+  public class PopupControlContainer : Panel, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public PopupControlContainer() { }
     public PopupControlContainer(IContainer container) { container?.Add(this); }
-    public BarManager Manager { get; set; }
     public object Ribbon { get; set; }
     public void ShowPopup(Point screenPoint)
     {
@@ -278,7 +267,6 @@ namespace DevExpress.XtraBars
       host.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size });
       host.Show(screenPoint);
     }
-    public void HidePopup() => (Parent as ToolStrip)?.Hide();
   }
   public class ItemClickEventArgs : EventArgs
   {
@@ -302,12 +290,14 @@ namespace DevExpress.XtraBars.Ribbon
     public RibbonControl Ribbon { get; set; }
     public RibbonStatusBar StatusBar { get; set; }
   }
-  public class RibbonToolbar { public bool ShowCustomizeItem { get; set; } public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection(); }
+  public class RibbonToolbar { public bool ShowCustomizeItem { get; set; } }
   public class RibbonOptionsExpandCollapseMenu { public DefaultBoolean EnableExpandCollapseMenu { get; set; } }
 
   /// <summary>The ribbon: a tab for each visible page, each tab a ToolStrip with the groups' items.</summary>
-  public class RibbonControl : TabControl
+  public class RibbonControl : TabControl, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     bool selecting;
     public RibbonControl() { Dock = DockStyle.Top; Height = 90; Pages = new RibbonPageCollection(this); }
     public RibbonPageCollection Pages { get; }
@@ -335,7 +325,6 @@ namespace DevExpress.XtraBars.Ribbon
     public ShowPageHeadersMode ShowPageHeadersMode { get; set; }
     public bool ShowQatLocationSelector { get; set; }
     public bool ShowToolbarCustomizeItem { get; set; }
-    public bool Minimized { get; set; }
     public void ForceInitialize() { }
     public RibbonPage SelectedPage
     {
@@ -343,14 +332,6 @@ namespace DevExpress.XtraBars.Ribbon
       set { if (value?.Tab != null && value.Tab.Parent == this) SelectedTab = value.Tab; }
     }
     public event EventHandler SelectedPageChanged;
-    public event RibbonPageChangingEventHandler SelectedPageChanging;
-    protected override void OnSelecting(TabControlCancelEventArgs e)
-    {
-      base.OnSelecting(e);
-      var a = new RibbonPageChangingEventArgs(SelectedPage, (e.TabPage as RibbonTab)?.Page);
-      SelectedPageChanging?.Invoke(this, a);
-      e.Cancel = a.Cancel;
-    }
     protected override void OnSelectedIndexChanged(EventArgs e) { base.OnSelectedIndexChanged(e); if (!selecting) SelectedPageChanged?.Invoke(this, e); }
     internal void ShowPages()
     {
@@ -364,8 +345,6 @@ namespace DevExpress.XtraBars.Ribbon
       if (sel != null && sel.Visible) SelectedPage = sel; else if (sel != SelectedPage) SelectedPageChanged?.Invoke(this, EventArgs.Empty);
     }
   }
-  public class RibbonPageChangingEventArgs : CancelEventArgs { public RibbonPageChangingEventArgs(RibbonPage prev, RibbonPage page) { PrevPage = prev; Page = page; } public RibbonPage PrevPage { get; } public RibbonPage Page { get; } }
-  public delegate void RibbonPageChangingEventHandler(object sender, RibbonPageChangingEventArgs e);
   public class RibbonPageCollection : Collection<RibbonPage>
   {
     readonly RibbonControl ribbon;
@@ -388,8 +367,6 @@ namespace DevExpress.XtraBars.Ribbon
     public string Name { get => Tab.Name; set => Tab.Name = value; }
     public string Text { get => Tab.Text; set => Tab.Text = value; }
     public bool Visible { get => visible; set { visible = value; Ribbon?.ShowPages(); } }
-    public object Tag { get; set; }
-    public ImageOptions ImageOptions { get; } = new ImageOptions();
     public RibbonPageGroupCollection Groups { get; }
   }
   public class RibbonPageGroupCollection : Collection<RibbonPageGroup>
@@ -413,8 +390,6 @@ namespace DevExpress.XtraBars.Ribbon
     public bool Visible { get => visible; set { visible = value; caption.Visible = separator.Visible = value; foreach (ToolStripItem t in ItemLinks.Target) t.Visible = value; } }
     bool visible = true;
     public DefaultBoolean CaptionButtonVisible { get; set; }
-    public bool AllowTextClipping { get; set; }
-    public bool ShowCaptionButton { get; set; }
     public RibbonPageGroupItemsLayout ItemsLayout { get; set; }
     public BarItemLinkCollection ItemLinks { get; }
     internal void Attach(ToolStrip s)
@@ -427,7 +402,7 @@ namespace DevExpress.XtraBars.Ribbon
       foreach (var t in pending) s.Items.Add(t);
     }
   }
-  public class RibbonPageCategory : Component { public string Text { get; set; } public bool Visible { get; set; } }
+  public class RibbonPageCategory : Component { public string Name { get; set; } public string Text { get; set; } public bool Visible { get; set; } }
   /// <summary>The status bar of a ribbon form; its items are status-strip labels.</summary>
   public class RibbonStatusBar : StatusStrip
   {
@@ -435,8 +410,8 @@ namespace DevExpress.XtraBars.Ribbon
     public RibbonControl Ribbon { get; set; }
     public BarItemLinkCollection ItemLinks { get; }
   }
-  public class ApplicationMenu : Component { public ApplicationMenu() { } public ApplicationMenu(IContainer c) { c?.Add(this); } public RibbonControl Ribbon { get; set; } public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection(); }
-  public class GalleryDropDown : Component { public GalleryDropDown() { } public GalleryDropDown(IContainer c) { c?.Add(this); } public BarManager Manager { get; set; } public RibbonControl Ribbon { get; set; } public string Name { get; set; } }
+  public class ApplicationMenu : Component, ISupportInitialize { void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { } public ApplicationMenu() { } public ApplicationMenu(IContainer c) { c?.Add(this); } public RibbonControl Ribbon { get; set; } public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection(); }
+  public class GalleryDropDown : Component, ISupportInitialize { void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { } public GalleryDropDown() { } public GalleryDropDown(IContainer c) { c?.Add(this); } public BarManager Manager { get; set; } public string Name { get; set; } }
 }
 namespace DevExpress.XtraBars.Ribbon.ViewInfo { internal class Marker { } }
 
@@ -444,7 +419,7 @@ namespace DevExpress.XtraBars.Docking
 {
   public enum DockingStyle { Float, Top, Bottom, Left, Right, Fill }
   public enum LayoutOrientation { Horizontal, Vertical }
-  public class DockManager : Component
+  public class DockManager : Component, ISupportInitialize
   {
     public DockManager() { }
     public DockManager(IContainer container) { container?.Add(this); }
@@ -452,11 +427,10 @@ namespace DevExpress.XtraBars.Docking
     public List<DockPanel> RootPanels { get; } = new List<DockPanel>();
     public List<string> TopZIndexControls { get; } = new List<string>();
     public ToolTipController ToolTipController { get; set; }
-    public object Controller { get; set; }
     public void BeginInit() { }
     public void EndInit() { }
   }
-  public class DockPanelOptions { public bool AllowDockAsTabbedDocument { get; set; } public bool AllowDockBottom { get; set; } = true; public bool AllowDockFill { get; set; } = true; public bool AllowDockLeft { get; set; } = true; public bool AllowDockRight { get; set; } = true; public bool AllowDockTop { get; set; } = true; public bool AllowFloating { get; set; } = true; public bool FloatOnDblClick { get; set; } = true; public bool ShowCloseButton { get; set; } = true; public bool ShowAutoHideButton { get; set; } = true; public bool ShowMaximizeButton { get; set; } = true; }
+  public class DockPanelOptions { public bool AllowDockAsTabbedDocument { get; set; } public bool AllowDockBottom { get; set; } = true; public bool AllowDockFill { get; set; } = true; public bool AllowDockLeft { get; set; } = true; public bool AllowDockRight { get; set; } = true; public bool AllowDockTop { get; set; } = true; public bool AllowFloating { get; set; } = true; public bool FloatOnDblClick { get; set; } = true; public bool ShowCloseButton { get; set; } = true; public bool ShowMaximizeButton { get; set; } = true; }
   /// <summary>A docked panel: a panel with its caption on top.</summary>
   public class DockPanel : Panel
   {
@@ -470,7 +444,6 @@ namespace DevExpress.XtraBars.Docking
     public DockPanelOptions Options { get; } = new DockPanelOptions();
     public LayoutOrientation Orientation { get; set; }
     public Size OriginalSize { get; set; }
-    public ControlContainer ControlContainer => Controls.OfType<ControlContainer>().FirstOrDefault();
   }
   public class ControlContainer : Panel { public ControlContainer() { Dock = DockStyle.Fill; } }
 }
@@ -480,8 +453,10 @@ namespace DevExpress.XtraBars.Navigation
 {
   public enum ElementStyle { Group, Item }
   /// <summary>An accordion: its elements as a tree; a click on an element raises its Click and selects it.</summary>
-  public class AccordionControl : Panel
+  public class AccordionControl : Panel, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     internal readonly TreeView Tree = new TreeView { Dock = DockStyle.Fill, HideSelection = false, FullRowSelect = true, ShowLines = false };
     public AccordionControl()
     {
@@ -495,18 +470,13 @@ namespace DevExpress.XtraBars.Navigation
     public AccordionControlElement SelectedElement { get => (Tree.SelectedNode?.Tag as AccordionControlElement); set => Tree.SelectedNode = value?.Node; }
     public void MakeElementVisible(AccordionControlElement e) => e?.Node.EnsureVisible();
     public void RestoreLayoutFromXml(string path) { }
-    public void SaveLayoutToXml(string path) { }
   }
   public class AccordionControlElementCollection : IEnumerable<AccordionControlElement>
   {
     readonly TreeNodeCollection nodes;
     public AccordionControlElementCollection(TreeNodeCollection nodes) { this.nodes = nodes; }
     public void Add(AccordionControlElement e) => nodes.Add(e.Node);
-    public void AddRange(AccordionControlElement[] es) { foreach (var e in es) Add(e); }
-    public void Remove(AccordionControlElement e) => nodes.Remove(e.Node);
     public void Clear() => nodes.Clear();
-    public int Count => nodes.Count;
-    public AccordionControlElement this[int i] => (AccordionControlElement)nodes[i].Tag;
     public IEnumerator<AccordionControlElement> GetEnumerator() => nodes.Cast<TreeNode>().Select(n => (AccordionControlElement)n.Tag).ToList().GetEnumerator();
     IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
   }
@@ -520,7 +490,6 @@ namespace DevExpress.XtraBars.Navigation
     public string Text { get => Node.Text; set => Node.Text = value; }
     public string Hint { get => Node.ToolTipText; set => Node.ToolTipText = value; }
     public bool Expanded { get => Node.IsExpanded; set { if (value) Node.Expand(); else Node.Collapse(); } }
-    public bool Visible { get; set; } = true;
     public Image Image { get; set; }
     public ElementStyle Style { get; set; }
     public object Tag { get; set; }

@@ -65,9 +65,7 @@ namespace DevExpress.XtraEditors
     }
     public SuperToolTip SuperTip { get; set; }
     public string ToolTip { get; set; }
-    public string ToolTipTitle { get; set; }
     public ToolTipIconType ToolTipIconType { get; set; }
-    public ToolTipController ToolTipController { get; set; }
     public object StyleController { get; set; }
     public object MenuManager { get; set; }
   }
@@ -95,14 +93,14 @@ namespace DevExpress.XtraEditors
     protected override RepositoryItemTextEdit CreateProperties() => new RepositoryItemMemoEdit();
     public new RepositoryItemMemoEdit Properties => (RepositoryItemMemoEdit)base.Properties;
   }
-  /// <summary>A text box whose value is a link; a double click raises OpenLink and, unless handled, opens it.</summary>
+  /// <summary>A text box whose value is a link; a click raises OpenLink and, unless handled, opens it.</summary>
   public class HyperLinkEdit : TextEdit
   {
     public HyperLinkEdit() { ForeColor = Color.Blue; Cursor = Cursors.Hand; }
     public event OpenLinkEventHandler OpenLink;
-    protected override void OnDoubleClick(EventArgs e)
+    protected override void OnClick(EventArgs e)
     {
-      base.OnDoubleClick(e);
+      base.OnClick(e);
       var a = new OpenLinkEventArgs(EditValue);
       OpenLink?.Invoke(this, a);
       if (!a.Handled && !string.IsNullOrEmpty(a.EditValue?.ToString())) try { System.Diagnostics.Process.Start(a.EditValue.ToString()); } catch (Exception) { }
@@ -118,7 +116,7 @@ namespace DevExpress.XtraEditors
   {
     readonly EditEvents events = new EditEvents();
     readonly RepositoryItemSpinEdit properties;
-    public SpinEdit() { Minimum = decimal.MinValue; Maximum = decimal.MaxValue; properties = new RepositoryItemSpinEdit { Owner = this }; events.Track(Value); }
+    public SpinEdit() { Minimum = decimal.MinValue; Maximum = decimal.MaxValue; DecimalPlaces = 2; properties = new RepositoryItemSpinEdit { Owner = this }; events.Track(Value); }
     public RepositoryItemSpinEdit Properties => properties;
     public object EditValue { get => Value; set => Value = value == null || value is DBNull ? 0 : Math.Min(Maximum, Math.Max(Minimum, Convert.ToDecimal(value))); }
     public event EventHandler EditValueChanged;
@@ -128,7 +126,6 @@ namespace DevExpress.XtraEditors
     public string ToolTip { get; set; }
     public ToolTipIconType ToolTipIconType { get; set; }
     public object StyleController { get; set; }
-    public object MenuManager { get; set; }
   }
 
   public class DateEdit : DateTimePicker, BaseEdit
@@ -173,7 +170,6 @@ namespace DevExpress.XtraEditors
     public ToolTipIconType ToolTipIconType { get; set; }
     public ToolTipController ToolTipController { get; set; }
     public object StyleController { get; set; }
-    public object MenuManager { get; set; }
   }
 
   public class CheckEdit : CheckBox, BaseEdit
@@ -281,10 +277,13 @@ namespace DevExpress.XtraEditors
       foreach (var i in Properties.Items) i.CheckState = wanted.Contains(i.Value?.ToString()) ? CheckState.Checked : CheckState.Unchecked;
       Properties.SynchronizeEditValueWithCheckedItems();
     }
+    /// <summary>The list shows the checked values first, then each item with its check; choosing an item flips its check.</summary>
+    protected override void OnDropDown(EventArgs e) { ShowChecked(); base.OnDropDown(e); }
     protected override void OnSelectionChangeCommitted(EventArgs e)
     {
       base.OnSelectionChangeCommitted(e);
-      if (SelectedIndex >= 0 && SelectedIndex < Properties.Items.Count) Properties.Toggle(SelectedIndex);
+      int i = SelectedIndex - 1;
+      if (i >= 0 && i < Properties.Items.Count) BeginInvoke((Action)(() => Properties.Toggle(i)));
     }
     internal void ShowChecked() { BeginUpdate(); Items.Clear(); Items.Add(EditValue); SelectedIndex = 0; foreach (var i in Properties.Items) Items.Add((i.CheckState == CheckState.Checked ? "[x] " : "[ ] ") + (i.Description ?? i.Value)); EndUpdate(); Track(); }
   }
@@ -334,8 +333,6 @@ namespace DevExpress.XtraEditors
     public SuperToolTip SuperTip { get; set; }
     public string ToolTip { get; set; }
     public ToolTipIconType ToolTipIconType { get; set; }
-    public object StyleController { get; set; }
-    public object MenuManager { get; set; }
   }
 
   public class LabelControl : Label, BaseControl
@@ -355,12 +352,7 @@ namespace DevExpress.XtraEditors
     public ToolTipIconType ToolTipIconType { get; set; }
     public object StyleController { get; set; }
   }
-  public class HyperlinkLabelControl : LabelControl
-  {
-    public HyperlinkLabelControl() { ForeColor = Color.Blue; Cursor = Cursors.Hand; }
-    public event EventHandler<HyperlinkClickEventArgs> HyperlinkClick;
-    protected override void OnClick(EventArgs e) { base.OnClick(e); HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs { Text = Text }); }
-  }
+  public class HyperlinkLabelControl : LabelControl { public HyperlinkLabelControl() { ForeColor = Color.Blue; Cursor = Cursors.Hand; } }
 
   public class SimpleButton : Button, BaseControl
   {
@@ -398,8 +390,10 @@ namespace DevExpress.XtraEditors
     }
   }
 
-  public class GroupControl : GroupBox, BaseControl
+  public class GroupControl : GroupBox, BaseControl, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public GroupControl() { Appearance = new AppearanceObject(this); }
     public AppearanceObject Appearance { get; }
     public BorderStyles BorderStyle { get; set; }
@@ -409,8 +403,10 @@ namespace DevExpress.XtraEditors
     public string ToolTip { get; set; }
     public ToolTipIconType ToolTipIconType { get; set; }
   }
-  public class PanelControl : Panel, BaseControl
+  public class PanelControl : Panel, BaseControl, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public PanelControl() { Appearance = new AppearanceObject(this); }
     public AppearanceObject Appearance { get; }
     public new BorderStyles BorderStyle { get => borderStyle; set { borderStyle = value; base.BorderStyle = value == BorderStyles.NoBorder ? System.Windows.Forms.BorderStyle.None : System.Windows.Forms.BorderStyle.FixedSingle; } }
@@ -419,8 +415,10 @@ namespace DevExpress.XtraEditors
     public string ToolTip { get; set; }
     public ToolTipIconType ToolTipIconType { get; set; }
   }
-  public class SeparatorControl : Label
+  public class SeparatorControl : Label, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public SeparatorControl() { BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D; AutoSize = false; Height = 2; }
   }
   public class PopupContainerControl : Panel { }
@@ -449,7 +447,7 @@ namespace DevExpress.XtraEditors
     public class CheckedItemCollection : List<object> { }
     public new CheckedItemCollection CheckedItems { get { var c = new CheckedItemCollection(); foreach (var i in base.CheckedItems) c.Add(i); return c; } }
   }
-  public class CheckedListBoxControl : BaseCheckedListBoxControl { }
+  public class CheckedListBoxControl : BaseCheckedListBoxControl, ISupportInitialize { void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { } }
 
   public class ProgressBarControl : ProgressBar, BaseEdit
   {
@@ -519,11 +517,10 @@ namespace DevExpress.XtraEditors
     public AppearanceItemStates AppearanceItem { get; } = new AppearanceItemStates();
     public int Id { get; set; }
     public TileItemSize ItemSize { get; set; }
-    public object Tag { get; set; }
     public event TileItemClickEventHandler ItemClick;
     internal void OnItemClick() => ItemClick?.Invoke(this, new TileItemEventArgs(this));
   }
-  public class AppearanceItemStates { public AppearanceObject Normal { get; } = new AppearanceObject(); public AppearanceObject Pressed { get; } = new AppearanceObject(); }
+  public class AppearanceItemStates { public AppearanceObject Normal { get; } = new AppearanceObject(); }
   public class TileItemElement
   {
     public string Text { get; set; }
@@ -587,7 +584,7 @@ namespace DevExpress.XtraEditors
       Text = args.Caption; FormBorderStyle = FormBorderStyle.FixedDialog; MinimizeBox = MaximizeBox = false;
       StartPosition = FormStartPosition.CenterParent; AutoSize = true; AutoSizeMode = AutoSizeMode.GrowAndShrink;
       var text = new LinkLabel { Text = args.Text ?? "", AutoSize = true, MaximumSize = new Size(500, 0), Dock = DockStyle.Fill, Padding = new Padding(12), LinkArea = new LinkArea(0, 0) };
-      text.LinkClicked += (s, e) => args.OnHyperlinkClick(new HyperlinkClickEventArgs { Link = e.Link.LinkData as string, Text = args.Text });
+      text.LinkClicked += (s, e) => args.OnHyperlinkClick(new HyperlinkClickEventArgs { Link = e.Link.LinkData as string });
       var panel = new FlowLayoutPanel { Dock = DockStyle.Bottom, FlowDirection = FlowDirection.RightToLeft, AutoSize = true };
       var results = args.Buttons == null || args.Buttons.Length == 0 ? new[] { DialogResult.OK } : args.Buttons;
       var buttons = new Dictionary<DialogResult, Button>();
@@ -625,7 +622,6 @@ namespace DevExpress.XtraEditors.Controls
     public string Caption { get; set; }
     public Image Image { get; set; }
     public bool Visible { get; set; } = true;
-    public object Tag { get; set; }
     public ImageOptions ImageOptions { get; } = new ImageOptions();
   }
   public class EditorButtonCollection : Collection<EditorButton> { public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) Add(b); } }
@@ -647,8 +643,7 @@ namespace DevExpress.XtraEditors.Controls
     public RadioGroupItem() { }
     public RadioGroupItem(object value, string description) { Value = value; Description = description; }
     public RadioGroupItem(object value, string description, bool enabled) : this(value, description) { Enabled = enabled; }
-    public RadioGroupItem(object value, string description, bool enabled, object tag) : this(value, description, enabled) { Tag = tag; }
-    public object Tag { get; set; }
+    public RadioGroupItem(object value, string description, bool enabled, object tag) : this(value, description, enabled) { }
     public object Value { get; set; }
     public string Description { get; set; }
     public bool Enabled { get; set; } = true;
@@ -676,10 +671,7 @@ namespace DevExpress.XtraEditors.Controls
   }
   public class CheckedListBoxItemCollection : Collection<CheckedListBoxItem>
   {
-    public void Add(object value) => Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
-    public void Add(object value, bool isChecked) => Add(new CheckedListBoxItem(value, isChecked));
-    public void Add(object value, string description) => Add(new CheckedListBoxItem(value, description));
-    public void AddRange(CheckedListBoxItem[] items) { foreach (var i in items) Add(i); }
+    public void Add(object value) => base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
     public List<object> GetCheckedValues() => this.Where(i => i.CheckState == CheckState.Checked).Select(i => i.Value).ToList();
   }
   public class LookUpColumnInfo
@@ -701,10 +693,10 @@ namespace DevExpress.XtraEditors.Controls
   public delegate void OpenLinkEventHandler(object sender, OpenLinkEventArgs e);
   public class ChangingEventArgs : CancelEventArgs { public ChangingEventArgs(object oldValue, object newValue) { OldValue = oldValue; NewValue = newValue; } public object OldValue { get; } public object NewValue { get; set; } }
   public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
-  public class ConvertEditValueEventArgs : EventArgs { public ConvertEditValueEventArgs(object value) { Value = value; } public object Value { get; set; } public string DisplayText { get; set; } public bool Handled { get; set; } }
+  public class ConvertEditValueEventArgs : EventArgs { public ConvertEditValueEventArgs(object value) { Value = value; } public object Value { get; set; } public string DisplayText { get; set; } }
   public delegate void ConvertEditValueEventHandler(object sender, ConvertEditValueEventArgs e);
   public class QueryResultValueEventArgs : EventArgs { public object Value { get; set; } }
-  public class CloseUpEventArgs : EventArgs { public CloseUpEventArgs(object value) { Value = value; } public object Value { get; set; } public bool AcceptValue { get; set; } = true; }
+  public class CloseUpEventArgs : EventArgs { public CloseUpEventArgs(object value) { Value = value; } public object Value { get; set; } }
   public class ItemCheckingEventArgs : CancelEventArgs { public ItemCheckingEventArgs(int index, CheckState newValue) { Index = index; NewValue = newValue; } public int Index { get; } public CheckState NewValue { get; } }
   public class BaseContainerValidateEditorEventArgs : EventArgs { public BaseContainerValidateEditorEventArgs(object value) { Value = value; } public object Value { get; set; } public bool Valid { get; set; } = true; public string ErrorText { get; set; } }
 }
@@ -712,7 +704,7 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors.Repository
 {
   /// <summary>An editor's settings, shared by a control (its Properties) or standing alone (a grid column's editor).</summary>
-  public class RepositoryItem : Component
+  public class RepositoryItem : Component, ISupportInitialize
   {
     internal Control Owner;
     public string Name { get; set; }
@@ -784,8 +776,15 @@ namespace DevExpress.XtraEditors.Repository
   {
     NumericUpDown Spin => Owner as NumericUpDown;
     decimal min, max;
-    public decimal MinValue { get => min; set { min = value; if (Spin != null && (min != 0 || max != 0)) Spin.Minimum = min; } }
-    public decimal MaxValue { get => max; set { max = value; if (Spin != null && (min != 0 || max != 0)) Spin.Maximum = max; } }
+    public decimal MinValue { get => min; set { min = value; Limit(); } }
+    public decimal MaxValue { get => max; set { max = value; Limit(); } }
+    /// <summary>The spin is held between MinValue and MaxValue where MaxValue is the greater; else it has no limit.</summary>
+    void Limit()
+    {
+      if (Spin == null) return;
+      Spin.Maximum = decimal.MaxValue; Spin.Minimum = max > min ? min : decimal.MinValue;
+      if (max > min) Spin.Maximum = max;
+    }
     public bool IsFloatValue { get => isFloat; set { isFloat = value; if (Spin != null) Spin.DecimalPlaces = value ? 2 : 0; } }
     bool isFloat = true;
   }

@@ -1,7 +1,6 @@
 // Stand-in for DevExpress: XtraForm, the base of the console's forms.
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.LookAndFeel;
 using DevExpress.Utils;
 
 namespace DevExpress.XtraEditors
@@ -12,7 +11,6 @@ namespace DevExpress.XtraEditors
     public AppearanceObject Appearance { get; }
     public FormIconOptions IconOptions => iconOptions ?? (iconOptions = new FormIconOptions(this));
     FormIconOptions iconOptions;
-    public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
   }
   public class FormIconOptions
   {

@@ -20,8 +20,10 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 namespace DevExpress.XtraGrid
 {
   /// <summary>A grid: hosts a DataGridView that shows the rows of its main view; DataSource (with DataMember) is handed to the views.</summary>
-  public class GridControl : UserControl
+  public class GridControl : UserControl, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public const int InvalidRowHandle = int.MinValue;
     internal readonly DataGridView Table = new DataGridView
     {
@@ -58,7 +60,6 @@ namespace DevExpress.XtraGrid
     public bool UseEmbeddedNavigator { get; set; }
     public EmbeddedNavigator EmbeddedNavigator { get; } = new EmbeddedNavigator();
     public ToolTipController ToolTipController { get; set; }
-    public object MenuManager { get; set; }
     public bool IsPrintingAvailable => false;
     public void Print() { }
     public void ShowPrintPreview() { }
@@ -77,15 +78,14 @@ namespace DevExpress.XtraGrid
   public class NavigatorButtons
   {
     public readonly NavigatorButton First = new NavigatorButton(), Prev = new NavigatorButton(), Next = new NavigatorButton(), Last = new NavigatorButton(), PrevPage = new NavigatorButton(), NextPage = new NavigatorButton(),
-      Append = new NavigatorButton(), Remove = new NavigatorButton(), Edit = new NavigatorButton(), EndEdit = new NavigatorButton(), CancelEdit = new NavigatorButton();
+      Edit = new NavigatorButton(), EndEdit = new NavigatorButton(), CancelEdit = new NavigatorButton();
     public object ImageList { get; set; }
-    public IEnumerable<NavigatorButton> ButtonCollection => new[] { First, PrevPage, Prev, Next, NextPage, Last, Append, Remove, Edit, EndEdit, CancelEdit };
+    public IEnumerable<NavigatorButton> ButtonCollection => new[] { First, PrevPage, Prev, Next, NextPage, Last, Edit, EndEdit, CancelEdit };
     public void BeginUpdate() { }
-    public void EndUpdate() { }
   }
   public class GridLevelTree { public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection(); }
   public class GridLevelNodeCollection : Collection<GridLevelNode> { public void AddRange(GridLevelNode[] nodes) { foreach (var n in nodes) Add(n); } }
-  public class GridLevelNode { public BaseView LevelTemplate { get; set; } public string RelationName { get; set; } public GridLevelNodeCollection Nodes { get; } = new GridLevelNodeCollection(); }
+  public class GridLevelNode { public BaseView LevelTemplate { get; set; } public string RelationName { get; set; } }
 
   public class GridSummaryItem
   {
@@ -114,7 +114,7 @@ namespace DevExpress.XtraGrid
 
 namespace DevExpress.XtraGrid.Columns
 {
-  public class OptionsColumn { public bool AllowEdit { get; set; } = true; public bool AllowFocus { get; set; } = true; public bool ReadOnly { get; set; } public bool ShowInCustomizationForm { get; set; } = true; public bool AllowSort { get; set; } = true; public bool AllowGroup { get; set; } = true; }
+  public class OptionsColumn { public bool AllowEdit { get; set; } = true; public bool AllowFocus { get; set; } = true; public bool ReadOnly { get; set; } public bool ShowInCustomizationForm { get; set; } = true; }
   public class OptionsColumnFilter { public bool AllowFilter { get; set; } = true; public bool AllowAutoFilter { get; set; } = true; public bool ImmediateUpdateAutoFilter { get; set; } public bool ShowEmptyDateFilter { get; set; } }
   /// <summary>A column of a view: the field it shows (FieldName) under its caption; unbound columns keep their values per row.</summary>
   public class GridColumn : Component
@@ -125,14 +125,11 @@ namespace DevExpress.XtraGrid.Columns
     public string Name { get; set; }
     public string FieldName { get => fieldName; set { fieldName = value ?? ""; view?.Changed(); } }
     public string Caption { get => caption ?? fieldName; set { caption = value; view?.Changed(); } }
-    public string GetCaption() => Caption;
     public bool Visible { get => visible; set { visible = value; if (value && visibleIndex < 0) visibleIndex = view == null ? 0 : view.Columns.Count(c => c.visible && c != this); if (!value) visibleIndex = -1; view?.Changed(); } }
     public int VisibleIndex { get => visibleIndex; set { visibleIndex = value; visible = value >= 0; view?.Changed(); } }
     public int Width { get => width; set { width = value; view?.Changed(); } }
     public int MinWidth { get; set; }
     public int MaxWidth { get; set; }
-    public int AbsoluteIndex => view?.Columns.IndexOf(this) ?? -1;
-    public ColumnView View => view;
     public RepositoryItem ColumnEdit { get; set; }
     public FormatInfo DisplayFormat { get; } = new FormatInfo();
     public FormatInfo GroupFormat { get; } = new FormatInfo();
@@ -145,7 +142,6 @@ namespace DevExpress.XtraGrid.Columns
     public ShowButtonModeEnum ShowButtonMode { get; set; }
     public object Tag { get; set; }
     public ColumnSortOrder SortOrder { get; set; }
-    public int GroupIndex { get; set; } = -1;
     public UnboundColumnType UnboundType { get; set; }
     public string ToolTip { get; set; }
     public GridSummaryItemCollection Summary { get; } = new GridSummaryItemCollection();
@@ -159,10 +155,8 @@ namespace DevExpress.XtraGrid.Columns
     public GridColumnCollection(ColumnView view) { this.view = view; }
     public GridColumn this[string fieldName] => ColumnByFieldName(fieldName);
     public GridColumn ColumnByFieldName(string fieldName) => this.FirstOrDefault(c => c.FieldName == fieldName);
-    public GridColumn ColumnByName(string name) => this.FirstOrDefault(c => c.Name == name);
     public GridColumn AddField(string fieldName) { var c = new GridColumn { FieldName = fieldName }; Add(c); return c; }
     public GridColumn AddVisible(string fieldName) { var c = AddField(fieldName); c.Visible = true; return c; }
-    public GridColumn AddVisible(string fieldName, string caption) { var c = AddVisible(fieldName); c.Caption = caption; return c; }
     public void AddRange(GridColumn[] columns) { foreach (var c in columns) Add(c); }
     protected override void InsertItem(int index, GridColumn item) { base.InsertItem(index, item); item.view = view; view.Changed(); }
     protected override void RemoveItem(int index) { this[index].view = null; base.RemoveItem(index); view.Changed(); }
@@ -188,8 +182,10 @@ namespace DevExpress.XtraGrid.Columns
 namespace DevExpress.XtraGrid.Views.Base
 {
   /// <summary>A view of a grid's data.</summary>
-  public class BaseView : Component
+  public class BaseView : Component, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public GridControl GridControl { get; set; }
     public string Name { get; set; }
     public string LevelName => Name;
@@ -208,7 +204,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public void BeginDataUpdate() { }
     public void EndDataUpdate() { }
     public virtual void RefreshData() { }
-    public virtual void LayoutChanged() { }
   }
 
   public class ColumnViewOptionsBehavior { public bool Editable { get; set; } = true; public bool ReadOnly { get; set; } public bool AllowIncrementalSearch { get; set; } public DefaultBoolean AllowAddRows { get; set; } public DefaultBoolean AllowDeleteRows { get; set; } public bool AutoExpandAllGroups { get; set; } public DevExpress.XtraGrid.Views.Grid.GridEditingMode EditingMode { get; set; } }
@@ -251,12 +246,13 @@ namespace DevExpress.XtraGrid.Views.Base
       t.DoubleClick += OnDoubleClick;
       t.Click += OnClick;
       t.CellFormatting += OnCellFormatting;
+      t.DataBindingComplete += OnBound;
       Changed();
     }
     internal override void Detach()
     {
       if (table == null) return;
-      table.CurrentCellChanged -= OnCurrentCellChanged; table.SelectionChanged -= OnSelectionChanged; table.CellValueChanged -= OnCellValueChanged;
+      table.DataBindingComplete -= OnBound; table.CurrentCellChanged -= OnCurrentCellChanged; table.SelectionChanged -= OnSelectionChanged; table.CellValueChanged -= OnCellValueChanged;
       table.CellBeginEdit -= OnCellBeginEdit; table.CellMouseClick -= OnCellMouseClick; table.DoubleClick -= OnDoubleClick; table.Click -= OnClick; table.CellFormatting -= OnCellFormatting;
       table.DataSource = null; table.Columns.Clear(); table = null;
     }
@@ -264,6 +260,8 @@ namespace DevExpress.XtraGrid.Views.Base
     {
       list = source as IList ?? (source as IListSource)?.GetList() ?? (source is IEnumerable e && !(source is string) ? e.Cast<object>().ToList() : null);
       if (list != null && Columns.Count == 0) PopulateColumns();
+      selected.Clear();
+      if (!IsValidRowHandle(focused)) focused = GridControl.InvalidRowHandle;
       ApplyView();
       Changed();
     }
@@ -301,6 +299,19 @@ namespace DevExpress.XtraGrid.Views.Base
       }
       finally { building = false; }
     }
+    /// <summary>Once the DataGridView shows the rows, it takes over the focused and selected rows set before.</summary>
+    void OnBound(object s, DataGridViewBindingCompleteEventArgs e)
+    {
+      if (!Shown || table.Columns.Count == 0) return;
+      var col = table.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.Visible);
+      bool was = building; building = true;
+      try
+      {
+        if (col != null && IsValidRowHandle(focused)) table.CurrentCell = table.Rows[focused].Cells[col.Index];
+        if (selected.Count > 0) { table.ClearSelection(); foreach (var i in selected.Where(IsValidRowHandle)) table.Rows[i].Selected = true; }
+      }
+      finally { building = was; }
+    }
     void OnCellFormatting(object s, DataGridViewCellFormattingEventArgs e)
     {
       if (e.RowIndex < 0 || !(table.Columns[e.ColumnIndex].Tag is GridColumn c) || c.UnboundType == UnboundColumnType.Bound) return;
@@ -323,24 +334,16 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public void PopulateColumns(object source) { list = null; SetData(source is DataTable t ? t.DefaultView : ListBindingHelper.GetList(source)); PopulateColumns(); }
 
-    public override int RowCount => table != null && table.DataSource != null ? table.Rows.Count : list?.Count ?? 0;
+    public override int RowCount => list?.Count ?? 0;
     public int DataRowCount => RowCount;
     public bool IsValidRowHandle(int rowHandle) => rowHandle >= 0 && rowHandle < RowCount;
-    public bool IsDataRow(int rowHandle) => IsValidRowHandle(rowHandle);
     public bool IsGroupRow(int rowHandle) => rowHandle < 0 && rowHandle != GridControl.InvalidRowHandle;
     public int GetRowHandle(int listSourceIndex) => IsValidRowHandle(listSourceIndex) ? listSourceIndex : GridControl.InvalidRowHandle;
-    public int GetDataSourceRowIndex(int rowHandle) => rowHandle;
-    public int GetVisibleIndex(int rowHandle) => rowHandle;
-    public int GetVisibleRowHandle(int visibleIndex) => visibleIndex;
-    public override object GetRow(int rowHandle)
-    {
-      if (!IsValidRowHandle(rowHandle)) return null;
-      if (table?.DataSource != null) return table.Rows[rowHandle].DataBoundItem;
-      return list[rowHandle];
-    }
+    public override object GetRow(int rowHandle) => IsValidRowHandle(rowHandle) ? list[rowHandle] : null;
+    /// <summary>Whether the DataGridView shows the rows yet (it does once it is on a shown form).</summary>
+    bool Shown => table != null && table.DataSource != null && table.Rows.Count == RowCount && RowCount > 0;
     public DataRow GetDataRow(int rowHandle) => (GetRow(rowHandle) as DataRowView)?.Row;
     public object GetFocusedRow() => GetRow(FocusedRowHandle);
-    public DataRow GetFocusedDataRow() => GetDataRow(FocusedRowHandle);
     public object GetRowCellValue(int rowHandle, GridColumn column) => column == null ? null : column.UnboundType != UnboundColumnType.Bound ? UnboundValue(rowHandle, column) : GetRowCellValue(rowHandle, column.FieldName);
     public object GetRowCellValue(int rowHandle, string fieldName)
     {
@@ -381,7 +384,7 @@ namespace DevExpress.XtraGrid.Views.Base
       }
       else if (row is DataRowView drv) drv[fieldName] = value ?? DBNull.Value;
       else { var p = TypeDescriptor.GetProperties(row).Find(fieldName, true); if (p == null || p.IsReadOnly) return; p.SetValue(row, value); }
-      table?.InvalidateRow(rowHandle);
+      if (Shown) table.InvalidateRow(rowHandle);
       CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, c, value));
     }
     public void DeleteRow(int rowHandle)
@@ -398,39 +401,45 @@ namespace DevExpress.XtraGrid.Views.Base
       FocusedRowHandle = RowCount - 1;
     }
     public override void RefreshData() { var f = FocusedRowHandle; Changed(); if (IsValidRowHandle(f)) FocusedRowHandle = f; }
-    public void RefreshRow(int rowHandle) { if (IsValidRowHandle(rowHandle)) table?.InvalidateRow(rowHandle); }
+    public void RefreshRow(int rowHandle) { if (Shown && IsValidRowHandle(rowHandle)) table.InvalidateRow(rowHandle); }
     public void UpdateCurrentRow() => table?.EndEdit();
     public void CloseEditor() => table?.EndEdit();
     public void PostEditor() => table?.CommitEdit(DataGridViewDataErrorContexts.Commit);
     public void ShowEditor() => table?.BeginEdit(true);
-    public void HideEditor() => table?.CancelEdit();
 
+    /// <summary>The focused row: the DataGridView's current row once it shows the rows, else the one last set (at first the first row).</summary>
     public int FocusedRowHandle
     {
-      get => table?.CurrentCell != null ? table.CurrentCell.RowIndex : RowCount > 0 && table == null ? 0 : GridControl.InvalidRowHandle;
+      get => Shown && table.CurrentCell != null ? table.CurrentCell.RowIndex : IsValidRowHandle(focused) ? focused : RowCount > 0 ? 0 : GridControl.InvalidRowHandle;
       set
       {
-        if (table == null || !IsValidRowHandle(value) || table.Columns.Count == 0) return;
-        var col = table.CurrentCell?.ColumnIndex ?? table.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index;
-        table.CurrentCell = table.Rows[value].Cells[col];
-        if (!table.MultiSelect) { table.ClearSelection(); table.Rows[value].Selected = true; }
+        if (!IsValidRowHandle(value)) return;
+        var prev = FocusedRowHandle;
+        focused = value;
+        if (Shown && table.Columns.Count > 0)
+        {
+          var col = table.CurrentCell?.ColumnIndex ?? table.Columns.Cast<DataGridViewColumn>().First(c => c.Visible).Index;
+          table.CurrentCell = table.Rows[value].Cells[col];
+          if (!table.MultiSelect) { table.ClearSelection(); table.Rows[value].Selected = true; }
+        }
+        else if (prev != value) { lastFocused = value; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, value)); }
       }
     }
+    int focused = GridControl.InvalidRowHandle;
+    readonly HashSet<int> selected = new HashSet<int>();
+    /// <summary>The selected rows in ascending order; with none selected, the focused row.</summary>
     public int[] GetSelectedRows()
     {
-      if (table == null) return new int[0];
-      var rows = table.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).Concat(table.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex)).Distinct().OrderBy(i => i).ToArray();
+      var rows = Shown ? table.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index).Concat(table.SelectedCells.Cast<DataGridViewCell>().Select(c => c.RowIndex)).Distinct().OrderBy(i => i).ToArray()
+        : selected.Where(IsValidRowHandle).OrderBy(i => i).ToArray();
       return rows.Length == 0 && IsValidRowHandle(FocusedRowHandle) ? new[] { FocusedRowHandle } : rows;
     }
-    public int SelectedRowsCount => GetSelectedRows().Length;
     public bool IsRowSelected(int rowHandle) => GetSelectedRows().Contains(rowHandle);
-    public void SelectRow(int rowHandle) { if (table != null && IsValidRowHandle(rowHandle)) table.Rows[rowHandle].Selected = true; }
-    public void UnselectRow(int rowHandle) { if (table != null && IsValidRowHandle(rowHandle)) table.Rows[rowHandle].Selected = false; }
+    public void SelectRow(int rowHandle) { if (!IsValidRowHandle(rowHandle)) return; if (Shown) table.Rows[rowHandle].Selected = true; else if (selected.Add(rowHandle)) OnSelectionChanged(this, EventArgs.Empty); }
+    public void UnselectRow(int rowHandle) { if (!IsValidRowHandle(rowHandle)) return; if (Shown) table.Rows[rowHandle].Selected = false; else if (selected.Remove(rowHandle)) OnSelectionChanged(this, EventArgs.Empty); }
     public void SelectRange(int startRowHandle, int endRowHandle) { for (int i = Math.Min(startRowHandle, endRowHandle); i <= Math.Max(startRowHandle, endRowHandle); i++) SelectRow(i); }
-    public void SelectAll() => table?.SelectAll();
-    public void ClearSelection() => table?.ClearSelection();
-    public void MakeRowVisible(int rowHandle, bool invalidate) { if (table != null && IsValidRowHandle(rowHandle)) table.FirstDisplayedScrollingRowIndex = rowHandle; }
-    public void MakeRowVisible(int rowHandle) => MakeRowVisible(rowHandle, false);
+    public void ClearSelection() { selected.Clear(); table?.ClearSelection(); }
+    public void MakeRowVisible(int rowHandle, bool invalidate) { if (Shown && IsValidRowHandle(rowHandle)) table.FirstDisplayedScrollingRowIndex = rowHandle; }
     public int LocateByValue(int startRowHandle, GridColumn column, object value)
     {
       for (int i = Math.Max(0, startRowHandle); i < RowCount; i++) if (Equals(GetRowCellValue(i, column), value) || Equals(GetRowCellValue(i, column)?.ToString(), value?.ToString())) return i;
@@ -446,9 +455,10 @@ namespace DevExpress.XtraGrid.Views.Base
 
     void OnCurrentCellChanged(object s, EventArgs e)
     {
+      if (building || table.CurrentCell == null) return;
       var now = FocusedRowHandle;
+      focused = now;
       if (now != lastFocused) { var prev = lastFocused; lastFocused = now; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now)); }
-      FocusedColumnChanged?.Invoke(this, EventArgs.Empty);
     }
     void OnSelectionChanged(object s, EventArgs e) => SelectionChanged?.Invoke(this, new SelectionChangedEventArgs());
     void OnCellValueChanged(object s, DataGridViewCellEventArgs e)
@@ -464,10 +474,8 @@ namespace DevExpress.XtraGrid.Views.Base
     void OnClick(object s, EventArgs e) => Click?.Invoke(this, e);
 
     public event FocusedRowChangedEventHandler FocusedRowChanged;
-    public event EventHandler FocusedColumnChanged;
     public event SelectionChangedEventHandler SelectionChanged;
     public event CellValueChangedEventHandler CellValueChanged;
-    public event CellValueChangedEventHandler CellValueChanging;
     public event CancelEventHandler ShowingEditor;
     public event EventHandler DoubleClick;
     public event EventHandler Click;
@@ -495,11 +503,11 @@ namespace DevExpress.XtraGrid.Views.Base
   {
     public RowCellCustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, int rowHandle, GridColumn column, object value) { Cache = cache; Bounds = bounds; RowHandle = rowHandle; Column = column; CellValue = value; DisplayText = value?.ToString(); }
     public GraphicsCache Cache { get; } public Graphics Graphics => Cache.Graphics; public Rectangle Bounds { get; } public int RowHandle { get; } public GridColumn Column { get; } public object CellValue { get; }
-    public string DisplayText { get; set; } public bool Handled { get; set; } public AppearanceObject Appearance { get; } = new AppearanceObject();
+    public string DisplayText { get; set; } public bool Handled { get; set; }
     public object Cell => new GridCellInfo(Bounds);
   }
   public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
-  public class RowObjectCustomDrawEventArgs : EventArgs { public int RowHandle { get; set; } public object Info { get; set; } public bool Handled { get; set; } }
+  public class RowObjectCustomDrawEventArgs : EventArgs { public int RowHandle { get; set; } public object Info { get; set; } }
   public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
   public class RowFilterEventArgs : EventArgs { public int ListSourceRow { get; set; } public bool Visible { get; set; } public bool Handled { get; set; } }
   public delegate void RowFilterEventHandler(object sender, RowFilterEventArgs e);
@@ -518,21 +526,20 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
   public class GridViewAppearances
   {
-    public readonly AppearanceObject FocusedRow = new AppearanceObject(), SelectedRow = new AppearanceObject(), HeaderPanel = new AppearanceObject(), Row = new AppearanceObject(),
-      EvenRow = new AppearanceObject(), OddRow = new AppearanceObject(), GroupRow = new AppearanceObject(), FooterPanel = new AppearanceObject(), FocusedCell = new AppearanceObject(),
-      Empty = new AppearanceObject(), ColumnFilterButton = new AppearanceObject(), ColumnFilterButtonActive = new AppearanceObject(), FilterCloseButton = new AppearanceObject(), FilterPanel = new AppearanceObject(), GroupFooter = new AppearanceObject(), HorzLine = new AppearanceObject(), VertLine = new AppearanceObject(), Preview = new AppearanceObject(), GroupPanel = new AppearanceObject(), HideSelectionRow = new AppearanceObject(), ViewCaption = new AppearanceObject();
+    public readonly AppearanceObject Empty = new AppearanceObject(), FocusedRow = new AppearanceObject(), SelectedRow = new AppearanceObject(), HeaderPanel = new AppearanceObject(), Row = new AppearanceObject(),
+      OddRow = new AppearanceObject(), GroupRow = new AppearanceObject(), FooterPanel = new AppearanceObject(), FocusedCell = new AppearanceObject(),
+      ColumnFilterButton = new AppearanceObject(), ColumnFilterButtonActive = new AppearanceObject(), FilterCloseButton = new AppearanceObject(), FilterPanel = new AppearanceObject(), GroupFooter = new AppearanceObject(), HorzLine = new AppearanceObject(), Preview = new AppearanceObject(), GroupPanel = new AppearanceObject(), HideSelectionRow = new AppearanceObject(), ViewCaption = new AppearanceObject();
   }
   public class GridOptionsView
   {
     public bool ShowGroupPanel { get; set; } = true; public bool ColumnAutoWidth { get; set; } = true; public bool EnableAppearanceEvenRow { get; set; } public bool EnableAppearanceOddRow { get; set; }
     public bool ShowAutoFilterRow { get; set; } public bool ShowFooter { get; set; } public bool ShowIndicator { get; set; } = true; public NewItemRowPosition NewItemRowPosition { get; set; }
     public bool ShowPreview { get; set; } public DefaultBoolean ShowHorizontalLines { get; set; } public DefaultBoolean ShowVerticalLines { get; set; } public bool AutoCalcPreviewLineCount { get; set; } public int BestFitMaxRowCount { get; set; } public bool ShowGroupedColumns { get; set; } public bool ShowColumnHeaders { get; set; } = true;
-    public bool RowAutoHeight { get; set; } public bool ShowDetailButtons { get; set; } = true; public bool ShowGroupExpandCollapseButtons { get; set; } = true; public bool ShowViewCaption { get; set; }
-    public DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; } public bool ShowButtonMode { get; set; } public bool AllowCellMerge { get; set; }
-    public object ViewMode { get; set; }
+    public bool RowAutoHeight { get; set; }
+    public DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
   }
-  public class GridOptionsCustomization { public bool AllowGroup { get; set; } = true; public bool AllowSort { get; set; } = true; public bool AllowColumnMoving { get; set; } = true; public bool AllowFilter { get; set; } = true; public bool AllowColumnResizing { get; set; } = true; public bool AllowQuickHideColumns { get; set; } = true; }
-  public class GridOptionsDetail { public bool EnableMasterViewMode { get; set; } = true; public bool ShowDetailTabs { get; set; } = true; public bool AllowZoomDetail { get; set; } = true; public bool SmartDetailExpand { get; set; } }
+  public class GridOptionsCustomization { public bool AllowGroup { get; set; } = true; public bool AllowSort { get; set; } = true; public bool AllowColumnMoving { get; set; } = true; }
+  public class GridOptionsDetail { public bool EnableMasterViewMode { get; set; } = true; public bool ShowDetailTabs { get; set; } = true; }
   public class GridOptionsPrint { public object AutoWidth { get; set; } public bool ExpandAllDetails { get; set; } public bool PrintDetails { get; set; } public object PrintHorzLines { get; set; } }
   public class GridOptionsFind { public bool AlwaysVisible { get; set; } }
   public class GridOptionsClipboard { public DefaultBoolean AllowCopy { get; set; } }
@@ -564,8 +571,6 @@ namespace DevExpress.XtraGrid.Views.Grid
     public int GroupCount => 0;
     public void BestFitColumns() => table?.AutoResizeColumns();
     public void BestFitColumns(bool applyAutoHeight) => BestFitColumns();
-    public void ExpandAllGroups() { }
-    public void CollapseAllGroups() { }
     public void CollapseAllDetails() { }
     public void ExpandMasterRow(int rowHandle) { }
     public void SetRowExpanded(int rowHandle, bool expanded, bool recursive) { }
@@ -585,38 +590,25 @@ namespace DevExpress.XtraGrid.Views.Grid
       h.RowHandle = t.RowIndex >= 0 ? t.RowIndex : GridControl.InvalidRowHandle;
       h.InRowCell = t.Type == DataGridViewHitTestType.Cell;
       h.InRow = t.RowIndex >= 0;
-      h.InColumn = t.Type == DataGridViewHitTestType.ColumnHeader;
       if (t.ColumnIndex >= 0) h.Column = table.Columns[t.ColumnIndex].Tag as GridColumn;
       return h;
     }
-    public GridHitInfo CalcHitInfo(int x, int y) => CalcHitInfo(new Point(x, y));
     internal override void OnRowClick(int rowHandle, MouseEventArgs e) => RowClick?.Invoke(this, new RowClickEventArgs(e, rowHandle));
     public event RowClickEventHandler RowClick;
     public event RowHeightEventHandler CalcRowHeight;
     public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
     public event FooterCellCustomDrawEventHandler CustomDrawFooterCell;
     public event CustomRowCellEditEventHandler CustomRowCellEdit;
-    public event RowCellStyleEventHandler RowCellStyle;
-    public event RowStyleEventHandler RowStyle;
     public event MasterRowEmptyEventHandler MasterRowEmpty;
     public event CustomMasterRowEventHandler MasterRowExpanded;
     public event MasterRowCanExpandEventHandler MasterRowExpanding;
     public event MasterRowGetChildListEventHandler MasterRowGetChildList;
     public event MasterRowGetRelationCountEventHandler MasterRowGetRelationCount;
     public event MasterRowGetRelationNameEventHandler MasterRowGetRelationName;
-    public event MasterRowGetRelationNameEventHandler MasterRowGetRelationDisplayCaption;
-    public event PopupMenuShowingEventHandler PopupMenuShowing;
-    public event EventHandler<EventArgs> ColumnFilterChanged;
   }
   public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
   public enum NewItemRowPosition { None, Top, Bottom }
   public enum GridEditingMode { Default, Inplace }
-  public class RowCellStyleEventArgs : EventArgs { public int RowHandle { get; set; } public GridColumn Column { get; set; } public AppearanceObject Appearance { get; } = new AppearanceObject(); }
-  public delegate void RowCellStyleEventHandler(object sender, RowCellStyleEventArgs e);
-  public class RowStyleEventArgs : EventArgs { public int RowHandle { get; set; } public AppearanceObject Appearance { get; } = new AppearanceObject(); }
-  public delegate void RowStyleEventHandler(object sender, RowStyleEventArgs e);
-  public class PopupMenuShowingEventArgs : EventArgs { public DevExpress.Utils.Menu.DXPopupMenu Menu { get; } = new DevExpress.Utils.Menu.DXPopupMenu(); public GridHitInfo HitInfo { get; set; } public bool Allow { get; set; } = true; }
-  public delegate void PopupMenuShowingEventHandler(object sender, PopupMenuShowingEventArgs e);
   public class CustomMasterRowEventArgs : EventArgs { public int RowHandle { get; set; } public int RelationIndex { get; set; } }
   public delegate void CustomMasterRowEventHandler(object sender, CustomMasterRowEventArgs e);
   public class CustomRowCellEditEventArgs : EventArgs { public int RowHandle { get; set; } public GridColumn Column { get; set; } public RepositoryItem RepositoryItem { get; set; } }
@@ -624,17 +616,17 @@ namespace DevExpress.XtraGrid.Views.Grid
   public class FooterCellCustomDrawEventArgs : EventArgs { public GraphicsCache Cache { get; set; } public Rectangle Bounds { get; set; } public bool Handled { get; set; } public AppearanceObject Appearance { get; } = new AppearanceObject(); public FooterCellInfo Info { get; } = new FooterCellInfo(); }
   public class FooterCellInfo { public string DisplayText { get; set; } public GridColumn Column { get; set; } public Graphics Graphics { get; set; } }
   public delegate void FooterCellCustomDrawEventHandler(object sender, FooterCellCustomDrawEventArgs e);
-  public class MasterRowCanExpandEventArgs : CancelEventArgs { public int RowHandle { get; set; } public int RelationIndex { get; set; } public bool Allow { get; set; } = true; }
+  public class MasterRowCanExpandEventArgs : CancelEventArgs { public int RowHandle { get; set; } }
   public delegate void MasterRowCanExpandEventHandler(object sender, MasterRowCanExpandEventArgs e);
   public class MasterRowEmptyEventArgs : EventArgs { public int RowHandle { get; set; } public int RelationIndex { get; set; } public bool IsEmpty { get; set; } }
   public delegate void MasterRowEmptyEventHandler(object sender, MasterRowEmptyEventArgs e);
   public class MasterRowGetChildListEventArgs : EventArgs { public int RowHandle { get; set; } public int RelationIndex { get; set; } public IList ChildList { get; set; } }
   public delegate void MasterRowGetChildListEventHandler(object sender, MasterRowGetChildListEventArgs e);
-  public class MasterRowGetRelationCountEventArgs : EventArgs { public int RowHandle { get; set; } public int RelationCount { get; set; } }
+  public class MasterRowGetRelationCountEventArgs : EventArgs { public int RelationCount { get; set; } }
   public delegate void MasterRowGetRelationCountEventHandler(object sender, MasterRowGetRelationCountEventArgs e);
   public class MasterRowGetRelationNameEventArgs : EventArgs { public int RowHandle { get; set; } public int RelationIndex { get; set; } public string RelationName { get; set; } }
   public delegate void MasterRowGetRelationNameEventHandler(object sender, MasterRowGetRelationNameEventArgs e);
-  public class RowClickEventArgs : MouseEventArgs { public RowClickEventArgs(MouseEventArgs e, int rowHandle) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; } public int RowHandle { get; } public bool Handled { get; set; } }
+  public class RowClickEventArgs : MouseEventArgs { public RowClickEventArgs(MouseEventArgs e, int rowHandle) : base(e.Button, e.Clicks, e.X, e.Y, e.Delta) { RowHandle = rowHandle; } public int RowHandle { get; } }
   public delegate void RowClickEventHandler(object sender, RowClickEventArgs e);
   public class RowHeightEventArgs : EventArgs { public int RowHandle { get; set; } public int RowHeight { get; set; } }
   public delegate void RowHeightEventHandler(object sender, RowHeightEventArgs e);
@@ -647,11 +639,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
     public GridColumn Column { get; set; }
     public bool InRow { get; set; }
     public bool InRowCell { get; set; }
-    public bool InColumn { get; set; }
-    public bool InDataRow => InRow;
-    public bool InGroupRow => false;
   }
-  public class GridGroupRowInfo { public GridColumn Column { get; set; } public string GroupText { get; set; } public string GroupValueText { get; set; } public int RowHandle { get; set; } }
+  public class GridGroupRowInfo { public GridColumn Column { get; set; } public string GroupText { get; set; } public string GroupValueText { get; set; } }
   public class GridCellInfo { public GridCellInfo(Rectangle bounds) { Bounds = bounds; } public Rectangle Bounds { get; } }
 }
 namespace DevExpress.XtraGrid.Views.Layout
@@ -677,7 +666,6 @@ namespace DevExpress.XtraGrid.Views.Layout
       return h;
     }
     public event RowCellCustomDrawEventHandler CustomDrawCardFieldValue;
-    public event EventHandler<DevExpress.XtraGrid.Views.Layout.Events.LayoutViewCardStyleEventArgs> CustomCardStyle;
   }
   public class LayoutViewColumn : GridColumn { }
 }

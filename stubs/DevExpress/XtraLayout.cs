@@ -19,8 +19,10 @@ namespace DevExpress.XtraLayout
   public class OptionsCustomizationForm { public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; } }
 
   /// <summary>Places the controls of its items one under another, each after its item's caption.</summary>
-  public class LayoutControl : Panel
+  public class LayoutControl : Panel, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() => PerformLayout();
     LayoutControlGroup root;
     bool arranging;
     public LayoutControl() { AutoScroll = true; }
@@ -30,8 +32,6 @@ namespace DevExpress.XtraLayout
     public OptionsView OptionsView { get; } = new OptionsView();
     public OptionsFocus OptionsFocus { get; } = new OptionsFocus();
     public OptionsCustomizationForm OptionsCustomizationForm { get; } = new OptionsCustomizationForm();
-    public void BeginUpdate() => SuspendLayout();
-    public void EndUpdate() { ResumeLayout(); PerformLayout(); }
     public void RestoreDefaultLayout() => PerformLayout();
     public void SaveLayoutToXml(string path) { }
     public void RestoreLayoutFromXml(string path) { }
@@ -40,7 +40,11 @@ namespace DevExpress.XtraLayout
       base.OnLayout(e);
       if (arranging || root == null) return;
       arranging = true;
-      try { int y = 4 + AutoScrollPosition.Y; Arrange(root, 4, ref y); }
+      try
+      {
+        foreach (var h in HiddenItems.OfType<LayoutControlItem>()) if (h.Control != null) h.Control.Visible = false;
+        int y = 4 + AutoScrollPosition.Y; Arrange(root, 4, ref y);
+      }
       finally { arranging = false; }
     }
     void Arrange(LayoutControlGroup group, int x, ref int y)
@@ -75,8 +79,10 @@ namespace DevExpress.XtraLayout
   }
 
   /// <summary>An item of a layout: its caption and place.</summary>
-  public class BaseLayoutItem : Component
+  public class BaseLayoutItem : Component, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     Label caption;
     LayoutVisibility visibility;
     internal LayoutControl Owner;
@@ -127,10 +133,8 @@ namespace DevExpress.XtraLayout
     public LayoutType DefaultLayoutType { get; set; }
     public DefaultBoolean EnableIndentsWithoutBorders { get; set; }
     public GroupCaptionImageOptions CaptionImageOptions { get; } = new GroupCaptionImageOptions();
-    public LayoutControlItem AddItem(string text, Control control) { var i = new LayoutControlItem { Text = text, Control = control }; Items.Add(i); return i; }
-    public LayoutControlGroup AddGroup(string text) { var g = new LayoutControlGroup { Text = text, TextVisible = true }; Items.Add(g); return g; }
   }
-  public class GroupCaptionImageOptions { public Image Image { get; set; } public DevExpress.XtraLayout.Utils.Padding Padding { get; set; } }
+  public class GroupCaptionImageOptions { public DevExpress.XtraLayout.Utils.Padding Padding { get; set; } }
   public class EmptySpaceItem : BaseLayoutItem { }
   public class SplitterItem : BaseLayoutItem { public bool AllowHide { get; set; } public int Width { get; set; } }
   public class SimpleSeparator : BaseLayoutItem { }

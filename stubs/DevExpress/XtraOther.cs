@@ -13,12 +13,13 @@ using DevExpress.XtraBars;
 namespace DevExpress.XtraTab
 {
   public enum TabHeaderLocation { Top, Bottom, Left, Right }
-  public class XtraTabControl : TabControl
+  public class XtraTabControl : TabControl, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     TabPage last;
     public XtraTabPage SelectedTabPage { get => SelectedTab as XtraTabPage; set => SelectedTab = value; }
     public int SelectedTabPageIndex { get => SelectedIndex; set => SelectedIndex = value; }
-    public TabHeaderLocation HeaderLocation { get => (TabHeaderLocation)Alignment; set => Alignment = (TabAlignment)value; }
     public event TabPageChangedEventHandler SelectedPageChanged;
     protected override void OnSelectedIndexChanged(EventArgs e)
     {
@@ -62,11 +63,11 @@ namespace DevExpress.XtraWizard
       Controls.Add(buttons);
       back.Click += (s, e) => Go(-1);
       next.Click += (s, e) => Go(1);
-      finish.Click += (s, e) => { var a = new WizardCommandButtonClickEventArgs(selected); FinishClick?.Invoke(this, a); };
+      finish.Click += (s, e) => FindForm()?.Close();
       cancel.Click += (s, e) => { var a = new CancelEventArgs(); CancelClick?.Invoke(this, a); };
     }
     public WizardAppearanceCollection Appearance { get; } = new WizardAppearanceCollection();
-    public List<WizardPage> Pages => Controls.OfType<WizardPage>().ToList();
+    List<WizardPage> Pages => Controls.OfType<WizardPage>().ToList();
     public WizardPage SelectedPage
     {
       get => selected ?? Pages.FirstOrDefault();
@@ -83,7 +84,7 @@ namespace DevExpress.XtraWizard
     internal void UpdateButtons()
     {
       var pages = Pages; var i = pages.IndexOf(SelectedPage);
-      back.Enabled = i > 0 && (SelectedPage?.AllowBack ?? true);
+      back.Enabled = i > 0;
       next.Enabled = i < pages.Count - 1 && (SelectedPage?.AllowNext ?? true);
       finish.Enabled = i == pages.Count - 1;
     }
@@ -98,7 +99,6 @@ namespace DevExpress.XtraWizard
     protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); if (e.Control is WizardPage p) { p.Dock = DockStyle.Fill; p.Visible = SelectedPage == p; UpdateButtons(); } }
     public event EventHandler<WizardCommandButtonClickEventArgs> NextClick;
     public event EventHandler<WizardCommandButtonClickEventArgs> PrevClick;
-    public event EventHandler<WizardCommandButtonClickEventArgs> FinishClick;
     public event CancelEventHandler CancelClick;
     public event EventHandler<WizardPageChangedEventArgs> SelectedPageChanged;
   }
@@ -106,11 +106,9 @@ namespace DevExpress.XtraWizard
   {
     public bool AllowNext { get => allowNext; set { allowNext = value; (Parent as WizardControl)?.UpdateButtons(); } }
     bool allowNext = true;
-    public bool AllowBack { get; set; } = true;
-    public string DescriptionText { get; set; }
   }
-  public class WelcomeWizardPage : WizardPage { public string IntroductionText { get; set; } }
-  public class CompletionWizardPage : WizardPage { public string FinishText { get; set; } }
+  public class WelcomeWizardPage : WizardPage { }
+  public class CompletionWizardPage : WizardPage { }
   public class WizardCommandButtonClickEventArgs : EventArgs { public WizardCommandButtonClickEventArgs(WizardPage page) { Page = page; } public WizardPage Page { get; } public bool Handled { get; set; } }
   public class WizardPageChangedEventArgs : EventArgs { public WizardPageChangedEventArgs(WizardPage prev, WizardPage page, Direction d) { PrevPage = prev; Page = page; Direction = d; } public WizardPage PrevPage { get; } public WizardPage Page { get; } public Direction Direction { get; } }
 }
@@ -143,9 +141,7 @@ namespace DevExpress.XtraSplashScreen
     public bool IsSplashFormVisible => form?.Visible == true;
     public Type ActiveSplashFormTypeInfo => form?.GetType();
     public static void ShowForm(Form parent, Type formType, bool useFadeIn, bool useFadeOut, bool throwExceptionIfAlreadyOpened) => new SplashScreenManager(parent, formType, useFadeIn, useFadeOut).Open();
-    public static void ShowForm(Type formType) => ShowForm(null, formType, false, false, false);
     public static void CloseForm() => Default?.Close();
-    public static void CloseForm(bool throwExceptionIfAlreadyClosed) => CloseForm();
     public static void CloseForm(bool throwExceptionIfAlreadyClosed, int closingDelay, Form parent) => CloseForm();
     void Open()
     {
@@ -177,7 +173,7 @@ namespace DevExpress.XtraWaitForm
       FormBorderStyle = FormBorderStyle.FixedSingle; ControlBox = false; ShowInTaskbar = false; StartPosition = FormStartPosition.CenterScreen; Size = new Size(260, 100);
       Controls.Add(new ProgressBar { Dock = DockStyle.Top, Style = ProgressBarStyle.Marquee, Height = 14 }); Controls.Add(description); Controls.Add(caption);
     }
-    public virtual void SetCaption(string text) => caption.Text = text;
+    internal void SetCaption(string text) => caption.Text = text;
     public virtual void SetDescription(string text) => description.Text = text;
     public virtual void ProcessCommand(Enum cmd, object arg) { }
   }
@@ -189,16 +185,13 @@ namespace DevExpress.XtraVerticalGrid
   public class PropertyGridControl : PropertyGrid
   {
     public VGridRows Rows => new VGridRows(this);
-    public object MenuManager { get; set; }
     public DevExpress.XtraEditors.Repository.RepositoryItemCollection RepositoryItems { get; } = new DevExpress.XtraEditors.Repository.RepositoryItemCollection();
     public DevExpress.XtraVerticalGrid.Rows.BaseRow FocusedRow => SelectedGridItem == null ? null : DevExpress.XtraVerticalGrid.Rows.BaseRow.From(SelectedGridItem);
     public PropertyDescriptor GetPropertyDescriptor(DevExpress.XtraVerticalGrid.Rows.BaseRow row) => row?.Item.PropertyDescriptor;
     public void CloseEditor() { }
-    public event EventHandler<DevExpress.XtraVerticalGrid.Events.GetCustomRowCellEditEventArgs> CustomRowCellEdit;
-    public event EventHandler<DevExpress.XtraVerticalGrid.Events.PopupMenuShowingEventArgs> PopupMenuShowing;
     public void RetrieveFields() => Refresh();
   }
-  public class PropertyDescriptionControl : Label { public PropertyGridControl PropertyGrid { get; set; } }
+  public class PropertyDescriptionControl : Label { }
   public class VGridRows : IEnumerable<DevExpress.XtraVerticalGrid.Rows.BaseRow>
   {
     readonly List<DevExpress.XtraVerticalGrid.Rows.BaseRow> rows;
@@ -222,8 +215,6 @@ namespace DevExpress.XtraVerticalGrid.Rows
   {
     readonly GridItem item;
     internal RowProperties(GridItem item) { this.item = item; }
-    public string FieldName => item.PropertyDescriptor?.Name ?? item.Label;
-    public string Caption => item.Label;
     public object Value { get => item.Value; set { var c = item.Parent?.Value; if (c != null) item.PropertyDescriptor?.SetValue(c, value); } }
   }
   /// <summary>A row of the property grid: a grid item.</summary>
@@ -244,7 +235,7 @@ namespace DevExpress.XtraVerticalGrid.Rows
 namespace DevExpress.XtraVerticalGrid.Events
 {
   public class GetCustomRowCellEditEventArgs : EventArgs { public DevExpress.XtraVerticalGrid.Rows.BaseRow Row { get; set; } public DevExpress.XtraEditors.Repository.RepositoryItem RepositoryItem { get; set; } }
-  public class PopupMenuShowingEventArgs : EventArgs { public DevExpress.Utils.Menu.DXPopupMenu Menu { get; } = new DevExpress.Utils.Menu.DXPopupMenu(); }
+  public class PopupMenuShowingEventArgs : EventArgs { }
 }
 
 namespace DevExpress.XtraCharts
@@ -258,8 +249,10 @@ namespace DevExpress.XtraCharts
   public enum DateTimeMeasureUnit { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
   public enum ScaleMode { Automatic, Continuous, Manual }
   /// <summary>A chart is not drawn: the control is a plain panel that keeps its series, titles and diagram for the callers.</summary>
-  public class ChartControl : Panel
+  public class ChartControl : Panel, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public ChartControl() { Titles = new ChartTitleCollection(); }
     public SeriesCollection Series { get; } = new SeriesCollection();
     public Series[] SeriesSerializable { get => Series.ToArray(); set { Series.Clear(); foreach (var s in value) Series.Add(s); } }
@@ -267,20 +260,19 @@ namespace DevExpress.XtraCharts
     public ChartTitleCollection Titles { get; }
     public Legend Legend { get; } = new Legend();
     public object Diagram { get; set; } = new XYDiagram();
-    public object DataSource { get; set; }
     public event CustomDrawCrosshairEventHandler CustomDrawCrosshair;
-    public event EventHandler<CustomDrawSeriesPointEventArgs> CustomDrawSeriesPoint;
   }
   public class SeriesCollection : List<Series> { }
   public class ChartTitleCollection : List<ChartTitle> { }
   public class SeriesTemplate { public object View { get; set; } }
-  public class Legend { public int LegendID { get; set; } public string Name { get; set; } public LegendMarkerMode MarkerMode { get; set; } public DefaultBoolean Visibility { get; set; } }
-  public class Series
+  public class Legend { public int LegendID { get; set; } public string Name { get; set; } public LegendMarkerMode MarkerMode { get; set; } }
+  public class Series : ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public Series() { }
-    public Series(string name, ViewType viewType) { Name = name; ViewType = viewType; }
+    public Series(string name, ViewType viewType) { Name = name; }
     public string Name { get; set; }
-    public ViewType ViewType { get; }
     public List<SeriesPoint> Points { get; } = new List<SeriesPoint>();
     public string ArgumentDataMember { get; set; }
     public List<string> ValueDataMembers { get; } = new ValueMembers();
@@ -309,7 +301,7 @@ namespace DevExpress.XtraCharts
     public string Argument { get; set; }
     public double[] Values { get; set; } = new double[0];
   }
-  public class StackedBarSeriesView { }
+  public class StackedBarSeriesView : ISupportInitialize { void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { } }
   public class ChartTitle
   {
     public string Text { get; set; }
@@ -323,7 +315,7 @@ namespace DevExpress.XtraCharts
   public class AxisTitle { public string Text { get; set; } public StringAlignment Alignment { get; set; } public DefaultBoolean EnableAntialiasing { get; set; } public Font Font { get; set; } public DefaultBoolean Visibility { get; set; } }
   public class AxisLabel { public string TextPattern { get; set; } }
   public class GridLines { public bool Visible { get; set; } }
-  public class ScaleOptions { public double GridSpacing { get; set; } public ScaleMode ScaleMode { get; set; } public bool AutoGrid { get; set; } public DateTimeMeasureUnit GridAlignment { get; set; } public DateTimeMeasureUnit MeasureUnit { get; set; } }
+  public class ScaleOptions { public double GridSpacing { get; set; } public ScaleMode ScaleMode { get; set; } public bool AutoGrid { get; set; } public DateTimeMeasureUnit GridAlignment { get; set; } }
   public class Axis
   {
     public string VisibleInPanesSerializable { get; set; }
@@ -334,19 +326,21 @@ namespace DevExpress.XtraCharts
     public AxisLabel Label { get; } = new AxisLabel();
     public AxisTitle Title { get; } = new AxisTitle();
   }
-  public class XYDiagram
+  public class XYDiagram : ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public Axis AxisX { get; } = new Axis();
     public Axis AxisY { get; } = new Axis();
     public bool EnableAxisXScrolling { get; set; }
     public bool EnableAxisXZooming { get; set; }
   }
   public class CrosshairElement { public CrosshairLabelElement LabelElement { get; } = new CrosshairLabelElement(); }
-  public class CrosshairLabelElement { public Font Font { get; set; } public string Text { get; set; } }
+  public class CrosshairLabelElement { public Font Font { get; set; } }
   public class CrosshairElementGroup { public List<CrosshairElement> CrosshairElements { get; } = new List<CrosshairElement>(); public CrosshairLabelElement HeaderElement { get; } = new CrosshairLabelElement(); }
   public class CustomDrawCrosshairEventArgs : EventArgs { public List<CrosshairElementGroup> CrosshairElementGroups { get; } = new List<CrosshairElementGroup>(); }
   public delegate void CustomDrawCrosshairEventHandler(object sender, CustomDrawCrosshairEventArgs e);
-  public class CustomDrawSeriesPointEventArgs : EventArgs { public SeriesPoint SeriesPoint { get; set; } public Series Series { get; set; } public string LabelText { get; set; } }
+  public class CustomDrawSeriesPointEventArgs : EventArgs { }
 }
 namespace DevExpress.XtraCharts.Printing { internal class Marker { } }
 namespace DevExpress.XtraPdfViewer { internal class Marker { } }
@@ -362,7 +356,7 @@ namespace DevExpress.XtraRichEdit
     public ExportOptions Export { get; } = new ExportOptions();
   }
   public class DocumentCapabilitiesOptions { public DocumentCapability InlinePictures { get; set; } }
-  public class DocumentSaveOptions { public DocumentFormat CurrentFormat { get; set; } public string CurrentFileName { get; set; } }
+  public class DocumentSaveOptions { public DocumentFormat CurrentFormat { get; set; } }
   public class ExportOptions { public DevExpress.XtraRichEdit.Export.HtmlDocumentExporterOptions Html { get; } = new DevExpress.XtraRichEdit.Export.HtmlDocumentExporterOptions(); }
 
   /// <summary>
@@ -400,7 +394,6 @@ namespace DevExpress.XtraRichEdit
       var text = new StreamReader(stream).ReadToEnd();
       if (format == DocumentFormat.Html) HtmlText = text; else { Text = text; html = null; }
     }
-    public void SaveDocument(string fileName, DocumentFormat format) { using (var s = File.Create(fileName)) SaveDocument(s, format); }
     public void SaveDocument(Stream stream, DocumentFormat format)
     {
       if (format == DocumentFormat.Rtf) { SaveFile(stream, RichTextBoxStreamType.RichText); return; }
@@ -414,7 +407,7 @@ namespace DevExpress.XtraRichEdit
       if (e.Button != MouseButtons.Right || PopupMenuShowing == null) return;
       var a = new PopupMenuShowingEventArgs(); PopupMenuShowing(this, a);
       var menu = new ContextMenuStrip();
-      foreach (var i in a.Menu.Items) { var item = i; if (item.BeginGroup && menu.Items.Count > 0) menu.Items.Add(new ToolStripSeparator()); menu.Items.Add(item.Caption, null, (s, x) => item.OnClick()).Enabled = item.Enabled; }
+      foreach (var i in a.Menu.Items) { var item = i; if (item.BeginGroup && menu.Items.Count > 0) menu.Items.Add(new ToolStripSeparator()); menu.Items.Add(item.Caption, null, (s, x) => item.OnClick()); }
       if (menu.Items.Count > 0) menu.Show(this, e.Location);
     }
   }
@@ -431,7 +424,6 @@ namespace DevExpress.XtraRichEdit.API.Native
     internal Document(DevExpress.XtraRichEdit.RichEditControl control) { this.control = control; }
     public DocumentRange Range => new DocumentRange(0, control.TextLength);
     public DocumentRange Selection => new DocumentRange(control.SelectionStart, control.SelectionLength);
-    public string Text { get => control.Text; set => control.Text = value; }
     public string HtmlText { get => control.HtmlText; set => control.HtmlText = value; }
     public string GetText(DocumentRange range) => control.Text.Substring(Math.Min(range.Start, control.TextLength), Math.Min(range.Length, Math.Max(0, control.TextLength - range.Start)));
     public string GetHtmlText(DocumentRange range, DevExpress.Office.Services.IUriProvider provider, DevExpress.XtraRichEdit.Export.HtmlDocumentExporterOptions options)
@@ -455,8 +447,10 @@ namespace DevExpress.XtraRichEdit.Forms.Design
 namespace DevExpress.XtraRichEdit.UI
 {
   /// <summary>Ties the rich-edit bar items to a control; the items show but do not format.</summary>
-  public class RichEditBarController : Component
+  public class RichEditBarController : Component, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public RichEditBarController() { }
     public RichEditBarController(IContainer container) { container?.Add(this); }
     public List<BarItem> BarItems { get; } = new List<BarItem>();
@@ -523,8 +517,10 @@ namespace DevExpress.XtraRichEdit.UI
 namespace DevExpress.XtraPrinting
 {
   /// <summary>Printing is not done: the printing system and its links accept the calls.</summary>
-  public class PrintingSystem : Component
+  public class PrintingSystem : Component, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public PrintingSystem() { }
     public PrintingSystem(IContainer container) { container?.Add(this); }
     public List<object> Links { get; } = new LinkList();
@@ -545,8 +541,10 @@ namespace DevExpress.XtraPrinting
 namespace DevExpress.XtraTreeList
 {
   /// <summary>A tree whose nodes carry one value per column; a node shows its values side by side.</summary>
-  public class TreeList : TreeView
+  public class TreeList : TreeView, ISupportInitialize
   {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
     public List<DevExpress.XtraTreeList.Columns.TreeListColumn> Columns { get; } = new ColumnList();
     class ColumnList : List<DevExpress.XtraTreeList.Columns.TreeListColumn> { }
     public DevExpress.XtraTreeList.Nodes.TreeListNode FocusedNode { get => (SelectedNode as DevExpress.XtraTreeList.Nodes.TreeListNode.Shown)?.Node; set => SelectedNode = value?.View; }
@@ -557,8 +555,6 @@ namespace DevExpress.XtraTreeList
       return n;
     }
     public event CancelEventHandler ShowingEditor;
-    public event EventHandler<CellValueChangedEventArgs> CellValueChanged;
-    internal void OnCellValueChanged(CellValueChangedEventArgs e) => CellValueChanged?.Invoke(this, e);
   }
   public class CellValueChangedEventArgs : EventArgs
   {
@@ -577,19 +573,17 @@ namespace DevExpress.XtraTreeList.Nodes
     internal readonly Shown View;
     internal TreeListNode(TreeList tree, object[] values) { this.tree = tree; this.values = values.ToList(); View = new Shown { Node = this }; Show(); }
     public object Tag { get; set; }
-    public object GetValue(string fieldName) { int i = tree.Columns.FindIndex(c => c.FieldName == fieldName); return i >= 0 && i < values.Count ? values[i] : null; }
     public void SetValue(string fieldName, object value)
     {
       int i = tree.Columns.FindIndex(c => c.FieldName == fieldName);
       if (i < 0) return;
       while (values.Count <= i) values.Add(null);
       values[i] = value; Show();
-      tree.OnCellValueChanged(new CellValueChangedEventArgs(tree.Columns[i], this, value));
     }
     void Show() => View.Text = string.Join("   ", values.Where(v => v != null));
   }
 }
-namespace DevExpress.XtraNavBar { public class NavBarItem : Component { public string Caption { get; set; } public object Tag { get; set; } } public class NavBarLinkEventArgs : EventArgs { public NavBarItem Item { get; set; } } }
+namespace DevExpress.XtraNavBar { public class NavBarItem : Component { public object Tag { get; set; } } public class NavBarLinkEventArgs : EventArgs { } }
 namespace DevExpress.Office.Services
 {
   /// <summary>Makes the addresses under which an exported document refers to its styles and images.</summary>

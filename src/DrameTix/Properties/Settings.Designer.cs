@@ -685,15 +685,6 @@ namespace DrameTix.Properties {
             }
         }
         
-        public string ActivationKey {
-            get {
-                return this.QlmApplicationSettings.ActivationKey;
-            }
-            set {
-                this.QlmApplicationSettings.ActivationKey = value;
-            }
-        }
-        
         public string AnalyticsReportOptions {
             get {
                 return this.QlmApplicationSettings.AnalyticsReportOptions;
@@ -802,33 +793,6 @@ namespace DrameTix.Properties {
             }
         }
         
-        public bool EnableLogging {
-            get {
-                return this.QlmApplicationSettings.EnableLogging;
-            }
-            set {
-                this.QlmApplicationSettings.EnableLogging = value;
-            }
-        }
-        
-        public string FontName {
-            get {
-                return this.QlmApplicationSettings.FontName;
-            }
-            set {
-                this.QlmApplicationSettings.FontName = value;
-            }
-        }
-        
-        public string FontSize {
-            get {
-                return this.QlmApplicationSettings.FontSize;
-            }
-            set {
-                this.QlmApplicationSettings.FontSize = value;
-            }
-        }
-        
         public bool GeneralOption1 {
             get {
                 return this.QlmApplicationSettings.GeneralOption1;
@@ -901,75 +865,12 @@ namespace DrameTix.Properties {
             }
         }
         
-        public bool LogDetails {
-            get {
-                return this.QlmApplicationSettings.LogDetails;
-            }
-            set {
-                this.QlmApplicationSettings.LogDetails = value;
-            }
-        }
-        
-        public string LogFile {
-            get {
-                return this.QlmApplicationSettings.LogFile;
-            }
-            set {
-                this.QlmApplicationSettings.LogFile = value;
-            }
-        }
-        
-        public int MaxLogSize {
-            get {
-                return this.QlmApplicationSettings.MaxLogSize;
-            }
-            set {
-                this.QlmApplicationSettings.MaxLogSize = value;
-            }
-        }
-        
         public string NoProxyHosts {
             get {
                 return this.QlmApplicationSettings.NoProxyHosts;
             }
             set {
                 this.QlmApplicationSettings.NoProxyHosts = value;
-            }
-        }
-        
-        public string ProductsFile {
-            get {
-                return this.QlmApplicationSettings.ProductsFile;
-            }
-            set {
-                this.QlmApplicationSettings.ProductsFile = value;
-            }
-        }
-        
-        public string ProxyPassword {
-            get {
-                return this.QlmApplicationSettings.ProxyPassword;
-            }
-            set {
-                this.QlmApplicationSettings.ProxyPassword = value;
-            }
-        }
-        
-        public string ProxyServer {
-            get {
-                return this.QlmApplicationSettings.ProxyServer;
-            }
-            set {
-                this.QlmApplicationSettings.ProxyServer = value;
-            }
-        }
-        
-        public string ProxyUserName {
-            get {
-                return this.QlmApplicationSettings.ProxyUserName;
-            }
-            set {
-                this.QlmApplicationSettings.ProxyUserName = value;
             }
         }
         
@@ -991,30 +892,12 @@ namespace DrameTix.Properties {
             }
         }
         
-        public string SkinName {
-            get {
-                return this.QlmApplicationSettings.SkinName;
-            }
-            set {
-                this.QlmApplicationSettings.SkinName = value;
-            }
-        }
-        
         public string SkinPalette {
             get {
                 return this.QlmApplicationSettings.SkinPalette;
             }
             set {
                 this.QlmApplicationSettings.SkinPalette = value;
-            }
-        }
-        
-        public bool SkinSelectionShown {
-            get {
-                return this.QlmApplicationSettings.SkinSelectionShown;
-            }
-            set {
-                this.QlmApplicationSettings.SkinSelectionShown = value;
             }
         }
         
@@ -1036,12 +919,21 @@ namespace DrameTix.Properties {
             }
         }
         
-        public bool UseProxyAuthentication {
+        public string ProxyTimeout {
             get {
-                return this.QlmApplicationSettings.UseProxyAuthentication;
+                return this.QlmApplicationSettings.ProxyTimeout;
             }
             set {
-                this.QlmApplicationSettings.UseProxyAuthentication = value;
+                this.QlmApplicationSettings.ProxyTimeout = value;
+            }
+        }
+        
+        public string ProxyMode {
+            get {
+                return this.QlmApplicationSettings.ProxyMode;
+            }
+            set {
+                this.QlmApplicationSettings.ProxyMode = value;
             }
         }
         

@@ -79,11 +79,11 @@ namespace QlmControls.v10
             btnQlmAuth.Image = wizardControl.QlmAuthenticationImage;
             btnQlmAuth.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             btnQlmAuth.StretchImage = true;
-            btnQlmAuth.ImageSpacing = 8;
+            btnQlmAuth.IconTextGap = 8;
             btnBasicAuth.Image = wizardControl.BasicAuthenticationImage;
             btnQlmAuth.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             btnBasicAuth.StretchImage = true;
-            btnBasicAuth.ImageSpacing = 8;
+            btnBasicAuth.IconTextGap = 8;
         }
 
         /// <summary>
@@ -392,14 +392,14 @@ namespace QlmControls.v10
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color BackColorButtons
         {
-            set { btnOk.PressedBackColor = btnOk.ButtonBackColor = value;
-                  btnCancelLogin.PressedBackColor = btnCancelLogin.ButtonBackColor = value;
-                  btnCloseLogin.PressedBackColor = btnCloseLogin.ButtonBackColor = value;
-                  btnGoogleAuth.PressedBackColor = btnGoogleAuth.ButtonBackColor = value;
-                  btnBasicAuth.PressedBackColor = btnBasicAuth.ButtonBackColor = value;
-                  btnFacebookAuth.PressedBackColor = btnFacebookAuth.ButtonBackColor = value;
-                  btnAzureAuth.PressedBackColor = btnAzureAuth.ButtonBackColor = value;
-                  btnQlmAuth.PressedBackColor = btnQlmAuth.ButtonBackColor = value;
+            set { btnOk.Activecolor = btnOk.Normalcolor = value;
+                  btnCancelLogin.Activecolor = btnCancelLogin.Normalcolor = value;
+                  btnCloseLogin.Activecolor = btnCloseLogin.Normalcolor = value;
+                  btnGoogleAuth.Activecolor = btnGoogleAuth.Normalcolor = value;
+                  btnBasicAuth.Activecolor = btnBasicAuth.Normalcolor = value;
+                  btnFacebookAuth.Activecolor = btnFacebookAuth.Normalcolor = value;
+                  btnAzureAuth.Activecolor = btnAzureAuth.Normalcolor = value;
+                  btnQlmAuth.Activecolor = btnQlmAuth.Normalcolor = value;
             }
         }
 
@@ -444,53 +444,53 @@ namespace QlmControls.v10
         {
             // Dialog buttons pass 20 as the second argument and the provider buttons pass 40. Keep
             // the two groups apart when adding a button.
-            set { btnOk.SetBorderRadius(value, 20);
-                  btnCancelLogin.SetBorderRadius(value, 20);
-                  btnGoogleAuth.SetBorderRadius(value, 40);
-                  btnBasicAuth.SetBorderRadius(value, 40);
-                  btnFacebookAuth.SetBorderRadius(value, 40);
-                  btnAzureAuth.SetBorderRadius(value, 40);
-                  btnQlmAuth.SetBorderRadius(value, 40);
+            set { SetButtonBorderRadius(btnOk, value, 20);
+                  SetButtonBorderRadius(btnCancelLogin, value, 20);
+                  SetButtonBorderRadius(btnGoogleAuth, value, 40);
+                  SetButtonBorderRadius(btnBasicAuth, value, 40);
+                  SetButtonBorderRadius(btnFacebookAuth, value, 40);
+                  SetButtonBorderRadius(btnAzureAuth, value, 40);
+                  SetButtonBorderRadius(btnQlmAuth, value, 40);
             }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color ForeColorButtons
         {
-            set { btnOk.TextColor = value;
-                  btnCancelLogin.TextColor = value;
-                  btnCloseLogin.TextColor = value;
-                  btnGoogleAuth.TextColor = value;
-                  btnBasicAuth.TextColor = value;
-                  btnFacebookAuth.TextColor = value;
-                  btnAzureAuth.TextColor = value;
-                  btnQlmAuth.TextColor = value;
+            set { btnOk.Textcolor = value;
+                  btnCancelLogin.Textcolor = value;
+                  btnCloseLogin.Textcolor = value;
+                  btnGoogleAuth.Textcolor = value;
+                  btnBasicAuth.Textcolor = value;
+                  btnFacebookAuth.Textcolor = value;
+                  btnAzureAuth.Textcolor = value;
+                  btnQlmAuth.Textcolor = value;
             }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color HoverBackColorButtons
         {
-            set { btnOk.HoverBackColor = value;
-                  btnCancelLogin.HoverBackColor = value;
-                  btnGoogleAuth.HoverBackColor = value;
-                  btnBasicAuth.HoverBackColor = value;
-                  btnFacebookAuth.HoverBackColor = value;
-                  btnAzureAuth.HoverBackColor = value;
-                  btnQlmAuth.HoverBackColor = value;
+            set { btnOk.OnHovercolor = value;
+                  btnCancelLogin.OnHovercolor = value;
+                  btnGoogleAuth.OnHovercolor = value;
+                  btnBasicAuth.OnHovercolor = value;
+                  btnFacebookAuth.OnHovercolor = value;
+                  btnAzureAuth.OnHovercolor = value;
+                  btnQlmAuth.OnHovercolor = value;
             }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color HoverForeColorButtons
         {
-            set { btnOk.HoverForeColor = value;
-                  btnCancelLogin.HoverForeColor = value;
-                  btnGoogleAuth.HoverForeColor = value;
-                  btnBasicAuth.HoverForeColor = value;
-                  btnFacebookAuth.HoverForeColor = value;
-                  btnAzureAuth.HoverForeColor = value;
-                  btnQlmAuth.HoverForeColor = value;
+            set { btnOk.OnHoverTextColor = value;
+                  btnCancelLogin.OnHoverTextColor = value;
+                  btnGoogleAuth.OnHoverTextColor = value;
+                  btnBasicAuth.OnHoverTextColor = value;
+                  btnFacebookAuth.OnHoverTextColor = value;
+                  btnAzureAuth.OnHoverTextColor = value;
+                  btnQlmAuth.OnHoverTextColor = value;
             }
         }
 
@@ -499,13 +499,13 @@ namespace QlmControls.v10
         {
             // Writes the same HoverBackColor as HoverBackColorButtons, so whichever of the two is
             // set last wins.
-            set { btnOk.HoverBackColor = value;
-                  btnCancelLogin.HoverBackColor = value;
-                  btnGoogleAuth.HoverBackColor = value;
-                  btnBasicAuth.HoverBackColor = value;
-                  btnFacebookAuth.HoverBackColor = value;
-                  btnAzureAuth.HoverBackColor = value;
-                  btnQlmAuth.HoverBackColor = value;
+            set { btnOk.OnHovercolor = value;
+                  btnCancelLogin.OnHovercolor = value;
+                  btnGoogleAuth.OnHovercolor = value;
+                  btnBasicAuth.OnHovercolor = value;
+                  btnFacebookAuth.OnHovercolor = value;
+                  btnAzureAuth.OnHovercolor = value;
+                  btnQlmAuth.OnHovercolor = value;
             }
         }
 
@@ -801,14 +801,14 @@ namespace QlmControls.v10
             // btnOk
             // 
             btnOk.AllowFocus = false;
-            btnOk.ButtonBackColor = System.Drawing.Color.White;
+            btnOk.Normalcolor = System.Drawing.Color.White;
             btnOk.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btnOk.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             btnOk.BackColor = System.Drawing.Color.White;
             btnOk.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             btnOk.BorderColor = System.Drawing.Color.Silver;
             btnOk.BorderRadius = 20;
-            btnOk.Caption = StringTable.GetString2(86630);
+            btnOk.Text = StringTable.GetString2(86630);
             btnOk.Cursor = Cursors.Hand;
             btnOk.FocusBorderColor = System.Drawing.Color.Silver;
             btnOk.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -816,31 +816,31 @@ namespace QlmControls.v10
             btnOk.ForeColor = System.Drawing.Color.Black;
             btnOk.GlowColor = System.Drawing.Color.Transparent;
             btnOk.Image = null;
-            btnOk.HoverImage = null;
-            btnOk.PressedImage = null;
+            btnOk.Iconimage_Selected = null;
+            btnOk.Iconimage_Selected = null;
             btnOk.DisabledImage = null;
             btnOk.ImageOffsetX = 0;
             btnOk.ImageOffsetY = 0;
-            btnOk.ImageVisible = true;
+            btnOk.IconVisible = true;
             btnOk.GradientAngle = 0D;
             btnOk.UseGradient = true;
             btnOk.GradientMidPoint = 50D;
-            btnOk.CheckedImage = null;
+            btnOk.Iconimage_Selected = null;
             btnOk.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnOk.ImeMode = System.Windows.Forms.ImeMode.Off;
             btnOk.ToggleMode = false;
             btnOk.Location = new System.Drawing.Point(292, 5);
             btnOk.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
             btnOk.Name = StringTable.GetString2(92443);
-            btnOk.PressedBackColor = System.Drawing.Color.White;
-            btnOk.HoverBackColor = System.Drawing.Color.LightGray;
-            btnOk.HoverForeColor = System.Drawing.Color.Black;
+            btnOk.Activecolor = System.Drawing.Color.White;
+            btnOk.OnHovercolor = System.Drawing.Color.LightGray;
+            btnOk.OnHoverTextColor = System.Drawing.Color.Black;
             btnOk.ShowShadow = false;
             btnOk.Size = new System.Drawing.Size(94, 28);
             btnOk.SizeMode = PictureBoxSizeMode.Normal;
             btnOk.TabIndex = 0;
             btnOk.Text = StringTable.GetString2(86630);
-            btnOk.TextColor = System.Drawing.Color.Black;
+            btnOk.Textcolor = System.Drawing.Color.Black;
             btnOk.TextFont = new System.Drawing.Font(StringTable.GetString2(86617), 11F);
             btnOk.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             btnOk.UseVisualStyleBackColor = false;
@@ -850,14 +850,14 @@ namespace QlmControls.v10
             // btnCancelLogin
             // 
             btnCancelLogin.AllowFocus = false;
-            btnCancelLogin.ButtonBackColor = System.Drawing.Color.White;
+            btnCancelLogin.Normalcolor = System.Drawing.Color.White;
             btnCancelLogin.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btnCancelLogin.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             btnCancelLogin.BackColor = System.Drawing.Color.White;
             btnCancelLogin.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             btnCancelLogin.BorderColor = System.Drawing.Color.Silver;
             btnCancelLogin.BorderRadius = 20;
-            btnCancelLogin.Caption = StringTable.GetString2(86639);
+            btnCancelLogin.Text = StringTable.GetString2(86639);
             btnCancelLogin.Cursor = Cursors.Hand;
             btnCancelLogin.FocusBorderColor = System.Drawing.Color.Silver;
             btnCancelLogin.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -865,31 +865,31 @@ namespace QlmControls.v10
             btnCancelLogin.ForeColor = System.Drawing.Color.Black;
             btnCancelLogin.GlowColor = System.Drawing.Color.Transparent;
             btnCancelLogin.Image = null;
-            btnCancelLogin.HoverImage = null;
-            btnCancelLogin.PressedImage = null;
+            btnCancelLogin.Iconimage_Selected = null;
+            btnCancelLogin.Iconimage_Selected = null;
             btnCancelLogin.DisabledImage = null;
             btnCancelLogin.ImageOffsetX = 0;
             btnCancelLogin.ImageOffsetY = 0;
-            btnCancelLogin.ImageVisible = true;
+            btnCancelLogin.IconVisible = true;
             btnCancelLogin.GradientAngle = 0D;
             btnCancelLogin.UseGradient = true;
             btnCancelLogin.GradientMidPoint = 50D;
-            btnCancelLogin.CheckedImage = null;
+            btnCancelLogin.Iconimage_Selected = null;
             btnCancelLogin.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnCancelLogin.ImeMode = System.Windows.Forms.ImeMode.Off;
             btnCancelLogin.ToggleMode = false;
             btnCancelLogin.Location = new System.Drawing.Point(394, 5);
             btnCancelLogin.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
             btnCancelLogin.Name = StringTable.GetString2(86645);
-            btnCancelLogin.PressedBackColor = System.Drawing.Color.White;
-            btnCancelLogin.HoverBackColor = System.Drawing.Color.LightGray;
-            btnCancelLogin.HoverForeColor = System.Drawing.Color.Black;
+            btnCancelLogin.Activecolor = System.Drawing.Color.White;
+            btnCancelLogin.OnHovercolor = System.Drawing.Color.LightGray;
+            btnCancelLogin.OnHoverTextColor = System.Drawing.Color.Black;
             btnCancelLogin.ShowShadow = false;
             btnCancelLogin.Size = new System.Drawing.Size(94, 28);
             btnCancelLogin.SizeMode = PictureBoxSizeMode.Normal;
             btnCancelLogin.TabIndex = 1;
             btnCancelLogin.Text = StringTable.GetString2(86639);
-            btnCancelLogin.TextColor = System.Drawing.Color.Black;
+            btnCancelLogin.Textcolor = System.Drawing.Color.Black;
             btnCancelLogin.TextFont = new System.Drawing.Font(StringTable.GetString2(86617), 11F);
             btnCancelLogin.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             btnCancelLogin.UseVisualStyleBackColor = false;
@@ -928,7 +928,7 @@ namespace QlmControls.v10
             btnCloseLogin.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btnCloseLogin.BackColor = System.Drawing.Color.Transparent;
             btnCloseLogin.BackgroundImage = QlmControlResources.CloseImage;
-            btnCloseLogin.CheckedImage = null;
+            btnCloseLogin.Iconimage_Selected = null;
             btnCloseLogin.Location = new System.Drawing.Point(469, 4);
             btnCloseLogin.Name = StringTable.GetString2(92993);
             btnCloseLogin.Size = new System.Drawing.Size(32, 32);

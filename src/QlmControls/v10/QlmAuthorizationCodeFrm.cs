@@ -74,34 +74,34 @@ namespace QlmControls.v10
             {
                 // Normal and active colours are set together so a button looks the same whether or
                 // not it is activated.
-                pnOk.NormalColor = pnOk.ActiveColor = value;
-                pnCancel.NormalColor = pnCancel.ActiveColor = value;
+                pnOk.Normalcolor = pnOk.Activecolor = value;
+                pnCancel.Normalcolor = pnCancel.Activecolor = value;
             }
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color BackColorText { set { authorizationCodeBox.TextBackColor = value; } }
+        public override Color BackColorText { set { authorizationCodeBox.InnerBackColor = value; } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override Color ForeColorButtons { set { pnCancel.ForeColor = pnOk.ForeColor = value; } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color HoverBackColorButtons { set { pnCancel.HoverBackColor = pnOk.HoverBackColor = value; } }
+        public override Color HoverBackColorButtons { set { pnCancel.OnHovercolor = pnOk.OnHovercolor = value; } }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color HoverForeColorButtons { set { pnCancel.HoverForeColor = pnOk.HoverForeColor = value; } }
+        public override Color HoverForeColorButtons { set { pnCancel.OnHoverTextColor = pnOk.OnHoverTextColor = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override Font ButtonsFont { set { pnCancel.Font = pnOk.Font = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color HoverColor { set { authorizationCodeBox.HoverColor = pnCancel.HoverBackColor = pnOk.HoverBackColor = value; } }
+        public override Color HoverColor { set { authorizationCodeBox.HighlightColor = pnCancel.OnHovercolor = pnOk.OnHovercolor = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color BorderColorText { set { authorizationCodeBox.BorderColor = value; } }
+        public override Color BorderColorText { set { authorizationCodeBox.NormalColor = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override Color BorderColorButtons { set { base.BorderColorButtons = value; pnOk.BorderColor = value; pnCancel.BorderColor = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override int ButtonBorderRadius { set { pnOk.SetBorderRadius(value, 20); pnCancel.SetBorderRadius(value, 20); } }
+        public override int ButtonBorderRadius { set { SetButtonBorderRadius(pnOk, value, 20); SetButtonBorderRadius(pnCancel, value, 20); } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override int TextFieldBorderRadius { set { authorizationCodeBox.TextFieldBorderRadius = value; } }
+        public override int TextFieldBorderRadius { set { authorizationCodeBox.CornerRadius = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override Font LabelsFont
         {
@@ -140,35 +140,35 @@ namespace QlmControls.v10
             this.pnBottom.SuspendLayout();
             this.panel1.SuspendLayout();
             base.SuspendLayout();
-            this.pnOk.Activated = false;
-            this.pnOk.ActiveColor = Color.RoyalBlue;
+            this.pnOk.Active = false;
+            this.pnOk.Activecolor = Color.RoyalBlue;
             this.pnOk.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.pnOk.BackColor = Color.DodgerBlue;
             this.pnOk.BackgroundImageLayout = ImageLayout.Stretch;
             this.pnOk.BorderRadius = 20;
-            this.pnOk.Caption = StringTable.GetString2(80646);
+            this.pnOk.Text = StringTable.GetString2(80646);
             this.pnOk.Cursor = Cursors.Hand;
             this.pnOk.DisabledColor = Color.Gray;
             this.pnOk.Font = new Font(StringTable.GetString2(80601), 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.pnOk.GradientColor = Color.White;
-            this.pnOk.HoverImage = null;
-            this.pnOk.Icon = null;
-            this.pnOk.IconHover = null;
-            this.pnOk.IconPressed = null;
+            this.pnOk.Iconimage_Selected = null;
+            this.pnOk.Iconimage = null;
+            this.pnOk.Iconimage_Selected = null;
+            this.pnOk.Iconimage_Selected = null;
             this.pnOk.IconSize = 0;
-            this.pnOk.IconSpacing = 0;
+            this.pnOk.IconTextGap = 0;
             this.pnOk.IconVisible = true;
             this.pnOk.IdleOpacity = 0D;
             this.pnOk.ImageStretch = true;
-            this.pnOk.ImageZoom = 50D;
+            this.pnOk.IconZoom = 50D;
             this.pnOk.ImeMode = ImeMode.Off;
             this.pnOk.IsToggle = false;
             this.pnOk.Location = new Point(147, 5);
             this.pnOk.Margin = new Padding(4, 5, 4, 5);
             this.pnOk.Name = StringTable.GetString2(80837);
-            this.pnOk.NormalColor = Color.DodgerBlue;
-            this.pnOk.HoverBackColor = Color.RoyalBlue;
-            this.pnOk.HoverForeColor = Color.White;
+            this.pnOk.Normalcolor = Color.DodgerBlue;
+            this.pnOk.OnHovercolor = Color.RoyalBlue;
+            this.pnOk.OnHoverTextColor = Color.White;
             this.pnOk.ShowFocusBorder = false;
             this.pnOk.Size = new Size(94, 28);
             this.pnOk.TabIndex = 56;
@@ -177,35 +177,35 @@ namespace QlmControls.v10
             this.pnOk.ForeColor = Color.White;
             this.pnOk.TextFont = new Font(StringTable.GetString2(80601), 11f);
             this.pnOk.Click += new EventHandler(this.pnOk_Click_1);
-            this.pnCancel.Activated = false;
-            this.pnCancel.ActiveColor = Color.RoyalBlue;
+            this.pnCancel.Active = false;
+            this.pnCancel.Activecolor = Color.RoyalBlue;
             this.pnCancel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             this.pnCancel.BackColor = Color.DodgerBlue;
             this.pnCancel.BackgroundImageLayout = ImageLayout.Stretch;
             this.pnCancel.BorderRadius = 20;
-            this.pnCancel.Caption = StringTable.GetString2(80490);
+            this.pnCancel.Text = StringTable.GetString2(80490);
             this.pnCancel.Cursor = Cursors.Hand;
             this.pnCancel.DisabledColor = Color.Gray;
             this.pnCancel.Font = new Font(StringTable.GetString2(80601), 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
             this.pnCancel.GradientColor = Color.White;
-            this.pnCancel.HoverImage = null;
-            this.pnCancel.Icon = null;
-            this.pnCancel.IconHover = null;
-            this.pnCancel.IconPressed = null;
+            this.pnCancel.Iconimage_Selected = null;
+            this.pnCancel.Iconimage = null;
+            this.pnCancel.Iconimage_Selected = null;
+            this.pnCancel.Iconimage_Selected = null;
             this.pnCancel.IconSize = 0;
-            this.pnCancel.IconSpacing = 0;
+            this.pnCancel.IconTextGap = 0;
             this.pnCancel.IconVisible = true;
             this.pnCancel.IdleOpacity = 0D;
             this.pnCancel.ImageStretch = true;
-            this.pnCancel.ImageZoom = 50D;
+            this.pnCancel.IconZoom = 50D;
             this.pnCancel.ImeMode = ImeMode.Off;
             this.pnCancel.IsToggle = false;
             this.pnCancel.Location = new Point(249, 5);
             this.pnCancel.Margin = new Padding(4, 5, 4, 5);
             this.pnCancel.Name = StringTable.GetString2(80496);
-            this.pnCancel.NormalColor = Color.DodgerBlue;
-            this.pnCancel.HoverBackColor = Color.RoyalBlue;
-            this.pnCancel.HoverForeColor = Color.White;
+            this.pnCancel.Normalcolor = Color.DodgerBlue;
+            this.pnCancel.OnHovercolor = Color.RoyalBlue;
+            this.pnCancel.OnHoverTextColor = Color.White;
             this.pnCancel.ShowFocusBorder = false;
             this.pnCancel.Size = new Size(94, 28);
             this.pnCancel.TabIndex = 57;
@@ -239,16 +239,16 @@ namespace QlmControls.v10
             this.lbPleaseEnter.Text = StringTable.GetString2(84240);
             this.authorizationCodeBox.Anchor = AnchorStyles.Left | AnchorStyles.Top | AnchorStyles.Right;
             this.authorizationCodeBox.BackColor = Color.White;
-            this.authorizationCodeBox.BorderActiveColor = Color.RoyalBlue;
-            this.authorizationCodeBox.BorderColor = Color.DodgerBlue;
-            this.authorizationCodeBox.HoverColor = Color.RoyalBlue;
-            this.authorizationCodeBox.BorderSize = 1;
+            this.authorizationCodeBox.HighlightColor = Color.RoyalBlue;
+            this.authorizationCodeBox.NormalColor = Color.DodgerBlue;
+            this.authorizationCodeBox.HighlightColor = Color.RoyalBlue;
+            this.authorizationCodeBox.BorderWidth = 1;
             this.authorizationCodeBox.Cursor = Cursors.IBeam;
             this.authorizationCodeBox.LogicActive = false;
             this.authorizationCodeBox.AllwaysShowHover = false;
             this.authorizationCodeBox.Font = new Font(StringTable.GetString2(80601), 12f);
             this.authorizationCodeBox.ForeColor = Color.FromArgb(0, 49, 87);
-            this.authorizationCodeBox.HidePassword = false;
+            this.authorizationCodeBox.IsPassword = false;
             this.authorizationCodeBox.Location = new Point(183, 96);
             this.authorizationCodeBox.Margin = new Padding(0);
             this.authorizationCodeBox.Mask = "";
@@ -257,10 +257,10 @@ namespace QlmControls.v10
             this.authorizationCodeBox.Size = new Size(132, 32);
             this.authorizationCodeBox.TabIndex = 3;
             this.authorizationCodeBox.TextAlign = HorizontalAlignment.Left;
-            this.authorizationCodeBox.TextBackColor = Color.White;
-            this.authorizationCodeBox.TextBorderStyle = BorderStyle.None;
-            this.authorizationCodeBox.TextBoxHeight = 32;
-            this.authorizationCodeBox.TextBoxSize = new Size(132, 32);
+            this.authorizationCodeBox.InnerBackColor = Color.White;
+            this.authorizationCodeBox.InnerBorderStyle = BorderStyle.None;
+            this.authorizationCodeBox.ControlHeight = 32;
+            this.authorizationCodeBox.ControlSize = new Size(132, 32);
             this.pnTop.BackColor = Color.FromArgb(0, 49, 87);
             this.pnTop.Controls.Add(this.labelControl1);
             this.pnTop.Dock = DockStyle.Top;

@@ -160,7 +160,7 @@ public class QlmBundleProductInfo : wizardPopupForm
         {
                 set
                 {
-                        bClose.ButtonBackColor = value;
+                        bClose.Normalcolor = value;
                         bClose.PictureBoxBackColor = value;
                         // The button background colour is reused for grid cells so the table
                         // matches the buttons.
@@ -193,7 +193,7 @@ public class QlmBundleProductInfo : wizardPopupForm
         {
                 set
                 {
-                        bClose.TextColor = value;
+                        bClose.Textcolor = value;
                 }
         }
 
@@ -202,7 +202,7 @@ public class QlmBundleProductInfo : wizardPopupForm
         {
                 set
                 {
-                        bClose.HoverBackColor = value;
+                        bClose.OnHovercolor = value;
                         // The button hover colour doubles as the grid's row selection colour.
                         dgvFeatures.RowsDefaultCellStyle.SelectionBackColor = value;
                 }
@@ -213,7 +213,7 @@ public class QlmBundleProductInfo : wizardPopupForm
         {
                 set
                 {
-                        bClose.HoverForeColor = value;
+                        bClose.OnHoverTextColor = value;
                 }
         }
 
@@ -224,7 +224,7 @@ public class QlmBundleProductInfo : wizardPopupForm
                 {
                         // This writes the same property as HoverBackColorButtons, so the later of
                         // the two assignments wins.
-                        bClose.HoverBackColor = value;
+                        bClose.OnHovercolor = value;
                 }
         }
 
@@ -315,13 +315,13 @@ public class QlmBundleProductInfo : wizardPopupForm
                 // bClose
                 // 
                 this.bClose.AutoSizeImage = false;
-                this.bClose.ButtonBackColor = System.Drawing.Color.White;
+                this.bClose.Normalcolor = System.Drawing.Color.White;
                 this.bClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
                 this.bClose.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
                 this.bClose.BackColor = System.Drawing.Color.White;
                 this.bClose.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
                 this.bClose.BorderColor = System.Drawing.Color.Gray;
-                this.bClose.BorderCornerRadius = 20;
+                this.bClose.BorderRadius = 20;
                 this.bClose.ButtonText = "Close";
                 this.bClose.Cursor = System.Windows.Forms.Cursors.Hand;
                 this.bClose.DisabledBorderColor = System.Drawing.Color.Gray;
@@ -329,10 +329,10 @@ public class QlmBundleProductInfo : wizardPopupForm
                 this.bClose.Font = new System.Drawing.Font("Segoe UI", 11F);
                 this.bClose.ForeColor = System.Drawing.Color.Black;
                 this.bClose.HoverBorderColor = System.Drawing.Color.DarkGray;
-                this.bClose.HoverImage = null;
-                this.bClose.IconImage = null;
-                this.bClose.IconHoverImage = null;
-                this.bClose.PictureBoxImage = null;
+                this.bClose.Iconimage_Selected = null;
+                this.bClose.Iconimage = null;
+                this.bClose.Iconimage_Selected = null;
+                this.bClose.Iconimage = null;
                 this.bClose.IconOffsetX = 0;
                 this.bClose.IconOffsetY = 0;
                 this.bClose.IconVisible = true;
@@ -347,14 +347,14 @@ public class QlmBundleProductInfo : wizardPopupForm
                 this.bClose.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
                 this.bClose.Name = "bClose";
                 this.bClose.PictureBoxBackColor = System.Drawing.Color.White;
-                this.bClose.HoverBackColor = System.Drawing.Color.Silver;
-                this.bClose.HoverForeColor = System.Drawing.Color.Black;
-                this.bClose.ShowImage = false;
+                this.bClose.OnHovercolor = System.Drawing.Color.Silver;
+                this.bClose.OnHoverTextColor = System.Drawing.Color.Black;
+                this.bClose.IconVisible = false;
                 this.bClose.Size = new System.Drawing.Size(94, 28);
                 this.bClose.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
                 this.bClose.TabIndex = 56;
                 this.bClose.Text = "Close";
-                this.bClose.TextColor = System.Drawing.Color.Black;
+                this.bClose.Textcolor = System.Drawing.Color.Black;
                 this.bClose.TextFont = new System.Drawing.Font("Segoe UI", 11F);
                 this.bClose.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
                 this.bClose.UseVisualStyleBackColor = false;

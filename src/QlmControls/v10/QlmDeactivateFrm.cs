@@ -357,7 +357,7 @@ namespace QlmControls.v10
 			panel2.Name = "panel2";
 			panel2.Size = new System.Drawing.Size(640, 38);
 			panel2.TabIndex = 7;
-			btnDeactivate.ActiveBackColor = System.Drawing.Color.FromArgb(64, 64, 64);
+			btnDeactivate.Activecolor = System.Drawing.Color.FromArgb(64, 64, 64);
 			btnDeactivate.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			btnDeactivate.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
 			btnDeactivate.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
@@ -371,17 +371,17 @@ namespace QlmControls.v10
 			btnDeactivate.Location = new System.Drawing.Point(429, 5);
 			btnDeactivate.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
 			btnDeactivate.Name = "btnDeactivate";
-			btnDeactivate.NormalBackColor = System.Drawing.Color.FromArgb(64, 64, 64);
-			btnDeactivate.HoverColor = System.Drawing.Color.FromArgb(88, 88, 88);
-			btnDeactivate.HoverForeColor = System.Drawing.Color.White;
+			btnDeactivate.Normalcolor = System.Drawing.Color.FromArgb(64, 64, 64);
+			btnDeactivate.OnHovercolor = System.Drawing.Color.FromArgb(88, 88, 88);
+			btnDeactivate.OnHoverTextColor = System.Drawing.Color.White;
 			btnDeactivate.Size = new System.Drawing.Size(94, 28);
 			btnDeactivate.TabIndex = 56;
 			btnDeactivate.Text = StringTable.GetString2(81225);
-			btnDeactivate.TextColor = System.Drawing.Color.White;
+			btnDeactivate.Textcolor = System.Drawing.Color.White;
 			btnDeactivate.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			btnDeactivate.UseVisualStyleBackColor = false;
 			btnDeactivate.Click += new System.EventHandler(cmdDeactivate_OnClick);
-			btnCancel.ActiveBackColor = System.Drawing.Color.FromArgb(64, 64, 64);
+			btnCancel.Activecolor = System.Drawing.Color.FromArgb(64, 64, 64);
 			btnCancel.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
 			btnCancel.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
 			btnCancel.BackColor = System.Drawing.Color.FromArgb(64, 64, 64);
@@ -395,13 +395,13 @@ namespace QlmControls.v10
 			btnCancel.Location = new System.Drawing.Point(531, 5);
 			btnCancel.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
 			btnCancel.Name = "btnCancel";
-			btnCancel.NormalBackColor = System.Drawing.Color.FromArgb(64, 64, 64);
-			btnCancel.HoverColor = System.Drawing.Color.FromArgb(88, 88, 88);
-			btnCancel.HoverForeColor = System.Drawing.Color.White;
+			btnCancel.Normalcolor = System.Drawing.Color.FromArgb(64, 64, 64);
+			btnCancel.OnHovercolor = System.Drawing.Color.FromArgb(88, 88, 88);
+			btnCancel.OnHoverTextColor = System.Drawing.Color.White;
 			btnCancel.Size = new System.Drawing.Size(94, 28);
 			btnCancel.TabIndex = 57;
 			btnCancel.Text = StringTable.GetString2(71930);
-			btnCancel.TextColor = System.Drawing.Color.White;
+			btnCancel.Textcolor = System.Drawing.Color.White;
 			btnCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
 			btnCancel.UseVisualStyleBackColor = false;
 			btnCancel.Click += new System.EventHandler(cmdClose_OnClick);
@@ -457,10 +457,10 @@ namespace QlmControls.v10
 		{
 			set
 			{
-				btnDeactivate.ActiveBackColor = value;
-				btnDeactivate.NormalBackColor = value;
-				btnCancel.ActiveBackColor = value;
-				btnCancel.NormalBackColor = value;
+				btnDeactivate.Activecolor = value;
+				btnDeactivate.Normalcolor = value;
+				btnCancel.Activecolor = value;
+				btnCancel.Normalcolor = value;
 			}
 		} // BackColorButtons
 		
@@ -475,8 +475,8 @@ namespace QlmControls.v10
 		{
 			set
 			{
-				btnDeactivate.TextColor = value;
-				btnCancel.TextColor = value;
+				btnDeactivate.Textcolor = value;
+				btnCancel.Textcolor = value;
 			}
 		} // ForeColorButtons
 		
@@ -485,8 +485,8 @@ namespace QlmControls.v10
 		{
 			set
 			{
-				btnDeactivate.HoverColor = value;
-				btnCancel.HoverColor = value;
+				btnDeactivate.OnHovercolor = value;
+				btnCancel.OnHovercolor = value;
 			}
 		} // HoverBackColorButtons
 		
@@ -495,8 +495,8 @@ namespace QlmControls.v10
 		{
 			set
 			{
-				btnDeactivate.HoverForeColor = value;
-				btnCancel.HoverForeColor = value;
+				btnDeactivate.OnHoverTextColor = value;
+				btnCancel.OnHoverTextColor = value;
 			}
 		} // HoverForeColorButtons
 		
@@ -505,8 +505,8 @@ namespace QlmControls.v10
 		{
 			set
 			{
-				btnDeactivate.HoverColor = value;
-				btnCancel.HoverColor = value;
+				btnDeactivate.OnHovercolor = value;
+				btnCancel.OnHovercolor = value;
 			}
 		} // HoverColor
 		

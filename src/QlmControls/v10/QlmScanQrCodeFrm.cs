@@ -190,7 +190,7 @@ public class QlmScanQrCodeFrm : wizardPopupForm
     public override System.Drawing.Color ForeColorControls { set { this.titleLabel.ForeColor = value; } }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public override System.Drawing.Color BackColorButtons { set { this.wzbtnClose.NormalColor = this.wzbtnClose.ActiveColor = value; } }
+    public override System.Drawing.Color BackColorButtons { set { this.wzbtnClose.Normalcolor = this.wzbtnClose.Activecolor = value; } }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public override System.Drawing.Color FormBackColor { set { this.PopupBackColor = value; 
@@ -203,16 +203,16 @@ public class QlmScanQrCodeFrm : wizardPopupForm
     public override System.Drawing.Color BackColorText { set { } }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public override System.Drawing.Color ForeColorButtons { set { this.wzbtnClose.TextColor = value; } }
+    public override System.Drawing.Color ForeColorButtons { set { this.wzbtnClose.Textcolor = value; } }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public override System.Drawing.Color HoverBackColorButtons { set { this.wzbtnClose.HoverBackColor = value; } }
+    public override System.Drawing.Color HoverBackColorButtons { set { this.wzbtnClose.OnHovercolor = value; } }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public override System.Drawing.Color HoverForeColorButtons { set { this.wzbtnClose.HoverForeColor = value; } }
+    public override System.Drawing.Color HoverForeColorButtons { set { this.wzbtnClose.OnHoverTextColor = value; } }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-    public override System.Drawing.Color HoverColor { set { this.wzbtnClose.HoverBackColor = value; } }
+    public override System.Drawing.Color HoverColor { set { this.wzbtnClose.OnHovercolor = value; } }
 
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public override System.Drawing.Color BorderColorText { set { } }
@@ -309,7 +309,7 @@ public class QlmScanQrCodeFrm : wizardPopupForm
         // wzbtnClose
         // 
         this.wzbtnClose.Active = false;
-        this.wzbtnClose.ActiveColor = System.Drawing.Color.SteelBlue;
+        this.wzbtnClose.Activecolor = System.Drawing.Color.SteelBlue;
         this.wzbtnClose.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.wzbtnClose.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
         this.wzbtnClose.BackColor = System.Drawing.Color.SteelBlue;
@@ -322,11 +322,11 @@ public class QlmScanQrCodeFrm : wizardPopupForm
         this.wzbtnClose.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         this.wzbtnClose.Font = new System.Drawing.Font(StringTable.GetString2(90871), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
         this.wzbtnClose.ForeColor = System.Drawing.Color.White;
-        this.wzbtnClose.IconColor = System.Drawing.Color.Transparent;
-        this.wzbtnClose.IconImage = null;
-        this.wzbtnClose.IconImageRight = null;
-        this.wzbtnClose.IconImageRightSelected = null;
-        this.wzbtnClose.IconImageSelected = null;
+        this.wzbtnClose.Iconcolor = System.Drawing.Color.Transparent;
+        this.wzbtnClose.Iconimage = null;
+        this.wzbtnClose.Iconimage_right = null;
+        this.wzbtnClose.Iconimage_right_Selected = null;
+        this.wzbtnClose.Iconimage_Selected = null;
         this.wzbtnClose.IconMarginLeft = 0;
         this.wzbtnClose.IconMarginRight = 0;
         this.wzbtnClose.IconRightVisible = true;
@@ -340,15 +340,15 @@ public class QlmScanQrCodeFrm : wizardPopupForm
         this.wzbtnClose.Location = new System.Drawing.Point(415, 5);
         this.wzbtnClose.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
         this.wzbtnClose.Name = StringTable.GetString2(91418);
-        this.wzbtnClose.NormalColor = System.Drawing.Color.SteelBlue;
-        this.wzbtnClose.HoverBackColor = System.Drawing.Color.RoyalBlue;
-        this.wzbtnClose.HoverForeColor = System.Drawing.Color.White;
-        this.wzbtnClose.Selected = false;
+        this.wzbtnClose.Normalcolor = System.Drawing.Color.SteelBlue;
+        this.wzbtnClose.OnHovercolor = System.Drawing.Color.RoyalBlue;
+        this.wzbtnClose.OnHoverTextColor = System.Drawing.Color.White;
+        this.wzbtnClose.selected = false;
         this.wzbtnClose.Size = new System.Drawing.Size(94, 28);
         this.wzbtnClose.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
         this.wzbtnClose.TabIndex = 56;
         this.wzbtnClose.Text = StringTable.GetString2(97366);
-        this.wzbtnClose.TextColor = System.Drawing.Color.White;
+        this.wzbtnClose.Textcolor = System.Drawing.Color.White;
         this.wzbtnClose.TextFont = new System.Drawing.Font(StringTable.GetString2(90871), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
         this.wzbtnClose.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
         this.wzbtnClose.UseVisualStyleBackColor = false;
@@ -372,7 +372,7 @@ public class QlmScanQrCodeFrm : wizardPopupForm
         this.wzbtnHelp.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
         this.wzbtnHelp.BackColor = System.Drawing.Color.Transparent;
         this.wzbtnHelp.BorderColor = System.Drawing.Color.Gray;
-        this.wzbtnHelp.ButtonImage = Properties.Resources.Help;
+        this.wzbtnHelp.Iconimage = Properties.Resources.Help;
         this.wzbtnHelp.Image = null;
         this.wzbtnHelp.Location = new System.Drawing.Point(488, 4);
         this.wzbtnHelp.Name = StringTable.GetString2(90863);

@@ -113,16 +113,16 @@ namespace QlmControls.v10
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override Color ForeColorText { set { textBox2.ForeColor = value; textBox1.ForeColor = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color BackColorButtons { set { button1.ButtonColor = value; button1.NormalColor = value; button2.ButtonColor = value; button2.NormalColor = value; } }
+        public override Color BackColorButtons { set { button1.Normalcolor = value; button1.Normalcolor = value; button2.Normalcolor = value; button2.Normalcolor = value; } }
         /// <summary>
         /// The close icon's border takes the form colour so that it blends into the background.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override Color FormBackColor { set { base.BackColor = value; picturebox.BorderColor = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color BackColorText { set { textBox1.TextBackColor = value; textBox2.TextBackColor = value; } }
+        public override Color BackColorText { set { textBox1.InnerBackColor = value; textBox2.InnerBackColor = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color BorderColorText { set { textBox1.BorderColor = value; textBox2.BorderColor = value; } }
+        public override Color BorderColorText { set { textBox1.NormalColor = value; textBox2.NormalColor = value; } }
         /// <summary>
         /// The form-level ButtonBorderColor is updated together with both buttons, so the shared
         /// setting and the button borders stay in step.
@@ -133,21 +133,21 @@ namespace QlmControls.v10
         /// Both buttons always receive the same radius.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override int ButtonBorderRadius { set { button1.SetRadius(value, 20); button2.SetRadius(value, 20); } }
+        public override int ButtonBorderRadius { set { SetButtonBorderRadius(button1, value, 20); SetButtonBorderRadius(button2, value, 20); } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override int TextFieldBorderRadius { set { textBox2.Radius = textBox1.Radius = value; } }
+        public override int TextFieldBorderRadius { set { textBox2.CornerRadius = textBox1.CornerRadius = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color ForeColorButtons { set { button1.TextColor = value; button2.TextColor = value; } }
+        public override Color ForeColorButtons { set { button1.Textcolor = value; button2.Textcolor = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color HoverBackColorButtons { set { button1.HoverBackColor = button2.HoverBackColor = value; } }
+        public override Color HoverBackColorButtons { set { button1.OnHovercolor = button2.OnHovercolor = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color HoverForeColorButtons { set { button1.HoverForeColor = button2.HoverForeColor = value; } }
+        public override Color HoverForeColorButtons { set { button1.OnHoverTextColor = button2.OnHoverTextColor = value; } }
         /// <summary>
         /// This also sets the buttons' hover back colour. Whichever of this and
         /// HoverBackColorButtons is set last decides that colour.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color HoverColor { set { textBox1.HoverColor = value; textBox2.HoverColor = value; button1.HoverBackColor = value; button2.HoverBackColor = value; } }
+        public override Color HoverColor { set { textBox1.HighlightColor = value; textBox2.HighlightColor = value; button1.OnHovercolor = value; button2.OnHovercolor = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override Font ButtonsFont { set { button1.Font = button2.Font = value; } }
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -206,7 +206,7 @@ namespace QlmControls.v10
             // button1
             // 
             button1.IsToggle = false;
-            button1.ButtonColor = Color.Black;
+            button1.Normalcolor = Color.Black;
             button1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             button1.AutoValidate = AutoValidate.Disable;
             button1.BackColor = Color.Black;
@@ -215,37 +215,37 @@ namespace QlmControls.v10
             button1.BorderRadius = 20;
             button1.ButtonText = "OK";
             button1.Cursor = Cursors.Hand;
-            button1.ClickColor = Color.DimGray;
+            button1.Activecolor = Color.DimGray;
             button1.FlatStyle = FlatStyle.Flat;
             button1.Font = new Font("Arial", 11F);
             button1.ForeColor = Color.White;
             button1.GradientColor = Color.Transparent;
-            button1.HoverImage = null;
-            button1.IconImage = null;
-            button1.IconHoverImage = null;
-            button1.IconPressedImage = null;
-            button1.IconSpacing = 0;
+            button1.Iconimage_Selected = null;
+            button1.Iconimage = null;
+            button1.Iconimage_Selected = null;
+            button1.Iconimage_Selected = null;
+            button1.IconTextGap = 0;
             button1.IconSize = 0;
             button1.AnimateHover = true;
             button1.ButtonClickedOffsetPercent = 0D;
             button1.AnimateClick = true;
             button1.ButtonHoveredOffsetPercent = 50D;
-            button1.ButtonImage = null;
+            button1.Iconimage = null;
             button1.ImageAlign = ContentAlignment.MiddleLeft;
             button1.ImeMode = ImeMode.Off;
             button1.KeepPressed = false;
             button1.Location = new Point(227, 2);
             button1.Margin = new Padding(4, 5, 4, 5);
             button1.Name = "button1";
-            button1.NormalColor = Color.Black;
-            button1.HoverBackColor = Color.RoyalBlue;
-            button1.HoverForeColor = Color.White;
+            button1.Normalcolor = Color.Black;
+            button1.OnHovercolor = Color.RoyalBlue;
+            button1.OnHoverTextColor = Color.White;
             button1.ShowFocusRectangle = false;
             button1.Size = new Size(94, 28);
             button1.SizeMode = PictureBoxSizeMode.Normal;
             button1.TabIndex = 0;
             button1.Text = "OK";
-            button1.TextColor = Color.White;
+            button1.Textcolor = Color.White;
             button1.TextFont = new Font("Arial", 11F);
             button1.TextImageRelation = TextImageRelation.ImageBeforeText;
             button1.UseVisualStyleBackColor = false;
@@ -255,7 +255,7 @@ namespace QlmControls.v10
             // button2
             // 
             button2.IsToggle = false;
-            button2.ButtonColor = Color.Black;
+            button2.Normalcolor = Color.Black;
             button2.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             button2.AutoValidate = AutoValidate.Disable;
             button2.BackColor = Color.Black;
@@ -265,37 +265,37 @@ namespace QlmControls.v10
             button2.ButtonText = "Cancel";
             button2.Cursor = Cursors.Hand;
             button2.DialogResult = DialogResult.Cancel;
-            button2.ClickColor = Color.DimGray;
+            button2.Activecolor = Color.DimGray;
             button2.FlatStyle = FlatStyle.Flat;
             button2.Font = new Font("Arial", 11F);
             button2.ForeColor = Color.White;
             button2.GradientColor = Color.Transparent;
-            button2.HoverImage = null;
-            button2.IconImage = null;
-            button2.IconHoverImage = null;
-            button2.IconPressedImage = null;
-            button2.IconSpacing = 0;
+            button2.Iconimage_Selected = null;
+            button2.Iconimage = null;
+            button2.Iconimage_Selected = null;
+            button2.Iconimage_Selected = null;
+            button2.IconTextGap = 0;
             button2.IconSize = 0;
             button2.AnimateHover = true;
             button2.ButtonClickedOffsetPercent = 0D;
             button2.AnimateClick = true;
             button2.ButtonHoveredOffsetPercent = 50D;
-            button2.ButtonImage = null;
+            button2.Iconimage = null;
             button2.ImageAlign = ContentAlignment.MiddleLeft;
             button2.ImeMode = ImeMode.Off;
             button2.KeepPressed = false;
             button2.Location = new Point(329, 2);
             button2.Margin = new Padding(4, 5, 4, 5);
             button2.Name = "button2";
-            button2.NormalColor = Color.Black;
-            button2.HoverBackColor = Color.RoyalBlue;
-            button2.HoverForeColor = Color.White;
+            button2.Normalcolor = Color.Black;
+            button2.OnHovercolor = Color.RoyalBlue;
+            button2.OnHoverTextColor = Color.White;
             button2.ShowFocusRectangle = false;
             button2.Size = new Size(94, 28);
             button2.SizeMode = PictureBoxSizeMode.Normal;
             button2.TabIndex = 1;
             button2.Text = "Cancel";
-            button2.TextColor = Color.White;
+            button2.Textcolor = Color.White;
             button2.TextFont = new Font("Arial", 11F);
             button2.TextImageRelation = TextImageRelation.ImageBeforeText;
             button2.UseVisualStyleBackColor = false;
@@ -334,7 +334,7 @@ namespace QlmControls.v10
             picturebox.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             picturebox.BackColor = Color.Transparent;
             picturebox.BackgroundImage = Properties.Resources.CloseIcon;
-            picturebox.ButtonImage = null;
+            picturebox.Iconimage = null;
             picturebox.Location = new Point(400, 4);
             picturebox.Name = "picturebox";
             picturebox.Size = new Size(32, 32);
@@ -407,10 +407,10 @@ namespace QlmControls.v10
             // 
             textBox2.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             textBox2.BackColor = Color.Black;
-            textBox2.HoverColor = Color.RoyalBlue;
-            textBox2.BorderColor = Color.Black;
-            textBox2.FocusColor = Color.RoyalBlue;
-            textBox2.BorderThickness = 1;
+            textBox2.HighlightColor = Color.RoyalBlue;
+            textBox2.NormalColor = Color.Black;
+            textBox2.HighlightColor = Color.RoyalBlue;
+            textBox2.BorderWidth = 1;
             textBox2.Cursor = Cursors.IBeam;
             textBox2.EnableValidation = false;
             textBox2.Multiline = false;
@@ -424,19 +424,19 @@ namespace QlmControls.v10
             textBox2.Size = new Size(245, 32);
             textBox2.TabIndex = 5;
             textBox2.TextAlign = HorizontalAlignment.Left;
-            textBox2.TextBackColor = Color.White;
-            textBox2.TextBorderStyle = BorderStyle.None;
-            textBox2.TextBoxHeight = 32;
-            textBox2.TextBoxSize = new Size(245, 32);
+            textBox2.InnerBackColor = Color.White;
+            textBox2.InnerBorderStyle = BorderStyle.None;
+            textBox2.ControlHeight = 32;
+            textBox2.ControlSize = new Size(245, 32);
             // 
             // textBox1
             // 
             textBox1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             textBox1.BackColor = Color.Black;
-            textBox1.HoverColor = Color.RoyalBlue;
-            textBox1.BorderColor = Color.Black;
-            textBox1.FocusColor = Color.RoyalBlue;
-            textBox1.BorderThickness = 1;
+            textBox1.HighlightColor = Color.RoyalBlue;
+            textBox1.NormalColor = Color.Black;
+            textBox1.HighlightColor = Color.RoyalBlue;
+            textBox1.BorderWidth = 1;
             textBox1.Cursor = Cursors.IBeam;
             textBox1.EnableValidation = false;
             textBox1.Multiline = false;
@@ -450,10 +450,10 @@ namespace QlmControls.v10
             textBox1.Size = new Size(245, 32);
             textBox1.TabIndex = 9;
             textBox1.TextAlign = HorizontalAlignment.Left;
-            textBox1.TextBackColor = Color.White;
-            textBox1.TextBorderStyle = BorderStyle.None;
-            textBox1.TextBoxHeight = 32;
-            textBox1.TextBoxSize = new Size(245, 32);
+            textBox1.InnerBackColor = Color.White;
+            textBox1.InnerBorderStyle = BorderStyle.None;
+            textBox1.ControlHeight = 32;
+            textBox1.ControlSize = new Size(245, 32);
             // 
             // label1
             // 

@@ -24,13 +24,13 @@ using System.Xml.Serialization;
     public partial class QlmWizardControl : System.Windows.Forms.UserControl, ISupportInitialize
     {
         /// <summary>
-        /// Keeps the subscriber list in aiep, so OnQlmRegisterFloatingLicense raises this event and
+        /// Keeps the subscriber list in registerFloatingLicenseHandler, so OnQlmRegisterFloatingLicense raises this event and
         /// nothing is raised while no handler is attached.
         /// </summary>
         public event QlmRegisterFloatingLicenseHandler? QlmRegisterFloatingLicense
         {
-            add => aiep = (QlmRegisterFloatingLicenseHandler?)System.Delegate.Combine(aiep, value);
-            remove => aiep = (QlmRegisterFloatingLicenseHandler?)System.Delegate.Remove(aiep, value);
+            add => registerFloatingLicenseHandler = (QlmRegisterFloatingLicenseHandler?)System.Delegate.Combine(registerFloatingLicenseHandler, value);
+            remove => registerFloatingLicenseHandler = (QlmRegisterFloatingLicenseHandler?)System.Delegate.Remove(registerFloatingLicenseHandler, value);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ using System.Xml.Serialization;
 
         public void OnQlmRegisterFloatingLicense(object sender, System.EventArgs e)
         {
-            if (aiep != null)
+            if (registerFloatingLicenseHandler != null)
             {
                 RegisterFloatingLicenseEventArgs e2 = new RegisterFloatingLicenseEventArgs();
                 e2.message = aide;
@@ -154,7 +154,7 @@ using System.Xml.Serialization;
                 e2.computerKey = QlmComputerKey;
                 // Status comes from aicu as it stands at the time of the call.
                 e2.status = aicu;
-                aiep(sender, e2);
+                registerFloatingLicenseHandler(sender, e2);
             }
         }
 
@@ -474,9 +474,9 @@ using System.Xml.Serialization;
             set
             {
                 floatingLicenseDbPath = value;
-                // Unlike the other setters, this writes to floatingLicensePage.ailc without a null check, so floatingLicensePage
+                // Unlike the other setters, this writes to floatingLicensePage._dbNameLabel without a null check, so floatingLicensePage
                 // must already exist when the property is set.
-                floatingLicensePage.ailc.Text = value;
+                floatingLicensePage._dbNameLabel.Text = value;
                 if (license != null)
                 {
                     license.QlmFloatingLicenseDbPath = value;
@@ -521,9 +521,9 @@ using System.Xml.Serialization;
                     }
                     // Label updates fail silently: the empty catch below means a missing resource
                     // or control leaves the stored format unchanged and raises nothing.
-                    if (floatingLicensePage.ailm != null)
+                    if (floatingLicensePage._dbTypeComboBox != null)
                     {
-                        floatingLicensePage.ailm.Text = format;
+                        floatingLicensePage._dbTypeComboBox.Text = format;
                     }
                 }
                 catch

@@ -268,14 +268,14 @@ namespace QlmControls.v10
                     // code fills it later.
                     if (offlineActivationPage != null && offlineActivationPage.computerIdEdit != null)
                     {
-                        string identifier = SingletonHolder238.GetText(offlineActivationPage.primaryIdentifierEdit);
+                        string identifier = offlineActivationPage.primaryIdentifierEdit.Text;
                         if (string.IsNullOrEmpty(identifier))
-                            identifier = SingletonHolder238.GetText(offlineActivationPage.fallbackIdentifierEdit);
+                            identifier = offlineActivationPage.fallbackIdentifierEdit.Text;
                         // The displayed identifier depends on the binding, so it is rebuilt from
                         // the new value. The primary identifier text is used when it is non-empty;
                         // otherwise the fallback field's text is used. With both fields empty, an
                         // empty identifier is still passed to the factory.
-                        ControlTextSetter.SetText(offlineActivationPage.computerIdEdit, ComputerIdFactory.CreateComputerId(this, identifier));
+                        offlineActivationPage.computerIdEdit.Text = ComputerIdFactory.CreateComputerId(this, identifier);
                     }
                     licenseDefinitionDirty = true;
                 }

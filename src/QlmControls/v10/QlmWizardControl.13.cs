@@ -382,12 +382,12 @@ namespace QlmControls.v10
                         // The online page's email box receives the license key, because that box
                         // accepts either a key or an email address.
                         onlineActivationPage.emailTextBox.Text = value;
-                        offlineActivationPage.ActivationKeyTextBox.Text = value;
+                        offlineActivationPage.ActivationKeyBox.Text = value;
                     }
                     else
                     {
                         onlineActivationPage.emailTextBox.Text = string.Empty;
-                        offlineActivationPage.ActivationKeyTextBox.Text = string.Empty;
+                        offlineActivationPage.ActivationKeyBox.Text = string.Empty;
                     }
                     Utilities.EndUpdate(this);
                 }

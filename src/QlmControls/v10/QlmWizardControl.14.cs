@@ -48,7 +48,7 @@ namespace QlmControls.v10
 
                     activationMethodPage.descriptionLabel.ForeColor = value;
 
-                    onlineActivationPage.lblTitle.ForeColor = value;
+                    onlineActivationPage.lblActivationHeading.ForeColor = value;
                     onlineActivationPage.hintLabel.ForeColor = value;
 
                     offlineActivationPage.MessageLabel.ForeColor = value;
@@ -66,7 +66,7 @@ namespace QlmControls.v10
                     registerUserPage.lblProductKey.ForeColor = value;
                     registerUserPage.lblTitle.ForeColor = value;
 
-                    floatingLicensePage.lblTitle.ForeColor = value;
+                    floatingLicensePage._lblTitle.ForeColor = value;
                     floatingLicensePage.lblStatus.ForeColor = value;
                     floatingLicensePage.lblDetails.ForeColor = value;
                     floatingLicensePage.ServerLabel.ForeColor = value;
@@ -105,8 +105,8 @@ namespace QlmControls.v10
                     // get the requested radius unchanged.
                     ScaleButtonRadius(ButtonFinish, value, 25);
                     ScaleButtonRadius(ButtonCancel, value, 25);
-                    ScaleButtonRadius(aiev, value, 25);
-                    ScaleButtonRadius(aife, value, 25);
+                    ScaleButtonRadius(backButton, value, 25);
+                    ScaleButtonRadius(nextButton, value, 25);
 
                     if (welcomePage != null)
                     {
@@ -120,8 +120,8 @@ namespace QlmControls.v10
                     ScaleButtonRadius(activationMethodPage.onlineButton, value, 60);
                     ScaleButtonRadius(activationMethodPage.offlineButton, value, 60);
 
-                    ScaleButtonRadius(onlineActivationPage.btnActivateLicense, value, 25);
-                    ScaleButtonRadius(onlineActivationPage.btnBack, value, 25);
+                    ScaleButtonRadius(onlineActivationPage.btnActivationReactivate, value, 25);
+                    ScaleButtonRadius(onlineActivationPage.btnActivationBack, value, 25);
 
                     ScaleButtonRadius(offlineActivationPage.ActivateButton, value, 25);
                     // A base of 16 gives the smaller copy and browse buttons about two-thirds of
@@ -131,16 +131,16 @@ namespace QlmControls.v10
                     ScaleButtonRadius(floatingLicensePage.BrowseButton, value, 16);
                     ScaleButtonRadius(floatingLicensePage.btnCheckLicense, value, 25);
 
-                    ScaleButtonRadius(deactivationPage.btnDeactivateLicense, value, 25);
+                    ScaleButtonRadius(deactivationPage.confirmButton, value, 25);
                     ScaleButtonRadius(deactivationPage.confirmButton, value, 25);
 
                     ScaleButtonRadius(registerUserPage.btnNext, value, 25);
                     ScaleButtonRadius(registerUserPage.btnCancel, value, 25);
 
-                    ScaleButtonRadius(privacyPolicyPage.btnPrivacyAcceptState, value, 25);
-                    ScaleButtonRadius(privacyPolicyPage.btnPrivacyDeclineState, value, 25);
+                    ScaleButtonRadius(privacyPolicyPage.qlmButtonNext, value, 25);
+                    ScaleButtonRadius(privacyPolicyPage.qlmButtonPrev, value, 25);
 
-                    ScaleButtonRadius(eulaPage.btnAcceptEULA, value, 25);
+                    ScaleButtonRadius(eulaPage.btnOffline, value, 25);
 
                     Invalidate();
                 }
@@ -184,21 +184,21 @@ namespace QlmControls.v10
                 aibr = value;
                 try
                 {
-                    registerUserPage.tbxLicenseAdminNameToUse.BorderRadius = value;
-                    registerUserPage.tbxBuyerLicenseKey.BorderRadius = value;
-                    registerUserPage.tbxLicenseAdminEmailToUse.BorderRadius = value;
-                    registerUserPage.tbxProductLicenseKey.BorderRadius = value;
+                    registerUserPage.tbxLicenseAdminNameToUse.CornerRadius = value;
+                    registerUserPage.tbxBuyerLicenseKey.CornerRadius = value;
+                    registerUserPage.tbxLicenseAdminEmailToUse.CornerRadius = value;
+                    registerUserPage.tbxProductLicenseKey.CornerRadius = value;
 
-                    onlineActivationPage.emailTextBox.BorderRadius = value;
+                    onlineActivationPage.emailTextBox.CornerRadius = value;
 
                     offlineActivationPage.ComputerIdBox.BorderRadius = value;
 
-                    deactivationPage.codeTextBox.BorderRadius = value;
+                    deactivationPage.codeTextBox.CornerRadius = value;
 
-                    offlineActivationPage.ResponseBox.BorderRadius = value;
-                    offlineActivationPage.SecondaryCodeBox.BorderRadius = value;
+                    offlineActivationPage.ResponseBox.CornerRadius = value;
+                    offlineActivationPage.SecondaryCodeBox.CornerRadius = value;
 
-                    floatingLicensePage.tbxServerUrl.BorderRadius = value;
+                    floatingLicensePage._dbNameLabel.CornerRadius = value;
 
                     Invalidate();
                 }
@@ -237,15 +237,15 @@ namespace QlmControls.v10
         {
             // Only ButtonFinish is read back. The setter gives every listed control the same
             // colour.
-            get { return ButtonFinish.HoverColor; }
+            get { return ButtonFinish.OnHovercolor; }
             set
             {
                 try
                 {
-                    ButtonFinish.HoverColor = value;
-                    ButtonCancel.HoverColor = value;
-                    aiev.HoverColor = value;
-                    aife.HoverColor = value;
+                    ButtonFinish.OnHovercolor = value;
+                    ButtonCancel.OnHovercolor = value;
+                    backButton.HoverColor = value;
+                    nextButton.HoverColor = value;
 
                     if (welcomePage != null)
                     {
@@ -257,47 +257,47 @@ namespace QlmControls.v10
                         welcomePage.notesBox.HoverColor = value;
                     }
 
-                    activationMethodPage.onlineButton.HoverColor = value;
-                    activationMethodPage.offlineButton.HoverColor = value;
+                    activationMethodPage.onlineButton.OnHovercolor = value;
+                    activationMethodPage.offlineButton.OnHovercolor = value;
 
-                    onlineActivationPage.btnActivateLicense.HoverColor = value;
-                    onlineActivationPage.btnBack.HoverColor = value;
+                    onlineActivationPage.btnActivationReactivate.OnHovercolor = value;
+                    onlineActivationPage.btnActivationBack.OnHovercolor = value;
 
-                    offlineActivationPage.ActivateButton.HoverColor = value;
-                    offlineActivationPage.CopyButton.HoverColor = value;
+                    offlineActivationPage.ActivateButton.OnHovercolor = value;
+                    offlineActivationPage.CopyButton.OnHovercolor = value;
 
-                    floatingLicensePage.BrowseButton.HoverColor = value;
+                    floatingLicensePage.BrowseButton.OnHovercolor = value;
                     floatingLicensePage.btnCheckLicense.HoverColor = value;
                     // This button gets the colour as its hover border, not as its hover fill.
                     floatingLicensePage.btnServerSettings.HoverBorderColor = value;
 
-                    deactivationPage.btnDeactivateLicense.HoverColor = value;
-                    deactivationPage.confirmButton.HoverColor = value;
+                    deactivationPage.confirmButton.OnHovercolor = value;
+                    deactivationPage.confirmButton.OnHovercolor = value;
 
-                    registerUserPage.btnNext.HoverColor = value;
-                    registerUserPage.btnCancel.HoverColor = value;
+                    registerUserPage.btnNext.OnHovercolor = value;
+                    registerUserPage.btnCancel.OnHovercolor = value;
                     // Text fields share the button hover colour, so focus and hover look the same
                     // across every page.
-                    registerUserPage.tbxLicenseAdminNameToUse.HoverColor = value;
-                    registerUserPage.tbxBuyerLicenseKey.HoverColor = value;
-                    registerUserPage.tbxLicenseAdminEmailToUse.HoverColor = value;
-                    registerUserPage.tbxProductLicenseKey.HoverColor = value;
+                    registerUserPage.tbxLicenseAdminNameToUse.HighlightColor = value;
+                    registerUserPage.tbxBuyerLicenseKey.HighlightColor = value;
+                    registerUserPage.tbxLicenseAdminEmailToUse.HighlightColor = value;
+                    registerUserPage.tbxProductLicenseKey.HighlightColor = value;
                     // This button also gets the colour as its hover border, not as its hover fill.
                     registerUserPage.btnViewPrivacyPolicy.HoverBorderColor = value;
 
-                    onlineActivationPage.emailTextBox.HoverColor = value;
+                    onlineActivationPage.emailTextBox.HighlightColor = value;
 
                     offlineActivationPage.ComputerIdBox.HoverColor = value;
-                    deactivationPage.codeTextBox.HoverColor = value;
-                    offlineActivationPage.ResponseBox.HoverColor = value;
-                    offlineActivationPage.SecondaryCodeBox.HoverColor = value;
+                    deactivationPage.codeTextBox.HighlightColor = value;
+                    offlineActivationPage.ResponseBox.HighlightColor = value;
+                    offlineActivationPage.SecondaryCodeBox.HighlightColor = value;
 
-                    floatingLicensePage.tbxServerUrl.HoverColor = value;
+                    floatingLicensePage._dbNameLabel.HighlightColor = value;
 
-                    privacyPolicyPage.btnPrivacyAcceptState.HoverColor = value;
-                    privacyPolicyPage.btnPrivacyDeclineState.HoverColor = value;
+                    privacyPolicyPage.qlmButtonNext.OnHovercolor = value;
+                    privacyPolicyPage.qlmButtonPrev.OnHovercolor = value;
 
-                    eulaPage.btnAcceptEULA.HoverColor = value;
+                    eulaPage.btnOffline.OnHovercolor = value;
 
                     Invalidate();
                 }
@@ -328,16 +328,16 @@ namespace QlmControls.v10
             {
                 // Only ButtonFinish is read back. The setter gives every listed control the same
                 // hover text colour.
-                return ButtonFinish.HoverForeColor;
+                return ButtonFinish.OnHoverTextColor;
             }
             set
             {
                 try
                 {
-                    ButtonFinish.HoverForeColor = value;
-                    ButtonCancel.HoverForeColor = value;
-                    aiev.HoverForeColor = value;
-                    aife.HoverForeColor = value;
+                    ButtonFinish.OnHoverTextColor = value;
+                    ButtonCancel.OnHoverTextColor = value;
+                    backButton.HoverForeColor = value;
+                    nextButton.HoverForeColor = value;
 
 
                     if (welcomePage != null)
@@ -346,20 +346,20 @@ namespace QlmControls.v10
                         welcomePage.btnUpgradeKeyToSubscription.HoverForeColor = value;
                     }
 
-                    activationMethodPage.onlineButton.HoverForeColor = value;
-                    activationMethodPage.offlineButton.HoverForeColor = value;
+                    activationMethodPage.onlineButton.OnHoverTextColor = value;
+                    activationMethodPage.offlineButton.OnHoverTextColor = value;
 
-                    onlineActivationPage.btnActivateLicense.HoverForeColor = value;
-                    onlineActivationPage.btnBack.HoverForeColor = value;
+                    onlineActivationPage.btnActivationReactivate.OnHoverTextColor = value;
+                    onlineActivationPage.btnActivationBack.OnHoverTextColor = value;
 
                     // Only the activate button on the offline page gets a hover foreground. The
                     // copy button keeps its own.
-                    offlineActivationPage.ActivateButton.HoverForeColor = value;
+                    offlineActivationPage.ActivateButton.OnHoverTextColor = value;
 
-                    deactivationPage.btnDeactivateLicense.HoverForeColor = value;
-                    deactivationPage.confirmButton.HoverForeColor = value;
+                    deactivationPage.confirmButton.OnHoverTextColor = value;
+                    deactivationPage.confirmButton.OnHoverTextColor = value;
 
-                    floatingLicensePage.BrowseButton.HoverForeColor = value;
+                    floatingLicensePage.BrowseButton.OnHoverTextColor = value;
                     floatingLicensePage.btnCheckLicense.HoverForeColor = value;
 
                     // The links use the hover text colour while pressed, so they match button text
@@ -371,13 +371,13 @@ namespace QlmControls.v10
                     // links.
                     linkEULA.ActiveLinkColor = value;
 
-                    registerUserPage.btnNext.HoverForeColor = value;
-                    registerUserPage.btnCancel.HoverForeColor = value;
+                    registerUserPage.btnNext.OnHoverTextColor = value;
+                    registerUserPage.btnCancel.OnHoverTextColor = value;
 
-                    privacyPolicyPage.btnPrivacyAcceptState.HoverForeColor = value;
-                    privacyPolicyPage.btnPrivacyDeclineState.HoverForeColor = value;
+                    privacyPolicyPage.qlmButtonNext.OnHoverTextColor = value;
+                    privacyPolicyPage.qlmButtonPrev.OnHoverTextColor = value;
 
-                    eulaPage.btnAcceptEULA.HoverForeColor = value;
+                    eulaPage.btnOffline.OnHoverTextColor = value;
 
                     Invalidate();
                 }

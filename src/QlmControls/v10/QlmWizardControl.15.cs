@@ -31,10 +31,10 @@ namespace QlmControls.v10
 					InstanceHolder300.bpdm(ButtonFinish, value);
 					InstanceHolder299.bpdk(ButtonCancel, value);
 					InstanceHolder300.bpdm(ButtonCancel, value);
-					InstanceHolder299.bpdk(aiev, value);
-					InstanceHolder300.bpdm(aiev, value);
-					InstanceHolder299.bpdk(aife, value);
-					InstanceHolder300.bpdm(aife, value);
+					InstanceHolder299.bpdk(backButton, value);
+					InstanceHolder300.bpdm(backButton, value);
+					InstanceHolder299.bpdk(nextButton, value);
+					InstanceHolder300.bpdm(nextButton, value);
 					// Only the welcome page is null-checked here. A null on any other page throws
 					// and is swallowed by the outer catch.
 					if (welcomePage != null)
@@ -66,14 +66,14 @@ namespace QlmControls.v10
 					InstanceHolder300.bpdm(activationMethodPage.onlineButton, value);
 					InstanceHolder299.bpdk(activationMethodPage.offlineButton, value);
 					InstanceHolder300.bpdm(activationMethodPage.offlineButton, value);
-					InstanceHolder299.bpdk(onlineActivationPage.airc, value);
-					InstanceHolder300.bpdm(onlineActivationPage.airc, value);
-					InstanceHolder299.bpdk(onlineActivationPage.aire, value);
-					InstanceHolder300.bpdm(onlineActivationPage.aire, value);
+					InstanceHolder299.bpdk(onlineActivationPage.btnActivationReactivate, value);
+					InstanceHolder300.bpdm(onlineActivationPage.btnActivationReactivate, value);
+					InstanceHolder299.bpdk(onlineActivationPage.btnActivationBack, value);
+					InstanceHolder300.bpdm(onlineActivationPage.btnActivationBack, value);
 					InstanceHolder299.bpdk(offlineActivationPage.ActivateButton, value);
 					InstanceHolder300.bpdm(offlineActivationPage.ActivateButton, value);
-					InstanceHolder299.bpdk(deactivationPage.aiks, value);
-					InstanceHolder300.bpdm(deactivationPage.aiks, value);
+					InstanceHolder299.bpdk(deactivationPage.confirmButton, value);
+					InstanceHolder300.bpdm(deactivationPage.confirmButton, value);
 					InstanceHolder299.bpdk(deactivationPage.confirmButton, value);
 					InstanceHolder300.bpdm(deactivationPage.confirmButton, value);
 					InstanceHolder299.bpdk(floatingLicensePage.BrowseButton, value);
@@ -85,9 +85,9 @@ namespace QlmControls.v10
 					InstanceHolder299.bpdk(registerUserPage.btnCancel, value);
 					InstanceHolder300.bpdm(registerUserPage.btnCancel, value);
 					// privacyPolicyPage and eulaPage receive only the bpdm call, not bpdk.
-					InstanceHolder300.bpdm(privacyPolicyPage.aims, value);
-					InstanceHolder300.bpdm(privacyPolicyPage.aimt, value);
-					InstanceHolder300.bpdm(eulaPage.aimf, value);
+					InstanceHolder300.bpdm(privacyPolicyPage.qlmButtonNext, value);
+					InstanceHolder300.bpdm(privacyPolicyPage.qlmButtonPrev, value);
+					InstanceHolder300.bpdm(eulaPage.btnOffline, value);
 					// Runs only after every control has its colour, so one refresh covers all
 					// pages.
 					ControlLayoutRefresher.brrs(this);
@@ -150,8 +150,8 @@ namespace QlmControls.v10
 					borderColorButton = value;
 					InstanceHolder305.bpdw(ButtonFinish, value);
 					InstanceHolder305.bpdw(ButtonCancel, value);
-					InstanceHolder305.bpdw(aiev, value);
-					InstanceHolder305.bpdw(aife, value);
+					InstanceHolder305.bpdw(backButton, value);
+					InstanceHolder305.bpdw(nextButton, value);
 					if (welcomePage != null)
 					{
 						InstanceHolder305.bpdw(welcomePage.aits, value);
@@ -159,29 +159,29 @@ namespace QlmControls.v10
 					}
 					InstanceHolder305.bpdw(activationMethodPage.onlineButton, value);
 					InstanceHolder305.bpdw(activationMethodPage.offlineButton, value);
-					InstanceHolder305.bpdw(onlineActivationPage.airc, value);
-					InstanceHolder305.bpdw(onlineActivationPage.aire, value);
+					InstanceHolder305.bpdw(onlineActivationPage.btnActivationReactivate, value);
+					InstanceHolder305.bpdw(onlineActivationPage.btnActivationBack, value);
 					InstanceHolder305.bpdw(offlineActivationPage.ActivateButton, value);
-					InstanceHolder305.bpdw(deactivationPage.aiks, value);
+					InstanceHolder305.bpdw(deactivationPage.confirmButton, value);
 					InstanceHolder305.bpdw(deactivationPage.confirmButton, value);
 					InstanceHolder305.bpdw(floatingLicensePage.BrowseButton, value);
 					InstanceHolder305.bpdw(floatingLicensePage.aili, value);
 					InstanceHolder305.bpdw(registerUserPage.btnNext, value);
 					InstanceHolder305.bpdw(registerUserPage.btnCancel, value);
-					InstanceHolder305.bpdw(privacyPolicyPage.aims, value);
-					InstanceHolder305.bpdw(privacyPolicyPage.aimt, value);
-					InstanceHolder305.bpdw(eulaPage.aimf, value);
+					InstanceHolder305.bpdw(privacyPolicyPage.qlmButtonNext, value);
+					InstanceHolder305.bpdw(privacyPolicyPage.qlmButtonPrev, value);
+					InstanceHolder305.bpdw(eulaPage.btnOffline, value);
 					// welcomePage.aitm is reached here without a null check. This inner try keeps
 					// such a failure from skipping the page bindings below.
 					try
 					{
 						if (SingletonHolder1762.bdhz(value, SingletonHolder056.azes()))
 						{
-							SingletonHolder050.azeg(welcomePage.aitm, DefaultLicenseSource.bqzc(this));
+							welcomePage.aitm.BackColor = DefaultLicenseSource.bqzc(this);
 						}
 						else
 						{
-							SingletonHolder050.azeg(welcomePage.aitm, value);
+							welcomePage.aitm.BackColor = value;
 						}
 					}
 					catch
@@ -234,14 +234,14 @@ namespace QlmControls.v10
 					TextColorSetter.bpxw(offlineActivationPage.ResponseBox, value);
 					TextColorSetter.bpxw(offlineActivationPage.SecondaryCodeBox, value);
 					TextColorSetter.bpxw(deactivationPage.codeTextBox, value);
-					TextColorSetter.bpxw(floatingLicensePage.ailc, value);
+					TextColorSetter.bpxw(floatingLicensePage._dbNameLabel, value);
 					TextColorSetter.bpxw(registerUserPage.tbxLicenseAdminNameToUse, value);
 					TextColorSetter.bpxw(registerUserPage.tbxBuyerLicenseKey, value);
 					TextColorSetter.bpxw(registerUserPage.tbxLicenseAdminEmailToUse, value);
 					TextColorSetter.bpxw(registerUserPage.tbxProductLicenseKey, value);
 					// These two controls are set through azeg rather than bpxw.
-					SingletonHolder050.azeg(registerUserPage.userEmail, value);
-					SingletonHolder050.azeg(floatingLicensePage.ailm, value);
+					registerUserPage.userEmail.BackColor = value;
+					floatingLicensePage._dbTypeComboBox.BackColor = value;
 					SingletonHolder166.azne(this);
 				}
 				catch
@@ -265,32 +265,32 @@ namespace QlmControls.v10
 				{
 					InstanceHolder301.bpdo(ButtonFinish, value);
 					InstanceHolder301.bpdo(ButtonCancel, value);
-					InstanceHolder301.bpdo(aiev, value);
-					InstanceHolder301.bpdo(aife, value);
+					InstanceHolder301.bpdo(backButton, value);
+					InstanceHolder301.bpdo(nextButton, value);
 					LinkColorSetter.bcor(linkEULA, value);
 					// The header label and the EULA link also take the button foreground colour.
-					SingletonHolder055.azeq(LabelHeader, value);
+					LabelHeader.ForeColor = value;
 					if (welcomePage != null)
 					{
 						InstanceHolder301.bpdo(welcomePage.aits, value);
 						InstanceHolder301.bpdo(welcomePage.aitt, value);
-						SingletonHolder055.azeq(welcomePage.notesBox, value);
-						SingletonHolder055.azeq(welcomePage.aitm, value);
+						welcomePage.notesBox.ForeColor = value;
+						welcomePage.aitm.ForeColor = value;
 					}
 					InstanceHolder301.bpdo(activationMethodPage.onlineButton, value);
 					InstanceHolder301.bpdo(activationMethodPage.offlineButton, value);
-					InstanceHolder301.bpdo(onlineActivationPage.airc, value);
-					InstanceHolder301.bpdo(onlineActivationPage.aire, value);
+					InstanceHolder301.bpdo(onlineActivationPage.btnActivationReactivate, value);
+					InstanceHolder301.bpdo(onlineActivationPage.btnActivationBack, value);
 					InstanceHolder301.bpdo(offlineActivationPage.ActivateButton, value);
-					InstanceHolder301.bpdo(deactivationPage.aiks, value);
+					InstanceHolder301.bpdo(deactivationPage.confirmButton, value);
 					InstanceHolder301.bpdo(deactivationPage.confirmButton, value);
 					InstanceHolder301.bpdo(floatingLicensePage.BrowseButton, value);
 					InstanceHolder301.bpdo(floatingLicensePage.aili, value);
 					InstanceHolder301.bpdo(registerUserPage.btnCancel, value);
 					InstanceHolder301.bpdo(registerUserPage.btnNext, value);
-					InstanceHolder301.bpdo(privacyPolicyPage.aims, value);
-					InstanceHolder301.bpdo(privacyPolicyPage.aimt, value);
-					InstanceHolder301.bpdo(eulaPage.aimf, value);
+					InstanceHolder301.bpdo(privacyPolicyPage.qlmButtonNext, value);
+					InstanceHolder301.bpdo(privacyPolicyPage.qlmButtonPrev, value);
+					InstanceHolder301.bpdo(eulaPage.btnOffline, value);
 					SingletonHolder166.azne(this);
 				}
 				catch
@@ -312,7 +312,7 @@ namespace QlmControls.v10
 				{
 					// The getter reads aitr, so that label must keep receiving the font in the
 					// setter.
-					return SingletonHolder393.baeq(welcomePage.aitr);
+					return welcomePage.aitr.Font;
 				}
 				return null;
 			}
@@ -322,23 +322,23 @@ namespace QlmControls.v10
 				{
 					if (welcomePage != null)
 					{
-						ControlFontSetter.bgjp(welcomePage.aitr, value);
-						ControlFontSetter.bgjp(welcomePage.aitv, value);
-						ControlFontSetter.bgjp(welcomePage.aitn, value);
-						ControlFontSetter.bgjp(welcomePage.aitw, value);
-						ControlFontSetter.bgjp(welcomePage.aitx, value);
-						ControlFontSetter.bgjp(welcomePage.aity, value);
+						welcomePage.aitr.Font = value;
+						welcomePage.aitv.Font = value;
+						welcomePage.aitn.Font = value;
+						welcomePage.aitw.Font = value;
+						welcomePage.aitx.Font = value;
+						welcomePage.aity.Font = value;
 					}
-					ControlFontSetter.bgjp(activationMethodPage.descriptionLabel, value);
-					ControlFontSetter.bgjp(onlineActivationPage.aird, value);
-					ControlFontSetter.bgjp(offlineActivationPage.MessageLabel, value);
-					ControlFontSetter.bgjp(deactivationPage.messageLabel, value);
-					ControlFontSetter.bgjp(floatingLicensePage.aild, value);
-					ControlFontSetter.bgjp(registerUserPage.lblTitle, value);
-					ControlFontSetter.bgjp(LabelHeader, value);
-					ControlFontSetter.bgjp(linkEULA, value);
-					ControlFontSetter.bgjp(offlineActivationPage.aips, value);
-					ControlFontSetter.bgjp(offlineActivationPage.aipt, value);
+					activationMethodPage.descriptionLabel.Font = value;
+					onlineActivationPage.aird.Font = value;
+					offlineActivationPage.MessageLabel.Font = value;
+					deactivationPage.messageLabel.Font = value;
+					floatingLicensePage.aild.Font = value;
+					registerUserPage.lblTitle.Font = value;
+					LabelHeader.Font = value;
+					linkEULA.Font = value;
+					offlineActivationPage.aips.Font = value;
+					offlineActivationPage.aipt.Font = value;
 					// azne runs last in every setter here, after all controls have been updated.
 					SingletonHolder166.azne(this);
 				}

@@ -22,7 +22,7 @@ namespace QlmControls.v10
             {
                 // The getter reads the font back from this one button only, so it reports that
                 // button's font even if other controls were changed on their own later.
-                return jua.brsc(this.onlineActivationPage.airc);
+                return jua.brsc(this.onlineActivationPage.btnActivationReactivate);
             }
 
             set
@@ -34,8 +34,8 @@ namespace QlmControls.v10
                     // This also affects all current pages
                     InstanceHolder387.bpke(this.ButtonFinish, value);
                     InstanceHolder387.bpke(this.ButtonCancel, value);
-                    InstanceHolder387.bpke(this.aiev, value);
-                    InstanceHolder387.bpke(this.aife, value);
+                    InstanceHolder387.bpke(this.backButton, value);
+                    InstanceHolder387.bpke(this.nextButton, value);
 
                     // Every other page is used without a null check, so only the welcome page may
                     // be absent when this setter runs.
@@ -47,17 +47,17 @@ namespace QlmControls.v10
 
                     InstanceHolder387.bpke(this.activationMethodPage.offlineButton, value);
                     InstanceHolder387.bpke(this.activationMethodPage.onlineButton, value);
-                    InstanceHolder387.bpke(this.onlineActivationPage.airc, value);
-                    InstanceHolder387.bpke(this.onlineActivationPage.aire, value);
+                    InstanceHolder387.bpke(this.onlineActivationPage.btnActivationReactivate, value);
+                    InstanceHolder387.bpke(this.onlineActivationPage.btnActivationBack, value);
                     InstanceHolder387.bpke(this.offlineActivationPage.ActivateButton, value);
-                    InstanceHolder387.bpke(this.deactivationPage.aiks, value);
+                    InstanceHolder387.bpke(this.deactivationPage.confirmButton, value);
                     InstanceHolder387.bpke(this.deactivationPage.confirmButton, value);
                     InstanceHolder387.bpke(this.floatingLicensePage.aili, value);
                     InstanceHolder387.bpke(this.registerUserPage.btnCancel, value);
                     InstanceHolder387.bpke(this.registerUserPage.btnNext, value);
-                    InstanceHolder387.bpke(this.privacyPolicyPage.aims, value);
-                    InstanceHolder387.bpke(this.privacyPolicyPage.aimt, value);
-                    InstanceHolder387.bpke(this.eulaPage.aimf, value);
+                    InstanceHolder387.bpke(this.privacyPolicyPage.qlmButtonNext, value);
+                    InstanceHolder387.bpke(this.privacyPolicyPage.qlmButtonPrev, value);
+                    InstanceHolder387.bpke(this.eulaPage.btnOffline, value);
 
                     // The notes box on the welcome page takes the button font, not the text font,
                     // so changing QlmFontText leaves it as it is.
@@ -104,7 +104,7 @@ namespace QlmControls.v10
             get
             {
                 // The reported colour comes only from the email box on the online activation page.
-                return SingletonHolder2483.bilw(this.onlineActivationPage.emailTextBox);
+                return this.onlineActivationPage.emailTextBox.ForeColor;
             }
 
             set
@@ -114,19 +114,19 @@ namespace QlmControls.v10
                 try
                 {
                     // TextBox Controls
-                    SingletonHolder055.azeq(this.onlineActivationPage.emailTextBox, value);
-                    SingletonHolder055.azeq(this.offlineActivationPage.aipi, value);
-                    SingletonHolder055.azeq(this.deactivationPage.codeTextBox, value);
-                    SingletonHolder055.azeq(this.offlineActivationPage.ResponseBox, value);
-                    SingletonHolder055.azeq(this.offlineActivationPage.SecondaryCodeBox, value);
-                    SingletonHolder055.azeq(this.floatingLicensePage.ailc, value);
-                    SingletonHolder055.azeq(this.registerUserPage.tbxLicenseAdminNameToUse, value);
-                    SingletonHolder055.azeq(this.registerUserPage.tbxBuyerLicenseKey, value);
-                    SingletonHolder055.azeq(this.registerUserPage.tbxLicenseAdminEmailToUse, value);
-                    SingletonHolder055.azeq(this.registerUserPage.tbxProductLicenseKey, value);
-                    SingletonHolder055.azeq(this.registerUserPage.userEmail, value);
-                    SingletonHolder055.azeq(this.floatingLicensePage.ailm, value);
-                    SingletonHolder055.azeq(this.registerUserPage.userEmail, value);
+                    this.onlineActivationPage.emailTextBox.ForeColor = value;
+                    this.offlineActivationPage.aipi.ForeColor = value;
+                    this.deactivationPage.codeTextBox.ForeColor = value;
+                    this.offlineActivationPage.ResponseBox.ForeColor = value;
+                    this.offlineActivationPage.SecondaryCodeBox.ForeColor = value;
+                    this.floatingLicensePage._dbNameLabel.ForeColor = value;
+                    this.registerUserPage.tbxLicenseAdminNameToUse.ForeColor = value;
+                    this.registerUserPage.tbxBuyerLicenseKey.ForeColor = value;
+                    this.registerUserPage.tbxLicenseAdminEmailToUse.ForeColor = value;
+                    this.registerUserPage.tbxProductLicenseKey.ForeColor = value;
+                    this.registerUserPage.userEmail.ForeColor = value;
+                    this.floatingLicensePage._dbTypeComboBox.ForeColor = value;
+                    this.registerUserPage.userEmail.ForeColor = value;
                     // Resize control
                     SingletonHolder166.azne(this);
                 }
@@ -158,7 +158,7 @@ namespace QlmControls.v10
                     InstanceHolder395.bpku(this.offlineActivationPage.ResponseBox, value);
                     InstanceHolder395.bpku(this.offlineActivationPage.SecondaryCodeBox, value);
                     InstanceHolder395.bpku(this.deactivationPage.codeTextBox, value);
-                    InstanceHolder395.bpku(this.floatingLicensePage.ailc, value);
+                    InstanceHolder395.bpku(this.floatingLicensePage._dbNameLabel, value);
                     InstanceHolder395.bpku(this.registerUserPage.tbxLicenseAdminNameToUse, value);
                     InstanceHolder395.bpku(this.registerUserPage.tbxBuyerLicenseKey, value);
                     InstanceHolder395.bpku(this.registerUserPage.tbxLicenseAdminEmailToUse, value);
@@ -167,7 +167,7 @@ namespace QlmControls.v10
                     // InstanceHolder395.bpku, so they take the border colour by a different route
                     // from the text boxes above.
                     jub.brse(this.registerUserPage.userEmail, value);
-                    jub.brse(this.floatingLicensePage.ailm, value);
+                    jub.brse(this.floatingLicensePage._dbTypeComboBox, value);
                     SingletonHolder166.azne(this);
                 }
                 catch { }
@@ -184,7 +184,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return SingletonHolder393.baeq(this.onlineActivationPage.emailTextBox);
+                return this.onlineActivationPage.emailTextBox.Font;
             }
 
             set
@@ -194,18 +194,18 @@ namespace QlmControls.v10
                 try
                 {
                     // TextBox Controls
-                    ControlFontSetter.bgjp(this.onlineActivationPage.emailTextBox, value);
-                    ControlFontSetter.bgjp(this.offlineActivationPage.aipi, value);
-                    ControlFontSetter.bgjp(this.offlineActivationPage.ResponseBox, value);
-                    ControlFontSetter.bgjp(this.offlineActivationPage.SecondaryCodeBox, value);
-                    ControlFontSetter.bgjp(this.deactivationPage.codeTextBox, value);
-                    ControlFontSetter.bgjp(this.floatingLicensePage.ailc, value);
-                    ControlFontSetter.bgjp(this.registerUserPage.tbxLicenseAdminNameToUse, value);
-                    ControlFontSetter.bgjp(this.registerUserPage.tbxBuyerLicenseKey, value);
-                    ControlFontSetter.bgjp(this.registerUserPage.tbxLicenseAdminEmailToUse, value);
-                    ControlFontSetter.bgjp(this.registerUserPage.tbxProductLicenseKey, value);
-                    ControlFontSetter.bgjp(this.floatingLicensePage.ailm, value);
-                    ControlFontSetter.bgjp(this.registerUserPage.userEmail, value);
+                    this.onlineActivationPage.emailTextBox.Font = value;
+                    this.offlineActivationPage.aipi.Font = value;
+                    this.offlineActivationPage.ResponseBox.Font = value;
+                    this.offlineActivationPage.SecondaryCodeBox.Font = value;
+                    this.deactivationPage.codeTextBox.Font = value;
+                    this.floatingLicensePage._dbNameLabel.Font = value;
+                    this.registerUserPage.tbxLicenseAdminNameToUse.Font = value;
+                    this.registerUserPage.tbxBuyerLicenseKey.Font = value;
+                    this.registerUserPage.tbxLicenseAdminEmailToUse.Font = value;
+                    this.registerUserPage.tbxProductLicenseKey.Font = value;
+                    this.floatingLicensePage._dbTypeComboBox.Font = value;
+                    this.registerUserPage.userEmail.Font = value;
                     // Resize control
                     SingletonHolder166.azne(this);
                 }
@@ -229,7 +229,7 @@ namespace QlmControls.v10
                 // With no welcome page, the colour comes from SingletonHolder0772.bdaj instead of
                 // a control.
                 if (this.welcomePage != null)
-                    return SingletonHolder2483.bilw(this.welcomePage.aito);
+                    return this.welcomePage.aito.ForeColor;
                 else
                     return SingletonHolder0772.bdaj();
             }
@@ -241,14 +241,14 @@ namespace QlmControls.v10
                     // Only the welcome page is checked. The other five labels must exist, or the
                     // try stops the loop partway.
                     if (this.welcomePage != null)
-                        SingletonHolder055.azeq(this.welcomePage.aito, value);
-                    SingletonHolder055.azeq(this.onlineActivationPage.aira, value);
-                    SingletonHolder055.azeq(this.offlineActivationPage.aiph, value);
-                    SingletonHolder055.azeq(this.floatingLicensePage.ailb, value);
+                        this.welcomePage.aito.ForeColor = value;
+                    this.onlineActivationPage.aira.ForeColor = value;
+                    this.offlineActivationPage.aiph.ForeColor = value;
+                    this.floatingLicensePage.ServerLabel.ForeColor = value;
                     // The deactivation note label takes the result colour, but the result font
                     // setter below does not set its font.
-                    SingletonHolder055.azeq(this.deactivationPage.noteLabel, value);
-                    SingletonHolder055.azeq(this.registerUserPage.QlmUserRegistrationCaptionLabel, value);
+                    this.deactivationPage.noteLabel.ForeColor = value;
+                    this.registerUserPage.QlmUserRegistrationCaptionLabel.ForeColor = value;
                     // Resize control
                     SingletonHolder166.azne(this);
                 }
@@ -267,7 +267,7 @@ namespace QlmControls.v10
             get
             {
                 if (this.welcomePage != null)
-                    return SingletonHolder393.baeq(this.welcomePage.aito);
+                    return this.welcomePage.aito.Font;
                 // Without a welcome page this returns null, even though the setter still applies
                 // the font to the other pages.
                 return null;
@@ -278,11 +278,11 @@ namespace QlmControls.v10
                 try
                 {
                     if (this.welcomePage != null)
-                        ControlFontSetter.bgjp(this.welcomePage.aito, value);
-                    ControlFontSetter.bgjp(this.onlineActivationPage.aira, value);
-                    ControlFontSetter.bgjp(this.offlineActivationPage.aiph, value);
-                    ControlFontSetter.bgjp(this.floatingLicensePage.ailb, value);
-                    ControlFontSetter.bgjp(this.registerUserPage.QlmUserRegistrationCaptionLabel, value);
+                        this.welcomePage.aito.Font = value;
+                    this.onlineActivationPage.aira.Font = value;
+                    this.offlineActivationPage.aiph.Font = value;
+                    this.floatingLicensePage.ServerLabel.Font = value;
+                    this.registerUserPage.QlmUserRegistrationCaptionLabel.Font = value;
                     // Resize control
                     SingletonHolder166.azne(this);
                 }
@@ -334,9 +334,9 @@ namespace QlmControls.v10
                 {
                     // These three buttons follow the flag; the other buttons set in QlmFontButtons
                     // are not touched.
-                    SingletonHolder418.bago(this.onlineActivationPage.aire, value);
-                    SingletonHolder418.bago(this.deactivationPage.confirmButton, value);
-                    SingletonHolder418.bago(this.registerUserPage.btnCancel, value);
+                    this.onlineActivationPage.btnActivationBack.Visible = value;
+                    this.deactivationPage.confirmButton.Visible = value;
+                    this.registerUserPage.btnCancel.Visible = value;
                 }
                 catch { }
             }
@@ -424,7 +424,7 @@ namespace QlmControls.v10
         {
             // The title is read straight from the aifd label's text, so it and the setter always
             // agree.
-            get { return SingletonHolder238.azss(this.aifd); }
+            get { return this.aifd.Text; }
 
             set
             {
@@ -432,7 +432,7 @@ namespace QlmControls.v10
                 {
                     // The control resizes after the text changes, so a longer title can change the
                     // overall layout.
-                    ControlTextSetter.aycw(this.aifd, value);
+                    this.aifd.Text = value;
                     // Resize control and all controls at the end
                     SingletonHolder166.azne(this);
                 }
@@ -477,7 +477,7 @@ namespace QlmControls.v10
                 // With no welcome page, the getter returns an empty string and the setter does
                 // nothing, so an assigned title is not kept anywhere.
                 if (this.welcomePage != null)
-                    return SingletonHolder238.azss(this.welcomePage.labelStepTitle);
+                    return this.welcomePage.labelStepTitle.Text;
                 else
                     return String.Empty;
             }
@@ -487,7 +487,7 @@ namespace QlmControls.v10
                 // Unlike the other text setters, this one has no try and no resize, so errors
                 // reach the caller and the layout is not recalculated.
                 if (this.welcomePage != null)
-                    ControlTextSetter.aycw(this.welcomePage.labelStepTitle, value);
+                    this.welcomePage.labelStepTitle.Text = value;
             }
         }
         #endregion

@@ -198,7 +198,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 				if (onlineActivationPage.pnlActivation != null)
 				{
 					offlineActivationPage.lblActivationKey.Visible = value;
-					offlineActivationPage.txtActivationKey.Visible = value;
+					offlineActivationPage.ActivationKeyBox.Visible = value;
 					offlineActivationPage.activationKeyLayoutItem.Visible = value;
 				}
 			}
@@ -343,9 +343,9 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 			{
 				showOnlineActivationPage = value;
 				onlineActivationPage.Visible = value;
-				if (activationMethodPage.radioOnlineActivation != null)
+				if (activationMethodPage.onlineButton != null)
 				{
-					activationMethodPage.radioOnlineActivation.Visible = showOnlineActivationPage;
+					activationMethodPage.onlineButton.Visible = showOnlineActivationPage;
 				}
 				// Enabling both activation pages forces the method page back on, so the user can
 				// pick one; this runs after the field is stored so the check sees the new value.
@@ -372,9 +372,9 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 			{
 				showOfflineActivationPage = value;
 				offlineActivationPage.Visible = value;
-				if (activationMethodPage.radioOfflineActivation != null)
+				if (activationMethodPage.offlineButton != null)
 				{
-					activationMethodPage.radioOfflineActivation.Visible = showOfflineActivationPage;
+					activationMethodPage.offlineButton.Visible = showOfflineActivationPage;
 				}
 				// Same rule as the online setter: both activation paths enabled means the method
 				// page must be shown, whatever was set before.
@@ -605,11 +605,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 			{
 				// Reads and writes the button text directly, so no copy is kept and the value only
 				// lasts as long as the page.
-				return(onlineActivationPage.btnActivate.Text);
+				return(onlineActivationPage.btnActivationReactivate.Text);
 			}
 			set
 			{
-				onlineActivationPage.btnActivate.Text = value;
+				onlineActivationPage.btnActivationReactivate.Text = value;
 			}
 		}
 
@@ -641,11 +641,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 		{
 			get
 			{
-				return(offlineActivationPage.btnActivate.Text);
+				return(offlineActivationPage.ActivateButton.Text);
 			}
 			set
 			{
-				offlineActivationPage.btnActivate.Text = value;
+				offlineActivationPage.ActivateButton.Text = value;
 				return;
 			}
 		}
@@ -660,14 +660,14 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 		{
 			get
 			{
-				return(deactivationPage.btnDeactivate.Text);
+				return(deactivationPage.confirmButton.Text);
 			}
 			set
 			{
-				deactivationPage.btnDeactivate.Text = value;
+				deactivationPage.confirmButton.Text = value;
 				// The button is resized after the caption changes so longer text fits; 1.25 is the
 				// factor passed to the width adjustment.
-				AdjustDeactivationButtonWidth(this, deactivationPage.btnDeactivate, 1.25);
+				AdjustDeactivationButtonWidth(this, deactivationPage.confirmButton, 1.25);
 			}
 		}
 
@@ -701,11 +701,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 		{
 			get
 			{
-				return(deactivationPage.lblMain.Text);
+				return(deactivationPage.captionLabel.Text);
 			}
 			set
 			{
-				deactivationPage.lblMain.Text = value;
+				deactivationPage.captionLabel.Text = value;
 			}
 		}
 

@@ -136,7 +136,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return onlineActivationPage.airg.Image;
+                return onlineActivationPage.picActivation.Image;
             }
             set
             {
@@ -144,11 +144,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        onlineActivationPage.airg.Image = QlmControlResourceBitmaps.activate_32x32_blue;
+                        onlineActivationPage.picActivation.Image = QlmControlResourceBitmaps.activate_32x32_blue;
                     }
                     else
                     {
-                        onlineActivationPage.airg.Image = value;
+                        onlineActivationPage.picActivation.Image = value;
                     }
                 }
                 catch
@@ -164,7 +164,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return offlineActivationPage.aipr.Image;
+                return offlineActivationPage.PageIcon.Image;
             }
             set
             {
@@ -172,11 +172,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        offlineActivationPage.aipr.Image = QlmControlResourceBitmaps.cloud_offline_32x32_blue;
+                        offlineActivationPage.PageIcon.Image = QlmControlResourceBitmaps.cloud_offline_32x32_blue;
                     }
                     else
                     {
-                        offlineActivationPage.aipr.Image = value;
+                        offlineActivationPage.PageIcon.Image = value;
                     }
                 }
                 catch
@@ -220,7 +220,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return eulaPage.aima.Image;
+                return eulaPage.picWizard.Image;
             }
             set
             {
@@ -228,11 +228,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        eulaPage.aima.Image = QlmControlResourceBitmaps.eula_blue;
+                        eulaPage.picWizard.Image = QlmControlResourceBitmaps.eula_blue;
                     }
                     else
                     {
-                        eulaPage.aima.Image = value;
+                        eulaPage.picWizard.Image = value;
                     }
                 }
                 catch
@@ -248,7 +248,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return privacyPolicyPage.aimn.Image;
+                return privacyPolicyPage.pictureBoxIcon.Image;
             }
             set
             {
@@ -256,11 +256,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        privacyPolicyPage.aimn.Image = QlmControlResourceBitmaps.shield_lock_blue;
+                        privacyPolicyPage.pictureBoxIcon.Image = QlmControlResourceBitmaps.shield_lock_blue;
                     }
                     else
                     {
-                        privacyPolicyPage.aimn.Image = value;
+                        privacyPolicyPage.pictureBoxIcon.Image = value;
                     }
                 }
                 catch
@@ -325,7 +325,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return floatingLicensePage.ailo.Image;
+                return floatingLicensePage.picMainIcon.Image;
             }
             set
             {
@@ -333,11 +333,11 @@ namespace QlmControls.v10
                 {
                     if (value == null)
                     {
-                        floatingLicensePage.ailo.Image = QlmControlResourceBitmaps.floating_license_blue;
+                        floatingLicensePage.picMainIcon.Image = QlmControlResourceBitmaps.floating_license_blue;
                     }
                     else
                     {
-                        floatingLicensePage.ailo.Image = value;
+                        floatingLicensePage.picMainIcon.Image = value;
                     }
                 }
                 catch
@@ -662,11 +662,11 @@ namespace QlmControls.v10
         {
             get
             {
-                return aief;
+                return currentPage;
             }
             set
             {
-                aief = value;
+                currentPage = value;
             }
         }
 
@@ -712,8 +712,8 @@ namespace QlmControls.v10
             }
             // Renumbering makes any recorded visit history invalid, so the history list and its
             // counter are reset here.
-            aied.Clear();
-            aiee = 0;
+            pageHistory.Clear();
+            currentPageIndex = 0;
         }
 
         /// <summary>
@@ -741,42 +741,42 @@ namespace QlmControls.v10
         /// </summary>
         protected void AddPages()
         {
-            aiec.Clear();
+            wizardPages.Clear();
             // The bundle page goes first only when the same file test used for renumbering passes,
             // which keeps the list index and the step number in line.
             if (!string.IsNullOrEmpty(QlmBundleFile) && File.Exists(QlmBundleFile))
             {
-                aiec.Add(this.bundlePage);
+                wizardPages.Add(this.bundlePage);
                 this.bundlePage.WizardParent = this;
             }
             // The welcome page is added even when it is null, so the list position stays fixed;
             // only the back-reference is guarded.
-            aiec.Add(this.welcomePage);
+            wizardPages.Add(this.welcomePage);
             if ((this.welcomePage != null))
             {
                 this.welcomePage.WizardParent = this;
             }
-            aiec.Add(this.eulaPage);
+            wizardPages.Add(this.eulaPage);
             this.eulaPage.WizardParent = this;
-            aiec.Add(this.floatingLicensePage);
+            wizardPages.Add(this.floatingLicensePage);
             this.floatingLicensePage.WizardParent = this;
-            aiec.Add(this.activationMethodPage);
+            wizardPages.Add(this.activationMethodPage);
             this.activationMethodPage.WizardParent = this;
-            aiec.Add(this.privacyPolicyPage);
+            wizardPages.Add(this.privacyPolicyPage);
             this.privacyPolicyPage.WizardParent = this;
-            aiec.Add(this.registerUserPage);
+            wizardPages.Add(this.registerUserPage);
             this.registerUserPage.WizardParent = this;
-            aiec.Add(this.onlineActivationPage);
+            wizardPages.Add(this.onlineActivationPage);
             this.onlineActivationPage.WizardParent = this;
-            aiec.Add(this.offlineActivationPage);
+            wizardPages.Add(this.offlineActivationPage);
             this.offlineActivationPage.WizardParent = this;
-            aiec.Add(this.deactivationPage);
+            wizardPages.Add(this.deactivationPage);
             this.deactivationPage.WizardParent = this;
         }
 
         internal void SetNavigationButtons(bool showPrev)
         {
-            aiev.Visible = showPrev;
+            backButton.Visible = showPrev;
             aifd.Refresh();
         }
 
@@ -784,7 +784,7 @@ namespace QlmControls.v10
         {
             // A zero counter means nothing has been visited since the last reset; the back button
             // is hidden and the current page stays as it is.
-            if (aiee == 0)
+            if (currentPageIndex == 0)
             {
                 SetNavigationButtons(false);
                 return;
@@ -792,16 +792,16 @@ namespace QlmControls.v10
             // Drops every history entry above the first one, so this returns to the first recorded
             // page in a single move. The loop ends with exactly one entry left when it started
             // with two or more.
-            while (aied.Count > 1)
+            while (pageHistory.Count > 1)
             {
-                aief = aied[aied.Count - 2];
-                if (aied.Count > 1) aied.RemoveAt(aied.Count - 1);
+                currentPage = pageHistory[pageHistory.Count - 2];
+                if (pageHistory.Count > 1) pageHistory.RemoveAt(pageHistory.Count - 1);
             }
             // After the loop at most one entry remains, so the back button is hidden here whenever
             // history had entries.
-            SetNavigationButtons((aied.Count > 1));
-            aief.PageShow();
-            aief.BringToFront();
+            SetNavigationButtons((pageHistory.Count > 1));
+            currentPage.PageShow();
+            currentPage.BringToFront();
         }
 
         /// <summary>
@@ -813,27 +813,27 @@ namespace QlmControls.v10
         {
             // When nothing has been visited, the back button is disabled rather than hidden,
             // unlike in GoToPreviousPage.
-            if (aiee == 0)
+            if (currentPageIndex == 0)
             {
-                aiev.Enabled = false;
+                backButton.Enabled = false;
                 return;
             }
-            if (aied.Count > 1)
+            if (pageHistory.Count > 1)
             {
-                aief = aied[aied.Count - 2];
+                currentPage = pageHistory[pageHistory.Count - 2];
             }
             else
             {
-                aief = aied[aied.Count - 1];
+                currentPage = pageHistory[pageHistory.Count - 1];
             }
             // The page is shown before its entry is removed from history.
-            aief.PageShow();
-            if (aied.Count > 1)
+            currentPage.PageShow();
+            if (pageHistory.Count > 1)
             {
-                aied.RemoveAt(aied.Count - 1);
+                pageHistory.RemoveAt(pageHistory.Count - 1);
             }
-            SetNavigationButtons((aied.Count > 1));
-            aief.BringToFront();
+            SetNavigationButtons((pageHistory.Count > 1));
+            currentPage.BringToFront();
         }
     }
 }

@@ -17,11 +17,11 @@ namespace QlmControls.v10
             {
                 // Only the first matching entry is removed, and the loop breaks right after Remove
                 // so the enumerator is not advanced over a changed list.
-                foreach (QlmWizardPage page in aied)
+                foreach (QlmWizardPage page in pageHistory)
                 {
                     if (page == pg)
                     {
-                        aied.Remove(page);
+                        pageHistory.Remove(page);
                         break;
                     }
                 }
@@ -37,32 +37,32 @@ namespace QlmControls.v10
         /// <returns>reference to the new page</returns>
         internal QlmWizardPage GoToPage(int wizardPage)
         {
-            // Shows page index wizardPage. The index must be valid in aiec, or the lookup throws.
-            if (aiee != wizardPage)
+            // Shows page index wizardPage. The index must be valid in wizardPages, or the lookup throws.
+            if (currentPageIndex != wizardPage)
             {
-                aiee = wizardPage;
+                currentPageIndex = wizardPage;
             }
 
-            aief = aiec[wizardPage];
+            currentPage = wizardPages[wizardPage];
 
             // A page is pushed onto the history only when it differs from the last entry. Opening
             // the same page twice therefore adds no duplicate, and Back stays enabled only while
             // more than one entry exists.
-            if ((aied.Count == 0) || (aied[aied.Count - 1] != aiec[wizardPage]))
+            if ((pageHistory.Count == 0) || (pageHistory[pageHistory.Count - 1] != wizardPages[wizardPage]))
             {
-                aied.Add(aiec[wizardPage]);
+                pageHistory.Add(wizardPages[wizardPage]);
             }
 
-            this.EnableBackButton(this.aied.Count > 1);
+            this.EnableBackButton(this.pageHistory.Count > 1);
 
 
-            if (aief != null)
+            if (currentPage != null)
             {
-                aief.BringToFront();
-                aief.Show();
-                aief.OnOpenPage();
+                currentPage.BringToFront();
+                currentPage.Show();
+                currentPage.OnOpenPage();
             }
-            return aief;
+            return currentPage;
         }
 
         #endregion
@@ -110,11 +110,11 @@ namespace QlmControls.v10
         /// </summary>
         private void HandleNavigationClick(object sender, System.EventArgs e)
         {
-            if (aief != null)
+            if (currentPage != null)
             {
-                if (aief.CurrentState == eDialogState.Idle)
+                if (currentPage.CurrentState == eDialogState.Idle)
                 {
-                    aief.OnBack();
+                    currentPage.OnBack();
                     return;
                 }
             }

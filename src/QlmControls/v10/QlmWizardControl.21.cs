@@ -7,6 +7,11 @@ namespace QlmControls.v10
 {
     public partial class QlmWizardControl : UserControl, ISupportInitialize
     {
+        Label titleLabel;
+        Panel bottomPanel;
+        Panel separatorPanel;
+        QlmButton continueButton;
+
         /// <summary>
         /// Builds the layout with layout suspended; docking order in Controls.Add decides which
         /// panels claim edges first.
@@ -16,11 +21,11 @@ namespace QlmControls.v10
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QlmWizardControl));
             this.headerPanel = new();
-            this.minimizeButton = new();
+            this.ButtonMinimize = new();
             this.titleLabel = new();
             this.nextButton = new();
-            this.previousButton = new();
-            this.logoPictureBox = new();
+            this.backButton = new();
+            this.pictureBoxLogo = new();
             this.buttonPanel = new();
             this.statusPanel = new();
             this.linkEULA = new();
@@ -38,25 +43,25 @@ namespace QlmControls.v10
             this.onlineActivationPage = new();
             this.bottomPanel = new();
             this.separatorPanel = new();
-            this.buttonLayoutPanel = new();
+            this.tableLayoutPanel = new();
             this.ButtonCancel = new();
             this.continueButton = new();
             this.ButtonFinish = new();
-            this.helperComponent = new();
-            this.imageList = new(this.components);
-            this.textComponent = new();
-            this.imageListAlt = new(this.components);
-            this.containedComponent = new(this.components);
+            this.folderBrowserDialog = new();
+            this.imageListLarge = new(this.components);
+            this.openFileDialog = new();
+            this.imageListSmall = new(this.components);
+            this.toolTip = new(this.components);
             this.headerPanel.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.minimizeButton)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ButtonMinimize)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.nextButton)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.previousButton)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.backButton)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLogo)).BeginInit();
             this.buttonPanel.SuspendLayout();
             this.statusPanel.SuspendLayout();
             this.footerPanel.SuspendLayout();
             this.bottomPanel.SuspendLayout();
-            this.buttonLayoutPanel.SuspendLayout();
+            this.tableLayoutPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ButtonCancel)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.continueButton)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.ButtonFinish)).BeginInit();
@@ -65,7 +70,7 @@ namespace QlmControls.v10
             // headerPanel
             // 
             this.headerPanel.BackColor = SingletonHolder334.baac();
-            this.headerPanel.Controls.Add(this.minimizeButton);
+            this.headerPanel.Controls.Add(this.ButtonMinimize);
             this.headerPanel.Controls.Add(this.titleLabel);
             this.headerPanel.Controls.Add(this.nextButton);
             this.headerPanel.Dock = System.Windows.Forms.DockStyle.Top;
@@ -79,50 +84,50 @@ namespace QlmControls.v10
             // 
             // minimizeButton
             // 
-            InstanceHolder366.bpio(this.minimizeButton, false);
-            InstanceHolder299.bpdk(this.minimizeButton, System.Drawing.Color.Transparent);
-            this.minimizeButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.minimizeButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
-            this.minimizeButton.BackColor = System.Drawing.Color.Transparent;
-            InstanceHolder305.bpdw(this.minimizeButton, SingletonHolder334.baac());
-            InstanceHolder285.bpci(this.minimizeButton, 6);
-            InstanceHolder367.bpis(this.minimizeButton, null);
-            InstanceHolder369.bpiu(this.minimizeButton, SingletonHolder334.baac());
-            this.minimizeButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.minimizeButton.Font = new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-            this.minimizeButton.ForeColor = ecz.bgkz();
-            InstanceHolder370.bpiw(this.minimizeButton, System.Drawing.Color.Empty);
-            InstanceHolder371.bpiy(this.minimizeButton, jyz.bsca());
-            InstanceHolder372.bpja(this.minimizeButton, null);
-            InstanceHolder373.bpjc(this.minimizeButton, null);
-            InstanceHolder374.bpje(this.minimizeButton, null);
-            InstanceHolder375.bpjg(this.minimizeButton, 0);
-            InstanceHolder376.bpji(this.minimizeButton, 0);
-            InstanceHolder377.bpjk(this.minimizeButton, false);
-            InstanceHolder378.bpjm(this.minimizeButton, 0D);
-            InstanceHolder379.bpjo(this.minimizeButton, false);
-            InstanceHolder380.bpjq(this.minimizeButton, 0D);
-            InstanceHolder420.bpms(this.minimizeButton, jyz.bsca());
-            InstanceHolder381.bpjs(this.minimizeButton, null);
-            InstanceHolder382.bpju(this.minimizeButton, System.Drawing.ContentAlignment.MiddleLeft);
-            InstanceHolder384.bpjy(this.minimizeButton, false);
-            this.minimizeButton.Location = new System.Drawing.Point(686, 3);
-            this.minimizeButton.Name = StringTable.GetString2(204231);
-            InstanceHolder300.bpdm(this.minimizeButton, System.Drawing.Color.Transparent);
-            InstanceHolder302.bpdq(this.minimizeButton, SingletonHolder334.baac());
-            InstanceHolder303.bpds(this.minimizeButton, SingletonHolder054.azeo());
-            this.minimizeButton.Padding = new System.Windows.Forms.Padding(5);
-            InstanceHolder385.bpka(this.minimizeButton, false);
-            this.minimizeButton.Size = new System.Drawing.Size(28, 28);
-            InstanceHolder386.bpkc(this.minimizeButton, System.Windows.Forms.PictureBoxSizeMode.Zoom);
-            this.minimizeButton.TabIndex = 22;
-            this.minimizeButton.TabStop = false;
-            InstanceHolder301.bpdo(this.minimizeButton, ecz.bgkz());
-            InstanceHolder387.bpke(this.minimizeButton, new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
-            InstanceHolder388.bpkg(this.minimizeButton, System.Windows.Forms.TextImageRelation.ImageBeforeText);
-            SingletonHolder0332.bcwz(this.minimizeButton, false);
-            InstanceHolder389.bpki(this.minimizeButton, 10);
-            this.minimizeButton.Click += new System.EventHandler(this.HandleMinimizeRequest);
+            InstanceHolder366.bpio(this.ButtonMinimize, false);
+            InstanceHolder299.bpdk(this.ButtonMinimize, System.Drawing.Color.Transparent);
+            this.ButtonMinimize.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
+            this.ButtonMinimize.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
+            this.ButtonMinimize.BackColor = System.Drawing.Color.Transparent;
+            InstanceHolder305.bpdw(this.ButtonMinimize, SingletonHolder334.baac());
+            InstanceHolder285.bpci(this.ButtonMinimize, 6);
+            InstanceHolder367.bpis(this.ButtonMinimize, null);
+            InstanceHolder369.bpiu(this.ButtonMinimize, SingletonHolder334.baac());
+            this.ButtonMinimize.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.ButtonMinimize.Font = new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.ButtonMinimize.ForeColor = ecz.bgkz();
+            InstanceHolder370.bpiw(this.ButtonMinimize, System.Drawing.Color.Empty);
+            InstanceHolder371.bpiy(this.ButtonMinimize, jyz.bsca());
+            InstanceHolder372.bpja(this.ButtonMinimize, null);
+            InstanceHolder373.bpjc(this.ButtonMinimize, null);
+            InstanceHolder374.bpje(this.ButtonMinimize, null);
+            InstanceHolder375.bpjg(this.ButtonMinimize, 0);
+            InstanceHolder376.bpji(this.ButtonMinimize, 0);
+            InstanceHolder377.bpjk(this.ButtonMinimize, false);
+            InstanceHolder378.bpjm(this.ButtonMinimize, 0D);
+            InstanceHolder379.bpjo(this.ButtonMinimize, false);
+            InstanceHolder380.bpjq(this.ButtonMinimize, 0D);
+            InstanceHolder420.bpms(this.ButtonMinimize, jyz.bsca());
+            InstanceHolder381.bpjs(this.ButtonMinimize, null);
+            InstanceHolder382.bpju(this.ButtonMinimize, System.Drawing.ContentAlignment.MiddleLeft);
+            InstanceHolder384.bpjy(this.ButtonMinimize, false);
+            this.ButtonMinimize.Location = new System.Drawing.Point(686, 3);
+            this.ButtonMinimize.Name = StringTable.GetString2(204231);
+            InstanceHolder300.bpdm(this.ButtonMinimize, System.Drawing.Color.Transparent);
+            InstanceHolder302.bpdq(this.ButtonMinimize, SingletonHolder334.baac());
+            InstanceHolder303.bpds(this.ButtonMinimize, SingletonHolder054.azeo());
+            this.ButtonMinimize.Padding = new System.Windows.Forms.Padding(5);
+            InstanceHolder385.bpka(this.ButtonMinimize, false);
+            this.ButtonMinimize.Size = new System.Drawing.Size(28, 28);
+            InstanceHolder386.bpkc(this.ButtonMinimize, System.Windows.Forms.PictureBoxSizeMode.Zoom);
+            this.ButtonMinimize.TabIndex = 22;
+            this.ButtonMinimize.TabStop = false;
+            InstanceHolder301.bpdo(this.ButtonMinimize, ecz.bgkz());
+            InstanceHolder387.bpke(this.ButtonMinimize, new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
+            InstanceHolder388.bpkg(this.ButtonMinimize, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            SingletonHolder0332.bcwz(this.ButtonMinimize, false);
+            InstanceHolder389.bpki(this.ButtonMinimize, 10);
+            this.ButtonMinimize.Click += new System.EventHandler(this.HandleMinimizeRequest);
             // 
             // titleLabel
             // 
@@ -185,65 +190,65 @@ namespace QlmControls.v10
             // 
             // previousButton
             // 
-            InstanceHolder366.bpio(this.previousButton, true);
-            InstanceHolder299.bpdk(this.previousButton, SingletonHolder339.baam());
-            this.previousButton.AutoSize = true;
-            this.previousButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
-            this.previousButton.BackColor = SingletonHolder339.baam();
-            this.previousButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            InstanceHolder305.bpdw(this.previousButton, SingletonHolder334.baac());
-            InstanceHolder285.bpci(this.previousButton, 25);
-            InstanceHolder367.bpis(this.previousButton, StringTable.GetString2(257710));
-            this.previousButton.Cursor = Holder26.benf();
-            InstanceHolder369.bpiu(this.previousButton, SingletonHolder334.baac());
-            this.previousButton.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.previousButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.previousButton.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-            this.previousButton.ForeColor = SingletonHolder054.azeo();
-            InstanceHolder370.bpiw(this.previousButton, System.Drawing.Color.Transparent);
-            InstanceHolder371.bpiy(this.previousButton, null);
-            InstanceHolder372.bpja(this.previousButton, null);
-            InstanceHolder373.bpjc(this.previousButton, null);
-            InstanceHolder374.bpje(this.previousButton, null);
-            InstanceHolder375.bpjg(this.previousButton, 0);
-            InstanceHolder376.bpji(this.previousButton, 0);
-            InstanceHolder377.bpjk(this.previousButton, true);
-            InstanceHolder378.bpjm(this.previousButton, 0D);
-            InstanceHolder379.bpjo(this.previousButton, false);
-            InstanceHolder380.bpjq(this.previousButton, 1D);
-            InstanceHolder381.bpjs(this.previousButton, null);
-            InstanceHolder382.bpju(this.previousButton, System.Drawing.ContentAlignment.MiddleLeft);
-            InstanceHolder384.bpjy(this.previousButton, true);
-            this.previousButton.Location = new System.Drawing.Point(398, 4);
-            this.previousButton.Margin = new System.Windows.Forms.Padding(4);
-            this.previousButton.MaximumSize = new System.Drawing.Size(0, 29);
-            this.previousButton.MinimumSize = new System.Drawing.Size(100, 0);
-            this.previousButton.Name = StringTable.GetString2(199753);
-            InstanceHolder300.bpdm(this.previousButton, SingletonHolder339.baam());
-            InstanceHolder302.bpdq(this.previousButton, ButtonColorProvider.bcop());
-            InstanceHolder303.bpds(this.previousButton, System.Drawing.Color.FromArgb(200, 200, 200));
-            InstanceHolder385.bpka(this.previousButton, true);
-            this.previousButton.Size = new System.Drawing.Size(124, 29);
-            InstanceHolder386.bpkc(this.previousButton, System.Windows.Forms.PictureBoxSizeMode.Normal);
-            this.previousButton.TabIndex = 4;
-            this.previousButton.Text = StringTable.GetString2(257710);
-            InstanceHolder301.bpdo(this.previousButton, SingletonHolder054.azeo());
-            InstanceHolder387.bpke(this.previousButton, new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
-            InstanceHolder388.bpkg(this.previousButton, System.Windows.Forms.TextImageRelation.ImageBeforeText);
-            SingletonHolder0332.bcwz(this.previousButton, false);
-            InstanceHolder389.bpki(this.previousButton, 0);
-            jza.bscc(this.previousButton, new System.EventHandler(this.HandleIdleEvent));
-            this.previousButton.Click += new System.EventHandler(this.HandleHostLoad);
+            InstanceHolder366.bpio(this.backButton, true);
+            InstanceHolder299.bpdk(this.backButton, SingletonHolder339.baam());
+            this.backButton.AutoSize = true;
+            this.backButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
+            this.backButton.BackColor = SingletonHolder339.baam();
+            this.backButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+            InstanceHolder305.bpdw(this.backButton, SingletonHolder334.baac());
+            InstanceHolder285.bpci(this.backButton, 25);
+            InstanceHolder367.bpis(this.backButton, StringTable.GetString2(257710));
+            this.backButton.Cursor = Holder26.benf();
+            InstanceHolder369.bpiu(this.backButton, SingletonHolder334.baac());
+            this.backButton.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.backButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.backButton.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.backButton.ForeColor = SingletonHolder054.azeo();
+            InstanceHolder370.bpiw(this.backButton, System.Drawing.Color.Transparent);
+            InstanceHolder371.bpiy(this.backButton, null);
+            InstanceHolder372.bpja(this.backButton, null);
+            InstanceHolder373.bpjc(this.backButton, null);
+            InstanceHolder374.bpje(this.backButton, null);
+            InstanceHolder375.bpjg(this.backButton, 0);
+            InstanceHolder376.bpji(this.backButton, 0);
+            InstanceHolder377.bpjk(this.backButton, true);
+            InstanceHolder378.bpjm(this.backButton, 0D);
+            InstanceHolder379.bpjo(this.backButton, false);
+            InstanceHolder380.bpjq(this.backButton, 1D);
+            InstanceHolder381.bpjs(this.backButton, null);
+            InstanceHolder382.bpju(this.backButton, System.Drawing.ContentAlignment.MiddleLeft);
+            InstanceHolder384.bpjy(this.backButton, true);
+            this.backButton.Location = new System.Drawing.Point(398, 4);
+            this.backButton.Margin = new System.Windows.Forms.Padding(4);
+            this.backButton.MaximumSize = new System.Drawing.Size(0, 29);
+            this.backButton.MinimumSize = new System.Drawing.Size(100, 0);
+            this.backButton.Name = StringTable.GetString2(199753);
+            InstanceHolder300.bpdm(this.backButton, SingletonHolder339.baam());
+            InstanceHolder302.bpdq(this.backButton, ButtonColorProvider.bcop());
+            InstanceHolder303.bpds(this.backButton, System.Drawing.Color.FromArgb(200, 200, 200));
+            InstanceHolder385.bpka(this.backButton, true);
+            this.backButton.Size = new System.Drawing.Size(124, 29);
+            InstanceHolder386.bpkc(this.backButton, System.Windows.Forms.PictureBoxSizeMode.Normal);
+            this.backButton.TabIndex = 4;
+            this.backButton.Text = StringTable.GetString2(257710);
+            InstanceHolder301.bpdo(this.backButton, SingletonHolder054.azeo());
+            InstanceHolder387.bpke(this.backButton, new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
+            InstanceHolder388.bpkg(this.backButton, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            SingletonHolder0332.bcwz(this.backButton, false);
+            InstanceHolder389.bpki(this.backButton, 0);
+            jza.bscc(this.backButton, new System.EventHandler(this.HandleIdleEvent));
+            this.backButton.Click += new System.EventHandler(this.HandleHostLoad);
             // 
             // logoPictureBox
             // 
-            this.logoPictureBox.Enabled = false;
-            this.logoPictureBox.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString2(237582))));
-            this.logoPictureBox.Name = StringTable.GetString2(238077);
-            this.logoPictureBox.Size = new System.Drawing.Size(90, 60);
-            this.logoPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
-            this.logoPictureBox.TabIndex = 1;
-            this.logoPictureBox.TabStop = false;
+            this.pictureBoxLogo.Enabled = false;
+            this.pictureBoxLogo.Image = ((System.Drawing.Image)(resources.GetObject(StringTable.GetString2(237582))));
+            this.pictureBoxLogo.Name = StringTable.GetString2(238077);
+            this.pictureBoxLogo.Size = new System.Drawing.Size(90, 60);
+            this.pictureBoxLogo.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
+            this.pictureBoxLogo.TabIndex = 1;
+            this.pictureBoxLogo.TabStop = false;
             // 
             // buttonPanel
             // 
@@ -443,7 +448,7 @@ namespace QlmControls.v10
             // bottomPanel
             // 
             this.bottomPanel.BackColor = SingletonHolder334.baac();
-            this.bottomPanel.Controls.Add(this.buttonLayoutPanel);
+            this.bottomPanel.Controls.Add(this.tableLayoutPanel);
             this.bottomPanel.Controls.Add(this.statusPanel);
             this.bottomPanel.Controls.Add(this.separatorPanel);
             this.bottomPanel.Dock = System.Windows.Forms.DockStyle.Bottom;
@@ -463,27 +468,27 @@ namespace QlmControls.v10
             // 
             // buttonLayoutPanel
             // 
-            this.buttonLayoutPanel.AutoSize = true;
-            this.buttonLayoutPanel.ColumnCount = 5;
-            this.buttonLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 28F));
-            this.buttonLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 28F));
-            this.buttonLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 4F));
-            this.buttonLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
-            this.buttonLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
-            this.buttonLayoutPanel.Controls.Add(this.ButtonCancel, 1, 0);
-            this.buttonLayoutPanel.Controls.Add(this.continueButton, 4, 0);
-            this.buttonLayoutPanel.Controls.Add(this.previousButton, 3, 0);
-            this.buttonLayoutPanel.Controls.Add(this.ButtonFinish, 0, 0);
-            this.buttonLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
-            this.buttonLayoutPanel.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-            this.buttonLayoutPanel.GrowStyle = System.Windows.Forms.TableLayoutPanelGrowStyle.AddColumns;
-            this.buttonLayoutPanel.Location = new System.Drawing.Point(0, 0);
-            this.buttonLayoutPanel.Margin = new System.Windows.Forms.Padding(2);
-            this.buttonLayoutPanel.Name = StringTable.GetString2(249977);
-            this.buttonLayoutPanel.RowCount = 1;
-            this.buttonLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            this.buttonLayoutPanel.Size = new System.Drawing.Size(660, 38);
-            this.buttonLayoutPanel.TabIndex = 0;
+            this.tableLayoutPanel.AutoSize = true;
+            this.tableLayoutPanel.ColumnCount = 5;
+            this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 28F));
+            this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 28F));
+            this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 4F));
+            this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tableLayoutPanel.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 20F));
+            this.tableLayoutPanel.Controls.Add(this.ButtonCancel, 1, 0);
+            this.tableLayoutPanel.Controls.Add(this.continueButton, 4, 0);
+            this.tableLayoutPanel.Controls.Add(this.backButton, 3, 0);
+            this.tableLayoutPanel.Controls.Add(this.ButtonFinish, 0, 0);
+            this.tableLayoutPanel.Dock = System.Windows.Forms.DockStyle.Fill;
+            this.tableLayoutPanel.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.tableLayoutPanel.GrowStyle = System.Windows.Forms.TableLayoutPanelGrowStyle.AddColumns;
+            this.tableLayoutPanel.Location = new System.Drawing.Point(0, 0);
+            this.tableLayoutPanel.Margin = new System.Windows.Forms.Padding(2);
+            this.tableLayoutPanel.Name = StringTable.GetString2(249977);
+            this.tableLayoutPanel.RowCount = 1;
+            this.tableLayoutPanel.RowStyles.Add(new System.Windows.Forms.RowStyle());
+            this.tableLayoutPanel.Size = new System.Drawing.Size(660, 38);
+            this.tableLayoutPanel.TabIndex = 0;
             // 
             // ButtonCancel
             // 
@@ -640,56 +645,56 @@ namespace QlmControls.v10
             // 
             // imageList
             // 
-            this.imageList.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
-            this.imageList.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.GetString2(249926))));
-            this.imageList.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageList.Images.SetKeyName(0, StringTable.GetString2(249869));
-            this.imageList.Images.SetKeyName(1, StringTable.GetString2(250320));
-            this.imageList.Images.SetKeyName(2, StringTable.GetString2(250262));
-            this.imageList.Images.SetKeyName(3, StringTable.GetString2(250214));
-            this.imageList.Images.SetKeyName(4, StringTable.GetString2(250178));
-            this.imageList.Images.SetKeyName(5, StringTable.GetString2(199733));
-            this.imageList.Images.SetKeyName(6, StringTable.GetString2(198934));
-            this.imageList.Images.SetKeyName(7, StringTable.GetString2(197153));
-            this.imageList.Images.SetKeyName(8, StringTable.GetString2(199286));
-            this.imageList.Images.SetKeyName(9, StringTable.GetString2(199248));
-            this.imageList.Images.SetKeyName(10, StringTable.GetString2(198863));
-            this.imageList.Images.SetKeyName(11, StringTable.GetString2(198810));
-            this.imageList.Images.SetKeyName(12, StringTable.GetString2(199649));
-            this.imageList.Images.SetKeyName(13, StringTable.GetString2(199432));
-            this.imageList.Images.SetKeyName(14, StringTable.GetString2(199374));
-            this.imageList.Images.SetKeyName(15, StringTable.GetString2(199342));
-            this.imageList.Images.SetKeyName(16, StringTable.GetString2(200183));
-            this.imageList.Images.SetKeyName(17, StringTable.GetString2(200011));
-            this.imageList.Images.SetKeyName(18, StringTable.GetString2(197020));
+            this.imageListLarge.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.imageListLarge.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.GetString2(249926))));
+            this.imageListLarge.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageListLarge.Images.SetKeyName(0, StringTable.GetString2(249869));
+            this.imageListLarge.Images.SetKeyName(1, StringTable.GetString2(250320));
+            this.imageListLarge.Images.SetKeyName(2, StringTable.GetString2(250262));
+            this.imageListLarge.Images.SetKeyName(3, StringTable.GetString2(250214));
+            this.imageListLarge.Images.SetKeyName(4, StringTable.GetString2(250178));
+            this.imageListLarge.Images.SetKeyName(5, StringTable.GetString2(199733));
+            this.imageListLarge.Images.SetKeyName(6, StringTable.GetString2(198934));
+            this.imageListLarge.Images.SetKeyName(7, StringTable.GetString2(197153));
+            this.imageListLarge.Images.SetKeyName(8, StringTable.GetString2(199286));
+            this.imageListLarge.Images.SetKeyName(9, StringTable.GetString2(199248));
+            this.imageListLarge.Images.SetKeyName(10, StringTable.GetString2(198863));
+            this.imageListLarge.Images.SetKeyName(11, StringTable.GetString2(198810));
+            this.imageListLarge.Images.SetKeyName(12, StringTable.GetString2(199649));
+            this.imageListLarge.Images.SetKeyName(13, StringTable.GetString2(199432));
+            this.imageListLarge.Images.SetKeyName(14, StringTable.GetString2(199374));
+            this.imageListLarge.Images.SetKeyName(15, StringTable.GetString2(199342));
+            this.imageListLarge.Images.SetKeyName(16, StringTable.GetString2(200183));
+            this.imageListLarge.Images.SetKeyName(17, StringTable.GetString2(200011));
+            this.imageListLarge.Images.SetKeyName(18, StringTable.GetString2(197020));
             // 
             // textComponent
             // 
-            TextClearer.axxu(this.textComponent, StringTable.GetString2(196999));
+            TextClearer.axxu(this.openFileDialog, StringTable.GetString2(196999));
             // 
             // imageListAlt
             // 
-            this.imageListAlt.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
-            this.imageListAlt.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.GetString2(199681))));
-            this.imageListAlt.TransparentColor = System.Drawing.Color.Transparent;
-            this.imageListAlt.Images.SetKeyName(0, StringTable.GetString2(249869));
-            this.imageListAlt.Images.SetKeyName(1, StringTable.GetString2(250178));
-            this.imageListAlt.Images.SetKeyName(2, StringTable.GetString2(250320));
-            this.imageListAlt.Images.SetKeyName(3, StringTable.GetString2(199196));
-            this.imageListAlt.Images.SetKeyName(4, StringTable.GetString2(250214));
-            this.imageListAlt.Images.SetKeyName(5, StringTable.GetString2(199733));
-            this.imageListAlt.Images.SetKeyName(6, StringTable.GetString2(199944));
-            this.imageListAlt.Images.SetKeyName(7, StringTable.GetString2(240562));
-            this.imageListAlt.Images.SetKeyName(8, StringTable.GetString2(240539));
-            this.imageListAlt.Images.SetKeyName(9, StringTable.GetString2(240517));
-            this.imageListAlt.Images.SetKeyName(10, StringTable.GetString2(240481));
-            this.imageListAlt.Images.SetKeyName(11, StringTable.GetString2(240458));
-            this.imageListAlt.Images.SetKeyName(12, StringTable.GetString2(240434));
-            this.imageListAlt.Images.SetKeyName(13, StringTable.GetString2(240401));
-            this.imageListAlt.Images.SetKeyName(14, StringTable.GetString2(239857));
-            this.imageListAlt.Images.SetKeyName(15, StringTable.GetString2(239835));
-            this.imageListAlt.Images.SetKeyName(16, StringTable.GetString2(239814));
-            this.imageListAlt.Images.SetKeyName(17, StringTable.GetString2(239689));
+            this.imageListSmall.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.imageListSmall.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject(StringTable.GetString2(199681))));
+            this.imageListSmall.TransparentColor = System.Drawing.Color.Transparent;
+            this.imageListSmall.Images.SetKeyName(0, StringTable.GetString2(249869));
+            this.imageListSmall.Images.SetKeyName(1, StringTable.GetString2(250178));
+            this.imageListSmall.Images.SetKeyName(2, StringTable.GetString2(250320));
+            this.imageListSmall.Images.SetKeyName(3, StringTable.GetString2(199196));
+            this.imageListSmall.Images.SetKeyName(4, StringTable.GetString2(250214));
+            this.imageListSmall.Images.SetKeyName(5, StringTable.GetString2(199733));
+            this.imageListSmall.Images.SetKeyName(6, StringTable.GetString2(199944));
+            this.imageListSmall.Images.SetKeyName(7, StringTable.GetString2(240562));
+            this.imageListSmall.Images.SetKeyName(8, StringTable.GetString2(240539));
+            this.imageListSmall.Images.SetKeyName(9, StringTable.GetString2(240517));
+            this.imageListSmall.Images.SetKeyName(10, StringTable.GetString2(240481));
+            this.imageListSmall.Images.SetKeyName(11, StringTable.GetString2(240458));
+            this.imageListSmall.Images.SetKeyName(12, StringTable.GetString2(240434));
+            this.imageListSmall.Images.SetKeyName(13, StringTable.GetString2(240401));
+            this.imageListSmall.Images.SetKeyName(14, StringTable.GetString2(239857));
+            this.imageListSmall.Images.SetKeyName(15, StringTable.GetString2(239835));
+            this.imageListSmall.Images.SetKeyName(16, StringTable.GetString2(239814));
+            this.imageListSmall.Images.SetKeyName(17, StringTable.GetString2(239689));
             // 
             // QlmWizardControl
             // 
@@ -711,18 +716,18 @@ namespace QlmControls.v10
             jzj.bscu(this, new System.Windows.Forms.MouseEventHandler(this.HandleMouseLeave));
             this.headerPanel.ResumeLayout(false);
             this.headerPanel.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.minimizeButton)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.ButtonMinimize)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.nextButton)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.previousButton)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.logoPictureBox)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.backButton)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.pictureBoxLogo)).EndInit();
             this.buttonPanel.ResumeLayout(false);
             this.statusPanel.ResumeLayout(false);
             this.statusPanel.PerformLayout();
             this.footerPanel.ResumeLayout(false);
             this.bottomPanel.ResumeLayout(false);
             this.bottomPanel.PerformLayout();
-            this.buttonLayoutPanel.ResumeLayout(false);
-            this.buttonLayoutPanel.PerformLayout();
+            this.tableLayoutPanel.ResumeLayout(false);
+            this.tableLayoutPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ButtonCancel)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.continueButton)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.ButtonFinish)).EndInit();

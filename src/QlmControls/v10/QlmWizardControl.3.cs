@@ -64,9 +64,9 @@ namespace QlmControls.v10
 
                     SetProductKey(productKey);
 
-                    // aicd is reset to ELicenseModel.none after every load, in both this method
+                    // licenseModel is reset to ELicenseModel.none after every load, in both this method
                     // and LoadSettings.
-                    aicd = ELicenseModel.none;
+                    licenseModel = ELicenseModel.none;
 
                     licenseDefinitionDirty = true;
                     Initialize();
@@ -201,7 +201,7 @@ namespace QlmControls.v10
 
                     SetProductKey(productKey);
 
-                    aicd = ELicenseModel.none;
+                    licenseModel = ELicenseModel.none;
 
                     SetOemActivation(oemActivation);
 

@@ -173,7 +173,7 @@ namespace QlmControls.v10
             }
 
             onlineActivationPage.emailTextBox.Refresh();
-            offlineActivationPage.PrimaryCodeBox.Refresh();
+            offlineActivationPage.ActivationKeyBox.Refresh();
             offlineActivationPage.SecondaryCodeBox.Refresh();
         }
 
@@ -192,7 +192,7 @@ namespace QlmControls.v10
             // The result is true if the handler was removed or if any of the three boxes took
             // focus.
             result |= onlineActivationPage.emailTextBox.Focus();
-            result |= offlineActivationPage.PrimaryCodeBox.Focus();
+            result |= offlineActivationPage.ActivationKeyBox.Focus();
             result |= offlineActivationPage.SecondaryCodeBox.Focus();
 
             return result;
@@ -230,7 +230,7 @@ namespace QlmControls.v10
                 // The license takes the password as a plain string, so the secure string from the
                 // dialog is converted here.
                 license.ProxyPassword = PelreBex.IsCrypt.SecureStringToString(proxySettingsForm.ProxyPwd);
-                license.UseProxy = true;
+                license.UseProxyServer = true;
             }
             else
             {
@@ -239,7 +239,7 @@ namespace QlmControls.v10
                 license.ProxyUser = string.Empty;
                 license.ProxyDomain = string.Empty;
                 license.ProxyPassword = string.Empty;
-                license.UseProxy = false;
+                license.UseProxyServer = false;
             }
 
             if (useProxyHost)
@@ -295,15 +295,15 @@ namespace QlmControls.v10
             ResetOnlineActivationPage();
             ResetOfflineActivationPage();
 
-            if (aief != null)
+            if (currentPage != null)
             {
-                aief.Reset();
+                currentPage.Reset();
             }
 
             SetPageCompleted(false);
 
             deactivationPage.checkIcon.Image = null;
-            aiev.Text = Resources.ActivateButtonText;
+            backButton.Text = Resources.ActivateButtonText;
         }
 
         private void StoreCookie(string cookie)

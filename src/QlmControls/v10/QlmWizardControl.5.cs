@@ -352,7 +352,7 @@ namespace QlmControls.v10
                         // An Unknown model from the server leaves the current model unchanged.
                         if (licInfo.Model() != ELicenseModel.Unknown)
                         {
-                            aicd = licInfo.Model();
+                            licenseModel = licInfo.Model();
                         }
                     }
                 }
@@ -411,7 +411,7 @@ namespace QlmControls.v10
                 license.ProxyUser = proxyUser;
                 license.ProxyDomain = proxyDomain;
                 license.ProxyPassword = values[3];
-                license.UseProxy = proxyEnabled;
+                license.UseProxyServer = proxyEnabled;
 
                 // A host and port are applied only when exactly 6 fields exist, e.g.
                 // "True;u;d;p;proxy;8080" gives port 8080.

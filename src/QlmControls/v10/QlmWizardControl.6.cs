@@ -26,9 +26,9 @@ namespace QlmControls.v10
 			InfoMessageSetter.SetMessage(this, string.Empty, true);
 			PageResetter.Reset(this);
 
-			if ( floatingLicensePage.lblFloatingLicenseAvailability != null )
+			if ( floatingLicensePage._dbNameErrorLabel != null )
 			{
-				ControlTextSetter.SetText(floatingLicensePage.lblFloatingLicenseAvailability, string.Empty);
+				floatingLicensePage._dbNameErrorLabel.Text = string.Empty;
 			}
 
 			ControlEnabler.SetEnabled(this, false);
@@ -45,9 +45,9 @@ namespace QlmControls.v10
 		{
 			try
 			{
-				ControlTextSetter.SetText(deactivationPage.noteLabel, string.Empty);
-				SingletonHolder504.SetImage(deactivationPage.checkIcon, null);
-				SingletonHolder504.SetImage(deactivationPage.footerIcon, null);
+				deactivationPage.noteLabel.Text = string.Empty;
+				deactivationPage.checkIcon.Image = null;
+				deactivationPage.footerIcon.Image = null;
 			}
 			catch
 			{
@@ -277,7 +277,7 @@ namespace QlmControls.v10
 							// Otherwise the label keeps what the status update wrote.
 							if ( !StringEmptyChecker.IsNullOrEmpty(ExpiredMessageProvider.GetMessage(this)) )
 							{
-								ControlTextSetter.SetText(welcomePage.statusLabel, ExpiredMessageProvider.GetMessage(this));
+								welcomePage.statusLabel.Text = ExpiredMessageProvider.GetMessage(this);
 							}
 
 							aibo = false;
@@ -348,7 +348,7 @@ namespace QlmControls.v10
 						// except PermanentGeneric.
 						if ( LicenseTypeReader.GetLicenseType(license) != QlmLicenseLib.ELicenseType.PermanentGeneric )
 						{
-							ControlTextSetter.SetText(offlineActivationPage.SecondaryCodeBox, KeyDisplayFormatter.Format(this, licenseKey));
+							offlineActivationPage.SecondaryCodeBox.Text = KeyDisplayFormatter.Format(this, licenseKey);
 						}
 
 						aibo = true;
@@ -621,11 +621,11 @@ namespace QlmControls.v10
 				// as the first argument and totalDays as the second.
 				if ( StringEmptyChecker.IsNullOrEmpty(RemainingDaysFormatProvider.GetFormat(this)) )
 				{
-					ControlTextSetter.SetText(welcomePage.statusLabel, SingletonHolder113.Format(DefaultRemainingDaysFormat.Get(), daysLeft, totalDays));
+					welcomePage.statusLabel.Text = SingletonHolder113.Format(DefaultRemainingDaysFormat.Get(), daysLeft, totalDays);
 					return;
 				}
 
-				ControlTextSetter.SetText(welcomePage.statusLabel, SingletonHolder113.Format(RemainingDaysFormatProvider.GetFormat(this), daysLeft, totalDays));
+				welcomePage.statusLabel.Text = SingletonHolder113.Format(RemainingDaysFormatProvider.GetFormat(this), daysLeft, totalDays);
 			}
 		}
 

@@ -22,10 +22,10 @@ namespace QlmControls.v10 {
                 // The welcome page is null-checked here, but the online and offline pages below
                 // are used without a check.
                 if (welcomePage != null)
-                    ControlTextSetter.SetText(welcomePage.statusLabel, msg);
+                    welcomePage.statusLabel.Text = msg;
                 if (updateStatusOfAllPages) {
-                    ControlTextSetter.SetText(onlineActivationPage.statusLabel, msg);
-                    ControlTextSetter.SetText(offlineActivationPage.statusLabel, msg);
+                    onlineActivationPage.statusLabel.Text = msg;
+                    offlineActivationPage.StatusLabel.Text = msg;
                 }
             }
         }
@@ -37,14 +37,14 @@ namespace QlmControls.v10 {
         private void ShowResultMessage(string result, bool updateStatusOfAllPages) {
             try {
                 if (updateStatusOfAllPages) {
-                    ControlTextSetter.SetText(onlineActivationPage.statusLabel, result);
-                    ControlTextSetter.SetText(offlineActivationPage.statusLabel, result);
+                    onlineActivationPage.statusLabel.Text = result;
+                    offlineActivationPage.StatusLabel.Text = result;
                     ControlRegistry.SetToolTip(aifi, onlineActivationPage.infoIcon, result);
                     ControlRegistry.SetToolTip(aifi, offlineActivationPage.infoIcon, result);
                 }
 
                 if (welcomePage != null)
-                    ControlTextSetter.SetText(welcomePage.statusLabel, result);
+                    welcomePage.statusLabel.Text = result;
             } catch {
                 //  ignore exceptions
             }
@@ -63,23 +63,23 @@ namespace QlmControls.v10 {
                 // footer icon and the floatingLicensePage result image are cleared only on this path.
                 if (image == null) {
                     if (updateStatusOfAllPages) {
-                        SingletonHolder504.SetImage(onlineActivationPage.resultImage, null);
-                        SingletonHolder504.SetImage(offlineActivationPage.BrandImage, null);
-                        SingletonHolder504.SetImage(deactivationPage.footerIcon, null);
-                        SingletonHolder504.SetImage(floatingLicensePage.resultImage, null);
+                        onlineActivationPage.resultImage.Image = null;
+                        offlineActivationPage.BrandImage.Image = null;
+                        deactivationPage.footerIcon.Image = null;
+                        floatingLicensePage.resultImage.Image = null;
                     }
 
                     // On this path the welcome page is used without a null check; if it is null,
                     // the exception is caught and logged below.
-                    SingletonHolder504.SetImage(welcomePage.resultImage, null);
+                    welcomePage.resultImage.Image = null;
                 } else {
                     if (updateStatusOfAllPages) {
-                        SingletonHolder504.SetImage(onlineActivationPage.resultImage, image);
-                        SingletonHolder504.SetImage(offlineActivationPage.BrandImage, image);
+                        onlineActivationPage.resultImage.Image = image;
+                        offlineActivationPage.BrandImage.Image = image;
                     }
 
                     if (welcomePage != null)
-                        SingletonHolder504.SetImage(welcomePage.resultImage, image);
+                        welcomePage.resultImage.Image = image;
                 }
             } catch (Exception ex) {
                 Logger.Log(1, 130, StringTable.GetString2(149700), ExceptionFormatter.Format(ex));
@@ -96,13 +96,13 @@ namespace QlmControls.v10 {
             try {
                 if (StringEmptyChecker.IsNullOrEmpty(image)) {
                     if (updateStatusOfAllPages) {
-                        SingletonHolder504.SetImage(onlineActivationPage.resultImage, null);
-                        SingletonHolder504.SetImage(offlineActivationPage.BrandImage, null);
-                        SingletonHolder504.SetImage(deactivationPage.footerIcon, null);
-                        SingletonHolder504.SetImage(floatingLicensePage.resultImage, null);
+                        onlineActivationPage.resultImage.Image = null;
+                        offlineActivationPage.BrandImage.Image = null;
+                        deactivationPage.footerIcon.Image = null;
+                        floatingLicensePage.resultImage.Image = null;
                     }
 
-                    SingletonHolder504.SetImage(welcomePage.resultImage, null);
+                    welcomePage.resultImage.Image = null;
                 } else {
                     if (updateStatusOfAllPages) {
                         ImageLoader.LoadImage(this, onlineActivationPage.resultImage, aifu, image);
@@ -127,8 +127,8 @@ namespace QlmControls.v10 {
             try {
                 if (updateStatusOfAllImages) {
                     if (StringEmptyChecker.IsNullOrEmpty(image)) {
-                        SingletonHolder504.SetImage(onlineActivationPage.infoIcon, null);
-                        SingletonHolder504.SetImage(offlineActivationPage.infoIcon, null);
+                        onlineActivationPage.infoIcon.Image = null;
+                        offlineActivationPage.infoIcon.Image = null;
                     } else {
                         ImageLoader.LoadImage(this, onlineActivationPage.infoIcon, aift, image);
                         ImageLoader.LoadImage(this, offlineActivationPage.infoIcon, aift, image);
@@ -144,11 +144,11 @@ namespace QlmControls.v10 {
             try {
                 if (updateStatusOfAllImages) {
                     if (image == null) {
-                        SingletonHolder504.SetImage(onlineActivationPage.infoIcon, null);
-                        SingletonHolder504.SetImage(offlineActivationPage.infoIcon, null);
+                        onlineActivationPage.infoIcon.Image = null;
+                        offlineActivationPage.infoIcon.Image = null;
                     } else {
-                        SingletonHolder504.SetImage(onlineActivationPage.infoIcon, image);
-                        SingletonHolder504.SetImage(offlineActivationPage.infoIcon, image);
+                        onlineActivationPage.infoIcon.Image = image;
+                        offlineActivationPage.infoIcon.Image = image;
                     }
                 }
             } catch (Exception ex) {
@@ -164,15 +164,15 @@ namespace QlmControls.v10 {
         {
             var mode = ButtonVisibilitySettings.GetFinishButtonMode(this);
             if (mode == EShowButton.None)
-                SingletonHolder418.SetVisible(ButtonFinish, false);
+                ButtonFinish.Visible = false;
             else if (mode == EShowButton.Always)
-                SingletonHolder418.SetVisible(ButtonFinish, true);
+                ButtonFinish.Visible = true;
             else if (mode == EShowButton.Trial) {
                 if (TrialChecker.Check(this) || ActivationChecker.Check(this)) {
-                    SingletonHolder418.SetVisible(ButtonFinish, true);
+                    ButtonFinish.Visible = true;
                 } else {
                     var isTrueLicenseStatus = LicenseStatusChecker.Check(this, A_1);
-                    SingletonHolder418.SetVisible(ButtonFinish, isTrueLicenseStatus || StringEmptyChecker.IsNullOrEmpty(activationKey));
+                    ButtonFinish.Visible = isTrueLicenseStatus || StringEmptyChecker.IsNullOrEmpty(activationKey);
                 }
             }
         }
@@ -180,14 +180,14 @@ namespace QlmControls.v10 {
         private void EnablePageButtons(bool enable)
         {
             if (welcomePage != null) {
-                SingletonHolder418.SetVisible(welcomePage.primaryButton, enable);
-                SingletonHolder418.SetVisible(welcomePage.secondaryButton, enable);
+                welcomePage.primaryButton.Visible = enable;
+                welcomePage.secondaryButton.Visible = enable;
             }
         }
 
         /// <summary>
         /// A demo match on its own is not enough. A license object with an activation key is
-        /// checked against that key; otherwise a nonzero aicd decides the result. If neither
+        /// checked against that key; otherwise a nonzero licenseModel decides the result. If neither
         /// applies, the demo match stands.
         /// </summary>
         private bool IsFullLicense(ELicenseStatus A_1)
@@ -196,20 +196,20 @@ namespace QlmControls.v10 {
             if (flag) {
                 if (license != null && ActivationKeyChecker.Check(LicenseConverter.Convert(license)))
                     flag = LicenseKeyValidator.Validate(license, activationKey);
-                else if (aicd != 0)
-                    flag = LicenseModelConversionPredicate.Test(aicd);
+                else if (licenseModel != 0)
+                    flag = LicenseModelConversionPredicate.Test(licenseModel);
             }
             return flag;
         }
 
         /// <summary>
-        /// A zero aicd skips the model check, so the status match alone decides the result.
+        /// A zero licenseModel skips the model check, so the status match alone decides the result.
         /// </summary>
         private bool IsLicenseValid(ELicenseStatus A_1)
         {
             var flag = LicenseStatusMatchChecker.Matches(this, A_1, QlmLicenseLib.ELicenseStatus.EKeyDemo);
-            if (flag && aicd != 0)
-                flag = LicenseModelChecker.Check(aicd);
+            if (flag && licenseModel != 0)
+                flag = LicenseModelChecker.Check(licenseModel);
             return flag;
         }
 
@@ -233,26 +233,26 @@ namespace QlmControls.v10 {
             // During trial or activation the cancel button is always shown, whatever the
             // configured mode.
             if (TrialChecker.Check(this) || ActivationChecker.Check(this)) {
-                SingletonHolder418.SetVisible(ButtonCancel, true);
+                ButtonCancel.Visible = true;
             } else {
                 var mode = ButtonVisibilityProvider.GetCancelButtonMode(this);
                 if (mode != EShowButton.None) {
                     if (mode == EShowButton.Always)
-                        SingletonHolder418.SetVisible(ButtonCancel, true);
+                        ButtonCancel.Visible = true;
                     else if (EvaluationChecker.Check(this)) {
                         // During evaluation, cancel stays available when no key is entered yet, or
                         // when the button rule passes for an expired key whose status check also
                         // passes.
                         if (StringEmptyChecker.IsNullOrEmpty(activationKey) || (ButtonRuleChecker.Check(this) && flag2 && flag1))
-                            SingletonHolder418.SetVisible(ButtonCancel, true);
+                            ButtonCancel.Visible = true;
                         else
-                            SingletonHolder418.SetVisible(ButtonCancel, false);
+                            ButtonCancel.Visible = false;
                     } else {
                         // Outside evaluation, an expired key hides cancel.
-                        SingletonHolder418.SetVisible(ButtonCancel, flag1 && !flag2);
+                        ButtonCancel.Visible = flag1 && !flag2;
                     }
                 } else
-                    SingletonHolder418.SetVisible(ButtonCancel, false);
+                    ButtonCancel.Visible = false;
             }
 
             // Refreshes once after every visibility change so the wizard redraws in a single pass.
@@ -267,7 +267,7 @@ namespace QlmControls.v10 {
             activationKey = "";
             computerKey = "";
             licenseStatus = 1;
-            ControlTextSetter.SetText(offlineActivationPage.SecondaryCodeBox, string.Empty);
+            offlineActivationPage.SecondaryCodeBox.Text = string.Empty;
             PageResetter.Reset(welcomePage);
             LicenseClearer.Clear(this);
             // Writes an empty key last, after the in-memory state is cleared, so stored and shown
@@ -277,7 +277,7 @@ namespace QlmControls.v10 {
 
         private void ShowActivationMessage(string message)
         {
-            SingletonHolder418.SetVisible(ButtonFinish, ButtonVisibilitySettings.GetFinishButtonMode(this) != EShowButton.None);
+            ButtonFinish.Visible = ButtonVisibilitySettings.GetFinishButtonMode(this) != EShowButton.None;
             var cancelMode = ButtonVisibilityProvider.GetCancelButtonMode(this);
             bool flag;
             // During evaluation, any cancel mode other than None shows the button; otherwise it
@@ -288,19 +288,19 @@ namespace QlmControls.v10 {
                 flag = cancelMode == EShowButton.Always;
             }
 
-            SingletonHolder418.SetVisible(ButtonCancel, flag);
+            ButtonCancel.Visible = flag;
             LicenseClearer.Clear(this);
-            SingletonHolder504.SetImage(welcomePage.resultImage, PageContentProvider.GetImage(this));
-            SingletonHolder418.SetVisible(welcomePage.primaryButton, false);
-            SingletonHolder418.SetVisible(welcomePage.secondaryButton, false);
+            welcomePage.resultImage.Image = PageContentProvider.GetImage(this);
+            welcomePage.primaryButton.Visible = false;
+            welcomePage.secondaryButton.Visible = false;
             // The caller's message is shown only when an activation key exists; otherwise the
             // default message replaces it.
             if (!StringEmptyChecker.IsNullOrEmpty(activationKey) && !StringEmptyChecker.IsNullOrEmpty(message))
-                ControlTextSetter.SetText(welcomePage.statusLabel, message);
+                welcomePage.statusLabel.Text = message;
             else
-                ControlTextSetter.SetText(welcomePage.statusLabel, DefaultMessageProvider.GetMessage());
+                welcomePage.statusLabel.Text = DefaultMessageProvider.GetMessage();
 
-            ControlTextSetter.SetText(offlineActivationPage.SecondaryCodeBox, string.Empty);
+            offlineActivationPage.SecondaryCodeBox.Text = string.Empty;
             // Disabled after the texts and images are set, leaving the wizard in a read-only
             // result view.
             ControlEnabler.Enable(this, false);

@@ -33,7 +33,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             // Clears the earlier wizard state before the new inputs are read, so results from a
             // previous attempt do not carry over.
             WizardStateResetter.Reset(this);
-            this.activationKey = this.offlineActivationPage.PrimaryCodeBox.Text.Trim();
+            this.activationKey = this.offlineActivationPage.ActivationKeyBox.Text.Trim();
             this.aict = false;
             // An empty activation key is rejected only for product activation. Otherwise the
             // unlock code alone drives the rest.
@@ -290,8 +290,8 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             {
                 message = MissingActivationKeyMessage.Get();
                 this.deactivationPage.noteLabel.Text = message;
-                SingletonHolder504.SetImage(this.deactivationPage.checkIcon, ErrorIconProvider.GetErrorIcon(this));
-                SingletonHolder504.SetImage(this.deactivationPage.footerIcon, PageContentProvider.GetErrorImage(this));
+                this.deactivationPage.checkIcon.Image = ErrorIconProvider.GetErrorIcon(this);
+                this.deactivationPage.footerIcon.Image = PageContentProvider.GetErrorImage(this);
                 return;
             }
 
@@ -349,8 +349,8 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                         SingletonHolderRnz.UpdateReferenceCount(this.referenceCount, key);
                         message = this.AppendMessage(message, SingletonHolderBob.Get());
                         this.deactivationPage.noteLabel.Text = message;
-                        SingletonHolder504.SetImage(this.deactivationPage.checkIcon, SuccessIconProvider.GetSuccessIcon(this));
-                        SingletonHolder504.SetImage(this.deactivationPage.footerIcon, SuccessImageProvider.GetSuccessImage(this));
+                        this.deactivationPage.checkIcon.Image = SuccessIconProvider.GetSuccessIcon(this);
+                        this.deactivationPage.footerIcon.Image = SuccessImageProvider.GetSuccessImage(this);
                         this.IsEulaAccepted = true;
                         this.aict = false;
                     }
@@ -358,8 +358,8 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                     {
                         message = this.AppendMessage(message, this.aidd);
                         this.deactivationPage.noteLabel.Text = message;
-                        SingletonHolder504.SetImage(this.deactivationPage.checkIcon, ErrorIconProvider.GetErrorIcon(this));
-                        SingletonHolder504.SetImage(this.deactivationPage.footerIcon, PageContentProvider.GetErrorImage(this));
+                        this.deactivationPage.checkIcon.Image = ErrorIconProvider.GetErrorIcon(this);
+                        this.deactivationPage.footerIcon.Image = PageContentProvider.GetErrorImage(this);
                     }
 
                     SingletonHolderBod.Refresh(this);
@@ -401,16 +401,16 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 this.deactivationPage.noteLabel.Text = message;
                 if (this.IsEulaAccepted)
                 {
-                    SingletonHolder504.SetImage(this.deactivationPage.checkIcon, SuccessIconProvider.GetSuccessIcon(this));
-                    SingletonHolder504.SetImage(this.deactivationPage.footerIcon, SuccessImageProvider.GetSuccessImage(this));
+                    this.deactivationPage.checkIcon.Image = SuccessIconProvider.GetSuccessIcon(this);
+                    this.deactivationPage.footerIcon.Image = SuccessImageProvider.GetSuccessImage(this);
                 }
             }
             else if (flag)
             {
                 message = this.AppendMessage(message, LicenseFileDeactivatedMessage.Get());
                 this.deactivationPage.noteLabel.Text = message;
-                SingletonHolder504.SetImage(this.deactivationPage.checkIcon, SuccessIconProvider.GetSuccessIcon(this));
-                SingletonHolder504.SetImage(this.deactivationPage.footerIcon, SuccessImageProvider.GetSuccessImage(this));
+                this.deactivationPage.checkIcon.Image = SuccessIconProvider.GetSuccessIcon(this);
+                this.deactivationPage.footerIcon.Image = SuccessImageProvider.GetSuccessImage(this);
                 this.IsEulaAccepted = true;
                 ActivationSupportNotifier.Notify(this, this.computerKey);
             }
@@ -420,15 +420,15 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 // the file deletion steps may have filled in.
                 message = this.AppendMessage(DeactivationFailedMessage.Get(), generatedMac);
                 this.deactivationPage.noteLabel.Text = message;
-                SingletonHolder504.SetImage(this.deactivationPage.checkIcon, ErrorIconProvider.GetErrorIcon(this));
-                SingletonHolder504.SetImage(this.deactivationPage.footerIcon, PageContentProvider.GetErrorImage(this));
+                this.deactivationPage.checkIcon.Image = ErrorIconProvider.GetErrorIcon(this);
+                this.deactivationPage.footerIcon.Image = PageContentProvider.GetErrorImage(this);
             }
         }
         catch (Exception ex)
         {
             this.deactivationPage.noteLabel.Text = ex.Message;
-            SingletonHolder504.SetImage(this.deactivationPage.checkIcon, ErrorIconProvider.GetErrorIcon(this));
-            SingletonHolder504.SetImage(this.deactivationPage.footerIcon, PageContentProvider.GetErrorImage(this));
+            this.deactivationPage.checkIcon.Image = ErrorIconProvider.GetErrorIcon(this);
+            this.deactivationPage.footerIcon.Image = PageContentProvider.GetErrorImage(this);
         }
 
         // Raised after success, failure and caught exceptions alike, but not after the empty-key

@@ -29,12 +29,12 @@ namespace QlmControls.v10
                     registerUserPage.QlmUserRegistrationTitleLabel.ForeColor = value;
                     activationMethodPage.titleLabel.ForeColor = value;
                     deactivationPage.titleLabel.ForeColor = value;
-                    floatingLicensePage.ailf.ForeColor = value;
+                    floatingLicensePage._lblTitle.ForeColor = value;
                     offlineActivationPage.TitleLabel.ForeColor = value;
-                    onlineActivationPage.airi.ForeColor = value;
+                    onlineActivationPage.lblActivationHeading.ForeColor = value;
                     registerUserPage.QlmUserRegistrationTitleLabel.ForeColor = value;
-                    floatingLicensePage.ailf.ForeColor = value;
-                    eulaPage.aimd.ForeColor = value;
+                    floatingLicensePage._lblTitle.ForeColor = value;
+                    eulaPage.lblTitle.ForeColor = value;
                     privacyPolicyPage.titleLabel.ForeColor = value;
                 }
                 catch (Exception err)
@@ -71,10 +71,10 @@ namespace QlmControls.v10
                     registerUserPage.QlmUserRegistrationTitleLabel.Font = value;
                     activationMethodPage.titleLabel.Font = value;
                     deactivationPage.titleLabel.Font = value;
-                    floatingLicensePage.ailf.Font = value;
+                    floatingLicensePage._lblTitle.Font = value;
                     offlineActivationPage.TitleLabel.Font = value;
-                    onlineActivationPage.airi.Font = value;
-                    eulaPage.aimd.Font = value;
+                    onlineActivationPage.lblActivationHeading.Font = value;
+                    eulaPage.lblTitle.Font = value;
                     privacyPolicyPage.titleLabel.Font = value;
                     Refresh();
                 }
@@ -89,7 +89,7 @@ namespace QlmControls.v10
             global::System.ComponentModel.DefaultValue(typeof(ESupportedLocales), "none")]
         public ESupportedLocales QlmLanguageCode
         {
-            get { return aicc; }
+            get { return workingLocale; }
             set
             {
                 if (!string.IsNullOrEmpty(aibs) && !aici)
@@ -101,17 +101,17 @@ namespace QlmControls.v10
                             DialogResult result = v9.AboutDialog.MessageBoxShow(this, SupportedLocales.QlmStringsSupport, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2);
                             if (result == DialogResult.Yes)
                             {
-                                this.aicc = value;
+                                this.workingLocale = value;
                                 BratelorQlmCore.BratelorQlmFunctions.RestoreDefaultStrings(this);
                             }
                             return;
                         }
 
-                        string filePath = BratelorQlmCore.BratelorQlmFunctions.LoadTranslationString(this, aibs, aicc.ToString(), true);
+                        string filePath = BratelorQlmCore.BratelorQlmFunctions.LoadTranslationString(this, aibs, workingLocale.ToString(), true);
                         BratelorQlmCore.BratelorQlmFunctions.SaveTranslationString(this, filePath, this);
                     }
 
-                    this.aicc = value;
+                    this.workingLocale = value;
                     string path = BratelorQlmCore.BratelorQlmFunctions.LoadTranslationString(this, aibs, value.ToString(), false);
                     if (System.IO.File.Exists(path))
                     {
@@ -120,7 +120,7 @@ namespace QlmControls.v10
                 }
                 else
                 {
-                    this.aicc = value;
+                    this.workingLocale = value;
                 }
             }
         }
@@ -442,7 +442,7 @@ namespace QlmControls.v10
             get { return eulaCaption; }
             set
             {
-                this.eulaPage.aimd.Text = value;
+                this.eulaPage.lblTitle.Text = value;
                 this.linkEULA.Text = value;
                 eulaCaption = value;
             }
@@ -470,10 +470,10 @@ namespace QlmControls.v10
             get { return privacyPolicy; }
             set {
                 privacyPolicy = value;
-                if (privacyPolicyPage.aimu != null)
+                if (privacyPolicyPage.webBrowserPrivacyStatement != null)
                 {
-                    privacyPolicyPage.aimu.AllowWebBrowserDrop = true;
-                    privacyPolicyPage.aimu.DocumentText = value;
+                    privacyPolicyPage.webBrowserPrivacyStatement.AllowWebBrowserDrop = true;
+                    privacyPolicyPage.webBrowserPrivacyStatement.DocumentText = value;
                 }
             }
         }
@@ -487,8 +487,8 @@ namespace QlmControls.v10
             set
             {
                 eula = value;
-                if (eulaPage.aimg != null)
-                    eulaPage.aimg.DocumentText = value;
+                if (eulaPage.eulaBrowser != null)
+                    eulaPage.eulaBrowser.DocumentText = value;
             }
         }
     }

@@ -519,11 +519,11 @@ namespace QlmControls.v10
         {
             SelectPage(pageType);
 
-            aife.Text = text;
+            nextButton.Text = text;
 
-            AdjustButtonWidth(aife, 1.0);
+            AdjustButtonWidth(nextButton, 1.0);
 
-            aife.Enabled = enabled;
+            nextButton.Enabled = enabled;
         }
 
         public void AdjustButtonWidth(QlmButton button, double factor)

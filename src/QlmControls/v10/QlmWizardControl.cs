@@ -349,7 +349,7 @@ namespace QlmControls.v10;
     private EIncrementActivationCount incrementActivationCount;
     private bool isFirstLoad = true;
     private EConnectionStatus connectionStatus;
-    internal bool IsLicenseValid;
+    internal bool isLicenseValid;
     internal bool IsLicenseExpired;
     internal bool IsTrialAvailable;
     internal bool IsPrivacyAccepted;

@@ -122,8 +122,8 @@ namespace QlmControls.v10
         {
             set
             {
-                this.okButton.HoverColor = value;
-                this.cancelButton.HoverColor = value;
+                this.okButton.OnHovercolor = value;
+                this.cancelButton.OnHovercolor = value;
             }
         }
         
@@ -132,8 +132,8 @@ namespace QlmControls.v10
         {
             set
             {
-                this.okButton.HoverForeColor = value;
-                this.cancelButton.HoverForeColor = value;
+                this.okButton.OnHoverTextColor = value;
+                this.cancelButton.OnHoverTextColor = value;
             }
         }
         
@@ -142,8 +142,8 @@ namespace QlmControls.v10
         {
             set
             {
-                this.okButton.HoverColor = value;
-                this.cancelButton.HoverColor = value;
+                this.okButton.OnHovercolor = value;
+                this.cancelButton.OnHovercolor = value;
             }
         }
         
@@ -269,7 +269,7 @@ namespace QlmControls.v10
             this.okButton.Size = new System.Drawing.Size(94, 28);
             this.okButton.TabIndex = 56;
             this.okButton.Text = "OK";
-            this.okButton.CornerRadius = 20;
+            this.okButton.BorderRadius = 20;
             this.okButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.okButton.Click += new System.EventHandler(this.QlmButton_OK_Click);
             //
@@ -289,7 +289,7 @@ namespace QlmControls.v10
             this.cancelButton.Size = new System.Drawing.Size(94, 28);
             this.cancelButton.TabIndex = 57;
             this.cancelButton.Text = "Cancel";
-            this.cancelButton.CornerRadius = 20;
+            this.cancelButton.BorderRadius = 20;
             this.cancelButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.cancelButton.Click += new System.EventHandler(this.QlmButton_Cancel_Click);
             //

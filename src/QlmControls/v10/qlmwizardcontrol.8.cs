@@ -149,7 +149,7 @@ namespace QlmControls.v10
                 aidk = string.Empty;
                 aida = string.Empty;
                 ActivationStateResetter.Reset(this);
-                activationKey = StringNormalizer.Normalize(SingletonHolder238.GetText(onlineActivationPage.emailTextBox));
+                activationKey = StringNormalizer.Normalize(onlineActivationPage.emailTextBox.Text);
                 aict = false;
 
                 // With no key entered, the failure page is shown and the method returns before the
@@ -194,7 +194,7 @@ namespace QlmControls.v10
                 if (VerboseLogOption.IsEnabled(this))
                     aida = StringConcatenator.Concat(aida, StringTable.GetString2(153175));
 
-                ControlTextSetter.SetText(offlineActivationPage.SecondaryCodeBox, string.Empty);
+                offlineActivationPage.SecondaryCodeBox.Text = string.Empty;
                 response = string.Empty;
 
                 if (OnlineActivator.Activate(license, activationKey, tco, computerId, ref response))

@@ -20,7 +20,7 @@ public partial class wizardPageActivationMethod
         // offlineButton
         // 
         this.offlineButton.AcceptsFocus = false;
-        this.offlineButton.ActiveBackColor = QlmTheme.ButtonBackColor;
+        this.offlineButton.Activecolor = QlmTheme.ButtonBackColor;
         this.offlineButton.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
         this.offlineButton.AutoSize = false;
         this.offlineButton.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -28,17 +28,17 @@ public partial class wizardPageActivationMethod
         this.offlineButton.BackColor = QlmTheme.ButtonBackColor;
         this.offlineButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         this.offlineButton.BorderRadius = 60;
-        this.offlineButton.Caption = "(optOffline)";
+        this.offlineButton.Text = "(optOffline)";
         this.offlineButton.Cursor = QlmTheme.ButtonCursor;
         this.offlineButton.DisabledForeColor = QlmTheme.TitleForeColor;
         this.offlineButton.Font = new System.Drawing.Font(QlmTheme.FontName, 12f);
         this.offlineButton.ForeColor = QlmTheme.ButtonForeColor;
-        this.offlineButton.HoverColor = QlmTheme.ButtonHoverColor;
-        this.offlineButton.Icon = QlmTheme.OfflineImage;
+        this.offlineButton.OnHovercolor = QlmTheme.ButtonHoverColor;
+        this.offlineButton.Iconimage = QlmTheme.OfflineImage;
         this.offlineButton.IconVisible = true;
         this.offlineButton.ImageDisabled = null;
-        this.offlineButton.ImageHover = null;
-        this.offlineButton.ImageNormal = null;
+        this.offlineButton.Iconimage_Selected = null;
+        this.offlineButton.Iconimage = null;
         this.offlineButton.ImageOffsetX = 0;
         this.offlineButton.ImageOffsetY = 0;
         this.offlineButton.ImageScaleEnabled = true;
@@ -49,22 +49,22 @@ public partial class wizardPageActivationMethod
         this.offlineButton.Location = new System.Drawing.Point(329, 163);
         this.offlineButton.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
         this.offlineButton.Name = "optOffline";
-        this.offlineButton.NormalBackColor = QlmTheme.ButtonBackColor;
-        this.offlineButton.PressedBackColor = QlmTheme.ButtonPressedColor;
+        this.offlineButton.Normalcolor = QlmTheme.ButtonBackColor;
+        this.offlineButton.Activecolor = QlmTheme.ButtonPressedColor;
         this.offlineButton.PressedForeColor = QlmTheme.ButtonForeColor;
         this.offlineButton.ShowFocusBorder = false;
         this.offlineButton.Size = new System.Drawing.Size(216, 69);
         this.offlineButton.TabIndex = 3;
         this.offlineButton.Text = "(optOffline)";
         this.offlineButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-        this.offlineButton.TextColor = QlmTheme.ButtonForeColor;
+        this.offlineButton.Textcolor = QlmTheme.ButtonForeColor;
         this.offlineButton.TextFont = new System.Drawing.Font(QlmTheme.FontName, 12f);
         this.offlineButton.Click += optOffline_Click;
         // 
         // onlineButton
         // 
         this.onlineButton.AcceptsFocus = false;
-        this.onlineButton.ActiveBackColor = QlmTheme.ButtonBackColor;
+        this.onlineButton.Activecolor = QlmTheme.ButtonBackColor;
         this.onlineButton.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
         this.onlineButton.AutoSize = false;
         this.onlineButton.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
@@ -72,17 +72,17 @@ public partial class wizardPageActivationMethod
         this.onlineButton.BackColor = QlmTheme.ButtonBackColor;
         this.onlineButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
         this.onlineButton.BorderRadius = 60;
-        this.onlineButton.Caption = "(optOnline)";
+        this.onlineButton.Text = "(optOnline)";
         this.onlineButton.Cursor = QlmTheme.ButtonCursor;
         this.onlineButton.DisabledForeColor = QlmTheme.TitleForeColor;
         this.onlineButton.Font = new System.Drawing.Font(QlmTheme.FontName, 12f);
         this.onlineButton.ForeColor = QlmTheme.ButtonForeColor;
-        this.onlineButton.HoverColor = QlmTheme.ButtonHoverColor;
-        this.onlineButton.Icon = QlmTheme.OnlineImage;
+        this.onlineButton.OnHovercolor = QlmTheme.ButtonHoverColor;
+        this.onlineButton.Iconimage = QlmTheme.OnlineImage;
         this.onlineButton.IconVisible = true;
         this.onlineButton.ImageDisabled = null;
-        this.onlineButton.ImageHover = null;
-        this.onlineButton.ImageNormal = null;
+        this.onlineButton.Iconimage_Selected = null;
+        this.onlineButton.Iconimage = null;
         this.onlineButton.ImageOffsetX = 0;
         this.onlineButton.ImageOffsetY = 0;
         this.onlineButton.ImageScaleEnabled = true;
@@ -93,15 +93,15 @@ public partial class wizardPageActivationMethod
         this.onlineButton.Location = new System.Drawing.Point(57, 163);
         this.onlineButton.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
         this.onlineButton.Name = "optOnline";
-        this.onlineButton.NormalBackColor = QlmTheme.ButtonBackColor;
-        this.onlineButton.PressedBackColor = QlmTheme.ButtonPressedColor;
+        this.onlineButton.Normalcolor = QlmTheme.ButtonBackColor;
+        this.onlineButton.Activecolor = QlmTheme.ButtonPressedColor;
         this.onlineButton.PressedForeColor = QlmTheme.ButtonForeColor;
         this.onlineButton.ShowFocusBorder = false;
         this.onlineButton.Size = new System.Drawing.Size(216, 69);
         this.onlineButton.TabIndex = 2;
         this.onlineButton.Text = "(optOnline)";
         this.onlineButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-        this.onlineButton.TextColor = QlmTheme.ButtonForeColor;
+        this.onlineButton.Textcolor = QlmTheme.ButtonForeColor;
         this.onlineButton.TextFont = new System.Drawing.Font(QlmTheme.FontName, 12f);
         this.onlineButton.Click += optOnline_Click;
         // 

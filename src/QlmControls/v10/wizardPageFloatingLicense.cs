@@ -374,8 +374,8 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         // 
         // BrowseButton
         // 
-        BrowseButton.ActiveState = false;
-        BrowseButton.ActiveBackColor = System.Drawing.Color.Gainsboro;
+        BrowseButton.Active = false;
+        BrowseButton.Activecolor = System.Drawing.Color.Gainsboro;
         BrowseButton.AutoSize = true;
         BrowseButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
         BrowseButton.BackColor = System.Drawing.Color.Gainsboro;
@@ -388,11 +388,11 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         BrowseButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         BrowseButton.Font = new System.Drawing.Font("Arial", 11F);
         BrowseButton.ForeColor = System.Drawing.Color.White;
-        BrowseButton.HoverBackColor = System.Drawing.Color.DarkGray;
-        BrowseButton.HoverImage = null;
+        BrowseButton.OnHovercolor = System.Drawing.Color.DarkGray;
+        BrowseButton.Iconimage_Selected = null;
         BrowseButton.Image = null;
         BrowseButton.ImageDisabled = null;
-        BrowseButton.ImagePressed = null;
+        BrowseButton.Iconimage_Selected = null;
         BrowseButton.ImageOffsetX = 0;
         BrowseButton.ImageOffsetY = 0;
         BrowseButton.ImageResize = true;
@@ -408,15 +408,15 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         BrowseButton.MaximumSize = new System.Drawing.Size(32, 32);
         BrowseButton.MinimumSize = new System.Drawing.Size(32, 32);
         BrowseButton.Name = "BrowseButton";
-        BrowseButton.NormalBackColor = System.Drawing.Color.Gainsboro;
-        BrowseButton.NormalBorderColor = System.Drawing.Color.Transparent;
-        BrowseButton.PressedBackColor = System.Drawing.Color.White;
+        BrowseButton.Normalcolor = System.Drawing.Color.Gainsboro;
+        BrowseButton.BorderColor = System.Drawing.Color.Transparent;
+        BrowseButton.Activecolor = System.Drawing.Color.White;
         BrowseButton.ShowFocusRectangle = false;
         BrowseButton.Size = new System.Drawing.Size(32, 32);
         BrowseButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
         BrowseButton.TabIndex = 7;
         BrowseButton.Text = "Browse";
-        BrowseButton.TextColor = System.Drawing.Color.White;
+        BrowseButton.Textcolor = System.Drawing.Color.White;
         BrowseButton.TextFont = new System.Drawing.Font("Arial", 11F);
         BrowseButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
         BrowseButton.UseVisualStyleBackColor = false;
@@ -425,8 +425,8 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         // 
         // Help_Button
         // 
-        Help_Button.ActiveState = false;
-        Help_Button.ActiveBackColor = System.Drawing.Color.Gainsboro;
+        Help_Button.Active = false;
+        Help_Button.Activecolor = System.Drawing.Color.Gainsboro;
         Help_Button.AutoSize = true;
         Help_Button.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
         Help_Button.BackColor = System.Drawing.Color.Gainsboro;
@@ -440,11 +440,11 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         Help_Button.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
         Help_Button.Font = new System.Drawing.Font("Arial", 12F);
         Help_Button.ForeColor = System.Drawing.Color.White;
-        Help_Button.HoverBackColor = System.Drawing.Color.DarkGray;
-        Help_Button.HoverImage = null;
+        Help_Button.OnHovercolor = System.Drawing.Color.DarkGray;
+        Help_Button.Iconimage_Selected = null;
         Help_Button.Image = null;
         Help_Button.ImageDisabled = null;
-        Help_Button.ImagePressed = null;
+        Help_Button.Iconimage_Selected = null;
         Help_Button.ImageOffsetX = 0;
         Help_Button.ImageOffsetY = 0;
         Help_Button.ImageResize = true;
@@ -460,15 +460,15 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         Help_Button.MaximumSize = new System.Drawing.Size(0, 31);
         Help_Button.MinimumSize = new System.Drawing.Size(140, 31);
         Help_Button.Name = "Help_Button";
-        Help_Button.NormalBackColor = System.Drawing.Color.Gainsboro;
-        Help_Button.NormalBorderColor = System.Drawing.Color.Transparent;
-        Help_Button.PressedBackColor = System.Drawing.Color.White;
+        Help_Button.Normalcolor = System.Drawing.Color.Gainsboro;
+        Help_Button.BorderColor = System.Drawing.Color.Transparent;
+        Help_Button.Activecolor = System.Drawing.Color.White;
         Help_Button.ShowFocusRectangle = false;
         Help_Button.Size = new System.Drawing.Size(140, 31);
         Help_Button.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
         Help_Button.TabIndex = 8;
         Help_Button.Text = "License help";
-        Help_Button.TextColor = System.Drawing.Color.White;
+        Help_Button.Textcolor = System.Drawing.Color.White;
         Help_Button.TextFont = new System.Drawing.Font("Arial", 12F);
         Help_Button.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
         Help_Button.UseVisualStyleBackColor = false;
@@ -553,10 +553,10 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         // 
         _dbNameLabel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
         _dbNameLabel.BackColor = System.Drawing.Color.Gainsboro;
-        _dbNameLabel.BorderColor = System.Drawing.Color.Transparent;
-        _dbNameLabel.BorderFocusColor = System.Drawing.Color.Gainsboro;
-        _dbNameLabel.BorderHoverColor = System.Drawing.Color.Transparent;
-        _dbNameLabel.BorderSize = 1;
+        _dbNameLabel.NormalColor = System.Drawing.Color.Transparent;
+        _dbNameLabel.HighlightColor = System.Drawing.Color.Gainsboro;
+        _dbNameLabel.HighlightColor = System.Drawing.Color.Transparent;
+        _dbNameLabel.BorderWidth = 1;
         _tlpMainPanel.SetColumnSpan(_dbNameLabel, 3);
         _dbNameLabel.Cursor = System.Windows.Forms.Cursors.IBeam;
         _dbNameLabel.IsPassword = false;
@@ -569,10 +569,10 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         _dbNameLabel.Size = new System.Drawing.Size(526, 32);
         _dbNameLabel.TabIndex = 6;
         _dbNameLabel.TextAlign = System.Windows.Forms.HorizontalAlignment.Left;
-        _dbNameLabel.TextColor = System.Drawing.Color.Black;
-        _dbNameLabel.TextBorderStyle = System.Windows.Forms.BorderStyle.None;
-        _dbNameLabel.TextBoxHeight = 32;
-        _dbNameLabel.TextBoxSize = new System.Drawing.Size(526, 32);
+        _dbNameLabel.ForeColor = System.Drawing.Color.Black;
+        _dbNameLabel.InnerBorderStyle = System.Windows.Forms.BorderStyle.None;
+        _dbNameLabel.ControlHeight = 32;
+        _dbNameLabel.ControlSize = new System.Drawing.Size(526, 32);
         // 
         // picValid
         // 

@@ -137,7 +137,7 @@ namespace QlmControls.v10
             // qlmButtonPrev
             //
             qlmButtonPrev.Active = false;
-            qlmButtonPrev.ActiveColor = SingletonHolder339.GetColor();
+            qlmButtonPrev.Activecolor = SingletonHolder339.GetColor();
             qlmButtonPrev.AutoSize = true;
             qlmButtonPrev.BackColor = SingletonHolder339.GetColor();
             qlmButtonPrev.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -146,11 +146,11 @@ namespace QlmControls.v10
             qlmButtonPrev.Cursor = Holder26.GetCursor();
             qlmButtonPrev.DisabledColor = SingletonHolder334.GetColor();
             qlmButtonPrev.Font = new System.Drawing.Font(StringTable.GetString2(86830), 12f);
-            qlmButtonPrev.IconColor = SingletonHolder056.GetColor();
-            qlmButtonPrev.IconImage = null;
-            qlmButtonPrev.IconImageRight = null;
-            qlmButtonPrev.IconImageRightSelected = null;
-            qlmButtonPrev.IconImageSelected = null;
+            qlmButtonPrev.Iconcolor = SingletonHolder056.GetColor();
+            qlmButtonPrev.Iconimage = null;
+            qlmButtonPrev.Iconimage_right = null;
+            qlmButtonPrev.Iconimage_right_Selected = null;
+            qlmButtonPrev.Iconimage_Selected = null;
             qlmButtonPrev.IconMarginLeft = 0;
             qlmButtonPrev.IconMarginRight = 0;
             qlmButtonPrev.IconRightVisible = true;
@@ -164,15 +164,15 @@ namespace QlmControls.v10
             qlmButtonPrev.MaximumSize = new System.Drawing.Size(0, 31);
             qlmButtonPrev.MinimumSize = new System.Drawing.Size(120, 31);
             qlmButtonPrev.Name = StringTable.GetString2(86786);
-            qlmButtonPrev.NormalColor = SingletonHolder339.GetColor();
-            qlmButtonPrev.OnHoverColor = ButtonColorProvider.GetColor();
+            qlmButtonPrev.Normalcolor = SingletonHolder339.GetColor();
+            qlmButtonPrev.OnHovercolor = ButtonColorProvider.GetColor();
             qlmButtonPrev.OnHoverTextColor = SingletonHolder054.GetColor();
-            qlmButtonPrev.Selected = false;
+            qlmButtonPrev.selected = false;
             qlmButtonPrev.Size = new System.Drawing.Size((140), (31));
             qlmButtonPrev.TabIndex = 101;
             qlmButtonPrev.Text = StringTable.GetString2(86199);
             qlmButtonPrev.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            qlmButtonPrev.TextColor = SingletonHolder054.GetColor();
+            qlmButtonPrev.Textcolor = SingletonHolder054.GetColor();
             qlmButtonPrev.TextFont = new System.Drawing.Font(StringTable.GetString2(86830), 12f);
             qlmButtonPrev.Click += new System.EventHandler(qlmButtonPrev_Click);
             //
@@ -192,7 +192,7 @@ namespace QlmControls.v10
             // qlmButtonNext
             //
             qlmButtonNext.Active = false;
-            qlmButtonNext.ActiveColor = SingletonHolder339.GetColor();
+            qlmButtonNext.Activecolor = SingletonHolder339.GetColor();
             qlmButtonNext.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             qlmButtonNext.AutoSize = true;
             qlmButtonNext.BackColor = SingletonHolder339.GetColor();
@@ -202,11 +202,11 @@ namespace QlmControls.v10
             qlmButtonNext.Cursor = Holder26.GetCursor();
             qlmButtonNext.DisabledColor = SingletonHolder334.GetColor();
             qlmButtonNext.Font = new System.Drawing.Font(StringTable.GetString2(86830), 12f);
-            qlmButtonNext.IconColor = SingletonHolder056.GetColor();
-            qlmButtonNext.IconImage = null;
-            qlmButtonNext.IconImageRight = null;
-            qlmButtonNext.IconImageRightSelected = null;
-            qlmButtonNext.IconImageSelected = null;
+            qlmButtonNext.Iconcolor = SingletonHolder056.GetColor();
+            qlmButtonNext.Iconimage = null;
+            qlmButtonNext.Iconimage_right = null;
+            qlmButtonNext.Iconimage_right_Selected = null;
+            qlmButtonNext.Iconimage_Selected = null;
             qlmButtonNext.IconMarginLeft = 0;
             qlmButtonNext.IconMarginRight = 0;
             qlmButtonNext.IconRightVisible = true;
@@ -221,15 +221,15 @@ namespace QlmControls.v10
             qlmButtonNext.MaximumSize = new System.Drawing.Size(0, 31);
             qlmButtonNext.MinimumSize = new System.Drawing.Size(120, 31);
             qlmButtonNext.Name = StringTable.GetString2(86495);
-            qlmButtonNext.NormalColor = SingletonHolder339.GetColor();
-            qlmButtonNext.OnHoverColor = ButtonColorProvider.GetColor();
+            qlmButtonNext.Normalcolor = SingletonHolder339.GetColor();
+            qlmButtonNext.OnHovercolor = ButtonColorProvider.GetColor();
             qlmButtonNext.OnHoverTextColor = SingletonHolder054.GetColor();
-            qlmButtonNext.Selected = false;
+            qlmButtonNext.selected = false;
             qlmButtonNext.Size = new System.Drawing.Size((140), (31));
             qlmButtonNext.TabIndex = 11;
             qlmButtonNext.Text = StringTable.GetString2(86118);
             qlmButtonNext.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            qlmButtonNext.TextColor = SingletonHolder054.GetColor();
+            qlmButtonNext.Textcolor = SingletonHolder054.GetColor();
             qlmButtonNext.TextFont = new System.Drawing.Font(StringTable.GetString2(86830), 12f);
 
             qlmButtonNext.Click += ((System.EventHandler)(qlmButtonNext_Click));

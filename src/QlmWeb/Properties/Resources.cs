@@ -50,7 +50,7 @@ namespace QlmWeb.Properties {
                     // If either stops matching how the resources are compiled into the assembly,
                     // GetObject and GetString fail at run time rather than at build time.
                     // Satellite assemblies for other cultures are located from this same assembly.
-                    global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("QlmWeb.Properties.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::QlmControls.PlaceholderResourceManager("QlmWeb.Properties.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 // This is never null once the getter has run, because the branch above assigns it
@@ -1979,6 +1979,48 @@ namespace QlmWeb.Properties {
                 object obj = Manager.GetObject(StringTable.GetString2(767940), resourceCulture);
                 // This is the last image accessor. Adding an entry means adding another property
                 // of the same shape, whose number yields the new entry's exact name.
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Calendar {
+            get {
+                object obj = ResourceManager.GetObject("Calendar", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap EventLogDelete {
+            get {
+                object obj = ResourceManager.GetObject("EventLogDelete", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap Info32x32 {
+            get {
+                object obj = ResourceManager.GetObject("Info32x32", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap InformationSign {
+            get {
+                object obj = ResourceManager.GetObject("InformationSign", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap KeyImage {
+            get {
+                object obj = ResourceManager.GetObject("KeyImage", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap logo64 {
+            get {
+                object obj = ResourceManager.GetObject("logo64", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

@@ -1399,10 +1399,10 @@ namespace QlmWeb.Properties {
         
         public int cloudFloatingLicenseTimerFrequency {
             get {
-                return _WebJsonSettings.CloudFloatingLicenseTimerFrequency;
+                return _WebJsonSettings.CloudFloatingLicenseTimerFrequencyInMinutes;
             }
             set {
-                _WebJsonSettings.CloudFloatingLicenseTimerFrequency = value;
+                _WebJsonSettings.CloudFloatingLicenseTimerFrequencyInMinutes = value;
             }
         }
         
@@ -2140,6 +2140,1692 @@ namespace QlmWeb.Properties {
         /// every member goes through QlmWebJsonConfig.Current.
         /// </summary>
         public Settings() {
+        }
+        
+        public string ActAttemptsColumns {
+            get {
+                return _WebJsonSettings.ActAttemptsColumns;
+            }
+            set {
+                _WebJsonSettings.ActAttemptsColumns = value;
+            }
+        }
+        
+        public int ActAttemptsFilter {
+            get {
+                return _WebJsonSettings.ActAttemptsFilter;
+            }
+            set {
+                _WebJsonSettings.ActAttemptsFilter = value;
+            }
+        }
+        
+        public System.Drawing.Point ActAttemptsLocation {
+            get {
+                return _WebJsonSettings.ActAttemptsLocation;
+            }
+            set {
+                _WebJsonSettings.ActAttemptsLocation = value;
+            }
+        }
+        
+        public System.Drawing.Size ActAttemptsSize {
+            get {
+                return _WebJsonSettings.ActAttemptsSize;
+            }
+            set {
+                _WebJsonSettings.ActAttemptsSize = value;
+            }
+        }
+        
+        public string ActiveProfile {
+            get {
+                return _WebJsonSettings.ActiveProfile;
+            }
+            set {
+                _WebJsonSettings.ActiveProfile = value;
+            }
+        }
+        
+        public int ActiveUserThreshold {
+            get {
+                return _WebJsonSettings.ActiveUserThreshold;
+            }
+            set {
+                _WebJsonSettings.ActiveUserThreshold = value;
+            }
+        }
+        
+        public int AddressMatchType {
+            get {
+                return _WebJsonSettings.AddressMatchType;
+            }
+            set {
+                _WebJsonSettings.AddressMatchType = value;
+            }
+        }
+        
+        public string AdvancedFeatureFilter {
+            get {
+                return _WebJsonSettings.AdvancedFeatureFilter;
+            }
+            set {
+                _WebJsonSettings.AdvancedFeatureFilter = value;
+            }
+        }
+        
+        public QlmServerUtils.QlmProduct.FeatureMatchOptions AdvancedFeatureMatchOption {
+            get {
+                return _WebJsonSettings.AdvancedFeatureMatchOption;
+            }
+            set {
+                _WebJsonSettings.AdvancedFeatureMatchOption = value;
+            }
+        }
+        
+        public bool AdvancedFilterByMajorVersion {
+            get {
+                return _WebJsonSettings.AdvancedFilterByMajorVersion;
+            }
+            set {
+                _WebJsonSettings.AdvancedFilterByMajorVersion = value;
+            }
+        }
+        
+        public bool AdvancedFilterByMinorVersion {
+            get {
+                return _WebJsonSettings.AdvancedFilterByMinorVersion;
+            }
+            set {
+                _WebJsonSettings.AdvancedFilterByMinorVersion = value;
+            }
+        }
+        
+        public bool AdvancedFilterByProduct {
+            get {
+                return _WebJsonSettings.AdvancedFilterByProduct;
+            }
+            set {
+                _WebJsonSettings.AdvancedFilterByProduct = value;
+            }
+        }
+        
+        public string AdvancedFilterProduct {
+            get {
+                return _WebJsonSettings.AdvancedFilterProduct;
+            }
+            set {
+                _WebJsonSettings.AdvancedFilterProduct = value;
+            }
+        }
+        
+        public string AdvancedLicensesFilter {
+            get {
+                return _WebJsonSettings.AdvancedLicensesFilter;
+            }
+            set {
+                _WebJsonSettings.AdvancedLicensesFilter = value;
+            }
+        }
+        
+        public QlmServerUtils.QlmProduct.MergeResultsOptions AdvancedMergeResultsOption {
+            get {
+                return _WebJsonSettings.AdvancedMergeResultsOption;
+            }
+            set {
+                _WebJsonSettings.AdvancedMergeResultsOption = value;
+            }
+        }
+        
+        public QlmServerUtils.QlmProduct.ProductPropertyMatchOptions AdvancedProductPropertyMatchOption {
+            get {
+                return _WebJsonSettings.AdvancedProductPropertyMatchOption;
+            }
+            set {
+                _WebJsonSettings.AdvancedProductPropertyMatchOption = value;
+            }
+        }
+        
+        public string AffiliateId {
+            get {
+                return _WebJsonSettings.AffiliateId;
+            }
+            set {
+                _WebJsonSettings.AffiliateId = value;
+            }
+        }
+        
+        public int AgentPort {
+            get {
+                return _WebJsonSettings.AgentPort;
+            }
+            set {
+                _WebJsonSettings.AgentPort = value;
+            }
+        }
+        
+        public bool CheckServiceOnStartup {
+            get {
+                return _WebJsonSettings.CheckServiceOnStartup;
+            }
+            set {
+                _WebJsonSettings.CheckServiceOnStartup = value;
+            }
+        }
+        
+        public int CodeMatchType {
+            get {
+                return _WebJsonSettings.CodeMatchType;
+            }
+            set {
+                _WebJsonSettings.CodeMatchType = value;
+            }
+        }
+        
+        public System.Collections.Specialized.StringCollection CommonFields {
+            get {
+                return _WebJsonSettings.CommonFields;
+            }
+            set {
+                _WebJsonSettings.CommonFields = value;
+            }
+        }
+        
+        public int CompanyMatchType {
+            get {
+                return _WebJsonSettings.CompanyMatchType;
+            }
+            set {
+                _WebJsonSettings.CompanyMatchType = value;
+            }
+        }
+        
+        public System.DateTime CompanyProductsDefaultModifiedDate {
+            get {
+                return _WebJsonSettings.CompanyProductsDefaultModifiedDate;
+            }
+            set {
+                _WebJsonSettings.CompanyProductsDefaultModifiedDate = value;
+            }
+        }
+        
+        public System.Collections.Specialized.StringCollection CustomerCommonFields {
+            get {
+                return _WebJsonSettings.CustomerCommonFields;
+            }
+            set {
+                _WebJsonSettings.CustomerCommonFields = value;
+            }
+        }
+        
+        public string CustomerFilterColumn {
+            get {
+                return _WebJsonSettings.CustomerFilterColumn;
+            }
+            set {
+                _WebJsonSettings.CustomerFilterColumn = value;
+            }
+        }
+        
+        public string CustomerFilterOperator {
+            get {
+                return _WebJsonSettings.CustomerFilterOperator;
+            }
+            set {
+                _WebJsonSettings.CustomerFilterOperator = value;
+            }
+        }
+        
+        public System.Collections.Specialized.StringCollection CustomFields {
+            get {
+                return _WebJsonSettings.CustomFields;
+            }
+            set {
+                _WebJsonSettings.CustomFields = value;
+            }
+        }
+        
+        public string DefaultProductName {
+            get {
+                return _WebJsonSettings.DefaultProductName;
+            }
+            set {
+                _WebJsonSettings.DefaultProductName = value;
+            }
+        }
+        
+        public string DefaultQueryName {
+            get {
+                return _WebJsonSettings.DefaultQueryName;
+            }
+            set {
+                _WebJsonSettings.DefaultQueryName = value;
+            }
+        }
+        
+        public double DialogScale {
+            get {
+                return _WebJsonSettings.DialogScale;
+            }
+            set {
+                _WebJsonSettings.DialogScale = value;
+            }
+        }
+        
+        public System.Collections.Specialized.StringCollection DisplayList {
+            get {
+                return _WebJsonSettings.DisplayList;
+            }
+            set {
+                _WebJsonSettings.DisplayList = value;
+            }
+        }
+        
+        public int DisplayValue {
+            get {
+                return _WebJsonSettings.DisplayValue;
+            }
+            set {
+                _WebJsonSettings.DisplayValue = value;
+            }
+        }
+        
+        public int EmailAccountProvider {
+            get {
+                return _WebJsonSettings.EmailAccountProvider;
+            }
+            set {
+                _WebJsonSettings.EmailAccountProvider = value;
+            }
+        }
+        
+        public string EmailBcc {
+            get {
+                return _WebJsonSettings.EmailBcc;
+            }
+            set {
+                _WebJsonSettings.EmailBcc = value;
+            }
+        }
+        
+        public string EmailCc {
+            get {
+                return _WebJsonSettings.EmailCc;
+            }
+            set {
+                _WebJsonSettings.EmailCc = value;
+            }
+        }
+        
+        public string EmailFolderPath {
+            get {
+                return _WebJsonSettings.EmailFolderPath;
+            }
+            set {
+                _WebJsonSettings.EmailFolderPath = value;
+            }
+        }
+        
+        public string EmailFormat {
+            get {
+                return _WebJsonSettings.EmailFormat;
+            }
+            set {
+                _WebJsonSettings.EmailFormat = value;
+            }
+        }
+        
+        public System.Drawing.Rectangle EmailFormBounds {
+            get {
+                return _WebJsonSettings.EmailFormBounds;
+            }
+            set {
+                _WebJsonSettings.EmailFormBounds = value;
+            }
+        }
+        
+        public string EmailFormLayout {
+            get {
+                return _WebJsonSettings.EmailFormLayout;
+            }
+            set {
+                _WebJsonSettings.EmailFormLayout = value;
+            }
+        }
+        
+        public System.Drawing.Point EmailFormLocation {
+            get {
+                return _WebJsonSettings.EmailFormLocation;
+            }
+            set {
+                _WebJsonSettings.EmailFormLocation = value;
+            }
+        }
+        
+        public System.Drawing.Size EmailFormSize {
+            get {
+                return _WebJsonSettings.EmailFormSize;
+            }
+            set {
+                _WebJsonSettings.EmailFormSize = value;
+            }
+        }
+        
+        public int EmailFormWindowState {
+            get {
+                return _WebJsonSettings.EmailFormWindowState;
+            }
+            set {
+                _WebJsonSettings.EmailFormWindowState = value;
+            }
+        }
+        
+        public int EmailMatchType {
+            get {
+                return _WebJsonSettings.EmailMatchType;
+            }
+            set {
+                _WebJsonSettings.EmailMatchType = value;
+            }
+        }
+        
+        public string EmailNotificationLogin {
+            get {
+                return _WebJsonSettings.EmailNotificationLogin;
+            }
+            set {
+                _WebJsonSettings.EmailNotificationLogin = value;
+            }
+        }
+        
+        public string EmailSignature {
+            get {
+                return _WebJsonSettings.EmailSignature;
+            }
+            set {
+                _WebJsonSettings.EmailSignature = value;
+            }
+        }
+        
+        public string EmailSubject {
+            get {
+                return _WebJsonSettings.EmailSubject;
+            }
+            set {
+                _WebJsonSettings.EmailSubject = value;
+            }
+        }
+        
+        public string EmailTemplate {
+            get {
+                return _WebJsonSettings.EmailTemplate;
+            }
+            set {
+                _WebJsonSettings.EmailTemplate = value;
+            }
+        }
+        
+        public string EmailTemplatesFolder {
+            get {
+                return _WebJsonSettings.EmailTemplatesFolder;
+            }
+            set {
+                _WebJsonSettings.EmailTemplatesFolder = value;
+            }
+        }
+        
+        public string EmailTemplatesPath {
+            get {
+                return _WebJsonSettings.EmailTemplatesPath;
+            }
+            set {
+                _WebJsonSettings.EmailTemplatesPath = value;
+            }
+        }
+        
+        public int EventLogsDaysFilter {
+            get {
+                return _WebJsonSettings.EventLogsDaysFilter;
+            }
+            set {
+                _WebJsonSettings.EventLogsDaysFilter = value;
+            }
+        }
+        
+        public System.Drawing.Point EventLogsFrmLocation {
+            get {
+                return _WebJsonSettings.EventLogsFrmLocation;
+            }
+            set {
+                _WebJsonSettings.EventLogsFrmLocation = value;
+            }
+        }
+        
+        public System.Drawing.Size EventLogsFrmSize {
+            get {
+                return _WebJsonSettings.EventLogsFrmSize;
+            }
+            set {
+                _WebJsonSettings.EventLogsFrmSize = value;
+            }
+        }
+        
+        public string EventLogsGridCustomization {
+            get {
+                return _WebJsonSettings.EventLogsGridCustomization;
+            }
+            set {
+                _WebJsonSettings.EventLogsGridCustomization = value;
+            }
+        }
+        
+        public System.DateTime ExpiryDate {
+            get {
+                return _WebJsonSettings.ExpiryDate;
+            }
+            set {
+                _WebJsonSettings.ExpiryDate = value;
+            }
+        }
+        
+        public int ExpiryDuration {
+            get {
+                return _WebJsonSettings.ExpiryDuration;
+            }
+            set {
+                _WebJsonSettings.ExpiryDuration = value;
+            }
+        }
+        
+        public string ExpiryLicenseModel {
+            get {
+                return _WebJsonSettings.ExpiryLicenseModel;
+            }
+            set {
+                _WebJsonSettings.ExpiryLicenseModel = value;
+            }
+        }
+        
+        public int FailedTasksDays {
+            get {
+                return _WebJsonSettings.FailedTasksDays;
+            }
+            set {
+                _WebJsonSettings.FailedTasksDays = value;
+            }
+        }
+        
+        public string Features {
+            get {
+                return _WebJsonSettings.Features;
+            }
+            set {
+                _WebJsonSettings.Features = value;
+            }
+        }
+        
+        public bool FirstRun {
+            get {
+                return _WebJsonSettings.FirstRun;
+            }
+            set {
+                _WebJsonSettings.FirstRun = value;
+            }
+        }
+        
+        public bool GeneralOption1 {
+            get {
+                return _WebJsonSettings.GeneralOption1;
+            }
+            set {
+                _WebJsonSettings.GeneralOption1 = value;
+            }
+        }
+        
+        public bool GeneralOption2 {
+            get {
+                return _WebJsonSettings.GeneralOption2;
+            }
+            set {
+                _WebJsonSettings.GeneralOption2 = value;
+            }
+        }
+        
+        public string GmailAccessSecret {
+            get {
+                return _WebJsonSettings.GmailAccessSecret;
+            }
+            set {
+                _WebJsonSettings.GmailAccessSecret = value;
+            }
+        }
+        
+        public string GmailCredentialUserEmail {
+            get {
+                return _WebJsonSettings.GmailCredentialUserEmail;
+            }
+            set {
+                _WebJsonSettings.GmailCredentialUserEmail = value;
+            }
+        }
+        
+        public int GmailImages {
+            get {
+                return _WebJsonSettings.GmailImages;
+            }
+            set {
+                _WebJsonSettings.GmailImages = value;
+            }
+        }
+        
+        public bool GmailOption2 {
+            get {
+                return _WebJsonSettings.GmailOption2;
+            }
+            set {
+                _WebJsonSettings.GmailOption2 = value;
+            }
+        }
+        
+        public bool GmailOption3 {
+            get {
+                return _WebJsonSettings.GmailOption3;
+            }
+            set {
+                _WebJsonSettings.GmailOption3 = value;
+            }
+        }
+        
+        public string GmailProjectId {
+            get {
+                return _WebJsonSettings.GmailProjectId;
+            }
+            set {
+                _WebJsonSettings.GmailProjectId = value;
+            }
+        }
+        
+        public string GmailScope {
+            get {
+                return _WebJsonSettings.GmailScope;
+            }
+            set {
+                _WebJsonSettings.GmailScope = value;
+            }
+        }
+        
+        public bool GraphAuthWithoutBrowser {
+            get {
+                return _WebJsonSettings.GraphAuthWithoutBrowser;
+            }
+            set {
+                _WebJsonSettings.GraphAuthWithoutBrowser = value;
+            }
+        }
+        
+        public string GraphMailAccessSecret {
+            get {
+                return _WebJsonSettings.GraphMailAccessSecret;
+            }
+            set {
+                _WebJsonSettings.GraphMailAccessSecret = value;
+            }
+        }
+        
+        public string GraphMailApplicationId {
+            get {
+                return _WebJsonSettings.GraphMailApplicationId;
+            }
+            set {
+                _WebJsonSettings.GraphMailApplicationId = value;
+            }
+        }
+        
+        public string GraphMailDirectoryId {
+            get {
+                return _WebJsonSettings.GraphMailDirectoryId;
+            }
+            set {
+                _WebJsonSettings.GraphMailDirectoryId = value;
+            }
+        }
+        
+        public string GraphMailEmailSender {
+            get {
+                return _WebJsonSettings.GraphMailEmailSender;
+            }
+            set {
+                _WebJsonSettings.GraphMailEmailSender = value;
+            }
+        }
+        
+        public int GraphMailImages {
+            get {
+                return _WebJsonSettings.GraphMailImages;
+            }
+            set {
+                _WebJsonSettings.GraphMailImages = value;
+            }
+        }
+        
+        public bool HideServiceWarning {
+            get {
+                return _WebJsonSettings.HideServiceWarning;
+            }
+            set {
+                _WebJsonSettings.HideServiceWarning = value;
+            }
+        }
+        
+        public string HostedServerUrl {
+            get {
+                return _WebJsonSettings.HostedServerUrl;
+            }
+            set {
+                _WebJsonSettings.HostedServerUrl = value;
+            }
+        }
+        
+        public System.Collections.Specialized.StringCollection IgnoredEventLogEntries {
+            get {
+                return _WebJsonSettings.IgnoredEventLogEntries;
+            }
+            set {
+                _WebJsonSettings.IgnoredEventLogEntries = value;
+            }
+        }
+        
+        public int IllegalComputersBatchFilter {
+            get {
+                return _WebJsonSettings.IllegalComputersBatchFilter;
+            }
+            set {
+                _WebJsonSettings.IllegalComputersBatchFilter = value;
+            }
+        }
+        
+        public System.Drawing.Size IllegalComputersFrmSize {
+            get {
+                return _WebJsonSettings.IllegalComputersFrmSize;
+            }
+            set {
+                _WebJsonSettings.IllegalComputersFrmSize = value;
+            }
+        }
+        
+        public System.Windows.Forms.FormWindowState IllegalComputersFrmWindowState {
+            get {
+                return _WebJsonSettings.IllegalComputersFrmWindowState;
+            }
+            set {
+                _WebJsonSettings.IllegalComputersFrmWindowState = value;
+            }
+        }
+        
+        public string IllegalComputersGridLayout {
+            get {
+                return _WebJsonSettings.IllegalComputersGridLayout;
+            }
+            set {
+                _WebJsonSettings.IllegalComputersGridLayout = value;
+            }
+        }
+        
+        public string ImagesFolder {
+            get {
+                return _WebJsonSettings.ImagesFolder;
+            }
+            set {
+                _WebJsonSettings.ImagesFolder = value;
+            }
+        }
+        
+        public System.Collections.Specialized.StringCollection ImagesList {
+            get {
+                return _WebJsonSettings.ImagesList;
+            }
+            set {
+                _WebJsonSettings.ImagesList = value;
+            }
+        }
+        
+        public string ImagesText {
+            get {
+                return _WebJsonSettings.ImagesText;
+            }
+            set {
+                _WebJsonSettings.ImagesText = value;
+            }
+        }
+        
+        public string ImagesUrl {
+            get {
+                return _WebJsonSettings.ImagesUrl;
+            }
+            set {
+                _WebJsonSettings.ImagesUrl = value;
+            }
+        }
+        
+        public int ImagesValue1 {
+            get {
+                return _WebJsonSettings.ImagesValue1;
+            }
+            set {
+                _WebJsonSettings.ImagesValue1 = value;
+            }
+        }
+        
+        public int ImagesValue2 {
+            get {
+                return _WebJsonSettings.ImagesValue2;
+            }
+            set {
+                _WebJsonSettings.ImagesValue2 = value;
+            }
+        }
+        
+        public int ImagesValue3 {
+            get {
+                return _WebJsonSettings.ImagesValue3;
+            }
+            set {
+                _WebJsonSettings.ImagesValue3 = value;
+            }
+        }
+        
+        public int ImagesValue4 {
+            get {
+                return _WebJsonSettings.ImagesValue4;
+            }
+            set {
+                _WebJsonSettings.ImagesValue4 = value;
+            }
+        }
+        
+        public int ImagesValue5 {
+            get {
+                return _WebJsonSettings.ImagesValue5;
+            }
+            set {
+                _WebJsonSettings.ImagesValue5 = value;
+            }
+        }
+        
+        public bool IncludeAllFeatures {
+            get {
+                return _WebJsonSettings.IncludeAllFeatures;
+            }
+            set {
+                _WebJsonSettings.IncludeAllFeatures = value;
+            }
+        }
+        
+        public bool InlineImageOption1 {
+            get {
+                return _WebJsonSettings.InlineImageOption1;
+            }
+            set {
+                _WebJsonSettings.InlineImageOption1 = value;
+            }
+        }
+        
+        public bool InlineImageOption2 {
+            get {
+                return _WebJsonSettings.InlineImageOption2;
+            }
+            set {
+                _WebJsonSettings.InlineImageOption2 = value;
+            }
+        }
+        
+        public System.Drawing.Size IssueLicenseFrmSize {
+            get {
+                return _WebJsonSettings.IssueLicenseFrmSize;
+            }
+            set {
+                _WebJsonSettings.IssueLicenseFrmSize = value;
+            }
+        }
+        
+        public string IssueLicenseLayout {
+            get {
+                return _WebJsonSettings.IssueLicenseLayout;
+            }
+            set {
+                _WebJsonSettings.IssueLicenseLayout = value;
+            }
+        }
+        
+        public string KeyType {
+            get {
+                return _WebJsonSettings.KeyType;
+            }
+            set {
+                _WebJsonSettings.KeyType = value;
+            }
+        }
+        
+        public int Keyword2MatchType {
+            get {
+                return _WebJsonSettings.Keyword2MatchType;
+            }
+            set {
+                _WebJsonSettings.Keyword2MatchType = value;
+            }
+        }
+        
+        public int KeywordMatchType {
+            get {
+                return _WebJsonSettings.KeywordMatchType;
+            }
+            set {
+                _WebJsonSettings.KeywordMatchType = value;
+            }
+        }
+        
+        public string Language {
+            get {
+                return _WebJsonSettings.Language;
+            }
+            set {
+                _WebJsonSettings.Language = value;
+            }
+        }
+        
+        public string LastEdition {
+            get {
+                return _WebJsonSettings.LastEdition;
+            }
+            set {
+                _WebJsonSettings.LastEdition = value;
+            }
+        }
+        
+        public string LastProduct {
+            get {
+                return _WebJsonSettings.LastProduct;
+            }
+            set {
+                _WebJsonSettings.LastProduct = value;
+            }
+        }
+        
+        public string LastQuery {
+            get {
+                return _WebJsonSettings.LastQuery;
+            }
+            set {
+                _WebJsonSettings.LastQuery = value;
+            }
+        }
+        
+        public int LastSettingsTemplateID {
+            get {
+                return _WebJsonSettings.LastSettingsTemplateID;
+            }
+            set {
+                _WebJsonSettings.LastSettingsTemplateID = value;
+            }
+        }
+        
+        public System.DateTime LastSyncTime {
+            get {
+                return _WebJsonSettings.LastSyncTime;
+            }
+            set {
+                _WebJsonSettings.LastSyncTime = value;
+            }
+        }
+        
+        public string LastUpgradeRequestVersion {
+            get {
+                return _WebJsonSettings.LastUpgradeRequestVersion;
+            }
+            set {
+                _WebJsonSettings.LastUpgradeRequestVersion = value;
+            }
+        }
+        
+        public string LastVersion {
+            get {
+                return _WebJsonSettings.LastVersion;
+            }
+            set {
+                _WebJsonSettings.LastVersion = value;
+            }
+        }
+        
+        public bool LaunchAtStartup {
+            get {
+                return _WebJsonSettings.LaunchAtStartup;
+            }
+            set {
+                _WebJsonSettings.LaunchAtStartup = value;
+            }
+        }
+        
+        public string LicComment {
+            get {
+                return _WebJsonSettings.LicComment;
+            }
+            set {
+                _WebJsonSettings.LicComment = value;
+            }
+        }
+        
+        public string LicenseModel {
+            get {
+                return _WebJsonSettings.LicenseModel;
+            }
+            set {
+                _WebJsonSettings.LicenseModel = value;
+            }
+        }
+        
+        public string LicenseOption {
+            get {
+                return _WebJsonSettings.LicenseOption;
+            }
+            set {
+                _WebJsonSettings.LicenseOption = value;
+            }
+        }
+        
+        public string LicenseType {
+            get {
+                return _WebJsonSettings.LicenseType;
+            }
+            set {
+                _WebJsonSettings.LicenseType = value;
+            }
+        }
+        
+        public int LicenseValue {
+            get {
+                return _WebJsonSettings.LicenseValue;
+            }
+            set {
+                _WebJsonSettings.LicenseValue = value;
+            }
+        }
+        
+        public System.DateTime LicExpiryDate {
+            get {
+                return _WebJsonSettings.LicExpiryDate;
+            }
+            set {
+                _WebJsonSettings.LicExpiryDate = value;
+            }
+        }
+        
+        public string LicExpiryDuration {
+            get {
+                return _WebJsonSettings.LicExpiryDuration;
+            }
+            set {
+                _WebJsonSettings.LicExpiryDuration = value;
+            }
+        }
+        
+        public string LicFeatures {
+            get {
+                return _WebJsonSettings.LicFeatures;
+            }
+            set {
+                _WebJsonSettings.LicFeatures = value;
+            }
+        }
+        
+        public bool LicIncludeMaintenance {
+            get {
+                return _WebJsonSettings.LicIncludeMaintenance;
+            }
+            set {
+                _WebJsonSettings.LicIncludeMaintenance = value;
+            }
+        }
+        
+        public int LicLicenseCount {
+            get {
+                return _WebJsonSettings.LicLicenseCount;
+            }
+            set {
+                _WebJsonSettings.LicLicenseCount = value;
+            }
+        }
+        
+        public string LicLicenseMode {
+            get {
+                return _WebJsonSettings.LicLicenseMode;
+            }
+            set {
+                _WebJsonSettings.LicLicenseMode = value;
+            }
+        }
+        
+        public string LicLookupValue {
+            get {
+                return _WebJsonSettings.LicLookupValue;
+            }
+            set {
+                _WebJsonSettings.LicLookupValue = value;
+            }
+        }
+        
+        public int LicMaxVersion {
+            get {
+                return _WebJsonSettings.LicMaxVersion;
+            }
+            set {
+                _WebJsonSettings.LicMaxVersion = value;
+            }
+        }
+        
+        public bool LicNoAutoGrantCRA {
+            get {
+                return _WebJsonSettings.LicNoAutoGrantCRA;
+            }
+            set {
+                _WebJsonSettings.LicNoAutoGrantCRA = value;
+            }
+        }
+        
+        public int LicNumKeys {
+            get {
+                return _WebJsonSettings.LicNumKeys;
+            }
+            set {
+                _WebJsonSettings.LicNumKeys = value;
+            }
+        }
+        
+        public string LicOrderStatus {
+            get {
+                return _WebJsonSettings.LicOrderStatus;
+            }
+            set {
+                _WebJsonSettings.LicOrderStatus = value;
+            }
+        }
+        
+        public string LicOrganization {
+            get {
+                return _WebJsonSettings.LicOrganization;
+            }
+            set {
+                _WebJsonSettings.LicOrganization = value;
+            }
+        }
+        
+        public string LicProductCode {
+            get {
+                return _WebJsonSettings.LicProductCode;
+            }
+            set {
+                _WebJsonSettings.LicProductCode = value;
+            }
+        }
+        
+        public string LicProductOptions {
+            get {
+                return _WebJsonSettings.LicProductOptions;
+            }
+            set {
+                _WebJsonSettings.LicProductOptions = value;
+            }
+        }
+        
+        public int LicTemplateId {
+            get {
+                return _WebJsonSettings.LicTemplateId;
+            }
+            set {
+                _WebJsonSettings.LicTemplateId = value;
+            }
+        }
+        
+        public bool LicUseLookup {
+            get {
+                return _WebJsonSettings.LicUseLookup;
+            }
+            set {
+                _WebJsonSettings.LicUseLookup = value;
+            }
+        }
+        
+        public string LicUser {
+            get {
+                return _WebJsonSettings.LicUser;
+            }
+            set {
+                _WebJsonSettings.LicUser = value;
+            }
+        }
+        
+        public string LicUserData1 {
+            get {
+                return _WebJsonSettings.LicUserData1;
+            }
+            set {
+                _WebJsonSettings.LicUserData1 = value;
+            }
+        }
+        
+        public string LicVersion {
+            get {
+                return _WebJsonSettings.LicVersion;
+            }
+            set {
+                _WebJsonSettings.LicVersion = value;
+            }
+        }
+        
+        public string locale {
+            get {
+                return _WebJsonSettings.Locale;
+            }
+            set {
+                _WebJsonSettings.Locale = value;
+            }
+        }
+        
+        public string ManageKeysView {
+            get {
+                return _WebJsonSettings.ManageKeysView;
+            }
+            set {
+                _WebJsonSettings.ManageKeysView = value;
+            }
+        }
+        
+        public string ManageKeysViewType {
+            get {
+                return _WebJsonSettings.ManageKeysViewType;
+            }
+            set {
+                _WebJsonSettings.ManageKeysViewType = value;
+            }
+        }
+        
+        public int MaxActivations {
+            get {
+                return _WebJsonSettings.MaxActivations;
+            }
+            set {
+                _WebJsonSettings.MaxActivations = value;
+            }
+        }
+        
+        public int MaxFailedTasks {
+            get {
+                return _WebJsonSettings.MaxFailedTasks;
+            }
+            set {
+                _WebJsonSettings.MaxFailedTasks = value;
+            }
+        }
+        
+        public int NameMatchType {
+            get {
+                return _WebJsonSettings.NameMatchType;
+            }
+            set {
+                _WebJsonSettings.NameMatchType = value;
+            }
+        }
+        
+        public int NumLicenses {
+            get {
+                return _WebJsonSettings.NumLicenses;
+            }
+            set {
+                _WebJsonSettings.NumLicenses = value;
+            }
+        }
+        
+        public string OrganizationId {
+            get {
+                return _WebJsonSettings.OrganizationId;
+            }
+            set {
+                _WebJsonSettings.OrganizationId = value;
+            }
+        }
+        
+        public string OutlookProfile {
+            get {
+                return _WebJsonSettings.OutlookProfile;
+            }
+            set {
+                _WebJsonSettings.OutlookProfile = value;
+            }
+        }
+        
+        public string OutputFormat {
+            get {
+                return _WebJsonSettings.OutputFormat;
+            }
+            set {
+                _WebJsonSettings.OutputFormat = value;
+            }
+        }
+        
+        public int OwnerMatchType {
+            get {
+                return _WebJsonSettings.OwnerMatchType;
+            }
+            set {
+                _WebJsonSettings.OwnerMatchType = value;
+            }
+        }
+        
+        public bool PrintAutoWidth {
+            get {
+                return _WebJsonSettings.PrintAutoWidth;
+            }
+            set {
+                _WebJsonSettings.PrintAutoWidth = value;
+            }
+        }
+        
+        public bool PrintHorzLines {
+            get {
+                return _WebJsonSettings.PrintHorzLines;
+            }
+            set {
+                _WebJsonSettings.PrintHorzLines = value;
+            }
+        }
+        
+        public string ProductName {
+            get {
+                return _WebJsonSettings.ProductName;
+            }
+            set {
+                _WebJsonSettings.ProductName = value;
+            }
+        }
+        
+        public string ProfileName {
+            get {
+                return _WebJsonSettings.ProfileName;
+            }
+            set {
+                _WebJsonSettings.ProfileName = value;
+            }
+        }
+        
+        public string QlmWebSite {
+            get {
+                return _WebJsonSettings.QlmWebSite;
+            }
+            set {
+                _WebJsonSettings.QlmWebSite = value;
+            }
+        }
+        
+        public string QueriesFile {
+            get {
+                return _WebJsonSettings.QueriesFile;
+            }
+            set {
+                _WebJsonSettings.QueriesFile = value;
+            }
+        }
+        
+        public int RecentOrders {
+            get {
+                return _WebJsonSettings.RecentOrders;
+            }
+            set {
+                _WebJsonSettings.RecentOrders = value;
+            }
+        }
+        
+        public System.Drawing.Point ScheduledTasksFrmLocation {
+            get {
+                return _WebJsonSettings.ScheduledTasksFrmLocation;
+            }
+            set {
+                _WebJsonSettings.ScheduledTasksFrmLocation = value;
+            }
+        }
+        
+        public System.Drawing.Size ScheduledTasksFrmSize {
+            get {
+                return _WebJsonSettings.ScheduledTasksFrmSize;
+            }
+            set {
+                _WebJsonSettings.ScheduledTasksFrmSize = value;
+            }
+        }
+        
+        public string SearchBundle {
+            get {
+                return _WebJsonSettings.SearchBundle;
+            }
+            set {
+                _WebJsonSettings.SearchBundle = value;
+            }
+        }
+        
+        public string SearchField {
+            get {
+                return _WebJsonSettings.SearchField;
+            }
+            set {
+                _WebJsonSettings.SearchField = value;
+            }
+        }
+        
+        public int SendEventLogPopupAgainAfterDays {
+            get {
+                return _WebJsonSettings.SendEventLogPopupAgainAfterDays;
+            }
+            set {
+                _WebJsonSettings.SendEventLogPopupAgainAfterDays = value;
+            }
+        }
+        
+        public int SerialMatchType {
+            get {
+                return _WebJsonSettings.SerialMatchType;
+            }
+            set {
+                _WebJsonSettings.SerialMatchType = value;
+            }
+        }
+        
+        public bool ServerTasks {
+            get {
+                return _WebJsonSettings.ServerTasks;
+            }
+            set {
+                _WebJsonSettings.ServerTasks = value;
+            }
+        }
+        
+        public bool ShowAllCustomers {
+            get {
+                return _WebJsonSettings.ShowAllCustomers;
+            }
+            set {
+                _WebJsonSettings.ShowAllCustomers = value;
+            }
+        }
+        
+        public bool ShowQueryName {
+            get {
+                return _WebJsonSettings.ShowQueryName;
+            }
+            set {
+                _WebJsonSettings.ShowQueryName = value;
+            }
+        }
+        
+        public string SmtpDomain {
+            get {
+                return _WebJsonSettings.SmtpDomain;
+            }
+            set {
+                _WebJsonSettings.SmtpDomain = value;
+            }
+        }
+        
+        public string SmtpFrom {
+            get {
+                return _WebJsonSettings.SmtpFrom;
+            }
+            set {
+                _WebJsonSettings.SmtpFrom = value;
+            }
+        }
+        
+        public string SmtpHost {
+            get {
+                return _WebJsonSettings.SmtpHost;
+            }
+            set {
+                _WebJsonSettings.SmtpHost = value;
+            }
+        }
+        
+        public string SmtpPassword {
+            get {
+                return _WebJsonSettings.SmtpPassword;
+            }
+            set {
+                _WebJsonSettings.SmtpPassword = value;
+            }
+        }
+        
+        public int SmtpPort {
+            get {
+                return _WebJsonSettings.SmtpPort;
+            }
+            set {
+                _WebJsonSettings.SmtpPort = value;
+            }
+        }
+        
+        public bool SmtpSslEnabled {
+            get {
+                return _WebJsonSettings.SmtpSslEnabled;
+            }
+            set {
+                _WebJsonSettings.SmtpSslEnabled = value;
+            }
+        }
+        
+        public string SmtpTo {
+            get {
+                return _WebJsonSettings.SmtpTo;
+            }
+            set {
+                _WebJsonSettings.SmtpTo = value;
+            }
+        }
+        
+        public string SmtpUserId {
+            get {
+                return _WebJsonSettings.SmtpUserId;
+            }
+            set {
+                _WebJsonSettings.SmtpUserId = value;
+            }
+        }
+        
+        public int TagMatchType {
+            get {
+                return _WebJsonSettings.TagMatchType;
+            }
+            set {
+                _WebJsonSettings.TagMatchType = value;
+            }
+        }
+        
+        public int TrialDays {
+            get {
+                return _WebJsonSettings.TrialDays;
+            }
+            set {
+                _WebJsonSettings.TrialDays = value;
+            }
+        }
+        
+        public System.DateTime TrialExpDate {
+            get {
+                return _WebJsonSettings.TrialExpDate;
+            }
+            set {
+                _WebJsonSettings.TrialExpDate = value;
+            }
+        }
+        
+        public string TrialFeatures {
+            get {
+                return _WebJsonSettings.TrialFeatures;
+            }
+            set {
+                _WebJsonSettings.TrialFeatures = value;
+            }
+        }
+        
+        public char TrialLicenseType {
+            get {
+                return _WebJsonSettings.TrialLicenseType;
+            }
+            set {
+                _WebJsonSettings.TrialLicenseType = value;
+            }
+        }
+        
+        public int TrialNumKeys {
+            get {
+                return _WebJsonSettings.TrialNumKeys;
+            }
+            set {
+                _WebJsonSettings.TrialNumKeys = value;
+            }
+        }
+        
+        public int TrialNumLicenses {
+            get {
+                return _WebJsonSettings.TrialNumLicenses;
+            }
+            set {
+                _WebJsonSettings.TrialNumLicenses = value;
+            }
+        }
+        
+        public string TrialProduct {
+            get {
+                return _WebJsonSettings.TrialProduct;
+            }
+            set {
+                _WebJsonSettings.TrialProduct = value;
+            }
+        }
+        
+        public string TrialVersion {
+            get {
+                return _WebJsonSettings.TrialVersion;
+            }
+            set {
+                _WebJsonSettings.TrialVersion = value;
+            }
+        }
+        
+        public int ucDateRangesRadioGroupIndex {
+            get {
+                return _WebJsonSettings.UcDateRangesRadioGroupIndex;
+            }
+            set {
+                _WebJsonSettings.UcDateRangesRadioGroupIndex = value;
+            }
+        }
+        
+        public int UpcomingMaintenanceRenewals {
+            get {
+                return _WebJsonSettings.UpcomingMaintenanceRenewals;
+            }
+            set {
+                _WebJsonSettings.UpcomingMaintenanceRenewals = value;
+            }
+        }
+        
+        public string UpdateLocation {
+            get {
+                return _WebJsonSettings.UpdateLocation;
+            }
+            set {
+                _WebJsonSettings.UpdateLocation = value;
+            }
+        }
+        
+        public bool UseExpiry {
+            get {
+                return _WebJsonSettings.UseExpiry;
+            }
+            set {
+                _WebJsonSettings.UseExpiry = value;
+            }
+        }
+        
+        public bool UseQuantity {
+            get {
+                return _WebJsonSettings.UseQuantity;
+            }
+            set {
+                _WebJsonSettings.UseQuantity = value;
+            }
+        }
+        
+        public string UserName {
+            get {
+                return _WebJsonSettings.UserName;
+            }
+            set {
+                _WebJsonSettings.UserName = value;
+            }
+        }
+        
+        public string UserSettingsFile {
+            get {
+                return _WebJsonSettings.UserSettingsFile;
+            }
+            set {
+                _WebJsonSettings.UserSettingsFile = value;
+            }
+        }
+        
+        public string WebServiceUrl {
+            get {
+                return _WebJsonSettings.WebServiceUrl;
+            }
+            set {
+                _WebJsonSettings.WebServiceUrl = value;
+            }
+        }
+        
+        public string WebSiteEmailFromAddress {
+            get {
+                return _WebJsonSettings.WebSiteEmailFromAddress;
+            }
+            set {
+                _WebJsonSettings.WebSiteEmailFromAddress = value;
+            }
+        }
+        
+        public string WebSiteEmailFromName {
+            get {
+                return _WebJsonSettings.WebSiteEmailFromName;
+            }
+            set {
+                _WebJsonSettings.WebSiteEmailFromName = value;
+            }
+        }
+    }
+}
+
+namespace QlmWeb {
+    /// <summary>
+    /// The console's JSON settings as QlmWeb's Settings facade sees them: the QlmWeb section of the
+    /// one configuration that QlmUtils.QlmJsonSettingsManager keeps in its settings folder.
+    /// </summary>
+    internal static class QlmWebJsonConfig {
+        
+        public static QlmUtils.QlmWebJsonSettings Current(string settingsFolder) {
+            return QlmUtils.QlmJsonSettingsManager.Instance.Settings.QlmWeb;
+        }
+        
+        public static void Save(string settingsFolder) {
+            QlmUtils.QlmJsonSettingsManager.Instance.Save();
+        }
+        
+        public static void Refresh(string settingsFolder) {
+            QlmUtils.QlmJsonSettingsManager.Instance.Reload();
         }
     }
 }

@@ -1,0 +1,7 @@
+namespace QlmUIUtils
+{
+    /// <summary>Receives the scheduled-task manager's progress (ScheduledTasksMgr.ProgressMonitor).</summary>
+    public interface IProgressMonitor
+    {
+    }
+}

@@ -1,0 +1,54 @@
+using System.Reflection;
+using System.Windows.Forms;
+using QlmControls;
+using Xunit;
+
+namespace Qlm.Tests
+{
+    public class ProxySettingsDialogTests
+    {
+        private static T Field<T>(object owner, string name) where T : class
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void EnablingTheProxyUnlocksTheCredentialsAndOkReturnsTheEditedSettings()
+        {
+            bool userEnabledAtLoad = true, userEnabledAfterCheck = false;
+            using (QlmProxySettingsFrm form = new QlmProxySettingsFrm(false, "olduser", "corp", PelreBex.IsCrypt.StringToSecureString("pw1"), "proxy.local", 8080))
+            {
+                form.Shown += (s, e) =>
+                {
+                    TextBox user = Field<TextBox>(form, "txtProxyUser");
+                    userEnabledAtLoad = user.Enabled;
+                    Field<CheckBox>(form, "chkProxyEnabled").Checked = true;
+                    userEnabledAfterCheck = user.Enabled;
+                    user.Text = "newuser";
+                    Field<TextBox>(form, "txtProxyPassword").Text = "pw2";
+                    Field<Button>(form, "btnOk").PerformClick();
+                };
+
+                Assert.Equal(DialogResult.OK, form.ShowDialog());
+                Assert.False(userEnabledAtLoad);
+                Assert.True(userEnabledAfterCheck);
+                Assert.True(form.ProxyEnabled);
+                Assert.Equal("newuser", form.ProxyUser);
+                Assert.Equal("corp", form.ProxyDomain);
+                Assert.Equal("pw2", PelreBex.IsCrypt.SecureStringToString(form.ProxyPwd));
+                Assert.Equal("proxy.local", form.ProxyHost);
+                Assert.Equal(8080, form.ProxyPort);
+            }
+        }
+
+        [Fact]
+        public void CancelLeavesTheDialogWithCancel()
+        {
+            using (QlmProxySettingsFrm form = new QlmProxySettingsFrm(true, "u", "d", PelreBex.IsCrypt.StringToSecureString("p"), "h", 3128))
+            {
+                form.Shown += (s, e) => Field<Button>(form, "btnCancel").PerformClick();
+                Assert.Equal(DialogResult.Cancel, form.ShowDialog());
+            }
+        }
+    }
+}
