@@ -37,7 +37,7 @@ namespace DrameTix
             robinActivation.BackColor = System.Drawing.Color.Transparent;
             robinActivation.DataKey = "";
             robinActivation.EnableTips = true;
-            robinActivation.EvaluationText = "Free Trial";
+            robinActivation.QlmEvaluationTrialHelpText = "Free Trial";
             robinActivation.ForceActivationIdOnTop = true;
             robinActivation.IconImage = (System.Drawing.Image)resources.GetObject("robinActivation.IconImage");
             robinActivation.IconPadding = new System.Windows.Forms.Padding(5);
@@ -69,12 +69,12 @@ namespace DrameTix
             robinActivation.SetNetFrameworkMinVersion = (string)resources.GetObject("robinActivation.SetNetFrameworkMinVersion");
             robinActivation.SettingsKeyLockType = QlmLicenseLib.EStoreKeysOptions.EStoreKeysPerUser;
             robinActivation.ShowBalloonTips = true;
-            robinActivation.ShowCancelButton = true;
+            robinActivation.QlmCloseButtonVisible = true;
             robinActivation.ShowEvaluationDaysLeft = true;
             robinActivation.ShowInstructions = false;
             robinActivation.ShowLicenseLockedByDevice = true;
             robinActivation.TabIndex = 14;
-            robinActivation.OnActivate += ActivationControl1_OnActivate;
+            robinActivation.QlmActivate += ActivationControl1_OnActivate;
             robinActivation.OnPurchase += ActivationControl1_OnPurchase;
             // 
             // LicenseActivationFrm

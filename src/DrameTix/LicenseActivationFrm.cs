@@ -106,7 +106,7 @@ namespace DrameTix
 
                 // The activation ID is always the machine name, matching the ComputerName licence
                 // type set in the designer.
-                this.robinActivation.ActivationID = Environment.MachineName;
+                this.robinActivation.QlmComputerID = Environment.MachineName;
                 this.robinActivation.SetLicenseKey(strMsg, true);
             }
         }
@@ -130,7 +130,7 @@ namespace DrameTix
             if (status.HasFlag(QlmControls.QlmActivationControl.ActivateEventArgs.ELicActivationStatus.ActivationSucceeded) ||
                 status.HasFlag(QlmControls.QlmActivationControl.ActivateEventArgs.ELicActivationStatus.EvaluationSucceeded))
             {
-                string strKey = this.robinActivation.LicenseKey;
+                string strKey = a.activationKey;
                 if (status.HasFlag(QlmControls.QlmActivationControl.ActivateEventArgs.ELicActivationStatus.EvaluationSucceeded))
                 {
                     // An expired trial only records the expired state and shows the control's own

@@ -141,14 +141,14 @@ namespace DrameTix
         {
             // Each backup, restore and CSV action runs only when qlmWebUtils reports a signed-in user.
             // Otherwise the click does nothing.
-            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
+            if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 QlmBackupRestoreFrm.ExportLicesnseDbtoCsv(backupRestoreForm, sender, a);
             }
         }
         private void ImportLicenseCsvToDb(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
+            if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 QlmBackupRestoreFrm.ImportLicenseDbFromCsv(backupRestoreForm, sender, a);
             }
@@ -156,7 +156,7 @@ namespace DrameTix
 
         private void ImportUserDbFromCsv(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
+            if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 QlmBackupRestoreFrm.ImportUserDbFromCsv(backupRestoreForm, sender, a);
             }
@@ -164,7 +164,7 @@ namespace DrameTix
 
         private void RestoreLicenseDbBackup(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
+            if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 QlmBackupRestoreFrm.RestoreLicenseDbBackup(backupRestoreForm, sender, a);
             }
@@ -172,7 +172,7 @@ namespace DrameTix
 
         private void RestoreUsersDbBackup(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
+            if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 QlmBackupRestoreFrm.RestoreUsersDbBackup(backupRestoreForm, sender, a);
             }
@@ -180,7 +180,7 @@ namespace DrameTix
 
         private void BackupAllDataToWebServer(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
+            if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 QlmBackupRestoreFrm.BackupAllDataToWebServer(backupRestoreForm, sender, a);
             }
@@ -188,7 +188,7 @@ namespace DrameTix
 
         private void RestoreAllDataFromWebServer(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
+            if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 QlmBackupRestoreFrm.RestoreAllDataFromWebServer(backupRestoreForm, sender, a);
             }
@@ -196,7 +196,7 @@ namespace DrameTix
 
         private void BackupLicenseDbBackupToFile(object sender, ItemClickEventArgs a)
         {
-            if (IsQlmWebUtils.IsLoggedIned(qlmWebUtils))
+            if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 QlmBackupRestoreFrm.BackupLicenseDbBackupToFile(backupRestoreForm, sender, a);
             }

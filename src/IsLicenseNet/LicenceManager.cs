@@ -98,6 +98,26 @@ namespace IsLicenseNet
             return true;
         }
 
+        /// <summary>
+        /// A manager for the same product, keys and settings, with no validation result.
+        /// </summary>
+        public LicenceManager CloneDefinition()
+        {
+            LicenceManager copy = new LicenceManager();
+            copy.DefineProduct(productId, productName, majorVersion, minorVersion, encryptionKey, persistenceKey);
+            copy.PrivateKey = PrivateKey;
+            copy.PublicKey = PublicKey;
+            copy.BackwardCompatible = BackwardCompatible;
+            copy.AllowGenericKeys = AllowGenericKeys;
+            copy.EvaluationPerUser = EvaluationPerUser;
+            copy.DateTamperingGracePeriod = DateTamperingGracePeriod;
+            copy.ExpiryDateRoundHoursUp = ExpiryDateRoundHoursUp;
+            copy.Version = Version;
+            copy.LogFile = LogFile;
+            copy.installationDate = installationDate;
+            return copy;
+        }
+
         #endregion
 
         #region Key creation

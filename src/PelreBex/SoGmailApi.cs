@@ -94,8 +94,8 @@ namespace PelreBex
             if (useServiceAccount)
             {
                 credentials = new GmailCredentials();
-                credentials.ClientID = _clientID;
-                credentials.ClientSecret = _clientSecret;
+                credentials.client_email = _clientID;
+                credentials.private_key = _clientSecret;
             }
 
             ClientSecrets s = new ClientSecrets();
@@ -227,13 +227,13 @@ namespace PelreBex
 
             try
             {
-                var initializer = new ServiceAccountCredential.Initializer(credentials.ClientEmail)
+                var initializer = new ServiceAccountCredential.Initializer(credentials.client_email)
                 {
                     User = _senderEmail,
                     Scopes = new[] { GmailService.Scope.GmailSend },
                 };
 
-                var credential = new ServiceAccountCredential(initializer.FromPrivateKey(credentials.PrivateKey));
+                var credential = new ServiceAccountCredential(initializer.FromPrivateKey(credentials.private_key));
                 if (!credential.RequestAccessTokenAsync(CancellationToken.None).Result)
                 {
                     throw new InvalidOperationException("Access token failed.");
@@ -521,8 +521,8 @@ namespace PelreBex
         {
             byte[] encbuff = System.Text.Encoding.UTF8.GetBytes(input);
             var result = Convert.ToBase64String(encbuff);
-            var result4 = result.Replace(":", Base64ABC.semicolon);
-            result4 = result4.Replace("/", Base64ABC.slash);
+            var result4 = result.Replace("+", "-");
+            result4 = result4.Replace("/", "_");
             result4 = result4.Replace("=", "");
             return result4;
         }

@@ -251,7 +251,7 @@ namespace PelreBex
                         // Missing files are skipped silently rather than failing the send.
                         if (!File.Exists(attachment)) continue;
 
-                        var aBytes = SoUtil.ReadFileContents(attachment);
+                        var aBytes = File.ReadAllBytes(attachment);
 
                         if (aBytes != null)
                         {

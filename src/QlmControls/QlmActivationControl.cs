@@ -691,7 +691,7 @@ namespace QlmControls
                         proxyDomain = parts[2];
                         // The password is kept encoded in this control, but the license engine is
                         // given the plain password.
-                        proxyPwd = PelreBex.IsCrypt.StringToSecureString(parts[3]);
+                        proxyPwd = new System.Net.NetworkCredential(string.Empty, parts[3]).SecurePassword;
                         baseProps.license.ProxyUser = proxyUser;
                         baseProps.license.ProxyDomain = proxyDomain;
                         baseProps.license.ProxyPassword = parts[3];

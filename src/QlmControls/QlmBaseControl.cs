@@ -99,7 +99,7 @@ namespace QlmControls
             }
 
             baseProps.InitializeLicense();
-            string password = PelreBex.IsCrypt.SecureStringToString(proxyPwd);
+            string password = new System.Net.NetworkCredential(string.Empty, proxyPwd).Password;
             baseProps.license.ProxyUser = proxyUser;
             baseProps.license.ProxyDomain = proxyDomain;
             baseProps.license.ProxyPassword = password;

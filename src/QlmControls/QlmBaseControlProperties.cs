@@ -135,7 +135,7 @@ namespace QlmControls
         {
             get
             {
-                string key = QlmLicenseLib.DPAPI.ProtectData(PelreBex.IsCrypt.SecureStringToString(this.communicationEncryptionKey), typeof(QlmBaseControlProperties).FullName);
+                string key = QlmLicenseLib.DPAPI.ProtectData(new System.Net.NetworkCredential(string.Empty, this.communicationEncryptionKey).Password, typeof(QlmBaseControlProperties).FullName);
                 return key;
             }
             // Unlike the other encrypted setters, this one has no empty check, so an empty value
@@ -143,7 +143,7 @@ namespace QlmControls
             set
             {
                 string key = QlmLicenseLib.DPAPI.UnProtectData(value, typeof(QlmBaseControlProperties).FullName);
-                this.communicationEncryptionKey = PelreBex.IsCrypt.StringToSecureString(key);
+                this.communicationEncryptionKey = new System.Net.NetworkCredential(string.Empty, key).SecurePassword;
 
                 // Pushed to the live license right away, without marking it dirty, so no rebuild
                 // is needed.
@@ -162,11 +162,11 @@ namespace QlmControls
         {
             get
             {
-                return PelreBex.IsCrypt.SecureStringToString(this.communicationEncryptionKey);
+                return new System.Net.NetworkCredential(string.Empty, this.communicationEncryptionKey).Password;
             }
             set
             {
-                this.communicationEncryptionKey = PelreBex.IsCrypt.StringToSecureString(value);
+                this.communicationEncryptionKey = new System.Net.NetworkCredential(string.Empty, value).SecurePassword;
                 if (license != null)
                     license.CommunicationEncryptionKey = value;
             }
@@ -334,7 +334,7 @@ namespace QlmControls
         {
             get
             {
-                string key = QlmLicenseLib.DPAPI.ProtectData(PelreBex.IsCrypt.SecureStringToString(this.encryptionKey), typeof(QlmBaseControlProperties).FullName);
+                string key = QlmLicenseLib.DPAPI.ProtectData(new System.Net.NetworkCredential(string.Empty, this.encryptionKey).Password, typeof(QlmBaseControlProperties).FullName);
                 return key;
             }
             set
@@ -345,7 +345,7 @@ namespace QlmControls
                 {
                     string key = QlmLicenseLib.DPAPI.UnProtectData(value, typeof(QlmBaseControlProperties).FullName);
 
-                    this.encryptionKey = PelreBex.IsCrypt.StringToSecureString(key);
+                    this.encryptionKey = new System.Net.NetworkCredential(string.Empty, key).SecurePassword;
                 }
             }
         }
@@ -355,14 +355,14 @@ namespace QlmControls
         [XmlIgnore]
         public string QlmEncryptionKey
         {
-            get { return PelreBex.IsCrypt.SecureStringToString(this.encryptionKey); }
+            get { return new System.Net.NetworkCredential(string.Empty, this.encryptionKey).Password; }
             set
             {
                 // The SecureString is converted back to compare, so setting the same value does
                 // not force a rebuild.
-                if (PelreBex.IsCrypt.SecureStringToString(this.encryptionKey) != value)
+                if (new System.Net.NetworkCredential(string.Empty, this.encryptionKey).Password != value)
                 {
-                    this.encryptionKey = PelreBex.IsCrypt.StringToSecureString(value);
+                    this.encryptionKey = new System.Net.NetworkCredential(string.Empty, value).SecurePassword;
                     this.LicenseDirty = true;
                 }
             }
@@ -415,7 +415,7 @@ namespace QlmControls
         {
             get
             {
-                string key = QlmLicenseLib.DPAPI.ProtectData(PelreBex.IsCrypt.SecureStringToString(this.persistenceKey), typeof(QlmBaseControlProperties).FullName);
+                string key = QlmLicenseLib.DPAPI.ProtectData(new System.Net.NetworkCredential(string.Empty, this.persistenceKey).Password, typeof(QlmBaseControlProperties).FullName);
                 return key;
             }
             set
@@ -424,7 +424,7 @@ namespace QlmControls
                 {
                     string key = QlmLicenseLib.DPAPI.UnProtectData(value, typeof(QlmBaseControlProperties).FullName);
 
-                    this.persistenceKey = PelreBex.IsCrypt.StringToSecureString(key);
+                    this.persistenceKey = new System.Net.NetworkCredential(string.Empty, key).SecurePassword;
                 }
             }
         }
@@ -434,12 +434,12 @@ namespace QlmControls
         [XmlIgnore]
         public string QlmGUID
         {
-            get { return PelreBex.IsCrypt.SecureStringToString(this.persistenceKey); }
+            get { return new System.Net.NetworkCredential(string.Empty, this.persistenceKey).Password; }
             set
             {
-                if (PelreBex.IsCrypt.SecureStringToString(this.persistenceKey) != value)
+                if (new System.Net.NetworkCredential(string.Empty, this.persistenceKey).Password != value)
                 {
-                    this.persistenceKey = PelreBex.IsCrypt.StringToSecureString(value);
+                    this.persistenceKey = new System.Net.NetworkCredential(string.Empty, value).SecurePassword;
                     this.LicenseDirty = true;
                 }
             }
@@ -644,8 +644,8 @@ namespace QlmControls
                     license.StoreKeysOptions = this.QlmStoreKeysOptions;
                     license.Version = this.QlmVersion;
                     license.CommunicationProtocolType = this.QlmCommunicationProtocolType;
-                    license.CommunicationEncryptionKey = PelreBex.IsCrypt.SecureStringToString(this.communicationEncryptionKey);
-                    license.DefineProduct(this.productID, this.productName, this.majorVersion, this.minorVersion, PelreBex.IsCrypt.SecureStringToString(this.encryptionKey), PelreBex.IsCrypt.SecureStringToString(this.persistenceKey));
+                    license.CommunicationEncryptionKey = new System.Net.NetworkCredential(string.Empty, this.communicationEncryptionKey).Password;
+                    license.DefineProduct(this.productID, this.productName, this.majorVersion, this.minorVersion, new System.Net.NetworkCredential(string.Empty, this.encryptionKey).Password, new System.Net.NetworkCredential(string.Empty, this.persistenceKey).Password);
                     license.PublicKey = this.QlmPublicKey;
                     license.StoreKeysLocation = this.QlmStoreKeysLocation;
                     license.EnableMultibyte = this.QlmEnableMultiByte;

@@ -62,7 +62,7 @@ namespace QlmControls
             this.txtProxyDomain.Text = proxyDomain;
             // The password is turned into plain text so the masked box can display it; ProxyPwd
             // builds a new SecureString from that text on every read.
-            this.txtProxyPassword.Text = PelreBex.IsCrypt.SecureStringToString(proxyPwd);
+            this.txtProxyPassword.Text = new System.Net.NetworkCredential(string.Empty, proxyPwd).Password;
             this.txtProxyHost.Text = proxyHost;
             this.txtProxyPort.Value = Convert.ToDecimal(proxyPort);
         }
@@ -113,7 +113,7 @@ namespace QlmControls
 		{
 			get
 			{
-				return PelreBex.IsCrypt.StringToSecureString(this.txtProxyPassword.Text);
+				return new System.Net.NetworkCredential(string.Empty, this.txtProxyPassword.Text).SecurePassword;
 			}
 		}
 

@@ -582,7 +582,7 @@ namespace QlmControls
                         proxyEnabled = Convert.ToBoolean(settings[0]);
                         proxyUser = settings[1];
                         proxyDomain = settings[2];
-                        proxyPwd = PelreBex.IsCrypt.StringToSecureString(settings[3]);
+                        proxyPwd = new System.Net.NetworkCredential(string.Empty, settings[3]).SecurePassword;
                         baseProps.license.ProxyUser = proxyUser;
                         baseProps.license.ProxyDomain = proxyDomain;
                         // The password is kept twice: as a SecureString in proxyPwd and as plain

@@ -274,7 +274,7 @@ namespace QlmLicenseLib
             {
                 // Any other exception, including wrapped failures from .Result, is logged with
                 // event ID 10. result stays false.
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 10, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -343,7 +343,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 20, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -402,7 +402,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 182, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -454,8 +454,8 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                // Unlike most methods here, this one stores only e.Message and not the full
-                // exception text built by Utilities.BuildExceptionText.
+                // Like the other methods here, this one stores the exception message
+                // (e.Message).
                 errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 180, QlmAdminLicenseEventSource, errorMessage);
             }
@@ -492,7 +492,7 @@ namespace QlmLicenseLib
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
 
                         // Add SOAP extension 
-                        response = service.UploadEmailTempltesAsync(QlmWebServiceUtils.soapExtension, encryptedString, emailTemplates).Result.result;
+                        response = service.UploadEmailTemplatesAsync(QlmWebServiceUtils.soapExtension, encryptedString, emailTemplates).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -507,7 +507,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 30, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -563,7 +563,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 40, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -617,7 +617,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 40, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -662,7 +662,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 40, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -706,7 +706,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 30, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -769,13 +769,13 @@ namespace QlmLicenseLib
                 }
                 catch (System.Net.WebException e)
                 {
-                    errorMessage = Utilities.BuildExceptionText(e);
+                    errorMessage = e.Message;
                     LogEvent((int)EventLogEntryType.Error, 45, QlmAdminLicenseEventSource, errorMessage);
                 }
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 50, QlmAdminLicenseEventSource, errorMessage);
             }
             return errorMessage;
@@ -822,7 +822,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 60, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -870,7 +870,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 60, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -916,7 +916,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 70, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -962,7 +962,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 70, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -1011,7 +1011,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 170, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -1055,7 +1055,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 80, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -1099,7 +1099,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 90, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -1143,7 +1143,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 100, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -1194,7 +1194,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 110, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -1251,7 +1251,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 120, QlmAdminLicenseEventSource, errorMessage);
             }
             return numberOfPortalCALs;
@@ -1297,7 +1297,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 130, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -1343,7 +1343,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 140, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -1618,7 +1618,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 40, QlmAdminLicenseEventSource, errorMessage);
             }
             return templateList;
@@ -1664,7 +1664,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 40, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -1708,7 +1708,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 40, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;
@@ -1751,7 +1751,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                errorMessage = Utilities.BuildExceptionText(e);
+                errorMessage = e.Message;
                 LogEvent((int)EventLogEntryType.Error, 40, QlmAdminLicenseEventSource, errorMessage);
             }
             return result;

@@ -8,12 +8,12 @@ namespace QlmLicenseLib {
             // Built one character at a time so the word "Canada" never appears as a managed string
             // literal.
             SecureString X1 = SecureStringFactory.Create();
-            SecureStringAppender.Append(X1, 'C');
-            SecureStringAppender.Append(X1, 'a');
-            SecureStringAppender.Append(X1, 'n');
-            SecureStringAppender.Append(X1, 'a');
-            SecureStringAppender.Append(X1, 'd');
-            SecureStringAppender.Append(X1, 'a');
+            X1.AppendChar('C');
+            X1.AppendChar('a');
+            X1.AppendChar('n');
+            X1.AppendChar('a');
+            X1.AppendChar('d');
+            X1.AppendChar('a');
             return X1;
         }
     }

@@ -27,7 +27,7 @@ internal static partial class ConversionHelpers
                     {
                         if (!first) sb.Append('&');
                         first = false;
-                        sb.Append(CConvert.EncodeString(p.Key ?? string.Empty));
+                        sb.Append(System.Net.WebUtility.UrlEncode(p.Key ?? string.Empty));
                         sb.Append('=');
                         continue;
                     }
@@ -40,7 +40,7 @@ internal static partial class ConversionHelpers
                         {
                             if (!first) sb.Append('&');
                             first = false;
-                            sb.Append(CConvert.EncodeString(p.Key ?? string.Empty));
+                            sb.Append(System.Net.WebUtility.UrlEncode(p.Key ?? string.Empty));
                             sb.Append('=');
                             sb.Append(v.ToString());
                         }
@@ -63,23 +63,23 @@ internal static partial class ConversionHelpers
                     string? s = p.Value as string;
                     if (s != null)
                     {
-                        sb.Append(CConvert.EncodeString(key));
+                        sb.Append(System.Net.WebUtility.UrlEncode(key));
                         sb.Append('=');
-                        sb.Append(CConvert.EncodeString(s));
+                        sb.Append(System.Net.WebUtility.UrlEncode(s));
                     }
                     else if (p.Value is DateTime dtValue)
                     {
-                        sb.Append(CConvert.EncodeString(key));
+                        sb.Append(System.Net.WebUtility.UrlEncode(key));
                         sb.Append('=');
                         sb.Append(
-                            CConvert.EncodeString(
+                            System.Net.WebUtility.UrlEncode(
                                 dtValue.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)
                             )
                         );
                     }
                     else if (p.Value is bool bVal)
                     {
-                        sb.Append(CConvert.EncodeString(key));
+                        sb.Append(System.Net.WebUtility.UrlEncode(key));
                         sb.Append('=');
                         // Yes/no values go out as a raw "+" or "-" with no encoding, so a decoder
                         // that reads '+' as a space sees "+" as " ".
@@ -94,21 +94,21 @@ internal static partial class ConversionHelpers
                             list.Add(item?.ToString() ?? string.Empty);
                         }
 
-                        sb.Append(CConvert.EncodeString(key));
+                        sb.Append(System.Net.WebUtility.UrlEncode(key));
                         sb.Append('=');
                         // An empty collection still writes its key with an empty value. Items are
                         // joined with commas before encoding, so an item that contains a comma
                         // cannot be told apart from two items.
                         if (list.Count > 0)
                         {
-                            sb.Append(CConvert.EncodeString(string.Join(",", list)));
+                            sb.Append(System.Net.WebUtility.UrlEncode(string.Join(",", list)));
                         }
                     }
                     else
                     {
-                        sb.Append(CConvert.EncodeString(key));
+                        sb.Append(System.Net.WebUtility.UrlEncode(key));
                         sb.Append('=');
-                        sb.Append(CConvert.EncodeString(p.Value.ToString() ?? string.Empty));
+                        sb.Append(System.Net.WebUtility.UrlEncode(p.Value.ToString() ?? string.Empty));
                     }
                 }
 
@@ -173,27 +173,27 @@ internal static partial class ConversionHelpers
                     string? s = v as string;
                     if (s != null)
                     {
-                        sb.Append(CConvert.EncodeString(key));
+                        sb.Append(System.Net.WebUtility.UrlEncode(key));
                         sb.Append('=');
-                        sb.Append(CConvert.EncodeString(s));
+                        sb.Append(System.Net.WebUtility.UrlEncode(s));
                     }
                     else if (v is DateTime dt)
                     {
-                        sb.Append(CConvert.EncodeString(key));
+                        sb.Append(System.Net.WebUtility.UrlEncode(key));
                         sb.Append('=');
-                        sb.Append(CConvert.EncodeString(dt.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
+                        sb.Append(System.Net.WebUtility.UrlEncode(dt.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
                     }
                     else if (v is bool b)
                     {
-                        sb.Append(CConvert.EncodeString(key));
+                        sb.Append(System.Net.WebUtility.UrlEncode(key));
                         sb.Append('=');
                         sb.Append(b ? "+" : "-");
                     }
                     else
                     {
-                        sb.Append(CConvert.EncodeString(key));
+                        sb.Append(System.Net.WebUtility.UrlEncode(key));
                         sb.Append('=');
-                        sb.Append(CConvert.EncodeString(v.ToString() ?? string.Empty));
+                        sb.Append(System.Net.WebUtility.UrlEncode(v.ToString() ?? string.Empty));
                     }
                 }
             }
@@ -219,7 +219,7 @@ internal static partial class ConversionHelpers
                         if (arr.Length == 0)
                         {
                             if (!first) sb.Append('&'); first = false;
-                            sb.Append(CConvert.EncodeString(p.Key ?? string.Empty));
+                            sb.Append(System.Net.WebUtility.UrlEncode(p.Key ?? string.Empty));
                             sb.Append('=');
                             continue;
                         }
@@ -227,7 +227,7 @@ internal static partial class ConversionHelpers
                         {
                             if (!first) sb.Append('&');
                             first = false;
-                            sb.Append(CConvert.EncodeString(p.Key ?? string.Empty));
+                            sb.Append(System.Net.WebUtility.UrlEncode(p.Key ?? string.Empty));
                             sb.Append('=');
                             sb.Append(v.ToString());
                         }
@@ -242,19 +242,19 @@ internal static partial class ConversionHelpers
                     string? s = p.Value as string;
                     if (s != null)
                     {
-                        sb.Append(CConvert.EncodeString(p.Key ?? string.Empty));
+                        sb.Append(System.Net.WebUtility.UrlEncode(p.Key ?? string.Empty));
                         sb.Append('=');
-                        sb.Append(CConvert.EncodeString(s));
+                        sb.Append(System.Net.WebUtility.UrlEncode(s));
                     }
                     else if (p.Value is DateTime dt)
                     {
-                        sb.Append(CConvert.EncodeString(p.Key ?? string.Empty));
+                        sb.Append(System.Net.WebUtility.UrlEncode(p.Key ?? string.Empty));
                         sb.Append('=');
-                        sb.Append(CConvert.EncodeString(dt.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
+                        sb.Append(System.Net.WebUtility.UrlEncode(dt.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture)));
                     }
                     else if (p.Value is bool b)
                     {
-                        sb.Append(CConvert.EncodeString(p.Key ?? string.Empty));
+                        sb.Append(System.Net.WebUtility.UrlEncode(p.Key ?? string.Empty));
                         sb.Append('=');
                         sb.Append(b ? "+" : "-");
                     }
@@ -267,18 +267,18 @@ internal static partial class ConversionHelpers
                             list.Add(item?.ToString() ?? string.Empty);
                         }
 
-                        sb.Append(CConvert.EncodeString(p.Key ?? string.Empty));
+                        sb.Append(System.Net.WebUtility.UrlEncode(p.Key ?? string.Empty));
                         sb.Append('=');
                         if (list.Count > 0)
                         {
-                            sb.Append(CConvert.EncodeString(string.Join(",", list)));
+                            sb.Append(System.Net.WebUtility.UrlEncode(string.Join(",", list)));
                         }
                     }
                     else
                     {
-                        sb.Append(CConvert.EncodeString(p.Key ?? string.Empty));
+                        sb.Append(System.Net.WebUtility.UrlEncode(p.Key ?? string.Empty));
                         sb.Append('=');
-                        sb.Append(CConvert.EncodeString(p.Value.ToString() ?? string.Empty));
+                        sb.Append(System.Net.WebUtility.UrlEncode(p.Value.ToString() ?? string.Empty));
                     }
                 }
                 return sb.ToString();

@@ -11,14 +11,14 @@ namespace QlmLicenseLib
             // Adds characters one at a time, so no string literal for "Encoding" appears in the
             // code. The result is eight characters long.
             var retVal = SecureStringFactory.blft();
-            SecureStringAppender.blfx(retVal, (char)69); // E
-            SecureStringAppender.blfx(retVal, (char)110); // n
-            SecureStringAppender.blfx(retVal, (char)99); // c
-            SecureStringAppender.blfx(retVal, (char)111); // o
-            SecureStringAppender.blfx(retVal, (char)100); // d
-            SecureStringAppender.blfx(retVal, (char)105); // i
-            SecureStringAppender.blfx(retVal, (char)110); // n
-            SecureStringAppender.blfx(retVal, (char)103); // g
+            retVal.AppendChar((char)69); // E
+            retVal.AppendChar((char)110); // n
+            retVal.AppendChar((char)99); // c
+            retVal.AppendChar((char)111); // o
+            retVal.AppendChar((char)100); // d
+            retVal.AppendChar((char)105); // i
+            retVal.AppendChar((char)110); // n
+            retVal.AppendChar((char)103); // g
             return retVal;
         }
     }

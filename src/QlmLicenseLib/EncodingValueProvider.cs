@@ -8,14 +8,14 @@ namespace QlmLicenseLib {
             // Appended character by character so "Encoding" is held only inside the protected
             // string, never as a literal.
             SecureString X1 = SecureStringFactory.Create();
-            SecureStringAppender.Append(X1, 'E');
-            SecureStringAppender.Append(X1, 'n');
-            SecureStringAppender.Append(X1, 'c');
-            SecureStringAppender.Append(X1, 'o');
-            SecureStringAppender.Append(X1, 'd');
-            SecureStringAppender.Append(X1, 'i');
-            SecureStringAppender.Append(X1, 'n');
-            SecureStringAppender.Append(X1, 'g');
+            X1.AppendChar('E');
+            X1.AppendChar('n');
+            X1.AppendChar('c');
+            X1.AppendChar('o');
+            X1.AppendChar('d');
+            X1.AppendChar('i');
+            X1.AppendChar('n');
+            X1.AppendChar('g');
             return X1;
         }
     }

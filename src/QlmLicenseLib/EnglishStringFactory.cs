@@ -11,13 +11,13 @@ namespace QlmLicenseLib
             // Adds characters one at a time, so no string literal for "English" appears in the
             // code. The result is seven characters long.
             var retVal = SecureStringFactory.blft();
-            SecureStringAppender.blfx(retVal, (char)69); // E
-            SecureStringAppender.blfx(retVal, (char)110); // n
-            SecureStringAppender.blfx(retVal, (char)103); // g
-            SecureStringAppender.blfx(retVal, (char)108); // l
-            SecureStringAppender.blfx(retVal, (char)105); // i
-            SecureStringAppender.blfx(retVal, (char)115); // s
-            SecureStringAppender.blfx(retVal, (char)104); // h
+            retVal.AppendChar((char)69); // E
+            retVal.AppendChar((char)110); // n
+            retVal.AppendChar((char)103); // g
+            retVal.AppendChar((char)108); // l
+            retVal.AppendChar((char)105); // i
+            retVal.AppendChar((char)115); // s
+            retVal.AppendChar((char)104); // h
             return retVal;
         }
     }

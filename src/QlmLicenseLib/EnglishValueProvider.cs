@@ -8,13 +8,13 @@ namespace QlmLicenseLib {
             // Built one character at a time so the word "English" never exists as a managed string
             // literal.
             SecureString X1 = SecureStringFactory.Create();
-            SecureStringAppender.Append(X1, 'E');
-            SecureStringAppender.Append(X1, 'n');
-            SecureStringAppender.Append(X1, 'g');
-            SecureStringAppender.Append(X1, 'l');
-            SecureStringAppender.Append(X1, 'i');
-            SecureStringAppender.Append(X1, 's');
-            SecureStringAppender.Append(X1, 'h');
+            X1.AppendChar('E');
+            X1.AppendChar('n');
+            X1.AppendChar('g');
+            X1.AppendChar('l');
+            X1.AppendChar('i');
+            X1.AppendChar('s');
+            X1.AppendChar('h');
             return X1;
         }
     }

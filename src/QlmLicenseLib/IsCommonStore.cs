@@ -38,14 +38,14 @@ namespace QlmLicenseLib
         if (File.Exists(thefilename) == true)
         {
           String theContents = File.ReadAllText(thefilename, Encoding.UTF8);
-          LogEngine.TheLog.Log(EventLogEntryType.Information, 90, ClassName + ".ReadData", "Successfully loaded the data in the file '" + thefilename + "'->" + theContents);
+          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 90, ClassName + ".ReadData", "Successfully loaded the data in the file '" + thefilename + "'->" + theContents);
           return theContents;
         }
-        LogEngine.TheLog.Log(EventLogEntryType.Warning, 95, ClassName + ".ReadData", "Could not find the file '" + thefilename + "'");
+        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Warning, 95, ClassName + ".ReadData", "Could not find the file '" + thefilename + "'");
       }
       catch (Exception Ex)
       {
-        LogEngine.TheLog.Log(EventLogEntryType.Error, 5, ClassName + ".ReadData", Ex.Message);
+        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 5, ClassName + ".ReadData", Ex.Message);
       }
       return s;
     }
@@ -73,13 +73,13 @@ namespace QlmLicenseLib
         errorMessage = String.Concat(errorMessage, ErrorMessage);
         String thefilename = IsJoin(theStoreFolder, filename);
         String s = "Writing this Data '" + data + "' to the file: '" + thefilename + "'";
-        LogEngine.TheLog.Log(EventLogEntryType.Information, 85, ClassName + ".WriteData", s);
+        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 85, ClassName + ".WriteData", s);
         errorMessage = String.Concat(errorMessage, s);
         try
         {
           System.IO.File.WriteAllText(thefilename, data, Encoding.UTF8);
           s = String.Format(StringTable.GetString2(59874), thefilename);
-          LogEngine.TheLog.Log(EventLogEntryType.Information, 86, ClassName + ".WriteData", s);
+          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 86, ClassName + ".WriteData", s);
           errorMessage = String.Concat(errorMessage, s);
 
           // The file is already written at this point. Rights problems are logged and added to
@@ -100,7 +100,7 @@ namespace QlmLicenseLib
               // This retry with Modify runs only when something outside the helper throws, such as
               // resolving the users group. An exception thrown again here goes to the catch below
               // and leaves the result false.
-              LogEngine.TheLog.Log(EventLogEntryType.Error, 11, ClassName + ".WriteData", Ex.Message);
+              QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 11, ClassName + ".WriteData", Ex.Message);
               errorMessage = String.Concat(errorMessage, Ex.Message);
               AddAccessControlEntryFile(thefilename, BuiltinUsersSid(),
                 FileSystemRights.Modify,
@@ -115,7 +115,7 @@ namespace QlmLicenseLib
         catch (Exception e1)
         {
           errorMessage = String.Concat(errorMessage, e1.Message);
-          LogEngine.TheLog.Log(EventLogEntryType.Error, 10, ClassName + ".WriteData", e1.Message);
+          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 10, ClassName + ".WriteData", e1.Message);
         }
       }
       catch (Exception outerEx)
@@ -149,7 +149,7 @@ namespace QlmLicenseLib
       {
         // This replaces, rather than appends to, any folder message set above.
         errorMessage = Ex.Message;
-        LogEngine.TheLog.Log(EventLogEntryType.Error, 25, ClassName + ".ClearData", Ex.Message);
+        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 25, ClassName + ".ClearData", Ex.Message);
       }
       return b;
     }
@@ -177,7 +177,7 @@ namespace QlmLicenseLib
       catch (Exception Ex)
       {
         errorMessage = String.Concat(errorMessage, Ex.Message);
-        LogEngine.TheLog.Log(EventLogEntryType.Error, 15, ClassName + ".AddAccessControlEntryDirectory", Ex.Message);
+        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 15, ClassName + ".AddAccessControlEntryDirectory", Ex.Message);
       }
     }
 
@@ -202,7 +202,7 @@ namespace QlmLicenseLib
       catch (Exception Ex)
       {
         errorMessage = String.Concat(errorMessage, Ex.Message);
-        LogEngine.TheLog.Log(EventLogEntryType.Error, 20, ClassName + ".AddAccessControlEntryFile", Ex.Message);
+        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 20, ClassName + ".AddAccessControlEntryFile", Ex.Message);
       }
     }
     /// <Summary>
@@ -233,9 +233,9 @@ namespace QlmLicenseLib
       {
         String CommonAppFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
         if (Directory.Exists(CommonAppFolder))
-          LogEngine.TheLog.Log(EventLogEntryType.Information, 71, ClassName + ".GetCommonStorageFolder", "The Common Folder:'" + CommonAppFolder + "' exists.");
+          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 71, ClassName + ".GetCommonStorageFolder", "The Common Folder:'" + CommonAppFolder + "' exists.");
         else
-          LogEngine.TheLog.Log(EventLogEntryType.Warning, 72, ClassName + ".GetCommonStorageFolder", "Caution, The Common Folder:'" + CommonAppFolder + "' does not exist. QT will attempt to create it.");
+          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Warning, 72, ClassName + ".GetCommonStorageFolder", "Caution, The Common Folder:'" + CommonAppFolder + "' does not exist. QT will attempt to create it.");
 
         // Blanks in the folder name become underscores, so "My App" and "My_App" resolve to the
         // same folder.
@@ -244,7 +244,7 @@ namespace QlmLicenseLib
       if (Directory.Exists(commonStorageFolder))
       {
         info = new DirectoryInfo(commonStorageFolder);
-        LogEngine.TheLog.Log(EventLogEntryType.Information, 80, ClassName + ".GetCommonStorageFolder", "The Common Folder:'" + commonStorageFolder + "' exists.");
+        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 80, ClassName + ".GetCommonStorageFolder", "The Common Folder:'" + commonStorageFolder + "' exists.");
         // The users-group entry is added again on every call that finds the folder. This keeps the
         // folder usable by other accounts even if it was created before this code ran, or its
         // rights were later reset.
@@ -252,7 +252,7 @@ namespace QlmLicenseLib
         {
           if (info != null)
           {
-            LogEngine.TheLog.Log(EventLogEntryType.Information, 82, ClassName + ".GetCommonStorageFolder", "Adding BuildinUsers Group to Folder:'" + commonStorageFolder + "'.");
+            QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 82, ClassName + ".GetCommonStorageFolder", "Adding BuildinUsers Group to Folder:'" + commonStorageFolder + "'.");
             AddAccessControlEntryDirectory(info, BuiltinUsersSid(), FileSystemRights.ListDirectory | FileSystemRights.CreateFiles | FileSystemRights.AppendData
                   | FileSystemRights.ReadExtendedAttributes | FileSystemRights.WriteExtendedAttributes | FileSystemRights.ExecuteFile |
               FileSystemRights.ReadAttributes | FileSystemRights.WriteAttributes | FileSystemRights.Delete
@@ -264,7 +264,7 @@ namespace QlmLicenseLib
       }
       else  // lets create the Direce
       {
-        LogEngine.TheLog.Log(EventLogEntryType.Warning, 75, ClassName + ".GetCommonStorageFolder", String.Format(StringTable.GetString2(58738), commonStorageFolder));
+        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Warning, 75, ClassName + ".GetCommonStorageFolder", String.Format(StringTable.GetString2(58738), commonStorageFolder));
         info = null;
         // In read mode nothing is created. The user folder replaces the common path only if it
         // already exists. Otherwise the absent common path is returned and the caller simply finds
@@ -350,11 +350,11 @@ namespace QlmLicenseLib
       }
       if (Directory.Exists(str2))
       {
-        LogEngine.TheLog.Log(EventLogEntryType.Information, 35, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 35, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
       }
       else
       {
-        LogEngine.TheLog.Log(EventLogEntryType.Information, 40, ClassName + ".GetUserStorageFolder", "Checking if folder '" + str2 + "' Exists.");
+        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 40, ClassName + ".GetUserStorageFolder", "Checking if folder '" + str2 + "' Exists.");
         str2 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
         if (String.IsNullOrEmpty(str2))
         {
@@ -367,24 +367,24 @@ namespace QlmLicenseLib
             {
               // A ":" is appended to the Mono base folder before the subfolder is added.
               str2 = String.Concat(ExecutionState.TheExecutionState.GetMonoApplicationDataBaseFolder(), ":");
-              LogEngine.TheLog.Log(EventLogEntryType.Information, 43, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+              QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 43, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
             }
             else
             {
-              LogEngine.TheLog.Log(EventLogEntryType.Information, 44, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+              QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 44, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
             }
           }
         }
         if (!String.IsNullOrEmpty(str2))
         {
-          LogEngine.TheLog.Log(EventLogEntryType.Information, 41, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 41, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
           str2 = str2.ConcatPath(folder.ReplaceBlanks('_'));
         }
         else
         {
           // str2 is empty here, so CreateDirectory below throws and the failure ends up in
           // errorMessage.
-          LogEngine.TheLog.Log(EventLogEntryType.Information, 42, ClassName + ".GetUserStorageFolder", "User Folder Does not exists, falling back.'");
+          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 42, ClassName + ".GetUserStorageFolder", "User Folder Does not exists, falling back.'");
         }
       }
 
@@ -398,7 +398,7 @@ namespace QlmLicenseLib
         }
         catch (Exception e1)
         {
-          LogEngine.TheLog.Log(EventLogEntryType.Error, 65, ClassName + ".GetUserStorageFolder", "User folder '" + str2 + "' creation failed, error=" + e1.Message);
+          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 65, ClassName + ".GetUserStorageFolder", "User folder '" + str2 + "' creation failed, error=" + e1.Message);
           errorMessage = String.Concat(errorMessage, e1.Message);
         }
       }

@@ -38,7 +38,13 @@ namespace QlmLicenseLib
         [Description("Trial Cloud License")]
         trial_cloud = 8,
         [Description("Subscription Cloud License")]
-        subscription_cloud = 9
+        subscription_cloud = 9,
+        basicTrial = 10,
+        demo = 11,
+        rental = 12,
+        timed = 13,
+        evaluation = 14,
+        lease = 15
     };
 
     /// <summary>
@@ -605,6 +611,18 @@ namespace QlmLicenseLib
         ENone = 1,
         QlmAes_128 = 2,
         QlmAes_256 = 3
+    }
+
+    /// <summary>
+    /// Outcome of a server call as ParseResults reads it; the values are those of QlmAspService.ReturnStatus.
+    /// </summary>
+    [ComVisible(true)]
+    public enum ReturnStatus
+    {
+        Success = 0,
+        Warning = 1,
+        Error = 2,
+        NotSet = 3
     }
 
     /// <summary>

@@ -116,11 +116,11 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException e)
             {
-                results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                results = ConstructErrorResponse(Resources.Web_Service_Error, e);
             }
             catch (Exception e)
             {
-                results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                results = ConstructErrorResponse(Resources.Web_Service_Error, e);
             }
 
             analyticsInfo = new AnalyticsInfo();
@@ -162,7 +162,7 @@ namespace QlmLicenseLib
                 string enc_key = qlmLicense.WebServiceUtils.EncryptData(installID, qlmLicense.WebServiceUtils.CommunicationEncryptionKey, encryptionEncoding);
                 if (!qlmLicense.UseNetCoreServer(String.Empty))
                 {
-                    results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).UpdateInstallAsync(QlmWebServiceUtils.soapExtension, enc_key,
+                    results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).AnalyticsUpdateInstallAsync(QlmWebServiceUtils.soapExtension, enc_key,
                     softwareVersion, osVersion, computerName, computerID, activationKey, computerKey, trial, productName, majorVersion,
                     minorVersion, customData1, customData2, customData3).Result.response;
                 }
@@ -175,11 +175,11 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException e)
             {
-                results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                results = ConstructErrorResponse(Resources.Web_Service_Error, e);
             }
             catch (Exception e)
             {
-                results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                results = ConstructErrorResponse(Resources.Web_Service_Error, e);
             }
 
             analyticsInfo = new AnalyticsInfo();
@@ -212,7 +212,7 @@ namespace QlmLicenseLib
                 string enc_key = qlmLicense.WebServiceUtils.EncryptData(installID, qlmLicense.WebServiceUtils.CommunicationEncryptionKey, encryptionEncoding);
                 if (!qlmLicense.UseNetCoreServer(String.Empty))
                 {
-                    results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).UpdateLastAccessedDateAsync(QlmWebServiceUtils.soapExtension, enc_key).Result.response;
+                    results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).AnalyticsUpdateLastAccessedDateAsync(QlmWebServiceUtils.soapExtension, enc_key).Result.response;
                 }
                 else
                 {
@@ -221,11 +221,11 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException e)
             {
-                results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                results = ConstructErrorResponse(Resources.Web_Service_Error, e);
             }
             catch (Exception e)
             {
-                results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                results = ConstructErrorResponse(Resources.Web_Service_Error, e);
             }
 
             analyticsInfo = new AnalyticsInfo();
@@ -274,11 +274,11 @@ namespace QlmLicenseLib
                 }
                 catch (System.Net.WebException e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
                 catch (Exception e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
 
                 analyticsInfo = new AnalyticsInfo();
@@ -344,11 +344,11 @@ namespace QlmLicenseLib
                 }
                 catch (System.Net.WebException e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
                 catch (Exception e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
 
                 analyticsInfo = new AnalyticsInfo();
@@ -413,11 +413,11 @@ namespace QlmLicenseLib
                 }
                 catch (System.Net.WebException e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
                 catch (Exception e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
 
                 analyticsInfo = new AnalyticsInfo();
@@ -480,11 +480,11 @@ namespace QlmLicenseLib
                 }
                 catch (System.Net.WebException e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
                 catch (Exception e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
 
                 analyticsInfo = new AnalyticsInfo();
@@ -536,7 +536,7 @@ namespace QlmLicenseLib
 
                     if (!qlmLicense.UseNetCoreServer(String.Empty))
                     {
-                        results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).DeleteInstallAsync(QlmWebServiceUtils.soapExtension, enc_key).Result.response;
+                        results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).AnalyticsDeleteInstallAsync(QlmWebServiceUtils.soapExtension, enc_key).Result.response;
                     }
                     else
                     {
@@ -545,11 +545,11 @@ namespace QlmLicenseLib
                 }
                 catch (System.Net.WebException e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
                 catch (Exception e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
 
                 analyticsInfo = new AnalyticsInfo();
@@ -593,7 +593,7 @@ namespace QlmLicenseLib
                     string enc_key = qlmLicense.WebServiceUtils.EncryptData(installedDate.ToString(DataSetHelpers.DateFormat, CultureInfo.InvariantCulture), qlmLicense.WebServiceUtils.AdminEncryptionKey, encryptionEncoding);
                     if (!qlmLicense.UseNetCoreServer(String.Empty))
                     {
-                        results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).DeleteInstallsAsync(QlmWebServiceUtils.soapExtension, enc_key).Result.response;
+                        results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).AnalyticsDeleteInstallsAsync(QlmWebServiceUtils.soapExtension, enc_key).Result.response;
                     }
                     else
                     {
@@ -602,11 +602,11 @@ namespace QlmLicenseLib
                 }
                 catch (System.Net.WebException e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
                 catch (Exception e)
                 {
-                    results = ConstructErrorResponse(ErrorMessages.GetPrefix(), e);
+                    results = ConstructErrorResponse(Resources.Web_Service_Error, e);
                 }
 
                 analyticsInfo = new AnalyticsInfo();

@@ -281,7 +281,7 @@ namespace QlmLicenseLib
                 // reads it.
                 this.dbPath = databaseFile;
 
-                _secureDbPassword = Utils.StringToSecureString(dbPassword);
+                _secureDbPassword = PelreBex.LicenseUtils.StringToSecureString(dbPassword);
                 DetectDbProvider(databaseFile);
 
                 // If no DbInfo row is found, the call only fails when registerDb is false. With
@@ -941,12 +941,12 @@ namespace QlmLicenseLib
             // branches keep the password out of the logged text.
             if (this.DatabaseProvider.ToLower().Contains("ace"))
             {
-                conn.ConnectionString = string.Format("Provider={0};Data Source={1};Jet OLEDB:Database Password={2};", this.DatabaseProvider, this.dbPath, Utils.SecureStringToString(_secureDbPassword));
+                conn.ConnectionString = string.Format("Provider={0};Data Source={1};Jet OLEDB:Database Password={2};", this.DatabaseProvider, this.dbPath, PelreBex.LicenseUtils.SecureStringToString(_secureDbPassword));
                 LOG(QlmLogModule.Method, QlmLogLevels.Info, "GetOpenOleDbConnection", string.Format("Provider={0};Data Source={1}", this.DatabaseProvider, this.dbPath));
                 return conn;
             }
 
-            conn.ConnectionString = string.Format("Provider={0};Data Source={1};Jet OLEDB:Database Password={2};Persist Security Info=False;", this.DatabaseProvider, this.dbPath, Utils.SecureStringToString(_secureDbPassword));
+            conn.ConnectionString = string.Format("Provider={0};Data Source={1};Jet OLEDB:Database Password={2};Persist Security Info=False;", this.DatabaseProvider, this.dbPath, PelreBex.LicenseUtils.SecureStringToString(_secureDbPassword));
             LOG(QlmLogModule.Method, QlmLogLevels.Verbose, "GetOpenOleDbConnection", string.Format("Provider={0};Data Source={1}", this.DatabaseProvider, this.dbPath));
 
             return conn;

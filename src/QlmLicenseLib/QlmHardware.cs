@@ -327,7 +327,7 @@ namespace QlmLicenseLib
             bool onTerminalServer = false;
             try
             {
-                onTerminalServer = Utils.IsRunningOnTerminalServer();
+                onTerminalServer = new QlmHardware().RunningOnTerminalServer();
             }
             catch (Exception)
             {
@@ -370,7 +370,7 @@ namespace QlmLicenseLib
 
             // Off a terminal server this returns an empty string, which callers can treat as "not
             // applicable".
-            if (Utils.IsRunningOnTerminalServer())
+            if (new QlmHardware().RunningOnTerminalServer())
             {
                 int sessionId = WtsApiInterop.WTSGetActiveConsoleSessionId();
                 var remoteAddress = Utils.GetTerminalServicesClientIPAddress();

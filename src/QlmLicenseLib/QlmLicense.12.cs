@@ -55,8 +55,8 @@ public partial class QlmLicense : IQlmLicense, IDisposable
 
             if (useAsIs)
             {
-                var databaseTable = wsUtils.Encrypt(table,
-                    wsUtils.PassPhrase, encryptionEncoding);
+                var databaseTable = wsUtils.EncryptData(table,
+                    wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (EnableRestApi(webServiceUrl))
                 {
@@ -68,9 +68,9 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                     responseString = qlmService.UpdateDataSetAsync(QlmWebServiceUtils.soapExtension, databaseTable, dataSetBuffer, false).Result.result;
                 }
 
-                var responseLicenseInfo = LicenseInfoFactory.CreateLicenseInfo();
+                ILicenseInfo responseLicenseInfo = new LicenseInfo();
                 var responseError = string.Empty;
-                if (ParseResponse(responseString, ref responseLicenseInfo, ref responseError))
+                if (ParseResults(responseString, ref responseLicenseInfo, ref responseError))
                 {
                     success = true;
                 }
@@ -134,8 +134,8 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                         var xml = PrepareDataSetXml(contents);
                         xmlDocument.LoadXml(xml);
 
-                        var databaseTable = wsUtils.Encrypt(table,
-                            wsUtils.PassPhrase, encryptionEncoding);
+                        var databaseTable = wsUtils.EncryptData(table,
+                            wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                         var batchBuffer = ConvertToBytes(xmlDocument.OuterXml);
 
@@ -151,9 +151,9 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                             batchResponse = qlmService.UpdateDataSetAsync(QlmWebServiceUtils.soapExtension, databaseTable, batchBuffer, previousBatchSent).Result.result;
                         }
 
-                        var responseLicenseInfo = LicenseInfoFactory.CreateLicenseInfo();
+                        ILicenseInfo responseLicenseInfo = new LicenseInfo();
                         var responseError = string.Empty;
-                        if (ParseResponse(batchResponse, ref responseLicenseInfo, ref responseError) == false)
+                        if (ParseResults(batchResponse, ref responseLicenseInfo, ref responseError) == false)
                         {
                             errorMessage = errorMessage + responseError;
 
@@ -181,16 +181,16 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         catch (WebException webException)
         {
             errorMessage = errorMessage +
-                string.Format(Utils.CannotConnectToMsmqWebService + webException.Message);
+                string.Format(Resources.CannotConnectToMsmqWebService + webException.Message);
         }
         catch (AggregateException ex)
         {
             if (ex.HResult == -2146233088)
             {
                 SendDataSetFile(webServiceUrl, dataSetFile, table, out string fileResponse);
-                var fileLicenseInfo = LicenseInfoFactory.CreateLicenseInfo();
+                ILicenseInfo fileLicenseInfo = new LicenseInfo();
                 var fileError = string.Empty;
-                if (ParseResponse(fileResponse, ref fileLicenseInfo, ref fileError))
+                if (ParseResults(fileResponse, ref fileLicenseInfo, ref fileError))
                 {
                     success = true;
                 }
@@ -217,9 +217,9 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             var dataSet = string.Empty;
             QlmInternalMethods.GetDataSet(this, webServiceUrl, table, query, 1, out dataSet, out string responseString);
 
-            var responseLicenseInfo = LicenseInfoFactory.CreateLicenseInfo();
+            ILicenseInfo responseLicenseInfo = new LicenseInfo();
             var responseError = string.Empty;
-            if (ParseResponse(responseString, ref responseLicenseInfo, ref responseError))
+            if (ParseResults(responseString, ref responseLicenseInfo, ref responseError))
             {
                 var ds = Utils.ConvertXmlToDataSet(dataSet);
                 if (ds != null && ds.Tables.Count > 0)
@@ -289,8 +289,8 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 retryWithoutBatches = false;
                 QlmInternalMethods.GetDataSet(this, webServiceUrl, tableName, fn, maxBatchSize, out dataSet, out string responseString);
 
-                var responseLicenseInfo = LicenseInfoFactory.CreateLicenseInfo();
-                if (ParseResponse(responseString, ref responseLicenseInfo, ref errorMessage) == false)
+                ILicenseInfo responseLicenseInfo = new LicenseInfo();
+                if (ParseResults(responseString, ref responseLicenseInfo, ref errorMessage) == false)
                 {
                     continue;
                 }
@@ -405,8 +405,8 @@ public partial class QlmLicense : IQlmLicense, IDisposable
 
         try
         {
-            var databaseTable = wsUtils.Encrypt(table,
-                wsUtils.PassPhrase, encryptionEncoding);
+            var databaseTable = wsUtils.EncryptData(table,
+                wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
             if (EnableRestApi(webServiceUrl))
             {
@@ -420,7 +420,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         }
         catch (WebException webException)
         {
-            response = CreateNetworkWebExceptionMessage(Utils.CannotConnectToMsmqWebService, webException, webServiceUrl);
+            response = CreateNetworkWebExceptionMessage(Resources.CannotConnectToMsmqWebService, webException, webServiceUrl);
         }
 
         return success;
@@ -437,8 +437,8 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         try
         {
             var tableName = "EmailLogs";
-            var databaseTable = wsUtils.Encrypt(tableName,
-                wsUtils.PassPhrase, encryptionEncoding);
+            var databaseTable = wsUtils.EncryptData(tableName,
+                wsUtils.CommunicationEncryptionKey, encryptionEncoding);
             var passphrase = Utils.PassPhrase;
             if (EnableRestApi(webServiceUrl))
             {
@@ -493,8 +493,8 @@ public partial class QlmLicense : IQlmLicense, IDisposable
 
         try
         {
-            var databaseFieldName = wsUtils.Encrypt(fieldName,
-                wsUtils.PassPhrase, encryptionEncoding);
+            var databaseFieldName = wsUtils.EncryptData(fieldName,
+                wsUtils.CommunicationEncryptionKey, encryptionEncoding);
             if (EnableRestApi(webServiceUrl))
             {
                 response = QlmInternalMethods.GetCustomersInfo(this, _webServiceUrl: RestApiUrl(webServiceUrl), databaseFieldName: databaseFieldName, fieldOperator: fieldOperator, fieldValue: fieldValue, dataSet: out dataSetData);
@@ -518,7 +518,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         }
         catch (WebException webException)
         {
-            response = CreateNetworkWebExceptionMessage(Utils.CannotConnectToMsmqWebService, webException, webServiceUrl);
+            response = CreateNetworkWebExceptionMessage(Resources.CannotConnectToMsmqWebService, webException, webServiceUrl);
         }
 
         dataSet = Utils.ConvertXmlToDataSet(dataSetData);

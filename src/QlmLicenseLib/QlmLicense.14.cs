@@ -393,7 +393,7 @@ namespace QlmLicenseLib
                                 // other AggregateExceptions leave response and dataSet empty.
                                 if (Marshal.GetHRForException(ex) == -2146233088)
                                 {
-                                    LogEvent(SoftwareLicensingLogging.EventLogLevel.Information,
+                                    LogEvent((int)System.Diagnostics.EventLogEntryType.Information,
                                         745,
                                         THIS_MODULE, string.Format("GetLicenseKeyInformation method not found on server. Trying GetLicenseInfo..."));
 
@@ -407,7 +407,7 @@ namespace QlmLicenseLib
                             }
                             catch (Exception ex)
                             {
-                                LogEvent(SoftwareLicensingLogging.EventLogLevel.Error,
+                                LogEvent((int)System.Diagnostics.EventLogEntryType.Error,
                                     760,
                                     THIS_MODULE, string.Format("Exception in GetLicenseKeyInformation: {0},", ex.Message));
                             }
@@ -419,13 +419,13 @@ namespace QlmLicenseLib
             {
                 //Could not communicate with server LKM server
                 response = ConstructErrorResponse(Resources.ILGLI_00075, ex, webServiceUrl);
-                LogEvent(SoftwareLicensingLogging.EventLogLevel.Error,
+                LogEvent((int)System.Diagnostics.EventLogEntryType.Error,
                     750,
                     THIS_MODULE, string.Format("Exception in GetLicenseKeyInformation: {0},", ex.Message));
             }
             catch (Exception ex)
             {
-                LogEvent(SoftwareLicensingLogging.EventLogLevel.Error,
+                LogEvent((int)System.Diagnostics.EventLogEntryType.Error,
                     755,
                     THIS_MODULE, string.Format("Exception in GetLicenseKeyInformation: {0},", ex.Message));
                 // Non-web exceptions, including any rethrown from the nested handlers, become a
@@ -484,21 +484,21 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        LogEvent(SoftwareLicensingLogging.EventLogLevel.Warning,
+                        LogEvent((int)System.Diagnostics.EventLogEntryType.Warning,
                             775,
                             THIS_MODULE, "No license found for activation key: " + activationKey + ". Dataset: " + dataSet);
                     }
                 }
                 else
                 {
-                    LogEvent(SoftwareLicensingLogging.EventLogLevel.Warning,
+                    LogEvent((int)System.Diagnostics.EventLogEntryType.Warning,
                         770,
                         THIS_MODULE, "No license found for activation key: " + activationKey + ". Dataset: " + dataSet);
                 }
             }
             catch (Exception ex)
             {
-                LogEvent(SoftwareLicensingLogging.EventLogLevel.Error,
+                LogEvent((int)System.Diagnostics.EventLogEntryType.Error,
                     765,
                     THIS_MODULE, string.Format("Exception in ConvertDataSetToLicenseInfo: {0},", ex.Message));
             }

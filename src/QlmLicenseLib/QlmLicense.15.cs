@@ -312,7 +312,7 @@ namespace QlmLicenseLib
                     QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     // Wait blocks until the SOAP call finishes. A failure comes out as an
                     // AggregateException, which the WebException catch below does not handle.
-                    webService.LogEventAsync(QlmWebServiceUtils.soapExtension, encsource, eventID, (QlmAspService.QlmEventType)type, category, details).Wait();
+                    webService.RemoteLogEventAsync(QlmWebServiceUtils.soapExtension, encsource, eventID, (QlmAspService.QlmEventType)type, category, details).Wait();
                 }
             }
             catch (WebException)

@@ -142,10 +142,10 @@ namespace QlmLicenseLib
 
                         if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                         {
-                            QlmLogFile.AppendData(QlmTraceLevel.EInfo, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                            LogInfo(0, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
                             // The key name is encrypted the same way it is encrypted when stored,
                             // so the delete targets the stored entry rather than the plain name.
-                            key = wsUtils.Encrypt(key, wsUtils.ENCRYPTION_KEY, encryptionEncoding);
+                            key = wsUtils.EncryptData(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                         }
 
                         ret = QlmRegistryUtils.DeleteKeys(this.guid, key, storeKeysOption, this.write32bitRegistryEntries, this.overrideKeyStoreRegistry, out write32, out readFromPreviousVersion32, out errorMessage);
@@ -186,8 +186,8 @@ namespace QlmLicenseLib
 
                         if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                         {
-                            QlmLogFile.AppendData(QlmTraceLevel.EInfo, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
-                            key = wsUtils.Encrypt(key, wsUtils.ENCRYPTION_KEY, encryptionEncoding);
+                            LogInfo(0, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                            key = wsUtils.EncryptData(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                         }
 
                         ret = QlmFileUtils.SetKeyForSection(path, sectionName, key, string.Empty, forceKey: true, basePath: basePath, errorMessage: out errorMessage);
@@ -231,7 +231,7 @@ namespace QlmLicenseLib
 
             if (storeKeysTo == EStoreKeysTo.EFile)
             {
-                QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ReadkeysFromPlainTextFile", QlmLiterals.ResString("ReadkeysFromPlainTextFile") + ": " + this.guid);
+                LogInfo(0, "ReadkeysFromPlainTextFile", QlmLiterals.ResString("ReadkeysFromPlainTextFile") + ": " + this.guid);
                 key = QlmNativeFiles.ReadFromNewFileFormat(this.guid, this.favorMachineLevelLicenseKey, this.readPreviousVersionKeys);
             }
             else if ((storeKeysTo == EStoreKeysTo.ERegistry) && (favorMachine))
@@ -240,7 +240,7 @@ namespace QlmLicenseLib
                 {
                     return false;
                 }
-                QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + ": " + this.guid);
+                LogInfo(0, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + ": " + this.guid);
                 key = QlmRegistryUtils.ReadFromRegistry(this.guid, this.favorMachineLevelLicenseKey, this.overrideKeyStoreRegistry);
 
                 // With no algorithm selected the stored value is still expected to be encrypted
@@ -248,17 +248,17 @@ namespace QlmLicenseLib
                 // name.
                 if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                 {
-                    QlmLogFile.AppendData(QlmTraceLevel.EInfo, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                    LogInfo(0, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
                     string outVal = string.Empty;
                     string outError = string.Empty;
-                    if (wsUtils.TryDecrypt(key, wsUtils.ENCRYPTION_KEY, encryptionEncoding, out outVal, out outError))
+                    if (wsUtils.TryDecrypt(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding, out outVal, out outError))
                     {
                         key = outVal;
-                        QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (Decrypted)");
+                        LogInfo(0, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (Decrypted)");
                     }
                     else if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                     {
-                        QlmLogFile.AppendData(QlmTraceLevel.EError, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (WARNING)");
+                        LogEvent(1, 0, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (WARNING)");
                         // A value that fails to decrypt is treated as absent, so both keys come
                         // back empty and the method returns false.
                         key = string.Empty;//should consider this key obsolete key
@@ -267,23 +267,23 @@ namespace QlmLicenseLib
             }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
-                QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ReadkeysFromCommonDataFile", QlmLiterals.ResString("ReadkeysFromCommonDataFile"));
+                LogInfo(0, "ReadkeysFromCommonDataFile", QlmLiterals.ResString("ReadkeysFromCommonDataFile"));
                 string path = this.GetStoreFilePath();
                 string basePath = this.GetStoreFileBasePath();
                 key = QlmFileUtils.ReadFromNewFileFormat(path, basePath);
                 if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                 {
-                    QlmLogFile.AppendData(QlmTraceLevel.EInfo, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                    LogInfo(0, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
                     string outVal = string.Empty;
                     string outError = string.Empty;
-                    if (wsUtils.TryDecrypt(key, wsUtils.ENCRYPTION_KEY, encryptionEncoding, out outVal, out outError))
+                    if (wsUtils.TryDecrypt(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding, out outVal, out outError))
                     {
                         key = outVal;
-                        QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (Decrypted)");
+                        LogInfo(0, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (Decrypted)");
                     }
                     else
                     {
-                        QlmLogFile.AppendData(QlmTraceLevel.EError, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (WARNING)");
+                        LogEvent(1, 0, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (WARNING)");
                         key = string.Empty;//should consider this key obsolete key
                     }
                 }
@@ -322,7 +322,7 @@ namespace QlmLicenseLib
             errorMessage = string.Empty;
             try
             {
-                QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileNow", settingsFile, this.guid));
+                LogInfo(0, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileNow", settingsFile, this.guid));
                 // Resolved to a full path so relative names are read from the current directory
                 // and logged unambiguously.
                 settingsFile = Path.GetFullPath(settingsFile);
@@ -331,12 +331,12 @@ namespace QlmLicenseLib
 
                 if (ret == false)
                 {
-                    QlmLogFile.AppendData(QlmTraceLevel.EError, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileFailed", settingsFile, this.guid, errorMessage));
+                    LogEvent(1, 0, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileFailed", settingsFile, this.guid, errorMessage));
                 }
             }
             catch (Exception ex)
             {
-                QlmLogFile.AppendData(QlmTraceLevel.EError, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileException", settingsFile, this.guid, ExceptionUtils.GetExceptionMessage(ex), errorMessage));
+                LogEvent(1, 0, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileException", settingsFile, this.guid, ExceptionUtils.GetExceptionMessage(ex), errorMessage));
                 errorMessage = ExceptionUtils.GetExceptionMessage(ex);
             }
             return ret;
@@ -359,7 +359,7 @@ namespace QlmLicenseLib
                     // byte-order mark.
                     preamble = Encoding.UTF8.GetString(enc.GetPreamble());
                     settingsContent = settingsContent.Remove(0, preamble.Length);
-                    QlmLogFile.AppendData(QlmTraceLevel.EInfo, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentFirstChar", settingsContent.Substring(0, Math.Min(100, settingsContent.Length))));
+                    LogInfo(0, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentFirstChar", settingsContent.Substring(0, Math.Min(100, settingsContent.Length))));
                 }
 
                 // The content is validated whether or not an encoding declaration was found; only
@@ -367,12 +367,12 @@ namespace QlmLicenseLib
                 ret = QlmLicensingRev3.ValidateSettingsContent(this.guid, settingsContent, out errorMessage);
                 if (ret == false)
                 {
-                    QlmLogFile.AppendData(QlmTraceLevel.EError, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentFailed", this.guid, errorMessage));
+                    LogEvent(1, 0, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentFailed", this.guid, errorMessage));
                 }
             }
             catch (Exception ex)
             {
-                QlmLogFile.AppendData(QlmTraceLevel.EError, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentException", this.guid, ExceptionUtils.GetExceptionMessage(ex), errorMessage));
+                LogEvent(1, 0, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentException", this.guid, ExceptionUtils.GetExceptionMessage(ex), errorMessage));
                 errorMessage = ExceptionUtils.GetExceptionMessage(ex);
             }
             return ret;

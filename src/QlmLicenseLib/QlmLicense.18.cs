@@ -481,21 +481,21 @@ namespace QlmLicenseLib
             // LoadXml, which throws an XmlException instead.
             if (String.IsNullOrEmpty(settingsXml))
             {
-                throw new QlmException(string.Format("{0}/{1}", _("Empty XML settings string"), settingsXml));
+                throw new QlmExceptionDebugger(string.Format("{0}/{1}", _("Empty XML settings string"), settingsXml));
             }
             // Only the first 100 characters are logged, so long settings text is not written out
             // in full.
-            Log(LogLevel.Info, "QlmLicense.LoadSettingsXml", _("Loading QLM settings from XML string:") + settingsXml.Substring(0, Math.Min(100, settingsXml.Length)));
+            LogInfo(0, "QlmLicense.LoadSettingsXml", _("Loading QLM settings from XML string:") + settingsXml.Substring(0, Math.Min(100, settingsXml.Length)));
 
             Encoding encoding;
-            if (QlmHelpers.hasUTF8EncodingAttribute(settingsXml, out encoding))
+            if (QlmXmlUtils.HasBOM(settingsXml, out encoding))
             {
                 // When the text declares UTF-8, characters are removed from the start to match the
                 // length of the encoding's preamble decoded as UTF-8. This strips a leading byte
                 // order mark before parsing.
                 var newString = Encoding.UTF8.GetString(encoding.GetPreamble());
                 settingsXml = settingsXml.Remove(0, newString.Length);
-                Log(LogLevel.Info, "QlmLicense.LoadSettingsXml", _("Loading new settings:") + settingsXml.Substring(0, Math.Min(100, settingsXml.Length)));
+                LogInfo(0, "QlmLicense.LoadSettingsXml", _("Loading new settings:") + settingsXml.Substring(0, Math.Min(100, settingsXml.Length)));
             }
 
             var tmpDoc = new XmlDocument();
@@ -503,9 +503,9 @@ namespace QlmLicenseLib
             tmpDoc.XmlResolver = null;
 
             tmpDoc.LoadXml(settingsXml);
-            Log(LogLevel.Info, "QlmLicense.LoadSettingsXml", _("XML settings string parsed."));
-            LoadSettingsXmlDoc(tmpDoc);
-            Log(LogLevel.Info, "QlmLicense.LoadSettingsXml", _("Settings loaded from XML string."));
+            LogInfo(0, "QlmLicense.LoadSettingsXml", _("XML settings string parsed."));
+            LoadSettings(tmpDoc);
+            LogInfo(0, "QlmLicense.LoadSettingsXml", _("Settings loaded from XML string."));
         }
 
         /// <summary>
@@ -517,12 +517,12 @@ namespace QlmLicenseLib
         {
             // The path is resolved before the existence check, so the error message shows the
             // resolved path.
-            settingsXmlFile = QlmHelpers.ResolveFullPath(settingsXmlFile);
+            settingsXmlFile = string.IsNullOrEmpty(settingsXmlFile) ? settingsXmlFile : Path.GetFullPath(settingsXmlFile);
             if (string.IsNullOrEmpty(settingsXmlFile) || !File.Exists(settingsXmlFile))
             {
                 var s = string.Format("{0} {1}", _("QLM settings file not found:"), settingsXmlFile);
-                Log(LogLevel.Error, "QlmLicense.LoadSettings", s);
-                throw new QlmException(s);
+                LogEvent(1, 0, "QlmLicense.LoadSettings", s);
+                throw new QlmExceptionDebugger(s);
             }
             var tmpDoc = new XmlDocument();
             using (XmlTextReader tmpReader = new XmlTextReader(settingsXmlFile))
@@ -531,11 +531,11 @@ namespace QlmLicenseLib
                 // reader.
                 tmpReader.XmlResolver = null;
                 tmpDoc.Load(tmpReader);
-                Log(LogLevel.Info, "QlmLicense.LoadSettings", string.Format("{0} {1}", _("Settings loaded from XML file:"), settingsXmlFile));
+                LogInfo(0, "QlmLicense.LoadSettings", string.Format("{0} {1}", _("Settings loaded from XML file:"), settingsXmlFile));
 
                 // Settings are applied while the reader is still open; the file is released only
                 // after LoadSettingsXmlDoc returns.
-                LoadSettingsXmlDoc(tmpDoc);
+                LoadSettings(tmpDoc);
             }
         }
 
@@ -550,7 +550,7 @@ namespace QlmLicenseLib
             {
                 // A value ending in '=' is treated as Base64 and decoded with encryptionEncoding;
                 // any other value is used as it is.
-                result = data.EndsWith("=") ? QlmHelpers.Base64Decode(data, encryptionEncoding) : data;
+                result = data.EndsWith("=") ? encryptionEncoding.GetString(Convert.FromBase64String(data)) : data;
             }
 
             // The plain property is read only when the encrypted one is missing or decodes to an

@@ -351,7 +351,7 @@ namespace QlmLicenseLib
                 s = Regex.Replace(s, StringTable.GetString2(777767), (this.ProxyUrl == null ? string.Empty : this.ProxyUrl), RegexOptions.IgnoreCase);
                 // The same inputs always give the same MD5 text, so the result can be rebuilt from
                 // the same id, key and proxy.
-                s = Utils.GetMD5EncryptedText(s);
+                s = QlmMisc.CalculateMd5Hash(s);
             }
             return s;
         }
@@ -368,7 +368,7 @@ namespace QlmLicenseLib
             {
                 s = Regex.Replace(s, StringTable.GetString2(778160), (this.PrivateKey == null ? string.Empty : this.PrivateKey), RegexOptions.IgnoreCase);
                 s = Regex.Replace(s, StringTable.GetString2(778124), (this.ProxyUrl == null ? string.Empty : this.ProxyUrl), RegexOptions.IgnoreCase);
-                s = Utils.GetMD5EncryptedText(s);
+                s = QlmMisc.CalculateMd5Hash(s);
             }
             return s;
         }
@@ -376,11 +376,11 @@ namespace QlmLicenseLib
         internal string BuildUrlWithSuffix(string suffix)
         {
             string location = this.DataFileLocation;
-            string namePart = Utils.GetFileNamePart(location);
+            string namePart = Path.GetFileName(location);
 
             // The result is the base part of the data file location, a separator from the table,
             // the suffix, and then the file name part.
-            return string.Concat(Utils.GetBasePart(location), StringTable.GetString2(778119), suffix, namePart);
+            return string.Concat(Path.GetDirectoryName(location), StringTable.GetString2(778119), suffix, namePart);
         }
 
         private string ReadStringSetting(XmlNamespaceManager nsmgr, XmlNode parentNode, string property, string defaultValue)
@@ -472,7 +472,7 @@ namespace QlmLicenseLib
 
                 // Only the cleaned key is encrypted with the transaction key. The server is
                 // expected to decrypt it the same way.
-                sRequest = wsUtils.Encrypt(activationKey, wsUtils.TransactionSecuredKey, this.encryptionEncoding);
+                sRequest = wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, this.encryptionEncoding);
 
                 // .NET Core servers are reached through the license server URL. Other servers are
                 // reached through the SOAP proxy.
@@ -536,7 +536,7 @@ namespace QlmLicenseLib
                 activationKey = activationKey.Trim();
 
                 string sRequest = string.Empty;
-                sRequest = wsUtils.Encrypt(activationKey, wsUtils.TransactionSecuredKey, this.encryptionEncoding);
+                sRequest = wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, this.encryptionEncoding);
 
                 if (this.IsNetCoreServer(webServiceUrl))
                 {
@@ -596,7 +596,7 @@ namespace QlmLicenseLib
 
                 // Only the property name is encrypted. The category is sent as plain text in both
                 // paths.
-                sRequest = wsUtils.Encrypt(property, wsUtils.TransactionSecuredKey, this.encryptionEncoding);
+                sRequest = wsUtils.EncryptData(property, wsUtils.CommunicationEncryptionKey, this.encryptionEncoding);
 
                 if (this.IsNetCoreServer(webServiceUrl))
                 {

@@ -36,7 +36,7 @@ namespace QlmLicenseLib
             try
             {
                 // encrypt before network transmission
-                string encryptedProp = wsUtils.EncryptString(property, encryptionEncoding);
+                string encryptedProp = wsUtils.EncryptData(property, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 // The URL decides the transport. The .NET Core path receives the URL after
                 // ResolveWebServiceUrl, while the SOAP client gets the raw URL.
@@ -88,7 +88,7 @@ namespace QlmLicenseLib
                     filter = "LC;PUB;ST" + filter;
 
                 // encrypt before network transmission
-                string encryptedFilter = wsUtils.EncryptString(filter, encryptionEncoding);
+                string encryptedFilter = wsUtils.EncryptData(filter, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (IsNetCoreServer(webServiceUrl))
                 {
@@ -134,10 +134,10 @@ namespace QlmLicenseLib
             try
             {
                 // encrypt before network transmission
-                string encryptedActivationKey = wsUtils.EncryptString(activationKey, encryptionEncoding);
+                string encryptedActivationKey = wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                 // Both keys are encrypted with the same encoding before the transport is chosen,
                 // so either path receives identical ciphertext.
-                string encryptedComputerKey = wsUtils.EncryptString(computerKey, encryptionEncoding);
+                string encryptedComputerKey = wsUtils.EncryptData(computerKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (IsNetCoreServer(webServiceUrl))
                 {
@@ -180,7 +180,7 @@ namespace QlmLicenseLib
             try
             {
                 // encrypt
-                string encryptedProps = wsUtils.EncryptString(propertiesXml, encryptionEncoding);
+                string encryptedProps = wsUtils.EncryptData(propertiesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (IsNetCoreServer(webServiceUrl))
                     status = UploadServerPropertiesNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProps);
@@ -222,7 +222,7 @@ namespace QlmLicenseLib
             try
             {
                 // encrypt
-                string encryptedProps = wsUtils.EncryptString(propertiesXml, encryptionEncoding);
+                string encryptedProps = wsUtils.EncryptData(propertiesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (IsNetCoreServer(webServiceUrl))
                     status = UploadServerPropertiesExNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProps);
@@ -261,7 +261,7 @@ namespace QlmLicenseLib
             try
             {
                 // encrypt
-                string encryptedProps = wsUtils.EncryptString(propertiesXml, encryptionEncoding);
+                string encryptedProps = wsUtils.EncryptData(propertiesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (IsNetCoreServer(webServiceUrl))
                     status = SetServerPropertiesNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProps);
@@ -304,7 +304,7 @@ namespace QlmLicenseLib
                 SetSecurityPolicy(webServiceUrl);
 
                 // encrypt
-                string encryptedVal = wsUtils.EncryptString(name, encryptionEncoding);
+                string encryptedVal = wsUtils.EncryptData(name, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 try
                 {

@@ -67,7 +67,7 @@ namespace QlmLicenseLib
                 {
                     // Keys are masked as "***" when present and logged empty when absent, so
                     // secrets never reach the log; the computer ID is logged as is.
-                    Log(ELLType.Debug, "PublishAnalyticsToServer", string.Format("activationKey | {0} -- computerKey | {1} -- computerID | {2}", string.IsNullOrEmpty(activationKey) ? string.Empty : "***", string.IsNullOrEmpty(computerKey) ? string.Empty : "***", computerID));
+                    LogInfo(0, "PublishAnalyticsToServer", string.Format("activationKey | {0} -- computerKey | {1} -- computerID | {2}", string.IsNullOrEmpty(activationKey) ? string.Empty : "***", string.IsNullOrEmpty(computerKey) ? string.Empty : "***", computerID));
                     analytics = GetOrCreateAnalytics();
                     analyticsID = GetAnalyticsID(analytics, ref errorMessage);
                     // A computer key, when present and not blank, takes precedence over the
@@ -75,41 +75,41 @@ namespace QlmLicenseLib
                     bool bUseComputerKey = !string.IsNullOrWhiteSpace(computerKey);
                     string key = bUseComputerKey == true ? computerKey : activationKey;
                     int crc32Code = CRC32.GetFileCRC32Code(key);
-                    Log(ELLType.Debug, "PublishAnalyticsToServer", string.Format("analyticsID | {0}", analyticsID));
+                    LogInfo(0, "PublishAnalyticsToServer", string.Format("analyticsID | {0}", analyticsID));
                     // No stored analytics ID means this installation has not been published yet: a
                     // new record is added and its ID saved; otherwise the existing record is
                     // updated.
                     if (string.IsNullOrWhiteSpace(analyticsID))
                     {
-                        Log(ELLType.Debug, "PublishAnalyticsToServer", "calling AqAddNewAnalyticsData");
+                        LogInfo(0, "PublishAnalyticsToServer", "calling AqAddNewAnalyticsData");
                         if (AddNewAnalyticsData(analytics, IisApplicationName, analytics.Origin, Environment.MachineName, computerID, activationKey, computerKey, crc32Code, GetVersion(), GetWebServiceProtocolVersion(), GetWebServiceVersion(), customData1, customData2, customData3, ref analyticsID) == true)
                         {
-                            Log(ELLType.Debug, "PublishAnalyticsToServer", string.Format("AqAddNewAnalyticsData success | errorMessage | {0}", analyticsID));
+                            LogInfo(0, "PublishAnalyticsToServer", string.Format("AqAddNewAnalyticsData success | errorMessage | {0}", analyticsID));
                             // The ID is saved only after a successful add, so a failed add is
                             // retried as a new record on the next publish.
                             SaveAnalyticsID(analytics, analyticsID, ref errorMessage);
                         }
                         else
                         {
-                            Log(ELLType.Error, "PublishAnalyticsToServer", string.Format("AqAddNewAnalyticsData failed | errorMessage | {0}", errorMessage));
+                            LogEvent(1, 0, "PublishAnalyticsToServer", string.Format("AqAddNewAnalyticsData failed | errorMessage | {0}", errorMessage));
                         }
                     }
                     else
                     {
-                        Log(ELLType.Debug, "PublishAnalyticsToServer", string.Format("AqAddNewAnalyticsData not called | analyticsID | {0}",analyticsID));
+                        LogInfo(0, "PublishAnalyticsToServer", string.Format("AqAddNewAnalyticsData not called | analyticsID | {0}",analyticsID));
                         if (UpdateAnalyticsData(analytics, analyticsID, IisApplicationName, analytics.Origin, Environment.MachineName, computerID, activationKey, computerKey, crc32Code, GetVersion(), GetWebServiceProtocolVersion(), GetWebServiceVersion(), customData1, customData2, customData3) == true)
                         {
-                            Log(ELLType.Debug, "PublishAnalyticsToServer", string.Format("UpdateAnalyticsData success | analyticsID | {0}", analyticsID));
+                            LogInfo(0, "PublishAnalyticsToServer", string.Format("UpdateAnalyticsData success | analyticsID | {0}", analyticsID));
                         }
                         else
                         {
-                            Log(ELLType.Error, "PublishAnalyticsToServer", "UpdateAnalyticsData failed");
+                            LogEvent(1, 0, "PublishAnalyticsToServer", "UpdateAnalyticsData failed");
                         }
                     }
                 }
                 catch (Exception ex)
                 {
-                    Log(ELLType.Error, "PublishAnalyticsToServer", string.Format("Exception | {0}", GetBestMessage(ex)));
+                    LogEvent(1, 0, "PublishAnalyticsToServer", string.Format("Exception | {0}", GetBestMessage(ex)));
                     SetLastErrorMessage(GetBestMessage(ex));
                 }
             }
@@ -191,7 +191,7 @@ namespace QlmLicenseLib
                         {
                         }
                         errorMessage = string.Format("Multiple {0} instances on the terminal server is not allowed. InstancesPerSession | {1}. MaximumInstancesPerSession | {2}. Found | {3}", fileName, otherSesInstances, MaxInstancesPerSession, sb.ToString());
-                        Log(ELLType.Debug, "QlmLicense.SysConfigCanRun", errorMessage);
+                        LogInfo(0, "QlmLicense.SysConfigCanRun", errorMessage);
                         return true;
                     }
                 }
@@ -199,7 +199,7 @@ namespace QlmLicenseLib
                 {
                     // On an exception the result is false, so the run is not blocked by a failed
                     // count.
-                    Log(ELLType.Error, "QlmLicense.SysConfigCanRun", string.Format("Exception | {0}", GetBestMessage(ex)));
+                    LogEvent(1, 0, "QlmLicense.SysConfigCanRun", string.Format("Exception | {0}", GetBestMessage(ex)));
                 }
             }
 
@@ -338,7 +338,7 @@ namespace QlmLicenseLib
             bool inCallback = false;
             try
             {
-                Log(ELLType.Debug, "QlmTimerEvent", string.Format("Start | offlinePeriodExceededAction | {0} | ls | {1} | ld | {2}", OfflineCheckMode, OfflinePeriodExceededAction, OfflineDaysLimit));
+                LogInfo(0, "QlmTimerEvent", string.Format("Start | offlinePeriodExceededAction | {0} | ls | {1} | ld | {2}", OfflineCheckMode, OfflinePeriodExceededAction, OfflineDaysLimit));
                 // Timer callbacks can overlap when a check outlasts the timer period; a second
                 // entry returns at once instead of running the offline check twice.
                 if (inTimerCallback == true)
@@ -346,7 +346,7 @@ namespace QlmLicenseLib
                     // Records that another callback still owns the busy flag, so the finally block
                     // does not clear it underneath that callback.
                     inCallback = true;
-                    Log(ELLType.Debug, "QlmTimerEvent", "Call is still in progress from previous call! Nothing to do.");
+                    LogInfo(0, "QlmTimerEvent", "Call is still in progress from previous call! Nothing to do.");
                     return;
                 }
                 inTimerCallback = true;
@@ -359,7 +359,7 @@ namespace QlmLicenseLib
                     {
                         if (string.IsNullOrWhiteSpace(computerKey))
                         {
-                            Log(ELLType.Error, "QlmTimerEvent", "Both keys are not defined");
+                            LogEvent(1, 0, "QlmTimerEvent", "Both keys are not defined");
                             return;
                         }
                     }
@@ -370,7 +370,7 @@ namespace QlmLicenseLib
                             // A computer key without a computer ID cannot be checked, so the check
                             // falls back to the activation key alone.
                             computerKey = string.Empty;
-                            Log(ELLType.Warning, "QlmTimerEvent", " ClientBrands.OnlineWithOfflineMode specified with ComputerID; Assuming the end user is now using a component/plug-in licensed with a .NET activation key; Using Trial offline storage instead.");
+                            LogEvent(2, 0, "QlmTimerEvent", " ClientBrands.OnlineWithOfflineMode specified with ComputerID; Assuming the end user is now using a component/plug-in licensed with a .NET activation key; Using Trial offline storage instead.");
                         }
                     }
 
@@ -382,24 +382,24 @@ namespace QlmLicenseLib
                         string errorMessage = string.Empty;
                         if (IsWithinOfflinePeriod(string.Empty, activationKey, computerKey, computerID, ref offlinePeriodCodeStatus, ref errorMessage) == false)
                         {
-                            Log(ELLType.Warning, "QlmTimerEvent", String.Format("offlinePeriodExceededAction | {0}", OfflinePeriodExceededAction));
+                            LogEvent(2, 0, "QlmTimerEvent", String.Format("offlinePeriodExceededAction | {0}", OfflinePeriodExceededAction));
                             if (offlinePeriodExceededAction == EOfflinePeriodExceededAction.AutoDeactivateProduct)
                             {
-                                Log(ELLType.Warning, "QlmTimerEvent", "Calling DeactivateProduct()");
+                                LogEvent(2, 0, "QlmTimerEvent", "Calling DeactivateProduct()");
                                 // This action ends the process with exit code 4; no code after
                                 // this call runs.
                                 Environment.Exit(4);
                             }
                             else if (offlinePeriodExceededAction == EOfflinePeriodExceededAction.ThrowException)
                             {
-                                Log(ELLType.Warning, "QlmTimerEvent", "Throwing System.Exception");
+                                LogEvent(2, 0, "QlmTimerEvent", "Throwing System.Exception");
                                 // This exception is caught below and only recorded as the last
                                 // error message, so it never reaches the timer's caller.
                                 throw new Exception(errorMessage);
                             }
                             else if (offlinePeriodExceededAction == EOfflinePeriodExceededAction.FireEvent)
                             {
-                                Log(ELLType.Debug, "QlmTimerEvent", "Firing offline days event...");
+                                LogInfo(0, "QlmTimerEvent", "Firing offline days event...");
                                 OfflinePeriodExceeded_EventArgs ev = new OfflinePeriodExceeded_EventArgs();
                                 ev.ErrorMessage = errorMessage;
                                 ev.CodeStatus = offlinePeriodCodeStatus;
@@ -419,7 +419,7 @@ namespace QlmLicenseLib
                             }
                         }
                         else
-                            Log(ELLType.Debug, "QlmTimerEvent", "Offline periods - Do nothing");
+                            LogInfo(0, "QlmTimerEvent", "Offline periods - Do nothing");
                     }
                 }
             }

@@ -272,7 +272,7 @@ namespace QlmLicenseLib
                 string errorMsg = string.Empty;
                 if (!LicenseUtils.IsLicenseValid(LicenseUtils.GetCurrentLicense(), out errorMsg))
                 {
-                    throw new QlmException(errorMsg);
+                    throw new QlmExceptionDebugger(errorMsg);
                 }
 
             }
@@ -312,7 +312,7 @@ namespace QlmLicenseLib
                             // With throwException false, the activation UI is shown instead and
                             // the method returns false.
                             if (throwException)
-                                throw new QlmException(errorMessage);
+                                throw new QlmExceptionDebugger(errorMessage);
                             else
                                 QLicense.DisplayActivationUI(this, errorMessage, null, webServiceUrl);
                         }
@@ -337,7 +337,7 @@ namespace QlmLicenseLib
                         QlmLicense.LogEvent(1, 450, StringTable.GetString2(780306), errorMessage);
                         result = false;
                         if (throwException)
-                            throw new QlmException(errorMessage);
+                            throw new QlmExceptionDebugger(errorMessage);
                         else
                             QLicense.DisplayActivationUI(this, errorMessage, null, webServiceUrl);
                     }
@@ -387,7 +387,7 @@ namespace QlmLicenseLib
                 QlmLicense.LogEvent(1, 165, StringTable.GetString2(780282), networkError);
                 // This always throws on an invalid check, so callers that asked for no exception
                 // still get one from this path.
-                throw new QlmException(errorMessage);
+                throw new QlmExceptionDebugger(errorMessage);
             }
         }
 
@@ -424,7 +424,7 @@ namespace QlmLicenseLib
                             errorMessage = errorMessage + String.Format(StringTable.GetString2(780244), LicenseUtils.GetLicenseKey(myLicense), Environment.MachineName);
                             QlmLicense.LogEvent(1, 505, StringTable.GetString2(780140), errorMessage);
                             if (throwException)
-                                throw new QlmException(errorMessage);
+                                throw new QlmExceptionDebugger(errorMessage);
                             else
                                 QLicense.DisplayActivationUI(this, errorMessage, null, webServiceUrl);
                         }
@@ -447,7 +447,7 @@ namespace QlmLicenseLib
                         QlmLicense.LogEvent(1, 515, StringTable.GetString2(780140), errorMessage);
                         result = false;
                         if (throwException)
-                            throw new QlmException(errorMessage);
+                            throw new QlmExceptionDebugger(errorMessage);
                         else
                             QLicense.DisplayActivationUI(this, errorMessage, null, webServiceUrl);
 

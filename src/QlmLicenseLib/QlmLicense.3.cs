@@ -268,7 +268,7 @@ namespace QlmLicenseLib
       {
         // Connection errors become response text instead of exceptions. Callers must inspect the
         // string to tell success from failure.
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     public void CreateActivationKeyWithExpiryDateEx(string webServiceUrl, string email, int[] features, int numSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, out string response)
@@ -291,7 +291,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     public void CreateActivationKeyWithExpiryDateEx2(string webServiceUrl, string email, string features, int numSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, out string response)
@@ -314,7 +314,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     public void CreateActivationKeyWithExpiryDateEx3(string webServiceUrl, string email, string features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, bool maintenance, bool genericLicense, out string response)
@@ -337,7 +337,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     public void CreateActivationKeyWithExpiryDateEx4(string webServiceUrl, string email, string features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, bool maintenance, bool genericLicense, ELicenseModel licenseModel, out string response)
@@ -361,7 +361,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     public void CreateActivationKeyWithExpiryDateEx5(string webServiceUrl, string email, int[] features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, bool maintenance, bool genericLicense, ELicenseModel licenseModel, string comment, out string response)
@@ -389,7 +389,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     public void CreateActivationKeyWithExpiryDateEx6(string webServiceUrl, string email, int[] features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, bool maintenance, bool genericLicense, ELicenseModel licenseModel, string comment, EOrderStatus orderStatus, out string response)
@@ -412,7 +412,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     public void CreateActivationKeyWithExpiryDateEx7(string webServiceUrl, string email, int[] features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, bool maintenance, bool genericLicense, ELicenseModel licenseModel, string comment, EOrderStatus orderStatus, string productProperties, out string response)
@@ -470,7 +470,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     /// <summary>
@@ -518,7 +518,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     public void CreateActivationKeyFromArgs(string webServiceUrl, string email, QlmArguments arguments, out string response)
@@ -544,7 +544,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     public void CreateOrderEx(string webServiceUrl, string email, int[] features, int numSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, string orderID, int orderStatus, out string response)
@@ -567,7 +567,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
     }
     public string CreateComputerBoundTrialKey(string webServiceUrl, string computerID, string computerName, string email, string features, string affiliateID, string userData1, out string response)
@@ -594,7 +594,7 @@ namespace QlmLicenseLib
       }
       catch (System.Net.WebException ex)
       {
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
       // This parse runs even when the response holds error text from the catch above. The computer
       // key is returned only when parsing succeeds, so a failed call or an unparsable response
@@ -612,7 +612,7 @@ namespace QlmLicenseLib
       {
         // A WebException thrown while parsing replaces the server response with error text. The
         // result stays empty.
-        response = ErrorResponseBuilder.Build(this, ErrorMessages.GetMessage(), ex, webServiceUrl);
+        response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
       }
       return result;
     }

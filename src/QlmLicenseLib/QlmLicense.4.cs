@@ -99,7 +99,7 @@ namespace QlmLicenseLib
             {
                 // A WebException becomes a readable message in response, so the success check
                 // below still runs on it and reports failure instead of throwing.
-                response = GetWebExceptionMessage(ErrorMessages.WebException, ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
             }
 
             // licenseInfo and errorMessage receive the parse results but are not used afterwards.
@@ -196,13 +196,13 @@ namespace QlmLicenseLib
 					{
 						if (historyTable)
 						{
-							var result = service.DeleteLicenseFromHistoryAsync(QlmWebServiceUtils.soapExtension, encryptedActivationKey, computerID).Result;
+							var result = service.DeleteLicenseFromHistoryTableAsync(QlmWebServiceUtils.soapExtension, encryptedActivationKey, computerID).Result;
 
 							response = result.result;
 						}
 						else
 						{
-							var result = service.DeleteMultipleActivationsKeysAsync(QlmWebServiceUtils.soapExtension, "", encryptedActivationKey, historyTable).Result;
+							var result = service.DeleteMultipleActivationsKeyLicenseAsync(QlmWebServiceUtils.soapExtension, "", encryptedActivationKey, historyTable).Result;
 
 							response = result.result;
 						}
@@ -211,7 +211,7 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				response = GetWebExceptionMessage(ErrorMessages.WebException, ex, webServiceUrl);
+				response = ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
 			}
 
 			ILicenseInfo licenseInfo = new LicenseInfo();
@@ -251,14 +251,14 @@ namespace QlmLicenseLib
 				{
 					QlmService service = QlmService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
 
-					var result = service.DeleteLicenseFromHistoryAsync(QlmWebServiceUtils.soapExtension, encryptedActivationKey, computerID).Result;
+					var result = service.DeleteLicenseFromHistoryTableAsync(QlmWebServiceUtils.soapExtension, encryptedActivationKey, computerID).Result;
 
 					response = result.result;
 				}
 			}
 			catch (WebException ex)
 			{
-				response = GetWebExceptionMessage(ErrorMessages.WebException, ex, webServiceUrl);
+				response = ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
 			}
 
 			ILicenseInfo licenseInfo = new LicenseInfo();
@@ -297,14 +297,14 @@ namespace QlmLicenseLib
 				{
 					QlmService service = QlmService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
 
-					var result = service.DeleteLicenseFromHistoryExAsync(QlmWebServiceUtils.soapExtension, encryptedActivationKey, computerID, licenseID).Result;
+					var result = service.DeleteLicenseFromHistoryTableExAsync(QlmWebServiceUtils.soapExtension, encryptedActivationKey, computerID, licenseID).Result;
 
 					response = result.result;
 				}
 			}
 			catch (WebException ex)
 			{
-				response = GetWebExceptionMessage(ErrorMessages.WebException, ex, webServiceUrl);
+				response = ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
 			}
 
 			ILicenseInfo licenseInfo = new LicenseInfo();
@@ -353,7 +353,7 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				response = GetWebExceptionMessage(ErrorMessages.WebException, ex, webServiceUrl);
+				response = ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
 			}
 
 			return success;
@@ -391,7 +391,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = GetWebExceptionMessage(ErrorMessages.WebException, ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
             }
 
             return success;
@@ -429,7 +429,7 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				response = GetWebExceptionMessage(ErrorMessages.WebException, ex, webServiceUrl);
+				response = ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
 			}
 
 			return success;
@@ -466,7 +466,7 @@ namespace QlmLicenseLib
 				}
 				catch (WebException ex)
 				{
-					response = GetWebExceptionMessage(ErrorMessages.WebException, ex, webServiceUrl);
+					response = ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
 				}
 			}
 

@@ -49,7 +49,7 @@ namespace QlmLicenseLib
             {
                 // The session value is a fixed table string encrypted with the session key, unlike
                 // UploadProducts, which encrypts the assembly name.
-                string encryptedSessionKey = wsUtils.EncryptString(StringTable.GetString2(685288), wsUtils.SessionKey, encryptionEncoding);
+                string encryptedSessionKey = wsUtils.EncryptData(StringTable.GetString2(685288), wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 // A .NET Core server is called through GetService. Otherwise the SOAP service
                 // client is built and the async result is waited on with .Result, which blocks the
@@ -75,7 +75,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = FormatWebException(ErrorMessages.GetWebServiceError(), ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
             }
 
             // Decryption runs even when the call failed. In that case encryptedDataSet is still
@@ -84,7 +84,7 @@ namespace QlmLicenseLib
             {
                 string errorMessage = "";
 
-                QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.SessionKey, encryptionEncoding,
+                QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
                     out dataSet, out errorMessage);
 
                 // If decryption gives nothing, the raw received text is passed back instead, so
@@ -94,7 +94,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = FormatWebException(ErrorMessages.GetWebServiceError(), ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
             }
         }
 
@@ -139,7 +139,7 @@ namespace QlmLicenseLib
             {
                 // The executing assembly's name is the session value encrypted for this call.
                 string session = Assembly.GetExecutingAssembly().GetName().Name;
-                string encryptedSessionKey = wsUtils.EncryptString(session, wsUtils.SessionKey, encryptionEncoding);
+                string encryptedSessionKey = wsUtils.EncryptData(session, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 // Same split between .NET Core and SOAP servers as in the download methods.
                 if (IsNetCoreServer(webServiceUrl))
@@ -167,7 +167,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = FormatWebException(ErrorMessages.GetWebServiceError(), ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
             }
 
             // A fresh license info is created only to satisfy HandleResponse; its content is not
@@ -214,7 +214,7 @@ namespace QlmLicenseLib
             {
                 // Only the version XML is encrypted; product ID and version numbers are sent as
                 // they are.
-                string encryptedVersionInformation = wsUtils.EncryptString(xmlVersionInformation, wsUtils.SessionKey, encryptionEncoding);
+                string encryptedVersionInformation = wsUtils.EncryptData(xmlVersionInformation, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (IsNetCoreServer(webServiceUrl))
                 {
@@ -229,7 +229,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = FormatWebException(ErrorMessages.GetWebServiceError(), ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
             }
 
             result = LicenseInfoFactory.CreateLicenseInfo();
@@ -264,7 +264,7 @@ namespace QlmLicenseLib
 
             try
             {
-                string encryptedSessionKey = wsUtils.EncryptString(StringTable.GetString2(685474), wsUtils.SessionKey, encryptionEncoding);
+                string encryptedSessionKey = wsUtils.EncryptData(StringTable.GetString2(685474), wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (IsNetCoreServer(webServiceUrl))
                 {
@@ -288,14 +288,14 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = FormatWebException(ErrorMessages.GetWebServiceError(), ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
             }
 
             string errorMessage = "";
 
             // Runs after a failed call as well, with an empty input. Any decryption error goes to
             // errorMessage, which is then discarded, so callers should check response.
-            QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.SessionKey, encryptionEncoding,
+            QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
                 out dataSet, out errorMessage);
         }
 
@@ -322,7 +322,7 @@ namespace QlmLicenseLib
             try
             {
                 // The group name is encrypted with the session key before it is sent.
-                string encryptedUserGroup = wsUtils.EncryptString(userGroup, wsUtils.SessionKey, encryptionEncoding);
+                string encryptedUserGroup = wsUtils.EncryptData(userGroup, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (IsNetCoreServer(webServiceUrl))
                 {
@@ -342,14 +342,14 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = FormatWebException(ErrorMessages.GetWebServiceError(), ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
             }
 
             string errorMessage = "";
 
             // As in DownloadAffiliates, decryption errors are not reported back; response carries
             // only the web service outcome.
-            QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.SessionKey, encryptionEncoding,
+            QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
                 out dataSet, out errorMessage);
         }
 
@@ -376,7 +376,7 @@ namespace QlmLicenseLib
             try
             {
                 // The activation key or computer ID is encrypted before it is sent.
-                string encryptedActivationKey = wsUtils.EncryptString(activationKey, wsUtils.SessionKey, encryptionEncoding);
+                string encryptedActivationKey = wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (IsNetCoreServer(webServiceUrl))
                 {
@@ -410,14 +410,14 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = FormatWebException(ErrorMessages.GetWebServiceError(), ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
             }
 
             string errorMessage = "";
 
             // Runs even when response holds a formatted exception, in which case encryptedDataSet
             // is still "".
-            QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.SessionKey, encryptionEncoding,
+            QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
                 out dataSet, out errorMessage);
         }
 

@@ -40,7 +40,7 @@ namespace QlmLicenseLib
 
             try
             {
-                key = wsUtils.Encrypt("DownloadOrganizations", wsUtils.PublicKey, encryptionEncoding);
+                key = wsUtils.EncryptData("DownloadOrganizations", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseGatewayUrl(webServiceUrl))
                 {
@@ -74,7 +74,7 @@ namespace QlmLicenseLib
 
             // Runs even when the call failed; dsOrganizations is then still empty, and the outcome
             // is left to ProcessLoadDataset.
-            ProcessLoadDataset(wsUtils, dsOrganizations, wsUtils.PublicKey, encryptionEncoding, ref dataSet, ref remoteDataset);
+            ProcessLoadDataset(wsUtils, dsOrganizations, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
         }
 
         /// <summary>
@@ -95,7 +95,7 @@ namespace QlmLicenseLib
 
             try
             {
-                key = wsUtils.Encrypt(filter, wsUtils.PublicKey, encryptionEncoding);
+                key = wsUtils.EncryptData(filter, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseGatewayUrl(webServiceUrl))
                 {
@@ -120,7 +120,7 @@ namespace QlmLicenseLib
 
             remoteDataset = string.Empty;
 
-            ProcessLoadDataset(wsUtils, dsOrganizations, wsUtils.PublicKey, encryptionEncoding, ref dataSet, ref remoteDataset);
+            ProcessLoadDataset(wsUtils, dsOrganizations, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace QlmLicenseLib
 
             try
             {
-                key = wsUtils.Encrypt("UpdateCustomersOrganizationByDomain", wsUtils.PublicKey, encryptionEncoding);
+                key = wsUtils.EncryptData("UpdateCustomersOrganizationByDomain", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseGatewayUrl(webServiceUrl))
                 {
@@ -181,7 +181,7 @@ namespace QlmLicenseLib
 
             try
             {
-                key = wsUtils.Encrypt("UpdateCustomerOrganization", wsUtils.PublicKey, encryptionEncoding);
+                key = wsUtils.EncryptData("UpdateCustomerOrganization", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseGatewayUrl(webServiceUrl))
                 {
@@ -221,7 +221,7 @@ namespace QlmLicenseLib
 
             try
             {
-                key = wsUtils.Encrypt("UpdateOrganizationContacts", wsUtils.PublicKey, encryptionEncoding);
+                key = wsUtils.EncryptData("UpdateOrganizationContacts", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseGatewayUrl(webServiceUrl))
                 {
@@ -261,7 +261,7 @@ namespace QlmLicenseLib
 
             try
             {
-                var key = wsUtils.Encrypt(queriesXml, wsUtils.PublicKey, encryptionEncoding);
+                var key = wsUtils.EncryptData(queriesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseGatewayUrl(webServiceUrl))
                 {
@@ -317,7 +317,7 @@ namespace QlmLicenseLib
 
             try
             {
-                key = wsUtils.Encrypt("DownloadQueries", wsUtils.PublicKey, encryptionEncoding);
+                key = wsUtils.EncryptData("DownloadQueries", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseGatewayUrl(webServiceUrl))
                 {
@@ -363,7 +363,7 @@ namespace QlmLicenseLib
 
             remoteDataset = string.Empty;
 
-            ProcessLoadDataset(wsUtils, ebDataSet, wsUtils.PublicKey, encryptionEncoding, ref dataSet, ref remoteDataset);
+            ProcessLoadDataset(wsUtils, ebDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
         }
 
         /// <summary>
@@ -384,7 +384,7 @@ namespace QlmLicenseLib
 
             try
             {
-                key = wsUtils.Encrypt("DownloadVendors", wsUtils.PublicKey, encryptionEncoding);
+                key = wsUtils.EncryptData("DownloadVendors", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseGatewayUrl(webServiceUrl))
                 {
@@ -408,7 +408,7 @@ namespace QlmLicenseLib
 
             remoteDataset = string.Empty;
 
-            ProcessLoadDataset(wsUtils, dsVendors, wsUtils.PublicKey, encryptionEncoding, ref dataSet, ref remoteDataset);
+            ProcessLoadDataset(wsUtils, dsVendors, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
         }
 
         /// <summary>
@@ -428,7 +428,7 @@ namespace QlmLicenseLib
 
             try
             {
-                key = wsUtils.Encrypt("GetVendorAndProductByVendorProductID", wsUtils.PublicKey, encryptionEncoding);
+                key = wsUtils.EncryptData("GetVendorAndProductByVendorProductID", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseGatewayUrl(webServiceUrl))
                 {
@@ -480,7 +480,7 @@ namespace QlmLicenseLib
                 // Unlike the other calls, the product name is encrypted with DefaultPublicKey
                 // rather than PublicKey, so the server must decrypt it with the matching default
                 // key.
-                string key = wsUtils.Encrypt(productName, wsUtils.DefaultPublicKey, encryptionEncoding);
+                string key = wsUtils.EncryptData(productName, wsUtils.DefaultPublicKey, encryptionEncoding);
 
                 if (UseGatewayUrl(webServiceUrl))
                 {

@@ -38,7 +38,7 @@ namespace QlmLicenseLib
 
                 // The method name is encrypted with the GetData key. Only the Windows service path
                 // sends it; the SOAP path sends the request wrapper with dataSet as it stands.
-                string encryptedMethodName = wsUtils.EncryptString(methodName, wsUtils.GetData(), encryptionEncoding);
+                string encryptedMethodName = wsUtils.EncryptData(methodName, wsUtils.GetData(), encryptionEncoding);
 
                 // The URL alone chooses the transport. A Windows service returns the response
                 // string directly, while the SOAP proxy returns a typed response object whose
@@ -67,7 +67,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
         }
 
@@ -99,7 +99,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             // A fresh LicenseInfo is filled only if ParseResponse succeeds. Otherwise the empty
@@ -136,7 +136,7 @@ namespace QlmLicenseLib
                 // Order IDs, user data, legacy keys and method names for these lookups are
                 // encrypted with GetIVdAndKeyVd. The download and upload calls use GetData
                 // instead, so the two key sources must not be swapped.
-                string encryptedOrderId = wsUtils.EncryptString(orderID, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+                string encryptedOrderId = wsUtils.EncryptData(orderID, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
 
                 if (UsesWindowsWebService(webServiceUrl))
                 {
@@ -153,7 +153,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             ILicenseInfo licenseInfo = new LicenseInfo();
@@ -181,7 +181,7 @@ namespace QlmLicenseLib
             //Exceptions are caught in the client code
             try
             {
-                string encryptedUserData = wsUtils.EncryptString(userData, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+                string encryptedUserData = wsUtils.EncryptData(userData, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
 
                 if (UsesWindowsWebService(webServiceUrl))
                 {
@@ -198,7 +198,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             ILicenseInfo licenseInfo = new LicenseInfo();
@@ -226,7 +226,7 @@ namespace QlmLicenseLib
             try
             {
                 //encrypt the information and perform the SOAP call
-                string encryptedLegacyKey = wsUtils.EncryptString(legacyKey, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+                string encryptedLegacyKey = wsUtils.EncryptData(legacyKey, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
 
                 if (UsesWindowsWebService(webServiceUrl))
                 {
@@ -243,7 +243,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             ILicenseInfo licenseInfo = new LicenseInfo();
@@ -268,7 +268,7 @@ namespace QlmLicenseLib
 
             try
             {
-                string encryptedMethodName = wsUtils.EncryptString(methodName, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+                string encryptedMethodName = wsUtils.EncryptData(methodName, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
 
                 if (UsesWindowsWebService(webServiceUrl))
                 {
@@ -285,7 +285,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
             ILicenseInfo licenseInfo = new LicenseInfo();
             string encryptedKey = string.Empty;
@@ -318,7 +318,7 @@ namespace QlmLicenseLib
                 // The provider request carries an encrypted method name built from a resource
                 // string. It is keyed with GetData, the same key used to decrypt the providers XML
                 // below.
-                string encryptedMethodName = wsUtils.EncryptString(Resources.ecommmProvidres, wsUtils.GetData(), encryptionEncoding);
+                string encryptedMethodName = wsUtils.EncryptData(Resources.ecommmProvidres, wsUtils.GetData(), encryptionEncoding);
                 if (UsesWindowsWebService(webServiceUrl))
                 {
                     response = DownloadECommerceProviders(GetWindowsWebService(webServiceUrl), encryptedMethodName, ref providersXml);
@@ -336,7 +336,7 @@ namespace QlmLicenseLib
             }
             catch (WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             string errMsg = string.Empty;
@@ -355,7 +355,7 @@ namespace QlmLicenseLib
             string response = string.Empty;
             try
             {
-                var encryptedAffiliatesXml = wsUtils.EncryptString(affiliatesXml, wsUtils.GetData(), encryptionEncoding);
+                var encryptedAffiliatesXml = wsUtils.EncryptData(affiliatesXml, wsUtils.GetData(), encryptionEncoding);
 
                 if (UsesWindowsWebService(webServiceUrl))
                 {
@@ -372,7 +372,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             ILicenseInfo licenseInfo = new LicenseInfo();
@@ -395,7 +395,7 @@ namespace QlmLicenseLib
 
             try
             {
-                string encryptedPropertiesXml = wsUtils.EncryptString(propertiesXml, wsUtils.GetData(), encryptionEncoding);
+                string encryptedPropertiesXml = wsUtils.EncryptData(propertiesXml, wsUtils.GetData(), encryptionEncoding);
 
                 if (UsesWindowsWebService(webServiceUrl))
                 {
@@ -428,7 +428,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             ILicenseInfo licenseInfo = new LicenseInfo();
@@ -451,7 +451,7 @@ namespace QlmLicenseLib
             string response = string.Empty;
             try
             {
-                var encryptedOrgsXml = wsUtils.EncryptString(orgXml, wsUtils.GetData(), encryptionEncoding);
+                var encryptedOrgsXml = wsUtils.EncryptData(orgXml, wsUtils.GetData(), encryptionEncoding);
 
                 if (UsesWindowsWebService(webServiceUrl))
                 {
@@ -468,7 +468,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             ILicenseInfo licenseInfo = new LicenseInfo();
@@ -495,7 +495,7 @@ namespace QlmLicenseLib
 
             try
             {
-                var encryptedUserAccountsXml = wsUtils.EncryptString(userAccountsXml, wsUtils.GetData(), encryptionEncoding);
+                var encryptedUserAccountsXml = wsUtils.EncryptData(userAccountsXml, wsUtils.GetData(), encryptionEncoding);
 
                 if (UsesWindowsWebService(webServiceUrl))
                 {
@@ -512,7 +512,7 @@ namespace QlmLicenseLib
             }
             catch (System.Net.WebException webEx)
             {
-                response = ParseWebExceptionCode(Resources.WebException, webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
             // output exists only to satisfy the ref parameter of ParseResponse.
             string output = string.Empty;

@@ -645,5 +645,32 @@ namespace QlmLicenseLib
                 computerID = perFeatureBinding ? GetComputerIDEx1(licenseBinding, licenseKey) : GetComputerID(licenseBinding);
             return ValidateLicenseEx2(licenseKey, computerID, skipWrites, skipExpiryValidation);
         }
+
+        /// <summary>
+        /// Earlier encryption keys of the product, separated by ';', tried when a key does not
+        /// validate with the current one.
+        /// </summary>
+        public string PreviousEncryptionKeys { get; set; }
+
+        /// <summary>
+        /// A license with this instance's settings and product definition, to validate on
+        /// without changing this instance's validation state.
+        /// </summary>
+        private QlmLicense CloneLicense()
+        {
+            QlmLicense license = new QlmLicense();
+            license.CopySettingsFrom(this, true);
+            license.netLicenseMgr = netLicenseMgr.CloneDefinition();
+            license.productDefinedWithDotNetLib = productDefinedWithDotNetLib;
+            return license;
+        }
+
+        /// <summary>
+        /// Text shown to users; there are no translations, so the text is returned as it is.
+        /// </summary>
+        private static string _(string text)
+        {
+            return text;
+        }
     }
 }

@@ -49,7 +49,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string UpdateActivationLogInfo(this QlmLicense instance, string webServiceUrl, string eActivationKey, string computerID, string computerKey, string computerName, string xmlData)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "UpdateActivationLogInfo",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "UpdateActivationLogInfo",
 				("eActivationKey", eActivationKey),
 				("xmlData", xmlData),
 				("subTable", "LicenseActivations"),
@@ -62,7 +62,7 @@ namespace QlmLicenseLib
 
 		public static string UpdateLicenseKey(this QlmLicense instance, string webServiceUrl, string eCurrentKey, string eNewKey)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "UpdateLicenseKey",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "UpdateLicenseKey",
 				("eCurrentKey", eCurrentKey),
 				("eNewKey", eNewKey));
 		}
@@ -72,7 +72,7 @@ namespace QlmLicenseLib
 
 		public static string UpdateLoggingLevel(this QlmLicense instance, string webServiceUrl, int loggingLevel)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "UpdateLoggingLevel",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "UpdateLoggingLevel",
 					("loggingLevel", loggingLevel));
 		}
 		#endregion
@@ -81,7 +81,7 @@ namespace QlmLicenseLib
 
 		public static string UpdateOrderStatus(this QlmLicense instance, string webServiceUrl, string eOrderID, int orderStatus)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "UpdateOrderStatus",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "UpdateOrderStatus",
 				("eOrderID", eOrderID),
 				("orderStatus", orderStatus));
 		}
@@ -97,7 +97,7 @@ namespace QlmLicenseLib
 			int productID, int majorVersion, int minorVersion, string qlmVersion, int[] features,
 			DateTime dtExpiry, int expiryDuration, string comment)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, StringTable.GetString2(730632),
+			return instance.CallWebService(webServiceUrl: webServiceUrl, StringTable.GetString2(730632),
 				(StringTable.GetString2(731129), eActivationKey),
 				(StringTable.GetString2(731112), productID),
 				(StringTable.GetString2(731106), majorVersion),
@@ -119,7 +119,7 @@ namespace QlmLicenseLib
 			int productID, int majorVersion, int minorVersion, string qlmVersion, int[] features,
 			DateTime dtExpiry, int expiryDuration, string comment)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "UpgradeLicenseEx",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "UpgradeLicenseEx",
 			("eActivationKey", eActivationKey),
 			("productID", productID),
 			("majorVersion", majorVersion),
@@ -145,7 +145,7 @@ namespace QlmLicenseLib
 
 		public static string CancelMaintenancePlanByFilter(this QlmLicense instance, string webServiceUrl, string eFilter)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "CancelMaintenancePlanByFilter",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "CancelMaintenancePlanByFilter",
 				("eFilter", eFilter));
 		}
 		#endregion
@@ -201,7 +201,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string GetMaintenancePlanRenewalDate(this QlmLicense instance, string webServiceUrl, string eActivationKey, ref DateTime renewalDate)
 		{
-			string response = instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, StringTable.GetString2(730351),
+			string response = instance.CallWebService(webServiceUrl: webServiceUrl, StringTable.GetString2(730351),
 				(StringTable.GetString2(730317), eActivationKey));
 			// The renewal date is written only through the parser. The returned string is the
 			// parser's result text, so callers should check it before trusting the date.
@@ -219,7 +219,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string GetMaintenancePlanRenewalDateByComputerKey(this QlmLicense instance, string webServiceUrl, string eComputerKey, ref DateTime renewalDate)
 		{
-			string response = instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, StringTable.GetString2(730279),
+			string response = instance.CallWebService(webServiceUrl: webServiceUrl, StringTable.GetString2(730279),
 				(StringTable.GetString2(730226), eComputerKey));
 			// Same parsing as the lookup by activation key; only the request key and the field
 			// name differ.
@@ -233,7 +233,7 @@ namespace QlmLicenseLib
 
 		public static string SetMaintenancePlanRenewalDate(this QlmLicense instance, string webServiceUrl, string eActivationKey, DateTime maintenanceRenewalDate)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "SetMaintenancePlanRenewalDate",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "SetMaintenancePlanRenewalDate",
 				("eActivationKey",		eActivationKey),
 				("maintenanceRenewalDate",	maintenanceRenewalDate));
 		}
@@ -245,7 +245,7 @@ namespace QlmLicenseLib
 		{
 			// The operation name here includes a service path prefix, while the other calls pass a
 			// bare operation name.
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "QlmService/RenewSubscriptionEx",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "QlmService/RenewSubscriptionEx",
 				("eActivationKey",			eActivationKey),
 				("expiryDate",				expiryDate),
 				("quantity",				quantity),
@@ -258,7 +258,7 @@ namespace QlmLicenseLib
 
 		public static string RenewSubscriptionEx2(this QlmLicense instance, string webServiceUrl, string eActivationKey, DateTime expiryDate, int quantity, bool floating, string productProperties, string qlmVersion)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, StringTable.GetString2(730544),
+			return instance.CallWebService(webServiceUrl: webServiceUrl, StringTable.GetString2(730544),
 				(StringTable.GetString2(730533),	eActivationKey),
 				(StringTable.GetString2(730516),	expiryDate),
 				(StringTable.GetString2(730511),	quantity),
@@ -272,7 +272,7 @@ namespace QlmLicenseLib
 
 		public static string RenewMaintenancePlanEx(this QlmLicense instance, string webServiceUrl, string eActivationKey, DateTime renewalDate)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "RenewMaintenancePlanEx",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "RenewMaintenancePlanEx",
 				("eActivationKey",		eActivationKey),
 				("renewalDate",			renewalDate));
 		}
@@ -286,7 +286,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string IsIllegalComputer(this QlmLicense instance, string webServiceUrl, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "IsIllegalComputer",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "IsIllegalComputer",
 				("activationKey",	activationKey),
 				("computerKey",		computerKey),
 				("computerID",		computerID),
@@ -302,7 +302,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string IsIllegalComputerEx(this QlmLicense instance, string webServiceUrl, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion, bool autoActivate)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "IsIllegalComputerEx",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "IsIllegalComputerEx",
 				("activationKey",	activationKey),
 				("computerKey",		computerKey),
 				("computerID",		computerID),
@@ -319,7 +319,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string IsIllegalComputerEx2(this QlmLicense instance, string webServiceUrl, string activationKey, string computerKey, string computerID, string computerName, string qlmVersion, bool autoActivate, EComputerType computerType)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "IsIllegalComputerEx2",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "IsIllegalComputerEx2",
 				("activationKey",	activationKey),
 				("computerKey",		computerKey),
 				("computerID",		computerID),
@@ -337,7 +337,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string IsIllegalComputerEx3(this QlmLicense instance, string webServiceUrl, string eActivationKey, string computerKey, string computerID, string computerName, string qlmVersion, bool autoActivate, int computerType, string applicationVersion)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "IsIllegalComputerEx3",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "IsIllegalComputerEx3",
 				("eActivationKey",		eActivationKey),
 				("computerKey",			computerKey),
 				("computerID",			computerID),
@@ -356,7 +356,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string GetDashboardInfoEx2(this QlmLicense instance, string webServiceUrl, int recentOrders, int upcomingRenewals, string filter, string affiliateID)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, StringTable.GetString2(729944),
+			return instance.CallWebService(webServiceUrl: webServiceUrl, StringTable.GetString2(729944),
 				(StringTable.GetString2(729932), recentOrders),
 				(StringTable.GetString2(729913), upcomingRenewals),
 				(StringTable.GetString2(729864), filter),
@@ -415,7 +415,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string UploadEmailTemplates(this QlmLicense instance, string webServiceUrl, string eVersion, byte[] emailTemplates)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "UploadEmailTemplates"
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "UploadEmailTemplates"
 												, ("eVersion", eVersion), ("emailTemplates", emailTemplates));
 		}
 		#endregion
@@ -426,7 +426,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string DownloadEmailTemplates(this QlmLicense instance, string webServiceUrl, string eVersion, ref byte[] emailTemplates)
 		{
-			string response = instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, StringTable.GetString2(729292),
+			string response = instance.CallWebService(webServiceUrl: webServiceUrl, StringTable.GetString2(729292),
 				(StringTable.GetString2(729267), eVersion));
 			// The template bytes come from the parser, and the caller's array is replaced through
 			// ref. The returned string is the parser's result, not the raw reply.
@@ -439,7 +439,7 @@ namespace QlmLicenseLib
 		#region DownloadEmailTemplatesNames
 		public static string DownloadEmailTemplatesNames(this QlmLicense instance, string webServiceUrl, string eVersion, ref string emailTemplatesNames)
 		{
-			string response = instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, StringTable.GetString2(729230),
+			string response = instance.CallWebService(webServiceUrl: webServiceUrl, StringTable.GetString2(729230),
 				(StringTable.GetString2(729194), eVersion));
 			// The template names come back as one string in a single reply field, and the caller
 			// splits them if needed.
@@ -453,7 +453,7 @@ namespace QlmLicenseLib
 
 		public static string SendMail(this QlmLicense instance, string webServiceUrl, string eEmail, string emailTemplateName, string activationKey)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "SendMail",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "SendMail",
 				("eEmail", eEmail),
 				("emailTemplateName", emailTemplateName),
 				("activationKey", activationKey));
@@ -464,7 +464,7 @@ namespace QlmLicenseLib
 
 		public static string MobileAppResetSessions(this QlmLicense instance, string webServiceUrl, string eUserName)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "MobileAppResetSessions",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "MobileAppResetSessions",
 				("eUserName", eUserName));
 		}
 		#endregion
@@ -473,7 +473,7 @@ namespace QlmLicenseLib
 
 		public static string UpgradeDatabaseEx(this QlmLicense instance, string webServiceUrl, string qlmVersion, int repairOptions)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "UpgradeDatabaseEx",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "UpgradeDatabaseEx",
 				("qlmVersion", qlmVersion),
 				("repairOptions", repairOptions));
 		}
@@ -483,7 +483,7 @@ namespace QlmLicenseLib
 
 		public static string DeleteActivationAttempts(this QlmLicense instance, string webServiceUrl, string eFilter)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "DeleteActivationAttempts",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "DeleteActivationAttempts",
 				("eFilter", eFilter));
 		}
 		#endregion
@@ -492,7 +492,7 @@ namespace QlmLicenseLib
 
 		public static string DeleteActivationAttempt(this QlmLicense instance, string webServiceUrl, string eID)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "DeleteActivationAttempt",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "DeleteActivationAttempt",
 				("eID", eID));
 		}
 		#endregion
@@ -501,7 +501,7 @@ namespace QlmLicenseLib
 
 		public static string DeleteEvents(this QlmLicense instance, string webServiceUrl, string eFilter)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "DeleteEvents",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "DeleteEvents",
 				("eFilter", eFilter));
 		}
 		#endregion
@@ -510,7 +510,7 @@ namespace QlmLicenseLib
 
 		public static string DeleteAuditTrail(this QlmLicense instance, string webServiceUrl, string eFilter)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "DeleteAuditTrail",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "DeleteAuditTrail",
 				("eFilter", eFilter));
 		}
 		#endregion
@@ -519,7 +519,7 @@ namespace QlmLicenseLib
 
 		public static string LogToAuditTrail(this QlmLicense instance, string webServiceUrl, string eEventCategory, string eventDescription, string eventOwner, int eventID)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "LogToAuditTrail",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "LogToAuditTrail",
 				("eEventCategory", eEventCategory),
 				("eventDescription", eventDescription),
 				("eventOwner", eventOwner),
@@ -531,7 +531,7 @@ namespace QlmLicenseLib
 
 		public static string ValidateDbConnection(this QlmLicense instance, string webServiceUrl)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "ValidateDbConnection");
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "ValidateDbConnection");
 		}
 		#endregion
 
@@ -539,7 +539,7 @@ namespace QlmLicenseLib
 
 		public static string ValidateProductsXml(this QlmLicense instance, string webServiceUrl)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "ValidateProductsXml");
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "ValidateProductsXml");
 		}
 		#endregion
 
@@ -547,7 +547,7 @@ namespace QlmLicenseLib
 
 		public static string ValidateEncryption(this QlmLicense instance, string webServiceUrl, string eCommunicationEncryptionKey, string eAdminEncryptionKey)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "ValidateEncryption",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "ValidateEncryption",
 				("eCommunicationEncryptionKey", eCommunicationEncryptionKey),
 				("eAdminEncryptionKey", eAdminEncryptionKey));
 		}
@@ -557,7 +557,7 @@ namespace QlmLicenseLib
 
 		public static string GetNumberOfPortalCALs(this QlmLicense instance, string webServiceUrl, string eRequestor, ref int numberOfPortalCALs)
 		{
-			string response = instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "GetNumberOfPortalCALs", ("eRequestor", eRequestor));
+			string response = instance.CallWebService(webServiceUrl: webServiceUrl, "GetNumberOfPortalCALs", ("eRequestor", eRequestor));
 			// The count is parsed from the reply and written to the ref parameter. The caller's
 			// value is replaced even when parsing fails, because the parser takes it as an out
 			// argument.
@@ -571,7 +571,7 @@ namespace QlmLicenseLib
 
 		public static string ReleasePortalLicenseKey(this QlmLicense instance, string webServiceUrl, string ePortalLicenseKey)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "ReleasePortalLicenseKey",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "ReleasePortalLicenseKey",
 				("ePortalLicenseKey", ePortalLicenseKey));
 		}
 		#endregion
@@ -580,7 +580,7 @@ namespace QlmLicenseLib
 
 		public static string ReleasePortalCAL(this QlmLicense instance, string webServiceUrl, string ePortalLicenseKey)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, StringTable.GetString2(736808),
+			return instance.CallWebService(webServiceUrl: webServiceUrl, StringTable.GetString2(736808),
 				(StringTable.GetString2(736793), ePortalLicenseKey));
 		}
 		#endregion
@@ -589,7 +589,7 @@ namespace QlmLicenseLib
 
 		public static string ActivatePortalLicenseKey(this QlmLicense instance, string webServiceUrl, string ePortalLicenseKey)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "ActivatePortalLicenseKey",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "ActivatePortalLicenseKey",
 				("ePortalLicenseKey", ePortalLicenseKey));
 		}
 		#endregion
@@ -598,7 +598,7 @@ namespace QlmLicenseLib
 
 		public static string ActivatePortalCALs(this QlmLicense instance, string webServiceUrl, string ePortalLicenseKeys)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "ActivatePortalCALs",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "ActivatePortalCALs",
 				("ePortalLicenseKeys", ePortalLicenseKeys));
 		}
 		#endregion
@@ -608,7 +608,7 @@ namespace QlmLicenseLib
 		public static string ActivateExtensionLicense(this QlmLicense instance, string webServiceUrl,
 			string eLicenseKey, string extensionName, int productID, int majorVersion, int minorVersion, string publicKey)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "ActivateExtensionLicense",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "ActivateExtensionLicense",
 				("eLicenseKey",		eLicenseKey),
 				("extensionName",	extensionName),
 				("productID",		productID),
@@ -623,7 +623,7 @@ namespace QlmLicenseLib
 		public static string ValidateExtensionLicense(this QlmLicense instance, string webServiceUrl,
 			string eLicenseKey, string extensionName, int productID, int majorVersion, int minorVersion, string publicKey)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "ValidateExtensionLicense",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "ValidateExtensionLicense",
 				("eLicenseKey",		eLicenseKey),
 				("extensionName",	extensionName),
 				("productID",		productID),
@@ -637,7 +637,7 @@ namespace QlmLicenseLib
 
 		public static string AddLicenseSettingsTemplate(this QlmLicense instance, string webServiceUrl, string eTemplateName, string templateCategory, string licenseInfoXml)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "AddLicenseSettingsTemplate",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "AddLicenseSettingsTemplate",
 				("eTemplateName",		eTemplateName),
 				("templateCategory",	templateCategory),
 				("licenseInfoXml",		licenseInfoXml));
@@ -648,7 +648,7 @@ namespace QlmLicenseLib
 
 		public static string UpdateLicenseSettingsTemplate(this QlmLicense instance, string webServiceUrl, string eTemplateName, int templateID, string templateCategory, string licenseInfoXml)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "UpdateLicenseSettingsTemplate",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "UpdateLicenseSettingsTemplate",
 				("eTemplateName",		eTemplateName),
 				("templateID",			templateID),
 				("templateCategory",	templateCategory),
@@ -660,7 +660,7 @@ namespace QlmLicenseLib
 
 		public static string DeleteLicenseSettingsTemplate(this QlmLicense instance, string webServiceUrl, string eTemplateName, int templateID)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "DeleteLicenseSettingsTemplate",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "DeleteLicenseSettingsTemplate",
 				("eTemplateName", eTemplateName),
 				("templateID", templateID));
 		}
@@ -670,7 +670,7 @@ namespace QlmLicenseLib
 
 		public static string ValidateQlmDll(this QlmLicense instance, string webServiceUrl)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "ValidateQlmDll");
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "ValidateQlmDll");
 		}
 		#endregion
 
@@ -678,7 +678,7 @@ namespace QlmLicenseLib
 
 		public static string GetDashboardInfoEx(this QlmLicense instance, string webServiceUrl, string eCustomSearch, int recentOrdersPeriod, int upcomingRenewalsPeriod, string affiliateID)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "GetDashboardInfoEx",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "GetDashboardInfoEx",
 				("eCustomSearch", eCustomSearch), 
 				("recentOrdersPeriod", recentOrdersPeriod), 
 				("upcomingRenewalsPeriod", upcomingRenewalsPeriod), 
@@ -705,7 +705,7 @@ namespace QlmLicenseLib
 
 		public static string RemoteLogEvent(this QlmLicense instance, string webServiceUrl, string eSource, int eventID, int type, string category, string details)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "RemoteLogEvent",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "RemoteLogEvent",
 				("eSource", eSource),
 				("eventID", eventID),
 				("type", type),
@@ -722,7 +722,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string GetFloatingLicenseLocation(this QlmLicense instance, string webServiceUrl, string eActivationKey, ref string location)
 		{
-			string response = instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "GetFloatingLicenseLocation",
+			string response = instance.CallWebService(webServiceUrl: webServiceUrl, "GetFloatingLicenseLocation",
 				("eActivationKey", eActivationKey));
 
 			// If the reply cannot be parsed as XML, the location is left as the caller passed it
@@ -747,7 +747,7 @@ namespace QlmLicenseLib
 
 		public static string SetFloatingLicenseLocation(this QlmLicense instance, string webServiceUrl, string eActivationKey, string location)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "SetFloatingLicenseLocation",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "SetFloatingLicenseLocation",
 				("eActivationKey", eActivationKey),
 				("location", location));
 		}
@@ -761,7 +761,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string GetServerPropertyEx(this QlmLicense instance, string webServiceUrl, string eProperty, string category, ref string value)
 		{
-			string response = instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "GetServerPropertyEx",
+			string response = instance.CallWebService(webServiceUrl: webServiceUrl, "GetServerPropertyEx",
 				("eProperty", eProperty),
 				("category", category));
 
@@ -777,7 +777,7 @@ namespace QlmLicenseLib
 
 		public static string DownloadServerProperties(this QlmLicense instance, string webServiceUrl, string eFilter, ref string dataSet)
 		{
-			string response = instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, StringTable.GetString2(735892),
+			string response = instance.CallWebService(webServiceUrl: webServiceUrl, StringTable.GetString2(735892),
 				(StringTable.GetString2(735869), eFilter));
 
 			// The server properties reply is converted into a data set string and written to the
@@ -795,7 +795,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public static string GetSubscriptionExpiryDate(this QlmLicense instance, string webServiceUrl, string eActivationKey, string eComputerKey, ref DateTime subscriptionExpiryDate)
 		{
-			string response = instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "GetSubscriptionExpiryDate",
+			string response = instance.CallWebService(webServiceUrl: webServiceUrl, "GetSubscriptionExpiryDate",
 				("eActivationKey", eActivationKey),
 				("eComputerKey", eComputerKey));
 
@@ -811,7 +811,7 @@ namespace QlmLicenseLib
 
 		public static string UploadServerProperties(this QlmLicense instance, string webServiceUrl, string ePropertiesXml)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "UploadServerProperties",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "UploadServerProperties",
 				("ePropertiesXml", ePropertiesXml));
 		}
 		#endregion
@@ -820,7 +820,7 @@ namespace QlmLicenseLib
 
 		public static string UploadServerPropertiesEx(this QlmLicense instance, string webServiceUrl, string ePropertiesXml)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "UploadServerPropertiesEx",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "UploadServerPropertiesEx",
 				("ePropertiesXml", ePropertiesXml));
 		}
 		#endregion
@@ -829,7 +829,7 @@ namespace QlmLicenseLib
 
 		public static string SetServerProperties(this QlmLicense instance, string webServiceUrl, string ePropertiesXml)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "SetServerProperties",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "SetServerProperties",
 				("ePropertiesXml", ePropertiesXml));
 		}
 		#endregion
@@ -838,7 +838,7 @@ namespace QlmLicenseLib
 
 		public static string SetServerProperty(this QlmLicense instance, string webServiceUrl, string ePropertyName, string propertyCategory, string value)
 		{
-			return instance.ExecuteWebServiceString(webServiceUrl: webServiceUrl, "SetServerProperty",
+			return instance.CallWebService(webServiceUrl: webServiceUrl, "SetServerProperty",
 				("ePropertyName", ePropertyName),
 				("propertyCategory", propertyCategory),
 				("value", value));

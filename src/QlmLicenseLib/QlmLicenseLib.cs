@@ -549,8 +549,8 @@ namespace QlmLicenseLib
                     QlmWebService.QlmService ws = CreateServiceClient(webServiceUrl,
                         this.GUID,
                         this.enableSoapExtension);
-                    QlmAspService.SaveUserDataRequest request = new QlmAspService.SaveUserDataRequest(QlmWebServiceUtils.soapExtension, e_activationKey, userData);
-                    response = ws.SaveUserDataAsync(request).Result.response;
+                    QlmAspService.SetUserDataRequest request = new QlmAspService.SetUserDataRequest(QlmWebServiceUtils.soapExtension, e_activationKey, userData);
+                    response = ws.SetUserDataAsync(request).Result.response;
                 }
 
             }
@@ -597,8 +597,8 @@ namespace QlmLicenseLib
                     QlmWebService.QlmService ws = CreateServiceClient(webServiceUrl,
                         this.GUID,
                         this.enableSoapExtension);
-                    QlmAspService.SaveUserDataInActivationLogRequest request = new QlmAspService.SaveUserDataInActivationLogRequest(QlmWebServiceUtils.soapExtension, e_activationKey, computerID, userData);
-                    response = ws.SaveUserDataInActivationLogAsync(request).Result.response;
+                    QlmAspService.SetUserDataInActivationLogRequest request = new QlmAspService.SetUserDataInActivationLogRequest(QlmWebServiceUtils.soapExtension, e_activationKey, computerID, userData);
+                    response = ws.SetUserDataInActivationLogAsync(request).Result.response;
                 }
 
             }

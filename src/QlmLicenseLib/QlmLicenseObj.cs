@@ -104,8 +104,8 @@ namespace QlmLicenseLib
             {
                 // The key is encrypted with the asymmetric public key before any transport is
                 // chosen, so REST and SOAP receive the same ciphertext.
-                string activationKeyEncrypted = wsUtils.Encrypt(activationKey,
-                    wsUtils.AsymmetricPublicKey,
+                string activationKeyEncrypted = wsUtils.EncryptData(activationKey,
+                    wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
                 // This log entry records the plain activation key and the machine name.
@@ -123,8 +123,8 @@ namespace QlmLicenseLib
                         ProductID,
                         MajorVersion,
                         MinorVersion,
-                        LicenseSettingsUtils.CPUSerialNumber(this),
-                        LicenseSettingsUtils.GetQlmVersion(this));
+                        qlmHardware.GetFirstCPUID_Obsolete(),
+                        Version);
 
                 }
                 else
@@ -142,8 +142,8 @@ namespace QlmLicenseLib
                             ProductID,
                             MajorVersion,
                             MinorVersion,
-                            LicenseSettingsUtils.CPUSerialNumber(this),
-                            LicenseSettingsUtils.GetQlmVersion(this)).Result.response;
+                            qlmHardware.GetFirstCPUID_Obsolete(),
+                            Version).Result.response;
                     }
                     catch (System.AggregateException ex)
                     {
@@ -161,7 +161,7 @@ namespace QlmLicenseLib
                                 ProductID,
                                 MajorVersion,
                                 MinorVersion,
-                                LicenseSettingsUtils.CPUSerialNumber(this)).Result.response;
+                                qlmHardware.GetFirstCPUID_Obsolete()).Result.response;
                         }
                     }
                 }
@@ -201,8 +201,8 @@ namespace QlmLicenseLib
 
             try
             {
-                string activationKeyEncrypted = wsUtils.Encrypt(activationKey,
-                    wsUtils.AsymmetricPublicKey,
+                string activationKeyEncrypted = wsUtils.EncryptData(activationKey,
+                    wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
                 if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
@@ -214,7 +214,7 @@ namespace QlmLicenseLib
                         ProductID,
                         MajorVersion,
                         MinorVersion,
-                        LicenseSettingsUtils.CPUSerialNumber(this) ?? string.Empty);
+                        qlmHardware.GetFirstCPUID_Obsolete() ?? string.Empty);
 
                 }
                 else
@@ -232,8 +232,8 @@ namespace QlmLicenseLib
                             ProductID,
                             MajorVersion,
                             MinorVersion,
-                            LicenseSettingsUtils.CPUSerialNumber(this),
-                            LicenseSettingsUtils.GetQlmVersion(this)).Result.response;
+                            qlmHardware.GetFirstCPUID_Obsolete(),
+                            Version).Result.response;
                     }
                     catch (System.AggregateException ex)
                     {
@@ -249,7 +249,7 @@ namespace QlmLicenseLib
                                     ProductID,
                                     MajorVersion,
                                     MinorVersion,
-                                    LicenseSettingsUtils.CPUSerialNumber(this)).Result.response;
+                                    qlmHardware.GetFirstCPUID_Obsolete()).Result.response;
                         }
                     }
                 }
@@ -664,8 +664,8 @@ namespace QlmLicenseLib
 
             try
             {
-                string activationKeyEncrypted = wsUtils.Encrypt(activationKey,
-                    wsUtils.AsymmetricPublicKey,
+                string activationKeyEncrypted = wsUtils.EncryptData(activationKey,
+                    wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
                 if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
@@ -683,7 +683,7 @@ namespace QlmLicenseLib
                         affiliateID,
                         (int)computerType,
                         privacyConsent,
-                        LicenseSettingsUtils.CPUSerialNumber(this) ?? string.Empty,
+                        qlmHardware.GetFirstCPUID_Obsolete() ?? string.Empty,
                         incrementActivationCount,
                         enforceProductProperties);
 
@@ -708,7 +708,7 @@ namespace QlmLicenseLib
                             affiliateID,
                             (int)computerType,
                             privacyConsent,
-                            LicenseSettingsUtils.CPUSerialNumber(this),
+                            qlmHardware.GetFirstCPUID_Obsolete(),
                             incrementActivationCount,
                             enforceProductProperties).Result.response;
 
@@ -737,7 +737,7 @@ namespace QlmLicenseLib
                                     affiliateID,
                                     (int)computerType,
                                     privacyConsent,
-                                    LicenseSettingsUtils.CPUSerialNumber(this),
+                                    qlmHardware.GetFirstCPUID_Obsolete(),
                                     incrementActivationCount).Result.response;
                             }
                             catch (System.AggregateException ex1)
@@ -806,8 +806,8 @@ namespace QlmLicenseLib
 
             try
             {
-                string encryptedFieldName = wsUtils.Encrypt(fieldName,
-                    wsUtils.AsymmetricPublicKey,
+                string encryptedFieldName = wsUtils.EncryptData(fieldName,
+                    wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
                 if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
@@ -832,7 +832,7 @@ namespace QlmLicenseLib
 
                     // This SOAP path has no fallback, so an AggregateException here propagates
                     // because only WebException is caught.
-                    response = client.ActivateLicenseByFieldAsync(
+                    response = client.ActivateKeyByFieldAsync(
                         QlmWebServiceUtils.soapExtension,
                         encryptedFieldName,
                         fieldValue,
@@ -868,8 +868,8 @@ namespace QlmLicenseLib
 
             try
             {
-                string encryptedEmail = wsUtils.Encrypt(email,
-                    wsUtils.AsymmetricPublicKey,
+                string encryptedEmail = wsUtils.EncryptData(email,
+                    wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
                 if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
@@ -918,8 +918,8 @@ namespace QlmLicenseLib
 
             try
             {
-                string encryptedEmail = wsUtils.Encrypt(email,
-                    wsUtils.AsymmetricPublicKey,
+                string encryptedEmail = wsUtils.EncryptData(email,
+                    wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
                 if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
@@ -1026,8 +1026,8 @@ namespace QlmLicenseLib
                 // are used.
                 EComputerType computerType = this.GetComputerType();
 
-                string authorizationCodeEncrypted = wsUtils.Encrypt(authorizationCode,
-                    wsUtils.AsymmetricPublicKey,
+                string authorizationCodeEncrypted = wsUtils.EncryptData(authorizationCode,
+                    wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
                 if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
@@ -1044,7 +1044,7 @@ namespace QlmLicenseLib
                         affiliateID,
                         0,
                         email,
-                        LicenseSettingsUtils.CPUSerialNumber(this) ?? string.Empty,
+                        qlmHardware.GetFirstCPUID_Obsolete() ?? string.Empty,
                         incrementActivationCount);
                 }
                 else
@@ -1062,12 +1062,12 @@ namespace QlmLicenseLib
                             ProductID,
                             MajorVersion,
                             MinorVersion,
-                            LicenseSettingsUtils.GetQlmVersion(this),
+                            Version,
                             userData1,
                             affiliateID,
                             (int)computerType,
                             email,
-                            LicenseSettingsUtils.CPUSerialNumber(this),
+                            qlmHardware.GetFirstCPUID_Obsolete(),
                             incrementActivationCount).Result.response;
                 }
             }
@@ -1098,8 +1098,8 @@ namespace QlmLicenseLib
             {
                 EComputerType computerType = this.GetComputerType();
 
-                string passwordEncrypted = wsUtils.Encrypt(password,
-                    wsUtils.AsymmetricPublicKey,
+                string passwordEncrypted = wsUtils.EncryptData(password,
+                    wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
                 // Only the password is encrypted, and the username is sent as given. As with
@@ -1119,14 +1119,14 @@ namespace QlmLicenseLib
                         userData1,
                         affiliateID,
                         0,
-                        LicenseSettingsUtils.CPUSerialNumber(this) ?? string.Empty,
+                        qlmHardware.GetFirstCPUID_Obsolete() ?? string.Empty,
                         incrementActivationCount);
                 }
                 else
                 {
                     QlmService client = QlmWebServiceUtils.InitializeQlmWebService(this, webServiceUrl, QlmWebServiceUtils.GuessUrlProtocol(this), enableSoapExtension);
 
-                    response = client.ActivateLicenseByBasicAuthenticationAsync(
+                    response = client.ActivateKeyByBasicAuthenticationAsync(
                         QlmWebServiceUtils.soapExtension,
                         username,
                         passwordEncrypted,
@@ -1135,11 +1135,11 @@ namespace QlmLicenseLib
                         ProductID,
                         MajorVersion,
                         MinorVersion,
-                        LicenseSettingsUtils.GetQlmVersion(this),
+                        Version,
                         userData1,
                         affiliateID,
                         (int)computerType,
-                        LicenseSettingsUtils.CPUSerialNumber(this),
+                        qlmHardware.GetFirstCPUID_Obsolete(),
                         incrementActivationCount).Result.response;
                 }
             }
@@ -1159,8 +1159,8 @@ namespace QlmLicenseLib
 
             try
             {
-                string passwordEncrypted = wsUtils.Encrypt(password,
-                    wsUtils.AsymmetricPublicKey,
+                string passwordEncrypted = wsUtils.EncryptData(password,
+                    wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
                 if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))

@@ -1116,6 +1116,13 @@ namespace QlmLicenseLib {
             }
         }
 
+        
+        internal static string CannotConnectToMsmqWebService {
+            get {
+                return ResourceManagerInstance.GetString("CannotConnectToMsmqWebService", resourceCulture);
+            }
+        }
+
         /// <summary>
         ///   There are no .resx files: a string the resources do not hold is returned as its own name.
         /// </summary>

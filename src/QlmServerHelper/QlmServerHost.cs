@@ -10,6 +10,7 @@ using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 
+using PelreBex;
 using QlmLicenseLib;
 using QlmServerUtils;
 using Qlmsvc;
@@ -24,6 +25,7 @@ namespace QlmServerHelper
     /// </summary>
     public class QlmServerHost : QlmProviderCreator
     {
+        private const string DateFormat = "yyyy-MM-dd";
         private const string DefaultConnectionString = "Data Source=127.0.0.1;Initial Catalog=QuickLicenseManager;Integrated Security=True";
 
         public static void Run(string url)
@@ -121,15 +123,28 @@ namespace QlmServerHelper
         private static bool RunCallback(ECommerceProvider handler, HttpContext context, out string errorMessage)
         {
             errorMessage = string.Empty;
-            Hashtable hashArguments = QlmProvider.ParseUrl(context, "yyyy-MM-dd", ref errorMessage);
+            Hashtable hashArguments = QlmProvider.ParseUrl(context, DateFormat, ref errorMessage);
             handler.ParseUrl(context, hashArguments, ref errorMessage);
             handler.SetPropertiesFromHashtable(hashArguments);
             if (!handler.IsValidRequest(out errorMessage))
                 return false;
 
-            int productID = Convert.ToInt32(hashArguments["is_productid"] ?? 0);
-            int majorVersion = Convert.ToInt32(hashArguments["is_majorversion"] ?? 0);
-            int minorVersion = Convert.ToInt32(hashArguments["is_minorversion"] ?? 0);
+            int productID = -1, majorVersion = -1, minorVersion = -1, expiryDuration = -1, quantity = -1;
+            int numberOfActivationsPerKey = 1, licenseModel = 0;
+            string vendor = string.Empty, qlmVersion = string.Empty, userData1 = string.Empty;
+            string affiliateID = string.Empty, activationKey = string.Empty;
+            int[] features = null;
+            bool useMultipleActivationsKey = false, floating = false;
+            DateTime expiryDate = DateTime.MinValue;
+            IsBool revoke = IsBool.IsNotSet;
+            EOrderStatus orderStatus = EOrderStatus.ENone;
+            QlmProvider.ExtractArguments(hashArguments, DateFormat, ref productID, ref majorVersion, ref minorVersion,
+                ref vendor, ref qlmVersion, ref features, ref userData1, ref affiliateID, ref useMultipleActivationsKey,
+                ref activationKey, ref expiryDuration, ref expiryDate, ref floating, ref quantity,
+                ref numberOfActivationsPerKey, ref licenseModel, ref revoke, ref orderStatus);
+            handler.ExtractArguments(context, DateFormat, ref productID, ref majorVersion, ref minorVersion,
+                ref vendor, ref qlmVersion, ref features, ref userData1, ref affiliateID, ref useMultipleActivationsKey);
+
             QlmProductMgr productMgr = new QlmProductMgr();
             productMgr.Load(Setting("QLM_PRODUCTS", "products.xml"));
             QlmProduct product = productMgr.FindProduct(productID, majorVersion, minorVersion, false);
@@ -144,7 +159,7 @@ namespace QlmServerHelper
             handler.WriteStart(ECommerceProvider.EWriteType.GenerateKey);
             handler.WriteKeyStart(productID, majorVersion, minorVersion);
             for (int i = 0; i < handler.Quantity; i++)
-                handler.WriteKey(license.CreateLicenseKeyEx2(DateTime.MinValue, -1, 1, ELicenseType.Activation, string.Empty));
+                handler.WriteKey(license.CreateLicenseKeyEx2(expiryDate, expiryDuration, numberOfActivationsPerKey, ELicenseType.Activation, string.Empty));
             handler.WriteKeyEnd();
             handler.WriteEnd();
             return true;

@@ -1,6 +1,5 @@
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
-using QlmLib;
 using QlmLicenseLib;
 using QlmSvcLib;
 using QlmSvcLib.AuditTrailDsTableAdapters;
@@ -184,7 +183,7 @@ namespace QlmServerUtils
             {
                 string sError = "Could not create Audit Trail entry. Error:" + Ex.ToString();
                 // The last argument passed is 15 here, where QlmAuthorizationCodeMgr passes 5.
-                clTableAdapterHelper.WriteLogEntry(qlmContext, QlmResources.IDS_MSG_INSERTINTOAUDITTRAIL, iLoggingLevel, 15, QlmEventType.Error, ModuleName, String.Empty, sError);
+                QlmDbUtils.LogEvent(qlmContext, QlmResources.IDS_MSG_INSERTINTOAUDITTRAIL, iLoggingLevel, 15, QlmEventType.Error, ModuleName, String.Empty, sError);
             }
 
             return bRetVal;

@@ -1,4 +1,3 @@
-using QlmLib;
 using QlmLicenseLib;
 using System;
 using System.Collections.Generic;
@@ -147,7 +146,7 @@ namespace QlmServerUtils
                 // Unknown. Outputs already set, such as activationKey, are kept.
                 authorizationCodeResult = EAuthorizationCodeResult.Unknown;
                 errorMessage = string.Format("Could not read authorization code data for {0}. Error: {1}", authCode, Ex.ToString());
-                clTableAdapterHelper.WriteLogEntry(qlmContext, QlmResources.IDS_MSG_SELECTFROMAUTHTEMPCODES, iLoggingLevel, 5, QlmEventType.Error, ModuleName, String.Empty, errorMessage);
+                QlmDbUtils.LogEvent(qlmContext, QlmResources.IDS_MSG_SELECTFROMAUTHTEMPCODES, iLoggingLevel, 5, QlmEventType.Error, ModuleName, String.Empty, errorMessage);
             }
 
             return authorizationCodeResult;
@@ -204,7 +203,7 @@ namespace QlmServerUtils
             catch (Exception Ex)
             {
                 errorMessage = "Could not remove expired entries. Error: " + Ex.ToString();
-                clTableAdapterHelper.WriteLogEntry(qlmContext, QlmResources.IDS_MSG_REMOVEEXPIREDAUTHTEMPCODE, iLoggingLevel, 5, QlmEventType.Error, ModuleName, String.Empty, errorMessage);
+                QlmDbUtils.LogEvent(qlmContext, QlmResources.IDS_MSG_REMOVEEXPIREDAUTHTEMPCODE, iLoggingLevel, 5, QlmEventType.Error, ModuleName, String.Empty, errorMessage);
             }
 
             return bRetVal;
@@ -231,7 +230,7 @@ namespace QlmServerUtils
             catch (Exception Ex)
             {
                 errorMessage = "Could not delete authorization code:" + authCode + ". Error: " + Ex.ToString();
-                clTableAdapterHelper.WriteLogEntry(qlmContext, QlmResources.IDS_MSG_AUTHCODE_NOT_DELETED, iLoggingLevel, 5, QlmEventType.Error, ModuleName, String.Empty, errorMessage);
+                QlmDbUtils.LogEvent(qlmContext, QlmResources.IDS_MSG_AUTHCODE_NOT_DELETED, iLoggingLevel, 5, QlmEventType.Error, ModuleName, String.Empty, errorMessage);
             }
 
             return bRetVal;

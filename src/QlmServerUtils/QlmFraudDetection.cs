@@ -578,7 +578,7 @@ namespace QlmServerUtils
                       QlmEventType.Information, StringTable.GetString2(144854), mCaller,
                       $"{StringTable.GetString2(147504)}{serverErrorCode}");
                   }
-                  else if (mSpMgr.GetBoolProperty(String.Empty, StringTable.GetString2(148441), StringTable.GetString2(147908), true))
+                  else if (mSpMgr.GetServerProperty(String.Empty, StringTable.GetString2(148441), StringTable.GetString2(147908), true))
                   {
                     serverErrorCode = QlmLicenseLib.EServerErrorCode.License_NoMoreActivations;
 

@@ -94,7 +94,7 @@ namespace QlmServerUtils
             {
                 PelreBex.IsDebug.Output(qlmContext, CLASS_NAME, loggingLevel, 5, QlmEventType.Verbose, "QlmServerUtils", string.Empty, "   IsComputerIDBlocked(computerID=" + computerID + ")");
 
-                string computerIDs = spMgr.GetServerPropertyValue(string.Empty, QlmPropertyConstants.PROPERTY_BLOCKED_COMPUTER_IDS, QlmPropertyConstants.PROPERTY_BLOCKED_COMPUTER_IDS, string.Empty);
+                string computerIDs = spMgr.GetServerProperty(string.Empty, QlmPropertyConstants.PROPERTY_BLOCKED_COMPUTER_IDS, QlmPropertyConstants.PROPERTY_BLOCKED_COMPUTER_IDS, string.Empty);
                 // An empty or null property means no machine is blocked. This branch only logs and
                 // skips the search.
                 if (!string.IsNullOrEmpty(computerIDs))

@@ -362,7 +362,7 @@ namespace QlmServerUtils
                 if ((id == 0) || (org.OrganizationID < 0))
                 {
                     // New organization
-                    auditTrailMgr.AddRecord(381, "Organization Added", $"{org.OrganizationName} ({org.OrganizationID}) added", _qlmContext.GetCallingUser());
+                    auditTrailMgr.AddAuditTrailRecord(381, "Organization Added", $"{org.OrganizationName} ({org.OrganizationID}) added", QlmServerHelper.QlmContext.GetCallingUser(_qlmContext));
                     DbAddOrganization(org);
                 }
 				else
@@ -381,7 +381,7 @@ namespace QlmServerUtils
 						}
 						customerDa.LinkCustomerToOrganization(org.OrganizationID, org.OrganizationName);                        
 						da.UpdateOrganizationNameByID(org.OrganizationName, org.OrganizationID);
-						auditTrailMgr.AddRecord(382, "Organization Updated", $"{org.OrganizationName} ({org.OrganizationID}) modified (Linked Customers)", _qlmContext.GetCallingUser());
+						auditTrailMgr.AddAuditTrailRecord(382, "Organization Updated", $"{org.OrganizationName} ({org.OrganizationID}) modified (Linked Customers)", QlmServerHelper.QlmContext.GetCallingUser(_qlmContext));
                     }
                     else
                     {
@@ -392,7 +392,7 @@ namespace QlmServerUtils
                             string audit;
                             if (GetOrganizationChanges(org, existingOrg, out audit))
                             {
-                                auditTrailMgr.AddRecord(383, "Organization Updated", audit, _qlmContext.GetCallingUser());
+                                auditTrailMgr.AddAuditTrailRecord(383, "Organization Updated", audit, QlmServerHelper.QlmContext.GetCallingUser(_qlmContext));
                             }
                         }
                         // The update runs even when no row was found for the ID or nothing

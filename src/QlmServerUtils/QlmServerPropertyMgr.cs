@@ -1350,7 +1350,7 @@ namespace QlmServerUtils
                 // Turns the enum name into the event name, so Server_Property_Modified becomes
                 // "Server.Property.Modified".
                 string eventName = a.ToString().Replace('_', '.');
-                AuditMgr.AuditTrailTx((int)a, eventName, message, userIP);
+                AuditMgr.AddAuditTrailRecord((int)a, eventName, message, userIP);
             }
             catch (Exception e)
             {

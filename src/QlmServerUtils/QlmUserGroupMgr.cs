@@ -1420,7 +1420,7 @@ public class QlmUserGroupMgr
         try
         {
             string reason = id.ToString().Replace('_', '.');
-            auditTrailMgr.AddEntry((int)id, reason, message, QlmServerHelper.QlmServerUtils.GetUserName(qlmContext));
+            auditTrailMgr.AddAuditTrailRecord((int)id, reason, message, QlmServerHelper.QlmContext.GetCallingUser(qlmContext));
         }
         catch (Exception)
         {

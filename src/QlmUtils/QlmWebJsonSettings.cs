@@ -568,14 +568,14 @@ namespace QlmUtils
         public int ActiveUserThreshold { get; set; }
         public int AddressMatchType { get; set; }
         public string AdvancedFeatureFilter { get; set; } = String.Empty;
-        public QlmServerUtils.QlmProduct.FeatureMatchOptions AdvancedFeatureMatchOption { get; set; }
+        public int AdvancedFeatureMatchOption { get; set; }
         public bool AdvancedFilterByMajorVersion { get; set; }
         public bool AdvancedFilterByMinorVersion { get; set; }
         public bool AdvancedFilterByProduct { get; set; }
         public string AdvancedFilterProduct { get; set; } = String.Empty;
         public string AdvancedLicensesFilter { get; set; } = String.Empty;
-        public QlmServerUtils.QlmProduct.MergeResultsOptions AdvancedMergeResultsOption { get; set; }
-        public QlmServerUtils.QlmProduct.ProductPropertyMatchOptions AdvancedProductPropertyMatchOption { get; set; }
+        public int AdvancedMergeResultsOption { get; set; }
+        public int AdvancedProductPropertyMatchOption { get; set; }
         public string AffiliateId { get; set; } = String.Empty;
         public int AgentPort { get; set; }
         public bool CheckServiceOnStartup { get; set; }

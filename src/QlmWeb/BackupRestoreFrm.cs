@@ -200,10 +200,10 @@ namespace QlmWeb
         {
             if (m_Worker.IsBusy)
             {
-                MessageBox.Show(L.GetString("Warning337"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(WebResources.ResourceManager.GetString("Warning337"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            string msg = String.Format(L.GetString("Form527"));
+            string msg = String.Format(WebResources.ResourceManager.GetString("Form527"));
             lblStatus.Text = msg;
             m_Worker.RunWorkerAsync();
         }
@@ -212,7 +212,7 @@ namespace QlmWeb
         {
             if (m_WorkerRestores.IsBusy)
             {
-                MessageBox.Show(L.GetString("Warning337"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(WebResources.ResourceManager.GetString("Warning337"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             m_WorkerRestores.RunWorkerAsync();
@@ -275,7 +275,7 @@ namespace QlmWeb
         {
             if (!e1.Cancelled && e1.Error == null)
             {   // Done!
-                lblStatus.Text = String.Format(L.GetString("Form528"));
+                lblStatus.Text = String.Format(WebResources.ResourceManager.GetString("Form528"));
             }
             // Runs whether the worker finished, was cancelled or threw, so the automatic setting
             // saved in OnDoWork is always restored.
@@ -290,7 +290,7 @@ namespace QlmWeb
                 BackupJob job = (BackupJob)e1.UserState;
                 if (job != null)
                 {
-                    string msg = String.Format(L.GetString("Form523"), job.Description, e1.ProgressPercentage);
+                    string msg = String.Format(WebResources.ResourceManager.GetString("Form523"), job.Description, e1.ProgressPercentage);
                     lblStatus.Text = msg;
                 }
             }
@@ -349,7 +349,7 @@ namespace QlmWeb
         {
             if (!e1.Cancelled && e1.Error == null)
             {   // Done!
-                lblStatus.Text = String.Format(L.GetString("Form528"));
+                lblStatus.Text = String.Format(WebResources.ResourceManager.GetString("Form528"));
             }
         }
 
@@ -360,7 +360,7 @@ namespace QlmWeb
                 BackupJob job = (BackupJob)e1.UserState;
                 if (job != null)
                 {
-                    string msg = String.Format(L.GetString("Form523"), job.Description, e1.ProgressPercentage);
+                    string msg = String.Format(WebResources.ResourceManager.GetString("Form523"), job.Description, e1.ProgressPercentage);
                     lblStatus.Text = msg;
                 }
             }
@@ -376,7 +376,7 @@ namespace QlmWeb
         {
             if (!tabRestore.Visible)
             {
-                MessageBox.Show(L.GetString("Warning344"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(WebResources.ResourceManager.GetString("Warning344"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 // Requires the Restore tab to be visible, because the rows are read from its grid.
                 return;
             }
@@ -423,7 +423,7 @@ namespace QlmWeb
         {
             if (!tabRestore.Visible)
             {
-                MessageBox.Show(L.GetString("Warning344"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(WebResources.ResourceManager.GetString("Warning344"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             for (int I = 0; I < gridViewRecentBackups.DataRowCount; I++)
@@ -450,7 +450,7 @@ namespace QlmWeb
                     {   // A disaster recovery service is not defined.
                         continue;
                     }
-                    string msg = String.Format(L.GetString("Warning629"), job.Description, webServiceProfile.Url);
+                    string msg = String.Format(WebResources.ResourceManager.GetString("Warning629"), job.Description, webServiceProfile.Url);
                     if (MessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     {
                         continue;
@@ -554,7 +554,7 @@ namespace QlmWeb
         {
             if (!tabBackup.Visible)
             {
-                MessageBox.Show(L.GetString("Warning335"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(WebResources.ResourceManager.GetString("Warning335"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             BackupJob newJob;
@@ -581,7 +581,7 @@ namespace QlmWeb
         {
             if (!tabBackup.Visible)
             {
-                MessageBox.Show(L.GetString("Warning335"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(WebResources.ResourceManager.GetString("Warning335"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             BackupJob job = GetSelectedBackupJob();
@@ -589,7 +589,7 @@ namespace QlmWeb
             {   // Nothing selected.
                 return;
             }
-            string msg = String.Format(L.GetString("Warning336"), job.Description);
+            string msg = String.Format(WebResources.ResourceManager.GetString("Warning336"), job.Description);
             if (MessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 return;
@@ -614,15 +614,15 @@ namespace QlmWeb
             if (edtBackupMinutes.Properties.Items.Count == 0)
             {
                 RunUnitData item = new RunUnitData();
-                item.name = L.GetString("Days");
+                item.name = WebResources.ResourceManager.GetString("Days");
                 item.runUnits = BackupJob.RunUnits.Days;
                 edtBackupMinutes.Properties.Items.Add(item);
                 item = new RunUnitData();
-                item.name = L.GetString("Hours");
+                item.name = WebResources.ResourceManager.GetString("Hours");
                 item.runUnits = BackupJob.RunUnits.Hours;
                 edtBackupMinutes.Properties.Items.Add(item);
                 item = new RunUnitData();
-                item.name = L.GetString("Minutes");
+                item.name = WebResources.ResourceManager.GetString("Minutes");
                 item.runUnits = BackupJob.RunUnits.Minutes;
                 edtBackupMinutes.Properties.Items.Add(item);
             }
@@ -815,7 +815,7 @@ namespace QlmWeb
                 WebServiceProfile webServiceProfile = (WebServiceProfile)edtBackupUrlSchedTask.SelectedItem;
                 if (webServiceProfile == null)
                 {
-                    MessageBox.Show(this, L.GetString("Warning630"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, WebResources.ResourceManager.GetString("Warning630"), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
                 if (!job.SkipConfirmation)
@@ -824,7 +824,7 @@ namespace QlmWeb
                     // main URL (ignoring case) asks first, with No as the default button.
                     if (String.Compare(webServiceProfile.DisasterRecoveryUrl, webServiceProfile.Url, true) == 0)
                     {
-                        string msg = String.Format(L.GetString("Warning631"));
+                        string msg = String.Format(WebResources.ResourceManager.GetString("Warning631"));
                         if (MessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                         {
                             return;
@@ -834,7 +834,7 @@ namespace QlmWeb
                 // A success shows the restore path. A failure shows the collected results instead.
                 if (m_Mgr.RestoreBackupSetToDefaultDestination(job, ApplicationMgr.GetInstance().BackupEncryptionKey, results))
                 {
-                    string msg = String.Format(L.GetString("Form569"), m_Mgr.LastRestorePath);
+                    string msg = String.Format(WebResources.ResourceManager.GetString("Form569"), m_Mgr.LastRestorePath);
                     MessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else

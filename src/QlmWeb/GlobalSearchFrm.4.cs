@@ -162,8 +162,8 @@ namespace QlmWeb
                     // All other columns keep their default display.
                     if (SingletonHolder182.azok(SingletonHolder181.azoi(column), columnValueType))
                     {
-                        SingletonHolder289.azwq(SingletonHolder187.azou(column), FormatType.DateTime);
-                        SingletonHolder288.azwo(SingletonHolder187.azou(column), StringTable.GetString2(650520));
+                        column.DisplayFormat.FormatType = FormatType.DateTime;
+                        column.DisplayFormat.FormatString = StringTable.GetString2(650520);
                     }
                 }
 
@@ -260,8 +260,8 @@ namespace QlmWeb
                 {
                     if (SingletonHolder182.azok(SingletonHolder181.azoi(column), columnValueType))
                     {
-                        SingletonHolder289.azwq(SingletonHolder187.azou(column), FormatType.DateTime);
-                        SingletonHolder288.azwo(SingletonHolder187.azou(column), StringTable.GetString2(647445));
+                        column.DisplayFormat.FormatType = FormatType.DateTime;
+                        column.DisplayFormat.FormatString = StringTable.GetString2(647445);
                     }
                 }
 
@@ -359,8 +359,8 @@ namespace QlmWeb
             {
                 agx.ayuu(detailGrid, StringTable.GetString2(597884));
                 detailGrid.DataSource = detailData;
-                SingletonHolder289.azwq(SingletonHolder187.azou(detailGridViewMain.Columns[StringTable.GetString2(595762)]), FormatType.DateTime);
-                SingletonHolder288.azwo(SingletonHolder187.azou(detailGridViewMain.Columns[StringTable.GetString2(595762)]), StringTable.GetString2(595756));
+                (detailGridViewMain.Columns[StringTable.GetString2(595762)].DisplayFormat).FormatType = FormatType.DateTime;
+                (detailGridViewMain.Columns[StringTable.GetString2(595762)].DisplayFormat).FormatString = StringTable.GetString2(595756);
                 FormatSetHost.ayfk(detailGridViewMain.Columns[StringTable.GetString2(595743)], popupContainerRepositoryItem);
                 agy.ayuw(detailGrid);
                 StaticSelfHolder370.ciyx(this, detailGridViewMain);

@@ -61,7 +61,7 @@ namespace QlmWeb
             }
             catch (System.Exception exp)
             {
-                ErrLog.Err(TelroNex.m_evtLog, exp, 5, StringTable.GetString2(565484));
+                TelroNex.m_evtLog.WriteException(exp, 5, StringTable.GetString2(565484));
             }
         }
 
@@ -126,7 +126,7 @@ namespace QlmWeb
             }
             catch (System.Exception exp)
             {
-                ErrLog.Err(TelroNex.m_evtLog, exp, 5, StringTable.GetString2(565400));
+                TelroNex.m_evtLog.WriteException(exp, 5, StringTable.GetString2(565400));
             }
 
             // Reached only after a logged failure; callers get an empty string, not null, when no
@@ -294,7 +294,7 @@ namespace QlmWeb
             }
             catch (System.Exception exp)
             {
-                ErrLog.Err(TelroNex.m_evtLog, exp, 10, StringTable.GetString2(576036));
+                TelroNex.m_evtLog.WriteException(exp, 10, StringTable.GetString2(576036));
             }
         }
 
@@ -396,7 +396,7 @@ namespace QlmWeb
             }
             catch (System.Exception exp)
             {
-                ErrLog.Err(TelroNex.m_evtLog, exp, 10, StringTable.GetString2(575222));
+                TelroNex.m_evtLog.WriteException(exp, 10, StringTable.GetString2(575222));
             }
         }
 

@@ -550,7 +550,7 @@ namespace QlmWeb
             // GuidPicture
             // 
             GuidPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            GuidPicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            GuidPicture.EditValue = WebResources.Help;
             GuidPicture.Location = new Point(387, 70);
             GuidPicture.Name = StringTable.GetString2(647657);
             GuidPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -560,9 +560,9 @@ namespace QlmWeb
             GuidPicture.Properties.ShowMenu = false;
             GuidPicture.Size = new Size(20, 20);
             tip1.AllowHtmlText = DefaultBoolean.True;
-            tip1Title.Appearance.Image = StaticSelfHolder134.GetInfoImage();
+            tip1Title.Appearance.Image = WebResources.Info;
             tip1Title.Appearance.Options.UseImage = true;
-            tip1Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip1Title.ImageOptions.Image = WebResources.Info;
             tip1Title.Text = StringTable.GetString2(654685);
             tip1Item.LeftIndent = 6;
             tip1Item.Text = StringTable.GetString2(654659);
@@ -579,7 +579,7 @@ namespace QlmWeb
             // KeyPicture1
             // 
             KeyPicture1.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            KeyPicture1.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyPicture1.EditValue = WebResources.Help;
             KeyPicture1.Location = new Point(387, 35);
             KeyPicture1.Name = StringTable.GetString2(593207);
             KeyPicture1.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -589,7 +589,7 @@ namespace QlmWeb
             KeyPicture1.Properties.ShowMenu = false;
             KeyPicture1.Size = new Size(20, 20);
             tip2.AllowHtmlText = DefaultBoolean.True;
-            tip2Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip2Title.ImageOptions.Image = WebResources.Info;
             tip2Title.Text = StringTable.GetString2(591062);
             tip2Item.LeftIndent = 6;
             tip2Footer.LeftIndent = 6;
@@ -659,7 +659,7 @@ namespace QlmWeb
             // 
             // KeyPicture2
             // 
-            KeyPicture2.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyPicture2.EditValue = WebResources.Help;
             KeyPicture2.Location = new Point(74, 3);
             KeyPicture2.Name = StringTable.GetString2(630448);
             KeyPicture2.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -669,7 +669,7 @@ namespace QlmWeb
             KeyPicture2.Properties.ShowMenu = false;
             KeyPicture2.Size = new Size(20, 20);
             tip3.AllowHtmlText = DefaultBoolean.True;
-            tip3Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip3Title.ImageOptions.Image = WebResources.Info;
             tip3Title.Text = StringTable.GetString2(630486);
             tip3Item.LeftIndent = 6;
             tip3Item.Text = StringTable.GetString2(630414);
@@ -840,7 +840,7 @@ namespace QlmWeb
             // OrganizationPicture
             // 
             OrganizationPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            OrganizationPicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            OrganizationPicture.EditValue = WebResources.Help;
             OrganizationPicture.Location = new Point(390, 70);
             OrganizationPicture.Name = StringTable.GetString2(604000);
             OrganizationPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -850,7 +850,7 @@ namespace QlmWeb
             OrganizationPicture.Properties.ShowMenu = false;
             OrganizationPicture.Size = new Size(20, 20);
             tip4.AllowHtmlText = DefaultBoolean.True;
-            tip4Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip4Title.ImageOptions.Image = WebResources.Info;
             tip4Title.Text = StringTable.GetString2(539015);
             tip4Item.LeftIndent = 6;
             tip4Item.Text = StringTable.GetString2(610011);
@@ -944,7 +944,7 @@ namespace QlmWeb
             // SummaryTextPicture
             // 
             SummaryTextPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            SummaryTextPicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            SummaryTextPicture.EditValue = WebResources.Help;
             SummaryTextPicture.Location = new Point(390, 140);
             SummaryTextPicture.Name = StringTable.GetString2(537803);
             SummaryTextPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -954,9 +954,9 @@ namespace QlmWeb
             SummaryTextPicture.Properties.ShowMenu = false;
             SummaryTextPicture.Size = new Size(20, 20);
             tip5.AllowHtmlText = DefaultBoolean.True;
-            tip5Title.Appearance.Image = StaticSelfHolder134.GetInfoImage();
+            tip5Title.Appearance.Image = WebResources.Info;
             tip5Title.Appearance.Options.UseImage = true;
-            tip5Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip5Title.ImageOptions.Image = WebResources.Info;
             tip5Title.Text = StringTable.GetString2(541895);
             tip5Item.LeftIndent = 6;
             tip5Item.Text = StringTable.GetString2(541872);
@@ -990,7 +990,7 @@ namespace QlmWeb
             // KeyPicture3
             // 
             KeyPicture3.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            KeyPicture3.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyPicture3.EditValue = WebResources.Help;
             KeyPicture3.Location = new Point(390, 105);
             KeyPicture3.Name = StringTable.GetString2(548617);
             KeyPicture3.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1000,7 +1000,7 @@ namespace QlmWeb
             KeyPicture3.Properties.ShowMenu = false;
             KeyPicture3.Size = new Size(20, 20);
             tip6.AllowHtmlText = DefaultBoolean.True;
-            tip6Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip6Title.ImageOptions.Image = WebResources.Info;
             tip6Title.Text = StringTable.GetString2(545722);
             tip6Item.LeftIndent = 6;
             tip6Footer.LeftIndent = 6;
@@ -1017,7 +1017,7 @@ namespace QlmWeb
             // KeyPicture4
             // 
             KeyPicture4.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            KeyPicture4.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyPicture4.EditValue = WebResources.Help;
             KeyPicture4.Location = new Point(390, 35);
             KeyPicture4.Name = StringTable.GetString2(607697);
             KeyPicture4.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1027,9 +1027,9 @@ namespace QlmWeb
             KeyPicture4.Properties.ShowMenu = false;
             KeyPicture4.Size = new Size(20, 20);
             tip7.AllowHtmlText = DefaultBoolean.True;
-            tip7Title.Appearance.Image = StaticSelfHolder134.GetInfoImage();
+            tip7Title.Appearance.Image = WebResources.Info;
             tip7Title.Appearance.Options.UseImage = true;
-            tip7Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip7Title.ImageOptions.Image = WebResources.Info;
             tip7Title.Text = StringTable.GetString2(532799);
             tip7Item.LeftIndent = 6;
             tip7Item.Text = StringTable.GetString2(607621);
@@ -1098,7 +1098,7 @@ namespace QlmWeb
             // KeyTypePicture
             // 
             KeyTypePicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            KeyTypePicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyTypePicture.EditValue = WebResources.Help;
             KeyTypePicture.Location = new Point(315, 140);
             KeyTypePicture.Name = StringTable.GetString2(610675);
             KeyTypePicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1108,7 +1108,7 @@ namespace QlmWeb
             KeyTypePicture.Properties.ShowMenu = false;
             KeyTypePicture.Size = new Size(20, 20);
             tip8.AllowHtmlText = DefaultBoolean.True;
-            tip8Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip8Title.ImageOptions.Image = WebResources.Info;
             tip8Title.Text = StringTable.GetString2(545663);
             tip8Item.LeftIndent = 6;
             tip8Item.Text = resources.GetString(StringTable.GetString2(545596));
@@ -1125,7 +1125,7 @@ namespace QlmWeb
             // 
             // KeyPicture5
             // 
-            KeyPicture5.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyPicture5.EditValue = WebResources.Help;
             KeyPicture5.Location = new Point(226, 104);
             KeyPicture5.Name = StringTable.GetString2(544931);
             KeyPicture5.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1135,7 +1135,7 @@ namespace QlmWeb
             KeyPicture5.Properties.ShowMenu = false;
             KeyPicture5.Size = new Size(20, 20);
             tip9.AllowHtmlText = DefaultBoolean.True;
-            tip9Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip9Title.ImageOptions.Image = WebResources.Info;
             tip9Title.Text = StringTable.GetString2(551427);
             tip9Item.LeftIndent = 6;
             tip9Item.Text = resources.GetString(StringTable.GetString2(550061));
@@ -1171,7 +1171,7 @@ namespace QlmWeb
             // 
             // KeyPicture6
             // 
-            KeyPicture6.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyPicture6.EditValue = WebResources.Help;
             KeyPicture6.Location = new Point(226, 70);
             KeyPicture6.Name = StringTable.GetString2(555596);
             KeyPicture6.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1181,7 +1181,7 @@ namespace QlmWeb
             KeyPicture6.Properties.ShowMenu = false;
             KeyPicture6.Size = new Size(20, 20);
             tip10.AllowHtmlText = DefaultBoolean.True;
-            tip10Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip10Title.ImageOptions.Image = WebResources.Info;
             tip10Title.Text = StringTable.GetString2(555559);
             tip10Item.LeftIndent = 6;
             tip10Item.Text = resources.GetString(StringTable.GetString2(556023));
@@ -1198,7 +1198,7 @@ namespace QlmWeb
             // 
             // KeyPicture7
             // 
-            KeyPicture7.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyPicture7.EditValue = WebResources.Help;
             KeyPicture7.Location = new Point(226, 35);
             KeyPicture7.Name = StringTable.GetString2(614478);
             KeyPicture7.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1208,7 +1208,7 @@ namespace QlmWeb
             KeyPicture7.Properties.ShowMenu = false;
             KeyPicture7.Size = new Size(20, 20);
             tip11.AllowHtmlText = DefaultBoolean.True;
-            tip11Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip11Title.ImageOptions.Image = WebResources.Info;
             tip11Title.Text = StringTable.GetString2(610726);
             tip11Item.LeftIndent = 6;
             tip11Footer.LeftIndent = 6;
@@ -1276,7 +1276,7 @@ namespace QlmWeb
             // 
             // KeyPicture8
             // 
-            KeyPicture8.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyPicture8.EditValue = WebResources.Help;
             KeyPicture8.Location = new Point(310, 70);
             KeyPicture8.Name = StringTable.GetString2(615232);
             KeyPicture8.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1286,9 +1286,9 @@ namespace QlmWeb
             KeyPicture8.Properties.ShowMenu = false;
             KeyPicture8.Size = new Size(20, 20);
             tip12.AllowHtmlText = DefaultBoolean.True;
-            tip12Title.Appearance.Image = StaticSelfHolder134.GetInfoImage();
+            tip12Title.Appearance.Image = WebResources.Info;
             tip12Title.Appearance.Options.UseImage = true;
-            tip12Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip12Title.ImageOptions.Image = WebResources.Info;
             tip12Title.Text = StringTable.GetString2(630591);
             tip12Item.LeftIndent = 6;
             tip12Item.Text = StringTable.GetString2(630571);
@@ -1305,7 +1305,7 @@ namespace QlmWeb
             // 
             // KeyPicture9
             // 
-            KeyPicture9.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyPicture9.EditValue = WebResources.Help;
             KeyPicture9.Location = new Point(310, 36);
             KeyPicture9.Name = StringTable.GetString2(629009);
             KeyPicture9.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1315,7 +1315,7 @@ namespace QlmWeb
             KeyPicture9.Properties.ShowMenu = false;
             KeyPicture9.Size = new Size(20, 20);
             tip13.AllowHtmlText = DefaultBoolean.True;
-            tip13Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip13Title.ImageOptions.Image = WebResources.Info;
             tip13Title.Text = StringTable.GetString2(633594);
             tip13Item.LeftIndent = 6;
             tip13Item.Text = StringTable.GetString2(630823);
@@ -1480,7 +1480,7 @@ namespace QlmWeb
             // NotesPicture
             // 
             NotesPicture.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            NotesPicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            NotesPicture.EditValue = WebResources.Help;
             NotesPicture.Location = new Point(745, 6);
             NotesPicture.Name = StringTable.GetString2(603843);
             NotesPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1490,7 +1490,7 @@ namespace QlmWeb
             NotesPicture.Properties.ShowMenu = false;
             NotesPicture.Size = new Size(24, 24);
             tip14.AllowHtmlText = DefaultBoolean.True;
-            tip14Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip14Title.ImageOptions.Image = WebResources.Info;
             tip14Title.Text = StringTable.GetString2(647161);
             tip14Item.LeftIndent = 6;
             tip14Footer.LeftIndent = 6;
@@ -1523,7 +1523,7 @@ namespace QlmWeb
             // KeyPicture10
             // 
             KeyPicture10.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            KeyPicture10.EditValue = StaticSelfHolder133.GetHelpImage();
+            KeyPicture10.EditValue = WebResources.Help;
             KeyPicture10.Location = new Point(745, 6);
             KeyPicture10.Name = StringTable.GetString2(646298);
             KeyPicture10.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1533,9 +1533,9 @@ namespace QlmWeb
             KeyPicture10.Properties.ShowMenu = false;
             KeyPicture10.Size = new Size(24, 24);
             tip15.AllowHtmlText = DefaultBoolean.True;
-            tip15Title.Appearance.Image = StaticSelfHolder134.GetInfoImage();
+            tip15Title.Appearance.Image = WebResources.Info;
             tip15Title.Appearance.Options.UseImage = true;
-            tip15Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip15Title.ImageOptions.Image = WebResources.Info;
             tip15Title.Text = StringTable.GetString2(646328);
             tip15Item.LeftIndent = 6;
             tip15Item.Text = StringTable.GetString2(646234);
@@ -1585,7 +1585,7 @@ namespace QlmWeb
             // 
             // OrderStatusPicture
             // 
-            OrderStatusPicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            OrderStatusPicture.EditValue = WebResources.Help;
             OrderStatusPicture.Location = new Point(344, 105);
             OrderStatusPicture.Name = StringTable.GetString2(637097);
             OrderStatusPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1595,7 +1595,7 @@ namespace QlmWeb
             OrderStatusPicture.Properties.ShowMenu = false;
             OrderStatusPicture.Size = new Size(20, 20);
             tip16.AllowHtmlText = DefaultBoolean.True;
-            tip16Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip16Title.ImageOptions.Image = WebResources.Info;
             tip16Title.Text = StringTable.GetString2(636205);
             tip16Item.LeftIndent = 6;
             tip16Item.Text = StringTable.GetString2(636182);
@@ -1630,7 +1630,7 @@ namespace QlmWeb
             // 
             // ModelPicture
             // 
-            ModelPicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            ModelPicture.EditValue = WebResources.Help;
             ModelPicture.Location = new Point(344, 70);
             ModelPicture.Name = StringTable.GetString2(635457);
             ModelPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1640,7 +1640,7 @@ namespace QlmWeb
             ModelPicture.Properties.ShowMenu = false;
             ModelPicture.Size = new Size(20, 20);
             tip17.AllowHtmlText = DefaultBoolean.True;
-            tip17Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip17Title.ImageOptions.Image = WebResources.Info;
             tip17Title.Text = StringTable.GetString2(635409);
             tip17Item.LeftIndent = 6;
             tip17Item.Text = resources.GetString(StringTable.GetString2(635396));
@@ -1685,7 +1685,7 @@ namespace QlmWeb
             // 
             // FeaturePicture
             // 
-            FeaturePicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            FeaturePicture.EditValue = WebResources.Help;
             FeaturePicture.Location = new Point(344, 35);
             FeaturePicture.Name = StringTable.GetString2(642601);
             FeaturePicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1695,7 +1695,7 @@ namespace QlmWeb
             FeaturePicture.Properties.ShowMenu = false;
             FeaturePicture.Size = new Size(20, 20);
             tip18.AllowHtmlText = DefaultBoolean.True;
-            tip18Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip18Title.ImageOptions.Image = WebResources.Info;
             tip18Title.Text = StringTable.GetString2(646718);
             tip18Item.LeftIndent = 6;
             tip18Footer.LeftIndent = 6;
@@ -1957,7 +1957,7 @@ namespace QlmWeb
             // StatusPicture
             // 
             StatusPicture.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            StatusPicture.EditValue = StaticSelfHolder133.GetHelpImage();
+            StatusPicture.EditValue = WebResources.Help;
             StatusPicture.Location = new Point(343, 9);
             StatusPicture.Name = StringTable.GetString2(599189);
             StatusPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
@@ -1967,7 +1967,7 @@ namespace QlmWeb
             StatusPicture.Properties.ShowMenu = false;
             StatusPicture.Size = new Size(24, 24);
             tip19.AllowHtmlText = DefaultBoolean.True;
-            tip19Title.ImageOptions.Image = StaticSelfHolder134.GetInfoImage();
+            tip19Title.ImageOptions.Image = WebResources.Info;
             tip19Title.Text = StringTable.GetString2(599427);
             tip19Item.LeftIndent = 6;
             tip19Item.Text = resources.GetString(StringTable.GetString2(599393));

@@ -22,7 +22,7 @@ namespace QlmWeb
     /// </summary>
     public partial class IssueLicenseFrm : XtraForm
     {
-        private QlmLicenseModelMgr LicenseModelMgr = StaticSelfHolder089.CreateLicenseModelMgr();
+        private QlmLicenseModelMgr LicenseModelMgr = new QlmLicenseModelMgr();
         private const string ClassName = "IssueLicenseFrm";
         private QlmProductMgr selectedProductMgr;
         private QlmWebUtils m_WebUtils;
@@ -203,18 +203,18 @@ namespace QlmWeb
             int expiryDays = 0;
             // The product manager, data connection and web utilities are set up before the
             // designer initialisation call below, which may read them.
-            selectedProductMgr = StaticSelfHolder092.GetProductMgr(productMgr, true);
-            dataConnection = DataConnectionSource.GetDataConnection(webUtils);
+            selectedProductMgr = new QlmProductMgr(productMgr, true);
+            dataConnection = webUtils.DataConnection;
             m_WebUtils = webUtils;
             affiliatesMgr = dataConnection.affiliatesMgr;
             DateTime emptyDate = default(DateTime);
-            ValueType = EnumNameSource.GetObjectType(emptyDate);
+            ValueType = emptyDate.GetType();
             SelectedProductIndex = ProductIndexReader.GetIndex(ProductIndexSource.GetCurrent());
             InitializeComponent();
             // The expiry date editor in the grid starts with DateTime.MinValue and empty text, so
             // a row with no expiry shows blank instead of the minimum date.
-            SingletonHolder0416.SetValue(ExpiryRepository, DateTime.MinValue);
-            StaticSelfHolder224.SetText(ExpiryRepository, string.Empty);
+            ExpiryRepository.NullDate = DateTime.MinValue;
+            ExpiryRepository.NullText = string.Empty;
             LicenseData = AdminLicenseClientFactory.Create(webUtils, AdminLicenseClientSettings.Get(webUtils));
             // The templates are loaded after the license client exists, since the client is passed
             // in.
@@ -237,20 +237,20 @@ namespace QlmWeb
             }
 
             string layoutFileName = StringTable.GetString2(488350);
-            string filePath = StringConcatenator.Concat(Path.Combine(Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(560851)), StringTable.GetString2(560834)), layoutFileName);
+            string filePath = string.Concat(Path.Combine(Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(560851)), StringTable.GetString2(560834)), layoutFileName);
             // A saved layout for the email lookup grid is restored only if the file exists; a
             // first run keeps the designer layout.
             if (File.Exists(filePath))
             {
-                SingletonHolder041.RestoreLayout(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(ProductLookup)), filePath);
+                ((ProductLookup.Properties).View).RestoreLayoutFromXml(filePath);
             }
 
             // The count summary is added only when the column has none, so a restored layout that
             // already holds one does not get a second.
-            if (CollectionCounter.Count(StaticSelfHolder446.GetSummary(((StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(ProductLookup))).Columns)[StringTable.GetString2(558788)])) == 0)
+            if ((((((ProductLookup.Properties).View).Columns)[StringTable.GetString2(558788)]).Summary).Count == 0)
             {
-                StaticSelfHolder447.Add(StaticSelfHolder446.GetSummary(((StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(ProductLookup))).Columns)[StringTable.GetString2(558788)]), SummaryItemType.Count, StringTable.GetString2(558788), StringTable.GetString2(558743));
-                GridFocusStateHost.SetOption(GridDataHost.GetOptionsView(StaticSelfHolder273.GetView(StaticSelfHolder222.GetProperties(ProductLookup))), true);
+                (((((ProductLookup.Properties).View).Columns)[StringTable.GetString2(558788)]).Summary).Add(SummaryItemType.Count, StringTable.GetString2(558788), StringTable.GetString2(558743));
+                GridFocusStateHost.SetOption(GridDataHost.GetOptionsView((ProductLookup.Properties).View), true);
             }
 
             DataSet dataBySql = DataSetSource.GetDataSet(dataConnection);
@@ -280,9 +280,9 @@ namespace QlmWeb
                 string value = Holder1712.GetText(VendorReader.Read(dataConnection));
                 // A chosen version overrides the value read from the data connection, so license
                 // models are loaded for that version.
-                if (SingletonHolder203.GetSelectedItem(VersionBox) != null)
+                if (VersionBox.SelectedItem != null)
                 {
-                    value = Convert.ToString(SingletonHolder203.GetSelectedItem(VersionBox));
+                    value = Convert.ToString(VersionBox.SelectedItem);
                 }
                 SingletonHolder0495.Load(LicenseModelMgr, value);
                 // Items are cleared before refilling so that rebinding after a version change does
@@ -331,7 +331,7 @@ namespace QlmWeb
                     // If no product is selected or the selection cannot be read as a product, the
                     // cast or conversion throws and 1 is returned instead, so this value is never
                     // an error.
-                    return ProductIdConverter.ToInt32(SingletonHolder082.GetProductId((QlmProduct)SingletonHolder203.GetSelectedItem(ProductBox)));
+                    return ((QlmProduct)ProductBox.SelectedItem).ID;
                 }
                 catch
                 {
@@ -351,7 +351,7 @@ namespace QlmWeb
                 try
                 {
                     // Falls back to 1 when the product selection is missing or unreadable.
-                    return ProductEditionSource.GetMajorVersion((QlmProduct)SingletonHolder203.GetSelectedItem(ProductBox));
+                    return ((QlmProduct)ProductBox.SelectedItem).MajorVersion;
                 }
                 catch
                 {
@@ -371,7 +371,7 @@ namespace QlmWeb
                 try
                 {
                     // Falls back to 1 when the product selection is missing or unreadable.
-                    return ProductBuildSource.GetMinorVersion((QlmProduct)SingletonHolder203.GetSelectedItem(ProductBox));
+                    return ((QlmProduct)ProductBox.SelectedItem).MinorVersion;
                 }
                 catch
                 {
@@ -388,7 +388,7 @@ namespace QlmWeb
         {
             get
             {
-                return DecimalToIntConverter.ToInt32(NumKeysSpin.Value);
+                return Convert.ToInt32(NumKeysSpin.Value);
             }
             set { }
         }
@@ -400,7 +400,7 @@ namespace QlmWeb
         {
             get
             {
-                return DecimalToIntConverter.ToInt32(UserCountSpin.Value);
+                return Convert.ToInt32(UserCountSpin.Value);
             }
             set { }
         }
@@ -412,7 +412,7 @@ namespace QlmWeb
         {
             get
             {
-                return DecimalToIntConverter.ToInt32(ActivationCountSpin.Value);
+                return Convert.ToInt32(ActivationCountSpin.Value);
             }
             set { }
         }
@@ -452,18 +452,18 @@ namespace QlmWeb
                 {
                     if (LicenseModelCheck.Checked)
                     {
-                        result = DateEditReader.GetDateTime(IssueDatePicker);
+                        result = IssueDatePicker.DateTime;
                         // The editor value is read afresh before each part because the readers
                         // take the date by reference; each read hands year, month and day a value
                         // from the editor rather than one a previous reader may have changed.
-                        int year = DateYearReader.GetYear(ref result);
-                        result = DateEditReader.GetDateTime(IssueDatePicker);
-                        int month = DateMonthReader.GetMonth(ref result);
-                        result = DateEditReader.GetDateTime(IssueDatePicker);
+                        int year = result.Year;
+                        result = IssueDatePicker.DateTime;
+                        int month = result.Month;
+                        result = IssueDatePicker.DateTime;
                         // The date part of the picked value is rebuilt at 23:59:59 so the
                         // maintenance plan stays valid through the whole chosen day rather than
                         // ending at midnight at its start.
-                        result = new DateTime(year, month, DateDayReader.GetDay(ref result), 23, 59, 59);
+                        result = new DateTime(year, month, result.Day, 23, 59, 59);
                         return result;
                     }
                 }
@@ -485,7 +485,7 @@ namespace QlmWeb
             {
                 // More than one seat makes this a multiple-activations key; exactly one seat, or
                 // zero, does not.
-                return InstanceHolder4314.IsGreater(UserCountSpin.Value, decimal.One) ? true : false;
+                return UserCountSpin.Value > decimal.One ? true : false;
             }
             set { }
         }
@@ -497,7 +497,7 @@ namespace QlmWeb
         {
             get
             {
-                return Convert.ToString(SingletonHolder203.GetSelectedItem(VersionBox));
+                return Convert.ToString(VersionBox.SelectedItem);
             }
             set { }
         }
@@ -509,12 +509,12 @@ namespace QlmWeb
         {
             get
             {
-                if (SingletonHolder203.GetSelectedItem(SummaryOptionBox) != null)
+                if (SummaryOptionBox.SelectedItem != null)
                 {
-                    QlmUserGroup qlmUserGroup = (QlmUserGroup)SingletonHolder203.GetSelectedItem(SummaryOptionBox);
+                    QlmUserGroup qlmUserGroup = (QlmUserGroup)SummaryOptionBox.SelectedItem;
                     if (qlmUserGroup != null)
                     {
-                        return UserGroupIdReader.GetId(qlmUserGroup);
+                        return qlmUserGroup.AffiliateID;
                     }
                 }
                 return string.Empty;
@@ -529,12 +529,12 @@ namespace QlmWeb
         {
             get
             {
-                if (SingletonHolder203.GetSelectedItem(KeyTypeBox) != null)
+                if (KeyTypeBox.SelectedItem != null)
                 {
-                    QlmLicenseModel licenseModel = (QlmLicenseModel)SingletonHolder203.GetSelectedItem(KeyTypeBox);
+                    QlmLicenseModel licenseModel = (QlmLicenseModel)KeyTypeBox.SelectedItem;
                     if (licenseModel != null)
                     {
-                        return SingletonHolder0505.GetModelId(licenseModel);
+                        return licenseModel.Id;
                     }
                 }
                 // -1 stands for no license model chosen.
@@ -550,9 +550,9 @@ namespace QlmWeb
         {
             get
             {
-                if (SingletonHolder203.GetSelectedItem(OrderStatusBox) != null)
+                if (OrderStatusBox.SelectedItem != null)
                 {
-                    object selectedItem = SingletonHolder203.GetSelectedItem(OrderStatusBox);
+                    object selectedItem = OrderStatusBox.SelectedItem;
                     if (selectedItem != null)
                     {
                         return (EOrderStatus)selectedItem;
@@ -623,7 +623,7 @@ namespace QlmWeb
                 try
                 {
                     string items = SingletonHolder0525.GetSelectedFeatures(this);
-                    _ = (QlmProduct)SingletonHolder203.GetSelectedItem(ProductBox);
+                    _ = (QlmProduct)ProductBox.SelectedItem;
                     return FeatureIdParser.Parse(items);
                 }
                 catch
@@ -646,17 +646,17 @@ namespace QlmWeb
                 {
                     if (ExpiryCheck.Checked)
                     {
-                        result = DateEditReader.GetDateTime(ExpiryDateEdit);
+                        result = ExpiryDateEdit.DateTime;
                         // Each date part is taken from a fresh read of the editor, since the
                         // readers receive the value by reference.
-                        int year = DateYearReader.GetYear(ref result);
-                        result = DateEditReader.GetDateTime(ExpiryDateEdit);
-                        int month = DateMonthReader.GetMonth(ref result);
-                        result = DateEditReader.GetDateTime(ExpiryDateEdit);
+                        int year = result.Year;
+                        result = ExpiryDateEdit.DateTime;
+                        int month = result.Month;
+                        result = ExpiryDateEdit.DateTime;
                         // Expiry is moved to 23:59:59 of the chosen day, so picking a date of 10
                         // March yields 10 March 23:59:59 and the license still works for all of
                         // that day.
-                        result = new DateTime(year, month, DateDayReader.GetDay(ref result), 23, 59, 59);
+                        result = new DateTime(year, month, result.Day, 23, 59, 59);
                         return result;
                     }
                 }
@@ -715,14 +715,26 @@ namespace QlmWeb
         {
             get
             {
-                QlmOrganization organization = (QlmOrganization)SingletonHolder0535.GetSelectedItem(OrganizationLookup);
+                QlmOrganization organization = (QlmOrganization)OrganizationLookup.GetSelectedDataRow();
                 if (organization != null)
                 {
-                    return OrganizationIdReader.GetId(organization);
+                    return organization.OrganizationID;
                 }
                 // -2 is returned when no organization is selected; callers compare against this
                 // value, so it must stay distinct from any real organization id.
                 return -2;
+            }
+        }
+
+        /// <summary>
+        /// The URL of the license server the keys are created on: that of the current profile.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public string WebServiceUrl
+        {
+            get
+            {
+                return m_WebUtils.CurrentWebServiceProfile.Url;
             }
         }
     }

@@ -42,7 +42,7 @@ namespace QlmWeb
 			if (!QlmServerUtils.QlmApp.qlmProEnabled && !QlmServerUtils.QlmApp.qlmDocProtectionEnabled)
 			{
 				string szMessage = InstanceHolder0204.cmwe();
-				SingletonHolder011.azbg(this, szMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+				DevExpress.XtraEditors.XtraMessageBox.Show(this, szMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
 		/// <summary>
@@ -328,9 +328,9 @@ namespace QlmWeb
 		/// </summary>
 		private bool IsSelectedKeyValid()
 		{
-			if (SingletonHolder203.azqa(OrganizationComboBox) != null)
+			if (OrganizationComboBox.SelectedItem != null)
 			{
-				return string.Equals(((ComboItem)SingletonHolder203.azqa(OrganizationComboBox)).DisplayName, StringTable.GetString2(708707));
+				return string.Equals(((ComboItem)OrganizationComboBox.SelectedItem).DisplayName, StringTable.GetString2(708707));
 			}
 			return false;
 		}

@@ -341,7 +341,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		}
 		catch (Exception ex)
 		{
-			QlmLogger.gqLogEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(656872), 300, StringTable.GetString2(663218));
+			TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(656872), 300, StringTable.GetString2(663218));
 		}
 	}
 
@@ -368,7 +368,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		}
 		catch (Exception ex)
 		{
-			QlmLogger.gqLogEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(663168), 365, StringTable.GetString2(663069));
+			TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(663168), 365, StringTable.GetString2(663069));
 		}
 	}
 
@@ -399,7 +399,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		}
 		catch (Exception ex)
 		{
-			QlmLogger.gqLogEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(663484), 375, StringTable.GetString2(663455));
+			TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(663484), 375, StringTable.GetString2(663455));
 		}
 	}
 
@@ -415,7 +415,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		}
 		catch (Exception ex)
 		{
-			QlmLogger.gqLogEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(663437), 380, StringTable.GetString2(663379));
+			TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(663437), 380, StringTable.GetString2(663379));
 		}
 	}
 
@@ -442,7 +442,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		}
 		catch (Exception ex)
 		{
-			QlmLogger.gqLogEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(662561), 385, StringTable.GetString2(662987));
+			TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(662561), 385, StringTable.GetString2(662987));
 		}
 	}
 

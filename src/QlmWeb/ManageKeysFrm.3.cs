@@ -158,9 +158,9 @@ namespace QlmWeb
                 license.DefineProduct(issueForm.ProductID, issueForm.ProductName, issueForm.MajorVersion, issueForm.MinorVersion, string.Empty, string.Empty);
                 try
                 {
-                    license.CreateLicenseKeysEx(string.Empty, webServiceUrl, issueForm.ExpiryDate, issueForm.ExpiryDuration, issueForm.Quantity,
-                        issueForm.Features, issueForm.UserCount, issueForm.Affiliate, string.Empty, issueForm.Email, issueForm.FullName,
-                        issueForm.Company, issueForm.OrderID, issueForm.FeatureValues, issueForm.UserData, (ELicenseModel)issueForm.LicenseModel,
+                    license.CreateLicenseKeysEx(string.Empty, webServiceUrl, issueForm.ExpiryDate, issueForm.ExpiryDuration, issueForm.NumKeysToGenerate,
+                        issueForm.Features, issueForm.NumSeats, issueForm.AffiliateID, string.Empty, issueForm.Email, issueForm.FullName,
+                        issueForm.Company, issueForm.OrderID, issueForm.FeatureValues, issueForm.UserData1, (ELicenseModel)issueForm.LicenseModel,
                         issueForm.MaintenancePlan, issueForm.Subscription, issueForm.Edition, issueForm.ProductProperties, ref response);
                 }
                 catch (Exception)
@@ -170,9 +170,9 @@ namespace QlmWeb
                     // It has no license model, maintenance plan, subscription, edition or product
                     // properties, so keys created this way lack those values.
                     var expiryDate = license.FormatExpiryDate(issueForm.ExpiryDate);
-                    license.CreateLicenseKeys(string.Empty, webServiceUrl, expiryDate, issueForm.ExpiryDuration, issueForm.Quantity,
-                        issueForm.Features, issueForm.UserCount, issueForm.Affiliate, string.Empty, issueForm.Email, issueForm.FullName,
-                        issueForm.Company, issueForm.OrderID, issueForm.FeatureList, issueForm.UserData, ref response);
+                    license.CreateLicenseKeys(string.Empty, webServiceUrl, expiryDate, issueForm.ExpiryDuration, issueForm.NumKeysToGenerate,
+                        issueForm.Features, issueForm.NumSeats, issueForm.AffiliateID, string.Empty, issueForm.Email, issueForm.FullName,
+                        issueForm.Company, issueForm.OrderID, issueForm.FeatureList, issueForm.UserData1, ref response);
                 }
 
                 // Add to data grid

@@ -85,7 +85,7 @@ namespace QlmWeb
                     return;
                 }
 
-                string computerKey = GridCellReader.GetCellText(activeView, iRow, StringTable.GetString2(642349));
+                string computerKey = GetRowCellText(activeView, iRow, StringTable.GetString2(642349));
                 // The release runs only when at least one identifier is present. A row with both
                 // values empty adds no result and does not turn on the results dialog.
                 if (computerId.Length > 0 || computerKey.Length > 0)
@@ -234,7 +234,7 @@ namespace QlmWeb
                     {
                         int iRow = arrSelectedRows[idx];
 
-                        sLicenseKey = GridCellReader.GetCellText(activeView, iRow, StringTable.GetString2(638290));
+                        sLicenseKey = GetRowCellText(activeView, iRow, StringTable.GetString2(638290));
                         outputResult = string.Empty;
 
                         if (RenewalHelper.RenewSubscription(qlmLicense, ProductNameReader.GetProductName(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), sLicenseKey, dtAsOf, ref outputResult))
@@ -290,7 +290,7 @@ namespace QlmWeb
                 int iRow = arrSelectedRows[idx];
                 // Every key is followed by the separator, so the list ends with a trailing
                 // separator. When the selection is empty, the string stays empty.
-                sLicenseKeys = sLicenseKeys + GridCellReader.GetCellText(activeView, iRow, StringTable.GetString2(636822));
+                sLicenseKeys = sLicenseKeys + GetRowCellText(activeView, iRow, StringTable.GetString2(636822));
                 sLicenseKeys = sLicenseKeys + StringTable.GetString2(636838);
             }
 
@@ -392,7 +392,7 @@ namespace QlmWeb
             for (int idx = 0; idx < arrSelectedRows.Count; idx++)
             {
                 int iRow = arrSelectedRows[idx];
-                sLicenseKeys = sLicenseKeys + GridCellReader.GetCellText(activeView, iRow, StringTable.GetString2(643046));
+                sLicenseKeys = sLicenseKeys + GetRowCellText(activeView, iRow, StringTable.GetString2(643046));
                 // The separator is added once the accumulated string is non-empty. A row with an
                 // empty key cell that follows earlier keys therefore still adds a separator.
                 if (!string.IsNullOrEmpty(sLicenseKeys))

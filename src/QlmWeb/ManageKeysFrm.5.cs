@@ -58,7 +58,7 @@ namespace QlmWeb
                     int handle = handles[idx];
                     prod = GetCellText(activeView, handle, StringTable.GetString2(641388));
                     key = GetCellText(activeView, handle, StringTable.GetString2(641320));
-                    serial = GetCellInteger(activeView, handle, StringTable.GetString2(641315), -1);
+                    serial = GetRowCellInt(activeView, handle, StringTable.GetString2(641315), -1);
                     // A key whose flag column parses to a nonzero byte cannot be deleted while the
                     // connected vendor product matches the configured product name; the user is
                     // warned and the loop moves to the next row.
@@ -79,7 +79,7 @@ namespace QlmWeb
                 }
                 catch (Exception ex)
                 {
-                    Logs.AddMsgError(TelroNex.m_evtLog, ex, StringTable.GetString2(641293), 80, StringTable.GetString2(640680));
+                    TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(641293), 80, StringTable.GetString2(640680));
                 }
             }
 
@@ -300,7 +300,7 @@ namespace QlmWeb
             }
             catch (Exception ex2)
             {
-                Logs.AddWarningEvent(TelroNex.m_evtLog, string.Format(StringTable.GetString2(645294), ex2.Message), 370, StringTable.GetString2(645244));
+                TelroNex.m_evtLog.WriteWarning(string.Format(StringTable.GetString2(645294), ex2.Message), 370, StringTable.GetString2(645244));
             }
             // The non-short-circuit & evaluates both operands; with two bools the result is the
             // same as &&.
@@ -374,7 +374,7 @@ namespace QlmWeb
                 // Without a connection nothing is queried and the grid keeps its current contents.
                 if (webUtils == null || !webUtils.ConnectionOk)
                 {
-                    Logs.AddWarningEvent(TelroNex.m_evtLog, string.Format(StringTable.GetString2(645566)), 405, StringTable.GetString2(645421));
+                    TelroNex.m_evtLog.WriteWarning(string.Format(StringTable.GetString2(645566)), 405, StringTable.GetString2(645421));
                     return;
                 }
 
@@ -388,23 +388,23 @@ namespace QlmWeb
                 {
                     try
                     {
-                        Logs.AddInfoEvent(TelroNex.m_evtLog, string.Format(StringTable.GetString2(644791)), 410, StringTable.GetString2(645421));
+                        TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(644791)), 410, StringTable.GetString2(645421));
                         splashScreenManager.ShowWaitForm();
                         item = (NavBarItem)sender;
                         if (item == null)
                         {
-                            Logs.AddWarningEvent(TelroNex.m_evtLog, string.Format(StringTable.GetString2(644959)), 430, StringTable.GetString2(645421));
+                            TelroNex.m_evtLog.WriteWarning(string.Format(StringTable.GetString2(644959)), 430, StringTable.GetString2(645421));
                         }
                         else
                         {
                             currentQuery = (IsQuery)item.Tag;
                             if (currentQuery == null)
                             {
-                                Logs.AddWarningEvent(TelroNex.m_evtLog, string.Format(StringTable.GetString2(645073)), 435, StringTable.GetString2(645421));
+                                TelroNex.m_evtLog.WriteWarning(string.Format(StringTable.GetString2(645073)), 435, StringTable.GetString2(645421));
                             }
                             else if (string.IsNullOrEmpty(currentQuery.QueryType))
                             {
-                                Logs.AddWarningEvent(TelroNex.m_evtLog, string.Format(StringTable.GetString2(645110)), 440, StringTable.GetString2(645421));
+                                TelroNex.m_evtLog.WriteWarning(string.Format(StringTable.GetString2(645110)), 440, StringTable.GetString2(645421));
                             }
                             else
                             {
@@ -431,7 +431,7 @@ namespace QlmWeb
                     }
                     catch (Exception ex)
                     {
-                        Logs.AddMsgError(TelroNex.m_evtLog, ex, 425, StringTable.GetString2(645421));
+                        TelroNex.m_evtLog.WriteException(ex, 425, StringTable.GetString2(645421));
                     }
                     finally
                     {
@@ -450,7 +450,7 @@ namespace QlmWeb
             }
             catch (Exception ex5)
             {
-                Logs.AddMsgError(TelroNex.m_evtLog, ex5, 420, StringTable.GetString2(645421));
+                TelroNex.m_evtLog.WriteException(ex5, 420, StringTable.GetString2(645421));
             }
         }
     }

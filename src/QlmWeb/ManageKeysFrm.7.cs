@@ -69,7 +69,7 @@ namespace QlmWeb
       {
         string message = string.Format(StringTable.GetString2(591480), (object) qry, (object) this.BundleComboBox.Text, (object) idValue, (object) ex.Message);
         XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-        IsEvtLog.saveEventToTraceLog(TelroNex.m_evtLog, message, 40, "ManageKeysFrm::Search");
+        TelroNex.m_evtLog.WriteInformation(message, 40, "ManageKeysFrm::Search");
       }
       finally
       {
@@ -140,7 +140,7 @@ namespace QlmWeb
       {
         string message = string.Format(StringTable.GetString2(590620), (object) qry, (object) this.BundleComboBox.Text, (object) idValue, (object) ex.Message);
         XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-        IsEvtLog.saveEventToTraceLog(TelroNex.m_evtLog, message, 40, "ManageKeysFrm::Sort");
+        TelroNex.m_evtLog.WriteInformation(message, 40, "ManageKeysFrm::Sort");
       }
       return result;
     }
@@ -169,7 +169,7 @@ namespace QlmWeb
         };
         string message = string.Format(StringTable.GetString2(597600), objArray);
         XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-        IsEvtLog.saveEventToTraceLog(TelroNex.m_evtLog, message, 45, "ManageKeysFrm::MakeQuery");
+        TelroNex.m_evtLog.WriteInformation(message, 45, "ManageKeysFrm::MakeQuery");
       }
       finally
       {

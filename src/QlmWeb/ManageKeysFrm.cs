@@ -280,21 +280,21 @@ public partial class ManageKeysFrm : FluentDesignForm
 		OrganizationComboBox.SelectedIndex = ComboItem.FindIndex(Properties.Settings.Default.SearchField, OrganizationComboBox.Properties.Items);
 		BundleComboBox.Text = Properties.Settings.Default.SearchBundle;
 		string queriesFile = Properties.Settings.Default.QueriesFile;
-		SingletonHolder3742.WriteInformation(TelroNex.m_evtLog, string.Format(StringTable.GetString2(582430), queriesFile), 260, StringTable.GetString2(581720));
+		TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(582430), queriesFile), 260, StringTable.GetString2(581720));
 		// A relative or stale path is retried under the user directory. The setting is updated
 		// only when the file is found there. Otherwise a warning is logged, and the same path is
 		// still passed to Load.
 		if (!File.Exists(queriesFile))
 		{
 			queriesFile = Path.Combine(TelroNex.UserDir, queriesFile);
-			SingletonHolder3742.WriteInformation(TelroNex.m_evtLog, string.Format(StringTable.GetString2(582430), queriesFile), 265, StringTable.GetString2(581720));
+			TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(582430), queriesFile), 265, StringTable.GetString2(581720));
 			if (File.Exists(queriesFile))
 			{
 				Properties.Settings.Default.QueriesFile = queriesFile;
 			}
 			else
 			{
-				SingletonHolder200.WriteWarning(TelroNex.m_evtLog, StringTable.GetString2(581699), 270, StringTable.GetString2(581720));
+				TelroNex.m_evtLog.WriteWarning(StringTable.GetString2(581699), 270, StringTable.GetString2(581720));
 			}
 		}
 		// A queries file named by the database list results overrides the path from settings.
@@ -591,5 +591,25 @@ public partial class ManageKeysFrm : FluentDesignForm
 		bool hasRows = activeView != null && activeView.RowCount > 0;
 		editButtonItem.Enabled = hasRows;
 		deleteButtonItem.Enabled = hasRows;
+	}
+
+	/// <summary>
+	/// Reads a cell of the given view as text; an empty string when the view has no such cell.
+	/// </summary>
+	private static string GetRowCellText(BaseView view, int rowHandle, string fieldName)
+	{
+		return Convert.ToString((view as ColumnView)?.GetRowCellValue(rowHandle, fieldName));
+	}
+
+	private static int GetRowCellInt(BaseView view, int rowHandle, string fieldName, int defaultValue)
+	{
+		object value = (view as ColumnView)?.GetRowCellValue(rowHandle, fieldName);
+		return value == null || value is DBNull ? defaultValue : Convert.ToInt32(value);
+	}
+
+	private static DateTime GetRowCellDate(BaseView view, int rowHandle, string fieldName)
+	{
+		object value = (view as ColumnView)?.GetRowCellValue(rowHandle, fieldName);
+		return value == null || value is DBNull ? DateTime.MinValue : Convert.ToDateTime(value);
 	}
 }

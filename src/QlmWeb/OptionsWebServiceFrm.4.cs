@@ -46,7 +46,7 @@ namespace QlmWeb
          { 
             Cursor = Cursors.WaitCursor;
    
-            ERepairOptions      repairOptions           = (ERepairOptions)SingletonHolder203.azqa(repairOptionsCombo);
+            ERepairOptions      repairOptions           = (ERepairOptions)repairOptionsCombo.SelectedItem;
 
             // Repairs the primary server and the backup site with the option chosen in the combo;
             // the backup address is passed even when empty.
@@ -90,7 +90,7 @@ namespace QlmWeb
          { 
             Cursor = Cursors.WaitCursor;
 
-            option            = (ERepairOptions)SingletonHolder203.azqa(repairOptionsCombo);
+            option            = (ERepairOptions)repairOptionsCombo.SelectedItem;
             strErrors         = string.Empty;
             strResult         = InstanceHolder1944.cnjo(webUtils.DataConnection, ServerUrl.Text, option, ref strErrors);
             strDrResult       = string.Empty;
@@ -164,7 +164,7 @@ namespace QlmWeb
             if (File.Exists(sourceFolder))
                SingletonHolder3492.bdvh(sourceFolder, mvt.bxuy(webProfile));
             else
-               SingletonHolder011.azbg(this, string.Format(StringTable.GetString2(474681), sourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+               XtraMessageBox.Show(this, string.Format(StringTable.GetString2(474681), sourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }
 
          string strFolderNameFiles = string.Concat(StringTable.GetString2(473260), SingletonHolder3682.bdwt(ProfileNameHelper.aypg(webProfile), '_'), StringTable.GetString2(474705));
@@ -177,7 +177,7 @@ namespace QlmWeb
             if (File.Exists(strSourceFolder))
                SingletonHolder3492.bdvh(strSourceFolder, mvv.bxvc(webProfile));
             else
-               SingletonHolder011.azbg(this, string.Format(StringTable.GetString2(474681), strSourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+               XtraMessageBox.Show(this, string.Format(StringTable.GetString2(474681), strSourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }
 
          // Runs after both folder paths are set on the profile.
@@ -239,7 +239,7 @@ namespace QlmWeb
                   catch (Exception copyExc)
                   {
                      string strMessage = string.Format(StringTable.GetString2(485649), sourceFolder, mvt.bxuy(webProfile), copyExc.Message);
-                     SingletonHolder011.azbg(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                     XtraMessageBox.Show(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                   }
                }
             }
@@ -257,7 +257,7 @@ namespace QlmWeb
                   catch (Exception copyExc)
                   {
                      string strMessage = string.Format(StringTable.GetString2(485649), sourceFolder, mvv.bxvc(webProfile), copyExc.Message);
-                     SingletonHolder011.azbg(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                     XtraMessageBox.Show(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                   }
                }
             }
@@ -292,7 +292,7 @@ namespace QlmWeb
             // lost when another profile is picked.
             InstanceHolder1814.cnio(this, currentProfile);
 
-            currentProfile = (QlmServerUtils.WebServiceProfile)SingletonHolder203.azqa(licenseComboBox);
+            currentProfile = (QlmServerUtils.WebServiceProfile)licenseComboBox.SelectedItem;
 
             // Nothing is loaded when the combo has no profile selected; any exception while
             // switching is swallowed.
@@ -408,11 +408,11 @@ namespace QlmWeb
                {
                }
 
-               mxb.bxxo(p, (int)SingletonHolder203.azqa(clientsModeCombo));
+               mxb.bxxo(p, (int)clientsModeCombo.SelectedItem);
 
                InstanceHolder2004.cnka(this, p);
 
-               authOption     = (WebAuthOption)SingletonHolder203.azqa(authComboBox);
+               authOption     = (WebAuthOption)authComboBox.SelectedItem;
 
                // The authentication settings object is created on first use so the next line never
                // writes to null.

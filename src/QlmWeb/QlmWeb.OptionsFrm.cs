@@ -184,18 +184,18 @@ namespace QlmWeb
                     txj.clvk(smtpSenderAliasText.Text, smtpUserText.Text, smtpSenderEmailText.Text, SingletonHolder009.azbc(smtpPortText.Text), smtpEncryptedCheck.Checked, smtpPasswordText.Text, smtpServerText.Text, true),
                     smtpUserText.Text, smtpSenderAliasText.Text, smtpUserText.Text, "", "", StringTable.GetString2(581043), StringTable.GetString2(581016), false, null, ref strCurPwd, ref strMsgBoxInputData))
                 {
-                    SingletonHolder011.azbg(this, StringTable.GetString2(581004), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, StringTable.GetString2(581004), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
                 {
-                    SingletonHolder011.azbg(this, strCurPwd, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, strCurPwd, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (Exception h)
             {
                 // Exceptions from building or testing the connection are shown to the user rather
                 // than closing the dialog.
-                SingletonHolder011.azbg(this, h.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, h.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -302,7 +302,7 @@ namespace QlmWeb
                     // Cancels the change so the box stays unchecked, then explains why.
                     e.Cancel = true;
                     InstanceHolder4814.cofr(true);
-                    SingletonHolder011.azbg(this, SingletonHolder0176.cqcv(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, SingletonHolder0176.cqcv(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }
@@ -342,7 +342,7 @@ namespace QlmWeb
                 }
                 catch (Exception f)
                 {
-                    SingletonHolder011.azbg(this, f.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, f.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -420,7 +420,7 @@ namespace QlmWeb
                     // Called before the message box, in the same way as the other failure paths in
                     // this form.
                     InstanceHolder4814.cofr(true);
-                    SingletonHolder011.azbg(this, SingletonHolder0246.cqdj(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, SingletonHolder0246.cqdj(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }
@@ -490,7 +490,7 @@ namespace QlmWeb
                 if (twq.clty(sc) != ServiceControllerStatus.Stopped)
                 {
                     InstanceHolder4814.cofr(true);
-                    SingletonHolder011.azbg(this, SingletonHolder0266.cqdn(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, SingletonHolder0266.cqdn(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }

@@ -611,4 +611,161 @@ public class SaveQueryFrm : DevExpress.XtraEditors.XtraForm
     #endregion
 }
 #endregion
+
+#region QlmMessageBox
+/// <summary>
+/// Message box with up to four buttons whose captions the caller sets. SelectedButton is the
+/// 1-based number of the button pressed (0 when the box is closed otherwise); the buttons close
+/// the box with Yes, No, Cancel and Abort in that order.
+/// </summary>
+public class QlmMessageBox : DevExpress.XtraEditors.XtraForm
+{
+    private readonly LabelControl messageLabel = new LabelControl();
+    private readonly SimpleButton[] buttons;
+    private static readonly DialogResult[] results = { DialogResult.Yes, DialogResult.No, DialogResult.Cancel, DialogResult.Abort };
+
+    public QlmMessageBox(string caption, string message, int buttonCount, Size size)
+    {
+        Text = caption;
+        ClientSize = size;
+        StartPosition = FormStartPosition.CenterParent;
+        messageLabel.Text = message;
+        messageLabel.Bounds = new Rectangle(12, 12, size.Width - 24, size.Height - 60);
+        Controls.Add(messageLabel);
+        buttons = new SimpleButton[Math.Max(1, Math.Min(4, buttonCount))];
+        for (int i = 0; i < buttons.Length; i++)
+        {
+            int number = i + 1;
+            buttons[i] = new SimpleButton();
+            buttons[i].Name = "button" + number;
+            buttons[i].Bounds = new Rectangle(size.Width - (buttons.Length - i) * 110, size.Height - 36, 100, 24);
+            buttons[i].Click += (sender, e) => { SelectedButton = number; DialogResult = results[number - 1]; Close(); };
+            Controls.Add(buttons[i]);
+        }
+    }
+
+    public int SelectedButton { get; private set; }
+
+    public string Button1Text { get { return ButtonText(0); } set { SetButtonText(0, value); } }
+    public string Button2Text { get { return ButtonText(1); } set { SetButtonText(1, value); } }
+    public string Button3Text { get { return ButtonText(2); } set { SetButtonText(2, value); } }
+    public string Button4Text { get { return ButtonText(3); } set { SetButtonText(3, value); } }
+
+    private string ButtonText(int index)
+    {
+        return index < buttons.Length ? buttons[index].Text : string.Empty;
+    }
+
+    private void SetButtonText(int index, string text)
+    {
+        if (index < buttons.Length)
+        {
+            buttons[index].Text = text;
+        }
+    }
+}
+#endregion
+
+#region TaskLogDetailsFrm
+/// <summary>
+/// Shows the details text of a scheduled-task log entry.
+/// </summary>
+public class TaskLogDetailsFrm : DevExpress.XtraEditors.XtraForm
+{
+    private readonly MemoEdit detailsMemo = new MemoEdit();
+
+    public TaskLogDetailsFrm(string details, bool readOnly)
+    {
+        ClientSize = new Size(600, 400);
+        StartPosition = FormStartPosition.CenterParent;
+        detailsMemo.Name = "detailsMemo";
+        detailsMemo.Dock = DockStyle.Fill;
+        detailsMemo.Text = details;
+        detailsMemo.Properties.ReadOnly = readOnly;
+        Controls.Add(detailsMemo);
+    }
+}
+#endregion
+
+#region RenewSubscriptionFrm
+/// <summary>
+/// Asks for the date a subscription is renewed to; it starts at the date the caller computed.
+/// </summary>
+public class RenewSubscriptionFrm : DevExpress.XtraEditors.XtraForm
+{
+    private readonly DateEdit dateEdit = new DateEdit();
+    private readonly SimpleButton okButton = new SimpleButton();
+    private readonly SimpleButton cancelButton = new SimpleButton();
+
+    public RenewSubscriptionFrm(DateTime asOf)
+    {
+        ClientSize = new Size(320, 90);
+        StartPosition = FormStartPosition.CenterParent;
+        dateEdit.Name = "dateEdit";
+        dateEdit.Bounds = new Rectangle(12, 12, 296, 22);
+        dateEdit.DateTime = asOf;
+        okButton.Name = "okButton";
+        okButton.Bounds = new Rectangle(122, 54, 90, 24);
+        okButton.DialogResult = DialogResult.OK;
+        cancelButton.Name = "cancelButton";
+        cancelButton.Bounds = new Rectangle(218, 54, 90, 24);
+        cancelButton.DialogResult = DialogResult.Cancel;
+        Controls.Add(dateEdit);
+        Controls.Add(okButton);
+        Controls.Add(cancelButton);
+        AcceptButton = okButton;
+        CancelButton = cancelButton;
+    }
+
+    public DateTime EstValue
+    {
+        get { return dateEdit.DateTime; }
+    }
+}
+#endregion
+
+#region AddLicenseSettingsTemplateFrm
+/// <summary>
+/// Asks for the name and category of a new license settings template.
+/// </summary>
+public class AddLicenseSettingsTemplateFrm : DevExpress.XtraEditors.XtraForm
+{
+    private readonly TextEdit nameEdit = new TextEdit();
+    private readonly TextEdit categoryEdit = new TextEdit();
+    private readonly SimpleButton okButton = new SimpleButton();
+    private readonly SimpleButton cancelButton = new SimpleButton();
+
+    public AddLicenseSettingsTemplateFrm()
+    {
+        ClientSize = new Size(320, 118);
+        StartPosition = FormStartPosition.CenterParent;
+        nameEdit.Name = "nameEdit";
+        nameEdit.Bounds = new Rectangle(12, 12, 296, 22);
+        categoryEdit.Name = "categoryEdit";
+        categoryEdit.Bounds = new Rectangle(12, 42, 296, 22);
+        okButton.Name = "okButton";
+        okButton.Bounds = new Rectangle(122, 82, 90, 24);
+        okButton.DialogResult = DialogResult.OK;
+        cancelButton.Name = "cancelButton";
+        cancelButton.Bounds = new Rectangle(218, 82, 90, 24);
+        cancelButton.DialogResult = DialogResult.Cancel;
+        Controls.Add(nameEdit);
+        Controls.Add(categoryEdit);
+        Controls.Add(okButton);
+        Controls.Add(cancelButton);
+        AcceptButton = okButton;
+        CancelButton = cancelButton;
+    }
+
+    public string TemplateName
+    {
+        get { return nameEdit.Text.Trim(); }
+    }
+
+    public string TemplateCategory
+    {
+        get { return categoryEdit.Text.Trim(); }
+    }
+}
+#endregion
 }

@@ -238,7 +238,7 @@ namespace QlmWeb
             {
                 // Any exception before Save is logged and the pending changes are not persisted.
                 // Values already copied into QlmApp stay in memory for this session.
-                QlmLogger.WriteEvent(TelroNex.m_evtLog, ex, 125, StringTable.GetString2(474098));
+                TelroNex.m_evtLog.WriteException(ex, 125, StringTable.GetString2(474098));
             }
         }
         /// <summary>
@@ -407,7 +407,7 @@ namespace QlmWeb
             {
                 // Failures are only logged. The caller gets no signal and sees the sender in
                 // whatever state it was left.
-                QlmLogger.WriteEvent(TelroNex.m_evtLog, ex, 450, StringTable.GetString2(567480));
+                TelroNex.m_evtLog.WriteException(ex, 450, StringTable.GetString2(567480));
             }
         }
 
@@ -452,7 +452,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                QlmLogger.WriteEvent(TelroNex.m_evtLog, ex, 455, StringTable.GetString2(576457));
+                TelroNex.m_evtLog.WriteException(ex, 455, StringTable.GetString2(576457));
             }
         }
         #endregion

@@ -437,7 +437,7 @@ namespace QlmWeb
 
             SoTooltipItem item = new SoTooltipItem();
             item.Title = StringTable.GetString2(541431);
-            item.Image = Resources.LicenseInfoImage;
+            item.ItemImage = Resources.LicenseInfoImage;
             item.Text = licenseInfo;
             tooltipItems.Add(item);
 
@@ -447,7 +447,7 @@ namespace QlmWeb
             {
                 item = new SoTooltipItem();
                 item.Title = StringTable.GetString2(541394);
-                item.Image = Resources.AnalyticsImage;
+                item.ItemImage = Resources.AnalyticsImage;
                 item.Text = analyticsInfo;
                 tooltipItems.Add(item);
             }
@@ -469,9 +469,9 @@ namespace QlmWeb
         {
             ToolTipTitleItem titleItem = new ToolTipTitleItem();
             titleItem.Text = ti.Title;
-            titleItem.Appearance.Image = ti.Image;
+            titleItem.Appearance.Image = ti.ItemImage;
             titleItem.Appearance.Options.UseImage = true;
-            titleItem.ImageOptions.Image = ti.Image;
+            titleItem.ImageOptions.Image = ti.ItemImage;
 
             ToolTipItem textItem = new ToolTipItem();
             textItem.Text = ti.Text;

@@ -49,7 +49,7 @@ namespace QlmWeb {
                 }
 
             } catch (Exception ex) {
-                EventLogWriter.WriteToEventLog(TelroNex.m_evtLog, ex, "ScheduledTasksFrm::cgdx", 350, "ScheduledTasksFrm::OnDateCellCustomDraw");
+                TelroNex.m_evtLog.WriteException(ex, "ScheduledTasksFrm::cgdx", 350, "ScheduledTasksFrm::OnDateCellCustomDraw");
             }
         }
         private void ShowTaskLogDetails(object sender, EventArgs e) {
@@ -240,7 +240,7 @@ namespace QlmWeb {
                     e.Handled = true;
                 }
             } catch (Exception ex) {
-                QlmExceptionLogger.WriteToEventLog(TelroNex.m_evtLog, ex, 35, "ScheduledTasksFrm::cgdp");
+                TelroNex.m_evtLog.WriteException(ex, 35, "ScheduledTasksFrm::cgdp");
             }
         }
 

@@ -972,7 +972,7 @@ namespace Qlmsvc
 
 			action = new WebHookAction();
 
-			string cmdLine = qlmServerPropertyMgmr.GetPropertyValue(string.Empty, StringTable.GetString2(704540), StringTable.GetString2(710898) + productCode, "");
+			string cmdLine = qlmServerPropertyMgmr.GetServerProperty(string.Empty, StringTable.GetString2(704540), StringTable.GetString2(710898) + productCode, "");
 			nvcArgs = Utils.CmdLineToNvc(cmdLine);
 			action.urlArgs = cmdLine;
 
@@ -1029,7 +1029,7 @@ namespace Qlmsvc
 
 			action = new WebHookAction();
 
-			string cmdLine = qlmServerPropertyMgmr.GetPropertyValue(string.Empty, StringTable.GetString2(719079), StringTable.GetString2(719047) + productCode, "");
+			string cmdLine = qlmServerPropertyMgmr.GetServerProperty(string.Empty, StringTable.GetString2(719079), StringTable.GetString2(719047) + productCode, "");
 			nvcArgs = Utils.CmdLineToNvc(cmdLine);
 			action.urlArgs = cmdLine;
 

@@ -8,7 +8,6 @@ using System.Collections.Specialized;
 using System.Security.Cryptography;
 using Microsoft.AspNetCore.Http;
 
-using QlmLicense;
 using QlmServerUtils;
 using QlmLicenseLib;
 
@@ -31,10 +30,16 @@ namespace Qlmsvc
             Init();
         }
 
+        string ResponseDelimiter;
+        bool IsLowerCaseParameterName;
+        int MaximumActivations;
+        bool SupportsPersistInitial;
+        string SubscriptionID;
+
         void Init()
         {
             this.ProviderType = PROVIDER_TYPE_CHARGIFY;
-            this.qlmServerPropertyMgr = QlmServerHelper.QlmContext.GetProperties(this.qlmContext);
+            this.qlmServerPropertyMgr = new QlmServerPropertyMgr(this.qlmContext);
             this.ResponseDelimiter = @"&";
             this.IsLowerCaseParameterName = false;
             this.MaximumActivations = 20;
@@ -74,7 +79,7 @@ namespace Qlmsvc
 
             try
             {
-                base.SetStandardPropertiesFromHashtable(hashArguments);
+                base.SetPropertiesFromHashtable(hashArguments);
                 // The double negation amounts to a plain Contains test: both IDs are set only when
                 // the key is present.
                 if (!hashArguments.Contains("chargify_subscription_id") == false)
@@ -104,7 +109,7 @@ namespace Qlmsvc
             // when the delimiter builds to "&".
             if (this.m_strKeys.Length > 0)
             {
-                this.m_strKeys += BuildResponseDelimiter() + strKey;
+                this.m_strKeys += this.ResponseDelimiter + strKey;
                 return;
             }
 
@@ -175,14 +180,14 @@ namespace Qlmsvc
         {
             if (0 == this.ProviderType.CompareTo(ECommerceProvider.PROVIDER_TYPE_AVANGATE))
             {
-                NotifyUpgradeLicense(activationKey, msg, success);
+                base.WriteUpgradeLicenseResponse(activationKey, msg, success);
             }
         }
 
         //	renew subscription. | message: always returned | success: true if the renewel was successfull, false otherwise
         public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
         {
-            this.NotifyRenewSubscription(activationKey, msg, success);
+            base.WriteRenewSubscriptionResponse(activationKey, msg, success);
         }
 
         #region ECommerce Implementation Methods
@@ -219,7 +224,7 @@ namespace Qlmsvc
         private WebHookAction HandleSubscriptionCreated(NameValueCollection coll, string licenseType, ref StringBuilder sbLog)
         {
             WebHookAction rv = new WebHookAction();
-            NameValueCollection nvc = KeyMgrUtils.GetEmptyNameValueCollection();
+            NameValueCollection nvc = new NameValueCollection();
 
             try
             {
@@ -274,11 +279,11 @@ namespace Qlmsvc
         private WebHookAction HandleSubscriptionState(NameValueCollection coll, string licenseType, ref StringBuilder sbLog)
         {
             WebHookAction rv = new WebHookAction();
-            NameValueCollection nvc = KeyMgrUtils.GetEmptyNameValueCollection();
+            NameValueCollection nvc = new NameValueCollection();
 
             try
             {
-                this.qlmServerPropertyMgr.ReadServerProperties();
+                this.qlmServerPropertyMgr.InitServerProperties();
                 int subscriptionID = Convert.ToInt32(coll["payload[subscription][id]"]);
                 int quantity = 1;
                 string features = string.Empty;
@@ -375,9 +380,9 @@ namespace Qlmsvc
                 rv.urlArgs = urlArgs;
 
                 QlmSvcLib.LicenseKeysDsTableAdapters.LicenseKeysTableAdapter ta = new QlmSvcLib.LicenseKeysDsTableAdapters.LicenseKeysTableAdapter();
-                if (!String.IsNullOrEmpty(this.ConnectionString))
+                if (!String.IsNullOrEmpty(this.qlmContext.ConnectionString))
                 {
-                    ta.Connection.ConnectionString = this.ConnectionString;
+                    ta.Connection.ConnectionString = this.qlmContext.ConnectionString;
                 }
 
                 // An existing license whose order ID matches the subscription ID turns this event
@@ -414,7 +419,7 @@ namespace Qlmsvc
                     rv.name = "license_created";
                     try
                     {
-                        NameValueCollection urlColl = KeyMgrUtils.JsonArgsToNameValueCollection(urlArgs);
+                        NameValueCollection urlColl = System.Web.HttpUtility.ParseQueryString(urlArgs);
                         // rv.emailTemplate is always empty on a new action here, so the template
                         // and the send-mail flag come only from the product's URL arguments.
                         if (String.IsNullOrEmpty(rv.emailTemplate))
@@ -472,7 +477,7 @@ namespace Qlmsvc
             quantity = 1;
             try
             {
-                var chargify = new ChargifyNET.ChargifyConnect(this.ProviderUrl, this.ProviderApiKey, "X");
+                var chargify = new ChargifyNET.ChargifyConnect(this.Url, this.ApiKey, "X");
                 chargify.ProtocolType = System.Net.SecurityProtocolType.Tls12;
                 chargify.SharedKey = this.ProviderSharedKey;
 
@@ -527,7 +532,7 @@ namespace Qlmsvc
             try
             {
                 rv.name = "charge_create";
-                nvc = KeyMgrUtils.GetEmptyNameValueCollection();
+                nvc = new NameValueCollection();
                 // The subscription ID is used as both order and receipt ID, so a charge is
                 // recorded against the license created for that subscription. An empty ID is
                 // passed through as is.
@@ -567,7 +572,7 @@ namespace Qlmsvc
 
             try
             {
-                NameValueCollection coll = KeyMgrUtils.JsonArgsToNameValueCollection(json);
+                NameValueCollection coll = System.Web.HttpUtility.ParseQueryString(json);
                 string licenseType = "Chargify";
                 string subscriptionID = coll["payload[subscription][id]"];
                 if (String.IsNullOrEmpty(subscriptionID))
@@ -605,7 +610,7 @@ namespace Qlmsvc
                 }
 
                 // WebHookAction's ToString is used for each action in this log line.
-                sbLog.AppendFormat("Handled subscription event: {0}", String.Join(";", ret.ToArray()));
+                sbLog.AppendFormat("Handled subscription event: {0}", String.Join(";", ret));
                 sbLog.AppendLine();
             }
             catch
@@ -868,7 +873,7 @@ namespace Qlmsvc
             {
                 // fQlmQuantity is re-evaluated on every read, and -1 from it is treated as a
                 // quantity of 1.
-                this.quantity = this.fQlmQuantity();
+                this.quantity = this.RawQuantity;
 
                 if (this.quantity == -1)
                 {

@@ -91,6 +91,15 @@ namespace Qlmsvc
 
         public QlmServerHelper.QlmContext QlmContext => qlmContext;
 
+        public const string PROVIDER_TYPE_CHARGIFY = "chargify";
+        public const string PROVIDER_TYPE_AVANGATE = "avangate";
+        public const string PROVIDER_TYPE_CLICKBANK_ONDEMAND = "clickbank_ondemand";
+
+        /// <summary>
+        /// Which store protocol the handler speaks (one of the PROVIDER_TYPE_ names).
+        /// </summary>
+        public string ProviderType { get; set; } = string.Empty;
+
         public int ProviderID { get; set; }
         public int RequestTimeout { get; set; }
         public int RetryCount { get; set; }
@@ -245,7 +254,14 @@ namespace Qlmsvc
             return true;
         }
 
-        public virtual void ExtractArguments(Hashtable hashArguments)
+        /// <summary>
+        /// Lets a handler read the product arguments from the store's own fields; the arguments
+        /// keep the values the caller gave when the request has none.
+        /// </summary>
+        public virtual void ExtractArguments(HttpContext context, string dateTimeFormat,
+            ref int productID, ref int majorVersion, ref int minorVersion,
+            ref string vendor, ref string qlmVersion, ref int[] features,
+            ref string userData1, ref string affiliateID, ref bool useSingleActivationKey)
         {
         }
 

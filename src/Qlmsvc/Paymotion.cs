@@ -116,7 +116,7 @@ namespace Qlmsvc
         {
             StringBuilder sbError = new StringBuilder();
             StringBuilder sbLog = new StringBuilder();
-            qlmProperties.Load();
+            qlmProperties.InitServerProperties();
             List<WebHookAction> actions = new List<WebHookAction>();
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;

@@ -8,20 +8,22 @@ namespace Qlmsvc
 {
     public class Plimus : ECommerceProvider
     {
+        private Hashtable m_hashArgs;
+
         public Plimus(QlmContext qlmContext)
             : base(qlmContext)
         {
-            SelfHolder451.cxxc(this);
+            InitializeProvider(21);
         }
 
         public Plimus(QlmContext qlmContext, HttpContext m_context)
             : base(qlmContext, m_context)
         {
-            ProviderBootstrapper.bnjm(this, 21);
-            SelfHolder294.cxla(this, 20);
-            SelfHolder295.cxlc(this, 0);
-            SelfHolder296.cxle(this, StringTable.GetString2(667814));
-            SelfHolder297.cxlg(this, true);
+            InitializeProvider(21);
+            RequestTimeout = 20;
+            RetryCount = 0;
+            ProviderName = StringTable.GetString2(667814);
+            ShouldFireEvent = true;
         }
 
         /// <summary>
@@ -37,10 +39,10 @@ namespace Qlmsvc
                 m_hashArgs = hashArguments;
                 // Each field is copied only when its key is present, so an existing value is not
                 // cleared by an absent key.
-                if (SingletonHolder0973.biaf(hashArguments, "info[purchase_id]"))
-                    orderID = Convert.ToString(SingletonHolder155.azmi(hashArguments, "info[purchase_id]"));
-                if (SingletonHolder0973.biaf(hashArguments, "info[transaction_id]"))
-                    receiptID = Convert.ToString(SingletonHolder155.azmi(hashArguments, "info[transaction_id]"));
+                if (hashArguments.ContainsKey("info[purchase_id]"))
+                    orderID = Convert.ToString(hashArguments["info[purchase_id]"]);
+                if (hashArguments.ContainsKey("info[transaction_id]"))
+                    receiptID = Convert.ToString(hashArguments["info[transaction_id]"]);
             }
             catch
             {
@@ -75,15 +77,15 @@ namespace Qlmsvc
             string sKey = string.Empty;
             // In this mode an upgrade produces no key output at all. The upgrade result is left to
             // the other write methods.
-            if (StringMatcher.axzw(ActivationRequestReader.bnkq(this), StringTable.GetString2(668119)) && (this.m_writeType == ECommerceProvider.EWriteType.UpgradeLicense))
+            if (string.Equals(RequestForm(m_context.Request, "referrer"), StringTable.GetString2(668119)) && (this.writeType == ECommerceProvider.EWriteType.UpgradeLicense))
                 return string.Empty;
             
             if (this.m_context != null)
             {
-                if (this.m_writeType != ECommerceProvider.EWriteType.UpdateLicense)
+                if (this.writeType != ECommerceProvider.EWriteType.UpdateLicense)
                 {
                     sKey = this.m_strKeys;
-                    ResponseWriter2.bnqg(this, $"{sKey}");
+                    WriteResponse($"{sKey}");
                 }
             }
             return sKey;
@@ -95,13 +97,13 @@ namespace Qlmsvc
         /// </summary>
         public override void WriteEnd()
         {
-            if (StringMatcher.axzw(ActivationRequestReader.bnkq(this), StringTable.GetString2(668038)))
+            if (string.Equals(RequestForm(m_context.Request, "referrer"), StringTable.GetString2(668038)))
             {
                 if (this.isResult != null)
                 {
-                    if (ResultValidator.bnks(this.isResult) || this.m_writeType == ECommerceProvider.EWriteType.UpdateLicense)
+                    if (this.isResult.Success || this.writeType == ECommerceProvider.EWriteType.UpdateLicense)
                     {
-                        ResponseWriter2.bnqg(this, ResultExtractor.bnku(this.isResult));
+                        WriteResponse(this.isResult.XmlString);
                     }
                 }
             }
@@ -109,9 +111,9 @@ namespace Qlmsvc
             {
                 if (this.isResult != null)
                 {
-                    if (ResultCheck.bnky(this))
+                    if (WriteEndResponse)
                     {
-                        ResponseWriter2.bnqg(this, ResultExtractor.bnku(this.isResult));
+                        WriteResponse(this.isResult.XmlString);
                     }
                 }
             }
@@ -122,7 +124,7 @@ namespace Qlmsvc
         /// </summary>
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
         {
-            ResponseWriter2.bnqg(this, msg);
+            WriteResponse(msg);
         }
 
         /// <summary>
@@ -131,15 +133,15 @@ namespace Qlmsvc
         /// </summary>
         public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
         {
-            if (StringMatcher.axzw(ActivationRequestReader.bnkq(this), StringTable.GetString2(667948)) && (m_writeType != ECommerceProvider.EWriteType.UpgradeLicense))
+            if (string.Equals(RequestForm(m_context.Request, "referrer"), StringTable.GetString2(667948)) && (writeType != ECommerceProvider.EWriteType.UpgradeLicense))
             {
-                SingletonHolder2335.cqtl(this, activationKey, msg, success);
+                base.WriteUpgradeLicenseResponse(activationKey, msg, success);
             }
         }
 
         public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
         {
-            SingletonHolder2345.cqtn(this, activationKey, msg, success);
+            base.WriteRenewSubscriptionResponse(activationKey, msg, success);
         }
 
         /// <summary>
@@ -151,7 +153,7 @@ namespace Qlmsvc
             get
             {
                 if (!String.IsNullOrEmpty(orderID)) return orderID;
-                if (m_context != null) return ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[purchase_id]");
+                if (m_context != null) return RequestForm(m_context.Request, "info[purchase_id]");
                 return orderID;
             }
 
@@ -163,7 +165,7 @@ namespace Qlmsvc
             get
             {
                 if (!String.IsNullOrEmpty(customerEmail)) return customerEmail;
-                if (m_context != null) return ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[contact_email]");
+                if (m_context != null) return RequestForm(m_context.Request, "info[contact_email]");
                 return customerEmail;
             }
         }
@@ -179,14 +181,14 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(customerName)) return customerName;
                 if (m_context != null)
                 {
-                    String str1 = ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[full_name]");
+                    String str1 = RequestForm(m_context.Request, "info[full_name]");
                     // With no full name, first and last name are joined by one space. If both are
                     // empty the result is " ", which is not null or empty, so callers checking
                     // IsNullOrEmpty will treat it as a name.
                     if (System.String.IsNullOrEmpty(str1) == true)
                     {
-                        String str2 = ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[clients][first_name]");
-                        String str3 = ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[clients][last_name]");
+                        String str2 = RequestForm(m_context.Request, "info[clients][first_name]");
+                        String str3 = RequestForm(m_context.Request, "info[clients][last_name]");
                         str1 = $"{str2} {str3}";
                     }
                     return str1;
@@ -201,7 +203,7 @@ namespace Qlmsvc
             {
 
                 if (!String.IsNullOrEmpty(customerCompany)) return customerCompany;
-                if (m_context != null) return ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[clients][organization]");
+                if (m_context != null) return RequestForm(m_context.Request, "info[clients][organization]");
                 return customerCompany;
             }
         }
@@ -212,7 +214,7 @@ namespace Qlmsvc
             {
 
                 if (!String.IsNullOrEmpty(customerAddress1)) return customerAddress1;
-                if (m_context != null) return ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[clients][street_address1]");
+                if (m_context != null) return RequestForm(m_context.Request, "info[clients][street_address1]");
                 return customerAddress1;
             }
         }
@@ -222,7 +224,7 @@ namespace Qlmsvc
             get
             {
                 if (!String.IsNullOrEmpty(customerAddress2)) return customerAddress2;
-                if (m_context != null) return ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[clients][street_address2]");
+                if (m_context != null) return RequestForm(m_context.Request, "info[clients][street_address2]");
                 return customerAddress2;
             }
         }
@@ -232,7 +234,7 @@ namespace Qlmsvc
             get
             {
                 if (!String.IsNullOrEmpty(customerCity)) return customerCity;
-                if (m_context != null) return ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[clients][city]");
+                if (m_context != null) return RequestForm(m_context.Request, "info[clients][city]");
                 return customerCity;
             }
         }
@@ -242,7 +244,7 @@ namespace Qlmsvc
             get
             {
                 if (!String.IsNullOrEmpty(customerState)) return customerState;
-                if (m_context != null) return ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[clients][state]");
+                if (m_context != null) return RequestForm(m_context.Request, "info[clients][state]");
                 return customerState;
             }
         }
@@ -252,7 +254,7 @@ namespace Qlmsvc
             get
             {
                 if (!String.IsNullOrEmpty(customerZip)) return customerZip;
-                if (m_context != null) return ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[clients][zip]");
+                if (m_context != null) return RequestForm(m_context.Request, "info[clients][zip]");
                 return customerZip;
             }
         }
@@ -262,7 +264,7 @@ namespace Qlmsvc
             get
             {
                 if (!String.IsNullOrEmpty(customerCountry)) return customerCountry;
-                if (m_context != null) return ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[clients][country]");
+                if (m_context != null) return RequestForm(m_context.Request, "info[clients][country]");
                 return customerCountry;
             }
         }
@@ -272,7 +274,7 @@ namespace Qlmsvc
             get
             {
                 if (!String.IsNullOrEmpty(customerPhone)) return customerPhone;
-                if (m_context != null) return ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[phone]");
+                if (m_context != null) return RequestForm(m_context.Request, "info[phone]");
                 return customerPhone;
             }
         }
@@ -315,14 +317,14 @@ namespace Qlmsvc
                     // gets a chance at the same field.
                     try
                     {
-                        strQty = ContextStringReader.bnlu(this, ContextAccessor.bnlq(m_context), "info[contract_params][quantity]");
+                        strQty = RequestQueryString(m_context.Request, "info[contract_params][quantity]");
                     }
                     catch { }
 
                     try
                     {
                         if(System.String.IsNullOrEmpty(strQty) == true)
-                            strQty = ContextValueReader2.bnls(this, ContextAccessor.bnlq(m_context), "info[contract_params][quantity]");
+                            strQty = RequestForm(m_context.Request, "info[contract_params][quantity]");
                         
                         // Convert.ToInt32 throws on non-numeric or out-of-range text such as "2.5"
                         // or "99999999999". The catch leaves val at its previous value.

@@ -170,7 +170,7 @@ namespace Qlmsvc
 			logMessage = string.Empty;
 			StringBuilder sbError = new StringBuilder();
 			StringBuilder sbLog = new StringBuilder();
-			this.qlmServerPropertyMgr.LoadProperties();
+			this.qlmServerPropertyMgr.InitServerProperties();
 			List<WebHookAction> actions = new List<WebHookAction>();
 
 			#region Parse response

@@ -202,7 +202,7 @@ namespace Qlmsvc
 			if (qlmMgr == null)
 				qlmMgr = QlmServerUtils.QlmLicense.GetQlmServerPropertyMgr(qlmContext);
 
-			qlmMgr.Reload();
+			qlmMgr.InitServerProperties();
 
 			XmlDocument doc = Xml.LoadXml();
 			try

@@ -58,12 +58,12 @@ namespace Qlmsvc
 
             try
             {
-                QlmConvert.SetPropertiesFromHashtable(this, hashArguments);
-                if (HtTools.HtNotEmpty(hashArguments, "ORDER_NBR"))
-                     orderID = StringHelper.SafeString(hashArguments["ORDER_NBR"]);
+                base.SetPropertiesFromHashtable(hashArguments);
+                if (!string.IsNullOrEmpty(Convert.ToString(hashArguments["ORDER_NBR"])))
+                     orderID = Convert.ToString(hashArguments["ORDER_NBR"]);
 
-                if (HtTools.HtNotEmpty(hashArguments, "TRANSACTION_ID"))
-                     receiptID = StringHelper.SafeString(hashArguments["TRANSACTION_ID"]);
+                if (!string.IsNullOrEmpty(Convert.ToString(hashArguments["TRANSACTION_ID"])))
+                     receiptID = Convert.ToString(hashArguments["TRANSACTION_ID"]);
             }
 
             catch   {}
@@ -204,12 +204,12 @@ namespace Qlmsvc
             
             bWaitWriteKeyEnd = true;
             
-            this.WriterWriteString("result");
+            WriteResponse("result");
         }
 
         public override void WriteKeyStart(int nProductID, int nMajorVersion, int nMinorVersion)
         {
-            this.WriterWriteString("keyRenewal");
+            WriteResponse("keyRenewal");
         }
 
         public override void WriteKey(string strKey)
@@ -226,10 +226,10 @@ namespace Qlmsvc
 
             if (m_context != null)
             {
-                this.WriterWriteString(this.m_strKeys);
+                WriteResponse(this.m_strKeys);
                 strResult       = this.m_strKeys;
 
-                this.WriterWriteString("");
+                WriteResponse("");
             }
 
             return strResult;
@@ -243,11 +243,11 @@ namespace Qlmsvc
             {
                 if (this.isResult != null)
                 {
-                    if (this.isResult.bHasException)
-                        this.WriterWriteString(this.isResult.strException);
+                    if (!this.isResult.Success)
+                        WriteResponse(this.isResult.ErrorMessage);
                 }
 
-                this.WriterWriteString("");
+                WriteResponse("");
 
                 return;
             }
@@ -255,18 +255,18 @@ namespace Qlmsvc
     
             if (this.isResult != null)
             {
-                if (this.HasException)
+                if (!this.isResult.Success)
                 {
                     string          strDuplicateMsg = (this.bWaitWriteKeyEnd == true) ? "" : " \r\nKey Duplicate!";
 
-                    strNativeError          = this.CreateNativeError(this.isResult.strException);
+                    strNativeError          = this.CreateNativeError(this.isResult.ErrorMessage);
                     strDuplicateMsg         = strDuplicateMsg + strNativeError + "";
-                    this.WriterWriteString(strDuplicateMsg);
+                    WriteResponse(strDuplicateMsg);
 
                     this.bWaitWriteKeyEnd   = false;
                 }
                 else
-                    this.WriterWriteString("");
+                    WriteResponse("");
             }
 		}
         
@@ -274,18 +274,18 @@ namespace Qlmsvc
         {
             if (this.m_request.Query["qlmhash"].ToString().Contains("orderExpress"))
             {
-                QlmClient.WriteUpgradeLicenseResponse(this, activationKey, msg, success);
+                base.WriteUpgradeLicenseResponse(activationKey, msg, success);
             }
         }
 
         public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
         {
-            QlmClient.WriteRenewSubscriptionResponse(this, activationKey, msg, success);
+            base.WriteRenewSubscriptionResponse(activationKey, msg, success);
         }
 
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
         {
-            this.WriterWriteString(msg);
+            WriteResponse(msg);
         }
 
         private  string ContactID
@@ -744,7 +744,7 @@ namespace Qlmsvc
                 {
                     nMaintenancePlan = 0;
 
-                    adapter.Insert("UltraCart", 30, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, StringHelper.SafeString(ex));
+                    adapter.Insert("UltraCart", 30, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, Convert.ToString(ex));
                     adapter.Insert("UltraCart", 35, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, Utils.SafeString(this.dataPayload));
                 }
                 return nMaintenancePlan;
@@ -782,7 +782,7 @@ namespace Qlmsvc
             }
             catch (XPathException ex)
             {
-                adapter.Insert("UltraCart", 40, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, StringHelper.SafeString(ex));
+                adapter.Insert("UltraCart", 40, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, Convert.ToString(ex));
                 adapter.Insert("UltraCart", 45, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, Utils.SafeString(this.dataPayload));
 
                 strResult = "";

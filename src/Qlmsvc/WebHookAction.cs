@@ -19,5 +19,10 @@ namespace Qlmsvc
         public string email = string.Empty;
         public string company = string.Empty;
         public List<WebHookAction> relatedActions = new List<WebHookAction>();
+
+        public override string ToString()
+        {
+            return name;
+        }
     }
 }

@@ -424,7 +424,6 @@ namespace DevExpress.XtraEditors
   public class PopupContainerControl : Panel { }
   public class StyleController : Component { }
 
-  public class ListBoxControl : ListBox { }
   public class ImageListBoxControl : ListBox
   {
     public ImageListBoxControl() { DisplayMember = nameof(ImageListBoxItem.Description); }

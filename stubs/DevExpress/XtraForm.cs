@@ -20,5 +20,4 @@ namespace DevExpress.XtraEditors
     public Image Image { get; set; }
     public bool ShowIcon { get => form.ShowIcon; set => form.ShowIcon = value; }
   }
-  public class XtraUserControl : UserControl { }
 }

@@ -31,7 +31,7 @@ namespace QlmAuthentication.Google
             outputResult.Clear();
             var initializer = new AuthorizationCodeFlow.Initializer(
                 string.IsNullOrEmpty(authorizationEndpoint) ? GoogleAuthConsts.OidcAuthorizationUrl : authorizationEndpoint, GoogleAuthConsts.OidcTokenUrl);
-            initializer.ClientSecrets = new ClientSecrets { ClientId = clientId, ClientSecret = PelreBex.IsCrypt.SecureStringToString(clientSecret) };
+            initializer.ClientSecrets = new ClientSecrets { ClientId = clientId, ClientSecret = new System.Net.NetworkCredential(string.Empty, clientSecret).Password };
             initializer.Scopes = new[] { "openid", "email" };
 
             var flow = new AuthorizationCodeFlow(initializer);

@@ -72,7 +72,7 @@ namespace QlmControls.v10 {
             }
             set {
                 if (value != null) {
-                    InstanceHolder371.bpiy(btnDownload, value);
+                    btnDownload.Iconimage = value;
                 }
             }
         }
@@ -84,7 +84,7 @@ namespace QlmControls.v10 {
             }
             set {
                 if (value != null) {
-                    InstanceHolder371.bpiy(btnInstall, value);
+                    btnInstall.Iconimage = value;
                 }
             }
         }
@@ -503,12 +503,12 @@ namespace QlmControls.v10 {
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color BackColorButtons {
             set {
-                InstanceHolder299.bpdk(btnDownload, value);
-                InstanceHolder300.bpdm(btnDownload, value);
-                InstanceHolder299.bpdk(btnInstall, value);
-                InstanceHolder300.bpdm(btnInstall, value);
-                InstanceHolder299.bpdk(btnWebsite, value);
-                InstanceHolder300.bpdm(btnWebsite, value);
+                btnDownload.Activecolor = value;
+                btnDownload.Normalcolor = value;
+                btnInstall.Activecolor = value;
+                btnInstall.Normalcolor = value;
+                btnWebsite.Activecolor = value;
+                btnWebsite.Normalcolor = value;
             }
         }
 
@@ -516,7 +516,7 @@ namespace QlmControls.v10 {
         public override System.Drawing.Color FormBackColor {
             set {
                 InstanceHolder419.bpmq(this, value);
-                InstanceHolder305.bpdw(btnCancel, value);
+                btnCancel.BorderColor = value;
             }
         }
 
@@ -530,9 +530,9 @@ namespace QlmControls.v10 {
         public override System.Drawing.Color BorderColorButtons {
             set {
                 InstanceHolder304.bpdu(this, value);
-                InstanceHolder305.bpdw(btnDownload, value);
-                InstanceHolder305.bpdw(btnInstall, value);
-                InstanceHolder305.bpdw(btnWebsite, value);
+                btnDownload.BorderColor = value;
+                btnInstall.BorderColor = value;
+                btnWebsite.BorderColor = value;
             }
         }
 
@@ -548,18 +548,18 @@ namespace QlmControls.v10 {
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color ForeColorButtons {
             set {
-                InstanceHolder301.bpdo(btnDownload, value);
-                InstanceHolder301.bpdo(btnInstall, value);
-                InstanceHolder301.bpdo(btnWebsite, value);
+                btnDownload.Textcolor = value;
+                btnInstall.Textcolor = value;
+                btnWebsite.Textcolor = value;
             }
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color HoverBackColorButtons {
             set {
-                InstanceHolder302.bpdq(btnDownload, value);
-                InstanceHolder302.bpdq(btnInstall, value);
-                InstanceHolder302.bpdq(btnWebsite, value);
+                btnDownload.OnHovercolor = value;
+                btnInstall.OnHovercolor = value;
+                btnWebsite.OnHovercolor = value;
                 InstanceHolder523.bpuq(progressBar, value);
             }
         }
@@ -567,9 +567,9 @@ namespace QlmControls.v10 {
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color HoverForeColorButtons {
             set {
-                InstanceHolder303.bpds(btnDownload, value);
-                InstanceHolder303.bpds(btnInstall, value);
-                InstanceHolder303.bpds(btnWebsite, value);
+                btnDownload.OnHoverTextColor = value;
+                btnInstall.OnHoverTextColor = value;
+                btnWebsite.OnHoverTextColor = value;
             }
         }
 
@@ -654,49 +654,49 @@ namespace QlmControls.v10 {
             // 
             // btnCancel
             // 
-            InstanceHolder366.bpio(this.btnCancel, false);
-            InstanceHolder299.bpdk(this.btnCancel, SingletonHolder056.azes());
+            this.btnCancel.Active = false;
+            this.btnCancel.Activecolor = SingletonHolder056.azes();
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             InstanceHolder367.bpiq(this.btnCancel, System.Windows.Forms.AutoValidate.Disable);
             this.btnCancel.BackColor = SingletonHolder056.azes();
-            InstanceHolder305.bpdw(this.btnCancel, SingletonHolder334.baac());
-            InstanceHolder285.bpci(this.btnCancel, 6);
-            InstanceHolder368.bpis(this.btnCancel, null);
-            InstanceHolder369.bpiu(this.btnCancel, SingletonHolder334.baac());
+            this.btnCancel.BorderColor = SingletonHolder334.baac();
+            this.btnCancel.BorderRadius = 6;
+            this.btnCancel.ButtonText = null;
+            this.btnCancel.DisabledColor = SingletonHolder334.baac();
             this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnCancel.Font = new System.Drawing.Font(StringTable.GetString2(175422), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.btnCancel.ForeColor = ecz.bgkz();
-            InstanceHolder370.bpiw(this.btnCancel, System.Drawing.Color.Empty);
-            InstanceHolder371.bpiy(this.btnCancel, InstanceHolder537.bpvs());
-            InstanceHolder372.bpja(this.btnCancel, null);
-            InstanceHolder373.bpjc(this.btnCancel, null);
-            InstanceHolder374.bpje(this.btnCancel, null);
-            InstanceHolder375.bpjg(this.btnCancel, 0);
-            InstanceHolder376.bpji(this.btnCancel, 0);
-            InstanceHolder377.bpjk(this.btnCancel, false);
-            InstanceHolder378.bpjm(this.btnCancel, 0D);
-            InstanceHolder379.bpjo(this.btnCancel, false);
-            InstanceHolder380.bpjq(this.btnCancel, 0D);
-            InstanceHolder420.bpms(this.btnCancel, InstanceHolder537.bpvs());
+            this.btnCancel.Iconcolor = System.Drawing.Color.Empty;
+            this.btnCancel.Iconimage = InstanceHolder537.bpvs();
+            this.btnCancel.Iconimage_right = null;
+            this.btnCancel.Iconimage_right_Selected = null;
+            this.btnCancel.Iconimage_Selected = null;
+            this.btnCancel.IconMarginLeft = 0;
+            this.btnCancel.IconMarginRight = 0;
+            this.btnCancel.IconRightVisible = false;
+            this.btnCancel.IconRightZoom = 0D;
+            this.btnCancel.IconVisible = false;
+            this.btnCancel.IconZoom = 0D;
+            this.btnCancel.ImageActive = InstanceHolder537.bpvs();
             InstanceHolder381.bpjs(this.btnCancel, null);
-            InstanceHolder382.bpju(this.btnCancel, System.Drawing.ContentAlignment.MiddleCenter);
-            InstanceHolder384.bpjy(this.btnCancel, false);
+            this.btnCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            this.btnCancel.IsTab = false;
             this.btnCancel.Location = new System.Drawing.Point(665, 3);
             this.btnCancel.Name = StringTable.GetString2(175441);
-            InstanceHolder300.bpdm(this.btnCancel, SingletonHolder056.azes());
-            InstanceHolder302.bpdq(this.btnCancel, SingletonHolder334.baac());
-            InstanceHolder303.bpds(this.btnCancel, SingletonHolder054.azeo());
+            this.btnCancel.Normalcolor = SingletonHolder056.azes();
+            this.btnCancel.OnHovercolor = SingletonHolder334.baac();
+            this.btnCancel.OnHoverTextColor = SingletonHolder054.azeo();
             this.btnCancel.Padding = new System.Windows.Forms.Padding(5);
-            InstanceHolder385.bpka(this.btnCancel, false);
+            this.btnCancel.selected = false;
             this.btnCancel.Size = new System.Drawing.Size(30, 30);
-            InstanceHolder386.bpkc(this.btnCancel, System.Windows.Forms.PictureBoxSizeMode.Zoom);
+            this.btnCancel.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.btnCancel.TabIndex = 75;
             Holder124.beut(this.btnCancel, false);
-            InstanceHolder301.bpdo(this.btnCancel, ecz.bgkz());
-            InstanceHolder387.bpke(this.btnCancel, new System.Drawing.Font(StringTable.GetString2(175422), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point));
-            InstanceHolder388.bpkg(this.btnCancel, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            this.btnCancel.Textcolor = ecz.bgkz();
+            this.btnCancel.TextFont = new System.Drawing.Font(StringTable.GetString2(175422), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
+            this.btnCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.btnCancel, false);
-            InstanceHolder389.bpki(this.btnCancel, 10);
+            this.btnCancel.Zoom = 10;
             this.btnCancel.Click += new System.EventHandler(this.Cancel_Click);
             // 
             // lblUpdate
@@ -712,51 +712,51 @@ namespace QlmControls.v10 {
             // 
             // btnWebsite
             // 
-            InstanceHolder366.bpio(this.btnWebsite, false);
-            InstanceHolder299.bpdk(this.btnWebsite, SingletonHolder339.baam());
+            this.btnWebsite.Active = false;
+            this.btnWebsite.Activecolor = SingletonHolder339.baam();
             this.btnWebsite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             InstanceHolder367.bpiq(this.btnWebsite, System.Windows.Forms.AutoValidate.Disable);
             this.btnWebsite.BackColor = SingletonHolder339.baam();
             this.btnWebsite.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            InstanceHolder305.bpdw(this.btnWebsite, SingletonHolder334.baac());
-            InstanceHolder285.bpci(this.btnWebsite, 20);
-            InstanceHolder368.bpis(this.btnWebsite, StringTable.GetString2(174858));
+            this.btnWebsite.BorderColor = SingletonHolder334.baac();
+            this.btnWebsite.BorderRadius = 20;
+            this.btnWebsite.ButtonText = StringTable.GetString2(174858);
             this.btnWebsite.Cursor = Holder26.benf();
-            InstanceHolder369.bpiu(this.btnWebsite, SingletonHolder334.baac());
+            this.btnWebsite.DisabledColor = SingletonHolder334.baac();
             this.btnWebsite.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnWebsite.Font = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnWebsite.ForeColor = SingletonHolder054.azeo();
-            InstanceHolder370.bpiw(this.btnWebsite, SingletonHolder056.azes());
-            InstanceHolder371.bpiy(this.btnWebsite, null);
-            InstanceHolder372.bpja(this.btnWebsite, null);
-            InstanceHolder373.bpjc(this.btnWebsite, null);
-            InstanceHolder374.bpje(this.btnWebsite, null);
-            InstanceHolder375.bpjg(this.btnWebsite, 0);
-            InstanceHolder376.bpji(this.btnWebsite, 0);
-            InstanceHolder377.bpjk(this.btnWebsite, true);
-            InstanceHolder378.bpjm(this.btnWebsite, 0D);
-            InstanceHolder379.bpjo(this.btnWebsite, true);
-            InstanceHolder380.bpjq(this.btnWebsite, 50D);
+            this.btnWebsite.Iconcolor = SingletonHolder056.azes();
+            this.btnWebsite.Iconimage = null;
+            this.btnWebsite.Iconimage_right = null;
+            this.btnWebsite.Iconimage_right_Selected = null;
+            this.btnWebsite.Iconimage_Selected = null;
+            this.btnWebsite.IconMarginLeft = 0;
+            this.btnWebsite.IconMarginRight = 0;
+            this.btnWebsite.IconRightVisible = true;
+            this.btnWebsite.IconRightZoom = 0D;
+            this.btnWebsite.IconVisible = true;
+            this.btnWebsite.IconZoom = 50D;
             InstanceHolder381.bpjs(this.btnWebsite, null);
-            InstanceHolder382.bpju(this.btnWebsite, System.Drawing.ContentAlignment.MiddleLeft);
-            InstanceHolder383.bpjw(this.btnWebsite, System.Windows.Forms.ImeMode.Off);
-            InstanceHolder384.bpjy(this.btnWebsite, false);
+            this.btnWebsite.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnWebsite.ImeMode = System.Windows.Forms.ImeMode.Off;
+            this.btnWebsite.IsTab = false;
             this.btnWebsite.Location = new System.Drawing.Point(600, 5);
             this.btnWebsite.Margin = new System.Windows.Forms.Padding(4, 5, 4, 5);
             this.btnWebsite.Name = StringTable.GetString2(174160);
-            InstanceHolder300.bpdm(this.btnWebsite, SingletonHolder339.baam());
-            InstanceHolder302.bpdq(this.btnWebsite, ButtonColorProvider.bcop());
-            InstanceHolder303.bpds(this.btnWebsite, SingletonHolder054.azeo());
-            InstanceHolder385.bpka(this.btnWebsite, false);
+            this.btnWebsite.Normalcolor = SingletonHolder339.baam();
+            this.btnWebsite.OnHovercolor = ButtonColorProvider.bcop();
+            this.btnWebsite.OnHoverTextColor = SingletonHolder054.azeo();
+            this.btnWebsite.selected = false;
             this.btnWebsite.Size = new System.Drawing.Size(94, 28);
-            InstanceHolder386.bpkc(this.btnWebsite, System.Windows.Forms.PictureBoxSizeMode.Normal);
+            this.btnWebsite.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.btnWebsite.TabIndex = 56;
             this.btnWebsite.Text = StringTable.GetString2(174858);
-            InstanceHolder301.bpdo(this.btnWebsite, SingletonHolder054.azeo());
-            InstanceHolder387.bpke(this.btnWebsite, new System.Drawing.Font(StringTable.GetString2(174880), 11F));
-            InstanceHolder388.bpkg(this.btnWebsite, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            this.btnWebsite.Textcolor = SingletonHolder054.azeo();
+            this.btnWebsite.TextFont = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
+            this.btnWebsite.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.btnWebsite, false);
-            InstanceHolder389.bpki(this.btnWebsite, 0);
+            this.btnWebsite.Zoom = 0;
             this.btnWebsite.Click += new System.EventHandler(this.Website_Click);
             // 
             // pnlUpdate
@@ -794,53 +794,53 @@ namespace QlmControls.v10 {
             // 
             // btnInstall
             // 
-            InstanceHolder366.bpio(this.btnInstall, false);
-            InstanceHolder299.bpdk(this.btnInstall, SingletonHolder339.baam());
+            this.btnInstall.Active = false;
+            this.btnInstall.Activecolor = SingletonHolder339.baam();
             InstanceHolder367.bpiq(this.btnInstall, System.Windows.Forms.AutoValidate.Disable);
             this.btnInstall.BackColor = SingletonHolder339.baam();
             this.btnInstall.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            InstanceHolder305.bpdw(this.btnInstall, SingletonHolder334.baac());
-            InstanceHolder285.bpci(this.btnInstall, 40);
-            InstanceHolder368.bpis(this.btnInstall, StringTable.GetString2(174910));
+            this.btnInstall.BorderColor = SingletonHolder334.baac();
+            this.btnInstall.BorderRadius = 40;
+            this.btnInstall.ButtonText = StringTable.GetString2(174910);
             this.btnInstall.Cursor = Holder26.benf();
-            InstanceHolder369.bpiu(this.btnInstall, SingletonHolder334.baac());
+            this.btnInstall.DisabledColor = SingletonHolder334.baac();
             this.btnInstall.FlatAppearance.BorderSize = 0;
             this.btnInstall.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnInstall.Font = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnInstall.ForeColor = SingletonHolder350.babi();
-            InstanceHolder370.bpiw(this.btnInstall, SingletonHolder056.azes());
-            InstanceHolder371.bpiy(this.btnInstall, InstanceHolder538.bpvu());
+            this.btnInstall.Iconcolor = SingletonHolder056.azes();
+            this.btnInstall.Iconimage = InstanceHolder538.bpvu();
             InstanceHolder539.bpvw(this.btnInstall, true);
-            InstanceHolder372.bpja(this.btnInstall, null);
-            InstanceHolder373.bpjc(this.btnInstall, null);
-            InstanceHolder374.bpje(this.btnInstall, null);
-            InstanceHolder375.bpjg(this.btnInstall, 0);
-            InstanceHolder376.bpji(this.btnInstall, 0);
-            InstanceHolder377.bpjk(this.btnInstall, true);
-            InstanceHolder378.bpjm(this.btnInstall, 0D);
-            InstanceHolder379.bpjo(this.btnInstall, true);
-            InstanceHolder380.bpjq(this.btnInstall, 0D);
-            InstanceHolder420.bpms(this.btnInstall, InstanceHolder538.bpvu());
+            this.btnInstall.Iconimage_right = null;
+            this.btnInstall.Iconimage_right_Selected = null;
+            this.btnInstall.Iconimage_Selected = null;
+            this.btnInstall.IconMarginLeft = 0;
+            this.btnInstall.IconMarginRight = 0;
+            this.btnInstall.IconRightVisible = true;
+            this.btnInstall.IconRightZoom = 0D;
+            this.btnInstall.IconVisible = true;
+            this.btnInstall.IconZoom = 0D;
+            this.btnInstall.ImageActive = InstanceHolder538.bpvu();
             InstanceHolder381.bpjs(this.btnInstall, null);
-            InstanceHolder382.bpju(this.btnInstall, System.Drawing.ContentAlignment.MiddleLeft);
-            InstanceHolder384.bpjy(this.btnInstall, true);
+            this.btnInstall.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnInstall.IsTab = true;
             this.btnInstall.Location = new System.Drawing.Point(544, 7);
             this.btnInstall.Name = StringTable.GetString2(175470);
-            InstanceHolder300.bpdm(this.btnInstall, SingletonHolder339.baam());
-            InstanceHolder302.bpdq(this.btnInstall, ButtonColorProvider.bcop());
-            InstanceHolder303.bpds(this.btnInstall, SingletonHolder054.azeo());
+            this.btnInstall.Normalcolor = SingletonHolder339.baam();
+            this.btnInstall.OnHovercolor = ButtonColorProvider.bcop();
+            this.btnInstall.OnHoverTextColor = SingletonHolder054.azeo();
             this.btnInstall.Padding = new System.Windows.Forms.Padding(5);
-            InstanceHolder385.bpka(this.btnInstall, false);
+            this.btnInstall.selected = false;
             this.btnInstall.Size = new System.Drawing.Size(160, 47);
-            InstanceHolder386.bpkc(this.btnInstall, System.Windows.Forms.PictureBoxSizeMode.Normal);
+            this.btnInstall.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.btnInstall.TabIndex = 60;
             this.btnInstall.Text = StringTable.GetString2(174910);
-            InstanceHolder301.bpdo(this.btnInstall, SingletonHolder350.babi());
-            InstanceHolder387.bpke(this.btnInstall, new System.Drawing.Font(StringTable.GetString2(174880), 11F));
-            InstanceHolder388.bpkg(this.btnInstall, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            this.btnInstall.Textcolor = SingletonHolder350.babi();
+            this.btnInstall.TextFont = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
+            this.btnInstall.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.btnInstall, false);
             this.btnInstall.Visible = false;
-            InstanceHolder389.bpki(this.btnInstall, 0);
+            this.btnInstall.Zoom = 0;
             this.btnInstall.Click += new System.EventHandler(this.Install_Click);
             // 
             // lblSize
@@ -858,52 +858,52 @@ namespace QlmControls.v10 {
             // 
             // btnDownload
             // 
-            InstanceHolder366.bpio(this.btnDownload, false);
-            InstanceHolder299.bpdk(this.btnDownload, SingletonHolder339.baam());
+            this.btnDownload.Active = false;
+            this.btnDownload.Activecolor = SingletonHolder339.baam();
             InstanceHolder367.bpiq(this.btnDownload, System.Windows.Forms.AutoValidate.Disable);
             this.btnDownload.BackColor = SingletonHolder339.baam();
             this.btnDownload.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            InstanceHolder305.bpdw(this.btnDownload, SingletonHolder334.baac());
-            InstanceHolder285.bpci(this.btnDownload, 40);
-            InstanceHolder368.bpis(this.btnDownload, StringTable.GetString2(175517));
+            this.btnDownload.BorderColor = SingletonHolder334.baac();
+            this.btnDownload.BorderRadius = 40;
+            this.btnDownload.ButtonText = StringTable.GetString2(175517);
             this.btnDownload.Cursor = Holder26.benf();
-            InstanceHolder369.bpiu(this.btnDownload, SingletonHolder334.baac());
+            this.btnDownload.DisabledColor = SingletonHolder334.baac();
             this.btnDownload.FlatAppearance.BorderSize = 0;
             this.btnDownload.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnDownload.Font = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnDownload.ForeColor = SingletonHolder350.babi();
-            InstanceHolder370.bpiw(this.btnDownload, SingletonHolder056.azes());
-            InstanceHolder371.bpiy(this.btnDownload, InstanceHolder540.bpvy());
+            this.btnDownload.Iconcolor = SingletonHolder056.azes();
+            this.btnDownload.Iconimage = InstanceHolder540.bpvy();
             InstanceHolder539.bpvw(this.btnDownload, true);
-            InstanceHolder372.bpja(this.btnDownload, null);
-            InstanceHolder373.bpjc(this.btnDownload, null);
-            InstanceHolder374.bpje(this.btnDownload, null);
-            InstanceHolder375.bpjg(this.btnDownload, 0);
-            InstanceHolder376.bpji(this.btnDownload, 0);
-            InstanceHolder377.bpjk(this.btnDownload, true);
-            InstanceHolder378.bpjm(this.btnDownload, 0D);
-            InstanceHolder379.bpjo(this.btnDownload, true);
-            InstanceHolder380.bpjq(this.btnDownload, 0D);
-            InstanceHolder420.bpms(this.btnDownload, InstanceHolder540.bpvy());
+            this.btnDownload.Iconimage_right = null;
+            this.btnDownload.Iconimage_right_Selected = null;
+            this.btnDownload.Iconimage_Selected = null;
+            this.btnDownload.IconMarginLeft = 0;
+            this.btnDownload.IconMarginRight = 0;
+            this.btnDownload.IconRightVisible = true;
+            this.btnDownload.IconRightZoom = 0D;
+            this.btnDownload.IconVisible = true;
+            this.btnDownload.IconZoom = 0D;
+            this.btnDownload.ImageActive = InstanceHolder540.bpvy();
             InstanceHolder381.bpjs(this.btnDownload, null);
-            InstanceHolder382.bpju(this.btnDownload, System.Drawing.ContentAlignment.MiddleLeft);
-            InstanceHolder384.bpjy(this.btnDownload, true);
+            this.btnDownload.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
+            this.btnDownload.IsTab = true;
             this.btnDownload.Location = new System.Drawing.Point(5, 7);
             this.btnDownload.Name = StringTable.GetString2(175582);
-            InstanceHolder300.bpdm(this.btnDownload, SingletonHolder339.baam());
-            InstanceHolder302.bpdq(this.btnDownload, ButtonColorProvider.bcop());
-            InstanceHolder303.bpds(this.btnDownload, SingletonHolder054.azeo());
+            this.btnDownload.Normalcolor = SingletonHolder339.baam();
+            this.btnDownload.OnHovercolor = ButtonColorProvider.bcop();
+            this.btnDownload.OnHoverTextColor = SingletonHolder054.azeo();
             this.btnDownload.Padding = new System.Windows.Forms.Padding(5);
-            InstanceHolder385.bpka(this.btnDownload, false);
+            this.btnDownload.selected = false;
             this.btnDownload.Size = new System.Drawing.Size(160, 47);
-            InstanceHolder386.bpkc(this.btnDownload, System.Windows.Forms.PictureBoxSizeMode.Normal);
+            this.btnDownload.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.btnDownload.TabIndex = 30;
             this.btnDownload.Text = StringTable.GetString2(175517);
-            InstanceHolder301.bpdo(this.btnDownload, SingletonHolder350.babi());
-            InstanceHolder387.bpke(this.btnDownload, new System.Drawing.Font(StringTable.GetString2(174880), 11F));
-            InstanceHolder388.bpkg(this.btnDownload, System.Windows.Forms.TextImageRelation.ImageBeforeText);
+            this.btnDownload.Textcolor = SingletonHolder350.babi();
+            this.btnDownload.TextFont = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
+            this.btnDownload.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.btnDownload, false);
-            InstanceHolder389.bpki(this.btnDownload, 0);
+            this.btnDownload.Zoom = 0;
             this.btnDownload.Click += new System.EventHandler(this.Download_Click);
             // 
             // pnlProgress

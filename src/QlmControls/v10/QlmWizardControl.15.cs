@@ -27,22 +27,22 @@ namespace QlmControls.v10
 				{
 					// Each button gets the same value through both calls. Keep the pairs together
 					// when adding a button.
-					InstanceHolder299.bpdk(ButtonFinish, value);
-					InstanceHolder300.bpdm(ButtonFinish, value);
-					InstanceHolder299.bpdk(ButtonCancel, value);
-					InstanceHolder300.bpdm(ButtonCancel, value);
-					InstanceHolder299.bpdk(backButton, value);
-					InstanceHolder300.bpdm(backButton, value);
-					InstanceHolder299.bpdk(nextButton, value);
-					InstanceHolder300.bpdm(nextButton, value);
+					ButtonFinish.Activecolor = value;
+					ButtonFinish.Normalcolor = value;
+					ButtonCancel.Activecolor = value;
+					ButtonCancel.Normalcolor = value;
+					backButton.Activecolor = value;
+					backButton.Normalcolor = value;
+					nextButton.Activecolor = value;
+					nextButton.Normalcolor = value;
 					// Only the welcome page is null-checked here. A null on any other page throws
 					// and is swallowed by the outer catch.
 					if (welcomePage != null)
 					{
-						InstanceHolder299.bpdk(welcomePage.aits, value);
-						InstanceHolder300.bpdm(welcomePage.aits, value);
-						InstanceHolder299.bpdk(welcomePage.aitt, value);
-						InstanceHolder300.bpdm(welcomePage.aitt, value);
+						welcomePage.aits.Activecolor = value;
+						welcomePage.aits.Normalcolor = value;
+						welcomePage.aitt.Activecolor = value;
+						welcomePage.aitt.Normalcolor = value;
 						// The inner try keeps a failure on the welcome text from skipping the
 						// remaining pages.
 						try
@@ -62,32 +62,32 @@ namespace QlmControls.v10
 						{
 						}
 					}
-					InstanceHolder299.bpdk(activationMethodPage.onlineButton, value);
-					InstanceHolder300.bpdm(activationMethodPage.onlineButton, value);
-					InstanceHolder299.bpdk(activationMethodPage.offlineButton, value);
-					InstanceHolder300.bpdm(activationMethodPage.offlineButton, value);
-					InstanceHolder299.bpdk(onlineActivationPage.btnActivationReactivate, value);
-					InstanceHolder300.bpdm(onlineActivationPage.btnActivationReactivate, value);
-					InstanceHolder299.bpdk(onlineActivationPage.btnActivationBack, value);
-					InstanceHolder300.bpdm(onlineActivationPage.btnActivationBack, value);
-					InstanceHolder299.bpdk(offlineActivationPage.ActivateButton, value);
-					InstanceHolder300.bpdm(offlineActivationPage.ActivateButton, value);
-					InstanceHolder299.bpdk(deactivationPage.confirmButton, value);
-					InstanceHolder300.bpdm(deactivationPage.confirmButton, value);
-					InstanceHolder299.bpdk(deactivationPage.confirmButton, value);
-					InstanceHolder300.bpdm(deactivationPage.confirmButton, value);
-					InstanceHolder299.bpdk(floatingLicensePage.BrowseButton, value);
-					InstanceHolder300.bpdm(floatingLicensePage.BrowseButton, value);
-					InstanceHolder299.bpdk(floatingLicensePage.aili, value);
-					InstanceHolder300.bpdm(floatingLicensePage.aili, value);
-					InstanceHolder299.bpdk(registerUserPage.btnNext, value);
-					InstanceHolder300.bpdm(registerUserPage.btnNext, value);
-					InstanceHolder299.bpdk(registerUserPage.btnCancel, value);
-					InstanceHolder300.bpdm(registerUserPage.btnCancel, value);
+					activationMethodPage.onlineButton.Activecolor = value;
+					activationMethodPage.onlineButton.Normalcolor = value;
+					activationMethodPage.offlineButton.Activecolor = value;
+					activationMethodPage.offlineButton.Normalcolor = value;
+					onlineActivationPage.btnActivationReactivate.Activecolor = value;
+					onlineActivationPage.btnActivationReactivate.Normalcolor = value;
+					onlineActivationPage.btnActivationBack.Activecolor = value;
+					onlineActivationPage.btnActivationBack.Normalcolor = value;
+					offlineActivationPage.ActivateButton.Activecolor = value;
+					offlineActivationPage.ActivateButton.Normalcolor = value;
+					deactivationPage.confirmButton.Activecolor = value;
+					deactivationPage.confirmButton.Normalcolor = value;
+					deactivationPage.confirmButton.Activecolor = value;
+					deactivationPage.confirmButton.Normalcolor = value;
+					floatingLicensePage.BrowseButton.Activecolor = value;
+					floatingLicensePage.BrowseButton.Normalcolor = value;
+					floatingLicensePage.aili.Activecolor = value;
+					floatingLicensePage.aili.Normalcolor = value;
+					registerUserPage.btnNext.Activecolor = value;
+					registerUserPage.btnNext.Normalcolor = value;
+					registerUserPage.btnCancel.Activecolor = value;
+					registerUserPage.btnCancel.Normalcolor = value;
 					// privacyPolicyPage and eulaPage receive only the bpdm call, not bpdk.
-					InstanceHolder300.bpdm(privacyPolicyPage.qlmButtonNext, value);
-					InstanceHolder300.bpdm(privacyPolicyPage.qlmButtonPrev, value);
-					InstanceHolder300.bpdm(eulaPage.btnOffline, value);
+					privacyPolicyPage.qlmButtonNext.Normalcolor = value;
+					privacyPolicyPage.qlmButtonPrev.Normalcolor = value;
+					eulaPage.btnOffline.Normalcolor = value;
 					// Runs only after every control has its colour, so one refresh covers all
 					// pages.
 					ControlLayoutRefresher.brrs(this);
@@ -148,29 +148,29 @@ namespace QlmControls.v10
 					// The field is stored first, so the getter returns the new value even if a
 					// later call throws.
 					borderColorButton = value;
-					InstanceHolder305.bpdw(ButtonFinish, value);
-					InstanceHolder305.bpdw(ButtonCancel, value);
-					InstanceHolder305.bpdw(backButton, value);
-					InstanceHolder305.bpdw(nextButton, value);
+					ButtonFinish.BorderColor = value;
+					ButtonCancel.BorderColor = value;
+					backButton.BorderColor = value;
+					nextButton.BorderColor = value;
 					if (welcomePage != null)
 					{
-						InstanceHolder305.bpdw(welcomePage.aits, value);
-						InstanceHolder305.bpdw(welcomePage.aitt, value);
+						welcomePage.aits.BorderColor = value;
+						welcomePage.aitt.BorderColor = value;
 					}
-					InstanceHolder305.bpdw(activationMethodPage.onlineButton, value);
-					InstanceHolder305.bpdw(activationMethodPage.offlineButton, value);
-					InstanceHolder305.bpdw(onlineActivationPage.btnActivationReactivate, value);
-					InstanceHolder305.bpdw(onlineActivationPage.btnActivationBack, value);
-					InstanceHolder305.bpdw(offlineActivationPage.ActivateButton, value);
-					InstanceHolder305.bpdw(deactivationPage.confirmButton, value);
-					InstanceHolder305.bpdw(deactivationPage.confirmButton, value);
-					InstanceHolder305.bpdw(floatingLicensePage.BrowseButton, value);
-					InstanceHolder305.bpdw(floatingLicensePage.aili, value);
-					InstanceHolder305.bpdw(registerUserPage.btnNext, value);
-					InstanceHolder305.bpdw(registerUserPage.btnCancel, value);
-					InstanceHolder305.bpdw(privacyPolicyPage.qlmButtonNext, value);
-					InstanceHolder305.bpdw(privacyPolicyPage.qlmButtonPrev, value);
-					InstanceHolder305.bpdw(eulaPage.btnOffline, value);
+					activationMethodPage.onlineButton.BorderColor = value;
+					activationMethodPage.offlineButton.BorderColor = value;
+					onlineActivationPage.btnActivationReactivate.BorderColor = value;
+					onlineActivationPage.btnActivationBack.BorderColor = value;
+					offlineActivationPage.ActivateButton.BorderColor = value;
+					deactivationPage.confirmButton.BorderColor = value;
+					deactivationPage.confirmButton.BorderColor = value;
+					floatingLicensePage.BrowseButton.BorderColor = value;
+					floatingLicensePage.aili.BorderColor = value;
+					registerUserPage.btnNext.BorderColor = value;
+					registerUserPage.btnCancel.BorderColor = value;
+					privacyPolicyPage.qlmButtonNext.BorderColor = value;
+					privacyPolicyPage.qlmButtonPrev.BorderColor = value;
+					eulaPage.btnOffline.BorderColor = value;
 					// welcomePage.aitm is reached here without a null check. This inner try keeps
 					// such a failure from skipping the page bindings below.
 					try
@@ -263,34 +263,34 @@ namespace QlmControls.v10
 			{
 				try
 				{
-					InstanceHolder301.bpdo(ButtonFinish, value);
-					InstanceHolder301.bpdo(ButtonCancel, value);
-					InstanceHolder301.bpdo(backButton, value);
-					InstanceHolder301.bpdo(nextButton, value);
+					ButtonFinish.Textcolor = value;
+					ButtonCancel.Textcolor = value;
+					backButton.Textcolor = value;
+					nextButton.Textcolor = value;
 					LinkColorSetter.bcor(linkEULA, value);
 					// The header label and the EULA link also take the button foreground colour.
 					LabelHeader.ForeColor = value;
 					if (welcomePage != null)
 					{
-						InstanceHolder301.bpdo(welcomePage.aits, value);
-						InstanceHolder301.bpdo(welcomePage.aitt, value);
+						welcomePage.aits.Textcolor = value;
+						welcomePage.aitt.Textcolor = value;
 						welcomePage.notesBox.ForeColor = value;
 						welcomePage.aitm.ForeColor = value;
 					}
-					InstanceHolder301.bpdo(activationMethodPage.onlineButton, value);
-					InstanceHolder301.bpdo(activationMethodPage.offlineButton, value);
-					InstanceHolder301.bpdo(onlineActivationPage.btnActivationReactivate, value);
-					InstanceHolder301.bpdo(onlineActivationPage.btnActivationBack, value);
-					InstanceHolder301.bpdo(offlineActivationPage.ActivateButton, value);
-					InstanceHolder301.bpdo(deactivationPage.confirmButton, value);
-					InstanceHolder301.bpdo(deactivationPage.confirmButton, value);
-					InstanceHolder301.bpdo(floatingLicensePage.BrowseButton, value);
-					InstanceHolder301.bpdo(floatingLicensePage.aili, value);
-					InstanceHolder301.bpdo(registerUserPage.btnCancel, value);
-					InstanceHolder301.bpdo(registerUserPage.btnNext, value);
-					InstanceHolder301.bpdo(privacyPolicyPage.qlmButtonNext, value);
-					InstanceHolder301.bpdo(privacyPolicyPage.qlmButtonPrev, value);
-					InstanceHolder301.bpdo(eulaPage.btnOffline, value);
+					activationMethodPage.onlineButton.Textcolor = value;
+					activationMethodPage.offlineButton.Textcolor = value;
+					onlineActivationPage.btnActivationReactivate.Textcolor = value;
+					onlineActivationPage.btnActivationBack.Textcolor = value;
+					offlineActivationPage.ActivateButton.Textcolor = value;
+					deactivationPage.confirmButton.Textcolor = value;
+					deactivationPage.confirmButton.Textcolor = value;
+					floatingLicensePage.BrowseButton.Textcolor = value;
+					floatingLicensePage.aili.Textcolor = value;
+					registerUserPage.btnCancel.Textcolor = value;
+					registerUserPage.btnNext.Textcolor = value;
+					privacyPolicyPage.qlmButtonNext.Textcolor = value;
+					privacyPolicyPage.qlmButtonPrev.Textcolor = value;
+					eulaPage.btnOffline.Textcolor = value;
 					SingletonHolder166.azne(this);
 				}
 				catch

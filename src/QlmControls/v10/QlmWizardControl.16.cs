@@ -32,32 +32,32 @@ namespace QlmControls.v10
                 try
                 {
                     // This also affects all current pages
-                    InstanceHolder387.bpke(this.ButtonFinish, value);
-                    InstanceHolder387.bpke(this.ButtonCancel, value);
-                    InstanceHolder387.bpke(this.backButton, value);
-                    InstanceHolder387.bpke(this.nextButton, value);
+                    this.ButtonFinish.TextFont = value;
+                    this.ButtonCancel.TextFont = value;
+                    this.backButton.TextFont = value;
+                    this.nextButton.TextFont = value;
 
                     // Every other page is used without a null check, so only the welcome page may
                     // be absent when this setter runs.
                     if (this.welcomePage != null) // The welcome page is optional - just in case it's not there
-                        InstanceHolder387.bpke(this.welcomePage.aits, value);
+                        this.welcomePage.aits.TextFont = value;
 
                     if (this.welcomePage != null)
-                        InstanceHolder387.bpke(this.welcomePage.aitt, value);
+                        this.welcomePage.aitt.TextFont = value;
 
-                    InstanceHolder387.bpke(this.activationMethodPage.offlineButton, value);
-                    InstanceHolder387.bpke(this.activationMethodPage.onlineButton, value);
-                    InstanceHolder387.bpke(this.onlineActivationPage.btnActivationReactivate, value);
-                    InstanceHolder387.bpke(this.onlineActivationPage.btnActivationBack, value);
-                    InstanceHolder387.bpke(this.offlineActivationPage.ActivateButton, value);
-                    InstanceHolder387.bpke(this.deactivationPage.confirmButton, value);
-                    InstanceHolder387.bpke(this.deactivationPage.confirmButton, value);
-                    InstanceHolder387.bpke(this.floatingLicensePage.aili, value);
-                    InstanceHolder387.bpke(this.registerUserPage.btnCancel, value);
-                    InstanceHolder387.bpke(this.registerUserPage.btnNext, value);
-                    InstanceHolder387.bpke(this.privacyPolicyPage.qlmButtonNext, value);
-                    InstanceHolder387.bpke(this.privacyPolicyPage.qlmButtonPrev, value);
-                    InstanceHolder387.bpke(this.eulaPage.btnOffline, value);
+                    this.activationMethodPage.offlineButton.TextFont = value;
+                    this.activationMethodPage.onlineButton.TextFont = value;
+                    this.onlineActivationPage.btnActivationReactivate.TextFont = value;
+                    this.onlineActivationPage.btnActivationBack.TextFont = value;
+                    this.offlineActivationPage.ActivateButton.TextFont = value;
+                    this.deactivationPage.confirmButton.TextFont = value;
+                    this.deactivationPage.confirmButton.TextFont = value;
+                    this.floatingLicensePage.aili.TextFont = value;
+                    this.registerUserPage.btnCancel.TextFont = value;
+                    this.registerUserPage.btnNext.TextFont = value;
+                    this.privacyPolicyPage.qlmButtonNext.TextFont = value;
+                    this.privacyPolicyPage.qlmButtonPrev.TextFont = value;
+                    this.eulaPage.btnOffline.TextFont = value;
 
                     // The notes box on the welcome page takes the button font, not the text font,
                     // so changing QlmFontText leaves it as it is.

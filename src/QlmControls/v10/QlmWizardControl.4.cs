@@ -229,7 +229,7 @@ namespace QlmControls.v10
                 license.ProxyDomain = proxySettingsForm.ProxyDomain;
                 // The license takes the password as a plain string, so the secure string from the
                 // dialog is converted here.
-                license.ProxyPassword = PelreBex.IsCrypt.SecureStringToString(proxySettingsForm.ProxyPwd);
+                license.ProxyPassword = new System.Net.NetworkCredential(string.Empty, proxySettingsForm.ProxyPwd).Password;
                 license.UseProxyServer = true;
             }
             else

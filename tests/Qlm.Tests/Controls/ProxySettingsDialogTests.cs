@@ -16,7 +16,7 @@ namespace Qlm.Tests
         public void EnablingTheProxyUnlocksTheCredentialsAndOkReturnsTheEditedSettings()
         {
             bool userEnabledAtLoad = true, userEnabledAfterCheck = false;
-            using (QlmProxySettingsFrm form = new QlmProxySettingsFrm(false, "olduser", "corp", PelreBex.IsCrypt.StringToSecureString("pw1"), "proxy.local", 8080))
+            using (QlmProxySettingsFrm form = new QlmProxySettingsFrm(false, "olduser", "corp", new System.Net.NetworkCredential(string.Empty, "pw1").SecurePassword, "proxy.local", 8080))
             {
                 form.Shown += (s, e) =>
                 {
@@ -35,7 +35,7 @@ namespace Qlm.Tests
                 Assert.True(form.ProxyEnabled);
                 Assert.Equal("newuser", form.ProxyUser);
                 Assert.Equal("corp", form.ProxyDomain);
-                Assert.Equal("pw2", PelreBex.IsCrypt.SecureStringToString(form.ProxyPwd));
+                Assert.Equal("pw2", new System.Net.NetworkCredential(string.Empty, form.ProxyPwd).Password);
                 Assert.Equal("proxy.local", form.ProxyHost);
                 Assert.Equal(8080, form.ProxyPort);
             }
@@ -44,7 +44,7 @@ namespace Qlm.Tests
         [Fact]
         public void CancelLeavesTheDialogWithCancel()
         {
-            using (QlmProxySettingsFrm form = new QlmProxySettingsFrm(true, "u", "d", PelreBex.IsCrypt.StringToSecureString("p"), "h", 3128))
+            using (QlmProxySettingsFrm form = new QlmProxySettingsFrm(true, "u", "d", new System.Net.NetworkCredential(string.Empty, "p").SecurePassword, "h", 3128))
             {
                 form.Shown += (s, e) => Field<Button>(form, "btnCancel").PerformClick();
                 Assert.Equal(DialogResult.Cancel, form.ShowDialog());

@@ -1,0 +1,21 @@
+namespace PelreBex
+{
+    /// <summary>
+    /// Outcome of sending a mail: result is true when the mail was sent, else errorMessage tells why.
+    /// </summary>
+    public class SoSendMailResult
+    {
+        public bool result;
+        public string errorMessage = string.Empty;
+    }
+
+    /// <summary>
+    /// How the images of an HTML mail body are sent: as attachments named by content id, or
+    /// inline as Base64 data. 1 (InlineContentId) is the stored default.
+    /// </summary>
+    public enum ImagesEmbedding
+    {
+        InlineBase64 = 0,
+        InlineContentId = 1
+    }
+}
