@@ -138,7 +138,7 @@ namespace DrameTix
 
             try
             {
-                DataSet ds = (DataSet)grdLicenses.DataSource;
+                DataSet ds = (DataSet)pageGridControl.DataSource;
                 // A missing data set or one with no tables reports zero installs instead of
                 // failing.
                 if (ds != null && ds.Tables.Count > 0) { sInstalls = ds.Tables[0].Rows.Count; }

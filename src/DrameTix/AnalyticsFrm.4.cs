@@ -92,7 +92,7 @@ public partial class AnalyticsFrm : XtraForm
             {
             }
             SetSeriesTitleText(this, UsageChart, ResourceAnalytics.EDITIONS_BY_CUSTOMER_USAGE);
-            SetSeriesTitleText(this, chartControl3, ResourceAnalytics.EDITIONS_BY_USAGE);
+            SetSeriesTitleText(this, SecondaryChart, ResourceAnalytics.EDITIONS_BY_USAGE);
             SetSeriesTitleText(this, BreakdownChart, ResourceAnalytics.MAINTENANCE);
             IsThreadHelperClass.SafeWebCallBegin(this);
             // A tab saved under a name that no longer exists only logs a warning; loading goes on.
@@ -219,13 +219,13 @@ public partial class AnalyticsFrm : XtraForm
 
     private void OnTrendLinkClick(object sender, OpenLinkEventArgs e)
     {
-        MakeChartUndoable(chartControl3);
+        MakeChartUndoable(SecondaryChart);
         e.Handled = true;
     }
 
     private void OnTrendLinkOpen(object sender, OpenLinkEventArgs e)
     {
-        SaveCurrentChartLayoutAsXml(this, chartControl3, "AnalyticsXml.txt");
+        SaveCurrentChartLayoutAsXml(this, SecondaryChart, "AnalyticsXml.txt");
         UpdateUndoRedoState();
         e.Handled = true;
     }
@@ -426,7 +426,7 @@ public partial class AnalyticsFrm : XtraForm
     private string BuildVersionFilterText()
     {
         string text = MinorVersionsToWhereClause(this, TitleSource, ResourceAnalytics.ALL_MINOR_VERSIONS, bMultipleSelect: false, bSolution: false);
-        string text2 = GetSrvSolutionsFromUi(this, productCheckedCombo);
+        string text2 = GetSrvSolutionsFromUi(this, actionFilter);
         if (!string.IsNullOrEmpty(text2))
         {
             text += ((!string.IsNullOrEmpty(text)) ? string.Format(ResourceAnalytics.BOTH_MINOR_VERSIONS_WITH_SERVE_SOLUTIONS, text2) : string.Format(ResourceAnalytics.ONLY_SERVE_SOLUTIONS, text2));
@@ -441,7 +441,7 @@ public partial class AnalyticsFrm : XtraForm
     /// </summary>
     private void SubscribeFilters()
     {
-        productCheckedCombo.EditValueChanged -= ExportFieldsClick;
+        actionFilter.EditValueChanged -= ExportFieldsClick;
         VersionCombo.SelectedIndexChanged -= ApplyVersionSelection;
     }
 
@@ -452,6 +452,6 @@ public partial class AnalyticsFrm : XtraForm
     private void UnsubscribeFilters()
     {
         VersionCombo.SelectedIndexChanged += ApplyVersionSelection;
-        productCheckedCombo.EditValueChanged += ExportFieldsClick;
+        actionFilter.EditValueChanged += ExportFieldsClick;
     }
 }

@@ -117,18 +117,18 @@ namespace DrameTix
         }
         void ZoomInSecondaryChart(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            SingletonHolder047.azea(SingletonHolder046.azdy(chartControl3), 2, ZoomingKind.ZoomIn, chartControl3);
+            SingletonHolder047.azea(SingletonHolder046.azdy(SecondaryChart), 2, ZoomingKind.ZoomIn, SecondaryChart);
             e.Handled = true;
         }
         void ZoomOutSecondaryChart(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            SingletonHolder047.azea(SingletonHolder046.azdy(chartControl3), -2, ZoomingKind.ZoomOut, chartControl3);
+            SingletonHolder047.azea(SingletonHolder046.azdy(SecondaryChart), -2, ZoomingKind.ZoomOut, SecondaryChart);
             e.Handled = true;
         }
         public void barButtonExport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // When this check fails, a message is shown and nothing is exported.
-            if (!SingletonHolder167.azng(grdLicenses))
+            if (!SingletonHolder167.azng(pageGridControl))
             {
                 SingletonHolder168.azni(StringTable.GetString2(91910), StringTable.GetString2(91180));
                 return;
@@ -152,7 +152,7 @@ namespace DrameTix
                 string text = SingletonHolder174.aznu(SingletonHolder173.azns(gridGroupRowInfo));
                 // When the first text is empty, the group row falls back to the string form of the
                 // group value.
-                if (StringMatcher.axzw(SingletonHolder174.aznu(SingletonHolder173.azns(gridGroupRowInfo)), string.Empty))
+                if (SingletonHolder174.aznu(SingletonHolder173.azns(gridGroupRowInfo)) == string.Empty)
                 {
                     text = Convert.ToString(SingletonHolder173.azns(gridGroupRowInfo));
                 }
@@ -209,8 +209,8 @@ namespace DrameTix
             SingletonHolder191.azpc(DrameTix.Properties.Settings.Default, SelectedProduct.DateFieldFilter);
             SingletonHolder192.azpe(DrameTix.Properties.Settings.Default, TitleSource.DaysFilter);
             adx.ayow(DrameTix.Properties.Settings.Default, TitleSource.DateFieldFilter);
-            SingletonHolder193.azpg(DrameTix.Properties.Settings.Default, Convert.ToString(CheckedItemsReader.aysy(productCheckedCombo)));
-            SingletonHolder194.azpi(DrameTix.Properties.Settings.Default, Convert.ToString(CheckedItemsReader.aysy(ProductFilter)));
+            SingletonHolder193.azpg(DrameTix.Properties.Settings.Default, Convert.ToString(actionFilter.EditValue));
+            SingletonHolder194.azpi(DrameTix.Properties.Settings.Default, Convert.ToString(ProductFilter.EditValue));
             // Only a start date that differs from DateTime.MinValue is written to the settings, so
             // an unset range leaves the stored start date as it was.
             if (DateComparer.ayjw(StartDate, DateTime.MinValue))
@@ -225,7 +225,7 @@ namespace DrameTix
             }
             // This call runs after every filter value above has been set, so what it receives
             // already holds the full set of filters.
-            SingletonHolder040.azdm(DrameTix.Properties.Settings.Default);
+            DrameTix.Properties.Settings.Default.Save();
         }
         // -------------------------------------------------------
         void HandleFormActivated(object sender, EventArgs e)
@@ -249,7 +249,7 @@ namespace DrameTix
             {
                 return;
             }
-            DialogResult dialogResult = SingletonHolder011.azbg(this, StringTable.GetString2(97688), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+            DialogResult dialogResult = DevExpress.XtraEditors.XtraMessageBox.Show(this, StringTable.GetString2(97688), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
             // Only an explicit No cancels. Any other result from the dialog goes on to delete.
             if (dialogResult == DialogResult.No)
             {
@@ -288,7 +288,7 @@ namespace DrameTix
         {
             // The column list is cleared first so the steps that follow work on a grid with no
             // columns.
-            ColumnOwnerHost.ayag(PageGrid).Clear();
+            PageGrid.Columns.Clear();
             SingletonHolder201.azpw(PageGrid);
             SingletonHolder202.azpy(GridDataHost.ayfa(PageGrid), false);
         }
@@ -297,12 +297,12 @@ namespace DrameTix
         {
             try
             {
-                string text = Convert.ToString(SingletonHolder203.azqa(periodCombo));
+                string text = Convert.ToString(periodCombo.SelectedItem);
                 // The first product whose name matches the period combo text wins. If none
                 // matches, SelectedProduct keeps its previous value.
                 foreach (SearchItem item in ProductList)
                 {
-                    if (StringMatcher.axzw(item.name, text))
+                    if (item.name == text)
                     {
                         SelectedProduct = item;
                         break;

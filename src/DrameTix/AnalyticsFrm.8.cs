@@ -51,17 +51,17 @@ namespace DrameTix
                                 valuesProduct = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167565)));
                                 // Each row is matched on its key column. Rows with any other key
                                 // are ignored, and if a key appears twice the later row wins.
-                                if (StringMatcher.axzw(valuesProduct, StringTable.GetString2(167461)))
+                                if (valuesProduct == StringTable.GetString2(167461))
                                 {
                                     // The three branches read the same value column and differ
                                     // only in which field receives it.
                                     editionTitle = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
                                 }
-                                else if (StringMatcher.axzw(valuesProduct, StringTable.GetString2(167914)))
+                                else if (valuesProduct == StringTable.GetString2(167914))
                                 {
                                     endDateText = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
                                 }
-                                else if (StringMatcher.axzw(valuesProduct, StringTable.GetString2(167901)))
+                                else if (valuesProduct == StringTable.GetString2(167901))
                                 {
                                     startDateText = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
                                 }
@@ -119,14 +119,14 @@ namespace DrameTix
         {
             try
             {
-                string selectedCompany = Convert.ToString(SingletonHolder203.azqa(periodCombo));
+                string selectedCompany = Convert.ToString(periodCombo.SelectedItem);
                 var enumerator = SingletonHolder204.azqc(ProductList);
                 try
                 {
                     while (SingletonHolder206.azqg(ref enumerator))
                     {
                         var company = SingletonHolder205.azqe(ref enumerator);
-                        if (StringMatcher.axzw(company.name, selectedCompany))
+                        if (company.name == selectedCompany)
                         {
                             SelectedProduct = company;
                             // Stops at the first match, so duplicate names resolve to the earliest
@@ -161,14 +161,14 @@ namespace DrameTix
         {
             try
             {
-                string selectedCompany = Convert.ToString(SingletonHolder203.azqa(VersionCombo));
+                string selectedCompany = Convert.ToString(VersionCombo.SelectedItem);
                 var enumerator = SingletonHolder204.azqc(ProductList);
                 try
                 {
                     while (SingletonHolder206.azqg(ref enumerator))
                     {
                         var company = SingletonHolder205.azqe(ref enumerator);
-                        if (StringMatcher.axzw(company.name, selectedCompany))
+                        if (company.name == selectedCompany)
                         {
                             TitleSource = company;
                             break;
@@ -216,7 +216,7 @@ namespace DrameTix
         /// </summary>
         private void ExportFieldsClick(object sender, EventArgs e)
         {
-            SingletonHolder193.azpg(DrameTix.Properties.Settings.Default, Convert.ToString(CheckedItemsReader.aysy(productCheckedCombo)));
+            SingletonHolder193.azpg(DrameTix.Properties.Settings.Default, Convert.ToString(actionFilter.EditValue));
             SingletonHolder069.azfs(this);
         }
 
@@ -233,7 +233,7 @@ namespace DrameTix
                 }
                 SingletonHolder070.azfu(this);
             }
-            else if (SingletonHolder226.azru(analyticsTabs) == xtraTabPage3)
+            else if (SingletonHolder226.azru(analyticsTabs) == actionsTab)
             {
                 if (SingletonHolder227.azrw(DetailGrid) == null)
                 {
@@ -264,19 +264,19 @@ namespace DrameTix
                 string selectedVersionStr = Convert.ToString(SingletonHolder232.azsg(SingletonHolder231.azse(SingletonHolder230.azsc(SingletonHolder229.azsa(periodRadioGroup)), inst)));
                 // Each recognised period binds its own filtered view. An unrecognised value falls
                 // back to the full first table of dsTrials, just like no selection.
-                if (StringMatcher.axzw(selectedVersionStr, StringTable.GetString2(167021)))
+                if (selectedVersionStr == StringTable.GetString2(167021))
                 {
                     GridDataBinder.axxq(detailGrid, SingletonHolder233.azsi(trialAnalytics));
                     return;
                 }
 
-                if (StringMatcher.axzw(selectedVersionStr, StringTable.GetString2(166988)))
+                if (selectedVersionStr == StringTable.GetString2(166988))
                 {
                     GridDataBinder.axxq(detailGrid, SingletonHolder234.azsk(trialAnalytics));
                     return;
                 }
 
-                if (StringMatcher.axzw(selectedVersionStr, StringTable.GetString2(166965)))
+                if (selectedVersionStr == StringTable.GetString2(166965))
                 {
                     GridDataBinder.axxq(detailGrid, SingletonHolder235.azsm(trialAnalytics));
                     return;
@@ -292,7 +292,7 @@ namespace DrameTix
         {
             // Remembers the combo's state when the list opens so the close-up handler can compare
             // against it.
-            selectedIndex = SingletonHolder236.azso(periodCombo);
+            selectedIndex = periodCombo.SelectedIndex;
         }
 
         private void OnProductCloseUp(object sender, CloseUpEventArgs a)
@@ -306,7 +306,7 @@ namespace DrameTix
             // Handles only the case where the accepted value equals the combo's current value.
             // This path may not raise a value-changed event, so the handler refreshes explicitly
             // here.
-            if (SingletonHolder238.azss(periodCombo) == SingletonHolder239.azsu(a))
+            if (periodCombo.Text == SingletonHolder239.azsu(a))
             {
                 SingletonHolder224.azrq(this);
             }

@@ -360,14 +360,14 @@ namespace DrameTix
             // list is rebuilt, so no selection survives from the old product set.
             if (hasUpdated)
             {
-                productCheckedCombo.Text = string.Empty;
+                actionFilter.Text = string.Empty;
             }
-            productCheckedCombo.Properties.Items.Clear();
+            actionFilter.Properties.Items.Clear();
             // Cast throws InvalidCastException if the product manager holds any item that is not a
             // QlmProduct. An empty product list leaves the combo empty.
             foreach (QlmProduct product in QlmApp.productMgr.Products.Cast<QlmProduct>())
             {
-                productCheckedCombo.Properties.Items.Add(product);
+                actionFilter.Properties.Items.Add(product);
             }
         }
 

@@ -390,12 +390,12 @@ namespace DrameTix
 
         private void OnFormClosing(object sender, CancelEventArgs e)
         {
-            MiscFunc.GetDirtyFlag(this);
+            _ = isDirty;
         }
 
         private void ConfirmAndSave()
         {
-            if (MiscFunc.GetDirtyFlag(this))
+            if (isDirty)
             {
                 string message = string.Format(StringTable.GetString2(52861), nameEdit.Text, htmlEdit2.Text, htmlEdit1.Text);
                 DialogResult rc = PelreBex.TelroNex.MessageBoxEx(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo,
@@ -406,13 +406,13 @@ namespace DrameTix
 
                     // If the form is still marked dirty after applying, the flag is cleared and
                     // controls re-enabled so the question is not asked again.
-                    if (MiscFunc.GetDirtyFlag(this))
+                    if (isDirty)
                     {
                         UpdateButtons();
 
                         latestVersionPage = false;
 
-                        MiscFunc.SetDirtyFlag(this, false);
+                        isDirty = false;
 
                         MiscFunc.DisableControl(this, false);
                     }
@@ -423,7 +423,7 @@ namespace DrameTix
                     // current product's values.
                     latestVersionPage = false;
 
-                    MiscFunc.SetDirtyFlag(this, false);
+                    isDirty = false;
 
                     MiscFunc.DisableControl(this, false);
 
@@ -459,7 +459,7 @@ namespace DrameTix
             releaseDateEdit.DateTime = DateTime.Today;
             // Clearing the fields marks the form as not dirty, so the cleared values are not
             // treated as unsaved edits.
-            MiscFunc.SetDirtyFlag(this, false);
+            isDirty = false;
             MiscFunc.DisableControl(this, false);
         }
 
@@ -504,7 +504,7 @@ namespace DrameTix
 
                 nSelIndex = cboxProducts.SelectedIndex;
                 latestVersionPage = false;
-                MiscFunc.SetDirtyFlag(this, false);
+                isDirty = false;
                 largestProdId = 0;
                 SetNewMode(false);
                 cboxProducts.Focus();

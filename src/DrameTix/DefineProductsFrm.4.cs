@@ -15,64 +15,64 @@ public partial class DefineProductsFrm : QlmForm
     private void AddFeatureButton_Click(object sender, EventArgs e)
     {
         int bitValue = default;
-        QlmServerUtils.QlmProduct product = bsi.bbrf(this);
-        if (ProductComparer.bbwt(product, null))
+        QlmServerUtils.QlmProduct product = (cboxProducts.SelectedItem as QlmServerUtils.QlmProduct);
+        if (product == null)
         {
             return;
         }
 
         // A product holds at most 32 features, so the warning is shown before the add dialog opens
         // and the user cannot fill in a feature that would be refused.
-        if (LengthCounter.bbzz(ProductCodeReader.bbzx(product)) == 32)
+        if (product.Features.Count == 32)
         {
-            bwv.bcad(MessageFormatter2.axzi(bwu.bcab(), 32), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(bwu.bcab(), 32), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
         }
 
-        AddFeatureFrm addFeatureFrm = bww.bcaf(PelreBex.TelroNex.PRODUCT_NAME);
-        if (StartupLauncher.ayye(addFeatureFrm, this) == DialogResult.OK)
+        AddFeatureFrm addFeatureFrm = new AddFeatureFrm(PelreBex.TelroNex.PRODUCT_NAME);
+        if (addFeatureFrm.ShowDialog(this) == DialogResult.OK)
         {
-            if (ObjectComparer.bbrh(product, null))
+            if (product != null)
             {
-                QlmLicenseLib.QlmFeatureInfo featureInfo = bwx.bcah();
-                bwz.bcal(featureInfo, bwy.bcaj(addFeatureFrm));
+                QlmLicenseLib.QlmFeatureInfo featureInfo = new QlmLicenseLib.QlmFeatureInfo();
+                featureInfo.Set = addFeatureFrm.FeatureSet;
                 // A result of -1 means every bit in the chosen feature set is taken. The warning
                 // then reports the limit of 8 features per set.
-                bitValue = bxa.bcan(this, bwy.bcaj(addFeatureFrm));
+                bitValue = FindFreeFeatureBit(addFeatureFrm.FeatureSet);
                 if (bitValue == -1)
                 {
-                    bwv.bcad(MessageFormatter2.axzi(bxb.bcap(), 8), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(bxb.bcap(), 8), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
                 // The bit is assigned before the feature is attached to the product, so a feature
                 // never enters the product's list without a value.
-                bxc.bcar(featureInfo, bitValue);
-                bxe.bcav(featureInfo, bxd.bcat(addFeatureFrm));
-                bxf.bcax(product, featureInfo);
+                featureInfo.Id = bitValue;
+                featureInfo.Name = addFeatureFrm.FeatureName;
+                product.AddFeature(featureInfo);
                 // After the feature list changes, the grid is refreshed and the form is marked
                 // modified, so the change is saved later.
-                wi.ayac(featureGrid);
+                featureGrid.RefreshDataSource();
                 buu.bbwb(this);
-                bum.bbvl(this, true);
+                isDirty = true;
             }
             else
             {
-                bwv.bcad(MessageFormatter2.axzi(bxb.bcap(), 8), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(bxb.bcap(), 8), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
     }
 
     private void RemoveFeatureButton_Click(object sender, EventArgs e)
     {
-        QlmLicenseLib.QlmFeatureInfo featureInfo = bxg.bcaz(this);
+        QlmLicenseLib.QlmFeatureInfo featureInfo = (featureGridView.GetFocusedRow() as QlmLicenseLib.QlmFeatureInfo);
         if (featureInfo != null)
         {
             // Nothing happens when no feature row is selected.
-            bxh.bcbb(ProductCodeReader.bbzx(bsi.bbrf(this)), featureInfo);
-            wi.ayac(featureGrid);
+            (cboxProducts.SelectedItem as QlmServerUtils.QlmProduct).Features.Remove(featureInfo);
+            featureGrid.RefreshDataSource();
             buu.bbwb(this);
-            bum.bbvl(this, true);
+            isDirty = true;
         }
     }
 
@@ -86,7 +86,7 @@ public partial class DefineProductsFrm : QlmForm
     private int FindFreeFeatureBit(int featureSet)
     {
         int fsIndex = default, bitValue = default, msgAlert = -1, minorVersionNumber = 0;
-        QlmServerUtils.QlmProduct product = bsi.bbrf(this);
+        QlmServerUtils.QlmProduct product = (cboxProducts.SelectedItem as QlmServerUtils.QlmProduct);
 
         while (true)
         {
@@ -109,13 +109,13 @@ public partial class DefineProductsFrm : QlmForm
                 bool found = false;
                 // The list enumerator is a struct passed by ref, so a copy would not advance. It
                 // is disposed in the finally block even when the scan breaks early.
-                List<QlmLicenseLib.QlmFeatureInfo>.Enumerator enumerator = FeatureEnumeratorSource.bcbd(ProductCodeReader.bbzx(product));
+                List<QlmLicenseLib.QlmFeatureInfo>.Enumerator enumerator = product.Features.GetEnumerator();
                 try
                 {
-                    while (FeatureCursorMoveNext.bcbl(ref enumerator))
+                    while (ref enumerator.MoveNext())
                     {
-                        QlmLicenseLib.QlmFeatureInfo fInfo = FeatureCursorCurrent.bcbf(ref enumerator);
-                        if (bxk.bcbh(fInfo) == featureSet && bxl.bcbj(fInfo) == bitValue)
+                        QlmLicenseLib.QlmFeatureInfo fInfo = ref enumerator.Current;
+                        if (fInfo.Set == featureSet && fInfo.Id == bitValue)
                         {
                             found = true;
                             break;
@@ -154,9 +154,9 @@ public partial class DefineProductsFrm : QlmForm
         if (aee.aypk(this))
         {
             bwq.bbzt(this, false);
-            if (ObjectComparer.bbrh(_origProduct, null))
+            if (_origProduct != null)
             {
-                _origProduct = bvc.bbwr(QlmServerUtils.QlmApp.productMgr, SingletonHolder082.azgs(_origProduct), ProductEditionSource.axyy(_origProduct), ProductBuildSource.axza(_origProduct));
+                _origProduct = QlmServerUtils.QlmApp.productMgr.FindProduct(_origProduct.ID, _origProduct.MajorVersion, _origProduct.MinorVersion);
                 bta.bbsp(this, _origProduct);
             }
         }
@@ -181,17 +181,17 @@ public partial class DefineProductsFrm : QlmForm
         NewProductFrm newProductFrm = null;
         // Expired or invalid licenses block creating products entirely. Trial use only shows a
         // notice and then continues.
-        if ((SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseExpired) || (SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseInvalid))
+        if ((PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExpired) || (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid))
         {
             string strMsg = "";
             strMsg = bxo.bcbp();
-            SingletonHolder011.azbg(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            DevExpress.XtraEditors.XtraMessageBox.Show(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
         }
 
-        if (SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
+        if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
         {
-            MessageDisplay.bcbx(AppContext2.bcbr(), this, DialogSizer.bcbt(RegistryReader.bbmh(DrameTix.Properties.Settings.Default), new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
+            new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
         }
 
         // When bestCost is not -1, it caps the number of products that may exist. If the combo
@@ -201,54 +201,54 @@ public partial class DefineProductsFrm : QlmForm
             if (cboxProducts.Properties.Items.Count >= bestCost)
             {
                 string strMsg = "";
-                strMsg = MessageFormatter2.axzi(bxt.bcbz(), bestCost);
-                SingletonHolder011.azbg(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                strMsg = string.Format(bxt.bcbz(), bestCost);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
         }
         newProductFrm = bxu.bccb();
-        if (StartupLauncher.ayye(newProductFrm, this) == DialogResult.OK)
+        if (newProductFrm.ShowDialog(this) == DialogResult.OK)
         {
             bsz.bbsn(this);
-            bum.bbvl(this, false);
+            isDirty = false;
             btc.bbst(this, true);
             if (newProductFrm.m_bNewProduct)
             {
                 QlmServerUtils.QlmProduct product = null;
-                product = bxv.bccd(this);
-                bwh.bbzb(uv.axxc(QlmServerUtils.QlmApp.productMgr), wb.axzo(product), product);
-                adr.ayok(cboxProducts.Properties.Items, product);
-                bxw.bccf(cboxProducts, product);
+                product = BuildProduct();
+                QlmServerUtils.QlmApp.productMgr.Products[product.UniqueName()] = product;
+                cboxProducts.Properties.Items.Add(product);
+                cboxProducts.SelectedItem = product;
                 bxx.bcch(this);
-                bvv.bbyd(product, SingletonHolder238.azss(majorVersionEdit));
-                bvw.bbyf(product, SingletonHolder238.azss(minorVersionEdit));
+                product.PrivateKey = majorVersionEdit.Text;
+                product.PublicKey = minorVersionEdit.Text;
                 bxz.bccl(this, bxy.bccj(DrameTix.Properties.Settings.Default));
-                bvx.bbyh(product, SingletonHolder238.azss(maskFirstEdit));
-                bvy.bbyj(product, SingletonHolder238.azss(maskSecondEdit));
+                product.MobilePrivateKey = maskFirstEdit.Text;
+                product.MobilePublicKey = maskSecondEdit.Text;
                 bux.bbwh(nameEdit);
                 bya.bccn(nameEdit);
             }
             else
             {
                 string strProductCode = newProductFrm.m_guidProduct;
-                QlmServerUtils.QlmProduct qProduct = byb.bccp(QlmServerUtils.QlmApp.productMgr, newProductFrm.m_nProductID, newProductFrm.m_majorVersion, newProductFrm.m_minorVersion, false);
-                if (ObjectComparer.bbrh(qProduct, null))
+                QlmServerUtils.QlmProduct qProduct = QlmServerUtils.QlmApp.productMgr.FindProduct(newProductFrm.m_nProductID, newProductFrm.m_majorVersion, newProductFrm.m_minorVersion, false);
+                if (qProduct != null)
                 {
-                    largestProdId = SingletonHolder082.azgs(qProduct);
+                    largestProdId = qProduct.ID;
                     codeEdit.Enabled = false;
-                    nNewMinorVersion = ProductEditionSource.axyy(qProduct);
+                    nNewMinorVersion = qProduct.MajorVersion;
                     tempProduct = qProduct;
                     // Probes successive minor version numbers by product ID and then by product
                     // code, until neither lookup finds a product. The loop stops on the first
                     // unused number.
-                    while (ObjectComparer.bbrh(tempProduct, null))
+                    while (tempProduct != null)
                     {
                         nNewMinorVersion = nNewMinorVersion + 1;
-                        tempProduct = byb.bccp(QlmServerUtils.QlmApp.productMgr, newProductFrm.m_nProductID, nNewMinorVersion, 0, false);
-                        if (ProductComparer.bbwt(tempProduct, null))
+                        tempProduct = QlmServerUtils.QlmApp.productMgr.FindProduct(newProductFrm.m_nProductID, nNewMinorVersion, 0, false);
+                        if (tempProduct == null)
                         {
-                            tempProduct = byc.bccr(QlmServerUtils.QlmApp.productMgr, qProduct.Name, nNewMinorVersion, 0, false);
+                            tempProduct = QlmServerUtils.QlmApp.productMgr.FindProduct(qProduct.Name, nNewMinorVersion, 0, false);
                         }
                     }
                     if (!productPricingVisible)
@@ -257,17 +257,17 @@ public partial class DefineProductsFrm : QlmForm
                     }
                     // The final lookup passes true, unlike the probes. A product returned here is
                     // reused and marked Valid instead of creating a duplicate.
-                    tempProduct = byc.bccr(QlmServerUtils.QlmApp.productMgr, qProduct.Name, nNewMinorVersion, 0, true);
-                    if (ProductComparer.bbwt(tempProduct, null))
+                    tempProduct = QlmServerUtils.QlmApp.productMgr.FindProduct(qProduct.Name, nNewMinorVersion, 0, true);
+                    if (tempProduct == null)
                     {
                         string product_code = qProduct.Name;
-                        int major_version = SingletonHolder082.azgs(qProduct);
+                        int major_version = qProduct.ID;
                         int minor_version = nNewMinorVersion;
                         int build_version = 0;
-                        string product_name = WebServiceUrlSource.bbtf(qProduct);
+                        string product_name = qProduct.EncryptionKey;
                         string product_id = strProductCode;
                         string notes_file = "";
-                        DateTime utc_date_created = Clock2.ayqw();
+                        DateTime utc_date_created = DateTime.Now;
                         DateTime utc_date_expires = DateTime.Now;
                         Guid guidLicAuthKey = default;
                         guidLicAuthKey = byd.bcct();
@@ -278,11 +278,11 @@ public partial class DefineProductsFrm : QlmForm
                         tempProduct = bye.bccv(product_code, major_version, minor_version, build_version, product_name, product_id, notes_file, utc_date_created, utc_date_expires, licAuthKey);
                         // The settings below are copied from the source version, so the new
                         // version starts with the same configuration.
-                        bvv.bbyd(tempProduct, btm.bbtn(qProduct));
-                        bvw.bbyf(tempProduct, WebServiceNameSource.bbtp(qProduct));
-                        bvx.bbyh(tempProduct, CryptoProfileReader.bbtr(qProduct));
-                        bvy.bbyj(tempProduct, ProfileNameSource.bbtt(qProduct));
-                        bvs.bbxx(tempProduct, SingletonHolder113.azjc(StringTable.GetString2(49397), nNewMinorVersion, 0));
+                        tempProduct.PrivateKey = qProduct.PrivateKey;
+                        tempProduct.PublicKey = qProduct.PublicKey;
+                        tempProduct.MobilePrivateKey = qProduct.MobilePrivateKey;
+                        tempProduct.MobilePublicKey = qProduct.MobilePublicKey;
+                        bvs.bbxx(tempProduct, string.Format(StringTable.GetString2(49397), nNewMinorVersion, 0));
                         bvu.bbyb(tempProduct, btg.bbtb(qProduct));
                         bvt.bbxz(tempProduct, btf.bbsz(qProduct));
                         bvz.bbyl(tempProduct, btw.bbuh(qProduct));
@@ -291,15 +291,15 @@ public partial class DefineProductsFrm : QlmForm
                         byj.bcdf(tempProduct, byi.bcdd(byh.bcdb(qProduct)));
                         byk.bcdh(tempProduct, buj.bbvf(qProduct));
                         byl.bcdj(tempProduct, buk.bbvh(qProduct));
-                        bwh.bbzb(uv.axxc(QlmServerUtils.QlmApp.productMgr), wb.axzo(tempProduct), tempProduct);
+                        QlmServerUtils.QlmApp.productMgr.Products[tempProduct.UniqueName()] = tempProduct;
                     }
                     else
                     {
-                        bym.bcdl(tempProduct, QlmServerUtils.QlmProduct.EProductStatus.Valid);
+                        tempProduct.Status = QlmServerUtils.QlmProduct.EProductStatus.Valid;
                     }
                     bsn.bbrp(this, false);
-                    adr.ayok(cboxProducts.Properties.Items, tempProduct);
-                    bxw.bccf(cboxProducts, tempProduct);
+                    cboxProducts.Properties.Items.Add(tempProduct);
+                    cboxProducts.SelectedItem = tempProduct;
                     buu.bbwb(this);
                 }
             }
@@ -316,16 +316,16 @@ public partial class DefineProductsFrm : QlmForm
         int nIndex = default;
         QlmServerUtils.QlmProduct qProduct = default;
         string strMsg;
-        if ((SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseExpired) || (SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseInvalid))
+        if ((PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExpired) || (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid))
         {
             strMsg = bxo.bcbp();
-            SingletonHolder011.azbg(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            DevExpress.XtraEditors.XtraMessageBox.Show(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
         }
 
-        if (SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
+        if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
         {
-            MessageDisplay.bcbx(AppContext2.bcbr(), this, DialogSizer.bcbt(RegistryReader.bbmh(DrameTix.Properties.Settings.Default), new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
+            new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
         }
         else if (cboxProducts.Properties.Items.Count == 0)
         {
@@ -339,46 +339,46 @@ public partial class DefineProductsFrm : QlmForm
 
             // The name, major and minor version are built into the message before any change is
             // made, so the catch block can report which product failed.
-            strErrorMsg = ErrorMessageBuilder.axzc(StringTable.GetString2(57037), SingletonHolder238.azss(nameEdit), SingletonHolder238.azss(htmlEdit2), SingletonHolder238.azss(htmlEdit1));
-            strMsg = MessageFormatter2.axzi(strMsg, strErrorMsg);
+            strErrorMsg = string.Format(StringTable.GetString2(57037), nameEdit.Text, htmlEdit2.Text, htmlEdit1.Text);
+            strMsg = string.Format(strMsg, strErrorMsg);
 
-            if (SingletonHolder011.azbg(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
 
             // The index is captured before removal so that a neighbouring entry can be selected
             // afterwards.
-            nIndex = SingletonHolder236.azso(cboxProducts);
-            qProduct = bsi.bbrf(this);
+            nIndex = cboxProducts.SelectedIndex;
+            qProduct = (cboxProducts.SelectedItem as QlmServerUtils.QlmProduct);
 
-            if (ObjectComparer.bbrh(qProduct, null))
+            if (qProduct != null)
             {
                 // The product is first marked Deleted. It is removed from the store only when no
                 // Enterprise, Pro or document-protection edition is enabled, so in those editions
                 // the record stays with Deleted status.
-                bym.bcdl(qProduct, QlmServerUtils.QlmProduct.EProductStatus.Deleted);
+                qProduct.Status = QlmServerUtils.QlmProduct.EProductStatus.Deleted;
                 if (!QlmServerUtils.QlmApp.qlmEntEnabled && !QlmServerUtils.QlmApp.qlmProEnabled && !QlmServerUtils.QlmApp.qlmDocProtectionEnabled)
                 {
-                    bsu.bbsd(QlmServerUtils.QlmApp.productMgr, qProduct);
+                    QlmServerUtils.QlmApp.productMgr.RemoveProduct(qProduct);
                 }
-                byp.bcdr(QlmServerUtils.QlmApp.productMgr, byo.bcdp(), StringTable.GetString2(56980));
-                byq.bcdt(cboxProducts.Properties.Items, qProduct);
+                QlmServerUtils.QlmApp.productMgr.Save(byo.bcdp(), StringTable.GetString2(56980));
+                cboxProducts.Properties.Items.Remove(qProduct);
             }
             else
             {
                 strMsg = byr.bcdv();
-                strMsg = MessageFormatter2.axzi(strMsg, SingletonHolder238.azss(nameEdit));
-                SingletonHolder011.azbg(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                strMsg = string.Format(strMsg, nameEdit.Text);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             bsn.bbrp(this, false);
 
             latestVersionPage = false;
-            bum.bbvl(this, false);
+            isDirty = false;
             bux.bbwh(cboxProducts);
-            SingletonHolder033.azcy(cboxProducts, bys.bcdx(this, nIndex));
+            cboxProducts.SelectedIndex = bys.bcdx(this, nIndex);
 
             // An index of -1 means the list is now empty, so the editor is cleared and disabled
             // instead of loading another product.
-            if (SingletonHolder236.azso(cboxProducts) == -1)
+            if (cboxProducts.SelectedIndex == -1)
             {
                 btb.bbsr(this);
                 btc.bbst(this, false);
@@ -391,26 +391,26 @@ public partial class DefineProductsFrm : QlmForm
                 bwm.bbzl(this, cboxProducts, null);
             }
             bsn.bbrp(this, false);
-            bum.bbvl(this, false);
+            isDirty = false;
             bux.bbwh(cboxProducts);
             bsy.bbsl(this);
         }
         catch (Exception ex)
         {
             string strDetails;
-            strDetails = SingletonHolder113.azjc(byt.bcdz(), strErrorMsg, ex.Message);
+            strDetails = string.Format(byt.bcdz(), strErrorMsg, ex.Message);
 
-            SingletonHolder011.azbg(this, strDetails, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 35, StringTable.GetString2(57271));
+            DevExpress.XtraEditors.XtraMessageBox.Show(this, strDetails, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            PelreBex.TelroNex.m_evtLog.WriteException(ex, 35, StringTable.GetString2(57271));
 
             // On failure the form is reloaded and marked modified, because the status change may
             // already have been applied before the exception.
             latestVersionPage = false;
             bsn.bbrp(this, false);
             bux.bbwh(cboxProducts);
-            SingletonHolder033.azcy(cboxProducts, byu.bceb(this));
+            cboxProducts.SelectedIndex = byu.bceb(this);
             bwl.bbzj(this);
-            bum.bbvl(this, true);
+            isDirty = true;
         }
     }
 
@@ -418,6 +418,6 @@ public partial class DefineProductsFrm : QlmForm
     {
         // The count shown is the number of entries in the product combo, so it reflects products
         // added or removed on this form.
-        SingletonHolder274.azvm(countLayoutItem, MessageFormatter2.axzi(StringTable.GetString2(56390), cboxProducts.Properties.Items.Count));
+        SingletonHolder274.azvm(countLayoutItem, string.Format(StringTable.GetString2(56390), cboxProducts.Properties.Items.Count));
     }
 }

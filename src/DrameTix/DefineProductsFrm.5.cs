@@ -34,14 +34,14 @@ namespace DrameTix
                 layoutFile = Path.Combine(TelroNex.UserDir, StringTable.GetString2(57483));
                 // The layout is optional: with no saved file the grid keeps the columns produced
                 // by initialization.
-                if (FileChecker.Exists(layoutFile))
+                if (File.Exists(layoutFile))
                 {
                     featureGridView.RestoreLayoutFromXml(layoutFile);
                 }
                 // Date formatting runs after the layout restore, so a stored layout cannot
                 // override the display format of DateTime columns. m_variableTab is set to typeof(DateTime)
                 // in OnFormLoad, which therefore must run before this method.
-                foreach (GridColumn column in ColumnOwnerHost.GetColumns(featureGridView))
+                foreach (GridColumn column in featureGridView.Columns)
                 {
                     if (column.ColumnType == m_variableTab)
                     {
@@ -51,11 +51,11 @@ namespace DrameTix
                 }
                 // This column is shown only when qlmEntEnabled is set, and the check runs after
                 // the restore so a saved layout cannot bring the column back.
-                FormatVisibleHost.SetVisible(GridColumnLocator.Find(ColumnOwnerHost.GetColumns(featureGridView), StringTable.GetString2(57404)), QlmApp.qlmEntEnabled);
+                featureGridView.Columns.ColumnByFieldName(StringTable.GetString2(57404)).Visible = QlmApp.qlmEntEnabled;
             }
             catch (Exception ex)
             {
-                EventLogWriter.Write(TelroNex.m_evtLog, ex, StringTable.GetString2(57396), 65, StringTable.GetString2(57775));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(57396), 65, StringTable.GetString2(57775));
             }
         }
 
@@ -125,7 +125,7 @@ namespace DrameTix
 
         private void OnGridCellValueChanged(object sender, CellValueChangedEventArgs e)
         {
-            FormStateHelper.MarkModified(this);
+            isDirty = true;
         }
 
         /// <summary>
@@ -139,7 +139,7 @@ namespace DrameTix
             string typeText = null;
             try
             {
-                if (!StringMatcher.IsMatch(ValueReader2.GetFieldName(e.Column), StringTable.GetString2(64539)))
+                if (!(e.Column.FieldName == StringTable.GetString2(64539)))
                 {
                     return;
                 }
@@ -148,28 +148,28 @@ namespace DrameTix
                     return;
                 }
                 GridView gridView = sender as GridView;
-                text = ByteConverter.Convert(StringNormalizer.Normalize(Convert.ToString(gridView.GetRowCellValue(e.RowHandle, GridColumnLocator.Find(ColumnOwnerHost.GetColumns(gridView), StringTable.GetString2(64514))))));
-                typeText = StringNormalizer.Normalize(Convert.ToString(gridView.GetRowCellValue(e.RowHandle, GridColumnLocator.Find(ColumnOwnerHost.GetColumns(gridView), StringTable.GetString2(65020)))));
+                text = ByteConverter.Convert(StringNormalizer.Normalize(Convert.ToString(gridView.GetRowCellValue(e.RowHandle, gridView.Columns.ColumnByFieldName(StringTable.GetString2(64514))))));
+                typeText = StringNormalizer.Normalize(Convert.ToString(gridView.GetRowCellValue(e.RowHandle, gridView.Columns.ColumnByFieldName(StringTable.GetString2(65020)))));
                 // A row whose type matches gets the check editor and a row matching the other type
                 // gets the spin editor. All other rows keep the default editor.
-                if (StringMatcher.IsMatch(typeText, StringTable.GetString2(64519)))
+                if (typeText == StringTable.GetString2(64519))
                 {
                     e.RepositoryItem = checkEditRepository;
                 }
-                else if (StringMatcher.IsMatch(typeText, StringTable.GetString2(65009)))
+                else if (typeText == StringTable.GetString2(65009))
                 {
                     e.RepositoryItem = limitSpinRepository;
                 }
                 // This test runs after the type test and can overwrite its choice, so the text
                 // editor wins whenever the text contains the marker.
-                if (StringContainsChecker.Contains(text, StringTable.GetString2(65004)))
+                if (text.Contains(StringTable.GetString2(65004)))
                 {
                     e.RepositoryItem = limitTextRepository;
                 }
             }
             catch (Exception ex)
             {
-                SingletonHolder552.Write(TelroNex.m_evtLog, ex, 25, StringTable.GetString2(64997));
+                TelroNex.m_evtLog.WriteException(ex, 25, StringTable.GetString2(64997));
             }
         }
 
@@ -190,7 +190,7 @@ namespace DrameTix
             QlmProductProperty property = null;
             GridView gridView = sender as GridView;
             bool missing = false;
-            if (StringMatcher.IsMatch(ValueReader2.GetFieldName(gridView.FocusedColumn), StringTable.GetString2(64072)))
+            if (gridView.FocusedColumn.FieldName == StringTable.GetString2(64072))
             {
                 text = Convert.ToString(e.Value);
                 property = (QlmProductProperty)gridView.GetFocusedRow();
@@ -203,7 +203,7 @@ namespace DrameTix
                     missing = true;
                 }
             }
-            else if (StringMatcher.IsMatch(ValueReader2.GetFieldName(gridView.FocusedColumn), StringTable.GetString2(63186)))
+            else if (gridView.FocusedColumn.FieldName == StringTable.GetString2(63186))
             {
                 string category = Convert.ToString(e.Value);
                 QlmProductProperty focusedProperty = (QlmProductProperty)gridView.GetFocusedRow();
@@ -223,7 +223,7 @@ namespace DrameTix
             // sees an information box.
             if (missing)
             {
-                SingletonHolder011.Show(this, MessageTexts.GetValidationText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, MessageTexts.GetValidationText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }
         }
 
@@ -244,12 +244,12 @@ namespace DrameTix
             HtmlEditor htmlEditor = null;
             UrlResolver.Resolve(this, descriptionMemo.Text, ref path);
             htmlEditor = new HtmlEditor(StringTable.GetString2(62961), path);
-            ClipboardWriter.Show(htmlEditor);
+            htmlEditor.ShowDialog();
             // The memo text, the modified flag and the HTML preview change only when the editor
             // was accepted. On cancel the notes stay as they were.
             if (HtmlEditorState.IsAccepted(htmlEditor))
             {
-                FormStateHelper.MarkModified(this);
+                isDirty = true;
                 descriptionMemo.Text = HtmlEditorState.GetHtml(htmlEditor);
                 SetBrowserDocument(htmlLatestVersionNotes, HtmlEditorState.GetHtml(htmlEditor));
             }
@@ -261,7 +261,7 @@ namespace DrameTix
             try
             {
                 int rowHandle = featureGridView.FocusedRowHandle;
-                text = Convert.ToString(LicenseChecker.GetCellValue(featureGridView, rowHandle, StringTable.GetString2(61796)));
+                text = Convert.ToString(featureGridView.GetRowCellValue(rowHandle, StringTable.GetString2(61796)));
                 // Any exception while reading the description cell is swallowed, for example when
                 // no row is focused, and the editor keeps its previous text.
                 descriptionEditor.Text = text;
@@ -273,12 +273,12 @@ namespace DrameTix
 
         private void OnHyperlinkClick(object sender, HyperlinkClickEventArgs e)
         {
-            SingletonHolder438.Start(LinkTargetReader.GetLink(e), "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(e.Link, "", false, ProcessWindowStyle.Normal, true);
         }
 
         private void OnViewModeChanged(object sender, EventArgs e)
         {
-            InitStep value = (InitStep)CheckedItemsReader.GetValue(channelRadio);
+            InitStep value = (InitStep)channelRadio.EditValue;
             ApplyViewMode(value);
             // The chosen mode is both applied and stored, so OnFormLoad restores the same view on
             // the next open.
@@ -295,20 +295,20 @@ namespace DrameTix
             {
                 descriptionMemo.Visible = false;
                 htmlLatestVersionNotes.Visible = true;
-                ControlDockSetter.SetDock(htmlLatestVersionNotes, DockStyle.Fill);
+                htmlLatestVersionNotes.Dock = DockStyle.Fill;
                 return;
             }
             descriptionMemo.Visible = true;
             htmlLatestVersionNotes.Visible = false;
-            ControlDockSetter.SetDock(descriptionMemo, DockStyle.Fill);
+            descriptionMemo.Dock = DockStyle.Fill;
         }
 
         private void ShowProductNotes(QlmProduct qlmProduct)
         {
             // A null product falls back to the product currently selected on the form.
-            if (ProductComparer.IsEqual(qlmProduct, null))
+            if (qlmProduct == null)
             {
-                qlmProduct = ProductSelection.GetSelectedProduct(this);
+                qlmProduct = (cboxProducts.SelectedItem as QlmServerUtils.QlmProduct);
             }
             SetBrowserDocument(htmlLatestVersionNotes, HtmlUtils.GetPromotionalProductNotes(qlmProduct));
         }
@@ -330,9 +330,9 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                SingletonHolder552.Write(TelroNex.m_evtLog, ex, 40, StringTable.GetString2(3834));
+                TelroNex.m_evtLog.WriteException(ex, 40, StringTable.GetString2(3834));
             }
-            FormStateHelper.SetModified(this, false);
+            isDirty = false;
             latestVersionPage = false;
             FormSetup.SetEditMode(this, false);
             largestProdId = 0;

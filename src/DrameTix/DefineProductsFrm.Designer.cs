@@ -15,18 +15,18 @@ namespace DrameTix
         {
             string text;
 
-            if (SingletonHolder412.GetLicenseState() == TelroNex.ELicenseState.LicenseExpired)
+            if (PelreBex.TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseExpired)
             {
                 text = ExpiredLicenseMessage.GetText();
 
-                SingletonHolder011.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
-            if (SingletonHolder412.GetLicenseState() == TelroNex.ELicenseState.LicenseInvalid)
+            if (PelreBex.TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseInvalid)
             {
                 text = InvalidLicenseMessage.GetText();
-                SingletonHolder011.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -59,10 +59,10 @@ namespace DrameTix
                             ProductFormLoader.Load(this, true);
                         }
                         else
-                            SingletonHolder011.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            DevExpress.XtraEditors.XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
-                        SingletonHolder011.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        DevExpress.XtraEditors.XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 else
                 {
@@ -76,26 +76,26 @@ namespace DrameTix
                             ProductComboLoader.Reload(cboxProducts);
                             ProductFormLoader.Load(this, true);
 
-                            if (CodeWarningSetting.IsEnabled(DrameTix.Properties.Settings.Default))
+                            if (DrameTix.Properties.Settings.Default.showCodeGeneratorWarning)
                             {
-                                dialog = CodeGeneratorWarningFactory.Create();
+                                dialog = new QuickLicenseMgr.CodeGeneratorWarning();
 
                                 dialog.ShowDialog(this);
 
-                                CodeWarningSettingWriter.SetEnabled(DrameTix.Properties.Settings.Default, !CodeWarningDialogReader.IsDontShowChecked(dialog));
+                                DrameTix.Properties.Settings.Default.showCodeGeneratorWarning = !dialog.DoNowShowAgain;
                             }
                         }
                         else
-                            SingletonHolder011.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            DevExpress.XtraEditors.XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     else
-                        SingletonHolder011.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        DevExpress.XtraEditors.XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
             catch (System.Exception exc)
             {
                 text = string.Format(SaveErrorMessage.GetText(), exc.Message);
-                SingletonHolder011.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -115,11 +115,11 @@ namespace DrameTix
         {
             if (enabledCheck.Checked)
             {
-                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(majorVersionEdit), '\0');
+                majorVersionEdit.Properties.PasswordChar = '\0';
             }
             else
             {
-                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(majorVersionEdit), '*');
+                majorVersionEdit.Properties.PasswordChar = '*';
             }
         }
 
@@ -127,11 +127,11 @@ namespace DrameTix
         {
             if (maskSecondCheck.Checked)
             {
-                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(maskFirstEdit), '\0');
+                maskFirstEdit.Properties.PasswordChar = '\0';
             }
             else
             {
-                CharMaskSetter.SetPasswordChar(SingletonHolder490.GetProperties(maskFirstEdit), '*');
+                maskFirstEdit.Properties.PasswordChar = '*';
             }
         }
 
@@ -139,20 +139,20 @@ namespace DrameTix
         {
             QlmFeatureInfo featureInfo;
 
-            featureInfo = SelectedFeatureReader.GetSelectedFeature(this);
+            featureInfo = (featureGridView.GetFocusedRow() as QlmLicenseLib.QlmFeatureInfo);
 
             if (featureInfo != null)
             {
-                QuickLicenseMgr.AddFeatureFrm dialog = AddFeatureFrmFactory.Create(TelroNex.PRODUCT_NAME, FeatureNameReader.GetName(featureInfo), FeatureDescriptionReader.GetDescription(featureInfo));
+                QuickLicenseMgr.AddFeatureFrm dialog = new QuickLicenseMgr.AddFeatureFrm(TelroNex.PRODUCT_NAME, featureInfo.Set, featureInfo.Name);
 
-                if (StartupLauncher.ShowDialog(dialog, this) != DialogResult.OK)
+                if (dialog.ShowDialog(this) != DialogResult.OK)
                 {
                     return;
                 }
 
-                if (FeatureNameReader.GetName(featureInfo) == DialogNameReader.GetName(dialog))
+                if (featureInfo.Set == dialog.FeatureSet)
                 {
-                    FeatureDescriptionWriter.SetDescription(featureInfo, DialogDescriptionReader.GetDescription(dialog));
+                    featureInfo.Name = dialog.FeatureName;
 
                     featureGrid.RefreshDataSource();
                     this.Refresh();
@@ -160,13 +160,13 @@ namespace DrameTix
                     return;
                 }
 
-                int featureId = FeatureIdAllocator.GetFreeId(this, DialogNameReader.GetName(dialog));
+                int featureId = FindFreeFeatureBit(dialog.FeatureSet);
 
                 if (featureId != -1)
                 {
-                    FeatureNameWriter.SetName(featureInfo, DialogNameReader.GetName(dialog));
-                    FeatureDescriptionWriter.SetDescription(featureInfo, DialogDescriptionReader.GetDescription(dialog));
-                    FeatureIdWriter.SetId(featureInfo, featureId);
+                    featureInfo.Set = dialog.FeatureSet;
+                    featureInfo.Name = dialog.FeatureName;
+                    featureInfo.Id = featureId;
 
                     featureGrid.RefreshDataSource();
                     this.Refresh();
@@ -174,7 +174,7 @@ namespace DrameTix
                     return;
                 }
 
-                FeatureMessageBox.Show(string.Format(FeatureLimitMessage.GetText(), 8), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(FeatureLimitMessage.GetText(), 8), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -182,18 +182,18 @@ namespace DrameTix
         {
             Guid guid;
 
-            if (SingletonHolder412.GetLicenseState() == TelroNex.ELicenseState.LicenseEvalOK)
+            if (PelreBex.TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseEvalOK)
             {
-                MessageDisplay.Show(AppContext2.CreateMessageBox(), this, DialogSizer.Fit(RegistryReader.GetTrialReminder(DrameTix.Properties.Settings.Default), new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+                new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
             }
 
-            AppContext2.CreateMessageBox();
+            new QlmWeb.SoXtraMessageBox(false);
 
-            if (ConfirmationBox.Show(this, NewKeyPairWarning.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, NewKeyPairWarning.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
-                guid = GuidFactory.NewGuid();
+                guid = Guid.NewGuid();
 
-                versionEdit.Text = StringJoiner2.Concat(StringTable.GetString2(60790), guid.ToString(), StringTable.GetString2(60704));
+                versionEdit.Text = string.Concat(StringTable.GetString2(60790), guid.ToString(), StringTable.GetString2(60704));
 
                 this.Refresh();
                 ProductFormLoader.Load(this, true);
@@ -202,14 +202,14 @@ namespace DrameTix
 
         private void ConfirmRefresh(object sender, EventArgs e)
         {
-            QlmWeb.SoXtraMessageBox dialog = AppContext2.CreateMessageBox();
+            QlmWeb.SoXtraMessageBox dialog = new QlmWeb.SoXtraMessageBox(false);
 
-            if (SingletonHolder412.GetLicenseState() == TelroNex.ELicenseState.LicenseEvalOK)
+            if (PelreBex.TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseEvalOK)
             {
-                MessageDisplay.Show(dialog, this, DialogSizer.Fit(RegistryReader.GetTrialReminder(DrameTix.Properties.Settings.Default), new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+                dialog.ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
             }
 
-            if (SingletonHolder479.Show(this, RegenerateKeysQuestion.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, RegenerateKeysQuestion.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 AddFirstKey();
                 GenerateKeys();
@@ -226,7 +226,7 @@ namespace DrameTix
             {
                 int newBitStrength = bitStrength;
 
-                if (IntParser.TryParse(bitStrengthString, ref newBitStrength) == true)
+                if (int.TryParse(bitStrengthString, out newBitStrength) == true)
                 {
                     bitStrength = newBitStrength;
                 }
@@ -255,7 +255,7 @@ namespace DrameTix
 
             try
             {
-                KeyPairGenerator.Generate(KeyGeneratorFactory.Create(5), ref privateKeyString, ref publicKeyString);
+                new EvmeVia.IsCrypto(5).GenerateKeyPair(out privateKeyString, out publicKeyString);
 
                 majorVersionEdit.Text = privateKeyString;
                 minorVersionEdit.Text = publicKeyString;
@@ -264,7 +264,7 @@ namespace DrameTix
             }
             catch (Exception exc)
             {
-                SingletonHolder011.Show(this, exc.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, exc.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -277,7 +277,7 @@ namespace DrameTix
             privateKeyString = string.Empty;
             publicKeyString = string.Empty;
 
-            if (RsaKeyExporter.TryExport(RsaCryptFactory.Create(string.Empty, keySize), ref privateKeyString, ref publicKeyString))
+            if (new PelreBex.IsRSACrypt(string.Empty, keySize).GenerateKeys(out privateKeyString, out publicKeyString))
             {
                 maskFirstEdit.Text = privateKeyString;
                 maskSecondEdit.Text = publicKeyString;
@@ -292,7 +292,7 @@ namespace DrameTix
             {
                 foreach (QlmServerUtils.QlmVendor vendor in VendorListReader.GetVendors(vendorsMgr))
                 {
-                    if (StringComparer2.Compare(vendorID, VendorIdReader.GetVendorId(vendor), true) == 0)
+                    if (string.Compare(vendorID, VendorIdReader.GetVendorId(vendor), true) == 0)
                     {
                         return vendor;
                     }
@@ -325,12 +325,12 @@ namespace DrameTix
 
         private void ApplyBitStrength(int bitStrength)
         {
-            if (SingletonHolder412.GetLicenseState() == TelroNex.ELicenseState.LicenseEvalOK)
+            if (PelreBex.TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseEvalOK)
             {
-                MessageDisplay.Show(AppContext2.CreateMessageBox(), this, DialogSizer.Fit(RegistryReader.GetTrialReminder(DrameTix.Properties.Settings.Default), new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+                new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
             }
 
-            if (SingletonHolder479.Show(this, RegenerateCodesQuestion.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, RegenerateCodesQuestion.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 AddSecondKey();
                 GenerateKeyPair(bitStrength);
@@ -357,7 +357,7 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(minorVersionEdit.Text) > 0)
+                if (minorVersionEdit.Text.Length > 0)
                 {
                     Clipboard.SetText(minorVersionEdit.Text, TextDataFormat.Text);
                 }
@@ -371,7 +371,7 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(majorVersionEdit.Text) > 0)
+                if (majorVersionEdit.Text.Length > 0)
                 {
                     Clipboard.SetText(majorVersionEdit.Text, TextDataFormat.Text);
                 }
@@ -385,7 +385,7 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(maskSecondEdit.Text) > 0)
+                if (maskSecondEdit.Text.Length > 0)
                 {
                     Clipboard.SetText(maskSecondEdit.Text, TextDataFormat.Text);
                 }
@@ -399,7 +399,7 @@ namespace DrameTix
         {
             try
             {
-                if (SingletonHolder431.GetLength(maskFirstEdit.Text) > 0)
+                if (maskFirstEdit.Text.Length > 0)
                 {
                     Clipboard.SetText(maskFirstEdit.Text, TextDataFormat.Text);
                 }
@@ -420,14 +420,14 @@ namespace DrameTix
 
             string release = StringTable.GetString2(57908);
             string productName = string.Format(StringTable.GetString2(57871), index);
-            string fullName = SingletonHolder113.Format(StringTable.GetString2(60007), productName, release);
+            string fullName = string.Format(StringTable.GetString2(60007), productName, release);
 
-            while (ObjectComparer.AreNotEqual(ProductFinder.FindByName(QlmServerUtils.QlmApp.productMgr, fullName), null))
+            while (QlmServerUtils.QlmApp.productMgr.FindProduct(fullName) != null)
             {
                 index++;
 
                 productName = string.Format(StringTable.GetString2(57871), index);
-                fullName = SingletonHolder113.Format(StringTable.GetString2(60007), productName, release);
+                fullName = string.Format(StringTable.GetString2(60007), productName, release);
 
                 if (index > maxIndex)
                 {
@@ -435,11 +435,11 @@ namespace DrameTix
                 }
             }
 
-            string description = StringJoiner2.Concat(StringTable.GetString2(58366), StringConverter.Convert(GuidFactory.NewGuid()), StringTable.GetString2(58313));
+            string description = string.Concat(StringTable.GetString2(58366), Guid.NewGuid().ToString(), StringTable.GetString2(58313));
 
-            Guid guid = GuidFactory.NewGuid();
+            Guid guid = Guid.NewGuid();
 
-            return ProductFactory.Create(productName, ProductFormReader.GetSelectedValue(this), 1, 0, "", description, "", Clock2.GetDate(), DateTime.Now, guid.ToString());
+            return new QlmServerUtils.QlmProduct(productName, ProductFormReader.GetSelectedValue(this), 1, 0, "", description, "", DateTime.Now, DateTime.Now, guid.ToString());
         }
 
         private void ExportFeatures(object sender, EventArgs e)

@@ -41,6 +41,7 @@ namespace DrameTix
         private QlmServerUtils.QlmProduct _origProduct = null;
         private int bestCost = -1;
         private bool productPricingVisible = true;
+        private bool isDirty;
         #endregion
 
         #region controls
@@ -382,7 +383,7 @@ namespace DrameTix
                 items.BeginUpdate();
                 try
                 {
-                    foreach (var product in QlmServerUtils.QlmApp.productMgr.Products.AsEnumerable())
+                    foreach (var product in QlmServerUtils.QlmApp.productMgr.Products.Values.AsEnumerable())
                     {
                         // Products pass when no usable vendor was found for the signed-in user, so
                         // a user without a vendor, or with the empty or default vendor GUID, sees

@@ -67,7 +67,7 @@ namespace DrameTix
       {
         // The handler is registered before the controls exist, and the steps below it run in
         // order. Any exception is logged and the form is still created.
-        bry.bbql(new QlmServerUtils.QlmProductMgr.ProductsUpdatedEventHandler(OnProductsUpdated));
+        QlmServerUtils.QlmProductMgr.OnProductsUpdated += new QlmServerUtils.QlmProductMgr.ProductsUpdatedEventHandler(OnProductsUpdated);
         InitializeComponent();
         LoadProducts();
         bux.bbwh(cmbProduct);
@@ -77,7 +77,7 @@ namespace DrameTix
       }
       catch (Exception ex)
       {
-        SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 15, StringTable.GetString2(35300));
+        PelreBex.TelroNex.m_evtLog.WriteException(ex, 15, StringTable.GetString2(35300));
       }
     }
 
@@ -96,7 +96,7 @@ namespace DrameTix
         }
         // This keeps the previous selection across a reload if the product manager still holds it.
         // Otherwise it falls back to the first entry.
-        if (qlmProduct != null && cfq.bcrr(QlmServerUtils.QlmApp.productMgr, qlmProduct))
+        if (qlmProduct != null && QlmServerUtils.QlmApp.productMgr.ProductExists(qlmProduct))
           cmbProduct.SelectedItem = qlmProduct;
         else
           cmbProduct.SelectedIndex = 0;
@@ -149,7 +149,7 @@ namespace DrameTix
           LicenseType = QlmLicenseLib.ELicenseType.Activation
         });
       }
-      LicenseChoice index = FindLicenseChoice((QlmLicenseLib.ELicenseType) cfz.bcsj(DrameTix.Properties.Settings.Default));
+      LicenseChoice index = FindLicenseChoice((QlmLicenseLib.ELicenseType) DrameTix.Properties.Settings.Default.generateKeyLicenseType);
       if (index != null)
         cmbLicenseType.SelectedItem = index;
       else
@@ -161,32 +161,32 @@ namespace DrameTix
       {
         // DateTime.MinValue means no start date was stored. SaveSettings writes exactly that value
         // when the box is unchecked.
-        if (cgb.bcsn(DrameTix.Properties.Settings.Default) != System.DateTime.MinValue)
+        if (DrameTix.Properties.Settings.Default.generateKeyDate != System.DateTime.MinValue)
         {
           cbAllowMajMinVers.Checked = true;
-          txtEditEvalStartDate.DateTime = cgb.bcsn(DrameTix.Properties.Settings.Default);
+          txtEditEvalStartDate.DateTime = DrameTix.Properties.Settings.Default.generateKeyDate;
           rbActivation.Checked = true;
         }
         else
-          txtEditEvalStartDate.DateTime = Clock2.ayqw();
+          txtEditEvalStartDate.DateTime = System.DateTime.Now;
       }
       catch (Exception ex)
       {
-        SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 85, StringTable.GetString2(32892));
-        txtEditEvalStartDate.DateTime = Clock2.ayqw();
+        PelreBex.TelroNex.m_evtLog.WriteException(ex, 85, StringTable.GetString2(32892));
+        txtEditEvalStartDate.DateTime = System.DateTime.Now;
       }
       // Only a stored value above 0 re-enables the fixed major version. SaveSettings writes -1
       // when the box is unchecked.
-      if (cgc.bcsp(DrameTix.Properties.Settings.Default) > 0)
+      if (DrameTix.Properties.Settings.Default.generateKeyDuration > 0)
       {
         cbAllowCopy.Checked = true;
-        spinMajorVersion.Value = cgc.bcsp(DrameTix.Properties.Settings.Default);
+        spinMajorVersion.Value = DrameTix.Properties.Settings.Default.generateKeyDuration;
         rbActivation.Checked = true;
       }
-      spinNumUsers.Value = cgf.bcsv(DrameTix.Properties.Settings.Default);
-      spinMaxUsedCodes.Value = cgg.bcsx(DrameTix.Properties.Settings.Default);
-      cmbVersion.Text = cgh.bcsz(DrameTix.Properties.Settings.Default);
-      FeatureDefinitionParser.bctd(cgi.bctb(DrameTix.Properties.Settings.Default));
+      spinNumUsers.Value = DrameTix.Properties.Settings.Default.generateKeySeats;
+      spinMaxUsedCodes.Value = DrameTix.Properties.Settings.Default.generateKeyNumKeys;
+      cmbVersion.Text = DrameTix.Properties.Settings.Default.generateKeyEngine;
+      FeatureDefinitionParser.bctd(DrameTix.Properties.Settings.Default.generateKeyFeatures);
       UpdateControls();
       cgk.bctf(toolTipController, lblNumUsers, StringTable.GetString2(32849));
       cgk.bctf(toolTipController, lblNumKeys, StringTable.GetString2(32884));
@@ -212,7 +212,7 @@ namespace DrameTix
     {
       QlmServerUtils.QlmProduct qlmProduct = GetSelectedProduct();
       if (qlmProduct != null)
-        return cgl.bcth(qlmProduct);
+        return qlmProduct.GetAllSelectedFeatures();
       return string.Empty;
     }
 
@@ -220,15 +220,15 @@ namespace DrameTix
     {
       // These license-state warnings are informational only: generation carries on after either
       // message.
-      if (SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseExpired)
+      if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExpired)
       {
         string message = byv.bced();
-        SingletonHolder011.azbg(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        DevExpress.XtraEditors.XtraMessageBox.Show(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
       }
-      if (SingletonHolder412.bagc() == PelreBex.TelroNex.ELicenseState.LicenseInvalid)
+      if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid)
       {
         string ErrorMessage = byw.bcef();
-        SingletonHolder011.azbg(this, ErrorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+        DevExpress.XtraEditors.XtraMessageBox.Show(this, ErrorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
       }
       // Output and errors are cleared before any early return, so an aborted run never leaves keys
       // from the previous run on screen.
@@ -241,22 +241,22 @@ namespace DrameTix
         (QlmServerUtils.QlmProduct)cmbProduct.Properties.Items[cmbProduct.SelectedIndex];
       if (qlmProduct == null)
         return;
-      string productID = WebServiceUrlSource.bbtf(qlmProduct);
+      string productID = qlmProduct.EncryptionKey;
       string productCode = qlmProduct.Name;
-      string databaseDirectory = WebServiceKeySource.bbth(qlmProduct);
+      string databaseDirectory = qlmProduct.GUID;
 
       try
       {
-        QlmLicenseLib.QlmLicense license = SingletonHolder073.azga(true, string.Empty, string.Empty, string.Empty, false);
-        LicenseMultiByteWriter.bctn(license, cgn.bctl(DrameTix.Properties.Settings.Default));
-        LicenseGenericKeysWriter.bctp(license, true);
-        int numChars = SingletonHolder082.azgs(qlmProduct);
-        int productFeatureCode = ProductEditionSource.axyy(qlmProduct);
-        int productIndex = ProductBuildSource.axza(qlmProduct);
+        QlmLicenseLib.QlmLicense license = new QlmLicenseLib.QlmLicense(true, string.Empty, string.Empty, string.Empty, false);
+        license.EnableMultibyte = DrameTix.Properties.Settings.Default.enableMultiByte;
+        license.AllowGenericKeys = true;
+        int numChars = qlmProduct.ID;
+        int productFeatureCode = qlmProduct.MajorVersion;
+        int productIndex = qlmProduct.MinorVersion;
         int chunkSize = 5;
         string info = txtEditInfo.Text;
-        int[] features = cgr.bctt(GetSelectedFeatures());
-        int productSetting = cgs.bctv(qlmProduct);
+        int[] features = QlmServerUtils.QlmProduct.GetSelectedFeatures(GetSelectedFeatures());
+        int productSetting = qlmProduct.GetNumFeatureSets();
         Version maxIsqlVersion = new Version(StringTable.GetString2(40130));
         Version version1 = new Version(StringTable.GetString2(40105));
         // Text that is not a valid version throws here, and the outer catch logs it without
@@ -265,16 +265,16 @@ namespace DrameTix
 
         // This is rejected before any key is built. The output was already cleared, so it stays
         // empty.
-        if (productSetting > 1 && VersionComparer.bctz(selectedVersion, maxIsqlVersion))
+        if (productSetting > 1 && selectedVersion > maxIsqlVersion)
         {
           errorProvider.SetError(cmbVersion, cgv.bcub());
-          SingletonHolder437.baia(this, cgv.bcub(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          DevExpress.XtraEditors.XtraMessageBox.Show(this, cgv.bcub(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
           return;
         }
 
         // When this check against version1 holds, the selected features are dropped and null is
         // passed to key generation instead.
-        if (cgx.bcuf(selectedVersion, version1))
+        if (selectedVersion < version1)
           features = null;
         int maxUsedCodes = (int)spinMaxUsedCodes.Value;
 
@@ -310,15 +310,15 @@ namespace DrameTix
           if (string.IsNullOrEmpty(info))
           {
             errorProvider.SetError(txtEditInfo, SingletonHolder0022.bcup());
-            SingletonHolder437.baia(this, SingletonHolder0022.bcup(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            DevExpress.XtraEditors.XtraMessageBox.Show(this, SingletonHolder0022.bcup(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return;
           }
         }
 
-        SingletonHolder0032.bcur(license, numChars, productCode, productFeatureCode, productIndex, productID, databaseDirectory);
-        SingletonHolder0042.bcut(license, btm.bbtn(qlmProduct));
-        SingletonHolder0052.bcuv(license, WebServiceNameSource.bbtp(qlmProduct));
-        SingletonHolder0062.bcux(license, cmbVersion.SelectedItem.ToString());
+        license.DefineProduct(numChars, productCode, productFeatureCode, productIndex, productID, databaseDirectory);
+        license.PrivateKey = qlmProduct.PrivateKey;
+        license.PublicKey = qlmProduct.PublicKey;
+        license.Version = cmbVersion.SelectedItem.ToString();
         int num = (int)spinNumUsers.Value;
         // A user count of 0 is sent to the generator as 1.
         if (num == 0)
@@ -329,7 +329,7 @@ namespace DrameTix
         for (int index = 0; index < maxUsedCodes; ++index)
         {
           string codeValue =
-            SingletonHolder0072.bcuz(license, evalStartDate, codeId, num, licenseType, info, features);
+            license.CreateLicenseKeyEx4(evalStartDate, codeId, num, licenseType, info, features);
           // An empty key skips the grouping loop, so only the terminator is appended for it.
           int length = codeValue.Length;
           int remainder = length % chunkSize;
@@ -359,14 +359,14 @@ namespace DrameTix
 
         // The warning dialog appears only while the stored flag is false. Settings are written
         // only if the dialog changed that flag.
-        if (!SingletonHolder0082.bcvb(DrameTix.Properties.Settings.Default))
+        if (!DrameTix.Properties.Settings.Default.doNotShowGenerateKeysWarning)
         {
-          QuickLicenseMgr.GenerateKeysWarning generateKeysWarning = SingletonHolder0092.bcvd();
+          QuickLicenseMgr.GenerateKeysWarning generateKeysWarning = new QuickLicenseMgr.GenerateKeysWarning();
           generateKeysWarning.ShowDialog(this);
-          if (SingletonHolder0082.bcvb(DrameTix.Properties.Settings.Default) != SingletonHolder0102.bcvf(generateKeysWarning))
+          if (DrameTix.Properties.Settings.Default.doNotShowGenerateKeysWarning != generateKeysWarning.DoNotShowAgain)
           {
-            SingletonHolder0112.bcvh(DrameTix.Properties.Settings.Default, SingletonHolder0102.bcvf(generateKeysWarning));
-            SingletonHolder040.azdm(DrameTix.Properties.Settings.Default);
+            DrameTix.Properties.Settings.Default.doNotShowGenerateKeysWarning = generateKeysWarning.DoNotShowAgain;
+            DrameTix.Properties.Settings.Default.Save();
           }
         }
       }
@@ -450,7 +450,7 @@ namespace DrameTix
       }
       catch (Exception ex)
       {
-        SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 80, StringTable.GetString2(37833));
+        PelreBex.TelroNex.m_evtLog.WriteException(ex, 80, StringTable.GetString2(37833));
       }
     }
 
@@ -519,7 +519,7 @@ namespace DrameTix
       // A null product leaves the grid bound to its current source.
       if (selProduct == null)
         return;
-      gridControl1.DataSource = ProductCodeReader.bbzx(selProduct);
+      gridControl1.DataSource = selProduct.Features;
     }
 
     private void cmbVersion_SelectedIndexChanged(object sender, EventArgs e)
@@ -536,7 +536,7 @@ namespace DrameTix
       {
         // Empty output is not copied, and any clipboard failure is ignored.
         if (memoEditOutput.Text.Length > 0)
-          bzx.bcgh(memoEditOutput.Text, TextDataFormat.Text);
+          Clipboard.SetText(memoEditOutput.Text, TextDataFormat.Text);
       }
       catch
       {
@@ -558,23 +558,23 @@ namespace DrameTix
     private void SaveSettings()
     {
       if (cbAllowMajMinVers.Checked)
-        SingletonHolder0172.bcvt(DrameTix.Properties.Settings.Default, txtEditEvalStartDate.DateTime);
+        DrameTix.Properties.Settings.Default.generateKeyDate = txtEditEvalStartDate.DateTime;
       else
-        SingletonHolder0172.bcvt(DrameTix.Properties.Settings.Default, System.DateTime.MinValue);
+        DrameTix.Properties.Settings.Default.generateKeyDate = System.DateTime.MinValue;
       if (cbAllowCopy.Checked)
-        SingletonHolder0192.bcvx(DrameTix.Properties.Settings.Default, (int)spinMajorVersion.Value);
+        DrameTix.Properties.Settings.Default.generateKeyDuration = (int)spinMajorVersion.Value;
       else
-        SingletonHolder0192.bcvx(DrameTix.Properties.Settings.Default, -1);
-      SingletonHolder0202.bcvz(DrameTix.Properties.Settings.Default, cmbVersion.Text);
-      SingletonHolder0212.bcwb(DrameTix.Properties.Settings.Default, GetSelectedFeatures());
+        DrameTix.Properties.Settings.Default.generateKeyDuration = -1;
+      DrameTix.Properties.Settings.Default.generateKeyEngine = cmbVersion.Text;
+      DrameTix.Properties.Settings.Default.generateKeyFeatures = GetSelectedFeatures();
       LicenseChoice selectedItem = (LicenseChoice)cmbLicenseType.SelectedItem;
       // The license type is stored as its enum value cast to char. Load casts it back through
       // cfz.bcsj.
-      SingletonHolder0222.bcwd(DrameTix.Properties.Settings.Default, (char) (int) selectedItem.LicenseType);
-      SingletonHolder0232.bcwf(DrameTix.Properties.Settings.Default, (int)spinMaxUsedCodes.Value);
-      SingletonHolder0242.bcwh(DrameTix.Properties.Settings.Default, cmbProduct.Text);
-      SingletonHolder0252.bcwj(DrameTix.Properties.Settings.Default, (int)spinNumUsers.Value);
-      SingletonHolder040.azdm(DrameTix.Properties.Settings.Default);
+      DrameTix.Properties.Settings.Default.generateKeyLicenseType = (char) (int) selectedItem.LicenseType;
+      DrameTix.Properties.Settings.Default.generateKeyNumKeys = (int)spinMaxUsedCodes.Value;
+      DrameTix.Properties.Settings.Default.generateKeyProduct = cmbProduct.Text;
+      DrameTix.Properties.Settings.Default.generateKeySeats = (int)spinNumUsers.Value;
+      DrameTix.Properties.Settings.Default.Save();
     }
 
     private LicenseChoice FindLicenseChoice(QlmLicenseLib.ELicenseType licenseType)
@@ -592,7 +592,7 @@ namespace DrameTix
       }
       catch (Exception ex)
       {
-        SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 75, StringTable.GetString2(37665));
+        PelreBex.TelroNex.m_evtLog.WriteException(ex, 75, StringTable.GetString2(37665));
       }
       return (LicenseChoice) null;
     }
@@ -606,9 +606,9 @@ namespace DrameTix
       QlmServerUtils.QlmProduct qlmProduct = GetSelectedProduct();
       if (qlmProduct == null)
         return;
-      foreach (QlmLicenseLib.QlmFeatureInfo qlmFeatureInfo in ProductCodeReader.bbzx(qlmProduct))
-        SingletonHolder0262.bcwl(qlmFeatureInfo, true);
-      wi.ayac(gridControl1);
+      foreach (QlmLicenseLib.QlmFeatureInfo qlmFeatureInfo in qlmProduct.Features)
+        qlmFeatureInfo.Selected = true;
+      gridControl1.RefreshDataSource();
     }
 
     public void btnUnselectAll_Click(object sender, EventArgs e)
@@ -616,9 +616,9 @@ namespace DrameTix
       QlmServerUtils.QlmProduct qlmProduct = GetSelectedProduct();
       if (qlmProduct == null)
         return;
-      foreach (QlmLicenseLib.QlmFeatureInfo qlmFeatureInfo in ProductCodeReader.bbzx(qlmProduct))
-        SingletonHolder0262.bcwl(qlmFeatureInfo, false);
-      wi.ayac(gridControl1);
+      foreach (QlmLicenseLib.QlmFeatureInfo qlmFeatureInfo in qlmProduct.Features)
+        qlmFeatureInfo.Selected = false;
+      gridControl1.RefreshDataSource();
     }
 
     private void groupControlGenSettings_Paint(object sender, PaintEventArgs e)
@@ -645,14 +645,14 @@ namespace DrameTix
       if (qlmProduct == null)
       {
         string selectedItem = cmbProduct.SelectedItem.ToString();
-        qlmProduct = bvg.bbwz(QlmServerUtils.QlmApp.productMgr, selectedItem);
+        qlmProduct = QlmServerUtils.QlmApp.productMgr.FindProduct(selectedItem);
       }
       return qlmProduct;
     }
 
     private void repositoryItemCheckEdit1_Changed(object sender, EventArgs e)
     {
-      SingletonHolder0272.bcwn(gridView1);
+      gridView1.PostEditor();
     }
 
     protected override void Dispose(bool disposing)
@@ -755,16 +755,16 @@ namespace DrameTix
       // 
       // toolTipController
       // 
-      SingletonHolder348.babe(toolTipController, true);
-      SingletonHolder349.babg(toolTipController).BackColor = SingletonHolder537.baps();
-      SingletonHolder349.babg(toolTipController).ForeColor = Color.FromArgb(64, 64, 64);
-      SingletonHolder349.babg(toolTipController).Options.UseBackColor = true;
-      SingletonHolder351.babk(toolTipController).BackColor = SingletonHolder537.baps();
-      SingletonHolder351.babk(toolTipController).ForeColor = Color.FromArgb(64, 64, 64);
-      SingletonHolder351.babk(toolTipController).Options.UseBackColor = true;
-      SingletonHolder352.babm(toolTipController, 30000);
-      SingletonHolder353.babo(toolTipController, true);
-      SingletonHolder354.babq(toolTipController, true);
+      toolTipController.AllowHtmlText = true;
+      toolTipController.Appearance.BackColor = Color.White;
+      toolTipController.Appearance.ForeColor = Color.FromArgb(64, 64, 64);
+      toolTipController.Appearance.Options.UseBackColor = true;
+      toolTipController.AppearanceTitle.BackColor = Color.White;
+      toolTipController.AppearanceTitle.ForeColor = Color.FromArgb(64, 64, 64);
+      toolTipController.AppearanceTitle.Options.UseBackColor = true;
+      toolTipController.AutoPopDelay = 30000;
+      toolTipController.KeepWhileHovered = true;
+      toolTipController.Rounded = true;
       toolTipController.ToolTipType = DevExpress.Utils.ToolTipType.SuperTip;
       // 
       // rbActivation
@@ -774,13 +774,13 @@ namespace DrameTix
       rbActivation.Name = StringTable.GetString2(11898);
       rbActivation.Size = new Size(187, 26);
       rbActivation.TabIndex = 28;
-      SingletonHolder0322.bcwx(rbActivation, true);
+      rbActivation.TabStop = true;
       rbActivation.Text = StringTable.GetString2(11887);
-      ccr.bclv(toolTipController, rbActivation, StringTable.GetString2(16884));
-      ccs.bclx(toolTipController, rbActivation, StringTable.GetString2(16848));
-      SingletonHolder0332.bcwz(rbActivation, false);
+      toolTipController.SetTitle(rbActivation, StringTable.GetString2(16884));
+      toolTipController.SetToolTip(rbActivation, StringTable.GetString2(16848));
+      rbActivation.UseVisualStyleBackColor = false;
       rbActivation.CheckedChanged += new EventHandler(rbActivation_CheckedChanged);
-      SingletonHolder0352.bcxd(rbActivation, new EventHandler(rbActivation_Changed));
+      rbActivation.Validated += new EventHandler(rbActivation_Changed);
       // 
       // rbEvaluate
       // 
@@ -789,9 +789,9 @@ namespace DrameTix
       rbEvaluate.Size = new Size(140, 26);
       rbEvaluate.TabIndex = 18;
       rbEvaluate.Text = StringTable.GetString2(24311);
-      ccr.bclv(toolTipController, rbEvaluate, StringTable.GetString2(24278));
-      ccs.bclx(toolTipController, rbEvaluate, StringTable.GetString2(24137));
-      SingletonHolder0352.bcxd(rbEvaluate, new EventHandler(rbEvaluate_Changed));
+      toolTipController.SetTitle(rbEvaluate, StringTable.GetString2(24278));
+      toolTipController.SetToolTip(rbEvaluate, StringTable.GetString2(24137));
+      rbEvaluate.Validated += new EventHandler(rbEvaluate_Changed);
       // 
       // lblTitle
       // 
@@ -862,7 +862,7 @@ namespace DrameTix
       lblLicenseType.TabIndex = 39;
       lblLicenseType.Text = StringTable.GetString2(24326);
       lblLicenseType.Tag = StringTable.GetString2(20995);
-      cct.bclz(lblLicenseType, StringTable.GetString2(16422));
+      lblLicenseType.ToolTip = StringTable.GetString2(16422);
       // 
       // txtEditInfo
       // 
@@ -883,11 +883,11 @@ namespace DrameTix
       spinMaxUsedCodes.Properties.DisplayFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
       spinMaxUsedCodes.Properties.EditFormat.FormatString = StringTable.GetString2(46164);
       spinMaxUsedCodes.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
-      SingletonHolder0382.bcxj(spinMaxUsedCodes.Properties, false);
-      SingletonHolder296.azxe(SingletonHolder295.azxc(spinMaxUsedCodes.Properties), StringTable.GetString2(12000));
+      spinMaxUsedCodes.Properties.IsFloatValue = false;
+      spinMaxUsedCodes.Properties.Mask.EditMask = StringTable.GetString2(12000);
       spinMaxUsedCodes.Size = new Size(62, 20);
       spinMaxUsedCodes.TabIndex = 38;
-      SingletonHolder0352.bcxd(spinMaxUsedCodes, new EventHandler(spinMaxUsedCodes_Changed));
+      spinMaxUsedCodes.Validated += new EventHandler(spinMaxUsedCodes_Changed);
       // 
       // cmbLicenseType
       // 
@@ -899,9 +899,9 @@ namespace DrameTix
       cmbLicenseType.Size = new Size(176, 20);
       cmbLicenseType.TabIndex = 36;
       cmbLicenseType.Tag = StringTable.GetString2(4555);
-      cct.bclz(cmbLicenseType, StringTable.GetString2(20696));
+      cmbLicenseType.ToolTip = StringTable.GetString2(20696);
       cmbLicenseType.SelectedIndexChanged += new EventHandler(cmbLicenseType_SelectedIndexChanged);
-      SingletonHolder0352.bcxd(cmbLicenseType, new EventHandler(cmbLicenseType_Changed));
+      cmbLicenseType.Validated += new EventHandler(cmbLicenseType_Changed);
       // 
       // spinNumUsers
       // 
@@ -909,11 +909,11 @@ namespace DrameTix
       spinNumUsers.Location = new Point(228, 30);
       spinNumUsers.Name = StringTable.GetString2(21298);
       spinNumUsers.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
-      SingletonHolder0382.bcxj(spinNumUsers.Properties, false);
+      spinNumUsers.Properties.IsFloatValue = false;
       spinNumUsers.Properties.MaxValue = new decimal(new int[4] { 65535, 0, 0, 0 });
       spinNumUsers.Size = new Size(62, 20);
       spinNumUsers.TabIndex = 37;
-      SingletonHolder0352.bcxd(spinNumUsers, new EventHandler(spinNumUsers_Changed));
+      spinNumUsers.Validated += new EventHandler(spinNumUsers_Changed);
       // 
       // cmbVersion
       // 
@@ -934,7 +934,7 @@ namespace DrameTix
       lblNumUsers.TabIndex = 30;
       lblNumUsers.Text = StringTable.GetString2(15322);
       lblNumUsers.Tag = StringTable.GetString2(14057);
-      cct.bclz(lblNumUsers, StringTable.GetString2(13879));
+      lblNumUsers.ToolTip = StringTable.GetString2(13879);
       // 
       // lblVersion
       // 
@@ -944,7 +944,7 @@ namespace DrameTix
       lblVersion.TabIndex = 32;
       lblVersion.Text = StringTable.GetString2(17201);
       lblVersion.Tag = StringTable.GetString2(16608);
-      cct.bclz(lblVersion, StringTable.GetString2(16422));
+      lblVersion.ToolTip = StringTable.GetString2(16422);
       // 
       // lblNumKeys
       // 
@@ -954,7 +954,7 @@ namespace DrameTix
       lblNumKeys.TabIndex = 31;
       lblNumKeys.Text = StringTable.GetString2(51285);
       lblNumKeys.Tag = componentResourceManager.GetString(StringTable.GetString2(51242));
-      cct.bclz(lblNumKeys, StringTable.GetString2(51203));
+      lblNumKeys.ToolTip = StringTable.GetString2(51203);
       // 
       // groupControl2
       // 
@@ -985,8 +985,8 @@ namespace DrameTix
       gridView1.FocusRectStyle = DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle.RowFocus;
       gridView1.GridControl = gridControl1;
       gridView1.Name = StringTable.GetString2(11453);
-      yz.ayfc(GridDataHost.ayfa(gridView1), false);
-      zb.ayfg(GridDataHost.ayfa(gridView1), false);
+      gridView1.OptionsView.ShowGroupPanel = false;
+      gridView1.OptionsView.ShowIndicator = false;
       gridView1.SortInfo.ClearAndAddRange(new GridColumnSortInfo[] { new GridColumnSortInfo(gridColumnCode, DevExpress.Data.ColumnSortOrder.Ascending), new GridColumnSortInfo(gridColumnQuantity, DevExpress.Data.ColumnSortOrder.Ascending) });
       // 
       // gridColumn1
@@ -1004,15 +1004,15 @@ namespace DrameTix
       repositoryItemCheckEdit1.AutoHeight = false;
       repositoryItemCheckEdit1.Caption = StringTable.GetString2(11681);
       repositoryItemCheckEdit1.Name = StringTable.GetString2(10811);
-      SingletonHolder0402.bcxn(repositoryItemCheckEdit1, new EventHandler(repositoryItemCheckEdit1_Changed));
+      repositoryItemCheckEdit1.CheckedChanged += new EventHandler(repositoryItemCheckEdit1_Changed);
       // 
       // gridColumnFeature
       // 
       gridColumnFeature.Caption = StringTable.GetString2(10783);
       gridColumnFeature.FieldName = StringTable.GetString2(10783);
       gridColumnFeature.Name = StringTable.GetString2(65198);
-      SingletonHolder299.azxk(FormatCheckHost.aygc(gridColumnFeature), false);
-      zn.ayge(FormatCheckHost.aygc(gridColumnFeature), false);
+      gridColumnFeature.OptionsColumn.AllowEdit = false;
+      gridColumnFeature.OptionsColumn.AllowFocus = false;
       gridColumnFeature.Visible = true;
       gridColumnFeature.VisibleIndex = 1;
       gridColumnFeature.Width = 200;
@@ -1022,8 +1022,8 @@ namespace DrameTix
       gridColumnCode.Caption = StringTable.GetString2(65170);
       gridColumnCode.FieldName = StringTable.GetString2(65170);
       gridColumnCode.Name = StringTable.GetString2(65152);
-      SingletonHolder299.azxk(FormatCheckHost.aygc(gridColumnCode), false);
-      zn.ayge(FormatCheckHost.aygc(gridColumnCode), false);
+      gridColumnCode.OptionsColumn.AllowEdit = false;
+      gridColumnCode.OptionsColumn.AllowFocus = false;
       gridColumnCode.SortMode = DevExpress.XtraGrid.ColumnSortMode.Value;
       gridColumnCode.Visible = true;
       gridColumnCode.VisibleIndex = 2;
@@ -1034,8 +1034,8 @@ namespace DrameTix
       gridColumnQuantity.Caption = StringTable.GetString2(62772);
       gridColumnQuantity.FieldName = StringTable.GetString2(62775);
       gridColumnQuantity.Name = StringTable.GetString2(62736);
-      SingletonHolder299.azxk(FormatCheckHost.aygc(gridColumnQuantity), false);
-      zn.ayge(FormatCheckHost.aygc(gridColumnQuantity), false);
+      gridColumnQuantity.OptionsColumn.AllowEdit = false;
+      gridColumnQuantity.OptionsColumn.AllowFocus = false;
       gridColumnQuantity.SortMode = DevExpress.XtraGrid.ColumnSortMode.Value;
       gridColumnQuantity.Visible = true;
       gridColumnQuantity.VisibleIndex = 3;
@@ -1068,7 +1068,7 @@ namespace DrameTix
       cbAllowMajMinVers.Size = new Size(75, 20);
       cbAllowMajMinVers.TabIndex = 40;
       cbAllowMajMinVers.Tag = StringTable.GetString2(7657);
-      cct.bclz(cbAllowMajMinVers, StringTable.GetString2(7540));
+      cbAllowMajMinVers.ToolTip = StringTable.GetString2(7540);
       cbAllowMajMinVers.CheckedChanged += new EventHandler(cbAllowMajMinVers_CheckedChanged);
       // 
       // cbAllowCopy
@@ -1079,7 +1079,7 @@ namespace DrameTix
       cbAllowCopy.Size = new Size(75, 20);
       cbAllowCopy.TabIndex = 36;
       cbAllowCopy.Tag = StringTable.GetString2(4321);
-      cct.bclz(cbAllowCopy, StringTable.GetString2(4211));
+      cbAllowCopy.ToolTip = StringTable.GetString2(4211);
       cbAllowCopy.CheckedChanged += new EventHandler(cbAllowCopy_CheckedChanged);
       // 
       // txtEditEvalStartDate
@@ -1091,7 +1091,7 @@ namespace DrameTix
       txtEditEvalStartDate.Properties.CalendarTimeProperties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
       txtEditEvalStartDate.Size = new Size(79, 20);
       txtEditEvalStartDate.TabIndex = 39;
-      SingletonHolder0352.bcxd(txtEditEvalStartDate, new EventHandler(txtEditEvalStartDate_Changed));
+      txtEditEvalStartDate.Validated += new EventHandler(txtEditEvalStartDate_Changed);
       // 
       // spinMajorVersion
       // 
@@ -1105,7 +1105,7 @@ namespace DrameTix
       spinMajorVersion.Properties.EditFormat.FormatType = DevExpress.Utils.FormatType.Numeric;
       spinMajorVersion.Size = new Size(77, 20);
       spinMajorVersion.TabIndex = 36;
-      SingletonHolder0352.bcxd(spinMajorVersion, new EventHandler(spinMajorVersion_Changed));
+      spinMajorVersion.Validated += new EventHandler(spinMajorVersion_Changed);
       // 
       // lblDaysLeft
       // 
@@ -1277,8 +1277,8 @@ namespace DrameTix
       Text = StringTable.GetString2(8027);
       FormClosed += new FormClosedEventHandler(GenerateKeysFrm_FormClosed);
       Load += new EventHandler(GenerateKeysFrm_Load);
-      SingletonHolder370.bacw(this, new EventHandler(GenerateKeysFrm_SaveSettings));
-      SingletonHolder0422.bcxr(this, new EventHandler(OnFormEvent));
+      FormClosing += GenerateKeysFrm_SaveSettings;
+      Shown += new EventHandler(OnFormEvent);
       ((System.ComponentModel.ISupportInitialize)pnlTop).EndInit();
       pnlTop.ResumeLayout(false);
       ((System.ComponentModel.ISupportInitialize)picLogo).EndInit();

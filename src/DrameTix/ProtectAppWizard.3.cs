@@ -327,7 +327,7 @@ namespace DrameTix {
 				// A null or empty profile list leaves the combo empty. Each entry is trimmed, so
 				// spaces around the separators are dropped.
 				if (!string.IsNullOrEmpty(profiles)) {
-					string[] lines = profiles.Split(StringTable.GetString2(56567));
+					string[] lines = profiles.Split(new[] { StringTable.GetString2(56567) }, StringSplitOptions.None);
 					foreach (string line in lines) {
 						ComboItemEdit.Items.Add(line.Trim());
 					}

@@ -24,14 +24,14 @@ namespace DrameTix
                 return;
             }
 
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            wizardControl.SelectedPage.AllowNext = true;
             // Options tied to OptionsGroup first hide ActionGroup, groupControl2 and groupControl6, so at most one
             // detail group stays visible after the switch.
-            SingletonHolder4562.HideGroup(this, ActionGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, groupControl6);
-            SingletonHolder4572.ShowGroup(this, OptionsGroup, checkEdit2);
-            SingletonHolder4582.RefreshLayout(this);
+            EnableGroup(ActionGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(groupControl6);
+            UncheckGroupExcept(OptionsGroup, checkEdit2);
+            LayoutControls();
         }
 
         private void HandleUpgradeCheckChanged(object sender, System.EventArgs e)
@@ -41,12 +41,12 @@ namespace DrameTix
                 return;
             }
 
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
-            SingletonHolder4562.HideGroup(this, ActionGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, groupControl6);
-            SingletonHolder4572.ShowGroup(this, OptionsGroup, checkEdit4);
-            SingletonHolder4582.RefreshLayout(this);
+            wizardControl.SelectedPage.AllowNext = true;
+            EnableGroup(ActionGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(groupControl6);
+            UncheckGroupExcept(OptionsGroup, checkEdit4);
+            LayoutControls();
         }
 
         private void HandleTrialCheckChanged(object sender, System.EventArgs e)
@@ -56,12 +56,12 @@ namespace DrameTix
                 return;
             }
 
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
-            SingletonHolder4562.HideGroup(this, ActionGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, groupControl6);
-            SingletonHolder4572.ShowGroup(this, OptionsGroup, checkEdit3);
-            SingletonHolder4582.RefreshLayout(this);
+            wizardControl.SelectedPage.AllowNext = true;
+            EnableGroup(ActionGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(groupControl6);
+            UncheckGroupExcept(OptionsGroup, checkEdit3);
+            LayoutControls();
         }
 
         private void HandleLicenseCheckChanged(object sender, System.EventArgs e)
@@ -71,15 +71,15 @@ namespace DrameTix
                 return;
             }
 
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            wizardControl.SelectedPage.AllowNext = true;
             // Options tied to ActionGroup hide OptionsGroup instead; the same three-way hide keeps
             // only the matching group on screen.
-            SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, groupControl6);
+            EnableGroup(OptionsGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(groupControl6);
             // Unlike the report, register, auto-start and shortcut handlers, this one ends without
             // RefreshLayout, so the layout is only recomputed by some later call.
-            SingletonHolder4572.ShowGroup(this, ActionGroup, checkEdit6);
+            UncheckGroupExcept(ActionGroup, checkEdit6);
         }
 
         private void HandleSilentCheckChanged(object sender, System.EventArgs e)
@@ -89,11 +89,11 @@ namespace DrameTix
                 return;
             }
 
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
-            SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, groupControl6);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, checkEditParialCGEUpdate);
+            wizardControl.SelectedPage.AllowNext = true;
+            EnableGroup(OptionsGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(groupControl6);
+            UncheckGroupExcept(ActionGroup, checkEditParialCGEUpdate);
         }
 
         private void HandleDemoCheckChanged(object sender, System.EventArgs e)
@@ -103,11 +103,11 @@ namespace DrameTix
                 return;
             }
 
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
-            SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, groupControl6);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, checkEditUpload);
+            wizardControl.SelectedPage.AllowNext = true;
+            EnableGroup(OptionsGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(groupControl6);
+            UncheckGroupExcept(ActionGroup, checkEditUpload);
         }
 
         private void HandleReportCheckChanged(object sender, System.EventArgs e)
@@ -117,12 +117,12 @@ namespace DrameTix
                 return;
             }
 
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
-            SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, groupControl6);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, checkEdit5);
-            SingletonHolder4582.RefreshLayout(this);
+            wizardControl.SelectedPage.AllowNext = true;
+            EnableGroup(OptionsGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(groupControl6);
+            UncheckGroupExcept(ActionGroup, checkEdit5);
+            LayoutControls();
         }
 
         private void HandleRegisterCheckChanged(object sender, System.EventArgs e)
@@ -132,12 +132,12 @@ namespace DrameTix
                 return;
             }
 
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
-            SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, groupControl6);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, pterm);
-            SingletonHolder4582.RefreshLayout(this);
+            wizardControl.SelectedPage.AllowNext = true;
+            EnableGroup(OptionsGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(groupControl6);
+            UncheckGroupExcept(ActionGroup, pterm);
+            LayoutControls();
         }
 
         private void HandleAutoStartCheckChanged(object sender, System.EventArgs e)
@@ -147,12 +147,12 @@ namespace DrameTix
                 return;
             }
 
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
-            SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, groupControl6);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, lexp);
-            SingletonHolder4582.RefreshLayout(this);
+            wizardControl.SelectedPage.AllowNext = true;
+            EnableGroup(OptionsGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(groupControl6);
+            UncheckGroupExcept(ActionGroup, lexp);
+            LayoutControls();
         }
 
         private void HandleShortcutCheckChanged(object sender, System.EventArgs e)
@@ -166,12 +166,12 @@ namespace DrameTix
                 return;
             }
 
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
-            SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, groupControl6);
-            SingletonHolder4572.ShowGroup(this, ActionGroup, mdev);
-            SingletonHolder4582.RefreshLayout(this);
+            wizardControl.SelectedPage.AllowNext = true;
+            EnableGroup(OptionsGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(groupControl6);
+            UncheckGroupExcept(ActionGroup, mdev);
+            LayoutControls();
         }
 
         private void HandleAgreeCheckChanged(object sender, System.EventArgs e)
@@ -179,45 +179,45 @@ namespace DrameTix
             // Unticking still enables Next, so clearing this box never blocks navigation.
             if (!checkEdit1.Checked)
             {
-                SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+                wizardControl.SelectedPage.AllowNext = true;
                 return;
             }
 
             // Hides every detail group, groupControl6 included only by omission: groupControl6 is left in whatever
             // state an earlier handler put it.
-            SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, groupControl2);
-            SingletonHolder4562.HideGroup(this, ActionGroup);
-            SingletonHolder4582.RefreshLayout(this);
+            EnableGroup(OptionsGroup);
+            EnableGroup(groupControl2);
+            EnableGroup(ActionGroup);
+            LayoutControls();
 
             // Falls back to the first entry when targetDotNetFrameworkVersion has no selection, so later steps always find
             // an item; with an empty list index 0 would have nothing to select.
-            if (SingletonHolder203.GetSelectedItem(targetDotNetFrameworkVersion) == null)
+            if (targetDotNetFrameworkVersion.SelectedItem == null)
             {
-                SingletonHolder033.SetSelectedIndex(targetDotNetFrameworkVersion, 0);
+                targetDotNetFrameworkVersion.SelectedIndex = 0;
             }
 
             // Next is enabled before the confirmation, so answering No still leaves navigation
             // available.
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
+            wizardControl.SelectedPage.AllowNext = true;
 
             // The body is three text blocks, each separated by two newlines, placed into the
             // format string along with a double-newline separator and one more string.
-            string message = ErrorMessageBuilder.Format(StringTable.GetString2(121616),
-                StringJoiner.Join(new string[]
+            string message = string.Format(StringTable.GetString2(121616),
+                string.Concat(new string[]
                 {
-                    StringTable.GetString2(121610), SingletonHolder4592.GetNewLine(), SingletonHolder4592.GetNewLine(),
-                    StringTable.GetString2(120864), SingletonHolder4592.GetNewLine(), SingletonHolder4592.GetNewLine(),
+                    StringTable.GetString2(121610), Environment.NewLine, Environment.NewLine,
+                    StringTable.GetString2(120864), Environment.NewLine, Environment.NewLine,
                     StringTable.GetString2(121167)
                 }),
-                StringConcatenator.Concat(SingletonHolder4592.GetNewLine(), SingletonHolder4592.GetNewLine()),
+                string.Concat(Environment.NewLine, Environment.NewLine),
                 StringTable.GetString2(119211));
 
             // The dialog size comes from a stored registry value with 500 x 300 as the fallback
             // size; any answer other than Yes skips the startup wizard and leaves settings
             // untouched.
-            if (SingletonHolder4602.ShowMessage(AppContext2.GetInstance(), this,
-                    DialogSizer.GetSize(RegistryReader.Read(DrameTix.Properties.Settings.Default), new Size(500, 300)),
+            if (new QlmWeb.SoXtraMessageBox(false).ShowMessage(this,
+                    DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 300)),
                     message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.Yes, DialogResult.No) != DialogResult.Yes)
             {
                 return;
@@ -225,11 +225,11 @@ namespace DrameTix
 
             // The wizard opens with the current saved language, app type, license model and
             // option, so closing it without changes writes the same values back.
-            StartupWizardFrm startupWizardFrm = SingletonHolder4652.Create(
-                (StartupWizardFrm.QlmLanguage) SingletonHolder4612.GetLanguage(DrameTix.Properties.Settings.Default),
-                (StartupWizardFrm.QlmAppType) SingletonHolder4622.GetAppType(DrameTix.Properties.Settings.Default),
-                (StartupWizardFrm.QlmLicenseModel) SingletonHolder4632.GetLicenseModel(DrameTix.Properties.Settings.Default),
-                SingletonHolder4642.GetOption(DrameTix.Properties.Settings.Default));
+            StartupWizardFrm startupWizardFrm = new StartupWizardFrm(
+                (StartupWizardFrm.QlmLanguage) DrameTix.Properties.Settings.Default.startupWizardLanguage,
+                (StartupWizardFrm.QlmAppType) DrameTix.Properties.Settings.Default.starupWizardAppType,
+                (StartupWizardFrm.QlmLicenseModel) DrameTix.Properties.Settings.Default.startupWizardLicenseModel,
+                DrameTix.Properties.Settings.Default.showStartupWizard);
 
             // Shown modally with this form as owner, so the settings writes below run only after
             // the wizard closes.
@@ -237,11 +237,11 @@ namespace DrameTix
 
             // The enum is cast to int and then to short to fit the settings field; an enum value
             // outside the short range would wrap instead of failing.
-            SingletonHolder4672.SetLanguage(DrameTix.Properties.Settings.Default, (short) (int) SingletonHolder4662.GetLanguage(startupWizardFrm));
-            SingletonHolder4692.SetAppType(DrameTix.Properties.Settings.Default, (short) (int) SingletonHolder4682.GetAppType(startupWizardFrm));
-            SingletonHolder4712.SetLicenseModel(DrameTix.Properties.Settings.Default, (short) (int) SingletonHolder4702.GetLicenseModel(startupWizardFrm));
+            DrameTix.Properties.Settings.Default.startupWizardLanguage = (short) (int) startupWizardFrm.Language;
+            DrameTix.Properties.Settings.Default.starupWizardAppType = (short) (int) startupWizardFrm.AppType;
+            DrameTix.Properties.Settings.Default.startupWizardLicenseModel = (short) (int) startupWizardFrm.LicenseModel;
             // Saved regardless of how the wizard was closed, since no dialog result is checked.
-            SingletonHolder4732.SetOption(DrameTix.Properties.Settings.Default, SingletonHolder4722.GetOption(startupWizardFrm));
+            DrameTix.Properties.Settings.Default.showStartupWizard = startupWizardFrm.ShowAtStartup;
         }
 
         private void HandleFinishCheckChanged(object sender, System.EventArgs e)
@@ -255,14 +255,14 @@ namespace DrameTix
 
             // Here the layout refresh comes before the groups switch, unlike the other handlers,
             // where it runs last.
-            SingletonHolder4582.RefreshLayout(this);
-            SingletonHolder3852.SetEnabled(SingletonHolder1772.GetNextButton(wizardControl), true);
-            SingletonHolder4562.HideGroup(this, OptionsGroup);
-            SingletonHolder4562.HideGroup(this, ActionGroup);
-            SingletonHolder4562.HideGroup(this, groupControl6);
+            LayoutControls();
+            wizardControl.SelectedPage.AllowNext = true;
+            EnableGroup(OptionsGroup);
+            EnableGroup(ActionGroup);
+            EnableGroup(groupControl6);
             // This is the only option that reveals groupControl2, using checkEdit7 as the anchor, as other
             // options reveal their own group.
-            SingletonHolder4572.ShowGroup(this, groupControl2, checkEdit7);
+            UncheckGroupExcept(groupControl2, checkEdit7);
 
             ReviewLabel.Text = SingletonHolder4742.GetText();
             CredentialsGroup.Text = SingletonHolder4752.GetText();
@@ -270,16 +270,16 @@ namespace DrameTix
             ConfigPage.Text = SingletonHolder4772.GetText();
             descLabelCodeGen.Text = SingletonHolder4782.GetText();
 
-            SingletonHolder418.SetVisible(AdvancedLabel, false);
-            SingletonHolder418.SetVisible(AdvancedCombo, false);
+            AdvancedLabel.Visible = false;
+            AdvancedCombo.Visible = false;
             // CredentialsGroup is fixed at 140 pixels, then groups are stacked with 15-pixel gaps:
             // if ReviewLabel ends at 200, CredentialsGroup spans 215 to 355 and AdvancedGroup
             // starts at 370.
-            SingletonHolder430.SetHeight(CredentialsGroup, 140);
-            SingletonHolder396.SetTop(CredentialsGroup, SingletonHolder403.GetBottom(ReviewLabel) + 15);
+            CredentialsGroup.Height = 140;
+            CredentialsGroup.Top = ReviewLabel.Bottom + 15;
             // Must follow the height and top of CredentialsGroup, because its bottom is read here
             // to place AdvancedGroup.
-            SingletonHolder396.SetTop(AdvancedGroup, SingletonHolder403.GetBottom(CredentialsGroup) + 15);
+            AdvancedGroup.Top = CredentialsGroup.Bottom + 15;
         }
     }
 }

@@ -22,10 +22,10 @@ namespace DrameTix
             // repositioned.
             if (AcceptCheck.Checked)
             {
-                MessageDisplay.bcbx(AppContext2.bcbr(), this, DialogSizer.bcbt(RegistryReader.bbmh(DrameTix.Properties.Settings.Default), new Size(500, 280)), SingletonHolder4802.befj(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Exclamation, DialogResult.OK);
+                new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 280)), SingletonHolder4802.befj(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Exclamation, DialogResult.OK);
 
                 ClearStatusText();
-                SingletonHolder1772.bdib(wizardControl).AllowNext = true;
+                wizardControl.SelectedPage.AllowNext = true;
                 EnableGroup(OptionsGroup);
                 EnableGroup(ActionGroup);
                 EnableGroup(groupControl6);
@@ -37,14 +37,14 @@ namespace DrameTix
                 HeaderLabel.Text = SingletonHolder4832.befp();
                 ConfigPage.Text = SingletonHolder4842.befr();
                 descLabelCodeGen.Text = SingletonHolder4852.beft();
-                SingletonHolder418.bago(AdvancedLabel, true);
-                SingletonHolder418.bago(AdvancedCombo, true);
-                SingletonHolder430.bahm(CredentialsGroup, 174);
+                AdvancedLabel.Visible = true;
+                AdvancedCombo.Visible = true;
+                CredentialsGroup.Height = 174;
                 // Each group is placed 15 pixels below the control above it, so this order
                 // matters. CredentialsGroup has to be moved before AdvancedGroup is placed
                 // relative to it.
-                SingletonHolder396.baew(CredentialsGroup, SingletonHolder403.bafk(ReviewLabel) + 15);
-                SingletonHolder396.baew(AdvancedGroup, SingletonHolder403.bafk(CredentialsGroup) + 15);
+                CredentialsGroup.Top = ReviewLabel.Bottom + 15;
+                AdvancedGroup.Top = CredentialsGroup.Bottom + 15;
                 return;
             }
 
@@ -70,7 +70,7 @@ namespace DrameTix
                     if (check == skipControl)
                         continue;
 
-                    CheckEditSetter.bbvb(check, false);
+                    check.Checked = false;
                     check.CheckState = CheckState.Unchecked;
                 }
             }
@@ -120,28 +120,28 @@ namespace DrameTix
         private void ConfigureFileDialog(object sender, EventArgs e)
         {
             if (checkEdit7.Checked)
-                SingletonHolder569.basf(FileDialog, StringTable.GetString2(126477));
+                FileDialog.Filter = StringTable.GetString2(126477);
             else if (AcceptCheck.Checked)
-                SingletonHolder569.basf(FileDialog, StringTable.GetString2(126813));
+                FileDialog.Filter = StringTable.GetString2(126813);
             else
-                SingletonHolder569.basf(FileDialog, StringTable.GetString2(126188));
+                FileDialog.Filter = StringTable.GetString2(126188);
 
-            TextClearer.axxu(FileDialog, "");
-            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(DrameTix.Properties.Settings.Default));
+            FileDialog.FileName = "";
+            FileDialog.InitialDirectory = DrameTix.Properties.Settings.Default.protectedAppWizardSourceFolder;
 
             if (FileDialog.ShowDialog(this) == DialogResult.OK)
             {
                 tboxFileName.Text = FileDialog.FileName;
                 // The folder of the chosen file is stored so later dialogs open in the same place.
-                SingletonHolder4912.begf(DrameTix.Properties.Settings.Default, SingletonHolder0642.bczj(FileDialog.FileName));
+                DrameTix.Properties.Settings.Default.protectedAppWizardSourceFolder = Path.GetDirectoryName(FileDialog.FileName);
             }
         }
 
         private void BrowsePublicKey(object sender, EventArgs e)
         {
-            SingletonHolder569.basf(FileDialog, StringTable.GetString2(126040));
-            TextClearer.axxu(FileDialog, "");
-            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(DrameTix.Properties.Settings.Default));
+            FileDialog.Filter = StringTable.GetString2(126040);
+            FileDialog.FileName = "";
+            FileDialog.InitialDirectory = DrameTix.Properties.Settings.Default.protectedAppWizardSourceFolder;
 
             if (FileDialog.ShowDialog(this) == DialogResult.OK)
                 UserEdit.Text = FileDialog.FileName;
@@ -149,9 +149,9 @@ namespace DrameTix
 
         private void BrowseOutputFile(object sender, EventArgs e)
         {
-            SingletonHolder569.basf(FileDialog, StringTable.GetString2(126389));
-            TextClearer.axxu(FileDialog, "");
-            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(DrameTix.Properties.Settings.Default));
+            FileDialog.Filter = StringTable.GetString2(126389);
+            FileDialog.FileName = "";
+            FileDialog.InitialDirectory = DrameTix.Properties.Settings.Default.protectedAppWizardSourceFolder;
 
             if (FileDialog.ShowDialog(this) == DialogResult.OK)
                 PasswordEdit.Text = FileDialog.FileName;
@@ -171,23 +171,23 @@ namespace DrameTix
             string path = tboxFileName.Text;
             Validator.Clear();
 
-            if (!string.IsNullOrEmpty(path) && !FileChecker.ayiu(path))
+            if (!string.IsNullOrEmpty(path) && !File.Exists(path))
             {
-                Validator.SetError(tboxFileName, MessageFormatter2.axzi(SingletonHolder4932.begj(), path));
+                Validator.SetError(tboxFileName, string.Format(SingletonHolder4932.begj(), path));
                 return false;
             }
 
             path = UserEdit.Text;
-            if (!string.IsNullOrEmpty(path) && !FileChecker.ayiu(path))
+            if (!string.IsNullOrEmpty(path) && !File.Exists(path))
             {
-                Validator.SetError(UserEdit, MessageFormatter2.axzi(SingletonHolder4932.begj(), path));
+                Validator.SetError(UserEdit, string.Format(SingletonHolder4932.begj(), path));
                 return false;
             }
 
             path = PasswordEdit.Text;
-            if (!string.IsNullOrEmpty(path) && !FileChecker.ayiu(path))
+            if (!string.IsNullOrEmpty(path) && !File.Exists(path))
             {
-                Validator.SetError(PasswordEdit, MessageFormatter2.axzi(SingletonHolder4932.begj(), path));
+                Validator.SetError(PasswordEdit, string.Format(SingletonHolder4932.begj(), path));
                 return false;
             }
 
@@ -220,7 +220,7 @@ namespace DrameTix
             {
                 // Any failure to build or open the link is ignored, so a click on a bad link does
                 // nothing.
-                IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(SingletonHolder4952.begn(SingletonHolder0642.bczj(SingletonHolder4942.begl(e))), "", false, ProcessWindowStyle.Normal, true);
+                IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(SingletonHolder4952.begn(Path.GetDirectoryName(SingletonHolder4942.begl(e))), "", false, ProcessWindowStyle.Normal, true);
             }
             catch
             {
@@ -315,14 +315,14 @@ namespace DrameTix
 
         private void BrowseLicenseFile(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
         {
-            SingletonHolder569.basf(FileDialog, StringTable.GetString2(125944));
-            TextClearer.axxu(FileDialog, SingletonHolder5042.behf(DrameTix.Properties.Settings.Default));
-            SingletonHolder4282.bebj(FileDialog, SingletonHolder4902.begd(DrameTix.Properties.Settings.Default));
+            FileDialog.Filter = StringTable.GetString2(125944);
+            FileDialog.FileName = SingletonHolder5042.behf(DrameTix.Properties.Settings.Default);
+            FileDialog.InitialDirectory = DrameTix.Properties.Settings.Default.protectedAppWizardSourceFolder;
 
             if (FileDialog.ShowDialog(this) == DialogResult.OK)
             {
                 SingletonHolder5052.behh(DrameTix.Properties.Settings.Default, FileDialog.FileName);
-                SingletonHolder040.azdm(DrameTix.Properties.Settings.Default);
+                DrameTix.Properties.Settings.Default.Save();
             }
         }
 
@@ -337,23 +337,23 @@ namespace DrameTix
 
             try
             {
-                string s = FileTextReader.ayiw(xmlSettingsFile, EncodingProvider2.axyg());
+                string s = File.ReadAllText(xmlSettingsFile, System.Text.Encoding.UTF8);
 
                 // The key length comes from the current product's crypto profile, so prod must be
                 // set before this method is called.
-                int keyLength = KeyCryptoReader.bbtz(CryptoProfileReader.bbtr(prod));
+                int keyLength = PelreBex.IsRSACrypt.GetBitStrengthFromPrivateKey(prod.MobilePrivateKey);
 
-                PelreBex.IsRSACrypt rsa = RsaCryptFactory.bcfx(string.Empty, keyLength);
+                PelreBex.IsRSACrypt rsa = new PelreBex.IsRSACrypt(string.Empty, keyLength);
 
                 // The key from the same profile is loaded into the RSA object before signing, and
                 // the signature uses SHA-1.
-                SingletonHolder5062.behj(rsa, CryptoProfileReader.bbtr(prod));
+                rsa.PrivateKey = prod.MobilePrivateKey;
 
-                string msg = SingletonHolder5072.behl(rsa, s, writeBOM, PelreBex.IsRSACrypt.ESignatureAlgorithm.Sha1);
+                string msg = rsa.SignXml(s, writeBOM, PelreBex.IsRSACrypt.ESignatureAlgorithm.Sha1);
 
                 // The signed text replaces the original file and is written with the same encoding
                 // it was read with.
-                SingletonHolder5082.behn(xmlSettingsFile, msg, EncodingProvider2.axyg());
+                File.WriteAllText(xmlSettingsFile, msg, System.Text.Encoding.UTF8);
 
                 flag = true;
             }
@@ -376,19 +376,19 @@ namespace DrameTix
 
                 // The two product selections are compared first; when the comparison holds, the
                 // user is warned and nothing changes.
-                if (ProductComparer.bbwt(prod, newProduct))
+                if (prod == newProduct)
                 { 
-                    SingletonHolder011.azbg(this, SingletonHolder113.azjc(StringTable.GetString2(123747), newProduct.Name, prod.Name),
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, string.Format(StringTable.GetString2(123747), newProduct.Name, prod.Name),
                         PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     return;
                 }
 
-                if (SingletonHolder011.azbg(this, SingletonHolder113.azjc(StringTable.GetString2(122932), newProduct.Name, prod.Name), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                if (DevExpress.XtraEditors.XtraMessageBox.Show(this, string.Format(StringTable.GetString2(122932), newProduct.Name, prod.Name), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                     return;
 
                 // The web service profile work runs only when this check on newProduct and null
                 // passes.
-                if (ObjectComparer.bbrh(newProduct, null))
+                if (newProduct != null)
                 {
                     QlmServerUtils.WebServiceProfile webServiceProfile = (QlmServerUtils.WebServiceProfile)profileCombo.EditValue;
 
@@ -397,7 +397,7 @@ namespace DrameTix
                     // is found and the user answers No, the operation stops before the new product
                     // is touched.
                     if (SingletonHolder4112.beab(this, prod, webServiceProfile, ref str) &&
-                        SingletonHolder011.azbg(this, MessageFormatter2.axzi(StringTable.GetString2(123296), prod.Name), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+                        DevExpress.XtraEditors.XtraMessageBox.Show(this, string.Format(StringTable.GetString2(123296), prod.Name), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         return;
 
                     // The new product's entry is reused when it exists; otherwise one is created,
@@ -410,14 +410,14 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                SingletonHolder011.azbg(this, ex.Message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, ex.Message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             }
         }
 
         private void ResetGridDefaults(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
             string str = StringTable.GetString2(123193);
-            if (SingletonHolder479.balg(this, str, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, str, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 // Only rows whose exact type is PGridEditorRow are reset. Subclasses and category
                 // rows are skipped because the type check is an equality test, not an "is" test.

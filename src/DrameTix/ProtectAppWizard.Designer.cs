@@ -203,7 +203,7 @@ namespace DrameTix
 			}
 			if (value.Contains(","))
 			{
-				string[] array = value.Split(',', StringSplitOptions.None);
+				string[] array = value.Split(new[] { ',' }, StringSplitOptions.None);
 				if (array.Length == 4)
 				{
 					return Color.FromArgb(int.Parse(array[0].Trim()), int.Parse(array[1].Trim()), int.Parse(array[2].Trim()), int.Parse(array[3].Trim()));

@@ -17,41 +17,41 @@ namespace DrameTix
             // Every handler keeps the same three-step order: switch the busy state on, hand the
             // click to its own holder together with the key management view, then switch the busy
             // state off once that holder returns. A new item should follow the same order.
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             // The original sender and event args are passed on unchanged, so the holder sees
             // exactly which item was clicked.
             Holder334.HandleItemClick(manageKeysFrm, sender, e);
             // The busy state is switched on through Holder307 but off through Holder282. Keep
             // these two calls paired when changing either one.
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnSecondItemClick(object sender, ItemClickEventArgs e)
         {
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder335.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnThirdItemClick(object sender, ItemClickEventArgs e)
         {
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder336.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnFourthItemClick(object sender, ItemClickEventArgs e)
         {
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder337.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnFifthItemClick(object sender, ItemClickEventArgs e)
         {
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder338.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         /// <summary>
@@ -63,114 +63,114 @@ namespace DrameTix
             // The live key check runs before the busy state is switched on, so a rejected click
             // returns without the form ever entering the busy state and there is nothing to switch
             // off.
-            if (!SingletonHolder3452.IsValidUsrLiveKey(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 return;
             }
             // From here on, each body matches the first five handlers and differs only in which
             // holder receives the click.
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder339.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnSeventhItemClick(object sender, ItemClickEventArgs e)
         {
-            if (!SingletonHolder3452.IsValidUsrLiveKey(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 return;
             }
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder340.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnEighthItemClick(object sender, ItemClickEventArgs e)
         {
-            if (!SingletonHolder3452.IsValidUsrLiveKey(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 return;
             }
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder341.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnNinthItemClick(object sender, ItemClickEventArgs e)
         {
-            if (!SingletonHolder3452.IsValidUsrLiveKey(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 return;
             }
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder342.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnTenthItemClick(object sender, ItemClickEventArgs e)
         {
-            if (!SingletonHolder3452.IsValidUsrLiveKey(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 return;
             }
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder343.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnEleventhItemClick(object sender, ItemClickEventArgs e)
         {
-            if (!SingletonHolder3452.IsValidUsrLiveKey(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 return;
             }
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder344.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnTwelfthItemClick(object sender, ItemClickEventArgs e)
         {
-            if (!SingletonHolder3452.IsValidUsrLiveKey(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 return;
             }
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder345.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnThirteenthItemClick(object sender, ItemClickEventArgs e)
         {
-            if (!SingletonHolder3452.IsValidUsrLiveKey(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 return;
             }
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder346.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnFourteenthItemClick(object sender, ItemClickEventArgs e)
         {
-            if (!SingletonHolder3452.IsValidUsrLiveKey(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 return;
             }
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder347.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnFifteenthItemClick(object sender, ItemClickEventArgs e)
         {
-            if (!SingletonHolder3452.IsValidUsrLiveKey(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
                 return;
             }
-            Holder307.SetWaitState(this, manageKeysFrm, true);
+            ShowForm(manageKeysFrm, true);
             Holder348.HandleItemClick(manageKeysFrm, sender, e);
-            Holder282.SetWaitState(this, manageKeysFrm, false);
+            UpdateBarItemVisibility(manageKeysFrm, false);
         }
     }
 }

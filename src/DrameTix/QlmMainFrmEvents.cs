@@ -21,13 +21,13 @@ namespace DrameTix
 
             try
             {
-                if (!SingletonHolder3452.Invoke(qlmWebUtils))
+                if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                     return;
 
                 // The error text is cleared before the connection check so that a message can only
                 // come from that call, which fills it through the ref argument.
                 sErrMsg = "";
-                Holder307.Invoke(this, manageKeysFrm, true);
+                ShowForm(manageKeysFrm, true);
 
                 if (Holder299.Invoke(dataConnection, true, ref sErrMsg))
                 {
@@ -35,18 +35,18 @@ namespace DrameTix
                     // falls through to the error message and the screen is not opened.
                     Holder385.Invoke(manageKeysFrm, sender, a);
                 }
-                else if (SingletonHolder431.Invoke(sErrMsg) > 0)
+                else if (sErrMsg.Length > 0)
                 {
-                    SingletonHolder479.Invoke(this, sErrMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, sErrMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
                 }
 
                 // Runs on both the success and failure paths so that the busy state set before the
                 // check is always cleared. An exception thrown earlier skips this call.
-                Holder282.Invoke(this, manageKeysFrm, false);
+                UpdateBarItemVisibility(manageKeysFrm, false);
             }
             catch (Exception ex)
             {
-                EventLogWriter.WriteError(TelroNex.m_evtLog, ex, StringTable.GetString2(11804), 25, StringTable.GetString2(12276));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(11804), 25, StringTable.GetString2(12276));
             }
         }
 
@@ -81,71 +81,71 @@ namespace DrameTix
         /// </summary>
         void HandleBackupItemClick(Object sender, ItemClickEventArgs a)
         {
-            if (SingletonHolder3452.Invoke(qlmWebUtils))
+            if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                 Holder391.Invoke(backupRestoreForm, sender, a);
         }
 
         void HandleCustomersEditClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                 return;
 
             // The customer actions below share one pattern: check access, set the busy state, run
             // the action, clear the busy state. There is no try/finally, so an exception in the
             // action leaves the busy state in place.
-            Holder307.Invoke(this, customersForm, true);
+            ShowForm(customersForm, true);
             Holder392.Invoke(customersForm, sender, a);
-            Holder282.Invoke(this, customersForm, false);
+            UpdateBarItemVisibility(customersForm, false);
         }
 
         void HandleCustomersDeleteClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                 return;
 
-            Holder307.Invoke(this, customersForm, true);
+            ShowForm(customersForm, true);
             Holder393.Invoke(customersForm, sender, a);
-            Holder282.Invoke(this, customersForm, false);
+            UpdateBarItemVisibility(customersForm, false);
         }
 
         void HandleCustomersRefreshClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                 return;
 
-            Holder307.Invoke(this, customersForm, true);
+            ShowForm(customersForm, true);
             Holder394.Invoke(customersForm, sender, a);
-            Holder282.Invoke(this, customersForm, false);
+            UpdateBarItemVisibility(customersForm, false);
         }
 
         void HandleCustomersFilterClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                 return;
 
-            Holder307.Invoke(this, customersForm, true);
+            ShowForm(customersForm, true);
             Holder395.Invoke(customersForm, sender, a);
-            Holder282.Invoke(this, customersForm, false);
+            UpdateBarItemVisibility(customersForm, false);
         }
 
         void HandleCustomersSearchClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                 return;
 
-            Holder307.Invoke(this, customersForm, true);
+            ShowForm(customersForm, true);
             Holder396.Invoke(customersForm, sender, a);
-            Holder282.Invoke(this, customersForm, false);
+            UpdateBarItemVisibility(customersForm, false);
         }
 
         void HandleCustomersPrintClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                 return;
 
-            Holder307.Invoke(this, customersForm, true);
+            ShowForm(customersForm, true);
             Holder397.Invoke(customersForm, sender, a);
-            Holder282.Invoke(this, customersForm, false);
+            UpdateBarItemVisibility(customersForm, false);
         }
 
         void HandleLicenseItemClick(Object sender, ItemClickEventArgs a)
@@ -194,7 +194,7 @@ namespace DrameTix
         /// </summary>
         void HandleActiveFormExportClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                 return;
 
             if ((Object)ActiveForm == (Object)manageKeysFrm)
@@ -229,7 +229,7 @@ namespace DrameTix
         {
             String sPrevSetting = SingletonHolder530.Invoke(DrameTix.Properties.Settings.Default);
 
-            StartupLauncher.Launch(Holder247.Invoke(this), this);
+            Holder247.Invoke(this).ShowDialog(this);
             Holder162.Invoke(this);
 
             if (ValueEqualityChecker.AreEqual(sPrevSetting, SingletonHolder530.Invoke(DrameTix.Properties.Settings.Default)))
@@ -245,21 +245,21 @@ namespace DrameTix
 
         void HandleKeysAdminClick(Object sender, ItemClickEventArgs a)
         {
-            if (!SingletonHolder3452.Invoke(qlmWebUtils))
+            if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                 return;
 
             // The role check passes the value 2 together with the user role; if it fails, the user
             // gets an information message and the admin screen is not opened.
             if (SingletonHolder3372.Invoke(UserRoleProvider.Invoke(), 2))
             {
-                Holder307.Invoke(this, manageKeysFrm, true);
+                ShowForm(manageKeysFrm, true);
                 Holder410.Invoke(manageKeysFrm, sender, a);
-                Holder282.Invoke(this, manageKeysFrm, false);
+                UpdateBarItemVisibility(manageKeysFrm, false);
             }
             else
             {
                 String sMsg = MessageFormatter.Format(StringTable.GetString2(11389));
-                SingletonHolder479.Invoke(this, sMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, sMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
         }
 

@@ -413,7 +413,7 @@ namespace PelreBex {
             if(!string.IsNullOrWhiteSpace(webServiceUrl)) {
                 string legacyFolderName = "/deskweb/qlmsvc";
                 if(webServiceUrl.IndexOf(legacyFolderName, StringComparison.OrdinalIgnoreCase) >= 0) {
-                    webServiceUrl = webServiceUrl.Replace(legacyFolderName, "/qlmsvc", StringComparison.OrdinalIgnoreCase);
+                    webServiceUrl = System.Text.RegularExpressions.Regex.Replace(webServiceUrl, System.Text.RegularExpressions.Regex.Escape(legacyFolderName), "/qlmsvc", System.Text.RegularExpressions.RegexOptions.IgnoreCase);
                     MsgUtils.LogAnyway(messages, string.Format("Converted legacy /deskwebb in url to {0}", webServiceUrl));
                 }
             }

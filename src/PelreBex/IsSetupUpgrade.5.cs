@@ -16,7 +16,7 @@ namespace PelreBex
             // Only values that contain a slash are rewritten. Null and empty values are returned
             // as they are.
             if (!string.IsNullOrEmpty(webServiceUrl)
-                && webServiceUrl.Contains("/", System.StringComparison.OrdinalIgnoreCase))
+                && webServiceUrl.IndexOf("/", System.StringComparison.OrdinalIgnoreCase) >= 0)
             {
                 webServiceUrl = Regex.Replace(
                     webServiceUrl,
@@ -496,7 +496,7 @@ namespace PelreBex
             // Each part is trimmed and empty parts are dropped before rejoining. Example:
             // "Server=a; ;Password=x;" becomes "Server=a;Password=x", and then the check below
             // runs.
-            string[] connStrs = connectionString.Split(';', System.StringSplitOptions.RemoveEmptyEntries);
+            string[] connStrs = connectionString.Split(new[] { ';' }, System.StringSplitOptions.RemoveEmptyEntries);
             List<string> newConnStrs = new List<string>();
 
             string newConnStr;

@@ -7,6 +7,18 @@ namespace PelreBex
     {
         public bool result;
         public string errorMessage = string.Empty;
+        /// <summary>The conversation with the mail server, where the sender records one.</summary>
+        public string protocolLog = string.Empty;
+    }
+
+    /// <summary>
+    /// Service the server sends its mail through.
+    /// </summary>
+    public enum EmailAccountProvider
+    {
+        Smtp = 0,
+        MicrosoftGraphApi = 1,
+        GmailApi = 2
     }
 
     /// <summary>

@@ -67,9 +67,10 @@ namespace PelreBex
 									   LicenseMachineInvalid, LicenseExceededAllowedInstances,
 									   LicenseOffline, LicenseNotSet};
 		/// <summary>
-		/// Starts as LicenseOK until some other code assigns LicenseStatus.
+		/// Starts as LicenseInvalid, so nothing passes as licensed until the licence check assigns
+		/// LicenseStatus.
 		/// </summary>
-		protected static ELicenseState m_eLicenseStatus = ELicenseState.LicenseOK;
+		protected static ELicenseState m_eLicenseStatus = ELicenseState.LicenseInvalid;
 
 		public static SmtpSender smtpSender = null;
 		public static SoGraphMail soGraphMail = null;

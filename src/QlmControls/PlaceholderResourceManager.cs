@@ -1,3 +1,5 @@
+using System;
+using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Reflection;
@@ -30,6 +32,42 @@ namespace QlmControls
             try { text = base.GetString(name, culture); }
             catch (MissingManifestResourceException) { }
             return text ?? name;
+        }
+    }
+
+    /// <summary>
+    /// Resource manager of the designer code (InitializeComponent). Without the .resx files a
+    /// missing object is null (no icon or image), a missing string is its own name, and applying
+    /// the resources of a control leaves it as the designer code set it.
+    /// </summary>
+    internal class PlaceholderComponentResourceManager : ComponentResourceManager
+    {
+        public PlaceholderComponentResourceManager(Type type) : base(type)
+        {
+        }
+
+        public override object GetObject(string name) => GetObject(name, null);
+
+        public override object GetObject(string name, CultureInfo culture)
+        {
+            try { return base.GetObject(name, culture); }
+            catch (MissingManifestResourceException) { return null; }
+        }
+
+        public override string GetString(string name) => GetString(name, null);
+
+        public override string GetString(string name, CultureInfo culture)
+        {
+            string text = null;
+            try { text = base.GetString(name, culture); }
+            catch (MissingManifestResourceException) { }
+            return text ?? name;
+        }
+
+        public override void ApplyResources(object value, string objectName, CultureInfo culture)
+        {
+            try { base.ApplyResources(value, objectName, culture); }
+            catch (MissingManifestResourceException) { }
         }
     }
 }

@@ -560,6 +560,40 @@ namespace QlmControls
             Invalidate();
         }
 
+        /// <summary>
+        /// With IsToggle set, each click switches Active on or off.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool IsToggle { get; set; }
+
+        protected override void OnClick(EventArgs e)
+        {
+            if (this.IsToggle)
+            {
+                this.Active = !this.Active;
+            }
+            base.OnClick(e);
+        }
+
+        /// <summary>
+        /// Look settings the pop-up designers set (second gradient colour, icon side in pixels,
+        /// opacity when idle, stretched image, focus border); the button keeps them for its host.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Color GradientColor { get; set; } = Color.Empty;
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public int IconSize { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public double IdleOpacity { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool ImageStretch { get; set; }
+
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public bool ShowFocusBorder { get; set; }
+
         private void RaiseValueChanged(object sender, EventArgs e)
         {
             // Handlers are raised with the caller's sender and args, not with this control.

@@ -941,7 +941,7 @@ namespace QlmControls
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QlmExpressLicenseValidationControl));
+            System.ComponentModel.ComponentResourceManager resources = new PlaceholderComponentResourceManager(typeof(QlmExpressLicenseValidationControl));
             this.imageList1 = new System.Windows.Forms.ImageList(this.components);
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.pictureBox4 = new System.Windows.Forms.PictureBox();
@@ -1024,9 +1024,9 @@ namespace QlmControls
             // 
             // mainPanel
             // 
-            this.mainPanel.BackColor = SingletonHolder541.GetColor();
-            this.mainPanel.BackColor2 = SingletonHolder350.GetColor();
-            this.mainPanel.BorderColor = SingletonHolder537.GetColor();
+            this.mainPanel.BackColor = System.Drawing.Color.WhiteSmoke;
+            this.mainPanel.BackColor2 = System.Drawing.Color.Gainsboro;
+            this.mainPanel.BorderColor = System.Drawing.Color.White;
             this.mainPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.mainPanel.Controls.Add(this.headerPanel2);
             this.mainPanel.Controls.Add(this.groupBox2);
@@ -1042,16 +1042,16 @@ namespace QlmControls
             // 
             // headerPanel2
             // 
-            this.headerPanel2.BackColor = SingletonHolder537.GetColor();
-            this.headerPanel2.BackColor2 = SingletonHolder334.GetColor();
-            this.headerPanel2.BorderColor = SingletonHolder537.GetColor();
+            this.headerPanel2.BackColor = System.Drawing.Color.White;
+            this.headerPanel2.BackColor2 = System.Drawing.Color.LightSteelBlue;
+            this.headerPanel2.BorderColor = System.Drawing.Color.White;
             this.headerPanel2.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
             this.headerPanel2.Controls.Add(this.lblText2);
             this.headerPanel2.Controls.Add(this.pictureBox1);
             this.headerPanel2.CornerRadius = 8;
             this.headerPanel2.CornerCurveMode = CornerCurveMode.None;
             resources.ApplyResources(this.headerPanel2, StringTable.GetString2(181127));
-            this.headerPanel2.ForeColor = SingletonHolder054.GetColor();
+            this.headerPanel2.ForeColor = System.Drawing.Color.Black;
             this.headerPanel2.GradientMode = LinearGradientMode.Vertical;
             this.headerPanel2.Name = StringTable.GetString2(181127);
             // 

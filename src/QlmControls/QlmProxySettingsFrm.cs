@@ -215,7 +215,7 @@ namespace QlmControls
 
 		private void InitializeComponent()
 		{
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(QlmProxySettingsFrm));
+            ComponentResourceManager resources = new PlaceholderComponentResourceManager(typeof(QlmProxySettingsFrm));
             this.btnOk = new Button();
             this.btnCancel = new Button();
             this.panel1 = new GradientPanel();

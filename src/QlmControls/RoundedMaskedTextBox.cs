@@ -46,7 +46,7 @@ namespace QlmControls
       }
     }
 
-    private Color normalColor = Color.LightGray;
+    private Color normalColor = Color.LightSteelBlue;
     private Color highlightColor = Color.DodgerBlue;
     private int borderWidth = 2;
 
@@ -68,6 +68,9 @@ namespace QlmControls
       // This replaces the field's starting value of 2, so a new instance draws a 1 pixel border.
       this.borderWidth = 1;
       this.innerMaskedBox.GotFocus += new EventHandler(this.HandleInnerStateChanged);
+      // ForeColor reads the inner box's colour; the inner box gets its own before it is added,
+      // else it would ask this control back for it without end.
+      this.innerMaskedBox.ForeColor = SystemColors.WindowText;
       this.Controls.Add(this.innerMaskedBox);
       this.innerMaskedBox.LostFocus += new EventHandler(this.HandleInnerStateChanged);
       this.innerMaskedBox.TextAlign = HorizontalAlignment.Left;

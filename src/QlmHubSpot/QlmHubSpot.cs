@@ -138,13 +138,13 @@ namespace QlmHubSpot
             {
                 try
                 {
-                    QlmCustomerTransientData td = QlmCustomerTransientData.JsonDeserialize(td_value);
+                    QlmCustomerTransientData td = QlmCustomerTransientData.Deserialize(td_value);
                     if (td != null)
                     {
                         // Check if we should send this or not
                         if (string.Compare(td.ForwardingAllow, "Yes", true) == 0)
                         {
-                            foreach (KeyValuePair<string, string> pair in td.Values)
+                            foreach (KeyValuePair<string, string> pair in td.TransientProperties)
                             {
                                 PropertyInfo fieldInfo = GetField(fields, pair.Key);
                                 if (fieldInfo != null)

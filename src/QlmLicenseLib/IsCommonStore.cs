@@ -3,7 +3,6 @@ using System.IO;
 using System.Text;
 using System.Security.AccessControl;
 using System.Security.Principal;
-using XmlUtils;
 using System.Xml.XPath;
 using QlmLogging;
 namespace QlmLicenseLib
@@ -38,14 +37,14 @@ namespace QlmLicenseLib
         if (File.Exists(thefilename) == true)
         {
           String theContents = File.ReadAllText(thefilename, Encoding.UTF8);
-          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 90, ClassName + ".ReadData", "Successfully loaded the data in the file '" + thefilename + "'->" + theContents);
+          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 90, ClassName + ".ReadData", "Successfully loaded the data in the file '" + thefilename + "'->" + theContents);
           return theContents;
         }
-        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Warning, 95, ClassName + ".ReadData", "Could not find the file '" + thefilename + "'");
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Warning, 95, ClassName + ".ReadData", "Could not find the file '" + thefilename + "'");
       }
       catch (Exception Ex)
       {
-        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 5, ClassName + ".ReadData", Ex.Message);
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 5, ClassName + ".ReadData", Ex.Message);
       }
       return s;
     }
@@ -73,19 +72,19 @@ namespace QlmLicenseLib
         errorMessage = String.Concat(errorMessage, ErrorMessage);
         String thefilename = IsJoin(theStoreFolder, filename);
         String s = "Writing this Data '" + data + "' to the file: '" + thefilename + "'";
-        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 85, ClassName + ".WriteData", s);
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 85, ClassName + ".WriteData", s);
         errorMessage = String.Concat(errorMessage, s);
         try
         {
           System.IO.File.WriteAllText(thefilename, data, Encoding.UTF8);
           s = String.Format(StringTable.GetString2(59874), thefilename);
-          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 86, ClassName + ".WriteData", s);
+          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 86, ClassName + ".WriteData", s);
           errorMessage = String.Concat(errorMessage, s);
 
           // The file is already written at this point. Rights problems are logged and added to
           // errorMessage, but they do not make the method return false, because
           // AddAccessControlEntryFile catches its own exceptions.
-          if (OperatingSystem.IsWindows())
+          if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
           {
             try
             {
@@ -100,7 +99,7 @@ namespace QlmLicenseLib
               // This retry with Modify runs only when something outside the helper throws, such as
               // resolving the users group. An exception thrown again here goes to the catch below
               // and leaves the result false.
-              QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 11, ClassName + ".WriteData", Ex.Message);
+              Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 11, ClassName + ".WriteData", Ex.Message);
               errorMessage = String.Concat(errorMessage, Ex.Message);
               AddAccessControlEntryFile(thefilename, BuiltinUsersSid(),
                 FileSystemRights.Modify,
@@ -115,7 +114,7 @@ namespace QlmLicenseLib
         catch (Exception e1)
         {
           errorMessage = String.Concat(errorMessage, e1.Message);
-          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 10, ClassName + ".WriteData", e1.Message);
+          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 10, ClassName + ".WriteData", e1.Message);
         }
       }
       catch (Exception outerEx)
@@ -149,7 +148,7 @@ namespace QlmLicenseLib
       {
         // This replaces, rather than appends to, any folder message set above.
         errorMessage = Ex.Message;
-        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 25, ClassName + ".ClearData", Ex.Message);
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 25, ClassName + ".ClearData", Ex.Message);
       }
       return b;
     }
@@ -177,7 +176,7 @@ namespace QlmLicenseLib
       catch (Exception Ex)
       {
         errorMessage = String.Concat(errorMessage, Ex.Message);
-        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 15, ClassName + ".AddAccessControlEntryDirectory", Ex.Message);
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 15, ClassName + ".AddAccessControlEntryDirectory", Ex.Message);
       }
     }
 
@@ -202,7 +201,7 @@ namespace QlmLicenseLib
       catch (Exception Ex)
       {
         errorMessage = String.Concat(errorMessage, Ex.Message);
-        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 20, ClassName + ".AddAccessControlEntryFile", Ex.Message);
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 20, ClassName + ".AddAccessControlEntryFile", Ex.Message);
       }
     }
     /// <Summary>
@@ -225,7 +224,7 @@ namespace QlmLicenseLib
       String commonStorageFolder = string.Empty;
       // A folder beginning with "/" is treated as an absolute path and used as is, so it skips the
       // machine-wide data folder and the blank-to-underscore renaming.
-      if (folder.TStartsWith("/"))
+      if (folder.StartsWith("/"))
       {
         commonStorageFolder = folder; // support linux paths
       }
@@ -233,26 +232,26 @@ namespace QlmLicenseLib
       {
         String CommonAppFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData);
         if (Directory.Exists(CommonAppFolder))
-          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 71, ClassName + ".GetCommonStorageFolder", "The Common Folder:'" + CommonAppFolder + "' exists.");
+          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 71, ClassName + ".GetCommonStorageFolder", "The Common Folder:'" + CommonAppFolder + "' exists.");
         else
-          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Warning, 72, ClassName + ".GetCommonStorageFolder", "Caution, The Common Folder:'" + CommonAppFolder + "' does not exist. QT will attempt to create it.");
+          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Warning, 72, ClassName + ".GetCommonStorageFolder", "Caution, The Common Folder:'" + CommonAppFolder + "' does not exist. QT will attempt to create it.");
 
         // Blanks in the folder name become underscores, so "My App" and "My_App" resolve to the
         // same folder.
-        commonStorageFolder = CommonAppFolder.ConcatPath(folder.ReplaceBlanks('_'));
+        commonStorageFolder = Path.Combine(CommonAppFolder, folder.Replace(' ', '_'));
       }
       if (Directory.Exists(commonStorageFolder))
       {
         info = new DirectoryInfo(commonStorageFolder);
-        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 80, ClassName + ".GetCommonStorageFolder", "The Common Folder:'" + commonStorageFolder + "' exists.");
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 80, ClassName + ".GetCommonStorageFolder", "The Common Folder:'" + commonStorageFolder + "' exists.");
         // The users-group entry is added again on every call that finds the folder. This keeps the
         // folder usable by other accounts even if it was created before this code ran, or its
         // rights were later reset.
-        if (OperatingSystem.IsWindows())
+        if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
         {
           if (info != null)
           {
-            QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 82, ClassName + ".GetCommonStorageFolder", "Adding BuildinUsers Group to Folder:'" + commonStorageFolder + "'.");
+            Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 82, ClassName + ".GetCommonStorageFolder", "Adding BuildinUsers Group to Folder:'" + commonStorageFolder + "'.");
             AddAccessControlEntryDirectory(info, BuiltinUsersSid(), FileSystemRights.ListDirectory | FileSystemRights.CreateFiles | FileSystemRights.AppendData
                   | FileSystemRights.ReadExtendedAttributes | FileSystemRights.WriteExtendedAttributes | FileSystemRights.ExecuteFile |
               FileSystemRights.ReadAttributes | FileSystemRights.WriteAttributes | FileSystemRights.Delete
@@ -264,7 +263,7 @@ namespace QlmLicenseLib
       }
       else  // lets create the Direce
       {
-        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Warning, 75, ClassName + ".GetCommonStorageFolder", String.Format(StringTable.GetString2(58738), commonStorageFolder));
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Warning, 75, ClassName + ".GetCommonStorageFolder", String.Format(StringTable.GetString2(58738), commonStorageFolder));
         info = null;
         // In read mode nothing is created. The user folder replaces the common path only if it
         // already exists. Otherwise the absent common path is returned and the caller simply finds
@@ -283,7 +282,7 @@ namespace QlmLicenseLib
           }
           // info stays null after the fallback, so the users-group entry is only added to a folder
           // this call created in the common area.
-          if (OperatingSystem.IsWindows() && info != null)
+          if ((Environment.OSVersion.Platform == PlatformID.Win32NT) && info != null)
           {
             AddAccessControlEntryDirectory(info, BuiltinUsersSid(), FileSystemRights.ListDirectory | FileSystemRights.CreateFiles | FileSystemRights.AppendData
                 | FileSystemRights.ReadExtendedAttributes | FileSystemRights.WriteExtendedAttributes | FileSystemRights.ExecuteFile |
@@ -315,7 +314,7 @@ namespace QlmLicenseLib
       {
         // The buffer size of 1 and DeleteOnClose make the probe file vanish when disposed, leaving
         // the directory unchanged. The random name avoids clashing with existing files.
-        using (var fs = File.Create(dirPath.ConcatPath(Path.GetRandomFileName()), 1, FileOptions.DeleteOnClose))
+        using (var fs = File.Create(Path.Combine(dirPath, Path.GetRandomFileName()), 1, FileOptions.DeleteOnClose))
         { }
 
         return true;
@@ -344,47 +343,47 @@ namespace QlmLicenseLib
       String str2 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile);
       // The subfolder is appended only when a name is given. An empty name checks the profile
       // folder itself.
-      if (folder.TLength() > 0)
+      if (folder.Length > 0)
       {
-        str2 = str2.ConcatPath(folder.ReplaceBlanks('_'));
+        str2 = Path.Combine(str2, folder.Replace(' ', '_'));
       }
       if (Directory.Exists(str2))
       {
-        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 35, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 35, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
       }
       else
       {
-        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 40, ClassName + ".GetUserStorageFolder", "Checking if folder '" + str2 + "' Exists.");
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 40, ClassName + ".GetUserStorageFolder", "Checking if folder '" + str2 + "' Exists.");
         str2 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
         if (String.IsNullOrEmpty(str2))
         {
           // DoNotVerify returns the path even if the directory doesn't exist yet. That allows it
           // to be created below.
-          if (!ExecutionState.TheExecutionState.IsRunningUnderMonoSystem())
+          if (!(Type.GetType("Mono.Runtime") != null))
           {
             str2 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.DoNotVerify);
             if (String.IsNullOrEmpty(str2))
             {
               // A ":" is appended to the Mono base folder before the subfolder is added.
-              str2 = String.Concat(ExecutionState.TheExecutionState.GetMonoApplicationDataBaseFolder(), ":");
-              QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 43, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+              str2 = String.Concat(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), ":");
+              Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 43, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
             }
             else
             {
-              QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 44, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+              Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 44, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
             }
           }
         }
         if (!String.IsNullOrEmpty(str2))
         {
-          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 41, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
-          str2 = str2.ConcatPath(folder.ReplaceBlanks('_'));
+          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 41, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+          str2 = Path.Combine(str2, folder.Replace(' ', '_'));
         }
         else
         {
           // str2 is empty here, so CreateDirectory below throws and the failure ends up in
           // errorMessage.
-          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Information, 42, ClassName + ".GetUserStorageFolder", "User Folder Does not exists, falling back.'");
+          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 42, ClassName + ".GetUserStorageFolder", "User Folder Does not exists, falling back.'");
         }
       }
 
@@ -398,7 +397,7 @@ namespace QlmLicenseLib
         }
         catch (Exception e1)
         {
-          QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 65, ClassName + ".GetUserStorageFolder", "User folder '" + str2 + "' creation failed, error=" + e1.Message);
+          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 65, ClassName + ".GetUserStorageFolder", "User folder '" + str2 + "' creation failed, error=" + e1.Message);
           errorMessage = String.Concat(errorMessage, e1.Message);
         }
       }
@@ -411,7 +410,7 @@ namespace QlmLicenseLib
     {
       // Blanks in the file name become underscores, as the folder names do. For example, "Trial
       // Cache.xml" is stored as "Trial_Cache.xml".
-      return folder.ConcatPath(filename.ReplaceBlanks('_'));
+      return Path.Combine(folder, filename.Replace(' ', '_'));
     }
   }
   #endregion 

@@ -36,7 +36,7 @@ namespace QlmLicenseLib
 					// Messages are appended, so when both scopes fail the machine message follows
 					// the user message in one string.
 					errorMessage = string.Concat(errorMessage, string.Concat("Unable to get IsolatedStorage in User scope: ", ex.Message));
-					QlmLicense.LogEvent(1, 5, str, errorMessage);
+					Utils.DebugLog(1, 5, str, errorMessage);
 					userLevelResult = false;
 				}
 			}
@@ -50,7 +50,7 @@ namespace QlmLicenseLib
 				catch (Exception ex2)
 				{
 					errorMessage = string.Concat(errorMessage, string.Concat("Unable to get IsolatedStorage in Machine scope: ", ex2.Message));
-					QlmLicense.LogEvent(1, 10, str, errorMessage);
+					Utils.DebugLog(1, 10, str, errorMessage);
 					machineLevelResult = false;
 				}
 			}
@@ -69,7 +69,7 @@ namespace QlmLicenseLib
 					name,
 					dataLength
 				});
-				QlmLicense.LogEvent(1, 95, "IsStore", message);
+				Utils.DebugLog(1, 95, "IsStore", message);
 				// The message itself is passed as the parameter name, so it shows up in the
 				// exception text.
 				throw new ArgumentNullException(message);
@@ -81,7 +81,7 @@ namespace QlmLicenseLib
 				isoStore.Scope
 			};
 			string message2 = string.Format("IsStore.StoreData({0}, data<-[{1} chars],storeScope<-{2})", args);
-			QlmLicense.LogEvent(4, 100, str, message2);
+			Utils.DebugLog(4, 100, str, message2);
 			// FileMode.CreateNew below throws if the file already exists, so any existing copy is
 			// deleted first. The name match ignores case.
 			string[] files = isoStore.GetFileNames(name);
@@ -102,7 +102,7 @@ namespace QlmLicenseLib
 						text,
 						ex.Message
 					});
-					QlmLicense.LogEvent(1, 15, str, text2);
+					Utils.DebugLog(1, 15, str, text2);
 				}
 			}
 			try
@@ -116,12 +116,12 @@ namespace QlmLicenseLib
 						dataLength,
 						isoStore.Scope
 					});
-					QlmLicense.LogEvent(4, 105, str, text3);
+					Utils.DebugLog(4, 105, str, text3);
 				}
 			}
 			catch (Exception ex2)
 			{
-				QlmLicense.LogEvent(1, 20, str, ex2.Message);
+				Utils.DebugLog(1, 20, str, ex2.Message);
 				// The exception is rethrown so that WriteData marks this scope as failed.
 				throw;
 			}
@@ -145,7 +145,7 @@ namespace QlmLicenseLib
 				if (string.IsNullOrEmpty(name))
 				{
 					result = string.Empty;
-					QlmLicense.LogEvent(1, 75, "IsStore", "name is null or empty string, cannot read");
+					Utils.DebugLog(1, 75, "IsStore", "name is null or empty string, cannot read");
 				}
 				else
 				{
@@ -177,7 +177,7 @@ namespace QlmLicenseLib
 						}
 						catch (Exception ex)
 						{
-							QlmLicense.LogEvent(1, 25, "IsStore", ex.Message);
+							Utils.DebugLog(1, 25, "IsStore", ex.Message);
 						}
 					}
 					if (string.IsNullOrEmpty(result) && readPreviousVersionKeys)
@@ -210,7 +210,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex2)
 			{
-				QlmLicense.LogEvent(1, 30, "IsStore", ex2.Message);
+				Utils.DebugLog(1, 30, "IsStore", ex2.Message);
 			}
 			return result;
 		}
@@ -245,7 +245,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex)
 			{
-				QlmLicense.LogEvent(1, 135, "IsStore", ex.Message);
+				Utils.DebugLog(1, 135, "IsStore", ex.Message);
 			}
 			return result;
 		}
@@ -298,7 +298,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex)
 			{
-				QlmLicense.LogEvent(1, 145, "IsStore", ex.Message);
+				Utils.DebugLog(1, 145, "IsStore", ex.Message);
 			}
 		}
 
@@ -318,7 +318,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex)
 			{
-				QlmLicense.LogEvent(1, 140, "IsStore", ex.Message);
+				Utils.DebugLog(1, 140, "IsStore", ex.Message);
 			}
 			return result;
 		}
@@ -346,7 +346,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex)
 			{
-				QlmLicense.LogEvent(2, 155, "IsStore", ex.Message);
+				Utils.DebugLog(2, 155, "IsStore", ex.Message);
 			}
 			return result;
 		}
@@ -368,7 +368,7 @@ namespace QlmLicenseLib
 						using (StreamReader streamReader = new StreamReader(new IsolatedStorageFileStream(name, FileMode.Open, FileAccess.Read, isoStore)))
 						{
 							text = streamReader.ReadToEnd();
-							QlmLicense.LogEvent(4, 130, "IsStore", string.Format("found key ({0}), value ({1} chars) in store {2}", new object[]
+							Utils.DebugLog(4, 130, "IsStore", string.Format("found key ({0}), value ({1} chars) in store {2}", new object[]
 							{
 								name,
 								text.Length,
@@ -378,7 +378,7 @@ namespace QlmLicenseLib
 					}
 					else
 					{
-						QlmLicense.LogEvent(4, 85, "IsStore", string.Format("no key ({0}) found in store {1}", new object[]
+						Utils.DebugLog(4, 85, "IsStore", string.Format("no key ({0}) found in store {1}", new object[]
 						{
 							name,
 							isoStore.Scope
@@ -387,12 +387,12 @@ namespace QlmLicenseLib
 				}
 				else
 				{
-					QlmLicense.LogEvent(1, 80, "IsStore", "IsolatedStorage is null, cannot read data");
+					Utils.DebugLog(1, 80, "IsStore", "IsolatedStorage is null, cannot read data");
 				}
 			}
 			catch (Exception ex)
 			{
-				QlmLicense.LogEvent(1, 35, "IsStore", ex.Message);
+				Utils.DebugLog(1, 35, "IsStore", ex.Message);
 			}
 			return text;
 		}
@@ -422,7 +422,7 @@ namespace QlmLicenseLib
 					}
 					catch (Exception ex)
 					{
-						QlmLicense.LogEvent(1, 40, "IsStore", ex.Message);
+						Utils.DebugLog(1, 40, "IsStore", ex.Message);
 					}
 				}
 				if (files.GetLength(0) == 0)
@@ -436,7 +436,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex2)
 			{
-				QlmLicense.LogEvent(1, 45, "IsStore", ex2.Message);
+				Utils.DebugLog(1, 45, "IsStore", ex2.Message);
 			}
 			return text;
 		}
@@ -484,7 +484,7 @@ namespace QlmLicenseLib
 					}
 					catch (Exception ex)
 					{
-						QlmLicense.LogEvent(1, 50, "IsStore", ex.Message);
+						Utils.DebugLog(1, 50, "IsStore", ex.Message);
 					}
 				}
 				// Legacy key files are removed even when the store removals above failed.
@@ -492,7 +492,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex2)
 			{
-				QlmLicense.LogEvent(1, 55, "IsStore", ex2.Message);
+				Utils.DebugLog(1, 55, "IsStore", ex2.Message);
 			}
 			return result;
 		}
@@ -521,19 +521,19 @@ namespace QlmLicenseLib
 					{
 						errorMessage = string.Concat(errorMessage, ex.Message);
 						result = false;
-						QlmLicense.LogEvent(1, 60, "IsStore", ex.Message);
+						Utils.DebugLog(1, 60, "IsStore", ex.Message);
 					}
 				}
 			}
 			catch (DirectoryNotFoundException ex2)
 			{
-				QlmLicense.LogEvent(1, 65, "IsStore", ex2.Message);
+				Utils.DebugLog(1, 65, "IsStore", ex2.Message);
 				result = true;
 			}
 			catch (Exception ex3)
 			{
 				errorMessage = string.Concat(errorMessage, ex3.Message);
-				QlmLicense.LogEvent(1, 65, "IsStore", ex3.Message);
+				Utils.DebugLog(1, 65, "IsStore", ex3.Message);
 				result = false;
 			}
 			return result;
@@ -550,13 +550,13 @@ namespace QlmLicenseLib
 				if (result == null)
 				{
 					string message2 = string.Format("IsolatedStorageUserStore is null, cannot store data.");
-					QlmLicense.LogEvent(1, 120, message, message2);
+					Utils.DebugLog(1, 120, message, message2);
 				}
 			}
 			catch (Exception ex)
 			{
 				string message2 = string.Concat("IsStore::GetUserIsoStore - exception occurred\nException: ", ex.Message);
-				QlmLicense.LogEvent(1, 125, message, message2);
+				Utils.DebugLog(1, 125, message, message2);
 			}
 			return result;
 		}
@@ -571,13 +571,13 @@ namespace QlmLicenseLib
 				if (result == null)
 				{
 					string message2 = string.Format("IsolatedStorageMachine is null, cannot read data.");
-					QlmLicense.LogEvent(1, 110, message, message2);
+					Utils.DebugLog(1, 110, message, message2);
 				}
 			}
 			catch (Exception ex)
 			{
 				string message2 = string.Concat("IsStore::GetMachineIsoStore - exception occurred \nException: ", ex.Message);
-				QlmLicense.LogEvent(1, 115, message, message2);
+				Utils.DebugLog(1, 115, message, message2);
 			}
 			return result;
 		}
@@ -609,7 +609,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex)
 			{
-				QlmLicense.LogEvent(1, 70, "IsStore", ex.Message);
+				Utils.DebugLog(1, 70, "IsStore", ex.Message);
 			}
 			return null;
 		}
@@ -638,7 +638,7 @@ namespace QlmLicenseLib
 
 		private static void WriteIsoStoreLog(string msg, int eventID)
 		{
-			QlmLicense.LogEvent(4, eventID, "LogStore", msg);
+			Utils.DebugLog(4, eventID, "LogStore", msg);
 		}
 
 		private const string thisClass = "IsStore";

@@ -492,7 +492,7 @@ namespace QlmLicenseLib
                     // Only lines that changed are reported, each with a timestamp and the original
                     // line text.
                     if (isChanged)
-                        errorMessage += $"\n\n{HelpIs.TimeLN("f")}: Ошибка формата в строке: {line}";
+                        errorMessage += $"\n\n{DateTime.Now.ToString("f")}: Ошибка формата в строке: {line}";
                     // Write the cleaned line to the output file
                     writer.WriteLine(cleanedLine);
                 }

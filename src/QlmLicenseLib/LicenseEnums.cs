@@ -124,7 +124,8 @@ namespace QlmLicenseLib
     {
         None = 0,
         PC = 1,
-        VM = 2
+        VM = 2,
+        TerminalServer = 3
     }
     [ComVisible(true)]
     [Guid("9B9B6AA0-9995-401D-BDAB-46F519EADFA9")]
@@ -399,7 +400,9 @@ namespace QlmLicenseLib
         EKeyMachineInvalid = 256,
         EKeyNeedsActivation = 512,
         EKeyExceededAllowedInstances = 1024,
-        EKeyRevoked = 2048
+        EKeyRevoked = 2048,
+        EKeyMaintenancePlanNotAllowed = 4096,
+        EKeyTrialNotAllowed = 8192
     }
 
 
@@ -611,6 +614,19 @@ namespace QlmLicenseLib
         ENone = 1,
         QlmAes_128 = 2,
         QlmAes_256 = 3
+    }
+
+    /// <summary>
+    /// Order states written without the leading E; values equal those of EOrderStatus.
+    /// </summary>
+    public enum OrderStatus
+    {
+        None = 0, Undefined = 0,
+        InProgress = 1,
+        Completed = 2, Complete = 2,
+        Upgraded = 4,
+        Released = 8,
+        Archived = 16
     }
 
     /// <summary>

@@ -50,7 +50,7 @@ public class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
     /// <summary>
     /// A bit set of ELicenseStatus flags, tested through IsTrue.
     /// </summary>
-    private int licenseStatus = (int)ELicenseStatus.Valid;
+    private int licenseStatus = (int)ELicenseStatus.EKeyPermanent;
     private int duration = -1;
     private DateTime expiryDate = DateTime.MinValue;
     private DateTime newExpiryDate = DateTime.MinValue;
@@ -527,7 +527,7 @@ public class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
             {
                 returnStatus = ReturnStatus.Error;
             }
-            else if (IsTrue(licenseStatus, (int)ELicenseStatus.KeyIsPending))
+            else if (IsTrue(licenseStatus, (int)ELicenseStatus.EKeyNeedsActivation))
             {
                 returnStatus = ReturnStatus.Success;
             }
@@ -571,10 +571,10 @@ public class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
         }
         else if (string.Compare(computerID, registeredComputerID, ignoreCase: true) != 0)
         {
-            licenseStatus = (int)ELicenseStatus.WAIT;
+            licenseStatus = (int)ELicenseStatus.EKeyMachineInvalid;
             result = false;
         }
-        else if (IsTrue(licenseStatus, (int)ELicenseStatus.KeyIsExpired))
+        else if (IsTrue(licenseStatus, (int)ELicenseStatus.EKeyExpired))
         {
             DateTime serverDate = DateTime.Now;
             // Days are rounded away from zero before the sign test. An expiry exactly 12 hours ago
@@ -592,7 +592,7 @@ public class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
                 result = true;
             }
         }
-        else if (IsTrue(licenseStatus, (int)ELicenseStatus.KeyIsPending))
+        else if (IsTrue(licenseStatus, (int)ELicenseStatus.EKeyNeedsActivation))
         {
             result = true;
         }
@@ -613,11 +613,11 @@ public class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
         // Because of the two-way containment test, a status of 0 matches every flag listed here,
         // so IsKeyValid(0) returns false. Any status that contains one of these five flags, or is
         // contained in one, counts as not valid.
-        if (IsTrue(_status, (int)ELicenseStatus.RevokedKey) ||
-            IsTrue(_status, (int)ELicenseStatus.MaintenancePlanNotAllowed) ||
-            IsTrue(_status, (int)ELicenseStatus.TrialNotAllowed) ||
-            IsTrue(_status, (int)ELicenseStatus.TrialExpired) ||
-            IsTrue(_status, (int)ELicenseStatus.IllegalLicense))
+        if (IsTrue(_status, (int)ELicenseStatus.EKeyRevoked) ||
+            IsTrue(_status, (int)ELicenseStatus.EKeyMaintenancePlanNotAllowed) ||
+            IsTrue(_status, (int)ELicenseStatus.EKeyTrialNotAllowed) ||
+            IsTrue(_status, (int)ELicenseStatus.EKeyExpired) ||
+            IsTrue(_status, (int)ELicenseStatus.EKeyInvalid))
         {
             result = false;
         }

@@ -44,20 +44,20 @@ namespace QlmLicenseLib
             string text;
             if (!string.IsNullOrEmpty(overrideKeyStoreRegistry))
             {
-                text = PathCombiner.Combine(overrideKeyStoreRegistry, name);
+                text = string.Concat(overrideKeyStoreRegistry, "\\", name);
             }
             else
             {
-                text = PathCombiner.Combine(StringTable.GetString2(624291), name);
+                text = string.Concat(StringTable.GetString2(624291), "\\", name);
             }
             // The fixed leaf is appended after the product name. Every other method builds the
             // same full path, so they all look at the same key.
-            text = PathCombiner.Combine(text, StringTable.GetString2(624271));
+            text = string.Concat(text, "\\", StringTable.GetString2(624271));
             if ((a & EStoreKeysOptions.EStoreKeysPerUser) == EStoreKeysOptions.EStoreKeysPerUser)
             {
                 try
                 {
-                    if (!RegistryValueWriter.SetValue(Microsoft.Win32.Registry.CurrentUser, text, "", data))
+                    if (!SetRegistryValue(Microsoft.Win32.Registry.CurrentUser, text, "", data))
                     {
                         // A failed plain write is only logged. The 32-bit or 64-bit view write
                         // below still runs and can still set the level flag.
@@ -69,11 +69,11 @@ namespace QlmLicenseLib
                     }
                     // Runs after the write whether or not it succeeded. Any exception it throws
                     // falls to the outer catch, which clears userLevelResult.
-                    RegistryKeyOpener2.OpenKey(Microsoft.Win32.Registry.CurrentUser, text);
+                    Microsoft.Win32.Registry.CurrentUser.OpenSubKey(text)?.Dispose();
                     // A 64-bit process writes the extra 32-bit view copy only when
                     // write32BitEntries asks for it. Any other process always writes the explicit
                     // 64-bit view.
-                    if (SingletonHolder4935.Is64BitProcess())
+                    if (Is64BitProcessCheck())
                     {
                         if (write32BitEntries)
                         {
@@ -83,13 +83,13 @@ namespace QlmLicenseLib
                                 // With an override root, part of the path is swapped before
                                 // writing to the 32-bit view. Without one, the same path is used
                                 // as is.
-                                value = SingletonHolder433.Replace(text, StringTable.GetString2(624210), StringTable.GetString2(624203));
+                                value = text.Replace(StringTable.GetString2(624210), StringTable.GetString2(624203));
                             }
                             else
                             {
                                 value = text;
                             }
-                            if (!SingletonHolder4945.SetRegistryValueInHive(RegHive.HKEY_CURRENT_USER, value, RegSAM.WOW64_32Key, "", data))
+                            if (!NativeRegistry.WriteValue(RegHive.HKEY_CURRENT_USER, value, RegSAM.WOW64_32Key, "", data))
                             {
                                 errorMessage += string.Format(StringTable.GetString2(624176), value, data);
                                 LogEvent(errorMessage, value, overrideKeyStoreRegistry, 235);
@@ -107,7 +107,7 @@ namespace QlmLicenseLib
                         // set.
                         try
                         {
-                            if (!SingletonHolder4945.SetRegistryValueInHive(RegHive.HKEY_CURRENT_USER, text, RegSAM.WOW64_64Key, "", data))
+                            if (!NativeRegistry.WriteValue(RegHive.HKEY_CURRENT_USER, text, RegSAM.WOW64_64Key, "", data))
                             {
                                 LogEvent(StringTable.GetString2(624628), text, overrideKeyStoreRegistry, 240);
                             }
@@ -137,7 +137,7 @@ namespace QlmLicenseLib
             {
                 try
                 {
-                    if (!RegistryValueWriter.SetValue(Microsoft.Win32.Registry.LocalMachine, text, "", data))
+                    if (!SetRegistryValue(Microsoft.Win32.Registry.LocalMachine, text, "", data))
                     {
                         LogEvent(StringTable.GetString2(629639), text, overrideKeyStoreRegistry, 250);
                     }
@@ -145,20 +145,20 @@ namespace QlmLicenseLib
                     {
                         machineLevelResult |= result;
                     }
-                    if (SingletonHolder4935.Is64BitProcess())
+                    if (Is64BitProcessCheck())
                     {
                         if (write32BitEntries)
                         {
                             string value2;
                             if (!string.IsNullOrEmpty(overrideKeyStoreRegistry))
                             {
-                                value2 = SingletonHolder433.Replace(text, StringTable.GetString2(624210), StringTable.GetString2(624203));
+                                value2 = text.Replace(StringTable.GetString2(624210), StringTable.GetString2(624203));
                             }
                             else
                             {
                                 value2 = text;
                             }
-                            if (!SingletonHolder4945.SetRegistryValueInHive(RegHive.HKEY_LOCAL_MACHINE, value2, RegSAM.WOW64_32Key, "", data))
+                            if (!NativeRegistry.WriteValue(RegHive.HKEY_LOCAL_MACHINE, value2, RegSAM.WOW64_32Key, "", data))
                             {
                                 // The message is built from text, but the event logs value2. The
                                 // two differ only when an override root is given.
@@ -175,7 +175,7 @@ namespace QlmLicenseLib
                     {
                         try
                         {
-                            if (!SingletonHolder4945.SetRegistryValueInHive(RegHive.HKEY_LOCAL_MACHINE, text, RegSAM.WOW64_64Key, "", data))
+                            if (!NativeRegistry.WriteValue(RegHive.HKEY_LOCAL_MACHINE, text, RegSAM.WOW64_64Key, "", data))
                             {
                                 LogEvent(StringTable.GetString2(629529), text, overrideKeyStoreRegistry, 260);
                             }
@@ -218,25 +218,25 @@ namespace QlmLicenseLib
             string text;
             if (!string.IsNullOrEmpty(overrideKeyStoreRegistry))
             {
-                text = PathCombiner.Combine(overrideKeyStoreRegistry, name);
+                text = string.Concat(overrideKeyStoreRegistry, "\\", name);
             }
             else
             {
-                text = PathCombiner.Combine(StringTable.GetString2(628288), name);
+                text = string.Concat(StringTable.GetString2(628288), "\\", name);
             }
-            text = PathCombiner.Combine(text, StringTable.GetString2(628279));
+            text = string.Concat(text, "\\", StringTable.GetString2(628279));
             if ((a & EStoreKeysOptions.EStoreKeysPerUser) == EStoreKeysOptions.EStoreKeysPerUser)
             {
                 try
                 {
                     // If this throws, the 32-bit view write on the next line is skipped for this
                     // level.
-                    RegistryValueWriter.SetValue(Microsoft.Win32.Registry.CurrentUser, text, "", data);
-                    SingletonHolder4945.SetRegistryValueInHive(RegHive.HKEY_CURRENT_USER, text, RegSAM.WOW64_32Key, "", data);
+                    SetRegistryValue(Microsoft.Win32.Registry.CurrentUser, text, "", data);
+                    NativeRegistry.WriteValue(RegHive.HKEY_CURRENT_USER, text, RegSAM.WOW64_32Key, "", data);
                 }
                 catch (System.Exception)
                 {
-                    errorMessage += MessageFormatter.Format(StringTable.GetString2(628257), System.ReadOnlySpan<object>.Empty);
+                    errorMessage += StringTable.GetString2(628257);
                     userLevelResult = false;
                     result = false;
                 }
@@ -245,8 +245,8 @@ namespace QlmLicenseLib
             {
                 try
                 {
-                    RegistryValueWriter.SetValue(Microsoft.Win32.Registry.LocalMachine, text, "", data);
-                    SingletonHolder4945.SetRegistryValueInHive(RegHive.HKEY_LOCAL_MACHINE, text, RegSAM.WOW64_32Key, "", data);
+                    SetRegistryValue(Microsoft.Win32.Registry.LocalMachine, text, "", data);
+                    NativeRegistry.WriteValue(RegHive.HKEY_LOCAL_MACHINE, text, RegSAM.WOW64_32Key, "", data);
                 }
                 catch (System.Exception ex2)
                 {
@@ -263,14 +263,14 @@ namespace QlmLicenseLib
         /// </summary>
         public static string GetLicenseKey(string name, string overrideKeyStoreRegistry)
         {
-            return SingletonHolder4955.GetStoredLicenseKey(name, false, overrideKeyStoreRegistry);
+            return FindLicenseKey(name, false, overrideKeyStoreRegistry);
         }
 
         /// <summary>
         /// Looks for the key level by level, stopping at the first non-empty value. With
         /// favorMachineLevelLicenseKey the order is: machine registry, a machine-level reader, user
         /// registry, then a user-level reader. Without it, user comes first and machine second.
-        /// Which reader is used depends on SingletonHolder4965.IsEnabled(). The event numbers tell
+        /// Which reader is used depends on Is64BitProcessCheck(). The event numbers tell
         /// apart which step missed or hit. Returns an empty string when nothing is found.
         /// </summary>
         public static string FindLicenseKey(string name, bool favorMachineLevelLicenseKey, string overrideKeyStoreRegistry)
@@ -281,46 +281,46 @@ namespace QlmLicenseLib
             {
                 if (string.IsNullOrEmpty(overrideKeyStoreRegistry))
                 {
-                    regPath = PathCombiner.Combine(StringTable.GetString2(627966), name);
+                    regPath = string.Concat(StringTable.GetString2(627966), "\\", name);
                 }
                 else
                 {
-                    regPath = PathCombiner.Combine(overrideKeyStoreRegistry, name);
+                    regPath = string.Concat(overrideKeyStoreRegistry, "\\", name);
                 }
-                regPath = PathCombiner.Combine(regPath, StringTable.GetString2(627772));
+                regPath = string.Concat(regPath, "\\", StringTable.GetString2(627772));
                 if (favorMachineLevelLicenseKey)
                 {
                     // An empty value and a missing key are treated the same, and both move on to
                     // the next source.
-                    licenseKey = RegistryValueReader.GetValue(Microsoft.Win32.Registry.LocalMachine, regPath, "");
+                    licenseKey = (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPath)?.GetValue("") as string ?? string.Empty);
                     if (string.IsNullOrEmpty(licenseKey))
                     {
                         LogEvent(StringTable.GetString2(627766), regPath, overrideKeyStoreRegistry, 5);
-                        if (SingletonHolder4965.IsEnabled())
+                        if (Is64BitProcessCheck())
                         {
                             LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 10);
-                            licenseKey = SingletonHolder4975.ReadLicenseKey(name, true, overrideKeyStoreRegistry);
+                            licenseKey = ReadLicenseKeyFrom32BitView(name, true, overrideKeyStoreRegistry);
                         }
                         else
                         {
                             LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 130);
-                            licenseKey = SingletonHolder4985.ReadLicenseKey(name, true, overrideKeyStoreRegistry);
+                            licenseKey = ReadLicenseKeyFrom64BitView(name, true, overrideKeyStoreRegistry);
                         }
                         if (string.IsNullOrEmpty(licenseKey))
                         {
-                            licenseKey = RegistryValueReader.GetValue(Microsoft.Win32.Registry.CurrentUser, regPath, "");
+                            licenseKey = (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regPath)?.GetValue("") as string ?? string.Empty);
                             if (string.IsNullOrEmpty(licenseKey))
                             {
                                 LogEvent(StringTable.GetString2(627976), regPath, overrideKeyStoreRegistry, 15);
-                                if (SingletonHolder4965.IsEnabled())
+                                if (Is64BitProcessCheck())
                                 {
                                     LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 20);
-                                    licenseKey = SingletonHolder4975.ReadLicenseKey(name, false, overrideKeyStoreRegistry);
+                                    licenseKey = ReadLicenseKeyFrom32BitView(name, false, overrideKeyStoreRegistry);
                                 }
                                 else
                                 {
                                     LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 130);
-                                    licenseKey = SingletonHolder4985.ReadLicenseKey(name, false, overrideKeyStoreRegistry);
+                                    licenseKey = ReadLicenseKeyFrom64BitView(name, false, overrideKeyStoreRegistry);
                                 }
                             }
                             else
@@ -336,35 +336,35 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    licenseKey = RegistryValueReader.GetValue(Microsoft.Win32.Registry.CurrentUser, regPath, "");
+                    licenseKey = (Microsoft.Win32.Registry.CurrentUser.OpenSubKey(regPath)?.GetValue("") as string ?? string.Empty);
                     if (string.IsNullOrEmpty(licenseKey))
                     {
                         LogEvent(StringTable.GetString2(627976), regPath, overrideKeyStoreRegistry, 35);
-                        if (SingletonHolder4965.IsEnabled())
+                        if (Is64BitProcessCheck())
                         {
                             LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 40);
-                            licenseKey = SingletonHolder4975.ReadLicenseKey(name, false, overrideKeyStoreRegistry);
+                            licenseKey = ReadLicenseKeyFrom32BitView(name, false, overrideKeyStoreRegistry);
                         }
                         else
                         {
                             LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 135);
-                            licenseKey = SingletonHolder4985.ReadLicenseKey(name, false, overrideKeyStoreRegistry);
+                            licenseKey = ReadLicenseKeyFrom64BitView(name, false, overrideKeyStoreRegistry);
                         }
                         if (string.IsNullOrEmpty(licenseKey))
                         {
-                            licenseKey = RegistryValueReader.GetValue(Microsoft.Win32.Registry.LocalMachine, regPath, "");
+                            licenseKey = (Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regPath)?.GetValue("") as string ?? string.Empty);
                             if (string.IsNullOrEmpty(licenseKey))
                             {
                                 LogEvent(StringTable.GetString2(627766), regPath, overrideKeyStoreRegistry, 45);
-                                if (SingletonHolder4965.IsEnabled())
+                                if (Is64BitProcessCheck())
                                 {
                                     LogEvent(StringTable.GetString2(628197), regPath, overrideKeyStoreRegistry, 50);
-                                    licenseKey = SingletonHolder4975.ReadLicenseKey(name, true, overrideKeyStoreRegistry);
+                                    licenseKey = ReadLicenseKeyFrom32BitView(name, true, overrideKeyStoreRegistry);
                                 }
                                 else
                                 {
                                     LogEvent(StringTable.GetString2(628049), regPath, overrideKeyStoreRegistry, 140);
-                                    licenseKey = SingletonHolder4985.ReadLicenseKey(name, true, overrideKeyStoreRegistry);
+                                    licenseKey = ReadLicenseKeyFrom64BitView(name, true, overrideKeyStoreRegistry);
                                 }
                             }
                             else
@@ -383,18 +383,18 @@ namespace QlmLicenseLib
             {
             }
             // A last attempt through a further reader, made only when the search found nothing and
-            // IsEnabled() is true. It is handed the caller's preference unchanged.
-            if (string.IsNullOrEmpty(licenseKey) && SingletonHolder4965.IsEnabled())
+            // the process is 64-bit. It is handed the caller's preference unchanged.
+            if (string.IsNullOrEmpty(licenseKey) && Is64BitProcessCheck())
             {
                 LogEvent(StringTable.GetString2(628197), "", overrideKeyStoreRegistry, 66);
-                licenseKey = SingletonHolder4995.ReadLicenseKey(name, favorMachineLevelLicenseKey, overrideKeyStoreRegistry);
+                licenseKey = DiagnoseLicenseKey(name, favorMachineLevelLicenseKey, overrideKeyStoreRegistry);
             }
             return licenseKey;
         }
 
         /// <summary>
         /// Like FindLicenseKey but read-only and registry-only. It reads the two hives in the
-        /// preferred order through SingletonHolder5005 and logs each miss or hit. Key values are
+        /// preferred order through NativeRegistry and logs each miss or hit. Key values are
         /// masked to their last four characters before they reach the log. Exceptions are
         /// swallowed, and the result is whatever was found, or empty.
         /// </summary>
@@ -406,20 +406,20 @@ namespace QlmLicenseLib
                 string licenseRegPath;
                 if (!string.IsNullOrEmpty(overrideKeyStoreRegistry))
                 {
-                    licenseRegPath = PathCombiner.Combine(overrideKeyStoreRegistry, name);
+                    licenseRegPath = string.Concat(overrideKeyStoreRegistry, "\\", name);
                 }
                 else
                 {
-                    licenseRegPath = PathCombiner.Combine(StringTable.GetString2(633449), name);
+                    licenseRegPath = string.Concat(StringTable.GetString2(633449), "\\", name);
                 }
-                licenseRegPath = PathCombiner.Combine(licenseRegPath, StringTable.GetString2(632365));
+                licenseRegPath = string.Concat(licenseRegPath, "\\", StringTable.GetString2(632365));
                 if (favorMachineLevelLicenseKey)
                 {
-                    licenseKey = SingletonHolder5005.GetRegistryValueInHive(RegHive.HKEY_LOCAL_MACHINE, licenseRegPath, "");
+                    licenseKey = NativeRegistry.ReadValue64Bit(RegHive.HKEY_LOCAL_MACHINE, licenseRegPath, "");
                     if (string.IsNullOrEmpty(licenseKey))
                     {
                         LogEvent(StringTable.GetString2(632336), licenseRegPath, overrideKeyStoreRegistry, 65);
-                        licenseKey = SingletonHolder5005.GetRegistryValueInHive(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
+                        licenseKey = NativeRegistry.ReadValue64Bit(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
                         if (string.IsNullOrEmpty(licenseKey))
                         {
                             LogEvent(StringTable.GetString2(632793), licenseRegPath, overrideKeyStoreRegistry, 70);
@@ -440,11 +440,11 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    licenseKey = SingletonHolder5005.GetRegistryValueInHive(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
+                    licenseKey = NativeRegistry.ReadValue64Bit(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
                     if (string.IsNullOrEmpty(licenseKey))
                     {
                         LogEvent(StringTable.GetString2(632014), licenseRegPath, overrideKeyStoreRegistry, 85);
-                        licenseKey = SingletonHolder5005.GetRegistryValueInHive(RegHive.HKEY_LOCAL_MACHINE, licenseRegPath, "");
+                        licenseKey = NativeRegistry.ReadValue64Bit(RegHive.HKEY_LOCAL_MACHINE, licenseRegPath, "");
                         if (string.IsNullOrEmpty(licenseKey))
                         {
                             LogEvent(StringTable.GetString2(631959), licenseRegPath, overrideKeyStoreRegistry, 90);
@@ -472,7 +472,7 @@ namespace QlmLicenseLib
         /// <param name="machineLevelLicenseKey">true if stored in the HKLM registry hive, false if in HKCU</param>
         public static string ReadLicenseKeyFrom64BitView(string name, bool machineLevelLicenseKey, string overrideKeyStoreRegistry)
         {
-            return SingletonHolder5015.ReadLicenseKeyRegistry(name, machineLevelLicenseKey, overrideKeyStoreRegistry, true);
+            return ReadLicenseKeyRegistry(name, machineLevelLicenseKey, overrideKeyStoreRegistry, true);
         }
 
         /// <summary>
@@ -481,12 +481,12 @@ namespace QlmLicenseLib
         /// <param name="machineLevelLicenseKey">true if stored in the HKLM registry hive, false if in HKCU</param>
         public static string ReadLicenseKeyFrom32BitView(string name, bool machineLevelLicenseKey, string overrideKeyStoreRegistry)
         {
-            return SingletonHolder5015.ReadLicenseKeyRegistry(name, machineLevelLicenseKey, overrideKeyStoreRegistry, false);
+            return ReadLicenseKeyRegistry(name, machineLevelLicenseKey, overrideKeyStoreRegistry, false);
         }
 
         /// <summary>
-        /// Reads one hive in one view. read64 picks SingletonHolder5005 over the 32-bit reader
-        /// SingletonHolder5025. machineLevelLicenseKey picks HKLM over HKCU. Returns an empty
+        /// Reads one hive in one view. read64 picks the 64-bit view reader over the 32-bit reader
+        /// of NativeRegistry. machineLevelLicenseKey picks HKLM over HKCU. Returns an empty
         /// string when nothing is found or a read throws.
         /// </summary>
         public static string ReadLicenseKeyRegistry(string name, bool machineLevelLicenseKey, string overrideKeyStoreRegistry, bool read64)
@@ -497,22 +497,22 @@ namespace QlmLicenseLib
                 string licenseRegPath;
                 if (!string.IsNullOrEmpty(overrideKeyStoreRegistry))
                 {
-                    licenseRegPath = PathCombiner.Combine(overrideKeyStoreRegistry, name);
+                    licenseRegPath = string.Concat(overrideKeyStoreRegistry, "\\", name);
                 }
                 else
                 {
-                    licenseRegPath = PathCombiner.Combine(StringTable.GetString2(632238), name);
+                    licenseRegPath = string.Concat(StringTable.GetString2(632238), "\\", name);
                 }
-                licenseRegPath = PathCombiner.Combine(licenseRegPath, StringTable.GetString2(632178));
+                licenseRegPath = string.Concat(licenseRegPath, "\\", StringTable.GetString2(632178));
                 if (machineLevelLicenseKey)
                 {
                     if (read64)
                     {
-                        licenseKey = SingletonHolder5005.GetRegistryValueInHive(RegHive.HKEY_LOCAL_MACHINE, licenseRegPath, "");
+                        licenseKey = NativeRegistry.ReadValue64Bit(RegHive.HKEY_LOCAL_MACHINE, licenseRegPath, "");
                     }
                     else
                     {
-                        licenseKey = SingletonHolder5025.GetRegistryValue32InHive(RegHive.HKEY_LOCAL_MACHINE, licenseRegPath, "");
+                        licenseKey = NativeRegistry.ReadValue32Bit(RegHive.HKEY_LOCAL_MACHINE, licenseRegPath, "");
                     }
                     // The machine level has no second view to fall back on. An empty result is
                     // final.
@@ -529,17 +529,17 @@ namespace QlmLicenseLib
                 {
                     if (read64)
                     {
-                        licenseKey = SingletonHolder5005.GetRegistryValueInHive(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
+                        licenseKey = NativeRegistry.ReadValue64Bit(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
                     }
                     else
                     {
-                        licenseKey = SingletonHolder5025.GetRegistryValue32InHive(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
+                        licenseKey = NativeRegistry.ReadValue32Bit(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
                     }
                     // The user level gets one more try through the 32-bit view. When read64 is
                     // false, this repeats the read just made.
                     if (string.IsNullOrEmpty(licenseKey))
                     {
-                        licenseKey = SingletonHolder5025.GetRegistryValue32InHive(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
+                        licenseKey = NativeRegistry.ReadValue32Bit(RegHive.HKEY_CURRENT_USER, licenseRegPath, "");
                     }
                     if (string.IsNullOrEmpty(licenseKey))
                     {
@@ -555,7 +555,7 @@ namespace QlmLicenseLib
             {
                 // Exceptions are written out and not rethrown. The caller only sees an empty or
                 // partial result.
-                DirectoryEnsurer.Write(ex.Message);
+                LogEvent(ex.Message, string.Empty, overrideKeyStoreRegistry, 0);
             }
             return licenseKey;
         }
@@ -571,24 +571,24 @@ namespace QlmLicenseLib
             errorMessage = string.Empty;
             if (!string.IsNullOrEmpty(overrideKeyStoreRegistry))
             {
-                text = PathCombiner.Combine(overrideKeyStoreRegistry, name);
+                text = string.Concat(overrideKeyStoreRegistry, "\\", name);
             }
             else
             {
-                text = PathCombiner.Combine(StringTable.GetString2(631720), name);
+                text = string.Concat(StringTable.GetString2(631720), "\\", name);
             }
-            text = PathCombiner.Combine(text, StringTable.GetString2(631693));
+            text = string.Concat(text, "\\", StringTable.GetString2(631693));
             if ((a & EStoreKeysOptions.EStoreKeysPerUser) == EStoreKeysOptions.EStoreKeysPerUser)
             {
                 long num;
                 try
                 {
-                    if (SingletonHolder4935.Is64BitProcess())
+                    if (Is64BitProcessCheck())
                     {
                         num = 0L;
                         try
                         {
-                            num = SingletonHolder5035.DeleteKey(CurrentUserKey, text, RegSAM.WOW64_32Key);
+                            num = NativeRegistry.OpenKeyResult(CurrentUserKey, text, RegSAM.WOW64_32Key);
                             // Only access denied counts as a failure. Any other code, such as a
                             // key that is already gone, is passed over.
                             if (num == 5)
@@ -610,7 +610,7 @@ namespace QlmLicenseLib
                         // not keep the other from being removed.
                         try
                         {
-                            num = SingletonHolder5035.DeleteKey(CurrentUserKey, text, RegSAM.WOW64_64Key);
+                            num = NativeRegistry.OpenKeyResult(CurrentUserKey, text, RegSAM.WOW64_64Key);
                             if (num == 5)
                             {
                                 text2 = string.Format(StringTable.GetString2(642014), num);
@@ -631,7 +631,7 @@ namespace QlmLicenseLib
                     {
                         try
                         {
-                            SingletonHolder5045.DeleteSubKeyTree(Microsoft.Win32.Registry.CurrentUser, text);
+                            Microsoft.Win32.Registry.CurrentUser.DeleteSubKeyTree(text, false);
                         }
                         catch (System.Exception ex2)
                         {
@@ -644,7 +644,7 @@ namespace QlmLicenseLib
                         try
                         {
                             num = 0L;
-                            num = SingletonHolder5035.DeleteKey(CurrentUserKey, text, RegSAM.WOW64_64Key);
+                            num = NativeRegistry.OpenKeyResult(CurrentUserKey, text, RegSAM.WOW64_64Key);
                             if (num == 5)
                             {
                                 text2 = string.Format(StringTable.GetString2(641533), num);
@@ -676,13 +676,13 @@ namespace QlmLicenseLib
             {
                 try
                 {
-                    if (SingletonHolder4935.Is64BitProcess())
+                    if (Is64BitProcessCheck())
                     {
                         long num;
                         num = 0L;
                         try
                         {
-                            num = SingletonHolder5035.DeleteKey(LocalMachineKey, text, RegSAM.WOW64_32Key);
+                            num = NativeRegistry.OpenKeyResult(LocalMachineKey, text, RegSAM.WOW64_32Key);
                             if (num == 5)
                             {
                                 text2 = string.Format(StringTable.GetString2(640764), num);
@@ -700,7 +700,7 @@ namespace QlmLicenseLib
                         }
                         try
                         {
-                            num = SingletonHolder5035.DeleteKey(LocalMachineKey, text, RegSAM.WOW64_64Key);
+                            num = NativeRegistry.OpenKeyResult(LocalMachineKey, text, RegSAM.WOW64_64Key);
                             if (num == 5)
                             {
                                 text2 = string.Format(StringTable.GetString2(640588), num);
@@ -724,7 +724,7 @@ namespace QlmLicenseLib
                     }
                     try
                     {
-                        SingletonHolder5045.DeleteSubKeyTree(Microsoft.Win32.Registry.LocalMachine, text);
+                        Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(text, false);
                     }
                     catch (System.Exception ex6)
                     {
@@ -738,7 +738,7 @@ namespace QlmLicenseLib
                     {
                         // The return code is not checked here. Only an exception marks this step
                         // as failed.
-                        SingletonHolder5035.DeleteKey(LocalMachineKey, text, RegSAM.WOW64_64Key);
+                        NativeRegistry.OpenKeyResult(LocalMachineKey, text, RegSAM.WOW64_64Key);
                     }
                     catch (System.Exception ex7)
                     {
@@ -760,11 +760,33 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
+        /// Writes a string value under the hive, creating the key when it is missing; false when
+        /// the registry refuses the write.
+        /// </summary>
+        private static bool SetRegistryValue(Microsoft.Win32.RegistryKey hive, string keyPath, string valueName, string data)
+        {
+            try
+            {
+                using (Microsoft.Win32.RegistryKey key = hive.CreateSubKey(keyPath))
+                {
+                    if (key == null)
+                        return false;
+                    key.SetValue(valueName, data);
+                    return true;
+                }
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
         /// An 8-byte or wider pointer means a 64-bit process. Anything smaller is taken as 32-bit.
         /// </summary>
         private static bool Is32BitProcess()
         {
-            if (PlatformInfo.GetPointerSize() >= 8)
+            if (IntPtr.Size >= 8)
             {
                 return false;
             }
@@ -773,7 +795,7 @@ namespace QlmLicenseLib
 
         private static bool Is64BitProcessCheck()
         {
-            if (PlatformInfo.GetPointerSize() >= 8)
+            if (IntPtr.Size >= 8)
             {
                 return true;
             }
@@ -789,11 +811,11 @@ namespace QlmLicenseLib
         {
             if (!string.IsNullOrEmpty(overrideKeyStoreRegistry))
             {
-                QlmLicense.LogEvent(4, eventID, StringTable.GetString2(647028), string.Format(StringTable.GetString2(647012), msg, overrideKeyMsg));
+                Utils.DebugLog(4, eventID, StringTable.GetString2(647028), string.Format(StringTable.GetString2(647012), msg, overrideKeyMsg));
             }
             else
             {
-                QlmLicense.LogEvent(4, eventID, StringTable.GetString2(647028), string.Format(StringTable.GetString2(647012), msg, overrideKeyMsg));
+                Utils.DebugLog(4, eventID, StringTable.GetString2(647028), string.Format(StringTable.GetString2(647012), msg, overrideKeyMsg));
             }
         }
 

@@ -49,7 +49,7 @@ internal class LockFileManager : IDisposable
                 {
                     if (attempts > maxRetries)
                     {
-                        QlmLicense.LogEvent(1, 195, StringTable.GetString2(598181), string.Format(StringTable.GetString2(598174), lockFile));
+                        Utils.DebugLog(1, 195, StringTable.GetString2(598181), string.Format(StringTable.GetString2(598174), lockFile));
                         throw new IOException(string.Format(StringTable.GetString2(598174), lockFile));
                     }
 
@@ -60,7 +60,7 @@ internal class LockFileManager : IDisposable
             }
             else if (result == LockResult.Error)
             {
-                QlmLicense.LogEvent(1, 200, StringTable.GetString2(598181), string.Format(StringTable.GetString2(598124), lockFile));
+                Utils.DebugLog(1, 200, StringTable.GetString2(598181), string.Format(StringTable.GetString2(598124), lockFile));
                 throw new IOException(string.Format(StringTable.GetString2(598124), lockFile));
             }
         }
@@ -88,7 +88,7 @@ internal class LockFileManager : IDisposable
         {
             if (File.Exists(lockFilePath))
             {
-                QlmLicense.LogEvent(2, 155, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598514), lockFilePath));
+                Utils.DebugLog(2, 155, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598514), lockFilePath));
                 try
                 {
                     var reader = File.OpenText(lockFilePath);
@@ -100,7 +100,7 @@ internal class LockFileManager : IDisposable
                         // new lock file.
                         if (String.Compare(owner, ownerNode, true) == 0)
                         {
-                            QlmLicense.LogEvent(2, 160, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598485), lockFilePath, owner));
+                            Utils.DebugLog(2, 160, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598485), lockFilePath, owner));
                             return LockResult.Contention;
                         }
                     }
@@ -114,12 +114,12 @@ internal class LockFileManager : IDisposable
                 }
                 catch (Exception ex)
                 {
-                    QlmLicense.LogEvent(1, 165, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598430), lockFilePath, ex.Message));
+                    Utils.DebugLog(1, 165, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598430), lockFilePath, ex.Message));
                 }
             }
             else
             {
-                QlmLicense.LogEvent(4, 170, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598389), lockFilePath));
+                Utils.DebugLog(4, 170, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598389), lockFilePath));
                 return LockResult.Acquired;
             }
 
@@ -131,12 +131,12 @@ internal class LockFileManager : IDisposable
                 {
                     try
                     {
-                        QlmLicense.LogEvent(4, 175, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598318), lockFilePath));
+                        Utils.DebugLog(4, 175, StringTable.GetString2(598029), string.Format(StringTable.GetString2(598318), lockFilePath));
                         File.Delete(lockFilePath);
                     }
                     catch (Exception ex)
                     {
-                        QlmLicense.LogEvent(2, 180, StringTable.GetString2(598029), string.Format(StringTable.GetString2(604797), lockFilePath, ex.Message));
+                        Utils.DebugLog(2, 180, StringTable.GetString2(598029), string.Format(StringTable.GetString2(604797), lockFilePath, ex.Message));
                     }
                 }
 
@@ -150,7 +150,7 @@ internal class LockFileManager : IDisposable
         }
         catch (Exception ex)
         {
-            QlmLicense.LogEvent(1, 185, StringTable.GetString2(598029), string.Format(StringTable.GetString2(604721), lockFilePath, ex.Message));
+            Utils.DebugLog(1, 185, StringTable.GetString2(598029), string.Format(StringTable.GetString2(604721), lockFilePath, ex.Message));
         }
         return r;
     }
@@ -179,7 +179,7 @@ internal class LockFileManager : IDisposable
         }
         catch (Exception ex)
         {
-            QlmLicense.LogEvent(4, 190, StringTable.GetString2(604239), string.Format(StringTable.GetString2(603141), lockFilePath, nodeName, ex.Message));
+            Utils.DebugLog(4, 190, StringTable.GetString2(604239), string.Format(StringTable.GetString2(603141), lockFilePath, nodeName, ex.Message));
         }
         return r;
     }

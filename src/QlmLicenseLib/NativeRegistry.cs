@@ -82,7 +82,7 @@ namespace QlmLicenseLib
             catch (Exception e)
             {
                 // Errors are logged only, so callers cannot tell a failure from an absent value.
-                QlmLicense.LogEvent(1, 0, "NativeRegistry", e.Message);
+                Utils.DebugLog(1, 0, "NativeRegistry", e.Message);
                 // for now eat the exception
                 return ret;
             }

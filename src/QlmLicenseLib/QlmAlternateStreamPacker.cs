@@ -5,6 +5,7 @@ using System.Security.Cryptography;
 using System.Security.Cryptography.X509Certificates;
 using System.Security.Cryptography.Xml;
 using System.Xml.XPath;
+using Trinet.Core.IO.Ntfs;
 
 namespace QlmLicenseLib
 {

@@ -900,7 +900,7 @@ namespace QlmLicenseLib
         {
             // On platforms other than Windows an empty name is returned instead of querying the
             // hardware.
-            if (!OperatingSystem.IsWindows())
+            if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 return string.Empty;
             }

@@ -236,12 +236,12 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 690, THIS_MODULE, $"GoOffline - Error: {errorMsg}");
+                    Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 690, THIS_MODULE, $"GoOffline - Error: {errorMsg}");
                 }
             }
             else
             {
-                QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 705, THIS_MODULE, $"GoOffline - Failed to go offline because we're already offline. Error: {error}");
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 705, THIS_MODULE, $"GoOffline - Failed to go offline because we're already offline. Error: {error}");
             }
             return ret;
         }
@@ -540,18 +540,18 @@ namespace QlmLicenseLib
             {
                 try
                 {
-                    QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 735, THIS_MODULE, $"Cloud Floating License Firing eventHandlerCallback.");
+                    Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 735, THIS_MODULE, $"Cloud Floating License Firing eventHandlerCallback.");
                     eventHandlerCallback(ref args);
-                    QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 736, THIS_MODULE, $"Cloud Floating License Fired eventHandlerCallback.");
+                    Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 736, THIS_MODULE, $"Cloud Floating License Fired eventHandlerCallback.");
                 }
                 catch (System.Exception e)
                 {
-                    QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 740, THIS_MODULE, $"Cloud Floating License Error Firing eventHandlerCallback: {e.Message}.");
+                    Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 740, THIS_MODULE, $"Cloud Floating License Error Firing eventHandlerCallback: {e.Message}.");
                 }
             }            
             else
             {
-                QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 765, THIS_MODULE, $"Cloud Floating License eventHandlerCallback is not set.");
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 765, THIS_MODULE, $"Cloud Floating License eventHandlerCallback is not set.");
             }
         }
 
@@ -568,13 +568,13 @@ namespace QlmLicenseLib
                 double offlinePeriod; DateTime startTime;
                 if (GetOfflineInformation(out offlinePeriod, out startTime))
                 {
-                    QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 725, THIS_MODULE, $"Cloud Floating License - VerifyLicense - Detected as offline "
+                    Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 725, THIS_MODULE, $"Cloud Floating License - VerifyLicense - Detected as offline "
                     + $" - Period: {offlinePeriod} - Start Time: {startTime.ToString("g")}");
                     // Make sure number of hours offline hasnt been exceeded
                     bool exceeded = TimeOfflineExceeded(out errorMessage, out errorCode);
                     if (exceeded)
                     {
-                        QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Warning, 730, THIS_MODULE, $"Cloud Floating License - VerifyLicense - Detected as offline time exceeded"
+                        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Warning, 730, THIS_MODULE, $"Cloud Floating License - VerifyLicense - Detected as offline time exceeded"
                             + $" - Error Message: {errorMessage} - Error Code: {errorCode.ToString("g")}");
                         // If time is offline exceeded because of DateTampering, return error message
                         if (errorCode == QlmCloudFloatingLicenseErrorCode.DateTampering)
@@ -609,7 +609,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 750, THIS_MODULE, $"Cloud Floating License Exception in VerifyLicense: {e.Message}");                
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 750, THIS_MODULE, $"Cloud Floating License Exception in VerifyLicense: {e.Message}");                
             }
             return QlmCloudFloatingLicenseErrorCode.Undefined;
         }
@@ -622,7 +622,7 @@ namespace QlmLicenseLib
                 if (inTimerCallback == true)
                 {
                     localTimerCallback = true;
-                    QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 760, THIS_MODULE, $"Cloud Floating License QlmTimerEvent triggered but another timer is still running.");
+                    Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 760, THIS_MODULE, $"Cloud Floating License QlmTimerEvent triggered but another timer is still running.");
                     return;
                 }
 
@@ -630,7 +630,7 @@ namespace QlmLicenseLib
                 // Make sure the license is online/not expired etc
                 string errorMessage;
                 QlmCloudFloatingLicenseErrorCode errorCode = VerifyLicense(out errorMessage);
-                QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 745, THIS_MODULE, $"Cloud Floating License QlmTimerEvent triggered. Error Message: {errorMessage} Error Code: {errorCode.ToString()}");
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 745, THIS_MODULE, $"Cloud Floating License QlmTimerEvent triggered. Error Message: {errorMessage} Error Code: {errorCode.ToString()}");
 
                 // If license is in an error state notify user/3rd party software
                 if (errorCode == QlmCloudFloatingLicenseErrorCode.NoMoreLicenses ||
@@ -638,7 +638,7 @@ namespace QlmLicenseLib
                      errorCode == QlmCloudFloatingLicenseErrorCode.OfflineTimeExceeded ||
                      errorCode == QlmCloudFloatingLicenseErrorCode.FailedToConnectToServer)
                 {
-                    QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 715, THIS_MODULE, $"Cloud Floating License Error in QlmTimerEvent. Error Message: {errorMessage} Error Code: {errorCode.ToString()}");
+                    Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 715, THIS_MODULE, $"Cloud Floating License Error in QlmTimerEvent. Error Message: {errorMessage} Error Code: {errorCode.ToString()}");
                     eventArgs.ErrorCode = errorCode;
                     eventArgs.ErrorMessage = errorMessage;
                     FireEvents(eventArgs);
@@ -646,12 +646,12 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 710, THIS_MODULE, $"Cloud Floating License Exception in QlmTimerEvent: {e.Message}");
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 710, THIS_MODULE, $"Cloud Floating License Exception in QlmTimerEvent: {e.Message}");
             }
             finally
             {
                 inTimerCallback = localTimerCallback;
-                QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 755, THIS_MODULE, $"Cloud Floating License QlmTimerEvent finished executing");
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.SuccessAudit, 755, THIS_MODULE, $"Cloud Floating License QlmTimerEvent finished executing");
             }            
         }
 
@@ -705,7 +705,7 @@ namespace QlmLicenseLib
             }
             catch (System.Exception e)
             {
-                QlmLicense.LogEvent((int)System.Diagnostics.EventLogEntryType.Error, 770, THIS_MODULE, $"Cloud Floating License: CheckIfLicenseActivatedOnServer.  Exception: {e.Message}");
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 770, THIS_MODULE, $"Cloud Floating License: CheckIfLicenseActivatedOnServer.  Exception: {e.Message}");
             }
             return errorCode;
         }

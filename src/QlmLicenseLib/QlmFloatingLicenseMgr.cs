@@ -224,7 +224,7 @@ namespace QlmLicenseLib
             catch(Exception e)
             {
                 errrorMessage = e.Message;
-                QlmLicense.LogEvent(1, 10, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 10, xmlTagDb_DbClass, e.Message);
             }
 
             return result;
@@ -282,7 +282,7 @@ namespace QlmLicenseLib
                 }
                 catch(Exception e)
                 {
-                    QlmLicense.LogEvent(1, 15, xmlTagDb_DbClass, e.Message);
+                    Utils.DebugLog(1, 15, xmlTagDb_DbClass, e.Message);
                 }
             }
             try
@@ -300,7 +300,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 20, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 20, xmlTagDb_DbClass, e.Message);
             }
         }
 
@@ -469,7 +469,7 @@ namespace QlmLicenseLib
             catch(Exception e)
             {
                 message = e.Message;
-                QlmLicense.LogEvent(1, 210, Resources.Error_ErrorGettingActivatedLicenses, string.Format(Resources.lic_Mgr_ErrorMessage, e.Message));
+                Utils.DebugLog(1, 210, Resources.Error_ErrorGettingActivatedLicenses, string.Format(Resources.lic_Mgr_ErrorMessage, e.Message));
             }
 
             return string.Empty;
@@ -498,20 +498,20 @@ namespace QlmLicenseLib
             bool result = false;
             try
             {
-                QlmLicense.LogEvent(4, 100, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOffline, _nodeName));
+                Utils.DebugLog(4, 100, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOffline, _nodeName));
                 NodeInfo nodeInfo = null;
                 int numNodes = 0;
                  
                 if (IsNodeRegistered(_nodeName, false, out nodeInfo, out numNodes))
                 {
-                    QlmLicense.LogEvent(4, 120, DebugLog_Category, string.Format(Resources.Status_CheckingIfIsOfflineAmongRegisteredNodes1, _nodeName, numNodes));
+                    Utils.DebugLog(4, 120, DebugLog_Category, string.Format(Resources.Status_CheckingIfIsOfflineAmongRegisteredNodes1, _nodeName, numNodes));
                     if (nodeInfo.Offline)
                     {
                         int daysOffline = 0;
                         // The node counts as offline only while its period is still running. An
                         // expired period switches it back online here.
                         result = !IsOfflinePeriodExpired(nodeInfo.LastActive, nodeInfo.OfflinePeriod, out daysOffline, out errorMessage);
-                        QlmLicense.LogEvent(4, 125, DebugLog_Category, string.Format("Is node: {0} offline ? {1}", _nodeName, daysOffline));
+                        Utils.DebugLog(4, 125, DebugLog_Category, string.Format("Is node: {0} offline ? {1}", _nodeName, daysOffline));
                         if (result == false)
                         {
                             SetOfflineModeEx(false, -1, out string _);
@@ -519,28 +519,28 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        QlmLicense.LogEvent(4, 130, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOfflineStatus, _nodeName));
+                        Utils.DebugLog(4, 130, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOfflineStatus, _nodeName));
                     }
                 }
                 else
                 {
-                    QlmLicense.LogEvent(4, 135, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOfflineIsNotRegister, _nodeName));
+                    Utils.DebugLog(4, 135, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOfflineIsNotRegister, _nodeName));
                     // A node with no entry can still count as offline when WasNodeOffline reports
                     // success. ReleaseFloatingLicense then refuses to release it.
                     if (WasNodeOffline(out wasOffline, out errorMessage))
                     {
-                        QlmLicense.LogEvent(4, 140, DebugLog_Category, string.Format(Resources.Status_CheckingIfIsOfflineRegisterNodeIsSuccess, _nodeName));
+                        Utils.DebugLog(4, 140, DebugLog_Category, string.Format(Resources.Status_CheckingIfIsOfflineRegisterNodeIsSuccess, _nodeName));
                         result = true;
                     }
                     else
                     {
-                        QlmLicense.LogEvent(1, 145, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOfflineStatus, _nodeName));
+                        Utils.DebugLog(1, 145, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOfflineStatus, _nodeName));
                     }
                 }
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 150, DebugLog_Category, string.Format(Resources.Error_CheckingIfNodeIsOffline, _nodeName, e.Message));
+                Utils.DebugLog(1, 150, DebugLog_Category, string.Format(Resources.Error_CheckingIfNodeIsOffline, _nodeName, e.Message));
             }
 
             return result;
@@ -609,14 +609,14 @@ namespace QlmLicenseLib
                     catch(Exception e)
                     {
                         errorMessage = string.Format(Resources.Error_ReadingDbFile, dbPath, e.Message);
-                        QlmLicense.LogEvent(1, 60, xmlTagDb_DbClass, errorMessage);
+                        Utils.DebugLog(1, 60, xmlTagDb_DbClass, errorMessage);
                     }
                 }
             }
             catch(Exception e)
             {
                 errorMessage = string.Format(Resources.Error_LoadingDbFile, dbPath, e.Message);
-                QlmLicense.LogEvent(1, 5, xmlTagDb_DbClass, errorMessage);
+                Utils.DebugLog(1, 5, xmlTagDb_DbClass, errorMessage);
                 // Load errors are rethrown, while attribute read errors only return false with a
                 // message.
                 throw;
@@ -718,7 +718,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 40, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 40, xmlTagDb_DbClass, e.Message);
                 throw;
             }
             
@@ -800,14 +800,14 @@ namespace QlmLicenseLib
                     catch(Exception e)
                     {
                         errorMessage = string.Format(Resources.Error_ReadingDbFile, dbPath, e.Message);
-                        QlmLicense.LogEvent(1, 60, xmlTagDb_DbClass, errorMessage);
+                        Utils.DebugLog(1, 60, xmlTagDb_DbClass, errorMessage);
                     }
                 }
             }
             catch(Exception e)
             {
                 errorMessage = string.Format(Resources.Error_LoadingDbFile, dbPath, e.Message);
-                QlmLicense.LogEvent(1, 5, xmlTagDb_DbClass, errorMessage);
+                Utils.DebugLog(1, 5, xmlTagDb_DbClass, errorMessage);
                 throw;
             }
 
@@ -1011,7 +1011,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 25, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 25, xmlTagDb_DbClass, e.Message);
                 doc = null;
             }
 
@@ -1028,7 +1028,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 30, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 30, xmlTagDb_DbClass, e.Message);
             }
         }
 
@@ -1059,7 +1059,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 35, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 35, xmlTagDb_DbClass, e.Message);
             }
 
             return result;
@@ -1183,7 +1183,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 45, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 45, xmlTagDb_DbClass, e.Message);
                 throw;
             }
 
@@ -1247,7 +1247,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 50, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 50, xmlTagDb_DbClass, e.Message);
                 throw;
             }
 
@@ -1294,7 +1294,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 55, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 55, xmlTagDb_DbClass, e.Message);
                 throw;
             }
 
@@ -1354,7 +1354,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 95, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 95, xmlTagDb_DbClass, e.Message);
                 throw;
             }
 
@@ -1417,7 +1417,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 65, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 65, xmlTagDb_DbClass, e.Message);
                 throw;
             }
 
@@ -1442,13 +1442,13 @@ namespace QlmLicenseLib
                     XPathNodeIterator iterator = doc.CreateNavigator().Select(xpath_NamedLicenses);
                     while (iterator.MoveNext())
                     {
-                        QlmLicense.LogEvent(4, 205, xmlTagDb_DbClass, string.Format(Resources.Status_SearchingNodeToRemove, nodeName));
+                        Utils.DebugLog(4, 205, xmlTagDb_DbClass, string.Format(Resources.Status_SearchingNodeToRemove, nodeName));
                         XPathNavigator sub = iterator.Current;
                         if (string.Compare(sub.GetAttribute(xmlAttrib_Nm, ""), nodeName, true) != 0)
                         {
                             continue;
                         }
-                        QlmLicense.LogEvent(4, 210, xmlTagDb_DbClass, string.Format(Resources.Status_RemovingNode, nodeName));
+                        Utils.DebugLog(4, 210, xmlTagDb_DbClass, string.Format(Resources.Status_RemovingNode, nodeName));
                         sub.DeleteSelf();
                         doc.Save(dbPath);
                         result = true;
@@ -1458,7 +1458,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 70, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 70, xmlTagDb_DbClass, e.Message);
                 throw;
             }
 
@@ -1513,7 +1513,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 75, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 75, xmlTagDb_DbClass, e.Message);
                 throw;
             }
 
@@ -1560,7 +1560,7 @@ namespace QlmLicenseLib
             {
                 try
                 {
-                    QlmLicense.LogEvent(4, 115, xmlTagDb_DbClass, string.Format("IsNodeRegistered for node {0}", _nodeName));
+                    Utils.DebugLog(4, 115, xmlTagDb_DbClass, string.Format("IsNodeRegistered for node {0}", _nodeName));
 
                     return Xml_IsNodeRegistered(nodeName, getCount, out nodeInfo, out numRegisteredNodes);
                 }
@@ -1670,7 +1670,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 80, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 80, xmlTagDb_DbClass, e.Message);
                 throw;
             }
             finally
@@ -1733,7 +1733,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 85, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 85, xmlTagDb_DbClass, e.Message);
                 throw;
             }
 
@@ -1766,7 +1766,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 90, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 90, xmlTagDb_DbClass, e.Message);
             }
             return 0;
         }
@@ -1788,7 +1788,7 @@ namespace QlmLicenseLib
             }
             catch(Exception e)
             {
-                QlmLicense.LogEvent(1, 90, xmlTagDb_DbClass, e.Message);
+                Utils.DebugLog(1, 90, xmlTagDb_DbClass, e.Message);
                 throw;
             }
             return result;

@@ -13,7 +13,6 @@ using System.Reflection;
 using System.Security.Principal;
 using System.Text;
 using System.Text.Json.Nodes;
-using IsWebUtils;
 
 namespace QlmLicenseLib
 {
@@ -370,10 +369,10 @@ namespace QlmLicenseLib
 
             // Off a terminal server this returns an empty string, which callers can treat as "not
             // applicable".
-            if (new QlmHardware().RunningOnTerminalServer())
+            if (RunningOnTerminalServer())
             {
-                int sessionId = WtsApiInterop.WTSGetActiveConsoleSessionId();
-                var remoteAddress = Utils.GetTerminalServicesClientIPAddress();
+                int sessionId = IsTerminalServer.GetTerminalServerSessionID();
+                var remoteAddress = IsTerminalServer.GetTerminalServerClientNameWTSAPI();
                 var userName = string.Empty;
 
                 if (Utils.HasWindowsRuntime())
@@ -1037,7 +1036,7 @@ namespace QlmLicenseLib
 
         private static bool APIIsWindows()
         {
-            return OperatingSystem.IsWindows();
+            return (Environment.OSVersion.Platform == PlatformID.Win32NT);
         }
 
         [System.Runtime.Versioning.SupportedOSPlatform("windows")]
@@ -1078,7 +1077,7 @@ namespace QlmLicenseLib
                 {
                     // On .NET Core the registry is read through Reg; the direct Registry path
                     // below is used only when not running on .NET Core.
-                    operatingSystemCaption = Reg.GetValue(RegHive.HKEY_LOCAL_MACHINE, @"Software\Microsoft\Windows NT\CurrentVersion", "productName");
+                    operatingSystemCaption = NativeRegistry.ReadValue64Bit(RegHive.HKEY_LOCAL_MACHINE, @"Software\Microsoft\Windows NT\CurrentVersion", "productName");
                 }
 
                 if (string.IsNullOrEmpty(operatingSystemCaption) && !isnetcore)
@@ -1595,7 +1594,7 @@ namespace QlmLicenseLib
 
             var temp = string.Empty;
 
-            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.BIOS_UUID))
+            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.SystemManagementBiosUuid))
             {
                 temp = GetBiosUuid();
 
@@ -1605,7 +1604,7 @@ namespace QlmLicenseLib
                 }
             }
 
-            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.MotherBoardSN))
+            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.MotherBoardSerialNumber))
             {
                 temp = GetMotherBoardSerialNumber();
 
@@ -1618,7 +1617,7 @@ namespace QlmLicenseLib
                 }
             }
 
-            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.SystemEnclosureSN))
+            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.SystemEnclosureSerialNumber))
             {
                 temp = GetSystemEnclosureSerialNumber();
 
@@ -1628,7 +1627,7 @@ namespace QlmLicenseLib
                 }
             }
 
-            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.BIOS_SN))
+            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.BIOSSerialNumber))
             {
                 temp = GetBIOSSerialNumber();
 
@@ -1638,7 +1637,7 @@ namespace QlmLicenseLib
                 }
             }
 
-            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.ComputerSystem_SN))
+            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.ComputerSystemSerialNumber))
             {
                 temp = GetComputerSystemSerialNumber();
 
@@ -1648,7 +1647,7 @@ namespace QlmLicenseLib
                 }
             }
 
-            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.OSVolumeCID_SN))
+            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.VolumeSerialNumber))
             {
                 temp = GetFirstVolumeSerialNumber();
 
@@ -1658,7 +1657,7 @@ namespace QlmLicenseLib
                 }
             }
 
-            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.PrimaryMAC_Address))
+            if (Utils.IsBindingIncluded(licenseBinding, (int)ECombinedLicenseBinding.MacAddress))
             {
                 temp = GetFirstMACAddress();
 
@@ -1730,7 +1729,7 @@ namespace QlmLicenseLib
                 }
 
                 // Use BiosUUID if running in VM.
-                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.BIOS_UUID))
+                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.SystemManagementBiosUuid))
                 {
                     if (RunningOnVM())
                     {
@@ -1755,7 +1754,7 @@ namespace QlmLicenseLib
                 }
 
                 // Try MotherBoard SN.
-                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.MotherBoardSN))
+                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.MotherBoardSerialNumber))
                 {
                     id = GetMotherBoardSerialNumberEx(out errorMessage);
                     if (IsValidIdentifier2(id) == false)
@@ -1770,7 +1769,7 @@ namespace QlmLicenseLib
                 }
 
                 // Try System Enclosure SN.
-                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.SystemEnclosureSN))
+                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.SystemEnclosureSerialNumber))
                 {
                     id = GetSystemEnclosureSerialNumberEx(out errorMessage);
                     if (IsValidIdentifier2(id) == false)
@@ -1785,7 +1784,7 @@ namespace QlmLicenseLib
                 }
 
                 // Try BIOS SN.
-                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.BIOS_SN))
+                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.BIOSSerialNumber))
                 {
                     id = GetBIOSSerialNumberEx(out errorMessage);
                     if (IsValidIdentifier2(id) == false)
@@ -1800,7 +1799,7 @@ namespace QlmLicenseLib
                 }
 
                 // Try Computer System SN.
-                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.ComputerSystem_SN))
+                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.ComputerSystemSerialNumber))
                 {
                     id = GetComputerSystemSerialNumberEx(out errorMessage);
                     if (IsValidIdentifier2(id) == false)
@@ -1815,7 +1814,7 @@ namespace QlmLicenseLib
                 }
 
                 // Try Get first volume SN.
-                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.OSVolumeCID_SN))
+                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.VolumeSerialNumber))
                 {
                     id = GetFirstVolumeSerialNumber();
                     if (IsValidIdentifier2(id) == false)
@@ -1830,7 +1829,7 @@ namespace QlmLicenseLib
                 }
 
                 // Try Get first MAC address.
-                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.PrimaryMAC_Address))
+                if (Utils.IsBindingIncluded((int)combinedLicenseBinding, (int)ECombinedLicenseBinding.MacAddress))
                 {
                     id = GetFirstMACAddress();
                     if (IsValidIdentifier2(id) == false)
@@ -1989,7 +1988,7 @@ namespace QlmLicenseLib
         {
             try
             {
-                using Stream? stream = WebUtils.GetHttpClient().GetStreamAsync(url).Result;
+                using Stream? stream = new System.Net.Http.HttpClient().GetStreamAsync(url).Result;
                 using StreamReader? reader = new StreamReader(stream);
                 return reader.ReadToEnd();
             }
@@ -2008,7 +2007,7 @@ namespace QlmLicenseLib
             {
                 try
                 {
-                    WebUtils.GetHttpClient();
+                    new System.Net.Http.HttpClient();
                     // The IP address and key are inserted into the URL without escaping, so the
                     // URL comes out exactly as they are passed in.
                     var url = string.Format("{0}/{1}?access_key={2}", serviceUrl, ipAddress, apiKey);
@@ -2020,7 +2019,7 @@ namespace QlmLicenseLib
                         {
                             // The country code is read only when the response reports success;
                             // otherwise the raw response is still returned through json.
-                            var success = Utils.ParseBool(jn["success"]);
+                            var success = bool.TryParse(jn["success"]?.ToString(), out var successValue) && successValue;
                             if (success)
                             {
                                 // The null-forgiving operator does not check anything at runtime:

@@ -9,7 +9,6 @@ using System.Security.Cryptography;
 using System.Security.Principal;
 using System.Windows.Forms;
 using QlmAspService;
-using QlmLicenseLib.QlmControls;
 using HtmlAgilityPack;
 using System.Text.Json;
 
@@ -366,9 +365,9 @@ namespace QlmLicenseLib
             dataSet = string.Empty;
 			// The compressed result arrives as a byte array; it is converted to a string only when
 			// the call produced one, so a null array leaves dataSet empty.
-			GetCompressedDataSetEx2(webServiceUrl, table, filter, maxRecords, ref ds, out response);
+			GetCompressedDataSetEx2(webServiceUrl, table, filter, maxRecords, out ds, out response);
 			if (ds != null)
-				dataSet = RetrieveStringFromByteArray(ds);
+				dataSet = DecompressToString(ds);
         }
 		#endregion Public Methods
 	}

@@ -70,7 +70,7 @@ namespace QlmLicenseLib
                         // older GetCompressedDataSet, which takes no record limit, so maxRecords
                         // is not applied on that path. Any other AggregateException is swallowed
                         // and leaves the outputs as they were.
-                        if (ex.GetHResult() == -2146233088)
+                        if (ex.HResult == -2146233088)
                         {
                             var request2 = new QlmAspService.GetCompressedDataSetRequest(QlmWebServiceUtils.soapExtension, xactKey, filter, compressedDataSet);
                             var result2 = svc.GetCompressedDataSetAsync(request2).Result;
@@ -136,7 +136,7 @@ namespace QlmLicenseLib
                         // GetTableDataForBackup is asked for GetCompressedDataSet instead, which
                         // ignores maxRecords and may not return the same data as the backup call.
                         // Other AggregateExceptions are swallowed.
-                        if (ex.GetHResult() == -2146233088)
+                        if (ex.HResult == -2146233088)
                         {
                             var request2 = new QlmAspService.GetCompressedDataSetRequest(QlmWebServiceUtils.soapExtension, xactKey, filter, compressedDataSet);
                             var result2 = svc.GetCompressedDataSetAsync(request2).Result;
@@ -175,7 +175,7 @@ namespace QlmLicenseLib
                     var svc = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     QlmAspService.CancelMaintenancePlanRequest request = new QlmAspService.CancelMaintenancePlanRequest(QlmWebServiceUtils.soapExtension, xactProductKey);
                     // The SOAP reply is not read, so response stays empty on this branch.
-                    svc.CancelMaintenancePlanAsync(request).Wait();
+                    ((QlmAspService.QlmServiceSoap)svc).CancelMaintenancePlanAsync(request).Wait();
                 }
             }
             catch (System.Net.WebException ex)
@@ -208,7 +208,7 @@ namespace QlmLicenseLib
                 {
                     var svc = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     QlmAspService.EnableGenericRequest request = new QlmAspService.EnableGenericRequest(QlmWebServiceUtils.soapExtension, fieldName, xactFieldValue, enable);
-                    response = svc.EnableGenericAsync(request).Result.result;
+                    response = ((QlmAspService.QlmServiceSoap)svc).EnableGenericAsync(request).Result.result;
                 }
             }
             catch (System.Net.WebException ex)
@@ -489,7 +489,7 @@ namespace QlmLicenseLib
                             // When the server does not expose GetServerInfoEx3, the older
                             // GetServerInfoEx2 call is used; it returns no portalLicenseKeys, so
                             // that output stays empty.
-                            if (ex.GetHResult() == -2146233088)
+                            if (ex.HResult == -2146233088)
                             {
                                 var request2 = new QlmAspService.GetServerInfoEx2Request(QlmWebServiceUtils.soapExtension, valueToSend, qlmVersion, productVersion, productLastUpdate, affiliatesLastUpdate, serverLicenseKey, portalLicenseKey, webServiceVersion);
                                 var result2 = svc.GetServerInfoEx2Async(request2).Result;
@@ -553,7 +553,7 @@ namespace QlmLicenseLib
                             // On a server without GetServerInfoEx5, the fields of the DbInfo are
                             // filled through GetServerInfoEx2. serverInfoXml stays empty on this
                             // path, so the import below does not replace this result.
-                            if (ex.GetHResult() == -2146233088)
+                            if (ex.HResult == -2146233088)
                             {
                                 retVal = new DbInfo();
                                 GetServerInfoEx2(webServiceUrl,

@@ -58,13 +58,13 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 var databaseTable = wsUtils.EncryptData(table,
                     wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (EnableRestApi(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    responseString = QlmInternalMethods.UpdateDataSet(this, _webServiceUrl: RestApiUrl(webServiceUrl), table: databaseTable, contents: dataSetBuffer, disableEncryptBuffer: false);
+                    responseString = QlmInternalMethods.UpdateDataSet(this, _webServiceUrl: GetWebServiceUrl(webServiceUrl), table: databaseTable, contents: dataSetBuffer, disableEncryptBuffer: false);
                 }
                 else
                 {
-                    var qlmService = EnsureServicePoint(webServiceUrl, GetWebServiceTimeout(), enableSoapExtension);
+                    var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     responseString = qlmService.UpdateDataSetAsync(QlmWebServiceUtils.soapExtension, databaseTable, dataSetBuffer, false).Result.result;
                 }
 
@@ -140,14 +140,14 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                         var batchBuffer = ConvertToBytes(xmlDocument.OuterXml);
 
                         var batchResponse = string.Empty;
-                        if (EnableRestApi(webServiceUrl))
+                        if (UseNetCoreServer(webServiceUrl))
                         {
-                            batchResponse = QlmInternalMethods.UpdateDataSet(this, _webServiceUrl: RestApiUrl(webServiceUrl), table: databaseTable,
+                            batchResponse = QlmInternalMethods.UpdateDataSet(this, _webServiceUrl: GetWebServiceUrl(webServiceUrl), table: databaseTable,
                                 contents: batchBuffer, disableEncryptBuffer: previousBatchSent);
                         }
                         else
                         {
-                            var qlmService = EnsureServicePoint(webServiceUrl, GetWebServiceTimeout(), enableSoapExtension);
+                            var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                             batchResponse = qlmService.UpdateDataSetAsync(QlmWebServiceUtils.soapExtension, databaseTable, batchBuffer, previousBatchSent).Result.result;
                         }
 
@@ -408,13 +408,13 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             var databaseTable = wsUtils.EncryptData(table,
                 wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-            if (EnableRestApi(webServiceUrl))
+            if (UseNetCoreServer(webServiceUrl))
             {
-                response = QlmInternalMethods.UploadDataSetWeb(this, RestApiUrl(webServiceUrl), databaseTable, dataSetBuffer);
+                response = QlmInternalMethods.UploadDataSetWeb(this, GetWebServiceUrl(webServiceUrl), databaseTable, dataSetBuffer);
             }
             else
             {
-                var qlmService = EnsureServicePoint(webServiceUrl, GetWebServiceTimeout(), enableSoapExtension);
+                var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                 response = qlmService.UploadDataSetWebAsync(QlmWebServiceUtils.soapExtension, databaseTable, dataSetBuffer).Result.result;
             }
         }
@@ -440,13 +440,13 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             var databaseTable = wsUtils.EncryptData(tableName,
                 wsUtils.CommunicationEncryptionKey, encryptionEncoding);
             var passphrase = Utils.PassPhrase;
-            if (EnableRestApi(webServiceUrl))
+            if (UseNetCoreServer(webServiceUrl))
             {
-                QlmInternalMethods.GetCustomersEmailsOld(this, RestApiUrl(webServiceUrl), databaseTable, passphrase, ref dataSetData);
+                QlmInternalMethods.GetCustomersEmailsOld(this, GetWebServiceUrl(webServiceUrl), databaseTable, passphrase, ref dataSetData);
             }
             else
             {
-                var qlmService = EnsureServicePoint(webServiceUrl, GetWebServiceTimeout(), enableSoapExtension);
+                var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                 var request = new QlmAspService.GetCustomersEmailsRequest()
                 {
@@ -495,13 +495,13 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         {
             var databaseFieldName = wsUtils.EncryptData(fieldName,
                 wsUtils.CommunicationEncryptionKey, encryptionEncoding);
-            if (EnableRestApi(webServiceUrl))
+            if (UseNetCoreServer(webServiceUrl))
             {
-                response = QlmInternalMethods.GetCustomersInfo(this, _webServiceUrl: RestApiUrl(webServiceUrl), databaseFieldName: databaseFieldName, fieldOperator: fieldOperator, fieldValue: fieldValue, dataSet: out dataSetData);
+                response = QlmInternalMethods.GetCustomersInfo(this, _webServiceUrl: GetWebServiceUrl(webServiceUrl), databaseFieldName: databaseFieldName, fieldOperator: fieldOperator, fieldValue: fieldValue, dataSet: out dataSetData);
             }
             else
             {
-                var qlmService = EnsureServicePoint(webServiceUrl, GetWebServiceTimeout(), enableSoapExtension);
+                var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                 var request = new QlmAspService.GetCustomersInfoRequest()
                 {

@@ -50,7 +50,7 @@ namespace QlmLicenseLib
                         // Blocking on .Result turns a failed call into an AggregateException,
                         // which the WebException handler below does not catch, so it propagates to
                         // the caller.
-                        var serverResponse = qlmService.UpdateOrderStatusAsync(request).Result;
+                        var serverResponse = ((QlmAspService.QlmServiceSoap)qlmService).UpdateOrderStatusAsync(request).Result;
                         response = serverResponse.response;
                     }
                 }
@@ -113,8 +113,8 @@ namespace QlmLicenseLib
                     {
                         QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                         {
-                            var request = new QlmAspService.UpgradeLicenseRequest(QlmWebServiceUtils.soapExtension, encryptedCK, productID, majorVersion, minorVersion, qlmVersion, features, dtExpiry, expiryDuration, comment);
-                            var serverResponse = qlmService.UpgradeLicenseAsync(request).Result;
+                            var request = new QlmAspService.UpgradeLicenseExRequest(QlmWebServiceUtils.soapExtension, encryptedCK, productID, majorVersion, minorVersion, qlmVersion, features, dtExpiry, expiryDuration, comment);
+                            var serverResponse = ((QlmAspService.QlmServiceSoap)qlmService).UpgradeLicenseExAsync(request).Result;
                             response = serverResponse.response;
                         }
                     }
@@ -193,8 +193,8 @@ namespace QlmLicenseLib
                     {
                         QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                         {
-                            var request = new QlmAspService.UpgradeLicenseRequest(QlmWebServiceUtils.soapExtension, encryptedCK, productID, majorVersion, minorVersion, qlmVersion, featureArr, dtExpiry, expiryDuration, comment);
-                            var serverResponse = qlmService.UpgradeLicenseAsync(request).Result;
+                            var request = new QlmAspService.UpgradeLicenseExRequest(QlmWebServiceUtils.soapExtension, encryptedCK, productID, majorVersion, minorVersion, qlmVersion, featureArr, dtExpiry, expiryDuration, comment);
+                            var serverResponse = ((QlmAspService.QlmServiceSoap)qlmService).UpgradeLicenseExAsync(request).Result;
                             response = serverResponse.response;
                         }
                     }
@@ -271,7 +271,7 @@ namespace QlmLicenseLib
                     QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     {
                         var request = new QlmAspService.CancelMaintenancePlanByFilterRequest(QlmWebServiceUtils.soapExtension, encryptedFilter);
-                        var serverResponse = qlmService.CancelMaintenancePlanByFilterAsync(request).Result;
+                        var serverResponse = ((QlmAspService.QlmServiceSoap)qlmService).CancelMaintenancePlanByFilterAsync(request).Result;
                         // The SOAP reply carries this value in its result member, not response as
                         // in the order-status call.
                         response = serverResponse.result;
@@ -713,7 +713,7 @@ namespace QlmLicenseLib
                     QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     {
                         var request = new QlmAspService.SetMaintenancePlanRenewalDateRequest(QlmWebServiceUtils.soapExtension, encryptedCK, maintenancePlanRenewalDate);
-                        var serverResponse = qlmService.SetMaintenancePlanRenewalDateAsync(request).Result;
+                        var serverResponse = ((QlmAspService.QlmServiceSoap)qlmService).SetMaintenancePlanRenewalDateAsync(request).Result;
                         response = serverResponse.response;
                     }
                 }
@@ -785,7 +785,7 @@ namespace QlmLicenseLib
                     try
                     {
                         var request = new QlmAspService.RenewSubscriptionExRequest(QlmWebServiceUtils.soapExtension, encryptedCK, expiryDate, quantity, floating, productProperties, ConcurrentUsageOverageProtection);
-                        var serverResponse = qlmService.RenewSubscriptionExAsync(request).Result;
+                        var serverResponse = ((QlmAspService.QlmServiceSoap)qlmService).RenewSubscriptionExAsync(request).Result;
                         response = serverResponse.response;
                     }
                     catch (AggregateException ex)
@@ -797,7 +797,7 @@ namespace QlmLicenseLib
                         if (Marshal.GetHRForException(ex) == -2146233088)
                         {
                             var request = new QlmAspService.RenewSubscriptionExRequest(QlmWebServiceUtils.soapExtension, encryptedCK, expiryDate, quantity, floating, productProperties);
-                            var serverResponse = qlmService.RenewSubscriptionExAsync(request).Result;
+                            var serverResponse = ((QlmAspService.QlmServiceSoap)qlmService).RenewSubscriptionExAsync(request).Result;
                             response = serverResponse.response;
                         }
                     }
@@ -897,7 +897,7 @@ namespace QlmLicenseLib
                     QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     {
                         var request = new QlmAspService.IsIllegalComputerRequest(QlmWebServiceUtils.soapExtension, encryptedActivationKey, computerKey, computerID, computerName, qlmVersion);
-                        var serverResponse = qlmService.IsIllegalComputerAsync(request).Result;
+                        var serverResponse = ((QlmAspService.QlmServiceSoap)qlmService).IsIllegalComputerAsync(request).Result;
                         response = serverResponse.results;
                     }
                 }
@@ -972,7 +972,7 @@ namespace QlmLicenseLib
                     QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     {
                         var request = new QlmAspService.IsIllegalComputerExRequest(QlmWebServiceUtils.soapExtension, encryptedCK, computerKey, computerID, computerName, qlmVersion, autoActivate);
-                        var serverResponse = qlmService.IsIllegalComputerExAsync(request).Result;
+                        var serverResponse = ((QlmAspService.QlmServiceSoap)qlmService).IsIllegalComputerExAsync(request).Result;
                         response = serverResponse.results;
                     }
                 }

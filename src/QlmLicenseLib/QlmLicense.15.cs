@@ -95,7 +95,7 @@ namespace QlmLicenseLib
                 string appVersion = string.IsNullOrEmpty(_applicationVersion) ? applicationVersion : _applicationVersion;
                 // Router detection runs only when the caller passed the plain computer type. An
                 // explicit non-computer type is sent unchanged.
-                if (computerType == EComputerType.computer)
+                if (computerType == EComputerType.PC)
                     computerType = CheckIfInternetRouter();
 
                 if (UseNetCoreServer(webServiceUrl))
@@ -171,7 +171,7 @@ namespace QlmLicenseLib
             {
                 // Unlike the license calls, the filter is encrypted with EncryptionKey. An empty
                 // filter is still encrypted and sent.
-                string encfilter = wsUtils.EncryptData(filter, wsUtils.EncryptionKey, encryptionEncoding);
+                string encfilter = wsUtils.EncryptData(filter, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                 if (UseNetCoreServer(webServiceUrl))
                 {
                     // The affiliate ID is sent unencrypted on both transports.
@@ -302,7 +302,7 @@ namespace QlmLicenseLib
             try
             {
                 // Only the source is encrypted. The category and details are sent as given.
-                string encsource = wsUtils.EncryptData(source, wsUtils.EncryptionKey, encryptionEncoding);
+                string encsource = wsUtils.EncryptData(source, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                 if (UseNetCoreServer(webServiceUrl))
                 {
                     QlmLicenseWebServiceExtensions.LogEvent(this, GetWebServiceUrl(webServiceUrl), encsource, eventID, (int)type, category, details);

@@ -315,26 +315,26 @@ namespace QlmLicenseLib
 
 			// The machine is accepted only when none of the flags 8, 16, 32, 256 or 128 is set in
 			// the check options. With any of them set, the result stays false.
-			if (!StaticHolder525.TestBitForOneFlag(intPCCheckOptions, 8) &&
-				!StaticHolder525.TestBitForOneFlag(intPCCheckOptions, 16) &&
-				!StaticHolder525.TestBitForOneFlag(intPCCheckOptions, 32) &&
-				!StaticHolder525.TestBitForOneFlag(intPCCheckOptions, 256) &&
-				!StaticHolder525.TestBitForOneFlag(intPCCheckOptions, 128))
+			if (!((intPCCheckOptions & 8) == 8) &&
+				!((intPCCheckOptions & 16) == 16) &&
+				!((intPCCheckOptions & 32) == 32) &&
+				!((intPCCheckOptions & 256) == 256) &&
+				!((intPCCheckOptions & 128) == 128))
 			{
 				// Flag 4 takes precedence over flag 2. With 4 set, the result is true unless 64 is
 				// also set. With only 2 set, it is true.
-				if (StaticHolder525.TestBitForOneFlag(intPCCheckOptions, 4))
+				if (((intPCCheckOptions & 4) == 4))
 				{
-					cacheAllowsMachine = !StaticHolder525.TestBitForOneFlag(intPCCheckOptions, 64);
+					cacheAllowsMachine = !((intPCCheckOptions & 64) == 64);
 				}
-				else if (StaticHolder525.TestBitForOneFlag(intPCCheckOptions, 2))
+				else if (((intPCCheckOptions & 2) == 2))
 				{
 					cacheAllowsMachine = true;
 				}
 			}
 
 			// Flag 512 forces a false result whatever the other flags allowed.
-			if (StaticHolder525.TestBitForOneFlag(intPCCheckOptions, 512))
+			if (((intPCCheckOptions & 512) == 512))
 			{
 				cacheAllowsMachine = false;
 			}
@@ -402,7 +402,7 @@ namespace QlmLicenseLib
 				// the payload as formatted.
 				if (encryptionAlgorithm == QlmEncryptionAlgorigthm.EEncryptionAlgorigthmDefault)
 				{
-					logMessage = PayloadEncryptor.Encrypt(wsUtils, logMessage, SingletonHolder2985.GetEncryptionKey(wsUtils), encryptionEncoding);
+					logMessage = wsUtils.EncryptData(logMessage, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 				}
 				result = CookieStoreMachine.StoreKeys(guid, logMessage, storeKeysOption, write32bitRegistryEntries, overrideKeyStoreRegistry, ref userLevelResult, ref machineLevelResult, ref errorMessage);
 			}
@@ -412,7 +412,7 @@ namespace QlmLicenseLib
 				string appClientId = DataFileLocator.GetDataFileName(this);
 				if (encryptionAlgorithm == QlmEncryptionAlgorigthm.EEncryptionAlgorigthmDefault)
 				{
-					logMessage = PayloadEncryptor.Encrypt(wsUtils, logMessage, SingletonHolder2985.GetEncryptionKey(wsUtils), encryptionEncoding);
+					logMessage = wsUtils.EncryptData(logMessage, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 				}
 				// A single file write serves as both the user-level and machine-level result.
 				userLevelResult = FileBoolWriter.WriteFile(filePath, appClientId, logMessage, ref errorMessage);

@@ -142,7 +142,7 @@ namespace QlmLicenseLib
 
                         if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                         {
-                            LogInfo(0, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                            LogInfo(0, "StorageKeyEncryptionWarning", Resources.ResourceManagerInstance.GetString("StorageKeyEncryptionWarning"));
                             // The key name is encrypted the same way it is encrypted when stored,
                             // so the delete targets the stored entry rather than the plain name.
                             key = wsUtils.EncryptData(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -186,7 +186,7 @@ namespace QlmLicenseLib
 
                         if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                         {
-                            LogInfo(0, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                            LogInfo(0, "StorageKeyEncryptionWarning", Resources.ResourceManagerInstance.GetString("StorageKeyEncryptionWarning"));
                             key = wsUtils.EncryptData(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                         }
 
@@ -231,7 +231,7 @@ namespace QlmLicenseLib
 
             if (storeKeysTo == EStoreKeysTo.EFile)
             {
-                LogInfo(0, "ReadkeysFromPlainTextFile", QlmLiterals.ResString("ReadkeysFromPlainTextFile") + ": " + this.guid);
+                LogInfo(0, "ReadkeysFromPlainTextFile", Resources.ResourceManagerInstance.GetString("ReadkeysFromPlainTextFile") + ": " + this.guid);
                 key = QlmNativeFiles.ReadFromNewFileFormat(this.guid, this.favorMachineLevelLicenseKey, this.readPreviousVersionKeys);
             }
             else if ((storeKeysTo == EStoreKeysTo.ERegistry) && (favorMachine))
@@ -240,7 +240,7 @@ namespace QlmLicenseLib
                 {
                     return false;
                 }
-                LogInfo(0, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + ": " + this.guid);
+                LogInfo(0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + ": " + this.guid);
                 key = QlmRegistryUtils.ReadFromRegistry(this.guid, this.favorMachineLevelLicenseKey, this.overrideKeyStoreRegistry);
 
                 // With no algorithm selected the stored value is still expected to be encrypted
@@ -248,17 +248,17 @@ namespace QlmLicenseLib
                 // name.
                 if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                 {
-                    LogInfo(0, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                    LogInfo(0, "StorageKeyEncryptionWarning", Resources.ResourceManagerInstance.GetString("StorageKeyEncryptionWarning"));
                     string outVal = string.Empty;
                     string outError = string.Empty;
                     if (wsUtils.TryDecrypt(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding, out outVal, out outError))
                     {
                         key = outVal;
-                        LogInfo(0, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (Decrypted)");
+                        LogInfo(0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + " (Decrypted)");
                     }
                     else if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                     {
-                        LogEvent(1, 0, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (WARNING)");
+                        LogEvent(1, 0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + " (WARNING)");
                         // A value that fails to decrypt is treated as absent, so both keys come
                         // back empty and the method returns false.
                         key = string.Empty;//should consider this key obsolete key
@@ -267,23 +267,23 @@ namespace QlmLicenseLib
             }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
-                LogInfo(0, "ReadkeysFromCommonDataFile", QlmLiterals.ResString("ReadkeysFromCommonDataFile"));
+                LogInfo(0, "ReadkeysFromCommonDataFile", Resources.ResourceManagerInstance.GetString("ReadkeysFromCommonDataFile"));
                 string path = this.GetStoreFilePath();
                 string basePath = this.GetStoreFileBasePath();
                 key = QlmFileUtils.ReadFromNewFileFormat(path, basePath);
                 if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                 {
-                    LogInfo(0, "StorageKeyEncryptionWarning", QlmLiterals.ResString("StorageKeyEncryptionWarning"));
+                    LogInfo(0, "StorageKeyEncryptionWarning", Resources.ResourceManagerInstance.GetString("StorageKeyEncryptionWarning"));
                     string outVal = string.Empty;
                     string outError = string.Empty;
                     if (wsUtils.TryDecrypt(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding, out outVal, out outError))
                     {
                         key = outVal;
-                        LogInfo(0, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (Decrypted)");
+                        LogInfo(0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + " (Decrypted)");
                     }
                     else
                     {
-                        LogEvent(1, 0, "ReadkeysFromRegistry", QlmLiterals.ResString("ReadkeysFromRegistry") + " (WARNING)");
+                        LogEvent(1, 0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + " (WARNING)");
                         key = string.Empty;//should consider this key obsolete key
                     }
                 }
@@ -294,7 +294,7 @@ namespace QlmLicenseLib
                 // Stored value is "activation;computer;email". Example: "A1;C2" gives
                 // activationKey "A1", computerKey "C2" and leaves email unchanged; "A1" alone
                 // gives only activationKey.
-                string[] keys = key.Split(';', System.StringSplitOptions.None);
+                string[] keys = key.Split(new[] { ';' }, System.StringSplitOptions.None);
                 if (keys.GetLength(0) > 0)
                 {
                     activationKey = keys[0].ToString();
@@ -389,7 +389,7 @@ namespace QlmLicenseLib
             key = QlmCacheUtils.GetLicenseDataV3(this.guid);
             if (!string.IsNullOrEmpty(key))
             {
-                string[] keys = key.Split(';', System.StringSplitOptions.None);
+                string[] keys = key.Split(new[] { ';' }, System.StringSplitOptions.None);
                 if (keys.GetLength(0) > 0)
                 {
                     activationKey = keys[0].ToString();

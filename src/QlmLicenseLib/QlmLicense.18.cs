@@ -179,7 +179,7 @@ namespace QlmLicenseLib
             var ps = (PingData)e.Argument;
             // The out arguments write straight into the fields of the shared PingData, which is
             // the object PingAsync returns.
-            this.DoPing(ps.webServiceUrl, out ps.response, out ps.serverDate);
+            this.Ping(ps.webServiceUrl, out ps.response, out ps.serverDate);
             e.Result = ps;
         }
 
@@ -199,7 +199,7 @@ namespace QlmLicenseLib
 
             // These defaults are what a caller sees when no reply arrives: a null response and a
             // DateTime.MinValue server date.
-            var ps = new PingData { webServiceUrl = webServiceUrl, lm = this, response = null, serverDate = DateTime.MinValue };
+            var ps = new PingData { webServiceUrl = webServiceUrl, response = null, serverDate = DateTime.MinValue };
             worker.WorkerReportsProgress = false;
             worker.WorkerSupportsCancellation = false;
             worker.DoWork += PingWorkerDoWork;
@@ -395,7 +395,7 @@ namespace QlmLicenseLib
         public static string FormatLicenseKey(string licenseKey, int groupSize, int maxGroupSize)
         {
             // The static and instance forms call the same helper with the same arguments.
-            return QlmLicenseUtils.FormatLicenseKey(licenseKey, groupSize, maxGroupSize);
+            return PelreBex.LicenseUtils.FormatLicenseKey(licenseKey, groupSize, maxGroupSize);
         }
 
         /// <summary>
@@ -407,7 +407,7 @@ namespace QlmLicenseLib
         /// <returns>Formatted license key string.</returns>
         public string FormatLicenseKeyEx(string licenseKey, int groupSize, int maxGroupSize)
         {
-            return QlmLicenseUtils.FormatLicenseKey(licenseKey, groupSize, maxGroupSize);
+            return PelreBex.LicenseUtils.FormatLicenseKey(licenseKey, groupSize, maxGroupSize);
         }
 
         /// <summary>

@@ -70,9 +70,9 @@ namespace QlmLicenseLib
                 // reads must stay ahead of it.
                 this.ApplyLicenseSettings(timeout, xmlns, encryption, methodCode, secureKey, publicKey);
 
-                this.LicenseKeyType = this.ReadSettingValue(nsmgr, rootNode, StringTable.GetString2(772707), StringTable.GetString2(772698));
+                this.LicenseKeyType = this.GetXMLSettingsValue(nsmgr, rootNode, StringTable.GetString2(772707), StringTable.GetString2(772698));
 
-                this.CommunicationKey = this.ReadSettingValue(nsmgr, rootNode, StringTable.GetString2(771789), string.Empty);
+                this.CommunicationKey = this.GetXMLSettingsValue(nsmgr, rootNode, StringTable.GetString2(771789), string.Empty);
 
                 privateKey = ReadStringSetting(nsmgr, rootNode, StringTable.GetString2(771752), string.Empty);
                 // PrivateKey is assigned only when the element has text, so an empty element keeps
@@ -113,12 +113,12 @@ namespace QlmLicenseLib
                         try
                         {
                             // Text that doesn't parse falls back to the common data file location.
-                            this.StoreKeysTo = (EStoreKeysTo)Enum.Parse(typeof(EStoreKeysTo), s);
-                            Utils.DebugLog(4, 370, StringTable.GetString2(773476), string.Format(StringTable.GetString2(771638), this.StoreKeysTo.ToString()));
+                            this.StoreKeysLocation = (EStoreKeysTo)Enum.Parse(typeof(EStoreKeysTo), s);
+                            Utils.DebugLog(4, 370, StringTable.GetString2(773476), string.Format(StringTable.GetString2(771638), this.StoreKeysLocation.ToString()));
                         }
                         catch
                         {
-                            this.StoreKeysTo = EStoreKeysTo.EFileCommonData;
+                            this.StoreKeysLocation = EStoreKeysTo.EFileCommonData;
                         }
                     }
                 }
@@ -476,7 +476,7 @@ namespace QlmLicenseLib
 
                 // .NET Core servers are reached through the license server URL. Other servers are
                 // reached through the SOAP proxy.
-                if (this.IsNetCoreServer(webServiceUrl))
+                if (this.UseNetCoreServer(webServiceUrl))
                 {
                     response = this.GetFloatingLicenseLocationFromServer(this.GetLicenseServerUrl(webServiceUrl), sRequest, ref location);
                 }
@@ -538,7 +538,7 @@ namespace QlmLicenseLib
                 string sRequest = string.Empty;
                 sRequest = wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, this.encryptionEncoding);
 
-                if (this.IsNetCoreServer(webServiceUrl))
+                if (this.UseNetCoreServer(webServiceUrl))
                 {
                     response = this.SetFloatingLicenseLocationOnServer(this.GetLicenseServerUrl(webServiceUrl), sRequest, location);
                 }
@@ -598,7 +598,7 @@ namespace QlmLicenseLib
                 // paths.
                 sRequest = wsUtils.EncryptData(property, wsUtils.CommunicationEncryptionKey, this.encryptionEncoding);
 
-                if (this.IsNetCoreServer(webServiceUrl))
+                if (this.UseNetCoreServer(webServiceUrl))
                 {
                     response = this.GetServerPropertyFromServer(this.GetLicenseServerUrl(webServiceUrl), sRequest, category, ref Value);
                 }

@@ -383,7 +383,7 @@ namespace QlmLicenseLib
 			// with status 8.
 			if(validateIntegrity)
 			{
-				if (!ValidateLicKeyIntegrity(ref statusMessage))
+				if (!VerifyIntegrity(ref statusMessage))
 				{
 					netLicenseMgr.LicenseStatus = StatusKeyInvalid;
 					return statusMessage;

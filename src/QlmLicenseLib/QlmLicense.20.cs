@@ -40,13 +40,13 @@ namespace QlmLicenseLib
 
                 // The URL decides the transport. The .NET Core path receives the URL after
                 // ResolveWebServiceUrl, while the SOAP client gets the raw URL.
-                if (IsNetCoreServer(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetServerPropertyExNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProp, category, ref value);
+                    response = GetServerPropertyExNetCore(GetWebServiceUrl(webServiceUrl), encryptedProp, category, ref value);
                 }
                 else
                 {
-                    QlmService qlmService = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension);
+                    QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     // The request takes the same encrypted property and the category as the .NET
                     // Core path, so both transports query the same thing.
                     GetServerPropertyExRequest request = new GetServerPropertyExRequest(QlmWebServiceUtils.soapExtension, encryptedProp, category);
@@ -90,15 +90,15 @@ namespace QlmLicenseLib
                 // encrypt before network transmission
                 string encryptedFilter = wsUtils.EncryptData(filter, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (IsNetCoreServer(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
                     // dataSet is passed by ref, so on success the caller's string is replaced by
                     // the downloaded properties. On failure it keeps whatever value it had before.
-                    response = DownloadServerPropertiesNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedFilter, ref dataSet);
+                    response = DownloadServerPropertiesNetCore(GetWebServiceUrl(webServiceUrl), encryptedFilter, ref dataSet);
                 }
                 else
                 {
-                    QlmService qlmService = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension);
+                    QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     DownloadServerPropertiesRequest request = new DownloadServerPropertiesRequest(QlmWebServiceUtils.soapExtension, encryptedFilter, dataSet);
                     DownloadServerPropertiesResponse rsp = qlmService.DownloadServerProperties(request);
                     response = rsp.result;
@@ -139,13 +139,13 @@ namespace QlmLicenseLib
                 // so either path receives identical ciphertext.
                 string encryptedComputerKey = wsUtils.EncryptData(computerKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (IsNetCoreServer(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetSubscriptionExpiryDateNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedActivationKey, encryptedComputerKey, ref date);
+                    response = GetSubscriptionExpiryDateNetCore(GetWebServiceUrl(webServiceUrl), encryptedActivationKey, encryptedComputerKey, ref date);
                 }
                 else
                 {
-                    QlmService qlmService = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension);
+                    QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     GetSubscriptionExpiryDateRequest request = new GetSubscriptionExpiryDateRequest(QlmWebServiceUtils.soapExtension, encryptedActivationKey, encryptedComputerKey);
                     GetSubscriptionExpiryDateResponse rsp = qlmService.GetSubscriptionExpiryDate(request);
                     response = rsp.response;
@@ -182,10 +182,10 @@ namespace QlmLicenseLib
                 // encrypt
                 string encryptedProps = wsUtils.EncryptData(propertiesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (IsNetCoreServer(webServiceUrl))
-                    status = UploadServerPropertiesNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProps);
+                if (UseNetCoreServer(webServiceUrl))
+                    status = UploadServerPropertiesNetCore(GetWebServiceUrl(webServiceUrl), encryptedProps);
                 else
-                    status = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension).UploadServerProperties(QlmWebServiceUtils.soapExtension, encryptedProps).result;
+                    status = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UploadServerProperties(QlmWebServiceUtils.soapExtension, encryptedProps).result;
             }
             catch (WebException wex)
             {
@@ -224,10 +224,10 @@ namespace QlmLicenseLib
                 // encrypt
                 string encryptedProps = wsUtils.EncryptData(propertiesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (IsNetCoreServer(webServiceUrl))
-                    status = UploadServerPropertiesExNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProps);
+                if (UseNetCoreServer(webServiceUrl))
+                    status = UploadServerPropertiesExNetCore(GetWebServiceUrl(webServiceUrl), encryptedProps);
                 else
-                    status = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension).UploadServerPropertiesEx(QlmWebServiceUtils.soapExtension, encryptedProps).result;
+                    status = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UploadServerPropertiesEx(QlmWebServiceUtils.soapExtension, encryptedProps).result;
             }
             catch (WebException wex)
             {
@@ -263,10 +263,10 @@ namespace QlmLicenseLib
                 // encrypt
                 string encryptedProps = wsUtils.EncryptData(propertiesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (IsNetCoreServer(webServiceUrl))
-                    status = SetServerPropertiesNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedProps);
+                if (UseNetCoreServer(webServiceUrl))
+                    status = SetServerPropertiesNetCore(GetWebServiceUrl(webServiceUrl), encryptedProps);
                 else
-                    status = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension).SetServerProperties(QlmWebServiceUtils.soapExtension, encryptedProps).result;
+                    status = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).SetServerProperties(QlmWebServiceUtils.soapExtension, encryptedProps).result;
             }
             catch (WebException wex)
             {
@@ -308,10 +308,10 @@ namespace QlmLicenseLib
 
                 try
                 {
-                    if (IsNetCoreServer(webServiceUrl))
-                        responseStatus = SetServerPropertyNetCore(ResolveWebServiceUrl(webServiceUrl), encryptedVal, category, value);
+                    if (UseNetCoreServer(webServiceUrl))
+                        responseStatus = SetServerPropertyNetCore(GetWebServiceUrl(webServiceUrl), encryptedVal, category, value);
                     else
-                        responseStatus = CreateQlmService(webServiceUrl, Credentials, enableSoapExtension).SetServerProperty(QlmWebServiceUtils.soapExtension, encryptedVal, category, value).result;
+                        responseStatus = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).SetServerProperty(QlmWebServiceUtils.soapExtension, encryptedVal, category, value).result;
 
                     ILicenseInfo qlmLic = new LicenseInfo();
                     retVal = ParseWebServiceResponse(responseStatus, out qlmLic, out errorMessage);

@@ -330,7 +330,7 @@ namespace QlmLicenseLib
                 {
                     // On platforms other than Windows, a registry store cannot be read, so the
                     // method reports that nothing was found.
-                    if ((OperatingSystem.IsWindows() ? 1 : 0) == 0)
+                    if (((Environment.OSVersion.Platform == PlatformID.Win32NT) ? 1 : 0) == 0)
                     {
                         return false;
                     }
@@ -401,7 +401,7 @@ namespace QlmLicenseLib
             else if (this.storeKeysTo == EStoreKeysTo.ERegistry)
             {
                 // Outside Windows the registry delete is skipped without any error.
-                if ((OperatingSystem.IsWindows() ? 1 : 0) == 0)
+                if (((Environment.OSVersion.Platform == PlatformID.Win32NT) ? 1 : 0) == 0)
                 {
                     return;
                 }

@@ -9,18 +9,18 @@ namespace QlmLicenseLib
     {
         public void DeleteAllKeys()
         {
-            // The caller's storage location is restored in finally, so changing StoreKeysTo to
+            // The caller's storage location is restored in finally, so changing StoreKeysLocation to
             // visit each location is invisible afterward.
-            EStoreKeysTo storeKeyType = StoreKeysTo;
+            EStoreKeysTo storeKeyType = StoreKeysLocation;
             // Locations are cleared in order file, registry, common data; a failure in one skips
             // the locations after it, and the error is swallowed.
             try
             {
-                StoreKeysTo = EStoreKeysTo.EFile;
+                StoreKeysLocation = EStoreKeysTo.EFile;
                 DeleteKeys();
-                StoreKeysTo = EStoreKeysTo.ERegistry;
+                StoreKeysLocation = EStoreKeysTo.ERegistry;
                 DeleteKeys();
-                StoreKeysTo = EStoreKeysTo.EFileCommonData;
+                StoreKeysLocation = EStoreKeysTo.EFileCommonData;
                 DeleteKeys();
             }
             catch
@@ -28,23 +28,23 @@ namespace QlmLicenseLib
             }
             finally
             {
-                StoreKeysTo = storeKeyType;
+                StoreKeysLocation = storeKeyType;
             }
         }
 
         public void DeleteComputerKeys()
         {
             string errorMessage = string.Empty;
-            EStoreKeysTo storeKeyType = StoreKeysTo;
+            EStoreKeysTo storeKeyType = StoreKeysLocation;
             // Same visiting order and restore rule as DeleteAllKeys; an exception stops the
             // remaining locations, and errorMessage is shared across all three calls.
             try
             {
-                StoreKeysTo = EStoreKeysTo.EFile;
+                StoreKeysLocation = EStoreKeysTo.EFile;
                 DeleteComputerKeyData(false, true, false, false, ref errorMessage);
-                StoreKeysTo = EStoreKeysTo.ERegistry;
+                StoreKeysLocation = EStoreKeysTo.ERegistry;
                 DeleteComputerKeyData(false, true, false, false, ref errorMessage);
-                StoreKeysTo = EStoreKeysTo.EFileCommonData;
+                StoreKeysLocation = EStoreKeysTo.EFileCommonData;
                 DeleteComputerKeyData(false, true, false, false, ref errorMessage);
             }
             catch
@@ -52,7 +52,7 @@ namespace QlmLicenseLib
             }
             finally
             {
-                StoreKeysTo = storeKeyType;
+                StoreKeysLocation = storeKeyType;
             }
         }
 
@@ -169,7 +169,7 @@ namespace QlmLicenseLib
             {
                 try
                 {
-                    int otherSesInstances = CountOtherSessionInstances(ref procs);
+                    int otherSesInstances = IsTerminalServer.GetNumberOfInstances(out procs);
                     // Reports true when other-session instances exceed MaxInstancesPerSession;
                     // e.g. with a maximum of 1, finding 2 sets the message and returns true.
                     if (otherSesInstances > MaxInstancesPerSession)
@@ -184,7 +184,7 @@ namespace QlmLicenseLib
                             {
                                 ProcessInfo info = (ProcessInfo)entry.Value;
                                 fileName = info.ProcessName;
-                                sb.AppendFormat("ProcessInfo={0}, ThreadID={1}, WS={2}, CD={3}", fileName, info.ThreadID, info.WorkingSet, info.CreationDate);
+                                sb.AppendFormat("ProcessInfo={0}, PID={1}, Session={2}, Account={3}", fileName, info.Pid, info.SessionId, info.Account);
                             }
                         }
                         catch

@@ -234,7 +234,7 @@ namespace QlmLicenseLib
             }
 
             bool isDebugging = false;
-            if (OperatingSystem.IsWindows())
+            if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 isDebugging = Pinvoke.SoftWin32.Kernel32.IsDebuggerPresent();
             }
@@ -244,7 +244,7 @@ namespace QlmLicenseLib
             isDebug = false;
             proc = Process.GetCurrentProcess();
 
-            if (OperatingSystem.IsWindows())
+            if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
                 Pinvoke.SoftWin32.Kernel32.CheckRemoteDebuggerPresent(proc.Handle, ref isDebug);
             }

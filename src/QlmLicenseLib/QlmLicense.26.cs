@@ -1,5 +1,4 @@
 using Microsoft.Win32;
-using QlmMsgBox;
 using System;
 using System.ComponentModel;
 using System.Data;
@@ -13,7 +12,6 @@ using System.Text;
 using System.Text.Json;
 using System.Windows.Forms;
 using IsLicenseNet;
-using IsCore;
 using PelreBex;
 
 namespace QlmLicenseLib
@@ -383,7 +381,7 @@ namespace QlmLicenseLib
                     {
                         // A failed lookup is logged and not rethrown. The getter then returns the
                         // stored value, which may be null or empty.
-                        Misc.LogErrorMessage(1, 640, StringTable.GetString2(778304), StringTable.GetString2(778302) + Misc.FormatExceptionMessage(ex));
+                        LogEvent(1, 640, StringTable.GetString2(778304), StringTable.GetString2(778302) + ex.Message);
                     }
                 }
 
@@ -468,7 +466,7 @@ namespace QlmLicenseLib
                     // new one from being created.
                     try
                     {
-                        Misc.DisposeTimer(qlmTimer);
+                        qlmTimer.Dispose();
                     }
                     catch
                     {
@@ -488,20 +486,20 @@ namespace QlmLicenseLib
                     int qlmTimerFrequencyMs = 0;
                     qlmTimerFrequencyMs = qlmTimerFrequency * 1000 * 60;
 
-                    Misc.LogInfoMessage(4, 600, StringTable.GetString2(778741), string.Format(StringTable.GetString2(778723),
+                    LogEvent(4, 600, StringTable.GetString2(778741), string.Format(StringTable.GetString2(778723),
                         qlmTimerDelayStartMs, qlmTimerFrequencyMs, qlmTimerFrequency));
 
                     // The first tick fires after the delay and then repeats every frequency
                     // period. The timer reference is replaced here so the next restart disposes
                     // this one.
-                    qlmTimer = Misc.NewTimer(QlmTimerEvent, this,
+                    qlmTimer = new System.Threading.Timer(QlmTimerEvent, this,
                         qlmTimerDelayStartMs, qlmTimerFrequencyMs);
                 }
             }
             catch (Exception ex)
             {
-                Misc.LogErrorMessage(1, 605, StringTable.GetString2(778741), string.Format(StringTable.GetString2(778626),
-                    qlmTimerDelayStart, qlmTimerFrequency, Misc.FormatExceptionMessage(ex)));
+                LogEvent(1, 605, StringTable.GetString2(778741), string.Format(StringTable.GetString2(778626),
+                    qlmTimerDelayStart, qlmTimerFrequency, ex.Message));
             }
         }
 

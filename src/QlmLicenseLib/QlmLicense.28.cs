@@ -171,7 +171,7 @@ namespace QlmLicenseLib
         /// <summary>
         /// Determines which protocol to use for communication with the License Server. 
         /// </summary>
-        public int CommunicationProtocolType { get { return communicationProtocolType; } set { communicationProtocolType = value; if (wsUtils != null) { wsUtils.CommunicationProtocolType = value; ProtocolConfigurator.Configure(wsUtils, communicationProtocolType);} } }
+        public int CommunicationProtocolType { get { return communicationProtocolType; } set { communicationProtocolType = value; if (wsUtils != null) { wsUtils.CommunicationProtocolType = value; wsUtils.ConfigureCommunicationProtocol(communicationProtocolType);} } }
 
         /// <summary>
         /// Key to use during evaluations.
@@ -180,7 +180,7 @@ namespace QlmLicenseLib
         /// <summary>
         /// Exceptions applied when the unique system identifier is computed.
         /// </summary>
-        public string UniqueSystemIdentifierExceptions { get { return qlmHardware.ExceptionList; } set { qlmHardware.ExceptionList = value; } }
+        public string UniqueSystemIdentifierExceptions { get { return qlmHardware.UniqueSystemIdentifierExceptions; } set { qlmHardware.UniqueSystemIdentifierExceptions = value; } }
 
         /// <summary>
         /// Path of the file used to store license properties.
@@ -267,7 +267,7 @@ namespace QlmLicenseLib
             // A null or empty url is never a hosted server.
             if (string.IsNullOrEmpty(serverUrl) == false)
             {
-                String hostName = serverUrl.ToHost();
+                String hostName = new Uri(serverUrl).Host;
                 String[] serversList = HostedServers;
                 int position = 0;
 
@@ -318,12 +318,12 @@ namespace QlmLicenseLib
         {
             // The hardware check runs only while the cached value is none. Once a result is cached
             // it is never recomputed for this instance.
-            if(myComputerType == EComputerType.none)
+            if(myComputerType == EComputerType.None)
             {
                 QlmHardware qlmHardware = new QlmHardware();
                 // Any system that reports terminal services is treated as a terminal server.
                 // Everything else is classed as a workstation.
-                myComputerType = qlmHardware.IsTerminalServices ? EComputerType.TerminalServer : EComputerType.Workstation;
+                myComputerType = qlmHardware.RunningOnTerminalServer() ? EComputerType.TerminalServer : EComputerType.PC;
             }
             return myComputerType;
         }
@@ -334,7 +334,7 @@ namespace QlmLicenseLib
             {
                 // The response and server date are written into Result by ref. PingData is copied
                 // into context.Result, so the results land in the context's copy that is returned.
-                PingService.GetPing(Sender, WebServiceUrl, ref Result.response, ref Result.serverDate);
+                Sender.Ping(WebServiceUrl, out Result.response, out Result.serverDate);
             }
 
             public QlmLicense Sender;

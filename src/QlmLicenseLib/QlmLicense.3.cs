@@ -228,7 +228,7 @@ namespace QlmLicenseLib
     {
       // Every creation method follows the same order: prompt, validate the URL, encrypt the email,
       // then pick REST or SOAP.
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       // The preparation step runs after validation and before the key request, and both receive
       // the same URL.
@@ -242,19 +242,19 @@ namespace QlmLicenseLib
       // The out value is set before any work, so every path that returns leaves the caller a
       // string.
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       // The email is encrypted before it leaves the client. The encoding and key must match what
       // the server expects.
-      string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
+      string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
       // The encryption and this branch sit outside the try block. Only the SOAP call below has its
       // WebException turned into response text. Exceptions from encryption or from the REST post
       // reach the caller.
-      if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+      if (UseNetCoreServer(webServiceUrl))
       {
         // Product ID and major and minor version come from this instance, not from the caller.
         // Both paths must send the same values for a key to match the product.
-        response = StaticSelfHolder1392.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID);
+        response = StaticSelfHolder1392.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID);
         return;
       }
       try
@@ -274,14 +274,14 @@ namespace QlmLicenseLib
     public void CreateActivationKeyWithExpiryDateEx(string webServiceUrl, string email, int[] features, int numSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, out string response)
     {
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
-        string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1422.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
+          response = StaticSelfHolder1422.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
         }
         else
         {
@@ -297,14 +297,14 @@ namespace QlmLicenseLib
     public void CreateActivationKeyWithExpiryDateEx2(string webServiceUrl, string email, string features, int numSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, out string response)
     {
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
-        string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1452.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
+          response = StaticSelfHolder1452.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
         }
         else
         {
@@ -320,14 +320,14 @@ namespace QlmLicenseLib
     public void CreateActivationKeyWithExpiryDateEx3(string webServiceUrl, string email, string features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, bool maintenance, bool genericLicense, out string response)
     {
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
-        string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1482.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense);
+          response = StaticSelfHolder1482.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense);
         }
         else
         {
@@ -343,15 +343,15 @@ namespace QlmLicenseLib
     public void CreateActivationKeyWithExpiryDateEx4(string webServiceUrl, string email, string features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, bool maintenance, bool genericLicense, ELicenseModel licenseModel, out string response)
     {
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
-        string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
           // The license model enum is sent as its integer value on both paths.
-          response = StaticSelfHolder1512.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel);
+          response = StaticSelfHolder1512.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel);
         }
         else
         {
@@ -367,17 +367,17 @@ namespace QlmLicenseLib
     public void CreateActivationKeyWithExpiryDateEx5(string webServiceUrl, string email, int[] features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, bool maintenance, bool genericLicense, ELicenseModel licenseModel, string comment, out string response)
     {
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
-        string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
           // The argument order differs from Ex4. The key and seat counts and the flags come before
           // qlmVersion and features. Vendor is not sent here, and an empty order ID fills its
           // slot.
-          response = StaticSelfHolder1542.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, 0, comment, (int)licenseModel);
+          response = StaticSelfHolder1542.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, 0, comment, (int)licenseModel);
         }
         else
         {
@@ -395,14 +395,14 @@ namespace QlmLicenseLib
     public void CreateActivationKeyWithExpiryDateEx6(string webServiceUrl, string email, int[] features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, bool maintenance, bool genericLicense, ELicenseModel licenseModel, string comment, EOrderStatus orderStatus, out string response)
     {
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
-        string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1542.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel);
+          response = StaticSelfHolder1542.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel);
         }
         else
         {
@@ -425,7 +425,7 @@ namespace QlmLicenseLib
     {
       // The decision depends only on the URL after proxy resolution, so a proxy setting can switch
       // a call between the REST and SOAP paths.
-      return StringContainsChecker.Contains(ProxyUrlResolver.Resolve(this, webServiceUrl), StringTable.GetString2(679398));
+      return StringContainsChecker.Contains(GetWebServiceUrl(webServiceUrl), StringTable.GetString2(679398));
     }
     /// <summary>
     /// CreateActivationKeyWithExpiryDateEx8
@@ -453,14 +453,14 @@ namespace QlmLicenseLib
     public void CreateActivationKeyWithExpiryDateEx8(string webServiceUrl, string email, int[] features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, bool maintenance, bool genericLicense, ELicenseModel licenseModel, string comment, EOrderStatus orderStatus, string productProperties, string orderID, out string response)
     {
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
-        string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1582.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
+          response = StaticSelfHolder1582.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
         }
         else
         {
@@ -499,16 +499,16 @@ namespace QlmLicenseLib
     public void CreateActivationKeyWithExpiryDateEx9(string webServiceUrl, string email, int[] features, int numKeysToCreate, int numSeats, int numFloatingSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, DateTime maintenancePlanExpiryDate, bool genericLicense, ELicenseModel licenseModel, string comment, EOrderStatus orderStatus, string productProperties, string orderID, out string response)
     {
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
-        string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
           // The maintenance plan expiry date takes the place the maintenance flag holds in Ex8.
           // Both paths must keep that position.
-          response = StaticSelfHolder1612.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
+          response = StaticSelfHolder1612.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
         }
         else
         {
@@ -524,14 +524,14 @@ namespace QlmLicenseLib
     public void CreateActivationKeyFromArgs(string webServiceUrl, string email, QlmArguments arguments, out string response)
     {
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
-        string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1642.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, arguments);
+          response = StaticSelfHolder1642.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, arguments);
         }
         else
         {
@@ -550,14 +550,14 @@ namespace QlmLicenseLib
     public void CreateOrderEx(string webServiceUrl, string email, int[] features, int numSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, DateTime expiryDate, int expiryDuration, string orderID, int orderStatus, out string response)
     {
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
-        string encryptedEmail = PayloadEncryptor.Encrypt(wsUtils, email, KeyProvider.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1682.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus);
+          response = StaticSelfHolder1682.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus);
         }
         else
         {
@@ -575,16 +575,16 @@ namespace QlmLicenseLib
       // Stays empty unless the response parses into license info.
       string result = string.Empty;
       response = string.Empty;
-      LicenseNagPrompter.Prompt(this);
+      DisplayNagDialog();
       WebServiceValidator.Validate(this, webServiceUrl);
       try
       {
         // The computer ID is encrypted with a different key source than the email in the other
         // creation methods. The server must decrypt it with the matching key.
-        string hashedInput = PayloadEncryptor.Encrypt(wsUtils, computerID, SingletonHolder2985.GetKey(wsUtils), encryptionEncoding);
-        if (NetCoreServerChecker.IsNetCoreServer(this, webServiceUrl))
+        string hashedInput = wsUtils.EncryptData(computerID, SingletonHolder2985.GetKey(wsUtils), encryptionEncoding);
+        if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1722.Post(this, ProxyUrlResolver.Resolve(this, webServiceUrl), hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this));
+          response = StaticSelfHolder1722.Post(this, GetWebServiceUrl(webServiceUrl), hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this));
         }
         else
         {

@@ -45,7 +45,7 @@ namespace QlmLicenseLib
 
             try
             {
-                string key = wsUtils.GetEncryptionKey();
+                string key = wsUtils.CommunicationEncryptionKey;
 
                 // The admin key takes precedence, and overrideEncryptionKey applies only outside
                 // admin mode. The server must decrypt with the same key that is chosen here.
@@ -69,7 +69,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService service = QlmService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     try
                     {
@@ -172,7 +172,7 @@ namespace QlmLicenseLib
 				}
 				else
 				{
-					QlmService service = QlmService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+					QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
 					// The remote multiple-activations delete needs a computer ID to identify the
 					// activation. With none, it returns false without contacting the service. The
@@ -249,7 +249,7 @@ namespace QlmLicenseLib
 				}
 				else
 				{
-					QlmService service = QlmService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+					QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
 					var result = service.DeleteLicenseFromHistoryTableAsync(QlmWebServiceUtils.soapExtension, encryptedActivationKey, computerID).Result;
 
@@ -295,7 +295,7 @@ namespace QlmLicenseLib
 				}
 				else
 				{
-					QlmService service = QlmService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+					QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
 					var result = service.DeleteLicenseFromHistoryTableExAsync(QlmWebServiceUtils.soapExtension, encryptedActivationKey, computerID, licenseID).Result;
 
@@ -334,7 +334,7 @@ namespace QlmLicenseLib
 
 			try
 			{
-				wsUtils.QlmEncrypt(activationKey, wsUtils.GetEncryptionKey(), encryptionEncoding);
+				wsUtils.QlmEncrypt(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
 				if (IsOnlineActionLocally(webServiceUrl))
 				{
@@ -342,7 +342,7 @@ namespace QlmLicenseLib
 				}
 				else
 				{
-                    QlmService service = QlmService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     response = service.ValidateAndActivateLicenseAsync(activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true).Result;
 				}
@@ -374,7 +374,7 @@ namespace QlmLicenseLib
 
             try
             {
-                wsUtils.QlmEncrypt(activationKey, wsUtils.GetEncryptionKey(), encryptionEncoding);
+                wsUtils.QlmEncrypt(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (IsOnlineActionLocally(webServiceUrl))
                 {
@@ -382,7 +382,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService service = QlmService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     response = service.ValidateAndActivateLicenseExAsync(activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true).Result;
                 }
@@ -412,7 +412,7 @@ namespace QlmLicenseLib
 
 			try
 			{
-				wsUtils.QlmEncrypt(activationKey, wsUtils.GetEncryptionKey(), encryptionEncoding);
+				wsUtils.QlmEncrypt(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
 				if (IsOnlineActionLocally(webServiceUrl))
 				{
@@ -420,7 +420,7 @@ namespace QlmLicenseLib
 				}
 				else
 				{
-                    QlmService service = QlmService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     response = service.GetLicenseFileAsync(activationKey, computerKey, computerID, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true).Result;
 				}
@@ -458,7 +458,7 @@ namespace QlmLicenseLib
 			{
 				try
 				{
-					QlmService service = QlmService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+					QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
 					var result = service.DeleteIllegalComputerAsync(QlmWebServiceUtils.soapExtension, encID).Result;
 

@@ -22,13 +22,13 @@ namespace QlmLicenseLib
 				// Deleting a user encrypts with GetNonce, while the key queries below use
 				// GetClientNonce.
 				var s = wsUtils.EncryptData(email, wsUtils.GetNonce(), encryptionEncoding);
-				if (IsNetCoreServer(webServiceUrl))
+				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = DeleteUserExNetCore(ResolveServiceUrl(webServiceUrl), s, deleteUserAccount);
+					response = DeleteUserExNetCore(GetWebServiceUrl(webServiceUrl), s, deleteUserAccount);
 				}
 				else
 				{
-					var qlmService = CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension);
+					var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 					// Blocking on .Result keeps this method synchronous; faults from the async
 					// call arrive wrapped and are not caught by the WebException handler.
 					response = qlmService.DeleteUserExAsync(QlmWebServiceUtils.soapExtension, s, deleteUserAccount).Result.result;
@@ -36,7 +36,7 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				response = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl);
+				response = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 			// The parsed license details are discarded; only the success flag from the reply is
 			// returned.
@@ -59,19 +59,19 @@ namespace QlmLicenseLib
 					return;
 				}
 				var s = wsUtils.EncryptData(activationKey, wsUtils.GetClientNonce(), encryptionEncoding);
-				if (IsNetCoreServer(webServiceUrl))
+				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = IsLicenseKeyValidNetCore(ResolveServiceUrl(webServiceUrl), s);
+					response = IsLicenseKeyValidNetCore(GetWebServiceUrl(webServiceUrl), s);
 				}
 				else
 				{
-					var qlmService = CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension);
+					var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 					response = qlmService.IsLicenseKeyValidAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
 				}
 			}
 			catch (WebException ex)
 			{
-				response = QlmWebServiceUtils.HandleWebException(l10n.l("Unable to check license key"), ex);
+				response = QlmWebServiceUtils.HandleWebException(_("Unable to check license key"), ex);
 			}
 		}
 
@@ -115,11 +115,11 @@ namespace QlmLicenseLib
 					return false;
 				}
 				var s = wsUtils.EncryptData(activationKey, wsUtils.GetClientNonce(), encryptionEncoding);
-				str = IsNetCoreServer(webServiceUrl) ? IsLicenseKeyActivatedNetCore(ResolveServiceUrl(webServiceUrl), s, computerID) : CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension).IsLicenseKeyActivatedAsync(QlmWebServiceUtils.soapExtension, s, computerID).Result.response;
+				str = UseNetCoreServer(webServiceUrl) ? IsLicenseKeyActivatedNetCore(GetWebServiceUrl(webServiceUrl), s, computerID) : CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).IsLicenseKeyActivatedAsync(QlmWebServiceUtils.soapExtension, s, computerID).Result.response;
 			}
 			catch (WebException ex)
 			{
-				str = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl);
+				str = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 			return ParseBoolResponse(str, StringTable.GetString2(680244), false, out errorMsg);
 		}
@@ -132,11 +132,11 @@ namespace QlmLicenseLib
 			try
 			{
 				var s = wsUtils.EncryptData(activationKey, wsUtils.GetClientNonce(), encryptionEncoding);
-				inputText = IsNetCoreServer(webServiceUrl) ? GetRemainingActivationsNetCore(ResolveServiceUrl(webServiceUrl), s) : CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension).GetRemainingActivationsAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
+				inputText = UseNetCoreServer(webServiceUrl) ? GetRemainingActivationsNetCore(GetWebServiceUrl(webServiceUrl), s) : CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).GetRemainingActivationsAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
 			}
 			catch (WebException ex)
 			{
-				inputText = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl);
+				inputText = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 			// -1 is returned when the reply cannot be read as a count.
 			return ParseIntResponse(inputText, StringTable.GetString2(687791), -1, out errorMsg);
@@ -200,14 +200,14 @@ namespace QlmLicenseLib
 
 		internal QlmWebService.QlmService CreateServiceClient(string webServiceUrl, string guid, bool enableSoapExtension)
 		{
-			var s = ResolveServiceUrl(webServiceUrl);
+			var s = GetWebServiceUrl(webServiceUrl);
 			var endpointAddress = new EndpointAddress(s);
 			// The scheme is tested on the resolved URL, not the one passed in, so redirection by
 			// ResolveServiceUrl decides whether HTTPS is used.
 			var https = s.ToLower().StartsWith(StringTable.GetString2(687978));
 			var qlmService = new QlmWebService.QlmService(ConfigBinding(https), endpointAddress);
 			qlmService.Endpoint.Contract = ConfigContractDescription();
-			wsUtils.EnableSoapExtension(qlmService, GetGuid(), enableSoapExtension);
+			wsUtils.EnableSoapExtension(qlmService, GUID, enableSoapExtension);
 			// The client is fully built before this check, so simulating no connectivity throws a
 			// plain Exception rather than a WebException; callers that catch only WebException let
 			// it propagate.
@@ -233,19 +233,19 @@ namespace QlmLicenseLib
 			}
 			try
 			{
-				if (IsNetCoreServer(webServiceUrl))
+				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = PingNetCore(ResolveServiceUrl(webServiceUrl));
+					response = PingNetCore(GetWebServiceUrl(webServiceUrl));
 				}
 				else
 				{
-					var qlmService = CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension);
+					var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 					response = qlmService.PingAsync(QlmWebServiceUtils.soapExtension).Result.results;
 				}
 			}
 			catch (WebException ex)
 			{
-				response = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl, true);
+				response = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl, true);
 			}
 			catch (Exception exception1)
 			{
@@ -276,14 +276,14 @@ namespace QlmLicenseLib
 			response = string.Empty;
 			try
 			{
-				if (IsNetCoreServer(webServiceUrl))
+				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = TestUrlNetCore(ResolveServiceUrl(webServiceUrl));
+					response = TestUrlNetCore(GetWebServiceUrl(webServiceUrl));
 					boolean = !string.IsNullOrEmpty(response);
 				}
 				else
 				{
-					var qlmService = CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension);
+					var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 					// The SOAP branch stores the reply but leaves the result false, so only the
 					// web API branch can report success here.
 					response = qlmService.ExistsAsync().Result;
@@ -291,7 +291,7 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				response = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl);
+				response = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 			catch (Exception exception1)
 			{
@@ -311,11 +311,11 @@ namespace QlmLicenseLib
 			try
 			{
 				var s = wsUtils.EncryptData(operation, wsUtils.GetClientNonce(), encryptionEncoding);
-				str = IsNetCoreServer(webServiceUrl) ? IsOperationEnabledNetCore(ResolveServiceUrl(webServiceUrl), s) : CreateServiceClient(webServiceUrl, GetGuid(), enableSoapExtension).IsOperationEnabledAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
+				str = UseNetCoreServer(webServiceUrl) ? IsOperationEnabledNetCore(GetWebServiceUrl(webServiceUrl), s) : CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).IsOperationEnabledAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
 			}
 			catch (WebException ex)
 			{
-				str = BuildErrorResponse(l10n.l("Unable to check license key"), ex, webServiceUrl);
+				str = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 			var licenseInfo = new ILicenseInfo();
 			return ParseResponse(str, ref licenseInfo, ref errorMessage);

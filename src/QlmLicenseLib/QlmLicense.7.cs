@@ -54,13 +54,13 @@ namespace QlmLicenseLib
                 // A .NET Core server is called through GetService. Otherwise the SOAP service
                 // client is built and the async result is waited on with .Result, which blocks the
                 // calling thread.
-                if (IsNetCoreServer(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
                     response = GetService(webServiceUrl).DownloadProducts(encryptedSessionKey, ref serverDate, ref encryptedDataSet);
                 }
                 else
                 {
-                    QlmLicenseLib.QlmWebService.QlmService qlmSvc = GetQlmService(webServiceUrl, GetServiceConfig(), enableSoapExtension);
+                    QlmLicenseLib.QlmWebService.QlmService qlmSvc = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     QlmAspService.DownloadProductsRequest request =
                         QlmAspService.QlmSimpleService.BuildDownloadProductsRequest(QlmWebServiceUtils.soapExtension, encryptedSessionKey, serverDate, encryptedDataSet);
                     QlmAspService.DownloadProductsResponse wsResponse =
@@ -142,13 +142,13 @@ namespace QlmLicenseLib
                 string encryptedSessionKey = wsUtils.EncryptData(session, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 // Same split between .NET Core and SOAP servers as in the download methods.
-                if (IsNetCoreServer(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
                     response = GetService(webServiceUrl).UploadProducts(encryptedSessionKey, productsXml, updatedUtcDate, overwrite);
                 }
                 else
                 {
-                    QlmLicenseLib.QlmWebService.QlmService qlmSvc = GetQlmService(webServiceUrl, GetServiceConfig(), enableSoapExtension);
+                    QlmLicenseLib.QlmWebService.QlmService qlmSvc = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     try
                     {
                         response = QlmAspService.QlmSimpleService.UploadProducts(qlmSvc, QlmWebServiceUtils.soapExtension,
@@ -216,14 +216,14 @@ namespace QlmLicenseLib
                 // they are.
                 string encryptedVersionInformation = wsUtils.EncryptData(xmlVersionInformation, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (IsNetCoreServer(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
                     response = GetService(webServiceUrl).UpdateProductLatestVersionInformation(encryptedVersionInformation,
                         productID, majorVersion, minorVersion);
                 }
                 else
                 {
-                    response = QlmAspService.QlmSimpleService.UpdateProductLatestVersionInformation(GetQlmService(webServiceUrl, GetServiceConfig(), enableSoapExtension),
+                    response = QlmAspService.QlmSimpleService.UpdateProductLatestVersionInformation(CreateServiceClient(webServiceUrl, GUID, enableSoapExtension),
                         QlmWebServiceUtils.soapExtension, encryptedVersionInformation, productID, majorVersion, minorVersion).Result.result;
                 }
             }
@@ -266,7 +266,7 @@ namespace QlmLicenseLib
             {
                 string encryptedSessionKey = wsUtils.EncryptData(StringTable.GetString2(685474), wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (IsNetCoreServer(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
                     // lastAffiliateUpdate is passed by ref, so the server's update time is written
                     // straight back to the caller.
@@ -274,7 +274,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmLicenseLib.QlmWebService.QlmService qlmSvc = GetQlmService(webServiceUrl, GetServiceConfig(), enableSoapExtension);
+                    QlmLicenseLib.QlmWebService.QlmService qlmSvc = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     QlmAspService.DownloadAffiliatesRequest request =
                         QlmAspService.QlmSimpleService.BuildDownloadAffiliatesRequest(QlmWebServiceUtils.soapExtension, encryptedSessionKey, lastAffiliateUpdate, encryptedDataSet);
                     QlmAspService.DownloadAffiliatesResponse wsResponse = QlmAspService.QlmSimpleService.DownloadAffiliates(qlmSvc, request).Result;
@@ -324,13 +324,13 @@ namespace QlmLicenseLib
                 // The group name is encrypted with the session key before it is sent.
                 string encryptedUserGroup = wsUtils.EncryptData(userGroup, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (IsNetCoreServer(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
                     response = GetService(webServiceUrl).GetUserGroup(encryptedUserGroup, ref encryptedDataSet);
                 }
                 else
                 {
-                    QlmLicenseLib.QlmWebService.QlmService qlmSvc = GetQlmService(webServiceUrl, GetServiceConfig(), enableSoapExtension);
+                    QlmLicenseLib.QlmWebService.QlmService qlmSvc = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     QlmAspService.GetUserGroupRequest request =
                         QlmAspService.QlmSimpleService.BuildGetUserGroupRequest(QlmWebServiceUtils.soapExtension, encryptedUserGroup, encryptedDataSet);
                     QlmAspService.GetUserGroupResponse wsResponse =
@@ -378,13 +378,13 @@ namespace QlmLicenseLib
                 // The activation key or computer ID is encrypted before it is sent.
                 string encryptedActivationKey = wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (IsNetCoreServer(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
                     response = GetService(webServiceUrl).DownloadComputerProperties(encryptedActivationKey, ref encryptedDataSet);
                 }
                 else
                 {
-                    QlmLicenseLib.QlmWebService.QlmService qlmSvc = GetQlmService(webServiceUrl, GetServiceConfig(), enableSoapExtension);
+                    QlmLicenseLib.QlmWebService.QlmService qlmSvc = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     QlmAspService.DownloadComputerPropertiesRequest request =
                         QlmAspService.QlmSimpleService.BuildDownloadComputerPropertiesRequest(QlmWebServiceUtils.soapExtension, encryptedActivationKey, encryptedDataSet);
                     try

@@ -48,7 +48,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    service = CreateProxyService(webServiceUrl, ProductName, enableSoapExtension);
+                    service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     ASPNET.DownloadOrganizationsRequest request = new ASPNET.DownloadOrganizationsRequest(QlmWebServiceUtils.soapExtension, key, lastUpdate, dsOrganizations);
                     ASPNET.DownloadOrganizationsResponse downloadOrganizationsResponse = service.DownloadOrganizations(request);
 
@@ -103,7 +103,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    service = CreateProxyService(webServiceUrl, ProductName, enableSoapExtension);
+                    service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     // The request sends the caller's dataSet, not the empty dsOrganizations used
                     // by the gateway path, so the two paths do not send the same data.
                     ASPNET.GetOrganizationsRequest request = new ASPNET.GetOrganizationsRequest(QlmWebServiceUtils.soapExtension, key, dataSet);
@@ -151,7 +151,7 @@ namespace QlmLicenseLib
                 {
                     // Only the result string of the SOAP response is used; it is then parsed the
                     // same way as the gateway result.
-                    result = CreateProxyService(webServiceUrl, ProductName, enableSoapExtension).UpdateCustomersOrganizationByDomain(QlmWebServiceUtils.soapExtension, key, organization).result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateCustomersOrganizationByDomain(QlmWebServiceUtils.soapExtension, key, organization).result;
                 }
 
                 resultInfo = new LicenseInfo();
@@ -189,7 +189,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    result = CreateProxyService(webServiceUrl, ProductName, enableSoapExtension).UpdateCustomerOrganization(QlmWebServiceUtils.soapExtension, key, organization, customerEmail).result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateCustomerOrganization(QlmWebServiceUtils.soapExtension, key, organization, customerEmail).result;
                 }
 
                 resultInfo = new LicenseInfo();
@@ -229,7 +229,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    result = CreateProxyService(webServiceUrl, ProductName, enableSoapExtension).UpdateOrganizationContacts(QlmWebServiceUtils.soapExtension, key, organization, primaryContactID, secondaryContactID).result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateOrganizationContacts(QlmWebServiceUtils.soapExtension, key, organization, primaryContactID, secondaryContactID).result;
                 }
 
                 resultInfo = new LicenseInfo();
@@ -269,7 +269,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    service = CreateProxyService(webServiceUrl, ProductName, enableSoapExtension);
+                    service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     response = service.UploadQueries(QlmWebServiceUtils.soapExtension, key).result;
                 }
             }
@@ -325,7 +325,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService service = CreateProxyService(webServiceUrl, ProductName, enableSoapExtension);
+                    QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     try
                     {
@@ -392,7 +392,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    service = CreateProxyService(webServiceUrl, ProductName, enableSoapExtension);
+                    service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     ASPNET.DownloadVendorsRequest request = new ASPNET.DownloadVendorsRequest(QlmWebServiceUtils.soapExtension, key, lastVendorUpdate, dsVendors);
                     ASPNET.DownloadVendorsResponse downloadVendorsResponse = service.DownloadVendors(request);
 
@@ -438,7 +438,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    service = CreateProxyService(webServiceUrl, ProductName, enableSoapExtension);
+                    service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     ASPNET.GetProductByVendorProductIDRequest request = new ASPNET.GetProductByVendorProductIDRequest(QlmWebServiceUtils.soapExtension, key, vendorProductID);
                     ASPNET.GetProductByVendorProductIDResponse info = service.GetProductByVendorProductID(request);
 
@@ -488,7 +488,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    result = CreateProxyService(webServiceUrl, ProductName, enableSoapExtension).GetProductInfo(QlmWebServiceUtils.soapExtension, key, productID, major, minor).result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).GetProductInfo(QlmWebServiceUtils.soapExtension, key, productID, major, minor).result;
                 }
             }
             catch (WebException)

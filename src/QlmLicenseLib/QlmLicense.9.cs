@@ -49,14 +49,14 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     DownloadUserAccountsRequest req = new DownloadUserAccountsRequest(QlmWebServiceUtils.soapExtension, dataSet);
 
                     // Result blocks until the proxy task completes. A failure inside the task
                     // surfaces as an AggregateException, which the WebException handler below does
                     // not catch.
-                    DownloadUserAccountsResponse resp = webServiceProxyApiAdapter.DownloadUserAccounts(webService, req).Result;
+                    DownloadUserAccountsResponse resp = QlmLicenseWebServiceExtensions.DownloadUserAccounts(webService, req).Result;
 
                     response = resp.result;
                     // dataSet is passed by ref, so on the SOAP path the caller's value is replaced
@@ -92,7 +92,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     response = webServiceProxyFormAdapter.GetVendorID(webService, QlmWebServiceUtils.soapExtension, user).Result.result;
                 }
@@ -144,7 +144,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     GetActivationKeyFromOrderIdResponse resp = webServiceProxyFormAdapter.GetActivationKeyFromOrderID(webService, QlmWebServiceUtils.soapExtension, encryptedOrderId).Result;
 
@@ -189,7 +189,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     GetActivationKeyFromUserDataResponse resp = webServiceProxyFormAdapter.GetActivationKeyFromUserData(webService, QlmWebServiceUtils.soapExtension, encryptedUserData).Result;
 
@@ -234,7 +234,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     GetActivationKeyFromLegacyKeyResponse resp = webServiceProxyFormAdapter.GetActivationKeyFromLegacyKey(webService, QlmWebServiceUtils.soapExtension, encryptedLegacyKey).Result;
 
@@ -276,9 +276,9 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    UsesAdminEncryptionResponse resp = webServiceProxyApiAdapter.UsesAdminEncryption(webService, QlmWebServiceUtils.soapExtension, encryptedMethodName).Result;
+                    UsesAdminEncryptionResponse resp = QlmLicenseWebServiceExtensions.UsesAdminEncryption(webService, QlmWebServiceUtils.soapExtension, encryptedMethodName).Result;
 
                     response = resp.results;
                 }
@@ -325,11 +325,11 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     var req = new DownloadECommerceProvidersRequest(QlmWebServiceUtils.soapExtension, encryptedMethodName, providersXml);
 
-                    var resp = webServiceProxyApiAdapter.DownloadECommerceProviders(webService, req).Result;
+                    var resp = QlmLicenseWebServiceExtensions.DownloadECommerceProviders(webService, req).Result;
                     response = resp.result;
                     providersXml = resp.eProvidersXml;
                 }
@@ -363,10 +363,10 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     // lastAffiliateUpdate is sent without encryption alongside the encrypted XML
                     // on both transports.
-                    var response1 = webServiceProxyApiAdapter.UploadAffiliates(webService, QlmWebServiceUtils.soapExtension, encryptedAffiliatesXml, lastAffiliateUpdate).Result;
+                    var response1 = QlmLicenseWebServiceExtensions.UploadAffiliates(webService, QlmWebServiceUtils.soapExtension, encryptedAffiliatesXml, lastAffiliateUpdate).Result;
                     response = response1.result;
                 }
             }
@@ -403,11 +403,11 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     try
                     {
-                        response = webServiceProxyApiAdapter.UploadComputerProperties(webService, QlmWebServiceUtils.soapExtension, encryptedPropertiesXml).Result.result;
+                        response = QlmLicenseWebServiceExtensions.UploadComputerProperties(webService, QlmWebServiceUtils.soapExtension, encryptedPropertiesXml).Result.result;
                     }
                     catch (AggregateException exAgg)
                     {
@@ -459,10 +459,10 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     // lastUpdate travels unencrypted next to the encrypted organizations XML, the
                     // same way as in UploadAffiliates.
-                    var response1 = webServiceProxyApiAdapter.UploadOrganizations(webService, QlmWebServiceUtils.soapExtension, encryptedOrgsXml, lastUpdate).Result;
+                    var response1 = QlmLicenseWebServiceExtensions.UploadOrganizations(webService, QlmWebServiceUtils.soapExtension, encryptedOrgsXml, lastUpdate).Result;
                     response = response1.result;
                 }
             }
@@ -503,10 +503,10 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmWebService.QlmService webService = GetAspWebService(webServiceUrl, GetServiceConfiguration(), enableSoapExtension);
+                    QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     // This branch passes userAccountsXml as given, while the Windows service
                     // branch above receives encryptedUserAccountsXml.
-                    var response1 = webServiceProxyApiAdapter.UploadUserAccounts(webService, QlmWebServiceUtils.soapExtension, userAccountsXml).Result;
+                    var response1 = QlmLicenseWebServiceExtensions.UploadUserAccounts(webService, QlmWebServiceUtils.soapExtension, userAccountsXml).Result;
                     response = response1.result;
                 }
             }

@@ -580,6 +580,22 @@ namespace QlmLicenseLib
             computerID = string.Empty;
         }
 
+        /// <summary>
+        /// A license that reaches the server at webServiceUrl, through the proxy proxyHost:proxyPort
+        /// when useProxy is set.
+        /// </summary>
+        public QlmLicense(bool useProxy, string proxyHost, string proxyPort, string webServiceUrl, bool enableSoapExtension) : this()
+        {
+            int port;
+            wsUtils.UseProxy = useProxy;
+            wsUtils.ProxyHost = proxyHost;
+            if (int.TryParse(proxyPort, out port))
+                wsUtils.ProxyPort = port;
+            if (!string.IsNullOrEmpty(webServiceUrl))
+                defaultWebServiceUrl = webServiceUrl;
+            this.enableSoapExtension = enableSoapExtension;
+        }
+
         private static void SetLogFilename(string logFile)
         {
             qlmLogFile = logFile;
@@ -653,6 +669,12 @@ namespace QlmLicenseLib
         public string PreviousEncryptionKeys { get; set; }
 
         /// <summary>
+        /// With LimitTerminalServerInstances, the number of instances of the application that may
+        /// run in the other sessions of a terminal server.
+        /// </summary>
+        public int MaxInstancesPerSession { get; set; } = 1;
+
+        /// <summary>
         /// A license with this instance's settings and product definition, to validate on
         /// without changing this instance's validation state.
         /// </summary>
@@ -671,6 +693,53 @@ namespace QlmLicenseLib
         private static string _(string text)
         {
             return text;
+        }
+
+        /// <summary>
+        /// The text of the settings element name under topNode, or defaultValue when there is none.
+        /// </summary>
+        private string GetXMLSettingsValue(System.Xml.XmlNamespaceManager nsmgr, System.Xml.XmlNode topNode, string name, string defaultValue)
+        {
+            System.Xml.XmlNode node = topNode?.SelectSingleNode(name, nsmgr);
+            return node != null ? node.InnerText : defaultValue;
+        }
+
+        /// <summary>
+        /// True when the library runs inside an ASP.NET request.
+        /// </summary>
+        private bool IsWebService()
+        {
+            return System.Web.HttpContext.Current != null;
+        }
+
+        /// <summary>
+        /// A data filter without a leading WHERE keyword, as the server adds its own.
+        /// </summary>
+        private static string StripFilterWordWhere(string filter)
+        {
+            if (string.IsNullOrEmpty(filter))
+                return filter;
+            string trimmed = filter.TrimStart();
+            return trimmed.StartsWith("where ", StringComparison.OrdinalIgnoreCase) ? trimmed.Substring(6) : filter;
+        }
+
+        /// <summary>
+        /// Message text for an error reply: empty for null, on one line.
+        /// </summary>
+        private static string NormalizeMessage(string message)
+        {
+            return Utils.RemoveNewLines(message);
+        }
+
+        /// <summary>
+        /// The message of the innermost exception, which names the cause (e.g. the refused connection).
+        /// </summary>
+        private static string GetBestMessage(Exception ex)
+        {
+            Exception inner = ex;
+            while (inner.InnerException != null)
+                inner = inner.InnerException;
+            return inner.Message;
         }
     }
 }

@@ -550,7 +550,7 @@ namespace QlmLicenseLib
                         this.GUID,
                         this.enableSoapExtension);
                     QlmAspService.SetUserDataRequest request = new QlmAspService.SetUserDataRequest(QlmWebServiceUtils.soapExtension, e_activationKey, userData);
-                    response = ws.SetUserDataAsync(request).Result.response;
+                    response = ((QlmAspService.QlmServiceSoap)ws).SetUserDataAsync(request).Result.response;
                 }
 
             }
@@ -598,7 +598,7 @@ namespace QlmLicenseLib
                         this.GUID,
                         this.enableSoapExtension);
                     QlmAspService.SetUserDataInActivationLogRequest request = new QlmAspService.SetUserDataInActivationLogRequest(QlmWebServiceUtils.soapExtension, e_activationKey, computerID, userData);
-                    response = ws.SetUserDataInActivationLogAsync(request).Result.response;
+                    response = ((QlmAspService.QlmServiceSoap)ws).SetUserDataInActivationLogAsync(request).Result.response;
                 }
 
             }

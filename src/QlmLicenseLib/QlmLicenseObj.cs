@@ -114,9 +114,9 @@ namespace QlmLicenseLib
                     Resources._745,
                     string.Format(Resources._798, activationKey, computerID, Environment.MachineName));
 
-                if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulReactivateLicense(QlmWebServiceUtils.GetServiceFeature(this, webServiceUrl),
+                    response = QlmRestfulReactivateLicense(GetWebServiceUrl(webServiceUrl),
                         activationKeyEncrypted,
                         computerID,
                         Environment.MachineName,
@@ -129,7 +129,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService client = QlmWebServiceUtils.InitializeQlmWebService(this, webServiceUrl, QlmWebServiceUtils.GuessUrlProtocol(this), enableSoapExtension);
+                    QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     try
                     {
@@ -183,7 +183,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = WebExceptionUtils.WebExceptionError(this, WebExceptionUtils.GetCurrentMethod(), ex, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodBase.GetCurrentMethod().Name, ex, webServiceUrl);
             }
         }
 
@@ -205,9 +205,9 @@ namespace QlmLicenseLib
                     wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
-                if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulReactivateLicenseEx(QlmWebServiceUtils.GetServiceFeature(this, webServiceUrl),
+                    response = QlmRestfulReactivateLicenseEx(GetWebServiceUrl(webServiceUrl),
                         activationKeyEncrypted,
                         computerID,
                         computerName,
@@ -219,7 +219,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService client = QlmWebServiceUtils.InitializeQlmWebService(this, webServiceUrl, QlmWebServiceUtils.GuessUrlProtocol(this), enableSoapExtension);
+                    QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     try
                     {
@@ -265,7 +265,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = WebExceptionUtils.WebExceptionError(this, WebExceptionUtils.GetCurrentMethod(), ex, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodBase.GetCurrentMethod().Name, ex, webServiceUrl);
             }
         }
 
@@ -653,7 +653,7 @@ namespace QlmLicenseLib
             // the server.
             if (string.IsNullOrEmpty(activationKey) == true)
             {
-                response = WebExceptionUtils.WebExceptionError(this, WebExceptionUtils.GetCurrentMethod(), null, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodBase.GetCurrentMethod().Name, null, webServiceUrl);
                 return;
             }
 
@@ -668,9 +668,9 @@ namespace QlmLicenseLib
                     wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
-                if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulActivateLicenseEx(QlmWebServiceUtils.GetServiceFeature(this, webServiceUrl),
+                    response = QlmRestfulActivateLicenseEx(GetWebServiceUrl(webServiceUrl),
                         activationKeyEncrypted,
                         email,
                         computerID,
@@ -690,7 +690,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService client = QlmWebServiceUtils.InitializeQlmWebService(this, webServiceUrl, QlmWebServiceUtils.GuessUrlProtocol(this), enableSoapExtension);
+                    QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     try
                     {
@@ -778,7 +778,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = WebExceptionUtils.WebExceptionError(this, WebExceptionUtils.GetCurrentMethod(), ex, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodBase.GetCurrentMethod().Name, ex, webServiceUrl);
             }
         }
 
@@ -810,9 +810,9 @@ namespace QlmLicenseLib
                     wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
-                if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulActivateLicenseByField(QlmWebServiceUtils.GetServiceFeature(this, webServiceUrl),
+                    response = QlmRestfulActivateLicenseByField(GetWebServiceUrl(webServiceUrl),
                         encryptedFieldName,
                         fieldValue,
                         email,
@@ -828,7 +828,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService client = QlmWebServiceUtils.InitializeQlmWebService(this, webServiceUrl, QlmWebServiceUtils.GuessUrlProtocol(this), enableSoapExtension);
+                    QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     // This SOAP path has no fallback, so an AggregateException here propagates
                     // because only WebException is caught.
@@ -850,7 +850,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = WebExceptionUtils.WebExceptionError(this, WebExceptionUtils.GetCurrentMethod(), ex, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodBase.GetCurrentMethod().Name, ex, webServiceUrl);
             }
         }
 
@@ -872,9 +872,9 @@ namespace QlmLicenseLib
                     wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
-                if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulRequestAuthorizationCodeForActivation(QlmWebServiceUtils.GetServiceFeature(this, webServiceUrl),
+                    response = QlmRestfulRequestAuthorizationCodeForActivation(GetWebServiceUrl(webServiceUrl),
                         encryptedEmail,
                         mobile,
                         computerID,
@@ -884,7 +884,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService client = QlmWebServiceUtils.InitializeQlmWebService(this, webServiceUrl, QlmWebServiceUtils.GuessUrlProtocol(this), enableSoapExtension);
+                    QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     // The SOAP call omits the mobile number even though the REST call sends it.
                     response = client.RequestAuthorizationCodeForActivationAsync(
@@ -898,7 +898,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = WebExceptionUtils.WebExceptionError(this, WebExceptionUtils.GetCurrentMethod(), ex, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodBase.GetCurrentMethod().Name, ex, webServiceUrl);
             }
         }
 
@@ -922,9 +922,9 @@ namespace QlmLicenseLib
                     wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
-                if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulRequestAuthorizationCodeForActivation2(QlmWebServiceUtils.GetServiceFeature(this, webServiceUrl),
+                    response = QlmRestfulRequestAuthorizationCodeForActivation2(GetWebServiceUrl(webServiceUrl),
                         encryptedEmail,
                         mobile,
                         computerID,
@@ -936,7 +936,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService client = QlmWebServiceUtils.InitializeQlmWebService(this, webServiceUrl, QlmWebServiceUtils.GuessUrlProtocol(this), enableSoapExtension);
+                    QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     response = client.RequestAuthorizationCodeForActivation2Async(
                         QlmWebServiceUtils.soapExtension,
@@ -952,7 +952,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = WebExceptionUtils.WebExceptionError(this, WebExceptionUtils.GetCurrentMethod(), ex, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodBase.GetCurrentMethod().Name, ex, webServiceUrl);
             }
         }
 
@@ -1030,9 +1030,9 @@ namespace QlmLicenseLib
                     wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
-                if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulActivateLicenseByAuthorizationCode3(QlmWebServiceUtils.GetServiceFeature(this, webServiceUrl),
+                    response = QlmRestfulActivateLicenseByAuthorizationCode3(GetWebServiceUrl(webServiceUrl),
                         authorizationCodeEncrypted,
                         computerID,
                         computerName,
@@ -1049,7 +1049,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService client = QlmWebServiceUtils.InitializeQlmWebService(this, webServiceUrl, QlmWebServiceUtils.GuessUrlProtocol(this), enableSoapExtension);
+                    QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
 
                     // Activation by code returns the raw response and does not update the user
@@ -1073,7 +1073,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = WebExceptionUtils.WebExceptionError(this, WebExceptionUtils.GetCurrentMethod(), ex, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodBase.GetCurrentMethod().Name, ex, webServiceUrl);
             }
         }
 
@@ -1105,9 +1105,9 @@ namespace QlmLicenseLib
                 // Only the password is encrypted, and the username is sent as given. As with
                 // authorization-code activation, REST sends computer type 0 and the caller's
                 // qlmVersion.
-                if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulActivateLicenseByBasicAuthentication(QlmWebServiceUtils.GetServiceFeature(this, webServiceUrl),
+                    response = QlmRestfulActivateLicenseByBasicAuthentication(GetWebServiceUrl(webServiceUrl),
                         username,
                         passwordEncrypted,
                         computerID,
@@ -1124,7 +1124,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    QlmService client = QlmWebServiceUtils.InitializeQlmWebService(this, webServiceUrl, QlmWebServiceUtils.GuessUrlProtocol(this), enableSoapExtension);
+                    QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     response = client.ActivateKeyByBasicAuthenticationAsync(
                         QlmWebServiceUtils.soapExtension,
@@ -1145,7 +1145,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = WebExceptionUtils.WebExceptionError(this, WebExceptionUtils.GetCurrentMethod(), ex, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodBase.GetCurrentMethod().Name, ex, webServiceUrl);
             }
         }
 
@@ -1163,15 +1163,15 @@ namespace QlmLicenseLib
                     wsUtils.CommunicationEncryptionKey,
                     encryptionEncoding);
 
-                if (QlmWebServiceUtils.IsRestApi(this, webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulAuthenticateWebCustomer(QlmWebServiceUtils.GetServiceFeature(this, webServiceUrl),
+                    response = QlmRestfulAuthenticateWebCustomer(GetWebServiceUrl(webServiceUrl),
                         username,
                         passwordEncrypted);
                 }
                 else
                 {
-                    QlmService client = QlmWebServiceUtils.InitializeQlmWebService(this, webServiceUrl, QlmWebServiceUtils.GuessUrlProtocol(this), enableSoapExtension);
+                    QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     response = client.AuthenticateUserAsync(
                         QlmWebServiceUtils.soapExtension,
@@ -1181,7 +1181,7 @@ namespace QlmLicenseLib
             }
             catch (WebException ex)
             {
-                response = WebExceptionUtils.WebExceptionError(this, WebExceptionUtils.GetCurrentMethod(), ex, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodBase.GetCurrentMethod().Name, ex, webServiceUrl);
             }
         }
 

@@ -138,7 +138,7 @@ namespace QlmLicenseLib
 				XmlNode xnsettings = qp.SelectSingleNode("//Settings");
 				
 				if (xnsettings != null)
-				  _ActivationKey = Qlm4XmlSerializer.GetStringtAttribute(xnsettings, "Name", "");
+				  _ActivationKey = QlmXmlUtils.GetStringAttribute(xnsettings, "Name", "");
 
 				foreach(XmlNode xmlNode in qp.SelectNodes("//PP"))
 				  {
@@ -148,16 +148,16 @@ namespace QlmLicenseLib
 					// loading from XML does not leave the property marked as changed.
 					qpp.PropertyChanged = true;
 
-					qpp.ID = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "ID", string.Empty);
+					qpp.ID = QlmXmlUtils.GetStringAttribute(xmlNode, "ID", string.Empty);
 
-					qpp.Name = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "Name", string.Empty);
+					qpp.Name = QlmXmlUtils.GetStringAttribute(xmlNode, "Name", string.Empty);
 
-					qpp.Category = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "Category", string.Empty);
+					qpp.Category = QlmXmlUtils.GetStringAttribute(xmlNode, "Category", string.Empty);
 
-					qpp.Type = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "Type", string.Empty);
+					qpp.Type = QlmXmlUtils.GetStringAttribute(xmlNode, "Type", string.Empty);
 
-					string value = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "Value", string.Empty);
-					string defValue = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "DefaultValue", string.Empty);
+					string value = QlmXmlUtils.GetStringAttribute(xmlNode, "Value", string.Empty);
+					string defValue = QlmXmlUtils.GetStringAttribute(xmlNode, "DefaultValue", string.Empty);
 
 					// Type names are matched case-sensitively here. A Base64 decode failure is
 					// ignored, leaving Value and DefaultValue unset.
@@ -186,9 +186,9 @@ namespace QlmLicenseLib
 						qpp.Value = value;
 					  }
 
-					qpp.Help = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "Help", string.Empty);
+					qpp.Help = QlmXmlUtils.GetStringAttribute(xmlNode, "Help", string.Empty);
 
-					string str = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "LastUpdate", string.Empty);
+					string str = QlmXmlUtils.GetStringAttribute(xmlNode, "LastUpdate", string.Empty);
 					if (string.IsNullOrEmpty(str) == false)
 					  {
 						try
@@ -200,7 +200,7 @@ namespace QlmLicenseLib
 						  }
 					  }
 
-					str = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "LastValueUpdate", string.Empty);
+					str = QlmXmlUtils.GetStringAttribute(xmlNode, "LastValueUpdate", string.Empty);
 					if (string.IsNullOrEmpty(str) == false)
 					  {
 						try
@@ -212,7 +212,7 @@ namespace QlmLicenseLib
 						  }
 					  }
 
-					str = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "Operation", string.Empty);
+					str = QlmXmlUtils.GetStringAttribute(xmlNode, "Operation", string.Empty);
 					if (string.IsNullOrEmpty(str) == false)
 					  {
 						try
@@ -224,7 +224,7 @@ namespace QlmLicenseLib
 						  }
 					  }
 
-					str = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "LastDefinitionUpdate", string.Empty);
+					str = QlmXmlUtils.GetStringAttribute(xmlNode, "LastDefinitionUpdate", string.Empty);
 					if (string.IsNullOrEmpty(str) == false)
 					  {
 						try
@@ -236,7 +236,7 @@ namespace QlmLicenseLib
 						  }
 					  }
 
-					str = Qlm4XmlSerializer.GetStringtAttribute(xmlNode, "Enforce", string.Empty);
+					str = QlmXmlUtils.GetStringAttribute(xmlNode, "Enforce", string.Empty);
 					if (string.IsNullOrEmpty(str) == false)
 					  {
 						try

@@ -143,7 +143,7 @@ internal class QlmRsaSigner : IDisposable
         }
         catch (Exception ex)
         {
-            QlmLicense.LogEvent(1, 0, "Verify Signature Error", $"Exception:{ex.Message}\n{ex.StackTrace}");
+            Utils.DebugLog(1, 0, "Verify Signature Error", $"Exception:{ex.Message}\n{ex.StackTrace}");
         }
         return isValid;
     }

@@ -88,7 +88,7 @@ namespace QlmLicenseLib
 				{
 					// With the new scheme, only the text before the first '!' is kept. The rest,
 					// such as the tick stamp added by EncryptData, is dropped.
-					string[] array = Cryption.PerformCRC(encData, encryptionKey).Split('!', StringSplitOptions.None);
+					string[] array = Cryption.PerformCRC(encData, encryptionKey).Split(new[] { '!' }, StringSplitOptions.None);
 					decryptedData = array[0];
 					flag = true;
 				}
@@ -97,7 +97,7 @@ namespace QlmLicenseLib
 					// The legacy payload is environment, key, data fields, then ticks, split on
 					// '!'. Field 0 must equal this machine's environment string and field 1 the
 					// expected key.
-					string[] array2 = Obfuscation.CheckHash(encData, EnvironmentFormatter.Format(EnvironmentInfo.GetInfo()), encoding).Split('!', StringSplitOptions.None);
+					string[] array2 = Obfuscation.CheckHash(encData, EnvironmentFormatter.Format(EnvironmentInfo.GetInfo()), encoding).Split(new[] { '!' }, StringSplitOptions.None);
 					if (array2[0] == EnvironmentFormatter.Format(EnvironmentInfo.GetInfo()))
 					{
 						if (array2[1] != encryptionKey)

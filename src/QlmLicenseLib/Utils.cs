@@ -78,7 +78,7 @@ namespace QlmLicenseLib
         /// <summary>Writes a line to the library's log; level is an EventLogEntryType value.</summary>
         public static void DebugLog(int level, int eventID, string module, string message)
         {
-            QlmLicense.LogEvent(level, eventID, module, message);
+            QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)level, eventID, module, message);
         }
 
         /// <summary>True when the process runs on .NET Core or .NET 5 and later.</summary>

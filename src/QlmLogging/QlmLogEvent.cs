@@ -105,14 +105,14 @@ namespace QlmLogging
                                     Assembly? entryAssembly = Assembly.GetEntryAssembly();
                                     if (exeAssembly != null)
                                     {
-                                        string exeData = string.Format("{0} (I) :: {1} :: {2} :: {3} :: Version: {5} ({4}) [{6}]", DateTime.Now.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT), EventLogEntryType.Information.ToString(), "0", module, exeAssembly.GetName().Name, exeAssembly.GetName().Version?.ToString(), exeAssembly.Location);
+                                        string exeData = string.Format("{0} (I) :: {1} :: {2} :: {3} :: Version: {5} ({4}) [{6}]", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), EventLogEntryType.Information.ToString(), "0", module, exeAssembly.GetName().Name, exeAssembly.GetName().Version?.ToString(), exeAssembly.Location);
                                         writer.WriteLine(exeData);
                                     }
                                     // The host program gets its own header line only when it is
                                     // not this assembly.
                                     if (entryAssembly != null && entryAssembly != exeAssembly)
                                     {
-                                        string entryData = string.Format("{0} (I) :: {1} :: {2} :: {3} :: Version: {5} ({4}) [{6}]", DateTime.Now.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT), EventLogEntryType.Information.ToString(), "0", module, entryAssembly.GetName().Name, entryAssembly.GetName().Version?.ToString(), entryAssembly.Location);
+                                        string entryData = string.Format("{0} (I) :: {1} :: {2} :: {3} :: Version: {5} ({4}) [{6}]", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), EventLogEntryType.Information.ToString(), "0", module, entryAssembly.GetName().Name, entryAssembly.GetName().Version?.ToString(), entryAssembly.Location);
                                         writer.WriteLine(entryData);
                                     }
                                     break;
@@ -127,7 +127,7 @@ namespace QlmLogging
                         }
                         if (writer != null)
                         {
-                            string log = string.Format("{0} (I) :: {1} :: {2} :: {3} :: {4}", DateTime.Now.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT), eType.ToString(), eventID.ToString(), module, msg);
+                            string log = string.Format("{0} (I) :: {1} :: {2} :: {3} :: {4}", DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), eType.ToString(), eventID.ToString(), module, msg);
                             writer.WriteLine(log);
                         }
                     }

@@ -68,7 +68,7 @@ namespace QlmServerHelper
                 : RunCallback(handler, context, out errorMessage);
             if (!handled)
                 context.Response.StatusCode = 400;
-            string answer = handled ? handler.Response : errorMessage;
+            string answer = handled ? handler.ResponseText : errorMessage;
             await context.Response.WriteAsync(answer ?? string.Empty);
         }
 

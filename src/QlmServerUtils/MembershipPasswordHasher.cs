@@ -133,9 +133,9 @@ namespace QlmServerUtils
                 Buffer.BlockCopy(salt, 0, allBytes, 0, salt.Length);
                 Buffer.BlockCopy(saltBytes, 0, allBytes, salt.Length, saltBytes.Length);
 
-                var computedHash = SHA1.HashData(allBytes);
+                var computedHash = SHA1.Create().ComputeHash(allBytes);
 
-                return CryptographicOperations.FixedTimeEquals(computedHash, storedHash);
+                return FixedTimeEquals(computedHash, storedHash);
             }
             catch
             {
@@ -262,7 +262,7 @@ namespace QlmServerUtils
 
             try
             {
-                await using var connection = new Microsoft.Data.SqlClient.SqlConnection(connectionString);
+                using var connection = new Microsoft.Data.SqlClient.SqlConnection(connectionString);
 
                 var storedProc = $@" 
                         DECLARE @RC int 
@@ -287,7 +287,7 @@ namespace QlmServerUtils
                 await connection.OpenAsync();
 
                 Guid userId;
-                await using (var command = new Microsoft.Data.SqlClient.SqlCommand(storedProc, connection))
+                using (var command = new Microsoft.Data.SqlClient.SqlCommand(storedProc, connection))
                 {
                     command.Parameters.AddWithValue("username", username);
                     var result = await command.ExecuteScalarAsync();
@@ -299,7 +299,7 @@ namespace QlmServerUtils
                 }
 
                 var userGuid = MembershipPasswordHasher<TUser>.AscGuid(userId);
-                await using (var command = new Microsoft.Data.SqlClient.SqlCommand("UPDATE aspnet_Users SET UserId = @newUserId WHERE UserId = @userId", connection))
+                using (var command = new Microsoft.Data.SqlClient.SqlCommand("UPDATE aspnet_Users SET UserId = @newUserId WHERE UserId = @userId", connection))
                 {
                     command.Parameters.AddWithValue("@userId", userId);
                     command.Parameters.AddWithValue("@newUserId", userGuid);
@@ -324,6 +324,17 @@ namespace QlmServerUtils
 
             string modifiedGuid = idNoCurlies.Substring(0, 35) + newLastChar;
             return Guid.Parse(modifiedGuid);
+        }
+
+        /// <summary>
+        /// Compares two byte arrays in a time that does not depend on where they differ.
+        /// </summary>
+        private static bool FixedTimeEquals(byte[] a, byte[] b)
+        {
+            int diff = a.Length ^ b.Length;
+            for (int i = 0; i < a.Length && i < b.Length; i++)
+                diff |= a[i] ^ b[i];
+            return diff == 0;
         }
     }
 }

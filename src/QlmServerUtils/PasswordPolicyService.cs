@@ -39,12 +39,12 @@ namespace QlmServerUtils
                 // Pulisci il connection string
                 connectionString = Regex.Replace( connectionString, StringTable.GetString2( 247213 ), "", RegexOptions.IgnoreCase );
 
-                DebugLog( StringTable.GetString2( 247191 ) );
+                System.Diagnostics.Debug.WriteLine( StringTable.GetString2( 247191 ) );
 
                 {
                 // Connection, command and reader are disposed in reverse order of creation by the
                 // nested finally blocks, even when a read throws.
-                DbConnection conn = CreateConnection( connectionString );
+                DbConnection conn = ZallaTra.ZallaTraFactory.CreateConnection( connectionString );
                 try {
                     conn.Open();
 
@@ -83,8 +83,8 @@ namespace QlmServerUtils
             }
             catch ( Exception ex )
             {
-                DebugLog( string.Concat( StringTable.GetString2( 253252 ), ex.Message ) );
-                DebugLog( StringTable.GetString2( 252540 ) );
+                System.Diagnostics.Debug.WriteLine( string.Concat( StringTable.GetString2( 253252 ), ex.Message ) );
+                System.Diagnostics.Debug.WriteLine( StringTable.GetString2( 252540 ) );
             }
 
             return settings;
@@ -119,7 +119,7 @@ namespace QlmServerUtils
             {
                 // A failure here only loses this one setting; the caller's loop goes on with the
                 // next row.
-                DebugLog( string.Concat( StringTable.GetString2( 250969 ), propertyName, StringTable.GetString2( 251146 ), ex.Message ) );
+                System.Diagnostics.Debug.WriteLine( string.Concat( StringTable.GetString2( 250969 ), propertyName, StringTable.GetString2( 251146 ), ex.Message ) );
             }
         }
 
@@ -226,22 +226,22 @@ namespace QlmServerUtils
         {
             // The handler is sized as 131 literal characters and 6 holes for the six values; the
             // sizing is only a hint and does not cap the output.
-            DefaultInterpolatedStringHandler builder = new DefaultInterpolatedStringHandler( 131, 6 );
-            builder.AppendLiteral( StringTable.GetString2( 250820 ) );
-            builder.AppendFormatted( RequireDigit );
-            builder.AppendLiteral( StringTable.GetString2( 257109 ) );
-            builder.AppendFormatted( RequireLowercase );
-            builder.AppendLiteral( StringTable.GetString2( 257173 ) );
-            builder.AppendLiteral( StringTable.GetString2( 257123 ) );
-            builder.AppendFormatted( RequireUppercase );
-            builder.AppendLiteral( StringTable.GetString2( 257145 ) );
-            builder.AppendFormatted( RequireNonAlphanumeric );
-            builder.AppendLiteral( StringTable.GetString2( 257173 ) );
-            builder.AppendLiteral( StringTable.GetString2( 257905 ) );
-            builder.AppendFormatted( RequiredLength );
-            builder.AppendLiteral( StringTable.GetString2( 257234 ) );
-            builder.AppendFormatted( RequiredUniqueChars );
-            return builder.ToStringAndClear();
+            System.Text.StringBuilder builder = new System.Text.StringBuilder( 131 );
+            builder.Append( StringTable.GetString2( 250820 ) );
+            builder.Append( RequireDigit );
+            builder.Append( StringTable.GetString2( 257109 ) );
+            builder.Append( RequireLowercase );
+            builder.Append( StringTable.GetString2( 257173 ) );
+            builder.Append( StringTable.GetString2( 257123 ) );
+            builder.Append( RequireUppercase );
+            builder.Append( StringTable.GetString2( 257145 ) );
+            builder.Append( RequireNonAlphanumeric );
+            builder.Append( StringTable.GetString2( 257173 ) );
+            builder.Append( StringTable.GetString2( 257905 ) );
+            builder.Append( RequiredLength );
+            builder.Append( StringTable.GetString2( 257234 ) );
+            builder.Append( RequiredUniqueChars );
+            return builder.ToString();
         }
 
         private bool requireDigit = true;

@@ -1,6 +1,5 @@
 using DevExpress.Data.Helpers;
 using DevExpress.XtraEditors;
-using QlmLib;
 using QlmLicenseLib;
 using QlmSvcLib.AuthTempCodeDsTableAdapters;
 using System;

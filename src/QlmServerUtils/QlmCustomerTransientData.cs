@@ -38,7 +38,7 @@ namespace QlmServerUtils
 
 		public string Serialize()
 		{
-			return JsonObjectWriter.Serialize(this);
+			return Newtonsoft.Json.JsonConvert.SerializeObject(this);
 		}
 
 		public static QlmCustomerTransientData Deserialize(string data)
@@ -48,7 +48,7 @@ namespace QlmServerUtils
 			{
 				// Null or empty input is never parsed and returns null, the same result as
 				// malformed JSON.
-				if (!StringEmptyChecker.IsNullOrEmpty(data))
+				if (!string.IsNullOrEmpty(data))
 				{
 					result = Newtonsoft.Json.JsonConvert.DeserializeObject<QlmCustomerTransientData>(data);
 				}
@@ -64,6 +64,6 @@ namespace QlmServerUtils
 		/// <summary>
 		/// Starts non-null so callers can add entries without first assigning a dictionary.
 		/// </summary>
-		private Dictionary<string, string> transientProperties = DictionaryFactory.Create();
+		private Dictionary<string, string> transientProperties = new Dictionary<string, string>();
 	}
 }

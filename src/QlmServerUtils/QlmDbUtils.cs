@@ -828,7 +828,7 @@ namespace QlmServerUtils
                     product.ComputerKeys = keysManager.ComputerKeyList;
                 }
 
-                productMgr.Add(product);
+                productMgr.AddProduct(product);
             }
             catch (Exception ex)
             {
@@ -1074,11 +1074,11 @@ namespace QlmServerUtils
                 {
                     if (productID != -1 && majorVersion != -1 && minorVersion != -1)
                     {
-                        if (QlmApp.productMgr.ProductList.Count == 0)
+                        if (QlmApp.productMgr.Products.Count == 0)
                         {
                             lock (QlmApp.productMgr.ProductsLock)
                             {
-                                if (QlmApp.productMgr.ProductList.Count == 0)
+                                if (QlmApp.productMgr.Products.Count == 0)
                                 {
                                     QlmDbUtils.LoadProductsFromDB(qlmContext, QlmApp.productMgr, out errorMessage);
                                 }
@@ -1125,11 +1125,11 @@ namespace QlmServerUtils
 
             try
             {
-                if (QlmApp.productMgr.ProductList.Count == 0)
+                if (QlmApp.productMgr.Products.Count == 0)
                 {
                     lock (QlmApp.productMgr.ProductsLock)
                     {
-                        if (QlmApp.productMgr.ProductList.Count == 0)
+                        if (QlmApp.productMgr.Products.Count == 0)
                         {
                             QlmDbUtils.LoadProductsFromDB(qlmContext, QlmApp.productMgr, out errorMessage);
                         }
@@ -1139,7 +1139,7 @@ namespace QlmServerUtils
                 var products = new Dictionary<(int, int, int), QlmProduct>();
                 lock (QlmApp.productMgr.ProductsLock)
                 {
-                    foreach (QlmProduct product in QlmApp.productMgr.ProductList.Values)
+                    foreach (QlmProduct product in QlmApp.productMgr.Products.Values)
                     {
                         var key = (product.ProductID, product.MajorVersion, product.MinorVersion);
                         if (!products.ContainsKey(key))

@@ -5,8 +5,6 @@ using System.Data.SqlClient;
 using System.Text;
 using System.Security.Cryptography;
 using Microsoft.AspNetCore.Http;
-using QlmServerDll;
-using Utils;
 
 namespace QlmServerUtils
 {
@@ -207,7 +205,7 @@ namespace QlmServerUtils
         /// <returns>MD5 hash of device characteristics</returns>
         public static string GenerateDeviceFingerprint(QlmServerHelper.QlmContext context)
         {
-            HttpRequest request = context.GetHttpContext()?.Request;
+            HttpRequest request = context.HttpContext?.Request;
             if (request == null)
                 return null;
 
@@ -254,7 +252,7 @@ namespace QlmServerUtils
         /// <returns>IP address string</returns>
         public static string GetClientIPAddress(QlmServerHelper.QlmContext context)
         {
-            HttpRequest request = context.GetHttpContext()?.Request;
+            HttpRequest request = context.HttpContext?.Request;
             if (request == null)
                 return null;
 
@@ -271,7 +269,7 @@ namespace QlmServerUtils
                 // GetHttpContext() is called again here. The earlier request check returned null
                 // only if the context or request was missing, so the context is non-null at this
                 // point.
-                ConnectionInfo connection = context.GetHttpContext().Connection;
+                ConnectionInfo connection = context.HttpContext.Connection;
                 if (connection != null)
                 {
                     ip = connection.RemoteIpAddress?.ToString();

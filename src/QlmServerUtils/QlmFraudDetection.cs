@@ -253,7 +253,7 @@ namespace QlmServerUtils
 
         private LicenseInfoDs.qryLicenseInfoRow GetLicenseDbInfo(QlmContext qlmContext, string activationKey)
         {
-            LicenseInfoDsTableAdapters.qryLicenseInfoTableAdapter ta = new LicenseInfoDsTableAdapters.qryLicenseInfoTableAdapter();
+            QlmSvcLib.LicenseInfoDsTableAdapters.qryLicenseInfoTableAdapter ta = new QlmSvcLib.LicenseInfoDsTableAdapters.qryLicenseInfoTableAdapter();
             ta.Connection.ConnectionString = qlmContext.ConnectionString;
             var res = ta.GetLicenseInfo(activationKey);
             LicenseInfoDs.qryLicenseInfoRow result = null;
@@ -901,7 +901,7 @@ namespace QlmServerUtils
             LicenseKeysDs.LicenseKeysRow row = null;
             try
             {
-                LicenseKeysTableAdapter ta = new LicenseKeysDsTableAdapters.LicenseKeysTableAdapter();
+                LicenseKeysTableAdapter ta = new QlmSvcLib.LicenseKeysDsTableAdapters.LicenseKeysTableAdapter();
                 ta.Connection.ConnectionString = this.mQlmContext.ConnectionString;
                 LicenseKeysDs.LicenseKeysDataTable tbl = null;
 

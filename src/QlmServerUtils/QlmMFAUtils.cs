@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using OtpNet;
 using QRCoder;
+using PelreBex;
 using QlmSvcLib.AuthTempCodeDsTableAdapters;
 
 namespace QlmServerUtils
@@ -142,10 +143,10 @@ namespace QlmServerUtils
         /// </summary>
         public static string EncryptKey(string key, string enncryptionKey)
         {
-            string encryptedKey = QlmServerUtils.QVEncryptionUtils.QVEncryptionUtils.EncryptTextWithString(key, enncryptionKey);
+            string encryptedKey = IsCrypt.Encrypt(key, enncryptionKey);
 
             // Verify data encryption
-            string decryptedKey = QlmServerUtils.QVEncryptionUtils.QVEncryptionUtils.DecryptTextWithString(encryptedKey, enncryptionKey);
+            string decryptedKey = IsCrypt.Decrypt(encryptedKey, enncryptionKey);
             // Decrypting right after encrypting catches a key or cipher mismatch before a value is
             // stored that could never be read back.
             if (key == decryptedKey)
@@ -179,7 +180,7 @@ namespace QlmServerUtils
             string encryptedKey = string.Empty;
             if (row != null)
             {
-                encryptedKey = QlmUtils.SafeToString(row["EncryptedKey"]);
+                encryptedKey = Convert.ToString(row["EncryptedKey"]);
             }
 
             return encryptedKey;
@@ -190,7 +191,7 @@ namespace QlmServerUtils
         /// </summary>
         public static string DecryptKey(string key, string encryptionKey)
         {
-            return QlmServerUtils.QVEncryptionUtils.QVEncryptionUtils.DecryptTextWithString(key, encryptionKey);
+            return IsCrypt.Decrypt(key, encryptionKey);
         }
 
         /// <summary>

@@ -6,8 +6,6 @@ using System.IO;
 using System.Text;
 using QlmSvcLib;
 using QlmLicenseLib;
-using QlmCommonLib;
-using QlmStdLib;
 using PelreBex;
 using QlmServerHelper;
 using QlmServerUtils;

@@ -898,7 +898,7 @@ namespace QlmServerUtils {
       try {
         // -1 in any part is treated as unset, matching the productID field's initial value.
         if ((productID != -1) && (majorVersion != -1) && (minorVersion != -1)) {
-          QlmProduct Product = QlmApp.productMgr.Find(productID, majorVersion, minorVersion);
+          QlmProduct Product = QlmApp.productMgr.FindProduct(productID, majorVersion, minorVersion);
           // A null lookup result counts as not found and is logged instead of dereferenced.
           if (!(Product?.Equals(default) ?? true)) {
             featureString = Product.ConvertToFeatureNames(features, featureSetSeparator);

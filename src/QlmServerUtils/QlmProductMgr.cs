@@ -517,7 +517,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.IncludeOnCustomerSite = CustomerSiteFlagConverter.FromText(Convert.ToString(dataRow["IncludeOnCustomerSite"]).Trim());
+                            qlmProduct.IncludeOnCustomerSite = Convert.ToBoolean(Convert.ToString(dataRow["IncludeOnCustomerSite"]).Trim());
                         }
                         catch
                         {
@@ -806,7 +806,7 @@ namespace QlmServerUtils
                     {
                         try
                         {
-                            modifiedDate = DateParser.ParseExact(modifiedText, StringTable.GetString2(242263));
+                            modifiedDate = DateTime.ParseExact(modifiedText, StringTable.GetString2(242263), System.Globalization.CultureInfo.InvariantCulture);
                         }
                         catch
                         {
@@ -864,13 +864,13 @@ namespace QlmServerUtils
                     // A missing or unparseable release date becomes the current time, which makes
                     // the product count as released for FindLatestProductVersion at any later
                     // renewal date.
-                    DateTime releaseDate = Clock2.GetNow();
+                    DateTime releaseDate = DateTime.UtcNow;
                     string releaseText = IsXmlUtils.GetStringAttribute(productNode, StringTable.GetString2(241878), string.Empty);
                     if (releaseText.Length > 0)
                     {
                         try
                         {
-                            releaseDate = DateParser.ParseExact(releaseText, StringTable.GetString2(241763));
+                            releaseDate = DateTime.ParseExact(releaseText, StringTable.GetString2(241763), System.Globalization.CultureInfo.InvariantCulture);
                         }
                         catch
                         {
@@ -933,7 +933,7 @@ namespace QlmServerUtils
                         att = productNode.Attributes[StringTable.GetString2(253750)];
                         if (att != null)
                         {
-                            qlmProduct.IncludeOnCustomerSite = CustomerSiteFlagConverter.FromText(att.Value);
+                            qlmProduct.IncludeOnCustomerSite = Convert.ToBoolean(att.Value);
                         }
                     }
                     catch
@@ -1196,9 +1196,9 @@ namespace QlmServerUtils
                         // The modified date and release date are written with different formats
                         // and different flags; Load parses them with its own matching formats, so
                         // the two sides must change together.
-                        string modifiedDate = DateStringFormatter.Format(qlmProduct.ModifiedDate, StringTable.GetString2(259622), false);
+                        string modifiedDate = qlmProduct.ModifiedDate.ToString(StringTable.GetString2(259622), System.Globalization.CultureInfo.InvariantCulture);
                         writer.WriteAttributeString(StringTable.GetString2(200517), modifiedDate);
-                        string releaseDate = DateStringFormatter.Format(qlmProduct.ReleaseDate, StringTable.GetString2(256173), true);
+                        string releaseDate = qlmProduct.ReleaseDate.ToString(StringTable.GetString2(256173), System.Globalization.CultureInfo.InvariantCulture);
                         writer.WriteAttributeString(StringTable.GetString2(256149), releaseDate);
 
                         writer.WriteAttributeString(StringTable.GetString2(250185), qlmProduct.ProductData);
@@ -1206,7 +1206,7 @@ namespace QlmServerUtils
                         writer.WriteAttributeString(StringTable.GetString2(257808), qlmProduct.LatestVersion);
                         writer.WriteAttributeString(StringTable.GetString2(256250), qlmProduct.LatestVersionUrl);
                         writer.WriteAttributeString(StringTable.GetString2(256266), qlmProduct.NewestOfflineInstallerFile);
-                        writer.WriteAttributeString(StringTable.GetString2(253988), CustomerSiteFlagConverter.ToText(qlmProduct.IncludeOnCustomerSite));
+                        writer.WriteAttributeString(StringTable.GetString2(253988), qlmProduct.IncludeOnCustomerSite.ToString());
 
                         // Private keys are always written encrypted and never in plain form. On
                         // load, ProcessProductKeys reads the encrypted attribute first.
@@ -1299,12 +1299,12 @@ namespace QlmServerUtils
 
                         // The local date defaults to now and is replaced by the row value only
                         // when that column exists and holds a DateTime.
-                        string localDate = DateStringFormatter.Format(Clock.GetNow(), StringTable.GetString2(204211), false);
+                        string localDate = DateTime.Now.ToString(StringTable.GetString2(204211), System.Globalization.CultureInfo.InvariantCulture);
                         if (row.Table.Columns.Contains(StringTable.GetString2(202209)))
                         {
                             try
                             {
-                                localDate = DateStringFormatter.Format((DateTime)row[StringTable.GetString2(202209)], StringTable.GetString2(204211), false);
+                                localDate = (DateTime)row[StringTable.GetString2(202209)].ToString(StringTable.GetString2(204211), System.Globalization.CultureInfo.InvariantCulture);
                             }
                             catch
                             {
@@ -1318,11 +1318,11 @@ namespace QlmServerUtils
                         string utcDate = string.Empty;
                         try
                         {
-                            utcDate = DateStringFormatter.Format((DateTime)row[StringTable.GetString2(202188)], StringTable.GetString2(202168), true);
+                            utcDate = (DateTime)row[StringTable.GetString2(202188)].ToString(StringTable.GetString2(202168), System.Globalization.CultureInfo.InvariantCulture);
                         }
                         catch
                         {
-                            utcDate = DateStringFormatter.Format(Clock2.GetNow(), StringTable.GetString2(202168), true);
+                            utcDate = DateTime.UtcNow.ToString(StringTable.GetString2(202168), System.Globalization.CultureInfo.InvariantCulture);
                         }
                         writer.WriteAttributeString(StringTable.GetString2(202188), utcDate);
 

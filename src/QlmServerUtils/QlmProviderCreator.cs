@@ -86,7 +86,7 @@ namespace QlmServerUtils
 				}
 				else if(CompareProvider(providerName, "HubSpot"))
 				{
-					eCommerceProvider=new HubSpot(qlmContext);
+					eCommerceProvider=new Qlmsvc.HubSpot(qlmContext);
 				}
 				else
 				{

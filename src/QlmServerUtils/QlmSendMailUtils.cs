@@ -370,7 +370,7 @@ namespace QlmServerUtils
         /// </summary>
         public void LogEvent(string source, int eventID, QlmEventType type, string category, string user, string details)
         {
-            QlmUtils.LogEvent(qlmContext, source, loggingLevel, eventID, type, category, user, details);
+            QlmDbUtils.LogEvent(qlmContext, source, loggingLevel, eventID, type, category, user, details);
         }
         #endregion
 

@@ -103,7 +103,7 @@ namespace QlmServerUtils
             string value = val;
             if (string.Equals(property, string.Empty))
             {
-                value = Indy.EncryptString(val, encKey, IndyCRC.CRCType.IdHashCRCCCITT);
+                value = IsCrypt.Encrypt(val, encKey);
             }
             return value;
         }
@@ -121,7 +121,7 @@ namespace QlmServerUtils
             string value = val;
             if (string.Equals(property, type))
             {
-                value = Indy.EncryptString(val, encKey, IndyCRC.CRCType.IdHashCRCCCITT);
+                value = IsCrypt.Encrypt(val, encKey);
             }
             return value;
         }
@@ -138,7 +138,7 @@ namespace QlmServerUtils
             string value = val;
             if (string.Equals(property, string.Empty))
             {
-                value = Indy.DecryptString(property, val, encKey);
+                value = IsCrypt.Decrypt(val, encKey);
             }
             return value;
         }
@@ -156,7 +156,7 @@ namespace QlmServerUtils
             string value = val;
             if (string.Equals(property, type))
             {
-                value = Indy.DecryptString(property, val, encKey);
+                value = IsCrypt.Decrypt(val, encKey);
             }
             return value;
         }
@@ -176,7 +176,7 @@ namespace QlmServerUtils
             try
             {
                 
-                value = Indy.DecryptPasswordString(val, encKey, IndyCRC.CRCType.IdHashCRCCCITT);
+                value = IsCrypt.Decrypt(val, encKey);
                 
             }
             catch
@@ -340,7 +340,7 @@ namespace QlmServerUtils
                         // used.
                         if (string.Equals(property, propertyType))
                         {
-                            value = Indy.DecryptString(property, value, this.Key);
+                            value = IsCrypt.Decrypt(value, this.Key);
                         }
                         else
                         {
@@ -637,7 +637,7 @@ namespace QlmServerUtils
                         // row's type equals the property name.
                         if (string.Equals(property, propertyType))
                         {
-                            value = Indy.DecryptString(property, value, Key);
+                            value = IsCrypt.Decrypt(value, Key);
                         }
                         else
                         {

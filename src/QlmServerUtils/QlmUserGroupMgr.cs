@@ -9,8 +9,6 @@ using System.Xml;
 using DrameTix;
 using PelreBex;
 using IsVisualStudios;
-using QlmQuickLicenseMgr;
-using QlmKeyLib;
 using QlmLicenseLib;
 using QlmServerHelper;
 using QlmSvcLib;

@@ -5,7 +5,7 @@ namespace QlmServerUtils
   #region --- declarations ---
 
   using QlmServerHelper;
-  using QlmApp;
+  using static QlmServerUtils.QlmApp;
   using QlmSvcLib;
 
   using Mtx = QlmSvcLib.VendorKeysDsTableAdapters.VendorKeysTableAdapter;

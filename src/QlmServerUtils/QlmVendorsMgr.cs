@@ -80,7 +80,7 @@ namespace QlmServerUtils
                 // The exception text is appended to whatever the download already put in response,
                 // so the caller sees both.
                 response = string.Concat(response, ex.Message);
-                ErrorLogger.LogError(ex, "Error in InitializeVendors", 5, "InitializeVendors");
+                TelroNex.WriteException(ex, "Error in InitializeVendors", 5, "InitializeVendors");
             }
             finally
             {
@@ -466,7 +466,7 @@ namespace QlmServerUtils
                 {
                     writer.WriteStartElement("VENDOR");
                     writer.WriteAttributeString("VendorID", vendor.VendorID);
-                    writer.WriteAttributeString("Name", vendor.Name);
+                    writer.WriteAttributeString("Name", vendor.VendorName);
                     long num = vendor.PackageCAPI;
                     writer.WriteAttributeString("Package", num.ToString());
                     num = vendor.PublicPackageAlgorithm;
@@ -482,7 +482,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.LogError(ex, string.Format(StringTable.GetString2(232852), filename), 10, StringTable.GetString2(232817));
+                TelroNex.WriteException(ex, string.Format(StringTable.GetString2(232852), filename), 10, StringTable.GetString2(232817));
             }
             return success;
         }
@@ -531,7 +531,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                ErrorLogger.LogError(ex, string.Format(StringTable.GetString2(241186), filename), 40, StringTable.GetString2(241167));                
+                TelroNex.WriteException(ex, string.Format(StringTable.GetString2(241186), filename), 40, StringTable.GetString2(241167));                
             }
             return success;
         }
@@ -570,7 +570,7 @@ namespace QlmServerUtils
             //case insensitive
             foreach (QlmVendor vendor in Vendors)
             {
-                if (string.Compare(VendorName, vendor.Name, true) == 0)
+                if (string.Compare(VendorName, vendor.VendorName, true) == 0)
                 {
                     return vendor;
                 }

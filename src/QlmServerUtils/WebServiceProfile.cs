@@ -77,7 +77,7 @@ namespace QlmServerUtils
       {
         // Any exception, such as a null sql or a null entry in fields, is logged and the method
         // falls through to return false.
-        ExceptionLogger.bkbn(ex, 50, asCode);
+        PelreBex.TelroNex.WriteException(ex, 50, asCode);
       }
 
       return false;
@@ -176,7 +176,7 @@ namespace QlmServerUtils
 
   }
 
-    public class WebServiceProfile : IComparable
+    public partial class WebServiceProfile : IComparable
     {
     private const string asCode = "WebServiceProfile";
 

@@ -3,10 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using QlmLicenseLib;
-using QlmSrvMgrProxy;
-using MyQlmForms;
 using PelreBex;
-using QlmWebServiceConnector;
 
 
 namespace QlmServerUtils
@@ -173,7 +170,7 @@ namespace QlmServerUtils
             try
             {
                 // A null name makes the call fail; the error is logged and null is returned.
-                if (profileName.IsNotEmpty() == true)
+                if (!string.IsNullOrEmpty(profileName))
                 {
                     profileName = profileName.Trim();
 
@@ -196,7 +193,7 @@ namespace QlmServerUtils
             }
             catch (Exception e)
             {
-                QuickLicenseMessageMgr.GenerateErrorMessage(TelroNex.m_evtLog, e, "Find Exception[profileName:" + profileName, 15, "Find");
+                TelroNex.WriteException(e, "Find Exception[profileName:" + profileName, 15, "Find");
             }
 
             // SUCCESS
@@ -212,17 +209,17 @@ namespace QlmServerUtils
                 // Repairs the folder when it is empty, its root is gone or the folder does not
                 // exist. The folder name is kept and moved into the user folder.
                 if (
-                    (wsp.EmailTemplateFolder.IsEmpty() == true)
-                    || (Directory.Exists(Path.GetPathRoot(wsp.EmailTemplateFolder)) == false)
-                    || (Directory.Exists(wsp.EmailTemplateFolder) == false)
+                    (string.IsNullOrEmpty(wsp.EmailTemplatesFolder) == true)
+                    || (Directory.Exists(Path.GetPathRoot(wsp.EmailTemplatesFolder)) == false)
+                    || (Directory.Exists(wsp.EmailTemplatesFolder) == false)
                 )
                 {
-                    string emailTemplateFolderPath = Path.GetFileName(wsp.EmailTemplateFolder);
+                    string emailTemplateFolderPath = Path.GetFileName(wsp.EmailTemplatesFolder);
 
                     // An empty name or the shared contacts templates folder name gets a folder for
                     // this profile, such as the default name followed by "." and the profile name.
                     if (
-                        (emailTemplateFolderPath.IsEmpty() == true)
+                        (string.IsNullOrEmpty(emailTemplateFolderPath) == true)
                         || (String.Compare(emailTemplateFolderPath, QlmGuide.CONTACTS_EMAIL_TEMPLATES_FOLDER, true) == 0)
                     )
                     {
@@ -230,10 +227,10 @@ namespace QlmServerUtils
                     }
 
                     // Set the email templates path in the user folder
-                    wsp.EmailTemplateFolder = Path.Combine(TelroNex.UserDir, emailTemplateFolderPath);
+                    wsp.EmailTemplatesFolder = Path.Combine(TelroNex.UserDir, emailTemplateFolderPath);
 
                     // Create the profile's email templates folder
-                    Directory.CreateDirectory(wsp.EmailTemplateFolder);
+                    Directory.CreateDirectory(wsp.EmailTemplatesFolder);
 
                     return (true);
                 }
@@ -241,7 +238,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                QuickLicenseMessageMgr.GenerateErrorMessage(TelroNex.m_evtLog, ex, "FixEmailTemplatesPath: Error on WSP=" + wsp.Name + ex.Message, 35, "FixEmailTemplatesPath");
+                TelroNex.WriteException(ex, "FixEmailTemplatesPath: Error on WSP=" + wsp.Name + ex.Message, 35, "FixEmailTemplatesPath");
             }
 
             return (fixedPath);
@@ -259,19 +256,19 @@ namespace QlmServerUtils
                 // Only an empty path or a missing root is repaired. A missing file on an existing
                 // drive is left as it is.
                 if (
-                    (wsp.ProductsFilePath.IsEmpty() == true)
-                    || (Directory.Exists(Path.GetPathRoot(wsp.ProductsFilePath)) == false)
+                    (string.IsNullOrEmpty(wsp.ProductsFile) == true)
+                    || (Directory.Exists(Path.GetPathRoot(wsp.ProductsFile)) == false)
                 )
                 {
                     // Set the default products file path in the user folder
-                    wsp.ProductsFilePath = Path.Combine(TelroNex.UserDir, Path.GetFileName(wsp.ProductsFilePath));
+                    wsp.ProductsFile = Path.Combine(TelroNex.UserDir, Path.GetFileName(wsp.ProductsFile));
                     return (true);
                 }
 
             }
             catch (Exception ex)
             {
-                QuickLicenseMessageMgr.GenerateErrorMessage(TelroNex.m_evtLog, ex, "FixProductsFilePath: Error on WSP=" + wsp.Name + ex.Message, 36, "FixProductsFilePath");
+                TelroNex.WriteException(ex, "FixProductsFilePath: Error on WSP=" + wsp.Name + ex.Message, 36, "FixProductsFilePath");
             }
 
             return (fixedPath);
@@ -287,16 +284,16 @@ namespace QlmServerUtils
             try
             {
                 if (
-                    (wsp.QueriesFilePath.IsEmpty() == true)
-                    || (Directory.Exists(Path.GetPathRoot(wsp.QueriesFilePath)) == false)
+                    (string.IsNullOrEmpty(wsp.QueriesFile) == true)
+                    || (Directory.Exists(Path.GetPathRoot(wsp.QueriesFile)) == false)
                 )
                 {
                     // Keeps the original file name so a queries file copied into the user folder
                     // is found again.
-                    string queriesFilePath = Path.GetFileName(wsp.QueriesFilePath);
+                    string queriesFilePath = Path.GetFileName(wsp.QueriesFile);
 
                     // Use a queries file named after the profile when no file name is defined
-                    if (queriesFilePath.IsEmpty() == true)
+                    if (string.IsNullOrEmpty(queriesFilePath) == true)
                     {
                         // For example, a profile "Main" gets the default prefix followed by
                         // "Main".
@@ -304,7 +301,7 @@ namespace QlmServerUtils
                     }
 
                     // Fix the queries file path
-                    wsp.QueriesFilePath = Path.Combine(TelroNex.UserDir, queriesFilePath);
+                    wsp.QueriesFile = Path.Combine(TelroNex.UserDir, queriesFilePath);
 
                     return (true);
                 }
@@ -312,7 +309,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                QuickLicenseMessageMgr.GenerateErrorMessage(TelroNex.m_evtLog, ex, "FixQueriesFilePath: Error on WSP=" + wsp.Name + ex.Message, 37, "FixQueriesFilePath");
+                TelroNex.WriteException(ex, "FixQueriesFilePath: Error on WSP=" + wsp.Name + ex.Message, 37, "FixQueriesFilePath");
             }
 
             return (fixedPath);
@@ -341,13 +338,13 @@ namespace QlmServerUtils
             // True only when the file was parsed. Individual profiles may still have been skipped.
             bool success = false;
 
-            QuickLicenseMessageMgr.GenerateInformationMessage(TelroNex.m_evtLog, "Load WebServiceProfileMgr from: " + filename, 25, THIS_FILE);
+            TelroNex.WriteInformation("Load WebServiceProfileMgr from: " + filename, 25, THIS_FILE);
 
             // A missing file returns false and leaves the current profiles as they are.
-            if (FileTools.FileExists(filename) == false)
+            if (File.Exists(filename) == false)
             {
                 //Webservice connector file doesn't exist
-                QuickLicenseMessageMgr.GenerateErrorMessage(TelroNex.m_evtLog, "Webservice connector file doesn't exist: " + filename, 30, THIS_FILE);
+                TelroNex.WriteError("Webservice connector file doesn't exist: " + filename, 30, THIS_FILE);
                 return (success);
             }
 
@@ -367,22 +364,22 @@ namespace QlmServerUtils
                     try
                     {
                         WebServiceProfile wsp = new WebServiceProfile();
-                        wsp.Name = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_NAME);
-                        wsp.ProfileID = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_PROFILEID);
+                        wsp.Name = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_NAME, string.Empty);
+                        wsp.Guid = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_PROFILEID, string.Empty);
 
                         // A profile saved without an ID gets a new GUID. The file is then
                         // rewritten so the ID stays the same on the next load.
-                        if (wsp.ProfileID.IsEmpty() == true)
+                        if (string.IsNullOrEmpty(wsp.Guid) == true)
                         {
-                            wsp.ProfileID = Guid.NewGuid().ToString();
+                            wsp.Guid = Guid.NewGuid().ToString();
                             regenerate = true;
                         }
 
-                        wsp.WSBaseURL = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_BASEURL);
-                        wsp.EWSBaseURL = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_EWSBASEURL);
+                        wsp.Url = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_BASEURL, string.Empty);
+                        wsp.EWSBaseURL = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_EWSBASEURL, string.Empty);
 
-                        string hideRetailID = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_HIDERETAILID);
-                        if (hideRetailID.IsEmpty() == false)
+                        string hideRetailID = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_HIDERETAILID, string.Empty);
+                        if (string.IsNullOrEmpty(hideRetailID) == false)
                         {
                             // A bad boolean value is ignored and the default of the new profile is
                             // kept. The same applies to the numeric fields below.
@@ -395,149 +392,149 @@ namespace QlmServerUtils
                             }
                         }
 
-                        wsp.DBConnectionString = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_DBCONNSTRING);
-                        wsp.DBProviderType = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_DBPROVIDERTYPE);
+                        wsp.DBConnectionString = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_DBCONNSTRING, string.Empty);
+                        wsp.DBProviderType = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_DBPROVIDERTYPE, string.Empty);
 
-                        string sDBLofiTable = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_DBLOFITABLE);
+                        string sDBLofiTable = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_DBLOFITABLE, string.Empty);
                         // An empty attribute keeps the table name the new WebServiceProfile
                         // already has by default.
-                        if (sDBLofiTable.IsEmpty() == true)
+                        if (string.IsNullOrEmpty(sDBLofiTable) == true)
                         {
                             sDBLofiTable = wsp.DbLofiTable;
                         }
                         wsp.DbLofiTable = sDBLofiTable;
 
-                        string dbPassword = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_DBPASSWORD);
+                        string dbPassword = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_DBPASSWORD, string.Empty);
                         // The database password is decrypted with the class key, not ISGUIDE, so
                         // Save must encrypt it with the same key.
-                        wsp.DBPassword = CryptProvider.Decrypt(dbPassword, m_profileCryptKey);
+                        wsp.DbPassword = IsCrypt.Decrypt(dbPassword, m_profileCryptKey);
 
-                        wsp.TableImageFeature = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_TABLE_IMAGE_FEATURE);
-                        wsp.TableImageFeatureValue = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_TABLE_IMAGE_FEATURE_VALUE);
+                        wsp.TableImageFeature = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_TABLE_IMAGE_FEATURE, string.Empty);
+                        wsp.TableImageFeatureValue = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_TABLE_IMAGE_FEATURE_VALUE, string.Empty);
 
-                        wsp.ProductsFilePath = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTOR_FIELD_PRODUCTSFILEPATH);
-                        if (wsp.ProductsFilePath.IsEmpty())
+                        wsp.ProductsFile = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTOR_FIELD_PRODUCTSFILEPATH, string.Empty);
+                        if (string.IsNullOrEmpty(wsp.ProductsFile))
                         {
-                            wsp.ProductsFilePath = WebServiceProfile.DEFAULT_PRODUCTS_FILEPATH;
+                            wsp.ProductsFile = WebServiceProfile.DEFAULT_PRODUCTS_FILEPATH;
                         }
 
                         // A path with no root, such as a bare file name, is taken as relative to
                         // the user folder. Only rooted paths are checked on disk and may be
                         // repaired.
-                        if (Path.GetPathRoot(wsp.ProductsFilePath).IsEmpty() == true)
+                        if (string.IsNullOrEmpty(Path.GetPathRoot(wsp.ProductsFile)) == true)
                         {
-                            wsp.ProductsFilePath = Path.Combine(TelroNex.UserDir, wsp.ProductsFilePath);
+                            wsp.ProductsFile = Path.Combine(TelroNex.UserDir, wsp.ProductsFile);
                         }
                         else
                         {
-                            wsp.ProductsFilePath = Path.GetFullPath(wsp.ProductsFilePath);
+                            wsp.ProductsFile = Path.GetFullPath(wsp.ProductsFile);
                             // A rooted path whose file is missing is moved into the user folder.
                             // The file name is moved only if the drive or root no longer exists;
                             // otherwise FixProductsFilePath returns false and the path is kept.
-                            if (FileTools.FileExists(wsp.ProductsFilePath) == false)
+                            if (File.Exists(wsp.ProductsFile) == false)
                             {
                                 // Update the profile because products file path updated
                                 regenerate |= FixProductsFilePath(wsp);
                             }
                         }
 
-                        wsp.QueriesFilePath = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTOR_FIELD_QUERIESFILEPATH);
-                        if (wsp.QueriesFilePath.IsEmpty() == true)
+                        wsp.QueriesFile = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTOR_FIELD_QUERIESFILEPATH, string.Empty);
+                        if (string.IsNullOrEmpty(wsp.QueriesFile) == true)
                         {
-                            wsp.QueriesFilePath = WebServiceProfile.DEFAULT_EMBEDED_QUERIES_FILEPATH;
+                            wsp.QueriesFile = WebServiceProfile.DEFAULT_EMBEDED_QUERIES_FILEPATH;
                         }
 
-                        if (Path.GetPathRoot(wsp.QueriesFilePath).IsEmpty() == true)
+                        if (string.IsNullOrEmpty(Path.GetPathRoot(wsp.QueriesFile)) == true)
                         {
-                            wsp.QueriesFilePath = Path.Combine(TelroNex.UserDir, wsp.QueriesFilePath);
+                            wsp.QueriesFile = Path.Combine(TelroNex.UserDir, wsp.QueriesFile);
                         }
                         else
                         {
                             // GetFullPath turns dot segments into a canonical absolute path before
                             // the existence check.
-                            wsp.QueriesFilePath = Path.GetFullPath(wsp.QueriesFilePath);
-                            if (FileTools.FileExists(wsp.QueriesFilePath) == false)
+                            wsp.QueriesFile = Path.GetFullPath(wsp.QueriesFile);
+                            if (File.Exists(wsp.QueriesFile) == false)
                             {
                                 // Update the profile because queries file path updated
                                 regenerate |= FixQueriesFilePath(wsp);
                             }
                         }
 
-                        wsp.SelectedWSAuth.Username = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_WAUSERNAME);
+                        wsp.WSCredentials.UserName = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_WAUSERNAME, string.Empty);
 
-                        string defSecretKey = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_WASECRETKEY);
+                        string defSecretKey = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_WASECRETKEY, string.Empty);
                         // The secret key can be decrypted only when the ISGUIDE key is available.
                         // Without it, the key stays at the value WebServiceProfile gives it by
                         // default.
-                        if ((defSecretKey.IsEmpty() == false) && (TelroNex.ISGUIDE.IsEmpty() == false))
+                        if ((string.IsNullOrEmpty(defSecretKey) == false) && (string.IsNullOrEmpty(TelroNex.ISGUIDE) == false))
                         {
-                            wsp.SelectedWSAuth.SecretKey = CryptProvider.Decrypt(defSecretKey, TelroNex.ISGUIDE, CryptProvider.GetDesiredKeyGuideSize());
+                            wsp.WSCredentials.SecretKey = IsCrypt.Decrypt(defSecretKey, TelroNex.ISGUIDE);
                         }
 
                         // The web authentication password is read as stored, without decryption,
                         // matching how Save writes it.
-                        wsp.SelectedWSAuth.Password = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_WAPASSWORD);
+                        wsp.WSCredentials.Password = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_WAPASSWORD, string.Empty);
 
-                        string sqlDateFieldFormat = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_DBDATEFIELDFORMAT);
-                        if (sqlDateFieldFormat.IsEmpty() == false)
+                        string sqlDateFieldFormat = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_DBDATEFIELDFORMAT, string.Empty);
+                        if (string.IsNullOrEmpty(sqlDateFieldFormat) == false)
                         {
-                            wsp.DBNativeConnector.sqlDateFieldFormat = sqlDateFieldFormat;
+                            wsp.SQLSettings.sqlDateFieldFormat = sqlDateFieldFormat;
                         }
 
-                        string sqlDateTimeFormat = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_DBDATETIMEFORMAT);
-                        if (sqlDateTimeFormat.IsEmpty() == false)
+                        string sqlDateTimeFormat = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_DBDATETIMEFORMAT, string.Empty);
+                        if (string.IsNullOrEmpty(sqlDateTimeFormat) == false)
                         {
-                            wsp.DBNativeConnector.sqlDateTimeFormat = sqlDateTimeFormat;
+                            wsp.SQLSettings.sqlDateTimeFormat = sqlDateTimeFormat;
                         }
 
-                        string sqlDateValueFormat = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_DBDATEVALUEFORMAT);
-                        if (sqlDateValueFormat.IsEmpty() == false)
+                        string sqlDateValueFormat = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_DBDATEVALUEFORMAT, string.Empty);
+                        if (string.IsNullOrEmpty(sqlDateValueFormat) == false)
                         {
-                            wsp.DBNativeConnector.sqlDateValueFormat = sqlDateValueFormat;
+                            wsp.SQLSettings.sqlDateValueFormat = sqlDateValueFormat;
                         }
 
-                        string dbEngine = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_DBENGINE);
-                        if (dbEngine.IsEmpty() == false)
+                        string dbEngine = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_DBENGINE, string.Empty);
+                        if (string.IsNullOrEmpty(dbEngine) == false)
                         {
-                            wsp.DBNativeConnector.dbEngine = dbEngine;
+                            wsp.SQLSettings.dbEngine = dbEngine;
                         }
 
-                        string webAuthentication = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_WEBAUTHENTICATION);
+                        string webAuthentication = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_WEBAUTHENTICATION, string.Empty);
 
                         // The authentication kind is stored as its integer value. A non-numeric
                         // value throws here and the whole profile is skipped by the catch around
                         // this node.
-                        if (webAuthentication.IsEmpty() == false)
+                        if (string.IsNullOrEmpty(webAuthentication) == false)
                         {
                             // Web authentication is stored as its numeric value
                             EWebAuthentication securityEntry = (EWebAuthentication)Int32.Parse(webAuthentication);
-                            wsp.SelectedWSAuth.Authentication = securityEntry;
+                            wsp.WSCredentials.Authentication = securityEntry;
                         }
                         else
                         {
                             // No stored value means anonymous authentication.
-                            wsp.SelectedWSAuth.Authentication = EWebAuthentication.EAnonymous;
+                            wsp.WSCredentials.Authentication = EWebAuthentication.EAnonymous;
                         }
 
-                        wsp.SmtpServer = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_SMTPSERVER);
-                        wsp.SmtpFrom = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_SMTPFROM);
-                        wsp.SmtpUsername = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_SMTPUSERNAME);
+                        wsp.SmtpServer = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_SMTPSERVER, string.Empty);
+                        wsp.SmtpFrom = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_SMTPFROM, string.Empty);
+                        wsp.SmtpUsername = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_SMTPUSERNAME, string.Empty);
 
-                        string smtpPassword = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_SMTPPASSWORD);
-                        if ((smtpPassword.IsEmpty() == false) && (TelroNex.ISGUIDE.IsEmpty() == false))
+                        string smtpPassword = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_SMTPPASSWORD, string.Empty);
+                        if ((string.IsNullOrEmpty(smtpPassword) == false) && (string.IsNullOrEmpty(TelroNex.ISGUIDE) == false))
                         {
-                            wsp.SmtpPassword = CryptProvider.Decrypt(smtpPassword, TelroNex.ISGUIDE, CryptProvider.GetDesiredKeyGuideSize());
+                            wsp.SmtpPassword = IsCrypt.Decrypt(smtpPassword, TelroNex.ISGUIDE);
                         }
 
-                        wsp.ProfilePath = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_PROFILEPATH);
-                        wsp.CompanyName = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_COMPANYNAME);
-                        wsp.CompanyEmail = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_COMPANYEMAIL);
-                        wsp.CompanyURL = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_COMPANYURL);
-                        wsp.SupportEmail = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_SUPPORTEMAIL);
-                        wsp.SalesEmail = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_SALESEMAIL);
+                        wsp.ProfilePath = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_PROFILEPATH, string.Empty);
+                        wsp.CompanyName = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_COMPANYNAME, string.Empty);
+                        wsp.CompanyEmail = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_COMPANYEMAIL, string.Empty);
+                        wsp.CompanyURL = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_COMPANYURL, string.Empty);
+                        wsp.SupportEmail = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_SUPPORTEMAIL, string.Empty);
+                        wsp.SalesEmail = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_SALESEMAIL, string.Empty);
 
-                        string sSmtpPort = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_SMTPPORT);
-                        if (sSmtpPort.IsEmpty() == false)
+                        string sSmtpPort = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_SMTPPORT, string.Empty);
+                        if (string.IsNullOrEmpty(sSmtpPort) == false)
                         {
                             try
                             {
@@ -548,10 +545,10 @@ namespace QlmServerUtils
                             }
                         }
 
-                        string sSmtpUseSSL = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_SMTPUSESSL);
+                        string sSmtpUseSSL = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_SMTPUSESSL, string.Empty);
                         // When the attribute is absent, SSL defaults to on. A value that cannot be
                         // parsed keeps the profile default instead.
-                        if (sSmtpUseSSL.IsEmpty() == false)
+                        if (string.IsNullOrEmpty(sSmtpUseSSL) == false)
                         {
                             try
                             {
@@ -566,8 +563,8 @@ namespace QlmServerUtils
                             wsp.SmtpUseSSL = true;
                         }
 
-                        string sWALoginTimeWindowInMinutes = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_WALOGIN_TIME_WINDOW_IN_MINUTES);
-                        if (sWALoginTimeWindowInMinutes.IsEmpty() == false)
+                        string sWALoginTimeWindowInMinutes = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_WALOGIN_TIME_WINDOW_IN_MINUTES, string.Empty);
+                        if (string.IsNullOrEmpty(sWALoginTimeWindowInMinutes) == false)
                         {
                             try
                             {
@@ -578,8 +575,8 @@ namespace QlmServerUtils
                             }
                         }
 
-                        string sAuthTimeoutInSeconds = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_WAAUTH_TICKET_TIMEOUT_IN_SECONDS);
-                        if (sAuthTimeoutInSeconds.IsEmpty() == false)
+                        string sAuthTimeoutInSeconds = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_WAAUTH_TICKET_TIMEOUT_IN_SECONDS, string.Empty);
+                        if (string.IsNullOrEmpty(sAuthTimeoutInSeconds) == false)
                         {
                             try
                             {
@@ -590,8 +587,8 @@ namespace QlmServerUtils
                             }
                         }
 
-                        string sDBCommandTimeout = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_DBCOMMANDTIMEOUT);
-                        if (sDBCommandTimeout.IsEmpty() == false)
+                        string sDBCommandTimeout = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_DBCOMMANDTIMEOUT, string.Empty);
+                        if (string.IsNullOrEmpty(sDBCommandTimeout) == false)
                         {
                             try
                             {
@@ -602,28 +599,28 @@ namespace QlmServerUtils
                             }
                         }
 
-                        wsp.EmailTemplateFolder = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_FIELD_EMAILTEMPLATE_FOLDER);
+                        wsp.EmailTemplatesFolder = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_EMAILTEMPLATE_FOLDER, string.Empty);
 
-                        if (wsp.EmailTemplateFolder.IsEmpty() == true)
+                        if (string.IsNullOrEmpty(wsp.EmailTemplatesFolder) == true)
                         {
-                            wsp.EmailTemplateFolder = WebServiceProfile.EmbeddedEmailTemplateFolder;
+                            wsp.EmailTemplatesFolder = WebServiceProfile.EmbeddedEmailTemplateFolder;
                         }
 
                         // Email template folders follow the same rule as the file paths. Relative
                         // means under the user folder. Rooted folders are created or repaired only
                         // when createEmailTemplateFolder is true.
-                        if (Path.GetPathRoot(wsp.EmailTemplateFolder).IsEmpty() == true)
+                        if (string.IsNullOrEmpty(Path.GetPathRoot(wsp.EmailTemplatesFolder)) == true)
                         {
-                            wsp.EmailTemplateFolder = Path.Combine(TelroNex.UserDir, wsp.EmailTemplateFolder);
+                            wsp.EmailTemplatesFolder = Path.Combine(TelroNex.UserDir, wsp.EmailTemplatesFolder);
                         }
                         else
                         {
-                            wsp.EmailTemplateFolder = Path.GetFullPath(wsp.EmailTemplateFolder);
+                            wsp.EmailTemplatesFolder = Path.GetFullPath(wsp.EmailTemplatesFolder);
 
                             // Create the email templates folder when the folder does not exist
                             if (
                                 (createEmailTemplateFolder == true)
-                                && (Directory.Exists(wsp.EmailTemplateFolder) == false)
+                                && (Directory.Exists(wsp.EmailTemplatesFolder) == false)
                             )
                             {
                                 // Update the profile because email templates folder updated
@@ -633,24 +630,24 @@ namespace QlmServerUtils
 
                         // Folder values are stored encrypted with ISGUIDE. A failed decrypt leaves
                         // the folder unset instead of failing the profile.
-                        string globalImagesFolder = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_GLOBAL_FOLDER);
-                        if (globalImagesFolder.IsEmpty() == false)
+                        string globalImagesFolder = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_GLOBAL_FOLDER, string.Empty);
+                        if (string.IsNullOrEmpty(globalImagesFolder) == false)
                         {
                             try
                             {
-                                wsp.GlobalImagesFolder = CryptProvider.Decrypt(globalImagesFolder, TelroNex.ISGUIDE, CryptProvider.GetDesiredKeyGuideSize());
+                                wsp.GlobalImagesFolder = IsCrypt.Decrypt(globalImagesFolder, TelroNex.ISGUIDE);
                             }
                             catch
                             {
                             }
                         }
 
-                        string tableEmbeddedResourcesFolder = child.GetStrAttributeValue(WebServiceProfile.WSCONNECTORS_TABLE_EMBEDDED_RESOURCES_FOLDER);
-                        if (tableEmbeddedResourcesFolder.IsEmpty() == false)
+                        string tableEmbeddedResourcesFolder = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_TABLE_EMBEDDED_RESOURCES_FOLDER, string.Empty);
+                        if (string.IsNullOrEmpty(tableEmbeddedResourcesFolder) == false)
                         {
                             try
                             {
-                                wsp.TableEmbeddedResourcesFolder = CryptProvider.Decrypt(tableEmbeddedResourcesFolder, TelroNex.ISGUIDE, CryptProvider.GetDesiredKeyGuideSize());
+                                wsp.TableEmbeddedResourcesFolder = IsCrypt.Decrypt(tableEmbeddedResourcesFolder, TelroNex.ISGUIDE);
                             }
                             catch
                             {
@@ -664,7 +661,7 @@ namespace QlmServerUtils
                     }
                     catch (Exception ex)
                     {
-                        QuickLicenseMessageMgr.GenerateErrorMessage(TelroNex.m_evtLog, ex, "WebServiceProfileMgr.Load: Error occurred in file", 20, THIS_FILE);
+                        TelroNex.WriteException(ex, "WebServiceProfileMgr.Load: Error occurred in file", 20, THIS_FILE);
                     }
                 }
 
@@ -691,7 +688,7 @@ namespace QlmServerUtils
             }
             catch (Exception e)
             {
-                QuickLicenseMessageMgr.GenerateErrorMessage(TelroNex.m_evtLog, e, "WebServiceProfileMgr: Failed to load " + filename, 5, THIS_FILE);
+                TelroNex.WriteException(e, "WebServiceProfileMgr: Failed to load " + filename, 5, THIS_FILE);
             }
 
             return (success);
@@ -716,7 +713,7 @@ namespace QlmServerUtils
             string appDataDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             // Application data folder for this product, used to write paths under it with the
             // folder token.
-            appDataDir = FileTools.GetAbsolutePath(Path.Combine(appDataDir, "Quick Software"));
+            appDataDir = Path.GetFullPath(Path.Combine(appDataDir, "Quick Software"));
 
             ArrayList wsps = null;
 
@@ -736,7 +733,7 @@ namespace QlmServerUtils
                 writer.WriteProcessingInstruction(WebServiceProfile.WSCONNECTOR_XML_DECLARATION_NAME, WebServiceProfile.WSCONNECTOR_XML_DECLARATION_TEXT);
                 writer.WriteStartElement(WebServiceProfile.WSCONNECTOR_ELEMENT);
                 // The update date is written in UTC using the format constant.
-                writer.WriteAttributeString(WebServiceProfile.WSCONNECTOR_UDATE_FIELD, DateTimeTools.NowUTCDT.ToString(WebServiceProfile.WSCONNECTOR_UDATE_FORMAT, null));
+                writer.WriteAttributeString(WebServiceProfile.WSCONNECTOR_UDATE_FIELD, DateTime.UtcNow.ToString(WebServiceProfile.WSCONNECTOR_UDATE_FORMAT, null));
                 
                 foreach (WebServiceProfile wsp in wsps)
                 {
@@ -751,16 +748,16 @@ namespace QlmServerUtils
 
                     // A profile without an ID gets a GUID while it is being saved. This also
                     // changes the profile in memory.
-                    if (wsp.ProfileID.IsEmpty() == true)
+                    if (string.IsNullOrEmpty(wsp.Guid) == true)
                     {
-                        wsp.ProfileID = Guid.NewGuid().ToString();
+                        wsp.Guid = Guid.NewGuid().ToString();
                     }
 
-                    writer.WriteString(wsp.ProfileID);
+                    writer.WriteString(wsp.Guid);
                     writer.WriteEndElement();
 
                     writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_BASEURL);
-                    writer.WriteString(wsp.WSBaseURL);
+                    writer.WriteString(wsp.Url);
                     writer.WriteEndElement();
 
                     writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_EWSBASEURL);
@@ -795,18 +792,18 @@ namespace QlmServerUtils
                     writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_DBPASSWORD);
                     // The class key must match the one used in Load, or stored passwords cannot be
                     // decrypted.
-                    string encryptedDBPassword = CryptProvider.Encrypt(wsp.DBPassword, m_profileCryptKey);
+                    string encryptedDBPassword = IsCrypt.Encrypt(wsp.DbPassword, m_profileCryptKey);
                     if (encryptedDBPassword != null)
                     {
                         writer.WriteString(encryptedDBPassword);
                     }
                     else
                     {
-                        writer.WriteString(wsp.DBPassword);
+                        writer.WriteString(wsp.DbPassword);
                     }
                     writer.WriteEndElement();
 
-                    string fullProductsFilePath = FileTools.GetAbsolutePath(wsp.ProductsFilePath);
+                    string fullProductsFilePath = Path.GetFullPath(wsp.ProductsFile);
 
                     // Compares only the first appDataDir.Length characters, ignoring case, so a
                     // path anywhere under the application data folder matches and is written with
@@ -816,7 +813,7 @@ namespace QlmServerUtils
                         // Only the leading part of the stored path, as long as the application
                         // data folder path, is kept here, and the folder token is put in front of
                         // it.
-                        fullProductsFilePath = wsp.ProductsFilePath.Substring(0, appDataDir.Length);
+                        fullProductsFilePath = wsp.ProductsFile.Substring(0, appDataDir.Length);
                         fullProductsFilePath = fullProductsFilePath.Insert(0, WebServiceProfile.APPDATA_FOLDER_TOKEN);
                     }
                     else
@@ -834,11 +831,11 @@ namespace QlmServerUtils
                     writer.WriteEndElement();
 
 
-                    string embeddedQueriesFilePath = FileTools.GetAbsolutePath(wsp.QueriesFilePath);
+                    string embeddedQueriesFilePath = Path.GetFullPath(wsp.QueriesFile);
 
                     if (String.Compare(embeddedQueriesFilePath, 0, appDataDir, 0, appDataDir.Length, true) == 0)
                     {
-                        embeddedQueriesFilePath = wsp.QueriesFilePath.Substring(0, appDataDir.Length);
+                        embeddedQueriesFilePath = wsp.QueriesFile.Substring(0, appDataDir.Length);
                         embeddedQueriesFilePath = embeddedQueriesFilePath.Insert(0, WebServiceProfile.APPDATA_FOLDER_TOKEN);
                     }
 
@@ -848,35 +845,35 @@ namespace QlmServerUtils
 
                     // Authentication elements are skipped for a profile with no SelectedWSAuth,
                     // and Load then falls back to anonymous.
-                    if (wsp.SelectedWSAuth != null)
+                    if (wsp.WSCredentials != null)
                     {
-                        if (wsp.SelectedWSAuth.Username.IsEmpty() == false)
+                        if (string.IsNullOrEmpty(wsp.WSCredentials.UserName) == false)
                         {
                             writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_WAUSERNAME);
-                            writer.WriteString(wsp.SelectedWSAuth.Username);
+                            writer.WriteString(wsp.WSCredentials.UserName);
                             writer.WriteEndElement();
                         }
 
                         // The secret key and the SMTP password are written only when they can be
                         // encrypted with ISGUIDE. Otherwise the element is left out, and Load
                         // keeps the default.
-                        if ((wsp.SelectedWSAuth.SecretKey.IsEmpty() == false) && (TelroNex.ISGUIDE.IsEmpty() == false))
+                        if ((string.IsNullOrEmpty(wsp.WSCredentials.SecretKey) == false) && (string.IsNullOrEmpty(TelroNex.ISGUIDE) == false))
                         {
                             writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_WASECRETKEY);
-                            writer.WriteString(CryptProvider.Encrypt(wsp.SelectedWSAuth.SecretKey, TelroNex.ISGUIDE, CryptProvider.GetDesiredKeyGuideSize()));
+                            writer.WriteString(IsCrypt.Encrypt(wsp.WSCredentials.SecretKey, TelroNex.ISGUIDE));
                             writer.WriteEndElement();
                         }
 
-                        if (wsp.SelectedWSAuth.Password.IsEmpty() == false)
+                        if (string.IsNullOrEmpty(wsp.WSCredentials.Password) == false)
                         {
                             writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_WAPASSWORD);
-                            writer.WriteString(wsp.SelectedWSAuth.Password);
+                            writer.WriteString(wsp.WSCredentials.Password);
                             writer.WriteEndElement();
                         }
 
                         writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_WEBAUTHENTICATION);
                         // Written as an integer to match Int32.Parse in Load.
-                        writer.WriteString(Convert.ToInt32(wsp.SelectedWSAuth.Authentication).ToString());
+                        writer.WriteString(Convert.ToInt32(wsp.WSCredentials.Authentication).ToString());
                         writer.WriteEndElement();
                     }
 
@@ -892,10 +889,10 @@ namespace QlmServerUtils
                     writer.WriteString(wsp.SmtpUsername);
                     writer.WriteEndElement();
 
-                    if ((wsp.SmtpPassword.IsEmpty() == false) && (TelroNex.ISGUIDE.IsEmpty() == false))
+                    if ((string.IsNullOrEmpty(wsp.SmtpPassword) == false) && (string.IsNullOrEmpty(TelroNex.ISGUIDE) == false))
                     {
                         writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_SMTPPASSWORD);
-                        writer.WriteString(CryptProvider.Encrypt(wsp.SmtpPassword, TelroNex.ISGUIDE, CryptProvider.GetDesiredKeyGuideSize()));
+                        writer.WriteString(IsCrypt.Encrypt(wsp.SmtpPassword, TelroNex.ISGUIDE));
                         writer.WriteEndElement();
                     }
 
@@ -924,19 +921,19 @@ namespace QlmServerUtils
                     writer.WriteEndElement();
 
                     writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_DBDATEFIELDFORMAT);
-                    writer.WriteString(wsp.DBNativeConnector.sqlDateFieldFormat);
+                    writer.WriteString(wsp.SQLSettings.sqlDateFieldFormat);
                     writer.WriteEndElement();
 
                     writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_DBDATETIMEFORMAT);
-                    writer.WriteString(wsp.DBNativeConnector.sqlDateTimeFormat);
+                    writer.WriteString(wsp.SQLSettings.sqlDateTimeFormat);
                     writer.WriteEndElement();
 
                     writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_DBDATEVALUEFORMAT);
-                    writer.WriteString(wsp.DBNativeConnector.sqlDateValueFormat);
+                    writer.WriteString(wsp.SQLSettings.sqlDateValueFormat);
                     writer.WriteEndElement();
 
                     writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_DBENGINE);
-                    writer.WriteString(wsp.DBNativeConnector.dbEngine);
+                    writer.WriteString(wsp.SQLSettings.dbEngine);
                     writer.WriteEndElement();
 
                     writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_FIELD_SMTPPORT);
@@ -960,12 +957,12 @@ namespace QlmServerUtils
                     writer.WriteEndElement();
 
 
-                    string emailTemplatesFolderPath = FileTools.GetAbsolutePath(wsp.EmailTemplateFolder);
+                    string emailTemplatesFolderPath = Path.GetFullPath(wsp.EmailTemplatesFolder);
                     // The email template folder uses the same prefix test and token handling as
                     // the products path.
                     if (String.Compare(emailTemplatesFolderPath, 0, appDataDir, 0, appDataDir.Length, true) == 0)
                     {
-                        emailTemplatesFolderPath = wsp.EmailTemplateFolder.Substring(0, appDataDir.Length);
+                        emailTemplatesFolderPath = wsp.EmailTemplatesFolder.Substring(0, appDataDir.Length);
                         emailTemplatesFolderPath = emailTemplatesFolderPath.Insert(0, WebServiceProfile.APPDATA_FOLDER_TOKEN);
                     }
 
@@ -976,11 +973,11 @@ namespace QlmServerUtils
                     // The element is always written, empty when there is no folder or encryption
                     // fails, so Load sees an empty value and leaves the folder unset.
                     writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_GLOBAL_FOLDER);
-                    if (wsp.GlobalImagesFolder.IsEmpty() == false)
+                    if (string.IsNullOrEmpty(wsp.GlobalImagesFolder) == false)
                     {
                         try
                         {
-                            writer.WriteString(CryptProvider.Encrypt(wsp.GlobalImagesFolder, TelroNex.ISGUIDE, CryptProvider.GetDesiredKeyGuideSize()));
+                            writer.WriteString(IsCrypt.Encrypt(wsp.GlobalImagesFolder, TelroNex.ISGUIDE));
                         }
                         catch
                         {
@@ -989,11 +986,11 @@ namespace QlmServerUtils
                     writer.WriteEndElement();
 
                     writer.WriteStartElement(WebServiceProfile.WSCONNECTORS_TABLE_EMBEDDED_RESOURCES_FOLDER);
-                    if (wsp.TableEmbeddedResourcesFolder.IsEmpty() == false)
+                    if (string.IsNullOrEmpty(wsp.TableEmbeddedResourcesFolder) == false)
                     {
                         try
                         {
-                            writer.WriteString(CryptProvider.Encrypt(wsp.TableEmbeddedResourcesFolder, TelroNex.ISGUIDE, CryptProvider.GetDesiredKeyGuideSize()));
+                            writer.WriteString(IsCrypt.Encrypt(wsp.TableEmbeddedResourcesFolder, TelroNex.ISGUIDE));
                         }
                         catch
                         {
@@ -1013,7 +1010,7 @@ namespace QlmServerUtils
             }
             catch (Exception e)
             {
-                QuickLicenseMessageMgr.GenerateErrorMessage(TelroNex.m_evtLog, e, "WebServiceProfileMgr.Save: Failed to save " + fileName, 10, "Save");
+                TelroNex.WriteException(e, "WebServiceProfileMgr.Save: Failed to save " + fileName, 10, "Save");
             }
 
             return (success);

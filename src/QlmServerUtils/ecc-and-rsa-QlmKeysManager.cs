@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 
-using IsTools;
 using PelreBex;
 
 namespace QlmServerUtils

@@ -127,18 +127,18 @@ namespace QlmUIUtils
                         try
                         {
                             BackupSet bs = new BackupSet();
-                            bs.BackupFolder = backupSetDir;
-                            bs.Name = Path.GetFileName(backupSetDir);
+                            bs.BackupLocation = backupSetDir;
+                            bs.BackupsetName = Path.GetFileName(backupSetDir);
                             bs.BackupJob = this;
-                            bs.BackupDate = DateTime.ParseExact(bs.Name, "yyyy-MM-dd HH-mm-ss", CultureInfo.InvariantCulture);
+                            bs.BackupTime = DateTime.ParseExact(bs.BackupsetName, "yyyy-MM-dd HH-mm-ss", CultureInfo.InvariantCulture);
                             BackupFile backupFile = new BackupFile();
                             // Each set is seeded with only its log file; the table files are
                             // filled in elsewhere.
                             backupFile.Name = "BackupLog.xml";
                             bs.BackupFiles.Add(backupFile);
-                            if (this.LastRun < bs.BackupDate)
+                            if (this.LastRun < bs.BackupTime)
                             {
-                                this.backupLogger.LastRun = bs.BackupDate;
+                                this.backupLogger.LastRun = bs.BackupTime;
                             }
                             this.backupSets.Add(bs);
                         }
@@ -214,9 +214,9 @@ namespace QlmUIUtils
                 {
                     try
                     {
-                        if (backupTable.Enabled)
+                        if (backupTable.Included)
                         {
-                            if (backupTable.IsSupported(version))
+                            if (backupTable.IsVersionCompatibleWithServer(version))
                             {
                                 subResult = DoBackupTable(wsp, backupTable, tgtBackupFolder,
                                                           tableBackupTimeout, batchSize,
@@ -232,7 +232,7 @@ namespace QlmUIUtils
                                 {
                                     string message = string.Format("There was a problem processing the table: {1} on site: {0} at {2}. ", wsp.ToString(), backupTable.TableName, DateTime.Now);
                                     // Don't fail the backup for optional tables. We want to continue with a partial backup.
-                                    if (backupTable.IsOptional)
+                                    if (backupTable.IgnoreErrors)
                                     {
                                         subResult = true;
                                         results.Add(new BackupResult(this.ToString(), backupTable.TableName, string.Concat(message, tableError), BackupResult.BackupResultType.Warning));
@@ -260,17 +260,17 @@ namespace QlmUIUtils
                 {
                     this.backupLogger.LastRun = startBackupTime;
                     this.backupLogger.LastRunStatus = BackupLogger.BackupStatus.Succeeded;
-                    this.backupLogger.Summary = "Backup completed successfully.";
+                    this.backupLogger.LastRunMessage = "Backup completed successfully.";
                 }
                 else if (hasSuccess)
                 {
-                    this.backupLogger.Summary = resultString;
+                    this.backupLogger.LastRunMessage = resultString;
                     this.backupLogger.LastRun = startBackupTime;
                     this.backupLogger.LastRunStatus = BackupLogger.BackupStatus.PartiallySucceeded;
                 }
                 else
                 {
-                    this.backupLogger.Summary = resultString;
+                    this.backupLogger.LastRunMessage = resultString;
                     this.backupLogger.LastRunStatus = BackupLogger.BackupStatus.Failed;
                     PelreBex.TelroNex.m_evtLog.WriteError(resultString, 5730, LOGCLASSNAME);
                 }
@@ -334,9 +334,9 @@ namespace QlmUIUtils
                     if (backupFile.IsBackupFile)
                     {
                         string filePath = backupFile.Filename;
-                        subResult = RestoreBackup(wsp, restoreToDRSite, backupFile.ViewOrTableName, filePath,
+                        subResult = RestoreBackup(wsp, restoreToDRSite, backupFile.TableName, filePath,
                                                   tableBackupTimeout, batchSize, out message);
-                        results.Add(new BackupResult(wsp.ToString(), backupFile.ViewOrTableName, message, subResult));
+                        results.Add(new BackupResult(wsp.ToString(), backupFile.TableName, message, subResult));
                         if (subResult != BackupResult.BackupResultType.Information)
                         {
                             result = false;
@@ -369,14 +369,14 @@ namespace QlmUIUtils
                     return true; // not an error, just no backup for that particular backup
                 }
 
-                QlmLicense lic = QlmLicenseLib.Controller.EvaluateLicense(false, m_qprx.PrimaryHostName,
-                                                                                  m_qprx.PrimaryPort.ToString(),
+                QlmLicense lic = new QlmLicense(false, m_qprx.ProxyAddress,
+                                                                                  m_qprx.ProxyPort,
                                                                                   m_qprx.PrimaryURLPath, false);
-                LicenseAccess.SetProductUrl(lic, wsp.Url);
+                lic.DefaultWebServiceUrl = wsp.Url;
                 LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
                 // Timeout is given in minutes and converted to milliseconds. For example, 60
                 // becomes 3,600,000.
-                LicenseAccess.SetTimeout(lic, tableBackupTimeout * 60 * 1000);
+                lic.Timeout = tableBackupTimeout * 60 * 1000;
                 if (restoreToDRSite)
                 {
                     LicenseAccess.SetDRServers(lic, wsp.DisasterRecoveryUrl);
@@ -430,10 +430,10 @@ namespace QlmUIUtils
                     return BackupResult.BackupResultType.Information;
                 }
 
-                QlmLicense lic = QlmLicenseLib.Controller.EvaluateLicense(false, m_qprx.PrimaryHostName,
-                                                                                  m_qprx.PrimaryPort.ToString(),
+                QlmLicense lic = new QlmLicense(false, m_qprx.ProxyAddress,
+                                                                                  m_qprx.ProxyPort,
                                                                                   m_qprx.PrimaryURLPath, false);
-                LicenseAccess.SetTimeout(lic, tableBackupTimeout * 60 * 1000);
+                lic.Timeout = tableBackupTimeout * 60 * 1000;
                 // The restore target is passed as the DR server: the DR URL when restoring to DR,
                 // PrimaryURL otherwise.
                 if (restoreToDRSite)
@@ -450,7 +450,7 @@ namespace QlmUIUtils
                 DateTime startTime = DateTime.Now;
                 string fileSize = FileSupport.FormatFileSize(fi.Length);
                 PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Restore Start -> Website Profile: {0}, Table: {1}, start: {2}, timeout: {3}, size: {4}, DataSetFile: {5}",
-                    wsp.ToString(), table, startTime.ToUniversalTime(), LicenseAccess.GetTimeout(lic), fileSize, dataSetFile), 5751, LOGCLASSNAME);
+                    wsp.ToString(), table, startTime.ToUniversalTime(), lic.Timeout, fileSize, dataSetFile), 5751, LOGCLASSNAME);
 
                 // This is a static setting on Controller, so it also applies to every other use of
                 // Controller in the process.
@@ -524,7 +524,7 @@ namespace QlmUIUtils
                     }
                     BackupSet bs = new BackupSet();
 
-                    bs.BackupFolder = thisBackupFolder;
+                    bs.BackupLocation = thisBackupFolder;
                     // ForceReload makes the set rescan thisBackupFolder, so files written by the
                     // backup just finished are included.
                     bs.ForceReload = true;
@@ -564,9 +564,9 @@ namespace QlmUIUtils
                     return false;
                 }
 
-                QlmLicense lic = QlmLicenseLib.Controller.EvaluateLicense(false, m_qprx.PrimaryHostName, m_qprx.PrimaryPort.ToString(),
+                QlmLicense lic = new QlmLicense(false, m_qprx.ProxyAddress, m_qprx.ProxyPort,
                                                                            m_qprx.PrimaryURLPath, false);
-                LicenseAccess.SetProductUrl(lic, this.webSvcProfile.Url);
+                lic.DefaultWebServiceUrl = this.webSvcProfile.Url;
                 LicenseAccess.SetOfflineServer(lic, this.webSvcProfile.ToOfflineUrl());
 
                 try
@@ -690,12 +690,12 @@ namespace QlmUIUtils
             {
                 string xmlFragment = string.Empty;
                 string response = string.Empty;
-                QlmLicense lic = QlmLicenseLib.Controller.EvaluateLicense(false, m_qprx.PrimaryHostName,
-                                                                          m_qprx.PrimaryPort.ToString(),
+                QlmLicense lic = new QlmLicense(false, m_qprx.ProxyAddress,
+                                                                          m_qprx.ProxyPort,
                                                                           m_qprx.PrimaryURLPath, false);
-                LicenseAccess.SetProductUrl(lic, wsp.Url);
+                lic.DefaultWebServiceUrl = wsp.Url;
                 LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
-                LicenseAccess.SetTimeout(lic, tableBackupTimeout * 60 * 1000);
+                lic.Timeout = tableBackupTimeout * 60 * 1000;
                 startTime = DateTime.Now;
                 // AlwaysBackupPrimary reads from the profile's base server name; otherwise it
                 // reads from PrimaryURL. The same choice is made in GetServerVersions, so the
@@ -714,8 +714,8 @@ namespace QlmUIUtils
                 string errorText = string.Empty;
                 // CurrentVersion depends on the server version, so it has to be set before
                 // SupportsBatching or SortableColumn is read.
-                table.SetServerVersion(serverVersion);
-                if (table.CurrentVersion.SupportsBatching && batchBackup)
+                table.SetBackupVersionInformation(serverVersion);
+                if (table.CurrentBackupVersionInformation.PerformBackupInBatches && batchBackup)
                 {
                     if (this.enableBatchBackup)
                     {
@@ -928,13 +928,13 @@ namespace QlmUIUtils
         private string GetTableBackupSQL(BackupTable table, long lastID, int batchSize, ref long batchLastID)
         {
             string sql = string.Empty;
-            if (table.CurrentVersion.BatchBackup)
+            if (table.CurrentBackupVersionInformation.PerformBackupInBatches)
             {
                 if (batchLastID == 0)
                 {
                     // With no batch boundary pending (batchLastID 0), the filter asks for MAX of
                     // the sortable column; lastID is passed but unused by this format.
-                    sql = string.Format("MAX({0})", table.CurrentVersion.SortableColumn, lastID);
+                    sql = string.Format("MAX({0})", table.CurrentBackupVersionInformation.TablePrimaryKey, lastID);
                 }
                 else
                 {
@@ -942,7 +942,7 @@ namespace QlmUIUtils
                     // ended at ID 5000 and the table's maximum is 9000. batchLastID is then reset
                     // to 0, so unless the caller sets it again from the new batch, the next call
                     // goes back to the MAX form.
-                    sql = string.Format("{0}-{1}-{2}", table.CurrentVersion.SortableColumn, batchLastID, lastID);
+                    sql = string.Format("{0}-{1}-{2}", table.CurrentBackupVersionInformation.TablePrimaryKey, batchLastID, lastID);
                     batchLastID = 0; // reset
                 }
             }
@@ -950,7 +950,7 @@ namespace QlmUIUtils
             {
                 // Offset paging for tables without a sortable ID, e.g. "ID-200|TOP(100)" fetches
                 // 100 rows starting at row offset 200.
-                sql = string.Format("{0}-{1}|TOP({2})", table.CurrentVersion.SortableColumn, table.RowOffset, batchSize);
+                sql = string.Format("{0}-{1}|TOP({2})", table.CurrentBackupVersionInformation.TablePrimaryKey, table.LastOffset, batchSize);
             }
             return sql;
         }
@@ -974,7 +974,7 @@ namespace QlmUIUtils
                     thisBatchSize != -1)
                 {
                     int lastRow = batchDs.Tables[0].Rows.Count - 1;
-                    object o = batchDs.Tables[0].Rows[lastRow][table.CurrentVersion.SortableColumn];
+                    object o = batchDs.Tables[0].Rows[lastRow][table.CurrentBackupVersionInformation.TablePrimaryKey];
                     if (o != null)
                     {
                         try
@@ -1018,13 +1018,13 @@ namespace QlmUIUtils
             // For ID-keyed tables the upper bound is the server's current MAX of the key, read
             // once before paging. Rows added after this point are not fetched. Other tables page
             // by RowOffset, which is kept on the BackupTable across calls.
-            if (table.CurrentVersion.BatchBackup)
+            if (table.CurrentBackupVersionInformation.PerformBackupInBatches)
             {
-                lastID = GetLastID(lic, table.TableName, table.CurrentVersion.SortableColumn);
+                lastID = GetLastID(lic, table.TableName, table.CurrentBackupVersionInformation.TablePrimaryKey);
             }
             else
             {
-                lastID = table.RowOffset;
+                lastID = table.LastOffset;
             }
             string filter = string.Empty;
             int thisBatchSize = batchSize;
@@ -1061,7 +1061,7 @@ namespace QlmUIUtils
                                 {
                                     break;
                                 }
-                                if (table.CurrentVersion.BatchBackup)
+                                if (table.CurrentBackupVersionInformation.PerformBackupInBatches)
                                 {
                                     // With thisBatchSize -1 this returns -1, so a full refetch
                                     // runs once and then leaves the loop.
@@ -1087,8 +1087,8 @@ namespace QlmUIUtils
                                     // becomes lastBatchID so the loop keeps going. RowOffset is
                                     // not reset here, so a later run starts where this one
                                     // stopped.
-                                    table.RowOffset = table.RowOffset + batchDs.Tables[0].Rows.Count;
-                                    lastBatchID = table.RowOffset;
+                                    table.LastOffset = table.LastOffset + batchDs.Tables[0].Rows.Count;
+                                    lastBatchID = table.LastOffset;
                                 }
                                 if (completeDataSet == null)
                                 {
@@ -1325,10 +1325,10 @@ namespace QlmUIUtils
             try
             {
                 DateTime serverDate = DateTime.MinValue;
-                QlmLicense lic = QlmLicenseLib.Controller.EvaluateLicense(false, m_qprx.PrimaryHostName,
-                                                                          m_qprx.PrimaryPort.ToString(),
+                QlmLicense lic = new QlmLicense(false, m_qprx.ProxyAddress,
+                                                                          m_qprx.ProxyPort,
                                                                           m_qprx.PrimaryURLPath, false);
-                LicenseAccess.SetProductUrl(lic, wsp.Url);
+                lic.DefaultWebServiceUrl = wsp.Url;
                 LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
                 string serverUrl;
                 if (this.AlwaysBackupPrimary)
@@ -1344,7 +1344,7 @@ namespace QlmUIUtils
                     errorMessage = "No server URL is defined for the web service profile.";
                     return false;
                 }
-                result = lic.Ping(serverUrl, ref errorMessage, ref serverDate);
+                result = lic.Ping(serverUrl, out errorMessage, out serverDate);
                 if (result)
                 {
                     DateTime serverTime = DateTime.MinValue;
@@ -1357,8 +1357,8 @@ namespace QlmUIUtils
                     string webServiceVersionText = string.Empty;
                     // Extended info is queried on PrimaryURL, while ping and the fallback use
                     // serverUrl.
-                    if (lic.GetServerInfoEx(wsp.Url, ref versionText, ref serverInfo, ref serverTime, ref lastUpdate,
-                                            ref extraInfo1, ref extraInfo2, ref webServiceVersionText, ref extraInfo3))
+                    if (lic.GetServerInfoEx(wsp.Url, out versionText, out serverInfo, out serverTime, out lastUpdate,
+                                            out extraInfo1, out extraInfo2, out webServiceVersionText, out extraInfo3))
                     {
                         if (string.IsNullOrEmpty(versionText))
                         {
@@ -1379,7 +1379,7 @@ namespace QlmUIUtils
                             serverWebServiceVersion = new System.Version(webServiceVersionText);
                         }
                     }
-                    else if (lic.GetServerInfo(serverUrl, ref versionText, ref serverInfo, ref serverTime, ref lastUpdate))
+                    else if (lic.GetServerInfo(serverUrl, out versionText, out serverInfo, out serverTime, out lastUpdate))
                     {
                         serverVersion = new System.Version(versionText);
                         // Older servers don't report a separate web service version, so the
@@ -1528,7 +1528,7 @@ namespace QlmUIUtils
         {
             get
             {
-                return this.backupLogger.Status;
+                return this.backupLogger.LastRunStatus;
             }
         }
 
@@ -1536,7 +1536,7 @@ namespace QlmUIUtils
         {
             get
             {
-                return this.backupLogger.Summary;
+                return this.backupLogger.LastRunMessage;
             }
         }
 

@@ -324,7 +324,7 @@ namespace QlmUIUtils
             // A null target falls back to the job's own profile, restoring to where it was backed
             // up from.
             if (targetWS == null)
-                targetWS = backupJob.WebServiceProfile;
+                targetWS = backupJob.WebSvcProfile;
             return backupJob.Restore(
                 targetWS,
                 restoreToDrSite,
@@ -346,7 +346,7 @@ namespace QlmUIUtils
         {
             // A null target falls back to the job's own profile.
             if (targetWS == null)
-                targetWS = backupJob.WebServiceProfile;
+                targetWS = backupJob.WebSvcProfile;
             return backupJob.Restore(
                 targetWS,
                 restoreToDRSite,
@@ -421,15 +421,15 @@ namespace QlmUIUtils
                 foreach (XmlNode xmlNode in xmlBackupJobNodeList)
                 {
                     BackupJob bj = AddBackupJob(
-                        IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(456753)),
-                        IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(456736)),
-                        IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(456114)),
-                        IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(456076)),
-                        IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(456068)),
-                        IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(456030)),
-                        IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(456014)),
-                        IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(455986)),
-                        IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(455950)));
+                        Utils.GetXmlElement(xmlNode, StringTable.GetString2(456753)),
+                        Utils.GetXmlElement(xmlNode, StringTable.GetString2(456736)),
+                        Utils.GetXmlElement(xmlNode, StringTable.GetString2(456114)),
+                        Utils.GetXmlElement(xmlNode, StringTable.GetString2(456076)),
+                        Utils.GetXmlElement(xmlNode, StringTable.GetString2(456068)),
+                        Utils.GetXmlElement(xmlNode, StringTable.GetString2(456030)),
+                        Utils.GetXmlElement(xmlNode, StringTable.GetString2(456014)),
+                        Utils.GetXmlElement(xmlNode, StringTable.GetString2(455986)),
+                        Utils.GetXmlElement(xmlNode, StringTable.GetString2(455950)));
 
                     if (bj == null)
                         continue;
@@ -439,7 +439,7 @@ namespace QlmUIUtils
                     // Hosted jobs that load with too short a frequency are reset to once a day and
                     // logged, rather than being dropped.
                     if (!ValidateHostedBackupFrequency(
-                        bj.WebServiceProfile,
+                        bj.WebSvcProfile,
                         bj.RunTimeUnit,
                         bj.RunEvery,
                         out errMsg))
@@ -502,7 +502,7 @@ namespace QlmUIUtils
                                 writer.WriteElementString(StringTable.GetString2(414279),
                                     backupJob.Name);
                                 writer.WriteElementString(StringTable.GetString2(414390),
-                                    backupJob.BackupEnable.ToString());
+                                    backupJob.Enabled.ToString());
                                 writer.WriteElementString(StringTable.GetString2(414288),
                                     backupJob.RunEvery.ToString());
                                 int32 = (int)backupJob.RunTimeUnit;
@@ -512,9 +512,9 @@ namespace QlmUIUtils
                                     backupJob.RunBetweenStart);
                                 writer.WriteElementString(StringTable.GetString2(414281),
                                     backupJob.RunBetweenEnd);
-                                if (backupJob.WebServiceProfile != null)
+                                if (backupJob.WebSvcProfile != null)
                                     writer.WriteElementString(StringTable.GetString2(414268),
-                                        backupJob.WebServiceProfile.ProfileName);
+                                        backupJob.WebSvcProfile.ProfileName);
                                 writer.WriteElementString(StringTable.GetString2(414254),
                                     backupJob.AutoRestoreToDR.ToString());
                                 writer.WriteElementString(StringTable.GetString2(414238),
@@ -710,7 +710,7 @@ namespace QlmUIUtils
             nextRuntime = TimeSpan.MaxValue;
             try
             {
-                if (backupJob.BackupEnable && backupJob.RunEvery > 0)
+                if (backupJob.Enabled && backupJob.RunEvery > 0)
                 {
                     if (!string.IsNullOrEmpty(backupJob.RunBetweenStart))
                     {
@@ -822,7 +822,7 @@ namespace QlmUIUtils
                     // RunEvery in its own unit. For example, with Hours and RunEvery 6, a run
                     // recorded 6 hours ago is skipped and one recorded 6.1 hours ago runs. Units
                     // other than the three listed are never run.
-                    endts = now - k.Logger.RecordedTime;
+                    endts = now - k.BackupLogger.LastRun;
                     switch (k.RunTimeUnit)
                     {
                         case BackupJob.RunUnits.Days:
@@ -855,11 +855,11 @@ namespace QlmUIUtils
                     {
                         // Look for nextRun first
                         if (i.RunTimeUnit == BackupJob.RunUnits.Days)
-                            nextRun = i.Logger.RecordedTime.AddDays(i.RunEvery);
+                            nextRun = i.BackupLogger.LastRun.AddDays(i.RunEvery);
                         else if (i.RunTimeUnit == BackupJob.RunUnits.Hours)
-                            nextRun = i.Logger.RecordedTime.AddHours(i.RunEvery);
+                            nextRun = i.BackupLogger.LastRun.AddHours(i.RunEvery);
                         else if (i.RunTimeUnit == BackupJob.RunUnits.Minutes)
-                            nextRun = i.Logger.RecordedTime.AddMinutes(i.RunEvery);
+                            nextRun = i.BackupLogger.LastRun.AddMinutes(i.RunEvery);
                         // The wait for a runnable job is its due time minus now. For example, with
                         // Hours, RunEvery 6, a run recorded at 08:00 and now at 11:00, the wait is
                         // 3 hours, or 10800 seconds. A due time already in the past gives a
@@ -938,14 +938,14 @@ namespace QlmUIUtils
                 {
                     result = br;
 
-                    if (br.Type != BackupResult.BackupResultType.Information)
+                    if (br.ResultType != BackupResult.BackupResultType.Information)
                     {
                         LogBackupJobActivity(sb,
                             startTime,
                             endTime,
-                            br.Type,
-                            br.BackupJobName,
-                            br.TableName,
+                            br.ResultType,
+                            br.BackupJob,
+                            br.Table,
                             br.Message);
                         retVal = true;
                     }
@@ -1040,7 +1040,7 @@ namespace QlmUIUtils
             bool bRet = false;
             try
             {
-                WebServiceProfile wsp = backupJob.WebServiceProfile;
+                WebServiceProfile wsp = backupJob.WebSvcProfile;
 
                 if (wsp == null)
                 {
@@ -1104,13 +1104,13 @@ namespace QlmUIUtils
                     string day;
                     foreach (BackupSet backupSet in backupJob.BackupSets(reload))
                     {
-                        day = backupSet.BackupSetDate.ToString(StringTable.GetString2(502191));
+                        day = backupSet.BackupTime.ToString(StringTable.GetString2(502191));
 
                         // if we encounter the same day, keep the later backup set
                         if (backupSetForDays.ContainsKey(day))
                         {
                             BackupSet testOlder = (BackupSet)backupSetForDays[day];
-                            if (backupSet.BackupSetDate > testOlder.BackupSetDate)
+                            if (backupSet.BackupTime > testOlder.BackupTime)
                             {
                                 backupSetForDays.Remove(day);
                                 backupSetForDays.Add(day, backupSet);
@@ -1160,27 +1160,27 @@ namespace QlmUIUtils
                         string message;
                         BackupLogger bl;
 
-                        jobName = IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(502062));
+                        jobName = Utils.GetXmlElement(xmlNode, StringTable.GetString2(502062));
                         job = this.FindBackupJob(jobName);
                         if (job == null)
                             continue;
 
-                        bl = job.Logger;
-                        recordedTime = IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(501002));
-                        statusStr = IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(502029));
-                        message = IsWebServer.GetXmlNodeString(xmlNode, StringTable.GetString2(500994));
+                        bl = job.BackupLogger;
+                        recordedTime = Utils.GetXmlElement(xmlNode, StringTable.GetString2(501002));
+                        statusStr = Utils.GetXmlElement(xmlNode, StringTable.GetString2(502029));
+                        message = Utils.GetXmlElement(xmlNode, StringTable.GetString2(500994));
 
                         // An empty time leaves RecordedTime as is, which the due check in
                         // PerformBackups measures from.
                         if (recordedTime.Length > 0)
-                            bl.RecordedTime = DateTime.ParseExact(recordedTime, StringTable.GetString2(500467), null);
+                            bl.LastRun = DateTime.ParseExact(recordedTime, StringTable.GetString2(500467), null);
                         if (!string.IsNullOrEmpty(statusStr))
                         {
                             BackupLogger.BackupStatus backupStatus = (BackupLogger.BackupStatus)Enum.Parse(typeof(BackupLogger.BackupStatus), statusStr);
-                            bl.Status = backupStatus;
+                            bl.LastRunStatus = backupStatus;
                         }
-                        bl.Message = message;
-                        job.Logger = bl;
+                        bl.LastRunMessage = message;
+                        job.BackupLogger = bl;
                     }
                 }
                 bRet = true;
@@ -1219,10 +1219,10 @@ namespace QlmUIUtils
                                 writer.WriteElementString(StringTable.GetString2(507820), x.Name);
                                 writer.WriteElementString(
                                     StringTable.GetString2(507784),
-                                    x.Logger.RecordedTime.ToString(StringTable.GetString2(507757)));
+                                    x.BackupLogger.LastRun.ToString(StringTable.GetString2(507757)));
                                 writer.WriteElementString(StringTable.GetString2(507775),
-                                    x.Logger.Status.ToString());
-                                writer.WriteElementString(StringTable.GetString2(507776), x.Logger.Message);
+                                    x.BackupLogger.LastRunStatus.ToString());
+                                writer.WriteElementString(StringTable.GetString2(507776), x.BackupLogger.LastRunMessage);
                                 writer.WriteEndElement();
                             }
                         }

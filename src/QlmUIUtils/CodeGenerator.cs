@@ -116,7 +116,7 @@ namespace QlmUIUtils
                         string indent = Environment.NewLine + StringTable.GetString2(511842);
                         // The header format takes the six product values as {0}..{5} and has no
                         // indent argument, so it must stay the first piece appended.
-                        codeInsert = string.Format(StringTable.GetString2(505168), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(505168), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         // Takes only the indent argument.
                         codeInsert += string.Format(StringTable.GetString2(511938), indent);
                         // The web-service name line is written only when a name is set. When it is
@@ -133,7 +133,7 @@ namespace QlmUIUtils
                         {
                             // Both web-service lines require wsp to be present. Without a profile,
                             // neither line is written.
-                            codeInsert += string.Format(StringTable.GetString2(508516), indent, SingletonHolder075.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(508516), indent, wsp.Url);
                             codeInsert += string.Format(StringTable.GetString2(508443), indent, ProductNameReader.GetValue(wsp));
                         }
 
@@ -143,13 +143,13 @@ namespace QlmUIUtils
                             // GetType().Name supplies the enum type name and the enum value
                             // formats as its member name, letting the format string compose a
                             // qualified Type.Member reference.
-                            codeInsert += string.Format(StringTable.GetString2(508875), indent, license.StoreKeysTo.GetType().Name, license.StoreKeysTo);
+                            codeInsert += string.Format(StringTable.GetString2(508875), indent, license.StoreKeysLocation.GetType().Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(508827), indent, license.StoreKeysOptions.GetType().Name, license.StoreKeysOptions);
                             // Zero is treated as "not set", so the line is skipped.
                             if (Holder090.GetValue(license) != 0)
                                 codeInsert += string.Format(StringTable.GetString2(508771), indent, Holder090.GetValue(license));
-                            if (Holder091.GetValue(license) == QlmEncryptionAlgorigthm.None)
-                                codeInsert += string.Format(StringTable.GetString2(508686), indent, Holder091.GetValue(license).GetType().Name, Holder091.GetValue(license));
+                            if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
+                                codeInsert += string.Format(StringTable.GetString2(508686), indent, license.EncryptionAlgorithm.GetType().Name, license.EncryptionAlgorithm);
                             if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
                                 codeInsert += string.Format(StringTable.GetString2(508105), indent, Holder092.GetValue(license));
                             if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
@@ -182,22 +182,22 @@ namespace QlmUIUtils
                         // -1 marks an unset period. If either value is set, both values are
                         // written together with the exceeded-action, so the generated code never
                         // sets only one of the pair.
-                        if (Holder1042.GetValue(license) != -1 || Holder1052.GetValue(license) != -1)
+                        if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(515146), indent, Holder1042.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(515528), indent, Holder1052.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(515146), indent, license.MaxDaysOffline);
+                            codeInsert += string.Format(StringTable.GetString2(515528), indent, license.MaxDaysOfflineDuringTrial);
                             // The action is written as the enum type name plus its member name,
                             // the same pattern used for the key-storage settings.
-                            codeInsert += string.Format(StringTable.GetString2(515473), indent, typeof(EOfflinePeriodExceededAction).Name, Holder1062.GetValue(license).ToString());
+                            codeInsert += string.Format(StringTable.GetString2(515473), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
                         // -1 means no limit is configured, so nothing is written.
                         if (ActivationLimitSource.GetValue(license) != -1)
                             codeInsert += string.Format(StringTable.GetString2(515416), indent, ActivationLimitSource.GetValue(license));
                         // When this value is present, a companion flag is also written as the
                         // literal "true".
-                        if (!string.IsNullOrEmpty(Holder1072.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(515341), indent, Holder1072.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(515341), indent, license.RedirectorUrl);
                             // Passed as a string so that the output is lowercase. The VB branches
                             // pass the bool true instead, which formats as True.
                             codeInsert += string.Format(StringTable.GetString2(514799), indent, "true");
@@ -210,10 +210,10 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(513687), indent, Holder1092.GetValue(license));
                         // The binding type and its value are written as a pair, and only when the
                         // binding string is non-empty.
-                        if (!string.IsNullOrEmpty(Holder1102.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(513614), indent, Holder1112.GetValue(license).GetType().Name, Holder1112.GetValue(license).ToString());
-                            codeInsert += string.Format(StringTable.GetString2(513553), indent, Holder1102.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(513614), indent, license.LicenseBinding.GetType().Name, license.LicenseBinding.ToString());
+                            codeInsert += string.Format(StringTable.GetString2(513553), indent, license.LicenseBindingPerFeature);
                         }
                         // Only the .NET branches supply text for t2.
                         codeInsert2 = StringTable.GetString2(514030);
@@ -230,7 +230,7 @@ namespace QlmUIUtils
                         string indent = Environment.NewLine + StringTable.GetString2(511842);
                         // Same six product values as the C# header, formatted with a VB-specific
                         // string.
-                        codeInsert = string.Format(StringTable.GetString2(513218), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(513218), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(513159), indent);
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                             codeInsert += string.Format(StringTable.GetString2(513079), indent, WebServiceNameSource.GetValue(product));
@@ -241,7 +241,7 @@ namespace QlmUIUtils
                         // web service parameters
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(513503), indent, SingletonHolder075.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(513503), indent, wsp.Url);
                             // This branch writes the profile URL here, where the C# branch uses
                             // ProductNameReader.
                             codeInsert += string.Format(StringTable.GetString2(513419), indent, ProfileUrlSource.GetValue(wsp));
@@ -250,12 +250,12 @@ namespace QlmUIUtils
                         // license parameters
                         if (license != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(512746), indent, license.StoreKeysTo.GetType().Name, license.StoreKeysTo);
+                            codeInsert += string.Format(StringTable.GetString2(512746), indent, license.StoreKeysLocation.GetType().Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(512685), indent, license.StoreKeysOptions.GetType().Name, license.StoreKeysOptions);
                             if (Holder090.GetValue(license) != 0)
                                 codeInsert += string.Format(StringTable.GetString2(512601), indent, Holder090.GetValue(license));
-                            if (Holder091.GetValue(license) == QlmEncryptionAlgorigthm.None)
-                                codeInsert += string.Format(StringTable.GetString2(512521), indent, Holder091.GetValue(license).GetType().Name, Holder091.GetValue(license));
+                            if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
+                                codeInsert += string.Format(StringTable.GetString2(512521), indent, license.EncryptionAlgorithm.GetType().Name, license.EncryptionAlgorithm);
                             if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
                                 codeInsert += string.Format(StringTable.GetString2(512952), indent, Holder092.GetValue(license));
                             if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
@@ -282,17 +282,17 @@ namespace QlmUIUtils
                         codeInsert += string.Format(StringTable.GetString2(517583), indent, Holder1022.GetValue(license));
                         if (Holder1032.GetValue(license) != defaultSetting)
                             codeInsert += string.Format(StringTable.GetString2(517531), indent, Holder1032.GetValue(license));
-                        if (Holder1042.GetValue(license) != -1 || Holder1052.GetValue(license) != -1)
+                        if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(517445), indent, Holder1042.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(517388), indent, Holder1052.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(516818), indent, typeof(EOfflinePeriodExceededAction).Name, Holder1062.GetValue(license).ToString());
+                            codeInsert += string.Format(StringTable.GetString2(517445), indent, license.MaxDaysOffline);
+                            codeInsert += string.Format(StringTable.GetString2(517388), indent, license.MaxDaysOfflineDuringTrial);
+                            codeInsert += string.Format(StringTable.GetString2(516818), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
                         if (ActivationLimitSource.GetValue(license) != -1)
                             codeInsert += string.Format(StringTable.GetString2(516746), indent, ActivationLimitSource.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1072.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(516719), indent, Holder1072.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(516719), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(516679), indent, true);
                         }
                         codeInsert += string.Format(StringTable.GetString2(516633), indent, LicenseConverter.GetValue(license));
@@ -300,10 +300,10 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(517119), indent, Holder1082.GetValue(license));
                         if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
                             codeInsert += string.Format(StringTable.GetString2(517022), indent, Holder1092.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1102.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(516972), indent, Holder1112.GetValue(license).GetType().Name, Holder1112.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(516896), indent, Holder1102.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(516972), indent, license.LicenseBinding.GetType().Name, license.LicenseBinding);
+                            codeInsert += string.Format(StringTable.GetString2(516896), indent, license.LicenseBindingPerFeature);
                         }
                         // Fixed text for t2 with no formatting arguments.
                         codeInsert2 = StringTable.GetString2(516319);
@@ -314,7 +314,7 @@ namespace QlmUIUtils
                     {
                         // The VC++ indent uses a different prefix from the .NET one.
                         string indent = Environment.NewLine + StringTable.GetString2(516120);
-                        codeInsert = string.Format(StringTable.GetString2(491090), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(491090), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(560814), indent);
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                             codeInsert += string.Format(StringTable.GetString2(560705), indent, WebServiceNameSource.GetValue(product));
@@ -322,7 +322,7 @@ namespace QlmUIUtils
                         // web service parameters
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(560451), indent, SingletonHolder075.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(560451), indent, wsp.Url);
                             codeInsert += string.Format(StringTable.GetString2(559781), indent, ProfileUrlSource.GetValue(wsp));
                         }
                         // In this branch the profile-name line is appended after the web-service
@@ -337,12 +337,12 @@ namespace QlmUIUtils
                         {
                             // The type name is taken from typeof, so the output names the type
                             // even if the value's runtime type changes.
-                            codeInsert += string.Format(StringTable.GetString2(558782), indent, typeof(EStoreKeysTo).Name, license.StoreKeysTo);
+                            codeInsert += string.Format(StringTable.GetString2(558782), indent, typeof(EStoreKeysTo).Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(559101), indent, typeof(EStoreKeysOptions).Name, license.StoreKeysOptions);
                             if (Holder090.GetValue(license) != 0)
                                 codeInsert += string.Format(StringTable.GetString2(568810), indent, Holder090.GetValue(license).ToString());
                             // This format string takes only the indent and no value.
-                            if (Holder091.GetValue(license) == QlmEncryptionAlgorigthm.None)
+                            if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(568748), indent);
                             if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
                                 codeInsert += string.Format(StringTable.GetString2(568654), indent, Holder092.GetValue(license));
@@ -367,17 +367,17 @@ namespace QlmUIUtils
                         codeInsert += string.Format(StringTable.GetString2(565575), indent, Holder1022.GetValue(license).ToString().ToLower());
                         if (Holder1032.GetValue(license) != defaultSetting)
                             codeInsert += string.Format(StringTable.GetString2(572634), indent, Holder1032.GetValue(license));
-                        if (Holder1042.GetValue(license) != -1 || Holder1052.GetValue(license) != -1)
+                        if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(572492), indent, Holder1042.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(569528), indent, Holder1052.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(569471), indent, typeof(EOfflinePeriodExceededAction).Name, Holder1062.GetValue(license).ToString());
+                            codeInsert += string.Format(StringTable.GetString2(572492), indent, license.MaxDaysOffline);
+                            codeInsert += string.Format(StringTable.GetString2(569528), indent, license.MaxDaysOfflineDuringTrial);
+                            codeInsert += string.Format(StringTable.GetString2(569471), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
                         if (ActivationLimitSource.GetValue(license) != -1)
                             codeInsert += string.Format(StringTable.GetString2(569852), indent, ActivationLimitSource.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1072.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(577010), indent, Holder1072.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(577010), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(576223), indent, "true");
                         }
                         codeInsert += string.Format(StringTable.GetString2(576144), indent, LicenseConverter.GetValue(license));
@@ -385,12 +385,12 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(576087), indent, Holder1082.GetValue(license));
                         if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
                             codeInsert += string.Format(StringTable.GetString2(576020), indent, Holder1092.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1102.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
                             // typeof(ELicenseBinding) is used for the type name rather than the
                             // value's runtime type.
-                            codeInsert += string.Format(StringTable.GetString2(575883), indent, typeof(ELicenseBinding).Name, Holder1112.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(575793), indent, Holder1102.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(575883), indent, typeof(ELicenseBinding).Name, license.LicenseBinding);
+                            codeInsert += string.Format(StringTable.GetString2(575793), indent, license.LicenseBindingPerFeature);
                         }
                     }
                     break;
@@ -400,7 +400,7 @@ namespace QlmUIUtils
                         // A bare newline with no indent prefix. This branch reuses the C# header
                         // format string.
                         string indent = Environment.NewLine;
-                        codeInsert = string.Format(StringTable.GetString2(505168), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(505168), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(575147), indent);
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                             codeInsert += string.Format(StringTable.GetString2(575069), indent, WebServiceNameSource.GetValue(product));
@@ -409,17 +409,17 @@ namespace QlmUIUtils
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(575430), indent, SingletonHolder075.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(575430), indent, wsp.Url);
                             codeInsert += string.Format(StringTable.GetString2(575363), indent, ProfileUrlSource.GetValue(wsp));
                         }
 
                         if (license != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(574701), indent, license.StoreKeysTo.GetType().Name, license.StoreKeysTo);
+                            codeInsert += string.Format(StringTable.GetString2(574701), indent, license.StoreKeysLocation.GetType().Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(574770), indent, license.StoreKeysOptions.GetType().Name, license.StoreKeysOptions);
                             if (Holder090.GetValue(license) != 0)
                                 codeInsert += string.Format(StringTable.GetString2(574206), indent, Holder090.GetValue(license).ToString());
-                            if (Holder091.GetValue(license) == QlmEncryptionAlgorigthm.None)
+                            if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(574145), indent);
                             if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
                                 codeInsert += string.Format(StringTable.GetString2(574083), indent, Holder092.GetValue(license));
@@ -444,17 +444,17 @@ namespace QlmUIUtils
                         codeInsert += string.Format(StringTable.GetString2(589429), indent, Holder1022.GetValue(license).ToString().ToLower());
                         if (Holder1032.GetValue(license) != defaultSetting)
                             codeInsert += string.Format(StringTable.GetString2(588542), indent, Holder1032.GetValue(license));
-                        if (Holder1042.GetValue(license) != -1 || Holder1052.GetValue(license) != -1)
+                        if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(587264), indent, Holder1042.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(587634), indent, Holder1052.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(586919), indent, typeof(EOfflinePeriodExceededAction).Name, Holder1062.GetValue(license).ToString());
+                            codeInsert += string.Format(StringTable.GetString2(587264), indent, license.MaxDaysOffline);
+                            codeInsert += string.Format(StringTable.GetString2(587634), indent, license.MaxDaysOfflineDuringTrial);
+                            codeInsert += string.Format(StringTable.GetString2(586919), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
                         if (ActivationLimitSource.GetValue(license) != -1)
                             codeInsert += string.Format(StringTable.GetString2(586783), indent, ActivationLimitSource.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1072.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(586424), indent, Holder1072.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(586424), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(527922), indent, "true");
                         }
                         codeInsert += string.Format(StringTable.GetString2(527252), indent, LicenseConverter.GetValue(license));
@@ -462,10 +462,10 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(526528), indent, Holder1082.GetValue(license));
                         if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
                             codeInsert += string.Format(StringTable.GetString2(526489), indent, Holder1092.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1102.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(526453), indent, Holder1112.GetValue(license).GetType().Name, Holder1112.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(526373), indent, Holder1102.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(526453), indent, license.LicenseBinding.GetType().Name, license.LicenseBinding);
+                            codeInsert += string.Format(StringTable.GetString2(526373), indent, license.LicenseBindingPerFeature);
                         }
                     }
                     break;
@@ -481,14 +481,14 @@ namespace QlmUIUtils
                         string indent = Environment.NewLine;
                         // This header format string takes the indent as a seventh argument ({6})
                         // after the six product values.
-                        codeInsert = string.Format(StringTable.GetString2(526657), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product), indent);
+                        codeInsert = string.Format(StringTable.GetString2(526657), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID, indent);
                         codeInsert += string.Format(StringTable.GetString2(525441), indent);
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                             codeInsert += string.Format(StringTable.GetString2(525346), indent, WebServiceNameSource.GetValue(product));
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(525313), indent, SingletonHolder075.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(525313), indent, wsp.Url);
                             codeInsert += string.Format(StringTable.GetString2(525765), indent, ProfileUrlSource.GetValue(wsp));
                         }
                         codeInsert += string.Format(StringTable.GetString2(525582), indent, ProfileNameSource.GetValue(product));
@@ -496,11 +496,11 @@ namespace QlmUIUtils
 
                         if (license != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(524935), indent, typeof(EStoreKeysTo).Name, license.StoreKeysTo);
+                            codeInsert += string.Format(StringTable.GetString2(524935), indent, typeof(EStoreKeysTo).Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(525290), indent, typeof(EStoreKeysOptions).Name, license.StoreKeysOptions);
                             if (Holder090.GetValue(license) != 0)
                                 codeInsert += string.Format(StringTable.GetString2(525236), indent, Holder090.GetValue(license).ToString());
-                            if (Holder091.GetValue(license) == QlmEncryptionAlgorigthm.None)
+                            if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(524511), indent);
                             if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
                                 codeInsert += string.Format(StringTable.GetString2(532137), indent, Holder092.GetValue(license));
@@ -525,17 +525,17 @@ namespace QlmUIUtils
                         codeInsert += string.Format(StringTable.GetString2(528714), indent, Holder1022.GetValue(license).ToString().ToLower());
                         if (Holder1032.GetValue(license) != defaultSetting)
                             codeInsert += string.Format(StringTable.GetString2(536474), indent, Holder1032.GetValue(license));
-                        if (Holder1042.GetValue(license) != -1 || Holder1052.GetValue(license) != -1)
+                        if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(535472), indent, Holder1042.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(535028), indent, Holder1052.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(534960), indent, typeof(EOfflinePeriodExceededAction).Name, Holder1062.GetValue(license).ToString());
+                            codeInsert += string.Format(StringTable.GetString2(535472), indent, license.MaxDaysOffline);
+                            codeInsert += string.Format(StringTable.GetString2(535028), indent, license.MaxDaysOfflineDuringTrial);
+                            codeInsert += string.Format(StringTable.GetString2(534960), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
                         if (ActivationLimitSource.GetValue(license) != -1)
                             codeInsert += string.Format(StringTable.GetString2(534837), indent, ActivationLimitSource.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1072.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(534786), indent, Holder1072.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(534786), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(534183), indent, "true");
                         }
                         codeInsert += string.Format(StringTable.GetString2(534129), indent, LicenseConverter.GetValue(license));
@@ -543,10 +543,10 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(534056), indent, Holder1082.GetValue(license));
                         if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
                             codeInsert += string.Format(StringTable.GetString2(534526), indent, Holder1092.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1102.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(534449), indent, typeof(ELicenseBinding).Name, Holder1112.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(534397), indent, Holder1102.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(534449), indent, typeof(ELicenseBinding).Name, license.LicenseBinding);
+                            codeInsert += string.Format(StringTable.GetString2(534397), indent, license.LicenseBindingPerFeature);
                         }
                     }
                     break;
@@ -559,7 +559,7 @@ namespace QlmUIUtils
                         t3 = StringTable.GetString2(526748);
 
                         string indent = Environment.NewLine + StringTable.GetString2(516120);
-                        codeInsert = string.Format(StringTable.GetString2(534332), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(534332), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         // Unlike the earlier targets, this is the engine-library line rather than
                         // the indent-only line. It reads license without a null check.
                         codeInsert += string.Format(StringTable.GetString2(540364), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
@@ -568,7 +568,7 @@ namespace QlmUIUtils
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(540578), indent, SingletonHolder075.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(540578), indent, wsp.Url);
                             codeInsert += string.Format(StringTable.GetString2(539827), indent, ProfileUrlSource.GetValue(wsp));
                         }
                         codeInsert += string.Format(StringTable.GetString2(539755), indent, ProfileNameSource.GetValue(product));
@@ -577,11 +577,11 @@ namespace QlmUIUtils
 
                         if (license != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(539953), indent, typeof(EStoreKeysTo).Name, license.StoreKeysTo);
+                            codeInsert += string.Format(StringTable.GetString2(539953), indent, typeof(EStoreKeysTo).Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(538831), indent, typeof(EStoreKeysOptions).Name, license.StoreKeysOptions);
                             if (Holder090.GetValue(license) != 0)
                                 codeInsert += string.Format(StringTable.GetString2(568810), indent, Holder090.GetValue(license).ToString());
-                            if (Holder091.GetValue(license) == QlmEncryptionAlgorigthm.None)
+                            if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(538692), indent);
                             if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
                                 codeInsert += string.Format(StringTable.GetString2(539068), indent, Holder092.GetValue(license));
@@ -606,17 +606,17 @@ namespace QlmUIUtils
                         codeInsert += string.Format(StringTable.GetString2(565575), indent, Holder1022.GetValue(license).ToString().ToLower());
                         if (Holder1032.GetValue(license) != defaultSetting)
                             codeInsert += string.Format(StringTable.GetString2(572634), indent, Holder1032.GetValue(license));
-                        if (Holder1042.GetValue(license) != -1 || Holder1052.GetValue(license) != -1)
+                        if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(572492), indent, Holder1042.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(569528), indent, Holder1052.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(569471), indent, typeof(EOfflinePeriodExceededAction).Name, Holder1062.GetValue(license).ToString());
+                            codeInsert += string.Format(StringTable.GetString2(572492), indent, license.MaxDaysOffline);
+                            codeInsert += string.Format(StringTable.GetString2(569528), indent, license.MaxDaysOfflineDuringTrial);
+                            codeInsert += string.Format(StringTable.GetString2(569471), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
                         if (ActivationLimitSource.GetValue(license) != -1)
                             codeInsert += string.Format(StringTable.GetString2(569852), indent, ActivationLimitSource.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1072.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(536624), indent, Holder1072.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(536624), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(576223), indent, "true");
                         }
                         codeInsert += string.Format(StringTable.GetString2(536930), indent, LicenseConverter.GetValue(license));
@@ -624,10 +624,10 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(544414), indent, Holder1082.GetValue(license));
                         if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
                             codeInsert += string.Format(StringTable.GetString2(544289), indent, Holder1092.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1102.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(544626), indent, typeof(ELicenseBinding).Name, Holder1112.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(543923), indent, Holder1102.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(544626), indent, typeof(ELicenseBinding).Name, license.LicenseBinding);
+                            codeInsert += string.Format(StringTable.GetString2(543923), indent, license.LicenseBindingPerFeature);
                         }
                     }
                     break;
@@ -638,7 +638,7 @@ namespace QlmUIUtils
                         t2 = StringTable.GetString2(526826);
 
                         string indent = Environment.NewLine + StringTable.GetString2(558785);
-                        codeInsert = string.Format(StringTable.GetString2(543800), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(543800), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(544241), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                         {
@@ -650,7 +650,7 @@ namespace QlmUIUtils
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(543421), indent, SingletonHolder075.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(543421), indent, wsp.Url);
                             codeInsert += string.Format(StringTable.GetString2(542911), indent, ProfileUrlSource.GetValue(wsp));
                         }
                         codeInsert += string.Format(StringTable.GetString2(543155), indent, ProfileNameSource.GetValue(product));
@@ -658,11 +658,11 @@ namespace QlmUIUtils
 
                         if (license != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(543012), indent, typeof(EStoreKeysTo).Name, license.StoreKeysTo);
+                            codeInsert += string.Format(StringTable.GetString2(543012), indent, typeof(EStoreKeysTo).Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(542446), indent, typeof(EStoreKeysOptions).Name, license.StoreKeysOptions);
                             if (Holder090.GetValue(license) != 0)
                                 codeInsert += string.Format(StringTable.GetString2(542359), indent, Holder090.GetValue(license).ToString());
-                            if (Holder091.GetValue(license) == QlmEncryptionAlgorigthm.None)
+                            if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(542310), indent);
                             if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
                                 codeInsert += string.Format(StringTable.GetString2(545875), indent, Holder092.GetValue(license));
@@ -687,17 +687,17 @@ namespace QlmUIUtils
                         codeInsert += string.Format(StringTable.GetString2(548973), indent, Holder1022.GetValue(license).ToString().ToLower());
                         if (Holder1032.GetValue(license) != defaultSetting)
                             codeInsert += string.Format(StringTable.GetString2(629862), indent, Holder1032.GetValue(license));
-                        if (Holder1042.GetValue(license) != -1 || Holder1052.GetValue(license) != -1)
+                        if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(628238), indent, Holder1042.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(628626), indent, Holder1052.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(628570), indent, typeof(EOfflinePeriodExceededAction).Name, Holder1062.GetValue(license).ToString());
+                            codeInsert += string.Format(StringTable.GetString2(628238), indent, license.MaxDaysOffline);
+                            codeInsert += string.Format(StringTable.GetString2(628626), indent, license.MaxDaysOfflineDuringTrial);
+                            codeInsert += string.Format(StringTable.GetString2(628570), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
                         if (ActivationLimitSource.GetValue(license) != -1)
                             codeInsert += string.Format(StringTable.GetString2(627807), indent, ActivationLimitSource.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1072.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(628124), indent, Holder1072.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(628124), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(627385), indent, "true");
                         }
                         codeInsert += string.Format(StringTable.GetString2(627301), indent, LicenseConverter.GetValue(license));
@@ -705,10 +705,10 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(627569), indent, Holder1082.GetValue(license));
                         if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
                             codeInsert += string.Format(StringTable.GetString2(627088), indent, Holder1092.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1102.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(634605), indent, typeof(ELicenseBinding).Name, Holder1112.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(634459), indent, Holder1102.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(634605), indent, typeof(ELicenseBinding).Name, license.LicenseBinding);
+                            codeInsert += string.Format(StringTable.GetString2(634459), indent, license.LicenseBindingPerFeature);
                         }
                     }
                     break;
@@ -719,7 +719,7 @@ namespace QlmUIUtils
                         t2 = StringTable.GetString2(526826);
 
                         string indent = Environment.NewLine + StringTable.GetString2(558785);
-                        codeInsert = string.Format(StringTable.GetString2(543800), SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert = string.Format(StringTable.GetString2(543800), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(634764), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                         {
@@ -729,7 +729,7 @@ namespace QlmUIUtils
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(633574), indent, SingletonHolder075.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(633574), indent, wsp.Url);
                             codeInsert += string.Format(StringTable.GetString2(633371), indent, ProfileUrlSource.GetValue(wsp));
                         }
                         codeInsert += string.Format(StringTable.GetString2(633734), indent, ProfileNameSource.GetValue(product));
@@ -737,11 +737,11 @@ namespace QlmUIUtils
 
                         if (license != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(633681), indent, typeof(EStoreKeysTo).Name, license.StoreKeysTo);
+                            codeInsert += string.Format(StringTable.GetString2(633681), indent, typeof(EStoreKeysTo).Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(633608), indent, typeof(EStoreKeysOptions).Name, license.StoreKeysOptions);
                             if (Holder090.GetValue(license) != 0)
                                 codeInsert += string.Format(StringTable.GetString2(568810), indent, Holder090.GetValue(license).ToString());
-                            if (Holder091.GetValue(license) == QlmEncryptionAlgorigthm.None)
+                            if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(538692), indent);
                             if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
                                 codeInsert += string.Format(StringTable.GetString2(568654), indent, Holder092.GetValue(license));
@@ -766,17 +766,17 @@ namespace QlmUIUtils
                         codeInsert += string.Format(StringTable.GetString2(565575), indent, Holder1022.GetValue(license).ToString().ToLower());
                         if (Holder1032.GetValue(license) != defaultSetting)
                             codeInsert += string.Format(StringTable.GetString2(572634), indent, Holder1032.GetValue(license));
-                        if (Holder1042.GetValue(license) != -1 || Holder1052.GetValue(license) != -1)
+                        if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(572492), indent, Holder1042.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(569528), indent, Holder1052.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(631314), indent, typeof(EOfflinePeriodExceededAction).Name, Holder1062.GetValue(license).ToString());
+                            codeInsert += string.Format(StringTable.GetString2(572492), indent, license.MaxDaysOffline);
+                            codeInsert += string.Format(StringTable.GetString2(569528), indent, license.MaxDaysOfflineDuringTrial);
+                            codeInsert += string.Format(StringTable.GetString2(631314), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
                         if (ActivationLimitSource.GetValue(license) != -1)
                             codeInsert += string.Format(StringTable.GetString2(569852), indent, ActivationLimitSource.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1072.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(577010), indent, Holder1072.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(577010), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(576223), indent, "true");
                         }
                         codeInsert += string.Format(StringTable.GetString2(638355), indent, LicenseConverter.GetValue(license));
@@ -784,10 +784,10 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(576087), indent, Holder1082.GetValue(license));
                         if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
                             codeInsert += string.Format(StringTable.GetString2(576020), indent, Holder1092.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1102.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(637618), indent, typeof(ELicenseBinding).Name, Holder1112.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(637516), indent, Holder1102.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(637618), indent, typeof(ELicenseBinding).Name, license.LicenseBinding);
+                            codeInsert += string.Format(StringTable.GetString2(637516), indent, license.LicenseBindingPerFeature);
                         }
                     }
                     break;
@@ -814,7 +814,7 @@ namespace QlmUIUtils
 
                         string indent = Environment.NewLine + StringTable.GetString2(516120);
                         // Here the indent is argument {0}, ahead of the six product values.
-                        codeInsert += string.Format(StringTable.GetString2(516223), indent, SingletonHolder082.GetValue(product), product.Name, ProductEditionSource.GetValue(product), ProductBuildSource.GetValue(product), WebServiceUrlSource.GetValue(product), WebServiceKeySource.GetValue(product));
+                        codeInsert += string.Format(StringTable.GetString2(516223), indent, product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(516102), indent);
                         if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
                             codeInsert += string.Format(StringTable.GetString2(461700), indent, WebServiceNameSource.GetValue(product));
@@ -823,17 +823,17 @@ namespace QlmUIUtils
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(466139), indent, SingletonHolder075.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(466139), indent, wsp.Url);
                             codeInsert += string.Format(StringTable.GetString2(475126), indent, ProfileUrlSource.GetValue(wsp));
                         }
 
                         if (license != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(473121), indent, license.StoreKeysTo.GetType().Name, license.StoreKeysTo);
+                            codeInsert += string.Format(StringTable.GetString2(473121), indent, license.StoreKeysLocation.GetType().Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(473586), indent, license.StoreKeysOptions.GetType().Name, license.StoreKeysOptions);
                             if (Holder090.GetValue(license) != 0)
                                 codeInsert += string.Format(StringTable.GetString2(473532), indent, Holder090.GetValue(license).ToString());
-                            if (Holder091.GetValue(license) == QlmEncryptionAlgorigthm.None)
+                            if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(479821), indent);
                             if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
                                 codeInsert += string.Format(StringTable.GetString2(480236), indent, Holder092.GetValue(license));
@@ -857,17 +857,17 @@ namespace QlmUIUtils
                         codeInsert += string.Format(StringTable.GetString2(486640), indent, Holder1022.GetValue(license));
                         if (Holder1032.GetValue(license) != defaultSetting)
                             codeInsert += string.Format(StringTable.GetString2(486587), indent, Holder1032.GetValue(license));
-                        if (Holder1042.GetValue(license) != -1 || Holder1052.GetValue(license) != -1)
+                        if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(486161), indent, Holder1042.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(485567), indent, Holder1052.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(485480), indent, typeof(EOfflinePeriodExceededAction).Name, Holder1062.GetValue(license).ToString());
+                            codeInsert += string.Format(StringTable.GetString2(486161), indent, license.MaxDaysOffline);
+                            codeInsert += string.Format(StringTable.GetString2(485567), indent, license.MaxDaysOfflineDuringTrial);
+                            codeInsert += string.Format(StringTable.GetString2(485480), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
                         if (ActivationLimitSource.GetValue(license) != -1)
                             codeInsert += string.Format(StringTable.GetString2(484810), indent, ActivationLimitSource.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1072.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(484754), indent, Holder1072.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(484754), indent, license.RedirectorUrl);
                             // The raw bool formats as True.
                             codeInsert += string.Format(StringTable.GetString2(484669), indent, true);
                         }
@@ -876,10 +876,10 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(484153), indent, Holder1082.GetValue(license));
                         if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
                             codeInsert += string.Format(StringTable.GetString2(483583), indent, Holder1092.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1102.GetValue(license)))
+                        if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
-                            codeInsert += string.Format(StringTable.GetString2(483426), indent, Holder1112.GetValue(license).GetType().Name, Holder1112.GetValue(license));
-                            codeInsert += string.Format(StringTable.GetString2(483708), indent, Holder1102.GetValue(license));
+                            codeInsert += string.Format(StringTable.GetString2(483426), indent, license.LicenseBinding.GetType().Name, license.LicenseBinding);
+                            codeInsert += string.Format(StringTable.GetString2(483708), indent, license.LicenseBindingPerFeature);
                         }
                     }
                     break;

@@ -62,11 +62,11 @@ namespace QlmUIUtils
                 currentProxyData = proxyData;
                 if(wsp != null)
                 {
-                    queriesMgr = SqlMgrFactory.getQueriesMgr(null, QlmDataSource.QlmDatabase.getQlmDatabase(wsp).sqlDateQuote,
-                        QlmDataSource.QlmDatabase.getQlmDatabase(wsp).sqlDateFieldFormat,
-                        QlmDataSource.QlmDatabase.getQlmDatabase(wsp).sqlDateTimeFormat,
-                        QlmDataSource.QlmDatabase.getQlmDatabase(wsp).sqlDateValueFormat,
-                        QlmDataSource.QlmDatabase.getQlmDatabase(wsp).dbEngine);
+                    queriesMgr = SqlMgrFactory.getQueriesMgr(null, wsp.SQLSettings.sqlDateQuote,
+                        wsp.SQLSettings.sqlDateFieldFormat,
+                        wsp.SQLSettings.sqlDateTimeFormat,
+                        wsp.SQLSettings.sqlDateValueFormat,
+                        wsp.SQLSettings.dbEngine);
                     // Non-forced. Both calls return false here, because ConnectionOk starts false
                     // and nothing before this point sets it.
                     InitializeAffiliates(false, ref errorMessage);
@@ -80,7 +80,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, LogSource, 110, LogSource);
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, LogSource, 110, LogSource);
             }
         }
 
@@ -166,15 +166,15 @@ namespace QlmUIUtils
                 QlmLicenseLib.QlmLicense license = GetLicenseObject();
                 DateTime serverModified = DateTime.MinValue;
                 String affiliatesData = string.Empty;
-                UiDataMgr.getAffiliates(license, CurrentWebServiceProfile.Url, ref serverModified, ref affiliatesData, ref response);
+                license.DownloadAffiliates(CurrentWebServiceProfile.Url, ref serverModified, ref affiliatesData, out response);
                 // setup affiliates
                 affiliatesMgr.saveToFile(downloadFileName, affiliatesData);
                 ok = affiliatesMgr.initializeFromFile(downloadFileName);
             }
             catch (Exception ex)
             {
-                response = response + PelreBex.Utils.FormatExceptionMessage(ex);
-                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(350791), 5, LogSource);
+                response = response + ex.Message;
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(350791), 5, LogSource);
             }
             finally
             {
@@ -244,14 +244,14 @@ namespace QlmUIUtils
                 QlmLicenseLib.QlmLicense license = GetLicenseObject();
                 DateTime serverModified = DateTime.MinValue;
                 String organizationsData = string.Empty;
-                UiDataMgr.getOrganizations(license, CurrentWebServiceProfile.Url, ref serverModified, ref organizationsData, ref response);
+                license.DownloadOrganizations(CurrentWebServiceProfile.Url, ref serverModified, ref organizationsData, out response);
                 // setup organizations
                 ok = orgMgr.initializeFromXML(organizationsData);
             }
             catch (Exception ex)
             {
-                response = response + PelreBex.Utils.FormatExceptionMessage(ex);
-                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(350267), 5, LogSource);
+                response = response + ex.Message;
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(350267), 5, LogSource);
             }
             finally
             {
@@ -312,8 +312,8 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                response = response + PelreBex.Utils.FormatExceptionMessage(ex);
-                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(355921), 5, LogSource);
+                response = response + ex.Message;
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(355921), 5, LogSource);
             }
 
             return ok;
@@ -374,7 +374,7 @@ namespace QlmUIUtils
                 userAccountsMgr = QlmUserAccountsMgr.getUserAccountsMgr(null, -1, 3);
                 // download most recent accounts list and initialize local management
                 accountsData = string.Empty;
-                UiDataMgr.getUserAccounts(license, CurrentWebServiceProfile.Url, ref accountsData, ref accountsResponse);
+                license.DownloadUserAccounts(CurrentWebServiceProfile.Url, ref accountsData, out accountsResponse);
                 response = string.Empty;
                 // This branch replaces ok, so once the accounts call returns, the affiliates
                 // outcome no longer decides the return value.
@@ -410,8 +410,8 @@ namespace QlmUIUtils
             catch (Exception ex)
             {
                 ok = false;
-                errorMessage = errorMessage + PelreBex.Utils.FormatExceptionMessage(ex);
-                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(431932), 65, LogSource);
+                errorMessage = errorMessage + ex.Message;
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(431932), 65, LogSource);
             }
             return ok;
         }
@@ -544,7 +544,7 @@ namespace QlmUIUtils
                         license.ProxyLogin = proxyData.ProxyLogin;
                         // The password is stored encrypted and decrypted here before being handed
                         // over.
-                        license.ProxyPassword = PelreBex.Utils.DecryptString(proxyData.ProxyPassword, PelreBex.TelroNex.ISGUIDE);
+                        license.ProxyPassword = PelreBex.IsCrypt.Decrypt(proxyData.ProxyPassword, PelreBex.TelroNex.ISGUIDE);
                     }
                 }
             }
@@ -602,7 +602,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 15, LogSource);
             }
             return mydataSet;
@@ -638,12 +638,12 @@ namespace QlmUIUtils
             DataSet ds = null;
             try
             {
-                ds = QlmControls.UiDataMgr.getCustomerEmails(GetLicenseObject(CurrentWebServiceProfile), string.Empty);
+                ds = GetLicenseObject(CurrentWebServiceProfile).GetCustomerEmails(string.Empty);
                 return ds;
             }
             catch(Exception ex)
             {
-                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, 30, LogSource);
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 30, LogSource);
                 throw;
             }
         }
@@ -677,7 +677,7 @@ namespace QlmUIUtils
                 xmlResults = string.Empty;
                 // The result is returned, not stored; callers assign it to customers.
                 // lastCustomersUpdate is set from local time.
-                custDS = UiDataMgr.getCustomers(license, string.Empty, string.Empty, string.Empty, string.Empty, ref xmlResults);
+                custDS = license.GetCustomersInfo(string.Empty, string.Empty, string.Empty, string.Empty, out xmlResults);
 
                 lastCustomersUpdate = DateTime.Now;
                 // Organizations are refreshed after every full customer download.
@@ -688,7 +688,7 @@ namespace QlmUIUtils
             catch(Exception ex)
             {
                 // Logged and then rethrown, so callers see every failure.
-                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, 30, LogSource);
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 30, LogSource);
                 throw;
             }
         }
@@ -716,7 +716,7 @@ namespace QlmUIUtils
             System.DateTime serverModified = DateTime.MinValue;
             string organizationsData = string.Empty;
             string response = string.Empty;
-            UiDataMgr.getOrganizations(license, string.Empty, ref serverModified, ref organizationsData, ref response);
+            license.DownloadOrganizations(string.Empty, ref serverModified, ref organizationsData, out response);
             QlmLicenseLib.ILicenseInfo lic = new QlmLicenseLib.LicenseInfo();
             string errorMessage = string.Empty;
             // The list is cleared and reloaded only when the response parses as success, so a
@@ -763,7 +763,7 @@ namespace QlmUIUtils
             }
             catch(Exception ex)
             {
-                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, 80, LogSource);
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 80, LogSource);
                 throw;
             }
             return result;
@@ -796,7 +796,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, 85, LogSource);
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 85, LogSource);
                 throw;
             }
             return result;
@@ -847,13 +847,13 @@ namespace QlmUIUtils
                     result = true;
                     PelreBex.TelroNex.m_evtLog.WriteError(StringManager.Resources.NoServerErrorMessage, 70, LogSource);
                 }
-                else if (!PelreBex.Utils.isStringEmpty(strServerDatabaseVersion))
+                else if (!string.IsNullOrEmpty(strServerDatabaseVersion))
                 {
                     // An upgrade is needed only when the server version is strictly newer than the
                     // database version. For example, 6.1 against 6.0 gives true, and equal
                     // versions give false. An empty database version leaves result false.
-                    Version serverVersion = PelreBex.Utils.getVersion(strServerVersion);
-                    Version m_ServerDatabaseVersion = PelreBex.Utils.getVersion(strServerDatabaseVersion);
+                    Version serverVersion = new Version(strServerVersion);
+                    Version m_ServerDatabaseVersion = new Version(strServerDatabaseVersion);
                     result = serverVersion > m_ServerDatabaseVersion ? true : false;
                     if (result)
                     {
@@ -865,7 +865,7 @@ namespace QlmUIUtils
             catch (Exception ex)
             {
                 // On failure result stays false and errorMessage carries the details.
-                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 35, LogSource);
             }
             return result;
@@ -915,7 +915,7 @@ namespace QlmUIUtils
                 {
                     try
                     {  // the below may fail if the version is not yet in that format
-                        serverVersion = PelreBex.Utils.getVersion(strServerVersion);
+                        serverVersion = new Version(strServerVersion);
                     }
                     catch
                     {
@@ -950,7 +950,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                string errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                string errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 40, LogSource);
             }
             return result;
@@ -984,7 +984,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 45, LogSource);
             }
             return updated;
@@ -1020,7 +1020,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 45, LogSource);
             }
             return returnedDataSetString;
@@ -1052,7 +1052,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), PelreBex.Utils.FormatExceptionMessage(ex));
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 50, LogSource);
             }
             return returnedDataSetString;
@@ -1113,7 +1113,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                string newMessage = string.Format(StringTable.GetString2(442496), filter, PelreBex.Utils.FormatExceptionMessage(ex));
+                string newMessage = string.Format(StringTable.GetString2(442496), filter, ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(newMessage, 70, LogSource);
             }
             return result;
@@ -1228,7 +1228,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                QlmServerUtils.PelreBex.LogError(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(396424), 85, LogSource);
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(396424), 85, LogSource);
             }
             return ok;
         }
@@ -1289,7 +1289,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                result = string.Format(StringManager.Resources.WebServiceCallFailedCmdMessage, query, PelreBex.Utils.FormatExceptionMessage(ex), result, dataSet);
+                result = string.Format(StringManager.Resources.WebServiceCallFailedCmdMessage, query, ex.Message, result, dataSet);
                 PelreBex.TelroNex.m_evtLog.WriteError(result, 60, LogSource);
             }
             return ok;

@@ -1200,12 +1200,12 @@ namespace QlmUIUtils
         {
             if (m_webServiceProfileMgr == null)
             {
-                m_webServiceProfileMgr = QlmUtils.getNewWebServiceProfileMgr();
-                QlmUtils.loadWebServiceProfileMgr(m_webServiceProfileMgr);
+                m_webServiceProfileMgr = new WebServiceProfileMgr();
+                m_webServiceProfileMgr.Load();
             }
-            else if (m_webServiceProfileMgr.Profiles.Count == 0)
+            else if (m_webServiceProfileMgr.WebServiceProfiles.Count == 0)
             {
-                QlmUtils.loadWebServiceProfileMgr(m_webServiceProfileMgr);
+                m_webServiceProfileMgr.Load();
             }
             return m_webServiceProfileMgr;
         }
@@ -1427,7 +1427,7 @@ namespace QlmUIUtils
                 {
                     return;
                 }
-                WebServiceProfile webServiceProfile = QlmUtils.findWSPbyName(webServiceProfileMgr, task.WebServiceProfile);
+                WebServiceProfile webServiceProfile = webServiceProfileMgr.Find(task.WebServiceProfile);
                 if (webServiceProfile == null)
                 {
                     return;
@@ -1523,7 +1523,7 @@ namespace QlmUIUtils
                     LastRunSpecialTasks = DateTime.Now;
                     webServiceProfileMgr = GetWSPmgr();
                     profileIndex = 0;
-                    foreach (WebServiceProfile webServiceProfile in webServiceProfileMgr.Profiles)
+                    foreach (WebServiceProfile webServiceProfile in webServiceProfileMgr.WebServiceProfiles)
                     {
                         profileIndex++;
                         if (webServiceProfile.Enabled)
@@ -1537,7 +1537,7 @@ namespace QlmUIUtils
                                 {
                                     serverInfo = string.Empty;
                                     query = GetSpecialTaskQuery(webServiceProfile);
-                                    header = string.Format("Profile '{0}' ({1} of {2}, {3} days): ", QlmUtils.getWSPName(webServiceProfile), profileIndex, webServiceProfileMgr.Profiles.Count, webServiceProfile.SpecialTasksDays);
+                                    header = string.Format("Profile '{0}' ({1} of {2}, {3} days): ", webServiceProfile.Name, profileIndex, webServiceProfileMgr.WebServiceProfiles.Count, webServiceProfile.SpecialTasksDays);
                                     if (client.ProcessSpecialTask(string.Empty, query, ref response))
                                     {
                                         Utils.logToEventLog(TelroNex.m_evtLog, header + response, 76, m_source);
@@ -1570,8 +1570,8 @@ namespace QlmUIUtils
             {
                 try
                 {
-                    QlmServerUtils.IsQueriesMgr queriesMgr = QlmUtils.getNewIsQueriesMgr();
-                    queriesMgr.setSqlSettings(QlmUtils.getDatabaseType(webServiceProfile), QlmUtils.getSqlSettings(webServiceProfile).sqlDateTimeFormat);
+                    QlmServerUtils.IsQueriesMgr queriesMgr = new QlmServerUtils.IsQueriesMgr();
+                    queriesMgr.setSqlSettings(webServiceProfile.DbEngine, webServiceProfile.SQLSettings.sqlDateTimeFormat);
                     DateTime date = DateTime.Now;
                     date = date.Subtract(new TimeSpan(webServiceProfile.SpecialTasksDays, 0, 0, 0));
                     string sDate = date.ToString(queriesMgr.sqlSettings.sqlDateTimeFormat);
@@ -1602,16 +1602,16 @@ namespace QlmUIUtils
                 webServiceProfileMgr = GetWSPmgr();
                 if (webServiceProfileMgr != null)
                 {
-                    QlmServerUtils.WebServiceProfile webServiceProfile = QlmUtils.findWSPbyName(webServiceProfileMgr, scheduledTask.WebServiceProfile);
+                    QlmServerUtils.WebServiceProfile webServiceProfile = webServiceProfileMgr.Find(scheduledTask.WebServiceProfile);
                     if (webServiceProfile != null)
                     {
-                        QlmServerUtils.IsQueriesMgr queriesMgr = QlmUtils.getNewIsQueriesMgr();
+                        QlmServerUtils.IsQueriesMgr queriesMgr = new QlmServerUtils.IsQueriesMgr();
 
                         queriesMgr.setSqlConnection(QlmUtils.getSqlConnection(webServiceProfile));
                         if (queriesMgr != null)
                         {
-                            queriesMgr.setSqlSettings(QlmUtils.getDatabaseType(webServiceProfile), QlmUtils.getSqlSettings(webServiceProfile).sqlDateTimeFormat);
-                            QlmServerUtils.IsQuery query = QlmUtils.findQuerybyName(queriesMgr, scheduledTask.Query);
+                            queriesMgr.setSqlSettings(webServiceProfile.DbEngine, webServiceProfile.SQLSettings.sqlDateTimeFormat);
+                            QlmServerUtils.IsQuery query = queriesMgr.GetQuery(scheduledTask.Query);
                             if (query != null)
                             {
                                 // On a first run LastRun is stamped with now before the query
@@ -1628,13 +1628,13 @@ namespace QlmUIUtils
                                 {
                                     if (CheckTask(action, actionType) == true)
                                     {
-                                        Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Processing scheduled task {0} (using source {1}, query profile {2}).", scheduledTask.Name, sSource, QlmUtils.getWSPName(webServiceProfile)), 50, m_source);
+                                        Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Processing scheduled task {0} (using source {1}, query profile {2}).", scheduledTask.Name, sSource, webServiceProfile.Name), 50, m_source);
 
                                         result &= ActivationProcessing.ProcessScheduledTaskAlerts(action, worker, scheduledTask, webServiceProfile, query, lastRunGmt);
                                     }
                                     else
                                     {
-                                        Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Processing scheduled task {0} (using source {1}, query profile {2}) - skipping action type {3} ({4}).", scheduledTask.Name, sSource, QlmUtils.getWSPName(webServiceProfile), action.GetType().ToString(), actionType.ToString()), 51, m_source);
+                                        Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Processing scheduled task {0} (using source {1}, query profile {2}) - skipping action type {3} ({4}).", scheduledTask.Name, sSource, webServiceProfile.Name, action.GetType().ToString(), actionType.ToString()), 51, m_source);
                                     }
                                 }
                             }
@@ -1741,7 +1741,7 @@ namespace QlmUIUtils
 
             foreach (ScheduledTask task in scheduledTasks)
             {
-                QlmServerUtils.WebServiceProfile webServiceProfile = QlmUtils.findWSPbyName(webServiceProfileMgr, task.WebServiceProfile);
+                QlmServerUtils.WebServiceProfile webServiceProfile = webServiceProfileMgr.Find(task.WebServiceProfile);
                 if (webServiceProfile != null)
                 {
                     if (QlmUtils.isDemoLicenseServer(webServiceProfile.Url))

@@ -207,7 +207,8 @@ namespace QlmUtils
         private static string GetAuthorizationCode()
         {
             // The upper bound is exclusive, so codes range from 1000 to 999998.
-            int code = RandomNumberGenerator.GetInt32(1000, 999999);
+            int code;
+            using (var rng = RandomNumberGenerator.Create()) { var b = new byte[4]; rng.GetBytes(b); code = 1000 + (int)(BitConverter.ToUInt32(b, 0) % (999999 - 1000)); }
             return code.ToString("I22id");
         }
 

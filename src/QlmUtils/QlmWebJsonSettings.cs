@@ -741,5 +741,15 @@ namespace QlmUtils
         public string WebServiceUrl { get; set; } = String.Empty;
         public string WebSiteEmailFromAddress { get; set; } = String.Empty;
         public string WebSiteEmailFromName { get; set; } = String.Empty;
+        public int RestoreDelaySec { get; set; }
+        public bool BackupAutomatic { get; set; }
+        public bool BackupAutomaticSaved { get; set; }
+        public bool BackupSilent { get; set; }
+        public string BackupEncryptionKey { get; set; } = String.Empty;
+        public int BackupRetentionDays { get; set; }
+        public int BackupCoefficientDays { get; set; }
+        public int BackupEmailAccountProvider { get; set; }
+        public long BackupMinFileSizeBytes { get; set; }
+        public long BackupMaxFileSizeBytes { get; set; }
     }
 }

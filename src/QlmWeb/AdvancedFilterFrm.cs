@@ -45,7 +45,7 @@ namespace QlmWeb
 
 		public AdvancedFilterFrm(global::QlmUIUtils.QlmDataConnection dataConnection, QlmProductMgr productMgr, String currentQuery)
 		{
-			m_theLicenseModel = QlmLicenseModelMgr.GetInstance();
+			m_theLicenseModel = new QlmLicenseModelMgr();
 			m_currentQueryId = -1;
 			m_licenseInfo = string.Empty;
 			m_originalEmail = string.Empty;

@@ -465,7 +465,7 @@ namespace QlmWeb
                 }
                 catch (Exception exc1)
                 {
-                    MessageBox.Show(this, ApplicationMgr.ExcMsg(exc1), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, exc1.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
@@ -846,7 +846,7 @@ namespace QlmWeb
             }
             catch (Exception exc1)
             {
-                MessageBox.Show(this, ApplicationMgr.ExcMsg(exc1), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(this, exc1.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
@@ -948,16 +948,16 @@ namespace QlmWeb
                 {
                     string msg = String.Format("Last backup: {0} at {1}", description, timestamp.ToString("g"));
                     lblStatus.Text = msg;
-                    ApplicationMgr.WriteEvent(TelroNex.m_evtLog, msg, 15, THIS_FILE);
+                    TelroNex.m_evtLog.WriteInformation(msg, 15, THIS_FILE);
                     return;
                 }
                 string noBackupMsg = "No backup has been performed yet.";
-                ApplicationMgr.WriteEvent(TelroNex.m_evtLog, noBackupMsg, 10, THIS_FILE);
+                TelroNex.m_evtLog.WriteInformation(noBackupMsg, 10, THIS_FILE);
                 lblStatus.Text = noBackupMsg;
             }
             catch (Exception exc1)
             {
-                ApplicationMgr.WriteException(TelroNex.m_evtLog, exc1, 20, THIS_FILE);
+                TelroNex.m_evtLog.WriteException(exc1, 20, THIS_FILE);
             }
         }
 
@@ -978,7 +978,7 @@ namespace QlmWeb
             }
             catch (Exception exc1)
             {
-                ApplicationMgr.WriteException(TelroNex.m_evtLog, exc1, 20, THIS_FILE);
+                TelroNex.m_evtLog.WriteException(exc1, 20, THIS_FILE);
             }
         }
 
@@ -1122,7 +1122,7 @@ namespace QlmWeb
             }
             catch (Exception exc1)
             {
-                ApplicationMgr.WriteException(TelroNex.m_evtLog, exc1, 25, THIS_FILE);
+                TelroNex.m_evtLog.WriteException(exc1, 25, THIS_FILE);
             }
         }
 
@@ -1166,7 +1166,7 @@ namespace QlmWeb
             }
             catch (Exception exc1)
             {
-                ApplicationMgr.WriteException(TelroNex.m_evtLog, exc1, 5, THIS_FILE);
+                TelroNex.m_evtLog.WriteException(exc1, 5, THIS_FILE);
             }
         }
 
@@ -2312,4 +2312,44 @@ namespace QlmWeb
             public override string ToString() { return name; }
         }
     }
+
+#region ApplicationMgr
+    /// <summary>
+    /// The console's backup and restore options, kept in the QlmWeb section of its JSON settings
+    /// (QlmWebJsonConfig) and written by Save.
+    /// </summary>
+    internal sealed class ApplicationMgr
+    {
+        private static readonly ApplicationMgr instance = new ApplicationMgr();
+
+        public static ApplicationMgr GetInstance()
+        {
+            return instance;
+        }
+
+        private static QlmUtils.QlmWebJsonSettings Json
+        {
+            get { return QlmWebJsonConfig.Current(Program.qlmPath); }
+        }
+
+        public string BackupPath { get { return Json.BackupFolder; } set { Json.BackupFolder = value; } }
+        public bool BackupCompress { get { return Json.BackupSaveCompressed; } set { Json.BackupSaveCompressed = value; } }
+        public int BackupDelaySec { get { return Json.DelayBetweenBackups; } set { Json.DelayBetweenBackups = value; } }
+        public int RestoreDelaySec { get { return Json.RestoreDelaySec; } set { Json.RestoreDelaySec = value; } }
+        public bool BackupAutomatic { get { return Json.BackupAutomatic; } set { Json.BackupAutomatic = value; } }
+        public bool BackupAutomaticSaved { get { return Json.BackupAutomaticSaved; } set { Json.BackupAutomaticSaved = value; } }
+        public bool BackupSilent { get { return Json.BackupSilent; } set { Json.BackupSilent = value; } }
+        public string BackupEncryptionKey { get { return Json.BackupEncryptionKey; } set { Json.BackupEncryptionKey = value; } }
+        public int BackupRetentionDays { get { return Json.BackupRetentionDays; } set { Json.BackupRetentionDays = value; } }
+        public int BackupCoefficientDays { get { return Json.BackupCoefficientDays; } set { Json.BackupCoefficientDays = value; } }
+        public int BackupEmailAccountProvider { get { return Json.BackupEmailAccountProvider; } set { Json.BackupEmailAccountProvider = value; } }
+        public long BackupMinFileSizeBytes { get { return Json.BackupMinFileSizeBytes; } set { Json.BackupMinFileSizeBytes = value; } }
+        public long BackupMaxFileSizeBytes { get { return Json.BackupMaxFileSizeBytes; } set { Json.BackupMaxFileSizeBytes = value; } }
+
+        public void Save()
+        {
+            QlmWebJsonConfig.Save(Program.qlmPath);
+        }
+    }
+#endregion
 }

@@ -897,7 +897,7 @@ namespace QlmWeb
 
                 // The second placeholder is matched ignoring case; the first replace above matches
                 // exactly.
-                body = body.Replace(StringTable.GetString2(560391), secondLink, StringComparison.InvariantCultureIgnoreCase);
+                body = System.Text.RegularExpressions.Regex.Replace(body, System.Text.RegularExpressions.Regex.Escape(StringTable.GetString2(560391)), secondLink.Replace("$", "$$"), System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.CultureInvariant);
             }
 
             // Row values are merged into the template after the links are inserted.

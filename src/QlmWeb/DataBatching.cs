@@ -109,7 +109,7 @@ namespace QlmWeb
         message = string.Empty;
         licenseInfo = new LicenseInfo();
         qlmLicense.QueryData(string.Empty, m_table, filter, 1, ref dataXml, ref response);
-        TelroNex.m_evtLog.WriteEntry(string.Format("GetLocalLastBatchID...{0}", response), 60, s_dataPagingSection);
+        TelroNex.m_evtLog.WriteInformation(string.Format("GetLocalLastBatchID...{0}", response), 60, s_dataPagingSection);
 
         if (qlmLicense.ParseResults(response, ref licenseInfo, ref message))
         {
@@ -149,7 +149,7 @@ namespace QlmWeb
         // Width 800 gives x = 100 + 400 - 123 = 377.
         System.Drawing.Point position = new System.Drawing.Point(m_parentForm.Left + (m_parentForm.Width / 2) - (246 / 2),
           m_parentForm.Top + (m_parentForm.Height / 2) - 72 / 2);
-        TelroNex.m_evtLog.WriteEntry("GetDataFromServer...", 40, s_dataPagingSection);
+        TelroNex.m_evtLog.WriteInformation("GetDataFromServer...", 40, s_dataPagingSection);
         SplashScreenManager splash =
           new SplashScreenManager(m_parentForm, typeof(WaitForm1), true, true,
           SplashFormStartPosition.Default, position);
@@ -168,7 +168,7 @@ namespace QlmWeb
             QlmLicense.SetWebSvcTimeoutMinutes(qlmLicense, m_webServiceProfile.TimeoutMins);
             QlmLicense.SetWebSvcProxyTimeout(qlmLicense, m_webServiceProfile.TimeoutMins);
             QlmLicense.SetProxy(qlmLicense, QlmLicenseLib.QlmProxyData.proxyData, m_webServiceProfile.Url);
-            TelroNex.m_evtLog.WriteEntry(string.Format("GetDataFromServer (Paging)...{0}", xml), 45, s_dataPagingSection);
+            TelroNex.m_evtLog.WriteInformation(string.Format("GetDataFromServer Paging...{0}", xml), 45, s_dataPagingSection);
             lastBatchID = 0;
 
             // This lookup runs once before paging, so every pass compares against the same local
@@ -207,7 +207,7 @@ namespace QlmWeb
               qlmLicense.QueryData(string.Empty, m_table, xml, m_defaultMaxResults, ref errMsg, ref response);
               message = string.Empty;
               licenseInfo = new LicenseInfo();
-              TelroNex.m_evtLog.WriteEntry(string.Format("GetDataFromServer (End Paging)...{0}", response), 50, s_dataPagingSection);
+              TelroNex.m_evtLog.WriteInformation(string.Format("GetDataFromServer (End Paging)...{0}", response), 50, s_dataPagingSection);
 
               if (qlmLicense.ParseResults(response, ref licenseInfo, ref message))    // License OK?
               {
@@ -250,7 +250,7 @@ namespace QlmWeb
                     }
                   }
                 }
-                TelroNex.m_evtLog.WriteEntry(string.Format("The dataset returned did not contain any rows!"), 55, s_dataPagingSection);
+                TelroNex.m_evtLog.WriteInformation(string.Format("The dataset returned did not contain any rows!"), 55, s_dataPagingSection);
               }
               else
               {

@@ -262,12 +262,12 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 		LoadLayout();
 		AdjustPositions();
 		// Geometry is restored after the layouts and button positions, with height included.
-		IsUIUtils.IsForm.GeometryFromString(Properties.Settings.Default.editLicenseFrmGeometry, this, restoreHeight: true);
+		IsUIUtils.IsForm.GeometryFromString(Properties.Settings.Default.editLicenseFrmGeometry, this, restoreLocation: true);
 	}
 
 	private void btnTutorial_Click(object sender, EventArgs e)
 	{
-		PelreBex.IsSystem.LaunchProcess("https://docs.example/products/qlm/demos/QLM6-CreateManageKeys.html", "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+		IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams("https://docs.example/products/qlm/demos/QLM6-CreateManageKeys.html", "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
 	}
 
 	private void groupControlApply_SizeChanged(object sender, EventArgs e)
@@ -354,7 +354,7 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 				// Features are taken with names included, then converted to the stored string
 				// format by a non-server license object.
 				int[] features = QlmServerUtils.QlmProduct.GetSelectedFeatures(GetSelectedFeatures(includeName: true));
-				QlmLicenseLib.QlmLicense qlmLicense = new QlmLicenseLib.QlmLicense(serverMode: false, string.Empty, string.Empty, string.Empty, false);
+				QlmLicenseLib.QlmLicense qlmLicense = new QlmLicenseLib.QlmLicense(useProxy: false, string.Empty, string.Empty, string.Empty, false);
 				return qlmLicense.ConvertFeaturesToString(features);
 			}
 			catch
@@ -609,7 +609,7 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 
 	private void toolTipController1_HyperlinkClick(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
 	{
-		PelreBex.IsSystem.LaunchProcess(e.Link, "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+		IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(e.Link, "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
 	}
 
 	private void btnGenerateBundleID_Click(object sender, EventArgs e)

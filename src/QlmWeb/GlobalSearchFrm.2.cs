@@ -231,7 +231,7 @@ namespace QlmWeb
             gridLayoutItem.Visibility = LayoutVisibility.Always;
             progressLayoutItem.Visibility = LayoutVisibility.Always;
             ResetProgress();
-            EnableInputs(false);
+            SetFieldsEnabled(false);
             // Throws if the worker is already running, so inputs are disabled first to stop a
             // second start.
             backgroundWorker.RunWorkerAsync();
@@ -258,7 +258,7 @@ namespace QlmWeb
                 licenseInfos.Clear();
                 progressValue = 5;
                 worker.ReportProgress((int)Math.Round(progressValue, MidpointRounding.AwayFromZero), StringTable.GetString2(637161));
-                List<MiniLicenseInfo> records = SearchLicenseKeys(worker, e);
+                List<MiniLicenseInfo> records = GetDataFromLicenseKeys(worker, e);
                 if (records != null)
                 {
                     licenseInfos.AddRange(records);
@@ -272,7 +272,7 @@ namespace QlmWeb
                 CheckCancellation(worker, e);
                 progressValue = 5;
                 worker.ReportProgress((int)Math.Round(progressValue, MidpointRounding.AwayFromZero), StringTable.GetString2(637039));
-                List<MiniLicenseInfo> activationLog = SearchActivationLog(worker, e);
+                List<MiniLicenseInfo> activationLog = GetDataFromAnalytics(worker, e);
                 if (activationLog != null)
                 {
                     licenseInfos.AddRange(activationLog);
@@ -287,7 +287,7 @@ namespace QlmWeb
                     worker.ReportProgress((int)Math.Round(progressValue, MidpointRounding.AwayFromZero), StringTable.GetString2(642641));
                     // This is the list the activation-log search returned, not all of
                     // licenseInfos, so related keys are looked up from log rows only.
-                    records = SearchRelatedLicenseKeys(worker, e, activationLog);
+                    records = GetDataFromLicenseKeysPass2(worker, e, activationLog);
                     if (records != null)
                     {
                         licenseInfos.AddRange(records);
@@ -305,17 +305,17 @@ namespace QlmWeb
 
                 progressValue = 5;
                 worker.ReportProgress((int)Math.Round(progressValue, MidpointRounding.AwayFromZero), StringTable.GetString2(640364));
-                RetrieveAnalyticsHistory();
+                BuildSearchExpressions();
                 CheckCancellation(worker, e);
 
                 progressValue = 5;
                 worker.ReportProgress((int)Math.Round(progressValue, MidpointRounding.AwayFromZero), StringTable.GetString2(640115));
-                RetrieveTelemetry();
+                BuildResultsExpressions();
                 CheckCancellation(worker, e);
 
                 progressValue = 5;
                 worker.ReportProgress((int)Math.Round(progressValue, MidpointRounding.AwayFromZero), StringTable.GetString2(640386));
-                RetrieveContactMessages();
+                SearchLicenses();
                 CheckCancellation(worker, e);
 
                 progressValue = 100;
@@ -335,7 +335,7 @@ namespace QlmWeb
             // the worker has finished.
             this.mainGrid.DataSource = licenseInfos;
 
-            InitGridColumns();
+            mainGridView.PopulateColumns();
             // The columns are looked up by name, and the indexer gives null for a name that is not
             // there, so each of these names must be a column that InitGridColumns creates.
             mainGridView.Columns[StringTable.GetString2(646604)].DisplayFormat.FormatType = FormatType.DateTime;
@@ -349,7 +349,7 @@ namespace QlmWeb
             mainGridView.Columns[StringTable.GetString2(646323)].DisplayFormat.FormatType = FormatType.DateTime;
             mainGridView.Columns[StringTable.GetString2(646323)].DisplayFormat.FormatString = StringTable.GetString2(646321);
             mainGridView.BestFitColumns();
-            SetupGroupSummary(mainGridView);
+            InitGridView(mainGridView);
             mainGridView.FocusedRowHandle = 0;
         }
 
@@ -366,14 +366,14 @@ namespace QlmWeb
                 List<MiniLicenseInfo> duplicates = new List<MiniLicenseInfo>();
                 foreach (MiniLicenseInfo info in licenseInfos)
                 {
-                    if (info.Type == MiniLicenseInfo.SourceType.ActivationLog)
+                    if (info.Source == MiniLicenseInfo.SourceType.ActivationLog)
                         continue;
-                    if (info.Type == MiniLicenseInfo.SourceType.LicenseKeysHistory)
+                    if (info.Source == MiniLicenseInfo.SourceType.LicenseKeysHistory)
                         continue;
-                    if (info.Type == MiniLicenseInfo.SourceType.AnalyticsHistory)
+                    if (info.Source == MiniLicenseInfo.SourceType.AnalyticsHistory)
                         continue;
 
-                    string key = string.Format(StringTable.GetString2(643869), info.Type, info.ActivationKey);
+                    string key = string.Format(StringTable.GetString2(643869), info.Source, info.ActivationKey);
                     if (seenKeys.ContainsKey(key))
                     {
                         duplicates.Add(info);
@@ -510,7 +510,7 @@ namespace QlmWeb
             try
             {
                 // A null or non-MatchTypeInfo selection throws here and falls through to Equals.
-                return (cbo.SelectedItem as MatchTypeInfo).Type;
+                return (cbo.SelectedItem as MatchTypeInfo).MatchTypeValue;
             }
             catch { }
             return MatchTypeInfo.MatchType.Equals;

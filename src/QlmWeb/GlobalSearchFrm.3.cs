@@ -407,6 +407,6 @@ public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
     {
         // A sender that is not a BackgroundWorker passes null on to DoDataSearch.
         BackgroundWorker? worker = sender as BackgroundWorker;
-        DoDataSearch(worker, e);
+        RunSearchWork(worker, e);
     }
 }

@@ -25,9 +25,9 @@ namespace QlmWeb
             {
                 // Builds the status text from the progress event and then pushes a value from the
                 // same event to aoih.
-                string msg = string.Format(StringTable.GetString2(651038), Convert.ToString(StaticSelfHolder434.cjdv(e)));
+                string msg = string.Format(StringTable.GetString2(651038), Convert.ToString(e.UserState));
                 statusLabel.Text = msg;
-                StaticSelfHolder435.cjdx(progressBar, InstanceHolder486.bpru(e));
+                progressBar.Position = e.ProgressPercentage;
             }
             catch
             {
@@ -42,8 +42,7 @@ namespace QlmWeb
 
         private void BuildSearchExpressions()
         {
-            DataBatching dataBatching = StaticSelfHolder436.cjdz(this, VendorReader.bbmx(dataConnection), dataConnection.queriesMgr,
-                StringTable.GetString2(650463), StringTable.GetString2(650431), StringTable.GetString2(650400));
+            DataBatching dataBatching = new DataBatching(this, dataConnection.CurrentWebServiceProfile, dataConnection.queriesMgr, StringTable.GetString2(650463), StringTable.GetString2(650431), StringTable.GetString2(650400));
             char[] chArray = { ',', ';' };
 
             // Each checked box whose text box is non-empty adds one term group. Blocks run in a
@@ -59,8 +58,7 @@ namespace QlmWeb
                     var licenseKeyCodeList = activationKeyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     // Reads the expression built so far, joins the new term group to it and writes
                     // it back. This is why every block must use the same dataBatching.
-                    StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, licenseKeyCodeList, StringTable.GetString2(650403), StaticSelfHolder438.cjed(this, keywordMatchCombo))));
+                    dataBatching.Filter = AppendFilter(dataBatching.Filter, BuildSearchFilter(licenseKeyCodeList, StringTable.GetString2(650403), GetMatchType(keywordMatchCombo)));
                 }
             }
 
@@ -69,8 +67,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(noteEdit.Text))
                 {
                     var licenseNoteList = noteEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, licenseNoteList, StringTable.GetString2(650385), StaticSelfHolder438.cjed(this, noteMatchCombo))));
+                    dataBatching.Filter = AppendFilter(dataBatching.Filter, BuildSearchFilter(licenseNoteList, StringTable.GetString2(650385), GetMatchType(noteMatchCombo)));
                 }
             }
 
@@ -79,8 +76,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(commentEdit.Text))
                 {
                     var notesList = commentEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, notesList, StringTable.GetString2(650356), StaticSelfHolder438.cjed(this, commentMatchCombo))));
+                    dataBatching.Filter = AppendFilter(dataBatching.Filter, BuildSearchFilter(notesList, StringTable.GetString2(650356), GetMatchType(commentMatchCombo)));
                 }
             }
 
@@ -89,8 +85,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(customerLookup.Text))
                 {
                     var licUserList = customerLookup.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, licUserList, StringTable.GetString2(650337), StaticSelfHolder438.cjed(this, emailMatchCombo))));
+                    dataBatching.Filter = AppendFilter(dataBatching.Filter, BuildSearchFilter(licUserList, StringTable.GetString2(650337), GetMatchType(emailMatchCombo)));
                 }
             }
 
@@ -99,8 +94,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(fullNameEdit.Text))
                 {
                     var contactNameList = fullNameEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, contactNameList, StringTable.GetString2(650343), StaticSelfHolder438.cjed(this, nameMatchCombo))));
+                    dataBatching.Filter = AppendFilter(dataBatching.Filter, BuildSearchFilter(contactNameList, StringTable.GetString2(650343), GetMatchType(nameMatchCombo)));
                 }
             }
 
@@ -109,8 +103,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(companyEdit.Text))
                 {
                     var nameList = companyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, nameList, StringTable.GetString2(650320), StaticSelfHolder438.cjed(this, companyMatchCombo))));
+                    dataBatching.Filter = AppendFilter(dataBatching.Filter, BuildSearchFilter(nameList, StringTable.GetString2(650320), GetMatchType(companyMatchCombo)));
                 }
             }
 
@@ -119,16 +112,15 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(companyEdit2.Text))
                 {
                     var additionalFieldList = companyEdit2.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    StaticSelfHolder441.cjej(dataBatching, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching),
-                        StaticSelfHolder439.cjef(this, additionalFieldList, StringTable.GetString2(650312), StaticSelfHolder438.cjed(this, tagMatchCombo))));
+                    dataBatching.Filter = AppendFilter(dataBatching.Filter, BuildSearchFilter(additionalFieldList, StringTable.GetString2(650312), GetMatchType(tagMatchCombo)));
                 }
             }
 
             // Read only after every field has been appended, so the stored expression and result
             // cover all checked fields. If no field contributed, this is whatever dataBatching
             // started with.
-            keywordFilter = StaticSelfHolder437.cjeb(dataBatching);
-            primaryResults = StaticSelfHolder442.cjel(dataBatching);
+            keywordFilter = dataBatching.Filter;
+            primaryResults = dataBatching.GetDataFromServer();
         }
 
 
@@ -141,34 +133,34 @@ namespace QlmWeb
                 // The extra column is added only when the first table already holds the column
                 // looked up here. Its default is an empty string, so existing rows get an empty
                 // value, not DBNull.
-                if (ColumnFactory.bxry(ColumnCollectionAccessor.aytu(primaryResults.Tables[0]), StringTable.GetString2(650577)) != null)
+                if ((primaryResults.Tables[0].Columns)[StringTable.GetString2(650577)] != null)
                 {
                     var columnTypeSource = string.Empty;
-                    DataColumn addedColumn = agg.aytm(StringTable.GetString2(650552), ObjectTypeGetter.aytk(columnTypeSource));
-                    agh.ayto(addedColumn, string.Empty);
-                    ColumnAdder.aytw(ColumnCollectionAccessor.aytu(primaryResults.Tables[0]), addedColumn);
+                    DataColumn addedColumn = new DataColumn(StringTable.GetString2(650552), columnTypeSource.GetType());
+                    addedColumn.DefaultValue = string.Empty;
+                    (primaryResults.Tables[0].Columns).Add(addedColumn);
                     var columnValue = string.Empty;
-                    StaticSelfHolder443.cjen(null, primaryResults.Tables[0], StringTable.GetString2(650552), ref columnValue);
+                    QlmServerUtils.QlmDbUtils.PopulateEnabledFeatures(null, primaryResults.Tables[0], StringTable.GetString2(650552), ref columnValue);
                 }
 
-                agx.ayuu(mainGrid, StringTable.GetString2(650530));
+                mainGrid.DataMember = StringTable.GetString2(650530);
                 mainGrid.DataSource = primaryResults;
-                agy.ayuw(mainGrid);
-                StaticSelfHolder370.ciyx(this, mainGridView);
+                mainGrid.RefreshDataSource();
+                InitGridView(mainGridView);
 
                 foreach (GridColumn column in mainGridView.Columns)
                 {
                     // Only columns matched against aohe get the DateTime format and format string.
                     // All other columns keep their default display.
-                    if (SingletonHolder182.azok(SingletonHolder181.azoi(column), columnValueType))
+                    if (column.ColumnType == columnValueType)
                     {
                         column.DisplayFormat.FormatType = FormatType.DateTime;
                         column.DisplayFormat.FormatString = StringTable.GetString2(650520);
                     }
                 }
 
-                StaticSelfHolder444.cjep(mainGridView, 100);
-                StaticSelfHolder369.ciyv(mainGridView);
+                mainGridView.BestFitMaxRowCount = 100;
+                mainGridView.BestFitColumns();
                 // Returning here skips the unbinding that follows, which is only for an empty or
                 // missing result.
                 return;
@@ -179,7 +171,7 @@ namespace QlmWeb
 
         private void InitGridView(GridView gridView)
         {
-            var columnIndex = StaticSelfHolder445.cjer(this, gridView);
+            var columnIndex = GetFirstColumnIndex(gridView);
             // -1 is the "no column at position 0" value from GetFirstColumnIndex. With no column
             // there is nothing to attach the count summary to.
             if (columnIndex == -1)
@@ -187,10 +179,9 @@ namespace QlmWeb
                 return;
             }
 
-            aeh.aypq(StaticSelfHolder446.cjet(Holder5133.chty(gridView.Columns, columnIndex)));
-            StaticSelfHolder447.cjev(StaticSelfHolder446.cjet(Holder5133.chty(gridView.Columns, columnIndex)),
-                DevExpress.Data.SummaryItemType.Count, "", StringTable.GetString2(648839));
-            GridFocusStateHost.ayuc(GridDataHost.ayfa(gridView), true);
+            (gridView.Columns[columnIndex].Summary).Clear();
+            (gridView.Columns[columnIndex].Summary).Add(DevExpress.Data.SummaryItemType.Count, "", StringTable.GetString2(648839));
+            gridView.OptionsView.ShowFooter = true;
         }
 
 
@@ -200,8 +191,7 @@ namespace QlmWeb
         /// </summary>
         private void BuildResultsExpressions()
         {
-            DataBatching dataBatching1 = StaticSelfHolder436.cjdz(this, VendorReader.bbmx(dataConnection), dataConnection.queriesMgr,
-                StringTable.GetString2(648807), StringTable.GetString2(648775), StringTable.GetString2(648758));
+            DataBatching dataBatching1 = new DataBatching(this, dataConnection.CurrentWebServiceProfile, dataConnection.queriesMgr, StringTable.GetString2(648807), StringTable.GetString2(648775), StringTable.GetString2(648758));
             char[] chArray = { ',', ';' };
 
             if (emailCheck.Checked)
@@ -209,8 +199,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(activationKeyEdit.Text))
                 {
                     string[] array = activationKeyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    StaticSelfHolder441.cjej(dataBatching1, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching1),
-                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(648726), StaticSelfHolder438.cjed(this, keywordMatchCombo))));
+                    dataBatching1.Filter = AppendFilter(dataBatching1.Filter, BuildSearchFilter(array, StringTable.GetString2(648726), GetMatchType(keywordMatchCombo)));
                 }
             }
 
@@ -219,8 +208,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(noteEdit.Text))
                 {
                     string[] array = noteEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    StaticSelfHolder441.cjej(dataBatching1, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching1),
-                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(647987), StaticSelfHolder438.cjed(this, noteMatchCombo))));
+                    dataBatching1.Filter = AppendFilter(dataBatching1.Filter, BuildSearchFilter(array, StringTable.GetString2(647987), GetMatchType(noteMatchCombo)));
                 }
             }
 
@@ -229,13 +217,12 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(commentEdit.Text))
                 {
                     string[] array = commentEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    StaticSelfHolder441.cjej(dataBatching1, StaticSelfHolder440.cjeh(this, StaticSelfHolder437.cjeb(dataBatching1),
-                        StaticSelfHolder439.cjef(this, array, StringTable.GetString2(647266), StaticSelfHolder438.cjed(this, commentMatchCombo))));
+                    dataBatching1.Filter = AppendFilter(dataBatching1.Filter, BuildSearchFilter(array, StringTable.GetString2(647266), GetMatchType(commentMatchCombo)));
                 }
             }
 
-            licenseFilter = StaticSelfHolder437.cjeb(dataBatching1);
-            licenseResults = StaticSelfHolder442.cjel(dataBatching1);
+            licenseFilter = dataBatching1.Filter;
+            licenseResults = dataBatching1.GetDataFromServer();
         }
 
         private void UpdateResultsGridControl()
@@ -252,22 +239,22 @@ namespace QlmWeb
                     return;
                 }
 
-                agx.ayuu(filterGrid, StringTable.GetString2(647188));
+                filterGrid.DataMember = StringTable.GetString2(647188);
                 filterGrid.DataSource = licenseResults;
-                agy.ayuw(filterGrid);
+                filterGrid.RefreshDataSource();
 
                 foreach (GridColumn column in filterGridView.Columns)
                 {
-                    if (SingletonHolder182.azok(SingletonHolder181.azoi(column), columnValueType))
+                    if (column.ColumnType == columnValueType)
                     {
                         column.DisplayFormat.FormatType = FormatType.DateTime;
                         column.DisplayFormat.FormatString = StringTable.GetString2(647445);
                     }
                 }
 
-                StaticSelfHolder370.ciyx(this, filterGridView);
-                StaticSelfHolder444.cjep(filterGridView, 100);
-                StaticSelfHolder369.ciyv(filterGridView);
+                InitGridView(filterGridView);
+                filterGridView.BestFitMaxRowCount = 100;
+                filterGridView.BestFitColumns();
             }
             catch
             {
@@ -288,7 +275,7 @@ namespace QlmWeb
                     // Every field here uses the same column string and always Like matching, not
                     // the match type chosen for the field. The field under aojd is not included in
                     // this search.
-                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    companyFilter = AppendFilter(companyFilter, BuildSearchFilter(array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
@@ -297,7 +284,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(noteEdit.Text))
                 {
                     string[] array = noteEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    companyFilter = AppendFilter(companyFilter, BuildSearchFilter(array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
@@ -306,7 +293,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(commentEdit.Text))
                 {
                     string[] array = commentEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    companyFilter = AppendFilter(companyFilter, BuildSearchFilter(array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
@@ -315,7 +302,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(customerLookup.Text))
                 {
                     string[] array = customerLookup.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    companyFilter = AppendFilter(companyFilter, BuildSearchFilter(array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
@@ -324,7 +311,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(fullNameEdit.Text))
                 {
                     string[] array = fullNameEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    companyFilter = AppendFilter(companyFilter, BuildSearchFilter(array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
@@ -333,21 +320,21 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(companyEdit.Text))
                 {
                     string[] array = companyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
-                    companyFilter = StaticSelfHolder440.cjeh(this, companyFilter, StaticSelfHolder439.cjef(this, array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
+                    companyFilter = AppendFilter(companyFilter, BuildSearchFilter(array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
 
             string dataSetXml = string.Empty;
             string response = null;
             QlmLicense license = dataConnection.GetLicenseObject();
-            qfy.ceoe(license, string.Empty, StringTable.GetString2(654876), companyFilter, ref dataSetXml, ref response);
-            ILicenseInfo licenseInfo = LicenseInfoFactory.ayik();
+            license.GetDataSetEx(string.Empty, StringTable.GetString2(654876), companyFilter, ref dataSetXml, out response);
+            ILicenseInfo licenseInfo = new LicenseInfo();
             string message = string.Empty;
             // aohc is replaced only when the response is accepted. Otherwise it keeps the previous
             // search's data, and UpdateLicensesGridControl shows that older data again.
-            if (LicenseReader.aylq(license, response, ref licenseInfo, ref message))
+            if (license.ParseResults(response, ref licenseInfo, ref message))
             {
-                detailData = SingletonHolder221.azrk(dataSetXml);
+                detailData = QlmXmlUtils.LoadDataSetFromXml(dataSetXml);
             }
         }
 
@@ -357,13 +344,13 @@ namespace QlmWeb
             // columns, not by matching each column against aohe.
             if ((detailData != null) && (detailData.Tables.Count > 0))
             {
-                agx.ayuu(detailGrid, StringTable.GetString2(597884));
+                detailGrid.DataMember = StringTable.GetString2(597884);
                 detailGrid.DataSource = detailData;
                 (detailGridViewMain.Columns[StringTable.GetString2(595762)].DisplayFormat).FormatType = FormatType.DateTime;
                 (detailGridViewMain.Columns[StringTable.GetString2(595762)].DisplayFormat).FormatString = StringTable.GetString2(595756);
-                FormatSetHost.ayfk(detailGridViewMain.Columns[StringTable.GetString2(595743)], popupContainerRepositoryItem);
-                agy.ayuw(detailGrid);
-                StaticSelfHolder370.ciyx(this, detailGridViewMain);
+                detailGridViewMain.Columns[StringTable.GetString2(595743)].ColumnEdit = popupContainerRepositoryItem;
+                detailGrid.RefreshDataSource();
+                InitGridView(detailGridViewMain);
                 return;
             }
 
@@ -376,11 +363,11 @@ namespace QlmWeb
         /// </summary>
         private int GetFirstColumnIndex(GridView gridView)
         {
-            GridColumn gridColumn = StaticSelfHolder448.cjex(gridView, 0);
+            GridColumn gridColumn = gridView.Columns.Count > 0 ? gridView.Columns[0] : null;
 
             if (gridColumn != null)
             {
-                return StaticSelfHolder449.cjez(gridColumn);
+                return gridView.Columns.IndexOf(gridColumn);
             }
 
             return -1;
@@ -389,8 +376,8 @@ namespace QlmWeb
         private void OnSaveLayout_OpenLink(object? sender, OpenLinkEventArgs e)
         {
             string layoutPath = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(595130));
-            StaticSelfHolder450.cjfb(dockManager, layoutPath);
-            StaticSelfHolder408.cjbv(this);
+            dockManager.SaveLayoutToXml(layoutPath);
+            Properties.Settings.Default.globalSearchFormGeometry = IsUIUtils.IsForm.GeometryToString(this);
         }
 
         private void OnResetLayout_OpenLink(object? sender, OpenLinkEventArgs e)
@@ -403,7 +390,7 @@ namespace QlmWeb
             {
                 try
                 {
-                    SingletonHolder3482.bdvf(layoutPath);
+                    File.Delete(layoutPath);
                 }
                 catch
                 {
@@ -412,30 +399,30 @@ namespace QlmWeb
 
             // Each dock panel is passed to the reset call in turn. This runs whether or not the
             // file was removed.
-            foreach (DockPanel panel in StaticSelfHolder451.cjfd(dockManager))
+            foreach (DockPanel panel in dockManager.RootPanels)
             {
-                StaticSelfHolder452.cjff(panel);
+                panel.Size = panel.OriginalSize;
             }
         }
 
         private void OnGlobalSearchFrm_Load(object? sender, EventArgs e)
         {
-            Holder271.bfgb(StaticSelfHolder453.cjfh(StaticSelfHolder098.cidy()), this, true);
-            StaticSelfHolder433.cjdt(this);
+            IsUIUtils.IsForm.GeometryFromString(Properties.Settings.Default.globalSearchFormGeometry, this, true);
+            AdjustDockPanelWidth();
         }
 
         private void AdjustDockPanelWidth()
         {
-            BackColorHost.ayeg(SingletonHolder451.bajc(hintLabel), InstanceHolder460.bppu());
+            hintLabel.Appearance.BackColor = System.Drawing.Color.Transparent;
 
             int maxSteps = 10;
             int step = 0;
             // Widens aoie by 10 each pass until the form's check succeeds. If it already succeeds,
             // the width is unchanged.
-            while (!StaticSelfHolder454.cjfj(this))
+            while (layoutControl.HorizontalScroll.Visible)
             {
                 DockPanel panel = leftDockPanel;
-                SingletonHolder430.bahm(panel, SingletonHolder061.azfc(panel) + 10);
+                panel.Width = panel.Width + 10;
                 step++;
                 // Breaks once step reaches 11, so the loop widens at most 11 times, 110 in total.
                 // This prevents looping forever when the check never succeeds.
@@ -455,7 +442,36 @@ namespace QlmWeb
                 components.Dispose();
             }
 
-            BaseFormDisposer3.ayao(this, disposing);
+            base.Dispose(disposing);
+        }
+
+        /// <summary>
+        /// Shows what the background search found and gives the search fields back to the user.
+        /// </summary>
+        private void OnRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            if (!e.Cancelled && e.Error == null)
+            {
+                BindResultGrid();
+                UpdateSearchResultsGridControl();
+                UpdateResultsGridControl();
+                UpdateLicensesGridControl();
+            }
+            SetFieldsEnabled(true);
+        }
+
+        /// <summary>
+        /// Enables each search field according to its check box.
+        /// </summary>
+        private void InitializeSearchFields()
+        {
+            OnFullNameCheckedChanged(this, EventArgs.Empty);
+            OnCompanyCheckedChanged(this, EventArgs.Empty);
+            OnIpAddressCheckedChanged(this, EventArgs.Empty);
+            OnActivationKeyCheckedChanged(this, EventArgs.Empty);
+            OnInstallIdCheckedChanged(this, EventArgs.Empty);
+            OnComputerIdCheckedChanged(this, EventArgs.Empty);
+            OnComputerNameCheckedChanged(this, EventArgs.Empty);
         }
     }
 }

@@ -440,14 +440,14 @@ namespace QlmWeb
 				this.websiteLink.Size = new System.Drawing.Size(92, 20);
 				this.websiteLink.StyleController = this.layoutControl;
 				this.websiteLink.TabIndex = 2;
-				this.websiteLink.OpenLink += new DevExpress.XtraEditors.Controls.OpenLinkEventHandler(this.OnResetLayout);
+				this.websiteLink.OpenLink += new DevExpress.XtraEditors.Controls.OpenLinkEventHandler(this.OnResetLayout_OpenLink);
 				this.supportLink.EditValue = StringTable.GetString2(605706);
 				this.supportLink.Location = new System.Drawing.Point(847, 12);
 				this.supportLink.Name = StringTable.GetString2(604193);
 				this.supportLink.Size = new System.Drawing.Size(92, 20);
 				this.supportLink.StyleController = this.layoutControl;
 				this.supportLink.TabIndex = 0;
-				this.supportLink.OpenLink += new DevExpress.XtraEditors.Controls.OpenLinkEventHandler(this.OnOpenUserDirectory);
+				this.supportLink.OpenLink += new DevExpress.XtraEditors.Controls.OpenLinkEventHandler(this.OnSaveLayout_OpenLink);
 				this.progressBar.Location = new System.Drawing.Point(204, 187);
 				this.progressBar.Name = StringTable.GetString2(604172);
 				this.progressBar.Size = new System.Drawing.Size(196, 22);
@@ -460,7 +460,7 @@ namespace QlmWeb
 				this.searchButton.StyleController = this.layoutControl;
 				this.searchButton.TabIndex = 23;
 				this.searchButton.Text = StringTable.GetString2(606616);
-				this.searchButton.Click += new System.EventHandler(this.StopWorker);
+				this.searchButton.Click += new System.EventHandler(this.OnCancelButton_Click);
 				this.statusLabel.Appearance.Font = new System.Drawing.Font(StringTable.GetString2(606606), 9.75F);
 				this.statusLabel.Appearance.Options.UseFont = true;
 				this.statusLabel.Location = new System.Drawing.Point(404, 187);
@@ -1253,8 +1253,8 @@ namespace QlmWeb
 				this.Name = StringTable.GetString2(609334);
 				this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
 				this.Text = StringTable.GetString2(609752);
-				this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.HandleFormClosing);
-				this.Load += new System.EventHandler(this.OnShowHelp);
+				this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnCancelButton_Click);
+				this.Load += new System.EventHandler(this.OnGlobalSearchFrm_Load);
 				((System.ComponentModel.ISupportInitialize)(this.galleryDropDown)).EndInit();
 				((System.ComponentModel.ISupportInitialize)(this.dockManager)).EndInit();
 				this.topDockPanel.ResumeLayout(false);

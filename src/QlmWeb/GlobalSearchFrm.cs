@@ -31,7 +31,7 @@ namespace QlmWeb
 
         QlmServerUtils.IsQueriesMgr queriesManager;
 
-        QlmLicenseModelMgr licenseModelManager = QlmLicenseModelMgr.GetInstance();
+        QlmLicenseModelMgr licenseModelManager = new QlmLicenseModelMgr();
 
         bool isSearching;
         double progressValue;
@@ -183,7 +183,7 @@ namespace QlmWeb
             try
             {
 
-                PelreBex.TelroNex.m_evtLog.WriteEntry("GlobalSearchFrm: initializing", 15, THIS_FILE);
+                PelreBex.TelroNex.m_evtLog.WriteInformation("GlobalSearchFrm: initializing", 15, THIS_FILE);
 
                 // The hidden-selection colours match the selected colours, so selected rows look
                 // the same after the grid loses focus.
@@ -217,7 +217,7 @@ namespace QlmWeb
                 backgroundWorker.WorkerSupportsCancellation = true;
                 backgroundWorker.DoWork += new DoWorkEventHandler(OnDoWork);
                 backgroundWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(OnRunWorkerCompleted);
-                backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(OnWorkerProgressChanged);
+                backgroundWorker.ProgressChanged += new ProgressChangedEventHandler(OnProgressChanged_BackgroundWorker);
 
                 // The result grid and progress bar stay hidden until a search shows them.
                 gridLayoutItem.Visibility = LayoutVisibility.Never;
@@ -228,11 +228,11 @@ namespace QlmWeb
                 toolTipController.GetActiveObjectInfo += new ToolTipControllerGetActiveObjectInfoEventHandler(BuildToolTip);
                 dockManager.ToolTipController = toolTipController;
 
-                PelreBex.TelroNex.m_evtLog.WriteEntry("GlobalSearchFrm: initialized", 20, THIS_FILE);
+                PelreBex.TelroNex.m_evtLog.WriteInformation("GlobalSearchFrm: initialized", 20, THIS_FILE);
             }
             catch (System.Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.WriteEntry(ex, "Error in GlobalSearchFrm module, inside GlobalSearchFrm", 25, THIS_FILE);
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error in GlobalSearchFrm module, inside GlobalSearchFrm", 25, THIS_FILE);
             }
         }
 
@@ -321,7 +321,7 @@ namespace QlmWeb
             foreach (TooltipData tooltipData in tooltipDatas)
             {
                 ttItem = new ToolTipItem();
-                ttItem.Text = tooltipData.Text;
+                ttItem.Text = tooltipData.Filter;
                 // HTML is enabled on the value item, so markup-like characters typed into a filter
                 // are rendered as formatting rather than shown literally.
                 ttItem.AllowHtmlText = DefaultBoolean.True;
@@ -330,7 +330,7 @@ namespace QlmWeb
 
                 // Each criterion becomes a title, a separator, its value and a closing separator.
                 // Three criteria give twelve items, and the list ends on a separator.
-                stP.Items.AddTitle("<b>" + tooltipData.Type + "</b>");
+                stP.Items.AddTitle("<b>" + tooltipData.Title + "</b>");
                 stP.Items.AddSeparator();
                 stP.Items.Add(ttItem);
                 stP.Items.AddSeparator();
@@ -349,7 +349,7 @@ namespace QlmWeb
 
             foreach (MatchTypeInfo matchType in mt.Properties.Items)
             {
-                if (matchType.Type == matchTypeToSelect)
+                if (matchType.MatchTypeValue == matchTypeToSelect)
                 {
                     mt.SelectedItem = matchType;
                     // Stops at the first match so the selected item is the shared MatchTypeInfo
@@ -364,7 +364,7 @@ namespace QlmWeb
             if (mt.SelectedItem != null)
             {
                 MatchTypeInfo mti = (MatchTypeInfo)mt.SelectedItem;
-                return mti.Type;
+                return mti.MatchTypeValue;
             }
 
             // An empty combo reads as Equals, so a search with no selection does exact matching

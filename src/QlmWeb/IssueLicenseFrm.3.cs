@@ -218,7 +218,7 @@ namespace QlmWeb
                 // object.
                 if (string.IsNullOrEmpty(Properties.Settings.Default.LicLicenseMode))
                     Properties.Settings.Default.LicLicenseMode = StringTable.GetString2(573132);
-                int modelIndex = FindComboIndex(Properties.Settings.Default.LicLicenseMode, KeyTypeBox);
+                int modelIndex = GetComboIndex(Properties.Settings.Default.LicLicenseMode, KeyTypeBox);
                 if (modelIndex != -1)
                     KeyTypeBox.SelectedIndex = modelIndex;
 
@@ -334,7 +334,7 @@ namespace QlmWeb
                     SelectFeatures(selectedProduct, features);
 
                 ELicenseModel model = defaultLicenseSettings.LicenseModel;
-                int modelIndex = FindComboIndex(model.ToString(), KeyTypeBox);
+                int modelIndex = GetComboIndex(model.ToString(), KeyTypeBox);
                 if (modelIndex != -1)
                     KeyTypeBox.SelectedIndex = modelIndex;
 

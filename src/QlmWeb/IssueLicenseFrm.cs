@@ -215,7 +215,7 @@ namespace QlmWeb
             // a row with no expiry shows blank instead of the minimum date.
             ExpiryRepository.NullDate = DateTime.MinValue;
             ExpiryRepository.NullText = string.Empty;
-            LicenseData = AdminLicenseClientFactory.Create(webUtils, AdminLicenseClientSettings.Get(webUtils));
+            LicenseData = webUtils.BuildLicenseInfo(webUtils.CurrentWebServiceProfile);
             // The templates are loaded after the license client exists, since the client is passed
             // in.
             templates = SingletonHolder0426.LoadTemplates(LicenseData, string.Empty, ref licensingKey);
@@ -231,7 +231,7 @@ namespace QlmWeb
             // the text is non-empty and parses as an integer, so a missing or malformed setting
             // keeps the 365-day default.
             string expiryLength = LicenseReader2.ReadSetting(LicenseData, string.Empty, StringTable.GetString2(487963), StringTable.GetString2(487950), ref mergedSettingsContents);
-            if (!string.IsNullOrEmpty(expiryLength) && IntParser.TryParse(expiryLength, ref expiryDays))
+            if (!string.IsNullOrEmpty(expiryLength) && int.TryParse(expiryLength, out expiryDays))
             {
                 DefaultExpiryDays = expiryDays;
             }
@@ -242,15 +242,15 @@ namespace QlmWeb
             // first run keeps the designer layout.
             if (File.Exists(filePath))
             {
-                ((ProductLookup.Properties).View).RestoreLayoutFromXml(filePath);
+                ProductLookup.Properties.View.RestoreLayoutFromXml(filePath);
             }
 
             // The count summary is added only when the column has none, so a restored layout that
             // already holds one does not get a second.
-            if ((((((ProductLookup.Properties).View).Columns)[StringTable.GetString2(558788)]).Summary).Count == 0)
+            if ((ProductLookup.Properties.View.Columns[StringTable.GetString2(558788)].Summary).Count == 0)
             {
-                (((((ProductLookup.Properties).View).Columns)[StringTable.GetString2(558788)]).Summary).Add(SummaryItemType.Count, StringTable.GetString2(558788), StringTable.GetString2(558743));
-                GridFocusStateHost.SetOption(GridDataHost.GetOptionsView((ProductLookup.Properties).View), true);
+                (ProductLookup.Properties.View.Columns[StringTable.GetString2(558788)].Summary).Add(SummaryItemType.Count, StringTable.GetString2(558788), StringTable.GetString2(558743));
+                ProductLookup.Properties.View.OptionsView.ShowFooter = true;
             }
 
             DataSet dataBySql = DataSetSource.GetDataSet(dataConnection);
@@ -277,7 +277,7 @@ namespace QlmWeb
         {
             if (LicenseModelMgr != null)
             {
-                string value = Holder1712.GetText(VendorReader.Read(dataConnection));
+                string value = Holder1712.GetText(dataConnection.Vendor);
                 // A chosen version overrides the value read from the data connection, so license
                 // models are loaded for that version.
                 if (VersionBox.SelectedItem != null)
@@ -736,6 +736,22 @@ namespace QlmWeb
             {
                 return m_WebUtils.CurrentWebServiceProfile.Url;
             }
+        }
+
+        /// <summary>
+        /// Returns the position of the first combo item whose text equals entry, ignoring case, or
+        /// -1 when none does.
+        /// </summary>
+        private static int GetComboIndex(string entry, ComboBoxEdit combo)
+        {
+            int index = 0;
+            foreach (object item in combo.Properties.Items)
+            {
+                if (string.Compare(Convert.ToString(item), entry, true) == 0)
+                    return index;
+                index++;
+            }
+            return -1;
         }
     }
 }

@@ -205,7 +205,7 @@ namespace QlmWeb
 
                 licenseQueriesPath = QlmUIUtils.Utils.GetLicenseQueryPath(webUtils);
                 // Logs the start of the e-mail action before any form is built.
-                TelroNex.m_evtLog.WriteEntry(StringTable.GetString2(707851), 290, StringTable.GetString2(707278));
+                TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(707851), 290, StringTable.GetString2(707278));
                 mailProc = new MailProcessor();
 
                 mailProc.webServiceProfile = WebServiceProfileFactory.Create(webUtils);
@@ -249,7 +249,7 @@ namespace QlmWeb
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, Messages.CouldNotLoadEmailTemplates, PelreBex.TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
-                TelroNex.m_evtLog.WriteEntry(Ex, StringTable.GetString2(707260), 145, StringTable.GetString2(707278));
+                TelroNex.m_evtLog.WriteException(Ex, StringTable.GetString2(707260), 145, StringTable.GetString2(707278));
             }
 
         }
@@ -336,7 +336,7 @@ namespace QlmWeb
             }
             catch (System.Exception Ex)
             {
-                TelroNex.m_evtLog.WriteEntry(Ex, StringTable.GetString2(707482), 135, StringTable.GetString2(707463));
+                TelroNex.m_evtLog.WriteException(Ex, StringTable.GetString2(707482), 135, StringTable.GetString2(707463));
             }
         }
 
@@ -358,7 +358,7 @@ namespace QlmWeb
             }
             catch (System.Exception Ex)
             {
-                TelroNex.m_evtLog.WriteEntry(Ex, StringTable.GetString2(707395), 140, StringTable.GetString2(707350));
+                TelroNex.m_evtLog.WriteException(Ex, StringTable.GetString2(707395), 140, StringTable.GetString2(707350));
             }
         }
 
@@ -429,7 +429,7 @@ namespace QlmWeb
             }
             catch (System.Exception Ex)
             {
-                TelroNex.m_evtLog.WriteEntry(Ex, StringTable.GetString2(707063), 25, StringTable.GetString2(706915));
+                TelroNex.m_evtLog.WriteException(Ex, StringTable.GetString2(707063), 25, StringTable.GetString2(706915));
             }
         }
     }

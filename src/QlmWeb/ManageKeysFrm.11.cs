@@ -127,19 +127,19 @@ namespace QlmWeb
 				// This column shows an image instead of text: the text is blanked, the image is
 				// picked from the light or dark list according to the theme, and the method
 				// returns without reaching the date formatting below.
-				if (string.Equals(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(706252)))
+				if (string.Equals(e.Column.FieldName, StringTable.GetString2(706252)))
 				{
 					try
 					{
-						SingletonHolder189.azoy(e, String.Empty);
+						e.DisplayText = String.Empty;
 						CellHandler.ckts(e, false);
 						if (Holder411.bfqv(m_szTheme) != QlmServerUtils.QlmApp.EThemeDarkness.Dark)
 						{
-							InstanceHolder0224.cmwi(CellSource.ckto(e), ImageIndexResolver.bjpt(Holder497.bfxl(lightImages), (int)SingletonHolder183.azom(e)), CellTarget.clie(e));
+							InstanceHolder0224.cmwi(CellSource.ckto(e), ImageIndexResolver.bjpt(Holder497.bfxl(lightImages), (int)e.CellValue), CellTarget.clie(e));
 						}
 						else
 						{
-							InstanceHolder0224.cmwi(CellSource.ckto(e), ImageIndexResolver.bjpt(Holder497.bfxl(darkImages), (int)SingletonHolder183.azom(e)), CellTarget.clie(e));
+							InstanceHolder0224.cmwi(CellSource.ckto(e), ImageIndexResolver.bjpt(Holder497.bfxl(darkImages), (int)e.CellValue), CellTarget.clie(e));
 						}
 						bCheck = true;
 						// bCheck stays true when the sender is not a GridView, so only the first
@@ -152,7 +152,7 @@ namespace QlmWeb
 								bCheck = InstanceHolder0234.cmwk(objGridView, CellValueReader.cktu(e));
 							}
 						}
-						if (InstanceHolder0244.cmwm(SingletonHolder180.azog(e)) == 0 && bCheck)
+						if (InstanceHolder0244.cmwm(e.Column) == 0 && bCheck)
 						{
 							CellHandler.ckts(e, true);
 						}
@@ -165,26 +165,26 @@ namespace QlmWeb
 					}
 					return;
 				}
-				if (!SingletonHolder182.azok(SingletonHolder181.azoi(SingletonHolder180.azog(e)), DataTypeRef)) return;
+				if (!(e.Column.ColumnType == DataTypeRef)) return;
 				// A null, DBNull or out-of-range date is shown as an empty cell rather than
 				// formatted; the DateTime casts that follow rely on this check having passed.
-				if (SingletonHolder183.azom(e) == null || SingletonHolder183.azom(e) == DBNull.Value || !SingletonHolder185.azoq((DateTime)SingletonHolder183.azom(e), SingletonHolder184.azoo()))
+				if (e.CellValue == null || e.CellValue == DBNull.Value || !SingletonHolder185.azoq((DateTime)e.CellValue, SingletonHolder184.azoo()))
 				{
-					SingletonHolder189.azoy(e, String.Empty);
+					e.DisplayText = String.Empty;
 					return;
 				}
 				// Dates in these two columns are formatted as stored; every other date column is
 				// converted first and then formatted with a different pattern.
-				if (string.Equals(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(705132)) || string.Equals(ValueReader2.bchn(SingletonHolder180.azog(e)), StringTable.GetString2(705095)))
+				if (string.Equals(e.Column.FieldName, StringTable.GetString2(705132)) || string.Equals(e.Column.FieldName, StringTable.GetString2(705095)))
 				{
-					dt = (DateTime)SingletonHolder183.azom(e);
-					SingletonHolder189.azoy(e, DateFormatter.ayqs(ref dt, StringTable.GetString2(705070)));
+					dt = (DateTime)e.CellValue;
+					e.DisplayText = dt.ToString(StringTable.GetString2(705070));
 				}
 				else
 				{
-					dt = (DateTime)SingletonHolder183.azom(e);
+					dt = (DateTime)e.CellValue;
 					dt = SingletonHolder186.azos(ref dt);
-					SingletonHolder189.azoy(e, DateFormatter.ayqs(ref dt, StringTable.GetString2(705056)));
+					e.DisplayText = dt.ToString(StringTable.GetString2(705056));
 				}
 			}
 			catch (Exception lge)
@@ -205,16 +205,16 @@ namespace QlmWeb
 				// Drawing is skipped when the form check fails and for columns whose data type
 				// does not match DataTypeRef.
 				if (SingletonHolder179.azoe(this)) return;
-				if (!SingletonHolder182.azok(SingletonHolder181.azoi(SingletonHolder180.azog(e)), DataTypeRef)) return;
-				if (SingletonHolder183.azom(e) != null && SingletonHolder183.azom(e) != DBNull.Value && SingletonHolder185.azoq((DateTime)SingletonHolder183.azom(e), SingletonHolder184.azoo()))
+				if (!(e.Column.ColumnType == DataTypeRef)) return;
+				if (e.CellValue != null && e.CellValue != DBNull.Value && SingletonHolder185.azoq((DateTime)e.CellValue, SingletonHolder184.azoo()))
 				{
-					dt = (DateTime)SingletonHolder183.azom(e);
+					dt = (DateTime)e.CellValue;
 					dt = SingletonHolder186.azos(ref dt);
-					SingletonHolder189.azoy(e, DateFormatter.ayqs(ref dt, StringTable.GetString2(705527)));
+					e.DisplayText = dt.ToString(StringTable.GetString2(705527));
 				}
 				else
 				{
-					SingletonHolder189.azoy(e, String.Empty);
+					e.DisplayText = String.Empty;
 				}
 			}
 			catch (Exception lge)
@@ -245,7 +245,7 @@ namespace QlmWeb
 			szFeatures = Convert.ToString(LicenseChecker.bciz(view, CellValueReader.cktu(e), StringTable.GetString2(709256)));
 			szText = mca.bwhq(objProduct, szFeatures, StringTable.GetString2(708826));
 			InstanceHolder0254.cmwo(e, szText);
-			SingletonHolder189.azoy(e, szText);
+			e.DisplayText = szText;
 			InstanceHolder0264.cmwq(view, CellValueReader.cktu(e), StringTable.GetString2(709256), szText);
 		}
 		/// <summary>

@@ -63,7 +63,7 @@ namespace QlmWeb
                 // release without a code check.
                 if (modalResult == DialogResult.Yes)
                 {
-                    if (!VerificationHelper.IsValidCode(key, computerId, SingletonHolder075.GetValue(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), VerificationHelper.GetEnteredCode(actCtrl)))
+                    if (!VerificationHelper.IsValidCode(key, computerId, SingletonHolder075.GetValue(webUtils.DataConnection.Vendor), VerificationHelper.GetEnteredCode(actCtrl)))
                     {
                         XtraMessageBox.Show(this, ManageKeysMessages.GetInvalidCodeMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         continue;
@@ -91,7 +91,7 @@ namespace QlmWeb
                 if (computerId.Length > 0 || computerKey.Length > 0)
                 {
                     string outputResult = string.Empty;
-                    StaticSelfHolder044.ReleaseActivation(WebUtilsReader.GetSettings(webUtils), key, computerId, computerKey, ref outputResult, ref hasErrors);
+                    StaticSelfHolder044.ReleaseActivation(webUtils.DataConnection, key, computerId, computerKey, ref outputResult, ref hasErrors);
                     frm.ResultDataMgr.AddItem(outputResult, hasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                     bShowResults = true;
                 }
@@ -125,7 +125,7 @@ namespace QlmWeb
 
                     if (detailResult == DialogResult.Yes)
                     {
-                        if (!VerificationHelper.IsValidCode(ActivationKeyReader3.GetActivationKey(activation), SingletonHolder0015.GetComputerId(activation), SingletonHolder075.GetValue(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), VerificationHelper.GetEnteredCode(verifyFrm)))
+                        if (!VerificationHelper.IsValidCode(ActivationKeyReader3.GetActivationKey(activation), SingletonHolder0015.GetComputerId(activation), SingletonHolder075.GetValue(webUtils.DataConnection.Vendor), VerificationHelper.GetEnteredCode(verifyFrm)))
                         {
                             XtraMessageBox.Show(this, ManageKeysMessages.GetInvalidCodeMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             continue;
@@ -133,7 +133,7 @@ namespace QlmWeb
                     }
 
                     string detailOutput = string.Empty;
-                    StaticSelfHolder044.ReleaseActivation(WebUtilsReader.GetSettings(webUtils), ActivationKeyReader3.GetActivationKey(activation), SingletonHolder0015.GetComputerId(activation), SingletonHolder0025.GetComputerKey(activation), ref detailOutput, ref detailHasErrors);
+                    StaticSelfHolder044.ReleaseActivation(webUtils.DataConnection, ActivationKeyReader3.GetActivationKey(activation), SingletonHolder0015.GetComputerId(activation), SingletonHolder0025.GetComputerKey(activation), ref detailOutput, ref detailHasErrors);
                     frm.ResultDataMgr.AddItem(detailOutput, detailHasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                     bShowResults = true;
                 }
@@ -145,7 +145,7 @@ namespace QlmWeb
             }
             // The menu is refreshed even when nothing was released or the user cancelled every
             // prompt.
-            MenuRefreshHelper.GetMenuSelection(WebUtilsReader.GetSettings(webUtils), MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
+            MenuRefreshHelper.GetMenuSelection(webUtils.DataConnection, MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
             MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
         }
         #endregion
@@ -184,7 +184,7 @@ namespace QlmWeb
 
             try
             {
-                StaticSelfHolder179.ValidateKey(key, SingletonHolder077.GetValue(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils)))); //Check license key/
+                StaticSelfHolder179.ValidateKey(key, SingletonHolder077.GetValue(webUtils.DataConnection.Vendor)); //Check license key/
 
                 LicenseReleaseClient.ReleaseLicense(webUtils.DataConnection.GetLicenseObject(), string.Empty, key, computerId, computerKey, true, false, out response);
 
@@ -237,7 +237,7 @@ namespace QlmWeb
                         sLicenseKey = GetRowCellText(activeView, iRow, StringTable.GetString2(638290));
                         outputResult = string.Empty;
 
-                        if (RenewalHelper.RenewSubscription(qlmLicense, ProductNameReader.GetProductName(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), sLicenseKey, dtAsOf, ref outputResult))
+                        if (RenewalHelper.RenewSubscription(qlmLicense, webUtils.DataConnection.Vendor.ProductName, sLicenseKey, dtAsOf, ref outputResult))
                         {
                             frm.ResultDataMgr.AddItem(outputResult, QlmLicenseLib.ResultData.EItemType.Information);
                         }
@@ -264,7 +264,7 @@ namespace QlmWeb
                 // the key from the last processed row, and that key is reselected.
                 if (!bHasErrors)
                 {
-                    MenuRefreshHelper.GetMenuSelection(WebUtilsReader.GetSettings(webUtils), MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
+                    MenuRefreshHelper.GetMenuSelection(webUtils.DataConnection, MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
                     MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
                     KeySelectionHelper.SelectKey(this, sLicenseKey);
                 }
@@ -302,7 +302,7 @@ namespace QlmWeb
 
             // This check runs after the user confirms the archive dialog. When the product name
             // matches the guard instance, the archive is refused with a warning.
-            if (ArchiveGuard.Matches(ProductNameReader.GetProductName(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), ArchiveGuard.GetName(StaticSelfHolder098.GetInstance())))
+            if (ArchiveGuard.Matches(webUtils.DataConnection.Vendor.ProductName, ArchiveGuard.GetName(StaticSelfHolder098.GetInstance())))
             {
                 XtraMessageBox.Show(this, ManageKeysMessages.GetArchiveNotAllowedMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -328,7 +328,7 @@ namespace QlmWeb
                         archiveKeys = sLicenseKeys;
                     }
 
-                    ArchiveClient.ArchiveKeys(qlmLicense, ProductNameReader.GetProductName(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), archiveKeys,
+                    ArchiveClient.ArchiveKeys(qlmLicense, webUtils.DataConnection.Vendor.ProductName, archiveKeys,
                         ArchiveOptionsReader.GetOption1(archiveFrm), ArchiveOptionsReader.GetOption2(archiveFrm), ArchiveOptionsReader.GetOption3(archiveFrm),
                         ArchiveOptionsReader.GetOption4(archiveFrm), ArchiveOptionsReader.GetOption5(archiveFrm), false, ref response);
 
@@ -353,7 +353,7 @@ namespace QlmWeb
                     frm.ShowDialog(this);
                     if (!hasErrors)
                     {
-                        MenuRefreshHelper.GetMenuSelection(WebUtilsReader.GetSettings(webUtils), MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
+                        MenuRefreshHelper.GetMenuSelection(webUtils.DataConnection, MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
                         MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
                     }
                 }
@@ -410,7 +410,7 @@ namespace QlmWeb
 
             string response = string.Empty;
             // All keys go out in one request, and the outcome is reported as a single result.
-            UnarchiveClient.UnarchiveKeys(qlmLicense, ProductNameReader.GetProductName(VendorReader.GetVendor(WebUtilsReader.GetSettings(webUtils))), sLicenseKeys, ref response);
+            UnarchiveClient.UnarchiveKeys(qlmLicense, webUtils.DataConnection.Vendor.ProductName, sLicenseKeys, ref response);
 
             ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
             string message = string.Empty;
@@ -426,7 +426,7 @@ namespace QlmWeb
 
             frm.ShowDialog(this);
             // The menu is refreshed whether the unarchive succeeded or failed.
-            MenuRefreshHelper.GetMenuSelection(WebUtilsReader.GetSettings(webUtils), MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
+            MenuRefreshHelper.GetMenuSelection(webUtils.DataConnection, MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
             MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
         }
 

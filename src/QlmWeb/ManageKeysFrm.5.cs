@@ -37,14 +37,14 @@ namespace QlmWeb
 
             if (!GetCurrentGridRows(activeView, false, ref handles, ref query))
             {
-                Msgbox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
             // When the selection came from detail rows, the confirmation counts those activation
             // records rather than the parent key rows.
             int count = (query.Count != 0) ? query.Count : handles.Count;
-            if (Msgbox.Show(this, string.Format(QlmStrings.ConfirmDeleteSelectedLines, count), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, string.Format(QlmStrings.ConfirmDeleteSelectedLines, count), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
             }
@@ -65,7 +65,7 @@ namespace QlmWeb
                     if (Convert.ToBoolean(Convert.ToByte(GetCellText(activeView, handle, StringTable.GetString2(641470))))
                         && string.Equals(webUtils.Manager.Vendor.ProductName, Properties.Settings.Default.ProductName))
                     {
-                        Msgbox.Show(this, QlmStrings.CannotDeleteKey, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                        DevExpress.XtraEditors.XtraMessageBox.Show(this, QlmStrings.CannotDeleteKey, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         continue;
                     }
                     string msg = string.Empty;
@@ -113,7 +113,7 @@ namespace QlmWeb
                 return;
             }
             // Reached when every row was skipped or threw, so no result was recorded.
-            Msgbox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            DevExpress.XtraEditors.XtraMessageBox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
         }
 
         /// <summary>
@@ -169,13 +169,13 @@ namespace QlmWeb
             List<GridCellRef> query = null;
 
             webUtils.Manager.SetOwner(this);
-            GlobalSearchFrm doGlobalSearch = new GlobalSearchFrm(webUtils.Manager);
+            GlobalSearchFrm doGlobalSearch = new GlobalSearchFrm(webUtils.DataConnection);
             LicenseInfo info = new LicenseInfo();
             // Only the first selected row seeds the search; with nothing selected the dialog opens
             // with an empty LicenseInfo.
             if (GetCurrentGridRows(activeView, false, ref handles, ref query))
             {
-                QlmLicense license = webUtils.Manager.License;
+                QlmLicense license = webUtils.DataConnection.GetLicenseObject();
                 info = GetLicenseInfo(license, activeView, handles[0]);
                 doGlobalSearch.SetLicenseInfo(info);
             }
@@ -194,7 +194,7 @@ namespace QlmWeb
 
             if (!GetCurrentGridRows(activeView, false, ref handles, ref query))
             {
-                Msgbox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -283,7 +283,7 @@ namespace QlmWeb
             catch (Exception ex)
             {
                 string error = string.Format(StringTable.GetString2(645962), ex.Message);
-                Msgbox.Show(this, error, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                DevExpress.XtraEditors.XtraMessageBox.Show(this, error, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 isOK = false;
             }
             EmailTemplateForm emailDataForm = new EmailTemplateForm(dataFileName, Properties.Settings.Default.OutlookProfile, Properties.Settings.Default.EmailFormat);
@@ -313,7 +313,7 @@ namespace QlmWeb
                 catch (Exception ex3)
                 {
                     string error2 = string.Format(StringTable.GetString2(645226), ex3.Message);
-                    Msgbox.Show(this, error2, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, error2, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
             }
         }
@@ -337,7 +337,7 @@ namespace QlmWeb
                     // Clearing the data source on a failed query keeps stale results from the
                     // previous query off screen.
                     gridControl.DataSource = null;
-                    Msgbox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
             }
             catch
@@ -424,7 +424,7 @@ namespace QlmWeb
                                 else
                                 {
                                     gridControl.DataSource = null;
-                                    Msgbox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                                    DevExpress.XtraEditors.XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                                 }
                             }
                         }

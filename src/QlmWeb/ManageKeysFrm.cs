@@ -28,6 +28,7 @@ using QlmControls;
 using QlmLicenseLib;
 using QlmServerUtils;
 using FontStyle = System.Drawing.FontStyle;
+using QlmWeb.MasterDetail;
 
 namespace QlmWeb;
 

@@ -15,6 +15,7 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
 using QlmLicenseLib;
+using QlmWeb.MasterDetail;
 
 
 namespace QlmWeb
@@ -402,9 +403,13 @@ namespace QlmWeb
 
         #endregion
     }
+}
 
+namespace QlmWeb.MasterDetail
+{
     /// <summary>
-    /// The kind of view MasterDetailHelper shows the detail rows in.
+    /// The kind of view MasterDetailHelper shows the detail rows in (its own namespace, so that it does not
+    /// clash with the chart view type of files that import QlmWeb).
     /// </summary>
     public enum ViewType
     {

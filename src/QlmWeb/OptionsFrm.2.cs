@@ -286,7 +286,7 @@ namespace QlmWeb
 				// Unlike the field lists, empty entries are kept here. "x;;y" stores three items,
 				// and an empty text stores an empty collection.
 				if (!string.IsNullOrEmpty(imagesListText.Text))
-					displayList.AddRange(imagesListText.Text.Split(';', StringSplitOptions.None));
+					displayList.AddRange(imagesListText.Text.Split(new[] { ';' }, StringSplitOptions.None));
 				global::QlmWeb.Properties.Settings.Default.DisplayList = displayList;
 
 				// This first Save writes everything set so far. The agent, profile and license

@@ -132,8 +132,8 @@ namespace QlmWeb
 					if (gmailCredentials == null || string.IsNullOrEmpty(gmailCredentials.client_id))
 					{
 						GoogleClientSecrets googleClientSecrets = JsonConvert.DeserializeObject<GoogleClientSecrets>(text);
-						gmailClientSecretText.Text = googleClientSecrets.Web.ClientId;
-						gmailClientIdText.Text = googleClientSecrets.Web.ClientSecret;
+						gmailClientSecretText.Text = googleClientSecrets.Secrets.ClientId;
+						gmailClientIdText.Text = googleClientSecrets.Secrets.ClientSecret;
 					}
 					else
 					{

@@ -154,15 +154,15 @@ namespace QlmWeb
          // fixed text, so each profile gets its own folder under the user directory.
          string strFolderName = string.Concat(StringTable.GetString2(474791), SingletonHolder3682.bdwt(ProfileNameHelper.aypg(webProfile), '_'), StringTable.GetString2(474705));
 
-         mvu.bxva(webProfile, Path.Combine(TelroNex.UserDir, strFolderName));
+         webProfile.Name = Path.Combine(TelroNex.UserDir, strFolderName);
 
          // Installation files are copied only when the profile folder does not exist yet, so files
          // already there are not overwritten.
-         if (!File.Exists(mvt.bxuy(webProfile)))
+         if (!File.Exists(webProfile.Name))
          {
             string   sourceFolder    = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(474710));
             if (File.Exists(sourceFolder))
-               SingletonHolder3492.bdvh(sourceFolder, mvt.bxuy(webProfile));
+               SingletonHolder3492.bdvh(sourceFolder, webProfile.Name);
             else
                XtraMessageBox.Show(this, string.Format(StringTable.GetString2(474681), sourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }
@@ -230,15 +230,15 @@ namespace QlmWeb
             {
                // Copies only into a target folder that does not exist yet; an existing folder is
                // left as it is.
-               if (!File.Exists(mvt.bxuy(webProfile)))
+               if (!File.Exists(webProfile.Name))
                {
                   try
                   {
-                     SingletonHolder3492.bdvh(sourceFolder, mvt.bxuy(webProfile));
+                     SingletonHolder3492.bdvh(sourceFolder, webProfile.Name);
                   }
                   catch (Exception copyExc)
                   {
-                     string strMessage = string.Format(StringTable.GetString2(485649), sourceFolder, mvt.bxuy(webProfile), copyExc.Message);
+                     string strMessage = string.Format(StringTable.GetString2(485649), sourceFolder, webProfile.Name, copyExc.Message);
                      XtraMessageBox.Show(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                   }
                }
@@ -315,7 +315,7 @@ namespace QlmWeb
             if (p != null)
             {
                ServiceProfileStore.bxvo(p, ServerUrl.Text.Trim());
-               mwc.bxvq(p, disasterRecoveryUrlEdit.Text.Trim());
+               p.DisasterRecoveryUrl = disasterRecoveryUrlEdit.Text.Trim();
 
                if ((SelectedSite)siteSelector.EditValue == SelectedSite.ActiveSite)
                   mwd.bxvs(p, true);
@@ -325,24 +325,24 @@ namespace QlmWeb
                QlmServerUtils.QlmDbUtils.SqlSettings sqlSettings  = aeq.ayqg(p);
 
                string   strDbEngine       = dbEngineCombo.Text;
-               mwe.bxvu(p, strDbEngine);
+               p.DbEngine = strDbEngine;
                // The engine is written both to the profile and to its SQL settings so they agree.
                sqlSettings.dbEngine       = strDbEngine;
 
-               mwf.bxvw(p, DatabaseServer.Text.Trim());
-               mwg.bxvy(p, DatabaseName.Text.Trim());
-               mwi.bxwc(p, adminKeyEdit.Text.Trim());
+               p.DbServer = DatabaseServer.Text.Trim();
+               p.DbName = DatabaseName.Text.Trim();
+               p.AdminEncryptionKey = adminKeyEdit.Text.Trim();
                mwj.bxwe(p, InstanceHolder1994.cnjy(this));
-               mvu.bxva(p, displayNameEdit.Text);
+               p.Name = displayNameEdit.Text;
                mvw.bxve(p, profileDirEdit.Text);
                mwr.bxwu(p, DatabaseHost.Text.Trim());
                mws.bxww(p, DatabaseCatalog.Text.Trim());
-               mwt.bxwy(p, DatabaseUser.Text.Trim());
-               mwu.bxxa(p, DatabasePassword.Text.Trim());
+               p.DbUser = DatabaseUser.Text.Trim();
+               p.DbPassword = DatabasePassword.Text.Trim();
                mwv.bxxc(p, passwordEdit.Text.Trim());
                mww.bxxe(p, userNameEdit.Text.Trim());
                mwx.bxxg(p, urlEdit.Text.Trim());
-               mwy.bxxi(p, txtGoogleClientID.Text.Trim());
+               p.GoogleClientID = txtGoogleClientID.Text.Trim();
                mwz.bxxk(p, ClientSecret.Text.Trim());
                mxa.bxxm(p, clientTenantEdit.Text.Trim());
                mvs.bxuw(p, profileInfoEdit.Text.Trim());
@@ -376,11 +376,11 @@ namespace QlmWeb
                         if (StringContainsChecker.bbrv(ByteConverter.bcht((Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082)))).Trim()), StringTable.GetString2(576219)))
                         {
                            aeq.ayqg(p).sqlDateQuote         = StringTable.GetString2(574571);
-                           mwe.bxvu(p, StringTable.GetString2(581588));
+                           p.DbEngine = StringTable.GetString2(581588);
                         }
                         else
                         {
-                           mwe.bxvu(p, StringTable.GetString2(581583));
+                           p.DbEngine = StringTable.GetString2(581583);
                            aeq.ayqg(p).sqlDateQuote         = StringTable.GetString2(580706);
                         }
                      }
@@ -455,7 +455,7 @@ namespace QlmWeb
 
          InstanceHolder2034.cnkg(webUtils, webProfile);
          ServerUrl.Text                = ProfileUrlSource.bxyg(webProfile);
-         disasterRecoveryUrlEdit.Text  = mxl.bxyi(webProfile);
+         disasterRecoveryUrlEdit.Text  = webProfile.DisasterRecoveryUrl;
 
          if (mxm.bxyk(webProfile))
             SingletonHolder034.azda(siteSelector, SelectedSite.ActiveSite);
@@ -475,25 +475,25 @@ namespace QlmWeb
          proxyPasswordEdit.Text                     = myh.byaa(webProfile);
          DatabaseHost.Text             = mvk.bxug(webProfile);
          DatabaseCatalog.Text          = mxv.bxzc(webProfile);
-         DatabaseUser.Text             = mvl.bxui(webProfile);
-         DatabasePassword.Text         = mvm.bxuk(webProfile);
+         DatabaseUser.Text             = webProfile.DbUser;
+         DatabasePassword.Text         = webProfile.DbPassword;
          passwordEdit.Text                     = mxw.bxze(webProfile);
          userNameEdit.Text                     = mxx.bxzg(webProfile);
          urlEdit.Text                     = mxy.bxzi(webProfile);
-         txtGoogleClientID.Text        = mxz.bxzk(webProfile);
+         txtGoogleClientID.Text        = webProfile.GoogleClientID;
          ClientSecret.Text             = mya.bxzm(webProfile);
          clientTenantEdit.Text                     = myb.bxzo(webProfile);
          secretKeyEdit.Text                     = mxp.bxyq(webProfile);
 
          // When the display path fails the check, it is made relative to the user directory and
          // aquf is cleared.
-         if (!Holder185.bezl(mvt.bxuy(webProfile)))
+         if (!Holder185.bezl(webProfile.Name))
          {
-            mvu.bxva(webProfile, Path.Combine(TelroNex.UserDir, mvt.bxuy(webProfile)));
+            webProfile.Name = Path.Combine(TelroNex.UserDir, webProfile.Name);
             settingsChanged = false;
          }
 
-         displayNameEdit.Text = mvt.bxuy(webProfile);
+         displayNameEdit.Text = webProfile.Name;
 
          if (string.IsNullOrEmpty(mvv.bxvc(webProfile)))
          {

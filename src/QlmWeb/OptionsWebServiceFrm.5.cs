@@ -253,7 +253,7 @@ namespace QlmWeb
 
                 if (!String.IsNullOrEmpty(sAddresses))
                 {
-                    string[] addresses = sAddresses.Split(StringTable.GetString2(584751));
+                    string[] addresses = sAddresses.Split(new[] { StringTable.GetString2(584751) }, StringSplitOptions.None);
 
                     foreach (string sAddress in addresses)
                     {

@@ -342,7 +342,7 @@ namespace QlmWeb
 				{
 					// Checks before adding because the key may already be present from the API
 					// file, and Dictionary.Add throws on a duplicate key.
-					if (settings.GetValueOrDefault(StringTable.GetString2(545717)) == null)
+					if ((settings.TryGetValue(StringTable.GetString2(545717), out var v345) ? v345 : null) == null)
 					{
 						settings.Add(StringTable.GetString2(545717), ServerUrl.Text);
 					}
@@ -360,7 +360,7 @@ namespace QlmWeb
 
 				if (File.Exists(portalSettingsFile))
 				{
-					if (settings.GetValueOrDefault(StringTable.GetString2(545717)) == null)
+					if ((settings.TryGetValue(StringTable.GetString2(545717), out var v363) ? v363 : null) == null)
 					{
 						settings.Add(StringTable.GetString2(545717), ServerUrl.Text);
 					}

@@ -336,7 +336,7 @@ namespace QlmWeb
                         // so it stays visible.
                         if (license == null)
                         {
-                            license = LicenseInfoFactory.ayik();
+                            license = new LicenseInfo();
                             license.MR2SetLicenseKey(key);
                         }
                         // Licences with no expiry date are never marked Expired.
@@ -374,11 +374,11 @@ namespace QlmWeb
 
                 SingletonHolder220.azri(qlmLicense, webServiceUrl, suffix, ref result, ref key);
 
-                license = LicenseInfoFactory.ayik();
+                license = new LicenseInfo();
                 error = string.Empty;
                 // Results are shown only when the key reads successfully; otherwise the grid is
                 // unbound.
-                if (LicenseReader.aylq(qlmLicense, key, ref license, ref error))
+                if (qlmLicense.ParseResults(key, ref license, ref error))
                 {
                     LoadResultsGrid(result);
                 }
@@ -478,7 +478,7 @@ namespace QlmWeb
             Cursor = Cursors.WaitCursor;
             try
             {
-                DataSet dataSet = SingletonHolder221.azrk(dataResult);
+                DataSet dataSet = QlmServerUtils.QlmApp.GetDataSet(dataResult);
                 // A result with no tables leaves the grid as it was; the finally block still
                 // restores the cursor.
                 if (dataSet.Tables.Count <= 0)
@@ -514,7 +514,7 @@ namespace QlmWeb
                 }
 
                 StaticSelfHolder444.cjep(mainGridView, 100);
-                StaticSelfHolder369.ciyv(mainGridView);
+                mainGridView.BestFitColumns();
                 InstanceHolder1564.cngq(mainGridView);
                 InstanceHolder1574.cngs(gridCustomization);
             }

@@ -42,7 +42,7 @@ namespace QlmWeb
         {
             // The filter or title is set before every ShowDialog because the same openFileDialog
             // is shared with the import browse.
-            SingletonHolder569.basf(openFileDialog, StringTable.GetString2(580622));
+            openFileDialog.Filter = StringTable.GetString2(580622);
             if (openFileDialog.ShowDialog(this) == DialogResult.OK)
             {
                 queriesFileText.Text = openFileDialog.FileName;
@@ -215,13 +215,13 @@ namespace QlmWeb
         /// <param name="e">事件参数</param>
         private void OnBrowseBackupFolderClick(object sender, EventArgs e)
         {
-            SingletonHolder4082.bdzv(folderBrowserDialog, StringTable.GetString2(580973));
+            folderBrowserDialog.Description = StringTable.GetString2(580973);
             // Opens the folder dialog at the current text of the field it will fill, so the last
             // choice is preselected.
-            SingletonHolder4092.bdzx(folderBrowserDialog, emailTemplatesText.Text);
+            folderBrowserDialog.SelectedPath = emailTemplatesText.Text;
             if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
-                emailTemplatesText.Text = SingletonHolder4102.bdzz(folderBrowserDialog);
+                emailTemplatesText.Text = folderBrowserDialog.SelectedPath;
             }
         }
 
@@ -232,11 +232,11 @@ namespace QlmWeb
         /// <param name="e">事件参数</param>
         private void OnBrowseEmailTemplatesClick(object sender, EventArgs e)
         {
-            SingletonHolder4082.bdzv(folderBrowserDialog, StringTable.GetString2(580286));
-            SingletonHolder4092.bdzx(folderBrowserDialog, backupFolderText.Text);
+            folderBrowserDialog.Description = StringTable.GetString2(580286);
+            folderBrowserDialog.SelectedPath = backupFolderText.Text;
             if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
-                backupFolderText.Text = SingletonHolder4102.bdzz(folderBrowserDialog);
+                backupFolderText.Text = folderBrowserDialog.SelectedPath;
             }
         }
 
@@ -318,8 +318,8 @@ namespace QlmWeb
             // start/stop links are switched off.
             if (skipDailyTasksCheck.Checked)
             {
-                ServiceController sc = twn.clts(StringTable.GetString2(578372));
-                SingletonHolder0186.cqcx(this, sc);
+                ServiceController sc = new ServiceController(StringTable.GetString2(578372));
+                UpdateServiceStatus(sc);
                 return;
             }
             licenseLinkLabel2.Enabled = false;
@@ -337,8 +337,8 @@ namespace QlmWeb
             {
                 try
                 {
-                    ServiceController sc = twn.clts(StringTable.GetString2(584955));
-                    SingletonHolder0186.cqcx(this, sc);
+                    ServiceController sc = new ServiceController(StringTable.GetString2(584955));
+                    UpdateServiceStatus(sc);
                 }
                 catch (Exception f)
                 {
@@ -353,8 +353,8 @@ namespace QlmWeb
         /// <param name="sc">服务控制器</param>
         private void UpdateServiceStatus(ServiceController sc)
         {
-            SingletonHolder0196.cqcz(sc);
-            licenseLabel4.Text = string.Format(StringTable.GetString2(584942), (object)twq.clty(sc));
+            sc.Refresh();
+            licenseLabel4.Text = string.Format(StringTable.GetString2(584942), (object)sc.Status);
             // The start and stop links stay disabled when the service option is off or the check
             // fails. In that case the status label above is still updated.
             if (!SingletonHolder0166.cqct(this) || !skipDailyTasksCheck.Checked)
@@ -368,13 +368,13 @@ namespace QlmWeb
             // paused states leave both links as they already were.
             if (sc != null)
             {
-                if (twq.clty(sc) == ServiceControllerStatus.Running)
+                if (sc.Status == ServiceControllerStatus.Running)
                 {
                     licenseLinkLabel2.Enabled = false;
                     licenseLinkLabel1.Enabled = true;
                     return;
                 }
-                if (twq.clty(sc) == ServiceControllerStatus.Stopped)
+                if (sc.Status == ServiceControllerStatus.Stopped)
                 {
                     licenseLinkLabel2.Enabled = true;
                     licenseLinkLabel1.Enabled = false;
@@ -391,14 +391,14 @@ namespace QlmWeb
         {
             // Starting runs in two phases: a 10-second wait, then a second poll of up to 10
             // seconds. Only after both does the user get a message.
-            ServiceController sc = twn.clts(StringTable.GetString2(584894));
+            ServiceController sc = new ServiceController(StringTable.GetString2(584894));
             try
             {
                 if (sc != null)
                 {
-                    SingletonHolder0206.cqdb(sc);
-                    SingletonHolder0216.cqdd(sc, ServiceControllerStatus.Running, new TimeSpan(0, 0, 10));
-                    SingletonHolder0186.cqcx(this, sc);
+                    sc.Start();
+                    sc.WaitForStatus(ServiceControllerStatus.Running, new TimeSpan(0, 0, 10));
+                    UpdateServiceStatus(sc);
                 }
             }
             catch (Exception f)
@@ -410,12 +410,12 @@ namespace QlmWeb
 
             // Reached after the first wait times out or throws. The second poll gives a slow
             // service another 1000 ms × 10 chance before the failure message.
-            if (twq.clty(sc) != ServiceControllerStatus.Running)
+            if (sc.Status != ServiceControllerStatus.Running)
             {
                 SingletonHolder0226.cqdf(this, StringTable.GetString2(584840), StringTable.GetString2(585044));
-                SingletonHolder0236.cqdh(this, sc, ServiceControllerStatus.Running, 1000, 10000);
-                SingletonHolder0186.cqcx(this, sc);
-                if (twq.clty(sc) != ServiceControllerStatus.Running)
+                WaitForServiceStatus(sc, ServiceControllerStatus.Running, 1000, 10000);
+                UpdateServiceStatus(sc);
+                if (sc.Status != ServiceControllerStatus.Running)
                 {
                     // Called before the message box, in the same way as the other failure paths in
                     // this form.
@@ -451,12 +451,12 @@ namespace QlmWeb
             // maxWait at 0 or below it returns at once without sleeping. Running out of time is
             // not reported, so callers must re-check the status afterwards.
             int waitFor = 0;
-            while (twq.clty(sc) != scStatus && waitFor < maxWait)
+            while (sc.Status != scStatus && waitFor < maxWait)
             {
                 Thread.Sleep(retryInterval);
                 // Re-reads the service state on each pass so the loop condition sees the latest
                 // status rather than the one from the previous check.
-                SingletonHolder0196.cqcz(sc);
+                sc.Refresh();
                 waitFor += retryInterval;
             }
         }
@@ -470,24 +470,24 @@ namespace QlmWeb
         {
             // Mirrors the start handler: 10-second wait, then a 1000/10000 poll, then a message if
             // the service is still not stopped.
-            ServiceController sc = twn.clts(StringTable.GetString2(584443));
+            ServiceController sc = new ServiceController(StringTable.GetString2(584443));
             try
             {
                 if (sc != null)
                 {
-                    SingletonHolder0256.cqdl(sc);
-                    SingletonHolder0216.cqdd(sc, ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 10));
-                    SingletonHolder0186.cqcx(this, sc);
+                    sc.Stop();
+                    sc.WaitForStatus(ServiceControllerStatus.Stopped, new TimeSpan(0, 0, 10));
+                    UpdateServiceStatus(sc);
                 }
             }
             catch { }
 
-            if (twq.clty(sc) != ServiceControllerStatus.Stopped)
+            if (sc.Status != ServiceControllerStatus.Stopped)
             {
                 SingletonHolder0226.cqdf(this, StringTable.GetString2(583033), StringTable.GetString2(582951));
-                SingletonHolder0236.cqdh(this, sc, ServiceControllerStatus.Stopped, 1000, 10000);
-                SingletonHolder0186.cqcx(this, sc);
-                if (twq.clty(sc) != ServiceControllerStatus.Stopped)
+                WaitForServiceStatus(sc, ServiceControllerStatus.Stopped, 1000, 10000);
+                UpdateServiceStatus(sc);
+                if (sc.Status != ServiceControllerStatus.Stopped)
                 {
                     InstanceHolder4814.cofr(true);
                     DevExpress.XtraEditors.XtraMessageBox.Show(this, SingletonHolder0266.cqdn(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
@@ -502,7 +502,7 @@ namespace QlmWeb
         {
             // Same shared openFileDialog as the queries browse, so its setting is reapplied here
             // each time.
-            SingletonHolder569.basf(openFileDialog, StringTable.GetString2(582367));
+            openFileDialog.Filter = StringTable.GetString2(582367);
             if (openFileDialog.ShowDialog(this) == DialogResult.OK)
             {
                 importFileText.Text = openFileDialog.FileName;

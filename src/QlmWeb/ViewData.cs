@@ -140,7 +140,7 @@ namespace QlmWeb
             if (p == null)
             {
                 string sLogString = string.Format(StringTable.GetString2(716976), cbWebServiceProfiles.Text);
-                TelroNex.m_evtLog.WriteEntry(sLogString, 10, StringTable.GetString2(716930));
+                TelroNex.m_evtLog.WriteInformation(sLogString, 10, StringTable.GetString2(716930));
                 return;
             }
 
@@ -157,7 +157,7 @@ namespace QlmWeb
             {
                 string sLogString = string.Format(StringTable.GetString2(716819), m_sMyQlmProfile);
                 MessageBox.Show(this, sLogString, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                TelroNex.m_evtLog.WriteEntry(sLogString, 5, StringTable.GetString2(717183));
+                TelroNex.m_evtLog.WriteInformation(sLogString, 5, StringTable.GetString2(717183));
                 return;
             }
 
@@ -237,7 +237,7 @@ namespace QlmWeb
                 }
                 catch (Exception ex)
                 {
-                    TelroNex.m_evtLog.WriteEntry(ex, StringTable.GetString2(657927), 5, StringTable.GetString2(656841));
+                    TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(657927), 5, StringTable.GetString2(656841));
                 }
             }
 

@@ -72,7 +72,7 @@ namespace Qlmsvc
             if (m_context != null)
             {
                 m_context.Response.ContentType = QlmConstants.Text.PLAIN;
-                WriteResponseBody(QlmConstants.Text.QLM_SENDING);
+                WriteResponse(QlmConstants.Text.QLM_SENDING);
             }
             Log.AppendFormat("Start: writeType=");
         }
@@ -80,16 +80,16 @@ namespace Qlmsvc
         override public void WriteKeyStart(int nProductID, int nMajorVersion, int nMinorVersion)
 		{
 			if (m_context != null)
-                WriteResponseBody(QlmConstants.Xml.INVALID_RESPONSE_START);
+                WriteResponse(QlmConstants.Xml.INVALID_RESPONSE_START);
 		}
 
         override public void WriteMessage(string msg)
 		{
             if (m_context != null)
             {
-                WriteResponseBody(StringTable.GetString2(615502));
-                WriteResponseBody(msg);
-                WriteResponseBody(QlmConstants.Xml.INVALID_RESPONSE_END + Environment.NewLine);
+                WriteResponse(StringTable.GetString2(615502));
+                WriteResponse(msg);
+                WriteResponse(QlmConstants.Xml.INVALID_RESPONSE_END + Environment.NewLine);
             }
         }
 
@@ -276,7 +276,7 @@ namespace Qlmsvc
         public override void WriteKey(string strKey)
 		{
             if (m_context != null)
-                WriteResponseBody(StringUtils.Sprintf("<key><![CDATA[{0}]]></key>", strKey));
+                WriteResponse(StringUtils.Sprintf("<key><![CDATA[{0}]]></key>", strKey));
 
 			base.WriteKey(strKey);
 		}
@@ -287,7 +287,7 @@ namespace Qlmsvc
             if (m_context != null)
             {
                 strRet = QlmConstants.Xml.KEY_END_OF_MESSAGE;
-                WriteResponseBody(strRet);
+                WriteResponse(strRet);
             }
 
             return strRet;
@@ -317,33 +317,33 @@ namespace Qlmsvc
             string response = string.Format(StringTable.GetString2(620064), date, ComputeHashHmacSha256(message, ProviderSharedKey));
 
             if (m_context != null)
-                WriteResponseBody(response);
+                WriteResponse(response);
 
             Log.AppendFormat(StringTable.GetString2(620036), message, response);
         }
 
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
         {
-            WriteResponseBody("<MaintenanceRenewResult>");
-            WriteResponseBody(string.Format("<Message>{0}</Message>", msg));
-            WriteResponseBody(string.Format("<ActivationKey>{0}</ActivationKey>", activationKey));
-            WriteResponseBody("</MaintenanceRenewResult>");
+            WriteResponse("<MaintenanceRenewResult>");
+            WriteResponse(string.Format("<Message>{0}</Message>", msg));
+            WriteResponse(string.Format("<ActivationKey>{0}</ActivationKey>", activationKey));
+            WriteResponse("</MaintenanceRenewResult>");
         }
 
         public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
         {
-            WriteResponseBody("<UpgradeLicenseResult>");
-            WriteResponseBody(string.Format("<Message>{0}</Message>", msg));
-            WriteResponseBody(string.Format("<ActivationKey>{0}</ActivationKey>", activationKey));
-            WriteResponseBody("</UpgradeLicenseResult>");
+            WriteResponse("<UpgradeLicenseResult>");
+            WriteResponse(string.Format("<Message>{0}</Message>", msg));
+            WriteResponse(string.Format("<ActivationKey>{0}</ActivationKey>", activationKey));
+            WriteResponse("</UpgradeLicenseResult>");
         }
 
 		public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
 		{
-			WriteResponseBody("<RenewSubscriptionResult>");
-			WriteResponseBody(string.Format("<Message>{0}</Message>", msg));
-			WriteResponseBody(string.Format("<ActivationKey>{0}</ActivationKey>", activationKey));
-			WriteResponseBody("</RenewSubscriptionResult>");
+			WriteResponse("<RenewSubscriptionResult>");
+			WriteResponse(string.Format("<Message>{0}</Message>", msg));
+			WriteResponse(string.Format("<ActivationKey>{0}</ActivationKey>", activationKey));
+			WriteResponse("</RenewSubscriptionResult>");
 		}
 
         override public string OrderID
@@ -353,7 +353,7 @@ namespace Qlmsvc
                 if (string.IsNullOrEmpty(orderID))
                 {
                     if (m_context != null)
-                        orderID = GetXmlField(m_context.Request, "order_number");
+                        orderID = RequestForm(m_context.Request, "order_number");
 
                 }
                 return orderID;
@@ -365,7 +365,7 @@ namespace Qlmsvc
             get
             {
                 if (m_context != null)
-                    receiptID = GetXmlField(m_context.Request, "invoice_id");
+                    receiptID = RequestForm(m_context.Request, "invoice_id");
 
                 return receiptID;
             }
@@ -379,7 +379,7 @@ namespace Qlmsvc
                 {
                     if (m_context != null)
                     {
-                        customerEmail = GetXmlField(m_context.Request, "customer_email");
+                        customerEmail = RequestForm(m_context.Request, "customer_email");
                     }
                 }
                 return customerEmail;
@@ -394,8 +394,8 @@ namespace Qlmsvc
 				{
 					if (m_context != null)
 					{
-                        string fast = GetXmlField(m_context.Request, "customer_first_name");
-                        string last = GetXmlField(m_context.Request, "customer_last_name");
+                        string fast = RequestForm(m_context.Request, "customer_first_name");
+                        string last = RequestForm(m_context.Request, "customer_last_name");
                         customerName = string.Format("{0} {1}", fast, last);
                     }
                 }
@@ -411,7 +411,7 @@ namespace Qlmsvc
 				{
 					if (m_context != null)
 					{
-                        customerCompany = GetXmlField(m_context.Request, "company");
+                        customerCompany = RequestForm(m_context.Request, "company");
                     }
                 }
 				return customerCompany;
@@ -426,7 +426,7 @@ namespace Qlmsvc
 				{
 					if (m_context != null)
 					{
-						customerAddress1 = GetXmlField(m_context.Request, "address_1");
+						customerAddress1 = RequestForm(m_context.Request, "address_1");
 					}
 				}
 				return customerAddress1;
@@ -441,7 +441,7 @@ namespace Qlmsvc
 				{
 					if (m_context != null)
 					{
-						customerAddress2 = GetXmlField(m_context.Request, "address_2");
+						customerAddress2 = RequestForm(m_context.Request, "address_2");
 					}
 				}
 				return customerAddress2;
@@ -456,7 +456,7 @@ namespace Qlmsvc
 				{
 					if (m_context != null)
 					{
-						customerCity = GetXmlField(m_context.Request, "customer_city");
+						customerCity = RequestForm(m_context.Request, "customer_city");
 					}
 				}
 				return customerCity;
@@ -471,7 +471,7 @@ namespace Qlmsvc
 				{
 					if (m_context != null)
 					{
-						customerState = GetXmlField(m_context.Request, "customer_state");
+						customerState = RequestForm(m_context.Request, "customer_state");
 					}
 				}
 				return customerState;
@@ -486,7 +486,7 @@ namespace Qlmsvc
 				{
 					if (m_context != null)
 					{
-						customerZip = GetXmlField(m_context.Request, "customer_zip");
+						customerZip = RequestForm(m_context.Request, "customer_zip");
 					}
 				}
 				return customerZip;
@@ -501,7 +501,7 @@ namespace Qlmsvc
 				{
 					if (m_context != null)
 					{
-						customerCountry = GetXmlField(m_context.Request, "customer_country");
+						customerCountry = RequestForm(m_context.Request, "customer_country");
 					}
 				}
 				return customerCountry;
@@ -516,7 +516,7 @@ namespace Qlmsvc
 				{
 					if (m_context != null)
 					{
-						customerPhone = GetXmlField(m_context.Request, "customer_phone");
+						customerPhone = RequestForm(m_context.Request, "customer_phone");
 					}
 				}
 				return customerPhone;
@@ -544,7 +544,7 @@ namespace Qlmsvc
 			get
 			{
 				if (m_context != null)
-					return GetXmlField(m_context.Request, "product_id");
+					return RequestForm(m_context.Request, "product_id");
 				else
 					return String.Empty;
 			}
@@ -586,7 +586,7 @@ namespace Qlmsvc
                         ds.Insert(QlmConstants.LogType.GENERAL, 10, (short)ResponseCode.INFO, DateTime.Now,
                             QlmConstants.ProductName.QLM, string.Empty, String.Format(StringTable.GetString2(694578), fieldName));
 
-                        string bundle = GetXmlField(m_context.Request, fieldName);
+                        string bundle = RequestForm(m_context.Request, fieldName);
 
                         ds.Insert(QlmConstants.LogType.GENERAL, 15, (short)ResponseCode.INFO, DateTime.Now,
                             QlmConstants.ProductName.QLM, string.Empty, String.Format("--> {0}", bundle));
@@ -636,7 +636,7 @@ namespace Qlmsvc
                     {
                         if (string.IsNullOrEmpty(postData))
                         {
-                            postData = GetXmlField(m_context.Request, QlmConstants.HttpMethods.POST);
+                            postData = RequestForm(m_context.Request, QlmConstants.HttpMethods.POST);
                         }
 
                         if (!string.IsNullOrEmpty(postData))
@@ -666,9 +666,9 @@ namespace Qlmsvc
 				{
 					expiryDateArg = RequestQueryString(m_context.Request, QlmConstants.Config.EVAL_PRODUCT_ID);
 					if (string.IsNullOrEmpty(expiryDateArg))
-						expiryDateArg = GetXmlField(m_context.Request, QlmConstants.Config.EVAL_PRODUCT_ID);
+						expiryDateArg = RequestForm(m_context.Request, QlmConstants.Config.EVAL_PRODUCT_ID);
 
-					string strNotes = GetXmlField(m_context.Request, "licensee_notes");
+					string strNotes = RequestForm(m_context.Request, "licensee_notes");
 					if (string.IsNullOrEmpty(strNotes) || StringUtils.Compare(strNotes, QlmConstants.Text.NOT_APPLICABLE, true) != 0)
 					{
 						expiryDate = expiryDateArg;
@@ -842,7 +842,7 @@ namespace Qlmsvc
 
             string response = GenerateSigResponse(qlmContext.HttpContext.Request, nvc, ProviderSharedKey);
             if (qlmContext.HttpContext != null)
-                WriteResponseBody(response);
+                WriteResponse(response);
 
             sbLog.AppendFormat(StringTable.GetString2(701832) + responseDate + StringTable.GetString2(701773) + hashMessage);
             sbLog.AppendFormat(StringTable.GetString2(701153) + response);
@@ -941,7 +941,7 @@ namespace Qlmsvc
             if (qlmContext.HttpContext != null)
             {
                 string response = GenerateSigResponse(qlmContext.HttpContext.Request, nvc, ProviderSharedKey);
-                WriteResponseBody(response);
+                WriteResponse(response);
                 sbLog.AppendFormat(StringTable.GetString2(706984) + ipnDate + StringTable.GetString2(706967) + hashMessage);
                 sbLog.AppendFormat(StringTable.GetString2(705895) + response);
             }

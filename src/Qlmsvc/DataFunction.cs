@@ -49,21 +49,21 @@ namespace Qlmsvc
                 sbLog.Append("-Step 1: Create Token ");
                 sbLog.AppendLine();
                 // The URL is built only when the request does not already carry one.
-                if (CallReq.cwurl == null || CallReq.cwurl == "")
+                if (CallReq.tokenEndPoint == null || CallReq.tokenEndPoint == "")
                 {
-                    CallReq.cwurl = string.Format("{0}/token?grant_type=password&client_id={1}&client_secret={2}&username={3}&password={4}", this.testStatus, this.key, this.secret, this.user, this.password);
+                    CallReq.tokenEndPoint = string.Format("{0}/token?grant_type=password&client_id={1}&client_secret={2}&username={3}&password={4}", this.testStatus, this.key, this.secret, this.user, this.password);
                 }
                 // Only the part before '?' is logged, so the client secret and password in the
                 // query string never reach the log.
-                sbLog.AppendFormat("-Step 2:Get Token {0}", CallReq.cwurl.Split('?')[0]);
+                sbLog.AppendFormat("-Step 2:Get Token {0}", CallReq.tokenEndPoint.Split('?')[0]);
                 sbLog.AppendLine();
-                if (CallReq.cwResend == null || CallReq.cwResend == "")
+                if (CallReq.callEndPoint == null || CallReq.callEndPoint == "")
                 {
-                    CallReq.cwResend = string.Format("{0}/api", this.baseUrl);
+                    CallReq.callEndPoint = string.Format("{0}/api", this.baseUrl);
                 }
-                sbLog.AppendFormat("-Token endpoint {0}", CallReq.cwurl.Split('?')[0]);
+                sbLog.AppendFormat("-Token endpoint {0}", CallReq.tokenEndPoint.Split('?')[0]);
                 sbLog.AppendLine();
-                var tokenResult = await GetAccessTokenAsync(CallReq.cwurl);
+                var tokenResult = await GetAccessTokenAsync(CallReq.tokenEndPoint);
                 sbLog.Append("-Token request done");
                 sbLog.AppendLine();
                 // A null result and a filled error field both take this branch; for a null result
@@ -74,16 +74,16 @@ namespace Qlmsvc
                     sbLog.AppendLine();
                     sbError.Append("-Token error got from client!");
                     sbError.AppendLine();
-                    CallRes.cwtoken = tokenResult?.error;
+                    CallRes.error = tokenResult?.error;
                 }
                 else
                 {
                     sbLog.Append("-Step 3:Get Order Detail");
                     sbLog.AppendLine();
                     // The order number goes into the JSON body of the order post, not the URL.
-                    CallReq.cwurlResend = orderNumber;
-                    CallRes.cwresult = await QlmSubmitOrderDetailAsync(CallReq.cwResend, tokenResult.access_token, CallReq.cwurlResend);
-                    sbLog.AppendFormat("-Returing getdetail result ....{0}", CallRes.cwresult);
+                    CallReq.orderNumber = orderNumber;
+                    CallRes.responseText = await QlmSubmitOrderDetailAsync(CallReq.callEndPoint, tokenResult.access_token, CallReq.orderNumber);
+                    sbLog.AppendFormat("-Returing getdetail result ....{0}", CallRes.responseText);
                     sbLog.AppendLine();
                 }
                 // At most one field is set: cwtoken on a token failure, or cwresult after the
@@ -94,7 +94,7 @@ namespace Qlmsvc
             {
                 // Any exception escaping the steps above is reported through cwtoken, so cwresult
                 // stays unset.
-                CallRes.cwtoken = ex.Message;
+                CallRes.error = ex.Message;
                 sbLog.AppendFormat("-Error: {0}", ex.Message);
                 sbLog.AppendLine();
                 sbError.AppendFormat("-Error: {0}", ex.Message);
@@ -131,7 +131,7 @@ namespace Qlmsvc
             string submitRequestResult = "";
             try
             {
-                orderRes.cwQlmSOREsult = "";
+                orderRes.error = "";
 
                 orderRequest orderReq = new orderRequest();
                 orderReq.orderNumber = orderNumber;
@@ -141,7 +141,7 @@ namespace Qlmsvc
             }
             catch (Exception ex)
             {
-                orderRes.cwQlmSOREsult = ex.Message;
+                orderRes.error = ex.Message;
                 // Exception text is returned in place of the service body, so callers receive
                 // either one as the same string.
                 submitRequestResult = ex.Message;

@@ -47,6 +47,7 @@ namespace Qlmsvc
         protected string customerNotes = string.Empty;
         protected int quantity = -1;
         protected int maintenancePlan;
+        protected string expiryDate = string.Empty;
 
         private readonly StringBuilder response = new StringBuilder();
 
@@ -123,7 +124,7 @@ namespace Qlmsvc
         /// <summary>
         /// What the handler wrote for the store, read by the host after the handler ran.
         /// </summary>
-        public string Response => response.ToString();
+        public string ResponseText => response.ToString();
 
         #endregion
 
@@ -399,7 +400,11 @@ namespace Qlmsvc
         public virtual string CustomerPhone => customerPhone;
         public virtual string CustomerIP => customerIP;
         public virtual string CustomerNotes => customerNotes;
-        public virtual string ExpiryDate => string.Empty;
+        public virtual string ExpiryDate
+        {
+            get => expiryDate;
+            set => expiryDate = value;
+        }
 
         /// <summary>
         /// The number of licences ordered; one when the order does not say.
@@ -412,6 +417,21 @@ namespace Qlmsvc
         public virtual int RawQuantity => quantity;
 
         public virtual int MaintenancePlan => maintenancePlan;
+
+        // The customer data under the names QlmDbUtils.MergeUserData fills in from the customer
+        // record when the store sent none: each reads what the handler reads from the order and
+        // stores into the same field.
+        public string Email { get => CustomerEmail; set => customerEmail = value; }
+        public string FullName { get => CustomerName; set => customerName = value; }
+        public string FirstName { get; set; } = string.Empty;
+        public string LastName { get; set; } = string.Empty;
+        public string Phone { get => CustomerPhone; set => customerPhone = value; }
+        public string Address1 { get => CustomerAddress1; set => customerAddress1 = value; }
+        public string Address2 { get => CustomerAddress2; set => customerAddress2 = value; }
+        public string City { get => CustomerCity; set => customerCity = value; }
+        public string State { get => CustomerState; set => customerState = value; }
+        public string Zip { get => CustomerZip; set => customerZip = value; }
+        public string Country { get => CustomerCountry; set => customerCountry = value; }
 
         public virtual int GetQuantity(int cmdLineQuantity)
         {

@@ -110,17 +110,17 @@ namespace Qlmsvc
                     // If there is no top-level "ecommerce" element, this is null. Each field below
                     // is then passed a null parent node.
                     XmlNode ecommerceNode = xmlRequestDocument.SelectSingleNode("ecommerce");
-                    OrderID = ParseNode(ecommerceNode, "OrderId", sbLog, sbError);
-                    ReceiptID = ParseNode(ecommerceNode, "ReceiptId", sbLog, sbError);
-                    CustomerName = ParseNode(ecommerceNode, "Customer_Name", sbLog, sbError);
-                    CustomerEmail = ParseNode(ecommerceNode, "Customer_Email", sbLog, sbError);
-                    CustomerCompany = ParseNode(ecommerceNode, "Customer_Company", sbLog, sbError);
+                    orderID = ParseNode(ecommerceNode, "OrderId", sbLog, sbError);
+                    receiptID = ParseNode(ecommerceNode, "ReceiptId", sbLog, sbError);
+                    customerName = ParseNode(ecommerceNode, "Customer_Name", sbLog, sbError);
+                    customerEmail = ParseNode(ecommerceNode, "Customer_Email", sbLog, sbError);
+                    customerCompany = ParseNode(ecommerceNode, "Customer_Company", sbLog, sbError);
                     customerAddress1 = ParseNode(ecommerceNode, "Customer_Address1", sbLog, sbError);
                     customerAddress2 = ParseNode(ecommerceNode, "Customer_Address2", sbLog, sbError);
-                    CustomerCity = ParseNode(ecommerceNode, "Customer_City", sbLog, sbError);
-                    CustomerState = ParseNode(ecommerceNode, "Customer_State", sbLog, sbError);
-                    CustomerZip = ParseNode(ecommerceNode, "Customer_Zip", sbLog, sbError);
-                    CustomerPhone = ParseNode(ecommerceNode, "Customer_Phone", sbLog, sbError);
+                    customerCity = ParseNode(ecommerceNode, "Customer_City", sbLog, sbError);
+                    customerState = ParseNode(ecommerceNode, "Customer_State", sbLog, sbError);
+                    customerZip = ParseNode(ecommerceNode, "Customer_Zip", sbLog, sbError);
+                    customerPhone = ParseNode(ecommerceNode, "Customer_Phone", sbLog, sbError);
 
                     // The quantity changes only when is_quantity is present and parses as an
                     // Int32. Otherwise it keeps its earlier value, which may be the -1 sentinel.
@@ -191,13 +191,13 @@ namespace Qlmsvc
             string output = string.Empty;
             // For an upgrade where maintenance is handled by email, nothing is written here, not
             // even the collected keys.
-            if (QlmLicenseLib.Settings.AnyEmailIsMaintenance(this) && GetWriteType() == EWriteType.UpgradeLicense) {
+            if (QlmLicenseLib.Settings.AnyEmailIsMaintenance(this) && writeType == EWriteType.UpgradeLicense) {
                 return string.Empty;
             }
             // Without an HTTP context there is nowhere to write, so an empty string is returned.
             if (m_context != null) {
                 output = m_strKeys;
-                WriteHtmlOutput(this, m_strKeys);
+                WriteResponse(m_strKeys);
             }
             return output;
         }
@@ -208,14 +208,14 @@ namespace Qlmsvc
             // Otherwise it is written only when confirmations are enabled, whatever the result.
             if (QlmLicenseLib.Settings.AnyEmailIsMaintenance(this)) {
                 if (isResult != null) {
-                    if (IsResult.Success(isResult)) {
-                        WriteHtmlOutput(this, IsResult.GetKey(isResult));
+                    if (isResult.Success) {
+                        WriteResponse(isResult.ActivationKeys);
                     }
                 }
             } else {
                 if (isResult != null) {
                     if (ECommerceProvider.IncludeConfirmation(this)) {
-                        WriteHtmlOutput(this, IsResult.GetKey(isResult));
+                        WriteResponse(isResult.ActivationKeys);
                     }
                 }
             }
@@ -223,7 +223,7 @@ namespace Qlmsvc
 
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
         {
-            WriteHtmlOutput(this, msg);
+            WriteResponse(msg);
         }
 
         public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
@@ -231,13 +231,13 @@ namespace Qlmsvc
             // Upgrade responses are written only in maintenance-email mode. In any other mode this
             // call produces no output.
             if (QlmLicenseLib.Settings.AnyEmailIsMaintenance(this)) {
-                DefaultWriteUpgradeLicenseResponse(this, activationKey, msg, success);
+                base.WriteUpgradeLicenseResponse(activationKey, msg, success);
             }
         }
 
         public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
         {
-            DefaultWriteRenewSubscriptionResponse(this, activationKey, msg, success);
+            base.WriteRenewSubscriptionResponse(activationKey, msg, success);
         }
 
         /// <summary>
@@ -286,7 +286,7 @@ namespace Qlmsvc
                     // api_key, both values are kept under that key.
                     nvc.Add("api_key", apiKeyValue);
                     string avf_url = orderNode.SelectSingleNode("change_url")?.InnerText;
-                    NameValueCollection urlArgs = StringUtils.ParseNameValues(avf_url);
+                    NameValueCollection urlArgs = System.Web.HttpUtility.ParseQueryString(avf_url ?? string.Empty);
                     sbLog.AppendFormat("change_url:{0}", avf_url);
                     sbLog.AppendLine();
 
@@ -309,7 +309,7 @@ namespace Qlmsvc
             }
             catch (Exception e) {
                 // The exception text is passed through MakeSafe before it goes into errorMessage.
-                sbError.AppendFormat("Error parsing XML:{0}\n", Qlmsvc.Qlmsvc.MakeSafe(e.Message));
+                sbError.AppendFormat("Error parsing XML:{0}\n", System.Net.WebUtility.HtmlEncode(e.Message));
             }
             finally {
                 errorMessage = sbError.ToString();
@@ -327,8 +327,8 @@ namespace Qlmsvc
             NameValueCollection nvc = new NameValueCollection();
 
             // Customer body
-            string first_name = ParseEcommerceValue(customerNode, "fname");
-            string last_name = ParseEcommerceValue(customerNode, "lname");
+            string first_name = ParseNodeValue(customerNode, "fname");
+            string last_name = ParseNodeValue(customerNode, "lname");
             // The parts are joined with one space only when both are present. For example, "Ann"
             // and "Lee" give "Ann Lee", and "Lee" alone gives "Lee".
             string name = string.Empty;
@@ -341,7 +341,7 @@ namespace Qlmsvc
                 }
                 name += last_name;
             }
-            string email = ParseEcommerceValue(nvc, customerNode, "email");
+            string email = AddToNvc(nvc, customerNode, "email");
             // The email is also kept on this provider, so CustomerEmail returns it without going
             // to the headers.
             customerEmail = email;
@@ -352,15 +352,15 @@ namespace Qlmsvc
             if (addressNode != null) {
                 // Both capitalized and lower-case tag names are tried, because either form may
                 // appear in the address element.
-                ParseEcommerceValue(nvc, addressNode, "Street");
-                ParseEcommerceValue(nvc, addressNode, "City");
-                ParseEcommerceValue(nvc, addressNode, "Country");
-                ParseEcommerceValue(nvc, addressNode, "State");
+                AddToNvc(nvc, addressNode, "Street");
+                AddToNvc(nvc, addressNode, "City");
+                AddToNvc(nvc, addressNode, "Country");
+                AddToNvc(nvc, addressNode, "State");
                 // alt:
-                ParseEcommerceValue(nvc, addressNode, "street");
-                ParseEcommerceValue(nvc, addressNode, "city");
-                ParseEcommerceValue(nvc, addressNode, "country");
-                ParseEcommerceValue(nvc, addressNode, "postcode");
+                AddToNvc(nvc, addressNode, "street");
+                AddToNvc(nvc, addressNode, "city");
+                AddToNvc(nvc, addressNode, "country");
+                AddToNvc(nvc, addressNode, "postcode");
             }
 
             WebHookAction action = new WebHookAction();
@@ -376,7 +376,7 @@ namespace Qlmsvc
 
         private string AddToNvc(NameValueCollection nvc, XmlNode node, string tag)
         {
-            string value = ParseEcommerceValue(node, tag);
+            string value = ParseNodeValue(node, tag);
             if (!String.IsNullOrEmpty(value)) {
                 nvc.Add(tag, value);
             }
@@ -394,7 +394,7 @@ namespace Qlmsvc
                     return orderID;
                 }
                 if (m_context != null) {
-                    orderID = GetHeader(m_context.Request, "OrderId");
+                    orderID = RequestHeader(m_context, "OrderId");
                 }
                 return orderID;
             }
@@ -408,7 +408,7 @@ namespace Qlmsvc
                     return receiptID;
                 }
                 if (m_context != null) {
-                    receiptID = GetHeader(m_context.Request, "ReceiptId");
+                    receiptID = RequestHeader(m_context, "ReceiptId");
                 }
                 return receiptID;
             }
@@ -422,7 +422,7 @@ namespace Qlmsvc
                     return customerEmail;
                 }
                 if (m_context != null) {
-                    customerEmail = GetHeader(m_context.Request, "Customer_Email");
+                    customerEmail = RequestHeader(m_context, "Customer_Email");
                 }
                 return customerEmail;
             }
@@ -439,13 +439,13 @@ namespace Qlmsvc
                     return customerName;
                 }
                 if (m_context != null) {
-                    string first = GetHeader(m_context.Request, "Customer_Name");
+                    string first = RequestHeader(m_context, "Customer_Name");
                     if (String.IsNullOrEmpty(first)) {
                         // When there is no Customer_Name header, the name is built as "last,
                         // middle". For example, "Lee" and "J" give "Lee, J". If both are missing,
                         // the result is ", ".
-                        string last = GetHeader(m_context.Request, "Customer_Lastname");
-                        string middle = GetHeader(m_context.Request, "Customer_Middlename");
+                        string last = RequestHeader(m_context, "Customer_Lastname");
+                        string middle = RequestHeader(m_context, "Customer_Middlename");
                         first = string.Concat(last, ", ", middle);
                     }
                     return first;
@@ -465,7 +465,7 @@ namespace Qlmsvc
                 if (m_context != null) {
                     // Unlike OrderID, ReceiptID and CustomerEmail, this and the getters below do
                     // not store the header value. Each read looks at the request again.
-                    return GetHeader(m_context.Request, "Customer_Company");
+                    return RequestHeader(m_context, "Customer_Company");
                 } else {
                     return customerCompany;
                 }
@@ -480,7 +480,7 @@ namespace Qlmsvc
                     return customerAddress1;
                 }
                 if (m_context != null) {
-                    return GetHeader(m_context.Request, "Customer_Address1");
+                    return RequestHeader(m_context, "Customer_Address1");
                 } else {
                     return customerAddress1;
                 }
@@ -495,7 +495,7 @@ namespace Qlmsvc
                     return customerAddress2;
                 }
                 if (m_context != null) {
-                    return GetHeader(m_context.Request, "Customer_Address2");
+                    return RequestHeader(m_context, "Customer_Address2");
                 } else {
                     return customerAddress2;
                 }
@@ -510,7 +510,7 @@ namespace Qlmsvc
                     return customerCity;
                 }
                 if (m_context != null) {
-                    return GetHeader(m_context.Request, "Customer_City");
+                    return RequestHeader(m_context, "Customer_City");
                 } else {
                     return customerCity;
                 }
@@ -525,7 +525,7 @@ namespace Qlmsvc
                     return customerState;
                 }
                 if (m_context != null) {
-                    return GetHeader(m_context.Request, "Customer_State");
+                    return RequestHeader(m_context, "Customer_State");
                 } else {
                     return customerState;
                 }
@@ -540,7 +540,7 @@ namespace Qlmsvc
                     return customerZip;
                 }
                 if (m_context != null) {
-                    return GetHeader(m_context.Request, "Customer_Zip");
+                    return RequestHeader(m_context, "Customer_Zip");
                 } else {
                     return customerZip;
                 }
@@ -555,7 +555,7 @@ namespace Qlmsvc
                     return customerCountry;
                 }
                 if (m_context != null) {
-                    return GetHeader(m_context.Request, "Customer_Country");
+                    return RequestHeader(m_context, "Customer_Country");
                 } else {
                     return customerCountry;
                 }
@@ -570,7 +570,7 @@ namespace Qlmsvc
                     return customerPhone;
                 }
                 if (m_context != null) {
-                    return GetHeader(m_context.Request, "Customer_Phone");
+                    return RequestHeader(m_context, "Customer_Phone");
                 } else {
                     return customerPhone;
                 }
@@ -630,7 +630,7 @@ namespace Qlmsvc
 
                         try {
                             if (String.IsNullOrEmpty(@field)) {
-                                @field = GetHeader(m_context.Request, "is_quantity");
+                                @field = RequestHeader(m_context, "is_quantity");
                             }
 
                             if (!String.IsNullOrEmpty(@field)) {
@@ -660,7 +660,7 @@ namespace Qlmsvc
             if (m_context != null) {
                 string formSeparator = RequestForm(m_context.Request, "is_avsepformat");
                 if (String.IsNullOrEmpty(formSeparator)) {
-                    formSeparator = GetHeader(m_context.Request, "is_avsepformat");
+                    formSeparator = RequestHeader(m_context, "is_avsepformat");
                 }
                 if (!String.IsNullOrEmpty(formSeparator)) {
                     char[] separators = { '=' };
@@ -674,7 +674,7 @@ namespace Qlmsvc
                         i += 2;
                     }
                 } else {
-                    return GetHeader(m_context.Request, property);
+                    return RequestHeader(m_context, property);
                 }
             }
             return string.Empty;
@@ -682,7 +682,7 @@ namespace Qlmsvc
 
         /// <summary>
         /// Parsed again on every read while a context exists. An empty or non-numeric value gives
-        /// Mode.None. Without a context, the last stored value is returned.
+        /// 0 (no plan). Without a context, the last stored value is returned.
         /// </summary>
         public override int MaintenancePlan
         {
@@ -693,14 +693,14 @@ namespace Qlmsvc
                     try {
 
                         if (String.IsNullOrEmpty(mode)) {
-                            maintenancePlan = (int)Mode.None;
+                            maintenancePlan = 0;
                         }
                         else {
                             maintenancePlan = Convert.ToInt32(mode);
                         }
                     }
                     catch {
-                        maintenancePlan = (int)Mode.None;
+                        maintenancePlan = 0;
                     }
                 }
                 return maintenancePlan;

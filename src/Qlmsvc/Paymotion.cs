@@ -12,7 +12,6 @@ using System.Text;
 using System.Xml;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
-using QlmContracts;
 
 namespace Qlmsvc
 {
@@ -21,7 +20,7 @@ namespace Qlmsvc
         QlmServerPropertyMgr qlmProperties;
         public Paymotion(QlmServerHelper.QlmContext qlmContext) : base(qlmContext) 
         {
-            qlmProperties = Server.GetQlmServerProperties(qlmContext);
+            qlmProperties = new QlmServerPropertyMgr(qlmContext);
         }
         public Paymotion(QlmServerHelper.QlmContext qlmContext, HttpContext m_context) : base(qlmContext, m_context)
         {
@@ -52,7 +51,7 @@ namespace Qlmsvc
                 return;
             try
             {
-                SetCheckoutResultsFromHashtable(hashArguments);
+                base.SetPropertiesFromHashtable(hashArguments);
                 if (hashArguments.ContainsKey("orderID"))
                     orderID = hashArguments["orderID"].ToString();
                 if (hashArguments.ContainsKey("receiptID"))
@@ -79,38 +78,38 @@ namespace Qlmsvc
         public override string WriteKeyEnd()
         {
             string result = string.Empty;
-            if (Action.Equals("RENEW") && WriteType.Equals(EWriteType.UpgradeLicense))
+            if (RequestForm(m_context.Request, "action").Equals("RENEW") && writeType == EWriteType.UpgradeLicense)
                 return string.Empty;
             if (m_context != null)
             {
                 result = m_strKeys;
-                QlmHelper.SetCookieString(this, m_strKeys);
+                WriteResponse(m_strKeys);
             }
             return result;
         }
 
         public override void WriteEnd()
         {
-            if (Action.Equals("RENEW"))
+            if (RequestForm(m_context.Request, "action").Equals("RENEW"))
             {
                 if (isResult != null)
                 {
-                    if (QlmHelper.IsValidResult(isResult))
-                        QlmHelper.SetCookieString(this, QlmHelper.ConvertResultToString(isResult));
+                    if (isResult.Success)
+                        WriteResponse(isResult.XmlString);
                 }
             }
             else
             {
                 if (isResult != null)
                 {
-                    if (HasResult)
-                        QlmHelper.SetCookieString(this, QlmHelper.ConvertResultToString(isResult));
+                    if (WriteEndResponse)
+                        WriteResponse(isResult.XmlString);
                 }
             }
         }
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
         {
-            QlmHelper.SetCookieString(this, msg);
+            WriteResponse(msg);
         }
         public override List<WebHookAction> WebHookHandler(string xml, QlmLicense qlmLicense, out string errorMessage, out string logMessage)
         {
@@ -162,11 +161,11 @@ namespace Qlmsvc
         {
             if (m_context != null)
             {
-                if (!string.IsNullOrEmpty(WebHookSecret))
+                if (!string.IsNullOrEmpty(ProviderSharedKey))
                 {
-                    string payloadSignature = CalculateSignature(payload, WebHookSecret);
+                    string payloadSignature = CalcHMACSHA256Hash(payload, ProviderSharedKey);
                     string documentContents = GetDocumentContents(m_context.Request);
-                    string signature = CalculateSignature(documentContents, WebHookSecret);
+                    string signature = CalcHMACSHA256Hash(documentContents, ProviderSharedKey);
                     string signatureHeader = m_context.Request.Headers["Process-Signature"].ToString();
                     sbLog.AppendFormat("Document: {0}{1}", documentContents, Environment.NewLine);
                     sbLog.AppendFormat("Calculated: '{0}' Payload: '{1}' Sent: '{2}' WebHook Key: '{3}'{4}", signature, payloadSignature, signatureHeader, "********", Environment.NewLine);
@@ -210,24 +209,24 @@ namespace Qlmsvc
                     if (args.Length > 0)
                     {
                         sku = args[0];
-                        string strTemplate = QlmHelper.GetProductAttribute(qlmProperties, m_context, "Paymotion Template", sku, "");
+                        string strTemplate = qlmProperties.GetServerProperty(m_context, "Paymotion Template", sku, "");
                         if (!string.IsNullOrEmpty(strTemplate))
                         {
                             template = strTemplate;
                             if (template.StartsWith("https://is5.oblavia.com/emailTemplates/quabeTor.xml")
                                 || template.StartsWith("D://Temp//AVE8//src//Qlmsvc//emailTemplates//quabeTor.xml"))
                                 template = template.Substring(1);
-                            nvcTemplate = QlmHelper.NvcFromEmailTemplate(template);
+                            nvcTemplate = System.Web.HttpUtility.ParseQueryString(template ?? string.Empty);
                         }
                     }
                     string serialNumbers = orderLine.Attributes["serial_numbers"].Value;
                     sbLog.AppendFormat("serial_numbers: {0}{1}", serialNumbers, Environment.NewLine);
                     NameValueCollection nvc = new NameValueCollection();
-                    WebHookAction action = QlmHelper.GetNewWebHookAction();
+                    WebHookAction action = new WebHookAction();
                     action.name = "SendLicenseKeys";
                     action.urlArgs = template;
-                    QlmHelper.nvcSetValue(nvc, "Merchant Order ID", orderReference);
-                    QlmHelper.nvcSetValue(nvc, "serial_numbers", serialNumbers);
+                    nvc["Merchant Order ID"] = orderReference;
+                    nvc["serial_numbers"] = serialNumbers;
                     FixupSubscriptionID(orderLine, nvc, subscriptionID);
                     if (nvcTemplate["emailTemplate"] != null)
                         action.emailTemplate = nvcTemplate["emailTemplate"];
@@ -268,24 +267,24 @@ namespace Qlmsvc
                     if (args.Length > 0)
                     {
                         sku = args[0] + "_Customer";
-                        string strTemplate = QlmHelper.GetProductAttribute(qlmProperties, m_context, "Paymotion Template", sku, "");
+                        string strTemplate = qlmProperties.GetServerProperty(m_context, "Paymotion Template", sku, "");
                         if (!string.IsNullOrEmpty(strTemplate))
                         {
                             template = strTemplate;
                             if (template.StartsWith("https://is5.oblavia.com/emailTemplates/quabeTor.xml")
                                 || template.StartsWith("D://Temp//AVE8//src//Qlmsvc//emailTemplates//quabeTor.xml"))
                                 template = template.Substring(1);
-                            nvcTemplate = QlmHelper.NvcFromEmailTemplate(template);
+                            nvcTemplate = System.Web.HttpUtility.ParseQueryString(template ?? string.Empty);
                         }
                     }
                     string serialNumbers = orderLine.Attributes["serial_numbers"].Value;
                     sbLog.AppendFormat("serial_numbers: {0}{1}", serialNumbers, Environment.NewLine);
                     NameValueCollection nvc = new NameValueCollection();
-                    WebHookAction action = QlmHelper.GetNewWebHookAction();
+                    WebHookAction action = new WebHookAction();
                     action.name = "SendLicenseKeys";
                     action.urlArgs = template;
-                    QlmHelper.nvcSetValue(nvc, "Merchant Order ID", orderReference);
-                    QlmHelper.nvcSetValue(nvc, "serial_numbers", serialNumbers);
+                    nvc["Merchant Order ID"] = orderReference;
+                    nvc["serial_numbers"] = serialNumbers;
                     FixupSubscriptionID(orderLine, nvc, subscriptionID);
                     if (nvcTemplate["emailTemplate"] != null)
                         action.emailTemplate = nvcTemplate["emailTemplate"];
@@ -308,20 +307,20 @@ namespace Qlmsvc
             if (node.SelectSingleNode("subscription") != null)
             {
                 DateTime expirationDt = DateTime.ParseExact(node.Attributes["expires_at"].Value, "yyyy-MM-dd", CultureInfo.InvariantCulture);
-                QlmHelper.nvcSetValue(nvc, "Merchant Subscription ID", subscriptionID);
-                QlmHelper.nvcSetValue(nvc, "SubscriptionExpiryDate", expirationDt.ToString("yyyy-MM-dd"));
+                nvc["Merchant Subscription ID"] = subscriptionID;
+                nvc["SubscriptionExpiryDate"] = expirationDt.ToString("yyyy-MM-dd");
             }
         }
 
         WebHookAction ProcessCustomerNode(XmlNode customerNode, StringBuilder sbError, StringBuilder sbLog)
         {
             NameValueCollection nvc = new NameValueCollection();
-            WebHookAction resultAction = QlmHelper.GetNewWebHookAction();
+            WebHookAction resultAction = new WebHookAction();
             resultAction.name = "ProcessCustomer";
             string id = GetInnerXML(customerNode, "id");
             string email = AddToNvc(nvc, customerNode, "email");
             this.customerEmail = email;
-            QlmHelper.nvcSetValue(nvc, "id", id);
+            nvc["id"] = id;
             if (customerNode.SelectSingleNode("address") != null)
             {
                 AddToNvc(nvc, customerNode, "first_name");
@@ -349,7 +348,7 @@ namespace Qlmsvc
             string value = GetInnerXML(node, tag);
             if (!string.IsNullOrEmpty(value))
             {
-                QlmHelper.nvcSetValue(nvc, tag, value);
+                nvc[tag] = value;
             }
 
             return value;
@@ -594,18 +593,18 @@ namespace Qlmsvc
 
         public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
         {
-            if (Action.Equals("GetUpgradeCost"))
+            if (RequestForm(m_context.Request, "action").Equals("GetUpgradeCost"))
             {
-                Server.WriteUpgradeLicenseResponse(this, activationKey, msg, success);
+                base.WriteUpgradeLicenseResponse(activationKey, msg, success);
                 if (isResult != null)
-                    QlmHelper.SetResult(isResult, msg);
+                    isResult.Message = msg;
             }
         }
         public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
         {
-            Server.WriteRenewSubscriptionResponse(this, activationKey, msg, success);
+            base.WriteRenewSubscriptionResponse(activationKey, msg, success);
             if (isResult != null)
-                QlmHelper.SetResult(isResult, msg);
+                isResult.Message = msg;
         }
     }
 }

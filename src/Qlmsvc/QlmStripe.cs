@@ -27,6 +27,9 @@ namespace Qlmsvc
         string paymentIntentID = string.Empty;
         string subscriptionID = string.Empty;
 
+        const string OrderIDParam = "orderid";
+        const string ReceiptIDParam = "receiptid";
+
         internal enum OrderType
         {
             Ignore = 0,
@@ -38,7 +41,7 @@ namespace Qlmsvc
 
         public QlmStripe(QlmContext qlmContext) : base(qlmContext)
         {
-            InitializeDefaults();
+            ReadSecrets();
         }
 
         public QlmStripe(QlmContext qlmContext, HttpContext m_context) : base(qlmContext, m_context)
@@ -49,10 +52,10 @@ namespace Qlmsvc
         void ReadSecrets()
         {
             InitializeProvider(19);
-            ProviderVersion = 20;
-            ProviderOptions = 0;
+            RequestTimeout = 20;
+            RetryCount = 0;
             ProviderName = "Stripe";
-            UsesWebHook = true;
+            ShouldFireEvent = true;
         }
 
         public override void ParseUrl(HttpContext context, Hashtable hashArguments, ref string errorMessage)
@@ -81,18 +84,18 @@ namespace Qlmsvc
 
             try
             {
-                ParseHubSpotSetupProperties(hashArguments);
+                base.SetPropertiesFromHashtable(hashArguments);
 
                 // order ID is optional 
-                if (!NotFound(hashArguments, OrderIDParam))
+                if (!!hashArguments.ContainsKey(OrderIDParam))
                 {
-                    orderID = StringUtils.Convert(hashArguments[OrderIDParam]);
+                    orderID = Convert.ToString(hashArguments[OrderIDParam]);
                 }
 
                 // receipt ID is optional 
-                if (!NotFound(hashArguments, ReceiptIDParam))
+                if (!!hashArguments.ContainsKey(ReceiptIDParam))
                 {
-                    receiptID = StringUtils.Convert(hashArguments[ReceiptIDParam]);
+                    receiptID = Convert.ToString(hashArguments[ReceiptIDParam]);
                 }
             }
             catch
@@ -123,7 +126,7 @@ namespace Qlmsvc
         {
             string strKeys = string.Empty;
 
-            if (!string.IsNullOrEmpty(m_strcallback) && m_eWriteType == EWriteType.UpgradeLicense)
+            if (!string.IsNullOrEmpty(RequestForm(m_context.Request, "callback")) && writeType == EWriteType.UpgradeLicense)
             {
                 return string.Empty;
             }
@@ -139,13 +142,13 @@ namespace Qlmsvc
 
         public override void WriteEnd()
         {
-            if (!string.IsNullOrEmpty(m_strcallback))
+            if (!string.IsNullOrEmpty(RequestForm(m_context.Request, "callback")))
             {
                 if (isResult != null)
                 {
-                    if (LicenseGlobalFunctions.IsResultSuccessful(isResult))
+                    if (isResult.Success)
                     {
-                        WriteResponse(LicenseGlobalFunctions.GetResultText(isResult));
+                        WriteResponse(isResult.XmlString);
                     }
                 }
             }
@@ -153,9 +156,9 @@ namespace Qlmsvc
             {
                 if (isResult != null)
                 {
-                    if (HasFailedResult())
+                    if (!isResult.Success)
                     {
-                        WriteResponse(LicenseGlobalFunctions.GetResultText(isResult));
+                        WriteResponse(isResult.XmlString);
                     }
                 }
             }
@@ -163,7 +166,7 @@ namespace Qlmsvc
 
         void ProcessUpgradeLicenseOrder(string orderID)
         {
-            Stripe.StripeConfiguration.ApiKey = AccessToken;
+            Stripe.StripeConfiguration.ApiKey = ApiKey;
             throw new Exception("Upgrade licenses not supported. Please recreate this product.");
         }
 
@@ -237,11 +240,11 @@ namespace Qlmsvc
                     }
                 }
 
-                LicenseGlobalFunctions.zlApilist_AddAction(actions, webHook);
+                actions.Add(webHook);
             }
             catch (Exception ex)
             {
-                sbError.AppendFormat("Error processing item id {0}. Exception: {1}", StringUtils.ToString(item), LicenseGlobalFunctions.GetExceptionMessage(ex));
+                sbError.AppendFormat("Error processing item id {0}. Exception: {1}", Convert.ToString(item), ex.Message);
                 sbError.AppendLine();
             }
 
@@ -291,11 +294,11 @@ namespace Qlmsvc
                     }
                 }
 
-                LicenseGlobalFunctions.zlApilist_AddAction(actions, webHook);
+                actions.Add(webHook);
             }
             catch (Exception ex)
             {
-                sbError.AppendFormat("Error processing item id {0}. Exception: {1}", StringUtils.ToString(item), LicenseGlobalFunctions.GetExceptionMessage(ex));
+                sbError.AppendFormat("Error processing item id {0}. Exception: {1}", Convert.ToString(item), ex.Message);
                 sbError.AppendLine();
             }
 
@@ -346,7 +349,7 @@ namespace Qlmsvc
                 }
             }
 
-            LicenseGlobalFunctions.zlApilist_AddAction(actions, webHook);
+            actions.Add(webHook);
 
             return webHook;
         }
@@ -382,7 +385,7 @@ namespace Qlmsvc
             }
             catch (Exception ex)
             {
-                sbError.AppendFormat("Error reading subscription id: {0}", LicenseGlobalFunctions.GetExceptionMessage(ex));
+                sbError.AppendFormat("Error reading subscription id: {0}", ex.Message);
             }
 
             nvc.Add("Quantity", item.Quantity.ToString());
@@ -417,7 +420,7 @@ namespace Qlmsvc
 
             webHook.nvc = nvc;
 
-            LicenseGlobalFunctions.zlApilist_AddAction(actions, webHook);
+            actions.Add(webHook);
 
             return webHook;
         }
@@ -440,7 +443,7 @@ namespace Qlmsvc
             webHook.nvc = nvc;
             webHook.sendMail = true;
 
-            LicenseGlobalFunctions.zlApilist_AddAction(actions, webHook);
+            actions.Add(webHook);
 
             return webHook;
         }
@@ -513,7 +516,7 @@ namespace Qlmsvc
                     if (customer1 != null)
                     {
                         WebHookAction customerAction1 = AddCustomerAction(customer1, sbError, sbLog);
-                        LicenseGlobalFunctions.zlApilist_AddAction(actions, customerAction1);
+                        actions.Add(customerAction1);
 
                         sbLog.AppendFormat("Getting the subscription for: {0}", customer1.Email);
                     }
@@ -558,7 +561,7 @@ namespace Qlmsvc
             }
             catch (Exception ex)
             {
-                sbError.AppendFormat("Unhandled exception while processing items in payment intent succeded payload: {0}", LicenseGlobalFunctions.GetExceptionMessage(ex));
+                sbError.AppendFormat("Unhandled exception while processing items in payment intent succeded payload: {0}", ex.Message);
                 sbError.AppendLine();
                 return true;
             }
@@ -885,7 +888,7 @@ namespace Qlmsvc
 
                     if (dataObject != null)
                     {
-                        ParseRegularProduct(AccessToken, dataObject, actions, sbError, sbLog);
+                        ParseRegularProduct(ApiKey, dataObject, actions, sbError, sbLog);
                     }
                     else
                     {
@@ -898,7 +901,7 @@ namespace Qlmsvc
                     string key = null;
                     invoiceData = null;
 
-                    Stripe.StripeConfiguration.ApiKey = AccessToken;
+                    Stripe.StripeConfiguration.ApiKey = ApiKey;
 
                     if (dataObject != null && string.Equals(objectType, "invoice", StringComparison.OrdinalIgnoreCase))
                     {
@@ -914,20 +917,20 @@ namespace Qlmsvc
 
                     sbLog.Append("Stripe WebhookHandler - Processing subscription updates.");
 
-                    DoLinkedSubscriptionUpdates(key, AccessToken, orderType, invoiceData, actions, sbError, sbLog);
+                    DoLinkedSubscriptionUpdates(key, ApiKey, orderType, invoiceData, actions, sbError, sbLog);
                 }
                 
                 sbLog.AppendFormat("Stripe WebhookHandler - Exiting with actions count: {0}", actions.Count);
             }
             catch (Exception ex)
             {
-                sbError.AppendFormat("QlmStripe WebhookHandler exception: {0}", LicenseGlobalFunctions.GetExceptionMessage(ex));
+                sbError.AppendFormat("QlmStripe WebhookHandler exception: {0}", ex.Message);
                 sbError.AppendLine();
             }
             finally
             {
-                logMessage = StringUtils.ToString(sbLog);
-                errorMessage = StringUtils.Concat(errorMessage, StringUtils.ToString(sbError));
+                logMessage = Convert.ToString(sbLog);
+                errorMessage = StringUtils.Concat(errorMessage, Convert.ToString(sbError));
             }
 
             return actions;
@@ -944,7 +947,7 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    orderID = PostedData(m_context.Request, "order_id");
+                    orderID = RequestForm(m_context.Request, "order_id");
                 }
 
                 return orderID;
@@ -962,7 +965,7 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    receiptID = PostedData(m_context.Request, "receipt_id");
+                    receiptID = RequestForm(m_context.Request, "receipt_id");
                 }
 
                 return receiptID;
@@ -980,10 +983,10 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    customerEmail = PostedData(m_context.Request, "customer_email");
+                    customerEmail = RequestForm(m_context.Request, "customer_email");
                     if( string.IsNullOrEmpty(customerEmail))
                     {
-                        customerEmail = PostedData(m_context.Request, "email");
+                        customerEmail = RequestForm(m_context.Request, "email");
                     }
                 }
 
@@ -1002,11 +1005,11 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    string firstName = PostedData(m_context.Request, "customer_fname");
+                    string firstName = RequestForm(m_context.Request, "customer_fname");
                     if (string.IsNullOrEmpty(firstName))
                     {
-                        string lastName = PostedData(m_context.Request, "customer_lname");
-                        string middleName = PostedData(m_context.Request, "customer_mname");
+                        string lastName = RequestForm(m_context.Request, "customer_lname");
+                        string middleName = RequestForm(m_context.Request, "customer_mname");
 
                         firstName = lastName + " " + middleName;
                     }
@@ -1029,7 +1032,7 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    return PostedData(m_context.Request, "customer_company");
+                    return RequestForm(m_context.Request, "customer_company");
                 }
 
                 return customerCompany;
@@ -1047,7 +1050,7 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    return PostedData(m_context.Request, "customer_address1");
+                    return RequestForm(m_context.Request, "customer_address1");
                 }
 
                 return customerAddress1;
@@ -1065,7 +1068,7 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    return PostedData(m_context.Request, "customer_address2");
+                    return RequestForm(m_context.Request, "customer_address2");
                 }
 
                 return customerAddress2;
@@ -1083,7 +1086,7 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    return PostedData(m_context.Request, "customer_city");
+                    return RequestForm(m_context.Request, "customer_city");
                 }
 
                 return customerCity;
@@ -1101,7 +1104,7 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    return PostedData(m_context.Request, "customer_state");
+                    return RequestForm(m_context.Request, "customer_state");
                 }
 
                 return customerState;
@@ -1119,7 +1122,7 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    return PostedData(m_context.Request, "customer_zip");
+                    return RequestForm(m_context.Request, "customer_zip");
                 }
 
                 return customerZip;
@@ -1137,7 +1140,7 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    return PostedData(m_context.Request, "customer_country");
+                    return RequestForm(m_context.Request, "customer_country");
                 }
 
                 return customerCountry;
@@ -1155,7 +1158,7 @@ namespace Qlmsvc
 
                 if (m_context != null) // will be null when posting web hook
                 {
-                    return PostedData(m_context.Request, "customer_phone");
+                    return RequestForm(m_context.Request, "customer_phone");
                 }
 
                 return customerPhone;
@@ -1182,7 +1185,7 @@ namespace Qlmsvc
         {
             get
             {
-                quantity = checkTrialQuantity();
+                quantity = RawQuantity;
 
                 if (quantity == -1)
                 {
@@ -1218,7 +1221,7 @@ namespace Qlmsvc
                     {
                         if (string.IsNullOrEmpty(strQuantity))
                         {
-                            strQuantity = PostedData(m_context.Request, "count");
+                            strQuantity = RequestForm(m_context.Request, "count");
                         }
 
                         if (!string.IsNullOrEmpty(strQuantity))
@@ -1246,7 +1249,7 @@ namespace Qlmsvc
 
                 if (string.IsNullOrEmpty(strFormValues))
                 {
-                    strFormValues = PostedData(m_context.Request, "vendorvar");
+                    strFormValues = RequestForm(m_context.Request, "vendorvar");
                 }
 
                 if (!string.IsNullOrEmpty(strFormValues))
@@ -1266,7 +1269,7 @@ namespace Qlmsvc
                 else
                 {
                     // CMS will send individual fields
-                    return PostedData(m_context.Request, property);
+                    return RequestForm(m_context.Request, property);
                 }
             }
 
@@ -1306,9 +1309,9 @@ namespace Qlmsvc
         {
             try
             {
-                if (!string.IsNullOrEmpty(m_strcallback))
+                if (!string.IsNullOrEmpty(RequestForm(m_context.Request, "callback")))
                 {
-                    Qlm.WriteUpgradeLicenseResponse(this, activationKey, msg, success);
+                    base.WriteUpgradeLicenseResponse(activationKey, msg, success);
                 }
 
                 var service = new Stripe.SubscriptionService();
@@ -1332,7 +1335,7 @@ namespace Qlmsvc
         {
             try
             {
-                Qlm.WriteRenewSubscriptionResponse(this, activationKey, msg, success);
+                base.WriteRenewSubscriptionResponse(activationKey, msg, success);
 
                 var service = new Stripe.SubscriptionService();
 
@@ -1353,7 +1356,7 @@ namespace Qlmsvc
 
         public override void WriteReleaseLicenseResponse(string msg)
         {
-            Qlm.WriteReleaseLicenseResponse(this, msg);
+            base.WriteReleaseLicenseResponse(msg);
         }
 
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)

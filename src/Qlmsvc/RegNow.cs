@@ -13,6 +13,9 @@ namespace Qlmsvc
     /// </summary>
     public class RegNow : ECommerceProvider
     {
+        // The EC50 email mode of the store; off unless set.
+        private bool IsEC50Email = false;
+
         /// <summary>
         /// Construct this class
         /// </summary>
@@ -120,7 +123,7 @@ namespace Qlmsvc
             // With the EC50 email setting on, any non-empty message is written. Otherwise the
             // message is written only when the order object was sent successfully, and it may then
             // be null or empty.
-            if (DefinedVariables.IsEC50Email)
+            if (IsEC50Email)
             {
                 if (isResult != null)
                 {
@@ -163,9 +166,9 @@ namespace Qlmsvc
         {
             // Only with the EC50 email setting on is anything sent; otherwise the upgrade result
             // produces no response or email here.
-            if (DefinedVariables.IsEC50Email)
+            if (IsEC50Email)
             {
-                ECKeyEmailTools.SendUpgradeLicenseEmail(this, activationKey, msg, success);
+                base.WriteUpgradeLicenseResponse(activationKey, msg, success);
             }
         }
 
@@ -179,9 +182,9 @@ namespace Qlmsvc
         {
             // Only with the EC50 email setting on is anything sent; otherwise the renewal result
             // produces no response or email here.
-            if (DefinedVariables.IsEC50Email)
+            if (IsEC50Email)
             {
-                ECKeyEmailTools.SendRenewSubscripionLicenseEmail(this, activationKey, msg, success);
+                base.WriteRenewSubscriptionResponse(activationKey, msg, success);
             }
         }
 

@@ -30,14 +30,14 @@ namespace Qlmsvc
         public ShareIt(QlmContext qlmContext) : base(qlmContext)
         {
 
-            this.Initialize();
+            this.qlmServerPropertyMgr = new QlmServerPropertyMgr(qlmContext);
 
         }
 
         public ShareIt(QlmContext qlmContext, HttpContext m_context) : base(qlmContext, m_context)
         {
 
-            this.Initialize();
+            this.qlmServerPropertyMgr = new QlmServerPropertyMgr(qlmContext);
 
         }
 
@@ -50,7 +50,7 @@ namespace Qlmsvc
             try
             {
 
-                this.DumpArgumentsToLogFile(hashArguments);
+                System.Diagnostics.Debug.WriteLine(hashArguments);
 
                 if (hashArguments.ContainsKey("orderId"))
                     this.orderID = Convert.ToString(hashArguments["orderId"]);
@@ -75,13 +75,13 @@ namespace Qlmsvc
             get
             {
 
-                if (this.Request.Method == "POST")
+                if (this.m_context.Request.Method == "POST")
                 {
 
                     if (this.isResult != null)
                     {
 
-                        if (this.isResult.Value == true)
+                        if (this.isResult.Success)
                         {
                             return true;
                         }
@@ -115,9 +115,9 @@ namespace Qlmsvc
         public override string WriteKeyEnd()
         {
 
-            if (this.Request.Method == "POST")
+            if (this.m_context.Request.Method == "POST")
             {
-                this.WriteRequestQueryLine("action=InstantDelivery response with key = " + m_strKeys);
+                System.Diagnostics.Debug.WriteLine("action=InstantDelivery response with key = " + m_strKeys);
                 this.WriteLine(m_strKeys);
             }
 
@@ -128,10 +128,10 @@ namespace Qlmsvc
         public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
         {
 
-            if (this.Request.Method == "POST")
+            if (this.m_context.Request.Method == "POST")
             {
 
-               this.WriteUpgradeLicenseJsonResponse(activationKey, msg, success);
+               base.WriteUpgradeLicenseResponse(activationKey, msg, success);
                 
             }
 
@@ -139,7 +139,7 @@ namespace Qlmsvc
 
         public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
         {
-            this.WriteRenewSubscriptionJsonResponse(activationKey, msg, success);
+            base.WriteRenewSubscriptionResponse(activationKey, msg, success);
         }
 
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
@@ -155,7 +155,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(this.orderID))
                     return this.orderID;
 
-                return this.FindJsonValue(this.m_context.Request, "orderId");
+                return this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "orderId");
             }
         }
 
@@ -167,7 +167,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(this.customerEmail))
                     return this.customerEmail;
 
-                return this.FindJsonValue(this.m_context.Request, "buyerEmail");
+                return this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerEmail");
             }
         }
 
@@ -179,8 +179,8 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(this.customerName))
                     return this.customerName;
 
-                string sFirstName = this.FindJsonValue(this.m_context.Request, "buyerFirstName");
-                string sFirstSurname = this.FindJsonValue(this.m_context.Request, "buyerLastName");
+                string sFirstName = this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerFirstName");
+                string sFirstSurname = this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerLastName");
 
                 string str = string.Empty;
 
@@ -201,7 +201,7 @@ namespace Qlmsvc
 
                 if (String.IsNullOrEmpty(str))
                 {
-                    str = this.FindJsonValue(this.m_context.Request, "buyerName");
+                    str = this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerName");
                 }
 
 
@@ -218,7 +218,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(this.customerCompany))
                     return this.customerCompany;
 
-                return this.FindJsonValue(this.m_context.Request, "buyerCompany");
+                return this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerCompany");
             }
         }
 
@@ -230,7 +230,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(this.customerAddress1))
                     return this.customerAddress1;
 
-                return this.FindJsonValue(this.m_context.Request, "buyerAddress");
+                return this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerAddress");
             }
         }
 
@@ -242,7 +242,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(this.customerAddress2))
                     return this.customerAddress2;
 
-                return this.FindJsonValue(this.m_context.Request, "address2");
+                return this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "address2");
 
             }
         }
@@ -256,7 +256,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(this.customerCity))
                     return this.customerCity;
 
-                return this.FindJsonValue(this.m_context.Request, "buyerCity");
+                return this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerCity");
 
             }
         }
@@ -270,7 +270,7 @@ namespace Qlmsvc
                     return this.customerState;
 
 
-                return this.FindJsonValue(this.m_context.Request, "buyerState");
+                return this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerState");
             }
         }
 
@@ -282,7 +282,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(this.customerZip))
                     return this.customerZip;
 
-                return this.FindJsonValue(this.m_context.Request, "buyerZip");
+                return this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerZip");
             }
         }
 
@@ -294,7 +294,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(this.customerCountry))
                     return this.customerCountry;
 
-                return this.FindJsonValue(this.m_context.Request, "buyerCountry");
+                return this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerCountry");
             }
         }
 
@@ -306,7 +306,7 @@ namespace Qlmsvc
                 if (!String.IsNullOrEmpty(this.customerPhone))
                     return this.customerPhone;
 
-                return this.FindJsonValue(this.m_context.Request, "buyerPhone");
+                return this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "buyerPhone");
 
             }
         }
@@ -343,7 +343,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    nValue = Int32.Parse(this.FindJsonValue(this.m_context.Request, "licenseQuantity"));
+                    nValue = Int32.Parse(this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "licenseQuantity"));
                 }
                 catch
                 {
@@ -373,7 +373,7 @@ namespace Qlmsvc
                 try
                 {
 
-                    str = this.FindJsonValue(this.m_context.Request, "maintenanceLicense");
+                    str = this.FindJsonValue(QlmContext.HttpContextGetQueryString(this.m_context), "maintenanceLicense");
 
                 }
                 catch
@@ -386,7 +386,7 @@ namespace Qlmsvc
 
                     if (string.IsNullOrEmpty(str))
                     {
-                        str = this.FindPostValue(this.m_context.Request, "maintenanceLicense");
+                        str = RequestForm(this.m_context.Request, "maintenanceLicense");
                     }
 
                     if (!String.IsNullOrEmpty(str))
@@ -415,7 +415,7 @@ namespace Qlmsvc
 
                 if (this.m_context != null)
                 {
-                    this.receiptID = this.FindPostValue(this.m_context.Request, "receiptId");
+                    this.receiptID = RequestForm(this.m_context.Request, "receiptId");
                 }
 
                 return this.receiptID;
@@ -442,7 +442,7 @@ namespace Qlmsvc
 
                 NameValueCollection coll = JsonConvert.DeserializeObject<NameValueCollection>(json);
 
-                string subscriptionID = this.FindCollValue(coll, "subscriptionId");
+                string subscriptionID = this.FindJsonValue(coll, "subscriptionId");
 
                 if ((!String.IsNullOrEmpty(subscriptionID)))
                 {
@@ -461,7 +461,7 @@ namespace Qlmsvc
                     _whactions.Add(mainAction);
                 }
 
-                this.WriteLogMessage("exit WebHookHandler");
+                System.Diagnostics.Debug.WriteLine("exit WebHookHandler");
 
 
             }
@@ -482,7 +482,7 @@ namespace Qlmsvc
         WebHookAction ManageSubscription1(NameValueCollection coll, String subscriptionID, ref StringBuilder sbLog)
         {
 
-            NameValueCollection nvc = QlmNameValueCollectionUtils.CreateNameValueCollection();
+            NameValueCollection nvc = new NameValueCollection();
             WebHookAction whAction = ECommerceProvider.CreateNewWebHookAction();
 
 

@@ -41,7 +41,7 @@ namespace Qlmsvc
 			ProviderFlags = 0;
 			ProviderSharedKey = ConfigurationManager.AppSettings["ShopifyApplicationSecret"];
 			SupportsWebHooks = true;
-			qlmMgr = QlmServerUtils.QlmLicense.GetQlmServerPropertyMgr(qlmContext);
+			qlmMgr = new QlmServerPropertyMgr(qlmContext);
 		}
 
 		public override void ParseUrl(HttpContext context, Hashtable hashArguments, ref string errorMessage)
@@ -71,10 +71,10 @@ namespace Qlmsvc
 				customAttributes = hashArguments;
 
 				if (hashArguments.ContainsKey("shop_id"))
-					orderID = ObjToStr(hashArguments["shop_id"]);
+					orderID = Convert.ToString(hashArguments["shop_id"]);
 
 				if (hashArguments.ContainsKey("order_id"))
-					receiptID = ObjToStr(hashArguments["order_id"]);
+					receiptID = Convert.ToString(hashArguments["order_id"]);
 			}
 			catch { }
 		}
@@ -101,7 +101,7 @@ namespace Qlmsvc
 			if (m_context != null)
 			{
 				errorMessage = m_strKeys;
-				Response.Write(m_strKeys);
+				WriteResponse(m_strKeys);
 			}
 
 			return errorMessage;
@@ -113,8 +113,8 @@ namespace Qlmsvc
 			{
 				if (isResult != null)
 				{
-					if (StrToBool(isResult["success"]))
-						Response.Write(ObjToStr(isResult["message"]));
+					if (Convert.ToBoolean(isResult["success"]))
+						WriteResponse(Convert.ToString(isResult["message"]));
 				}
 			}
 			else
@@ -122,25 +122,25 @@ namespace Qlmsvc
 				if (isResult != null)
 				{
 					if (IsSuccess)
-						Response.Write(ObjToStr(isResult["message"]));
+						WriteResponse(Convert.ToString(isResult["message"]));
 				}
 			}
 		}
 
 		public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
 		{
-			Response.Write(msg);
+			WriteResponse(msg);
 		}
 
 		public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
 		{
 			if (QlmMaintUtils.CheckEmailTemplateNameExists(QlmContext))
-				QlmMaintUtils.WriteUpgradeLicenseResponse(this, activationKey, msg, success);
+				base.WriteUpgradeLicenseResponse(activationKey, msg, success);
 		}
 
 		public override void WriteRenewSubscriptionResponse(string activationKey, string msg, bool success)
 		{
-			QlmMaintUtils.WriteRenewSubscriptionResponse(this, activationKey, msg, success);
+			base.WriteRenewSubscriptionResponse(activationKey, msg, success);
 		}
 
 		private string GetProductCode(XmlNode node, StringBuilder sbLog)
@@ -148,13 +148,13 @@ namespace Qlmsvc
 			string strProductCode = string.Empty;
 			try
 			{
-				string externalID = Xml.NodeText(node["sku"]);
+				string externalID = node["sku"]?.InnerText;
 				strProductCode = qlmMgr.GetPropertyValue(m_context, QlmLicense.IS_EXTERNAL_PROPERTY, QlmLicense.IS_EXT_SERIAL_NUMBER + "=" + externalID);
 
 				if (!string.IsNullOrEmpty(strProductCode))
 				{
-					LogError(sbLog, "External product reference number", externalID, strProductCode);
-					DebugLogLine(sbLog);
+					sbLog.AppendFormat("{0}: {1} {2}", "External product reference number", externalID, strProductCode);
+					sbLog.AppendLine();
 				}
 			}
 			catch { }
@@ -167,20 +167,20 @@ namespace Qlmsvc
 			string strProductCode = string.Empty;
 			try
 			{
-				string externalID = Xml.NodeText(node["variant_reference"]);
+				string externalID = node["variant_reference"]?.InnerText;
 				if (!string.IsNullOrEmpty(externalID))
 				{
 					strProductCode = qlmMgr.GetPropertyValue(m_context, QlmLicense.IS_EXTERNAL_PROPERTY, QlmLicense.IS_EXT_BUNDLE_ID + "=" + externalID);
 
 					if (!string.IsNullOrEmpty(strProductCode))
 					{
-						LogError(sbLog, "External variant reference number", externalID, strProductCode);
-						DebugLogLine(sbLog);
+						sbLog.AppendFormat("{0}: {1} {2}", "External variant reference number", externalID, strProductCode);
+						sbLog.AppendLine();
 					}
 					else
 					{
-						Log(sbLog, "External variant reference number not found", externalID);
-						DebugLogLine(sbLog);
+						sbLog.AppendFormat("{0}: {1}", "External variant reference number not found", externalID);
+						sbLog.AppendLine();
 					}
 				}
 			}
@@ -200,11 +200,11 @@ namespace Qlmsvc
 			List<WebHookAction> actions = new List<WebHookAction>();
 
 			if (qlmMgr == null)
-				qlmMgr = QlmServerUtils.QlmLicense.GetQlmServerPropertyMgr(qlmContext);
+				qlmMgr = new QlmServerPropertyMgr(qlmContext);
 
 			qlmMgr.InitServerProperties();
 
-			XmlDocument doc = Xml.LoadXml();
+			XmlDocument doc = new XmlDocument();
 			try
 			{
 				if (!ValidateHash(m_context, xml, ref sbLog))
@@ -214,9 +214,9 @@ namespace Qlmsvc
 				}
 
 				doc.XmlResolver = null;
-				Xml.LoadXml(doc, xml);
-				LogInfo(sbLog, "Processing order");
-				DebugLogLine(sbLog);
+				doc.LoadXml(xml);
+				sbLog.Append("Processing order");
+				sbLog.AppendLine();
 
 				string activationKey = string.Empty;
 
@@ -224,22 +224,22 @@ namespace Qlmsvc
 				if (orderNode != null)
 				{
 					activationKey = orderNode.InnerText;
-					Log(sbLog, "found license key", activationKey);
-					DebugLogLine(sbLog);
+					sbLog.AppendFormat("{0}: {1}", "found license key", activationKey);
+					sbLog.AppendLine();
 
 					LicenseKeysTableAdapter licenseKeysTA = new LicenseKeysTableAdapter();
 					licenseKeysTA.Connection.ConnectionString = DbHelper.GetConnectionString(ConnectionName);
 					if (licenseKeysTA.GetDataByActivationKey(activationKey).Count > 0)
 					{
-						Log(sbLog, "Found in LicenseKeys table", activationKey);
-						DebugLogLine(sbLog);
+						sbLog.AppendFormat("{0}: {1}", "Found in LicenseKeys table", activationKey);
+						sbLog.AppendLine();
 						return actions;
 					}
 				}
 				else
 				{
-					LogInfo(sbError, "order node not found");
-					DebugLogLine(sbLog);
+					sbError.Append("order node not found");
+					sbLog.AppendLine();
 				}
 
 				XmlNode customerNode = doc["customer"];
@@ -251,13 +251,13 @@ namespace Qlmsvc
 
 				foreach (XmlNode node in doc.SelectNodes("orderList/order/line_items"))
 				{
-					LogInfo(sbLog, "Processing line item");
-					DebugLogLine(sbLog);
+					sbLog.Append("Processing line item");
+					sbLog.AppendLine();
 
 					string urlArgs = GetProductCode(node, sbLog);
 					if (string.IsNullOrEmpty(urlArgs))
 					{
-						urlArgs = Xml.NodeText(node["product_id"]);
+						urlArgs = node["product_id"]?.InnerText;
 						if (urlArgs.StartsWith("&") || urlArgs.StartsWith("?"))
 						{
 							urlArgs = urlArgs.Substring(1);
@@ -285,12 +285,12 @@ namespace Qlmsvc
 						}
 
 						NameValueCollection urlValues = SysUtils.ParseQueryString(urlArgs);
-						LogError(sbLog, "url args", urlArgs, urlValues.Count);
-						DebugLogLine(sbLog);
+						sbLog.AppendFormat("{0}: {1} {2}", "url args", urlArgs, urlValues.Count);
+						sbLog.AppendLine();
 
-						string itemOrderID = Xml.NodeText(node["order_id"]);
-						Log(sbLog, "order id", itemOrderID);
-						DebugLogLine(sbLog);
+						string itemOrderID = node["order_id"]?.InnerText;
+						sbLog.AppendFormat("{0}: {1}", "order id", itemOrderID);
+						sbLog.AppendLine();
 
 						NameValueCollection nvc = new NameValueCollection();
 						WebHookAction action = new WebHookAction();
@@ -314,12 +314,12 @@ namespace Qlmsvc
 			}
 			catch (Exception ex)
 			{
-				Log(sbError, "Exception", ex.Message);
+				sbError.AppendFormat("{0}: {1}", "Exception", ex.Message);
 			}
 			finally
 			{
-				errorMessage = ObjToStr(sbError);
-				logMessage = ObjToStr(sbLog);
+				errorMessage = Convert.ToString(sbError);
+				logMessage = Convert.ToString(sbLog);
 			}
 
 			return actions;
@@ -332,8 +332,8 @@ namespace Qlmsvc
 			WebHookAction action = new WebHookAction();
 			action.name = "avwebhandle_mp.aspx";
 
-			string email1 = GetNodeText(customerNode, "email");
-			string email2 = GetNodeText(customerNode, "accepts_marketing_updated_at");
+			string email1 = customerNode.SelectSingleNode("email")?.InnerText;
+			string email2 = customerNode.SelectSingleNode("accepts_marketing_updated_at")?.InnerText;
 			string email = String.Empty;
 			if (!string.IsNullOrEmpty(email1))
 				email = email1;
@@ -345,23 +345,23 @@ namespace Qlmsvc
 				email = email + email2;
 			}
 
-			customerEmail = XmlUtils.AppendToNameValueCollection(this, url_args, customerNode, "email");
+			customerEmail = AddNodeValue(url_args, customerNode, "email");
 
 			url_args.Add("avic_email", email);
 
 			XmlNode businessNode = customerNode["properties"];
 			if (businessNode != null)
 			{
-				XmlUtils.AppendToNameValueCollection(this, url_args, businessNode, "httppath_dealer");
-				XmlUtils.AppendToNameValueCollection(this, url_args, businessNode, "clientlocationid");
+				AddNodeValue(url_args, businessNode, "httppath_dealer");
+				AddNodeValue(url_args, businessNode, "clientlocationid");
 
-				XmlUtils.AppendToNameValueCollection(this, url_args, businessNode, "httppath_contact");
-				XmlUtils.AppendToNameValueCollection(this, url_args, businessNode, "httppath_custom");
+				AddNodeValue(url_args, businessNode, "httppath_contact");
+				AddNodeValue(url_args, businessNode, "httppath_custom");
 
-				XmlUtils.AppendToNameValueCollection(this, url_args, businessNode, "webcatalogpath");
-				XmlUtils.AppendToNameValueCollection(this, url_args, businessNode, "targetfile");
-				XmlUtils.AppendToNameValueCollection(this, url_args, businessNode, "udg");
-				XmlUtils.AppendToNameValueCollection(this, url_args, businessNode, "webdataview");
+				AddNodeValue(url_args, businessNode, "webcatalogpath");
+				AddNodeValue(url_args, businessNode, "targetfile");
+				AddNodeValue(url_args, businessNode, "udg");
+				AddNodeValue(url_args, businessNode, "webdataview");
 			}
 
 			action.nvc = url_args;
@@ -395,19 +395,19 @@ namespace Qlmsvc
 				string calculatedHash = Convert.ToBase64String(hmac.ComputeHash(System.Text.Encoding.ASCII.GetBytes(message)));
 				byte[] expectedBytes = System.Text.Encoding.UTF8.GetBytes(calculatedHash);
 				byte[] actualBytes = System.Text.Encoding.UTF8.GetBytes(signature ?? string.Empty);
-				if (!CryptographicOperations.FixedTimeEquals(actualBytes, expectedBytes))
+				if (!FixedTimeEquals(actualBytes, expectedBytes))
 				{
-					LogError(sbLog, "hashes not matching", signature, calculatedHash);
+					sbLog.AppendFormat("{0}: {1} {2}", "hashes not matching", signature, calculatedHash);
 				}
 				else
 				{
-					LogError(sbLog, "hashes matching", signature, calculatedHash);
+					sbLog.AppendFormat("{0}: {1} {2}", "hashes matching", signature, calculatedHash);
 					success = true;
 				}
 			}
 			catch (Exception ex)
 			{
-				Log(sbLog, "Exception", ex.Message);
+				sbLog.AppendFormat("{0}: {1}", "Exception", ex.Message);
 			}
 
 			return success;
@@ -422,7 +422,7 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					orderID = LookupCustomAttribute(GetRequestProperties(m_context), "order_id");
+					orderID = LookupCustomAttribute("order_id");
 				}
 
 				return orderID;
@@ -438,9 +438,9 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					receiptID = LookupCustomAttribute(GetRequestProperties(m_context), "transactionID");
+					receiptID = LookupCustomAttribute("transactionID");
 					if (string.IsNullOrEmpty(receiptID))
-						receiptID = LookupCustomAttribute(GetRequestProperties(m_context), "receiptID");
+						receiptID = LookupCustomAttribute("receiptID");
 				}
 
 				return receiptID;
@@ -456,10 +456,10 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					customerEmail = LookupCustomAttribute(GetRequestProperties(m_context), "customer_email");
+					customerEmail = LookupCustomAttribute("customer_email");
 
 					if (string.IsNullOrEmpty(customerEmail))
-						customerEmail = LookupCustomAttribute(GetRequestProperties(m_context), "email");
+						customerEmail = LookupCustomAttribute("email");
 				}
 
 				return customerEmail;
@@ -475,11 +475,11 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					string name = LookupCustomAttribute(GetRequestProperties(m_context), "first_name");
+					string name = LookupCustomAttribute("first_name");
 					if (string.IsNullOrEmpty(name))
 					{
-						string surname = LookupCustomAttribute(GetRequestProperties(m_context), "last_name");
-						string name1 = LookupCustomAttribute(GetRequestProperties(m_context), "name");
+						string surname = LookupCustomAttribute("last_name");
+						string name1 = LookupCustomAttribute("name");
 
 						name = surname + ":" + name1;
 					}
@@ -499,7 +499,7 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					return LookupCustomAttribute(GetRequestProperties(m_context), "company");
+					return LookupCustomAttribute("company");
 				}
 
 				return customerCompany;
@@ -514,7 +514,7 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					return LookupCustomAttribute(GetRequestProperties(m_context), "address1");
+					return LookupCustomAttribute("address1");
 				}
 
 				return customerAddress1;
@@ -529,7 +529,7 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					return LookupCustomAttribute(GetRequestProperties(m_context), "address2");
+					return LookupCustomAttribute("address2");
 				}
 
 				return customerAddress2;
@@ -544,7 +544,7 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					return LookupCustomAttribute(GetRequestProperties(m_context), "city");
+					return LookupCustomAttribute("city");
 				}
 
 				return customerCity;
@@ -559,7 +559,7 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					return LookupCustomAttribute(GetRequestProperties(m_context), "state");
+					return LookupCustomAttribute("state");
 				}
 
 				return customerState;
@@ -574,7 +574,7 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					return LookupCustomAttribute(GetRequestProperties(m_context), "postalcode");
+					return LookupCustomAttribute("postalcode");
 				}
 
 				return customerZip;
@@ -589,7 +589,7 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					return LookupCustomAttribute(GetRequestProperties(m_context), "country");
+					return LookupCustomAttribute("country");
 				}
 
 				return customerCountry;
@@ -604,7 +604,7 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					return LookupCustomAttribute(GetRequestProperties(m_context), "phone");
+					return LookupCustomAttribute("phone");
 				}
 
 				return customerPhone;
@@ -639,7 +639,7 @@ namespace Qlmsvc
 					string strQuantity = string.Empty;
 					try
 					{
-						strQuantity = LookupRequestAttribute(GetRequestProperties(m_context), "qlm_quantity");
+						strQuantity = RequestForm(m_context.Request, "qlm_quantity");
 					}
 					catch { }
 
@@ -647,7 +647,7 @@ namespace Qlmsvc
 					{
 						if (string.IsNullOrEmpty(strQuantity))
 						{
-							strQuantity = LookupCustomAttribute(GetRequestProperties(m_context), "qlm_quantity");
+							strQuantity = LookupCustomAttribute("qlm_quantity");
 						}
 
 						if (!string.IsNullOrEmpty(strQuantity))
@@ -667,9 +667,9 @@ namespace Qlmsvc
 		{
 			if (m_context != null)
 			{
-				string properties = LookupRequestAttribute(GetRequestProperties(m_context), "properties");
+				string properties = RequestForm(m_context.Request, "properties");
 				if (string.IsNullOrEmpty(properties))
-					properties = LookupCustomAttribute(GetRequestProperties(m_context), "properties");
+					properties = LookupCustomAttribute("properties");
 
 				if (!string.IsNullOrEmpty(properties))
 				{
@@ -682,7 +682,7 @@ namespace Qlmsvc
 				}
 				else
 				{
-					return LookupCustomAttribute(GetRequestProperties(m_context), property);
+					return LookupCustomAttribute(property);
 				}
 			}
 
@@ -712,5 +712,27 @@ namespace Qlmsvc
 				return maintenancePlan;
 			}
 		}
+
+        /// <summary>
+        /// Adds the text of the named child element to the collection and returns it.
+        /// </summary>
+        private static string AddNodeValue(NameValueCollection nvc, XmlNode node, string name)
+        {
+            string value = node?.SelectSingleNode(name)?.InnerText;
+            if (!string.IsNullOrEmpty(value))
+                nvc[name] = value;
+            return value;
+        }
+
+        /// <summary>
+        /// Compares two byte arrays in a time that does not depend on where they differ.
+        /// </summary>
+        private static bool FixedTimeEquals(byte[] a, byte[] b)
+        {
+            int diff = a.Length ^ b.Length;
+            for (int i = 0; i < a.Length && i < b.Length; i++)
+                diff |= a[i] ^ b[i];
+            return diff == 0;
+        }
 	}
 }

@@ -297,7 +297,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Id");
 
                     if (node != null)
@@ -322,7 +322,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Email");
 
                     if (node != null)
@@ -347,7 +347,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Email");
 
                     if (node != null)
@@ -372,7 +372,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Email");
 
                     if (node != null)
@@ -400,7 +400,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
 
                     firstNameNode        = this.dataPayload.SelectSingleNode("customer/FirstName");
                     lastNameNode         = this.dataPayload.SelectSingleNode("customer/LastName");   
@@ -437,7 +437,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Company");
 
                     if (node != null)
@@ -462,7 +462,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingAddress1");
 
                     if (node != null)
@@ -487,7 +487,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingAddress2");
 
                     if (node != null)
@@ -512,7 +512,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingCity");
 
                     if (node != null)
@@ -537,7 +537,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingState");
 
                     if (node != null)
@@ -562,7 +562,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingZip");
 
                     if (node != null)
@@ -587,7 +587,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/BillingCountry");
 
                     if (node != null)
@@ -612,7 +612,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    QlmSvc.GetNode(this.dataPayload);
+                    _ = this.dataPayload.DocumentElement;
                     XmlNode      node        = this.dataPayload.SelectSingleNode("customer/Phone");
 
                     if (node != null)
@@ -664,7 +664,7 @@ namespace Qlmsvc
 
                 if (this.dataPayload != null)
                 {
-                    if (QlmSvc.GetNode(this.dataPayload) != null)
+                    if (this.dataPayload.DocumentElement != null)
                     {
                         int     qty     = 1;
 
@@ -673,7 +673,7 @@ namespace Qlmsvc
                             XmlNode      node       = this.dataPayload.SelectSingleNode("items/Quantity");
 
                             if (node != null)
-                                qty   = Utils.FromString(node.InnerText);
+                                qty   = int.Parse(node.InnerText);
                         }
 
                         catch   { qty = 1; }
@@ -711,25 +711,25 @@ namespace Qlmsvc
                     {
                         XmlNode name        = field.SelectSingleNode("Name");
                         XmlNode value       = field.SelectSingleNode("Value");
-                        string t_name       = Utils.GetNodeInnerText(name);
-                        string t_value      = Utils.GetNodeInnerText(value);
+                        string t_name       = (name?.InnerText ?? string.Empty);
+                        string t_value      = (value?.InnerText ?? string.Empty);
 
 
-                        if (Utils.StringCompare(t_name.ToLower(), "maintenance_plan") == 0)
+                        if (string.Compare(t_name.ToLower(), "maintenance_plan") == 0)
                         {
-                            if (Utils.StringCompare(t_value.ToLower(), "maintenance_plan") == 0)
+                            if (string.Compare(t_value.ToLower(), "maintenance_plan") == 0)
                             {
                                 nMaintenancePlan    = 1;
                                 break;
                             }
 
-                            if (Utils.StringCompare(t_value.ToLower(), "pro_plus") == 0)
+                            if (string.Compare(t_value.ToLower(), "pro_plus") == 0)
                             {
                                 nMaintenancePlan = 0;
                                 break;
                             }
 
-                            if (Utils.StringCompare(t_value.ToLower(), "true") == 0)
+                            if (string.Compare(t_value.ToLower(), "true") == 0)
                             {
                                 nMaintenancePlan = 1;
                                 break;
@@ -745,7 +745,7 @@ namespace Qlmsvc
                     nMaintenancePlan = 0;
 
                     adapter.Insert("UltraCart", 30, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, Convert.ToString(ex));
-                    adapter.Insert("UltraCart", 35, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, Utils.SafeString(this.dataPayload));
+                    adapter.Insert("UltraCart", 35, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, this.dataPayload?.OuterXml);
                 }
                 return nMaintenancePlan;
             }
@@ -767,13 +767,13 @@ namespace Qlmsvc
 
                 foreach (XmlNode         node in custom_fields)
                 {
-                    string  nodeText    =  Utils.GetNodeInnerText(node.SelectSingleNode("Value")).ToLower();
-                    string[] parts      =  nodeText.Split(Utils.GetCharArray("="));
+                    string  nodeText    =  (node.SelectSingleNode("Value")?.InnerText ?? string.Empty).ToLower();
+                    string[] parts      =  nodeText.Split("=".ToCharArray());
 
                     if (parts.Length != 0)
                         nodeText        = parts[0];
 
-                    if (Utils.StringCompare(nodeText, optionId) == 0)
+                    if (string.Compare(nodeText, optionId) == 0)
                     {
                         strResult       = parts[1];
                         break;
@@ -783,7 +783,7 @@ namespace Qlmsvc
             catch (XPathException ex)
             {
                 adapter.Insert("UltraCart", 40, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, Convert.ToString(ex));
-                adapter.Insert("UltraCart", 45, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, Utils.SafeString(this.dataPayload));
+                adapter.Insert("UltraCart", 45, 8, DateTime.UtcNow, "HttpQueryToString", string.Empty, this.dataPayload?.OuterXml);
 
                 strResult = "";
             }
@@ -799,7 +799,7 @@ namespace Qlmsvc
             byte[] inputBytes = Encoding.UTF8.GetBytes(input.ToUpperInvariant());
             byte[] hashBytes  = Encoding.UTF8.GetBytes(hash.ToUpperInvariant());
 
-            return CryptographicOperations.FixedTimeEquals(inputBytes, hashBytes);
+            return FixedTimeEquals(inputBytes, hashBytes);
         }
 
         private string ConvertToHex(string input)
@@ -836,8 +836,8 @@ namespace Qlmsvc
                     {
                         string[] rg = features.Split(new char[] { ':', '|' }, StringSplitOptions.RemoveEmptyEntries);
 
-                                            index       = Utils.FromString(rg[0]);
-                        int     value       = Utils.FromString(rg[1]);
+                                            index       = int.Parse(rg[0]);
+                        int     value       = int.Parse(rg[1]);
                         aFeatures[index]           |= value;
                     }
                     catch   { }
@@ -845,6 +845,17 @@ namespace Qlmsvc
             }
 
             return aFeatures;
+        }
+
+        /// <summary>
+        /// Compares two byte arrays in a time that does not depend on where they differ.
+        /// </summary>
+        private static bool FixedTimeEquals(byte[] a, byte[] b)
+        {
+            int diff = a.Length ^ b.Length;
+            for (int i = 0; i < a.Length && i < b.Length; i++)
+                diff |= a[i] ^ b[i];
+            return diff == 0;
         }
     } // end class
 }

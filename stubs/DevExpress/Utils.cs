@@ -243,6 +243,7 @@ namespace DevExpress.Skins
     public SkinColors Colors { get; } = new SkinColors();
     public Dictionary<DevExpress.Utils.Svg.SvgPaletteKey, DevExpress.Utils.Svg.SvgPalette> CustomSvgPalettes { get; } = new Dictionary<DevExpress.Utils.Svg.SvgPaletteKey, DevExpress.Utils.Svg.SvgPalette>();
   }
+  public static class SkinProductId { public const string Common = "Common"; }
   public class SkinContainer
   {
     public SkinContainer(string name) { SkinName = name; CommonSkin = new Skin { Name = name }; }

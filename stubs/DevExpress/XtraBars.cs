@@ -427,6 +427,8 @@ namespace DevExpress.XtraBars.Docking
     public List<DockPanel> RootPanels { get; } = new List<DockPanel>();
     public List<string> TopZIndexControls { get; } = new List<string>();
     public ToolTipController ToolTipController { get; set; }
+    /// <summary>Writes each root panel's name, dock, size and visibility.</summary>
+    public void SaveLayoutToXml(string path) => new System.Xml.Linq.XElement("DockManager", RootPanels.Select(p => new System.Xml.Linq.XElement("Panel", new System.Xml.Linq.XAttribute("Name", p.Name ?? ""), new System.Xml.Linq.XAttribute("Dock", p.Dock), new System.Xml.Linq.XAttribute("Size", p.Width + "," + p.Height), new System.Xml.Linq.XAttribute("Visible", p.Visible)))).Save(path);
     public void BeginInit() { }
     public void EndInit() { }
   }

@@ -16,7 +16,7 @@ namespace DevExpress.XtraLayout
   public enum TextAlignModeItem { UseParentOptions, AutoSize, CustomSize }
   public class OptionsView { public bool HighlightFocusedItem { get; set; } public bool UseDefaultDragAndDropRendering { get; set; } public bool AlwaysScrollActiveControlIntoView { get; set; } public bool UseParentAutoScaleFactor { get; set; } }
   public class OptionsFocus { public bool EnableAutoTabOrder { get; set; } }
-  public class OptionsCustomizationForm { public Rectangle DesignTimeCustomizationFormPositionAndSize { get; set; } }
+  public class OptionsCustomizationForm { public Rectangle? DesignTimeCustomizationFormPositionAndSize { get; set; } }
 
   /// <summary>Places the controls of its items one under another, each after its item's caption.</summary>
   public class LayoutControl : Panel, ISupportInitialize

@@ -22,7 +22,7 @@ namespace IsOutlook.Properties
             {
                 if ((resourceMan == null))
                 {
-                    resourceMan = ResourceManagerFactory.Create(StringTable.GetString2(2565), AssemblyLocator.GetAssembly(TypeHandleProvider.GetTypeHandle(typeof(Resources).TypeHandle)));
+                    resourceMan = new QlmControls.PlaceholderResourceManager(StringTable.GetString2(2565), typeof(Resources).Assembly);
                 }
 
                 return resourceMan;
@@ -51,7 +51,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(3015), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(3015), resourceCulture)));
             }
         }
 
@@ -59,7 +59,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(381), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(381), resourceCulture)));
             }
         }
 
@@ -67,7 +67,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ResourceStringReader.GetString(SingletonHolder1923.GetInstance(), StringTable.GetString2(303), resourceCulture);
+                return ResourceManager.GetString(StringTable.GetString2(303), resourceCulture);
             }
         }
 
@@ -75,7 +75,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(279), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(279), resourceCulture)));
             }
         }
 
@@ -83,7 +83,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(7877), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(7877), resourceCulture)));
             }
         }
 
@@ -91,7 +91,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(7871), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(7871), resourceCulture)));
             }
         }
 
@@ -99,7 +99,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(7706), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(7706), resourceCulture)));
             }
         }
 
@@ -107,7 +107,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(8169), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(8169), resourceCulture)));
             }
         }
 
@@ -115,7 +115,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(8149), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(8149), resourceCulture)));
             }
         }
 
@@ -123,7 +123,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(8111), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(8111), resourceCulture)));
             }
         }
 
@@ -131,7 +131,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(8095), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(8095), resourceCulture)));
             }
         }
 
@@ -139,7 +139,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(8053), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(8053), resourceCulture)));
             }
         }
 
@@ -147,7 +147,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(7219), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(7219), resourceCulture)));
             }
         }
 
@@ -155,7 +155,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(4633), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(4633), resourceCulture)));
             }
         }
 
@@ -163,7 +163,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(4639), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(4639), resourceCulture)));
             }
         }
 
@@ -171,7 +171,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(4623), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(4623), resourceCulture)));
             }
         }
 
@@ -179,7 +179,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(5119), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(5119), resourceCulture)));
             }
         }
 
@@ -187,7 +187,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ResourceStringReader.GetString(SingletonHolder1923.GetInstance(), StringTable.GetString2(5098), resourceCulture);
+                return ResourceManager.GetString(StringTable.GetString2(5098), resourceCulture);
             }
         }
 
@@ -195,7 +195,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ((global::System.Drawing.Bitmap)(SingletonHolder1933.GetObject(SingletonHolder1923.GetInstance(), StringTable.GetString2(5085), resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject(StringTable.GetString2(5085), resourceCulture)));
             }
         }
 
@@ -203,7 +203,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ResourceStringReader.GetString(SingletonHolder1923.GetInstance(), StringTable.GetString2(5027), resourceCulture);
+                return ResourceManager.GetString(StringTable.GetString2(5027), resourceCulture);
             }
         }
 
@@ -211,7 +211,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ResourceStringReader.GetString(SingletonHolder1923.GetInstance(), StringTable.GetString2(5013), resourceCulture);
+                return ResourceManager.GetString(StringTable.GetString2(5013), resourceCulture);
             }
         }
 
@@ -219,7 +219,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ResourceStringReader.GetString(SingletonHolder1923.GetInstance(), StringTable.GetString2(4938), resourceCulture);
+                return ResourceManager.GetString(StringTable.GetString2(4938), resourceCulture);
             }
         }
 
@@ -227,7 +227,7 @@ namespace IsOutlook.Properties
         {
             get
             {
-                return ResourceStringReader.GetString(SingletonHolder1923.GetInstance(), StringTable.GetString2(4914), resourceCulture);
+                return ResourceManager.GetString(StringTable.GetString2(4914), resourceCulture);
             }
         }
     }

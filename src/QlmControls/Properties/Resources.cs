@@ -25,6 +25,9 @@ namespace QlmControls.Properties
         internal static string ActivationError => ResourceManager.GetString("ActivationError", Culture);
         internal static string ActivationFailed => ResourceManager.GetString("ActivationFailed", Culture);
         internal static string ActivationSucceeded => ResourceManager.GetString("ActivationSucceeded", Culture);
+        internal static string AuthorizationCodeCaption => ResourceManager.GetString("AuthorizationCodeCaption", Culture);
+        internal static string AuthorizationCodePrompt => ResourceManager.GetString("AuthorizationCodePrompt", Culture);
+        internal static string AuthorizationCodeTitle => ResourceManager.GetString("AuthorizationCodeTitle", Culture);
         internal static string BundleInfoCloseText => ResourceManager.GetString("BundleInfoCloseText", Culture);
         internal static string BundleInfoContentsCaption => ResourceManager.GetString("BundleInfoContentsCaption", Culture);
         internal static string BundleInfoExpiryCaption => ResourceManager.GetString("BundleInfoExpiryCaption", Culture);

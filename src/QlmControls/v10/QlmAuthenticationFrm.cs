@@ -119,12 +119,12 @@ namespace QlmControls.v10
                     QlmAuthorizationCodeFrm authorizationCodeFrm = new QlmAuthorizationCodeFrm(message);
                     // The code dialog takes every colour, font and radius from the wizard so it
                     // matches this form. The last three are passed as nullable values.
-                    authorizationCodeFrm.SetAppearance(wizardControl1.ForeColorControls, wizardControl1.ForeColorText, wizardControl1.BackColorButtons,
-                        wizardControl1.FormBackColor, wizardControl1.BackColorText, wizardControl1.BorderColorText, wizardControl1.BorderColorButtons,
-                        wizardControl1.ForeColorButtons, wizardControl1.HoverBackColorButtons, wizardControl1.HoverForeColorButtons, wizardControl1.HoverColor,
-                        wizardControl1.ButtonsFont, wizardControl1.LabelsFont, wizardControl1.TextFont, wizardControl1.TitleFont, wizardControl1.TitleForeColor,
-                        wizardControl1.TitleBackColor, wizardControl1.BackColorControls, new Color?(wizardControl1.BorderColorForm),
-                        new int?(wizardControl1.ButtonBorderRadius), new int?(wizardControl1.TextBorderRadius));
+                    authorizationCodeFrm.SetAppearance(wizardControl1.QlmForeColorControls, wizardControl1.QlmForeColorText, wizardControl1.QlmBackColorButtons,
+                        wizardControl1.QlmFormBackColor, wizardControl1.QlmBackColorText, wizardControl1.QlmBorderColorText, wizardControl1.QlmBorderColorButtons,
+                        wizardControl1.QlmForeColorButtons, wizardControl1.QlmHoverBackColorButtons, wizardControl1.QlmHoverForeColorButtons, wizardControl1.QlmHoverColor,
+                        wizardControl1.QlmFontButtons, wizardControl1.QlmFontLabels, wizardControl1.QlmFontText, wizardControl1.TitleFont, wizardControl1.QlmFormHeaderForeColor,
+                        wizardControl1.QlmFormHeaderColor, wizardControl1.BackColorControls, new Color?(wizardControl1.BorderColorForm),
+                        new int?(wizardControl1.QlmButtonBorderRadius), new int?(wizardControl1.QlmTextFieldBorderRadius));
                     // The result is taken only on OK. If the entry dialog is cancelled, this form
                     // stays open so another method can be tried.
                     if (authorizationCodeFrm.ShowDialog(this) == DialogResult.OK)
@@ -774,7 +774,7 @@ namespace QlmControls.v10
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(QlmAuthenticationFrm));
+            ComponentResourceManager resources = new PlaceholderComponentResourceManager(typeof(QlmAuthenticationFrm));
             btnOk = new QlmButton();
             btnCancelLogin = new QlmButton();
             titleLabel = new Label();

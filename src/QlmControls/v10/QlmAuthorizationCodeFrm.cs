@@ -20,18 +20,17 @@ namespace QlmControls.v10
         public QlmAuthorizationCodeFrm(string caption)
         {
             InitializeComponent();
-            // The text box's value is read through InstanceHolder560 and handed to
-            // InstanceHolder561 with 6; keep this right after InitializeComponent so the box
-            // already exists.
-            InstanceHolder561.SetValue(InstanceHolder560.GetValue(authorizationCodeBox), 6);
-            labelControl1.Text = InstanceHolder562.GetText();
-            lbPleaseEnter.Text = InstanceHolder563.GetText();
+            // The code box takes at most 6 characters; keep this right after InitializeComponent so
+            // the box already exists.
+            authorizationCodeBox.InnerMaskedBox.MaxLength = 6;
+            labelControl1.Text = Properties.Resources.AuthorizationCodeTitle;
+            lbPleaseEnter.Text = Properties.Resources.AuthorizationCodePrompt;
             // A null or empty caption falls back to the provider's default text, so the caption
             // label is never left blank.
-            this.captionLabel.Text = string.IsNullOrEmpty(caption) ? CaptionTextProvider.GetText() : caption;
+            this.captionLabel.Text = string.IsNullOrEmpty(caption) ? Properties.Resources.AuthorizationCodeCaption : caption;
             // Runs after all label texts are set, so the fitting works from the final text rather
             // than the designer defaults.
-            FitPanelChildrenContainers(this, pnTop, null, pnBottom, panel1, labelControl1);
+            InitControls(pnTop, null, pnBottom, panel1, labelControl1);
         }
 
         private void pnOk_Click_1(object sender, EventArgs e)
@@ -244,8 +243,8 @@ namespace QlmControls.v10
             this.authorizationCodeBox.HighlightColor = Color.RoyalBlue;
             this.authorizationCodeBox.BorderWidth = 1;
             this.authorizationCodeBox.Cursor = Cursors.IBeam;
-            this.authorizationCodeBox.LogicActive = false;
-            this.authorizationCodeBox.AllwaysShowHover = false;
+            this.authorizationCodeBox.IsSuspended = false;
+            this.authorizationCodeBox.IsHighlighted = false;
             this.authorizationCodeBox.Font = new Font(StringTable.GetString2(80601), 12f);
             this.authorizationCodeBox.ForeColor = Color.FromArgb(0, 49, 87);
             this.authorizationCodeBox.IsPassword = false;

@@ -42,7 +42,7 @@ namespace QlmControls.v10 {
         private string downloadedFile = string.Empty;
         private int maxDownloadRetries = 3;
         private string lastDownloadError = string.Empty;
-        private System.Net.WebClient webClient = HttpClientProvider.bnds();
+        private System.Net.WebClient webClient = new System.Net.WebClient();
 
         public QlmCheckForUpdatesFrm(QlmLicenseLib.QlmLicense license, string latestVersion, string latestVersionUrl, string latestVersionNotes, bool exitProcessAfterInstall, bool verifyUpdateTrust, string pinnedPublisher) {
             this.license = license;
@@ -68,7 +68,7 @@ namespace QlmControls.v10 {
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public System.Drawing.Image DownloadImage {
             get {
-                return InstanceHolder480.bpri(btnDownload);
+                return btnDownload.Iconimage;
             }
             set {
                 if (value != null) {
@@ -80,7 +80,7 @@ namespace QlmControls.v10 {
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public System.Drawing.Image InstallImage {
             get {
-                return InstanceHolder480.bpri(btnInstall);
+                return btnInstall.Iconimage;
             }
             set {
                 if (value != null) {
@@ -102,9 +102,9 @@ namespace QlmControls.v10 {
         private void DisposeDownloadWebClient() {
             // Errors while disposing the client are swallowed so that Cancel and Website always
             // close the form.
-            if (InstanceHolder482.bprm(webClient)) {
+            if (webClient.IsBusy) {
                 try {
-                    InstanceHolder483.bpro(webClient);
+                    webClient.CancelAsync();
                 }
                 catch {
                 }
@@ -163,7 +163,7 @@ namespace QlmControls.v10 {
                 // deleting the partial file.
                 lastDownloadError = e.Error.Message + StringTable.GetString2(92559) + lastDownloadError;
                 if (!string.IsNullOrEmpty(lastDownloadError)) {
-                    SingletonHolder437.baia(this, lastDownloadError, InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MessageBox.Show(this, lastDownloadError, InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                 }
                 btnDownload.Enabled = true;
                 return;
@@ -209,7 +209,7 @@ namespace QlmControls.v10 {
                                 else if (File.Exists(actualFileName)) {
                                     // Answering No keeps the file under its downloaded name. The
                                     // method returns before the completion state below is applied.
-                                    if (SingletonHolder554.bara(this, string.Format(InstanceHolder495.bpsm(), actualFileName), InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No) {
+                                    if (MessageBox.Show(this, string.Format(InstanceHolder495.bpsm(), actualFileName), InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No) {
                                         return;
                                     }
                                     // The existing file is deleted first because File.Move fails
@@ -229,7 +229,7 @@ namespace QlmControls.v10 {
                 }
             }
             catch (System.Exception ex) {
-                SingletonHolder437.baia(this, ex.Message, InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                MessageBox.Show(this, ex.Message, InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
             // These steps match OnCloudDriveCompleteProgress, so both download paths end in the
             // same state with Install shown.
@@ -261,26 +261,26 @@ namespace QlmControls.v10 {
                 // rejected URL re-enables Download and stops here.
                 if (IsTrustedDownloadUrl(latestVersionUrl) == false) {
                     btnDownload.Enabled = true;
-                    SingletonHolder437.baia(this, InstanceHolder498.bpss(), InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MessageBox.Show(this, InstanceHolder498.bpss(), InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return;
                 }
 
                 qlmCloudDrive = GetCloudDrive(latestVersionUrl);
                 if (qlmCloudDrive != null) {
-                    downloadFileInfo = hos.bnhy(qlmCloudDrive, latestVersionUrl);
+                    downloadFileInfo = qlmCloudDrive.GetFileInfo(latestVersionUrl);
                     if (downloadFileInfo != null) {
                         // A missing file name from the cloud falls back to a name derived from the
                         // license. The same fallback applies when cleaning leaves nothing usable.
-                        if (string.IsNullOrEmpty(hmy.bnek(downloadFileInfo))) {
-                            hmv.bnee(downloadFileInfo, SingletonHolder3682.bdwt(ada.ayne(license), '_') + StringTable.GetString2(91728));
+                        if (string.IsNullOrEmpty(downloadFileInfo.Name)) {
+                            downloadFileInfo.Name = SingletonHolder3682.bdwt(ada.ayne(license), '_') + StringTable.GetString2(91728);
                         }
                         else {
-                            hmv.bnee(downloadFileInfo, GetValidFileName(hmy.bnek(downloadFileInfo)));
-                            if (string.IsNullOrEmpty(hmy.bnek(downloadFileInfo)) || StringNormalizer.aytc(hmy.bnek(downloadFileInfo)).Length == 0) {
-                                hmv.bnee(downloadFileInfo, SingletonHolder3682.bdwt(ada.ayne(license), '_') + StringTable.GetString2(91728));
+                            downloadFileInfo.Name = GetValidFileName(downloadFileInfo.Name);
+                            if (string.IsNullOrEmpty(downloadFileInfo.Name) || downloadFileInfo.Name.Trim().Length == 0) {
+                                downloadFileInfo.Name = SingletonHolder3682.bdwt(ada.ayne(license), '_') + StringTable.GetString2(91728);
                             }
                         }
-                        downloadedFile = Path.Combine(getStandardDownloadFolder(), hmy.bnek(downloadFileInfo));
+                        downloadedFile = Path.Combine(getStandardDownloadFolder(), downloadFileInfo.Name);
                     }
                 }
                 else {
@@ -290,7 +290,7 @@ namespace QlmControls.v10 {
                 // Only a user-started download asks about overwriting. Retries overwrite silently.
                 if (promptToOverwrite) {
                     if (File.Exists(downloadedFile)) {
-                        if (SingletonHolder554.bara(this, string.Format(InstanceHolder495.bpsm(), downloadedFile), InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No) {
+                        if (MessageBox.Show(this, string.Format(InstanceHolder495.bpsm(), downloadedFile), InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No) {
                             return;
                         }
                     }
@@ -307,7 +307,7 @@ namespace QlmControls.v10 {
                 // Each attempt creates a new web client and attaches both handlers to it, so a
                 // retry never reuses the client whose download failed.
                 if (qlmCloudDrive == null) {
-                    webClient = HttpClientProvider.bnds();
+                    webClient = new System.Net.WebClient();
                     webClient.DownloadFileCompleted += new System.ComponentModel.AsyncCompletedEventHandler(webClient_DownloadFileCompleted);
                     webClient.DownloadProgressChanged += new System.Net.DownloadProgressChangedEventHandler(webClient_DownloadProgressChanged);
                     // This call returns at once. Progress and completion arrive through the
@@ -329,7 +329,7 @@ namespace QlmControls.v10 {
                         msg = msg + ex.InnerException.Message;
                     }
                 }
-                SingletonHolder437.baia(this, msg, InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                MessageBox.Show(this, msg, InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
 
@@ -337,7 +337,7 @@ namespace QlmControls.v10 {
         /// Downloads the file from a cloud drive and saves it to the given path.
         /// </summary>
         private async Task<byte[]> HandleProgress(QlmCloudDrive.QlmCloudDrive gd, string file, string downloadedFile) {
-            byte[] downloadedData = await InstanceHolder546.bpwk(gd, latestVersionUrl);
+            byte[] downloadedData = await gd.ReadBytesFromUrlAsync(latestVersionUrl);
             // An empty result writes no file and returns the form to a state where Download can be
             // tried again.
             if (downloadedData.Length > 0) {
@@ -355,22 +355,22 @@ namespace QlmControls.v10 {
         private QlmCloudDrive.QlmCloudDrive GetCloudDrive(string url) {
             string error;
             string uriLower = ByteConverter.bcht(url);
-            if (Holder189.StartsWith(uriLower, StringTable.GetString2(91211))) {
+            if (uriLower.StartsWith(StringTable.GetString2(91211))) {
                 string clientSecret = InstanceHolder507.bptk(license, string.Empty, StringTable.GetString2(91170), StringTable.GetString2(91645), out error);
                 string clientId = InstanceHolder507.bptk(license, string.Empty, StringTable.GetString2(91170), StringTable.GetString2(91153), out error);
-                QlmGoogleDrive drive = InstanceHolder508.bptm();
+                QlmGoogleDrive drive = new QlmGoogleDrive();
                 InstanceHolder509.bpto(drive, StringTable.GetString2(90710), clientId, clientSecret);
                 drive.DownloadProgress += new EventHandler<CloudDriveEventArgs>(this.OnCloudDriveDownloadProgress);
                 drive.CompleteProgress += new EventHandler<CloudDriveEventArgs>(this.OnCloudDriveCompleteProgress);
                 return drive;
             }
-            if (!Holder189.StartsWith(uriLower, StringTable.GetString2(90693))
-                && !Holder189.StartsWith(uriLower, StringTable.GetString2(90679))
+            if (!uriLower.StartsWith(StringTable.GetString2(90693))
+                && !uriLower.StartsWith(StringTable.GetString2(90679))
                 && !uriLower.Contains(StringTable.GetString2(90633))) {
                 return null;
             }
 
-            QlmOneDrive oneDrive = InstanceHolder510.bptq(InstanceHolder507.bptk(license, string.Empty, StringTable.GetString2(91170), StringTable.GetString2(97787), out error), true);
+            QlmOneDrive oneDrive = new QlmOneDrive(InstanceHolder507.bptk(license, string.Empty, StringTable.GetString2(91170), StringTable.GetString2(97787), out error), true);
             oneDrive.DownloadProgress += new EventHandler<CloudDriveEventArgs>(this.OnCloudDriveDownloadProgress);
             oneDrive.CompleteProgress += new EventHandler<CloudDriveEventArgs>(this.OnCloudDriveCompleteProgress);
             return oneDrive;
@@ -379,7 +379,7 @@ namespace QlmControls.v10 {
         private void OnCloudDriveCompleteProgress(object sender, CloudDriveEventArgs a) {
             // Cloud drive events can arrive off the UI thread, so control updates are marshalled
             // through a control.
-            InstanceHolder511.bpts(progressBar, new System.Windows.Forms.MethodInvoker(delegate () {
+            progressBar.Invoke(new System.Windows.Forms.MethodInvoker(delegate () {
                 lblSize.Text = InstanceHolder543.bpwe();
                 progressBar.Value = 100;
                 btnDownload.Text = InstanceHolder477.bprc();
@@ -391,24 +391,24 @@ namespace QlmControls.v10 {
 
         private void OnCloudDriveDownloadProgress(object sender, CloudDriveEventArgs a) {
             try {
-                InstanceHolder511.bpts(progressBar, new System.Windows.Forms.MethodInvoker(delegate () {
+                progressBar.Invoke(new System.Windows.Forms.MethodInvoker(delegate () {
                     // Bytes are multiplied by 100 before dividing by the total, so integer
                     // division does not truncate small ratios to 0. For example, 512000 * 100 /
                     // 2048000 = 25.
-                    int progressPercentage = (int)(InstanceHolder544.bpwg(a) * 100L / hot.bnia(downloadFileInfo));
+                    int progressPercentage = (int)(a.BytesReceived * 100L / downloadFileInfo.Size);
                     progressBar.Value = progressPercentage;
                 }));
-                InstanceHolder511.bpts(lblSize, new System.Windows.Forms.MethodInvoker(delegate () {
+                lblSize.Invoke(new System.Windows.Forms.MethodInvoker(delegate () {
                     if (progressBar.Value >= 100) {
                         lblSize.Text = InstanceHolder488.bpry();
                     }
-                    else if (InstanceHolder544.bpwg(a) > 0) {
-                        long progressSize = InstanceHolder544.bpwg(a) / 1024;
-                        string lbl = string.Format(StringTable.GetString2(77238), ValueConverter.ToStringValue(InstanceHolder545.bpwi(a)), progressSize.ToString(), InstanceHolder490.bpsc());
+                    else if (a.BytesReceived > 0) {
+                        long progressSize = a.BytesReceived / 1024;
+                        string lbl = string.Format(StringTable.GetString2(77238), a.ProgressPercentage.ToString(), progressSize.ToString(), InstanceHolder490.bpsc());
                         lblSize.Text = lbl;
                     }
                     else {
-                        string lbl = string.Format(StringTable.GetString2(77183), ValueConverter.ToStringValue(InstanceHolder545.bpwi(a)));
+                        string lbl = string.Format(StringTable.GetString2(77183), a.ProgressPercentage.ToString());
                         lblSize.Text = lbl;
                     }
                 }));
@@ -479,7 +479,7 @@ namespace QlmControls.v10 {
                 // The signature is checked every time Install is clicked, right before launch. A
                 // file that fails the check is never started.
                 if (VerifyDownloadedFile(downloadedFile, out verifyError) == false) {
-                    SingletonHolder437.baia(this, string.Format(InstanceHolder521.bpum(), verifyError), InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                    MessageBox.Show(this, string.Format(InstanceHolder521.bpum(), verifyError), InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
                     return;
                 }
 
@@ -618,7 +618,7 @@ namespace QlmControls.v10 {
 
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QlmCheckForUpdatesFrm));
+            System.ComponentModel.ComponentResourceManager resources = new PlaceholderComponentResourceManager(typeof(QlmCheckForUpdatesFrm));
             this.pnlTop = new System.Windows.Forms.Panel();
             this.btnCancel = new QlmControls.QlmButton();
             this.lblUpdate = new System.Windows.Forms.Label();
@@ -643,7 +643,7 @@ namespace QlmControls.v10 {
             // 
             // pnlTop
             // 
-            this.pnlTop.BackColor = SingletonHolder537.baps();
+            this.pnlTop.BackColor = System.Drawing.Color.White;
             this.pnlTop.Controls.Add(this.btnCancel);
             this.pnlTop.Controls.Add(this.lblUpdate);
             this.pnlTop.Dock = System.Windows.Forms.DockStyle.Top;
@@ -657,12 +657,12 @@ namespace QlmControls.v10 {
             this.btnCancel.Active = false;
             this.btnCancel.Activecolor = SingletonHolder056.azes();
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            InstanceHolder367.bpiq(this.btnCancel, System.Windows.Forms.AutoValidate.Disable);
+            this.btnCancel.ButtonText = System.Windows.Forms.AutoValidate.Disable;
             this.btnCancel.BackColor = SingletonHolder056.azes();
-            this.btnCancel.BorderColor = SingletonHolder334.baac();
+            this.btnCancel.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.btnCancel.BorderRadius = 6;
             this.btnCancel.ButtonText = null;
-            this.btnCancel.DisabledColor = SingletonHolder334.baac();
+            this.btnCancel.DisabledColor = System.Drawing.Color.LightSteelBlue;
             this.btnCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnCancel.Font = new System.Drawing.Font(StringTable.GetString2(175422), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.btnCancel.ForeColor = ecz.bgkz();
@@ -684,8 +684,8 @@ namespace QlmControls.v10 {
             this.btnCancel.Location = new System.Drawing.Point(665, 3);
             this.btnCancel.Name = StringTable.GetString2(175441);
             this.btnCancel.Normalcolor = SingletonHolder056.azes();
-            this.btnCancel.OnHovercolor = SingletonHolder334.baac();
-            this.btnCancel.OnHoverTextColor = SingletonHolder054.azeo();
+            this.btnCancel.OnHovercolor = System.Drawing.Color.LightSteelBlue;
+            this.btnCancel.OnHoverTextColor = System.Drawing.Color.Black;
             this.btnCancel.Padding = new System.Windows.Forms.Padding(5);
             this.btnCancel.selected = false;
             this.btnCancel.Size = new System.Drawing.Size(30, 30);
@@ -703,7 +703,7 @@ namespace QlmControls.v10 {
             // 
             this.lblUpdate.AutoSize = true;
             this.lblUpdate.Font = new System.Drawing.Font(StringTable.GetString2(174880), 12F);
-            this.lblUpdate.ForeColor = SingletonHolder054.azeo();
+            this.lblUpdate.ForeColor = System.Drawing.Color.Black;
             this.lblUpdate.Location = new System.Drawing.Point(6, 9);
             this.lblUpdate.Name = StringTable.GetString2(174586);
             this.lblUpdate.Size = new System.Drawing.Size(130, 19);
@@ -715,17 +715,17 @@ namespace QlmControls.v10 {
             this.btnWebsite.Active = false;
             this.btnWebsite.Activecolor = SingletonHolder339.baam();
             this.btnWebsite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            InstanceHolder367.bpiq(this.btnWebsite, System.Windows.Forms.AutoValidate.Disable);
+            this.btnWebsite.ButtonText = System.Windows.Forms.AutoValidate.Disable;
             this.btnWebsite.BackColor = SingletonHolder339.baam();
             this.btnWebsite.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.btnWebsite.BorderColor = SingletonHolder334.baac();
+            this.btnWebsite.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.btnWebsite.BorderRadius = 20;
             this.btnWebsite.ButtonText = StringTable.GetString2(174858);
-            this.btnWebsite.Cursor = Holder26.benf();
-            this.btnWebsite.DisabledColor = SingletonHolder334.baac();
+            this.btnWebsite.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnWebsite.DisabledColor = System.Drawing.Color.LightSteelBlue;
             this.btnWebsite.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnWebsite.Font = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
-            this.btnWebsite.ForeColor = SingletonHolder054.azeo();
+            this.btnWebsite.ForeColor = System.Drawing.Color.Black;
             this.btnWebsite.Iconcolor = SingletonHolder056.azes();
             this.btnWebsite.Iconimage = null;
             this.btnWebsite.Iconimage_right = null;
@@ -746,13 +746,13 @@ namespace QlmControls.v10 {
             this.btnWebsite.Name = StringTable.GetString2(174160);
             this.btnWebsite.Normalcolor = SingletonHolder339.baam();
             this.btnWebsite.OnHovercolor = ButtonColorProvider.bcop();
-            this.btnWebsite.OnHoverTextColor = SingletonHolder054.azeo();
+            this.btnWebsite.OnHoverTextColor = System.Drawing.Color.Black;
             this.btnWebsite.selected = false;
             this.btnWebsite.Size = new System.Drawing.Size(94, 28);
             this.btnWebsite.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.btnWebsite.TabIndex = 56;
             this.btnWebsite.Text = StringTable.GetString2(174858);
-            this.btnWebsite.Textcolor = SingletonHolder054.azeo();
+            this.btnWebsite.Textcolor = System.Drawing.Color.Black;
             this.btnWebsite.TextFont = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnWebsite.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.btnWebsite, false);
@@ -761,7 +761,7 @@ namespace QlmControls.v10 {
             // 
             // pnlUpdate
             // 
-            this.pnlUpdate.BackColor = SingletonHolder537.baps();
+            this.pnlUpdate.BackColor = System.Drawing.Color.White;
             this.pnlUpdate.Controls.Add(this.btnWebsite);
             this.pnlUpdate.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.pnlUpdate.Location = new System.Drawing.Point(0, 451);
@@ -796,18 +796,18 @@ namespace QlmControls.v10 {
             // 
             this.btnInstall.Active = false;
             this.btnInstall.Activecolor = SingletonHolder339.baam();
-            InstanceHolder367.bpiq(this.btnInstall, System.Windows.Forms.AutoValidate.Disable);
+            this.btnInstall.ButtonText = System.Windows.Forms.AutoValidate.Disable;
             this.btnInstall.BackColor = SingletonHolder339.baam();
             this.btnInstall.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.btnInstall.BorderColor = SingletonHolder334.baac();
+            this.btnInstall.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.btnInstall.BorderRadius = 40;
             this.btnInstall.ButtonText = StringTable.GetString2(174910);
-            this.btnInstall.Cursor = Holder26.benf();
-            this.btnInstall.DisabledColor = SingletonHolder334.baac();
+            this.btnInstall.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnInstall.DisabledColor = System.Drawing.Color.LightSteelBlue;
             this.btnInstall.FlatAppearance.BorderSize = 0;
             this.btnInstall.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnInstall.Font = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
-            this.btnInstall.ForeColor = SingletonHolder350.babi();
+            this.btnInstall.ForeColor = System.Drawing.Color.Gainsboro;
             this.btnInstall.Iconcolor = SingletonHolder056.azes();
             this.btnInstall.Iconimage = InstanceHolder538.bpvu();
             InstanceHolder539.bpvw(this.btnInstall, true);
@@ -828,14 +828,14 @@ namespace QlmControls.v10 {
             this.btnInstall.Name = StringTable.GetString2(175470);
             this.btnInstall.Normalcolor = SingletonHolder339.baam();
             this.btnInstall.OnHovercolor = ButtonColorProvider.bcop();
-            this.btnInstall.OnHoverTextColor = SingletonHolder054.azeo();
+            this.btnInstall.OnHoverTextColor = System.Drawing.Color.Black;
             this.btnInstall.Padding = new System.Windows.Forms.Padding(5);
             this.btnInstall.selected = false;
             this.btnInstall.Size = new System.Drawing.Size(160, 47);
             this.btnInstall.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.btnInstall.TabIndex = 60;
             this.btnInstall.Text = StringTable.GetString2(174910);
-            this.btnInstall.Textcolor = SingletonHolder350.babi();
+            this.btnInstall.Textcolor = System.Drawing.Color.Gainsboro;
             this.btnInstall.TextFont = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnInstall.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.btnInstall, false);
@@ -860,18 +860,18 @@ namespace QlmControls.v10 {
             // 
             this.btnDownload.Active = false;
             this.btnDownload.Activecolor = SingletonHolder339.baam();
-            InstanceHolder367.bpiq(this.btnDownload, System.Windows.Forms.AutoValidate.Disable);
+            this.btnDownload.ButtonText = System.Windows.Forms.AutoValidate.Disable;
             this.btnDownload.BackColor = SingletonHolder339.baam();
             this.btnDownload.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.btnDownload.BorderColor = SingletonHolder334.baac();
+            this.btnDownload.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.btnDownload.BorderRadius = 40;
             this.btnDownload.ButtonText = StringTable.GetString2(175517);
-            this.btnDownload.Cursor = Holder26.benf();
-            this.btnDownload.DisabledColor = SingletonHolder334.baac();
+            this.btnDownload.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.btnDownload.DisabledColor = System.Drawing.Color.LightSteelBlue;
             this.btnDownload.FlatAppearance.BorderSize = 0;
             this.btnDownload.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnDownload.Font = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
-            this.btnDownload.ForeColor = SingletonHolder350.babi();
+            this.btnDownload.ForeColor = System.Drawing.Color.Gainsboro;
             this.btnDownload.Iconcolor = SingletonHolder056.azes();
             this.btnDownload.Iconimage = InstanceHolder540.bpvy();
             InstanceHolder539.bpvw(this.btnDownload, true);
@@ -892,14 +892,14 @@ namespace QlmControls.v10 {
             this.btnDownload.Name = StringTable.GetString2(175582);
             this.btnDownload.Normalcolor = SingletonHolder339.baam();
             this.btnDownload.OnHovercolor = ButtonColorProvider.bcop();
-            this.btnDownload.OnHoverTextColor = SingletonHolder054.azeo();
+            this.btnDownload.OnHoverTextColor = System.Drawing.Color.Black;
             this.btnDownload.Padding = new System.Windows.Forms.Padding(5);
             this.btnDownload.selected = false;
             this.btnDownload.Size = new System.Drawing.Size(160, 47);
             this.btnDownload.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.btnDownload.TabIndex = 30;
             this.btnDownload.Text = StringTable.GetString2(175517);
-            this.btnDownload.Textcolor = SingletonHolder350.babi();
+            this.btnDownload.Textcolor = System.Drawing.Color.Gainsboro;
             this.btnDownload.TextFont = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnDownload.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.btnDownload, false);

@@ -256,7 +256,7 @@ namespace QlmControls.v10
 		private void InitializeComponent()
 		{
 			components = new System.ComponentModel.Container();
-			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QlmDeactivateFrm));
+			System.ComponentModel.ComponentResourceManager resources = new PlaceholderComponentResourceManager(typeof(QlmDeactivateFrm));
 			panel1 = new System.Windows.Forms.Panel();
 			lblPTitle = new System.Windows.Forms.Label();
 			DescriptionLabel = new System.Windows.Forms.Label();

@@ -1,7 +1,6 @@
 namespace QlmControls.v10;
 
 using PelreBex;
-using QlmActivationControl;
 using QlmLicenseLib;
 using System;
 using System.ComponentModel;
@@ -110,7 +109,7 @@ public class QlmScanQrCodeFrm : wizardPopupForm
         // Texts are set before ApplyPopupLayout so the layout measures the final captions.
         this.qlmlblQrCodeTitle.Text = CaptionResources.QrCodeTitle;
         this.wzbtnClose.Text = CaptionResources.CloseButtonText;
-        this.ApplyPopupLayout(this.qlmpanQrCodeHeader, null, this.qlmpanFormBottom, this.qlmpanQrCodeBody, this.qlmlblQrCodeTitle);
+        this.InitControls(this.qlmpanQrCodeHeader, null, this.qlmpanFormBottom, this.qlmpanQrCodeBody, this.qlmlblQrCodeTitle);
     }
 
     /// <summary>
@@ -289,7 +288,7 @@ public class QlmScanQrCodeFrm : wizardPopupForm
     private void InitializeComponent()
     {
         this.components = new System.ComponentModel.Container();
-        System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QlmScanQrCodeFrm));
+        System.ComponentModel.ComponentResourceManager resources = new PlaceholderComponentResourceManager(typeof(QlmScanQrCodeFrm));
         this.wzbtnClose = new QlmControls.QlmButton();
         this.titleLabel = new System.Windows.Forms.Label();
         this.wzbtnHelp = new QlmControls.QlmButton();

@@ -225,11 +225,11 @@ using System.Xml.Serialization;
             get
             {
                 ELicenseStatus licenseStatus = LicenseStatusChecker2.brqc(this);
-                if (!LicenseStatusMatchChecker.brcq(this, licenseStatus, ELicenseStatus.EKeyInvalid) && !LicenseStatusMatchChecker.brcq(this, licenseStatus, ELicenseStatus.EKeyProductInvalid) && !LicenseStatusMatchChecker.brcq(this, licenseStatus, ELicenseStatus.EKeyVersionInvalid) && !LicenseStatusMatchChecker.brcq(this, licenseStatus, ELicenseStatus.EKeyMachineInvalid) && !LicenseStatusMatchChecker.brcq(this, licenseStatus, ELicenseStatus.EKeyTampered))
+                if (!HasFlags(licenseStatus, ELicenseStatus.EKeyInvalid) && !HasFlags(licenseStatus, ELicenseStatus.EKeyProductInvalid) && !HasFlags(licenseStatus, ELicenseStatus.EKeyVersionInvalid) && !HasFlags(licenseStatus, ELicenseStatus.EKeyMachineInvalid) && !HasFlags(licenseStatus, ELicenseStatus.EKeyTampered))
                 {
                     // Both flags must match together. A demo key that has not expired, or an
                     // expired key that is not a demo, passes this check.
-                    if (LicenseStatusMatchChecker.brcq(this, licenseStatus, ELicenseStatus.EKeyDemo) && LicenseStatusMatchChecker.brcq(this, licenseStatus, ELicenseStatus.EKeyExpired))
+                    if (HasFlags(licenseStatus, ELicenseStatus.EKeyDemo) && HasFlags(licenseStatus, ELicenseStatus.EKeyExpired))
                     {
                         return false;
                     }
@@ -239,7 +239,7 @@ using System.Xml.Serialization;
                     {
                         qlmType = license.QlmType;
                     }
-                    if (LicenseTypeValidator.ayky(license, qlmType))
+                    if (license.IsLicenseTypeValid(qlmType))
                     {
                         return false;
                     }

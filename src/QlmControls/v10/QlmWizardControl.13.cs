@@ -90,13 +90,13 @@ namespace QlmControls.v10
             // This is a bit mask, and bit 2 is the authorization code method (see
             // QlmEnableActivationByAuthorizationCode). The default 3 enables bits 1 and 2. No
             // range check is done, so any int is stored.
-            get { return aicr; }
+            get { return allowedActivationMethods; }
             set
             {
                 // The equality check skips redundant writes, but nothing else happens on a change.
-                if (aicr != value)
+                if (allowedActivationMethods != value)
                 {
-                    aicr = value;
+                    allowedActivationMethods = value;
                 }
             }
         }
@@ -169,18 +169,18 @@ namespace QlmControls.v10
             // Bit 2 of QlmAllowedActivationMethods is the authorization code flag. This property
             // and QlmAllowedActivationMethods share one field, so setting either one changes the
             // other. It is marked XmlIgnore so the bit is not saved twice.
-            get { return (aicr & 2) == 2; }
+            get { return (allowedActivationMethods & 2) == 2; }
             set
             {
                 if (value)
                 {
                     // Sets only bit 2 and leaves the other method bits as they are.
-                    aicr |= 2;
+                    allowedActivationMethods |= 2;
                 }
                 else
                 {
                     // Clears only bit 2. With the default of 3, turning this off leaves 1.
-                    aicr &= ~2;
+                    allowedActivationMethods &= ~2;
                 }
             }
         }
@@ -377,7 +377,7 @@ namespace QlmControls.v10
                     Utilities.StartUpdate(this);
                     // A null or empty key clears both text boxes instead of writing null into
                     // them.
-                    if (!StringEmptyChecker.IsNullOrEmpty(value))
+                    if (!string.IsNullOrEmpty(value))
                     {
                         // The online page's email box receives the license key, because that box
                         // accepts either a key or an email address.
@@ -451,7 +451,7 @@ namespace QlmControls.v10
                     Utilities.SetTransparentControlBackColor(eulaPage, value);
                     // Refreshes once, after every page has been recoloured, rather than once per
                     // page.
-                    SingletonHolder166.Refresh(this);
+                    this.Refresh();
                 }
                 catch { }
             }
@@ -510,8 +510,8 @@ namespace QlmControls.v10
         [DefaultValue(typeof(Color), "255,220,232,245")]
         public Color QlmFormHeaderForeColor
         {
-            get { return aifd.ForeColor; }
-            set { try { aifd.ForeColor = value; } catch { } }
+            get { return LabelHeader.ForeColor; }
+            set { try { LabelHeader.ForeColor = value; } catch { } }
         }
 
 
@@ -550,7 +550,7 @@ namespace QlmControls.v10
                     Utilities.SetLeftPanelColor(floatingLicensePage, value);
                     Utilities.SetLeftPanelColor(privacyPolicyPage, value);
                     Utilities.SetLeftPanelColor(eulaPage, value);
-                    SingletonHolder166.Refresh(this);
+                    this.Refresh();
                 }
                 catch { }
 

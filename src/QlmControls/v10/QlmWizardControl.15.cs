@@ -91,7 +91,7 @@ namespace QlmControls.v10
 					// Runs only after every control has its colour, so one refresh covers all
 					// pages.
 					ControlLayoutRefresher.brrs(this);
-					SingletonHolder166.azne(this);
+					this.Refresh();
 				}
 				catch
 				{
@@ -206,7 +206,7 @@ namespace QlmControls.v10
 					PageBindingWriter.brrw(privacyPolicyPage, value);
 					// The invalidation runs once, after every page has been updated.
 					ControlInvalidator.brrc(this);
-					SingletonHolder166.azne(this);
+					this.Refresh();
 				}
 				catch
 				{
@@ -229,20 +229,20 @@ namespace QlmControls.v10
 			{
 				try
 				{
-					TextColorSetter.bpxw(onlineActivationPage.emailTextBox, value);
-					TextColorSetter.bpxw(offlineActivationPage.aipi, value);
-					TextColorSetter.bpxw(offlineActivationPage.ResponseBox, value);
-					TextColorSetter.bpxw(offlineActivationPage.SecondaryCodeBox, value);
-					TextColorSetter.bpxw(deactivationPage.codeTextBox, value);
-					TextColorSetter.bpxw(floatingLicensePage._dbNameLabel, value);
-					TextColorSetter.bpxw(registerUserPage.tbxLicenseAdminNameToUse, value);
-					TextColorSetter.bpxw(registerUserPage.tbxBuyerLicenseKey, value);
-					TextColorSetter.bpxw(registerUserPage.tbxLicenseAdminEmailToUse, value);
-					TextColorSetter.bpxw(registerUserPage.tbxProductLicenseKey, value);
+					onlineActivationPage.emailTextBox.ForeColor = value;
+					offlineActivationPage.aipi.ForeColor = value;
+					offlineActivationPage.ResponseBox.ForeColor = value;
+					offlineActivationPage.SecondaryCodeBox.ForeColor = value;
+					deactivationPage.codeTextBox.ForeColor = value;
+					floatingLicensePage._dbNameLabel.ForeColor = value;
+					registerUserPage.tbxLicenseAdminNameToUse.ForeColor = value;
+					registerUserPage.tbxBuyerLicenseKey.ForeColor = value;
+					registerUserPage.tbxLicenseAdminEmailToUse.ForeColor = value;
+					registerUserPage.tbxProductLicenseKey.ForeColor = value;
 					// These two controls are set through azeg rather than bpxw.
 					registerUserPage.userEmail.BackColor = value;
 					floatingLicensePage._dbTypeComboBox.BackColor = value;
-					SingletonHolder166.azne(this);
+					this.Refresh();
 				}
 				catch
 				{
@@ -291,7 +291,7 @@ namespace QlmControls.v10
 					privacyPolicyPage.qlmButtonNext.Textcolor = value;
 					privacyPolicyPage.qlmButtonPrev.Textcolor = value;
 					eulaPage.btnOffline.Textcolor = value;
-					SingletonHolder166.azne(this);
+					this.Refresh();
 				}
 				catch
 				{
@@ -340,7 +340,7 @@ namespace QlmControls.v10
 					offlineActivationPage.aips.Font = value;
 					offlineActivationPage.aipt.Font = value;
 					// azne runs last in every setter here, after all controls have been updated.
-					SingletonHolder166.azne(this);
+					this.Refresh();
 				}
 				catch
 				{

@@ -65,7 +65,7 @@ namespace QlmControls.v10
                         jao.bqfg(this.welcomePage.notesBox, value);
 
                     // Resize control including all controls at the end
-                    SingletonHolder166.azne(this);
+                    this.Refresh();
                 }
                 catch { }
             }
@@ -128,7 +128,7 @@ namespace QlmControls.v10
                     this.floatingLicensePage._dbTypeComboBox.ForeColor = value;
                     this.registerUserPage.userEmail.ForeColor = value;
                     // Resize control
-                    SingletonHolder166.azne(this);
+                    this.Refresh();
                 }
                 catch { }
             }
@@ -153,22 +153,22 @@ namespace QlmControls.v10
                 try
                 {
                     // TextBox Controls
-                    InstanceHolder395.bpku(this.onlineActivationPage.emailTextBox, value);
-                    InstanceHolder395.bpku(this.offlineActivationPage.aipi, value);
-                    InstanceHolder395.bpku(this.offlineActivationPage.ResponseBox, value);
-                    InstanceHolder395.bpku(this.offlineActivationPage.SecondaryCodeBox, value);
-                    InstanceHolder395.bpku(this.deactivationPage.codeTextBox, value);
-                    InstanceHolder395.bpku(this.floatingLicensePage._dbNameLabel, value);
-                    InstanceHolder395.bpku(this.registerUserPage.tbxLicenseAdminNameToUse, value);
-                    InstanceHolder395.bpku(this.registerUserPage.tbxBuyerLicenseKey, value);
-                    InstanceHolder395.bpku(this.registerUserPage.tbxLicenseAdminEmailToUse, value);
-                    InstanceHolder395.bpku(this.registerUserPage.tbxProductLicenseKey, value);
+                    this.onlineActivationPage.emailTextBox.HighlightColor = value;
+                    this.offlineActivationPage.aipi.HighlightColor = value;
+                    this.offlineActivationPage.ResponseBox.HighlightColor = value;
+                    this.offlineActivationPage.SecondaryCodeBox.HighlightColor = value;
+                    this.deactivationPage.codeTextBox.HighlightColor = value;
+                    this.floatingLicensePage._dbNameLabel.HighlightColor = value;
+                    this.registerUserPage.tbxLicenseAdminNameToUse.HighlightColor = value;
+                    this.registerUserPage.tbxBuyerLicenseKey.HighlightColor = value;
+                    this.registerUserPage.tbxLicenseAdminEmailToUse.HighlightColor = value;
+                    this.registerUserPage.tbxProductLicenseKey.HighlightColor = value;
                     // These last two controls are set through jub.brse rather than
                     // InstanceHolder395.bpku, so they take the border colour by a different route
                     // from the text boxes above.
                     jub.brse(this.registerUserPage.userEmail, value);
                     jub.brse(this.floatingLicensePage._dbTypeComboBox, value);
-                    SingletonHolder166.azne(this);
+                    this.Refresh();
                 }
                 catch { }
             }
@@ -207,7 +207,7 @@ namespace QlmControls.v10
                     this.floatingLicensePage._dbTypeComboBox.Font = value;
                     this.registerUserPage.userEmail.Font = value;
                     // Resize control
-                    SingletonHolder166.azne(this);
+                    this.Refresh();
                 }
                 catch { }
             }
@@ -250,7 +250,7 @@ namespace QlmControls.v10
                     this.deactivationPage.noteLabel.ForeColor = value;
                     this.registerUserPage.QlmUserRegistrationCaptionLabel.ForeColor = value;
                     // Resize control
-                    SingletonHolder166.azne(this);
+                    this.Refresh();
                 }
                 catch { }
             }
@@ -284,7 +284,7 @@ namespace QlmControls.v10
                     this.floatingLicensePage.ServerLabel.Font = value;
                     this.registerUserPage.QlmUserRegistrationCaptionLabel.Font = value;
                     // Resize control
-                    SingletonHolder166.azne(this);
+                    this.Refresh();
                 }
                 catch { }
             }
@@ -422,9 +422,9 @@ namespace QlmControls.v10
         [DefaultValue(typeof(string), "LICENSE WIZARD")]
         public string QlmWizardTitle
         {
-            // The title is read straight from the aifd label's text, so it and the setter always
+            // The title is read straight from the LabelHeader label's text, so it and the setter always
             // agree.
-            get { return this.aifd.Text; }
+            get { return this.LabelHeader.Text; }
 
             set
             {
@@ -432,9 +432,9 @@ namespace QlmControls.v10
                 {
                     // The control resizes after the text changes, so a longer title can change the
                     // overall layout.
-                    this.aifd.Text = value;
+                    this.LabelHeader.Text = value;
                     // Resize control and all controls at the end
-                    SingletonHolder166.azne(this);
+                    this.Refresh();
                 }
                 catch { }
             }

@@ -387,11 +387,11 @@ namespace QlmControls.v10
         {
             get
             {
-                return aicn;
+                return resultSuccessImage48;
             }
             set
             {
-                aicn = value ?? QlmControlResourceBitmaps.cloud_check_48x48_blue;
+                resultSuccessImage48 = value ?? QlmControlResourceBitmaps.cloud_check_48x48_blue;
                 ApplySuccessImageToWelcome();
             }
         }
@@ -456,7 +456,7 @@ namespace QlmControls.v10
             {
                 if ((welcomePage.aitp != null))
                 {
-                    welcomePage.aitp.Image = aicn;
+                    welcomePage.aitp.Image = resultSuccessImage48;
                 }
             }
         }
@@ -464,7 +464,7 @@ namespace QlmControls.v10
         /// <summary>
         /// Like the welcome helper, this checks every page and control for null, because designer
         /// property setters may run before initialization. The success 24x24 image goes to two
-        /// controls; aicn, the 48x48 success image, goes to the other two.
+        /// controls; resultSuccessImage48, the 48x48 success image, goes to the other two.
         /// </summary>
         private void ApplyResultImagesToPages()
         {
@@ -486,14 +486,14 @@ namespace QlmControls.v10
             {
                 if ((onlineActivationPage.airf != null))
                 {
-                    onlineActivationPage.airf.Image = aicn;
+                    onlineActivationPage.airf.Image = resultSuccessImage48;
                 }
             }
             if ((offlineActivationPage != null))
             {
                 if ((offlineActivationPage.BrandImage != null))
                 {
-                    offlineActivationPage.BrandImage.Image = aicn;
+                    offlineActivationPage.BrandImage.Image = resultSuccessImage48;
                 }
             }
         }
@@ -777,7 +777,7 @@ namespace QlmControls.v10
         internal void SetNavigationButtons(bool showPrev)
         {
             backButton.Visible = showPrev;
-            aifd.Refresh();
+            LabelHeader.Refresh();
         }
 
         internal void GoToPreviousPage()

@@ -32,7 +32,7 @@ namespace QlmControls.v10
 			        winGuid = winGuid + sessionGuid;
 			      }
 
-			      Logger.Log(4, 165, StringTable.GetString2(237130), "buying license from URL: " + winGuid);
+			      QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 165, StringTable.GetString2(237130), "buying license from URL: " + winGuid);
 
 			      // UseWebView2 is true, so use view browser window instead.
 			      //
@@ -45,7 +45,7 @@ namespace QlmControls.v10
 			      }
 			      catch(Exception exc)
 			      {
-					Logger.Log(1, 170, StringTable.GetString2(237130), "Error in QlmBrowserFrm:" + exc.ToMessageAndCompleteStacktrace());
+					QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)1, 170, StringTable.GetString2(237130), "Error in QlmBrowserFrm:" + exc.ToMessageAndCompleteStacktrace());
 			      }
 
 			      // ShowDialog is modal, so the key is only requested after the purchase window
@@ -53,11 +53,11 @@ namespace QlmControls.v10
 			      // the URL.
 			      if (UseSessionId)
 			      {
-					  Logger.Log(4, 95, StringTable.GetString2(237130), "launching weburl: " + sessionGuid);
+					  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 95, StringTable.GetString2(237130), "launching weburl: " + sessionGuid);
 
 					  string response = null;
 					  license.GetActivationKeyBySession(String.Empty, sessionGuid, ref response);
-					  Logger.Log(4, 100, StringTable.GetString2(237130), response);
+					  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 100, StringTable.GetString2(237130), response);
 
 					  ILicenseInfo li = new LicenseInfo();
 					  string message = String.Empty;
@@ -66,14 +66,14 @@ namespace QlmControls.v10
 					  {
 						  if (!String.IsNullOrEmpty(li.ActivationKey))
 						  {
-							  Logger.Log(4, 105, StringTable.GetString2(237130), StringTable.GetString2(237408));
+							  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 105, StringTable.GetString2(237130), StringTable.GetString2(237408));
 							  PrepareActivation();
 							  // The grouped key is shown in the wizard, while the unformatted key
 							  // is passed to GetLicenseInfo.
 							  string formattedKey = FormatActivationKey(li.ActivationKey, 5, 5);
 							  ActivationKey = formattedKey;
 							  license.GetLicenseInfo(String.Empty, li.ActivationKey, String.Empty, ref message);
-							  Logger.Log(4, 110, StringTable.GetString2(237130), String.Format(StringTable.GetString2(237337)));
+							  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 110, StringTable.GetString2(237130), String.Format(StringTable.GetString2(237337)));
 							  // PrepareActivation runs before the key is assigned, and
 							  // ProcessActivation runs last, after the license info has been
 							  // loaded from the key.
@@ -81,17 +81,17 @@ namespace QlmControls.v10
 						  }
 						  else
 						  {
-							  Logger.Log(4, 115, StringTable.GetString2(237130), StringTable.GetString2(241107));
+							  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 115, StringTable.GetString2(237130), StringTable.GetString2(241107));
 						  }
 					  }
 					  else
 					  {
-						  Logger.Log(4, 120, StringTable.GetString2(237130), StringTable.GetString2(241034));
+						  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 120, StringTable.GetString2(237130), StringTable.GetString2(241034));
 					  }
 			      }
 			      else
 			      {
-					  Logger.Log(4, 125, StringTable.GetString2(237130), StringTable.GetString2(240992));
+					  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 125, StringTable.GetString2(237130), StringTable.GetString2(240992));
 			      }
 			    }
 			    else
@@ -156,7 +156,7 @@ namespace QlmControls.v10
 
 		private void RefreshInfoLabel(object sender, EventArgs e)
 		{
-			SetInfoText(aifd);
+			SetInfoText(LabelHeader);
 		}
 
 		internal Image ScaleImage(Image image)

@@ -19,7 +19,7 @@ namespace QlmControls.v10
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(QlmWizardControl));
+            System.ComponentModel.ComponentResourceManager resources = new PlaceholderComponentResourceManager(typeof(QlmWizardControl));
             this.headerPanel = new();
             this.ButtonMinimize = new();
             this.titleLabel = new();
@@ -69,7 +69,7 @@ namespace QlmControls.v10
             // 
             // headerPanel
             // 
-            this.headerPanel.BackColor = SingletonHolder334.baac();
+            this.headerPanel.BackColor = System.Drawing.Color.LightSteelBlue;
             this.headerPanel.Controls.Add(this.ButtonMinimize);
             this.headerPanel.Controls.Add(this.titleLabel);
             this.headerPanel.Controls.Add(this.nextButton);
@@ -89,10 +89,10 @@ namespace QlmControls.v10
             this.ButtonMinimize.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.ButtonMinimize.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.ButtonMinimize.BackColor = System.Drawing.Color.Transparent;
-            this.ButtonMinimize.BorderColor = SingletonHolder334.baac();
+            this.ButtonMinimize.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.ButtonMinimize.BorderRadius = 6;
             this.ButtonMinimize.ButtonText = null;
-            this.ButtonMinimize.DisabledColor = SingletonHolder334.baac();
+            this.ButtonMinimize.DisabledColor = System.Drawing.Color.LightSteelBlue;
             this.ButtonMinimize.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.ButtonMinimize.Font = new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.ButtonMinimize.ForeColor = ecz.bgkz();
@@ -114,8 +114,8 @@ namespace QlmControls.v10
             this.ButtonMinimize.Location = new System.Drawing.Point(686, 3);
             this.ButtonMinimize.Name = StringTable.GetString2(204231);
             this.ButtonMinimize.Normalcolor = System.Drawing.Color.Transparent;
-            this.ButtonMinimize.OnHovercolor = SingletonHolder334.baac();
-            this.ButtonMinimize.OnHoverTextColor = SingletonHolder054.azeo();
+            this.ButtonMinimize.OnHovercolor = System.Drawing.Color.LightSteelBlue;
+            this.ButtonMinimize.OnHoverTextColor = System.Drawing.Color.Black;
             this.ButtonMinimize.Padding = new System.Windows.Forms.Padding(5);
             this.ButtonMinimize.selected = false;
             this.ButtonMinimize.Size = new System.Drawing.Size(28, 28);
@@ -133,7 +133,7 @@ namespace QlmControls.v10
             // 
             this.titleLabel.AutoSize = true;
             this.titleLabel.Font = new System.Drawing.Font(StringTable.GetString2(240581), 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-            this.titleLabel.ForeColor = SingletonHolder054.azeo();
+            this.titleLabel.ForeColor = System.Drawing.Color.Black;
             this.titleLabel.Location = new System.Drawing.Point(3, 10);
             this.titleLabel.Name = StringTable.GetString2(203787);
             this.titleLabel.Size = new System.Drawing.Size(120, 19);
@@ -148,10 +148,10 @@ namespace QlmControls.v10
             this.nextButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.nextButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.nextButton.BackColor = System.Drawing.Color.Transparent;
-            this.nextButton.BorderColor = SingletonHolder334.baac();
+            this.nextButton.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.nextButton.BorderRadius = 6;
             this.nextButton.ButtonText = null;
-            this.nextButton.DisabledColor = SingletonHolder334.baac();
+            this.nextButton.DisabledColor = System.Drawing.Color.LightSteelBlue;
             this.nextButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.nextButton.Font = new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.nextButton.ForeColor = ecz.bgkz();
@@ -173,8 +173,8 @@ namespace QlmControls.v10
             this.nextButton.Location = new System.Drawing.Point(726, 3);
             this.nextButton.Name = StringTable.GetString2(260329);
             this.nextButton.Normalcolor = System.Drawing.Color.Transparent;
-            this.nextButton.OnHovercolor = SingletonHolder334.baac();
-            this.nextButton.OnHoverTextColor = SingletonHolder054.azeo();
+            this.nextButton.OnHovercolor = System.Drawing.Color.LightSteelBlue;
+            this.nextButton.OnHoverTextColor = System.Drawing.Color.Black;
             this.nextButton.Padding = new System.Windows.Forms.Padding(5);
             this.nextButton.selected = false;
             this.nextButton.Size = new System.Drawing.Size(28, 28);
@@ -196,15 +196,15 @@ namespace QlmControls.v10
             this.backButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.backButton.BackColor = SingletonHolder339.baam();
             this.backButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.backButton.BorderColor = SingletonHolder334.baac();
+            this.backButton.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.backButton.BorderRadius = 25;
             this.backButton.ButtonText = StringTable.GetString2(257710);
-            this.backButton.Cursor = Holder26.benf();
-            this.backButton.DisabledColor = SingletonHolder334.baac();
+            this.backButton.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.backButton.DisabledColor = System.Drawing.Color.LightSteelBlue;
             this.backButton.Dock = System.Windows.Forms.DockStyle.Fill;
             this.backButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.backButton.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-            this.backButton.ForeColor = SingletonHolder054.azeo();
+            this.backButton.ForeColor = System.Drawing.Color.Black;
             this.backButton.Iconcolor = System.Drawing.Color.Transparent;
             this.backButton.Iconimage = null;
             this.backButton.Iconimage_right = null;
@@ -232,7 +232,7 @@ namespace QlmControls.v10
             this.backButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.backButton.TabIndex = 4;
             this.backButton.Text = StringTable.GetString2(257710);
-            this.backButton.Textcolor = SingletonHolder054.azeo();
+            this.backButton.Textcolor = System.Drawing.Color.Black;
             this.backButton.TextFont = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.backButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.backButton, false);
@@ -319,8 +319,8 @@ namespace QlmControls.v10
             // 
             // welcomePage
             // 
-            this.welcomePage.BackColor = SingletonHolder350.babi();
-            this.welcomePage.Cursor = Holder26.benf();
+            this.welcomePage.BackColor = System.Drawing.Color.Gainsboro;
+            this.welcomePage.Cursor = System.Windows.Forms.Cursors.Hand;
             this.welcomePage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.welcomePage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             this.welcomePage.Location = new System.Drawing.Point(0, 0);
@@ -332,8 +332,8 @@ namespace QlmControls.v10
             // 
             // bundlePage
             // 
-            this.bundlePage.BackColor = SingletonHolder350.babi();
-            this.bundlePage.Cursor = Holder26.benf();
+            this.bundlePage.BackColor = System.Drawing.Color.Gainsboro;
+            this.bundlePage.Cursor = System.Windows.Forms.Cursors.Hand;
             this.bundlePage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.bundlePage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             this.bundlePage.Location = new System.Drawing.Point(0, 0);
@@ -346,7 +346,7 @@ namespace QlmControls.v10
             // 
             // activationMethodPage
             // 
-            this.activationMethodPage.BackColor = SingletonHolder350.babi();
+            this.activationMethodPage.BackColor = System.Drawing.Color.Gainsboro;
             this.activationMethodPage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.activationMethodPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             this.activationMethodPage.Location = new System.Drawing.Point(0, 0);
@@ -359,7 +359,7 @@ namespace QlmControls.v10
             // 
             // registerUserPage
             // 
-            this.registerUserPage.BackColor = SingletonHolder350.babi();
+            this.registerUserPage.BackColor = System.Drawing.Color.Gainsboro;
             this.registerUserPage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.registerUserPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             this.registerUserPage.Location = new System.Drawing.Point(0, 0);
@@ -372,7 +372,7 @@ namespace QlmControls.v10
             // 
             // floatingLicensePage
             // 
-            this.floatingLicensePage.BackColor = SingletonHolder350.babi();
+            this.floatingLicensePage.BackColor = System.Drawing.Color.Gainsboro;
             this.floatingLicensePage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.floatingLicensePage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             this.floatingLicensePage.Location = new System.Drawing.Point(0, 0);
@@ -385,7 +385,7 @@ namespace QlmControls.v10
             // 
             // privacyPolicyPage
             // 
-            this.privacyPolicyPage.BackColor = SingletonHolder350.babi();
+            this.privacyPolicyPage.BackColor = System.Drawing.Color.Gainsboro;
             this.privacyPolicyPage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.privacyPolicyPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             this.privacyPolicyPage.Location = new System.Drawing.Point(0, 0);
@@ -398,7 +398,7 @@ namespace QlmControls.v10
             // 
             // eulaPage
             // 
-            this.eulaPage.BackColor = SingletonHolder350.babi();
+            this.eulaPage.BackColor = System.Drawing.Color.Gainsboro;
             this.eulaPage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.eulaPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             this.eulaPage.Location = new System.Drawing.Point(0, 0);
@@ -410,7 +410,7 @@ namespace QlmControls.v10
             // 
             // deactivationPage
             // 
-            this.deactivationPage.BackColor = SingletonHolder350.babi();
+            this.deactivationPage.BackColor = System.Drawing.Color.Gainsboro;
             this.deactivationPage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.deactivationPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             this.deactivationPage.Location = new System.Drawing.Point(0, 0);
@@ -422,7 +422,7 @@ namespace QlmControls.v10
             // 
             // offlineActivationPage
             // 
-            this.offlineActivationPage.BackColor = SingletonHolder350.babi();
+            this.offlineActivationPage.BackColor = System.Drawing.Color.Gainsboro;
             this.offlineActivationPage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.offlineActivationPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             this.offlineActivationPage.Location = new System.Drawing.Point(0, 0);
@@ -435,7 +435,7 @@ namespace QlmControls.v10
             // 
             // onlineActivationPage
             // 
-            this.onlineActivationPage.BackColor = SingletonHolder350.babi();
+            this.onlineActivationPage.BackColor = System.Drawing.Color.Gainsboro;
             this.onlineActivationPage.Dock = System.Windows.Forms.DockStyle.Fill;
             this.onlineActivationPage.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             this.onlineActivationPage.Location = new System.Drawing.Point(0, 0);
@@ -447,7 +447,7 @@ namespace QlmControls.v10
             // 
             // bottomPanel
             // 
-            this.bottomPanel.BackColor = SingletonHolder334.baac();
+            this.bottomPanel.BackColor = System.Drawing.Color.LightSteelBlue;
             this.bottomPanel.Controls.Add(this.tableLayoutPanel);
             this.bottomPanel.Controls.Add(this.statusPanel);
             this.bottomPanel.Controls.Add(this.separatorPanel);
@@ -459,7 +459,7 @@ namespace QlmControls.v10
             // 
             // separatorPanel
             // 
-            this.separatorPanel.BackColor = SingletonHolder334.baac();
+            this.separatorPanel.BackColor = System.Drawing.Color.LightSteelBlue;
             this.separatorPanel.Dock = System.Windows.Forms.DockStyle.Top;
             this.separatorPanel.Location = new System.Drawing.Point(0, 0);
             this.separatorPanel.Name = StringTable.GetString2(240015);
@@ -498,15 +498,15 @@ namespace QlmControls.v10
             this.ButtonCancel.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.ButtonCancel.BackColor = SingletonHolder339.baam();
             this.ButtonCancel.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.ButtonCancel.BorderColor = SingletonHolder334.baac();
+            this.ButtonCancel.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.ButtonCancel.BorderRadius = 25;
             this.ButtonCancel.ButtonText = StringTable.GetString2(239275);
-            this.ButtonCancel.Cursor = Holder26.benf();
-            this.ButtonCancel.DisabledColor = SingletonHolder334.baac();
+            this.ButtonCancel.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.ButtonCancel.DisabledColor = System.Drawing.Color.LightSteelBlue;
             this.ButtonCancel.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ButtonCancel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.ButtonCancel.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-            this.ButtonCancel.ForeColor = SingletonHolder054.azeo();
+            this.ButtonCancel.ForeColor = System.Drawing.Color.Black;
             this.ButtonCancel.Iconcolor = System.Drawing.Color.Transparent;
             this.ButtonCancel.Iconimage = null;
             this.ButtonCancel.Iconimage_right = null;
@@ -528,13 +528,13 @@ namespace QlmControls.v10
             this.ButtonCancel.Name = StringTable.GetString2(199816);
             this.ButtonCancel.Normalcolor = SingletonHolder339.baam();
             this.ButtonCancel.OnHovercolor = ButtonColorProvider.bcop();
-            this.ButtonCancel.OnHoverTextColor = SingletonHolder054.azeo();
+            this.ButtonCancel.OnHoverTextColor = System.Drawing.Color.Black;
             this.ButtonCancel.selected = true;
             this.ButtonCancel.Size = new System.Drawing.Size(170, 29);
             this.ButtonCancel.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.ButtonCancel.TabIndex = 7;
             this.ButtonCancel.Text = StringTable.GetString2(239275);
-            this.ButtonCancel.Textcolor = SingletonHolder054.azeo();
+            this.ButtonCancel.Textcolor = System.Drawing.Color.Black;
             this.ButtonCancel.TextFont = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.ButtonCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.ButtonCancel, false);
@@ -549,15 +549,15 @@ namespace QlmControls.v10
             this.continueButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.continueButton.BackColor = SingletonHolder339.baam();
             this.continueButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.continueButton.BorderColor = SingletonHolder334.baac();
+            this.continueButton.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.continueButton.BorderRadius = 25;
             this.continueButton.ButtonText = StringTable.GetString2(256192);
-            this.continueButton.Cursor = Holder26.benf();
-            this.continueButton.DisabledColor = SingletonHolder334.baac();
+            this.continueButton.Cursor = System.Windows.Forms.Cursors.Hand;
+            this.continueButton.DisabledColor = System.Drawing.Color.LightSteelBlue;
             this.continueButton.Dock = System.Windows.Forms.DockStyle.Fill;
             this.continueButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.continueButton.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-            this.continueButton.ForeColor = SingletonHolder054.azeo();
+            this.continueButton.ForeColor = System.Drawing.Color.Black;
             this.continueButton.Iconcolor = System.Drawing.Color.Transparent;
             this.continueButton.Iconimage = null;
             this.continueButton.Iconimage_right = null;
@@ -579,13 +579,13 @@ namespace QlmControls.v10
             this.continueButton.Name = StringTable.GetString2(256237);
             this.continueButton.Normalcolor = SingletonHolder339.baam();
             this.continueButton.OnHovercolor = ButtonColorProvider.bcop();
-            this.continueButton.OnHoverTextColor = SingletonHolder054.azeo();
+            this.continueButton.OnHoverTextColor = System.Drawing.Color.Black;
             this.continueButton.selected = true;
             this.continueButton.Size = new System.Drawing.Size(126, 29);
             this.continueButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.continueButton.TabIndex = 5;
             this.continueButton.Text = StringTable.GetString2(256192);
-            this.continueButton.Textcolor = SingletonHolder054.azeo();
+            this.continueButton.Textcolor = System.Drawing.Color.Black;
             this.continueButton.TextFont = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.continueButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.continueButton, false);
@@ -600,15 +600,15 @@ namespace QlmControls.v10
             this.ButtonFinish.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.ButtonFinish.BackColor = SingletonHolder339.baam();
             this.ButtonFinish.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-            this.ButtonFinish.BorderColor = SingletonHolder334.baac();
+            this.ButtonFinish.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.ButtonFinish.BorderRadius = 25;
             this.ButtonFinish.ButtonText = StringTable.GetString2(240588);
-            this.ButtonFinish.Cursor = Holder26.benf();
+            this.ButtonFinish.Cursor = System.Windows.Forms.Cursors.Hand;
             this.ButtonFinish.DisabledColor = jzf.bscm();
             this.ButtonFinish.Dock = System.Windows.Forms.DockStyle.Fill;
             this.ButtonFinish.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.ButtonFinish.Font = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
-            this.ButtonFinish.ForeColor = SingletonHolder054.azeo();
+            this.ButtonFinish.ForeColor = System.Drawing.Color.Black;
             this.ButtonFinish.Iconcolor = System.Drawing.Color.Transparent;
             this.ButtonFinish.Iconimage = null;
             this.ButtonFinish.Iconimage_right = null;
@@ -630,13 +630,13 @@ namespace QlmControls.v10
             this.ButtonFinish.Name = StringTable.GetString2(249928);
             this.ButtonFinish.Normalcolor = SingletonHolder339.baam();
             this.ButtonFinish.OnHovercolor = ButtonColorProvider.bcop();
-            this.ButtonFinish.OnHoverTextColor = SingletonHolder054.azeo();
+            this.ButtonFinish.OnHoverTextColor = System.Drawing.Color.Black;
             this.ButtonFinish.selected = true;
             this.ButtonFinish.Size = new System.Drawing.Size(170, 29);
             this.ButtonFinish.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
             this.ButtonFinish.TabIndex = 6;
             this.ButtonFinish.Text = StringTable.GetString2(240588);
-            this.ButtonFinish.Textcolor = SingletonHolder054.azeo();
+            this.ButtonFinish.Textcolor = System.Drawing.Color.Black;
             this.ButtonFinish.TextFont = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.ButtonFinish.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             SingletonHolder0332.bcwz(this.ButtonFinish, false);
@@ -700,7 +700,7 @@ namespace QlmControls.v10
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.BackColor = SingletonHolder350.babi();
+            this.BackColor = System.Drawing.Color.Gainsboro;
             this.Controls.Add(this.bottomPanel);
             this.Controls.Add(this.footerPanel);
             this.Controls.Add(this.buttonPanel);

@@ -30,9 +30,9 @@ namespace QlmControls.v10
         {
             try
             {
-                // aici is true for the whole load and is cleared in finally, even when loading
+                // isInitializing is true for the whole load and is cleared in finally, even when loading
                 // throws.
-                aici = true;
+                isInitializing = true;
 
                 // A null or empty string is ignored, and the current settings stay unchanged.
                 if (!string.IsNullOrEmpty(settingsXml))
@@ -74,18 +74,18 @@ namespace QlmControls.v10
             }
             catch (XmlException exception)
             {
-                IsMessageBox.Show(exception.ToString(), "XML Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(exception.ToString(), "XML Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (InvalidOperationException exception)
             {
                 // InvalidOperationException from XmlSerializer wraps the real parse error, so the
                 // inner exception is shown. If InnerException is null, this line itself throws
                 // from inside the catch.
-                IsMessageBox.Show(exception.InnerException.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(exception.InnerException.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             finally
             {
-                aici = false;
+                isInitializing = false;
             }
         }
 
@@ -113,10 +113,10 @@ namespace QlmControls.v10
 
                 try
                 {
-                    aici = true;
-                    // aibs keeps the last loaded path. ProcessLocaleFiles uses it to find language
+                    isInitializing = true;
+                    // translationFilePath keeps the last loaded path. ProcessLocaleFiles uses it to find language
                     // files.
-                    aibs = filename;
+                    translationFilePath = filename;
 
                     // Any failure to read or deserialize the file propagates to the caller after
                     // the finally block runs. The control keeps its current settings, because
@@ -142,12 +142,12 @@ namespace QlmControls.v10
                 finally
                 {
                     ResetControlPanelOptions();
-                    aici = false;
+                    isInitializing = false;
                 }
 
                 try
                 {
-                    aici = true;
+                    isInitializing = true;
 
                     // The first try block's finally already reset the panels and options, so this
                     // second reset clears them again before the clone's values are applied.
@@ -234,12 +234,12 @@ namespace QlmControls.v10
                 }
                 catch (Exception exception)
                 {
-                    IsMessageBox.Show(exception.ToString(), "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(exception.ToString(), "Exception", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
                 finally
                 {
                     ResetControlPanelOptions();
-                    aici = false;
+                    isInitializing = false;
                 }
             }
 
@@ -284,17 +284,17 @@ namespace QlmControls.v10
             catch (XmlException e)
             {
                 errorMessage = e.ToString();
-                IsMessageBox.Show(e.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(e.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (InvalidOperationException e)
             {
                 errorMessage = e.ToString();
-                IsMessageBox.Show(e.InnerException.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(e.InnerException.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
             catch (Exception exception)
             {
                 errorMessage = exception.ToString();
-                IsMessageBox.Show(exception.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(exception.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return success;
@@ -331,7 +331,7 @@ namespace QlmControls.v10
                         }
                         catch (Exception exception)
                         {
-                            IsMessageBox.Show(exception.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(exception.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                 }
@@ -347,7 +347,7 @@ namespace QlmControls.v10
             }
             catch (Exception exception)
             {
-                IsMessageBox.Show(exception.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(exception.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             return LangResources;
@@ -407,7 +407,7 @@ namespace QlmControls.v10
             }
             catch (Exception exception)
             {
-                IsMessageBox.Show(exception.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(exception.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -470,7 +470,7 @@ namespace QlmControls.v10
             }
             catch (Exception exception)
             {
-                IsMessageBox.Show(exception.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(exception.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -482,7 +482,7 @@ namespace QlmControls.v10
         {
             string backupFilename = string.Empty;
             string[] supportedLocales = Enum.GetNames(typeof(ESupportedLocales));
-            if (!string.IsNullOrEmpty(aibs))
+            if (!string.IsNullOrEmpty(translationFilePath))
             {
                 foreach (string locale in supportedLocales)
                 {
@@ -492,7 +492,7 @@ namespace QlmControls.v10
 
                     // The "en-GB" locale gives an empty name, which File.Exists reports as false,
                     // so that locale is skipped.
-                    string filename = GetLocalizedFilename(aibs, locale, false);
+                    string filename = GetLocalizedFilename(translationFilePath, locale, false);
                     if (File.Exists(filename))
                     {
                         // The backup is made before the delete. If the backup throws, the file is
@@ -513,7 +513,7 @@ namespace QlmControls.v10
             }
             catch (Exception e)
             {
-                IsMessageBox.Show(e.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(e.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -529,7 +529,7 @@ namespace QlmControls.v10
             }
             catch (Exception e)
             {
-                IsMessageBox.Show(e.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(e.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
 
             // A missing element and a lookup failure both return an empty string, which cannot be

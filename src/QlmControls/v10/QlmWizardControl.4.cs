@@ -6,7 +6,6 @@ using QlmLicenseLib;
 using System.Security;
 using System.Security.Principal;
 using System.Xml.Serialization;
-using QlmWizardLib.Properties;
 using PelreBex;
 
 

@@ -63,7 +63,7 @@ namespace QlmControls.v10
                     {
                         incActCount = false;
                     }
-                    license.OnlineActivateAuthCode(ServerURL, aidk, computerID, ProductVersionEx, license.IdenticalHash(), LicenseGUID, string.Empty, email, incActCount, out onlineKey);
+                    license.OnlineActivateAuthCode(ServerURL, authorizationCode, computerID, ProductVersionEx, license.IdenticalHash(), LicenseGUID, string.Empty, email, incActCount, out onlineKey);
 
                 }
                 else if (activationMethod == EActivationMethod.BasicAuthentication)
@@ -119,14 +119,14 @@ namespace QlmControls.v10
                         ActivationKey = key;
                     }
 
-                    aibo = license.SaveLicense(key, licInfo.ValidationKey(), computerID, ref licenseFile);
+                    licenseFileSaved = license.SaveLicense(key, licInfo.ValidationKey(), computerID, ref licenseFile);
                     licenseStatus = (int)license.LicenseStatus();
 
                     // The key is added to referenceCount even when saving fails, so a later
                     // activation with the same key will not increment the count.
                     referenceCount.ReferenceCountAdd(key);
 
-                    if (aibo)
+                    if (licenseFileSaved)
                     {
                         this.UpdateKeyValues();
 
@@ -268,7 +268,7 @@ namespace QlmControls.v10
             else
             {
                 ActivationKey = string.Empty;
-                aibo = false;
+                licenseFileSaved = false;
             }
 
             // With a computer key present, ValidateKey runs as a full check against that key

@@ -138,7 +138,7 @@ namespace QlmControls.v10
 		#region ValidateLicenseKey
 
 		/// <summary>
-		/// Returns the aibo field rather than a local. It is reset to false on entry and each
+		/// Returns the licenseFileSaved field rather than a local. It is reset to false on entry and each
 		/// branch sets it, so an exception part-way through returns whatever value that branch had
 		/// already written. An empty key returns false directly. showWizard starts true and is
 		/// cleared only in the flag-2 branch.
@@ -149,7 +149,7 @@ namespace QlmControls.v10
 
 			aibn = false;
 
-			aibo = false;
+			licenseFileSaved = false;
 
 			validationMessage = string.Empty;
 
@@ -159,50 +159,50 @@ namespace QlmControls.v10
 			// overwrites it with the real status where it needs to.
 			LicenseStatusDisplay.Update(this, QlmLicenseLib.ELicenseStatus.EKeyPermanent);
 
-			Logger.Log(4, 15, StringTable.GetString2(139742), StringTable.GetString2(139668));
+			QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 15, StringTable.GetString2(139742), StringTable.GetString2(139668));
 
 			try
 			{
-				if ( StringEmptyChecker.IsNullOrEmpty(licenseKey) )
+				if ( string.IsNullOrEmpty(licenseKey) )
 				{
-					Logger.Log(4, 20, StringTable.GetString2(139742), StringTable.GetString2(139524));
+					QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 20, StringTable.GetString2(139742), StringTable.GetString2(139524));
 
 					LicenseClearer.Clear(this);
 
 					return false;
 				}
 
-				Logger.Log(4, 25, StringTable.GetString2(139742), StringTable.GetString2(147152));
+				QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 25, StringTable.GetString2(139742), StringTable.GetString2(147152));
 
 				LicenseInitializer.Initialize(this);
 
-				Logger.Log(4, 30, StringTable.GetString2(139742), StringTable.GetString2(146605));
+				QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 30, StringTable.GetString2(139742), StringTable.GetString2(146605));
 
 				LicenseKeyUpdater.UpdateLicenseKey(this, license, licenseKey, false, false);
 
-				licenseStatus = (int)LicenseStatusReader.GetStatus(license);
+				licenseStatus = (int)license.GetStatus();
 
 				validationMessage = ValidationMessageBuilder.GetValidationMessage(license, licenseKey, licenseStatus);
 
-				Logger.Log(4, 35, StringTable.GetString2(139742), SingletonHolder113.Format(StringTable.GetString2(146517), licenseStatus, validationMessage));
+				QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 35, StringTable.GetString2(139742), SingletonHolder113.Format(StringTable.GetString2(146517), licenseStatus, validationMessage));
 
 				// The order of these branches is the rule, and CheckLicenseValidity repeats it, so
 				// keep the two in step. A status carrying both 32 and 16 fails this first test and
 				// falls into the next group, so it is never treated as an allowed version
 				// mismatch.
 				if ( allowInvalidVersion
-					&& StatusFlagChecker.HasFlag(this, licenseStatus, 32)
-					&& !StatusFlagChecker.HasFlag(this, licenseStatus, 16)
-					&& LicenseTypeValidator.IsSupported(license, LicenseTypeReader.GetLicenseType(license)) )
+					&& IsTrue(licenseStatus, 32)
+					&& !IsTrue(licenseStatus, 16)
+					&& license.IsLicenseTypeValid(license.LicenseType) )
 				{
 					ValidLicenseHandler.Handle(this, updateStatus, updateStatusOfAllPages, licenseKey, ref validationMessage);
 
-					Logger.Log(4, 40, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146461)));
+					QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 40, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146461)));
 				}
-				else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 8)
-						|| StatusFlagChecker.HasFlag(this, licenseStatus, 16)
-						|| StatusFlagChecker.HasFlag(this, licenseStatus, 256)
-						|| StatusFlagChecker.HasFlag(this, licenseStatus, 128) )
+				else if ( IsTrue(licenseStatus, 8)
+						|| IsTrue(licenseStatus, 16)
+						|| IsTrue(licenseStatus, 256)
+						|| IsTrue(licenseStatus, 128) )
 				{
 					if ( updateStatus )
 					{
@@ -214,11 +214,11 @@ namespace QlmControls.v10
 						ActivationOptionsUpdater.Update(this, ActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
 					}
 
-					aibo = false;
+					licenseFileSaved = false;
 
 					PageVisibilityUpdater.Update(this, false);
 				}
-				else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 32) )
+				else if ( IsTrue(licenseStatus, 32) )
 				{
 					if ( updateStatus )
 					{
@@ -232,21 +232,21 @@ namespace QlmControls.v10
 
 					versionInvalid = true;
 
-					aibo = false;
+					licenseFileSaved = false;
 
 					PageVisibilityUpdater.Update(this, true);
 				}
 				else
 				{
-					if ( StatusFlagChecker.HasFlag(this, licenseStatus, 4) )
+					if ( IsTrue(licenseStatus, 4) )
 					{
-						Logger.Log(4, 45, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146914)));
+						QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 45, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146914)));
 
 						ExpiredLicenseHandler.Handle(this, license);
 
-						if ( StatusFlagChecker.HasFlag(this, licenseStatus, 64) )
+						if ( IsTrue(licenseStatus, 64) )
 						{
-							Logger.Log(4, 50, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146883)));
+							QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 50, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146883)));
 
 							// The position is reset only when it is not already 0.
 							if ( InstanceHolder487.GetPosition(welcomePage.progressBar) != 0 )
@@ -275,30 +275,30 @@ namespace QlmControls.v10
 
 							// Expired text replaces the status label only when it is non-empty.
 							// Otherwise the label keeps what the status update wrote.
-							if ( !StringEmptyChecker.IsNullOrEmpty(ExpiredMessageProvider.GetMessage(this)) )
+							if ( !string.IsNullOrEmpty(ExpiredMessageProvider.GetMessage(this)) )
 							{
 								welcomePage.statusLabel.Text = ExpiredMessageProvider.GetMessage(this);
 							}
 
-							aibo = false;
+							licenseFileSaved = false;
 
 							PageVisibilityUpdater.Update(this, true);
 
-							Logger.Log(4, 55, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146851)));
+							QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 55, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146851)));
 						}
 						else
 						{
-							Logger.Log(4, 60, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146170)));
+							QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 60, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146170)));
 
 							LicenseStatusDisplay.Update(this, (QlmLicenseLib.ELicenseStatus)licenseStatus);
 
-							if ( !StringEmptyChecker.IsNullOrEmpty(ErrorMessageProvider.GetErrorMessage(this)) )
+							if ( !string.IsNullOrEmpty(ErrorMessageProvider.GetErrorMessage(this)) )
 							{
 								validationMessage = ErrorMessageProvider.GetErrorMessage(this);
 							}
 							else
 							{
-								validationMessage = MessageFormatter.Format(ProductKeyMessages.GetInvalidKeyMessage());
+								validationMessage = string.Format(ProductKeyMessages.GetInvalidKeyMessage());
 							}
 
 							if ( updateStatus )
@@ -311,26 +311,26 @@ namespace QlmControls.v10
 								ActivationOptionsUpdater.Update(this, ErrorActivationOptionsProvider.GetActivationOptions(this), updateStatusOfAllPages);
 							}
 
-							aibo = true;
+							licenseFileSaved = true;
 
 							PageVisibilityUpdater.Update(this, true);
 
-							Logger.Log(4, 65, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146156)));
+							QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 65, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146156)));
 						}
 					}
 
-					if ( LicenseTypeValidator.IsSupported(license, LicenseTypeReader.GetLicenseType(license)) )
+					if ( license.IsLicenseTypeValid(license.LicenseType) )
 					{
-						Logger.Log(4, 70, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146135)));
+						QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 70, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146135)));
 
 						ValidLicenseHandler.Handle(this, updateStatus, updateStatusOfAllPages, licenseKey, ref validationMessage);
 					}
-					else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 2) )
+					else if ( IsTrue(licenseStatus, 2) )
 					{
 						// This is the only branch that tells the caller not to show the wizard.
 						showWizard = false;
 
-						Logger.Log(4, 75, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146098)));
+						QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 75, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146098)));
 
 						if ( updateStatus )
 						{
@@ -346,27 +346,27 @@ namespace QlmControls.v10
 
 						// The key is copied into the offline code box for every license type
 						// except PermanentGeneric.
-						if ( LicenseTypeReader.GetLicenseType(license) != QlmLicenseLib.ELicenseType.PermanentGeneric )
+						if ( license.LicenseType != QlmLicenseLib.ELicenseType.PermanentGeneric )
 						{
 							offlineActivationPage.SecondaryCodeBox.Text = KeyDisplayFormatter.Format(this, licenseKey);
 						}
 
-						aibo = true;
+						licenseFileSaved = true;
 
 						PageVisibilityUpdater.Update(this, true);
 
-						Logger.Log(4, 80, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146064)));
+						QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 80, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146064)));
 					}
 				}
 
-				Logger.Log(4, 85, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(146207)));
+				QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 85, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146207)));
 
 				if ( welcomePage != null )
 				{
 					ControlRefresher.Refresh(welcomePage.progressBar);
 				}
 
-				Logger.Log(4, 90, StringTable.GetString2(139742), MessageFormatter.Format(StringTable.GetString2(143979)));
+				QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 90, StringTable.GetString2(139742), string.Format(StringTable.GetString2(143979)));
 
 				ValidationMessageSetter.Set(this, validationMessage, updateStatusOfAllPages);
 
@@ -384,10 +384,10 @@ namespace QlmControls.v10
 			}
 			catch (Exception exc)
 			{
-				MessageBoxHelper.Show(StringConcatenator.Concat(ExceptionFormatter.GetMessage(exc), ExceptionStackTrace.Get(exc)), StringTable.GetString2(143928), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBoxHelper.Show(StringConcatenator.Concat(exc.Message, ExceptionStackTrace.Get(exc)), StringTable.GetString2(143928), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
-			return aibo;
+			return licenseFileSaved;
 		}
 
 		#endregion ValidateLicenseKey
@@ -408,7 +408,7 @@ namespace QlmControls.v10
 
 			try
 			{
-				if ( StringEmptyChecker.IsNullOrEmpty(licenseKey) )
+				if ( string.IsNullOrEmpty(licenseKey) )
 				{
 					message = EmptyKeyMessageProvider.GetMessage();
 					return false;
@@ -418,28 +418,28 @@ namespace QlmControls.v10
 
 				message = LicenseKeyUpdater.UpdateLicenseKey(this, license, licenseKey, true, true);
 
-				licenseStatus = (int)LicenseStatusReader.GetStatus(license);
+				licenseStatus = (int)license.GetStatus();
 
 				if ( allowInvalidVersion
-					&& StatusFlagChecker.HasFlag(this, licenseStatus, 32)
-					&& !StatusFlagChecker.HasFlag(this, licenseStatus, 16)
-					&& LicenseTypeValidator.IsSupported(license, LicenseTypeReader.GetLicenseType(license)) )
+					&& IsTrue(licenseStatus, 32)
+					&& !IsTrue(licenseStatus, 16)
+					&& license.IsLicenseTypeValid(license.LicenseType) )
 				{
 					retVal = true;
 				}
-				else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 8)
-						|| StatusFlagChecker.HasFlag(this, licenseStatus, 16)
-						|| StatusFlagChecker.HasFlag(this, licenseStatus, 256)
-						|| StatusFlagChecker.HasFlag(this, licenseStatus, 128) )
+				else if ( IsTrue(licenseStatus, 8)
+						|| IsTrue(licenseStatus, 16)
+						|| IsTrue(licenseStatus, 256)
+						|| IsTrue(licenseStatus, 128) )
 				{
 					retVal = false;
 				}
-				else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 32) )
+				else if ( IsTrue(licenseStatus, 32) )
 				{
 					retVal = false;
 				}
-				else if ( StatusFlagChecker.HasFlag(this, licenseStatus, 4)
-						&& StatusFlagChecker.HasFlag(this, licenseStatus, 64)
+				else if ( IsTrue(licenseStatus, 4)
+						&& IsTrue(licenseStatus, 64)
 						&& !allowExpiredLicense )
 				{
 					retVal = false;
@@ -451,8 +451,8 @@ namespace QlmControls.v10
 			}
 			catch ( Exception exc )
 			{
-				message = ExceptionFormatter.GetMessage(exc);
-				MessageBoxHelper.Show(ExceptionFormatter.GetMessage(exc), StringTable.GetString2(150172), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				message = exc.Message;
+				MessageBoxHelper.Show(exc.Message, StringTable.GetString2(150172), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
 			return retVal;
@@ -463,7 +463,7 @@ namespace QlmControls.v10
 		#region ShowLicenseError
 
 		/// <summary>
-		/// Marks the error state by setting both aibo and aibn. The message is built with status
+		/// Marks the error state by setting both licenseFileSaved and aibn. The message is built with status
 		/// 512 rather than the stored licenseStatus.
 		/// </summary>
 		private void ShowLicenseError(bool updateStatus, bool updateStatusOfAllPages, string licenseKey, out string errorMsg)
@@ -482,7 +482,7 @@ namespace QlmControls.v10
 
 			errorMsg = ValidationMessageBuilder.GetValidationMessage(license, licenseKey, 512);
 
-			aibo = true;
+			licenseFileSaved = true;
 
 			aibn = true;
 
@@ -509,16 +509,16 @@ namespace QlmControls.v10
 
 			LicenseEngineSetter.SetEngineLibrary(lic, QlmLicenseLib.ELicenseEngineLibrary.DotNet);
 
-			if ( !StringEmptyChecker.IsNullOrEmpty(activationKey) )
+			if ( !string.IsNullOrEmpty(activationKey) )
 			{
 				ActivationKeyValidator.Validate(lic, activationKey);
 
-				if ( LicenseDaysReader.GetEvaluationDays(lic) <= 0 )
+				if ( lic.DaysLeft <= 0 )
 				{
 					return 0;
 				}
 
-				return LicenseDaysReader.GetEvaluationDays(lic);
+				return lic.DaysLeft;
 			}
 
 			return 0;
@@ -536,9 +536,9 @@ namespace QlmControls.v10
 		{
 			int daysLeft = 0;
 
-			QlmLicenseLib.ELicenseStatus status = LicenseStatusReader.GetStatus(lic);
+			QlmLicenseLib.ELicenseStatus status = lic.GetStatus();
 
-			if ( LicenseStatusMatchChecker.Matches(this, status, QlmLicenseLib.ELicenseStatus.EKeyNeedsActivation) )
+			if ( HasFlags(status, QlmLicenseLib.ELicenseStatus.EKeyNeedsActivation) )
 			{
 				ControlEnabler.SetEnabled(this, false);
 				return;
@@ -548,9 +548,9 @@ namespace QlmControls.v10
 			// positive.
 			int totalDays = 0;
 
-			if ( LicenseDaysReader.GetEvaluationDays(lic) > 0 )
+			if ( lic.DaysLeft > 0 )
 			{
-				totalDays = LicenseDaysReader.GetEvaluationDays(lic);
+				totalDays = lic.DaysLeft;
 			}
 			else
 			{
@@ -619,7 +619,7 @@ namespace QlmControls.v10
 			{
 				// An empty custom format falls back to the default text. Both formats get daysLeft
 				// as the first argument and totalDays as the second.
-				if ( StringEmptyChecker.IsNullOrEmpty(RemainingDaysFormatProvider.GetFormat(this)) )
+				if ( string.IsNullOrEmpty(RemainingDaysFormatProvider.GetFormat(this)) )
 				{
 					welcomePage.statusLabel.Text = SingletonHolder113.Format(DefaultRemainingDaysFormat.Get(), daysLeft, totalDays);
 					return;

@@ -18,7 +18,7 @@ namespace QlmControls.v10 {
         public void ShowLicenseResult(string msg, bool updateStatusOfAllPages)
         {
             // A null or empty message is ignored, so no label is blanked by this call.
-            if (!StringEmptyChecker.IsNullOrEmpty(msg)) {
+            if (!string.IsNullOrEmpty(msg)) {
                 // The welcome page is null-checked here, but the online and offline pages below
                 // are used without a check.
                 if (welcomePage != null)
@@ -82,7 +82,7 @@ namespace QlmControls.v10 {
                         welcomePage.resultImage.Image = image;
                 }
             } catch (Exception ex) {
-                Logger.Log(1, 130, StringTable.GetString2(149700), ExceptionFormatter.Format(ex));
+                QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)1, 130, StringTable.GetString2(149700), ex.ToString());
             }
         }
 
@@ -94,7 +94,7 @@ namespace QlmControls.v10 {
         public void SetResultImages(string image, bool updateStatusOfAllPages)
         {
             try {
-                if (StringEmptyChecker.IsNullOrEmpty(image)) {
+                if (string.IsNullOrEmpty(image)) {
                     if (updateStatusOfAllPages) {
                         onlineActivationPage.resultImage.Image = null;
                         offlineActivationPage.BrandImage.Image = null;
@@ -114,7 +114,7 @@ namespace QlmControls.v10 {
                     ImageLoader.LoadImage(this, welcomePage.resultImage, aifu, image);
                 }
             } catch (Exception ex) {
-                Logger.Log(1, 135, StringTable.GetString2(149601), ExceptionFormatter.Format(ex));
+                QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)1, 135, StringTable.GetString2(149601), ex.ToString());
             }
         }
 
@@ -126,7 +126,7 @@ namespace QlmControls.v10 {
         {
             try {
                 if (updateStatusOfAllImages) {
-                    if (StringEmptyChecker.IsNullOrEmpty(image)) {
+                    if (string.IsNullOrEmpty(image)) {
                         onlineActivationPage.infoIcon.Image = null;
                         offlineActivationPage.infoIcon.Image = null;
                     } else {
@@ -135,7 +135,7 @@ namespace QlmControls.v10 {
                     }
                 }
             } catch (Exception ex) {
-                Logger.Log(1, 140, StringTable.GetString2(149909), ExceptionFormatter.Format(ex));
+                QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)1, 140, StringTable.GetString2(149909), ex.ToString());
             }
         }
 
@@ -152,7 +152,7 @@ namespace QlmControls.v10 {
                     }
                 }
             } catch (Exception ex) {
-                Logger.Log(1, 145, StringTable.GetString2(149777), ExceptionFormatter.Format(ex));
+                QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)1, 145, StringTable.GetString2(149777), ex.ToString());
             }
         }
 
@@ -172,7 +172,7 @@ namespace QlmControls.v10 {
                     ButtonFinish.Visible = true;
                 } else {
                     var isTrueLicenseStatus = LicenseStatusChecker.Check(this, A_1);
-                    ButtonFinish.Visible = isTrueLicenseStatus || StringEmptyChecker.IsNullOrEmpty(activationKey);
+                    ButtonFinish.Visible = isTrueLicenseStatus || string.IsNullOrEmpty(activationKey);
                 }
             }
         }
@@ -192,7 +192,7 @@ namespace QlmControls.v10 {
         /// </summary>
         private bool IsFullLicense(ELicenseStatus A_1)
         {
-            var flag = LicenseStatusMatchChecker.Matches(this, A_1, QlmLicenseLib.ELicenseStatus.EKeyDemo);
+            var flag = HasFlags(A_1, QlmLicenseLib.ELicenseStatus.EKeyDemo);
             if (flag) {
                 if (license != null && ActivationKeyChecker.Check(LicenseConverter.Convert(license)))
                     flag = LicenseKeyValidator.Validate(license, activationKey);
@@ -207,7 +207,7 @@ namespace QlmControls.v10 {
         /// </summary>
         private bool IsLicenseValid(ELicenseStatus A_1)
         {
-            var flag = LicenseStatusMatchChecker.Matches(this, A_1, QlmLicenseLib.ELicenseStatus.EKeyDemo);
+            var flag = HasFlags(A_1, QlmLicenseLib.ELicenseStatus.EKeyDemo);
             if (flag && licenseModel != 0)
                 flag = LicenseModelChecker.Check(licenseModel);
             return flag;
@@ -215,7 +215,7 @@ namespace QlmControls.v10 {
 
         private bool IsDemoStatus(ELicenseStatus A_1)
         {
-            return LicenseStatusMatchChecker.Matches(this, A_1, QlmLicenseLib.ELicenseStatus.EKeyDemo);
+            return HasFlags(A_1, QlmLicenseLib.ELicenseStatus.EKeyDemo);
         }
 
         /// <summary>
@@ -226,8 +226,8 @@ namespace QlmControls.v10 {
         {
             var flag1 = LicenseStatusChecker.Check(this, A_1);
             var flag4 = ActivationStatusChecker.Check(this, A_1);
-            var flag2 = LicenseStatusMatchChecker.Matches(this, A_1, QlmLicenseLib.ELicenseStatus.EKeyExpired);
-            var flag3 = LicenseStatusMatchChecker.Matches(this, A_1, QlmLicenseLib.ELicenseStatus.EKeyNeedsActivation);
+            var flag2 = HasFlags(A_1, QlmLicenseLib.ELicenseStatus.EKeyExpired);
+            var flag3 = HasFlags(A_1, QlmLicenseLib.ELicenseStatus.EKeyNeedsActivation);
             ControlEnabler.Enable(this, flag4 && !flag3 && !flag2);
             PageStatusUpdater.Update(this, A_1);
             // During trial or activation the cancel button is always shown, whatever the
@@ -243,7 +243,7 @@ namespace QlmControls.v10 {
                         // During evaluation, cancel stays available when no key is entered yet, or
                         // when the button rule passes for an expired key whose status check also
                         // passes.
-                        if (StringEmptyChecker.IsNullOrEmpty(activationKey) || (ButtonRuleChecker.Check(this) && flag2 && flag1))
+                        if (string.IsNullOrEmpty(activationKey) || (ButtonRuleChecker.Check(this) && flag2 && flag1))
                             ButtonCancel.Visible = true;
                         else
                             ButtonCancel.Visible = false;
@@ -295,7 +295,7 @@ namespace QlmControls.v10 {
             welcomePage.secondaryButton.Visible = false;
             // The caller's message is shown only when an activation key exists; otherwise the
             // default message replaces it.
-            if (!StringEmptyChecker.IsNullOrEmpty(activationKey) && !StringEmptyChecker.IsNullOrEmpty(message))
+            if (!string.IsNullOrEmpty(activationKey) && !string.IsNullOrEmpty(message))
                 welcomePage.statusLabel.Text = message;
             else
                 welcomePage.statusLabel.Text = DefaultMessageProvider.GetMessage();

@@ -29,7 +29,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
         try
         {
             this.IsTrialAvailable = false;
-            this.aida = string.Empty;
+            this.activationInfo = string.Empty;
             // Clears the earlier wizard state before the new inputs are read, so results from a
             // previous attempt do not carry over.
             WizardStateResetter.Reset(this);
@@ -78,7 +78,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 return;
             }
 
-            this.aida += string.Format(StringTable.GetString2(159132), appMac);
+            this.activationInfo += string.Format(StringTable.GetString2(159132), appMac);
             var activationMessage = string.Empty;
             var activate = true;
             var activated = false;
@@ -86,20 +86,20 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             {
                 if (ProductActivator.Activate(this, this.activationKey, true, true, true, ref activate, ref activationMessage, ref activated))
                 {
-                    this.aida += string.Format(StringTable.GetString2(158702), this.activationKey);
+                    this.activationInfo += string.Format(StringTable.GetString2(158702), this.activationKey);
                 }
                 else
                 {
                     // A failed product activation stops here unless the status carries flag 64.
                     // With that flag, processing goes on to the offline key evaluation.
-                    var status = (int)LicenseStatusReader.GetStatus(this.license);
+                    var status = (int)this.license.GetStatus();
                     if (LicenseStatusFlagChecker.HasFlag(this, status, 64))
                     {
-                        this.aida += string.Format(StringTable.GetString2(156748), this.activationKey);
+                        this.activationInfo += string.Format(StringTable.GetString2(156748), this.activationKey);
                     }
                     else
                     {
-                        this.aida += string.Format(StringTable.GetString2(156708), this.activationKey);
+                        this.activationInfo += string.Format(StringTable.GetString2(156708), this.activationKey);
                         // This return, like the earlier validation returns, leaves the method
                         // before the log append and ActivationCompletedNotifier at the end. In
                         // that case no completion event is raised.
@@ -111,11 +111,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             var saveHash = string.Empty;
             if (OfflineKeyEvaluator.Evaluate(this.license, this.activationKey, appMac, computerId, ref saveHash))
             {
-                this.licenseStatus = (int)LicenseStatusReader.GetStatus(this.license);
+                this.licenseStatus = (int)this.license.GetStatus();
                 string statusMessage;
                 // A demo-key status with its own activation message shows that message. Every
                 // other result shows the evaluation text followed by saveHash.
-                if (LicenseStatusMatchChecker.Matches(this, (ELicenseStatus)this.licenseStatus, ELicenseStatus.EKeyDemo)
+                if (HasFlags((ELicenseStatus)this.licenseStatus, ELicenseStatus.EKeyDemo)
                     && !string.IsNullOrEmpty(LicenseActivationMessageReader.GetMessage(this)))
                 {
                     statusMessage = LicenseActivationMessageReader.GetMessage(this);
@@ -176,7 +176,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 ActivationMessageSetter.SetMessage(this, errorMessage, true);
                 ActivationImageSetter.SetImage(this, PageContentProvider.GetErrorImage(this), true);
                 ActivationIconSetter.SetIcon(this, ErrorIconProvider.GetErrorIcon(this), true);
-                this.aida += string.Format(StringTable.GetString2(156969), appMac, saveHash);
+                this.activationInfo += string.Format(StringTable.GetString2(156969), appMac, saveHash);
             }
         }
         catch (Exception ex)
@@ -187,7 +187,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             ActivationIconSetter.SetIcon(this, ErrorIconProvider.GetErrorIcon(this), true);
         }
 
-        ActivationLog.Append(this, this.aida);
+        ActivationLog.Append(this, this.activationInfo);
         ActivationCompletedNotifier.Notify(this, sender, e);
     }
 
@@ -236,19 +236,19 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             // DeleteKeys works on whatever location is currently set.
             if (eStoreKeysTo != default(EStoreKeysTo))
             {
-                KeyStorageLocationWriter.SetStoreKeysTo(this.license, EStoreKeysTo.EFile);
+                this.license.StoreKeysLocation = EStoreKeysTo.EFile;
                 _ = KeyDeleter.DeleteKeys(this.license, EncryptionAlgorithmFactory.Create(this), true, false, true, ref errorMessage2);
             }
 
             if (eStoreKeysTo != EStoreKeysTo.EFileCommonData)
             {
-                KeyStorageLocationWriter.SetStoreKeysTo(this.license, EStoreKeysTo.EFileCommonData);
+                this.license.StoreKeysLocation = EStoreKeysTo.EFileCommonData;
                 _ = KeyDeleter.DeleteKeys(this.license, EncryptionAlgorithmFactory.Create(this), true, false, true, ref errorMessage2);
             }
 
             if (eStoreKeysTo != EStoreKeysTo.ERegistry)
             {
-                KeyStorageLocationWriter.SetStoreKeysTo(this.license, EStoreKeysTo.ERegistry);
+                this.license.StoreKeysLocation = EStoreKeysTo.ERegistry;
                 _ = KeyDeleter.DeleteKeys(this.license, EncryptionAlgorithmFactory.Create(this), true, false, true, ref errorMessage2);
             }
         }
@@ -259,7 +259,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
         {
             // Restores the configured location even if a delete throws, so later reads and writes
             // on this.license use the location the caller set up.
-            KeyStorageLocationWriter.SetStoreKeysTo(this.license, eStoreKeysTo);
+            this.license.StoreKeysLocation = eStoreKeysTo;
         }
 
         return result;
@@ -334,7 +334,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             // Deactivation has three paths. If a computer key can be read, a deactivation request
             // is built and its result parsed. Otherwise the user chooses between a QR code form
             // (Yes) and a manual verification code (No).
-            if (LicenseTypeValidator.IsValid(this.license, LicenseTypeReader.GetLicenseType(this.license))
+            if (this.license.IsLicenseTypeValid(this.license.LicenseType)
                 && !string.IsNullOrEmpty(LicenseDataReader.GetData(this.license)))
             {
                 if (ComputerKeyReader.TryRead(this.license, string.Empty, ref text, ref requestDate))

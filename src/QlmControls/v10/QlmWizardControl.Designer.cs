@@ -92,7 +92,7 @@ namespace QlmControls.v10
             get { return workingLocale; }
             set
             {
-                if (!string.IsNullOrEmpty(aibs) && !aici)
+                if (!string.IsNullOrEmpty(translationFilePath) && !isInitializing)
                 {
                     if (DesignMode || IsDesignerHosted)
                     {
@@ -107,12 +107,12 @@ namespace QlmControls.v10
                             return;
                         }
 
-                        string filePath = BratelorQlmCore.BratelorQlmFunctions.LoadTranslationString(this, aibs, workingLocale.ToString(), true);
+                        string filePath = BratelorQlmCore.BratelorQlmFunctions.LoadTranslationString(this, translationFilePath, workingLocale.ToString(), true);
                         BratelorQlmCore.BratelorQlmFunctions.SaveTranslationString(this, filePath, this);
                     }
 
                     this.workingLocale = value;
-                    string path = BratelorQlmCore.BratelorQlmFunctions.LoadTranslationString(this, aibs, value.ToString(), false);
+                    string path = BratelorQlmCore.BratelorQlmFunctions.LoadTranslationString(this, translationFilePath, value.ToString(), false);
                     if (System.IO.File.Exists(path))
                     {
                         BratelorQlmCore.BratelorQlmFunctions.RestoreTranslationString(this, path, this);

@@ -89,7 +89,7 @@ namespace QlmControls.v10
                 returnValue = hardwareInfo.GetQlmUniqueIdentifier2(out errMess);
                 if (!String.IsNullOrEmpty(errMess))
                 {
-                    Logger.WriteDebug(4, 175, "errMess", errMess);
+                    QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 175, "errMess", errMess);
                 }
             }
             else if (licenseType == ELicenseBinding.ActiveDirectoryComputerDomain)
@@ -100,7 +100,7 @@ namespace QlmControls.v10
 
                 if (String.IsNullOrEmpty(returnValue))
                 {
-                    Logger.WriteDebug(2, 5, "errMess", lDomain);
+                    QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)2, 5, "errMess", lDomain);
                 }
             }
             else if (licenseType == ELicenseBinding.ActiveDirectoryAppDomain)
@@ -109,7 +109,7 @@ namespace QlmControls.v10
 
                 if (String.IsNullOrEmpty(returnValue))
                 {
-                    Logger.WriteDebug(2, 10, "errMess", ADAppDomain);
+                    QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)2, 10, "errMess", ADAppDomain);
                 }
             }
             else if (licenseType == ELicenseBinding.LoggedInUser)
@@ -118,7 +118,7 @@ namespace QlmControls.v10
 
                 if (String.IsNullOrEmpty(returnValue))
                 {
-                    Logger.WriteDebug(2, 150, "errMess", wanIpAddress);
+                    QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)2, 150, "errMess", wanIpAddress);
                 }
             }
             else if (licenseType == ELicenseBinding.USBKey)
@@ -127,7 +127,7 @@ namespace QlmControls.v10
 
                 if (String.IsNullOrEmpty(returnValue))
                 {
-                    Logger.WriteDebug(2, 155, "errMess", "An error occurred when attempting to retrieve USB Identifier");
+                    QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)2, 155, "errMess", "An error occurred when attempting to retrieve USB Identifier");
                 }
             }
             else if (licenseType == ELicenseBinding.DockerContainer)
@@ -136,7 +136,7 @@ namespace QlmControls.v10
 
                 if (String.IsNullOrEmpty(returnValue))
                 {
-                    Logger.WriteDebug(2, 160, "errMess", "An error occurred when attempting to retrieve Docker Container Info");
+                    QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)2, 160, "errMess", "An error occurred when attempting to retrieve Docker Container Info");
                 }
             }
             else if (licenseType == ELicenseBinding.ComputerName)
@@ -281,7 +281,7 @@ namespace QlmControls.v10
             FormSkin.ApplyTheme(bundleProductForm,
                                 this.ActiveColor,
                                 this.InactiveColor,
-                                this.FormBackColor,
+                                this.QlmFormBackColor,
                                 this.FormForeColor,
                                 this.GridBorderColor,
                                 this.CounterTextColor,
@@ -305,9 +305,9 @@ namespace QlmControls.v10
             string response = null;
             string message = string.Empty;
 
-            // aidk is cleared first, so a code left over from an earlier attempt cannot trigger
+            // authorizationCode is cleared first, so a code left over from an earlier attempt cannot trigger
             // the activation below.
-            aidk = string.Empty;
+            authorizationCode = string.Empty;
 
             string machineID = this.ComputerID;
             bool success = false;
@@ -328,12 +328,12 @@ namespace QlmControls.v10
             if (Utility.IsFlagSet(this.AuthenticationMethods, 8) &&
                 !(String.IsNullOrEmpty(primaryClientId) && String.IsNullOrEmpty(secondaryClientId) && String.IsNullOrEmpty(tertiaryClientId)))
             {
-                QlmAuthenticationFrm lFrm = new QlmAuthenticationFrm(this, this.license, this.WebServiceUrl, email, machineID);
+                QlmAuthenticationFrm lFrm = new QlmAuthenticationFrm(this, this.license, this.QlmWebServiceUrl, email, machineID);
 
                 FormSkin.ApplyTheme(lFrm,
                                 this.ActiveColor,
                                 this.InactiveColor,
-                                this.FormBackColor,
+                                this.QlmFormBackColor,
                                 this.FormForeColor,
                                 this.GridBorderColor,
                                 this.CounterTextColor,
@@ -357,7 +357,7 @@ namespace QlmControls.v10
                 lFrm.TertiaryClientSecret = tertiaryClientSecret;
                 lFrm.TenantId = tenantId;
 
-                // Cancelling returns at once, so neither aidk nor aict changes and the form is not
+                // Cancelling returns at once, so neither authorizationCode nor aict changes and the form is not
                 // disposed here.
                 if (lFrm.ShowDialog(this) == DialogResult.Cancel)
                 {
@@ -366,18 +366,18 @@ namespace QlmControls.v10
 
                 success = lFrm.Success;
                 authProvider = lFrm.AuthProvider;
-                aidk = lFrm.AuthorizationCode;
+                authorizationCode = lFrm.AuthorizationCode;
 
                 lFrm.Dispose();
             }
             else if (Utility.IsFlagSet(this.AuthenticationMethods, 2) && Utility.IsFlagSet(this.AuthenticationMethods, 4))
             {
-                QlmAuthenticationFrm formAccountLogin = new QlmAuthenticationFrm(this, this.license, this.WebServiceUrl, email, machineID);
+                QlmAuthenticationFrm formAccountLogin = new QlmAuthenticationFrm(this, this.license, this.QlmWebServiceUrl, email, machineID);
 
                 FormSkin.ApplyTheme(formAccountLogin,
                                         this.ActiveColor,
                                         this.InactiveColor,
-                                        this.FormBackColor,
+                                        this.QlmFormBackColor,
                                         this.FormForeColor,
                                         this.GridBorderColor,
                                         this.CounterTextColor,
@@ -397,7 +397,7 @@ namespace QlmControls.v10
                 }
                 success = formAccountLogin.Success;
                 authProvider = formAccountLogin.AuthProvider;
-                aidk = formAccountLogin.AuthorizationCode;
+                authorizationCode = formAccountLogin.AuthorizationCode;
 
                 formAccountLogin.Dispose();
             }
@@ -405,7 +405,7 @@ namespace QlmControls.v10
             {
                 // The code is requested from the web service, and the parsed message is shown in
                 // the entry form. When parsing fails, that message is shown as an error instead.
-                license.RequestAuthorizationCode(this.WebServiceUrl, email, "", machineID, ref response);
+                license.RequestAuthorizationCode(this.QlmWebServiceUrl, email, "", machineID, ref response);
 
                 ILicenseInfo licenseInfo = new LicenseInfo();
 
@@ -416,7 +416,7 @@ namespace QlmControls.v10
                     FormSkin.ApplyTheme(formAuthorizationCode,
                                             this.ActiveColor,
                                             this.InactiveColor,
-                                            this.FormBackColor,
+                                            this.QlmFormBackColor,
                                             this.FormForeColor,
                                             this.GridBorderColor,
                                             this.CounterTextColor,
@@ -433,9 +433,9 @@ namespace QlmControls.v10
 
                     if (formAuthorizationCode.ShowDialog(this) == DialogResult.OK)
                     {
-                        aidk = formAuthorizationCode.AuthorizationCode;
+                        authorizationCode = formAuthorizationCode.AuthorizationCode;
                         // An empty code entered in the form counts as failure.
-                        success = !String.IsNullOrEmpty(aidk);
+                        success = !String.IsNullOrEmpty(authorizationCode);
                     }
                 }
                 else
@@ -454,7 +454,7 @@ namespace QlmControls.v10
             // already activated.
             if (success)
             {
-                if (!String.IsNullOrEmpty(aidk))
+                if (!String.IsNullOrEmpty(authorizationCode))
                 {
                     if (this.ActivateByAuthorizationCodeEx(QlmLicenseLib.EActivationMethod.AuthorizationCode, email, string.Empty, null))
                     {
@@ -486,7 +486,7 @@ namespace QlmControls.v10
             FormSkin.ApplyTheme(userPwdFrm,
                                 this.ActiveColor,
                                 this.InactiveColor,
-                                this.FormBackColor,
+                                this.QlmFormBackColor,
                                 this.FormForeColor,
                                 this.GridBorderColor,
                                 this.CounterTextColor,

@@ -146,15 +146,15 @@ namespace QlmControls.v10
                 // Trial availability, both log buffers and the activation state are cleared before
                 // validation, so an early return never leaves results from an earlier attempt.
                 IsTrialAvailable = false;
-                aidk = string.Empty;
-                aida = string.Empty;
+                authorizationCode = string.Empty;
+                activationInfo = string.Empty;
                 ActivationStateResetter.Reset(this);
                 activationKey = StringNormalizer.Normalize(onlineActivationPage.emailTextBox.Text);
                 aict = false;
 
                 // With no key entered, the failure page is shown and the method returns before the
                 // log is written.
-                if (StringEmptyChecker.IsNullOrEmpty(activationKey))
+                if (string.IsNullOrEmpty(activationKey))
                 {
                     StatusMessageSetter.SetStatus(this, MissingKeyMessageProvider.GetMessage(), true);
                     PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
@@ -192,14 +192,14 @@ namespace QlmControls.v10
                 tco = string.Empty;
 
                 if (VerboseLogOption.IsEnabled(this))
-                    aida = StringConcatenator.Concat(aida, StringTable.GetString2(153175));
+                    activationInfo = StringConcatenator.Concat(activationInfo, StringTable.GetString2(153175));
 
                 offlineActivationPage.SecondaryCodeBox.Text = string.Empty;
                 response = string.Empty;
 
                 if (OnlineActivator.Activate(license, activationKey, tco, computerId, ref response))
                 {
-                    aida = StringConcatenator.Concat(aida, SingletonHolder113.Format(StringTable.GetString2(153114), tco, response));
+                    activationInfo = StringConcatenator.Concat(activationInfo, SingletonHolder113.Format(StringTable.GetString2(153114), tco, response));
                     StatusMessageSetter.SetStatus(this, response, true);
                     PageTitleSetter.SetTitle(this, SuccessTitleProvider.GetSuccessTitle(this), true);
                     PageTextSetter.SetText(this, SuccessTextProvider.GetSuccessText(this), true);
@@ -215,9 +215,9 @@ namespace QlmControls.v10
                     }
                     computerKey = tco;
                 }
-                else if (LicenseTypeValidator.IsValid(license, LicenseTypeReader.GetLicenseType(license)))
+                else if (license.IsLicenseTypeValid(license.LicenseType))
                 {
-                    aida = StringConcatenator.Concat(aida, MessageFormatter2.Format(StringTable.GetString2(153579), activationKey));
+                    activationInfo = StringConcatenator.Concat(activationInfo, MessageFormatter2.Format(StringTable.GetString2(153579), activationKey));
                     if (AlternateActivationHandler.TryActivate(this, EActivationMethod.ActivationKey, string.Empty, string.Empty, null))
                         aict = true;
                 }
@@ -227,19 +227,19 @@ namespace QlmControls.v10
                     StatusMessageSetter.SetStatus(this, emess, true);
                     PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
                     PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
-                    aida = StringConcatenator.Concat(aida, SingletonHolder113.Format(StringTable.GetString2(153506), tco, response));
+                    activationInfo = StringConcatenator.Concat(activationInfo, SingletonHolder113.Format(StringTable.GetString2(153506), tco, response));
                 }
             }
             catch (Exception ex)
             {
-                string emess = SingletonHolder113.Format(StringTable.GetString2(153543), ErrorTextProvider.GetErrorText(), ExceptionFormatter.Format(ex));
+                string emess = SingletonHolder113.Format(StringTable.GetString2(153543), ErrorTextProvider.GetErrorText(), ex.ToString());
                 StatusMessageSetter.SetStatus(this, emess, true);
                 PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
                 PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
             }
             // The log is written on success, failure and exception alike; only the two early
             // returns above skip it.
-            ActivationLogWriter.WriteLog(this, aida);
+            ActivationLogWriter.WriteLog(this, activationInfo);
         }
 
         #endregion
@@ -254,14 +254,14 @@ namespace QlmControls.v10
             // Consent defaults to Accepted and is raised to Published only when every step below
             // succeeds; without an activation key the default is kept.
             privacyConsentStatus = EPrivacyConsentStatus.Accepted;
-            if (!StringEmptyChecker.IsNullOrEmpty(ActivationKeyReader2.GetKey(this)))
+            if (!string.IsNullOrEmpty(ActivationKeyReader2.GetKey(this)))
             {
                 if (ConsentStatusReader.GetStatus(license, string.Empty, ref dateissued, ref validuntil))
                 {
                     IQlmCustomerInfo privacyconsent = CustomerInfoLoader.Load(license, string.Empty, ActivationKeyReader2.GetKey(this));
                     if (privacyconsent != null)
                     {
-                        if (!StringEmptyChecker.IsNullOrEmpty(PrivacyPolicyUrlReader.GetUrl(privacyconsent)))
+                        if (!string.IsNullOrEmpty(PrivacyPolicyUrlReader.GetUrl(privacyconsent)))
                         {
                             // Consent is recorded as published only when the customer record holds
                             // a privacy policy URL; the issued date it returns is then read back
@@ -302,13 +302,13 @@ namespace QlmControls.v10
                     // The hash check uses the computer key when one exists and falls back to the
                     // activation key when it is empty, so the result always refers to the most
                     // specific key held.
-                    bool lkp = HashProvider.Verify(StringEmptyChecker.IsNullOrEmpty(ComputerKeyReader.GetKey(this)) ? activationKey : ComputerKeyReader.GetKey(this));
+                    bool lkp = HashProvider.Verify(string.IsNullOrEmpty(ComputerKeyReader.GetKey(this)) ? activationKey : ComputerKeyReader.GetKey(this));
                     if (ConsentStatusReader.GetStatus(license, string.Empty, ref dateissued, ref validuntil))
                     {
                         // With no stored analytics key this machine has never been published, so a
                         // new record is created and its key saved; otherwise the existing record
                         // is updated under the same key.
-                        if (StringEmptyChecker.IsNullOrEmpty(key))
+                        if (string.IsNullOrEmpty(key))
                         {
                             if (AnalyticsPublisher.Publish(analytics, LanguageReader.GetLanguage(this), AnalyticsVersionReader.GetVersion(analytics), ComputerNameProvider.GetComputerName(), InstanceHolder177.GetValue(this), activationKey, ComputerKeyReader.GetKey(this), lkp,
                                 UtmCampaignReader.GetCampaign(license), UtmMediumReader.GetMedium(license), UtmSourceReader.GetSource(license), ref key))
@@ -359,7 +359,7 @@ namespace QlmControls.v10
                     {
                         analytics = AnalyticsFactory.Create(license);
                         k = AnalyticsKeyReader.ReadKey(analytics, ref keyInfo);
-                        if (!StringEmptyChecker.IsNullOrEmpty(k))
+                        if (!string.IsNullOrEmpty(k))
                         {
                             AnalyticsUnpublisher.Unpublish(analytics, k, ref keyInfo);
                         }
@@ -390,7 +390,7 @@ namespace QlmControls.v10
 
                 RegistrySettingReader.Read(license, StringTable.GetString2(159659), StringTable.GetString2(158818), 0, ref regsetting);
 
-                if (!StringEmptyChecker.IsNullOrEmpty(regsetting))
+                if (!string.IsNullOrEmpty(regsetting))
                 {
                     // The stored setting is a semicolon-separated list; empty entries are dropped,
                     // so "A;;B;" yields two keys.

@@ -283,7 +283,7 @@ public class wizardPageOnlineActivation : QlmWizardPage
 
     private void InitializeComponent()
     {
-        ComponentResourceManager resources = new ComponentResourceManager(typeof(wizardPageOnlineActivation));
+        ComponentResourceManager resources = new PlaceholderComponentResourceManager(typeof(wizardPageOnlineActivation));
         picActivation = new PictureBox();
         hintLabel = new Label();
         emailTextBox = new ActivationTextBox();

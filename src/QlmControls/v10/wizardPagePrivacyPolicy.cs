@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Qlmsvc;
-using QlmBizLogic;
 using QlmLicenseLib;
 
 namespace QlmControls.v10
@@ -100,7 +99,7 @@ namespace QlmControls.v10
             this.titleLabel.AutoSize = true;
             this.tableLayoutPanelPrivacyAgreement.SetColumnSpan(this.titleLabel, 2);
             this.titleLabel.Font = new System.Drawing.Font(StringTable.GetString2(86830), 20f);
-            this.titleLabel.ForeColor = SingletonHolder334.GetColor();
+            this.titleLabel.ForeColor = System.Drawing.Color.LightSteelBlue;
             this.titleLabel.Location = new System.Drawing.Point(61, 8);
             this.titleLabel.Margin = new System.Windows.Forms.Padding(8);
             this.titleLabel.Name = StringTable.GetString2(86035);
@@ -143,8 +142,8 @@ namespace QlmControls.v10
             qlmButtonPrev.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             qlmButtonPrev.BorderRadius = 25;
             qlmButtonPrev.ButtonText = StringTable.GetString2(86199);
-            qlmButtonPrev.Cursor = Holder26.GetCursor();
-            qlmButtonPrev.DisabledColor = SingletonHolder334.GetColor();
+            qlmButtonPrev.Cursor = System.Windows.Forms.Cursors.Hand;
+            qlmButtonPrev.DisabledColor = System.Drawing.Color.LightSteelBlue;
             qlmButtonPrev.Font = new System.Drawing.Font(StringTable.GetString2(86830), 12f);
             qlmButtonPrev.Iconcolor = SingletonHolder056.GetColor();
             qlmButtonPrev.Iconimage = null;
@@ -166,19 +165,19 @@ namespace QlmControls.v10
             qlmButtonPrev.Name = StringTable.GetString2(86786);
             qlmButtonPrev.Normalcolor = SingletonHolder339.GetColor();
             qlmButtonPrev.OnHovercolor = ButtonColorProvider.GetColor();
-            qlmButtonPrev.OnHoverTextColor = SingletonHolder054.GetColor();
+            qlmButtonPrev.OnHoverTextColor = System.Drawing.Color.Black;
             qlmButtonPrev.selected = false;
             qlmButtonPrev.Size = new System.Drawing.Size((140), (31));
             qlmButtonPrev.TabIndex = 101;
             qlmButtonPrev.Text = StringTable.GetString2(86199);
             qlmButtonPrev.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            qlmButtonPrev.Textcolor = SingletonHolder054.GetColor();
+            qlmButtonPrev.Textcolor = System.Drawing.Color.Black;
             qlmButtonPrev.TextFont = new System.Drawing.Font(StringTable.GetString2(86830), 12f);
             qlmButtonPrev.Click += new System.EventHandler(qlmButtonPrev_Click);
             //
             // webBrowserPrivacyStatement
             //
-            this.webBrowserPrivacyStatement.BackColor = SingletonHolder350.GetColor();
+            this.webBrowserPrivacyStatement.BackColor = System.Drawing.Color.Gainsboro;
             this.tableLayoutPanelPrivacyAgreement.SetColumnSpan(this.webBrowserPrivacyStatement, 2);
             this.webBrowserPrivacyStatement.Dock = System.Windows.Forms.DockStyle.Fill;
             this.webBrowserPrivacyStatement.Location = new System.Drawing.Point(63, 62);
@@ -199,8 +198,8 @@ namespace QlmControls.v10
             qlmButtonNext.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             qlmButtonNext.BorderRadius = 25;
             qlmButtonNext.ButtonText = StringTable.GetString2(86118);
-            qlmButtonNext.Cursor = Holder26.GetCursor();
-            qlmButtonNext.DisabledColor = SingletonHolder334.GetColor();
+            qlmButtonNext.Cursor = System.Windows.Forms.Cursors.Hand;
+            qlmButtonNext.DisabledColor = System.Drawing.Color.LightSteelBlue;
             qlmButtonNext.Font = new System.Drawing.Font(StringTable.GetString2(86830), 12f);
             qlmButtonNext.Iconcolor = SingletonHolder056.GetColor();
             qlmButtonNext.Iconimage = null;
@@ -223,13 +222,13 @@ namespace QlmControls.v10
             qlmButtonNext.Name = StringTable.GetString2(86495);
             qlmButtonNext.Normalcolor = SingletonHolder339.GetColor();
             qlmButtonNext.OnHovercolor = ButtonColorProvider.GetColor();
-            qlmButtonNext.OnHoverTextColor = SingletonHolder054.GetColor();
+            qlmButtonNext.OnHoverTextColor = System.Drawing.Color.Black;
             qlmButtonNext.selected = false;
             qlmButtonNext.Size = new System.Drawing.Size((140), (31));
             qlmButtonNext.TabIndex = 11;
             qlmButtonNext.Text = StringTable.GetString2(86118);
             qlmButtonNext.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-            qlmButtonNext.Textcolor = SingletonHolder054.GetColor();
+            qlmButtonNext.Textcolor = System.Drawing.Color.Black;
             qlmButtonNext.TextFont = new System.Drawing.Font(StringTable.GetString2(86830), 12f);
 
             qlmButtonNext.Click += ((System.EventHandler)(qlmButtonNext_Click));
@@ -238,7 +237,7 @@ namespace QlmControls.v10
             //
             this.AutoScaleDimensions = new System.Drawing.SizeF(96F, 96F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
-            this.BackColor = SingletonHolder350.GetColor();
+            this.BackColor = System.Drawing.Color.Gainsboro;
             this.Controls.Add(this.tableLayoutPanelPrivacyAgreement);
 
             this.Name = StringTable.GetString2(86810);

@@ -2216,10 +2216,10 @@ namespace QlmWeb.Properties {
         
         public QlmServerUtils.QlmProduct.FeatureMatchOptions AdvancedFeatureMatchOption {
             get {
-                return _WebJsonSettings.AdvancedFeatureMatchOption;
+                return (QlmServerUtils.QlmProduct.FeatureMatchOptions)_WebJsonSettings.AdvancedFeatureMatchOption;
             }
             set {
-                _WebJsonSettings.AdvancedFeatureMatchOption = value;
+                _WebJsonSettings.AdvancedFeatureMatchOption = (int)value;
             }
         }
         
@@ -2270,19 +2270,19 @@ namespace QlmWeb.Properties {
         
         public QlmServerUtils.QlmProduct.MergeResultsOptions AdvancedMergeResultsOption {
             get {
-                return _WebJsonSettings.AdvancedMergeResultsOption;
+                return (QlmServerUtils.QlmProduct.MergeResultsOptions)_WebJsonSettings.AdvancedMergeResultsOption;
             }
             set {
-                _WebJsonSettings.AdvancedMergeResultsOption = value;
+                _WebJsonSettings.AdvancedMergeResultsOption = (int)value;
             }
         }
         
         public QlmServerUtils.QlmProduct.ProductPropertyMatchOptions AdvancedProductPropertyMatchOption {
             get {
-                return _WebJsonSettings.AdvancedProductPropertyMatchOption;
+                return (QlmServerUtils.QlmProduct.ProductPropertyMatchOptions)_WebJsonSettings.AdvancedProductPropertyMatchOption;
             }
             set {
-                _WebJsonSettings.AdvancedProductPropertyMatchOption = value;
+                _WebJsonSettings.AdvancedProductPropertyMatchOption = (int)value;
             }
         }
         

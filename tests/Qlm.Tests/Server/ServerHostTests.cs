@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Net.Http;
@@ -54,6 +55,25 @@ namespace Qlm.Tests
                 request.Content = new StringContent(payload, Encoding.UTF8, "application/json");
                 request.Headers.Add("X-FS-Signature", signature);
                 return client.SendAsync(request).Result;
+            }
+        }
+
+        [Fact]
+        public void FastSpringOrderWithAWrongHashIsRefused()
+        {
+            string url = StartHost();
+            using (HttpClient client = new HttpClient())
+            {
+                FormUrlEncodedContent order = new FormUrlEncodedContent(new[]
+                {
+                    new KeyValuePair<string, string>("reference", "FS-1"),
+                    new KeyValuePair<string, string>("email", "buyer@example.com"),
+                    new KeyValuePair<string, string>("is_productid", "1"),
+                    new KeyValuePair<string, string>("security_request_hash", "00000000000000000000000000000000"),
+                });
+                HttpResponseMessage answer = client.PostAsync(url + "/fastspring", order).Result;
+                Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
+                Assert.Contains("Computed Payload Hash", answer.Content.ReadAsStringAsync().Result);
             }
         }
 

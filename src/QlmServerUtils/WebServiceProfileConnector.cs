@@ -1,0 +1,90 @@
+namespace QlmServerUtils
+{
+    /// <summary>
+    /// The web service connector settings of a profile, as WebServiceProfileMgr reads and writes
+    /// them in the WSConnectors file: one WSConnector element a profile, one attribute a field.
+    /// </summary>
+    public partial class WebServiceProfile
+    {
+        public const string WSCONNECTORFILENAME = "WSConnectors.xml";
+        public const string WSCONNECTOR_ELEMENT = "WSConnectors";
+        public const string WSCONNECTORS_NAME = "WSConnector";
+        public const string WSCONNECTORS_XPATH = "/" + WSCONNECTOR_ELEMENT + "/" + WSCONNECTORS_NAME;
+        public const string WSCONNECTOR_XML_DECLARATION_NAME = "xml";
+        public const string WSCONNECTOR_XML_DECLARATION_TEXT = "version=\"1.0\" encoding=\"utf-8\"";
+        public const string WSCONNECTOR_UDATE_FIELD = "UDate";
+        public const string WSCONNECTOR_UDATE_FORMAT = "yyyy-MM-dd HH:mm:ss";
+        public const string WSCONNECTORS_GLOBAL_FOLDER = "GlobalImagesFolder";
+        public const string WSCONNECTORS_TABLE_EMBEDDED_RESOURCES_FOLDER = "TableEmbeddedResourcesFolder";
+
+        public const string WSCONNECTORS_FIELD_NAME = "Name";
+        public const string WSCONNECTORS_FIELD_PROFILEID = "ProfileID";
+        public const string WSCONNECTORS_FIELD_BASEURL = "BaseURL";
+        public const string WSCONNECTORS_FIELD_EWSBASEURL = "EWSBaseURL";
+        public const string WSCONNECTORS_FIELD_HIDERETAILID = "HideRetailID";
+        public const string WSCONNECTORS_FIELD_DBCONNSTRING = "DBConnectionString";
+        public const string WSCONNECTORS_FIELD_DBPROVIDERTYPE = "DBProviderType";
+        public const string WSCONNECTORS_FIELD_DBLOFITABLE = "DBLofiTable";
+        public const string WSCONNECTORS_FIELD_DBPASSWORD = "DBPassword";
+        public const string WSCONNECTORS_FIELD_DBENGINE = "DBEngine";
+        public const string WSCONNECTORS_FIELD_DBDATEFIELDFORMAT = "DBDateFieldFormat";
+        public const string WSCONNECTORS_FIELD_DBDATETIMEFORMAT = "DBDateTimeFormat";
+        public const string WSCONNECTORS_FIELD_DBDATEVALUEFORMAT = "DBDateValueFormat";
+        public const string WSCONNECTORS_FIELD_DBCOMMANDTIMEOUT = "DBCommandTimeout";
+        public const string WSCONNECTORS_FIELD_TABLE_IMAGE_FEATURE = "TableImageFeature";
+        public const string WSCONNECTORS_FIELD_TABLE_IMAGE_FEATURE_VALUE = "TableImageFeatureValue";
+        public const string WSCONNECTOR_FIELD_PRODUCTSFILEPATH = "ProductsFilePath";
+        public const string WSCONNECTOR_FIELD_QUERIESFILEPATH = "QueriesFilePath";
+        public const string WSCONNECTORS_FIELD_EMAILTEMPLATE_FOLDER = "EmailTemplateFolder";
+        public const string WSCONNECTORS_FIELD_SMTPSERVER = "SmtpServer";
+        public const string WSCONNECTORS_FIELD_SMTPFROM = "SmtpFrom";
+        public const string WSCONNECTORS_FIELD_SMTPUSERNAME = "SmtpUsername";
+        public const string WSCONNECTORS_FIELD_SMTPPASSWORD = "SmtpPassword";
+        public const string WSCONNECTORS_FIELD_SMTPPORT = "SmtpPort";
+        public const string WSCONNECTORS_FIELD_SMTPUSESSL = "SmtpUseSSL";
+        public const string WSCONNECTORS_FIELD_PROFILEPATH = "ProfilePath";
+        public const string WSCONNECTORS_FIELD_COMPANYNAME = "CompanyName";
+        public const string WSCONNECTORS_FIELD_COMPANYEMAIL = "CompanyEmail";
+        public const string WSCONNECTORS_FIELD_COMPANYURL = "CompanyURL";
+        public const string WSCONNECTORS_FIELD_SUPPORTEMAIL = "SupportEmail";
+        public const string WSCONNECTORS_FIELD_SALESEMAIL = "SalesEmail";
+        public const string WSCONNECTORS_FIELD_WEBAUTHENTICATION = "WebAuthentication";
+        public const string WSCONNECTORS_FIELD_WAUSERNAME = "WAUsername";
+        public const string WSCONNECTORS_FIELD_WAPASSWORD = "WAPassword";
+        public const string WSCONNECTORS_FIELD_WASECRETKEY = "WASecretKey";
+        public const string WSCONNECTORS_FIELD_WALOGIN_TIME_WINDOW_IN_MINUTES = "WALoginTimeWindowInMinutes";
+        public const string WSCONNECTORS_FIELD_WAAUTH_TICKET_TIMEOUT_IN_SECONDS = "WAAuthTicketTimeOutInSeconds";
+
+        public const string DEFAULT_PRODUCTS_FILEPATH = "products.xml";
+        public const string DEFAULT_EMBEDED_QUERIES_FILEPATH = "queries.xml";
+        public const string DEFAULT_QUERIES_FILE_PREFIX = "queries.";
+        public const string DEFAULT_EMAIL_TEMPLATE_FOLDER = "EmailTemplates";
+        public const string EmbeddedEmailTemplateFolder = DEFAULT_EMAIL_TEMPLATE_FOLDER;
+        public const string APPDATA_FOLDER_TOKEN = "%APPDATA%";
+
+        public string EWSBaseURL { get; set; } = string.Empty;
+        public bool HideRetailID { get; set; }
+        public string DBConnectionString { get; set; } = string.Empty;
+        public string DBProviderType { get; set; } = string.Empty;
+        public string DbLofiTable { get; set; } = string.Empty;
+        public int DBCommandTimeout { get; set; }
+        public string TableImageFeature { get; set; } = string.Empty;
+        public string TableImageFeatureValue { get; set; } = string.Empty;
+        public string SmtpServer { get; set; } = string.Empty;
+        public string SmtpFrom { get; set; } = string.Empty;
+        public string SmtpUsername { get; set; } = string.Empty;
+        public string SmtpPassword { get; set; } = string.Empty;
+        public int SmtpPort { get; set; }
+        public bool SmtpUseSSL { get; set; }
+        public string ProfilePath { get; set; } = string.Empty;
+        public string CompanyName { get; set; } = string.Empty;
+        public string CompanyEmail { get; set; } = string.Empty;
+        public string CompanyURL { get; set; } = string.Empty;
+        public string SupportEmail { get; set; } = string.Empty;
+        public string SalesEmail { get; set; } = string.Empty;
+        public int WALoginTimeWindowInMinutes { get; set; }
+        public int WAAuthTicketTimeOutInSeconds { get; set; }
+        public string GlobalImagesFolder { get; set; } = string.Empty;
+        public string TableEmbeddedResourcesFolder { get; set; } = string.Empty;
+    }
+}
