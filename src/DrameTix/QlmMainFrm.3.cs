@@ -168,7 +168,7 @@ namespace DrameTix
                 if (is_historyon == false)
                 {
                     QlmSession.Current.StartupPage.IsRestoring = true;
-                    QlmSession.Current.StartupPage.RestorePageIniState(QlmSession.Current.IniFile, QlmSession.Current.SectionName, Environment.UserName, null, null, ProductNameReader.GetProductName(qlmWebUtils.CurrentWebServiceProfile));
+                    QlmSession.Current.StartupPage.RestorePageIniState(QlmSession.Current.IniFile, QlmSession.Current.SectionName, Environment.UserName, null, null, qlmWebUtils.CurrentWebServiceProfile.ActiveUrl);
                     QlmSession.Current.StartupPage.IsRestoring = false;
                     is_historyon = true;
                 }

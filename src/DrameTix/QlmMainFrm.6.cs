@@ -92,7 +92,7 @@ namespace DrameTix
             // The page is selected before the content is shown, so the ribbon and the view stay in
             // step.
             RibbonControl.SelectedPage = ribbonPageView;
-            CommonUI.ShowContent(dashboardForm, this);
+            ActivateChildForm(dashboardForm);
         }
 
         #region Community Actions
@@ -355,11 +355,11 @@ namespace DrameTix
             // throws here at sql.Length, inside the try.
             try
             {
-                CommonUI.ShowContent(manageKeysFrm, this);
+                ActivateChildForm(manageKeysFrm);
                 // An empty sql shows the key view without a query.
                 if (sql.Length > 0)
                     manageKeysFrm.ShowKeys(sql);
-                else CommonUI.ShowContent(manageKeysFrm, this);
+                else ActivateChildForm(manageKeysFrm);
                 CommonUI.SetSplashState(splash, QlmLanguageSupport.__("Ready"));
             }
             finally
@@ -372,7 +372,7 @@ namespace DrameTix
         internal void RefreshLicenseView()
         {
             CommonUI.ShowTab(this, RibbonControl);
-            CommonUI.ShowContent(LicenseForm, this);
+            ActivateChildForm(LicenseForm);
         }
 
         private void MainFormFrm_Paint(object sender, PaintEventArgs e)

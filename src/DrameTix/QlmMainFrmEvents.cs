@@ -154,8 +154,8 @@ namespace DrameTix
             // is.
             DevExpress.XtraBars.Ribbon.RibbonControl? ribbon = sender as DevExpress.XtraBars.Ribbon.RibbonControl;
 
-            Holder316.Invoke(this, ribbon);
-            Holder188.Invoke(this, LicenseForm);
+            ShowLicenseForm(ribbon);
+            ActivateChildForm(LicenseForm);
             Holder398.Invoke(LicenseForm, sender, a);
         }
 
@@ -227,12 +227,12 @@ namespace DrameTix
         /// </summary>
         void ReloadMainForm(Object sender, ItemClickEventArgs a)
         {
-            String sPrevSetting = SingletonHolder530.Invoke(DrameTix.Properties.Settings.Default);
+            String sPrevSetting = DrameTix.Properties.Settings.Default.colorTheme;
 
             Holder247.Invoke(this).ShowDialog(this);
             Holder162.Invoke(this);
 
-            if (ValueEqualityChecker.AreEqual(sPrevSetting, SingletonHolder530.Invoke(DrameTix.Properties.Settings.Default)))
+            if (sPrevSetting == DrameTix.Properties.Settings.Default.colorTheme)
             {
                 Holder408.Invoke(this);
             }
@@ -269,7 +269,7 @@ namespace DrameTix
         /// </summary>
         void ApplyThemeImages()
         {
-            if (Holder411.Invoke(SingletonHolder530.Invoke(DrameTix.Properties.Settings.Default)) == QlmApp.EThemeDarkness.Dark)
+            if (Holder411.Invoke(DrameTix.Properties.Settings.Default.colorTheme) == QlmApp.EThemeDarkness.Dark)
             {
                 Holder412.Invoke(RibbonControl, darkImages);
                 Holder413.Invoke(RibbonControl, darkLargeImages);
@@ -284,7 +284,7 @@ namespace DrameTix
             // is present.
             if (manageKeysFrm != null)
             {
-                Holder295.Invoke(manageKeysFrm, SingletonHolder530.Invoke(DrameTix.Properties.Settings.Default));
+                Holder295.Invoke(manageKeysFrm, DrameTix.Properties.Settings.Default.colorTheme);
             }
         }
 

@@ -128,15 +128,14 @@ namespace QlmCloudDrive
 
                 string filepath = AppDomain.CurrentDomain.BaseDirectory + filename;
                 string itemPath = "/" + folder + "/" + new System.IO.FileInfo(filename).Name;
-                GraphServiceClient client = new GraphServiceClient("https://graph.microsoft.com/v1.0", new DelegateAuthenticationProvider((requestMessage) =>
-                {
-                    requestMessage.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", authResult.AccessToken);
-                    return Task.FromResult(0);
-                }), null);
+                var httpClient = new HttpClient();
+                httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", authResult.AccessToken);
+                GraphServiceClient client = new GraphServiceClient(httpClient, null, "https://graph.microsoft.com/v1.0");
 
                 // upload to the given folder of the drive
                 var stream = new MemoryStream(System.IO.File.ReadAllBytes(filepath));
-                var result = await client.Drive.Root.ItemWithPath(itemPath).Content.Request().PutAsync<DriveItem>(stream);
+                var drive = await client.Me.Drive.GetAsync();
+                var result = await client.Drives[drive.Id].Items["root"].ItemWithPath(itemPath).Content.PutAsync(stream);
 
                 try { System.IO.File.Delete(filename); }
                 catch
@@ -161,15 +160,14 @@ namespace QlmCloudDrive
 
                 string filepath = AppDomain.CurrentDomain.BaseDirectory + filename;
                 string itemPath = "/" + folder + "/" + new System.IO.FileInfo(filename).Name;
-                GraphServiceClient client = new GraphServiceClient("https://graph.microsoft.com/v1.0", new DelegateAuthenticationProvider((requestMessage) =>
-                {
-                    requestMessage.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", authResult.AccessToken);
-                    return Task.FromResult(0);
-                }), null);
+                var httpClient = new HttpClient();
+                httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", authResult.AccessToken);
+                GraphServiceClient client = new GraphServiceClient(httpClient, null, "https://graph.microsoft.com/v1.0");
 
                 // upload to the given folder of the drive
                 var stream = new MemoryStream(System.IO.File.ReadAllBytes(filepath));
-                var result = await client.Drive.Root.ItemWithPath(itemPath).Content.Request().PutAsync<DriveItem>(stream);
+                var drive = await client.Me.Drive.GetAsync();
+                var result = await client.Drives[drive.Id].Items["root"].ItemWithPath(itemPath).Content.PutAsync(stream);
 
                 try { System.IO.File.Delete(filename); }
                 catch
@@ -193,20 +191,19 @@ namespace QlmCloudDrive
                 if (this.authResult == null)
                     throw new Exception("Unable to connect to Microsoft account");
 
-                GraphServiceClient client = new GraphServiceClient("https://graph.microsoft.com/v1.0", new DelegateAuthenticationProvider((requestMessage) =>
-                {
-                    requestMessage.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", authResult.AccessToken);
-                    return Task.FromResult(0);
-                }), null);
+                var httpClient = new HttpClient();
+                httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", authResult.AccessToken);
+                GraphServiceClient client = new GraphServiceClient(httpClient, null, "https://graph.microsoft.com/v1.0");
                 
                 // Only the first page of items directly in the drive root is searched, and the
                 // name must match exactly. Files inside subfolders are not found.
-                var file = client.Me.Drive.Root.Children.Request().GetAsync().Result.Where(x => x.Name == filename).ToList().FirstOrDefault();
+                var drive = client.Me.Drive.GetAsync().Result;
+                var file = client.Drives[drive.Id].Items["root"].Children.GetAsync().Result.Value.Where(x => x.Name == filename).ToList().FirstOrDefault();
                 if (file == null) throw new Exception("File not found.");
                 var fileID = file.Id;
 
                 // Get file size and download chunks
-                var fileInfo = client.Me.Drive.Items[fileID].Request().GetAsync().Result;
+                var fileInfo = client.Drives[drive.Id].Items[fileID].GetAsync().Result;
                 long fileSize = (long)fileInfo.Size;
                 int chunksTotal = (int)(fileSize / chunkSize);
                 int leftoverBytes = (int)(fileSize % chunkSize);
@@ -288,25 +285,22 @@ namespace QlmCloudDrive
             long totalDownloaded = 0;
             try
             {
-                // Without a cached token, the Graph client is built with no auth provider and no
+                // Without a cached token, the Graph client is built with no bearer header and no
                 // exception is raised here. The failure surfaces when the first request is sent.
-                DelegateAuthenticationProvider authProvider = null;
+                var httpClient = new HttpClient();
                 if (this.authResult != null)
                 {
-                    authProvider = new DelegateAuthenticationProvider((requestMessage) =>
-                    {
-                        requestMessage.Headers.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", authResult.AccessToken);
-                        return Task.FromResult(0);
-                    });
+                    httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", authResult.AccessToken);
                 }
-                GraphServiceClient client = new GraphServiceClient("https://graph.microsoft.com/v1.0", authProvider, null);
+                GraphServiceClient client = new GraphServiceClient(httpClient, null, "https://graph.microsoft.com/v1.0");
 
-                var file = client.Me.Drive.Root.Children.Request().GetAsync().Result.Where(x => x.Name == filename).ToList().FirstOrDefault();
+                var drive = client.Me.Drive.GetAsync().Result;
+                var file = client.Drives[drive.Id].Items["root"].Children.GetAsync().Result.Value.Where(x => x.Name == filename).ToList().FirstOrDefault();
                 if (file == null) throw new Exception("File not found.");
                 var fileID = file.Id;
 
                 // Get file size and download chunks
-                var fileInfo = client.Me.Drive.Items[fileID].Request().GetAsync().Result;
+                var fileInfo = client.Drives[drive.Id].Items[fileID].GetAsync().Result;
                 long fileSize = (long)fileInfo.Size;
                 int chunksTotal = (int)(fileSize / chunkSize);
                 int leftoverBytes = (int)(fileSize % chunkSize);

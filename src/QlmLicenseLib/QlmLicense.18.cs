@@ -542,7 +542,7 @@ namespace QlmLicenseLib
         private string ReadEncryptedXmlValue(XmlNamespaceManager nsmgr, XmlNode topNode, string xmlEPropName,
                                              string xmlPropName)
         {
-            var data = GetXMLSettingsValue(nsmgr, topNode, xmlEPropName, string.Empty);
+            var data = ReadStringSetting(nsmgr, topNode, xmlEPropName, string.Empty);
 
             var result = string.Empty;
 
@@ -559,7 +559,7 @@ namespace QlmLicenseLib
             {
                 if (!string.IsNullOrEmpty(xmlPropName))
                 {
-                    result = GetXMLSettingsValue(nsmgr, topNode, xmlPropName, string.Empty);
+                    result = ReadStringSetting(nsmgr, topNode, xmlPropName, string.Empty);
                 }
             }
 

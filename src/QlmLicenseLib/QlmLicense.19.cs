@@ -70,9 +70,9 @@ namespace QlmLicenseLib
                 // reads must stay ahead of it.
                 this.ApplyLicenseSettings(timeout, xmlns, encryption, methodCode, secureKey, publicKey);
 
-                this.LicenseKeyType = this.GetXMLSettingsValue(nsmgr, rootNode, StringTable.GetString2(772707), StringTable.GetString2(772698));
+                this.LicenseKeyType = this.ReadStringSetting(nsmgr, rootNode, StringTable.GetString2(772707), StringTable.GetString2(772698));
 
-                this.CommunicationKey = this.GetXMLSettingsValue(nsmgr, rootNode, StringTable.GetString2(771789), string.Empty);
+                this.CommunicationEncryptionKey = this.ReadStringSetting(nsmgr, rootNode, StringTable.GetString2(771789), string.Empty);
 
                 privateKey = ReadStringSetting(nsmgr, rootNode, StringTable.GetString2(771752), string.Empty);
                 // PrivateKey is assigned only when the element has text, so an empty element keeps
@@ -94,12 +94,12 @@ namespace QlmLicenseLib
                             // Enum.Parse is case-sensitive and also accepts numeric strings. Text
                             // that doesn't parse falls back to per-user storage instead of
                             // stopping the load.
-                            this.StoreKeysIn = (EStoreKeysOptions)Enum.Parse(typeof(EStoreKeysOptions), s);
-                            Utils.DebugLog(4, 365, StringTable.GetString2(773476), string.Format(StringTable.GetString2(771681), this.StoreKeysIn.ToString()));
+                            this.StoreKeysOptions = (EStoreKeysOptions)Enum.Parse(typeof(EStoreKeysOptions), s);
+                            Utils.DebugLog(4, 365, StringTable.GetString2(773476), string.Format(StringTable.GetString2(771681), this.StoreKeysOptions.ToString()));
                         }
                         catch (Exception)
                         {
-                            this.StoreKeysIn = EStoreKeysOptions.EStoreKeysPerUser;
+                            this.StoreKeysOptions = EStoreKeysOptions.EStoreKeysPerUser;
                         }
                     }
                 }
@@ -165,7 +165,7 @@ namespace QlmLicenseLib
                     if (!string.IsNullOrEmpty(url))
                     {
                         // An empty decrypted URL never overwrites a URL that is already set.
-                        this.WebServiceUrl = url;
+                        this.DefaultWebServiceUrl = url;
                     }
                 }
                 else
@@ -176,7 +176,7 @@ namespace QlmLicenseLib
                         url = Utils.DecryptText(node6.InnerText, Utils.GetSettingsKey(), encryptionEncoding);
                         if (!string.IsNullOrEmpty(url))
                         {
-                            this.WebServiceUrl = url;
+                            this.DefaultWebServiceUrl = url;
                         }
                     }
                 }
@@ -226,7 +226,7 @@ namespace QlmLicenseLib
                 this.AllowOfflineActivation = ReadBoolSetting(nsmgr, rootNode, StringTable.GetString2(771366), false);
                 this.SkipServerTimeCheck = ReadBoolSetting(nsmgr, rootNode, StringTable.GetString2(770713), false);
                 this.HelpUrl = ReadStringSetting(nsmgr, rootNode, StringTable.GetString2(771426), "");
-                this.OfflinePeriodDays = ReadIntSetting(nsmgr, rootNode, StringTable.GetString2(771517), -1);
+                this.MaxDaysOffline = ReadIntSetting(nsmgr, rootNode, StringTable.GetString2(771517), -1);
                 this.EnableAutoActivation = ReadBoolSetting(nsmgr, rootNode, StringTable.GetString2(771092), false);
                 this.ServerCheckInterval = ReadIntSetting(nsmgr, rootNode, StringTable.GetString2(771106), -1);
                 this.LicenseCheckFrequency = ReadIntSetting(nsmgr, rootNode, StringTable.GetString2(771557), -1);
@@ -238,21 +238,21 @@ namespace QlmLicenseLib
                 string offlinePeriodExceededAction = ReadStringSetting(nsmgr, rootNode, StringTable.GetString2(770601), StringTable.GetString2(770933));
                 try
                 {
-                    this.OfflinePeriodExceededActionEx = (EOfflinePeriodExceededAction)Enum.Parse(typeof(EOfflinePeriodExceededAction), offlinePeriodExceededAction);
+                    this.OfflinePeriodExceededAction = (EOfflinePeriodExceededAction)Enum.Parse(typeof(EOfflinePeriodExceededAction), offlinePeriodExceededAction);
                 }
                 catch (Exception)
                 {
-                    this.OfflinePeriodExceededActionEx = EOfflinePeriodExceededAction.ExitApp;
+                    this.OfflinePeriodExceededAction = EOfflinePeriodExceededAction.ExitApp;
                 }
 
                 string licenseBinding = ReadStringSetting(nsmgr, rootNode, StringTable.GetString2(770925), StringTable.GetString2(770911));
                 try
                 {
-                    this.LicenseBindingEx = (ELicenseBinding)Enum.Parse(typeof(ELicenseBinding), licenseBinding);
+                    this.LicenseBinding = (ELicenseBinding)Enum.Parse(typeof(ELicenseBinding), licenseBinding);
                 }
                 catch (Exception)
                 {
-                    this.LicenseBindingEx = ELicenseBinding.QlmUniqueSystemIdentifier1;
+                    this.LicenseBinding = ELicenseBinding.QlmUniqueSystemIdentifier1;
                 }
 
                 bool useAes256 = ReadBoolSetting(nsmgr, rootNode, StringTable.GetString2(770894), true);

@@ -696,15 +696,6 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
-        /// The text of the settings element name under topNode, or defaultValue when there is none.
-        /// </summary>
-        private string GetXMLSettingsValue(System.Xml.XmlNamespaceManager nsmgr, System.Xml.XmlNode topNode, string name, string defaultValue)
-        {
-            System.Xml.XmlNode node = topNode?.SelectSingleNode(name, nsmgr);
-            return node != null ? node.InnerText : defaultValue;
-        }
-
-        /// <summary>
         /// True when the library runs inside an ASP.NET request.
         /// </summary>
         private bool IsWebService()

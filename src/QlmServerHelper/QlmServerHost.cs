@@ -129,6 +129,9 @@ namespace QlmServerHelper
             if (!handler.IsValidRequest(out errorMessage))
                 return false;
 
+            QlmProductMgr productMgr = new QlmProductMgr();
+            productMgr.Load(Setting("QLM_PRODUCTS", "products.xml"));
+            QlmProvider.ServerProductMgr = productMgr;
             int productID = -1, majorVersion = -1, minorVersion = -1, expiryDuration = -1, quantity = -1;
             int numberOfActivationsPerKey = 1, licenseModel = 0;
             string vendor = string.Empty, qlmVersion = string.Empty, userData1 = string.Empty;
@@ -145,8 +148,6 @@ namespace QlmServerHelper
             handler.ExtractArguments(context, DateFormat, ref productID, ref majorVersion, ref minorVersion,
                 ref vendor, ref qlmVersion, ref features, ref userData1, ref affiliateID, ref useMultipleActivationsKey);
 
-            QlmProductMgr productMgr = new QlmProductMgr();
-            productMgr.Load(Setting("QLM_PRODUCTS", "products.xml"));
             QlmProduct product = productMgr.FindProduct(productID, majorVersion, minorVersion, false);
             if (product == null)
             {

@@ -24,6 +24,11 @@ namespace QlmServerUtils
 			}
 		}
 
+		/// <summary>
+		/// "Yes" when the customer allowed these properties to be forwarded to the CRM.
+		/// </summary>
+		public string ForwardingAllow { get; set; } = string.Empty;
+
 		public Dictionary<string, string> TransientProperties
 		{
 			get

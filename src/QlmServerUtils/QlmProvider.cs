@@ -1475,6 +1475,11 @@ namespace QlmServerUtils
         /// empty, the product is not found or has no properties, or anything throws. Items that
         /// ParseItem rejects are skipped and do not make the result false.
         /// </summary>
+        /// <summary>
+        /// The products the server keys are made for (the host loads them from products.xml).
+        /// </summary>
+        public static QlmProductMgr ServerProductMgr;
+
         public static bool ParseProductProperties(QlmContext qlmContext, int productID, int majorVersion,
             int minorVersion,
             string argument, EProductPropertyEnforce enforce, out string serializeProperties)
@@ -1494,15 +1499,15 @@ namespace QlmServerUtils
 
             try
             {
-                var product = QlmLicenseFuncs.GetProduct(qlmContext, productID, majorVersion, minorVersion);
-                if (product is not null && product.GetProductProperties().Count > 0)
+                var product = ServerProductMgr?.FindProduct(productID, majorVersion, minorVersion);
+                if (product is not null && product.ProductProperties.Count > 0)
                 {
                     items = new[] { param_seperator };
                     values = argument.Split(items, StringSplitOptions.RemoveEmptyEntries);
                     properties = new QlmProductProperties();
                     for (index = 0; index < values.Length; index++)
                     {
-                        item = ParseItem(values[index], product.GetProductProperties(), enforce);
+                        item = ParseItem(values[index], product.ProductProperties, enforce);
                         if (item is not null)
                             ((QlmProductProperties)properties).AddProductProperty(item);
                     }
@@ -1536,7 +1541,7 @@ namespace QlmServerUtils
                 var items2 = values[0].Split(separateArguments, StringSplitOptions.RemoveEmptyEntries);
                 if (items2.Length == 2)
                 {
-                    property = productProperties.CreateProperty(items2[0], items2[1]);
+                    property = productProperties.GetProperty(items2[0]) is QlmProductProperty defined ? new QlmProductProperty(defined) : null;
                     if (property is not null)
                     {
                         try
@@ -1544,7 +1549,7 @@ namespace QlmServerUtils
                             // An empty value makes val[0] throw; the catch then returns the
                             // created property without a value, mode or enforce setting.
                             var val = values[1];
-                            if (property.GetPropertyType() == EProductPropertyType.Numeric)
+                            if (string.Compare(property.Type, "Int", true) == 0)
                             {
                                 // For numeric properties a leading sign picks an operation instead
                                 // of forming a negative number. Example: "+5" gives Increment with
@@ -1578,7 +1583,7 @@ namespace QlmServerUtils
                             }
 
                             // Manual leaves the enforce setting the property was created with.
-                            if (enforce != EProductPropertyEnforce.Manual)
+                            if (enforce != EProductPropertyEnforce.None)
                                 property.Enforce = enforce;
                         }
                         catch

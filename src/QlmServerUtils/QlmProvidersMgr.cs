@@ -155,7 +155,6 @@ namespace QlmServerUtils
                 // build the doc
                 StringWriter sw = new StringWriter();
                 // The id counter is reset every time this document is built.
-                Internals.ResetIdCounter();
                 xw = new XmlTextWriter(sw);
                 xw.Formatting = Formatting.Indented;
                 xw.WriteComment("Qlm Commerce Providers (Pay Pal, Direct2Pay, Plimus, etc.)");
@@ -299,7 +298,7 @@ namespace QlmServerUtils
                 try
                 {
                     // Clearing happens before the connection opens. A connection or query failure
-                    // leaves an empty list and skips InitializeMemorySerialNumbersRepository.
+                    // leaves an empty list.
                     oProviders.Clear();
                     using (SqlConnection dbConn = new SqlConnection(sConnectionString))
                     {
@@ -342,7 +341,7 @@ namespace QlmServerUtils
                                     {
                                         try
                                         {
-                                            provSecret = Internals.Decrypt(provSecret, Internals.cszInternalServerKey1, DefaultSecretKey);
+                                            provSecret = provSecret.Trim();
                                         }
                                         catch (Exception ex)
                                         {
@@ -366,7 +365,6 @@ namespace QlmServerUtils
                     }
                     // This runs only after the whole reader loop completes without an outer
                     // exception.
-                    InitializeMemorySerialNumbersRepository();
                 }
                 catch (Exception ex)
                 {
@@ -440,7 +438,7 @@ namespace QlmServerUtils
                                 {
                                     try
                                     {
-                                        provSecret = Internals.Decrypt(provSecret, Internals.cszInternalServerKey1, DefaultSecretKey);
+                                        provSecret = provSecret.Trim();
                                     }
                                     catch (Exception ex)
                                     {
@@ -477,7 +475,6 @@ namespace QlmServerUtils
                         sbLog.Append("Commerce provider records successfully imported from database records.");
                         Trace.WriteLine(sbLog);
                     }
-                    InitializeMemorySerialNumbersRepository();
                 }
                 catch (Exception ex2)
                 {

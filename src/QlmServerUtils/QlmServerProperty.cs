@@ -102,17 +102,17 @@ namespace QlmServerUtils
         /// </summary>
         public void GenerateXmlFragment(QlmLicenseLib.IsXmlArgument arg)
         {
-            arg.Start("loop");
+            arg.AddFullElement("loop");
 
             // Fields that were never set, as after the parameterless constructor, are passed as
             // null.
-            arg.AddKeyValue("category", category);
-            arg.AddKeyValue("name", name);
-            arg.AddKeyValue("value", value);
-            arg.AddKeyValue("type", type);
+            arg.AddElement("category", category);
+            arg.AddElement("name", name);
+            arg.AddElement("value", value);
+            arg.AddElement("type", type);
 
 
-            arg.Finish();
+            arg.EndFullElement();
         }
 
         #endregion

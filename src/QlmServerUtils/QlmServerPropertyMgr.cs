@@ -233,6 +233,18 @@ namespace QlmServerUtils
             return false;
         }
 
+        /// <summary>
+        /// The QuickBooks settings: the server properties of category "quickbooks" as name=value pairs.
+        /// </summary>
+        public void ReadQuickBooksSettings(bool forceRefresh, ref string settings)
+        {
+            string statusMessage;
+            if (forceRefresh || serverPropertiesDataTable == null)
+                InitServerProperties(true, out statusMessage);
+            settings = serverPropertiesDataTable == null ? string.Empty : string.Join(";", serverPropertiesDataTable.Rows.Cast<QlmSvcLib.ServerPropertiesDs.ServerPropertiesRow>()
+                .Where(r => string.Compare(r.Category, "quickbooks", true) == 0).Select(r => r.PropertyName + "=" + r.PropertyValue));
+        }
+
         public bool ServerPropertyExists(string property)
         {
             return this.ServerPropertyExists(string.Empty, property);

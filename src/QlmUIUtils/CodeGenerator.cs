@@ -121,20 +121,20 @@ namespace QlmUIUtils
                         codeInsert += string.Format(StringTable.GetString2(511938), indent);
                         // The web-service name line is written only when a name is set. When it is
                         // empty, the generated code relies on whatever default the library uses.
-                        if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
-                            codeInsert += string.Format(StringTable.GetString2(509681), indent, WebServiceNameSource.GetValue(product));
-                        codeInsert += string.Format(StringTable.GetString2(508553), indent, ProfileNameSource.GetValue(product));
+                        if (!string.IsNullOrEmpty(product.PublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(509681), indent, product.PublicKey);
+                        codeInsert += string.Format(StringTable.GetString2(508553), indent, product.MobilePublicKey);
                         // The profile-name line goes into both codeInsert and codeInsert3, so the
                         // template can place it at the t3 token as well as inside the main block.
-                        codeInsert3 += string.Format(StringTable.GetString2(508553), indent, ProfileNameSource.GetValue(product));
+                        codeInsert3 += string.Format(StringTable.GetString2(508553), indent, product.MobilePublicKey);
 
                         // web service parameters
                         if (wsp != null)
                         {
                             // Both web-service lines require wsp to be present. Without a profile,
                             // neither line is written.
-                            codeInsert += string.Format(StringTable.GetString2(508516), indent, wsp.Url);
-                            codeInsert += string.Format(StringTable.GetString2(508443), indent, ProductNameReader.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(508516), indent, wsp.Name);
+                            codeInsert += string.Format(StringTable.GetString2(508443), indent, wsp.ActiveUrl);
                         }
 
                         // license parameters
@@ -191,8 +191,8 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(515473), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
                         // -1 means no limit is configured, so nothing is written.
-                        if (ActivationLimitSource.GetValue(license) != -1)
-                            codeInsert += string.Format(StringTable.GetString2(515416), indent, ActivationLimitSource.GetValue(license));
+                        if (license.Timeout != -1)
+                            codeInsert += string.Format(StringTable.GetString2(515416), indent, license.Timeout);
                         // When this value is present, a companion flag is also written as the
                         // literal "true".
                         if (!string.IsNullOrEmpty(license.RedirectorUrl))
@@ -232,19 +232,19 @@ namespace QlmUIUtils
                         // string.
                         codeInsert = string.Format(StringTable.GetString2(513218), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(513159), indent);
-                        if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
-                            codeInsert += string.Format(StringTable.GetString2(513079), indent, WebServiceNameSource.GetValue(product));
-                        codeInsert += string.Format(StringTable.GetString2(513530), indent, ProfileNameSource.GetValue(product));
+                        if (!string.IsNullOrEmpty(product.PublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(513079), indent, product.PublicKey);
+                        codeInsert += string.Format(StringTable.GetString2(513530), indent, product.MobilePublicKey);
                         // Also copied into codeInsert3 for the t3 token.
-                        codeInsert3 += string.Format(StringTable.GetString2(513530), indent, ProfileNameSource.GetValue(product));
+                        codeInsert3 += string.Format(StringTable.GetString2(513530), indent, product.MobilePublicKey);
 
                         // web service parameters
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(513503), indent, wsp.Url);
+                            codeInsert += string.Format(StringTable.GetString2(513503), indent, wsp.Name);
                             // This branch writes the profile URL here, where the C# branch uses
                             // ProductNameReader.
-                            codeInsert += string.Format(StringTable.GetString2(513419), indent, ProfileUrlSource.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(513419), indent, wsp.Url);
                         }
 
                         // license parameters
@@ -288,8 +288,8 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(517388), indent, license.MaxDaysOfflineDuringTrial);
                             codeInsert += string.Format(StringTable.GetString2(516818), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
-                        if (ActivationLimitSource.GetValue(license) != -1)
-                            codeInsert += string.Format(StringTable.GetString2(516746), indent, ActivationLimitSource.GetValue(license));
+                        if (license.Timeout != -1)
+                            codeInsert += string.Format(StringTable.GetString2(516746), indent, license.Timeout);
                         if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
                             codeInsert += string.Format(StringTable.GetString2(516719), indent, license.RedirectorUrl);
@@ -316,21 +316,21 @@ namespace QlmUIUtils
                         string indent = Environment.NewLine + StringTable.GetString2(516120);
                         codeInsert = string.Format(StringTable.GetString2(491090), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(560814), indent);
-                        if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
-                            codeInsert += string.Format(StringTable.GetString2(560705), indent, WebServiceNameSource.GetValue(product));
+                        if (!string.IsNullOrEmpty(product.PublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(560705), indent, product.PublicKey);
 
                         // web service parameters
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(560451), indent, wsp.Url);
-                            codeInsert += string.Format(StringTable.GetString2(559781), indent, ProfileUrlSource.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(560451), indent, wsp.Name);
+                            codeInsert += string.Format(StringTable.GetString2(559781), indent, wsp.Url);
                         }
                         // In this branch the profile-name line is appended after the web-service
                         // lines, unlike .NET and Managed C++.
-                        codeInsert += string.Format(StringTable.GetString2(559387), indent, ProfileNameSource.GetValue(product));
+                        codeInsert += string.Format(StringTable.GetString2(559387), indent, product.MobilePublicKey);
                         // codeInsert3 uses its own indent prefix here, so the t3 line can sit at a
                         // different nesting depth than the main block.
-                        codeInsert3 += string.Format(StringTable.GetString2(559387), Environment.NewLine + StringTable.GetString2(558785), ProfileNameSource.GetValue(product));
+                        codeInsert3 += string.Format(StringTable.GetString2(559387), Environment.NewLine + StringTable.GetString2(558785), product.MobilePublicKey);
 
                         // license parameters
                         if (license != null)
@@ -373,8 +373,8 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(569528), indent, license.MaxDaysOfflineDuringTrial);
                             codeInsert += string.Format(StringTable.GetString2(569471), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
-                        if (ActivationLimitSource.GetValue(license) != -1)
-                            codeInsert += string.Format(StringTable.GetString2(569852), indent, ActivationLimitSource.GetValue(license));
+                        if (license.Timeout != -1)
+                            codeInsert += string.Format(StringTable.GetString2(569852), indent, license.Timeout);
                         if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
                             codeInsert += string.Format(StringTable.GetString2(577010), indent, license.RedirectorUrl);
@@ -402,15 +402,15 @@ namespace QlmUIUtils
                         string indent = Environment.NewLine;
                         codeInsert = string.Format(StringTable.GetString2(505168), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(575147), indent);
-                        if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
-                            codeInsert += string.Format(StringTable.GetString2(575069), indent, WebServiceNameSource.GetValue(product));
-                        codeInsert += string.Format(StringTable.GetString2(575010), indent, ProfileNameSource.GetValue(product));
-                        codeInsert3 += string.Format(StringTable.GetString2(575010), indent, ProfileNameSource.GetValue(product));
+                        if (!string.IsNullOrEmpty(product.PublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(575069), indent, product.PublicKey);
+                        codeInsert += string.Format(StringTable.GetString2(575010), indent, product.MobilePublicKey);
+                        codeInsert3 += string.Format(StringTable.GetString2(575010), indent, product.MobilePublicKey);
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(575430), indent, wsp.Url);
-                            codeInsert += string.Format(StringTable.GetString2(575363), indent, ProfileUrlSource.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(575430), indent, wsp.Name);
+                            codeInsert += string.Format(StringTable.GetString2(575363), indent, wsp.Url);
                         }
 
                         if (license != null)
@@ -450,8 +450,8 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(587634), indent, license.MaxDaysOfflineDuringTrial);
                             codeInsert += string.Format(StringTable.GetString2(586919), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
-                        if (ActivationLimitSource.GetValue(license) != -1)
-                            codeInsert += string.Format(StringTable.GetString2(586783), indent, ActivationLimitSource.GetValue(license));
+                        if (license.Timeout != -1)
+                            codeInsert += string.Format(StringTable.GetString2(586783), indent, license.Timeout);
                         if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
                             codeInsert += string.Format(StringTable.GetString2(586424), indent, license.RedirectorUrl);
@@ -483,16 +483,16 @@ namespace QlmUIUtils
                         // after the six product values.
                         codeInsert = string.Format(StringTable.GetString2(526657), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID, indent);
                         codeInsert += string.Format(StringTable.GetString2(525441), indent);
-                        if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
-                            codeInsert += string.Format(StringTable.GetString2(525346), indent, WebServiceNameSource.GetValue(product));
+                        if (!string.IsNullOrEmpty(product.PublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(525346), indent, product.PublicKey);
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(525313), indent, wsp.Url);
-                            codeInsert += string.Format(StringTable.GetString2(525765), indent, ProfileUrlSource.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(525313), indent, wsp.Name);
+                            codeInsert += string.Format(StringTable.GetString2(525765), indent, wsp.Url);
                         }
-                        codeInsert += string.Format(StringTable.GetString2(525582), indent, ProfileNameSource.GetValue(product));
-                        codeInsert3 += string.Format(StringTable.GetString2(525582), indent, ProfileNameSource.GetValue(product));
+                        codeInsert += string.Format(StringTable.GetString2(525582), indent, product.MobilePublicKey);
+                        codeInsert3 += string.Format(StringTable.GetString2(525582), indent, product.MobilePublicKey);
 
                         if (license != null)
                         {
@@ -531,8 +531,8 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(535028), indent, license.MaxDaysOfflineDuringTrial);
                             codeInsert += string.Format(StringTable.GetString2(534960), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
-                        if (ActivationLimitSource.GetValue(license) != -1)
-                            codeInsert += string.Format(StringTable.GetString2(534837), indent, ActivationLimitSource.GetValue(license));
+                        if (license.Timeout != -1)
+                            codeInsert += string.Format(StringTable.GetString2(534837), indent, license.Timeout);
                         if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
                             codeInsert += string.Format(StringTable.GetString2(534786), indent, license.RedirectorUrl);
@@ -563,17 +563,17 @@ namespace QlmUIUtils
                         // Unlike the earlier targets, this is the engine-library line rather than
                         // the indent-only line. It reads license without a null check.
                         codeInsert += string.Format(StringTable.GetString2(540364), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
-                        if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
-                            codeInsert += string.Format(StringTable.GetString2(540244), indent, WebServiceNameSource.GetValue(product));
+                        if (!string.IsNullOrEmpty(product.PublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(540244), indent, product.PublicKey);
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(540578), indent, wsp.Url);
-                            codeInsert += string.Format(StringTable.GetString2(539827), indent, ProfileUrlSource.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(540578), indent, wsp.Name);
+                            codeInsert += string.Format(StringTable.GetString2(539827), indent, wsp.Url);
                         }
-                        codeInsert += string.Format(StringTable.GetString2(539755), indent, ProfileNameSource.GetValue(product));
+                        codeInsert += string.Format(StringTable.GetString2(539755), indent, product.MobilePublicKey);
                         // Same separate indent for codeInsert3 as the VC++ branch.
-                        codeInsert3 += string.Format(StringTable.GetString2(539755), Environment.NewLine + StringTable.GetString2(558785), ProfileNameSource.GetValue(product));
+                        codeInsert3 += string.Format(StringTable.GetString2(539755), Environment.NewLine + StringTable.GetString2(558785), product.MobilePublicKey);
 
                         if (license != null)
                         {
@@ -612,8 +612,8 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(569528), indent, license.MaxDaysOfflineDuringTrial);
                             codeInsert += string.Format(StringTable.GetString2(569471), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
-                        if (ActivationLimitSource.GetValue(license) != -1)
-                            codeInsert += string.Format(StringTable.GetString2(569852), indent, ActivationLimitSource.GetValue(license));
+                        if (license.Timeout != -1)
+                            codeInsert += string.Format(StringTable.GetString2(569852), indent, license.Timeout);
                         if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
                             codeInsert += string.Format(StringTable.GetString2(536624), indent, license.RedirectorUrl);
@@ -640,21 +640,21 @@ namespace QlmUIUtils
                         string indent = Environment.NewLine + StringTable.GetString2(558785);
                         codeInsert = string.Format(StringTable.GetString2(543800), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(544241), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
-                        if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
+                        if (!string.IsNullOrEmpty(product.PublicKey))
                         {
                             // The Qt branches write two lines when a web-service name is set: one
                             // with only the indent, then the name.
                             codeInsert += string.Format(StringTable.GetString2(544142), indent);
-                            codeInsert += string.Format(StringTable.GetString2(544031), indent, WebServiceNameSource.GetValue(product));
+                            codeInsert += string.Format(StringTable.GetString2(544031), indent, product.PublicKey);
                         }
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(543421), indent, wsp.Url);
-                            codeInsert += string.Format(StringTable.GetString2(542911), indent, ProfileUrlSource.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(543421), indent, wsp.Name);
+                            codeInsert += string.Format(StringTable.GetString2(542911), indent, wsp.Url);
                         }
-                        codeInsert += string.Format(StringTable.GetString2(543155), indent, ProfileNameSource.GetValue(product));
-                        codeInsert3 += string.Format(StringTable.GetString2(543155), indent, ProfileNameSource.GetValue(product));
+                        codeInsert += string.Format(StringTable.GetString2(543155), indent, product.MobilePublicKey);
+                        codeInsert3 += string.Format(StringTable.GetString2(543155), indent, product.MobilePublicKey);
 
                         if (license != null)
                         {
@@ -693,8 +693,8 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(628626), indent, license.MaxDaysOfflineDuringTrial);
                             codeInsert += string.Format(StringTable.GetString2(628570), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
-                        if (ActivationLimitSource.GetValue(license) != -1)
-                            codeInsert += string.Format(StringTable.GetString2(627807), indent, ActivationLimitSource.GetValue(license));
+                        if (license.Timeout != -1)
+                            codeInsert += string.Format(StringTable.GetString2(627807), indent, license.Timeout);
                         if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
                             codeInsert += string.Format(StringTable.GetString2(628124), indent, license.RedirectorUrl);
@@ -721,19 +721,19 @@ namespace QlmUIUtils
                         string indent = Environment.NewLine + StringTable.GetString2(558785);
                         codeInsert = string.Format(StringTable.GetString2(543800), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(634764), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
-                        if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
+                        if (!string.IsNullOrEmpty(product.PublicKey))
                         {
                             codeInsert += string.Format(StringTable.GetString2(633942), indent);
-                            codeInsert += string.Format(StringTable.GetString2(634263), indent, WebServiceNameSource.GetValue(product));
+                            codeInsert += string.Format(StringTable.GetString2(634263), indent, product.PublicKey);
                         }
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(633574), indent, wsp.Url);
-                            codeInsert += string.Format(StringTable.GetString2(633371), indent, ProfileUrlSource.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(633574), indent, wsp.Name);
+                            codeInsert += string.Format(StringTable.GetString2(633371), indent, wsp.Url);
                         }
-                        codeInsert += string.Format(StringTable.GetString2(633734), indent, ProfileNameSource.GetValue(product));
-                        codeInsert3 += string.Format(StringTable.GetString2(633734), indent, ProfileNameSource.GetValue(product));
+                        codeInsert += string.Format(StringTable.GetString2(633734), indent, product.MobilePublicKey);
+                        codeInsert3 += string.Format(StringTable.GetString2(633734), indent, product.MobilePublicKey);
 
                         if (license != null)
                         {
@@ -772,8 +772,8 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(569528), indent, license.MaxDaysOfflineDuringTrial);
                             codeInsert += string.Format(StringTable.GetString2(631314), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
-                        if (ActivationLimitSource.GetValue(license) != -1)
-                            codeInsert += string.Format(StringTable.GetString2(569852), indent, ActivationLimitSource.GetValue(license));
+                        if (license.Timeout != -1)
+                            codeInsert += string.Format(StringTable.GetString2(569852), indent, license.Timeout);
                         if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
                             codeInsert += string.Format(StringTable.GetString2(577010), indent, license.RedirectorUrl);
@@ -816,15 +816,15 @@ namespace QlmUIUtils
                         // Here the indent is argument {0}, ahead of the six product values.
                         codeInsert += string.Format(StringTable.GetString2(516223), indent, product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         codeInsert += string.Format(StringTable.GetString2(516102), indent);
-                        if (!string.IsNullOrEmpty(WebServiceNameSource.GetValue(product)))
-                            codeInsert += string.Format(StringTable.GetString2(461700), indent, WebServiceNameSource.GetValue(product));
-                        codeInsert += string.Format(StringTable.GetString2(461643), indent, ProfileNameSource.GetValue(product));
-                        codeInsert3 += string.Format(StringTable.GetString2(461643), indent, ProfileNameSource.GetValue(product));
+                        if (!string.IsNullOrEmpty(product.PublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(461700), indent, product.PublicKey);
+                        codeInsert += string.Format(StringTable.GetString2(461643), indent, product.MobilePublicKey);
+                        codeInsert3 += string.Format(StringTable.GetString2(461643), indent, product.MobilePublicKey);
 
                         if (wsp != null)
                         {
-                            codeInsert += string.Format(StringTable.GetString2(466139), indent, wsp.Url);
-                            codeInsert += string.Format(StringTable.GetString2(475126), indent, ProfileUrlSource.GetValue(wsp));
+                            codeInsert += string.Format(StringTable.GetString2(466139), indent, wsp.Name);
+                            codeInsert += string.Format(StringTable.GetString2(475126), indent, wsp.Url);
                         }
 
                         if (license != null)
@@ -863,8 +863,8 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(485567), indent, license.MaxDaysOfflineDuringTrial);
                             codeInsert += string.Format(StringTable.GetString2(485480), indent, typeof(EOfflinePeriodExceededAction).Name, license.OfflinePeriodExceededAction.ToString());
                         }
-                        if (ActivationLimitSource.GetValue(license) != -1)
-                            codeInsert += string.Format(StringTable.GetString2(484810), indent, ActivationLimitSource.GetValue(license));
+                        if (license.Timeout != -1)
+                            codeInsert += string.Format(StringTable.GetString2(484810), indent, license.Timeout);
                         if (!string.IsNullOrEmpty(license.RedirectorUrl))
                         {
                             codeInsert += string.Format(StringTable.GetString2(484754), indent, license.RedirectorUrl);

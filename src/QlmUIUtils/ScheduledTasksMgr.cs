@@ -376,7 +376,7 @@ namespace QlmUIUtils
                         }
                         foreach (XmlNode actionNode in node.SelectNodes("Actions/ClearMaintenancePlan"))
                         {
-                            ActionClearMaintenancePlan actClearMaintenancePlan = new ActionClearMaintenancePlan(Utils.GetXmlElement(node, "TaskName"), Utils.GetXmlElement(actionNode, "ProductID"));
+                            ActionClearMaintenancePlan actClearMaintenancePlan = new ActionClearMaintenancePlan(Utils.GetXmlElement(node, "TaskName"));
 
                             task.AddAction(actClearMaintenancePlan);
                         }
@@ -1264,11 +1264,11 @@ namespace QlmUIUtils
 
                     // A task is skipped when it has no action of the kind this pass handles. Under
                     // ActionType.All neither check applies.
-                    if (actionTypesToProcess == ScheduledTask.ActionType.UI && task.HasUIActionTypes == false)
+                    if (actionTypesToProcess == ScheduledTask.ActionType.UI && task.ContainsUIActions == false)
                     {
                         continue;
                     }
-                    if (actionTypesToProcess == ScheduledTask.ActionType.Background && task.HasBackgroundActionTypes == false)
+                    if (actionTypesToProcess == ScheduledTask.ActionType.Background && task.ContainsBackgroundActions == false)
                     {
                         continue;
                     }
@@ -1279,7 +1279,7 @@ namespace QlmUIUtils
                         case ScheduledTask.RunUnits.Days:
                             {
                                 TimeSpan ts = now.Subtract(task.ScheduledTaskLogger.LastRun);
-                                bool inTimeWindow = task.IsInActionTypeTimeWindow(now, ref reason);
+                                bool inTimeWindow = task.CheckForceStartTimeCriteria(now, out reason);
 
                                 if (inTimeWindow)
                                 {

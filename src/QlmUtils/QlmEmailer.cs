@@ -404,7 +404,7 @@ namespace QlmUtils
                             // from the row. Without it recipients stays empty, and
                             // EmailAlreadySent never reports a duplicate for an empty recipient,
                             // so every row is sent.
-                            if (BitBool.IsSet(sendMailTo, 1))
+                            if ((sendMailTo & 1) != 0)
                             {
                                 recipients = GetDataRowValue(dgvr, MailProcessor.RECIPIENT);
                                 distributionList = GetDataRowValue(dgvr, MailProcessor.DISTRIBUTIONLIST);
@@ -622,23 +622,23 @@ namespace QlmUtils
 
             string aggregateByFieldValues = string.Empty;
 
-            if (BitBool.IsSet(aggregateEmails, 8))
+            if ((aggregateEmails & 8) != 0)
             {
                 aggregateByFields.Add(MailProcessor.URIHOSTNAME); 
             }
 
-            if (BitBool.IsSet(aggregateEmails, 2))
+            if ((aggregateEmails & 2) != 0)
             {
                 aggregateByFields.Add(MailProcessor.TRANSACTIONTYPE);
             }
 
-            if (BitBool.IsSet(aggregateEmails, 1))
+            if ((aggregateEmails & 1) != 0)
             {
                 aggregateByFields.Add(MailProcessor.BATCHID);
             }
             
-            if (BitBool.IsSet(aggregateEmails, 4) || BitBool.IsSet(aggregateEmails, 2) ||
-                BitBool.IsSet(aggregateEmails, 1))
+            if (((aggregateEmails & 4) != 0) || ((aggregateEmails & 2) != 0) ||
+                ((aggregateEmails & 1) != 0))
             {
                 aggregateByFields.Add(MailProcessor.TRANSACTIONTYPE);
             }
@@ -692,7 +692,7 @@ namespace QlmUtils
             {
                 ht = AggregateEmails(dgvrows, aggregateEmails);
             }
-            else if (BitBool.IsSet(sendMailTo, 1))
+            else if ((sendMailTo & 1) != 0)
             {
                 ht = AggregateEmailToSameCustomer(dgvrows);
             }
@@ -718,7 +718,7 @@ namespace QlmUtils
                 {
                     // Each group is addressed using the recipient and distribution list of its
                     // first row.
-                    if (BitBool.IsSet(sendMailTo, 1))
+                    if ((sendMailTo & 1) != 0)
                     {
                         recipients = GetDataRowValue(drows[0], MailProcessor.RECIPIENT);
                         distributionList = GetDataRowValue(drows[0], MailProcessor.DISTRIBUTIONLIST);
@@ -862,7 +862,7 @@ namespace QlmUtils
 
             if (mailProcessorCallbackArgs != null)
             {
-                if (BitBool.IsSet(sendMailTo, 2))
+                if ((sendMailTo & 2) != 0)
                 {
                     if (!string.IsNullOrWhiteSpace(mailProcessorCallbackArgs.userGroupEmail))
                     {

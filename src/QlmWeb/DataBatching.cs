@@ -64,7 +64,7 @@ namespace QlmWeb
           DateTime filterDate = DateTime.Now;
           filterDate = filterDate.Subtract(new TimeSpan(days, 0, 0, 0));
           string sqlDate = filterDate.ToString(m_queriesMgr.sqlSettings.sqlDateTimeFormat);
-          string filterSql = m_queriesMgr.GetSqlComparison(string.Empty, m_dateFieldName, " >= ", sqlDate);
+          string filterSql = m_queriesMgr.FormatSql(string.Empty, m_dateFieldName, " >= ", sqlDate);
           if (!string.IsNullOrEmpty(m_filter))
           {
             // The extra filter is joined with "and", so it must be a complete SQL condition.
@@ -108,12 +108,12 @@ namespace QlmWeb
         dataXml = string.Empty;
         message = string.Empty;
         licenseInfo = new LicenseInfo();
-        qlmLicense.QueryData(string.Empty, m_table, filter, 1, ref dataXml, ref response);
+        response = qlmLicense.GetDataSetEx(string.Empty, m_table, filter, 1, ref dataXml);
         TelroNex.m_evtLog.WriteInformation(string.Format("GetLocalLastBatchID...{0}", response), 60, s_dataPagingSection);
 
         if (qlmLicense.ParseResults(response, ref licenseInfo, ref message))
         {
-          lastDs = Utils.XmlToDataSet(dataXml);
+          lastDs = QlmXmlUtils.LoadDataSetFromXml(dataXml);
           if (lastDs != null && lastDs.Tables.Count > 0)
           {
             lastDt = lastDs.Tables[0];
@@ -164,10 +164,11 @@ namespace QlmWeb
 
             // All queries in the loop use this one license object with the profile's timeout and
             // proxy applied.
-            qlmLicense = Licenses.GetLicense(false, string.Empty, string.Empty, string.Empty, false);
-            QlmLicense.SetWebSvcTimeoutMinutes(qlmLicense, m_webServiceProfile.TimeoutMins);
-            QlmLicense.SetWebSvcProxyTimeout(qlmLicense, m_webServiceProfile.TimeoutMins);
-            QlmLicense.SetProxy(qlmLicense, QlmLicenseLib.QlmProxyData.proxyData, m_webServiceProfile.Url);
+            qlmLicense = new QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
+            qlmLicense.DefaultWebServiceUrl = m_webServiceProfile.Url;
+            qlmLicense.CommunicationEncryptionKey = m_webServiceProfile.CommunicationEncryptionKey;
+            qlmLicense.AdminEncryptionKey = m_webServiceProfile.AdminEncryptionKey;
+            global::QlmUIUtils.QlmDataConnection.SetupProxyServer(qlmLicense, QlmLicenseLib.QlmProxyData.proxyData, m_webServiceProfile.WSCredentials);
             TelroNex.m_evtLog.WriteInformation(string.Format("GetDataFromServer Paging...{0}", xml), 45, s_dataPagingSection);
             lastBatchID = 0;
 
@@ -204,14 +205,14 @@ namespace QlmWeb
                 xml = string.Concat(xml, string.Format("{0} >= {1} and {0} <= {2}", m_batchIDFieldName, lastBatchID, localLastBatchID));
                 lastBatchID = 0;
               }
-              qlmLicense.QueryData(string.Empty, m_table, xml, m_defaultMaxResults, ref errMsg, ref response);
+              response = qlmLicense.GetDataSetEx(string.Empty, m_table, xml, m_defaultMaxResults, ref errMsg);
               message = string.Empty;
               licenseInfo = new LicenseInfo();
               TelroNex.m_evtLog.WriteInformation(string.Format("GetDataFromServer (End Paging)...{0}", response), 50, s_dataPagingSection);
 
               if (qlmLicense.ParseResults(response, ref licenseInfo, ref message))    // License OK?
               {
-                tmpDs = Utils.XmlToDataSet(errMsg);
+                tmpDs = QlmXmlUtils.LoadDataSetFromXml(errMsg);
                 if (tmpDs != null && tmpDs.Tables.Count > 0)
                 {
                   DataTable tmpDt = tmpDs.Tables[0];

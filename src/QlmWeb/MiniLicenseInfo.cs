@@ -15,7 +15,7 @@ namespace QlmWeb
     {
         private LicenseInfo li;
         private SourceType source;
-        private AnalyticsInfo ai = new AnalyticsInfo();
+        private QlmAspService.AnalyticsInfo ai = new QlmAspService.AnalyticsInfo();
 
         public MiniLicenseInfo(SourceType source, ILicenseInfo li)
         {

@@ -687,6 +687,18 @@ public class TaskLogDetailsFrm : DevExpress.XtraEditors.XtraForm
 }
 #endregion
 
+#region ResultDetailsFrm
+/// <summary>
+/// Shows the full text of one result line.
+/// </summary>
+public class ResultDetailsFrm : TaskLogDetailsFrm
+{
+    public ResultDetailsFrm(string details) : base(details, true)
+    {
+    }
+}
+#endregion
+
 #region RenewSubscriptionFrm
 /// <summary>
 /// Asks for the date a subscription is renewed to; it starts at the date the caller computed.
@@ -765,6 +777,95 @@ public class AddLicenseSettingsTemplateFrm : DevExpress.XtraEditors.XtraForm
     public string TemplateCategory
     {
         get { return categoryEdit.Text.Trim(); }
+    }
+}
+#endregion
+#region AddCustomerFrm
+/// <summary>
+/// Adds or edits one customer: name, email, company, phone, affiliate and organization. The email
+/// is required.
+/// </summary>
+public class AddCustomerFrm : DevExpress.XtraEditors.XtraForm
+{
+    private readonly QlmLicenseLib.QlmCustomerInfo customerInfo;
+    private readonly LabelControl captionLabel = new LabelControl();
+    private readonly TextEdit fullNameEdit = new TextEdit();
+    private readonly TextEdit emailEdit = new TextEdit();
+    private readonly TextEdit companyEdit = new TextEdit();
+    private readonly TextEdit phoneEdit = new TextEdit();
+    private readonly ComboBoxEdit affiliateCombo = new ComboBoxEdit();
+    private readonly ComboBoxEdit organizationCombo = new ComboBoxEdit();
+    private readonly SimpleButton okButton = new SimpleButton();
+    private readonly SimpleButton cancelButton = new SimpleButton();
+
+    public AddCustomerFrm(QlmLicenseLib.QlmCustomerInfo customerInfo, QlmServerUtils.QlmUserGroupMgr affiliatesMgr, QlmServerUtils.QlmOrganizationMgr orgMgr, QlmLicenseLib.QlmLicense qlmLicense, string title, string caption)
+    {
+        this.customerInfo = customerInfo;
+        Text = title;
+        ClientSize = new Size(320, 250);
+        StartPosition = FormStartPosition.CenterParent;
+        captionLabel.Name = "captionLabel";
+        captionLabel.Bounds = new Rectangle(12, 8, 296, 18);
+        captionLabel.Text = caption;
+        int top = 30;
+        foreach (Control edit in new Control[] { fullNameEdit, emailEdit, companyEdit, phoneEdit, affiliateCombo, organizationCombo })
+        {
+            edit.Bounds = new Rectangle(12, top, 296, 22);
+            Controls.Add(edit);
+            top += 28;
+        }
+        fullNameEdit.Name = "fullNameEdit";
+        fullNameEdit.Text = customerInfo.FullName;
+        emailEdit.Name = "emailEdit";
+        emailEdit.Text = customerInfo.Email;
+        companyEdit.Name = "companyEdit";
+        companyEdit.Text = customerInfo.Company;
+        phoneEdit.Name = "phoneEdit";
+        phoneEdit.Text = customerInfo.Phone;
+        affiliateCombo.Name = "affiliateCombo";
+        if (affiliatesMgr != null)
+        {
+            affiliateCombo.Properties.Items.AddRange(affiliatesMgr.EditableUserGroups);
+            affiliateCombo.SelectedItem = affiliatesMgr.FindAffiliate(customerInfo.CreatedByAffiliate);
+        }
+        organizationCombo.Name = "organizationCombo";
+        if (orgMgr != null)
+        {
+            organizationCombo.Properties.Items.AddRange(orgMgr.Organizations);
+            organizationCombo.SelectedItem = orgMgr.Organizations.Find(o => o.OrganizationID == customerInfo.OrganizationID);
+        }
+        okButton.Name = "okButton";
+        okButton.Bounds = new Rectangle(122, top + 8, 90, 24);
+        okButton.Click += OnOkClick;
+        cancelButton.Name = "cancelButton";
+        cancelButton.Bounds = new Rectangle(218, top + 8, 90, 24);
+        cancelButton.DialogResult = DialogResult.Cancel;
+        Controls.Add(captionLabel);
+        Controls.Add(okButton);
+        Controls.Add(cancelButton);
+        AcceptButton = okButton;
+        CancelButton = cancelButton;
+    }
+
+    /// <summary>This form does not create a user account for the customer.</summary>
+    public bool UserAccountCreated { get; private set; }
+
+    private void OnOkClick(object sender, EventArgs e)
+    {
+        if (string.IsNullOrEmpty(emailEdit.Text.Trim()))
+        {
+            emailEdit.Focus();
+            return;
+        }
+        customerInfo.FullName = fullNameEdit.Text.Trim();
+        customerInfo.Email = emailEdit.Text.Trim();
+        customerInfo.Company = companyEdit.Text.Trim();
+        customerInfo.Phone = phoneEdit.Text.Trim();
+        if (affiliateCombo.SelectedItem is QlmServerUtils.QlmUserGroup affiliate)
+            customerInfo.CreatedByAffiliate = affiliate.AffiliateID;
+        if (organizationCombo.SelectedItem is QlmServerUtils.QlmOrganization organization)
+            customerInfo.OrganizationID = organization.OrganizationID;
+        DialogResult = DialogResult.OK;
     }
 }
 #endregion

@@ -50,7 +50,7 @@ namespace QlmWeb
         {
             get
             {
-                return resultDataMgr.HasErrors();
+                return resultDataMgr.HasErrors;
             }
         }
 
@@ -58,7 +58,7 @@ namespace QlmWeb
         {
             get
             {
-                return resultDataMgr.HasRows();
+                return resultDataMgr.HasRows;
             }
         }
 
@@ -254,9 +254,9 @@ namespace QlmWeb
                 // there are any warnings, else 0. This assumes the image list is ordered ok,
                 // warning, error.
                 int iImageIndex = 0;
-                if (ResultDataMgr.ErrorCount() > 0)
+                if (ResultDataMgr.NumErrorMessages > 0)
                     iImageIndex = 2;
-                else if (ResultDataMgr.WarningCount() > 0)
+                else if (ResultDataMgr.NumWarningMessages > 0)
                     iImageIndex = 1;
 
                 Image img = imgUiImage.Images[iImageIndex];
@@ -274,7 +274,7 @@ namespace QlmWeb
 
                 // The other footer cells show the hit, warning and error counts through the
                 // looked-up format string, which must take three arguments, {0} to {2}.
-                e.Info.DisplayText = string.Format(StringTable.GetString2(513264), ResultDataMgr.HitCount, ResultDataMgr.WarningCount(), ResultDataMgr.ErrorCount());
+                e.Info.DisplayText = string.Format(StringTable.GetString2(513264), ResultDataMgr.NumInfoMessages, ResultDataMgr.NumWarningMessages, ResultDataMgr.NumErrorMessages);
                 e.Appearance.DrawString(e.Cache, e.Info.DisplayText, e.Bounds);
                 e.Handled = true;
             }

@@ -42,7 +42,7 @@ namespace QlmWeb
             // Vendor filtering applies only when a vendor ID is given and differs from the fixed
             // ID in the comparison. Otherwise products from every vendor are listed.
             bool flag1 = !string.IsNullOrEmpty(this._selectedVendorID) && string.Compare(this._selectedVendorID, "*e2c1b204-5f12-4e41-b0e9-e90414f902d8", StringComparison.OrdinalIgnoreCase) != 0;
-            foreach (QlmProduct product in (IEnumerable<QlmProduct>) this._productMgr)
+            foreach (QlmProduct product in this._productMgr.Products.Values)
             {
                 // The combo lists each product name once. The first product met with a given name
                 // (compared case-insensitively) is kept, and any later product with the same name
@@ -67,7 +67,7 @@ namespace QlmWeb
             this.chkVersions.Items.Clear();
             if (prod == null)
                 return;
-            foreach (QlmProduct product in (IEnumerable<QlmProduct>) this._productMgr)
+            foreach (QlmProduct product in this._productMgr.Products.Values)
             {
                 // Versions are matched by ProductID rather than by name, so every non-SaaS entry
                 // sharing the chosen product's ID is listed. Each one starts out checked.

@@ -5,8 +5,7 @@ using DevExpress.XtraLayout;
 using QlmControls;
 using QlmServerUtils;
 using System.Windows.Forms;
-using QlmLicense;
-using QlmEventLog;
+using QlmLicenseLib;
 using DevExpress.XtraEditors;
 using PelreBex;
 

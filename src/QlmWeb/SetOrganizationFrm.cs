@@ -1,6 +1,5 @@
 using DevExpress.XtraEditors;
 using PelreBex;
-using QlmEventLog;
 using QlmServerUtils;
 using System.ComponentModel;
 using System.Resources;

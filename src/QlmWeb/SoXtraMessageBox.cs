@@ -28,6 +28,13 @@ namespace QlmWeb
 			}
 		}
 		CheckEdit checkEdit = new CheckEdit();
+		Size formSize;
+
+		/// <summary>The size the box is given before font scaling.</summary>
+		private void SetForm(Size size)
+		{
+			formSize = size;
+		}
 		/// <summary>
 		/// Only this constructor sets showCheckBox; the parameterless one leaves it false and
 		/// instead hooks Load, so the check box appears only when built through this constructor.
@@ -115,7 +122,7 @@ namespace QlmWeb
 
 		private void SoXtraMessageBox_Load(object sender, EventArgs e)
 		{
-			this.Size = this.CalculateSize();
+			this.Size = CalculateSize(Properties.Settings.Default.systemFontSize, formSize);
 		}
 
 		public SoXtraMessageBox()

@@ -13,12 +13,7 @@ using System.Data;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using static QlmLicenseLib.License;
-using static QlmLicenseLib.Order;
-using static QlmLicenseLib.Order.IsPostData;
 using static QlmLicenseLib.ResultData;
-using static QlmLicenseLib.TimedLicense;
-using static QlmServerUtils.QlmLicenseEntitlement;
 using static QlmServerUtils.QlmLicenseModel;
 using static QlmServerUtils.WebServiceProfile;
 using static QlmWeb.LicenseMgmtFrm;
@@ -65,7 +60,7 @@ namespace QlmWeb
                     // user fails or throws.
                     userAccountCreated = customerFrm.UserAccountCreated;
                     string results;
-                    qlmLicense.AddUserEx4(string.Empty, custInfo, false, out results);
+                    qlmLicense.AddUserEx2(string.Empty, custInfo, false, out results);
                     string errorMessage = string.Empty;
                     string customMessage = string.Empty;
                     bool operationAlreadyActivated = false;
@@ -73,7 +68,7 @@ namespace QlmWeb
                     if (errorMessage.Length > 0)
                     {
                         // failed to add Customer
-                        resultsFrm.ResultDataMgr.AddItem(errorMessage, operationAlreadyActivated ? EItemType.Success : EItemType.Error);
+                        resultsFrm.ResultDataMgr.AddItem(errorMessage, operationAlreadyActivated ? EItemType.Information : EItemType.Error);
                     }
                     if (!operationAlreadyActivated)
                     {
@@ -86,7 +81,7 @@ namespace QlmWeb
                 resultsFrm.ResultDataMgr.AddItem(ex.Message, EItemType.Error);
             }
             // The results dialog appears only when something failed; success is silent.
-            if (resultsFrm.ResultDataMgr.HasErrorsOrException())
+            if (resultsFrm.ResultDataMgr.HasErrors)
             {
                 resultsFrm.ShowDialog(parent);
             }
@@ -139,7 +134,7 @@ namespace QlmWeb
                             if (errorMessage.Length > 0)
                             {
                                 // failed to Update Customer
-                                resultsFrm.ResultDataMgr.AddItem(errorMessage, operationAlreadyActivated ? EItemType.Success : EItemType.Error);
+                                resultsFrm.ResultDataMgr.AddItem(errorMessage, operationAlreadyActivated ? EItemType.Information : EItemType.Error);
                             }
                             // Success can be true even when an error message was logged, as long
                             // as the server did not flag the operation as already activated.
@@ -180,7 +175,7 @@ namespace QlmWeb
                 // Sorting is switched off during the bulk add and back on afterward, so the list
                 // is sorted once at the end.
                 cboAffiliate.Properties.Sorted = false;
-                cboAffiliate.Properties.Items.AddRange(affiliatesMgr.ToList());
+                cboAffiliate.Properties.Items.AddRange(affiliatesMgr.EditableUserGroups);
                 cboAffiliate.Properties.Sorted = true;
             }
         }
@@ -189,8 +184,8 @@ namespace QlmWeb
             if (licenseModelMgr != null)
             {
                 // Sorts the manager's own list in place, so the combo shows models in that order.
-                licenseModelMgr.Sort();
-                cboLicenseModel.Properties.Items.AddRange(licenseModelMgr.ToList());
+                licenseModelMgr.LicenseModelList.Sort();
+                cboLicenseModel.Properties.Items.AddRange(licenseModelMgr.LicenseModelList);
             }
         }
         public static void PopulateComputerTypes(ComboBoxEdit cboComputerType)
@@ -209,7 +204,7 @@ namespace QlmWeb
         }
         public static void PopulateCustomers(GridLookUpEditBase searchLookupCustomers, global::QlmUIUtils.QlmDataConnection dataConnection)
         {
-            searchLookupCustomers.Properties.DataSource = dataConnection.LicensesView.Tables[0];
+            searchLookupCustomers.Properties.DataSource = dataConnection.DsCustomers.Tables[0];
             searchLookupCustomers.Properties.ValueMember = "UserID";
             searchLookupCustomers.Properties.DisplayMember = "UserID";
             searchLookupCustomers.Properties.KeyMember = "UserID";
@@ -242,7 +237,7 @@ namespace QlmWeb
         }
         public static void PopulateOrganizations(SearchLookUpEdit searchLookUpOrgs, global::QlmUIUtils.QlmDataConnection dataConnection)
         {
-            searchLookUpOrgs.Properties.DataSource = dataConnection.orgMgr.ToList();
+            searchLookUpOrgs.Properties.DataSource = dataConnection.orgMgr.Organizations;
             searchLookUpOrgs.Properties.ValueMember = string.Empty;
             searchLookUpOrgs.Properties.DisplayMember = string.Empty;
             searchLookUpOrgs.Properties.KeyMember = string.Empty;

@@ -19,6 +19,41 @@ namespace Qlmsvc
 		string hashMessage;
 		QlmServerUtils.QlmServerPropertyMgr qlmServerPropertyMgmr;
 		readonly string BaseUrl = "https://api.2checkout.com/rest/6.0";
+		StringBuilder Log = new StringBuilder();
+		bool LicenseMode;
+		bool UseXml;
+
+		/// <summary>
+		/// For a 2Checkout (not Avangate) provider, whether the end writes the final licence result.
+		/// </summary>
+		public bool MaintenanceResponse { get; set; }
+
+		/// <summary>
+		/// The frame of the key answer: keys and messages are written inside one response element.
+		/// </summary>
+		static class QlmConstants
+		{
+			internal static class Text
+			{
+				internal const string QLM_SENDING = "";
+			}
+
+			internal static class Xml
+			{
+				internal const string INVALID_RESPONSE_START = "<response>";
+				internal const string INVALID_RESPONSE_END = "</response>";
+				internal const string KEY_END_OF_MESSAGE = "</response>";
+			}
+		}
+
+		/// <summary>
+		/// An IPN without an order number is refused.
+		/// </summary>
+		bool IsOrderRejected(QlmLicense qlmLicense, string orderNumber, out string validationMessage)
+		{
+			validationMessage = string.IsNullOrEmpty(orderNumber) ? "Missing order number." : string.Empty;
+			return string.IsNullOrEmpty(orderNumber);
+		}
 
 		public Avangate(QlmServerHelper.QlmContext qlmContext): base(qlmContext)
 		{
@@ -33,8 +68,8 @@ namespace Qlmsvc
 
         void Initialize()
         {
-            ProviderId = 20;
-            Timeout = 20;
+            ProviderID = 20;
+            RequestTimeout = 20;
             RetryCount = 0;
             ProviderName = StringTable.GetString2(607423);
             LicenseMode = true;
@@ -53,10 +88,10 @@ namespace Qlmsvc
                 if (hashArguments == null)
                     return;
 
-                if (hashArguments.ContainsKey(ECModelBuilder.XML_ORDERID))
-				    orderID = StringUtils.SafeString(hashArguments[ECModelBuilder.XML_ORDERID]);
-			    if (hashArguments.ContainsKey(ECModelBuilder.XML_RECEIPTID))
-				    receiptID = StringUtils.SafeString(hashArguments[ECModelBuilder.XML_RECEIPTID]);
+                if (hashArguments.ContainsKey("OrderId"))
+				    orderID = Convert.ToString(hashArguments["OrderId"]);
+			    if (hashArguments.ContainsKey("ReceiptId"))
+				    receiptID = Convert.ToString(hashArguments["ReceiptId"]);
 				
             }
 			catch
@@ -71,7 +106,7 @@ namespace Qlmsvc
 
             if (m_context != null)
             {
-                m_context.Response.ContentType = QlmConstants.Text.PLAIN;
+                m_context.Response.ContentType = "text/plain";
                 WriteResponse(QlmConstants.Text.QLM_SENDING);
             }
             Log.AppendFormat("Start: writeType=");
@@ -126,13 +161,13 @@ namespace Qlmsvc
 				return;
 
 			string message = BuildHashMessage(context);
-			SbFullLog.AppendLine("Message:" + message);	
+			Log.AppendLine("Message:" + message);	
 			
 			string hash = ComputeHash(ProviderSharedKey, message);
 			string requestHash = RequestQueryString(context.Request, "HASH");
 
-			SbFullLog.AppendLine("Request Hash:" + requestHash);
-			SbFullLog.AppendLine("Computed Hash:" + hash);
+			Log.AppendLine("Request Hash:" + requestHash);
+			Log.AppendLine("Computed Hash:" + hash);
 
 			if (String.Compare(requestHash, hash, true) != 0)
 				throw new Exception(string.Format("Error validating hash for 2checkout request. Message: {0}\r\nExpected Hash: {1}\r\nComputed Hash: {2}", message, requestHash, hash));
@@ -230,7 +265,7 @@ namespace Qlmsvc
             HMACSHA256 hmac = new HMACSHA256(Encoding.ASCII.GetBytes(ProviderSharedKey));
             try
             {
-                hash = BitConverter.ToString(hmac.ComputeHash(Encoding.ASCII.GetBytes(concatenatedParams))).Replace(QlmConstants.Text.DASH, "");
+                hash = BitConverter.ToString(hmac.ComputeHash(Encoding.ASCII.GetBytes(concatenatedParams))).Replace("-", "");
             }
             finally
             {
@@ -246,7 +281,7 @@ namespace Qlmsvc
 
             try
             {
-                return BitConverter.ToString(hmac.ComputeHash(Encoding.ASCII.GetBytes(data))).Replace(QlmConstants.Text.DASH, "").ToLower();
+                return BitConverter.ToString(hmac.ComputeHash(Encoding.ASCII.GetBytes(data))).Replace("-", "").ToLower();
             }
             finally
             {
@@ -276,7 +311,7 @@ namespace Qlmsvc
         public override void WriteKey(string strKey)
 		{
             if (m_context != null)
-                WriteResponse(StringUtils.Sprintf("<key><![CDATA[{0}]]></key>", strKey));
+                WriteResponse(string.Format("<key><![CDATA[{0}]]></key>", strKey));
 
 			base.WriteKey(strKey);
 		}
@@ -295,16 +330,16 @@ namespace Qlmsvc
 
         override public void WriteEnd()
 		{
-			if (string.Equals(ProviderName, QlmConstants.Provider.AVANGATE, StringComparison.OrdinalIgnoreCase))
+			if (string.Equals(ProviderName, PROVIDER_TYPE_AVANGATE, StringComparison.OrdinalIgnoreCase))
 			{
 				if (isResult != null && isResult.Success)
-					WriteFinalLicense(isResult.ResultFile);
+					WriteResponse(isResult.XmlString);
 			}
 			else
 			{
 				if (isResult != null && MaintenanceResponse)
 				{
-					WriteFinalLicense(isResult.ResultFile);
+					WriteResponse(isResult.XmlString);
 				}
 			}
         }
@@ -574,59 +609,59 @@ namespace Qlmsvc
 
                 if (m_context != null)
                 {
-                    string body = ReadRequestBody();
+                    string body = ReadWebHookInput();
 
-                    ds.Insert(QlmConstants.LogType.GENERAL, 5, (short)ResponseCode.INFO, DateTime.Now,
-                        QlmConstants.ProductName.QLM, string.Empty, String.Format("--> bundle_item={0}", body));
+                    ds.Insert("Avangate", 5, (short)QlmServerUtils.QlmApp.EventType.Information, DateTime.Now,
+                        "QLM", string.Empty, String.Format("--> bundle_item={0}", body));
 
                     if (!string.IsNullOrEmpty(body))
                     {
                         string fieldName = String.Format(StringTable.GetString2(694694), body);
 
-                        ds.Insert(QlmConstants.LogType.GENERAL, 10, (short)ResponseCode.INFO, DateTime.Now,
-                            QlmConstants.ProductName.QLM, string.Empty, String.Format(StringTable.GetString2(694578), fieldName));
+                        ds.Insert("Avangate", 10, (short)QlmServerUtils.QlmApp.EventType.Information, DateTime.Now,
+                            "QLM", string.Empty, String.Format(StringTable.GetString2(694578), fieldName));
 
                         string bundle = RequestForm(m_context.Request, fieldName);
 
-                        ds.Insert(QlmConstants.LogType.GENERAL, 15, (short)ResponseCode.INFO, DateTime.Now,
-                            QlmConstants.ProductName.QLM, string.Empty, String.Format("--> {0}", bundle));
+                        ds.Insert("Avangate", 15, (short)QlmServerUtils.QlmApp.EventType.Information, DateTime.Now,
+                            "QLM", string.Empty, String.Format("--> {0}", bundle));
 
                         char[] delim = new char[] { '=' };
                         string[] param = bundle.Split(delim, StringSplitOptions.RemoveEmptyEntries);
                         if (param.Length > 1)
                         {
-                            ds.Insert(QlmConstants.LogType.GENERAL, 20, (short)ResponseCode.INFO, DateTime.Now,
-                                QlmConstants.ProductName.QLM, string.Empty, $"--> bundle_count= {param[1]}");
+                            ds.Insert("Avangate", 20, (short)QlmServerUtils.QlmApp.EventType.Information, DateTime.Now,
+                                "QLM", string.Empty, $"--> bundle_count= {param[1]}");
 
                             if (int.TryParse(param[1], out int _qty))
                             {
                                 quantity = _qty;
 
-                                ds.Insert(QlmConstants.LogType.GENERAL, 25, (short)ResponseCode.INFO, DateTime.Now,
-                                    QlmConstants.ProductName.QLM, string.Empty, $"--> posted quantiy= {quantity}");
+                                ds.Insert("Avangate", 25, (short)QlmServerUtils.QlmApp.EventType.Information, DateTime.Now,
+                                    "QLM", string.Empty, $"--> posted quantiy= {quantity}");
 
                                 return quantity;
                             }
 
-                            ds.Insert(QlmConstants.LogType.GENERAL, 30, (short)ResponseCode.INFO, DateTime.Now,
-                                QlmConstants.ProductName.QLM, string.Empty, String.Format("--> bundle_item={0}", body));
+                            ds.Insert("Avangate", 30, (short)QlmServerUtils.QlmApp.EventType.Information, DateTime.Now,
+                                "QLM", string.Empty, String.Format("--> bundle_item={0}", body));
                         }
                     }
                     else
                     {
-                        ds.Insert(QlmConstants.LogType.GENERAL, 35, (short)ResponseCode.INFO, DateTime.Now,
-                            QlmConstants.ProductName.QLM, string.Empty, string.Format(StringTable.GetString2(692232)));
+                        ds.Insert("Avangate", 35, (short)QlmServerUtils.QlmApp.EventType.Information, DateTime.Now,
+                            "QLM", string.Empty, string.Format(StringTable.GetString2(692232)));
                     }
 
-                    ds.Insert(QlmConstants.LogType.GENERAL, 40, (short)ResponseCode.INFO, DateTime.Now,
-                        QlmConstants.ProductName.QLM, string.Empty, StringTable.GetString2(692706));
+                    ds.Insert("Avangate", 40, (short)QlmServerUtils.QlmApp.EventType.Information, DateTime.Now,
+                        "QLM", string.Empty, StringTable.GetString2(692706));
 
                     int qty = quantity;
                     string postData = string.Empty;
 
                     try
                     {
-                        postData = RequestQueryString(m_context.Request, QlmConstants.HttpMethods.POST);
+                        postData = RequestQueryString(m_context.Request, "POST");
                     }
                     catch
                     {
@@ -636,7 +671,7 @@ namespace Qlmsvc
                     {
                         if (string.IsNullOrEmpty(postData))
                         {
-                            postData = RequestForm(m_context.Request, QlmConstants.HttpMethods.POST);
+                            postData = RequestForm(m_context.Request, "POST");
                         }
 
                         if (!string.IsNullOrEmpty(postData))
@@ -664,12 +699,12 @@ namespace Qlmsvc
 
 				if (m_context != null)
 				{
-					expiryDateArg = RequestQueryString(m_context.Request, QlmConstants.Config.EVAL_PRODUCT_ID);
+					expiryDateArg = RequestQueryString(m_context.Request, "is_expdate");
 					if (string.IsNullOrEmpty(expiryDateArg))
-						expiryDateArg = RequestForm(m_context.Request, QlmConstants.Config.EVAL_PRODUCT_ID);
+						expiryDateArg = RequestForm(m_context.Request, "is_expdate");
 
 					string strNotes = RequestForm(m_context.Request, "licensee_notes");
-					if (string.IsNullOrEmpty(strNotes) || StringUtils.Compare(strNotes, QlmConstants.Text.NOT_APPLICABLE, true) != 0)
+					if (string.IsNullOrEmpty(strNotes) || string.Compare(strNotes, "N/A", true) != 0)
 					{
 						expiryDate = expiryDateArg;
 					}
@@ -713,11 +748,11 @@ namespace Qlmsvc
                 string[] param = paramList[i].Split('=');
                 if (param.Length == 2)
                 {
-                    nvc.Add(StringUtils.UrlDecodeSpecial(param[0]), StringUtils.UrlDecodeSpecial(param[1]));
+                    nvc.Add(System.Web.HttpUtility.UrlDecode(param[0]), System.Web.HttpUtility.UrlDecode(param[1]));
                 }
                 else if (param.Length == 1)
                 {
-                    nvc.Add(StringUtils.UrlDecodeSpecial(param[0]), string.Empty);
+                    nvc.Add(System.Web.HttpUtility.UrlDecode(param[0]), string.Empty);
                 }
             }
 
@@ -740,7 +775,6 @@ namespace Qlmsvc
 
 			List<WebHookAction> actions = new List<WebHookAction>();
 
-            qlmServerPropertyMgmr.GetBelnoToEvalMode(false, out string belnoToEval);
 
             NameValueCollection nvc = null;
             try
@@ -973,21 +1007,21 @@ namespace Qlmsvc
 			action = new WebHookAction();
 
 			string cmdLine = qlmServerPropertyMgmr.GetServerProperty(string.Empty, StringTable.GetString2(704540), StringTable.GetString2(710898) + productCode, "");
-			nvcArgs = Utils.CmdLineToNvc(cmdLine);
+			nvcArgs = System.Web.HttpUtility.ParseQueryString(cmdLine);
 			action.urlArgs = cmdLine;
 
 			sbLog.AppendFormat($"{StringTable.GetString2(715929)}{cmdLine}{StringTable.GetString2(715906)}{nvcArgs.Count}{StringTable.GetString2(715884)}{email}{StringTable.GetString2(715867)}{quantity}{StringTable.GetString2(715845)}", cmdLine, nvcArgs.Count);
 			sbLog.AppendLine();
 
 			nvcArgs.Add("OrderNumber", orderNumber);
-			nvcArgs.Add(CmdLine.QuantityArg, quantity);
+			nvcArgs.Add("is_quantity", quantity);
 			nvcArgs.Add(StringTable.GetString2(713840), quantity);
 			nvcArgs.Add("BuyersEmail", email);
 
             if (!string.IsNullOrEmpty(expiryDate)) 
             {
 				DateTime dtExpiry = DateTime.ParseExact(expiryDate, StringTable.GetString2(713826), CultureInfo.InvariantCulture);
-				nvcArgs.Add(CmdLine.ExpiryDate, dtExpiry.ToString("yyyy/MM/dd"));
+				nvcArgs.Add("is_expdate", dtExpiry.ToString("yyyy/MM/dd"));
 			}
 
 			if (string.Equals(licenseType, "Mobile App OEM", StringComparison.OrdinalIgnoreCase))
@@ -1030,20 +1064,20 @@ namespace Qlmsvc
 			action = new WebHookAction();
 
 			string cmdLine = qlmServerPropertyMgmr.GetServerProperty(string.Empty, StringTable.GetString2(719079), StringTable.GetString2(719047) + productCode, "");
-			nvcArgs = Utils.CmdLineToNvc(cmdLine);
+			nvcArgs = System.Web.HttpUtility.ParseQueryString(cmdLine);
 			action.urlArgs = cmdLine;
 
 			sbLog.AppendFormat($"{StringTable.GetString2(718114)}{cmdLine}{StringTable.GetString2(717493)}{nvcArgs.Count}{StringTable.GetString2(717484)}{email}{StringTable.GetString2(717467)}", cmdLine, nvcArgs.Count);
 			sbLog.AppendLine();
 
 			nvcArgs.Add("OrderNumber", orderNumber);
-			nvcArgs.Add(CmdLine.QuantityArg, quantity);
+			nvcArgs.Add("is_quantity", quantity);
 			nvcArgs.Add("BuyersEmail", email);
 
             if (!string.IsNullOrEmpty(expiryDate))
             {
                 DateTime dtExpiry = DateTime.ParseExact(expiryDate, StringTable.GetString2(717427), CultureInfo.InvariantCulture);
-                nvcArgs.Add(CmdLine.ExpiryDate, dtExpiry.ToString("yyyy/MM/dd"));
+                nvcArgs.Add("is_expdate", dtExpiry.ToString("yyyy/MM/dd"));
             }
 
 			if (string.Equals(licenseType, "Mobile App OEM", StringComparison.OrdinalIgnoreCase))

@@ -483,5 +483,60 @@ namespace Qlmsvc
         }
 
         #endregion
+
+        /// <summary>
+        /// Maintenance handled by email: upgrades write no keys, and the end writes them only for a
+        /// successful result.
+        /// </summary>
+        public bool EmailIsMaintenance { get; set; }
+
+        public bool SupportsWebHooks { get; set; }
+
+        public int ProviderFlags { get; set; }
+
+        /// <summary>
+        /// Whether AuthenticateUser checks the store's payload (a handler may turn it off).
+        /// </summary>
+        public bool ValidatePayload { get; set; } = true;
+
+        /// <summary>
+        /// The version of the store's HTTP API; 1.0 answers through the XML result.
+        /// </summary>
+        public string HttpApiVersion { get; set; } = "1.0";
+
+        public void SetResultWriter(IsResult result)
+        {
+            isResult = result;
+        }
+
+        public void ResetResultWriter()
+        {
+            m_strKeys = string.Empty;
+        }
+
+        /// <summary>
+        /// Whether the end of a callback writes the activation keys back as a confirmation.
+        /// </summary>
+        public static bool IncludeConfirmation(ECommerceProvider provider)
+        {
+            return provider.writeEndResponse;
+        }
+
+        /// <summary>
+        /// Appends a message to the log file of its type in the given folder and returns the title.
+        /// </summary>
+        protected static string WriteLogInt(string folder, string message, string type, string title)
+        {
+            try
+            {
+                System.IO.Directory.CreateDirectory(folder);
+                System.IO.File.AppendAllText(System.IO.Path.Combine(folder, type + ".log"),
+                    DateTime.UtcNow.ToString("u") + " " + title + " " + message + Environment.NewLine);
+            }
+            catch (Exception)
+            {
+            }
+            return title;
+        }
     }
 }

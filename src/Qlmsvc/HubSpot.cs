@@ -203,7 +203,7 @@ namespace Qlmsvc
                     SetStatus(row, hubspotResult);
 
                     // license specific fields
-                    hubspotResult.AddProperty("License Model", "STRING", row.LicenseModel);
+                    hubspotResult.AddProperty("License Model", "STRING", row.LicenseModel.ToString());
                     hubspotResult.AddProperty("Total Seats", "NUMERIC", row.NumLicenses.ToString());
                     hubspotResult.AddProperty("Available Seats", "NUMERIC", row.AvailableLicenses.ToString());
                     if (!row.IsFloatingSeatsNull() && row.FloatingSeats > 0)
@@ -406,7 +406,7 @@ namespace Qlmsvc
                     {
                         hubspotResult.Status = "Expired";
                     }
-                    else if (row.LicenseModel == "trial") 
+                    else if (row.LicenseModel.ToString() == "trial") 
                     {
                         hubspotResult.Status = "Trial";
                     }
@@ -796,7 +796,7 @@ namespace Qlmsvc
                 {
                     // A failed signature returns null rather than an empty list, and the log is
                     // written to the "logs" folder.
-                    errorMessage = WriteLogInt(qlmContext.Server.MapPath("logs"), sbLog.ToString() + ": " + sbError.ToString(), "Error", "Hubspot authentication failed.");
+                    errorMessage = WriteLogInt(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "logs"), sbLog.ToString() + ": " + sbError.ToString(), "Error", "Hubspot authentication failed.");
                     return null;
                 }
 
@@ -1130,7 +1130,7 @@ namespace Qlmsvc
                 {
                     // The plan is read from the coupon's "M" value. An empty value or one that
                     // does not parse gives 0.
-                    string strMaintenancePlan = GetValueFromCoupon("M");
+                    string strMaintenancePlan = GetCustomProperty("M");
                     try
                     {
                         if (string.IsNullOrEmpty(strMaintenancePlan))

@@ -191,7 +191,7 @@ namespace Qlmsvc
             string output = string.Empty;
             // For an upgrade where maintenance is handled by email, nothing is written here, not
             // even the collected keys.
-            if (QlmLicenseLib.Settings.AnyEmailIsMaintenance(this) && writeType == EWriteType.UpgradeLicense) {
+            if (EmailIsMaintenance && writeType == EWriteType.UpgradeLicense) {
                 return string.Empty;
             }
             // Without an HTTP context there is nowhere to write, so an empty string is returned.
@@ -206,7 +206,7 @@ namespace Qlmsvc
         {
             // In maintenance-email mode, the key is written only when the result succeeded.
             // Otherwise it is written only when confirmations are enabled, whatever the result.
-            if (QlmLicenseLib.Settings.AnyEmailIsMaintenance(this)) {
+            if (EmailIsMaintenance) {
                 if (isResult != null) {
                     if (isResult.Success) {
                         WriteResponse(isResult.ActivationKeys);
@@ -230,7 +230,7 @@ namespace Qlmsvc
         {
             // Upgrade responses are written only in maintenance-email mode. In any other mode this
             // call produces no output.
-            if (QlmLicenseLib.Settings.AnyEmailIsMaintenance(this)) {
+            if (EmailIsMaintenance) {
                 base.WriteUpgradeLicenseResponse(activationKey, msg, success);
             }
         }

@@ -145,7 +145,7 @@ namespace Qlmsvc
         public override void WriteEnd()
         {
             // <snippet73>
-            if (API().Equals("add"))
+            if (RequestForm(m_context.Request, "api").Equals("add"))
             {
                 if (isResult != null)
                 {

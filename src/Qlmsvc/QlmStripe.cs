@@ -119,7 +119,7 @@ namespace Qlmsvc
             {
                 m_strKeys = strKey;
             }
-            WriteOutput(D.USE_URL_ENCODE, m_strKeys);
+            WriteUpdatePaymentIntentMetadataField("license_keys", m_strKeys);
         }
 
         public override string WriteKeyEnd()
@@ -930,7 +930,7 @@ namespace Qlmsvc
             finally
             {
                 logMessage = Convert.ToString(sbLog);
-                errorMessage = StringUtils.Concat(errorMessage, Convert.ToString(sbError));
+                errorMessage = string.Concat(errorMessage, Convert.ToString(sbError));
             }
 
             return actions;
@@ -1362,7 +1362,7 @@ namespace Qlmsvc
         public override void WriteMaintenanceRenewalResponse(string activationKey, string msg)
         {
             WriteResponse(msg);
-            WriteOutput(UseQuickLicenseResults.msg, msg);
+            WriteUpdatePaymentIntentMetadataField("maintenance_renewal_response", msg);
         }
 
         private void WriteUpdatePaymentIntentMetadataField(string field, string value)

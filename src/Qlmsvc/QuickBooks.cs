@@ -205,7 +205,7 @@ namespace Qlmsvc
                                     NameValueCollection nameValueCollection = new NameValueCollection();
                                     WebHookAction licenseAction = new WebHookAction();
                                     licenseAction.name = "updateLicense";
-                                    licenseAction.urlArgs = GetQuickBooksWebAccess(this._propertyMgr, this.m_context, "products", sku, "");
+                                    licenseAction.urlArgs = this._propertyMgr.GetServerProperty(this.m_context, "products", sku, "");
                                     sbLog.AppendFormat(StringTable.GetString2(688016), licenseAction.urlArgs);
                                     sbLog.AppendLine();
                                     nameValueCollection.Add(StringTable.GetString2(685413), entityId);
@@ -222,7 +222,7 @@ namespace Qlmsvc
                                     NameValueCollection nameValueCollection = new NameValueCollection();
                                     WebHookAction notesAction = new WebHookAction();
                                     notesAction.name = "updatenotes";
-                                    notesAction.urlArgs = GetQuickBooksWebAccess(this._propertyMgr, this.m_context, "products", sku, "");
+                                    notesAction.urlArgs = this._propertyMgr.GetServerProperty(this.m_context, "products", sku, "");
                                     sbLog.AppendFormat(StringTable.GetString2(688016), notesAction.urlArgs);
                                     sbLog.AppendLine();
                                     nameValueCollection.Add(StringTable.GetString2(685413), entityId);

@@ -91,7 +91,7 @@ namespace Qlmsvc
             {
                 // Later keys are appended behind a separator, so two keys give "key1", separator,
                 // "key2" in one string. The first key is stored without a leading separator.
-                m_strKeys += StringTools.CS("US") + strKey;
+                m_strKeys += "\u001F" + strKey;
             }
             else
             {

@@ -81,7 +81,7 @@ namespace Qlmsvc
 			// Keys are joined with line feeds, e.g. "A", "B" becomes "A\nB"; the CDATA section in
 			// GetOutboundMessageResponse keeps these breaks intact.
 			if (m_strKeys.Length > 0)
-				m_strKeys += QlmConst.LF + strKey;
+				m_strKeys += "\n" + strKey;
 			else
 				m_strKeys = strKey;
 		}
@@ -134,7 +134,7 @@ namespace Qlmsvc
 		public string GetOutboundMessageResponse()
 		{
 			StringBuilder sbResponse = new StringBuilder();
-			XmlWriterSettings xmlWriterSettings = QlmFormBuilder.CreateXmlWriterSettings();
+			XmlWriterSettings xmlWriterSettings = new XmlWriterSettings();
 			xmlWriterSettings.Encoding = Encoding.UTF8;
 			using (XmlWriter xmlWriter = XmlWriter.Create(sbResponse, xmlWriterSettings))
 			{
@@ -190,7 +190,7 @@ namespace Qlmsvc
 				XmlNamespaceManager objectNsManager = new XmlNamespaceManager(xml.NameTable);
 				objectNsManager.AddNamespace("", "");
 
-				XmlNode notificationNode = QlmXmlHelper.FirstChildElement(bodyNode)[""];
+				XmlNode notificationNode = FirstChildElement(bodyNode)[""];
 				if (notificationNode != null)
 				{
 					// Assumes the notification holds the object element; if it is absent,
@@ -254,13 +254,13 @@ namespace Qlmsvc
 				// results into this same entry.
 				results.Add(defaultAction);
 
-				sbLog.AppendFormat("", this.license, this.redeemKey, this.keyPlatform, this.customConfigID, this.validationMode);
+				sbLog.AppendFormat("", this.ApiKey, this.User, this.Url);
 				sbLog.AppendLine();
 
-				Task<CallResponseResult> task = SendCallResult(this.license,
-									this.redeemKey, this.keyPlatform, this.customConfigID, this.validationMode,
+				Task<CallResponseResult> task = new DataFunction(this.ApiKey,
+									this.SharedKey, this.User, this.Password, this.Url,
 									sbError,
-									sbLog).GetResultAsync(orderid);
+									sbLog).GetOrderDetails(orderid);
 				// Waits synchronously, so this method never actually yields despite being async;
 				// any failure inside the lookup surfaces here as an AggregateException and is
 				// caught below.
@@ -268,12 +268,12 @@ namespace Qlmsvc
 				CallResponseResult result = task.Result;
 
 				string payload = string.Empty;
-				if (!string.IsNullOrEmpty(result.Key))
+				if (!string.IsNullOrEmpty(result.responseText))
 				{
 					// Assumes the key arrives wrapped in one leading and one trailing character
 					// (quotes); both are cut off. A one-character key makes the length negative
 					// and throws, which the catch below turns into a logged validation error.
-					payload = result.Key.Substring(1, result.Key.Length - 2);	// remove leading and trailing ""
+					payload = result.responseText.Substring(1, result.responseText.Length - 2);	// remove leading and trailing ""
 					sbLog.Append(payload);
 					sbLog.AppendLine();
 					sbLog.AppendFormat("");
@@ -304,7 +304,7 @@ namespace Qlmsvc
 			xml.XmlResolver = null;
 			xml.LoadXml(response);
 
-			XmlNode rootNode = QlmCommonLib.QlmXmlHelper.FirstChildElement(xml);
+			XmlNode rootNode = FirstChildElement(xml);
 
 			// Both create_customer items are stored in the default action's collection, so the
 			// error entry carries the customer result back to the caller.
@@ -326,17 +326,17 @@ namespace Qlmsvc
 				webHookAction.name = "send_email:create-customer";
 				webHookAction.nvc = new NameValueCollection();
 				actions.Add(webHookAction);
-				string name = QlmXmlHelper.FirstChildElement(node, "name").InnerText;
-				string argsText = QlmControls.QlmActivationControl.EvaluateEventArgs.GetSubstituteUrlArgs(this.qlmServerPropertyMgr, this.m_context, "webhook_name", "" + name, "");
+				string name = FirstChildElement(node, "name").InnerText;
+				string argsText = this.qlmServerPropertyMgr.GetServerProperty(this.m_context, "webhook_name", "" + name, "");
 				webHookAction.urlArgs = argsText;
 
 				// A missing or non-numeric status is converted by ToInt, whose fallback value is
 				// what gets recorded.
-				int status = StringHelper.ToInt(StringHelper.URLDecodeUTF8(QlmXmlHelper.FirstChildElement(node, "status").InnerText));
-				NameValueCollectionHelper.AddAdditionalData(webHookAction.nvc, "webhook_status", status.ToString());
-				NameValueCollectionHelper.AddAdditionalData(webHookAction.nvc, "", orderid);
+				int.TryParse(HttpUtility.UrlDecode(FirstChildElement(node, "status").InnerText), out int status);
+				webHookAction.nvc.Add( "webhook_status", status.ToString());
+				webHookAction.nvc.Add( "", orderid);
 				webHookAction.sendMail = true;
-				NameValueCollectionHelper.AddAdditionalData(webHookAction.nvc, "CustomerEmail", this.customerEmail);
+				webHookAction.nvc.Add( "CustomerEmail", this.customerEmail);
 			}
 			#endregion
 		}
@@ -548,6 +548,29 @@ namespace Qlmsvc
 			}
 		}
 
+		/// <summary>
+		/// The first child element of a node, or of a node and a name.
+		/// </summary>
+		static XmlElement FirstChildElement(XmlNode node)
+		{
+			return node?.ChildNodes.OfType<XmlElement>().FirstOrDefault();
+		}
+
+		static XmlElement FirstChildElement(XmlNode node, string name)
+		{
+			return node?.ChildNodes.OfType<XmlElement>().FirstOrDefault(e => e.Name == name);
+		}
+
+		/// <summary>
+		/// Copies the text of a response element into the collection and returns it.
+		/// </summary>
+		string GetAdditionalDataItem(NameValueCollection nvc, XmlNode rootNode, string name)
+		{
+			string value = FirstChildElement(rootNode, name)?.InnerText ?? string.Empty;
+			nvc.Add(name, value);
+			return value;
+		}
+
 		string GetCustomFieldValue(string property)
 		{
 			if (this.m_context != null)
@@ -583,7 +606,7 @@ namespace Qlmsvc
 			{
 				if (this.m_context != null)
 				{
-					string maintenanceplan = this.GetAdditionalDataItem(ServiceDef.AdditionalData_MaintenancePlan);
+					string maintenanceplan = this.GetCustomFieldValue("is_maintenance_plan");
 					try
 					{
 						// A blank or non-numeric plan maps to 0; with no request context the last

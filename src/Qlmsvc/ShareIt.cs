@@ -515,6 +515,18 @@ namespace Qlmsvc
         }
 
 
+        WebHookAction ManageProduct1(NameValueCollection coll, ref StringBuilder sbLog)
+        {
+            WebHookAction whAction = ECommerceProvider.CreateNewWebHookAction();
+            whAction.name = "SendLicenseKeys";
+            this.orderID = this.FindJsonValue(coll, "orderId") ?? this.orderID;
+            whAction.email = this.FindJsonValue(coll, "email") ?? string.Empty;
+            whAction.nvc.Add("sOrderID", this.orderID);
+            whAction.nvc.Add("Provider", "Provider");
+            sbLog.AppendFormat("Get license for order = {0}", this.orderID);
+            return whAction;
+        }
+
         string FindJsonValue(NameValueCollection coll, string key)
         {
 

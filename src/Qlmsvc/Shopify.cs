@@ -12,7 +12,6 @@ using Microsoft.AspNetCore.Http;
 using QlmServerHelper;
 using QlmServerUtils;
 
-using static PelreBex.IsGeneric;
 
 using QlmSvcLib.LicenseKeysDsTableAdapters;
 
@@ -21,6 +20,7 @@ namespace Qlmsvc
 	public class Shopify : ECommerceProvider
 	{
 		private QlmServerPropertyMgr qlmMgr;
+		private Hashtable customAttributes;
 
 		public Shopify(QlmContext qlmContext)
 			:base(qlmContext)
@@ -36,8 +36,8 @@ namespace Qlmsvc
 
 		private void Init(QlmContext qlmContext)
 		{
-			ProviderType = ProviderEnums.eECommerceProvider.Shopify;
-			ProviderTimeout = 20;
+			ProviderType = "shopify";
+			RequestTimeout = 20;
 			ProviderFlags = 0;
 			ProviderSharedKey = ConfigurationManager.AppSettings["ShopifyApplicationSecret"];
 			SupportsWebHooks = true;
@@ -94,8 +94,8 @@ namespace Qlmsvc
 		public override string WriteKeyEnd()
 		{
 			string errorMessage = string.Empty;
-			if (QlmMaintUtils.CheckEmailTemplateNameExists(QlmContext)
-				&& ECommerceType == EWriteType.UpgradeLicense)
+			if (EmailIsMaintenance
+				&& writeType == EWriteType.UpgradeLicense)
 				return string.Empty;
 
 			if (m_context != null)
@@ -109,7 +109,7 @@ namespace Qlmsvc
 
 		public override void WriteEnd()
 		{
-			if (QlmMaintUtils.CheckEmailTemplateNameExists(QlmContext))
+			if (EmailIsMaintenance)
 			{
 				if (isResult != null)
 				{
@@ -121,7 +121,7 @@ namespace Qlmsvc
 			{
 				if (isResult != null)
 				{
-					if (IsSuccess)
+					if (isResult.Success)
 						WriteResponse(Convert.ToString(isResult["message"]));
 				}
 			}
@@ -134,7 +134,7 @@ namespace Qlmsvc
 
 		public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
 		{
-			if (QlmMaintUtils.CheckEmailTemplateNameExists(QlmContext))
+			if (EmailIsMaintenance)
 				base.WriteUpgradeLicenseResponse(activationKey, msg, success);
 		}
 
@@ -149,7 +149,7 @@ namespace Qlmsvc
 			try
 			{
 				string externalID = node["sku"]?.InnerText;
-				strProductCode = qlmMgr.GetPropertyValue(m_context, QlmLicense.IS_EXTERNAL_PROPERTY, QlmLicense.IS_EXT_SERIAL_NUMBER + "=" + externalID);
+				strProductCode = qlmMgr.GetServerProperty(m_context, "external", "sku=" + externalID, "");
 
 				if (!string.IsNullOrEmpty(strProductCode))
 				{
@@ -170,7 +170,7 @@ namespace Qlmsvc
 				string externalID = node["variant_reference"]?.InnerText;
 				if (!string.IsNullOrEmpty(externalID))
 				{
-					strProductCode = qlmMgr.GetPropertyValue(m_context, QlmLicense.IS_EXTERNAL_PROPERTY, QlmLicense.IS_EXT_BUNDLE_ID + "=" + externalID);
+					strProductCode = qlmMgr.GetServerProperty(m_context, "external", "variant=" + externalID, "");
 
 					if (!string.IsNullOrEmpty(strProductCode))
 					{
@@ -228,7 +228,7 @@ namespace Qlmsvc
 					sbLog.AppendLine();
 
 					LicenseKeysTableAdapter licenseKeysTA = new LicenseKeysTableAdapter();
-					licenseKeysTA.Connection.ConnectionString = DbHelper.GetConnectionString(ConnectionName);
+					licenseKeysTA.Connection.ConnectionString = QlmContext.ConnectionString;
 					if (licenseKeysTA.GetDataByActivationKey(activationKey).Count > 0)
 					{
 						sbLog.AppendFormat("{0}: {1}", "Found in LicenseKeys table", activationKey);
@@ -264,7 +264,7 @@ namespace Qlmsvc
 						}
 						else
 						{
-							string productCode = qlmMgr.GetPropertyValue(m_context, QlmLicense.IS_EXTERNAL_PROPERTY, urlArgs);
+							string productCode = qlmMgr.GetServerProperty(m_context, "external", urlArgs, "");
 							if (!string.IsNullOrEmpty(productCode))
 							{
 								urlArgs = productCode;
@@ -284,7 +284,7 @@ namespace Qlmsvc
 							urlArgs = urlArgs + variantArgs;
 						}
 
-						NameValueCollection urlValues = SysUtils.ParseQueryString(urlArgs);
+						NameValueCollection urlValues = System.Web.HttpUtility.ParseQueryString(urlArgs);
 						sbLog.AppendFormat("{0}: {1} {2}", "url args", urlArgs, urlValues.Count);
 						sbLog.AppendLine();
 
@@ -617,7 +617,7 @@ namespace Qlmsvc
 		{
 			get
 			{
-				quantity = GetQuantityFromPlan();
+				quantity = RawQuantity;
 
 				if (quantity == -1)
 					quantity = 1;
@@ -651,7 +651,7 @@ namespace Qlmsvc
 						}
 
 						if (!string.IsNullOrEmpty(strQuantity))
-							nQuantity = (int)Conversion.StrToAny(typeof(int), strQuantity);
+							nQuantity = Convert.ToInt32(strQuantity);
 					}
 					catch { }
 
@@ -669,7 +669,7 @@ namespace Qlmsvc
 			{
 				string properties = RequestForm(m_context.Request, "properties");
 				if (string.IsNullOrEmpty(properties))
-					properties = LookupCustomAttribute("properties");
+					properties = Convert.ToString(customAttributes?["properties"]);
 
 				if (!string.IsNullOrEmpty(properties))
 				{
@@ -682,7 +682,7 @@ namespace Qlmsvc
 				}
 				else
 				{
-					return LookupCustomAttribute(property);
+					return Convert.ToString(customAttributes?[property]);
 				}
 			}
 
@@ -695,13 +695,13 @@ namespace Qlmsvc
 			{
 				if (m_context != null)
 				{
-					string strMaintenancePlan = LookupCustomAttribute(Q.QLM_MAINTENANCEPLAN);
+					string strMaintenancePlan = LookupCustomAttribute("qlm_maintenanceplan");
 					try
 					{
 						if (string.IsNullOrEmpty(strMaintenancePlan))
 							maintenancePlan = 0;
 						else
-							maintenancePlan = (int)Conversion.StrToAny(typeof(int), strMaintenancePlan);
+							maintenancePlan = Convert.ToInt32(strMaintenancePlan);
 					}
 					catch
 					{

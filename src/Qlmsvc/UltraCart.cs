@@ -95,7 +95,7 @@ namespace Qlmsvc
                         this.m_request = this.m_context.Request;
 
 
-                    strDataPayload = QlmServer.GetWebIntegrationPayload(this, this.m_context.Request);
+                    strDataPayload = ReadWebHookInput();
 
                     if (!string.IsNullOrEmpty(strDataPayload))
                     {
@@ -114,7 +114,7 @@ namespace Qlmsvc
 
                 try
                 {
-                    string strPassword = WorkbookContactParser.DecryptString(workbookContactParser.ExternalPassword);
+                    string strPassword = ProviderSharedKey;
                     string strHashSource = ccNumber + strPassword + ccNumber;
                     string strMD5Hash = ConvertToHex(strHashSource);
                     string strQlmHash = this.m_context.Request.Query["qlmhash"].ToString();
@@ -698,7 +698,7 @@ namespace Qlmsvc
                 if (this.m_request == null)
                     return 0;
 
-                nMaintenancePlan = this.GetMaintenancePlanFromPayload();
+                nMaintenancePlan = base.MaintenancePlan;
                 if (nMaintenancePlan != 0)
                     return nMaintenancePlan;
                 try

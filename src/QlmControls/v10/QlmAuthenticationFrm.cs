@@ -74,7 +74,7 @@ namespace QlmControls.v10
 
             // The base form receives its header, footer, content and caption panels here, after
             // the labels have their texts.
-            SetLayoutPanels(panel6, null, panel1, contentPanel, lblEmail1);
+            InitControls(panel6, null, panel1, contentPanel, lblEmail1);
 
             btnQlmAuth.Image = wizardControl.QlmAuthenticationImage;
             btnQlmAuth.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
@@ -111,10 +111,10 @@ namespace QlmControls.v10
                 ResetStatus();
                 // The code is requested by e-mail for this machine. The returned status is then
                 // parsed, and its message is shown in the code-entry dialog.
-                QlmAccountsLib.RequestAuthorizationCode(license, webServiceUrl, email, "", machineID, out status);
+                license.RequestAuthorizationCode(webServiceUrl, email, "", machineID, out status);
                 userLicense = new LicenseInfo();
                 message = string.Empty;
-                if (QlmAccountsLib.GetLicenseInfo(license, status, ref userLicense, ref message))
+                if (license.ParseResults(status, ref userLicense, ref message))
                 {
                     QlmAuthorizationCodeFrm authorizationCodeFrm = new QlmAuthorizationCodeFrm(message);
                     // The code dialog takes every colour, font and radius from the wizard so it
@@ -282,9 +282,9 @@ namespace QlmControls.v10
                AzureResponse azureResponse;
                // A null response skips the e-mail check and falls through to the failure branch
                // below.
-               if ((azureResponse = await azureAuth.Authorize()) != null)
+               if ((azureResponse = await azureAuth.Authenticate()) != null)
                {
-                   if (string.Compare(azureResponse.Email,this.email,true) == 0)
+                   if (string.Compare(azureResponse.Username,this.email,true) == 0)
                    {
                        this.authProvider = EAuthProvider.AzureAD;
                        this.accessToken = azureResponse.AccessToken;
@@ -302,7 +302,7 @@ namespace QlmControls.v10
                    MessageBox.Show(this, QlmControlResources.LocalizedText008, QlmControlResources.LocalizedText070, MessageBoxButtons.OK, MessageBoxIcon.Error);
                    // Sign-out comes after the message box, so the Azure session ends only once the
                    // user has dismissed the error.
-                   await azureAuth.SignOut();
+                   await azureAuth.Logout();
                }
                else
                {
@@ -361,10 +361,10 @@ namespace QlmControls.v10
             string message;
             // An empty string is sent in the fourth argument, the same as in
             // RequestAuthorizationCode.
-            QlmAccountsLib.UpdateProfile(license, webServiceUrl, email, "", machineID, authProvider, accessToken, out status);
+            license.UpdateProfile(webServiceUrl, email, "", machineID, authProvider, accessToken, out status);
             userLicense = new LicenseInfo();
             message = string.Empty;
-            if (QlmAccountsLib.GetLicenseInfo(license, status, ref userLicense, ref message))
+            if (license.ParseResults(status, ref userLicense, ref message))
             {
                 authorizationCode = userLicense.AuthorizationCode;
             }

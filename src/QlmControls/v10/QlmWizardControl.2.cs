@@ -85,14 +85,14 @@ namespace QlmControls.v10
 
         void BeginDrag(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            isMoving = true;
-            formGrip = e.Location;
+            isDragging = true;
+            dragStart = e.Location;
         }
 
         void DragWindow(object sender, System.Windows.Forms.MouseEventArgs e)
         {
             // Mouse movement only repositions anything between BeginDrag and EndDrag.
-            if (isMoving == true)
+            if (isDragging == true)
             {
                 Point currentPoint = this.PointToScreen(e.Location);
 
@@ -103,17 +103,17 @@ namespace QlmControls.v10
                     // Subtracting the grip point keeps the cursor over the same spot it was
                     // pressed on; pressed at (10, 5) with the cursor at screen (300, 200), the
                     // window goes to (290, 195).
-                    Parent.Location = new Point(currentPoint.X - formGrip.X, currentPoint.Y - formGrip.Y);
+                    Parent.Location = new Point(currentPoint.X - dragStart.X, currentPoint.Y - dragStart.Y);
                     return;
                 }
 
-                this.Location = new Point(currentPoint.X - formGrip.X, currentPoint.Y - formGrip.Y);
+                this.Location = new Point(currentPoint.X - dragStart.X, currentPoint.Y - dragStart.Y);
             }
         }
 
         void EndDrag(object sender, System.Windows.Forms.MouseEventArgs e)
         {
-            isMoving = false;
+            isDragging = false;
         }
 
         public bool InitFromLicenseFile(string licenseFilePath, ref string activationKey, ref string computerKey, ref string customerEmail)

@@ -71,7 +71,7 @@ namespace QlmControls.v10
 							  // The grouped key is shown in the wizard, while the unformatted key
 							  // is passed to GetLicenseInfo.
 							  string formattedKey = FormatActivationKey(li.ActivationKey, 5, 5);
-							  ActivationKey = formattedKey;
+							  QlmActivationKey = formattedKey;
 							  license.GetLicenseInfo(String.Empty, li.ActivationKey, String.Empty, ref message);
 							  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 110, StringTable.GetString2(237130), String.Format(StringTable.GetString2(237337)));
 							  // PrepareActivation runs before the key is assigned, and
@@ -359,21 +359,21 @@ namespace QlmControls.v10
 		{
 
 			// Raise the event
-			if (aibl == null)
+			if (ChildMouseMoveHandler == null)
 			{
 				return;
 			}
-			aibl(this, e);
+			ChildMouseMoveHandler(this, e);
 		}
 
 		private void RaiseMouseWheel(object sender, MouseEventArgs e)
 		{
 			// Raise the event
-			if (aibm == null)
+			if (ChildMouseUpHandler == null)
 			{
 				return;
 			}
-			aibm(this, e);
+			ChildMouseUpHandler(this, e);
 		}
 
 		protected override void Dispose(bool disposing)

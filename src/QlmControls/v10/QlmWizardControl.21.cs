@@ -78,9 +78,9 @@ namespace QlmControls.v10
             this.headerPanel.Name = StringTable.GetString2(261961);
             this.headerPanel.Size = new System.Drawing.Size(762, 38);
             this.headerPanel.TabIndex = 10;
-            InstanceHolder258.bpag(this.headerPanel, new System.Windows.Forms.MouseEventHandler(this.RaiseMouseMove));
-            InstanceHolder259.bpai(this.headerPanel, new System.Windows.Forms.MouseEventHandler(this.RaiseMouseUp));
-            InstanceHolder260.bpak(this.headerPanel, new System.Windows.Forms.MouseEventHandler(this.RaiseMouseWheel));
+            this.headerPanel.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RaiseMouseMove);
+            this.headerPanel.MouseMove += new System.Windows.Forms.MouseEventHandler(this.RaiseMouseUp);
+            this.headerPanel.MouseUp += new System.Windows.Forms.MouseEventHandler(this.RaiseMouseWheel);
             // 
             // minimizeButton
             // 

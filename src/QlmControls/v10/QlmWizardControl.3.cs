@@ -154,7 +154,7 @@ namespace QlmControls.v10
                     ResetControlPanels();
 
                     string productKey = GetProductKey();
-                    string activationKeyValue = ActivationKey;
+                    string activationKeyValue = QlmActivationKey;
                     string computerKeyValue = ComputerKey;
                     bool oemActivation = GetOemActivation();
                     bool exceptionEnabled = GetExceptionEnabled();
@@ -195,7 +195,7 @@ namespace QlmControls.v10
                     if (license != null)
                         aicy = license.IsSubscriptionLicense;
 
-                    ActivationKey = activationKeyValue;
+                    QlmActivationKey = activationKeyValue;
 
                     ComputerKey = computerKeyValue;
 

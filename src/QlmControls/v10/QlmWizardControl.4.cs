@@ -122,7 +122,7 @@ namespace QlmControls.v10
 
                     // The property values are captured before ReadKeys overwrites the fields, so
                     // they can serve as a fallback when nothing is stored.
-                    activationKeyToLoad = ActivationKey;
+                    activationKeyToLoad = QlmActivationKey;
                     computerKeyToLoad = ComputerKey;
 
                     // The license file is used only when a path is set and UseLicenseFile is on;

@@ -108,15 +108,15 @@ namespace QlmControls.v10
                     // validated.
                     if (activationMethod == EActivationMethod.AuthorizationCode && UsernameEnabled)
                     {
-                        ActivationKey = email;
+                        QlmActivationKey = email;
                     }
                     else if (activationMethod == EActivationMethod.BasicAuthentication && UsernameEnabled)
                     {
-                        ActivationKey = username;
+                        QlmActivationKey = username;
                     }
                     else
                     {
-                        ActivationKey = key;
+                        QlmActivationKey = key;
                     }
 
                     licenseFileSaved = license.SaveLicense(key, licInfo.ValidationKey(), computerID, ref licenseFile);
@@ -243,7 +243,7 @@ namespace QlmControls.v10
 
             // Starts from the key already held, so stored keys can be revalidated when no key is
             // passed in.
-            string offlineActivationKey = ActivationKey;
+            string offlineActivationKey = QlmActivationKey;
 
             bool validateOnly = true;
 
@@ -252,22 +252,22 @@ namespace QlmControls.v10
             // after validation.
             if (!string.IsNullOrEmpty(email) && UsernameEnabled)
             {
-                ActivationKey = email;
+                QlmActivationKey = email;
                 offlineActivationKey = activationKey;
             }
             else if (!string.IsNullOrEmpty(activationKey))
             {
-                ActivationKey = FormatKey(activationKey);
+                QlmActivationKey = FormatKey(activationKey);
                 offlineActivationKey = activationKey;
             }
             else if (!string.IsNullOrEmpty(offlineActivationKey))
             {
                 storeKeys = true;
-                ActivationKey = FormatKey(offlineActivationKey);
+                QlmActivationKey = FormatKey(offlineActivationKey);
             }
             else
             {
-                ActivationKey = string.Empty;
+                QlmActivationKey = string.Empty;
                 licenseFileSaved = false;
             }
 

@@ -39,7 +39,7 @@ namespace QlmControls.v10
             {
                 if (String.IsNullOrEmpty(licenseKey))
                 {
-                    licenseKey = ActivationKey;
+                    licenseKey = QlmActivationKey;
                 }
 
                 licenseType = license.GetLicenseBinding(licenseKey);
@@ -236,11 +236,11 @@ namespace QlmControls.v10
             BundleProduct bundleProduct = new BundleProduct();
 
             // Without an activation key, the dialog still opens, showing an empty BundleProduct.
-            if (!String.IsNullOrEmpty(ActivationKey))
+            if (!String.IsNullOrEmpty(QlmActivationKey))
             {
                 var customData = this.CustomData;
 
-                bundleProduct.activationKey = ActivationKey;
+                bundleProduct.activationKey = QlmActivationKey;
                 bundleProduct.expiryDate = QlmLicense.GetLicenseExpiryDate(license);
 
                 var productInfo = string.Empty;
@@ -269,7 +269,7 @@ namespace QlmControls.v10
                 {
                     lLicense = QlmLicenseLib.Version2.BundledProduct.GetBundleProductLicense(license);
 
-                    ValidateLicense(lLicense, ActivationKey, true, true);
+                    ValidateLicense(lLicense, QlmActivationKey, true, true);
 
                     bundleProduct.numLicenses = QlmLicense.GetLicenseNumLicenses(lLicense);
                 }

@@ -1985,42 +1985,42 @@ namespace QlmWeb.Properties {
 
         internal static System.Drawing.Bitmap Calendar {
             get {
-                object obj = ResourceManager.GetObject("Calendar", resourceCulture);
+                object obj = Manager.GetObject("Calendar", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         internal static System.Drawing.Bitmap EventLogDelete {
             get {
-                object obj = ResourceManager.GetObject("EventLogDelete", resourceCulture);
+                object obj = Manager.GetObject("EventLogDelete", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         internal static System.Drawing.Bitmap Info32x32 {
             get {
-                object obj = ResourceManager.GetObject("Info32x32", resourceCulture);
+                object obj = Manager.GetObject("Info32x32", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         internal static System.Drawing.Bitmap InformationSign {
             get {
-                object obj = ResourceManager.GetObject("InformationSign", resourceCulture);
+                object obj = Manager.GetObject("InformationSign", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         internal static System.Drawing.Bitmap KeyImage {
             get {
-                object obj = ResourceManager.GetObject("KeyImage", resourceCulture);
+                object obj = Manager.GetObject("KeyImage", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }
 
         internal static System.Drawing.Bitmap logo64 {
             get {
-                object obj = ResourceManager.GetObject("logo64", resourceCulture);
+                object obj = Manager.GetObject("logo64", resourceCulture);
                 return ((System.Drawing.Bitmap)(obj));
             }
         }

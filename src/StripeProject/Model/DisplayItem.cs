@@ -9,6 +9,7 @@ namespace StripeProject.Model
         public string currency { get; set; }
         public int quantity { get; set; }
         public Sku sku { get; set; }
+        public Price price { get; set; }
         public string type { get; set; }
     }
 }

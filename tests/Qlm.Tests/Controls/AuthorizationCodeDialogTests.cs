@@ -5,6 +5,7 @@ using Xunit;
 
 namespace Qlm.Tests
 {
+    [Collection("WinForms")]
     public class AuthorizationCodeDialogTests
     {
         private static T Field<T>(object owner, string name) where T : class
