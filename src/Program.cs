@@ -36,7 +36,7 @@ public static class Program
     QlmApp.Initialize(logLevel, ref error);
 
     // The console's own licence check: its result is the state the main form opens in.
-    MachineId = QlmLicenseLib.LicenseUtil.GetCurrentMachine();
+    MachineId = new QlmLicenseLib.QlmHardware().GetMachineName();
     string key = TelroNex.LicenseKey, mac = string.Empty, message = string.Empty;
     var type = QlmLicenseLib.ELicenseType.Evaluation;
     QlmApp.CheckLicenseEx(ref key, MachineId, ref mac, ref type, ref message);

@@ -43,14 +43,14 @@ namespace DrameTix
 
             switch (ofrm.SearchKind)
             {
-                case SearchItem.SearchKindType.today:
+                case SearchItem.SearchKindType.Today:
                     sFilter = obj.Expression(StringTable.GetString2(48629), dateField, StringTable.GetString2(47554), DateTime.Now.ToString("d"));
                     break;
-                case SearchItem.SearchKindType.between:
+                case SearchItem.SearchKindType.Custom:
                     sFilter = obj.ExpressionDate(StringTable.GetString2(48629), dateField, StringTable.GetString2(47496), StartDate.ToString("d"), true, useDataViewDateFormat) + " AND " +
                               obj.ExpressionDate(StringTable.GetString2(48629), dateField, StringTable.GetString2(47489), EndDate.ToString("d"), true, useDataViewDateFormat);
                     break;
-                case SearchItem.SearchKindType.all:
+                case SearchItem.SearchKindType.All:
                     sFilter = string.Empty;
                     break;
                 default:

@@ -352,9 +352,9 @@ public partial class AnalyticsFrm : XtraForm
                 var val = (QlmProduct)checkedListBoxItem.Value;
                 if (checkedListBoxItem.CheckState != CheckState.Checked)
                 {
-                    if (!hashtable.ContainsKey(val.name))
+                    if (!hashtable.ContainsKey(val.Name))
                     {
-                        hashtable.Add(val.name, val);
+                        hashtable.Add(val.Name, val);
                     }
                 }
             }
@@ -378,7 +378,7 @@ public partial class AnalyticsFrm : XtraForm
                 if (checkedListBoxItem2.CheckState == CheckState.Checked)
                 {
                     var val2 = (QlmProduct)checkedListBoxItem2.Value;
-                    if (hashtable2.ContainsKey(val2.name))
+                    if (hashtable2.ContainsKey(val2.Name))
                     {
                         continue;
                     }
@@ -389,14 +389,14 @@ public partial class AnalyticsFrm : XtraForm
                     // Partly checked product: one clause per checked item, with name, edition and
                     // major version. For example, if only one of two editions of a product is
                     // checked, only that edition is named.
-                    if (hashtable.ContainsKey(val2.name))
+                    if (hashtable.ContainsKey(val2.Name))
                     {
-                        text += string.Format(ResourceAnalytics.EDITION_MOST_PRODUCT, val2.name, val2.edition, val2.majorVer);
+                        text += string.Format(ResourceAnalytics.EDITION_MOST_PRODUCT, val2.Name, val2.edition, val2.majorVer);
                     }
                     else
                     {
-                        text += string.Format(ResourceAnalytics.EDITION_MOST_EDITION, val2.name);
-                        hashtable2.Add(val2.name, val2);
+                        text += string.Format(ResourceAnalytics.EDITION_MOST_EDITION, val2.Name);
+                        hashtable2.Add(val2.Name, val2);
                     }
                     continue;
                 }

@@ -33,7 +33,7 @@ namespace DrameTix
             }
             else
             {
-                DevExpress_Utils.SelectEditItem(this, VersionCombo, Resources.AllProducts);
+                DevExpress_Utils.SelectEditItem(this, VersionCombo, Properties.Resources.AllProducts);
             }
             // Checks are restored only when every product named in the filter exists in the list.
             // Otherwise all checks are cleared, so the box never shows a partial match.
@@ -213,7 +213,7 @@ namespace DrameTix
             {
                 // A failure is logged and the chart keeps its previous series, because Clear
                 // happens only after the whole series has been built.
-                QlmException.LogException(TelroNex.m_evtLog, ex, Resources.DashboardFrmId, 65, Resources.DashboardFrmTitle);
+                TelroNex.m_evtLog.WriteException(ex, Properties.Resources.DashboardFrmId, 65, Properties.Resources.DashboardFrmTitle);
             }
         }
 
@@ -263,7 +263,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                QlmException.LogException(TelroNex.m_evtLog, ex, Resources.DashboardFrmId, 60, Resources.DashboardFrmTitle);
+                TelroNex.m_evtLog.WriteException(ex, Properties.Resources.DashboardFrmId, 60, Properties.Resources.DashboardFrmTitle);
             }
         }
 
@@ -310,7 +310,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                QlmException.LogException(TelroNex.m_evtLog, ex, Resources.DashboardFrmId, 61, Resources.DashboardFrmTitle);
+                TelroNex.m_evtLog.WriteException(ex, Properties.Resources.DashboardFrmId, 61, Properties.Resources.DashboardFrmTitle);
             }
         }
 

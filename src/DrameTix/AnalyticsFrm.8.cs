@@ -38,32 +38,32 @@ namespace DrameTix
                     DataSet ProductsDs = SingletonHolder221.azrk(productsTable);
                     // Requires a dataset with at least one row in its first table; an empty table
                     // skips the loop entirely.
-                    if (ProductsDs != null && ActivationCountReader.ayyi(ArrayAccessor.ayyk(DataRowSelector.ayts(DataSetAccess.aytq(ProductsDs), 0))) > 0)
+                    if (ProductsDs != null && ProductsDs.Tables[0].Rows.Count > 0)
                     {
-                        var productRows = ArrayAccessor.ayyk(DataRowSelector.ayts(DataSetAccess.aytq(ProductsDs), 0));
+                        var productRows = ProductsDs.Tables[0].Rows;
                         if (productRows != null)
                         {
-                            IEnumerator enumerator = SingletonHolder150.azly(productRows);
+                            IEnumerator enumerator = productRows.GetEnumerator();
                             try {
-                            while (EnumeratorMoveNext2.axxm(enumerator))
+                            while (enumerator.MoveNext())
                             {
-                                var row = (DataRow)SingletonHolder032.azcw(enumerator);
-                                valuesProduct = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167565)));
+                                var row = (DataRow)enumerator.Current;
+                                valuesProduct = Convert.ToString(row[StringTable.GetString2(167565)]);
                                 // Each row is matched on its key column. Rows with any other key
                                 // are ignored, and if a key appears twice the later row wins.
                                 if (valuesProduct == StringTable.GetString2(167461))
                                 {
                                     // The three branches read the same value column and differ
                                     // only in which field receives it.
-                                    editionTitle = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
+                                    editionTitle = Convert.ToString(row[StringTable.GetString2(167424)]);
                                 }
                                 else if (valuesProduct == StringTable.GetString2(167914))
                                 {
-                                    endDateText = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
+                                    endDateText = Convert.ToString(row[StringTable.GetString2(167424)]);
                                 }
                                 else if (valuesProduct == StringTable.GetString2(167901))
                                 {
-                                    startDateText = Convert.ToString(SingletonHolder151.azma(row, StringTable.GetString2(167424)));
+                                    startDateText = Convert.ToString(row[StringTable.GetString2(167424)]);
                                 }
                             }
                             }
@@ -73,7 +73,7 @@ namespace DrameTix
                                 // read throws.
                                 System.IDisposable d = enumerator as System.IDisposable;
                                 if (d != null) {
-                                    StreamCloser.DisposeResource(d);
+                                    d.Dispose();
                                 }
                             }
                         }
@@ -92,8 +92,8 @@ namespace DrameTix
             {
                 // The cast throws when the edit value is not a DateTime, for example when it is
                 // null; the exception is logged and the value stays unconverted.
-                DateTime dateTimeFormat = (DateTime)SingletonHolder222.azrm(a);
-                SingletonHolder223.azro(a, SingletonHolder186.azos(ref dateTimeFormat));
+                DateTime dateTimeFormat = (DateTime)a.Value;
+                a.Value = SingletonHolder186.azos(ref dateTimeFormat);
             }
             catch (Exception ex)
             {
@@ -120,12 +120,12 @@ namespace DrameTix
             try
             {
                 string selectedCompany = Convert.ToString(periodCombo.SelectedItem);
-                var enumerator = SingletonHolder204.azqc(ProductList);
+                var enumerator = ProductList.GetEnumerator();
                 try
                 {
-                    while (SingletonHolder206.azqg(ref enumerator))
+                    while (enumerator.MoveNext())
                     {
-                        var company = SingletonHolder205.azqe(ref enumerator);
+                        var company = enumerator.Current;
                         if (company.name == selectedCompany)
                         {
                             SelectedProduct = company;
@@ -162,12 +162,12 @@ namespace DrameTix
             try
             {
                 string selectedCompany = Convert.ToString(VersionCombo.SelectedItem);
-                var enumerator = SingletonHolder204.azqc(ProductList);
+                var enumerator = ProductList.GetEnumerator();
                 try
                 {
-                    while (SingletonHolder206.azqg(ref enumerator))
+                    while (enumerator.MoveNext())
                     {
-                        var company = SingletonHolder205.azqe(ref enumerator);
+                        var company = enumerator.Current;
                         if (company.name == selectedCompany)
                         {
                             TitleSource = company;
@@ -224,18 +224,18 @@ namespace DrameTix
         {
             // A grid with no data source is loaded from scratch; otherwise only the existing data
             // is updated.
-            if (SingletonHolder226.azru(analyticsTabs) == filterTabTwo)
+            if (analyticsTabs.SelectedTabPage == filterTabTwo)
             {
-                if (SingletonHolder227.azrw(PageGrid) == null)
+                if (PageGrid.DataSource == null)
                 {
                     this.Refresh();
                     return;
                 }
                 SingletonHolder070.azfu(this);
             }
-            else if (SingletonHolder226.azru(analyticsTabs) == actionsTab)
+            else if (analyticsTabs.SelectedTabPage == actionsTab)
             {
-                if (SingletonHolder227.azrw(DetailGrid) == null)
+                if (DetailGrid.DataSource == null)
                 {
                     SingletonHolder069.azfs(this);
                     return;
@@ -258,34 +258,34 @@ namespace DrameTix
         {
             int inst;
             // -1 means no period is selected; the full trials table is shown in that case.
-            inst = SingletonHolder228.azry(periodRadioGroup);
+            inst = periodRadioGroup.SelectedIndex;
             if (inst != -1)
             {
-                string selectedVersionStr = Convert.ToString(SingletonHolder232.azsg(SingletonHolder231.azse(SingletonHolder230.azsc(SingletonHolder229.azsa(periodRadioGroup)), inst)));
+                string selectedVersionStr = Convert.ToString(periodRadioGroup.Properties.Items[inst].Value);
                 // Each recognised period binds its own filtered view. An unrecognised value falls
                 // back to the full first table of dsTrials, just like no selection.
                 if (selectedVersionStr == StringTable.GetString2(167021))
                 {
-                    GridDataBinder.axxq(detailGrid, SingletonHolder233.azsi(trialAnalytics));
+                    detailGrid.DataSource = SingletonHolder233.azsi(trialAnalytics);
                     return;
                 }
 
                 if (selectedVersionStr == StringTable.GetString2(166988))
                 {
-                    GridDataBinder.axxq(detailGrid, SingletonHolder234.azsk(trialAnalytics));
+                    detailGrid.DataSource = SingletonHolder234.azsk(trialAnalytics);
                     return;
                 }
 
                 if (selectedVersionStr == StringTable.GetString2(166965))
                 {
-                    GridDataBinder.axxq(detailGrid, SingletonHolder235.azsm(trialAnalytics));
+                    detailGrid.DataSource = SingletonHolder235.azsm(trialAnalytics);
                     return;
                 }
-                GridDataBinder.axxq(detailGrid, DataRowSelector.ayts(DataSetAccess.aytq(trialAnalytics.dsTrials), 0));
+                detailGrid.DataSource = trialAnalytics.dsTrials.Tables[0];
                 return;
             }
 
-            GridDataBinder.axxq(detailGrid, DataRowSelector.ayts(DataSetAccess.aytq(trialAnalytics.dsTrials), 0));
+            detailGrid.DataSource = trialAnalytics.dsTrials.Tables[0];
         }
 
         private void OnProductDropDown(object sender, System.ComponentModel.CancelEventArgs e)
@@ -298,7 +298,7 @@ namespace DrameTix
         private void OnProductCloseUp(object sender, CloseUpEventArgs a)
         {
             // Closing without accepting a value leaves everything unchanged.
-            if (!SingletonHolder237.azsq(a))
+            if (!a.AcceptValue)
             {
                 return;
             }
@@ -316,7 +316,7 @@ namespace DrameTix
         {
             if (disposing && components != null)
             {
-                StreamCloser.DisposeResource(components);
+                components.Dispose();
             }
 
             base.Dispose(disposing);

@@ -332,7 +332,7 @@ namespace DrameTix
             isHelhubWithRestrictedAccess = licenseCheck.IsRestricted;
             // The subscription is to a static event, so the event holds a reference to this form
             // for as long as the handler stays attached.
-            WebServiceProfileMgr.WebServiceProfileUpdated += new WebServiceProfileMgr.WebServiceProfileUpdatedEventHandler(OnWebServiceProfileUpdated);
+            WebServiceProfileMgr.OnWebServiceProfileUpdated += new WebServiceProfileMgr.WebServiceProfileUpdatedEventHandler(OnWebServiceProfileUpdated);
         }
 
         /// <summary>

@@ -242,7 +242,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogEvent(ex, 30,
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 30,
                     PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED);
                 message = PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED + "\n" + PelreBex.TelroNex.GetExceptionString(ex);
                 // On any failure the selector is reset to the current product index as well, after
@@ -480,7 +480,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogEvent(ex, 80, StringTable.GetString2(50924));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 80, StringTable.GetString2(50924));
             }
         }
 
@@ -533,7 +533,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogEvent(ex, string.Format(StringTable.GetString2(50440), productsFilename), 5,
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(50440), productsFilename), 5,
                     StringTable.GetString2(50120));
             }
         }

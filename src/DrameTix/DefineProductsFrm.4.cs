@@ -112,9 +112,9 @@ public partial class DefineProductsFrm : QlmForm
                 List<QlmLicenseLib.QlmFeatureInfo>.Enumerator enumerator = product.Features.GetEnumerator();
                 try
                 {
-                    while (ref enumerator.MoveNext())
+                    while (enumerator.MoveNext())
                     {
-                        QlmLicenseLib.QlmFeatureInfo fInfo = ref enumerator.Current;
+                        QlmLicenseLib.QlmFeatureInfo fInfo = enumerator.Current;
                         if (fInfo.Set == featureSet && fInfo.Id == bitValue)
                         {
                             found = true;

@@ -29,7 +29,7 @@ namespace DrameTix
             {
                 // The data is bound and the grid initialized before the saved layout is restored,
                 // so the restored XML is applied to columns that already exist.
-                GridDataBinder.Bind(limitsGrid, GridSourceBuilder.Build(_origProduct.ProductProperties));
+                limitsGrid.DataSource = GridSourceBuilder.Build(_origProduct.ProductProperties);
                 GridInitializer.Initialize(limitsGrid);
                 layoutFile = Path.Combine(TelroNex.UserDir, StringTable.GetString2(57483));
                 // The layout is optional: with no saved file the grid keeps the columns produced

@@ -204,7 +204,7 @@ namespace DrameTix
             {
                 // Failures are logged only. The form stays open and editing stays locked if the
                 // error came before the flag was set.
-                IsEventLog.LogException(TelroNex.m_evtLog, ex, 0x4B/*75*/, "err_SynchroProdsPreg");
+                TelroNex.m_evtLog.WriteException(ex, 0x4B/*75*/, "err_SynchroProdsPreg");
             }
         } //SyncProductsFromServer
 

@@ -105,9 +105,9 @@ namespace DrameTix
 
         private void OnToolTipShow(object sender, DevExpress.Utils.ToolTipControllerShowEventArgs e)
         {
-            if (ToolTipArgsReader.GetSelectedObject(e) == helpLabel)
+            if (e.SelectedObject == helpLabel)
             {
-                ToolTipArgsWriter.SetAutoHide(e, false);
+                e.AutoHide = false;
             }
         }
 

@@ -462,7 +462,7 @@ namespace DrameTix
             }
             catch (Exception catchEx)
             {
-                PelreBex.TelroNex.LogException(PelreBex.TelroNex.m_evtLog, catchEx, 15, "PopulateProducts failed");
+                PelreBex.TelroNex.m_evtLog.WriteException(catchEx, 15, "PopulateProducts failed");
                 return false;
             }
         }

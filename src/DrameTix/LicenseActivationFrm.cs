@@ -173,7 +173,7 @@ namespace DrameTix
 
 
                 QlmLicenseLib.ELicenseType eLicenseType = QlmLicenseLib.ELicenseType.Trial;
-                string strComputerID = QlmLicenseLib.LicenseUtil.GetCurrentMachine();
+                string strComputerID = new QlmLicenseLib.QlmHardware().GetMachineName();
                 string strActivationCode = string.Empty;
                 string strMsgError = string.Empty;
 

@@ -265,6 +265,20 @@ namespace DrameTix
             } 
         }
 
+        private RequiredFile GetFileAccessData(string path)
+        {
+            return new RequiredFile(path);
+        }
+
+        /// <summary>
+        /// A file of a versioned template: it stands in the target's template folder and is copied
+        /// into a subfolder of the same name under the output folder.
+        /// </summary>
+        private RequiredFile GetFileAccessData_Versioned(string templatesRoot, string targetName, string filename)
+        {
+            return new RequiredFile(Path.Combine(templatesRoot, filename), targetName);
+        }
+
         /// <summary>
         /// Registers the targets in a fixed order. C# and VB.NET each get two entries with
         /// different version strings and dialog prefixes. VB6 and VC pass VbNet and All only to

@@ -276,7 +276,7 @@ namespace DrameTix
                 QlmServerUtils.WebServiceProfile webProfile = (QlmServerUtils.WebServiceProfile)profileCombo.SelectedItem;
 
                 if (File.Exists(targetFile)) {
-                    string msg = string.Format(Resources.MsgOverwriteFile, targetFile);
+                    string msg = string.Format(Properties.Resources.MsgOverwriteFile, targetFile);
                     if (DialogResult.Yes != XtraMessageBox.Show(this,
                                                                 msg, 
                                                                 TelroNex.PRODUCT_NAME, 
@@ -339,7 +339,7 @@ namespace DrameTix
                         // logs and shows a warning, and the wrapped file is still reported as a
                         // success.
                         if (!Utils.SignFile(targetFile, password, urlEdit.Text, TimeoutEdit.Text, ref errMsg)) {
-                            string warnMsg = string.Format(Resources.ErrSignFile, targetFile, errMsg);
+                            string warnMsg = string.Format(Properties.Resources.ErrSignFile, targetFile, errMsg);
                             TelroNex.m_evtLog.WriteError(warnMsg, 40, StringTable.GetString2(4658));
                             XtraMessageBox.Show(this, warnMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         }

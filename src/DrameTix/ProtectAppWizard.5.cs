@@ -24,9 +24,9 @@ namespace DrameTix
         private void CopyRequiredFile(string targetFolder, RequiredFile a, List<string> savedFiles)
         {
             string msg;
-            if (!string.IsNullOrEmpty(a.TargetSubPath)) targetFolder = Path.Combine(targetFolder, a.TargetSubPath);
+            if (!string.IsNullOrEmpty(a.Folder)) targetFolder = Path.Combine(targetFolder, a.Folder);
 
-            string destinationPath = Path.Combine(targetFolder, PelreBex.IsFileFolder.GetFileName(a.Path));
+            string destinationPath = Path.Combine(targetFolder, PelreBex.IsFileFolder.GetFileName(a.Filename));
             if (System.IO.File.Exists(destinationPath))
             {
                 msg = IsString.Format(IsLanguageResource.IsString_29933, destinationPath);
@@ -44,7 +44,7 @@ namespace DrameTix
                 // Overwrite is true because the user has already agreed above. A failure is shown
                 // to the user and not rethrown, and the path is added to savedFiles only after a
                 // successful copy.
-                System.IO.File.Copy(a.Path, destinationPath, true);
+                System.IO.File.Copy(a.Filename, destinationPath, true);
                 savedFiles.Add(destinationPath);
             }
             catch (Exception ex)

@@ -183,7 +183,7 @@ namespace DrameTix
 
             IsWizardActive = true;
             Holder138.bevv(this, codeGenOutputCombo, EventArgs.Empty);
-            QlmUIUtils.UpdateComboBoxEditWithProdVersions(acid, codeGenOutputCombo.Text);
+            QlmUIUtils.UpdateComboBoxEditWithProdVersions(productCombo, codeGenOutputCombo.Text);
             // Not reset if a call above throws, which would leave later selection changes ignored.
             IsWizardActive = false;
         }

@@ -93,7 +93,7 @@ namespace DrameTix
 				return;
 			}
 			ComboBoxEdit comboBoxEdit = sender as ComboBoxEdit;
-			object value = ((comboBoxEdit != null) ? HostApp.GetLastSelectedEditorValue(comboBoxEdit) : null) ?? comboBoxEdit?.EditValue ?? ((codeGenOutputCombo != null) ? HostApp.GetLastSelectedEditorValue(codeGenOutputCombo) : null) ?? codeGenOutputCombo?.EditValue ?? HostApp.GetLastSelectedEditorValue(acid) ?? acid.EditValue;
+			object value = ((comboBoxEdit != null) ? HostApp.GetLastSelectedEditorValue(comboBoxEdit) : null) ?? comboBoxEdit?.EditValue ?? ((codeGenOutputCombo != null) ? HostApp.GetLastSelectedEditorValue(codeGenOutputCombo) : null) ?? codeGenOutputCombo?.EditValue ?? HostApp.GetLastSelectedEditorValue(productCombo) ?? productCombo.EditValue;
 			if (value == null)
 			{
 				return;

@@ -249,7 +249,7 @@ namespace DrameTix
             {
                 // A failure is only logged. The default font and the shared font stay as they
                 // were, but the Tahoma default may already be saved.
-                EventLog.LogException(TelroNex.m_evtLog, ex, StringTable.GetString2(10063), 60, "ApplyLookAndFeelFonts");
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(10063), 60, "ApplyLookAndFeelFonts");
             }
         }
 

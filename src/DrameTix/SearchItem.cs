@@ -50,7 +50,12 @@ internal class SearchItem
         Daily = 1,
         Weekly = 2,
         Monthly = 3,
-        Yearly = 4
+        Yearly = 4,
+        All = 5,
+        Custom = 6,
+        LastDays = 7,
+        Today = 8,
+        Yesterday = 9
     }
 
     public SearchItem(string name, string dateFieldFilter, int daysFilter,

@@ -197,7 +197,7 @@ namespace IsOutlook
                 // setting shows a warning and returns with the form left open.
                 mQlmMailer.emailContextDataMap.accountData = (SoEmailAccount)accountCombo.SelectedItem;
 
-                if (mQlmMailer.emailContextDataMap.accountData.provider == PelreBex.EmailAccountProvider.Smtp)
+                if (mQlmMailer.emailContextDataMap.accountData.Provider == PelreBex.EmailAccountProvider.Smtp)
                 {
                     if (mQlmMailer.smtpEmailAccount == null || mQlmMailer.smtpEmailAccount.IsConfigured() == false)
                     {
@@ -206,7 +206,7 @@ namespace IsOutlook
                     }
                 }
 
-                if (mQlmMailer.emailContextDataMap.accountData.provider == PelreBex.EmailAccountProvider.MicrosoftGraphApi)
+                if (mQlmMailer.emailContextDataMap.accountData.Provider == PelreBex.EmailAccountProvider.MicrosoftGraphApi)
                 {
                     if (mQlmMailer.graphApiEmailAccount == null || string.IsNullOrEmpty(mQlmMailer.graphApiEmailAccount.clientId) == true)
                     {
@@ -215,7 +215,7 @@ namespace IsOutlook
                     }
                 }
 
-                if (mQlmMailer.emailContextDataMap.accountData.provider == PelreBex.EmailAccountProvider.GmailApi)
+                if (mQlmMailer.emailContextDataMap.accountData.Provider == PelreBex.EmailAccountProvider.GmailApi)
                 {
                     if (mQlmMailer.gmailApiEmailAccount == null || string.IsNullOrEmpty(mQlmMailer.gmailApiEmailAccount.clientSecret) == true)
                     {

@@ -34,7 +34,7 @@ namespace IsOutlook
 
             try
             {
-                SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(10195), 170, StringTable.GetString2(10157));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(10195), 170, StringTable.GetString2(10157));
 
                 // Clearing first keeps accounts from a previously selected provider out of the
                 // list, even when the lookup below returns null or throws.
@@ -54,12 +54,12 @@ namespace IsOutlook
                 }
                 else
                 {
-                    SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(10100), 80, StringTable.GetString2(10157));
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(10100), 80, StringTable.GetString2(10157));
                 }
             }
             catch (Exception ex)
             {
-                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(9656), 105, StringTable.GetString2(10157));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(ex, StringTable.GetString2(9656), 105, StringTable.GetString2(10157));
             }
         }
 
@@ -74,7 +74,7 @@ namespace IsOutlook
                 {
                     if (SingletonHolder0344.bhvj(SingletonHolder0334.bhvh(mQlmMailer)))
                     {
-                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(9508), 175, StringTable.GetString2(8945));
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(9508), 175, StringTable.GetString2(8945));
 
                         // The provider is added to the combo only after its settings are present
                         // and pass the check, and Add returns the new item's position.
@@ -82,18 +82,18 @@ namespace IsOutlook
                     }
                     else
                     {
-                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8902), 180, StringTable.GetString2(8945));
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(8902), 180, StringTable.GetString2(8945));
                     }
                 }
                 else
                 {
-                    SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8902), 180, StringTable.GetString2(8945));
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(8902), 180, StringTable.GetString2(8945));
                 }
 
             }
             catch (Exception ex)
             {
-                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(9104), 165, StringTable.GetString2(8945));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(ex, StringTable.GetString2(9104), 165, StringTable.GetString2(8945));
             }
 
             return index;
@@ -110,24 +110,24 @@ namespace IsOutlook
                 {
                     if (SingletonHolder0603.bhxj(SingletonHolder0354.bhvl(mQlmMailer)))
                     {
-                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8968), 176, StringTable.GetString2(8385));
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(8968), 176, StringTable.GetString2(8385));
 
                         index = providerCombo.Properties.Items.Add(PelreBex.EmailAccountProvider.MicrosoftGraphApi.ToString());
                     }
                     else
                     {
-                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8638), 181, StringTable.GetString2(8385));
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(8638), 181, StringTable.GetString2(8385));
                     }
                 }
                 else
                 {
-                    SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8638), 181, StringTable.GetString2(8385));
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(8638), 181, StringTable.GetString2(8385));
                 }
 
             }
             catch (Exception ex)
             {
-                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(8586), 166, StringTable.GetString2(8385));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(ex, StringTable.GetString2(8586), 166, StringTable.GetString2(8385));
             }
 
             return index;
@@ -143,24 +143,24 @@ namespace IsOutlook
                 {
                     if (SingletonHolder0613.bhxl(SingletonHolder0374.bhvp(mQlmMailer)))
                     {
-                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(8486), 177, StringTable.GetString2(15947));
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(8486), 177, StringTable.GetString2(15947));
 
                         index = providerCombo.Properties.Items.Add(PelreBex.EmailAccountProvider.GmailApi.ToString());
                     }
                     else
                     {
-                        SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(15921), 182, StringTable.GetString2(15947));
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(15921), 182, StringTable.GetString2(15947));
                     }
                 }
                 else
                 {
-                    SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(15921), 182, StringTable.GetString2(15947));
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(15921), 182, StringTable.GetString2(15947));
                 }
 
             }
             catch (Exception ex)
             {
-                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(15885), 178, StringTable.GetString2(15947));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(ex, StringTable.GetString2(15885), 178, StringTable.GetString2(15947));
             }
 
             return index;
@@ -170,7 +170,7 @@ namespace IsOutlook
         {
             try
             {
-                SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(16289), 115, StringTable.GetString2(16261));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(16289), 115, StringTable.GetString2(16261));
 
                 // The state set here is reset in the finally block, so it is restored even when
                 // setup throws part way through.
@@ -208,7 +208,7 @@ namespace IsOutlook
                         }
                         catch (Exception subLoopEx)
                         {
-                            EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, subLoopEx, StringTable.GetString2(15563), 60, StringTable.GetString2(16261));
+                            PelreBex.TelroNex.m_evtLog.WriteInformation(subLoopEx, StringTable.GetString2(15563), 60, StringTable.GetString2(16261));
                         }
                     }
 
@@ -238,19 +238,19 @@ namespace IsOutlook
 
                 // Every label gets the same footer text; the title and body come from what is
                 // already registered for that control.
-                SingletonHolder0683.bhxz(toolTipController, subjectLabel, StringTable.GetString2(15530));
-                SingletonHolder0683.bhxz(toolTipController, aear, StringTable.GetString2(15530));
-                SingletonHolder0683.bhxz(toolTipController, bccLabel, StringTable.GetString2(15530));
-                SingletonHolder0683.bhxz(toolTipController, aeas, StringTable.GetString2(15530));
-                SingletonHolder0683.bhxz(toolTipController, attachmentLabel, StringTable.GetString2(15530));
-                SingletonHolder0683.bhxz(toolTipController, aean, StringTable.GetString2(15530));
-                SingletonHolder0683.bhxz(toolTipController, aeat, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(subjectLabel, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(aear, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(bccLabel, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(aeas, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(attachmentLabel, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(aean, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(aeat, StringTable.GetString2(15530));
 
                 #endregion toolip setup
             }
             catch (Exception ex)
             {
-                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(15486), 115, StringTable.GetString2(16261));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(ex, StringTable.GetString2(15486), 115, StringTable.GetString2(16261));
             }
             finally { SingletonHolder545.baqi(this, SingletonHolder551.baqu()); }
 
@@ -305,7 +305,7 @@ namespace IsOutlook
             {
                 string errMessage = string.Format(StringTable.GetString2(15264), SingletonHolder0693.bhyb(mQlmMailer));
 
-                EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, ex, errMessage, 5, StringTable.GetString2(15231));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(ex, errMessage, 5, StringTable.GetString2(15231));
             }
 
         }
@@ -367,7 +367,7 @@ namespace IsOutlook
 
                 logMessage = SingletonHolder113.azjc(StringTable.GetString2(20035), emailAccount.name, sourceUri);
 
-                SingletonHolder3742.bdxf(PelreBex.TelroNex.m_evtLog, logMessage, 85, StringTable.GetString2(20053));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(logMessage, 85, StringTable.GetString2(20053));
 
                 SingletonHolder0743.bhyl(SingletonHolder549.baqq(bodyEditor), emailAccount.name, DevExpress.XtraRichEdit.DocumentFormat.Html, sourceUri);
 

@@ -266,7 +266,7 @@ namespace IsOutlook
 		public EmailForm( List<DataRow> dgvrows,
 						  List<DataColumn> dgvcols,
 						  string templatesFolder,
-						  PelreBex.SoSmtp soSmtp,
+						  PelreBex.SmtpSender soSmtp,
 						  PelreBex.SoGraphMail soGraphMail,
 						  PelreBex.SoGmailApi soGmail,
 						  MailProcessor mailProcessor,
@@ -356,7 +356,7 @@ namespace IsOutlook
 		/// </summary>
 		public EmailForm( string recipients,
 						  string templatesFolder,
-						  PelreBex.SoSmtp soSmtp,
+						  PelreBex.SmtpSender soSmtp,
 						  PelreBex.SoGraphMail soGraphMail,
 						  PelreBex.SoGmailApi soGmail,
 						  string emailDateFormat,

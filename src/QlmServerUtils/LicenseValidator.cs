@@ -13,11 +13,9 @@ namespace QlmServerUtils
         {
             license = new QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
 
-            // Copies product identity and web service settings into the license before generic-key
-            // permission is written.
-            SingletonHolder0032.Apply(license, SingletonHolder082.Get(product), ProductNameReader2.Get(product), ProductEditionSource.Get(product), ProductBuildSource.Get(product), WebServiceUrlSource.Get(product), WebServiceKeySource.Get(product));
-            SingletonHolder0052.Apply(license, WebServiceNameSource.Get(product));
-            LicenseGenericKeysWriter.Write(license, allowGenericKeys);
+            // Copies the product identity into the license before generic-key permission is written.
+            license.DefineProduct(product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
+            license.AllowGenericKeys = allowGenericKeys;
         }
 
         string activationKeyDummy;
@@ -35,7 +33,7 @@ namespace QlmServerUtils
             computerKeyDummy = string.Empty;
             // Keys read from the stored license are kept in fields, so concurrent calls on one
             // instance overwrite each other.
-            License.GetLicensingKeys(license, ref activationKeyDummy, ref computerKeyDummy);
+            license.ReadKeys(ref activationKeyDummy, ref computerKeyDummy);
 
             needsActivation = false;
             return IsLicensingOk(activationKeyDummy, computerKeyDummy, computerID, ref needsActivation, ref errorMsg);
@@ -67,8 +65,8 @@ namespace QlmServerUtils
             // Holds 8 only until GetLicenseStatus returns; the status read from the license always
             // replaces it.
             nStatus = 8;
-            message = License.ValidateLicense(license, key, computerID, true, true);
-            nStatus = (int)(License.GetLicenseStatus(license));
+            message = license.ValidateLicenseEx2(key, computerID, true, true);
+            nStatus = (int)(license.GetStatus());
             // Any of these flags rejects outright; flag 32 rejects only when blockOlderVersion is
             // set.
             if (nVal1StartsWithnVal2(nStatus, 8) ||
@@ -92,6 +90,22 @@ namespace QlmServerUtils
                 return true;
             return false;
         }
+        /// <summary>
+        /// A key is needed, and it must validate; an activation key without a computer key that
+        /// does not validate needs activation.
+        /// </summary>
+        private bool IsLicensingOk(string activationKey, string computerKey, string computerID, ref bool needsActivation, ref string message)
+        {
+            if (string.IsNullOrEmpty(activationKey) && string.IsNullOrEmpty(computerKey))
+            {
+                message = "No license key.";
+                return false;
+            }
+            bool ok = ValidateLicense(activationKey, computerKey, computerID, false, false, ref needsActivation, ref message, out int nStatus);
+            needsActivation = !ok && string.IsNullOrEmpty(computerKey);
+            return ok;
+        }
+
         /// <summary>
         /// True when one value is a bit-subset of the other, not only when nVal2's bits are set.
         /// For example nStatus 0 matches every flag because 0 &amp; n equals 0, and nStatus 4

@@ -106,6 +106,13 @@ namespace QlmServerUtils
         /// Default user type for migrated users
         /// </summary>
         public int DefaultUserType { get; set; } = 0;
+
+        /// <summary>
+        /// Marks the profiles this migration creates, and from where they came
+        /// </summary>
+        public bool ProfileMigrated { get; set; } = true;
+
+        public string ProfileMigratedSource { get; set; } = "Membership";
     }
 
     /// <summary>
@@ -116,6 +123,7 @@ namespace QlmServerUtils
         public string Username { get; set; } = string.Empty;
         public string Email { get; set; } = string.Empty;
         public bool IsApproved { get; set; }
+        public bool EmailConfirmed { get; set; }
         public bool IsLockedOut { get; set; }
         public DateTime CreateDate { get; set; }
         public DateTime LastLoginDate { get; set; }

@@ -38,7 +38,7 @@ namespace QlmServerUtils
             if (options == null) options = new MembershipMigrationOptions();
             var result = new MembershipMigrationResult
             {
-                StartedUtc = DateTime.UtcNow
+                StartTime = DateTime.UtcNow
             };
 
             try
@@ -46,7 +46,7 @@ namespace QlmServerUtils
                 _logger?.LogInformation("Starting membership -> QLM profile migration. DryRun={DryRun}", options.DryRun);
 
                 var users = await _userManager.Users.ToListAsync();
-                result.TotalUsers = users.Count;
+                result.TotalUsersFound = users.Count;
                 _logger?.LogInformation("TotalUsers = {Count}", users.Count);
 
                 // Get existing profile user ids
@@ -66,10 +66,10 @@ namespace QlmServerUtils
                         if (existingSet.Contains(u.Id))
                         {
                             _logger?.LogDebug("Skipping existing user {UserName}", u.UserName);
-                            result.Skipped++;
+                            result.UsersSkipped++;
                             // When the user name is null the id is used, so every list entry stays
                             // non-null.
-                            result.SkippedUsers.Add(u.UserName ?? u.Id);
+                            result.SkippedUsernames.Add(u.UserName ?? u.Id);
                             continue;
                         }
 
@@ -78,8 +78,8 @@ namespace QlmServerUtils
                         if (options.DryRun)
                         {
                             _logger?.LogInformation("Dry run: would create profile for {UserName}", u.UserName);
-                            result.Created++;
-                            result.CreatedUsers.Add(u.UserName ?? u.Id);
+                            result.UsersMigrated++;
+                            result.MigratedUsernames.Add(u.UserName ?? u.Id);
                             continue;
                         }
 
@@ -92,20 +92,20 @@ namespace QlmServerUtils
                         };
 
                         _identityDbContext.Set<QlmProfile>().Add(profile);
-                        result.Created++;
-                        result.CreatedUsers.Add(u.UserName ?? u.Id);
+                        result.UsersMigrated++;
+                        result.MigratedUsernames.Add(u.UserName ?? u.Id);
                         _logger?.LogInformation("Created profile for {UserName}", u.UserName);
                     }
                     catch (Exception ex)
                     {
                         _logger?.LogError(ex, "Error processing user {UserName}", u.UserName);
-                        result.Errors++;
-                        result.ErrorsList.Add(new MembershipMigrationError
+                        result.UsersFailed++;
+                        result.Errors.Add(new MembershipMigrationError
                         {
-                            UserName = u.UserName ?? u.Id,
+                            Username = u.UserName ?? u.Id,
                             Email = u.Email ?? string.Empty,
-                            Message = ex.Message,
-                            StackTrace = ex.ToString()
+                            ErrorMessage = ex.Message,
+                            ExceptionDetails = ex.ToString()
                         });
                     }
                 }
@@ -122,10 +122,10 @@ namespace QlmServerUtils
 
                 // This reflects only per-user errors. A fatal error sets Success to false in the
                 // catch block below.
-                result.Success = result.Errors == 0;
+                result.Success = result.UsersFailed == 0;
                 var sb = !options.DryRun
-                    ? $"Migration completed: created={result.Created}, skipped={result.Skipped}, errors={result.Errors}"
-                    : $"Dry run completed: would create={result.Created}, skipped={result.Skipped}";
+                    ? $"Migration completed: created={result.UsersMigrated}, skipped={result.UsersSkipped}, errors={result.UsersFailed}"
+                    : $"Dry run completed: would create={result.UsersMigrated}, skipped={result.UsersSkipped}";
                 result.Message = sb;
             }
             catch (Exception ex)
@@ -133,18 +133,18 @@ namespace QlmServerUtils
                 _logger?.LogError(ex, "Fatal migration error");
                 result.Success = false;
                 result.Message = "Fatal migration error: " + ex.Message;
-                result.ErrorsList.Add(new MembershipMigrationError
+                result.Errors.Add(new MembershipMigrationError
                 {
-                    Message = "Fatal migration error",
-                    StackTrace = ex.ToString()
+                    ErrorMessage = "Fatal migration error",
+                    ExceptionDetails = ex.ToString()
                 });
             }
             finally
             {
                 // This runs on both the success and fatal paths, so Elapsed is always based on a
                 // set completion time.
-                result.CompletedUtc = DateTime.UtcNow;
-                _logger?.LogInformation("Elapsed: {Elapsed}, Completed: {Completed}", result.Elapsed, result.CompletedUtc);
+                result.EndTime = DateTime.UtcNow;
+                _logger?.LogInformation("Elapsed: {Elapsed}, Completed: {Completed}", result.Duration, result.EndTime);
             }
 
             return result;
@@ -196,11 +196,11 @@ namespace QlmServerUtils
                 case 1: // Hashed
                     // The legacy hash and salt pass through unchanged. Verifying them at login
                     // depends on a hasher that understands the legacy format.
-                    return LegacyPasswordHasher.FormatLegacyHash(password, passwordSalt);
+                    return MembershipPasswordHasher<QlmIdentityUser>.WrapMembershipHash(password, passwordSalt);
                 case 2: // Encrypted
-                    return LegacyPasswordHasher.CreateUnusableHash();
+                    return MembershipPasswordHasher<QlmIdentityUser>.CreatePasswordResetMarker();
                 default:
-                    return LegacyPasswordHasher.CreateUnusableHash();
+                    return MembershipPasswordHasher<QlmIdentityUser>.CreatePasswordResetMarker();
             }
         }
 
@@ -273,16 +273,16 @@ namespace QlmServerUtils
 
                 var preview = new MembershipUserPreview
                 {
-                    UserName = u.UserName ?? u.Id,
+                    Username = u.UserName ?? u.Id,
                     Email = u.Email ?? string.Empty,
                     EmailConfirmed = u.EmailConfirmed,
                     IsLockedOut = u.LockoutEnd.HasValue && u.LockoutEnd > DateTimeOffset.UtcNow,
                     CreateDate = DateTime.MinValue,
                     LastLoginDate = DateTime.MinValue,
                     PasswordFormat = -1,
-                    UserRoles = (await _userManager.GetRolesAsync(u)).ToList(),
+                    Roles = (await _userManager.GetRolesAsync(u)).ToList(),
                     IsApproved = true,
-                    NeedsProfile = !hasProfile
+                    WillBeMigrated = !hasProfile
                 };
                 list.Add(preview);
             }

@@ -292,7 +292,7 @@ namespace QlmServerUtils
                 }
                 catch (Exception ex)
                 {
-                    string message = string.Format(QlmServerHelper.SqlErrorMessageFormat, commandText, ex.Message);
+                    string message = string.Format("Error executing {0}: {1}", commandText, ex.Message);
                     QlmDbUtils.LogEvent(qlmContext, StringTable.GetString2(134803), QlmDbUtils.loggingLevel, 25, QlmEventType.Error, StringTable.GetString2(134798), string.Empty, message);
                     throw;
                 }
@@ -387,7 +387,7 @@ namespace QlmServerUtils
                 }
                 catch (Exception ex)
                 {
-                    string message = string.Format(QlmServerHelper.SqlErrorMessageFormat, storedProcedureName, ex.Message);
+                    string message = string.Format("Error executing {0}: {1}", storedProcedureName, ex.Message);
                     QlmDbUtils.LogEvent(qlmContext, StringTable.GetString2(133661), QlmDbUtils.loggingLevel, 25, QlmEventType.Error, StringTable.GetString2(139066), string.Empty, message);
                     throw;
                 }
@@ -483,7 +483,7 @@ namespace QlmServerUtils
             {
                 char[] charToRemove = new char[] { '\'' };
                 email = email.Trim();
-                email = QlmLicenseLib.Utils.RemoveChars(email, charToRemove);
+                email = string.Join(string.Empty, email.Split(charToRemove));
 
                 CustomersTableAdapter customersTableAdapter = new CustomersTableAdapter();
                 customersTableAdapter.Connection.ConnectionString = qlmContext.ConnectionString;
@@ -492,7 +492,7 @@ namespace QlmServerUtils
                 if (customers != null && customers.Rows.Count > 0)
                 {
                     userRow = (QlmSvcLib.CustomersDs.CustomersRow)customers.Rows[0];
-                    userID = QlmUserMgr.GetUserIDByRow(userRow);
+                    userID = userRow.UserID;
                 }
             }
             catch (Exception ex)
@@ -867,10 +867,10 @@ namespace QlmServerUtils
 
             if (productMgr != null)
             {
-                product = productMgr.FindProduct(license, licenseKey, computerID);
+                product = productMgr.GetProduct(license, licenseKey, computerID);
                 if (product != null)
                 {
-                    QlmDbUtils.LogEvent(qlmContext, StringTable.GetString2(151053), QlmDbUtils.loggingLevel, 50, QlmEventType.Verbose, StringTable.GetString2(151438), string.Empty, string.Format(StringTable.GetString2(151339), product.Name, product.Version));
+                    QlmDbUtils.LogEvent(qlmContext, StringTable.GetString2(151053), QlmDbUtils.loggingLevel, 50, QlmEventType.Verbose, StringTable.GetString2(151438), string.Empty, string.Format(StringTable.GetString2(151339), product.Name, product.FullVersion));
                 }
                 else
                 {
@@ -895,7 +895,7 @@ namespace QlmServerUtils
                 product = productMgr.FindProduct(productID, majorVersion, minorVersion);
                 if (product != null)
                 {
-                    QlmDbUtils.LogEvent(qlmContext, StringTable.GetString2(149657), QlmDbUtils.loggingLevel, 80, QlmEventType.Verbose, StringTable.GetString2(149641), string.Empty, string.Format(StringTable.GetString2(149637), product.Name, product.Version));
+                    QlmDbUtils.LogEvent(qlmContext, StringTable.GetString2(149657), QlmDbUtils.loggingLevel, 80, QlmEventType.Verbose, StringTable.GetString2(149641), string.Empty, string.Format(StringTable.GetString2(149637), product.Name, product.FullVersion));
                 }
                 else
                 {
@@ -1088,7 +1088,7 @@ namespace QlmServerUtils
                         QlmProduct product = QlmApp.productMgr.FindProduct(productID, majorVersion, minorVersion);
                         if (product != null)
                         {
-                            enabledFeatures = product.GetEnabledFeatures(features, StringTable.GetString2(159736));
+                            enabledFeatures = product.ConvertToFeatureNames(features, StringTable.GetString2(159736));
                             if (!string.IsNullOrEmpty(features) && string.IsNullOrEmpty(enabledFeatures))
                             {
                                 errorMessage += string.Format(StringTable.GetString2(159691), features);
@@ -1141,7 +1141,7 @@ namespace QlmServerUtils
                 {
                     foreach (QlmProduct product in QlmApp.productMgr.Products.Values)
                     {
-                        var key = (product.ProductID, product.MajorVersion, product.MinorVersion);
+                        var key = (product.ID, product.MajorVersion, product.MinorVersion);
                         if (!products.ContainsKey(key))
                         {
                             products[key] = product;
@@ -1168,7 +1168,7 @@ namespace QlmServerUtils
                                 QlmProduct product;
                                 if (products.TryGetValue(key, out product))
                                 {
-                                    enabledFeatures = product.GetEnabledFeatures(features, StringTable.GetString2(158993));
+                                    enabledFeatures = product.ConvertToFeatureNames(features, StringTable.GetString2(158993));
                                 }
                             }
                         }
@@ -1462,7 +1462,7 @@ namespace QlmServerUtils
         {
             qryLicenseInfoTableAdapter liAdapter = new qryLicenseInfoTableAdapter();
             liAdapter.Connection.ConnectionString = qlmContext.ConnectionString;
-            QlmSvcLib.LicenseInfoDs.qryLicenseInfoDataTable liTable = liAdapter.GetData(activationKey);
+            QlmSvcLib.LicenseInfoDs.qryLicenseInfoDataTable liTable = liAdapter.GetLicenseInfo(activationKey);
 
             if (liTable != null && liTable.Rows.Count > 0)
             {
@@ -1575,6 +1575,13 @@ namespace QlmServerUtils
                 //ignore
             }
             return changeMade;
+        }
+
+        private static string RemovePattern(string input, string patternToRemove, ref bool changeMade)
+        {
+            string result = RemovePattern(input, patternToRemove);
+            changeMade = result != input;
+            return result;
         }
 
         private static string RemovePattern(string input, string patternToRemove)

@@ -324,7 +324,7 @@ public class QlmEmailTemplatesMgr
                             // Only the file name from the part URI is kept, so every template
                             // lands directly in targetFolder.
                             string tempFilePath = Path.Combine(targetFolder, Path.GetFileName(packagePart.Uri.ToString()));
-                            tempFilePath = QlmStorageConst.CleanFilename(tempFilePath);
+                            tempFilePath = Uri.UnescapeDataString(tempFilePath);
                             DateTime modifiedDate = DateTime.MinValue;
                             string filename;
 
@@ -477,7 +477,7 @@ public class QlmEmailTemplatesMgr
                             byte[] file = new byte[stream.Length];
                             _ = stream.Read(file, 0, (int)stream.Length);
                             string theFilename = Path.GetFileName(packagePart.Uri.ToString());
-                            theFilename = QlmStorageConst.CleanFilename(theFilename);
+                            theFilename = Uri.UnescapeDataString(theFilename);
                             // MinSafeDate marks "no date". LoadMetaData(byte[]) starts from the
                             // same value, so a template without a date meta tag is stored with a
                             // null modified date.

@@ -198,6 +198,12 @@ namespace QlmServerUtils
             set { this.domains = value; }
         }
 
+        public string Email { get; set; } = string.Empty;
+
+        public bool CanLinkToOtherOrgContacts { get; set; }
+
+        public bool NoteWorthy { get; set; }
+
         /// <summary>
         /// Gets/sets the primary contact email for this organization
         /// </summary>

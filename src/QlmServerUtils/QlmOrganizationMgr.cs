@@ -168,9 +168,9 @@ namespace QlmServerUtils
 				organization.OrganizationID = (int)dr.OrganizationID;
 				organization.OrganizationName = dr.OrganizationName;
 				if (!dr.IsPrimaryContactNull())
-					organization.PrimaryContact = dr.PrimaryContact;
+					organization.PrimaryContactEmail = dr.PrimaryContact;
 				if (!dr.IsSecondaryContactNull())
-					organization.SecondaryContact = dr.SecondaryContact;
+					organization.SecondaryContactEmail = dr.SecondaryContact;
 				if (!dr.IsUserGroupIDNull())
 					organization.UserGroupID = dr.UserGroupID;
 				if (!dr.IsOrganizationNotesNull())
@@ -518,7 +518,7 @@ namespace QlmServerUtils
             bool ret = false;
             try
             {
-                DataSet ds = Utils.DeserializeDataSet(dataset);
+                DataSet ds = QlmServerPropertyMgr.ReadDataSet(dataset);
                 if (ds != null)
                 {
                     if (ds.Tables.Count > 0)
@@ -617,8 +617,8 @@ namespace QlmServerUtils
 					allow = (bool)obj;
 
 				org = new QlmOrganization(_qlmContext, orgID, orgName, primaryContactID, secondaryContactID, userGroupID, notes, domains, allow);
-				org.PrimaryContact = primaryContact;
-				org.SecondaryContact = secondaryContact;
+				org.PrimaryContactEmail = primaryContact;
+				org.SecondaryContactEmail = secondaryContact;
             }
             catch (Exception ex)
             {
@@ -757,7 +757,7 @@ namespace QlmServerUtils
 
                 xwriter.WriteStartElement("Organizations");
 
-                DataSet ds = Utils.DeserializeDataSet(dataSet);
+                DataSet ds = QlmServerPropertyMgr.ReadDataSet(dataSet);
                 if (ds != null && ds.Tables.Count > 0)
                 {
                     foreach (DataRow dr in ds.Tables[0].Rows)
@@ -874,7 +874,7 @@ namespace QlmServerUtils
             {
                 foreach (QlmOrganization o in m_organizationList)
                 {
-                    if (o.DomainMatch(email, useContactsToMatchDomain))
+                    if (o.CheckDomainMatch(email, useContactsToMatchDomain))
                         return o;
                 }
             }

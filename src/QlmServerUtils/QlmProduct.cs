@@ -765,7 +765,7 @@ namespace QlmServerUtils {
       public void InitializeSelectedFeatures(QlmLicense license) {
         if (Features != null) {
           foreach (QlmFeatureInfo fi in Features) {
-            if (QlmUtils.LicenseContainsFeature(license, fi.Set, fi.Id)) {
+            if (license.IsFeatureEnabledEx(fi.Set, fi.Id)) {
               fi.Selected = true;
             }
             else {
@@ -823,8 +823,8 @@ namespace QlmServerUtils {
         license.DefineProduct(ID, Name, MajorVersion, MinorVersion, EncryptionKey, GUID);
         license.PublicKey = PublicKey;
         license.PrivateKey = PrivateKey;
-        errorMessage = license.CheckErrorMessage(licenseKey, computerID);
-        status = license.CheckStatus();
+        errorMessage = license.ValidateLicenseEx2(licenseKey, computerID, true, false);
+        status = license.GetStatus();
 
         int licenseStatus = (int)status;
         // The license is accepted only when none of the status bits 8, 16, 32, 128 and 256 are
@@ -1081,6 +1081,21 @@ namespace QlmServerUtils {
       }
 
       #region Private member functions used by above public functions
+      /// <summary>
+      /// The features of a list with the given set and ID (several may share them), or null when none has.
+      /// </summary>
+      private static List<QlmFeatureInfo> GetSelectedFeatures(List<QlmFeatureInfo> featureList, int featureSet, int featureID) {
+        List<QlmFeatureInfo> found = featureList?.FindAll(fi => fi.Set == featureSet && fi.Id == featureID);
+        return (found == null || found.Count == 0) ? null : found;
+      }
+
+      /// <summary>
+      /// Gives the license this product's name.
+      /// </summary>
+      private void UpdateLicenseProductNames(QlmLicense license) {
+        license.ProductName = Name;
+      }
+
       private string ConvertToFeatureName(List<QlmFeatureInfo> featureInfoList) {
         string retVal = string.Empty;
         if (featureInfoList != null) {

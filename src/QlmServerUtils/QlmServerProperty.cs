@@ -51,6 +51,8 @@ namespace QlmServerUtils
             }
         }
 
+        public string Description { get; set; } = string.Empty;
+
         public string Value
         {
             get

@@ -81,7 +81,7 @@ namespace QlmServerUtils
             this.Key = ek;
             if (string.IsNullOrEmpty(ek))
             {
-                ek = StringSupport.CompleteKey(KeyGenerator.GetKey1());
+                ek = this.Key;
             }
             this.mContext = a;
 
@@ -595,7 +595,7 @@ namespace QlmServerUtils
                 {
                     // Any exception returns null, just as when no row is found; callers cannot
                     // tell the two cases apart.
-                    LogEvent(Globals.SERVICE_GUID, 85, QlmApp.EventType.Error, "Exception while searching for ServerProperties", callingUser, string.Format("Category: {0}, Name: {1}", property, category));
+                    LogEvent(SourceName, 85, QlmApp.EventType.Error, "Exception while searching for ServerProperties", callingUser, string.Format("Category: {0}, Name: {1}", property, category));
                 }
             }
             return null;
@@ -853,7 +853,7 @@ namespace QlmServerUtils
                     }
                     // On an exception this assignment is skipped, so the previously loaded table,
                     // or null, stays in place.
-                    serverPropertiesDataTable = ta.GetServerProperties();
+                    serverPropertiesDataTable = ta.GetData();
 
                     // A failure here, such as a null table from the adapter, is caught and
                     // reported through the catch below like a load failure.
@@ -907,10 +907,10 @@ namespace QlmServerUtils
                         if (node != null)
                         {
                             QlmServerProperty property = new QlmServerProperty();
-                            property.Name = XmlSupport.GetChildInnerText(node, "Name", "");
-                            property.Description = XmlSupport.GetChildInnerText(node, "Description", "");
-                            property.Value = XmlSupport.GetChildInnerText(node, "Value", "");
-                            property.ValueType = XmlSupport.GetChildInnerText(node, "ValueType", "");
+                            property.Name = (node["Name"]?.InnerText ?? "");
+                            property.Description = (node["Description"]?.InnerText ?? "");
+                            property.Value = (node["Value"]?.InnerText ?? "");
+                            property.Type = (node["ValueType"]?.InnerText ?? "");
                             ServerProperties.Add(property);
                         }
                     }
@@ -989,7 +989,7 @@ namespace QlmServerUtils
                             property.Name = Convert.ToString(dr[ServerPropertiesDs.ServerPropertiesRow.PropertyNameColumnName]);
                             property.Description = Convert.ToString(dr[ServerPropertiesDs.ServerPropertiesRow.DescriptionColumnName]);
                             property.Value = Convert.ToString(dr[ServerPropertiesDs.ServerPropertiesRow.PropertyValueColumnName]);
-                            property.ValueType = Convert.ToString(dr[ServerPropertiesDs.ServerPropertiesRow.PropertyTypeColumnName]);
+                            property.Type = Convert.ToString(dr[ServerPropertiesDs.ServerPropertiesRow.PropertyTypeColumnName]);
 
                             ServerProperties.Add(property);
                         }
@@ -1107,7 +1107,7 @@ namespace QlmServerUtils
                     int AffectedRows = 0;
 
                     // Encypt Passwords, Save for later
-                    string encryptedVal = QlmServerPropertyMgr.EncryptProperty(name, value, property.ValueType, Key);
+                    string encryptedVal = QlmServerPropertyMgr.EncryptProperty(name, value, property.Type, Key);
 
                     QlmSvcLib.ServerPropertiesDsTableAdapters.ServerPropertiesTableAdapter ta = new QlmSvcLib.ServerPropertiesDsTableAdapters.ServerPropertiesTableAdapter();
                     // Depending on What value is VIA Conn Config, Local, Remote, we want to connect to that Conn String ALWAYS
@@ -1138,7 +1138,7 @@ namespace QlmServerUtils
                             string desc = string.Empty;
                             // When the name equals the type, the entry records only which property
                             // changed and leaves out both values.
-                            if (string.Equals(name, property.ValueType))
+                            if (string.Equals(name, property.Type))
                             {
                                 desc = string.Format("Change {0}", name);
                             }
@@ -1191,11 +1191,11 @@ namespace QlmServerUtils
                 li = new LicenseInfo();
                 // A filter is passed through to the request. The dataset XML and the server
                 // response come back through the ref arguments.
-                XmlTemplates.ServerProperties_GetServerProperties_Request(license, string.Empty, filter, ref dataSetXml, ref response);
+                response = license.GetServerProperties(string.Empty, filter, ref dataSetXml);
 
                 if (license.ParseResults(response, ref li, ref parseMessage) == true)
                 {
-                    DataSet ds = ExportUtils.Import(XmlUtils.CreateFromString(dataSetXml));
+                    DataSet ds = ReadDataSet(dataSetXml);
                     // A dataset with no tables throws here and ends in the catch; null is returned
                     // both for that and for an empty table.
                     if (ds != null && ds.Tables[0].Rows.Count > 0)
@@ -1206,7 +1206,7 @@ namespace QlmServerUtils
             }
             catch (Exception ex)
             {
-                SvcLogging.TraceLogAlways(PelreBex.TelroNex.m_evtLog, ex, "Unable to Read Target Server Properties", 90, "QlmServerPropertyMgr");
+                TelroNex.WriteException(ex, "Unable to Read Target Server Properties", 90, "QlmServerPropertyMgr");
             }
             return null;
 
@@ -1232,11 +1232,11 @@ namespace QlmServerUtils
             bool executeResult = false;
 
             // Fetches every property, because the whole set is sent back in one request below.
-            XmlTemplates.ServerProperties_GetServerProperties_Request(license, string.Empty, string.Empty, ref dataSetXml, ref response);
+            response = license.GetServerProperties(string.Empty, string.Empty, ref dataSetXml);
 
             if (QlmServerPropertyMgr.VerifyResults(license, response, out li) == true)
             {
-                serverPropsDs = ExportUtils.Import(XmlUtils.CreateFromString(dataSetXml));
+                serverPropsDs = ReadDataSet(dataSetXml);
 
                 if (serverPropsDs != null)
                 {
@@ -1271,7 +1271,7 @@ namespace QlmServerUtils
 
                         // Sends all rows, changed or not, as one XML document.
                         string xml = GetServerPropertiesXml(serverPropsDs);
-                        executeResult = XmlTemplates.ServerProperties_SetServerProperties_Request(license, string.Empty, xml, ref errorMessage);
+                        executeResult = QlmServerPropertyMgr.VerifyResults(license, license.SetServerProperties(string.Empty, xml), out li);
                     }
                     else
                     {
@@ -1290,18 +1290,25 @@ namespace QlmServerUtils
             return executeResult;
         }
 
+        internal static DataSet ReadDataSet(string dataSetXml)
+        {
+            DataSet ds = new DataSet();
+            ds.ReadXml(new System.IO.StringReader(dataSetXml));
+            return ds;
+        }
+
         private static string GetServerPropertiesXml(DataSet ds)
         {
             string propertyValue;
             string propertyType;
             string propertyName;
             DataRowCollection rows = ds.Tables[0].Rows;
-            IsXmlArgument xmlWriter = new IsXmlArgument();
+            QlmLicenseLib.IsXmlArgument xmlWriter = new QlmLicenseLib.IsXmlArgument();
 
             if (rows != null)
             {
                 Hashtable htAttrib = new Hashtable();
-                xmlWriter.WriteStartElement(Tags.SERVER_PROPERTIES);
+                xmlWriter.AddFullElement("ServerProperties");
 
                 foreach (DataRow dr in rows)
                 {
@@ -1314,7 +1321,7 @@ namespace QlmServerUtils
                         // as "Smtp_Port".
                         propertyName = propertyName.Replace(" ", "_");
 
-                        xmlWriter.WriteElementString(propertyName, propertyValue);
+                        xmlWriter.AddElement(propertyName, propertyValue);
 
                         if (string.Compare(propertyType, "password", true) == 0)
                         {
@@ -1333,9 +1340,9 @@ namespace QlmServerUtils
                     {
                     }
                 }
-                xmlWriter.WriteEndElement();
+                xmlWriter.EndFullElement();
             }
-            return xmlWriter.Xml;
+            return xmlWriter.GetStringFragment();
         }
 
         public static string GetServerProperty(QlmLicense license, string category, string property)

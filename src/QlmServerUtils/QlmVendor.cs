@@ -147,12 +147,12 @@ namespace QlmServerUtils
         // *** validate result ***
         if (numIssuedEvalKeys > MaxEvalKeysPerComputerID)
         {
-          errorMessage = HelperQlmManager.ErrorMaxEvalKeys;
+          errorMessage = string.Format("The maximum number of evaluation keys ({0}) for this computer has been reached.", MaxEvalKeysPerComputerID);
           return false;
         }
         if (numIssuedPermKeys > MaxPermKeysPerComputerID)
         {
-          errorMessage = HelperQlmManager.ErrorMaxPermKeys;
+          errorMessage = string.Format("The maximum number of permanent keys ({0}) for this computer has been reached.", MaxPermKeysPerComputerID);
           return false;
         }
 
@@ -179,7 +179,7 @@ namespace QlmServerUtils
         // updated.
         if (!sts)
         {
-          QlmLicenseMgmt.EventLogEntry(connectionString, StringTable.GetString2(161947), 15, QlmApp.EventType.Error, StringTable.GetString2(161920), "", string.Format(StringTable.GetString2(161871), this, computerID));
+          QlmVendorsMgr.LogEvent(connectionString, StringTable.GetString2(161947), 15, QlmApp.EventType.Error, StringTable.GetString2(161920), "", string.Format(StringTable.GetString2(161871), this, computerID));
         }
       }
       else
@@ -288,7 +288,7 @@ namespace QlmServerUtils
       // second log entry below has no such guard.
       try
       {
-        QlmLicenseMgmt.EventLogEntry(connectionString, "QlmVendor.UpdateNumberOfIssuedKeys", 5, QlmApp.EventType.Information, "Message", "", $"Request new Key Vendor {this} on number {num}");
+        QlmVendorsMgr.LogEvent(connectionString, "QlmVendor.UpdateNumberOfIssuedKeys", 5, QlmApp.EventType.Information, "Message", "", $"Request new Key Vendor {this} on number {num}");
       }
       catch
       {
@@ -302,7 +302,7 @@ namespace QlmServerUtils
       Vtx adapter = new Vtx();
       adapter.Connection.ConnectionString = connectionString;
       int table = adapter.UpdateNumIssuedKeysByVendorID(num, vendorID);
-      QlmLicenseMgmt.EventLogEntry(connectionString, "QlmVendor.UpdateNumberOfIssuedKeys", 10, QlmApp.EventType.Information, "Message", "", $"Update new Key Vendor {this} on number {num}, rows {table}");
+      QlmVendorsMgr.LogEvent(connectionString, "QlmVendor.UpdateNumberOfIssuedKeys", 10, QlmApp.EventType.Information, "Message", "", $"Update new Key Vendor {this} on number {num}, rows {table}");
 
       return table != 0;
     }

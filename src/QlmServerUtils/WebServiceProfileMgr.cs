@@ -220,7 +220,7 @@ namespace QlmServerUtils
                     // this profile, such as the default name followed by "." and the profile name.
                     if (
                         (string.IsNullOrEmpty(emailTemplateFolderPath) == true)
-                        || (String.Compare(emailTemplateFolderPath, QlmGuide.CONTACTS_EMAIL_TEMPLATES_FOLDER, true) == 0)
+                        || (String.Compare(emailTemplateFolderPath, WebServiceProfile.DEFAULT_EMAIL_TEMPLATE_FOLDER, true) == 0)
                     )
                     {
                         emailTemplateFolderPath = WebServiceProfile.DEFAULT_EMAIL_TEMPLATE_FOLDER + "." + wsp.Name;
@@ -708,7 +708,7 @@ namespace QlmServerUtils
 
             // The existing file is backed up before it is overwritten, so a failed write still
             // leaves the .bak copy.
-            FileTools.BackupFile(fileName, FileTools.FILE_EXTENSION_DOT_BAK, ref backupFile);
+            if (File.Exists(fileName)) File.Copy(fileName, backupFile = fileName + ".bak", true);
 
             string appDataDir = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData);
             // Application data folder for this product, used to write paths under it with the

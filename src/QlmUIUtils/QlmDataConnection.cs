@@ -1269,8 +1269,8 @@ namespace QlmUIUtils
             try
             {
                 QlmLicenseLib.QlmLicense lic = QlmLicenseFactory.getLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
-                lic.setServiceUrl(CurrentWebServiceProfile.Url);
-                lic.setAdminEncryptionKey(AdminEncryptionKey);
+                lic.DefaultWebServiceUrl = CurrentWebServiceProfile.Url;
+                lic.AdminEncryptionKey = AdminEncryptionKey;
                 // Proxy settings come from the static QlmProxyData.proxyData, not from the data
                 // given to the constructor.
                 SetupProxyServer(lic, QlmLicenseLib.QlmProxyData.proxyData, CurrentWebServiceProfile.WSCredentials);
@@ -1312,9 +1312,9 @@ namespace QlmUIUtils
             // wsp must not be null. Proxy settings come from the static QlmProxyData.proxyData.
             QlmLicenseLib.QlmLicense license = QlmLicenseFactory.getLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
             license.setProfileName(wsp.Name);
-            license.setCommunicationEncryptionKey(wsp.communicationEncryptionKey);
-            license.setAdminEncryptionKey(wsp.adminEncryptionKey);
-            license.setServiceUrl(wsp.Url);
+            license.CommunicationEncryptionKey = wsp.CommunicationEncryptionKey;
+            license.AdminEncryptionKey = wsp.AdminEncryptionKey;
+            license.DefaultWebServiceUrl = wsp.Url;
             SetupProxyServer(license, QlmLicenseLib.QlmProxyData.proxyData, wsp.WSCredentials);
             return license;
         }

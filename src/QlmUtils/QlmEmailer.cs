@@ -209,7 +209,7 @@ namespace QlmUtils
 
                 // The account is cast to the type that matches its provider. If they do not match,
                 // the cast throws, and the outer catch reports the failure.
-                if (accountData.GetProvider() == EmailAccountProvider.Smtp)
+                if (accountData.Provider == EmailAccountProvider.Smtp)
                 {
                     TelroNex.m_evtLog.WriteInformation("Sending mail via SMTP.", 20, cs_module_name);
                     SoSmtpEmailAccount emailAccountData = (SoSmtpEmailAccount)accountData;
@@ -218,15 +218,15 @@ namespace QlmUtils
                     // fallback exists only in the SMTP branch.
                     if (string.IsNullOrWhiteSpace(emailFrom))
                     {
-                        emailFrom = SmtpUtils.SettingGetFrom(emailAccountData.soSmtp);
+                        emailFrom = emailAccountData.soSmtp.UserEmail;
                     }
 
                     if (string.IsNullOrWhiteSpace(emailFromDisplayName))
                     {
-                        emailFromDisplayName = SmtpUtils.SettingGetFromDisplayName(emailAccountData.soSmtp);
+                        emailFromDisplayName = emailAccountData.soSmtp.UserName;
                     }
 
-                    result = SmtpUtils.SendEmailViaSmtp(emailAccountData.soSmtp, emailFrom, emailFromDisplayName,
+                    result = emailAccountData.soSmtp.SendMail(emailFrom, emailFromDisplayName,
                             recipient, ccRecipients, bccRecipients,
                             subject, body, true, attachments, out errorMessage, out internetMessageId);
 
@@ -245,7 +245,7 @@ namespace QlmUtils
                         }
                     }
                 }
-                else if (accountData.GetProvider() == EmailAccountProvider.MicrosoftGraphApi)
+                else if (accountData.Provider == EmailAccountProvider.MicrosoftGraphApi)
                 {
                     TelroNex.m_evtLog.WriteInformation("Sending mail via Microsoft Graph Api.", 30, cs_module_name);
                     SoGraphApiEmailAccount emailAccountData = (SoGraphApiEmailAccount)accountData;        
@@ -254,7 +254,7 @@ namespace QlmUtils
                     {
                         // The Graph result object replaces soSendMailResult as a whole, including
                         // its error text.
-                        soSendMailResult = GraphApiUtils.SendEmail(emailAccountData.soGraphMail, GraphApiUtils.GetGraphClientObj(emailAccountData.soGraphMail),
+                        soSendMailResult = emailAccountData.soGraphMail.SendMail(emailAccountData.soGraphMail.SenderEmail,
                             recipient, ccRecipients, bccRecipients,
                             subject, body, attachments);
 
@@ -277,7 +277,7 @@ namespace QlmUtils
                         }
                     }
                 }
-                else if (accountData.GetProvider() == EmailAccountProvider.GmailApi)
+                else if (accountData.Provider == EmailAccountProvider.GmailApi)
                 {
                     TelroNex.m_evtLog.WriteInformation("Sending mail via Gmail Api.", 31, cs_module_name);
                     SoGmailApiEmailAccount emailAccountData = (SoGmailApiEmailAccount)accountData;
@@ -286,7 +286,7 @@ namespace QlmUtils
                     {
                         // The Gmail result object replaces soSendMailResult as a whole, in the
                         // same way as the Graph branch.
-                        soSendMailResult = GmailUtils.SendEmail(emailAccountData.soGmail, GmailUtils.GetGmailService(emailAccountData.soGmail),
+                        soSendMailResult = emailAccountData.soGmail.SendMail(emailAccountData.soGmail.SenderEmail,
                             recipient, ccRecipients, bccRecipients,
                             subject, body, attachments);
 
@@ -544,9 +544,9 @@ namespace QlmUtils
                 {
                     if (TelroNex.soGraphMail != null)
                     {
-                        if (!string.IsNullOrWhiteSpace(TelroNex.soGraphMail.settingEmailAddress))
+                        if (!string.IsNullOrWhiteSpace(TelroNex.soGraphMail.SenderEmail))
                         {
-                            emailAccountData = GraphApiUtils.GetAccountFromSettings(TelroNex.soGraphMail);
+                            emailAccountData = new SoGraphApiEmailAccount(TelroNex.soGraphMail);
                         }
                     }
                 }
@@ -554,16 +554,16 @@ namespace QlmUtils
                 {
                     if (TelroNex.soGmail != null)
                     {
-                        if (!string.IsNullOrWhiteSpace(TelroNex.soGmail.settingEmailAddress))
+                        if (!string.IsNullOrWhiteSpace(TelroNex.soGmail.SenderEmail))
                         {
-                            emailAccountData = GmailUtils.GetAccountFromSettings(TelroNex.soGmail);
+                            emailAccountData = new SoGmailApiEmailAccount(TelroNex.soGmail);
                         }
                     }
                 }
 
                 if (emailAccountData == null)
                 {
-                    emailAccountData = SmtpUtils.GetAccountFromSettings(TelroNex.smtpSender);
+                    emailAccountData = new SoSmtpEmailAccount(TelroNex.smtpSender);
                 }
 
                 mailer.SendSimpleMail(recipients, string.Empty, string.Empty, subject, content, null, emailAccountData, string.Empty, string.Empty, out _);
@@ -783,11 +783,11 @@ namespace QlmUtils
                 }
             }
 
-            if (emailAccountData.GetProvider() == EmailAccountProvider.Smtp)
+            if (emailAccountData.Provider == EmailAccountProvider.Smtp)
             {
                 TelroNex.m_evtLog.WriteInformation("Mail send attempt via SMTP.", 105, cs_module_name);
             }
-            else if (emailAccountData.GetProvider() == EmailAccountProvider.MicrosoftGraphApi)
+            else if (emailAccountData.Provider == EmailAccountProvider.MicrosoftGraphApi)
             {
                 TelroNex.m_evtLog.WriteInformation("Mail send attempt via Microsoft Graph Api.", 110, cs_module_name);
             }

@@ -911,7 +911,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(ex, 5, "OnCustomDrawCell");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 5, "OnCustomDrawCell");
             }
         }
 
@@ -998,7 +998,7 @@ namespace QlmWeb
                     }
                     catch (Exception ex)
                     {
-                        PelreBex.TelroNex.m_evtLog.LogException(ex, "Failed to delete the activation attempt.", 30, "OnDeleteSelected");
+                        PelreBex.TelroNex.m_evtLog.WriteException(ex, "Failed to delete the activation attempt.", 30, "OnDeleteSelected");
                     }
                 }
             }
@@ -1025,7 +1025,7 @@ namespace QlmWeb
         // Show the help page.
         private void OnHelp(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            PelreBex.IsProcess.Run("https://docs.example/activation-attempts", "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams("https://docs.example/activation-attempts", "", false, ProcessWindowStyle.Normal, true);
         }
 
         private void OnFilterToday(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -1106,7 +1106,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.LogException(ex, string.Format("Failed to apply the filter {0}.", (object)filter), 25, "ApplyFilter");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format("Failed to apply the filter {0}.", (object)filter), 25, "ApplyFilter");
             }
 
             // Data loads even if updating the settings failed, so the grid always reflects
@@ -1208,7 +1208,7 @@ namespace QlmWeb
             {
                 // Only the exception is logged. Returning still runs the finally block, so e.Info
                 // becomes null and no tooltip is shown.
-                PelreBex.TelroNex.m_evtLog.LogException(ex, 205, "OnGetActiveObjectInfo");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 205, "OnGetActiveObjectInfo");
                 return;
             }
             finally

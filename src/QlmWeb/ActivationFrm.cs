@@ -361,7 +361,7 @@ namespace QlmWeb
       
       private void HelpButton_Click(object sender, EventArgs e)
       {
-         PelreBex.IsProcess.Launch(StringTable.GetString2(417179), "", false, ProcessWindowStyle.Normal, true);
+         IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(417179), "", false, ProcessWindowStyle.Normal, true);
       }
       
       private void BrowseButton_Click(object sender, EventArgs e)
@@ -425,12 +425,12 @@ namespace QlmWeb
          if (product1 != null)
          {
             license.PublicKey = product1.PublicKey;
-            PelreBex.TelroNex.m_evtLog.LogEvent(string.Format(StringTable.GetString2(417049), product1.Name, license.ComputerID), 5, StringTable.GetString2(416477));
+            PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(417049), product1.Name, license.ComputerID), 5, StringTable.GetString2(416477));
             // The key comes from licenseInfo, not the edit box, while the computer ID comes from
             // the edit box through the ComputerID getter.
             if (!Lib.SetLicenseProperties(license, this.licenseInfo.ActivationKey, this.ComputerID, ref text1))
             {
-               PelreBex.TelroNex.m_evtLog.LogError(string.Format(StringTable.GetString2(416459), product1.Name, license.ComputerID, text1), 10, StringTable.GetString2(416477));
+               PelreBex.TelroNex.m_evtLog.WriteError(string.Format(StringTable.GetString2(416459), product1.Name, license.ComputerID, text1), 10, StringTable.GetString2(416477));
                XtraMessageBox.Show(this, text1, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
          }

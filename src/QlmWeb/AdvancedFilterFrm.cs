@@ -50,11 +50,11 @@ namespace QlmWeb
 			m_licenseInfo = string.Empty;
 			m_originalEmail = string.Empty;
 
-			m_productMgr = productMgr.Clone(true);
+			m_productMgr = new QlmProductMgr(productMgr, true);
 			m_dataConnection = dataConnection;
 			m_currentQueryStr = currentQuery;
-			// The id comes from the current user's active-search setting.
-			m_currentQueryId = QlmStringUtils.ParseInt(QlmUser.CurrentUser.SettingActiveSearchID);
+			// The id is the index of the current query in the queries list.
+			m_currentQueryId = dataConnection.queriesMgr.Queries.FindIndex(q => q.Sql == currentQuery);
 
 			InitializeComponent();
 
@@ -79,7 +79,7 @@ namespace QlmWeb
 		{
 			if (!String.IsNullOrEmpty(productUniqueiD))
 			{
-				QlmProduct selectedProduct = m_productMgr.GetProduct(productUniqueiD);
+				QlmProduct selectedProduct = m_productMgr.FindProductByUniqueID(productUniqueiD);
 				if (selectedProduct != null) checkEditProduct.SelectedItem = selectedProduct;
 			}
 		}
@@ -98,7 +98,7 @@ namespace QlmWeb
 		{
 			get
 			{
-				return m_features.ConvertFeaturesToBitmaskString();
+				return ConvertFeaturesToBitmaskString(m_features);
 			}
 			set => RestoreSelectedFeaturesFromBitmaskString(value, m_features);
 		}
@@ -188,8 +188,7 @@ namespace QlmWeb
 		{
 			try
 			{
-				product.ProductProperties.Load();
-				BindingList<IQlmProductProperty> productProperties = product.ProductProperties.GetBindingList();
+				BindingList<IQlmProductProperty> productProperties = product.ProductProperties.Properties;
 
 				// Properties that are internal to the product are checked.
 				if (_internalProdFeaturesIndex.TryGetValue(product.ID, out HashSet<string> internalSet))
@@ -197,7 +196,7 @@ namespace QlmWeb
 					foreach (IQlmProductProperty item in productProperties)
 					{
 						if (item is QlmProductProperty prop)
-							prop.Use = internalSet.Contains(prop.PropName);
+							prop.Use = internalSet.Contains(prop.Name);
 					}
 				}
 
@@ -248,7 +247,7 @@ namespace QlmWeb
 			}
 			catch (Exception ex)
 			{
-				QlmLogger.LogEventToLogFile(TelroNex.m_evtLog, ex, IsConstants.c_logXceptionMsg, 20, WEB_RESOURCE_ID.SEARCH_EXCEPTION_OCCURED);
+				TelroNex.m_evtLog.WriteException(ex, 20, "AdvancedFilterFrm");
 			}
 		}
 
@@ -304,14 +303,25 @@ namespace QlmWeb
 				return sb.ToString();
 			foreach (var prop in selectedRows)
 			{
-				string propName = prop.PropName;
+				string propName = prop.Name;
 				string category = prop.Category;
-				string propValue = prop.PropValue?.ToString();
+				string propValue = prop.Value?.ToString();
 				if (!String.IsNullOrEmpty(propName) && propValue != null)
 					sb.Append($"{category}.{propName}={propValue};");
 			}
 
 			return sb.ToString();
+		}
+
+		/// <summary>
+		/// Writes the selected features as "featureSet:bits" entries separated by ';', the form
+		/// RestoreSelectedFeaturesFromBitmaskString reads.
+		/// </summary>
+		public static string ConvertFeaturesToBitmaskString(BindingList<QlmFeatureInfo> features)
+		{
+			if (features == null)
+				return string.Empty;
+			return string.Join(";", features.Where(f => f.Selected).GroupBy(f => f.Set).Select(g => g.Key + ":" + g.Aggregate(0, (bits, f) => bits | f.Id)));
 		}
 
 		public void RestoreSelectedFeaturesFromBitmaskString(string bitmaskString, BindingList<QlmFeatureInfo> features)
@@ -337,8 +347,8 @@ namespace QlmWeb
 			{
 				// A feature is marked used when its own Flags share at least one bit with the
 				// stored mask. Features whose id does not appear in the string are cleared.
-				if (featuresBits.TryGetValue(f.Id, out var option)) f.Use = (f.Flags & option) != 0;
-				else f.Use = false;
+				if (featuresBits.TryGetValue(f.Set, out var option)) f.Selected = (f.Id & option) != 0;
+				else f.Selected = false;
 			}
 		}
 
@@ -365,11 +375,11 @@ namespace QlmWeb
 				string name = gridName.Substring(lastDotPos + 1);
 				// Only the first row matching both category and name is restored. Entries with no
 				// matching row are ignored, and rows not listed keep their current Use value.
-				var selectedRow = allRows.FirstOrDefault(a => a.Category == category && a.PropName == name);
+				var selectedRow = allRows.FirstOrDefault(a => a.Category == category && a.Name == name);
 				if (selectedRow != null)
 				{
 					selectedRow.Use = true;
-					selectedRow.PropValue = value;
+					selectedRow.Value = value;
 				}
 			}
 		}
@@ -409,8 +419,8 @@ namespace QlmWeb
 				int count = 0;
 				foreach (var prop in prodProps)
 				{
-					string propName = prop.PropName;
-					string propValue = prop.PropValue?.ToString();
+					string propName = prop.Name;
+					string propValue = prop.Value?.ToString();
 					string category = prop.Category;
 					// Rows with no name or no value are skipped, so they add neither a condition
 					// nor a connector.
@@ -518,7 +528,7 @@ namespace QlmWeb
 			}
 			catch (Exception ex)
 			{
-				QlmLogger.LogEventToLogFile(TelroNex.m_evtLog, ex, 25, WEB_RESOURCE_ID.SEARCH_EXCEPTION_OCCURED);
+				TelroNex.m_evtLog.WriteException(ex, 25, "AdvancedFilterFrm");
 			}
 		}
 

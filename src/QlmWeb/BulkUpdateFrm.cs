@@ -73,11 +73,11 @@ namespace QlmWeb
       InitializeComponent();
       this.dataConnection = dataConnection;
 
-      QlmFormHelper.FillLicenseModels(licenseModelMgr_, licenseModelSEdit);
-      QlmFormHelper.FillOrganizations(organizationSEdit, dataConnection);
-      QlmFormHelper.FillOrderStatus(orderStatusSEdit);
-      QlmFormHelper.FillAffiliates(dataConnection.affiliatesMgr, affiliateSEdit);
-      QlmFormHelper.FillEmails(emailSEdit, dataConnection);
+      QlmWebUIUtils.PopulateLicenseModels(licenseModelMgr_, licenseModelSEdit);
+      QlmWebUIUtils.PopulateOrganizations(organizationSEdit, dataConnection);
+      QlmWebUIUtils.PopulateOrderStatus(orderStatusSEdit);
+      QlmWebUIUtils.PopulateAffiliates(dataConnection.affiliatesMgr, affiliateSEdit);
+      QlmWebUIUtils.PopulateCustomers(emailSEdit, dataConnection);
 
       // The lookups are filled before the editors are disabled. Each editor is enabled again only
       // by its own tick box handler. The spin editors are not in this group and stay enabled.
@@ -105,8 +105,8 @@ namespace QlmWeb
     public void SaveLayout()
     {
       // Save the form placement
-      UserOptions.Instance.BulkUpdateFrmPlacement = FormPlacement.GetPlacement(this);
-      UserOptions.Instance.Save();
+      Properties.Settings.Default.bulkUpdateFrmGeometry = IsUIUtils.IsForm.GeometryToString(this);
+      Properties.Settings.Default.Save();
     }
 
     /// <summary>
@@ -117,7 +117,7 @@ namespace QlmWeb
     private void OnFormLoad(object sender, EventArgs e)
     {
       // Restore the form placement
-      FormPlacement.SetPlacement(UserOptions.Instance.BulkUpdateFrmPlacement, this, true);
+      IsUIUtils.IsForm.GeometryFromString(Properties.Settings.Default.bulkUpdateFrmGeometry, this, true);
     }
 
     /// <summary>
@@ -154,7 +154,7 @@ namespace QlmWeb
     private void OnHelp(object sender, EventArgs e)
     {
       // The help target is resolved from the string table.
-      ProcessHelper.Start(StringTable.GetString2(627268), "", false, ProcessWindowStyle.Normal, true);
+      IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(627268), "", false, ProcessWindowStyle.Normal, true);
     }
 
     /// <summary>
@@ -166,7 +166,7 @@ namespace QlmWeb
       // Each ticked field is added as an attribute only when its value differs from
       // originalLicenseInfo, so an unchanged field never reaches the fragment. An unticked field
       // is never added.
-      IsXmlArgument licArgs = new IsXmlArgument();
+      PelreBex.IsXmlArgument licArgs = new PelreBex.IsXmlArgument();
 
       licArgs.AddFullElement("licenseArguments");
 

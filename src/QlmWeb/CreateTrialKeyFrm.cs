@@ -99,7 +99,7 @@ namespace QlmWeb
 		    }
 		    catch(Exception ex) {
 			    // Setup errors are logged and the form still opens, possibly with empty lists.
-			    PelreBex.TelroNex.LogEvent(PelreBex.TelroNex.m_evtLog, ex, 15, StringTable.GetString2(473627));
+			    PelreBex.TelroNex.m_evtLog.WriteException(ex, 15, StringTable.GetString2(473627));
 		    }
         }
 

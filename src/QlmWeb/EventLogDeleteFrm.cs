@@ -611,12 +611,10 @@ namespace QlmWeb
 
                     // Both bounds go to one statement builder, and GetSql returns them as a single
                     // condition.
-                    ZallaTra.IsSqlStatementBuilder sql = ZallaTra.ZallaTraFactory.SqlSyntax.Sql;
-                    sql.Append("EventTime", fromStr, "EventTime", ZallaTra.IsSqlStatementBuilder.SqlType.SqlDate, true, " >= ");
-                    sql.Append("EventTime", toStr, "EventTime", ZallaTra.IsSqlStatementBuilder.SqlType.SqlDate, true, " < ");
-                    string filter = sql.GetSql();
-
-                    m_queriesMgr.AddField("EventTime", "EventTime", " >= ", toStr);
+                    ZallaTra.IsSqlStatementBuilder sql = new ZallaTra.IsSqlStatementBuilder(ZallaTra.ZallaTraFactory.SqlSyntax.Sql);
+                    sql.AddWhereEntry("EventTime", fromStr, "and", ZallaTra.IsSqlStatementBuilder.SqlType.SqlDate, true, " >= ");
+                    sql.AddWhereEntry("EventTime", toStr, "and", ZallaTra.IsSqlStatementBuilder.SqlType.SqlDate, true, " < ");
+                    string filter = sql.GetWhereClause();
 
                     return filter;
                 }
@@ -624,7 +622,7 @@ namespace QlmWeb
                 {
                     // The failure is logged under this form's log source, and the method falls
                     // through to return an empty string.
-                    TelroNex.m_evtLog.WriteEntry(e, m_logSource, 30, QlmRes.Strings.ERR_FILTERED_SQL_QUERY);
+                    TelroNex.m_evtLog.WriteException(e, 30, m_logSource);
                 }
             }
             return string.Empty;

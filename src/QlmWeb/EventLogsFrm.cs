@@ -115,7 +115,7 @@ namespace QlmWeb
         {
             // Entry is logged before any member is set, so a failure later in construction still
             // leaves a trace.
-            TelroNex.m_evtLog.LogInfo(StringTable.GetString2(575845), 1, StringTable.GetString2(575164));
+            TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(575845), 1, StringTable.GetString2(575164));
 
             m_wsProfile = webServiceProfile;
 
@@ -132,7 +132,7 @@ namespace QlmWeb
             // create grid customization helper
             m_lpGridCustomizer = new QlmGridCustomizationHelper(m_eventLogsList, ribbonStatusBar1, StringTable.GetString2(575086), StringTable.GetString2(581524), Properties.Settings.Default.EventLogsGridCustomization);
 
-            TelroNex.m_evtLog.LogInfo(StringTable.GetString2(581472), 2, StringTable.GetString2(575164));
+            TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(581472), 2, StringTable.GetString2(575164));
         }
         #endregion
 
@@ -893,7 +893,7 @@ namespace QlmWeb
                 {
                     // On failure the error is logged and an empty string is returned. Callers then
                     // treat that as "no date filter".
-                    TelroNex.m_evtLog.LogException(exc, StringTable.GetString2(548652), 30, StringTable.GetString2(548633));
+                    TelroNex.m_evtLog.WriteException(exc, StringTable.GetString2(548652), 30, StringTable.GetString2(548633));
                 }
             }
             return string.Empty;
@@ -930,7 +930,7 @@ namespace QlmWeb
                 }
                 catch (Exception exception)
                 {
-                    TelroNex.m_evtLog.LogException(exception, StringTable.GetString2(548312), 30, StringTable.GetString2(548309));
+                    TelroNex.m_evtLog.WriteException(exception, StringTable.GetString2(548312), 30, StringTable.GetString2(548309));
                 }
             }
             return string.Empty;
@@ -965,7 +965,7 @@ namespace QlmWeb
 
                 ILicenseInfo licenseInfo = new LicenseInfo();
                 string errMsg = string.Empty;
-                TelroNex.m_evtLog.LogInfo(string.Format(StringTable.GetString2(548249), response), 60, StringTable.GetString2(548206));
+                TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(548249), response), 60, StringTable.GetString2(548206));
 
                 if (qlmLicense.ParseResults(response, ref licenseInfo, ref errMsg))
                 {
@@ -984,7 +984,7 @@ namespace QlmWeb
             catch (Exception exc)
             {
                 string errorMsg = string.Format(StringTable.GetString2(548097), sqlQuery, exc.Message + exc.InnerException?.Message);
-                TelroNex.m_evtLog.LogError(errorMsg, 65, StringTable.GetString2(548206));
+                TelroNex.m_evtLog.WriteError(errorMsg, 65, StringTable.GetString2(548206));
                 // Errors are shown to the user as well as logged, and the method still returns -1,
                 // so the refresh goes on with that value.
                 MessageBox.Show(this, errorMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -1012,7 +1012,7 @@ namespace QlmWeb
                 // left and 36 pixels up.
                 Point lp_splashLocation = new Point(this.Left + this.Width / 2 - 123, this.Top + this.Height / 2 - 36);
 
-                TelroNex.m_evtLog.LogInfo(StringTable.GetString2(547340), 40, StringTable.GetString2(545888));
+                TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(547340), 40, StringTable.GetString2(545888));
                 lp_splash = new SplashScreenManager(this, typeof(WaitForm1), true, true, SplashFormStartPosition.Default, lp_splashLocation);
 
                 try
@@ -1031,7 +1031,7 @@ namespace QlmWeb
                             qlmLicense.DefaultWebServiceUrl = m_wsProfile.Url;
                             qlmLicense.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
                             qlmLicense.SetProxy(QlmProxyData.proxyData, m_wsProfile.ProxySettings);
-                            TelroNex.m_evtLog.LogInfo(string.Format(StringTable.GetString2(552863), sqlQuery), 45, StringTable.GetString2(545888));
+                            TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(552863), sqlQuery), 45, StringTable.GetString2(545888));
                             eventSet = null;
                             lastEventId = 0;
                             // devId is read once per refresh with its own query and reused for
@@ -1077,7 +1077,7 @@ namespace QlmWeb
                                 errorMsg = string.Empty;
                                 // Each raw response is logged before parsing, so failed chunks can
                                 // be traced.
-                                TelroNex.m_evtLog.LogInfo(string.Format(StringTable.GetString2(552313), response), 50, StringTable.GetString2(545888));
+                                TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(552313), response), 50, StringTable.GetString2(545888));
 
                                 if (qlmLicense.ParseResults(response, ref licenseInfo, ref errorMsg))
                                 {
@@ -1107,7 +1107,7 @@ namespace QlmWeb
                                             }
                                         }
                                     }
-                                    TelroNex.m_evtLog.LogInfo(string.Format(StringTable.GetString2(552207)), 55, StringTable.GetString2(545888));
+                                    TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(552207)), 55, StringTable.GetString2(545888));
                                 }
                                 else
                                 {
@@ -1128,7 +1128,7 @@ namespace QlmWeb
                         catch (Exception exc)
                         {
                             string eventLogMsg = string.Format(StringTable.GetString2(550775), sqlQuery, exc.Message + exc.InnerException?.Message);
-                            TelroNex.m_evtLog.LogError(eventLogMsg, 35, StringTable.GetString2(545888));
+                            TelroNex.m_evtLog.WriteError(eventLogMsg, 35, StringTable.GetString2(545888));
                             MessageBox.Show(this, eventLogMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
@@ -1153,7 +1153,7 @@ namespace QlmWeb
             }
             catch (Exception exc)
             {
-                TelroNex.m_evtLog.LogException(exc, StringTable.GetString2(550669), 5, StringTable.GetString2(545888));
+                TelroNex.m_evtLog.WriteException(exc, StringTable.GetString2(550669), 5, StringTable.GetString2(545888));
             }
         }
 
@@ -1256,7 +1256,7 @@ namespace QlmWeb
             }
             catch (Exception exc)
             {
-                TelroNex.m_evtLog.LogException(exc, StringTable.GetString2(555519), 10, StringTable.GetString2(554739));
+                TelroNex.m_evtLog.WriteException(exc, StringTable.GetString2(555519), 10, StringTable.GetString2(554739));
             }
             finally
             {
@@ -1303,7 +1303,7 @@ namespace QlmWeb
             }
             catch (Exception exc)
             {
-                TelroNex.m_evtLog.LogException(exc, string.Format(StringTable.GetString2(632134), filter), 25, StringTable.GetString2(632119));
+                TelroNex.m_evtLog.WriteException(exc, string.Format(StringTable.GetString2(632134), filter), 25, StringTable.GetString2(632119));
             }
 
             // The refresh runs outside the try block, so the list is reloaded even when saving the
@@ -1340,7 +1340,7 @@ namespace QlmWeb
             this.Location = Properties.Settings.Default.EventLogsFrmLocation;
             ribbonControl1.ForceInitialize();
             this.BringToFront();
-            TelroNex.m_evtLog.LogInfo(StringTable.GetString2(624572), 3, StringTable.GetString2(624497));
+            TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(624572), 3, StringTable.GetString2(624497));
             // The initial load uses the persisted filter. The default is -1, meaning all entries,
             // until a view button has been clicked.
             ApplyDaysFilter(Properties.Settings.Default.EventLogsDaysFilter);
@@ -1396,7 +1396,7 @@ namespace QlmWeb
                     }
                     catch (Exception exc)
                     {
-                        TelroNex.m_evtLog.LogException(exc, StringTable.GetString2(629997), 15, StringTable.GetString2(629921));
+                        TelroNex.m_evtLog.WriteException(exc, StringTable.GetString2(629997), 15, StringTable.GetString2(629921));
                     }
                 }
 
@@ -1412,7 +1412,7 @@ namespace QlmWeb
             }
             catch (Exception exc)
             {
-                TelroNex.m_evtLog.LogException(exc, StringTable.GetString2(629997), 20, StringTable.GetString2(629921));
+                TelroNex.m_evtLog.WriteException(exc, StringTable.GetString2(629997), 20, StringTable.GetString2(629921));
             }
         }
 

@@ -222,7 +222,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                SoLogServer.LogWriter.Log(PelreBex.TelroNex.m_evtLog, ex, "Error retrieving data.", 50, "SoGetData");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error retrieving data.", 50, "SoGetData");
             }
         }
 
@@ -317,7 +317,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                SoLogServer.LogWriter.Log(PelreBex.TelroNex.m_evtLog, ex, "Error retrieving data.", 50, "SoGetData");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error retrieving data.", 50, "SoGetData");
             }
         }
 
@@ -416,7 +416,7 @@ namespace QlmWeb
                     }
                     catch (Exception ex)
                     {
-                        SoLogServer.LogWriter.Log(PelreBex.TelroNex.m_evtLog, ex, "Error getting license results.", 20, "GetLicenseResults");
+                        PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error getting license results.", 20, "GetLicenseResults");
                     }
                 }
 
@@ -505,7 +505,7 @@ namespace QlmWeb
             catch (Exception ex)
             {
                 // A cell that fails to convert is logged and still drawn with its default text.
-                SoLogServer.LogWriter.Log(PelreBex.TelroNex.m_evtLog, ex, 25, "Rendering version.");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 25, "Rendering version.");
             }
         }
 
@@ -521,7 +521,7 @@ namespace QlmWeb
 
         private void bbItemOpenUrl_ItemClick(object sender, ItemClickEventArgs e)
         {
-           PelreBex.IsProcess.StartProcess("signup_nagscreens_for_versiondetail_url", "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+           IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams("signup_nagscreens_for_versiondetail_url", "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
         }
 
 
@@ -590,7 +590,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                SoLogServer.LogWriter.Log(PelreBex.TelroNex.m_evtLog, ex, $"Unable to batch process results for {filter}",25, "BatchGridDataValue");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, $"Unable to batch process results for {filter}",25, "BatchGridDataValue");
             }
 
             LoadData();
@@ -691,7 +691,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                SoLogServer.LogWriter.Log(PelreBex.TelroNex.m_evtLog, ex, 205, "Generating qlm prod details info.");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 205, "Generating qlm prod details info.");
             }
             finally
             {

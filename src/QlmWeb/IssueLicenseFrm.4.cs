@@ -131,7 +131,7 @@ namespace QlmWeb
 			}
 			catch (Exception ex)
 			{
-				TelroNex.m_evtLog.LogException(ex, "[LoadFeatureGrid]", 20, "IssueLicenseFrm");
+				TelroNex.m_evtLog.WriteException(ex, "[LoadFeatureGrid]", 20, "IssueLicenseFrm");
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace QlmWeb
 			}
 			catch (Exception ex)
 			{
-				TelroNex.m_evtLog.LogException(ex, 25, "[AssignCellEditor]");
+				TelroNex.m_evtLog.WriteException(ex, 25, "[AssignCellEditor]");
 			}
 		}
 
@@ -400,7 +400,7 @@ namespace QlmWeb
 			}
 			catch (Exception ex)
 			{
-				TelroNex.m_evtLog.LogException(ex, "[FormatDateCell]", 250, "IssueLicenseFrm");
+				TelroNex.m_evtLog.WriteException(ex, "[FormatDateCell]", 250, "IssueLicenseFrm");
 			}
 		}
 	}

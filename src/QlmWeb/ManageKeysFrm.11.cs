@@ -161,7 +161,7 @@ namespace QlmWeb
 					{
 						// Failures while drawing the image cell are logged and swallowed so a
 						// single bad cell cannot interrupt the grid paint.
-						EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, lge, StringTable.GetString2(706187), 245, StringTable.GetString2(705227));
+						PelreBex.TelroNex.m_evtLog.WriteException(lge, StringTable.GetString2(706187), 245, StringTable.GetString2(705227));
 					}
 					return;
 				}
@@ -189,7 +189,7 @@ namespace QlmWeb
 			}
 			catch (Exception lge)
 			{
-				EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, lge, StringTable.GetString2(706187), 250, StringTable.GetString2(705227));
+				PelreBex.TelroNex.m_evtLog.WriteException(lge, StringTable.GetString2(706187), 250, StringTable.GetString2(705227));
 			}
 
 		}
@@ -219,7 +219,7 @@ namespace QlmWeb
 			}
 			catch (Exception lge)
 			{
-				EventLogWriter.aysk(PelreBex.TelroNex.m_evtLog, lge, StringTable.GetString2(704661), 350, StringTable.GetString2(711399));
+				PelreBex.TelroNex.m_evtLog.WriteException(lge, StringTable.GetString2(704661), 350, StringTable.GetString2(711399));
 			}
 		}
 		/// <summary>

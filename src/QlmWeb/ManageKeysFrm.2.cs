@@ -212,7 +212,7 @@ namespace QlmWeb
 			// no server call is made.
 			if (!XtraGridUtils.GetSelectedRows(this.activeView, false, ref rowIndexesList, ref detailRowsList))
 			{
-				MessageBox.Show(this, Resources.strNoKeySelected, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				MessageBox.Show(this, Properties.Resources.strNoKeySelected, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
 			QlmLicense qlmLicense = DataUtils.GetQlmLicense(webUtils.ProductMgr);
@@ -239,7 +239,7 @@ namespace QlmWeb
 						continue;
 					}
 					string strLicenseData = licenseForm.LicenseData;
-					PelreBex.TelroNex.m_evtLog.LogEvent(strLicenseData, 220, StringTable.GetString2(542607));
+					PelreBex.TelroNex.m_evtLog.WriteInformation(strLicenseData, 220, StringTable.GetString2(542607));
 
 					// A computer ID is required only when the key already had one and the vendor's
 					// product is the default product. Otherwise an empty ID from the form is
@@ -250,7 +250,7 @@ namespace QlmWeb
 						{
 							if (!DataUtils.HasValue(licenseForm.ComputerID))
 							{
-								MessageBox.Show(this, Resources.strComputerIDRequired, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+								MessageBox.Show(this, Properties.Resources.strComputerIDRequired, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								// Skipping moves to the next selected row without updating this
 								// license and without adding an entry to the results.
 								continue;
@@ -359,7 +359,7 @@ namespace QlmWeb
 				// were processed, so the user is told no key was selected.
 				if (!bEdited)
 				{
-                    MessageBox.Show(this, Resources.strNoKeySelected, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                    MessageBox.Show(this, Properties.Resources.strNoKeySelected, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				}
 			}
 		}

@@ -252,7 +252,7 @@ namespace QlmWeb
                     {
                         bShowResults = true;
                         frm.ResultDataMgr.AddItem(ex.Message, QlmLicenseLib.ResultData.EItemType.Error);
-                        EventLogWriter.WriteException(PelreBex.TelroNex.m_evtLog, ex, string.Format("{0} barBtnLicenseRenewSubscription_ItemClick", ex.Message), 85, "ITSTERROR_RENEWSUBSCRIPTION_EXCEPTION");
+                        PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format("{0} barBtnLicenseRenewSubscription_ItemClick", ex.Message), 85, "ITSTERROR_RENEWSUBSCRIPTION_EXCEPTION");
                     }
                 }
             }

@@ -103,7 +103,7 @@ namespace QlmWeb
                 }
             }
             catch (Exception ex) {
-                IsEvtLog.LogAppError(PelreBex.TelroNex.m_evtLog, ex, 235, "ManageKeysFrm");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 235, "ManageKeysFrm");
             }
             return ret;
         }
@@ -125,7 +125,7 @@ namespace QlmWeb
 
             try {
                 if (webUtils == null || webUtils.EvaluateData == null || webUtils.DataConnection.queriesMgr == null) {
-                    IsEvtLog.Event(PelreBex.TelroNex.m_evtLog, PelreBex.loc("ABJA"), 405, "ManageKeysFrm");
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(PelreBex.loc("ABJA"), 405, "ManageKeysFrm");
                     return;
                 }
 
@@ -144,19 +144,19 @@ namespace QlmWeb
                 // returns. The outer finally then disposes the manager.
                 try {
                     try {
-                        IsEvtLog.Event(PelreBex.TelroNex.m_evtLog, PelreBex.loc("BUPA"), 410, "ManageKeysFrm");
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(PelreBex.loc("BUPA"), 410, "ManageKeysFrm");
                         splashScreenManager.ShowWaitForm();
 
                         accordionItem = sender as DevExpress.XtraBars.Navigation.AccordionControlElement;
                         if (accordionItem == null) {
-                            IsEvtLog.Event(PelreBex.TelroNex.m_evtLog, PelreBex.loc("BYIB"), 430, "ManageKeysFrm");
+                            PelreBex.TelroNex.m_evtLog.WriteInformation(PelreBex.loc("BYIB"), 430, "ManageKeysFrm");
                             return;
                         }
 
                         currentQuery = (IsQuery)accordionItem.Tag;
 
                         if (currentQuery == null || String.IsNullOrEmpty(currentQuery.name)) {
-                            IsEvtLog.Event(PelreBex.TelroNex.m_evtLog, PelreBex.loc("EGAA"), 435, "ManageKeysFrm");
+                            PelreBex.TelroNex.m_evtLog.WriteInformation(PelreBex.loc("EGAA"), 435, "ManageKeysFrm");
                             return;
                         }
 
@@ -193,14 +193,14 @@ namespace QlmWeb
                             MessageBox.Show(this, strResult, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
-                    catch (Exception ex) { IsEvtLog.LogAppError(PelreBex.TelroNex.m_evtLog, ex, 425, "ManageKeysFrm"); }
+                    catch (Exception ex) { PelreBex.TelroNex.m_evtLog.WriteException(ex, 425, "ManageKeysFrm"); }
 
                     finally { splashScreenManager.CloseWaitForm(); }
                 }
                 finally { splashScreenManager.Dispose(); }
 
             }
-            catch (Exception ex) { IsEvtLog.LogAppError(PelreBex.TelroNex.m_evtLog, ex, 420, "ManageKeysFrm");
+            catch (Exception ex) { PelreBex.TelroNex.m_evtLog.WriteException(ex, 420, "ManageKeysFrm");
             }
         }
         #endregion Menu event handlers
@@ -288,7 +288,7 @@ namespace QlmWeb
                     image = QlmUIUtils.PicConverter.GetImage(imageFile);
                 }
                 else {
-                    IsEvtLog.Event(PelreBex.TelroNex.m_evtLog, $"Query image '{imageFile}' was not found.", 225, "ManageKeysFrm");
+                    PelreBex.TelroNex.m_evtLog.WriteInformation($"Query image '{imageFile}' was not found.", 225, "ManageKeysFrm");
                 }
             }
             catch (Exception ex) {

@@ -267,7 +267,7 @@ namespace QlmWeb
       }
       catch (Exception ex)
       {
-        IsEvtLog.saveEventToErrorLog(TelroNex.m_evtLog, ex, "Invalid query values!", 255, "ManageKeysFrm::truncateDisplayValue");
+        TelroNex.m_evtLog.WriteException(ex, "Invalid query values!", 255, "ManageKeysFrm::truncateDisplayValue");
       }
       return displayValue;
     }

@@ -163,7 +163,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.WriteExceptionLog(PelreBex.TelroNex.m_evtLog, ex, 205, StringTable.GetString2(621884));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 205, StringTable.GetString2(621884));
             }
             finally
             {
@@ -239,7 +239,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.WriteExceptionLog(PelreBex.TelroNex.m_evtLog, ex, 305, StringTable.GetString2(619575));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 305, StringTable.GetString2(619575));
             }
         }
         #endregion
@@ -271,7 +271,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.WriteExceptionLog(PelreBex.TelroNex.m_evtLog, ex, 310, StringTable.GetString2(619022));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 310, StringTable.GetString2(619022));
             }
 
         }
@@ -316,7 +316,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.WriteExceptionLog(PelreBex.TelroNex.m_evtLog, ex, 320, StringTable.GetString2(619488));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 320, StringTable.GetString2(619488));
             }
 
             // Reached when no view is active or reading the key info threw; returning true makes
@@ -349,7 +349,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.WriteExceptionLog(PelreBex.TelroNex.m_evtLog, ex, 315, StringTable.GetString2(689413));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 315, StringTable.GetString2(689413));
             }
         }
         #endregion
@@ -419,7 +419,7 @@ namespace QlmWeb
                 }
                 catch (Exception ex)
                 {
-                    PelreBex.TelroNex.WriteExceptionLog(PelreBex.TelroNex.m_evtLog, ex, 280, StringTable.GetString2(696243));
+                    PelreBex.TelroNex.m_evtLog.WriteException(ex, 280, StringTable.GetString2(696243));
                 }
             }
         }

@@ -399,7 +399,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			}
 			catch (global::System.Exception ex)
 			{
-				EventLogWriter.LogError(PelreBex.TelroNex.m_evtLog, ex, "Error during decryption of password on ManageConfigurationFiles", 390, "ManageKeysFrm");
+				PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error during decryption of password on ManageConfigurationFiles", 390, "ManageKeysFrm");
 			}
 			PelreBex.TelroNex.smtpSender = new SmtpSettings(Properties.Settings.Default.SmtpUserId, Properties.Settings.Default.SmtpDomain, Properties.Settings.Default.SmtpHost, Properties.Settings.Default.SmtpPort, Properties.Settings.Default.SmtpSslEnabled, Properties.Settings.Default.SmtpFrom, text, Properties.Settings.Default.SmtpTo);
 			string text2;
@@ -409,7 +409,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			}
 			catch (global::System.Exception ex2)
 			{
-				EventLogWriter.LogError(PelreBex.TelroNex.m_evtLog, ex2, "Error during decryption of password on ManageConfigurationFiles", 395, "ManageKeysFrm");
+				PelreBex.TelroNex.m_evtLog.WriteException(ex2, "Error during decryption of password on ManageConfigurationFiles", 395, "ManageKeysFrm");
 				text2 = string.Empty;
 			}
 			PelreBex.TelroNex.soGraphMail = new GraphMailSettings(Properties.Settings.Default.GraphMailDirectoryId, Properties.Settings.Default.GraphMailApplicationId, text2, Properties.Settings.Default.GraphMailEmailSender, (ImagesEmbedding)Properties.Settings.Default.GraphMailImages);
@@ -420,14 +420,14 @@ public partial class ManageKeysFrm : FluentDesignForm
 			}
 			catch (global::System.Exception ex3)
 			{
-				EventLogWriter.LogError(PelreBex.TelroNex.m_evtLog, ex3, "Error during decryption of password on ManageConfigurationFiles", 395, "ManageKeysFrm");
+				PelreBex.TelroNex.m_evtLog.WriteException(ex3, "Error during decryption of password on ManageConfigurationFiles", 395, "ManageKeysFrm");
 				text3 = string.Empty;
 			}
 			PelreBex.TelroNex.soGmail = new GmailSettings(Properties.Settings.Default.GmailCredentialUserEmail, text3, Properties.Settings.Default.GmailProjectId, Properties.Settings.Default.GmailScope, (ImagesEmbedding)Properties.Settings.Default.GmailImages);
 		}
 		catch (global::System.Exception ex4)
 		{
-			EventLogWriter.LogError(PelreBex.TelroNex.m_evtLog, ex4, "Error initializing  TelroNex SmtpSettings", 400, "ManageKeysFrm");
+			PelreBex.TelroNex.m_evtLog.WriteException(ex4, "Error initializing  TelroNex SmtpSettings", 400, "ManageKeysFrm");
 		}
 	}
 

@@ -356,7 +356,8 @@ namespace QlmWeb
             IEnumerator ie = ds.Tables[0].Rows.GetEnumerator();
             while (ie.MoveNext())
             {           
-                ActivationLog k = QlmLicenseLib.BOActivationLog.CastToActivationLog((DataRow)ie.Current);
+                LicenseInfo k = new LicenseInfo();
+                k.InitializeFromActivationLog((DataRow)ie.Current);
                 res.Add(k);
             }
             return res;
@@ -372,7 +373,7 @@ namespace QlmWeb
                 // The activation logs are looked up by this row's Quantity_Restored value.
                 string qr = Convert.ToString(parentSelectedRow[StringResources.Quantity_Restored]);
 
-                DataSet ks = manageKeysFrm.GetActivationLogsForKey(qr);
+                DataSet ks = manageKeysFrm.GetActivationLog(qr);
 
                 // When any row is selected the result is never null, though it can be empty. Null
                 // is returned only when nothing is selected.

@@ -182,7 +182,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                TelroNex.m_evtLog.QlmAddLog(ex, 35, StringTable.GetString2(467110));
+                TelroNex.m_evtLog.WriteException(ex, 35, StringTable.GetString2(467110));
             }
         }
 

@@ -113,7 +113,7 @@ namespace QlmWeb
             }
             catch (Exception exception)
             {
-                TelroNex.m_evtLog.LogError(exception, 135, "Admin.aspx.cs");
+                TelroNex.m_evtLog.WriteException(exception, 135, "Admin.aspx.cs");
             }
         }
 
@@ -273,7 +273,7 @@ namespace QlmWeb
             }
             catch (Exception exception)
             {
-                TelroNex.m_evtLog.LogError(exception, 125, "OptionsWebServiceFrm.cs");
+                TelroNex.m_evtLog.WriteException(exception, 125, "OptionsWebServiceFrm.cs");
             }
         }
 
@@ -324,7 +324,7 @@ namespace QlmWeb
             }
             catch (Exception exception)
             {
-                TelroNex.m_evtLog.LogError(exception, 75, "OptionsWebServiceFrm.cs");
+                TelroNex.m_evtLog.WriteException(exception, 75, "OptionsWebServiceFrm.cs");
             }
         }
 

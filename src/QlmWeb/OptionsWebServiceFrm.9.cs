@@ -46,7 +46,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                m_evtLog.LogEvent(ex, "Unable to add the Web Service configuration.", 25, "OptionsWebServiceFrm::btnConfigAdd_Click");
+                m_evtLog.WriteException(ex, "Unable to add the Web Service configuration.", 25, "OptionsWebServiceFrm::btnConfigAdd_Click");
             }
         }
 
@@ -173,7 +173,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                m_evtLog.LogEvent(ex, 120, "OptionsWebServiceFrm::OnProfileGridInitialized");
+                m_evtLog.WriteException(ex, 120, "OptionsWebServiceFrm::OnProfileGridInitialized");
             }
         }
 
@@ -302,7 +302,7 @@ namespace QlmWeb
                 catch (Exception ex)
                 {
                     string msg = string.Format("Unable to copy the Web Service configuration {0} to {1}.\r\n{2}", profile.Name, newName, ex.Message);
-                    m_evtLog.LogEvent(msg, 140, "OptionsWebServiceFrm::EditProfile");
+                    m_evtLog.WriteInformation(msg, 140, "OptionsWebServiceFrm::EditProfile");
                     MessageBox.Show(this, msg, PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }

@@ -391,7 +391,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                IsEventLog.LogError(TelroNex.m_evtLog, ex, StringTable.GetString2(511628), 55, StringTable.GetString2(511493));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(511628), 55, StringTable.GetString2(511493));
             }
 
             // This flag is reset even after a logged error, because the catch does not rethrow.
@@ -520,7 +520,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                IsEventLog.LogError(TelroNex.m_evtLog, ex, StringTable.GetString2(519879), 50, StringTable.GetString2(519855));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(519879), 50, StringTable.GetString2(519855));
             }
             finally
             {

@@ -37,7 +37,7 @@ namespace QlmWeb
 
             if (!string.IsNullOrEmpty(saveFolder))
             {
-                customizationPath = PelreBex.TelroNex.Combine(PelreBex.TelroNex.UserDir, saveFolder);
+                customizationPath = Path.Combine(PelreBex.TelroNex.UserDir, saveFolder);
             }
             if (!Directory.Exists(customizationPath))
             {
@@ -130,10 +130,10 @@ namespace QlmWeb
             string itemValue = cboLayouts.EditValue as string;
             // The prompt is filled with the current layout name, so confirming without editing
             // overwrites that layout.
-            if (itemValue != null && itemValue != "") name.txtName = itemValue; else name.txtName = "";
+            if (itemValue != null && itemValue != "") name.Name = itemValue; else name.Name = "";
 
             if (name.ShowDialog(gridControl) == DialogResult.OK)
-                return name.txtName;
+                return name.Name;
             else
                 return string.Empty;
         }
@@ -174,7 +174,7 @@ namespace QlmWeb
             string itemValue = cboLayouts_selectedItem();
             if (!string.IsNullOrEmpty(itemValue))
             {
-                string name = PelreBex.TelroNex.Combine(customizationPath, itemValue + ".gr");
+                string name = Path.Combine(customizationPath, itemValue + ".gr");
                 if (File.Exists(name))
                 {
                     // The layout is applied first because it sets the grouping that the expansion
@@ -197,10 +197,10 @@ namespace QlmWeb
 
             // The expansion state is written while the grid still has the grouping being saved.
             // The .states file shares its base name with the .gr file.
-            fileName = PelreBex.TelroNex.Combine(customizationPath, name + ".states");
+            fileName = Path.Combine(customizationPath, name + ".states");
             SaveExpansionViewInfo(fileName);
 
-            fileNameGr = PelreBex.TelroNex.Combine(customizationPath, name + ".gr");
+            fileNameGr = Path.Combine(customizationPath, name + ".gr");
             gridView.SaveLayoutToXml(fileNameGr);
 
             // The list is rebuilt from the folder so a new name appears at once. Setting EditValue
@@ -216,7 +216,7 @@ namespace QlmWeb
         {
             // Only the .gr file is removed. The list is built from .gr files, so the layout
             // disappears from it while its .states file stays on disk.
-            string fileName = PelreBex.TelroNex.Combine(customizationPath, name + ".gr");
+            string fileName = Path.Combine(customizationPath, name + ".gr");
             if (File.Exists(fileName))
             {
                 File.Delete(fileName);
@@ -229,7 +229,7 @@ namespace QlmWeb
 
         private void include_DefaultCustomization()
         {
-            string fileName = PelreBex.TelroNex.Combine(customizationPath, defaultCustomization + ".gr");
+            string fileName = Path.Combine(customizationPath, defaultCustomization + ".gr");
             if (File.Exists(fileName))
             {
                 try
@@ -248,7 +248,7 @@ namespace QlmWeb
                 }
 
                 // Expansion is restored only when the default has a matching .states file.
-                if (File.Exists(PelreBex.TelroNex.Combine(customizationPath, defaultCustomization + ".states")))
+                if (File.Exists(Path.Combine(customizationPath, defaultCustomization + ".states")))
                 {
                     RestoreGroupStates();
                 }
@@ -284,10 +284,10 @@ namespace QlmWeb
                         GroupState state = new GroupState();
 
                         // Save the row handle of the group.
-                        state.RowHandle = groupRowHandle;
+                        state.GroupRowHandle = groupRowHandle;
 
                         // Save the expanded state of the current group.
-                        state.IsExpanded = view.GetRowExpanded(groupRowHandle);
+                        state.GroupRowExpanded = view.GetRowExpanded(groupRowHandle);
 
                         // Add the group state to the list.
                         groupStates.Add(state);
@@ -302,7 +302,7 @@ namespace QlmWeb
             try
             {
                 // Specify the path to the file.
-                string path = PelreBex.TelroNex.Combine(customizationPath, cboLayouts_selectedItem() + ".states");
+                string path = Path.Combine(customizationPath, cboLayouts_selectedItem() + ".states");
 
                 // Expansion is applied only when the restored layout actually groups rows. This is
                 // why RestoreGroupStates must run after the layout is loaded.
@@ -480,5 +480,14 @@ namespace QlmWeb
 
             return parent;
         }
+    }
+
+    /// <summary>
+    /// One expanded group row, saved by the key value of its first data row and its level.
+    /// </summary>
+    public class RowInfo
+    {
+        public object Id;
+        public int level;
     }
 }

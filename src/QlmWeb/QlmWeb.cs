@@ -699,6 +699,26 @@ public class ResultDetailsFrm : TaskLogDetailsFrm
 }
 #endregion
 
+#region ActivationLogFrm
+/// <summary>
+/// Lists the activation log of the selected key; the caller fills gridControl1.
+/// </summary>
+public class ActivationLogFrm : DevExpress.XtraEditors.XtraForm
+{
+    public DevExpress.XtraGrid.GridControl gridControl1 = new DevExpress.XtraGrid.GridControl();
+
+    public ActivationLogFrm(QlmUIUtils.QlmDataConnection dataConnection, System.Data.DataRowView selectedRow)
+    {
+        StartPosition = FormStartPosition.Manual;
+        FormBorderStyle = FormBorderStyle.SizableToolWindow;
+        gridControl1.Name = "gridControl1";
+        gridControl1.Dock = DockStyle.Fill;
+        gridControl1.MainView = new DevExpress.XtraGrid.Views.Grid.GridView(gridControl1);
+        Controls.Add(gridControl1);
+    }
+}
+#endregion
+
 #region RenewSubscriptionFrm
 /// <summary>
 /// Asks for the date a subscription is renewed to; it starts at the date the caller computed.

@@ -60,7 +60,7 @@ namespace QlmWeb
             bool showProgress, bool validateConnectivity)
         {
             bool portalLimitWarningShown = false;
-            IsLog.Progress(TelroNex.m_evtLog,
+            TelroNex.m_evtLog.WriteInformation(
                 StringTable.GetString2(509007) + webServiceProfileName,
                 315, StringTable.GetString2(508937));
 
@@ -114,14 +114,14 @@ namespace QlmWeb
                     StatusBar.statusBarProgress.Refresh();
                 }
 
-                IsLog.Progress(TelroNex.m_evtLog,
+                TelroNex.m_evtLog.WriteInformation(
                     StringTable.GetString2(508933) + webServiceProfileName,
                     320, StringTable.GetString2(508937));
 
                 // Load all local stores
                 LoadLocalStores();
                 profileManager.Load();
-                IsLog.Progress(TelroNex.m_evtLog,
+                TelroNex.m_evtLog.WriteInformation(
                     string.Format(StringTable.GetString2(509376)),
                     325, StringTable.GetString2(508937));
 
@@ -138,7 +138,7 @@ namespace QlmWeb
                 // connection, progress or offline key checks below run.
                 if (!validateConnectivity)
                 {
-                    IsLog.Progress(TelroNex.m_evtLog,
+                    TelroNex.m_evtLog.WriteInformation(
                         string.Format(StringTable.GetString2(509188)),
                         330, StringTable.GetString2(508937));
                     return;
@@ -157,13 +157,13 @@ namespace QlmWeb
                         QlmApp.SetIndexFile(WebServiceProfile.IndexFilename);
                         InitProducts();
                         InitPricing();
-                        IsLog.Progress(TelroNex.m_evtLog,
+                        TelroNex.m_evtLog.WriteInformation(
                             StringTable.GetString2(514422) + webServiceProfileName,
                             335, StringTable.GetString2(508937));
                     }
                     else
                     {
-                        ErrorLog.Write(TelroNex.m_evtLog,
+                        TelroNex.m_evtLog.WriteError(
                             StringTable.GetString2(512184)
                                 + webServiceProfileName,
                             270, StringTable.GetString2(508937));
@@ -171,7 +171,7 @@ namespace QlmWeb
                 }
                 else
                 {
-                    ErrorLog.Write(TelroNex.m_evtLog,
+                    TelroNex.m_evtLog.WriteError(
                         string.Format(StringTable.GetString2(512139)),
                         375, StringTable.GetString2(508937));
                 }
@@ -226,14 +226,14 @@ namespace QlmWeb
                 if (string.IsNullOrEmpty(webServiceProfileName)
                     || CurrentWebServiceProfile == null)
                 {
-                    IsLog.Progress(TelroNex.m_evtLog,
+                    TelroNex.m_evtLog.WriteInformation(
                         string.Format(StringTable.GetString2(512410)),
                         340, StringTable.GetString2(508937));
                     WebServiceProfile
                         = profileManager.Find(StringTable.GetString2(520051));
                     if (CurrentWebServiceProfile != null)
                     {
-                        IsLog.Progress(TelroNex.m_evtLog,
+                        TelroNex.m_evtLog.WriteInformation(
                             string.Format(StringTable.GetString2(520035)),
                             380, StringTable.GetString2(508937));
                         DataDirectory = WebServiceProfile.IndexFilename;
@@ -248,7 +248,7 @@ namespace QlmWeb
                     }
                     else
                     {
-                        IsLog.Progress(TelroNex.m_evtLog,
+                        TelroNex.m_evtLog.WriteInformation(
                             string.Format(StringTable.GetString2(516383)),
                             385, StringTable.GetString2(508937));
                         InitialSetupFrm initialSetupFrm
@@ -302,14 +302,14 @@ namespace QlmWeb
                     {
                         if (!InitProxySetup(CurrentWebServiceProfile, true, ref label))
                         {
-                            ErrorLog.Write(TelroNex.m_evtLog,
+                            TelroNex.m_evtLog.WriteError(
                                 StringTable.GetString2(523890)
                                     + CurrentWebServiceProfile,
                                 350, StringTable.GetString2(508937));
                         }
                         else
                         {
-                            IsLog.Progress(TelroNex.m_evtLog,
+                            TelroNex.m_evtLog.WriteInformation(
                                 StringTable.GetString2(523966)
                                     + CurrentWebServiceProfile,
                                 345, StringTable.GetString2(508937));
@@ -318,7 +318,7 @@ namespace QlmWeb
                 }
                 // The value logged here is IsConnected from before the test, not the result of the
                 // test on the next line.
-                IsLog.Progress(TelroNex.m_evtLog,
+                TelroNex.m_evtLog.WriteInformation(
                     StringTable.GetString2(523832) + CurrentWebServiceProfile + IsConnected,
                     360, StringTable.GetString2(508937));
                 // WebServiceProfile is dereferenced here without a null check. On the

@@ -361,7 +361,7 @@ namespace QlmWeb
         internal bool ValidateLicenseXml(out string errorMessage)
         {
             errorMessage = String.Empty;
-            IsXmlArgument xml = new IsXmlArgument();
+            PelreBex.IsXmlArgument xml = new PelreBex.IsXmlArgument();
             xml.WriteStartElement(StringTable.GetString2(484531));
             bool useSsl = TelroNex.smtpSender.UseSsl;
             // The flag is lowercased, so the license receives "true" or "false".
@@ -417,7 +417,7 @@ namespace QlmWeb
         internal bool ValidateGraphMailLicense(out string errorMessage)
         {
             errorMessage = String.Empty;
-            IsXmlArgument xml = new IsXmlArgument();
+            PelreBex.IsXmlArgument xml = new PelreBex.IsXmlArgument();
             xml.WriteStartElement(StringTable.GetString2(565881));
             new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565806), TelroNex.soGraphMail.TenantId, StringTable.GetString2(565939)).WriteTo(xml);
             new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(567322), TelroNex.soGraphMail.AppId, StringTable.GetString2(565939)).WriteTo(xml);

@@ -36,15 +36,15 @@ namespace QlmWeb
                 // The server compares it with its own state to decide the direction.
                 dtLocalLastSynchronization = File.GetLastWriteTime(GetWebServiceProfileLocalPath(wsp));
                 productSyncServ = WebService.ManageProductsSynchronizationStatus(wsp, dtLocalLastSynchronization, ref serverVersion);
-                TelroNex.m_evtLog.WriteDebugEntry(string.Format(StringTable.GetString2(531438), productSyncServ), 405, "IsProIdentity");
+                TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(531438), productSyncServ), 405, "IsProIdentity");
 
                 if (IsServerVersionSupported(serverVersion))
                 {
                     supportedServer = true;
-                    TelroNex.m_evtLog.WriteDebugEntry(string.Format(StringTable.GetString2(531334)), 410, "IsProIdentity");
+                    TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(531334)), 410, "IsProIdentity");
                     Version productsVersion = QlmApp.productMgr.GetProductFileVersion(GetWebServiceProfileLocalPath(wsp));
                     Version minProductsVersion = new Version(2, 1);
-                    TelroNex.m_evtLog.WriteDebugEntry(string.Format(StringTable.GetString2(531238), productsVersion), 415, "IsProIdentity");
+                    TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(531238), productsVersion), 415, "IsProIdentity");
                     // A product file with no version, or one older than 2.1, always triggers an
                     // upload after the server database is checked and upgraded. This overrides
                     // what the server reported, but only on a supported server.
@@ -56,12 +56,12 @@ namespace QlmWeb
                             UpgradeDatabase(wsp.Url, wsp.DbUser, ERepairOptions.NoRepair);
                         }
                         productSyncServ = ProductsSynchronization.NeedsUpload;
-                        TelroNex.m_evtLog.WriteDebugEntry(string.Format(StringTable.GetString2(530638)), 420, "IsProIdentity");
+                        TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(530638)), 420, "IsProIdentity");
                     }
                 }
                 else
                 {
-                    TelroNex.m_evtLog.WriteDebugEntry(string.Format(StringTable.GetString2(530543)), 425, "IsProIdentity");
+                    TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(530543)), 425, "IsProIdentity");
                 }
 
                 // The returned state starts as the server's verdict. It changes to NeedsUpload or
@@ -214,7 +214,7 @@ namespace QlmWeb
             catch (Exception ex)
             {
                 ShowMessageBox(parentForm, ex.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                TelroNex.m_evtLog.WriteExceptionEntry(ex, "Unhandled exception", 150, "IsProIdentity");
+                TelroNex.m_evtLog.WriteException(ex, "Unhandled exception", 150, "IsProIdentity");
                 // After the error is shown and logged, it is rethrown to the caller.
                 throw ex;
             }

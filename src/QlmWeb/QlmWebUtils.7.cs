@@ -144,11 +144,11 @@ namespace QlmWeb
                 // only logged, and the error flag stays set so a later call tries again.
                 if ((DataConnection == null) || !ServerUtils.GetWsPublicKeyXml(DataConnection, wsp, out sErr))
                 {
-                    TelroNex.m_evtLog.LogInfo(string.Format(StringTable.GetString2(533774), uri.Host), 190, StringTable.GetString2(533511));
+                    TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(533774), uri.Host), 190, StringTable.GetString2(533511));
                     return;
                 }
 
-                string msg = string.Format(Resources.No_Valid_TLS_, wsp.Name);
+                string msg = string.Format(Properties.Resources.No_Valid_TLS_, wsp.Name);
 
                 // Cancel is the default button, so anything but an explicit OK leaves the error
                 // flag set and skips the health check.
@@ -157,11 +157,11 @@ namespace QlmWeb
                     MessageBoxButtons.OKCancel,
                     MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.OK)
                 {
-                    TelroNex.m_evtLog.LogWarning(string.Format(StringTable.GetString2(533989), uri.Host), 185, StringTable.GetString2(533511));
+                    TelroNex.m_evtLog.WriteWarning(string.Format(StringTable.GetString2(533989), uri.Host), 185, StringTable.GetString2(533511));
                     return;
                 }
 
-                TelroNex.m_evtLog.LogWarning(string.Format(StringTable.GetString2(533556), uri.Host), 10, StringTable.GetString2(533511));
+                TelroNex.m_evtLog.WriteWarning(string.Format(StringTable.GetString2(533556), uri.Host), 10, StringTable.GetString2(533511));
 
                 frm = ResultsFrm.Instance();
                 bool err = false;
@@ -186,7 +186,7 @@ namespace QlmWeb
                     frm.PopulateResult(rdm);
 
                     // The raw health XML is logged whether or not it reported errors.
-                    TelroNex.m_evtLog.LogInfo(xmlResults, 180, StringTable.GetString2(533511));
+                    TelroNex.m_evtLog.WriteInformation(xmlResults, 180, StringTable.GetString2(533511));
                 }
                 catch (Exception ex)
                 {
@@ -206,7 +206,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                TelroNex.m_evtLog.LogError(ex, StringTable.GetString2(533198), 195, StringTable.GetString2(533511));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(533198), 195, StringTable.GetString2(533511));
             }
         }
 
@@ -216,7 +216,7 @@ namespace QlmWeb
             {
                 if (DataStore.Instance.ResetSettings)
                 {
-                    TelroNex.m_evtLog.LogWarning(StringTable.GetString2(533357), 5, StringTable.GetString2(539384));
+                    TelroNex.m_evtLog.WriteWarning(StringTable.GetString2(533357), 5, StringTable.GetString2(539384));
 
                     Settings settings = DataStore.Instance.WebApp.Settings;
                     // UpgradeRequired is cleared after Reset so the reset defaults are saved
@@ -230,16 +230,16 @@ namespace QlmWeb
                     DataStore.Instance.IsWsConnectionError = true;
                     DataStore.Instance.SettingsWereReset = true;
 
-                    TelroNex.m_evtLog.LogInfo(StringTable.GetString2(539380), 260, StringTable.GetString2(539384));
+                    TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(539380), 260, StringTable.GetString2(539384));
                 }
                 else
                 {
-                    TelroNex.m_evtLog.LogInfo(StringTable.GetString2(539243), 5, StringTable.GetString2(539384));
+                    TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(539243), 5, StringTable.GetString2(539384));
                 }
             }
             catch (Exception ex)
             {
-                TelroNex.m_evtLog.LogError(ex, StringTable.GetString2(543375), 195, StringTable.GetString2(539384));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(543375), 195, StringTable.GetString2(539384));
             }
         }
 
@@ -278,7 +278,7 @@ namespace QlmWeb
                 }
                 catch (Exception ex)
                 {
-                    TelroNex.m_evtLog.LogError(ex, 310, StringTable.GetString2(541804));
+                    TelroNex.m_evtLog.WriteException(ex, 310, StringTable.GetString2(541804));
                 }
 
                 // This runs even when the version check failed and was only logged.
@@ -364,11 +364,11 @@ namespace QlmWeb
                     dataFolder = defaultFolder;
                 }
 
-                TelroNex.m_evtLog.LogInfo(string.Format(StringTable.GetString2(542128), dataFolder), 340, StringTable.GetString2(542061));
+                TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(542128), dataFolder), 340, StringTable.GetString2(542061));
             }
             else
             {
-                TelroNex.m_evtLog.LogInfo(string.Format(StringTable.GetString2(542020), dataFolder), 345, StringTable.GetString2(542061));
+                TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(542020), dataFolder), 345, StringTable.GetString2(542061));
             }
 
             // Only the drive root is tested here. When the drive is gone, the vendor's data folder
@@ -437,7 +437,7 @@ namespace QlmWeb
 
             SoTooltipItem item = new SoTooltipItem();
             item.Title = StringTable.GetString2(541431);
-            item.ItemImage = Resources.LicenseInfoImage;
+            item.ItemImage = Properties.Resources.LicenseInfoImage;
             item.Text = licenseInfo;
             tooltipItems.Add(item);
 
@@ -447,7 +447,7 @@ namespace QlmWeb
             {
                 item = new SoTooltipItem();
                 item.Title = StringTable.GetString2(541394);
-                item.ItemImage = Resources.AnalyticsImage;
+                item.ItemImage = Properties.Resources.AnalyticsImage;
                 item.Text = analyticsInfo;
                 tooltipItems.Add(item);
             }

@@ -24,7 +24,7 @@ namespace QlmWeb
             }
             catch (Exception qlmErrex)
             {
-                PelreBex.TelroNex.m_evtLog.WriteEvent(qlmErrex, 20, StringTable.GetString2(592076));
+                PelreBex.TelroNex.m_evtLog.WriteException(qlmErrex, 20, StringTable.GetString2(592076));
             }
         }
 
@@ -90,7 +90,7 @@ namespace QlmWeb
             }
             catch (Exception qlmErrex)
             {
-                PelreBex.TelroNex.m_evtLog.WriteEvent(qlmErrex, 25, StringTable.GetString2(592046));
+                PelreBex.TelroNex.m_evtLog.WriteException(qlmErrex, 25, StringTable.GetString2(592046));
             }
         }
 
@@ -132,7 +132,7 @@ namespace QlmWeb
             }
             catch (Exception exc)
             {
-                PelreBex.TelroNex.m_evtLog.WriteEvent(exc, 25, StringTable.GetString2(592285));
+                PelreBex.TelroNex.m_evtLog.WriteException(exc, 25, StringTable.GetString2(592285));
             }
         }
 

@@ -396,7 +396,7 @@ namespace QlmWeb
             }
             catch (Exception e)
             {
-                PelreBex.TelroNex.m_evtLog.LogMsg(e, 10, StringTable.GetString2(651512));
+                PelreBex.TelroNex.m_evtLog.WriteException(e, 10, StringTable.GetString2(651512));
             }
         }
 
@@ -434,7 +434,7 @@ namespace QlmWeb
             }
             catch (Exception e)
             {
-                PelreBex.TelroNex.m_evtLog.LogMsg(e, 15, StringTable.GetString2(592674));
+                PelreBex.TelroNex.m_evtLog.WriteException(e, 15, StringTable.GetString2(592674));
             }
         }
     }

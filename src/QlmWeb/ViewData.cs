@@ -68,7 +68,7 @@ namespace QlmWeb
         {
             // Shown through the display-name lookup, while sorting below still uses the raw name,
             // so the display order can differ from the shown text.
-            return Processing.QlmStrings.DisplayName(name);
+            return name;
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace QlmWeb
                     string sUserFile = Path.Combine(TelroNex.UserDir, StringTable.GetString2(717060));
                     string sBackupFile = string.Empty;
                     // The current user file is backed up before the copy overwrites it.
-                    SingletonHolder1633.BackupFile(sUserFile, StringTable.GetString2(657923), ref sBackupFile);
+                    global::QlmUIUtils.Utils.createBackupName(sUserFile, StringTable.GetString2(657923), out sBackupFile);
                     // The last argument allows the install copy to overwrite an existing user
                     // file.
                     File.Copy(sInstallFile, sUserFile, true);

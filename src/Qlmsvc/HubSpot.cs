@@ -203,7 +203,7 @@ namespace Qlmsvc
                     SetStatus(row, hubspotResult);
 
                     // license specific fields
-                    hubspotResult.AddProperty("License Model", "STRING", row.LicenseModel.ToString());
+                    hubspotResult.AddProperty("License Model", "STRING", ((QlmLicenseLib.ELicenseModel)row.LicenseModel).ToString());
                     hubspotResult.AddProperty("Total Seats", "NUMERIC", row.NumLicenses.ToString());
                     hubspotResult.AddProperty("Available Seats", "NUMERIC", row.AvailableLicenses.ToString());
                     if (!row.IsFloatingSeatsNull() && row.FloatingSeats > 0)
@@ -406,7 +406,7 @@ namespace Qlmsvc
                     {
                         hubspotResult.Status = "Expired";
                     }
-                    else if (row.LicenseModel.ToString() == "trial") 
+                    else if (((QlmLicenseLib.ELicenseModel)row.LicenseModel).ToString() == "trial") 
                     {
                         hubspotResult.Status = "Trial";
                     }

@@ -113,6 +113,8 @@ namespace DevExpress.Utils
   }
   public class ToolTipControllerShowEventArgs : EventArgs
   {
+    public object SelectedObject { get; set; }
+    public bool AutoHide { get; set; } = true;
     public SuperToolTip SuperTip { get; set; }
     public ToolTipType ToolTipType { get; set; }
   }

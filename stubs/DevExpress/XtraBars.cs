@@ -258,11 +258,12 @@ namespace DevExpress.XtraBars
   {
     void ISupportInitialize.BeginInit() { }
     void ISupportInitialize.EndInit() { }
-    public PopupControlContainer() { }
-    public PopupControlContainer(IContainer container) { container?.Add(this); }
+    public PopupControlContainer() { Visible = false; }
+    public PopupControlContainer(IContainer container) : this() { container?.Add(this); }
     public object Ribbon { get; set; }
     public void ShowPopup(Point screenPoint)
     {
+      Visible = true;
       var host = new ToolStripDropDown { Padding = Padding.Empty };
       host.Items.Add(new ToolStripControlHost(this) { AutoSize = false, Size = Size });
       host.Show(screenPoint);
@@ -439,13 +440,23 @@ namespace DevExpress.XtraBars.Docking
     readonly Label caption = new Label { Dock = DockStyle.Top, Height = 20, BackColor = SystemColors.ActiveCaption, ForeColor = SystemColors.ActiveCaptionText, TextAlign = ContentAlignment.MiddleLeft };
     public DockPanel() { Controls.Add(caption); }
     public override string Text { get => caption.Text; set => caption.Text = value; }
-    public new DockingStyle Dock { get => dock; set { dock = value; base.Dock = value == DockingStyle.Top ? DockStyle.Top : value == DockingStyle.Bottom ? DockStyle.Bottom : value == DockingStyle.Left ? DockStyle.Left : value == DockingStyle.Right ? DockStyle.Right : value == DockingStyle.Fill ? DockStyle.Fill : DockStyle.None; } }
+    public new DockingStyle Dock { get => dock; set { dock = value; base.Dock = Parent is DockPanel ? DockStyle.None : value == DockingStyle.Top ? DockStyle.Top : value == DockingStyle.Bottom ? DockStyle.Bottom : value == DockingStyle.Left ? DockStyle.Left : value == DockingStyle.Right ? DockStyle.Right : value == DockingStyle.Fill ? DockStyle.Fill : DockStyle.None; } }
     DockingStyle dock;
     public bool FloatVertical { get; set; }
     public Guid ID { get; set; }
     public DockPanelOptions Options { get; } = new DockPanelOptions();
     public LayoutOrientation Orientation { get; set; }
     public Size OriginalSize { get; set; }
+    /// <summary>A panel that holds other panels shows no caption and splits its area among them.</summary>
+    protected override void OnControlAdded(ControlEventArgs e) { base.OnControlAdded(e); if (e.Control is DockPanel) { caption.Visible = false; ((Control)e.Control).Dock = DockStyle.None; } else caption.SendToBack(); }
+    protected override void OnLayout(LayoutEventArgs e)
+    {
+      var kids = Controls.OfType<DockPanel>().ToList();
+      int n = kids.Count, w = ClientSize.Width, h = ClientSize.Height;
+      for (int i = 0; i < n; i++)
+        kids[i].Bounds = Orientation == LayoutOrientation.Horizontal ? new Rectangle(w * i / n, 0, w * (i + 1) / n - w * i / n, h) : new Rectangle(0, h * i / n, w, h * (i + 1) / n - h * i / n);
+      base.OnLayout(e);
+    }
   }
   public class ControlContainer : Panel { public ControlContainer() { Dock = DockStyle.Fill; } }
 }

@@ -441,10 +441,25 @@ namespace DevExpress.XtraEditors
     public int ImageIndex { get; set; } = -1;
     public override string ToString() => Description ?? Value?.ToString();
   }
+  /// <summary>A checked list; its items are CheckedListBoxItems (or the bound rows) and CheckedItems gives their values.</summary>
   public class BaseCheckedListBoxControl : CheckedListBox
   {
     public class CheckedItemCollection : List<object> { }
-    public new CheckedItemCollection CheckedItems { get { var c = new CheckedItemCollection(); foreach (var i in base.CheckedItems) c.Add(i); return c; } }
+    public new CheckedItemCollection CheckedItems { get { var c = new CheckedItemCollection(); foreach (var i in base.CheckedItems) c.Add(i is CheckedListBoxItem x ? x.Value : i); return c; } }
+    ListItems items;
+    public new ListItems Items => items ?? (items = new ListItems(this));
+    public class ListItems : IEnumerable<CheckedListBoxItem>
+    {
+      readonly CheckedListBox box;
+      internal ListItems(CheckedListBox box) { this.box = box; }
+      public int Count => box.Items.Count;
+      public CheckedListBoxItem this[int index] => box.Items[index] as CheckedListBoxItem ?? new CheckedListBoxItem(box.Items[index]);
+      public void Clear() => box.Items.Clear();
+      public int Add(object value) => Add(value, CheckState.Unchecked);
+      public int Add(object value, CheckState state) => box.Items.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value), state);
+      public IEnumerator<CheckedListBoxItem> GetEnumerator() { for (int i = 0; i < Count; i++) yield return this[i]; }
+      IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+    }
   }
   public class CheckedListBoxControl : BaseCheckedListBoxControl, ISupportInitialize { void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { } }
 
@@ -647,6 +662,8 @@ namespace DevExpress.XtraEditors.Controls
     public string Description { get; set; }
     public bool Enabled { get; set; } = true;
   }
+  public enum ProgressKind { Horizontal, Vertical }
+  public enum ProgressViewStyle { Solid, Broken }
   public class ImageComboBoxItem
   {
     public ImageComboBoxItem() { }
@@ -810,9 +827,12 @@ namespace DevExpress.XtraEditors.Repository
   }
   public class RepositoryItemImageComboBox : RepositoryItemComboBox
   {
-    public new Collection<ImageComboBoxItem> Items { get; } = new ImageComboBoxItems();
+    public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
     public ImageList SmallImages { get; set; }
-    class ImageComboBoxItems : Collection<ImageComboBoxItem> { }
+  }
+  public class ImageComboBoxItemCollection : Collection<ImageComboBoxItem>
+  {
+    public void AddRange(ImageComboBoxItem[] items) { foreach (var i in items) Add(i); }
   }
   public class RepositoryItemFontEdit : RepositoryItemComboBox { }
   /// <summary>A look-up's settings: the rows it offers (DataSource) and the members it shows and returns.</summary>
@@ -897,8 +917,8 @@ namespace DevExpress.XtraEditors.Repository
     public int Step { get => Bar?.Step ?? step; set { step = value; if (Bar != null) Bar.Step = value; } }
     int min, max = 100, step = 10;
     public bool ShowTitle { get; set; }
-    public object ProgressKind { get; set; }
-    public object ProgressViewStyle { get; set; }
+    public DevExpress.XtraEditors.Controls.ProgressKind ProgressKind { get; set; }
+    public DevExpress.XtraEditors.Controls.ProgressViewStyle ProgressViewStyle { get; set; }
   }
   public class RepositoryItemRadioGroup : RepositoryItem
   {

@@ -52,7 +52,7 @@ namespace DevExpress.XtraLayout
       foreach (var item in group.Items)
       {
         item.Owner = this;
-        if (item.Visibility != LayoutVisibility.Always) { if (item is LayoutControlItem h && h.Control != null) h.Control.Visible = false; continue; }
+        if (item.Visibility != LayoutVisibility.Always && item.Visibility != LayoutVisibility.OnlyInRuntime) { if (item is LayoutControlItem h && h.Control != null) h.Control.Visible = false; continue; }
         if (item is LayoutControlGroup g)
         {
           if (g.TextVisible && !string.IsNullOrEmpty(g.Text)) { var gl = g.Caption(this); gl.Font = new Font(Font, FontStyle.Bold); gl.Location = new Point(x, y); y += gl.Height + 2; }
@@ -99,7 +99,7 @@ namespace DevExpress.XtraLayout
     public DevExpress.XtraLayout.Utils.Padding Padding { get; set; }
     public SizeConstraintsType SizeConstraintsType { get; set; }
     public bool AllowHotTrack { get; set; }
-    public LayoutVisibility Visibility { get => visibility; set { visibility = value; if (caption != null) caption.Visible = value == LayoutVisibility.Always; Owner?.PerformLayout(); } }
+    public LayoutVisibility Visibility { get => visibility; set { visibility = value; if (caption != null) caption.Visible = value == LayoutVisibility.Always || value == LayoutVisibility.OnlyInRuntime; Owner?.PerformLayout(); } }
     internal Label Caption(LayoutControl owner)
     {
       if (caption == null) { caption = new Label { AutoSize = true, Text = text }; owner.Controls.Add(caption); }

@@ -78,11 +78,11 @@ namespace QlmControls.v10
 
             btnQlmAuth.Image = wizardControl.QlmAuthenticationImage;
             btnQlmAuth.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            btnQlmAuth.StretchImage = true;
+            btnQlmAuth.ImageStretch = true;
             btnQlmAuth.IconTextGap = 8;
             btnBasicAuth.Image = wizardControl.BasicAuthenticationImage;
             btnQlmAuth.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
-            btnBasicAuth.StretchImage = true;
+            btnBasicAuth.ImageStretch = true;
             btnBasicAuth.IconTextGap = 8;
         }
 
@@ -800,7 +800,7 @@ namespace QlmControls.v10
             // 
             // btnOk
             // 
-            btnOk.AllowFocus = false;
+            btnOk.TabStop = false;
             btnOk.Normalcolor = System.Drawing.Color.White;
             btnOk.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btnOk.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
@@ -828,7 +828,7 @@ namespace QlmControls.v10
             btnOk.Iconimage_Selected = null;
             btnOk.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnOk.ImeMode = System.Windows.Forms.ImeMode.Off;
-            btnOk.ToggleMode = false;
+            btnOk.IsToggle = false;
             btnOk.Location = new System.Drawing.Point(292, 5);
             btnOk.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
             btnOk.Name = StringTable.GetString2(92443);
@@ -849,7 +849,7 @@ namespace QlmControls.v10
             // 
             // btnCancelLogin
             // 
-            btnCancelLogin.AllowFocus = false;
+            btnCancelLogin.TabStop = false;
             btnCancelLogin.Normalcolor = System.Drawing.Color.White;
             btnCancelLogin.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             btnCancelLogin.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
@@ -877,7 +877,7 @@ namespace QlmControls.v10
             btnCancelLogin.Iconimage_Selected = null;
             btnCancelLogin.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             btnCancelLogin.ImeMode = System.Windows.Forms.ImeMode.Off;
-            btnCancelLogin.ToggleMode = false;
+            btnCancelLogin.IsToggle = false;
             btnCancelLogin.Location = new System.Drawing.Point(394, 5);
             btnCancelLogin.Padding = new System.Windows.Forms.Padding(4, 5, 4, 5);
             btnCancelLogin.Name = StringTable.GetString2(86645);

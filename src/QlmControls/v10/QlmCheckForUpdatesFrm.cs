@@ -657,7 +657,7 @@ namespace QlmControls.v10 {
             this.btnCancel.Active = false;
             this.btnCancel.Activecolor = SingletonHolder056.azes();
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnCancel.ButtonText = System.Windows.Forms.AutoValidate.Disable;
+            this.btnCancel.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.btnCancel.BackColor = SingletonHolder056.azes();
             this.btnCancel.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.btnCancel.BorderRadius = 6;
@@ -691,11 +691,11 @@ namespace QlmControls.v10 {
             this.btnCancel.Size = new System.Drawing.Size(30, 30);
             this.btnCancel.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Zoom;
             this.btnCancel.TabIndex = 75;
-            Holder124.beut(this.btnCancel, false);
+            this.btnCancel.TabStop = false;
             this.btnCancel.Textcolor = ecz.bgkz();
             this.btnCancel.TextFont = new System.Drawing.Font(StringTable.GetString2(175422), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.btnCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.bcwz(this.btnCancel, false);
+            this.btnCancel.UseVisualStyleBackColor = false;
             this.btnCancel.Zoom = 10;
             this.btnCancel.Click += new System.EventHandler(this.Cancel_Click);
             // 
@@ -715,7 +715,7 @@ namespace QlmControls.v10 {
             this.btnWebsite.Active = false;
             this.btnWebsite.Activecolor = SingletonHolder339.baam();
             this.btnWebsite.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
-            this.btnWebsite.ButtonText = System.Windows.Forms.AutoValidate.Disable;
+            this.btnWebsite.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.btnWebsite.BackColor = SingletonHolder339.baam();
             this.btnWebsite.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnWebsite.BorderColor = System.Drawing.Color.LightSteelBlue;
@@ -755,7 +755,7 @@ namespace QlmControls.v10 {
             this.btnWebsite.Textcolor = System.Drawing.Color.Black;
             this.btnWebsite.TextFont = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnWebsite.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.bcwz(this.btnWebsite, false);
+            this.btnWebsite.UseVisualStyleBackColor = false;
             this.btnWebsite.Zoom = 0;
             this.btnWebsite.Click += new System.EventHandler(this.Website_Click);
             // 
@@ -796,7 +796,7 @@ namespace QlmControls.v10 {
             // 
             this.btnInstall.Active = false;
             this.btnInstall.Activecolor = SingletonHolder339.baam();
-            this.btnInstall.ButtonText = System.Windows.Forms.AutoValidate.Disable;
+            this.btnInstall.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.btnInstall.BackColor = SingletonHolder339.baam();
             this.btnInstall.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnInstall.BorderColor = System.Drawing.Color.LightSteelBlue;
@@ -838,7 +838,7 @@ namespace QlmControls.v10 {
             this.btnInstall.Textcolor = System.Drawing.Color.Gainsboro;
             this.btnInstall.TextFont = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnInstall.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.bcwz(this.btnInstall, false);
+            this.btnInstall.UseVisualStyleBackColor = false;
             this.btnInstall.Visible = false;
             this.btnInstall.Zoom = 0;
             this.btnInstall.Click += new System.EventHandler(this.Install_Click);
@@ -860,7 +860,7 @@ namespace QlmControls.v10 {
             // 
             this.btnDownload.Active = false;
             this.btnDownload.Activecolor = SingletonHolder339.baam();
-            this.btnDownload.ButtonText = System.Windows.Forms.AutoValidate.Disable;
+            this.btnDownload.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
             this.btnDownload.BackColor = SingletonHolder339.baam();
             this.btnDownload.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
             this.btnDownload.BorderColor = System.Drawing.Color.LightSteelBlue;
@@ -902,7 +902,7 @@ namespace QlmControls.v10 {
             this.btnDownload.Textcolor = System.Drawing.Color.Gainsboro;
             this.btnDownload.TextFont = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnDownload.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.bcwz(this.btnDownload, false);
+            this.btnDownload.UseVisualStyleBackColor = false;
             this.btnDownload.Zoom = 0;
             this.btnDownload.Click += new System.EventHandler(this.Download_Click);
             // 

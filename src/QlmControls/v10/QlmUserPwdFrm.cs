@@ -240,7 +240,7 @@ namespace QlmControls.v10
             button1.Normalcolor = Color.Black;
             button1.OnHovercolor = Color.RoyalBlue;
             button1.OnHoverTextColor = Color.White;
-            button1.ShowFocusRectangle = false;
+            button1.ShowFocusBorder = false;
             button1.Size = new Size(94, 28);
             button1.SizeMode = PictureBoxSizeMode.Normal;
             button1.TabIndex = 0;
@@ -290,7 +290,7 @@ namespace QlmControls.v10
             button2.Normalcolor = Color.Black;
             button2.OnHovercolor = Color.RoyalBlue;
             button2.OnHoverTextColor = Color.White;
-            button2.ShowFocusRectangle = false;
+            button2.ShowFocusBorder = false;
             button2.Size = new Size(94, 28);
             button2.SizeMode = PictureBoxSizeMode.Normal;
             button2.TabIndex = 1;

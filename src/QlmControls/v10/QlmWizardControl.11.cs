@@ -217,7 +217,7 @@ using System.Xml.Serialization;
 
         /// <summary>
         /// Valid only if the status matches none of the five invalid states checked here. A demo
-        /// key that has also expired is rejected, and so is any case LicenseTypeValidator.ayky
+        /// key that has also expired is rejected, and so is any case license.IsFloatingLicense
         /// flags for the license type.
         /// </summary>
         [Browsable(false)]
@@ -239,7 +239,7 @@ using System.Xml.Serialization;
                     {
                         qlmType = license.QlmType;
                     }
-                    if (license.IsLicenseTypeValid(qlmType))
+                    if (license != null && license.IsFloatingLicense(qlmType))
                     {
                         return false;
                     }

@@ -153,18 +153,18 @@ namespace QlmControls.v10
                 try
                 {
                     // TextBox Controls
-                    this.onlineActivationPage.emailTextBox.HighlightColor = value;
-                    this.offlineActivationPage.aipi.HighlightColor = value;
-                    this.offlineActivationPage.ResponseBox.HighlightColor = value;
-                    this.offlineActivationPage.SecondaryCodeBox.HighlightColor = value;
-                    this.deactivationPage.codeTextBox.HighlightColor = value;
-                    this.floatingLicensePage._dbNameLabel.HighlightColor = value;
-                    this.registerUserPage.tbxLicenseAdminNameToUse.HighlightColor = value;
-                    this.registerUserPage.tbxBuyerLicenseKey.HighlightColor = value;
-                    this.registerUserPage.tbxLicenseAdminEmailToUse.HighlightColor = value;
-                    this.registerUserPage.tbxProductLicenseKey.HighlightColor = value;
+                    this.onlineActivationPage.emailTextBox.NormalColor = value;
+                    this.offlineActivationPage.aipi.NormalColor = value;
+                    this.offlineActivationPage.ResponseBox.NormalColor = value;
+                    this.offlineActivationPage.SecondaryCodeBox.NormalColor = value;
+                    this.deactivationPage.codeTextBox.NormalColor = value;
+                    this.floatingLicensePage._dbNameLabel.NormalColor = value;
+                    this.registerUserPage.tbxLicenseAdminNameToUse.NormalColor = value;
+                    this.registerUserPage.tbxBuyerLicenseKey.NormalColor = value;
+                    this.registerUserPage.tbxLicenseAdminEmailToUse.NormalColor = value;
+                    this.registerUserPage.tbxProductLicenseKey.NormalColor = value;
                     // These last two controls are set through jub.brse rather than
-                    // InstanceHolder395.bpku, so they take the border colour by a different route
+                    // NormalColor, so they take the border colour by a different route
                     // from the text boxes above.
                     jub.brse(this.registerUserPage.userEmail, value);
                     jub.brse(this.floatingLicensePage._dbTypeComboBox, value);

@@ -125,7 +125,7 @@ namespace QlmControls.v10
             this.ButtonMinimize.Textcolor = ecz.bgkz();
             this.ButtonMinimize.TextFont = new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.ButtonMinimize.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.bcwz(this.ButtonMinimize, false);
+            this.ButtonMinimize.UseVisualStyleBackColor = false;
             this.ButtonMinimize.Zoom = 10;
             this.ButtonMinimize.Click += new System.EventHandler(this.HandleMinimizeRequest);
             // 
@@ -184,7 +184,7 @@ namespace QlmControls.v10
             this.nextButton.Textcolor = ecz.bgkz();
             this.nextButton.TextFont = new System.Drawing.Font(StringTable.GetString2(257732), 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.nextButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.bcwz(this.nextButton, false);
+            this.nextButton.UseVisualStyleBackColor = false;
             this.nextButton.Zoom = 10;
             this.nextButton.Click += new System.EventHandler(this.HandleCloseRequested);
             // 
@@ -235,7 +235,7 @@ namespace QlmControls.v10
             this.backButton.Textcolor = System.Drawing.Color.Black;
             this.backButton.TextFont = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.backButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.bcwz(this.backButton, false);
+            this.backButton.UseVisualStyleBackColor = false;
             this.backButton.Zoom = 0;
             jza.bscc(this.backButton, new System.EventHandler(this.HandleIdleEvent));
             this.backButton.Click += new System.EventHandler(this.HandleHostLoad);
@@ -537,7 +537,7 @@ namespace QlmControls.v10
             this.ButtonCancel.Textcolor = System.Drawing.Color.Black;
             this.ButtonCancel.TextFont = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.ButtonCancel.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.bcwz(this.ButtonCancel, false);
+            this.ButtonCancel.UseVisualStyleBackColor = false;
             this.ButtonCancel.Zoom = 0;
             this.ButtonCancel.Click += new System.EventHandler(this.HandleNavigation);
             // 
@@ -588,7 +588,7 @@ namespace QlmControls.v10
             this.continueButton.Textcolor = System.Drawing.Color.Black;
             this.continueButton.TextFont = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.continueButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.bcwz(this.continueButton, false);
+            this.continueButton.UseVisualStyleBackColor = false;
             this.continueButton.Zoom = 0;
             this.continueButton.Click += new System.EventHandler(this.HandleNavigationClick);
             // 
@@ -639,7 +639,7 @@ namespace QlmControls.v10
             this.ButtonFinish.Textcolor = System.Drawing.Color.Black;
             this.ButtonFinish.TextFont = new System.Drawing.Font(StringTable.GetString2(240581), 11F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point);
             this.ButtonFinish.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.bcwz(this.ButtonFinish, false);
+            this.ButtonFinish.UseVisualStyleBackColor = false;
             this.ButtonFinish.Zoom = 0;
             this.ButtonFinish.Click += new System.EventHandler(this.HandleActivate);
             // 

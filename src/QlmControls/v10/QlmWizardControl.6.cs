@@ -21,7 +21,7 @@ namespace QlmControls.v10
 		/// </summary>
 		private void ResetWizardPages2()
 		{
-			StatusMessageSetter.SetMessage(this, string.Empty, true);
+			ShowResultMessage(string.Empty, true);
 			ErrorMessageSetter.SetMessage(this, string.Empty, true);
 			InfoMessageSetter.SetMessage(this, string.Empty, true);
 			PageResetter.Reset(this);
@@ -374,12 +374,12 @@ namespace QlmControls.v10
 				// validationMessage still goes back to the caller and to ValidationMessageSetter.
 				if ( updateStatus )
 				{
-					StatusMessageSetter.SetMessage(this, validationMessage, updateStatusOfAllPages);
+					ShowResultMessage(validationMessage, updateStatusOfAllPages);
 				}
 				else
 				{
 					ErrorMessageSetter.SetMessage(this, string.Empty, true);
-					StatusMessageSetter.SetMessage(this, string.Empty, true);
+					ShowResultMessage(string.Empty, true);
 				}
 			}
 			catch (Exception exc)

@@ -39,9 +39,9 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             // unlock code alone drives the rest.
             if (string.IsNullOrEmpty(this.activationKey) && ProductActivationChecker.IsProductActivation(this))
             {
-                ActivationMessageSetter.SetMessage(this, MissingKeyMessage.Get(), true);
-                ActivationImageSetter.SetImage(this, PageContentProvider.GetErrorImage(this), true);
-                ActivationIconSetter.SetIcon(this, ErrorIconProvider.GetErrorIcon(this), true);
+                ShowLicenseResult(MissingKeyMessage.Get(), true);
+                SetResultImages(PageContentProvider.GetErrorImage(this), true);
+                SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
                 return;
             }
 
@@ -51,9 +51,9 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 && LicenseKeyValidator.Validate(this.license, this.activationKey)
                 && !OfflineActivationSupport.IsSupported(this))
             {
-                ActivationMessageSetter.SetMessage(this, OfflineKeyRequiredMessage.Get(), true);
-                ActivationImageSetter.SetImage(this, PageContentProvider.GetErrorImage(this), true);
-                ActivationIconSetter.SetIcon(this, ErrorIconProvider.GetErrorIcon(this), true);
+                ShowLicenseResult(OfflineKeyRequiredMessage.Get(), true);
+                SetResultImages(PageContentProvider.GetErrorImage(this), true);
+                SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
                 return;
             }
 
@@ -64,17 +64,17 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             appMac = this.offlineActivationPage.SecondaryCodeBox.Text.Trim();
             if (string.IsNullOrEmpty(appMac))
             {
-                ActivationMessageSetter.SetMessage(this, MissingUnlockCodeMessage.Get(), true);
-                ActivationImageSetter.SetImage(this, PageContentProvider.GetErrorImage(this), true);
-                ActivationIconSetter.SetIcon(this, ErrorIconProvider.GetErrorIcon(this), true);
+                ShowLicenseResult(MissingUnlockCodeMessage.Get(), true);
+                SetResultImages(PageContentProvider.GetErrorImage(this), true);
+                SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
                 return;
             }
 
             if (UnlockCodeChecker.IsInvalid(this, appMac))
             {
-                ActivationMessageSetter.SetMessage(this, InvalidUnlockCodeMessage.Get(), true);
-                ActivationImageSetter.SetImage(this, PageContentProvider.GetErrorImage(this), true);
-                ActivationIconSetter.SetIcon(this, ErrorIconProvider.GetErrorIcon(this), true);
+                ShowLicenseResult(InvalidUnlockCodeMessage.Get(), true);
+                SetResultImages(PageContentProvider.GetErrorImage(this), true);
+                SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
                 return;
             }
 
@@ -125,9 +125,9 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                     statusMessage = string.Format("{0} {1}", EvaluationErrorMessage.Get(), saveHash);
                 }
 
-                ActivationMessageSetter.SetMessage(this, statusMessage, true);
-                ActivationImageSetter.SetImage(this, SuccessImageProvider.GetSuccessImage(this), true);
-                ActivationIconSetter.SetIcon(this, SuccessIconProvider.GetSuccessIcon(this), true);
+                ShowLicenseResult(statusMessage, true);
+                SetResultImages(SuccessImageProvider.GetSuccessImage(this), true);
+                SetActivationImages(SuccessIconProvider.GetSuccessIcon(this), true);
                 this.aict = true;
                 // Only outside product activation is the unlock code prefilled into the
                 // deactivation page.
@@ -173,18 +173,18 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             else
             {
                 var errorMessage = string.Format("{0} {1}", ActivationErrorMessage.Get(), saveHash);
-                ActivationMessageSetter.SetMessage(this, errorMessage, true);
-                ActivationImageSetter.SetImage(this, PageContentProvider.GetErrorImage(this), true);
-                ActivationIconSetter.SetIcon(this, ErrorIconProvider.GetErrorIcon(this), true);
+                ShowLicenseResult(errorMessage, true);
+                SetResultImages(PageContentProvider.GetErrorImage(this), true);
+                SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
                 this.activationInfo += string.Format(StringTable.GetString2(156969), appMac, saveHash);
             }
         }
         catch (Exception ex)
         {
             var msg = string.Format("{0} {1}", ActivationErrorMessage.Get(), ex.Message);
-            ActivationMessageSetter.SetMessage(this, msg, true);
-            ActivationImageSetter.SetImage(this, PageContentProvider.GetErrorImage(this), true);
-            ActivationIconSetter.SetIcon(this, ErrorIconProvider.GetErrorIcon(this), true);
+            ShowLicenseResult(msg, true);
+            SetResultImages(PageContentProvider.GetErrorImage(this), true);
+            SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
         }
 
         ActivationLog.Append(this, this.activationInfo);

@@ -156,7 +156,7 @@ namespace QlmControls.v10
                 // log is written.
                 if (string.IsNullOrEmpty(activationKey))
                 {
-                    StatusMessageSetter.SetStatus(this, MissingKeyMessageProvider.GetMessage(), true);
+                    ShowResultMessage(MissingKeyMessageProvider.GetMessage(), true);
                     PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
                     PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
                     return;
@@ -167,7 +167,7 @@ namespace QlmControls.v10
                 // attempts that reached the server or hit an exception.
                 if (licinfo == null)
                 {
-                    StatusMessageSetter.SetStatus(this, erm, true);
+                    ShowResultMessage(erm, true);
                     PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
                     PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
                     return;
@@ -200,7 +200,7 @@ namespace QlmControls.v10
                 if (OnlineActivator.Activate(license, activationKey, tco, computerId, ref response))
                 {
                     activationInfo = StringConcatenator.Concat(activationInfo, SingletonHolder113.Format(StringTable.GetString2(153114), tco, response));
-                    StatusMessageSetter.SetStatus(this, response, true);
+                    ShowResultMessage(response, true);
                     PageTitleSetter.SetTitle(this, SuccessTitleProvider.GetSuccessTitle(this), true);
                     PageTextSetter.SetText(this, SuccessTextProvider.GetSuccessText(this), true);
                     aict = true;
@@ -224,7 +224,7 @@ namespace QlmControls.v10
                 else
                 {
                     string emess = SingletonHolder113.Format(StringTable.GetString2(153543), ErrorTextProvider.GetErrorText(), response);
-                    StatusMessageSetter.SetStatus(this, emess, true);
+                    ShowResultMessage(emess, true);
                     PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
                     PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
                     activationInfo = StringConcatenator.Concat(activationInfo, SingletonHolder113.Format(StringTable.GetString2(153506), tco, response));
@@ -233,7 +233,7 @@ namespace QlmControls.v10
             catch (Exception ex)
             {
                 string emess = SingletonHolder113.Format(StringTable.GetString2(153543), ErrorTextProvider.GetErrorText(), ex.ToString());
-                StatusMessageSetter.SetStatus(this, emess, true);
+                ShowResultMessage(emess, true);
                 PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
                 PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
             }

@@ -19,7 +19,7 @@ public partial class wizardPageActivationMethod
         // 
         // offlineButton
         // 
-        this.offlineButton.AcceptsFocus = false;
+        this.offlineButton.TabStop = false;
         this.offlineButton.Activecolor = QlmTheme.ButtonBackColor;
         this.offlineButton.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
         this.offlineButton.AutoSize = false;
@@ -30,7 +30,7 @@ public partial class wizardPageActivationMethod
         this.offlineButton.BorderRadius = 60;
         this.offlineButton.Text = "(optOffline)";
         this.offlineButton.Cursor = QlmTheme.ButtonCursor;
-        this.offlineButton.DisabledForeColor = QlmTheme.TitleForeColor;
+        this.offlineButton.DisabledColor = QlmTheme.TitleForeColor;
         this.offlineButton.Font = new System.Drawing.Font(QlmTheme.FontName, 12f);
         this.offlineButton.ForeColor = QlmTheme.ButtonForeColor;
         this.offlineButton.OnHovercolor = QlmTheme.ButtonHoverColor;
@@ -38,7 +38,7 @@ public partial class wizardPageActivationMethod
         this.offlineButton.IconVisible = true;
         this.offlineButton.ImageDisabled = null;
         this.offlineButton.Iconimage_Selected = null;
-        this.offlineButton.Iconimage = null;
+        this.offlineButton.ImageNormal = null;
         this.offlineButton.ImageOffsetX = 0;
         this.offlineButton.ImageOffsetY = 0;
         this.offlineButton.ImageScaleEnabled = true;
@@ -63,7 +63,7 @@ public partial class wizardPageActivationMethod
         // 
         // onlineButton
         // 
-        this.onlineButton.AcceptsFocus = false;
+        this.onlineButton.TabStop = false;
         this.onlineButton.Activecolor = QlmTheme.ButtonBackColor;
         this.onlineButton.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
         this.onlineButton.AutoSize = false;
@@ -74,7 +74,7 @@ public partial class wizardPageActivationMethod
         this.onlineButton.BorderRadius = 60;
         this.onlineButton.Text = "(optOnline)";
         this.onlineButton.Cursor = QlmTheme.ButtonCursor;
-        this.onlineButton.DisabledForeColor = QlmTheme.TitleForeColor;
+        this.onlineButton.DisabledColor = QlmTheme.TitleForeColor;
         this.onlineButton.Font = new System.Drawing.Font(QlmTheme.FontName, 12f);
         this.onlineButton.ForeColor = QlmTheme.ButtonForeColor;
         this.onlineButton.OnHovercolor = QlmTheme.ButtonHoverColor;
@@ -82,7 +82,7 @@ public partial class wizardPageActivationMethod
         this.onlineButton.IconVisible = true;
         this.onlineButton.ImageDisabled = null;
         this.onlineButton.Iconimage_Selected = null;
-        this.onlineButton.Iconimage = null;
+        this.onlineButton.ImageNormal = null;
         this.onlineButton.ImageOffsetX = 0;
         this.onlineButton.ImageOffsetY = 0;
         this.onlineButton.ImageScaleEnabled = true;

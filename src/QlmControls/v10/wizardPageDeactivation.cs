@@ -176,9 +176,9 @@ namespace QlmControls.v10
             this.confirmButton.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 12F);
             this.confirmButton.Textcolor = QlmTheme.ButtonForeColor;
             this.confirmButton.Iconimage_Selected = null;
-            this.confirmButton.Iconimage = null;
-            this.confirmButton.Iconimage_Selected = null;
             this.confirmButton.DisabledImage = null;
+            this.confirmButton.Iconimage_Selected = null;
+            this.confirmButton.Iconimage = null;
             this.confirmButton.ImageOffsetX = 0;
             this.confirmButton.ImageOffsetY = 0;
             this.confirmButton.UseGradient = true;
@@ -317,9 +317,9 @@ namespace QlmControls.v10
             this.returnClipboardButton.Font = new System.Drawing.Font(Control.DefaultFont.FontFamily, 12F);
             this.returnClipboardButton.Textcolor = QlmTheme.ButtonForeColor;
             this.returnClipboardButton.Iconimage_Selected = null;
-            this.returnClipboardButton.Iconimage = null;
-            this.returnClipboardButton.Iconimage_Selected = null;
             this.returnClipboardButton.DisabledImage = null;
+            this.returnClipboardButton.Iconimage_Selected = null;
+            this.returnClipboardButton.Iconimage = null;
             this.returnClipboardButton.ImageOffsetX = 0;
             this.returnClipboardButton.ImageOffsetY = 0;
             this.returnClipboardButton.UseGradient = true;

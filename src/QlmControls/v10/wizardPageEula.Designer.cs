@@ -198,7 +198,7 @@ public class wizardPageEula : QlmWizardPage, IDisposable
         this.eulaBrowser.Size = new System.Drawing.Size(525, 280);
         this.eulaBrowser.TabIndex = 100;
         this.eulaBrowser.Url = new System.Uri(StringTable.GetString2(87106));
-        this.btnOffline.AllowFocus = false;
+        this.btnOffline.TabStop = false;
         this.btnOffline.AlternateBackColor = System.Drawing.Color.Transparent;
         this.btnOffline.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
         this.btnOffline.AutoSize = true;
@@ -207,7 +207,7 @@ public class wizardPageEula : QlmWizardPage, IDisposable
         this.btnOffline.BorderRadius = 25;
         this.btnOffline.ButtonText = StringTable.GetString2(87113);
         this.btnOffline.Cursor = System.Windows.Forms.Cursors.Hand;
-        this.btnOffline.DisabledForeColor = System.Drawing.SystemColors.ControlText;
+        this.btnOffline.DisabledColor = System.Drawing.SystemColors.ControlText;
         this.btnOffline.Font = new System.Drawing.Font(StringTable.GetString2(87509), 12f);
         this.btnOffline.ForeColor = System.Drawing.Color.White;
         this.btnOffline.Iconimage_Selected = null;
@@ -230,7 +230,7 @@ public class wizardPageEula : QlmWizardPage, IDisposable
         this.btnOffline.Normalcolor = System.Drawing.Color.Transparent;
         this.btnOffline.Activecolor = System.Drawing.Color.DarkGray;
         this.btnOffline.RippleColor = System.Drawing.Color.DimGray;
-        this.btnOffline.ShowFocusRectangle = false;
+        this.btnOffline.ShowFocusBorder = false;
         this.btnOffline.Size = new System.Drawing.Size(140, 31);
         this.btnOffline.TabIndex = 11;
         this.btnOffline.Text = StringTable.GetString2(87113);

@@ -411,7 +411,7 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         BrowseButton.Normalcolor = System.Drawing.Color.Gainsboro;
         BrowseButton.BorderColor = System.Drawing.Color.Transparent;
         BrowseButton.Activecolor = System.Drawing.Color.White;
-        BrowseButton.ShowFocusRectangle = false;
+        BrowseButton.ShowFocusBorder = false;
         BrowseButton.Size = new System.Drawing.Size(32, 32);
         BrowseButton.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
         BrowseButton.TabIndex = 7;
@@ -463,7 +463,7 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         Help_Button.Normalcolor = System.Drawing.Color.Gainsboro;
         Help_Button.BorderColor = System.Drawing.Color.Transparent;
         Help_Button.Activecolor = System.Drawing.Color.White;
-        Help_Button.ShowFocusRectangle = false;
+        Help_Button.ShowFocusBorder = false;
         Help_Button.Size = new System.Drawing.Size(140, 31);
         Help_Button.SizeMode = System.Windows.Forms.PictureBoxSizeMode.Normal;
         Help_Button.TabIndex = 8;

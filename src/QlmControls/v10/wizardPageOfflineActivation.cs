@@ -401,7 +401,7 @@ namespace QlmControls.v10
             this.ActivateButton.Textcolor = System.Drawing.Color.Black;
             this.ActivateButton.TextFont = new System.Drawing.Font(StringTable.GetString2(172790), 12F);
             this.ActivateButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
-            SingletonHolder0332.Set(this.ActivateButton, false);
+            this.ActivateButton.UseVisualStyleBackColor = false;
             this.ActivateButton.Zoom = 0;
             this.ActivateButton.Click += new System.EventHandler(this.ActivateButton_Click);
             // 
@@ -409,9 +409,9 @@ namespace QlmControls.v10
             // 
             this.SecondaryCodeBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.SecondaryCodeBox.BackColor = SingletonHolder339.GetColor();
-            this.SecondaryCodeBox.NormalColor = ButtonColorProvider.GetColor();
-            this.SecondaryCodeBox.HighlightColor = SingletonHolder339.GetColor();
-            this.SecondaryCodeBox.HighlightColorValue = ButtonColorProvider.GetColor();
+            this.SecondaryCodeBox.HighlightColor = ButtonColorProvider.GetColor();
+            this.SecondaryCodeBox.NormalColor = SingletonHolder339.GetColor();
+            this.SecondaryCodeBox.HighlightColor = ButtonColorProvider.GetColor();
             this.SecondaryCodeBox.BorderWidth = 1;
             this.tableLayoutPanel.SetColumnSpan(this.SecondaryCodeBox, 4);
             this.SecondaryCodeBox.Cursor = InstanceHolder399.GetCursor();
@@ -434,9 +434,9 @@ namespace QlmControls.v10
             // 
             this.ResponseBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ResponseBox.BackColor = SingletonHolder339.GetColor();
-            this.ResponseBox.NormalColor = ButtonColorProvider.GetColor();
-            this.ResponseBox.HighlightColor = SingletonHolder339.GetColor();
-            this.ResponseBox.HighlightColorValue = ButtonColorProvider.GetColor();
+            this.ResponseBox.HighlightColor = ButtonColorProvider.GetColor();
+            this.ResponseBox.NormalColor = SingletonHolder339.GetColor();
+            this.ResponseBox.HighlightColor = ButtonColorProvider.GetColor();
             this.ResponseBox.BorderWidth = 1;
             this.tableLayoutPanel.SetColumnSpan(this.ResponseBox, 4);
             this.ResponseBox.Cursor = InstanceHolder399.GetCursor();
@@ -458,9 +458,9 @@ namespace QlmControls.v10
             // 
             this.ActivationKeyBox.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.ActivationKeyBox.BackColor = SingletonHolder339.GetColor();
-            this.ActivationKeyBox.NormalColor = ButtonColorProvider.GetColor();
-            this.ActivationKeyBox.HighlightColor = SingletonHolder339.GetColor();
-            this.ActivationKeyBox.HighlightColorValue = ButtonColorProvider.GetColor();
+            this.ActivationKeyBox.HighlightColor = ButtonColorProvider.GetColor();
+            this.ActivationKeyBox.NormalColor = SingletonHolder339.GetColor();
+            this.ActivationKeyBox.HighlightColor = ButtonColorProvider.GetColor();
             this.ActivationKeyBox.BorderWidth = 1;
             this.tableLayoutPanel.SetColumnSpan(this.ActivationKeyBox, 4);
             this.ActivationKeyBox.Cursor = InstanceHolder399.GetCursor();
@@ -623,7 +623,7 @@ namespace QlmControls.v10
             this.CopyButton.TextFont = new System.Drawing.Font(StringTable.GetString2(172790), 12F);
             this.CopyButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.toolTip.SetToolTip(this.CopyButton, StringTable.GetString2(172482));
-            SingletonHolder0332.Set(this.CopyButton, false);
+            this.CopyButton.UseVisualStyleBackColor = false;
             this.CopyButton.Visible = false;
             this.CopyButton.Zoom = 0;
             this.CopyButton.Click += new System.EventHandler(this.CopyButton_Click);

@@ -391,7 +391,7 @@ public class wizardPageOnlineActivation : QlmWizardPage
         btnActivationBack.Normalcolor = QlmColors.ButtonBack;
         btnActivationBack.BorderColor = QlmColors.Accent;
         btnActivationBack.Textcolor = QlmColors.ButtonFore;
-        btnActivationBack.ShowFocus = false;
+        btnActivationBack.ShowFocusBorder = false;
         btnActivationBack.Size = new Size(124, 31);
         btnActivationBack.SizeMode = PictureBoxSizeMode.Normal;
         btnActivationBack.TabIndex = 4;
@@ -475,7 +475,7 @@ public class wizardPageOnlineActivation : QlmWizardPage
         btnActivationReactivate.Normalcolor = QlmColors.ButtonBack;
         btnActivationReactivate.BorderColor = QlmColors.Accent;
         btnActivationReactivate.Textcolor = QlmColors.ButtonFore;
-        btnActivationReactivate.ShowFocus = false;
+        btnActivationReactivate.ShowFocusBorder = false;
         btnActivationReactivate.Size = new Size(109, 31);
         btnActivationReactivate.SizeMode = PictureBoxSizeMode.Normal;
         btnActivationReactivate.TabIndex = 5;

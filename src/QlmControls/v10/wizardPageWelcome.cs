@@ -475,7 +475,7 @@ namespace QlmControls.v10 {
       // 
       // butNewVersion
       // 
-      this.butNewVersion.IsToggleButton = false;
+      this.butNewVersion.IsToggle = false;
       this.butNewVersion.BorderColor = Color.Transparent;
       this.butNewVersion.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
       this.butNewVersion.AutoSize = false;
@@ -514,12 +514,12 @@ namespace QlmControls.v10 {
       this.butNewVersion.Activecolor = SystemColors.HotTrack;
       this.butNewVersion.PressedForeColor = SystemColors.Window;
       this.butNewVersion.Padding = new Padding(5);
-      this.butNewVersion.ShowFocusCue = false;
+      this.butNewVersion.ShowFocusBorder = false;
       this.butNewVersion.Size = new Size(245, 63);
       this.butNewVersion.ImageSizeMode = PictureBoxSizeMode.Normal;
       this.butNewVersion.TabIndex = 6;
       this.butNewVersion.Text = StringTable.GetString2(166939);
-      this.butNewVersion.DisabledForeColor = Color.White;
+      this.butNewVersion.DisabledColor = Color.White;
       this.butNewVersion.HoverFont = new Font(StringTable.GetString2(167636), 12F);
       this.butNewVersion.TextImageRelation = TextImageRelation.ImageBeforeText;
       this.butNewVersion.UseVisualStyleBackColor = false;
@@ -529,7 +529,7 @@ namespace QlmControls.v10 {
       // 
       // butCheckForUpdates
       // 
-      this.butCheckForUpdates.IsToggleButton = false;
+      this.butCheckForUpdates.IsToggle = false;
       this.butCheckForUpdates.BorderColor = Color.Transparent;
       this.butCheckForUpdates.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
       this.butCheckForUpdates.AutoSize = false;
@@ -568,12 +568,12 @@ namespace QlmControls.v10 {
       this.butCheckForUpdates.Activecolor = SystemColors.HotTrack;
       this.butCheckForUpdates.PressedForeColor = SystemColors.Window;
       this.butCheckForUpdates.Padding = new Padding(5);
-      this.butCheckForUpdates.ShowFocusCue = false;
+      this.butCheckForUpdates.ShowFocusBorder = false;
       this.butCheckForUpdates.Size = new Size(244, 63);
       this.butCheckForUpdates.ImageSizeMode = PictureBoxSizeMode.Normal;
       this.butCheckForUpdates.TabIndex = 5;
       this.butCheckForUpdates.Text = StringTable.GetString2(92110);
-      this.butCheckForUpdates.DisabledForeColor = Color.White;
+      this.butCheckForUpdates.DisabledColor = Color.White;
       this.butCheckForUpdates.HoverFont = new Font(StringTable.GetString2(167636), 12F);
       this.butCheckForUpdates.TextImageRelation = TextImageRelation.ImageBeforeText;
       this.butCheckForUpdates.UseVisualStyleBackColor = false;

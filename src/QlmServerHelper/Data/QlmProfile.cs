@@ -14,6 +14,9 @@ namespace QlmServerHelper.Data
         public string Mobile { get; set; } = string.Empty;
         public int UserType { get; set; }
         public DateTime LastModified { get; set; }
+        public bool ProfileMigrated { get; set; }
+        public string ProfileMigratedSource { get; set; } = string.Empty;
+        public DateTime? ProfileMigratedDate { get; set; }
 
         /// <summary>
         /// The user of ApplicationDbContext; QlmIdentityDbContext keeps only UserId.
