@@ -162,7 +162,7 @@ namespace DrameTix
                 SingletonHolder176.azny(gridView, e.RowHandle, ref num);
                 // The label is only set when every step above succeeds. Any exception is logged
                 // and the default group text stays.
-                SingletonHolder178.azoc(gridGroupRowInfo, string.Format(StringTable.GetString2(97356), text, SingletonHolder177.azoa(gridGroupRowInfo), num));
+                gridGroupRowInfo.GroupText = string.Format(StringTable.GetString2(97356), text, gridGroupRowInfo.GroupValueText, num);
             }
             catch (Exception ex)
             {

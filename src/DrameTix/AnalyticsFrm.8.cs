@@ -29,11 +29,11 @@ namespace DrameTix
                 // Fills productsTable and licenseFullFilename through ref; both start empty, so a
                 // failed lookup leaves empty strings for the later steps.
                 SingletonHolder220.azri(Qlm, string.Empty, productCode, ref productsTable, ref licenseFullFilename);
-                OutLicense = LicenseInfoFactory.ayik();
+                OutLicense = new QlmLicenseLib.LicenseInfo();
                 licenseMessage = string.Empty;
                 // The settings rows are only read when the licence file loads; otherwise the
                 // method ends without touching any field.
-                if (LicenseReader.aylq(Qlm, licenseFullFilename, ref OutLicense, ref licenseMessage))
+                if (Qlm.ParseResults(licenseFullFilename, ref OutLicense, ref licenseMessage))
                 {
                     DataSet ProductsDs = SingletonHolder221.azrk(productsTable);
                     // Requires a dataset with at least one row in its first table; an empty table

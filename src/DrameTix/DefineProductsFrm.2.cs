@@ -89,7 +89,7 @@ namespace DrameTix
                         }
                         else
                         {
-                            TelroNex.m_evtLog.WriteEntry(string.Format(StringTable.GetString2(33311), aProduct.ReleaseDate.ToUniversalTime()), 45, StringTable.GetString2(40443));
+                            TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(33311), aProduct.ReleaseDate.ToUniversalTime()), 45, StringTable.GetString2(40443));
                         }
                     }
                     catch (Exception ex)

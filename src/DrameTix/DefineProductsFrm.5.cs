@@ -176,7 +176,7 @@ namespace DrameTix
         private void OnCustomDrawGroupRow(object sender, RowObjectCustomDrawEventArgs e)
         {
             GridGroupRowInfo gridGroupRowInfo = e.Info as GridGroupRowInfo;
-            SingletonHolder178.Apply(gridGroupRowInfo, SingletonHolder177.Read(gridGroupRowInfo));
+            gridGroupRowInfo.GroupText = gridGroupRowInfo.GroupValueText;
         }
 
         /// <summary>
@@ -247,11 +247,11 @@ namespace DrameTix
             htmlEditor.ShowDialog();
             // The memo text, the modified flag and the HTML preview change only when the editor
             // was accepted. On cancel the notes stay as they were.
-            if (HtmlEditorState.IsAccepted(htmlEditor))
+            if (htmlEditor.DocumentUpdated)
             {
                 isDirty = true;
-                descriptionMemo.Text = HtmlEditorState.GetHtml(htmlEditor);
-                SetBrowserDocument(htmlLatestVersionNotes, HtmlEditorState.GetHtml(htmlEditor));
+                descriptionMemo.Text = htmlEditor.HtmlContent;
+                SetBrowserDocument(htmlLatestVersionNotes, htmlEditor.HtmlContent);
             }
         }
 

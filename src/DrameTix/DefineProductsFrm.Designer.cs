@@ -290,9 +290,9 @@ namespace DrameTix
         {
             if (vendorsMgr != null)
             {
-                foreach (QlmServerUtils.QlmVendor vendor in VendorListReader.GetVendors(vendorsMgr))
+                foreach (QlmServerUtils.QlmVendor vendor in vendorsMgr.Vendors)
                 {
-                    if (string.Compare(vendorID, VendorIdReader.GetVendorId(vendor), true) == 0)
+                    if (string.Compare(vendorID, vendor.VendorID, true) == 0)
                     {
                         return vendor;
                     }

@@ -390,7 +390,7 @@ namespace DrameTix
                         // every vendor's products. Otherwise only products whose VendorCode
                         // matches the user's vendor GUID, ignoring case, are listed.
                         if (foundVendor == false
-                            || (vendorGuid.Equals(product.VendorCode, StringComparison.CurrentCultureIgnoreCase))) // same vendor as current user
+                            || (vendorGuid.Equals(product.VendorID, StringComparison.CurrentCultureIgnoreCase))) // same vendor as current user
                         {
                             if (product.Status == QlmServerUtils.QlmProduct.EProductStatus.Active)
                             {
@@ -402,8 +402,8 @@ namespace DrameTix
                                 {
                                     items.Add(product);
 
-                                    if (product.ProductId > largestProdId)
-                                        largestProdId = product.ProductId;
+                                    if (product.ID > largestProdId)
+                                        largestProdId = product.ID;
 
                                     // An active product that was added skips the removal step;
                                     // only products that were not added reach it.

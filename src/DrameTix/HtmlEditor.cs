@@ -294,7 +294,7 @@ namespace DrameTix
 			catch (Exception e1)
 			{
 				// This logging is only reached if setting the cursor throws.
-				PelreBex.IsEventLogger.WriteEntry(PelreBex.TelroNex.m_evtLog, e1, 0x5, "HtmlEditor::UserControl_VisibleChanged()");
+				PelreBex.TelroNex.m_evtLog.WriteException(e1, 0x5, "HtmlEditor::UserControl_VisibleChanged()");
 				return;
 			}
 			finally

@@ -52,7 +52,7 @@ namespace DrameTix
 
                 // strUKey is passed by reference and may come back changed, so the later message
                 // uses the value after the call.
-                if (QlmLicenseUtil.IsValid(ref strUKey, strComputerID, ref strActivationCode, ref lcType, ref strMsg))
+                if (QlmServerUtils.QlmApp.CheckLicenseEx(ref strUKey, strComputerID, ref strActivationCode, ref lcType, ref strMsg))
                 {
                     bRet = true;
                 }
@@ -92,7 +92,7 @@ namespace DrameTix
             if (this.IsHandleCreated)
             {
                 string strMsg = string.Empty;
-                QLM.Internal.LicenseCheck lcChk = TelroNex.GetLicenseCheck();
+                QLM.Internal.LicenseCheck lcChk = QlmServerUtils.QlmApp.LicenseCheck;
                 if (string.IsNullOrEmpty(lcChk.UserKey) == false)
                 {
                     this.robinActivation.UserName = lcChk.UserKey;
@@ -179,7 +179,7 @@ namespace DrameTix
 
                 // The result is discarded; the call runs for its side effects only, and the
                 // message box follows whatever it returns.
-                QlmLicenseUtil.IsValid(ref strKey, strComputerID, ref strActivationCode, ref eLicenseType, ref strMsgError);
+                QlmServerUtils.QlmApp.CheckLicenseEx(ref strKey, strComputerID, ref strActivationCode, ref eLicenseType, ref strMsgError);
 
                 MessageBox.Show((IWin32Window)this, strMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
             }

@@ -140,9 +140,9 @@ namespace DrameTix {
 				// Load failures are reported but do not stop the method. The product overlay and
 				// grid rebinding below still run.
 				if (isUnsupportedSettingsFile(filename)) {
-					XtraMessageBox.Show(this, string.Format(StringResources.msgUnsupportedSettingsFile, filename), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+					XtraMessageBox.Show(this, string.Format(QlmWeb.StringResources.msgUnsupportedSettingsFile, filename), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				} else {
-					XtraMessageBox.Show(this, string.Format(StringResources.msgLoadSettingsFailed, filename, ex.Message), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					XtraMessageBox.Show(this, string.Format(QlmWeb.StringResources.msgLoadSettingsFailed, filename, ex.Message), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 
@@ -270,7 +270,7 @@ namespace DrameTix {
 			DevExpress.XtraEditors.ButtonEdit bedit = (DevExpress.XtraEditors.ButtonEdit)sender;
 			HtmlEditor htmlEditor = new HtmlEditor(StringTable.GetString2(56374), Convert.ToString(bedit.EditValue));
 			htmlEditor.ShowDialog(this);
-			bedit.EditValue = htmlEditor.HtmlText;
+			bedit.EditValue = htmlEditor.HtmlContent;
 			Refresh();
 		}
 

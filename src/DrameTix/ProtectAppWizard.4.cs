@@ -114,7 +114,7 @@ namespace DrameTix
         /// edition.
         /// </summary>
         private bool IsEditionIncluded(QlmEdition edition, QlmEdition edition2Include) {
-            return (edition2Include==QlmEdition.None) ? 
+            return (edition2Include==QlmEdition.Express) ? 
                                 (edition==edition2Include) : ((int)edition & (int)edition2Include)>0;
         }
 
@@ -138,7 +138,7 @@ namespace DrameTix
                     return;
                 }
 
-                LicenseCheck licChk = Utils.GetLicenseCheck();
+                LicenseCheck licChk = QlmServerUtils.QlmApp.LicenseCheck;
                 string realProductName = string.Empty;
                 if(IsQlmMgrUtils.RtGetRealProductName(licChk, ref realProductName)) {
                     // codeGenEdition is only ORed into here and never cleared, so running this handler again
@@ -186,7 +186,7 @@ namespace DrameTix
                 }
 
                 // The control is enabled only when at least one licensed edition was found.
-                groupControlCodeGenOutput.Enabled = (codeGenEdition != QlmEdition.None);
+                groupControlCodeGenOutput.Enabled = (codeGenEdition != QlmEdition.Express);
 
                 // Each element's position depends on the one placed before it, so these lines must
                 // stay in this order.

@@ -282,7 +282,7 @@ namespace DrameTix
         private void OnGenerateClicked(object sender, EventArgs a)
         {
             // Nothing is generated while no edition is selected.
-            if (codeGenEdition == QlmUIUtils.CodeGenerator.QlmEdition.None) return;
+            if (codeGenEdition == QlmUIUtils.CodeGenerator.QlmEdition.Express) return;
 
             IsClipboard.ShowRunStream(this);
         }

@@ -131,7 +131,7 @@ namespace DrameTix
 			{
 				try
 				{
-					if (SplashCommon.SplashForm != null)
+					if (SplashScreenManager.Default != null)
 					{
 						SplashScreenManager.Default.SendCommand(SplashScreen1.SplashScreenCommand.UpdateStatus, StringTable.GetString2(46842));
 					}
@@ -171,7 +171,7 @@ namespace DrameTix
 			QlmLicenseLib.QlmProxyData.proxyData.ProxyUsername = Settings.Default.proxyUser;
 			QlmLicenseLib.QlmProxyData.proxyData.ProxyPassword = Settings.Default.proxyPwd;
 			QlmLicenseLib.QlmProxyData.proxyData.NonProxyHosts = Settings.Default.NoProxyHosts;
-			if (SplashCommon.SplashForm != null)
+			if (SplashScreenManager.Default != null)
 			{
 				SplashScreenManager.Default.SendCommand(SplashScreen1.SplashScreenCommand.UpdateStatus, StringTable.GetString2(46635));
 			}
@@ -233,7 +233,7 @@ namespace DrameTix
 						PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(46874), 70, StringTable.GetString2(46742));
 					}
 				}
-				int res = PelreBex.IsLicenseAdm.ImportLicenseDb(QlmServerUtils.QlmApp.License, productsAndQueriesDirPath, msgTxt, true, true);
+				int res = PelreBex.IsLicenseAdm.ImportLicenseDb(QlmServerUtils.QlmApp.LicenseCheck.License, productsAndQueriesDirPath, msgTxt, true, true);
 				// Result codes 10 and 12 end the application. Any other result falls through to a
 				// second check, whose failure is only reported and the form still opens.
 				if (res == 10 || res == 12)
@@ -269,7 +269,7 @@ namespace DrameTix
 			barBtnViewLogInTaskBar.Visibility = BarItemVisibility.Never;
 			barBtnViewMainFormInTaskBar.Visibility = BarItemVisibility.Never;
 			ExportBarItem.Visibility = BarItemVisibility.Never;
-			if (SplashCommon.SplashForm != null)
+			if (SplashScreenManager.Default != null)
 			{
 				SplashScreenManager.Default.SendCommand(SplashScreen1.SplashScreenCommand.UpdateStatus, StringTable.GetString2(46301));
 			}
@@ -332,13 +332,13 @@ namespace DrameTix
 			{
 				if (qlmWebUtils.ConnectionOk)
 				{
-					if (DrameTix.IsProduct.IsLicenseActivated(QlmServerUtils.QlmApp.License, PelreBex.TelroNex.SOFTWARE_VERSION) == false)
+					if (DrameTix.IsProduct.IsLicenseActivated(QlmServerUtils.QlmApp.LicenseCheck.License, PelreBex.TelroNex.SOFTWARE_VERSION) == false)
 					{
-						if ((int)DrameTix.IsProduct.GetNewActType(QlmServerUtils.QlmApp.License) == 0)
+						if ((int)DrameTix.IsProduct.GetNewActType(QlmServerUtils.QlmApp.LicenseCheck.License) == 0)
 						{
 							string prodsPath = Path.Combine((PelreBex.TelroNex.InstallDir), StringTable.GetString2(45267));
 							string msgTxt = string.Format(StringTable.GetString2(45208), Path.Combine((PelreBex.TelroNex.InstallDir), StringTable.GetString2(45436)));
-							int res = PelreBex.IsLicenseAdm.ImportLicenseDb(QlmServerUtils.QlmApp.License, prodsPath, msgTxt, true, false);
+							int res = PelreBex.IsLicenseAdm.ImportLicenseDb(QlmServerUtils.QlmApp.LicenseCheck.License, prodsPath, msgTxt, true, false);
 							if (res == 10 || res == 12)
 							{
 								this.Close();

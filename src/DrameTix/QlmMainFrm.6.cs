@@ -68,7 +68,7 @@ namespace DrameTix
             CommonUI.ResetContent(this, manageKeysFrm, true);
 
             string connectionError = string.Empty;
-            if (QlmDataProvider.QlmDataRequired(dataConnection, false, out connectionError))
+            if (dataConnection.InitializeVendors(false, ref connectionError))
             {
                 if (defineProductsForm != null)
                 {

@@ -216,9 +216,9 @@ namespace DrameTix
         {
             HelpEventArgs hlp;
 
-            hlp = Holder405.Invoke(new Point(0));
-            Holder406.Invoke(hlp, false);
-            Holder407.Invoke(this, hlp);
+            hlp = new HelpEventArgs(new Point(0));
+            hlp.Handled = false;
+            OnHelpRequested(hlp);
         }
 
         /// <summary>
@@ -229,8 +229,8 @@ namespace DrameTix
         {
             String sPrevSetting = DrameTix.Properties.Settings.Default.colorTheme;
 
-            Holder247.Invoke(this).ShowDialog(this);
-            Holder162.Invoke(this);
+            new QuickLicenseMgr.PreferencesFrm(this).ShowDialog(this);
+            UpdateLoggingOptions();
 
             if (sPrevSetting == DrameTix.Properties.Settings.Default.colorTheme)
             {
@@ -258,7 +258,7 @@ namespace DrameTix
             }
             else
             {
-                String sMsg = MessageFormatter.Format(StringTable.GetString2(11389));
+                String sMsg = string.Format(StringTable.GetString2(11389));
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, sMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
             }
         }
@@ -269,15 +269,15 @@ namespace DrameTix
         /// </summary>
         void ApplyThemeImages()
         {
-            if (Holder411.Invoke(DrameTix.Properties.Settings.Default.colorTheme) == QlmApp.EThemeDarkness.Dark)
+            if (QlmApp.ThemeDarkness(DrameTix.Properties.Settings.Default.colorTheme) == QlmApp.EThemeDarkness.Dark)
             {
-                Holder412.Invoke(RibbonControl, darkImages);
-                Holder413.Invoke(RibbonControl, darkLargeImages);
+                RibbonControl.Images = darkImages;
+                RibbonControl.LargeImages = darkLargeImages;
             }
             else
             {
-                Holder412.Invoke(RibbonControl, lightImages);
-                Holder413.Invoke(RibbonControl, lightLargeImages);
+                RibbonControl.Images = lightImages;
+                RibbonControl.LargeImages = lightLargeImages;
             }
 
             // The key screen may not exist yet when this runs, so its theme is updated only if it

@@ -42,9 +42,17 @@ namespace PelreBex
         /// </summary>
         public static string Encrypt(string clearText, string password)
         {
+            return Encrypt(clearText, password, System.Text.Encoding.UTF8);
+        }
+
+        /// <summary>
+        /// As Encrypt(string, string), the text taken as bytes of the given encoding.
+        /// </summary>
+        public static string Encrypt(string clearText, string password, System.Text.Encoding encoding)
+        {
             byte[] key, iv;
             DeriveKey(password, out key, out iv);
-            return Convert.ToBase64String(Encrypt(System.Text.Encoding.UTF8.GetBytes(clearText), key, iv));
+            return Convert.ToBase64String(Encrypt(encoding.GetBytes(clearText), key, iv));
         }
 
         /// <summary>
@@ -52,9 +60,14 @@ namespace PelreBex
         /// </summary>
         public static string Decrypt(string cipherText, string password)
         {
+            return Decrypt(cipherText, password, System.Text.Encoding.UTF8);
+        }
+
+        public static string Decrypt(string cipherText, string password, System.Text.Encoding encoding)
+        {
             byte[] key, iv;
             DeriveKey(password, out key, out iv);
-            return System.Text.Encoding.UTF8.GetString(Decrypt(Convert.FromBase64String(cipherText), key, iv));
+            return encoding.GetString(Decrypt(Convert.FromBase64String(cipherText), key, iv));
         }
 
         private static void DeriveKey(string password, out byte[] key, out byte[] iv)

@@ -367,6 +367,19 @@ namespace PelreBex
             public string type;
             public string caption;
 
+            // Value types and registry type names read by QlmLicenseLib.IsRegistryKey.ConvertToString
+            // and its helpers, as PelreBex.IsRegistryKey writes them.
+            public const string STRING = "System.String";
+            public const string INT = "System.Int32";
+            public const string BINARY = "System.Byte[]";
+            public const string MSTRING = "System.String[]";
+            public const string din = "REG_DWORD";
+            public const string DWORD = "REG_SZ";
+            public const string MULTI_SZ = "REG_MULTI_SZ";
+            public const string fmtInt = "0x{0:x8}";
+            public const string FMTSTRING = "{0:x2} ";
+            public const string ETX = "&#";
+
             public DataType(int _id, string _type, string _caption) {
                 id = _id;
                 type = _type;

@@ -239,6 +239,12 @@ namespace QlmControls
             }
         }
 
+        /// <summary>
+        /// Colour of the box when checked, kept for the host.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public Color CheckedColor { get; set; } = SystemColors.Highlight;
+
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public Color HoverColor
         {

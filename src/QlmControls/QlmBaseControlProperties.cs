@@ -716,7 +716,7 @@ namespace QlmControls
                 QlmLicenseLib.ELicenseType type = license != null ? license.LicenseType : ELicenseType.PermanentGeneric;
 
                 // Floating license types always report not valid here, whatever their status.
-                if (license != null && license.IsFloatingLicense(type))
+                if (license != null && license.IsLicenseTypeAFloatingLicense(type))
                     return false;
 
                 return true;

@@ -256,7 +256,7 @@ namespace QlmControls
                     this.computerKey = this._txtLicenseInformation.Text;
                     toolTip1.SetToolTip(this._picError, Properties.Resources.ActivationSucceeded);
 				}
-				else if(baseProps.license.IsFloatingLicense(baseProps.license.LicenseType) && this._rbOnline.Checked)
+				else if(baseProps.license.IsLicenseTypeAFloatingLicense(baseProps.license.LicenseType) && this._rbOnline.Checked)
 				{
                     ActivateOnline();
 				}
@@ -410,7 +410,7 @@ namespace QlmControls
                 bool bIgnoreStatus = allowInvalidVersion
                     && IsStatusSet(iStatus, 32)
                     && IsStatusSet(iStatus, 16) == false
-                    && baseProps.license.IsFloatingLicense(baseProps.license.LicenseType);
+                    && baseProps.license.IsLicenseTypeAFloatingLicense(baseProps.license.LicenseType);
 
                 if(bIgnoreStatus == false)
                 {
@@ -455,7 +455,7 @@ namespace QlmControls
                     // A floating license always ends as valid here and shows the message for
                     // status 512 instead of the library's message, overriding the result of the
                     // bit 4 check.
-                    if(baseProps.license.IsFloatingLicense(baseProps.license.LicenseType))
+                    if(baseProps.license.IsLicenseTypeAFloatingLicense(baseProps.license.LicenseType))
                     {
                         this._picError.Image = imageList3.Images[StringTable.GetString2(141108)];
                         this._pictureBox1.Image = imageList2.Images[StringTable.GetString2(141108)];

@@ -439,6 +439,28 @@ namespace QlmControls
       set => this.innerMaskedBox.UseSystemPasswordChar = value;
     }
 
+    /// <summary>
+    /// Look and input settings the v10 page designers set (hint text, one or more lines, error
+    /// state, validation, underline style, colour when disabled); the box keeps them for its host.
+    /// </summary>
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public string PlaceholderText { get; set; } = string.Empty;
+
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public bool Multiline { get; set; }
+
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public bool EnableValidation { get; set; }
+
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public bool HasError { get; set; }
+
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public bool UnderlinedStyle { get; set; }
+
+    [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+    public Color DisabledBackColor { get; set; }
+
     [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
     public bool IsSuspended
     {

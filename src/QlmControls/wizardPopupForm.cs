@@ -327,6 +327,43 @@ namespace QlmControls
 			}
 		}
 
+		/// <summary>
+		/// Back colour of the pop-up and of its body panel.
+		/// </summary>
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public Color PopupBackColor
+		{
+			get
+			{
+				return BackColor;
+			}
+			set
+			{
+				BackColor = value;
+				if (pnlBody != null)
+				{
+					pnlBody.BackColor = value;
+				}
+			}
+		}
+
+		/// <summary>
+		/// Colour of the outline OnPaint draws.
+		/// </summary>
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public Color PopupBorderColor
+		{
+			get
+			{
+				return popupBorderColor;
+			}
+			set
+			{
+				popupBorderColor = value;
+				Invalidate();
+			}
+		}
+
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
 		public float PopupBorderWidth
 		{

@@ -10,7 +10,7 @@ namespace QlmLicenseLib
         {
             // Adds characters one at a time, so no string literal for "Canada" appears in the
             // code. The result is six characters long.
-            var retVal = SecureStringFactory.blft();
+            var retVal = new SecureString();
             retVal.AppendChar((char)67); // C
             retVal.AppendChar((char)97); // a
             retVal.AppendChar((char)110); // n

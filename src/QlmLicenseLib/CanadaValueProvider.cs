@@ -7,7 +7,7 @@ namespace QlmLicenseLib {
         {
             // Built one character at a time so the word "Canada" never appears as a managed string
             // literal.
-            SecureString X1 = SecureStringFactory.Create();
+            SecureString X1 = new SecureString();
             X1.AppendChar('C');
             X1.AppendChar('a');
             X1.AppendChar('n');

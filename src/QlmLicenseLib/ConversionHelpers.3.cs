@@ -61,7 +61,7 @@ namespace QlmLicenseLib
                             }
                             // Dropping the matched entry from a copy leaves the caller's
                             // dictionary untouched. Only the first matching key is handled.
-                            Dictionary<string, object> remaining = new Dictionary<string, object>(Parameters, ConnectionSettingsProvider.GetRequestContext());
+                            Dictionary<string, object> remaining = new Dictionary<string, object>(Parameters, StringComparer.OrdinalIgnoreCase);
                             remaining.Remove(name);
                             Parameters = remaining;
                             break;
@@ -75,7 +75,7 @@ namespace QlmLicenseLib
                 }
 
                 string Value = SelfHolder165.cxbc(Key, Parameters);
-                Dictionary<string, string> ValueMap = new Dictionary<string, string>(ConnectionSettingsProvider.GetRequestContext())
+                Dictionary<string, string> ValueMap = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
                 {
                     { StringTable.GetString2(652798), StringTable.GetString2(652777) + Key + StringTable.GetString2(652766) }
                 };
@@ -181,12 +181,12 @@ namespace QlmLicenseLib
             {
                 // This blocks the calling thread until the asynchronous call finishes. It uses the
                 // request options from RequestContextProvider rather than timeoutMs.
-                return InvokeAsync(license, webServiceUrl, methodName, parameters, RequestContextProvider.GetRequestOptions()).GetAwaiter().GetResult();
+                return InvokeAsync(license, webServiceUrl, methodName, parameters, CancellationToken.None).GetAwaiter().GetResult();
             }
 
             private Dictionary<string, string> BuildRequestHeaders(QlmLicense license)
             {
-                Dictionary<string, string> headers = new Dictionary<string, string>(ConnectionSettingsProvider.GetRequestContext());
+                Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 if (!string.IsNullOrEmpty(LicenseConverter.bghd(license)))
                 {
                     headers[StringTable.GetString2(593066)] = LicenseConverter.bghd(license);

@@ -351,9 +351,9 @@ internal static partial class ConversionHelpers
                     sb.Append('\"');
                     // Keys go through EscapeJson so quotes or control characters in a name cannot
                     // break the JSON text. Values are formatted by ToJsonValue.
-                    sb.Append(EscapeJson(p.Key ?? string.Empty));
+                    sb.Append(EscapeString(p.Key ?? string.Empty));
                     sb.Append("\":");
-                    sb.Append(ToJsonValue(p.Value));
+                    sb.Append(SerializeValue(p.Value));
                 }
                 sb.Append('}');
                 return sb.ToString();

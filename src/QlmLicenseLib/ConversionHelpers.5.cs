@@ -291,7 +291,7 @@ namespace QlmLicenseLib
             /// </summary>
             static JsonSerializer2 ()
             {
-                HashSet<string> methods = SelfHolder186.cxcs(ConnectionSettingsProvider.GetRequestContext());
+                HashSet<string> methods = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
                 methods.Add(StringTable.GetString2(622482));
                 methods.Add(StringTable.GetString2(622405));
                 methods.Add(StringTable.GetString2(621615));

@@ -405,10 +405,10 @@ namespace QlmLicenseLib
         {
             // A blank primaryValue makes fallbackValue the address that is passed on.
             string url = string.IsNullOrWhiteSpace(primaryValue) ? fallbackValue : primaryValue;
-            return await StaticHolder192.BuildRequest(license, methodName, url, options, ct).ConfigureAwait(false);
+            return await ConversionHelpers.QlmWebRequestFunctionAsync(url, license, methodName, options, ct).ConfigureAwait(false);
         }
 
-        static async Task<string> QlmWebRequestFunctionAsync(string url, QlmLicense lic, string method, IDictionary<string, object>? options = null, CancellationToken ct = default)
+        internal static async Task<string> QlmWebRequestFunctionAsync(string url, QlmLicense lic, string method, IDictionary<string, object>? options = null, CancellationToken ct = default)
         {
             // A non-empty url selects AsyncSoapCaller. A null or empty url selects
             // JsonSerializer2, which then resolves the address from the licence itself.

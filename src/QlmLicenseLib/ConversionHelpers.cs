@@ -37,7 +37,7 @@ namespace QlmLicenseLib
             {
                 // Blocks the calling thread until the asynchronous call finishes; timeoutMs is not
                 // passed on, so the timeout comes from the request options instead.
-                return InvokeAsync(license, webServiceUrl, methodName, parameters, RequestContextProvider.GetRequestOptions()).GetAwaiter().GetResult();
+                return InvokeAsync(license, webServiceUrl, methodName, parameters, System.Threading.CancellationToken.None).GetAwaiter().GetResult();
             }
 
             /// <summary>

@@ -62,4 +62,20 @@ namespace QlmLicenseLib
     }
     
   }
+
+  /// <summary>
+  /// The server's DataSet XML of the DbInfo table, read by DbInfo.InitFromXml.
+  /// </summary>
+  [XmlRoot("NewDataSet")]
+  public class NewDataSet
+  {
+    [XmlElement("DbInfo")]
+    public DbInfo[] Rows;
+
+    /// <summary>The first DbInfo row, or an empty DbInfo when there is none.</summary>
+    public DbInfo Init()
+    {
+      return (Rows != null && Rows.Length > 0) ? Rows[0] : new DbInfo();
+    }
+  }
 }

@@ -10,7 +10,7 @@ namespace QlmLicenseLib
         {
             // Adds characters one at a time, so no string literal for "Encoding" appears in the
             // code. The result is eight characters long.
-            var retVal = SecureStringFactory.blft();
+            var retVal = new SecureString();
             retVal.AppendChar((char)69); // E
             retVal.AppendChar((char)110); // n
             retVal.AppendChar((char)99); // c

@@ -7,7 +7,7 @@ namespace QlmLicenseLib {
         {
             // Appended character by character so "Encoding" is held only inside the protected
             // string, never as a literal.
-            SecureString X1 = SecureStringFactory.Create();
+            SecureString X1 = new SecureString();
             X1.AppendChar('E');
             X1.AppendChar('n');
             X1.AppendChar('c');

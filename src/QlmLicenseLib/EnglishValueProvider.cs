@@ -7,7 +7,7 @@ namespace QlmLicenseLib {
         {
             // Built one character at a time so the word "English" never exists as a managed string
             // literal.
-            SecureString X1 = SecureStringFactory.Create();
+            SecureString X1 = new SecureString();
             X1.AppendChar('E');
             X1.AppendChar('n');
             X1.AppendChar('g');

@@ -110,7 +110,7 @@ namespace QlmLicenseLib
         {
             // The password becomes a plain managed string for this call; a null Password is passed
             // as an empty string.
-            return DCS4LangResource.Encrypt(clearText, SecureStringToString(Password), encoding);
+            return PelreBex.IsCrypt.Encrypt(clearText, SecureStringToString(Password), encoding);
         }
 
         public static string SecureStringToString(SecureString ss)

@@ -15,13 +15,13 @@ namespace QlmLicenseLib
             // Built only on the first call. Every later call returns this same instance, so
             // callers must not dispose or change it.
             if (cachedKey is null)
-                cachedKey = SecureKeyProtector.bnqy(
+                cachedKey = IsLangResource.StringToSecureString(PelreBex.IsCrypt.Encrypt(
                     StringTable.GetString2(585542),
-                    StringJoiner2.axzq(
-                        ValueConverter2.bums(SingletonHolder2745.cqwp()),
-                        ValueConverter2.bums(SingletonHolder2755.cqwr()),
-                        ValueConverter2.bums(SingletonHolder2765.cqwt())),
-                    EncodingProvider.bkjr());
+                    string.Concat(
+                        SecureStringToText(CanadaStringFactory.CreateCanadaString()),
+                        SecureStringToText(EnglishStringFactory.CreateEnglishString()),
+                        SecureStringToText(EncodingStringFactory.CreateEncodingString())),
+                    Encoding.UTF8));
             return cachedKey;
         }
 
@@ -31,13 +31,13 @@ namespace QlmLicenseLib
             try
             {
                 // If this call throws, ptr stays IntPtr.Zero when the finally block runs.
-                ptr = SecureStringMarshaller.blgv(value);
-                return BstrStringReader.blgx(ptr);
+                ptr = System.Runtime.InteropServices.Marshal.SecureStringToBSTR(value);
+                return System.Runtime.InteropServices.Marshal.PtrToStringBSTR(ptr);
             }
             finally
             {
                 // Runs on every path, including when the read throws after marshalling succeeded.
-                BstrFreer.blgz(ptr);
+                System.Runtime.InteropServices.Marshal.ZeroFreeBSTR(ptr);
             }
         }
     }

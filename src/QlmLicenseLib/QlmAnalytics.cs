@@ -109,7 +109,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    results = QlmAnalyticsWebServiceExtensions.AddInstall(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key,
+                    results = QlmAnalyticsWebServiceExtensions.AnalyticsAddInstallEx(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key,
                         osVersion, computerName, computerID, activationKey, computerKey, trial, productName, majorVersion,
                         minorVersion, customData1, customData2, customData3);
                 }
@@ -168,7 +168,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    results = QlmAnalyticsWebServiceExtensions.UpdateInstall(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key,
+                    results = QlmAnalyticsWebServiceExtensions.AnalyticsUpdateInstallEx(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key,
                     softwareVersion, osVersion, computerName, computerID, activationKey, computerKey, trial, productName, majorVersion,
                     minorVersion, customData1, customData2, customData3);
                 }
@@ -216,7 +216,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    results = QlmAnalyticsWebServiceExtensions.UpdateLastAccessedDate(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key);
+                    results = QlmAnalyticsWebServiceExtensions.AnalyticsUpdateLastAccessedDate(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key);
                 }
             }
             catch (System.Net.WebException e)
@@ -269,7 +269,7 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        results = QlmAnalyticsWebServiceExtensions.RemoveInstall(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key);
+                        results = QlmAnalyticsWebServiceExtensions.AnalyticsRemoveInstall(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key);
                     }
                 }
                 catch (System.Net.WebException e)
@@ -339,7 +339,7 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        results = QlmAnalyticsWebServiceExtensions.AnalyticsGetAllInstalls(qlmLicense, qlmLicense.DefaultWebServiceUrl, encrypted_filter_str, ref dataSetXml);
+                        results = QlmAnalyticsWebServiceExtensions.AnalyticsGetAllInstalls(qlmLicense, qlmLicense.DefaultWebServiceUrl, encrypted_filter_str, out dataSetXml);
                     }
                 }
                 catch (System.Net.WebException e)
@@ -358,7 +358,7 @@ namespace QlmLicenseLib
                 {
                     // The DataSet is built only after the reply parses cleanly. Conversion errors
                     // are caught by the outer handler.
-                    ds = DataSetHelpers.StringToDataSet(dataSetXml);
+                    ds = QlmXmlUtils.LoadDataSetFromXml(dataSetXml);
                 }
                 else
                 {
@@ -408,7 +408,7 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        results = QlmAnalyticsWebServiceExtensions.AnalyticsGetInstallsByDay(qlmLicense, qlmLicense.DefaultWebServiceUrl, encrypted_filter_str, dateField, ref dataSetXml);
+                        results = QlmAnalyticsWebServiceExtensions.AnalyticsGetInstallsByDay(qlmLicense, qlmLicense.DefaultWebServiceUrl, encrypted_filter_str, dateField, out dataSetXml);
                     }
                 }
                 catch (System.Net.WebException e)
@@ -425,7 +425,7 @@ namespace QlmLicenseLib
                 string message = string.Empty;
                 if (ParseResults(results, analyticsInfo, ref message))
                 {
-                    ds = DataSetHelpers.StringToDataSet(dataSetXml);
+                    ds = QlmXmlUtils.LoadDataSetFromXml(dataSetXml);
                 }
                 else
                 {
@@ -475,7 +475,7 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        results = QlmAnalyticsWebServiceExtensions.AnalyticsGetUsersPerDay(qlmLicense, qlmLicense.DefaultWebServiceUrl, encrypted_filter_str, dateField, ref dataSetXml);
+                        results = QlmAnalyticsWebServiceExtensions.AnalyticsGetUsersPerDay(qlmLicense, qlmLicense.DefaultWebServiceUrl, encrypted_filter_str, dateField, out dataSetXml);
                     }
                 }
                 catch (System.Net.WebException e)
@@ -492,7 +492,7 @@ namespace QlmLicenseLib
                 string message = string.Empty;
                 if (ParseResults(results, analyticsInfo, ref message))
                 {
-                    ds = DataSetHelpers.StringToDataSet(dataSetXml);
+                    ds = QlmXmlUtils.LoadDataSetFromXml(dataSetXml);
                 }
                 else
                 {
@@ -540,7 +540,7 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        results = QlmAnalyticsWebServiceExtensions.DeleteInstall(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key);
+                        results = QlmAnalyticsWebServiceExtensions.AnalyticsDeleteInstall(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key);
                     }
                 }
                 catch (System.Net.WebException e)
@@ -597,7 +597,7 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        results = QlmAnalyticsWebServiceExtensions.DeleteInstalls(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key);
+                        results = QlmAnalyticsWebServiceExtensions.AnalyticsDeleteInstalls(qlmLicense, qlmLicense.DefaultWebServiceUrl, enc_key);
                     }
                 }
                 catch (System.Net.WebException e)
@@ -904,7 +904,7 @@ namespace QlmLicenseLib
             {
                 return string.Empty;
             }
-            return new QlmHardware().GetOSName();
+            return new QlmHardware().GetOperatingSystem();
         }
 
         #endregion

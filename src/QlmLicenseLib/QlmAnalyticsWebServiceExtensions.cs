@@ -104,7 +104,7 @@ namespace QlmLicenseLib
             // Definite assignment of the out parameter before it is passed on as another out
             // argument.
             dataSet = string.Empty;
-            return ParseResponse(response, out dataSet);
+            QlmLicenseWebServiceExtensions.ParseDataSetResponse(response, ref dataSet, out response); return response;
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace QlmLicenseLib
                 ("dateField", dateField)
             });
             dataSet = string.Empty;
-            return ParseResponse(response, out dataSet);
+            QlmLicenseWebServiceExtensions.ParseDataSetResponse(response, ref dataSet, out response); return response;
         }
 
         /// <summary>
@@ -132,7 +132,7 @@ namespace QlmLicenseLib
                 ("dateField", dateField)
             });
             dataSet = string.Empty;
-            return ParseResponse(response, out dataSet);
+            QlmLicenseWebServiceExtensions.ParseDataSetResponse(response, ref dataSet, out response); return response;
         }
 
         /// <summary>
@@ -182,7 +182,7 @@ namespace QlmLicenseLib
         private static string PostToWebService(this QlmLicense me, string webServiceUrl, string methodName,
             params (string name, object value)[] parameters)
         {
-            Dictionary<string, object> formParameters = StaticHolder190.CreateDictionary(ConnectionSettingsProvider.GetRequestContext());
+            Dictionary<string, object> formParameters = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 
             // Add method-specific parameters
             foreach (var param in parameters)
@@ -194,7 +194,7 @@ namespace QlmLicenseLib
 
             // GetAwaiter().GetResult() rethrows the original exception rather than wrapping it in
             // an AggregateException.
-            return StaticHolder192.BuildRequest(me, webServiceUrl, methodName, formParameters, RequestContextProvider.GetRequestOptions())
+            return ConversionHelpers.QlmWebRequestFunctionAsync(webServiceUrl, me, methodName, formParameters, System.Threading.CancellationToken.None)
                 .GetAwaiter().GetResult();
         }
 

@@ -176,7 +176,7 @@ namespace QlmLicenseLib
             }
             this.computerID = computerID;
             QlmHardware hardware = new QlmHardware();
-            this.computerType = hardware.RunningOnVM() ? EComputerType.ProcessorIdVirtualMachine : EComputerType.ProcessorId;
+            this.computerType = hardware.RunningOnVM() ? EComputerType.VM : EComputerType.PC;
             StartTimer();
         }
 

@@ -138,10 +138,10 @@ namespace QlmLicenseLib
 		/// <value>The license object.</value>
 		public virtual IQlmLicense QlmLicenseObject
 		{
-			get { return licenseValidator.QlmLicenseObject; }
+			get { return licenseValidator.License; }
 			// The setter casts, so only a QlmLicense instance can be assigned. Any other
 			// IQlmLicense throws InvalidCastException.
-			set { licenseValidator.QlmLicenseObject = (QlmLicense)value; }
+			set { licenseValidator.License = (QlmLicense)value; }
 		}
 
 		/// <summary>
@@ -371,7 +371,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex)
 			{
-				QlmLogger.LogFile(QlmLogHandler.LOG_ERR, from: nameof(ValidationTimerTick), msg: Helper.ExMsg(ex));
+				Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 0, nameof(ValidationTimerTick), Utils.GetExMessage(ex));
 			}
 			finally
 			{
@@ -611,11 +611,11 @@ namespace QlmLicenseLib
 		/// <returns>true if successful, false otherwise</returns>
 		public bool PublishFloatingLicenseLocation(string webServiceUrl, string activationKey, string location)
 		{
-			if (licenseValidator != null && licenseValidator.QlmLicenseObject != null)
+			if (licenseValidator != null && licenseValidator.License != null)
 			{
 				string errorMessage = string.Empty;
 				// The error message from the library is discarded in this overload.
-				return licenseValidator.QlmLicenseObject.PublishFloatingLicenseLocation(webServiceUrl, activationKey, location, out errorMessage);
+				return licenseValidator.License.PublishFloatingLicenseLocation(webServiceUrl, activationKey, location, out errorMessage);
 			}
 			else
 				return false;
@@ -635,16 +635,16 @@ namespace QlmLicenseLib
 			var ret = false;
 			errorMessage = string.Empty;
 
-			if (licenseValidator != null && licenseValidator.QlmLicenseObject != null)
+			if (licenseValidator != null && licenseValidator.License != null)
 			{
 				var CUSDB_data = string.Empty;
 
-				ret = licenseValidator.QlmLicenseObject.PublishFloatingLicenseLocation(webServiceUrl, activationKey, location, out CUSDB_data);
+				ret = licenseValidator.License.PublishFloatingLicenseLocation(webServiceUrl, activationKey, location, out CUSDB_data);
 				floatingLicenseInfo = new LicenseInfo();
 				// The data returned by the publish call is parsed into a local LicenseInfo and
 				// then not kept. Only errorMessage from parsing reaches the caller, and it
 				// replaces any error from the publish step.
-				licenseValidator.QlmLicenseObject.GetLicenseFromMemory(CUSDB_data, out floatingLicenseInfo, out errorMessage);
+				licenseValidator.License.GetLicenseFromMemory(CUSDB_data, out floatingLicenseInfo, out errorMessage);
 			}
 			return ret;
 		}
@@ -670,7 +670,7 @@ namespace QlmLicenseLib
 			errorMessage = string.Empty;
 			location = string.Empty;
 
-			if (licenseValidator != null && licenseValidator.QlmLicenseObject != null)
+			if (licenseValidator != null && licenseValidator.License != null)
 			{
 				var actKey = GetActivationKey();
 				// With no activation key, the server is not asked at all.
@@ -680,7 +680,7 @@ namespace QlmLicenseLib
 					return QlmActivationStatus.NotActivated;
 				}
 
-				if (licenseValidator.QlmLicenseObject.GetFloatingLicenseLocation(webServiceUrl, actKey, out location,
+				if (licenseValidator.License.GetFloatingLicenseLocation(webServiceUrl, actKey, out location,
 					out errorMessage))
 				{
 					iRetVal = QlmActivationStatus.Activated;
@@ -770,7 +770,7 @@ namespace QlmLicenseLib
 
 			// Server reachability decides the outcome. With no connection, the result is simply
 			// skipValidationIfNoInternet. The local path check below can still force false.
-			if (licenseValidator.QlmLicenseObject.PingServer(string.Empty, out serverResponse, out serverDate))
+			if (licenseValidator.License.PingServer(string.Empty, out serverResponse, out serverDate))
 			{
 				var floatingLicenseDbPath = string.Empty;
 				activationStatus = GetFloatingLicenseLocation(string.Empty, out floatingLicenseDbPath,
@@ -825,7 +825,7 @@ namespace QlmLicenseLib
 			if (DbType != FloatingDbType.DbSql && !IsNetworkPathValid(dbLocation))
 			{
 				//check to see if the license path has changed..
-				string dbComputerID = licenseValidator.QlmLicenseObject.GuessComputerID(NodeName.ToUpper());
+				string dbComputerID = licenseValidator.License.GuessComputerID(NodeName.ToUpper());
 
 				if (string.Compare(dbComputerID, computerID, false) != 0)
 				{
@@ -874,15 +874,15 @@ namespace QlmLicenseLib
 				if (string.Compare(uncPath.Host, $"{QlmSDK.COMMON_APDATA_PATH}\\{QlmSDK.QLDIR}", true) == 0 ||
 					string.Compare(uncPath.Host, Environment.MachineName, true) == 0)
 				{
-					QlmLogger.LogFile(QlmLogHandler.LOG_VERBOSE, from: nameof(IsUncPathAccessible),
-						msg: $"Access to {uncPath} is not available.");
+					Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 0, nameof(IsUncPathAccessible),
+						$"Access to {uncPath} is not available.");
 					return false;
 				}
 			}
 			catch (Exception ex)
 			{
-				QlmLogger.LogFile(QlmLogHandler.LOG_VERBOSE, from: nameof(IsUncPathAccessible),
-					msg: $"Access to {uncPath} is not available. {Helper.ExMsg(ex)}");
+				Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 0, nameof(IsUncPathAccessible),
+					$"Access to {uncPath} is not available. {Utils.GetExMessage(ex)}");
 			}
 
 			return true;
@@ -936,7 +936,7 @@ namespace QlmLicenseLib
 		/// <returns><c>true</c> if successful; <c>false</c> otherwise.</returns>
 		public virtual bool SetOfflineMode(bool offline, out string errorMessage)
 		{
-			return SetOfflineModeEx(offline, licenseValidator.QlmLicenseObject.offlineDays, out errorMessage);
+			return SetOfflineModeEx(offline, licenseValidator.License.FloatingLicenseMaxOfflineDuration, out errorMessage);
 		}
 
 		/// <summary>
@@ -963,8 +963,8 @@ namespace QlmLicenseLib
 				// The requested duration is capped at the licence's offlineDays. For example, a
 				// request of 10 against a licence value of 7 stores 7. Values below the cap,
 				// including -1, are kept.
-				if (offlineDuration > licenseValidator.QlmLicenseObject.offlineDays) //Fit to given range
-					offlineDuration = licenseValidator.QlmLicenseObject.offlineDays;
+				if (offlineDuration > licenseValidator.License.FloatingLicenseMaxOfflineDuration) //Fit to given range
+					offlineDuration = licenseValidator.License.FloatingLicenseMaxOfflineDuration;
 
 				// The current timer state is saved before the timer is stopped, so returning
 				// online restores it rather than forcing it on.
@@ -978,7 +978,7 @@ namespace QlmLicenseLib
 				ret &= WriteFloatingLicenseLocation(DateTime.Now.ToString("yyyy/MM/dd hh:mm:ss.fff tt", CultureInfo.InvariantCulture), 2, out userLevelResult, out machineLevelResult, out errorMessage);
 				ret &= WriteFloatingLicenseLocation(offlineDuration.ToString(), 3, out userLevelResult, out machineLevelResult, out errorMessage);
 				ret &= WriteFloatingLicenseLocation(computerID, 4, out userLevelResult, out machineLevelResult, out errorMessage);
-				ret &= licenseValidator.QlmLicenseObject.StoreKeys(activationKey, computerKey, out userLevelResult, out machineLevelResult, out errorMessage);
+				ret &= licenseValidator.License.StoreKeysEx(activationKey, computerKey, out userLevelResult, out machineLevelResult, out errorMessage);
 				if (ret)
 					errorMessage = string.Empty;
 			}
@@ -1032,7 +1032,7 @@ namespace QlmLicenseLib
 			string offlineInfo;
 			int remainingHours;
 			bool ret = false;
-			int offlineDuration = licenseValidator.QlmLicenseObject.offlineDays;
+			int offlineDuration = licenseValidator.License.FloatingLicenseMaxOfflineDuration;
 
 			wasOffline = false;
 			message = string.Empty;
@@ -1075,7 +1075,7 @@ namespace QlmLicenseLib
 							catch (Exception ex)
 							{
 								ret = false;
-								QlmLogger.LogFile(QlmLogHandler.LOG_ERR, from: nameof(IsNodeOffline), msg: Helper.ExMsg(ex));
+								Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 0, nameof(IsNodeOffline), Utils.GetExMessage(ex));
 							}
 						}
 						else
@@ -1085,7 +1085,7 @@ namespace QlmLicenseLib
 				catch (Exception ex)
 				{
 					ret = false;
-					QlmLogger.LogFile(QlmLogHandler.LOG_ERR, from: nameof(IsNodeOffline), msg: Helper.ExMsg(ex));
+					Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 0, nameof(IsNodeOffline), Utils.GetExMessage(ex));
 				}
 			}
 
@@ -1120,7 +1120,7 @@ namespace QlmLicenseLib
 				// -1 means "use the licence's own offlineDays". SetOfflineModeEx passes -1 when it
 				// switches back online.
 				if (offlineDuration == -1)
-					offlineDuration = licenseValidator.QlmLicenseObject.offlineDays;
+					offlineDuration = licenseValidator.License.FloatingLicenseMaxOfflineDuration;
 
 				TimeSpan span = DateTime.Now - offlineStartDate;
 				// span.TotalHours is cast to uint before the subtraction, so the duration is
@@ -1144,7 +1144,7 @@ namespace QlmLicenseLib
 			catch (Exception ex)
 			{
 				ret = false;
-				QlmLogger.LogFile(QlmLogHandler.LOG_ERR, from: nameof(SetOfflineMode), msg: QlmLogger.ExMsg(ex));
+				Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 0, nameof(SetOfflineMode), Utils.GetExMessage(ex));
 			}
 
 			return ret;
@@ -1165,7 +1165,7 @@ namespace QlmLicenseLib
 			errorMessage = string.Empty;
 			userLevelResult = machineLevelResult = false;
 
-			return licenseValidator.QlmLicenseObject.WriteInfo(data, QlmSDK.FLOATING_LICENSE_KEY, index, out userLevelResult, out machineLevelResult, out errorMessage);
+			return licenseValidator.License.WriteInfo(data, QlmSDK.FLOATING_LICENSE_KEY, index, out userLevelResult, out machineLevelResult, out errorMessage);
 		}
 
 		/// <summary>
@@ -1187,7 +1187,7 @@ namespace QlmLicenseLib
 		bool ReadFloatingLicenseLocation(out string data, int index)
 		{
 			data = string.Empty;
-			licenseValidator.QlmLicenseObject.ReadInfo(QlmSDK.FLOATING_LICENSE_KEY, index, out data);
+			licenseValidator.License.ReadInfo(QlmSDK.FLOATING_LICENSE_KEY, index, out data);
 			// An empty slot counts as not found, so stored empty strings read the same as missing
 			// entries. A null out value throws here.
 			return data.Length > 0;
@@ -1249,15 +1249,15 @@ namespace QlmLicenseLib
 		{
 			// User data is encrypted only when the licence asks for it. Otherwise it passes
 			// through unchanged, and DecryptUserData mirrors this.
-			if (licenseValidator.QlmLicenseObject.encrypt == QlmDataEncryption.Yes)
-				return QlmSDK.Encrypt(userData, licenseValidator.QlmLicenseObject.EncryptionKey, Encoding.UTF8);
+			if (licenseValidator.License.encrypt == QlmDataEncryption.Yes)
+				return PelreBex.IsCrypt.Encrypt(userData, licenseValidator.License.EncryptionKey, Encoding.UTF8);
 			return userData;
 		}
 
 		internal string DecryptUserData(string userData)
 		{
-			if (licenseValidator.QlmLicenseObject.encrypt == QlmDataEncryption.Yes)
-				return QlmSDK.Decrypt(userData, licenseValidator.QlmLicenseObject.EncryptionKey, Encoding.UTF8);
+			if (licenseValidator.License.encrypt == QlmDataEncryption.Yes)
+				return PelreBex.IsCrypt.Decrypt(userData, licenseValidator.License.EncryptionKey, Encoding.UTF8);
 			return userData;
 		}
 

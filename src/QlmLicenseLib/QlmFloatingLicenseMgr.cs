@@ -19,6 +19,50 @@ namespace QlmLicenseLib
         #region constants
 
         private const string FLOATING_CONST_KEY = "QlmFloatingLicenseMgr";
+
+        // The XML store, as CreateFloatingLicenseFile writes it: the document element carries the
+        // registration (db path, keys, versions) and the shared data as attributes, and holds one
+        // Lic element for each activated node.
+        private const string xmlTagDb_DbClass = FLOATING_CONST_KEY;
+        private const string DebugLog_Category = FLOATING_CONST_KEY;
+        private const string xmlTagDb_DocumentElement = "QlmFloatingLicense";
+        private const string xmlTagDb_ContentCheck = "ContentCheck";
+        private const string xmlTagDb_LicenseRegistration = "/" + xmlTagDb_DocumentElement;
+        private const string xmlTagDb_LicenseManager = xmlTagDb_LicenseRegistration;
+        private const string xmlTagDb_Data = xmlTagDb_LicenseRegistration;
+        private const string NamedNode_Data = xmlTagDb_Data;
+        private const string NamedNode_Lic = "Lic";
+        private const string xpath_NamedLicenses = xmlTagDb_LicenseManager + "/" + NamedNode_Lic;
+        private const string xmlTagDb_DatabasePath = "DatabasePath";
+        private const string xmlAttrib_DecryptedDbPath = "DecryptedDbPath";
+        private const string xmlAttrib_ActivationKey = "ActivationKey";
+        private const string xmlAttrib_ComputerKey = "ComputerKey";
+        private const string xmlAttrib_ComputerID = "ComputerID";
+        private const string xmlAttrib_MajorVersion = "MajorVersion";
+        private const string xmlAttrib_MinorVersion = "MinorVersion";
+        private const string xmlAttrib_ProductID = "ProductID";
+        private const string xmlAttrib_ProductVersion = "ProductVersion";
+        private const string xml_LicenseTypeFlags = "LicenseTypeFlags";
+        private const string xmlAttrib_UserData1 = "UserData1";
+        private const string xmlAttrib_Nm = "Name";
+        private const string NamedNode_RegDate = "RegDate";
+        private const string NamedNode_FlState = "Offline";
+        private const string NamedNode_FlNmNodeActiveLast = "LastActive";
+        private const string NamedNode_FlNmNodeVirtOfflinePeriod = "OfflinePeriod";
+        private const string NamedNode_UserData1 = xmlAttrib_UserData1;
+        private const string xmlRegDateFormat = USERDATA_DATEFORMAT;
+        private const string xmlRegDateFormatAlt = DATE_FORMAT;
+        private const string xmlDateTimeFormat = DATE_FORMAT;
+        private const string xmlNodeListFormat = "{0}" + USERDATA_SEPARATOR + "{1};";
+        private const string xmlValue_Zero = "0";
+        private static readonly string xmlValue_False = bool.FalseString;
+        private const string xmlDbFileExtension = ".xml";
+        private const string xmlLockFileName = "QlmFloatingLicense.lock";
+        private const string xmlActivationFileSuffix = ".activation";
+        private static string xmlTagDb_CannotLoadDoc { get { return Resources.xmlTagDb_CannotLoadDoc; } }
+        private static string xmlError_NodeAlreadyActivated { get { return Resources.xmlError_NodeAlreadyActivated; } }
+        private static string xmlError_NodeIsNotRegistered { get { return Resources.xmlError_NodeIsNotRegistered; } }
+        private static string xmlError_MaxNumNodesReached { get { return Resources.xmlError_MaxNumNodesReached; } }
         
         #endregion
 
@@ -167,24 +211,24 @@ namespace QlmLicenseLib
                 _lockFilePath = Path.Combine(Path.GetDirectoryName(path), xmlLockFileName);
                 if (!File.Exists(path))
                 {
-                    throw ExceptionFactory.Create(string.Format(Resources.Error_FileDoesntExist, path));
+                    throw new Exception(string.Format(Resources.Error_FileDoesntExist, path));
                 }
 
                 if ((File.GetAttributes(path) & FileAttributes.ReadOnly) == FileAttributes.ReadOnly)
                 {
-                    throw ExceptionFactory.Create(string.Format(Resources.Error_CannotLoadDbFile, path));
+                    throw new Exception(string.Format(Resources.Error_CannotLoadDbFile, path));
                 }
 
                 // This checks the unexpanded dbPath argument. Only the extension is tested, and
                 // expansion leaves the extension as it is.
                 if (!IsDbFileValid(dbPath))
                 {
-                    throw ExceptionFactory.Create(string.Format(Resources.Error_CouldNotOpenDbFile, path));
+                    throw new Exception(string.Format(Resources.Error_CouldNotOpenDbFile, path));
                 }
                 bool getDbDataResult = GetDbDataEx1(out dbPathInDb, out decryptedDbPath, out dbActivationKey, out dbComputerKey, out dbComputerID, out dbMajorVersion, out dbMinorVersion, out dbError);
                 if (!getDbDataResult)
                 {
-                    throw ExceptionFactory.Create(string.Format(Resources.Error_OpeningDbFile, dbPath, GetLastErrorMessage()));
+                    throw new Exception(string.Format(Resources.Error_OpeningDbFile, dbPath, dbError));
                 }
                 // An empty activation key means the db holds no registration. The cached keys and
                 // versions are only overwritten when a key is present.
@@ -218,7 +262,7 @@ namespace QlmLicenseLib
                 {
                     // The activation is saved only after the database is ready or registered, so a
                     // failed registration does not persist activation state.
-                    SaveLicenseActivation();
+                    StoreXmlFileActivation();
                 }
             }
             catch(Exception e)
@@ -317,7 +361,7 @@ namespace QlmLicenseLib
             {
                 return result;
             }
-            if ( !Xml_GetDbLicenseInfo(out maxNodes, out nodesActivated, out message) )
+            if ( !ValidateLicense(out maxNodes, out nodesActivated, out message) )
             {
                 return QlmActivationStatus.InvalidLicense;
             }
@@ -335,7 +379,7 @@ namespace QlmLicenseLib
                     string offlineError;
                     // An offline node whose offline period has ended is switched back online. The
                     // status still reports AlreadyActivated.
-                    if (IsOfflinePeriodExpired(nodeInfo.LastActive, nodeInfo.OfflinePeriod, out daysOffline, out errorMessage))
+                    if (IsOfflinePeriodExpired(nodeInfo.OfflineStartDate, nodeInfo.OfflineDuration, out daysOffline, out errorMessage))
                     {
                         // SetOfflineModeEx acts on _nodeName, not on nodeName. When the two
                         // differ, a different node's offline state is written.
@@ -510,7 +554,7 @@ namespace QlmLicenseLib
                         int daysOffline = 0;
                         // The node counts as offline only while its period is still running. An
                         // expired period switches it back online here.
-                        result = !IsOfflinePeriodExpired(nodeInfo.LastActive, nodeInfo.OfflinePeriod, out daysOffline, out errorMessage);
+                        result = !IsOfflinePeriodExpired(nodeInfo.OfflineStartDate, nodeInfo.OfflineDuration, out daysOffline, out errorMessage);
                         Utils.DebugLog(4, 125, DebugLog_Category, string.Format("Is node: {0} offline ? {1}", _nodeName, daysOffline));
                         if (result == false)
                         {
@@ -527,7 +571,7 @@ namespace QlmLicenseLib
                     Utils.DebugLog(4, 135, DebugLog_Category, string.Format(Resources.Status_CheckingIfNodeIsOfflineIsNotRegister, _nodeName));
                     // A node with no entry can still count as offline when WasNodeOffline reports
                     // success. ReleaseFloatingLicense then refuses to release it.
-                    if (WasNodeOffline(out wasOffline, out errorMessage))
+                    if (IsNodeOffline(out wasOffline, out errorMessage))
                     {
                         Utils.DebugLog(4, 140, DebugLog_Category, string.Format(Resources.Status_CheckingIfIsOfflineRegisterNodeIsSuccess, _nodeName));
                         result = true;
@@ -548,7 +592,7 @@ namespace QlmLicenseLib
 
         public override bool SetOfflineMode(bool offline, out string errorMessage)
         {
-            return SetOfflineModeEx(offline, licenseValidator.License.VirtualOfflineDays, out errorMessage);
+            return SetOfflineModeEx(offline, licenseValidator.License.FloatingLicenseMaxOfflineDuration, out errorMessage);
         }
         
         public override bool SetOfflineModeEx(bool offline, int offlineDuration, out string errorMessage)
@@ -560,9 +604,9 @@ namespace QlmLicenseLib
                 // The requested duration is capped at the license's VirtualOfflineDays. Values
                 // below the cap, including -1 when going back online, are passed through
                 // unchanged.
-                if (offlineDuration > licenseValidator.License.VirtualOfflineDays)
+                if (offlineDuration > licenseValidator.License.FloatingLicenseMaxOfflineDuration)
                 {
-                    offlineDuration = licenseValidator.License.VirtualOfflineDays;
+                    offlineDuration = licenseValidator.License.FloatingLicenseMaxOfflineDuration;
                 }
                 if (CanSetOfflineMode(offline, offlineDuration, out errorMessage))
                 {
@@ -854,6 +898,90 @@ namespace QlmLicenseLib
         #region private
 
         /// <summary>
+        /// Set while the store is being cleaned (CleanLicense keeps and restores it).
+        /// </summary>
+        private bool DbAccessLocked { get; set; }
+
+        /// <summary>
+        /// Loads of the store are tried this many times, with this many milliseconds between tries,
+        /// as the lock file is.
+        /// </summary>
+        private int Xml_NumDbLoadRetries()
+        {
+            return 10;
+        }
+
+        private int Xml_RetryDbLoadTimeout()
+        {
+            return 50;
+        }
+
+        /// <summary>
+        /// Days after registration before a node is removed by CleanLicense; -1: never.
+        /// </summary>
+        private int GetTimeBeforeAutoRemove()
+        {
+            return -1;
+        }
+
+        /// <summary>
+        /// This build writes the store's values in plain text.
+        /// </summary>
+        private static bool IsNewLicenseVersion(QlmFloatingLicenseValidator validator)
+        {
+            return true;
+        }
+
+        /// <summary>
+        /// The element name of an XPath tag: its last step.
+        /// </summary>
+        private static string GetNameFromTag(string tag)
+        {
+            return tag.Substring(tag.LastIndexOf('/') + 1);
+        }
+
+        /// <summary>
+        /// An offline period ends once as many whole days as the period have passed since the node
+        /// went offline, the rule CleanLicense applies.
+        /// </summary>
+        private bool IsOfflinePeriodExpired(DateTime offlineStartDate, int offlinePeriod, out int daysOffline, out string errorMessage)
+        {
+            errorMessage = string.Empty;
+            daysOffline = (DateTime.Now - offlineStartDate).Days;
+            return daysOffline >= offlinePeriod;
+        }
+
+        /// <summary>
+        /// Going online is always allowed; going offline needs a registered node and a period.
+        /// </summary>
+        private bool CanSetOfflineMode(bool offline, int offlineDuration, out string errorMessage)
+        {
+            errorMessage = string.Empty;
+            if (!offline)
+                return true;
+            int numNodes;
+            if (!IsNodeRegistered(_nodeName, false, out numNodes))
+            {
+                errorMessage = string.Format(xmlError_NodeIsNotRegistered, _nodeName);
+                return false;
+            }
+            return offlineDuration > 0;
+        }
+
+        /// <summary>
+        /// Log callbacks of the licence validator.
+        /// </summary>
+        private void LogError(string message)
+        {
+            Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 0, FLOATING_CONST_KEY, message);
+        }
+
+        private void LogMessage(string message)
+        {
+            Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 0, FLOATING_CONST_KEY, message);
+        }
+
+        /// <summary>
         /// Loads cached license information
         /// </summary>
         private void Xml_LoadCachedLicenseInfo()
@@ -1048,7 +1176,7 @@ namespace QlmLicenseLib
                     // On the older license version the key is the path joined with the environment
                     // information, so the stored value decrypts only for the same path on a
                     // matching environment. Newer versions store the path in plain text.
-                    result = Base64Encoder2.Encrypt(dbPath, string.Concat(dbPath, EnvironmentFormatter.Format(EnvironmentInfo.Get())), EncodingProvider.GetEncoding());
+                    result = PelreBex.IsCrypt.Encrypt(dbPath, string.Concat(dbPath, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey())), System.Text.Encoding.UTF8);
                 }
                 else
                 {
@@ -1077,7 +1205,7 @@ namespace QlmLicenseLib
             {
                 if (IsNewLicenseVersion(licenseValidator) == false)
                 {
-                    return StringDecryptor.Decrypt(encPath, string.Concat(dbPath, EnvironmentFormatter.Format(EnvironmentInfo.Get())), EncodingProvider.GetEncoding());
+                    return PelreBex.IsCrypt.Decrypt(encPath, string.Concat(dbPath, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey())), System.Text.Encoding.UTF8);
                 }
                 return encPath;
             }
@@ -1094,7 +1222,7 @@ namespace QlmLicenseLib
         {
             if (IsNewLicenseVersion(licenseValidator) == false)
             {
-                return Base64Encoder2.Encrypt(value, EnvironmentFormatter.Format(EnvironmentInfo.Get()), EncodingProvider.GetEncoding());
+                return PelreBex.IsCrypt.Encrypt(value, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), System.Text.Encoding.UTF8);
             }
             return value;
         }
@@ -1103,7 +1231,7 @@ namespace QlmLicenseLib
         {
             if (IsNewLicenseVersion(licenseValidator) == false)
             {
-                return StringDecryptor.Decrypt(value, EnvironmentFormatter.Format(EnvironmentInfo.Get()), EncodingProvider.GetEncoding());
+                return PelreBex.IsCrypt.Decrypt(value, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), System.Text.Encoding.UTF8);
             }
             return value;
         }
@@ -1143,7 +1271,7 @@ namespace QlmLicenseLib
                     XmlDocument doc = Xml_LoadDocument();
                     if (doc == null)
                     {
-                        throw ExceptionFactory.Create(xmlTagDb_CannotLoadDoc);
+                        throw new Exception(xmlTagDb_CannotLoadDoc);
                     }
                     XmlNode node = doc.SelectSingleNode(tag);
                     if (node != null)
@@ -1717,8 +1845,8 @@ namespace QlmLicenseLib
                             nodeInfo = new NodeInfo();
                             nodeInfo.NodeName = name;
                             nodeInfo.Offline = Xml_GetNavigatorNodeAttributeValue(sub, NamedNode_FlState, false, true);
-                            nodeInfo.LastActive = Xml_GetNavigatorNodeAttributeValue(sub, NamedNode_FlNmNodeActiveLast, DateTime.MinValue, true);
-                            nodeInfo.OfflinePeriod = Xml_GetNavigatorNodeAttributeValue(sub, NamedNode_FlNmNodeVirtOfflinePeriod, -1, true);
+                            nodeInfo.OfflineStartDate = Xml_GetNavigatorNodeAttributeValue(sub, NamedNode_FlNmNodeActiveLast, DateTime.MinValue, true);
+                            nodeInfo.OfflineDuration = Xml_GetNavigatorNodeAttributeValue(sub, NamedNode_FlNmNodeVirtOfflinePeriod, -1, true);
                             // UserData1 is read raw here and decrypted on the next line. The other
                             // fields are decrypted by the helper.
                             userData = Xml_GetNavigatorNodeAttributeValue(sub, NamedNode_UserData1, "", false);

@@ -1927,6 +1927,19 @@ namespace QlmLicenseLib
             return isDockerContainer;
         }
 
+        /// <summary>
+        /// True when both values stand for the same date and time (QlmProductProperties enforcing a
+        /// "datetime" property); text that is not a date is compared as text.
+        /// </summary>
+        public bool CompareValues(string value1, string value2)
+        {
+            DateTime d1, d2;
+            if (DateTime.TryParse(value1, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d1) &&
+                DateTime.TryParse(value2, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.None, out d2))
+                return d1 == d2;
+            return string.Equals(value1, value2, StringComparison.Ordinal);
+        }
+
         public bool IsInSubnet(string ipAddress, string subnetMask)
         {
             var result = false;

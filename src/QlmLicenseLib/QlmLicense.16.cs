@@ -20,7 +20,7 @@ namespace QlmLicenseLib
 				if (string.IsNullOrEmpty(results))
 				{
 					hasErrors = true;
-					resultDataMgr.AddResultDataItem(string.Format(StringTable.GetString2(769690)), ResultData.EItemType.Error);
+					resultDataMgr.AddItem(string.Format(StringTable.GetString2(769690)), ResultData.EItemType.Error);
 					return resultDataMgr;
 				}
 
@@ -57,18 +57,18 @@ namespace QlmLicenseLib
 						// for keys.
 						if (messageNode!.Name!.Equals(StringTable.GetString2(769621)))
 						{
-							resultDataMgr.AddResultDataItem(item, ResultData.EItemType.Information);
+							resultDataMgr.AddItem(item, ResultData.EItemType.Information);
 						}
 
 						if (messageNode!.Name.Equals(StringTable.GetString2(769457)))
 						{
-							resultDataMgr.AddResultDataItem(item, ResultData.EItemType.Warning);
+							resultDataMgr.AddItem(item, ResultData.EItemType.Warning);
 						}
 
 						if (messageNode!.Name.Equals(StringTable.GetString2(769449)))
 						{
 							success = false;
-							resultDataMgr.AddResultDataItem(item, ResultData.EItemType.Error);
+							resultDataMgr.AddItem(item, ResultData.EItemType.Error);
 						}
 
 						if (messageNode!.Name.Equals(StringTable.GetString2(769455)))
@@ -96,7 +96,7 @@ namespace QlmLicenseLib
 							// The prefix is already applied to this item, so the keys returned to
 							// the caller carry it too.
 							keys = item;
-							resultDataMgr.AddResultDataItem(string.Format(StringTable.GetString2(769363), item), ResultData.EItemType.Information);
+							resultDataMgr.AddItem(string.Format(StringTable.GetString2(769363), item), ResultData.EItemType.Information);
 						}
 
 						// This repeats the name test from the activation-result branch. The three
@@ -162,7 +162,7 @@ namespace QlmLicenseLib
 								resultString = string.Concat(resultString, StringTable.GetString2(768701), eim_computer);
 							}
 						}
-						resultDataMgr.AddResultDataItem(resultString, ResultData.EItemType.Information);
+						resultDataMgr.AddItem(resultString, ResultData.EItemType.Information);
 					}
 				}
 			}
@@ -170,7 +170,7 @@ namespace QlmLicenseLib
 			{
 				// Parse failures are reported as an error item that includes the raw reply text,
 				// and they do not throw.
-				resultDataMgr.AddResultDataItem(string.Format(StringTable.GetString2(768689), ex2.Message, results), ResultData.EItemType.Error);
+				resultDataMgr.AddItem(string.Format(StringTable.GetString2(768689), ex2.Message, results), ResultData.EItemType.Error);
 				hasErrors = true;
 			}
 			finally
@@ -387,13 +387,13 @@ namespace QlmLicenseLib
 			// The registry is used only when a user profile is available. Otherwise, with registry
 			// storage selected, nothing is written, and the method returns true with both level
 			// results false.
-			bool profileAvailable = UserProfile.IsAvailable(UserProfileSource.GetCurrent());
-			if (storeKeysTo == EStoreKeysTo.ECookies)
+			bool profileAvailable = !string.IsNullOrEmpty(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile));
+			if (storeKeysTo == EStoreKeysTo.EFile)
 			{
 				// Keys are masked before logging. An empty key stays empty, so the log still shows
 				// when a key was absent.
 				QlmLicense.LogEvent(4, 60, StringTable.GetString2(768310), string.Format(StringTable.GetString2(768292), MaskKeyForLog(activationKey), MaskKeyForLog(computerKey)));
-				result = CookieStoreWriter.StoreKeys(guid, logMessage, storeKeysOption, ref userLevelResult, ref machineLevelResult, ref errorMessage);
+				result = IsStore.WriteData(guid, logMessage, storeKeysOption, out userLevelResult, out machineLevelResult, out errorMessage);
 			}
 			else if (storeKeysTo == EStoreKeysTo.ERegistry && profileAvailable)
 			{
@@ -404,18 +404,18 @@ namespace QlmLicenseLib
 				{
 					logMessage = wsUtils.EncryptData(logMessage, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 				}
-				result = CookieStoreMachine.StoreKeys(guid, logMessage, storeKeysOption, write32bitRegistryEntries, overrideKeyStoreRegistry, ref userLevelResult, ref machineLevelResult, ref errorMessage);
+				result = LicenseRegistry.StoreLicenseKey(guid, logMessage, storeKeysOption, write32bitRegistryEntries, overrideKeyStoreRegistry, out userLevelResult, out machineLevelResult, out errorMessage);
 			}
 			else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
 			{
-				string filePath = DataFolderLocator.GetDataFolder(this);
-				string appClientId = DataFileLocator.GetDataFileName(this);
+				string filePath = StoreKeysCommonDataFolder;
+				string appClientId = StoreKeysCommonDataFilename;
 				if (encryptionAlgorithm == QlmEncryptionAlgorigthm.EEncryptionAlgorigthmDefault)
 				{
 					logMessage = wsUtils.EncryptData(logMessage, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 				}
 				// A single file write serves as both the user-level and machine-level result.
-				userLevelResult = FileBoolWriter.WriteFile(filePath, appClientId, logMessage, ref errorMessage);
+				userLevelResult = IsCommonStore.WriteData(filePath, appClientId, logMessage, out errorMessage);
 				machineLevelResult = userLevelResult;
 				result = userLevelResult;
 			}
@@ -432,39 +432,39 @@ namespace QlmLicenseLib
 			string errorMessage = null;
 			string resetMessage = null;
 			bool deleteRegistryKeys = true;
-			if (storeKeysTo == EStoreKeysTo.ECookies)
+			if (storeKeysTo == EStoreKeysTo.EFile)
 			{
-				CookieDeleter2.DeleteCookie(guid, CookieKeyProvider.GetCookieKey(this), ref errorMessage);
+				IsStore.ClearData(guid, storeKeysOption, out errorMessage);
 				// The suffixed entry is removed along with the main one. Each delete writes into
 				// the same error message, so a later failure replaces an earlier one.
-				CookieDeleter2.DeleteCookie(guid + StringTable.GetString2(767619), CookieKeyProvider.GetCookieKey(this), ref errorMessage);
+				IsStore.ClearData(guid + StringTable.GetString2(767619), storeKeysOption, out errorMessage);
 			}
 			else if (storeKeysTo == EStoreKeysTo.ERegistry)
 			{
 				// On non-Windows systems this returns before the shared cookie delete and the
 				// license info reset below, so neither runs there.
-				if (!PlatformCheck.IsWindows())
+				if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
 				{
 					return;
 				}
 				if (deleteRegistryKeys)
 				{
-					RegistryDeleter.DeleteKey(guid, overrideKeyStoreRegistry, CookieKeyProvider.GetCookieKey(this), ref errorMessage);
-					RegistryDeleter.DeleteKey(guid + StringTable.GetString2(767619), overrideKeyStoreRegistry, CookieKeyProvider.GetCookieKey(this), ref errorMessage);
+					LicenseRegistry.RemoveLicenseKeys(guid, overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
+					LicenseRegistry.RemoveLicenseKeys(guid + StringTable.GetString2(767619), overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
 				}
 			}
 			else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
 			{
-				string filePath = DataFolderLocator.GetDataFolder(this);
-				string appClientId = DataFileLocator.GetDataFileName(this);
-				CommonDataFileRemover.RemoveFile(filePath, appClientId, ref errorMessage);
+				string filePath = StoreKeysCommonDataFolder;
+				string appClientId = StoreKeysCommonDataFilename;
+				IsCommonStore.ClearData(filePath, appClientId, out errorMessage);
 				// A second file, named from the same helper with a fixed suffix, is removed from
 				// the same folder.
-				appClientId = FileKeyName.GetFileName(this, StringTable.GetString2(767569));
-				CommonDataFileRemover.RemoveFile(filePath, appClientId, ref errorMessage);
+				appClientId = StoreKeysCommonDataFilename + StringTable.GetString2(767569);
+				IsCommonStore.ClearData(filePath, appClientId, out errorMessage);
 			}
 			// This runs for every storage choice except the early return above.
-			CookieDeleter2.DeleteCookie(guid + StringTable.GetString2(767562), CookieKeyProvider.GetCookieKey(this), ref errorMessage);
+			IsStore.ClearData(guid + StringTable.GetString2(767562), storeKeysOption, out errorMessage);
 			// Stored license info is cleared only when some is present. The reset message is not
 			// reported to the caller.
 			if (StaticSelfHolder2052.HasStoredLicenseInfo(this))

@@ -23,32 +23,32 @@ namespace QlmLicenseLib
             {
                 // Each DeleteKey overwrites errorMessage, so only the last failure's message
                 // survives.
-                ret = QlmRegistryUtils.DeleteKey(this.guid, this.OverrideKeyStoreRegistry, out errorMessage);
-                ret &= QlmRegistryUtils.DeleteKey(QlmLicenseLib.QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, out errorMessage);
+                ret = LicenseRegistry.RemoveLicenseKeys(this.guid, this.OverrideKeyStoreRegistry, storeKeysOption, out errorMessage);
+                ret &= LicenseRegistry.RemoveLicenseKeys(QlmLicenseLib.QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, storeKeysOption, out errorMessage);
             }
             else if (storeKeysTo == EStoreKeysTo.ERegistry)
             {
                 // Registry storage is Windows-only; other platforms report failure without
                 // touching anything.
-                if (PelreBex.IsWindows == false)
+                if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
                 {
                     return false;
                 }
 
-                ret = QlmRegistryUtils.DeleteKey(this.guid, this.overrideKeyStoreRegistry, out errorMessage);
-                ret &= QlmRegistryUtils.DeleteKey(QlmLicenseLib.QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.overrideKeyStoreRegistry, out errorMessage);
+                ret = LicenseRegistry.RemoveLicenseKeys(this.guid, this.overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
+                ret &= LicenseRegistry.RemoveLicenseKeys(QlmLicenseLib.QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
             }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
-                string path = this.GetStoreFilePath();
-                string basePath = this.GetStoreFileBasePath();
+                string path = this.StoreKeysCommonDataFilename;
+                string basePath = this.StoreKeysCommonDataFolder;
                 // The file delete result is not assigned, so this mode always returns false.
-                QlmFileUtils.DeleteFile(path, basePath, out errorMessage);
+                IsCommonStore.ClearData(basePath, path, out errorMessage);
             }
 
             // The web service URI entry is always removed, whatever the storage mode; its message
             // goes to a discarded variable.
-            QlmRegistryUtils.DeleteKey(QlmConstants.WEBSERVICE_URI_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, out uri);
+            LicenseRegistry.RemoveLicenseKeys(QlmConstants.WEBSERVICE_URI_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, storeKeysOption, out uri);
 
             return ret;
         }
@@ -70,7 +70,7 @@ namespace QlmLicenseLib
                 // keys.
                 if ((deleteActivationKey) && (deleteComputerKey))
                 {
-                    ret = QlmRegistryUtils.DeleteKey(this.guid, this.OverrideKeyStoreRegistry, out errorMessage);
+                    ret = LicenseRegistry.RemoveLicenseKeys(this.guid, this.OverrideKeyStoreRegistry, storeKeysOption, out errorMessage);
                 }
                 else if ((deleteActivationKey) || (deleteComputerKey))
                 {
@@ -104,18 +104,18 @@ namespace QlmLicenseLib
                     // ret is combined with &=, so a failed floating delete makes the result false
                     // even if key deletion succeeded; with no key flag set, ret starts false and
                     // stays false.
-                    ret &= QlmRegistryUtils.DeleteKey(QlmConstants.ID + this.guid + "2", this.OverrideKeyStoreRegistry, out errorMessage);
+                    ret &= LicenseRegistry.RemoveLicenseKeys(QlmConstants.ID + this.guid + "2", this.OverrideKeyStoreRegistry, storeKeysOption, out errorMessage);
                 }
             }
             else if (storeKeysTo == EStoreKeysTo.ERegistry)
             {
-                if (PelreBex.IsWindows == false)
+                if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
                 {
                     return false;
                 }
                 if ((deleteActivationKey) && (deleteComputerKey))
                 {
-                    ret = QlmRegistryUtils.DeleteKey(this.guid, overrideKeyStoreRegistry, out errorMessage);
+                    ret = LicenseRegistry.RemoveLicenseKeys(this.guid, overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
                 }
                 else if ((deleteActivationKey) || (deleteComputerKey))
                 {
@@ -153,16 +153,16 @@ namespace QlmLicenseLib
                 }
                 if (deleteFloatingSettings)
                 {
-                    ret &= QlmRegistryUtils.DeleteKey(QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.overrideKeyStoreRegistry, out errorMessage);
+                    ret &= LicenseRegistry.RemoveLicenseKeys(QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
                 }
             }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
-                string path = this.GetStoreFilePath();
-                string basePath = this.GetStoreFileBasePath();
+                string path = this.StoreKeysCommonDataFilename;
+                string basePath = this.StoreKeysCommonDataFolder;
                 if ((deleteActivationKey) && (deleteComputerKey))
                 {
-                    ret = QlmFileUtils.DeleteFile(path, basePath, out errorMessage);
+                    ret = IsCommonStore.ClearData(basePath, path, out errorMessage);
                 }
                 else if ((deleteActivationKey) || (deleteComputerKey))
                 {
@@ -199,7 +199,7 @@ namespace QlmLicenseLib
                     // Floating settings live in a separate store file named from the guid with
                     // suffix "2".
                     basePath = QlmCoreLib.GetStoreFileName(this.guid, "2");
-                    ret &= QlmFileUtils.DeleteFile(path, basePath, out errorMessage);
+                    ret &= IsCommonStore.ClearData(basePath, path, out errorMessage);
                 }
             }
 
@@ -207,7 +207,7 @@ namespace QlmLicenseLib
             // never affects the return value.
             if (deleteProxySettings)
             {
-                QlmRegistryUtils.DeleteKey(QlmConstants.WEBSERVICE_URI_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, out trash);
+                LicenseRegistry.RemoveLicenseKeys(QlmConstants.WEBSERVICE_URI_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, storeKeysOption, out trash);
             }
 
             return ret;
@@ -232,16 +232,16 @@ namespace QlmLicenseLib
             if (storeKeysTo == EStoreKeysTo.EFile)
             {
                 LogInfo(0, "ReadkeysFromPlainTextFile", Resources.ResourceManagerInstance.GetString("ReadkeysFromPlainTextFile") + ": " + this.guid);
-                key = QlmNativeFiles.ReadFromNewFileFormat(this.guid, this.favorMachineLevelLicenseKey, this.readPreviousVersionKeys);
+                key = IsStore.ReadData(this.guid, this.favorMachineLevelLicenseKey, this.readPreviousVersionKeys);
             }
             else if ((storeKeysTo == EStoreKeysTo.ERegistry) && (favorMachine))
             {
-                if (PelreBex.IsWindows == false)
+                if (!(Environment.OSVersion.Platform == PlatformID.Win32NT))
                 {
                     return false;
                 }
                 LogInfo(0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + ": " + this.guid);
-                key = QlmRegistryUtils.ReadFromRegistry(this.guid, this.favorMachineLevelLicenseKey, this.overrideKeyStoreRegistry);
+                key = LicenseRegistry.FindLicenseKey(this.guid, this.favorMachineLevelLicenseKey, this.overrideKeyStoreRegistry);
 
                 // With no algorithm selected the stored value is still expected to be encrypted
                 // with the built-in key, matching the encryption applied when keys are deleted by
@@ -251,7 +251,7 @@ namespace QlmLicenseLib
                     LogInfo(0, "StorageKeyEncryptionWarning", Resources.ResourceManagerInstance.GetString("StorageKeyEncryptionWarning"));
                     string outVal = string.Empty;
                     string outError = string.Empty;
-                    if (wsUtils.TryDecrypt(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding, out outVal, out outError))
+                    if (wsUtils.TryDecryptData(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref outVal, ref outError))
                     {
                         key = outVal;
                         LogInfo(0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + " (Decrypted)");
@@ -268,15 +268,15 @@ namespace QlmLicenseLib
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
                 LogInfo(0, "ReadkeysFromCommonDataFile", Resources.ResourceManagerInstance.GetString("ReadkeysFromCommonDataFile"));
-                string path = this.GetStoreFilePath();
-                string basePath = this.GetStoreFileBasePath();
-                key = QlmFileUtils.ReadFromNewFileFormat(path, basePath);
+                string path = this.StoreKeysCommonDataFilename;
+                string basePath = this.StoreKeysCommonDataFolder;
+                key = IsCommonStore.ReadData(basePath, path);
                 if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                 {
                     LogInfo(0, "StorageKeyEncryptionWarning", Resources.ResourceManagerInstance.GetString("StorageKeyEncryptionWarning"));
                     string outVal = string.Empty;
                     string outError = string.Empty;
-                    if (wsUtils.TryDecrypt(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding, out outVal, out outError))
+                    if (wsUtils.TryDecryptData(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref outVal, ref outError))
                     {
                         key = outVal;
                         LogInfo(0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + " (Decrypted)");
@@ -336,8 +336,8 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                LogEvent(1, 0, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileException", settingsFile, this.guid, ExceptionUtils.GetExceptionMessage(ex), errorMessage));
-                errorMessage = ExceptionUtils.GetExceptionMessage(ex);
+                LogEvent(1, 0, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileException", settingsFile, this.guid, Utils.GetExMessage(ex), errorMessage));
+                errorMessage = Utils.GetExMessage(ex);
             }
             return ret;
         }
@@ -372,8 +372,8 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                LogEvent(1, 0, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentException", this.guid, ExceptionUtils.GetExceptionMessage(ex), errorMessage));
-                errorMessage = ExceptionUtils.GetExceptionMessage(ex);
+                LogEvent(1, 0, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentException", this.guid, Utils.GetExMessage(ex), errorMessage));
+                errorMessage = Utils.GetExMessage(ex);
             }
             return ret;
         }
@@ -416,11 +416,11 @@ namespace QlmLicenseLib
         {
             get
             {
-                return wsUtils.timeoutSecs;
+                return wsUtils.Timeout;
             }
             set
             {
-                wsUtils.timeoutSecs = value;
+                wsUtils.Timeout = value;
             }
         }
 

@@ -46,7 +46,7 @@ namespace QlmLicenseLib
                 // The timeout, encryption and method nodes must exist and hold integers. A missing
                 // node or bad text throws here, before ApplyLicenseSettings runs, so the load
                 // stops with nothing applied.
-                timeout = Convert.ToInt32(Utils.DecryptText(rootNode.SelectSingleNode(StringTable.GetString2(772799), nsmgr).InnerText, Utils.GetSettingsKey(), encryptionEncoding));
+                timeout = Convert.ToInt32(PelreBex.IsCrypt.Decrypt(rootNode.SelectSingleNode(StringTable.GetString2(772799), nsmgr).InnerText, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), encryptionEncoding));
                 Utils.DebugLog(4, 335, StringTable.GetString2(773476), string.Format(StringTable.GetString2(772745), timeout));
 
                 //Encryption methodCode.
@@ -58,12 +58,12 @@ namespace QlmLicenseLib
                 // An absent or empty element leaves secureKey empty rather than passing an empty
                 // string to DecryptText.
                 if (!string.IsNullOrEmpty(secureKey))
-                    secureKey = Utils.DecryptText(secureKey, Utils.GetSettingsKey(), encryptionEncoding);
+                    secureKey = PelreBex.IsCrypt.Decrypt(secureKey, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), encryptionEncoding);
                 // Only a mask is logged, so the decrypted key never reaches the debug log.
                 Utils.DebugLog(4, 345, StringTable.GetString2(773476), string.Format(StringTable.GetString2(772720), string.IsNullOrEmpty(secureKey) ? string.Empty : "********"));
 
                 publicKey = ReadStringSetting(nsmgr, rootNode, StringTable.GetString2(771775), string.Empty);
-                publicKey = Utils.DecryptText(publicKey, Utils.GetSettingsKey(), encryptionEncoding);
+                publicKey = PelreBex.IsCrypt.Decrypt(publicKey, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), encryptionEncoding);
                 Utils.DebugLog(4, 350, StringTable.GetString2(773476), string.Format(StringTable.GetString2(772684), publicKey));
 
                 // This needs the timeout, encryption, method code and keys read above, so those
@@ -78,7 +78,7 @@ namespace QlmLicenseLib
                 // PrivateKey is assigned only when the element has text, so an empty element keeps
                 // the previous value.
                 if (!string.IsNullOrEmpty(privateKey))
-                    this.PrivateKey = Utils.DecryptText(privateKey, Utils.GetSettingsKey(), encryptionEncoding);
+                    this.PrivateKey = PelreBex.IsCrypt.Decrypt(privateKey, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), encryptionEncoding);
                 // This tests the encrypted text read from the file, not the decrypted property,
                 // and logs only a mask.
                 Utils.DebugLog(4, 360, StringTable.GetString2(773476), string.Format(StringTable.GetString2(771743), string.IsNullOrEmpty(privateKey) ? string.Empty : "********"));
@@ -161,7 +161,7 @@ namespace QlmLicenseLib
                 XmlNode node6 = rootNode.SelectSingleNode(StringTable.GetString2(771992), nsmgr);
                 if (node6 != null)
                 {
-                    url = Utils.DecryptText(node6.InnerText, Utils.GetSettingsKey(), encryptionEncoding);
+                    url = PelreBex.IsCrypt.Decrypt(node6.InnerText, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), encryptionEncoding);
                     if (!string.IsNullOrEmpty(url))
                     {
                         // An empty decrypted URL never overwrites a URL that is already set.
@@ -173,7 +173,7 @@ namespace QlmLicenseLib
                     node6 =  rootNode.SelectSingleNode(StringTable.GetString2(771961), nsmgr);
                     if (node6 != null)
                     {
-                        url = Utils.DecryptText(node6.InnerText, Utils.GetSettingsKey(), encryptionEncoding);
+                        url = PelreBex.IsCrypt.Decrypt(node6.InnerText, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), encryptionEncoding);
                         if (!string.IsNullOrEmpty(url))
                         {
                             this.DefaultWebServiceUrl = url;
@@ -264,7 +264,7 @@ namespace QlmLicenseLib
                 secureKey = ReadStringSetting(nsmgr, rootNode, StringTable.GetString2(770859), "");
                 if (!string.IsNullOrEmpty(secureKey))
                 {
-                    secureKey = Utils.DecryptText(secureKey, Utils.GetSettingsKey(), encryptionEncoding);
+                    secureKey = PelreBex.IsCrypt.Decrypt(secureKey, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), encryptionEncoding);
                     // If the decrypted text isn't an integer, 24 retries are used. If the element
                     // is missing, AutoActivationRetries isn't touched.
                     int tmp = 24;
@@ -459,8 +459,8 @@ namespace QlmLicenseLib
 
             // The time sync and URL check run outside the try, so their exceptions reach the
             // caller.
-            this.SyncUtcTime();
-            this.CheckWebServiceUrl(webServiceUrl);
+            this.DisplayNagDialog();
+            this.RefreshOnlineLicense(webServiceUrl);
 
             response = string.Empty;
             try
@@ -478,11 +478,11 @@ namespace QlmLicenseLib
                 // reached through the SOAP proxy.
                 if (this.UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.GetFloatingLicenseLocationFromServer(this.GetLicenseServerUrl(webServiceUrl), sRequest, ref location);
+                    response = this.GetFloatingLicenseLocation(this.GetWebServiceUrl(webServiceUrl), sRequest, ref location);
                 }
                 else
                 {
-                    QlmWebService.QlmService proxy = GetProxy(webServiceUrl, this.ProxyUrl, this.enableSoapExtension);
+                    QlmWebService.QlmService proxy = CreateServiceClient(webServiceUrl, GUID, this.enableSoapExtension);
                     response = proxy.GetFloatingLicenseLocationAsync(QlmWebServiceUtils.soapExtension, sRequest).Result.result;
                 }
             }
@@ -490,7 +490,7 @@ namespace QlmLicenseLib
             {
                 // The error text becomes the response, so it still goes through VerifyResponse
                 // below and gives a false result with a message.
-                response = this.HandleWebException(ModuleHelpCodeConst.Web_Server_Exception, e, webServiceUrl);
+                response = ConstructErrorResponse(Resources.Web_Service_Error, e, webServiceUrl);
             }
 
             ILicenseInfo details = new LicenseInfo();
@@ -499,7 +499,7 @@ namespace QlmLicenseLib
             {
                 // The location is taken from the verified response details. The value the .NET
                 // Core call wrote into location is replaced only when verification succeeds.
-                if (this.VerifyResponse(response, ref details, ref message))
+                if (this.ParseResults(response, ref details, ref message))
                 {
                     location = details.FloatingLicenseLocation;
                     Success = true;
@@ -525,8 +525,8 @@ namespace QlmLicenseLib
         public bool SetFloatingLicenseLocation(string webServiceUrl, string activationKey, string location, out string response)
         {
             response = string.Empty;
-            this.SyncUtcTime();
-            this.CheckWebServiceUrl(webServiceUrl);
+            this.DisplayNagDialog();
+            this.RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -540,17 +540,17 @@ namespace QlmLicenseLib
 
                 if (this.UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.SetFloatingLicenseLocationOnServer(this.GetLicenseServerUrl(webServiceUrl), sRequest, location);
+                    response = this.SetFloatingLicenseLocation(this.GetWebServiceUrl(webServiceUrl), sRequest, location);
                 }
                 else
                 {
-                    QlmWebService.QlmService proxy = GetProxy(webServiceUrl, this.ProxyUrl, this.enableSoapExtension);
+                    QlmWebService.QlmService proxy = CreateServiceClient(webServiceUrl, GUID, this.enableSoapExtension);
                     response = proxy.SetFloatingLicenseLocationAsync(QlmWebServiceUtils.soapExtension, sRequest, location).Result.result;
                 }
             }
             catch (WebException e)
             {
-                response = this.HandleWebException(ModuleHelpCodeConst.Web_Server_Exception, e, webServiceUrl);
+                response = ConstructErrorResponse(Resources.Web_Service_Error, e, webServiceUrl);
             }
 
             ILicenseInfo details = new LicenseInfo();
@@ -558,7 +558,7 @@ namespace QlmLicenseLib
             string message = string.Empty;
             // Success depends only on verification. The verification message is discarded, and the
             // raw server text is returned in response.
-            return this.VerifyResponse(response, ref details, ref message);
+            return this.ParseResults(response, ref details, ref message);
         }
 
         /// <summary>
@@ -587,8 +587,8 @@ namespace QlmLicenseLib
             string Value = string.Empty;
             response = string.Empty;
 
-            this.SyncUtcTime();
-            this.CheckWebServiceUrl(webServiceUrl);
+            this.DisplayNagDialog();
+            this.RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -600,11 +600,11 @@ namespace QlmLicenseLib
 
                 if (this.UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.GetServerPropertyFromServer(this.GetLicenseServerUrl(webServiceUrl), sRequest, category, ref Value);
+                    response = this.GetServerPropertyEx(this.GetWebServiceUrl(webServiceUrl), sRequest, category, ref Value);
                 }
                 else
                 {
-                    QlmWebService.QlmService proxy = GetProxy(webServiceUrl, this.ProxyUrl, this.enableSoapExtension);
+                    QlmWebService.QlmService proxy = CreateServiceClient(webServiceUrl, GUID, this.enableSoapExtension);
                     QlmAspService.GetServerPropertyExRequest request = new QlmAspService.GetServerPropertyExRequest(QlmWebServiceUtils.soapExtension, sRequest, category);
                     QlmAspService.GetServerPropertyExResponse result = proxy.GetServerPropertyExAsync(request).Result;
                     response = result.result;
@@ -615,7 +615,7 @@ namespace QlmLicenseLib
             {
                 // Every exception is caught here, unlike the floating-location methods. On failure
                 // the error text goes to response and an empty value is returned.
-                response = Utils.HandleWebException(ModuleHelpCodeConst.Web_Server_Exception, e, webServiceUrl);
+                response = ConstructErrorResponse(Resources.Web_Service_Error, e, webServiceUrl);
             }
 
             // The value isn't checked with VerifyResponse. Callers should look at response to tell

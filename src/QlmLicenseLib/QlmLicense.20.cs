@@ -30,8 +30,8 @@ namespace QlmLicenseLib
 
             // This runs before the try block, so exceptions from validating the utilities or
             // setting the security policy propagate to the caller.
-            ValidateWSUtilities();
-            SetSecurityPolicy(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -59,7 +59,7 @@ namespace QlmLicenseLib
             {
                 // Every exception is caught and turned into response text. The returned value
                 // stays empty unless the call had already set it.
-                response = QlmExceptionHandler.HandleWSException(wsUtils, ex, webServiceUrl);
+                response = QlmExceptionHandler.ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
             }
 
             return value;
@@ -76,8 +76,8 @@ namespace QlmLicenseLib
         {
             response = string.Empty;
 
-            ValidateWSUtilities();
-            SetSecurityPolicy(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -109,7 +109,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                response = QlmExceptionHandler.HandleWSException(wsUtils, ex, webServiceUrl);
+                response = QlmExceptionHandler.ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
             }
         }
 
@@ -128,8 +128,8 @@ namespace QlmLicenseLib
             DateTime date = DateTime.MinValue;
             response = string.Empty;
 
-            ValidateWSUtilities();
-            SetSecurityPolicy(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -154,7 +154,7 @@ namespace QlmLicenseLib
             }
             catch (WebException wex)
             {
-                response = HandleWSException(wsUtils, wex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, wex, webServiceUrl);
             }
             return date;
         }
@@ -171,8 +171,8 @@ namespace QlmLicenseLib
         {
             errorMessage = string.Empty;
 
-            ValidateWSUtilities();
-            SetSecurityPolicy(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             ILicenseInfo qlmLic;
             string status = string.Empty;
@@ -189,7 +189,7 @@ namespace QlmLicenseLib
             }
             catch (WebException wex)
             {
-                status = HandleWSException(wsUtils, wex, webServiceUrl);
+                status = ConstructErrorResponse(Resources.WebException, wex, webServiceUrl);
             }
 
             // parse response
@@ -213,8 +213,8 @@ namespace QlmLicenseLib
         {
             errorMessage = string.Empty;
 
-            ValidateWSUtilities();
-            SetSecurityPolicy(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             ILicenseInfo qlmLic;
             string status = string.Empty;
@@ -231,7 +231,7 @@ namespace QlmLicenseLib
             }
             catch (WebException wex)
             {
-                status = HandleWSException(wsUtils, wex, webServiceUrl);
+                status = ConstructErrorResponse(Resources.WebException, wex, webServiceUrl);
             }
             // parse response
             qlmLic = new LicenseInfo();
@@ -252,8 +252,8 @@ namespace QlmLicenseLib
         {
             errorMessage = string.Empty;
 
-            ValidateWSUtilities();
-            SetSecurityPolicy(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             ILicenseInfo qlmLic;
             string status = string.Empty;
@@ -270,7 +270,7 @@ namespace QlmLicenseLib
             }
             catch (WebException wex)
             {
-                status = HandleWSException(wsUtils, wex, webServiceUrl);
+                status = ConstructErrorResponse(Resources.WebException, wex, webServiceUrl);
             }
 
             // parse response
@@ -300,8 +300,8 @@ namespace QlmLicenseLib
             // method returns false and the caller never sees errorMessage.
             try
             {
-                ValidateWSUtilities();
-                SetSecurityPolicy(webServiceUrl);
+                DisplayNagDialog();
+                RefreshOnlineLicense(webServiceUrl);
 
                 // encrypt
                 string encryptedVal = wsUtils.EncryptData(name, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -318,14 +318,14 @@ namespace QlmLicenseLib
                 }
                 catch (WebException wex)
                 {
-                    errorMessage = HandleWSException(wsUtils, wex, webServiceUrl);
-                    Trace.WriteError($"{VersionInfo.DisplayName} SetServerProperty {errorMessage}");
+                    errorMessage = ConstructErrorResponse(Resources.WebException, wex, webServiceUrl);
+                    System.Diagnostics.Trace.TraceError($"{VersionInfo.DisplayName} SetServerProperty {errorMessage}");
                 }
             }
             catch (Exception ex)
             {
                 errorMessage = ex.WriteExceptionDetailsToString();
-                Trace.WriteError($"{VersionInfo.DisplayName} SetServerProperty {errorMessage}");
+                System.Diagnostics.Trace.TraceError($"{VersionInfo.DisplayName} SetServerProperty {errorMessage}");
             }
 
             return retVal;
@@ -400,7 +400,7 @@ namespace QlmLicenseLib
                 // current local time is stored instead. The saved date is therefore never
                 // MinValue.
                 DateTime syncDate = this.LastSyncDate == DateTime.MinValue ? DateTime.UtcNow.ToLocalTime() : this.LastSyncDate;
-                Trace.WriteInfo($"{VersionInfo.DisplayName} StoreDaysOffline syncDate({syncDate.ToInvariantString()})");
+                System.Diagnostics.Trace.TraceInformation($"{VersionInfo.DisplayName} StoreDaysOffline syncDate({syncDate.ToInvariantString()})");
 
                 bool force, overwrite;
                 string val;
@@ -412,11 +412,11 @@ namespace QlmLicenseLib
                 // used in the trace lines. Reading it back on a machine with a different culture
                 // may parse it differently.
                 WriteAppSettingsString(syncDate.ToString(), "LastStoredDaysOffline", 1, out force, out overwrite, out val);
-                Trace.WriteInfo($"{VersionInfo.DisplayName} StoreDaysOffline {daysOffline} ({syncDate.ToInvariantString()})");
+                System.Diagnostics.Trace.TraceInformation($"{VersionInfo.DisplayName} StoreDaysOffline {daysOffline} ({syncDate.ToInvariantString()})");
             }
             catch (Exception ex)
             {
-                Trace.WriteError($"{VersionInfo.DisplayName} StoreDaysOffline {ex.WriteExceptionDetailsToString()}.");
+                System.Diagnostics.Trace.TraceError($"{VersionInfo.DisplayName} StoreDaysOffline {ex.WriteExceptionDetailsToString()}.");
             }
         }
 

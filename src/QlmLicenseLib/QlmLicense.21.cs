@@ -317,8 +317,8 @@ namespace QlmLicenseLib
             response = string.Empty;
             // These checks run outside the try, so their exceptions reach the caller. Only a
             // WebException from the call itself is turned into a response string.
-            CheckWebService();
-            ValidateWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -335,7 +335,7 @@ namespace QlmLicenseLib
                 {
 
 #pragma warning disable CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
-                    QlmService ws = ConstructQlmWebService(webServiceUrl, QlmWebServiceUtils.QlmWebServiceUrl(), enableSoapExtension);
+                    QlmService ws = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     ArchiveLicensesRequest request = new ArchiveLicensesRequest()
                     {
@@ -358,7 +358,7 @@ namespace QlmLicenseLib
             }
             catch (WebException we)
             {
-                response = HandleWebException("ArchiveLicenses", we, webServiceUrl);
+                response = ConstructErrorResponse("ArchiveLicenses", we, webServiceUrl);
             }
 
         }
@@ -366,8 +366,8 @@ namespace QlmLicenseLib
         public void UnarchiveLicenses(string webServiceUrl, string activationKeys, out string response)
         {
             response = string.Empty;
-            CheckWebService();
-            ValidateWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -381,7 +381,7 @@ namespace QlmLicenseLib
                 else
                 {
 #pragma warning disable CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
-                    QlmService ws = ConstructQlmWebService(webServiceUrl, QlmWebServiceUtils.QlmWebServiceUrl(), enableSoapExtension);
+                    QlmService ws = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     UnarchiveLicensesRequest request = new UnarchiveLicensesRequest()
                     {
@@ -399,7 +399,7 @@ namespace QlmLicenseLib
             }
             catch (WebException we)
             {
-                response = HandleWebException("UnarchiveLicenses", we, webServiceUrl);
+                response = ConstructErrorResponse("UnarchiveLicenses", we, webServiceUrl);
             }
 
         }
@@ -429,7 +429,7 @@ namespace QlmLicenseLib
                 else
                 {
 #pragma warning disable CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
-                    QlmService ws = ConstructQlmWebService(webServiceUrl, QlmWebServiceUtils.QlmWebServiceUrl(), enableSoapExtension);
+                    QlmService ws = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     GetGenericEmailProvidersRequest request = new GetGenericEmailProvidersRequest()
                     {
@@ -450,7 +450,7 @@ namespace QlmLicenseLib
             }
             catch (WebException we)
             {
-                HandleWebException("GetGenericEmailProviders", we, webServiceUrl);
+                ConstructErrorResponse("GetGenericEmailProviders", we, webServiceUrl);
             }
 
             return ret;
@@ -476,7 +476,7 @@ namespace QlmLicenseLib
                 else
                 {
 #pragma warning disable CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
-                    QlmService ws = ConstructQlmWebService(webServiceUrl, QlmWebServiceUtils.QlmWebServiceUrl(), enableSoapExtension);
+                    QlmService ws = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
                     GetBannedEmailProvidersRequest request = new GetBannedEmailProvidersRequest()
                     {
@@ -497,7 +497,7 @@ namespace QlmLicenseLib
             }
             catch (WebException we)
             {
-                HandleWebException("GetGenericEmailProviders", we, webServiceUrl);
+                ConstructErrorResponse("GetGenericEmailProviders", we, webServiceUrl);
             }
 
             return ret;
@@ -523,8 +523,8 @@ namespace QlmLicenseLib
 
             try
             {
-                CheckWebService();
-                ValidateWebServiceUrl(webServiceUrl);
+                DisplayNagDialog();
+                RefreshOnlineLicense(webServiceUrl);
                 string parameter = EncryptWebServiceParameter(webServiceUrl, filter, true);
 
                 if (!IsBratelorHostedServer(webServiceUrl))
@@ -534,7 +534,7 @@ namespace QlmLicenseLib
                 else
                 {
 #pragma warning disable CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
-                    QlmService ws = ConstructQlmWebService(webServiceUrl, QlmWebServiceUtils.QlmWebServiceUrl(), enableSoapExtension);
+                    QlmService ws = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     GetNonInstalledOrdersCountRequest request = new GetNonInstalledOrdersCountRequest()
                     {
                         QlmSoapHeader = QlmWebServiceUtils.soapExtension,
@@ -549,7 +549,7 @@ namespace QlmLicenseLib
             }
             catch (WebException e)
             {
-                orders = HandleWebException("GetNonInstalledOrdersCountEx", e, webServiceUrl);
+                orders = ConstructErrorResponse("GetNonInstalledOrdersCountEx", e, webServiceUrl);
             }
 
             // Parsing also runs after a WebException, on the text HandleWebException returned. A
@@ -583,8 +583,8 @@ namespace QlmLicenseLib
 
             try
             {
-                CheckWebService();
-                ValidateWebServiceUrl(webServiceUrl);
+                DisplayNagDialog();
+                RefreshOnlineLicense(webServiceUrl);
 
                 if (!IsBratelorHostedServer(webServiceUrl))
                 {
@@ -593,7 +593,7 @@ namespace QlmLicenseLib
                 else
                 {
 #pragma warning disable CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
-                    QlmService ws = ConstructQlmWebService(webServiceUrl, QlmWebServiceUtils.QlmWebServiceUrl(), enableSoapExtension);
+                    QlmService ws = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     GetNonInstalledOrdersCountRequest request = new GetNonInstalledOrdersCountRequest()
                     {
                         extension = QlmWebServiceUtils.soapExtension,
@@ -610,7 +610,7 @@ namespace QlmLicenseLib
             }
             catch (WebException e)
             {
-                orders = HandleWebException("GetNonInstalledOrdersCount", e, webServiceUrl);
+                orders = ConstructErrorResponse("GetNonInstalledOrdersCount", e, webServiceUrl);
             }
 
             // Parsing also runs after a WebException. A successful parse always overrides count

@@ -44,7 +44,7 @@ namespace QlmLicenseLib
                 }
                 catch (Exception ex)
                 {
-                    QlmLicenseLib.Log.Write(1, 544, "GetTimeDifferenceFromNtpServer", string.Format("Could not read date from ntpServerAdress:{0}. Informational Message:{1}", storedDate, Tools.GetExceptionMessages(ex)));
+                    LogEvent(1, 544, "GetTimeDifferenceFromNtpServer", string.Format("Could not read date from ntpServerAdress:{0}. Informational Message:{1}", storedDate, Utils.GetExMessage(ex)));
                 }
             }
 
@@ -219,7 +219,7 @@ namespace QlmLicenseLib
 
             // cookiesArr is null when index is -1. The null-conditional keeps this log call from
             // throwing in that case.
-            Log.Write(4, 160, "StoreCookie", string.Format("cookiesArr.Count:{0}", cookiesArr?.Count));
+            LogEvent(4, 160, "StoreCookie", string.Format("cookiesArr.Count:{0}", cookiesArr?.Count));
 
             if (cookiesArr != null)
             {
@@ -264,7 +264,7 @@ namespace QlmLicenseLib
             if (this.EncryptStoreData == EStoreEncryption.Encrypted)
             {
                 //encrypt content
-                data = this.wsUtils.EncryptStr(allCookiesStr, this.EncryptionKey, this.encryptionEncoding);
+                data = this.wsUtils.EncryptData(allCookiesStr, this.EncryptionKey, this.encryptionEncoding);
             }
             else
             {
@@ -275,25 +275,25 @@ namespace QlmLicenseLib
             bool isWindowsPlatform = RuntimeInformation.IsOSPlatform(OSPlatform.Windows);
             if (this.StoreKeysLocation == EStoreKeysTo.EFile)
             {
-                QlmLicenseLib.Log.Write(4, 150, "StoreCookie", string.Format("Using XML store. cookieValue:{0}", data));
+                LogEvent(4, 150, "StoreCookie", string.Format("Using XML store. cookieValue:{0}", data));
 
-                boolResult = IsXmlStore.LicensingTools.StoreXmlString(this.storeFileName + "." + cookieName, data, this.GetApplicationDir(), out userLevelResult, out machineLevelResult, out errorMessage);
+                boolResult = IsStore.WriteData(this.guid + "." + cookieName, data, storeKeysOption, out userLevelResult, out machineLevelResult, out errorMessage);
 
             }
             else if ((this.storeKeysTo == EStoreKeysTo.ERegistry) && (isWindowsPlatform))
             {
-                QlmLicenseLib.Log.Write(4, 155, "StoreCookie", string.Format("Using Registry store. cookieValue:{0}", data));
+                LogEvent(4, 155, "StoreCookie", string.Format("Using Registry store. cookieValue:{0}", data));
 
-                boolResult = QlmLicenseLib.RegistryHelper.StoreCookie(this.storeFileName + "." + cookieName, data, this.GetApplicationDir(), this.GetRegistryStoreLocation(), this.GetRegistryItemName(), out userLevelResult, out machineLevelResult, out errorMessage);
+                boolResult = LicenseRegistry.StoreLicenseKey(this.guid + "." + cookieName, data, storeKeysOption, write32bitRegistryEntries, overrideKeyStoreRegistry, out userLevelResult, out machineLevelResult, out errorMessage);
             }
             else if ((this.StoreKeysLocation == EStoreKeysTo.EFileCommonData))
             {
-                var storeDirPath = this.GetApplicationCommonDataStoreDir();
-                var cmDataFileName = this.GetApplicationCommonDataFileName(cookieName);
+                var storeDirPath = this.StoreKeysCommonDataFolder;
+                var cmDataFileName = this.StoreKeysCommonDataFilename + "." + cookieName;
 
                 // The common data folder has a single result, so it is copied to both the
                 // user-level and machine-level flags.
-                userLevelResult = machineLevelResult = boolResult = global::QlmLicenseLib.StoreHelper.StoreCookie(storeDirPath, cmDataFileName, data, out errorMessage);
+                userLevelResult = machineLevelResult = boolResult = IsCommonStore.WriteData(storeDirPath, cmDataFileName, data, out errorMessage);
             }
             // If no store branch matches, boolResult stays true while both level results stay
             // false.
@@ -317,12 +317,12 @@ namespace QlmLicenseLib
 
             if (this.StoreKeysLocation == EStoreKeysTo.EFile)
             {
-                string fileName = this.storeFileName + "." + cookieName;
+                string fileName = this.guid + "." + cookieName;
 
-                Log.Write(4, 125, "ReadCookie", String.Format("Using XML store. cookieValue:{0}", fileName));
+                LogEvent(4, 125, "ReadCookie", String.Format("Using XML store. cookieValue:{0}", fileName));
                 // The XML and registry loaders are given the system key and vector. The optional
                 // EncryptionKey layer is removed further below.
-                data = IsXmlStore.LicensingTools.LoadStringToXmlFile(fileName, this.systemEncryption, this.systemVector);
+                data = IsStore.ReadData(fileName);
             }
             else
             {
@@ -334,32 +334,32 @@ namespace QlmLicenseLib
                     {
                         return false;
                     }
-                    string registryName = this.storeFileName + "." + cookieName;
-                    Log.Write(4, 130, "ReadCookie", String.Format("Using Registry store. cookieValue:{0}", registryName));
-                    data = RegistryHelper.LoadStringFromRegistry(registryName, this.systemEncryption, this.systemRegistryVector);
+                    string registryName = this.guid + "." + cookieName;
+                    LogEvent(4, 130, "ReadCookie", String.Format("Using Registry store. cookieValue:{0}", registryName));
+                    data = LicenseRegistry.FindLicenseKey(registryName, favorMachineLevelLicenseKey, overrideKeyStoreRegistry);
                 }
                 else if (this.StoreKeysLocation == EStoreKeysTo.EFileCommonData)
                 {
-                    string storeDirPath = this.GetApplicationCommonDataStoreDir();
-                    string cmDataFileName = this.GetApplicationCommonDataFileName(cookieName);
+                    string storeDirPath = this.StoreKeysCommonDataFolder;
+                    string cmDataFileName = this.StoreKeysCommonDataFilename + "." + cookieName;
 
-                    data = global::QlmLicenseLib.StoreHelper.LoadStringFromFile(storeDirPath, cmDataFileName);
+                    data = IsCommonStore.ReadData(storeDirPath, cmDataFileName);
                 }
             }
 
             if (this.EncryptStoreData == EStoreEncryption.Encrypted)
             {
-                Log.Write(4, 135, "ReadCookie", String.Format("cookieName: {0} cookieValue: {1} (decrypting...)", cookieName, data));
+                LogEvent(4, 135, "ReadCookie", String.Format("cookieName: {0} cookieValue: {1} (decrypting...)", cookieName, data));
 
                 //decrypt contents
-                if (this.wsUtils.DecryptStr(data, this.EncryptionKey, this.encryptionEncoding, out decryptMessage, out errorMessage))
+                if (this.wsUtils.TryDecryptData(data, this.EncryptionKey, this.encryptionEncoding, ref decryptMessage, ref errorMessage))
                 {
                     data = decryptMessage;
-                    Log.Write(4, 140, "ReadCookie", string.Format("cookieName: {0} cookieValue: {1}", cookieName, "***"));
+                    LogEvent(4, 140, "ReadCookie", string.Format("cookieName: {0} cookieValue: {1}", cookieName, "***"));
                 }
                 else
                 {
-                    QlmLicenseLib.Log.Write(1, 145, "ReadCookie", string.Format("Internal error while reading cookieName: {0}", cookieName));
+                    LogEvent(1, 145, "ReadCookie", string.Format("Internal error while reading cookieName: {0}", cookieName));
                     data = "";
                 }
             }
@@ -396,7 +396,7 @@ namespace QlmLicenseLib
             // caller.
             if (this.storeKeysTo == EStoreKeysTo.EFile)
             {
-                IsXmlStore.LicensingTools.DeleteXmlFile(this.storeFileName + "." + cookieName, this.GetApplicationDir(), out errorMessage);
+                IsStore.ClearData(this.guid + "." + cookieName, storeKeysOption, out errorMessage);
             }
             else if (this.storeKeysTo == EStoreKeysTo.ERegistry)
             {
@@ -406,14 +406,14 @@ namespace QlmLicenseLib
                     return;
                 }
 
-                RegistryHelper.DeleteRegistryInstance(this.storeFileName + "." + cookieName, this.overrideKeyStoreRegistry, this.GetApplicationDir(), out errorMessage);
+                LicenseRegistry.RemoveLicenseKeys(this.guid + "." + cookieName, this.overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
             }
             else if ((this.storeKeysTo == EStoreKeysTo.EFileCommonData))
             {
-                string storeDirPath = this.GetApplicationCommonDataStoreDir();
-                string cmDataFileName = this.GetApplicationCommonDataFileName(cookieName);
+                string storeDirPath = this.StoreKeysCommonDataFolder;
+                string cmDataFileName = this.StoreKeysCommonDataFilename + "." + cookieName;
 
-                global::QlmLicenseLib.StoreHelper.DeleteStoreFile(storeDirPath, cmDataFileName, out errorMessage);
+                IsCommonStore.ClearData(storeDirPath, cmDataFileName, out errorMessage);
             }
         }
 
@@ -482,7 +482,7 @@ namespace QlmLicenseLib
             {
                 // Any failure, such as being denied access to a process, ends the count. The
                 // method then returns only what was counted so far.
-                Log.Write(1, 680, "GetNumberOfRunningInstances", string.Format("Internal error.{0}", Tools.GetExceptionMessages(ex)));
+                LogEvent(1, 680, "GetNumberOfRunningInstances", string.Format("Internal error.{0}", Utils.GetExMessage(ex)));
             }
             return result;
         }
@@ -524,7 +524,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                Log.Write(1, 681, "GetRunningInstances", string.Format("Internal error.{0}", Tools.GetExceptionMessages(ex)));
+                LogEvent(1, 681, "GetRunningInstances", string.Format("Internal error.{0}", Utils.GetExMessage(ex)));
             }
             return processesArray;
         }
@@ -567,7 +567,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    returnResult = this.GetWebService(webServiceUrl, this.storeFileName, this.enableSoapExtension).CheckOutForOfflineUsageAsync(QlmWebServiceUtils.soapExtension, encryptedData, computerID, offlineExpiryDate).Result.response;
+                    returnResult = this.GetWebService(webServiceUrl, this.guid, this.enableSoapExtension).CheckOutForOfflineUsageAsync(QlmWebServiceUtils.soapExtension, encryptedData, computerID, offlineExpiryDate).Result.response;
                 }
 
             }

@@ -83,13 +83,13 @@ namespace QlmLicenseLib
             {
                 response = string.Empty;
 
-                if (wsUtils.useQlmWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    WebServiceGetServerInfoEx2(webServiceUrl, string.Empty, ref dbVersion, ref productVersion, ref dateLastProductUpdate, ref dateLastAffiliatesUpdate, ref serverLicense, ref portalLicense, ref webServiceVersion);
+                    this.GetServerInfoEx2(webServiceUrl, string.Empty, ref dbVersion, ref productVersion, ref dateLastProductUpdate, ref dateLastAffiliatesUpdate, ref serverLicense, ref portalLicense, ref webServiceVersion);
                 }
                 else
                 {
-                    QlmLicenseLib.QlmWebService.QlmService webService = wsUtils.createWebService(webServiceUrl, wsUtils.getWebServicesUrl(webServiceUrl), enableSoapExtension);
+                    QlmLicenseLib.QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     QlmAspService.GetServerInfoEx2Request r = wsUtils.GetServerInfoEx2Request(QlmWebServiceUtils.soapExtension, string.Empty, dbVersion, productVersion, dateLastProductUpdate, dateLastAffiliatesUpdate, serverLicense, portalLicense, webServiceVersion);
                     QlmAspService.GetServerInfoEx2Response r2 = wsUtils.GetServerInfoEx2(r, webService);
 
@@ -104,7 +104,7 @@ namespace QlmLicenseLib
             }
             catch (WebException webEx)
             {
-                response = wsUtils.getConnectionErrorDetails(wsUtils.ConnectionErrorTroubleshooting(), webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             // See if the QLM server license key received is formally valid
@@ -141,22 +141,22 @@ namespace QlmLicenseLib
             try
             {
                 string spwd = wsUtils.computeHash(pwd, wsUtils.GetHashAlgorithm(), encryptionEncoding);
-                if (wsUtils.useQlmWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
                     response = WebServiceLogin(webServiceUrl, user, spwd);
                 }
                 else
                 {
-                    response = wsUtils.extractSoapString(wsUtils.Login(wsUtils.createWebService(webServiceUrl, wsUtils.getWebServicesUrl(webServiceUrl), enableSoapExtension), user, spwd));
+                    response = wsUtils.extractSoapString(wsUtils.Login(CreateServiceClient(webServiceUrl, GUID, enableSoapExtension), user, spwd));
                 }
 
             }
             catch (WebException webEx)
             {
-                response = wsUtils.getConnectionErrorDetails(wsUtils.ConnectionErrorTroubleshooting(), webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
-            ILicenseInfo r = ILicenseInfo.Create();
+            ILicenseInfo r = new LicenseInfo();
             if (ParseResults(response, out r, out errorMessage))
             {
                 return true;
@@ -177,9 +177,9 @@ namespace QlmLicenseLib
             try
             {
                 string spwd = wsUtils.computeHash(pwd, wsUtils.GetHashAlgorithm(), encryptionEncoding);
-                if (wsUtils.useQlmWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = WebServiceMobileAppLogin(webServiceUrl, user, spwd, deviceId, deviceName, forceLogin, out sessionToken);
+                    response = this.MobileAppLogin(webServiceUrl, user, spwd, deviceId, deviceName, forceLogin, ref sessionToken);
                 }
                 else
                 {
@@ -189,7 +189,7 @@ namespace QlmLicenseLib
             }
             catch (WebException webEx)
             {
-                response = wsUtils.getConnectionErrorDetails(wsUtils.ConnectionErrorTroubleshooting(), webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             if (String.IsNullOrEmpty(response))
@@ -198,7 +198,7 @@ namespace QlmLicenseLib
                 return false;
             }
 
-            ILicenseInfo rc = ILicenseInfo.Create();
+            ILicenseInfo rc = new LicenseInfo();
             if (ParseResults(response, out rc, out errorMessage))
             {
                 sessionToken = wsUtils.extractSoapString(response, "Result","SessionToken").ToUpperInvariant();
@@ -219,7 +219,7 @@ namespace QlmLicenseLib
             try
             {
                 string spwd = wsUtils.computeHash(pwd, wsUtils.GetHashAlgorithm(), encryptionEncoding);
-                if (wsUtils.useQlmWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
                     response = WebServiceMobileAppVerifySession(webServiceUrl, user, spwd, deviceId, deviceName, out sessionToken);
                 }
@@ -232,10 +232,10 @@ namespace QlmLicenseLib
             }
             catch (WebException webEx)
             {
-                response = wsUtils.getConnectionErrorDetails(wsUtils.ConnectionErrorTroubleshooting(), webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
-            ILicenseInfo r = ILicenseInfo.Create();
+            ILicenseInfo r = new LicenseInfo();
             if (ParseResults(response, out r, out errorMessage))
             {
                 sessionToken = wsUtils.extractSoapString(response, "Result", "SessionToken").ToUpperInvariant();
@@ -310,9 +310,9 @@ namespace QlmLicenseLib
             try
             {
                 string suser = wsUtils.computeHash(user, wsUtils.GetHashAlgorithm(), encryptionEncoding);
-                if (wsUtils.useQlmWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = WebServiceMobileAppLogout(webServiceUrl, suser, deviceId, sessionToken);
+                    response = this.MobileAppLogout(webServiceUrl, suser, deviceId, sessionToken);
                 }
                 else
                 {
@@ -322,10 +322,10 @@ namespace QlmLicenseLib
             }
             catch (WebException webEx)
             {
-                response = wsUtils.getConnectionErrorDetails(wsUtils.ConnectionErrorTroubleshooting(), webEx, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
-            ILicenseInfo r = ILicenseInfo.Create();
+            ILicenseInfo r = new LicenseInfo();
             if (ParseResults(response, out r, out errorMessage))
             {
                 return true;

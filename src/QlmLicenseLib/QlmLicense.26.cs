@@ -222,7 +222,7 @@ namespace QlmLicenseLib
                 if (validateOnServer != value)
                 {
                     validateOnServer = value;
-                    ResetLicenseInfo();
+                    ClearValidationResults();
                 }                
             }
         }
@@ -426,7 +426,7 @@ namespace QlmLicenseLib
                 if (value != qlmTimerFrequency)
                 {
                     qlmTimerFrequency = value;
-                    ResetLicenseInfo();
+                    ClearValidationResults();
                 }
             }
         }
@@ -444,7 +444,7 @@ namespace QlmLicenseLib
                 if (value != qlmTimerDelayStart)
                 {
                     qlmTimerDelayStart = value;
-                    ResetLicenseInfo();
+                    ClearValidationResults();
                 }
             }
         }

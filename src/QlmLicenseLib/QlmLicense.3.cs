@@ -216,7 +216,7 @@ namespace QlmLicenseLib
         // empty URL, and only then stores the value. Any other date is stored without that check.
         if (DateComparer.AreEqual(value, DateTime.MinValue))
         {
-          WebServiceValidator.Validate(this, string.Empty);
+          RefreshOnlineLicense(string.Empty);
         }
         StaticSelfHolder1332.SetSimulatedDateTime(netLicenseMgr, value);
       }
@@ -229,7 +229,7 @@ namespace QlmLicenseLib
       // Every creation method follows the same order: prompt, validate the URL, encrypt the email,
       // then pick REST or SOAP.
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       // The preparation step runs after validation and before the key request, and both receive
       // the same URL.
       StaticSelfHolder1342.Prepare(this, webServiceUrl);
@@ -243,7 +243,7 @@ namespace QlmLicenseLib
       // string.
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       // The email is encrypted before it leaves the client. The encoding and key must match what
       // the server expects.
       string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -261,7 +261,7 @@ namespace QlmLicenseLib
       {
         // A new SOAP client is built for each call, from the current configuration and the soap
         // extension flag.
-        QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+        QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
         response = StaticSelfHolder1412.GetResult(StaticSelfHolder1402.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID)).response;
       }
       catch (System.Net.WebException ex)
@@ -275,7 +275,7 @@ namespace QlmLicenseLib
     {
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -285,7 +285,7 @@ namespace QlmLicenseLib
         }
         else
         {
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = StaticSelfHolder1442.GetResult(StaticSelfHolder1432.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration)).response;
         }
       }
@@ -298,7 +298,7 @@ namespace QlmLicenseLib
     {
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -308,7 +308,7 @@ namespace QlmLicenseLib
         }
         else
         {
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = StaticSelfHolder1472.GetResult(StaticSelfHolder1462.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration)).response;
         }
       }
@@ -321,7 +321,7 @@ namespace QlmLicenseLib
     {
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -331,7 +331,7 @@ namespace QlmLicenseLib
         }
         else
         {
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = StaticSelfHolder1502.GetResult(StaticSelfHolder1492.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense)).response;
         }
       }
@@ -344,7 +344,7 @@ namespace QlmLicenseLib
     {
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -355,7 +355,7 @@ namespace QlmLicenseLib
         }
         else
         {
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = StaticSelfHolder1532.GetResult(StaticSelfHolder1522.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel)).response;
         }
       }
@@ -368,7 +368,7 @@ namespace QlmLicenseLib
     {
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -381,7 +381,7 @@ namespace QlmLicenseLib
         }
         else
         {
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           // Ex5 exposes no order status. It sends 0 on the REST path and -1 on the SOAP path. Ex6
           // forwards the caller's value through these same two calls.
           response = StaticSelfHolder1562.GetResult(StaticSelfHolder1552.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, -1, comment, (int)licenseModel)).results;
@@ -396,7 +396,7 @@ namespace QlmLicenseLib
     {
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -406,7 +406,7 @@ namespace QlmLicenseLib
         }
         else
         {
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = StaticSelfHolder1562.GetResult(StaticSelfHolder1552.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel)).results;
         }
       }
@@ -454,7 +454,7 @@ namespace QlmLicenseLib
     {
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -464,7 +464,7 @@ namespace QlmLicenseLib
         }
         else
         {
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = StaticSelfHolder1602.GetResult(StaticSelfHolder1592.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties)).results;
         }
       }
@@ -500,7 +500,7 @@ namespace QlmLicenseLib
     {
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -512,7 +512,7 @@ namespace QlmLicenseLib
         }
         else
         {
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = StaticSelfHolder1632.GetResult(StaticSelfHolder1622.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties)).results;
         }
       }
@@ -525,7 +525,7 @@ namespace QlmLicenseLib
     {
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -538,7 +538,7 @@ namespace QlmLicenseLib
           // Only the SOAP path converts the arguments to the service's own type. The REST post
           // receives the caller's object unchanged.
           QlmAspService.QlmArguments qlmArgument = StaticSelfHolder1652.Convert(arguments);
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = StaticSelfHolder1672.GetResult(StaticSelfHolder1662.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, qlmArgument)).response;
         }
       }
@@ -551,7 +551,7 @@ namespace QlmLicenseLib
     {
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
@@ -561,7 +561,7 @@ namespace QlmLicenseLib
         }
         else
         {
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = StaticSelfHolder1702.GetResult(StaticSelfHolder1692.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus)).response;
         }
       }
@@ -576,7 +576,7 @@ namespace QlmLicenseLib
       string result = string.Empty;
       response = string.Empty;
       DisplayNagDialog();
-      WebServiceValidator.Validate(this, webServiceUrl);
+      RefreshOnlineLicense(webServiceUrl);
       try
       {
         // The computer ID is encrypted with a different key source than the email in the other
@@ -588,7 +588,7 @@ namespace QlmLicenseLib
         }
         else
         {
-          QlmLicenseLib.QlmWebService.QlmService port = ServiceClientFactory.Create(this, webServiceUrl, ServiceConfigProvider.GetConfiguration(this), enableSoapExtension);
+          QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = StaticSelfHolder1742.GetResult(StaticSelfHolder1732.Call(port, QlmWebServiceUtils.soapExtension, hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this))).response;
         }
       }
@@ -601,7 +601,7 @@ namespace QlmLicenseLib
       // yields an empty string. The response text is still handed back through the out parameter.
       try
       {
-        ILicenseInfo licInfo = LicenseInfoFactory.Create();
+        ILicenseInfo licInfo = new LicenseInfo();
         string moreInfo = string.Empty;
         if (ResponseParser.TryParse(this, response, ref licInfo, ref moreInfo))
         {

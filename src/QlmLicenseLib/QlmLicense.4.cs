@@ -38,8 +38,8 @@ namespace QlmLicenseLib
         {
             response = string.Empty;
 
-            ResetServerMessageProperties();
-            SetWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             ILicenseInfo licenseInfo;
 
@@ -51,7 +51,7 @@ namespace QlmLicenseLib
                 // admin mode. The server must decrypt with the same key that is chosen here.
                 if (adminMode)
                 {
-                    key = wsUtils.GetAdminKey();
+                    key = wsUtils.AdminEncryptionKey;
                 }
                 else
                 {
@@ -61,11 +61,11 @@ namespace QlmLicenseLib
                     }
                 }
 
-                string encryptedActivationKey = wsUtils.QlmEncrypt(activationKey, key, encryptionEncoding);
+                string encryptedActivationKey = wsUtils.EncryptData(activationKey, key, encryptionEncoding);
 
-                if (IsOnlineActionLocally(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = OnlineActionReleaseLicense(GetQlmsvcASMXFilename(webServiceUrl), "", encryptedActivationKey, computerID, computerKey, logRelease, useActivationCount, adminMode);
+                    response = OnlineActionReleaseLicense(GetWebServiceUrl(webServiceUrl), "", encryptedActivationKey, computerID, computerKey, logRelease, useActivationCount, adminMode);
                 }
                 else
                 {
@@ -110,7 +110,7 @@ namespace QlmLicenseLib
 
             // Cached licence data is removed only after the server confirms the release. A failed
             // or unreachable release leaves the cache untouched.
-            if (IsSuccessResponse(response, ref licenseInfo, ref errorMessage))
+            if (ParseResults(response, ref licenseInfo, ref errorMessage))
             {
                 if (MemoryCacheAvailable())
                 {
@@ -129,8 +129,8 @@ namespace QlmLicenseLib
 		{
 			response = string.Empty;
 
-			ResetServerMessageProperties();
-			SetWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 
 			try
 			{
@@ -141,7 +141,7 @@ namespace QlmLicenseLib
 
 				// Delete operations always encrypt with the admin key, whatever
 				// overrideEncryptionKey holds.
-				string encryptedActivationKey = wsUtils.QlmEncrypt(activationKey, wsUtils.GetAdminKey(), encryptionEncoding);
+				string encryptedActivationKey = wsUtils.EncryptData(activationKey, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
 				// A history delete never goes down the multiple-activations path. Forcing the flag
 				// to false sends it to the history branch below.
@@ -150,23 +150,23 @@ namespace QlmLicenseLib
 					multipleActivationsKey = false;
 				}
 
-				if (IsOnlineActionLocally(webServiceUrl))
+				if (UseNetCoreServer(webServiceUrl))
 				{
 					if (multipleActivationsKey)
 					{
-						response = OnlineActionDeleteLicense(GetQlmsvcASMXFilename(webServiceUrl), "", encryptedActivationKey, computerID, computerKey, historyTable);
+						response = this.DeleteMultipleActivationsKeyLicenseEx(GetWebServiceUrl(webServiceUrl), "", encryptedActivationKey, computerID, computerKey, historyTable);
 					}
 					else
 					{
 						if (historyTable)
 						{
-							response = OnlineActionDeleteLicenseFromHistory(GetQlmsvcASMXFilename(webServiceUrl), encryptedActivationKey, computerID);
+							response = this.DeleteLicenseFromHistoryTable(GetWebServiceUrl(webServiceUrl), encryptedActivationKey, computerID);
 						}
 						else
 						{
 							// Reached only when historyTable is false, so the historyTable
 							// argument passed here is always false.
-							response = OnlineActionDeleteMultipleActivationsKeys(GetQlmsvcASMXFilename(webServiceUrl), "", encryptedActivationKey, historyTable);
+							response = this.DeleteLicense(GetWebServiceUrl(webServiceUrl), "", encryptedActivationKey, historyTable);
 						}
 					}
 				}
@@ -218,7 +218,7 @@ namespace QlmLicenseLib
 
 			string errorMessage = string.Empty;
 
-			if (!IsSuccessResponse(response, ref licenseInfo, ref errorMessage))
+			if (!ParseResults(response, ref licenseInfo, ref errorMessage))
 			{
 				return false;
 			}
@@ -234,18 +234,18 @@ namespace QlmLicenseLib
 		{
 			response = string.Empty;
 
-			ResetServerMessageProperties();
-			SetWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 
 			try
 			{
 				activationKey = activationKey.Trim('\r', '\n', '\t', ' ');
 
-				string encryptedActivationKey = wsUtils.QlmEncrypt(activationKey, wsUtils.GetAdminKey(), encryptionEncoding);
+				string encryptedActivationKey = wsUtils.EncryptData(activationKey, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
-				if (IsOnlineActionLocally(webServiceUrl))
+				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = OnlineActionDeleteLicenseFromHistory(GetQlmsvcASMXFilename(webServiceUrl), encryptedActivationKey, computerID);
+					response = this.DeleteLicenseFromHistoryTable(GetWebServiceUrl(webServiceUrl), encryptedActivationKey, computerID);
 				}
 				else
 				{
@@ -265,7 +265,7 @@ namespace QlmLicenseLib
 
 			string errorMessage = string.Empty;
 
-			if (!IsSuccessResponse(response, ref licenseInfo, ref errorMessage))
+			if (!ParseResults(response, ref licenseInfo, ref errorMessage))
 			{
 				return false;
 			}
@@ -280,18 +280,18 @@ namespace QlmLicenseLib
 		{
 			response = string.Empty;
 
-			ResetServerMessageProperties();
-			SetWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 
 			try
 			{
 				activationKey = activationKey.Trim('\r', '\n', '\t', ' ');
 
-				string encryptedActivationKey = wsUtils.QlmEncrypt(activationKey, wsUtils.GetAdminKey(), encryptionEncoding);
+				string encryptedActivationKey = wsUtils.EncryptData(activationKey, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
-				if (IsOnlineActionLocally(webServiceUrl))
+				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = OnlineActionDeleteLicenseFromHistoryEx(GetQlmsvcASMXFilename(webServiceUrl), encryptedActivationKey, computerID, licenseID);
+					response = this.DeleteLicenseFromHistoryTableEx(GetWebServiceUrl(webServiceUrl), encryptedActivationKey, computerID, licenseID);
 				}
 				else
 				{
@@ -311,7 +311,7 @@ namespace QlmLicenseLib
 
 			string errorMessage = string.Empty;
 
-			if (!IsSuccessResponse(response, ref licenseInfo, ref errorMessage))
+			if (!ParseResults(response, ref licenseInfo, ref errorMessage))
 			{
 				return false;
 			}
@@ -329,16 +329,16 @@ namespace QlmLicenseLib
 
 			response = string.Empty;
 
-			ResetServerMessageProperties();
-			SetWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 
 			try
 			{
-				wsUtils.QlmEncrypt(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+				wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-				if (IsOnlineActionLocally(webServiceUrl))
+				if (UseNetCoreServer(webServiceUrl))
 				{
-                    response = OnlineActionValidateAndActivateLicense(GetQlmsvcASMXFilename(webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true);
+                    response = OnlineActionValidateAndActivateLicense(GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true);
 				}
 				else
 				{
@@ -369,16 +369,16 @@ namespace QlmLicenseLib
 
             response = string.Empty;
 
-            ResetServerMessageProperties();
-            SetWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
-                wsUtils.QlmEncrypt(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+                wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (IsOnlineActionLocally(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = OnlineActionValidateAndActivateLicenseEx(GetQlmsvcASMXFilename(webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true);
+                    response = OnlineActionValidateAndActivateLicenseEx(GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true);
                 }
                 else
                 {
@@ -407,16 +407,16 @@ namespace QlmLicenseLib
 
 			response = string.Empty;
 
-			ResetServerMessageProperties();
-			SetWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 
 			try
 			{
-				wsUtils.QlmEncrypt(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+				wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-				if (IsOnlineActionLocally(webServiceUrl))
+				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = OnlineActionGetLicenseFile(GetQlmsvcASMXFilename(webServiceUrl), activationKey, computerKey, computerID, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true);
+					response = OnlineActionGetLicenseFile(GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true);
 				}
 				else
 				{
@@ -443,16 +443,16 @@ namespace QlmLicenseLib
 		{
 			response = string.Empty;
 
-			ResetServerMessageProperties();
-			SetWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 
-			string encID = wsUtils.QlmEncrypt(id.ToString(), wsUtils.GetAdminKey(), encryptionEncoding);
+			string encID = wsUtils.EncryptData(id.ToString(), wsUtils.AdminEncryptionKey, encryptionEncoding);
 
 			// The local path sits outside any try block, so its exceptions reach the caller. Only
 			// the remote call converts WebException into a message.
-			if (IsOnlineActionLocally(webServiceUrl))
+			if (UseNetCoreServer(webServiceUrl))
 			{
-				response = OnlineActionDeleteIllegalComputer(GetQlmsvcASMXFilename(webServiceUrl), encID);
+				response = this.DeleteIllegalComputer(GetWebServiceUrl(webServiceUrl), encID);
 			}
 			else
 			{
@@ -477,7 +477,7 @@ namespace QlmLicenseLib
 				ILicenseInfo licenseInfo = new LicenseInfo();
 				string errorMessage = string.Empty;
 
-				if (!IsSuccessResponse(response, ref licenseInfo, ref errorMessage))
+				if (!ParseResults(response, ref licenseInfo, ref errorMessage))
 				{
 					return false;
 				}

@@ -15,8 +15,8 @@ namespace QlmLicenseLib
 		{
 			var errorMessage = string.Empty;
 			response = string.Empty;
-			CheckInit();
-			ValidateWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 			try
 			{
 				// Deleting a user encrypts with GetNonce, while the key queries below use
@@ -36,19 +36,19 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				response = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
+				response = ConstructErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 			// The parsed license details are discarded; only the success flag from the reply is
 			// returned.
-			var licenseInfo = new ILicenseInfo();
-			return ParseResponse(response, ref licenseInfo, ref errorMessage);
+			ILicenseInfo licenseInfo = new LicenseInfo();
+			return ParseResults(response, ref licenseInfo, ref errorMessage);
 		}
 
 		public void IsLicenseKeyValid(string webServiceUrl, string activationKey, out string response)
 		{
 			response = string.Empty;
-			CheckInit();
-			ValidateWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 			try
 			{
 				// A missing key is reported through HandleNullResponse and returns with an empty
@@ -79,8 +79,8 @@ namespace QlmLicenseLib
 		{
 			var errorMessage = string.Empty;
 			ValidateLicenseKey(webServiceUrl, activationKey, out string s);
-			var licenseInfo = new ILicenseInfo();
-			ParseResponse(s, ref licenseInfo, ref errorMessage);
+			ILicenseInfo licenseInfo = new LicenseInfo();
+			ParseResults(s, ref licenseInfo, ref errorMessage);
 			// A key counts as revoked when the server validation reply parses to an Error status,
 			// so any validation error reads as revoked.
 			return licenseInfo.LicStatus == ReturnStatus.Error;
@@ -94,16 +94,16 @@ namespace QlmLicenseLib
 		{
 			errorMessage = string.Empty;
 			ValidateLicenseKey(webServiceUrl, activationKey, out string response);
-			var licenseInfo = new ILicenseInfo();
-			ParseResponse(response, ref licenseInfo, ref errorMessage);
+			ILicenseInfo licenseInfo = new LicenseInfo();
+			ParseResults(response, ref licenseInfo, ref errorMessage);
 			errorCode = licenseInfo.ErrorCode;
 			return licenseInfo.LicStatus == ReturnStatus.Error;
 		}
 
 		public bool IsLicenseKeyActivated(string webServiceUrl, string activationKey, string computerID, out string errorMsg)
 		{
-			CheckInit();
-			ValidateWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 			var str = string.Empty;
 			try
 			{
@@ -119,7 +119,7 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				str = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
+				str = ConstructErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 			return ParseBoolResponse(str, StringTable.GetString2(680244), false, out errorMsg);
 		}
@@ -127,8 +127,8 @@ namespace QlmLicenseLib
 		public int GetRemainingActivations(string webServiceUrl, string activationKey, out string errorMsg)
 		{
 			var inputText = string.Empty;
-			CheckInit();
-			ValidateWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 			try
 			{
 				var s = wsUtils.EncryptData(activationKey, wsUtils.GetClientNonce(), encryptionEncoding);
@@ -136,7 +136,7 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				inputText = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
+				inputText = ConstructErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 			// -1 is returned when the reply cannot be read as a count.
 			return ParseIntResponse(inputText, StringTable.GetString2(687791), -1, out errorMsg);
@@ -207,7 +207,7 @@ namespace QlmLicenseLib
 			var https = s.ToLower().StartsWith(StringTable.GetString2(687978));
 			var qlmService = new QlmWebService.QlmService(ConfigBinding(https), endpointAddress);
 			qlmService.Endpoint.Contract = ConfigContractDescription();
-			wsUtils.EnableSoapExtension(qlmService, GUID, enableSoapExtension);
+			wsUtils.InitializeCommunication(qlmService, GUID, enableSoapExtension);
 			// The client is fully built before this check, so simulating no connectivity throws a
 			// plain Exception rather than a WebException; callers that catch only WebException let
 			// it propagate.
@@ -224,7 +224,7 @@ namespace QlmLicenseLib
 			var errorMessage = string.Empty;
 			serverDate = DateTime.MinValue;
 			response = string.Empty;
-			CheckInit();
+			DisplayNagDialog();
 			// When connectivity checking is on and fails, the method returns before any service
 			// call; the response then holds whatever CheckConnectivity wrote.
 			if (ShouldCheckConnectivity && !CheckConnectivity(ref response))
@@ -245,7 +245,7 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				response = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl, true);
+				response = ConstructErrorResponse(_("Unable to check license key"), ex, webServiceUrl, true);
 			}
 			catch (Exception exception1)
 			{
@@ -253,10 +253,10 @@ namespace QlmLicenseLib
 				response = exception.ToMessageAndCompleteStacktrace();
 				return false;
 			}
-			var licenseInfo = new ILicenseInfo();
+			ILicenseInfo licenseInfo = new LicenseInfo();
 			// Both outcomes replace the raw reply with the parsed error message and copy the
 			// server date, so callers get the same fields whether or not parsing succeeded.
-			if (ParseResponse(response, ref licenseInfo, ref errorMessage))
+			if (ParseResults(response, ref licenseInfo, ref errorMessage))
 			{
 				serverDate = licenseInfo.LicGlobalVarServerDate;
 				response = errorMessage;
@@ -291,7 +291,7 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				response = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
+				response = ConstructErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 			catch (Exception exception1)
 			{
@@ -306,8 +306,8 @@ namespace QlmLicenseLib
 		{
 			var errorMessage = string.Empty;
 			var str = string.Empty;
-			CheckInit();
-			ValidateWebServiceUrl(webServiceUrl);
+			DisplayNagDialog();
+			RefreshOnlineLicense(webServiceUrl);
 			try
 			{
 				var s = wsUtils.EncryptData(operation, wsUtils.GetClientNonce(), encryptionEncoding);
@@ -315,10 +315,10 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				str = BuildErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
+				str = ConstructErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
-			var licenseInfo = new ILicenseInfo();
-			return ParseResponse(str, ref licenseInfo, ref errorMessage);
+			ILicenseInfo licenseInfo = new LicenseInfo();
+			return ParseResults(str, ref licenseInfo, ref errorMessage);
 		}
 	}
 }

@@ -37,8 +37,8 @@ namespace QlmLicenseLib
             string encryptedDataSet = "";
             response = "";
 
-            PromptLicenseNag();
-            ValidateWebService(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             // serverDate is reset before the call, so the caller's incoming value never reaches
             // the server. The request always carries DateTime.MinValue, and the caller gets back
@@ -84,8 +84,8 @@ namespace QlmLicenseLib
             {
                 string errorMessage = "";
 
-                QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
-                    out dataSet, out errorMessage);
+                dataSet = string.Empty; wsUtils.TryDecryptData(encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
+                    ref dataSet, ref errorMessage);
 
                 // If decryption gives nothing, the raw received text is passed back instead, so
                 // dataSet is never left empty while the server sent data.
@@ -129,8 +129,8 @@ namespace QlmLicenseLib
         {
             response = "";
 
-            PromptLicenseNag();
-            ValidateWebService(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             ILicenseInfo result;
             string responseMessage = null;
@@ -172,7 +172,7 @@ namespace QlmLicenseLib
 
             // A fresh license info is created only to satisfy HandleResponse; its content is not
             // returned.
-            result = LicenseInfoFactory.CreateLicenseInfo();
+            result = new LicenseInfo();
 
             responseMessage = "";
 
@@ -207,8 +207,8 @@ namespace QlmLicenseLib
 
             errorMessage = "";
 
-            PromptLicenseNag();
-            ValidateWebService(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -232,7 +232,7 @@ namespace QlmLicenseLib
                 response = ConstructErrorResponse(Resources.Web_Service_Error, ex, webServiceUrl);
             }
 
-            result = LicenseInfoFactory.CreateLicenseInfo();
+            result = new LicenseInfo();
 
             // errorMessage is filled by HandleResponse when the server reports a failure.
             if (!QlmWebServiceUtils.HandleResponse(this, response, ref result, ref errorMessage))
@@ -257,8 +257,8 @@ namespace QlmLicenseLib
         {
             response = "";
 
-            PromptLicenseNag();
-            ValidateWebService(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             string encryptedDataSet = "";
 
@@ -295,8 +295,8 @@ namespace QlmLicenseLib
 
             // Runs after a failed call as well, with an empty input. Any decryption error goes to
             // errorMessage, which is then discarded, so callers should check response.
-            QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
-                out dataSet, out errorMessage);
+            dataSet = string.Empty; wsUtils.TryDecryptData(encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
+                ref dataSet, ref errorMessage);
         }
 
         /// <summary>
@@ -314,8 +314,8 @@ namespace QlmLicenseLib
         {
             response = "";
 
-            PromptLicenseNag();
-            ValidateWebService(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             string encryptedDataSet = "";
 
@@ -349,8 +349,8 @@ namespace QlmLicenseLib
 
             // As in DownloadAffiliates, decryption errors are not reported back; response carries
             // only the web service outcome.
-            QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
-                out dataSet, out errorMessage);
+            dataSet = string.Empty; wsUtils.TryDecryptData(encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
+                ref dataSet, ref errorMessage);
         }
 
 
@@ -368,8 +368,8 @@ namespace QlmLicenseLib
         {
             response = "";
 
-            PromptLicenseNag();
-            ValidateWebService(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             string encryptedDataSet = "";
 
@@ -401,7 +401,7 @@ namespace QlmLicenseLib
                         // handler only catches WebException.
                         if (aex.HResult == unchecked((int)0x80131500))
                         {
-                            response = ExceptionFormatter.ToString("", aex);
+                            response = Utils.GetExceptionString(aex);
                         }
                         else
                             throw aex;
@@ -417,8 +417,8 @@ namespace QlmLicenseLib
 
             // Runs even when response holds a formatted exception, in which case encryptedDataSet
             // is still "".
-            QlmWebServiceUtils.DecryptString(wsUtils, encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
-                out dataSet, out errorMessage);
+            dataSet = string.Empty; wsUtils.TryDecryptData(encryptedDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding,
+                ref dataSet, ref errorMessage);
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace QlmLicenseLib
                     }
                     catch (Exception ex)
                     {
-                        string message = string.Format(StringTable.GetString2(685371), folder, ExceptionFormatter.ToString(ex));
+                        string message = string.Format(StringTable.GetString2(685371), folder, Utils.GetExceptionString(ex));
                         QlmLicense.LogEvent(1, 730, StringTable.GetString2(756924), message);
                     }
                 }
@@ -500,7 +500,7 @@ namespace QlmLicenseLib
                         }
                         catch (Exception ex)
                         {
-                            errorMessage = string.Format(StringTable.GetString2(756855), location, ExceptionFormatter.ToString(ex));
+                            errorMessage = string.Format(StringTable.GetString2(756855), location, Utils.GetExceptionString(ex));
                         }
                     }
                 }
@@ -522,7 +522,7 @@ namespace QlmLicenseLib
             string response;
             string cacheFileContent = DownloadProductPropertiesFromServerToString(webServiceUrl, ak, out response);
 
-            ILicenseInfo result = LicenseInfoFactory.CreateLicenseInfo();
+            ILicenseInfo result = new LicenseInfo();
             string responseMessage = "";
 
             // The file is saved only when the server response passes HandleResponse.
@@ -550,7 +550,7 @@ namespace QlmLicenseLib
                         }
                         catch (Exception ex)
                         {
-                            errorMessage = string.Format(StringTable.GetString2(757126), location, ExceptionFormatter.ToString(ex));
+                            errorMessage = string.Format(StringTable.GetString2(757126), location, Utils.GetExceptionString(ex));
                         }
                     }
                 }

@@ -33,8 +33,8 @@ namespace QlmLicenseLib
             string dsOrganizations, remoteDataset, key;
             QlmService service;
 
-            wsUtils.CheckEfMaxSize();
-            CheckWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             dsOrganizations = string.Empty;
 
@@ -42,9 +42,9 @@ namespace QlmLicenseLib
             {
                 key = wsUtils.EncryptData("DownloadOrganizations", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UseGatewayUrl(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = ProxyDownloadOrganizations(GetSharedSecretURL(webServiceUrl), key, ref lastUpdate, ref dsOrganizations);
+                    response = this.DownloadOrganizations(GetWebServiceUrl(webServiceUrl), key, ref lastUpdate, ref dsOrganizations);
                 }
                 else
                 {
@@ -61,7 +61,7 @@ namespace QlmLicenseLib
             {
                 // The method name comes from reflection so the error text names the operation that
                 // failed.
-                response = BuildWebException(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
             }
             catch (Exception e)
             {
@@ -88,8 +88,8 @@ namespace QlmLicenseLib
             string dsOrganizations, remoteDataset, key;
             QlmService service;
 
-            wsUtils.CheckEfMaxSize();
-            CheckWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             dsOrganizations = string.Empty; ;
 
@@ -97,9 +97,9 @@ namespace QlmLicenseLib
             {
                 key = wsUtils.EncryptData(filter, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UseGatewayUrl(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = ProxyGetOrganizations(GetSharedSecretURL(webServiceUrl), key, ref dsOrganizations);
+                    response = this.GetOrganizations(GetWebServiceUrl(webServiceUrl), key, ref dsOrganizations);
                 }
                 else
                 {
@@ -115,7 +115,7 @@ namespace QlmLicenseLib
             }
             catch (WebException e)
             {
-                response = BuildWebException(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
             }
 
             remoteDataset = string.Empty;
@@ -134,8 +134,8 @@ namespace QlmLicenseLib
             string result, key;
             ILicenseInfo resultInfo;
 
-            wsUtils.CheckEfMaxSize();
-            CheckWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             output = string.Empty;
 
@@ -143,9 +143,9 @@ namespace QlmLicenseLib
             {
                 key = wsUtils.EncryptData("UpdateCustomersOrganizationByDomain", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UseGatewayUrl(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = ProxyUpdateCustomersOrganizationByDomain(GetSharedSecretURL(webServiceUrl), key, organization);
+                    result = this.UpdateCustomersOrganizationByDomain(GetWebServiceUrl(webServiceUrl), key, organization);
                 }
                 else
                 {
@@ -157,11 +157,11 @@ namespace QlmLicenseLib
                 resultInfo = new LicenseInfo();
                 // resultInfo is filled but discarded; only the success flag and output text reach
                 // the caller.
-                bResult = ProcessLicenseInfo(result, ref resultInfo, ref output);
+                bResult = ParseResults(result, ref resultInfo, ref output);
             }
             catch (WebException e)
             {
-                output = BuildWebException(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
+                output = ConstructErrorResponse(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
             }
 
             return bResult;
@@ -174,8 +174,8 @@ namespace QlmLicenseLib
             string result, key;
             ILicenseInfo resultInfo;
 
-            wsUtils.CheckEfMaxSize();
-            CheckWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             output = string.Empty;
 
@@ -183,9 +183,9 @@ namespace QlmLicenseLib
             {
                 key = wsUtils.EncryptData("UpdateCustomerOrganization", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UseGatewayUrl(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = ProxyUpdateCustomerOrganization(GetSharedSecretURL(webServiceUrl), key, organization, customerEmail);
+                    result = this.UpdateCustomerOrganization(GetWebServiceUrl(webServiceUrl), key, organization, customerEmail);
                 }
                 else
                 {
@@ -193,11 +193,11 @@ namespace QlmLicenseLib
                 }
 
                 resultInfo = new LicenseInfo();
-                bResult = ProcessLicenseInfo(result, ref resultInfo, ref output);
+                bResult = ParseResults(result, ref resultInfo, ref output);
             }
             catch (WebException e)
             {
-                output = BuildWebException(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
+                output = ConstructErrorResponse(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
             }
 
             return bResult;
@@ -214,8 +214,8 @@ namespace QlmLicenseLib
             string result, key;
             ILicenseInfo resultInfo;
 
-            wsUtils.CheckEfMaxSize();
-            CheckWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             output = string.Empty;
 
@@ -223,9 +223,9 @@ namespace QlmLicenseLib
             {
                 key = wsUtils.EncryptData("UpdateOrganizationContacts", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UseGatewayUrl(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = ProxyUpdateOrganizationContacts(GetSharedSecretURL(webServiceUrl), key, organization, primaryContactID, secondaryContactID);
+                    result = this.UpdateOrganizationContacts(GetWebServiceUrl(webServiceUrl), key, organization, primaryContactID, secondaryContactID);
                 }
                 else
                 {
@@ -233,11 +233,11 @@ namespace QlmLicenseLib
                 }
 
                 resultInfo = new LicenseInfo();
-                bResult = ProcessLicenseInfo(result, ref resultInfo, ref output);
+                bResult = ParseResults(result, ref resultInfo, ref output);
             }
             catch (WebException e)
             {
-                output = BuildWebException(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
+                output = ConstructErrorResponse(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
             }
 
             return bResult;
@@ -256,16 +256,16 @@ namespace QlmLicenseLib
             response = string.Empty;
 
             QlmService service;
-            wsUtils.CheckEfMaxSize();
-            CheckWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
                 var key = wsUtils.EncryptData(queriesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UseGatewayUrl(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = ProxyUploadQueries(GetSharedSecretURL(webServiceUrl), key);
+                    response = this.UploadQueries(GetWebServiceUrl(webServiceUrl), key);
                 }
                 else
                 {
@@ -275,7 +275,7 @@ namespace QlmLicenseLib
             }
             catch (WebException e)
             {
-                response = BuildWebException(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
             }
 
             resultInfo = new LicenseInfo();
@@ -285,7 +285,7 @@ namespace QlmLicenseLib
             // A WebException message also goes through ProcessLicenseInfo here, which is expected
             // to yield false for it; the parsed message in result is dropped and only response is
             // kept.
-            bResult = ProcessLicenseInfo(response, ref resultInfo, ref result);
+            bResult = ParseResults(response, ref resultInfo, ref result);
 
             if (bResult)
                 return true;
@@ -301,8 +301,8 @@ namespace QlmLicenseLib
         {
             response = string.Empty;
 
-            wsUtils.CheckEfMaxSize();
-            CheckWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             // The caller's dataSet is cleared before the call, so a failed download hands
             // ProcessLoadDataset an empty local dataset rather than merging into stale data.
@@ -319,9 +319,9 @@ namespace QlmLicenseLib
             {
                 key = wsUtils.EncryptData("DownloadQueries", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UseGatewayUrl(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = ProxyDownloadQueries(GetSharedSecretURL(webServiceUrl), key, ref lastQueriesUpdate, ref ebDataSet);
+                    response = this.DownloadQueries(GetWebServiceUrl(webServiceUrl), key, ref lastQueriesUpdate, ref ebDataSet);
                 }
                 else
                 {
@@ -358,7 +358,7 @@ namespace QlmLicenseLib
             }
             catch (WebException e)
             {
-                response = BuildWebException(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
             }
 
             remoteDataset = string.Empty;
@@ -377,8 +377,8 @@ namespace QlmLicenseLib
             string dsVendors, remoteDataset, key;
             QlmService service;
 
-            wsUtils.CheckEfMaxSize();
-            CheckWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             dsVendors = string.Empty;
 
@@ -386,9 +386,9 @@ namespace QlmLicenseLib
             {
                 key = wsUtils.EncryptData("DownloadVendors", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UseGatewayUrl(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = ProxyDownloadVendors(GetSharedSecretURL(webServiceUrl), key, ref lastVendorUpdate, ref dsVendors);
+                    response = this.DownloadVendors(GetWebServiceUrl(webServiceUrl), key, ref lastVendorUpdate, ref dsVendors);
                 }
                 else
                 {
@@ -403,7 +403,7 @@ namespace QlmLicenseLib
             }
             catch (WebException e)
             {
-                response = BuildWebException(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
             }
 
             remoteDataset = string.Empty;
@@ -423,18 +423,18 @@ namespace QlmLicenseLib
 
             QlmService service;
 
-            wsUtils.CheckEfMaxSize();
-            CheckWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
                 key = wsUtils.EncryptData("GetVendorAndProductByVendorProductID", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UseGatewayUrl(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
                     // response is filled by the gateway call but never returned, so callers see
                     // only the three IDs.
-                    ProxyGetProductByVendorProductID(GetSharedSecretURL(webServiceUrl), key, vendorProductID, out productID, out major, out minor, out response);
+                    ProxyGetProductByVendorProductID(GetWebServiceUrl(webServiceUrl), key, vendorProductID, out productID, out major, out minor, out response);
                 }
                 else
                 {
@@ -470,8 +470,8 @@ namespace QlmLicenseLib
 
             IQlmProductInfo productInfo;
 
-            wsUtils.CheckEfMaxSize();
-            CheckWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
 
             result = string.Empty;
 
@@ -482,9 +482,9 @@ namespace QlmLicenseLib
                 // key.
                 string key = wsUtils.EncryptData(productName, wsUtils.DefaultPublicKey, encryptionEncoding);
 
-                if (UseGatewayUrl(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = ProxyGetProductInfo(GetSharedSecretURL(webServiceUrl), key, productID, major, minor);
+                    result = this.GetProductInfo(GetWebServiceUrl(webServiceUrl), key, productID, major, minor);
                 }
                 else
                 {

@@ -25,10 +25,10 @@ namespace QlmLicenseLib
             // DeclarationRemover and SetWebServiceUrl run before every call, and each public
             // method here repeats them in the same order, so the URL is stored before any service
             // object is built from it.
-            DeclarationRemover();
+            DisplayNagDialog();
 
             // Store the method value before using.
-            SetWebServiceUrl(webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             // Only WebException is handled here. Its text becomes the response so the method can
             // still return normally, and any other exception reaches the caller.
@@ -38,14 +38,14 @@ namespace QlmLicenseLib
 
                 // The method name is encrypted with the GetData key. Only the Windows service path
                 // sends it; the SOAP path sends the request wrapper with dataSet as it stands.
-                string encryptedMethodName = wsUtils.EncryptData(methodName, wsUtils.GetData(), encryptionEncoding);
+                string encryptedMethodName = wsUtils.EncryptData(methodName, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 // The URL alone chooses the transport. A Windows service returns the response
                 // string directly, while the SOAP proxy returns a typed response object whose
                 // fields are copied out.
-                if (UsesWindowsWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = InvokeWindowsWebService(GetWindowsWebService(webServiceUrl), encryptedMethodName, ref dataSet);
+                    response = this.DownloadUserAccounts(GetWebServiceUrl(webServiceUrl), encryptedMethodName, ref dataSet);
                 }
                 else
                 {
@@ -77,18 +77,18 @@ namespace QlmLicenseLib
         {
             // The vendor ID stays empty unless the response parses.
             string vendorID = System.String.Empty;
-            DeclarationRemover();
+            DisplayNagDialog();
             response = string.Empty;
 
             // Store the method value before using.
-            SetWebServiceUrl(webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             //Exceptions are caught in the client code
             try
             {
-                if (UsesWindowsWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetVendorID(GetWindowsWebService(webServiceUrl), user);
+                    response = this.GetVendorID(GetWebServiceUrl(webServiceUrl), user);
                 }
                 else
                 {
@@ -110,7 +110,7 @@ namespace QlmLicenseLib
 
             // encryptedKey is needed only as a ref argument for ParseResponse. Its value is not
             // used afterwards.
-            if (ParseResponse(response, ref licenseInfo, ref encryptedKey))
+            if (ParseResults(response, ref licenseInfo, ref encryptedKey))
             {
                 vendorID = ProductsEditorFormAdaptee.getVendorID(licenseInfo);
             }
@@ -124,11 +124,11 @@ namespace QlmLicenseLib
         public string GetActivationKeyFromOrderID(string webServiceUrl, string orderID, out string response)
         {
             string activationKey = String.Empty;
-            DeclarationRemover();
+            DisplayNagDialog();
             response = string.Empty;
 
             // Store the method value before using.
-            SetWebServiceUrl(webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             //Exceptions are caught in the client code
             try
@@ -138,9 +138,9 @@ namespace QlmLicenseLib
                 // instead, so the two key sources must not be swapped.
                 string encryptedOrderId = wsUtils.EncryptData(orderID, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
 
-                if (UsesWindowsWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetActivationKeyFromOrderID(GetWindowsWebService(webServiceUrl), encryptedOrderId);
+                    response = this.GetActivationKeyFromOrder(GetWebServiceUrl(webServiceUrl), encryptedOrderId);
                 }
                 else
                 {
@@ -162,7 +162,7 @@ namespace QlmLicenseLib
             // The activation key is taken from the parsed response only. If parsing fails,
             // including after a network error, the method returns an empty string rather than
             // throwing.
-            if (ParseResponse(response, ref licenseInfo, ref encryptedKey))
+            if (ParseResults(response, ref licenseInfo, ref encryptedKey))
             {
                 activationKey = licenseInfo.ActivationKey;
             }
@@ -173,19 +173,19 @@ namespace QlmLicenseLib
         {
             response = string.Empty;
             string activationKey = System.String.Empty;
-            DeclarationRemover();
+            DisplayNagDialog();
 
             // Store the method value before using.
-            SetWebServiceUrl(webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             //Exceptions are caught in the client code
             try
             {
                 string encryptedUserData = wsUtils.EncryptData(userData, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
 
-                if (UsesWindowsWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetActivationKeyFromUserData(GetWindowsWebService(webServiceUrl), encryptedUserData);
+                    response = this.GetActivationKeyFromUserData(GetWebServiceUrl(webServiceUrl), encryptedUserData);
                 }
                 else
                 {
@@ -206,7 +206,7 @@ namespace QlmLicenseLib
 
             // This follows the same rule as the order ID lookup: an empty string is returned
             // whenever the response does not parse.
-            if (ParseResponse(response, ref licenseInfo, ref encryptedKey))
+            if (ParseResults(response, ref licenseInfo, ref encryptedKey))
             {
                 activationKey = licenseInfo.ActivationKey;
             }
@@ -217,10 +217,10 @@ namespace QlmLicenseLib
         {
             response = String.Empty;
             string activationKey = String.Empty;
-            DeclarationRemover();
+            DisplayNagDialog();
 
             // Store the method value before using.
-            SetWebServiceUrl(webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             //Exceptions are caught in the client code
             try
@@ -228,9 +228,9 @@ namespace QlmLicenseLib
                 //encrypt the information and perform the SOAP call
                 string encryptedLegacyKey = wsUtils.EncryptData(legacyKey, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
 
-                if (UsesWindowsWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetActivationKeyFromLegacyKey(GetWindowsWebService(webServiceUrl), encryptedLegacyKey);
+                    response = this.GetActivationKeyFromLegacyKey(GetWebServiceUrl(webServiceUrl), encryptedLegacyKey);
                 }
                 else
                 {
@@ -250,7 +250,7 @@ namespace QlmLicenseLib
             string encryptedKey = string.Empty;
             // This follows the same rule again: an empty key means either a server-side failure or
             // a network failure, and response tells which.
-            if (ParseResponse(response, ref licenseInfo, ref encryptedKey))
+            if (ParseResults(response, ref licenseInfo, ref encryptedKey))
             {
                 activationKey = licenseInfo.ActivationKey;
             }
@@ -262,17 +262,17 @@ namespace QlmLicenseLib
         public bool UsesAdminEncryption(string webServiceUrl, string methodName, out string response)
         {
             response = string.Empty;
-            DeclarationRemover();
+            DisplayNagDialog();
             // Store the method value before using.
-            SetWebServiceUrl(webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
                 string encryptedMethodName = wsUtils.EncryptData(methodName, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
 
-                if (UsesWindowsWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = UsesAdminEncryption(GetWindowsWebService(webServiceUrl), encryptedMethodName);
+                    response = this.UsesAdminEncryption(GetWebServiceUrl(webServiceUrl), encryptedMethodName);
                 }
                 else
                 {
@@ -289,7 +289,7 @@ namespace QlmLicenseLib
             }
             ILicenseInfo licenseInfo = new LicenseInfo();
             string encryptedKey = string.Empty;
-            if (ParseResponse(response, ref licenseInfo, ref encryptedKey))
+            if (ParseResults(response, ref licenseInfo, ref encryptedKey))
             {
                 return ProductsEditorFormAdaptee.UsesAdminEncryption(licenseInfo);
             }
@@ -304,10 +304,10 @@ namespace QlmLicenseLib
         {
             response = string.Empty;
 
-            DeclarationRemover();
+            DisplayNagDialog();
 
             // Store the method value before using.
-            SetWebServiceUrl(webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             // This starts empty and is sent in the request. It is filled only by a successful call
             // on either transport.
@@ -318,10 +318,10 @@ namespace QlmLicenseLib
                 // The provider request carries an encrypted method name built from a resource
                 // string. It is keyed with GetData, the same key used to decrypt the providers XML
                 // below.
-                string encryptedMethodName = wsUtils.EncryptData(Resources.ecommmProvidres, wsUtils.GetData(), encryptionEncoding);
-                if (UsesWindowsWebService(webServiceUrl))
+                string encryptedMethodName = wsUtils.EncryptData(Resources.ecommmProvidres, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = DownloadECommerceProviders(GetWindowsWebService(webServiceUrl), encryptedMethodName, ref providersXml);
+                    response = this.DownloadECommerceProviders(GetWebServiceUrl(webServiceUrl), encryptedMethodName, ref providersXml);
                 }
                 else
                 {
@@ -344,22 +344,22 @@ namespace QlmLicenseLib
             // still empty and dataSet is handed to the reader as it came in, so callers must check
             // response rather than dataSet to detect failure. Any error text from the reader goes
             // into errMsg, which is never returned.
-            QlmStringUtils.ReadProvidersXml(wsUtils, providersXml, wsUtils.GetData(), encryptionEncoding, ref dataSet, ref errMsg);
+            QlmStringUtils.ReadProvidersXml(wsUtils, providersXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref errMsg);
         }
 
         public bool UploadAffiliates(string webServiceUrl, string affiliatesXml, DateTime lastAffiliateUpdate, out string output)
         {
             output = string.Empty;
-            DeclarationRemover();
-            SetWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
             string response = string.Empty;
             try
             {
-                var encryptedAffiliatesXml = wsUtils.EncryptData(affiliatesXml, wsUtils.GetData(), encryptionEncoding);
+                var encryptedAffiliatesXml = wsUtils.EncryptData(affiliatesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UsesWindowsWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = UploadAffiliates(GetWindowsWebService(webServiceUrl), encryptedAffiliatesXml, lastAffiliateUpdate);
+                    response = this.UploadAffiliates(GetWebServiceUrl(webServiceUrl), encryptedAffiliatesXml, lastAffiliateUpdate);
                 }
                 else
                 {
@@ -378,7 +378,7 @@ namespace QlmLicenseLib
             ILicenseInfo licenseInfo = new LicenseInfo();
             // output receives the text that ParseResponse writes into its key argument. The return
             // value is true only when the server response parses as a success.
-            if (ParseResponse(response, ref licenseInfo, ref output))
+            if (ParseResults(response, ref licenseInfo, ref output))
             {
                 return true;
             }
@@ -389,17 +389,17 @@ namespace QlmLicenseLib
         public bool UploadComputerProperties(string webServiceUrl, string propertiesXml, out string message)
         {
             message = string.Empty;
-            DeclarationRemover();
-            SetWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
             string response = string.Empty;
 
             try
             {
-                string encryptedPropertiesXml = wsUtils.EncryptData(propertiesXml, wsUtils.GetData(), encryptionEncoding);
+                string encryptedPropertiesXml = wsUtils.EncryptData(propertiesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UsesWindowsWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = UploadComputerProperties(GetWindowsWebService(webServiceUrl), encryptedPropertiesXml);
+                    response = this.UploadComputerProperties(GetWebServiceUrl(webServiceUrl), encryptedPropertiesXml);
                 }
                 else
                 {
@@ -434,7 +434,7 @@ namespace QlmLicenseLib
             ILicenseInfo licenseInfo = new LicenseInfo();
             // message is filled by ParseResponse, so after a caught WebException or a server-side
             // error it carries the parsed error text.
-            if (ParseResponse(response, ref licenseInfo, ref message))
+            if (ParseResults(response, ref licenseInfo, ref message))
             {
                 return true;
             }
@@ -446,16 +446,16 @@ namespace QlmLicenseLib
         public bool UploadOrganizations(string webServiceUrl, string orgXml, DateTime lastUpdate, out string output)
         {
             output = string.Empty;
-            DeclarationRemover();
-            SetWebServiceUrl(webServiceUrl);
+            DisplayNagDialog();
+            RefreshOnlineLicense(webServiceUrl);
             string response = string.Empty;
             try
             {
-                var encryptedOrgsXml = wsUtils.EncryptData(orgXml, wsUtils.GetData(), encryptionEncoding);
+                var encryptedOrgsXml = wsUtils.EncryptData(orgXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UsesWindowsWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = UploadOrganizations(GetWindowsWebService(webServiceUrl), encryptedOrgsXml, lastUpdate);
+                    response = this.UploadOrganizations(GetWebServiceUrl(webServiceUrl), encryptedOrgsXml, lastUpdate);
                 }
                 else
                 {
@@ -474,7 +474,7 @@ namespace QlmLicenseLib
             ILicenseInfo licenseInfo = new LicenseInfo();
             // This works like UploadAffiliates: success is decided only by ParseResponse, and
             // output holds whatever text it extracts.
-            if (ParseResponse(response, ref licenseInfo, ref output))
+            if (ParseResults(response, ref licenseInfo, ref output))
             {
                 return true;
             }
@@ -488,18 +488,18 @@ namespace QlmLicenseLib
         {
             response = string.Empty;
 
-            DeclarationRemover();
+            DisplayNagDialog();
 
             // Store the method value before using.
-            SetWebServiceUrl(webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
-                var encryptedUserAccountsXml = wsUtils.EncryptData(userAccountsXml, wsUtils.GetData(), encryptionEncoding);
+                var encryptedUserAccountsXml = wsUtils.EncryptData(userAccountsXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                if (UsesWindowsWebService(webServiceUrl))
+                if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = UploadUserAccounts(GetWindowsWebService(webServiceUrl), encryptedUserAccountsXml);
+                    response = this.UploadUserAccounts(GetWebServiceUrl(webServiceUrl), encryptedUserAccountsXml);
                 }
                 else
                 {
@@ -519,7 +519,7 @@ namespace QlmLicenseLib
             ILicenseInfo licenseInfo = new LicenseInfo();
             // The parsed output is discarded here. Callers get only the bool and the raw response
             // string.
-            if (ParseResponse(response, ref licenseInfo, ref output))
+            if (ParseResults(response, ref licenseInfo, ref output))
             {
                 return true;
             }

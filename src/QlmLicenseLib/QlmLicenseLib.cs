@@ -425,7 +425,7 @@ namespace QlmLicenseLib
 
             ILicenseInfo lInfo = new LicenseInfo();
             string errorMessage = string.Empty;
-            if (LicenseUtils.VerifyLicense(this, response, out lInfo, out errorMessage))
+            if (ParseResults(response, ref lInfo, ref errorMessage))
             {
                 orderDataSet = QlmXmlUtils.LoadDataSetFromXml(dataSet);
                 if (orderDataSet != null)
@@ -539,7 +539,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmLicenseWebServiceExtensions.SaveUserData(this,
+                    response = QlmLicenseWebServiceExtensions.SetUserData(this,
                         GetWebServiceUrl(webServiceUrl),
                         e_activationKey,
                         userData);
@@ -560,7 +560,7 @@ namespace QlmLicenseLib
             }
 
             ILicenseInfo lInfo = new LicenseInfo();
-            if (LicenseUtils.VerifyLicense(this, response, out lInfo, out errorMessage))
+            if (ParseResults(response, ref lInfo, ref errorMessage))
             {
                 return true;
             }
@@ -586,7 +586,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmLicenseWebServiceExtensions.SaveUserDataInActivationLog(this,
+                    response = QlmLicenseWebServiceExtensions.SetUserDataInActivationLog(this,
                         GetWebServiceUrl(webServiceUrl), 
                         e_activationKey, 
                         computerID, 
@@ -608,7 +608,7 @@ namespace QlmLicenseLib
             }
 
             ILicenseInfo lInfo = new LicenseInfo();
-            if (LicenseUtils.VerifyLicense(this, response, out lInfo, out errorMessage))
+            if (ParseResults(response, ref lInfo, ref errorMessage))
             {
                 return true;
             }

@@ -95,10 +95,10 @@ namespace QlmLicenseLib
         public void ReactivateLicense(string webServiceUrl, string activationKey, string computerID, out string response)
         {
             response = string.Empty;
-            QlmWebServiceUtils.PrepareWebServiceCall(this);
+            DisplayNagDialog();
 
             // Specify a URL to connect to
-            QlmWebServiceUtils.SetWebServiceUrl(this, webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -116,7 +116,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulReactivateLicense(GetWebServiceUrl(webServiceUrl),
+                    response = this.ReactivateLicense(GetWebServiceUrl(webServiceUrl),
                         activationKeyEncrypted,
                         computerID,
                         Environment.MachineName,
@@ -194,10 +194,10 @@ namespace QlmLicenseLib
         public void ReactivateLicenseEx(string webServiceUrl, string activationKey, string computerID, string computerName, out string response)
         {
             response = string.Empty;
-            QlmWebServiceUtils.PrepareWebServiceCall(this);
+            DisplayNagDialog();
 
             // Specify a URL to connect to
-            QlmWebServiceUtils.SetWebServiceUrl(this, webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -207,7 +207,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulReactivateLicenseEx(GetWebServiceUrl(webServiceUrl),
+                    response = this.ReactivateLicenseEx(GetWebServiceUrl(webServiceUrl),
                         activationKeyEncrypted,
                         computerID,
                         computerName,
@@ -657,10 +657,10 @@ namespace QlmLicenseLib
                 return;
             }
 
-            QlmWebServiceUtils.PrepareWebServiceCall(this);
+            DisplayNagDialog();
 
             // Specify a URL to connect to
-            QlmWebServiceUtils.SetWebServiceUrl(this, webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -799,10 +799,10 @@ namespace QlmLicenseLib
             out string response)
         {
             response = string.Empty;
-            QlmWebServiceUtils.PrepareWebServiceCall(this);
+            DisplayNagDialog();
 
             // Specify a URL to connect to
-            QlmWebServiceUtils.SetWebServiceUrl(this, webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -861,10 +861,10 @@ namespace QlmLicenseLib
             out string response)
         {
             response = string.Empty;
-            QlmWebServiceUtils.PrepareWebServiceCall(this);
+            DisplayNagDialog();
 
             // Specify a URL to connect to
-            QlmWebServiceUtils.SetWebServiceUrl(this, webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -874,7 +874,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulRequestAuthorizationCodeForActivation(GetWebServiceUrl(webServiceUrl),
+                    response = this.RequestAuthorizationCodeForActivation(GetWebServiceUrl(webServiceUrl),
                         encryptedEmail,
                         mobile,
                         computerID,
@@ -911,10 +911,10 @@ namespace QlmLicenseLib
             out string response)
         {
             response = string.Empty;
-            QlmWebServiceUtils.PrepareWebServiceCall(this);
+            DisplayNagDialog();
 
             // Specify a URL to connect to
-            QlmWebServiceUtils.SetWebServiceUrl(this, webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -1014,10 +1014,10 @@ namespace QlmLicenseLib
             out string response)
         {
             response = string.Empty;
-            QlmWebServiceUtils.PrepareWebServiceCall(this);
+            DisplayNagDialog();
 
             // Specify a URL to connect to
-            QlmWebServiceUtils.SetWebServiceUrl(this, webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -1089,10 +1089,10 @@ namespace QlmLicenseLib
             out string response)
         {
             response = string.Empty;
-            QlmWebServiceUtils.PrepareWebServiceCall(this);
+            DisplayNagDialog();
 
             // Specify a URL to connect to
-            QlmWebServiceUtils.SetWebServiceUrl(this, webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -1152,7 +1152,7 @@ namespace QlmLicenseLib
         public void AuthenticateUser(string webServiceUrl, string username, string password, out string response)
         {
             response = string.Empty;
-            QlmWebServiceUtils.PrepareWebServiceCall(this);
+            DisplayNagDialog();
 
             // Specify a URL to connect to
             QlmWebServiceUtils.SetBaseWebServiceUrl(this, webServiceUrl);

@@ -67,6 +67,23 @@ namespace QlmLicenseLib
 			}
 		}
 
+		public string Description { get; set; } = string.Empty;
+
+		public string Notes { get; set; } = string.Empty;
+
+		/// <summary>
+		/// The template as XML, the text AdminLicenseClient sends to the server.
+		/// </summary>
+		public string ToXml()
+		{
+			System.Xml.Serialization.XmlSerializer serializer = new System.Xml.Serialization.XmlSerializer(typeof(QlmLicenseSettingsTemplate));
+			using (System.IO.StringWriter writer = new System.IO.StringWriter(System.Globalization.CultureInfo.InvariantCulture))
+			{
+				serializer.Serialize(writer, this);
+				return writer.ToString();
+			}
+		}
+
 		public QlmLicenseSettingsTemplate()
 		{
 		}

@@ -158,7 +158,7 @@ public static partial class QlmLicenseWebServiceExtensions
 	{
 		// This forwards to the ParseBytesResponse on the shared QlmLicense.g_qlmLicense instance,
 		// not to ParseBytesResponse_Old in this file.
-		return QlmLicense.g_qlmLicense.ParseBytesResponse(response, "CompressedDataSet", out compressedDataSet, out result);
+		return ParseBytesResponse(response, "CompressedDataSet", out compressedDataSet, out result);
 	}
 
 	// ---- License creation wrappers (extension methods on QlmLicense) ----
@@ -170,7 +170,7 @@ public static partial class QlmLicenseWebServiceExtensions
 		// nameof supplies the web method name, so renaming this wrapper changes which service
 		// operation is called. The tuple names are the parameter names sent to the service and
 		// must stay unchanged.
-		return instance.CreateActivationKey(webServiceUrl, nameof(CreateActivationKey),
+		return instance.CallWebService(webServiceUrl, nameof(CreateActivationKey),
 			("eEmail", eEmail), ("productId", productId),
 			("majorVersion", majorVersion), ("minorVersion", minorVersion),
 			("features", features ?? new Int32[0]), ("numSeats", numSeats),
@@ -187,7 +187,7 @@ public static partial class QlmLicenseWebServiceExtensions
 		Int32 majorVersion, Int32 minorVersion, Int32[] features, Int32 numSeats, Boolean useMultipleActivationsKey,
 		String qlmVersion, String vendor, String userData1, String affiliateID, DateTime expiryDate, Int32 expiryDuration)
 	{
-		return instance.CreateActivationKey(webServiceUrl, nameof(CreateActivationKeyWithExpiryDate),
+		return instance.CallWebService(webServiceUrl, nameof(CreateActivationKeyWithExpiryDate),
 			("eEmail", eEmail), ("productId", productId),
 			("majorVersion", majorVersion), ("minorVersion", minorVersion),
 			("features", features ?? new Int32[0]), ("numSeats", numSeats),
@@ -205,7 +205,7 @@ public static partial class QlmLicenseWebServiceExtensions
 		Int32 majorVersion, Int32 minorVersion, String features, Int32 numSeats, Boolean useMultipleActivationsKey,
 		String qlmVersion, String vendor, String userData1, String affiliateID, DateTime expiryDate, Int32 expiryDuration)
 	{
-		return instance.CreateActivationKey(webServiceUrl, nameof(CreateActivationKeyWithExpiryDateEx2),
+		return instance.CallWebService(webServiceUrl, nameof(CreateActivationKeyWithExpiryDateEx2),
 			("eEmail", eEmail), ("productId", productId),
 			("majorVersion", majorVersion), ("minorVersion", minorVersion),
 			("featuresString", features),
@@ -224,7 +224,7 @@ public static partial class QlmLicenseWebServiceExtensions
 		Boolean useMultipleActivationsKey, String qlmVersion, String vendor, String userData1, String affiliateID,
 		DateTime expiryDate, Int32 expiryDuration, Boolean maintenance, Boolean generic)
 	{
-		return instance.CreateActivationKey(webServiceUrl, nameof(CreateActivationKeyWithExpiryDateEx3),
+		return instance.CallWebService(webServiceUrl, nameof(CreateActivationKeyWithExpiryDateEx3),
 			("eEmail", eEmail), ("productId", productId),
 			("majorVersion", majorVersion), ("minorVersion", minorVersion),
 			("featuresString", features), ("numKeysToCreate", numKeysToCreate),
@@ -244,7 +244,7 @@ public static partial class QlmLicenseWebServiceExtensions
 		Boolean useMultipleActivationsKey, String qlmVersion, String vendor, String userData1, String affiliateID,
 		DateTime expiryDate, Int32 expiryDuration, Boolean maintenance, Boolean generic, Int32 licenseModel)
 	{
-		return instance.CreateActivationKey(webServiceUrl, nameof(CreateActivationKeyWithExpiryDateEx4),
+		return instance.CallWebService(webServiceUrl, nameof(CreateActivationKeyWithExpiryDateEx4),
 			("eEmail", eEmail), ("productId", productId),
 			("majorVersion", majorVersion), ("minorVersion", minorVersion),
 			("featuresString", features), ("numKeysToCreate", numKeysToCreate),
@@ -263,7 +263,7 @@ public static partial class QlmLicenseWebServiceExtensions
 	/// </summary>
 	public static String CreateActivationKeyFromArgs(this QlmLicense instance, String webServiceUrl, String eEmail, QlmArguments args)
 	{
-		return instance.CreateActivationKey(webServiceUrl, nameof(CreateActivationKeyFromArgs),
+		return instance.CallWebService(webServiceUrl, nameof(CreateActivationKeyFromArgs),
 			("eEmail", eEmail), ("args", args));
 	}
 }

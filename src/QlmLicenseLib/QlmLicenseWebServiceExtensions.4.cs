@@ -207,7 +207,7 @@ namespace QlmLicenseLib
             var response = CallWebService(instance, webServiceUrl, "DownloadProducts", new (string, object)[] { ("eRequest", eRequest), ("lastProductUpdate", lastProductUpdate) });
             // The download parser fills dataSet and works out the text handed back to the caller.
             // The raw reply is not returned directly.
-            ParseDownloadResponse(response, "Products", ref lastProductUpdate, out dataSet, out var processedResponse);
+            ParseDateTimeDataSetResponse(response, "Products", ref lastProductUpdate, ref dataSet, out var processedResponse);
             return processedResponse;
         }
 
@@ -228,7 +228,7 @@ namespace QlmLicenseLib
             // This follows the same incremental pattern as products: the last update time is sent,
             // then possibly advanced by the parser through the ref argument.
             var response = CallWebService(instance, webServiceUrl, "DownloadAffiliates", new (string, object)[] { ("eRequest", eRequest), ("lastAffiliateUpdate", lastAffiliateUpdate) });
-            ParseDownloadResponse(response, "Affiliates", ref lastAffiliateUpdate, out dataSet, out var processedResponse);
+            ParseDateTimeDataSetResponse(response, "Affiliates", ref lastAffiliateUpdate, ref dataSet, out var processedResponse);
             return processedResponse;
         }
 
@@ -237,7 +237,7 @@ namespace QlmLicenseLib
             // The reply passes through the data set parser, which may overwrite dataSet and
             // returns the processed text rather than the raw response.
             var response = CallWebService(instance, webServiceUrl, "GetUserGroup", new (string, object)[] { ("eUsername", eUsername) });
-            ParseGetDataSetResponse(response, ref dataSet, out var processedResponse);
+            ParseDataSetResponse(response, ref dataSet, out var processedResponse);
             return processedResponse;
         }
 
@@ -246,7 +246,7 @@ namespace QlmLicenseLib
             // The reply goes through the data set parser; the caller gets the processed text and
             // the data set through the ref argument.
             var response = CallWebService(instance, webServiceUrl, "DownloadComputerProperties", new (string, object)[] { ("eActivationKey", eActivationKey) });
-            ParseGetDataSetResponse(response, ref dataSet, out var processedResponse);
+            ParseDataSetResponse(response, ref dataSet, out var processedResponse);
             return processedResponse;
         }
 
@@ -255,7 +255,7 @@ namespace QlmLicenseLib
             // lastUpdate is passed by ref, so after parsing it can hold the server's timestamp for
             // the next call.
             var response = CallWebService(instance, webServiceUrl, "DownloadOrganizations", new (string, object)[] { ("eRequest", eRequest), ("lastUpdate", lastUpdate) });
-            ParseDownloadResponse(response, "Organizations", ref lastUpdate, out dataSet, out var processedResponse);
+            ParseDateTimeDataSetResponse(response, "Organizations", ref lastUpdate, ref dataSet, out var processedResponse);
             return processedResponse;
         }
 
@@ -263,7 +263,7 @@ namespace QlmLicenseLib
         {
             // The filter is sent as is. The matching rows come back through dataSet after parsing.
             var response = CallWebService(instance, webServiceUrl, "GetOrganizations", new (string, object)[] { ("eFilter", eFilter) });
-            ParseGetDataSetResponse(response, ref dataSet, out var processedResponse);
+            ParseDataSetResponse(response, ref dataSet, out var processedResponse);
             return processedResponse;
         }
 
@@ -292,7 +292,7 @@ namespace QlmLicenseLib
             // The caller's lastQueriesUpdate both feeds the request and receives any timestamp the
             // parser extracts.
             var response = CallWebService(instance, webServiceUrl, "DownloadQueries", new (string, object)[] { ("eRequest", eRequest), ("lastQueriesUpdate", lastQueriesUpdate) });
-            ParseDownloadResponse(response, "Queries", ref lastQueriesUpdate, out dataSet, out var processedResponse);
+            ParseDateTimeDataSetResponse(response, "Queries", ref lastQueriesUpdate, ref dataSet, out var processedResponse);
             return processedResponse;
         }
 
@@ -301,7 +301,7 @@ namespace QlmLicenseLib
             // Vendors use the same send-then-advance handling of the update timestamp as the other
             // Download methods.
             var response = CallWebService(instance, webServiceUrl, "DownloadVendors", new (string, object)[] { ("eRequest", eRequest), ("lastVendorUpdate", lastVendorUpdate) });
-            ParseDownloadResponse(response, "Vendors", ref lastVendorUpdate, out dataSet, out var processedResponse);
+            ParseDateTimeDataSetResponse(response, "Vendors", ref lastVendorUpdate, ref dataSet, out var processedResponse);
             return processedResponse;
         }
 
@@ -321,7 +321,7 @@ namespace QlmLicenseLib
         {
             // The work is delegated to ProductByVendorResponseParser. The out values and the
             // returned flag come from that parser.
-            return ProductByVendorResponseParser.Parse(response, out productID, out major, out minor, out result);
+            return ParseProductInfoResponse(response, out productID, out major, out minor, out result);
         }
 
         public static string GetProductInfo(this QlmLicense instance, string webServiceUrl, string eProductName, int productID, int major, int minor)
@@ -395,7 +395,7 @@ namespace QlmLicenseLib
             // The raw reply is parsed into dataSet, and the processed text is what the caller
             // receives.
             var response = CallWebService(instance, webServiceUrl, "DownloadUserAccounts", new (string, object)[] { ("eRequestData", eRequestData) });
-            ParseGetDataSetResponse(response, ref dataSet, out var processedResponse);
+            ParseDataSetResponse(response, ref dataSet, out var processedResponse);
             return processedResponse;
         }
 

@@ -16,7 +16,7 @@ namespace QlmLicenseLib
 
         public static bool ParseGetVendorIDResponse(string response, out string vendorID, out string result)
         {
-            return KeyValueResponseParser.ParseSingleValueResponse(response, "vendorID", out vendorID, out result);
+            return ParseStringResponse(response, "vendorID", out vendorID, out result);
         }
 
         public static string GetActivationKeyFromOrder(this QlmLicense instance, string webServiceUrl, string eOrder)
@@ -30,7 +30,7 @@ namespace QlmLicenseLib
         /// </summary>
         public static bool ParseGetActivationKeyResponse(string response, out string activationKey, out string result)
         {
-            return KeyValueResponseParser.ParseSingleValueResponse(response, "activationKey", out activationKey, out result);
+            return ParseStringResponse(response, "activationKey", out activationKey, out result);
         }
 
         public static string GetActivationKeyFromUserData(this QlmLicense instance, string webServiceUrl, string eUserData)
@@ -53,7 +53,7 @@ namespace QlmLicenseLib
             var response = CallWebService(instance, webServiceUrl, "DataSetDownloadECommerceProviders", ("eRequest", eRequest));
             // WriteNameValue receives the raw reply and rebinds response to its output, so the
             // string returned is the one it hands back, not the raw reply.
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
@@ -65,28 +65,28 @@ namespace QlmLicenseLib
         public static string GetDataSetFromFeatures(this QlmLicense instance, string webServiceUrl, string eFeatures, string licenseInfoXml, string featureOperator, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "DataSetFromFeatures", ("eFeatures", eFeatures), ("licenseInfoXml", licenseInfoXml), ("featureOperator", featureOperator));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetDataSet(this QlmLicense instance, string webServiceUrl, string eTable, string filter, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "DataSet1", ("eTable", eTable), ("filter", filter));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetDataSetEx(this QlmLicense instance, string webServiceUrl, string eTable, string filter, int maxRecords, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "DataSetEx", ("eTable", eTable), ("filter", filter), ("maxRecords", maxRecords));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetDataSetEx2(this QlmLicense instance, string webServiceUrl, string eTable, string filter, int maxRecords, string distinctFieldValue, string uniqueIDField, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "DataSetEx2", ("eTable", eTable), ("filter", filter), ("maxRecords", maxRecords), ("distinctFieldValue", distinctFieldValue), ("uniqueIDField", uniqueIDField));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
@@ -96,13 +96,13 @@ namespace QlmLicenseLib
             // The decompressed text replaces dataSet only when the parse succeeds and yields
             // bytes; otherwise the caller's dataSet is left untouched and only the response string
             // changes.
-            if (ByteArrayResponseParser.ParseCompressedDataResponse(response, StringTable.GetString2(732917), out var compressedData, out response))
+            if (ParseBytesResponse(response, StringTable.GetString2(732917), out var compressedData, out response))
             {
                 if (compressedData != null)
                 {
                     // The reply carries the data set as compressed bytes and this expands it back
                     // to text before storing it.
-                    dataSet = Base64Encoder.DecompressString(compressedData);
+                    dataSet = PelreBex.IsMiscPT.DecompressData(compressedData);
                 }
             }
             return response;
@@ -113,7 +113,7 @@ namespace QlmLicenseLib
             var response = CallWebService(instance, webServiceUrl, "DecompressedDataSetFromTableEx", ("eTable", eTable), ("eFilter", filter), ("maxRecords", maxRecords));
             // Unlike GetCompressedDataSet, the bytes are handed back still compressed and the
             // caller must decompress them.
-            CompressedDataParser.ParseCompressedDataResponse(response, out compressedDataSet, out response);
+            ParseCompressedDataSetResponse(response, out compressedDataSet, out response);
             return response;
         }
 
@@ -122,21 +122,21 @@ namespace QlmLicenseLib
             var response = CallWebService(instance, webServiceUrl, "GetTableDataForBackup", ("eTable", eTable), ("eFilter", filter), ("maxRecords", maxRecords));
             // The backup data is returned compressed, in the same form GetCompressedDataSetEx
             // uses.
-            CompressedDataParser.ParseCompressedDataResponse(response, out compressedDataSet, out response);
+            ParseCompressedDataSetResponse(response, out compressedDataSet, out response);
             return response;
         }
 
         public static string GetActivationLog(this QlmLicense instance, string webServiceUrl, string eActivationKey, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "ActivationLog", ("eActivationKey", eActivationKey));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetActivatedSystems(this QlmLicense instance, string webServiceUrl, string eActivationKey, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "ActivatedSystems", ("eActivationKey", eActivationKey));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
@@ -153,18 +153,18 @@ namespace QlmLicenseLib
             result = String.Empty;
             // The returned flag comes only from ServerInfoResponseParser; productVersion and
             // result are filled from a separate lookup and may be set even when the flag is false.
-            bool b = ServerInfoResponseParser.ParseServerInfoResponse(response, out qlmVersion, out productLastUpdate, out affiliatesLastUpdate);
-            XElement xelem = XmlResponseParser2.GetChildElement(response);
+            bool b = ParseServerInfoResponse(response, out qlmVersion, out productLastUpdate, out affiliatesLastUpdate);
+            XElement xelem = ParseResponseRoot(response);
             if (xelem != null)
             {
                 // productVersion is read from the productsLastUpdate element here, not from a
                 // productVersion element, so it carries whatever that element holds.
-                var el0 = XmlElementFinder.GetDescendantElement(xelem, "productsLastUpdate", "Products_LastUpdate");
+                var el0 = FindElementByPath(xelem, "productsLastUpdate", "Products_LastUpdate");
                 if (el0 != null)
-                    productVersion = ElementTextReader.GetElementValue(el0);
-                var el1 = XmlElementFinder.GetDescendantElement(xelem, "serverResult", "DrameTixResult");
+                    productVersion = el0.Value;
+                var el1 = FindElementByPath(xelem, "serverResult", "DrameTixResult");
                 if (el1 != null)
-                    result = ElementTextReader.GetElementValue(el1);
+                    result = el1.Value;
             }
             return b;
         }
@@ -175,7 +175,7 @@ namespace QlmLicenseLib
             // The ref outputs are assigned all together and only when the parse succeeds; on
             // failure every caller value stays as it was, so callers should seed them with usable
             // defaults.
-            if (ServerInfoExResponseParser.ParseServerInfoExResponse(response, out var dbv, out var pv, out var lpu, out var lau))
+            if (ParseServerInfoExResponse(response, out var dbv, out var pv, out var lpu, out var lau))
             {
                 dbVersion = dbv;
                 productVersion = pv;
@@ -192,40 +192,40 @@ namespace QlmLicenseLib
             // Unlike GetServerInfoEx, each field here is updated on its own: any element missing
             // from the reply leaves that ref argument unchanged, so a partial reply yields a mix
             // of new and old values.
-            XElement xelem = XmlResponseParser2.GetChildElement(response);
+            XElement xelem = ParseResponseRoot(response);
             if (xelem != null)
             {
-                var el0 = XmlElementFinder.GetDescendantElement(xelem, "dbVersion", "DbVersion");
+                var el0 = FindElementByPath(xelem, "dbVersion", "DbVersion");
                 if (el0 != null)
-                    dbVersion = ElementTextReader.GetElementValue(el0);
-                var el1 = XmlElementFinder.GetDescendantElement(xelem, "productVersion", "ProductVersion");
+                    dbVersion = el0.Value;
+                var el1 = FindElementByPath(xelem, "productVersion", "ProductVersion");
                 if (el1 != null)
-                    productVersion = ElementTextReader.GetElementValue(el1);
-                var el2 = XmlElementFinder.GetDescendantElement(xelem, "productsLastUpdate", "Products_LastUpdate");
+                    productVersion = el1.Value;
+                var el2 = FindElementByPath(xelem, "productsLastUpdate", "Products_LastUpdate");
                 if (el2 != null)
                 {
                     // A date element that is present but fails to parse is ignored, and
                     // dateLastProductUpdate keeps its incoming value instead of being reset.
-                    if (Holder4803.TryParseDate(ElementTextReader.GetElementValue(el2), out var d))
+                    if (DateTime.TryParse(el2.Value, out var d))
                         dateLastProductUpdate = d;
                 }
-                var el3 = XmlElementFinder.GetDescendantElement(xelem, "affiliatesLastUpdate", "Affiliates_LastUpdate");
+                var el3 = FindElementByPath(xelem, "affiliatesLastUpdate", "Affiliates_LastUpdate");
                 if (el3 != null)
                 {
                     // As with the product date, an unparsable affiliates date leaves the caller's
                     // value unchanged.
-                    if (Holder4803.TryParseDate(ElementTextReader.GetElementValue(el3), out var d))
+                    if (DateTime.TryParse(el3.Value, out var d))
                         dateLastAffiliatesUpdate = d;
                 }
-                var el4 = XmlElementFinder.GetDescendantElement(xelem, "serverLicenseKey", "ServerLicenseKey");
+                var el4 = FindElementByPath(xelem, "serverLicenseKey", "ServerLicenseKey");
                 if (el4 != null)
-                    serverLicenseKey = ElementTextReader.GetElementValue(el4);
-                var el5 = XmlElementFinder.GetDescendantElement(xelem, "portalLicenseKey", "PortalLicenseKey");
+                    serverLicenseKey = el4.Value;
+                var el5 = FindElementByPath(xelem, "portalLicenseKey", "PortalLicenseKey");
                 if (el5 != null)
-                    portalLicenseKey = ElementTextReader.GetElementValue(el5);
-                var el6 = XmlElementFinder.GetDescendantElement(xelem, "webServiceVersion", "WebServiceVersion");
+                    portalLicenseKey = el5.Value;
+                var el6 = FindElementByPath(xelem, "webServiceVersion", "WebServiceVersion");
                 if (el6 != null)
-                    webServiceVersion = ElementTextReader.GetElementValue(el6);
+                    webServiceVersion = el6.Value;
 
             }
             return response;
@@ -254,21 +254,21 @@ namespace QlmLicenseLib
         public static string GetCustomerEmails(this QlmLicense instance, string webServiceUrl, string eTable, string filter, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "GetCustomerEmails", ("eTable", eTable), ("filter", filter));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetCustomersInfo(this QlmLicense instance, string webServiceUrl, string eFieldName, string fieldOperator, string fieldValue, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "GetCustomersInfo", ("eFieldName", eFieldName), ("fieldOperator", fieldOperator), ("fieldValue", fieldValue));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetCustomerInfo(this QlmLicense instance, string webServiceUrl, string eFieldName, string fieldOperator, string fieldValue, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "GetCustomerInfo", ("eFieldName", eFieldName), ("fieldOperator", fieldOperator), ("fieldValue", fieldValue));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
@@ -283,14 +283,14 @@ namespace QlmLicenseLib
         public static string GetOrder(this QlmLicense instance, string webServiceUrl, string eFilter, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "GetOrder", ("eFilter", eFilter));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
         public static string GetUserData(this QlmLicense instance, string webServiceUrl, string eFilter, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "DataSet", ("eFilter", eFilter));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
@@ -307,7 +307,7 @@ namespace QlmLicenseLib
         public static string GetUserDataFromActivationLog(this QlmLicense instance, string webServiceUrl, string eFilter, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "UserDataFromActivationLog", ("eFilter", eFilter));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
 
@@ -316,7 +316,7 @@ namespace QlmLicenseLib
             var response = CallWebService(instance, webServiceUrl, "GetProductProperties", ("eActivationKey", eActivationKey));
             // dataSet is overwritten only on a successful parse, so a failed call leaves the
             // caller's previous value in place rather than clearing it.
-            if (KeyValueResponseParser.ParseSingleValueResponse(response, "productProperties", out var value, out response))
+            if (ParseStringResponse(response, "productProperties", out var value, out response))
             {
                 dataSet = value;
             }
@@ -339,7 +339,7 @@ namespace QlmLicenseLib
             // The parse result and its flag are discarded; on a reply without the expected
             // elements the three outputs become empty strings, overwriting whatever the caller
             // passed in.
-            LatestVersionResponseParser.ParseGetLatestVersionResponse(response, out latestVersion, out downloadUrl, out notes, out var result);
+            ParseGetLatestVersionResponse(response, out latestVersion, out downloadUrl, out notes, out var result);
             return response;
         }
 
@@ -349,7 +349,7 @@ namespace QlmLicenseLib
             var response = CallWebService(instance, webServiceUrl, "GetLatestEligibleVersion", ("activationKey", activationKey), ("computerKey", computerKey), ("productID", productID), ("majorVersion", majorVersion), ("minorVersion", minorVersion));
             // Same as GetLatestVersion: the outputs are always overwritten, and the caller learns
             // of failure only from the returned response.
-            LatestVersionResponseParser.ParseGetLatestVersionResponse(response, out latestVersion, out downloadUrl, out notes, out var result);
+            ParseGetLatestVersionResponse(response, out latestVersion, out downloadUrl, out notes, out var result);
             return response;
         }
 
@@ -361,21 +361,21 @@ namespace QlmLicenseLib
             downloadUrl = String.Empty;
             notes = String.Empty;
             result = String.Empty;
-            XElement xelem = XmlResponseParser2.GetChildElement(response);
+            XElement xelem = ParseResponseRoot(response);
             if (xelem != null)
             {
-                var el0 = XmlElementFinder.GetDescendantElement(xelem, "latestVersion", "LatestVersion");
+                var el0 = FindElementByPath(xelem, "latestVersion", "LatestVersion");
                 if (el0 != null)
-                    latestVersion = ElementTextReader.GetElementValue(el0);
-                var el1 = XmlElementFinder.GetDescendantElement(xelem, "downloadUrl", "DownloadUrl");
+                    latestVersion = el0.Value;
+                var el1 = FindElementByPath(xelem, "downloadUrl", "DownloadUrl");
                 if (el1 != null)
-                    downloadUrl = ElementTextReader.GetElementValue(el1);
-                var el2 = XmlElementFinder.GetDescendantElement(xelem, "notes", "Notes");
+                    downloadUrl = el1.Value;
+                var el2 = FindElementByPath(xelem, "notes", "Notes");
                 if (el2 != null)
-                    notes = ElementTextReader.GetElementValue(el2);
-                var el3 = XmlElementFinder.GetDescendantElement(xelem, "serverResult", "DrameTixResult");
+                    notes = el2.Value;
+                var el3 = FindElementByPath(xelem, "serverResult", "DrameTixResult");
                 if (el3 != null)
-                    result = ElementTextReader.GetElementValue(el3);
+                    result = el3.Value;
                 // True means only that a child element was found; any or all of the four fields
                 // may still be empty.
                 return true;
@@ -440,7 +440,7 @@ namespace QlmLicenseLib
         public static string GetServerProperties(this QlmLicense instance, string webServiceUrl, string eFilter, ref string dataSet)
         {
             var response = CallWebService(instance, webServiceUrl, "GetServerProperties", ("eFilter", eFilter));
-            StaticHolder189.WriteNameValue(response, ref dataSet, out response);
+            ParseDataSetResponse(response, ref dataSet, out response);
             return response;
         }
         

@@ -29,7 +29,7 @@ namespace QlmLicenseLib
 			StringCollection strings;
 			// GetContextStrings may overwrite text through its out argument, so the caller
 			// receives that value rather than the raw response.
-			if (SessionInfo.GetContextStrings(text, "emailProviders", out strings, out text))
+			if (ParseStringCollectionResponse(text, "emailProviders", out strings, out text))
 			{
 				genericEmailProviders = new string[strings.Count];
 				strings.CopyTo(genericEmailProviders, 0);
@@ -45,7 +45,7 @@ namespace QlmLicenseLib
 		{
 			string text = CallWebService(instance, webServiceUrl, "GetBannedEmailProviders", Array.Empty<ValueTuple<string, object>>());
 			StringCollection strings;
-			if (SessionInfo.GetContextStrings(text, "emailProviders", out strings, out text))
+			if (ParseStringCollectionResponse(text, "emailProviders", out strings, out text))
 			{
 				bannedEmailProviders = new string[strings.Count];
 				strings.CopyTo(bannedEmailProviders, 0);
@@ -61,10 +61,10 @@ namespace QlmLicenseLib
 		public static string GetNonInstalledOrdersCountEx(this QlmLicense instance, string webServiceUrl, string eFilter, ref int nonInstalledOrdersCount)
 		{
 			string text = CallWebService(instance, webServiceUrl, "GetNonInstalledOrdersCountEx", new ValueTuple<string, object>("eFilter", eFilter));
-			XElement val = XmlResponseParser2.ParseContextResponse(text);
+			XElement val = ParseResponseRoot(text);
 			if (val != null)
 			{
-				XElement val2 = XmlElementFinder.GetElement(val, "nonInstalledOrders", "context");
+				XElement val2 = FindElementByPath(val, "nonInstalledOrders", "context");
 				if (val2 != null)
 				{
 					int num;
@@ -86,10 +86,10 @@ namespace QlmLicenseLib
 		public static string GetNonInstalledOrdersCount(this QlmLicense instance, string webServiceUrl, int licenseModel, DateTime minDate, DateTime maxDate, ref int nonInstalledOrdersCount)
 		{
 			string text = CallWebService(instance, webServiceUrl, "GetNonInstalledOrdersCount", new ValueTuple<string, object>("licenseModel", licenseModel), new ValueTuple<string, object>("minDate", minDate), new ValueTuple<string, object>("maxDate", maxDate));
-			XElement val = XmlResponseParser2.ParseContextResponse(text);
+			XElement val = ParseResponseRoot(text);
 			if (val != null)
 			{
-				XElement val2 = XmlElementFinder.GetElement(val, "nonInstalledOrders", "context");
+				XElement val2 = FindElementByPath(val, "nonInstalledOrders", "context");
 				if (val2 != null)
 				{
 					int num;
@@ -119,10 +119,10 @@ namespace QlmLicenseLib
 		public static string MobileAppLogin(this QlmLicense instance, string webServiceUrl, string userName, string ePassword, string deviceId, string deviceName, bool forceLogin, ref string sessionToken)
 		{
 			string text = CallWebService(instance, webServiceUrl, "MobileAppLogin", new ValueTuple<string, object>("userName", userName), new ValueTuple<string, object>("ePassword", ePassword), new ValueTuple<string, object>("deviceId", deviceId), new ValueTuple<string, object>("deviceName", deviceName), new ValueTuple<string, object>("forceLogin", forceLogin));
-			XElement val = XmlResponseParser2.ParseContextResponse(text);
+			XElement val = ParseResponseRoot(text);
 			if (val != null)
 			{
-				XElement val2 = XmlElementFinder.GetElement(val, "mobileAppLogin", "context", "login", "context");
+				XElement val2 = FindElementByPath(val, "mobileAppLogin", "context", "login", "context");
 				if (val2 != null)
 				{
 					sessionToken = val2.Value;
@@ -138,10 +138,10 @@ namespace QlmLicenseLib
 		public static string MobileAppVerifySessionEx(this QlmLicense instance, string webServiceUrl, string userName, string ePassword, string deviceId, string deviceName, ref string sessionToken)
 		{
 			string text = CallWebService(instance, webServiceUrl, "MobileAppVerifySessionEx", new ValueTuple<string, object>("userName", userName), new ValueTuple<string, object>("ePassword", ePassword), new ValueTuple<string, object>("deviceId", deviceId), new ValueTuple<string, object>("deviceName", deviceName));
-			XElement val = XmlResponseParser2.ParseContextResponse(text);
+			XElement val = ParseResponseRoot(text);
 			if (val != null)
 			{
-				XElement val2 = XmlElementFinder.GetElement(val, "mobileAppVerifySession", "context", "session", "context");
+				XElement val2 = FindElementByPath(val, "mobileAppVerifySession", "context", "session", "context");
 				if (val2 != null)
 				{
 					sessionToken = val2.Value;
@@ -161,15 +161,15 @@ namespace QlmLicenseLib
 		/// </summary>
 		internal static string ExecuteSqlQuery(QlmLicense instance, string webServiceUrl, string eSql, ref string dataSet)
 		{
-			Dictionary<string, object> pars = StaticHolder190.CreateDictionary(ConnectionSettingsProvider.GetRequestContext());
+			Dictionary<string, object> pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 			pars.Add("eSql", eSql);
-			TaskAwaiter<string> awaiter = StaticHolder192.BuildRequest(instance, webServiceUrl, "LicenseDatabaseMethod", pars, RequestContextProvider.GetRequestOptions()).GetAwaiter();
+			TaskAwaiter<string> awaiter = ConversionHelpers.QlmWebRequestFunctionAsync(webServiceUrl, instance, "LicenseDatabaseMethod", pars, System.Threading.CancellationToken.None).GetAwaiter();
 			string text = awaiter.GetResult();
 			// An empty or null reply skips WriteNameValue, leaving dataSet untouched and returning
 			// that empty reply.
 			if (!string.IsNullOrEmpty(text))
 			{
-				StaticHolder189.WriteNameValue(text, ref dataSet, ref text);
+				ParseDataSetResponse(text, ref dataSet, out text);
 			}
 			return text;
 		}
@@ -216,12 +216,12 @@ namespace QlmLicenseLib
 			}
 			// Unlike ExecuteSqlQuery, the table name is not added to the parameters; only the
 			// method chosen above selects the data.
-			Dictionary<string, object> pars = StaticHolder190.CreateDictionary(ConnectionSettingsProvider.GetRequestContext());
-			TaskAwaiter<string> awaiter = StaticHolder192.BuildRequest(instance, webServiceUrl, text2, pars, RequestContextProvider.GetRequestOptions()).GetAwaiter();
+			Dictionary<string, object> pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
+			TaskAwaiter<string> awaiter = ConversionHelpers.QlmWebRequestFunctionAsync(webServiceUrl, instance, text2, pars, System.Threading.CancellationToken.None).GetAwaiter();
 			text = awaiter.GetResult();
 			if (!string.IsNullOrEmpty(text))
 			{
-				StaticHolder189.WriteNameValue(text, ref dataSet, ref text);
+				ParseDataSetResponse(text, ref dataSet, out text);
 			}
 			return text;
 		}
@@ -266,9 +266,9 @@ namespace QlmLicenseLib
 		/// </summary>
 		internal static string CheckActivationKey(QlmLicense instance, string webServiceUrl, string eActivationKey)
 		{
-			Dictionary<string, object> pars = StaticHolder190.CreateDictionary(ConnectionSettingsProvider.GetRequestContext());
+			Dictionary<string, object> pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 			pars.Add("eActivationKey", eActivationKey);
-			TaskAwaiter<string> awaiter = StaticHolder192.BuildRequest(instance, webServiceUrl, "QlmLicenseGetFieldValue", pars, RequestContextProvider.GetRequestOptions()).GetAwaiter();
+			TaskAwaiter<string> awaiter = ConversionHelpers.QlmWebRequestFunctionAsync(webServiceUrl, instance, "QlmLicenseGetFieldValue", pars, System.Threading.CancellationToken.None).GetAwaiter();
 			string result = awaiter.GetResult();
 			return result;
 		}
@@ -278,11 +278,11 @@ namespace QlmLicenseLib
 		/// </summary>
 		internal static string SetFieldValue(QlmLicense instance, string webServiceUrl, string fieldName, string eFieldValue, bool enable)
 		{
-			Dictionary<string, object> pars = StaticHolder190.CreateDictionary(ConnectionSettingsProvider.GetRequestContext());
+			Dictionary<string, object> pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
 			pars.Add("fieldName", fieldName);
 			pars.Add("eFieldValue", eFieldValue);
 			pars.Add("enable", (object)enable);
-			TaskAwaiter<string> awaiter = StaticHolder192.BuildRequest(instance, webServiceUrl, "MarkLicenseField", pars, RequestContextProvider.GetRequestOptions()).GetAwaiter();
+			TaskAwaiter<string> awaiter = ConversionHelpers.QlmWebRequestFunctionAsync(webServiceUrl, instance, "MarkLicenseField", pars, System.Threading.CancellationToken.None).GetAwaiter();
 			string result = awaiter.GetResult();
 			return result;
 		}

@@ -93,9 +93,9 @@ namespace QlmLicenseLib
           {
             errorMessage = string.Empty;
 
-            Qlm4EntitlementList licenseList = Qlm4EntitlementList.Load(false, string.Empty, string.Empty, string.Empty, false);
+            QlmRsaSigner licenseList = new QlmRsaSigner(QlmRsaSigner.GetKeySize(publicKey)) { LicenseName = publicKey };
 
-            return licenseList.ValidateProductPropertySignedXml(xmlValue, publicKey, out errorMessage);            
+            try { return licenseList.VerifySignature(xmlValue); } catch (Exception ex) { errorMessage = ex.Message; return false; }            
           }
 		
 		/// <summary>
@@ -166,10 +166,10 @@ namespace QlmLicenseLib
 						try
 						  {
 							if (string.IsNullOrEmpty(defValue) == false)
-							  qpp.DefaultValue = Pack.Base64Decode(defValue);
+							  qpp.DefaultValue = Convert.FromBase64String(defValue);
 
 							if (string.IsNullOrEmpty(value) == false)
-							  qpp.Value = Pack.Base64Decode(value);
+							  qpp.Value = Convert.FromBase64String(value);
 						  }
 						catch
 						  {								
@@ -193,7 +193,7 @@ namespace QlmLicenseLib
 					  {
 						try
 						  {
-							qpp.LastUpdate = Qlm4XmlSerializer.StringToDateTime(str);
+							qpp.LastUpdate = DateTime.Parse(str, System.Globalization.CultureInfo.InvariantCulture);
 						  }
 						catch
 						  {							  
@@ -205,7 +205,7 @@ namespace QlmLicenseLib
 					  {
 						try
 						  {
-							qpp.LastValueUpdate = Qlm4XmlSerializer.StringToDateTime(str);
+							qpp.LastValueUpdate = DateTime.Parse(str, System.Globalization.CultureInfo.InvariantCulture);
 						  }
 						catch
 						  {							  
@@ -229,7 +229,7 @@ namespace QlmLicenseLib
 					  {
 						try
 						  {
-							qpp.LastDefinitionUpdate = Qlm4XmlSerializer.StringToDateTime(str);
+							qpp.LastDefinitionUpdate = DateTime.Parse(str, System.Globalization.CultureInfo.InvariantCulture);
 						  }
 						catch
 						  {							  
@@ -275,7 +275,7 @@ namespace QlmLicenseLib
 					else if (string.Compare(dv, "1") == 0)
 					  result = true;
 					else
-					  result = Pack.ToBoolean(dv);
+					  result = Convert.ToBoolean(dv);
 				  }
 			  }
 			catch
@@ -324,7 +324,7 @@ namespace QlmLicenseLib
 										// checked against the comma-separated local value.
 										if (EvaluateExpression(Convert.ToString(pPropertyToEnforce.Value), Convert.ToString(ipp.Value)) == false)
 										  {
-											errorMessage = string.Format(Qlm4Resources.EnforceProductProperty, ipp.Name, pPropertyToEnforce.Value, ipp.Value);
+											errorMessage = string.Format(Resources.EnforceProductProperty, ipp.Name, pPropertyToEnforce.Value, ipp.Value);
 											return false;
 										  }
 										continue;
@@ -346,7 +346,7 @@ namespace QlmLicenseLib
 									  {
 										if (new QlmHardware().CompareValues(Convert.ToString(pPropertyToEnforce.Value), Convert.ToString(ipp.Value)) == false)
 										  {
-											errorMessage = string.Format(Qlm4Resources.EnforceProductProperty, ipp.Name, pPropertyToEnforce.Value, ipp.Value);
+											errorMessage = string.Format(Resources.EnforceProductProperty, ipp.Name, pPropertyToEnforce.Value, ipp.Value);
 											return false;
 										  }
 										continue;
@@ -359,13 +359,13 @@ namespace QlmLicenseLib
 						  {
 							if (object.Equals(ipp.Value, pPropertyToEnforce.Value) == false)
 							  {
-								errorMessage = string.Format(Qlm4Resources.EnforceProductProperty, ipp.Name, pPropertyToEnforce.Value, ipp.Value);
+								errorMessage = string.Format(Resources.EnforceProductProperty, ipp.Name, pPropertyToEnforce.Value, ipp.Value);
 								return false;
 							  }
 						  }
 						else if (string.Compare(Convert.ToString(ipp.Value), Convert.ToString(pPropertyToEnforce.Value), true) != 0)
 						  {
-							errorMessage = string.Format(Qlm4Resources.EnforceProductProperty, ipp.Name, pPropertyToEnforce.Value, ipp.Value);
+							errorMessage = string.Format(Resources.EnforceProductProperty, ipp.Name, pPropertyToEnforce.Value, ipp.Value);
 							return false;
 						  }
 					  }
@@ -416,9 +416,9 @@ namespace QlmLicenseLib
 				return string.Empty;
 			  }
 
-			IsXmlArgument xmlSettings = Qlm4XmlSerializer.GetXmlDoc();
+			IsXmlArgument xmlSettings = new IsXmlArgument();
 
-			xmlSettings.Doc.AppendChild(Qlm4XmlSerializer.CreateXmlElement(xmlSettings.Doc, "Settings"));
+			xmlSettings.AddFullElement("Settings");
 
 			foreach (QlmProductProperty pp in _Properties)
 			  {
@@ -428,8 +428,8 @@ namespace QlmLicenseLib
 				pp.Serialize(xmlSettings);
 			  }
 
-			Qlm4XmlSerializer.SaveXml(xmlSettings);
-			_XmlValue = Qlm4XmlSerializer.SerializeXml(xmlSettings);
+			xmlSettings.EndFullElement();
+			_XmlValue = xmlSettings.GetStringFragment();
 
 			return _XmlValue;
 		  }
@@ -471,13 +471,13 @@ namespace QlmLicenseLib
 
 			if (string.Compare(type, "binbase64", StringComparison.InvariantCultureIgnoreCase) == 0)
 			  {
-				val2 = Pack.Base64Decode(val);					
+				val2 = Convert.FromBase64String(val);					
 			  }
 			else
 			  {
 				if (string.Compare(type, "boolean", StringComparison.InvariantCultureIgnoreCase) == 0)
 				  {
-					val2 = Pack.ToBoolean(val);
+					val2 = ToBooleanValue(val);
 				  }
 				else
 					val2 = val;
@@ -700,7 +700,7 @@ namespace QlmLicenseLib
 				  {
 					if (pp != null && pp.Value != null && pp.Name != null)
 					  {
-						s = s + string.Format(Qlm4Resources.DisplayPPString, pp.Name, Convert.ToString(pp.Value));                                
+						s = s + string.Format(Resources.DisplayPPString, pp.Name, Convert.ToString(pp.Value));                                
 					  }
 				  }
 			  }

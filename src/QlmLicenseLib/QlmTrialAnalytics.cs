@@ -267,14 +267,14 @@ namespace QlmLicenseLib
             if (string.IsNullOrEmpty(text) == false)
             {
                 numErrors++;
-                DirectoryEnsurer.DebugOut(text);
+                System.Diagnostics.Debug.WriteLine(text);
             }
             int authorizedTime2 = default(int);
             DataRow rawLicense = GetLastLicense(customerLicenses, false, out authorizedTime2, out text);
             if (string.IsNullOrEmpty(text) == false)
             {
                 numErrors++;
-                DirectoryEnsurer.DebugOut(text);
+                System.Diagnostics.Debug.WriteLine(text);
             }
             if (dataRow != null && rawLicense != null)
             {
@@ -291,9 +291,9 @@ namespace QlmLicenseLib
                 numConvertedTrials += authorizedTime;
                 numPurchasesWithTrial += authorizedTime2;
                 AddRowsToTable(convertedTrials, customerLicenses);
-                QlmTrialInfo item = new QlmTrialInfo(rawLicense, trialDate, licenseDate);
+                QlmTrialInfo item = new QlmTrialInfo(new QlmCustomerInfo(rawLicense), trialDate, licenseDate);
                 trialConversions.Add(item);
-                int num = QlmLicenseAuditHelper.ToDays(item);
+                int num = item.ConversionPeriod;
                 if (num == -1)
                 {
                     return;
@@ -388,8 +388,8 @@ namespace QlmLicenseLib
                 text2 = text2 + " WHERE " + filter;
             }
             text2 = text2 + " ORDER BY CustomerEmail, LicenseDate";
-            QlmDatabaseUtilities.ExecuteExpreesSqlStatement(license, string.Empty, "GENERATED_LICENSE", text2, -1, string.Empty, string.Empty, out dataSetXml, out response);
-            dsTrials = SingletonHolder221.ToDataSet(dataSetXml);
+            response = QlmLicenseWebServiceExtensions.ExecuteSqlQuery(license, string.Empty, text2, ref dataSetXml);
+            dsTrials = QlmXmlUtils.LoadDataSetFromXml(dataSetXml);
             if (dsTrials != null && dsTrials.Tables.Count > 0 && dsTrials.Tables[0].Rows.Count > 0)
             {
                 DataTable dt = dsTrials.Tables[0];
@@ -445,8 +445,8 @@ namespace QlmLicenseLib
                 analysisReport += $" Errors:{numErrors}";
                 foreach (QlmTrialInfo item2 in list)
                 {
-                    TimeSpan value = item2.licenseDateTime - item2.trialDateTime;
-                    analysisReport += $"{item2.Email}\twent on trial {item2.trialDateTime}\tbought {item2.licenseDateTime}\t{value.TotalDays} days";
+                    TimeSpan value = item2.PurchaseDate - item2.TrialDate;
+                    analysisReport += $"{item2.CustomerInfo.Email}\twent on trial {item2.TrialDate}\tbought {item2.PurchaseDate}\t{value.TotalDays} days";
                 }
             }
             return dsTrials;
@@ -511,7 +511,7 @@ namespace QlmLicenseLib
                     }
                     catch (Exception ex)
                     {
-                        errorMessage = ExceptionFormatter.Ex(ex);
+                        errorMessage = ex.Message;
                         continue;
                     }
                 }
@@ -529,7 +529,7 @@ namespace QlmLicenseLib
                     }
                     catch (Exception ex2)
                     {
-                        errorMessage = ExceptionFormatter.Ex(ex2);
+                        errorMessage = ex2.Message;
                         continue;
                     }
                 }

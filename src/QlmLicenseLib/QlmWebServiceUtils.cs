@@ -60,12 +60,12 @@ namespace QlmLicenseLib
 			DateTime dateTime = DateTime.Now;
 			if (encryptArgs && useNewEncryption)
 			{
-				return Cryption.Encrypt(string.Concat(data, StringTable.GetString2(739630), dateTime.Ticks.ToString()), encryptionKey);
+				return PelreBex.IsCrypt.Encrypt(string.Concat(data, StringTable.GetString2(739630), dateTime.Ticks.ToString()), encryptionKey);
 			}
 			if (encryptArgs)
 			{
-				string[] array = new string[7] { EnvironmentFormatter.Format(EnvironmentInfo.GetInfo()), StringTable.GetString2(739630), encryptionKey, StringTable.GetString2(739630), data, StringTable.GetString2(739630), dateTime.Ticks.ToString() };
-				return Obfuscation.DoHash(string.Concat(array), EnvironmentFormatter.Format(EnvironmentInfo.GetInfo()), encoding);
+				string[] array = new string[7] { SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), StringTable.GetString2(739630), encryptionKey, StringTable.GetString2(739630), data, StringTable.GetString2(739630), dateTime.Ticks.ToString() };
+				return PelreBex.IsCrypt.Encrypt(string.Concat(array), SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), encoding);
 			}
 			return data;
 		}
@@ -88,7 +88,7 @@ namespace QlmLicenseLib
 				{
 					// With the new scheme, only the text before the first '!' is kept. The rest,
 					// such as the tick stamp added by EncryptData, is dropped.
-					string[] array = Cryption.PerformCRC(encData, encryptionKey).Split(new[] { '!' }, StringSplitOptions.None);
+					string[] array = PelreBex.IsCrypt.Decrypt(encData, encryptionKey).Split(new[] { '!' }, StringSplitOptions.None);
 					decryptedData = array[0];
 					flag = true;
 				}
@@ -97,8 +97,8 @@ namespace QlmLicenseLib
 					// The legacy payload is environment, key, data fields, then ticks, split on
 					// '!'. Field 0 must equal this machine's environment string and field 1 the
 					// expected key.
-					string[] array2 = Obfuscation.CheckHash(encData, EnvironmentFormatter.Format(EnvironmentInfo.GetInfo()), encoding).Split(new[] { '!' }, StringSplitOptions.None);
-					if (array2[0] == EnvironmentFormatter.Format(EnvironmentInfo.GetInfo()))
+					string[] array2 = PelreBex.IsCrypt.Decrypt(encData, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), encoding).Split(new[] { '!' }, StringSplitOptions.None);
+					if (array2[0] == SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()))
 					{
 						if (array2[1] != encryptionKey)
 						{
@@ -130,7 +130,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex)
 			{
-				errorMsg = string.Format(StringTable.GetString2(739601), IsException.GetQualifiedMessage(ex));
+				errorMsg = string.Format(StringTable.GetString2(739601), Utils.GetExMessage(ex));
 			}
 			return flag;
 		}
@@ -369,7 +369,7 @@ namespace QlmLicenseLib
 			IWebProxy webProxy = null;
 			if (UseProxy)
 			{
-				PelreBex.IsGlobal.WriteTraceMessage(4, 5, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739043)));
+				QlmLicense.LogEvent(4, 5, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739043)));
 				// The proxy settings are applied only when the endpoint uses a BasicHttpBinding.
 				// With any other binding the proxy is silently skipped.
 				basicHttpBinding = svc.Endpoint.Binding as BasicHttpBinding;
@@ -380,7 +380,7 @@ namespace QlmLicenseLib
 					{
 						webProxy = new WebProxy();
 						basicHttpBinding.UseDefaultWebProxy = true;
-						PelreBex.IsGlobal.WriteTraceMessage(4, 10, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739002)));
+						QlmLicense.LogEvent(4, 10, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739002)));
 					}
 					else
 					{
@@ -389,7 +389,7 @@ namespace QlmLicenseLib
 						basicHttpBinding.ProxyAddress = uriBuilder.Uri;
 						basicHttpBinding.UseDefaultWebProxy = false;
 						webProxy = new WebProxy(ProxyHost, ProxyPort);
-						PelreBex.IsGlobal.WriteTraceMessage(4, 15, StringTable.GetString2(739056), string.Format(StringTable.GetString2(738970), ProxyHost, ProxyPort));
+						QlmLicense.LogEvent(4, 15, StringTable.GetString2(739056), string.Format(StringTable.GetString2(738970), ProxyHost, ProxyPort));
 					}
 					// Proxy login uses Basic authentication with a domain-qualified user name. The
 					// same credentials are also put on webProxy for the redirect probe below.
@@ -400,19 +400,19 @@ namespace QlmLicenseLib
 						basicHttpBinding.Security.Transport.ProxyCredentialType = HttpProxyCredentialType.Basic;
 						svc.ClientCredentials.UserName.UserName = string.Format(StringTable.GetString2(738940), ProxyDomain, ProxyUser);
 						svc.ClientCredentials.UserName.Password = ProxyPassword;
-						PelreBex.IsGlobal.WriteTraceMessage(4, 20, StringTable.GetString2(739056), string.Format(StringTable.GetString2(738919), ProxyUser, ProxyDomain));
+						QlmLicense.LogEvent(4, 20, StringTable.GetString2(739056), string.Format(StringTable.GetString2(738919), ProxyUser, ProxyDomain));
 						NetworkCredential networkCredential = new NetworkCredential(ProxyUser, ProxyPassword, ProxyDomain);
 						webProxy.Credentials = networkCredential;
 					}
 					else
 					{
-						PelreBex.IsGlobal.WriteTraceMessage(4, 25, StringTable.GetString2(739056), string.Format(StringTable.GetString2(738864)));
+						QlmLicense.LogEvent(4, 25, StringTable.GetString2(739056), string.Format(StringTable.GetString2(738864)));
 					}
 				}
 			}
 			if (webServiceCredentials != null && webServiceCredentials.Authentication == EWebAuthentication.EWindows)
 			{
-				PelreBex.IsGlobal.WriteTraceMessage(4, 30, StringTable.GetString2(739056), string.Format(StringTable.GetString2(738847)));
+				QlmLicense.LogEvent(4, 30, StringTable.GetString2(739056), string.Format(StringTable.GetString2(738847)));
 				// This cast has no null check, so Windows authentication requires a
 				// BasicHttpBinding.
 				basicHttpBinding = svc.Endpoint.Binding as BasicHttpBinding;
@@ -423,18 +423,18 @@ namespace QlmLicenseLib
 			}
 			if (enableRedirectUrl)
 			{
-				PelreBex.IsGlobal.WriteTraceMessage(4, 35, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739313)));
+				QlmLicense.LogEvent(4, 35, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739313)));
 				string redirectedUrl = string.Empty;
 				// The probe goes through the same proxy as the service calls. A null proxy falls
 				// back to the system proxy.
 				if (RedirectUrl(svc.Endpoint.Address.ToString(), webProxy, EnableLicenseServerRedirectCaching, ref redirectedUrl, out var errorMessage))
 				{
-					PelreBex.IsGlobal.WriteTraceMessage(4, 40, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739302), redirectedUrl));
+					QlmLicense.LogEvent(4, 40, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739302), redirectedUrl));
 					svc.Endpoint.Address = new EndpointAddress(redirectedUrl);
 				}
 				else
 				{
-					PelreBex.IsGlobal.WriteTraceMessage(2, 50, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739260), redirectedUrl, errorMessage));
+					QlmLicense.LogEvent(2, 50, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739260), redirectedUrl, errorMessage));
 				}
 			}
 			if (EnableDRSite)
@@ -442,7 +442,7 @@ namespace QlmLicenseLib
 				string text = drRedirector.RedirectUrlForWebServices(redirectorUrl, svc.Url, isAspService: false, EnableLicenseServerRedirectCaching);
 				if (!string.IsNullOrEmpty(text))
 				{
-					PelreBex.IsGlobal.WriteTraceMessage(4, 41, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739214), text));
+					QlmLicense.LogEvent(4, 41, StringTable.GetString2(739056), string.Format(StringTable.GetString2(739214), text));
 					svc.Endpoint.Address = new EndpointAddress(text);
 				}
 			}
@@ -459,7 +459,7 @@ namespace QlmLicenseLib
 						{
 							soapExtension = new QlmSoapHeader();
 						}
-						soapExtension.UserName = webServiceCredentials.UserName;
+						soapExtension.User = webServiceCredentials.UserName;
 						soapExtension.Password = webServiceCredentials.Password;
 					}
 					else
@@ -468,7 +468,7 @@ namespace QlmLicenseLib
 						{
 							soapExtension = new QlmSoapHeader();
 						}
-						soapExtension.UserName = string.Empty;
+						soapExtension.User = string.Empty;
 						soapExtension.Password = string.Empty;
 						if (string.IsNullOrEmpty(CultureName))
 						{
@@ -571,11 +571,11 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				errorMessage = IsException.GetQualifiedMessage(ex);
+				errorMessage = Utils.GetExMessage(ex);
 			}
 			catch (Exception ex2)
 			{
-				errorMessage = IsException.GetQualifiedMessage(ex2);
+				errorMessage = Utils.GetExMessage(ex2);
 			}
 			finally
 			{
@@ -604,7 +604,7 @@ namespace QlmLicenseLib
 				{
 					throw;
 				}
-				if (httpWebResponse2.StatusCode == HttpStatusCode.PermanentRedirect)
+				if (httpWebResponse2.StatusCode == (HttpStatusCode)308)
 				{
 					httpWebResponse = (HttpWebResponse)((HttpWebRequest)WebRequest.Create(httpWebResponse2.Headers.Get(StringTable.GetString2(738559)))).GetResponse();
 				}
@@ -638,7 +638,7 @@ namespace QlmLicenseLib
 				string text = PelreBex.IsRegistry.ReadValue(string.Concat(guid, StringTable.GetString2(738513)));
 				if (text.Length > 0)
 				{
-					text = Obfuscation.CheckHash(text, EnvironmentFormatter.Format(EnvironmentInfo.GetInfo()), Encoding.UTF8);
+					text = PelreBex.IsCrypt.Decrypt(text, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), Encoding.UTF8);
 					char[] separator = new char[1] { ';' };
 					string[] array = text.Split(separator, StringSplitOptions.None);
 					if (array.Length >= 4)
@@ -694,7 +694,7 @@ namespace QlmLicenseLib
 				{
 					ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls;
 				}
-				PelreBex.IsGlobal.WriteTraceMessage(4, 632, StringTable.GetString2(738509), string.Format(StringTable.GetString2(738480), ServicePointManager.SecurityProtocol));
+				QlmLicense.LogEvent(4, 632, StringTable.GetString2(738509), string.Format(StringTable.GetString2(738480), ServicePointManager.SecurityProtocol));
 				// Once this is set, later protocols are added to the current setting instead of
 				// overwriting it.
 				flag = true;
@@ -764,33 +764,33 @@ namespace QlmLicenseLib
 		{
 			string result = webServiceUrl;
 			IWebProxy iWebProxy = null;
-			PelreBex.IsGlobal.WriteTraceMessage(4, 55, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738415), webServiceUrl));
+			QlmLicense.LogEvent(4, 55, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738415), webServiceUrl));
 			// Settings from the registry overwrite any proxy values assigned earlier through the
 			// properties.
 			ReadProxySettings(guid);
 			if (UseProxy || UseProxyHost)
 			{
-				PelreBex.IsGlobal.WriteTraceMessage(4, 56, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738323)));
+				QlmLicense.LogEvent(4, 56, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738323)));
 				if (!string.IsNullOrEmpty(proxyHost) && UseProxyHost)
 				{
 					iWebProxy = new WebProxy(proxyHost, proxyPort);
-					PelreBex.IsGlobal.WriteTraceMessage(4, 57, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738799), proxyHost, proxyPort));
+					QlmLicense.LogEvent(4, 57, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738799), proxyHost, proxyPort));
 				}
 				else
 				{
 					iWebProxy = new WebProxy();
-					PelreBex.IsGlobal.WriteTraceMessage(4, 58, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738753)));
+					QlmLicense.LogEvent(4, 58, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738753)));
 				}
 				if (UseProxy && !string.IsNullOrEmpty(proxyUser))
 				{
 					NetworkCredential credentials = new NetworkCredential(proxyUser, proxyPwd, proxyDomain);
 					iWebProxy.Credentials = credentials;
-					PelreBex.IsGlobal.WriteTraceMessage(4, 59, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738733), proxyUser, proxyDomain));
+					QlmLicense.LogEvent(4, 59, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738733), proxyUser, proxyDomain));
 				}
 			}
 			if (enableRedirectUrl)
 			{
-				PelreBex.IsGlobal.WriteTraceMessage(4, 60, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738682)));
+				QlmLicense.LogEvent(4, 60, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738682)));
 				// A stored redirectUrl takes precedence and skips the network probe.
 				if (string.IsNullOrEmpty(redirectUrl))
 				{
@@ -798,17 +798,17 @@ namespace QlmLicenseLib
 					if (RedirectUrlNetCore(webServiceUrl, iWebProxy, EnableLicenseServerRedirectCaching, ref redirectedUrl, out var errorMessage))
 					{
 						result = redirectedUrl;
-						PelreBex.IsGlobal.WriteTraceMessage(4, 61, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738651), redirectedUrl));
+						QlmLicense.LogEvent(4, 61, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738651), redirectedUrl));
 					}
 					if (!string.IsNullOrEmpty(errorMessage))
 					{
-						PelreBex.IsGlobal.WriteTraceMessage(2, 62, StringTable.GetString2(738428), string.Concat(StringTable.GetString2(738609), errorMessage));
+						QlmLicense.LogEvent(2, 62, StringTable.GetString2(738428), string.Concat(StringTable.GetString2(738609), errorMessage));
 					}
 				}
 				else
 				{
 					result = redirectUrl;
-					PelreBex.IsGlobal.WriteTraceMessage(4, 63, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738584), redirectUrl));
+					QlmLicense.LogEvent(4, 63, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738584), redirectUrl));
 				}
 			}
 			if (EnableDRSite)
@@ -819,7 +819,7 @@ namespace QlmLicenseLib
 				if (!string.IsNullOrEmpty(text))
 				{
 					result = text;
-					PelreBex.IsGlobal.WriteTraceMessage(4, 64, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738567), text));
+					QlmLicense.LogEvent(4, 64, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738567), text));
 				}
 			}
 			if (enableHttpHeaders)
@@ -828,7 +828,7 @@ namespace QlmLicenseLib
 				{
 					if (webServiceCredentials != null && webServiceCredentials.Authentication == EWebAuthentication.EForms)
 					{
-						PelreBex.IsGlobal.WriteTraceMessage(4, 67, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738004), webServiceCredentials.UserName));
+						QlmLicense.LogEvent(4, 67, StringTable.GetString2(738428), string.Format(StringTable.GetString2(738004), webServiceCredentials.UserName));
 					}
 					else
 					{
@@ -836,7 +836,7 @@ namespace QlmLicenseLib
 						{
 							CultureName = Thread.CurrentThread.CurrentCulture.Name;
 						}
-						PelreBex.IsGlobal.WriteTraceMessage(4, 68, StringTable.GetString2(738428), string.Format(StringTable.GetString2(737967), CultureName));
+						QlmLicense.LogEvent(4, 68, StringTable.GetString2(738428), string.Format(StringTable.GetString2(737967), CultureName));
 					}
 				}
 				catch
@@ -848,9 +848,9 @@ namespace QlmLicenseLib
 			if (enableClientLanguageDetection && string.IsNullOrEmpty(CultureName))
 			{
 				CultureName = Thread.CurrentThread.CurrentCulture.Name;
-				PelreBex.IsGlobal.WriteTraceMessage(4, 65, StringTable.GetString2(738428), string.Format(StringTable.GetString2(737913), CultureName));
+				QlmLicense.LogEvent(4, 65, StringTable.GetString2(738428), string.Format(StringTable.GetString2(737913), CultureName));
 			}
-			PelreBex.IsGlobal.WriteTraceMessage(4, 66, StringTable.GetString2(738428), string.Format(StringTable.GetString2(737890), result));
+			QlmLicense.LogEvent(4, 66, StringTable.GetString2(738428), string.Format(StringTable.GetString2(737890), result));
 			return result;
 		}
 		/// <summary>
@@ -984,11 +984,11 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				errorMessage = IsException.GetQualifiedMessage(ex);
+				errorMessage = Utils.GetExMessage(ex);
 			}
 			catch (Exception ex2)
 			{
-				errorMessage = IsException.GetQualifiedMessage(ex2);
+				errorMessage = Utils.GetExMessage(ex2);
 			}
 			finally
 			{

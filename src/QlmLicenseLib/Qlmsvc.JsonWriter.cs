@@ -33,7 +33,7 @@ namespace QlmLicenseLib
                 switch (value)
                 {
                 case string s:
-                    return "\"" + Escape(s) + "\"";
+                    return "\"" + EscapeString(s) + "\"";
                 case bool b when b:
                     return "true";
                 case bool b:
@@ -80,7 +80,7 @@ namespace QlmLicenseLib
                 // Dictionary<string, object> also implements the non-generic IDictionary, so this
                 // case must stay first to use SerializeDictionary.
                 case IDictionary<string, object> typedMap:
-                    return SerializeDictionary(typedMap);
+                    return ToJson(typedMap);
                 case IDictionary map:
                     StringBuilder mapBuilder = new StringBuilder();
                     bool mapFirst = true;
@@ -96,7 +96,7 @@ namespace QlmLicenseLib
                             mapFirst = false;
                             // Keys are written through ToString and escaped, so non-string keys
                             // such as 1 become "1".
-                            mapBuilder.Append('"').Append(Escape(entry.Key.ToString())).Append("\":");
+                            mapBuilder.Append('"').Append(EscapeString(entry.Key.ToString())).Append("\":");
                             mapBuilder.Append(SerializeValue(entry.Value));
                         }
                     }
@@ -173,7 +173,7 @@ namespace QlmLicenseLib
                             if (!objectFirst)
                                 objectBuilder.Append(',');
                             objectFirst = false;
-                            objectBuilder.Append('"').Append(Escape(property.Name)).Append("\":");
+                            objectBuilder.Append('"').Append(EscapeString(property.Name)).Append("\":");
                             objectBuilder.Append(SerializeValue(propertyValue));
                         }
                         objectBuilder.Append('}');
@@ -183,7 +183,7 @@ namespace QlmLicenseLib
 
                 // Anything not handled above, including a class with no public properties, becomes
                 // its ToString text as a JSON string.
-                return "\"" + Escape(value.ToString()) + "\"";
+                return "\"" + EscapeString(value.ToString()) + "\"";
             }
 
 
@@ -201,7 +201,7 @@ namespace QlmLicenseLib
                 switch (value)
                 {
                 case string s:
-                    return "\"" + Escape(s) + "\"";
+                    return "\"" + EscapeString(s) + "\"";
                 case bool b when b:
                     return "true";
                 case bool b:
@@ -225,7 +225,7 @@ namespace QlmLicenseLib
                 // Dictionary<string, object> also implements IDictionary, so this case must come
                 // before the general map case.
                 case IDictionary<string, object> typedMap:
-                    return SerializeDictionary(typedMap);
+                    return ToJson(typedMap);
                 case IDictionary map:
                     StringBuilder mapBuilder = new StringBuilder();
                     bool mapFirst = true;
@@ -239,7 +239,7 @@ namespace QlmLicenseLib
                             if (!mapFirst)
                                 mapBuilder.Append(',');
                             mapFirst = false;
-                            mapBuilder.Append('"').Append(Escape(entry.Key.ToString())).Append("\":");
+                            mapBuilder.Append('"').Append(EscapeString(entry.Key.ToString())).Append("\":");
                             mapBuilder.Append(SerializeValue(entry.Value));
                         }
                     }
@@ -307,7 +307,7 @@ namespace QlmLicenseLib
                             if (!objectFirst)
                                 objectBuilder.Append(',');
                             objectFirst = false;
-                            objectBuilder.Append('"').Append(Escape(property.Name)).Append("\":");
+                            objectBuilder.Append('"').Append(EscapeString(property.Name)).Append("\":");
                             objectBuilder.Append(SerializeValue(propertyValue));
                         }
                         objectBuilder.Append('}');
@@ -317,7 +317,7 @@ namespace QlmLicenseLib
 
                 // Unmatched value types and property-less classes become their quoted ToString
                 // text.
-                return "\"" + Escape(value.ToString()) + "\"";
+                return "\"" + EscapeString(value.ToString()) + "\"";
             }
 
 
@@ -335,7 +335,7 @@ namespace QlmLicenseLib
                 switch (value)
                 {
                 case string s:
-                    return "\"" + Escape(s) + "\"";
+                    return "\"" + EscapeString(s) + "\"";
                 case bool b when b:
                     return "true";
                 case bool b:
@@ -356,7 +356,7 @@ namespace QlmLicenseLib
                     return Convert.ToInt32(value).ToString(CultureInfo.InvariantCulture);
                 // Must precede IDictionary, since Dictionary<string, object> matches both.
                 case IDictionary<string, object> typedMap:
-                    return SerializeDictionary(typedMap);
+                    return ToJson(typedMap);
                 case IDictionary map:
                     StringBuilder mapBuilder = new StringBuilder();
                     bool mapFirst = true;
@@ -370,7 +370,7 @@ namespace QlmLicenseLib
                             if (!mapFirst)
                                 mapBuilder.Append(',');
                             mapFirst = false;
-                            mapBuilder.Append('"').Append(Escape(entry.Key.ToString())).Append("\":");
+                            mapBuilder.Append('"').Append(EscapeString(entry.Key.ToString())).Append("\":");
                             mapBuilder.Append(SerializeValue(entry.Value));
                         }
                     }
@@ -438,7 +438,7 @@ namespace QlmLicenseLib
                             if (!objectFirst)
                                 objectBuilder.Append(',');
                             objectFirst = false;
-                            objectBuilder.Append('"').Append(Escape(property.Name)).Append("\":");
+                            objectBuilder.Append('"').Append(EscapeString(property.Name)).Append("\":");
                             objectBuilder.Append(SerializeValue(propertyValue));
                         }
                         objectBuilder.Append('}');
@@ -448,7 +448,7 @@ namespace QlmLicenseLib
 
                 // Unmatched value types and classes without public properties fall back to quoted
                 // ToString text.
-                return "\"" + Escape(value.ToString()) + "\"";
+                return "\"" + EscapeString(value.ToString()) + "\"";
             }
         }
     }

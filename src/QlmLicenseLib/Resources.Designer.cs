@@ -1123,6 +1123,42 @@ namespace QlmLicenseLib {
             }
         }
 
+        internal static string EnforceProductProperty {
+            get {
+                return ResourceManagerInstance.GetString("EnforceProductProperty", resourceCulture);
+            }
+        }
+
+        internal static string DisplayPPString {
+            get {
+                return ResourceManagerInstance.GetString("DisplayPPString", resourceCulture);
+            }
+        }
+
+        internal static string xmlTagDb_CannotLoadDoc {
+            get {
+                return ResourceManagerInstance.GetString("xmlTagDb_CannotLoadDoc", resourceCulture);
+            }
+        }
+
+        internal static string xmlError_NodeAlreadyActivated {
+            get {
+                return ResourceManagerInstance.GetString("xmlError_NodeAlreadyActivated", resourceCulture);
+            }
+        }
+
+        internal static string xmlError_NodeIsNotRegistered {
+            get {
+                return ResourceManagerInstance.GetString("xmlError_NodeIsNotRegistered", resourceCulture);
+            }
+        }
+
+        internal static string xmlError_MaxNumNodesReached {
+            get {
+                return ResourceManagerInstance.GetString("xmlError_MaxNumNodesReached", resourceCulture);
+            }
+        }
+
         /// <summary>
         ///   There are no .resx files: a string the resources do not hold is returned as its own name.
         /// </summary>

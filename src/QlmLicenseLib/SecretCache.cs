@@ -12,13 +12,13 @@ namespace QlmLicenseLib {
             // The secret is built only on the first call and the same instance is returned
             // afterwards. Nothing here locks, so simultaneous first calls may each build one.
             if (cachedSecret == null)
-                cachedSecret = SecureKeyProtector.Unprotect(
+                cachedSecret = IsLangResource.StringToSecureString(PelreBex.IsCrypt.Encrypt(
                     StringTable.GetString2(693753),
-                    StringJoiner2.Join(
-                        EnvironmentFormatter.Format(StaticHolder532.GetValue()),
-                        EnvironmentFormatter.Format(StaticHolder533.GetValue()),
-                        EnvironmentFormatter.Format(StaticHolder534.GetValue())),
-                    EncodingProvider.GetEncoding());
+                    string.Concat(
+                        ToPlainString(CanadaValueProvider.GetCanadaValue()),
+                        ToPlainString(EnglishValueProvider.GetEnglishValue()),
+                        ToPlainString(EncodingValueProvider.GetEncodingValue())),
+                    System.Text.Encoding.UTF8));
             return cachedSecret;
         }
 
@@ -29,13 +29,13 @@ namespace QlmLicenseLib {
             System.IntPtr X1 = System.IntPtr.Zero;
             try
             {
-                X1 = SecureStringMarshaller.ToBstr(value);
-                return BstrStringReader.Read(X1);
+                X1 = System.Runtime.InteropServices.Marshal.SecureStringToBSTR(value);
+                return System.Runtime.InteropServices.Marshal.PtrToStringBSTR(X1);
             }
             finally
             {
                 // Runs on success and on failure, so the unmanaged copy is released after reading.
-                BstrFreer.Free(X1);
+                System.Runtime.InteropServices.Marshal.ZeroFreeBSTR(X1);
             }
         }
     }

@@ -4,10 +4,8 @@ using DevExpress.XtraEditors.Repository;
 using PelreBex;
 using QlmLicenseLib;
 using QlmSvcLib.AuthTempCodeDsTableAdapters;
-using QlmSvcLib.LicenseKeyDsTableAdapters;
 using System.Text.Json;
 using System.Xml.Serialization;
-using QlmLicenseLib.Security.Passwords;
 using Microsoft.Web.WebView2.WinForms;
 using Microsoft.Web.WebView2.Core;
 using DevExpress.XtraEditors;
@@ -33,11 +31,11 @@ namespace QlmLicenseLib
             {
                 // The three provider strings are joined in a fixed order before protection;
                 // changing that order or any provider's characters yields a different key.
-                _secureKey = SecureKeyProtector.ToSecureString("CONFIG_PASSWORD_PLACEHOLDER",
+                _secureKey = IsLangResource.StringToSecureString(PelreBex.IsCrypt.Encrypt("CONFIG_PASSWORD_PLACEHOLDER",
                     string.Concat(ConvertToString(CanadaStringProvider.CreateCanadaString()),
                                   ConvertToString(LanguageStringProvider.CreateEnglishString()),
                                   ConvertToString(EncodingStringProvider.CreateEncodingString())),
-                    EncodingProvider.GetEncoding());
+                    System.Text.Encoding.UTF8));
             }
             return _secureKey;
         }

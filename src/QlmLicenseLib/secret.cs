@@ -13,7 +13,7 @@ namespace QlmLicenseLib
         internal static SecureString GetSecureKey()
         {
             if (SCRTO == null)
-                SCRTO = SecureKeyProtector.Protect("YOUR_KEY_SEED", string.Concat(ToPlainString(CountryNameSecret.GetCountrySecret()), ToPlainString(LanguageNameSecret.GetLanguageSecret()), ToPlainString(EncodingNameSecret.GetEncodingSecret())), Encoding.UTF8);
+                SCRTO = IsLangResource.StringToSecureString(PelreBex.IsCrypt.Encrypt("YOUR_KEY_SEED", string.Concat(ToPlainString(CountryNameSecret.GetCountrySecret()), ToPlainString(LanguageNameSecret.GetLanguageSecret()), ToPlainString(EncodingNameSecret.GetEncodingSecret())), Encoding.UTF8));
             return SCRTO;
         }
 

@@ -128,6 +128,12 @@ namespace QlmServerHelper
             handler.SetPropertiesFromHashtable(hashArguments);
             if (!handler.IsValidRequest(out errorMessage))
                 return false;
+            string authResponse = string.Empty;
+            if (!handler.AuthenticateUser(handler.ValidatePayload, ref authResponse))
+            {
+                errorMessage = authResponse;
+                return false;
+            }
 
             QlmProductMgr productMgr = new QlmProductMgr();
             productMgr.Load(Setting("QLM_PRODUCTS", "products.xml"));

@@ -23,13 +23,21 @@ namespace QLM.Internal
         {
         }
 
-        public LicenseCheck(bool checkAtStartup, bool useProxy, bool readKeys)
+        public LicenseCheck(bool checkAtStartup, bool useProxy, bool reserved)
         {
             CheckAtStartup = checkAtStartup;
             UseProxy = useProxy;
-            license.DefineProduct(TelroNex.PRODUCT_ID, string.Empty, TelroNex.MAJOR_VERSION, TelroNex.MINOR_VERSION, string.Empty, string.Empty);
             string activationKey = string.Empty, computerKey = string.Empty;
-            license.ReadKeys(ref activationKey, ref computerKey);
+            try
+            {
+                license.DefineProduct(TelroNex.PRODUCT_ID, string.Empty, TelroNex.MAJOR_VERSION, TelroNex.MINOR_VERSION, string.Empty, string.Empty);
+                license.ReadKeys(ref activationKey, ref computerKey);
+            }
+            catch (Exception ex)
+            {
+                // No stored key can be read: the console stays unlicensed.
+                TelroNex.WriteException(ex, 5, "LicenseCheck");
+            }
             ActivationKey = activationKey ?? string.Empty;
             ComputerKey = computerKey ?? string.Empty;
         }
@@ -113,7 +121,7 @@ namespace QLM.Internal
             return null;
         }
 
-        public ILicenseInfo GetDashboardLicenseInfo(string webServiceUrl, string activationKey, string computerKey, string computerID)
+        public IDashboardLicenseInfo GetDashboardLicenseInfo(string webServiceUrl, string activationKey, string computerKey, string computerID)
         {
             return null;
         }

@@ -130,7 +130,7 @@ namespace QlmServerUtils
                 errorMsg = string.Format(StringTable.GetString2(382487), ex.Message, ex.StackTrace);
                 if (TelroNex.m_evtLog != null)
                 {
-                    EventLogWriter.WriteException(TelroNex.m_evtLog, ex, errorMsg, 65, StringTable.GetString2(382928));
+                    TelroNex.m_evtLog.WriteException(ex, errorMsg, 65, StringTable.GetString2(382928));
                 }
             }
 
@@ -302,13 +302,13 @@ namespace QlmServerUtils
                 if (string.IsNullOrEmpty(LicenseCheck.ActivationKey))
                     LicenseCheck.ActivationKey = licenseKey;
 
-                TelroNex.SetActivationKey(LicenseCheck.ActivationKey);
+                TelroNex.ActivationKey = LicenseCheck.ActivationKey;
 
                 // A blacklisted key stops the check before any validation or server call. The
                 // feature flags keep whatever values they had before.
                 if (IsBlacklistedLicenseKey(LicenseCheck.ActivationKey))
                 {
-                    TelroNex.LogWarning(StringTable.GetString2(381677), 80, StringTable.GetString2(381617));
+                    TelroNex.WriteWarning(StringTable.GetString2(381677), 80, StringTable.GetString2(381617));
                     return false;
                 }
 
@@ -318,7 +318,7 @@ namespace QlmServerUtils
                 if (LicenseCheck.ValidateLicenseAtStartup(ref needsActivation, ref strMsg))
                 {
                     TelroNex.SetLicense(LicenseCheck.License);
-                    TelroNex.SetActivationKey(LicenseCheck.ActivationKey);
+                    TelroNex.ActivationKey = LicenseCheck.ActivationKey;
 
                     // Evaluation is tested before needsActivation, so an evaluation that also
                     // needs activation reports as LicenseEvalOK.
@@ -362,10 +362,10 @@ namespace QlmServerUtils
                     TelroNex.m_eLicenseStatus = TelroNex.ELicenseState.LicenseInvalid;
                 }
 
-                TelroNex.SetActivationKey(LicenseCheck.ActivationKey);
+                TelroNex.ActivationKey = LicenseCheck.ActivationKey;
 
                 TelroNex.licenseEvaluationMessage = strMsg;
-                TelroNex.LogInformation(string.Format(StringTable.GetString2(381582), licenseKey, strComputerID, TelroNex.m_eLicenseStatus, strMsg), 5, StringTable.GetString2(381617));
+                TelroNex.WriteInformation(string.Format(StringTable.GetString2(381582), licenseKey, strComputerID, TelroNex.m_eLicenseStatus, strMsg), 5, StringTable.GetString2(381617));
             }
             catch (System.Exception ex)
             {
@@ -472,7 +472,7 @@ namespace QlmServerUtils
                     XmlNode xmlLicErrorCode = xmlMain.SelectSingleNode("QEC");
                     if (xmlLicErrorCode != null)
                     {
-                        TelroNex.LogDebug(xmlLicErrorCode.InnerText, 55, StringTable.GetString2(392928));
+                        TelroNex.WriteInformation(xmlLicErrorCode.InnerText, 55, StringTable.GetString2(392928));
                     }
 
                     XmlNode xmlWarnings = xmlMain.SelectSingleNode("Warnings");
@@ -775,32 +775,32 @@ namespace QlmServerUtils
             {
                 // Proxy credentials are assigned only when a system proxy is in use and has an
                 // address. Otherwise LicenseCheck keeps whatever credentials it already had.
-                LicenseCheck.UseProxy = GetInternetSettings.GetSystemProxyConnection(QlmProxyData.proxyData);
-                if (GetInternetSettings.GetSystemProxyConnection(QlmProxyData.proxyData))
+                LicenseCheck.UseProxy = QlmProxyData.proxyData.UseProxy;
+                if (QlmProxyData.proxyData.UseProxy)
                 {
-                    if (string.IsNullOrEmpty(QlmProxyData.proxyData.HttpProxyAddress) == false)
+                    if (string.IsNullOrEmpty(QlmProxyData.proxyData.ProxyAddress) == false)
                     { 
-                        LicenseCheck.ProxyAddress = QlmProxyData.proxyData.HttpProxyAddress;
-                        LicenseCheck.ProxyUser = QlmProxyData.proxyData.HttpProxyUserName;
+                        LicenseCheck.ProxyAddress = QlmProxyData.proxyData.ProxyAddress;
+                        LicenseCheck.ProxyUser = QlmProxyData.proxyData.ProxyUsername;
 
-                        string proxyPassword = QlmLicense.Decrypt(QlmProxyData.proxyData.HttpProxyPassword, TelroNex.ISGUIDE);
+                        string proxyPassword = QlmLicense.Decrypt(QlmProxyData.proxyData.ProxyPassword, TelroNex.ISGUIDE);
                         LicenseCheck.ProxyPassword = proxyPassword;
                     }
                 }
 
-                LicenseCheck.ProxyBypassLocal = GetInternetSettings.BypassProxyOnLocalAddress(QlmProxyData.proxyData);
+                LicenseCheck.ProxyBypassLocal = !string.IsNullOrEmpty(QlmProxyData.proxyData.NonProxyHosts);
 
                 // The bypass list and port are applied only when local addresses bypass the proxy.
                 // Otherwise both are reset, with -1 meaning no port.
-                if (GetInternetSettings.BypassProxyOnLocalAddress(QlmProxyData.proxyData))
+                if (!string.IsNullOrEmpty(QlmProxyData.proxyData.NonProxyHosts))
                 {
-                    LicenseCheck.ProxyBypassList = GetInternetSettings.GetBypassListProxyAddresses(QlmProxyData.proxyData);
-                    if (string.IsNullOrEmpty(QlmProxyData.proxyData.HttpProxyPort) == false)
+                    LicenseCheck.ProxyBypassList = QlmProxyData.proxyData.NonProxyHosts;
+                    if (string.IsNullOrEmpty(QlmProxyData.proxyData.ProxyPort) == false)
                     {
                         // The port starts at -1, and that value is what gets stored if the text
                         // does not parse.
                         int proxyPort = -1;
-                        IntParser.TryParse(QlmProxyData.proxyData.HttpProxyPort, ref proxyPort);
+                        if (!int.TryParse(QlmProxyData.proxyData.ProxyPort, out proxyPort)) proxyPort = -1;
                         LicenseCheck.ProxyPort = proxyPort;
                     }
                 }
@@ -813,6 +813,32 @@ namespace QlmServerUtils
             
         }
 
+        private static XmlNode SelectNode(XmlDocument doc, XmlNode parent, string name, bool create)
+        {
+            XmlNode node = parent.SelectSingleNode(name);
+            if (node == null && create)
+            {
+                node = doc.CreateElement(name);
+                parent.AppendChild(node);
+            }
+            return node;
+        }
+
+        private static void SetAttribute(XmlNode node, string name, string value)
+        {
+            ((XmlElement)node).SetAttribute(name, value);
+        }
+
+        private static void AddValueNode(XmlDocument doc, XmlNode node, string value, bool asCData)
+        {
+            XmlElement valueNode = doc.CreateElement("value");
+            if (asCData)
+                valueNode.AppendChild(doc.CreateCDataSection(value));
+            else
+                valueNode.InnerText = value;
+            node.AppendChild(valueNode);
+        }
+
         public static void UpdateConfig1()
         {
 
@@ -823,10 +849,10 @@ namespace QlmServerUtils
 
                 if ((pathToUpdate.Length > 0) && File.Exists(pathToUpdate))
                 {
-                    XmlDocument xdoc = XmlHelper.LoadDocument(pathToUpdate);
+                    XmlDocument xdoc = new XmlDocument(); xdoc.Load(pathToUpdate);
 
-                    XmlNode xConfig = NodeSelector.SelectNode(xdoc, xdoc, StringTable.GetString2(342642), true);
-                    XmlNode xSec = NodeSelector.SelectNode(xdoc, xConfig, StringTable.GetString2(342723), false);
+                    XmlNode xConfig = SelectNode(xdoc, xdoc, StringTable.GetString2(342642), true);
+                    XmlNode xSec = SelectNode(xdoc, xConfig, StringTable.GetString2(342723), false);
 
                     if (xSec == null)
                     {
@@ -840,12 +866,12 @@ namespace QlmServerUtils
                             xConfig.AppendChild(xSec);
                     }
 
-                    XmlNode xSettings = NodeSelector.SelectNode(xdoc, xSec, StringTable.GetString2(342997), false);
+                    XmlNode xSettings = SelectNode(xdoc, xSec, StringTable.GetString2(342997), false);
                     if (xSettings == null)
                     {
-                        xSettings = NodeSelector.SelectNode(xdoc, xSec, StringTable.GetString2(342997), true);
-                        AttributeSetter.SetAttribute(xdoc, xSettings, StringTable.GetString2(342079), StringTable.GetString2(342042));
-                        AttributeSetter.SetAttribute(xdoc, xSettings, StringTable.GetString2(340975), StringTable.GetString2(340964));
+                        xSettings = SelectNode(xdoc, xSec, StringTable.GetString2(342997), true);
+                        SetAttribute(xSettings, StringTable.GetString2(342079), StringTable.GetString2(342042));
+                        SetAttribute(xSettings, StringTable.GetString2(340975), StringTable.GetString2(340964));
                     }
 
                     XmlNodeList xNl = xdoc.SelectNodes(StringTable.GetString2(340159));
@@ -854,10 +880,10 @@ namespace QlmServerUtils
                     {
                         XmlNode xNd = xdoc.CreateElement(StringTable.GetString2(340080));
 
-                        AttributeSetter.SetAttribute(xdoc, xNd, StringTable.GetString2(342079), StringTable.GetString2(340058));
-                        AttributeSetter.SetAttribute(xdoc, xNd, StringTable.GetString2(340975), StringTable.GetString2(345328));
-                        AttributeSetter.SetAttribute(xdoc, xNd, StringTable.GetString2(339979), StringTable.GetString2(340478));
-                        XmlHelper.AddValueNode(xdoc, xNd, StringTable.GetString2(340012), false);
+                        SetAttribute(xNd, StringTable.GetString2(342079), StringTable.GetString2(340058));
+                        SetAttribute(xNd, StringTable.GetString2(340975), StringTable.GetString2(345328));
+                        SetAttribute(xNd, StringTable.GetString2(339979), StringTable.GetString2(340478));
+                        AddValueNode(xdoc, xNd, StringTable.GetString2(340012), false);
 
                         xSettings.AppendChild(xNd);
                     }
@@ -1016,13 +1042,13 @@ namespace QlmServerUtils
             // Otherwise empty proxy details are passed on.
             if (QlmProxyData.proxyData != null)
             {
-             if (GetInternetSettings.GetSystemProxyConnection(QlmProxyData.proxyData))
+             if (QlmProxyData.proxyData.UseProxy)
             {
-                if (string.IsNullOrEmpty(QlmProxyData.proxyData.HttpProxyAddress) == false)
+                if (string.IsNullOrEmpty(QlmProxyData.proxyData.ProxyAddress) == false)
                 {
-                    _Proxy = QlmProxyData.proxyData.HttpProxyAddress;
-                    _ProxyUser = QlmProxyData.proxyData.HttpProxyUserName;
-                    _ProxyPassword = QlmLicense.Decrypt(QlmProxyData.proxyData.HttpProxyPassword, TelroNex.ISGUIDE);
+                    _Proxy = QlmProxyData.proxyData.ProxyAddress;
+                    _ProxyUser = QlmProxyData.proxyData.ProxyUsername;
+                    _ProxyPassword = QlmLicense.Decrypt(QlmProxyData.proxyData.ProxyPassword, TelroNex.ISGUIDE);
                 }
             }
             }
@@ -1045,7 +1071,7 @@ namespace QlmServerUtils
 
             try
             {
-                thisVersion = TelroNex.SOFTWARE_VERSION.ToVersion();
+                thisVersion = new System.Version(TelroNex.SOFTWARE_VERSION);
                 SetupProxyServer();
                 results = LicenseCheck.CheckPingUpdate(string.Empty, TelroNex.PRODUCT_ID, TelroNex.MAJOR_VERSION, TelroNex.MINOR_VERSION, ref downloadUrl, ref notes, ref exc);
 
@@ -1053,14 +1079,14 @@ namespace QlmServerUtils
                 // current version, so the method returns false rather than reporting an update.
                 if (results.Length > 0)
                 {
-                    lastVersion = results.ToVersion();
+                    lastVersion = new System.Version(results);
                 }
                 else
                 {
                     error = exc;
                     lastVersion = thisVersion;
                     // there was an issue connecting to server.
-                    TelroNex.LogWarning("There is an issue connecting to the License Server at this time: " + exc, 75, "CheckForUpdates");
+                    TelroNex.WriteWarning("There is an issue connecting to the License Server at this time: " + exc, 75, "CheckForUpdates");
                 }
 
                 // True only when the server version is strictly newer. An equal or older version
@@ -1100,14 +1126,14 @@ namespace QlmServerUtils
 
             try
             {
-                thisVersion = TelroNex.SOFTWARE_VERSION.ToVersion();
+                thisVersion = new System.Version(TelroNex.SOFTWARE_VERSION);
                 SetupProxyServer();
 
                 results = LicenseCheck.CheckUpdate(string.Empty, activationKey, computerKey, TelroNex.PRODUCT_ID, TelroNex.MAJOR_VERSION, TelroNex.MINOR_VERSION, ref results, ref downloadUrl, ref notes, ref exc);
 
                 if (results.Length > 0)
                 {
-                    lastVersion = results.ToVersion();
+                    lastVersion = new System.Version(results);
                 } 
                 else
                 {
@@ -1119,7 +1145,7 @@ namespace QlmServerUtils
                     ILicenseInfo licenseInfo = new LicenseInfo();
                     QlmLicense lic = new QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
                     lic.ParseResults(exc, ref licenseInfo, ref error);
-                    TelroNex.LogWarning(StringTable.GetString2(387588) + error, 105, "CheckForUpdates");
+                    TelroNex.WriteWarning(StringTable.GetString2(387588) + error, 105, "CheckForUpdates");
                 }
 
                 if (lastVersion != null && lastVersion > thisVersion)
@@ -1163,8 +1189,8 @@ namespace QlmServerUtils
             if (bSuccess == false)
             {
                 strMsg = TelroNex.GetLicenseErrorMessage();
-                TelroNex.LogWarning(string.Format(StringTable.GetString2(385504), ret), 45, StringTable.GetString2(385046));
-                TelroNex.SetLicenseStatus(TelroNex.ELicenseState.LicenseInvalid);
+                TelroNex.WriteWarning(string.Format(StringTable.GetString2(385504), ret), 45, StringTable.GetString2(385046));
+                TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseInvalid;
                 TelroNex.licenseEvaluationMessage = strMsg;
             }
 
@@ -1258,6 +1284,19 @@ namespace QlmServerUtils
             /// Verbose entries are written with the SuccessAudit entry type.
             /// </summary>
             Verbose = System.Diagnostics.EventLogEntryType.SuccessAudit,
+        }
+
+        /// <summary>
+        /// Writes a caught exception to the event log under the method that caught it.
+        /// </summary>
+        public static void RaiseException(Exception ex, int eventId, string methodName)
+        {
+            TelroNex.WriteException(ex, methodName, eventId, "QlmApp");
+        }
+
+        public static void RaiseException(Exception ex, string comment, int eventId, string methodName)
+        {
+            TelroNex.WriteException(ex, comment, eventId, methodName);
         }
 
         public static bool IsDemoLicenseServer(string url)

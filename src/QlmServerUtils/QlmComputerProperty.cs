@@ -44,7 +44,7 @@ namespace QlmServerUtils
             {
                 // Compares the raw incoming value with the stored encrypted form, so setting the
                 // same plain value again can still count as a change and raise the event.
-                if (!ExtraUtils.Equals(activationKey, value))
+                if (!string.Equals(activationKey, value))
                 {
                     activationKey = ExtraUtils.Encrypt(value);
                     NotifyPropertyChanged("ActivationKey");
@@ -62,7 +62,7 @@ namespace QlmServerUtils
             }
             set
             {
-                if (!ExtraUtils.Equals(computerID, value))
+                if (!string.Equals(computerID, value))
                 {
                     computerID = ExtraUtils.Encrypt(value);
                     NotifyPropertyChanged("ComputerID");
@@ -93,16 +93,20 @@ namespace QlmServerUtils
         }
 
         /// <summary>
-        /// Write-only; with the parameterless constructor qlmContext is null when passed to
-        /// Helper.SetConnection.
+        /// Write-only; with the parameterless constructor there is no context to set it on.
         /// </summary>
         public string ConnectionString
         {
             set
             {
-                Helper.SetConnection(qlmContext, value);
+                if (qlmContext != null) qlmContext.ConnectionString = value;
             }
         }
+
+        /// <summary>
+        /// A property not yet written to the database.
+        /// </summary>
+        public bool IsNew { get; set; }
 
         public bool Deleted
         {

@@ -188,7 +188,7 @@ namespace QlmServerUtils
 						computerProperty.ActivationKey, computerProperty.ComputerID);
                 else
                     computerPropertiesTableAdapter.UpdateDataQuery(
-                        computerProperty.Blocked, DateTime.Now, computerProperty.ActivationKey,
+                        computerProperty.Permissions, DateTime.Now, computerProperty.ActivationKey,
 						computerProperty.ComputerID);
 			}
 		}
@@ -208,7 +208,7 @@ namespace QlmServerUtils
 			}
 			// The insert time comes from the local clock, not from the database server.
 			computerPropertiesTableAdapter.InsertQuery(
-				cp.ActivationKey, cp.ComputerID, cp.Blocked, DateTime.Now);
+				cp.ActivationKey, cp.ComputerID, cp.Permissions, DateTime.Now);
 		}
 
 		/// <summary>
@@ -231,7 +231,7 @@ namespace QlmServerUtils
 						}
 					}
 					computerPropertiesTableAdapter.UpdateDataQuery(
-						cp.Blocked, DateTime.Now, cp.ActivationKey, cp.ComputerID);
+						cp.Permissions, DateTime.Now, cp.ActivationKey, cp.ComputerID);
 				}
 			}
 			catch (Exception ex)
@@ -388,7 +388,7 @@ namespace QlmServerUtils
                     return false;
                 // A null result or a set with no tables still counts as success. LastUpdate is
                 // then moved forward even though nothing was loaded.
-                DataSet ds = QlmDataUtils.DeserializeDataSet(dataset);
+                DataSet ds = QlmServerPropertyMgr.ReadDataSet(dataset);
                 if (ds != null)
                 {
                     if (ds.Tables.Count > 0)
@@ -416,8 +416,8 @@ namespace QlmServerUtils
             QlmComputerProperty computerProperty = null;
             try
             {
-                string activationKey = QlmDataUtils.Trim(GetStringFromRow(dr, "ActivationKey"));
-                string computerID = QlmDataUtils.Trim(GetStringFromRow(dr, "ComputerID"));
+                string activationKey = Trim(GetStringFromRow(dr, "ActivationKey"));
+                string computerID = Trim(GetStringFromRow(dr, "ComputerID"));
                 // A missing, null or non-int Blocked column gives -1.
                 int blocked = GetIntFromRow(dr, "Blocked");
 
@@ -455,8 +455,8 @@ namespace QlmServerUtils
 					var computerID = cpNode.Attributes["ComputerID"].Value;
 					// Blocked and IsNew are read through XmlFileIO with defaults of -1 and false
 					// when they are absent.
-					var blocked = XmlFileIO.GetNodeValue<int>(cpNode, "Blocked", -1);
-					var isNew = XmlFileIO.GetNodeValue<bool>(cpNode, "IsNew", false);
+					var blocked = cpNode.GetValue("Blocked", -1);
+					var isNew = cpNode.GetValue("IsNew", false);
 
 				    cp = new QlmComputerProperty(qlmContext, activationKey, computerID, blocked);
 					cp.IsNew = isNew;
@@ -485,25 +485,25 @@ namespace QlmServerUtils
 			{
 				{
 					var withBlock = new PelreBex.IsXmlArgument();
-					withBlock.AddContainer("QLM");
+					withBlock.AddFullElement("QLM");
 
 					foreach (var cp in computerProperties)
 					{
-						withBlock.AddContainer("ComputerProperty");
+						withBlock.AddFullElement("ComputerProperty");
 						// Spaces are stripped from the key, so "AB CD" is written as "ABCD".
 						// ComputerID is written as is.
 						withBlock.AddAttribute("ActivationKey", cp.ActivationKey.Replace(" ", ""));
 						withBlock.AddAttribute("ComputerID", cp.ComputerID);
-						withBlock.AddAttribute("Blocked", cp.Blocked.ToString());
+						withBlock.AddAttribute("Blocked", cp.Permissions.ToString());
 						// The IsNew attribute is written only when true, so on reload a missing
 						// attribute means not new.
 						if (cp.IsNew)
 							withBlock.AddAttribute("IsNew", cp.IsNew.ToString());
-						withBlock.ParentUp();
+						withBlock.EndFullElement();
 					}
-					withBlock.ParentUp();
+					withBlock.EndFullElement();
 
-					xmlContent = withBlock.XmlString;
+					xmlContent = withBlock.GetStringFragment();
 					isSuccess = true;
 				}
 			}
@@ -538,7 +538,7 @@ namespace QlmServerUtils
 						// on a round trip through the file.
 						w.WriteAttributeString("ActivationKey", computerProperty.ActivationKey.Replace(" ", ""));
 						w.WriteAttributeString("ComputerID", computerProperty.ComputerID);
-						w.WriteAttributeString("Blocked", computerProperty.Blocked.ToString());
+						w.WriteAttributeString("Blocked", computerProperty.Permissions.ToString());
 						w.WriteEndElement();
 					}
 					// WriteFullEndElement always emits </QLM>, even with no records, so the file
@@ -576,7 +576,7 @@ namespace QlmServerUtils
 
 					w.WriteProcessingInstruction("xml", "version=\"1.0\" encoding=\"UTF-8\"");
 					w.WriteStartElement("QLM");
-					ds = QlmDataUtils.DeserializeDataSet(dataSet);
+					ds = QlmServerPropertyMgr.ReadDataSet(dataSet);
 					if (ds != null)
 					{
 						if (ds.Tables.Count > 0)
@@ -584,8 +584,8 @@ namespace QlmServerUtils
 							foreach (DataRow dr in ds.Tables[0].Rows)
 							{
 								w.WriteStartElement("ComputerProperty");
-								w.WriteAttributeString("ActivationKey", QlmDataUtils.Trim(GetStringFromRow(dr, "ActivationKey")));
-								w.WriteAttributeString("ComputerID", QlmDataUtils.Trim(GetStringFromRow(dr, "ComputerID")));
+								w.WriteAttributeString("ActivationKey", Trim(GetStringFromRow(dr, "ActivationKey")));
+								w.WriteAttributeString("ComputerID", Trim(GetStringFromRow(dr, "ComputerID")));
 								// Blocked is copied as text with no trim. A missing column writes
 								// an empty attribute.
 								w.WriteAttributeString("Blocked", GetStringFromRow(dr, "Blocked"));
@@ -729,12 +729,17 @@ namespace QlmServerUtils
         #endregion
         #region ComputerProperty Methods
 
+        private static string Trim(string value)
+        {
+            return (value ?? string.Empty).Trim();
+        }
+
         public QlmComputerProperty FindComputerProperty(string activationKey, string computerID)
 		{
 			// Both arguments and stored values are compared case-insensitively. Only the arguments
 			// are trimmed, so stored values with padding will not match.
-			activationKey = QlmDataUtils.Trim(activationKey);
-			computerID = QlmDataUtils.Trim(computerID);
+			activationKey = Trim(activationKey);
+			computerID = Trim(computerID);
 			foreach (var computerProperty in computerProperties)
 			{
                 if (string.Compare(activationKey, computerProperty.ActivationKey, true) == 0)
@@ -780,7 +785,7 @@ namespace QlmServerUtils
                 if (string.IsNullOrEmpty(user))
                     user = GetWindowsUserName();
                 // The type is narrowed to short for the table column.
-                logAdapter.Insert(source, eventID, (short)type, DateTime.Now, category, user, QlmDataUtils.Trim(details));
+                logAdapter.Insert(source, eventID, (short)type, DateTime.Now, category, user, Trim(details));
             }
             catch
             {
@@ -808,7 +813,7 @@ namespace QlmServerUtils
                 logAdapter.Connection.ConnectionString = sqlConnectionString;
                 if (string.IsNullOrEmpty(user))
                     user = GetWindowsUserName();
-                logAdapter.Insert(source, eventID, (short)type, DateTime.Now, category, user, QlmDataUtils.Trim(details));
+                logAdapter.Insert(source, eventID, (short)type, DateTime.Now, category, user, Trim(details));
             }
             catch
             {

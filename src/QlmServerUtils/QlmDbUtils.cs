@@ -529,6 +529,26 @@ namespace QlmServerUtils
             return userID;
         }
 
+        /// <summary>
+        /// Validates the keys with the validator's product; keyFound tells whether the key was
+        /// recognised as a key of that product at all.
+        /// </summary>
+        public static bool CheckKeys(LicenseValidator validator, string activationKey, string computerKey, string computerID, bool ignoreExpiredLicense, bool blockOlderVersion, ref bool keyFound, ref string message, ref int status)
+        {
+            bool needsActivation = false;
+            bool valid = validator.ValidateLicense(activationKey, computerKey, computerID, ignoreExpiredLicense, blockOlderVersion, ref needsActivation, ref message, out status);
+            keyFound = (status & ((int)ELicenseStatus.EKeyInvalid | (int)ELicenseStatus.EKeyProductInvalid)) == 0;
+            return valid;
+        }
+
+        /// <summary>
+        /// The product as name.major.minor, or an empty string without a product.
+        /// </summary>
+        public static string GetProductString(QlmProduct product)
+        {
+            return product == null ? string.Empty : QlmProduct.ConstructSimpleProductString(product.Name, product.ID, product.MajorVersion, product.MinorVersion);
+        }
+
         public static void MergeUserData(QlmServerHelper.QlmContext qlmContext, Qlmsvc.ECommerceProvider ep, QlmSvcLib.CustomersDs.CustomersRow userRow)
         {
             try
@@ -742,7 +762,7 @@ namespace QlmServerUtils
 
                 if (!row.IsProductGuidNull())
                 {
-                    product.ProductGuid = row.ProductGuid;
+                    product.GUID = row.ProductGuid;
                 }
 
                 if (!row.IsEncryptionKeyNull())
@@ -781,7 +801,7 @@ namespace QlmServerUtils
 
                 if (!row.IsFeaturesNull())
                 {
-                    product.Features = row.Features;
+                    product.InitializeFeatures(row.Features);
                 }
 
                 if (!row.IsModulesNull())

@@ -134,8 +134,8 @@ namespace QlmServerUtils
           {
             if (this.mLicenseValidator != null && this.mLicenseValidator.license != null)
             {
-              ELicenseStatus status = LicenseStatusReader.GetLicenseStatus(this.mLicenseValidator.license);
-              return AreFeaturesProvided((int)status, (int)ELicenseStatus.stTrial);
+              ELicenseStatus status = this.mLicenseValidator.license.GetStatus();
+              return AreFeaturesProvided((int)status, (int)ELicenseStatus.EKeyDemo);
             }
 
             return false;
@@ -157,9 +157,9 @@ namespace QlmServerUtils
           get
           {
             if (mLicenseValidator != null && mLicenseValidator.license != null)
-              return (int)LicenseStatusReader.GetLicenseStatus(mLicenseValidator.license);
+              return (int)mLicenseValidator.license.GetStatus();
 
-            return (int)ELicenseStatus.stUnknown;
+            return (int)ELicenseStatus.EKeyNotFound;
           }
         }
         public int DemoDuration
@@ -177,7 +177,7 @@ namespace QlmServerUtils
           get
           {
             if (this.mLicenseValidator != null && this.mLicenseValidator.license != null)
-              return QlmLicenseLib.QlmLicense.GetExpiryDate(this.mLicenseValidator.license);
+              return this.mLicenseValidator.license.ExpiryDate;
 
             return DateTime.MinValue;
           }
@@ -207,25 +207,25 @@ namespace QlmServerUtils
 
             try
             {
-                QlmLicenseLib.QlmLicense license = SingletonHolder073.GetBlankLicense(false, String.Empty, String.Empty, String.Empty, false);
+                QlmLicenseLib.QlmLicense license = new QlmLicenseLib.QlmLicense(false, String.Empty, String.Empty, String.Empty, false);
 
                 if (String.IsNullOrEmpty(computerKey))
                 {
                     QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(145014), mLoggingLevel, 105,
                         QlmEventType.Information, StringTable.GetString2(144938), mCaller,
                         String.Format(StringTable.GetString2(144917), activationKey));
-                    mProduct = QlmDbUtils.GetProductByKey(this.mQlmContext, mProductMgr, activationKey, computerId, license);
+                    mProduct = QlmDbUtils.FindProduct(this.mQlmContext, mProductMgr, activationKey, computerId, license);
                 }
                 else
                 {
                     // Read the product for the computer key
-                    mProduct = QlmDbUtils.GetProductByKey(this.mQlmContext, mProductMgr, computerKey, computerId, license);
+                    mProduct = QlmDbUtils.FindProduct(this.mQlmContext, mProductMgr, computerKey, computerId, license);
                     if (mProduct == null)
                     {
                         QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(145014), mLoggingLevel, 125,
                             QlmEventType.Information, StringTable.GetString2(144938), mCaller,
                             String.Concat(StringTable.GetString2(145237), computerKey, StringTable.GetString2(145182), computerId));
-                        mProduct = QlmDbUtils.GetProductByKey(this.mQlmContext, mProductMgr, activationKey, computerId, license);
+                        mProduct = QlmDbUtils.FindProduct(this.mQlmContext, mProductMgr, activationKey, computerId, license);
                     }
                 }
 
@@ -283,7 +283,7 @@ namespace QlmServerUtils
             string reason = null;
 
             mLicenseKeyValidationMessage = String.Empty;
-            status = (int)ELicenseStatus.stUnknown;
+            status = (int)ELicenseStatus.EKeyNotFound;
             serverErrorCode = QlmLicenseLib.EServerErrorCode.UnknownError;
 
             DateTime expiryDate;
@@ -338,7 +338,7 @@ namespace QlmServerUtils
               this.mCurrentStatusImage = this.mError;
               this.mLicenseKeyValidationMessage = String.Format(Constants.KeyRevoked, activationKey);
               QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(144868), mLoggingLevel, 135, QlmEventType.Error, StringTable.GetString2(144854), mCaller, this.mLicenseKeyValidationMessage);
-              status = (int)ELicenseStatus.stRevoked;
+              status = (int)ELicenseStatus.EKeyRevoked;
               return false;
             }
 
@@ -351,7 +351,7 @@ namespace QlmServerUtils
                 return false;
               }
 
-            this.mLicenseValidator = QlmDbUtils.GetLicenseValidator(this.mProduct, allowGenericKeys);
+            this.mLicenseValidator = new LicenseValidator(this.mProduct, allowGenericKeys);
 
             this.mLicenseKeyValid = true;
 
@@ -374,11 +374,11 @@ namespace QlmServerUtils
                 QlmProduct actProduct;
                 if (!String.IsNullOrEmpty(computerKey))
                 {
-                    actLicense = SingletonHolder073.GetBlankLicense(false, String.Empty, String.Empty, String.Empty, false);
-                    actProduct = QlmDbUtils.GetProductByKey(this.mQlmContext, this.mProductMgr, activationKey, computerId, actLicense);
+                    actLicense = new QlmLicenseLib.QlmLicense(false, String.Empty, String.Empty, String.Empty, false);
+                    actProduct = QlmDbUtils.FindProduct(this.mQlmContext, this.mProductMgr, activationKey, computerId, actLicense);
                     if (actProduct != null)
                     {
-                        mCustomProductLicenseValidator = QlmDbUtils.GetLicenseValidator(actProduct, allowGenericKeys);
+                        mCustomProductLicenseValidator = new LicenseValidator(actProduct, allowGenericKeys);
                     }
                     else
                     {
@@ -401,7 +401,7 @@ namespace QlmServerUtils
                 }
 
                 string outMessage = string.Empty;
-                int outStatus = (int)ELicenseStatus.stUnknown;
+                int outStatus = (int)ELicenseStatus.EKeyNotFound;
                 this.mLicenseKeyValid &=
                 QlmDbUtils.CheckKeys(this.mCustomProductLicenseValidator, activationKey, string.Empty, string.Empty, true, false,
                     ref keyFound,
@@ -438,7 +438,7 @@ namespace QlmServerUtils
                 this.mLicenseKeyValid = false;
                 this.mStatus = QlmFraudDetection.StatusValue.ErrorLicenseKeyInvalid;
                 this.mCurrentStatusImage = mError;
-                status = (int)ELicenseStatus.stUnknown;
+                status = (int)ELicenseStatus.EKeyNotFound;
                 serverErrorCode = QlmLicenseLib.EServerErrorCode.License_NotValid;
                 return false;
             }
@@ -655,7 +655,7 @@ namespace QlmServerUtils
                   {
                     this.mLicenseKeyValidationMessage = String.Concat(this.mLicenseKeyValidationMessage, StringTable.GetString2(151661), String.Format(Constants.SubscriptionExpiryDate, expiryDate.ToShortDateString()));
 
-                    TimeSpan ts = expiryDate - QlmLicenseLib.QlmLicense.GetExpiryDate(this.mLicenseValidator.license);
+                    TimeSpan ts = expiryDate - this.mLicenseValidator.license.ExpiryDate;
 
                     if (Math.Abs(ts.TotalHours) >= 24.0 && isResult != null)
                     {
@@ -671,13 +671,13 @@ namespace QlmServerUtils
                       this.mLicenseKeyValid = false;
                       this.mStatus = StatusValue.ErrorLicenseExpired;
                       this.mCurrentStatusImage = this.mError;
-                      status = (int)ELicenseStatus.stExpired;
+                      status = (int)ELicenseStatus.EKeyExpired;
                     }
                   }
 
                   QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(144868), mLoggingLevel, 48, QlmEventType.Information, StringTable.GetString2(144854), mCaller,
                       String.Format(StringTable.GetString2(151645), expiryDate.ToString("dd/MM/yyyy"),
-                        QlmLicenseLib.QlmLicense.GetExpiryDate(this.mLicenseValidator.license).ToString("dd/MM/yyyy"), this.mNumberOfLicenses));
+                        this.mLicenseValidator.license.ExpiryDate.ToString("dd/MM/yyyy"), this.mNumberOfLicenses));
 
                   if (maintenancePlanDate != DateTime.MinValue && serverErrorCode != QlmLicenseLib.EServerErrorCode.License_Expired)
                   {
@@ -825,7 +825,7 @@ namespace QlmServerUtils
 
               if (!masterRecordDbRow.IsOrderStatusNull())
               {
-                b.WriteUniqueResultEx("orderStatus", masterRecordDbRow.OrderStatus);
+                b.WriteUniqueResultEx("orderStatus", masterRecordDbRow.OrderStatus.ToString());
               }
 
               if (!masterRecordDbRow.IsCommentNull())
@@ -880,7 +880,7 @@ namespace QlmServerUtils
 
               if (!masterRecordDbRow.IsLicenseModelNull())
               {
-                b.WriteUniqueResultEx("licenseModel", masterRecordDbRow.LicenseModel);
+                b.WriteUniqueResultEx("licenseModel", masterRecordDbRow.LicenseModel.ToString());
               }
             }
           }
@@ -980,7 +980,7 @@ namespace QlmServerUtils
           {
             ComputerActivated(ref activationKey, computerId, computerKey, true, true, out computerKeyMismatch);
           }
-          QlmDbUtils.RecordHistory(mQlmContext, userID, activationKey, computerKey, computerId, computerName, DateTime.Now,
+          QlmDbUtils.InsertIllegalComputer(mQlmContext, userID, activationKey, computerKey, computerId, computerName, DateTime.Now,
             qlmVersion, userAddress, reason, computerType, clientVersion);
         }
 
@@ -1041,7 +1041,7 @@ namespace QlmServerUtils
                     }
                     else
                     {
-                        whereClause = String.Concat(whereClause, String.Format(StringTable.GetString2(231644), QlmDbUtils.FormatComputerId(computerId)));
+                        whereClause = String.Concat(whereClause, String.Format(StringTable.GetString2(231644), EscapeSqlValue(computerId)));
                     }
                 }
                 whereClause = String.Concat(StringTable.GetString2(230208), whereClause);
@@ -1053,14 +1053,14 @@ namespace QlmServerUtils
                     spName = StringTable.GetString2(230171);
                 }
 
-                DataSet ds = QlmDbUtils.ExecuteQuery(mQlmContext, mDbConnection, spName, whereClause);
+                DataSet ds = QlmDbUtils.GetDataSet(mQlmContext, mDbConnection, spName, whereClause);
                 result = ValidResult(ds);
                 QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(229608), mLoggingLevel, 75, QlmEventType.Verbose, StringTable.GetString2(229594), mCaller,
                     String.Format(StringTable.GetString2(235071), spName, whereClause, result.ToString(), mDbConnection.Database));
 
                 if (!result)
                 {
-                    ds = QlmDbUtils.ExecuteQuery(mQlmContext, mDbConnection, fallbackSpName, whereClause);
+                    ds = QlmDbUtils.GetDataSet(mQlmContext, mDbConnection, fallbackSpName, whereClause);
                     result = ValidResult(ds);
                     QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(229608), mLoggingLevel, 80, QlmEventType.Verbose, StringTable.GetString2(229594), mCaller,
                         String.Format(StringTable.GetString2(235071), fallbackSpName, whereClause, result.ToString(), mDbConnection.Database));
@@ -1156,12 +1156,12 @@ namespace QlmServerUtils
                     whereClause = String.Concat(whereClause, StringTable.GetString2(241141));
                     whereClause = String.Concat(StringTable.GetString2(241149), whereClause);
                     spName = StringTable.GetString2(240655);
-                    ds = QlmDbUtils.ExecuteQuery(mQlmContext, mDbConnection, spName, whereClause);
+                    ds = QlmDbUtils.GetDataSet(mQlmContext, mDbConnection, spName, whereClause);
 
                     if (!ValidResult(ds))
                     {
                         spName = StringTable.GetString2(241072);
-                        ds = QlmDbUtils.ExecuteQuery(mQlmContext, mDbConnection, spName, whereClause);
+                        ds = QlmDbUtils.GetDataSet(mQlmContext, mDbConnection, spName, whereClause);
                         if (ValidResult(ds))
                         {
                             keyFound = true;
@@ -1189,7 +1189,7 @@ namespace QlmServerUtils
                     else
                     {
                         keyFound = true;
-                        DataSet licenseDs = QlmDbUtils.ExecuteQuery(mQlmContext, mDbConnection, StringTable.GetString2(241072), whereClause);
+                        DataSet licenseDs = QlmDbUtils.GetDataSet(mQlmContext, mDbConnection, StringTable.GetString2(241072), whereClause);
                         if (ValidResult(licenseDs))
                         {
                             try
@@ -1211,12 +1211,12 @@ namespace QlmServerUtils
                     whereClause = String.Concat(whereClause, StringTable.GetString2(241141));
                     whereClause = String.Concat(StringTable.GetString2(241149), whereClause);
                     spName = StringTable.GetString2(240655);
-                    ds = QlmDbUtils.ExecuteQuery(mQlmContext, mDbConnection, spName, whereClause);
+                    ds = QlmDbUtils.GetDataSet(mQlmContext, mDbConnection, spName, whereClause);
 
                     if (!ValidResult(ds))
                     {
                         spName = StringTable.GetString2(241072);
-                        ds = QlmDbUtils.ExecuteQuery(mQlmContext, mDbConnection, spName, whereClause);
+                        ds = QlmDbUtils.GetDataSet(mQlmContext, mDbConnection, spName, whereClause);
                     }
 
                     if (ValidResult(ds))
@@ -1246,7 +1246,7 @@ namespace QlmServerUtils
         // Helper for StoreComputerKey
         private QlmLicenseLib.QlmLicense GenerateBlankLicense(QlmProduct p)
         {
-            QlmLicenseLib.QlmLicense license = SingletonHolder073.GetBlankLicense(false, String.Empty, String.Empty, String.Empty, false);
+            QlmLicenseLib.QlmLicense license = new QlmLicenseLib.QlmLicense(false, String.Empty, String.Empty, String.Empty, false);
             SingletonHolder076.SetCommunicationEncryptionKey(license, mCommunicationEncryptionKey);
             license.DefineProduct(SingletonHolder082.GetProductId(p), p.Name, ProductEditionSource.GetValue(p), ProductBuildSource.GetValue(p), WebServiceUrlSource.GetValue(p), WebServiceKeySource.GetValue(p));
 

@@ -658,6 +658,27 @@ namespace QlmServerUtils {
       /// <see cref="QlmProduct"/> ActiveKeyPair wraps a QlmKeyPair class instance.
       /// </summary>
       public QlmKeyPair ActiveKeyPair { get => activeKeyPair; set => activeKeyPair = value; }
+      /// <summary>
+      /// Descriptive fields of the product kept with its definition (products table, console).
+      /// </summary>
+      public string Description { get; set; } = string.Empty;
+      public string Notes { get; set; } = string.Empty;
+      public string Price { get; set; } = string.Empty;
+      public string Currency { get; set; } = string.Empty;
+      public int LicenseModel { get; set; }
+      public string Modules { get; set; } = string.Empty;
+      public string Website { get; set; } = string.Empty;
+      public string Culture { get; set; } = string.Empty;
+      public bool AvailableInServer { get; set; }
+      public bool Enabled { get; set; } = true;
+      public string NewestOfflineInstallerFile { get; set; } = string.Empty;
+      /// <summary>
+      /// The license that validated a key of this product (QlmProductMgr.GetProduct attaches it).
+      /// </summary>
+      public QlmLicense License { get; private set; }
+      public void AttachLicense(QlmLicense license) {
+        License = license;
+      }
       #endregion
 
       /// <summary>

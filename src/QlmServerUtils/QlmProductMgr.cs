@@ -369,12 +369,12 @@ namespace QlmServerUtils
 
                     if (productType == KeySource.Primary)
                     {
-                        // Generation happens once per process. The static check means the options
-                        // passed to KeyPairGenerator apply only to the first missing pair.
+                        // Generation happens once per process: the first missing pair is generated
+                        // and every later product without a pair gets the same one.
                         if (string.IsNullOrEmpty(m_generatedPrivateKey))
                         {
                             TelroNex.WriteInformation(string.Format(StringTable.GetString2(236462)), 100, "_VendorProcessKeyPair");
-                            KeyPairGenerator.Generate(KeyGeneratorOptions.Create(5), ref m_generatedPrivateKey, ref m_generatedPublicKey);
+                            new EvmeVia.IsCrypto().GenerateKeyPair(out m_generatedPrivateKey, out m_generatedPublicKey);
                             TelroNex.WriteInformation(string.Format(StringTable.GetString2(234099)), 105, "_VendorProcessKeyPair");
                         }
 
@@ -414,12 +414,24 @@ namespace QlmServerUtils
         /// Merges rows into the existing list without clearing it, overwriting entries with the
         /// same UniqueKey. Returns true when the data set is empty or has no tables.
         /// </summary>
+        /// <summary>
+        /// Keeps the file about to be overwritten as filename + extension.
+        /// </summary>
+        private static void BackupFile(string filename, string extension, ref string backupPath)
+        {
+            if (File.Exists(filename))
+            {
+                backupPath = filename + extension;
+                File.Copy(filename, backupPath, true);
+            }
+        }
+
         public bool LoadFromDataSet(string dataSet)
         {
             bool flag = false;
             try
             {
-                DataSet dataSet2 = SingletonHolder221.LoadDataSet(dataSet);
+                DataSet dataSet2 = QlmServerPropertyMgr.ReadDataSet(dataSet);
                 if (dataSet2 != null && dataSet2.Tables.Count > 0)
                 {
                     // Only the first table is read; any further tables are ignored.
@@ -1164,16 +1176,16 @@ namespace QlmServerUtils
 
                 // Runs before the writer is created; the writer then overwrites the file at
                 // filename.
-                SingletonHolder1633.PrepareFile(filename, StringTable.GetString2(249922), ref backupPath);
+                BackupFile(filename, StringTable.GetString2(249922), ref backupPath);
                 settings = new XmlWriterSettings();
                 // Entitize makes line breaks inside attribute values (for example multi-line keys
                 // or notes) be written as character references, so they survive reading back
                 // instead of being normalised to spaces.
                 settings.NewLineHandling = NewLineHandling.Entitize;
                 settings.Indent = true;
-                settings.Encoding = EncodingProvider2.GetEncoding();
+                settings.Encoding = new System.Text.UTF8Encoding(false);
                 writer = XmlWriter.Create(filename, settings);
-                AttributeWriter2.Write(writer, StringTable.GetString2(249989), StringTable.GetString2(249961));
+                writer.WriteProcessingInstruction(StringTable.GetString2(249989), StringTable.GetString2(249961));
                 writer.WriteStartElement(StringTable.GetString2(249900));
                 writer.WriteAttributeString(StringTable.GetString2(250039), StringTable.GetString2(250031));
                 writer.WriteStartElement(StringTable.GetString2(250356));
@@ -1202,7 +1214,7 @@ namespace QlmServerUtils
                         writer.WriteAttributeString(StringTable.GetString2(256149), releaseDate);
 
                         writer.WriteAttributeString(StringTable.GetString2(250185), qlmProduct.ProductData);
-                        writer.WriteAttributeString(StringTable.GetString2(250152), qlmProduct.ProductProperties);
+                        writer.WriteAttributeString(StringTable.GetString2(250152), qlmProduct.ProductProperties.Serialize());
                         writer.WriteAttributeString(StringTable.GetString2(257808), qlmProduct.LatestVersion);
                         writer.WriteAttributeString(StringTable.GetString2(256250), qlmProduct.LatestVersionUrl);
                         writer.WriteAttributeString(StringTable.GetString2(256266), qlmProduct.NewestOfflineInstallerFile);
@@ -1265,19 +1277,19 @@ namespace QlmServerUtils
             {
                 TelroNex.WriteInformation(string.Format("Entering QlmProductMgr.Save()", filename), 145, "Save");
 
-                SingletonHolder1633.PrepareFile(filename, StringTable.GetString2(199545), ref backupPath);
+                BackupFile(filename, StringTable.GetString2(199545), ref backupPath);
                 settings = new XmlWriterSettings();
                 settings.NewLineHandling = NewLineHandling.Entitize;
                 settings.Indent = true;
-                settings.Encoding = EncodingProvider2.GetEncoding();
+                settings.Encoding = new System.Text.UTF8Encoding(false);
                 writer = XmlWriter.Create(filename, settings);
-                AttributeWriter2.Write(writer, StringTable.GetString2(199604), StringTable.GetString2(199578));
+                writer.WriteProcessingInstruction(StringTable.GetString2(199604), StringTable.GetString2(199578));
                 writer.WriteStartElement(StringTable.GetString2(197760));
                 writer.WriteAttributeString(StringTable.GetString2(197746), StringTable.GetString2(197713));
                 writer.WriteStartElement(StringTable.GetString2(197753));
 
                 // A null or empty data set still produces a valid file with an empty product list.
-                DataSet productsDataSet = SingletonHolder221.LoadDataSet(dataSet);
+                DataSet productsDataSet = QlmServerPropertyMgr.ReadDataSet(dataSet);
                 if (productsDataSet != null && productsDataSet.Tables.Count > 0)
                 {
                     foreach (DataRow row in productsDataSet.Tables[0].Rows)
@@ -1304,7 +1316,7 @@ namespace QlmServerUtils
                         {
                             try
                             {
-                                localDate = (DateTime)row[StringTable.GetString2(202209)].ToString(StringTable.GetString2(204211), System.Globalization.CultureInfo.InvariantCulture);
+                                localDate = ((DateTime)row[StringTable.GetString2(202209)]).ToString(StringTable.GetString2(204211), System.Globalization.CultureInfo.InvariantCulture);
                             }
                             catch
                             {
@@ -1318,7 +1330,7 @@ namespace QlmServerUtils
                         string utcDate = string.Empty;
                         try
                         {
-                            utcDate = (DateTime)row[StringTable.GetString2(202188)].ToString(StringTable.GetString2(202168), System.Globalization.CultureInfo.InvariantCulture);
+                            utcDate = ((DateTime)row[StringTable.GetString2(202188)]).ToString(StringTable.GetString2(202168), System.Globalization.CultureInfo.InvariantCulture);
                         }
                         catch
                         {
@@ -1881,17 +1893,17 @@ namespace QlmServerUtils
 
             try
             {
-                QlmLicenseLib.QlmLicense qlmLicense = SingletonHolder073.CreateLicense(false, string.Empty, string.Empty, string.Empty, false);
+                QlmLicenseLib.QlmLicense qlmLicense = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
                 // The license object is prepared with the admin key and credentials before the
                 // request, because GetProducts and LicenseReader both use it.
-                SingletonHolder078.DecryptWithAdminKey(qlmLicense, adminEncryptionKey);
-                LicenseSetup.SetCredentials(qlmLicense, ws);
+                qlmLicense.AdminEncryptionKey = adminEncryptionKey;
+                qlmLicense.WSCredentials = ws;
                 DateTime dtCreatedOnServer = DateTime.MinValue;
-                ProductWebService.GetProducts(qlmLicense, webServiceUrl, ref dtCreatedOnServer, ref productsDataSet, ref response);
+                qlmLicense.DownloadProducts(webServiceUrl, ref dtCreatedOnServer, ref productsDataSet, out response);
 
-                QlmLicenseLib.ILicenseInfo info = LicenseInfoFactory.Create();
+                QlmLicenseLib.ILicenseInfo info = new QlmLicenseLib.LicenseInfo();
                 string str = string.Empty;
-                if (LicenseReader.Read(qlmLicense, response, ref info, ref str))
+                if (qlmLicense.ParseResults(response, ref info, ref str))
                 {
                     // Merges without clearing, so local products not returned by the server
                     // remain.
@@ -1909,7 +1921,7 @@ namespace QlmServerUtils
                 // and thrown as a new exception.
                 errorMessage = string.Format(StringTable.GetString2(227101), ex.Message, productsDataSet, response);
                 TelroNex.WriteException(ex, errorMessage, 20, "DownloadProduct");
-                throw ExceptionFactory.Create(errorMessage);
+                throw new Exception(errorMessage);
             }
             return flag;
         }
@@ -2001,7 +2013,7 @@ namespace QlmServerUtils
                                      string computerID,
                                      int productID)
         {
-            QlmLicenseLib.QlmLicense license = SingletonHolder073.CreateLicense(false, string.Empty, string.Empty, string.Empty, false);
+            QlmLicenseLib.QlmLicense license = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
 
             return this.GetProduct(license, licenseKey, computerID, productID);
         }
@@ -2037,8 +2049,8 @@ namespace QlmServerUtils
                     license.DefineProduct(current.ID, current.Name, current.MajorVersion, current.MinorVersion, current.EncryptionKey, current.GUID);
                     license.PublicKey = current.PublicKey;
                     license.PrivateKey = current.PrivateKey;
-                    LicenseValidator.Validate(license, licenseKey, computerID);
-                    status = (int)LicenseStatusReader.GetStatus(license);
+                    license.ValidateLicenseEx2(licenseKey, computerID, true, false);
+                    status = (int)license.GetStatus();
 
                     // A key counts as belonging to this product when any of the status flags 2, 4,
                     // 64 or 512 is set after validation.
@@ -2050,12 +2062,12 @@ namespace QlmServerUtils
 
                     // When the current pair fails, earlier key pairs are tried in order so keys
                     // issued under a replaced pair still resolve.
-                    foreach (QlmKeyPair keyPair in current.PreviousKeys)
+                    foreach (QlmKeyPair keyPair in current.PreviousEncryptionKeys)
                     {
                         license.PublicKey = keyPair.PublicKey;
                         license.PrivateKey = keyPair.PrivateKey;
-                        LicenseValidator.Validate(license, licenseKey, computerID);
-                        status = (int)LicenseStatusReader.GetStatus(license);
+                        license.ValidateLicenseEx2(licenseKey, computerID, true, false);
+                        status = (int)license.GetStatus();
 
                         if ((status & 4) == 0 && (status & 512) == 0 && (status & 64) == 0 && (status & 2) == 0)
                         {
@@ -2064,7 +2076,7 @@ namespace QlmServerUtils
 
                         // The matching old pair becomes the product's current pair, with MinValue
                         // as its date, so later work on this product uses the pair that validated.
-                        current.CurrentKeyPair = new QlmKeyPair(keyPair.PublicKey, keyPair.PrivateKey, DateTime.MinValue);
+                        current.ActiveKeyPair = new QlmKeyPair(keyPair.PublicKey, keyPair.PrivateKey, DateTime.MinValue);
                         current.AttachLicense(license);
                         return current;
                     }

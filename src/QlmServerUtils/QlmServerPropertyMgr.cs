@@ -1290,10 +1290,14 @@ namespace QlmServerUtils
             return executeResult;
         }
 
+        /// <summary>
+        /// A data set from its XML form; an empty text gives an empty data set.
+        /// </summary>
         internal static DataSet ReadDataSet(string dataSetXml)
         {
             DataSet ds = new DataSet();
-            ds.ReadXml(new System.IO.StringReader(dataSetXml));
+            if (!string.IsNullOrEmpty(dataSetXml))
+                ds.ReadXml(new System.IO.StringReader(dataSetXml));
             return ds;
         }
 

@@ -1077,7 +1077,7 @@ namespace QlmServerUtils
       bool success = false;
 
       AffiliateKeysTableAdapter affiliateKeysTableAdapter = new AffiliateKeysTableAdapter();
-      QlmDatabaseUtilities.UpdateConnecionString(affiliateKeysTableAdapter, connectionString);
+      QlmSvcLib.QQlmUtils.SetConnectionString(affiliateKeysTableAdapter.Connection, connectionString);
       affiliateKeysTable = new AffiliateKeysDs.AffiliateKeysDataTable();
       affiliateKeysTableAdapter.Fill(affiliateKeysTable, computerID);
 
@@ -1098,7 +1098,7 @@ namespace QlmServerUtils
     public bool DeleteKey(string computerID)
     {
       AffiliateKeysTableAdapter affiliateKeysTableAdapter = new AffiliateKeysTableAdapter();
-      QlmDatabaseUtilities.UpdateConnecionString(affiliateKeysTableAdapter, connectionString);
+      QlmSvcLib.QQlmUtils.SetConnectionString(affiliateKeysTableAdapter.Connection, connectionString);
       // The delete matches both this group's ID and the computer ID. It returns true only when at
       // least one row was removed.
       return affiliateKeysTableAdapter.Delete(this.AffiliateID, computerID) > 0;
@@ -1147,7 +1147,7 @@ namespace QlmServerUtils
       long numRows = 0;
 
       AffiliateKeysTableAdapter affiliateKeysTableAdapter = new AffiliateKeysTableAdapter();
-      QlmDatabaseUtilities.UpdateConnecionString(affiliateKeysTableAdapter, connectionString);
+      QlmSvcLib.QQlmUtils.SetConnectionString(affiliateKeysTableAdapter.Connection, connectionString);
       // found decides between Update and Insert, so a computer gets exactly one row per affiliate.
       // Calling Insert when a row already exists would try to create a duplicate.
       if (found)
@@ -1163,7 +1163,7 @@ namespace QlmServerUtils
 
       if (!success)
       {
-        QlmDataLogger.LogAppEvent(connectionString, "1026", 20, EventType.Error, "1001", "", 
+        QlmComputerPropertyMgr.LogEvent(connectionString, "1026", 20, EventType.Error, "1001", "", 
           QlmLicenseLib.Res.GetString("ErrCantUpdateAffiliateKeys", this.ToString(), computerID));
       }
 
@@ -1192,7 +1192,7 @@ namespace QlmServerUtils
         numPermIssued--;
 
       AffiliateKeysTableAdapter affiliateKeysTableAdapter = new AffiliateKeysTableAdapter();
-      QlmDatabaseUtilities.UpdateConnecionString(affiliateKeysTableAdapter, connectionString);
+      QlmSvcLib.QQlmUtils.SetConnectionString(affiliateKeysTableAdapter.Connection, connectionString);
       long numRows = 0;
 
       // When there is no row for this computer there is nothing to decrement, and the method
@@ -1224,7 +1224,7 @@ namespace QlmServerUtils
       DataSet ds = new DataSet();
 
       qryLicenseInfoTableAdapter qryLicenseInfoTableAdapter = new qryLicenseInfoTableAdapter();
-      QlmDatabaseUtilities.UpdateConnecionString(qryLicenseInfoTableAdapter, connectionString);
+      QlmSvcLib.QQlmUtils.SetConnectionString(qryLicenseInfoTableAdapter.Connection, connectionString);
 
       LicenseInfoDs.qryLicenseInfoDataTable qryLicenseInfoTable = new LicenseInfoDs.qryLicenseInfoDataTable();
 
@@ -1336,7 +1336,7 @@ namespace QlmServerUtils
       // so for Subscription keys this check reads a counter that this class does not raise.
       if (licenseModel == ELicenseModel.Subscription || licenseModel == ELicenseModel.Counter)
       {
-        QlmDataLogger.LogAppEvent(connectionString, "1026", 25, EventType.Debug, "1001", "",
+        QlmComputerPropertyMgr.LogEvent(connectionString, "1026", 25, EventType.Verbose, "1001", "",
         "CanGenerateKeys: licenseModel=" + licenseModel + ", maxTrialKeys=" + this.maxTrialKeys);
 
         if (this.maxTrialKeys != -1)
@@ -1344,14 +1344,14 @@ namespace QlmServerUtils
       }
       else if (licenseModel == ELicenseModel.Floating)
       {
-        QlmDataLogger.LogAppEvent(connectionString, "1026", 30, EventType.Debug, "1001", "",
+        QlmComputerPropertyMgr.LogEvent(connectionString, "1026", 30, EventType.Verbose, "1001", "",
         "CanGenerateKeys: licenseModel=" + licenseModel + ", maxSubscriptionKeys=" + this.maxSubscriptionKeys);
         if (this.maxSubscriptionKeys != -1)
           maxSubscriptionReached = numSubscriptionKeysIssued + numberOfKeys > this.maxSubscriptionKeys;
       }
       else
       {
-        QlmDataLogger.LogAppEvent(connectionString, "1026", 35, EventType.Debug, "1001", "",
+        QlmComputerPropertyMgr.LogEvent(connectionString, "1026", 35, EventType.Verbose, "1001", "",
         "CanGenerateKeys: licenseModel=" + licenseModel + ", maxPermKeys=" + this.maxPermKeys);
 
         if (this.maxPermKeys != -1)
@@ -1371,7 +1371,7 @@ namespace QlmServerUtils
       AffiliatesDs.AffiliatesRow affiliateRow = null;
 
       AffiliatesTableAdapter affiliatesTableAdapter = new AffiliatesTableAdapter();
-      QlmDatabaseUtilities.UpdateConnecionString(affiliatesTableAdapter, connectionString);
+      QlmSvcLib.QQlmUtils.SetConnectionString(affiliatesTableAdapter.Connection, connectionString);
       AffiliatesDs.AffiliatesDataTable affiliateTable = affiliatesTableAdapter.GetData(this.AffiliateID);
 
       long? numberOfIssuedKeys = 0;
@@ -1437,12 +1437,12 @@ namespace QlmServerUtils
       // is swallowed. The log entry after the update is not protected in the same way.
       try
       {
-        QlmDataLogger.LogAppEvent(connectionString, "1009", 5, EventType.Information, "1001", "", "Update NumKeysIssued for " + this.ToString() + ":" + newNumKeysIssued);
+        QlmComputerPropertyMgr.LogEvent(connectionString, "1009", 5, EventType.Information, "1001", "", "Update NumKeysIssued for " + this.ToString() + ":" + newNumKeysIssued);
       }
       catch { }
 
       AffiliatesTableAdapter affiliatesTableAdapter = new AffiliatesTableAdapter();
-      QlmDatabaseUtilities.UpdateConnecionString(affiliatesTableAdapter, connectionString);
+      QlmSvcLib.QQlmUtils.SetConnectionString(affiliatesTableAdapter.Connection, connectionString);
 
       int rows = 0;
       
@@ -1472,7 +1472,7 @@ namespace QlmServerUtils
         rows = affiliatesTableAdapter.UpdateNumPermKeysIssued(newNumKeysIssued, numPermIssued, this.AffiliateID);
       }
 
-      QlmDataLogger.LogAppEvent(connectionString, "1009", 10, EventType.Information, "1001", "", "Update NumKeysIssued for " + this.ToString() + ":" + newNumKeysIssued + ", NumRows" + rows);
+      QlmComputerPropertyMgr.LogEvent(connectionString, "1009", 10, EventType.Information, "1001", "", "Update NumKeysIssued for " + this.ToString() + ":" + newNumKeysIssued + ", NumRows" + rows);
 
       // False means the group's Affiliates row was not found or was not updated, so the counters
       // are unchanged.
@@ -1527,7 +1527,7 @@ namespace QlmServerUtils
           return true;
 
         QlmSvcLib.LicenseKeysHistoryDsTableAdapters.LicenseKeysHistoryTableAdapter licenseKeysHistoryTableAdapter = new QlmSvcLib.LicenseKeysHistoryDsTableAdapters.LicenseKeysHistoryTableAdapter();
-        QlmDatabaseUtilities.UpdateConnecionString(licenseKeysHistoryTableAdapter, connectionString);
+        QlmSvcLib.QQlmUtils.SetConnectionString(licenseKeysHistoryTableAdapter.Connection, connectionString);
         int? count = licenseKeysHistoryTableAdapter.GetNumberOfReleasesPerActivationKey(activationKey);
         // A key passes while its history count is at or below the limit. A missing count is read
         // as 0 and passes.
@@ -1535,7 +1535,7 @@ namespace QlmServerUtils
       }
       catch (Exception ex)
       {
-        QlmDataLogger.LogAppEvent(connectionString, "1026", 15, EventType.Error, "1001", "", ex.Message);
+        QlmComputerPropertyMgr.LogEvent(connectionString, "1026", 15, EventType.Error, "1001", "", ex.Message);
       }
       return canActivate;
     }

@@ -62,7 +62,7 @@ namespace QlmServerUtils
             {
                 lastModified = DateTime.MinValue;
                 xmlContent = string.Empty;
-                QlmNetUtils.DownloadVendorsFile(license, webServiceUrl, ref lastModified, ref xmlContent, ref response);
+                license.DownloadVendors(webServiceUrl, ref lastModified, ref xmlContent, out response);
                 // The downloaded content is a dataset in XML form. The two-argument SaveToXml
                 // rewrites it as a VENDORS_LIST file, and LoadFromXml then reads that file back
                 // into mVendors. An empty download leaves the list untouched and returns false.
@@ -181,10 +181,10 @@ namespace QlmServerUtils
                     vendor = new QlmVendor(qlmContext,
                     row.VEN_VendorID,
                     row.VEN_Name,
-                    row.VEN_pPackageAlgorithm,
-                    row.VEN_pPackage,
-                    row.VEN_pPackageContainer,
-                    row.VEN_AesInitVector);
+                    Convert.ToInt64(row.VEN_pPackageAlgorithm),
+                    Convert.ToInt64(row.VEN_pPackage),
+                    Convert.ToInt64(row.VEN_pPackageContainer),
+                    Convert.ToInt64(row.VEN_AesInitVector));
             }
             return vendor;
         }
@@ -409,11 +409,11 @@ namespace QlmServerUtils
                     bool originalValue = true;
                     long pPackageContainer = 100;
                     long aesInitVector = 0;
-                    pPackageAlgorithm = Utils.XmlGetAttributeLongValue(node, "Package2Algorithm", 2);
-                    long defaultValue = Utils.XmlGetAttributeLongValue(node, "Package2Container", 2);
-                    pPackageContainer = Utils.XmlGetAttributeLongValue(node, "Package2Container", 100);
-                    aesInitVector = Utils.XmlGetAttributeLongValue(node, "AesInitVector", 0);
-                    originalValue = Utils.XmlGetAttributeBoolValue(node, "OriginalValue", true);
+                    pPackageAlgorithm = node.GetValue("Package2Algorithm", 2);
+                    long defaultValue = node.GetValue("Package2Container", 2);
+                    pPackageContainer = node.GetValue("Package2Container", 100);
+                    aesInitVector = node.GetValue("AesInitVector", 0);
+                    originalValue = node.GetValue("OriginalValue", true);
                     vendor = new QlmVendor(qlmContext, vendorID, name, pPackageAlgorithm, defaultValue, pPackageContainer, aesInitVector);
                     vendor.OriginalValue = originalValue;
                     try
@@ -502,7 +502,7 @@ namespace QlmServerUtils
                 writer.Formatting = Formatting.Indented;
                 writer.WriteProcessingInstruction(StringTable.GetString2(232717), StringTable.GetString2(232186));
                 writer.WriteStartElement("VENDORS_LIST");
-                ds = Utils.GetDataSetFromXml(dataSet);
+                ds = QlmServerPropertyMgr.ReadDataSet(dataSet);
 
                 // With no tables, an empty VENDORS_LIST element is still written and true is
                 // returned.

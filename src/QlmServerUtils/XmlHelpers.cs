@@ -3,7 +3,8 @@ using System.Xml;
 namespace QlmServerUtils
 {
     /// <summary>
-    /// Names of the organisations file (QlmOrganizationMgr writes and reads them) and the attribute readers of its nodes.
+    /// Names of the organisations file (QlmOrganizationMgr writes and reads them) and the attribute readers of the XML files
+    /// the managers load.
     /// </summary>
     public static class XmlHelpers
     {
@@ -22,6 +23,19 @@ namespace QlmServerUtils
         public static string GetString(this XmlNode node, string name)
         {
             return node.Attributes?[name]?.Value ?? string.Empty;
+        }
+
+        public static T GetValue<T>(this XmlNode node, string name, T defaultValue)
+        {
+            string text = node.Attributes?[name]?.Value;
+            try
+            {
+                return string.IsNullOrEmpty(text) ? defaultValue : (T)System.Convert.ChangeType(text, typeof(T), System.Globalization.CultureInfo.InvariantCulture);
+            }
+            catch (System.FormatException)
+            {
+                return defaultValue;
+            }
         }
 
         public static int GetInt32(this XmlNode node, string name)

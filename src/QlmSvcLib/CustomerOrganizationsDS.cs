@@ -80,7 +80,9 @@ namespace QlmSvcLib.CustomerOrganizationsDSTableAdapters
             "SELECT OrganizationID FROM CustomerOrganizations WHERE OrganizationName = ?",
             "UPDATE CustomerOrganizations SET OrganizationName = ? WHERE OrganizationID = ?",
             "DELETE FROM CustomerOrganizations WHERE OrganizationID = ?",
-            "DELETE FROM CustomerOrganizations")
+            "DELETE FROM CustomerOrganizations",
+            "INSERT INTO CustomerOrganizations (OrganizationID, OrganizationName, PrimaryContactID, SecondaryContactID, UserGroupID, OrganizationNotes, Domains, AllowOrganizationUsersToAcquireLicenses) VALUES (?, ?, ?, ?, ?, ?, ?, ?)",
+            "UPDATE CustomerOrganizations SET OrganizationName = ?, PrimaryContactID = ?, SecondaryContactID = ?, UserGroupID = ?, OrganizationNotes = ?, Domains = ?, AllowOrganizationUsersToAcquireLicenses = ? WHERE OrganizationID = ?")
         {
         }
 
@@ -97,5 +99,9 @@ namespace QlmSvcLib.CustomerOrganizationsDSTableAdapters
         public virtual int DeleteOrganization(int OrganizationID) => this.Execute(6, OrganizationID);
 
         public virtual int DeleteAllOrganizations() => this.Execute(7);
+
+        public virtual int AddOrganization(int OrganizationID, string OrganizationName, int? PrimaryContactID, int? SecondaryContactID, string UserGroupID, string OrganizationNotes, string Domains, bool? AllowOrganizationUsersToAcquireLicenses) => this.Execute(8, OrganizationID, OrganizationName, PrimaryContactID, SecondaryContactID, UserGroupID, OrganizationNotes, Domains, AllowOrganizationUsersToAcquireLicenses);
+
+        public virtual int UpdateOrganization(string OrganizationName, int? PrimaryContactID, int? SecondaryContactID, string UserGroupID, string OrganizationNotes, string Domains, bool? AllowOrganizationUsersToAcquireLicenses, int OrganizationID) => this.Execute(9, OrganizationName, PrimaryContactID, SecondaryContactID, UserGroupID, OrganizationNotes, Domains, AllowOrganizationUsersToAcquireLicenses, OrganizationID);
     }
 }

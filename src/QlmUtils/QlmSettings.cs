@@ -519,7 +519,7 @@ namespace QlmUtils
                   // The flag passed here controls whether a byte order mark is written. The file
                   // must stay readable by the configuration system, which parses the header
                   // written above.
-                  Encoding enc = Utils.EncodeUTF8(false);
+                  Encoding enc = new UTF8Encoding(false);
                   using (XmlTextWriter writer = new XmlTextWriter(sw))
                   {
                      writer.Formatting = System.Xml.Formatting.Indented;
@@ -539,7 +539,7 @@ namespace QlmUtils
          }
          catch (Exception e)
          {
-            TelroNex.WriteEventLog(e, "ERROR: Save config sections failed!", 35, QlmWeb.COMPANY_NAME);// *ERROR*
+            TelroNex.m_evtLog.WriteException(e, "ERROR: Save config sections failed!", 35, QlmWeb.COMPANY_NAME);// *ERROR*
          }
       }
 
@@ -654,7 +654,7 @@ namespace QlmUtils
             {
                // Renaming ",Version=" to ",oldVersion=" stops the type name from carrying a strict
                // version. Only the exact spelling with no space after the comma is matched.
-               newText = Utils.TX.ReplaceString(text, ",Version=", ",oldVersion=");
+               newText = text.Replace(",Version=", ",oldVersion=");
                // The file is written back only when something changed, so an unchanged file keeps
                // its timestamp.
                if (newText != text)

@@ -99,7 +99,7 @@ namespace QlmWeb
             InitializeComponent();
             m_stdSize = Size;
 
-            m_ctx_product = webUtils.GetMgr(webUtils.Profile);
+            m_ctx_product = webUtils.GetProductMgr(webUtils.CurrentWebServiceProfile);
             // The helper wraps m_grdActDetail, so it must be created after InitializeComponent has
             // built the grid.
             m_cust_helper = new QlmGridCustomizationHelper(m_grdActDetail, ribbonStatusBar, "Activation Attempts", "ActivationAttemptsGrid", Properties.Settings.Default.ActAttemptsColumns);
@@ -107,8 +107,8 @@ namespace QlmWeb
 
         public void Initialize(QlmWebUtils webUtils, string activationKey)
         {
-            m_queriesMgr = webUtils.queriesMgr;
-            m_profile = webUtils.Profile;
+            m_queriesMgr = webUtils.DataConnection.queriesMgr;
+            m_profile = webUtils.CurrentWebServiceProfile;
 
             m_activationKey = activationKey;
         }
@@ -852,7 +852,7 @@ namespace QlmWeb
                     lblFooter.Caption = string.Format("Activation attempts: {0}", (object)ds.Tables[0].Rows.Count);
                 }
 
-                m_cust_helper!.Update();
+                m_cust_helper!.RestoreLayout();
             }
             catch
             {
@@ -882,7 +882,7 @@ namespace QlmWeb
             }
             if (m_cust_helper != null)
             {
-                Properties.Settings.Default.ActAttemptsColumns = m_cust_helper.Customization;
+                Properties.Settings.Default.ActAttemptsColumns = m_cust_helper.LastLayout;
             }
             Properties.Settings.Default.ActAttemptsLocation = Location;
             Properties.Settings.Default.ActAttemptsSize = Size;
@@ -929,7 +929,7 @@ namespace QlmWeb
             try
             {
                 Cursor = Cursors.WaitCursor;
-                ds = m_batching.LoadDataSet();
+                ds = m_batching.GetDataFromServer();
                 DisplayLicenseResults(ds);
             }
             finally
@@ -950,8 +950,8 @@ namespace QlmWeb
 
             // The delete-all request reuses the WHERE clause that filters the grid, so it removes
             // exactly the current range. With "All" selected, that covers every loaded attempt.
-            string where = m_batching.GetWhereClause();
-            PelreBex.IsTrace.Write(where, m_profile.Name);
+            string where = m_batching.GetFilterSql();
+            PelreBex.TelroNex.m_evtLog.WriteInformation(where, 0, m_profile.Name);
 
             string response = string.Empty;
             // The grid reloads only when the server reports success, so after a failure the grid
@@ -1078,7 +1078,7 @@ namespace QlmWeb
         {
             try
             {
-                m_batching.Filter = filter;
+                m_batching.CurrentFilter = filter;
 
                 // Settings are saved only when the range actually changes. Restoring the saved
                 // range on load therefore skips the write.
@@ -1186,10 +1186,10 @@ namespace QlmWeb
                         html = string.Empty;
                         details = string.Empty;
 
-                        QlmServerUtils.QlmApp.productMgr.FormatLicenseInfo(
-                            m_ctx_product, cellValue, activationKey, computerKey, productId, majorVersion, minorVersion,
-                            QlmServerUtils.QlmProductMgr.DisplayFormat.SimplifiedHtml, numLicenses, numActivations, daysLeft,
-                            bIsKey, expiryDate, QlmServerUtils.QlmApp.qlmEntEnabled, model, ref html, ref details);
+                        QlmServerUtils.QlmApp.productMgr.GetLicenseDetails(
+                            m_ctx_product, cellValue, activationKey, computerKey, numLicenses, numActivations, daysLeft,
+                            QlmServerUtils.QlmProductMgr.DisplayFormat.SimplifiedHtml, productId, majorVersion, minorVersion,
+                            bIsKey, expiryDate, QlmServerUtils.QlmApp.qlmEntEnabled, model, out html, out details);
 
                         // Tying the tooltip to the row handle and column lets the controller tell
                         // cells apart. Moving to another cell builds a new tooltip.
@@ -1199,8 +1199,8 @@ namespace QlmWeb
                         m_toolTips.ShowBeak = true;
                         // The HTML and details are parsed into items so the tooltip renders as a
                         // SuperTip instead of raw HTML text.
-                        items = SoTooltipItem.Parse(html, details);
-                        info.SuperTip = SoTooltipItem.CreateSuperToolTip(items);
+                        items = QlmWebUtils.BuildTooltip(html, details);
+                        info.SuperTip = QlmWebUtils.CreateTooltip(items);
                     }
                 }
             }

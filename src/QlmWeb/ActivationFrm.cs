@@ -113,10 +113,10 @@ namespace QlmWeb
          // The null and table-count check applies to the returned set, but the lookup binds to
          // dataConnection.Customers. The code assumes GetCustomers refreshes that property.
          // Refresh calls this again and rebinds the lookup.
-         DataSet set1 = this.dataConnection.GetCustomers();
+         DataSet set1 = this.dataConnection.RetrieveCustomers();
          if (set1 != null && set1.Tables.Count > 0)
          {
-            this.m_emailLookup.Properties.DataSource = this.dataConnection.Customers.Tables[0];
+            this.m_emailLookup.Properties.DataSource = this.dataConnection.DsCustomers.Tables[0];
             this.m_emailLookup.Properties.DisplayMember = StringTable.GetString2(412602);
             this.m_emailLookup.Properties.ValueMember = StringTable.GetString2(412602);
             this.m_emailLookup.Properties.KeyMember = StringTable.GetString2(412602);
@@ -128,7 +128,7 @@ namespace QlmWeb
          if (this.affiliatesMgr != null)
          {
             // Affiliates are only appended. Calling this twice would duplicate the entries.
-            this.m_affiliatesCombo.Properties.Items.AddRange(this.affiliatesMgr.GetUserGroups());
+            this.m_affiliatesCombo.Properties.Items.AddRange(this.affiliatesMgr.EditableUserGroups);
          }
       }
       
@@ -283,7 +283,7 @@ namespace QlmWeb
          this.LoadAffiliates();
          if (this.affiliatesMgr != null)
          {
-            QlmUserGroup group1 = this.affiliatesMgr.GetUserGroup(this.licenseInfo.AffiliateID);
+            QlmUserGroup group1 = this.affiliatesMgr.FindAffiliate(this.licenseInfo.AffiliateID);
             if (group1 != null)
             {
                this.m_affiliatesCombo.SelectedItem = group1;
@@ -301,7 +301,7 @@ namespace QlmWeb
          }
          // The user data box is filled with the stored text, a separator string and the output of
          // Utils.BuildInfoUserData1, so reopening the dialog appends another block.
-         this.m_userData1Edit.Text = this.licenseInfo.UserData1 + StringTable.GetString2(416850) + Utils.BuildInfoUserData1();
+         this.m_userData1Edit.Text = this.licenseInfo.UserData + StringTable.GetString2(416850) + Utils.BuildInfoUserData1();
          this.m_activationKeyEdit.Text = this.licenseInfo.ActivationKey;
          this.m_computerIdEdit.Text = this.licenseInfo.ComputerID;
          this.m_computerNameEdit.Text = this.licenseInfo.ComputerName;

@@ -348,7 +348,7 @@ namespace QlmWeb
 			// gridColumn5
 			// 
 			this.gridColumn5.Caption = "Value";
-			this.gridColumn5.FieldName = "PropValue";
+			this.gridColumn5.FieldName = "Value";
 			this.gridColumn5.Name = "gridColumn5";
 			this.gridColumn5.Visible = true;
 			this.gridColumn5.VisibleIndex = 2;

@@ -499,7 +499,7 @@ namespace QlmWeb
 		{
 			try
 			{
-				if (e.Column.FieldName != "PropValue")
+				if (e.Column.FieldName != "Value")
 					return;
 
 				if (e.RowHandle < 0)
@@ -508,8 +508,8 @@ namespace QlmWeb
 				GridView view = sender as GridView;
 				// Any exception here, such as a missing PropName or DataType column, is logged and
 				// the cell keeps its default editor.
-				string propName = view.GetRowCellValue(e.RowHandle, view.Columns["PropName"]).ToString().Trim().ToLower();
-				string dataType = view.GetRowCellValue(e.RowHandle, view.Columns["DataType"]).ToString().Trim().ToLower();
+				string propName = view.GetRowCellValue(e.RowHandle, view.Columns["Name"]).ToString().Trim().ToLower();
+				string dataType = view.GetRowCellValue(e.RowHandle, view.Columns["Type"]).ToString().Trim().ToLower();
 				if (dataType == "bool")
 					e.RepositoryItem = repositoryItemCheckEdit3;
 				else if (dataType == "int")

@@ -185,7 +185,7 @@ namespace QlmWeb
                 {
                     splashManager.ShowWaitForm();
 
-                    QlmLicense lic = Util.CreateQlmLicense(false, string.Empty, string.Empty, string.Empty, false);
+                    QlmLicense lic = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
                     lic.DefaultWebServiceUrl = m_webServiceProfile.Url;
                     lic.AdminEncryptionKey = m_webServiceProfile.AdminEncryptionKey;
                     QlmLicenseMgrWS.ProxyDataInitiation(lic, QlmProxyData.proxyData, m_webServiceProfile.GetLicenseProxyData());
@@ -224,7 +224,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                Util.RegisterEvent(TelroNex.m_evtLog, ex, StringTable.GetString2(583748), 5, StringTable.GetString2(584176));
+                TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(583748), 5, StringTable.GetString2(584176));
             }
         }
 
@@ -264,7 +264,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                Util.RegisterEvent(PelreBex.TelroNex.m_evtLog, ex, "RunQuery", 10, "DRS0071");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, "RunQuery", 10, "DRS0071");
                 return;
             }
             finally
@@ -305,7 +305,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                Util.RegisterEvent(PelreBex.TelroNex.m_evtLog,
+                PelreBex.TelroNex.m_evtLog.WriteException(
                     ex, "ChangeDisplayTimeToLocalTimeZone", 20, "DRS125");
             }
         }

@@ -158,7 +158,7 @@ namespace QlmWeb
                 cbLicenseType.SelectedIndex = 0;
             }
             catch(Exception ex) {
-                QlmLicenseLib.DebugLogging.LogEvent(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(474025), 10, StringTable.GetString2(473962));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(474025), 10, StringTable.GetString2(473962));
             }
         }
 
@@ -370,7 +370,7 @@ namespace QlmWeb
                     }
                     catch (Exception ex)
                     {
-                        QlmLicenseLib.DebugLogging.LogEvent(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(479709), 5, StringTable.GetString2(479661));
+                        PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(479709), 5, StringTable.GetString2(479661));
                     }
 
 

@@ -88,7 +88,7 @@ namespace QlmWeb
 
             if (_qlmActivationMgr != null)
             {
-                if (_qlmActivationMgr.orgActivation != null)
+                if (_qlmActivationMgr.CurrentWebServiceProfile != null)
                 {
                     if (QlmWebUtils2.IsConfigured(mQlmWebUtils) == false) return;
                 }
@@ -96,7 +96,7 @@ namespace QlmWeb
             }
             else return;
 
-            string dataSet = CustomersFrmUtils.GetCustomers(_qlmActivationMgr, _qlmActivationMgr.orgActivation, ref result);
+            string dataSet = _qlmActivationMgr.GetCustomersFieldList(_qlmActivationMgr.CurrentWebServiceProfile, ref result);
 
             // Update the UI if there is an error...
             if (result.Length > 0)
@@ -126,7 +126,7 @@ namespace QlmWeb
             {
                 if (!string.IsNullOrEmpty(dataResult))
                 {
-                    DataSet ds = QlmDataUtils.CreateDataSetFromXmlString(dataResult, true);
+                    DataSet ds = QlmXmlUtils.LoadDataSetFromXml(dataResult);
 
                     if (ds != null)
                     {
@@ -195,10 +195,10 @@ namespace QlmWeb
             
             try
             {
-                QlmLicenseLib.QlmLicense qlmLicenseObj = QlmProxyData.GetLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
-                qlmLicenseObj.DefaultWebServiceUrl = _qlmActivationMgr.orgActivation.WebServiceUrl;
-                qlmLicenseObj.CommunicationEncryptionKey = _qlmActivationMgr.orgActivation.CommunicationEncryptionKey;
-                qlmLicenseObj.SetProxyData(QlmLicenseLib.QlmProxyData.proxyData, QlmSupport.GetSuppGateway(_qlmActivationMgr.orgActivation));
+                QlmLicenseLib.QlmLicense qlmLicenseObj = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
+                qlmLicenseObj.DefaultWebServiceUrl = _qlmActivationMgr.CurrentWebServiceProfile.Url;
+                qlmLicenseObj.CommunicationEncryptionKey = _qlmActivationMgr.CurrentWebServiceProfile.CommunicationEncryptionKey;
+                global::QlmUIUtils.QlmDataConnection.SetupProxyServer(qlmLicenseObj, QlmLicenseLib.QlmProxyData.proxyData, _qlmActivationMgr.CurrentWebServiceProfile.WSCredentials);
 
                 if (string.IsNullOrEmpty(query))
                 {
@@ -209,7 +209,7 @@ namespace QlmWeb
                     Statement = string.Concat(StringTable.GetString2(524241), query, StringTable.GetString2(524161));
                 }
 
-                PostResult = QlmSupport.SendQueryRequest(qlmLicenseObj, _qlmActivationMgr.orgActivation.WebServiceUrl, table, StringTable.GetString2(524056), 10000, Statement, ref dataSet, ref Message);
+                PostResult = QlmSupport.SendQueryRequest(qlmLicenseObj, _qlmActivationMgr.CurrentWebServiceProfile.Url, table, StringTable.GetString2(524056), 10000, Statement, ref dataSet, ref Message);
 
                 if (PostResult == false)
                 {
@@ -223,7 +223,7 @@ namespace QlmWeb
                         bool hasError = false;
 
                         QlmSupport.SendLocalQueryRequest(qlmLicenseObj, string.Empty, StringTable.GetString2(524035), Statement, ref dataSet, ref Message);
-                        QlmSupport.ParseQlmQueryResult(Message, string.Empty, false, ref resultMessage, ref resultData, ref hasError);
+                        QlmServerUtils.QlmApp.ParseResults(Message, string.Empty, false, out resultMessage, out resultData, ref hasError);
 
                         if (hasError && resultMessage.Length > 0)
                         {
@@ -239,7 +239,7 @@ namespace QlmWeb
                 string str = string.Format(StringTable.GetString2(523517), query, ex.ToString(), Message, dataSet);
                 XtraMessageBox.Show(this, str, PelreBex.TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                QlmLicenseLib.DebugLogging.DebugAddError(PelreBex.TelroNex.m_evtLog, str, 115, StringTable.GetString2(523443));
+                PelreBex.TelroNex.m_evtLog.WriteError(str, 115, StringTable.GetString2(523443));
             }
 
             return PostResult;
@@ -255,7 +255,7 @@ namespace QlmWeb
                 // the query fails the grid keeps its current rows.
                 if (string.IsNullOrEmpty(Query))
                 {
-                    Load_GridView(gvOrganizations, CustomersFrmUtils.GetOrganizations(mQlmWebUtils.DataConnection));
+                    Load_GridView(gvOrganizations, mQlmWebUtils.DataConnection.GetCustomersInfo());
                 }
                 else if (GetSql(StringTable.GetString2(461552), Query, ref Result))
                 {
@@ -266,7 +266,7 @@ namespace QlmWeb
             {                                                                                               
                 string str = string.Format(StringTable.GetString2(461800), ex.ToString());
                 XtraMessageBox.Show(this, str, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                QlmLicenseLib.DebugLogging.DebugAddError(PelreBex.TelroNex.m_evtLog, str, 30, StringTable.GetString2(461746));
+                PelreBex.TelroNex.m_evtLog.WriteError(str, 30, StringTable.GetString2(461746));
             }
         }
 
@@ -308,22 +308,22 @@ namespace QlmWeb
                         {
                             string firstField = Properties.Settings.Default.CustomerCommonFields[0];
 
-                            query = QlmSupport.BuildFilterQuery(mQlmWebUtils.DataConnection.queriesMgr, columnType, firstField, cmbFilterOperator.Text, filterValue);
+                            query = mQlmWebUtils.DataConnection.queriesMgr.FormatSql(columnType, firstField, cmbFilterOperator.Text, filterValue);
                             commonQuery = new QlmServerUtils.IsQuery(StringTable.GetString2(461570), StringTable.GetString2(460964), query, "", false, false, "", "", "");
 
                             for (index = 1; index < Properties.Settings.Default.CustomerCommonFields.Count; index++)
                             {
-                                fieldQuery = QlmSupport.BuildFilterQuery(mQlmWebUtils.DataConnection.queriesMgr, columnType, Properties.Settings.Default.CustomerCommonFields[index], cmbFilterOperator.Text, filterValue);
-                                commonQuery.AddCondition(StringTable.GetString2(461586), fieldQuery);
+                                fieldQuery = mQlmWebUtils.DataConnection.queriesMgr.FormatSql(columnType, Properties.Settings.Default.CustomerCommonFields[index], cmbFilterOperator.Text, filterValue);
+                                commonQuery.AddQuery(StringTable.GetString2(461586), fieldQuery);
                             }
 
-                            query = commonQuery.GetQuery();
+                            query = commonQuery.Sql;
                         }
                         else
                         {
                             // For a real column the entry always carries its DataColumn type, set
                             // in Load_cmbOrgFilters.
-                            query = QlmSupport.BuildFilterQuery(_qlmActivationMgr.queriesMgr, entry.ColumnType.ToString(), columnName, cmbFilterOperator.Text, filterValue);
+                            query = _qlmActivationMgr.queriesMgr.FormatSql(entry.ColumnType.ToString(), columnName, cmbFilterOperator.Text, filterValue);
                         }
                     }
                 }
@@ -331,7 +331,7 @@ namespace QlmWeb
                 {
                     string str = string.Format(StringTable.GetString2(460946), columnName, cmbFilterOperator.Text, filterValue, ex.ToString());
                     XtraMessageBox.Show(this, str, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                    QlmLicenseLib.DebugLogging.DebugAddError(PelreBex.TelroNex.m_evtLog, str, 35, StringTable.GetString2(466744));
+                    PelreBex.TelroNex.m_evtLog.WriteError(str, 35, StringTable.GetString2(466744));
                 }
             }
 
@@ -340,7 +340,7 @@ namespace QlmWeb
 
         private void Load_GridView(GridView Grid, string dataResult)
         {
-            DataSet ds = QlmDataUtils.CreateDataSetFromXmlString(dataResult);
+            DataSet ds = QlmXmlUtils.LoadDataSetFromXml(dataResult);
             if (ds == null) return;
             Load_GridView(Grid, ds);
         }
@@ -401,7 +401,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                QlmLicenseLib.DebugLogging.DebugAddException(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(466382), 55, StringTable.GetString2(466367));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(466382), 55, StringTable.GetString2(466367));
             }
             finally
             {
@@ -434,7 +434,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                QlmLicenseLib.DebugLogging.DebugAddException(PelreBex.TelroNex.m_evtLog, ex, 235, StringTable.GetString2(465658));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 235, StringTable.GetString2(465658));
             }
 
             return result;
@@ -558,14 +558,14 @@ namespace QlmWeb
                 // OptIn defaults to true when the cell is missing or cannot be read.
                 try
                 {
-                    customer.OptIn = Convert.ToBoolean(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(486771)));
+                    customer.IncludeInMailList = Convert.ToBoolean(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(486771)));
                 }
                 catch
                 {
-                    customer.OptIn = true;
+                    customer.IncludeInMailList = true;
                 }
 
-                CustomersFrmUtils.EditCustomer(this, customer, _qlmActivationMgr.orgActivation, _qlmActivationMgr.affiliatesMgr, _qlmActivationMgr.orgMgr, Frm, ref sendEmail);
+                QlmWebUIUtils.UpdateCustomer(this, customer, _qlmActivationMgr.CurrentWebServiceProfile, _qlmActivationMgr.affiliatesMgr, _qlmActivationMgr.orgMgr, Frm, out sendEmail);
 
                 // The prompt shows the email read from the grid. The mail goes to customer.Email,
                 // which the edit dialog may have changed.
@@ -638,7 +638,7 @@ namespace QlmWeb
 
                     if (CustomersFrmUtils.IsHostedCustomer(customerId))
                     {
-                        if (CustomersFrmUtils.IsSameServer(_qlmActivationMgr.orgActivation.WebServiceUrl, Properties.Settings.Default.HostedServerUrl))
+                        if (CustomersFrmUtils.IsSameServer(_qlmActivationMgr.CurrentWebServiceProfile.Url, Properties.Settings.Default.HostedServerUrl))
                         {
                             XtraMessageBox.Show(this, CustomersFrmUtils.GetCantDeleteText(), PelreBex.TelroNex.PRODUCT_NAME,
                                 MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -646,10 +646,10 @@ namespace QlmWeb
                         }
                     }
 
-                    QlmLicenseLib.QlmLicense qlmLicenseObj = QlmProxyData.GetLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
-                    qlmLicenseObj.DefaultWebServiceUrl = _qlmActivationMgr.orgActivation.WebServiceUrl;
-                    qlmLicenseObj.CommunicationEncryptionKey = _qlmActivationMgr.orgActivation.CommunicationEncryptionKey;
-                    qlmLicenseObj.SetProxyData(QlmLicenseLib.QlmProxyData.proxyData, QlmSupport.GetSuppGateway(_qlmActivationMgr.orgActivation));
+                    QlmLicenseLib.QlmLicense qlmLicenseObj = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
+                    qlmLicenseObj.DefaultWebServiceUrl = _qlmActivationMgr.CurrentWebServiceProfile.Url;
+                    qlmLicenseObj.CommunicationEncryptionKey = _qlmActivationMgr.CurrentWebServiceProfile.CommunicationEncryptionKey;
+                    global::QlmUIUtils.QlmDataConnection.SetupProxyServer(qlmLicenseObj, QlmLicenseLib.QlmProxyData.proxyData, _qlmActivationMgr.CurrentWebServiceProfile.WSCredentials);
 
                     QlmSupport.DeleteCustomer(qlmLicenseObj, string.Empty, customerId, ref deleteResult);
 
@@ -658,7 +658,7 @@ namespace QlmWeb
                     resultData = string.Empty;
                     hasError = false;
 
-                    QlmSupport.ParseQlmQueryResult(deleteResult, string.Empty, false, ref resultMessage, ref resultData, ref hasError);
+                    QlmServerUtils.QlmApp.ParseResults(deleteResult, string.Empty, false, out resultMessage, out resultData, ref hasError);
                     
                     if (resultMessage.Length > 0)
                     {
@@ -709,10 +709,10 @@ namespace QlmWeb
 
                 global::QlmUIUtils.QlmDataConnection connection = mQlmWebUtils.DataConnection;
 
-                qlmLicenseObj = QlmProxyData.GetLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
-                qlmLicenseObj.DefaultWebServiceUrl = connection.orgActivation.WebServiceUrl;
-                qlmLicenseObj.CommunicationEncryptionKey = connection.orgActivation.CommunicationEncryptionKey;
-                qlmLicenseObj.SetProxyData(QlmLicenseLib.QlmProxyData.proxyData, QlmSupport.GetSuppGateway(connection.orgActivation));
+                qlmLicenseObj = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
+                qlmLicenseObj.DefaultWebServiceUrl = connection.CurrentWebServiceProfile.Url;
+                qlmLicenseObj.CommunicationEncryptionKey = connection.CurrentWebServiceProfile.CommunicationEncryptionKey;
+                global::QlmUIUtils.QlmDataConnection.SetupProxyServer(qlmLicenseObj, QlmLicenseLib.QlmProxyData.proxyData, connection.CurrentWebServiceProfile.WSCredentials);
 
                 LastOrgSyncConnection = DateTime.MinValue;
                 organizationsXml = string.Empty;
@@ -788,7 +788,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                QlmLicenseLib.DebugLogging.DebugAddException(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(485812), 355, StringTable.GetString2(485688));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(485812), 355, StringTable.GetString2(485688));
             }
             finally
             {
@@ -846,7 +846,7 @@ namespace QlmWeb
                 dcl.Add(dc);
             }
 
-            string templatesFolder = QlmWebUtils2.GetEmailTemplatesFolder(mQlmWebUtils);
+            string templatesFolder = mQlmWebUtils.CurrentWebServiceProfile.EmailTemplatesFolder;
 
             QlmUtils.QlmEmailer emailer = new QlmUtils.QlmEmailer(drl, dcl, templatesFolder, PelreBex.TelroNex.smtpSender, PelreBex.TelroNex.soGraphMail, PelreBex.TelroNex.soGmail,
                 null, false, true, Properties.Settings.Default.EmailSignature);
@@ -857,20 +857,20 @@ namespace QlmWeb
             emailAccount.Provider = (PelreBex.EmailAccountProvider)Properties.Settings.Default.EmailAccountProvider;
 
             string fromAddress = string.Empty;
-            if (Properties.Settings.Default.EmailAccountProvider == (int)PelreBex.EmailAccountProvider.GraphMail)
+            if (Properties.Settings.Default.EmailAccountProvider == (int)PelreBex.EmailAccountProvider.MicrosoftGraphApi)
             {
                 emailAccount = PelreBex.TelroNex.soGraphMail.EmailAccount;
-                fromAddress = PelreBex.TelroNex.soGraphMail.FromAddress;
+                fromAddress = PelreBex.TelroNex.soGraphMail.SenderEmail;
             }
             else if (Properties.Settings.Default.EmailAccountProvider == (int)PelreBex.EmailAccountProvider.Smtp)
             {
                 emailAccount = PelreBex.TelroNex.smtpSender.EmailAccount;
-                fromAddress = PelreBex.TelroNex.smtpSender.FromAddress;
+                fromAddress = PelreBex.TelroNex.smtpSender.UserEmail;
             }
-            else if (Properties.Settings.Default.EmailAccountProvider == (int)PelreBex.EmailAccountProvider.Gmail)
+            else if (Properties.Settings.Default.EmailAccountProvider == (int)PelreBex.EmailAccountProvider.GmailApi)
             {
                 emailAccount = PelreBex.TelroNex.soGmail.EmailAccount;
-                fromAddress = PelreBex.TelroNex.soGmail.FromAddress;
+                fromAddress = PelreBex.TelroNex.soGmail.SenderEmail;
             }
 
             string body = emailer.LoadTemplate(Path.Combine(templatesFolder, StringTable.GetString2(484928)));
@@ -914,11 +914,11 @@ namespace QlmWeb
         {
             bool sendEmail = false;
             string query = null;
-            string email = CustomersFrmUtils.AddCustomer(this, _qlmActivationMgr.orgActivation, _qlmActivationMgr.affiliatesMgr, _qlmActivationMgr.orgMgr, ref sendEmail);
+            string email = QlmWebUIUtils.AddCustomer(this, _qlmActivationMgr.CurrentWebServiceProfile, _qlmActivationMgr.affiliatesMgr, _qlmActivationMgr.orgMgr, out sendEmail);
 
             if (email.Length > 0)
             {
-                query = QlmSupport.BuildFilterQuery(_qlmActivationMgr.queriesMgr, email.GetType().ToString(),
+                query = _qlmActivationMgr.queriesMgr.FormatSql(email.GetType().ToString(),
                     StringTable.GetString2(558817), StringTable.GetString2(559099), email);
 
                 Load_gvOrganizations(query);
@@ -949,7 +949,7 @@ namespace QlmWeb
             if (Visible)
             {
                 mStatusBarItems.statusBarStaticTotal.Caption = mStatusBarItemsMessage;
-                CustomersFrmUtils.SetAcceptButton(mParent, btnSearch);
+                mParent.AcceptButton = btnSearch;
                 AdjustSearchButton();
             }
         }
@@ -964,7 +964,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                QlmLicenseLib.DebugLogging.DebugAddException(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(558890), 135, StringTable.GetString2(558096));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(558890), 135, StringTable.GetString2(558096));
             }
         }
 
@@ -976,7 +976,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                QlmLicenseLib.DebugLogging.DebugAddException(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(564757), 140, StringTable.GetString2(567910));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(564757), 140, StringTable.GetString2(567910));
             }
         }
 
@@ -1115,9 +1115,9 @@ namespace QlmWeb
                     return;
                 }
 
-                templatesFolder = QlmWebUtils2.GetEmailTemplatesFolder(mQlmWebUtils);
+                templatesFolder = mQlmWebUtils.CurrentWebServiceProfile.EmailTemplatesFolder;
 
-                QlmLicenseLib.DebugLogging.DebugAddInfo(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(568245), 290, StringTable.GetString2(568169));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(568245), 290, StringTable.GetString2(568169));
 
                 emailForm = new IsOutlook.EmailForm(drl, dcl, templatesFolder, PelreBex.TelroNex.smtpSender, PelreBex.TelroNex.soGraphMail, PelreBex.TelroNex.soGmail, null,
                     Properties.Settings.Default.EmailCc, Properties.Settings.Default.EmailBcc, Properties.Settings.Default.EmailSignature,
@@ -1138,7 +1138,7 @@ namespace QlmWeb
                     PelreBex.TelroNex.PRODUCT_NAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Error);
 
-                QlmLicenseLib.DebugLogging.DebugAddException(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(568129), 145, StringTable.GetString2(568169));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(568129), 145, StringTable.GetString2(568169));
             }
         }
 
@@ -1150,7 +1150,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                QlmLicenseLib.DebugLogging.DebugAddException(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(567545), 250, StringTable.GetString2(567530));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(567545), 250, StringTable.GetString2(567530));
             }
         }
 
@@ -1160,11 +1160,11 @@ namespace QlmWeb
         /// </summary>
         private QlmLicense GetLicense()
         {
-            QlmLicenseLib.QlmLicense qlmLicenseObj = QlmProxyData.GetLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
-            qlmLicenseObj.DefaultWebServiceUrl = mQlmWebUtils.DataConnection.orgActivation.WebServiceUrl;
-            qlmLicenseObj.CommunicationEncryptionKey = mQlmWebUtils.DataConnection.orgActivation.CommunicationEncryptionKey;
-            qlmLicenseObj.AdminEncryptionKey = mQlmWebUtils.DataConnection.orgActivation.AdminEncryptionKey;
-            qlmLicenseObj.SetProxyData(QlmLicenseLib.QlmProxyData.proxyData, QlmSupport.GetSuppGateway(mQlmWebUtils.DataConnection.orgActivation));
+            QlmLicenseLib.QlmLicense qlmLicenseObj = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
+            qlmLicenseObj.DefaultWebServiceUrl = mQlmWebUtils.DataConnection.CurrentWebServiceProfile.Url;
+            qlmLicenseObj.CommunicationEncryptionKey = mQlmWebUtils.DataConnection.CurrentWebServiceProfile.CommunicationEncryptionKey;
+            qlmLicenseObj.AdminEncryptionKey = mQlmWebUtils.DataConnection.CurrentWebServiceProfile.AdminEncryptionKey;
+            global::QlmUIUtils.QlmDataConnection.SetupProxyServer(qlmLicenseObj, QlmLicenseLib.QlmProxyData.proxyData, mQlmWebUtils.DataConnection.CurrentWebServiceProfile.WSCredentials);
             return qlmLicenseObj;
         }
 
@@ -1294,7 +1294,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                QlmLicenseLib.DebugLogging.DebugAddException(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(565990), 360, StringTable.GetString2(565958));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(565990), 360, StringTable.GetString2(565958));
             }
         }
 
@@ -1577,7 +1577,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                QlmLicenseLib.DebugLogging.DebugAddException(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(576453), 360, StringTable.GetString2(575812));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(576453), 360, StringTable.GetString2(575812));
             }
             finally
             {

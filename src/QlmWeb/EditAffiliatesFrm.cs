@@ -214,7 +214,7 @@ public partial class EditAffiliatesFrm : XtraForm
         // string is used exactly as passed.
         if (string.IsNullOrEmpty(_emailTemplatesFolder))
         {
-            m_EmailTemplatesFolder = QlmFiles.GetTemplatesPath(QlmDirectories.TemplatesHomePath);
+            m_EmailTemplatesFolder = Properties.Settings.Default.EmailTemplatesFolder;
         }
         else
         {
@@ -323,6 +323,14 @@ public partial class EditAffiliatesFrm : XtraForm
     }
 
     /// <summary>
+    /// Appends one value to a ';'-separated list, the form the Bind* methods split.
+    /// </summary>
+    private static string AddCSValueToString(string text, object value)
+    {
+        return string.IsNullOrEmpty(text) ? Convert.ToString(value) : text + ";" + Convert.ToString(value);
+    }
+
+    /// <summary>
     /// Builds the delimited list of checked product Ids in the order of the products list. If
     /// nothing is checked, the result is an empty string. The delimiter comes from
     /// CrcChecker.AddCSValueToString, which must match the ';' that ApplyProductSelection and
@@ -335,7 +343,7 @@ public partial class EditAffiliatesFrm : XtraForm
         {
             if (product.Selected)
             {
-                text = CrcChecker.AddCSValueToString(text, product.ID);
+                text = AddCSValueToString(text, product.ID);
             }
         }
         return text;
@@ -352,7 +360,7 @@ public partial class EditAffiliatesFrm : XtraForm
         {
             if (emailTemplate.Selected)
             {
-                text = CrcChecker.AddCSValueToString(text, emailTemplate.Filename);
+                text = AddCSValueToString(text, emailTemplate.Filename);
             }
         }
         return text;
@@ -368,7 +376,7 @@ public partial class EditAffiliatesFrm : XtraForm
         {
             if (query.Selected)
             {
-                text = CrcChecker.AddCSValueToString(text, query.Id);
+                text = AddCSValueToString(text, query.Name);
             }
         }
         return text;
@@ -437,7 +445,7 @@ public partial class EditAffiliatesFrm : XtraForm
                 string[] array = values;
                 foreach (string value in array)
                 {
-                    if (product.ID == value)
+                    if (product.ID.ToString() == value)
                     {
                         product.Selected = true;
                         break;

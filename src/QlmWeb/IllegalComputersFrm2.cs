@@ -686,8 +686,8 @@ namespace QlmWeb
 
                 // The supertip is built from both the simplified HTML and the JSON output of
                 // GetProductDetails.
-                List<SoTooltipItem> tooltipItems = SoTooltipItem.ParseTooltipItems(sToolTipHtml, sToolTipHtmlJson);
-                customToolTip.SuperTip = SoTooltipItem.CreateSuperToolTip(tooltipItems);
+                List<SoTooltipItem> tooltipItems = QlmWebUtils.BuildTooltip(sToolTipHtml, sToolTipHtmlJson);
+                customToolTip.SuperTip = QlmWebUtils.CreateTooltip(tooltipItems);
             }
             catch (Exception ex)
             {

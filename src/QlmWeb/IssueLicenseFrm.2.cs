@@ -118,7 +118,7 @@ namespace QlmWeb
 
 			// The first listed product is selected whenever the list is not empty.
 			if (ProductBox.Properties.Items.Count > 0)
-				DevUtils.SetSelIndex(ProductBox, 0);
+				ProductBox.SelectedIndex = 0;
 		}
 
 		private void PromptForSelections(object sender, EventArgs e)
@@ -132,15 +132,15 @@ namespace QlmWeb
 			// keep their current selection when not found.
 			if (index == -1)
 				index = 0;
-			DevUtils.SetSelIndex(VersionBox, index);
+			VersionBox.SelectedIndex = index;
 
 			index = GetComboIndex(StringTable.GetString2(567442), SummaryOptionBox);
 			if (index != -1)
-				DevUtils.SetSelIndex(SummaryOptionBox, index);
+				SummaryOptionBox.SelectedIndex = index;
 
 			index = GetComboIndex(StringTable.GetString2(567447), KeyTypeBox);
 			if (index != -1)
-				DevUtils.SetSelIndex(KeyTypeBox, index);
+				KeyTypeBox.SelectedIndex = index;
 
 			UpdateControls();
 			// The saved layout is restored after UpdateControls has set the control states.
@@ -229,7 +229,7 @@ namespace QlmWeb
                     int trialModelIndex = GetComboIndex(Properties.Settings.Default.ExpiryLicenseModel, KeyTypeBox);
 					if (trialModelIndex != -1)
 					{
-						DevUtils.SetSelIndex(KeyTypeBox, trialModelIndex);
+						KeyTypeBox.SelectedIndex = trialModelIndex;
 					}
 				}
 			}
@@ -240,7 +240,7 @@ namespace QlmWeb
 				int modelIndex = GetComboIndex(StringTable.GetString2(566994), KeyTypeBox);
 				if (modelIndex != -1)
 				{
-					DevUtils.SetSelIndex(KeyTypeBox, modelIndex);
+					KeyTypeBox.SelectedIndex = modelIndex;
 				}
 			}
 		}

@@ -29,7 +29,7 @@ namespace QlmWeb
 	{
 		private void IssueFeatureLicenses(QlmProduct p, List<QlmFeatureInfo> selectedFeatures)
 		{
-			foreach (QlmFeatureInfo fi in p.GetFeatures())
+			foreach (QlmFeatureInfo fi in p.Features())
 			{
 				// Every feature is cleared first, so only features that match a selected entry on
 				// both Code and AcquiredVersion end up marked; an empty list leaves none selected.

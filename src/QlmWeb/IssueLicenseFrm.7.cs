@@ -443,7 +443,7 @@ namespace QlmWeb
             // HeaderPanel
             // 
             HeaderPanel.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
-            HeaderPanel.Appearance.BackColor = SingletonHolder056.GetColor();
+            HeaderPanel.Appearance.BackColor = System.Drawing.Color.Transparent;
             HeaderPanel.Appearance.Options.UseBackColor = true;
             HeaderPanel.Controls.Add(LogoPicture);
             HeaderPanel.Controls.Add(VersionLabel);
@@ -553,7 +553,7 @@ namespace QlmWeb
             GuidPicture.EditValue = WebResources.Help;
             GuidPicture.Location = new Point(387, 70);
             GuidPicture.Name = StringTable.GetString2(647657);
-            GuidPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            GuidPicture.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             GuidPicture.Properties.Appearance.Options.UseBackColor = true;
             GuidPicture.Properties.BorderStyle = BorderStyles.NoBorder;
             GuidPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -582,7 +582,7 @@ namespace QlmWeb
             KeyPicture1.EditValue = WebResources.Help;
             KeyPicture1.Location = new Point(387, 35);
             KeyPicture1.Name = StringTable.GetString2(593207);
-            KeyPicture1.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyPicture1.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyPicture1.Properties.Appearance.Options.UseBackColor = true;
             KeyPicture1.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyPicture1.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -662,7 +662,7 @@ namespace QlmWeb
             KeyPicture2.EditValue = WebResources.Help;
             KeyPicture2.Location = new Point(74, 3);
             KeyPicture2.Name = StringTable.GetString2(630448);
-            KeyPicture2.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyPicture2.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyPicture2.Properties.Appearance.Options.UseBackColor = true;
             KeyPicture2.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyPicture2.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -843,7 +843,7 @@ namespace QlmWeb
             OrganizationPicture.EditValue = WebResources.Help;
             OrganizationPicture.Location = new Point(390, 70);
             OrganizationPicture.Name = StringTable.GetString2(604000);
-            OrganizationPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            OrganizationPicture.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             OrganizationPicture.Properties.Appearance.Options.UseBackColor = true;
             OrganizationPicture.Properties.BorderStyle = BorderStyles.NoBorder;
             OrganizationPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -947,7 +947,7 @@ namespace QlmWeb
             SummaryTextPicture.EditValue = WebResources.Help;
             SummaryTextPicture.Location = new Point(390, 140);
             SummaryTextPicture.Name = StringTable.GetString2(537803);
-            SummaryTextPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            SummaryTextPicture.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             SummaryTextPicture.Properties.Appearance.Options.UseBackColor = true;
             SummaryTextPicture.Properties.BorderStyle = BorderStyles.NoBorder;
             SummaryTextPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -993,7 +993,7 @@ namespace QlmWeb
             KeyPicture3.EditValue = WebResources.Help;
             KeyPicture3.Location = new Point(390, 105);
             KeyPicture3.Name = StringTable.GetString2(548617);
-            KeyPicture3.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyPicture3.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyPicture3.Properties.Appearance.Options.UseBackColor = true;
             KeyPicture3.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyPicture3.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1020,7 +1020,7 @@ namespace QlmWeb
             KeyPicture4.EditValue = WebResources.Help;
             KeyPicture4.Location = new Point(390, 35);
             KeyPicture4.Name = StringTable.GetString2(607697);
-            KeyPicture4.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyPicture4.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyPicture4.Properties.Appearance.Options.UseBackColor = true;
             KeyPicture4.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyPicture4.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1101,7 +1101,7 @@ namespace QlmWeb
             KeyTypePicture.EditValue = WebResources.Help;
             KeyTypePicture.Location = new Point(315, 140);
             KeyTypePicture.Name = StringTable.GetString2(610675);
-            KeyTypePicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyTypePicture.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyTypePicture.Properties.Appearance.Options.UseBackColor = true;
             KeyTypePicture.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyTypePicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1128,7 +1128,7 @@ namespace QlmWeb
             KeyPicture5.EditValue = WebResources.Help;
             KeyPicture5.Location = new Point(226, 104);
             KeyPicture5.Name = StringTable.GetString2(544931);
-            KeyPicture5.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyPicture5.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyPicture5.Properties.Appearance.Options.UseBackColor = true;
             KeyPicture5.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyPicture5.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1174,7 +1174,7 @@ namespace QlmWeb
             KeyPicture6.EditValue = WebResources.Help;
             KeyPicture6.Location = new Point(226, 70);
             KeyPicture6.Name = StringTable.GetString2(555596);
-            KeyPicture6.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyPicture6.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyPicture6.Properties.Appearance.Options.UseBackColor = true;
             KeyPicture6.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyPicture6.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1201,7 +1201,7 @@ namespace QlmWeb
             KeyPicture7.EditValue = WebResources.Help;
             KeyPicture7.Location = new Point(226, 35);
             KeyPicture7.Name = StringTable.GetString2(614478);
-            KeyPicture7.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyPicture7.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyPicture7.Properties.Appearance.Options.UseBackColor = true;
             KeyPicture7.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyPicture7.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1279,7 +1279,7 @@ namespace QlmWeb
             KeyPicture8.EditValue = WebResources.Help;
             KeyPicture8.Location = new Point(310, 70);
             KeyPicture8.Name = StringTable.GetString2(615232);
-            KeyPicture8.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyPicture8.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyPicture8.Properties.Appearance.Options.UseBackColor = true;
             KeyPicture8.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyPicture8.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1308,7 +1308,7 @@ namespace QlmWeb
             KeyPicture9.EditValue = WebResources.Help;
             KeyPicture9.Location = new Point(310, 36);
             KeyPicture9.Name = StringTable.GetString2(629009);
-            KeyPicture9.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyPicture9.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyPicture9.Properties.Appearance.Options.UseBackColor = true;
             KeyPicture9.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyPicture9.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1483,7 +1483,7 @@ namespace QlmWeb
             NotesPicture.EditValue = WebResources.Help;
             NotesPicture.Location = new Point(745, 6);
             NotesPicture.Name = StringTable.GetString2(603843);
-            NotesPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            NotesPicture.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             NotesPicture.Properties.Appearance.Options.UseBackColor = true;
             NotesPicture.Properties.BorderStyle = BorderStyles.NoBorder;
             NotesPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1526,7 +1526,7 @@ namespace QlmWeb
             KeyPicture10.EditValue = WebResources.Help;
             KeyPicture10.Location = new Point(745, 6);
             KeyPicture10.Name = StringTable.GetString2(646298);
-            KeyPicture10.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            KeyPicture10.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             KeyPicture10.Properties.Appearance.Options.UseBackColor = true;
             KeyPicture10.Properties.BorderStyle = BorderStyles.NoBorder;
             KeyPicture10.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1588,7 +1588,7 @@ namespace QlmWeb
             OrderStatusPicture.EditValue = WebResources.Help;
             OrderStatusPicture.Location = new Point(344, 105);
             OrderStatusPicture.Name = StringTable.GetString2(637097);
-            OrderStatusPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            OrderStatusPicture.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             OrderStatusPicture.Properties.Appearance.Options.UseBackColor = true;
             OrderStatusPicture.Properties.BorderStyle = BorderStyles.NoBorder;
             OrderStatusPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1633,7 +1633,7 @@ namespace QlmWeb
             ModelPicture.EditValue = WebResources.Help;
             ModelPicture.Location = new Point(344, 70);
             ModelPicture.Name = StringTable.GetString2(635457);
-            ModelPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            ModelPicture.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             ModelPicture.Properties.Appearance.Options.UseBackColor = true;
             ModelPicture.Properties.BorderStyle = BorderStyles.NoBorder;
             ModelPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1688,7 +1688,7 @@ namespace QlmWeb
             FeaturePicture.EditValue = WebResources.Help;
             FeaturePicture.Location = new Point(344, 35);
             FeaturePicture.Name = StringTable.GetString2(642601);
-            FeaturePicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            FeaturePicture.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             FeaturePicture.Properties.Appearance.Options.UseBackColor = true;
             FeaturePicture.Properties.BorderStyle = BorderStyles.NoBorder;
             FeaturePicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;
@@ -1960,7 +1960,7 @@ namespace QlmWeb
             StatusPicture.EditValue = WebResources.Help;
             StatusPicture.Location = new Point(343, 9);
             StatusPicture.Name = StringTable.GetString2(599189);
-            StatusPicture.Properties.Appearance.BackColor = SingletonHolder056.GetColor();
+            StatusPicture.Properties.Appearance.BackColor = System.Drawing.Color.Transparent;
             StatusPicture.Properties.Appearance.Options.UseBackColor = true;
             StatusPicture.Properties.BorderStyle = BorderStyles.NoBorder;
             StatusPicture.Properties.ShowCameraMenuItem = CameraMenuItemVisibility.Auto;

@@ -114,7 +114,7 @@ namespace QlmWeb
             }
             catch (System.Exception ex)
             {
-                QlmFileSys.LogEvent(PelreBex.TelroNex.m_evtLog, ex, string.Format(StringTable.GetString2(540141)), 220, StringTable.GetString2(540102));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(540141)), 220, StringTable.GetString2(540102));
             }
         }
 
@@ -176,7 +176,7 @@ namespace QlmWeb
             }
             catch (System.Exception ex)
             {
-                QlmFileSys.LogEvent(PelreBex.TelroNex.m_evtLog, ex, string.Format(StringTable.GetString2(539161), view), 210, StringTable.GetString2(539137));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(539161), view), 210, StringTable.GetString2(539137));
             }
         }
 
@@ -200,7 +200,7 @@ namespace QlmWeb
             }
             catch (System.Exception ex)
             {
-                QlmFileSys.LogEvent(PelreBex.TelroNex.m_evtLog, ex, string.Format(StringTable.GetString2(539117), view), 275, StringTable.GetString2(543450));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(539117), view), 275, StringTable.GetString2(543450));
             }
         }
 
@@ -301,7 +301,7 @@ namespace QlmWeb
             }
             catch (System.Exception ex)
             {
-                QlmFileSys.LogEvent(PelreBex.TelroNex.m_evtLog, ex, string.Format(StringTable.GetString2(543250)), 215, StringTable.GetString2(543237));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(543250)), 215, StringTable.GetString2(543237));
             }
         }
 
@@ -327,7 +327,7 @@ namespace QlmWeb
             }
             catch (System.Exception ex)
             {
-                QlmFileSys.LogEvent(PelreBex.TelroNex.m_evtLog, ex, string.Format(StringTable.GetString2(543512), viewFile), 205, StringTable.GetString2(543488));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(543512), viewFile), 205, StringTable.GetString2(543488));
             }
         }
 
@@ -420,7 +420,7 @@ namespace QlmWeb
                     // Set on failure too, so the error line is still shown in the results dialog.
                     bActivated = true;
                     string errMsg = string.Format(StringTable.GetString2(542948), ex.Message, response);
-                    QlmFileSys.LogEvent(PelreBex.TelroNex.m_evtLog, errMsg, 90, StringTable.GetString2(542966));
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(errMsg, 90, StringTable.GetString2(542966));
                     resultsFrm.ResultDataMgr.AddItem(errMsg, ResultData.EItemType.Error);
                 }
             }

@@ -73,7 +73,7 @@ namespace QlmWeb
 			// save the layout.
 			try
 			{
-				StaticSelfHolder099.ciea(StaticSelfHolder098.cidy());
+				Properties.Settings.Default.Save();
 			}
 			catch
 			{
@@ -279,7 +279,7 @@ namespace QlmWeb
 			}
 			catch (Exception lge)
 			{
-				SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, lge, 235, StringTable.GetString2(709030));
+				PelreBex.TelroNex.m_evtLog.WriteException(lge, 235, StringTable.GetString2(709030));
 			}
 			return res;
 		}
@@ -318,7 +318,7 @@ namespace QlmWeb
 			}
 			catch (Exception lge)
 			{
-				SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, lge, 240, StringTable.GetString2(708974));
+				PelreBex.TelroNex.m_evtLog.WriteException(lge, 240, StringTable.GetString2(708974));
 			}
 			return res;
 		}

@@ -278,7 +278,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 				if (currentQuery != null)
 				{
 					pendingQuery = new QlmServerUtils.IsQuery(StringTable.GetString2(657789), currentQuery.Table, currentQuery.Sql, string.Empty, false, false, string.Empty, string.Empty, string.Empty);
-					pendingQuery.AppendFilter(FieldSelector.Text, sql);
+					pendingQuery.AddQuery(FieldSelector.Text, sql);
 					currentQuery = null;
 					return;
 				}

@@ -130,7 +130,7 @@ namespace QlmWeb
                         worker.ReportProgress((int)((double)(index + 1) / (double)ids.Count * 100), new ProgressState() { Step = index + 1, Message = info.Code });
                         bulkForm.Update(info);
                         string code = bulkForm.Code;
-                        Log.Debug(PelreBex.TelroNex.m_evtLog, code, 220, StringTable.GetString2(501336));
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(code, 220, StringTable.GetString2(501336));
                         // The support-email case only adds a warning and skips the update for this
                         // key.
                         if (supportLib.Contains(info.SupportEmail) && QlmLicenseLib.DataBinding.OData.compareSupportEmail(ParentForm.webUtils.Decrypt().Vendor.ProductName, QlmLicenseLib.DataBinding.OData.emailMaster()) && !supportLib.Contains(bulkForm.SupportEmail))

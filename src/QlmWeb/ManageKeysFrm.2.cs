@@ -25,7 +25,7 @@ namespace QlmWeb
             string strMessage = string.Empty;
             string strData = string.Empty;
             bool bError = false;
-            DataUtils.ParseResultsXml(result, string.Empty, false, ref strMessage, ref strData, ref bError);
+            QlmServerUtils.QlmApp.ParseResults(result, string.Empty, false, out strMessage, out strData, ref bError);
             // The result is parsed before the connection check. A dropped connection yields 0
             // without showing anything.
             if (!webUtils.ConnectionOk)
@@ -66,7 +66,7 @@ namespace QlmWeb
 					// CreateDirectory does nothing if the folder exists, and it creates any
 					// missing parent folders.
 					Directory.CreateDirectory(strFolder);
-					QlmLicense qlmLicense = DataUtils.GetQlmLicense(webUtils.ProductMgr);
+					QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
 					qlmLicense.ActivateLicenseOnMultipleComputers(string.Empty, activationLog.ActivationKey, activationLog.ComputerID, activationLog.ComputerName, activationLog.ProductID, strFolder, out strResults);
 					// Parse results to get Error message, if any
 					QlmLicenseLib.ILicenseInfo parsedLicenseInfo = new QlmLicenseLib.LicenseInfo();
@@ -215,7 +215,7 @@ namespace QlmWeb
 				MessageBox.Show(this, Properties.Resources.strNoKeySelected, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
 			}
-			QlmLicense qlmLicense = DataUtils.GetQlmLicense(webUtils.ProductMgr);
+			QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
 			// The wait message is shown once for the whole batch, not once per row.
 			webUtils.ProductMgr.ShowWaitMessage(this);
 
@@ -244,11 +244,11 @@ namespace QlmWeb
 					// A computer ID is required only when the key already had one and the vendor's
 					// product is the default product. Otherwise an empty ID from the form is
 					// accepted.
-					if (DataUtils.HasValue(licenseInfo.ComputerID))
+					if (!string.IsNullOrEmpty(licenseInfo.ComputerID))
 					{
 						if (string.Equals(webUtils.ProductMgr.Vendor.ProductName, Settings.Default.DefaultProductName))
 						{
-							if (!DataUtils.HasValue(licenseForm.ComputerID))
+							if (!!string.IsNullOrEmpty(licenseForm.ComputerID))
 							{
 								MessageBox.Show(this, Properties.Resources.strComputerIDRequired, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 								// Skipping moves to the next selected row without updating this
@@ -279,7 +279,7 @@ namespace QlmWeb
 							qlmLicense.ModifiedBy = licenseForm.ModifiedBy;
 						}
 						qlmLicense.UpdateLicense(string.Empty, licenseInfo.LicenseID, strLicenseData, ActivateOnline, strOptions, out strResults);
-						DataUtils.ParseResultsXml(strResults, string.Empty, false, ref strMessage, ref strData, ref bError);
+						QlmServerUtils.QlmApp.ParseResults(strResults, string.Empty, false, out strMessage, out strData, ref bError);
 						if (strResults.Length > 0)
 						{
 							resultsFrm.ResultDataMgr.AddItem(strMessage, (bError) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
@@ -295,7 +295,7 @@ namespace QlmWeb
 						if (string.Compare(licenseInfo.Email, licenseForm.Email) != 0)
 						{
 							bError = qlmLicense.UpdateLicenseEmail(string.Empty, licenseInfo.LicenseID, licenseForm.Email, out strResults);
-							DataUtils.ParseResultsXml(strResults, string.Empty, false, ref strMessage, ref strData, ref bError);
+							QlmServerUtils.QlmApp.ParseResults(strResults, string.Empty, false, out strMessage, out strData, ref bError);
 							if (strResults.Length > 0)
 							{
 								resultsFrm.ResultDataMgr.AddItem(strMessage, (bError) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
@@ -367,19 +367,19 @@ namespace QlmWeb
         public void barBtnAdvancedFilter_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             AdvancedFilterFrm advancedFilterFrm = AdvancedFilterFrm.newInstance(webUtils.ProductMgr, QlmApp.productMgr, GetDefaultDateRange(false));
-            advancedFilterFrm.FilterByProduct = Settings.Default.AdvancedFilterByProduct;
-            advancedFilterFrm.FilterByMajorVersion = Settings.Default.AdvancedFilterByMajorVersion;
-            advancedFilterFrm.FilterByMinorVersion = Settings.Default.AdvancedFilterByMinorVersion;
-            advancedFilterFrm.FeatureFilter = Settings.Default.AdvancedFeatureFilter;
+            advancedFilterFrm.EnforceProduct = Settings.Default.AdvancedFilterByProduct;
+            advancedFilterFrm.EnforceMajorVersion = Settings.Default.AdvancedFilterByMajorVersion;
+            advancedFilterFrm.EnforceMinorVersion = Settings.Default.AdvancedFilterByMinorVersion;
+            advancedFilterFrm.SelectedFeatures = Settings.Default.AdvancedFeatureFilter;
             advancedFilterFrm.LicensesFilter = Settings.Default.AdvancedLicensesFilter;
-            advancedFilterFrm.FeatureMatchOption = (QlmProduct.FeatureMatchOptions)Settings.Default.AdvancedFeatureMatchOption;
-            advancedFilterFrm.ProductPropertyMatchOption = (QlmProduct.ProductPropertyMatchOptions)Settings.Default.AdvancedProductPropertyMatchOption;
+            advancedFilterFrm.FeatureMatchSelection = (QlmProduct.FeatureMatchOptions)Settings.Default.AdvancedFeatureMatchOption;
+            advancedFilterFrm.ProductPropertyMatchSelection = (QlmProduct.ProductPropertyMatchOptions)Settings.Default.AdvancedProductPropertyMatchOption;
             advancedFilterFrm.DateRangeIndex = Settings.Default.ucDateRangesRadioGroupIndex;
             advancedFilterFrm.SelectedProductName = Settings.Default.AdvancedFilterProduct;
-            advancedFilterFrm.MergeResultsOption = (QlmProduct.MergeResultsOptions)Settings.Default.AdvancedMergeResultsOption;
+            advancedFilterFrm.DataMergeResultsOptions = (QlmProduct.MergeResultsOptions)Settings.Default.AdvancedMergeResultsOption;
             // The match option is stored back before the dialog opens. It is written again after
             // the dialog, which keeps Settings matching the form.
-            Settings.Default.AdvancedFeatureMatchOption = (int)advancedFilterFrm.FeatureMatchOption;
+            Settings.Default.AdvancedFeatureMatchOption = (int)advancedFilterFrm.FeatureMatchSelection;
 
             if (advancedFilterFrm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
             {
@@ -388,7 +388,7 @@ namespace QlmWeb
                 string strActivationKeysResults = string.Empty;
                 string strLicensesDataSet = string.Empty;
                 string strLicensesResults = string.Empty;
-                QlmLicense qlmLicense = DataUtils.GetQlmLicense(webUtils.ProductMgr);
+                QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
 
                 string strActivationKeysFilter = advancedFilterFrm.ActivationKeysFilter;
                 if (!string.IsNullOrEmpty(strActivationKeysFilter))
@@ -410,11 +410,11 @@ namespace QlmWeb
                     LicenseInfo filterLicenseInfo = new LicenseInfo();
                     // -1 means "any" for product, major version and minor version. SelectedProduct
                     // is used only when its flag is set.
-                    filterLicenseInfo.ProductID = (advancedFilterFrm.FilterByProduct) ? advancedFilterFrm.SelectedProduct.ID : -1;
-                    filterLicenseInfo.MajorVersion = (advancedFilterFrm.FilterByMajorVersion) ? advancedFilterFrm.SelectedProduct.MajorVersion : -1;
-                    filterLicenseInfo.MinorVersion = (advancedFilterFrm.FilterByMinorVersion) ? advancedFilterFrm.SelectedProduct.MinorVersion : -1;
+                    filterLicenseInfo.ProductID = (advancedFilterFrm.EnforceProduct) ? advancedFilterFrm.SelectedProduct.ID : -1;
+                    filterLicenseInfo.MajorVersion = (advancedFilterFrm.EnforceMajorVersion) ? advancedFilterFrm.SelectedProduct.MajorVersion : -1;
+                    filterLicenseInfo.MinorVersion = (advancedFilterFrm.EnforceMinorVersion) ? advancedFilterFrm.SelectedProduct.MinorVersion : -1;
 
-                    QlmProduct.FeatureMatchOptions featureMatchOption = advancedFilterFrm.FeatureMatchOption;
+                    QlmProduct.FeatureMatchOptions featureMatchOption = advancedFilterFrm.FeatureMatchSelection;
                     string strFeatureMatchOption = featureMatchOption.ToString();
                     qlmLicense.GetLicensesByFilter(string.Empty, strLicensesFilter, filterLicenseInfo, strFeatureMatchOption, out strLicensesDataSet, out strLicensesResults);
                     string strError = string.Empty;
@@ -457,7 +457,7 @@ namespace QlmWeb
                 // each dataset is used.
                 if (activationKeysDataSet != null && licensesDataSet != null)
                 {
-                    if (advancedFilterFrm.MergeResultsOption == QlmProduct.MergeResultsOptions.And)
+                    if (advancedFilterFrm.DataMergeResultsOptions == QlmProduct.MergeResultsOptions.Intersect)
                     {
                         resultsTable = DataUtils.IntersectTables(activationKeysDataSet.Tables[0], licensesDataSet.Tables[0], StringTable.GetString2(548348));
                     }
@@ -482,13 +482,13 @@ namespace QlmWeb
             }
 
             // Filter choices are saved whether the dialog was confirmed or cancelled.
-            Settings.Default.AdvancedFilterByProduct = advancedFilterFrm.FilterByProduct;
-            Settings.Default.AdvancedFilterByMajorVersion = advancedFilterFrm.FilterByMajorVersion;
-            Settings.Default.AdvancedFilterByMinorVersion = advancedFilterFrm.FilterByMinorVersion;
-            Settings.Default.AdvancedFeatureFilter = advancedFilterFrm.FeatureFilter;
-            Settings.Default.AdvancedFeatureMatchOption = (int)advancedFilterFrm.FeatureMatchOption;
-            Settings.Default.AdvancedProductPropertyMatchOption = (int)advancedFilterFrm.ProductPropertyMatchOption;
-            Settings.Default.AdvancedMergeResultsOption = (int)advancedFilterFrm.MergeResultsOption;
+            Settings.Default.AdvancedFilterByProduct = advancedFilterFrm.EnforceProduct;
+            Settings.Default.AdvancedFilterByMajorVersion = advancedFilterFrm.EnforceMajorVersion;
+            Settings.Default.AdvancedFilterByMinorVersion = advancedFilterFrm.EnforceMinorVersion;
+            Settings.Default.AdvancedFeatureFilter = advancedFilterFrm.SelectedFeatures;
+            Settings.Default.AdvancedFeatureMatchOption = (int)advancedFilterFrm.FeatureMatchSelection;
+            Settings.Default.AdvancedProductPropertyMatchOption = (int)advancedFilterFrm.ProductPropertyMatchSelection;
+            Settings.Default.AdvancedMergeResultsOption = (int)advancedFilterFrm.DataMergeResultsOptions;
             Settings.Default.AdvancedLicensesFilter = advancedFilterFrm.LicensesFilter;
             Settings.Default.ucDateRangesRadioGroupIndex = advancedFilterFrm.DateRangeIndex;
             // The product name is kept only when a product is selected, so a missing selection

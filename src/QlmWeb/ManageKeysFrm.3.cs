@@ -40,7 +40,7 @@ namespace QlmWeb
             List<GridCellRef> selectedCells = null;
             // Passing false lets more than one row be selected, unlike the upgrade command, which
             // passes true.
-            if (!GetSelectedRows(activeView, false, ref selectedRows, ref selectedCells))
+            if (!GetSelectedRows(activeView, false, out selectedRows, out selectedCells))
             {
                 _ = XtraMessageBox.Show(this, MsgsUtil.Instance.MsgReturn(MsgsUtil.MESSAGES.kMsgNoOrderSelected), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -184,7 +184,7 @@ namespace QlmWeb
             {
                 bShowResults = true;
                 resultsForm.Results.AddItem(ex.Message, ResultData.EItemType.Error);
-                LogEvents.Log(TelroNex.m_evtLog, ex, string.Format(StringTable.GetString2(555212), ex.Message), 85, StringTable.GetString2(555153));
+                TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(555212), ex.Message), 85, StringTable.GetString2(555153));
             }
 
             // Show final results
@@ -279,7 +279,7 @@ namespace QlmWeb
             {
                 // Failures while resetting the combos or key box are only logged so that the
                 // refresh after creation or upgrade never throws.
-                LogEvents.Log(TelroNex.m_evtLog, ex, string.Format(StringTable.GetString2(623943), string.Empty), 335, StringTable.GetString2(623873));
+                TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(623943), string.Empty), 335, StringTable.GetString2(623873));
             }
         }
 
@@ -297,7 +297,7 @@ namespace QlmWeb
             List<GridCellRef> selectedCells = null;
             // Passing true appears to require a single row, matching the "no one row selected"
             // message.
-            if (!GetSelectedRows(activeView, true, ref selectedRows, ref selectedCells))
+            if (!GetSelectedRows(activeView, true, out selectedRows, out selectedCells))
             {
                 _ = XtraMessageBox.Show(this, MsgsUtil.Instance.MsgReturn(MsgsUtil.MESSAGES.kMsgNoOneRowSelected), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -337,7 +337,7 @@ namespace QlmWeb
                 {
                     bShowResults = true;
                     resultsForm.Results.AddItem(ex.Message, ResultData.EItemType.Error);
-                    LogEvents.Log(TelroNex.m_evtLog, ex, string.Format(StringTable.GetString2(623308), ex.Message), 85, StringTable.GetString2(623264));
+                    TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(623308), ex.Message), 85, StringTable.GetString2(623264));
                 }
             }
 

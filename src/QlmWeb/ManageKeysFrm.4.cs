@@ -33,7 +33,7 @@ namespace QlmWeb
 
             List<int> arrSelectedRows;
             List<GridCellRef> arrDetailRows;
-            if (!StaticSelfHolder040.GetSelectedRows(activeView, false, out arrSelectedRows, out arrDetailRows))
+            if (!GetSelectedRows(activeView, false, out arrSelectedRows, out arrDetailRows))
             {
                 XtraMessageBox.Show(this, StaticSelfHolder041.GetSelectRowsMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -208,7 +208,7 @@ namespace QlmWeb
 
             List<int> arrSelectedRows;
             List<GridCellRef> arrDetailRows;
-            if (!StaticSelfHolder040.GetSelectedRows(activeView, true, out arrSelectedRows, out arrDetailRows))
+            if (!GetSelectedRows(activeView, true, out arrSelectedRows, out arrDetailRows))
             {
                 XtraMessageBox.Show(this, ManageKeysMessages.GetRenewSelectionMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -282,7 +282,7 @@ namespace QlmWeb
             List<GridCellRef> arrDetailRows;
             ResultsFrm frm = new ResultsFrm();
 
-            StaticSelfHolder040.GetSelectedRows(activeView, true, out arrSelectedRows, out arrDetailRows);
+            GetSelectedRows(activeView, true, out arrSelectedRows, out arrDetailRows);
             QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
 
             for (int idx = 0; idx < arrSelectedRows.Count; idx++)
@@ -381,7 +381,7 @@ namespace QlmWeb
                 return;
             }
 
-            if (!StaticSelfHolder040.GetSelectedRows(activeView, false, out arrSelectedRows, out arrDetailRows))
+            if (!GetSelectedRows(activeView, false, out arrSelectedRows, out arrDetailRows))
             {
                 XtraMessageBox.Show(this, ManageKeysMessages.GetUnarchiveSelectionMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

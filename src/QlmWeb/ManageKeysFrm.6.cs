@@ -294,7 +294,7 @@ namespace QlmWeb
             catch (Exception ex) {
                 // A bad or unreadable image only gets logged. The element is then left without an
                 // image.
-                Exceptions.Logs.Exception(PelreBex.TelroNex.m_evtLog, ex, "Query image", 210, "ManageKeysFrm");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, "Query image", 210, "ManageKeysFrm");
             }
             return image;
         }
@@ -338,7 +338,7 @@ namespace QlmWeb
             // Queries are listed in queriesMgr order. Each non-group query joins the most recent
             // group above it. Hidden queries are skipped, and so are their positions.
             foreach (IsQuery query in webUtils.DataConnection.queriesMgr) {
-                if (query.IsVisible) {
+                if (query.VisibleToUserGroups) {
                     if (query.Separator) {
                         group = AddQueryElement(query, ref linkTop);
                     }

@@ -220,7 +220,7 @@ namespace QlmWeb
    this.dropDownButton.Appearance.Font = new global::System.Drawing.Font(StringTable.GetString2(670686), 11F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point);
    this.dropDownButton.Appearance.Options.UseFont = true;
    this.dropDownButton.DropDownControl = this.popupMenu;
-   this.dropDownButton.ImageOptions.Image = DropDownImageHolder.GetImage();
+   this.dropDownButton.ImageOptions.Image = ((System.Drawing.Image)(resources.GetObject("dropDownButton.ImageOptions.Image")));
    this.dropDownButton.Location = new global::System.Drawing.Point(828, 12);
    this.dropDownButton.Name = StringTable.GetString2(675854);
    this.dropDownButton.Size = new global::System.Drawing.Size(164, 28);
@@ -426,7 +426,7 @@ namespace QlmWeb
    this.searchButton.Anchor = global::System.Windows.Forms.AnchorStyles.Top | global::System.Windows.Forms.AnchorStyles.Right;
    this.searchButton.Appearance.Font = new global::System.Drawing.Font(StringTable.GetString2(670686), 11F, global::System.Drawing.FontStyle.Regular, global::System.Drawing.GraphicsUnit.Point);
    this.searchButton.Appearance.Options.UseFont = true;
-   this.searchButton.ImageOptions.Image = InstanceHolder0934.GetImage();
+   this.searchButton.ImageOptions.Image = ((System.Drawing.Image)(resources.GetObject("searchButton.ImageOptions.Image")));
    this.searchButton.Location = new global::System.Drawing.Point(732, 12);
    this.searchButton.Margin = new global::System.Windows.Forms.Padding(0);
    this.searchButton.Name = StringTable.GetString2(755655);

@@ -56,7 +56,7 @@ namespace QlmWeb
 			}
 			catch (System.Exception ex)
 			{
-				QlmEventLogs.DbEventLog.Instance.AddException(PelreBex.TelroNex.m_evtLog, ex, 0x2E, "OptionsFrm.LoadProfileNames");
+				PelreBex.TelroNex.m_evtLog.WriteException(ex, 0x2E, "OptionsFrm.LoadProfileNames");
 			}
 		}
 
@@ -166,7 +166,7 @@ namespace QlmWeb
 						splashManager.ShowWaitForm();
 						splashManager.SetWaitFormCaption("Test Databases Connections");
 						splashManager.SetWaitFormDescription("Please wait for '" + item + "' process to finish...");
-						reclaimResult = licenseManager.ReclaimLicenses();
+						reclaimResult = licenseManager.ReclaimInactiveLicenses();
 						splashManager.SendCommand(WaitForm1.WaitFormCommand.UpdateStatus, StringTable.GetString2(569481));
 					}
 					finally
@@ -179,14 +179,14 @@ namespace QlmWeb
 						}
 					}
 				}
-				XtraMessageBox.Show(this, StringTable.GetString2(569390) + StringTable.GetString2(575191) + reclaimResult.nReclaimed
-					+ StringTable.GetString2(575145) + StringTable.GetString2(575037) + reclaimResult.nFailed,
+				XtraMessageBox.Show(this, StringTable.GetString2(569390) + StringTable.GetString2(575191) + reclaimResult.Reclaimed
+					+ StringTable.GetString2(575145) + StringTable.GetString2(575037) + reclaimResult.Failed,
 					StringTable.GetString2(571997), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				return;
 			}
 			catch (System.Exception ex)
 			{
-				QlmEventLogs.DbEventLog.Instance.AddException(PelreBex.TelroNex.m_evtLog, ex, 0x2F, StringTable.GetString2(574981));
+				PelreBex.TelroNex.m_evtLog.WriteException(ex, 0x2F, StringTable.GetString2(574981));
 				XtraMessageBox.Show(this, StringTable.GetString2(575472) + ex.Message, StringTable.GetString2(571997), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
@@ -203,8 +203,8 @@ namespace QlmWeb
 			smtpSettings.Password = smtpPasswordText.Text;
 			// int.Parse throws on an empty or non-numeric port. The exception reaches the catch in
 			// LoadSettings, and the settings not yet saved are lost.
-			smtpSettings.Port = int.Parse(smtpPortText.Text);
-			smtpSettings.FromAddress = smtpSenderEmailText.Text;
+			smtpSettings.SmtpPort = int.Parse(smtpPortText.Text);
+			smtpSettings.UserEmail = smtpSenderEmailText.Text;
 			smtpSettings.EnableSsl = smtpEncryptedCheck.Checked;
 			smtpSettings.DisplayName = smtpSenderAliasText.Text;
 			smtpSettings.UseDefaultCredentials = smtpAuthCheck.Checked;
@@ -213,8 +213,8 @@ namespace QlmWeb
 		private void SaveEmbeddingSettings()
 		{
 			gmailApiSettings.ClientSecret = gmailClientSecretText.Text;
-			gmailApiSettings.ClientId = gmailClientIdText.Text;
-			gmailApiSettings.Sender = gmailSenderText.Text;
+			gmailApiSettings.ClientID = gmailClientIdText.Text;
+			gmailApiSettings.SenderEmail = gmailSenderText.Text;
 			gmailApiSettings.Enabled = gmailCheck1.Checked;
 			// The cast assumes the combo holds an ImagesEmbedding value. A null or other type
 			// throws.
@@ -224,9 +224,9 @@ namespace QlmWeb
 		private void SaveBrandingSettings()
 		{
 			graphMailSettings.ClientSecret = graphClientSecretText.Text;
-			graphMailSettings.Sender = graphSenderText.Text;
+			graphMailSettings.SenderEmail = graphSenderText.Text;
 			graphMailSettings.ClientId = graphClientIdText.Text;
-			graphMailSettings.ImagesEmbedding = (PelreBex.ImagesEmbedding)graphImageHandlingLookUp.EditValue;
+			graphMailSettings.ImageHandling = (PelreBex.ImagesEmbedding)graphImageHandlingLookUp.EditValue;
 		}
 
 		private void LoadSettings()
@@ -312,7 +312,7 @@ namespace QlmWeb
 			{
 				// Any failure is logged and not shown to the user. Settings assigned before the
 				// failure stay in memory but may not be saved.
-				QlmEventLogs.DbEventLog.Instance.AddException(PelreBex.TelroNex.m_evtLog, ex, 0x2D, "DLG_REC_OPTIONS.ApplyChanges");
+				PelreBex.TelroNex.m_evtLog.WriteException(ex, 0x2D, "DLG_REC_OPTIONS.ApplyChanges");
 			}
 		}
 	}

@@ -358,11 +358,11 @@ namespace QlmWeb
                 activeUserThresholdSpin.Value = activeUserThreshold;
 
                 // Email Alerts
-                smtpServerText.Text = smtpSettings.Server;
+                smtpServerText.Text = smtpSettings.SmtpServer;
                 smtpUserText.Text = smtpSettings.UserName;
                 smtpSenderAliasText.Text = smtpSettings.SenderAlias;
                 // Port is shown as text; whatever code saves it must parse it back into a number.
-                smtpPortText.Text = smtpSettings.Port.ToString();
+                smtpPortText.Text = smtpSettings.SmtpPort.ToString();
                 smtpSenderEmailText.Text = smtpSettings.SenderEmail;
                 graphAuthWithoutBrowserCheck.Checked = Properties.Settings.Default.GraphAuthWithoutBrowser;
                 gmailCheck2.Checked = Properties.Settings.Default.GmailOption2;
@@ -452,7 +452,7 @@ namespace QlmWeb
                 // does not raise OnFormLoad.
                 startQlmAgentCheck.CheckedChanged += new EventHandler(OnFormLoad);
             }
-            catch (Exception ex) { EventLog.WriteEntry(PelreBex.TelroNex.m_evtLog, ex, EventLogEntryType.Error, StringTable.GetString2(490704)); }
+            catch (Exception ex) { PelreBex.TelroNex.m_evtLog.WriteException(ex, EventLogEntryType.Error, StringTable.GetString2(490704)); }
         }
 
         /// <summary>

@@ -48,12 +48,12 @@ namespace QlmWeb
                 }
                 catch (Exception exp)
                 {
-                    EventLog.WriteException(TelroNex.m_evtLog, exp);
+                    TelroNex.m_evtLog.WriteException(exp);
                 }
             }
             catch (Exception exp)
             {
-                EventLog.WriteException(TelroNex.m_evtLog, exp);
+                TelroNex.m_evtLog.WriteException(exp);
             }
         }
 

@@ -21,7 +21,7 @@ namespace QlmWeb {
                 }
             }
             catch (Exception ex) {
-                SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 130, StringTable.GetString2(517735));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 130, StringTable.GetString2(517735));
             }
             return defaultName;
         }
@@ -100,7 +100,7 @@ namespace QlmWeb {
                     m_sendHandshake = false;
             }
             catch (Exception ex) {
-                SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 40, StringTable.GetString2(461043));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 40, StringTable.GetString2(461043));
             }
             finally {
                 // The grid's filter and find text are put back only when they were set before, so
@@ -186,7 +186,7 @@ namespace QlmWeb {
 
             }
             catch (Exception ex) {
-                SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 40, StringTable.GetString2(464569));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 40, StringTable.GetString2(464569));
             }
             finally {
                 if (!string.IsNullOrEmpty(filterString))
@@ -230,7 +230,7 @@ namespace QlmWeb {
                 authComboBox.Properties.Items.Add(forms);
             }
             catch (Exception ex) {
-                SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 65, StringTable.GetString2(463527));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 65, StringTable.GetString2(463527));
             }
         }
         /// <summary>
@@ -251,7 +251,7 @@ namespace QlmWeb {
                 authComboBox.SelectedItem = option;
             }
             catch (Exception ex) {
-                SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 85, StringTable.GetString2(463835));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 85, StringTable.GetString2(463835));
             }
         }
         /// <summary>

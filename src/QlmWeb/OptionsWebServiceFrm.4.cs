@@ -129,7 +129,7 @@ namespace QlmWeb
             tzu.cmae(resultsFrm, resultDataMgr);
             // Writes the primary result text to the application event log; backup-site text is not
             // logged here.
-            InstanceHolder1964.cnjs(TelroNex.m_evtLog, strResult);
+            TelroNex.m_evtLog.WriteInformation(strResult);
          }
          catch (Exception exc)
          {
@@ -264,7 +264,7 @@ namespace QlmWeb
          }
          catch (Exception exc)
          {
-            SingletonHolder552.baqw(TelroNex.m_evtLog, exc, 105, StringTable.GetString2(565468));
+            TelroNex.m_evtLog.WriteException(exc, 105, StringTable.GetString2(565468));
          }
       }
 

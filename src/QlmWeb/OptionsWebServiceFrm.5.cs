@@ -30,7 +30,7 @@ namespace QlmWeb
                 // Clear current collection.
                 licenseComboBox.Properties.Items.Clear();
 
-                foreach (WebServiceProfile profile in webUtils.WebServiceProfiles.Values)
+                foreach (WebServiceProfile profile in webUtils.WebServiceProfileManager.WebServiceProfiles)
                 {
                     // With matchAllCheck on, non-main profiles are filtered by customer group only
                     // and skip the host filter; main profiles still fall through to the host check
@@ -92,7 +92,7 @@ namespace QlmWeb
                 hostNameCombo.Properties.Items.Add("");
 
                 // Build unique set of host names.
-                foreach (WebServiceProfile profile in webUtils.WebServiceProfiles.Values)
+                foreach (WebServiceProfile profile in webUtils.WebServiceProfileManager.WebServiceProfiles)
                 {
                     // new Uri throws on a relative or malformed URL, which ends the loop, so no
                     // hosts are listed even when other profiles have valid URLs.
@@ -336,7 +336,7 @@ namespace QlmWeb
             bool bDialogResult = QlmWebUtils.WebProfileOptionsWizardFrm.Showdialog(this, currentProfile);
 
             if (settingsChanged)
-                webUtils.WebServiceProfiles.Save();
+                webUtils.WebServiceProfileManager.Save();
             
             return bDialogResult;
         }

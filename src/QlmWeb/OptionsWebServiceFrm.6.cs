@@ -74,7 +74,7 @@ public partial class OptionsWebServiceFrm : XtraForm
    {
       WebServiceProfile? serverProfile = null;
 
-      ExceptionLogger.LogTrace(TelroNex.m_evtLog, StringTable.GetString2(585097), 90, StringTable.GetString2(582882));
+      TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(585097), 90, StringTable.GetString2(582882));
 
       try
       {
@@ -82,7 +82,7 @@ public partial class OptionsWebServiceFrm : XtraForm
          // left untouched, so repeated saves never add a second default.
          if (webUtils.Settings.WebServiceProfiles == null || webUtils.Settings.WebServiceProfiles.Count == 0)
          {
-            ExceptionLogger.LogTrace(TelroNex.m_evtLog, StringTable.GetString2(589559), 95, StringTable.GetString2(582882));
+            TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(589559), 95, StringTable.GetString2(582882));
 
             serverProfile = new();
 
@@ -119,7 +119,7 @@ public partial class OptionsWebServiceFrm : XtraForm
       }
       catch (Exception ex)
       {
-         ExceptionLogger.LogException(TelroNex.m_evtLog, ex, 100, StringTable.GetString2(582882));
+         TelroNex.m_evtLog.WriteException(ex, 100, StringTable.GetString2(582882));
       }
    }
    #endregion
@@ -505,7 +505,7 @@ public partial class OptionsWebServiceFrm : XtraForm
       catch (Exception ex)
       {
          // Any error while scanning is logged and turns into -1 rather than being thrown.
-         ExceptionLogger.LogException(TelroNex.m_evtLog, ex, 80, StringTable.GetString2(529842));
+         TelroNex.m_evtLog.WriteException(ex, 80, StringTable.GetString2(529842));
       }
 
       return -1;

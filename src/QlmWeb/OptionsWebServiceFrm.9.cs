@@ -25,14 +25,14 @@ namespace QlmWeb
                 currentProfile = new QlmServerUtils.WebServiceProfile(UpdateTools.GetCurrentQlmProductCode(webUtils), licenseComboBox.Text);
 
                 // Get the name of the new configuration
-                dlg.NameEdit.Text = currentProfile.Name;
+                dlg.Name = currentProfile.Name;
 
                 // The name dialog only opens once the profile object exists; cancelling leaves the
                 // new profile unsaved and the dirty flag unchanged.
                 if (currentProfile != null && dlg.ShowDialog(this) == DialogResult.OK)
                 {
                     // Set the profiles name
-                    currentProfile.Name = dlg.NameEdit.Text.Trim();
+                    currentProfile.Name = dlg.Name.Trim();
 
                     // The list is rebuilt before searching for the new name; if the name is not
                     // found the current selection is kept.
@@ -248,7 +248,7 @@ namespace QlmWeb
         private void EditProfile(QlmServerUtils.WebServiceProfile profile)
         {
             var dlg = new PromptNameFrm();
-            dlg.NameEdit.Text = string.Empty;
+            dlg.Name = string.Empty;
             string newName = string.Empty;
 
             if (dlg.ShowDialog(this) == DialogResult.OK)
@@ -257,7 +257,7 @@ namespace QlmWeb
                 {
                     QlmServerUtils.WebServiceProfile copy = new QlmServerUtils.WebServiceProfile(profile);
 
-                    string name = dlg.NameEdit.Text;
+                    string name = dlg.Name;
                     copy.Name = name;
                     newName = name;
 

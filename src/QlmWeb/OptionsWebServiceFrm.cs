@@ -210,7 +210,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                SingletonHolder552.baqw(TelroNex.m_evtLog, ex, 30, StringTable.GetString2(507086));
+                TelroNex.m_evtLog.WriteException(ex, 30, StringTable.GetString2(507086));
             }
             finally
             {
@@ -424,9 +424,9 @@ namespace QlmWeb
                         {
                             // The configured template is preferred, and the copy in the install
                             // directory is used only when that template is absent.
-                            if (File.Exists(StaticSelfHolder098.cidy().TemplateFile))
+                            if (File.Exists(Properties.Settings.Default.TemplateFile))
                             {
-                                File.Copy(StaticSelfHolder098.cidy().TemplateFile, profile.SettingsFile);
+                                File.Copy(Properties.Settings.Default.TemplateFile, profile.SettingsFile);
                             }
                             else
                             {
@@ -435,7 +435,7 @@ namespace QlmWeb
                         }
                         catch (Exception ex)
                         {
-                            string message = string.Format(StringTable.GetString2(509064), StaticSelfHolder098.cidy().TemplateFile, profile.SettingsFile, ex.Message);
+                            string message = string.Format(StringTable.GetString2(509064), Properties.Settings.Default.TemplateFile, profile.SettingsFile, ex.Message);
                             XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
@@ -443,7 +443,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                SingletonHolder552.baqw(TelroNex.m_evtLog, ex, 115, StringTable.GetString2(509022));
+                TelroNex.m_evtLog.WriteException(ex, 115, StringTable.GetString2(509022));
             }
 
             return changed;
@@ -468,7 +468,7 @@ namespace QlmWeb
         {
             InstanceHolder1534.cngk(gridCustomization, customizationFileName);
             InstanceHolder1544.cngm(StaticSelfHolder098.cidy(), Holder272.bfgd(this));
-            StaticSelfHolder099.ciea(StaticSelfHolder098.cidy());
+            Properties.Settings.Default.Save();
         }
 
         private void LoadResultsGrid(string dataResult)

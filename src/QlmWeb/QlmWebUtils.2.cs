@@ -491,7 +491,7 @@ namespace QlmWeb
                             true, ref pricePointUpdate);
                     }
                 }
-                QlmProductMgr.NotifyProductsUpdated(DataDirectory, string.Empty,
+                QlmProductMgr.ProductsUpdated(DataDirectory, string.Empty,
                     WebServiceProfile.ProductsFolder, StringTable.GetString2(467125));
             }
         }

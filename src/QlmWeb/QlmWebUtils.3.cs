@@ -131,21 +131,21 @@ namespace QlmWeb
                             }
                         }
 
-                        settings.SmtpServer = TelroNex.smtpSender.Server;
+                        settings.SmtpServer = TelroNex.smtpSender.SmtpServer;
                         settings.SmtpUserName = TelroNex.smtpSender.UserName;
-                        settings.SmtpFrom = TelroNex.smtpSender.From;
-                        settings.SmtpPort = TelroNex.smtpSender.Port;
-                        settings.SmtpFromName = TelroNex.smtpSender.FromName;
+                        settings.SmtpFrom = TelroNex.smtpSender.UserEmail;
+                        settings.SmtpPort = TelroNex.smtpSender.SmtpPort;
+                        settings.SmtpFromName = TelroNex.smtpSender.UserName;
                         smtpPassword = String.Empty;
                         // An empty password is saved as an empty string, not encrypted.
                         // SmtpSettingsChanged does the same, so an unchanged empty password does
                         // not count as a change.
-                        if (!String.IsNullOrEmpty(TelroNex.smtpSender.Pwd))
+                        if (!String.IsNullOrEmpty(TelroNex.smtpSender.LogonPassword))
                         {
-                            smtpPassword = TelroNex.smtpSender.Pwd.Encrypt(TelroNex.ISGUIDE);
+                            smtpPassword = TelroNex.smtpSender.LogonPassword.Encrypt(TelroNex.ISGUIDE);
                         }
                         settings.SmtpPassword = smtpPassword;
-                        settings.SmtpUseSsl = TelroNex.smtpSender.UseSsl;
+                        settings.SmtpUseSsl = TelroNex.smtpSender.SmtpRequiresSSL;
                         settings.SmtpType = TelroNex.smtpSender.Type;
                         settings.UseSmtp = opt.UseSmtp;
 
@@ -179,8 +179,8 @@ namespace QlmWeb
                             }
                         }
 
-                        settings.GraphMailTenantId = TelroNex.soGraphMail.TenantId;
-                        settings.GraphMailAppId = TelroNex.soGraphMail.AppId;
+                        settings.GraphMailTenantId = TelroNex.soGraphMail.TenantID;
+                        settings.GraphMailAppId = TelroNex.soGraphMail.ClientID;
                         settings.GraphMailImagesEmbedding = opt.GraphMailImagesEmbedding;
                         settings.UseGraphMail = opt.UseGraphMail;
                         // An empty secret leaves the previously stored encrypted secret in place,
@@ -189,16 +189,16 @@ namespace QlmWeb
                         {
                             settings.GraphMailClientSecret = TelroNex.soGraphMail.ClientSecret.Encrypt(TelroNex.ISGUIDE);
                         }
-                        settings.GraphMailSender = TelroNex.soGraphMail.Sender;
+                        settings.GraphMailSender = TelroNex.soGraphMail.SenderEmail;
 
-                        settings.GmailClientId = TelroNex.soGmail.ClientId;
+                        settings.GmailClientId = TelroNex.soGmail.ClientID;
                         settings.GmailImagesEmbedding = opt.GmailImagesEmbedding;
                         settings.UseGmail = opt.UseGmail;
                         // As with the Graph secret, an empty Gmail password keeps the one already
                         // stored.
-                        if (!String.IsNullOrEmpty(TelroNex.soGmail.Password))
+                        if (!String.IsNullOrEmpty(TelroNex.soGmail.ClientSecret))
                         {
-                            settings.GmailPassword = TelroNex.soGmail.Password.Encrypt(TelroNex.ISGUIDE);
+                            settings.GmailPassword = TelroNex.soGmail.ClientSecret.Encrypt(TelroNex.ISGUIDE);
                         }
                         settings.GmailEmailAddress = TelroNex.soGmail.EmailAddress;
                         settings.GmailApiType = TelroNex.soGmail.ApiType;
@@ -250,7 +250,7 @@ namespace QlmWeb
             #region SmtpWithError
 
             Properties.Settings settings = Properties.Settings.Default;
-            if (settings.SmtpServer != TelroNex.smtpSender.Server)
+            if (settings.SmtpServer != TelroNex.smtpSender.SmtpServer)
             {
                 return true;
             }
@@ -258,28 +258,28 @@ namespace QlmWeb
             {
                 return true;
             }
-            if (settings.SmtpFrom != TelroNex.smtpSender.From)
+            if (settings.SmtpFrom != TelroNex.smtpSender.UserEmail)
             {
                 return true;
             }
-            if (settings.SmtpPort != TelroNex.smtpSender.Port)
+            if (settings.SmtpPort != TelroNex.smtpSender.SmtpPort)
             {
                 return true;
             }
-            if (settings.SmtpFromName != TelroNex.smtpSender.FromName)
+            if (settings.SmtpFromName != TelroNex.smtpSender.UserName)
             {
                 return true;
             }
             string smtpPassword = string.Empty;
-            if (!String.IsNullOrEmpty(TelroNex.smtpSender.Pwd))
+            if (!String.IsNullOrEmpty(TelroNex.smtpSender.LogonPassword))
             {
-                smtpPassword = TelroNex.smtpSender.Pwd.Encrypt(TelroNex.ISGUIDE);
+                smtpPassword = TelroNex.smtpSender.LogonPassword.Encrypt(TelroNex.ISGUIDE);
             }
             if (settings.SmtpPassword != smtpPassword)
             {
                 return true;
             }
-            if (settings.SmtpUseSsl != TelroNex.smtpSender.UseSsl)
+            if (settings.SmtpUseSsl != TelroNex.smtpSender.SmtpRequiresSSL)
             {
                 return true;
             }
@@ -296,20 +296,20 @@ namespace QlmWeb
             #region GMWithError
 
             Properties.Settings settings = Properties.Settings.Default;
-            if (settings.GraphMailTenantId != TelroNex.soGraphMail.TenantId)
+            if (settings.GraphMailTenantId != TelroNex.soGraphMail.TenantID)
             {
                 return true;
             }
-            if (settings.GraphMailAppId != TelroNex.soGraphMail.AppId)
+            if (settings.GraphMailAppId != TelroNex.soGraphMail.ClientID)
             {
                 return true;
             }
             // The embedding mode is stored as an int, so the enum is cast before comparing.
-            if (settings.GraphMailImagesEmbedding != (int)TelroNex.soGraphMail.ImagesEmbedding)
+            if (settings.GraphMailImagesEmbedding != (int)TelroNex.soGraphMail.ImageHandling)
             {
                 return true;
             }
-            if (settings.GraphMailSender != TelroNex.soGraphMail.Sender)
+            if (settings.GraphMailSender != TelroNex.soGraphMail.SenderEmail)
             {
                 return true;
             }
@@ -329,7 +329,7 @@ namespace QlmWeb
             #region GmailWithError
 
             Properties.Settings settings = Properties.Settings.Default;
-            if (settings.GmailClientId != TelroNex.soGmail.ClientId)
+            if (settings.GmailClientId != TelroNex.soGmail.ClientID)
             {
                 return true;
             }
@@ -346,7 +346,7 @@ namespace QlmWeb
                 return true;
             }
             // The password is compared in encrypted form, matching what is stored.
-            string password = TelroNex.soGmail.Password.Encrypt(TelroNex.ISGUIDE);
+            string password = TelroNex.soGmail.ClientSecret.Encrypt(TelroNex.ISGUIDE);
             if (settings.GmailPassword != password)
             {
                 return true;
@@ -363,16 +363,16 @@ namespace QlmWeb
             errorMessage = String.Empty;
             PelreBex.IsXmlArgument xml = new PelreBex.IsXmlArgument();
             xml.WriteStartElement(StringTable.GetString2(484531));
-            bool useSsl = TelroNex.smtpSender.UseSsl;
+            bool useSsl = TelroNex.smtpSender.SmtpRequiresSSL;
             // The flag is lowercased, so the license receives "true" or "false".
             new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(482275), useSsl.ToString().ToLower(), StringTable.GetString2(486877)).WriteTo(xml);
-            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484550), TelroNex.smtpSender.Pwd, StringTable.GetString2(484605)).WriteTo(xml);
-            int port = TelroNex.smtpSender.Port;
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484550), TelroNex.smtpSender.LogonPassword, StringTable.GetString2(484605)).WriteTo(xml);
+            int port = TelroNex.smtpSender.SmtpPort;
             new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484385), port.ToString(), StringTable.GetString2(484863)).WriteTo(xml);
-            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484851), TelroNex.smtpSender.From, StringTable.GetString2(484605)).WriteTo(xml);
-            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484596), TelroNex.smtpSender.FromName, StringTable.GetString2(484605)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484851), TelroNex.smtpSender.UserEmail, StringTable.GetString2(484605)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484596), TelroNex.smtpSender.UserName, StringTable.GetString2(484605)).WriteTo(xml);
             new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(486804), TelroNex.smtpSender.UserName, StringTable.GetString2(484605)).WriteTo(xml);
-            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484589), TelroNex.smtpSender.Server, StringTable.GetString2(484605)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484589), TelroNex.smtpSender.SmtpServer, StringTable.GetString2(484605)).WriteTo(xml);
             xml.Close();
             // errorMessage is reset above and then replaced by whatever the license validation
             // returns.
@@ -393,15 +393,15 @@ namespace QlmWeb
                 useSsl = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(483381), out errorMessage);
                 // bool.Parse throws on a missing or non-boolean value. Because UseSsl is read
                 // first, a failure here leaves every field of the sender unchanged.
-                so.UseSsl = bool.Parse(useSsl);
-                so.From = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(483715), out errorMessage);
-                so.FromName = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(560657), out errorMessage);
+                so.SmtpRequiresSSL = bool.Parse(useSsl);
+                so.UserEmail = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(483715), out errorMessage);
+                so.UserName = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(560657), out errorMessage);
                 so.UserName = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(563989), out errorMessage);
                 port = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(491514), out errorMessage);
                 // If the port text is not a valid int, From, FromName, UserName and UseSsl are
                 // already updated but Server is not, which leaves a partly applied sender.
-                so.Port = int.Parse(port);
-                so.Server = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(567511), out errorMessage);
+                so.SmtpPort = int.Parse(port);
+                so.SmtpServer = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(567511), out errorMessage);
             }
             catch (Exception ex)
             {
@@ -419,12 +419,12 @@ namespace QlmWeb
             errorMessage = String.Empty;
             PelreBex.IsXmlArgument xml = new PelreBex.IsXmlArgument();
             xml.WriteStartElement(StringTable.GetString2(565881));
-            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565806), TelroNex.soGraphMail.TenantId, StringTable.GetString2(565939)).WriteTo(xml);
-            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(567322), TelroNex.soGraphMail.AppId, StringTable.GetString2(565939)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565806), TelroNex.soGraphMail.TenantID, StringTable.GetString2(565939)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(567322), TelroNex.soGraphMail.ClientID, StringTable.GetString2(565939)).WriteTo(xml);
             new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565847), TelroNex.soGraphMail.ClientSecret, StringTable.GetString2(565813)).WriteTo(xml);
-            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565866), TelroNex.soGraphMail.Sender, StringTable.GetString2(565939)).WriteTo(xml);
+            new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565866), TelroNex.soGraphMail.SenderEmail, StringTable.GetString2(565939)).WriteTo(xml);
             // The mode is sent as its numeric value, for example "1" rather than the member name.
-            int imagesEmbedding = (int)TelroNex.soGraphMail.ImagesEmbedding;
+            int imagesEmbedding = (int)TelroNex.soGraphMail.ImageHandling;
             new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565926), imagesEmbedding.ToString(), StringTable.GetString2(565893)).WriteTo(xml);
             xml.Close();
             return GetQlmLicense(CurrentProduct).ValidateXmlSettings(String.Empty, xml.ToString(), out errorMessage);
@@ -440,15 +440,15 @@ namespace QlmWeb
             try
             {
                 QlmLicenseLib.QlmLicense qlmLicense = GetQlmLicense(CurrentProduct);
-                so.TenantId = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(576495), out errorMessage);
-                so.AppId = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572562), out errorMessage);
+                so.TenantID = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(576495), out errorMessage);
+                so.ClientID = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572562), out errorMessage);
                 so.ClientSecret = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(576981), out errorMessage);
-                so.Sender = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572740), out errorMessage);
+                so.SenderEmail = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572740), out errorMessage);
                 imagesEmbedding = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572705), out errorMessage);
                 // Enum.Parse accepts a member name or a numeric string such as the "1" written
                 // during validation. A null or unknown name throws, leaving the other four fields
                 // already assigned.
-                so.ImagesEmbedding = (PelreBex.ImagesEmbedding)Enum.Parse(typeof(PelreBex.ImagesEmbedding), imagesEmbedding);
+                so.ImageHandling = (PelreBex.ImagesEmbedding)Enum.Parse(typeof(PelreBex.ImagesEmbedding), imagesEmbedding);
             }
             catch (Exception ex)
             {

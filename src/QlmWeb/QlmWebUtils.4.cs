@@ -26,7 +26,7 @@ namespace QlmWeb
             errorMessage = string.Empty;
             xmlCfgArg = new IsXmlArgument();
             xmlCfgArg.WriteStartElement(StringTable.GetString2(581243));
-            new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(575712), PelreBex.TelroNex.soGmail.ClientId, StringTable.GetString2(575697)).WriteTo(xmlCfgArg);
+            new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(575712), PelreBex.TelroNex.soGmail.ClientID, StringTable.GetString2(575697)).WriteTo(xmlCfgArg);
             new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(581282), PelreBex.TelroNex.soGmail.ClientSecret, StringTable.GetString2(581250)).WriteTo(xmlCfgArg);
             new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(581310), PelreBex.TelroNex.soGmail.SenderEmail, StringTable.GetString2(575697)).WriteTo(xmlCfgArg);
             int authMode = (int)PelreBex.TelroNex.soGmail.AuthMode;
@@ -210,6 +210,14 @@ namespace QlmWeb
             QlmLicenseLib.Utilities.SetQlmProxy(qlmLicense, QlmProxyData.proxyData, wsp.SQLSettings);
             return qlmLicense;
         }
+        /// <summary>
+        /// The administration client for the profile's server, set up as CreateLicense does.
+        /// </summary>
+        internal AdminLicenseClient GetProductMgr(WebServiceProfile wsp)
+        {
+            return new AdminLicenseClient(CreateLicense(wsp));
+        }
+
         public bool ValidateServerLicense(WebServiceProfile wsp, string portalLicenseKey, bool replaceServerKey, ref string returnMsg)
         {
             bool bRet = false;
@@ -351,9 +359,9 @@ namespace QlmWeb
                     }
 
                     if (this.CurrentWebServiceProfile == null
-                        || (webOptions.GetWebServiceProfileData().ConnectionSettings != null
+                        || (webOptions.GetWebServiceProfileData().SQLSettings != null
                             && this.CurrentWebServiceProfile.SQLSettings != null
-                            && webOptions.GetWebServiceProfileData().ConnectionSettings.SecurityMode == this.CurrentWebServiceProfile.SQLSettings.SecurityMode))
+                            && webOptions.GetWebServiceProfileData().SQLSettings.SecurityMode == this.CurrentWebServiceProfile.SQLSettings.SecurityMode))
                     {
                         settingsChanged = true;
                     }
@@ -366,7 +374,7 @@ namespace QlmWeb
                             // are written, because those writes go through
                             // GetCurrentWebServiceProfile and would otherwise land on the old
                             // profile.
-                            this.SetWebSvcProfile(webOptions.GetWebServiceProfileData());
+                            this.CurrentWebServiceProfile = webOptions.GetWebServiceProfileData();
                             settingsChanged = true;
                             this.CurrentWebServiceProfile.PortalLicenseKey = webOptions.GetPortalLicense();
                             this.CurrentWebServiceProfile.CustomerPortalAPIUrl = webOptions.GetPortalServerUrl();
@@ -388,7 +396,7 @@ namespace QlmWeb
                             }
                         }
                         else
-                            this.SetWebSvcProfile(webOptions.GetWebServiceProfileData());
+                            this.CurrentWebServiceProfile = webOptions.GetWebServiceProfileData();
 
                         // The product is reloaded only when the active profile name changes,
                         // compared ignoring case.
@@ -411,7 +419,7 @@ namespace QlmWeb
                     {
                         // With no current profile there is nothing to compare against, so the new
                         // profile is applied, connected and loaded unconditionally.
-                        this.SetWebSvcProfile(webOptions.GetWebServiceProfileData());
+                        this.CurrentWebServiceProfile = webOptions.GetWebServiceProfileData();
                         refreshData = true;
                         if (this.GetServerManager() == null)
                             this.SetServerManager(this.CurrentWebServiceProfile.CreateServerManager(QlmProxyData.proxyData));
@@ -428,7 +436,7 @@ namespace QlmWeb
                     refreshData = true;
                 }
                 else
-                    this.SetWebSvcProfile(originalWsp);
+                    this.CurrentWebServiceProfile = originalWsp;
             }
             catch (Exception ex)
             {
@@ -451,7 +459,7 @@ namespace QlmWeb
                 bool foundAllSrcQueries = true;
                 // Only names are compared: a query present in both stores with different content
                 // does not trigger a sync.
-                foreach (IsQuery queryItem in srcQueriesMgr.GetQueries())
+                foreach (IsQuery queryItem in srcQueriesMgr.Queries())
                 {
                     if (!tgtQueriesMgr.QueryExists(queryItem.Name))
                     {

@@ -28,7 +28,7 @@ private void ImportProductFiles()
 		// can be resolved. Files already in the target are kept.
 		if (Properties.Settings.Default.FirstRun)
 		{
-			PelreBex.ExUtils.LogMessage(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(579142), 366, StringTable.GetString2(579093));
+			PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(579142), 366, StringTable.GetString2(579093));
 				
 			if (webServiceProfile != null)
 			{
@@ -36,7 +36,7 @@ private void ImportProductFiles()
 			
 				if (!PelreBex.StringUtils.IsEmpty(vdir))
 				{
-					physicalDir = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(579573));
+					physicalDir = System.IO.Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(579573));
 					filenames = System.IO.Directory.GetFiles(physicalDir, StringTable.GetString2(579546));
 					for (index = 0; index < filenames.Length; index++)
 					{
@@ -48,7 +48,7 @@ private void ImportProductFiles()
 	}
 	catch (Exception ex)
 	{
-		PelreBex.ExUtils.ErrHandler(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(579536), 286, StringTable.GetString2(579093));
+		PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(579536), 286, StringTable.GetString2(579093));
 	}
 }
 
@@ -72,23 +72,23 @@ private void MigrateUserData()
 	try
 	{
 		PelreBex.TelroNex.InitApp(System.Reflection.Assembly.GetExecutingAssembly().Location);
-		PelreBex.ExUtils.LogMessage(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(579408), 365, StringTable.GetString2(579352));
+		PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(579408), 365, StringTable.GetString2(579352));
 		
 		// Any one of the three expected user files being absent forces the full migration even
 		// when FirstRun is false; the checks stop at the first missing file.
-		mustProcess = !System.IO.File.Exists(PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.UserDir, StringTable.GetString2(579348)));
+		mustProcess = !System.IO.File.Exists(System.IO.Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(579348)));
 		if (!mustProcess)
 		{
-			mustProcess = !System.IO.File.Exists(PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.UserDir, StringTable.GetString2(579328)));
+			mustProcess = !System.IO.File.Exists(System.IO.Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(579328)));
 		}
 		if (!mustProcess)
 		{
-			mustProcess = !System.IO.File.Exists(PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.UserDir, StringTable.GetString2(578735)));
+			mustProcess = !System.IO.File.Exists(System.IO.Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(578735)));
 		}
 		if (Properties.Settings.Default.FirstRun || mustProcess)
 		{
 			Properties.Settings settings = Properties.Settings.Default;
-			PelreBex.ExUtils.LogInfo(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(578693), 245, StringTable.GetString2(579352));
+			PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(578693), 245, StringTable.GetString2(579352));
 			
 			userSettingsFile = Properties.Settings.Default.UserSettingsFile;
 			bool mustMerge = true;
@@ -105,17 +105,17 @@ private void MigrateUserData()
 				// the copy in the user folder and that path is saved back to settings.
 				if (!System.IO.File.Exists(userSettingsFile))
 				{
-					userSettingsFile = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.UserDir, StringTable.GetString2(579348));
+					userSettingsFile = System.IO.Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(579348));
 				}
-				defaultSettingsFile = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(578655));
+				defaultSettingsFile = System.IO.Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(578655));
 				this.MergeUserSettings(defaultSettingsFile, userSettingsFile);
 				settings.UserSettingsFile = userSettingsFile;
 			}
 			
-			iniFilename = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.UserDir, StringTable.GetString2(578735));
+			iniFilename = System.IO.Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(578735));
 			if (System.IO.File.Exists(iniFilename))
 			{
-				MergeIniFile(PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(578638)), iniFilename);
+				MergeIniFile(System.IO.Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(578638)), iniFilename);
 			}
 			
 			// These calls run after the merges, so files that already exist are kept as they are
@@ -125,7 +125,7 @@ private void MigrateUserData()
 			RelocateUserFile(StringTable.GetString2(579045), PelreBex.TelroNex.InstallDir, String.Empty);
 			RelocateUserFile(StringTable.GetString2(578735), PelreBex.TelroNex.InstallDir, String.Empty);
 			
-			sourceDir = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(579070));
+			sourceDir = System.IO.Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(579070));
 			if (System.IO.Directory.Exists(sourceDir))
 			{
 				filenames = System.IO.Directory.GetFiles(sourceDir, StringTable.GetString2(579028));
@@ -135,8 +135,8 @@ private void MigrateUserData()
 				}
 			}
 			
-			productsDir = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(577916));
-			targetDir = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.UserDir, StringTable.GetString2(583608));
+			productsDir = System.IO.Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(577916));
+			targetDir = System.IO.Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(583608));
 			// Product files are seeded only when the target folder does not exist yet; once it
 			// exists, later products added to the install folder are not copied.
 			if (!System.IO.Directory.Exists(targetDir))
@@ -158,12 +158,12 @@ private void MigrateUserData()
 			// Even on a normal run the main settings file is relocated, so a deleted copy is
 			// restored and an existing one has ReadOnly cleared.
 			RelocateUserFile(StringTable.GetString2(579348), PelreBex.TelroNex.InstallDir, String.Empty);
-            PelreBex.ExUtils.LogMessage(PelreBex.TelroNex.m_evtLog, StringTable.GetString2(582290), 250, StringTable.GetString2(579352));
+            PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(582290), 250, StringTable.GetString2(579352));
 		}
 	}
 	catch (Exception ex)
 	{
-		PelreBex.ExUtils.ErrHandler(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(582243), 285, StringTable.GetString2(579352));	
+		PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(582243), 285, StringTable.GetString2(579352));	
 	}
 }
 
@@ -187,7 +187,7 @@ private void RegisterInstalledProducts()
 			// subfolder under the user folder.
 			if (String.Equals(CurrentWebServiceProfile.Name, StringTable.GetString2(581865)))
 			{
-				dirname = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(581807));
+				dirname = System.IO.Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(581807));
 				if (System.IO.Directory.Exists(dirname))
 				{
 					filenames = System.IO.Directory.GetFiles(dirname, StringTable.GetString2(581745));
@@ -202,7 +202,7 @@ private void RegisterInstalledProducts()
 	}
 	catch (Exception ex)
 	{
-        PelreBex.ExUtils.ErrHandler(PelreBex.TelroNex.m_evtLog, ex, StringTable.GetString2(587325), 435, StringTable.GetString2(585963));	
+        PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(587325), 435, StringTable.GetString2(585963));	
 	}
 }
 #endregion
@@ -235,17 +235,17 @@ public PelreBex.IsBool RelocateUserFile(string filename, string srcFolder, strin
 			}
 			else
 			{
-				tgtPath = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.UserDir, tgtSubfolder);
+				tgtPath = System.IO.Path.Combine(PelreBex.TelroNex.UserDir, tgtSubfolder);
 				if (!System.IO.Directory.Exists(tgtPath))
 				{
 					Directories.CreateDir(tgtPath);
 				}
 			}
-			destFilename = PelreBex.FileUtils.PathCombine(tgtPath, filename);
+			destFilename = System.IO.Path.Combine(tgtPath, filename);
 		}
 		else
 		{
-			destFilename = PelreBex.FileUtils.PathCombine(PelreBex.TelroNex.UserDir, filename);
+			destFilename = System.IO.Path.Combine(PelreBex.TelroNex.UserDir, filename);
 		}
 		if (!System.IO.File.Exists(destFilename))
 		{
@@ -259,7 +259,7 @@ public PelreBex.IsBool RelocateUserFile(string filename, string srcFolder, strin
 			}
 			else
 			{
-				xfilename = PelreBex.FileUtils.PathCombine(srcFolder, filename);
+				xfilename = System.IO.Path.Combine(srcFolder, filename);
 			}
 			if (!System.IO.File.Exists(xfilename))
 			{
@@ -270,13 +270,13 @@ public PelreBex.IsBool RelocateUserFile(string filename, string srcFolder, strin
 				try
 				{
 					string destFolder;
-					destFolder = PelreBex.FileUtils.GetFolderPath(destFilename);
+					destFolder = System.IO.Path.GetDirectoryName(destFilename);
 					if (!System.IO.Directory.Exists(destFolder))
 					{
-						Directories.CreateDir(destFolder);
+						System.IO.Directory.CreateDirectory(destFolder);
 					}
 					//copy the file
-					PelreBex.FileUtils.FileCopy(xfilename, destFilename);
+					System.IO.File.Copy(xfilename, destFilename);
 
                     //set the newly created file as read-write
                     templateAttributes = System.IO.File.GetAttributes(destFilename);
@@ -289,7 +289,7 @@ public PelreBex.IsBool RelocateUserFile(string filename, string srcFolder, strin
 				}
 				catch (Exception ex)
 				{
-					PelreBex.ExUtils.ErrHandler(PelreBex.TelroNex.m_evtLog, ex, String.Format(StringTable.GetString2(585889), xfilename, destFilename), 15, StringTable.GetString2(527469));
+					PelreBex.TelroNex.m_evtLog.WriteException(ex, String.Format(StringTable.GetString2(585889), xfilename, destFilename), 15, StringTable.GetString2(527469));
 					bRet = PelreBex.IsBool.IsFalse;
 				}
 			}
@@ -304,7 +304,7 @@ public PelreBex.IsBool RelocateUserFile(string filename, string srcFolder, strin
 	}
 	catch (Exception ex)
 	{
-        PelreBex.ExUtils.ErrHandler(PelreBex.TelroNex.m_evtLog, ex, String.Format(StringTable.GetString2(532351), filename, srcFolder, tgtSubfolder), 390, StringTable.GetString2(527469));	
+        PelreBex.TelroNex.m_evtLog.WriteException(ex, String.Format(StringTable.GetString2(532351), filename, srcFolder, tgtSubfolder), 390, StringTable.GetString2(527469));	
 	}
 	return bRet;	
 }
@@ -382,7 +382,7 @@ public QlmProductMgr GetServerModifiedProducts()
         results_.Load(serverProductsFilename);
         // Narrows the server list to products that differ from the local product manager.
         results_ = QlmApp.productMgr.GetModifiedProducts(results_);
-        PelreBex.FileUtils.SafeDeleteFile(serverProductsFilename);
+        System.IO.File.Delete(serverProductsFilename);
     }
 
     return results_;
@@ -435,7 +435,7 @@ public ResultDataMgr UpgradeDbSchema(
         }
 
         // Only the primary server's stats are written to the log file.
-        CsLogFile.WriteLog(PelreBex.TelroNex.m_evtLog, statsResults);
+        PelreBex.TelroNex.m_evtLog.WriteInformation(statsResults);
     }
     catch (Exception ex)
     {

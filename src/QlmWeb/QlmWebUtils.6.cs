@@ -311,7 +311,7 @@ namespace QlmWeb
                         catch (Exception ex)
                         {
                             errorMessage = string.Format(StringTable.GetString2(534593), filename, ex.Message);
-                            TelroNex.WriteExceptionEntry(ex, errorMessage, 430, StringTable.GetString2(534980));
+                            TelroNex.WriteException(ex, errorMessage, 430, StringTable.GetString2(534980));
                         }
                     }
                 }
@@ -342,7 +342,7 @@ namespace QlmWeb
             catch (Exception ex)
             {
                 errorMessage = string.Format(StringTable.GetString2(534915), filename, ex.Message);
-                TelroNex.WriteExceptionEntry(ex, errorMessage, 20, StringTable.GetString2(534980));
+                TelroNex.WriteException(ex, errorMessage, 20, StringTable.GetString2(534980));
                 resultsFrm.ResultDataMgr.AddItem(errorMessage, QlmLicenseLib.ResultData.EItemType.Error);
             }
             return downloadSuccess;

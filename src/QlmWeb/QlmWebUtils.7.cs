@@ -22,14 +22,14 @@ namespace QlmWeb
         // To show the results of the upload, we make a call to ResultsFrm's function.
         public bool UploadProducts(WebServiceProfile wsp, string productsXml, DateTime updatedUtcDate, Control parentWnd, bool displayResults, QlmApp.EProductOverwriteOptions overwrite)
         {
-            var frm = ResultsFrm.Instance();
+            var frm = new ResultsFrm();
             bool err = false;
 
             try
             {
                 string strResult = string.Empty;
 
-                QlmLicense lic = DataConnection.GetLicense(wsp);
+                QlmLicense lic = DataConnection.GetLicenseObject(wsp);
                 // Overwrite and OverwriteAndDiscard both map to true, and every other option maps
                 // to false.
                 bool bOverwrite = ((overwrite == QlmApp.EProductOverwriteOptions.Overwrite) ||
@@ -41,18 +41,18 @@ namespace QlmWeb
                 // The out flag of ProcessWSHealthResult decides the return value. A server that
                 // answers with a failed result gives false even though no exception was thrown.
                 ResultDataMgr rdm = ServerUtils.ProcessWSHealthResult(strResult, string.Empty, string.Empty, out resultStr, out err);
-                frm.PopulateResult(rdm);
+                frm.ResultDataMgr.MergeItems(rdm);
             }
             catch (Exception ex)
             {
-                frm.ResultMgr.DisplayResult(ex.Message, ResultData.EItemType.Error);
+                frm.ResultDataMgr.AddItem(ex.Message, ResultData.EItemType.Error);
                 err = true;
             }
 
             // The results form is filled in either way. displayResults only controls whether it is
             // shown.
             if (displayResults)
-                frm.DisplayFormFromMainThread(parentWnd);
+                frm.ShowDialog(parentWnd);
 
             // True means the server reported no error and no exception was raised.
             return !err;
@@ -64,11 +64,11 @@ namespace QlmWeb
         {
             bool isErr = false;
 
-            var frm = ResultsFrm.Instance();
+            var frm = new ResultsFrm();
 
             try
             {
-                QlmLicense lic = GetLicense(wsp);
+                QlmLicense lic = CreateLicense(wsp);
 
                 string strResult;
                 string resultsStr = string.Empty;
@@ -92,15 +92,15 @@ namespace QlmWeb
                 // The result form only gets a line when the server text is non-empty, so a silent
                 // failure adds nothing.
                 if (resultsStr.Length > 0)
-                    frm.ResultMgr.DisplayResult(resultsStr, isErr ? ResultData.EItemType.Error : ResultData.EItemType.Information);
+                    frm.ResultDataMgr.AddItem(resultsStr, isErr ? ResultData.EItemType.Error : ResultData.EItemType.Information);
             }
             catch (Exception ex)
             {
-                frm.ResultMgr.DisplayResult(ex.Message, ResultData.EItemType.Error);
+                frm.ResultDataMgr.AddItem(ex.Message, ResultData.EItemType.Error);
             }
 
             if (displayResults)
-                frm.DisplayFormFromMainThread(parentWnd);
+                frm.ShowDialog(parentWnd);
         }
 
         internal bool IsProfileValid()
@@ -163,7 +163,7 @@ namespace QlmWeb
 
                 TelroNex.m_evtLog.WriteWarning(string.Format(StringTable.GetString2(533556), uri.Host), 10, StringTable.GetString2(533511));
 
-                frm = ResultsFrm.Instance();
+                frm = new ResultsFrm();
                 bool err = false;
 
                 try
@@ -177,13 +177,13 @@ namespace QlmWeb
                                                                          out sErr);
 
                     if (sErr.Length > 0)
-                        frm.ResultMgr.DisplayResult(sErr, ResultData.EItemType.Error);
+                        frm.ResultDataMgr.AddItem(sErr, ResultData.EItemType.Error);
 
                     ResultDataMgr rdm = ServerUtils.ProcessWSHealthResult(xmlResults,
                                                                           "",
                                                                           "",
                                                                           out xmlStr, out err);
-                    frm.PopulateResult(rdm);
+                    frm.ResultDataMgr.MergeItems(rdm);
 
                     // The raw health XML is logged whether or not it reported errors.
                     TelroNex.m_evtLog.WriteInformation(xmlResults, 180, StringTable.GetString2(533511));
@@ -191,10 +191,10 @@ namespace QlmWeb
                 catch (Exception ex)
                 {
                     err = true;
-                    frm.ResultMgr.DisplayResult(ex.Message, ResultData.EItemType.Error);
+                    frm.ResultDataMgr.AddItem(ex.Message, ResultData.EItemType.Error);
                 }
 
-                frm.DisplayFormFromMainThread(parentForm);
+                frm.ShowDialog(parentForm);
 
                 // The connection error flag is cleared and saved only when the health check gave
                 // no error. Otherwise the next RefreshSettings repeats the prompt.
@@ -303,7 +303,7 @@ namespace QlmWeb
 
                 // If the user changes the profile, the data connection is updated too.
                 if (DataConnection != null)
-                    DataConnection.UpdateWebServiceProfile(value);
+                    DataConnection.CurrentWebServiceProfile = value;
             }
         }
 
@@ -311,6 +311,12 @@ namespace QlmWeb
         {
             get { return dataConnection; }
             set { dataConnection = value; }
+        }
+
+        /// <summary>The console's product list, the one this class loads and synchronizes.</summary>
+        public QlmProductMgr ProductMgr
+        {
+            get { return QlmApp.productMgr; }
         }
 
         public System.Version ServerVersion
@@ -438,7 +444,7 @@ namespace QlmWeb
             SoTooltipItem item = new SoTooltipItem();
             item.Title = StringTable.GetString2(541431);
             item.ItemImage = Properties.Resources.LicenseInfoImage;
-            item.Text = licenseInfo;
+            item.Description = licenseInfo;
             tooltipItems.Add(item);
 
             // The license item is always added. The analytics item is added only when there is
@@ -448,7 +454,7 @@ namespace QlmWeb
                 item = new SoTooltipItem();
                 item.Title = StringTable.GetString2(541394);
                 item.ItemImage = Properties.Resources.AnalyticsImage;
-                item.Text = analyticsInfo;
+                item.Description = analyticsInfo;
                 tooltipItems.Add(item);
             }
 
@@ -474,7 +480,7 @@ namespace QlmWeb
             titleItem.ImageOptions.Image = ti.ItemImage;
 
             ToolTipItem textItem = new ToolTipItem();
-            textItem.Text = ti.Text;
+            textItem.Text = ti.Description;
 
             // Each item adds three entries, title, text and separator, so the tooltip ends with a
             // separator after its last item.

@@ -118,7 +118,7 @@ namespace QlmWeb
 			catch (Exception ex)
 			{
 				errorMessage = string.Format(StringTable.GetString2(540811), queriesFilename, ex.Message);
-				QlmUtils.WriteErrorLogMessage(ex, errorMessage, 75, "DownloadQueries");
+				PelreBex.TelroNex.WriteException(ex, errorMessage, 75, "DownloadQueries");
 			}
 			return result;
 		}

@@ -241,7 +241,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                CommonQLMUtils.EvtLog(TelroNex.m_evtLog, ex, $@"Exception error:{ex.ToString()}", 465, "QlmLicenseMgr");
+                TelroNex.m_evtLog.WriteException(ex, $@"Exception error:{ex.ToString()}", 465, "QlmLicenseMgr");
             }
 
             return null;

@@ -28,6 +28,7 @@ namespace QlmWeb
 		private WebServiceProfileMgr profileManager = new WebServiceProfileMgr();
 		private string DataDirectory = string.Empty;
 		private ArrayList pendingItems = new ArrayList();
+		public event Action<bool> ConnectionStatusChanged;
 		private QlmServerUtils.QlmDbUtils.SqlSettings SqlConfig = new QlmServerUtils.QlmDbUtils.SqlSettings();
 
 		public QlmWebUtils( Form parentFrm, string webServiceProfileName,
@@ -105,7 +106,7 @@ namespace QlmWeb
 			{
 				if( ( wsp == null ) || string.IsNullOrEmpty( wsp.Url ) )
 				{
-					QlmLicense.TraceError( PelreBex.TelroNex.m_evtLog, "Windows Server connection details are required.\n\nNOTE 1: Please enter the Windows Server URL on the 'Configure Server' page.\n\nNOTE 2: This can be same URL as used to access Software Licensing Database.", 355, "QlmWebUtils.Ping" );
+					PelreBex.TelroNex.m_evtLog.WriteError( "Windows Server connection details are required.\n\nNOTE 1: Please enter the Windows Server URL on the 'Configure Server' page.\n\nNOTE 2: This can be same URL as used to access Software Licensing Database.", 355, "QlmWebUtils.Ping" );
 					return false;
 				}
 				license = CreateLicense( wsp );
@@ -182,7 +183,7 @@ namespace QlmWeb
 					Properties.Settings.Default.LastUpgradeRequestVersion = "1.0.0.0";
 
 				Version lastUpgradeRequest = System.Version.Parse( Properties.Settings.Default.LastUpgradeRequestVersion );
-				QlmLicense.TraceInformation( PelreBex.TelroNex.m_evtLog, string.Format(
+				PelreBex.TelroNex.m_evtLog.WriteInformation( string.Format(
 					"License.VerifyItYourselfLicense() versions: license={0}, current web service={1}, current web modification={2}",
 						serverWebVersion.ToString(), webModificationVersion.ToString(), lastUpgradeRequest.ToString() ), 440,
 						"QlmWebUtils.ValidateWinServerVersion" );
@@ -196,21 +197,21 @@ namespace QlmWeb
 				long ticketId = -1;
 				if( wsp.AutoUpgrade )
 				{
-					QlmLicense.TraceInformation( PelreBex.TelroNex.m_evtLog, string.Format( "Validate Windows Server Version: Forcing an upgrade: Server={0}", wsp.Url ), 441, "QlmWebUtils.ValidateWinServerVersion" );
+					PelreBex.TelroNex.m_evtLog.WriteInformation( string.Format( "Validate Windows Server Version: Forcing an upgrade: Server={0}", wsp.Url ), 441, "QlmWebUtils.ValidateWinServerVersion" );
 
 					// Only one request per version: once a ticket succeeds for a version, the
 					// saved LastUpgradeRequestVersion suppresses further prompts until a newer
 					// version is expected.
 					if( serverWebVersion > lastUpgradeRequest )
 					{
-						QlmLicense.TraceInformation( PelreBex.TelroNex.m_evtLog, "Validate Windows Server Version: Downloading zipped file.", 442, "QlmWebUtils.ValidateWinServerVersion" );
+						PelreBex.TelroNex.m_evtLog.WriteInformation( "Validate Windows Server Version: Downloading zipped file.", 442, "QlmWebUtils.ValidateWinServerVersion" );
 
 						zendesk = new Qlmsvc.Zendesk( null );
 						licenseInfo = PelreBex.TelroNex.CreateQlmLicense( false, false, false ).GetLicenseInfo( string.Empty, PelreBex.TelroNex.ActivationKey, out licenseError );
 
 						if( licenseInfo != null )
 						{
-							QlmLicense.TraceInformation( PelreBex.TelroNex.m_evtLog, string.Format( "Validate Windows Server Version: License information retrieved for {0}.", PelreBex.TelroNex.ActivationKey ), 445, "QlmWebUtils.ValidateWinServerVersion" );
+							PelreBex.TelroNex.m_evtLog.WriteInformation( string.Format( "Validate Windows Server Version: License information retrieved for {0}.", PelreBex.TelroNex.ActivationKey ), 445, "QlmWebUtils.ValidateWinServerVersion" );
 
 							if( !string.IsNullOrEmpty( licenseInfo.Email ) && zendesk.IsValidEmail( licenseInfo.Email ) )
 							{
@@ -249,12 +250,12 @@ namespace QlmWeb
 							}
 							else
 							{
-								QlmLicense.TraceInformation( PelreBex.TelroNex.m_evtLog, string.Format( "Validate Windows Server Version: Invalid e-mail address '{0}'.", licenseInfo.Email ), 444, "QlmWebUtils.ValidateWinServerVersion" );
+								PelreBex.TelroNex.m_evtLog.WriteInformation( string.Format( "Validate Windows Server Version: Invalid e-mail address '{0}'.", licenseInfo.Email ), 444, "QlmWebUtils.ValidateWinServerVersion" );
 							}
 						}
 						else
 						{
-							QlmLicense.TraceError( PelreBex.TelroNex.m_evtLog, string.Format( "Validate Windows Server Version: Failed to retrieve the license information for {0}.", PelreBex.TelroNex.ActivationKey ), 443, "QlmWebUtils.ValidateWinServerVersion" );
+							PelreBex.TelroNex.m_evtLog.WriteError( string.Format( "Validate Windows Server Version: Failed to retrieve the license information for {0}.", PelreBex.TelroNex.ActivationKey ), 443, "QlmWebUtils.ValidateWinServerVersion" );
 						}
 
 						if( ticketId > 0 )
@@ -286,7 +287,7 @@ namespace QlmWeb
 			}
 			catch( Exception ex )
 			{
-				QlmLicense.TraceInformation( PelreBex.TelroNex.m_evtLog, string.Format( "Validate Windows Server Version: {0}", ex.Message ), 446, "QlmWebUtils.ValidateWinServerVersion" );
+				PelreBex.TelroNex.m_evtLog.WriteInformation( string.Format( "Validate Windows Server Version: {0}", ex.Message ), 446, "QlmWebUtils.ValidateWinServerVersion" );
 			}
 		}
 
@@ -369,15 +370,15 @@ namespace QlmWeb
 				if( serverMessage.Length > 0 )
 				{
 					isSuccess &= !isApiError;
-					resultsFrm.ResultDataMgr.AddDetail( resultData, serverMessage, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
+					resultsFrm.ResultDataMgr.AddItem( resultData, serverMessage, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
 				}
 
 				isApiError = !webServer.VerifyWindowsServerVersion( string.Empty, out message );
-				resultsFrm.ResultDataMgr.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
+				resultsFrm.ResultDataMgr.AddItem( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
 				isSuccess &= !isApiError;
 
 				isApiError = !webServer.VerifyProductsVersion( string.Empty, out message );
-				resultsFrm.ResultDataMgr.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
+				resultsFrm.ResultDataMgr.AddItem( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
 				isSuccess &= !isApiError;
 
 				isApiError = !webServer.VerifyProductsFileSync( string.Empty, out message );
@@ -409,7 +410,7 @@ namespace QlmWeb
 
 					if( message.Length > 0 )
 					{
-						resultsFrm.ResultDataMgr.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
+						resultsFrm.ResultDataMgr.AddItem( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
 						isSuccess &= !isApiError;
 					}
 				}
@@ -419,22 +420,22 @@ namespace QlmWeb
 				{
 					message = string.Format( ConnectionSettings.Messages.VendorCredentialsMismatch, message );
 				}
-				resultsFrm.ResultDataMgr.AddDetail( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
+				resultsFrm.ResultDataMgr.AddItem( resultData, message, ( isApiError ? ResultData.EItemType.Error : ResultData.EItemType.Information ) );
 				isSuccess &= !isApiError;
 			} catch( Exception exc )
 			{
 				// resultData can still be null here if AddItem itself threw.
-				resultsFrm.ResultDataMgr.AddDetail( resultData, exc.Message, ResultData.EItemType.Error );
+				resultsFrm.ResultDataMgr.AddItem( resultData, exc.Message, ResultData.EItemType.Error );
 				isSuccess = false;
 			}
 
 			if( isSuccess )
 			{
-				resultData.Text = string.Format( WebResources.EstablishConnectionSucceeded, wsp.Name );
+				resultData.ItemValue = string.Format( WebResources.EstablishConnectionSucceeded, wsp.Name );
 				resultData.ItemType = ResultData.EItemType.Information;
 			} else
 			{
-				resultData.Text = string.Format( WebResources.EstablishConnectionFailed, wsp.Name );
+				resultData.ItemValue = string.Format( WebResources.EstablishConnectionFailed, wsp.Name );
 				resultData.ItemType = ResultData.EItemType.Error;
 			}
 

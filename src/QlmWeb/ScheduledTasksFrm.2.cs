@@ -16,7 +16,7 @@ namespace QlmWeb
             try
             {
                 this.emailProviderCombo.Properties.Items.Clear();
-                QlmUtils.OutlookAccountData[] dataAccounts = CustomSmtpHelper.ListOutlookAccounts(outlookProfile);
+                System.Collections.ArrayList dataAccounts = IsOutlook.IsOutlookUtils.GetOutlookAccounts(outlookProfile);
                 if ((dataAccounts != null))
                 {
                     this.emailProviderCombo.Properties.Items.AddRange(dataAccounts);
@@ -106,18 +106,18 @@ namespace QlmWeb
                 if ((this.intervalUnitCombo.Properties.Items.Count == 0))
                 {
                     var runUnit = new ScheduledTasksFrm.RunUnitData();
-                    runUnit.Caption = WebResources.Days;
+                    runUnit.Name = WebResources.Days;
                     runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Days;
                     this.intervalUnitCombo.Properties.Items.Add(runUnit);
                     this.intervalUnitCombo.SelectedItem = runUnit;
 
                     runUnit = new ScheduledTasksFrm.RunUnitData();
-                    runUnit.Caption = WebResources.Hours;
+                    runUnit.Name = WebResources.Hours;
                     runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Hours;
                     this.intervalUnitCombo.Properties.Items.Add(runUnit);
 
                     runUnit = new ScheduledTasksFrm.RunUnitData();
-                    runUnit.Caption = WebResources.Minutes;
+                    runUnit.Name = WebResources.Minutes;
                     runUnit.runUnits = QlmUIUtils.ScheduledTask.RunUnits.Minutes;
                     this.intervalUnitCombo.Properties.Items.Add(runUnit);
                 }
@@ -187,7 +187,7 @@ namespace QlmWeb
             this.LoadingTask = true;
             try
             {
-                QlmUIUtils.ScheduledTask task = this.taskManager.AddNewTask();
+                QlmUIUtils.ScheduledTask task = this.taskManager.AddScheduledTask();
                 this.taskNameText.Text = task.Name;
                 this.emailSubjectText.Text = string.Empty;
                 if ((this.emailCombo3.Properties.Items.Count > 0))
@@ -240,7 +240,7 @@ namespace QlmWeb
                 }
                 if ((this.timingCombo.SelectedIndex != -1))
                 {
-                    task.QueryName = this.timingCombo.SelectedItem.ToString();
+                    task.Query = this.timingCombo.SelectedItem.ToString();
                 }
                 task.Enabled = this.taskEnabledCheck.Checked;
                 this.ApplySentEmailCount(task);
@@ -358,7 +358,7 @@ namespace QlmWeb
                         task.Name = this.taskNameText.Text;
                         if ((this.timingCombo.SelectedIndex != -1))
                         {
-                            task.QueryName = this.timingCombo.SelectedItem.ToString();
+                            task.Query = this.timingCombo.SelectedItem.ToString();
                         }
                         task.Enabled = this.taskEnabledCheck.Checked;
                         this.ApplySentEmailCount(task);
@@ -372,14 +372,14 @@ namespace QlmWeb
                             // two parts are read as hour and minute. For example "14:30" becomes
                             // 1789-01-01 14:30:00, so only the time of day carries meaning and the
                             // date part is fixed.
-                            task.ActionTime = new DateTime(1789, 1, 1, Convert.ToInt32(timeParts[0]), Convert.ToInt32(timeParts[1]), 0);
+                            task.StartingAt = new DateTime(1789, 1, 1, Convert.ToInt32(timeParts[0]), Convert.ToInt32(timeParts[1]), 0);
                         }
                         catch
                         {
                             // Any parse failure, such as fewer than two parts, non-numeric text or
                             // an hour or minute out of range, falls back to a fixed midnight value
                             // instead of throwing.
-                            task.ActionTime = new DateTime(2013, 12, 31, 0, 0, 0);
+                            task.StartingAt = new DateTime(2013, 12, 31, 0, 0, 0);
                         }
                         if ((this.startDate.EditValue != null))
                         {
@@ -389,7 +389,7 @@ namespace QlmWeb
                         // preselects Days when it fills the list, but a null selection would throw
                         // here.
                         var objRunUnitData = (ScheduledTasksFrm.RunUnitData)this.intervalUnitCombo.SelectedItem;
-                        task.RunUnits = objRunUnitData.runUnits;
+                        task.RunTimeUnit = objRunUnitData.runUnits;
                         if ((this.profileCombo.SelectedItem != null))
                         {
                             task.WebServiceProfile = this.profileCombo.SelectedItem.ToString();

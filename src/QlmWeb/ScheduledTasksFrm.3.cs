@@ -175,16 +175,16 @@ namespace QlmWeb
                         }
                     }
 
-                    taskNameText.Text = scheduledTask.name;
+                    taskNameText.Text = scheduledTask.Name;
 
                     // In server mode an undefined start date shows as an empty editor rather than
                     // being converted to local time.
-                    if (StaticSelfHolder098.Instance.IsServerMode && IsUndefinedDate(scheduledTask.startDate))
+                    if (StaticSelfHolder098.Instance.IsServerMode && IsUndefinedDate(scheduledTask.StartingOn))
                         startDate.EditValue = "";
                     else
-                        startDate.EditValue = scheduledTask.startDate.ToLocalTime();
+                        startDate.EditValue = scheduledTask.StartingOn.ToLocalTime();
 
-                    int index = FindComboIndex(scheduledTask.job, timingCombo);
+                    int index = FindComboIndex(scheduledTask.Query, timingCombo);
 
                     if (index != -1)
                         timingCombo.SelectedIndex = index;
@@ -195,18 +195,18 @@ namespace QlmWeb
                         timingCombo.Text = string.Empty;
                     }
 
-                    taskEnabledCheck.Checked = scheduledTask.active;
+                    taskEnabledCheck.Checked = scheduledTask.Enabled;
 
                     profileCombo.SelectedItem = webServiceProfile;
                     nameCheck.Checked = scheduledTask.commandEnabled;
                     ShowTaskFilters(scheduledTask);
                     ShowTaskDays(scheduledTask);
-                    intervalSpin.Value = scheduledTask.interval;
-                    dateText.Text = scheduledTask.lastRun.ToString(StringTable.GetString2(591322));
+                    intervalSpin.Value = scheduledTask.RunEvery;
+                    dateText.Text = scheduledTask.ScheduledTaskLogger.LastRun.ToString(StringTable.GetString2(591322));
                     commandMemo.Text = scheduledTask.command;
 
                     foreach (RunUnitData runUnit in intervalUnitCombo.Properties.Items)
-                        if (runUnit.runUnits == scheduledTask.runUnit)
+                        if (runUnit.runUnits == scheduledTask.RunTimeUnit)
                         {
                             intervalUnitCombo.SelectedItem = runUnit;
                             break;
@@ -214,7 +214,7 @@ namespace QlmWeb
 
                     lastRunDate.EditValue = scheduledTask.endDate;
 
-                    ActionEmail emailAction = scheduledTask.GetAction<ActionEmail>();
+                    ActionEmail emailAction = scheduledTask.GetEmailAction();
 
                     if (emailAction != null)
                     {
@@ -256,13 +256,13 @@ namespace QlmWeb
                     else
                         emailEnabledCheck.Checked = false;
 
-                    var webhookAction = scheduledTask.GetAction<ActionWebhook>();
+                    var webhookAction = scheduledTask.GetWebhookAction();
                     if (webhookAction != null)
                     {
-                        proxyText.Text = webhookAction.Url;
+                        proxyText.Text = webhookAction.WebhookUrl;
                         authText.Text = webhookAction.Username;
-                        notesMemo.Text = webhookAction.Password;
-                        webhookEnabledCheck.Checked = webhookAction.Active;
+                        notesMemo.Text = webhookAction.SecretKey;
+                        webhookEnabledCheck.Checked = webhookAction.Enabled;
                     }
                     else
                     {
@@ -276,7 +276,7 @@ namespace QlmWeb
                     // SetTaskControlsEnabled reads asow.Checked to decide the email controls.
                     SetTaskControlsEnabled(taskEnabledCheck.Checked);
 
-                    ActionAlert alertAction = scheduledTask.GetAction<ActionAlert>();
+                    ActionAlert alertAction = scheduledTask.GetAlertAction();
                     if (alertAction != null)
                     {
                         alertEnabledCheck.Checked = true;
@@ -298,7 +298,7 @@ namespace QlmWeb
                         detailTabs.SelectedTabPage = alertTab;
                     }
                     else if (webhookAction != null)
-                        if (webhookAction.Active)
+                        if (webhookAction.Enabled)
                             detailTabs.SelectedTabPage = advancedTab;
 
                     // State(false) marks a clean load. True flags the form as changed because some
@@ -348,7 +348,7 @@ namespace QlmWeb
 
         private void OpenHelpPage(object sender, ItemClickEventArgs e)
         {
-            ProcessUtils.Run(StringTable.GetString2(590733), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(590733), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
         }
 
         private void RefreshTaskList(object sender, ItemClickEventArgs e)

@@ -95,13 +95,13 @@ namespace QlmWeb {
         private void ApplyTaskChanges() {
             ScheduledTask t = GetFocusedTask();
 
-            t.log.Enabled = true;
+            t.Enabled = true;
 
             // Alerts and webhooks go to the service queue when an SD card is present and to the
             // background queue otherwise. Popups always go to the UI queue.
             ScheduledTask.ActionType atype = PhysicalAccess.IsSDCardPresent() ? ScheduledTask.ActionType.Service : ScheduledTask.ActionType.Background;
 
-            if (t.actAlert != null) {
+            if (t.GetAlertAction() != null) {
                 taskManager.QueueAction(5, atype);
             }
 
@@ -109,7 +109,7 @@ namespace QlmWeb {
                 taskManager.QueueAction(5, ScheduledTask.ActionType.UI);
             }
 
-            ActionWebhook webhook = t.actWebhook;
+            ActionWebhook webhook = t.GetWebhookAction();
             if (webhook != null) {
                 if (webhook.Enabled) {
                     taskManager.QueueAction(5, atype);
@@ -137,8 +137,8 @@ namespace QlmWeb {
         }
 
         private void WriteScheduleLog(ScheduledTask t, int day, int hour, int minute) {
-            string strTrace = string.Format("Current task date is {0}-{1}-{2} {3}:{4}", t.log.NextRunTime.Year, t.log.NextRunTime.Month, day, hour, minute);
-            TelroNex.EventLogTrace(TelroNex.m_evtLog, strTrace, 30, "ScheduledTask::SetNextRunTime()");
+            string strTrace = string.Format("Current task date is {0}-{1}-{2} {3}:{4}", t.ScheduledTaskLogger.NextRunDate.Year, t.ScheduledTaskLogger.NextRunDate.Month, day, hour, minute);
+            TelroNex.m_evtLog.WriteInformation(strTrace, 30, "ScheduledTask::SetNextRunTime()");
         }
 
         /// <summary>
@@ -156,52 +156,52 @@ namespace QlmWeb {
                 // Only the hour and minute of RunTime are used below; the date part is never read.
                 // Fewer than two pieces, a non-number, or an hour above 23 or a minute above 59
                 // throws and lands in the catch.
-                t.RunTime = new DateTime(1789, 1, 1, Convert.ToInt32(units[0]), Convert.ToInt32(units[1]), 0);
+                t.StartingAt = new DateTime(1789, 1, 1, Convert.ToInt32(units[0]), Convert.ToInt32(units[1]), 0);
 
             } catch {
                 // A time box that cannot be parsed schedules the task for 00:00.
-                t.RunTime = new DateTime(2021, 12, 31, 0, 0, 0);
+                t.StartingAt = new DateTime(2021, 12, 31, 0, 0, 0);
             }
 
             DateTime dNow = DateTime.Now;
             if (t.RunTimeUnit == ScheduledTask.RunUnits.Days) {
                 // Daily schedule when today's run time has already passed. An equal hour and
                 // minute counts as not passed.
-                if (dNow.Hour > t.RunTime.Hour || (dNow.Hour == t.RunTime.Hour && dNow.Minute > t.RunTime.Minute)) {
-                    ts = DateTime.Now - t.log.NextRunTime;
+                if (dNow.Hour > t.StartingAt.Hour || (dNow.Hour == t.StartingAt.Hour && dNow.Minute > t.StartingAt.Minute)) {
+                    ts = DateTime.Now - t.ScheduledTaskLogger.NextRunDate;
                     // TimeSpan.Hours is only the hours component (0 to 23), not the total, so a
                     // gap of 1 day 2 hours reads as 2. The previous NextRunTime date is kept only
                     // when that component is within Variance.
-                    if (ts.Hours <= t.Variance) {
-                        t.log.NextRunTime = new DateTime(t.log.NextRunTime.Year, t.log.NextRunTime.Month, t.log.NextRunTime.Day, t.RunTime.Hour, t.RunTime.Minute, 0);
+                    if (ts.Hours <= t.RunEvery) {
+                        t.ScheduledTaskLogger.NextRunDate = new DateTime(t.ScheduledTaskLogger.NextRunDate.Year, t.ScheduledTaskLogger.NextRunDate.Month, t.ScheduledTaskLogger.NextRunDate.Day, t.StartingAt.Hour, t.StartingAt.Minute, 0);
                     } else {
-                        t.log.NextRunTime = new DateTime(dNow.Year, dNow.Month, dNow.Day, t.RunTime.Hour, t.RunTime.Minute, 0);
+                        t.ScheduledTaskLogger.NextRunDate = new DateTime(dNow.Year, dNow.Month, dNow.Day, t.StartingAt.Hour, t.StartingAt.Minute, 0);
                     }
 
                 } else {
                     // Run time not reached yet today, so the next run time is set to yesterday at
                     // the entered hour and minute. For example, at 08:00 with a run time of 09:30
                     // the result is yesterday 09:30.
-                    t.log.NextRunTime = dNow.Date.AddDays(-1).AddHours(t.RunTime.Hour).AddMinutes(t.RunTime.Minute);
+                    t.ScheduledTaskLogger.NextRunDate = dNow.Date.AddDays(-1).AddHours(t.StartingAt.Hour).AddMinutes(t.StartingAt.Minute);
                 }
 
             } else if (t.RunTimeUnit == ScheduledTask.RunUnits.Hours) {
                 // Hourly schedule, in which Variance is the step in hours. A Variance of zero
                 // throws DivideByZeroException. The result of % is negative when the current hour
                 // is below the start hour.
-                int mod = (dNow.Hour - t.RunTime.Hour) % t.Variance;
+                int mod = (dNow.Hour - t.StartingAt.Hour) % t.RunEvery;
                 // Midnight of the previous NextRunTime date, plus the entered minute, plus hours.
                 // For example, at 14:xx with a start of 09:15 and a Variance of 4, mod = 5 % 4 =
                 // 1, so 14 + 4 - 1 = 17 and the result is 17:15 on that date.
-                t.log.NextRunTime = new DateTime(t.log.NextRunTime.Year, t.log.NextRunTime.Month, t.log.NextRunTime.Day, 0, t.RunTime.Minute, 0).AddHours(dNow.Hour + t.Variance - mod);
+                t.ScheduledTaskLogger.NextRunDate = new DateTime(t.ScheduledTaskLogger.NextRunDate.Year, t.ScheduledTaskLogger.NextRunDate.Month, t.ScheduledTaskLogger.NextRunDate.Day, 0, t.StartingAt.Minute, 0).AddHours(dNow.Hour + t.RunEvery - mod);
             }
 
             // Only the year and month are read from NextRunTime inside the trace; the day, hour
             // and minute are passed in.
-            WriteScheduleLog(t, t.log.NextRunTime.Day, t.log.NextRunTime.Hour, t.log.NextRunTime.Minute);
+            WriteScheduleLog(t, t.ScheduledTaskLogger.NextRunDate.Day, t.ScheduledTaskLogger.NextRunDate.Hour, t.ScheduledTaskLogger.NextRunDate.Minute);
 
             // We need appropriate action to deal with this new event
-            if (t.actAlert != null) {
+            if (t.GetAlertAction() != null) {
                 taskManager.QueueAction(5, ScheduledTask.ActionType.Background);
             }
 
@@ -209,7 +209,7 @@ namespace QlmWeb {
                 taskManager.QueueAction(5, ScheduledTask.ActionType.UI);
             }
 
-            ActionWebhook webhook = t.actWebhook;
+            ActionWebhook webhook = t.GetWebhookAction();
             if (webhook != null) {
                 if (webhook.Enabled) {
                     taskManager.QueueAction(5, ScheduledTask.ActionType.Background);

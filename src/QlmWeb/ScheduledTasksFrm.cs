@@ -11,7 +11,6 @@ using DevExpress.XtraTab;
 using QlmServerUtils;
 
 using QlmUIUtils;
-using QlmUIUtils.csext;
 
 namespace QlmWeb
 {
@@ -297,7 +296,7 @@ namespace QlmWeb
                 // columns from the new data. The column lookups below depend on those columns
                 // existing.
                 logGrid.DataSource = null;
-                logGrid.DataSource = taskManager.GetTasksLog();
+                logGrid.DataSource = taskManager.Loggers;
                 logGrid.UseEmbeddedNavigator = false;
                 detailGridView.OptionsBehavior.Editable = false;
                 detailGridView.OptionsView.ColumnAutoWidth = true;
@@ -392,7 +391,7 @@ namespace QlmWeb
                 // The list is cleared before refilling, so calling this again does not duplicate
                 // profile names.
                 profileCombo.Properties.Items.Clear();
-                profileCombo.Properties.Items.AddRange(profileManager.GetProfileNames());
+                profileCombo.Properties.Items.AddRange(profileManager.WebServiceProfiles);
             }
             catch (Exception e)
             {
@@ -408,7 +407,7 @@ namespace QlmWeb
                 // by the SMTP, Graph and Gmail entries, each added only when its sender exists and
                 // is configured.
                 emailProviderCombo.Properties.Items.Clear();
-                ArrayList accounts = PelreBex.TelroNex.GetEmailAccounts();
+                ArrayList accounts = IsOutlook.IsOutlookUtils.GetOutlookExpressAccounts();
                 if (accounts != null)
                 {
                     // Each element of the account list is cast to String as it is read, so a
@@ -418,17 +417,17 @@ namespace QlmWeb
                 }
                 if (PelreBex.TelroNex.smtpSender != null)
                 {
-                    if (PelreBex.TelroNex.smtpSender.IsConfigured)
+                    if (!string.IsNullOrEmpty(PelreBex.TelroNex.smtpSender.SmtpServer))
                         emailProviderCombo.Properties.Items.Add(StringTable.GetString2(592876));
                 }
                 if (PelreBex.TelroNex.soGraphMail != null)
                 {
-                    if (PelreBex.TelroNex.soGraphMail.IsConfigured)
+                    if (PelreBex.TelroNex.soGraphMail.ValidateSettings())
                         emailProviderCombo.Properties.Items.Add(PelreBex.SoGraphMail.MICROSOFT_GRAPH_API);
                 }
                 if (PelreBex.TelroNex.soGmail != null)
                 {
-                    if (PelreBex.TelroNex.soGmail.IsConfigured)
+                    if (PelreBex.TelroNex.soGmail.ValidateSettings())
                         emailProviderCombo.Properties.Items.Add(PelreBex.SoGmailApi.GMAIL_API);
                 }
             }

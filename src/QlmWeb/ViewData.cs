@@ -51,6 +51,8 @@ namespace QlmWeb
     }
     public class EmailTemplateData : IComparable
     {
+        public string FilePath { get; set; }
+
         string name;
         public string Name
         {

@@ -1105,7 +1105,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
     {
         try
         {
-            eDBPath.Text = QlmServerUtils.QlmApp.DataPath;
+            eDBPath.Text = QlmServerUtils.QlmApp.GetApplicationDataFolder();
 
             Settings settings = Settings.Default;
             cbEnableLogging.Checked = settings.logToFile;

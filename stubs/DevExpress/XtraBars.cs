@@ -15,6 +15,7 @@ namespace DevExpress.XtraBars
 {
   public enum BarItemVisibility { Always, Never, OnlyInCustomizing, OnlyInRuntime }
   public enum BarCheckStyles { Standard, Radio }
+  public enum CheckBoxVisibility { None, BeforeText, AfterText }
   public enum BarDockStyle { None, Left, Top, Right, Bottom, Standalone }
   public enum BarItemLinkAlignment { Default, Left, Right }
   public enum BarItemPaintStyle { Standard, Caption, CaptionGlyph, CaptionInMenu }
@@ -93,7 +94,7 @@ namespace DevExpress.XtraBars
     bool isChecked;
     public bool Checked { get => isChecked; set { if (isChecked == value) return; isChecked = value; Update(); CheckedChanged?.Invoke(this, new ItemClickEventArgs(this, null)); } }
     public bool AllowAllUp { get; set; }
-    public DefaultBoolean CheckBoxVisibility { get; set; }
+    public CheckBoxVisibility CheckBoxVisibility { get; set; }
     public BarCheckStyles CheckStyle { get; set; }
     public int GroupIndex { get; set; }
     public event ItemClickEventHandler CheckedChanged;

@@ -223,13 +223,16 @@ namespace DevExpress.XtraEditors
     protected void Track() => events.Changed(this, EditValue, EditValueChanging, EditValueChanged, v => EditValue = v);
     protected override void OnSelectedIndexChanged(EventArgs e) { base.OnSelectedIndexChanged(e); Properties.OnSelectedIndexChanged(this); Track(); }
     protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); Track(); }
+    bool committed;
+    protected override void OnSelectionChangeCommitted(EventArgs e) { committed = true; base.OnSelectionChangeCommitted(e); }
     protected override void OnDropDown(EventArgs e)
     {
+      committed = false;
       var a = new CancelEventArgs(); QueryPopUp?.Invoke(this, a); Properties.OnQueryPopUp(this, a);
       if (a.Cancel) BeginInvoke((Action)(() => DroppedDown = false));
       base.OnDropDown(e);
     }
-    protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); CloseUp?.Invoke(this, new CloseUpEventArgs(EditValue)); }
+    protected override void OnDropDownClosed(EventArgs e) { base.OnDropDownClosed(e); CloseUp?.Invoke(this, new CloseUpEventArgs(EditValue, committed)); }
     public SuperToolTip SuperTip { get; set; }
     public string ToolTip { get; set; }
     public string ToolTipTitle { get; set; }
@@ -375,11 +378,12 @@ namespace DevExpress.XtraEditors
     public Image Image { get => button.Image; set { button.Image = value; button.TextImageRelation = TextImageRelation.ImageBeforeText; } }
     public ImageLocation Location { get; set; }
   }
+  public enum DropDownArrowStyle { Default, SplitButton, Show, Hide }
   /// <summary>A button with a drop-down arrow part; the arrow part shows its DropDownControl.</summary>
   public class DropDownButton : SimpleButton
   {
     public object DropDownControl { get; set; }
-    public object DropDownArrowStyle { get; set; }
+    public DropDownArrowStyle DropDownArrowStyle { get; set; }
     public event EventHandler ArrowButtonClick;
     protected override void OnMouseUp(MouseEventArgs e)
     {
@@ -644,6 +648,7 @@ namespace DevExpress.XtraEditors.Controls
   public class ComboBoxItemCollection : Collection<object>
   {
     internal IList Target;
+    public new int Add(object item) { base.Add(item); return Target?.IndexOf(item) ?? Count - 1; }
     public void AddRange(IEnumerable items) { foreach (var i in items) Add(i); }
     public void BeginUpdate() { }
     public void EndUpdate() { }
@@ -712,7 +717,7 @@ namespace DevExpress.XtraEditors.Controls
   public class ConvertEditValueEventArgs : EventArgs { public ConvertEditValueEventArgs(object value) { Value = value; } public object Value { get; set; } public string DisplayText { get; set; } }
   public delegate void ConvertEditValueEventHandler(object sender, ConvertEditValueEventArgs e);
   public class QueryResultValueEventArgs : EventArgs { public object Value { get; set; } }
-  public class CloseUpEventArgs : EventArgs { public CloseUpEventArgs(object value) { Value = value; } public object Value { get; set; } }
+  public class CloseUpEventArgs : EventArgs { public CloseUpEventArgs(object value, bool acceptValue = true) { Value = value; AcceptValue = acceptValue; } public object Value { get; set; } public bool AcceptValue { get; set; } }
   public class ItemCheckingEventArgs : CancelEventArgs { public ItemCheckingEventArgs(int index, CheckState newValue) { Index = index; NewValue = newValue; } public int Index { get; } public CheckState NewValue { get; } }
   public class BaseContainerValidateEditorEventArgs : EventArgs { public BaseContainerValidateEditorEventArgs(object value) { Value = value; } public object Value { get; set; } public bool Valid { get; set; } = true; public string ErrorText { get; set; } }
 }
@@ -906,7 +911,7 @@ namespace DevExpress.XtraEditors.Repository
     public bool ShowMenu { get; set; }
     public CameraMenuItemVisibility ShowCameraMenuItem { get; set; }
     public CameraMenuItemVisibility CameraMenuItemVisibility { get; set; }
-    public PictureBoxSizeMode PictureAlignment { get; set; }
+    public ContentAlignment PictureAlignment { get; set; }
   }
   public class RepositoryItemImageEdit : RepositoryItem { public ImageList Images { get; set; } }
   public class RepositoryItemProgressBar : RepositoryItem

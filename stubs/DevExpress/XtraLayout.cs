@@ -43,9 +43,55 @@ namespace DevExpress.XtraLayout
       try
       {
         foreach (var h in HiddenItems.OfType<LayoutControlItem>()) if (h.Control != null) h.Control.Visible = false;
-        int y = 4 + AutoScrollPosition.Y; Arrange(root, 4, ref y);
+        if (HasCoordinates(root))
+        {
+          // The designer's places, stretched (never shrunk) to the control's size.
+          float sx = root.Size.Width > 0 ? Math.Max(1f, (float)ClientSize.Width / root.Size.Width) : 1f, sy = root.Size.Height > 0 ? Math.Max(1f, (float)ClientSize.Height / root.Size.Height) : 1f;
+          Place(root, new PointF(AutoScrollPosition.X, AutoScrollPosition.Y), sx, sy);
+        }
+        else { int y = 4 + AutoScrollPosition.Y; Arrange(root, 4, ref y); }
       }
       finally { arranging = false; }
+    }
+    static bool HasCoordinates(LayoutControlGroup g) => g.Items.Any(i => !i.Location.IsEmpty || (!i.Size.IsEmpty && !(i is LayoutControlGroup)) || (i is LayoutControlGroup c && HasCoordinates(c)));
+    static bool Shown(BaseLayoutItem i) => i.Visibility == LayoutVisibility.Always || i.Visibility == LayoutVisibility.OnlyInRuntime;
+    /// <summary>Places a group's items at their designer locations (relative to the group's inside) and sizes.</summary>
+    void Place(LayoutControlGroup group, PointF origin, float sx, float sy)
+    {
+      var shown = group.Items.Where(Shown).ToList();
+      foreach (var item in group.Items.Except(shown).OfType<LayoutControlItem>()) if (item.Control != null) item.Control.Visible = false;
+      foreach (var item in shown)
+      {
+        item.Owner = this;
+        var r = Rectangle.Round(new RectangleF(origin.X + item.Location.X * sx, origin.Y + item.Location.Y * sy, item.Size.Width * sx, item.Size.Height * sy));
+        if (item is LayoutControlGroup g)
+        {
+          // The inside of a group is what its items' places leave of its size: borders at the sides, the caption on top.
+          var kids = g.Items.Where(Shown).ToList();
+          int w = kids.Count == 0 ? 0 : kids.Max(k => k.Location.X + k.Size.Width), h = kids.Count == 0 ? 0 : kids.Max(k => k.Location.Y + k.Size.Height);
+          float bx = Math.Max(0, (g.Size.Width - w) / 2f), by = Math.Max(0, g.Size.Height - h - bx);
+          if (g.TextVisible && !string.IsNullOrEmpty(g.Text)) { var gl = g.Caption(this); gl.Font = new Font(Font, FontStyle.Bold); gl.Location = new Point(r.X + 2, r.Y + 2); gl.Visible = true; }
+          Place(g, new PointF(r.X + bx * sx, r.Y + by * sy), sx, sy);
+        }
+        else if (item is LayoutControlItem li && li.Control != null)
+        {
+          var c = li.Control;
+          if (c.Parent != this) Controls.Add(c);
+          c.Visible = true;
+          if (li.MaxSize.Width > 0) r.Width = Math.Min(r.Width, li.MaxSize.Width);
+          if (li.MaxSize.Height > 0) r.Height = Math.Min(r.Height, li.MaxSize.Height);
+          r.Inflate(-2, -2);
+          if (li.TextVisible && !string.IsNullOrEmpty(li.Text))
+          {
+            var label = li.Caption(this); label.Visible = true;
+            int tw = li.TextSize.Width > 0 ? li.TextSize.Width : label.Width, gap = Math.Max(li.TextToControlDistance, 3);
+            if (li.TextLocation == Locations.Top) { label.Location = r.Location; r.Y += label.Height + gap; r.Height -= label.Height + gap; }
+            else if (li.TextLocation == Locations.Right) { label.Location = new Point(r.Right - tw, r.Y + 3); r.Width -= tw + gap; }
+            else { label.Location = new Point(r.X, r.Y + 3); r.X += tw + gap; r.Width -= tw + gap; }
+          }
+          c.Bounds = new Rectangle(r.X, r.Y, Math.Max(10, r.Width), c is TextBoxBase t && !t.Multiline || c is ComboBox || c is ButtonBase && !(c is Button) ? c.Height : Math.Max(10, r.Height));
+        }
+      }
     }
     void Arrange(LayoutControlGroup group, int x, ref int y)
     {

@@ -301,7 +301,7 @@ namespace QlmControls.v10 {
                 btnDownload.Enabled = false;
                 lblSize.Visible = true;
                 progressBar.Visible = true;
-                lblSize.BackColor = SingletonHolder056.azes();
+                lblSize.BackColor = Color.Transparent;
                 progressBar.Minimum = 0;
                 progressBar.Maximum = 100;
                 // Each attempt creates a new web client and attaches both handlers to it, so a
@@ -655,10 +655,10 @@ namespace QlmControls.v10 {
             // btnCancel
             // 
             this.btnCancel.Active = false;
-            this.btnCancel.Activecolor = SingletonHolder056.azes();
+            this.btnCancel.Activecolor = Color.Transparent;
             this.btnCancel.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right)));
             this.btnCancel.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
-            this.btnCancel.BackColor = SingletonHolder056.azes();
+            this.btnCancel.BackColor = Color.Transparent;
             this.btnCancel.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.btnCancel.BorderRadius = 6;
             this.btnCancel.ButtonText = null;
@@ -683,7 +683,7 @@ namespace QlmControls.v10 {
             this.btnCancel.IsTab = false;
             this.btnCancel.Location = new System.Drawing.Point(665, 3);
             this.btnCancel.Name = StringTable.GetString2(175441);
-            this.btnCancel.Normalcolor = SingletonHolder056.azes();
+            this.btnCancel.Normalcolor = Color.Transparent;
             this.btnCancel.OnHovercolor = System.Drawing.Color.LightSteelBlue;
             this.btnCancel.OnHoverTextColor = System.Drawing.Color.Black;
             this.btnCancel.Padding = new System.Windows.Forms.Padding(5);
@@ -726,7 +726,7 @@ namespace QlmControls.v10 {
             this.btnWebsite.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnWebsite.Font = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnWebsite.ForeColor = System.Drawing.Color.Black;
-            this.btnWebsite.Iconcolor = SingletonHolder056.azes();
+            this.btnWebsite.Iconcolor = Color.Transparent;
             this.btnWebsite.Iconimage = null;
             this.btnWebsite.Iconimage_right = null;
             this.btnWebsite.Iconimage_right_Selected = null;
@@ -808,7 +808,7 @@ namespace QlmControls.v10 {
             this.btnInstall.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnInstall.Font = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnInstall.ForeColor = System.Drawing.Color.Gainsboro;
-            this.btnInstall.Iconcolor = SingletonHolder056.azes();
+            this.btnInstall.Iconcolor = Color.Transparent;
             this.btnInstall.Iconimage = InstanceHolder538.bpvu();
             InstanceHolder539.bpvw(this.btnInstall, true);
             this.btnInstall.Iconimage_right = null;
@@ -846,7 +846,7 @@ namespace QlmControls.v10 {
             // lblSize
             // 
             this.lblSize.AutoSize = true;
-            this.lblSize.BackColor = SingletonHolder056.azes();
+            this.lblSize.BackColor = Color.Transparent;
             this.lblSize.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.lblSize.Font = new System.Drawing.Font(StringTable.GetString2(174880), 12F);
             this.lblSize.Location = new System.Drawing.Point(250, 5);
@@ -872,7 +872,7 @@ namespace QlmControls.v10 {
             this.btnDownload.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.btnDownload.Font = new System.Drawing.Font(StringTable.GetString2(174880), 11F);
             this.btnDownload.ForeColor = System.Drawing.Color.Gainsboro;
-            this.btnDownload.Iconcolor = SingletonHolder056.azes();
+            this.btnDownload.Iconcolor = Color.Transparent;
             this.btnDownload.Iconimage = InstanceHolder540.bpvy();
             InstanceHolder539.bpvw(this.btnDownload, true);
             this.btnDownload.Iconimage_right = null;

@@ -38,9 +38,9 @@ using System.Xml.Serialization;
         /// </summary>
         public void OnQlmCancel(object sender, System.EventArgs e)
         {
-            if (aiem != null)
+            if (QlmCancel != null)
             {
-                aiem();
+                QlmCancel();
             }
         }
 
@@ -50,12 +50,12 @@ using System.Xml.Serialization;
         /// </summary>
         public void OnQlmClose(object sender, System.EventArgs e)
         {
-            if (aieh != null)
+            if (closeHandler != null)
             {
-                aieh();
+                closeHandler();
                 // Cleared only after the callback has run, so a handler that closes the host again
-                // while it runs still sees aieh set.
-                aieh = null;
+                // while it runs still sees closeHandler set.
+                closeHandler = null;
             }
         }
 
@@ -112,7 +112,7 @@ using System.Xml.Serialization;
                 {
                     if (license != null)
                     {
-                        e2.status = license.Status;
+                        e2.status = license.GetStatus();
                     }
                 }
                 else
@@ -209,7 +209,7 @@ using System.Xml.Serialization;
             {
                 if (license != null)
                 {
-                    return license.Status;
+                    return license.GetStatus();
                 }
                 return ELicenseStatus.EKeyInvalid;
             }
@@ -237,9 +237,9 @@ using System.Xml.Serialization;
                     ELicenseType qlmType = ELicenseType.PermanentGeneric;
                     if (license != null)
                     {
-                        qlmType = license.QlmType;
+                        qlmType = license.LicenseType;
                     }
-                    if (license != null && license.IsFloatingLicense(qlmType))
+                    if (license != null && license.IsLicenseTypeAFloatingLicense(qlmType))
                     {
                         return false;
                     }
@@ -264,7 +264,7 @@ using System.Xml.Serialization;
                 webServiceUrl = value;
                 if (license != null)
                 {
-                    license.QlmWebServiceUrl = value;
+                    license.DefaultWebServiceUrl = value;
                 }
             }
         }
@@ -279,7 +279,7 @@ using System.Xml.Serialization;
                 webServiceUrl = value;
                 if (license != null)
                 {
-                    license.QlmWebServiceUrl = value;
+                    license.DefaultWebServiceUrl = value;
                 }
             }
         }
@@ -312,7 +312,7 @@ using System.Xml.Serialization;
                 storeKeysCommonDataFolder = value;
                 if (license != null)
                 {
-                    license.QlmStoreKeysCommonDataFolder = value;
+                    license.StoreKeysCommonDataFolder = value;
                 }
             }
         }
@@ -327,7 +327,7 @@ using System.Xml.Serialization;
                 storeKeysCommonDataFilename = value;
                 if (license != null)
                 {
-                    license.QlmStoreKeysCommonDataFilename = value;
+                    license.StoreKeysCommonDataFilename = value;
                 }
             }
         }
@@ -419,7 +419,7 @@ using System.Xml.Serialization;
                 communicationEncryptionKey = value;
                 if (license != null)
                 {
-                    license.QlmCommunicationEncryptionKey = value;
+                    license.CommunicationEncryptionKey = value;
                 }
             }
         }
@@ -439,7 +439,7 @@ using System.Xml.Serialization;
                 floatingDbPassword = value;
                 if (license != null)
                 {
-                    license.QlmFloatingDbPassword = value;
+                    license.FloatingDbPassword = value;
                 }
             }
         }
@@ -459,7 +459,7 @@ using System.Xml.Serialization;
                 floatingLicenseMaxOfflineDuration = value;
                 if (license != null)
                 {
-                    license.QlmFloatingLicenseMaxOfflineDuration = value;
+                    license.FloatingLicenseMaxOfflineDuration = value;
                 }
             }
         }
@@ -479,7 +479,7 @@ using System.Xml.Serialization;
                 floatingLicensePage._dbNameLabel.Text = value;
                 if (license != null)
                 {
-                    license.QlmFloatingLicenseDbPath = value;
+                    license.FloatingLicenseDbPath = value;
                 }
             }
         }

@@ -432,23 +432,23 @@ namespace QlmControls.v10
                     if (null != welcomePage)
                     {
                         Utilities.SetPanelColor(welcomePage.notesBox, value);
-                        Utilities.SetTransparentControlBackColor(welcomePage, value);
-                        Utilities.SetTransparentControlBackColor(activationMethodPage, value);
+                        welcomePage.ApplyPageBackColor(value);
+                        activationMethodPage.ApplyPageBackColor(value);
                     }
                     else
                     {
-                        Utilities.SetTransparentControlBackColor(activationMethodPage, value);
+                        activationMethodPage.ApplyPageBackColor(value);
                     }
                     // The pages after this point are dereferenced without null checks. If one of
                     // them is missing, the catch stops the remaining pages from being recoloured,
                     // but formBackColor has already been updated.
-                    Utilities.SetTransparentControlBackColor(registerUserPage, value);
-                    Utilities.SetTransparentControlBackColor(deactivationPage, value);
-                    Utilities.SetTransparentControlBackColor(onlineActivationPage, value);
-                    Utilities.SetTransparentControlBackColor(offlineActivationPage, value);
-                    Utilities.SetTransparentControlBackColor(floatingLicensePage, value);
-                    Utilities.SetTransparentControlBackColor(privacyPolicyPage, value);
-                    Utilities.SetTransparentControlBackColor(eulaPage, value);
+                    registerUserPage.ApplyPageBackColor(value);
+                    deactivationPage.ApplyPageBackColor(value);
+                    onlineActivationPage.ApplyPageBackColor(value);
+                    offlineActivationPage.ApplyPageBackColor(value);
+                    floatingLicensePage.ApplyPageBackColor(value);
+                    privacyPolicyPage.ApplyPageBackColor(value);
+                    eulaPage.ApplyPageBackColor(value);
                     // Refreshes once, after every page has been recoloured, rather than once per
                     // page.
                     this.Refresh();
@@ -536,20 +536,20 @@ namespace QlmControls.v10
                     // the two colour setters recolour the same set of pages.
                     if (null != welcomePage)
                     {
-                        Utilities.SetLeftPanelColor(welcomePage, value);
-                        Utilities.SetLeftPanelColor(activationMethodPage, value);
+                        welcomePage.ApplyCardBackColor(value);
+                        activationMethodPage.ApplyCardBackColor(value);
                     }
                     else
                     {
-                        Utilities.SetLeftPanelColor(activationMethodPage, value);
+                        activationMethodPage.ApplyCardBackColor(value);
                     }
-                    Utilities.SetLeftPanelColor(registerUserPage, value);
-                    Utilities.SetLeftPanelColor(deactivationPage, value);
-                    Utilities.SetLeftPanelColor(onlineActivationPage, value);
-                    Utilities.SetLeftPanelColor(offlineActivationPage, value);
-                    Utilities.SetLeftPanelColor(floatingLicensePage, value);
-                    Utilities.SetLeftPanelColor(privacyPolicyPage, value);
-                    Utilities.SetLeftPanelColor(eulaPage, value);
+                    registerUserPage.ApplyCardBackColor(value);
+                    deactivationPage.ApplyCardBackColor(value);
+                    onlineActivationPage.ApplyCardBackColor(value);
+                    offlineActivationPage.ApplyCardBackColor(value);
+                    floatingLicensePage.ApplyCardBackColor(value);
+                    privacyPolicyPage.ApplyCardBackColor(value);
+                    eulaPage.ApplyCardBackColor(value);
                     this.Refresh();
                 }
                 catch { }
@@ -574,7 +574,7 @@ namespace QlmControls.v10
                     // UpdateButtonPanelColor reads this BackColor as its old colour.
                     aiex.BackColor = value;
                     // Invalidates the control so the footer repaints with the new colour.
-                    ControlInvalidator.Invalidate(this);
+                    this.Invalidate();
                 }
                 catch { }
             }

@@ -49,7 +49,7 @@ namespace QlmControls.v10
 						{
 							// When the value matches the azes() colour, the welcome text takes the
 							// DefaultLicenseSource colour instead of the value itself.
-							if (SingletonHolder1762.bdhz(value, SingletonHolder056.azes()))
+							if (value == Color.Transparent)
 							{
 								WelcomeTextWriter.brrq(welcomePage.aitm, DefaultLicenseSource.bqzc(this));
 							}
@@ -110,7 +110,7 @@ namespace QlmControls.v10
 			{
 				if (ValueEqualityChecker2.bkep(CurrentLicenseSource.bqyi(this), SecondaryLicenseSource.bqxs(this)))
 				{
-					if (ValueEqualityChecker2.bkep(CurrentLicenseSource.bqyi(this), SingletonHolder056.azes()))
+					if (ValueEqualityChecker2.bkep(CurrentLicenseSource.bqyi(this), Color.Transparent))
 					{
 						WelcomeTextWriter.brrq(welcomePage.aitm, CurrentLicenseSource.bqyi(this));
 						// Returning here stops the default-source branch from writing the text a
@@ -175,7 +175,7 @@ namespace QlmControls.v10
 					// such a failure from skipping the page bindings below.
 					try
 					{
-						if (SingletonHolder1762.bdhz(value, SingletonHolder056.azes()))
+						if (value == Color.Transparent)
 						{
 							welcomePage.aitm.BackColor = DefaultLicenseSource.bqzc(this);
 						}
@@ -190,20 +190,20 @@ namespace QlmControls.v10
 					// The page bindings and the invalidation come after this refresh and the
 					// per-button colours.
 					ControlLayoutRefresher.brrs(this);
-					// PageBindingWriter is called on the welcome page only when it exists. The
+					// ApplyCardBorderColor is called on the welcome page only when it exists. The
 					// other pages are called unconditionally.
 					if (welcomePage != null)
 					{
-						PageBindingWriter.brrw(welcomePage, value);
+						welcomePage.ApplyCardBorderColor(value);
 					}
-					PageBindingWriter.brrw(activationMethodPage, value);
-					PageBindingWriter.brrw(onlineActivationPage, value);
-					PageBindingWriter.brrw(offlineActivationPage, value);
-					PageBindingWriter.brrw(deactivationPage, value);
-					PageBindingWriter.brrw(floatingLicensePage, value);
-					PageBindingWriter.brrw(registerUserPage, value);
-					PageBindingWriter.brrw(eulaPage, value);
-					PageBindingWriter.brrw(privacyPolicyPage, value);
+					activationMethodPage.ApplyCardBorderColor(value);
+					onlineActivationPage.ApplyCardBorderColor(value);
+					offlineActivationPage.ApplyCardBorderColor(value);
+					deactivationPage.ApplyCardBorderColor(value);
+					floatingLicensePage.ApplyCardBorderColor(value);
+					registerUserPage.ApplyCardBorderColor(value);
+					eulaPage.ApplyCardBorderColor(value);
+					privacyPolicyPage.ApplyCardBorderColor(value);
 					// The invalidation runs once, after every page has been updated.
 					ControlInvalidator.brrc(this);
 					this.Refresh();

@@ -680,34 +680,34 @@ namespace QlmControls.v10
         {
             if (!string.IsNullOrEmpty(QlmBundleFile) && File.Exists(QlmBundleFile))
             {
-                aido = 0;
-                aidp = 1;
+                BundleTabNum = 0;
+                WelcomeTabNum = 1;
                 StatusValidated = 2;
-                aidx = 3;
-                aidr = 4;
-                aids = 5;
-                aidt = 6;
-                aidu = 7;
+                FloatingLicenseTabNum = 3;
+                ActivationMethodTabNum = 4;
+                IdPrivacyPolicyTabNum = 5;
+                TabNumbAnalyticConsentNumb = 6;
+                OnlineActivationTabNum = 7;
                 StatusDeactivated = 8;
-                aidw = 9;
-                aidy = 99;
+                DeactivationTabNum = 9;
+                SummaryStepIndex = 99;
                 LastStepIndex = 100;
             }
             else
             {
-                aido = -1;
-                aidp = 0;
+                BundleTabNum = -1;
+                WelcomeTabNum = 0;
                 StatusValidated = 1;
-                aidx = 2;
-                aidr = 3;
-                aids = 4;
-                aidt = 5;
-                aidu = 6;
+                FloatingLicenseTabNum = 2;
+                ActivationMethodTabNum = 3;
+                IdPrivacyPolicyTabNum = 4;
+                TabNumbAnalyticConsentNumb = 5;
+                OnlineActivationTabNum = 6;
                 StatusDeactivated = 7;
-                aidw = 8;
+                DeactivationTabNum = 8;
                 // These two stay at 99 and 100 in both branches, so they keep their numbers
                 // wherever a bundle exists.
-                aidy = 99;
+                SummaryStepIndex = 99;
                 LastStepIndex = 100;
             }
             // Renumbering makes any recorded visit history invalid, so the history list and its

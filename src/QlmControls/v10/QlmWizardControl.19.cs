@@ -65,6 +65,52 @@ namespace QlmControls.v10
             return currentPage;
         }
 
+        /// <summary>
+        /// Shows the given page (one of wizardPages); a page the wizard does not hold is ignored.
+        /// </summary>
+        internal QlmWizardPage SelectPage(QlmWizardPage page)
+        {
+            int index = wizardPages.IndexOf(page);
+            return index < 0 ? currentPage : GoToPage(index);
+        }
+
+        internal void EnableBackButton(bool enable)
+        {
+            backButton.Enabled = enable;
+        }
+
+        /// <summary>
+        /// Makes the page at the given step the one shown: every page is hidden, then that step is
+        /// opened (a step outside the list leaves all pages hidden).
+        /// </summary>
+        private void HideAllTabs(int stepIndex)
+        {
+            foreach (QlmWizardPage page in wizardPages)
+            {
+                if (page != null)
+                {
+                    page.Hide();
+                }
+            }
+            if (stepIndex >= 0 && stepIndex < wizardPages.Count && wizardPages[stepIndex] != null)
+            {
+                GoToPage(stepIndex);
+            }
+        }
+
+        internal bool ContainsPage(QlmWizardPage page)
+        {
+            return wizardPages.Contains(page);
+        }
+
+        /// <summary>
+        /// Back while the current page is busy: the wizard steps back one page.
+        /// </summary>
+        protected virtual void OnBack(object sender, EventArgs e)
+        {
+            StepBack();
+        }
+
         #endregion
 
         #region Buttons (Back, Next, ...)
@@ -74,9 +120,9 @@ namespace QlmControls.v10
             if (!DesignMode)
             {
                 // A registered close handler takes priority, and the host form is then left open.
-                if (this.aieh != null)
+                if (this.closeHandler != null)
                 {
-                    this.aieh();
+                    this.closeHandler();
                     return;
                 }
 
@@ -551,21 +597,21 @@ namespace QlmControls.v10
         {
             if (ButtonFinish.Visible && ButtonCancel.Visible)
             {
-                this.PositionButton(ButtonFinish, 1d);
-                this.PositionButton(ButtonCancel, 1d);
+                this.AdjustButtonWidth(ButtonFinish, 1d);
+                this.AdjustButtonWidth(ButtonCancel, 1d);
                 return;
             }
 
             if (ButtonFinish.Visible)
             {
-                this.PositionButton(ButtonFinish, 1d);
+                this.AdjustButtonWidth(ButtonFinish, 1d);
                 return;
             }
 
             // A lone Cancel button is anchored to the top left after it is positioned.
             if (ButtonCancel.Visible)
             {
-                this.PositionButton(ButtonCancel, 1d);
+                this.AdjustButtonWidth(ButtonCancel, 1d);
                 ButtonCancel.Anchor = AnchorStyles.Top | AnchorStyles.Left;
                 ButtonCancel.Visible = true;
             }

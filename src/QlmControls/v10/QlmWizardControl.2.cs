@@ -228,7 +228,7 @@ namespace QlmControls.v10
             {
                 if (page != null)
                 {
-                    page.Wizard = this;
+                    page.WizardParent = this;
                 }
             }
         }
@@ -258,7 +258,7 @@ namespace QlmControls.v10
                 {
                     if (page != null)
                     {
-                        page.InitializeMembers();
+                        page.PostInitialize();
                     }
                 }
             }
@@ -281,7 +281,7 @@ namespace QlmControls.v10
                 {
                     // The summary page is shown first only when the configured path names a file
                     // that exists.
-                    HideAllTabs(SummaryTabNum);
+                    HideAllTabs(SummaryStepIndex);
                     return;
                 }
             }

@@ -77,7 +77,7 @@ namespace QlmControls.v10
 							  // PrepareActivation runs before the key is assigned, and
 							  // ProcessActivation runs last, after the license info has been
 							  // loaded from the key.
-							  ProcessActivation(aidu);
+							  ProcessActivation(OnlineActivationTabNum);
 						  }
 						  else
 						  {

@@ -47,7 +47,7 @@ namespace QlmControls.v10
                     license.RsaPublicKey = RsaPublicKey;
                     license.PreviousEncryptionKeys = PreviousEncryptionKeys;
                     license.PreviousRsaPublicKeys = PreviousRsaPublicKeys;
-                    license.KeysStore = KeysStore;
+                    license.StoreKeysLocation = KeysStore;
                     license.StoreKeysFilename = StoreKeysFilename;
                     license.StoreKeysFolder = StoreKeysFolder;
                     license.StoreKeysOptions = StoreKeysOptions;
@@ -309,10 +309,10 @@ namespace QlmControls.v10
         {
             // KeysStore is switched to the common data file just for this write and restored in
             // finally, even when the write throws; any errors are ignored.
-            EStoreKeysTo keyCopy = license.KeysStore;
+            EStoreKeysTo keyCopy = license.StoreKeysLocation;
             try
             {
-                license.KeysStore = (QlmLicenseLib.EStoreKeysTo.EFileCommonData);
+                license.StoreKeysLocation = (QlmLicenseLib.EStoreKeysTo.EFileCommonData);
                 license.SetCookieValue(cookie);
 
             }
@@ -322,7 +322,7 @@ namespace QlmControls.v10
             }
             finally
             {
-                license.KeysStore = keyCopy;
+                license.StoreKeysLocation = keyCopy;
             }
         }
 

@@ -102,7 +102,7 @@ namespace QlmControls.v10
                 {
                     // From here on, key is the activation key the server returned, not the text
                     // the user typed.
-                    key = licInfo.ActivationKey().Trim();
+                    key = licInfo.ActivationKey.Trim();
                     // With UsernameEnabled, the email or username is shown as the activation key
                     // instead of the server key. The server key is still the one saved and
                     // validated.
@@ -119,8 +119,8 @@ namespace QlmControls.v10
                         QlmActivationKey = key;
                     }
 
-                    licenseFileSaved = license.SaveLicense(key, licInfo.ValidationKey(), computerID, ref licenseFile);
-                    licenseStatus = (int)license.LicenseStatus();
+                    licenseFileSaved = license.SaveLicense(key, licInfo.ComputerKey, computerID, ref licenseFile);
+                    licenseStatus = (int)license.GetStatus();
 
                     // The key is added to referenceCount even when saving fails, so a later
                     // activation with the same key will not increment the count.
@@ -150,8 +150,8 @@ namespace QlmControls.v10
                         RefreshPages();
                         UpdateLicenseStatus((ELicenseStatus)licenseStatus);
                         DisplayLicenseInfo(license);
-                        offlineActivationPage.SecondaryCodeBox.Text = licInfo.ValidationKey();
-                        licInfo.UpdateActivationKey(key);
+                        offlineActivationPage.SecondaryCodeBox.Text = licInfo.ComputerKey;
+                        licInfo.ActivationKey = key;
 
                         bool isWarning = false;
                         bool silent = false;
@@ -160,7 +160,7 @@ namespace QlmControls.v10
                         // The saved keys are checked again locally. A failure only shows a
                         // message. validLicense still becomes true below, because the save
                         // succeeded.
-                        if (!license.ValidateLicenseKeys(licInfo.ActivationKey(), licInfo.ValidationKey(), email, ref isWarning, ref silent, ref errorMessage))
+                        if (!license.ValidateLicenseKeys(licInfo.ActivationKey, licInfo.ComputerKey, email, ref isWarning, ref silent, ref errorMessage))
                         {
                             // Real errors are always shown. Warnings are shown only when they are
                             // not silent and ShowWarnings is on.
@@ -174,10 +174,10 @@ namespace QlmControls.v10
                             }
                         }
 
-                        activationKey = licInfo.ActivationKey();
-                        computerKey = licInfo.ValidationKey();
+                        activationKey = licInfo.ActivationKey;
+                        computerKey = licInfo.ComputerKey;
                         // aibn is cleared only after a successful save. LoadKeys later derives
-                        // aict from it.
+                        // activationCompleted from it.
                         aibn = false;
 
                         LicenseModified();
@@ -306,9 +306,9 @@ namespace QlmControls.v10
                         license.StoreKeys(offlineActivationKey, string.Empty);
                     }
 
-                    // aict reflects the inverse of aibn after a successful local validation. A
+                    // activationCompleted reflects the inverse of aibn after a successful local validation. A
                     // server rejection below clears it.
-                    aict = !aibn;
+                    activationCompleted = !aibn;
 
                     // The server check runs only after local validation passes. It sends the
                     // activationKey argument, not the formatted ActivationKey.
@@ -340,7 +340,7 @@ namespace QlmControls.v10
 
                             }
 
-                            aict = false;
+                            activationCompleted = false;
 
                             // After a server rejection the license is reset, and the key boxes
                             // show the server response instead of the key.

@@ -77,29 +77,29 @@ namespace QlmControls.v10
 			{
 				if ( welcomePage != null )
 				{
-					if ( ProgressValueReader.GetValue(welcomePage.progressBar) <= 0 )
+					if ( welcomePage.progressBar.Value <= 0 )
 					{
 						try
 						{
-							ProgressValueSetter.SetValue(welcomePage.progressBar, 1);
+							welcomePage.progressBar.Value = 1;
 						}
 						catch
 						{
 						}
 					}
 
-					if ( ProgressValueReader.GetValue(welcomePage.progressBar) < val )
+					if ( welcomePage.progressBar.Value < val )
 					{
 						try
 						{
-							ProgressValueSetter.SetValue(welcomePage.progressBar, val);
+							welcomePage.progressBar.Value = val;
 						}
 						catch
 						{
 						}
 					}
 
-					ProgressMaximumSetter.SetMaximum(welcomePage.progressBar, val);
+					welcomePage.progressBar.Maximum = val;
 				}
 			}
 			catch
@@ -125,7 +125,7 @@ namespace QlmControls.v10
 
 				if ( welcomePage != null )
 				{
-					ProgressValueSetter.SetValue(welcomePage.progressBar, val);
+					welcomePage.progressBar.Value = val;
 				}
 			}
 			catch
@@ -184,7 +184,7 @@ namespace QlmControls.v10
 
 				validationMessage = ValidationMessageBuilder.GetValidationMessage(license, licenseKey, licenseStatus);
 
-				QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 35, StringTable.GetString2(139742), SingletonHolder113.Format(StringTable.GetString2(146517), licenseStatus, validationMessage));
+				QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 35, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146517), licenseStatus, validationMessage));
 
 				// The order of these branches is the rule, and CheckLicenseValidity repeats it, so
 				// keep the two in step. A status carrying both 32 and 16 fails this first test and
@@ -249,7 +249,7 @@ namespace QlmControls.v10
 							QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 50, StringTable.GetString2(139742), string.Format(StringTable.GetString2(146883)));
 
 							// The position is reset only when it is not already 0.
-							if ( InstanceHolder487.GetPosition(welcomePage.progressBar) != 0 )
+							if ( welcomePage.progressBar.Value != 0 )
 							{
 								ProgressPositionSetter.SetPosition(this, 0);
 							}
@@ -363,7 +363,7 @@ namespace QlmControls.v10
 
 				if ( welcomePage != null )
 				{
-					ControlRefresher.Refresh(welcomePage.progressBar);
+					welcomePage.progressBar.Refresh();
 				}
 
 				QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 90, StringTable.GetString2(139742), string.Format(StringTable.GetString2(143979)));
@@ -384,7 +384,7 @@ namespace QlmControls.v10
 			}
 			catch (Exception exc)
 			{
-				MessageBoxHelper.Show(StringConcatenator.Concat(exc.Message, ExceptionStackTrace.Get(exc)), StringTable.GetString2(143928), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				MessageBoxHelper.Show(string.Concat(exc.Message, exc.StackTrace), StringTable.GetString2(143928), MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 
 			return licenseFileSaved;
@@ -605,7 +605,7 @@ namespace QlmControls.v10
 				daysLeft = 0;
 
 				// The position is written only when it is not already 0.
-				if ( InstanceHolder487.GetPosition(welcomePage.progressBar) != 0 )
+				if ( welcomePage.progressBar.Value != 0 )
 				{
 					ProgressPositionSetter.SetPosition(this, 0);
 				}
@@ -621,11 +621,11 @@ namespace QlmControls.v10
 				// as the first argument and totalDays as the second.
 				if ( string.IsNullOrEmpty(RemainingDaysFormatProvider.GetFormat(this)) )
 				{
-					welcomePage.statusLabel.Text = SingletonHolder113.Format(DefaultRemainingDaysFormat.Get(), daysLeft, totalDays);
+					welcomePage.statusLabel.Text = string.Format(DefaultRemainingDaysFormat.Get(), daysLeft, totalDays);
 					return;
 				}
 
-				welcomePage.statusLabel.Text = SingletonHolder113.Format(RemainingDaysFormatProvider.GetFormat(this), daysLeft, totalDays);
+				welcomePage.statusLabel.Text = string.Format(RemainingDaysFormatProvider.GetFormat(this), daysLeft, totalDays);
 			}
 		}
 

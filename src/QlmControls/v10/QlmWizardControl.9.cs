@@ -34,14 +34,14 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             // previous attempt do not carry over.
             WizardStateResetter.Reset(this);
             this.activationKey = this.offlineActivationPage.ActivationKeyBox.Text.Trim();
-            this.aict = false;
+            this.activationCompleted = false;
             // An empty activation key is rejected only for product activation. Otherwise the
             // unlock code alone drives the rest.
             if (string.IsNullOrEmpty(this.activationKey) && ProductActivationChecker.IsProductActivation(this))
             {
                 ShowLicenseResult(MissingKeyMessage.Get(), true);
-                SetResultImages(PageContentProvider.GetErrorImage(this), true);
-                SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
+                SetResultImages(QlmResultErrorImage48, true);
+                SetActivationImages(QlmResultErrorImage24, true);
                 return;
             }
 
@@ -52,8 +52,8 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 && !OfflineActivationSupport.IsSupported(this))
             {
                 ShowLicenseResult(OfflineKeyRequiredMessage.Get(), true);
-                SetResultImages(PageContentProvider.GetErrorImage(this), true);
-                SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
+                SetResultImages(QlmResultErrorImage48, true);
+                SetActivationImages(QlmResultErrorImage24, true);
                 return;
             }
 
@@ -65,16 +65,16 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             if (string.IsNullOrEmpty(appMac))
             {
                 ShowLicenseResult(MissingUnlockCodeMessage.Get(), true);
-                SetResultImages(PageContentProvider.GetErrorImage(this), true);
-                SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
+                SetResultImages(QlmResultErrorImage48, true);
+                SetActivationImages(QlmResultErrorImage24, true);
                 return;
             }
 
             if (UnlockCodeChecker.IsInvalid(this, appMac))
             {
                 ShowLicenseResult(InvalidUnlockCodeMessage.Get(), true);
-                SetResultImages(PageContentProvider.GetErrorImage(this), true);
-                SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
+                SetResultImages(QlmResultErrorImage48, true);
+                SetActivationImages(QlmResultErrorImage24, true);
                 return;
             }
 
@@ -126,9 +126,9 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 }
 
                 ShowLicenseResult(statusMessage, true);
-                SetResultImages(SuccessImageProvider.GetSuccessImage(this), true);
-                SetActivationImages(SuccessIconProvider.GetSuccessIcon(this), true);
-                this.aict = true;
+                SetResultImages(QlmResultSuccessImage48, true);
+                SetActivationImages(QlmResultSuccessImage24, true);
+                this.activationCompleted = true;
                 // Only outside product activation is the unlock code prefilled into the
                 // deactivation page.
                 if (!ProductActivationChecker.IsProductActivation(this))
@@ -174,8 +174,8 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             {
                 var errorMessage = string.Format("{0} {1}", ActivationErrorMessage.Get(), saveHash);
                 ShowLicenseResult(errorMessage, true);
-                SetResultImages(PageContentProvider.GetErrorImage(this), true);
-                SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
+                SetResultImages(QlmResultErrorImage48, true);
+                SetActivationImages(QlmResultErrorImage24, true);
                 this.activationInfo += string.Format(StringTable.GetString2(156969), appMac, saveHash);
             }
         }
@@ -183,8 +183,8 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
         {
             var msg = string.Format("{0} {1}", ActivationErrorMessage.Get(), ex.Message);
             ShowLicenseResult(msg, true);
-            SetResultImages(PageContentProvider.GetErrorImage(this), true);
-            SetActivationImages(ErrorIconProvider.GetErrorIcon(this), true);
+            SetResultImages(QlmResultErrorImage48, true);
+            SetActivationImages(QlmResultErrorImage24, true);
         }
 
         ActivationLog.Append(this, this.activationInfo);
@@ -290,8 +290,8 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             {
                 message = MissingActivationKeyMessage.Get();
                 this.deactivationPage.noteLabel.Text = message;
-                this.deactivationPage.checkIcon.Image = ErrorIconProvider.GetErrorIcon(this);
-                this.deactivationPage.footerIcon.Image = PageContentProvider.GetErrorImage(this);
+                this.deactivationPage.checkIcon.Image = QlmResultErrorImage24;
+                this.deactivationPage.footerIcon.Image = QlmResultErrorImage48;
                 return;
             }
 
@@ -349,17 +349,17 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                         SingletonHolderRnz.UpdateReferenceCount(this.referenceCount, key);
                         message = this.AppendMessage(message, SingletonHolderBob.Get());
                         this.deactivationPage.noteLabel.Text = message;
-                        this.deactivationPage.checkIcon.Image = SuccessIconProvider.GetSuccessIcon(this);
-                        this.deactivationPage.footerIcon.Image = SuccessImageProvider.GetSuccessImage(this);
+                        this.deactivationPage.checkIcon.Image = QlmResultSuccessImage24;
+                        this.deactivationPage.footerIcon.Image = QlmResultSuccessImage48;
                         this.IsEulaAccepted = true;
-                        this.aict = false;
+                        this.activationCompleted = false;
                     }
                     else
                     {
                         message = this.AppendMessage(message, this.aidd);
                         this.deactivationPage.noteLabel.Text = message;
-                        this.deactivationPage.checkIcon.Image = ErrorIconProvider.GetErrorIcon(this);
-                        this.deactivationPage.footerIcon.Image = PageContentProvider.GetErrorImage(this);
+                        this.deactivationPage.checkIcon.Image = QlmResultErrorImage24;
+                        this.deactivationPage.footerIcon.Image = QlmResultErrorImage48;
                     }
 
                     SingletonHolderBod.Refresh(this);
@@ -372,7 +372,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                     // The QR and manual paths count as successful as soon as the form is shown,
                     // because the confirmation happens outside this control.
                     this.IsEulaAccepted = true;
-                    this.aict = false;
+                    this.activationCompleted = false;
                 }
                 else
                 {
@@ -382,7 +382,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                     FormStyleApplier.Apply(win2, SecondaryLicenseSource.Get(this), TitleColorReader.Get(this), TitleFontReader.Get(this), TextColorReader.Get(this), TextFontReader.Get(this), BackColorReader.Get(this), ButtonColorReader.Get(this), ButtonForeColorReader.Get(this), CurrentLicenseSource.Get(this), ButtonFontReader.Get(this), ButtonHoverColorReader.Get(this), LinkColorReader.Get(this), ButtonHoverBackColorReader.Get(this), BorderColorReader.Get(this), HeaderColorReader.Get(this), HeaderFontReader.Get(this), FooterColorReader.Get(this), IconColorReader.Get(this), DefaultLicenseSource.Get(this), BorderWidthReader.Get(this), CornerRadiusReader.Get(this));
                     SingletonHolder1503.Show(win2, this);
                     this.IsEulaAccepted = true;
-                    this.aict = false;
+                    this.activationCompleted = false;
                 }
 
                 // IsEulaAccepted is used from here on as the success flag for this deactivation.
@@ -401,16 +401,16 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 this.deactivationPage.noteLabel.Text = message;
                 if (this.IsEulaAccepted)
                 {
-                    this.deactivationPage.checkIcon.Image = SuccessIconProvider.GetSuccessIcon(this);
-                    this.deactivationPage.footerIcon.Image = SuccessImageProvider.GetSuccessImage(this);
+                    this.deactivationPage.checkIcon.Image = QlmResultSuccessImage24;
+                    this.deactivationPage.footerIcon.Image = QlmResultSuccessImage48;
                 }
             }
             else if (flag)
             {
                 message = this.AppendMessage(message, LicenseFileDeactivatedMessage.Get());
                 this.deactivationPage.noteLabel.Text = message;
-                this.deactivationPage.checkIcon.Image = SuccessIconProvider.GetSuccessIcon(this);
-                this.deactivationPage.footerIcon.Image = SuccessImageProvider.GetSuccessImage(this);
+                this.deactivationPage.checkIcon.Image = QlmResultSuccessImage24;
+                this.deactivationPage.footerIcon.Image = QlmResultSuccessImage48;
                 this.IsEulaAccepted = true;
                 ActivationSupportNotifier.Notify(this, this.computerKey);
             }
@@ -420,15 +420,15 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 // the file deletion steps may have filled in.
                 message = this.AppendMessage(DeactivationFailedMessage.Get(), generatedMac);
                 this.deactivationPage.noteLabel.Text = message;
-                this.deactivationPage.checkIcon.Image = ErrorIconProvider.GetErrorIcon(this);
-                this.deactivationPage.footerIcon.Image = PageContentProvider.GetErrorImage(this);
+                this.deactivationPage.checkIcon.Image = QlmResultErrorImage24;
+                this.deactivationPage.footerIcon.Image = QlmResultErrorImage48;
             }
         }
         catch (Exception ex)
         {
             this.deactivationPage.noteLabel.Text = ex.Message;
-            this.deactivationPage.checkIcon.Image = ErrorIconProvider.GetErrorIcon(this);
-            this.deactivationPage.footerIcon.Image = PageContentProvider.GetErrorImage(this);
+            this.deactivationPage.checkIcon.Image = QlmResultErrorImage24;
+            this.deactivationPage.footerIcon.Image = QlmResultErrorImage48;
         }
 
         // Raised after success, failure and caught exceptions alike, but not after the empty-key
@@ -455,7 +455,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 data = string.Concat(data, " ");
             }
 
-            data = string.Concat(data, SingletonHolder433.Replace(deactivatedKey, StringTable.GetString2(162787), "").Trim());
+            data = string.Concat(data, deactivatedKey.Replace(StringTable.GetString2(162787), "").Trim());
             UserDataWriter.Write(this.license, data, StringTable.GetString2(162328), 0, ref isWritten, ref isUpdated, ref writeMessage);
         }
         catch
@@ -471,12 +471,12 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             // swapped in only if the field still holds the value that was read. If another thread
             // changed it in between, the loop retries with the newer value.
             QlmCloseHandler qlmCloseHandler;
-            var qlmCloseHandler2 = this.aieh;
+            var qlmCloseHandler2 = this.closeHandler;
             do
             {
                 qlmCloseHandler = qlmCloseHandler2;
                 QlmCloseHandler value2 = (QlmCloseHandler)Delegate.Combine(qlmCloseHandler, value);
-                qlmCloseHandler2 = Interlocked.CompareExchange(ref this.aieh, value2, qlmCloseHandler);
+                qlmCloseHandler2 = Interlocked.CompareExchange(ref this.closeHandler, value2, qlmCloseHandler);
             }
             while (qlmCloseHandler2 != qlmCloseHandler);
         }
@@ -486,12 +486,12 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             // Same compare-and-swap loop as add. Removing a handler that was never added leaves
             // the field unchanged.
             QlmCloseHandler qlmCloseHandler;
-            var qlmCloseHandler2 = this.aieh;
+            var qlmCloseHandler2 = this.closeHandler;
             do
             {
                 qlmCloseHandler = qlmCloseHandler2;
                 QlmCloseHandler value2 = (QlmCloseHandler)Delegate.Remove(qlmCloseHandler, value);
-                qlmCloseHandler2 = Interlocked.CompareExchange(ref this.aieh, value2, qlmCloseHandler);
+                qlmCloseHandler2 = Interlocked.CompareExchange(ref this.closeHandler, value2, qlmCloseHandler);
             }
             while (qlmCloseHandler2 != qlmCloseHandler);
         }

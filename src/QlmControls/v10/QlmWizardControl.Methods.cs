@@ -171,7 +171,7 @@ namespace QlmControls.v10
             {
                 returnValue = QlmLicense.GetLicenseKey(license, licenseKey, this.GetLicenseIdentifier(licenseKey), ELicenseBinding.None,skipWrites,skipExpiryValidation, true);
 
-                status = (int)QlmLicense.GetLicenseStatus(license);
+                status = (int)license.GetStatus();
 
                 if (licenseType == ELicenseBinding.MacAddress)
                 {
@@ -197,7 +197,7 @@ namespace QlmControls.v10
                             // no entries.
                             retKey = licenseKeyList[index];
                             returnValue = QlmLicense.GetLicenseKey(license, licenseKey, this.GetLicenseIdentifier(licenseKey));
-                            status = (int)QlmLicense.GetLicenseStatus(license);
+                            status = (int)license.GetStatus();
                             index += 1;
                         }
                         // macAddress is changed only when the final status is not a success and
@@ -261,9 +261,9 @@ namespace QlmControls.v10
                 // With more than one seat, the count comes from the main license. Otherwise the
                 // bundled product license is validated without writes or expiry checks, and its
                 // seat count is used.
-                if (QlmLicense.GetLicenseNumLicenses(license) > 1)
+                if (license.NumberOfLicenses > 1)
                 {
-                    bundleProduct.numLicenses = QlmLicense.GetLicenseNumLicenses(license);
+                    bundleProduct.numLicenses = license.NumberOfLicenses;
                 }
                 else
                 {
@@ -271,30 +271,30 @@ namespace QlmControls.v10
 
                     ValidateLicense(lLicense, QlmActivationKey, true, true);
 
-                    bundleProduct.numLicenses = QlmLicense.GetLicenseNumLicenses(lLicense);
+                    bundleProduct.numLicenses = lLicense.NumberOfLicenses;
                 }
 
                 QlmLicenseLib.Version2.QlmLicenseLib2.SetBundledProductLicenseID(bundleProduct, license, this.LicenseId);
             }
 
             QlmBundleProductInfo bundleProductForm = QlmLicenseLib.Version2.BundledProductsManager.AddBundleProduct(bundleProduct, true);
-            FormSkin.ApplyTheme(bundleProductForm,
-                                this.ActiveColor,
-                                this.InactiveColor,
+            bundleProductForm.InitSettings(
                                 this.QlmFormBackColor,
-                                this.FormForeColor,
-                                this.GridBorderColor,
-                                this.CounterTextColor,
-                                this.HeadingTextColor,
-                                this.HeaderTextColor,
-                                this.DataGridBackColor,
-                                this.DataGridForeColor,
-                                this.MessageForeColor,
-                                this.ButtonForeColor,
-                                this.ButtonBackColor,
-                                this.ControlForeColor,
-                                this.ControlBackColor,
-                                this.FormFont, this.GridFont, this.ButtonFont,this.FormBorderColor, this.FormBorderWidth, this.ButtonBorderWidth);
+                                this.QlmFormHeaderBackColor,
+                                this.QlmFormHeaderForeColor,
+                                this.QlmFormLeftPanelColor,
+                                this.QlmFormFooterColor,
+                                this.QlmForeColorControls,
+                                this.QlmForeColorText,
+                                this.QlmForeColorResult,
+                                this.QlmBackColorButtons,
+                                this.QlmForeColorButtons,
+                                this.QlmHoverBackColorButtons,
+                                this.QlmHoverForeColorButtons,
+                                this.QlmHoverColor,
+                                this.QlmBackColorText,
+                                this.QlmBorderColorText,
+                                this.QlmFontButtons, this.QlmFontLabels, this.QlmFontText,this.QlmBorderColorButtons, this.QlmButtonBorderRadius, this.QlmTextFieldBorderRadius);
 
             bundleProductForm.ShowDialog();
         }
@@ -330,23 +330,23 @@ namespace QlmControls.v10
             {
                 QlmAuthenticationFrm lFrm = new QlmAuthenticationFrm(this, this.license, this.QlmWebServiceUrl, email, machineID);
 
-                FormSkin.ApplyTheme(lFrm,
-                                this.ActiveColor,
-                                this.InactiveColor,
+                lFrm.InitSettings(
                                 this.QlmFormBackColor,
-                                this.FormForeColor,
-                                this.GridBorderColor,
-                                this.CounterTextColor,
-                                this.HeadingTextColor,
-                                this.HeaderTextColor,
-                                this.DataGridBackColor,
-                                this.DataGridForeColor,
-                                this.MessageForeColor,
-                                this.ButtonForeColor,
-                                this.ButtonBackColor,
-                                this.ControlForeColor,
-                                this.ControlBackColor,
-                                this.FormFont, this.GridFont, this.ButtonFont,this.FormBorderColor, this.FormBorderWidth, this.ButtonBorderWidth);
+                                this.QlmFormHeaderBackColor,
+                                this.QlmFormHeaderForeColor,
+                                this.QlmFormLeftPanelColor,
+                                this.QlmFormFooterColor,
+                                this.QlmForeColorControls,
+                                this.QlmForeColorText,
+                                this.QlmForeColorResult,
+                                this.QlmBackColorButtons,
+                                this.QlmForeColorButtons,
+                                this.QlmHoverBackColorButtons,
+                                this.QlmHoverForeColorButtons,
+                                this.QlmHoverColor,
+                                this.QlmBackColorText,
+                                this.QlmBorderColorText,
+                                this.QlmFontButtons, this.QlmFontLabels, this.QlmFontText,this.QlmBorderColorButtons, this.QlmButtonBorderRadius, this.QlmTextFieldBorderRadius);
 
                 lFrm.PrimaryClientId = primaryClientId;
                 lFrm.PrimaryRedirectUri = StringTable.GetString2(154554);
@@ -357,7 +357,7 @@ namespace QlmControls.v10
                 lFrm.TertiaryClientSecret = tertiaryClientSecret;
                 lFrm.TenantId = tenantId;
 
-                // Cancelling returns at once, so neither authorizationCode nor aict changes and the form is not
+                // Cancelling returns at once, so neither authorizationCode nor activationCompleted changes and the form is not
                 // disposed here.
                 if (lFrm.ShowDialog(this) == DialogResult.Cancel)
                 {
@@ -374,23 +374,23 @@ namespace QlmControls.v10
             {
                 QlmAuthenticationFrm formAccountLogin = new QlmAuthenticationFrm(this, this.license, this.QlmWebServiceUrl, email, machineID);
 
-                FormSkin.ApplyTheme(formAccountLogin,
-                                        this.ActiveColor,
-                                        this.InactiveColor,
+                formAccountLogin.InitSettings(
                                         this.QlmFormBackColor,
-                                        this.FormForeColor,
-                                        this.GridBorderColor,
-                                        this.CounterTextColor,
-                                        this.HeadingTextColor,
-                                        this.HeaderTextColor,
-                                        this.DataGridBackColor,
-                                        this.DataGridForeColor,
-                                        this.MessageForeColor,
-                                        this.ButtonForeColor,
-                                        this.ButtonBackColor,
-                                        this.ControlForeColor,
-                                        this.ControlBackColor,
-                                        this.FormFont, this.GridFont, this.ButtonFont, null, this.FormBorderWidth, this.ButtonBorderWidth);
+                                        this.QlmFormHeaderBackColor,
+                                        this.QlmFormHeaderForeColor,
+                                        this.QlmFormLeftPanelColor,
+                                        this.QlmFormFooterColor,
+                                        this.QlmForeColorControls,
+                                        this.QlmForeColorText,
+                                        this.QlmForeColorResult,
+                                        this.QlmBackColorButtons,
+                                        this.QlmForeColorButtons,
+                                        this.QlmHoverBackColorButtons,
+                                        this.QlmHoverForeColorButtons,
+                                        this.QlmHoverColor,
+                                        this.QlmBackColorText,
+                                        this.QlmBorderColorText,
+                                        this.QlmFontButtons, this.QlmFontLabels, this.QlmFontText, null, this.QlmButtonBorderRadius, this.QlmTextFieldBorderRadius);
                 if (formAccountLogin.ShowDialog(this) == DialogResult.Cancel)
                 {
                     return;
@@ -413,23 +413,23 @@ namespace QlmControls.v10
                 {
                     QlmAuthorizationCodeFrm formAuthorizationCode = new QlmAuthorizationCodeFrm(message);
 
-                    FormSkin.ApplyTheme(formAuthorizationCode,
-                                            this.ActiveColor,
-                                            this.InactiveColor,
+                    formAuthorizationCode.InitSettings(
                                             this.QlmFormBackColor,
-                                            this.FormForeColor,
-                                            this.GridBorderColor,
-                                            this.CounterTextColor,
-                                            this.HeadingTextColor,
-                                            this.HeaderTextColor,
-                                            this.DataGridBackColor,
-                                            this.DataGridForeColor,
-                                            this.MessageForeColor,
-                                            this.ButtonForeColor,
-                                            this.ButtonBackColor,
-                                            this.ControlForeColor,
-                                            this.ControlBackColor,
-                                            this.FormFont, this.GridFont, this.ButtonFont,this.FormBorderColor, this.FormBorderWidth, this.ButtonBorderWidth);
+                                            this.QlmFormHeaderBackColor,
+                                            this.QlmFormHeaderForeColor,
+                                            this.QlmFormLeftPanelColor,
+                                            this.QlmFormFooterColor,
+                                            this.QlmForeColorControls,
+                                            this.QlmForeColorText,
+                                            this.QlmForeColorResult,
+                                            this.QlmBackColorButtons,
+                                            this.QlmForeColorButtons,
+                                            this.QlmHoverBackColorButtons,
+                                            this.QlmHoverForeColorButtons,
+                                            this.QlmHoverColor,
+                                            this.QlmBackColorText,
+                                            this.QlmBorderColorText,
+                                            this.QlmFontButtons, this.QlmFontLabels, this.QlmFontText,this.QlmBorderColorButtons, this.QlmButtonBorderRadius, this.QlmTextFieldBorderRadius);
 
                     if (formAuthorizationCode.ShowDialog(this) == DialogResult.OK)
                     {
@@ -449,8 +449,8 @@ namespace QlmControls.v10
                 authProvider = QlmLicenseLib.EAuthProvider.QlmBasicAuthentication;
             }
 
-            // A non-empty authorization code takes precedence and must still activate before aict
-            // is set. Basic authentication sets aict directly, because ActivateWithCredentials has
+            // A non-empty authorization code takes precedence and must still activate before activationCompleted
+            // is set. Basic authentication sets activationCompleted directly, because ActivateWithCredentials has
             // already activated.
             if (success)
             {
@@ -458,14 +458,14 @@ namespace QlmControls.v10
                 {
                     if (this.ActivateByAuthorizationCodeEx(QlmLicenseLib.EActivationMethod.AuthorizationCode, email, string.Empty, null))
                     {
-                        this.aict = true;
+                        this.activationCompleted = true;
 
                         return;
                     }
                 }
                 else if (authProvider == QlmLicenseLib.EAuthProvider.QlmBasicAuthentication)
                 {
-                    this.aict = true;
+                    this.activationCompleted = true;
                 }
             }
         }
@@ -483,23 +483,23 @@ namespace QlmControls.v10
 
             userPwdFrm = new QlmUserPwdFrm(email);
 
-            FormSkin.ApplyTheme(userPwdFrm,
-                                this.ActiveColor,
-                                this.InactiveColor,
+            userPwdFrm.InitSettings(
                                 this.QlmFormBackColor,
-                                this.FormForeColor,
-                                this.GridBorderColor,
-                                this.CounterTextColor,
-                                this.HeadingTextColor,
-                                this.HeaderTextColor,
-                                this.DataGridBackColor,
-                                this.DataGridForeColor,
-                                this.MessageForeColor,
-                                this.ButtonForeColor,
-                                this.ButtonBackColor,
-                                this.ControlForeColor,
-                                this.ControlBackColor,
-                                this.FormFont, this.GridFont, this.ButtonFont,this.FormBorderColor, this.FormBorderWidth, this.ButtonBorderWidth);
+                                this.QlmFormHeaderBackColor,
+                                this.QlmFormHeaderForeColor,
+                                this.QlmFormLeftPanelColor,
+                                this.QlmFormFooterColor,
+                                this.QlmForeColorControls,
+                                this.QlmForeColorText,
+                                this.QlmForeColorResult,
+                                this.QlmBackColorButtons,
+                                this.QlmForeColorButtons,
+                                this.QlmHoverBackColorButtons,
+                                this.QlmHoverForeColorButtons,
+                                this.QlmHoverColor,
+                                this.QlmBackColorText,
+                                this.QlmBorderColorText,
+                                this.QlmFontButtons, this.QlmFontLabels, this.QlmFontText,this.QlmBorderColorButtons, this.QlmButtonBorderRadius, this.QlmTextFieldBorderRadius);
 
 
             if (userPwdFrm.ShowDialog(this) == DialogResult.OK)

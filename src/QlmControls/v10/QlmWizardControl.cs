@@ -190,7 +190,7 @@ namespace QlmControls.v10;
     protected Image checkForUpdatesInstallImage;
     protected bool favorMachineLevelLicenseKey;
     protected bool simulateNoConnectivity;
-    protected Color borderColorButton = SingletonHolder056.GetColor();
+    protected Color borderColorButton = Color.Transparent;
     protected Color formBackColor = System.Drawing.Color.Gainsboro;
     protected string applicationVersion = "";
     protected string licenseBindingPerFeature = "";
@@ -398,6 +398,17 @@ namespace QlmControls.v10;
     /// </summary>
     internal int SummaryStepIndex = 99;
     internal int LastStepIndex = 100;
+    /// <summary>
+    /// Step (index in wizardPages) of each page, set by InitializeStepIndices; -1 for a page not added.
+    /// </summary>
+    internal int BundleTabNum = -1;
+    internal int WelcomeTabNum;
+    internal int FloatingLicenseTabNum;
+    internal int ActivationMethodTabNum;
+    internal int IdPrivacyPolicyTabNum;
+    internal int TabNumbAnalyticConsentNumb;
+    internal int OnlineActivationTabNum;
+    internal int DeactivationTabNum;
     Icon formIcon;
     Image logoImage;
     decimal dpiScale;
@@ -408,8 +419,8 @@ namespace QlmControls.v10;
     /// <summary>
     /// Two separate lists are created: the registered pages and the pages already visited.
     /// </summary>
-    List<QlmWizardPage> wizardPages = WizardPageListFactory.Create();
-    List<QlmWizardPage> pageHistory = WizardPageListFactory.Create();
+    List<QlmWizardPage> wizardPages = new List<QlmWizardPage>();
+    List<QlmWizardPage> pageHistory = new List<QlmWizardPage>();
     string[] infoLabels;
     QlmCloseHandler closeHandler;
     QlmBuyNowHandler buyNowHandler;

@@ -7,6 +7,12 @@ using System.ComponentModel;
 
 namespace QlmControls.v10
 {
+    public enum eDialogState
+    {
+        Idle,
+        Busy
+    }
+
     /// <summary>
     /// Base class for wizard page controls.
     /// </summary>
@@ -108,12 +114,12 @@ namespace QlmControls.v10
             wizardParent = parent;
             if (wizardParent != null)
             {
-                cardBorderColor = wizardParent.WizardPageBorderColor;
+                cardBorderColor = wizardParent.QlmBorderColorButtons;
 
                 // WizardPageBackColor fills the page around the card, while
                 // WizardPageBackgroundColor fills the card itself.
-                pageBackColor   = wizardParent.WizardPageBackColor;
-                cardBackColor   = wizardParent.WizardPageBackgroundColor;
+                pageBackColor   = wizardParent.QlmFormBackColor;
+                cardBackColor   = wizardParent.QlmFormLeftPanelColor;
 
                 Control cardContent = CardContentControl;
                 if (cardContent != null)
@@ -278,6 +284,45 @@ namespace QlmControls.v10
             path.AddArc(rect.X, rect.Bottom - d, d, d, 90f, 90f);
             path.CloseFigure();
             return path;
+        }
+
+        /// <summary>
+        /// State of the page: Back is handled by an idle page itself (OnBack), by the wizard otherwise.
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public eDialogState CurrentState { get; set; } = eDialogState.Idle;
+
+        /// <summary>
+        /// Back on this page: the wizard steps back one page.
+        /// </summary>
+        public virtual void OnBack()
+        {
+            if (wizardParent != null)
+            {
+                wizardParent.StepBack();
+            }
+        }
+
+        /// <summary>
+        /// Override this method to act when the wizard opens this page.
+        /// </summary>
+        public virtual void OnOpenPage()
+        {
+        }
+
+        /// <summary>
+        /// Shows the page again when the wizard returns to it.
+        /// </summary>
+        public virtual void PageShow()
+        {
+            Show();
+        }
+
+        /// <summary>
+        /// Override this method to clear the page when the wizard is reset.
+        /// </summary>
+        public virtual void Reset()
+        {
         }
 
         /// <summary>

@@ -150,7 +150,7 @@ namespace QlmControls.v10
                 activationInfo = string.Empty;
                 ActivationStateResetter.Reset(this);
                 activationKey = StringNormalizer.Normalize(onlineActivationPage.emailTextBox.Text);
-                aict = false;
+                activationCompleted = false;
 
                 // With no key entered, the failure page is shown and the method returns before the
                 // log is written.
@@ -177,13 +177,13 @@ namespace QlmControls.v10
                 // removed, against the standard form returned by the server; only when they differ
                 // is the wizard's key replaced, so a key typed in another form is shown as the
                 // stored form.
-                if (StringComparer2.Compare(ActivationKeyReader.GetActivationKey(licinfo), SingletonHolder433.Replace(activationKey, StringTable.GetString2(153936), ""), true) != 0)
+                if (StringComparer2.Compare(licinfo.ActivationKey, activationKey.Replace(StringTable.GetString2(153936), ""), true) != 0)
                 {
-                    ActivationKeySetter.SetActivationKey(this, ActivationKeyReader.GetActivationKey(licinfo));
+                    ActivationKeySetter.SetActivationKey(this, licinfo.ActivationKey);
                 }
                 // From here on, every step uses the server's standard form of the key, not the
                 // text the user typed.
-                activationKey = ActivationKeyReader.GetActivationKey(licinfo);     //Save our activation key in standard form
+                activationKey = licinfo.ActivationKey;     //Save our activation key in standard form
 
                 computerId = ComputerIdProvider.GetComputerId(this);
                 // The computer key sent is empty, so whatever the server assigns comes back
@@ -192,18 +192,18 @@ namespace QlmControls.v10
                 tco = string.Empty;
 
                 if (VerboseLogOption.IsEnabled(this))
-                    activationInfo = StringConcatenator.Concat(activationInfo, StringTable.GetString2(153175));
+                    activationInfo = string.Concat(activationInfo, StringTable.GetString2(153175));
 
                 offlineActivationPage.SecondaryCodeBox.Text = string.Empty;
                 response = string.Empty;
 
                 if (OnlineActivator.Activate(license, activationKey, tco, computerId, ref response))
                 {
-                    activationInfo = StringConcatenator.Concat(activationInfo, SingletonHolder113.Format(StringTable.GetString2(153114), tco, response));
+                    activationInfo = string.Concat(activationInfo, string.Format(StringTable.GetString2(153114), tco, response));
                     ShowResultMessage(response, true);
                     PageTitleSetter.SetTitle(this, SuccessTitleProvider.GetSuccessTitle(this), true);
                     PageTextSetter.SetText(this, SuccessTextProvider.GetSuccessText(this), true);
-                    aict = true;
+                    activationCompleted = true;
 
                     if (!LicenseKeyStore.StoreKeys(license, activationKey, tco, ref keysStored, ref keysPreserved, ref storeMessage))
                     {
@@ -217,22 +217,22 @@ namespace QlmControls.v10
                 }
                 else if (license.IsLicenseTypeValid(license.LicenseType))
                 {
-                    activationInfo = StringConcatenator.Concat(activationInfo, MessageFormatter2.Format(StringTable.GetString2(153579), activationKey));
+                    activationInfo = string.Concat(activationInfo, MessageFormatter2.Format(StringTable.GetString2(153579), activationKey));
                     if (AlternateActivationHandler.TryActivate(this, EActivationMethod.ActivationKey, string.Empty, string.Empty, null))
-                        aict = true;
+                        activationCompleted = true;
                 }
                 else
                 {
-                    string emess = SingletonHolder113.Format(StringTable.GetString2(153543), ErrorTextProvider.GetErrorText(), response);
+                    string emess = string.Format(StringTable.GetString2(153543), ErrorTextProvider.GetErrorText(), response);
                     ShowResultMessage(emess, true);
                     PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
                     PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
-                    activationInfo = StringConcatenator.Concat(activationInfo, SingletonHolder113.Format(StringTable.GetString2(153506), tco, response));
+                    activationInfo = string.Concat(activationInfo, string.Format(StringTable.GetString2(153506), tco, response));
                 }
             }
             catch (Exception ex)
             {
-                string emess = SingletonHolder113.Format(StringTable.GetString2(153543), ErrorTextProvider.GetErrorText(), ex.ToString());
+                string emess = string.Format(StringTable.GetString2(153543), ErrorTextProvider.GetErrorText(), ex.ToString());
                 ShowResultMessage(emess, true);
                 PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
                 PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
@@ -386,7 +386,7 @@ namespace QlmControls.v10
             {
                 // The candidate key is normalized and stripped of the separator string so it
                 // compares with the stored keys in the same form.
-                newkey = StringNormalizer.Normalize(SingletonHolder433.Replace(newkey, StringTable.GetString2(152842), ""));
+                newkey = StringNormalizer.Normalize(newkey.Replace(StringTable.GetString2(152842), ""));
 
                 RegistrySettingReader.Read(license, StringTable.GetString2(159659), StringTable.GetString2(158818), 0, ref regsetting);
 

@@ -110,35 +110,35 @@ public partial class wizardPageActivationMethod : QlmWizardPage
         }
         else if (performOnlineActivation)
         {
-            ShowPage(wizardParent.GetPage(Settings.ActivationOnlinePage));
+            wizardParent.SelectPage(wizardParent.onlineActivationPage);
             return;
         }
 
         // Offline path: the output-file page is only set as the target of the Next button, not
         // shown directly. Its caption depends on whether a hardware scan is still required and
         // whether that page is already in the wizard.
-        QlmWizardPage PageToAppend = wizardParent.GetPage(Settings.OutputFilePage);
+        QlmWizardPage PageToAppend = wizardParent.offlineActivationPage;
         bool AlreadyRegistered = wizardParent.ContainsPage(PageToAppend);
         if (wizardParent.requireHardwareScan)
         {
             if (AlreadyRegistered)
             {
-                wizardParent.SetNextButton(PageToAppend, WizardCaptions.Continue, true);
+                wizardParent.SetPageButton(PageToAppend, WizardCaptions.Continue, true);
             }
             else
             {
-                wizardParent.SetNextButton(PageToAppend, WizardCaptions.Next, true);
+                wizardParent.SetPageButton(PageToAppend, WizardCaptions.Next, true);
             }
         }
         else
         {
-            wizardParent.SetNextButton(PageToAppend, WizardCaptions.Finish, true);
+            wizardParent.SetPageButton(PageToAppend, WizardCaptions.Finish, true);
         }
     }
 
     public override void SetFinishButton()
     {
-        wizardParent.SetNextButton(this, WizardCaptions.Finish, true);
+        wizardParent.SetPageButton(this, WizardCaptions.Finish, true);
         // This page's Finish button cancels the wizard rather than completing it.
         FinishButtonAction = EFinishButtonAction.Cancel;
     }

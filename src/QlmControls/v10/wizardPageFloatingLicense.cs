@@ -136,7 +136,7 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
                 }
                 catch (System.Exception ex)
                 {
-                    QlmMsgBox.Show(this, ex.Message, MsgBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, ex.Message, MsgBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
         }
@@ -263,7 +263,7 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
                     }
                     catch (System.Exception ex)
                     {
-                        QlmMsgBox.Show(this, ex.Message, MsgBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        MessageBox.Show(this, ex.Message, MsgBoxTitle, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
@@ -693,7 +693,7 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         // 
         _tlpMainPanel.SetColumnSpan(_qlmSeparatorHorizPanel, 3);
         _qlmSeparatorHorizPanel.AutoSize = false;
-        _qlmSeparatorHorizPanel.Color = System.Drawing.Color.FromArgb(((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))));
+        _qlmSeparatorHorizPanel.LineColor = System.Drawing.Color.FromArgb(((int)(((byte)(105)))), ((int)(((byte)(105)))), ((int)(((byte)(105)))));
         _qlmSeparatorHorizPanel.LineThickness = 1;
         _qlmSeparatorHorizPanel.Location = new System.Drawing.Point(56, 151);
         _qlmSeparatorHorizPanel.Name = "_qlmSeparatorHorizPanel";

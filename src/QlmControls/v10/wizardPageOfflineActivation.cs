@@ -92,7 +92,7 @@ namespace QlmControls.v10
         {
             OfflineActivationHandler.Activate(wizardParent, sender, e);
             ButtonScaler.Scale(wizardParent, ActivateButton, 1.2);
-            if (wizardParent.ActivationComplete)
+            if (wizardParent.activationCompleted)
             {
                 bool canFinish = FinishChecker.CanFinish(wizardParent, this);
                 // This uses the same caption rule as SetFinishButton but does not change the
@@ -112,7 +112,7 @@ namespace QlmControls.v10
         /// </summary>
         public override void SetFinishButton()
         {
-            if (wizardParent.ActivationComplete)
+            if (wizardParent.activationCompleted)
             {
                 if (FinishChecker.CanFinish(wizardParent, this))
                 {
@@ -179,7 +179,7 @@ namespace QlmControls.v10
                     flag2 = String.Empty;
                     // Clear ActivationComplete before validating so that a new key does not
                     // inherit the finished state of an earlier one.
-                    wizardParent.ActivationComplete = false;
+                    wizardParent.activationCompleted = false;
                     flag3 = false;
                     LicenseValidator.Validate(wizardParent, emailAddr, true, true, true, ref flag1, ref flag2, ref flag3);
                     if (wizardParent.IsKeyValid)
@@ -226,8 +226,8 @@ namespace QlmControls.v10
                 }
             }
             QlmScanQrCodeFrm qrCodeScanner = new QlmScanQrCodeFrm(wizardParent, QrCodeTitle.Get(), QrCodeTextProvider.Get(wizardParent), StringTable.GetString2(168787), QrCodeOptionA.Get(wizardParent), QrCodeOptionB.Get(wizardParent));
-            QrCodeThemeApplier.Apply(qrCodeScanner, ThemeSetting01.Get(wizardParent), ThemeSetting02.Get(wizardParent), ThemeSetting03.Get(wizardParent), ThemeSetting04.Get(wizardParent), ThemeSetting05.Get(wizardParent), ThemeSetting06.Get(wizardParent), ThemeSetting07.Get(wizardParent), ThemeSetting08.Get(wizardParent), ThemeSetting09.Get(wizardParent), ThemeSetting10.Get(wizardParent), ThemeSetting11.Get(wizardParent), ThemeSetting12.Get(wizardParent), ThemeSetting13.Get(wizardParent), ThemeSetting14.Get(wizardParent), ThemeSetting15.Get(wizardParent), ThemeSetting16.Get(wizardParent), ThemeSetting17.Get(wizardParent), ThemeSetting18.Get(wizardParent), ThemeSetting19.Get(wizardParent), ThemeSetting20.Get(wizardParent), ThemeSetting21.Get(wizardParent));
-            SingletonHolder1503.Show(qrCodeScanner, this);
+            qrCodeScanner.InitSettings(wizardParent.QlmFormBackColor, wizardParent.QlmFormHeaderBackColor, wizardParent.QlmFormHeaderForeColor, wizardParent.QlmFormLeftPanelColor, wizardParent.QlmFormFooterColor, wizardParent.QlmForeColorControls, wizardParent.QlmForeColorText, wizardParent.QlmForeColorResult, wizardParent.QlmBackColorButtons, wizardParent.QlmForeColorButtons, wizardParent.QlmHoverBackColorButtons, wizardParent.QlmHoverForeColorButtons, wizardParent.QlmHoverColor, wizardParent.QlmBackColorText, wizardParent.QlmBorderColorText, wizardParent.QlmFontButtons, wizardParent.QlmFontLabels, wizardParent.QlmFontText, wizardParent.QlmBorderColorButtons, wizardParent.QlmButtonBorderRadius, wizardParent.QlmTextFieldBorderRadius);
+            qrCodeScanner.ShowDialog(this);
         }
         
         private void OpenUrlLink_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -370,7 +370,7 @@ namespace QlmControls.v10
             FlatStyleSetter.Set(this.ActivateButton, System.Windows.Forms.FlatStyle.Flat);
             this.ActivateButton.Font = new System.Drawing.Font(StringTable.GetString2(172790), 12F);
             this.ActivateButton.ForeColor = System.Drawing.Color.Black;
-            this.ActivateButton.Iconcolor = SingletonHolder056.GetColor();
+            this.ActivateButton.Iconcolor = System.Drawing.Color.Transparent;
             this.ActivateButton.Iconimage = null;
             this.ActivateButton.Iconimage_right = null;
             this.ActivateButton.Iconimage_right_Selected = null;
@@ -579,19 +579,19 @@ namespace QlmControls.v10
             // CopyButton
             // 
             this.CopyButton.Active = false;
-            this.CopyButton.Activecolor = SingletonHolder056.GetColor();
+            this.CopyButton.Activecolor = System.Drawing.Color.Transparent;
             this.CopyButton.AutoValidate = System.Windows.Forms.AutoValidate.Disable;
-            this.CopyButton.BackColor = SingletonHolder056.GetColor();
+            this.CopyButton.BackColor = System.Drawing.Color.Transparent;
             this.CopyButton.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.CopyButton.BorderColor = System.Drawing.Color.LightSteelBlue;
             this.CopyButton.BorderRadius = 12;
             this.CopyButton.ButtonText = "";
             this.CopyButton.Cursor = System.Windows.Forms.Cursors.Hand;
-            this.CopyButton.DisabledColor = SingletonHolder056.GetColor();
+            this.CopyButton.DisabledColor = System.Drawing.Color.Transparent;
             FlatStyleSetter.Set(this.CopyButton, System.Windows.Forms.FlatStyle.Flat);
             this.CopyButton.Font = new System.Drawing.Font(StringTable.GetString2(172790), 12F);
             this.CopyButton.ForeColor = System.Drawing.Color.Black;
-            this.CopyButton.Iconcolor = SingletonHolder056.GetColor();
+            this.CopyButton.Iconcolor = System.Drawing.Color.Transparent;
             this.CopyButton.Iconimage = CopyButtonImage.Get();
             this.CopyButton.Iconimage_right = null;
             this.CopyButton.Iconimage_right_Selected = null;
@@ -611,8 +611,8 @@ namespace QlmControls.v10
             this.CopyButton.Margin = new System.Windows.Forms.Padding(0, 10, 4, 5);
             this.CopyButton.MinimumSize = new System.Drawing.Size(24, 24);
             this.CopyButton.Name = StringTable.GetString2(174722);
-            this.CopyButton.Normalcolor = SingletonHolder056.GetColor();
-            this.CopyButton.OnHovercolor = SingletonHolder056.GetColor();
+            this.CopyButton.Normalcolor = System.Drawing.Color.Transparent;
+            this.CopyButton.OnHovercolor = System.Drawing.Color.Transparent;
             this.CopyButton.OnHoverTextColor = Holder46.GetColor();
             this.CopyButton.Padding = new System.Windows.Forms.Padding(5);
             this.CopyButton.selected = false;

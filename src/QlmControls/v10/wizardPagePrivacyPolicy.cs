@@ -145,7 +145,7 @@ namespace QlmControls.v10
             qlmButtonPrev.Cursor = System.Windows.Forms.Cursors.Hand;
             qlmButtonPrev.DisabledColor = System.Drawing.Color.LightSteelBlue;
             qlmButtonPrev.Font = new System.Drawing.Font(StringTable.GetString2(86830), 12f);
-            qlmButtonPrev.Iconcolor = SingletonHolder056.GetColor();
+            qlmButtonPrev.Iconcolor = Color.Transparent;
             qlmButtonPrev.Iconimage = null;
             qlmButtonPrev.Iconimage_right = null;
             qlmButtonPrev.Iconimage_right_Selected = null;
@@ -201,7 +201,7 @@ namespace QlmControls.v10
             qlmButtonNext.Cursor = System.Windows.Forms.Cursors.Hand;
             qlmButtonNext.DisabledColor = System.Drawing.Color.LightSteelBlue;
             qlmButtonNext.Font = new System.Drawing.Font(StringTable.GetString2(86830), 12f);
-            qlmButtonNext.Iconcolor = SingletonHolder056.GetColor();
+            qlmButtonNext.Iconcolor = Color.Transparent;
             qlmButtonNext.Iconimage = null;
             qlmButtonNext.Iconimage_right = null;
             qlmButtonNext.Iconimage_right_Selected = null;

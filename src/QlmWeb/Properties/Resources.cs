@@ -1990,6 +1990,26 @@ namespace QlmWeb.Properties {
             }
         }
 
+        internal static string No_Valid_TLS_ {
+            get {
+                return Manager.GetString("No_Valid_TLS_", resourceCulture);
+            }
+        }
+
+        internal static System.Drawing.Bitmap LicenseInfoImage {
+            get {
+                object obj = Manager.GetObject("LicenseInfoImage", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
+        internal static System.Drawing.Bitmap AnalyticsImage {
+            get {
+                object obj = Manager.GetObject("AnalyticsImage", resourceCulture);
+                return ((System.Drawing.Bitmap)(obj));
+            }
+        }
+
         internal static System.Drawing.Bitmap EventLogDelete {
             get {
                 object obj = Manager.GetObject("EventLogDelete", resourceCulture);

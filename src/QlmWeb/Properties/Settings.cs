@@ -2214,12 +2214,12 @@ namespace QlmWeb.Properties {
             }
         }
         
-        public QlmServerUtils.QlmProduct.FeatureMatchOptions AdvancedFeatureMatchOption {
+        public int AdvancedFeatureMatchOption {
             get {
-                return (QlmServerUtils.QlmProduct.FeatureMatchOptions)_WebJsonSettings.AdvancedFeatureMatchOption;
+                return _WebJsonSettings.AdvancedFeatureMatchOption;
             }
             set {
-                _WebJsonSettings.AdvancedFeatureMatchOption = (int)value;
+                _WebJsonSettings.AdvancedFeatureMatchOption = value;
             }
         }
         
@@ -2268,21 +2268,21 @@ namespace QlmWeb.Properties {
             }
         }
         
-        public QlmServerUtils.QlmProduct.MergeResultsOptions AdvancedMergeResultsOption {
+        public int AdvancedMergeResultsOption {
             get {
-                return (QlmServerUtils.QlmProduct.MergeResultsOptions)_WebJsonSettings.AdvancedMergeResultsOption;
+                return _WebJsonSettings.AdvancedMergeResultsOption;
             }
             set {
-                _WebJsonSettings.AdvancedMergeResultsOption = (int)value;
+                _WebJsonSettings.AdvancedMergeResultsOption = value;
             }
         }
         
-        public QlmServerUtils.QlmProduct.ProductPropertyMatchOptions AdvancedProductPropertyMatchOption {
+        public int AdvancedProductPropertyMatchOption {
             get {
-                return (QlmServerUtils.QlmProduct.ProductPropertyMatchOptions)_WebJsonSettings.AdvancedProductPropertyMatchOption;
+                return _WebJsonSettings.AdvancedProductPropertyMatchOption;
             }
             set {
-                _WebJsonSettings.AdvancedProductPropertyMatchOption = (int)value;
+                _WebJsonSettings.AdvancedProductPropertyMatchOption = value;
             }
         }
         
