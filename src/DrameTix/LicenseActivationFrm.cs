@@ -127,15 +127,15 @@ namespace DrameTix
             var status = a.status;
             string strMsg = string.Empty;
 
-            if (status.HasFlag(QlmControls.QlmActivationControl.ActivateEventArgs.ELicActivationStatus.ActivationSucceeded) ||
-                status.HasFlag(QlmControls.QlmActivationControl.ActivateEventArgs.ELicActivationStatus.EvaluationSucceeded))
+            if (status == QlmLicenseLib.ELicenseStatus.EKeyPermanent ||
+                (status & ~QlmLicenseLib.ELicenseStatus.EKeyExpired) == QlmLicenseLib.ELicenseStatus.EKeyDemo)
             {
                 string strKey = a.activationKey;
-                if (status.HasFlag(QlmControls.QlmActivationControl.ActivateEventArgs.ELicActivationStatus.EvaluationSucceeded))
+                if ((status & ~QlmLicenseLib.ELicenseStatus.EKeyExpired) == QlmLicenseLib.ELicenseStatus.EKeyDemo)
                 {
                     // An expired trial only records the expired state and shows the control's own
                     // message. It stores no key and leaves the premium feature flags unchanged.
-                    if (status.HasFlag(QlmControls.QlmActivationControl.ActivateEventArgs.ELicActivationStatus.ActivationTrialExpired))
+                    if (status.HasFlag(QlmLicenseLib.ELicenseStatus.EKeyExpired))
                     {
                         strMsg = a.message;
                         TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseExpired;

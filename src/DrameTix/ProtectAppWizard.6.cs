@@ -198,26 +198,26 @@ namespace DrameTix {
 
             try {
                 this.Cursor = Cursors.WaitCursor;
-                vsHelper = SingletonHolder4302.bebn(projectFile);
+                vsHelper = new IsVisualStudios.VisualStudioHelper(projectFile);
 
                 // The detected project framework picks which bundled code file is injected; any
                 // version not matched falls through to the default file below.
-                if (SingletonHolder4312.bebp(vsHelper) == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet4) {
+                if (vsHelper.TargetVersion == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet4) {
                     codeFile = Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(111721));
                 }
-                else if (SingletonHolder4312.bebp(vsHelper) == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet6) {
+                else if (vsHelper.TargetVersion == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet6) {
                     codeFile = Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(118636));
                 }
-                else if (SingletonHolder4312.bebp(vsHelper) == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet7) {
+                else if (vsHelper.TargetVersion == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet7) {
                     codeFile = Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(115482));
                 }
-                else if (SingletonHolder4312.bebp(vsHelper) == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet8) {
+                else if (vsHelper.TargetVersion == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet8) {
                     codeFile = Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(114843));
                 }
-                else if (SingletonHolder4312.bebp(vsHelper) == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNetStd) {
+                else if (vsHelper.TargetVersion == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNetStd) {
                     codeFile = Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(114814));
                 }
-                else if (SingletonHolder4312.bebp(vsHelper) == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNetCore) {
+                else if (vsHelper.TargetVersion == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNetCore) {
                     codeFile = Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(114769));
                 }
                 else {
@@ -234,20 +234,20 @@ namespace DrameTix {
                 // VC adds it plus a second helper file chosen by whether the project targets
                 // DotNet4.
                 if (target == QlmUIUtils.CodeGenerator.CodeGenTarget.None) {
-                    if (!SingletonHolder4322.bebr(vsHelper, projectFile, codeFile)) {
+                    if (!vsHelper.AddFile(projectFile, codeFile)) {
                         XtraMessageBox.Show(this, string.Format(StringTable.GetString2(115093), codeFile), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
                 else if (target == QlmUIUtils.CodeGenerator.CodeGenTarget.VC) {
-                    SingletonHolder4332.bebt(vsHelper, projectFile, codeFile);
+                    vsHelper.AddFile(projectFile, codeFile);
                     string extraCodeFile;
-                    if (SingletonHolder4312.bebp(vsHelper) == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet4) {
+                    if (vsHelper.TargetVersion == IsVisualStudios.VisualStudioHelper.DotNetVersion.DotNet4) {
                         extraCodeFile = Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(115008));
                     }
                     else {
                         extraCodeFile = Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(114966));
                     }
-                    SingletonHolder4332.bebt(vsHelper, projectFile, extraCodeFile);
+                    vsHelper.AddFile(projectFile, extraCodeFile);
                 }
 
                 // Each entry in productListNames is added even when the check above finds it missing; the
@@ -256,21 +256,21 @@ namespace DrameTix {
                     if (!File.Exists(authFile)) {
                         XtraMessageBox.Show(this, string.Format(StringTable.GetString2(114696), authFile), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
-                    SingletonHolder4332.bebt(vsHelper, projectFile, authFile);
+                    vsHelper.AddFile(projectFile, authFile);
                 }
 
                 // Project settings are applied only for the VC target and after all files are
                 // added, in this fixed order.
                 if (target == QlmUIUtils.CodeGenerator.CodeGenTarget.VC) {
                     string projectSetting = StringTable.GetString2(122566);
-                    SingletonHolder4342.bebv(vsHelper, projectFile, projectSetting);
+                    vsHelper.AddProjectSetting(projectFile, projectSetting);
                     projectSetting = StringTable.GetString2(122501);
-                    SingletonHolder4342.bebv(vsHelper, projectFile, projectSetting);
+                    vsHelper.AddProjectSetting(projectFile, projectSetting);
                 }
 
                 // Runs after every file and setting change, as the last step against vsHelper; any
                 // exception up to here aborts before the backup and summary messages.
-                SingletonHolder4352.bebx(vsHelper);
+                vsHelper.Save();
             }
             catch (Exception ex) {
                 string errorMessage = string.Format(StringTable.GetString2(122424), Path.GetFileName(projectFile), ex.Message);

@@ -230,9 +230,9 @@ namespace IsOutlook
 
                 selectedEntry = (EmailAccountEntry)accountCombo2.SelectedItem;
 
-                if (aeac == true)
+                if (useTemplateFile == true)
                 {
-                    // When aeac is set, the body is read from the file named by the second combo's
+                    // When useTemplateFile is set, the body is read from the file named by the second combo's
                     // entry instead of the editor.
                     mQlmMailer.emailContextDataMap.htmlText = QlmUtils.FileUtils.GetTextFromFile(selectedEntry.name);
                 }

@@ -214,7 +214,7 @@ namespace IsOutlook
 
                     // Keeps the prefilled To text so it can be restored when a template does not
                     // take over the recipients.
-                    aeag = to;
+                    mRecipients = to;
 
                     toEdit.Text = to;
 
@@ -239,12 +239,12 @@ namespace IsOutlook
                 // Every label gets the same footer text; the title and body come from what is
                 // already registered for that control.
                 toolTipController.SetToolTip(subjectLabel, StringTable.GetString2(15530));
-                toolTipController.SetToolTip(aear, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(toLabel, StringTable.GetString2(15530));
                 toolTipController.SetToolTip(bccLabel, StringTable.GetString2(15530));
-                toolTipController.SetToolTip(aeas, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(ccLabel, StringTable.GetString2(15530));
                 toolTipController.SetToolTip(attachmentLabel, StringTable.GetString2(15530));
-                toolTipController.SetToolTip(aean, StringTable.GetString2(15530));
-                toolTipController.SetToolTip(aeat, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(accountLabel, StringTable.GetString2(15530));
+                toolTipController.SetToolTip(providerLabel, StringTable.GetString2(15530));
 
                 #endregion toolip setup
             }
@@ -371,9 +371,9 @@ namespace IsOutlook
 
                 SingletonHolder0743.bhyl(SingletonHolder549.baqq(bodyEditor), emailAccount.name, DevExpress.XtraRichEdit.DocumentFormat.Html, sourceUri);
 
-                aeac = SingletonHolder0753.bhyn(emailAccount.name);
+                useTemplateFile = SingletonHolder0753.bhyn(emailAccount.name);
 
-                SingletonHolder0763.bhyp(bodyEditor, aeac);
+                SingletonHolder0763.bhyp(bodyEditor, useTemplateFile);
 
                 // A failed read of the template's subject and details is only logged; the subject
                 // box still receives whatever the call left in the ref variables.
@@ -397,7 +397,7 @@ namespace IsOutlook
                 }
                 else
                 {
-                    toEdit.Text = aeag;
+                    toEdit.Text = mRecipients;
 
                     SingletonHolder0044.bhtb(mQlmMailer, hasLocalChanges);
 

@@ -45,9 +45,9 @@ namespace IsOutlook
 
         private bool ValidateSelectedAccount()
         {
-            if (aeac)
+            if (useTemplateFile)
             {
-                // This cast assumes a selected EmailAccountEntry whenever aeac is set.
+                // This cast assumes a selected EmailAccountEntry whenever useTemplateFile is set.
                 EmailAccountEntry item = (EmailAccountEntry)accountCombo2.SelectedItem;
 
                 string msg = string.Format("ActivationMsg1", (string)item.name.Clone());
@@ -75,7 +75,7 @@ namespace IsOutlook
                 e.Handled = true;
             }
 
-            QlmSupport.PrintApp(this, item.name, htmlEditorName, aeac);
+            QlmSupport.PrintApp(this, item.name, htmlEditorName, useTemplateFile);
         }
 
         public QlmEmailer EmailHelper => mQlmMailer;

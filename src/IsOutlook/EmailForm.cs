@@ -48,6 +48,11 @@ namespace IsOutlook
 		/// </summary>
 		string mRecipients = string.Empty;
 		/// <summary>
+		/// Set when the selected template is sent from its file: the body is read from that file
+		/// instead of the editor.
+		/// </summary>
+		private bool useTemplateFile;
+		/// <summary>
 		/// The editor name handed in by the caller. Both constructors store it unchanged.
 		/// </summary>
 		private string htmlEditorName = string.Empty;

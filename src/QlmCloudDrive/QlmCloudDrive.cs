@@ -44,6 +44,14 @@ namespace QlmCloudDrive
             get { return _filename; }
             set { _filename = value; }
         }
+
+        /// <summary>
+        /// Share of the file downloaded so far, 0 to 100 (0 while the size is unknown).
+        /// </summary>
+        public int ProgressPercentage
+        {
+            get { return _size > 0 ? (int)(_downloaded_bytes * 100L / _size) : 0; }
+        }
  
     }
 

@@ -811,6 +811,17 @@ namespace QlmControls
             set => FlatAppearance.BorderSize = value;
         }
 
+        /// <summary>
+        /// Whether the button is drawn as its form's default button (Button.IsDefault, made settable
+        /// for the page designers).
+        /// </summary>
+        [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+        public new bool IsDefault
+        {
+            get => base.IsDefault;
+            set => base.IsDefault = value;
+        }
+
         private int value;
 
         /// <summary>

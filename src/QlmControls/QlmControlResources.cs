@@ -871,5 +871,19 @@ namespace QlmControls {
                 return ResourceLookup.GetString(StringTable.GetString2(178690), resourceCulture);
             }
         }
+
+        // Texts and images of the sign-in pop-up (QlmAuthenticationFrm); not in the strongly typed class
+        // as it stands, so they read through the same lookup: a text is its own name, an image a blank
+        // placeholder.
+        internal static string AuthenticationHeader => ResourceLookup.GetString("AuthenticationHeader", resourceCulture);
+        internal static string AuthenticationPrompt => ResourceLookup.GetString("AuthenticationPrompt", resourceCulture);
+        internal static string OkText => ResourceLookup.GetString("OkText", resourceCulture);
+        internal static string CancelText => ResourceLookup.GetString("CancelText", resourceCulture);
+        internal static global::System.Drawing.Bitmap AzureAuthImage => (global::System.Drawing.Bitmap)ResourceLookup.GetObject("AzureAuthImage", resourceCulture);
+        internal static global::System.Drawing.Bitmap FacebookAuthImage => (global::System.Drawing.Bitmap)ResourceLookup.GetObject("FacebookAuthImage", resourceCulture);
+        internal static global::System.Drawing.Bitmap GoogleAuthImage => (global::System.Drawing.Bitmap)ResourceLookup.GetObject("GoogleAuthImage", resourceCulture);
+        internal static global::System.Drawing.Bitmap EmailAuthImage => (global::System.Drawing.Bitmap)ResourceLookup.GetObject("EmailAuthImage", resourceCulture);
+        internal static global::System.Drawing.Bitmap CloseImage => (global::System.Drawing.Bitmap)ResourceLookup.GetObject("CloseImage", resourceCulture);
+        internal static global::System.Drawing.Bitmap QlmAuthImage => (global::System.Drawing.Bitmap)ResourceLookup.GetObject("QlmAuthImage", resourceCulture);
     }
 }

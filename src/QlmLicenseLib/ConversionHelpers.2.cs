@@ -152,15 +152,15 @@ namespace QlmLicenseLib
                 }
             }
 
-            public async Task<string> CallWebMethodAsync(string serviceName, string methodName, IDictionary<string, object> parameters, CancellationToken cancellationToken)
+            public async Task<string> InvokeAsync(string serviceName, string methodName, IDictionary<string, object> parameters, CancellationToken cancellationToken)
             {
                 // Guard: no call can be made before a licence object has been set.
                 if (license == null)
                 {
-                    throw new ManagedException(StringTable.GetString2(652975));
+                    throw new InvalidOperationException(StringTable.GetString2(652975));
                 }
 
-                return await CallWebMethodWithLicenseAsync(license, serviceName, methodName, parameters, cancellationToken).ConfigureAwait(false);
+                return await InvokeAsync(license, serviceName, methodName, parameters, cancellationToken).ConfigureAwait(false);
             }
 
             internal sealed class LicenseServiceInvoker
@@ -291,7 +291,7 @@ namespace QlmLicenseLib
 
                     if (service == null)
                     {
-                        throw new ManagedException(StringTable.GetString2(655126));
+                        throw new InvalidOperationException(StringTable.GetString2(655126));
                     }
 
                     object client = service;

@@ -18,24 +18,24 @@ namespace QlmLicenseLib
             {
                 // An empty service name, as judged by balk, means the address comes from the
                 // license instead.
-                string serviceUrl = SingletonHolder481.balk(ServiceName) ? acd.aylk(License) : ServiceName;
+                string serviceUrl = string.IsNullOrEmpty(ServiceName) ? License.DefaultWebServiceUrl : ServiceName;
                 string baseUrl = serviceUrl == null ? null : SelfHolder159.cxaq(serviceUrl);
-                if (SingletonHolder481.balk(baseUrl))
+                if (string.IsNullOrEmpty(baseUrl))
                 {
-                    throw Holder144.bewh(StringTable.GetString2(652827));
+                    throw new InvalidOperationException(StringTable.GetString2(652827));
                 }
 
                 // When the base address already matches the check on line 26, it is used as the
                 // only endpoint. Otherwise it gets up to four derived addresses. The first and
                 // last suffixes are the same, so that address is tried again after the other two.
                 List<string> endpoints = new List<string>();
-                if (StringContains.bldp(baseUrl, StringTable.GetString2(653288), StringComparison.OrdinalIgnoreCase))
+                if (baseUrl.IndexOf(StringTable.GetString2(653288), StringComparison.OrdinalIgnoreCase) >= 0)
                 {
                     endpoints.Add(baseUrl);
                 }
                 else
                 {
-                    if (!SingletonHolder4595.crkv(baseUrl, StringTable.GetString2(652373)))
+                    if (!baseUrl.EndsWith(StringTable.GetString2(652373)))
                     {
                         baseUrl = baseUrl + StringTable.GetString2(652373);
                     }
@@ -45,7 +45,7 @@ namespace QlmLicenseLib
                     endpoints.Add(baseUrl + StringTable.GetString2(652375));
                 }
 
-                string Key = StringNormalizer.aytc(methodName ?? string.Empty);
+                string Key = (methodName ?? string.Empty).Trim();
                 if (Parameters != null)
                 {
                     // The loop walks a copy of the keys. This matters because a match makes
@@ -57,7 +57,7 @@ namespace QlmLicenseLib
                             object methodValue = Parameters[name];
                             if (methodValue != null)
                             {
-                                Key = StringNormalizer.aytc(ValueConverter.ToStringValue(methodValue));
+                                Key = (methodValue.ToString()).Trim();
                             }
                             // Dropping the matched entry from a copy leaves the caller's
                             // dictionary untouched. Only the first matching key is handled.
@@ -69,12 +69,12 @@ namespace QlmLicenseLib
                     }
                 }
 
-                if (SingletonHolder4595.crkv(Key, StringTable.GetString2(652796)))
+                if (Key.EndsWith(StringTable.GetString2(652796)))
                 {
-                    Key = NullTerminatedStringTrimmer.bkjv(Key, '.');
+                    Key = Key.TrimEnd('.');
                 }
 
-                string Value = SelfHolder165.cxbc(Key, Parameters);
+                string Value = BuildQueryString(Key, Parameters);
                 Dictionary<string, string> ValueMap = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase)
                 {
                     { StringTable.GetString2(652798), StringTable.GetString2(652777) + Key + StringTable.GetString2(652766) }
@@ -110,7 +110,7 @@ namespace QlmLicenseLib
                         {
                         }
 
-                        string response = await SelfHolder168.cxbi(CurrentItem, Value, StringTable.GetString2(652713), ValueMap, License, CancelToken).ConfigureAwait(false);
+                        string response = await SendPostAsync(License, CurrentItem, StringTable.GetString2(652713), Value, ValueMap, CancelToken).ConfigureAwait(false);
                         if (!string.IsNullOrEmpty(response))
                         {
                             return response;
@@ -126,7 +126,7 @@ namespace QlmLicenseLib
 
                 // Error is null when every endpoint answered with an empty string and none threw.
                 // In that case a generic exception is raised instead.
-                throw Error ?? StaticSelfHolder3592.cukw(StringTable.GetString2(652689));
+                throw Error ?? new InvalidOperationException(StringTable.GetString2(652689));
             }
 
             private static async Task<string> CallEndpointAsync(QlmLicense license, string webServiceUrl, string methodName, IDictionary<string, object> parameters, CancellationToken cancellationToken)
@@ -172,7 +172,7 @@ namespace QlmLicenseLib
             {
                 if (license == null)
                 {
-                    throw hcd.bmiw(StringTable.GetString2(593141));
+                    throw new InvalidOperationException(StringTable.GetString2(593141));
                 }
                 return Invoke(license, webServiceUrl, methodName, parameters, timeoutMs);
             }
@@ -209,14 +209,14 @@ namespace QlmLicenseLib
                     }
                 }
 
-                DateTimeOffset now = SelfHolder054.cwso();
-                TimeSpan offset = SelfHolder055.cwsq(ref now);
-                double offsetValue = Holder052.ceuv(ref offset);
+                DateTimeOffset now = DateTimeOffset.Now;
+                TimeSpan offset = now.Offset;
+                double offsetValue = offset.TotalHours;
                 // A zero offset adds no header, so a machine on UTC sends none. For example, an
                 // offset of -5 hours is sent as a formatted -5.
                 if (offsetValue != 0d)
                 {
-                    headers[StringTable.GetString2(591579)] = SelfHolder056.cwss(ref offsetValue, StringTable.GetString2(591563));
+                    headers[StringTable.GetString2(591579)] = offsetValue.ToString(StringTable.GetString2(591563));
                 }
 
                 if (!string.IsNullOrEmpty(SelfHolder166.cxbe(license)))

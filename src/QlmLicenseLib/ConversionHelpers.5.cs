@@ -34,7 +34,7 @@ namespace QlmLicenseLib
                 }
                 var text = value as string;
                 if (text != null) {
-                    return StringJoiner2.axzq(StringTable.GetString2(610920), SelfHolder179.cxce(text), StringTable.GetString2(610920));
+                    return string.Concat(StringTable.GetString2(610920), EscapeString(text), StringTable.GetString2(610920));
                 }
                 if (value is bool) {
                     bool flag = (bool)value;
@@ -46,21 +46,21 @@ namespace QlmLicenseLib
                 // Numbers are formatted with the culture from CultureProvider passed in
                 // explicitly, not the thread's current culture, and are not quoted.
                 if (value is int || value is long || value is short || value is byte || value is uint || value is ulong || value is decimal || value is double || value is float) {
-                    return SelfHolder181.cxci(value, CultureProvider.bhlp());
+                    return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 if (value is System.DateTime) {
                     var date = (global::System.DateTime)value;
-                    return StringJoiner2.axzq(StringTable.GetString2(610920), DateFormatter2.bhmd(ref date, StringTable.GetString2(617711), CultureProvider.bhlp()), StringTable.GetString2(610920));
+                    return string.Concat(StringTable.GetString2(610920), date.ToString(StringTable.GetString2(617711), System.Globalization.CultureInfo.InvariantCulture), StringTable.GetString2(610920));
                 }
                 // The generic string-keyed dictionary has its own path and must be tested before
                 // the non-generic IDictionary.
                 var typedDictionary = value as IDictionary<string, object>;
                 if (typedDictionary != null) {
-                    return SelfHolder184.cxco(typedDictionary);
+                    return ToJson(typedDictionary);
                 }
                 var dictionary = value as IDictionary;
                 if (dictionary != null) {
-                    StringBuilder dictionaryBuilder = StringBuilderFactory.CreateStringBuilder();
+                    StringBuilder dictionaryBuilder = new StringBuilder();
                     dictionaryBuilder.Append('{');
                     bool firstEntry = true;
                     // The separator is written before every entry except the first, so an empty
@@ -73,18 +73,18 @@ namespace QlmLicenseLib
                         firstEntry = false;
                         // Keys are converted to text and escaped, so a non-string key still
                         // becomes a JSON property name.
-                        dictionaryBuilder.Append('"').Append(SelfHolder179.cxce(StringConverter.bcgj(SingletonHolder0993.biaj(ref entry)))).Append(StringTable.GetString2(617683));
-                        dictionaryBuilder.Append(SelfHolder180.cxcg(gjs.bkxz(ref entry)));
+                        dictionaryBuilder.Append('"').Append(EscapeString(Convert.ToString(entry.Key))).Append(StringTable.GetString2(617683));
+                        dictionaryBuilder.Append(SerializeValue2(entry.Value));
                     }
                     dictionaryBuilder.Append('}');
-                    return ValueConverter.ToStringValue(dictionaryBuilder);
+                    return dictionaryBuilder.ToString();
                 }
                 // Any other enumerable becomes a JSON array, and each element is serialized
                 // through the same helper as dictionary values.
                 var items = value as IEnumerable;
                 if (items != null) {
                     if (!(value is string)) {
-                        StringBuilder arrayBuilder = StringBuilderFactory.CreateStringBuilder();
+                        StringBuilder arrayBuilder = new StringBuilder();
                         arrayBuilder.Append('[');
                         bool firstItem = true;
                         foreach (var element in items) {
@@ -92,24 +92,24 @@ namespace QlmLicenseLib
                                 arrayBuilder.Append(',');
                             }
                             firstItem = false;
-                            arrayBuilder.Append(SelfHolder180.cxcg(element));
+                            arrayBuilder.Append(SerializeValue2(element));
                         }
                         arrayBuilder.Append(']');
-                        return ValueConverter.ToStringValue(arrayBuilder);
+                        return arrayBuilder.ToString();
                     }
                 }
                 // Plain objects reach this point only if they passed none of the checks above.
                 // Public instance properties are written as a JSON object only when all three type
                 // checks succeed.
-                var type = ObjectTypeGetter.aytk(value);
-                if (SelfHolder177.cxca(type)) {
-                    if (!SelfHolder176.cxby(type)) {
-                        if (lvi.bvui(type, TypeHandleProvider.GetTypeHandle(typeof(string).TypeHandle))) {
-                            PropertyInfo[] properties = SelfHolder178.cxcc(type, BindingFlags.Public | BindingFlags.Instance);
+                var type = value.GetType();
+                if (type.IsClass) {
+                    if (!type.IsValueType) {
+                        if (type != typeof(string)) {
+                            PropertyInfo[] properties = type.GetProperties(BindingFlags.Public | BindingFlags.Instance);
                             // A type with no public instance properties falls through and is
                             // written as its quoted ToString text.
                             if (properties.Length != 0) {
-                                StringBuilder objectBuilder = StringBuilderFactory.CreateStringBuilder();
+                                StringBuilder objectBuilder = new StringBuilder();
                                 objectBuilder.Append('{');
                                 bool firstProperty = true;
                                 for (int index = 0; index < properties.Length; index++) {
@@ -117,7 +117,7 @@ namespace QlmLicenseLib
 
                                     // Properties rejected by this filter are skipped without
                                     // leaving a separator behind.
-                                    if (!jnh.bres(property)) {
+                                    if (!(property.CanRead && property.GetIndexParameters().Length == 0)) {
                                         continue;
                                     }
 
@@ -125,7 +125,7 @@ namespace QlmLicenseLib
                                     // If a getter throws, that property is left out and the rest
                                     // of the object is still written.
                                     try {
-                                        propertyValue = SingletonHolder5482.bekr(property, value);
+                                        propertyValue = property.GetValue(value, null);
                                     } catch {
                                         continue;
                                     }
@@ -136,17 +136,17 @@ namespace QlmLicenseLib
                                         objectBuilder.Append(',');
                                     }
                                     firstProperty = false;
-                                    objectBuilder.Append('"').Append(SelfHolder179.cxce(TypeNameSource.breu(property))).Append(StringTable.GetString2(617683));
-                                    objectBuilder.Append(SelfHolder180.cxcg(propertyValue));
+                                    objectBuilder.Append('"').Append(EscapeString(property.Name)).Append(StringTable.GetString2(617683));
+                                    objectBuilder.Append(SerializeValue2(propertyValue));
                                 }
                                 objectBuilder.Append('}');
-                                return ValueConverter.ToStringValue(objectBuilder);
+                                return objectBuilder.ToString();
                             }
                         }
                     }
                 }
                 // Fallback: anything else is written as its escaped ToString text in quotes.
-                return StringJoiner2.axzq(StringTable.GetString2(610920), SelfHolder179.cxce(ValueConverter.ToStringValue(value)), StringTable.GetString2(610920));
+                return string.Concat(StringTable.GetString2(610920), EscapeString(value.ToString()), StringTable.GetString2(610920));
             }
 
             /// <summary>
@@ -160,7 +160,7 @@ namespace QlmLicenseLib
                 }
                 var text = value as string;
                 if (text != null) {
-                    return StringJoiner2.axzq(StringTable.GetString2(614614), SelfHolder179.cxce(text), StringTable.GetString2(614614));
+                    return string.Concat(StringTable.GetString2(614614), EscapeString(text), StringTable.GetString2(614614));
                 }
                 if (value is bool) {
                     bool flag = (bool)value;
@@ -172,21 +172,21 @@ namespace QlmLicenseLib
                 // The same number rules apply as in SerializeValue2, with the explicit culture
                 // from CultureProvider.
                 if (value is int || value is long || value is short || value is byte || value is uint || value is ulong || value is decimal || value is double || value is float) {
-                    return SelfHolder181.cxci(value, CultureProvider.bhlp());
+                    return Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture);
                 }
                 if (value is System.DateTime) {
                     var date = (global::System.DateTime)value;
-                    return StringJoiner2.axzq(StringTable.GetString2(614614), DateFormatter2.bhmd(ref date, StringTable.GetString2(614595), CultureProvider.bhlp()), StringTable.GetString2(614614));
+                    return string.Concat(StringTable.GetString2(614614), date.ToString(StringTable.GetString2(614595), System.Globalization.CultureInfo.InvariantCulture), StringTable.GetString2(614614));
                 }
                 var typedDictionary = value as IDictionary<string, object>;
                 if (typedDictionary != null) {
-                    return SelfHolder184.cxco(typedDictionary);
+                    return ToJson(typedDictionary);
                 }
                 // The non-generic dictionary path comes after the typed one and before the
                 // IEnumerable check, for the same reasons as in SerializeValue2.
                 var dictionary = value as IDictionary;
                 if (dictionary != null) {
-                    StringBuilder dictionaryBuilder = StringBuilderFactory.CreateStringBuilder();
+                    StringBuilder dictionaryBuilder = new StringBuilder();
                     dictionaryBuilder.Append('{');
                     bool firstEntry = true;
                     foreach (var item in (IDictionary)dictionary) {
@@ -195,16 +195,16 @@ namespace QlmLicenseLib
                             dictionaryBuilder.Append(',');
                         }
                         firstEntry = false;
-                        dictionaryBuilder.Append('"').Append(SelfHolder179.cxce(StringConverter.bcgj(SingletonHolder0993.biaj(ref entry)))).Append(StringTable.GetString2(614597));
-                        dictionaryBuilder.Append(SelfHolder180.cxcg(gjs.bkxz(ref entry)));
+                        dictionaryBuilder.Append('"').Append(EscapeString(Convert.ToString(entry.Key))).Append(StringTable.GetString2(614597));
+                        dictionaryBuilder.Append(SerializeValue2(entry.Value));
                     }
                     dictionaryBuilder.Append('}');
-                    return ValueConverter.ToStringValue(dictionaryBuilder);
+                    return dictionaryBuilder.ToString();
                 }
                 var items = value as IEnumerable;
                 if (items != null) {
                     if (!(value is string)) {
-                        StringBuilder arrayBuilder = StringBuilderFactory.CreateStringBuilder();
+                        StringBuilder arrayBuilder = new StringBuilder();
                         arrayBuilder.Append('[');
                         bool firstItem = true;
                         foreach (var element in items) {
@@ -212,15 +212,15 @@ namespace QlmLicenseLib
                                 arrayBuilder.Append(',');
                             }
                             firstItem = false;
-                            arrayBuilder.Append(SelfHolder180.cxcg(element));
+                            arrayBuilder.Append(SerializeValue2(element));
                         }
                         arrayBuilder.Append(']');
-                        return ValueConverter.ToStringValue(arrayBuilder);
+                        return arrayBuilder.ToString();
                     }
                 }
                 // Unlike SerializeValue2, plain objects are never expanded into their properties
                 // here.
-                return StringJoiner2.axzq(StringTable.GetString2(614614), SelfHolder179.cxce(ValueConverter.ToStringValue(value)), StringTable.GetString2(614614));
+                return string.Concat(StringTable.GetString2(614614), EscapeString(value.ToString()), StringTable.GetString2(614614));
             }
 
             /// <summary>
@@ -229,42 +229,42 @@ namespace QlmLicenseLib
             /// </summary>
             private static string EscapeString(string text)
             {
-            if (StringEmptyChecker.IsNullOrEmpty(text)) {
+            if (string.IsNullOrEmpty(text)) {
             return string.Empty;
             }
-            StringBuilder builder = StringBuilderFactory.CreateStringBuilder();
+            StringBuilder builder = new StringBuilder();
             // The text is walked one UTF-16 char at a time, so each half of a surrogate pair is
             // escaped on its own.
-            for (int index = 0; index < SingletonHolder431.baho(text); index++) {
-            char character = CharAccessor.bgul(text, index);
+            for (int index = 0; index < text.Length; index++) {
+            char character = text[index];
             switch (character)
             {
             case '"':
-            StringBuilderAppender.Append(builder, StringTable.GetString2(622140));
+            builder.Append(StringTable.GetString2(622140));
             break;
 
             case '\\':
-            StringBuilderAppender.Append(builder, StringTable.GetString2(622174));
+            builder.Append(StringTable.GetString2(622174));
             break;
 
             case '\b':
-            StringBuilderAppender.Append(builder, StringTable.GetString2(622098));
+            builder.Append(StringTable.GetString2(622098));
             break;
 
             case '\f':
-            StringBuilderAppender.Append(builder, StringTable.GetString2(622087));
+            builder.Append(StringTable.GetString2(622087));
             break;
 
             case '\n':
-            StringBuilderAppender.Append(builder, StringTable.GetString2(622586));
+            builder.Append(StringTable.GetString2(622586));
             break;
 
             case '\r':
-            StringBuilderAppender.Append(builder, StringTable.GetString2(622577));
+            builder.Append(StringTable.GetString2(622577));
             break;
 
             case '\t':
-            StringBuilderAppender.Append(builder, StringTable.GetString2(622567));
+            builder.Append(StringTable.GetString2(622567));
             break;
 
             default:
@@ -272,16 +272,16 @@ namespace QlmLicenseLib
             // numeric escape, so the output stays within printable ASCII.
             if (character < 32 || character > 126) {
             int code = character;
-            StringBuilderAppender.Append(builder, StringConcatenator.ayra(StringTable.GetString2(622558), ens.bhgl(ref code, StringTable.GetString2(622545))));
+            builder.Append(string.Concat(StringTable.GetString2(622558), code.ToString(StringTable.GetString2(622545))));
             }            else
             {
             // Printable ASCII characters from 32 to 126 are copied unchanged.
-            ehp.bguf(builder, character);
+            builder.Append(character);
             }            break;
 
             }
             }
-            return ValueConverter.ToStringValue(builder);
+            return builder.ToString();
             }
 
             /// <summary>
@@ -357,7 +357,7 @@ namespace QlmLicenseLib
             // With no license loaded, the call is refused before any request starts. The exception
             // is delivered through the returned task rather than thrown to the caller directly.
             if (owner.license == null) {
-            throw hcd.bmiw(StringTable.GetString2(618692));
+            throw new InvalidOperationException(StringTable.GetString2(618692));
             }
             // ConfigureAwait(false) means the continuation is not marshalled back to the Windows
             // Forms UI thread, so code after the await must not touch controls.

@@ -19,7 +19,7 @@ namespace QlmLicenseLib
             /// <summary>
             /// Универсальный метод отправки и чтения ответа HTTP.
             /// </summary>
-            public async Task<string> WebRequestFunctionAsync
+            public async Task<string> InvokeAsync
                 (QlmLicense lic
                 , string url
                 , string method
@@ -29,7 +29,7 @@ namespace QlmLicenseLib
                 // A blank url falls back to the licence's server address, and either one is
                 // trimmed. If nothing usable remains, the method throws before any request is
                 // made.
-                string baseUrl = string.IsNullOrWhiteSpace(url) ? QlmLicenseLib.License.LicenseServerURL(lic) : url;
+                string baseUrl = string.IsNullOrWhiteSpace(url) ? lic.DefaultWebServiceUrl : url;
                 string serviceUrl = baseUrl?.Trim();
                 if (string.IsNullOrWhiteSpace(serviceUrl))
                 {
@@ -69,7 +69,7 @@ namespace QlmLicenseLib
 
                 // Headers and the GET/POST choice are worked out once and shared by every
                 // candidate.
-                var customHttpHeadersToRequest = BuildHeaders(lic);
+                var customHttpHeadersToRequest = BuildRequestHeaders(lic);
                 bool useGet = UsesGetMethod(method);
                 // This holds only the most recent failure. Earlier failures are overwritten.
                 Exception? lastError = null;
@@ -92,7 +92,7 @@ namespace QlmLicenseLib
                             // With no query parameters the separator is left off, so the candidate
                             // URL is sent unchanged.
                             string query = BuildQueryString(properties);
-                            string result = await DispatchAsync(urlItem + (string.IsNullOrEmpty(query) ? "" : StringTable.GetString2(691112) + query), customHttpHeadersToRequest, lic, ct).ConfigureAwait(false);
+                            string result = await SendGetAsync(lic, urlItem + (string.IsNullOrEmpty(query) ? "" : StringTable.GetString2(691112) + query), customHttpHeadersToRequest, ct).ConfigureAwait(false);
                             if (!string.IsNullOrEmpty(result))
                             {
                                 return result;
@@ -109,7 +109,7 @@ namespace QlmLicenseLib
                         {
                             // Every candidate receives the same serialized body.
                             string body = SerializeProperties(properties);
-                            string result = await PostRequestAsync(urlItem, body, StringTable.GetString2(689370), customHttpHeadersToRequest, lic, ct).ConfigureAwait(false);
+                            string result = await SendPostAsync(lic, urlItem, StringTable.GetString2(689370), body, customHttpHeadersToRequest, ct).ConfigureAwait(false);
                             if (!string.IsNullOrEmpty(result))
                             {
                                 return result;
@@ -152,7 +152,7 @@ namespace QlmLicenseLib
                 req.ContentType = ContentType;
                 // The timeout is in milliseconds. A zero or negative setting falls back to 100000
                 // ms, which is 100 seconds.
-                req.Timeout = (ActivationLimitSource.WebRequestTimeout(License) > 0 ? ActivationLimitSource.WebRequestTimeout(License) : 100000);
+                req.Timeout = (License.Timeout > 0 ? License.Timeout : 100000);
                 _Apply_SSL_Protocol(req, _Determine_SSL_Protocol(req));
 
 
@@ -161,17 +161,17 @@ namespace QlmLicenseLib
                 {
                     // An explicit proxy is set only when the flag is on and an address is given. A
                     // missing password or domain becomes an empty string.
-                    if (QlmLicenseLib.License.UseWindowsProxy(License) && !string.IsNullOrEmpty(QlmLicenseLib.License.ProxyServerAddr(License)))
+                    if (License.UseProxyServer && !string.IsNullOrEmpty(License.ProxyHost))
                     {
-                        System.Net.WebProxy fci = new System.Net.WebProxy(QlmLicenseLib.License.ProxyServerAddr(License),
-                            QlmLicenseLib.License.ProxyServerPort(License));
+                        System.Net.WebProxy fci = new System.Net.WebProxy(License.ProxyHost,
+                            License.ProxyPort);
 
-                        if (!string.IsNullOrEmpty(QlmLicenseLib.License.ProxyServerLogin(License)))
+                        if (!string.IsNullOrEmpty(License.ProxyUser))
                         {                               // Setting proxy server login
                             fci.Credentials = new System.Net.NetworkCredential( // proxy server login
-                                QlmLicenseLib.License.ProxyServerLogin(License),
-                                QlmLicenseLib.License.ProxyServerPassword(License) ?? string.Empty,
-                                QlmLicenseLib.License.ProxyServerDomain(License) ?? string.Empty);
+                                License.ProxyUser,
+                                License.ProxyPassword ?? string.Empty,
+                                License.ProxyDomain ?? string.Empty);
                         }                                                         // ~Setting proxy server login
 
                         req.Proxy = fci;
@@ -302,17 +302,17 @@ namespace QlmLicenseLib
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(Url);
                 req.Method = "POST";
                 // The same timeout rule applies: a zero or negative setting means 100000 ms.
-                req.Timeout = (ActivationLimitSource.WebRequestTimeout(License) > 0 ? ActivationLimitSource.WebRequestTimeout(License) : 100000);
+                req.Timeout = (License.Timeout > 0 ? License.Timeout : 100000);
                 _Apply_SSL_Protocol(req, _Determine_SSL_Protocol(req));
                 try
                 {
-                    if (QlmLicenseLib.License.UseWindowsProxy(License) && !string.IsNullOrEmpty(QlmLicenseLib.License.ProxyServerAddr(License)))
+                    if (License.UseProxyServer && !string.IsNullOrEmpty(License.ProxyHost))
                     {
-                        WebProxy myProxy = new WebProxy(QlmLicenseLib.License.ProxyServerAddr(License), QlmLicenseLib.License.ProxyServerPort(License));
+                        WebProxy myProxy = new WebProxy(License.ProxyHost, License.ProxyPort);
 
-                        if (!string.IsNullOrEmpty(QlmLicenseLib.License.ProxyServerLogin(License)))
+                        if (!string.IsNullOrEmpty(License.ProxyUser))
                         {
-                            myProxy.Credentials = new NetworkCredential(QlmLicenseLib.License.ProxyServerLogin(License), QlmLicenseLib.License.ProxyServerPassword(License) ?? string.Empty, QlmLicenseLib.License.ProxyServerDomain(License) ?? string.Empty);
+                            myProxy.Credentials = new NetworkCredential(License.ProxyUser, License.ProxyPassword ?? string.Empty, License.ProxyDomain ?? string.Empty);
                         }
                         req.Proxy = myProxy;
                     }
@@ -426,7 +426,7 @@ namespace QlmLicenseLib
 
             IWebServiceInvoker singleQlmWebRequestAsync = retry == 0 ? new JsonSerializer2() : new AsyncSoapCaller();
 
-            return await singleQlmWebRequestAsync.WebRequestFunctionAsync(lic, url, method, options, ct).ConfigureAwait(false);
+            return await singleQlmWebRequestAsync.InvokeAsync(lic, url, method, options, ct).ConfigureAwait(false);
         }
 
 

@@ -35,8 +35,8 @@ namespace QlmLicenseLib
                 {
                     // A non-positive configured timeout, or a null license, falls back to 5000 ms;
                     // one client and this timeout serve every probe below.
-                    int timeoutMs = license != null && ActivationLimitSource.GetTimeout(license) > 0
-                        ? ActivationLimitSource.GetTimeout(license)
+                    int timeoutMs = license != null && license.Timeout > 0
+                        ? license.Timeout
                         : 5000;
                     client.Timeout = TimeSpan.FromMilliseconds(timeoutMs);
 
@@ -135,7 +135,7 @@ namespace QlmLicenseLib
             CancellationToken ct)
         {
             var request = new PostRequest();
-            request.MethodName = methodName;
+            request.Url = methodName;
             request.Body = serviceMethod;
             request.ContentType = contentType;
             request.Headers = headers;

@@ -615,7 +615,7 @@ namespace QlmLicenseLib
 			{
 				string errorMessage = string.Empty;
 				// The error message from the library is discarded in this overload.
-				return licenseValidator.License.PublishFloatingLicenseLocation(webServiceUrl, activationKey, location, out errorMessage);
+				return licenseValidator.License.SetFloatingLicenseLocation(webServiceUrl, activationKey, location, out errorMessage);
 			}
 			else
 				return false;
@@ -639,12 +639,12 @@ namespace QlmLicenseLib
 			{
 				var CUSDB_data = string.Empty;
 
-				ret = licenseValidator.License.PublishFloatingLicenseLocation(webServiceUrl, activationKey, location, out CUSDB_data);
+				ret = licenseValidator.License.SetFloatingLicenseLocation(webServiceUrl, activationKey, location, out CUSDB_data);
 				floatingLicenseInfo = new LicenseInfo();
 				// The data returned by the publish call is parsed into a local LicenseInfo and
 				// then not kept. Only errorMessage from parsing reaches the caller, and it
 				// replaces any error from the publish step.
-				licenseValidator.License.GetLicenseFromMemory(CUSDB_data, out floatingLicenseInfo, out errorMessage);
+				licenseValidator.License.ParseResults(CUSDB_data, ref floatingLicenseInfo, ref errorMessage);
 			}
 			return ret;
 		}
@@ -770,7 +770,7 @@ namespace QlmLicenseLib
 
 			// Server reachability decides the outcome. With no connection, the result is simply
 			// skipValidationIfNoInternet. The local path check below can still force false.
-			if (licenseValidator.License.PingServer(string.Empty, out serverResponse, out serverDate))
+			if (licenseValidator.License.PingEx(string.Empty, out serverResponse, out serverDate))
 			{
 				var floatingLicenseDbPath = string.Empty;
 				activationStatus = GetFloatingLicenseLocation(string.Empty, out floatingLicenseDbPath,
@@ -1165,7 +1165,7 @@ namespace QlmLicenseLib
 			errorMessage = string.Empty;
 			userLevelResult = machineLevelResult = false;
 
-			return licenseValidator.License.WriteInfo(data, QlmSDK.FLOATING_LICENSE_KEY, index, out userLevelResult, out machineLevelResult, out errorMessage);
+			return licenseValidator.License.StoreCookie(data, QlmSDK.FLOATING_LICENSE_KEY, index, out userLevelResult, out machineLevelResult, out errorMessage);
 		}
 
 		/// <summary>
@@ -1187,7 +1187,7 @@ namespace QlmLicenseLib
 		bool ReadFloatingLicenseLocation(out string data, int index)
 		{
 			data = string.Empty;
-			licenseValidator.License.ReadInfo(QlmSDK.FLOATING_LICENSE_KEY, index, out data);
+			licenseValidator.License.ReadCookie(QlmSDK.FLOATING_LICENSE_KEY, index, out data);
 			// An empty slot counts as not found, so stored empty strings read the same as missing
 			// entries. A null out value throws here.
 			return data.Length > 0;

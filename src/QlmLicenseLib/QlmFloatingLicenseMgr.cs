@@ -80,7 +80,7 @@ namespace QlmLicenseLib
             // under any name.
             _nodeName = Environment.MachineName;
             computerName = Environment.MachineName;
-            licenseValidator = new QlmFloatingLicenseValidator(QlmLicense.CreateLicenseObject(true, false), QlmFloatingLicenseValidator.VersionHandling.AllowOlderVersion, LogError, LogMessage);
+            licenseValidator = new QlmFloatingLicenseValidator(new QlmLicense(), QlmFloatingLicenseValidator.VersionHandling.AllowOlderVersion, LogError, LogMessage);
             Xml_LoadCachedLicenseInfo();
         }
       
@@ -88,7 +88,7 @@ namespace QlmLicenseLib
         {
             _nodeName = nodeName;
             computerName = Environment.MachineName;
-            licenseValidator = new QlmFloatingLicenseValidator(QlmLicense.CreateLicenseObject(true, false), QlmFloatingLicenseValidator.VersionHandling.AllowOlderVersion, LogError, LogMessage);
+            licenseValidator = new QlmFloatingLicenseValidator(new QlmLicense(), QlmFloatingLicenseValidator.VersionHandling.AllowOlderVersion, LogError, LogMessage);
             Xml_LoadCachedLicenseInfo();
         }
 
@@ -108,7 +108,7 @@ namespace QlmLicenseLib
         {
             QlmLicense license;
             _nodeName = nodeName;
-            license = QlmLicense.CreateLicenseObject(true);
+            license = new QlmLicense();
             license.LoadSettings(Environment.ExpandEnvironmentVariables(settingsFile));
             licenseValidator = new QlmFloatingLicenseValidator(license, QlmFloatingLicenseValidator.VersionHandling.AllowOlderVersion, LogError, LogMessage);
             Xml_LoadCachedLicenseInfo();
@@ -120,7 +120,7 @@ namespace QlmLicenseLib
             string errorMessage;
             bool licenseRegistered;
             _nodeName = nodeName;
-            license = QlmLicense.CreateLicenseObject(true);
+            license = new QlmLicense();
             license.LoadSettings(Environment.ExpandEnvironmentVariables(settingsFile));
             licenseValidator = new QlmFloatingLicenseValidator(license, QlmFloatingLicenseValidator.VersionHandling.AllowOlderVersion, LogError, LogMessage);
             // The errors and the registration state from InitializeDb are discarded, so a bad db
@@ -155,7 +155,7 @@ namespace QlmLicenseLib
         {
             set
             {
-                QlmLicense license = QlmLicense.CreateLicenseObject(true);
+                QlmLicense license = new QlmLicense();
                 license.LoadSettings(Environment.ExpandEnvironmentVariables(value));
                 // Unlike the constructors, this validator is built without version handling or log
                 // callbacks.

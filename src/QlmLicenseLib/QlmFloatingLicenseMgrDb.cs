@@ -33,9 +33,9 @@ namespace QlmLicenseLib
         [SupportedOSPlatform("windows")]
         public QlmFloatingLicenseMgrDb()
         {
-            computerName = QlmFloatingLicenseEndPoint.GetMachineName();
-            _nodeName = QlmFloatingLicenseEndPoint.GetMachineName();
-            licenseValidator = new QlmFloatingLicenseValidator(QlmFloatingLicenseValidator.CreateX509TrustStore(true, false), QlmFloatingLicenseValidator.VersionHandling.AllowOlderVersion,
+            computerName = Environment.MachineName;
+            _nodeName = Environment.MachineName;
+            licenseValidator = new QlmFloatingLicenseValidator(new QlmLicense(), QlmFloatingLicenseValidator.VersionHandling.AllowOlderVersion,
                 majorVersion, minorVersion);
             GetLogDestination();
         }
@@ -47,9 +47,9 @@ namespace QlmLicenseLib
         /// <param name="nodeName">Name of node we want to make a floating license reservation for.</param>
         public QlmFloatingLicenseMgrDb(QlmLicense license, string nodeName)
         {
-            licenseValidator = QlmLicense.CreateQlmFloatingValidatorCopy(license, false);
+            licenseValidator = new QlmFloatingLicenseValidator(license);
 
-            computerName = QlmFloatingLicenseEndPoint.GetMachineName();
+            computerName = Environment.MachineName;
             _nodeName = nodeName;
             GetLogDestination();
         }
@@ -65,7 +65,7 @@ namespace QlmLicenseLib
             licenseValidator = new QlmFloatingLicenseValidator(license, QlmFloatingLicenseValidator.VersionHandling.AllowOlderVersion,
                 majorVersion, minorVersion);
 
-            computerName = QlmFloatingLicenseEndPoint.GetMachineName();
+            computerName = Environment.MachineName;
             _nodeName = nodeName;
             GetLogDestination();
         }
@@ -78,8 +78,8 @@ namespace QlmLicenseLib
         [SupportedOSPlatform("windows")]
         public QlmFloatingLicenseMgrDb(string settingsFile, string nodeName)
         {
-            QlmLicense license = QlmLicense.CreateLicense(true);
-            license.ReadSettings(FileUtils.GetFullPath(settingsFile));
+            QlmLicense license = new QlmLicense();
+            license.LoadSettings(Environment.ExpandEnvironmentVariables(settingsFile));
 
             // A stored license password replaces the default database password. If the conversion
             // fails, the default is kept.
@@ -94,7 +94,7 @@ namespace QlmLicenseLib
                 }
             }
 
-            licenseValidator = QlmLicense.CreateQlmFloatingValidatorCopy(license, false);
+            licenseValidator = new QlmFloatingLicenseValidator(license);
 
             _nodeName = nodeName;
             GetLogDestination();
@@ -111,8 +111,8 @@ namespace QlmLicenseLib
         [SupportedOSPlatform("windows")]
         public QlmFloatingLicenseMgrDb(string dbPath, string dbPassword, string dbProvider, string settingsFile, string nodeName)
         {
-            QlmLicense license = QlmLicense.CreateLicense(true);
-            license.ReadSettings(FileUtils.GetFullPath(settingsFile));
+            QlmLicense license = new QlmLicense();
+            license.LoadSettings(Environment.ExpandEnvironmentVariables(settingsFile));
 
             if (!Utils.IsNullOrEmpty(license.GetPassword()))
             {
@@ -120,9 +120,9 @@ namespace QlmLicenseLib
                 dbPassword = license.GetPassword();
             }
 
-            licenseValidator = QlmLicense.CreateQlmFloatingValidatorCopy(license, false);
+            licenseValidator = new QlmFloatingLicenseValidator(license);
 
-            this.DatabaseProvider = dbProvider;
+            this.DbProvider = dbProvider;
             _nodeName = nodeName;
 
             // The database is initialized only when security is enforced. Otherwise the path and
@@ -146,9 +146,9 @@ namespace QlmLicenseLib
         [SupportedOSPlatform("windows")]
         public QlmFloatingLicenseMgrDb(string dbPath, string dbPassword, string dbProvider, QlmLicense license, string nodeName)
         {
-            licenseValidator = QlmLicense.CreateQlmFloatingValidatorCopy(license, false);
+            licenseValidator = new QlmFloatingLicenseValidator(license);
             _nodeName = nodeName;
-            this.DatabaseProvider = dbProvider;
+            this.DbProvider = dbProvider;
 
             InitializeDb(dbPath, dbPassword, false, out bool dummy, out string dummy1);
 
@@ -158,7 +158,7 @@ namespace QlmLicenseLib
 
         private void ResetNodeSettings()
         {
-            computerName = QlmFloatingLicenseEndPoint.GetMachineName();
+            computerName = Environment.MachineName;
             licenseValidator.LicenseData.NodeName = string.Empty;
         }
 
@@ -196,7 +196,7 @@ namespace QlmLicenseLib
         {
             set
             {
-                licenseValidator.CopySettingsFrom((QlmLicense)value);
+                licenseValidator.License = (QlmLicense)value;
             }
         }
 
@@ -204,17 +204,17 @@ namespace QlmLicenseLib
         {
             set
             {
-                QlmLicense license = QlmLicense.CreateLicense(true);
-                license.ReadSettings(FileUtils.GetFullPath(value));
+                QlmLicense license = new QlmLicense();
+                license.LoadSettings(Environment.ExpandEnvironmentVariables(value));
 
-                licenseValidator = QlmLicense.CreateQlmFloatingValidatorCopy(license, false);
+                licenseValidator = new QlmFloatingLicenseValidator(license);
             }
         }
 
         /// <summary>
         /// Get the current database type
         /// </summary>
-        public override FloatingDbType DbType => this.DatabaseProvider.ToLower().Contains("oledb") ? FloatingDbType.DbMsAccess : FloatingDbType.DbSql;
+        public override FloatingDbType DbType => this.DbProvider.ToLower().Contains("oledb") ? FloatingDbType.DbMsAccess : FloatingDbType.DbSql;
 
         public override string GetActivationKey()
         {
@@ -262,7 +262,7 @@ namespace QlmLicenseLib
             }
             try
             {
-                databaseFile = FileUtils.GetFullPath(dbPath);
+                databaseFile = Path.GetFullPath(dbPath);
                 if (IsAccessDb(databaseFile))
                 {
                     if (!File.Exists(databaseFile))
@@ -290,7 +290,7 @@ namespace QlmLicenseLib
                 {
                     if (!registerDb)
                     {
-                        throw new ArgumentException(QlmLicenseErrors.DBNotFound.EnumDescription(dbPath, this.DatabaseProvider));
+                        throw new ArgumentException(QlmLicenseErrors.DBNotFound.EnumDescription(dbPath, this.DbProvider));
                     }
                 }
                 else
@@ -307,8 +307,8 @@ namespace QlmLicenseLib
                         majorVersion = majorVersionInDb;
                         minorVersion = minorVersionInDb;
 
-                        licenseValidator.LicenseMajorVersion = majorVersion;
-                        licenseValidator.LicenseMinorVersion = minorVersion;
+                        licenseValidator.MajorVersion = majorVersion;
+                        licenseValidator.MinorVersion = minorVersion;
                     }
                 }
 
@@ -348,7 +348,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                LOG(QlmLogModule.MethodException, QlmLogLevels.FatalError, "InitializeDb", Utils.GetExceptionError(ex));
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 0, "InitializeDb", Utils.GetExceptionError(ex));
                 errorMessage = Utils.GetExceptionError(ex);
             }
             return initializeResult;
@@ -456,9 +456,9 @@ namespace QlmLicenseLib
                     {
                         // A valid license whose offline period has run out is put back online. The
                         // row's offline flag is cleared and its offline duration is set to -1.
-                        if (IsOfflineExpired(nodeInfo.offlineExpireDate, nodeInfo.offlineDuration, out minutesLeft, out expiredMessage))
+                        if (HasOfflineExpired(nodeInfo.OfflineStartDate, nodeInfo.OfflineDuration, out minutesLeft, out expiredMessage))
                         {
-                            SetOfflineValid(false, -1, out offlineMessage);
+                            base.SetOfflineModeEx(false, -1, out offlineMessage);
                             tableAdapterActivationLog.UpdateForActivate(now, false, DateTime.MinValue, -1, nodeName);
                         }
                     }
@@ -529,7 +529,7 @@ namespace QlmLicenseLib
             // while it is running offline.
             if (IsOffline(out bool wasOffline, out string offlineMessage))
             {
-                message = QlmLicenseErrors.InvalidActivationData.AttributeDescription();
+                message = QlmLicenseErrors.InvalidActivationData.EnumDescription();
                 return false;
             }
 
@@ -621,7 +621,7 @@ namespace QlmLicenseLib
                             // columns below are written with defaults instead: false,
                             // DateTime.MinValue and -1.
                             DateTime expireDate = (DateTime)row["expireDate"];
-                            qsw.WriteElementString("expireDate", expireDate.ToXmlDateTimeString());
+                            qsw.WriteElementString("expireDate", System.Xml.XmlConvert.ToString(expireDate, System.Xml.XmlDateTimeSerializationMode.RoundtripKind));
 
                             if (!row.IshasOfflineNull())
                             {
@@ -629,27 +629,27 @@ namespace QlmLicenseLib
                             }
                             else
                             {
-                                qsw.WriteElementString("hasOffline", false.ToXmlBooleanString());
+                                qsw.WriteElementString("hasOffline", System.Xml.XmlConvert.ToString(false));
                             }
 
                             if (!row.IsofflineExpireDateNull())
                             {
                                 DateTime offlineExpireDate = (DateTime)row["offlineExpireDate"];
-                                qsw.WriteElementString("offlineExpireDate", offlineExpireDate.ToXmlDateTimeString());
+                                qsw.WriteElementString("offlineExpireDate", System.Xml.XmlConvert.ToString(offlineExpireDate, System.Xml.XmlDateTimeSerializationMode.RoundtripKind));
                             }
                             else
                             {
-                                qsw.WriteElementString("offlineExpireDate", DateTime.MinValue.ToXmlDateTimeString());
+                                qsw.WriteElementString("offlineExpireDate", System.Xml.XmlConvert.ToString(DateTime.MinValue, System.Xml.XmlDateTimeSerializationMode.RoundtripKind));
                             }
 
                             if (!row.IsofflineDurationNull())
                             {
                                 int offlineDuration = (int)row["offlineDuration"];
-                                qsw.WriteElementString("offlineDuration", offlineDuration.ToXmlString());
+                                qsw.WriteElementString("offlineDuration", System.Xml.XmlConvert.ToString(offlineDuration));
                             }
                             else
                             {
-                                qsw.WriteElementString("offlineDuration", (-1).ToXmlString());
+                                qsw.WriteElementString("offlineDuration", System.Xml.XmlConvert.ToString((-1)));
                             }
                             qsw.WriteEndElement();
                         }
@@ -659,13 +659,13 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    message = QlmLicenseErrors.DBNotFound.EnumDescription(this.dbPath, this.DatabaseProvider);
+                    message = QlmLicenseErrors.DBNotFound.EnumDescription(this.dbPath, this.DbProvider);
                 }
             }
             catch (Exception ex)
             {
                 message = Utils.GetExceptionError(ex);
-                LOG(QlmLogModule.Method, QlmLogLevels.Debug, "GetActivatedLicenses", Utils.GetExceptionError(ex));
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 0, "GetActivatedLicenses", Utils.GetExceptionError(ex));
             }
             return retVal;
         }
@@ -678,8 +678,8 @@ namespace QlmLicenseLib
         {
             // Only SQLite extensions are accepted here, so Access files are not reported as valid
             // by this check.
-            if (QlmUtils.CompareTo(Path.GetExtension(dbFile), SqliteCompact.SqliteExt, true) == 0 ||
-                QlmUtils.CompareTo(Path.GetExtension(dbFile), DbUtils.SqliteExt, true) == 0)
+            if (string.Compare(Path.GetExtension(dbFile), SqliteCompact.SqliteExt, true) == 0 ||
+                string.Compare(Path.GetExtension(dbFile), DbUtils.SqliteExt, true) == 0)
             {
                 return true;
             }
@@ -702,7 +702,7 @@ namespace QlmLicenseLib
             {
                 // The locally stored offline state takes priority. The database row is read only
                 // when that state is not valid.
-                bool value = IsOfflineValid(out wasOffline, out errorMessage);
+                bool value = IsNodeOffline(out wasOffline, out errorMessage);
                 if (value)
                 {
                     retVal = true;
@@ -716,7 +716,7 @@ namespace QlmLicenseLib
                         {
                             // A node counts as offline only while its license is valid and its
                             // offline window has not run out. A missing row means online.
-                            retVal = !IsOfflineExpired(nodeInfo.offlineExpireDate, nodeInfo.offlineDuration, out int minutesLeft, out errorMessage);
+                            retVal = !HasOfflineExpired(nodeInfo.OfflineStartDate, nodeInfo.OfflineDuration, out int minutesLeft, out errorMessage);
                         }
                     }
                 }
@@ -766,7 +766,7 @@ namespace QlmLicenseLib
 
                 // The local offline state is set first. The database row is updated only if that
                 // step succeeds, and a failed update leaves the local state already changed.
-                if (SetOfflineValid(offline, offlineDuration, out errorMessage))
+                if (base.SetOfflineModeEx(offline, offlineDuration, out errorMessage))
                 {
                     // The row is keyed by this instance's node name, not by the computer name.
                     retVal = GetTableAdapterActivationLog().UpdateOffline(offline, DateTime.Now, offlineDuration, _nodeName) > 0;
@@ -803,7 +803,7 @@ namespace QlmLicenseLib
                     {
                         // The value is stored encrypted, so a null column gives false with no
                         // error message.
-                        userData1 = this.DbDecrypt(dr.userData1);
+                        userData1 = this.DecryptUserData(dr.userData1);
                         retVal = true;
                     }
                 }
@@ -838,7 +838,7 @@ namespace QlmLicenseLib
                 tableAdapterDbInfo.Connection = GetOpenOleDbConnection();
                 // The update's second argument is the current local time, written with the new
                 // encrypted value.
-                if (tableAdapterDbInfo.UpdateUserData1(this.DbEncrypt(userData1), DateTime.Now) > 0)
+                if (tableAdapterDbInfo.UpdateUserData1(this.EncryptUserData(userData1), DateTime.Now) > 0)
                 {
                     retVal = true;
                 }
@@ -878,7 +878,7 @@ namespace QlmLicenseLib
                     ActivationLogRow dr = (ActivationLogRow)dtbl.Rows[0];
                     if (!dr.IsuserData1Null())
                     {
-                        userData1 = this.DbDecrypt(dr.userData1);
+                        userData1 = this.DecryptUserData(dr.userData1);
                         retVal = true;
                     }
                 }
@@ -915,7 +915,7 @@ namespace QlmLicenseLib
                 tableAdaptor.Connection = GetOpenOleDbConnection();
                 // Zero updated rows, for example when the node has no activation, is reported as a
                 // failure.
-                if (tableAdaptor.UpdateUserData1(this.DbEncrypt(userData1), nodeName) > 0)
+                if (tableAdaptor.UpdateUserData1(this.EncryptUserData(userData1), nodeName) > 0)
                 {
                     retVal = true;
                 }
@@ -939,15 +939,15 @@ namespace QlmLicenseLib
 
             // ACE connections leave out "Persist Security Info=False" and log at Info level. Both
             // branches keep the password out of the logged text.
-            if (this.DatabaseProvider.ToLower().Contains("ace"))
+            if (this.DbProvider.ToLower().Contains("ace"))
             {
-                conn.ConnectionString = string.Format("Provider={0};Data Source={1};Jet OLEDB:Database Password={2};", this.DatabaseProvider, this.dbPath, PelreBex.LicenseUtils.SecureStringToString(_secureDbPassword));
-                LOG(QlmLogModule.Method, QlmLogLevels.Info, "GetOpenOleDbConnection", string.Format("Provider={0};Data Source={1}", this.DatabaseProvider, this.dbPath));
+                conn.ConnectionString = string.Format("Provider={0};Data Source={1};Jet OLEDB:Database Password={2};", this.DbProvider, this.dbPath, PelreBex.LicenseUtils.SecureStringToString(_secureDbPassword));
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 0, "GetOpenOleDbConnection", string.Format("Provider={0};Data Source={1}", this.DbProvider, this.dbPath));
                 return conn;
             }
 
-            conn.ConnectionString = string.Format("Provider={0};Data Source={1};Jet OLEDB:Database Password={2};Persist Security Info=False;", this.DatabaseProvider, this.dbPath, PelreBex.LicenseUtils.SecureStringToString(_secureDbPassword));
-            LOG(QlmLogModule.Method, QlmLogLevels.Verbose, "GetOpenOleDbConnection", string.Format("Provider={0};Data Source={1}", this.DatabaseProvider, this.dbPath));
+            conn.ConnectionString = string.Format("Provider={0};Data Source={1};Jet OLEDB:Database Password={2};Persist Security Info=False;", this.DbProvider, this.dbPath, PelreBex.LicenseUtils.SecureStringToString(_secureDbPassword));
+            Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 0, "GetOpenOleDbConnection", string.Format("Provider={0};Data Source={1}", this.DbProvider, this.dbPath));
 
             return conn;
         }
@@ -1021,7 +1021,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                LOG(QlmLogModule.MethodException, QlmLogLevels.Exception, "GetDbConfiguration", Utils.GetExceptionError(ex));
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 0, "GetDbConfiguration", Utils.GetExceptionError(ex));
                 _errorMessage = Utils.GetExceptionError(ex);
             }
             return retVal;
@@ -1044,15 +1044,15 @@ namespace QlmLicenseLib
                 // Access file, ACE failures included, falls back to Jet 4.0.
                 if (Path.GetExtension(dbPath).ToLower().StartsWith(".acc"))
                 {
-                    this.DatabaseProvider = "Microsoft.ACE.OLEDB.12.0";
-                    if (TestDbExistance(this.DatabaseProvider))
+                    this.DbProvider = "Microsoft.ACE.OLEDB.12.0";
+                    if (TestDbExistance(this.DbProvider))
                     {
                         return true;
                     }
                 }
 
-                this.DatabaseProvider = "Microsoft.Jet.OLEDB.4.0";
-                if (TestDbExistance(this.DatabaseProvider))
+                this.DbProvider = "Microsoft.Jet.OLEDB.4.0";
+                if (TestDbExistance(this.DbProvider))
                 {
                     retVal = true;
                 }
@@ -1061,7 +1061,7 @@ namespace QlmLicenseLib
 
             // A non-Access path always reports false, even though the provider is still switched
             // to SqlClient.
-            this.DatabaseProvider = "System.Data.SqlClient";
+            this.DbProvider = "System.Data.SqlClient";
             return retVal;
         }
         /// <summary>
@@ -1158,10 +1158,10 @@ namespace QlmLicenseLib
                 try
                 {
                     nodeInfo = new NodeInfo();
-                    nodeInfo.nodeName = row.nodeName;
+                    nodeInfo.NodeName = row.nodeName;
                     if (!row.IsentryDateNull())
                     {
-                        nodeInfo.entryDate = row.entryDate;
+                        nodeInfo.ActivationDate = row.entryDate;
                     }
                     if (!row.IsexpireDateNull())
                     {
@@ -1169,15 +1169,15 @@ namespace QlmLicenseLib
                     }
                     if (!row.IshasOfflineNull())
                     {
-                        nodeInfo.hasOffline = row.hasOffline;
+                        nodeInfo.Offline = row.hasOffline;
                     }
                     if (!row.IsofflineExpireDateNull())
                     {
-                        nodeInfo.offlineExpireDate = row.offlineExpireDate;
+                        nodeInfo.OfflineStartDate = row.offlineExpireDate;
                     }
                     if (!row.IsofflineDurationNull())
                     {
-                        nodeInfo.offlineDuration = row.offlineDuration;
+                        nodeInfo.OfflineDuration = row.offlineDuration;
                     }
                 }
                 catch
@@ -1239,7 +1239,7 @@ namespace QlmLicenseLib
             // comes from the database. Neither is compared with the other here.
             if (ActivationFile.VerifyActivationKey(licenseValidator, activationKey, computerKey, computerID, out dummy, out errorMsg) == QlmLicenseErrors.ELicenseOk)
             {
-                totalNumLicenses = Convert.ToInt32(licenseValidator.LicenseMaxFloatingNodes);
+                totalNumLicenses = Convert.ToInt32(licenseValidator.License.NumberOfLicenses);
                 tableAdapterActivationLog = GetTableAdapterActivationLog();
                 numActiveLicenses = Convert.ToInt32(tableAdapterActivationLog.ActiveNodeCount());
                 retVal = true;
@@ -1261,7 +1261,7 @@ namespace QlmLicenseLib
         {
             // A provider name containing "oledb" makes every path count as Access. Otherwise the
             // file must exist and end in .mdb or .accdb.
-            bool isAccess = this.DatabaseProvider.ToLower().Contains("oledb");
+            bool isAccess = this.DbProvider.ToLower().Contains("oledb");
             if (!isAccess && !Utils.IsNullOrEmpty(dbPath) && File.Exists(dbPath))
             {
                 string extension = Path.GetExtension(dbPath).ToLower();
@@ -1315,7 +1315,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                LOG(QlmLogModule.MethodException, QlmLogLevels.Exception, "UpgradeDbSchema", Utils.GetExceptionError(ex));
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 0, "UpgradeDbSchema", Utils.GetExceptionError(ex));
                 result = false;
             }
             finally
@@ -1424,7 +1424,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                LOG(QlmLogModule.MethodException, QlmLogLevels.Error, "UnregisterExpiredNodes", Utils.GetExceptionError(ex));
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 0, "UnregisterExpiredNodes", Utils.GetExceptionError(ex));
                 throw;
             }
             finally
@@ -1456,7 +1456,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                LOG(QlmLogModule.MethodException, QlmLogLevels.Warning, "CleanExpiredOfflineNodes", Utils.GetExceptionError(ex));
+                Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Warning, 0, "CleanExpiredOfflineNodes", Utils.GetExceptionError(ex));
                 throw;
             }
             return retIds;

@@ -34,6 +34,16 @@ namespace QlmLicenseLib
             }
         }
 
+        /// <summary>
+        /// A validator for the version registered in a floating licence database.
+        /// </summary>
+        public QlmFloatingLicenseValidator(QlmLicense license, VersionHandling versionHandling, int majorVersion, int minorVersion)
+            : this(license, versionHandling, null, null)
+        {
+            MajorVersion = majorVersion;
+            MinorVersion = minorVersion;
+        }
+
         public QlmLicense License { get; set; }
 
         public VersionHandling Handling { get; set; }

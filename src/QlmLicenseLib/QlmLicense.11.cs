@@ -580,7 +580,7 @@ namespace QlmLicenseLib
                 if (!string.IsNullOrEmpty(serverInfoXml))
                 {
                     retVal = new DbInfo();
-                    DbInfo.ImportFromString(retVal, serverInfoXml);
+                    retVal.InitFromXml(serverInfoXml);
                 }
             }
             catch

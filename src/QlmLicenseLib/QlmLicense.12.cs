@@ -7,7 +7,6 @@ using System.Net;
 using System.Text;
 using System.Xml;
 using System.Xml.Serialization;
-using static QlmLicenseLib.ErrorLibrary;
 using QlmLicenseLib.QlmWebService;
 
 namespace QlmLicenseLib;
@@ -39,7 +38,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         {
             const int maxBatchSizeBeforeCompression = 1048576; // 1 Megabyte
 
-            var extension = Methods.GetFileExtension(dataSetFile).ToLower();
+            var extension = Path.GetExtension(dataSetFile).ToLower();
             if (extension is Utils.asmx or Utils.ashx)
             {
                 if (new FileInfo(dataSetFile).Length > maxBatchSizeBeforeCompression)
@@ -392,7 +391,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         }
 
         byte[] dataSetBuffer = null;
-        var extension = Methods.GetFileExtension(dataSetFile).ToLower();
+        var extension = Path.GetExtension(dataSetFile).ToLower();
         if (extension is Utils.asmx or Utils.ashx)
         {
             dataSetBuffer = File.ReadAllBytes(dataSetFile);
@@ -420,7 +419,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         }
         catch (WebException webException)
         {
-            response = CreateNetworkWebExceptionMessage(Resources.CannotConnectToMsmqWebService, webException, webServiceUrl);
+            response = ConstructErrorResponse(Resources.CannotConnectToMsmqWebService, webException, webServiceUrl);
         }
 
         return success;
@@ -428,8 +427,8 @@ public partial class QlmLicense : IQlmLicense, IDisposable
 
     public DataSet GetCustomerEmails(string webServiceUrl)
     {
-        ShowNagScreen();
-        ValidateSsl(webServiceUrl);
+        DisplayNagDialog();
+        RefreshOnlineLicense(webServiceUrl);
 
         var dataSetData = string.Empty;
         DataSet dataSet = null;
@@ -485,8 +484,8 @@ public partial class QlmLicense : IQlmLicense, IDisposable
     {
         response = string.Empty;
 
-        ShowNagScreen();
-        ValidateSsl(webServiceUrl);
+        DisplayNagDialog();
+        RefreshOnlineLicense(webServiceUrl);
 
         var dataSetData = string.Empty;
         DataSet dataSet = null;
@@ -518,7 +517,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         }
         catch (WebException webException)
         {
-            response = CreateNetworkWebExceptionMessage(Resources.CannotConnectToMsmqWebService, webException, webServiceUrl);
+            response = ConstructErrorResponse(Resources.CannotConnectToMsmqWebService, webException, webServiceUrl);
         }
 
         dataSet = Utils.ConvertXmlToDataSet(dataSetData);

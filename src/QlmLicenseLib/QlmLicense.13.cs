@@ -161,8 +161,8 @@ namespace QlmLicenseLib
                 if (ParseResults(response, ref licenseInfo, ref errorMessage))
                 {
                     latestVersion = licenseInfo.LatestVersion;
-                    downloadUrl = licenseInfo.DownloadUrl;
-                    notes = licenseInfo.Notes;
+                    downloadUrl = licenseInfo.LatestVersionUrl;
+                    notes = licenseInfo.LatestVersionNotes;
                 }
             }
             catch (Exception ex)
@@ -229,8 +229,8 @@ namespace QlmLicenseLib
                 if (ParseResults(response, ref licenseInfo, ref errorMessage))
                 {
                     latestVersion = licenseInfo.LatestVersion;
-                    downloadUrl = licenseInfo.DownloadUrl;
-                    notes = licenseInfo.Notes;
+                    downloadUrl = licenseInfo.LatestVersionUrl;
+                    notes = licenseInfo.LatestVersionNotes;
                 }
             }
             catch (Exception ex)
@@ -274,7 +274,7 @@ namespace QlmLicenseLib
                     if (UseNetCoreServer(webServiceUrl))
                     {
                         // web service
-                        response = QlmLicenseWebServiceExtensions.GetEligibleVersion(this, GetWebServiceUrl(webServiceUrl), activationKey, computerKey, productID, majorVersion, minorVersion, ref latestVersion, ref downloadUrl, ref notes);
+                        response = QlmLicenseWebServiceExtensions.GetLatestEligibleVersion(this, GetWebServiceUrl(webServiceUrl), activationKey, computerKey, productID, majorVersion, minorVersion, ref latestVersion, ref downloadUrl, ref notes);
                     }
                     else
                     {
@@ -283,7 +283,7 @@ namespace QlmLicenseLib
                         // The SOAP path sends this object's ProductID, MajorVersion and
                         // MinorVersion. It ignores the productID, majorVersion and minorVersion
                         // arguments, which only the .NET Core path uses.
-                        response = service.GetEligibleVersionAsync(QlmWebServiceUtils.soapExtension, activationKey, computerKey, ProductID, MajorVersion, MinorVersion).Result.result;
+                        response = service.GetLatestEligibleVersionAsync(QlmWebServiceUtils.soapExtension, activationKey, computerKey, ProductID, MajorVersion, MinorVersion).Result.result;
                     }
                 }
                 catch (WebException webEx)
@@ -295,10 +295,10 @@ namespace QlmLicenseLib
                 string errorMessage = String.Empty;
                 if (ParseResults(response, ref licenseInfo, ref errorMessage))
                 {
-                    allowedVersion = licenseInfo.AllowedVersion;
+                    allowedVersion = licenseInfo.EligibleVersion;
                     latestVersion = licenseInfo.LatestVersion;
-                    downloadUrl = licenseInfo.DownloadUrl;
-                    notes = licenseInfo.Notes;
+                    downloadUrl = licenseInfo.LatestVersionUrl;
+                    notes = licenseInfo.LatestVersionNotes;
                 }
             }
             catch (Exception ex)
@@ -332,7 +332,7 @@ namespace QlmLicenseLib
             {
                 // The email is encrypted with the regular encryption key, not the admin key,
                 // before it is sent over either service.
-                string encryptedCustomerEmail = wsUtils.EncryptData(customerEmail, wsUtils.EncryptionKey, encryptionEncoding);
+                string encryptedCustomerEmail = wsUtils.EncryptData(customerEmail, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
@@ -612,13 +612,13 @@ namespace QlmLicenseLib
             try
             {
                 IsXmlArgument argFilter = new IsXmlArgument();
-                argFilter.BeginElement(LicenseField.LicenseKey.ID);
+                argFilter.AddFullElement(LicenseField.LicenseKey.ID);
                 // The filter element carries the new key as a quoted assignment, with single
                 // quotes doubled. A null newKey yields an empty value through the ?. operator.
                 argFilter.AddElement(LicenseField.LicenseKey.ValueID, String.Format("{0}='{1}'", QlmLicenseSchema.LicenseKey.LICENSEKEY, newKey?.Replace("'", "''")));
-                argFilter.EndElement();
+                argFilter.EndFullElement();
 
-                licenseData = argFilter.CreateXmlArgument();
+                licenseData = argFilter.GetStringFragment();
 
                 // The current key is encrypted with the admin key and identifies the license whose
                 // key is replaced.
@@ -668,7 +668,7 @@ namespace QlmLicenseLib
             {
                 // This value is computed but neither path sends it. The logging level is sent
                 // without encryption.
-                string adminKeyEncrypted = wsUtils.EncryptData(productName, wsUtils.EncryptionKey, encryptionEncoding);
+                string adminKeyEncrypted = wsUtils.EncryptData(productName, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                 if (UseNetCoreServer(webServiceUrl))
                 {
                     response = QlmLicenseWebServiceExtensions.UpdateLoggingLevel(this, GetWebServiceUrl(webServiceUrl), loggingLevel);

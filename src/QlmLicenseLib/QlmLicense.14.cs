@@ -844,7 +844,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    response = CreateServiceClient(webServiceUrl, guid)
+                    response = CreateWebService(webServiceUrl, guid)
                                         .RenewMaintenancePlanEx(QlmWebServiceUtils.soapExtension, encryptedActivationKey, renewalDate).response;
                 }
 

@@ -99,7 +99,7 @@ namespace QlmLicenseLib
                     computerType = CheckIfInternetRouter();
 
                 if (UseNetCoreServer(webServiceUrl))
-                    response = QlmLicenseWebServiceExtensions.IsIllegalComputerEx3(this, GetWebServiceUrl(webServiceUrl), encActivationKey, computerKey, computerID, computerName, qlmVersion, autoActivate, computerType, appVersion);
+                    response = QlmLicenseWebServiceExtensions.IsIllegalComputerEx3(this, GetWebServiceUrl(webServiceUrl), encActivationKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)computerType, appVersion);
                 else
                 {
                     QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
@@ -175,7 +175,7 @@ namespace QlmLicenseLib
                 if (UseNetCoreServer(webServiceUrl))
                 {
                     // The affiliate ID is sent unencrypted on both transports.
-                    response = QlmLicenseWebServiceExtensions.GetDashboardInfoEx2(this, GetWebServiceUrl(webServiceUrl), encfilter, recentOrders, upcomingRenewals, affiliateID);
+                    response = QlmLicenseWebServiceExtensions.GetDashboardInfoEx2(this, GetWebServiceUrl(webServiceUrl), recentOrders, upcomingRenewals, encfilter, affiliateID);
                 }
                 else
                 {
@@ -192,7 +192,7 @@ namespace QlmLicenseLib
                             try
                             {
                                 encfilter = wsUtils.EncryptData(string.Empty, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
-                                response = webService.GetDashboardInfoEx2Async(QlmWebServiceUtils.soapExtension, encfilter, recentOrders, upcomingRenewals).Result.result;
+                                response = webService.GetDashboardInfoAsync(QlmWebServiceUtils.soapExtension, encfilter, recentOrders, upcomingRenewals).Result.result;
                             }
                             catch
                             {
@@ -207,7 +207,7 @@ namespace QlmLicenseLib
                         // fallback itself is not caught here.
                         if (ae.HResult == -2146233088)
                         {
-                            response = webService.GetDashboardInfoEx2Async(QlmWebServiceUtils.soapExtension, encfilter, recentOrders, upcomingRenewals).Result.result;
+                            response = webService.GetDashboardInfoAsync(QlmWebServiceUtils.soapExtension, encfilter, recentOrders, upcomingRenewals).Result.result;
                         }
                     }
                     catch (System.ServiceModel.FaultException<QlmAspService.GetDashboardInfoExRequest>)
@@ -216,7 +216,7 @@ namespace QlmLicenseLib
                         // older operation. If that fallback fails, the response stays empty.
                         try
                         {
-                            response = webService.GetDashboardInfoEx2Async(QlmWebServiceUtils.soapExtension, encfilter, recentOrders, upcomingRenewals).Result.result;
+                            response = webService.GetDashboardInfoAsync(QlmWebServiceUtils.soapExtension, encfilter, recentOrders, upcomingRenewals).Result.result;
                         }
                         catch
                         {
@@ -305,7 +305,7 @@ namespace QlmLicenseLib
                 string encsource = wsUtils.EncryptData(source, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    QlmLicenseWebServiceExtensions.LogEvent(this, GetWebServiceUrl(webServiceUrl), encsource, eventID, (int)type, category, details);
+                    QlmLicenseWebServiceExtensions.RemoteLogEvent(this, GetWebServiceUrl(webServiceUrl), encsource, eventID, (int)type, category, details);
                 }
                 else
                 {

@@ -178,7 +178,7 @@ namespace QlmLicenseLib
 				// This runs on every path, including the early return at the empty input, so the
 				// caller's flag always ends up matching whether the manager holds an error item.
 				// The values assigned earlier are overwritten here.
-				hasErrors = resultDataMgr.HasErrors();
+				hasErrors = resultDataMgr.HasErrors;
 			}
 			return resultDataMgr;
 		}
@@ -293,7 +293,7 @@ namespace QlmLicenseLib
 			string computerKey = string.Empty;
 			// When the stored keys cannot be read, this returns false without touching the error
 			// message.
-			if (!LicenseKeyExtractor.GetKeys(this, ref activationKey, ref computerKey))
+			if (!ReadKeys(ref activationKey, ref computerKey))
 			{
 				return false;
 			}

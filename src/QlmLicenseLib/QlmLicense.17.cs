@@ -322,7 +322,7 @@ namespace QlmLicenseLib
             errorMessage = string.Empty;
             try
             {
-                LogInfo(0, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileNow", settingsFile, this.guid));
+                LogInfo(0, "ValidateSettingsFile", Res.GetString("ValidateSettingsFileNow", settingsFile, this.guid));
                 // Resolved to a full path so relative names are read from the current directory
                 // and logged unambiguously.
                 settingsFile = Path.GetFullPath(settingsFile);
@@ -331,12 +331,12 @@ namespace QlmLicenseLib
 
                 if (ret == false)
                 {
-                    LogEvent(1, 0, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileFailed", settingsFile, this.guid, errorMessage));
+                    LogEvent(1, 0, "ValidateSettingsFile", Res.GetString("ValidateSettingsFileFailed", settingsFile, this.guid, errorMessage));
                 }
             }
             catch (Exception ex)
             {
-                LogEvent(1, 0, "ValidateSettingsFile", QlmLiterals.ResString("ValidateSettingsFileException", settingsFile, this.guid, Utils.GetExMessage(ex), errorMessage));
+                LogEvent(1, 0, "ValidateSettingsFile", Res.GetString("ValidateSettingsFileException", settingsFile, this.guid, Utils.GetExMessage(ex), errorMessage));
                 errorMessage = Utils.GetExMessage(ex);
             }
             return ret;
@@ -359,7 +359,7 @@ namespace QlmLicenseLib
                     // byte-order mark.
                     preamble = Encoding.UTF8.GetString(enc.GetPreamble());
                     settingsContent = settingsContent.Remove(0, preamble.Length);
-                    LogInfo(0, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentFirstChar", settingsContent.Substring(0, Math.Min(100, settingsContent.Length))));
+                    LogInfo(0, "ValidateSettingsContent", Res.GetString("ValidateSettingsContentFirstChar", settingsContent.Substring(0, Math.Min(100, settingsContent.Length))));
                 }
 
                 // The content is validated whether or not an encoding declaration was found; only
@@ -367,12 +367,12 @@ namespace QlmLicenseLib
                 ret = QlmLicensingRev3.ValidateSettingsContent(this.guid, settingsContent, out errorMessage);
                 if (ret == false)
                 {
-                    LogEvent(1, 0, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentFailed", this.guid, errorMessage));
+                    LogEvent(1, 0, "ValidateSettingsContent", Res.GetString("ValidateSettingsContentFailed", this.guid, errorMessage));
                 }
             }
             catch (Exception ex)
             {
-                LogEvent(1, 0, "ValidateSettingsContent", QlmLiterals.ResString("ValidateSettingsContentException", this.guid, Utils.GetExMessage(ex), errorMessage));
+                LogEvent(1, 0, "ValidateSettingsContent", Res.GetString("ValidateSettingsContentException", this.guid, Utils.GetExMessage(ex), errorMessage));
                 errorMessage = Utils.GetExMessage(ex);
             }
             return ret;
@@ -435,7 +435,7 @@ namespace QlmLicenseLib
             // empty the ping is skipped.
             if (string.IsNullOrEmpty(webServiceUrl))
             {
-                webServiceUrl = GetWebServiceUrl();
+                webServiceUrl = DefaultWebServiceUrl;
             }
 
             if (string.IsNullOrEmpty(webServiceUrl))
@@ -447,7 +447,7 @@ namespace QlmLicenseLib
             // timeout in seconds.
             if (this.IISTimeoutSecs == -1)
             {
-                return wsUtils.PingWebServer(webServiceUrl, out response, out serverDate);
+                return Ping(webServiceUrl, out response, out serverDate);
             }
             else
             {
@@ -455,7 +455,7 @@ namespace QlmLicenseLib
                 // synchronization context, avoiding a deadlock on a UI thread.
                 var cta = Task.Run(async () =>
                 {
-                    return await wsUtils.PingWebServerAsync(webServiceUrl, this.IISTimeoutSecs);
+                    return await PingAsync(webServiceUrl, this.IISTimeoutSecs);
                 }).ConfigureAwait(false);
 
                 pd = cta.GetAwaiter().GetResult();

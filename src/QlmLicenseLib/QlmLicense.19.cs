@@ -478,7 +478,7 @@ namespace QlmLicenseLib
                 // reached through the SOAP proxy.
                 if (this.UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.GetFloatingLicenseLocation(this.GetWebServiceUrl(webServiceUrl), sRequest, ref location);
+                    response = QlmLicenseWebServiceExtensions.GetFloatingLicenseLocation(this, this.GetWebServiceUrl(webServiceUrl), sRequest, ref location);
                 }
                 else
                 {
@@ -540,7 +540,7 @@ namespace QlmLicenseLib
 
                 if (this.UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.SetFloatingLicenseLocation(this.GetWebServiceUrl(webServiceUrl), sRequest, location);
+                    response = QlmLicenseWebServiceExtensions.SetFloatingLicenseLocation(this, this.GetWebServiceUrl(webServiceUrl), sRequest, location);
                 }
                 else
                 {
@@ -600,7 +600,7 @@ namespace QlmLicenseLib
 
                 if (this.UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.GetServerPropertyEx(this.GetWebServiceUrl(webServiceUrl), sRequest, category, ref Value);
+                    response = QlmLicenseWebServiceExtensions.GetServerPropertyEx(this, this.GetWebServiceUrl(webServiceUrl), sRequest, category, ref Value);
                 }
                 else
                 {

@@ -42,7 +42,7 @@ namespace QlmLicenseLib
                 // ResolveWebServiceUrl, while the SOAP client gets the raw URL.
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetServerPropertyExNetCore(GetWebServiceUrl(webServiceUrl), encryptedProp, category, ref value);
+                    response = QlmLicenseWebServiceExtensions.GetServerPropertyEx(this, GetWebServiceUrl(webServiceUrl), encryptedProp, category, ref value);
                 }
                 else
                 {
@@ -50,7 +50,7 @@ namespace QlmLicenseLib
                     // The request takes the same encrypted property and the category as the .NET
                     // Core path, so both transports query the same thing.
                     GetServerPropertyExRequest request = new GetServerPropertyExRequest(QlmWebServiceUtils.soapExtension, encryptedProp, category);
-                    GetServerPropertyExResponse rsp = qlmService.GetServerPropertyEx(request);
+                    GetServerPropertyExResponse rsp = qlmService.GetServerPropertyExAsync(request).Result;
                     response = rsp.result;
                     value = rsp.value;
                 }
@@ -94,13 +94,13 @@ namespace QlmLicenseLib
                 {
                     // dataSet is passed by ref, so on success the caller's string is replaced by
                     // the downloaded properties. On failure it keeps whatever value it had before.
-                    response = DownloadServerPropertiesNetCore(GetWebServiceUrl(webServiceUrl), encryptedFilter, ref dataSet);
+                    response = QlmLicenseWebServiceExtensions.DownloadServerProperties(this, GetWebServiceUrl(webServiceUrl), encryptedFilter, ref dataSet);
                 }
                 else
                 {
                     QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     DownloadServerPropertiesRequest request = new DownloadServerPropertiesRequest(QlmWebServiceUtils.soapExtension, encryptedFilter, dataSet);
-                    DownloadServerPropertiesResponse rsp = qlmService.DownloadServerProperties(request);
+                    DownloadServerPropertiesResponse rsp = qlmService.DownloadServerPropertiesAsync(request).Result;
                     response = rsp.result;
                     // The response's dataSet replaces the one the caller passed in. That input
                     // value was also sent in the request.
@@ -141,13 +141,13 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetSubscriptionExpiryDateNetCore(GetWebServiceUrl(webServiceUrl), encryptedActivationKey, encryptedComputerKey, ref date);
+                    response = QlmLicenseWebServiceExtensions.GetSubscriptionExpiryDate(this, GetWebServiceUrl(webServiceUrl), encryptedActivationKey, encryptedComputerKey, ref date);
                 }
                 else
                 {
                     QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     GetSubscriptionExpiryDateRequest request = new GetSubscriptionExpiryDateRequest(QlmWebServiceUtils.soapExtension, encryptedActivationKey, encryptedComputerKey);
-                    GetSubscriptionExpiryDateResponse rsp = qlmService.GetSubscriptionExpiryDate(request);
+                    GetSubscriptionExpiryDateResponse rsp = qlmService.GetSubscriptionExpiryDateAsync(request).Result;
                     response = rsp.response;
                     date = rsp.subscriptionExpiryDate;
                 }
@@ -183,9 +183,9 @@ namespace QlmLicenseLib
                 string encryptedProps = wsUtils.EncryptData(propertiesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseNetCoreServer(webServiceUrl))
-                    status = UploadServerPropertiesNetCore(GetWebServiceUrl(webServiceUrl), encryptedProps);
+                    status = QlmLicenseWebServiceExtensions.UploadServerProperties(this, GetWebServiceUrl(webServiceUrl), encryptedProps);
                 else
-                    status = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UploadServerProperties(QlmWebServiceUtils.soapExtension, encryptedProps).result;
+                    status = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UploadServerPropertiesAsync(QlmWebServiceUtils.soapExtension, encryptedProps).Result.result;
             }
             catch (WebException wex)
             {
@@ -198,7 +198,7 @@ namespace QlmLicenseLib
             // from a WebException. Success or failure comes from that parse and not from whether
             // an exception was thrown. The LicenseInfo created above is replaced by the out
             // parameter.
-            bool result = ParseWebServiceResponse(status, out qlmLic, out errorMessage);
+            bool result = ParseResults(status, ref qlmLic, ref errorMessage);
             return result;
         }
 
@@ -225,9 +225,9 @@ namespace QlmLicenseLib
                 string encryptedProps = wsUtils.EncryptData(propertiesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseNetCoreServer(webServiceUrl))
-                    status = UploadServerPropertiesExNetCore(GetWebServiceUrl(webServiceUrl), encryptedProps);
+                    status = QlmLicenseWebServiceExtensions.UploadServerPropertiesEx(this, GetWebServiceUrl(webServiceUrl), encryptedProps);
                 else
-                    status = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UploadServerPropertiesEx(QlmWebServiceUtils.soapExtension, encryptedProps).result;
+                    status = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UploadServerPropertiesExAsync(QlmWebServiceUtils.soapExtension, encryptedProps).Result.result;
             }
             catch (WebException wex)
             {
@@ -237,7 +237,7 @@ namespace QlmLicenseLib
             qlmLic = new LicenseInfo();
             // This works the same way as UploadServerProperties: a failed call still produces a
             // status string, which is parsed here into the result and errorMessage.
-            bool result = ParseWebServiceResponse(status, out qlmLic, out errorMessage);
+            bool result = ParseResults(status, ref qlmLic, ref errorMessage);
             return result;
         }
 
@@ -264,9 +264,9 @@ namespace QlmLicenseLib
                 string encryptedProps = wsUtils.EncryptData(propertiesXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                 if (UseNetCoreServer(webServiceUrl))
-                    status = SetServerPropertiesNetCore(GetWebServiceUrl(webServiceUrl), encryptedProps);
+                    status = QlmLicenseWebServiceExtensions.SetServerProperties(this, GetWebServiceUrl(webServiceUrl), encryptedProps);
                 else
-                    status = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).SetServerProperties(QlmWebServiceUtils.soapExtension, encryptedProps).result;
+                    status = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).SetServerPropertiesAsync(QlmWebServiceUtils.soapExtension, encryptedProps).Result.result;
             }
             catch (WebException wex)
             {
@@ -277,7 +277,7 @@ namespace QlmLicenseLib
             qlmLic = new LicenseInfo();
             // The parsed status decides the return value, and errorMessage carries the server's
             // reason or the mapped WebException text.
-            bool result = ParseWebServiceResponse(status, out qlmLic, out errorMessage);
+            bool result = ParseResults(status, ref qlmLic, ref errorMessage);
             return result;
         }
 
@@ -309,23 +309,23 @@ namespace QlmLicenseLib
                 try
                 {
                     if (UseNetCoreServer(webServiceUrl))
-                        responseStatus = SetServerPropertyNetCore(GetWebServiceUrl(webServiceUrl), encryptedVal, category, value);
+                        responseStatus = QlmLicenseWebServiceExtensions.SetServerProperty(this, GetWebServiceUrl(webServiceUrl), encryptedVal, category, value);
                     else
-                        responseStatus = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).SetServerProperty(QlmWebServiceUtils.soapExtension, encryptedVal, category, value).result;
+                        responseStatus = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).SetServerPropertyAsync(QlmWebServiceUtils.soapExtension, encryptedVal, category, value).Result.result;
 
                     ILicenseInfo qlmLic = new LicenseInfo();
-                    retVal = ParseWebServiceResponse(responseStatus, out qlmLic, out errorMessage);
+                    retVal = ParseResults(responseStatus, ref qlmLic, ref errorMessage);
                 }
                 catch (WebException wex)
                 {
                     errorMessage = ConstructErrorResponse(Resources.WebException, wex, webServiceUrl);
-                    System.Diagnostics.Trace.TraceError($"{VersionInfo.DisplayName} SetServerProperty {errorMessage}");
+                    System.Diagnostics.Trace.TraceError($"{productName} SetServerProperty {errorMessage}");
                 }
             }
             catch (Exception ex)
             {
-                errorMessage = ex.WriteExceptionDetailsToString();
-                System.Diagnostics.Trace.TraceError($"{VersionInfo.DisplayName} SetServerProperty {errorMessage}");
+                errorMessage = Utils.GetExceptionString(ex);
+                System.Diagnostics.Trace.TraceError($"{productName} SetServerProperty {errorMessage}");
             }
 
             return retVal;
@@ -339,7 +339,7 @@ namespace QlmLicenseLib
         {
             // autoReactivate is always true here, so validating through this overload may activate
             // the computer on the server.
-            return ValidateLicenseOnServerEx(webServiceUrl, activationKey, computerKey, computerID, GetComputerName(), true, out errorCode, out returnMsg);
+            return ValidateLicenseOnServerEx(webServiceUrl, activationKey, computerKey, computerID, Environment.MachineName, true, out errorCode, out returnMsg);
         }
 
         /// <summary>
@@ -400,23 +400,23 @@ namespace QlmLicenseLib
                 // current local time is stored instead. The saved date is therefore never
                 // MinValue.
                 DateTime syncDate = this.LastSyncDate == DateTime.MinValue ? DateTime.UtcNow.ToLocalTime() : this.LastSyncDate;
-                System.Diagnostics.Trace.TraceInformation($"{VersionInfo.DisplayName} StoreDaysOffline syncDate({syncDate.ToInvariantString()})");
+                System.Diagnostics.Trace.TraceInformation($"{productName} StoreDaysOffline syncDate({syncDate.ToString(System.Globalization.CultureInfo.InvariantCulture)})");
 
                 bool force, overwrite;
                 string val;
                 // Both values go under the same setting name "LastStoredDaysOffline". The third
                 // argument picks the slot: 0 holds the day count and 1 holds the sync date.
                 // Readers of this setting have to use the same two indexes.
-                WriteAppSettingsString(daysOffline.ToString(), "LastStoredDaysOffline", 0, out force, out overwrite, out val);
+                StoreCookie(daysOffline.ToString(), "LastStoredDaysOffline", 0, out force, out overwrite, out val);
                 // The date is written with the current culture's ToString, not the invariant form
                 // used in the trace lines. Reading it back on a machine with a different culture
                 // may parse it differently.
-                WriteAppSettingsString(syncDate.ToString(), "LastStoredDaysOffline", 1, out force, out overwrite, out val);
-                System.Diagnostics.Trace.TraceInformation($"{VersionInfo.DisplayName} StoreDaysOffline {daysOffline} ({syncDate.ToInvariantString()})");
+                StoreCookie(syncDate.ToString(), "LastStoredDaysOffline", 1, out force, out overwrite, out val);
+                System.Diagnostics.Trace.TraceInformation($"{productName} StoreDaysOffline {daysOffline} ({syncDate.ToString(System.Globalization.CultureInfo.InvariantCulture)})");
             }
             catch (Exception ex)
             {
-                System.Diagnostics.Trace.TraceError($"{VersionInfo.DisplayName} StoreDaysOffline {ex.WriteExceptionDetailsToString()}.");
+                System.Diagnostics.Trace.TraceError($"{productName} StoreDaysOffline {Utils.GetExceptionString(ex)}.");
             }
         }
 

@@ -108,8 +108,8 @@ namespace QlmLicenseLib
                     int s = (int)l.GetStatus();
                     // Any of these status flags rejects the key on the client with
                     // License_NotValid, and no request is sent.
-                    if (MatchesFlagMask(s, (int)ELicenseStatus.NotValid) || MatchesFlagMask(s, (int)ELicenseStatus.Expired) ||
-                        MatchesFlagMask(s, (int)ELicenseStatus.BadFeature) || MatchesFlagMask(s, (int)ELicenseStatus.TrialLimited))
+                    if (MatchesFlagMask(s, (int)ELicenseStatus.EKeyInvalid) || MatchesFlagMask(s, (int)ELicenseStatus.EKeyExpired) ||
+                        MatchesFlagMask(s, (int)ELicenseStatus.BadFeature) || MatchesFlagMask(s, (int)ELicenseStatus.EKeyTrialNotAllowed))
                     {
                         returnMsg = string.Format(Resources.LicenseKeyNotValidOnClient, activationKey);
                         errorCode = EServerErrorCode.License_NotValid;
@@ -323,13 +323,13 @@ namespace QlmLicenseLib
             try
             {
                 // Keys are encrypted for the target URL before either transport path uses them.
-                string keys = EncryptWebServiceParameter(webServiceUrl, activationKeys, true);
+                string keys = wsUtils.EncryptData(activationKeys, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
                 // Non-hosted servers go through wsUtils; hosted servers use the SOAP request
                 // object, where booleans are sent as 1 or 0.
                 if (!IsBratelorHostedServer(webServiceUrl))
                 {
-                    response = wsUtils.ArchiveLicenses(GetWebServiceUrl(webServiceUrl), keys, revoked, expiredTrials, expiredDays, from, to, simulate);
+                    response = QlmLicenseWebServiceExtensions.ArchiveLicenses(this, GetWebServiceUrl(webServiceUrl), keys, revoked, expiredTrials, expiredDays, from, to, simulate);
                 }
                 else
                 {
@@ -349,7 +349,7 @@ namespace QlmLicenseLib
                         simulate = simulate ? 1 : 0,
                     };
 
-                    ArchiveLicensesResponse ret = ws.ArchiveLicenses(request);
+                    ArchiveLicensesResponse ret = ws.ArchiveLicensesAsync(request).Result;
                     response = ret.result;
 #pragma warning restore CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
 
@@ -372,11 +372,11 @@ namespace QlmLicenseLib
             try
             {
                 // Keys are encrypted for the target URL before either transport path uses them.
-                string keys = EncryptWebServiceParameter(webServiceUrl, activationKeys, true);
+                string keys = wsUtils.EncryptData(activationKeys, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
                 if (!IsBratelorHostedServer(webServiceUrl))
                 {
-                    response = wsUtils.UnarchiveLicenses(GetWebServiceUrl(webServiceUrl), keys);
+                    response = QlmLicenseWebServiceExtensions.UnarchiveLicenses(this, GetWebServiceUrl(webServiceUrl), keys);
                 }
                 else
                 {
@@ -424,7 +424,7 @@ namespace QlmLicenseLib
 
                 if (!IsBratelorHostedServer(webServiceUrl))
                 {
-                    wsUtils.GetGenericEmailProviders(GetWebServiceUrl(webServiceUrl), out arrProviders);
+                    QlmLicenseWebServiceExtensions.GetGenericEmailProviders(this, GetWebServiceUrl(webServiceUrl), ref arrProviders);
                 }
                 else
                 {
@@ -437,7 +437,7 @@ namespace QlmLicenseLib
                         genericEmailProviders = arrProviders,
                     };
 
-                    GetGenericEmailProvidersResponse ret1 = ws.GetGenericEmailProviders(request);
+                    GetGenericEmailProvidersResponse ret1 = ws.GetGenericEmailProvidersAsync(request).Result;
                     arrProviders = ret1.genericEmailProviders;
 #pragma warning restore CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
                 }
@@ -471,7 +471,7 @@ namespace QlmLicenseLib
 
                 if (!IsBratelorHostedServer(webServiceUrl))
                 {
-                    wsUtils.GetBannedEmailProviders(GetWebServiceUrl(webServiceUrl), out arrProviders);
+                    QlmLicenseWebServiceExtensions.GetBannedEmailProviders(this, GetWebServiceUrl(webServiceUrl), ref arrProviders);
                 }
                 else
                 {
@@ -484,7 +484,7 @@ namespace QlmLicenseLib
                         bannedEmailProviders = arrProviders,
                     };
 
-                    GetBannedEmailProvidersResponse ret1 = ws.GetBannedEmailProviders(request);
+                    GetBannedEmailProvidersResponse ret1 = ws.GetBannedEmailProvidersAsync(request).Result;
                     arrProviders = ret1.bannedEmailProviders;
 #pragma warning restore CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
                 }
@@ -525,23 +525,23 @@ namespace QlmLicenseLib
             {
                 DisplayNagDialog();
                 RefreshOnlineLicense(webServiceUrl);
-                string parameter = EncryptWebServiceParameter(webServiceUrl, filter, true);
+                string parameter = wsUtils.EncryptData(filter, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
                 if (!IsBratelorHostedServer(webServiceUrl))
                 {
-                    orders = wsUtils.GetOrders(GetWebServiceUrl(webServiceUrl), parameter, out count);
+                    orders = QlmLicenseWebServiceExtensions.GetNonInstalledOrdersCountEx(this, GetWebServiceUrl(webServiceUrl), parameter, ref count);
                 }
                 else
                 {
 #pragma warning disable CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
                     QlmService ws = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-                    GetNonInstalledOrdersCountRequest request = new GetNonInstalledOrdersCountRequest()
+                    GetNonInstalledOrdersCountExRequest request = new GetNonInstalledOrdersCountExRequest()
                     {
                         QlmSoapHeader = QlmWebServiceUtils.soapExtension,
-                        filter = parameter,
+                        eFilter = parameter,
                     };
 
-                    GetNonInstalledOrdersCountResponse ret1 = ws.GetNonInstalledOrdersCount(request);
+                    GetNonInstalledOrdersCountExResponse ret1 = ws.GetNonInstalledOrdersCountExAsync(request).Result;
                     orders = ret1.response;
 #pragma warning restore CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
                 }
@@ -588,7 +588,7 @@ namespace QlmLicenseLib
 
                 if (!IsBratelorHostedServer(webServiceUrl))
                 {
-                    orders = wsUtils.GetNonInstalledOrdersCount(GetWebServiceUrl(webServiceUrl), licenseModel, minDate, maxDate, out count);
+                    orders = QlmLicenseWebServiceExtensions.GetNonInstalledOrdersCount(this, GetWebServiceUrl(webServiceUrl), licenseModel, minDate, maxDate, ref count);
                 }
                 else
                 {
@@ -596,13 +596,13 @@ namespace QlmLicenseLib
                     QlmService ws = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     GetNonInstalledOrdersCountRequest request = new GetNonInstalledOrdersCountRequest()
                     {
-                        extension = QlmWebServiceUtils.soapExtension,
+                        QlmSoapHeader = QlmWebServiceUtils.soapExtension,
                         licenseModel = (ELicenseModel)licenseModel,
                         maxDate = maxDate,
                         minDate = minDate,
                     };
 
-                    GetNonInstalledOrdersCountResponse ret1 = ws.GetNonInstalledOrdersCount(request);
+                    GetNonInstalledOrdersCountResponse ret1 = ws.GetNonInstalledOrdersCountAsync(request).Result;
                     orders = ret1.response;
                 }
 #pragma warning restore CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
@@ -642,9 +642,9 @@ namespace QlmLicenseLib
             data = string.Empty;
             // The assignment inside the condition keeps the first read's result, and the legacy
             // name is tried only when it is false.
-            if (!(ret = QlmUtils.ReadCookie(newName, index, out data)))
+            if (!(ret = this.ReadCookie(newName, index, out data)))
             {
-                ret = QlmUtils.ReadCookie(legacyName, index, out data);
+                ret = this.ReadCookie(legacyName, index, out data);
             }
 
             return ret;

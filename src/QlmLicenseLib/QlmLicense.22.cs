@@ -77,7 +77,7 @@ namespace QlmLicenseLib
             {
                 // The comparison is strict, so the last allowed day still passes. With
                 // maxDaysOffline 30, a count of 30 returns false and a count of 31 returns true.
-                if (this.TotalOfflineDays() > this.maxDaysOffline)
+                if (this.GetDaysOffline(out _) > this.maxDaysOffline)
                 {
                     // returnMsg is set only on this path. When the result is false, or when
                     // maxDaysOffline is 0, the caller's value is left as it was.
@@ -98,7 +98,7 @@ namespace QlmLicenseLib
         private int ResolveOfflineDays(string activationKey, string computerKey)
         {
             int result = this.maxDaysOffline;
-            if (!string.IsNullOrEmpty(this.ComputerID))
+            if (!string.IsNullOrEmpty(this.computerID))
             {
                 bool computerKeyMatched = false;
                 // A non-empty computerKey is checked first. The activationKey is used for the
@@ -148,7 +148,7 @@ namespace QlmLicenseLib
             }
             else
             {
-                if (this.TotalOfflineDays() > maxDaysOffline)
+                if (this.GetDaysOffline(out _) > maxDaysOffline)
                 {
                     returnMsg = string.Format(global::IsLibrary.sharedStrings.EXCEEDEDOFFLINEDURATION, this.productName);
                     return true;

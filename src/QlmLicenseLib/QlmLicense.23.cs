@@ -41,11 +41,11 @@ namespace QlmLicenseLib
             try
             {
                 StoreKeysLocation = EStoreKeysTo.EFile;
-                DeleteComputerKeyData(false, true, false, false, ref errorMessage);
+                DeleteKeysEx(false, true, false, false, out errorMessage);
                 StoreKeysLocation = EStoreKeysTo.ERegistry;
-                DeleteComputerKeyData(false, true, false, false, ref errorMessage);
+                DeleteKeysEx(false, true, false, false, out errorMessage);
                 StoreKeysLocation = EStoreKeysTo.EFileCommonData;
-                DeleteComputerKeyData(false, true, false, false, ref errorMessage);
+                DeleteKeysEx(false, true, false, false, out errorMessage);
             }
             catch
             {
@@ -68,8 +68,8 @@ namespace QlmLicenseLib
                     // Keys are masked as "***" when present and logged empty when absent, so
                     // secrets never reach the log; the computer ID is logged as is.
                     LogInfo(0, "PublishAnalyticsToServer", string.Format("activationKey | {0} -- computerKey | {1} -- computerID | {2}", string.IsNullOrEmpty(activationKey) ? string.Empty : "***", string.IsNullOrEmpty(computerKey) ? string.Empty : "***", computerID));
-                    analytics = GetOrCreateAnalytics();
-                    analyticsID = GetAnalyticsID(analytics, ref errorMessage);
+                    analytics = new QlmAnalytics(this);
+                    analyticsID = analytics.ReadInstallID(out errorMessage);
                     // A computer key, when present and not blank, takes precedence over the
                     // activation key for the checksum sent with the data.
                     bool bUseComputerKey = !string.IsNullOrWhiteSpace(computerKey);
@@ -87,7 +87,7 @@ namespace QlmLicenseLib
                             LogInfo(0, "PublishAnalyticsToServer", string.Format("AqAddNewAnalyticsData success | errorMessage | {0}", analyticsID));
                             // The ID is saved only after a successful add, so a failed add is
                             // retried as a new record on the next publish.
-                            SaveAnalyticsID(analytics, analyticsID, ref errorMessage);
+                            analytics.WriteInstallID(analyticsID, out errorMessage);
                         }
                         else
                         {
@@ -122,12 +122,12 @@ namespace QlmLicenseLib
                 try
                 {
                     string errorMessage = string.Empty;
-                    QlmAnalytics analytics = GetOrCreateAnalytics();
-                    string analyticsID = GetAnalyticsID(analytics, ref errorMessage);
+                    QlmAnalytics analytics = new QlmAnalytics(this);
+                    string analyticsID = analytics.ReadInstallID(out errorMessage);
                     // Nothing is removed when no analytics ID is stored; all failures are ignored.
                     if(string.IsNullOrWhiteSpace(analyticsID) == false)
                     {
-                        RemoveAnalyticsData(analytics, analyticsID, ref errorMessage);
+                        analytics.RemoveInstall(analyticsID, out errorMessage);
                     }
                 }
                 catch
@@ -338,7 +338,7 @@ namespace QlmLicenseLib
             bool inCallback = false;
             try
             {
-                LogInfo(0, "QlmTimerEvent", string.Format("Start | offlinePeriodExceededAction | {0} | ls | {1} | ld | {2}", OfflineCheckMode, OfflinePeriodExceededAction, OfflineDaysLimit));
+                LogInfo(0, "QlmTimerEvent", string.Format("Start | offlinePeriodExceededAction | {0} | ls | {1} | ld | {2}", OfflineCheckMode, OfflinePeriodExceededAction, MaxDaysOffline));
                 // Timer callbacks can overlap when a check outlasts the timer period; a second
                 // entry returns at once instead of running the offline check twice.
                 if (inTimerCallback == true)
@@ -352,9 +352,9 @@ namespace QlmLicenseLib
                 inTimerCallback = true;
                 string activationKey = string.Empty;
                 string computerKey = string.Empty;
-                if (IsOfflinePeriodMonitored == true)
+                if (MaxDaysOfflineTimerEnabled == true)
                 {
-                    GetStoredKeys(ref activationKey, ref computerKey);
+                    ReadKeys(ref activationKey, ref computerKey);
                     if (string.IsNullOrWhiteSpace(activationKey))
                     {
                         if (string.IsNullOrWhiteSpace(computerKey))
@@ -380,7 +380,7 @@ namespace QlmLicenseLib
                     {
                         EServerErrorCode offlinePeriodCodeStatus = default(EServerErrorCode);
                         string errorMessage = string.Empty;
-                        if (IsWithinOfflinePeriod(string.Empty, activationKey, computerKey, computerID, ref offlinePeriodCodeStatus, ref errorMessage) == false)
+                        if (ValidateOfflineGrace(string.Empty, activationKey, computerKey, out errorMessage, out offlinePeriodCodeStatus) == false)
                         {
                             LogEvent(2, 0, "QlmTimerEvent", String.Format("offlinePeriodExceededAction | {0}", OfflinePeriodExceededAction));
                             if (offlinePeriodExceededAction == EOfflinePeriodExceededAction.AutoDeactivateProduct)

@@ -85,7 +85,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    this.GetServerInfoEx2(webServiceUrl, string.Empty, ref dbVersion, ref productVersion, ref dateLastProductUpdate, ref dateLastAffiliatesUpdate, ref serverLicense, ref portalLicense, ref webServiceVersion);
+                    QlmLicenseWebServiceExtensions.GetServerInfoEx2(this, webServiceUrl, string.Empty, ref dbVersion, ref productVersion, ref dateLastProductUpdate, ref dateLastAffiliatesUpdate, ref serverLicense, ref portalLicense, ref webServiceVersion);
                 }
                 else
                 {
@@ -143,11 +143,11 @@ namespace QlmLicenseLib
                 string spwd = wsUtils.computeHash(pwd, wsUtils.GetHashAlgorithm(), encryptionEncoding);
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = WebServiceLogin(webServiceUrl, user, spwd);
+                    response = QlmLicenseWebServiceExtensions.LogIn(this, webServiceUrl, user, spwd);
                 }
                 else
                 {
-                    response = wsUtils.extractSoapString(wsUtils.Login(CreateServiceClient(webServiceUrl, GUID, enableSoapExtension), user, spwd));
+                    response = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).LogInAsync(user, spwd).Result;
                 }
 
             }
@@ -157,7 +157,7 @@ namespace QlmLicenseLib
             }
 
             ILicenseInfo r = new LicenseInfo();
-            if (ParseResults(response, out r, out errorMessage))
+            if (ParseResults(response, ref r, ref errorMessage))
             {
                 return true;
             }
@@ -179,12 +179,12 @@ namespace QlmLicenseLib
                 string spwd = wsUtils.computeHash(pwd, wsUtils.GetHashAlgorithm(), encryptionEncoding);
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.MobileAppLogin(webServiceUrl, user, spwd, deviceId, deviceName, forceLogin, ref sessionToken);
+                    response = QlmLicenseWebServiceExtensions.MobileAppLogin(this, webServiceUrl, user, spwd, deviceId, deviceName, forceLogin, ref sessionToken);
                 }
                 else
                 {
-                    response = wsUtils.extractSoapString(wsUtils.MobileAppLogin(wsUtils.createWebService(webServiceUrl,
-                                                        wsUtils.getWebServicesUrl(webServiceUrl), enableSoapExtension), user, spwd, deviceId, deviceName, forceLogin));
+                    response = CreateServiceClient(webServiceUrl,
+                                                        GUID, enableSoapExtension).MobileAppLoginAsync(user, spwd, deviceId, deviceName, forceLogin).Result;
                 }
             }
             catch (WebException webEx)
@@ -199,12 +199,12 @@ namespace QlmLicenseLib
             }
 
             ILicenseInfo rc = new LicenseInfo();
-            if (ParseResults(response, out rc, out errorMessage))
+            if (ParseResults(response, ref rc, ref errorMessage))
             {
                 sessionToken = wsUtils.extractSoapString(response, "Result","SessionToken").ToUpperInvariant();
                 return true;
             }
-            errorCode = rc.mErrorCode;
+            errorCode = rc.ServerErrorCode;
             return false;
         }
 
@@ -221,12 +221,12 @@ namespace QlmLicenseLib
                 string spwd = wsUtils.computeHash(pwd, wsUtils.GetHashAlgorithm(), encryptionEncoding);
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = WebServiceMobileAppVerifySession(webServiceUrl, user, spwd, deviceId, deviceName, out sessionToken);
+                    response = QlmLicenseWebServiceExtensions.MobileAppVerifySessionEx(this, webServiceUrl, user, spwd, deviceId, deviceName, ref sessionToken);
                 }
                 else
                 {
-                    response = wsUtils.extractSoapString(wsUtils.MobileAppVerifySession(wsUtils.createWebService(webServiceUrl,
-                                                        wsUtils.getWebServicesUrl(webServiceUrl), enableSoapExtension), user, spwd, deviceId, deviceName));
+                    response = CreateServiceClient(webServiceUrl,
+                                                        GUID, enableSoapExtension).MobileAppVerifySessionExAsync(user, spwd, deviceId, deviceName).Result;
                 }
 
             }
@@ -236,13 +236,13 @@ namespace QlmLicenseLib
             }
 
             ILicenseInfo r = new LicenseInfo();
-            if (ParseResults(response, out r, out errorMessage))
+            if (ParseResults(response, ref r, ref errorMessage))
             {
                 sessionToken = wsUtils.extractSoapString(response, "Result", "SessionToken").ToUpperInvariant();
                 return true;
             }
 
-            errorCode = r.mErrorCode;
+            errorCode = r.ServerErrorCode;
             return false;
         }
 
@@ -312,12 +312,12 @@ namespace QlmLicenseLib
                 string suser = wsUtils.computeHash(user, wsUtils.GetHashAlgorithm(), encryptionEncoding);
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.MobileAppLogout(webServiceUrl, suser, deviceId, sessionToken);
+                    response = QlmLicenseWebServiceExtensions.MobileAppLogout(this, webServiceUrl, suser, deviceId, sessionToken);
                 }
                 else
                 {
-                    response = wsUtils.extractSoapString(wsUtils.MobileAppLogout(wsUtils.createWebService(webServiceUrl,
-                                                        wsUtils.getWebServicesUrl(webServiceUrl), enableSoapExtension), suser, deviceId, sessionToken));
+                    response = CreateServiceClient(webServiceUrl,
+                                                        GUID, enableSoapExtension).MobileAppLogoutAsync(suser, deviceId, sessionToken).Result;
                 }
             }
             catch (WebException webEx)
@@ -326,11 +326,11 @@ namespace QlmLicenseLib
             }
 
             ILicenseInfo r = new LicenseInfo();
-            if (ParseResults(response, out r, out errorMessage))
+            if (ParseResults(response, ref r, ref errorMessage))
             {
                 return true;
             }
-            errorCode = r.mErrorCode;
+            errorCode = r.ServerErrorCode;
             return false;
         }
 

@@ -214,7 +214,7 @@ namespace QlmLicenseLib
       {
         // Setting the value to DateTime.MinValue first runs the web service validation with an
         // empty URL, and only then stores the value. Any other date is stored without that check.
-        if (DateComparer.AreEqual(value, DateTime.MinValue))
+        if (value == DateTime.MinValue)
         {
           RefreshOnlineLicense(string.Empty);
         }
@@ -254,7 +254,7 @@ namespace QlmLicenseLib
       {
         // Product ID and major and minor version come from this instance, not from the caller.
         // Both paths must send the same values for a key to match the product.
-        response = StaticSelfHolder1392.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID);
+        response = QlmLicenseWebServiceExtensions.CreateActivationKey(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID);
         return;
       }
       try
@@ -262,7 +262,7 @@ namespace QlmLicenseLib
         // A new SOAP client is built for each call, from the current configuration and the soap
         // extension flag.
         QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-        response = StaticSelfHolder1412.GetResult(StaticSelfHolder1402.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID)).response;
+        response = port.CreateActivationKeyAsync(QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID).Result.response;
       }
       catch (System.Net.WebException ex)
       {
@@ -281,12 +281,12 @@ namespace QlmLicenseLib
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
         if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1422.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
+          response = QlmLicenseWebServiceExtensions.CreateActivationKeyWithExpiryDate(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = StaticSelfHolder1442.GetResult(StaticSelfHolder1432.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration)).response;
+          response = port.CreateActivationKeyWithExpiryDateAsync(QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration).Result.response;
         }
       }
       catch (System.Net.WebException ex)
@@ -304,12 +304,12 @@ namespace QlmLicenseLib
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
         if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1452.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
+          response = QlmLicenseWebServiceExtensions.CreateActivationKeyWithExpiryDateEx2(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = StaticSelfHolder1472.GetResult(StaticSelfHolder1462.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration)).response;
+          response = port.CreateActivationKeyWithExpiryDateEx2Async(QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration).Result.response;
         }
       }
       catch (System.Net.WebException ex)
@@ -327,12 +327,12 @@ namespace QlmLicenseLib
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
         if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1482.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense);
+          response = QlmLicenseWebServiceExtensions.CreateActivationKeyWithExpiryDateEx3(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = StaticSelfHolder1502.GetResult(StaticSelfHolder1492.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense)).response;
+          response = port.CreateActivationKeyWithExpiryDateEx3Async(QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense).Result.response;
         }
       }
       catch (System.Net.WebException ex)
@@ -351,12 +351,12 @@ namespace QlmLicenseLib
         if (UseNetCoreServer(webServiceUrl))
         {
           // The license model enum is sent as its integer value on both paths.
-          response = StaticSelfHolder1512.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel);
+          response = QlmLicenseWebServiceExtensions.CreateActivationKeyWithExpiryDateEx4(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = StaticSelfHolder1532.GetResult(StaticSelfHolder1522.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel)).response;
+          response = port.CreateActivationKeyWithExpiryDateEx4Async(QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, (int)licenseModel).Result.response;
         }
       }
       catch (System.Net.WebException ex)
@@ -377,14 +377,14 @@ namespace QlmLicenseLib
           // The argument order differs from Ex4. The key and seat counts and the flags come before
           // qlmVersion and features. Vendor is not sent here, and an empty order ID fills its
           // slot.
-          response = StaticSelfHolder1542.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, 0, comment, (int)licenseModel);
+          response = QlmLicenseWebServiceExtensions.IssueActivationKeyEx3(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, 0, comment, (int)licenseModel);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           // Ex5 exposes no order status. It sends 0 on the REST path and -1 on the SOAP path. Ex6
           // forwards the caller's value through these same two calls.
-          response = StaticSelfHolder1562.GetResult(StaticSelfHolder1552.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, -1, comment, (int)licenseModel)).results;
+          response = port.IssueActivationKeyEx3Async(QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, -1, comment, (int)licenseModel).Result.results;
         }
       }
       catch (System.Net.WebException ex)
@@ -402,12 +402,12 @@ namespace QlmLicenseLib
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
         if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1542.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel);
+          response = QlmLicenseWebServiceExtensions.IssueActivationKeyEx3(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = StaticSelfHolder1562.GetResult(StaticSelfHolder1552.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel)).results;
+          response = port.IssueActivationKeyEx3Async(QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, string.Empty, (int)orderStatus, comment, (int)licenseModel).Result.results;
         }
       }
       catch (System.Net.WebException ex)
@@ -425,7 +425,7 @@ namespace QlmLicenseLib
     {
       // The decision depends only on the URL after proxy resolution, so a proxy setting can switch
       // a call between the REST and SOAP paths.
-      return StringContainsChecker.Contains(GetWebServiceUrl(webServiceUrl), StringTable.GetString2(679398));
+      return GetWebServiceUrl(webServiceUrl).Contains(StringTable.GetString2(679398));
     }
     /// <summary>
     /// CreateActivationKeyWithExpiryDateEx8
@@ -460,12 +460,12 @@ namespace QlmLicenseLib
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
         if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1582.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
+          response = QlmLicenseWebServiceExtensions.IssueActivationKeyEx4(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = StaticSelfHolder1602.GetResult(StaticSelfHolder1592.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties)).results;
+          response = port.IssueActivationKeyEx4Async(QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenance, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties).Result.results;
         }
       }
       catch (System.Net.WebException ex)
@@ -508,12 +508,12 @@ namespace QlmLicenseLib
         {
           // The maintenance plan expiry date takes the place the maintenance flag holds in Ex8.
           // Both paths must keep that position.
-          response = StaticSelfHolder1612.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
+          response = QlmLicenseWebServiceExtensions.IssueActivationKeyEx5(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = StaticSelfHolder1632.GetResult(StaticSelfHolder1622.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties)).results;
+          response = port.IssueActivationKeyEx5Async(QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, numKeysToCreate, numSeats, numFloatingSeats, maintenancePlanExpiryDate, genericLicense, useMultipleActivationsKey, qlmVersion, features, userData1, affiliateID, expiryDate, expiryDuration, orderID, (int)orderStatus, comment, (int)licenseModel, productProperties).Result.results;
         }
       }
       catch (System.Net.WebException ex)
@@ -531,7 +531,7 @@ namespace QlmLicenseLib
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
         if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1642.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, arguments);
+          response = QlmLicenseWebServiceExtensions.CreateActivationKeyFromArgs(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, arguments);
         }
         else
         {
@@ -539,7 +539,7 @@ namespace QlmLicenseLib
           // receives the caller's object unchanged.
           QlmAspService.QlmArguments qlmArgument = StaticSelfHolder1652.Convert(arguments);
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = StaticSelfHolder1672.GetResult(StaticSelfHolder1662.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, qlmArgument)).response;
+          response = port.CreateActivationKeyFromArgsAsync(QlmWebServiceUtils.soapExtension, encryptedEmail, qlmArgument).Result.response;
         }
       }
       catch (System.Net.WebException ex)
@@ -557,12 +557,12 @@ namespace QlmLicenseLib
         string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
         if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1682.Post(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus);
+          response = QlmLicenseWebServiceExtensions.CreateOrder(this, GetWebServiceUrl(webServiceUrl), encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = StaticSelfHolder1702.GetResult(StaticSelfHolder1692.Call(port, QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus)).response;
+          response = port.CreateOrderAsync(QlmWebServiceUtils.soapExtension, encryptedEmail, ProductID, MajorVersion, MinorVersion, features, numSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, orderID, orderStatus).Result.response;
         }
       }
       catch (System.Net.WebException ex)
@@ -584,12 +584,12 @@ namespace QlmLicenseLib
         string hashedInput = wsUtils.EncryptData(computerID, SingletonHolder2985.GetKey(wsUtils), encryptionEncoding);
         if (UseNetCoreServer(webServiceUrl))
         {
-          response = StaticSelfHolder1722.Post(this, GetWebServiceUrl(webServiceUrl), hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this));
+          response = QlmLicenseWebServiceExtensions.CreateComputerBoundTrialKey(this, GetWebServiceUrl(webServiceUrl), hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this));
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = StaticSelfHolder1742.GetResult(StaticSelfHolder1732.Call(port, QlmWebServiceUtils.soapExtension, hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this))).response;
+          response = port.CreateComputerBoundTrialKeyAsync(QlmWebServiceUtils.soapExtension, hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this)).Result.response;
         }
       }
       catch (System.Net.WebException ex)
@@ -603,9 +603,9 @@ namespace QlmLicenseLib
       {
         ILicenseInfo licInfo = new LicenseInfo();
         string moreInfo = string.Empty;
-        if (ResponseParser.TryParse(this, response, ref licInfo, ref moreInfo))
+        if (ParseResults(response, ref licInfo, ref moreInfo))
         {
-          result = LicenseInfoAccessor.GetComputerKey(licInfo);
+          result = licInfo.ComputerKey;
         }
       }
       catch (System.Net.WebException ex)

@@ -65,7 +65,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = OnlineActionReleaseLicense(GetWebServiceUrl(webServiceUrl), "", encryptedActivationKey, computerID, computerKey, logRelease, useActivationCount, adminMode);
+                    response = QlmLicenseWebServiceExtensions.ReleaseKeyEx4(this, GetWebServiceUrl(webServiceUrl), "", encryptedActivationKey, computerID, computerKey, logRelease, useActivationCount, adminMode);
                 }
                 else
                 {
@@ -76,7 +76,7 @@ namespace QlmLicenseLib
                         // .Result blocks until the call completes. A failure surfaces as an
                         // AggregateException, not a WebException, which is why it has its own
                         // catch here.
-                        var result = service.ReleaseLicenseAsync(QlmWebServiceUtils.soapExtension, "", encryptedActivationKey, computerID, computerKey, logRelease, useActivationCount, adminMode).Result;
+                        var result = service.ReleaseKeyEx4Async(QlmWebServiceUtils.soapExtension, "", encryptedActivationKey, computerID, computerKey, logRelease, useActivationCount, adminMode).Result;
 
                         response = result.result;
                     }
@@ -88,7 +88,7 @@ namespace QlmLicenseLib
                         // response, so it stays empty.
                         if (ex.HResult == -2146233088)
                         {
-                            var result = service.ReleaseLicenseAsync(QlmWebServiceUtils.soapExtension, "", encryptedActivationKey, computerID, computerKey, logRelease).Result;
+                            var result = service.ReleaseKeyEx2Async(QlmWebServiceUtils.soapExtension, "", encryptedActivationKey, computerID, computerKey, logRelease).Result;
 
                             response = result.result;
                         }
@@ -154,19 +154,19 @@ namespace QlmLicenseLib
 				{
 					if (multipleActivationsKey)
 					{
-						response = this.DeleteMultipleActivationsKeyLicenseEx(GetWebServiceUrl(webServiceUrl), "", encryptedActivationKey, computerID, computerKey, historyTable);
+						response = QlmLicenseWebServiceExtensions.DeleteMultipleActivationsKeyLicenseEx(this, GetWebServiceUrl(webServiceUrl), "", encryptedActivationKey, computerID, computerKey, historyTable);
 					}
 					else
 					{
 						if (historyTable)
 						{
-							response = this.DeleteLicenseFromHistoryTable(GetWebServiceUrl(webServiceUrl), encryptedActivationKey, computerID);
+							response = QlmLicenseWebServiceExtensions.DeleteLicenseFromHistoryTable(this, GetWebServiceUrl(webServiceUrl), encryptedActivationKey, computerID);
 						}
 						else
 						{
 							// Reached only when historyTable is false, so the historyTable
 							// argument passed here is always false.
-							response = this.DeleteLicense(GetWebServiceUrl(webServiceUrl), "", encryptedActivationKey, historyTable);
+							response = QlmLicenseWebServiceExtensions.DeleteLicense(this, GetWebServiceUrl(webServiceUrl), "", encryptedActivationKey, historyTable);
 						}
 					}
 				}
@@ -181,7 +181,7 @@ namespace QlmLicenseLib
 					{
 						if (!string.IsNullOrEmpty(computerID))
 						{
-							var result = service.DeleteLicenseAsync(QlmWebServiceUtils.soapExtension, "", encryptedActivationKey, computerID, computerKey, historyTable).Result;
+							var result = service.DeleteMultipleActivationsKeyLicenseExAsync(QlmWebServiceUtils.soapExtension, "", encryptedActivationKey, computerID, computerKey, historyTable).Result;
 
 							response = result.result;
 						}
@@ -202,7 +202,7 @@ namespace QlmLicenseLib
 						}
 						else
 						{
-							var result = service.DeleteMultipleActivationsKeyLicenseAsync(QlmWebServiceUtils.soapExtension, "", encryptedActivationKey, historyTable).Result;
+							var result = service.DeleteLicenseAsync(QlmWebServiceUtils.soapExtension, "", encryptedActivationKey, historyTable).Result;
 
 							response = result.result;
 						}
@@ -245,7 +245,7 @@ namespace QlmLicenseLib
 
 				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = this.DeleteLicenseFromHistoryTable(GetWebServiceUrl(webServiceUrl), encryptedActivationKey, computerID);
+					response = QlmLicenseWebServiceExtensions.DeleteLicenseFromHistoryTable(this, GetWebServiceUrl(webServiceUrl), encryptedActivationKey, computerID);
 				}
 				else
 				{
@@ -291,7 +291,7 @@ namespace QlmLicenseLib
 
 				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = this.DeleteLicenseFromHistoryTableEx(GetWebServiceUrl(webServiceUrl), encryptedActivationKey, computerID, licenseID);
+					response = QlmLicenseWebServiceExtensions.DeleteLicenseFromHistoryTableEx(this, GetWebServiceUrl(webServiceUrl), encryptedActivationKey, computerID, licenseID);
 				}
 				else
 				{
@@ -338,13 +338,13 @@ namespace QlmLicenseLib
 
 				if (UseNetCoreServer(webServiceUrl))
 				{
-                    response = OnlineActionValidateAndActivateLicense(GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true);
+                    response = OnlineActionValidateAndActivateLicense(GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, ProductID, MajorVersion, MinorVersion, true, true);
 				}
 				else
 				{
                     QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    response = service.ValidateAndActivateLicenseAsync(activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true).Result;
+                    response = service.ValidateAndActivateLicenseAsync(activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, ProductID, MajorVersion, MinorVersion, true, true).Result;
 				}
 
 				// Reached only when neither branch threw. A server-side rejection still counts as
@@ -378,13 +378,13 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = OnlineActionValidateAndActivateLicenseEx(GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true);
+                    response = OnlineActionValidateAndActivateLicenseEx(GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, ProductID, MajorVersion, MinorVersion, true, true);
                 }
                 else
                 {
                     QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    response = service.ValidateAndActivateLicenseExAsync(activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true).Result;
+                    response = service.ValidateAndActivateLicenseExAsync(activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, ProductID, MajorVersion, MinorVersion, true, true).Result;
                 }
 
                 success = true;
@@ -416,13 +416,13 @@ namespace QlmLicenseLib
 
 				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = OnlineActionGetLicenseFile(GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true);
+					response = QlmLicenseWebServiceExtensions.GetLicenseFile(this, GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, ProductID, MajorVersion, MinorVersion, true, true);
 				}
 				else
 				{
                     QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    response = service.GetLicenseFileAsync(activationKey, computerKey, computerID, QlmWebServiceUtils.NativeWebRequestProperties(this), QlmUtils.OverrideHTTPProperties(this), QlmUtils.ClientProperties(this), true, true).Result;
+                    response = service.GetLicenseFileAsync(activationKey, computerKey, computerID, ProductID, MajorVersion, MinorVersion, true, true).Result;
 				}
 
 				success = true;
@@ -452,7 +452,7 @@ namespace QlmLicenseLib
 			// the remote call converts WebException into a message.
 			if (UseNetCoreServer(webServiceUrl))
 			{
-				response = this.DeleteIllegalComputer(GetWebServiceUrl(webServiceUrl), encID);
+				response = QlmLicenseWebServiceExtensions.DeleteIllegalComputer(this, GetWebServiceUrl(webServiceUrl), encID);
 			}
 			else
 			{

@@ -591,20 +591,20 @@ namespace QlmLicenseLib
 
         /// <summary>
         /// Builds an array of exactly qlmArguments.Count items, so an empty list gives a
-        /// zero-length array. Only each Value is encrypted; Name and Description travel as plain
+        /// zero-length array. Only each Value is encrypted; Name and Type travel as plain
         /// text.
         /// </summary>
         public static QlmAspService.QlmArguments ConvertQlmArguments(QlmArguments qlmArguments)
         {
             QlmAspService.QlmArguments aspArgs = new QlmAspService.QlmArguments();
-            aspArgs.Items = new QlmAspService.QlmArgument[qlmArguments.Count];
-            for (int i = 0; i < qlmArguments.Count; i++)
+            aspArgs.ArgumentList = new QlmAspService.QlmArgument[qlmArguments.ArgumentList.Count];
+            for (int i = 0; i < qlmArguments.ArgumentList.Count; i++)
             {
-                aspArgs.Items[i] = new QlmAspService.QlmArgument
+                aspArgs.ArgumentList[i] = new QlmAspService.QlmArgument
                 {
-                    Name = qlmArguments[i].Name,
-                    Description = qlmArguments[i].Description,
-                    EncryptedValue = EncryptionHelper.Encrypt(qlmArguments[i].Value)
+                    Name = qlmArguments.ArgumentList[i].Name,
+                    Type = qlmArguments.ArgumentList[i].Type,
+                    Value = PelreBex.IsCrypt.Encrypt(qlmArguments.ArgumentList[i].Value, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()))
                 };
             }
             return aspArgs; 

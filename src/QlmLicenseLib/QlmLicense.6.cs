@@ -4,7 +4,6 @@ using System.ServiceModel;
 using System.ServiceModel.Description;
 using System.Text;
 using PelreBex;
-using PelreBex.General;
 using QlmAspService;
 
 namespace QlmLicenseLib
@@ -21,10 +20,10 @@ namespace QlmLicenseLib
 			{
 				// Deleting a user encrypts with GetNonce, while the key queries below use
 				// GetClientNonce.
-				var s = wsUtils.EncryptData(email, wsUtils.GetNonce(), encryptionEncoding);
+				var s = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = DeleteUserExNetCore(GetWebServiceUrl(webServiceUrl), s, deleteUserAccount);
+					response = QlmLicenseWebServiceExtensions.DeleteUserEx(this, GetWebServiceUrl(webServiceUrl), s, deleteUserAccount);
 				}
 				else
 				{
@@ -58,10 +57,10 @@ namespace QlmLicenseLib
 					WebServiceUtils.HandleNullResponse(WebServiceUtils.MissingArgMessage(), null, webServiceUrl, EServerErrorCode.License_MissingArgument);
 					return;
 				}
-				var s = wsUtils.EncryptData(activationKey, wsUtils.GetClientNonce(), encryptionEncoding);
+				var s = wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = IsLicenseKeyValidNetCore(GetWebServiceUrl(webServiceUrl), s);
+					response = QlmLicenseWebServiceExtensions.IsLicenseKeyValid(this, GetWebServiceUrl(webServiceUrl), s);
 				}
 				else
 				{
@@ -114,8 +113,8 @@ namespace QlmLicenseLib
 					errorMsg = WebServiceUtils.MissingArgMessage();
 					return false;
 				}
-				var s = wsUtils.EncryptData(activationKey, wsUtils.GetClientNonce(), encryptionEncoding);
-				str = UseNetCoreServer(webServiceUrl) ? IsLicenseKeyActivatedNetCore(GetWebServiceUrl(webServiceUrl), s, computerID) : CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).IsLicenseKeyActivatedAsync(QlmWebServiceUtils.soapExtension, s, computerID).Result.response;
+				var s = wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+				str = UseNetCoreServer(webServiceUrl) ? QlmLicenseWebServiceExtensions.IsLicenseKeyActivated(this, GetWebServiceUrl(webServiceUrl), s, computerID) : CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).IsLicenseKeyActivatedAsync(QlmWebServiceUtils.soapExtension, s, computerID).Result.response;
 			}
 			catch (WebException ex)
 			{
@@ -131,8 +130,8 @@ namespace QlmLicenseLib
 			RefreshOnlineLicense(webServiceUrl);
 			try
 			{
-				var s = wsUtils.EncryptData(activationKey, wsUtils.GetClientNonce(), encryptionEncoding);
-				inputText = UseNetCoreServer(webServiceUrl) ? GetRemainingActivationsNetCore(GetWebServiceUrl(webServiceUrl), s) : CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).GetRemainingActivationsAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
+				var s = wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+				inputText = UseNetCoreServer(webServiceUrl) ? QlmLicenseWebServiceExtensions.GetRemainingActivations(this, GetWebServiceUrl(webServiceUrl), s) : CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).GetRemainingActivationsAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
 			}
 			catch (WebException ex)
 			{
@@ -159,11 +158,11 @@ namespace QlmLicenseLib
 			b.OpenTimeout = TimeSpan.FromMinutes(1);
 			b.CloseTimeout = TimeSpan.FromMinutes(1);
 			// Receive and send timeouts are never shorter than 1800000 ms (30 minutes); a larger
-			// WebServiceTimeout raises both, a smaller one is ignored.
+			// wsUtils.Timeout raises both, a smaller one is ignored.
 			long timeout = 1800000L;
-			if (WebServiceTimeout > timeout)
+			if (wsUtils.Timeout > timeout)
 			{
-				timeout = WebServiceTimeout;
+				timeout = wsUtils.Timeout;
 			}
 			b.ReceiveTimeout = TimeSpan.FromMilliseconds(timeout);
 			b.SendTimeout = TimeSpan.FromMilliseconds(timeout);
@@ -227,7 +226,7 @@ namespace QlmLicenseLib
 			DisplayNagDialog();
 			// When connectivity checking is on and fails, the method returns before any service
 			// call; the response then holds whatever CheckConnectivity wrote.
-			if (ShouldCheckConnectivity && !CheckConnectivity(ref response))
+			if (ShouldCheckConnectivity && !TryPingServer(out response))
 			{
 				return false;
 			}
@@ -235,7 +234,7 @@ namespace QlmLicenseLib
 			{
 				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = PingNetCore(GetWebServiceUrl(webServiceUrl));
+					response = QlmLicenseWebServiceExtensions.Ping(this, GetWebServiceUrl(webServiceUrl));
 				}
 				else
 				{
@@ -250,7 +249,7 @@ namespace QlmLicenseLib
 			catch (Exception exception1)
 			{
 				var exception = exception1;
-				response = exception.ToMessageAndCompleteStacktrace();
+				response = Utils.GetExceptionString(exception);
 				return false;
 			}
 			ILicenseInfo licenseInfo = new LicenseInfo();
@@ -258,13 +257,13 @@ namespace QlmLicenseLib
 			// server date, so callers get the same fields whether or not parsing succeeded.
 			if (ParseResults(response, ref licenseInfo, ref errorMessage))
 			{
-				serverDate = licenseInfo.LicGlobalVarServerDate;
+				serverDate = licenseInfo.ServerDate;
 				response = errorMessage;
 				boolean = true;
 			}
 			else
 			{
-				serverDate = licenseInfo.LicGlobalVarServerDate;
+				serverDate = licenseInfo.ServerDate;
 				response = errorMessage;
 			}
 			return boolean;
@@ -278,7 +277,7 @@ namespace QlmLicenseLib
 			{
 				if (UseNetCoreServer(webServiceUrl))
 				{
-					response = TestUrlNetCore(GetWebServiceUrl(webServiceUrl));
+					response = QlmLicenseWebServiceExtensions.TestUrl(this, GetWebServiceUrl(webServiceUrl));
 					boolean = !string.IsNullOrEmpty(response);
 				}
 				else
@@ -296,7 +295,7 @@ namespace QlmLicenseLib
 			catch (Exception exception1)
 			{
 				var exception = exception1;
-				response = exception.ToMessageAndCompleteStacktrace();
+				response = Utils.GetExceptionString(exception);
 				return false;
 			}
 			return boolean;
@@ -310,8 +309,8 @@ namespace QlmLicenseLib
 			RefreshOnlineLicense(webServiceUrl);
 			try
 			{
-				var s = wsUtils.EncryptData(operation, wsUtils.GetClientNonce(), encryptionEncoding);
-				str = UseNetCoreServer(webServiceUrl) ? IsOperationEnabledNetCore(GetWebServiceUrl(webServiceUrl), s) : CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).IsOperationEnabledAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
+				var s = wsUtils.EncryptData(operation, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+				str = UseNetCoreServer(webServiceUrl) ? QlmLicenseWebServiceExtensions.IsOperationEnabled(this, GetWebServiceUrl(webServiceUrl), s) : CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).IsOperationEnabledAsync(QlmWebServiceUtils.soapExtension, s).Result.response;
 			}
 			catch (WebException ex)
 			{

@@ -56,7 +56,7 @@ namespace QlmLicenseLib
                 // calling thread.
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetService(webServiceUrl).DownloadProducts(encryptedSessionKey, ref serverDate, ref encryptedDataSet);
+                    response = QlmLicenseWebServiceExtensions.DownloadProducts(this, GetWebServiceUrl(webServiceUrl), encryptedSessionKey, ref serverDate, ref encryptedDataSet);
                 }
                 else
                 {
@@ -144,7 +144,7 @@ namespace QlmLicenseLib
                 // Same split between .NET Core and SOAP servers as in the download methods.
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetService(webServiceUrl).UploadProducts(encryptedSessionKey, productsXml, updatedUtcDate, overwrite);
+                    response = QlmLicenseWebServiceExtensions.UploadProductsEx2(this, GetWebServiceUrl(webServiceUrl), encryptedSessionKey, productsXml, updatedUtcDate, overwrite);
                 }
                 else
                 {
@@ -178,7 +178,7 @@ namespace QlmLicenseLib
 
             // The result depends only on HandleResponse. A transport failure has already been
             // turned into response text above, so it also yields false.
-            if (!QlmWebServiceUtils.HandleResponse(this, response, ref result, ref responseMessage))
+            if (!ParseResults(response, ref result, ref responseMessage))
             {
                 return false;
             }
@@ -218,7 +218,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetService(webServiceUrl).UpdateProductLatestVersionInformation(encryptedVersionInformation,
+                    response = QlmLicenseWebServiceExtensions.UpdateProductLatestVersionInformation(this, GetWebServiceUrl(webServiceUrl), encryptedVersionInformation,
                         productID, majorVersion, minorVersion);
                 }
                 else
@@ -235,7 +235,7 @@ namespace QlmLicenseLib
             result = new LicenseInfo();
 
             // errorMessage is filled by HandleResponse when the server reports a failure.
-            if (!QlmWebServiceUtils.HandleResponse(this, response, ref result, ref errorMessage))
+            if (!ParseResults(response, ref result, ref errorMessage))
             {
                 return false;
             }
@@ -270,7 +270,7 @@ namespace QlmLicenseLib
                 {
                     // lastAffiliateUpdate is passed by ref, so the server's update time is written
                     // straight back to the caller.
-                    response = GetService(webServiceUrl).DownloadAffiliates(encryptedSessionKey, ref lastAffiliateUpdate, ref encryptedDataSet);
+                    response = QlmLicenseWebServiceExtensions.DownloadAffiliates(this, GetWebServiceUrl(webServiceUrl), encryptedSessionKey, ref lastAffiliateUpdate, ref encryptedDataSet);
                 }
                 else
                 {
@@ -326,7 +326,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetService(webServiceUrl).GetUserGroup(encryptedUserGroup, ref encryptedDataSet);
+                    response = QlmLicenseWebServiceExtensions.GetUserGroup(this, GetWebServiceUrl(webServiceUrl), encryptedUserGroup, ref encryptedDataSet);
                 }
                 else
                 {
@@ -380,7 +380,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = GetService(webServiceUrl).DownloadComputerProperties(encryptedActivationKey, ref encryptedDataSet);
+                    response = QlmLicenseWebServiceExtensions.DownloadComputerProperties(this, GetWebServiceUrl(webServiceUrl), encryptedActivationKey, ref encryptedDataSet);
                 }
                 else
                 {
@@ -474,7 +474,7 @@ namespace QlmLicenseLib
             string activationKey;
             // Nothing is written unless the activation key download succeeds. In that case the
             // method returns false and errorMessage stays "".
-            if (DownloadActivationKey(webServiceUrl, ak, "", computerID, out activationKey))
+            if (GetLicenseFile(webServiceUrl, ak, "", computerID, out activationKey))
             {
                 bool tmp1, tmp2;
 
@@ -488,7 +488,7 @@ namespace QlmLicenseLib
                     // Without a configured LicenseFilePath, the key goes to the default store
                     // through ExportLicenseToStringFile. Otherwise it is written to that path.
                     if (String.IsNullOrEmpty(LicenseFilePath))
-                        exported = ExportLicenseToStringFile(activationKey, StringTable.GetString2(756859), 0, out tmp1, out tmp2, out errorMessage);
+                        exported = StoreCookie(activationKey, StringTable.GetString2(756859), 0, out tmp1, out tmp2, out errorMessage);
                     else
                     {
                         string location = ResolveDataFolder(LicenseFilePath, true);
@@ -528,7 +528,7 @@ namespace QlmLicenseLib
             // The file is saved only when the server response passes HandleResponse.
             // responseMessage is not copied to errorMessage, so a server-side failure returns
             // false with an empty errorMessage.
-            if (QlmWebServiceUtils.HandleResponse(this, response, ref result, ref responseMessage))
+            if (ParseResults(response, ref result, ref responseMessage))
             {
                 bool tmp1, tmp2;
 
@@ -537,7 +537,7 @@ namespace QlmLicenseLib
                     // Same rule as the license file: the default store is used when no path is
                     // configured, otherwise the given file.
                     if (String.IsNullOrEmpty(ProductPropertiesFilePath))
-                        exported = ExportLicenseToStringFile(cacheFileContent, StringTable.GetString2(757141), 0, out tmp1, out tmp2, out errorMessage);
+                        exported = StoreCookie(cacheFileContent, StringTable.GetString2(757141), 0, out tmp1, out tmp2, out errorMessage);
                     else
                     {
                         string location = ResolveDataFolder(ProductPropertiesFilePath, true);
@@ -601,8 +601,8 @@ namespace QlmLicenseLib
 
         private string FormatXmlText(string xmlText)
         {
-            // Formatting is left entirely to XmlFormatter.
-            return XmlFormatter.Format(xmlText);
+            // The document is parsed and written back indented.
+            return System.Xml.Linq.XDocument.Parse(xmlText).ToString();
         }
     }
 }

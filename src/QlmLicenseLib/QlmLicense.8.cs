@@ -6,7 +6,6 @@ using System.Security.Cryptography;
 
 using QlmLicenseLib.QlmWebService;
 using ASPNET = QlmAspService;
-using QlmLicenseLib.Gateways;
 
 namespace QlmLicenseLib
 {
@@ -44,13 +43,13 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.DownloadOrganizations(GetWebServiceUrl(webServiceUrl), key, ref lastUpdate, ref dsOrganizations);
+                    response = QlmLicenseWebServiceExtensions.DownloadOrganizations(this, GetWebServiceUrl(webServiceUrl), key, ref lastUpdate, ref dsOrganizations);
                 }
                 else
                 {
                     service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     ASPNET.DownloadOrganizationsRequest request = new ASPNET.DownloadOrganizationsRequest(QlmWebServiceUtils.soapExtension, key, lastUpdate, dsOrganizations);
-                    ASPNET.DownloadOrganizationsResponse downloadOrganizationsResponse = service.DownloadOrganizations(request);
+                    ASPNET.DownloadOrganizationsResponse downloadOrganizationsResponse = service.DownloadOrganizationsAsync(request).Result;
 
                     lastUpdate = downloadOrganizationsResponse.lastUpdate;
                     dsOrganizations = downloadOrganizationsResponse.eDataSet;
@@ -99,7 +98,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.GetOrganizations(GetWebServiceUrl(webServiceUrl), key, ref dsOrganizations);
+                    response = QlmLicenseWebServiceExtensions.GetOrganizations(this, GetWebServiceUrl(webServiceUrl), key, ref dsOrganizations);
                 }
                 else
                 {
@@ -107,7 +106,7 @@ namespace QlmLicenseLib
                     // The request sends the caller's dataSet, not the empty dsOrganizations used
                     // by the gateway path, so the two paths do not send the same data.
                     ASPNET.GetOrganizationsRequest request = new ASPNET.GetOrganizationsRequest(QlmWebServiceUtils.soapExtension, key, dataSet);
-                    ASPNET.GetOrganizationsResponse getOrganizationsResponse = service.GetOrganizations(request);
+                    ASPNET.GetOrganizationsResponse getOrganizationsResponse = service.GetOrganizationsAsync(request).Result;
 
                     response = getOrganizationsResponse.result;
                     dsOrganizations = getOrganizationsResponse.eDataSet;
@@ -145,13 +144,13 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = this.UpdateCustomersOrganizationByDomain(GetWebServiceUrl(webServiceUrl), key, organization);
+                    result = QlmLicenseWebServiceExtensions.UpdateCustomersOrganizationByDomain(this, GetWebServiceUrl(webServiceUrl), key, organization);
                 }
                 else
                 {
                     // Only the result string of the SOAP response is used; it is then parsed the
                     // same way as the gateway result.
-                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateCustomersOrganizationByDomain(QlmWebServiceUtils.soapExtension, key, organization).result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateCustomersOrganizationByDomainAsync(QlmWebServiceUtils.soapExtension, key, organization).Result.result;
                 }
 
                 resultInfo = new LicenseInfo();
@@ -185,11 +184,11 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = this.UpdateCustomerOrganization(GetWebServiceUrl(webServiceUrl), key, organization, customerEmail);
+                    result = QlmLicenseWebServiceExtensions.UpdateCustomerOrganization(this, GetWebServiceUrl(webServiceUrl), key, organization, customerEmail);
                 }
                 else
                 {
-                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateCustomerOrganization(QlmWebServiceUtils.soapExtension, key, organization, customerEmail).result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateCustomerOrganizationAsync(QlmWebServiceUtils.soapExtension, key, organization, customerEmail).Result.result;
                 }
 
                 resultInfo = new LicenseInfo();
@@ -225,11 +224,11 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = this.UpdateOrganizationContacts(GetWebServiceUrl(webServiceUrl), key, organization, primaryContactID, secondaryContactID);
+                    result = QlmLicenseWebServiceExtensions.UpdateOrganizationContacts(this, GetWebServiceUrl(webServiceUrl), key, organization, primaryContactID, secondaryContactID);
                 }
                 else
                 {
-                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateOrganizationContacts(QlmWebServiceUtils.soapExtension, key, organization, primaryContactID, secondaryContactID).result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateOrganizationContactsAsync(QlmWebServiceUtils.soapExtension, key, organization, primaryContactID, secondaryContactID).Result.result;
                 }
 
                 resultInfo = new LicenseInfo();
@@ -265,12 +264,12 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.UploadQueries(GetWebServiceUrl(webServiceUrl), key);
+                    response = QlmLicenseWebServiceExtensions.UploadQueries(this, GetWebServiceUrl(webServiceUrl), key);
                 }
                 else
                 {
                     service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-                    response = service.UploadQueries(QlmWebServiceUtils.soapExtension, key).result;
+                    response = service.UploadQueriesAsync(QlmWebServiceUtils.soapExtension, key).Result.result;
                 }
             }
             catch (WebException e)
@@ -321,7 +320,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.DownloadQueries(GetWebServiceUrl(webServiceUrl), key, ref lastQueriesUpdate, ref ebDataSet);
+                    response = QlmLicenseWebServiceExtensions.DownloadQueries(this, GetWebServiceUrl(webServiceUrl), key, ref lastQueriesUpdate, ref ebDataSet);
                 }
                 else
                 {
@@ -348,7 +347,7 @@ namespace QlmLicenseLib
                         {
                             ASPNET.DownloadQueriesRequest request = new ASPNET.DownloadQueriesRequest(QlmWebServiceUtils.soapExtension, key, ebDataSet);
 
-                            ASPNET.DownloadQueriesResponse downloadQueriesResponse = service.DownloadQueries(request);
+                            ASPNET.DownloadQueriesResponse downloadQueriesResponse = service.DownloadQueriesAsync(request).Result;
 
                             response = downloadQueriesResponse.result;
                             ebDataSet = downloadQueriesResponse.eDataSet;
@@ -388,13 +387,13 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.DownloadVendors(GetWebServiceUrl(webServiceUrl), key, ref lastVendorUpdate, ref dsVendors);
+                    response = QlmLicenseWebServiceExtensions.DownloadVendors(this, GetWebServiceUrl(webServiceUrl), key, ref lastVendorUpdate, ref dsVendors);
                 }
                 else
                 {
                     service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     ASPNET.DownloadVendorsRequest request = new ASPNET.DownloadVendorsRequest(QlmWebServiceUtils.soapExtension, key, lastVendorUpdate, dsVendors);
-                    ASPNET.DownloadVendorsResponse downloadVendorsResponse = service.DownloadVendors(request);
+                    ASPNET.DownloadVendorsResponse downloadVendorsResponse = service.DownloadVendorsAsync(request).Result;
 
                     response = downloadVendorsResponse.result;
                     dsVendors = downloadVendorsResponse.eDataSet;
@@ -440,7 +439,7 @@ namespace QlmLicenseLib
                 {
                     service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     ASPNET.GetProductByVendorProductIDRequest request = new ASPNET.GetProductByVendorProductIDRequest(QlmWebServiceUtils.soapExtension, key, vendorProductID);
-                    ASPNET.GetProductByVendorProductIDResponse info = service.GetProductByVendorProductID(request);
+                    ASPNET.GetProductByVendorProductIDResponse info = service.GetProductByVendorProductIDAsync(request).Result;
 
                     productID = info.productID;
                     major = info.major;
@@ -484,11 +483,11 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = this.GetProductInfo(GetWebServiceUrl(webServiceUrl), key, productID, major, minor);
+                    result = QlmLicenseWebServiceExtensions.GetProductInfo(this, GetWebServiceUrl(webServiceUrl), key, productID, major, minor);
                 }
                 else
                 {
-                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).GetProductInfo(QlmWebServiceUtils.soapExtension, key, productID, major, minor).result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).GetProductInfoAsync(QlmWebServiceUtils.soapExtension, key, productID, major, minor).Result.result;
                 }
             }
             catch (WebException)

@@ -1,16 +1,10 @@
 using System;
 using System.Net;
 using System.Security.Cryptography.Xml;
-using Bratelor.Utils;
 using Qlmsvc;
-using Bratelor.RandomCodeGenerator;
 using QlmLicenseLib.QlmWebService;
 using PelreBex;
 using QlmAspService;
-using Adapters;
-using Bratelor;
-using Services.Utils;
-using QlmLicenseLib.QlmService;
 
 namespace QlmLicenseLib
 {
@@ -45,7 +39,7 @@ namespace QlmLicenseLib
                 // fields are copied out.
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.DownloadUserAccounts(GetWebServiceUrl(webServiceUrl), encryptedMethodName, ref dataSet);
+                    response = QlmLicenseWebServiceExtensions.DownloadUserAccounts(this, GetWebServiceUrl(webServiceUrl), encryptedMethodName, ref dataSet);
                 }
                 else
                 {
@@ -56,7 +50,7 @@ namespace QlmLicenseLib
                     // Result blocks until the proxy task completes. A failure inside the task
                     // surfaces as an AggregateException, which the WebException handler below does
                     // not catch.
-                    DownloadUserAccountsResponse resp = QlmLicenseWebServiceExtensions.DownloadUserAccounts(webService, req).Result;
+                    DownloadUserAccountsResponse resp = webService.DownloadUserAccountsAsync(req).Result;
 
                     response = resp.result;
                     // dataSet is passed by ref, so on the SOAP path the caller's value is replaced
@@ -88,13 +82,13 @@ namespace QlmLicenseLib
             {
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.GetVendorID(GetWebServiceUrl(webServiceUrl), user);
+                    response = QlmLicenseWebServiceExtensions.GetVendorID(this, GetWebServiceUrl(webServiceUrl), user);
                 }
                 else
                 {
                     QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    response = webServiceProxyFormAdapter.GetVendorID(webService, QlmWebServiceUtils.soapExtension, user).Result.result;
+                    response = webService.GetVendorIDAsync(QlmWebServiceUtils.soapExtension, user).Result.result;
                 }
             }
             catch (System.Net.WebException webEx)
@@ -136,17 +130,17 @@ namespace QlmLicenseLib
                 // Order IDs, user data, legacy keys and method names for these lookups are
                 // encrypted with GetIVdAndKeyVd. The download and upload calls use GetData
                 // instead, so the two key sources must not be swapped.
-                string encryptedOrderId = wsUtils.EncryptData(orderID, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+                string encryptedOrderId = wsUtils.EncryptData(orderID, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.GetActivationKeyFromOrder(GetWebServiceUrl(webServiceUrl), encryptedOrderId);
+                    response = QlmLicenseWebServiceExtensions.GetActivationKeyFromOrder(this, GetWebServiceUrl(webServiceUrl), encryptedOrderId);
                 }
                 else
                 {
                     QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    GetActivationKeyFromOrderIdResponse resp = webServiceProxyFormAdapter.GetActivationKeyFromOrderID(webService, QlmWebServiceUtils.soapExtension, encryptedOrderId).Result;
+                    GetActivationKeyFromOrderResponse resp = webService.GetActivationKeyFromOrderAsync(QlmWebServiceUtils.soapExtension, encryptedOrderId).Result;
 
                     response = resp.response;
                 }
@@ -181,17 +175,17 @@ namespace QlmLicenseLib
             //Exceptions are caught in the client code
             try
             {
-                string encryptedUserData = wsUtils.EncryptData(userData, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+                string encryptedUserData = wsUtils.EncryptData(userData, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.GetActivationKeyFromUserData(GetWebServiceUrl(webServiceUrl), encryptedUserData);
+                    response = QlmLicenseWebServiceExtensions.GetActivationKeyFromUserData(this, GetWebServiceUrl(webServiceUrl), encryptedUserData);
                 }
                 else
                 {
                     QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    GetActivationKeyFromUserDataResponse resp = webServiceProxyFormAdapter.GetActivationKeyFromUserData(webService, QlmWebServiceUtils.soapExtension, encryptedUserData).Result;
+                    GetActivationKeyFromUserDataResponse resp = webService.GetActivationKeyFromUserDataAsync(QlmWebServiceUtils.soapExtension, encryptedUserData).Result;
 
                     response = resp.response;
                 }
@@ -226,17 +220,17 @@ namespace QlmLicenseLib
             try
             {
                 //encrypt the information and perform the SOAP call
-                string encryptedLegacyKey = wsUtils.EncryptData(legacyKey, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+                string encryptedLegacyKey = wsUtils.EncryptData(legacyKey, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.GetActivationKeyFromLegacyKey(GetWebServiceUrl(webServiceUrl), encryptedLegacyKey);
+                    response = QlmLicenseWebServiceExtensions.GetActivationKeyFromLegacyKey(this, GetWebServiceUrl(webServiceUrl), encryptedLegacyKey);
                 }
                 else
                 {
                     QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    GetActivationKeyFromLegacyKeyResponse resp = webServiceProxyFormAdapter.GetActivationKeyFromLegacyKey(webService, QlmWebServiceUtils.soapExtension, encryptedLegacyKey).Result;
+                    GetActivationKeyFromLegacyKeyResponse resp = webService.GetActivationKeyFromLegacyKeyAsync(QlmWebServiceUtils.soapExtension, encryptedLegacyKey).Result;
 
                     response = resp.response;
                 }
@@ -268,17 +262,17 @@ namespace QlmLicenseLib
 
             try
             {
-                string encryptedMethodName = wsUtils.EncryptData(methodName, wsUtils.GetIVdAndKeyVd(), encryptionEncoding);
+                string encryptedMethodName = wsUtils.EncryptData(methodName, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.UsesAdminEncryption(GetWebServiceUrl(webServiceUrl), encryptedMethodName);
+                    response = QlmLicenseWebServiceExtensions.UsesAdminEncryption(this, GetWebServiceUrl(webServiceUrl), encryptedMethodName);
                 }
                 else
                 {
                     QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    UsesAdminEncryptionResponse resp = QlmLicenseWebServiceExtensions.UsesAdminEncryption(webService, QlmWebServiceUtils.soapExtension, encryptedMethodName).Result;
+                    UsesAdminEncryptionResponse resp = webService.UsesAdminEncryptionAsync(QlmWebServiceUtils.soapExtension, encryptedMethodName).Result;
 
                     response = resp.results;
                 }
@@ -321,7 +315,7 @@ namespace QlmLicenseLib
                 string encryptedMethodName = wsUtils.EncryptData(Resources.ecommmProvidres, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.DownloadECommerceProviders(GetWebServiceUrl(webServiceUrl), encryptedMethodName, ref providersXml);
+                    response = QlmLicenseWebServiceExtensions.DownloadECommerceProviders(this, GetWebServiceUrl(webServiceUrl), encryptedMethodName, ref providersXml);
                 }
                 else
                 {
@@ -329,7 +323,7 @@ namespace QlmLicenseLib
 
                     var req = new DownloadECommerceProvidersRequest(QlmWebServiceUtils.soapExtension, encryptedMethodName, providersXml);
 
-                    var resp = QlmLicenseWebServiceExtensions.DownloadECommerceProviders(webService, req).Result;
+                    var resp = webService.DownloadECommerceProvidersAsync(req).Result;
                     response = resp.result;
                     providersXml = resp.eProvidersXml;
                 }
@@ -359,14 +353,14 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.UploadAffiliates(GetWebServiceUrl(webServiceUrl), encryptedAffiliatesXml, lastAffiliateUpdate);
+                    response = QlmLicenseWebServiceExtensions.UploadAffiliates(this, GetWebServiceUrl(webServiceUrl), encryptedAffiliatesXml, lastAffiliateUpdate);
                 }
                 else
                 {
                     QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     // lastAffiliateUpdate is sent without encryption alongside the encrypted XML
                     // on both transports.
-                    var response1 = QlmLicenseWebServiceExtensions.UploadAffiliates(webService, QlmWebServiceUtils.soapExtension, encryptedAffiliatesXml, lastAffiliateUpdate).Result;
+                    var response1 = webService.UploadAffiliatesAsync(QlmWebServiceUtils.soapExtension, encryptedAffiliatesXml, lastAffiliateUpdate).Result;
                     response = response1.result;
                 }
             }
@@ -399,7 +393,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.UploadComputerProperties(GetWebServiceUrl(webServiceUrl), encryptedPropertiesXml);
+                    response = QlmLicenseWebServiceExtensions.UploadComputerProperties(this, GetWebServiceUrl(webServiceUrl), encryptedPropertiesXml);
                 }
                 else
                 {
@@ -407,7 +401,7 @@ namespace QlmLicenseLib
 
                     try
                     {
-                        response = QlmLicenseWebServiceExtensions.UploadComputerProperties(webService, QlmWebServiceUtils.soapExtension, encryptedPropertiesXml).Result.result;
+                        response = webService.UploadComputerPropertiesAsync(QlmWebServiceUtils.soapExtension, encryptedPropertiesXml).Result.result;
                     }
                     catch (AggregateException exAgg)
                     {
@@ -455,14 +449,14 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.UploadOrganizations(GetWebServiceUrl(webServiceUrl), encryptedOrgsXml, lastUpdate);
+                    response = QlmLicenseWebServiceExtensions.UploadOrganizations(this, GetWebServiceUrl(webServiceUrl), encryptedOrgsXml, lastUpdate);
                 }
                 else
                 {
                     QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     // lastUpdate travels unencrypted next to the encrypted organizations XML, the
                     // same way as in UploadAffiliates.
-                    var response1 = QlmLicenseWebServiceExtensions.UploadOrganizations(webService, QlmWebServiceUtils.soapExtension, encryptedOrgsXml, lastUpdate).Result;
+                    var response1 = webService.UploadOrganizationsAsync(QlmWebServiceUtils.soapExtension, encryptedOrgsXml, lastUpdate).Result;
                     response = response1.result;
                 }
             }
@@ -499,14 +493,14 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.UploadUserAccounts(GetWebServiceUrl(webServiceUrl), encryptedUserAccountsXml);
+                    response = QlmLicenseWebServiceExtensions.UploadUserAccounts(this, GetWebServiceUrl(webServiceUrl), encryptedUserAccountsXml);
                 }
                 else
                 {
                     QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     // This branch passes userAccountsXml as given, while the Windows service
                     // branch above receives encryptedUserAccountsXml.
-                    var response1 = QlmLicenseWebServiceExtensions.UploadUserAccounts(webService, QlmWebServiceUtils.soapExtension, userAccountsXml).Result;
+                    var response1 = webService.UploadUserAccountsAsync(QlmWebServiceUtils.soapExtension, userAccountsXml).Result;
                     response = response1.result;
                 }
             }

@@ -37,6 +37,12 @@ namespace QlmLicenseLib
         public string UniqueMachineId { get; set; }
         public string ProxyUrl { get; set; }
         public string DataFileLocation { get; set; }
+        /// <summary>Ping the license host before a server call, and return at once when it does not answer.</summary>
+        public bool ShouldCheckConnectivity { get; set; }
+        /// <summary>Timeout in seconds of the asynchronous server ping; -1 pings synchronously.</summary>
+        public int IISTimeoutSecs { get; set; } = -1;
+        /// <summary>The last date the license was synchronised with the server; MinValue when never.</summary>
+        public System.DateTime LastSyncDate { get; set; } = System.DateTime.MinValue;
         /// <summary>The license is served by a hosted (cloud) license server.</summary>
         public bool IsCloudBased { get; set; }
         /// <summary>The Windows service resets the offline period, so the timer keeps its own floor.</summary>

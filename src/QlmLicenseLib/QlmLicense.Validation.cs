@@ -3,6 +3,17 @@ namespace QlmLicenseLib
     public partial class QlmLicense
     {
         /// <summary>
+        /// A license with the settings and product definition of another one, to validate on
+        /// without changing the other license's validation state.
+        /// </summary>
+        public QlmLicense(QlmLicense fromLicense, bool copyTimerSettings) : this()
+        {
+            CopySettingsFrom(fromLicense, copyTimerSettings);
+            netLicenseMgr = fromLicense.netLicenseMgr.CloneDefinition();
+            productDefinedWithDotNetLib = fromLicense.productDefinedWithDotNetLib;
+        }
+
+        /// <summary>
         /// Re-reads the application's appSettings section from its configuration file, so that
         /// settings changed on disk apply to this validation.
         /// </summary>
@@ -42,6 +53,38 @@ namespace QlmLicenseLib
         private bool GetCombinedValidation(ref string combinedValidation)
         {
             return !string.IsNullOrEmpty(combinedValidation);
+        }
+
+        /// <summary>
+        /// Checks the RSA signature of a signed license document with the given public key.
+        /// </summary>
+        private bool ValidateSignature(string licenseXml, string rsaPublicKey, out string errorMessage)
+        {
+            errorMessage = string.Empty;
+            using (QlmRsaSigner signer = new QlmRsaSigner())
+            {
+                signer.LicenseName = rsaPublicKey;
+                if (signer.VerifySignature(licenseXml))
+                    return true;
+            }
+            errorMessage = Resources.TamperedLicenseKey;
+            return false;
+        }
+
+        /// <summary>
+        /// The offline period of the key on this computer: false, with the reason, once the
+        /// license has run offline longer than its maximum number of offline days.
+        /// </summary>
+        private bool ValidateOfflineGrace(string webServiceUrl, string activationKey, string computerKey, out string returnMsg, out EServerErrorCode errorCode)
+        {
+            returnMsg = string.Empty;
+            errorCode = EServerErrorCode.NoError;
+            if (ExceededOfflineDurationEx(activationKey, computerKey, ref returnMsg))
+            {
+                errorCode = EServerErrorCode.ConnectionToServer_MaxDaysOfflineExceeded;
+                return false;
+            }
+            return true;
         }
     }
 }

@@ -137,7 +137,7 @@ namespace QlmLicenseLib
 		{
 			// Returns the parser's success flag. The new activation key comes from the field with
 			// the looked-up name, and result carries the parser's message.
-			return KeyValueResponseParser.ParseStringResponse(response, StringTable.GetString2(730904), out newActivationKey, out result);
+			return QlmLicenseWebServiceExtensions.ParseStringResponse(response, StringTable.GetString2(730904), out newActivationKey, out result);
 		}
 		#endregion
 
@@ -205,7 +205,7 @@ namespace QlmLicenseLib
 				(StringTable.GetString2(730317), eActivationKey));
 			// The renewal date is written only through the parser. The returned string is the
 			// parser's result text, so callers should check it before trusting the date.
-			DateResponseParser.ParseDateTimeResponse(response, StringTable.GetString2(730300), out renewalDate, out response);
+			QlmLicenseWebServiceExtensions.ParseDateTimeResponse(response, StringTable.GetString2(730300), ref renewalDate, out response);
 
 			return response;
 		}
@@ -223,7 +223,7 @@ namespace QlmLicenseLib
 				(StringTable.GetString2(730226), eComputerKey));
 			// Same parsing as the lookup by activation key; only the request key and the field
 			// name differ.
-			DateResponseParser.ParseDateTimeResponse(response, StringTable.GetString2(730223), out renewalDate, out response);
+			QlmLicenseWebServiceExtensions.ParseDateTimeResponse(response, StringTable.GetString2(730223), ref renewalDate, out response);
 
 			return response;
 		}
@@ -430,7 +430,7 @@ namespace QlmLicenseLib
 				(StringTable.GetString2(729267), eVersion));
 			// The template bytes come from the parser, and the caller's array is replaced through
 			// ref. The returned string is the parser's result, not the raw reply.
-			ByteArrayResponseParser.ParseBinaryResponse(response, StringTable.GetString2(729260), out emailTemplates, out response);
+			QlmLicenseWebServiceExtensions.ParseBytesResponse(response, StringTable.GetString2(729260), out emailTemplates, out response);
 
 			return response;
 		}
@@ -443,7 +443,7 @@ namespace QlmLicenseLib
 				(StringTable.GetString2(729194), eVersion));
 			// The template names come back as one string in a single reply field, and the caller
 			// splits them if needed.
-			KeyValueResponseParser.ParseStringResponse(response, StringTable.GetString2(729187), out emailTemplatesNames, out response);
+			QlmLicenseWebServiceExtensions.ParseStringResponse(response, StringTable.GetString2(729187), out emailTemplatesNames, out response);
 
 			return response;
 		}
@@ -561,7 +561,7 @@ namespace QlmLicenseLib
 			// The count is parsed from the reply and written to the ref parameter. The caller's
 			// value is replaced even when parsing fails, because the parser takes it as an out
 			// argument.
-			IntResponseParser.ParseIntResponse(response, StringTable.GetString2(736875), out numberOfPortalCALs, out response);
+			QlmLicenseWebServiceExtensions.ParseIntResponse(response, StringTable.GetString2(736875), out numberOfPortalCALs, out response);
 
 			return response;
 		}
@@ -727,15 +727,15 @@ namespace QlmLicenseLib
 
 			// If the reply cannot be parsed as XML, the location is left as the caller passed it
 			// and the raw response is still returned.
-			XElement xmlResponseNode = XmlResponseParser2.ParseResponse(response);
+			XElement xmlResponseNode = ParseResponseRoot(response);
 			if (xmlResponseNode != null)
 			{
 				// Several result element names are accepted because the location may sit under any
 				// of them. The first match found by the finder is used.
-				XElement xmlResultNode = XmlElementFinder.FindElement(xmlResponseNode, new string[] { "Result", "Results", "GetLicenseKeyInformationResult", "ProtectTrial" });
+				XElement xmlResultNode = FindElementByPath(xmlResponseNode, new string[] { "Result", "Results", "GetLicenseKeyInformationResult", "ProtectTrial" });
 				if (xmlResultNode != null)
 				{
-					location = ElementTextReader.GetValue(xmlResultNode);
+					location = xmlResultNode.Value;
 				}
 			}
 
@@ -767,7 +767,7 @@ namespace QlmLicenseLib
 
 			// The property value is taken from the named reply field. The response variable is
 			// then replaced by the parser's result text.
-			KeyValueResponseParser.ParseStringResponse(response, StringTable.GetString2(735897), out value, out response);
+			QlmLicenseWebServiceExtensions.ParseStringResponse(response, StringTable.GetString2(735897), out value, out response);
 			
 			return response;
 		}
@@ -782,7 +782,7 @@ namespace QlmLicenseLib
 
 			// The server properties reply is converted into a data set string and written to the
 			// out parameter. The returned response is that converter's second output.
-			StaticHolder189.WriteNameValue(response, out dataSet, out response);
+			ParseDataSetResponse(response, ref dataSet, out response);
 			
 			return response;		
 		}
@@ -801,7 +801,7 @@ namespace QlmLicenseLib
 
 			// The expiry date is written through the parser as an out argument, so the caller's
 			// prior value does not survive this call.
-			DateResponseParser.ParseDateTimeResponse(response, StringTable.GetString2(735803), out subscriptionExpiryDate, out response);
+			QlmLicenseWebServiceExtensions.ParseDateTimeResponse(response, StringTable.GetString2(735803), ref subscriptionExpiryDate, out response);
 			
 			return response;
 		}
@@ -844,5 +844,17 @@ namespace QlmLicenseLib
 				("value", value));
 		}
 		#endregion
+
+		/// <summary>Cancels the maintenance plan of a license key on the server.</summary>
+		public static string CancelMaintenancePlan(this QlmLicense instance, string webServiceUrl, string eActivationKey)
+		{
+			return instance.CallWebService(webServiceUrl, "CancelMaintenancePlan", ("eActivationKey", eActivationKey));
+		}
+
+		/// <summary>Enables or disables the generic use of the license found by a field value.</summary>
+		public static string EnableGeneric(this QlmLicense instance, string webServiceUrl, string fieldName, string eFieldValue, bool enable)
+		{
+			return instance.CallWebService(webServiceUrl, "EnableGeneric", ("fieldName", fieldName), ("eFieldValue", eFieldValue), ("enable", enable));
+		}
 	}
 }

@@ -116,7 +116,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.ReactivateLicense(GetWebServiceUrl(webServiceUrl),
+                    response = QlmLicenseWebServiceExtensions.ReactivateLicenseEx2(this, GetWebServiceUrl(webServiceUrl),
                         activationKeyEncrypted,
                         computerID,
                         Environment.MachineName,
@@ -134,7 +134,7 @@ namespace QlmLicenseLib
                     try
                     {
                         // send request to the cloud-based server
-                        response = client.ReactivateLicenseAsync(
+                        response = client.ReactivateLicenseEx2Async(
                             QlmWebServiceUtils.soapExtension,
                             activationKeyEncrypted,
                             computerID,
@@ -154,7 +154,7 @@ namespace QlmLicenseLib
                         {
                             // The fallback call sends no computer name and no QLM version, so the
                             // server gets fewer identifying fields than the first attempt.
-                            response = client.ReactivateLicense1Async(
+                            response = client.ReactivateLicenseExAsync(
                                 QlmWebServiceUtils.soapExtension,
                                 activationKeyEncrypted,
                                 computerID,
@@ -170,7 +170,7 @@ namespace QlmLicenseLib
                 string errorMessage = string.Empty;
                 // A failed parse leaves the config file untouched. errorMessage is used only in
                 // the log below and is not returned to the caller.
-                if (this.ParseServiceResponse(response, ref licenseInfo, ref errorMessage))
+                if (this.ParseResults(response, ref licenseInfo, ref errorMessage))
                 {
                     // save the response to the local file
                     this.AddProductToUserConfigFile(webServiceUrl, activationKey, computerID, out string ignoreError);
@@ -207,7 +207,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.ReactivateLicenseEx(GetWebServiceUrl(webServiceUrl),
+                    response = QlmLicenseWebServiceExtensions.ReactivateLicenseEx(this, GetWebServiceUrl(webServiceUrl),
                         activationKeyEncrypted,
                         computerID,
                         computerName,
@@ -224,7 +224,7 @@ namespace QlmLicenseLib
                     try
                     {
                         // send request to the cloud-based server
-                        response = client.ReactivateLicenseAsync(
+                        response = client.ReactivateLicenseEx2Async(
                             QlmWebServiceUtils.soapExtension,
                             activationKeyEncrypted,
                             computerID,
@@ -242,7 +242,7 @@ namespace QlmLicenseLib
                         // swallowed and response stays empty.
                         if (ex.HResult == -2146233088)
                         {
-                            response = client.ReactivateLicense1Async(
+                            response = client.ReactivateLicenseExAsync(
                                     QlmWebServiceUtils.soapExtension,
                                     activationKeyEncrypted,
                                     computerID,
@@ -257,7 +257,7 @@ namespace QlmLicenseLib
                 string errorMessage = string.Empty;
                 // As above, the config file is updated only when the server response parses, and
                 // the error text is dropped.
-                if (this.ParseServiceResponse(response, ref licenseInfo, ref errorMessage))
+                if (this.ParseResults(response, ref licenseInfo, ref errorMessage))
                 {
                     // save the response to the local file
                     this.AddProductToUserConfigFile(webServiceUrl, activationKey, computerID, out string ignoreError);
@@ -280,7 +280,7 @@ namespace QlmLicenseLib
             // Returns an empty string when no file name is configured, when the file is missing,
             // or when reading fails. A read error is logged, not thrown.
             string licenseFileContents = string.Empty;
-            if (string.IsNullOrEmpty(LicenseSettingsUtils.GetActivationFileName(this)))
+            if (string.IsNullOrEmpty(LicenseFilePath))
             {
                 // ReportError fills licenseFileContents, so in this case the caller receives that
                 // text instead of an empty string.
@@ -288,7 +288,7 @@ namespace QlmLicenseLib
                 return licenseFileContents;
             }
 
-            string licenseFile = LicenseSettingsUtils.GetAbsFileNameActivation(this, LicenseSettingsUtils.GetActivationFileName(this), false);
+            string licenseFile = ResolveDataFolder(LicenseFilePath, false);
             try
             {
                 if (File.Exists(licenseFile))
@@ -454,14 +454,14 @@ namespace QlmLicenseLib
             errorMessage = string.Empty;
             bool retVal = false;
 
-            if (string.IsNullOrEmpty(LicenseSettingsUtils.GetActivationFileName(this)))
+            if (string.IsNullOrEmpty(LicenseFilePath))
             {
                 LicenseSettingsUtils.SetLastError(this, StringTable.GetString2(676112));
                 retVal = true;
                 return retVal;
             }
 
-            string licenseFile = LicenseSettingsUtils.GetAbsFileNameActivation(this, LicenseSettingsUtils.GetActivationFileName(this), false);
+            string licenseFile = ResolveDataFolder(LicenseFilePath, false);
             try
             {
                 // Any exception from the counter update is logged and turns into false, with the
@@ -670,7 +670,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulActivateLicenseEx(GetWebServiceUrl(webServiceUrl),
+                    response = QlmLicenseWebServiceExtensions.ActivateKeyForUserEx5(this, GetWebServiceUrl(webServiceUrl),
                         activationKeyEncrypted,
                         email,
                         computerID,
@@ -694,7 +694,7 @@ namespace QlmLicenseLib
 
                     try
                     {
-                        response = client.ActivateLicenseAsync(
+                        response = client.ActivateKeyForUserEx5Async(
                             QlmWebServiceUtils.soapExtension,
                             activationKeyEncrypted,
                             email,
@@ -724,7 +724,7 @@ namespace QlmLicenseLib
                         {
                             try
                             {
-                                response = client.ActivateLicense4Async(QlmWebServiceUtils.soapExtension,
+                                response = client.ActivateKeyForUserEx4Async(QlmWebServiceUtils.soapExtension,
                                     activationKeyEncrypted,
                                     email,
                                     computerID,
@@ -748,7 +748,7 @@ namespace QlmLicenseLib
                                 // caller.
                                 if (ex1.HResult == -2146233088)
                                 {
-                                    response = client.ActivateLicense3Async(QlmWebServiceUtils.soapExtension,
+                                    response = client.ActivateKeyForUserAsync(QlmWebServiceUtils.soapExtension,
                                     activationKeyEncrypted,
                                     email,
                                     computerID,
@@ -771,7 +771,7 @@ namespace QlmLicenseLib
                 string errorMessage = string.Empty;
                 // The product is recorded only after a response that parses successfully. Any
                 // error from writing the config file is ignored.
-                if (this.ParseServiceResponse(response, ref licenseInfo, ref errorMessage))
+                if (this.ParseResults(response, ref licenseInfo, ref errorMessage))
                 {
                     this.AddProductToUserConfigFile(webServiceUrl, activationKey, computerID, out string ignoreError);
                 }
@@ -812,7 +812,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulActivateLicenseByField(GetWebServiceUrl(webServiceUrl),
+                    response = QlmLicenseWebServiceExtensions.ActivateKeyByField(this, GetWebServiceUrl(webServiceUrl),
                         encryptedFieldName,
                         fieldValue,
                         email,
@@ -874,7 +874,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = this.RequestAuthorizationCodeForActivation(GetWebServiceUrl(webServiceUrl),
+                    response = QlmLicenseWebServiceExtensions.RequestAuthorizationCodeForActivation(this, GetWebServiceUrl(webServiceUrl),
                         encryptedEmail,
                         mobile,
                         computerID,
@@ -886,10 +886,10 @@ namespace QlmLicenseLib
                 {
                     QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    // The SOAP call omits the mobile number even though the REST call sends it.
+                    // Both calls send the mobile number.
                     response = client.RequestAuthorizationCodeForActivationAsync(
                         QlmWebServiceUtils.soapExtension,
-                        encryptedEmail,
+                        encryptedEmail, mobile,
                         computerID,
                         ProductID,
                         MajorVersion,
@@ -924,7 +924,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulRequestAuthorizationCodeForActivation2(GetWebServiceUrl(webServiceUrl),
+                    response = QlmLicenseWebServiceExtensions.RequestAuthorizationCodeForActivationEx(this, GetWebServiceUrl(webServiceUrl),
                         encryptedEmail,
                         mobile,
                         computerID,
@@ -938,7 +938,7 @@ namespace QlmLicenseLib
                 {
                     QlmService client = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    response = client.RequestAuthorizationCodeForActivation2Async(
+                    response = client.RequestAuthorizationCodeForActivationExAsync(
                         QlmWebServiceUtils.soapExtension,
                         encryptedEmail,
                         mobile,
@@ -1032,7 +1032,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulActivateLicenseByAuthorizationCode3(GetWebServiceUrl(webServiceUrl),
+                    response = QlmLicenseWebServiceExtensions.ActivateKeyByAuthorizationCodeEx2(this, GetWebServiceUrl(webServiceUrl),
                         authorizationCodeEncrypted,
                         computerID,
                         computerName,
@@ -1054,7 +1054,7 @@ namespace QlmLicenseLib
 
                     // Activation by code returns the raw response and does not update the user
                     // config file, unlike ActivateLicenseForUserCore.
-                    response = client.ActivateLicenseByAuthorizationCode3Async(
+                    response = client.ActivateKeyByAuthorizationCodeEx2Async(
                             QlmWebServiceUtils.soapExtension,
                             authorizationCodeEncrypted,
                             computerID,
@@ -1107,7 +1107,7 @@ namespace QlmLicenseLib
                 // qlmVersion.
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulActivateLicenseByBasicAuthentication(GetWebServiceUrl(webServiceUrl),
+                    response = QlmLicenseWebServiceExtensions.ActivateKeyByBasicAuthentication(this, GetWebServiceUrl(webServiceUrl),
                         username,
                         passwordEncrypted,
                         computerID,
@@ -1155,7 +1155,7 @@ namespace QlmLicenseLib
             DisplayNagDialog();
 
             // Specify a URL to connect to
-            QlmWebServiceUtils.SetBaseWebServiceUrl(this, webServiceUrl);
+            RefreshOnlineLicense(webServiceUrl);
 
             try
             {
@@ -1165,7 +1165,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmRestfulAuthenticateWebCustomer(GetWebServiceUrl(webServiceUrl),
+                    response = QlmLicenseWebServiceExtensions.AuthenticateUser(this, GetWebServiceUrl(webServiceUrl), QlmWebServiceUtils.soapExtension,
                         username,
                         passwordEncrypted);
                 }
@@ -1198,7 +1198,7 @@ namespace QlmLicenseLib
         {
             response = string.Empty;
 
-            this.ReleaseLicenseEx(webServiceUrl, activationKey, computerID, computerKey, true, false, out response);
+            this.ReleaseLicense(webServiceUrl, activationKey, computerID, computerKey, true, false, out response);
         }
 
         #endregion

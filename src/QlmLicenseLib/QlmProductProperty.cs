@@ -85,6 +85,11 @@ namespace QlmLicenseLib
         public bool PropertyChanged { get; set; }
 
         /// <summary>
+        /// Ticked when the property takes part in a product-property search.
+        /// </summary>
+        public bool Use { get; set; }
+
+        /// <summary>
         /// Setting the value records the time of the change unless the property is being loaded.
         /// </summary>
         public object Value

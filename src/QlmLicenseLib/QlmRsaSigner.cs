@@ -12,7 +12,7 @@ namespace QlmLicenseLib;
 /// </summary>
 internal class QlmRsaSigner : IDisposable
 {
-    private const string QlmRsa_ReferenceURI = "QlmRsaCrypt";
+    private const string QlmRsa_ReferenceURI = "";
     private const int QlmRsa_KeySize = 1;
     private const string QlmRsa_XmlNamespace = "QLM";
 
@@ -182,6 +182,7 @@ internal class QlmRsaSigner : IDisposable
         XmlTextWriter xmltw = new XmlTextWriter(ms, encoding);
         xmltw.Formatting = Formatting.None;
         doc.WriteTo(xmltw);
+        xmltw.Flush();
         byte[] bytes = ms.ToArray();
 
         // A BOM, when written, is decoded into a leading U+FEFF character of the returned string.

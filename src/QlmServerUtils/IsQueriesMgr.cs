@@ -149,7 +149,7 @@ namespace QlmServerUtils
         /***********************************************************************/
         public bool LoadQueriesFromDb(out string errorMessage)
         {
-            var tableAdapter = QueriesTa.GetInstance();
+            var tableAdapter = new QlmSvcLib.QueriesDsTableAdapters.QueriesTableAdapter();
             var retVal = true;
 
             this.queryList.Clear();
@@ -161,7 +161,7 @@ namespace QlmServerUtils
                     QlmDbConnections.LoadConfigurations(tableAdapter, this.qlmContext.ctxNetworkConnection);
                 }
             }
-            var queries = tableAdapter.Get();
+            var queries = tableAdapter.GetData();
             foreach (QueriesDs.QueriesRow row in queries)
             {
                 try
@@ -201,7 +201,7 @@ namespace QlmServerUtils
             this.queryList.Clear();
             if (System.IO.File.Exists(filename) == false)
             {
-                IsLogger.TraceWrn(string.Format("Missing file {0}", filename), 40, ClassName);
+                TelroNex.WriteWarning(string.Format("Missing file {0}", filename), 40, ClassName);
                 return false;
             }
             this.queryFile = filename;
@@ -579,7 +579,7 @@ namespace QlmServerUtils
             var retVal = false;
             try
             {
-                IsFileUtils.SplitFullPath(filename, out string dir, out string fileName);
+                string dir = System.IO.Path.GetDirectoryName(filename), fileName = System.IO.Path.GetFileName(filename);
                 using (xtw = new XmlTextWriter(filename, new System.Text.UTF8Encoding(true)))
                 {
                     xtw.Formatting = System.Xml.Formatting.Indented;
@@ -958,7 +958,7 @@ namespace QlmServerUtils
             {
                 dtDateArgument = DateTime.Now;
             }
-            sql = this.ReplaceDateVariable(sql, dtDateArgument, $"{ReservedQueryWords.CurrentDateTime}");
+            sql = this.ReplaceDateVariable(sql, dtDateArgument, "CurrentDateTime");
 
             diffDate = localDate.AddDays(-1);
             GetStartEndDate(diffDate, out refDateStart, out refDateEnd);
@@ -1002,7 +1002,7 @@ namespace QlmServerUtils
         /***********************************************************************/
         public void GetLastMonth(int numberOfMonths, out DateTime dtStart, out DateTime dtEnd)
         {
-            DateTime linesLicenseDateTime = ParseSqlHelper.GetLicenseDate();
+            DateTime linesLicenseDateTime = DateTime.Now;
             //Last month calculation
             DateTime monthStart = new DateTime(linesLicenseDateTime.Year, linesLicenseDateTime.Month, 1);
             if (numberOfMonths != 0)
@@ -1042,7 +1042,7 @@ namespace QlmServerUtils
             if(System.IO.File.Exists(localQueryFile))
             {
                 //Get local file last write time
-                var localFileLastWriteTime = IsFileUtils.GetFileLastWriteTime(localQueryFile);
+                var localFileLastWriteTime = System.IO.File.GetLastWriteTime(localQueryFile);
                 if (DateTime.Compare(localFileLastWriteTime, serverLastUpdate) == 0)
                 {
                     return false;
@@ -1066,7 +1066,7 @@ namespace QlmServerUtils
             if (System.IO.File.Exists(localQueryFile))
             {
                 //Get local file last write time
-                var localFileLastWriteTime = IsFileUtils.GetFileLastWriteTime(localQueryFile);
+                var localFileLastWriteTime = System.IO.File.GetLastWriteTime(localQueryFile);
                 if (DateTime.Compare(localFileLastWriteTime, serverLastUpdate) == 0)
                 {
                     return false;

@@ -31,6 +31,9 @@ namespace QLM.Internal
             try
             {
                 license.DefineProduct(TelroNex.PRODUCT_ID, string.Empty, TelroNex.MAJOR_VERSION, TelroNex.MINOR_VERSION, string.Empty, string.Empty);
+                // The console's product keys are not in the code: no older-format key (checked
+                // with the empty encryption key) may pass.
+                license.BackwardCompatible = false;
                 license.ReadKeys(ref activationKey, ref computerKey);
             }
             catch (Exception ex)

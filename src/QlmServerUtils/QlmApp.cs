@@ -409,9 +409,9 @@ namespace QlmServerUtils
             // same data. The seed-based form also carries the seed and the key inside the
             // encrypted text.
             if (_disableCompression)
-                return MinH.Encrypt(data + "###" + dt.Ticks.ToString(), encryptionKey);
+                return IsCrypt.Encrypt(data + "###" + dt.Ticks.ToString(), encryptionKey);
             else
-                return KeyEncryptor.Encrypt(ValueConverter2.ToText(TelroNex.GetEncryptionSeed()) + "###" + encryptionKey + "###" + data + "###" + dt.Ticks.ToString(), ValueConverter2.ToText(TelroNex.GetEncryptionSeed()));
+                return IsCrypt.Encrypt(ValueConverter2.ToText(TelroNex.GetEncryptionSeed()) + "###" + encryptionKey + "###" + data + "###" + dt.Ticks.ToString(), ValueConverter2.ToText(TelroNex.GetEncryptionSeed()));
 
         }
 
@@ -424,9 +424,9 @@ namespace QlmServerUtils
             DateTime dt = DateTime.UtcNow;
 
             if (newEncryption)
-                return MinH.Encrypt(data + "###" + dt.Ticks.ToString(), encryptionKey);
+                return IsCrypt.Encrypt(data + "###" + dt.Ticks.ToString(), encryptionKey);
             else
-                return KeyEncryptor.Encrypt(ValueConverter2.ToText(TelroNex.GetEncryptionSeed()) + "###" + encryptionKey + "###" + data + "###" + dt.Ticks.ToString(), ValueConverter2.ToText(TelroNex.GetEncryptionSeed()));
+                return IsCrypt.Encrypt(ValueConverter2.ToText(TelroNex.GetEncryptionSeed()) + "###" + encryptionKey + "###" + data + "###" + dt.Ticks.ToString(), ValueConverter2.ToText(TelroNex.GetEncryptionSeed()));
         }
 
 
@@ -1024,13 +1024,23 @@ namespace QlmServerUtils
             return false;
         }
 
+        /// <summary>
+        /// The vendor's service that names the current web service URL is not reachable from this
+        /// program: no URL is returned, and the caller falls back to its configured one.
+        /// </summary>
+        private static string GetQlmWebServiceUrl(string defaultUrl, string proxy, string proxyPassword, string proxyUser, ref string strErrors)
+        {
+            strErrors = "The license server is not available.";
+            return string.Empty;
+        }
+
         public static string GetQlmWebServiceUrl(ref string strErrors)
         {
 
             string defaultURL = TelroNex.COMPANY_URL + "qlmdemov11/qlmservice.asmx";
             // The configured option, or the same default, is used only when the service lookup
             // below returns an empty URL.
-            string qlmUrl = StringOrDefault(qlmOptions,"qlmUrl", TelroNex.COMPANY_URL + "qlmdemov11/qlmservice.asmx");
+            string qlmUrl = qlmOptions?.GetAttributeValue("qlmUrl", TelroNex.COMPANY_URL + "qlmdemov11/qlmservice.asmx") ?? TelroNex.COMPANY_URL + "qlmdemov11/qlmservice.asmx";
 
             strErrors = string.Empty;
 

@@ -147,7 +147,7 @@ namespace QlmServerUtils
           get
           {
             if (this.mLicenseValidator != null && this.mLicenseValidator.license != null)
-              return LicenseTypeReader.GetLicenseType(this.mLicenseValidator.license);
+              return this.mLicenseValidator.license.LicenseType;
             return ELicenseType.Activation;
           }
         }
@@ -480,13 +480,13 @@ namespace QlmServerUtils
 
             SetProductInfo(this.mProduct, qlmVersion);
 
-            if (LicenseTypeReader.GetLicenseType(this.mLicenseValidator.license) == ELicenseType.PermanentGeneric ||
-                LicenseTypeReader.GetLicenseType(this.mLicenseValidator.license) == ELicenseType.Trial)
+            if (this.mLicenseValidator.license.LicenseType == ELicenseType.PermanentGeneric ||
+                this.mLicenseValidator.license.LicenseType == ELicenseType.Trial)
             {
               QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(144868), mLoggingLevel, 180,
                 QlmEventType.Information, StringTable.GetString2(144854), mCaller,
                 String.Format("Don't match computer keys to generic keys, license type '{0}'",
-                  LicenseTypeReader.GetLicenseType(this.mLicenseValidator.license)));
+                  this.mLicenseValidator.license.LicenseType));
             }
             else
             {
@@ -554,7 +554,7 @@ namespace QlmServerUtils
                   this.mCurrentStatusImage = mError;
                   result = false;
 
-                  if (CloudModelChecker.IsCloudModel(dbLicenseModel) || LicenseKeyCloudMatcher.IsMatch(computerKey))
+                  if (QlmLicense.IsLicenseModelCloudLicense(dbLicenseModel) || QlmLicense.IsLicenseKeyCloudLicense(computerKey))
                   {
                     serverErrorCode = QlmLicenseLib.EServerErrorCode.License_NoMoreActivations;
 
@@ -562,7 +562,7 @@ namespace QlmServerUtils
                       QlmEventType.Information, StringTable.GetString2(144854), mCaller,
                       $"{StringTable.GetString2(147998)}{serverErrorCode}");
                   }
-                  else if (ActivationKeyChecker.IsEnabled(PropertyReader.ReadString(mSpMgr, String.Empty, StringTable.GetString2(148441), StringTable.GetString2(148279), String.Empty)))
+                  else if (mSpMgr.GetServerProperty(String.Empty, StringTable.GetString2(148441), StringTable.GetString2(148279), false))
                   {
                     serverErrorCode = QlmLicenseLib.EServerErrorCode.License_Illegal;
 
@@ -596,7 +596,7 @@ namespace QlmServerUtils
                   }
 
                   if (numberOfLicenses <= 1)
-                    this.mLicenseKeyValidationMessage = String.Format(Constants.NumberOfMoreActivation1, numberOfLicenses, this.mProduct.Name, this.mNumCopiesInstalled);
+                    this.mLicenseKeyValidationMessage = String.Format(Constants.NumberOfMoreActivation, numberOfLicenses, this.mProduct.Name, this.mNumCopiesInstalled);
                   else
                     this.mLicenseKeyValidationMessage = String.Format(Constants.NumberOfMoreActivations,
                       numberOfLicenses, this.mProduct.Name, this.mNumCopiesInstalled);
@@ -684,7 +684,7 @@ namespace QlmServerUtils
                     this.mLicenseKeyValidationMessage = String.Concat(this.mLicenseKeyValidationMessage, StringTable.GetString2(151661), String.Format(Constants.MaintenancePlanExpiryDate, maintenancePlanDate.ToShortDateString()));
                   }
 
-                  string licenseFeatures = LicenseFeatureReader.GetFeatures(this.mLicenseValidator.license);
+                  string licenseFeatures = this.mLicenseValidator.license.GetFeaturesAsString();
                   if (licenseFeatures != features && isResult != null)
                   {
                     if (String.IsNullOrEmpty(features))
@@ -1247,8 +1247,8 @@ namespace QlmServerUtils
         private QlmLicenseLib.QlmLicense GenerateBlankLicense(QlmProduct p)
         {
             QlmLicenseLib.QlmLicense license = new QlmLicenseLib.QlmLicense(false, String.Empty, String.Empty, String.Empty, false);
-            SingletonHolder076.SetCommunicationEncryptionKey(license, mCommunicationEncryptionKey);
-            license.DefineProduct(SingletonHolder082.GetProductId(p), p.Name, ProductEditionSource.GetValue(p), ProductBuildSource.GetValue(p), WebServiceUrlSource.GetValue(p), WebServiceKeySource.GetValue(p));
+            license.CommunicationEncryptionKey = mCommunicationEncryptionKey;
+            license.DefineProduct(p.ID, p.Name, p.MajorVersion, p.MinorVersion, p.EncryptionKey, p.GUID);
 
             return license;
         }
@@ -1276,10 +1276,10 @@ namespace QlmServerUtils
                   Thread.Sleep(5000);
               }
 
-              ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
+              ILicenseInfo licenseInfo = new LicenseInfo();
               string message = string.Empty;
 
-              if (LicenseReader.ParseResults(license, response, ref licenseInfo, ref message))
+              if (license.ParseResults(response, ref licenseInfo, ref message))
               {
                   ComputerExists(ref activationKey, computerKey, ref this.mRegisteredComputersDataSet, ref userID, ref availableLicenses, ref numberOfLicenses);
 
@@ -1391,13 +1391,13 @@ namespace QlmServerUtils
                     return false;
                 }
 
-                string serviceAddress = PropertyReader.ReadString(mSpMgr, String.Empty, StringTable.GetString2(248806), StringTable.GetString2(248799), String.Empty);
+                string serviceAddress = mSpMgr.GetServerProperty(String.Empty, StringTable.GetString2(248806), StringTable.GetString2(248799), String.Empty);
                 if (String.IsNullOrEmpty(serviceAddress))
                 {
                     return false;
                 }
 
-                string serviceKey = PropertyReader.ReadString(mSpMgr, String.Empty, StringTable.GetString2(248806), StringTable.GetString2(248735), String.Empty);
+                string serviceKey = mSpMgr.GetServerProperty(String.Empty, StringTable.GetString2(248806), StringTable.GetString2(248735), String.Empty);
 
                 if (userIP != StringTable.GetString2(248696) && userIP != StringTable.GetString2(248690))
                 {
@@ -1407,7 +1407,7 @@ namespace QlmServerUtils
                         return false;
                     }
 
-                    string blockedCountries = PropertyReader.ReadString(mSpMgr, String.Empty, serverPropertyCategory, serverPropertyName, String.Empty);
+                    string blockedCountries = mSpMgr.GetServerProperty(String.Empty, serverPropertyCategory, serverPropertyName, String.Empty);
                     if (!String.IsNullOrEmpty(blockedCountries))
                     {
                         char[] separators = new char[] { ';', ',' };

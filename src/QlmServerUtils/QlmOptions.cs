@@ -92,7 +92,7 @@ namespace QlmServerUtils
         {
             try
             {
-                PelreBex.IsDebug.Output(qlmContext, CLASS_NAME, loggingLevel, 5, QlmEventType.Verbose, "QlmServerUtils", string.Empty, "   IsComputerIDBlocked(computerID=" + computerID + ")");
+                QlmDbUtils.LogEvent(qlmContext, CLASS_NAME, loggingLevel, 5, QlmEventType.Verbose, "QlmServerUtils", string.Empty, "   IsComputerIDBlocked(computerID=" + computerID + ")");
 
                 string computerIDs = spMgr.GetServerProperty(string.Empty, QlmPropertyConstants.PROPERTY_BLOCKED_COMPUTER_IDS, QlmPropertyConstants.PROPERTY_BLOCKED_COMPUTER_IDS, string.Empty);
                 // An empty or null property means no machine is blocked. This branch only logs and
@@ -105,7 +105,7 @@ namespace QlmServerUtils
                     // an empty line never matches an empty computerID.
                     string[] arrComputerIDs = computerIDs.Split(separators, System.StringSplitOptions.RemoveEmptyEntries);
 
-                    PelreBex.IsDebug.Output(qlmContext, CLASS_NAME, loggingLevel, 10, QlmEventType.Verbose, "QlmServerUtils", string.Empty, string.Format("    arrComputerIDs ({0} items):{1}", arrComputerIDs.Length, computerIDs, computerID));
+                    QlmDbUtils.LogEvent(qlmContext, CLASS_NAME, loggingLevel, 10, QlmEventType.Verbose, "QlmServerUtils", string.Empty, string.Format("    arrComputerIDs ({0} items):{1}", arrComputerIDs.Length, computerIDs, computerID));
 
                     for (int i = 0; i < arrComputerIDs.Length; i++)
                     {
@@ -122,15 +122,15 @@ namespace QlmServerUtils
                 }
                 else
                 {
-                    PelreBex.IsDebug.Output(qlmContext, CLASS_NAME, loggingLevel, 15, QlmEventType.Verbose, "QlmServerUtils", string.Empty, "computerIDs is empty");
+                    QlmDbUtils.LogEvent(qlmContext, CLASS_NAME, loggingLevel, 15, QlmEventType.Verbose, "QlmServerUtils", string.Empty, "computerIDs is empty");
                 }
             }
             catch (Exception ex)
             {
-                PelreBex.IsDebug.Output(qlmContext, CLASS_NAME, loggingLevel, 20, QlmEventType.Error, "QlmServerUtils", string.Empty, PelreBex.IsException.Text(ex));
+                QlmDbUtils.LogEvent(qlmContext, CLASS_NAME, loggingLevel, 20, QlmEventType.Error, "QlmServerUtils", string.Empty, ex.ToString());
             }
 
-            PelreBex.IsDebug.Output(qlmContext, CLASS_NAME, loggingLevel, 25, QlmEventType.Verbose, "QlmServerUtils", string.Empty, "    IsComputerIDBlocked(computerID=" + computerID + "):FALSE");
+            QlmDbUtils.LogEvent(qlmContext, CLASS_NAME, loggingLevel, 25, QlmEventType.Verbose, "QlmServerUtils", string.Empty, "    IsComputerIDBlocked(computerID=" + computerID + "):FALSE");
             return false;
         }
 

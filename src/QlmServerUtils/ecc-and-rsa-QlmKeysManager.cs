@@ -137,7 +137,7 @@ namespace QlmServerUtils
                             }
                             catch (Exception e)
                             {
-                                IsLog.Log(String.Format(IsLang.qwn, arrKvRes[1], PelreBex.IsConvert.ExceptionToString(e)), 21, QlmKeysManager.LogSource);
+                                TelroNex.WriteError(String.Format(IsLang.qwn, arrKvRes[1], e.ToString()), 21, QlmKeysManager.LogSource);
                             }
                         }
                         if (arrKvRes.Length > 2)
@@ -149,7 +149,7 @@ namespace QlmServerUtils
                 }
                 catch (Exception e)
                 {
-                    IsLog.Log(String.Format(IsLang.qwn, i, PelreBex.IsConvert.ExceptionToString(e)), 20, QlmKeysManager.LogSource);
+                    TelroNex.WriteError(String.Format(IsLang.qwn, i, e.ToString()), 20, QlmKeysManager.LogSource);
                 }
             }
             return res;

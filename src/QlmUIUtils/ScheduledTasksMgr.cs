@@ -1744,7 +1744,7 @@ namespace QlmUIUtils
                 QlmServerUtils.WebServiceProfile webServiceProfile = webServiceProfileMgr.Find(task.WebServiceProfile);
                 if (webServiceProfile != null)
                 {
-                    if (QlmUtils.isDemoLicenseServer(webServiceProfile.Url))
+                    if (QlmServerUtils.QlmApp.IsDemoLicenseServer(webServiceProfile.Url))
                     {
                         task.LicenseFileName = newLicenseServer;
                         tasksChanged = true;

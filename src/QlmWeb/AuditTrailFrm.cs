@@ -188,11 +188,11 @@ namespace QlmWeb
                     QlmLicense lic = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
                     lic.DefaultWebServiceUrl = m_webServiceProfile.Url;
                     lic.AdminEncryptionKey = m_webServiceProfile.AdminEncryptionKey;
-                    QlmLicenseMgrWS.ProxyDataInitiation(lic, QlmProxyData.proxyData, m_webServiceProfile.GetLicenseProxyData());
+                    global::QlmUIUtils.QlmDataConnection.SetupProxyServer(lic, QlmProxyData.proxyData, m_webServiceProfile.WSCredentials);
 
                     string sDataSet = string.Empty;
                     string sFilter = BuildFilterString();
-                    lic.GetDataSetEx(string.Empty, StringTable.GetString2(583787), sFilter, ref sDataSet, ref sResponse);
+                    lic.GetDataSetEx(string.Empty, StringTable.GetString2(583787), sFilter, ref sDataSet, out sResponse);
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
                     string sMessage = string.Empty;
@@ -201,7 +201,7 @@ namespace QlmWeb
                         // The grid and m_dsAudit are replaced only when the server reports
                         // success; on failure the previous records stay shown and remain
                         // exportable.
-                        m_dsAudit = ZallaTraUtils.ReadXmlStringIntoDataSet(sDataSet);
+                        m_dsAudit = QlmXmlUtils.LoadDataSetFromXml(sDataSet);
                         RunQuery(m_dsAudit);
                     }
                     else
@@ -424,7 +424,7 @@ namespace QlmWeb
             AdminLicenseClient adminClient = new AdminLicenseClient();
             adminClient.DefaultWebServiceUrl = m_webServiceProfile.Url;
             adminClient.AdminEncryptionKey = m_webServiceProfile.AdminEncryptionKey;
-            QlmLicenseMgrWS.ProxyDataInitiation(adminClient, QlmProxyData.proxyData, m_webServiceProfile.GetLicenseProxyData());
+            global::QlmUIUtils.QlmDataConnection.SetupProxyServer(adminClient, QlmProxyData.proxyData, m_webServiceProfile.WSCredentials);
 
             string sResponse = null;
             // The view is refreshed only when the delete succeeds; on failure nothing is shown to
@@ -554,7 +554,7 @@ namespace QlmWeb
             AdminLicenseClient adminClient = new AdminLicenseClient();
             adminClient.DefaultWebServiceUrl = m_webServiceProfile.Url;
             adminClient.AdminEncryptionKey = m_webServiceProfile.AdminEncryptionKey;
-            QlmLicenseMgrWS.ProxyDataInitiation(adminClient, QlmProxyData.proxyData, m_webServiceProfile.GetLicenseProxyData());
+            global::QlmUIUtils.QlmDataConnection.SetupProxyServer(adminClient, QlmProxyData.proxyData, m_webServiceProfile.WSCredentials);
 
             string sResponse = null;
             if (adminClient.DeleteAuditTrail(string.Empty, sFilter, ref sResponse))
@@ -676,7 +676,7 @@ namespace QlmWeb
                 // any delete is sent. Each selected ID becomes one where-clause condition, and
                 // group rows are skipped because they have no record ID.
                 int id = (int)gridMain.GetRowCellValue(rowHandle, StringTable.GetString2(534977));
-                sqlBuilder.AddWhereClause(StringTable.GetString2(534977), id.ToString(), StringTable.GetString2(533383), IsSqlStatementBuilder.SqlType.SqlInt, true, StringTable.GetString2(539907));
+                sqlBuilder.AddWhereEntry(StringTable.GetString2(534977), id.ToString(), StringTable.GetString2(533383), IsSqlStatementBuilder.SqlType.SqlInt, true, StringTable.GetString2(539907));
             }
 
             string sFilter = sqlBuilder.GetWhereClause();
@@ -692,7 +692,7 @@ namespace QlmWeb
             AdminLicenseClient adminClient = new AdminLicenseClient();
             adminClient.DefaultWebServiceUrl = m_webServiceProfile.Url;
             adminClient.AdminEncryptionKey = m_webServiceProfile.AdminEncryptionKey;
-            QlmLicenseMgrWS.ProxyDataInitiation(adminClient, QlmProxyData.proxyData, m_webServiceProfile.GetLicenseProxyData());
+            global::QlmUIUtils.QlmDataConnection.SetupProxyServer(adminClient, QlmProxyData.proxyData, m_webServiceProfile.WSCredentials);
 
             string sResponse = null;
             if (adminClient.DeleteAuditTrail(string.Empty, sFilter, ref sResponse))

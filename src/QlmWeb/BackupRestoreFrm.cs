@@ -1025,7 +1025,7 @@ namespace QlmWeb
             string item = edtBackupMinutes.Text;
             // Parses the combo text as a RunUnits name. That works only while the localized names
             // match the enum names; otherwise it throws inside the event.
-            job.RunUnits = (BackupJob.RunUnits)Enum.Parse(typeof(BackupJob.RunUnits), item);
+            job.RunTimeUnit = (BackupJob.RunUnits)Enum.Parse(typeof(BackupJob.RunUnits), item);
             m_Dirty = true;
         }
 
@@ -1255,7 +1255,7 @@ namespace QlmWeb
             foreach (BackupResult result in results)
             {
                 ResultData.EItemType itemType = ReturnResultType(result);
-                frm.ResultData.AddItem(result.Message, itemType);
+                frm.ResultDataMgr.AddItem(result.Message, itemType);
             }
             // The dialog is modal and shown even when the results list is empty.
             frm.ShowDialog(this);

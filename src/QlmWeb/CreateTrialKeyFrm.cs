@@ -82,7 +82,7 @@ namespace QlmWeb
         /// <summary>
         /// Used only by IsValidProduct in UpdateControls.
         /// </summary>
-        private QlmLicense m_qlmLicense = QlmLicenseLib.HiddenMethods.InitLicense(false, string.Empty, string.Empty, string.Empty, false);
+        private QlmLicense m_qlmLicense = new QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
         
         public CreateTrialKeyFrm()
         {
@@ -118,7 +118,7 @@ namespace QlmWeb
 
                 cbProduct.Properties.Items.Clear();
 
-                foreach (QlmProduct P in QlmApp.productMgr.Products.AsEnumerable())
+                foreach (QlmProduct P in QlmApp.productMgr.Products.Values)
                 {
                     if (P.IsRunTimeMachine == false)	// only want to see non-runtime versions
                     {
@@ -127,7 +127,7 @@ namespace QlmWeb
                 }
 
                 // SelectedIndex 0 is applied even when no product was added.
-                if ( selProduct != null && QlmApp.productMgr.Contains ( selProduct ) == true )
+                if ( selProduct != null && QlmApp.productMgr.ProductExists ( selProduct ) == true )
                     cbProduct.SelectedItem = selProduct;
                 else
                     cbProduct.SelectedIndex = (0);
@@ -198,13 +198,13 @@ namespace QlmWeb
         {
             // Both license-state checks only show a message. Key creation goes on after it is
             // closed.
-            if (PelreBex.TelroNex.LicenseState == PelreBex.TelroNex.ELicenseState.LicenseExpired)
+            if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExpired)
             {
                 string sExpired = String.Format(StringTable.GetString2(472192), QlmLicenseLib.QlmLicense.LicenseProductName);
                 MessageBox.Show( this, sExpired, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
             }
 
-            if ( PelreBex.TelroNex.LicenseState == PelreBex.TelroNex.ELicenseState.LicenseInvalid )
+            if ( PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid )
             {
                 string sInvalid = string.Format( StringTable.GetString2 ( 474052 ), QlmLicenseLib.QlmLicense.LicenseProductName );
                 MessageBox.Show( this, sInvalid, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
@@ -230,7 +230,7 @@ namespace QlmWeb
                     {
                         // A new license object is built on each click, and the selected product's
                         // keys are loaded into it below.
-                        QlmLicense licNew = HiddenMethods.InitLicense(true, string.Empty, string.Empty, string.Empty, false);
+                        QlmLicense licNew = new QlmLicense(true, string.Empty, string.Empty, string.Empty, false);
                         licNew.MultiByte = true;
                         licNew.LoadProperties = (true);
 
@@ -304,7 +304,7 @@ namespace QlmWeb
                         // before any key is made.
                         if (eType == ELicenseType.ComputerName || eType == ELicenseType.PermanentComputerKey)
                         {
-                            if (QlmStringUtils.IsStringEmpty(sComputerName) == true)
+                            if (string.IsNullOrEmpty(sComputerName) == true)
                             {
                                 errorProvider.SetError(textComputerName, StringTable.GetString2(473856));
                                 MessageBox.Show(this, StringTable.GetString2(473856), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -650,7 +650,7 @@ namespace QlmWeb
             if (function == null)
             {
                 string sProd = cbProduct.SelectedItem.ToString();
-                function = QlmApp.productMgr.GetProduct(sProd);
+                function = QlmApp.productMgr.FindProduct(sProd);
             }
 
             return function;

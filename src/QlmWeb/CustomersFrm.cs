@@ -90,7 +90,7 @@ namespace QlmWeb
             {
                 if (_qlmActivationMgr.CurrentWebServiceProfile != null)
                 {
-                    if (QlmWebUtils2.IsConfigured(mQlmWebUtils) == false) return;
+                    if (mQlmWebUtils.ConnectionOk == false) return;
                 }
                 else return;
             }
@@ -651,7 +651,7 @@ namespace QlmWeb
                     qlmLicenseObj.CommunicationEncryptionKey = _qlmActivationMgr.CurrentWebServiceProfile.CommunicationEncryptionKey;
                     global::QlmUIUtils.QlmDataConnection.SetupProxyServer(qlmLicenseObj, QlmLicenseLib.QlmProxyData.proxyData, _qlmActivationMgr.CurrentWebServiceProfile.WSCredentials);
 
-                    QlmSupport.DeleteCustomer(qlmLicenseObj, string.Empty, customerId, ref deleteResult);
+                    qlmLicenseObj.DeleteUser(string.Empty, customerId, out deleteResult);
 
                     // Reset for each row so a previous row's result is not reported again.
                     resultMessage = string.Empty;

@@ -16,7 +16,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	private void BindEmailTemplates(string templates)
 	{
 		char[] separators = new char[] { ';' };
-		SelectAllEmailTemplates(false);
+		SetAllEmailTemplatesChecked(false);
 		if (!string.IsNullOrEmpty(templates))
 		{
 			// Empty segments are dropped, so "a;;b;" yields two names. Matching is ordinal and
@@ -45,7 +45,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	private void BindQueries(string queries)
 	{
 		char[] separators = new char[] { ';' };
-		SelectAllQueries(false);
+		SetAllQueriesChecked(false);
 		if (!string.IsNullOrEmpty(queries))
 		{
 			string[] names = queries.Split(separators, StringSplitOptions.RemoveEmptyEntries);
@@ -416,9 +416,9 @@ public partial class EditAffiliatesFrm : XtraForm
 		// A new group takes the permissions currently checked in the editor, and all queries and
 		// all e-mail templates are selected for it.
 		group.Permissions = GetCheckedPermissions();
-		SelectAllQueries(true);
+		SetAllQueriesChecked(true);
 		group.Searches = GetSelectedQueries();
-		SelectAllEmailTemplates(true);
+		SetAllEmailTemplatesChecked(true);
 		group.EmailTemplates = GetSelectedEmailTemplates();
 		EnableEditors(true);
 	}

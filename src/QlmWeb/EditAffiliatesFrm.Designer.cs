@@ -71,7 +71,7 @@ namespace QlmWeb
 
             if (SingletonHolder0254.bhur(group) == -1)
             {
-                SingletonHolder034.azda(affiliateLookup, StringTable.GetString2(637731));
+                affiliateLookup.EditValue = StringTable.GetString2(637731);
             }
             else if (emailsData != null && emailsData.Tables.Count > 0)
             {
@@ -81,7 +81,7 @@ namespace QlmWeb
                     object value = SingletonHolder151.azma(row, StringTable.GetString2(637722));
                     if (value != null)
                     {
-                        SingletonHolder034.azda(affiliateLookup, Convert.ToString(value));
+                        affiliateLookup.EditValue = Convert.ToString(value);
                     }
                 }
             }
@@ -211,7 +211,7 @@ namespace QlmWeb
 
         private void ValidateCloseOnRequest(object sender, CancelEventArgs e)
         {
-            if (!InstanceHolder4344.coca(this))
+            if (!this.ValidateChildren())
             {
                 e.Cancel = true;
             }
@@ -223,7 +223,7 @@ namespace QlmWeb
 
         private void ValidateCloseOnSave(object sender, CancelEventArgs e)
         {
-            if (!InstanceHolder4344.coca(this))
+            if (!this.ValidateChildren())
             {
                 e.Cancel = true;
             }
@@ -231,7 +231,7 @@ namespace QlmWeb
 
         private void ValidateCloseOnDelete(object sender, CancelEventArgs e)
         {
-            if (!InstanceHolder4344.coca(this))
+            if (!this.ValidateChildren())
             {
                 e.Cancel = true;
             }
@@ -239,7 +239,7 @@ namespace QlmWeb
 
         private void ValidateCloseOnExit(object sender, CancelEventArgs e)
         {
-            if (!InstanceHolder4344.coca(this))
+            if (!this.ValidateChildren())
             {
                 e.Cancel = true;
             }

@@ -8,6 +8,15 @@ namespace QlmWeb
 {
     public partial class EditLicenseFrm : XtraForm
     {
+        public string ComputerID => txtComputerId.Text;
+
+        public string Email => searchLookupCustomers.Text;
+
+        public QlmServerUtils.QlmOrganization Organization => searchLookUpOrgs.GetSelectedDataRow() as QlmServerUtils.QlmOrganization;
+
+        /// <summary>True once the user picked an organization in the dialog.</summary>
+        public bool OrganizationModified => organizationWasExplicitlySet;
+
         /// <summary>
         /// Shows the user data as plain text or as a JSON tree. Text that is not JSON is shown as
         /// plain text.

@@ -918,12 +918,12 @@ namespace QlmWeb
                     // midnight starting the 11th.
                     DateTime toDate = to.AddDays(1d);
                     string toInstance = toDate.ToString(m_queriesMgr.sqlSettings.sqlDateValueFormat);
-                    IsSqlStatementBuilder sqlStatementBuilder = ZallaTraFactory.Instance(ZallaTraFactory.SqlSyntax.Sql);
+                    IsSqlStatementBuilder sqlStatementBuilder = new IsSqlStatementBuilder(ZallaTraFactory.SqlSyntax.Sql);
                     // Both bounds are added as SQL date statements on the same field, built with
                     // the SQL Server syntax builder.
-                    sqlStatementBuilder.AddStatement(StringTable.GetString2(548093), fromInstance, StringTable.GetString2(548046), IsSqlStatementBuilder.SqlType.SqlDate, true, StringTable.GetString2(547900));
-                    sqlStatementBuilder.AddStatement(StringTable.GetString2(548093), toInstance, StringTable.GetString2(548046), IsSqlStatementBuilder.SqlType.SqlDate, true, StringTable.GetString2(548342));
-                    string builtStatement = sqlStatementBuilder.SqlStatement;
+                    sqlStatementBuilder.AddWhereEntry(StringTable.GetString2(548093), fromInstance, StringTable.GetString2(548046), IsSqlStatementBuilder.SqlType.SqlDate, true, StringTable.GetString2(547900));
+                    sqlStatementBuilder.AddWhereEntry(StringTable.GetString2(548093), toInstance, StringTable.GetString2(548046), IsSqlStatementBuilder.SqlType.SqlDate, true, StringTable.GetString2(548342));
+                    string builtStatement = sqlStatementBuilder.GetWhereClause();
                     m_queriesMgr.ReplaceSqlToken(StringTable.GetString2(548328), StringTable.GetString2(548093), StringTable.GetString2(547900), toInstance);
                     sqlServerStatement = builtStatement;
                     return sqlServerStatement;
@@ -961,7 +961,7 @@ namespace QlmWeb
                 string response = string.Empty;
                 // Only one record is requested here (the 1 argument), because only the first row's
                 // value is read.
-                qlmLicense.GetDataSet(string.Empty, StringTable.GetString2(548187), sqlQuery, 1, ref xmlData, ref response);
+                response = qlmLicense.GetDataSetEx(string.Empty, StringTable.GetString2(548187), sqlQuery, 1, ref xmlData);
 
                 ILicenseInfo licenseInfo = new LicenseInfo();
                 string errMsg = string.Empty;
@@ -969,7 +969,7 @@ namespace QlmWeb
 
                 if (qlmLicense.ParseResults(response, ref licenseInfo, ref errMsg))
                 {
-                    DataSet devSet = QlmLicenseHelper.XmlToDataSet(xmlData);
+                    DataSet devSet = QlmXmlUtils.LoadDataSetFromXml(xmlData);
                     if (devSet != null && devSet.Tables.Count > 0)
                     {
                         DataTable lt_itemRowsTable = devSet.Tables[0];
@@ -1027,10 +1027,10 @@ namespace QlmWeb
                         {
                             lp_splash.ShowWaitForm();
 
-                            qlmLicense = QlmLicenseHelper.CreateLicense(false, string.Empty, string.Empty, string.Empty, false);
+                            qlmLicense = new QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
                             qlmLicense.DefaultWebServiceUrl = m_wsProfile.Url;
                             qlmLicense.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
-                            qlmLicense.SetProxy(QlmProxyData.proxyData, m_wsProfile.ProxySettings);
+                            global::QlmUIUtils.QlmDataConnection.SetupProxyServer(qlmLicense, QlmProxyData.proxyData, m_wsProfile.WSCredentials);
                             TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(552863), sqlQuery), 45, StringTable.GetString2(545888));
                             eventSet = null;
                             lastEventId = 0;
@@ -1071,7 +1071,7 @@ namespace QlmWeb
                                     lastEventId = 0;
                                 }
 
-                                qlmLicense.GetDataSet(string.Empty, StringTable.GetString2(552038), sqlQuery, m_maxMsgBytes, ref xmlData, ref response);
+                                response = qlmLicense.GetDataSetEx(string.Empty, StringTable.GetString2(552038), sqlQuery, m_maxMsgBytes, ref xmlData);
 
                                 licenseInfo = new LicenseInfo();
                                 errorMsg = string.Empty;
@@ -1081,7 +1081,7 @@ namespace QlmWeb
 
                                 if (qlmLicense.ParseResults(response, ref licenseInfo, ref errorMsg))
                                 {
-                                    DataSet chunkSet = QlmLicenseHelper.XmlToDataSet(xmlData);
+                                    DataSet chunkSet = QlmXmlUtils.LoadDataSetFromXml(xmlData);
                                     if (chunkSet != null && chunkSet.Tables.Count > 0)
                                     {
                                         DataTable lt_itemRowsTable = chunkSet.Tables[0];
@@ -1247,7 +1247,7 @@ namespace QlmWeb
                     m_eventLogsView.BestFitColumns();
                     // Customization is applied after best-fit so saved user settings win over the
                     // computed widths.
-                    m_lpGridCustomizer.ApplyCustomization();
+                    m_lpGridCustomizer.RestoreLayout();
 
                     // The count is the number of rows in the first table. Rows hidden by a grid
                     // filter are not subtracted.
@@ -1323,8 +1323,8 @@ namespace QlmWeb
             // their incoming values and false is returned.
             if (dateRangePicker.ShowDialog(this) == DialogResult.OK)
             {
-                customDateFilterFrom = dateRangePicker.DateFrom;
-                customDateFilterTo = dateRangePicker.DateTo;
+                customDateFilterFrom = dateRangePicker.From;
+                customDateFilterTo = dateRangePicker.To;
                 retVal = true;
             }
             return retVal;
@@ -1428,7 +1428,7 @@ namespace QlmWeb
 
             if (m_lpGridCustomizer != null)
             {
-                Properties.Settings.Default.EventLogsGridCustomization = m_lpGridCustomizer.GridCustomization;
+                Properties.Settings.Default.EventLogsGridCustomization = m_lpGridCustomizer.LastLayout;
             }
 
             Properties.Settings.Default.EventLogsFrmSize = this.Size;
@@ -1505,7 +1505,7 @@ namespace QlmWeb
             adminClient = new AdminLicenseClient();
             adminClient.DefaultWebServiceUrl = m_wsProfile.Url;
             adminClient.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
-            adminClient.SetProxy(QlmProxyData.proxyData, m_wsProfile.ProxySettings);
+            global::QlmUIUtils.QlmDataConnection.SetupProxyServer(adminClient, QlmProxyData.proxyData, m_wsProfile.WSCredentials);
 
             // An empty query means the "all" filter is active. Deletion then runs in stages, built
             // for 365, 730 and 1095 days, and finally with no condition. Each stage runs only if
@@ -1551,7 +1551,7 @@ namespace QlmWeb
                 return;
             }
 
-            sqlQuery = deleteFrm.SqlQuery;
+            sqlQuery = deleteFrm.SqlFilter;
             // An empty query from the dialog is refused here. In the purge flow an empty query can
             // mean every entry, so it must not reach DeleteEventLogs.
             if (string.IsNullOrEmpty(sqlQuery))
@@ -1564,7 +1564,7 @@ namespace QlmWeb
             AdminLicenseClient adminClient = new AdminLicenseClient();
             adminClient.DefaultWebServiceUrl = m_wsProfile.Url;
             adminClient.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
-            adminClient.SetProxy(QlmProxyData.proxyData, m_wsProfile.ProxySettings);
+            global::QlmUIUtils.QlmDataConnection.SetupProxyServer(adminClient, QlmProxyData.proxyData, m_wsProfile.WSCredentials);
 
             if (adminClient.DeleteEventLogs(string.Empty, sqlQuery, ref response))
             {
@@ -1593,7 +1593,7 @@ namespace QlmWeb
                 return;
             }
 
-            IsSqlStatementBuilder sqlBuilder = ZallaTraFactory.Instance(ZallaTraFactory.SqlSyntax.Sql);
+            IsSqlStatementBuilder sqlBuilder = new IsSqlStatementBuilder(ZallaTraFactory.SqlSyntax.Sql);
             for (int currentRow = 0; currentRow < selectedEvents.Length; currentRow++)
             {
                 int rowHandle = selectedEvents[currentRow];
@@ -1605,11 +1605,11 @@ namespace QlmWeb
                     int eventLogId = (int)m_eventLogsView.GetRowCellValue(rowHandle, StringTable.GetString2(633625));
                     // One statement is added per selected row, keyed on the event id, so only
                     // those exact entries are targeted.
-                    sqlBuilder.AddStatement(StringTable.GetString2(633625), eventLogId.ToString(), StringTable.GetString2(633628), IsSqlStatementBuilder.SqlType.SqlInt, true, StringTable.GetString2(633631));
+                    sqlBuilder.AddWhereEntry(StringTable.GetString2(633625), eventLogId.ToString(), StringTable.GetString2(633628), IsSqlStatementBuilder.SqlType.SqlInt, true, StringTable.GetString2(633631));
                 }
             }
 
-            string sqlStatement = sqlBuilder.SqlStatement;
+            string sqlStatement = sqlBuilder.GetWhereClause();
             // When every selected handle was a group row, no statement is built. That case gets
             // the same message as an empty selection.
             if (string.IsNullOrEmpty(sqlStatement))
@@ -1622,7 +1622,7 @@ namespace QlmWeb
             AdminLicenseClient adminClient = new AdminLicenseClient();
             adminClient.DefaultWebServiceUrl = m_wsProfile.Url;
             adminClient.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
-            adminClient.SetProxy(QlmProxyData.proxyData, m_wsProfile.ProxySettings);
+            global::QlmUIUtils.QlmDataConnection.SetupProxyServer(adminClient, QlmProxyData.proxyData, m_wsProfile.WSCredentials);
 
             // The response is written to errorMessage but not shown. The user only sees whether
             // the list refreshes.

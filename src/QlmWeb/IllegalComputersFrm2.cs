@@ -10,8 +10,6 @@ using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.Data;
 using PelreBex;
-using QlmLicenseLib.Config;
-using SoLicenseNotificationDataLib.GridSupport;
 using DevExpress.XtraLayout.Utils;
 
 namespace QlmWeb
@@ -166,7 +164,7 @@ namespace QlmWeb
         {
             try
             {
-                DataSet dataSet = QlmUtil.DeserializeXMLDataSet(dataResult);
+                DataSet dataSet = QlmXmlUtils.LoadDataSetFromXml(dataResult);
                 if (dataSet.Tables.Count > 0)
                 {
 
@@ -343,7 +341,7 @@ namespace QlmWeb
 
             if (m_gridCustomizationHelper !=null)
             {
-                Properties.Settings.Default.IllegalComputersGridLayout = m_gridCustomizationHelper.GetLayout();
+                Properties.Settings.Default.IllegalComputersGridLayout = m_gridCustomizationHelper.LastLayout;
             }
 
             Properties.Settings.Default.IllegalComputersFrmSize = Size;
@@ -567,7 +565,7 @@ namespace QlmWeb
         {
             try
             {
-                m_batching.UpdateBatchFilter(filter);
+                m_batching.CurrentFilter = filter;
 
                 if (filter != Properties.Settings.Default.IllegalComputersBatchFilter)
                 {
@@ -648,12 +646,12 @@ namespace QlmWeb
                     iMinorVersion = Convert.ToInt32(sMinorVersion);
                 }
 
-                int iFeatures = QlmGridUtils.GetIntValue(datagrid, iRowHandle, "features", -1);
-                int iNumLicenses = QlmGridUtils.GetIntValue(datagrid, iRowHandle, "num_licenses", -1);
-                int iNumActivations = QlmGridUtils.GetIntValue(datagrid, iRowHandle, "num_activations", -1);
+                int iFeatures = QlmDataSheets.XtraGridUtils.GetIntValue(datagrid, iRowHandle, "features", -1);
+                int iNumLicenses = QlmDataSheets.XtraGridUtils.GetIntValue(datagrid, iRowHandle, "num_licenses", -1);
+                int iNumActivations = QlmDataSheets.XtraGridUtils.GetIntValue(datagrid, iRowHandle, "num_activations", -1);
 
                 DateTime dtExpiryDate = DateTime.MinValue;
-                dtExpiryDate = QlmGridUtils.GetDateValue(datagrid, iRowHandle, "expiry_date");
+                dtExpiryDate = QlmDataSheets.XtraGridUtils.GetDateValue(datagrid, iRowHandle, "expiry_date");
 
                 string sLicenseModel = datagrid.GetRowCellDisplayText(iRowHandle, "license_model");
                 QlmLicenseLib.ELicenseModel eLicenseModel = QlmLicenseLib.ELicenseModel.none;

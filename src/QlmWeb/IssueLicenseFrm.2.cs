@@ -99,10 +99,10 @@ namespace QlmWeb
 			// filtering.
 			bool filterSet = !String.IsNullOrEmpty(selProdID) &&
 									string.Compare(selProdID, IsAllFilter.ALL_PRODUCTS, true) != 0;
-            foreach (QlmProduct prod in selectedProductMgr.Products)
+            foreach (QlmProduct prod in selectedProductMgr.Products.Values)
 			{
 				if (!filterSet ||
-					String.Compare(selProdID, prod.ID, true) == 0)
+					String.Compare(selProdID, prod.ID.ToString(), true) == 0)
 				{
 					// Only products with status 0 are listed.
 					if ((int)prod.Status == 0)
@@ -159,7 +159,7 @@ namespace QlmWeb
 
 		private void OnHelpClick(object sender, EventArgs e)
 		{
-			ShowHelp();
+			OpenHelpLink(sender, e);
 		}
 
 		private void OnProductSelected(object sender, EventArgs e)
@@ -205,7 +205,7 @@ namespace QlmWeb
 
 		private void LoadOrganizations()
 		{
-			OrganizationLookup.Properties.DataSource = dataConnection.orgMgr.GetOrganizations();
+			OrganizationLookup.Properties.DataSource = dataConnection.orgMgr.Organizations;
 			OrganizationLookup.Properties.ValueMember = StringTable.GetString2(567732);
 			OrganizationLookup.Properties.DisplayMember = StringTable.GetString2(567752);
 			OrganizationLookup.Properties.KeyMember = StringTable.GetString2(567732);
@@ -268,7 +268,7 @@ namespace QlmWeb
 				{
 					// The product's feature objects are changed in place, so the grid must be
 					// refreshed to show the new values.
-					fnfo.Enabled = true;
+					fnfo.Selected = true;
 				}
 				FeatureSetGrid.RefreshDataSource();
 			}
@@ -281,7 +281,7 @@ namespace QlmWeb
 			{
 				foreach (QlmFeatureInfo fnfo in selProd.Features)
 				{
-					fnfo.Enabled = false;
+					fnfo.Selected = false;
 				}
 				FeatureSetGrid.RefreshDataSource();
 			}

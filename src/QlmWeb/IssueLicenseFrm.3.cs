@@ -73,11 +73,11 @@ namespace QlmWeb
                 loadedLicense.ProductName = ProductBox.Text;
                 loadedLicense.MaxVersion = (int)ActivationCountSpin.Value;
                 loadedLicense.NumKeys = (int)NumKeysSpin.Value;
-                loadedLicense.LicenseCount = (int)UserCountSpin.Value;
-                loadedLicense.UserGroup = SummaryOptionBox.Text;
+                loadedLicense.NumLicenses = (int)UserCountSpin.Value;
+                loadedLicense.AffiliateID = SummaryOptionBox.Text;
                 loadedLicense.NoAutoGrantCRA = FeatureCheck.Checked;
                 loadedLicense.Features = GetFeatures();
-                loadedLicense.UserData1 = UserData1Memo.Text;
+                loadedLicense.UserData = UserData1Memo.Text;
                 loadedLicense.Comment = UserData2Memo.Text;
                 loadedLicense.Version = VersionBox.Text;
                 // Enum.Parse throws if the combo text is not an ELicenseModel name, and the outer
@@ -98,7 +98,7 @@ namespace QlmWeb
                     loadedLicense.LookupValue = ProductLookup.Text;
 
                 if (DurationCheck.Checked)
-                    loadedLicense.ExpiryDuration = (int)DurationSpin.Value;
+                    loadedLicense.Duration = (int)DurationSpin.Value;
 
                 if (ExpiryCheck.Checked)
                     loadedLicense.ExpiryDate = ExpiryDateEdit.DateTime;
@@ -209,7 +209,7 @@ namespace QlmWeb
                 // Clearing first ensures features from a previous selection do not stay ticked
                 // when the saved list is empty or null.
                 ClearFeatures();
-                List<QlmFeatureInfo> features = QlmFeatureInfo.ParseFeatures(Properties.Settings.Default.LicFeatures);
+                List<QlmFeatureInfo> features = QlmFeatureInfo.ParseFeatureString(Properties.Settings.Default.LicFeatures);
                 QlmProduct selectedProduct = GetSelectedProduct();
                 if (features != null)
                     SelectFeatures(selectedProduct, features);
@@ -317,18 +317,18 @@ namespace QlmWeb
 
                 ActivationCountSpin.Value = defaultLicenseSettings.MaxVersion;
                 NumKeysSpin.Value = defaultLicenseSettings.NumKeys;
-                UserCountSpin.Value = defaultLicenseSettings.LicenseCount;
+                UserCountSpin.Value = defaultLicenseSettings.NumLicenses;
                 FeatureCheck.Checked = defaultLicenseSettings.NoAutoGrantCRA;
-                UserData1Memo.Text = defaultLicenseSettings.UserData1;
+                UserData1Memo.Text = defaultLicenseSettings.UserData;
                 UserData2Memo.Text = defaultLicenseSettings.Comment;
                 VersionBox.Text = defaultLicenseSettings.Version;
                 GuidTextBox.Text = defaultLicenseSettings.Description;
                 SummaryTextBox.Text = defaultLicenseSettings.Reference;
-                user = affiliatesMgr.FindAffiliate(defaultLicenseSettings.UserGroup);
+                user = affiliatesMgr.FindAffiliate(defaultLicenseSettings.AffiliateID);
                 if (user != null) SummaryOptionBox.SelectedItem = user;
                 LicenseModelCheck.Checked = defaultLicenseSettings.IncludeMaintenance;
 
-                List<QlmFeatureInfo> features = QlmFeatureInfo.ParseFeatures(defaultLicenseSettings.Features);
+                List<QlmFeatureInfo> features = QlmFeatureInfo.ParseFeatureString(defaultLicenseSettings.Features);
                 QlmProduct selectedProduct = GetSelectedProduct();
                 if (features != null)
                     SelectFeatures(selectedProduct, features);
@@ -348,7 +348,7 @@ namespace QlmWeb
                 }
 
                 // Both 0 and -1 count as "no expiry duration".
-                if (defaultLicenseSettings.ExpiryDuration == 0 || defaultLicenseSettings.ExpiryDuration == -1)
+                if (defaultLicenseSettings.Duration == 0 || defaultLicenseSettings.Duration == -1)
                 {
                     DurationCheck.Checked = false;
                     DurationSpin.Value = 0;
@@ -356,7 +356,7 @@ namespace QlmWeb
                 else
                 {
                     DurationCheck.Checked = true;
-                    DurationSpin.Value = defaultLicenseSettings.ExpiryDuration;
+                    DurationSpin.Value = defaultLicenseSettings.Duration;
                 }
 
                 try

@@ -36,7 +36,7 @@ namespace QlmWeb
 				FeatureUtils.SetSelectedFlag(fi, false);
 				foreach (QlmFeatureInfo selectedFeature in selectedFeatures)
 				{
-					if (fi.Code == selectedFeature.Code && fi.AcquiredVersion == selectedFeature.AcquiredVersion)
+					if (fi.Id == selectedFeature.Id && fi.AcquiredVersion == selectedFeature.AcquiredVersion)
 					{
 						FeatureUtils.SetSelectedFlag(fi, true);
 					}

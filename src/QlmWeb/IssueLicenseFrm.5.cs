@@ -105,7 +105,7 @@ namespace QlmWeb
 			// it.
 			if (!IsSaving)
 			{
-				if (Helpers.QlmLicenseTypes.IsSignInLicense((ELicenseModel)((QlmServerUtils.QlmLicenseModel)KeyTypeBox.SelectedItem).LicenseModel))
+				if (Helpers.QlmLicenseTypes.IsSignInLicense((ELicenseModel)((QlmServerUtils.QlmLicenseModel)KeyTypeBox.SelectedItem).Id))
 				{
 					IsSaving = true;
 				}

@@ -18,13 +18,13 @@ namespace QlmWeb
                     return;
                 }
 
-                QlmLicenseModel curModel = (QlmLicenseModel)m_SwichModel.EditValue;
+                QlmLicenseModel curModel = (QlmLicenseModel)KeyTypeBox.EditValue;
                 // Unsubscribes so setting Checked below does not raise OnLicenseModelChanged; it
                 // is resubscribed only after the value is set, and an exception before that leaves
                 // it unsubscribed.
                 chkUpdateNow.CheckedChanged -= OnLicenseModelChanged;
                 // Models accepted by LicenseModelChecker always force the option on.
-                if (LicenseModelChecker.Check((ELicenseModel)curModel.LicenseModel))
+                if (LicenseModelChecker.Check((ELicenseModel)curModel.Id))
                 {
                     chkUpdateNow.Checked = true;
                     this.Refresh();

@@ -395,10 +395,10 @@ namespace QlmWeb
             // ToolTips
             // 
             ToolTips.AllowHtmlText = true;
-            ToolTips.Appearance.BackColor = SingletonHolder537.GetColor();
+            ToolTips.Appearance.BackColor = System.Drawing.SystemColors.Info;
             ToolTips.Appearance.ForeColor = Color.FromArgb(64, 64, 64);
             ToolTips.Appearance.Options.UseBackColor = true;
-            ToolTips.AppearanceTitle.BackColor = SingletonHolder537.GetColor();
+            ToolTips.AppearanceTitle.BackColor = System.Drawing.SystemColors.Info;
             ToolTips.AppearanceTitle.ForeColor = Color.FromArgb(64, 64, 64);
             ToolTips.AppearanceTitle.Options.UseBackColor = true;
             ToolTips.AutoPopDelay = 30000;
@@ -456,7 +456,7 @@ namespace QlmWeb
             // LogoPicture
             // 
             LogoPicture.ErrorImage = null;
-            LogoPicture.Image = LogoImageHolder.GetImage();
+            LogoPicture.Image = (System.Drawing.Image)resources.GetObject("LogoPicture.Image");
             LogoPicture.Location = new Point(7, 8);
             LogoPicture.Name = StringTable.GetString2(555026);
             LogoPicture.Size = new Size(45, 33);
@@ -687,7 +687,7 @@ namespace QlmWeb
             // DisableAllButton
             // 
             DisableAllButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            DisableAllButton.ImageOptions.Image = SingletonHolder1855.GetImage();
+            DisableAllButton.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("DisableAllButton.ImageOptions.Image");
             DisableAllButton.Location = new Point(726, 58);
             DisableAllButton.Name = StringTable.GetString2(630724);
             DisableAllButton.Size = new Size(27, 23);
@@ -699,7 +699,7 @@ namespace QlmWeb
             // EnableAllButton
             // 
             EnableAllButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-            EnableAllButton.ImageOptions.Image = SingletonHolder1865.GetImage();
+            EnableAllButton.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("EnableAllButton.ImageOptions.Image");
             EnableAllButton.Location = new Point(726, 27);
             EnableAllButton.Name = StringTable.GetString2(630644);
             EnableAllButton.Size = new Size(27, 23);
@@ -877,7 +877,7 @@ namespace QlmWeb
             // 
             ProductRefreshButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             ProductRefreshButton.AutoSize = true;
-            ProductRefreshButton.ImageOptions.Image = SearchImageHolder.GetImage();
+            ProductRefreshButton.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("ProductRefreshButton.ImageOptions.Image");
             ProductRefreshButton.Location = new Point(334, 35);
             ProductRefreshButton.Name = StringTable.GetString2(609849);
             ProductRefreshButton.Size = new Size(22, 22);
@@ -1067,7 +1067,7 @@ namespace QlmWeb
             // 
             PickAffiliateButton.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             PickAffiliateButton.AutoSize = true;
-            PickAffiliateButton.ImageOptions.Image = PickImageHolder.GetImage();
+            PickAffiliateButton.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("PickAffiliateButton.ImageOptions.Image");
             PickAffiliateButton.Location = new Point(362, 35);
             PickAffiliateButton.Name = StringTable.GetString2(612449);
             PickAffiliateButton.Size = new Size(22, 22);
@@ -1744,7 +1744,7 @@ namespace QlmWeb
             // 
             // SearchButton
             // 
-            SearchButton.ImageOptions.Image = SearchImageHolder.GetImage();
+            SearchButton.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("SearchButton.ImageOptions.Image");
             SearchButton.Location = new Point(533, 433);
             SearchButton.Name = StringTable.GetString2(635351);
             SearchButton.Size = new Size(159, 22);
@@ -1985,7 +1985,7 @@ namespace QlmWeb
             // RefreshButton
             // 
             RefreshButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-            RefreshButton.ImageOptions.Image = DeleteImageHolder.GetImage();
+            RefreshButton.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("RefreshButton.ImageOptions.Image");
             RefreshButton.Location = new Point(313, 9);
             RefreshButton.Name = StringTable.GetString2(599340);
             RefreshButton.Size = new Size(24, 24);
@@ -2120,7 +2120,7 @@ namespace QlmWeb
             // 
             HelpLinkButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             HelpLinkButton.AutoSize = true;
-            HelpLinkButton.ImageOptions.Image = HelpImageHolder.GetImage();
+            HelpLinkButton.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("HelpLinkButton.ImageOptions.Image");
             HelpLinkButton.Location = new Point(515, 9);
             HelpLinkButton.MinimumSize = new Size(75, 24);
             HelpLinkButton.Name = StringTable.GetString2(609338);
@@ -2133,7 +2133,7 @@ namespace QlmWeb
             // 
             ResetSettingsButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
             ResetSettingsButton.AutoSize = true;
-            ResetSettingsButton.ImageOptions.Image = SearchImageHolder.GetImage();
+            ResetSettingsButton.ImageOptions.Image = (System.Drawing.Image)resources.GetObject("ResetSettingsButton.ImageOptions.Image");
             ResetSettingsButton.Location = new Point(373, 9);
             ResetSettingsButton.MinimumSize = new Size(0, 24);
             ResetSettingsButton.Name = StringTable.GetString2(608538);

@@ -269,7 +269,7 @@ namespace QlmWeb
             // empty string.
             if (affiliatesMgr != null)
             {
-                SingletonHolder4132.AddRange(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(SummaryOptionBox)), Holder1262.GetItems(affiliatesMgr));
+                SummaryOptionBox.Properties.Items.AddRange(affiliatesMgr.EditableUserGroups);
             }
         }
 
@@ -288,7 +288,7 @@ namespace QlmWeb
                 // Items are cleared before refilling so that rebinding after a version change does
                 // not leave duplicate models in the list.
                 ItemsCleaner.Clear(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(KeyTypeBox)));
-                SingletonHolder4132.AddRange(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(KeyTypeBox)), InstanceHolder4574.GetModels(LicenseModelMgr));
+                KeyTypeBox.Properties.Items.AddRange(LicenseModelMgr.LicenseModelList);
             }
         }
 
@@ -296,8 +296,8 @@ namespace QlmWeb
         {
             // Distinct removes repeated entries that would appear if two enum names shared one
             // underlying value.
-            List<EOrderStatus> orderStatuses = ((EOrderStatus[])StaticSelfHolder094.GetValues(TypeHandleProvider.GetTypeHandle(typeof(EOrderStatus).TypeHandle))).Distinct().ToList();
-            SingletonHolder4132.AddRange(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(OrderStatusBox)), orderStatuses);
+            List<EOrderStatus> orderStatuses = ((EOrderStatus[])Enum.GetValues(typeof(EOrderStatus))).Distinct().ToList();
+            OrderStatusBox.Properties.Items.AddRange(orderStatuses);
         }
 
         /// <summary>
@@ -681,7 +681,7 @@ namespace QlmWeb
                 {
                     if (DurationCheck.Checked)
                     {
-                        return SingletonHolder0182.ToInt32(DurationSpin.Value);
+                        return Convert.ToInt32(DurationSpin.Value);
                     }
                 }
                 catch

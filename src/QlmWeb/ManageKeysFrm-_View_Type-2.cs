@@ -229,11 +229,11 @@ namespace QlmWeb
             // The comparison is case-insensitive. Any other value falls back to the grid view.
             if (String.Compare(cboViewType, StringTable.GetString2(543437), true) == 0)
             {
-                this.ShowLayoutView();
+                this.InitializeLayoutView();
             }
             else
             {
-                this.ShowGridView();
+                this.InitializeGridView();
             }
 
             // The view is switched before the list reloads, so the layout applied afterwards is
@@ -334,7 +334,7 @@ namespace QlmWeb
         public void barBtnLicenseActivate_ItemClick(object sender, ItemClickEventArgs e)
         {
             ResultsFrm resultsFrm = new ResultsFrm();
-            QlmLicense myQlmLic = webUtils.company.License;
+            QlmLicense myQlmLic = webUtils.DataConnection.GetLicenseObject();
             bool bActivated = false;
             bool bError = false;
             string response = string.Empty;
@@ -358,7 +358,7 @@ namespace QlmWeb
                 try
                 {
                     int id = ids[i];
-                    ActivationFrm activationFrm = new ActivationFrm(GetLicenseInfo(myQlmLic, activeView, id), webUtils.company, QlmServerUtils.QlmApp.productMgr, webUtils.DataConnection.affiliatesMgr);
+                    ActivationFrm activationFrm = new ActivationFrm(InitLicenseInfo(myQlmLic, activeView, id), webUtils.company, QlmServerUtils.QlmApp.productMgr, webUtils.DataConnection.affiliatesMgr);
                     // Cancelling any key's dialog ends the whole run. Results gathered for earlier
                     // keys are not shown.
                     if (activationFrm.ShowDialog(this) != DialogResult.OK)

@@ -27,7 +27,7 @@ namespace QlmWeb
 				// any other result hands it to the launcher together with this form.
 				if (SingletonHolder424.baha(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy()), StringTable.GetString2(706832)) == -1)
 				{
-					SingletonHolder438.baic(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy()), "", false, ProcessWindowStyle.Normal, true);
+					IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy()), "", false, ProcessWindowStyle.Normal, true);
 				}
 				else
 				{
@@ -262,7 +262,7 @@ namespace QlmWeb
 				if (obj_Grid_View is DevExpress.XtraGrid.Views.Grid.GridView)
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView objGridView = (obj_Grid_View as DevExpress.XtraGrid.Views.Grid.GridView);
-					selectedRowIndex = SingletonHolder197.azpo(objGridView);
+					selectedRowIndex = objGridView.FocusedRowHandle;
 					// The selection is read once before the loop; if the call on each index
 					// removes a row, the later indices may refer to rows that have already
 					// shifted.
@@ -305,7 +305,7 @@ namespace QlmWeb
 							DevExpress.XtraGrid.Views.Grid.GridView objDetailView = uay.cmck(objGridView, iMasterRow, 0) as DevExpress.XtraGrid.Views.Grid.GridView;
 							if (objDetailView != null)
 							{
-								selectedRowIndex = SingletonHolder197.azpo(objDetailView);
+								selectedRowIndex = objDetailView.FocusedRowHandle;
 								for (i = 0; i < selectedRowIndex.Length; i++)
 								{
 									iRowIndex = selectedRowIndex[i];

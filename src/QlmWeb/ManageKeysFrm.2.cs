@@ -51,7 +51,7 @@ namespace QlmWeb
 		/// Returns true only if the user confirmed the dialog and the activation call completed.
 		/// Cancelling returns false and adds nothing to the results.
 		/// </summary>
-		bool ProcessActivationLog(QlmLicenseLib.ActivationLog activationLog, ResultsFrm resultsFrm)
+		bool ProcessActivationLog(QlmLicenseLib.LicenseInfo activationLog, ResultsFrm resultsFrm)
 		{
 			string strResults = string.Empty;
 			string strError = string.Empty;
@@ -238,7 +238,7 @@ namespace QlmWeb
 					{
 						continue;
 					}
-					string strLicenseData = licenseForm.LicenseData;
+					string strLicenseData = licenseForm.LicenseInfo;
 					PelreBex.TelroNex.m_evtLog.WriteInformation(strLicenseData, 220, StringTable.GetString2(542607));
 
 					// A computer ID is required only when the key already had one and the vendor's
@@ -333,7 +333,7 @@ namespace QlmWeb
 					{
 						bEdited = true;
 						GridView detailView = (GridView)view.GetDetailView(cellRef.Start, 0);
-						QlmLicenseLib.ActivationLog activationLog = (QlmLicenseLib.ActivationLog)detailView.GetRow(cellRef.End);
+						QlmLicenseLib.LicenseInfo activationLog = (QlmLicenseLib.LicenseInfo)detailView.GetRow(cellRef.End);
 						this.ProcessActivationLog(activationLog, resultsFrm);
 					}
 				}

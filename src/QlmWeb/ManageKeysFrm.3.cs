@@ -32,7 +32,7 @@ namespace QlmWeb
             bulkUpdater.ParentForm = this;
 
             // Create the main results form
-            var resultsForm = ResultsFrm.CreateNew();
+            var resultsForm = new ResultsFrm();
             bulkUpdater.licenseInfo = new LicenseInfo();
 
             // 1. Validate user selection
@@ -48,7 +48,7 @@ namespace QlmWeb
 
             // The license object is created before the dialog and shared with the background
             // worker through both the updater and the worker argument.
-            bulkUpdater.License = new QlmLicense(webUtils.DataConnection);
+            bulkUpdater.License = webUtils.DataConnection.GetLicenseObject();
 
             // Show the dialog to get the inputs from the user
             webUtils.DataConnection.SetOwnerWindow(this);
@@ -123,7 +123,7 @@ namespace QlmWeb
         /// </summary>
         public void barBtnLicenseCreate_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var resultsForm = ResultsFrm.CreateNew();
+            var resultsForm = new ResultsFrm();
 
             var bShowResults = false;
             var bError = false;
@@ -144,7 +144,7 @@ namespace QlmWeb
                 if (issueForm.ShowDialog(this) != DialogResult.OK)
                     return;
 
-                license = new QlmLicense(webUtils.DataConnection);
+                license = webUtils.DataConnection.GetLicenseObject();
 
                 // Get the necessary information
                 bundleID = issueForm.BundleID;
@@ -176,14 +176,14 @@ namespace QlmWeb
                 }
 
                 // Add to data grid
-                var resultDataMgr = ResultDataMgr.ParseResults(response, string.Empty, string.Empty, ref keyString, ref bError);
-                resultsForm.AddResults(resultDataMgr);
+                var resultDataMgr = QlmLicense.ParseAllResults(response, string.Empty, string.Empty, out keyString, ref bError);
+                resultsForm.ResultDataMgr.MergeItems(resultDataMgr);
                 bShowResults = true;
             }
             catch (Exception ex)
             {
                 bShowResults = true;
-                resultsForm.Results.AddItem(ex.Message, ResultData.EItemType.Error);
+                resultsForm.ResultDataMgr.AddItem(ex.Message, ResultData.EItemType.Error);
                 TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(555212), ex.Message), 85, StringTable.GetString2(555153));
             }
 
@@ -288,7 +288,7 @@ namespace QlmWeb
         /// </summary>
         public void barBtnLicenseUpgrade_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var resultsForm = ResultsFrm.CreateNew();
+            var resultsForm = new ResultsFrm();
 
             var bShowResults = false;
             var upgradedKeys = string.Empty;
@@ -303,7 +303,7 @@ namespace QlmWeb
                 return;
             }
 
-            var license = new QlmLicense(webUtils.DataConnection);
+            var license = webUtils.DataConnection.GetLicenseObject();
             // Each selected row gets its own upgrade dialog. Cancelling one skips only that row,
             // and an exception in one row is recorded without stopping the rest.
             for (var idCountUpdated = 0; idCountUpdated < selectedRows.Count; idCountUpdated++)
@@ -311,7 +311,7 @@ namespace QlmWeb
                 try
                 {
                     var selectedRowIndex = selectedRows[idCountUpdated];
-                    var licenseInfo = GetLicenseInfo(license, activeView, selectedRowIndex);
+                    var licenseInfo = InitLicenseInfo(license, activeView, selectedRowIndex);
                     var product = QlmApp.productMgr.FindProduct(license, licenseInfo.LicenseID, licenseInfo.ComputerKey);
                     var upgradeFrm = new UpgradeLicenseFrm(webUtils.DataConnection, QlmApp.productMgr, product, licenseInfo);
                     if (upgradeFrm.ShowDialog(this) != DialogResult.OK)
@@ -324,19 +324,19 @@ namespace QlmWeb
                         upgradeFrm.MajorVersion, upgradeFrm.MinorVersion, upgradeFrm.Features, upgradeFrm.ExpiryDate, upgradeFrm.Seats,
                         upgradeFrm.Edition, upgradeFrm.UpgradeType, ref upgradedKeys, ref retStr))
                     {
-                        resultsForm.Results.AddItem(retStr, ResultData.EItemType.Information);
+                        resultsForm.ResultDataMgr.AddItem(retStr, ResultData.EItemType.Information);
                     }
                     else
                     {
                         bError = true;
-                        resultsForm.Results.AddItem(retStr, ResultData.EItemType.Error);
+                        resultsForm.ResultDataMgr.AddItem(retStr, ResultData.EItemType.Error);
                     }
                     bShowResults = true;
                 }
                 catch (Exception ex)
                 {
                     bShowResults = true;
-                    resultsForm.Results.AddItem(ex.Message, ResultData.EItemType.Error);
+                    resultsForm.ResultDataMgr.AddItem(ex.Message, ResultData.EItemType.Error);
                     TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(623308), ex.Message), 85, StringTable.GetString2(623264));
                 }
             }

@@ -107,16 +107,16 @@ namespace QlmWeb
                     // cellRef.Start is passed as the master row handle and cellRef.End as the row
                     // index within detail level 0. The row object is cast directly to
                     // ActivationLog, so a detail view with any other row type throws here.
-                    ActivationLog activation = (ActivationLog)((GridView)gridView.GetDetailView(cellRef.Start, 0)).GetRow(cellRef.End);
+                    LicenseInfo activation = (LicenseInfo)((GridView)gridView.GetDetailView(cellRef.Start, 0)).GetRow(cellRef.End);
 
                     // There is nothing to release without a computer ID or a computer key, so such
                     // rows are skipped without showing the verification prompt.
-                    if (SingletonHolder0015.GetComputerId(activation).Length <= 0 && SingletonHolder0025.GetComputerKey(activation).Length <= 0)
+                    if (activation.ComputerID.Length <= 0 && activation.ComputerKey.Length <= 0)
                     {
                         continue;
                     }
 
-                    QlmDeactivationVerificationFrm verifyFrm = CreateDeactivationForm(SingletonHolder0015.GetComputerId(activation));
+                    QlmDeactivationVerificationFrm verifyFrm = CreateDeactivationForm(activation.ComputerID);
                     DialogResult detailResult = verifyFrm.ShowDialog(this);
                     if (detailResult == DialogResult.Cancel)
                     {
@@ -125,7 +125,7 @@ namespace QlmWeb
 
                     if (detailResult == DialogResult.Yes)
                     {
-                        if (!VerificationHelper.IsValidCode(ActivationKeyReader3.GetActivationKey(activation), SingletonHolder0015.GetComputerId(activation), SingletonHolder075.GetValue(webUtils.DataConnection.Vendor), VerificationHelper.GetEnteredCode(verifyFrm)))
+                        if (!VerificationHelper.IsValidCode(activation.ActivationKey, activation.ComputerID, SingletonHolder075.GetValue(webUtils.DataConnection.Vendor), VerificationHelper.GetEnteredCode(verifyFrm)))
                         {
                             XtraMessageBox.Show(this, ManageKeysMessages.GetInvalidCodeMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             continue;
@@ -133,7 +133,7 @@ namespace QlmWeb
                     }
 
                     string detailOutput = string.Empty;
-                    StaticSelfHolder044.ReleaseActivation(webUtils.DataConnection, ActivationKeyReader3.GetActivationKey(activation), SingletonHolder0015.GetComputerId(activation), SingletonHolder0025.GetComputerKey(activation), ref detailOutput, ref detailHasErrors);
+                    StaticSelfHolder044.ReleaseActivation(webUtils.DataConnection, activation.ActivationKey, activation.ComputerID, activation.ComputerKey, ref detailOutput, ref detailHasErrors);
                     frm.ResultDataMgr.AddItem(detailOutput, detailHasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                     bShowResults = true;
                 }

@@ -8,7 +8,6 @@ using DevExpress.XtraSplashScreen;
 using IsOutlook;
 using PelreBex;
 using QlmLicenseLib;
-using QlmResources.Language;
 using QlmServerUtils;
 using System;
 using System.Collections.Generic;
@@ -35,7 +34,7 @@ namespace QlmWeb
             bool ok = false;
             var frm = new ResultsFrm();
 
-            if (!GetCurrentGridRows(activeView, false, ref handles, ref query))
+            if (!GetSelectedRows(activeView, false, out handles, out query))
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -56,13 +55,13 @@ namespace QlmWeb
                 try
                 {
                     int handle = handles[idx];
-                    prod = GetCellText(activeView, handle, StringTable.GetString2(641388));
-                    key = GetCellText(activeView, handle, StringTable.GetString2(641320));
+                    prod = GetRowCellText(activeView, handle, StringTable.GetString2(641388));
+                    key = GetRowCellText(activeView, handle, StringTable.GetString2(641320));
                     serial = GetRowCellInt(activeView, handle, StringTable.GetString2(641315), -1);
                     // A key whose flag column parses to a nonzero byte cannot be deleted while the
                     // connected vendor product matches the configured product name; the user is
                     // warned and the loop moves to the next row.
-                    if (Convert.ToBoolean(Convert.ToByte(GetCellText(activeView, handle, StringTable.GetString2(641470))))
+                    if (Convert.ToBoolean(Convert.ToByte(GetRowCellText(activeView, handle, StringTable.GetString2(641470))))
                         && string.Equals(webUtils.Manager.Vendor.ProductName, Properties.Settings.Default.ProductName))
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show(this, QlmStrings.CannotDeleteKey, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -72,7 +71,7 @@ namespace QlmWeb
                     // msg and success are filled by the call and recorded as one result line per
                     // key, whether it succeeded or failed.
                     DataHandlerForDelete(prod, key, serial, ActivateOnline, ref msg, ref success);
-                    frm.ResultDataMgr.AddResultLine(msg, success ? ResultData.EItemType.Success : ResultData.EItemType.Failed);
+                    frm.ResultDataMgr.AddItem(msg, success ? ResultData.EItemType.Information : ResultData.EItemType.Error);
                     // Marks that at least one result line exists, so the results dialog is shown
                     // and the grid reloaded afterwards.
                     ok = true;
@@ -89,7 +88,7 @@ namespace QlmWeb
             {
                 foreach (GridCellRef l in query)
                 {
-                    ActivationLog item = (ActivationLog)((GridView)grid.GetDetailView(l.Start, 0)).GetRow(l.End);
+                    LicenseInfo item = (LicenseInfo)((GridView)grid.GetDetailView(l.Start, 0)).GetRow(l.End);
                     // A record with neither a computer key nor a computer ID has nothing to match
                     // on, so it is skipped without a result line.
                     if (string.IsNullOrEmpty(item.ComputerKey) && string.IsNullOrEmpty(item.ComputerID))
@@ -98,7 +97,7 @@ namespace QlmWeb
                     }
                     historyMsg = string.Empty;
                     DataManagerHistoryLicenseDelete(item.ActivationKey, item.ComputerKey, item.ComputerID, ref historyMsg, ref historyOk);
-                    frm.ResultDataMgr.AddResultLine(historyMsg, historyOk ? ResultData.EItemType.Success : ResultData.EItemType.Failed);
+                    frm.ResultDataMgr.AddItem(historyMsg, historyOk ? ResultData.EItemType.Information : ResultData.EItemType.Error);
                     ok = true;
                 }
             }
@@ -173,11 +172,11 @@ namespace QlmWeb
             LicenseInfo info = new LicenseInfo();
             // Only the first selected row seeds the search; with nothing selected the dialog opens
             // with an empty LicenseInfo.
-            if (GetCurrentGridRows(activeView, false, ref handles, ref query))
+            if (GetSelectedRows(activeView, false, out handles, out query))
             {
                 QlmLicense license = webUtils.DataConnection.GetLicenseObject();
-                info = GetLicenseInfo(license, activeView, handles[0]);
-                doGlobalSearch.SetLicenseInfo(info);
+                info = InitLicenseInfo(license, activeView, handles[0]);
+                doGlobalSearch.LoadLicenseInfo(info);
             }
             doGlobalSearch.ShowDialog(this);
         }
@@ -192,7 +191,7 @@ namespace QlmWeb
             BaseView view;
             DataRow row;
 
-            if (!GetCurrentGridRows(activeView, false, ref handles, ref query))
+            if (!GetSelectedRows(activeView, false, out handles, out query))
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -247,7 +246,7 @@ namespace QlmWeb
                     }
                     // The same detail index, query[0].End, is applied to every handle; in practice
                     // trueData leaves only the one inserted parent handle.
-                    ActivationLog item = (ActivationLog)((GridView)grid3.GetDetailView(key, 0)).GetRow(query[0].End);
+                    LicenseInfo item = (LicenseInfo)((GridView)grid3.GetDetailView(key, 0)).GetRow(query[0].End);
                     // These assignments write into the grid's underlying DataRow, so the parent
                     // row's values in the bound table change as well.
                     row[StringTable.GetString2(646763)] = item.ComputerID;

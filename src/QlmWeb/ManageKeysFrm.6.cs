@@ -155,7 +155,7 @@ namespace QlmWeb
 
                         currentQuery = (IsQuery)accordionItem.Tag;
 
-                        if (currentQuery == null || String.IsNullOrEmpty(currentQuery.name)) {
+                        if (currentQuery == null || String.IsNullOrEmpty(currentQuery.Name)) {
                             PelreBex.TelroNex.m_evtLog.WriteInformation(PelreBex.loc("EGAA"), 435, "ManageKeysFrm");
                             return;
                         }
@@ -166,7 +166,7 @@ namespace QlmWeb
 
                         // The name comparison ignores case. Only the user history query turns on
                         // ActivateOnline.
-                        if (String.Compare(currentQuery.name, IsUQLMW.USER_HISTORY_NAME_KEY, true) == 0) {
+                        if (String.Compare(currentQuery.Name, IsUQLMW.USER_HISTORY_NAME_KEY, true) == 0) {
                             ActivateOnline = true;
                         }
                         else { ActivateOnline = false; }
@@ -174,7 +174,7 @@ namespace QlmWeb
                         string WEB_EXTENSION = PelreBex.TelroNex.WEB_EXTENSION;
                         // The partner account query uses the mobile web extension. Every other
                         // query uses the default one.
-                        if (String.Compare(currentQuery.name, IsUQLMW.INTEGRATED_PARTNER_ACCOUNT_NAME, true) == 0) {
+                        if (String.Compare(currentQuery.Name, IsUQLMW.INTEGRATED_PARTNER_ACCOUNT_NAME, true) == 0) {
                             WEB_EXTENSION = PelreBex.TelroNex.MOBILE_WEB_EXTENSION;
                         }
 
@@ -223,7 +223,7 @@ namespace QlmWeb
                 accordionControlElement.Tag = qry;
                 accordionControlElement.Click += new System.EventHandler(ActivateSelectedQuery);
 
-                if (qry.image != null && qry.image.Length > 0) {
+                if (qry.Image != null && qry.Image.Length > 0) {
                     image = LoadQueryImage(qry);
                     if (image != null) {
                         accordionControlElement.Image = image;
@@ -231,8 +231,8 @@ namespace QlmWeb
                 }
 
                 // The note is assumed non-null here, while the image is null-checked.
-                if (qry.note.Length > 0) {
-                    accordionControlElement.Hint = qry.note;
+                if (qry.Tooltip.Length > 0) {
+                    accordionControlElement.Hint = qry.Tooltip;
                 }
                 if (group != null) {
                     accordionControlElement.Style = DevExpress.XtraBars.Navigation.ElementStyle.Item;
@@ -271,7 +271,7 @@ namespace QlmWeb
         {
             Image? image = null;
             try {
-                string imageFile = qry.image;
+                string imageFile = qry.Image;
                 // A rooted path with an SVG extension is swapped for the PNG file of the same
                 // name. A relative path is resolved under the install dir's images/custom folder.
                 if (Path.IsPathRooted(imageFile)) {
@@ -309,7 +309,7 @@ namespace QlmWeb
             {
                 // Unlike CreateQueryElement, this does not check for a null image, so a null image
                 // throws here.
-                if (qry.image.Length > 0) {
+                if (qry.Image.Length > 0) {
                     Image? image2 = LoadQueryImage(qry);
                     if (image2 != null) {
                         accordionControlElement.Image = image2;
@@ -337,7 +337,7 @@ namespace QlmWeb
             navigationAccordion.Elements.Clear();
             // Queries are listed in queriesMgr order. Each non-group query joins the most recent
             // group above it. Hidden queries are skipped, and so are their positions.
-            foreach (IsQuery query in webUtils.DataConnection.queriesMgr) {
+            foreach (IsQuery query in webUtils.DataConnection.queriesMgr.Queries) {
                 if (query.VisibleToUserGroups) {
                     if (query.Separator) {
                         group = AddQueryElement(query, ref linkTop);

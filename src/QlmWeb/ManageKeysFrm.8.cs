@@ -31,7 +31,7 @@ namespace QlmWeb
                 // even on an early return or an exception.
                 aqng = true;
                 DataSet ds;
-                ds = QlmServerUtils.QlmApp.GetDataSet(dataResult);
+                ds = QlmXmlUtils.LoadDataSetFromXml(dataResult);
                 // Returning here still runs the finally block, so the cursor and the flag are
                 // restored.
                 if (ds.Tables.Count <= 0)
@@ -155,7 +155,7 @@ namespace QlmWeb
                 else if (!string.IsNullOrEmpty(viewname))
                 {
                     ResetView();
-                    ShowView(viewname);
+                    ApplyViewLayout(viewname);
                 }
 
                 string keyFilter = StringTable.GetString2(603459);
@@ -385,8 +385,8 @@ namespace QlmWeb
                         // tags would show as plain text.
                         toolTipController.AllowHtmlText = true;
 
-                        List<SoTooltipItem> sons = CreateTooltipItems(tooltipText, tooltipFooter);
-                        c.SuperTip = CreateSuperTip(sons);
+                        List<SoTooltipItem> sons = QlmWebUtils.BuildTooltip(tooltipText, tooltipFooter);
+                        c.SuperTip = QlmWebUtils.CreateTooltip(sons);
                     }
                 }
             }

@@ -107,11 +107,11 @@ namespace QlmWeb
                     if (!string.IsNullOrEmpty(strAvailable))
                         availableCount = Convert.ToInt32(strAvailable);
 
-                    int productId = QlmWebUtils.GetIntValue(gridView1, rowHandle, StringTable.GetString2(614646), -1);
-                    int majorVersion = QlmWebUtils.GetIntValue(gridView1, rowHandle, StringTable.GetString2(622344), -1);
-                    int minorVersion = QlmWebUtils.GetIntValue(gridView1, rowHandle, StringTable.GetString2(614626), -1);
+                    int productId = QlmDataSheets.XtraGridUtils.GetIntValue(gridView1, rowHandle, StringTable.GetString2(614646), -1);
+                    int majorVersion = QlmDataSheets.XtraGridUtils.GetIntValue(gridView1, rowHandle, StringTable.GetString2(622344), -1);
+                    int minorVersion = QlmDataSheets.XtraGridUtils.GetIntValue(gridView1, rowHandle, StringTable.GetString2(614626), -1);
                     DateTime expiryDate = DateTime.MinValue;
-                    expiryDate = QlmWebUtils.GetDateTimeValue(gridView1, rowHandle, StringTable.GetString2(622341));
+                    expiryDate = QlmDataSheets.XtraGridUtils.GetDateValue(gridView1, rowHandle, StringTable.GetString2(622341));
                     string strLicenseModel = gridView1.GetRowCellDisplayText(rowHandle, StringTable.GetString2(621914));
                     ELicenseModel licenseModel = ELicenseModel.none;
                     // A license model that does not parse as an ELicenseModel name is ignored, and
@@ -129,11 +129,11 @@ namespace QlmWeb
 
                     string details = string.Empty;
                     string extraDetails = string.Empty;
-                    QlmApp.productMgr.GetLicenseKeyDetails(webUtils.License, cellValue, keyText, otherText,
+                    QlmApp.productMgr.GetLicenseDetails(webUtils.DataConnection.GetLicenseObject(), cellValue, keyText, otherText,
                         licenseCount, activationCount, availableCount,
                         QlmProductMgr.DisplayFormat.SimplifiedHtml,
                         productId, majorVersion, minorVersion, isMasterRecord, expiryDate,
-                        QlmApp.qlmEntEnabled, licenseModel, ref details, ref extraDetails);
+                        QlmApp.qlmEntEnabled, licenseModel, out details, out extraDetails);
 
                     ctrlInfo = new ToolTipControlInfo(
                         new CellToolTipInfo(info.RowHandle, info.Column, StringTable.GetString2(617179)),
@@ -143,8 +143,8 @@ namespace QlmWeb
                     // The controller-level HTML flag is set as well as the one on the tooltip
                     // info, because the details are requested in simplified HTML.
                     toolTipController.AllowHtmlText = true;
-                    List<SoTooltipItem> simpleTooltipItems = SoTooltip.GetTooltipItems(details, extraDetails);
-                    ctrlInfo.SuperTip = SoTooltip.CreateSuperToolTip(simpleTooltipItems);
+                    List<SoTooltipItem> simpleTooltipItems = QlmWebUtils.BuildTooltip(details, extraDetails);
+                    ctrlInfo.SuperTip = QlmWebUtils.CreateTooltip(simpleTooltipItems);
                 }
                 else if (strCol.Equals(StringTable.GetString2(617195)))
                 {
@@ -187,14 +187,14 @@ namespace QlmWeb
                 params2 = StringTable.GetString2(620719);
 
             DataSet? ds = null;
-            QlmLicense license = webUtils.License;
+            QlmLicense license = webUtils.DataConnection.GetLicenseObject();
             // The data set XML and the status response come back through the ref strings; the data
             // set is built only after the response parses.
             license.ExecuteWebMethod(string.Empty, params2, params1, ref strDataSet, ref strResponse);
             ILicenseInfo licenseInfo = new LicenseInfo();
             string msg = string.Empty;
             if (license.ParseResults(strResponse, ref licenseInfo, ref msg))
-                ds = QlmWebUtils.DataSetFromXml(strDataSet);
+                ds = QlmXmlUtils.LoadDataSetFromXml(strDataSet);
 
             return ds;
         }

@@ -328,7 +328,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		// Runs after the query, the grid and column setup, so the saved layout is applied to the
 		// columns that now exist.
 		RestoreLayout();
-		UpdateStatusBar();
+		UpdateStatusBar(this, EventArgs.Empty);
 	}
 
 	private void CheckServiceAndStartup()
@@ -395,7 +395,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			string text = string.Empty;
 			try
 			{
-				text = IsDecrypt.IsDcr.Password(Properties.Settings.Default.SmtpPassword, PelreBex.TelroNex.ISGUIDE);
+				text = PelreBex.IsCrypt.Decrypt(Properties.Settings.Default.SmtpPassword, PelreBex.TelroNex.ISGUIDE);
 			}
 			catch (global::System.Exception ex)
 			{
@@ -405,18 +405,18 @@ public partial class ManageKeysFrm : FluentDesignForm
 			string text2;
 			try
 			{
-				text2 = IsDecrypt.IsDcr.Password(Properties.Settings.Default.GraphMailAccessSecret, PelreBex.TelroNex.ISGUIDE);
+				text2 = PelreBex.IsCrypt.Decrypt(Properties.Settings.Default.GraphMailAccessSecret, PelreBex.TelroNex.ISGUIDE);
 			}
 			catch (global::System.Exception ex2)
 			{
 				PelreBex.TelroNex.m_evtLog.WriteException(ex2, "Error during decryption of password on ManageConfigurationFiles", 395, "ManageKeysFrm");
 				text2 = string.Empty;
 			}
-			PelreBex.TelroNex.soGraphMail = new GraphMailSettings(Properties.Settings.Default.GraphMailDirectoryId, Properties.Settings.Default.GraphMailApplicationId, text2, Properties.Settings.Default.GraphMailEmailSender, (ImagesEmbedding)Properties.Settings.Default.GraphMailImages);
+			PelreBex.TelroNex.soGraphMail = new PelreBex.SoGraphMail(Properties.Settings.Default.GraphMailApplicationId, Properties.Settings.Default.GraphMailDirectoryId, text2, Properties.Settings.Default.GraphMailEmailSender, (ImagesEmbedding)Properties.Settings.Default.GraphMailImages);
 			string text3;
 			try
 			{
-				text3 = IsDecrypt.IsDcr.Password(Properties.Settings.Default.GmailAccessSecret, PelreBex.TelroNex.ISGUIDE);
+				text3 = PelreBex.IsCrypt.Decrypt(Properties.Settings.Default.GmailAccessSecret, PelreBex.TelroNex.ISGUIDE);
 			}
 			catch (global::System.Exception ex3)
 			{

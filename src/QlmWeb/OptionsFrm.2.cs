@@ -143,7 +143,7 @@ namespace QlmWeb
 				return;
 			}
 			// When the profile has no SQL settings or no quote value, "[]" is passed instead.
-			string tables = profile.sqlSettings != null ? profile.sqlSettings.sqlDateQuote : null;
+			string tables = profile.SQLSettings != null ? profile.SQLSettings.sqlDateQuote : null;
 			if (tables == null)
 				tables = "[]";
 			string text = tables;
@@ -198,15 +198,15 @@ namespace QlmWeb
 
 		private void SaveEndpointSettings()
 		{
-			smtpSettings.Host = smtpServerText.Text;
+			smtpSettings.SmtpServer = smtpServerText.Text;
 			smtpSettings.UserName = smtpUserText.Text;
-			smtpSettings.Password = smtpPasswordText.Text;
+			smtpSettings.LogonPassword = smtpPasswordText.Text;
 			// int.Parse throws on an empty or non-numeric port. The exception reaches the catch in
 			// LoadSettings, and the settings not yet saved are lost.
 			smtpSettings.SmtpPort = int.Parse(smtpPortText.Text);
 			smtpSettings.UserEmail = smtpSenderEmailText.Text;
-			smtpSettings.EnableSsl = smtpEncryptedCheck.Checked;
-			smtpSettings.DisplayName = smtpSenderAliasText.Text;
+			smtpSettings.SmtpRequiresSSL = smtpEncryptedCheck.Checked;
+			smtpSettings.UserName = smtpSenderAliasText.Text;
 			smtpSettings.UseDefaultCredentials = smtpAuthCheck.Checked;
 		}
 
@@ -218,14 +218,14 @@ namespace QlmWeb
 			gmailApiSettings.Enabled = gmailCheck1.Checked;
 			// The cast assumes the combo holds an ImagesEmbedding value. A null or other type
 			// throws.
-			gmailApiSettings.ImagesEmbedding = (PelreBex.ImagesEmbedding)gmailImageHandlingLookUp.EditValue;
+			gmailApiSettings.ImageHandling = (PelreBex.ImagesEmbedding)gmailImageHandlingLookUp.EditValue;
 		}
 
 		private void SaveBrandingSettings()
 		{
 			graphMailSettings.ClientSecret = graphClientSecretText.Text;
 			graphMailSettings.SenderEmail = graphSenderText.Text;
-			graphMailSettings.ClientId = graphClientIdText.Text;
+			graphMailSettings.ClientID = graphClientIdText.Text;
 			graphMailSettings.ImageHandling = (PelreBex.ImagesEmbedding)graphImageHandlingLookUp.EditValue;
 		}
 

@@ -106,7 +106,7 @@ namespace QlmWeb
 
 		private void OpenHelpLink(object sender, OpenLinkEventArgs e)
 		{
-			Utils.Shell("https://console.cloud.google.com/apis/credentials", "", false, ProcessWindowStyle.Normal, true);
+			IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams("https://console.cloud.google.com/apis/credentials", "", false, ProcessWindowStyle.Normal, true);
 		}
 
 		private void LoadCredentialsFile(object sender, EventArgs e)
@@ -202,35 +202,35 @@ namespace QlmWeb
 			// filled, so the stored values match what the form then shows.
 			SoGmailApi soGmailApi = QlmWebUtils.LoadSoGmailSettings(string.Empty, false);
 			webUtils.SaveSoGmailSettings(soGmailApi);
-			gmailClientSecretText.Text = soGmailApi.clientId;
-			gmailClientIdText.Text = soGmailApi.clientSecret;
-			gmailSenderText.Text = soGmailApi.userMail;
-			gmailCheck2.Checked = soGmailApi.demoMode;
-			gmailImageHandlingLookUp.EditValue = soGmailApi.imagesEmbedding;
+			gmailClientSecretText.Text = soGmailApi.ClientID;
+			gmailClientIdText.Text = soGmailApi.ClientSecret;
+			gmailSenderText.Text = soGmailApi.SenderEmail;
+			gmailCheck2.Checked = soGmailApi.UseServiceAccount;
+			gmailImageHandlingLookUp.EditValue = soGmailApi.ImageHandling;
 		}
 
 		private void LoadGraphSettings(object sender, EventArgs e)
 		{
 			SoGraphMail soGraphMail = QlmWebUtils.LoadSoGraphSettings();
 			webUtils.SaveSoGraphSettings(soGraphMail);
-			graphClientSecretText.Text = soGraphMail.tenantId;
-			graphClientIdText.Text = soGraphMail.clientId;
-			graphTenantIdText.Text = soGraphMail.clientSecret;
-			graphImageHandlingLookUp.EditValue = soGraphMail.imagesEmbedding;
+			graphClientSecretText.Text = soGraphMail.TenantID;
+			graphClientIdText.Text = soGraphMail.ClientID;
+			graphTenantIdText.Text = soGraphMail.ClientSecret;
+			graphImageHandlingLookUp.EditValue = soGraphMail.ImageHandling;
 		}
 
 		private void LoadSmtpSettings(object sender, EventArgs e)
 		{
 			SmtpSender smtpSender = QlmWebUtils.LoadSoSmtpSettings();
 			webUtils.SaveSoSmtpSettings(smtpSender);
-			smtpSenderAliasText.Text = smtpSender.senderName;
-			smtpUserText.Text = smtpSender.userName;
-			smtpSenderEmailText.Text = smtpSender.from;
+			smtpSenderAliasText.Text = smtpSender.UserName;
+			smtpUserText.Text = smtpSender.LogonUser;
+			smtpSenderEmailText.Text = smtpSender.UserEmail;
 			// The port is shown as text, so editing it leaves it a string until it is saved.
-			smtpPortText.Text = smtpSender.port.ToString();
-			smtpPasswordText.Text = smtpSender.password;
-			smtpServerText.Text = smtpSender.host;
-			smtpEncryptedCheck.Checked = smtpSender.useSsl;
+			smtpPortText.Text = smtpSender.SmtpPort.ToString();
+			smtpPasswordText.Text = smtpSender.LogonPassword;
+			smtpServerText.Text = smtpSender.SmtpServer;
+			smtpEncryptedCheck.Checked = smtpSender.SmtpRequiresSSL;
 		}
 
 		private void TrimSmtpUser(object sender, EventArgs e)

@@ -360,29 +360,29 @@ namespace QlmWeb
                 // Email Alerts
                 smtpServerText.Text = smtpSettings.SmtpServer;
                 smtpUserText.Text = smtpSettings.UserName;
-                smtpSenderAliasText.Text = smtpSettings.SenderAlias;
+                smtpSenderAliasText.Text = smtpSettings.UserName;
                 // Port is shown as text; whatever code saves it must parse it back into a number.
                 smtpPortText.Text = smtpSettings.SmtpPort.ToString();
-                smtpSenderEmailText.Text = smtpSettings.SenderEmail;
+                smtpSenderEmailText.Text = smtpSettings.UserEmail;
                 graphAuthWithoutBrowserCheck.Checked = Properties.Settings.Default.GraphAuthWithoutBrowser;
                 gmailCheck2.Checked = Properties.Settings.Default.GmailOption2;
                 gmailCheck3.Checked = Properties.Settings.Default.GmailOption3;
                 smtpCharsetText.Text = smtpSettings.Charset;
-                smtpEncryptedCheck.Checked = smtpSettings.Encrypted;
+                smtpEncryptedCheck.Checked = smtpSettings.SmtpRequiresSSL;
                 smtpAuthCheck.Checked = smtpSettings.Authenticate;
                 // The credentials panel is only editable when SMTP authentication is on; it
                 // mirrors the stored flag at load.
                 smtpPanel.Enabled = smtpSettings.Authenticate;
 
                 // Graph API
-                graphClientSecretText.Text = graphMailSettings.clientSecret;
-                graphClientIdText.Text = graphMailSettings.clientId;
-                graphTenantIdText.Text = graphMailSettings.tenantId;
+                graphClientSecretText.Text = graphMailSettings.ClientSecret;
+                graphClientIdText.Text = graphMailSettings.ClientID;
+                graphTenantIdText.Text = graphMailSettings.TenantID;
                 graphSenderText.Text = graphMailSettings.sender;
 
                 // Gmail API
-                gmailClientSecretText.Text = gmailApiSettings.clientSecret;
-                gmailClientIdText.Text = gmailApiSettings.clientId;
+                gmailClientSecretText.Text = gmailApiSettings.ClientSecret;
+                gmailClientIdText.Text = gmailApiSettings.ClientID;
                 gmailSenderText.Text = gmailApiSettings.sender;
                 gmailCheck1.Checked = gmailApiSettings.enabled;
 

@@ -205,7 +205,7 @@ namespace QlmWeb {
             QlmLicenseLib.QlmLicense license = webUtils.DataConnection.GetLicenseObject();
             SingletonHolder076.azgg(license, DatabaseServer.Text);
             SingletonHolder078.azgk(license, DatabaseName.Text);
-            SingletonHolder074.azgc(license, ServerUrl.Text);
+            license.DefaultWebServiceUrl = ServerUrl.Text;
             return license;
         }
         /// <summary>
@@ -215,18 +215,18 @@ namespace QlmWeb {
         void FillAuthOptions() {
             try {
                 WebAuthOption anonymous = new WebAuthOption();
-                anonymous.Caption = StringTable.GetString2(464124);
-                anonymous.Authentication = QlmLicenseLib.EWebAuthentication.EAnonymous;
+                anonymous.NameText = StringTable.GetString2(464124);
+                anonymous.EnumMember = QlmLicenseLib.EWebAuthentication.EAnonymous;
                 authComboBox.Properties.Items.Add(anonymous);
 
                 WebAuthOption windows = new WebAuthOption();
-                windows.Caption = StringTable.GetString2(464736);
-                windows.Authentication = QlmLicenseLib.EWebAuthentication.EWindows;
+                windows.NameText = StringTable.GetString2(464736);
+                windows.EnumMember = QlmLicenseLib.EWebAuthentication.EWindows;
                 authComboBox.Properties.Items.Add(windows);
 
                 WebAuthOption forms = new WebAuthOption();
-                forms.Caption = StringTable.GetString2(464107);
-                forms.Authentication = QlmLicenseLib.EWebAuthentication.EForms;
+                forms.NameText = StringTable.GetString2(464107);
+                forms.EnumMember = QlmLicenseLib.EWebAuthentication.EForms;
                 authComboBox.Properties.Items.Add(forms);
             }
             catch (Exception ex) {
@@ -260,7 +260,7 @@ namespace QlmWeb {
         /// </summary>
         WebAuthOption FindAuthOption(QlmLicenseLib.EWebAuthentication authentication) {
             foreach (WebAuthOption option in authComboBox.Properties.Items) {
-                if (option.Authentication == authentication)
+                if (option.EnumMember == authentication)
                     return option;
             }
             return null;

@@ -223,9 +223,9 @@ namespace QlmWeb
                             profileDirEdit.Text = currentProfile.ProfileDirectory;
                     }
                     if (!webUtils.SynchronizeProfileDirectory(ServerUrl.Text, DatabaseName.Text, profileDirEdit.Text, ref bCreated, ref errorMessage))
-                        resultsFrm.ResultDataMgr.StoreResult(errorMessage, QlmLicenseLib.ResultData.EItemType.Error);
+                        resultsFrm.ResultDataMgr.AddItem(errorMessage, QlmLicenseLib.ResultData.EItemType.Error);
                     else
-                        resultsFrm.ResultDataMgr.StoreResult(string.Format(WebResources.ProfileDirectorySynchronized, profileDirEdit.Text), QlmLicenseLib.ResultData.EItemType.Information);
+                        resultsFrm.ResultDataMgr.AddItem(string.Format(WebResources.ProfileDirectorySynchronized, profileDirEdit.Text), QlmLicenseLib.ResultData.EItemType.Information);
                 }
                 string strLogFilePath = webUtils.GetLogFilePath();
                 // If saving the log fails, the error becomes a result entry, so the report still
@@ -233,11 +233,11 @@ namespace QlmWeb
                 try
                 {
                     webUtils.Log.SaveToFile(strLogFilePath);
-                    resultsFrm.ResultDataMgr.StoreResult(string.Format(WebResources.DetailsSavedTo, strLogFilePath), QlmLicenseLib.ResultData.EItemType.Information);
+                    resultsFrm.ResultDataMgr.AddItem(string.Format(WebResources.DetailsSavedTo, strLogFilePath), QlmLicenseLib.ResultData.EItemType.Information);
                 }
                 catch (Exception logEx)
                 {
-                    resultsFrm.ResultDataMgr.StoreResult(string.Format(StringTable.GetString2(467076), QlmExceptionHelper.ToFullString(logEx)), QlmLicenseLib.ResultData.EItemType.Error);
+                    resultsFrm.ResultDataMgr.AddItem(string.Format(StringTable.GetString2(467076), QlmExceptionHelper.ToFullString(logEx)), QlmLicenseLib.ResultData.EItemType.Error);
                 }
                 ResultsHelper.Close(resultsFrm);
             }

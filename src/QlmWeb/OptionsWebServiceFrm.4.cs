@@ -40,7 +40,7 @@ namespace QlmWeb
       {
          // The results form is created before the try, so the catch can add an error item to it
          // and it is still shown at the end.
-         ResultsFrm resultsFrm = StaticSelfHolder039.chzk();
+         ResultsFrm resultsFrm = new ResultsFrm();
 
          try
          { 
@@ -74,7 +74,7 @@ namespace QlmWeb
 
       private void ApplyChanges(object sender, EventArgs e)
       {
-         ResultsFrm              resultsFrm              = StaticSelfHolder039.chzk();
+         ResultsFrm              resultsFrm              = new ResultsFrm();
          bool                    bHasError               = false;
          ERepairOptions          option;
          string                  strErrors;
@@ -348,7 +348,7 @@ namespace QlmWeb
                mvs.bxuw(p, profileInfoEdit.Text.Trim());
                mxh.bxya(p, authEdit1.Text);
                mxi.bxyc(p, proxyPasswordEdit.Text);
-               mxf.bxxw(p, SingletonHolder0182.bcvv(portSpin.Value));
+               mxf.bxxw(p, Convert.ToInt32(portSpin.Value));
                mwh.bxwa(p, secretKeyEdit.Text.Trim());
 
                // Rows of the date-format grid are matched by their field name; unknown names are
@@ -419,11 +419,11 @@ namespace QlmWeb
                if (mwm.bxwk(p) == null)
                   InstanceHolder2014.cnkc(p, mvi.bxuc());
 
-               mwq.bxws(mwm.bxwk(p), authOption.arkb);
+               mwq.bxws(mwm.bxwk(p), authOption.EnumMember);
 
                // A linked user account is looked up only when authentication is turned on and the
                // user-accounts manager is available.
-               if (authOption.arkb != 0)
+               if (authOption.EnumMember != 0)
                {
                   if (webUtils != null)
                   {
@@ -458,16 +458,16 @@ namespace QlmWeb
          disasterRecoveryUrlEdit.Text  = webProfile.DisasterRecoveryUrl;
 
          if (mxm.bxyk(webProfile))
-            SingletonHolder034.azda(siteSelector, SelectedSite.ActiveSite);
+            siteSelector.EditValue = SelectedSite.ActiveSite;
          else
-            SingletonHolder034.azda(siteSelector, SelectedSite.DRSite);
+            siteSelector.EditValue = SelectedSite.DRSite;
 
          int dbEngineIndex = InstanceHolder1364.cnfc(this, ProductReader.ayqe(webProfile), dbEngineCombo);
          // An unknown engine falls back to the combo's second entry.
          if (dbEngineIndex == -1)
-            SingletonHolder033.azcy(dbEngineCombo, 1);
+            dbEngineCombo.SelectedIndex = 1;
          else
-            SingletonHolder033.azcy(dbEngineCombo, dbEngineIndex);
+            dbEngineCombo.SelectedIndex = dbEngineIndex;
 
          DatabaseServer.Text           = SingletonHolder075.azge(webProfile);
          DatabaseName.Text             = SingletonHolder077.azgi(webProfile);
@@ -531,13 +531,13 @@ namespace QlmWeb
          // The database tab and arcg are hidden in this mode and shown otherwise.
          if (InstanceHolder2084.cnkq(webUtils))
          {
-            SingletonHolder302.azxq(databaseTab, false);
-            SingletonHolder302.azxq(advancedTab, false);
+            databaseTab.PageVisible = false;
+            advancedTab.PageVisible = false;
             return;
          }
 
-         SingletonHolder302.azxq(databaseTab, true);
-         SingletonHolder302.azxq(advancedTab, true);
+         databaseTab.PageVisible = true;
+         advancedTab.PageVisible = true;
       }
     }
 }

@@ -166,13 +166,13 @@ public partial class OptionsWebServiceFrm : XtraForm
       {
          // Choosing the unset method also drops any stored authentication details, so switching
          // back later starts from nothing.
-         if (selectedRow.Authentication == EWebAuthentication.ENotSet)
+         if (selectedRow.EnumMember == EWebAuthentication.ENotSet)
          {
             authSettingsButton.Enabled = false;
 
             currentProfile.WSCredentials = null;
          }
-         else if (selectedRow.Authentication == EWebAuthentication.EWindows || selectedRow.Authentication == EWebAuthentication.EForms)
+         else if (selectedRow.EnumMember == EWebAuthentication.EWindows || selectedRow.EnumMember == EWebAuthentication.EForms)
          {
             authSettingsButton.Enabled = true;
          }

@@ -280,7 +280,7 @@ namespace QlmWeb
         private void RemoveDuplicateLicenses(object sender, EventArgs e)
         {
             ILicenseInfo selectedPortalLicense = (ILicenseInfo)gridView.GetFocusedRow();
-            if ((selectedPortalLicense == null) || string.IsNullOrEmpty(selectedPortalLicense.GetLicenseKey()))
+            if ((selectedPortalLicense == null) || string.IsNullOrEmpty(selectedPortalLicense.ActivationKey))
             {
                 return;
             }
@@ -288,12 +288,12 @@ namespace QlmWeb
             // duplicate.
             foreach (ILicenseInfo tmpLic in portalLicenseKeyList)
             {
-                if (tmpLic.GetLicenseKey() == selectedPortalLicense.GetLicenseKey())
+                if (tmpLic.ActivationKey == selectedPortalLicense.ActivationKey)
                 {
                     string error = string.Empty;
                     // The key is dropped from the local list even when the server delete fails;
                     // the error is shown only when the call gives a message.
-                    if (!webUtils.DeleteLicenseKey(currentProfile, tmpLic.GetLicenseKey(), ref error))
+                    if (!webUtils.DeleteLicenseKey(currentProfile, tmpLic.ActivationKey, ref error))
                     {
                         if (!string.IsNullOrEmpty(error))
                         {
@@ -304,7 +304,7 @@ namespace QlmWeb
                     // loop breaks at once; without the break the next MoveNext would throw.
                     portalLicenseKeyList.Remove(tmpLic);
                     gridFilterEdit.Text = string.Empty;
-                    currentProfile.PortalLicenseKeys = GetLicenseKeys();
+                    currentProfile.PortalLicenseKeys = GetAllLicenseKeys();
                     OnSettingsChanged(sender, e);
                     break;
                 }
@@ -393,8 +393,8 @@ namespace QlmWeb
                     SetDefaultSettings(profile);
                     mainGrid.DataSource = null;
                     LoadProfileSettings(profile);
-                    webUtils.Profiles.Add(profile);
-                    SetCurrentProfile(profile);
+                    webUtils.WebServiceProfileManager.Add(profile);
+                    currentProfile = profile;
                     licenseComboBox.Properties.Items.Add(profile);
                     try
                     {

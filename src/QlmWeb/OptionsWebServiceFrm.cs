@@ -232,25 +232,25 @@ namespace QlmWeb
             {
                 // DateTime.MinValue means the key has no expiry date, so the expiry label and the
                 // error marker are both cleared.
-                if (InstanceHolder1394.cnfi(license) == DateTime.MinValue)
+                if (license.ExpiryDate == DateTime.MinValue)
                 {
                     licenseExpiryLabel.Text = string.Empty;
                     errorProvider.SetError(adminKeyEdit, "");
                     return;
                 }
 
-                DateTime expireDate = InstanceHolder1394.cnfi(license);
+                DateTime expireDate = license.ExpiryDate;
                 licenseExpiryLabel.Text = string.Format(StringTable.GetString2(507375), expireDate.ToString(StringTable.GetString2(507351)));
 
                 // Only a date in the past is checked further; a future expiry clears the error and
                 // keeps the label.
-                if (InstanceHolder1394.cnfi(license) < DateTime.Now)
+                if (license.ExpiryDate < DateTime.Now)
                 {
                     // A key that expired less than 23 hours ago only gets a warning, and anything
                     // older gets the error text. For example, if a key expired at 10:00, at 20:00
                     // the same day it is 10 hours past and shows a warning; at 10:00 the next day
                     // it is 24 hours past and shows the error.
-                    if (InstanceHolder1394.cnfi(license) > DateTime.Now.Subtract(new TimeSpan(23, 0, 0)))
+                    if (license.ExpiryDate > DateTime.Now.Subtract(new TimeSpan(23, 0, 0)))
                     {
                         InstanceHolder1414.cnfm(errorProvider, adminKeyEdit, ErrorType.Warning);
                         return;
@@ -340,9 +340,9 @@ namespace QlmWeb
                             license.MR2SetLicenseKey(key);
                         }
                         // Licences with no expiry date are never marked Expired.
-                        if (InstanceHolder1394.cnfi(license) != DateTime.MinValue)
+                        if (license.ExpiryDate != DateTime.MinValue)
                         {
-                            if (InstanceHolder1394.cnfi(license) < DateTime.Now)
+                            if (license.ExpiryDate < DateTime.Now)
                                 InstanceHolder1454.cnfu(license, QlmLicenseLib.LicenseStatus.Expired);
                         }
 

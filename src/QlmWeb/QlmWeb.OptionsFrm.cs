@@ -148,8 +148,8 @@ namespace QlmWeb
         {
             get
             {
-                vin.corl(TelroNex.soGraphMail, (ImagesEmbedding)graphImageHandlingLookUp.EditValue);
-                return (int)via.coqk(TelroNex.soGraphMail);
+                TelroNex.soGraphMail.ImageHandling = (ImagesEmbedding)graphImageHandlingLookUp.EditValue;
+                return (int)TelroNex.soGraphMail.ImageHandling;
             }
         }
 
@@ -160,8 +160,8 @@ namespace QlmWeb
         {
             get
             {
-                vir.cort(TelroNex.soGmail, (ImagesEmbedding)gmailImageHandlingLookUp.EditValue);
-                return (int)vib.coqm(TelroNex.soGmail);
+                TelroNex.soGmail.ImageHandling = (ImagesEmbedding)gmailImageHandlingLookUp.EditValue;
+                return (int)TelroNex.soGmail.ImageHandling;
             }
         }
 
@@ -242,12 +242,12 @@ namespace QlmWeb
 
         private void OnOpenWebsiteLink(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            SingletonHolder438.baic(StringTable.GetString2(580499), "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(580499), "", false, ProcessWindowStyle.Normal, true);
         }
 
         private void OnOpenSupportLink(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            SingletonHolder438.baic(StringTable.GetString2(579837), "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(579837), "", false, ProcessWindowStyle.Normal, true);
         }
 
         /// <summary>
@@ -259,15 +259,15 @@ namespace QlmWeb
         {
             // Builds the process to open the clicked link with shell execution and a normal
             // window.
-            Process ols = SingletonHolder1593.bifa();
-            SingletonHolder1563.bieu(SingletonHolder0156.cqcr(ols), LinkTargetReader.bcjb(i));
-            SingletonHolder1583.biey(SingletonHolder0156.cqcr(ols), StringTable.GetString2(580052));
-            gza.bmcq(SingletonHolder0156.cqcr(ols), ProcessWindowStyle.Normal);
-            ShellExecuteSetter.bmbu(SingletonHolder0156.cqcr(ols), true);
+            Process ols = new Process();
+            ols.StartInfo.FileName = i.Link;
+            ols.StartInfo.Arguments = StringTable.GetString2(580052);
+            ols.StartInfo.WindowStyle = ProcessWindowStyle.Normal;
+            ols.StartInfo.UseShellExecute = true;
             // A failure to open the link is ignored silently, so no error reaches the user.
             try
             {
-                SingletonHolder1613.bife(ols);
+                ols.Start();
             }
             catch
             {
@@ -328,7 +328,7 @@ namespace QlmWeb
 
         private void OnDocumentationLinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            SingletonHolder438.baic(StringTable.GetString2(578312), "", false, ProcessWindowStyle.Normal, true);
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(578312), "", false, ProcessWindowStyle.Normal, true);
         }
 
         private void OnStartServiceClick(object sender, EventArgs e)

@@ -73,15 +73,15 @@ namespace QlmWeb
             {
                 // Populate the dashboardRecentOrders value from settings
                 QlmApp.dashboardRecentOrders
-                    = settings.dashboardRecentOrders;
+                    = settings.RecentOrders;
 
                 // Populate the dashboardUpcomingRenewals value from settings
                 QlmApp.dashboardUpcomingRenewals
-                    = settings.dashboardUpcomingRenewals;
+                    = settings.UpcomingMaintenanceRenewals;
 
                 // Populate the activeCustomerThreshold value from settings
                 QlmApp.activeCustomerThreshold
-                    = settings.activeCustomerThreshold;
+                    = settings.ActiveUserThreshold;
 
                 // Populate the SQL Settings from config fields
                 SqlConfig.dbEngine 
@@ -150,11 +150,11 @@ namespace QlmWeb
                     && profileManager.WebServiceProfiles.Count > 0
                     && webServiceProfileName.Length > 0)
                 {
-                    WebServiceProfile = profileManager.Find(webServiceProfileName);
+                    CurrentWebServiceProfile = profileManager.Find(webServiceProfileName);
                     if (CurrentWebServiceProfile != null)
                     {
-                        DataDirectory = WebServiceProfile.IndexFilename;
-                        QlmApp.SetIndexFile(WebServiceProfile.IndexFilename);
+                        DataDirectory = CurrentWebServiceProfile.ProductsFile;
+                        QlmApp.SetIndexFile(CurrentWebServiceProfile.ProductsFile);
                         InitProducts();
                         InitPricing();
                         TelroNex.m_evtLog.WriteInformation(
@@ -187,9 +187,9 @@ namespace QlmWeb
                 // The flag is cleared in finally so it is reset even when loading settings or
                 // profiles throws. A failed save is ignored, so the next start may see firstRun
                 // again.
-                if (settings.firstRun)
+                if (settings.FirstRun)
                 {
-                    settings.firstRun = false;
+                    settings.FirstRun = false;
                     try
                     {
                         settings.Save();
@@ -229,15 +229,15 @@ namespace QlmWeb
                     TelroNex.m_evtLog.WriteInformation(
                         string.Format(StringTable.GetString2(512410)),
                         340, StringTable.GetString2(508937));
-                    WebServiceProfile
+                    CurrentWebServiceProfile
                         = profileManager.Find(StringTable.GetString2(520051));
                     if (CurrentWebServiceProfile != null)
                     {
                         TelroNex.m_evtLog.WriteInformation(
                             string.Format(StringTable.GetString2(520035)),
                             380, StringTable.GetString2(508937));
-                        DataDirectory = WebServiceProfile.IndexFilename;
-                        QlmApp.SetIndexFile(WebServiceProfile.IndexFilename);
+                        DataDirectory = CurrentWebServiceProfile.ProductsFile;
+                        QlmApp.SetIndexFile(CurrentWebServiceProfile.ProductsFile);
                         // The default profile is only proxied when connectivity validation is on.
                         // Validation is always on at this point because of the early return above,
                         // so this check is redundant here.
@@ -265,11 +265,11 @@ namespace QlmWeb
                                 }
                                 else
                                 {
-                                    WebServiceProfile = profileManager.Find(initialSetupFrm.newWebServiceProfileName);
+                                    CurrentWebServiceProfile = profileManager.Find(initialSetupFrm.newWebServiceProfileName);
                                     if (CurrentWebServiceProfile != null)
                                     {
-                                        DataDirectory = WebServiceProfile.IndexFilename;
-                                        QlmApp.SetIndexFile(WebServiceProfile.IndexFilename);
+                                        DataDirectory = CurrentWebServiceProfile.ProductsFile;
+                                        QlmApp.SetIndexFile(CurrentWebServiceProfile.ProductsFile);
                                         InitProxySetup(CurrentWebServiceProfile, true, ref label);
                                     }
                                     else
@@ -325,7 +325,7 @@ namespace QlmWeb
                 // initial-setup path it can still be null when the dialog is cancelled or the new
                 // profile is not found, and the resulting exception is caught by the catch below,
                 // so IsConnected keeps its previous value.
-                ConnectionOk = WebServiceProfile.TestConnection(QlmProxyData.proxyData);
+                ConnectionOk = CurrentWebServiceProfile.TestConnection(QlmProxyData.proxyData);
                 License.Online = ConnectionOk;
                 if (ConnectionOk)
                 {
@@ -397,10 +397,10 @@ namespace QlmWeb
 
             // LoadProducts needs the profile's file names, so it must run before the server info
             // is fetched and the profile is saved.
-            LoadProducts(WebServiceProfile.ProductsFile, WebServiceProfile.PricingFilename);
+            LoadProducts(CurrentWebServiceProfile.ProductsFile, CurrentWebServiceProfile.PricingFilename);
             serverInfo = License.Client.GetServerInfo(string.Empty,
                 StringTable.GetString2(470351), StringTable.GetString2(470322), ref response);
-            WebServiceProfile.ServerInfo = serverInfo;
+            CurrentWebServiceProfile.ServerInfo = serverInfo;
             SaveProfile(CurrentWebServiceProfile);
 
             statusBarProgressValue += 5;
@@ -415,7 +415,7 @@ namespace QlmWeb
             // This constructs a Uri and discards it. It still throws UriFormatException for a
             // malformed URL, and that aborts the rest of the sync before products are
             // synchronized.
-            new Uri(WebServiceProfile.Url);
+            new Uri(CurrentWebServiceProfile.Url);
 
             // If the index file is missing, DataDirectory is redirected to a file under the user
             // directory. SynchronizeProducts then silently does nothing unless that file exists.
@@ -492,7 +492,7 @@ namespace QlmWeb
                     }
                 }
                 QlmProductMgr.ProductsUpdated(DataDirectory, string.Empty,
-                    WebServiceProfile.ProductsFolder, StringTable.GetString2(467125));
+                    CurrentWebServiceProfile.ProductsFolder, StringTable.GetString2(467125));
             }
         }
 
@@ -505,7 +505,7 @@ namespace QlmWeb
         {
             string message;
 
-            if (TelroNex.LicenseState() == TelroNex.ELicenseState.LicenseExpired)
+            if (TelroNex.LicenseStatus() == TelroNex.ELicenseState.LicenseExpired)
             {
                 message = WebResources.LicenseExpiredMessage;
                 MessageBox.Show(parentForm, message,
@@ -513,7 +513,7 @@ namespace QlmWeb
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-            if (TelroNex.LicenseState() == TelroNex.ELicenseState.LicenseInvalid)
+            if (TelroNex.LicenseStatus() == TelroNex.ELicenseState.LicenseInvalid)
             {
                 string msg = WebResources.LicenseInvalidMessage;
                 MessageBox.Show(parentForm, msg,

@@ -48,19 +48,19 @@ namespace QlmWeb
                     settings.ViewOrders,
                     settings.ViewLicenses,
                     settings.ViewTools,
-                    settings.GraphMailImagesEmbedding,
-                    settings.GmailImagesEmbedding,
+                    settings.GraphMailImages,
+                    settings.GmailImages,
                     settings.KeepActivityLogInDays
                     );
                 switch (opt.ShowDialog(parentForm))
                 {
                     case DialogResult.OK:
                         // Lire les options
-                        settings.DashboardRecentOrders = value = opt.DashboardRecentOrders;
+                        settings.RecentOrders = value = opt.DashboardRecentOrders;
                         QlmApp.dashboardRecentOrders = value;
-                        settings.DashboardUpcomingRenewals = value = opt.DashboardUpcomingRenewals;
+                        settings.UpcomingMaintenanceRenewals = value = opt.DashboardUpcomingRenewals;
                         QlmApp.dashboardUpcomingRenewals = value;
-                        settings.ActiveCustomerThreshold = value = opt.ActiveCustomerThreshold;
+                        settings.ActiveUserThreshold = value = opt.ActiveCustomerThreshold;
                         QlmApp.activeCustomerThreshold = value;
                         // The compare ignores case, so a change only in letter case is not written
                         // back.
@@ -93,9 +93,9 @@ namespace QlmWeb
                         settings.CheckUpdates = opt.CheckUpdates;
                         settings.NotifyUpdates = opt.NotifyUpdates;
                         settings.AutoDownloadUpdates = opt.AutoDownloadUpdates;
-                        settings.DashboardRecentOrders = opt.DashboardRecentOrders;
-                        settings.DashboardUpcomingRenewals = opt.DashboardUpcomingRenewals;
-                        settings.ActiveCustomerThreshold = opt.ActiveCustomerThreshold;
+                        settings.RecentOrders = opt.DashboardRecentOrders;
+                        settings.UpcomingMaintenanceRenewals = opt.DashboardUpcomingRenewals;
+                        settings.ActiveUserThreshold = opt.ActiveCustomerThreshold;
                         settings.KeepActivityLogInDays = opt.KeepActivityLogInDays;
                         if (settings.WebServerPort != opt.WebServerPort)
                         {
@@ -131,8 +131,8 @@ namespace QlmWeb
                             }
                         }
 
-                        settings.SmtpServer = TelroNex.smtpSender.SmtpServer;
-                        settings.SmtpUserName = TelroNex.smtpSender.UserName;
+                        settings.SmtpHost = TelroNex.smtpSender.SmtpServer;
+                        settings.SmtpUserId = TelroNex.smtpSender.UserName;
                         settings.SmtpFrom = TelroNex.smtpSender.UserEmail;
                         settings.SmtpPort = TelroNex.smtpSender.SmtpPort;
                         settings.SmtpFromName = TelroNex.smtpSender.UserName;
@@ -142,10 +142,10 @@ namespace QlmWeb
                         // not count as a change.
                         if (!String.IsNullOrEmpty(TelroNex.smtpSender.LogonPassword))
                         {
-                            smtpPassword = TelroNex.smtpSender.LogonPassword.Encrypt(TelroNex.ISGUIDE);
+                            smtpPassword = PelreBex.IsCrypt.Encrypt(TelroNex.smtpSender.LogonPassword, TelroNex.ISGUIDE);
                         }
                         settings.SmtpPassword = smtpPassword;
-                        settings.SmtpUseSsl = TelroNex.smtpSender.SmtpRequiresSSL;
+                        settings.SmtpSslEnabled = TelroNex.smtpSender.SmtpRequiresSSL;
                         settings.SmtpType = TelroNex.smtpSender.Type;
                         settings.UseSmtp = opt.UseSmtp;
 
@@ -179,28 +179,28 @@ namespace QlmWeb
                             }
                         }
 
-                        settings.GraphMailTenantId = TelroNex.soGraphMail.TenantID;
-                        settings.GraphMailAppId = TelroNex.soGraphMail.ClientID;
-                        settings.GraphMailImagesEmbedding = opt.GraphMailImagesEmbedding;
+                        settings.GraphMailDirectoryId = TelroNex.soGraphMail.TenantID;
+                        settings.GraphMailApplicationId = TelroNex.soGraphMail.ClientID;
+                        settings.GraphMailImages = opt.GraphMailImagesEmbedding;
                         settings.UseGraphMail = opt.UseGraphMail;
                         // An empty secret leaves the previously stored encrypted secret in place,
                         // so clearing the field in the dialog never erases it.
                         if (!String.IsNullOrEmpty(TelroNex.soGraphMail.ClientSecret))
                         {
-                            settings.GraphMailClientSecret = TelroNex.soGraphMail.ClientSecret.Encrypt(TelroNex.ISGUIDE);
+                            settings.GraphMailAccessSecret = PelreBex.IsCrypt.Encrypt(TelroNex.soGraphMail.ClientSecret, TelroNex.ISGUIDE);
                         }
-                        settings.GraphMailSender = TelroNex.soGraphMail.SenderEmail;
+                        settings.GraphMailEmailSender = TelroNex.soGraphMail.SenderEmail;
 
                         settings.GmailClientId = TelroNex.soGmail.ClientID;
-                        settings.GmailImagesEmbedding = opt.GmailImagesEmbedding;
+                        settings.GmailImages = opt.GmailImagesEmbedding;
                         settings.UseGmail = opt.UseGmail;
                         // As with the Graph secret, an empty Gmail password keeps the one already
                         // stored.
                         if (!String.IsNullOrEmpty(TelroNex.soGmail.ClientSecret))
                         {
-                            settings.GmailPassword = TelroNex.soGmail.ClientSecret.Encrypt(TelroNex.ISGUIDE);
+                            settings.GmailAccessSecret = PelreBex.IsCrypt.Encrypt(TelroNex.soGmail.ClientSecret, TelroNex.ISGUIDE);
                         }
-                        settings.GmailEmailAddress = TelroNex.soGmail.EmailAddress;
+                        settings.GmailCredentialUserEmail = TelroNex.soGmail.EmailAddress;
                         settings.GmailApiType = TelroNex.soGmail.ApiType;
 
                         // The marker file is present while the service is disabled and absent
@@ -250,11 +250,11 @@ namespace QlmWeb
             #region SmtpWithError
 
             Properties.Settings settings = Properties.Settings.Default;
-            if (settings.SmtpServer != TelroNex.smtpSender.SmtpServer)
+            if (settings.SmtpHost != TelroNex.smtpSender.SmtpServer)
             {
                 return true;
             }
-            if (settings.SmtpUserName != TelroNex.smtpSender.UserName)
+            if (settings.SmtpUserId != TelroNex.smtpSender.UserName)
             {
                 return true;
             }
@@ -273,13 +273,13 @@ namespace QlmWeb
             string smtpPassword = string.Empty;
             if (!String.IsNullOrEmpty(TelroNex.smtpSender.LogonPassword))
             {
-                smtpPassword = TelroNex.smtpSender.LogonPassword.Encrypt(TelroNex.ISGUIDE);
+                smtpPassword = PelreBex.IsCrypt.Encrypt(TelroNex.smtpSender.LogonPassword, TelroNex.ISGUIDE);
             }
             if (settings.SmtpPassword != smtpPassword)
             {
                 return true;
             }
-            if (settings.SmtpUseSsl != TelroNex.smtpSender.SmtpRequiresSSL)
+            if (settings.SmtpSslEnabled != TelroNex.smtpSender.SmtpRequiresSSL)
             {
                 return true;
             }
@@ -296,27 +296,27 @@ namespace QlmWeb
             #region GMWithError
 
             Properties.Settings settings = Properties.Settings.Default;
-            if (settings.GraphMailTenantId != TelroNex.soGraphMail.TenantID)
+            if (settings.GraphMailDirectoryId != TelroNex.soGraphMail.TenantID)
             {
                 return true;
             }
-            if (settings.GraphMailAppId != TelroNex.soGraphMail.ClientID)
+            if (settings.GraphMailApplicationId != TelroNex.soGraphMail.ClientID)
             {
                 return true;
             }
             // The embedding mode is stored as an int, so the enum is cast before comparing.
-            if (settings.GraphMailImagesEmbedding != (int)TelroNex.soGraphMail.ImageHandling)
+            if (settings.GraphMailImages != (int)TelroNex.soGraphMail.ImageHandling)
             {
                 return true;
             }
-            if (settings.GraphMailSender != TelroNex.soGraphMail.SenderEmail)
+            if (settings.GraphMailEmailSender != TelroNex.soGraphMail.SenderEmail)
             {
                 return true;
             }
             // The secret is encrypted before comparing because the settings hold only the
             // encrypted form.
-            string clientSecret = TelroNex.soGraphMail.ClientSecret.Encrypt(TelroNex.ISGUIDE);
-            if (settings.GraphMailClientSecret != clientSecret)
+            string clientSecret = PelreBex.IsCrypt.Encrypt(TelroNex.soGraphMail.ClientSecret, TelroNex.ISGUIDE);
+            if (settings.GraphMailAccessSecret != clientSecret)
             {
                 return true;
             }
@@ -333,11 +333,11 @@ namespace QlmWeb
             {
                 return true;
             }
-            if (settings.GmailImagesEmbedding != (int)TelroNex.soGmail.ImagesEmbedding)
+            if (settings.GmailImages != (int)TelroNex.soGmail.ImageHandling)
             {
                 return true;
             }
-            if (settings.GmailEmailAddress != TelroNex.soGmail.EmailAddress)
+            if (settings.GmailCredentialUserEmail != TelroNex.soGmail.EmailAddress)
             {
                 return true;
             }
@@ -346,8 +346,8 @@ namespace QlmWeb
                 return true;
             }
             // The password is compared in encrypted form, matching what is stored.
-            string password = TelroNex.soGmail.ClientSecret.Encrypt(TelroNex.ISGUIDE);
-            if (settings.GmailPassword != password)
+            string password = PelreBex.IsCrypt.Encrypt(TelroNex.soGmail.ClientSecret, TelroNex.ISGUIDE);
+            if (settings.GmailAccessSecret != password)
             {
                 return true;
             }

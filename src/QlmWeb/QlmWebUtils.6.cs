@@ -374,7 +374,7 @@ namespace QlmWeb
                     numUpdatedProducts += addedProducts;
 
                 List<QlmProduct> replaceList = new List<QlmProduct>();
-                foreach (QlmProduct localProduct in localProducts.Products)
+                foreach (QlmProduct localProduct in localProducts.Products.Values)
                 {
                     // Products are matched by name, edition and build, so a local product whose
                     // build differs from the server's counts as a different product and is kept

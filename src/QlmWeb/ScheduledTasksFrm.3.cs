@@ -366,7 +366,7 @@ namespace QlmWeb
 
                 scheduledTask = GetFocusedTask();
 
-                selectedRow = GridViewUtils.GetSelectedRowIndex(taskGridView);
+                selectedRow = taskGridView.FocusedRowHandle;
 
                 // Adds the focused task back through the task manager. A false return is reported,
                 // but the grid is still refreshed.
@@ -380,9 +380,9 @@ namespace QlmWeb
                 // Keeps the same row selected after the refresh. If the list got shorter, the last
                 // row is selected instead. For example, row 5 with 3 tasks selects row 2.
                 if (selectedRow >= taskCount)
-                    GridViewUtils.SetSelectedIndex(taskGridView, taskCount - 1);
+                    taskGridView.FocusedRowHandle = taskCount - 1;
                 else
-                    GridViewUtils.SetSelectedIndex(taskGridView, selectedRow);
+                    taskGridView.FocusedRowHandle = selectedRow;
 
                 focusedTask = GetFocusedTask();
 
@@ -460,7 +460,7 @@ namespace QlmWeb
             {
                 WebServiceProfile webServiceProfile = (WebServiceProfile)profileCombo.SelectedItem;
 
-                GetFocusedTask().WebServiceProfile = webServiceProfile.name;
+                GetFocusedTask().WebServiceProfile = webServiceProfile.Name;
 
                 if(!string.IsNullOrEmpty(webServiceProfile.CommunicationEncryptionKey))
                 {

@@ -59,6 +59,16 @@ namespace DevExpress.Utils
 
   public class FormatInfo { public FormatType FormatType { get; set; } public string FormatString { get; set; } = ""; }
 
+  /// <summary>Writes a saved layout, making its folder first.</summary>
+  static class LayoutFile
+  {
+    internal static void Save(string path, System.Xml.Linq.XElement layout)
+    {
+      path = System.IO.Path.GetFullPath(path.Replace('\\', System.IO.Path.DirectorySeparatorChar));
+      System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+      layout.Save(path);
+    }
+  }
   public class ImageOptions
   {
     public Image Image { get; set; }
@@ -238,7 +248,9 @@ namespace DevExpress.LookAndFeel
 
 namespace DevExpress.Skins
 {
-  public class SkinColors { public Color GetColor(string name) => SystemColors.Control; }
+  /// <summary>A skin's colours by name: the system colour of that name.</summary>
+  public class SkinColors { public Color GetColor(string name) { var c = Color.FromName(name ?? ""); return c.IsKnownColor ? c : SystemColors.Control; } }
+  public static class CommonColors { public const string Window = "Window", Highlight = "Highlight", ControlText = "ControlText"; }
   public class Skin
   {
     public string Name { get; set; }

@@ -310,7 +310,16 @@ namespace DevExpress.XtraBars.Ribbon
     public BarButtonItem SearchEditItem { get; } = new BarButtonItem { Visibility = BarItemVisibility.Never };
     public ImageOptions ApplicationButtonImageOptions { get; } = new ImageOptions();
     public string ApplicationButtonText { get; set; }
-    public object ApplicationButtonDropDownControl { get; set; }
+    /// <summary>An application menu is shown by a button at the start of every page.</summary>
+    public object ApplicationButtonDropDownControl { get => appMenu; set { appMenu = value; foreach (var p in Pages) AddAppButton(p); } }
+    object appMenu;
+    internal void AddAppButton(RibbonPage p)
+    {
+      if (!(appMenu is ApplicationMenu m) || p.Strip.Items.OfType<ToolStripButton>().Any(b => b.Tag == m)) return;
+      var b = new ToolStripButton(ApplicationButtonText, ApplicationButtonImageOptions.Image) { Tag = m };
+      b.Click += (s, e) => m.Menu.Show(p.Strip, new Point(b.Bounds.Left, b.Bounds.Bottom));
+      p.Strip.Items.Insert(0, b);
+    }
     public BarAndDockingController Controller { get; set; }
     public object Images { get; set; }
     public object LargeImages { get; set; }
@@ -353,7 +362,7 @@ namespace DevExpress.XtraBars.Ribbon
     public RibbonPageCollection(RibbonControl ribbon) { this.ribbon = ribbon; }
     public RibbonPage this[string text] => this.FirstOrDefault(p => p.Text == text) ?? this.FirstOrDefault(p => p.Name == text);
     public void AddRange(RibbonPage[] pages) { foreach (var p in pages) Add(p); }
-    protected override void InsertItem(int index, RibbonPage item) { base.InsertItem(index, item); item.Ribbon = ribbon; ribbon.ShowPages(); }
+    protected override void InsertItem(int index, RibbonPage item) { base.InsertItem(index, item); item.Ribbon = ribbon; ribbon.AddAppButton(item); ribbon.ShowPages(); }
     protected override void RemoveItem(int index) { var p = this[index]; base.RemoveItem(index); if (p.Tab.Parent == ribbon) ribbon.TabPages.Remove(p.Tab); }
   }
   class RibbonTab : TabPage { public RibbonPage Page; }
@@ -412,7 +421,17 @@ namespace DevExpress.XtraBars.Ribbon
     public RibbonControl Ribbon { get; set; }
     public BarItemLinkCollection ItemLinks { get; }
   }
-  public class ApplicationMenu : Component, ISupportInitialize { void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { } public ApplicationMenu() { } public ApplicationMenu(IContainer c) { c?.Add(this); } public RibbonControl Ribbon { get; set; } public BarItemLinkCollection ItemLinks { get; } = new BarItemLinkCollection(); }
+  /// <summary>The application menu: a context menu of its items.</summary>
+  public class ApplicationMenu : Component, ISupportInitialize
+  {
+    void ISupportInitialize.BeginInit() { }
+    void ISupportInitialize.EndInit() { }
+    internal readonly ContextMenuStrip Menu = new ContextMenuStrip();
+    public ApplicationMenu() { ItemLinks = new BarItemLinkCollection { Target = Menu.Items }; }
+    public ApplicationMenu(IContainer c) : this() { c?.Add(this); }
+    public RibbonControl Ribbon { get; set; }
+    public BarItemLinkCollection ItemLinks { get; }
+  }
   public class GalleryDropDown : Component, ISupportInitialize { void ISupportInitialize.BeginInit() { } void ISupportInitialize.EndInit() { } public GalleryDropDown() { } public GalleryDropDown(IContainer c) { c?.Add(this); } public BarManager Manager { get; set; } public string Name { get; set; } }
 }
 namespace DevExpress.XtraBars.Ribbon.ViewInfo { internal class Marker { } }
@@ -430,7 +449,7 @@ namespace DevExpress.XtraBars.Docking
     public List<string> TopZIndexControls { get; } = new List<string>();
     public ToolTipController ToolTipController { get; set; }
     /// <summary>Writes each root panel's name, dock, size and visibility.</summary>
-    public void SaveLayoutToXml(string path) => new System.Xml.Linq.XElement("DockManager", RootPanels.Select(p => new System.Xml.Linq.XElement("Panel", new System.Xml.Linq.XAttribute("Name", p.Name ?? ""), new System.Xml.Linq.XAttribute("Dock", p.Dock), new System.Xml.Linq.XAttribute("Size", p.Width + "," + p.Height), new System.Xml.Linq.XAttribute("Visible", p.Visible)))).Save(path);
+    public void SaveLayoutToXml(string path) => DevExpress.Utils.LayoutFile.Save(path, new System.Xml.Linq.XElement("DockManager", RootPanels.Select(p => new System.Xml.Linq.XElement("Panel", new System.Xml.Linq.XAttribute("Name", p.Name ?? ""), new System.Xml.Linq.XAttribute("Dock", p.Dock), new System.Xml.Linq.XAttribute("Size", p.Width + "," + p.Height), new System.Xml.Linq.XAttribute("Visible", p.Visible)))));
     public void BeginInit() { }
     public void EndInit() { }
   }

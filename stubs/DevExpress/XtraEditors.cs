@@ -132,7 +132,7 @@ namespace DevExpress.XtraEditors
   {
     readonly EditEvents events = new EditEvents();
     readonly RepositoryItemDateEdit properties = new RepositoryItemDateEdit();
-    public DateEdit() { events.Track(Value); }
+    public DateEdit() { Format = DateTimePickerFormat.Short; events.Track(Value); }
     public RepositoryItemDateEdit Properties => properties;
     public DateTime DateTime { get => Value; set => Value = value < MinDate ? MinDate : value > MaxDate ? MaxDate : value; }
     public object EditValue { get => Value; set { if (value != null && !(value is DBNull) && !(value is string s && s.Length == 0)) DateTime = Convert.ToDateTime(value); } }
@@ -338,6 +338,7 @@ namespace DevExpress.XtraEditors
     public ToolTipIconType ToolTipIconType { get; set; }
   }
 
+  public enum ImageAlignToText { None, LeftTop, LeftCenter, LeftBottom, RightTop, RightCenter, RightBottom, TopLeft, TopCenter, TopRight, BottomLeft, BottomCenter, BottomRight }
   public class LabelControl : Label, BaseControl
   {
     public LabelControl() { AutoSize = true; Appearance = new AppearanceObject(this); }
@@ -347,7 +348,7 @@ namespace DevExpress.XtraEditors
     BorderStyles borderStyle;
     public new LabelAutoSizeMode AutoSizeMode { get => autoSizeMode; set { autoSizeMode = value; AutoSize = value != LabelAutoSizeMode.None && value != LabelAutoSizeMode.Vertical; } }
     LabelAutoSizeMode autoSizeMode;
-    public ContentAlignment ImageAlignToText { get; set; }
+    public ImageAlignToText ImageAlignToText { get; set; }
     public ImageOptions ImageOptions { get; } = new ImageOptions();
     public SuperToolTip SuperTip { get; set; }
     public string ToolTip { get; set; }

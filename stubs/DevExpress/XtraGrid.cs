@@ -196,9 +196,19 @@ namespace DevExpress.XtraGrid.Views.Base
     internal virtual void Attach(DataGridView table) { }
     internal virtual void Detach() { }
     internal virtual void SetData(object list) { }
-    public void SaveLayoutToXml(string path) { }
-    public void SaveLayoutToXml(string path, OptionsLayoutBase options) { }
-    public void RestoreLayoutFromXml(string path) { }
+    /// <summary>Writes each column's name, place and width; restoring puts them back on the columns of the same name.</summary>
+    public void SaveLayoutToXml(string path) => SaveLayoutToXml(path, OptionsLayoutBase.FullLayout);
+    public void SaveLayoutToXml(string path, OptionsLayoutBase options) => Utils.LayoutFile.Save(path, new System.Xml.Linq.XElement("View", (this as ColumnView)?.Columns.Select(c => new System.Xml.Linq.XElement("Column", new System.Xml.Linq.XAttribute("Name", c.Name ?? c.FieldName), new System.Xml.Linq.XAttribute("VisibleIndex", c.VisibleIndex), new System.Xml.Linq.XAttribute("Width", c.Width)))));
+    public void RestoreLayoutFromXml(string path)
+    {
+      if (!(this is ColumnView v)) return;
+      foreach (var e in System.Xml.Linq.XElement.Load(path).Elements("Column"))
+      {
+        var c = v.Columns.FirstOrDefault(x => (x.Name ?? x.FieldName) == (string)e.Attribute("Name"));
+        int? w = (int?)e.Attribute("Width"), i = (int?)e.Attribute("VisibleIndex");
+        if (c != null && w != null && i != null) { c.Width = w.Value; c.VisibleIndex = i.Value; }
+      }
+    }
     public void BeginUpdate() { }
     public void EndUpdate() { }
     public void BeginDataUpdate() { }
@@ -247,12 +257,22 @@ namespace DevExpress.XtraGrid.Views.Base
       t.Click += OnClick;
       t.CellFormatting += OnCellFormatting;
       t.DataBindingComplete += OnBound;
+      t.ColumnWidthChanged += OnColumnMoved;
+      t.ColumnDisplayIndexChanged += OnColumnMoved;
       Changed();
+    }
+    /// <summary>A column the user widened or moved keeps its new width and place.</summary>
+    void OnColumnMoved(object s, DataGridViewColumnEventArgs e)
+    {
+      if (building) return;
+      building = true;
+      try { foreach (DataGridViewColumn dc in table.Columns) if (dc.Tag is GridColumn c) { c.Width = (int)Math.Round(dc.FillWeight); c.VisibleIndex = dc.DisplayIndex; } }
+      finally { building = false; }
     }
     internal override void Detach()
     {
       if (table == null) return;
-      table.DataBindingComplete -= OnBound; table.CurrentCellChanged -= OnCurrentCellChanged; table.SelectionChanged -= OnSelectionChanged; table.CellValueChanged -= OnCellValueChanged;
+      table.DataBindingComplete -= OnBound; table.ColumnWidthChanged -= OnColumnMoved; table.ColumnDisplayIndexChanged -= OnColumnMoved; table.CurrentCellChanged -= OnCurrentCellChanged; table.SelectionChanged -= OnSelectionChanged; table.CellValueChanged -= OnCellValueChanged;
       table.CellBeginEdit -= OnCellBeginEdit; table.CellMouseClick -= OnCellMouseClick; table.DoubleClick -= OnDoubleClick; table.Click -= OnClick; table.CellFormatting -= OnCellFormatting;
       table.DataSource = null; table.Columns.Clear(); table = null;
     }
@@ -646,7 +666,8 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
 namespace DevExpress.XtraGrid.Views.Layout
 {
   public class LayoutViewAppearances { public readonly AppearanceObject FieldCaption = new AppearanceObject(), FieldValue = new AppearanceObject(), FieldEditingValue = new AppearanceObject(), CardCaption = new AppearanceObject(); }
-  public class LayoutViewOptionsView { public object ViewMode { get; set; } }
+  public enum LayoutViewMode { SingleRecord, Row, Column, MultiRow, MultiColumn, Carousel }
+  public class LayoutViewOptionsView { public LayoutViewMode ViewMode { get; set; } }
   /// <summary>Cards of a layout view, shown as rows like a grid view.</summary>
   public class LayoutView : ColumnView
   {

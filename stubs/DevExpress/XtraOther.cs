@@ -246,7 +246,7 @@ namespace DevExpress.XtraCharts
   public enum ScaleType { Auto, Qualitative, Numerical, DateTime }
   public enum SortingMode { None, Ascending, Descending }
   public enum SeriesPointKey { Argument, Value_1 }
-  public enum DateTimeMeasureUnit { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
+  public enum DateTimeGridAlignment { Millisecond, Second, Minute, Hour, Day, Week, Month, Quarter, Year }
   public enum ScaleMode { Automatic, Continuous, Manual }
   /// <summary>A chart is not drawn: the control is a plain panel that keeps its series, titles and diagram for the callers.</summary>
   public class ChartControl : Panel, ISupportInitialize
@@ -315,7 +315,7 @@ namespace DevExpress.XtraCharts
   public class AxisTitle { public string Text { get; set; } public StringAlignment Alignment { get; set; } public DefaultBoolean EnableAntialiasing { get; set; } public Font Font { get; set; } public DefaultBoolean Visibility { get; set; } }
   public class AxisLabel { public string TextPattern { get; set; } }
   public class GridLines { public bool Visible { get; set; } }
-  public class ScaleOptions { public double GridSpacing { get; set; } public ScaleMode ScaleMode { get; set; } public bool AutoGrid { get; set; } public DateTimeMeasureUnit GridAlignment { get; set; } }
+  public class ScaleOptions { public double GridSpacing { get; set; } public ScaleMode ScaleMode { get; set; } public bool AutoGrid { get; set; } public DateTimeGridAlignment GridAlignment { get; set; } }
   public class Axis
   {
     public string VisibleInPanesSerializable { get; set; }

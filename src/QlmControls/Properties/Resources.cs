@@ -21,6 +21,12 @@ namespace QlmControls.Properties
 
         internal static global::System.Globalization.CultureInfo Culture { get; set; }
 
+        internal static string PublishedLicenseNoticeHeading => ResourceManager.GetString("PublishedLicenseNoticeHeading", Culture);
+        internal static string btnBack => ResourceManager.GetString("btnBack", Culture);
+        internal static string btnCancel => ResourceManager.GetString("btnCancel", Culture);
+        internal static string btnFinish => ResourceManager.GetString("btnFinish", Culture);
+        internal static string btnNext => ResourceManager.GetString("btnNext", Culture);
+        internal static string lblEmailHint => ResourceManager.GetString("lblEmailHint", Culture);
         internal static string ActivateButtonText => ResourceManager.GetString("ActivateButtonText", Culture);
         internal static string ActivationError => ResourceManager.GetString("ActivationError", Culture);
         internal static string ActivationFailed => ResourceManager.GetString("ActivationFailed", Culture);

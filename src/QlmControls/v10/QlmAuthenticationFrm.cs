@@ -76,11 +76,11 @@ namespace QlmControls.v10
             // the labels have their texts.
             InitControls(panel6, null, panel1, contentPanel, lblEmail1);
 
-            btnQlmAuth.Image = wizardControl.QlmAuthenticationImage;
+            btnQlmAuth.Image = wizardControl.QlmAuthSendCodeImage;
             btnQlmAuth.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             btnQlmAuth.ImageStretch = true;
             btnQlmAuth.IconTextGap = 8;
-            btnBasicAuth.Image = wizardControl.BasicAuthenticationImage;
+            btnBasicAuth.Image = wizardControl.QlmAuthUserPasswordImage;
             btnQlmAuth.ImageAlign = System.Drawing.ContentAlignment.MiddleRight;
             btnBasicAuth.ImageStretch = true;
             btnBasicAuth.IconTextGap = 8;
@@ -119,12 +119,10 @@ namespace QlmControls.v10
                     QlmAuthorizationCodeFrm authorizationCodeFrm = new QlmAuthorizationCodeFrm(message);
                     // The code dialog takes every colour, font and radius from the wizard so it
                     // matches this form. The last three are passed as nullable values.
-                    authorizationCodeFrm.SetAppearance(wizardControl1.QlmForeColorControls, wizardControl1.QlmForeColorText, wizardControl1.QlmBackColorButtons,
-                        wizardControl1.QlmFormBackColor, wizardControl1.QlmBackColorText, wizardControl1.QlmBorderColorText, wizardControl1.QlmBorderColorButtons,
-                        wizardControl1.QlmForeColorButtons, wizardControl1.QlmHoverBackColorButtons, wizardControl1.QlmHoverForeColorButtons, wizardControl1.QlmHoverColor,
-                        wizardControl1.QlmFontButtons, wizardControl1.QlmFontLabels, wizardControl1.QlmFontText, wizardControl1.TitleFont, wizardControl1.QlmFormHeaderForeColor,
-                        wizardControl1.QlmFormHeaderColor, wizardControl1.BackColorControls, new Color?(wizardControl1.BorderColorForm),
-                        new int?(wizardControl1.QlmButtonBorderRadius), new int?(wizardControl1.QlmTextFieldBorderRadius));
+                    authorizationCodeFrm.InitSettings(wizardControl1.QlmFormBackColor, wizardControl1.QlmFormHeaderBackColor, wizardControl1.QlmFormHeaderForeColor, wizardControl1.QlmFormLeftPanelColor, wizardControl1.QlmFormFooterColor, wizardControl1.QlmForeColorControls, wizardControl1.QlmForeColorText,
+                        wizardControl1.QlmForeColorResult, wizardControl1.QlmBackColorButtons, wizardControl1.QlmForeColorButtons, wizardControl1.QlmHoverBackColorButtons, wizardControl1.QlmHoverForeColorButtons, wizardControl1.QlmHoverColor,
+                        wizardControl1.QlmBackColorText, wizardControl1.QlmBorderColorText, wizardControl1.QlmFontButtons, wizardControl1.QlmFontLabels, wizardControl1.QlmFontText,
+                        new Color?(wizardControl1.QlmBorderColorButtons), new int?(wizardControl1.QlmButtonBorderRadius), new int?(wizardControl1.QlmTextFieldBorderRadius));
                     // The result is taken only on OK. If the entry dialog is cancelled, this form
                     // stays open so another method can be tried.
                     if (authorizationCodeFrm.ShowDialog(this) == DialogResult.OK)
@@ -164,7 +162,7 @@ namespace QlmControls.v10
                 ResetStatus();
                 // A failed basic check closes the form with Cancel, unlike the provider buttons,
                 // which stay open after a failure.
-                if (wizardControl1.BasicAuthenticate(email, machineID))
+                if (wizardControl1.ActivateWithCredentials(email, machineID))
                 {
                     Verified = true;
                     DialogResult = DialogResult.OK;
@@ -428,7 +426,7 @@ namespace QlmControls.v10
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color BorderColorButtons
         {
-            set { BorderColor = value;
+            set { PopupBorderColor = value;
                   btnOk.BorderColor = value;
                   btnCancelLogin.BorderColor = value;
                   btnGoogleAuth.BorderColor = value;
@@ -741,13 +739,13 @@ namespace QlmControls.v10
 
             // Bit 4 of AuthenticateWith shows the basic-check button and bit 2 shows the e-mailed
             // code button. Other bits are ignored here.
-            if ((wizardControl1.AuthenticateWith & 4) != 4)
+            if ((wizardControl1.QlmAllowedActivationMethods & 4) != 4)
             {
                 btnBasicAuth.Visible = false;
                 totalHeight += buttonHeight;
             }
 
-            if ((wizardControl1.AuthenticateWith & 2) != 2)
+            if ((wizardControl1.QlmAllowedActivationMethods & 2) != 2)
             {
                 btnQlmAuth.Visible = false;
                 totalHeight += buttonHeight;

@@ -63,7 +63,7 @@ public class QlmBundleProductInfo : wizardPopupForm
                 lblNumberOfLicenses.Text = Properties.Resources.BundleInfoContentsCaption;
                 licensesLabel.Text = Properties.Resources.BundleInfoLicensesCaption;
                 lblExpiry.Text = Properties.Resources.BundleInfoExpiryCaption;
-                SetCorners(pnlTextFields, null, pnlButton, pnlFormBorder, lblExpiryDate);
+                InitControls(pnlTextFields, null, pnlButton, pnlFormBorder, lblExpiryDate);
                 List<QlmFeatureInfo> list = null;
                 if (showSelectedFeaturesOnly)
                 {
@@ -173,7 +173,7 @@ public class QlmBundleProductInfo : wizardPopupForm
         {
                 set
                 {
-                        SetBackColor(this, value);
+                        PopupBackColor = value;
                         // BorderColorButtons also writes bClose.BorderColor. Whichever of the two
                         // properties is assigned last decides the button border.
                         bClose.BorderColor = value;
@@ -241,7 +241,7 @@ public class QlmBundleProductInfo : wizardPopupForm
         {
                 set
                 {
-                        SetBorders(this, value);
+                        PopupBorderColor = value;
                         bClose.BorderColor = value;
                 }
         }

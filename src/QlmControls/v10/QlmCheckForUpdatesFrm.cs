@@ -62,7 +62,7 @@ namespace QlmControls.v10 {
             // Download is centered while idle. HandleDownloadFile moves it to the left edge once a
             // download starts.
             btnDownload.Left = (this.Width - btnDownload.Width) / 2;
-            InstanceHolder296.bpde(this, pnlTop, null, pnlUpdate, pnlProgress, lblUpdate);
+            this.InitControls(pnlTop, null, pnlUpdate, pnlProgress, lblUpdate);
         }
 
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
@@ -395,15 +395,15 @@ namespace QlmControls.v10 {
                     // Bytes are multiplied by 100 before dividing by the total, so integer
                     // division does not truncate small ratios to 0. For example, 512000 * 100 /
                     // 2048000 = 25.
-                    int progressPercentage = (int)(a.BytesReceived * 100L / downloadFileInfo.Size);
+                    int progressPercentage = (int)(a.DownloadedBytes * 100L / downloadFileInfo.Size);
                     progressBar.Value = progressPercentage;
                 }));
                 lblSize.Invoke(new System.Windows.Forms.MethodInvoker(delegate () {
                     if (progressBar.Value >= 100) {
                         lblSize.Text = InstanceHolder488.bpry();
                     }
-                    else if (a.BytesReceived > 0) {
-                        long progressSize = a.BytesReceived / 1024;
+                    else if (a.DownloadedBytes > 0) {
+                        long progressSize = a.DownloadedBytes / 1024;
                         string lbl = string.Format(StringTable.GetString2(77238), a.ProgressPercentage.ToString(), progressSize.ToString(), InstanceHolder490.bpsc());
                         lblSize.Text = lbl;
                     }
@@ -428,7 +428,7 @@ namespace QlmControls.v10 {
             startInfo.FileName = setup;
             SingletonHolder1583.biey(startInfo, StringTable.GetString2(95474));
             startInfo.UseShellExecute = true;
-            StandardInputSetter.bmca(startInfo, true);
+            startInfo.RedirectStandardInput = true;
             startInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
             System.Diagnostics.Process.Start(startInfo);
         }
@@ -539,9 +539,9 @@ namespace QlmControls.v10 {
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public override int ButtonBorderRadius {
             set {
-                InstanceHolder445.bpoq(btnDownload, value, 40);
-                InstanceHolder445.bpoq(btnInstall, value, 40);
-                InstanceHolder445.bpoq(btnWebsite, value, 20);
+                btnDownload.SetButtonRadioBorder(value, 40);
+                btnInstall.SetButtonRadioBorder(value, 40);
+                btnWebsite.SetButtonRadioBorder(value, 20);
             }
         }
 
@@ -560,7 +560,7 @@ namespace QlmControls.v10 {
                 btnDownload.OnHovercolor = value;
                 btnInstall.OnHovercolor = value;
                 btnWebsite.OnHovercolor = value;
-                InstanceHolder523.bpuq(progressBar, value);
+                progressBar.BarColor = value;
             }
         }
 
@@ -786,7 +786,7 @@ namespace QlmControls.v10 {
             // 
             this.progressBar.Location = new System.Drawing.Point(250, 31);
             this.progressBar.BackColor = ecv.bgkr();
-            InstanceHolder523.bpuq(this.progressBar, ButtonColorProvider.bcop());
+            this.progressBar.BarColor = ButtonColorProvider.bcop();
             this.progressBar.Name = StringTable.GetString2(174913);
             this.progressBar.Size = new System.Drawing.Size(235, 15);
             this.progressBar.TabIndex = 61;
@@ -937,7 +937,7 @@ namespace QlmControls.v10 {
             this.Controls.Add(this.pnlUpdate);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
             this.Name = StringTable.GetString2(173697);
-            FormControlBoxSetter.bggl(this, false);
+            this.ControlBox = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = StringTable.GetString2(173697);
             this.Load += new System.EventHandler(this.UpdateForm_Load);

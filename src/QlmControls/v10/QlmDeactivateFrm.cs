@@ -39,8 +39,8 @@ namespace QlmControls.v10
 			this.license = license;
 			this.activationKey = activationKey;
 			this.computerID = computerID;
-			lblPTitle.Text = QlmControlsStrings.DeactivateTitle;
-			DescriptionLabel.Text = QlmControlsStrings.DeactivateDescription;
+			lblPTitle.Text = Properties.Resources.DeactivationTitle;
+			DescriptionLabel.Text = Properties.Resources.DeactivationCaption;
 			QlmUtils.InitPopupForm(this, panel1, null, panel2, panel3, lblPTitle);
 			// Owner drawing is set here after InitializeComponent, and HideSelection overrides the
 			// designer's false.
@@ -81,7 +81,7 @@ namespace QlmControls.v10
 				// activation; a null result shows no message.
 				if (lstHistory.Items.Count == 0)
 				{
-					QlmMessageBox.Show(this, QlmResources.QlmResources.GetDefaultString(QlmLicenseLib.QlmResStrings.STR_NO_KEY_INFO, QlmLicenseLib.QlmLicense.GetControlsReplacementStrings(license)),
+					MessageBox.Show(this, QlmResources.QlmResources.GetDefaultString(QlmLicenseLib.QlmResStrings.STR_NO_KEY_INFO, QlmLicenseLib.QlmLicense.GetControlsReplacementStrings(license)),
 						license.QlmPart(), MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 			}
@@ -119,7 +119,7 @@ namespace QlmControls.v10
 					message = string.Empty;
 					if (!license.ParseResults(response, ref info, ref message))
 					{
-						QlmMessageBox.Show(this, message, license.QlmPart(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show(this, message, license.QlmPart(), MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			}

@@ -40,7 +40,7 @@ namespace QlmControls.v10
             button2.Text = Properties.Resources.ButtonCancel;
             // This runs after the texts are set, so the popup sees the final title label. It
             // receives the header, body and button panels plus that label.
-            InitializePopup(panel, null, panel1, panel2, label6);
+            InitControls(panel, null, panel1, panel2, label6);
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return SecureStringEncoder.ToSecureString(textBox1.Text);
+                return PelreBex.LicenseUtils.StringToSecureString(textBox1.Text);
             }
         }
 
@@ -128,7 +128,7 @@ namespace QlmControls.v10
         /// setting and the button borders stay in step.
         /// </summary>
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-        public override Color BorderColorButtons { set { ButtonBorderColor = value; button1.BorderColor = value; button2.BorderColor = value; } }
+        public override Color BorderColorButtons { set { borderColorButtons = value; button1.BorderColor = value; button2.BorderColor = value; } }
         /// <summary>
         /// Both buttons always receive the same radius.
         /// </summary>

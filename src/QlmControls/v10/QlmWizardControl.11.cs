@@ -61,25 +61,25 @@ using System.Xml.Serialization;
 
         public void OnQlmTry(object sender, System.EventArgs e)
         {
-            if (tryHandler != null)
+            if (QlmTry != null)
             {
-                tryHandler();
+                QlmTry();
             }
         }
 
         public void OnQlmHowToGetComputerKey(object sender, System.EventArgs e)
         {
-            if (aiek != null)
+            if (QlmHowToGetComputerKey != null)
             {
-                aiek();
+                QlmHowToGetComputerKey();
             }
         }
 
         public void OnQlmEULA(object sender, System.EventArgs e)
         {
-            if (aiel != null)
+            if (QlmEULAEvent != null)
             {
-                aiel();
+                QlmEULAEvent();
             }
         }
 
@@ -97,7 +97,7 @@ using System.Xml.Serialization;
         /// </summary>
         public void OnQlmActivate(object sender, System.EventArgs e)
         {
-            if (aien != null)
+            if (QlmActivate != null)
             {
                 ActivateEventArgs e2 = new ActivateEventArgs();
                 e2.activationKey = QlmActivationKey;
@@ -121,7 +121,7 @@ using System.Xml.Serialization;
                     // match an ELicenseStatus member.
                     e2.status = (ELicenseStatus)licenseStatus;
                 }
-                aien(sender, e2);
+                QlmActivate(sender, e2);
             }
         }
 
@@ -130,16 +130,16 @@ using System.Xml.Serialization;
         /// </summary>
         public void OnQlmDeactivate(object sender, System.EventArgs e)
         {
-            if (aieo != null)
+            if (QlmDeactivate != null)
             {
                 DeactivateEventArgs e2 = new DeactivateEventArgs();
-                e2.message = aidd;
+                e2.message = deactivationMessage;
                 e2.computerID = computerID;
                 e2.computerKey = QlmComputerKey;
                 e2.activationKey = QlmActivationKey;
                 // Status carries the EULA acceptance flag, not a license status.
                 e2.status = IsEulaAccepted;
-                aieo(sender, e2);
+                QlmDeactivate(sender, e2);
             }
         }
 
@@ -148,12 +148,12 @@ using System.Xml.Serialization;
             if (registerFloatingLicenseHandler != null)
             {
                 RegisterFloatingLicenseEventArgs e2 = new RegisterFloatingLicenseEventArgs();
-                e2.message = aide;
+                e2.message = floatingLicenseMessage;
                 e2.activationKey = QlmActivationKey;
                 e2.computerID = computerID;
                 e2.computerKey = QlmComputerKey;
-                // Status comes from aicu as it stands at the time of the call.
-                e2.status = aicu;
+                // Status comes from floatingLicenseStatus as it stands at the time of the call.
+                e2.status = floatingLicenseStatus;
                 registerFloatingLicenseHandler(sender, e2);
             }
         }

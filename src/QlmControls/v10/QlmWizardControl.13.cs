@@ -63,7 +63,7 @@ namespace QlmControls.v10
                 registerUserPage.RegisterButton.Text = value;
                 // The button is resized after the text changes, so a longer caption still fits.
                 // This setter has no try/catch, unlike the label setters.
-                Utilities.UpdateSaveButtonWidth(this, registerUserPage.RegisterButton, 1.25);
+                AdjustButtonWidth(registerUserPage.RegisterButton, 1.25);
             }
         }
 
@@ -75,8 +75,8 @@ namespace QlmControls.v10
         public DateTime QlmCreationDateUtc
         {
             // Hidden from the designer and stored only through XML serialization.
-            get { return aidm; }
-            set { aidm = value; }
+            get { return creationDateUtc; }
+            set { creationDateUtc = value; }
         }
 
         /// <summary>
@@ -109,12 +109,12 @@ namespace QlmControls.v10
         [DefaultValue(typeof(bool), "true")]
         public bool QlmAllowOfflineActivationOfTrialLicense
         {
-            get { return aics; }
+            get { return allowOfflineActivationOfTrialLicense; }
             set
             {
-                if (aics != value)
+                if (allowOfflineActivationOfTrialLicense != value)
                 {
-                    aics = value;
+                    allowOfflineActivationOfTrialLicense = value;
                 }
             }
         }
@@ -145,13 +145,13 @@ namespace QlmControls.v10
         [DefaultValue(typeof(bool), "True")]
         public bool QlmCloseFormOnFinish
         {
-            get { return aidf; }
+            get { return closeFormOnFinish; }
             set
             {
                 // The stored value is set before the form is reconfigured. SetFormDialog is
                 // skipped at design time, so the designer never touches a host form.
-                aidf = value;
-                if (!TrialChecker.DesignMode(this))
+                closeFormOnFinish = value;
+                if (!IsDesignMode)
                     ActivationChecker.SetFormDialog(this);
             }
         }
@@ -374,7 +374,7 @@ namespace QlmControls.v10
                     // Updates to the pages are batched between StartUpdate and EndUpdate. If a
                     // text assignment throws, EndUpdate is skipped, and the exception is swallowed
                     // after evaluationLicenseKey has already been stored.
-                    Utilities.StartUpdate(this);
+                    this.SuspendLayout();
                     // A null or empty key clears both text boxes instead of writing null into
                     // them.
                     if (!string.IsNullOrEmpty(value))
@@ -389,7 +389,7 @@ namespace QlmControls.v10
                         onlineActivationPage.emailTextBox.Text = string.Empty;
                         offlineActivationPage.ActivationKeyBox.Text = string.Empty;
                     }
-                    Utilities.EndUpdate(this);
+                    this.ResumeLayout();
                 }
                 catch { }
             }
@@ -406,8 +406,8 @@ namespace QlmControls.v10
         public string QlmFeaturesDefinition
         {
             // The definition string is stored as given, with no validation.
-            get { return aice; }
-            set { aice = value; }
+            get { return featuresDefinition; }
+            set { featuresDefinition = value; }
         }
 
 
@@ -431,7 +431,7 @@ namespace QlmControls.v10
                     // that case only activationMethodPage and the other pages are recoloured.
                     if (null != welcomePage)
                     {
-                        Utilities.SetPanelColor(welcomePage.notesBox, value);
+                        welcomePage.notesBox.BackColor = value;
                         welcomePage.ApplyPageBackColor(value);
                         activationMethodPage.ApplyPageBackColor(value);
                     }
@@ -475,13 +475,13 @@ namespace QlmControls.v10
         public Color QlmFormHeaderColor
         {
             // This reads through the same helper that the setter uses, so it stays in step with
-            // QlmFormHeaderBackColor wherever the helper targets aifa.
-            get { return Utilities.GetHeaderColor(this); }
+            // QlmFormHeaderBackColor wherever the helper targets headerPanel.
+            get { return QlmFormHeaderBackColor; }
             set
             {
                 try
                 {
-                    Utilities.SetHeaderColor(this, value);
+                    QlmFormHeaderBackColor = value;
                 }
                 catch { }
             }
@@ -497,8 +497,8 @@ namespace QlmControls.v10
         {
             // Reads the header panel directly. The setter swallows failures, so the value can lag
             // behind what was assigned.
-            get { return aifa.BackColor; }
-            set { try { aifa.BackColor = value; } catch { } }
+            get { return headerPanel.BackColor; }
+            set { try { headerPanel.BackColor = value; } catch { } }
         }
 
 
@@ -565,14 +565,14 @@ namespace QlmControls.v10
         [DefaultValue(typeof(Color), "255,9,17,38")]
         public Color QlmFormFooterColor
         {
-            get { return aiex.BackColor; }
+            get { return bottomPanel.BackColor; }
             set
             {
                 try
                 {
                     // Changing the footer colour does not update the button strip by itself.
                     // UpdateButtonPanelColor reads this BackColor as its old colour.
-                    aiex.BackColor = value;
+                    bottomPanel.BackColor = value;
                     // Invalidates the control so the footer repaints with the new colour.
                     this.Invalidate();
                 }
@@ -586,9 +586,9 @@ namespace QlmControls.v10
             {
                 // Returns without doing anything while the button strip has not been created. A
                 // call that comes before the designer code has run is skipped.
-                if (null == aiey) return;
+                if (null == tableLayoutPanel) return;
                 Color newColor = borderColorButton;
-                Color oldColor = aiex.BackColor;
+                Color oldColor = bottomPanel.BackColor;
 
                 // Blends the border button colour with the current footer colour, about 55% new
                 // and 45% old, to tint the button strip. For example, newColor.R = 200 and
@@ -601,7 +601,7 @@ namespace QlmControls.v10
 
                 // The alpha channel is not taken from either colour, so the strip is always fully
                 // opaque.
-                aiey.BackColor = Color.FromArgb(newR, newG, newB);
+                tableLayoutPanel.BackColor = Color.FromArgb(newR, newG, newB);
             }
             catch { }
         }

@@ -205,7 +205,7 @@ namespace QlmControls.v10
 					eulaPage.ApplyCardBorderColor(value);
 					privacyPolicyPage.ApplyCardBorderColor(value);
 					// The invalidation runs once, after every page has been updated.
-					ControlInvalidator.brrc(this);
+					this.Invalidate();
 					this.Refresh();
 				}
 				catch

@@ -49,12 +49,12 @@ namespace QlmControls.v10
         {
             get
             {
-                return aieq;
+                return authSendCodeImage;
             }
             // A null value stores the built-in image, so the getter never returns null.
             set
             {
-                aieq = value ?? QlmControlResourceBitmaps.send_blue;
+                authSendCodeImage = value ?? QlmControlResourceBitmaps.send_blue;
             }
         }
 
@@ -65,11 +65,11 @@ namespace QlmControls.v10
         {
             get
             {
-                return aier;
+                return authUserPasswordImage;
             }
             set
             {
-                aier = value ?? QlmControlResourceBitmaps.user_auth_blue;
+                authUserPasswordImage = value ?? QlmControlResourceBitmaps.user_auth_blue;
             }
         }
 

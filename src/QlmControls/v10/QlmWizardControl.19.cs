@@ -74,6 +74,26 @@ namespace QlmControls.v10
             return index < 0 ? currentPage : GoToPage(index);
         }
 
+        /// <summary>
+        /// The licence state the pages ask for, read from the status bits of the last validation
+        /// (licenseStatus holds ELicenseStatus flags).
+        /// </summary>
+        internal bool IsEvaluation => HasStatus(ELicenseStatus.EKeyDemo);
+
+        internal bool IsExpired => HasStatus(ELicenseStatus.EKeyExpired);
+
+        internal bool IsDisabled => HasStatus(ELicenseStatus.EKeyRevoked);
+
+        internal bool IsInvalid => HasStatus(ELicenseStatus.EKeyInvalid) || HasStatus(ELicenseStatus.EKeyProductInvalid)
+            || HasStatus(ELicenseStatus.EKeyVersionInvalid) || HasStatus(ELicenseStatus.EKeyTampered) || HasStatus(ELicenseStatus.EKeyMachineInvalid);
+
+        internal bool IsFloating => license != null && license.IsLicenseTypeAFloatingLicense(license.LicenseType);
+
+        private bool HasStatus(ELicenseStatus flag)
+        {
+            return (licenseStatus & (int)flag) == (int)flag;
+        }
+
         internal void EnableBackButton(bool enable)
         {
             backButton.Enabled = enable;
@@ -184,7 +204,7 @@ namespace QlmControls.v10
                     if (!IsTrialAvailable)
                     {
                         IsTrialAvailable = this.floatingLicense.QlmUpdateFloatingSeat(
-                            this.activationKey, this.computerKey, this.GetComputerID(this.computerKey));
+                            this.activationKey, this.computerKey, this.GetLicenseIdentifier(this.computerKey));
                     }
 
                     this.floatingLicense.WriteActivationKey(
@@ -232,8 +252,8 @@ namespace QlmControls.v10
                     {
                         if (MessageBox.Show(this, Strings.FLEXLMCON_MSG1, Strings.FLEXLM_APPNAME, MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation) == System.Windows.Forms.DialogResult.No)
                         {
-                            aide = Strings.FLEXLMCON_MSG1;
-                            this.OnFloatingLicenseStatusChanged(null, null);
+                            floatingLicenseMessage = Strings.FLEXLMCON_MSG1;
+                            this.OnQlmRegisterFloatingLicense(null, null);
                             return false;
                         }
                     }
@@ -247,8 +267,8 @@ namespace QlmControls.v10
                 {
                     string message2 = string.Format(Strings.FLEXLMCON_MSG3, floatingLicenseDb);
 
-                    aide = message2;
-                    this.OnFloatingLicenseStatusChanged(null, null);
+                    floatingLicenseMessage = message2;
+                    this.OnQlmRegisterFloatingLicense(null, null);
 
                     MessageBox.Show(this, message2, Strings.FLEXLM_APPNAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 
@@ -262,7 +282,7 @@ namespace QlmControls.v10
         /// <summary>
         /// Validates the path, builds a server-backed or client-backed floating license object,
         /// reads hub info, opens the database and registers a seat. It returns true only when the
-        /// database opens. aicu always ends equal to the return value, and aide plus the status
+        /// database opens. floatingLicenseStatus always ends equal to the return value, and floatingLicenseMessage plus the status
         /// event always report the outcome.
         /// </summary>
         internal bool LoadFloatingLicense(string floatingLicenseDb, out string message)
@@ -270,7 +290,7 @@ namespace QlmControls.v10
             bool returnValue = false;
 
             // Reset first so an early return from validation leaves the flag false.
-            aicu = false;
+            floatingLicenseStatus = false;
             QlmTrace.Info(4, 180, StringTable.GetString2(232909), string.Format(StringTable.GetString2(232815), floatingLicenseDb));
             message = string.Empty;
 
@@ -338,7 +358,7 @@ namespace QlmControls.v10
 
                     if (!string.IsNullOrEmpty(hubProductName))
                     {
-                        aicu = true;
+                        floatingLicenseStatus = true;
                     }
                     else
                     {
@@ -350,7 +370,7 @@ namespace QlmControls.v10
                 // name was reported.
                 if (IsTrialAvailable)
                 {
-                    if (aicu)
+                    if (floatingLicenseStatus)
                     {
                         QlmFloatingBase.GetQlmFloatingClientSeats(this);
                     }
@@ -375,22 +395,22 @@ namespace QlmControls.v10
                     returnValue = true;
 
                     message = Strings.FLEXLM_FLOATINGOK;
-                    aide = message;
-                    aicu = returnValue;
-                    this.OnFloatingLicenseStatusChanged(null, null);
+                    floatingLicenseMessage = message;
+                    floatingLicenseStatus = returnValue;
+                    this.OnQlmRegisterFloatingLicense(null, null);
                 }
                 else
                 {
                     message = string.Concat(Strings.FLEXLM_BADKEY, errorMessage);
-                    aide = message;
-                    this.OnFloatingLicenseStatusChanged(null, null);
+                    floatingLicenseMessage = message;
+                    this.OnQlmRegisterFloatingLicense(null, null);
                 }
             }
             catch (Exception e)
             {
-                aide = QlmLicenseLib.Utility.ExceptionMsg(e);
+                floatingLicenseMessage = QlmLicenseLib.Utility.ExceptionMsg(e);
 
-                this.OnFloatingLicenseStatusChanged(null, null);
+                this.OnQlmRegisterFloatingLicense(null, null);
 
                 MessageBox.Show(
                     this, QlmLicenseLib.Utility.ExceptionMsg(e), Strings.FLEXLM_APPNAME,
@@ -399,7 +419,7 @@ namespace QlmControls.v10
                 message = QlmLicenseLib.Utility.ExceptionMsg(e);
             }
 
-            aicu = returnValue;
+            floatingLicenseStatus = returnValue;
             return returnValue;
         }
 
@@ -444,9 +464,9 @@ namespace QlmControls.v10
             }
             catch (Exception e)
             {
-                aide = QlmLicenseLib.Utility.ExceptionMsg(e);
+                floatingLicenseMessage = QlmLicenseLib.Utility.ExceptionMsg(e);
 
-                this.OnFloatingLicenseStatusChanged(null, null);
+                this.OnQlmRegisterFloatingLicense(null, null);
 
                 MessageBox.Show(
                     this, QlmLicenseLib.Utility.ExceptionMsg(e), Strings.FLEXLM_APPNAME,

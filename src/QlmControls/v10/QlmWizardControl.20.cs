@@ -378,9 +378,9 @@ namespace QlmControls.v10
 
 		protected override void Dispose(bool disposing)
 		{
-			if (disposing && aies != null)
+			if (disposing && components != null)
 			{
-				aies.Dispose();
+				components.Dispose();
 			}
 
 			// The base class is disposed after owned resources, on both the disposing and

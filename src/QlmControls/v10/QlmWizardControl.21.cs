@@ -328,7 +328,7 @@ namespace QlmControls.v10
             this.welcomePage.Name = StringTable.GetString2(262050);
             this.welcomePage.Size = new System.Drawing.Size(660, 512);
             this.welcomePage.TabIndex = 3;
-            jzc.bscg(this.welcomePage, null);
+            this.welcomePage.WizardParent = null;
             // 
             // bundlePage
             // 
@@ -341,7 +341,7 @@ namespace QlmControls.v10
             this.bundlePage.Name = StringTable.GetString2(257838);
             this.bundlePage.Size = new System.Drawing.Size(660, 512);
             this.bundlePage.TabIndex = 3;
-            jzc.bscg(this.bundlePage, null);
+            this.bundlePage.WizardParent = null;
             this.bundlePage.Visible = false;
             // 
             // activationMethodPage
@@ -355,7 +355,7 @@ namespace QlmControls.v10
             jzd.bsci(this.activationMethodPage, true);
             this.activationMethodPage.Size = new System.Drawing.Size(660, 512);
             this.activationMethodPage.TabIndex = 2;
-            jzc.bscg(this.activationMethodPage, null);
+            this.activationMethodPage.WizardParent = null;
             // 
             // registerUserPage
             // 
@@ -368,7 +368,7 @@ namespace QlmControls.v10
             this.registerUserPage.Size = new System.Drawing.Size(660, 512);
             this.registerUserPage.TabIndex = 2;
             Holder105.beth(this.registerUserPage, "");
-            jzc.bscg(this.registerUserPage, null);
+            this.registerUserPage.WizardParent = null;
             // 
             // floatingLicensePage
             // 
@@ -381,7 +381,7 @@ namespace QlmControls.v10
             this.floatingLicensePage.Size = new System.Drawing.Size(660, 512);
             this.floatingLicensePage.TabIndex = 2;
             Holder105.beth(this.floatingLicensePage, "");
-            jzc.bscg(this.floatingLicensePage, null);
+            this.floatingLicensePage.WizardParent = null;
             // 
             // privacyPolicyPage
             // 
@@ -394,7 +394,7 @@ namespace QlmControls.v10
             this.privacyPolicyPage.Size = new System.Drawing.Size(660, 512);
             this.privacyPolicyPage.TabIndex = 2;
             Holder105.beth(this.privacyPolicyPage, "");
-            jzc.bscg(this.privacyPolicyPage, null);
+            this.privacyPolicyPage.WizardParent = null;
             // 
             // eulaPage
             // 
@@ -406,7 +406,7 @@ namespace QlmControls.v10
             this.eulaPage.Name = StringTable.GetString2(260322);
             this.eulaPage.Size = new System.Drawing.Size(660, 512);
             this.eulaPage.TabIndex = 7;
-            jzc.bscg(this.eulaPage, null);
+            this.eulaPage.WizardParent = null;
             // 
             // deactivationPage
             // 
@@ -418,7 +418,7 @@ namespace QlmControls.v10
             this.deactivationPage.Name = StringTable.GetString2(200374);
             this.deactivationPage.Size = new System.Drawing.Size(660, 512);
             this.deactivationPage.TabIndex = 6;
-            jzc.bscg(this.deactivationPage, null);
+            this.deactivationPage.WizardParent = null;
             // 
             // offlineActivationPage
             // 
@@ -431,7 +431,7 @@ namespace QlmControls.v10
             this.offlineActivationPage.Size = new System.Drawing.Size(660, 512);
             this.offlineActivationPage.TabIndex = 5;
             Holder105.beth(this.offlineActivationPage, "");
-            jzc.bscg(this.offlineActivationPage, null);
+            this.offlineActivationPage.WizardParent = null;
             // 
             // onlineActivationPage
             // 
@@ -443,7 +443,7 @@ namespace QlmControls.v10
             this.onlineActivationPage.Name = StringTable.GetString2(240109);
             this.onlineActivationPage.Size = new System.Drawing.Size(660, 512);
             this.onlineActivationPage.TabIndex = 4;
-            jzc.bscg(this.onlineActivationPage, null);
+            this.onlineActivationPage.WizardParent = null;
             // 
             // bottomPanel
             // 

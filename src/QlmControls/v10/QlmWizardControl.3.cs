@@ -182,7 +182,7 @@ namespace QlmControls.v10
                     {
                         try
                         {
-                            LocaleID = (ESupportedLocales)Enum.Parse(typeof(ESupportedLocales), locale);
+                            QlmLanguageCode = (ESupportedLocales)Enum.Parse(typeof(ESupportedLocales), locale);
                             // An "en-GB" locale gives an empty path, which ReadSettingsFile treats
                             // as nothing to read.
                             string path = GetLocalizedFilename(filename, locale, false);

@@ -42,7 +42,7 @@ namespace QlmControls.v10
                     // DefineProduct runs on the fresh instance before any other property is set.
                     license.DefineProduct(ProductID, ProductName, MajorVersion, MinorVersion, encryptionKey, persistenceKey);
                     license.CommunicationEncryptionKey = communicationEncryptionKey;
-                    license.DefaultWebServiceUrl = DefaultWebServiceUrl;
+                    license.DefaultWebServiceUrl = webServiceUrl;
                     license.PublicKey = PublicKey;
                     license.RsaPublicKey = RsaPublicKey;
                     license.PreviousEncryptionKeys = PreviousEncryptionKeys;

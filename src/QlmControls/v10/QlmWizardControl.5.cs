@@ -26,7 +26,7 @@ namespace QlmControls.v10
         {
             bool validLicense = false;
 
-            string computerID = ComputerID;
+            string computerID = QlmComputerID;
             string onlineKey = string.Empty;
 
             try
@@ -40,35 +40,35 @@ namespace QlmControls.v10
                 // page is shown. Otherwise it stays empty and is passed on as is.
                 if (string.IsNullOrEmpty(email))
                 {
-                    if (ShowRegisterUserPage) email = registerUserPage.userEmail.Text.Trim();
+                    if (showUserRegistrationPage) email = registerUserPage.userEmail.Text.Trim();
                 }
 
                 // With EIncrementActivationCount.NonCloudLicenses, only non-cloud licenses raise
                 // the server's activation count. Any other setting leaves it false.
                 bool incActCount = false;
-                if (IncrementActivationCount == EIncrementActivationCount.Always)
+                if (incrementActivationCount == EIncrementActivationCount.Always)
                 {
                     incActCount = true;
                 }
-                else if (IncrementActivationCount == EIncrementActivationCount.NonCloudLicenses)
+                else if (incrementActivationCount == EIncrementActivationCount.NonCloudLicenses)
                 {
-                    incActCount = !IsCloud;
+                    incActCount = !license.IsLicenseTypeACloudLicense(license.LicenseType);
                 }
 
                 if (activationMethod == EActivationMethod.AuthorizationCode)
                 {
                     // An email, username or key already recorded in referenceCount counts as a
                     // repeat activation, so the count is not incremented a second time.
-                    if (referenceCount.ReferenceCount(email) > 0)
+                    if (ReferenceCount.GetReferenceCount(referenceCount, email) > 0)
                     {
                         incActCount = false;
                     }
-                    license.OnlineActivateAuthCode(ServerURL, authorizationCode, computerID, ProductVersionEx, license.IdenticalHash(), LicenseGUID, string.Empty, email, incActCount, out onlineKey);
+                    license.OnlineActivateAuthCode(webServiceUrl, authorizationCode, computerID, ProductVersionEx, license.IdenticalHash(), LicenseGUID, string.Empty, email, incActCount, out onlineKey);
 
                 }
                 else if (activationMethod == EActivationMethod.BasicAuthentication)
                 {
-                    if (referenceCount.ReferenceCount(username) > 0)
+                    if (ReferenceCount.GetReferenceCount(referenceCount, username) > 0)
                     {
                         incActCount = false;
                     }
@@ -81,7 +81,7 @@ namespace QlmControls.v10
                 }
                 else
                 {
-                    if (referenceCount.ReferenceCount(key) > 0)
+                    if (ReferenceCount.GetReferenceCount(referenceCount, key) > 0)
                     {
                         incActCount = false;
                     }
@@ -89,7 +89,7 @@ namespace QlmControls.v10
                     // The server or desktop computer type is sent only on key-based activation.
                     EComputerType computerType = new QlmHardware().IsServer() ? EComputerType.Server : EComputerType.Desktop;
 
-                    license.OnlineActivateEx(ServerURL, key, email, computerID, ProductVersionEx, license.IdenticalHash(), LicenseGUID, string.Empty, computerType, true, incActCount, QlmURLUserName, out onlineKey);
+                    license.OnlineActivateEx(webServiceUrl, key, email, computerID, ProductVersionEx, license.IdenticalHash(), LicenseGUID, string.Empty, computerType, true, incActCount, QlmURLUserName, out onlineKey);
                 }
 
 
@@ -124,7 +124,7 @@ namespace QlmControls.v10
 
                     // The key is added to referenceCount even when saving fails, so a later
                     // activation with the same key will not increment the count.
-                    referenceCount.ReferenceCountAdd(key);
+                    ReferenceCount.IncrementCount(referenceCount, key);
 
                     if (licenseFileSaved)
                     {
@@ -139,14 +139,14 @@ namespace QlmControls.v10
                         }
                         else
                         {
-                            description = string.Format(ValidationInfoStrings.Strings.LicensedTo, ValidationInfoStrings.Strings.Valid, licenseFile);
+                            description = string.Format(Strings.LicensedTo, Strings.Valid, licenseFile);
                         }
 
                         InstallWizardBar(description, true);
 
-                        welcomePage.text.Text = string.Format(ValidationInfoStrings.Strings.Valid);
-                        ShowResultMessage(ActivationSucceededMessage, true);
-                        ShowResultImage(SuccessImage, true);
+                        welcomePage.text.Text = string.Format(Strings.Valid);
+                        ShowResultMessage(Properties.Resources.ActivationSucceeded, true);
+                        SetResultImages(QlmResultSuccessImage48, true);
                         RefreshPages();
                         UpdateLicenseStatus((ELicenseStatus)licenseStatus);
                         DisplayLicenseInfo(license);
@@ -168,37 +168,37 @@ namespace QlmControls.v10
                             {
                                 if (string.IsNullOrEmpty(errorMessage))
                                 {
-                                    errorMessage = ValidationInfoStrings.Strings.ActivationFailed;
+                                    errorMessage = Strings.ActivationFailed;
                                 }
-                                MessageBox.Show(this, errorMessage, ValidationInfoStrings.Strings.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                MessageBox.Show(this, errorMessage, Strings.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
                         }
 
                         activationKey = licInfo.ActivationKey;
                         computerKey = licInfo.ComputerKey;
-                        // aibn is cleared only after a successful save. LoadKeys later derives
+                        // licenseError is cleared only after a successful save. LoadKeys later derives
                         // activationCompleted from it.
-                        aibn = false;
+                        licenseError = false;
 
                         LicenseModified();
                         validLicense = true;
                     }
                     else
                     {
-                        string message = string.Format(ValidationInfoStrings.Strings.LicensedTo, ValidationInfoStrings.Strings.Invalid, licenseFile);
+                        string message = string.Format(Strings.LicensedTo, Strings.Invalid, licenseFile);
                         InstallWizardBar(message, true);
-                        ShowResultMessage(ActivationFailedMessage, true);
-                        ShowResultImage(FailureImage, true);
+                        ShowResultMessage(Properties.Resources.ActivationFailed, true);
+                        SetResultImages(QlmResultErrorImage48, true);
                     }
 
                 }
                 else
                 {
                     licenseStatus = (int)ELicenseStatus.EKeyInvalid;
-                    string message = string.Format(ValidationInfoStrings.Strings.LicensedTo, ValidationInfoStrings.Strings.Invalid, licenseFile);
+                    string message = string.Format(Strings.LicensedTo, Strings.Invalid, licenseFile);
                     InstallWizardBar(message, true);
-                    ShowResultMessage(ActivationFailedMessage, true);
-                    ShowResultImage(FailureImage, true);
+                    ShowResultMessage(Properties.Resources.ActivationFailed, true);
+                    SetResultImages(QlmResultErrorImage48, true);
 
                     // Controls are disabled only when the server response can't be parsed. A
                     // failed save leaves them enabled.
@@ -210,10 +210,10 @@ namespace QlmControls.v10
                 // Any exception, including network errors, is reported as a locked key, with the
                 // exception message shown in the wizard bar.
                 licenseStatus = (int)ELicenseStatus.EKeyLocked;
-                string message = string.Format(ValidationInfoStrings.Strings.LicensedTo, ValidationInfoStrings.Strings.Invalid, ex.Message);
+                string message = string.Format(Strings.LicensedTo, Strings.Invalid, ex.Message);
                 InstallWizardBar(message, true);
-                ShowResultMessage(ActivationFailedMessage, true);
-                ShowResultImage(FailureImage, true);
+                ShowResultMessage(Properties.Resources.ActivationFailed, true);
+                SetResultImages(QlmResultErrorImage48, true);
             }
             finally
             {
@@ -289,7 +289,7 @@ namespace QlmControls.v10
                 offlineActivationPage.SecondaryCodeBox.Text = string.Empty;
             }
 
-            offlineActivationPage.ResponseBox.Text = GetComputerID(computerKey);
+            offlineActivationPage.ResponseBox.Text = GetLicenseIdentifier(computerKey);
 
             ButtonFinish.Visible = !string.IsNullOrEmpty(this.BuyNowCaption) || buyNowHandler != null;
 
@@ -306,9 +306,9 @@ namespace QlmControls.v10
                         license.StoreKeys(offlineActivationKey, string.Empty);
                     }
 
-                    // activationCompleted reflects the inverse of aibn after a successful local validation. A
+                    // activationCompleted reflects the inverse of licenseError after a successful local validation. A
                     // server rejection below clears it.
-                    activationCompleted = !aibn;
+                    activationCompleted = !licenseError;
 
                     // The server check runs only after local validation passes. It sends the
                     // activationKey argument, not the formatted ActivationKey.
@@ -318,7 +318,7 @@ namespace QlmControls.v10
                         ILicenseInfo licInfo = new LicenseInfo();
                         EServerErrorCode returnErrorCode = EServerErrorCode.NoError;
 
-                        if (!license.ValidateOnlineManaged(string.Empty, activationKey, computerKey, GetComputerID(computerKey), System.Net.Dns.GetHostName(), false, out licInfo, out returnErrorCode, out response))
+                        if (!license.ValidateOnlineManaged(string.Empty, activationKey, computerKey, GetLicenseIdentifier(computerKey), System.Net.Dns.GetHostName(), false, out licInfo, out returnErrorCode, out response))
                         {
                             // Revoked and expired map to their own statuses. Illegal and every
                             // other error code map to a locked key.
@@ -366,7 +366,7 @@ namespace QlmControls.v10
 
             // Set again because validation and the server check above may have changed what
             // GetComputerID returns.
-            offlineActivationPage.ResponseBox.Text = GetComputerID(computerKey);
+            offlineActivationPage.ResponseBox.Text = GetLicenseIdentifier(computerKey);
 
             Invalidate();
         }
@@ -527,12 +527,12 @@ namespace QlmControls.v10
         [DesignerSerializationVisibilityAttribute(DesignerSerializationVisibility.Hidden)]
         public bool QlmDesignMode
         {
-            get { return aidb; }
+            get { return qlmDesignMode; }
             // Turning this on immediately shows the demo license status.
             set
             {
-                aidb = value;
-                if (aidb)
+                qlmDesignMode = value;
+                if (qlmDesignMode)
                     UpdateLicenseStatus(ELicenseStatus.EKeyDemo);
             }
         }

@@ -147,7 +147,7 @@ namespace QlmControls.v10
 		{
 			showWizard = true;
 
-			aibn = false;
+			licenseError = false;
 
 			licenseFileSaved = false;
 
@@ -251,7 +251,7 @@ namespace QlmControls.v10
 							// The position is reset only when it is not already 0.
 							if ( welcomePage.progressBar.Value != 0 )
 							{
-								ProgressPositionSetter.SetPosition(this, 0);
+								welcomePage.progressBar.Value = 0;
 							}
 
 							if ( ButtonRuleChecker.Check(this) )
@@ -463,7 +463,7 @@ namespace QlmControls.v10
 		#region ShowLicenseError
 
 		/// <summary>
-		/// Marks the error state by setting both licenseFileSaved and aibn. The message is built with status
+		/// Marks the error state by setting both licenseFileSaved and licenseError. The message is built with status
 		/// 512 rather than the stored licenseStatus.
 		/// </summary>
 		private void ShowLicenseError(bool updateStatus, bool updateStatusOfAllPages, string licenseKey, out string errorMsg)
@@ -484,7 +484,7 @@ namespace QlmControls.v10
 
 			licenseFileSaved = true;
 
-			aibn = true;
+			licenseError = true;
 
 			PageVisibilityUpdater.Update(this, true);
 		}
@@ -507,7 +507,7 @@ namespace QlmControls.v10
 
 			SingletonHolder0052.ApplySetting(lic, ProductSettingProviderB.GetValue(this));
 
-			LicenseEngineSetter.SetEngineLibrary(lic, QlmLicenseLib.ELicenseEngineLibrary.DotNet);
+			lic.LicenseEngineLibrary = QlmLicenseLib.ELicenseEngineLibrary.DotNet;
 
 			if ( !string.IsNullOrEmpty(activationKey) )
 			{
@@ -607,12 +607,12 @@ namespace QlmControls.v10
 				// The position is written only when it is not already 0.
 				if ( welcomePage.progressBar.Value != 0 )
 				{
-					ProgressPositionSetter.SetPosition(this, 0);
+					welcomePage.progressBar.Value = 0;
 				}
 			}
 			else
 			{
-				ProgressPositionSetter.SetPosition(this, daysLeft);
+				welcomePage.progressBar.Value = daysLeft;
 			}
 
 			if ( welcomePage != null )

@@ -312,8 +312,8 @@ namespace QlmControls.v10 {
             // Text containing '@' skips formatting and is only normalized, as it also is when
             // localization is disabled.
             return LocalizationEnabledCheck.IsEnabled(this) && !StringPredicates.Contains(A_1, '@')
-                ? LocalizationFormatter.Format(StringNormalizer.Normalize(A_1), FormatArgumentOne.Get(this), FormatArgumentTwo.Get(this))
-                : StringNormalizer.Normalize(A_1);
+                ? LocalizationFormatter.Format(A_1.Trim(), FormatArgumentOne.Get(this), FormatArgumentTwo.Get(this))
+                : A_1.Trim();
         }
 
         /// <summary>
@@ -336,7 +336,7 @@ namespace QlmControls.v10 {
 
         internal string GetLicenseDescription()
         {
-            return ComputerIdFactory.Create(this, string.Empty);
+            return GetLicenseIdentifier(string.Empty);
         }
     }
 }

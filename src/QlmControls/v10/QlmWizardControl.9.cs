@@ -59,7 +59,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 
             // The computer id is built from the untrimmed unlock code text, while the checks below
             // use the trimmed value.
-            var computerId = ComputerIdFactory.Create(this, this.offlineActivationPage.SecondaryCodeBox.Text);
+            var computerId = GetLicenseIdentifier(this.offlineActivationPage.SecondaryCodeBox.Text);
             var appMac = string.Empty;
             appMac = this.offlineActivationPage.SecondaryCodeBox.Text.Trim();
             if (string.IsNullOrEmpty(appMac))
@@ -270,7 +270,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
         var generatedMac = "";
         var deactivationResult = string.Empty;
         var requestDate = default(DateTime);
-        this.aidd = string.Empty;
+        this.deactivationMessage = string.Empty;
         this.IsEulaAccepted = false;
         try
         {
@@ -313,7 +313,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 }
             }
 
-            _ = ComputerIdFactory.Create(this, activationKey);
+            _ = GetLicenseIdentifier(activationKey);
             var flag = SingletonHolderRnv.DeactivateLicenseFile(this, ref generatedMac);
             if (FloatingLicenseOption.IsEnabled(this))
             {
@@ -340,11 +340,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 if (ComputerKeyReader.TryRead(this.license, string.Empty, ref text, ref requestDate))
                 {
                     var dosInstallerStyle = InternetLicenseChecker.IsInternetLicense(this);
-                    InstanceHolder321.CreateDeactivationRequest(this.license, string.Empty, key, ComputerIdFactory.Create(this, key), string.Empty, !dosInstallerStyle, dosInstallerStyle, ref text);
+                    InstanceHolder321.CreateDeactivationRequest(this.license, string.Empty, key, GetLicenseIdentifier(key), string.Empty, !dosInstallerStyle, dosInstallerStyle, ref text);
                     ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
                     // A successful parse updates the reference count for the key and marks the
                     // deactivation successful.
-                    if (LicenseReader.Read(this.license, text, ref licenseInfo, ref this.aidd))
+                    if (LicenseReader.Read(this.license, text, ref licenseInfo, ref this.deactivationMessage))
                     {
                         SingletonHolderRnz.UpdateReferenceCount(this.referenceCount, key);
                         message = this.AppendMessage(message, SingletonHolderBob.Get());
@@ -356,7 +356,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                     }
                     else
                     {
-                        message = this.AppendMessage(message, this.aidd);
+                        message = this.AppendMessage(message, this.deactivationMessage);
                         this.deactivationPage.noteLabel.Text = message;
                         this.deactivationPage.checkIcon.Image = QlmResultErrorImage24;
                         this.deactivationPage.footerIcon.Image = QlmResultErrorImage48;
@@ -376,7 +376,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 }
                 else
                 {
-                    var computerId = ComputerIdFactory.Create(this, key);
+                    var computerId = GetLicenseIdentifier(key);
                     var verificationCode = DeactivationCodeGenerator.Generate(this.license, key, computerId, ELicenseBinding.None);
                     var win2 = VerificationFormFactory.Create(LicenseKeyProvider.GetLicenseKey(this), computerId, verificationCode, false);
                     FormStyleApplier.Apply(win2, SecondaryLicenseSource.Get(this), TitleColorReader.Get(this), TitleFontReader.Get(this), TextColorReader.Get(this), TextFontReader.Get(this), BackColorReader.Get(this), ButtonColorReader.Get(this), ButtonForeColorReader.Get(this), CurrentLicenseSource.Get(this), ButtonFontReader.Get(this), ButtonHoverColorReader.Get(this), LinkColorReader.Get(this), ButtonHoverBackColorReader.Get(this), BorderColorReader.Get(this), HeaderColorReader.Get(this), HeaderFontReader.Get(this), FooterColorReader.Get(this), IconColorReader.Get(this), DefaultLicenseSource.Get(this), BorderWidthReader.Get(this), CornerRadiusReader.Get(this));

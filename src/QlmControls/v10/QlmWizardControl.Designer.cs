@@ -94,7 +94,7 @@ namespace QlmControls.v10
             {
                 if (!string.IsNullOrEmpty(translationFilePath) && !isInitializing)
                 {
-                    if (DesignMode || IsDesignerHosted)
+                    if (DesignMode || IsDesignMode)
                     {
                         if (value == ESupportedLocales.none)
                         {

@@ -56,7 +56,7 @@ namespace QlmControls.v10
                 // A stored MAC address takes precedence over enumerating the adapters.
                 if (String.IsNullOrEmpty(this.macAddress))
                 {
-                    returnValue = hardwareInfo.GetMacAddresses(true);
+                    returnValue = hardwareInfo.GetMACAddresses(true);
                 }
                 else
                 {
@@ -74,7 +74,7 @@ namespace QlmControls.v10
             }
             else if (licenseType == ELicenseBinding.SystemManagementBiosUuid)
             {
-                returnValue = hardwareInfo.GetSystemUuid();
+                returnValue = hardwareInfo.GetSMBiosUUID();
             }
             else if (licenseType == ELicenseBinding.MotherBoardSerialNumber)
             {
@@ -82,11 +82,11 @@ namespace QlmControls.v10
             }
             else if (licenseType == ELicenseBinding.QlmUniqueSystemIdentifier1)
             {
-                returnValue = hardwareInfo.GetQlmUniqueIdentifier1();
+                returnValue = hardwareInfo.GetUniqueSystemIdentifier1();
             }
             else if (licenseType == ELicenseBinding.QlmUniqueSystemIdentifier2)
             {
-                returnValue = hardwareInfo.GetQlmUniqueIdentifier2(out errMess);
+                returnValue = hardwareInfo.GetUniqueSystemIdentifierEx2(out errMess);
                 if (!String.IsNullOrEmpty(errMess))
                 {
                     QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 175, "errMess", errMess);
@@ -123,7 +123,7 @@ namespace QlmControls.v10
             }
             else if (licenseType == ELicenseBinding.USBKey)
             {
-                returnValue = hardwareInfo.GetUSBKey();
+                returnValue = hardwareInfo.GetUSBSerialNumber();
 
                 if (String.IsNullOrEmpty(returnValue))
                 {
@@ -143,11 +143,11 @@ namespace QlmControls.v10
             {
                 // Only the device-name branches write computerID, so later UserDefined lookups
                 // return this name.
-                computerID = returnValue = QlmLicenseLib.Environment.GetDeviceName();
+                computerID = returnValue = hardwareInfo.GetMachineName();
             }
             else
             {
-                computerID = returnValue = QlmLicenseLib.Environment.GetDeviceName();
+                computerID = returnValue = hardwareInfo.GetMachineName();
             }
             return returnValue;
         }
@@ -179,7 +179,7 @@ namespace QlmControls.v10
                     // set, the single check above is the only result.
                     if (String.IsNullOrEmpty(macAddress))
                     {
-                        var licenseKeyText = hardwareInfo.GetMacAddresses(true);
+                        var licenseKeyText = hardwareInfo.GetMACAddresses(true);
                         // RemoveEmptyEntries drops blanks from doubled or trailing separators, so
                         // "A;;B;" yields two entries, not four.
                         licenseKeyList = licenseKeyText.Split(licenseKeys, StringSplitOptions.RemoveEmptyEntries);
@@ -309,7 +309,7 @@ namespace QlmControls.v10
             // the activation below.
             authorizationCode = string.Empty;
 
-            string machineID = this.ComputerID;
+            string machineID = this.QlmComputerID;
             bool success = false;
             QlmLicenseLib.EAuthProvider authProvider = QlmLicenseLib.EAuthProvider.Qlm;
 
@@ -317,15 +317,15 @@ namespace QlmControls.v10
             // output.
             string primaryClientId = license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154607), ref response);
             string secondaryClientId = license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154580), ref response);
-            SecureString secondaryClientSecret = Utility.ToSecureString(license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154617), ref response));
+            SecureString secondaryClientSecret = PelreBex.LicenseUtils.StringToSecureString(license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154617), ref response));
             string tertiaryClientId = license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154143), ref response);
-            SecureString tertiaryClientSecret = Utility.ToSecureString(license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154166), ref response));
+            SecureString tertiaryClientSecret = PelreBex.LicenseUtils.StringToSecureString(license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154166), ref response));
             string tenantId = license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154198), ref response);
 
             // The sign-in form is used only when flag 8 is set and at least one of the three
             // client IDs is configured; otherwise the code falls through to the flag 2 and 4
             // checks.
-            if (Utility.IsFlagSet(this.AuthenticationMethods, 8) &&
+            if (((this.QlmAllowedActivationMethods & 8) == 8) &&
                 !(String.IsNullOrEmpty(primaryClientId) && String.IsNullOrEmpty(secondaryClientId) && String.IsNullOrEmpty(tertiaryClientId)))
             {
                 QlmAuthenticationFrm lFrm = new QlmAuthenticationFrm(this, this.license, this.QlmWebServiceUrl, email, machineID);
@@ -370,7 +370,7 @@ namespace QlmControls.v10
 
                 lFrm.Dispose();
             }
-            else if (Utility.IsFlagSet(this.AuthenticationMethods, 2) && Utility.IsFlagSet(this.AuthenticationMethods, 4))
+            else if (((this.QlmAllowedActivationMethods & 2) == 2) && ((this.QlmAllowedActivationMethods & 4) == 4))
             {
                 QlmAuthenticationFrm formAccountLogin = new QlmAuthenticationFrm(this, this.license, this.QlmWebServiceUrl, email, machineID);
 
@@ -401,7 +401,7 @@ namespace QlmControls.v10
 
                 formAccountLogin.Dispose();
             }
-            else if (Utility.IsFlagSet(this.AuthenticationMethods, 2))
+            else if (((this.QlmAllowedActivationMethods & 2) == 2))
             {
                 // The code is requested from the web service, and the parsed message is shown in
                 // the entry form. When parsing fails, that message is shown as an error instead.
@@ -443,7 +443,7 @@ namespace QlmControls.v10
                     Utility.ShowMessage(this, message, Utility.GetMessageBoxTitle(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
-            else if (Utility.IsFlagSet(this.AuthenticationMethods, 4))
+            else if (((this.QlmAllowedActivationMethods & 4) == 4))
             {
                 success = this.ActivateWithCredentials(email, machineID);
                 authProvider = QlmLicenseLib.EAuthProvider.QlmBasicAuthentication;

@@ -158,7 +158,7 @@ namespace QlmControls.v10;
     /// The proxy password is held as a SecureString rather than a plain string like proxyUser and
     /// proxyDomain.
     /// </summary>
-    protected SecureString proxyPwd = SecureStringFactory.Create();
+    protected SecureString proxyPwd = new SecureString();
     /// <summary>
     /// Port 80 is the starting value until proxy settings are applied.
     /// </summary>
@@ -312,7 +312,7 @@ namespace QlmControls.v10;
     /// The starting value 1 equals StatusValidated, declared below.
     /// </summary>
     public int licenseStatus = 1;
-    protected System.Collections.Generic.Dictionary<string, ReferenceCount> referenceCount = ReferenceCounts.Create();
+    protected System.Collections.Generic.Dictionary<string, ReferenceCount> referenceCount = new System.Collections.Generic.Dictionary<string, ReferenceCount>();
     protected internal string communicationEncryptionKey = StringTable.GetString2(172178);
     protected internal string floatingDbPassword = StringTable.GetString2(172090);
     protected internal int floatingLicenseMaxOfflineDuration = 24;
@@ -322,7 +322,7 @@ namespace QlmControls.v10;
     protected internal string floatingLicenseCheckBoxCaption = StringTable.GetString2(172077);
     protected internal bool floatingLicenseCheckBoxVisible;
     protected internal QlmFloatingBase floatingLicense;
-    internal QlmHardware hardwareInfo = HardwareFactory.Create();
+    internal QlmHardware hardwareInfo = new QlmHardware();
     internal bool IsRegistrationPending;
     internal string macAddress = string.Empty;
     /// <summary>
@@ -409,6 +409,26 @@ namespace QlmControls.v10;
     internal int TabNumbAnalyticConsentNumb;
     internal int OnlineActivationTabNum;
     internal int DeactivationTabNum;
+    /// <summary>
+    /// Outcome of the last floating licence registration, handed to QlmRegisterFloatingLicense.
+    /// </summary>
+    private string floatingLicenseMessage = string.Empty;
+    private bool floatingLicenseStatus;
+    private bool qlmDesignMode;
+    private DateTime creationDateUtc;
+    private string featuresDefinition = string.Empty;
+    private bool closeFormOnFinish = true;
+    /// <summary>
+    /// Set with the error state of the last validation, cleared once the licence is saved.
+    /// </summary>
+    private bool licenseError;
+    /// <summary>
+    /// Message of the last deactivation, handed to QlmDeactivate.
+    /// </summary>
+    internal string deactivationMessage = string.Empty;
+    private Image authSendCodeImage = QlmControlResourceBitmaps.send_blue;
+    private Image authUserPasswordImage = QlmControlResourceBitmaps.user_auth_blue;
+    private bool allowOfflineActivationOfTrialLicense = true;
     Icon formIcon;
     Image logoImage;
     decimal dpiScale;

@@ -209,13 +209,13 @@ namespace QlmControls.v10
                     // With nothing to offer, the dialog shows a notice and closes before the user
                     // can act; DialogResult is never set here, so the caller gets no OK result and
                     // SelectedProduct stays null.
-                    QlmMessageBox.Show(this, StringTable.GetString2(81124), StringTable.GetString2(81110), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    MessageBox.Show(this, StringTable.GetString2(81124), StringTable.GetString2(81110), MessageBoxButtons.OK, MessageBoxIcon.Information);
                     this.Close();
                 }
             }
             catch
             {
-                QlmMessageBox.Show(this, StringTable.GetString2(81124), StringTable.GetString2(81110), MessageBoxButtons.OK, MessageBoxIcon.Information);
+                MessageBox.Show(this, StringTable.GetString2(81124), StringTable.GetString2(81110), MessageBoxButtons.OK, MessageBoxIcon.Information);
                 this.Close();
             }
         }

@@ -149,7 +149,7 @@ namespace QlmControls.v10
                 authorizationCode = string.Empty;
                 activationInfo = string.Empty;
                 ActivationStateResetter.Reset(this);
-                activationKey = StringNormalizer.Normalize(onlineActivationPage.emailTextBox.Text);
+                activationKey = onlineActivationPage.emailTextBox.Text.Trim();
                 activationCompleted = false;
 
                 // With no key entered, the failure page is shown and the method returns before the
@@ -179,7 +179,7 @@ namespace QlmControls.v10
                 // stored form.
                 if (StringComparer2.Compare(licinfo.ActivationKey, activationKey.Replace(StringTable.GetString2(153936), ""), true) != 0)
                 {
-                    ActivationKeySetter.SetActivationKey(this, licinfo.ActivationKey);
+                    this.QlmActivationKey = licinfo.ActivationKey;
                 }
                 // From here on, every step uses the server's standard form of the key, not the
                 // text the user typed.
@@ -302,7 +302,7 @@ namespace QlmControls.v10
                     // The hash check uses the computer key when one exists and falls back to the
                     // activation key when it is empty, so the result always refers to the most
                     // specific key held.
-                    bool lkp = HashProvider.Verify(string.IsNullOrEmpty(ComputerKeyReader.GetKey(this)) ? activationKey : ComputerKeyReader.GetKey(this));
+                    bool lkp = HashProvider.Verify(string.IsNullOrEmpty(QlmComputerKey) ? activationKey : QlmComputerKey);
                     if (ConsentStatusReader.GetStatus(license, string.Empty, ref dateissued, ref validuntil))
                     {
                         // With no stored analytics key this machine has never been published, so a
@@ -310,7 +310,7 @@ namespace QlmControls.v10
                         // is updated under the same key.
                         if (string.IsNullOrEmpty(key))
                         {
-                            if (AnalyticsPublisher.Publish(analytics, LanguageReader.GetLanguage(this), AnalyticsVersionReader.GetVersion(analytics), ComputerNameProvider.GetComputerName(), InstanceHolder177.GetValue(this), activationKey, ComputerKeyReader.GetKey(this), lkp,
+                            if (AnalyticsPublisher.Publish(analytics, LanguageReader.GetLanguage(this), AnalyticsVersionReader.GetVersion(analytics), ComputerNameProvider.GetComputerName(), InstanceHolder177.GetValue(this), activationKey, QlmComputerKey, lkp,
                                 UtmCampaignReader.GetCampaign(license), UtmMediumReader.GetMedium(license), UtmSourceReader.GetSource(license), ref key))
                             {
                                 // The key is saved only after a successful publish, so a failed
@@ -320,7 +320,7 @@ namespace QlmControls.v10
                         }
                         else
                         {
-                            AnalyticsUpdater.Update(analytics, key, LanguageReader.GetLanguage(this), AnalyticsVersionReader.GetVersion(analytics), ComputerNameProvider.GetComputerName(), InstanceHolder177.GetValue(this), activationKey, ComputerKeyReader.GetKey(this), lkp,
+                            AnalyticsUpdater.Update(analytics, key, LanguageReader.GetLanguage(this), AnalyticsVersionReader.GetVersion(analytics), ComputerNameProvider.GetComputerName(), InstanceHolder177.GetValue(this), activationKey, QlmComputerKey, lkp,
                                 UtmCampaignReader.GetCampaign(license), UtmMediumReader.GetMedium(license), UtmSourceReader.GetSource(license));
                         }
                     }
@@ -386,7 +386,7 @@ namespace QlmControls.v10
             {
                 // The candidate key is normalized and stripped of the separator string so it
                 // compares with the stored keys in the same form.
-                newkey = StringNormalizer.Normalize(newkey.Replace(StringTable.GetString2(152842), ""));
+                newkey = (newkey.Replace(StringTable.GetString2(152842), "")).Trim();
 
                 RegistrySettingReader.Read(license, StringTable.GetString2(159659), StringTable.GetString2(158818), 0, ref regsetting);
 

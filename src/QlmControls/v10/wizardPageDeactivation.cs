@@ -59,13 +59,13 @@ namespace QlmControls.v10
         /// </summary>
         public override void PostInitialize()
         {
-            if (this.License != null)
+            if (this.wizardParent != null)
             {
-                this.messageLabel.Text = this.wizardParent.DeactivationMessage;
+                this.messageLabel.Text = this.wizardParent.deactivationMessage;
                 // Icons are themed from their current image, so each call builds on whatever image
                 // the control holds at that moment.
-                this.checkIcon.Image = this.License.GetThemedImage(this.checkIcon.Image);
-                this.headerIcon.Image = this.License.GetThemedImage(this.headerIcon.Image);
+                this.checkIcon.Image = this.wizardParent.GetThemedImage(this.checkIcon.Image);
+                this.headerIcon.Image = this.wizardParent.GetThemedImage(this.headerIcon.Image);
                 // The footer logo is cleared on every initialize that has a license.
                 this.footerIcon.Image = null;
             }
@@ -78,10 +78,10 @@ namespace QlmControls.v10
         /// </summary>
         private void returnClipboardButton_Click(object sender, EventArgs e)
         {
-            this.License.CopyToLicenseClipboard(sender, e);
+            this.wizardParent.CopyToLicenseClipboard(sender, e);
             if (this.wizardParent.AllowEmbed)
             {
-                this.wizardParent.ActivateButton(this, "NEXT", true);
+                this.wizardParent.SetPageButton(this, "NEXT", true);
             }
         }
 
@@ -95,8 +95,8 @@ namespace QlmControls.v10
         /// </summary>
         public override void SetFinishButton()
         {
-            this.wizardParent.ActivateButton(this, "FINISH", true);
-            this.SetupFinishButtonAction(QlmWizardPage.EFinishButtonAction.Cancel);
+            this.wizardParent.SetPageButton(this, "FINISH", true);
+            this.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Cancel;
         }
 
         private void wizardPageDeactivation_Load(object sender, EventArgs e)
@@ -117,7 +117,7 @@ namespace QlmControls.v10
 
         private void confirmButton_Click(object sender, EventArgs e)
         {
-            this.License.SendEmail();
+            this.wizardParent.SendEmail();
         }
 
         private void wizardPageDeactivation_Resize(object sender, EventArgs e)
@@ -349,7 +349,7 @@ namespace QlmControls.v10
             this.BackColor = System.Drawing.SystemColors.Control;
             this.Controls.Add(this.tableLayoutPanelMain);
             this.Text = "Cannot Validate License";
-            this.AutoPadding = new Padding(24, 20, 24, 56);
+            this.Padding = new Padding(24, 20, 24, 56);
             this.Size = new System.Drawing.Size(598, 452);
             this.Load += new EventHandler(this.wizardPageDeactivation_Load);
             this.Resize += new EventHandler(this.wizardPageDeactivation_Resize);

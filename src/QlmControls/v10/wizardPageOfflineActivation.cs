@@ -91,13 +91,13 @@ namespace QlmControls.v10
         private void ActivateButton_Click(object sender, EventArgs e)
         {
             OfflineActivationHandler.Activate(wizardParent, sender, e);
-            ButtonScaler.Scale(wizardParent, ActivateButton, 1.2);
+            wizardParent.AdjustButtonWidth(ActivateButton, 1.2);
             if (wizardParent.activationCompleted)
             {
                 bool canFinish = FinishChecker.CanFinish(wizardParent, this);
                 // This uses the same caption rule as SetFinishButton but does not change the
                 // finish action.
-                FinishButtonUpdater.Update(wizardParent, this, ((canFinish) ? FinishCaption.Get() : InstanceHolder409.GetText()), true);
+                wizardParent.SetPageButton(this, ((canFinish) ? WizardCaptions.Finish : WizardCaptions.Next), true);
             }
         }
         
@@ -116,19 +116,19 @@ namespace QlmControls.v10
             {
                 if (FinishChecker.CanFinish(wizardParent, this))
                 {
-                    FinishButtonUpdater.Update(wizardParent, this, FinishCaption.Get(), true);
-                    FinishActionSetter.Set(this, QlmWizardPage.EFinishButtonAction.Finish);
+                    wizardParent.SetPageButton(this, WizardCaptions.Finish, true);
+                    this.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
                 }
                 else
                 {
-                    FinishButtonUpdater.Update(wizardParent, this, InstanceHolder409.GetText(), true);
-                    FinishActionSetter.Set(this, QlmWizardPage.EFinishButtonAction.Next);
+                    wizardParent.SetPageButton(this, WizardCaptions.Next, true);
+                    this.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Next;
                 }
             }
             else
             {
-                FinishButtonUpdater.Update(wizardParent, this, CancelCaption.Get(), true);
-                FinishActionSetter.Set(this, QlmWizardPage.EFinishButtonAction.Cancel);
+                wizardParent.SetPageButton(this, Properties.Resources.CancelButtonText, true);
+                this.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Cancel;
             }
         }
         
@@ -147,7 +147,7 @@ namespace QlmControls.v10
             }
             // Uses the same 1.2 scale factor as ActivateButton_Click, so both paths size the
             // button alike.
-            ButtonScaler.Scale(wizardParent, ActivateButton, 1.2);
+            wizardParent.AdjustButtonWidth(ActivateButton, 1.2);
             ActivateButton.Anchor = AnchorStyles.Right;
         }
         
@@ -174,7 +174,7 @@ namespace QlmControls.v10
                     bool flag3;
                     // Normalize once and use the same value for validation, the mirrored pages and
                     // the request, so they all agree.
-                    emailAddr = StringNormalizer.Normalize(oldEmail);
+                    emailAddr = oldEmail.Trim();
                     flag1 = false;
                     flag2 = String.Empty;
                     // Clear ActivationComplete before validating so that a new key does not
@@ -367,7 +367,7 @@ namespace QlmControls.v10
             this.tableLayoutPanel.SetColumnSpan(this.ActivateButton, 2);
             this.ActivateButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.ActivateButton.DisabledColor = System.Drawing.Color.LightSteelBlue;
-            FlatStyleSetter.Set(this.ActivateButton, System.Windows.Forms.FlatStyle.Flat);
+            this.ActivateButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.ActivateButton.Font = new System.Drawing.Font(StringTable.GetString2(172790), 12F);
             this.ActivateButton.ForeColor = System.Drawing.Color.Black;
             this.ActivateButton.Iconcolor = System.Drawing.Color.Transparent;
@@ -428,7 +428,7 @@ namespace QlmControls.v10
             this.SecondaryCodeBox.InnerBorderStyle = System.Windows.Forms.BorderStyle.None;
             this.SecondaryCodeBox.ControlHeight = 32;
             this.SecondaryCodeBox.ControlSize = new System.Drawing.Size(518, 32);
-            TextBoxEventBinder.Bind(this.SecondaryCodeBox, new System.EventHandler(this.SecondaryCodeBox_Changed));
+            this.SecondaryCodeBox.ContentChanged += new System.EventHandler(this.SecondaryCodeBox_Changed);
             // 
             // ResponseBox
             // 
@@ -479,7 +479,7 @@ namespace QlmControls.v10
             this.ActivationKeyBox.InnerBorderStyle = System.Windows.Forms.BorderStyle.None;
             this.ActivationKeyBox.ControlHeight = 32;
             this.ActivationKeyBox.ControlSize = new System.Drawing.Size(518, 32);
-            TextBoxEventBinder.Bind(this.ActivationKeyBox, new System.EventHandler(this.ActivationKeyBox_Changed));
+            this.ActivationKeyBox.ContentChanged += new System.EventHandler(this.ActivationKeyBox_Changed);
             // 
             // KeyImage
             // 
@@ -588,7 +588,7 @@ namespace QlmControls.v10
             this.CopyButton.ButtonText = "";
             this.CopyButton.Cursor = System.Windows.Forms.Cursors.Hand;
             this.CopyButton.DisabledColor = System.Drawing.Color.Transparent;
-            FlatStyleSetter.Set(this.CopyButton, System.Windows.Forms.FlatStyle.Flat);
+            this.CopyButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
             this.CopyButton.Font = new System.Drawing.Font(StringTable.GetString2(172790), 12F);
             this.CopyButton.ForeColor = System.Drawing.Color.Black;
             this.CopyButton.Iconcolor = System.Drawing.Color.Transparent;

@@ -18,9 +18,9 @@ public class wizardPageOnlineActivation : QlmWizardPage
         InitializeComponent();
 
         // Set resource strings for UI elements.
-        hintLabel.Text = qlmResources.lblEmailHint;
-        btnActivationBack.Text = qlmResources.btnBack;
-        lblActivationHeading.Text = qlmResources.PublishedLicenseNoticeHeading;
+        hintLabel.Text = Properties.Resources.lblEmailHint;
+        btnActivationBack.Text = Properties.Resources.btnBack;
+        lblActivationHeading.Text = Properties.Resources.PublishedLicenseNoticeHeading;
     }
 
     private bool fValidActivationCode;
@@ -142,7 +142,7 @@ public class wizardPageOnlineActivation : QlmWizardPage
             // Specify whether any of the pages are valid.
             bool fPageValid = wizardParent.SomePagesAreValid(this);
             // Finish is offered once any page reports valid, otherwise Next.
-            wizardParent.EnableNextButton(this, (fPageValid ? qlmResources.btnFinish : qlmResources.btnNext), true);
+            wizardParent.SetPageButton(this, (fPageValid ? Properties.Resources.btnFinish : Properties.Resources.btnNext), true);
         }
     }
 
@@ -161,22 +161,22 @@ public class wizardPageOnlineActivation : QlmWizardPage
         {
             if (wizardParent.SomePagesAreValid(this))
             {
-                wizardParent.EnableNextButton(this, qlmResources.btnFinish, true);
+                wizardParent.SetPageButton(this, Properties.Resources.btnFinish, true);
                 // Display the Finish button.
-                this.finishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
+                this.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
             }
             else
             {
-                wizardParent.EnableNextButton(this, qlmResources.btnNext, true);
+                wizardParent.SetPageButton(this, Properties.Resources.btnNext, true);
                 // Display the Next button.
-                this.finishButtonAction = QlmWizardPage.EFinishButtonAction.Next;
+                this.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Next;
             }
         }
         else
         {
-            wizardParent.EnableNextButton(this, qlmResources.btnCancel, true);
+            wizardParent.SetPageButton(this, Properties.Resources.btnCancel, true);
             // Display the Cancel button.
-            this.finishButtonAction = QlmWizardPage.EFinishButtonAction.Cancel;
+            this.FinishButtonAction = QlmWizardPage.EFinishButtonAction.Cancel;
         }
     }
 
@@ -227,7 +227,7 @@ public class wizardPageOnlineActivation : QlmWizardPage
 
             // The normalized text, not the raw input, is what gets processed, stored and copied to
             // the other pages; strActivationCode keeps the raw text.
-            string strEnterText = StringNormalizer.Normalize(this.strActivationCode);
+            string strEnterText = this.strActivationCode.Trim();
             bool fEmailLicenseKey = false;
             string strErrorMessage = string.Empty;
             // Cleared before ProcessActivationKey runs, so the key is processed outside
@@ -241,11 +241,11 @@ public class wizardPageOnlineActivation : QlmWizardPage
             if (wizardParent.keyAccepted)
             {
                 wizardParent.StoreActivationKey();
-                wizardParent.offlineActivationPage.activationKeyTextBox.Text = strEnterText;
-                wizardParent.deactivationPage.activationKeyTextBox.Text = strEnterText;
-                wizardParent.ActivationKey = strEnterText;
+                wizardParent.offlineActivationPage.ActivationKeyBox.Text = strEnterText;
+                wizardParent.deactivationPage.codeTextBox.Text = strEnterText;
+                wizardParent.QlmActivationKey = strEnterText;
                 wizardParent.UpdateLicenseInfo();
-                wizardParent.offlineActivationPage.computerKeyTextBox.Text = wizardParent.GetComputerKey();
+                wizardParent.offlineActivationPage.SecondaryCodeBox.Text = wizardParent.QlmComputerKey;
             }
         }
     }

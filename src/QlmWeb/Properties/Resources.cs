@@ -1990,6 +1990,18 @@ namespace QlmWeb.Properties {
             }
         }
 
+        internal static string strComputerIDRequired {
+            get {
+                return Manager.GetString("strComputerIDRequired", resourceCulture);
+            }
+        }
+
+        internal static string strNoKeySelected {
+            get {
+                return Manager.GetString("strNoKeySelected", resourceCulture);
+            }
+        }
+
         internal static string No_Valid_TLS_ {
             get {
                 return Manager.GetString("No_Valid_TLS_", resourceCulture);
