@@ -133,8 +133,8 @@ namespace QlmLicenseLib
             {
                 LicenseServiceInvoker invoker = new LicenseServiceInvoker();
                 invoker.CancelToken = cancellationToken;
-                invoker.MethodName = webServiceUrl;
-                invoker.Operation = methodName;
+                invoker.WebServiceUrl = webServiceUrl;
+                invoker.MethodName = methodName;
                 invoker.License = license;
                 invoker.Parameters = parameters;
                 // The token passed to Task.Run only stops the work from starting. After it starts,
@@ -175,6 +175,19 @@ namespace QlmLicenseLib
                     throw new InvalidOperationException(StringTable.GetString2(593141));
                 }
                 return Invoke(license, webServiceUrl, methodName, parameters, timeoutMs);
+            }
+
+            /// <summary>
+            /// The licence set on this instance calls the service; InvokeWebServiceStateMachine is
+            /// this method's compiled form.
+            /// </summary>
+            public async Task<string> InvokeAsync(string webServiceUrl, string methodName, IDictionary<string, object> parameters, CancellationToken ct)
+            {
+                if (license == null)
+                {
+                    throw new InvalidOperationException(StringTable.GetString2(618692));
+                }
+                return await InvokeAsync(license, webServiceUrl, methodName, parameters, ct).ConfigureAwait(false);
             }
 
             public string Invoke(QlmLicense license, string webServiceUrl, string methodName, IDictionary<string, object> parameters, int timeoutMs)

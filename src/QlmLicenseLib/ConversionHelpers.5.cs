@@ -361,7 +361,7 @@ namespace QlmLicenseLib
             }
             // ConfigureAwait(false) means the continuation is not marshalled back to the Windows
             // Forms UI thread, so code after the await must not touch controls.
-            pending = SelfHolder171.cxbo(owner, owner.license, this.endpoint, this.token, this.parameters, this.cancellationToken).ConfigureAwait(false).GetAwaiter();
+            pending = owner.InvokeAsync(owner.license, this.endpoint, this.token, this.parameters, this.cancellationToken).ConfigureAwait(false).GetAwaiter();
             if (!pending.IsCompleted)
             {
             // The state must be set to 0 and the awaiter stored before AwaitUnsafeOnCompleted,

@@ -70,7 +70,7 @@ namespace QlmLicenseLib
                 // Headers and the GET/POST choice are worked out once and shared by every
                 // candidate.
                 var customHttpHeadersToRequest = BuildRequestHeaders(lic);
-                bool useGet = UsesGetMethod(method);
+                bool useGet = IsAllowedMethod(method);
                 // This holds only the most recent failure. Earlier failures are overwritten.
                 Exception? lastError = null;
 
@@ -108,7 +108,7 @@ namespace QlmLicenseLib
                         try
                         {
                             // Every candidate receives the same serialized body.
-                            string body = SerializeProperties(properties);
+                            string body = BuildFormBody(properties);
                             string result = await SendPostAsync(lic, urlItem, StringTable.GetString2(689370), body, customHttpHeadersToRequest, ct).ConfigureAwait(false);
                             if (!string.IsNullOrEmpty(result))
                             {

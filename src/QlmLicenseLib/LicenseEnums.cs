@@ -486,7 +486,8 @@ namespace QlmLicenseLib
         DoNothing = -1,
         ExitApp = 0,
         FireEvent = 1,
-	ThrowException = 2
+	ThrowException = 2,
+        AutoDeactivateProduct = 3
     }
    
 

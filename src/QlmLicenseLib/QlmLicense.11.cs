@@ -51,7 +51,7 @@ namespace QlmLicenseLib
                 // uses the SOAP client. Both must send the same encrypted arguments.
                 if (UseNetCoreServer(webServiceUrl) == true)
                 {
-                    response = QlmLicenseWebServiceExtensions.GetCompressedDataSetEx2(this, GetWebServiceUrl(webServiceUrl), xactKey, filter, maxRecords, ref compressedDataSet);
+                    response = QlmLicenseWebServiceExtensions.GetCompressedDataSetEx(this, GetWebServiceUrl(webServiceUrl), xactKey, filter, maxRecords, out compressedDataSet);
                 }
                 else
                 {
@@ -118,7 +118,7 @@ namespace QlmLicenseLib
                 string instanceGUID = string.Empty;
                 if (UseNetCoreServer(webServiceUrl) == true)
                 {
-                    response = QlmLicenseWebServiceExtensions.GetTableDataForBackup(this, GetWebServiceUrl(webServiceUrl), xactKey, filter, maxRecords, ref compressedDataSet);
+                    response = QlmLicenseWebServiceExtensions.GetTableDataForBackup(this, GetWebServiceUrl(webServiceUrl), xactKey, filter, maxRecords, out compressedDataSet);
                 }
                 else
                 {

@@ -59,12 +59,12 @@ public partial class QlmLicense : IQlmLicense, IDisposable
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    responseString = QlmInternalMethods.UpdateDataSet(this, _webServiceUrl: GetWebServiceUrl(webServiceUrl), table: databaseTable, contents: dataSetBuffer, disableEncryptBuffer: false);
+                    responseString = QlmLicenseWebServiceExtensions.UpdateDataSet(this, GetWebServiceUrl(webServiceUrl), databaseTable, dataSetBuffer);
                 }
                 else
                 {
                     var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-                    responseString = qlmService.UpdateDataSetAsync(QlmWebServiceUtils.soapExtension, databaseTable, dataSetBuffer, false).Result.result;
+                    responseString = qlmService.UpdateDataSetExAsync(QlmWebServiceUtils.soapExtension, databaseTable, dataSetBuffer, false).Result.result;
                 }
 
                 ILicenseInfo responseLicenseInfo = new LicenseInfo();
@@ -409,12 +409,12 @@ public partial class QlmLicense : IQlmLicense, IDisposable
 
             if (UseNetCoreServer(webServiceUrl))
             {
-                response = QlmInternalMethods.UploadDataSetWeb(this, GetWebServiceUrl(webServiceUrl), databaseTable, dataSetBuffer);
+                response = QlmLicenseWebServiceExtensions.UpdateDataSet(this, GetWebServiceUrl(webServiceUrl), databaseTable, dataSetBuffer);
             }
             else
             {
                 var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-                response = qlmService.UploadDataSetWebAsync(QlmWebServiceUtils.soapExtension, databaseTable, dataSetBuffer).Result.result;
+                response = qlmService.UpdateDataSetAsync(QlmWebServiceUtils.soapExtension, databaseTable, dataSetBuffer).Result.result;
             }
         }
         catch (WebException webException)
@@ -496,7 +496,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 wsUtils.CommunicationEncryptionKey, encryptionEncoding);
             if (UseNetCoreServer(webServiceUrl))
             {
-                response = QlmInternalMethods.GetCustomersInfo(this, _webServiceUrl: GetWebServiceUrl(webServiceUrl), databaseFieldName: databaseFieldName, fieldOperator: fieldOperator, fieldValue: fieldValue, dataSet: out dataSetData);
+                response = QlmLicenseWebServiceExtensions.GetCustomersInfo(this, GetWebServiceUrl(webServiceUrl), databaseFieldName, fieldOperator, fieldValue, ref dataSetData);
             }
             else
             {
@@ -505,7 +505,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 var request = new QlmAspService.GetCustomersInfoRequest()
                 {
                     QlmSoapHeader = QlmWebServiceUtils.soapExtension,
-                    fieldName = databaseFieldName,
+                    eFieldName = databaseFieldName,
                     fieldOperator = fieldOperator,
                     fieldValue = fieldValue,
                     dataSet = dataSetData

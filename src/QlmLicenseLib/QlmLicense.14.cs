@@ -609,7 +609,7 @@ namespace QlmLicenseLib
                     // On this path only the renewal date is read back; response is never filled,
                     // and a failure leaves the date at DateTime.MinValue.
                     QlmLicenseWebServiceExtensions
-                                    .GetMaintenancePlanRenewalDate(this, GetWebServiceUrl(webServiceUrl), encryptedCK, out renewalDate);
+                                    .GetMaintenancePlanRenewalDate(this, GetWebServiceUrl(webServiceUrl), encryptedCK, ref renewalDate);
                 }
                 else
                 {
@@ -656,7 +656,7 @@ namespace QlmLicenseLib
                 if (UseNetCoreServer(webServiceUrl))
                 {
                     QlmLicenseWebServiceExtensions
-                                    .GetMaintenancePlanRenewalDateByComputerKey(this, GetWebServiceUrl(webServiceUrl), encryptedCompKey, out renewalDate);
+                                    .GetMaintenancePlanRenewalDateByComputerKey(this, GetWebServiceUrl(webServiceUrl), encryptedCompKey, ref renewalDate);
                 }
                 else
                 {
@@ -845,7 +845,7 @@ namespace QlmLicenseLib
                 else
                 {
                     response = CreateWebService(webServiceUrl, guid)
-                                        .RenewMaintenancePlanEx(QlmWebServiceUtils.soapExtension, encryptedActivationKey, renewalDate).response;
+                                        .RenewMaintenancePlanExAsync(QlmWebServiceUtils.soapExtension, encryptedActivationKey, renewalDate).Result.response;
                 }
 
 
@@ -860,7 +860,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                errorMessage = QlmLicenseProvider.BuildExceptionMessage(Resources.ILRMPENDTS_0032, ex, webServiceUrl);
+                errorMessage = ConstructErrorResponse(Resources.ILRMPENDTS_0032, ex, webServiceUrl);
             }
             return success;
         }

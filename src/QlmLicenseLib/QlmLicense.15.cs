@@ -42,7 +42,7 @@ namespace QlmLicenseLib
                 else
                 {
                     QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-                    response = webService.IsIllegalComputerExAsync(QlmWebServiceUtils.soapExtension, encActivationKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)computerType).Result.results; ;
+                    response = webService.IsIllegalComputerEx2Async(QlmWebServiceUtils.soapExtension, encActivationKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)computerType).Result.results; ;
                 }
             }
             catch (WebException we)
@@ -52,7 +52,7 @@ namespace QlmLicenseLib
                 response = ConstructErrorResponse(Resources.colp, we, webServiceUrl);
             }
 
-            ILicenseInfo licenseInfo = LicenseInfoEx.Create();
+            ILicenseInfo licenseInfo = new LicenseInfo();
             string message = string.Empty;
             // The result is true when the reply cannot be parsed (empty, malformed or missing) or
             // when parsing ends with Error status. A Warning status still counts as legal.
@@ -111,7 +111,7 @@ namespace QlmLicenseLib
                 response = ConstructErrorResponse(Resources.cojh, we, webServiceUrl);
             }
 
-            ILicenseInfo licenseInfo = LicenseInfoEx.Create();
+            ILicenseInfo licenseInfo = new LicenseInfo();
             string message = string.Empty;
             // This uses the same verdict rule as IsIllegalComputerEx2: parse failure or Error
             // status means illegal.

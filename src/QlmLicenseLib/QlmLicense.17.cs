@@ -386,7 +386,7 @@ namespace QlmLicenseLib
 
             // Reads from the V3 cache rather than the configured store; the format is
             // "activation;computer".
-            key = QlmCacheUtils.GetLicenseDataV3(this.guid);
+            key = IsStore.ReadDataV3(this.guid);
             if (!string.IsNullOrEmpty(key))
             {
                 string[] keys = key.Split(new[] { ';' }, System.StringSplitOptions.None);

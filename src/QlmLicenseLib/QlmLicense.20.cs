@@ -59,7 +59,7 @@ namespace QlmLicenseLib
             {
                 // Every exception is caught and turned into response text. The returned value
                 // stays empty unless the call had already set it.
-                response = QlmExceptionHandler.ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
             }
 
             return value;
@@ -109,7 +109,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                response = QlmExceptionHandler.ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
+                response = ConstructErrorResponse(Resources.WebException, ex, webServiceUrl);
             }
         }
 

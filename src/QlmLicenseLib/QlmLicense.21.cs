@@ -326,7 +326,7 @@ namespace QlmLicenseLib
                 string keys = wsUtils.EncryptData(activationKeys, wsUtils.AdminEncryptionKey, encryptionEncoding);
 
                 // Non-hosted servers go through wsUtils; hosted servers use the SOAP request
-                // object, where booleans are sent as 1 or 0.
+                // object.
                 if (!IsBratelorHostedServer(webServiceUrl))
                 {
                     response = QlmLicenseWebServiceExtensions.ArchiveLicenses(this, GetWebServiceUrl(webServiceUrl), keys, revoked, expiredTrials, expiredDays, from, to, simulate);
@@ -340,16 +340,16 @@ namespace QlmLicenseLib
                     ArchiveLicensesRequest request = new ArchiveLicensesRequest()
                     {
                         QlmSoapHeader = QlmWebServiceUtils.soapExtension,
-                        activationKeys = keys,
-                        archiveExpiredTrials = expiredTrials ? 1 : 0,
-                        archiveRevoked = revoked ? 1 : 0,
+                        eActivationKeys = keys,
+                        expiredTrials = expiredTrials,
+                        revoked = revoked,
                         expiredDays = expiredDays,
                         from = from,
                         to = to,
-                        simulate = simulate ? 1 : 0,
+                        simulate = simulate,
                     };
 
-                    ArchiveLicensesResponse ret = ws.ArchiveLicensesAsync(request).Result;
+                    ArchiveLicensesResponse ret = ws.ArchiveLicensesAsync(request.QlmSoapHeader, request.eActivationKeys, request.revoked, request.expiredTrials, request.expiredDays, request.from, request.to, request.simulate).Result;
                     response = ret.result;
 #pragma warning restore CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
 
@@ -588,7 +588,7 @@ namespace QlmLicenseLib
 
                 if (!IsBratelorHostedServer(webServiceUrl))
                 {
-                    orders = QlmLicenseWebServiceExtensions.GetNonInstalledOrdersCount(this, GetWebServiceUrl(webServiceUrl), licenseModel, minDate, maxDate, ref count);
+                    orders = QlmLicenseWebServiceExtensions.GetNonInstalledOrdersCount(this, GetWebServiceUrl(webServiceUrl), (int)licenseModel, minDate, maxDate, ref count);
                 }
                 else
                 {
@@ -732,7 +732,7 @@ namespace QlmLicenseLib
                 // date, so the clock was set back. Reporting one more than the larger of
                 // MaxoffLineDays and TotalOffLineDays makes any offline limit count as exceeded.
                 // updateCookie stays false so the stored values are kept.
-                ret = (MaxoffLineDays > TotalOffLineDays ? MaxoffLineDays : TotalOffLineDays) + 1; // don't update cookie so that max offline days is always exceeded.
+                ret = (maxDaysOffline > ret ? maxDaysOffline : ret) + 1; // don't update cookie so that max offline days is always exceeded.
                 LogEvent(2, 550, THIS_MODULE, string.Format("GetDaysOffline - Don't update cookie. Offline days: {0}", ret));
             }
             else if (cookieMissing || ((int)days.TotalDays) >= 1)

@@ -77,7 +77,7 @@ namespace QlmLicenseLib
             {
                 // The comparison is strict, so the last allowed day still passes. With
                 // maxDaysOffline 30, a count of 30 returns false and a count of 31 returns true.
-                if (this.GetDaysOffline(out _) > this.maxDaysOffline)
+                if (this.GetDaysOffline(out bool updateCookie) > this.maxDaysOffline)
                 {
                     // returnMsg is set only on this path. When the result is false, or when
                     // maxDaysOffline is 0, the caller's value is left as it was.
@@ -148,7 +148,7 @@ namespace QlmLicenseLib
             }
             else
             {
-                if (this.GetDaysOffline(out _) > maxDaysOffline)
+                if (this.GetDaysOffline(out bool updateCookie) > maxDaysOffline)
                 {
                     returnMsg = string.Format(global::IsLibrary.sharedStrings.EXCEEDEDOFFLINEDURATION, this.productName);
                     return true;
@@ -261,7 +261,7 @@ namespace QlmLicenseLib
 
             // Encryption covers the whole joined string, not each value on its own. ReadCookie
             // decrypts before splitting for the same reason.
-            if (this.EncryptStoreData == EStoreEncryption.Encrypted)
+            if (this.encryptionAlgorithm != QlmEncryptionAlgorigthm.ENone)
             {
                 //encrypt content
                 data = this.wsUtils.EncryptData(allCookiesStr, this.EncryptionKey, this.encryptionEncoding);
@@ -347,7 +347,7 @@ namespace QlmLicenseLib
                 }
             }
 
-            if (this.EncryptStoreData == EStoreEncryption.Encrypted)
+            if (this.encryptionAlgorithm != QlmEncryptionAlgorigthm.ENone)
             {
                 LogEvent(4, 135, "ReadCookie", String.Format("cookieName: {0} cookieValue: {1} (decrypting...)", cookieName, data));
 
@@ -422,7 +422,7 @@ namespace QlmLicenseLib
             // When no computer ID is given, it is worked out locally from the requested binding.
             if (string.IsNullOrEmpty(computerID))
             {
-                computerID = this.getComputerID(licenseBinding);
+                computerID = this.GetComputerID(licenseBinding);
             }
             // DateTime.Today goes into the encryption, so the code made for the same key and
             // computer can be different on another day.
@@ -435,7 +435,7 @@ namespace QlmLicenseLib
         /// <returns>a number determining how many instances this product is running on this computer</returns>
         public virtual int GetNumberOfRunningInstances()
         {
-            return this.GetNumberOfRunningInstancesEx(false);
+            return this.GetNumberOfRunningInstancesEx1(false);
         }
 
         /// <summary>
@@ -552,22 +552,22 @@ namespace QlmLicenseLib
             {
                 // These checks run before anything is sent. An exception from them, other than a
                 // WebException, reaches the caller.
-                this.CheckIfNodeLockedLicenseIsItaOfflineCheckOut();
-                this.CheckOfflineTransaction(webServiceUrl);
+                this.DisplayNagDialog();
+                this.RefreshOnlineLicense(webServiceUrl);
 
                 //encrypt sensitive data
-                encryptedData = wsUtils.EncryptStr(activationKey, this.wsUtils.WebServiceKey, this.encryptionEncoding);
+                encryptedData = wsUtils.EncryptData(activationKey, this.wsUtils.CommunicationEncryptionKey, this.encryptionEncoding);
 
                 // If the app configuration allows it, the offline transaction is handled locally
                 // with the stored credentials. Otherwise the web service is called and waited on
                 // synchronously through .Result.
-                if (this.CheckOfflineTransactionAppConfig(webServiceUrl))
+                if (this.UseNetCoreServer(webServiceUrl))
                 {
-                    returnResult = this.CheckOfflineTransax(this.GetCredentials(webServiceUrl), encryptedData, computerID, offlineExpiryDate);
+                    returnResult = QlmLicenseWebServiceExtensions.CheckOutForOfflineUsage(this, this.GetWebServiceUrl(webServiceUrl), encryptedData, computerID, offlineExpiryDate);
                 }
                 else
                 {
-                    returnResult = this.GetWebService(webServiceUrl, this.guid, this.enableSoapExtension).CheckOutForOfflineUsageAsync(QlmWebServiceUtils.soapExtension, encryptedData, computerID, offlineExpiryDate).Result.response;
+                    returnResult = this.CreateServiceClient(webServiceUrl, this.guid, this.enableSoapExtension).CheckOutForOfflineUsageAsync(QlmWebServiceUtils.soapExtension, encryptedData, computerID, offlineExpiryDate).Result.response;
                 }
 
             }
@@ -575,14 +575,14 @@ namespace QlmLicenseLib
             {
                 // A network failure is turned into a status string. That string then goes through
                 // the same response parsing as a real reply and yields the errorMessage.
-                returnResult = this.GetNetExceptionString(global::QlmLicenseLib.StatusStrings.EXCEPTION, webEx, webServiceUrl);
+                returnResult = this.ConstructErrorResponse(Resources.WebException, webEx, webServiceUrl);
             }
 
             //process web response
-            remoteResult = new LicenceInfoEx();
+            remoteResult = new LicenseInfo();
 
             // Success depends only on how the response parses. errorMessage is filled from it.
-            if (this.ProcessRemoteMessageEx(returnResult, out remoteResult, out errorMessage))
+            if (this.ParseResults(returnResult, ref remoteResult, ref errorMessage))
             {
                 boolResult = true;
             }

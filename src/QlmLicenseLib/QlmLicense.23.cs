@@ -402,8 +402,8 @@ namespace QlmLicenseLib
                                 LogInfo(0, "QlmTimerEvent", "Firing offline days event...");
                                 OfflinePeriodExceeded_EventArgs ev = new OfflinePeriodExceeded_EventArgs();
                                 ev.ErrorMessage = errorMessage;
-                                ev.CodeStatus = offlinePeriodCodeStatus;
-                                ev.OfflineDays = OfflineDays;
+                                ev.ErrorCode = offlinePeriodCodeStatus;
+                                ev.OfflinePeriod = GetDaysOffline(out bool updateCookie);
                                 // The .NET event handler takes precedence; the ref callback is
                                 // used only when no handler is attached, so at most one of them is
                                 // notified.

@@ -59,17 +59,17 @@ namespace QlmLicenseLib
                 {
                     // When the trial days come back as -1, or the expiration date check fails, the
                     // message shows the expiration date instead of a day count.
-                    if (GetTrialDaysRemaining() != -1 &&
-                        (IsNotBeforeMinDate(GetExpirationDate()) || this.netLicenseMgr.Expiration > GetExpirationDate()))
+                    if (this.netLicenseMgr.DaysLeft != -1 &&
+                        (IsNotBeforeMinDate(this.netLicenseMgr.ExpiryDate) || this.netLicenseMgr.Expiration > this.netLicenseMgr.ExpiryDate))
                     {
                         // Days left after the grace period is removed. For example, 10 remaining
                         // days with a 3-day grace period gives 7.
-                        nTrialDaysRemaining = GetTrialDaysRemaining() - GetGracePeriod();
-                        errorMessage = string.Format(Resources.TrialDaysLeftLicense, GetTrialDaysRemaining(), productName, nTrialDaysRemaining);
+                        nTrialDaysRemaining = this.netLicenseMgr.DaysLeft - GetGracePeriod();
+                        errorMessage = string.Format(Resources.TrialDaysLeftLicense, this.netLicenseMgr.DaysLeft, productName, nTrialDaysRemaining);
                     }
                     else
                     {
-                        DateTime expirationDate = GetExpirationDate();
+                        DateTime expirationDate = this.netLicenseMgr.ExpiryDate;
                         errorMessage = string.Format(Resources.TrialPeriodEnds, expirationDate.ToShortDateString());
                     }
                 }
@@ -98,7 +98,7 @@ namespace QlmLicenseLib
 
             else if ((status & 1024) > 0)
             {
-                errorMessage = string.Format(Resources.LicenseInvalid, productName, GetDaysRemaining(), productName);
+                errorMessage = string.Format(Resources.LicenseInvalid, productName, this.netLicenseMgr.DaysLeft, productName);
             }
 
             return errorMessage;
@@ -236,7 +236,7 @@ namespace QlmLicenseLib
             bool isDebugging = false;
             if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
-                isDebugging = Pinvoke.SoftWin32.Kernel32.IsDebuggerPresent();
+                isDebugging = IsDebuggerPresent();
             }
 
             bool isDebuggerAttached = Debugger.IsAttached;
@@ -246,7 +246,7 @@ namespace QlmLicenseLib
 
             if ((Environment.OSVersion.Platform == PlatformID.Win32NT))
             {
-                Pinvoke.SoftWin32.Kernel32.CheckRemoteDebuggerPresent(proc.Handle, ref isDebug);
+                CheckRemoteDebuggerPresent(proc.Handle, ref isDebug);
             }
 
             // All three debugger signals are logged together before the allowed-IDE check, so the
@@ -465,7 +465,7 @@ namespace QlmLicenseLib
 
         public bool ValidateIntegrity(ref string errorMsg)
         {
-            return this.CheckFilesForIntegrity(ref errorMsg);
+            return this.VerifyIntegrity(ref errorMsg);
         }
 
         public bool ValidateFile(ref string errorMsg)
@@ -487,7 +487,7 @@ namespace QlmLicenseLib
                         QlmLicense.LogEvent(4, 655, StringTable.GetString2(779272), String.Format(StringTable.GetString2(779270), asm.Location));
                         // errorMsg is replaced by the out value from IsFileSigned, so any text the
                         // caller passed in is lost.
-                        return SecurityUtils.IsFileSigned(asm.Location, verifyTrust, out errorMsg);
+                        return PelreBex.IsVerifyTrust.IsAuthenticodeTrusted(asm.Location, out errorMsg);
                     }
                 }
 

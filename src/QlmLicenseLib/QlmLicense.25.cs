@@ -90,8 +90,8 @@ namespace QlmLicenseLib
                 else
                 {
                     QlmLicenseLib.QlmWebService.QlmService webService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-                    QlmAspService.GetServerInfoEx2Request r = wsUtils.GetServerInfoEx2Request(QlmWebServiceUtils.soapExtension, string.Empty, dbVersion, productVersion, dateLastProductUpdate, dateLastAffiliatesUpdate, serverLicense, portalLicense, webServiceVersion);
-                    QlmAspService.GetServerInfoEx2Response r2 = wsUtils.GetServerInfoEx2(r, webService);
+                    QlmAspService.GetServerInfoEx2Request r = new QlmAspService.GetServerInfoEx2Request(QlmWebServiceUtils.soapExtension, string.Empty, dbVersion, productVersion, dateLastProductUpdate, dateLastAffiliatesUpdate, serverLicense, portalLicense, webServiceVersion);
+                    QlmAspService.GetServerInfoEx2Response r2 = webService.GetServerInfoEx2Async(r).Result;
 
                     dbVersion = r2.dbVersion;
                     productVersion = r2.productVersion;

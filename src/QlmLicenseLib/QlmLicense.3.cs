@@ -235,7 +235,7 @@ namespace QlmLicenseLib
       StaticSelfHolder1342.Prepare(this, webServiceUrl);
       // This overload exposes only part of the creation parameters. The rest go in as constants:
       // one key, no vendor, and no affiliate ID.
-      StaticSelfHolder1352.CreateKey(this, webServiceUrl, email, features, 1, numSeats, 0, true, qlmVersion, string.Empty, userData1, string.Empty, expiryDate, expiryDuration, false, false, out results);
+      CreateActivationKeyWithExpiryDateEx3(webServiceUrl, email, features, 1, numSeats, 0, true, qlmVersion, string.Empty, userData1, string.Empty, expiryDate, expiryDuration, false, false, out results);
     }
     public void CreateActivationKeyEx(string webServiceUrl, string email, int[] features, int numSeats, bool useMultipleActivationsKey, string qlmVersion, string vendor, string userData1, string affiliateID, out string response)
     {
@@ -419,7 +419,7 @@ namespace QlmLicenseLib
     {
       // This overload delegates to a shared helper and passes an empty order ID, so it never sets
       // one. Use Ex8 to supply an order ID.
-      StaticSelfHolder1572.CreateKey(this, webServiceUrl, email, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, licenseModel, comment, orderStatus, productProperties, string.Empty, out response);
+      CreateActivationKeyWithExpiryDateEx8(webServiceUrl, email, features, numKeysToCreate, numSeats, numFloatingSeats, useMultipleActivationsKey, qlmVersion, vendor, userData1, affiliateID, expiryDate, expiryDuration, maintenance, genericLicense, licenseModel, comment, orderStatus, productProperties, string.Empty, out response);
     }
     public bool UseNetCoreServer(string webServiceUrl)
     {

@@ -70,19 +70,19 @@ namespace QlmLicenseLib
 			}
 			catch (WebException ex)
 			{
-				response = QlmWebServiceUtils.HandleWebException(_("Unable to check license key"), ex);
+				response = ConstructErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 		}
 
 		public bool IsLicenseKeyRevoked(string webServiceUrl, string activationKey)
 		{
 			var errorMessage = string.Empty;
-			ValidateLicenseKey(webServiceUrl, activationKey, out string s);
+			IsLicenseKeyValid(webServiceUrl, activationKey, out string s);
 			ILicenseInfo licenseInfo = new LicenseInfo();
 			ParseResults(s, ref licenseInfo, ref errorMessage);
 			// A key counts as revoked when the server validation reply parses to an Error status,
 			// so any validation error reads as revoked.
-			return licenseInfo.LicStatus == ReturnStatus.Error;
+			return licenseInfo.Status == ReturnStatus.Error;
 		}
 
 		/// <summary>
@@ -92,11 +92,11 @@ namespace QlmLicenseLib
 		private bool GetLicenseKeyErrorCode(string webServiceUrl, string activationKey, out EServerErrorCode errorCode, out string errorMessage)
 		{
 			errorMessage = string.Empty;
-			ValidateLicenseKey(webServiceUrl, activationKey, out string response);
+			IsLicenseKeyValid(webServiceUrl, activationKey, out string response);
 			ILicenseInfo licenseInfo = new LicenseInfo();
 			ParseResults(response, ref licenseInfo, ref errorMessage);
-			errorCode = licenseInfo.ErrorCode;
-			return licenseInfo.LicStatus == ReturnStatus.Error;
+			errorCode = licenseInfo.ServerErrorCode;
+			return licenseInfo.Status == ReturnStatus.Error;
 		}
 
 		public bool IsLicenseKeyActivated(string webServiceUrl, string activationKey, string computerID, out string errorMsg)

@@ -66,14 +66,14 @@ namespace QlmLicenseLib
             {
                 // Only this download catches every exception; the other methods let non-web
                 // exceptions reach the caller.
-                response = BuildException(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
+                response = ConstructErrorResponse(System.Reflection.MethodInfo.GetCurrentMethod().Name, e, webServiceUrl);
             }
 
             remoteDataset = string.Empty;
 
             // Runs even when the call failed; dsOrganizations is then still empty, and the outcome
             // is left to ProcessLoadDataset.
-            ProcessLoadDataset(wsUtils, dsOrganizations, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
+            wsUtils.TryDecryptData(dsOrganizations, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace QlmLicenseLib
 
             remoteDataset = string.Empty;
 
-            ProcessLoadDataset(wsUtils, dsOrganizations, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
+            wsUtils.TryDecryptData(dsOrganizations, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
         }
 
         /// <summary>
@@ -332,7 +332,7 @@ namespace QlmLicenseLib
                         // advances it; the fallback below leaves the caller's timestamp unchanged.
                         ASPNET.DownloadQueriesExRequest requestEx = new ASPNET.DownloadQueriesExRequest(QlmWebServiceUtils.soapExtension, key, lastQueriesUpdate, ebDataSet);
 
-                        ASPNET.DownloadQueriesExResponse downloadVendorsResponseEx = service.DownloadQueriesEx(requestEx);
+                        ASPNET.DownloadQueriesExResponse downloadVendorsResponseEx = service.DownloadQueriesExAsync(requestEx).Result;
 
                         response = downloadVendorsResponseEx.result;
                         lastQueriesUpdate = downloadVendorsResponseEx.lastQueriesUpdate;
@@ -343,7 +343,7 @@ namespace QlmLicenseLib
                         // This HResult is the generic System.Exception code; only that code
                         // triggers the retry with the older DownloadQueries call, and any other
                         // AggregateException is swallowed with response and ebDataSet left empty.
-                        if (LicenseUtils.GetHResult(e) == -2146233088)
+                        if (Utils.GetHResult(e) == -2146233088)
                         {
                             ASPNET.DownloadQueriesRequest request = new ASPNET.DownloadQueriesRequest(QlmWebServiceUtils.soapExtension, key, ebDataSet);
 
@@ -362,7 +362,7 @@ namespace QlmLicenseLib
 
             remoteDataset = string.Empty;
 
-            ProcessLoadDataset(wsUtils, ebDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
+            wsUtils.TryDecryptData(ebDataSet, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
         }
 
         /// <summary>
@@ -407,7 +407,7 @@ namespace QlmLicenseLib
 
             remoteDataset = string.Empty;
 
-            ProcessLoadDataset(wsUtils, dsVendors, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
+            wsUtils.TryDecryptData(dsVendors, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref remoteDataset);
         }
 
         /// <summary>

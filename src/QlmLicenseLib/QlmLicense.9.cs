@@ -106,7 +106,7 @@ namespace QlmLicenseLib
             // used afterwards.
             if (ParseResults(response, ref licenseInfo, ref encryptedKey))
             {
-                vendorID = ProductsEditorFormAdaptee.getVendorID(licenseInfo);
+                vendorID = licenseInfo.VendorID;
             }
             return vendorID;
         }
@@ -285,7 +285,7 @@ namespace QlmLicenseLib
             string encryptedKey = string.Empty;
             if (ParseResults(response, ref licenseInfo, ref encryptedKey))
             {
-                return ProductsEditorFormAdaptee.UsesAdminEncryption(licenseInfo);
+                return licenseInfo.UsesAdminEncryption;
             }
             // When the response cannot be parsed, including after a WebException, the answer
             // defaults to true, so callers treat the method as using admin encryption unless the
@@ -338,7 +338,7 @@ namespace QlmLicenseLib
             // still empty and dataSet is handed to the reader as it came in, so callers must check
             // response rather than dataSet to detect failure. Any error text from the reader goes
             // into errMsg, which is never returned.
-            QlmStringUtils.ReadProvidersXml(wsUtils, providersXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref errMsg);
+            wsUtils.TryDecryptData(providersXml, wsUtils.CommunicationEncryptionKey, encryptionEncoding, ref dataSet, ref errMsg);
         }
 
         public bool UploadAffiliates(string webServiceUrl, string affiliatesXml, DateTime lastAffiliateUpdate, out string output)
@@ -411,7 +411,7 @@ namespace QlmLicenseLib
                         // only WebException is caught by the outer handler.
                         if (exAgg.HResult == unchecked((int)0x80131500))
                         {
-                            response = ResponseParser.GetServerSideErrorResponse(System.String.Empty, exAgg);
+                            response = ConstructErrorResponse(System.String.Empty, exAgg, webServiceUrl);
                         }
                         else
                         {

@@ -1,3 +1,5 @@
+using System;
+
 namespace QlmLicenseLib
 {
     public partial class QlmLicense
@@ -85,6 +87,17 @@ namespace QlmLicenseLib
                 return false;
             }
             return true;
+        }
+
+        /// <summary>
+        /// The error reply for any exception of a server call: a web exception gives its status,
+        /// any other its message.
+        /// </summary>
+        protected string ConstructErrorResponse(string message, Exception ex, string webServiceUrl)
+        {
+            if (ex is System.Net.WebException webException || ex == null)
+                return ConstructErrorResponse(message, ex as System.Net.WebException, webServiceUrl, false);
+            return ConstructErrorResponse(message + NormalizeMessage(GetBestMessage(ex)) + " -- ", (System.Net.WebException)null, webServiceUrl, false);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace QlmServerUtils {
       private string latestVersionUrl;
       private string latestVersionNotes;
       private string productData;
-      private string engineVersion = QlmLicenseLib.QlmCommonConstants.LICENSE_ENGINE_VERSION;
+      private string engineVersion = QlmLicenseLib.QlmLicense.QLM_ENGINE_VERSION;
       private QlmProductProperties productProperties = new QlmProductProperties();
       private List<QlmFeatureInfo> features = new List<QlmFeatureInfo>();
       private DateTime releaseDate = DateTime.MinValue;

@@ -326,7 +326,7 @@ namespace QlmWeb
          // If the product is null, the first product is selected.
          if (this.m_productsCombo.Properties.Items.Count > 0)
          {
-            QlmLicenseLib.QlmLicense license2 = QlmLicenseLib.QlmLicense.CreateRetail(false, string.Empty, String.Empty, string.Empty, false);
+            QlmLicenseLib.QlmLicense license2 = new QlmLicenseLib.QlmLicense(false, string.Empty, String.Empty, string.Empty, false);
             product1 = this.productMgr.GetLatestVersion(license2, this.licenseInfo.ActivationKey, string.Empty);
             num1 = 0;
             if (product1 != null)

@@ -93,10 +93,10 @@ namespace QlmWeb
             m_type = typeof(DateTime);
 
             InitializeComponent();
-            m_gridHelper = new QlmGridCustomizationHelper(gridControlMain, ribbonStatusBar, StringTable.GetString2(585438), StringTable.GetString2(585417), frmSyncObj.GetInstance().LocalizationID);
+            m_gridHelper = new QlmGridCustomizationHelper(gridControlMain, ribbonStatusBar, StringTable.GetString2(585438), StringTable.GetString2(585417), Properties.Settings.Default.lastAuditTrailLayout);
 
             // The mask bits 1, 2, 4, 8 and 16 match AuditFilterFlags Category1 to Category5.
-            int nActionFilter = frmSyncObj.GetInstance().AuditTrailActionFilter;
+            int nActionFilter = Properties.Settings.Default.lastAuditTrailCategoryFilter;
             chkActionFilter1.Checked = (nActionFilter & 1) != 0;
             chkActionFilter2.Checked = (nActionFilter & 2) != 0;
             chkActionFilter3.Checked = (nActionFilter & 4) != 0;
@@ -320,11 +320,11 @@ namespace QlmWeb
                 gridMain.SaveLayoutToXml(sLayoutFilePath);
             }
 
-            frmSyncObj.GetInstance().AuditTrailFormInfo = Util.GetFormInfo(this);
+            Properties.Settings.Default.auditTrailFrmGeometry = IsUIUtils.IsForm.GeometryToString(this);
 
             if (m_gridHelper != null)
             {
-                frmSyncObj.GetInstance().AuditPanelGridLayout = m_gridHelper.GetSavedParams();
+                Properties.Settings.Default.lastAuditTrailLayout = m_gridHelper.LastLayout;
             }
 
             try
@@ -344,11 +344,11 @@ namespace QlmWeb
                 if (chkActionFilter5.Checked)
                     val |= Convert.ToInt32(chkActionFilter5.Tag);
 
-                frmSyncObj.GetInstance().AuditTrailActionFilter = val;
+                Properties.Settings.Default.lastAuditTrailCategoryFilter = val;
             }
             catch { }
 
-            frmSyncObj.GetInstance().Save();
+            Properties.Settings.Default.Save();
         }
 
         private void gridMain_Layout(object sender, EventArgs e)
@@ -449,10 +449,10 @@ namespace QlmWeb
                 // -1 means no date limit.
                 this.m_nFilter = filter;
 
-                if (filter != frmSyncObj.GetInstance().AuditControlFilter)
+                if (filter != Properties.Settings.Default.lastAuditTrailFilter)
                 {
-                    frmSyncObj.GetInstance().AuditControlFilter = filter;
-                    frmSyncObj.GetInstance().Save();
+                    Properties.Settings.Default.lastAuditTrailFilter = filter;
+                    Properties.Settings.Default.Save();
                 }
 
                 if (filter > 0)
@@ -501,10 +501,10 @@ namespace QlmWeb
 
         private void AuditTrailFrm_Load(object sender, EventArgs e)
         {
-            Util.RestoreFormInfo(frmSyncObj.GetInstance().AuditTrailFormInfo, this, true);
+            IsUIUtils.IsForm.GeometryFromString(Properties.Settings.Default.auditTrailFrmGeometry, this, true);
             // This applies the stored day filter and triggers the first server load; the day radio
             // buttons themselves are not checked here.
-            ApplyDaysFilter(frmSyncObj.GetInstance().AuditControlFilter);
+            ApplyDaysFilter(Properties.Settings.Default.lastAuditTrailFilter);
         }
 
         private void repositoryItemPopupContainerEdit_Popup(object sender, EventArgs e)

@@ -290,7 +290,7 @@ namespace QlmWeb
                 BackupJob job = (BackupJob)e1.UserState;
                 if (job != null)
                 {
-                    string msg = String.Format(WebResources.ResourceManager.GetString("Form523"), job.Description, e1.ProgressPercentage);
+                    string msg = String.Format(WebResources.ResourceManager.GetString("Form523"), job.Name, e1.ProgressPercentage);
                     lblStatus.Text = msg;
                 }
             }
@@ -360,7 +360,7 @@ namespace QlmWeb
                 BackupJob job = (BackupJob)e1.UserState;
                 if (job != null)
                 {
-                    string msg = String.Format(WebResources.ResourceManager.GetString("Form523"), job.Description, e1.ProgressPercentage);
+                    string msg = String.Format(WebResources.ResourceManager.GetString("Form523"), job.Name, e1.ProgressPercentage);
                     lblStatus.Text = msg;
                 }
             }
@@ -450,7 +450,7 @@ namespace QlmWeb
                     {   // A disaster recovery service is not defined.
                         continue;
                     }
-                    string msg = String.Format(WebResources.ResourceManager.GetString("Warning629"), job.Description, webServiceProfile.Url);
+                    string msg = String.Format(WebResources.ResourceManager.GetString("Warning629"), job.Name, webServiceProfile.Url);
                     if (MessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                     {
                         continue;
@@ -569,7 +569,7 @@ namespace QlmWeb
             gridControlBackups.DataSource = m_Mgr.BackupJobs;
             // The search is by description, so if two jobs share a description the first match
             // gets focus.
-            int I = FieldValueExists("Description", newJob.Description);
+            int I = FieldValueExists("Description", newJob.Name);
             if (I == Int32.MinValue)
             {
                 return;
@@ -589,7 +589,7 @@ namespace QlmWeb
             {   // Nothing selected.
                 return;
             }
-            string msg = String.Format(WebResources.ResourceManager.GetString("Warning336"), job.Description);
+            string msg = String.Format(WebResources.ResourceManager.GetString("Warning336"), job.Name);
             if (MessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
             {
                 return;
@@ -732,7 +732,7 @@ namespace QlmWeb
                 return;
             }
             SetControlsEnabled(true);
-            edtBackupDescription.Text = job.Description;
+            edtBackupDescription.Text = job.Name;
             chkEnabled.Checked = job.Enabled;
             chkSendEmail.Checked = job.SendEmail;
             chkSkipConfirmation.Checked = job.SkipConfirmation;
@@ -764,7 +764,7 @@ namespace QlmWeb
             // The match is on the RunUnits value, not on the localized text.
             foreach (RunUnitData item in edtBackupMinutes.Properties.Items)
             {
-                if (item.runUnits != job.RunUnits)
+                if (item.runUnits != job.RunTimeUnit)
                 {
                     continue;
                 }
@@ -967,7 +967,7 @@ namespace QlmWeb
             {
                 if (job != null)
                 {
-                    string msg = String.Format("Processing {0}...", job.Description);
+                    string msg = String.Format("Processing {0}...", job.Name);
                     lblStatus.Text = msg;
                 }
                 else
@@ -989,7 +989,7 @@ namespace QlmWeb
             {   // Nothing selected.
                 return;
             }
-            job.Description = edtBackupDescription.Text;
+            job.Name = edtBackupDescription.Text;
             m_Dirty = true;
         }
 

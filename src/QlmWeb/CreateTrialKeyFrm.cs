@@ -502,7 +502,7 @@ namespace QlmWeb
 
         private void FillFeatureGrid(QlmServerUtils.QlmProduct product)
         {
-            gridProductFeatures.DataSource = QlmApp.GetFeaturesList(product);
+            gridProductFeatures.DataSource = product.Features;
         }
 
         private void cbVersion_SelectedIndexChanged(object sender, EventArgs e)
@@ -602,7 +602,7 @@ namespace QlmWeb
             QlmServerUtils.QlmProduct selProduct = WorkingProduct();
             if (selProduct != null)
             {
-                foreach (QlmLicenseLib.QlmFeatureInfo F in QlmApp.GetFeaturesList(selProduct))
+                foreach (QlmLicenseLib.QlmFeatureInfo F in selProduct.Features)
                 {
                     F.Selected = true;
                 }
@@ -616,7 +616,7 @@ namespace QlmWeb
             QlmServerUtils.QlmProduct selProduct = WorkingProduct();
             if (selProduct != null)
             {
-                foreach (QlmLicenseLib.QlmFeatureInfo F in QlmApp.GetFeaturesList(selProduct))
+                foreach (QlmLicenseLib.QlmFeatureInfo F in selProduct.Features)
                 {
                     F.Selected = false;
                 }

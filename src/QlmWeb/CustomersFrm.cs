@@ -535,7 +535,7 @@ namespace QlmWeb
                 customer.FirstName = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464885)));
                 customer.LastName = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464874)));
                 customer.Company = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464878)));
-                customer.Affiliate.AffiliateId = (gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464868)) is object v ? Convert.ToInt32(v) : -1);
+                customer.CreatedByAffiliate = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464868)));
                 customer.Address1 = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464851)));
                 customer.Address2 = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464825)));
                 customer.City = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(464811)));
@@ -551,7 +551,7 @@ namespace QlmWeb
                 customer.Email = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(465515)));
                 customer.UserData1 = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(479863)));
                 customer.UserData2 = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(479840)));
-                customer.LastUpdatedDate = Convert.ToDateTime(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(479834)));
+                customer.ModifiedDate = Convert.ToDateTime(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(479834)));
                 customer.UserData3 = Convert.ToString(gvOrganizations.GetRowCellValue(rowHandle, StringTable.GetString2(479831)));
                 customer.LastAccessedDate = DateTime.MaxValue;
 
@@ -705,7 +705,7 @@ namespace QlmWeb
 
             try
             {
-                SplashFrm.ShowSplashScreen(null, null);
+                IsUIUtils.SplashScreen.ShowSplashScreen();
 
                 global::QlmUIUtils.QlmDataConnection connection = mQlmWebUtils.DataConnection;
 
@@ -733,7 +733,7 @@ namespace QlmWeb
 
                     if (splashShown)
                     {
-                        SplashFrm.CloseForm();
+                        IsUIUtils.SplashScreen.CloseSplashScreen();
                         splashShown = false;
                     }
 
@@ -778,7 +778,7 @@ namespace QlmWeb
                 {
                     if (splashShown)
                     {
-                        SplashFrm.CloseForm();
+                        IsUIUtils.SplashScreen.CloseSplashScreen();
                         splashShown = false;
                     }
 
@@ -794,7 +794,7 @@ namespace QlmWeb
             {
                 if (splashShown)
                 {
-                    SplashFrm.CloseForm();
+                    IsUIUtils.SplashScreen.CloseSplashScreen();
                 }
             }
         }

@@ -305,7 +305,7 @@ namespace QlmWeb
         {
             int rowHandle = 0;
             // Create new provider.
-            QlmProvider newProvider = QlmProvider.Create(
+            QlmProvider newProvider = new QlmProvider(
                 StringTable.GetString2(501177),
                 string.Empty,
                 string.Empty,

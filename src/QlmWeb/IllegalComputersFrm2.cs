@@ -375,7 +375,7 @@ namespace QlmWeb
 
                 Cursor = Cursors.WaitCursor;
 
-                frmAllResults = AllResultsFrm.GetSharedInstance();
+                frmAllResults = new ResultsFrm();
 
                 // GetSelectedRows returns row handles, which are read one by one below.
                 var adValues = m_gridView.GetSelectedRows();
@@ -404,9 +404,9 @@ namespace QlmWeb
                         {
                             // The result type is Pn when GetLicenseDetails reported results and Sn
                             // otherwise.
-                            QlmLicenseLib.ResultData.EItemType eItemType = bHasResults ? ResultData.EItemType.Pn : ResultData.EItemType.Sn;
+                            QlmLicenseLib.ResultData.EItemType eItemType = bHasResults ? ResultData.EItemType.Information : ResultData.EItemType.Warning;
 
-                            frmAllResults.ResultsControl.AddResult(sResponse, eItemType);
+                            frmAllResults.ResultDataMgr.AddItem(sResponse, eItemType);
 
                             bOpenADialog = true;
                         }

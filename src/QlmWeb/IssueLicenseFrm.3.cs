@@ -86,8 +86,8 @@ namespace QlmWeb
                 Enum.Parse(typeof(ELicenseModel), KeyTypeBox.Text);
                 loadedLicense.Reference = SummaryTextBox.Text;
                 loadedLicense.Description = GuidTextBox.Text;
-                loadedLicense.IncludeMaintenance = LicenseModelCheck.Checked;
-                loadedLicense.Organization = OrganizationLookup.Text;
+                loadedLicense.EnableMaintenancePlan = LicenseModelCheck.Checked;
+                loadedLicense.OrganizationName = OrganizationLookup.Text;
 
                 // Maintenance info, lookup value, expiry duration and expiry date are set only
                 // when their boxes are ticked, so unticked options keep the LicenseInfo defaults.
@@ -326,7 +326,7 @@ namespace QlmWeb
                 SummaryTextBox.Text = defaultLicenseSettings.Reference;
                 user = affiliatesMgr.FindAffiliate(defaultLicenseSettings.AffiliateID);
                 if (user != null) SummaryOptionBox.SelectedItem = user;
-                LicenseModelCheck.Checked = defaultLicenseSettings.IncludeMaintenance;
+                LicenseModelCheck.Checked = defaultLicenseSettings.EnableMaintenancePlan;
 
                 List<QlmFeatureInfo> features = QlmFeatureInfo.ParseFeatureString(defaultLicenseSettings.Features);
                 QlmProduct selectedProduct = GetSelectedProduct();
@@ -384,7 +384,7 @@ namespace QlmWeb
 
                 // The organization name is only shown if it still exists; otherwise the field is
                 // cleared rather than left holding a previous value.
-                QlmOrganization organization = dataConnection.orgMgr.FindOrganization(defaultLicenseSettings.Organization);
+                QlmOrganization organization = dataConnection.orgMgr.FindOrganization(defaultLicenseSettings.OrganizationName);
                 if (organization != null)
                     OrganizationLookup.Text = organization.OrganizationName;
                 else

@@ -10,7 +10,6 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraLayout;
 using QlmLicenseLib;
 using QlmServerUtils;
-using ServerCommon;
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -29,16 +28,16 @@ namespace QlmWeb
 	{
 		private void IssueFeatureLicenses(QlmProduct p, List<QlmFeatureInfo> selectedFeatures)
 		{
-			foreach (QlmFeatureInfo fi in p.Features())
+			foreach (QlmFeatureInfo fi in p.Features)
 			{
 				// Every feature is cleared first, so only features that match a selected entry on
 				// both Code and AcquiredVersion end up marked; an empty list leaves none selected.
-				FeatureUtils.SetSelectedFlag(fi, false);
+				fi.Selected = false;
 				foreach (QlmFeatureInfo selectedFeature in selectedFeatures)
 				{
 					if (fi.Id == selectedFeature.Id && fi.AcquiredVersion == selectedFeature.AcquiredVersion)
 					{
-						FeatureUtils.SetSelectedFlag(fi, true);
+						fi.Selected = true;
 					}
 				}
 			}
@@ -90,7 +89,7 @@ namespace QlmWeb
 			if (result == null)
 			{
 				string p = Convert.ToString(this.ProductBox.SelectedItem);
-				result = QlmApp.productMgr.GetProduct(p);
+				result = QlmApp.productMgr.FindProduct(p);
 			}
 			return result;
 		}

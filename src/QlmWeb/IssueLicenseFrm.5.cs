@@ -18,8 +18,6 @@ using DevExpress.XtraEditors.Repository;
 using QlmUIUtils;
 using QlmLicenseLib;
 using QlmServerUtils;
-using QlmMessaging;
-using QlmMethods;
 
 namespace QlmWeb
 {
@@ -137,11 +135,11 @@ namespace QlmWeb
 		private void RefreshTemplates(object sender, EventArgs e)
 		{
 			string errMsg = null;
-			templates = LicenseData.GetLicenseSettingsTemplateList(string.Empty, out errMsg);
+			templates = LicenseData.GetLicenseSettingsTemplates(string.Empty, out errMsg);
 			new LicenseSettingsTemplatesFrm(dataConnection, templates).ShowDialog(this);
 			// Reloads after the dialog closes because the dialog may have added, changed or
 			// removed templates.
-			templates = LicenseData.GetLicenseSettingsTemplateList(string.Empty, out errMsg);
+			templates = LicenseData.GetLicenseSettingsTemplates(string.Empty, out errMsg);
 		}
 
 		private void OnPopupMenuOpening(object sender, CancelEventArgs e)
@@ -244,7 +242,7 @@ namespace QlmWeb
 			{
 				// Refreshes the cached list only on success; on failure errMsg from the create
 				// call is kept for the message.
-				templates = LicenseData.GetLicenseSettingsTemplateList(string.Empty, out errMsg);
+				templates = LicenseData.GetLicenseSettingsTemplates(string.Empty, out errMsg);
 				return success;
 			}
 
@@ -283,7 +281,7 @@ namespace QlmWeb
 
 					if (LicenseData.DeleteLicenseSettingsTemplate(string.Empty, lst, out msg))
 					{
-						templates = LicenseData.GetLicenseSettingsTemplateList(string.Empty, out errMsg);
+						templates = LicenseData.GetLicenseSettingsTemplates(string.Empty, out errMsg);
 						// Captures the index before removal so the item now at that spot, or the
 						// last one, becomes selected.
 						selectedIndex = ExpiryTypeBox.SelectedIndex;
@@ -319,7 +317,7 @@ namespace QlmWeb
 			{
 				ApplySettingsTemplate(lst);
 				// Remembers the applied template by ID so it can be chosen again next time.
-				Properties.Settings.Default.LastSettingsTemplateID = lst.ID;
+				Properties.Settings.Default.LastSettingsTemplateID = lst.TemplateID;
 				Properties.Settings.Default.Save();
 			}
 		}

@@ -327,11 +327,11 @@ namespace QlmWeb
                 DevExpress.XtraGrid.Views.Base.BaseView baseView = gridControl.FocusedView;
                 if (baseView is DevExpress.XtraGrid.Views.Grid.GridView)
                 {
-                    Utils.SelectAllCheckedGridRows(baseView as DevExpress.XtraGrid.Views.Grid.GridView, 0, activeView.RowCount - 1);
+                    (baseView as DevExpress.XtraGrid.Views.Grid.GridView).SelectRange(0, activeView.RowCount - 1);
                 }
                 else
                 {
-                    Utils.SelectAllCheckedGridRows(baseView as DevExpress.XtraGrid.Views.Layout.LayoutView);
+                    (baseView as DevExpress.XtraGrid.Views.Layout.LayoutView).SelectRange(0, activeView.RowCount - 1);
                 }
             }
             catch (System.Exception Ex)
@@ -349,11 +349,11 @@ namespace QlmWeb
             {
                 if (activeView is DevExpress.XtraGrid.Views.Grid.GridView)
                 {
-                    Utils.UnselectAllRows(activeView as DevExpress.XtraGrid.Views.Grid.GridView);
+                    (activeView as DevExpress.XtraGrid.Views.Grid.GridView).ClearSelection();
                 }
                 else
                 {
-                    Utils.UnselectAllRows(activeView as DevExpress.XtraGrid.Views.Layout.LayoutView);
+                    (activeView as DevExpress.XtraGrid.Views.Layout.LayoutView).ClearSelection();
                 }
             }
             catch (System.Exception Ex)

@@ -92,7 +92,7 @@ namespace QlmWeb
                 {
                     // Conversion goes through IsConvert, so anything it cannot turn into an int is
                     // caught below and leaves defaultValue unchanged.
-                    value = IsConvert.ToInt32(cellValue);
+                    value = Convert.ToInt32(cellValue);
                 }
             }
             catch
@@ -293,7 +293,7 @@ namespace QlmWeb
             }
             catch (Exception ex)
             {
-                TelroNex.ExceptionFrm(TelroNex.m_evtLog, ex, 325, "CATCH_MethodFailed");
+                TelroNex.m_evtLog.WriteException(ex, 325, "CATCH_MethodFailed");
             }
         }
 
@@ -341,17 +341,17 @@ namespace QlmWeb
             if (frmSaveQuery.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Check whether it's the existed view name
-                if (QlmQueryView.FindByName(webUtils.DataConnection.queriesMgr, frmSaveQuery.ViewName))
+                if (QlmQueryView.FindByName(webUtils.DataConnection.queriesMgr, frmSaveQuery.QueryName))
                 {
                     // No is the default button, so a duplicate name is kept only when the user
                     // actively confirms. On Yes, a second query with the same name is added.
-                    if (TelroNex.MessageBox(this, string.Format(IsStr.DUPLICATE_ERR, frmSaveQuery.ViewName), TelroNex.PRODUCT_NAME, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No)
+                    if (MessageBox.Show(this, string.Format(IsStr.DUPLICATE_ERR, frmSaveQuery.QueryName), TelroNex.PRODUCT_NAME, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No)
                     {
                         return;
                     }
                 }
 
-                QlmServerUtils.IsQuery isq = new IsQuery(frmSaveQuery.ViewName, frmSaveQuery.UseGroup, frmSaveQuery.QueryScope, frmSaveQuery.QueryDepth, frmSaveQuery.AdvSearch, false, string.Empty, string.Empty, string.Empty);
+                QlmServerUtils.IsQuery isq = new IsQuery(frmSaveQuery.QueryName, frmSaveQuery.UseGroup, frmSaveQuery.QueryScope, frmSaveQuery.QueryDepth, frmSaveQuery.AdvSearch, false, string.Empty, string.Empty, string.Empty);
 
                 // Add new query
                 webUtils.DataConnection.queriesMgr.AddQuery(isq);
@@ -415,7 +415,7 @@ namespace QlmWeb
                 if (!webUtils.GetSoftwareInfos(QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document).UserName, QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document).Password, QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document).WebServiceUrl, ref saveOnlyInConfig, ref errMsg))
                 {
                     // Can't create a webservice connection
-                    TelroNex.MessageBox(this, errMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, errMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }
 

@@ -378,12 +378,12 @@ namespace QlmWeb
                 graphClientSecretText.Text = graphMailSettings.ClientSecret;
                 graphClientIdText.Text = graphMailSettings.ClientID;
                 graphTenantIdText.Text = graphMailSettings.TenantID;
-                graphSenderText.Text = graphMailSettings.sender;
+                graphSenderText.Text = graphMailSettings.SenderEmail;
 
                 // Gmail API
                 gmailClientSecretText.Text = gmailApiSettings.ClientSecret;
                 gmailClientIdText.Text = gmailApiSettings.ClientID;
-                gmailSenderText.Text = gmailApiSettings.sender;
+                gmailSenderText.Text = gmailApiSettings.SenderEmail;
                 gmailCheck1.Checked = gmailApiSettings.enabled;
 
                 inlineImageCheck.Checked = Properties.Settings.Default.InlineImageOption1;
@@ -452,7 +452,7 @@ namespace QlmWeb
                 // does not raise OnFormLoad.
                 startQlmAgentCheck.CheckedChanged += new EventHandler(OnFormLoad);
             }
-            catch (Exception ex) { PelreBex.TelroNex.m_evtLog.WriteException(ex, EventLogEntryType.Error, StringTable.GetString2(490704)); }
+            catch (Exception ex) { PelreBex.TelroNex.m_evtLog.WriteExceptionEvent(ex, StringTable.GetString2(490704), System.Diagnostics.EventLogEntryType.Error); }
         }
 
         /// <summary>

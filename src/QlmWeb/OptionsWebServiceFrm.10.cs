@@ -80,17 +80,17 @@ namespace QlmWeb
         private void NormalizeEditValue(TextEdit te)
         {
             // Whitespace-only input trims to empty and is left as it is, with no prefix added.
-            string httpSite = TextFun.TrimString(te.EditValue);
+            string httpSite = Convert.ToString(te.EditValue).Trim();
             if (string.IsNullOrEmpty(httpSite) == false)
             {
                 // 需要忽略大小写比较
-                if (httpSite.StartsWith(HttpFun.HTTP_PRE, StringComparison.OrdinalIgnoreCase) == false) 
+                if (httpSite.StartsWith((Uri.UriSchemeHttp + Uri.SchemeDelimiter), StringComparison.OrdinalIgnoreCase) == false) 
                 {
                     // An address that already starts with the HTTPS prefix is left unprefixed, but
                     // it is still written back to Text, so the trimmed value replaces what the
                     // user typed.
-                    if (httpSite.StartsWith(HttpFun.HTTPS_PRE, StringComparison.OrdinalIgnoreCase) == false)
-                        httpSite = string.Concat(HttpFun.HTTP_PRE, httpSite);
+                    if (httpSite.StartsWith((Uri.UriSchemeHttps + Uri.SchemeDelimiter), StringComparison.OrdinalIgnoreCase) == false)
+                        httpSite = string.Concat((Uri.UriSchemeHttp + Uri.SchemeDelimiter), httpSite);
                     // This is reached only when the value lacks the HTTP prefix. An address that
                     // already has it is not written back, so surrounding whitespace stays in the
                     // editor.

@@ -241,9 +241,9 @@ namespace QlmWeb {
             try {
                 WebAuthOption option = null;
                 if (profile != null) {
-                    if (profile.WSCredentials != null && profile.WSCredentials.Value == QlmLicenseLib.EWebAuthentication.EWindows)
+                    if (profile.WSCredentials != null && profile.WSCredentials.Authentication == QlmLicenseLib.EWebAuthentication.EWindows)
                         option = FindAuthOption(QlmLicenseLib.EWebAuthentication.EWindows);
-                    else if (profile.WSCredentials != null && profile.WSCredentials.Value == QlmLicenseLib.EWebAuthentication.EForms)
+                    else if (profile.WSCredentials != null && profile.WSCredentials.Authentication == QlmLicenseLib.EWebAuthentication.EForms)
                         option = FindAuthOption(QlmLicenseLib.EWebAuthentication.EForms);
                     else
                         option = FindAuthOption(QlmLicenseLib.EWebAuthentication.EAnonymous);

@@ -5,7 +5,6 @@ using System.IO;
 using System.Windows.Forms;
 using QlmControls;
 using PelreBex;
-using QlmWebUtils;
 using QlmServerUtils;
 using DevExpress.XtraEditors;
 

@@ -6,9 +6,6 @@ using System.Net.NetworkInformation;
 
 using QlmServerUtils;
 using QlmLicenseLib;
-using QlmLicenseLib.SpecialForms;
-using QlmUtilitiesLib;
-using QlmTrialLib;
 using System.Diagnostics.Eventing.Reader;
 
 using DevExpress.XtraEditors;
@@ -21,16 +18,11 @@ using DevExpress.XtraVerticalGrid.Rows;
 using DevExpress.XtraVerticalGrid;
 
 using PelreBex;
-using IsLogging;
-using OnLineData;
 using System.Numerics;
 using DevExpress.XtraEditors.DXErrorProvider;
 using DevExpress.XtraBars.Docking2010.Views;
 using DevExpress.Utils;
-using QlmPageNavigation;
 using Microsoft.Web.WebView2.Core;
-using GuiControls;
-using QlmMultiTenant;
 
 namespace QlmWeb
 {

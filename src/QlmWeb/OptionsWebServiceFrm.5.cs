@@ -310,7 +310,7 @@ namespace QlmWeb
             try
             {
                 // Get current list of time zones.
-                System.Collections.ObjectModel.ReadOnlyCollection<TimeZoneInfo> options = QlmLicenseLib.QlmLicense.GetSystemTimeZones();
+                System.Collections.ObjectModel.ReadOnlyCollection<TimeZoneInfo> options = TimeZoneInfo.GetSystemTimeZones();
 
                 authLookupRepo.DataSource = options;
                 authLookupRepo.DisplayMember = "DisplayName";

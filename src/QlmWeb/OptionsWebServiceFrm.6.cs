@@ -6,9 +6,7 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using IsQlmWcfLib;
 using PelreBex;
-using QlmCryptoLib;
 using QlmLicenseLib;
 using QlmServerUtils;
 

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Diagnostics;
 using QlmLicenseLib;
-using QlmStore;
 using PelreBex;
 using DevExpress.XtraEditors;
 

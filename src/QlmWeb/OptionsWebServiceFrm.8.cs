@@ -382,7 +382,7 @@ namespace QlmWeb
                     Cursor = Cursors.WaitCursor;
                     WebServiceProfile profile = new WebServiceProfile();
                     profile.Name = promptFrm.Name.Trim();
-                    profile.WSCredentials.AuthenticationType = EWebAuthentication.EAnonymous;
+                    profile.WSCredentials.Authentication = EWebAuthentication.EAnonymous;
                     profile.Category = "Default";
                     // Default URLs point to this machine's host name; all three start out equal.
                     profile.Url = "http://" + Util.GetHostName() + "/LicenseServer";

@@ -278,10 +278,10 @@ namespace QlmWeb
             string fallbackKey = string.Empty;
             string keyList = string.Empty;
 
-            if (InstanceHolder0714.cnac(webUtils.m_productSettings) != null)
+            if (webUtils.CurrentWebServiceProfile != null)
             {
-                InstanceHolder1424.cnfo(InstanceHolder0714.cnac(webUtils.m_productSettings).PortalLicenseKey, ref key, ref fallbackKey);
-                keyList = InstanceHolder0714.cnac(webUtils.m_productSettings).PortalLicenseKeys;
+                InstanceHolder1424.cnfo(webUtils.CurrentWebServiceProfile.PortalLicenseKey, ref key, ref fallbackKey);
+                keyList = webUtils.CurrentWebServiceProfile.PortalLicenseKeys;
             }
 
             // The profile's own key is used only when product settings give no key.

@@ -200,7 +200,7 @@ namespace QlmWeb
                         {
                             settings.GmailAccessSecret = PelreBex.IsCrypt.Encrypt(TelroNex.soGmail.ClientSecret, TelroNex.ISGUIDE);
                         }
-                        settings.GmailCredentialUserEmail = TelroNex.soGmail.EmailAddress;
+                        settings.GmailCredentialUserEmail = TelroNex.soGmail.SenderEmail;
                         settings.GmailApiType = TelroNex.soGmail.ApiType;
 
                         // The marker file is present while the service is disabled and absent
@@ -337,7 +337,7 @@ namespace QlmWeb
             {
                 return true;
             }
-            if (settings.GmailCredentialUserEmail != TelroNex.soGmail.EmailAddress)
+            if (settings.GmailCredentialUserEmail != TelroNex.soGmail.SenderEmail)
             {
                 return true;
             }

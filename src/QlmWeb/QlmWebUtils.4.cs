@@ -36,7 +36,7 @@ namespace QlmWeb
             // .NET "True" or "False".
             new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(575548), enabled.ToString().ToLower(), StringTable.GetString2(581332)).WriteTo(xmlCfgArg);
             xmlCfgArg.Close();
-            return GetQlmLicense(this.CurrentWebServiceProfile).MailValidateConfig(string.Empty, xmlCfgArg.ToString(), ref errorMessage);
+            return CreateLicense(this.CurrentWebServiceProfile).MailValidateConfig(string.Empty, xmlCfgArg.ToString(), ref errorMessage);
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace QlmWeb
 
             try
             {
-                QlmLicense qlmData = GetQlmLicense(this.CurrentWebServiceProfile);
+                QlmLicense qlmData = CreateLicense(this.CurrentWebServiceProfile);
                 soGmailApi.SenderName = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581161), ref errorMessage);
                 soGmailApi.SenderEmail = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581188), ref errorMessage);
                 soGmailApi.EmailSubject = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581134), ref errorMessage);
@@ -207,7 +207,7 @@ namespace QlmWeb
             qlmLicense.AdminEncryptionKey = wsp.AdminEncryptionKey;
             qlmLicense.DefaultLanguage = Properties.Settings.Default.Language;
             qlmLicense.RequestTimeout = -1;
-            QlmLicenseLib.Utilities.SetQlmProxy(qlmLicense, QlmProxyData.proxyData, wsp.SQLSettings);
+            global::QlmUIUtils.QlmDataConnection.SetupProxyServer(qlmLicense, QlmProxyData.proxyData, wsp.WSCredentials);
             return qlmLicense;
         }
         /// <summary>
@@ -223,7 +223,7 @@ namespace QlmWeb
             bool bRet = false;
             try
             {
-                QlmLicense qlmData = GetQlmLicense(wsp);
+                QlmLicense qlmData = CreateLicense(wsp);
                 string workingDir = string.Empty;
                 // Crypto is initialized with the profile's admin key before reading server license
                 // info, falling back to the assembly directory when no working directory is set.

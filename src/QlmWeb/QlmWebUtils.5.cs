@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using QlmLicenseLib;
 using QlmServerUtils;
-using QlmwebService;
 
 namespace QlmWeb
 {
@@ -34,7 +33,7 @@ private void ImportProductFiles()
 			{
 				vdir = WIZUtils.GetUniqueVirtualDirName(webServiceProfile);
 			
-				if (!PelreBex.StringUtils.IsEmpty(vdir))
+				if (!string.IsNullOrEmpty(vdir))
 				{
 					physicalDir = System.IO.Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(579573));
 					filenames = System.IO.Directory.GetFiles(physicalDir, StringTable.GetString2(579546));
@@ -223,13 +222,13 @@ public PelreBex.IsBool RelocateUserFile(string filename, string srcFolder, strin
 	
 	try
 	{
-		if (!PelreBex.StringUtils.IsEmpty(tgtSubfolder))
+		if (!string.IsNullOrEmpty(tgtSubfolder))
 		{
 			string tgtPath;
 			// A full target path is used as given and not created here; only a relative subfolder
 			// under UserDir is created up front. The destination folder is still created before
 			// copying.
-			if (PelreBex.PathUtils.IsFullPath(tgtSubfolder))
+			if (System.IO.Path.IsPathRooted(tgtSubfolder))
 			{
 				tgtPath = tgtSubfolder;
 			}
@@ -238,7 +237,7 @@ public PelreBex.IsBool RelocateUserFile(string filename, string srcFolder, strin
 				tgtPath = System.IO.Path.Combine(PelreBex.TelroNex.UserDir, tgtSubfolder);
 				if (!System.IO.Directory.Exists(tgtPath))
 				{
-					Directories.CreateDir(tgtPath);
+					System.IO.Directory.CreateDirectory(tgtPath);
 				}
 			}
 			destFilename = System.IO.Path.Combine(tgtPath, filename);
@@ -253,7 +252,7 @@ public PelreBex.IsBool RelocateUserFile(string filename, string srcFolder, strin
 			string xfilename;
 			xfilename = String.Empty;
 			// A full path in filename overrides srcFolder as the copy source.
-			if (PelreBex.PathUtils.IsFullPath(filename))
+			if (System.IO.Path.IsPathRooted(filename))
 			{
 				xfilename = filename;
 			}
@@ -318,7 +317,7 @@ private void ApplyProductsFile(string productsFilename, string queriesFilename, 
 {
     // An empty filename leaves DataDirectory unchanged; the queries file, vendor ID and initiator
     // arguments are not used here.
-    if (!PelreBex.StringUtils.IsEmpty(productsFilename))
+    if (!string.IsNullOrEmpty(productsFilename))
     {
         this.DataDirectory = productsFilename;
     }
@@ -413,9 +412,9 @@ public ResultDataMgr UpgradeDbSchema(
         }
 
 
-        if (StringUtils.SafeLength(errorString) > 0)
+        if (!string.IsNullOrEmpty(errorString))
         {
-            ResultData.AddMessage(returnValue, errorString, ResultData.EItemType.Error);
+            returnValue.AddItem(errorString, ResultData.EItemType.Error);
         }
         string strElementValue = String.Empty;
         ResultDataMgr operationStats;

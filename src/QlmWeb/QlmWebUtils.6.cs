@@ -34,7 +34,7 @@ namespace QlmWeb
             {
                 // The write time of the local product file is the local side's last-sync stamp.
                 // The server compares it with its own state to decide the direction.
-                dtLocalLastSynchronization = File.GetLastWriteTime(GetWebServiceProfileLocalPath(wsp));
+                dtLocalLastSynchronization = File.GetLastWriteTime(wsp.ProductsFile);
                 productSyncServ = WebService.ManageProductsSynchronizationStatus(wsp, dtLocalLastSynchronization, ref serverVersion);
                 TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(531438), productSyncServ), 405, "IsProIdentity");
 
@@ -42,7 +42,7 @@ namespace QlmWeb
                 {
                     supportedServer = true;
                     TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(531334)), 410, "IsProIdentity");
-                    Version productsVersion = QlmApp.productMgr.GetProductFileVersion(GetWebServiceProfileLocalPath(wsp));
+                    Version productsVersion = QlmApp.productMgr.GetProductFileVersion(wsp.ProductsFile);
                     Version minProductsVersion = new Version(2, 1);
                     TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(531238), productsVersion), 415, "IsProIdentity");
                     // A product file with no version, or one older than 2.1, always triggers an
@@ -129,11 +129,11 @@ namespace QlmWeb
                 // if local product is the most recent, upload it to the server
                 if (synchronizeProducts == ProductsSynchronization.NeedsUpload)
                 {
-                    if (File.Exists(GetWebServiceProfileLocalPath(wsp)))
+                    if (File.Exists(wsp.ProductsFile))
                     {
                         // The product manager is saved to the local file first, so the upload
                         // sends its current contents.
-                        QlmApp.productMgr.Save(GetWebServiceProfileLocalPath(wsp), supportedServer);
+                        QlmApp.productMgr.Save(wsp.ProductsFile, supportedServer);
                         if (IsProductStoreModified(QlmApp.productMgr))
                         {
                             if (!QlmLicense.IsServerOnline(wsp.Url))
@@ -151,10 +151,10 @@ namespace QlmWeb
                         // The stamp is read again after Save, because Save changes the file's
                         // write time. This new stamp is what the server and SetSynchronized
                         // record.
-                        dtLocalLastSynchronization = File.GetLastWriteTime(GetWebServiceProfileLocalPath(wsp));
+                        dtLocalLastSynchronization = File.GetLastWriteTime(wsp.ProductsFile);
                         XmlDocument qlmProductsQuery = new XmlDocument();
                         qlmProductsQuery.PreserveWhitespace = true;
-                        qlmProductsQuery.Load(GetWebServiceProfileLocalPath(wsp));
+                        qlmProductsQuery.Load(wsp.ProductsFile);
                         if (uploadQueries)
                         {
                             if (!string.IsNullOrEmpty(wsp.QueriesFile))
@@ -177,7 +177,7 @@ namespace QlmWeb
                         string xmlQueryStr = qlmProductsQuery.OuterXml;
                         if (SendProductsQuery(wsp, xmlQueryStr, dtLocalLastSynchronization, parentWnd, displayResults, overwrite))
                         {
-                            QlmApp.productMgr.SetSynchronized(GetWebServiceProfileLocalPath(wsp), overwrite, dtLocalLastSynchronization);
+                            QlmApp.productMgr.SetSynchronized(wsp.ProductsFile, overwrite, dtLocalLastSynchronization);
                             serverState = ProductsSynchronization.NeedsUpload;
                         }
 
@@ -193,15 +193,15 @@ namespace QlmWeb
                     int numUpdates;
                     // If the profile's local folder is missing, the profile is updated and saved
                     // before downloading into it.
-                    if (!Directory.Exists(Path.GetDirectoryName(GetWebServiceProfileLocalPath(wsp))))
+                    if (!Directory.Exists(Path.GetDirectoryName(wsp.ProductsFile)))
                     {
-                        if (profileManager.Update(wsp))
+                        if (profileManager.Save())
                         {
                             profileManager.Save();
                         }
                     }
-                    ResultsFrm resultsFrm = ResultsFrm.ShowResultsFitAll();
-                    if (DownloadProduct(wsp.Url, wsp.AdminEncryptionKey, GetWebServiceProfileLocalPath(wsp), true, overwrite, resultsFrm, ref msg2, out numUpdates))
+                    ResultsFrm resultsFrm = new ResultsFrm();
+                    if (DownloadProduct(wsp.Url, wsp.AdminEncryptionKey, wsp.ProductsFile, true, overwrite, resultsFrm, ref msg2, out numUpdates))
                     {
                         serverState = ProductsSynchronization.NeedsDownload;
                     }

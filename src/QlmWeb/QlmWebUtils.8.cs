@@ -134,7 +134,7 @@ namespace QlmWeb
 			ScheduledTask.ActionType actionType = ScheduledTask.ActionType.Background;
 			ScheduledTasksMgr tasksMgr = new ScheduledTasksMgr(parentForm);
 			tasksMgr.Load(fileName, actionType);
-			List<ActionLogger> result = tasksMgr.GetFailedActions(true, Properties.Settings.Default.FailedTasksDays, Properties.Settings.Default.MaxFailedTasks);
+			List<ActionLogger> result = tasksMgr.FindErrors(true, Properties.Settings.Default.MaxFailedTasks, Properties.Settings.Default.FailedTasksDays);
 			barBtnScheduledTasksStatus.Visibility = BarItemVisibility.Always;
 			// The tooltip is created once and reused. Its items are cleared on every call so
 			// repeated refreshes do not stack lines.
@@ -173,19 +173,19 @@ namespace QlmWeb
 				{
 					popupCommand.scheduledAction.Execute();
 				}
-				if (popupCommand.nonScheduledAction == StringTable.GetString2(548579))
+				if (popupCommand.Command == StringTable.GetString2(548579))
 				{
 					new ScheduledTasksFrm(scheduledTasksMgr, dataConnection.queriesMgr, this).ShowDialog(hyperLinkEdit);
 				}
-				else if (popupCommand.nonScheduledAction == StringTable.GetString2(548546))
+				else if (popupCommand.Command == StringTable.GetString2(548546))
 				{
-					QlmWebEngine.DisplayCompanyBlogWeb(QlmServerProxyUtils.CreateQlmLicense(false, string.Empty, string.Empty, string.Empty, false), StringTable.GetString2(548535), StringTable.GetString2(548504), false, true);
+					QlmWebEngine.DisplayCompanyBlogWeb(new QlmLicense(false, string.Empty, string.Empty, string.Empty, false), StringTable.GetString2(548535), StringTable.GetString2(548504), false, true);
 				}
-				else if (popupCommand.nonScheduledAction == StringTable.GetString2(548483))
+				else if (popupCommand.Command == StringTable.GetString2(548483))
 				{
 					try
 					{
-						QlmWebEngine.DisplayCompanyBlogWeb(QlmServerProxyUtils.CreateQlmLicense(false, string.Empty, string.Empty, string.Empty, false), StringTable.GetString2(548457), StringTable.GetString2(547805), true, true);
+						QlmWebEngine.DisplayCompanyBlogWeb(new QlmLicense(false, string.Empty, string.Empty, string.Empty, false), StringTable.GetString2(548457), StringTable.GetString2(547805), true, true);
 						// Pause runs only for this command and uses the command's own refresh
 						// time.
 						Pause(popupCommand.RefreshTimeInMilliseconds, 10);
@@ -234,7 +234,7 @@ namespace QlmWeb
 				foreach (PopupCommand command in commands)
 				{
 					hyperLinkEdit = new HyperLinkEdit();
-					hyperLinkEdit.Text = command.message;
+					hyperLinkEdit.Text = command.Caption;
 					hyperLinkEdit.Tag = command;
 					hyperLinkEdit.Dock = DockStyle.Bottom;
 					hyperLinkEdit.OpenLink += HandleLinkOpened;
@@ -314,7 +314,7 @@ namespace QlmWeb
 				foreach (ActionLogger e in failedActions)
 				{
 					ImageListBoxItem actionItem = new ImageListBoxItem();
-					actionItem.Value = string.Format(StringTable.GetString2(545221), e.action);
+					actionItem.Value = string.Format(StringTable.GetString2(545221), e.LoggerAction);
 					actionItem.ImageIndex = 1;
 					actionItem.Description = "";
 					imageListBoxControl.Items.Add(actionItem);

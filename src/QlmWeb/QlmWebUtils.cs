@@ -291,6 +291,12 @@ namespace QlmWeb
 			}
 		}
 
+		/// <summary>Opens the link of the upgrade-ticket message in the browser.</summary>
+		private void OnHyperlinkClick( object sender, HyperlinkClickEventArgs e )
+		{
+			IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams( e.Link, string.Empty, false, System.Diagnostics.ProcessWindowStyle.Normal, true );
+		}
+
 		public void ValidateServerVersion( QlmLicense license, WebServiceProfile wsp )
 		{
 			var serverVersion = string.Empty;

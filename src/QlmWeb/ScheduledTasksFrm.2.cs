@@ -36,7 +36,7 @@ namespace QlmWeb
         {
             if ((PelreBex.TelroNex.smtpSender != null))
             {
-                if ((PelreBex.TelroNex.smtpSender.IsUsable))
+                if ((!string.IsNullOrEmpty(PelreBex.TelroNex.smtpSender.SmtpServer)))
                 {
                     this.emailProviderCombo.Properties.Items.Clear();
                     this.emailProviderCombo.Properties.Items.Add(PelreBex.TelroNex.smtpSender.clone());
@@ -48,7 +48,7 @@ namespace QlmWeb
         {
             if ((PelreBex.TelroNex.soGraphMail != null))
             {
-                if ((PelreBex.TelroNex.soGraphMail.IsUsable))
+                if ((PelreBex.TelroNex.soGraphMail.ValidateSettings()))
                 {
                     this.emailProviderCombo.Properties.Items.Clear();
                     this.emailProviderCombo.Properties.Items.Add(PelreBex.TelroNex.soGraphMail.clone());
@@ -60,7 +60,7 @@ namespace QlmWeb
         {
             if ((PelreBex.TelroNex.soGmail != null))
             {
-                if ((PelreBex.TelroNex.soGmail.IsUsable))
+                if ((PelreBex.TelroNex.soGmail.ValidateSettings()))
                 {
                     this.emailProviderCombo.Properties.Items.Clear();
                     this.emailProviderCombo.Properties.Items.Add(PelreBex.TelroNex.soGmail.clone());

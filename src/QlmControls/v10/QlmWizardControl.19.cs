@@ -118,6 +118,11 @@ namespace QlmControls.v10
             }
         }
 
+        internal bool IsLastPage(QlmWizardPage page)
+        {
+            return wizardPages.Count > 0 && wizardPages[wizardPages.Count - 1] == page;
+        }
+
         internal bool ContainsPage(QlmWizardPage page)
         {
             return wizardPages.Contains(page);

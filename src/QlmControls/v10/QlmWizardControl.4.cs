@@ -40,45 +40,45 @@ namespace QlmControls.v10
                     license = new QlmLicense(QlmAssemblyInfo.FilePath);
 
                     // DefineProduct runs on the fresh instance before any other property is set.
-                    license.DefineProduct(ProductID, ProductName, MajorVersion, MinorVersion, encryptionKey, persistenceKey);
+                    license.DefineProduct(QlmProductID, QlmProductName, QlmMajorVersion, QlmMinorVersion, encryptionKey, persistenceKey);
                     license.CommunicationEncryptionKey = communicationEncryptionKey;
                     license.DefaultWebServiceUrl = webServiceUrl;
-                    license.PublicKey = PublicKey;
+                    license.PublicKey = QlmPublicKey;
                     license.RsaPublicKey = RsaPublicKey;
                     license.PreviousEncryptionKeys = PreviousEncryptionKeys;
                     license.PreviousRsaPublicKeys = PreviousRsaPublicKeys;
                     license.StoreKeysLocation = KeysStore;
                     license.StoreKeysFilename = StoreKeysFilename;
                     license.StoreKeysFolder = StoreKeysFolder;
-                    license.StoreKeysOptions = StoreKeysOptions;
-                    license.EvaluationPerUser = EvaluationPerUser;
+                    license.StoreKeysOptions = QlmStoreKeysOptions;
+                    license.EvaluationPerUser = QlmEvaluationPerUser;
                     license.RegistryKey = RegistryKey;
                     license.MultiByteEncoding = MultiByteEncoding;
                     license.SoapVersion = SoapVersion;
                     license.Locale = Locale;
                     license.KeyFormat = KeyFormat;
                     license.LicenseEngineLibrary = ELicenseEngineLibrary.DotNet;
-                    license.MaxDaysOffline = MaxDaysOffline;
+                    license.MaxDaysOffline = QlmMaxDaysOffline;
                     license.OfflineAction = OfflineAction;
                     license.RoundExpirationHours = RoundExpirationHours;
-                    license.RedirectorUrl = RedirectorUrl;
+                    license.RedirectorUrl = QlmRedirectorUrl;
                     // The redirector is enabled just when a redirector URL is given; a null or
                     // empty URL turns it off.
-                    license.UseRedirector = !string.IsNullOrEmpty(RedirectorUrl);
+                    license.UseRedirector = !string.IsNullOrEmpty(QlmRedirectorUrl);
                     license.ServerTimeout = ServerTimeout;
                     license.SupportTerminalServer = SupportTerminalServer;
                     license.ValidateOnServer = ValidateOnServer;
                     license.ServerValidationInterval = ServerValidationInterval;
                     license.HardwareExceptions = HardwareExceptions;
-                    license.ApplicationVersion = ApplicationVersion;
+                    license.ApplicationVersion = QlmApplicationVersion;
                     license.CommunicationProtocol = CommunicationProtocol;
                     // The hardware info object gets the same exception list as the license, so
                     // both use the same hardware rules.
                     hardwareInfo.HardwareExceptions = HardwareExceptions;
                     license.DetectVirtualMachine = DetectVirtualMachine;
                     license.VirtualMachineAction = VirtualMachineAction;
-                    license.LicenseBinding = LicenseBinding;
-                    license.AllowGenericKeys = AllowGenericKeys;
+                    license.LicenseBinding = QlmLicenseBinding;
+                    license.AllowGenericKeys = QlmAllowGenericKeys;
                     license.UseLicenseFile = UseLicenseFile;
                     license.Features = Features;
                     license.BindingPerFeature = BindingPerFeature;
@@ -123,7 +123,7 @@ namespace QlmControls.v10
                     // The property values are captured before ReadKeys overwrites the fields, so
                     // they can serve as a fallback when nothing is stored.
                     activationKeyToLoad = QlmActivationKey;
-                    computerKeyToLoad = ComputerKey;
+                    computerKeyToLoad = QlmComputerKey;
 
                     // The license file is used only when a path is set and UseLicenseFile is on;
                     // if reading the file fails, the keys come from the engine's normal store.
@@ -268,7 +268,7 @@ namespace QlmControls.v10
             bool silent = true;
             string errorMessage = string.Empty;
 
-            if (!CookieStoreWriter.Write(license.CookieFolder + StringTable.GetString2(142054), proxySettings, StoreKeysOptions, ref handled, ref silent, ref errorMessage))
+            if (!CookieStoreWriter.Write(license.CookieFolder + StringTable.GetString2(142054), proxySettings, QlmStoreKeysOptions, ref handled, ref silent, ref errorMessage))
             {
                 // A failed write shows a message when the writer did not handle it, or when it
                 // asks for a visible error and the license allows error messages.

@@ -39,7 +39,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
             // unlock code alone drives the rest.
             if (string.IsNullOrEmpty(this.activationKey) && ProductActivationChecker.IsProductActivation(this))
             {
-                ShowLicenseResult(MissingKeyMessage.Get(), true);
+                ShowLicenseResult(Properties.Resources.LicenseKeyRequired, true);
                 SetResultImages(QlmResultErrorImage48, true);
                 SetActivationImages(QlmResultErrorImage24, true);
                 return;
@@ -149,7 +149,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 if (!LicenseKeyStorer.Store(this.license, this.activationKey, appMac, ref keyFound, ref keyReplaced, ref storeMessage)
                     && (!keyFound || (!keyReplaced && LicenseErrorPolicy.ShouldReport(this.license))))
                 {
-                    SingletonHolder437.Show(this, storeMessage, InstanceHolder558.GetCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    MessageBox.Show(this, storeMessage, InstanceHolder558.GetCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
                 this.computerKey = appMac;
@@ -364,11 +364,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 
                     SingletonHolderBod.Refresh(this);
                 }
-                else if (SingletonHolder437.Show(this, SingletonHolderBof.Get(), InstanceHolder558.GetCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
+                else if (MessageBox.Show(this, SingletonHolderBof.Get(), InstanceHolder558.GetCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    var win = QrCodeFormFactory.Create(this, SingletonHolderBoh.Get(), QrCodeDataProvider.GetData(this), "Source:QRCODE", FloatingLicenseOption.IsEnabled(this), InternetLicenseOption.IsEnabled(this));
-                    FormStyleApplier.Apply(win, SecondaryLicenseSource.Get(this), TitleColorReader.Get(this), TitleFontReader.Get(this), TextColorReader.Get(this), TextFontReader.Get(this), BackColorReader.Get(this), ButtonColorReader.Get(this), ButtonForeColorReader.Get(this), CurrentLicenseSource.Get(this), ButtonFontReader.Get(this), ButtonHoverColorReader.Get(this), LinkColorReader.Get(this), ButtonHoverBackColorReader.Get(this), BorderColorReader.Get(this), HeaderColorReader.Get(this), HeaderFontReader.Get(this), FooterColorReader.Get(this), IconColorReader.Get(this), DefaultLicenseSource.Get(this), BorderWidthReader.Get(this), CornerRadiusReader.Get(this));
-                    SingletonHolder1503.Show(win, this);
+                    var win = new QlmScanQrCodeFrm(this, SingletonHolderBoh.Get(), QrCodeDataProvider.GetData(this), "Source:QRCODE", FloatingLicenseOption.IsEnabled(this), InternetLicenseOption.IsEnabled(this));
+                    win.InitSettings(this.QlmFormBackColor, this.QlmFormHeaderBackColor, this.QlmFormHeaderForeColor, this.QlmFormLeftPanelColor, this.QlmFormFooterColor, this.QlmForeColorControls, this.QlmForeColorText, this.QlmForeColorResult, this.QlmBackColorButtons, this.QlmForeColorButtons, this.QlmHoverBackColorButtons, this.QlmHoverForeColorButtons, this.QlmHoverColor, this.QlmBackColorText, this.QlmBorderColorText, this.QlmFontButtons, this.QlmFontLabels, this.QlmFontText, this.QlmBorderColorButtons, this.QlmButtonBorderRadius, this.QlmTextFieldBorderRadius);
+                    win.ShowDialog(this);
                     // The QR and manual paths count as successful as soon as the form is shown,
                     // because the confirmation happens outside this control.
                     this.IsEulaAccepted = true;
@@ -379,8 +379,8 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                     var computerId = GetLicenseIdentifier(key);
                     var verificationCode = DeactivationCodeGenerator.Generate(this.license, key, computerId, ELicenseBinding.None);
                     var win2 = VerificationFormFactory.Create(LicenseKeyProvider.GetLicenseKey(this), computerId, verificationCode, false);
-                    FormStyleApplier.Apply(win2, SecondaryLicenseSource.Get(this), TitleColorReader.Get(this), TitleFontReader.Get(this), TextColorReader.Get(this), TextFontReader.Get(this), BackColorReader.Get(this), ButtonColorReader.Get(this), ButtonForeColorReader.Get(this), CurrentLicenseSource.Get(this), ButtonFontReader.Get(this), ButtonHoverColorReader.Get(this), LinkColorReader.Get(this), ButtonHoverBackColorReader.Get(this), BorderColorReader.Get(this), HeaderColorReader.Get(this), HeaderFontReader.Get(this), FooterColorReader.Get(this), IconColorReader.Get(this), DefaultLicenseSource.Get(this), BorderWidthReader.Get(this), CornerRadiusReader.Get(this));
-                    SingletonHolder1503.Show(win2, this);
+                    win2.InitSettings(this.QlmFormBackColor, this.QlmFormHeaderBackColor, this.QlmFormHeaderForeColor, this.QlmFormLeftPanelColor, this.QlmFormFooterColor, this.QlmForeColorControls, this.QlmForeColorText, this.QlmForeColorResult, this.QlmBackColorButtons, this.QlmForeColorButtons, this.QlmHoverBackColorButtons, this.QlmHoverForeColorButtons, this.QlmHoverColor, this.QlmBackColorText, this.QlmBorderColorText, this.QlmFontButtons, this.QlmFontLabels, this.QlmFontText, this.QlmBorderColorButtons, this.QlmButtonBorderRadius, this.QlmTextFieldBorderRadius);
+                    win2.ShowDialog(this);
                     this.IsEulaAccepted = true;
                     this.activationCompleted = false;
                 }

@@ -156,7 +156,7 @@ namespace QlmControls.v10
                 // log is written.
                 if (string.IsNullOrEmpty(activationKey))
                 {
-                    ShowResultMessage(MissingKeyMessageProvider.GetMessage(), true);
+                    ShowResultMessage(Properties.Resources.LicenseKeyRequired, true);
                     PageTitleSetter.SetTitle(this, PageContentProvider.GetFailureTitle(this), true);
                     PageTextSetter.SetText(this, FailureTextProvider.GetFailureText(this), true);
                     return;
@@ -211,7 +211,7 @@ namespace QlmControls.v10
                         // not kept and the license requires storing them; any other failed store
                         // is silent.
                         if (!keysStored || (!keysPreserved && KeyStoreOption.IsRequired(license)))
-                            SingletonHolder437.ShowMessage(this, StoreKeysFailedMessageProvider.GetMessage(), InstanceHolder558.GetCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            MessageBox.Show(this, StoreKeysFailedMessageProvider.GetMessage(), InstanceHolder558.GetCaption(), MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                     computerKey = tco;
                 }

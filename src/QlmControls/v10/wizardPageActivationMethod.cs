@@ -83,14 +83,14 @@ public partial class wizardPageActivationMethod : QlmWizardPage
     private void optOffline_Click(object sender, EventArgs e)
     {
         performOnlineActivation = false;
-        PromptToChangePage(this);
+        NextPage();
 
     }
 
     private void optOnline_Click(object sender, EventArgs e)
     {
         performOnlineActivation = true;
-        PromptToChangePage(this);
+        NextPage();
 
     }
 

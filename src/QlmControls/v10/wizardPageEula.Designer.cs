@@ -30,7 +30,7 @@ public class wizardPageEula : QlmWizardPage, IDisposable
     public wizardPageEula()
     {
         InitializeComponent();
-        Functions.SetDoubleBuffered(this, true);
+        this.DoubleBuffered = true;
         lblTitle.Text = WizardText.GetEulaTitle();
         btnOffline.Text = WizardText.GetOfflineButtonText();
     }
@@ -58,12 +58,12 @@ public class wizardPageEula : QlmWizardPage, IDisposable
             eulaBrowser.Navigate(Functions.GetEulaUrl(wizardParent));
             picWizard.Image = Functions.GetWizardImage(wizardParent, picWizard.Image);
         }
-        Functions.SetWizardButtons(this);
+        SetFinishButton();
     }
 
     private void wizardPageEula_Load(object sender, EventArgs e)
     {
-        Functions.SetWizardButtons(this);
+        SetFinishButton();
     }
 
     public override void PositionControls()
@@ -73,7 +73,7 @@ public class wizardPageEula : QlmWizardPage, IDisposable
 
     private void wizardPageEula_VisibleChanged(object sender, EventArgs e)
     {
-        Functions.SetWizardButtons(this);
+        SetFinishButton();
     }
 
     private void btnOffline_Click(object sender, EventArgs e)
@@ -117,25 +117,25 @@ public class wizardPageEula : QlmWizardPage, IDisposable
             Functions.ShowPage(Functions.GetNextPage(wizardParent, wizardParent.StatusDeactivated));
             return;
         }
-        Functions.ShowPage(this);
+        wizardParent.SelectPage(this);
     }
 
     public override void SetFinishButton()
     {
         if (offlineSelected)
         {
-            if (Functions.IsLastPage(wizardParent, this))
+            if (wizardParent.IsLastPage(this))
             {
-                Functions.SetFinishButtonEx(wizardParent, this, WizardText.GetFinishText(), fromWizardPage: true);
-                Functions.SetFinishButtonAction(this, QlmWizardPage.EFinishButtonAction.Finish);
+                wizardParent.SetPageButton(this, WizardCaptions.Finish, true);
+                FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
                 return;
             }
-            Functions.SetFinishButtonEx(wizardParent, this, WizardText.GetNextText(), fromWizardPage: true);
-            Functions.SetFinishButtonAction(this, QlmWizardPage.EFinishButtonAction.Next);
+            wizardParent.SetPageButton(this, WizardCaptions.Next, true);
+            FinishButtonAction = QlmWizardPage.EFinishButtonAction.Next;
             return;
         }
-        Functions.SetFinishButtonEx(wizardParent, this, WizardText.GetCancelText(), fromWizardPage: true);
-        Functions.SetFinishButtonAction(this, QlmWizardPage.EFinishButtonAction.Cancel);
+        wizardParent.SetPageButton(this, Properties.Resources.CancelButtonText, true);
+        FinishButtonAction = QlmWizardPage.EFinishButtonAction.Cancel;
     }
 
     private void InitializeComponent()

@@ -217,11 +217,11 @@ namespace QlmControls.v10
         {
             // The scanner is refused only when the wizard holds no key and the key box is also
             // empty. Either one is enough to continue.
-            if (String.IsNullOrEmpty(InstanceHolder178.GetActivationKey(wizardParent)))
+            if (String.IsNullOrEmpty(wizardParent.QlmActivationKey))
             {
                 if (String.IsNullOrEmpty(ActivationKeyBox.Text))
                 {
-                    SingletonHolder437.Show(this, MissingKeyMessage.Get(), MessageCaptionProvider.Get(wizardParent), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                    MessageBox.Show(this, Properties.Resources.LicenseKeyRequired, MessageCaptionProvider.Get(wizardParent), MessageBoxButtons.OK, MessageBoxIcon.Hand);
                     return;
                 }
             }

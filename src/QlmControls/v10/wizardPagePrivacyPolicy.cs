@@ -33,7 +33,7 @@ namespace QlmControls.v10
             // These texts replace the designer defaults; PostInitialize may replace the title
             // again once the parent is known.
             titleLabel.Text = PrivacyPolicyTitleText.Get();
-            qlmButtonNext.Text = NextButtonText.Get();
+            qlmButtonNext.Text = WizardCaptions.Next;
             qlmButtonPrev.Text = PreviousButtonText.Get();
 		}
 
@@ -283,7 +283,7 @@ namespace QlmControls.v10
 
             RaiseWizardPageChanged();
 
-            RaiseChangeWizardPage(this);
+            wizardParent.SelectPage(this);
         }
 
         /// <summary>
@@ -303,7 +303,7 @@ namespace QlmControls.v10
         }
 
         private void qlmButtonNext_Click(object sender, System.EventArgs e) {
-            PrivacyConsent.SetStatus(wizardParent, QlmWizardControl.EPrivacyConsentStatus.Accepted);
+            wizardParent.PrivacyConsent = QlmWizardControl.EPrivacyConsentStatus.Accepted;
 
             // In update mode the consent is published right away as well as being recorded;
             // otherwise it is only recorded.
@@ -340,36 +340,36 @@ namespace QlmControls.v10
         public override void SetFinishButton() {
             // Accepted and Published both count as consent, so a page revisited after publishing
             // still offers Next or Finish rather than Cancel.
-            if ((PrivacyConsent.GetStatus(wizardParent) == QlmWizardControl.EPrivacyConsentStatus.Accepted)
-                || (PrivacyConsent.GetStatus(wizardParent) == QlmWizardControl.EPrivacyConsentStatus.Published)) {
-                if (WizardPageOrder.IsLastPage(wizardParent, this)) {
-                    WizardButtons.SetFinishButtonText(wizardParent, this, FinishButtonText.Get(), (true));
-                    RaiseFinishButtonChanged(QlmWizardPage.EFinishButtonAction.Finish);
+            if ((wizardParent.PrivacyConsent == QlmWizardControl.EPrivacyConsentStatus.Accepted)
+                || (wizardParent.PrivacyConsent == QlmWizardControl.EPrivacyConsentStatus.Published)) {
+                if (wizardParent.IsLastPage(this)) {
+                    wizardParent.SetPageButton(this, WizardCaptions.Finish, (true));
+                    FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
                     // On the last page, accepting consent finishes the wizard at once; this runs
                     // whenever the finish button is refreshed in that state.
                     WizardFinisher.Finish(wizardParent, null, null);
                 }
                 else {
-                    WizardButtons.SetFinishButtonText(wizardParent, this, InstanceHolder409.Get(), (true));
-                    RaiseFinishButtonChanged(QlmWizardPage.EFinishButtonAction.Next);
+                    wizardParent.SetPageButton(this, WizardCaptions.Next, (true));
+                    FinishButtonAction = QlmWizardPage.EFinishButtonAction.Next;
                 }
             }
             else {
                 // Without consent, update mode still lets the user finish, while a fresh run can
                 // only cancel.
                 if (wizardParent.IsInUpdateMode) {
-                    WizardButtons.SetFinishButtonText(wizardParent, this, FinishButtonText.Get(), (true));
-                    RaiseFinishButtonChanged(QlmWizardPage.EFinishButtonAction.Finish);
+                    wizardParent.SetPageButton(this, WizardCaptions.Finish, (true));
+                    FinishButtonAction = QlmWizardPage.EFinishButtonAction.Finish;
                 }
                 else {
-                    WizardButtons.SetFinishButtonText(wizardParent, this, CancelButtonText.Get(), (true));
-                    RaiseFinishButtonChanged(QlmWizardPage.EFinishButtonAction.Cancel);
+                    wizardParent.SetPageButton(this, Properties.Resources.CancelButtonText, (true));
+                    FinishButtonAction = QlmWizardPage.EFinishButtonAction.Cancel;
                 }
             }
         }
 
         private void qlmButtonPrev_Click(object sender, System.EventArgs e) {
-            WizardButtons.PreviousPage(wizardParent);
+            wizardParent.StepBack();
         }
     }
 }
