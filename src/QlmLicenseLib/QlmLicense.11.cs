@@ -350,7 +350,7 @@ namespace QlmLicenseLib
                 {
                     if (UseNetCoreServer(webServiceUrl) == true)
                     {
-                        QlmLicenseWebServiceExtensions.GetServerInfo(this, GetWebServiceUrl(webServiceUrl), out qlmVersion, out productVersion, out productLastUpdate, out affiliatesLastUpdate);
+                        QlmLicenseWebServiceExtensions.GetServerInfoEx(this, GetWebServiceUrl(webServiceUrl), ref qlmVersion, ref productVersion, ref productLastUpdate, ref affiliatesLastUpdate);
                         return true;
                     }
                     else
@@ -447,7 +447,7 @@ namespace QlmLicenseLib
 
                     if (UseNetCoreServer(webServiceUrl) == true)
                     {
-                        var dto = QlmLicenseWebServiceExtensions.GetServerInfoEx5(this, GetWebServiceUrl(webServiceUrl));
+                        var dto = GetServerInfoEx5(webServiceUrl);
                         if (dto != null)
                         {
                             qlmVersion = dto.DbVersion;
@@ -537,7 +537,7 @@ namespace QlmLicenseLib
                     var valueToSend = wsUtils.EncryptData(EntityConverter.ToXml(xact), wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl) == true)
                     {
-                        QlmLicenseWebServiceExtensions.GetServerInfoEx5(this, GetWebServiceUrl(webServiceUrl), valueToSend, out serverInfoXml);
+                        QlmLicenseWebServiceExtensions.GetServerInfoEx5(this, GetWebServiceUrl(webServiceUrl), valueToSend, ref serverInfoXml);
                     }
                     else
                     {

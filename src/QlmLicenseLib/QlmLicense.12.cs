@@ -89,7 +89,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                     var tempFile = Path.ChangeExtension(dataSetFile, Utils.TemporaryFileCopy);
                     if (extension is Utils.asmx or Utils.ashx)
                     {
-                        CopyDataSetFile(dataSetFile, tempFile);
+                        File.Copy(dataSetFile, tempFile, true);
                     }
 
                     tempFiles = Methods.CreateDataSetFilesAsMuchAsPossible(tempFile, Utils.Extension,
@@ -136,18 +136,18 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                         var databaseTable = wsUtils.EncryptData(table,
                             wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
-                        var batchBuffer = ConvertToBytes(xmlDocument.OuterXml);
+                        var batchBuffer = PelreBex.IsMiscPT.CompressData(xmlDocument.OuterXml);
 
                         var batchResponse = string.Empty;
                         if (UseNetCoreServer(webServiceUrl))
                         {
-                            batchResponse = QlmInternalMethods.UpdateDataSet(this, _webServiceUrl: GetWebServiceUrl(webServiceUrl), table: databaseTable,
-                                contents: batchBuffer, disableEncryptBuffer: previousBatchSent);
+                            batchResponse = QlmLicenseWebServiceExtensions.UpdateDataSetEx(this, GetWebServiceUrl(webServiceUrl), databaseTable,
+                                batchBuffer, previousBatchSent);
                         }
                         else
                         {
                             var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-                            batchResponse = qlmService.UpdateDataSetAsync(QlmWebServiceUtils.soapExtension, databaseTable, batchBuffer, previousBatchSent).Result.result;
+                            batchResponse = qlmService.UpdateDataSetExAsync(QlmWebServiceUtils.soapExtension, databaseTable, batchBuffer, previousBatchSent).Result.result;
                         }
 
                         ILicenseInfo responseLicenseInfo = new LicenseInfo();
@@ -214,7 +214,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             query = string.Format("SELECT Max({0}) AS MaxPrimaryKeyValue FROM ({1})", key, maxPrimaryKeyValue);
 
             var dataSet = string.Empty;
-            QlmInternalMethods.GetDataSet(this, webServiceUrl, table, query, 1, out dataSet, out string responseString);
+            string responseString = QlmLicenseWebServiceExtensions.GetDataSetEx(this, GetWebServiceUrl(webServiceUrl), wsUtils.EncryptData(table, wsUtils.CommunicationEncryptionKey, encryptionEncoding), query, 1, ref dataSet);
 
             ILicenseInfo responseLicenseInfo = new LicenseInfo();
             var responseError = string.Empty;
@@ -234,7 +234,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         catch (Exception ex)
         {
             var responseMessage = string.Format("Error: -> Response: {0} Exception: {1}", query, ex.Message);
-            QlmLicense.LogEvent((int)EventLogEntryType.Error, 610, ErrorDescReadIoFile, responseMessage);
+            QlmLicense.LogEvent((int)EventLogEntryType.Error, 610, "QlmLicenseLib Library Error", responseMessage);
         }
 
         return maxPrimaryKeyValue;
@@ -286,7 +286,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 }
 
                 retryWithoutBatches = false;
-                QlmInternalMethods.GetDataSet(this, webServiceUrl, tableName, fn, maxBatchSize, out dataSet, out string responseString);
+                string responseString = QlmLicenseWebServiceExtensions.GetDataSetEx(this, GetWebServiceUrl(webServiceUrl), wsUtils.EncryptData(tableName, wsUtils.CommunicationEncryptionKey, encryptionEncoding), fn, maxBatchSize, ref dataSet);
 
                 ILicenseInfo responseLicenseInfo = new LicenseInfo();
                 if (ParseResults(responseString, ref responseLicenseInfo, ref errorMessage) == false)
@@ -399,7 +399,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
         else
         {
             var content = File.ReadAllText(dataSetFile, Encoding.UTF8).DecompressString();
-            dataSetBuffer = ConvertToBytes(content);
+            dataSetBuffer = PelreBex.IsMiscPT.CompressData(content);
         }
 
         try
@@ -450,7 +450,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 var request = new QlmAspService.GetCustomersEmailsRequest()
                 {
                     QlmSoapHeader = QlmWebServiceUtils.soapExtension,
-                    table = databaseTable,
+                    eTable = databaseTable,
                     passphrase = passphrase
                 };
                 var qlmServiceResponse = qlmService.GetCustomersEmailsAsync(request).Result;

@@ -179,7 +179,7 @@ namespace QlmLicenseLib
                     // The feature selection arrives as a bitmask string and is turned into the
                     // same int array that UpgradeLicense accepts, so both overloads send the same
                     // request shape.
-                    int[] featureArr = GetSelectedCheckBoxesFromBitmaskString(features);
+                    int[] featureArr = ConvertFeaturesToArray(features);
 
                     string encryptedCK = wsUtils.EncryptData(activationKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
@@ -777,14 +777,14 @@ namespace QlmLicenseLib
                 if (UseNetCoreServer(webServiceUrl))
                 {
                     response = QlmLicenseWebServiceExtensions
-                                            .RenewSubscriptionEx(this, GetWebServiceUrl(webServiceUrl), encryptedCK, expiryDate, quantity, floating, productProperties, ConcurrentUsageOverageProtection);
+                                            .RenewSubscriptionEx(this, GetWebServiceUrl(webServiceUrl), encryptedCK, expiryDate, quantity, floating, productProperties);
                 }
                 else
                 {
                     QlmService qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
                     try
                     {
-                        var request = new QlmAspService.RenewSubscriptionExRequest(QlmWebServiceUtils.soapExtension, encryptedCK, expiryDate, quantity, floating, productProperties, ConcurrentUsageOverageProtection);
+                        var request = new QlmAspService.RenewSubscriptionExRequest(QlmWebServiceUtils.soapExtension, encryptedCK, expiryDate, quantity, floating, productProperties);
                         var serverResponse = ((QlmAspService.QlmServiceSoap)qlmService).RenewSubscriptionExAsync(request).Result;
                         response = serverResponse.response;
                     }

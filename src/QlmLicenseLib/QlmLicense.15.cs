@@ -96,7 +96,7 @@ namespace QlmLicenseLib
                 // Router detection runs only when the caller passed the plain computer type. An
                 // explicit non-computer type is sent unchanged.
                 if (computerType == EComputerType.PC)
-                    computerType = CheckIfInternetRouter();
+                    computerType = GetComputerType();
 
                 if (UseNetCoreServer(webServiceUrl))
                     response = QlmLicenseWebServiceExtensions.IsIllegalComputerEx3(this, GetWebServiceUrl(webServiceUrl), encActivationKey, computerKey, computerID, computerName, qlmVersion, autoActivate, (int)computerType, appVersion);

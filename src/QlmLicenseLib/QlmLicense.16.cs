@@ -193,7 +193,7 @@ namespace QlmLicenseLib
 			DataRowCollection? dataRowCollection = null;
 			// Returns null when the text yields no dataset, no tables, or a first table with no
 			// rows, so callers never get an empty collection.
-			DataSet? dataSetFormat = SingletonHolder221.XMLToDataSet(dataSet);
+			DataSet? dataSetFormat = Utils.ConvertXmlToDataSet(dataSet);
 			if (dataSetFormat != null && dataSetFormat.Tables.Count > 0 && dataSetFormat.Tables[0].Rows.Count > 0)
 			{
 				dataRowCollection = dataSetFormat.Tables[0].Rows;
@@ -308,10 +308,10 @@ namespace QlmLicenseLib
 		{
 			// The message is built from the computer key when there is one and from the activation
 			// key otherwise, and it is set whether or not the check passes.
-			errorMsg = ((computerKey.Length <= 0) ? StaticSelfHolder1982.GetErrorMessage(this, activationKey, machineID) : StaticSelfHolder1982.GetErrorMessage(this, computerKey, machineID));
+			errorMsg = ((computerKey.Length <= 0) ? ValidateLicenseEx(activationKey, machineID) : ValidateLicenseEx(computerKey, machineID));
 
 			bool cacheAllowsMachine = false;
-			int intPCCheckOptions = (int)StaticSelfHolder0852.GetComputerCheckOption(this);
+			int intPCCheckOptions = (int)GetStatus();
 
 			// The machine is accepted only when none of the flags 8, 16, 32, 256 or 128 is set in
 			// the check options. With any of them set, the result stays false.

@@ -352,7 +352,7 @@ namespace QlmLicenseLib
 
             try
             {
-                if (QlmXmlUtils.GetXmlEncoding(settingsContent, ref enc))
+                if (QlmXmlUtils.HasBOM(settingsContent, out enc))
                 {
                     // The preamble bytes are decoded as UTF-8 only to learn how many characters to
                     // drop from the front, so the removed length follows the declared encoding's

@@ -541,7 +541,7 @@ namespace QlmLicenseLib
                         eFilter = parameter,
                     };
 
-                    GetNonInstalledOrdersCountExResponse ret1 = ws.GetNonInstalledOrdersCountExAsync(request).Result;
+                    GetNonInstalledOrdersCountExResponse ret1 = ((QlmServiceSoap)ws).GetNonInstalledOrdersCountExAsync(request).Result;
                     orders = ret1.response;
 #pragma warning restore CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
                 }
@@ -558,7 +558,7 @@ namespace QlmLicenseLib
             result = string.Empty;
             if (ParseResults(orders, ref ret, ref result))
             {
-                count = ret.OrdersCount;
+                count = ret.NonInstalledOrdersCount;
             }
 
             return count;
@@ -602,7 +602,7 @@ namespace QlmLicenseLib
                         minDate = minDate,
                     };
 
-                    GetNonInstalledOrdersCountResponse ret1 = ws.GetNonInstalledOrdersCountAsync(request).Result;
+                    GetNonInstalledOrdersCountResponse ret1 = ((QlmServiceSoap)ws).GetNonInstalledOrdersCountAsync(request).Result;
                     orders = ret1.response;
                 }
 #pragma warning restore CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
@@ -619,7 +619,7 @@ namespace QlmLicenseLib
             result = string.Empty;
             if (ParseResults(orders, ref ret, ref result))
             {
-                count = ret.OrdersCount;
+                count = ret.NonInstalledOrdersCount;
             }
 
             return count;
@@ -664,9 +664,9 @@ namespace QlmLicenseLib
             bool cookieMissing = false;
             // A set CookieDate replaces the current time as the reference date. It also seeds
             // cookieDate, so an unreadable date cookie gives a zero span.
-            if (CookieDate != DateTime.MinValue)
+            if (SimulatedDateTime != DateTime.MinValue)
             {
-                checkDate = CookieDate;
+                checkDate = SimulatedDateTime;
                 cookieDate = checkDate;
             }
             else

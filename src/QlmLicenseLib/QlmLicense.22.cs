@@ -18,14 +18,14 @@ namespace QlmLicenseLib
             DateTime computerDate = default;
             computerDate = DateTime.Now;
             dateOfLastCheck = DateTime.MinValue;
-            if (this.CurrentCheckDate != DateTime.MinValue)
+            if (this.SimulatedDateTime != DateTime.MinValue)
             {
-                computerDate = this.CurrentCheckDate;
+                computerDate = this.SimulatedDateTime;
                 dateOfLastCheck = computerDate;
             }
 
             string storedDate = string.Empty;
-            if (this.GetStoredValue("LastCheckDate", "Value", 1, ref storedDate))
+            if (this.ReadCookie("LastCheckDate", "Value", 1, out storedDate))
             {
                 try
                 {

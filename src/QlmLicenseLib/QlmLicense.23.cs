@@ -146,7 +146,7 @@ namespace QlmLicenseLib
             string errorMessage = string.Empty;
             try
             {
-                string result = GetServerProperty(webServiceUrl, category, property, ref errorMessage);
+                string result = GetServerProperty(webServiceUrl, category, property, out errorMessage);
                 if (!string.IsNullOrWhiteSpace(result))
                 {
                     if (IsTrue(result))

@@ -537,7 +537,7 @@ namespace QlmLicenseLib
         {
           // Only the SOAP path converts the arguments to the service's own type. The REST post
           // receives the caller's object unchanged.
-          QlmAspService.QlmArguments qlmArgument = StaticSelfHolder1652.Convert(arguments);
+          QlmAspService.QlmArguments qlmArgument = ConvertQlmArguments(arguments);
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
           response = port.CreateActivationKeyFromArgsAsync(QlmWebServiceUtils.soapExtension, encryptedEmail, qlmArgument).Result.response;
         }
@@ -581,15 +581,15 @@ namespace QlmLicenseLib
       {
         // The computer ID is encrypted with a different key source than the email in the other
         // creation methods. The server must decrypt it with the matching key.
-        string hashedInput = wsUtils.EncryptData(computerID, SingletonHolder2985.GetKey(wsUtils), encryptionEncoding);
+        string hashedInput = wsUtils.EncryptData(computerID, wsUtils.AdminEncryptionKey, encryptionEncoding);
         if (UseNetCoreServer(webServiceUrl))
         {
-          response = QlmLicenseWebServiceExtensions.CreateComputerBoundTrialKey(this, GetWebServiceUrl(webServiceUrl), hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this));
+          response = QlmLicenseWebServiceExtensions.CreateComputerBoundTrialKey(this, GetWebServiceUrl(webServiceUrl), hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1);
         }
         else
         {
           QlmLicenseLib.QlmWebService.QlmService port = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-          response = port.CreateComputerBoundTrialKeyAsync(QlmWebServiceUtils.soapExtension, hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1, StaticSelfHolder1712.GetTrialOptions(this)).Result.response;
+          response = port.CreateComputerBoundTrialKeyAsync(QlmWebServiceUtils.soapExtension, hashedInput, computerName, ProductID, MajorVersion, MinorVersion, email, features, affiliateID, userData1).Result.response;
         }
       }
       catch (System.Net.WebException ex)

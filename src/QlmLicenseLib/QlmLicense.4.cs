@@ -484,7 +484,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex)
 			{
-				response = ErrorMessages.GenericFailureForId(ErrorMessages.DeleteIllegalComputerCategory, id, ExceptionHelper.Message(ex));
+				response = ErrorMessages.GenericFailureForId(ErrorMessages.DeleteIllegalComputerCategory, id, ex.Message);
 
 				return false;
 			}

@@ -120,7 +120,7 @@ namespace QlmLicenseLib
 			{
 				str = ConstructErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
-			return ParseBoolResponse(str, StringTable.GetString2(680244), false, out errorMsg);
+			return QlmLicenseWebServiceExtensions.ParseStringResponse(str, StringTable.GetString2(680244), out string value, out errorMsg) && bool.TryParse(value, out bool activated) && activated;
 		}
 
 		public int GetRemainingActivations(string webServiceUrl, string activationKey, out string errorMsg)
@@ -138,7 +138,7 @@ namespace QlmLicenseLib
 				inputText = ConstructErrorResponse(_("Unable to check license key"), ex, webServiceUrl);
 			}
 			// -1 is returned when the reply cannot be read as a count.
-			return ParseIntResponse(inputText, StringTable.GetString2(687791), -1, out errorMsg);
+			return QlmLicenseWebServiceExtensions.ParseIntResponse(inputText, StringTable.GetString2(687791), out int count, out errorMsg) ? count : -1;
 		}
 
 		public bool RevokeLicense(string webServiceUrl, string activationKey, bool revoke, out string response)
@@ -285,7 +285,7 @@ namespace QlmLicenseLib
 					var qlmService = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 					// The SOAP branch stores the reply but leaves the result false, so only the
 					// web API branch can report success here.
-					response = qlmService.ExistsAsync().Result;
+					response = qlmService.TestUrlAsync().Result;
 				}
 			}
 			catch (WebException ex)

@@ -520,7 +520,7 @@ namespace QlmLicenseLib
             errorMessage = "";
 
             string response;
-            string cacheFileContent = DownloadProductPropertiesFromServerToString(webServiceUrl, ak, out response);
+            string cacheFileContent = GetProductProperties(webServiceUrl, ak, out response);
 
             ILicenseInfo result = new LicenseInfo();
             string responseMessage = "";

@@ -144,13 +144,13 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = QlmLicenseWebServiceExtensions.UpdateCustomersOrganizationByDomain(this, GetWebServiceUrl(webServiceUrl), key, organization);
+                    result = QlmLicenseWebServiceExtensions.UpdateCustomersOrganizationByDomain(this, GetWebServiceUrl(webServiceUrl), key);
                 }
                 else
                 {
                     // Only the result string of the SOAP response is used; it is then parsed the
                     // same way as the gateway result.
-                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateCustomersOrganizationByDomainAsync(QlmWebServiceUtils.soapExtension, key, organization).Result.result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateCustomersOrganizationByDomainAsync(QlmWebServiceUtils.soapExtension, key).Result.result;
                 }
 
                 resultInfo = new LicenseInfo();
@@ -184,11 +184,11 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = QlmLicenseWebServiceExtensions.UpdateCustomerOrganization(this, GetWebServiceUrl(webServiceUrl), key, organization, customerEmail);
+                    result = QlmLicenseWebServiceExtensions.UpdateCustomerOrganization(this, GetWebServiceUrl(webServiceUrl), key, customerEmail);
                 }
                 else
                 {
-                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateCustomerOrganizationAsync(QlmWebServiceUtils.soapExtension, key, organization, customerEmail).Result.result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateCustomerOrganizationAsync(QlmWebServiceUtils.soapExtension, key, customerEmail).Result.result;
                 }
 
                 resultInfo = new LicenseInfo();
@@ -224,11 +224,11 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    result = QlmLicenseWebServiceExtensions.UpdateOrganizationContacts(this, GetWebServiceUrl(webServiceUrl), key, organization, primaryContactID, secondaryContactID);
+                    result = QlmLicenseWebServiceExtensions.UpdateOrganizationContacts(this, GetWebServiceUrl(webServiceUrl), key, primaryContactID, secondaryContactID);
                 }
                 else
                 {
-                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateOrganizationContactsAsync(QlmWebServiceUtils.soapExtension, key, organization, primaryContactID, secondaryContactID).Result.result;
+                    result = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension).UpdateOrganizationContactsAsync(QlmWebServiceUtils.soapExtension, key, primaryContactID, secondaryContactID).Result.result;
                 }
 
                 resultInfo = new LicenseInfo();
@@ -433,12 +433,12 @@ namespace QlmLicenseLib
                 {
                     // response is filled by the gateway call but never returned, so callers see
                     // only the three IDs.
-                    ProxyGetProductByVendorProductID(GetWebServiceUrl(webServiceUrl), key, vendorProductID, out productID, out major, out minor, out response);
+                    QlmLicenseWebServiceExtensions.ParseGetProductByVendorProductIDResponse(QlmLicenseWebServiceExtensions.GetProductByVendorProductID(this, GetWebServiceUrl(webServiceUrl), vendorProductID), out productID, out major, out minor, out response);
                 }
                 else
                 {
                     service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-                    ASPNET.GetProductByVendorProductIDRequest request = new ASPNET.GetProductByVendorProductIDRequest(QlmWebServiceUtils.soapExtension, key, vendorProductID);
+                    ASPNET.GetProductByVendorProductIDRequest request = new ASPNET.GetProductByVendorProductIDRequest(QlmWebServiceUtils.soapExtension, vendorProductID);
                     ASPNET.GetProductByVendorProductIDResponse info = service.GetProductByVendorProductIDAsync(request).Result;
 
                     productID = info.productID;
@@ -500,7 +500,7 @@ namespace QlmLicenseLib
             // from the server result.
             productInfo = new QlmProductInfo(productName, productID, major, minor);
 
-            return ProcessProductInfo(result, ref productInfo, ref response) == false ? null : productInfo;
+            return ParseProductResults(result, ref productInfo, ref response) == false ? null : productInfo;
         }
 
         #endregion

@@ -173,7 +173,7 @@ namespace QlmLicenseLib
                 if (this.ParseResults(response, ref licenseInfo, ref errorMessage))
                 {
                     // save the response to the local file
-                    this.AddProductToUserConfigFile(webServiceUrl, activationKey, computerID, out string ignoreError);
+                    this.DownloadLicenseFileFromServer(webServiceUrl, activationKey, computerID, out string ignoreError);
                 }
 
                 QlmLicense.LogEvent(4,
@@ -260,7 +260,7 @@ namespace QlmLicenseLib
                 if (this.ParseResults(response, ref licenseInfo, ref errorMessage))
                 {
                     // save the response to the local file
-                    this.AddProductToUserConfigFile(webServiceUrl, activationKey, computerID, out string ignoreError);
+                    this.DownloadLicenseFileFromServer(webServiceUrl, activationKey, computerID, out string ignoreError);
                 }
             }
             catch (WebException ex)
@@ -773,7 +773,7 @@ namespace QlmLicenseLib
                 // error from writing the config file is ignored.
                 if (this.ParseResults(response, ref licenseInfo, ref errorMessage))
                 {
-                    this.AddProductToUserConfigFile(webServiceUrl, activationKey, computerID, out string ignoreError);
+                    this.DownloadLicenseFileFromServer(webServiceUrl, activationKey, computerID, out string ignoreError);
                 }
             }
             catch (WebException ex)
@@ -1165,7 +1165,7 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = QlmLicenseWebServiceExtensions.AuthenticateUser(this, GetWebServiceUrl(webServiceUrl), QlmWebServiceUtils.soapExtension,
+                    response = QlmLicenseWebServiceExtensions.AuthenticateUser(this, GetWebServiceUrl(webServiceUrl),
                         username,
                         passwordEncrypted);
                 }

@@ -635,7 +635,7 @@ namespace QlmLicenseLib
 			}
 			try
 			{
-				string text = PelreBex.IsRegistry.ReadValue(string.Concat(guid, StringTable.GetString2(738513)));
+				string text = LicenseRegistry.GetLicenseKey(string.Concat(guid, StringTable.GetString2(738513)), string.Empty);
 				if (text.Length > 0)
 				{
 					text = PelreBex.IsCrypt.Decrypt(text, SecureKeyStore.ConvertToString(SecureKeyStore.GetSecureKey()), Encoding.UTF8);
