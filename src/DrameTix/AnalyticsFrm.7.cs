@@ -89,8 +89,8 @@ namespace DrameTix
             qlmDateRangePickerFrm = new QlmDateRangePickerFrm(StartDate, EndDate);
             if (qlmDateRangePickerFrm.ShowDialog(this) == DialogResult.OK)
             {
-                StartDate = SingletonHolder162.azmw(qlmDateRangePickerFrm);
-                EndDate = SingletonHolder163.azmy(qlmDateRangePickerFrm);
+                StartDate = qlmDateRangePickerFrm.From;
+                EndDate = qlmDateRangePickerFrm.To;
                 result = true;
             }
             return result;
@@ -128,9 +128,9 @@ namespace DrameTix
         public void barButtonExport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // When this check fails, a message is shown and nothing is exported.
-            if (!SingletonHolder167.azng(pageGridControl))
+            if (!pageGridControl.IsPrintingAvailable)
             {
-                SingletonHolder168.azni(StringTable.GetString2(91910), StringTable.GetString2(91180));
+                XtraMessageBox.Show(StringTable.GetString2(91910), StringTable.GetString2(91180));
                 return;
             }
             if (!SingletonHolder012.azbi(this))
@@ -138,9 +138,9 @@ namespace DrameTix
                 return;
             }
             // These three steps run in this order on the same printLink.
-            SingletonHolder169.aznk(printLink);
-            SingletonHolder170.aznm(printLink, true);
-            SingletonHolder171.azno(printLink);
+            printLink.CreateDocument();
+            printLink.Landscape = true;
+            printLink.ShowPreview();
         }
         // -------------------------------------------------------
         void DrawGroupRow(object sender, DevExpress.XtraGrid.Views.Base.RowObjectCustomDrawEventArgs e)
@@ -149,17 +149,17 @@ namespace DrameTix
             {
                 GridView gridView = sender as GridView;
                 GridGroupRowInfo gridGroupRowInfo = e.Info as GridGroupRowInfo;
-                string text = SingletonHolder174.aznu(SingletonHolder173.azns(gridGroupRowInfo));
+                string text = gridGroupRowInfo.Column.Caption;
                 // When the first text is empty, the group row falls back to the string form of the
                 // group value.
-                if (SingletonHolder174.aznu(SingletonHolder173.azns(gridGroupRowInfo)) == string.Empty)
+                if (gridGroupRowInfo.Column.Caption == string.Empty)
                 {
-                    text = Convert.ToString(SingletonHolder173.azns(gridGroupRowInfo));
+                    text = Convert.ToString(gridGroupRowInfo.Column);
                 }
                 int num = 0;
                 // num is filled by the call for this group row and then shown in the label next to
                 // the group text.
-                SingletonHolder176.azny(gridView, e.RowHandle, ref num);
+                num = gridView.GetChildRowCount(e.RowHandle);
                 // The label is only set when every step above succeeds. Any exception is logged
                 // and the default group text stays.
                 gridGroupRowInfo.GroupText = string.Format(StringTable.GetString2(97356), text, gridGroupRowInfo.GroupValueText, num);
@@ -205,23 +205,23 @@ namespace DrameTix
         // apply
         void ApplyFilters()
         {
-            SingletonHolder190.azpa(DrameTix.Properties.Settings.Default, SelectedProduct.DaysFilter);
-            SingletonHolder191.azpc(DrameTix.Properties.Settings.Default, SelectedProduct.DateFieldFilter);
-            SingletonHolder192.azpe(DrameTix.Properties.Settings.Default, TitleSource.DaysFilter);
-            adx.ayow(DrameTix.Properties.Settings.Default, TitleSource.DateFieldFilter);
-            SingletonHolder193.azpg(DrameTix.Properties.Settings.Default, Convert.ToString(actionFilter.EditValue));
-            SingletonHolder194.azpi(DrameTix.Properties.Settings.Default, Convert.ToString(ProductFilter.EditValue));
+            DrameTix.Properties.Settings.Default.analyticsLastDayFilter = SelectedProduct.DaysFilter;
+            DrameTix.Properties.Settings.Default.analyticsLastDateFieldFilter = SelectedProduct.DateFieldFilter;
+            DrameTix.Properties.Settings.Default.trialAnalyticsLastDayFilter = TitleSource.DaysFilter;
+            DrameTix.Properties.Settings.Default.trialAnalyticsLastDateFieldFilter = TitleSource.DateFieldFilter;
+            DrameTix.Properties.Settings.Default.analyticsLastLicenseModel = Convert.ToString(actionFilter.EditValue);
+            DrameTix.Properties.Settings.Default.trialAnalyticsProductFilter = Convert.ToString(ProductFilter.EditValue);
             // Only a start date that differs from DateTime.MinValue is written to the settings, so
             // an unset range leaves the stored start date as it was.
-            if (DateComparer.ayjw(StartDate, DateTime.MinValue))
+            if (StartDate != DateTime.MinValue)
             {
-                SingletonHolder195.azpk(DrameTix.Properties.Settings.Default, StartDate);
+                DrameTix.Properties.Settings.Default.analyticsCustomDateFilterFrom = StartDate;
             }
             // The end date follows the same rule as the start date: DateTime.MinValue means unset
             // and is not stored.
-            if (DateComparer.ayjw(EndDate, DateTime.MinValue))
+            if (EndDate != DateTime.MinValue)
             {
-                SingletonHolder196.azpm(DrameTix.Properties.Settings.Default, EndDate);
+                DrameTix.Properties.Settings.Default.analyticsCustomDateFilterTo = EndDate;
             }
             // This call runs after every filter value above has been set, so what it receives
             // already holds the full set of filters.
@@ -269,9 +269,9 @@ namespace DrameTix
                     string text = Convert.ToString(dataRow[StringTable.GetString2(97626)]);
                     // A failure on one row is logged with its error text and the loop moves on, so
                     // the remaining selected rows are still processed.
-                    if (!SingletonHolder199.azps(analytics, text, ref errorText))
+                    if (!analytics.DeleteInstall(text, out errorText))
                     {
-                        SingletonHolder200.azpu(TelroNex.m_evtLog, string.Format(StringTable.GetString2(96139), errorText), 25, StringTable.GetString2(96057));
+                        TelroNex.m_evtLog.WriteError(string.Format(StringTable.GetString2(96139), errorText), 25, StringTable.GetString2(96057));
                     }
                 }
             }
@@ -312,7 +312,7 @@ namespace DrameTix
                 // otherwise the form keeps its old data.
                 if (SelectedProduct.SearchKind == SearchItem.SearchKindType.Custom)
                 {
-                    if (!SingletonHolder207.azqi(this))
+                    if (!PickDateRange())
                     {
                         return;
                     }
@@ -344,26 +344,26 @@ namespace DrameTix
         // -------------------------------------------------------
         void OpenLicensesTile(object sender, DevExpress.XtraEditors.TileItemEventArgs e)
         {
-            SingletonHolder210.azqo(mainForm, StringTable.GetString2(95447));
+            mainForm.RunSqlAction(StringTable.GetString2(95447));
         }
         void IgnoreTileClick(object sender, DevExpress.XtraEditors.TileItemEventArgs e)
         {
         }
         void OpenSummaryTile(object sender, DevExpress.XtraEditors.TileItemEventArgs e)
         {
-            SingletonHolder210.azqo(mainForm, StringTable.GetString2(95383));
+            mainForm.RunSqlAction(StringTable.GetString2(95383));
         }
         void OpenUpcomingRenewals(object sender, DevExpress.XtraEditors.TileItemEventArgs e)
         {
             // The upcoming-renewals setting is passed into the text that is opened, so the page
             // shown depends on that value.
             string text = string.Format(StringTable.GetString2(95304), QlmServerUtils.QlmApp.dashboardUpcomingRenewals);
-            SingletonHolder210.azqo(mainForm, text);
+            mainForm.RunSqlAction(text);
         }
         void OpenRenewalsOverview(object sender, DevExpress.XtraEditors.TileItemEventArgs e)
         {
             string text = string.Format(StringTable.GetString2(95250), QlmServerUtils.QlmApp.dashboardUpcomingRenewals);
-            SingletonHolder210.azqo(mainForm, text);
+            mainForm.RunSqlAction(text);
         }
         // custom drawn crosshair
         void DrawCrosshairText(object sender, DevExpress.XtraCharts.CustomDrawCrosshairEventArgs e)

@@ -108,7 +108,7 @@ namespace DrameTix
 
         private void OnFormActivated(object sender, EventArgs e)
         {
-            SingletonHolder224.azrq(this);
+            UpdateSelectionState();
         }
 
         /// <summary>
@@ -141,7 +141,7 @@ namespace DrameTix
                 }
                 // A Custom entry must pass the check on this form before the refresh runs; if the
                 // check fails, nothing is refreshed.
-                if (SelectedProduct.SearchKind == SearchItem.SearchKindType.Custom && !SingletonHolder207.azqi(this))
+                if (SelectedProduct.SearchKind == SearchItem.SearchKindType.Custom && !PickDateRange())
                 {
                     return;
                 }
@@ -179,12 +179,12 @@ namespace DrameTix
                 {
                     enumerator.Dispose();
                 }
-                if (TitleSource.SearchKind == SearchItem.SearchKindType.Custom && !SingletonHolder207.azqi(this))
+                if (TitleSource.SearchKind == SearchItem.SearchKindType.Custom && !PickDateRange())
                 {
                     return;
                 }
 
-                SingletonHolder069.azfs(this);
+                LoadActiveTrials();
             }
             catch (Exception)
             {
@@ -216,8 +216,8 @@ namespace DrameTix
         /// </summary>
         private void ExportFieldsClick(object sender, EventArgs e)
         {
-            SingletonHolder193.azpg(DrameTix.Properties.Settings.Default, Convert.ToString(actionFilter.EditValue));
-            SingletonHolder069.azfs(this);
+            DrameTix.Properties.Settings.Default.analyticsLastLicenseModel = Convert.ToString(actionFilter.EditValue);
+            LoadActiveTrials();
         }
 
         private void OnTabPageChanged(object sender, DevExpress.XtraTab.TabPageChangedEventArgs a)
@@ -231,16 +231,16 @@ namespace DrameTix
                     this.Refresh();
                     return;
                 }
-                SingletonHolder070.azfu(this);
+                LoadInstalledSystems();
             }
             else if (analyticsTabs.SelectedTabPage == actionsTab)
             {
                 if (DetailGrid.DataSource == null)
                 {
-                    SingletonHolder069.azfs(this);
+                    LoadActiveTrials();
                     return;
                 }
-                SingletonHolder118.azjm(this);
+                LoadDetailsByPeriod();
             }
             else
             {
@@ -308,7 +308,7 @@ namespace DrameTix
             // here.
             if (periodCombo.Text == SingletonHolder239.azsu(a))
             {
-                SingletonHolder224.azrq(this);
+                UpdateSelectionState();
             }
         }
 

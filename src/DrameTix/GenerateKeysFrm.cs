@@ -70,7 +70,7 @@ namespace DrameTix
         QlmServerUtils.QlmProductMgr.OnProductsUpdated += new QlmServerUtils.QlmProductMgr.ProductsUpdatedEventHandler(OnProductsUpdated);
         InitializeComponent();
         LoadProducts();
-        bux.bbwh(cmbProduct);
+        cmbProduct.Select();
         cmbProduct.SelectedIndex = GetDefaultProductIndex();
         ShowProductFeatures((QlmServerUtils.QlmProduct)cmbProduct.SelectedItem);
         CheckProductSelection();
@@ -91,7 +91,7 @@ namespace DrameTix
         foreach (QlmServerUtils.QlmProduct qlmProduct2 in QlmServerUtils.QlmApp.productMgr.Products.Values)
         {
           // Products for which bss.bbrz returns true are left out of the list.
-          if (!bss.bbrz(qlmProduct2))
+          if (qlmProduct2.Status == QlmServerUtils.QlmProduct.EProductStatus.Valid)
             cmbProduct.Properties.Items.Add(qlmProduct2);
         }
         // This keeps the previous selection across a reload if the product manager still holds it.
@@ -122,7 +122,7 @@ namespace DrameTix
         (object) StringTable.GetString2(32948)
       });
       // The stored version applied further down overwrites this value.
-      cmbVersion.Text = cft.bcrx();
+      cmbVersion.Text = QlmServerUtils.QlmApp.DefaultEngineVersion;
       // The guard keeps a repeated Load from adding duplicate license types. cmbLicenseType is
       // sorted, so the fallback index 0 is the first choice by display text, not the first one
       // added.
@@ -130,22 +130,22 @@ namespace DrameTix
       {
         cmbLicenseType.Properties.Items.Add(new LicenseChoice()
         {
-          DisplayText = cfv.bcsb(),
+          DisplayText = DrameTix.Properties.Resources.LicenseTypePermanentGeneric,
           LicenseType = QlmLicenseLib.ELicenseType.PermanentGeneric
         });
         cmbLicenseType.Properties.Items.Add(new LicenseChoice()
         {
-          DisplayText = cfw.bcsd(),
+          DisplayText = DrameTix.Properties.Resources.LicenseTypeComputerName,
           LicenseType = QlmLicenseLib.ELicenseType.ComputerName
         });
         cmbLicenseType.Properties.Items.Add(new LicenseChoice()
         {
-          DisplayText = cfx.bcsf(),
+          DisplayText = DrameTix.Properties.Resources.LicenseTypePermanentComputerKey,
           LicenseType = QlmLicenseLib.ELicenseType.PermanentComputerKey
         });
         cmbLicenseType.Properties.Items.Add(new LicenseChoice()
         {
-          DisplayText = cfy.bcsh(),
+          DisplayText = DrameTix.Properties.Resources.LicenseTypeActivation,
           LicenseType = QlmLicenseLib.ELicenseType.Activation
         });
       }
@@ -186,16 +186,16 @@ namespace DrameTix
       spinNumUsers.Value = DrameTix.Properties.Settings.Default.generateKeySeats;
       spinMaxUsedCodes.Value = DrameTix.Properties.Settings.Default.generateKeyNumKeys;
       cmbVersion.Text = DrameTix.Properties.Settings.Default.generateKeyEngine;
-      FeatureDefinitionParser.bctd(DrameTix.Properties.Settings.Default.generateKeyFeatures);
+      QlmServerUtils.QlmProduct.GetSelectedFeatures(DrameTix.Properties.Settings.Default.generateKeyFeatures);
       UpdateControls();
-      cgk.bctf(toolTipController, lblNumUsers, StringTable.GetString2(32849));
-      cgk.bctf(toolTipController, lblNumKeys, StringTable.GetString2(32884));
-      cgk.bctf(toolTipController, lblVersion, StringTable.GetString2(32884));
-      cgk.bctf(toolTipController, rbEvaluate, StringTable.GetString2(32884));
-      cgk.bctf(toolTipController, rbActivation, StringTable.GetString2(32884));
-      cgk.bctf(toolTipController, cbAllowCopy, StringTable.GetString2(32884));
-      cgk.bctf(toolTipController, cbAllowMajMinVers, StringTable.GetString2(32884));
-      cgk.bctf(toolTipController, groupControl2, StringTable.GetString2(32884));
+      toolTipController.SetToolTip(lblNumUsers, StringTable.GetString2(32849));
+      toolTipController.SetToolTip(lblNumKeys, StringTable.GetString2(32884));
+      toolTipController.SetToolTip(lblVersion, StringTable.GetString2(32884));
+      toolTipController.SetToolTip(rbEvaluate, StringTable.GetString2(32884));
+      toolTipController.SetToolTip(rbActivation, StringTable.GetString2(32884));
+      toolTipController.SetToolTip(cbAllowCopy, StringTable.GetString2(32884));
+      toolTipController.SetToolTip(cbAllowMajMinVers, StringTable.GetString2(32884));
+      toolTipController.SetToolTip(groupControl2, StringTable.GetString2(32884));
     }
 
     private void OnProductsUpdated(string productsFilename, string queriesFilename, string vendorID,
@@ -222,12 +222,12 @@ namespace DrameTix
       // message.
       if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExpired)
       {
-        string message = byv.bced();
+        string message = DrameTix.Properties.Resources.MsgLicenseExpired;
         DevExpress.XtraEditors.XtraMessageBox.Show(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
       }
       if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid)
       {
-        string ErrorMessage = byw.bcef();
+        string ErrorMessage = DrameTix.Properties.Resources.MsgLicenseInvalid;
         DevExpress.XtraEditors.XtraMessageBox.Show(this, ErrorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
       }
       // Output and errors are cleared before any early return, so an aborted run never leaves keys
@@ -267,8 +267,8 @@ namespace DrameTix
         // empty.
         if (productSetting > 1 && selectedVersion > maxIsqlVersion)
         {
-          errorProvider.SetError(cmbVersion, cgv.bcub());
-          DevExpress.XtraEditors.XtraMessageBox.Show(this, cgv.bcub(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+          errorProvider.SetError(cmbVersion, DrameTix.Properties.Resources.MsgEngineVersionNotSupported);
+          DevExpress.XtraEditors.XtraMessageBox.Show(this, DrameTix.Properties.Resources.MsgEngineVersionNotSupported, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
           return;
         }
 
@@ -309,8 +309,8 @@ namespace DrameTix
         {
           if (string.IsNullOrEmpty(info))
           {
-            errorProvider.SetError(txtEditInfo, SingletonHolder0022.bcup());
-            DevExpress.XtraEditors.XtraMessageBox.Show(this, SingletonHolder0022.bcup(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            errorProvider.SetError(txtEditInfo, DrameTix.Properties.Resources.MsgComputerNameRequired);
+            DevExpress.XtraEditors.XtraMessageBox.Show(this, DrameTix.Properties.Resources.MsgComputerNameRequired, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
             return;
           }
         }
@@ -463,16 +463,16 @@ namespace DrameTix
       switch (selectedItem.LicenseType)
       {
         case QlmLicenseLib.ELicenseType.PermanentGeneric:
-          SingletonHolder0122.bcvj();
+          _ = DrameTix.Properties.Resources.HelpPermanentGeneric;
           break;
         case QlmLicenseLib.ELicenseType.Activation:
-          SingletonHolder0132.bcvl();
+          _ = DrameTix.Properties.Resources.HelpActivation;
           break;
         case QlmLicenseLib.ELicenseType.ComputerName:
-          SingletonHolder0142.bcvn();
+          _ = DrameTix.Properties.Resources.HelpComputerName;
           break;
         case QlmLicenseLib.ELicenseType.PermanentComputerKey:
-          SingletonHolder0152.bcvp();
+          _ = DrameTix.Properties.Resources.HelpPermanentComputerKey;
           break;
       }
     }
@@ -547,10 +547,17 @@ namespace DrameTix
     {
     }
 
+    /// <summary>Clears the generated keys and the error marks.</summary>
+    public void ClearOutput()
+    {
+      memoEditOutput.Text = string.Empty;
+      errorProvider.Clear();
+    }
+
     private void GenerateKeysFrm_SaveSettings(object sender, EventArgs e)
     {
       // Settings are not saved when aee.aypk returns true for this form.
-      if (aee.aypk(this))
+      if (IsDisposed)
         return;
       SaveSettings();
     }
@@ -804,7 +811,7 @@ namespace DrameTix
       // 
       // pnlTop
       // 
-      pnlTop.Appearance.BackColor = SingletonHolder056.azes();
+      pnlTop.Appearance.BackColor = Color.White;
       pnlTop.Appearance.Options.UseBackColor = true;
       pnlTop.Controls.Add(label1);
       pnlTop.Controls.Add(picLogo);
@@ -826,7 +833,7 @@ namespace DrameTix
       // 
       // picLogo
       // 
-      picLogo.Image = SingletonHolder0362.bcxf();
+      picLogo.Image = DrameTix.Properties.Resources.AppIcon;
       picLogo.Location = new Point(6, 6);
       picLogo.Name = StringTable.GetString2(7693);
       picLogo.Size = new Size(45, 35);
@@ -978,9 +985,9 @@ namespace DrameTix
       // 
       // gridView1
       // 
-      GridPaintHost.ayec(gridView1.Appearance).BackColor = ColorSourceHost.ayee();
-      GridPaintHost.ayec(gridView1.Appearance).ForeColor = ColorFontHost.ayei();
-      GridPaintHost.ayec(gridView1.Appearance).Options.UseBackColor = true;
+      gridView1.Appearance.Empty.BackColor = SystemColors.Window;
+      gridView1.Appearance.Empty.ForeColor = SystemColors.WindowText;
+      gridView1.Appearance.Empty.Options.UseBackColor = true;
       gridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] { gridColumn1, gridColumnFeature, gridColumnCode, gridColumnQuantity });
       gridView1.FocusRectStyle = DevExpress.XtraGrid.Views.Grid.DrawFocusRectStyle.RowFocus;
       gridView1.GridControl = gridControl1;

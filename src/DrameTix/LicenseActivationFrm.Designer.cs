@@ -35,47 +35,26 @@ namespace DrameTix
             robinActivation.Anchor = (System.Windows.Forms.AnchorStyles)(System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right);
             robinActivation.AutoSize = true;
             robinActivation.BackColor = System.Drawing.Color.Transparent;
-            robinActivation.DataKey = "";
-            robinActivation.EnableTips = true;
             robinActivation.QlmEvaluationTrialHelpText = "Free Trial";
-            robinActivation.ForceActivationIdOnTop = true;
             robinActivation.QlmLogoImage = (System.Drawing.Image)resources.GetObject("robinActivation.IconImage");
-            robinActivation.IconPadding = new System.Windows.Forms.Padding(5);
-            robinActivation.LicProperties.ActivateButtonText = "Activate";
             robinActivation.QlmComputerID = "";
-            robinActivation.LicProperties.ClipboardButtonText = "Paste";
-            robinActivation.LicProperties.EvaluateButtonText = "Evaluate";
-            robinActivation.LicProperties.LicenseState = QlmLicenseLib.ELicenseStatus.EKeyInvalid;
             robinActivation.QlmLicenseType = QlmControls.QlmBaseControl.LicenseType.ComputerDefined;
-            robinActivation.LicProperties.TextLabelIndent = 10;
-            robinActivation.LicProperties.TextLabelValue = "Computer Name";
-            robinActivation.LicVisibility.ActivationButtonVisible = false;
-            robinActivation.LicVisibility.IconImageVisible = false;
-            robinActivation.LicVisibility.RefreshButtonVisible = false;
-            robinActivation.LicVisibility.TryPermanentVisible = false;
             robinActivation.Location = new System.Drawing.Point(14, 8);
             robinActivation.Margin = new System.Windows.Forms.Padding(5);
             robinActivation.Size = new System.Drawing.Size(682, 451);
-            robinActivation.MyToolTip = (string)resources.GetObject("robinActivation.MyToolTip");
             robinActivation.Name = "robinActivation";
             robinActivation.QlmStoreKeysLocation = QlmLicenseLib.EStoreKeysTo.EFileCommonData;
             robinActivation.QlmStoreKeysOptions = QlmLicenseLib.EStoreKeysOptions.EStoreKeysPerUser;
-            robinActivation.OptionallyShowMessage = true;
             robinActivation.QlmProductName = "Robin Insights";
             robinActivation.QlmMajorVersion = 5;
-            robinActivation.PromptForActivationID = true;
             robinActivation.QlmOverrideKeyStoreRegistry = (string)resources.GetObject("robinActivation.RegistryPath");
             robinActivation.QlmStoreKeysLocation = QlmLicenseLib.EStoreKeysTo.EFileCommonData;
-            robinActivation.SetNetFrameworkMinVersion = (string)resources.GetObject("robinActivation.SetNetFrameworkMinVersion");
             robinActivation.QlmStoreKeysOptions = QlmLicenseLib.EStoreKeysOptions.EStoreKeysPerUser;
-            robinActivation.ShowBalloonTips = true;
             robinActivation.QlmCloseButtonVisible = true;
-            robinActivation.ShowEvaluationDaysLeft = true;
-            robinActivation.ShowInstructions = false;
-            robinActivation.ShowLicenseLockedByDevice = true;
             robinActivation.TabIndex = 14;
             robinActivation.QlmActivate += ActivationControl1_OnActivate;
-            robinActivation.OnPurchase += ActivationControl1_OnPurchase;
+            robinActivation.QlmReadKeys += ActivationControl1_OnReadKeys;
+            robinActivation.QlmClose += ActivationControl1_OnPurchase;
             // 
             // LicenseActivationFrm
             // 
@@ -83,7 +62,6 @@ namespace DrameTix
             Appearance.Options.UseBackColor = true;
             AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            CancelButton = robinActivation.CancelButton;
             ClientSize = new System.Drawing.Size(710, 473);
             Controls.Add(robinActivation);
             this.IconOptions.ShowIcon = false;

@@ -68,7 +68,7 @@ namespace DrameTix
             }
             catch (System.Exception ex)
             {
-                PelreBex.Util.LogError(TelroNex.m_evtLog, ex);
+                TelroNex.m_evtLog.WriteException(ex);
             }
 
             return bRet;
@@ -95,20 +95,26 @@ namespace DrameTix
                 QLM.Internal.LicenseCheck lcChk = QlmServerUtils.QlmApp.LicenseCheck;
                 if (string.IsNullOrEmpty(lcChk.UserKey) == false)
                 {
-                    this.robinActivation.UserName = lcChk.UserKey;
                     strMsg = lcChk.UserKey;
                 }
                 if (string.IsNullOrEmpty(lcChk.SerialKey) == false)
                 {
-                    this.robinActivation.LicenseKey = lcChk.SerialKey;
                     strMsg = lcChk.SerialKey; 
                 }
 
                 // The activation ID is always the machine name, matching the ComputerName licence
                 // type set in the designer.
                 this.robinActivation.QlmComputerID = Environment.MachineName;
-                this.robinActivation.SetLicenseKey(strMsg, true);
+                prefilledKey = strMsg;
             }
+        }
+
+        /// <summary>The key Activate prefilled from the stored licence check; the control reads it through QlmReadKeys.</summary>
+        private string prefilledKey = string.Empty;
+
+        private void ActivationControl1_OnReadKeys(object sender, QlmControls.QlmActivationControl.ReadKeysEventArgs args)
+        {
+            args.activationKey = prefilledKey;
         }
 
         private void LinkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) 
@@ -147,14 +153,14 @@ namespace DrameTix
                         strMsg = strMsg + a.message;
                         strMsg = strMsg + TelroNex.MSG_ACTIVATE_EVALUATION;
                         TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseEvalOK;
-                        TelroNex.SetLicenseKey(strKey);
-                        QlmLicenseLib.LicenseUtil.WriteKeyToFile(this.robinActivation.LicenseKey, this.robinActivation.DataKey);
+                        TelroNex.LicenseKey = strKey;
+                        QlmServerUtils.QlmApp.RegisterLicense(strKey, a.computerKey);
 
                         // Pro is on when feature 1 or feature 2 is enabled; document protection
                         // depends on feature 4 alone. Keep this in step with the full-activation
                         // branch below.
-                        QlmServerUtils.QlmApp.qlmProEnabled = QlmLicenseUtil.IsFeatureEnabled(this.robinActivation.Features, 1) || QlmLicenseUtil.IsFeatureEnabled(this.robinActivation.Features, 2);
-                        QlmServerUtils.QlmApp.qlmDocProtectionEnabled = QlmLicenseUtil.IsFeatureEnabled(this.robinActivation.Features, 4);
+                        QlmServerUtils.QlmApp.qlmProEnabled = QlmServerUtils.QlmApp.LicenseCheck.IsFeatureEnabled(1) || QlmServerUtils.QlmApp.LicenseCheck.IsFeatureEnabled(2);
+                        QlmServerUtils.QlmApp.qlmDocProtectionEnabled = QlmServerUtils.QlmApp.LicenseCheck.IsFeatureEnabled(4);
                     }
                 }
                 else 
@@ -164,11 +170,11 @@ namespace DrameTix
                     // holds this assembly.
                     QlmPermissions.WritePermissionsToFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), this.robinActivation.CustomPermFileName);
                     TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseOK;
-                    TelroNex.SetLicenseKey(strKey);
-                    QlmLicenseLib.LicenseUtil.WriteKeyToFile(this.robinActivation.LicenseKey, this.robinActivation.DataKey);
+                    TelroNex.LicenseKey = strKey;
+                    QlmServerUtils.QlmApp.RegisterLicense(strKey, a.computerKey);
 
-                    QlmServerUtils.QlmApp.qlmProEnabled = QlmLicenseUtil.IsFeatureEnabled(this.robinActivation.Features, 1) || QlmLicenseUtil.IsFeatureEnabled(this.robinActivation.Features, 2);
-                    QlmServerUtils.QlmApp.qlmDocProtectionEnabled = QlmLicenseUtil.IsFeatureEnabled(this.robinActivation.Features, 4);
+                    QlmServerUtils.QlmApp.qlmProEnabled = QlmServerUtils.QlmApp.LicenseCheck.IsFeatureEnabled(1) || QlmServerUtils.QlmApp.LicenseCheck.IsFeatureEnabled(2);
+                    QlmServerUtils.QlmApp.qlmDocProtectionEnabled = QlmServerUtils.QlmApp.LicenseCheck.IsFeatureEnabled(4);
                 }
 
 

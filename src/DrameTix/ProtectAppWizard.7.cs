@@ -249,7 +249,7 @@ namespace DrameTix
             // Unticking restores descLabelCodeGen's text, undoing the caption this handler sets when ticked.
             if (!checkEdit7.Checked)
             {
-                descLabelCodeGen.Text = SingletonHolder4792.GetText();
+                descLabelCodeGen.Text = DrameTix.Properties.Resources.CodeGenDescription;
                 return;
             }
 
@@ -264,11 +264,11 @@ namespace DrameTix
             // options reveal their own group.
             UncheckGroupExcept(groupControl2, checkEdit7);
 
-            ReviewLabel.Text = SingletonHolder4742.GetText();
-            CredentialsGroup.Text = SingletonHolder4752.GetText();
-            HeaderLabel.Text = SingletonHolder4762.GetText();
-            ConfigPage.Text = SingletonHolder4772.GetText();
-            descLabelCodeGen.Text = SingletonHolder4782.GetText();
+            ReviewLabel.Text = DrameTix.Properties.Resources.FinishReviewText;
+            CredentialsGroup.Text = DrameTix.Properties.Resources.FinishCredentialsText;
+            HeaderLabel.Text = DrameTix.Properties.Resources.FinishHeaderText;
+            ConfigPage.Text = DrameTix.Properties.Resources.FinishConfigPageText;
+            descLabelCodeGen.Text = DrameTix.Properties.Resources.FinishCodeGenText;
 
             AdvancedLabel.Visible = false;
             AdvancedCombo.Visible = false;

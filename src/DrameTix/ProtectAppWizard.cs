@@ -302,7 +302,7 @@ namespace DrameTix
                 // Page font is the starting font; ApplyEditorAppearance may replace it with a
                 // themed font and colour afterwards.
                 descLabel.Appearance.Font = wizardControl.Appearance.Page.Font;
-                descLabel.ImageOptions.Image = SingletonHolder1572.bdgn();
+                descLabel.ImageOptions.Image = DrameTix.Properties.Resources.InfoIcon;
                 descLabel.ImageAlignToText = ImageAlignToText.LeftCenter;
             }
             if (descLabel.Parent != ContentPanel)

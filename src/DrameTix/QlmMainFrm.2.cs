@@ -8,7 +8,6 @@ using DevExpress.XtraSplashScreen;
 using QlmLicenseLib;
 using PelreBex;
 using QlmServerUtils;
-using PelreBex.CustomMessageBox;
 using QuickLicenseMgr;
 using DrameTix.Properties;
 
@@ -179,19 +178,19 @@ namespace DrameTix
 			RefreshDisplay();
 			ELicenseType licType = ELicenseType.Trial;
 			QlmLicense.ResetLicenseEvaluation();
-			string productDataPath = QlmLicense.GetProductDataPath();
+			string productDataPath = QlmServerUtils.QlmApp.GetApplicationDataFolder();
 			string prodNames = string.Empty;
 			string activationKey = string.Empty;
 
 			// A failed check leads to different outcomes by state. Exceeded instances or offline
 			// shows the error and closes the form. Invalid shows the error but still continues to
 			// the import offer. Any other state goes straight to the import.
-			if (QlmLicense.CheckLicenseProductsBasedOnUserTablesDir(ref activationKey, productDataPath, ref prodNames,
+			if (QlmServerUtils.QlmApp.CheckLicenseEx(ref activationKey, Program.MachineId, ref prodNames,
 				ref licType, ref errMsg) == false)
 			{
 				if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExceededAllowedInstances)
 				{
-					CustomMsgBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+					DevExpress.XtraEditors.XtraMessageBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 					// Calling Close inside Load followed by return skips all the setup below, so
 					// none of the views, commands or handlers are created.
 					this.Close();
@@ -199,13 +198,13 @@ namespace DrameTix
 				}
 				if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseOffline)
 				{
-					CustomMsgBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+					DevExpress.XtraEditors.XtraMessageBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 					this.Close();
 					return;
 				}
 				if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid)
 				{
-					CustomMsgBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+					DevExpress.XtraEditors.XtraMessageBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				}
 				string msgTxt;
 				string instHintPath = Path.Combine((PelreBex.TelroNex.InstallDir), StringTable.GetString2(46999));
@@ -241,10 +240,10 @@ namespace DrameTix
 					this.Close();
 					return;
 				}
-				if (QlmLicense.CheckLicenseProductsBasedOnUserTablesDir(ref activationKey, productDataPath,
+				if (QlmServerUtils.QlmApp.CheckLicenseEx(ref activationKey, Program.MachineId,
 								ref prodNames, ref licType, ref errMsg) == false)
 				{
-					CustomMsgBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+					DevExpress.XtraEditors.XtraMessageBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
 				}
 			}
 			else
@@ -275,7 +274,7 @@ namespace DrameTix
 			}
 			// A configured file is used only when its path is valid and the file exists. Otherwise
 			// the default configuration in the user folder is loaded and then initialised.
-			if (PelreBex.IsIO.IsValidPath(Settings.Default.ConfigurationFile) && File.Exists(Settings.Default.ConfigurationFile))
+			if (IsValidPath(Settings.Default.ConfigurationFile) && File.Exists(Settings.Default.ConfigurationFile))
 			{
 				QlmServerUtils.QlmApp.LoadConfiguration(Settings.Default.ConfigurationFile);
 			}
@@ -315,9 +314,9 @@ namespace DrameTix
 			UpdateStatusBar();
 			if (qlmWebUtils != null)
 			{
-				qlmWebUtils.AttachPanelButton(WebPanelItem);
-				qlmWebUtils.AttachRefreshButton(WebRefreshItem, 10);
-				qlmWebUtils.AttachBrowseButton(barBtnInstallCertificateIIS);
+				qlmWebUtils.PopulateFailedScheduledTasks(WebPanelItem);
+				qlmWebUtils.PopulateEventLogErrors(WebRefreshItem, 10);
+				qlmWebUtils.PopulateBackupErrors(barBtnInstallCertificateIIS);
 			}
 			CompleteLoading();
 		}

@@ -24,7 +24,7 @@ namespace DrameTix
         /// </summary>
         private void MainFormClosing(object sender, FormClosingEventArgs e)
         {
-            WindowUtilities.SaveFormStatus(DrameTix.Properties.Settings.Default, Bounds);
+            DrameTix.Properties.Settings.Default.mainWindowGeometry = IsUIUtils.IsForm.GeometryToString(this);
             if (qlmWebUtils is object)
             {
                 if (qlmWebUtils.CurrentWebServiceProfile is object)
@@ -418,7 +418,7 @@ namespace DrameTix
 
         private void OnToolbarClick(object sender, EventArgs e)
         {
-            barBtnReports_ItemClick(sender, null);
+            OpenRtbReport(sender, null);
         }
 
         private void barBtnLicenseInfo_ItemClick(object sender, ItemClickEventArgs a)

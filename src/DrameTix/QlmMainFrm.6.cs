@@ -182,7 +182,7 @@ namespace DrameTix
         {
             if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
-                QlmBackupRestoreFrm.BackupAllDataToWebServer(backupRestoreForm, sender, a);
+                backupRestoreForm.barBtnBackupAll_ItemClick(sender, a);
             }
         }
 
@@ -216,31 +216,31 @@ namespace DrameTix
                 // 8, and any other value falls back to 10.
                 if (String.Compare(Properties.Settings.Default.systemFontSize, "Huge", true) == 0)
                 {
-                    Font font = ComFuncs.GetFont(Properties.Settings.Default.systemFont, 11);
+                    Font font = new Font(Properties.Settings.Default.systemFont, 11);
                     AppearanceObject.DefaultFont = font;
                     QlmGlobals.SkinAppFont = font;//11
                 }
                 else if (String.Compare(Properties.Settings.Default.systemFontSize, "Large", true) == 0)
                 {
-                    Font font = ComFuncs.GetFont(Properties.Settings.Default.systemFont, 10);
+                    Font font = new Font(Properties.Settings.Default.systemFont, 10);
                     AppearanceObject.DefaultFont = font;
                     QlmGlobals.SkinAppFont = font;//10
                 }
                 else if (String.Compare(Properties.Settings.Default.systemFontSize, "Normal", true) == 0)
                 {
-                    Font font = ComFuncs.GetFont(Properties.Settings.Default.systemFont, 9);
+                    Font font = new Font(Properties.Settings.Default.systemFont, 9);
                     AppearanceObject.DefaultFont = font;
                     QlmGlobals.SkinAppFont = font;//9
                 }
                 else if (String.Compare(Properties.Settings.Default.systemFontSize, "Small", true) == 0)
                 {
-                    Font font = ComFuncs.GetFont(Properties.Settings.Default.systemFont, 8);
+                    Font font = new Font(Properties.Settings.Default.systemFont, 8);
                     AppearanceObject.DefaultFont = font;
                     QlmGlobals.SkinAppFont = font;//8
                 }
                 else
                 {
-                    Font font = ComFuncs.GetFont(Properties.Settings.Default.systemFont, 10);
+                    Font font = new Font(Properties.Settings.Default.systemFont, 10);
                     AppearanceObject.DefaultFont = font;
                     QlmGlobals.SkinAppFont = font;//10
                 }
@@ -322,15 +322,15 @@ namespace DrameTix
 
         private void ResetActiveForm(object sender, ItemClickEventArgs a)
         {
-            QlmUIUtils.CommonUI.ResetActiveForm(generateKeysForm, sender, a);
+            CommonUI.ResetActiveForm(generateKeysForm, sender, a);
         }
         private void OnClearTextboxeClicked(object sender, ItemClickEventArgs a)
         {
-            QlmUIUtils.QlmKeyGenLogics.OnClearTextboxeClicked(generateKeysForm, sender, a);
+            generateKeysForm.ClearOutput();
         }
         private void OnClearFiltersClicked(object sender, ItemClickEventArgs a)
         {
-            QlmUIUtils.QlmKeyGenLogics.OnClearFiltersClicked(generateKeysForm, sender, a);
+            generateKeysForm.btnUnselectAll_Click(sender, a);
         }
 
         #endregion

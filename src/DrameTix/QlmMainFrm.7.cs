@@ -55,7 +55,7 @@ namespace DrameTix
                 if (dfile != recentProductsChanged)
                 {
                     recentProductsChanged = dfile;
-                    qlmWebUtils.OnFilechanged(WebPanelItem);
+                    qlmWebUtils.PopulateFailedScheduledTasks(WebPanelItem);
                 }
             }
             catch { }
@@ -74,7 +74,7 @@ namespace DrameTix
                 if (dfile != recentCustomersChanged)
                 {
                     recentCustomersChanged = dfile;
-                    qlmWebUtils.OnSupportFilechanged(barButtonHelpStatus);
+                    qlmWebUtils.PopulateBackupErrors(barButtonHelpStatus);
                 }
             }
             catch { }

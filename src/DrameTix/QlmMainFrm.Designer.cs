@@ -9,6 +9,9 @@ namespace DrameTix
         /// <summary>The status-bar item that shows whether the support files changed.</summary>
         private DevExpress.XtraBars.BarButtonItem barButtonHelpStatus;
 
+        /// <summary>The ribbon's small and large images for dark and for light themes (ApplyThemeImages).</summary>
+        private DevExpress.Utils.ImageCollection darkImages, darkLargeImages, lightImages, lightLargeImages;
+
         /// <summary>
         /// Creates the ribbon pages, their groups and items, the application menu and the status
         /// bar, and wires each item to its handler. Page names are the ids OpenPageForm matches;
@@ -175,6 +178,10 @@ namespace DrameTix
             ribbonPageGroup6 = new DevExpress.XtraBars.Ribbon.RibbonPageGroup();
             imageCollectionSmall = new DevExpress.Utils.ImageCollection(components);
             imageCollectionLarge = new DevExpress.Utils.ImageCollection(components);
+            darkImages = new DevExpress.Utils.ImageCollection(components);
+            darkLargeImages = new DevExpress.Utils.ImageCollection(components);
+            lightImages = new DevExpress.Utils.ImageCollection(components);
+            lightLargeImages = new DevExpress.Utils.ImageCollection(components);
             barBtnStatusSaveAsView = new DevExpress.XtraBars.BarButtonItem();
             barButtonWhatsNew = new DevExpress.XtraBars.BarButtonItem();
             barBtnBrowseNewKey = new DevExpress.XtraBars.BarButtonItem();

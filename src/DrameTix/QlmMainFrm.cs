@@ -371,11 +371,11 @@ namespace DrameTix
 
                 // EntryWritten only fires when EnableRaisingEvents is true, so this must be set
                 // for OnEventLogWritten to run.
-                PelreBex.TelroNex.m_evtLog.EventLog.EnableRaisingEvents = true;
+                PelreBex.TelroNex.m_evtLog.WindowsEventLog.EnableRaisingEvents = true;
                 // Remove the handler before adding it so that calling this method more than once
                 // leaves one subscription, not one per call, and each entry is handled once.
-                PelreBex.TelroNex.m_evtLog.EventLog.EntryWritten -= new EntryWrittenEventHandler(OnEventLogWritten);
-                PelreBex.TelroNex.m_evtLog.EventLog.EntryWritten += new EntryWrittenEventHandler(OnEventLogWritten);
+                PelreBex.TelroNex.m_evtLog.WindowsEventLog.EntryWritten -= new EntryWrittenEventHandler(OnEventLogWritten);
+                PelreBex.TelroNex.m_evtLog.WindowsEventLog.EntryWritten += new EntryWrittenEventHandler(OnEventLogWritten);
             }
             catch (Exception ex)
             {
@@ -395,7 +395,7 @@ namespace DrameTix
                 // skip notification until they exist.
                 if (qlmWebUtils != null)
                 {
-                    qlmWebUtils.NotifyErrorLog(WebRefreshItem, 10);
+                    qlmWebUtils.PopulateEventLogErrors(WebRefreshItem, 10);
                 }
             }
         }
@@ -534,7 +534,7 @@ namespace DrameTix
             IsBrowserUtils.BrowserMethods.SendGETRequestUrl(WebsiteUrl, ref strUrl);
             if (!String.IsNullOrEmpty(strUrl))
             {
-                PelreBex.TelroNex.m_evtLog.WriteInformation(string.Concat(PelreBex.TelroNex.GetResourceString("PRELOAD_URL_1"), strUrl), 30, PelreBex.TelroNex.GetResourceString("MSG_QLM_INFO"));
+                PelreBex.TelroNex.m_evtLog.WriteInformation(string.Concat(PelreBex.TelroNex.m_ResourceMgr.GetString("PRELOAD_URL_1"), strUrl), 30, PelreBex.TelroNex.m_ResourceMgr.GetString("MSG_QLM_INFO"));
                 return;
             }
 

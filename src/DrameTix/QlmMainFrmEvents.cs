@@ -94,7 +94,7 @@ namespace DrameTix
             // the action, clear the busy state. There is no try/finally, so an exception in the
             // action leaves the busy state in place.
             ShowForm(customersForm, true);
-            Holder392.Invoke(customersForm, sender, a);
+            customersForm.barBtnCustomerEdit_ItemClick(sender, a);
             UpdateBarItemVisibility(customersForm, false);
         }
 
@@ -104,7 +104,7 @@ namespace DrameTix
                 return;
 
             ShowForm(customersForm, true);
-            Holder393.Invoke(customersForm, sender, a);
+            customersForm.barBtnCustomerDelete_ItemClick(sender, a);
             UpdateBarItemVisibility(customersForm, false);
         }
 
@@ -114,7 +114,7 @@ namespace DrameTix
                 return;
 
             ShowForm(customersForm, true);
-            Holder394.Invoke(customersForm, sender, a);
+            customersForm.barBtnCustomerRefresh_ItemClick(sender, a);
             UpdateBarItemVisibility(customersForm, false);
         }
 
@@ -144,7 +144,7 @@ namespace DrameTix
                 return;
 
             ShowForm(customersForm, true);
-            Holder397.Invoke(customersForm, sender, a);
+            customersForm.barBtnCustomerPrint_ItemClick(sender, a);
             UpdateBarItemVisibility(customersForm, false);
         }
 
@@ -167,7 +167,7 @@ namespace DrameTix
         {
             if ((Object)ActiveForm == (Object)manageKeysFrm)
             {
-                Holder399.Invoke(manageKeysFrm, sender, a);
+                manageKeysFrm.statusBarButtonSaveView_ItemClick(sender, a);
                 return;
             }
             else if ((Object)ActiveForm == (Object)customersForm)
@@ -180,12 +180,12 @@ namespace DrameTix
         {
             if ((Object)ActiveForm == (Object)manageKeysFrm)
             {
-                Holder401.Invoke(manageKeysFrm, sender, a);
+                manageKeysFrm.barBtnLicensePrint_ItemClick(sender, a);
                 return;
             }
             else if ((Object)ActiveForm == (Object)customersForm)
             {
-                Holder402.Invoke(customersForm, sender, a);
+                customersForm.barBtnCustomerPrint_ItemClick(sender, a);
             }
         }
 
@@ -284,13 +284,13 @@ namespace DrameTix
             // is present.
             if (manageKeysFrm != null)
             {
-                Holder295.Invoke(manageKeysFrm, DrameTix.Properties.Settings.Default.colorTheme);
+                manageKeysFrm.ColorTheme = DrameTix.Properties.Settings.Default.colorTheme;
             }
         }
 
         void ShowAboutBox(Object sender, ItemClickEventArgs a)
         {
-            FormCloser.Invoke(this);
+            Close();
         }
 
         void ShowSupportDialog(Object sender, ItemClickEventArgs a)

@@ -73,6 +73,13 @@ namespace IsLicenseNet
 
         public int DateTamperingGracePeriod { get; set; }
 
+        /// <summary>
+        /// The date the license uses instead of the computer's clock for its offline checks
+        /// (QlmLicense.SimulatedDateTime); DateTime.MinValue when not set. Expiry is always
+        /// checked against the clock.
+        /// </summary>
+        public DateTime SimulatedDateTime { get; set; } = DateTime.MinValue;
+
         public bool ExpiryDateRoundHoursUp { get; set; }
 
         public string Version { get; set; }
@@ -111,6 +118,7 @@ namespace IsLicenseNet
             copy.AllowGenericKeys = AllowGenericKeys;
             copy.EvaluationPerUser = EvaluationPerUser;
             copy.DateTamperingGracePeriod = DateTamperingGracePeriod;
+            copy.SimulatedDateTime = SimulatedDateTime;
             copy.ExpiryDateRoundHoursUp = ExpiryDateRoundHoursUp;
             copy.Version = Version;
             copy.LogFile = LogFile;

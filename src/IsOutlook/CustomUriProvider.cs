@@ -13,11 +13,11 @@ public class CustomUriProvider : IUriProvider
         return "";
     }
     /// <summary>
-    /// Each image's address comes from MyWM.ae8b; rootUri and relativeUri are ignored.
+    /// Each image's address is a data URI holding the image; rootUri and relativeUri are ignored.
     /// </summary>
     public string CreateImageUri(string rootUri, OfficeImage image, string relativeUri)
     {
-        return MyWM.ae8b(image);
+        return new DevExpress.Office.Services.Implementation.DataStringUriProvider().CreateImageUri(rootUri, image, relativeUri);
     }
 }
 }

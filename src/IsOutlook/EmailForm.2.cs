@@ -29,22 +29,22 @@ namespace IsOutlook
 
             // A null customer list ends the send before anything goes out, including the single
             // typed-address message below.
-            if (mQlmMailer.customerList == null)
+            if (mQlmMailer.Dgvrows == null)
                 return;
 
             // When the body template has no customer variables, one message goes to the typed To,
             // Cc and Bcc fields and the per-customer loop is skipped, so no progress, delay or
             // owner copies apply. This check comes after the null check but before any row is
             // read, so an empty customer list still sends that single message.
-            if (mQlmMailer.HasNoCustomerVariables(mQlmMailer.emailContextDataMap.htmlText) == true)
+            if (mQlmMailer.EmailContainsSpecialTags(mQlmMailer.Md.htmlText) == false)
             {
-                mQlmMailer.SendEmailViaAccount(toEdit.Text, ccEdit.Text, bccEdit.Text, subjectEdit.Text, mQlmMailer.emailContextDataMap.htmlText, mQlmMailer.emailContextDataMap.accountData, (mQlmMailer.embedPdfButton ? 1 : 0), 0, ref errorMsg);
+                mQlmMailer.SendEmailViaAccount(toEdit.Text, ccEdit.Text, bccEdit.Text, subjectEdit.Text, mQlmMailer.Md.htmlText, mQlmMailer.Md.accountData, (mQlmMailer.embedPdfButton ? 1 : 0), 0, ref errorMsg);
 
                 return;
             }
 
             i = 0;
-            foreach (DataRow item in mQlmMailer.customerList)
+            foreach (DataRow item in mQlmMailer.Dgvrows)
             {
                 try
                 {
@@ -53,7 +53,7 @@ namespace IsOutlook
                     // 3".
                     i++;
 
-                    token = mQlmMailer.cancellationToken;
+                    token = mQlmMailer.CancellationToken;
                     // Cancellation is checked once per row, before anything is sent. A request
                     // made during a send takes effect at the next row. Only
                     // OperationCanceledException leaves the loop; every other exception is logged
@@ -67,27 +67,27 @@ namespace IsOutlook
 
                     if (mQlmMailer.embedPdfButton == true)
                     {
-                        toEmailAddress = mQlmMailer.GetCustomerProperty(item, "WorkEmailAddress");
-                        ccEmailAddress = mQlmMailer.GetCustomerProperty(item, "LastName");
+                        toEmailAddress = mQlmMailer.GetDataRowValue(item, "WorkEmailAddress");
+                        ccEmailAddress = mQlmMailer.GetDataRowValue(item, "LastName");
                     }
                     else
                     {
                         toEmailAddress = toEdit.Text;
                     }
 
-                    splashManager.SetWaitFormDescription(string.Format("Sending email {0} of {1}", i, mQlmMailer.customerList.Count));
+                    splashManager.SetWaitFormDescription(string.Format("Sending email {0} of {1}", i, mQlmMailer.Dgvrows.Count));
 
                     splashManager.SetWaitFormCaption("Sending to: " + toEmailAddress);
 
                     // Bcc is reloaded from the template for every row, so owner addresses appended
                     // for earlier rows do not pile up.
-                    bccEmailAddress = mQlmMailer.emailContextDataMap.bcc;
+                    bccEmailAddress = mQlmMailer.Md.bcc;
 
-                    firstName = mQlmMailer.GetCustomerProperty(item, "FirstName");
+                    firstName = mQlmMailer.GetDataRowValue(item, "FirstName");
 
                     // The caption is already updated when a duplicate is skipped, so the skipped
                     // address is still shown briefly.
-                    if (mQlmMailer.IsDuplicateRecipient(toEmailAddress, firstName, sendOneEmailPerCustomer) == true)
+                    if (mQlmMailer.EmailAlreadySent(toEmailAddress, firstName, sendOneEmailPerCustomer) == true)
                         continue;
 
                     // A fresh list for each row. Both the subject and body replacements receive
@@ -100,9 +100,9 @@ namespace IsOutlook
                     additionalArgsFromCaller = new MailProcessorCallbackArgs();
 
                     //Replace variables with customer information, e.g. FirstName.
-                    subject = mQlmMailer.ReplaceCustomerVariablesWithValues(item, mQlmMailer.emailContextDataMap.subject, pdfFileList, 0, null);
+                    subject = mQlmMailer.ReplaceCustomerVariablesWithValues(item, mQlmMailer.Md.subject, pdfFileList, 0, null);
 
-                    var body = mQlmMailer.ReplaceCustomerVariablesWithValues(item, mQlmMailer.emailContextDataMap.htmlText, pdfFileList, 0, additionalArgsFromCaller);
+                    var body = mQlmMailer.ReplaceCustomerVariablesWithValues(item, mQlmMailer.Md.htmlText, pdfFileList, 0, additionalArgsFromCaller);
 
                     // The owner lookup sits in an empty catch, so a failure here only drops the
                     // owner copy and the message is still sent.
@@ -112,7 +112,7 @@ namespace IsOutlook
 
                         // Owner copies depend only on a Graph account object existing and the
                         // checkbox being ticked, not on which provider the selected account uses.
-                        if (mQlmMailer.graphApiEmailAccount != null && mQlmMailer.emailContextDataMap.bccUserGroupOwner == true)
+                        if (mQlmMailer.graphApiEmailAccount != null && mQlmMailer.Md.bccUserGroupOwner == true)
                         {
                             var userGroupEmailUID = Convert.ToString(item["UserGroupEmailUID"]);
 
@@ -127,15 +127,15 @@ namespace IsOutlook
 
 
                                     // A userId of -1 is treated as having no group.
-                                    if (emailUserGroup != null && emailUserGroup.userId != -1)
+                                    if (emailUserGroup != null && emailUserGroup.CustomerID != -1)
                                     {
                                         //Find the user group in the spreadsheet.
-                                        var userGroupRow = mQlmMailer.userGroupsDataset.Tables[0].Select("Id = " + emailUserGroup.userId);
+                                        var userGroupRow = mQlmMailer.userGroupsDataset.Tables[0].Select("Id = " + emailUserGroup.CustomerID);
 
                                         if (userGroupRow != null && userGroupRow.Length > 0)
                                         {
                                             //Get the email UID value.
-                                            var contactEmailAddress = mQlmMailer.GetCustomerProperty(userGroupRow[0], "WorkEmailAddress");
+                                            var contactEmailAddress = mQlmMailer.GetDataRowValue(userGroupRow[0], "WorkEmailAddress");
 
                                             if (string.IsNullOrEmpty(contactEmailAddress) == false)
                                             {
@@ -165,25 +165,25 @@ namespace IsOutlook
 
                     // Cc is built in this order: template Cc, then addresses gathered during
                     // replacement, then the per-row address.
-                    string ccList = mQlmMailer.emailContextDataMap.cc;
-                    ccList = MiscUtils.AddEmailAddresses(ccList, additionalArgsFromCaller.ccRecipients);
-                    ccList = MiscUtils.AddEmailAddresses(ccList, ccEmailAddress);
+                    string ccList = mQlmMailer.Md.cc;
+                    ccList = QlmEmailer.AppendRecipients(ccList, additionalArgsFromCaller.ccRecipients);
+                    ccList = QlmEmailer.AppendRecipients(ccList, ccEmailAddress);
 
-                    mQlmMailer.SendEmailViaAccount(toEmailAddress, ccList, bccEmailAddress, subject, body, pdfFileList, mQlmMailer.emailContextDataMap.accountData, replyToEdit.Text, string.Empty, ref debugMsg);
+                    mQlmMailer.SendSimpleMail(toEmailAddress, ccList, bccEmailAddress, subject, body, pdfFileList, mQlmMailer.Md.accountData, replyToEdit.Text, string.Empty, out debugMsg);
 
                     // The pause is in milliseconds and runs only after a send returns. A row
                     // skipped as a duplicate, or one that throws, moves on without waiting.
-                    if (mQlmMailer.emailDelay > 0)
-                        Thread.Sleep(mQlmMailer.emailDelay);
+                    if (mQlmMailer.DelayBetweenBatchEmailSendsInMilliseconds > 0)
+                        Thread.Sleep(mQlmMailer.DelayBetweenBatchEmailSendsInMilliseconds);
                 }
                 catch (OperationCanceledException ex)
                 {
-                    QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, ex, "Sending emails was cancelled", 230, "EmailForm:SendEmails");
+                    PelreBex.TelroNex.m_evtLog.WriteException(ex, "Sending emails was cancelled", 230, "EmailForm:SendEmails");
                     throw ex;
                 }
                 catch (Exception ex)
                 {
-                    QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, ex, "Error sending email", 40, "EmailForm:SendEmails");
+                    PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error sending email", 40, "EmailForm:SendEmails");
                 }
             }
         }
@@ -195,9 +195,9 @@ namespace IsOutlook
             {
                 // Each provider's settings are checked before the wait form opens. A missing
                 // setting shows a warning and returns with the form left open.
-                mQlmMailer.emailContextDataMap.accountData = (SoEmailAccount)accountCombo.SelectedItem;
+                mQlmMailer.Md.accountData = (SoEmailAccount)accountCombo.SelectedItem;
 
-                if (mQlmMailer.emailContextDataMap.accountData.Provider == PelreBex.EmailAccountProvider.Smtp)
+                if (mQlmMailer.Md.accountData.Provider == PelreBex.EmailAccountProvider.Smtp)
                 {
                     if (mQlmMailer.smtpEmailAccount == null || mQlmMailer.smtpEmailAccount.IsConfigured() == false)
                     {
@@ -206,7 +206,7 @@ namespace IsOutlook
                     }
                 }
 
-                if (mQlmMailer.emailContextDataMap.accountData.Provider == PelreBex.EmailAccountProvider.MicrosoftGraphApi)
+                if (mQlmMailer.Md.accountData.Provider == PelreBex.EmailAccountProvider.MicrosoftGraphApi)
                 {
                     if (mQlmMailer.graphApiEmailAccount == null || string.IsNullOrEmpty(mQlmMailer.graphApiEmailAccount.clientId) == true)
                     {
@@ -215,7 +215,7 @@ namespace IsOutlook
                     }
                 }
 
-                if (mQlmMailer.emailContextDataMap.accountData.Provider == PelreBex.EmailAccountProvider.GmailApi)
+                if (mQlmMailer.Md.accountData.Provider == PelreBex.EmailAccountProvider.GmailApi)
                 {
                     if (mQlmMailer.gmailApiEmailAccount == null || string.IsNullOrEmpty(mQlmMailer.gmailApiEmailAccount.clientSecret) == true)
                     {
@@ -234,28 +234,27 @@ namespace IsOutlook
                 {
                     // When useTemplateFile is set, the body is read from the file named by the second combo's
                     // entry instead of the editor.
-                    mQlmMailer.emailContextDataMap.htmlText = QlmUtils.FileUtils.GetTextFromFile(selectedEntry.name);
+                    mQlmMailer.Md.htmlText = System.IO.File.ReadAllText(selectedEntry.name);
                 }
                 else
                 {
-                    mQlmMailer.emailContextDataMap.htmlText = bodyEditor.Document.GetHtmlText(bodyEditor.Document.Range, new DataStringUriProvider(), options);
+                    mQlmMailer.Md.htmlText = bodyEditor.Document.GetHtmlText(bodyEditor.Document.Range, new DataStringUriProvider(), options);
                 }
 
-                mQlmMailer.emailContextDataMap.to = toEdit.Text;
-                mQlmMailer.emailContextDataMap.cc = ccEdit.Text;
-                mQlmMailer.emailContextDataMap.bcc = bccEdit.Text;
-                mQlmMailer.emailContextDataMap.subject = subjectEdit.Text;
-                mQlmMailer.emailContextDataMap.bccUserGroupOwner = bccCheckItem.Checked;
+                mQlmMailer.Md.to = toEdit.Text;
+                mQlmMailer.Md.cc = ccEdit.Text;
+                mQlmMailer.Md.bcc = bccEdit.Text;
+                mQlmMailer.Md.subject = subjectEdit.Text;
+                mQlmMailer.Md.bccUserGroupOwner = bccCheckItem.Checked;
 
                 // A new source for every send keeps an earlier cancellation from carrying over. It
                 // is handed to the wait form so that form can cancel the loop.
-                mQlmMailer.tokenSrc = new CancellationTokenSource();
-                mQlmMailer.cancellationToken = mQlmMailer.tokenSrc.Token;
-                mQlmMailer.tokenSrc.TryReset();
+                mQlmMailer.Cts = new CancellationTokenSource();
+                mQlmMailer.CancellationToken = mQlmMailer.Cts.Token;
 
                 splashManager = new SplashScreenManager(this, typeof(WaitForm1), true, true);
                 splashManager.ShowWaitForm();
-                splashManager.SendCommand(WaitForm1.WaitFormCommand.SendObject, mQlmMailer.tokenSrc);
+                splashManager.SendCommand(WaitForm1.WaitFormCommand.SendObject, mQlmMailer.Cts);
                 splashManager.SetWaitFormDescription("Preparing to send emails");
 
                 // This call catches its own errors, so the wait form always closes and the form
@@ -269,7 +268,7 @@ namespace IsOutlook
                 if (mQlmMailer.emailValidationCheckInfo.result == false)
                 {
                     XtraMessageBox.Show(this, mQlmMailer.emailValidationCheckInfo.errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                    QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, mQlmMailer.emailValidationCheckInfo.errorMessage, 25, "SendEmailButton_Click");
+                    PelreBex.TelroNex.m_evtLog.WriteError(mQlmMailer.emailValidationCheckInfo.errorMessage, 25, "SendEmailButton_Click");
                 }
 
                 this.DialogResult = DialogResult.OK;
@@ -277,7 +276,7 @@ namespace IsOutlook
             }
             catch (Exception ex)
             {
-                QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, ex);
+                PelreBex.TelroNex.m_evtLog.WriteException(ex);
             }
         }
 
@@ -290,14 +289,14 @@ namespace IsOutlook
             }
             catch (Exception ex)
             {
-                errorMessage = QlmUtils.StrUtils.Concatenate("EmailForm:btnSend_Click", ex.Message);
+                errorMessage = string.Concat("EmailForm:btnSend_Click", ex.Message);
 
-                if (mQlmMailer.showErrorMessages == true)
+                if (mQlmMailer.ShowMessageBoxes == true)
                 {
                     XtraMessageBox.Show(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
 
-                QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, errorMessage, 25, "EmailForm:btnSend_Click");
+                PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 25, "EmailForm:btnSend_Click");
             }
         }
 
@@ -325,24 +324,24 @@ namespace IsOutlook
                 {
                     address = addresses[index];
 
-                    if (mQlmMailer.IsDuplicateRecipient(address, string.Empty, false) == false)
+                    if (mQlmMailer.EmailAlreadySent(address, string.Empty, false) == false)
                     {
                         // Each address gets its own message with no Cc or Bcc. An exception stops
                         // all remaining addresses.
-                        mQlmMailer.SendEmailViaAccount(address, string.Empty, string.Empty, subjectEdit.Text, bodyEditor.Document.HtmlText, null, account, replyToEdit.Text, string.Empty, ref debugMsg);
+                        mQlmMailer.SendSimpleMail(address, string.Empty, string.Empty, subjectEdit.Text, bodyEditor.Document.HtmlText, null, account, replyToEdit.Text, string.Empty, out debugMsg);
                     }
                 }
             }
             catch (Exception ex)
             {
-                errorMessage = QlmUtils.StrUtils.Concatenate("EmailForm:SendEmailToMyselfButton_Click", ex.Message);
+                errorMessage = string.Concat("EmailForm:SendEmailToMyselfButton_Click", ex.Message);
 
-                if (mQlmMailer.showErrorMessages == true)
+                if (mQlmMailer.ShowMessageBoxes == true)
                 {
                     XtraMessageBox.Show(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
 
-                QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, errorMessage, 30, "EmailForm:SendEmailToMyselfButton_Click");
+                PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 30, "EmailForm:SendEmailToMyselfButton_Click");
             }
 
             // The form closes whether or not the sends succeeded.
@@ -363,12 +362,12 @@ namespace IsOutlook
                 }
                 else
                 {
-                    QlmUtils.QlmLogFile.LogInfo(PelreBex.TelroNex.m_evtLog, "No contact groups were found", 75, "EmailForm:LoadContactGroups");
+                    PelreBex.TelroNex.m_evtLog.WriteInformation("No contact groups were found", 75, "EmailForm:LoadContactGroups");
                 }
             }
             catch (Exception ex)
             {
-                QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, ex, "Error loading contact groups", 155, "EmailForm:LoadContactGroups");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error loading contact groups", 155, "EmailForm:LoadContactGroups");
             }
         }
 
@@ -377,7 +376,7 @@ namespace IsOutlook
             SoGraphApiEmailAccount account;
             try
             {
-                QlmUtils.QlmLogFile.LogInfo(PelreBex.TelroNex.m_evtLog, "Applying the Microsoft Graph account", 186, "EmailForm:ApplyGraphApiAccount");
+                PelreBex.TelroNex.m_evtLog.WriteInformation("Applying the Microsoft Graph account", 186, "EmailForm:ApplyGraphApiAccount");
 
                 // If the account object is null, this line throws before the combo is cleared, so
                 // the previous items stay. Otherwise the combo holds only this account, and it is
@@ -390,7 +389,7 @@ namespace IsOutlook
             }
             catch (Exception ex)
             {
-                QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, ex, "Error applying the Microsoft Graph account", 160, "EmailForm:ApplyGraphApiAccount");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error applying the Microsoft Graph account", 160, "EmailForm:ApplyGraphApiAccount");
             }
         }
 
@@ -399,7 +398,7 @@ namespace IsOutlook
             SoGmailApiEmailAccount account;
             try
             {
-                QlmUtils.QlmLogFile.LogInfo(PelreBex.TelroNex.m_evtLog, "Applying the Gmail account", 187, "EmailForm:ApplyGmailAccount");
+                PelreBex.TelroNex.m_evtLog.WriteInformation("Applying the Gmail account", 187, "EmailForm:ApplyGmailAccount");
 
                 account = mQlmMailer.gmailApiEmailAccount.emailAccount;
 
@@ -409,7 +408,7 @@ namespace IsOutlook
             }
             catch (Exception ex)
             {
-                QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, ex, "Error applying the Gmail account", 160, "EmailForm:ApplyGmailAccount");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error applying the Gmail account", 160, "EmailForm:ApplyGmailAccount");
             }
         }
 
@@ -418,7 +417,7 @@ namespace IsOutlook
             SoSmtpEmailAccount account;
             try
             {
-                QlmUtils.QlmLogFile.LogInfo(PelreBex.TelroNex.m_evtLog, "Applying the SMTP account", 185, "EmailForm:ApplySmtpAccount");
+                PelreBex.TelroNex.m_evtLog.WriteInformation("Applying the SMTP account", 185, "EmailForm:ApplySmtpAccount");
 
                 account = mQlmMailer.smtpEmailAccount.emailAccount;
 
@@ -428,7 +427,7 @@ namespace IsOutlook
             }
             catch (Exception ex)
             {
-                QlmUtils.QlmLogFile.LogWrite(PelreBex.TelroNex.m_evtLog, ex, "Error applying the SMTP account", 160, "EmailForm:ApplySmtpAccount");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error applying the SMTP account", 160, "EmailForm:ApplySmtpAccount");
             }
         }
 

@@ -70,9 +70,9 @@ namespace IsOutlook
             int index = -1;
             try
             {
-                if (SingletonHolder0334.bhvh(mQlmMailer) != null)
+                if (mQlmMailer.SoSmtp != null)
                 {
-                    if (SingletonHolder0344.bhvj(SingletonHolder0334.bhvh(mQlmMailer)))
+                    if (mQlmMailer.SoSmtp.Enabled)
                     {
                         PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(9508), 175, StringTable.GetString2(8945));
 
@@ -106,9 +106,9 @@ namespace IsOutlook
             int index = -1;
             try
             {
-                if (SingletonHolder0354.bhvl(mQlmMailer) != null)
+                if (mQlmMailer.SoGraphMail != null)
                 {
-                    if (SingletonHolder0603.bhxj(SingletonHolder0354.bhvl(mQlmMailer)))
+                    if (mQlmMailer.SoGraphMail.ValidateSettings())
                     {
                         PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(8968), 176, StringTable.GetString2(8385));
 
@@ -139,9 +139,9 @@ namespace IsOutlook
             int index = -1;
             try
             {
-                if (SingletonHolder0374.bhvp(mQlmMailer) != null)
+                if (mQlmMailer.SoGmail != null)
                 {
-                    if (SingletonHolder0613.bhxl(SingletonHolder0374.bhvp(mQlmMailer)))
+                    if (mQlmMailer.SoGmail.ValidateSettings())
                     {
                         PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(8486), 177, StringTable.GetString2(15947));
 
@@ -174,15 +174,15 @@ namespace IsOutlook
 
                 // The state set here is reset in the finally block, so it is restored even when
                 // setup throws part way through.
-                SingletonHolder545.baqi(this, SingletonHolder544.baqg());
+                this.Cursor = Cursors.WaitCursor;
 
-                SingletonHolder0623.bhxn(this);
-                SingletonHolder0633.bhxp(this);
-                SingletonHolder0643.bhxr(this);
-                SingletonHolder0653.bhxt(this);
-                SingletonHolder0663.bhxv(this);
+                GetSmtpProviderIndex();
+                GetMicrosoftGraphProviderIndex();
+                GetGmailProviderIndex();
+                SelectMatchingProvider();
+                LoadAccountsIntoCombo();
 
-                if (SingletonHolder0084.bhtj(mQlmMailer) != null)
+                if (mQlmMailer.Dgvrows != null)
                 {
                     string to = string.Empty;
 
@@ -190,13 +190,13 @@ namespace IsOutlook
 
                     // Builds the To line from every row, appending the separator after each
                     // address, so two rows give "a" + sep + "b" + sep with a trailing separator.
-                    foreach (DataRow dr in SingletonHolder0084.bhtj(mQlmMailer))
+                    foreach (DataRow dr in mQlmMailer.Dgvrows)
                     {
                         // A failing row is logged and skipped so one bad record does not leave the
                         // whole recipient list empty.
                         try
                         {
-                            string bookMarkValue1 = SingletonHolder0164.bhtz(mQlmMailer, dr, StringTable.GetString2(16243));
+                            string bookMarkValue1 = mQlmMailer.GetDataRowValue(dr, StringTable.GetString2(16243));
 
                             to = string.Concat(to, bookMarkValue1);
 
@@ -204,7 +204,7 @@ namespace IsOutlook
 
                             // Cc is overwritten on each row, so only the last row's value
                             // survives.
-                            cc = SingletonHolder0164.bhtz(mQlmMailer, dr, StringTable.GetString2(16233));
+                            cc = mQlmMailer.GetDataRowValue(dr, StringTable.GetString2(16233));
                         }
                         catch (Exception subLoopEx)
                         {
@@ -218,21 +218,21 @@ namespace IsOutlook
 
                     toEdit.Text = to;
 
-                    hasLocalChanges = SingletonHolder0034.bhsz(this);
+                    hasLocalChanges = BccUserGroupOwner;
 
-                    SingletonHolder0044.bhtb(mQlmMailer, hasLocalChanges);
+                    mQlmMailer.BccUserGroupOwner = hasLocalChanges;
 
                     // Cc is prefilled only when this flag is false; otherwise the existing Cc text
                     // is left as is.
-                    if (SingletonHolder0054.bhtd(mQlmMailer) == false)
+                    if (mQlmMailer.BccUserGroupOwner == false)
                     {
                         ccEdit.Text = cc;
                     }
 
-                    SingletonHolder0064.bhtf(toEdit, SingletonHolder0054.bhtd(mQlmMailer));
+                    SingletonHolder0064.bhtf(toEdit, mQlmMailer.BccUserGroupOwner);
                 }
 
-                SingletonHolder0673.bhxx(this);
+                CreateNewAccount();
 
                 #region toolip setup
 
@@ -252,7 +252,7 @@ namespace IsOutlook
             {
                 PelreBex.TelroNex.m_evtLog.WriteInformation(ex, StringTable.GetString2(15486), 115, StringTable.GetString2(16261));
             }
-            finally { SingletonHolder545.baqi(this, SingletonHolder551.baqu()); }
+            finally { this.Cursor = Cursors.Default; }
 
             return;
         }
@@ -267,9 +267,9 @@ namespace IsOutlook
             {
                 // Without a template folder there is nothing to list, so the setting is reset and
                 // the exception below sends control straight to the logging catch.
-                if (string.IsNullOrEmpty(SingletonHolder0693.bhyb(mQlmMailer)))
+                if (string.IsNullOrEmpty(mQlmMailer.TemplatesFolder))
                 {
-                    SingletonHolder0703.bhyd(mQlmMailer, string.Empty);
+                    mQlmMailer.TemplatesFolder = string.Empty;
 
                     throw new Exception(StringTable.GetString2(15048));
                 }
@@ -282,7 +282,7 @@ namespace IsOutlook
 
                 accountCombo2.Properties.Items.Add(mailAccountConfig);
 
-                smtpServerAttachments = new DirectoryInfo(SingletonHolder0693.bhyb(mQlmMailer)).GetFiles(StringTable.GetString2(15273));
+                smtpServerAttachments = new DirectoryInfo(mQlmMailer.TemplatesFolder).GetFiles(StringTable.GetString2(15273));
 
                 if (smtpServerAttachments != null)
                 {
@@ -292,7 +292,7 @@ namespace IsOutlook
 
                         // Each matching file becomes one entry, named from the file, so the
                         // template list follows the folder contents.
-                        mailAccountConfig.name = Holder198.bfal(f);
+                        mailAccountConfig.name = f.FullName;
 
                         accountCombo2.Properties.Items.Add(mailAccountConfig);
                     }
@@ -303,7 +303,7 @@ namespace IsOutlook
             }
             catch (Exception ex)
             {
-                string errMessage = string.Format(StringTable.GetString2(15264), SingletonHolder0693.bhyb(mQlmMailer));
+                string errMessage = string.Format(StringTable.GetString2(15264), mQlmMailer.TemplatesFolder);
 
                 PelreBex.TelroNex.m_evtLog.WriteInformation(ex, errMessage, 5, StringTable.GetString2(15231));
             }
@@ -346,11 +346,11 @@ namespace IsOutlook
                 // nothing is loaded.
                 if (!string.IsNullOrEmpty(emailAccount.name))
                 {
-                    htmlFile = Path.Combine(SingletonHolder0642.bczj(emailAccount.name), string.Concat(SingletonHolder2912.bdqv(emailAccount.name), StringTable.GetString2(14438)));
+                    htmlFile = Path.Combine(Path.GetDirectoryName(emailAccount.name), string.Concat(Path.GetFileNameWithoutExtension(emailAccount.name), StringTable.GetString2(14438)));
                 }
                 else
                 {
-                    SingletonHolder0733.bhyj(bodyEditor, false);
+                    bodyEditor.CreateNewDocument(false);
 
                     return;
                 }
@@ -363,23 +363,23 @@ namespace IsOutlook
 
                 // The editor is prepared before the HTML is loaded so the previous template's
                 // content does not carry over.
-                SingletonHolder165.aznc(bodyEditor);
+                bodyEditor.CreateNewDocument();
 
-                logMessage = SingletonHolder113.azjc(StringTable.GetString2(20035), emailAccount.name, sourceUri);
+                logMessage = string.Format(StringTable.GetString2(20035), emailAccount.name, sourceUri);
 
                 PelreBex.TelroNex.m_evtLog.WriteInformation(logMessage, 85, StringTable.GetString2(20053));
 
-                SingletonHolder0743.bhyl(SingletonHolder549.baqq(bodyEditor), emailAccount.name, DevExpress.XtraRichEdit.DocumentFormat.Html, sourceUri);
+                bodyEditor.Document.LoadDocument(emailAccount.name, DevExpress.XtraRichEdit.DocumentFormat.Html, sourceUri);
 
                 useTemplateFile = SingletonHolder0753.bhyn(emailAccount.name);
 
-                SingletonHolder0763.bhyp(bodyEditor, useTemplateFile);
+                bodyEditor.ReadOnly = useTemplateFile;
 
                 // A failed read of the template's subject and details is only logged; the subject
                 // box still receives whatever the call left in the ref variables.
                 if (SingletonHolder0773.bhyr(emailAccount.name, ref subject, ref lastUpdated, ref details) == false)
                 {
-                    SingletonHolder200.azpu(PelreBex.TelroNex.m_evtLog, SingletonHolder152.azmc(StringTable.GetString2(20004), emailAccount.name, StringTable.GetString2(19968), details), 240, StringTable.GetString2(20053));
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(string.Concat(StringTable.GetString2(20004), emailAccount.name, StringTable.GetString2(19968), details), 240, StringTable.GetString2(20053));
                 }
 
                 subjectEdit.Text = subject;
@@ -387,26 +387,26 @@ namespace IsOutlook
                 // When the loaded body passes this check, To is rebuilt from the current text and
                 // the local-change flag is cleared; otherwise the saved prefilled To and earlier
                 // flags are restored.
-                if (SingletonHolder0783.bhyt(mQlmMailer, SingletonHolder0543.bhwx(SingletonHolder549.baqq(bodyEditor))))
+                if (mQlmMailer.EmailContainsSpecialTags(bodyEditor.Document.HtmlText))
                 {
                     SingletonHolder0064.bhtf(toEdit, false);
 
-                    toEdit.Text = SingletonHolder0793.bhyv(this, toEdit.Text);
+                    toEdit.Text = ParseRecipients(toEdit.Text);
 
-                    SingletonHolder0044.bhtb(mQlmMailer, false);
+                    mQlmMailer.BccUserGroupOwner = false;
                 }
                 else
                 {
                     toEdit.Text = mRecipients;
 
-                    SingletonHolder0044.bhtb(mQlmMailer, hasLocalChanges);
+                    mQlmMailer.BccUserGroupOwner = hasLocalChanges;
 
-                    SingletonHolder0064.bhtf(toEdit, SingletonHolder0054.bhtd(mQlmMailer));
+                    SingletonHolder0064.bhtf(toEdit, mQlmMailer.BccUserGroupOwner);
                 }
             }
             catch (Exception ex)
             {
-                SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 90, StringTable.GetString2(20053));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 90, StringTable.GetString2(20053));
             }
         }
 
@@ -418,11 +418,11 @@ namespace IsOutlook
                 // only logs it, so defaultProvider keeps its old value.
                 SoEmailAccount emailAccount = (SoEmailAccount)accountCombo.SelectedItem;
 
-                defaultProvider = SingletonHolder0324.bhvf(emailAccount);
+                defaultProvider = emailAccount.Provider;
             }
             catch (Exception ex)
             {
-                SingletonHolder552.baqw(PelreBex.TelroNex.m_evtLog, ex, 91, StringTable.GetString2(19615));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 91, StringTable.GetString2(19615));
             }
 
         }
@@ -443,21 +443,21 @@ namespace IsOutlook
 
             toolTipTitleItem1 = new DevExpress.Utils.ToolTipItem();
 
-            toolTipTitleItem1.Text = SingletonHolder0813.bhyz(toolTipController1, ctrl);
+            toolTipTitleItem1.Text = toolTipController1.GetTitle(ctrl);
 
             SingletonHolder0833.bhzd(toolTipTitleItem1, SingletonHolder0823.bhzb());
 
-            SingletonHolder0853.bhzh(toolTip.Items, SingletonHolder0843.bhzf(toolTipController1, ctrl));
+            toolTip.Items.Add(toolTipController1.GetText(ctrl));
 
             // The title item must be added after the first text item and before the separator so
             // the tooltip sections appear in that order.
             toolTip.Items.Add(toolTipTitleItem1);
 
-            SingletonHolder0863.bhzj(toolTip.Items);
+            toolTip.Items.AddSeparator();
 
-            SingletonHolder0853.bhzh(toolTip.Items, footprint);
+            toolTip.Items.Add(footprint);
 
-            SingletonHolder0873.bhzl(toolTipController1, ctrl, toolTip);
+            toolTipController1.SetSuperTip(ctrl, toolTip);
         }
 
         private void OnRibbonItemClicked(object sender, ItemClickEventArgs e)

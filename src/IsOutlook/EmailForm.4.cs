@@ -13,7 +13,7 @@ namespace IsOutlook
     {
         private void OpenProviderSettings(object sender, EventArgs e)
         {
-            TelroNex.m_evtLog.WriteEntry("@EmailForm::SendEmail(): OnSend.", EventLogEntryType.Information, 190);
+            TelroNex.m_evtLog.WriteInformation("@EmailForm::SendEmail(): OnSend.", 190, "EmailForm");
 
             // When nothing is selected, no mail is sent and only a log entry is written.
             if (providerCombo.SelectedItem != null)
@@ -39,7 +39,7 @@ namespace IsOutlook
             }
             else
             {
-                TelroNex.m_evtLog.WriteEntry("@EmailForm::SendEmail(): No mail accounts found!", EventLogEntryType.Information, 195);
+                TelroNex.m_evtLog.WriteInformation("@EmailForm::SendEmail(): No mail accounts found!", 195, "EmailForm");
             }
         }
 
@@ -70,7 +70,7 @@ namespace IsOutlook
 
             if (e.Control && e.KeyCode == Keys.C)
             {
-                QlmUtils.Text.SetClipboardText(bodyEditor.Document.GetText(bodyEditor.Document.Selection));
+                Clipboard.SetText(bodyEditor.Document.GetText(bodyEditor.Document.Selection));
                 // Marking the key as handled stops the editor from also processing the Ctrl+C.
                 e.Handled = true;
             }
@@ -125,7 +125,7 @@ namespace IsOutlook
             catch (Exception exception)
             {
                 string msg = string.Format("##error: ", exception.Message);
-                TelroNex.m_evtLog.WriteEntry(msg, EventLogEntryType.Error, 15);
+                TelroNex.m_evtLog.WriteError(msg, 15, "EmailForm");
             }
 
             return str2;

@@ -24,7 +24,7 @@ namespace IsOutlook
             /// </summary>
             public int CompareTo(object other)
             {
-                return Comparer.Default.Compare(ValueConverter.ToStringValue(this), ValueConverter.ToStringValue(other));
+                return Comparer.Default.Compare(Convert.ToString(this), Convert.ToString(other));
             }
         }
     }

@@ -316,7 +316,7 @@ namespace IsOutlook
 				// Event id 120 marks a failure in the constructor that takes grid rows, and 125
 				// marks the one that takes typed addresses. The bare throw passes the original
 				// exception and stack trace on to the caller after logging.
-				TelroNex.m_evtLog.WriteEntry( ex.ToString(), IsRegistry.EventLevel.Error, 120, "EmailForm" );
+				TelroNex.m_evtLog.WriteError( ex.ToString(), 120, "EmailForm" );
 				throw;
 			}
 		}
@@ -331,7 +331,7 @@ namespace IsOutlook
 				// Find the 'Font' submenu.
 				foreach ( DevExpress.Utils.Menu.DXMenuItem item in e.Menu.Items )
 				{
-					if ( PelreBex.StringFunctions.IsArrayItem( item.Caption, "Font" ) )
+					if ( item.Caption == "Font" )
 					{
 						// BeginGroup draws a separator line above the item in the menu.
 						item.BeginGroup = true;
@@ -396,7 +396,7 @@ namespace IsOutlook
 				// Event id 125 separates this constructor's failures from those of the constructor
 				// that takes grid rows (120). The exception is still rethrown, so the form is
 				// never returned half-built.
-				TelroNex.m_evtLog.WriteEntry( ex.ToString(), IsRegistry.EventLevel.Error, 125, "EmailForm" );
+				TelroNex.m_evtLog.WriteError( ex.ToString(), 125, "EmailForm" );
 				throw;
 			}
 		}

@@ -61,7 +61,7 @@ namespace IsOutlook
                 
 				// The new value is built as hex text and converted back to bytes, so it is always
 				// a whole number of four-byte entries.
-				byte[] newHexData = PelreBex.IsString.HexStringToByteArray(newData);
+				byte[] newHexData = Enumerable.Range(0, newData.Length / 2).Select(i => Convert.ToByte(newData.Substring(i * 2, 2), 16)).ToArray();
 				key.SetValue(@"Default Store Order", newHexData);
                 
 			}
@@ -171,7 +171,7 @@ namespace IsOutlook
 					{
 						string strDetail = "读取单个Email账户出错";
 						strDetail = strDetail + " 原因： " + ex.Message;
-						TelroNex.QuickLicenseMgr.App.WriteEventLog(strDetail);
+						PelreBex.TelroNex.m_evtLog.WriteError(strDetail);
 					}
 
 				}
@@ -222,7 +222,7 @@ namespace IsOutlook
 					{
 						string strDetail = "读取单个Email账户出错";
 						strDetail = strDetail + " 原因： " + ex.Message;
-						TelroNex.QuickLicenseMgr.App.WriteEventLog(strDetail);
+						PelreBex.TelroNex.m_evtLog.WriteError(strDetail);
 					}
 
 				}

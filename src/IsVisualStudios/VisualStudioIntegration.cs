@@ -886,7 +886,7 @@ namespace IsVisualStudios
             // argument.
             string strArgs = $"/quiet \"{vsixFile?.Replace("\"", string.Empty)}\" /logFile:qlm.vsix.log";
             TelroNex.m_evtLog.WriteInformation($"Launched process {fullPathToVsixInstaller} with args {strArgs} ", 20045, THIS_MODULE);
-            IsSystem.LaunchProcess(fullPathToVsixInstaller, strArgs, true, ProcessWindowStyle.Normal);
+            Process.Start(new ProcessStartInfo(fullPathToVsixInstaller, strArgs) { WindowStyle = ProcessWindowStyle.Normal })?.WaitForExit();
         }
 
         /// <summary>
@@ -933,7 +933,7 @@ namespace IsVisualStudios
             // Quotes are removed from the id for the same reason as with the install path, so the
             // id stays one quoted argument.
             string strArgs = $"/quiet /uninstall:\"{vsixID?.Replace("\"", string.Empty)}\"";
-            IsSystem.LaunchProcess(fullPathToVsixInstaller, strArgs, true, ProcessWindowStyle.Normal);
+            Process.Start(new ProcessStartInfo(fullPathToVsixInstaller, strArgs) { WindowStyle = ProcessWindowStyle.Normal })?.WaitForExit();
         }
         #endregion
 

@@ -18,5 +18,7 @@ namespace PelreBex
     {
         public string client_email { get; set; }
         public string private_key { get; set; }
+        public string client_id { get; set; }
+        public string client_secret { get; set; }
     }
 }

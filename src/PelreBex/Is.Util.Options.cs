@@ -25,6 +25,21 @@ namespace PelreBex
 		private List<IsOptions> m_oChildren = new List<IsOptions>();
 		private EOptionCategory m_eCategory = EOptionCategory.Default;
 
+		public IsOptions()
+		{
+		}
+
+		/// <summary>
+		/// A root node with its name, caption and category; the attribute type and the help page
+		/// are the caller's description of the node and are not stored.
+		/// </summary>
+		public IsOptions(string name, string caption, int category, EAttributeType type, string helpUrl)
+		{
+			m_strName = name;
+			m_strCaption = caption;
+			m_eCategory = (EOptionCategory)category;
+		}
+
 		/// <summary>
 		/// Errors are logged and swallowed, so a null return means the child could not be created.
 		/// Duplicate names are allowed, and GetChild(name) then returns only the first one added.

@@ -70,6 +70,23 @@ namespace PelreBex
             return encoding.GetString(Decrypt(Convert.FromBase64String(cipherText), key, iv));
         }
 
+        /// <summary>
+        /// Encrypts bytes with a pass phrase, as Encrypt(string, string) does text.
+        /// </summary>
+        public static byte[] Encrypt(byte[] clearData, string password)
+        {
+            byte[] key, iv;
+            DeriveKey(password, out key, out iv);
+            return Encrypt(clearData, key, iv);
+        }
+
+        public static byte[] Decrypt(byte[] cipherData, string password)
+        {
+            byte[] key, iv;
+            DeriveKey(password, out key, out iv);
+            return Decrypt(cipherData, key, iv);
+        }
+
         private static void DeriveKey(string password, out byte[] key, out byte[] iv)
         {
             using (SHA256 sha = SHA256.Create())

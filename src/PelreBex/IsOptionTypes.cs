@@ -20,11 +20,13 @@ namespace Is.Util
     }
 
     /// <summary>
-    /// Kind of an option attribute; Default attributes are loaded and saved.
+    /// Kind of an option attribute; Default attributes are loaded and saved, Constant ones are
+    /// not saved.
     /// </summary>
     public enum EAttributeType
     {
-        Default = 0
+        Default = 0,
+        Constant = 1
     }
 
     /// <summary>

@@ -289,7 +289,7 @@ namespace QlmControls
                 // Keys that already validate locally are stored without contacting the server. The
                 // server is contacted only when validation fails, the license type requires
                 // activation and online mode is selected.
-                if (baseProps.license.ValidateKeys(activationKey, lockedComputerKey, computerID, ref message))
+                if (baseProps.license.ValidateMachineLicenseEx(activationKey, lockedComputerKey, computerID, ref message))
                 {
                     // Update status message on form with information
                     if (string.IsNullOrEmpty(message))
@@ -316,7 +316,7 @@ namespace QlmControls
                             // This uses the same rule as the other store calls: report an error
                             // only for a user-level failure, or for a machine-level failure when
                             // machine-level storage is required.
-                            if (!userStored || (!machineStored && baseProps.license.StoreKeysAtMachineLevel()))
+                            if (!userStored || (!machineStored && baseProps.license.StoreKeysOptions != EStoreKeysOptions.EStoreKeysPerUser))
                             {
                                 MessageBox.Show(this, storeError, StringTable.GetString2(67959),
                                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -330,7 +330,7 @@ namespace QlmControls
 
                     toolTip.SetToolTip(pictureActivateKey, Properties.Resources.LicenseValid);
                 }
-                else if (baseProps.license.RequiresActivation(baseProps.license.LicenseType) && radioOnline.Checked)
+                else if (baseProps.license.IsActivationLicense(baseProps.license.LicenseType) && radioOnline.Checked)
                 {
                     // If online activation is selected, activate through the license server
                     ActivateOnline();
@@ -381,7 +381,7 @@ namespace QlmControls
                 // must then validate against the same computer ID before anything is stored.
                 if (baseProps.license.ParseResults(response, ref licenseInfo, ref message))
                 {
-                    bool valid = baseProps.license.ValidateKeys(licenseKey, licenseInfo.ComputerKey, computerID, ref message);
+                    bool valid = baseProps.license.ValidateMachineLicenseEx(licenseKey, licenseInfo.ComputerKey, computerID, ref message);
                     // The status is taken right after the server-supplied keys are validated.
                     // OnQlmActivate reports this status, not a status read later.
                     baseProps.QlmLicenseStatus = baseProps.license.GetStatus();
@@ -407,7 +407,7 @@ namespace QlmControls
                         {
                             if (!baseProps.license.StoreKeysEx(activationKey, computerKey, out userStored, out machineStored, out storeError))
                             {
-                                if (!userStored || (!machineStored && baseProps.license.StoreKeysAtMachineLevel()))
+                                if (!userStored || (!machineStored && baseProps.license.StoreKeysOptions != EStoreKeysOptions.EStoreKeysPerUser))
                                 {
                                     MessageBox.Show(storeError, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
@@ -481,7 +481,7 @@ namespace QlmControls
                 if (allowInvalidVersion &&
                     IsStatusSet((int)licenseStatus, 32) &&
                     !IsStatusSet((int)licenseStatus, 16) &&
-                    baseProps.license.RequiresActivation(baseProps.license.LicenseType))
+                    baseProps.license.IsActivationLicense(baseProps.license.LicenseType))
                 {
                     allowEvaluate = true;
                     acceptInvalidVersion = true;
@@ -526,7 +526,7 @@ namespace QlmControls
                     }
 
                     // Check to see if activation is required.
-                    if (baseProps.license.RequiresActivation(baseProps.license.LicenseType))
+                    if (baseProps.license.IsActivationLicense(baseProps.license.LicenseType))
                     {
                         pictureActivateKey.Image = imageListLicenseKey.Images[StringTable.GetString2(72593)];
                         pictureResult.Image = imageListResult.Images[StringTable.GetString2(72593)];
@@ -656,7 +656,7 @@ namespace QlmControls
                             // Storage can succeed at one level only. The error is shown only if
                             // the user-level store failed, or the machine-level store failed while
                             // machine-level storage is required.
-                            if (!userStored || (!machineStored && baseProps.license.StoreKeysAtMachineLevel()))
+                            if (!userStored || (!machineStored && baseProps.license.StoreKeysOptions != EStoreKeysOptions.EStoreKeysPerUser))
                             {
                                 MessageBox.Show(this, storeError, StringTable.GetString2(71528),
                                                 MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -675,7 +675,7 @@ namespace QlmControls
             {
                 // Proxy settings come from an encrypted file in the license data folder. If the
                 // file is missing, empty or unreadable, the settings are silently ignored.
-                string settings = File.ReadAllText(string.Concat(baseProps.license.GetDataFolder(), StringTable.GetString2(71501)));
+                string settings = File.ReadAllText(string.Concat(baseProps.license.StoreKeysCommonDataFolder, StringTable.GetString2(71501)));
                 if (settings.Length > 0)
                 {
                     settings = PelreBex.IsCrypt.Decrypt(settings, GetProxySettingsKey());

@@ -110,7 +110,7 @@ namespace QlmControls
             string settings = string.Join(";", proxyEnabled.ToString(), proxyUser, proxyDomain, password, proxyHost, proxyPort.ToString());
             try
             {
-                File.WriteAllText(string.Concat(baseProps.license.GetDataFolder(), StringTable.GetString2(71501)),
+                File.WriteAllText(string.Concat(baseProps.license.StoreKeysCommonDataFolder, StringTable.GetString2(71501)),
                                   PelreBex.IsCrypt.Encrypt(settings, GetProxySettingsKey()));
             }
             catch (Exception ex)

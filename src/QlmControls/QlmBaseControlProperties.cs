@@ -653,9 +653,9 @@ namespace QlmControls
                     license.OverrideKeyStoreRegistry = this.QlmOverrideKeyStoreRegistry;
                     // This check runs after all settings are applied, so a failure here still
                     // leaves a fully configured license object in place.
-                    QlmSettings.ValidateMinimumFrameworkVersion(license, QlmLicenseLib.ELicenseEngineLibrary.DotNet);
+                    license.LicenseEngineLibrary = QlmLicenseLib.ELicenseEngineLibrary.DotNet;
 
-                    SingletonHolder074.ApplySetting(license, LicenseSettingArgument.Read(this));
+                    license.FavorMachineLevelLicenseKey = this.QlmFavorMachineLevelLicenseKey;
 
                     // Cleared only after every step succeeds. An exception leaves the flag set, so
                     // the next call rebuilds from scratch.

@@ -337,7 +337,7 @@ namespace QlmControls
                 // The message passed by reference may be filled in by the library on both success
                 // and failure. On success it replaces the default text, and on failure it is
                 // appended to the invalid text.
-                if (baseProps.license.ValidateKey(activationKey, string.Empty, baseProps.ResolveComputerId(), ref message))
+                if (baseProps.license.ValidateMachineLicenseEx(activationKey, string.Empty, baseProps.ResolveComputerId(), ref message))
                 {
                     if (string.IsNullOrEmpty(message))
                     {
@@ -355,13 +355,13 @@ namespace QlmControls
                     isActivated = true;
                     singleUserActivation = true;
                     activationKeyErrorMessage = string.Empty;
-                    if (!baseProps.license.ActivateKey(activationKey, string.Empty, ref isActivated, ref singleUserActivation, ref activationKeyErrorMessage))
+                    if (!baseProps.license.StoreKeysEx(activationKey, string.Empty, out isActivated, out singleUserActivation, out activationKeyErrorMessage))
                     {
                         // A false return from ActivateKey only shows an error when the key is not
                         // activated, or when the activation is not single-user and the library
                         // requires activation. Otherwise the failure is silent and the key is
                         // still shown as valid.
-                        if (!isActivated || (!singleUserActivation && baseProps.license.ActivationRequired))
+                        if (!isActivated || (!singleUserActivation && baseProps.license.StoreKeysOptions != EStoreKeysOptions.EStoreKeysPerUser))
                         {
                             MessageBox.Show(this, activationKeyErrorMessage, StringTable.GetString2(178273), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
@@ -1098,7 +1098,7 @@ namespace QlmControls
             // label1
             // 
             resources.ApplyResources(this.label1, StringTable.GetString2(184251));
-            this.label1.ForeColor = SingletonHolder0772.GetColor();
+            this.label1.ForeColor = System.Drawing.SystemColors.ControlText;
             this.label1.Name = StringTable.GetString2(184251);
             // 
             // QlmExpressLicenseValidationControl

@@ -222,7 +222,7 @@ namespace QlmControls
 
 				// sError is filled by the library, and on success it may still hold text, which is
 				// then shown in place of the generic success message.
-				if(baseProps.license.ValidateAndStoreKeys(this.activationKey, sComputerKey, sInfo, ref sError) == true)
+				if(baseProps.license.ValidateMachineLicenseEx(this.activationKey, sComputerKey, sInfo, ref sError) == true)
 				{
                     if(string.IsNullOrEmpty(sError)) _lblDisplay.Text = Properties.Resources.ActivationSucceeded;
                     else _lblDisplay.Text = sError;
@@ -243,11 +243,11 @@ namespace QlmControls
                     string sWarning = string.Empty;
                     // The usage check runs after the keys are stored, so a denied or warned usage
                     // only shows a message; it does not undo the activation.
-                    if(baseProps.license.ValidateKeyUsage(this.activationKey, this._txtLicenseInformation.Text, ref bAllowed, ref bWarningShown, ref sWarning) == false)
+                    if(baseProps.license.StoreKeysEx(this.activationKey, this._txtLicenseInformation.Text, out bAllowed, out bWarningShown, out sWarning) == false)
                     {
                         // A message is shown when usage is not allowed at all, or when a warning
                         // was not yet shown and the library is set to show usage warnings.
-                        if(bAllowed == false || (bWarningShown == false && baseProps.license.ShowUsageWarnings))
+                        if(bAllowed == false || (bWarningShown == false && baseProps.license.StoreKeysOptions != EStoreKeysOptions.EStoreKeysPerUser))
                         {
                             MessageBox.Show(this, sWarning, StringTable.GetString2(138027), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
@@ -315,7 +315,7 @@ namespace QlmControls
 
                 if(baseProps.license.ParseResults(sResponse, ref info, ref sMessage))
                 {
-                    bool bStored = baseProps.license.ValidateAndStoreKeys(sActivationKey, info.ComputerKey, sComputerId, ref sMessage);
+                    bool bStored = baseProps.license.ValidateMachineLicenseEx(sActivationKey, info.ComputerKey, sComputerId, ref sMessage);
                     // The status is saved whether or not storing worked, so OnQlmActivate reports
                     // the library's latest status.
                     baseProps.QlmLicenseStatus = baseProps.license.GetStatus();
@@ -333,9 +333,9 @@ namespace QlmControls
                         bool bAllowed = true;
                         bool bWarningShown = true;
                         string sWarning = string.Empty;
-                        if(baseProps.license.ValidateKeyUsage(info.ActivationKey, info.ComputerKey, ref bAllowed, ref bWarningShown, ref sWarning) == false)
+                        if(baseProps.license.StoreKeysEx(info.ActivationKey, info.ComputerKey, out bAllowed, out bWarningShown, out sWarning) == false)
                         {
-                            if(bAllowed == false || (bWarningShown == false && baseProps.license.ShowUsageWarnings))
+                            if(bAllowed == false || (bWarningShown == false && baseProps.license.StoreKeysOptions != EStoreKeysOptions.EStoreKeysPerUser))
                             {
                                 MessageBox.Show(sWarning, string.Empty, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             }
@@ -549,9 +549,9 @@ namespace QlmControls
                     bool bAllowed = true;
                     bool bWarningShown = true;
                     string sWarning = string.Empty;
-                    if(baseProps.license.ValidateKeyUsage(sKey, string.Empty, ref bAllowed, ref bWarningShown, ref sWarning) == false)
+                    if(baseProps.license.StoreKeysEx(sKey, string.Empty, out bAllowed, out bWarningShown, out sWarning) == false)
                     {
-                        if(bAllowed == false || (bWarningShown == false && baseProps.license.ShowUsageWarnings))
+                        if(bAllowed == false || (bWarningShown == false && baseProps.license.StoreKeysOptions != EStoreKeysOptions.EStoreKeysPerUser))
                         {
                             MessageBox.Show(this, sWarning, StringTable.GetString2(140626), MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
@@ -565,7 +565,7 @@ namespace QlmControls
             {
                 // Any failure while reading or parsing the proxy file is ignored, so a missing or
                 // damaged file leaves the proxy settings as they were.
-                string sProxySettings = File.ReadAllText(baseProps.license.DataFolder + StringTable.GetString2(140602));
+                string sProxySettings = File.ReadAllText(baseProps.license.StoreKeysCommonDataFolder + StringTable.GetString2(140602));
                 if(sProxySettings.Length > 0)
                 {
                     // The file content is decrypted with a key derived from the current Windows

@@ -1,6 +1,4 @@
-using QlmCommunicationLib;
 using QlmControls;
-using QlmLicenseLib.QlmAspWebService;
 using QlmLicenseLib.QlmWebService;
 using System;
 using System.Collections.Generic;
@@ -27,6 +25,12 @@ namespace QlmLicenseLib
         /// </summary>
         private const string QlmAdminLicenseEventSource = "QlmAdminLicense";
 
+        /// <summary>
+        /// The query names of the license and customer tables.
+        /// </summary>
+        private const string Licenses = "qryLicenseInfo";
+        private const string Customers = "qryCustomerInfo";
+
         #region Constructors
         /// <summary>
         ///  Default constructor 
@@ -38,20 +42,13 @@ namespace QlmLicenseLib
 
         /// <summary>
         /// Copies the key material and storage path from an existing license object so this admin
-        /// client can talk to the same server with the same encryption settings. Only the admin
-        /// encryption key is passed through Utilities.CloneBytes; the other members are assigned
-        /// directly from the source object.
+        /// client can talk to the same server with the same encryption settings.
         /// </summary>
         public AdminLicenseClient(QlmLicense qlmLicense)
         {
-            // The admin key is cloned rather than shared, so a later change to this client's admin
-            // key bytes does not show up in the source license object.
-            this.AdminEncryptionKey = Utilities.CloneBytes(qlmLicense.AdminEncryptionKey);
-            this.AdminEncryptionKeyVersion = qlmLicense.AdminEncryptionKeyVersion;
+            this.AdminEncryptionKey = qlmLicense.AdminEncryptionKey;
             this.CommunicationEncryptionKey = qlmLicense.CommunicationEncryptionKey;
-            this.DataEncryptionKey = qlmLicense.DataEncryptionKey;
-            this.DataEncryptionKeyVersion = qlmLicense.DataEncryptionKeyVersion;
-            this.FileStoragePath = qlmLicense.FileStoragePath;
+            this.EncryptionKey = qlmLicense.EncryptionKey;
         }
         #endregion
 
@@ -292,7 +289,7 @@ namespace QlmLicenseLib
         {
             // Loads the Portal CALs query through GetDataSetForTable. Despite the name, the query
             // is fixed and the caller cannot choose it.
-            return GetDataSetForTable(webServiceUrl, PortalCALsEx.QueryPortalCALs, out dataSet, out errorMessage);
+            return QueryTableDataSet(webServiceUrl, PortalCALsEx.QueryPortalCALs, out dataSet, out errorMessage);
         }
 
         /// <summary>
@@ -486,7 +483,7 @@ namespace QlmLicenseLib
                     string encryptedString = wsUtils.EncryptData("EmailTemplates.config", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.UploadEmailTempltes(this.GetWebServiceUrl(webServiceUrl), encryptedString, emailTemplates);
+                        response = this.UploadEmailTemplates(this.GetWebServiceUrl(webServiceUrl), encryptedString, emailTemplates);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
@@ -535,7 +532,7 @@ namespace QlmLicenseLib
                     // address the same server file.
                     string encryptedString = wsUtils.EncryptData("EmailTemplates.config", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.DownloadEmailTemplates(this.GetWebServiceUrl(webServiceUrl), encryptedString, out emailTemplates);
+                        response = this.DownloadEmailTemplates(this.GetWebServiceUrl(webServiceUrl), encryptedString, ref emailTemplates);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
@@ -589,7 +586,7 @@ namespace QlmLicenseLib
                     // The encrypted value is a fixed command string, not caller data.
                     string encryptedString = wsUtils.EncryptData("GetEmailTemplatesNames", wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.DownloadEmailTemplatesNames(this.GetWebServiceUrl(webServiceUrl), encryptedString, out emailTemplatesNames);
+                        response = this.DownloadEmailTemplatesNames(this.GetWebServiceUrl(webServiceUrl), encryptedString, ref emailTemplatesNames);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
@@ -642,12 +639,12 @@ namespace QlmLicenseLib
                     // Only the email address is encrypted with the communication key.
                     string encryptedEmail = wsUtils.EncryptData(email, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.SendTestEmail(this.GetWebServiceUrl(webServiceUrl), encryptedEmail, emailTemplateName, activationKey);
+                        response = this.SendMail(this.GetWebServiceUrl(webServiceUrl), encryptedEmail, emailTemplateName, activationKey);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
                         // Add SOAP extension 
-                        response = service.SendTestEmailAsync(QlmWebServiceUtils.soapExtension, encryptedEmail, emailTemplateName, activationKey).Result.result;
+                        response = service.SendMailAsync(QlmWebServiceUtils.soapExtension, encryptedEmail, emailTemplateName, activationKey).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -686,13 +683,11 @@ namespace QlmLicenseLib
                 {
                     string encryptedEmail = wsUtils.EncryptData(username, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.ResendActivationKey(this.GetWebServiceUrl(webServiceUrl), encryptedEmail);
+                        response = this.DeleteUserAccount(this.GetWebServiceUrl(webServiceUrl), encryptedEmail);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        // The async call returns the status string directly, so there is no
-                        // .result member to read.
-                        response = service.ResendActivationKeyAsync(encryptedEmail).Result;
+                        response = service.DeleteUserAccountAsync(QlmWebServiceUtils.soapExtension, encryptedEmail).Result.result;
                     }
                     ILicenseInfo licenseInfo = new LicenseInfo();
                     result = ParseResults(response, ref licenseInfo, ref errorMessage);
@@ -733,7 +728,7 @@ namespace QlmLicenseLib
                     // The repair option is sent as its integer value, so the numeric values of
                     // ERepairOptions must match what the server expects.
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.DeleteLicensesWithEntirelyMatchingCMRE(this.GetWebServiceUrl(webServiceUrl), version, (int)repairOption);
+                        response = this.UpgradeDatabaseEx(this.GetWebServiceUrl(webServiceUrl), version, (int)repairOption);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
@@ -743,7 +738,7 @@ namespace QlmLicenseLib
                         // which takes only the version.
                         try
                         {
-                            response = service.DeleteLicensesWithEntirelyMatchingCMREAsync(QlmWebServiceUtils.soapExtension, version, (int)repairOption).Result.response;
+                            response = service.UpgradeDatabaseExAsync(QlmWebServiceUtils.soapExtension, version, (int)repairOption).Result.response;
                         }
                         catch (AggregateException e)
                         {
@@ -755,7 +750,7 @@ namespace QlmLicenseLib
                             {
                                 // The fallback call sends no repair option, so repairOption has no
                                 // effect on this path.
-                                response = service.DeleteLicensesWithEntirelyMatchingCMRE2Async(QlmWebServiceUtils.soapExtension, version).Result.response;
+                                response = service.UpgradeDatabaseAsync(QlmWebServiceUtils.soapExtension, version).Result.response;
                             }
                         }
 
@@ -992,11 +987,11 @@ namespace QlmLicenseLib
                 {
                     string encryptedCategory = wsUtils.EncryptData(eventCategory, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.AddServerEvent(this.GetWebServiceUrl(webServiceUrl), encryptedCategory, eventDescription, eventOwner, eventID);
+                        response = this.LogToAuditTrail(this.GetWebServiceUrl(webServiceUrl), encryptedCategory, eventDescription, eventOwner, eventID);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.AddServerEventAsync(QlmWebServiceUtils.soapExtension, encryptedCategory, eventDescription, eventOwner, eventID).Result.response;
+                        response = service.LogToAuditTrailAsync(QlmWebServiceUtils.soapExtension, encryptedCategory, eventDescription, eventOwner, eventID).Result.response;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -1036,11 +1031,11 @@ namespace QlmLicenseLib
                 try
                 {
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.GetLicenseHistory(this.GetWebServiceUrl(webServiceUrl));
+                        response = this.GetLicenseInfoSchema(this.GetWebServiceUrl(webServiceUrl), LicenseHistoryDB.QueryLicenseHistory, out _);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.GetLicenseHistoryAsync(QlmWebServiceUtils.soapExtension).Result.results;
+                        response = service.GetLicenseHistoryInfoSchemaAsync(new QlmAspService.GetLicenseHistoryInfoSchemaRequest(QlmWebServiceUtils.soapExtension, string.Empty)).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -1080,11 +1075,11 @@ namespace QlmLicenseLib
                 try
                 {
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.GetIllegalComputersList(this.GetWebServiceUrl(webServiceUrl));
+                        response = this.GetLicenseInfoSchema(this.GetWebServiceUrl(webServiceUrl), IllegalComputersDB.QueryIllegalComputers, out _);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.GetIllegalComputersListAsync(QlmWebServiceUtils.soapExtension).Result.results;
+                        response = service.GetIllegalComputersSchemaAsync(new QlmAspService.GetIllegalComputersSchemaRequest(QlmWebServiceUtils.soapExtension, string.Empty)).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -1124,11 +1119,11 @@ namespace QlmLicenseLib
                 try
                 {
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.GetActivationLog(this.GetWebServiceUrl(webServiceUrl));
+                        response = QlmLicenseWebServiceExtensions.GetActivationLog(this, this.GetWebServiceUrl(webServiceUrl), string.Empty, ref response);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.GetActivationLogAsync(QlmWebServiceUtils.soapExtension).Result.results;
+                        response = service.GetActivationLogAsync(new QlmAspService.GetActivationLogRequest(QlmWebServiceUtils.soapExtension, string.Empty, string.Empty)).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -1223,7 +1218,7 @@ namespace QlmLicenseLib
                     // The local machine name is encrypted and sent as the request key.
                     string encryptedKey = wsUtils.EncryptData(Environment.MachineName, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.GetNumberOfPortalCALs(this.GetWebServiceUrl(webServiceUrl), encryptedKey, out numberOfPortalCALs);
+                        response = this.GetNumberOfPortalCALs(this.GetWebServiceUrl(webServiceUrl), encryptedKey, ref numberOfPortalCALs);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
@@ -1278,11 +1273,11 @@ namespace QlmLicenseLib
                 {
                     string encryptedKey = wsUtils.EncryptData(portalLicenseKey, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.DeletePortalLicense(this.GetWebServiceUrl(webServiceUrl), encryptedKey);
+                        response = this.ReleasePortalLicenseKey(this.GetWebServiceUrl(webServiceUrl), encryptedKey);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.DeletePortalLicenseAsync(QlmWebServiceUtils.soapExtension, encryptedKey).Result.result;
+                        response = service.ReleasePortalLicenseKeyAsync(QlmWebServiceUtils.soapExtension, encryptedKey).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -1324,11 +1319,11 @@ namespace QlmLicenseLib
                 {
                     string encryptedCAL = wsUtils.EncryptData(portalCAL, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.RemovePortalCALs(this.GetWebServiceUrl(webServiceUrl), encryptedCAL);
+                        response = this.ReleasePortalCAL(this.GetWebServiceUrl(webServiceUrl), encryptedCAL);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.RemovePortalCALsAsync(QlmWebServiceUtils.soapExtension, encryptedCAL).Result.result;
+                        response = service.ReleasePortalCALAsync(QlmWebServiceUtils.soapExtension, encryptedCAL).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -1570,7 +1565,7 @@ namespace QlmLicenseLib
                 {
                     string dataSet = string.Empty;
                     // Passes an empty filter, so all templates are requested.
-                    GetDataSetForTable(webServiceUrl, SqlTablesDB.QueryLicenseSettingsTemplates, string.Empty, ref dataSet, ref response);
+                    GetDataSetEx(webServiceUrl, SqlTablesDB.QueryLicenseSettingsTemplates, string.Empty, ref dataSet, out response);
                     
                     ILicenseInfo licenseInfo = new LicenseInfo();
                     // Rows are read only after the server status parses as success.
@@ -1580,7 +1575,7 @@ namespace QlmLicenseLib
                         {
                             // The XML is loaded using its embedded schema so the column types
                             // survive the round trip. The int cast below depends on that.
-                            System.Data.DataSet ds = dataSet.LoadDataSetFromXmlUsingSchema();
+                            System.Data.DataSet ds = QlmXmlUtils.LoadDataSetFromXml(dataSet);
                             if (ds != null)
                             {
                                 if (ds.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
@@ -1600,7 +1595,9 @@ namespace QlmLicenseLib
                                             // throws InvalidCastException. That is caught by the
                                             // outer handler, and the templates already read stay
                                             // in the returned list.
-                                            template.TemplateType = (ELicenseSettingsTemplateType)(int)dr[SqlTableQueryLicenseSettingsTemplate.ColumnTemplateType];            
+                                            template.TemplateCategory = dr[SqlTableQueryLicenseSettingsTemplate.ColumnTemplateCategory].ToString();
+                                            template.TemplateID = (int)dr[SqlTableQueryLicenseSettingsTemplate.ColumnTemplateID];
+                                            template.LicenseInfo = dr[SqlTableQueryLicenseSettingsTemplate.ColumnLicenseInfo].ToString();
                                             templateList.Add(template);
                                         }
                                     }
@@ -1626,8 +1623,7 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
-        /// Adds a template. The full template XML is encrypted, while the name, description and
-        /// notes are sent again in plain form alongside it.
+        /// Adds a template: its name encrypted, its category and its settings XML.
         /// </summary>
         public bool AddLicenseSettingsTemplate(string webServiceUrl, QlmLicenseSettingsTemplate template, out string errorMessage)
         {
@@ -1643,14 +1639,14 @@ namespace QlmLicenseLib
                     // The whole template is serialized, so the server receives all settings, not
                     // just the fields sent in plain form.
                     string xml = template.ToXml();
-                    string encryptedString = wsUtils.EncryptData(xml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+                    string encryptedString = wsUtils.EncryptData(template.TemplateName, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
 
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.AddLicenseSettingsTemplate(this.GetWebServiceUrl(webServiceUrl), encryptedString, template.TemplateName, template.Description, template.Notes);
+                        response = this.AddLicenseSettingsTemplate(this.GetWebServiceUrl(webServiceUrl), encryptedString, template.TemplateCategory, template.LicenseInfo);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.AddLicenseSettingsTemplateAsync(QlmWebServiceUtils.soapExtension, encryptedString, template.TemplateName, template.Description, template.Notes).Result.response;
+                        response = service.AddLicenseSettingsTemplateAsync(QlmWebServiceUtils.soapExtension, encryptedString, template.TemplateCategory, template.LicenseInfo).Result.response;
                     }
                     ILicenseInfo licenseInfo = new LicenseInfo();
                     result = ParseResults(response, ref licenseInfo, ref errorMessage);
@@ -1671,8 +1667,7 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
-        /// Updates a template. The name is not sent separately, so the server takes it from the
-        /// encrypted XML.
+        /// Updates a template, found by its ID: its name encrypted, its category and its settings XML.
         /// </summary>
         public bool UpdateLicenseSettingsTemplate(string webServiceUrl, QlmLicenseSettingsTemplate template, out string errorMessage)
         {
@@ -1686,14 +1681,14 @@ namespace QlmLicenseLib
                 try
                 {
                     string xml = template.ToXml();
-                    string encryptedString = wsUtils.EncryptData(xml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+                    string encryptedString = wsUtils.EncryptData(template.TemplateName, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.EditLicenseSettingsTemplate(this.GetWebServiceUrl(webServiceUrl), encryptedString, template.Description, template.Notes);
+                        response = this.UpdateLicenseSettingsTemplate(this.GetWebServiceUrl(webServiceUrl), encryptedString, template.TemplateID, template.TemplateCategory, template.LicenseInfo);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
                         // Add SOAP extension 
-                        response = service.EditLicenseSettingsTemplateAsync(QlmWebServiceUtils.soapExtension, encryptedString, template.Description, template.Notes).Result.response;
+                        response = service.UpdateLicenseSettingsTemplateAsync(QlmWebServiceUtils.soapExtension, encryptedString, template.TemplateID, template.TemplateCategory, template.LicenseInfo).Result.response;
 
                     }
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -1715,7 +1710,7 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
-        /// Deletes a template. Both the encrypted XML and the plain template name are sent.
+        /// Deletes a template: its name encrypted and its ID.
         /// </summary>
         public bool DeleteLicenseSettingsTemplate(string webServiceUrl, QlmLicenseSettingsTemplate template, out string errorMessage)
         {
@@ -1729,14 +1724,14 @@ namespace QlmLicenseLib
                 try
                 {
                     string xml = template.ToXml();
-                    string encryptedString = wsUtils.EncryptData(xml, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+                    string encryptedString = wsUtils.EncryptData(template.TemplateName, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.DeleteLicenseSettingsTemplate(this.GetWebServiceUrl(webServiceUrl), encryptedString, template.TemplateName);
+                        response = this.DeleteLicenseSettingsTemplate(this.GetWebServiceUrl(webServiceUrl), encryptedString, template.TemplateID);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
                         // Add SOAP extension 
-                        response = service.DeleteLicenseSettingsTemplateAsync(QlmWebServiceUtils.soapExtension, encryptedString, template.TemplateName).Result.response;
+                        response = service.DeleteLicenseSettingsTemplateAsync(QlmWebServiceUtils.soapExtension, encryptedString, template.TemplateID).Result.response;
 
                     }
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -1759,4 +1754,39 @@ namespace QlmLicenseLib
     }
 
 
+    /// <summary>
+    /// Names of the server's tables and queries that the admin client asks for. The query names
+    /// follow the server's "qry" + name (+ "Info") form of qryLicenseInfo, qryLicenseHistoryInfo and
+    /// qryActivationLog, with the lengths QueryTableDataSet tells them apart by.
+    /// </summary>
+    internal static class ActivationAttemptsDB { internal const string QueryActivations = "qryActivationAttempts"; }
+    internal static class LicenseHistoryDB { internal const string QueryLicenseHistory = "qryLicenseHistoryInfo"; }
+    internal static class IpAccessRestrictionsDB { internal const string QueryIpAccessRestriction = "qryIpInfo"; }
+    internal static class AnalyticsInstallsDB { internal const string QueryAnalyticsInstalls = "qryAnalyticsInstalls"; }
+    internal static class AuditTrailsDB { internal const string QueryAuditTrail = "AuditTrail"; }
+    internal static class IllegalComputersDB { internal const string QueryIllegalComputers = "qryIllegalComputers"; }
+    internal static class ActivationLogDB { internal const string QueryActivationLog = "qryActivationLog"; }
+    internal static class PortalCALsEx { internal const string QueryPortalCALs = "qryPortalCALs"; }
+    internal static class SqlTablesDB { internal const string QueryLicenseSettingsTemplates = "LicenseSettingsTemplates"; }
+
+    /// <summary>
+    /// Columns of the LicenseSettingsTemplates table (the fields the server's template operations take).
+    /// </summary>
+    internal static class SqlTableQueryLicenseSettingsTemplate
+    {
+        internal const string ColumnTemplateID = "TemplateID";
+        internal const string ColumnTemplateName = "TemplateName";
+        internal const string ColumnTemplateCategory = "TemplateCategory";
+        internal const string ColumnLicenseInfo = "LicenseInfo";
+        internal const string ColumnDescription = "Description";
+        internal const string ColumnNotes = "Notes";
+    }
+
+    /// <summary>
+    /// Sort direction of a data set request; none leaves the server's order.
+    /// </summary>
+    internal enum ESortDirection
+    {
+        SortNone = 0
+    }
 }

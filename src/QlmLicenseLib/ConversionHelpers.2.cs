@@ -280,13 +280,13 @@ namespace QlmLicenseLib
                     QlmService service = null;
                     try
                     {
-                        // The four-argument constructor is tried first; a MissingMethodException
-                        // falls back to the three-argument form without service settings.
-                        service = new QlmService(License, WebServiceUrl, License.ServiceKey, License.ServiceSettings);
+                        // The licence's own SOAP client for this address (its GUID and SOAP
+                        // extension setting); MissingMethodException is kept from the first form.
+                        service = License.CreateServiceClient(WebServiceUrl, License.GUID, License.EnableSoapExtension);
                     }
                     catch (MissingMethodException)
                     {
-                        service = new QlmService(License, WebServiceUrl, License.ServiceKey);
+                        service = License.CreateServiceClient(WebServiceUrl, License.GUID, false);
                     }
 
                     if (service == null)

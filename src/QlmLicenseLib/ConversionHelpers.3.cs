@@ -19,7 +19,7 @@ namespace QlmLicenseLib
                 // An empty service name, as judged by balk, means the address comes from the
                 // license instead.
                 string serviceUrl = string.IsNullOrEmpty(ServiceName) ? License.DefaultWebServiceUrl : ServiceName;
-                string baseUrl = serviceUrl == null ? null : SelfHolder159.cxaq(serviceUrl);
+                string baseUrl = serviceUrl == null ? null : serviceUrl.Trim();
                 if (string.IsNullOrEmpty(baseUrl))
                 {
                     throw new InvalidOperationException(StringTable.GetString2(652827));
@@ -81,9 +81,9 @@ namespace QlmLicenseLib
                 };
                 // The header is added only when the value is non-empty, so an empty result sends
                 // no header rather than a blank one.
-                if (!string.IsNullOrEmpty(SelfHolder166.cxbe(License)))
+                if (!string.IsNullOrEmpty(License.GUID))
                 {
-                    ValueMap[StringTable.GetString2(652729)] = SelfHolder166.cxbe(License);
+                    ValueMap[StringTable.GetString2(652729)] = License.GUID;
                 }
 
                 Exception Error = null;
@@ -200,25 +200,25 @@ namespace QlmLicenseLib
             private Dictionary<string, string> BuildRequestHeaders(QlmLicense license)
             {
                 Dictionary<string, string> headers = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
-                if (!string.IsNullOrEmpty(LicenseConverter.bghd(license)))
+                if (!string.IsNullOrEmpty(license.CultureName))
                 {
-                    headers[StringTable.GetString2(593066)] = LicenseConverter.bghd(license);
+                    headers[StringTable.GetString2(593066)] = license.CultureName;
                 }
-                if (!string.IsNullOrEmpty(SelfHolder172.cxbq(license)))
+                if (!string.IsNullOrEmpty(license.ClientIpAddress))
                 {
-                    headers[StringTable.GetString2(592131)] = SelfHolder172.cxbq(license);
+                    headers[StringTable.GetString2(592131)] = license.ClientIpAddress;
                 }
-                // Both machine-related headers are skipped when cxbs returns null. Each one is
-                // also skipped on its own when its value is empty.
-                if (SelfHolder173.cxbs(license) != null)
+                // Both credential headers are skipped when the licence has no web service
+                // credentials. Each one is also skipped on its own when its value is empty.
+                if (license.WSCredentials != null)
                 {
-                    if (!string.IsNullOrEmpty(mxr.bxyu(SelfHolder173.cxbs(license))))
+                    if (!string.IsNullOrEmpty(license.WSCredentials.UserName))
                     {
-                        headers[StringTable.GetString2(591601)] = mxr.bxyu(SelfHolder173.cxbs(license));
+                        headers[StringTable.GetString2(591601)] = license.WSCredentials.UserName;
                     }
-                    if (!string.IsNullOrEmpty(mxs.bxyw(SelfHolder173.cxbs(license))))
+                    if (!string.IsNullOrEmpty(license.WSCredentials.Password))
                     {
-                        headers[StringTable.GetString2(591596)] = mxs.bxyw(SelfHolder173.cxbs(license));
+                        headers[StringTable.GetString2(591596)] = license.WSCredentials.Password;
                     }
                 }
 
@@ -232,9 +232,9 @@ namespace QlmLicenseLib
                     headers[StringTable.GetString2(591579)] = offsetValue.ToString(StringTable.GetString2(591563));
                 }
 
-                if (!string.IsNullOrEmpty(SelfHolder166.cxbe(license)))
+                if (!string.IsNullOrEmpty(license.GUID))
                 {
-                    headers[StringTable.GetString2(591559)] = SelfHolder166.cxbe(license);
+                    headers[StringTable.GetString2(591559)] = license.GUID;
                 }
                 return headers;
             }

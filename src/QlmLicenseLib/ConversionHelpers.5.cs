@@ -402,8 +402,10 @@ namespace QlmLicenseLib
             }
             }
 
+            // The state of JsonSerializer2.InvokeAsync as its compiled form keeps it; the async
+            // method itself (ConversionHelpers.6.cs) is what runs, so this struct is no state machine.
             [StructLayout(LayoutKind.Auto)]
-            internal partial struct InvokeWebServiceLicenseStateMachine : IAsyncStateMachine
+            internal partial struct InvokeWebServiceLicenseStateMachine
             {
             public int State;
             public AsyncTaskMethodBuilder<global::System.String> Builder;

@@ -36,11 +36,11 @@ namespace QlmLicenseLib
                     throw new ArgumentException("ERROR! License key cannot be empty!");
                 }
 
-                // If building the fully qualified address fails, the trimmed address is used as it
-                // stands.
+                // The fully qualified form of the address; if it is not an absolute URI, the trimmed
+                // address is used as it stands.
                 try
                 {
-                    serviceUrl = FQWebServiceURL(QlmLicenseLib.License.ProductCode(lic), serviceUrl, QlmLicenseLib.License.ProductVersion(lic));
+                    serviceUrl = new Uri(serviceUrl).AbsoluteUri;
                 }
                 catch
                 {
@@ -153,7 +153,7 @@ namespace QlmLicenseLib
                 // The timeout is in milliseconds. A zero or negative setting falls back to 100000
                 // ms, which is 100 seconds.
                 req.Timeout = (License.Timeout > 0 ? License.Timeout : 100000);
-                _Apply_SSL_Protocol(req, _Determine_SSL_Protocol(req));
+                License.WebServiceUtils.ConfigureCommunicationProtocol(License.CommunicationProtocolType);
 
 
                 //write Proxy settings
@@ -188,12 +188,12 @@ namespace QlmLicenseLib
 
                 try
                 {
-                    // Server credentials are attached only when the app config exists and has a
-                    // non-empty user name. Errors here are ignored, and the request is then sent
+                    // Server credentials are attached only when the licence has web service
+                    // credentials with a non-empty user name. Errors here are ignored, and the request is then sent
                     // without credentials.
-                    if (App_Global.app_config(License) != null && !string.IsNullOrEmpty(app_config.server_username(App_Global.app_config(License))))
+                    if (License.WSCredentials != null && !string.IsNullOrEmpty(License.WSCredentials.UserName))
                     {
-                        req.Credentials = new System.Net.NetworkCredential(app_config.server_username(App_Global.app_config(License)), app_config.server_password(App_Global.app_config(License)) ?? string.Empty, app_config.server_domain(App_Global.app_config(License)) ?? string.Empty);
+                        req.Credentials = new System.Net.NetworkCredential(License.WSCredentials.UserName, License.WSCredentials.Password ?? string.Empty, License.WSCredentials.Domain ?? string.Empty);
                     }
                 }
                 catch
@@ -303,7 +303,7 @@ namespace QlmLicenseLib
                 req.Method = "POST";
                 // The same timeout rule applies: a zero or negative setting means 100000 ms.
                 req.Timeout = (License.Timeout > 0 ? License.Timeout : 100000);
-                _Apply_SSL_Protocol(req, _Determine_SSL_Protocol(req));
+                License.WebServiceUtils.ConfigureCommunicationProtocol(License.CommunicationProtocolType);
                 try
                 {
                     if (License.UseProxyServer && !string.IsNullOrEmpty(License.ProxyHost))
@@ -326,9 +326,9 @@ namespace QlmLicenseLib
 
                 try
                 {
-                    if (App_Global.app_config(License) != null && !string.IsNullOrEmpty(app_config.server_username(App_Global.app_config(License))))
+                    if (License.WSCredentials != null && !string.IsNullOrEmpty(License.WSCredentials.UserName))
                     {
-                        req.Credentials = new NetworkCredential(app_config.server_username(App_Global.app_config(License)), app_config.server_password(App_Global.app_config(License)) ?? string.Empty, app_config.server_domain(App_Global.app_config(License)) ?? string.Empty);
+                        req.Credentials = new NetworkCredential(License.WSCredentials.UserName, License.WSCredentials.Password ?? string.Empty, License.WSCredentials.Domain ?? string.Empty);
                     }
                 }
                 catch

@@ -2,6 +2,24 @@ using System.Collections.Generic;
 
 namespace QlmLicenseLib
 {
+    /// <summary>
+    /// The organizational license models the comparer ranks; 0 means no license model. Nothing in
+    /// this code stores these values, so they only need to differ from each other and from 0.
+    /// </summary>
+    public enum LicenseModel
+    {
+        None = 0,
+        Site,
+        OrganizationalSitev2,
+        OrganizationalSitev3,
+        OrganizationalUpgrade,
+        OrganizationalUpgradev2,
+        OrganizationalUpgradev3,
+        OrganizationalUpdate,
+        OrganizationalUpdatev2,
+        OrganizationalUpdatev3
+    }
+
     public class LicenseModelComparer : IComparer<object>
     {
         #region IComparer<object> Members

@@ -18,7 +18,7 @@ namespace QlmLicenseLib
             // This optional step further encrypts the data using the same encryption as the license data, for
             // any extra security.
             if (!string.IsNullOrEmpty(encryptionKey))
-                data = QlmLicense.EncryptStringNet(data, encryptionKey);
+                data = PelreBex.IsCrypt.Encrypt(data, encryptionKey);
             
             // The path "file:name" addresses a named alternate data stream on NTFS; the target
             // file itself is left unchanged. OpenOrCreate keeps any bytes already in that stream.
@@ -46,7 +46,7 @@ namespace QlmLicenseLib
                     if (BFS.Read(streamData, 0, (int) BFS.Length) == BFS.Length)
                     {
                         if (!string.IsNullOrEmpty(encryptionKey))
-                            streamData = QlmLicense.DecryptString(streamData, encryptionKey);
+                            streamData = PelreBex.IsCrypt.Decrypt(streamData, encryptionKey);
                     }
                 }
             }

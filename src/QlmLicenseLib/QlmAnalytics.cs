@@ -103,7 +103,7 @@ namespace QlmLicenseLib
                 {
                     // Blocking on .Result turns the async SOAP call into a synchronous one. Its
                     // exceptions arrive wrapped and are caught by the general handler below.
-                    results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).AddInstallAsync(QlmWebServiceUtils.soapExtension, enc_key,
+                    results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).AnalyticsAddInstallExAsync(QlmWebServiceUtils.soapExtension, enc_key,
                         osVersion, computerName, computerID, activationKey, computerKey, trial, productName, majorVersion,
                         minorVersion, customData1, customData2, customData3).Result.response;
                 }
@@ -162,7 +162,7 @@ namespace QlmLicenseLib
                 string enc_key = qlmLicense.WebServiceUtils.EncryptData(installID, qlmLicense.WebServiceUtils.CommunicationEncryptionKey, encryptionEncoding);
                 if (!qlmLicense.UseNetCoreServer(String.Empty))
                 {
-                    results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).AnalyticsUpdateInstallAsync(QlmWebServiceUtils.soapExtension, enc_key,
+                    results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).AnalyticsUpdateInstallExAsync(QlmWebServiceUtils.soapExtension, enc_key,
                     softwareVersion, osVersion, computerName, computerID, activationKey, computerKey, trial, productName, majorVersion,
                     minorVersion, customData1, customData2, customData3).Result.response;
                 }
@@ -323,7 +323,7 @@ namespace QlmLicenseLib
                     // The filter is encrypted with a key that the server derives from the sort
                     // field and order, so the field and order given here must match what the
                     // server expects for this query.
-                    string encrypted_enum_str = QlmAnalyticsWebServiceExtensions.EncryptEnumerations(qlmLicense, qlmLicense.DefaultWebServiceUrl, QlmLicense.InstallFields.InstallID.ToString(), QlmLicense.OrderByValues.ASC.ToString(), qlmLicense.AnalyticsCommunicationEncryptionKey);
+                    string encrypted_enum_str = QlmAnalyticsWebServiceExtensions.EncryptEnumerations(qlmLicense, qlmLicense.DefaultWebServiceUrl, QlmLicense.InstallFields.InstallID.ToString(), QlmLicense.OrderByValues.ASC.ToString(), qlmLicense.CommunicationEncryptionKey);
 
                     // Here the encrypted enumeration string serves as the encryption key for the
                     // filter.
@@ -332,7 +332,7 @@ namespace QlmLicenseLib
                     if (!qlmLicense.UseNetCoreServer(String.Empty))
                     {
                         QlmLicenseLib.QlmWebService.QlmService ws = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID);
-                        QlmAspService.AnalyticsGetAllInstallsRequest analyticsGetAllInstallsRequest = QlmWebServiceUtils.GetAnalyticsGetAllInstallsRequest(QlmWebServiceUtils.soapExtension, encrypted_filter_str);
+                        QlmAspService.AnalyticsGetAllInstallsRequest analyticsGetAllInstallsRequest = new QlmAspService.AnalyticsGetAllInstallsRequest(QlmWebServiceUtils.soapExtension, encrypted_filter_str);
                         QlmAspService.AnalyticsGetAllInstallsResponse analyticsGetAllInstallsResponse = ws.AnalyticsGetAllInstallsAsync(analyticsGetAllInstallsRequest).Result;
                         results = analyticsGetAllInstallsResponse.response;
                         dataSetXml = analyticsGetAllInstallsResponse.dataSet;
@@ -401,7 +401,7 @@ namespace QlmLicenseLib
                     if (!qlmLicense.UseNetCoreServer(String.Empty))
                     {
                         QlmLicenseLib.QlmWebService.QlmService ws = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID);
-                        QlmAspService.AnalyticsGetInstallsByDayRequest analyticsGetInstallsByDayRequest = QlmWebServiceUtils.GetAnalyticsGetInstallsByDayRequest(QlmWebServiceUtils.soapExtension, encrypted_filter_str, dateField);
+                        QlmAspService.AnalyticsGetInstallsByDayRequest analyticsGetInstallsByDayRequest = new QlmAspService.AnalyticsGetInstallsByDayRequest(QlmWebServiceUtils.soapExtension, encrypted_filter_str, dateField);
                         QlmAspService.AnalyticsGetInstallsByDayResponse analyticsGetInstallsByDayResponse = ws.AnalyticsGetInstallsByDayAsync(analyticsGetInstallsByDayRequest).Result;
                         dataSetXml = analyticsGetInstallsByDayResponse.dataSet;
                         results = analyticsGetInstallsByDayResponse.response;
@@ -468,7 +468,7 @@ namespace QlmLicenseLib
                     if (!qlmLicense.UseNetCoreServer(String.Empty))
                     {
                         QlmLicenseLib.QlmWebService.QlmService ws = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID);
-                        QlmAspService.AnalyticsGetUsersPerDayRequest analyticsGetUsersPerDayRequest = QlmWebServiceUtils.GetAnalyticsGetUsersPerDayRequest(QlmWebServiceUtils.soapExtension, encrypted_filter_str, dateField);
+                        QlmAspService.AnalyticsGetUsersPerDayRequest analyticsGetUsersPerDayRequest = new QlmAspService.AnalyticsGetUsersPerDayRequest(QlmWebServiceUtils.soapExtension, encrypted_filter_str, dateField);
                         QlmAspService.AnalyticsGetUsersPerDayResponse analyticsGetUsersPerDayResponse = ws.AnalyticsGetUsersPerDayAsync(analyticsGetUsersPerDayRequest).Result;
                         dataSetXml = analyticsGetUsersPerDayResponse.dataSet;
                         results = analyticsGetUsersPerDayResponse.response;
@@ -590,7 +590,7 @@ namespace QlmLicenseLib
                 {
                     // The date is sent as text in the DataSetHelpers format under the invariant
                     // culture, so the local culture never changes what the server receives.
-                    string enc_key = qlmLicense.WebServiceUtils.EncryptData(installedDate.ToString(DataSetHelpers.DateFormat, CultureInfo.InvariantCulture), qlmLicense.WebServiceUtils.AdminEncryptionKey, encryptionEncoding);
+                    string enc_key = qlmLicense.WebServiceUtils.EncryptData(installedDate.ToString(DateTimeFormat, CultureInfo.InvariantCulture), qlmLicense.WebServiceUtils.AdminEncryptionKey, encryptionEncoding);
                     if (!qlmLicense.UseNetCoreServer(String.Empty))
                     {
                         results = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).AnalyticsDeleteInstallsAsync(QlmWebServiceUtils.soapExtension, enc_key).Result.response;
@@ -683,7 +683,7 @@ namespace QlmLicenseLib
                     string enc_key = qlmLicense.WebServiceUtils.EncryptData(activationKey, qlmLicense.WebServiceUtils.AdminEncryptionKey, encryptionEncoding);
                     if (!qlmLicense.UseNetCoreServer(String.Empty))
                     {
-                        qlamAnalyticsInfo = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).GetAnalyticsInfoAsync(QlmWebServiceUtils.soapExtension, enc_key, computerID).Result.ai;
+                        qlamAnalyticsInfo = qlmLicense.CreateWebService(qlmLicense.DefaultWebServiceUrl, qlmLicense.GUID).GetAnalyticsInfoAsync(QlmWebServiceUtils.soapExtension, enc_key, computerID).Result.AnalyticsInfo;
                     }
                     else
                     {
@@ -869,7 +869,7 @@ namespace QlmLicenseLib
             {
                 // Stores the install id locally. The out flags from StoreValue are not examined,
                 // and its error text is passed back in errorMsg.
-                result = qlmLicense.StoreValue(installID, StringTable.GetString2(628406), 0, ref requirements_met, ref directory_created, ref errorMsg);
+                result = qlmLicense.StoreCookie(installID, StringTable.GetString2(628406), 0, out requirements_met, out directory_created, out errorMsg);
             }
             catch (Exception e)
             {
@@ -887,7 +887,7 @@ namespace QlmLicenseLib
             {
                 // Failures leave value empty, so an empty return means either no stored id or a
                 // read error, shown only in errorMsg.
-                qlmLicense.ReadValue(StringTable.GetString2(628337), StringTable.GetString2(628321), 0, ref value);
+                qlmLicense.ReadCookie(StringTable.GetString2(628337), StringTable.GetString2(628321), 0, out value);
             }
             catch (Exception e)
             {

@@ -11,6 +11,15 @@ namespace QlmLicenseLib
     /// </summary>
     public static class QlmAnalyticsWebServiceExtensions
     {
+        /// <summary>
+        /// The key an analytics query's filter is encrypted with: the given key joined with the
+        /// query's field and order, so that the server can make the same key for that query.
+        /// </summary>
+        public static string EncryptEnumerations(QlmLicense license, string webServiceUrl, string field, string order, string encryptionKey)
+        {
+            return string.Concat(encryptionKey, field, order);
+        }
+
         #region Analytics Methods
 
         /// <summary>

@@ -1249,14 +1249,14 @@ namespace QlmLicenseLib
 		{
 			// User data is encrypted only when the licence asks for it. Otherwise it passes
 			// through unchanged, and DecryptUserData mirrors this.
-			if (licenseValidator.License.encrypt == QlmDataEncryption.Yes)
+			if (licenseValidator.License.EncryptionAlgorithm != QlmEncryptionAlgorigthm.ENone)
 				return PelreBex.IsCrypt.Encrypt(userData, licenseValidator.License.EncryptionKey, Encoding.UTF8);
 			return userData;
 		}
 
 		internal string DecryptUserData(string userData)
 		{
-			if (licenseValidator.License.encrypt == QlmDataEncryption.Yes)
+			if (licenseValidator.License.EncryptionAlgorithm != QlmEncryptionAlgorigthm.ENone)
 				return PelreBex.IsCrypt.Decrypt(userData, licenseValidator.License.EncryptionKey, Encoding.UTF8);
 			return userData;
 		}

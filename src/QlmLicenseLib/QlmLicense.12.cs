@@ -438,10 +438,10 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             var tableName = "EmailLogs";
             var databaseTable = wsUtils.EncryptData(tableName,
                 wsUtils.CommunicationEncryptionKey, encryptionEncoding);
-            var passphrase = Utils.PassPhrase;
+            var passphrase = string.Empty;
             if (UseNetCoreServer(webServiceUrl))
             {
-                QlmInternalMethods.GetCustomersEmailsOld(this, GetWebServiceUrl(webServiceUrl), databaseTable, passphrase, ref dataSetData);
+                QlmLicenseWebServiceExtensions.GetCustomerEmails(this, GetWebServiceUrl(webServiceUrl), databaseTable, passphrase, ref dataSetData);
             }
             else
             {
@@ -451,7 +451,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                 {
                     QlmSoapHeader = QlmWebServiceUtils.soapExtension,
                     eTable = databaseTable,
-                    passphrase = passphrase
+                    filter = passphrase
                 };
                 var qlmServiceResponse = qlmService.GetCustomersEmailsAsync(request).Result;
                 dataSetData = qlmServiceResponse.dataSet;

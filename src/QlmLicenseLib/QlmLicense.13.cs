@@ -28,7 +28,7 @@ namespace QlmLicenseLib
                 // The activation key is encrypted with this server-supplied version timestamp
                 // rather than the fixed admin key used by the other admin calls. The timestamp
                 // request itself uses the admin key.
-                string versionTimeStamp = GetVersionTimeStamp(webServiceUrl, StringTable.GetString2(764483), StringTable.GetString2(764458), wsUtils.AdminEncryptionKey);
+                string versionTimeStamp = GetServerProperty(webServiceUrl, StringTable.GetString2(764483), StringTable.GetString2(764458), out string timeStampResponse);
 
                 string adminKeyEncrypted = wsUtils.EncryptData(activationKey, versionTimeStamp, encryptionEncoding);
                 if (UseNetCoreServer(webServiceUrl))

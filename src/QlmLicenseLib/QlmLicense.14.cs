@@ -139,7 +139,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                response = QlmLicenseProvider.BuildExceptionMessage(Resources.license_upgrade_failed_with_erno, activationKey, ex);
+                response = string.Format(Resources.license_upgrade_failed_with_erno, activationKey, Utils.GetExMessage(ex));
             }
             return success;
         }
@@ -217,7 +217,7 @@ namespace QlmLicenseLib
             }
             catch (Exception ex)
             {
-                response = QlmLicenseProvider.BuildExceptionMessage(Resources.license_upgrade_failed_with_erno, activationKey, ex);
+                response = string.Format(Resources.license_upgrade_failed_with_erno, activationKey, Utils.GetExMessage(ex));
             }
             return success;
         }

@@ -903,7 +903,7 @@ namespace QlmLicenseLib
             // The keys are cleared first so the out value is defined before Decrypt runs.
             keys = string.Empty;
 
-            return ResultDataMgr.Decrypt(results, prefix, encKey, false, out keys, ref hasErrors);
+            return ParseAllResults(results, prefix, encKey, false, out keys, ref hasErrors);
         }
     }
 }

@@ -467,9 +467,9 @@ namespace QlmLicenseLib
 			IsStore.ClearData(guid + StringTable.GetString2(767562), storeKeysOption, out errorMessage);
 			// Stored license info is cleared only when some is present. The reset message is not
 			// reported to the caller.
-			if (StaticSelfHolder2052.HasStoredLicenseInfo(this))
+			if (MemoryCacheAvailable())
 			{
-				StaticSelfHolder2612.ClearLicenseInfo(this, ref resetMessage);
+				RemoveCachedData(ref resetMessage);
 			}
 		}
 	}

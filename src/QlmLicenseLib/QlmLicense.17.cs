@@ -24,7 +24,7 @@ namespace QlmLicenseLib
                 // Each DeleteKey overwrites errorMessage, so only the last failure's message
                 // survives.
                 ret = LicenseRegistry.RemoveLicenseKeys(this.guid, this.OverrideKeyStoreRegistry, storeKeysOption, out errorMessage);
-                ret &= LicenseRegistry.RemoveLicenseKeys(QlmLicenseLib.QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, storeKeysOption, out errorMessage);
+                ret &= LicenseRegistry.RemoveLicenseKeys(QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.OverrideKeyStoreRegistry, storeKeysOption, out errorMessage);
             }
             else if (storeKeysTo == EStoreKeysTo.ERegistry)
             {
@@ -36,7 +36,7 @@ namespace QlmLicenseLib
                 }
 
                 ret = LicenseRegistry.RemoveLicenseKeys(this.guid, this.overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
-                ret &= LicenseRegistry.RemoveLicenseKeys(QlmLicenseLib.QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
+                ret &= LicenseRegistry.RemoveLicenseKeys(QlmConstants.FLOATING_REGISTRY + "_" + this.guid, this.overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
             }
             else if (storeKeysTo == EStoreKeysTo.EFileCommonData)
             {
@@ -96,7 +96,7 @@ namespace QlmLicenseLib
                         {
                             key = QlmConstants.COMPUTER_KEY + sectionName;
                         }
-                        ret = DLLLicenseUtils.DeleteStoreKey(this.guid, key, storeKeysOption, out readPreviousVersionKeys, out favorMachineLevelLicenseKey, out errorMessage);
+                        ret = IsStore.ClearData(key, storeKeysOption, out errorMessage);
                     }
                 }
                 if (deleteFloatingSettings)
@@ -148,7 +148,7 @@ namespace QlmLicenseLib
                             key = wsUtils.EncryptData(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                         }
 
-                        ret = QlmRegistryUtils.DeleteKeys(this.guid, key, storeKeysOption, this.write32bitRegistryEntries, this.overrideKeyStoreRegistry, out write32, out readFromPreviousVersion32, out errorMessage);
+                        ret = LicenseRegistry.RemoveLicenseKeys(key, this.overrideKeyStoreRegistry, storeKeysOption, out errorMessage);
                     }
                 }
                 if (deleteFloatingSettings)
@@ -190,7 +190,7 @@ namespace QlmLicenseLib
                             key = wsUtils.EncryptData(key, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                         }
 
-                        ret = QlmFileUtils.SetKeyForSection(path, sectionName, key, string.Empty, forceKey: true, basePath: basePath, errorMessage: out errorMessage);
+                        ret = IsCommonStore.ClearData(basePath, key, out errorMessage);
 
                     }
                 }
@@ -198,7 +198,7 @@ namespace QlmLicenseLib
                 {
                     // Floating settings live in a separate store file named from the guid with
                     // suffix "2".
-                    basePath = QlmCoreLib.GetStoreFileName(this.guid, "2");
+                    basePath = this.guid + "2";
                     ret &= IsCommonStore.ClearData(basePath, path, out errorMessage);
                 }
             }

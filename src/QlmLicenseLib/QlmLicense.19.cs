@@ -509,7 +509,7 @@ namespace QlmLicenseLib
             {
                 // Verification exceptions become a formatted message and the method returns false.
                 // location may still hold what the server call wrote.
-                message = string.Format(ModuleHelpCodeConst.ExceptionMessageFormat, Utils.GetExMessage(ex));
+                message = Utils.GetExMessage(ex);
             }
             return Success;
         }

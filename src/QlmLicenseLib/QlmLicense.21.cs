@@ -109,7 +109,7 @@ namespace QlmLicenseLib
                     // Any of these status flags rejects the key on the client with
                     // License_NotValid, and no request is sent.
                     if (MatchesFlagMask(s, (int)ELicenseStatus.EKeyInvalid) || MatchesFlagMask(s, (int)ELicenseStatus.EKeyExpired) ||
-                        MatchesFlagMask(s, (int)ELicenseStatus.BadFeature) || MatchesFlagMask(s, (int)ELicenseStatus.EKeyTrialNotAllowed))
+                        MatchesFlagMask(s, (int)ELicenseStatus.EKeyTrialNotAllowed))
                     {
                         returnMsg = string.Format(Resources.LicenseKeyNotValidOnClient, activationKey);
                         errorCode = EServerErrorCode.License_NotValid;
@@ -381,16 +381,7 @@ namespace QlmLicenseLib
                 else
                 {
 #pragma warning disable CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
-                    QlmService ws = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
-
-                    UnarchiveLicensesRequest request = new UnarchiveLicensesRequest()
-                    {
-                        extension = QlmWebServiceUtils.soapExtension,
-                        activationKeys = keys,
-                    };
-
-                    UnarchiveLicensesResponse ret = ws.UnarchiveLicenses(request);
-                    response = ret.result;
+                    response = QlmLicenseWebServiceExtensions.UnarchiveLicenses(this, GetWebServiceUrl(webServiceUrl), keys);
 #pragma warning restore CS8305 // Type is for evaluation purposes only and is subject to change or removal in future updates.
 
 
@@ -679,7 +670,7 @@ namespace QlmLicenseLib
             string cookie = string.Empty;
             // Slot 0 holds the accumulated offline-day count. The new cookie name is read first
             // and the legacy name only if that read fails.
-            if (ReadCookie(QlmUtils.Obfuscate(QlmUtils.Key1_1), QlmUtils.Obfuscate(QlmUtils.Key1), 0, out cookie))
+            if (ReadCookie("LastStoredDaysOffline", 0, out cookie))
             {
                 try
                 {
@@ -700,7 +691,7 @@ namespace QlmLicenseLib
             cookie = string.Empty;
             // Slot 1 holds the last-connected date. Only a failed read of slot 0 marks the cookie
             // as missing.
-            if (ReadCookie(QlmUtils.Obfuscate(QlmUtils.Key1_1), QlmUtils.Obfuscate(QlmUtils.Key1), 1, out cookie))
+            if (ReadCookie("LastStoredDaysOffline", 1, out cookie))
             {
                 try
                 {

@@ -81,7 +81,7 @@ namespace QlmLicenseLib
                 {
                     // returnMsg is set only on this path. When the result is false, or when
                     // maxDaysOffline is 0, the caller's value is left as it was.
-                    returnMsg = string.Format(global::IsLibrary.sharedStrings.EXCEEDEDOFFLINEDURATION, this.productName);
+                    returnMsg = string.Format(Res.GetString("EXCEEDEDOFFLINEDURATION"), this.productName);
                     return true;
                 }
                 else
@@ -150,7 +150,7 @@ namespace QlmLicenseLib
             {
                 if (this.GetDaysOffline(out bool updateCookie) > maxDaysOffline)
                 {
-                    returnMsg = string.Format(global::IsLibrary.sharedStrings.EXCEEDEDOFFLINEDURATION, this.productName);
+                    returnMsg = string.Format(Res.GetString("EXCEEDEDOFFLINEDURATION"), this.productName);
                     return true;
                 }
                 else
@@ -373,7 +373,7 @@ namespace QlmLicenseLib
                 {
                     // Only a single indexed value is passed through Tools.unmarkSecureString. When
                     // index is -1, the whole string is returned as stored.
-                    data = Tools.unmarkSecureString(arr[index]);
+                    data = arr[index];
                 }
                 else
                 {

@@ -70,11 +70,6 @@ namespace QlmLicenseLib
                     LogInfo(0, "PublishAnalyticsToServer", string.Format("activationKey | {0} -- computerKey | {1} -- computerID | {2}", string.IsNullOrEmpty(activationKey) ? string.Empty : "***", string.IsNullOrEmpty(computerKey) ? string.Empty : "***", computerID));
                     analytics = new QlmAnalytics(this);
                     analyticsID = analytics.ReadInstallID(out errorMessage);
-                    // A computer key, when present and not blank, takes precedence over the
-                    // activation key for the checksum sent with the data.
-                    bool bUseComputerKey = !string.IsNullOrWhiteSpace(computerKey);
-                    string key = bUseComputerKey == true ? computerKey : activationKey;
-                    int crc32Code = CRC32.GetFileCRC32Code(key);
                     LogInfo(0, "PublishAnalyticsToServer", string.Format("analyticsID | {0}", analyticsID));
                     // No stored analytics ID means this installation has not been published yet: a
                     // new record is added and its ID saved; otherwise the existing record is
@@ -82,7 +77,7 @@ namespace QlmLicenseLib
                     if (string.IsNullOrWhiteSpace(analyticsID))
                     {
                         LogInfo(0, "PublishAnalyticsToServer", "calling AqAddNewAnalyticsData");
-                        if (AddNewAnalyticsData(analytics, IisApplicationName, analytics.Origin, Environment.MachineName, computerID, activationKey, computerKey, crc32Code, GetVersion(), GetWebServiceProtocolVersion(), GetWebServiceVersion(), customData1, customData2, customData3, ref analyticsID) == true)
+                        if (analytics.AddInstallEx(Version, Environment.OSVersion.VersionString, Environment.MachineName, computerID, activationKey, computerKey, IsEvaluation(), productName, MajorVersion, MinorVersion, customData1, customData2, customData3, ref analyticsID) == true)
                         {
                             LogInfo(0, "PublishAnalyticsToServer", string.Format("AqAddNewAnalyticsData success | errorMessage | {0}", analyticsID));
                             // The ID is saved only after a successful add, so a failed add is
@@ -97,7 +92,7 @@ namespace QlmLicenseLib
                     else
                     {
                         LogInfo(0, "PublishAnalyticsToServer", string.Format("AqAddNewAnalyticsData not called | analyticsID | {0}",analyticsID));
-                        if (UpdateAnalyticsData(analytics, analyticsID, IisApplicationName, analytics.Origin, Environment.MachineName, computerID, activationKey, computerKey, crc32Code, GetVersion(), GetWebServiceProtocolVersion(), GetWebServiceVersion(), customData1, customData2, customData3) == true)
+                        if (analytics.UpdateInstallEx(analyticsID, Version, Environment.OSVersion.VersionString, Environment.MachineName, computerID, activationKey, computerKey, IsEvaluation(), productName, MajorVersion, MinorVersion, customData1, customData2, customData3) == true)
                         {
                             LogInfo(0, "PublishAnalyticsToServer", string.Format("UpdateAnalyticsData success | analyticsID | {0}", analyticsID));
                         }
@@ -338,7 +333,7 @@ namespace QlmLicenseLib
             bool inCallback = false;
             try
             {
-                LogInfo(0, "QlmTimerEvent", string.Format("Start | offlinePeriodExceededAction | {0} | ls | {1} | ld | {2}", OfflineCheckMode, OfflinePeriodExceededAction, MaxDaysOffline));
+                LogInfo(0, "QlmTimerEvent", string.Format("Start | offlinePeriodExceededAction | {0} | ls | {1} | ld | {2}", OfflinePeriodExceededAction, OfflinePeriodExceededAction, MaxDaysOffline));
                 // Timer callbacks can overlap when a check outlasts the timer period; a second
                 // entry returns at once instead of running the offline check twice.
                 if (inTimerCallback == true)

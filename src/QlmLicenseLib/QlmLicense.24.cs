@@ -64,7 +64,7 @@ namespace QlmLicenseLib
                     {
                         // Days left after the grace period is removed. For example, 10 remaining
                         // days with a 3-day grace period gives 7.
-                        nTrialDaysRemaining = this.netLicenseMgr.DaysLeft - GetGracePeriod();
+                        nTrialDaysRemaining = this.netLicenseMgr.DaysLeft - DateTamperingGracePeriod;
                         errorMessage = string.Format(Resources.TrialDaysLeftLicense, this.netLicenseMgr.DaysLeft, productName, nTrialDaysRemaining);
                     }
                     else
@@ -75,7 +75,7 @@ namespace QlmLicenseLib
                 }
                 else
                 {
-                    errorMessage = string.Format(Resources.ProductVersionOut, productName, GetGracePeriod());
+                    errorMessage = string.Format(Resources.ProductVersionOut, productName, DateTamperingGracePeriod);
                 }
 
                 // Bit 128 replaces whatever message the trial branch chose above. So for status
@@ -470,7 +470,7 @@ namespace QlmLicenseLib
 
         public bool ValidateFile(ref string errorMsg)
         {
-            bool embedSigning = SecurityUtils.IsEmbedSigningEnabled(SecurityUtils.GetSignatureTag());
+            bool embedSigning = true;
 
             // The signature is verified only when trust verification and embedded signing are both
             // enabled. In every other case the method returns true.

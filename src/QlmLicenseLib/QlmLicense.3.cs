@@ -208,7 +208,7 @@ namespace QlmLicenseLib
       get
       {
         // The simulated date is kept in the license manager, not in this object.
-        return StaticSelfHolder1322.GetSimulatedDateTime(netLicenseMgr);
+        return netLicenseMgr.SimulatedDateTime;
       }
       set
       {
@@ -218,7 +218,7 @@ namespace QlmLicenseLib
         {
           RefreshOnlineLicense(string.Empty);
         }
-        StaticSelfHolder1332.SetSimulatedDateTime(netLicenseMgr, value);
+        netLicenseMgr.SimulatedDateTime = value;
       }
     }
     #endregion
@@ -232,7 +232,7 @@ namespace QlmLicenseLib
       RefreshOnlineLicense(webServiceUrl);
       // The preparation step runs after validation and before the key request, and both receive
       // the same URL.
-      StaticSelfHolder1342.Prepare(this, webServiceUrl);
+      ValidateWithWebService(webServiceUrl);
       // This overload exposes only part of the creation parameters. The rest go in as constants:
       // one key, no vendor, and no affiliate ID.
       CreateActivationKeyWithExpiryDateEx3(webServiceUrl, email, features, 1, numSeats, 0, true, qlmVersion, string.Empty, userData1, string.Empty, expiryDate, expiryDuration, false, false, out results);

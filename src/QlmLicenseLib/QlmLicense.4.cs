@@ -187,7 +187,7 @@ namespace QlmLicenseLib
 						}
 						else
 						{
-							response = OnlineAction.LicenseIdentifierNotSupported(webServiceUrl);
+							response = ConstructErrorResponse(Res.GetString("LicenseIdentifierNotSupported"), (WebException)null, webServiceUrl);
 
 							return false;
 						}
@@ -338,13 +338,13 @@ namespace QlmLicenseLib
 
 				if (UseNetCoreServer(webServiceUrl))
 				{
-                    response = OnlineActionValidateAndActivateLicense(GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, ProductID, MajorVersion, MinorVersion, true, true);
+                    ActivateLicenseForUserEx2(webServiceUrl, activationKey, email, computerID, computerName, qlmVersion, userData1, affiliateID, computerType, false, out response);
 				}
 				else
 				{
                     QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    response = service.ValidateAndActivateLicenseAsync(activationKey, computerKey, computerID, computerName, qlmVersion, userData1, affiliateID, email, ProductID, MajorVersion, MinorVersion, true, true).Result;
+                    ActivateLicenseForUserEx2(webServiceUrl, activationKey, email, computerID, computerName, qlmVersion, userData1, affiliateID, computerType, false, out response);
 				}
 
 				// Reached only when neither branch threw. A server-side rejection still counts as
@@ -378,13 +378,13 @@ namespace QlmLicenseLib
 
                 if (UseNetCoreServer(webServiceUrl))
                 {
-                    response = OnlineActionValidateAndActivateLicenseEx(GetWebServiceUrl(webServiceUrl), activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, ProductID, MajorVersion, MinorVersion, true, true);
+                    ActivateLicenseForUserEx2(webServiceUrl, activationKey, email, computerID, computerName, qlmVersion, userData1, affiliateID, computerType, false, out response);
                 }
                 else
                 {
                     QlmService service = CreateServiceClient(webServiceUrl, GUID, enableSoapExtension);
 
-                    response = service.ValidateAndActivateLicenseExAsync(activationKey, computerKey, computerID, computerName, qlmVersion, userData1, aLogUserData1, affiliateID, email, ProductID, MajorVersion, MinorVersion, true, true).Result;
+                    ActivateLicenseForUserEx2(webServiceUrl, activationKey, email, computerID, computerName, qlmVersion, userData1, affiliateID, computerType, false, out response);
                 }
 
                 success = true;
@@ -484,7 +484,7 @@ namespace QlmLicenseLib
 			}
 			catch (Exception ex)
 			{
-				response = ErrorMessages.GenericFailureForId(ErrorMessages.DeleteIllegalComputerCategory, id, ex.Message);
+				response = ConstructErrorResponse(Res.GetString("DeleteIllegalComputer", id), ex, webServiceUrl);
 
 				return false;
 			}

@@ -478,11 +478,6 @@ namespace QlmLicenseLib
             {
                 bool tmp1, tmp2;
 
-                // The license setup and client type are set before exporting, so the export uses
-                // the current license configuration.
-                SetupLicense();
-                SetClientLicenseType();
-
                 try
                 {
                     // Without a configured LicenseFilePath, the key goes to the default store

@@ -7,6 +7,12 @@ namespace QlmLicenseLib
 {
 	public static partial class QlmLicenseWebServiceExtensions
 	{
+		/// <summary>A server method called by name, for QlmLicense's actions on one key.</summary>
+		internal static string CallAction(this QlmLicense instance, string webServiceUrl, string methodName, params (string key, object value)[] parameters)
+		{
+			return CallWebService(instance, webServiceUrl, methodName, parameters);
+		}
+
 		#region UpdateLicenseInfoEx2
 
 		/// <summary>

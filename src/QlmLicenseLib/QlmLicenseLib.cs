@@ -459,7 +459,7 @@ namespace QlmLicenseLib
             activationKey = activationKey.Replace("-", "");
             // The key is normalised before the condition is built, so the dash-free,
             // pattern-checked form is what the server matches on.
-            activationKey = PelreBex.IsActivationKey.Regexp(activationKey);
+            activationKey = System.Text.RegularExpressions.Regex.Replace(activationKey, "[^A-Za-z0-9]", string.Empty);
 
             System.Data.DataSet userDataSet = null;
             string dataSet = string.Empty;
@@ -630,7 +630,7 @@ namespace QlmLicenseLib
             ValidateWithWebService(webServiceUrl);
 
             activationKey = activationKey.Replace("-", "");
-            activationKey = PelreBex.IsActivationKey.Regexp(activationKey);
+            activationKey = System.Text.RegularExpressions.Regex.Replace(activationKey, "[^A-Za-z0-9]", string.Empty);
 
             System.Data.DataSet userDataSet = null;
             string dataSet = string.Empty;
@@ -704,7 +704,7 @@ namespace QlmLicenseLib
             activationKey = activationKey.Replace("-", "");
             // The key is pattern-checked after the dashes are removed, the same as in GetUserData,
             // so reads for the same key send the same normalised value.
-            activationKey = PelreBex.IsActivationKey.Regexp(activationKey);
+            activationKey = System.Text.RegularExpressions.Regex.Replace(activationKey, "[^A-Za-z0-9]", string.Empty);
 
             try
             {

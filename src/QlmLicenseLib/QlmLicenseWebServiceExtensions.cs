@@ -156,6 +156,17 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
+        /// Decrypts a value the web service sent, with the default communication key; a value that
+        /// does not decrypt is kept as it came.
+        /// </summary>
+        private static string DecryptWebServiceData(string data)
+        {
+            var crypt = new QlmWebServiceUtils();
+            string decrypted = string.Empty, error = string.Empty;
+            return crypt.TryDecryptData(data, crypt.CommunicationEncryptionKey, System.Text.Encoding.UTF8, ref decrypted, ref error) ? decrypted : data;
+        }
+
+        /// <summary>
         /// Parses DataSet response for DownloadUserAccounts method.
         /// </summary>
         public static bool ParseDownloadUserAccountsResponse(string response, ref string dataSet, out string result)
@@ -170,7 +181,7 @@ namespace QlmLicenseLib
                 dataSet = element.Value;
                 // Only the DocumentElement text is decrypted; the fallback branch returns the
                 // element unencrypted as markup.
-                dataSet = QlmLicense.CryptSetup.WebServiceCrypt.Decrypt(dataSet);
+                dataSet = DecryptWebServiceData(dataSet);
             }
             else
             {
@@ -196,6 +207,33 @@ namespace QlmLicenseLib
                 result = element.ToString();
 
             return true;
+        }
+
+        #endregion
+
+        #region Schemas
+
+        /// <summary>
+        /// The schema of a table or query of the server, named as it stands (the newer interface
+        /// takes the name directly).
+        /// </summary>
+        public static string GetLicenseInfoSchema(this QlmLicense instance, string webServiceUrl, string table, out string dataSet)
+        {
+            dataSet = string.Empty;
+            var response = CallWebService(instance, webServiceUrl, "GetLicenseInfoSchema", ("table", table));
+            ParseDataSetResponse(response, ref dataSet, out response);
+            return response;
+        }
+
+        /// <summary>
+        /// The schema of the data set an encrypted SQL query returns.
+        /// </summary>
+        public static string GetDataSetSchema(this QlmLicense instance, string webServiceUrl, string eQueryString, out string dataSet)
+        {
+            dataSet = string.Empty;
+            var response = CallWebService(instance, webServiceUrl, "GetDataSetSchema", ("eSql", eQueryString));
+            ParseDataSetResponse(response, ref dataSet, out response);
+            return response;
         }
 
         #endregion

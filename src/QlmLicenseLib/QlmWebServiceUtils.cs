@@ -44,7 +44,6 @@ namespace QlmLicenseLib
 			// Failures here are ignored so that constructing the object never throws.
 			try
 			{
-				PelreBex.IsGlobal.EnableDeferredExecution(flag: false);
 			}
 			catch
 			{
@@ -102,7 +101,7 @@ namespace QlmLicenseLib
 					{
 						if (array2[1] != encryptionKey)
 						{
-							errorMsg = PelreBex.IsNetwork.HttpResponsePhrase();
+							errorMsg = Res.GetString("HttpResponsePhrase");
 							return false;
 						}
 						// Fields 2 up to the second-to-last are the data. The last field, the
@@ -859,7 +858,7 @@ namespace QlmLicenseLib
 		/// </summary>
 		public Dictionary<string, string> GetNetCoreHttpHeaders()
 		{
-			Dictionary<string, string> dictionary = new Dictionary<string, string>(ConnectionSettingsProvider.GetRequestContext());
+			Dictionary<string, string> dictionary = new Dictionary<string, string>();
 			if (!string.IsNullOrEmpty(CultureName))
 			{
 				dictionary.Add(StringTable.GetString2(738283), CultureName);
@@ -1010,6 +1009,67 @@ namespace QlmLicenseLib
 				return defaultTimeoutMs;
 			}
 			return Timeout;
+		}
+
+		/// <summary>The built-in communication key, used where a call needs the key every server knows.</summary>
+		public string DefaultKey => StringTable.GetString2(739671);
+
+		public string DefaultPublicKey => DefaultKey;
+
+		/// <summary>The key a server that says so uses instead of the built-in one: the admin key.</summary>
+		public string AlternateKey => AdminEncryptionKey;
+
+		/// <summary>Hash of a password or user name as the server's log-in calls take it (Base64).</summary>
+		internal string computeHash(string text, string hashAlgorithm, Encoding encoding)
+		{
+			using (System.Security.Cryptography.HashAlgorithm algorithm = System.Security.Cryptography.HashAlgorithm.Create(hashAlgorithm))
+			{
+				return Convert.ToBase64String(algorithm.ComputeHash((encoding ?? Encoding.UTF8).GetBytes(text ?? string.Empty)));
+			}
+		}
+
+		internal string GetHashAlgorithm()
+		{
+			return "SHA256";
+		}
+
+		/// <summary>
+		/// The value named name (attribute, else child element) of the first element called
+		/// element in an XML reply; empty when there is none.
+		/// </summary>
+		internal string extractSoapString(string response, string element, string name)
+		{
+			try
+			{
+				System.Xml.Linq.XElement root = System.Xml.Linq.XElement.Parse(response);
+				foreach (System.Xml.Linq.XElement e in root.DescendantsAndSelf())
+				{
+					if (!string.Equals(e.Name.LocalName, element, StringComparison.OrdinalIgnoreCase))
+						continue;
+					foreach (System.Xml.Linq.XAttribute a in e.Attributes())
+						if (string.Equals(a.Name.LocalName, name, StringComparison.OrdinalIgnoreCase))
+							return a.Value;
+					foreach (System.Xml.Linq.XElement c in e.Elements())
+						if (string.Equals(c.Name.LocalName, name, StringComparison.OrdinalIgnoreCase))
+							return c.Value;
+				}
+			}
+			catch (System.Xml.XmlException)
+			{
+			}
+			return string.Empty;
+		}
+
+		internal string MissingArgMessage()
+		{
+			return Res.GetString("MissingArgMessage");
+		}
+
+		/// <summary>An error reply for a call that was not sent, logged and returned.</summary>
+		internal string HandleNullResponse(string message, Exception ex, string webServiceUrl, EServerErrorCode errorCode)
+		{
+			QlmLicense.LogEvent(1, (int)errorCode, THIS_MODULE, string.Format("{0} {1} {2}", webServiceUrl, message, ex?.Message));
+			return string.Format("<return><error_message>{0}</error_message><error_code>{1}</error_code></return>", System.Security.SecurityElement.Escape(message), (int)errorCode);
 		}
 	}
 }

@@ -98,5 +98,11 @@ namespace QlmLicenseLib
             }
             return dataSet;
         }
+
+        /// <summary>The text of a DataSet file that holds its XML compressed (GZip, Base64 text).</summary>
+        public static string DecompressString(this string compressed)
+        {
+            return PelreBex.IsMiscPT.DecompressData(Convert.FromBase64String(compressed.Trim()));
+        }
     }
 }

@@ -90,5 +90,28 @@ namespace QlmServerHelper
             }
             return string.Empty;
         }
+
+        /// <summary>
+        /// The country code of an IP address from the IP-to-country service the server properties name
+        /// (QlmFraudDetection's country block): GET serviceAddress/ip/country, with the service key as
+        /// token when one is set; the answer's text is the code. Empty, with the error, when the lookup fails.
+        /// </summary>
+        public static string GetCountryCode(string serviceAddress, string ipAddress, string serviceKey, out string error)
+        {
+            error = string.Empty;
+            try
+            {
+                string url = serviceAddress.TrimEnd('/') + "/" + Uri.EscapeDataString(ipAddress) + "/country";
+                if (!string.IsNullOrEmpty(serviceKey))
+                    url += "?token=" + Uri.EscapeDataString(serviceKey);
+                using (var client = new System.Net.WebClient())
+                    return client.DownloadString(url).Trim();
+            }
+            catch (Exception ex)
+            {
+                error = ex.Message;
+                return string.Empty;
+            }
+        }
     }
 }

@@ -156,9 +156,9 @@ namespace QlmServerUtils
             errorMessage = string.Empty;
             if (this.qlmContext != null)
             {
-                if (string.IsNullOrEmpty(this.qlmContext.ctxCustomer))
+                if (!string.IsNullOrEmpty(this.qlmContext.SqlConnectionString))
                 {
-                    QlmDbConnections.LoadConfigurations(tableAdapter, this.qlmContext.ctxNetworkConnection);
+                    QlmSvcLib.QQlmUtils.SetConnectionString(tableAdapter.Connection, this.qlmContext.SqlConnectionString);
                 }
             }
             var queries = tableAdapter.GetData();
@@ -172,7 +172,7 @@ namespace QlmServerUtils
                                                    row.SqlOrder,
                                                    row.CaseSensitive,
                                                    row.ShowGross,
-                                                   row.QueryKind,
+                                                   row.QueryKind.ToString(),
                                                    row.SqlJoin,
                                                    row.SqlFrom));
                 }
@@ -408,7 +408,7 @@ namespace QlmServerUtils
         {
             if (this.IsOracleEngine(dbEngine))
             {
-                this.sqlSettings.sqlDateQuote = $"{QlmLicenseLib.QlmLicense.GetDateSeparator()}";
+                this.sqlSettings.sqlDateQuote = "#";
                 this.sqlSettings.sqlWildCard  = "%";
             }
             else if (this.IsSqlServerEngine(dbEngine))
@@ -419,7 +419,7 @@ namespace QlmServerUtils
             }
             else
             {
-                this.sqlSettings.sqlDateQuote = $"{QlmLicenseLib.QlmLicense.GetDateSeparator()}";
+                this.sqlSettings.sqlDateQuote = "#";
                 this.sqlSettings.sqlWildCard  = "%";
             }
             this.sqlSettings.dbEngine = dbEngine;            

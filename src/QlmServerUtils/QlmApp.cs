@@ -104,8 +104,8 @@ namespace QlmServerUtils
             {
                 TelroNex.PRODUCT_NAME = StringTable.GetString2(377747);
                 TelroNex.PRODUCT_ID = 3;
-                TelroNex.MAJOR_VERSION = TelroNex.GetMajorVersion();
-                TelroNex.MINOR_VERSION = TelroNex.GetMinorVersion();
+                TelroNex.MAJOR_VERSION = typeof(QlmApp).Assembly.GetName().Version.Major;
+                TelroNex.MINOR_VERSION = typeof(QlmApp).Assembly.GetName().Version.Minor;
                 TelroNex.SOFTWARE_VERSION = string.Format(StringTable.GetString2(385009), TelroNex.MAJOR_VERSION, TelroNex.MINOR_VERSION);
                 TelroNex.LOG_FILE = StringTable.GetString2(384979);
                 TelroNex.EXE_NAME = StringTable.GetString2(377699);
@@ -113,12 +113,12 @@ namespace QlmServerUtils
                 TelroNex.EVENT_LOG_SOURCE = StringTable.GetString2(377747);
                 // The event log is created before any step that can fail, so the catch below can
                 // record exceptions from them.
-                TelroNex.m_evtLog = TelroNex.CreateEventLog(TelroNex.LOG_FILE, TelroNex.EVENT_LOG_SOURCE, logLevel);
-                TelroNex.m_evtLog.Enabled = true;
+                TelroNex.m_evtLog = new IsEventLog(TelroNex.LOG_FILE, TelroNex.EVENT_LOG_SOURCE, logLevel);
+                TelroNex.m_evtLog.LogToFile = true;
 
                 // The return value of InitializeApp is replaced below. The method reports true
                 // whenever no exception is thrown.
-                ret = TelroNex.InitializeApp();
+                ret = TelroNex.Initialize();
 
                 qlmOptions = new QlmOptions();
                 qlmOptions.Load();
@@ -317,7 +317,7 @@ namespace QlmServerUtils
 
                 if (LicenseCheck.ValidateLicenseAtStartup(ref needsActivation, ref strMsg))
                 {
-                    TelroNex.SetLicense(LicenseCheck.License);
+                    TelroNex.LicenseKey = LicenseCheck.ComputerKey;
                     TelroNex.ActivationKey = LicenseCheck.ActivationKey;
 
                     // Evaluation is tested before needsActivation, so an evaluation that also
@@ -411,7 +411,7 @@ namespace QlmServerUtils
             if (_disableCompression)
                 return IsCrypt.Encrypt(data + "###" + dt.Ticks.ToString(), encryptionKey);
             else
-                return IsCrypt.Encrypt(ValueConverter2.ToText(TelroNex.GetEncryptionSeed()) + "###" + encryptionKey + "###" + data + "###" + dt.Ticks.ToString(), ValueConverter2.ToText(TelroNex.GetEncryptionSeed()));
+                return IsCrypt.Encrypt(TelroNex.ISGUIDE + "###" + encryptionKey + "###" + data + "###" + dt.Ticks.ToString(), TelroNex.ISGUIDE);
 
         }
 
@@ -426,7 +426,7 @@ namespace QlmServerUtils
             if (newEncryption)
                 return IsCrypt.Encrypt(data + "###" + dt.Ticks.ToString(), encryptionKey);
             else
-                return IsCrypt.Encrypt(ValueConverter2.ToText(TelroNex.GetEncryptionSeed()) + "###" + encryptionKey + "###" + data + "###" + dt.Ticks.ToString(), ValueConverter2.ToText(TelroNex.GetEncryptionSeed()));
+                return IsCrypt.Encrypt(TelroNex.ISGUIDE + "###" + encryptionKey + "###" + data + "###" + dt.Ticks.ToString(), TelroNex.ISGUIDE);
         }
 
 
@@ -450,7 +450,7 @@ namespace QlmServerUtils
                     return;
                 }
 
-                XmlDocument xml = QlmLicense.NewXmlDoc();
+                XmlDocument xml = new XmlDocument();
                 // With no resolver, external DTDs and entities named in the server reply are never
                 // fetched while loading.
                 xml.XmlResolver = null;
@@ -525,7 +525,7 @@ namespace QlmServerUtils
                                 // skipped without notice.
                                 string licenseFile = Path.Combine(TelroNex.UserDir, licenseXml + StringTable.GetString2(389712));
                                 if (IsPathInsideFolder(TelroNex.UserDir, licenseFile))
-                                    SaveLicense1(licenseFile, computerKey, activationKey, licenseXml, encKey);
+                                    TelroNex.CreateLicenseFile(licenseFile, computerKey, activationKey, licenseXml, encKey);
                             }
                         }
 
@@ -619,9 +619,9 @@ namespace QlmServerUtils
 
                     // The license error code is added as a second, non-error entry after the main
                     // message.
-                    if (licenseInfo.QLMLicenseErrorCode.Length > 0)
+                    if (licenseInfo.ServerErrorCode != EServerErrorCode.NoError)
                     {
-                        status = new OutputStatus(licenseInfo.QLMLicenseErrorCode, IMG_OK);
+                        status = new OutputStatus(licenseInfo.ServerErrorCode.ToString(), IMG_OK);
                         output.Add(status);
                     }
 
@@ -670,7 +670,7 @@ namespace QlmServerUtils
                     return;
                 }
                 
-                XmlDocument xml = QlmLicense.NewXmlDoc(); 
+                XmlDocument xml = new XmlDocument(); 
                 // With no resolver, external DTDs and entities named in the server reply are never
                 // fetched while loading.
                 xml.XmlResolver = null;
@@ -749,7 +749,7 @@ namespace QlmServerUtils
                                     // elsewhere are skipped without notice.
                                     string licenseFile = Path.Combine(TelroNex.UserDir, licenseXml + StringTable.GetString2(338448));
                                     if (IsPathInsideFolder(TelroNex.UserDir, licenseFile))
-                                        SaveLicense1(licenseFile, computerKey, activationKey, licenseXml, encKey);
+                                        TelroNex.CreateLicenseFile(licenseFile, computerKey, activationKey, licenseXml, encKey);
                                 }
                             }
 
@@ -783,7 +783,7 @@ namespace QlmServerUtils
                         LicenseCheck.ProxyAddress = QlmProxyData.proxyData.ProxyAddress;
                         LicenseCheck.ProxyUser = QlmProxyData.proxyData.ProxyUsername;
 
-                        string proxyPassword = QlmLicense.Decrypt(QlmProxyData.proxyData.ProxyPassword, TelroNex.ISGUIDE);
+                        string proxyPassword = IsCrypt.Decrypt(QlmProxyData.proxyData.ProxyPassword, TelroNex.ISGUIDE);
                         LicenseCheck.ProxyPassword = proxyPassword;
                     }
                 }
@@ -1058,7 +1058,7 @@ namespace QlmServerUtils
                 {
                     _Proxy = QlmProxyData.proxyData.ProxyAddress;
                     _ProxyUser = QlmProxyData.proxyData.ProxyUsername;
-                    _ProxyPassword = QlmLicense.Decrypt(QlmProxyData.proxyData.ProxyPassword, TelroNex.ISGUIDE);
+                    _ProxyPassword = IsCrypt.Decrypt(QlmProxyData.proxyData.ProxyPassword, TelroNex.ISGUIDE);
                 }
             }
             }

@@ -8,7 +8,7 @@ namespace QlmServerUtils
         private const string Module = "QlmComputerProperty";
 
         /// <summary>
-        /// Both key fields hold the encrypted form; getters encrypt that stored value again on
+        /// Both key fields hold the encrypted form; getters decrypt that stored value on
         /// read.
         /// </summary>
         private string activationKey;
@@ -38,7 +38,7 @@ namespace QlmServerUtils
             {
                 if (string.IsNullOrEmpty(activationKey))
                     return string.Empty;
-                return ExtraUtils.Encrypt(activationKey);
+                return PelreBex.IsCrypt.Decrypt(activationKey, PelreBex.TelroNex.ISGUIDE);
             }
             set
             {
@@ -46,7 +46,7 @@ namespace QlmServerUtils
                 // same plain value again can still count as a change and raise the event.
                 if (!string.Equals(activationKey, value))
                 {
-                    activationKey = ExtraUtils.Encrypt(value);
+                    activationKey = PelreBex.IsCrypt.Encrypt(value, PelreBex.TelroNex.ISGUIDE);
                     NotifyPropertyChanged("ActivationKey");
                 }
             }
@@ -58,13 +58,13 @@ namespace QlmServerUtils
             {
                 if (string.IsNullOrEmpty(computerID))
                     return string.Empty;
-                return ExtraUtils.Encrypt(computerID);
+                return PelreBex.IsCrypt.Decrypt(computerID, PelreBex.TelroNex.ISGUIDE);
             }
             set
             {
                 if (!string.Equals(computerID, value))
                 {
-                    computerID = ExtraUtils.Encrypt(value);
+                    computerID = PelreBex.IsCrypt.Encrypt(value, PelreBex.TelroNex.ISGUIDE);
                     NotifyPropertyChanged("ComputerID");
                 }
             }
@@ -139,9 +139,9 @@ namespace QlmServerUtils
         /// </summary>
         public QlmComputerProperty(QlmServerHelper.QlmContext qlmContext, string activationKey, string computerID, int permissions)
         {
-            this.activationKey = ExtraUtils.Encrypt(activationKey);
+            this.activationKey = PelreBex.IsCrypt.Encrypt(activationKey, PelreBex.TelroNex.ISGUIDE);
             this.qlmContext = qlmContext;
-            this.computerID = ExtraUtils.Encrypt(computerID);
+            this.computerID = PelreBex.IsCrypt.Encrypt(computerID, PelreBex.TelroNex.ISGUIDE);
             this.permissions = permissions;
         }
 

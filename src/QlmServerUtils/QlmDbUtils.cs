@@ -769,7 +769,7 @@ namespace QlmServerUtils
                 {
                     try
                     {
-                        product.EncryptionKey = QlmSecurity.Decrypt(row.EncryptionKey, Convert.FromBase64String(QlmServerHelper.GetEncryptionKey()));
+                        product.EncryptionKey = PelreBex.IsCrypt.Decrypt(row.EncryptionKey, PelreBex.TelroNex.ISGUIDE);
                     }
                     catch (Exception ex)
                     {
@@ -786,7 +786,7 @@ namespace QlmServerUtils
                 {
                     try
                     {
-                        product.PrivateKey = QlmSecurity.Decrypt(row.PrivateKey, Convert.FromBase64String(QlmServerHelper.GetEncryptionKey()));
+                        product.PrivateKey = PelreBex.IsCrypt.Decrypt(row.PrivateKey, PelreBex.TelroNex.ISGUIDE);
                     }
                     catch (Exception ex)
                     {
@@ -838,14 +838,14 @@ namespace QlmServerUtils
                 QlmKeysManager keysManager = new QlmKeysManager();
                 if (!row.IsActivationKeysNull())
                 {
-                    keysManager.ActivationKeys = keysManager.ParseKeys(row.ActivationKeys.Trim());
-                    product.ActivationKeys = keysManager.ActivationKeyList;
+                    keysManager.PreviousEccKeys = keysManager.DeserializePreviousEncryptionKeys(row.ActivationKeys.Trim());
+                    product.PreviousEncryptionKeys = keysManager.PreviousEccKeys;
                 }
 
                 if (!row.IsComputerKeysNull())
                 {
-                    keysManager.ComputerKeys = keysManager.ParseKeys(row.ComputerKeys.Trim());
-                    product.ComputerKeys = keysManager.ComputerKeyList;
+                    keysManager.PreviousRSAKeys = keysManager.DeserializePreviousEncryptionKeys(row.ComputerKeys.Trim());
+                    product.PreviousMEncryptionKeys = keysManager.PreviousRSAKeys;
                 }
 
                 productMgr.AddProduct(product);
@@ -1128,7 +1128,7 @@ namespace QlmServerUtils
             catch (Exception ex)
             {
                 errorMessage += ex.Message;
-                PelreBex.TelroNex.m_evtLog.LogException(ex, 5, StringTable.GetString2(158921));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 5, StringTable.GetString2(158921));
             }
             return enabledFeatures;
         }
@@ -1204,7 +1204,7 @@ namespace QlmServerUtils
             catch (Exception ex)
             {
                 errorMessage += ex.Message;
-                PelreBex.TelroNex.m_evtLog.LogException(ex, 10, StringTable.GetString2(158995));
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 10, StringTable.GetString2(158995));
             }
         }
 

@@ -334,13 +334,13 @@ public class QlmEmailTemplatesMgr
                             {
                                 filename = string.Format("Restoring email_template={0} from 'modified date'={1}, subject={2}.",
                                     tempFilePath, modifiedDate.ToString("yyyyMMddHHmmss"), subject);
-                                TelroNex.WriteWebEvent(filename, "html_and_json", 270, EventType.Information, "UnpackageEmailTemplates(string packagePath, string targetFolder)");
+                                TelroNex.WriteInformation(filename, 270, "UnpackageEmailTemplates(string packagePath, string targetFolder)");
                             }
                             else
                             {
                                 filename = string.Format("Restoring email_template={0} from no date: {1}",
                                     tempFilePath, loadMetaData);
-                                TelroNex.WriteWebEvent(filename, "html_and_json", 310, EventType.Warning, "UnpackageEmailTemplates(string packagePath, string targetFolder)");
+                                TelroNex.WriteWarning(filename, 310, "UnpackageEmailTemplates(string packagePath, string targetFolder)");
                             }
 
                             if (!string.IsNullOrEmpty(tempFilePath))
@@ -355,7 +355,7 @@ public class QlmEmailTemplatesMgr
                                     // it is left untouched.
                                     if (lastWriteTime == modifiedDate)
                                     {
-                                        TelroNex.WriteWebEvent(string.Format("Do not update email_template={0} from config. File info 'last write time' = 'modified date'.", tempFilePath), "html_and_json", 275, EventType.Information, "UnpackageEmailTemplates(string packagePath, string targetFolder)");
+                                        TelroNex.WriteInformation(string.Format("Do not update email_template={0} from config. File info 'last write time' = 'modified date'.", tempFilePath), 275, "UnpackageEmailTemplates(string packagePath, string targetFolder)");
                                         continue;
                                     }
                                     else if (lastWriteTime > modifiedDate)
@@ -364,14 +364,14 @@ public class QlmEmailTemplatesMgr
                                         // is set. An older local file is always replaced.
                                         if (!serverOverwrite)
                                         {
-                                            TelroNex.WriteWebEvent(string.Format("Do not update the email_template={0} from config. File info 'last write time' > 'modified date', 'overwrite'={1}.",
-                                                tempFilePath, serverOverwrite), "html_and_json", 280, EventType.Information, "UnpackageEmailTemplates(string packagePath, string targetFolder)");
+                                            TelroNex.WriteInformation(string.Format("Do not update the email_template={0} from config. File info 'last write time' > 'modified date', 'overwrite'={1}.",
+                                                tempFilePath, serverOverwrite), 280, "UnpackageEmailTemplates(string packagePath, string targetFolder)");
                                             continue;
                                         }
                                     }
 
-                                    TelroNex.WriteWebEvent(string.Format("Update email_template={0} from config. File info 'last write time'={1}, 'modified date'={2}, 'overwrite'={3}",
-                                        tempFilePath, lastWriteTime.ToString("yyyyMMddHHmmss"), modifiedDate.ToString("yyyyMMddHHmmss"), serverOverwrite), "html_and_json", 290, EventType.Information, "UnpackageEmailTemplates(string packagePath, string targetFolder)");
+                                    TelroNex.WriteInformation(string.Format("Update email_template={0} from config. File info 'last write time'={1}, 'modified date'={2}, 'overwrite'={3}",
+                                        tempFilePath, lastWriteTime.ToString("yyyyMMddHHmmss"), modifiedDate.ToString("yyyyMMddHHmmss"), serverOverwrite), 290, "UnpackageEmailTemplates(string packagePath, string targetFolder)");
 
                                     // Move old version of file into old_emails folder
                                     string oldTemplatesFolder = Path.Combine(targetFolder, "old_emails");
@@ -413,7 +413,7 @@ public class QlmEmailTemplatesMgr
 
                             // Dates at or below TelroNex.MinSafeDate mean that no date was found, so
                             // the file keeps the write time it was just given.
-                            if (modifiedDate > TelroNex.MinSafeDate)
+                            if (modifiedDate > DateTime.MinValue)
                             {
                                 // Update file last write time
                                 File.SetLastWriteTimeUtc(tempFilePath, modifiedDate.ToUniversalTime());
@@ -481,15 +481,15 @@ public class QlmEmailTemplatesMgr
                             // MinSafeDate marks "no date". LoadMetaData(byte[]) starts from the
                             // same value, so a template without a date meta tag is stored with a
                             // null modified date.
-                            DateTime modifiedDate = TelroNex.MinSafeDate;
+                            DateTime modifiedDate = DateTime.MinValue;
                             if (!LoadMetaData(file, out string subject, out modifiedDate, out string errorMessage))
                             {
-                                TelroNex.WriteWebEvent(string.Format("No meta data in: {0}. {1}", theFilename, errorMessage), "html_and_json", 315, EventType.Warning, "UnpackageEmailTemplates(byte[] emailTemplates)");
+                                TelroNex.WriteWarning(string.Format("No meta data in: {0}. {1}", theFilename, errorMessage), 315, "UnpackageEmailTemplates(byte[] emailTemplates)");
                             }
 
                             string fileContent = Encoding.UTF8.GetString(file);
                             // Templates without a date are stored without a modified date
-                            if (modifiedDate == TelroNex.MinSafeDate)
+                            if (modifiedDate == DateTime.MinValue)
                             {
                                 emailTemplatesTA.UpsertEmailTemplate(theFilename, subject, fileContent, null);
                             }
@@ -742,7 +742,7 @@ public class QlmEmailTemplatesMgr
         bool result = true;
         errorMessage = string.Empty;
         subject = string.Empty;
-        modifiedDate = TelroNex.MinSafeDate;
+        modifiedDate = DateTime.MinValue;
         try
         {
             HtmlDocument htmlDocument = new HtmlDocument();

@@ -167,7 +167,7 @@ namespace QlmServerUtils
           get
           {
             if (this.mLicenseValidator != null && this.mLicenseValidator.license != null)
-              return QlmLicenseLib.QlmLicense.GetProductType(this.mLicenseValidator.license);
+              return this.mLicenseValidator.license.Duration;
             return 0;
           }
         }
@@ -362,7 +362,7 @@ namespace QlmServerUtils
                         ref keyFound,
                         ref this.mLicenseKeyValidationMessage, ref status);
 
-                this.mNumberOfLicenses = QlmLicenseLib.QlmLicense.GetLicenseReleaseVersion(this.mLicenseValidator.license);
+                this.mNumberOfLicenses = this.mLicenseValidator.license.NumberOfLicenses;
 
                 QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(144868), mLoggingLevel, 110, QlmEventType.Information, StringTable.GetString2(144854), mCaller,
                   String.Format("Evaluating computer key {0} - {1} validation result {2}, reason {3}", computerKey, computerId, this.mLicenseKeyValid.ToString(), this.mLicenseKeyValidationMessage));
@@ -408,7 +408,7 @@ namespace QlmServerUtils
                  ref outMessage,
                  ref outStatus);
 
-                this.mNumberOfLicenses = QlmLicenseLib.QlmLicense.GetLicenseReleaseVersion(this.mCustomProductLicenseValidator.license);
+                this.mNumberOfLicenses = this.mCustomProductLicenseValidator.license.NumberOfLicenses;
                 if (String.IsNullOrEmpty(computerKey))
                 {
                     status = outStatus;
@@ -445,7 +445,7 @@ namespace QlmServerUtils
 
             QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(144868), mLoggingLevel, 55, QlmEventType.Information, StringTable.GetString2(144854), mCaller,
                 String.Format(StringTable.GetString2(151319), activationKey, computerKey, computerId,
-                    QlmLicenseLib.QlmLicense.GetLicenseReleaseVersion(this.mLicenseValidator.license).ToString(),
+                    this.mLicenseValidator.license.NumberOfLicenses.ToString(),
                     this.mLicenseKeyValidationMessage, this.mLicenseKeyValid.ToString()));
 
             if (!this.mLicenseKeyValid)
@@ -453,7 +453,7 @@ namespace QlmServerUtils
                 this.mCurrentStatusImage = mError;
                 QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(144868), mLoggingLevel, 20, QlmEventType.Error, StringTable.GetString2(144854), mCaller,
                     String.Format(StringTable.GetString2(150673), activationKey, computerKey, computerId,
-                        QlmLicenseLib.QlmLicense.GetLicenseReleaseVersion(this.mLicenseValidator.license).ToString(),
+                        this.mLicenseValidator.license.NumberOfLicenses.ToString(),
                         this.mLicenseKeyValidationMessage, this.mLicenseKeyValid.ToString()));
                 return false;
             }
@@ -570,7 +570,7 @@ namespace QlmServerUtils
                       QlmEventType.Information, StringTable.GetString2(144854), mCaller,
                       $"{StringTable.GetString2(147686)}{serverErrorCode}");
                   }
-                  else if (String.IsNullOrEmpty(SingletonHolder2252.GetValue(this.mProduct)))
+                  else if (String.IsNullOrEmpty(this.mProduct.Website))
                   {
                     serverErrorCode = QlmLicenseLib.EServerErrorCode.License_Illegal;
 
@@ -651,7 +651,7 @@ namespace QlmServerUtils
                     this.mNumberOfLicenses = numLicensesInDb;
                   }
 
-                  if (expiryDate > ServerConstants.GetERROR_DATE())
+                  if (expiryDate > DateTime.MinValue)
                   {
                     this.mLicenseKeyValidationMessage = String.Concat(this.mLicenseKeyValidationMessage, StringTable.GetString2(151661), String.Format(Constants.SubscriptionExpiryDate, expiryDate.ToShortDateString()));
 
@@ -697,7 +697,7 @@ namespace QlmServerUtils
                   QlmDbUtils.LogEvent(this.mQlmContext, StringTable.GetString2(144868), mLoggingLevel, 49, QlmEventType.Information, StringTable.GetString2(144854), mCaller,
                       String.Format(StringTable.GetString2(158916), features, licenseFeatures));
 
-                  int licenseSeats = QlmLicenseLib.QlmLicense.GetLicenseReleaseVersion(this.mLicenseValidator.license);
+                  int licenseSeats = this.mLicenseValidator.license.NumberOfLicenses;
                   if (licenseSeats != floatingSeatsInDb)
                   {
                     if (!(licenseSeats == 1 && floatingSeatsInDb == 0) && isResult != null)
@@ -1269,7 +1269,7 @@ namespace QlmServerUtils
 
               QlmLicenseLib.QlmLicense license = GenerateBlankLicense(this.mProduct);
               string response = string.Empty;
-              license.ActivateLicenseEx(mWebServiceUrl, activationKey, string.Empty, computerId, computerName, qlmVersion, string.Empty, string.Empty, computerType, true, out response);
+              license.ActivateLicenseForUserEx2(mWebServiceUrl, activationKey, string.Empty, computerId, computerName, qlmVersion, string.Empty, string.Empty, computerType, true, out response);
 
               if (mDbConnection.ConnectionString.IndexOf(StringTable.GetString2(243140), 0) != -1)
               {
@@ -1401,7 +1401,7 @@ namespace QlmServerUtils
 
                 if (userIP != StringTable.GetString2(248696) && userIP != StringTable.GetString2(248690))
                 {
-                    string countryCode = HardwareFactory.Create().GetCountryCode(serviceAddress, userIP, serviceKey, out lookupError);
+                    string countryCode = QlmHardwareServer.GetCountryCode(serviceAddress, userIP, serviceKey, out lookupError);
                     if (String.IsNullOrEmpty(countryCode))
                     {
                         return false;

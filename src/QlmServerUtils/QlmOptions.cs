@@ -1,6 +1,7 @@
 using System;
 
 using PelreBex;
+using Is.Util;
 
 using QlmLicenseLib;
 using QlmServerHelper;

@@ -29,7 +29,7 @@ namespace QlmServerUtils {
       private List<QlmFeatureInfo> features = new List<QlmFeatureInfo>();
       private DateTime releaseDate = DateTime.MinValue;
       private DateTime modifiedDate = DateTime.MinValue;
-      private string vendorID = QlmLicenseLib.QlmRegistry.CustomerName;
+      private string vendorID = string.Empty;
       private string vendorProductID = string.Empty;
       QlmKeyPair activeKeyPair = new QlmKeyPair();
       private QlmKeysManager keysManager = new QlmKeysManager();
@@ -1131,5 +1131,41 @@ namespace QlmServerUtils {
         return retVal;
       }
       #endregion // End Private member functions used by above public functions
+
+      #region Feature lists and license details used by QlmProductMgr
+      // The product's license template, as the Products table keeps it (QlmDbUtils sets both from its Template column).
+      public class ProductSettings {
+        public string Template { get; set; } = string.Empty;
+        public string DefaultTemplate { get; set; } = string.Empty;
+      }
+      public ProductSettings Settings { get; } = new ProductSettings();
+
+      // The optional features of the product, as products.xml keeps them beside its features.
+      public List<QlmFeatureInfo> OptionalFeatures { get; set; } = new List<QlmFeatureInfo>();
+
+      // The features as QlmProductMgr writes them to products.xml: "set:id:name" entries joined by ';',
+      // the form InitializeFeatures and QlmFeatureInfo.ParseFeatureString read back.
+      public string GetFeatureList() {
+        return ToFeatureList(Features);
+      }
+
+      public string GetOptionalFeatures() {
+        return ToFeatureList(OptionalFeatures);
+      }
+
+      private static string ToFeatureList(List<QlmFeatureInfo> featureList) {
+        if (featureList == null)
+          return string.Empty;
+        return string.Join(";", featureList.Select(fi => fi.Set + ":" + fi.Id + ":" + fi.Name));
+      }
+
+      // Validates licenseKey on computerID with the license defined for this product and returns the
+      // license's status message and status; false when the key does not validate.
+      public bool GetLicenseInfoFromLicense(QlmLicense license, string licenseKey, string computerID, ref string licenseInfo, ref ELicenseStatus licenseStatus) {
+        licenseInfo = license.GetLicenseDetails(licenseKey, computerID);
+        licenseStatus = license.GetStatus();
+        return ((int)licenseStatus & ((int)ELicenseStatus.EKeyPermanent | (int)ELicenseStatus.EKeyDemo)) != 0;
+      }
+      #endregion
     }  // End QlmProduct
   } // End namespace

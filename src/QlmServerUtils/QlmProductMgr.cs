@@ -209,7 +209,7 @@ namespace QlmServerUtils
                 // assigning an empty string restores that behaviour.
                 if (string.IsNullOrEmpty(this.m_defaultSqlValueDate))
                 {
-                    return SqlDateFormatter.ToText(SqlDateDefaults.GetDefault());
+                    return new QlmDbUtils.SqlSettings().sqlDateValueFormat;
                 }
                 return this.m_defaultSqlValueDate;
             }
@@ -286,9 +286,9 @@ namespace QlmServerUtils
                     s = IsXmlUtils.GetStringAttribute(nodeKeys, StringTable.GetString2(232067), string.Empty);
                     if (new Version(this.ProductVersion).Major >= 2)
                     {
-                        s = SingletonHolder3122.Decrypt(s, ValueConverter2.ToKey(KeyStore.GetKey()));
+                        s = IsCrypt.Decrypt(s, TelroNex.ISGUIDE);
                     }
-                    s = SingletonHolder3122.Decrypt(s, ValueConverter2.ToKey(KeyStore.GetKey()));
+                    s = IsCrypt.Decrypt(s, TelroNex.ISGUIDE);
                 }
 
                 IsXmlUtils.GetStringAttribute(nodeKeys, "GenerateEncryptionKey", string.Empty);
@@ -304,7 +304,7 @@ namespace QlmServerUtils
                         product.EncryptionKey == StringTable.GetString2(231948))
                     {
                         product.PublicKey = StringTable.GetString2(232419);
-                        product.PrivateKey = SingletonHolder3122.Decrypt(StringTable.GetString2(232404), ValueConverter2.ToKey(KeyStore.GetKey()));
+                        product.PrivateKey = IsCrypt.Decrypt(StringTable.GetString2(232404), TelroNex.ISGUIDE);
                         // Tells Load to rewrite the file so the replaced keys are stored.
                         mustSave = true;
                     }
@@ -348,7 +348,7 @@ namespace QlmServerUtils
                     TelroNex.WriteInformation("Product has encrypted private key", 85, "_VendorProcessKeyPair");
                     // The encrypted form is decrypted with the key from KeyStore; Save encrypts
                     // with the same key, so both must stay in step.
-                    prk = SingletonHolder3122.Decrypt(prk, ValueConverter2.ToKey(KeyStore.GetKey()));
+                    prk = IsCrypt.Decrypt(prk, TelroNex.ISGUIDE);
                     TelroNex.WriteInformation("Incorrect password too long", 90, "_VendorProcessKeyPair");
                     // A decrypted value of 13 or 14 characters is cut to its first 12 and the file
                     // is marked for rewriting; shorter or longer values are kept whole.
@@ -1021,7 +1021,7 @@ namespace QlmServerUtils
                         {
                             // Features are parsed against the product's own template, so the
                             // product must exist before this step.
-                            qlmProduct.Features = FeatureParser.Parse(qlmProduct.FeatureTemplate, att.Value);
+                            qlmProduct.InitializeFeatures(att.Value);
                         }
                         catch
                         {
@@ -1033,7 +1033,7 @@ namespace QlmServerUtils
                     {
                         try
                         {
-                            qlmProduct.OptionalFeatures = FeatureParser.Parse(qlmProduct.FeatureTemplate, att.Value);
+                            qlmProduct.OptionalFeatures = QlmLicenseLib.QlmFeatureInfo.ParseFeatureString(att.Value);
                         }
                         catch
                         {
@@ -1222,13 +1222,13 @@ namespace QlmServerUtils
 
                         // Private keys are always written encrypted and never in plain form. On
                         // load, ProcessProductKeys reads the encrypted attribute first.
-                        string encryptedKey = KeyEncryptor.Encrypt(qlmProduct.PrivateKey, ValueConverter2.ToKey(KeyStore.GetKey()));
+                        string encryptedKey = IsCrypt.Encrypt(qlmProduct.PrivateKey, TelroNex.ISGUIDE);
                         writer.WriteAttributeString(StringTable.GetString2(261541), encryptedKey);
                         writer.WriteAttributeString(StringTable.GetString2(250349), qlmProduct.PublicKey);
                         writer.WriteAttributeString(StringTable.GetString2(250343), qlmProduct.VendorID);
                         writer.WriteAttributeString(StringTable.GetString2(250278), qlmProduct.VendorProductID);
 
-                        encryptedKey = KeyEncryptor.Encrypt(qlmProduct.MobilePrivateKey, ValueConverter2.ToKey(KeyStore.GetKey()));
+                        encryptedKey = IsCrypt.Encrypt(qlmProduct.MobilePrivateKey, TelroNex.ISGUIDE);
                         writer.WriteAttributeString(StringTable.GetString2(253953), encryptedKey);
                         writer.WriteAttributeString(StringTable.GetString2(261571), qlmProduct.MobilePublicKey);
 
@@ -1237,8 +1237,8 @@ namespace QlmServerUtils
                         writer.WriteAttributeString(StringTable.GetString2(250296), qlmProduct.Status.ToString());
                         // The feature strings come from FeatureTemplate, so features selected on
                         // the product are what get saved.
-                        writer.WriteAttributeString(StringTable.GetString2(250303), SingletonHolder2932.ToFeatureString(qlmProduct.FeatureTemplate, true, true, true));
-                        writer.WriteAttributeString(StringTable.GetString2(199811), SingletonHolder2952.ToOptionalFeatureString(qlmProduct.FeatureTemplate, true, true, true));
+                        writer.WriteAttributeString(StringTable.GetString2(250303), qlmProduct.GetFeatureList());
+                        writer.WriteAttributeString(StringTable.GetString2(199811), qlmProduct.GetOptionalFeatures());
                         writer.WriteEndElement();
                     }
                 }
@@ -2121,7 +2121,7 @@ namespace QlmServerUtils
                 licenseResults = licenseResults + this.GetHtmlPair(StringTable.GetString2(302353), numLicenses.ToString(), displayFormat);
                 licenseResults = licenseResults + this.GetHtmlPair(StringTable.GetString2(302382), availableLicenses.ToString(), displayFormat);
                 licenseResults = licenseResults + this.GetHtmlPair(StringTable.GetString2(298598), floatingSeats.ToString(), displayFormat);
-                licenseResults = licenseResults + this.GetHtmlPair(StringTable.GetString2(225657), UtcTime.Format(ref subscriptionExpiryDate), displayFormat);
+                licenseResults = licenseResults + this.GetHtmlPair(StringTable.GetString2(225657), subscriptionExpiryDate.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT), displayFormat);
                 licenseResults = licenseResults + this.GetHtmlPair(StringTable.GetString2(298631), licenseModel.ToString(), displayFormat);
             }
             catch
@@ -2157,54 +2157,54 @@ namespace QlmServerUtils
             analyticsResults = string.Empty;
             // The license's WsEnabled value is saved here and restored in the finally block,
             // whatever happens in between.
-            bool wsEnabled = license.WsEnabled;
+            bool wsEnabled = license.CheckLicenseOnline;
 
             try
             {
                 // The web service is switched on for the analytics lookup regardless of the
                 // caller's setting.
-                license.WsEnabled = true;
-                QlmLicenseLib.QlmAnalytics qlmAnalytics = AnalyticsFactory.Create(license);
+                license.CheckLicenseOnline = true;
+                QlmLicenseLib.QlmAnalytics qlmAnalytics = new QlmLicenseLib.QlmAnalytics(license);
                 QlmLicenseLib.AnalyticsInfo analyticsInfo = null;
                 // Analytics are fetched only when asked for and both the computer id and
                 // activation key are present.
                 if (displayAnalyticsData && !string.IsNullOrEmpty(computerID) && !string.IsNullOrEmpty(activationKey))
                 {
-                    qlmAnalytics.GetAnalyticsData(activationKey, computerID, ref analyticsInfo, ref analyticsError);
+                    qlmAnalytics.AnalyticsGetInfo(activationKey, computerID, out analyticsInfo, out analyticsError);
                     if (analyticsInfo != null)
                     {
-                        if (!string.IsNullOrEmpty(analyticsInfo.FirstCallUtc))
+                        if (analyticsInfo.InstallDate != DateTime.MinValue)
                         {
-                            analyticsResults = analyticsResults + this.GetHtmlPair(StringTable.GetString2(299532), analyticsInfo.FirstCallUtc, displayFormat);
-                            analyticsResults = analyticsResults + this.GetHtmlPair(StringTable.GetString2(306105), analyticsInfo.LastCallUtc, displayFormat);
-                            analyticsResults = analyticsResults + this.GetHtmlPair(StringTable.GetString2(306103), analyticsInfo.CallCount, displayFormat);
+                            analyticsResults = analyticsResults + this.GetHtmlPair(StringTable.GetString2(299532), analyticsInfo.InstallDate.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT), displayFormat);
+                            analyticsResults = analyticsResults + this.GetHtmlPair(StringTable.GetString2(306105), analyticsInfo.LastAccessedDate.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT), displayFormat);
+                            analyticsResults = analyticsResults + this.GetHtmlPair(StringTable.GetString2(306103), analyticsInfo.DaysUsed.ToString(), displayFormat);
                             dateRetrieved = string.Empty;
-                            if (analyticsInfo.DateRetrievedUtc != DateTime.MinValue)
+                            if (analyticsInfo.LastAccessedDate != DateTime.MinValue)
                             {
-                                DateTime value = analyticsInfo.DateRetrievedUtc;
+                                DateTime value = analyticsInfo.LastAccessedDate;
                                 value = value.ToLocalTime();
                                 dateRetrieved = value.ToString(StringTable.GetString2(306039));
                             }
                             analyticsResults = analyticsResults + this.GetHtmlPair(StringTable.GetString2(306025), dateRetrieved, displayFormat);
                         }
 
-                        if (analyticsInfo.LastLicenseRequest != null)
+                        if (analyticsInfo.LicenseInfo != null)
                         {
-                            if (!string.IsNullOrEmpty(analyticsInfo.LastLicenseRequest.LicenseID))
+                            if (analyticsInfo.LicenseInfo.LicenseID > 0)
                             {
                                 // When the last request carries a licence id, the server's counts
                                 // and expiry replace the caller's values for everything shown
                                 // below.
-                                numLicenses = analyticsInfo.LastLicenseRequest.MaxLicenses;
-                                availableLicenses = analyticsInfo.LastLicenseRequest.AvailableLicenses;
-                                floatingSeats = analyticsInfo.LastLicenseRequest.FloatingSeats;
-                                subscriptionExpiryDate = analyticsInfo.LastLicenseRequest.SubscriptionExpiryDate;
+                                numLicenses = analyticsInfo.LicenseInfo.NumLicenses;
+                                availableLicenses = analyticsInfo.LicenseInfo.AvailableLicenses;
+                                floatingSeats = analyticsInfo.LicenseInfo.FloatingSeats;
+                                subscriptionExpiryDate = analyticsInfo.LicenseInfo.ExpiryDate;
                             }
                         }
                     }
                 }
 
-                LicenseMultiByteWriter.Apply(license, LicenseContextSource.Create());
+                license.EnableMultibyte = QlmApp.EnableMultiByte;
 
                 // The license is mutated by GetProduct and later by feature selection; the caller
                 // gets it back in that state, except for WsEnabled.
@@ -2221,9 +2221,9 @@ namespace QlmServerUtils
                         // its MaxLicenses under the floating-seats label.
                         if (masterRecordView)
                         {
-                            int maxLicenses = license.MaxLicenses;
+                            int maxLicenses = license.NumberOfLicenses;
                             licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.MaxLicenses, maxLicenses.ToString(), displayFormat);
-                            if (numLicenses != -1 && numLicenses != license.MaxLicenses)
+                            if (numLicenses != -1 && numLicenses != license.NumberOfLicenses)
                             {
                                 licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.NumLicenses, numLicenses.ToString(), displayFormat);
                             }
@@ -2233,43 +2233,43 @@ namespace QlmServerUtils
                                 licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.FloatingSeats, floatingSeats.ToString(), displayFormat);
                             }
                         }
-                        else if (!LicenseTypeValidator.IsMasterRecord(license, LicenseTypeReader.GetLicenseType(license)) && license.MaxLicenses > 1)
+                        else if (license.LicenseType == QlmLicenseLib.ELicenseType.ComputerName && license.NumberOfLicenses > 1)
                         {
-                            int maxLicenses = license.MaxLicenses;
+                            int maxLicenses = license.NumberOfLicenses;
                             licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.FloatingSeats, maxLicenses.ToString(), displayFormat);
                         }
 
                         // An empty computer id is filled with a table value on the license itself,
                         // so that value remains on the license after this call.
-                        if (LicenseConverter.GetComputerId(license).Length == 0)
+                        if (license.ComputerIdentifier.Length == 0)
                         {
-                            SingletonHolder0062.AddComputerId(license, StringTable.GetString2(305969));
+                            license.ComputerIdentifier = StringTable.GetString2(305969);
                         }
 
-                        licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.ComputerId, LicenseConverter.GetComputerId(license), displayFormat);
-                        LicenseTypeReader.GetLicenseType(license);
+                        licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.ComputerId, license.ComputerIdentifier, displayFormat);
+                        _ = license.LicenseType;
                         // Floating seats and expiry are shown only for standalone licenses.
-                        if (LicenseModeReader.IsStandalone(license))
+                        if (!license.IsFloatingLicense)
                         {
-                            if (license.FloatingSeats > 0)
+                            if (floatingSeats > 0)
                             {
-                                int seats = license.FloatingSeats;
+                                int seats = floatingSeats;
                                 licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.FloatingSeatsInUse, seats.ToString(), displayFormat);
                             }
 
-                            DateTime expiry = license.SubscriptionExpiryDateUtc;
-                            if (expiry != VDate.DateValueFormat())
+                            DateTime expiry = license.ExpiryDate;
+                            if (expiry != DateTime.MinValue)
                             {
                                 // When the caller gave an expiry that differs from the license's,
                                 // both are shown; otherwise only the license's expiry is.
-                                if (subscriptionExpiryDate != VDate.DateValueFormat() && expiry != subscriptionExpiryDate)
+                                if (subscriptionExpiryDate != DateTime.MinValue && expiry != subscriptionExpiryDate)
                                 {
-                                    licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.LicenseExpiry, DateTextFormatter.Format(ref expiry), displayFormat);
-                                    licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.RequestedExpiry, DateTextFormatter.Format(ref subscriptionExpiryDate), displayFormat);
+                                    licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.LicenseExpiry, expiry.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT), displayFormat);
+                                    licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.RequestedExpiry, subscriptionExpiryDate.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT), displayFormat);
                                 }
                                 else
                                 {
-                                    licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.SubscriptionExpiry, DateTextFormatter.Format(ref expiry), displayFormat);
+                                    licenseResults = licenseResults + this.GetHtmlPair(LicenseDetailLabels.SubscriptionExpiry, expiry.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT), displayFormat);
                                 }
                             }
                         }
@@ -2284,7 +2284,7 @@ namespace QlmServerUtils
                         // product before its selected features are listed.
                         for (int setIndex = 0; setIndex < 4; setIndex++)
                         {
-                            int featureValue = LicenseFeatureReader.GetFeatureValue(license, setIndex);
+                            int featureValue = license.GetFeatures(setIndex);
                             qlmProduct.SelectFeatures(setIndex, featureValue);
                             QlmLicenseLib.QlmFeatureInfo[] features = qlmProduct.GetSelectedFeatures(setIndex);
 
@@ -2300,7 +2300,7 @@ namespace QlmServerUtils
 
                                 foreach (QlmLicenseLib.QlmFeatureInfo qlmFeatureInfo in features)
                                 {
-                                    int value = qlmFeatureInfo.Value;
+                                    int value = qlmFeatureInfo.Id;
                                     // Each line joins the set index, the feature value formatted
                                     // with the table format, and the description, separated by
                                     // table strings.
@@ -2310,7 +2310,7 @@ namespace QlmServerUtils
                                         StringTable.GetString2(305960),
                                         value.ToString(StringTable.GetString2(305388)),
                                         StringTable.GetString2(305379),
-                                        qlmFeatureInfo.Description
+                                        qlmFeatureInfo.Name
                                     });
                                     licenseResults = licenseResults + this.GetHtmlPair("", featureText, displayFormat);
                                 }
@@ -2326,7 +2326,7 @@ namespace QlmServerUtils
             finally
             {
                 // Restored even when the lookup throws, so the caller's WsEnabled setting is kept.
-                license.WsEnabled = wsEnabled;
+                license.CheckLicenseOnline = wsEnabled;
             }
             return flag;
         }

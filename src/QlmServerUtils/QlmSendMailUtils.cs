@@ -167,7 +167,7 @@ namespace QlmServerUtils
                 string account = spMgr.GetServerPropertyNow(context, "smtp", "smtpUser", string.Empty);
                 string password = spMgr.GetServerPropertyNow(context, "smtp", "smtpPassword", string.Empty);
 
-                var smtp = new PelreBex.SoSmtp(fromDisplayName, from, smtpServer, smtpPort, smtpEnableSSL, account, password, true);
+                var smtp = new PelreBex.SmtpSender(fromDisplayName, from, smtpServer, smtpPort, smtpEnableSSL, account, password, true);
 
                 // The log line names the account but never includes the password.
                 string log = string.Format("Sending mail to: {0} from {1} using SMTP server {2}, port {3} with account {4}, SSL enabled: {5}", to, from, smtpServer, smtpPort, account, smtpEnableSSL);

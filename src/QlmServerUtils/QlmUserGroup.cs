@@ -1334,7 +1334,7 @@ namespace QlmServerUtils
       // subscription quota, and every other model against the permanent quota.
       // UpdateNumberOfIssuedKeys only raises the trial counter for Counter, not for Subscription,
       // so for Subscription keys this check reads a counter that this class does not raise.
-      if (licenseModel == ELicenseModel.Subscription || licenseModel == ELicenseModel.Counter)
+      if (licenseModel == ELicenseModel.basicTrial || licenseModel == ELicenseModel.trial)
       {
         QlmComputerPropertyMgr.LogEvent(connectionString, "1026", 25, EventType.Verbose, "1001", "",
         "CanGenerateKeys: licenseModel=" + licenseModel + ", maxTrialKeys=" + this.maxTrialKeys);
@@ -1342,7 +1342,7 @@ namespace QlmServerUtils
         if (this.maxTrialKeys != -1)
           maxTrialReached = numTrialKeysIssued + numberOfKeys > this.maxTrialKeys;
       }
-      else if (licenseModel == ELicenseModel.Floating)
+      else if (licenseModel == ELicenseModel.subscription)
       {
         QlmComputerPropertyMgr.LogEvent(connectionString, "1026", 30, EventType.Verbose, "1001", "",
         "CanGenerateKeys: licenseModel=" + licenseModel + ", maxSubscriptionKeys=" + this.maxSubscriptionKeys);
@@ -1449,13 +1449,13 @@ namespace QlmServerUtils
       // Only the total and the counter for the matching model are written; the other model
       // counters are left as stored. Every model other than Counter and Floating, including
       // Subscription, updates the permanent counter.
-      if (licenseModel == ELicenseModel.Counter)
+      if (licenseModel == ELicenseModel.trial)
       {
         numTrialIssued = numTrialIssued + increment;
         if (numTrialIssued < 0)
           numTrialIssued = 0;
         rows = affiliatesTableAdapter.UpdateNumTrialKeysIssued(newNumKeysIssued, numTrialIssued, this.AffiliateID);
-      } else if (licenseModel == ELicenseModel.Floating)
+      } else if (licenseModel == ELicenseModel.subscription)
       {
         numSubscriptionIssued = numSubscriptionIssued + increment;
         if (numSubscriptionIssued < 0)
@@ -1582,6 +1582,70 @@ namespace QlmServerUtils
       {
         this.canAccessLicenseServerEncryptionKeys = value;
       }
+    }
+    #endregion
+
+    #region Names used by QlmUserGroupMgr
+
+    // QlmUserGroupMgr reads and writes the group's settings under these names, in the order of the full
+    // constructor above (its loaders call that constructor); each stands for the member named beside it.
+    public long NumActivationsIssued { get => this.MaxEvalKeysPerComputerID; set => this.MaxEvalKeysPerComputerID = value; }
+    public long NumActivationsUsed { get => this.MaxPermKeysPerComputerID; set => this.MaxPermKeysPerComputerID = value; }
+    public long SeatsIssued { get => this.MaxTotalKeys; set => this.MaxTotalKeys = value; }
+    public long SeatsUsed { get => this.NumKeysIssued; set => this.NumKeysIssued = value; }
+    public string HostIdentifier { get => this.Products; set => this.Products = value; }
+    public bool EnforceSeatLimit { get => this.CanCreateKeys; set => this.CanCreateKeys = value; }
+    public bool EnforceSeatLimitRev { get => this.CanActivateKeys; set => this.CanActivateKeys = value; }
+    public bool EnforceSeatLimitNetwork { get => this.CanReleaseKeys; set => this.CanReleaseKeys = value; }
+    public bool EnforceNavSeatLimit { get => this.CanDeleteKeys; set => this.CanDeleteKeys = value; }
+    public bool EnforceVfSeatLimit { get => this.CanRevokeKeys; set => this.CanRevokeKeys = value; }
+    public bool EnforceWebSeatLimit { get => this.CanRenewSubscription; set => this.CanRenewSubscription = value; }
+    public bool AllowTools { get => this.CanCreateCustomers; set => this.CanCreateCustomers = value; }
+    public bool EnforceServiceSeatLimit { get => this.CanDeleteCustomers; set => this.CanDeleteCustomers = value; }
+    public bool EnforceDailySeatLimit { get => this.CanExportKeys; set => this.CanExportKeys = value; }
+    public long ExpirationDays { get => this.MaxReactivationsPerKey; set => this.MaxReactivationsPerKey = value; }
+    public bool EnforceMachineSeatLimit { get => this.CanSetExpiryDuration; set => this.CanSetExpiryDuration = value; }
+    public long LicAttempts { get => this.DefaultExpiryDuration; set => this.DefaultExpiryDuration = value; }
+    public bool EnforceDockerBuildSeatLimit { get => this.CanSetExpiryDate; set => this.CanSetExpiryDate = value; }
+    public bool EnforceAccessOptionLimit { get => this.CanSetMaintenancePlan; set => this.CanSetMaintenancePlan = value; }
+    public bool ValidateLicense { get => this.CanSetGenericLicense; set => this.CanSetGenericLicense = value; }
+    public bool TrackAllLicenseAttempts { get => this.CanSeeAllData; set => this.CanSeeAllData = value; }
+    public bool TrackLicenseErrors { get => this.CanEditLicense; set => this.CanEditLicense = value; }
+    public bool TrackLicenseInvalid { get => this.MaintenancePlanEnabledByDefault; set => this.MaintenancePlanEnabledByDefault = value; }
+    public bool TrackLicenseExpired { get => this.CanSendMail; set => this.CanSendMail = value; }
+    public string VendorPortalUsername { get => this.Searches; set => this.Searches = value; }
+    public string VendorPortalPassword { get => this.EmailTemplates; set => this.EmailTemplates = value; }
+    public long Errors { get => this.MaxPermKeys; set => this.MaxPermKeys = value; }
+    public long InvalidErrors { get => this.MaxTrialKeys; set => this.MaxTrialKeys = value; }
+    public long InvalidIncrement { get => this.MinTrialDuration; set => this.MinTrialDuration = value; }
+    public long InvalidPeriod { get => this.MaxTrialDuration; set => this.MaxTrialDuration = value; }
+    public long ErrorsIncrement { get => this.MaxActivationsInKey; set => this.MaxActivationsInKey = value; }
+    public long ErrorsPeriod { get => this.MaxKeysPerCustomer; set => this.MaxKeysPerCustomer = value; }
+    public bool IncDailyForSingleUser { get => this.CanSetFloatingSeats; set => this.CanSetFloatingSeats = value; }
+    public bool EnforceQlmethodLimit { get => this.CanSetFeatures; set => this.CanSetFeatures = value; }
+    public bool EnforceProxyUsageLimit { get => this.CanSetProductProperties; set => this.CanSetProductProperties = value; }
+    public DateTime NumKeysIssuedReset { get => this.MaxExpiryDate; set => this.MaxExpiryDate = value; }
+    public long RedistExpirationDays { get => this.MaxSubscriptionKeys; set => this.MaxSubscriptionKeys = value; }
+    public int AccessOptions { get => this.CustomerID; set => this.CustomerID = value; }
+    public long QlmethodsPerSeat { get => this.NumPermKeysIssued; set => this.NumPermKeysIssued = value; }
+    public long QlmethodsPerSeatRev { get => this.NumTrialKeysIssued; set => this.NumTrialKeysIssued = value; }
+    public long QlmethodsPerSeatNav { get => this.NumSubscriptionKeysIssued; set => this.NumSubscriptionKeysIssued = value; }
+    public bool EnableDockerImageLimit { get => this.CanViewAnalytics; set => this.CanViewAnalytics = value; }
+    public bool EnableInstalledNodeLimit { get => this.CanSeeAllOrganizations; set => this.CanSeeAllOrganizations = value; }
+    public bool EnableTrackDockerImage { get => this.CanLoginToMobileApp; set => this.CanLoginToMobileApp = value; }
+    public bool EnableTrackInstalledNode { get => this.CanAccessLicenseServerEncryptionKeys; set => this.CanAccessLicenseServerEncryptionKeys = value; }
+    public string NewAffiliateID { get => this.AffiliateNewID; set => this.AffiliateNewID = value; }
+    public bool IsDeleted { get => this.Deleted; set => this.Deleted = value; }
+    public bool IsActive { get; set; } = true;
+
+    // Re-reads the group's customer ID from its stored row; a group without a row keeps its own.
+    public void GetExistingAccessOptions(string sqlConnectionString)
+    {
+      AffiliatesTableAdapter ta = new AffiliatesTableAdapter();
+      QlmSvcLib.QQlmUtils.SetConnectionString(ta.Connection, sqlConnectionString);
+      QlmSvcLib.AffiliatesDs.AffiliatesDataTable dt = ta.GetData(this.AffiliateID);
+      if (dt.Rows.Count > 0 && !dt[0].IsCustomerIDNull())
+        this.CustomerID = dt[0].CustomerID;
     }
     #endregion
 

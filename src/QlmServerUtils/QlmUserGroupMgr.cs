@@ -136,7 +136,7 @@ public class QlmUserGroupMgr
         if (!row.IsExpirationDaysNull())
             expirationDays = row.ExpirationDays;
         long licAttempts = row.IsLicAttemptsNull() ? -1 : row.LicAttempts;
-        long numKeysIssued = row.IsNumKeysIssuedNull() ? 365 : row.NumKeysIssued;
+        long numKeysIssued = row.IsDefaultMaintenancePlanNull() ? 365 : row.DefaultMaintenancePlan;
         bool trackAllLicenseAttempts = row.IsTrackAllLicenseAttemptsNull() ? false : row.TrackAllLicenseAttempts;
         bool trackLicenseErrors = row.IsTrackLicenseErrorsNull() ? false : row.TrackLicenseErrors;
         bool trackLicenseExpired = row.IsTrackLicenseExpiredNull() ? true : row.TrackLicenseExpired;
@@ -252,10 +252,10 @@ public class QlmUserGroupMgr
         if (mAppContext != null && !string.IsNullOrEmpty(mAppContext.SqlConnectionString))
             ta.Connection.ConnectionString = mAppContext.SqlConnectionString;
         object obj = ta.GetLastAffiliateID();
-        string str = QlmConvert.ToString(obj);
+        string str = Convert.ToString(obj);
         if (str.Length > 0)
         {
-            int i = QlmConvert.ToInt32(str);
+            int i = Convert.ToInt32(str);
             return i + 1;
         }
         return 0;
@@ -273,14 +273,14 @@ public class QlmUserGroupMgr
         // Returns the adapter's affected-row count. TransferAffiliatesToDb treats 1 as success.
         // Both ID columns get the trimmed AffiliateID. The (int) casts on long values are
         // unchecked and wrap outside the int range.
-        return ta.Insert(affiliate.AffiliateID.Trim(), affiliate.AffiliateID.Trim(), (int)affiliate.NumActivationsIssued,
+        return ta.AddAffiliate(affiliate.AffiliateID.Trim(), affiliate.AffiliateID.Trim(), (int)affiliate.NumActivationsIssued,
                         (int)affiliate.NumActivationsUsed, (int)affiliate.SeatsIssued, (int)affiliate.SeatsUsed,
                         affiliate.HostIdentifier, affiliate.EnforceSeatLimit, affiliate.EnforceSeatLimitRev,
                         affiliate.EnforceSeatLimitNetwork, affiliate.EnforceNavSeatLimit, affiliate.EnforceVfSeatLimit,
                         affiliate.EnforceWebSeatLimit, affiliate.AllowTools, affiliate.EnforceServiceSeatLimit,
                         affiliate.EnforceDailySeatLimit, (int)affiliate.ExpirationDays, affiliate.EnforceMachineSeatLimit,
                         (int)affiliate.LicAttempts, affiliate.EnforceDockerBuildSeatLimit, affiliate.EnforceAccessOptionLimit,
-                        (int)affiliate.NumKeysIssued, affiliate.ValidateLicense, affiliate.TrackAllLicenseAttempts,
+                        (int)affiliate.DefaultMaintenancePlanDuration, affiliate.ValidateLicense, affiliate.TrackAllLicenseAttempts,
                         affiliate.TrackLicenseErrors, affiliate.TrackLicenseInvalid, affiliate.TrackLicenseExpired,
                         affiliate.VendorPortalUsername, affiliate.VendorPortalPassword,
                         (int)affiliate.Errors, (int)affiliate.InvalidErrors, (int)affiliate.InvalidIncrement,
@@ -307,14 +307,14 @@ public class QlmUserGroupMgr
             AffiliatesTableAdapter ta = new AffiliatesTableAdapter();
             if (mAppContext != null && !string.IsNullOrEmpty(mAppContext.SqlConnectionString))
                 ta.Connection.ConnectionString = mAppContext.SqlConnectionString;
-            ta.Update(affiliate.AffiliateID.Trim(), affiliate.AffiliateID.Trim(), (int)affiliate.NumActivationsIssued,
-                            (int)affiliate.NumActivationsUsed, (int)affiliate.SeatsIssued, (int)affiliate.SeatsUsed,
+            ta.UpdateAffiliateDefinition(affiliate.AffiliateID.Trim(), affiliate.AffiliateID.Trim(), (int)affiliate.NumActivationsIssued,
+                            (int)affiliate.NumActivationsUsed, (int)affiliate.SeatsIssued,
                             affiliate.HostIdentifier, affiliate.EnforceSeatLimit, affiliate.EnforceSeatLimitRev,
                             affiliate.EnforceSeatLimitNetwork, affiliate.EnforceNavSeatLimit,
                             affiliate.EnforceWebSeatLimit, affiliate.AllowTools, affiliate.EnforceServiceSeatLimit,
                             affiliate.EnforceDailySeatLimit, (int)affiliate.ExpirationDays, affiliate.EnforceMachineSeatLimit,
                             (int)affiliate.LicAttempts, affiliate.EnforceDockerBuildSeatLimit, affiliate.EnforceAccessOptionLimit,
-                            (int)affiliate.NumKeysIssued, affiliate.ValidateLicense, affiliate.EnforceVfSeatLimit,
+                            (int)affiliate.DefaultMaintenancePlanDuration, affiliate.ValidateLicense, affiliate.EnforceVfSeatLimit,
                             affiliate.TrackAllLicenseAttempts, affiliate.TrackLicenseErrors,
                             affiliate.TrackLicenseInvalid, affiliate.TrackLicenseExpired,
                             affiliate.VendorPortalUsername, affiliate.VendorPortalPassword,
@@ -350,8 +350,8 @@ public class QlmUserGroupMgr
         bool bAreDifferent = false;
         // Each stored value is computed twice, once for the test and once for the message. Change
         // both together, or the message can disagree with the test.
-        if (affiliate.NumKeysIssued != (drow.IsNumKeysIssuedNull() ? -1 : drow.NumKeysIssued))
-            RecordChange("NumKeysIssued", affiliate.NumKeysIssued, (drow.IsNumKeysIssuedNull() ? -1 : drow.NumKeysIssued));
+        if (affiliate.DefaultMaintenancePlanDuration != (drow.IsDefaultMaintenancePlanNull() ? -1 : drow.DefaultMaintenancePlan))
+            RecordChange("NumKeysIssued", affiliate.DefaultMaintenancePlanDuration, (drow.IsDefaultMaintenancePlanNull() ? -1 : drow.DefaultMaintenancePlan));
         if (affiliate.NumActivationsIssued != (drow.IsNumActivationsIssuedNull() ? -1 : drow.NumActivationsIssued))
             RecordChange("NumActivationsIssued", affiliate.NumActivationsIssued, (drow.IsNumActivationsIssuedNull() ? -1 : drow.NumActivationsIssued));
         if (affiliate.NumActivationsUsed != (drow.IsNumActivationsUsedNull() ? -1 : drow.NumActivationsUsed))
@@ -499,13 +499,13 @@ public class QlmUserGroupMgr
                     affiliateID = affiliate.NewAffiliateID.Trim();
                 // The long value is narrowed with an unchecked cast, so a value outside the int
                 // range wraps instead of throwing.
-                int xmlNumKeysIssued = (int)affiliate.NumKeysIssued;
+                int xmlNumKeysIssued = (int)affiliate.DefaultMaintenancePlanDuration;
                 System.Text.StringBuilder auditTrailMessage = new System.Text.StringBuilder();
                 // The update and its audit entry run only when AreDifferent found something. An
                 // unchanged group costs one read and no write.
                 if (AreDifferent(affiliate, row, auditTrailMessage))
                 {
-                    ta.Update(affiliateID, affiliateID, (int)affiliate.NumActivationsIssued,
+                    ta.UpdateAffiliateDefinition(affiliateID, affiliateID, (int)affiliate.NumActivationsIssued,
                             (int)affiliate.NumActivationsUsed, (int)affiliate.SeatsIssued,
                             affiliate.HostIdentifier, affiliate.EnforceSeatLimit, affiliate.EnforceSeatLimitRev,
                             affiliate.EnforceSeatLimitNetwork, affiliate.EnforceNavSeatLimit,
@@ -558,7 +558,7 @@ public class QlmUserGroupMgr
         bool done = false;
         while (!done)
         {
-            affiliateID = QlmConvert.ToString(QlmSysId.getNextValue()) + "." + QlmConvert.ToString(increment);
+            affiliateID = Convert.ToString(Environment.TickCount) + "." + Convert.ToString(increment);
             if (AffiliateIDExistsInXml(affiliateID))
                 increment++;
             else
@@ -643,7 +643,7 @@ public class QlmUserGroupMgr
         }
         catch (Exception e)
         {
-            QlmServerLogFile.ProcessException(e, 25, "Error - LoadFromXmlContent");
+            TelroNex.WriteException(e, "Error - LoadFromXmlContent", 25, "QlmUserGroupMgr");
         }
         return ok;
     }
@@ -670,7 +670,7 @@ public class QlmUserGroupMgr
         }
         catch (Exception e)
         {
-            QlmServerLogFile.ProcessException(e, 30, "Error - LoadFromXml/File not found");
+            TelroNex.WriteException(e, "Error - LoadFromXml/File not found", 30, "QlmUserGroupMgr");
         }
         return ok;
     }
@@ -724,7 +724,7 @@ public class QlmUserGroupMgr
         {
             // This first DataSet is replaced on the next line.
             DataSet ds = new DataSet();
-            ds = QlmXmlHelper.CreateDataSetFromString(dataset);
+            ds = QlmXmlUtils.LoadDataSetFromXml(dataset);
             if (ds != null && ds.Tables.Count > 0)
             {
                 foreach (DataRow dr in ds.Tables[0].Rows)
@@ -985,7 +985,7 @@ public class QlmUserGroupMgr
         }
         catch (Exception e)
         {
-            QlmServerLogFile.ProcessException(e, 35, "Error - LoadFromXmlDocument");
+            TelroNex.WriteException(e, "Error - LoadFromXmlDocument", 35, "QlmUserGroupMgr");
         }
         return ok;
     }
@@ -1050,7 +1050,7 @@ public class QlmUserGroupMgr
                 writer.WriteAttributeString("NumKeysIssuedReset", affiliate.NumKeysIssuedReset.ToString(dateFormat, CultureInfo.InvariantCulture));
                 writer.WriteAttributeString("EnforceDockerBuildSeatLimit", affiliate.EnforceDockerBuildSeatLimit.ToString());
                 writer.WriteAttributeString("EnforceAccessOptionLimit", affiliate.EnforceAccessOptionLimit.ToString());
-                writer.WriteAttributeString("NumKeysIssued", affiliate.NumKeysIssued.ToString());
+                writer.WriteAttributeString("NumKeysIssued", affiliate.DefaultMaintenancePlanDuration.ToString());
                 writer.WriteAttributeString("ValidateLicense", affiliate.ValidateLicense.ToString());
                 writer.WriteAttributeString("TrackAllLicenseAttempts", affiliate.TrackAllLicenseAttempts.ToString());
                 writer.WriteAttributeString("TrackLicenseErrors", affiliate.TrackLicenseErrors.ToString());
@@ -1103,7 +1103,7 @@ public class QlmUserGroupMgr
             writer.WriteStartDocument();
             writer.WriteStartElement("UserGroups");
             DataSet ds = new DataSet();
-            ds = QlmXmlHelper.CreateDataSetFromString(dataSet);
+            ds = QlmXmlUtils.LoadDataSetFromXml(dataSet);
             if (ds != null && ds.Tables.Count > 0)
             {
                 foreach (DataRow dr in ds.Tables[0].Rows)
@@ -1186,7 +1186,7 @@ public class QlmUserGroupMgr
         {
             DataColumnCollection columns = dr.Table.Columns;
             if (columns.Contains(property) && !dr.IsNull(property))
-                return QlmConvert.ToString(dr[property]);
+                return Convert.ToString(dr[property]);
             return string.Empty;
         }
         catch

@@ -73,6 +73,12 @@ namespace QlmServerUtils
     public long MaxTotalKeys { get => maxTotalKeys; set => maxTotalKeys = value; }
     public long NumKeysIssued { get => numKeysIssued; set => numKeysIssued = value; }
     public bool Editable { get => editable; set => editable = value; }
+    // The vendor's key package settings, as QlmVendorsMgr keeps them in its vendors file and the Vendors table.
+    public long PackageCAPI { get; set; }
+    public long PublicPackageAlgorithm { get; set; }
+    public long PublicPackageContainer { get; set; }
+    public long AesInitVector { get; set; }
+    public bool OriginalValue { get; set; } = true;
 
     #endregion
 

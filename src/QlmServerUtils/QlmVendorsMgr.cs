@@ -247,7 +247,7 @@ namespace QlmServerUtils
                 }
             }
     	    // The ID and name are trimmed before insert. A null ID or name throws.
-    	    tbl_VendorsAdapter.Insert(Vendor.VendorID.Trim(), Vendor.Name.Trim(), Vendor.PackageCAPI, Vendor.PublicPackageAlgorithm, Vendor.PublicPackageContainer, Vendor.AesInitVector);
+    	    tbl_VendorsAdapter.Insert(Vendor.VendorID.Trim(), Vendor.VendorName.Trim(), Vendor.PackageCAPI.ToString(), Vendor.PublicPackageAlgorithm.ToString(), Vendor.PublicPackageContainer.ToString(), Vendor.AesInitVector.ToString());
         }
 
         /// <summary>
@@ -414,7 +414,7 @@ namespace QlmServerUtils
                     pPackageContainer = node.GetValue("Package2Container", 100);
                     aesInitVector = node.GetValue("AesInitVector", 0);
                     originalValue = node.GetValue("OriginalValue", true);
-                    vendor = new QlmVendor(qlmContext, vendorID, name, pPackageAlgorithm, defaultValue, pPackageContainer, aesInitVector);
+                    vendor = new QlmVendor(qlmContext, vendorID, name, -1, -1, -1, 0) { PublicPackageAlgorithm = pPackageAlgorithm, PublicPackageContainer = pPackageContainer, AesInitVector = aesInitVector };
                     vendor.OriginalValue = originalValue;
                     try
                     {

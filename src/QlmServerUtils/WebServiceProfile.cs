@@ -174,6 +174,21 @@ namespace QlmServerUtils
       return string.Compare(this.Name, x2.ToString());
     }
 
+    // The names IsQueriesMgr reads and writes a saved query's parts under; they are the values the
+    // constructor stores, in its argument order (name, source, where, order, case, gross, kind, join, from).
+    public const string QrySrc_Reg = "Reg";
+    public string queryName { get => this.name; set => this.name = value; }
+    public string queryDesc { get => this.table; set => this.table = value; }
+    public string sqlWhere { get => this.sql; set => this.sql = value; }
+    public string sqlOrder { get => this.tooltip; set => this.tooltip = value; }
+    public bool caseSensitive { get => this.favorite; set => this.favorite = value; }
+    public bool showGross { get => this.separator; set => this.separator = value; }
+    public string kindOfQry { get => this.image; set => this.image = value; }
+    public string sqlJoin { get => this.visibleToUserGroups; set => this.visibleToUserGroups = value; }
+    public string sqlFrom { get => this.localizedCaptions; set => this.localizedCaptions = value; }
+    public string defaultSort { get; set; }
+    public string defaultSortOrder { get; set; }
+
   }
 
     public partial class WebServiceProfile : IComparable

@@ -133,23 +133,23 @@ namespace QlmServerUtils
                         {
                             try
                             {
-                                rotationDate = DateTime.ParseExact(arrKvRes[1], IsLang.qvu, CultureInfo.InvariantCulture);
+                                rotationDate = DateTime.ParseExact(arrKvRes[1], QlmLicenseLib.QlmLicense.DATE_FORMAT, CultureInfo.InvariantCulture);
                             }
                             catch (Exception e)
                             {
-                                TelroNex.WriteError(String.Format(IsLang.qwn, arrKvRes[1], e.ToString()), 21, QlmKeysManager.LogSource);
+                                TelroNex.WriteError(String.Format("{0}: {1}", arrKvRes[1], e.ToString()), 21, QlmKeysManager.LogSource);
                             }
                         }
                         if (arrKvRes.Length > 2)
                         {
-                            cryptoKey = IsEncryption.Decrypt(arrKvRes[2], IsEncryption.vlv());
+                            cryptoKey = IsCrypt.Decrypt(arrKvRes[2], TelroNex.ISGUIDE);
                         }
                     }
                     res.Add(new QlmKeyPair(arrKvRes[0], cryptoKey, rotationDate));
                 }
                 catch (Exception e)
                 {
-                    TelroNex.WriteError(String.Format(IsLang.qwn, i, e.ToString()), 20, QlmKeysManager.LogSource);
+                    TelroNex.WriteError(String.Format("{0}: {1}", i, e.ToString()), 20, QlmKeysManager.LogSource);
                 }
             }
             return res;
@@ -160,13 +160,13 @@ namespace QlmServerUtils
             String val = kp.PublicKey;
             if (includeKeyRollDate)
             {
-                val = val + QlmKeysManager.FieldSeparator + kp.RotationDate.ToString(IsLang.qvu);
+                val = val + QlmKeysManager.FieldSeparator + kp.RotationDate.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT);
             }
             if (includePrivateKey)
             {
                 if (encryptData)
                 {
-                    val = val + QlmKeysManager.FieldSeparator + IsEncryption.Encrypt(kp.PrivateKey, IsEncryption.vlv());
+                    val = val + QlmKeysManager.FieldSeparator + IsCrypt.Encrypt(kp.PrivateKey, TelroNex.ISGUIDE);
                 }
                 else
                 {

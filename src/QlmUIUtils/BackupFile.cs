@@ -50,5 +50,16 @@ namespace QlmUIUtils
         }
 
         public System.DateTime CreationTime { get; set; }
+
+        /// <summary>
+        /// A table's backup file, as against the job's own log file (BackupLog.xml, which BackupSet.LoadFiles also leaves out).
+        /// </summary>
+        public bool IsBackupFile
+        {
+            get
+            {
+                return !string.IsNullOrEmpty(filename) && !BaseFilename.ToLower().StartsWith("backuplog");
+            }
+        }
     }
 }

@@ -11,7 +11,6 @@ using System.Reflection;
 
 using QlmLicenseLib;
 using QlmServerUtils;
-using QlmUIUtils.Lib.Dto;
 
 
 namespace QlmUIUtils
@@ -134,7 +133,7 @@ namespace QlmUIUtils
                             BackupFile backupFile = new BackupFile();
                             // Each set is seeded with only its log file; the table files are
                             // filled in elsewhere.
-                            backupFile.Name = "BackupLog.xml";
+                            backupFile.Filename = "BackupLog.xml";
                             bs.BackupFiles.Add(backupFile);
                             if (this.LastRun < bs.BackupTime)
                             {
@@ -290,7 +289,7 @@ namespace QlmUIUtils
                 string backupFolder = Path.Combine(this.backupFolder, this.ToString());
                 if (Directory.Exists(backupFolder))
                 {
-                    FileSupport.DeleteDirectory(backupFolder, true);
+                    Directory.Delete(backupFolder, true);
                 }
                 result = true;
             }
@@ -306,7 +305,7 @@ namespace QlmUIUtils
             bool result = false;
             try
             {
-                FileSupport.DeleteDirectory(backupSet, true);
+                Directory.Delete(backupSet, true);
                 result = true;
             }
             catch (Exception exc)
@@ -371,22 +370,21 @@ namespace QlmUIUtils
 
                 QlmLicense lic = new QlmLicense(false, m_qprx.ProxyAddress,
                                                                                   m_qprx.ProxyPort,
-                                                                                  m_qprx.PrimaryURLPath, false);
+                                                                                  string.Empty, false);
                 lic.DefaultWebServiceUrl = wsp.Url;
-                LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
                 // Timeout is given in minutes and converted to milliseconds. For example, 60
                 // becomes 3,600,000.
                 lic.Timeout = tableBackupTimeout * 60 * 1000;
                 if (restoreToDRSite)
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.DisasterRecoveryUrl);
+                    lic.DefaultWebServiceUrl = wsp.DisasterRecoveryUrl;
                 }
                 else
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.Url);
+                    lic.DefaultWebServiceUrl = wsp.Url;
                 }
                 string restoreError = string.Empty;
-                if (!UIUtils.RestoreTableFromBackupData(lic, string.Empty, dataSetFile,
+                if (!lic.UpdateDataSet(string.Empty, dataSetFile,
                                             table, batchSize, out restoreError))
                 {
                     result = string.Format("Error trying restore from file '{0}' for site: '{1}'. Error: {2}",
@@ -432,23 +430,22 @@ namespace QlmUIUtils
 
                 QlmLicense lic = new QlmLicense(false, m_qprx.ProxyAddress,
                                                                                   m_qprx.ProxyPort,
-                                                                                  m_qprx.PrimaryURLPath, false);
+                                                                                  string.Empty, false);
                 lic.Timeout = tableBackupTimeout * 60 * 1000;
                 // The restore target is passed as the DR server: the DR URL when restoring to DR,
                 // PrimaryURL otherwise.
                 if (restoreToDRSite)
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.DisasterRecoveryUrl);
+                    lic.DefaultWebServiceUrl = wsp.DisasterRecoveryUrl;
                 }
                 else
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.Url);
+                    lic.DefaultWebServiceUrl = wsp.Url;
                 }
 
-                LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
 
                 DateTime startTime = DateTime.Now;
-                string fileSize = FileSupport.FormatFileSize(fi.Length);
+                string fileSize = PelreBex.IsMiscPT.ConvertBytesToReadableFormat(fi.Length);
                 PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Restore Start -> Website Profile: {0}, Table: {1}, start: {2}, timeout: {3}, size: {4}, DataSetFile: {5}",
                     wsp.ToString(), table, startTime.ToUniversalTime(), lic.Timeout, fileSize, dataSetFile), 5751, LOGCLASSNAME);
 
@@ -456,7 +453,7 @@ namespace QlmUIUtils
                 // Controller in the process.
                 Controller.SanitizeBackupData = false;
                 string restoreMessage = string.Empty;
-                bool importResult = UIUtils.RestoreTableFromBackupData(lic, string.Empty,
+                bool importResult = lic.UpdateDataSet(string.Empty,
                                                 dataSetFile, table, batchSize, out restoreMessage);
                 DateTime endTime = DateTime.Now;
                 TimeSpan runTime = endTime - startTime;
@@ -525,11 +522,10 @@ namespace QlmUIUtils
                     BackupSet bs = new BackupSet();
 
                     bs.BackupLocation = thisBackupFolder;
-                    // ForceReload makes the set rescan thisBackupFolder, so files written by the
-                    // backup just finished are included.
-                    bs.ForceReload = true;
+                    // LoadFiles rescans thisBackupFolder, so files written by the backup just
+                    // finished are included.
                     bs.BackupJob = this;
-                    bs.Reload();
+                    bs.LoadFiles();
 
                     result = RestoreBackup(wsp, true, bs, tableBackupTimeout, 
                                            batchSize, results);
@@ -565,22 +561,21 @@ namespace QlmUIUtils
                 }
 
                 QlmLicense lic = new QlmLicense(false, m_qprx.ProxyAddress, m_qprx.ProxyPort,
-                                                                           m_qprx.PrimaryURLPath, false);
+                                                                           string.Empty, false);
                 lic.DefaultWebServiceUrl = this.webSvcProfile.Url;
-                LicenseAccess.SetOfflineServer(lic, this.webSvcProfile.ToOfflineUrl());
 
                 try
                 {
-                    this.primarySiteInfo = DashboardInfoBuilder.Build(lic, this.webSvcProfile.GetBaseServerName(), 0, 0);
+                    this.primarySiteInfo = lic.GetDashboardInfo(this.webSvcProfile.Url, 0, 0);
                     result = true;
                     if (!string.IsNullOrEmpty(this.webSvcProfile.DisasterRecoveryUrl))
                     {
-                        this.drSiteInfo = DashboardInfoBuilder.Build(lic, this.webSvcProfile.DisasterRecoveryUrl, 0, 0);
+                        this.drSiteInfo = lic.GetDashboardInfo(this.webSvcProfile.DisasterRecoveryUrl, 0, 0);
                         // A positive delta means the primary has more records. For example, with a
                         // threshold of 50, a primary at 1200 and a DR at 1180 gives 20, a warning;
                         // at 1100 it gives 100, an error. A delta exactly equal to the threshold
                         // is still a warning.
-                        int dashboardCountDelta = this.primarySiteInfo.DashboardCount - this.drSiteInfo.DashboardCount;
+                        int dashboardCountDelta = this.primarySiteInfo.TotalOrders - this.drSiteInfo.TotalOrders;
                         if (dashboardCountDelta == 0)
                         {
                             this.syncStatus = ESyncStatus.InSync;
@@ -692,9 +687,8 @@ namespace QlmUIUtils
                 string response = string.Empty;
                 QlmLicense lic = new QlmLicense(false, m_qprx.ProxyAddress,
                                                                           m_qprx.ProxyPort,
-                                                                          m_qprx.PrimaryURLPath, false);
+                                                                          string.Empty, false);
                 lic.DefaultWebServiceUrl = wsp.Url;
-                LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
                 lic.Timeout = tableBackupTimeout * 60 * 1000;
                 startTime = DateTime.Now;
                 // AlwaysBackupPrimary reads from the profile's base server name; otherwise it
@@ -702,11 +696,11 @@ namespace QlmUIUtils
                 // version check and the data come from the same site.
                 if (this.AlwaysBackupPrimary)
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.GetBaseServerName());
+                    lic.DefaultWebServiceUrl = wsp.Url;
                 }
                 else
                 {
-                    LicenseAccess.SetDRServers(lic, wsp.Url);
+                    lic.DefaultWebServiceUrl = wsp.Url;
                 }
                 PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Backup Start -> Website Profile: {0}, Table: {1}, start: {2}, batch: {3}",
                     wsp.ToString(), table.TableName, startTime.ToUniversalTime(), batchBackup), 5741, LOGCLASSNAME);
@@ -760,7 +754,7 @@ namespace QlmUIUtils
                 {
                     // -1 asks for the whole table as compressed bytes. The bytes are decompressed
                     // to XML only when saving uncompressed; otherwise they are saved as received.
-                    UIUtils.GetTableContent(lic, string.Empty, table.TableName, string.Empty, -1, out data, out response);
+                    lic.GetCompressedDataSetEx2(string.Empty, table.TableName, string.Empty, -1, out data, out response);
                     if (!this.SaveCompressed)
                     {
                         xmlFragment = DecompressByteArrayToString(data);
@@ -770,7 +764,7 @@ namespace QlmUIUtils
                 {
                     // Falls back to the string overload. If this throws too, the outer catch
                     // reports the table as failed.
-                    UIUtils.GetTableContent(lic, string.Empty, table.TableName, string.Empty, out xmlFragment, out response);
+                    lic.GetCompressedDataSet(string.Empty, table.TableName, string.Empty, ref xmlFragment, out response);
                 }
 
                 ILicenseInfo licenseInfo = new LicenseInfo();
@@ -897,14 +891,14 @@ namespace QlmUIUtils
                 filter = string.Format("MAX({0})", key, lastID);
                 string xmlContent = string.Empty;
                 string response;
-                UIUtils.GetTableContent(lic, string.Empty, table, filter,
-                                        1, out xmlContent, out response);
+                lic.GetCompressedDataSetEx(string.Empty, table, filter,
+                                        1, ref xmlContent, out response);
                 ILicenseInfo licenseInfo = new LicenseInfo();
                 string errMsg = string.Empty;
                 PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("GetLastID response: {0}", response), 5765, LOGCLASSNAME);
                 if (lic.ParseResults(response, ref licenseInfo, ref errMsg))
                 {
-                    DataSet ds = DataSetUtils.FromXml(xmlContent);
+                    DataSet ds = QlmXmlUtils.LoadDataSetFromXml(xmlContent);
                     if (ds != null &&
                         ds.Tables.Count > 0)
                     {
@@ -1038,7 +1032,7 @@ namespace QlmUIUtils
                     refetchFullDataSet = false;
                     string xmlContent = string.Empty;
                     byte[] byteArray = null;
-                    UIUtils.GetTableContent(lic, string.Empty, table.TableName,
+                    lic.GetCompressedDataSetEx2(string.Empty, table.TableName,
                                             filter, thisBatchSize, out byteArray, out response);
                     if (byteArray != null)
                     {
@@ -1051,7 +1045,7 @@ namespace QlmUIUtils
                         result = true;
                         if (xmlContent.Length > 0)
                         {
-                            DataSet batchDs = DataSetUtils.FromXml(xmlContent);
+                            DataSet batchDs = QlmXmlUtils.LoadDataSetFromXml(xmlContent);
                             if (batchDs != null)
                             {
                                 DataTable dt = batchDs.Tables[0];
@@ -1096,7 +1090,7 @@ namespace QlmUIUtils
                                 }
                                 else
                                 {
-                                   DataSetUtils.Merge(completeDataSet, batchDs);
+                                   completeDataSet.Merge(batchDs);
                                 }
                             }
                         }
@@ -1172,8 +1166,8 @@ namespace QlmUIUtils
                     // string. If the temp write fails, no backup file is produced.
                     if (dataSet.Tables[0].Rows.Count > 100000)
                     {
-                        string zipFile = FileSupport.GetTempFilePath("BackupTable.xml");
-                        if (UIUtils.DataSetToTempFile(dataSet, zipFile))
+                        string zipFile = Path.Combine(Path.GetTempPath(), "BackupTable.xml");
+                        if (dataSet.ToXmlFile(zipFile))
                         {
                             CompressFileToFile(zipFile, targetFile);
                             File.Delete(zipFile);
@@ -1327,13 +1321,12 @@ namespace QlmUIUtils
                 DateTime serverDate = DateTime.MinValue;
                 QlmLicense lic = new QlmLicense(false, m_qprx.ProxyAddress,
                                                                           m_qprx.ProxyPort,
-                                                                          m_qprx.PrimaryURLPath, false);
+                                                                          string.Empty, false);
                 lic.DefaultWebServiceUrl = wsp.Url;
-                LicenseAccess.SetOfflineServer(lic, wsp.ToOfflineUrl());
                 string serverUrl;
                 if (this.AlwaysBackupPrimary)
                 {
-                    serverUrl = wsp.GetBaseServerName();
+                    serverUrl = wsp.Url;
                 }
                 else
                 {

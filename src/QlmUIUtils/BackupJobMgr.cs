@@ -209,7 +209,7 @@ namespace QlmUIUtils
 
             // An unknown or empty profile name is passed to the job as whatever FindProfile
             // returns. PerformBackup then refuses to run a job with no profile.
-            WebServiceProfile wsp = m_webServiceProfileMgr.FindProfile(webServiceProfile);
+            WebServiceProfile wsp = m_webServiceProfileMgr.Find(webServiceProfile);
             retBackupJob = new BackupJob(
                 name,
                 bEnabled,
@@ -301,7 +301,7 @@ namespace QlmUIUtils
         {
             try
             {
-                backupJob.Rename(newName);
+                backupJob.Name = newName;
                 return true;
             }
             catch (Exception exp)
@@ -325,7 +325,7 @@ namespace QlmUIUtils
             // up from.
             if (targetWS == null)
                 targetWS = backupJob.WebSvcProfile;
-            return backupJob.Restore(
+            return backupJob.RestoreBackup(
                 targetWS,
                 restoreToDrSite,
                 backupSet,
@@ -347,14 +347,14 @@ namespace QlmUIUtils
             // A null target falls back to the job's own profile.
             if (targetWS == null)
                 targetWS = backupJob.WebSvcProfile;
-            return backupJob.Restore(
+            return backupJob.RestoreBackup(
                 targetWS,
                 restoreToDRSite,
                 table,
                 dataSetFile,
                 tableBackupTimeout,
                 batchSize,
-                ref result);
+                out result);
         }
 
         /// <summary>
@@ -476,7 +476,7 @@ namespace QlmUIUtils
 
             bool bSuccess = false;
             string fileName = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(412918));
-            Alg.CreateTempFile(fileName, StringTable.GetString2(412877), out tempFile);
+            tempFile = Path.ChangeExtension(fileName, StringTable.GetString2(412877)); if (File.Exists(fileName)) File.Copy(fileName, tempFile, true);
             try
             {
                 using (XmlTextWriter writer = new XmlTextWriter(fileName, Encoding.UTF8))
@@ -514,7 +514,7 @@ namespace QlmUIUtils
                                     backupJob.RunBetweenEnd);
                                 if (backupJob.WebSvcProfile != null)
                                     writer.WriteElementString(StringTable.GetString2(414268),
-                                        backupJob.WebSvcProfile.ProfileName);
+                                        backupJob.WebSvcProfile.Name);
                                 writer.WriteElementString(StringTable.GetString2(414254),
                                     backupJob.AutoRestoreToDR.ToString());
                                 writer.WriteElementString(StringTable.GetString2(414238),
@@ -561,7 +561,7 @@ namespace QlmUIUtils
             StringBuilder sbBackupLogs = new StringBuilder();
             backupResults = new List<BackupResult>();
             runStatus = string.Format(StringTable.GetString2(421623), backupJob.Name);
-            Alg.WorkerReportProgress(worker, 0, runStatus);
+            if (worker != null && worker.WorkerReportsProgress) worker.ReportProgress(0, runStatus);
             runStartTime = DateTime.Now;
             PerformBackup(backupJob,
                 m_tableBackupTimeout, backupResults);
@@ -1030,8 +1030,8 @@ namespace QlmUIUtils
 
         /// <summary>
         /// Runs one job under the file lock. It returns false when the job has no web service
-        /// profile, when another backup holds the lock, or when the on-disk backup fails. EndBackup
-        /// runs only after a successful on-disk backup and a Save.
+        /// profile, when another backup holds the lock, or when the on-disk backup fails. The restore to
+        /// the DR site (RestoreToDRSite) runs only after a successful on-disk backup and a Save.
         /// </summary>
         public bool PerformBackup(BackupJob backupJob, 
             int tableBackupTimeout,
@@ -1059,14 +1059,14 @@ namespace QlmUIUtils
                 LoadLogs();
 
                 // Store On Disk Backup Job Database.
-                bRet = backupJob.BackupDataOnDisk(wsp, ref backupFolder, tableBackupTimeout, m_enableBatchBackup, results);
+                bRet = backupJob.PerformBackup(wsp, ref backupFolder, tableBackupTimeout, m_batchSize, results);
 
                 if (bRet)
                 {
                     Save();
 
                     // End of the backups.
-                    bRet = backupJob.EndBackup(wsp, backupFolder, tableBackupTimeout, m_enableBatchBackup, results);
+                    bRet = backupJob.RestoreToDRSite(wsp, backupFolder, tableBackupTimeout, m_batchSize, results);
                 }
             }
             catch (Exception ex)
@@ -1102,7 +1102,7 @@ namespace QlmUIUtils
                 {
                     Hashtable backupSetForDays = new Hashtable(); // Date -> BackupSet
                     string day;
-                    foreach (BackupSet backupSet in backupJob.BackupSets(reload))
+                    foreach (BackupSet backupSet in backupJob.GetBackupSets(reload))
                     {
                         day = backupSet.BackupTime.ToString(StringTable.GetString2(502191));
 
@@ -1128,7 +1128,7 @@ namespace QlmUIUtils
                 }
                 else
                 {
-                    retBackupSets.AddRange(backupJob.BackupSets(reload));
+                    retBackupSets.AddRange(backupJob.GetBackupSets(reload));
                 }
             }
             return retBackupSets;
@@ -1371,7 +1371,7 @@ namespace QlmUIUtils
             {
                 // Any I/O or parse failure is reported as an Error result and the backup does not
                 // start.
-                results.Add(new BackupResult(backupJob.Name, string.Empty, e.Format(),
+                results.Add(new BackupResult(backupJob.Name, string.Empty, e.Message,
                     BackupResult.BackupResultType.Error));
             }
             return false;

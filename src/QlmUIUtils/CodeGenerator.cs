@@ -91,7 +91,7 @@ namespace QlmUIUtils
             int defaultSetting = 24;
             // Renewal notices are only offered with the Enterprise bit. Otherwise the flag is
             // false no matter what the license holds.
-            bool bDisplayRenewalNotices = bActivationKey && LicenseValidator2.GetValue(license);
+            bool bDisplayRenewalNotices = bActivationKey && license.CheckLicenseOnline;
             string sEvalKey;
             // With none of the activation flags set, the emitted value is the two-character
             // literal "" (an empty string in C-family and Pascal-style output). With any flag set
@@ -146,39 +146,39 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(508875), indent, license.StoreKeysLocation.GetType().Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(508827), indent, license.StoreKeysOptions.GetType().Name, license.StoreKeysOptions);
                             // Zero is treated as "not set", so the line is skipped.
-                            if (Holder090.GetValue(license) != 0)
-                                codeInsert += string.Format(StringTable.GetString2(508771), indent, Holder090.GetValue(license));
+                            if (license.DateTamperingGracePeriod != 0)
+                                codeInsert += string.Format(StringTable.GetString2(508771), indent, license.DateTamperingGracePeriod);
                             if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(508686), indent, license.EncryptionAlgorithm.GetType().Name, license.EncryptionAlgorithm);
-                            if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(508105), indent, Holder092.GetValue(license));
-                            if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(508060), indent, Holder093.GetValue(license));
+                            if (!string.IsNullOrEmpty(license.CommunicationEncryptionKey))
+                                codeInsert += string.Format(StringTable.GetString2(508105), indent, license.CommunicationEncryptionKey);
+                            if (!string.IsNullOrEmpty(license.PreviousEncryptionKeys))
+                                codeInsert += string.Format(StringTable.GetString2(508060), indent, license.PreviousEncryptionKeys);
                         }
                         // The evaluation key line appears only when a key is passed in. The
                         // VB6/VBA branch has no such line at all.
                         if (!string.IsNullOrEmpty(evalKey))
                             codeInsert += string.Format(StringTable.GetString2(508010), indent, evalKey);
-                        if (!string.IsNullOrEmpty(Holder094.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(508364), indent, Holder094.GetValue(license));
+                        if (!string.IsNullOrEmpty(license.TrialRequestUrl))
+                            codeInsert += string.Format(StringTable.GetString2(508364), indent, license.TrialRequestUrl);
                         // sEvalKey is already "true", "false" or "" here, so it is not lower-cased
                         // again.
                         codeInsert += string.Format(StringTable.GetString2(508268), indent, sEvalKey);
-                        codeInsert += string.Format(StringTable.GetString2(508174), indent, Holder095.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(508174), indent, license.DefaultLicenseType);
                         codeInsert += string.Format(StringTable.GetString2(516071), indent, bDisplayRenewalNotices.ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(515687), indent, Holder096.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(515722), indent, Holder097.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(515284), indent, Holder098.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(515634), indent, Holder099.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(516023), indent, Holder1002.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(515592), indent, Holder1012.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(515959), indent, LicenseDateSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(508214), indent, LicenseEnabledSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(515780), indent, Holder1022.GetValue(license).ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(515687), indent, license.CheckIfLicenseIsRevoked.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(515722), indent, license.ValidateDllIntegrity.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(515284), indent, license.CheckIfComputerIsRegistered.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(515634), indent, license.EnableMultibyte.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(516023), indent, license.EvaluationPerUser.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(515592), indent, license.ExpiryDateRequired.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(515959), indent, license.SkipServerTimeCheck.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(508214), indent, license.EnableHeartbeat.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(515780), indent, license.EnableAutoActivation.ToString().ToLower());
                         // Written only when the value differs from defaultSetting (24). For
                         // example, 48 emits a line and 24 emits nothing.
-                        if (Holder1032.GetValue(license) != defaultSetting)
-                            codeInsert += string.Format(StringTable.GetString2(515213), indent, Holder1032.GetValue(license));
+                        if (license.AutoActivationRetries != defaultSetting)
+                            codeInsert += string.Format(StringTable.GetString2(515213), indent, license.AutoActivationRetries);
                         // -1 marks an unset period. If either value is set, both values are
                         // written together with the exceeded-action, so the generated code never
                         // sets only one of the pair.
@@ -203,11 +203,11 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(514799), indent, "true");
                         }
                         // Always written, with no empty check.
-                        codeInsert += string.Format(StringTable.GetString2(514730), indent, LicenseConverter.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1082.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(514694), indent, Holder1082.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(513687), indent, Holder1092.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(514730), indent, license.MaxInstancesPerSession);
+                        if (!string.IsNullOrEmpty(license.UserPublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(514694), indent, license.UserPublicKey);
+                        if (!string.IsNullOrEmpty(license.ProtectionKey))
+                            codeInsert += string.Format(StringTable.GetString2(513687), indent, license.ProtectionKey);
                         // The binding type and its value are written as a pair, and only when the
                         // binding string is non-empty.
                         if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
@@ -252,36 +252,36 @@ namespace QlmUIUtils
                         {
                             codeInsert += string.Format(StringTable.GetString2(512746), indent, license.StoreKeysLocation.GetType().Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(512685), indent, license.StoreKeysOptions.GetType().Name, license.StoreKeysOptions);
-                            if (Holder090.GetValue(license) != 0)
-                                codeInsert += string.Format(StringTable.GetString2(512601), indent, Holder090.GetValue(license));
+                            if (license.DateTamperingGracePeriod != 0)
+                                codeInsert += string.Format(StringTable.GetString2(512601), indent, license.DateTamperingGracePeriod);
                             if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(512521), indent, license.EncryptionAlgorithm.GetType().Name, license.EncryptionAlgorithm);
-                            if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(512952), indent, Holder092.GetValue(license));
-                            if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(512889), indent, Holder093.GetValue(license));
+                            if (!string.IsNullOrEmpty(license.CommunicationEncryptionKey))
+                                codeInsert += string.Format(StringTable.GetString2(512952), indent, license.CommunicationEncryptionKey);
+                            if (!string.IsNullOrEmpty(license.PreviousEncryptionKeys))
+                                codeInsert += string.Format(StringTable.GetString2(512889), indent, license.PreviousEncryptionKeys);
                         }
                         if (!string.IsNullOrEmpty(evalKey))
                             codeInsert += string.Format(StringTable.GetString2(512824), indent, evalKey);
-                        if (!string.IsNullOrEmpty(Holder094.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(512776), indent, Holder094.GetValue(license));
+                        if (!string.IsNullOrEmpty(license.TrialRequestUrl))
+                            codeInsert += string.Format(StringTable.GetString2(512776), indent, license.TrialRequestUrl);
                         // The raw bool is passed, so the output is True or False. This branch
                         // ignores the edition flags that shape sEvalKey for the other targets.
                         codeInsert += string.Format(StringTable.GetString2(512229), indent, validateLicenseOnServer);
-                        codeInsert += string.Format(StringTable.GetString2(512092), indent, Holder095.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(512092), indent, license.DefaultLicenseType);
                         // Raw bool here as well, so the output is True or False.
                         codeInsert += string.Format(StringTable.GetString2(512455), indent, bDisplayRenewalNotices);
-                        codeInsert += string.Format(StringTable.GetString2(512335), indent, Holder096.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(512256), indent, Holder097.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(519779), indent, Holder098.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(519734), indent, Holder099.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(520181), indent, Holder1002.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(520096), indent, Holder1012.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(517332), indent, LicenseDateSource.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(517609), indent, LicenseEnabledSource.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(517583), indent, Holder1022.GetValue(license));
-                        if (Holder1032.GetValue(license) != defaultSetting)
-                            codeInsert += string.Format(StringTable.GetString2(517531), indent, Holder1032.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(512335), indent, license.CheckIfLicenseIsRevoked);
+                        codeInsert += string.Format(StringTable.GetString2(512256), indent, license.ValidateDllIntegrity);
+                        codeInsert += string.Format(StringTable.GetString2(519779), indent, license.CheckIfComputerIsRegistered);
+                        codeInsert += string.Format(StringTable.GetString2(519734), indent, license.EnableMultibyte);
+                        codeInsert += string.Format(StringTable.GetString2(520181), indent, license.EvaluationPerUser);
+                        codeInsert += string.Format(StringTable.GetString2(520096), indent, license.ExpiryDateRequired);
+                        codeInsert += string.Format(StringTable.GetString2(517332), indent, license.SkipServerTimeCheck);
+                        codeInsert += string.Format(StringTable.GetString2(517609), indent, license.EnableHeartbeat);
+                        codeInsert += string.Format(StringTable.GetString2(517583), indent, license.EnableAutoActivation);
+                        if (license.AutoActivationRetries != defaultSetting)
+                            codeInsert += string.Format(StringTable.GetString2(517531), indent, license.AutoActivationRetries);
                         if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
                             codeInsert += string.Format(StringTable.GetString2(517445), indent, license.MaxDaysOffline);
@@ -295,11 +295,11 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(516719), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(516679), indent, true);
                         }
-                        codeInsert += string.Format(StringTable.GetString2(516633), indent, LicenseConverter.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1082.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(517119), indent, Holder1082.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(517022), indent, Holder1092.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(516633), indent, license.MaxInstancesPerSession);
+                        if (!string.IsNullOrEmpty(license.UserPublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(517119), indent, license.UserPublicKey);
+                        if (!string.IsNullOrEmpty(license.ProtectionKey))
+                            codeInsert += string.Format(StringTable.GetString2(517022), indent, license.ProtectionKey);
                         if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
                             codeInsert += string.Format(StringTable.GetString2(516972), indent, license.LicenseBinding.GetType().Name, license.LicenseBinding);
@@ -339,34 +339,34 @@ namespace QlmUIUtils
                             // even if the value's runtime type changes.
                             codeInsert += string.Format(StringTable.GetString2(558782), indent, typeof(EStoreKeysTo).Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(559101), indent, typeof(EStoreKeysOptions).Name, license.StoreKeysOptions);
-                            if (Holder090.GetValue(license) != 0)
-                                codeInsert += string.Format(StringTable.GetString2(568810), indent, Holder090.GetValue(license).ToString());
+                            if (license.DateTamperingGracePeriod != 0)
+                                codeInsert += string.Format(StringTable.GetString2(568810), indent, license.DateTamperingGracePeriod.ToString());
                             // This format string takes only the indent and no value.
                             if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(568748), indent);
-                            if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(568654), indent, Holder092.GetValue(license));
-                            if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(568586), indent, Holder093.GetValue(license));
+                            if (!string.IsNullOrEmpty(license.CommunicationEncryptionKey))
+                                codeInsert += string.Format(StringTable.GetString2(568654), indent, license.CommunicationEncryptionKey);
+                            if (!string.IsNullOrEmpty(license.PreviousEncryptionKeys))
+                                codeInsert += string.Format(StringTable.GetString2(568586), indent, license.PreviousEncryptionKeys);
                         }
                         if (!string.IsNullOrEmpty(evalKey))
                             codeInsert += string.Format(StringTable.GetString2(567964), indent, evalKey);
-                        if (!string.IsNullOrEmpty(Holder094.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(567207), indent, Holder094.GetValue(license));
+                        if (!string.IsNullOrEmpty(license.TrialRequestUrl))
+                            codeInsert += string.Format(StringTable.GetString2(567207), indent, license.TrialRequestUrl);
                         codeInsert += string.Format(StringTable.GetString2(567075), indent, sEvalKey);
-                        codeInsert += string.Format(StringTable.GetString2(565314), indent, Holder095.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(565314), indent, license.DefaultLicenseType);
                         codeInsert += string.Format(StringTable.GetString2(573404), indent, bDisplayRenewalNotices.ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573171), indent, Holder096.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573000), indent, Holder097.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(572946), indent, Holder098.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573286), indent, Holder099.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(565696), indent, Holder1002.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(565384), indent, Holder1012.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573126), indent, LicenseDateSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(566451), indent, LicenseEnabledSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(565575), indent, Holder1022.GetValue(license).ToString().ToLower());
-                        if (Holder1032.GetValue(license) != defaultSetting)
-                            codeInsert += string.Format(StringTable.GetString2(572634), indent, Holder1032.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(573171), indent, license.CheckIfLicenseIsRevoked.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(573000), indent, license.ValidateDllIntegrity.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(572946), indent, license.CheckIfComputerIsRegistered.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(573286), indent, license.EnableMultibyte.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(565696), indent, license.EvaluationPerUser.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(565384), indent, license.ExpiryDateRequired.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(573126), indent, license.SkipServerTimeCheck.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(566451), indent, license.EnableHeartbeat.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(565575), indent, license.EnableAutoActivation.ToString().ToLower());
+                        if (license.AutoActivationRetries != defaultSetting)
+                            codeInsert += string.Format(StringTable.GetString2(572634), indent, license.AutoActivationRetries);
                         if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
                             codeInsert += string.Format(StringTable.GetString2(572492), indent, license.MaxDaysOffline);
@@ -380,11 +380,11 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(577010), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(576223), indent, "true");
                         }
-                        codeInsert += string.Format(StringTable.GetString2(576144), indent, LicenseConverter.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1082.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(576087), indent, Holder1082.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(576020), indent, Holder1092.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(576144), indent, license.MaxInstancesPerSession);
+                        if (!string.IsNullOrEmpty(license.UserPublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(576087), indent, license.UserPublicKey);
+                        if (!string.IsNullOrEmpty(license.ProtectionKey))
+                            codeInsert += string.Format(StringTable.GetString2(576020), indent, license.ProtectionKey);
                         if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
                             // typeof(ELicenseBinding) is used for the type name rather than the
@@ -417,33 +417,33 @@ namespace QlmUIUtils
                         {
                             codeInsert += string.Format(StringTable.GetString2(574701), indent, license.StoreKeysLocation.GetType().Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(574770), indent, license.StoreKeysOptions.GetType().Name, license.StoreKeysOptions);
-                            if (Holder090.GetValue(license) != 0)
-                                codeInsert += string.Format(StringTable.GetString2(574206), indent, Holder090.GetValue(license).ToString());
+                            if (license.DateTamperingGracePeriod != 0)
+                                codeInsert += string.Format(StringTable.GetString2(574206), indent, license.DateTamperingGracePeriod.ToString());
                             if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(574145), indent);
-                            if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(574083), indent, Holder092.GetValue(license));
-                            if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(573625), indent, Holder093.GetValue(license));
+                            if (!string.IsNullOrEmpty(license.CommunicationEncryptionKey))
+                                codeInsert += string.Format(StringTable.GetString2(574083), indent, license.CommunicationEncryptionKey);
+                            if (!string.IsNullOrEmpty(license.PreviousEncryptionKeys))
+                                codeInsert += string.Format(StringTable.GetString2(573625), indent, license.PreviousEncryptionKeys);
                         }
                         if (!string.IsNullOrEmpty(evalKey))
                             codeInsert += string.Format(StringTable.GetString2(573557), indent, evalKey);
-                        if (!string.IsNullOrEmpty(Holder094.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(580883), indent, Holder094.GetValue(license));
+                        if (!string.IsNullOrEmpty(license.TrialRequestUrl))
+                            codeInsert += string.Format(StringTable.GetString2(580883), indent, license.TrialRequestUrl);
                         codeInsert += string.Format(StringTable.GetString2(580313), indent, sEvalKey);
-                        codeInsert += string.Format(StringTable.GetString2(580181), indent, Holder095.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(580181), indent, license.DefaultLicenseType);
                         codeInsert += string.Format(StringTable.GetString2(580542), indent, bDisplayRenewalNotices.ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(580394), indent, Holder096.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(583998), indent, Holder097.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(583310), indent, Holder098.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(583251), indent, Holder099.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(583198), indent, Holder1002.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(583563), indent, Holder1012.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(583437), indent, LicenseDateSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(581919), indent, LicenseEnabledSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(589429), indent, Holder1022.GetValue(license).ToString().ToLower());
-                        if (Holder1032.GetValue(license) != defaultSetting)
-                            codeInsert += string.Format(StringTable.GetString2(588542), indent, Holder1032.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(580394), indent, license.CheckIfLicenseIsRevoked.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(583998), indent, license.ValidateDllIntegrity.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(583310), indent, license.CheckIfComputerIsRegistered.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(583251), indent, license.EnableMultibyte.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(583198), indent, license.EvaluationPerUser.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(583563), indent, license.ExpiryDateRequired.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(583437), indent, license.SkipServerTimeCheck.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(581919), indent, license.EnableHeartbeat.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(589429), indent, license.EnableAutoActivation.ToString().ToLower());
+                        if (license.AutoActivationRetries != defaultSetting)
+                            codeInsert += string.Format(StringTable.GetString2(588542), indent, license.AutoActivationRetries);
                         if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
                             codeInsert += string.Format(StringTable.GetString2(587264), indent, license.MaxDaysOffline);
@@ -457,11 +457,11 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(586424), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(527922), indent, "true");
                         }
-                        codeInsert += string.Format(StringTable.GetString2(527252), indent, LicenseConverter.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1082.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(526528), indent, Holder1082.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(526489), indent, Holder1092.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(527252), indent, license.MaxInstancesPerSession);
+                        if (!string.IsNullOrEmpty(license.UserPublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(526528), indent, license.UserPublicKey);
+                        if (!string.IsNullOrEmpty(license.ProtectionKey))
+                            codeInsert += string.Format(StringTable.GetString2(526489), indent, license.ProtectionKey);
                         if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
                             codeInsert += string.Format(StringTable.GetString2(526453), indent, license.LicenseBinding.GetType().Name, license.LicenseBinding);
@@ -498,33 +498,33 @@ namespace QlmUIUtils
                         {
                             codeInsert += string.Format(StringTable.GetString2(524935), indent, typeof(EStoreKeysTo).Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(525290), indent, typeof(EStoreKeysOptions).Name, license.StoreKeysOptions);
-                            if (Holder090.GetValue(license) != 0)
-                                codeInsert += string.Format(StringTable.GetString2(525236), indent, Holder090.GetValue(license).ToString());
+                            if (license.DateTamperingGracePeriod != 0)
+                                codeInsert += string.Format(StringTable.GetString2(525236), indent, license.DateTamperingGracePeriod.ToString());
                             if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(524511), indent);
-                            if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(532137), indent, Holder092.GetValue(license));
-                            if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(532078), indent, Holder093.GetValue(license));
+                            if (!string.IsNullOrEmpty(license.CommunicationEncryptionKey))
+                                codeInsert += string.Format(StringTable.GetString2(532137), indent, license.CommunicationEncryptionKey);
+                            if (!string.IsNullOrEmpty(license.PreviousEncryptionKeys))
+                                codeInsert += string.Format(StringTable.GetString2(532078), indent, license.PreviousEncryptionKeys);
                         }
                         if (!string.IsNullOrEmpty(evalKey))
                             codeInsert += string.Format(StringTable.GetString2(532021), indent, evalKey);
-                        if (!string.IsNullOrEmpty(Holder094.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(532443), indent, Holder094.GetValue(license));
+                        if (!string.IsNullOrEmpty(license.TrialRequestUrl))
+                            codeInsert += string.Format(StringTable.GetString2(532443), indent, license.TrialRequestUrl);
                         codeInsert += string.Format(StringTable.GetString2(532379), indent, sEvalKey);
-                        codeInsert += string.Format(StringTable.GetString2(531681), indent, Holder095.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(531681), indent, license.DefaultLicenseType);
                         codeInsert += string.Format(StringTable.GetString2(531070), indent, bDisplayRenewalNotices.ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(530953), indent, Holder096.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(531382), indent, Holder097.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(531276), indent, Holder098.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(529883), indent, Holder099.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(528560), indent, Holder1002.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(528481), indent, Holder1012.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(528416), indent, LicenseDateSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(528882), indent, LicenseEnabledSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(528714), indent, Holder1022.GetValue(license).ToString().ToLower());
-                        if (Holder1032.GetValue(license) != defaultSetting)
-                            codeInsert += string.Format(StringTable.GetString2(536474), indent, Holder1032.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(530953), indent, license.CheckIfLicenseIsRevoked.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(531382), indent, license.ValidateDllIntegrity.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(531276), indent, license.CheckIfComputerIsRegistered.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(529883), indent, license.EnableMultibyte.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(528560), indent, license.EvaluationPerUser.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(528481), indent, license.ExpiryDateRequired.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(528416), indent, license.SkipServerTimeCheck.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(528882), indent, license.EnableHeartbeat.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(528714), indent, license.EnableAutoActivation.ToString().ToLower());
+                        if (license.AutoActivationRetries != defaultSetting)
+                            codeInsert += string.Format(StringTable.GetString2(536474), indent, license.AutoActivationRetries);
                         if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
                             codeInsert += string.Format(StringTable.GetString2(535472), indent, license.MaxDaysOffline);
@@ -538,11 +538,11 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(534786), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(534183), indent, "true");
                         }
-                        codeInsert += string.Format(StringTable.GetString2(534129), indent, LicenseConverter.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1082.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(534056), indent, Holder1082.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(534526), indent, Holder1092.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(534129), indent, license.MaxInstancesPerSession);
+                        if (!string.IsNullOrEmpty(license.UserPublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(534056), indent, license.UserPublicKey);
+                        if (!string.IsNullOrEmpty(license.ProtectionKey))
+                            codeInsert += string.Format(StringTable.GetString2(534526), indent, license.ProtectionKey);
                         if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
                             codeInsert += string.Format(StringTable.GetString2(534449), indent, typeof(ELicenseBinding).Name, license.LicenseBinding);
@@ -562,7 +562,7 @@ namespace QlmUIUtils
                         codeInsert = string.Format(StringTable.GetString2(534332), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
                         // Unlike the earlier targets, this is the engine-library line rather than
                         // the indent-only line. It reads license without a null check.
-                        codeInsert += string.Format(StringTable.GetString2(540364), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(540364), indent, typeof(ELicenseEngineLibrary).Name, license.LicenseEngineLibrary);
                         if (!string.IsNullOrEmpty(product.PublicKey))
                             codeInsert += string.Format(StringTable.GetString2(540244), indent, product.PublicKey);
 
@@ -579,33 +579,33 @@ namespace QlmUIUtils
                         {
                             codeInsert += string.Format(StringTable.GetString2(539953), indent, typeof(EStoreKeysTo).Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(538831), indent, typeof(EStoreKeysOptions).Name, license.StoreKeysOptions);
-                            if (Holder090.GetValue(license) != 0)
-                                codeInsert += string.Format(StringTable.GetString2(568810), indent, Holder090.GetValue(license).ToString());
+                            if (license.DateTamperingGracePeriod != 0)
+                                codeInsert += string.Format(StringTable.GetString2(568810), indent, license.DateTamperingGracePeriod.ToString());
                             if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(538692), indent);
-                            if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(539068), indent, Holder092.GetValue(license));
-                            if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(538974), indent, Holder093.GetValue(license));
+                            if (!string.IsNullOrEmpty(license.CommunicationEncryptionKey))
+                                codeInsert += string.Format(StringTable.GetString2(539068), indent, license.CommunicationEncryptionKey);
+                            if (!string.IsNullOrEmpty(license.PreviousEncryptionKeys))
+                                codeInsert += string.Format(StringTable.GetString2(538974), indent, license.PreviousEncryptionKeys);
                         }
                         if (!string.IsNullOrEmpty(evalKey))
                             codeInsert += string.Format(StringTable.GetString2(538355), indent, evalKey);
-                        if (!string.IsNullOrEmpty(Holder094.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(538528), indent, Holder094.GetValue(license));
+                        if (!string.IsNullOrEmpty(license.TrialRequestUrl))
+                            codeInsert += string.Format(StringTable.GetString2(538528), indent, license.TrialRequestUrl);
                         codeInsert += string.Format(StringTable.GetString2(567075), indent, sEvalKey);
-                        codeInsert += string.Format(StringTable.GetString2(565314), indent, Holder095.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(565314), indent, license.DefaultLicenseType);
                         codeInsert += string.Format(StringTable.GetString2(573404), indent, bDisplayRenewalNotices.ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573171), indent, Holder096.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573000), indent, Holder097.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(572946), indent, Holder098.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573286), indent, Holder099.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(565696), indent, Holder1002.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(565384), indent, Holder1012.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573126), indent, LicenseDateSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(566451), indent, LicenseEnabledSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(565575), indent, Holder1022.GetValue(license).ToString().ToLower());
-                        if (Holder1032.GetValue(license) != defaultSetting)
-                            codeInsert += string.Format(StringTable.GetString2(572634), indent, Holder1032.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(573171), indent, license.CheckIfLicenseIsRevoked.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(573000), indent, license.ValidateDllIntegrity.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(572946), indent, license.CheckIfComputerIsRegistered.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(573286), indent, license.EnableMultibyte.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(565696), indent, license.EvaluationPerUser.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(565384), indent, license.ExpiryDateRequired.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(573126), indent, license.SkipServerTimeCheck.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(566451), indent, license.EnableHeartbeat.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(565575), indent, license.EnableAutoActivation.ToString().ToLower());
+                        if (license.AutoActivationRetries != defaultSetting)
+                            codeInsert += string.Format(StringTable.GetString2(572634), indent, license.AutoActivationRetries);
                         if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
                             codeInsert += string.Format(StringTable.GetString2(572492), indent, license.MaxDaysOffline);
@@ -619,11 +619,11 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(536624), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(576223), indent, "true");
                         }
-                        codeInsert += string.Format(StringTable.GetString2(536930), indent, LicenseConverter.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1082.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(544414), indent, Holder1082.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(544289), indent, Holder1092.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(536930), indent, license.MaxInstancesPerSession);
+                        if (!string.IsNullOrEmpty(license.UserPublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(544414), indent, license.UserPublicKey);
+                        if (!string.IsNullOrEmpty(license.ProtectionKey))
+                            codeInsert += string.Format(StringTable.GetString2(544289), indent, license.ProtectionKey);
                         if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
                             codeInsert += string.Format(StringTable.GetString2(544626), indent, typeof(ELicenseBinding).Name, license.LicenseBinding);
@@ -639,7 +639,7 @@ namespace QlmUIUtils
 
                         string indent = Environment.NewLine + StringTable.GetString2(558785);
                         codeInsert = string.Format(StringTable.GetString2(543800), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
-                        codeInsert += string.Format(StringTable.GetString2(544241), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(544241), indent, typeof(ELicenseEngineLibrary).Name, license.LicenseEngineLibrary);
                         if (!string.IsNullOrEmpty(product.PublicKey))
                         {
                             // The Qt branches write two lines when a web-service name is set: one
@@ -660,33 +660,33 @@ namespace QlmUIUtils
                         {
                             codeInsert += string.Format(StringTable.GetString2(543012), indent, typeof(EStoreKeysTo).Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(542446), indent, typeof(EStoreKeysOptions).Name, license.StoreKeysOptions);
-                            if (Holder090.GetValue(license) != 0)
-                                codeInsert += string.Format(StringTable.GetString2(542359), indent, Holder090.GetValue(license).ToString());
+                            if (license.DateTamperingGracePeriod != 0)
+                                codeInsert += string.Format(StringTable.GetString2(542359), indent, license.DateTamperingGracePeriod.ToString());
                             if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(542310), indent);
-                            if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(545875), indent, Holder092.GetValue(license));
-                            if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(545817), indent, Holder093.GetValue(license));
+                            if (!string.IsNullOrEmpty(license.CommunicationEncryptionKey))
+                                codeInsert += string.Format(StringTable.GetString2(545875), indent, license.CommunicationEncryptionKey);
+                            if (!string.IsNullOrEmpty(license.PreviousEncryptionKeys))
+                                codeInsert += string.Format(StringTable.GetString2(545817), indent, license.PreviousEncryptionKeys);
                         }
                         if (!string.IsNullOrEmpty(evalKey))
                             codeInsert += string.Format(StringTable.GetString2(552031), indent, evalKey);
-                        if (!string.IsNullOrEmpty(Holder094.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(552428), indent, Holder094.GetValue(license));
+                        if (!string.IsNullOrEmpty(license.TrialRequestUrl))
+                            codeInsert += string.Format(StringTable.GetString2(552428), indent, license.TrialRequestUrl);
                         codeInsert += string.Format(StringTable.GetString2(552258), indent, sEvalKey);
-                        codeInsert += string.Format(StringTable.GetString2(551608), indent, Holder095.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(551608), indent, license.DefaultLicenseType);
                         codeInsert += string.Format(StringTable.GetString2(551472), indent, bDisplayRenewalNotices.ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(550047), indent, Holder096.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(549941), indent, Holder097.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(550272), indent, Holder098.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(549586), indent, Holder099.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(549527), indent, Holder1002.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(549401), indent, Holder1012.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(549846), indent, LicenseDateSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(549096), indent, LicenseEnabledSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(548973), indent, Holder1022.GetValue(license).ToString().ToLower());
-                        if (Holder1032.GetValue(license) != defaultSetting)
-                            codeInsert += string.Format(StringTable.GetString2(629862), indent, Holder1032.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(550047), indent, license.CheckIfLicenseIsRevoked.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(549941), indent, license.ValidateDllIntegrity.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(550272), indent, license.CheckIfComputerIsRegistered.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(549586), indent, license.EnableMultibyte.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(549527), indent, license.EvaluationPerUser.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(549401), indent, license.ExpiryDateRequired.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(549846), indent, license.SkipServerTimeCheck.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(549096), indent, license.EnableHeartbeat.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(548973), indent, license.EnableAutoActivation.ToString().ToLower());
+                        if (license.AutoActivationRetries != defaultSetting)
+                            codeInsert += string.Format(StringTable.GetString2(629862), indent, license.AutoActivationRetries);
                         if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
                             codeInsert += string.Format(StringTable.GetString2(628238), indent, license.MaxDaysOffline);
@@ -700,11 +700,11 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(628124), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(627385), indent, "true");
                         }
-                        codeInsert += string.Format(StringTable.GetString2(627301), indent, LicenseConverter.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1082.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(627569), indent, Holder1082.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(627088), indent, Holder1092.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(627301), indent, license.MaxInstancesPerSession);
+                        if (!string.IsNullOrEmpty(license.UserPublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(627569), indent, license.UserPublicKey);
+                        if (!string.IsNullOrEmpty(license.ProtectionKey))
+                            codeInsert += string.Format(StringTable.GetString2(627088), indent, license.ProtectionKey);
                         if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
                             codeInsert += string.Format(StringTable.GetString2(634605), indent, typeof(ELicenseBinding).Name, license.LicenseBinding);
@@ -720,7 +720,7 @@ namespace QlmUIUtils
 
                         string indent = Environment.NewLine + StringTable.GetString2(558785);
                         codeInsert = string.Format(StringTable.GetString2(543800), product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
-                        codeInsert += string.Format(StringTable.GetString2(634764), indent, typeof(ELicenseEngineLibrary).Name, Holder1122.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(634764), indent, typeof(ELicenseEngineLibrary).Name, license.LicenseEngineLibrary);
                         if (!string.IsNullOrEmpty(product.PublicKey))
                         {
                             codeInsert += string.Format(StringTable.GetString2(633942), indent);
@@ -739,33 +739,33 @@ namespace QlmUIUtils
                         {
                             codeInsert += string.Format(StringTable.GetString2(633681), indent, typeof(EStoreKeysTo).Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(633608), indent, typeof(EStoreKeysOptions).Name, license.StoreKeysOptions);
-                            if (Holder090.GetValue(license) != 0)
-                                codeInsert += string.Format(StringTable.GetString2(568810), indent, Holder090.GetValue(license).ToString());
+                            if (license.DateTamperingGracePeriod != 0)
+                                codeInsert += string.Format(StringTable.GetString2(568810), indent, license.DateTamperingGracePeriod.ToString());
                             if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(538692), indent);
-                            if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(568654), indent, Holder092.GetValue(license));
-                            if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(568586), indent, Holder093.GetValue(license));
+                            if (!string.IsNullOrEmpty(license.CommunicationEncryptionKey))
+                                codeInsert += string.Format(StringTable.GetString2(568654), indent, license.CommunicationEncryptionKey);
+                            if (!string.IsNullOrEmpty(license.PreviousEncryptionKeys))
+                                codeInsert += string.Format(StringTable.GetString2(568586), indent, license.PreviousEncryptionKeys);
                         }
                         if (!string.IsNullOrEmpty(evalKey))
                             codeInsert += string.Format(StringTable.GetString2(633297), indent, evalKey);
-                        if (!string.IsNullOrEmpty(Holder094.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(567207), indent, Holder094.GetValue(license));
+                        if (!string.IsNullOrEmpty(license.TrialRequestUrl))
+                            codeInsert += string.Format(StringTable.GetString2(567207), indent, license.TrialRequestUrl);
                         codeInsert += string.Format(StringTable.GetString2(567075), indent, sEvalKey);
-                        codeInsert += string.Format(StringTable.GetString2(565314), indent, Holder095.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(565314), indent, license.DefaultLicenseType);
                         codeInsert += string.Format(StringTable.GetString2(573404), indent, bDisplayRenewalNotices.ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573171), indent, Holder096.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573000), indent, Holder097.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(572946), indent, Holder098.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573286), indent, Holder099.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(565696), indent, Holder1002.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(565384), indent, Holder1012.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(573126), indent, LicenseDateSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(566451), indent, LicenseEnabledSource.GetValue(license).ToString().ToLower());
-                        codeInsert += string.Format(StringTable.GetString2(565575), indent, Holder1022.GetValue(license).ToString().ToLower());
-                        if (Holder1032.GetValue(license) != defaultSetting)
-                            codeInsert += string.Format(StringTable.GetString2(572634), indent, Holder1032.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(573171), indent, license.CheckIfLicenseIsRevoked.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(573000), indent, license.ValidateDllIntegrity.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(572946), indent, license.CheckIfComputerIsRegistered.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(573286), indent, license.EnableMultibyte.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(565696), indent, license.EvaluationPerUser.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(565384), indent, license.ExpiryDateRequired.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(573126), indent, license.SkipServerTimeCheck.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(566451), indent, license.EnableHeartbeat.ToString().ToLower());
+                        codeInsert += string.Format(StringTable.GetString2(565575), indent, license.EnableAutoActivation.ToString().ToLower());
+                        if (license.AutoActivationRetries != defaultSetting)
+                            codeInsert += string.Format(StringTable.GetString2(572634), indent, license.AutoActivationRetries);
                         if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
                             codeInsert += string.Format(StringTable.GetString2(572492), indent, license.MaxDaysOffline);
@@ -779,11 +779,11 @@ namespace QlmUIUtils
                             codeInsert += string.Format(StringTable.GetString2(577010), indent, license.RedirectorUrl);
                             codeInsert += string.Format(StringTable.GetString2(576223), indent, "true");
                         }
-                        codeInsert += string.Format(StringTable.GetString2(638355), indent, LicenseConverter.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1082.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(576087), indent, Holder1082.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(576020), indent, Holder1092.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(638355), indent, license.MaxInstancesPerSession);
+                        if (!string.IsNullOrEmpty(license.UserPublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(576087), indent, license.UserPublicKey);
+                        if (!string.IsNullOrEmpty(license.ProtectionKey))
+                            codeInsert += string.Format(StringTable.GetString2(576020), indent, license.ProtectionKey);
                         if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
                             codeInsert += string.Format(StringTable.GetString2(637618), indent, typeof(ELicenseBinding).Name, license.LicenseBinding);
@@ -831,32 +831,32 @@ namespace QlmUIUtils
                         {
                             codeInsert += string.Format(StringTable.GetString2(473121), indent, license.StoreKeysLocation.GetType().Name, license.StoreKeysLocation);
                             codeInsert += string.Format(StringTable.GetString2(473586), indent, license.StoreKeysOptions.GetType().Name, license.StoreKeysOptions);
-                            if (Holder090.GetValue(license) != 0)
-                                codeInsert += string.Format(StringTable.GetString2(473532), indent, Holder090.GetValue(license).ToString());
+                            if (license.DateTamperingGracePeriod != 0)
+                                codeInsert += string.Format(StringTable.GetString2(473532), indent, license.DateTamperingGracePeriod.ToString());
                             if (license.EncryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
                                 codeInsert += string.Format(StringTable.GetString2(479821), indent);
-                            if (!string.IsNullOrEmpty(Holder092.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(480236), indent, Holder092.GetValue(license));
-                            if (!string.IsNullOrEmpty(Holder093.GetValue(license)))
-                                codeInsert += string.Format(StringTable.GetString2(480172), indent, Holder093.GetValue(license));
+                            if (!string.IsNullOrEmpty(license.CommunicationEncryptionKey))
+                                codeInsert += string.Format(StringTable.GetString2(480236), indent, license.CommunicationEncryptionKey);
+                            if (!string.IsNullOrEmpty(license.PreviousEncryptionKeys))
+                                codeInsert += string.Format(StringTable.GetString2(480172), indent, license.PreviousEncryptionKeys);
                         }
-                        if (!string.IsNullOrEmpty(Holder094.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(480092), indent, Holder094.GetValue(license));
+                        if (!string.IsNullOrEmpty(license.TrialRequestUrl))
+                            codeInsert += string.Format(StringTable.GetString2(480092), indent, license.TrialRequestUrl);
                         // The raw bool is passed, as in the VB.NET branch.
                         codeInsert += string.Format(StringTable.GetString2(480023), indent, validateLicenseOnServer);
-                        codeInsert += string.Format(StringTable.GetString2(479451), indent, Holder095.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(479451), indent, license.DefaultLicenseType);
                         codeInsert += string.Format(StringTable.GetString2(479355), indent, bDisplayRenewalNotices);
-                        codeInsert += string.Format(StringTable.GetString2(479301), indent, Holder096.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(479238), indent, Holder097.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(479653), indent, Holder098.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(479571), indent, Holder099.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(479496), indent, Holder1002.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(487423), indent, Holder1012.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(487274), indent, LicenseDateSource.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(487212), indent, LicenseEnabledSource.GetValue(license));
-                        codeInsert += string.Format(StringTable.GetString2(486640), indent, Holder1022.GetValue(license));
-                        if (Holder1032.GetValue(license) != defaultSetting)
-                            codeInsert += string.Format(StringTable.GetString2(486587), indent, Holder1032.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(479301), indent, license.CheckIfLicenseIsRevoked);
+                        codeInsert += string.Format(StringTable.GetString2(479238), indent, license.ValidateDllIntegrity);
+                        codeInsert += string.Format(StringTable.GetString2(479653), indent, license.CheckIfComputerIsRegistered);
+                        codeInsert += string.Format(StringTable.GetString2(479571), indent, license.EnableMultibyte);
+                        codeInsert += string.Format(StringTable.GetString2(479496), indent, license.EvaluationPerUser);
+                        codeInsert += string.Format(StringTable.GetString2(487423), indent, license.ExpiryDateRequired);
+                        codeInsert += string.Format(StringTable.GetString2(487274), indent, license.SkipServerTimeCheck);
+                        codeInsert += string.Format(StringTable.GetString2(487212), indent, license.EnableHeartbeat);
+                        codeInsert += string.Format(StringTable.GetString2(486640), indent, license.EnableAutoActivation);
+                        if (license.AutoActivationRetries != defaultSetting)
+                            codeInsert += string.Format(StringTable.GetString2(486587), indent, license.AutoActivationRetries);
                         if (license.MaxDaysOffline != -1 || license.MaxDaysOfflineDuringTrial != -1)
                         {
                             codeInsert += string.Format(StringTable.GetString2(486161), indent, license.MaxDaysOffline);
@@ -871,11 +871,11 @@ namespace QlmUIUtils
                             // The raw bool formats as True.
                             codeInsert += string.Format(StringTable.GetString2(484669), indent, true);
                         }
-                        codeInsert += string.Format(StringTable.GetString2(484072), indent, LicenseConverter.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1082.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(484153), indent, Holder1082.GetValue(license));
-                        if (!string.IsNullOrEmpty(Holder1092.GetValue(license)))
-                            codeInsert += string.Format(StringTable.GetString2(483583), indent, Holder1092.GetValue(license));
+                        codeInsert += string.Format(StringTable.GetString2(484072), indent, license.MaxInstancesPerSession);
+                        if (!string.IsNullOrEmpty(license.UserPublicKey))
+                            codeInsert += string.Format(StringTable.GetString2(484153), indent, license.UserPublicKey);
+                        if (!string.IsNullOrEmpty(license.ProtectionKey))
+                            codeInsert += string.Format(StringTable.GetString2(483583), indent, license.ProtectionKey);
                         if (!string.IsNullOrEmpty(license.LicenseBindingPerFeature))
                         {
                             codeInsert += string.Format(StringTable.GetString2(483426), indent, license.LicenseBinding.GetType().Name, license.LicenseBinding);

@@ -62,7 +62,7 @@ namespace QlmUIUtils
                 currentProxyData = proxyData;
                 if(wsp != null)
                 {
-                    queriesMgr = SqlMgrFactory.getQueriesMgr(null, wsp.SQLSettings.sqlDateQuote,
+                    queriesMgr = new IsQueriesMgr(null, wsp.SQLSettings.sqlDateQuote,
                         wsp.SQLSettings.sqlDateFieldFormat,
                         wsp.SQLSettings.sqlDateTimeFormat,
                         wsp.SQLSettings.sqlDateValueFormat,
@@ -75,7 +75,7 @@ namespace QlmUIUtils
                 else
                 {
                     // Without a profile, only the default queries manager is created.
-                    queriesMgr = SqlMgrFactory.getQueriesMgr(null);
+                    queriesMgr = new IsQueriesMgr(null);
                 }
             }
             catch (Exception ex)
@@ -139,9 +139,9 @@ namespace QlmUIUtils
                     if(affiliatesMgr != null)
                     {
                         // check if we have a cache
-                        if(affiliatesMgr.GetAffiliates() != null)
+                        if(affiliatesMgr.UserGroups != null)
                         {
-                            if(affiliatesMgr.GetAffiliates().Count > 0)
+                            if(affiliatesMgr.UserGroups.Count > 0)
                             {
                                 // we have some affiliate so check if they are up to date
                                 if(QlmOrganizationMgr.isOutOfDate(affiliatesMgr.LastUpdate, serverInfo.LastAffiliatesUpdate))
@@ -162,14 +162,14 @@ namespace QlmUIUtils
             string downloadFileName = Path.Combine(PelreBex.TelroNex.UserDir, fileName);
             try
             {
-                affiliatesMgr = QlmUserGroupMgr.getAffiliatesMgr(null);
+                affiliatesMgr = new QlmUserGroupMgr(null);
                 QlmLicenseLib.QlmLicense license = GetLicenseObject();
                 DateTime serverModified = DateTime.MinValue;
                 String affiliatesData = string.Empty;
                 license.DownloadAffiliates(CurrentWebServiceProfile.Url, ref serverModified, ref affiliatesData, out response);
                 // setup affiliates
-                affiliatesMgr.saveToFile(downloadFileName, affiliatesData);
-                ok = affiliatesMgr.initializeFromFile(downloadFileName);
+                affiliatesMgr.SaveToXml(downloadFileName, affiliatesData);
+                ok = affiliatesMgr.LoadFromXml(downloadFileName);
             }
             catch (Exception ex)
             {
@@ -218,9 +218,9 @@ namespace QlmUIUtils
                     if(serverInfo != null)
                     {
                         // check if we have a cache
-                        if(orgMgr.getOrganizations() != null)
+                        if(orgMgr.Organizations != null)
                         {
-                            if(orgMgr.getOrganizations().Count > 0)
+                            if(orgMgr.Organizations.Count > 0)
                             {
                                 // we have some organizations so check if they are up to date
                                 if(QlmOrganizationMgr.isOutOfDate(orgMgr.LastUpdate, serverInfo.LastOrganizationsUpdate))
@@ -240,13 +240,13 @@ namespace QlmUIUtils
             string downloadFileName = Path.Combine(PelreBex.TelroNex.UserDir, fileName);
             try
             {
-                orgMgr = QlmOrganizationMgr.getOrganizationMgr(null);
+                orgMgr = new QlmOrganizationMgr(null);
                 QlmLicenseLib.QlmLicense license = GetLicenseObject();
                 DateTime serverModified = DateTime.MinValue;
                 String organizationsData = string.Empty;
                 license.DownloadOrganizations(CurrentWebServiceProfile.Url, ref serverModified, ref organizationsData, out response);
                 // setup organizations
-                ok = orgMgr.initializeFromXML(organizationsData);
+                ok = orgMgr.LoadFromXmlContent(organizationsData);
             }
             catch (Exception ex)
             {
@@ -295,19 +295,19 @@ namespace QlmUIUtils
                     {
                         // Vendors have no server timestamp check. Once the cache flag is set, only
                         // a forced call downloads again.
-                        if (vendorsMgr.IsCacheInitialized)
+                        if (vendorsMgr.Initialized)
                         {
                             PelreBex.TelroNex.m_evtLog.WriteInformation("Not initializing Vendors because there is nothing to update.", 125, LogSource);
                             return true;
                         }
                     }
                 }
-                vendorsMgr = QlmVendorsMgr.getVendorsMgr(null);
+                vendorsMgr = new QlmVendorsMgr(null);
                 QlmLicenseLib.QlmLicense license = GetLicenseObject();
-                ok = vendorsMgr.downloadVendors(license, CurrentWebServiceProfile.Url, ref response);
+                ok = vendorsMgr.InitializeVendors(license, CurrentWebServiceProfile.Url, ref response);
                 // Set whatever downloadVendors returned, so a failed download is not retried
                 // without force.
-                vendorsMgr.IsCacheInitialized = true;
+                vendorsMgr.Initialized = true;
                 return ok;
             }
             catch (Exception ex)
@@ -536,23 +536,23 @@ namespace QlmUIUtils
             // Either, both or neither can apply.
             if (proxyData != null)
             {
-                if (proxyData.IsEnabled)
+                if (proxyData.UseProxy)
                 {
-                    if (proxyData.ProxyServer != null && proxyData.ProxyServer.Length > 0)
+                    if (proxyData.ProxyAddress != null && proxyData.ProxyAddress.Length > 0)
                     {
-                        license.ProxyServer = proxyData.ProxyServer;
-                        license.ProxyLogin = proxyData.ProxyLogin;
+                        license.ProxyHost = proxyData.ProxyAddress;
+                        license.ProxyUser = proxyData.ProxyUsername;
                         // The password is stored encrypted and decrypted here before being handed
                         // over.
                         license.ProxyPassword = PelreBex.IsCrypt.Decrypt(proxyData.ProxyPassword, PelreBex.TelroNex.ISGUIDE);
                     }
                 }
             }
-            if (proxyData != null && proxyData.UseProxyUrl)
+            if (proxyData != null && proxyData.UseProxy)
             {
-                if (!string.IsNullOrEmpty(proxyData.ProxyUrl))
+                if (!string.IsNullOrEmpty(proxyData.ProxyAddress))
                 {
-                    license.ProxyUrl = proxyData.ProxyUrl;
+                    license.ProxyUrl = proxyData.ProxyAddress;
                     Int32 proxyPort = -1;
                     // A port that is not an integer leaves license.ProxyPort unchanged.
                     if (int.TryParse(proxyData.ProxyPort, out proxyPort))
@@ -562,7 +562,7 @@ namespace QlmUIUtils
                 }
             }
             // Credentials are applied even when proxyData is null.
-            license.setCredentials(wsc);
+            license.WSCredentials = wsc;
         }
 
 
@@ -589,13 +589,13 @@ namespace QlmUIUtils
                 // key always comes from the current profile, and the credentials from wsp.
                 if (wsp.Url.Length != 0)
                 {
-                    license.setServiceUrl(wsp.Url);
+                    license.DefaultWebServiceUrl = wsp.Url;
                 }
                 else
                 {
-                    license.setServiceUrl(CurrentWebServiceProfile.Url);
+                    license.DefaultWebServiceUrl = CurrentWebServiceProfile.Url;
                 }
-                license.setAdminEncryptionKey(CurrentWebServiceProfile.AdminEncryptionKey);
+                license.AdminEncryptionKey = CurrentWebServiceProfile.AdminEncryptionKey;
 
                 SetupProxyServer(license, currentProxyData, wsp.WSCredentials);
                 IsQueriesMgr.getFieldList(license, string.Empty, table, ref mydataSet, ref errorMessage);
@@ -723,8 +723,8 @@ namespace QlmUIUtils
             // failed call keeps the existing list.
             if (license.ParseResults(response, ref lic, ref errorMessage))
             {
-                orgMgr.getOrganizations().Clear();
-                orgMgr.initializeFromXML(organizationsData);
+                orgMgr.Organizations.Clear();
+                orgMgr.LoadFromXmlContent(organizationsData);
             }
         }
 
@@ -740,8 +740,8 @@ namespace QlmUIUtils
             try
             {
                 QlmLicenseLib.AdminLicenseClient license = new QlmLicenseLib.AdminLicenseClient();
-                license.setServiceUrl(CurrentWebServiceProfile.Url);
-                license.setAdminEncryptionKey(CurrentWebServiceProfile.AdminEncryptionKey);
+                license.DefaultWebServiceUrl = CurrentWebServiceProfile.Url;
+                license.AdminEncryptionKey = CurrentWebServiceProfile.AdminEncryptionKey;
                 
                 SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
 
@@ -776,8 +776,8 @@ namespace QlmUIUtils
             try
             {
                 QlmLicenseLib.AdminLicenseClient license = new QlmLicenseLib.AdminLicenseClient();
-                license.setServiceUrl(CurrentWebServiceProfile.Url);
-                license.setAdminEncryptionKey(CurrentWebServiceProfile.AdminEncryptionKey);
+                license.DefaultWebServiceUrl = CurrentWebServiceProfile.Url;
+                license.AdminEncryptionKey = CurrentWebServiceProfile.AdminEncryptionKey;
                 SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 byte[] bytes = null;
                 // A failed download throws with the server response, and is logged and rethrown
@@ -971,11 +971,11 @@ namespace QlmUIUtils
             {
                 if (serviceUrl != null && serviceUrl.Length > 0)
                 {
-                    license.setServiceUrl(serviceUrl);
+                    license.DefaultWebServiceUrl = serviceUrl;
                 }
                 else
                 {
-                    license.setServiceUrl(CurrentWebServiceProfile.Url);
+                    license.DefaultWebServiceUrl = CurrentWebServiceProfile.Url;
                 }
                 SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 string dataSetLRids = string.Empty;
@@ -1006,11 +1006,11 @@ namespace QlmUIUtils
             {
                 if (serviceUrl != null && serviceUrl.Length > 0)
                 {
-                    license.setServiceUrl(serviceUrl);
+                    license.DefaultWebServiceUrl = serviceUrl;
                 }
                 else
                 {
-                    license.setServiceUrl(CurrentWebServiceProfile.Url);
+                    license.DefaultWebServiceUrl = CurrentWebServiceProfile.Url;
                 }
                 SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 // The command's return value becomes errorMessage, and the data set string is the
@@ -1040,11 +1040,11 @@ namespace QlmUIUtils
             {
                 if (serviceUrl != null && serviceUrl.Length > 0)
                 {
-                    license.setServiceUrl(serviceUrl);
+                    license.DefaultWebServiceUrl = serviceUrl;
                 }
                 else
                 {
-                    license.setServiceUrl(CurrentWebServiceProfile.Url);
+                    license.DefaultWebServiceUrl = CurrentWebServiceProfile.Url;
                 }
                 SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 // Runs the same command with NoRepair, so only the data set string is used.
@@ -1268,7 +1268,7 @@ namespace QlmUIUtils
 
             try
             {
-                QlmLicenseLib.QlmLicense lic = QlmLicenseFactory.getLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
+                QlmLicenseLib.QlmLicense lic = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
                 lic.DefaultWebServiceUrl = CurrentWebServiceProfile.Url;
                 lic.AdminEncryptionKey = AdminEncryptionKey;
                 // Proxy settings come from the static QlmProxyData.proxyData, not from the data
@@ -1310,7 +1310,7 @@ namespace QlmUIUtils
         public QlmLicenseLib.QlmLicense GetLicenseObject(QlmServerUtils.WebServiceProfile wsp)
         {
             // wsp must not be null. Proxy settings come from the static QlmProxyData.proxyData.
-            QlmLicenseLib.QlmLicense license = QlmLicenseFactory.getLicenseObject(false, string.Empty, string.Empty, string.Empty, false);
+            QlmLicenseLib.QlmLicense license = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
             license.setProfileName(wsp.Name);
             license.CommunicationEncryptionKey = wsp.CommunicationEncryptionKey;
             license.AdminEncryptionKey = wsp.AdminEncryptionKey;

@@ -139,6 +139,8 @@ namespace QlmUIUtils
             get { return webHookUrl; }
             set { webHookUrl = value; }
         }
+        /// <summary>The task was changed since it was loaded (the manager logs a missed run only for an unchanged task).</summary>
+        public bool Modified { get; set; }
         #endregion
 
         #region Public Methods

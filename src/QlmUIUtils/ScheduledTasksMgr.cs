@@ -142,7 +142,7 @@ namespace QlmUIUtils
         {
             if (taskToDuplicate != null)
             {
-                ScheduledTask task = new ScheduledTask(taskToDuplicate.Name + " (copy)", taskToDuplicate.Query, taskToDuplicate.Enabled, taskToDuplicate.RunEvery, taskToDuplicate.RunTimeUnit, taskToDuplicate.StartingAt, taskToDuplicate.StartingOn, taskToDuplicate.WebServiceProfile, taskToDuplicate.SendMailTo, taskToDuplicate.AggregateEmails, taskToDuplicate.LicenseFileName, taskToDuplicate.ForceStartTime, taskToDuplicate.Notes);
+                ScheduledTask task = new ScheduledTask(taskToDuplicate.Name + " (copy)", taskToDuplicate.Query, taskToDuplicate.Enabled, taskToDuplicate.RunEvery, taskToDuplicate.RunTimeUnit, taskToDuplicate.StartingAt, taskToDuplicate.StartingOn, taskToDuplicate.WebServiceProfile, taskToDuplicate.SendMailTo, taskToDuplicate.AggregateEmails, taskToDuplicate.WebHookUrl, taskToDuplicate.ForceStartTime, taskToDuplicate.Notes);
                 foreach (Action action in taskToDuplicate.Actions)
                 {
                     task.Actions.Add(action.Duplicate());
@@ -360,36 +360,36 @@ namespace QlmUIUtils
 
                     if (task != null)
                     {
-                        foreach (XmlNode actionNode in node.SelectNodes("Actions/Email"))
+                        foreach (XmlNode actionNode in node.SelectNodes("Actions/email"))
                         {
-                            ActionEmail actEmail = new ActionEmail(Utils.GetXmlElement(node, "TaskName"), Utils.GetXmlElement(actionNode, "To"), Utils.GetXmlElement(actionNode, "Cc"), Utils.GetXmlElement(actionNode, "Bcc"), Utils.GetXmlElement(actionNode, "Subject"), Utils.GetXmlElement(actionNode, "Body"), Utils.GetXmlElement(actionNode, "TemplateFile"), sendMailTo, Utils.GetXmlElement(actionNode, "EmailFrom"), Utils.GetXmlElement(actionNode, "EmailFromDisplayName"), m_emailDateFormat);
+                            ActionEmail actEmail = new ActionEmail(Utils.GetXmlElement(node, "TaskName"), Utils.GetXmlElement(actionNode, "subject"), Utils.GetXmlElement(actionNode, "emailTemplate"), Utils.GetXmlElement(actionNode, "outlookProfile"), Utils.GetXmlElement(actionNode, "outlookAccount"), Utils.GetXmlElement(actionNode, "ccRecipients"), Utils.GetXmlElement(actionNode, "bccRecipients"), sendMailTo, Utils.GetXmlElement(actionNode, "emailFrom"), Utils.GetXmlElement(actionNode, "emailFromDisplayName"), m_emailDateFormat);
 
                             task.AddAction(actEmail);
                         }
-                        foreach (XmlNode actionNode in node.SelectNodes("Actions/Alert"))
+                        foreach (XmlNode actionNode in node.SelectNodes("Actions/alert"))
                         {
-                            // Unlike the other actions, the alert's task name is read from the
-                            // action node instead of the task node.
-                            ActionAlert actAlert = new ActionAlert(Utils.GetXmlElement(actionNode, "TaskName"));
+                            // The alert is named after its task, like the other actions, and
+                            // keeps the message its Save wrote.
+                            ActionAlert actAlert = new ActionAlert(Utils.GetXmlElement(node, "TaskName"), Utils.GetXmlElement(actionNode, "message"));
 
                             task.AddAction(actAlert);
                         }
-                        foreach (XmlNode actionNode in node.SelectNodes("Actions/ClearMaintenancePlan"))
+                        foreach (XmlNode actionNode in node.SelectNodes("Actions/clearMaintenancePlan"))
                         {
                             ActionClearMaintenancePlan actClearMaintenancePlan = new ActionClearMaintenancePlan(Utils.GetXmlElement(node, "TaskName"));
 
                             task.AddAction(actClearMaintenancePlan);
                         }
-                        foreach (XmlNode actionNode in node.SelectNodes("Actions/Webhook"))
+                        foreach (XmlNode actionNode in node.SelectNodes("Actions/webhook"))
                         {
                             webhookEnabled = true;
-                            sWebhookEnabled = Utils.GetXmlElement(actionNode, "Enabled");
+                            sWebhookEnabled = Utils.GetXmlElement(actionNode, "enabed");
                             if (string.IsNullOrEmpty(sWebhookEnabled) == false)
                             {
                                 webhookEnabled = Boolean.Parse(sWebhookEnabled);
                             }
 
-                            ActionWebhook ah = new ActionWebhook(Utils.GetXmlElement(node, "TaskName"), Utils.GetXmlElement(actionNode, "URL"), Utils.GetXmlElement(actionNode, "HTTPmethod"), Utils.GetXmlElement(actionNode, "HTTPheaders"), webhookEnabled);
+                            ActionWebhook ah = new ActionWebhook(Utils.GetXmlElement(node, "TaskName"), Utils.GetXmlElement(actionNode, "webhookUrl"), Utils.GetXmlElement(actionNode, "secretKey"), Utils.GetXmlElement(actionNode, "userData"), webhookEnabled);
 
                             task.AddAction(ah);
                         }
@@ -1243,7 +1243,7 @@ namespace QlmUIUtils
             const int MAX_SECONDS_IN_DAY = 60 * 60 * 24;
             long nextTask = MAX_SECONDS_IN_DAY;
 
-            if (checkEnvironmentManagerProcessing(filename, actionTypesToProcess))
+            if (LoadLogs(actionTypesToProcess))
             {
                 Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Environment - Process scheduled tasks. Loaded {0}.", scheduledTasks.Count), 65, m_source);
                 tasksRun = false;
@@ -1432,7 +1432,7 @@ namespace QlmUIUtils
                 {
                     return;
                 }
-                if (QlmUtils.isHostedLicenseServer(webServiceProfile.Url))
+                if (QlmLicense.IsBratelorHostedServer(webServiceProfile.Url))
                 {
                     if (task.RunTimeUnit == ScheduledTask.RunUnits.Minutes && task.RunEvery < 5)
                     {
@@ -1487,8 +1487,8 @@ namespace QlmUIUtils
             AdminLicenseClient client = new AdminLicenseClient();
             client.CommunicationEncryptionKey = webServiceProfile.CommunicationEncryptionKey;
             client.AdminEncryptionKey = webServiceProfile.AdminEncryptionKey;
-            client.Url = webServiceProfile.Url;
-            client.setProxy(QlmLicenseLib.QlmProxyData.proxyData, webServiceProfile.UseProxy);
+            client.DefaultWebServiceUrl = webServiceProfile.Url;
+            QlmDataConnection.SetupProxyServer(client, QlmLicenseLib.QlmProxyData.proxyData, webServiceProfile.WSCredentials);
             return client;
         }
         /// <summary>
@@ -1529,7 +1529,7 @@ namespace QlmUIUtils
                         if (webServiceProfile.Enabled)
                         {
                             AdminLicenseClient client = CreateAdminLicenseClient(webServiceProfile);
-                            if (QlmUtils.getServerInfo(client, webServiceProfile.Url, ref serverInfo, ref serverDate))
+                            if (client.PingEx(webServiceProfile.Url, out serverInfo, out serverDate))
                             {
                                 // A server that answers without a date is skipped, with nothing
                                 // logged for it.
@@ -1571,11 +1571,11 @@ namespace QlmUIUtils
                 try
                 {
                     QlmServerUtils.IsQueriesMgr queriesMgr = new QlmServerUtils.IsQueriesMgr();
-                    queriesMgr.setSqlSettings(webServiceProfile.DbEngine, webServiceProfile.SQLSettings.sqlDateTimeFormat);
+                    queriesMgr.InitializeSqlSettings(webServiceProfile.DbEngine, webServiceProfile.SQLSettings.sqlDateTimeFormat);
                     DateTime date = DateTime.Now;
                     date = date.Subtract(new TimeSpan(webServiceProfile.SpecialTasksDays, 0, 0, 0));
                     string sDate = date.ToString(queriesMgr.sqlSettings.sqlDateTimeFormat);
-                    return queriesMgr.buildQuery("Licenses", "LastAccessedDate", "<", sDate);
+                    return queriesMgr.FormatSql(DbUtils.SqlDateType, "LastAccessedDate", "<", sDate);
                 }
                 catch (Exception ex)
                 {
@@ -1605,12 +1605,12 @@ namespace QlmUIUtils
                     QlmServerUtils.WebServiceProfile webServiceProfile = webServiceProfileMgr.Find(scheduledTask.WebServiceProfile);
                     if (webServiceProfile != null)
                     {
-                        QlmServerUtils.IsQueriesMgr queriesMgr = new QlmServerUtils.IsQueriesMgr();
+                        QlmServerUtils.IsQueriesMgr queriesMgr = new QlmServerUtils.IsQueriesMgr(new QlmServerHelper.QlmContext(webServiceProfile.DBConnectionString));
 
-                        queriesMgr.setSqlConnection(QlmUtils.getSqlConnection(webServiceProfile));
+                        queriesMgr.LoadQueriesFromDb(out statusMessage);
                         if (queriesMgr != null)
                         {
-                            queriesMgr.setSqlSettings(webServiceProfile.DbEngine, webServiceProfile.SQLSettings.sqlDateTimeFormat);
+                            queriesMgr.InitializeSqlSettings(webServiceProfile.DbEngine, webServiceProfile.SQLSettings.sqlDateTimeFormat);
                             QlmServerUtils.IsQuery query = queriesMgr.GetQuery(scheduledTask.Query);
                             if (query != null)
                             {
@@ -1623,14 +1623,14 @@ namespace QlmUIUtils
                                 }
                                 DateTime lastRun = scheduledTask.ScheduledTaskLogger.LastRun;
                                 DateTime lastRunGmt = lastRun.ToUniversalTime();
-                                string sSource = queriesMgr.getQuerySource(query.Name, lastRunGmt);
+                                string sSource = queriesMgr.ParseSql(query.Sql, lastRunGmt);
                                 foreach (Action action in scheduledTask.Actions)
                                 {
                                     if (CheckTask(action, actionType) == true)
                                     {
                                         Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Processing scheduled task {0} (using source {1}, query profile {2}).", scheduledTask.Name, sSource, webServiceProfile.Name), 50, m_source);
 
-                                        result &= ActivationProcessing.ProcessScheduledTaskAlerts(action, worker, scheduledTask, webServiceProfile, query, lastRunGmt);
+                                        result &= action.Execute(worker, scheduledTask, webServiceProfile, query, lastRunGmt);
                                     }
                                     else
                                     {
@@ -1746,7 +1746,7 @@ namespace QlmUIUtils
                 {
                     if (QlmServerUtils.QlmApp.IsDemoLicenseServer(webServiceProfile.Url))
                     {
-                        task.LicenseFileName = newLicenseServer;
+                        task.WebHookUrl = newLicenseServer;
                         tasksChanged = true;
                     }
                 }

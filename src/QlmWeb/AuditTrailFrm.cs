@@ -151,7 +151,7 @@ namespace QlmWeb
                 DateTime dtFrom = DateTime.UtcNow;
                 dtFrom = dtFrom - new TimeSpan(m_nFilter, 0, 0, 0);
                 string sFrom = dtFrom.ToString(m_queriesMgr.sqlSettings.sqlDateTimeFormat);
-                sDateFilter = m_queriesMgr.BuildSqlCondition(StringTable.GetString2(585675), StringTable.GetString2(585653), StringTable.GetString2(583854), sFrom);
+                sDateFilter = m_queriesMgr.FormatSql(StringTable.GetString2(585675), StringTable.GetString2(585653), StringTable.GetString2(583854), sFrom);
             }
 
             string sActionFilter = BuildActionFilter();

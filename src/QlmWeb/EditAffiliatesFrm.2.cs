@@ -406,7 +406,7 @@ public partial class EditAffiliatesFrm : XtraForm
 		// Setting the data source to null first forces the grid to rebind to the refreshed list.
 		affiliatesGrid.DataSource = null;
 		affiliatesGrid.DataSource = m_Affiliates;
-		int rowHandle = LocateGroupRow(StringTable.GetString2(637546), group.AffiliateID);
+		int rowHandle = LocateUserGroupRow(StringTable.GetString2(637546), group.AffiliateID);
 		// int.MinValue means the row was not found, so focus is left unchanged.
 		if (rowHandle != int.MinValue)
 		{
@@ -417,15 +417,15 @@ public partial class EditAffiliatesFrm : XtraForm
 		// all e-mail templates are selected for it.
 		group.Permissions = GetCheckedPermissions();
 		SetAllQueriesChecked(true);
-		group.Searches = GetSelectedQueries();
+		group.Searches = BuildQueriesText();
 		SetAllEmailTemplatesChecked(true);
-		group.EmailTemplates = GetSelectedEmailTemplates();
-		EnableEditors(true);
+		group.EmailTemplates = BuildEmailTemplatesText();
+		SetControlsEnabled(true);
 	}
 
 	private void DeleteGroup(object sender, DevExpress.XtraBars.ItemClickEventArgs a)
 	{
-		QlmUserGroup group = GetSelectedGroup();
+		QlmUserGroup group = GetSelectedUserGroup();
 		int rowHandle = affiliatesGridView.FocusedRowHandle;
 		// The group is only flagged as deleted, and the grid is rebound from UserGroups.
 		group.Deleted = true;
@@ -445,7 +445,7 @@ public partial class EditAffiliatesFrm : XtraForm
 		}
 		if (count == 0)
 		{
-			EnableEditors(false);
+			SetControlsEnabled(false);
 		}
 	}
 

@@ -33,9 +33,9 @@ namespace QlmWeb
             spinEdit7.Value = Convert.ToDecimal(group.Retry);
             spinEdit6.Value = Convert.ToDecimal(group.Timeout);
             spinEdit10.Value = Convert.ToDecimal(group.Limit);
-            InstanceHolder4254.cobi(this, lpp.bviy(group));
-            InstanceHolder4264.cobk(this, lql.bvkq(group));
-            InstanceHolder4274.cobm(this, lqk.bvko(group));
+            ApplyProductSelection(group.Products);
+            BindEmailTemplates(group.EmailTemplates);
+            BindQueries(group.Searches);
             canExportDataCheck.Checked = group.CanExportKeys;
             billingCheck.Checked = group.CanManageGroups;
             check8.Checked = group.CanSchedule;
@@ -86,27 +86,27 @@ namespace QlmWeb
                 }
             }
 
-            InstanceHolder3684.cnwy(this, true);
+            SetControlsEnabled(true);
         }
 
         private QlmUserGroup GetSelectedUserGroup()
         {
-            return (QlmUserGroup)wj.ayae(affiliatesGridView);
+            return (QlmUserGroup)affiliatesGridView.GetFocusedRow();
         }
 
         private QlmProduct GetSelectedProduct()
         {
-            return (QlmProduct)wj.ayae(productGrid);
+            return (QlmProduct)productGrid.GetFocusedRow();
         }
 
         private QlmEmailTemplate GetSelectedEmailTemplate()
         {
-            return (QlmEmailTemplate)wj.ayae(emailTemplateGrid);
+            return (QlmEmailTemplate)emailTemplateGrid.GetFocusedRow();
         }
 
         private IsQuery GetSelectedQuery()
         {
-            return (IsQuery)wj.ayae(productGridView);
+            return (IsQuery)productGridView.GetFocusedRow();
         }
 
         private int LocateProductRow(string field, string value)
@@ -115,7 +115,7 @@ namespace QlmWeb
             GridColumn column = productGrid.Columns[field];
             if ((object)column != null)
             {
-                rowHandle = wm.ayak(productGrid, rowHandle, column, value, Array.Empty<OperationCompleted>());
+                rowHandle = productGrid.LocateByValue(rowHandle, column, value);
             }
             return rowHandle;
         }
@@ -126,7 +126,7 @@ namespace QlmWeb
             GridColumn column = emailTemplateGrid.Columns[field];
             if ((object)column != null)
             {
-                rowHandle = wm.ayak(emailTemplateGrid, rowHandle, column, value, Array.Empty<OperationCompleted>());
+                rowHandle = emailTemplateGrid.LocateByValue(rowHandle, column, value);
             }
             return rowHandle;
         }
@@ -137,7 +137,7 @@ namespace QlmWeb
             GridColumn column = affiliatesGridView.Columns[field];
             if ((object)column != null)
             {
-                rowHandle = wm.ayak(affiliatesGridView, rowHandle, column, value, Array.Empty<OperationCompleted>());
+                rowHandle = affiliatesGridView.LocateByValue(rowHandle, column, value);
             }
             return rowHandle;
         }
@@ -145,14 +145,14 @@ namespace QlmWeb
         private void OnProductCheckChanged(object sender, EventArgs e)
         {
             CheckEdit checkEdit = (CheckEdit)sender;
-            QlmProduct product = InstanceHolder4284.cobo(this);
-            if (ObjectComparer.bbrh(product, null))
+            QlmProduct product = GetSelectedProduct();
+            if (product != null)
             {
-                wd.axzs(product, checkEdit.Checked);
+                product.Selected = checkEdit.Checked;
                 QlmUserGroup group = GetSelectedUserGroup();
                 if (group != null)
                 {
-                    InstanceHolder4154.coao(group, InstanceHolder4144.coam(this));
+                    group.Products = BuildProductsText();
                 }
             }
         }
@@ -160,14 +160,14 @@ namespace QlmWeb
         private void OnEmailTemplateCheckChanged(object sender, EventArgs e)
         {
             CheckEdit checkEdit = (CheckEdit)sender;
-            QlmEmailTemplate template = InstanceHolder4294.cobq(this);
+            QlmEmailTemplate template = GetSelectedEmailTemplate();
             if (template != null)
             {
-                InstanceHolder3764.cnxo(template, checkEdit.Checked);
+                template.Selected = checkEdit.Checked;
                 QlmUserGroup group = GetSelectedUserGroup();
                 if (group != null)
                 {
-                    InstanceHolder4234.cobe(group, InstanceHolder4224.cobc(this));
+                    group.EmailTemplates = BuildEmailTemplatesText();
                 }
             }
         }
@@ -175,38 +175,38 @@ namespace QlmWeb
         private void OnQueryCheckChanged(object sender, EventArgs e)
         {
             CheckEdit checkEdit = (CheckEdit)sender;
-            IsQuery query = InstanceHolder4304.cobs(this);
+            IsQuery query = GetSelectedQuery();
             if (query != null)
             {
-                mvb.bxto(query, checkEdit.Checked);
+                query.Selected = checkEdit.Checked;
                 QlmUserGroup group = GetSelectedUserGroup();
                 if (group != null)
                 {
-                    InstanceHolder4214.coba(group, InstanceHolder4204.coay(this));
+                    group.Searches = BuildQueriesText();
                 }
             }
         }
 
         private void OnTotalPercentValidating(object sender, CancelEventArgs e)
         {
-            if (InstanceHolder4314.cobu(SingletonHolder2943.bipk(spinEdit9.Value, endSpin.Value), spinEdit2.Value))
+            if ((spinEdit9.Value + endSpin.Value) > spinEdit2.Value)
             {
                 e.Cancel = true;
-                ErrorSetter.bcud(errorProvider, spinEdit9, InstanceHolder4324.cobw());
+                errorProvider.SetError(spinEdit9, InstanceHolder4324.cobw());
                 return;
             }
-            ErrorSetter.bcud(errorProvider, spinEdit1, "");
+            errorProvider.SetError(spinEdit1, "");
         }
 
         private void OnReserveValidating(object sender, CancelEventArgs e)
         {
-            if (InstanceHolder4314.cobu(endSpin.Value, spinEdit2.Value))
+            if (endSpin.Value > spinEdit2.Value)
             {
                 e.Cancel = true;
-                ErrorSetter.bcud(errorProvider, endSpin, InstanceHolder4334.coby());
+                errorProvider.SetError(endSpin, InstanceHolder4334.coby());
                 return;
             }
-            ErrorSetter.bcud(errorProvider, spinEdit3, "");
+            errorProvider.SetError(spinEdit3, "");
         }
 
         private void ValidateCloseOnRequest(object sender, CancelEventArgs e)
@@ -256,14 +256,14 @@ namespace QlmWeb
         private bool ValidateAllInputs()
         {
             bool isValid;
-            if (InstanceHolder4314.cobu(SingletonHolder2943.bipk(SingletonHolder2943.bipk(spinEdit9.Value, endSpin.Value), priorityEdit.Value), spinEdit2.Value))
+            if (((spinEdit9.Value + endSpin.Value) + priorityEdit.Value) > spinEdit2.Value)
             {
                 isValid = false;
-                ErrorSetter.bcud(errorProvider, spinEdit2, InstanceHolder4324.cobw());
+                errorProvider.SetError(spinEdit2, InstanceHolder4324.cobw());
                 return isValid;
             }
             isValid = true;
-            ErrorSetter.bcud(errorProvider, spinEdit2, "");
+            errorProvider.SetError(spinEdit2, "");
             return isValid;
         }
 

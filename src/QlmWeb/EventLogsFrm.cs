@@ -886,7 +886,7 @@ namespace QlmWeb
                     // The boundary is formatted with the query manager's SQL date-time format so
                     // the server can parse it.
                     dateFilter = currentTime.ToString(m_queriesMgr.sqlSettings.sqlDateTimeFormat);
-                    sqlServerStatement = m_queriesMgr.ReplaceSqlToken(StringTable.GetString2(541911), StringTable.GetString2(541784), StringTable.GetString2(548656), dateFilter);
+                    sqlServerStatement = m_queriesMgr.FormatSql(StringTable.GetString2(541911), StringTable.GetString2(541784), StringTable.GetString2(548656), dateFilter);
                     return sqlServerStatement;
                 }
                 catch (Exception exc)
@@ -924,7 +924,7 @@ namespace QlmWeb
                     sqlStatementBuilder.AddWhereEntry(StringTable.GetString2(548093), fromInstance, StringTable.GetString2(548046), IsSqlStatementBuilder.SqlType.SqlDate, true, StringTable.GetString2(547900));
                     sqlStatementBuilder.AddWhereEntry(StringTable.GetString2(548093), toInstance, StringTable.GetString2(548046), IsSqlStatementBuilder.SqlType.SqlDate, true, StringTable.GetString2(548342));
                     string builtStatement = sqlStatementBuilder.GetWhereClause();
-                    m_queriesMgr.ReplaceSqlToken(StringTable.GetString2(548328), StringTable.GetString2(548093), StringTable.GetString2(547900), toInstance);
+                    m_queriesMgr.FormatSql(StringTable.GetString2(548328), StringTable.GetString2(548093), StringTable.GetString2(547900), toInstance);
                     sqlServerStatement = builtStatement;
                     return sqlServerStatement;
                 }

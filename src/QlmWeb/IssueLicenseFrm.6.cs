@@ -22,30 +22,30 @@ namespace QlmWeb
                 // Unsubscribes so setting Checked below does not raise OnLicenseModelChanged; it
                 // is resubscribed only after the value is set, and an exception before that leaves
                 // it unsubscribed.
-                chkUpdateNow.CheckedChanged -= OnLicenseModelChanged;
+                LicenseModelCheck.CheckedChanged -= OnLicenseModelChanged;
                 // Models accepted by LicenseModelChecker always force the option on.
                 if (LicenseModelChecker.Check((ELicenseModel)curModel.Id))
                 {
-                    chkUpdateNow.Checked = true;
+                    LicenseModelCheck.Checked = true;
                     this.Refresh();
                 }
                 else
                 {
                     if (defaultLicenseSettings == null)
                     {
-                        chkUpdateNow.Checked = false;
+                        LicenseModelCheck.Checked = false;
                         this.Refresh();
                     }
                     else
                     {
                         // Checked only when the default settings carry a version-expiry date,
                         // meaning VersionExpiredDate differs from DateTime.MinValue.
-                        chkUpdateNow.Checked = defaultLicenseSettings.VersionExpiredDate != DateTime.MinValue;
+                        LicenseModelCheck.Checked = defaultLicenseSettings.VersionExpiredDate != DateTime.MinValue;
                         this.Refresh();
                     }
                 }
 
-                chkUpdateNow.CheckedChanged += OnLicenseModelChanged;
+                LicenseModelCheck.CheckedChanged += OnLicenseModelChanged;
             }
             catch (Exception)
             {

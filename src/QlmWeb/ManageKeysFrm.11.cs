@@ -67,8 +67,8 @@ namespace QlmWeb
 		public void ManageKeysFrm_FormClosing(Object sender, System.Windows.Forms.FormClosingEventArgs e)
 		{
 			string szLayoutPath;
-			ujl.cmtk(StaticSelfHolder098.cidy(), OrganizationComboBox.Text);
-			InstanceHolder0314.cmxa(StaticSelfHolder098.cidy(), BundleComboBox.Text);
+			Properties.Settings.Default.SearchField = OrganizationComboBox.Text;
+			Properties.Settings.Default.SearchBundle = BundleComboBox.Text;
 			// Exceptions here are ignored on purpose so that closing the form always goes on to
 			// save the layout.
 			try
@@ -83,7 +83,7 @@ namespace QlmWeb
 		}
 		private void SyncGroupCombo(System.Object sender, System.EventArgs e)
 		{
-			InstanceHolder0314.cmxa(StaticSelfHolder098.cidy(), BundleComboBox.Text);
+			Properties.Settings.Default.SearchBundle = BundleComboBox.Text;
 		}
 		#endregion
 
@@ -236,17 +236,17 @@ namespace QlmWeb
 			string szText;
 			QlmServerUtils.QlmProduct objProduct;
 
-			Convert.ToString(LicenseChecker.bciz(view, CellValueReader.cktu(e), StringTable.GetString2(711320)));
-			iProductId = teo.ckkc(view, CellValueReader.cktu(e), StringTable.GetString2(708793), -1);
-			iMajorVersion = teo.ckkc(view, CellValueReader.cktu(e), StringTable.GetString2(708812), -1);
-			iMinorVersion = teo.ckkc(view, CellValueReader.cktu(e), StringTable.GetString2(710264), -1);
+			Convert.ToString(view.GetRowCellValue(e.RowHandle, StringTable.GetString2(711320)));
+			iProductId = QlmDataSheets.XtraGridUtils.GetIntValue(view, e.RowHandle, StringTable.GetString2(708793), -1);
+			iMajorVersion = QlmDataSheets.XtraGridUtils.GetIntValue(view, e.RowHandle, StringTable.GetString2(708812), -1);
+			iMinorVersion = QlmDataSheets.XtraGridUtils.GetIntValue(view, e.RowHandle, StringTable.GetString2(710264), -1);
 			webUtils.DataConnection.GetLicenseObject();
-			objProduct = bvc.bbwr(QlmServerUtils.QlmApp.productMgr, iProductId, iMajorVersion, iMinorVersion);
-			szFeatures = Convert.ToString(LicenseChecker.bciz(view, CellValueReader.cktu(e), StringTable.GetString2(709256)));
-			szText = mca.bwhq(objProduct, szFeatures, StringTable.GetString2(708826));
+			objProduct = QlmServerUtils.QlmApp.productMgr.FindProduct(iProductId, iMajorVersion, iMinorVersion);
+			szFeatures = Convert.ToString(view.GetRowCellValue(e.RowHandle, StringTable.GetString2(709256)));
+			szText = objProduct.ConvertToFeatureNames(szFeatures, StringTable.GetString2(708826));
 			InstanceHolder0254.cmwo(e, szText);
 			e.DisplayText = szText;
-			InstanceHolder0264.cmwq(view, CellValueReader.cktu(e), StringTable.GetString2(709256), szText);
+			view.SetRowCellValue(e.RowHandle, StringTable.GetString2(709256), szText);
 		}
 		/// <summary>
 		/// Acts on the selected rows of a GridView one index at a time; any other view is cast to

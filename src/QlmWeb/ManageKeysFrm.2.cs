@@ -86,7 +86,7 @@ namespace QlmWeb
             {
                 // Exceptions are collected in the shared results form instead of stopping the
                 // caller's loop.
-                string strItem = string.Format(StringTable.GetString2(542391), activationLog.ActivationKey, ExceptionUtils.ExceptionMessage(ex));
+                string strItem = string.Format(StringTable.GetString2(542391), activationLog.ActivationKey, ex.Message);
                 resultsFrm.ResultDataMgr.AddItem(strItem, QlmLicenseLib.ResultData.EItemType.Error);
 			}
 			return bProcessed;
@@ -317,7 +317,7 @@ namespace QlmWeb
 				{
 					// One failing row is added to the results and the loop goes on with the
 					// remaining selected rows.
-					string strItem = string.Format(StringTable.GetString2(541943), licenseInfo.LicenseID, ExceptionUtils.ExceptionMessage(ex));
+					string strItem = string.Format(StringTable.GetString2(541943), licenseInfo.LicenseID, ex.Message);
 					resultsFrm.ResultDataMgr.AddItem(strItem, QlmLicenseLib.ResultData.EItemType.Error);
 				}
 			}

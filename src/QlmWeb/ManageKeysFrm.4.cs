@@ -337,7 +337,7 @@ namespace QlmWeb
 
                     // A single response covers the whole batch, so exactly one result line is
                     // added, whether it is a success or an error.
-                    if (LicenseReader.ParseResults(qlmLicense, response, ref licenseInfo, ref message))
+                    if (qlmLicense.ParseResults(response, ref licenseInfo, ref message))
                     {
                         hasErrors = false;
                         frm.ResultDataMgr.AddItem(LicenseInfoText.GetSuccessText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Information);
@@ -415,7 +415,7 @@ namespace QlmWeb
             ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
             string message = string.Empty;
 
-            if (LicenseReader.ParseResults(qlmLicense, response, ref licenseInfo, ref message))
+            if (qlmLicense.ParseResults(response, ref licenseInfo, ref message))
             {
                 frm.ResultDataMgr.AddItem(LicenseInfoText.GetSuccessText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Information);
             }

@@ -15,13 +15,13 @@ namespace QlmWeb
 		{
 			try
 			{
-				webServiceProfileMgr.GetProfilesFromDb();
+				webServiceProfileMgr.Load();
 
 				// Names are sorted case-insensitively, so "alpha" and "Beta" list in that order
 				// whatever their case in the database.
-				var orderedNames = webServiceProfileMgr.schemaProfiles
+				var orderedNames = webServiceProfileMgr.WebServiceProfiles
 					.Cast<QlmServerUtils.WebServiceProfile>()
-					.Select(profile => profile.name)
+					.Select(profile => profile.Name)
 					.OrderBy(name => name, StringComparer.OrdinalIgnoreCase)
 					.ToList();
 

@@ -30,7 +30,7 @@ namespace QlmWeb
 				{
 					// atei is both sender and recipient, so the test mail goes back to the same
 					// mailbox.
-					SoSendMailResult soSendMailResult = SoGraphApi.SendMail(TelroNex.soGraphMail, graphSenderText.Text, graphSenderText.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GRAPH_TEST_MESSAGE", null);
+					SoSendMailResult soSendMailResult = TelroNex.soGraphMail.SendMail(graphSenderText.Text, graphSenderText.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GRAPH_TEST_MESSAGE", null);
 					if (!soSendMailResult.result)
 					{
 						XtraMessageBox.Show(this, soSendMailResult.errorMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
@@ -61,7 +61,7 @@ namespace QlmWeb
 				TelroNex.soGmail = new SoGmailApi(gmailClientIdText.Text, gmailClientSecretText.Text, gmailSenderText.Text, gmailCheck2.Checked, @enum);
 				try
 				{
-					SoSendMailResult soSendMailResult = SoGmailApi.SendMail(TelroNex.soGmail, gmailSenderText.Text, gmailSenderText.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GMAIL_TEST_MESSAGE", null);
+					SoSendMailResult soSendMailResult = TelroNex.soGmail.SendMail(gmailSenderText.Text, gmailSenderText.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GMAIL_TEST_MESSAGE", null);
 					if (!soSendMailResult.result)
 					{
 						XtraMessageBox.Show(this, soSendMailResult.errorMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);

@@ -49,7 +49,7 @@ namespace QlmWeb
                 message = message + suffix;
                 // The default button is No. Pressing Enter opens the link below and blocks the
                 // settings instead of keeping them.
-                if (MessageBoxes.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.No)
+                if (XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
                     Process.Start(new ProcessStartInfo(StringTable.GetString2(467664)) { UseShellExecute = true, WindowStyle = ProcessWindowStyle.Normal });
                     return false;
@@ -236,13 +236,13 @@ namespace QlmWeb
                 }
                 catch (Exception logEx)
                 {
-                    resultsFrm.ResultDataMgr.AddItem(string.Format(StringTable.GetString2(467076), QlmExceptionHelper.ToFullString(logEx)), QlmLicenseLib.ResultData.EItemType.Error);
+                    resultsFrm.ResultDataMgr.AddItem(string.Format(StringTable.GetString2(467076), logEx.ToString()), QlmLicenseLib.ResultData.EItemType.Error);
                 }
                 ResultsHelper.Close(resultsFrm);
             }
             catch (Exception ex)
             {
-                MessageBoxes.Show(this, QlmExceptionHelper.ToFullString(ex), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                XtraMessageBox.Show(this, ex.ToString(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 

@@ -44,7 +44,7 @@ namespace QlmWeb
             // the backup address is passed even when empty.
             var                 resultDataMgr           = InstanceHolder1934.cnjm(webUtils, ServerUrl.Text, disasterRecoveryUrlEdit.Text, repairOptions);
 
-            tzu.cmae(resultsFrm, resultDataMgr);
+            resultsFrm.ResultDataMgr.MergeItems(resultDataMgr);
 
          }
          catch (Exception exc)
@@ -58,7 +58,7 @@ namespace QlmWeb
 
          // Runs after finally, so the results form opens with the normal cursor whether the repair
          // succeeded or threw.
-         StartupLauncher.ayye(resultsFrm, this);
+         resultsFrm.ShowDialog(this);
 
          return;
       }
@@ -106,19 +106,19 @@ namespace QlmWeb
             }
 
             string   strInfo        = string.Empty;
-            resultDataMgr           = uek.cmji(strResult, StringTable.GetString2(467338), string.Empty, ref strInfo, ref bHasError);
+            resultDataMgr           = QlmLicense.ParseAllResults(strResult, StringTable.GetString2(467338), string.Empty, out strInfo, ref bHasError);
 
             if (!string.IsNullOrEmpty(strDrResult))
             {
                // Builds the backup-site manager from strResult, not strDrResult, so both managers
                // come from the primary result; strDrResult only decides whether this block runs.
-               QlmLicenseLib.ResultDataMgr   drResultDataMgr   = uek.cmji(strResult, StringTable.GetString2(467272), string.Empty, ref strInfo, ref bHasError);
+               QlmLicenseLib.ResultDataMgr   drResultDataMgr   = QlmLicense.ParseAllResults(strResult, StringTable.GetString2(467272), string.Empty, out strInfo, ref bHasError);
                // Merges the backup-site results into the primary manager, so one results form
                // shows both sites.
-               InstanceHolder1954.cnjq(tpz.clgs(resultDataMgr), tpz.clgs(drResultDataMgr));
+               resultDataMgr.MergeItems(drResultDataMgr);
             }
 
-            tzu.cmae(resultsFrm, resultDataMgr);
+            resultsFrm.ResultDataMgr.MergeItems(resultDataMgr);
             // Writes the primary result text to the application event log; backup-site text is not
             // logged here.
             TelroNex.m_evtLog.WriteInformation(strResult);
@@ -136,7 +136,7 @@ namespace QlmWeb
          }
 
          // The results form is shown after the cursor is restored, on success or failure alike.
-         StartupLauncher.ayye(resultsFrm, this);
+         resultsFrm.ShowDialog(this);
       }
 
 
@@ -314,7 +314,7 @@ namespace QlmWeb
                else
                   mwd.bxvs(p, false);
 
-               QlmServerUtils.QlmDbUtils.SqlSettings sqlSettings  = aeq.ayqg(p);
+               QlmServerUtils.QlmDbUtils.SqlSettings sqlSettings  = p.SQLSettings;
 
                string   strDbEngine       = dbEngineCombo.Text;
                p.DbEngine = strDbEngine;
@@ -351,29 +351,29 @@ namespace QlmWeb
 
                   for (int i=0; i<rowCount; i++)
                   {
-                     string   strFormatField = (Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572156)))).Trim();
+                     string   strFormatField = (Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572156)))).Trim();
                      if (string.Equals(strFormatField, StringTable.GetString2(572133)))
-                        aeq.ayqg(p).sqlDateFieldFormat   = (Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082)))).Trim();
+                        p.SQLSettings.sqlDateFieldFormat   = (Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082)))).Trim();
                      else 
                      if (string.Equals(strFormatField, StringTable.GetString2(576849)))
-                        aeq.ayqg(p).sqlDateTimeFormat    = (Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082)))).Trim();
+                        p.SQLSettings.sqlDateTimeFormat    = (Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082)))).Trim();
                      else
                      if (string.Equals(strFormatField, StringTable.GetString2(576838)))
-                        aeq.ayqg(p).sqlDateValueFormat   = (Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082)))).Trim();
+                        p.SQLSettings.sqlDateValueFormat   = (Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082)))).Trim();
                      else
                      if (string.Equals(strFormatField, StringTable.GetString2(576232)))
                      {
                         // The date-quote row sets both the quote character and the database engine
                         // name, so this row can override the engine chosen in the combo above.
-                        if (StringContainsChecker.bbrv(ByteConverter.bcht((Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082)))).Trim()), StringTable.GetString2(576219)))
+                        if (StringContainsChecker.bbrv(ByteConverter.bcht((Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082)))).Trim()), StringTable.GetString2(576219)))
                         {
-                           aeq.ayqg(p).sqlDateQuote         = StringTable.GetString2(574571);
+                           p.SQLSettings.sqlDateQuote         = StringTable.GetString2(574571);
                            p.DbEngine = StringTable.GetString2(581588);
                         }
                         else
                         {
                            p.DbEngine = StringTable.GetString2(581583);
-                           aeq.ayqg(p).sqlDateQuote         = StringTable.GetString2(580706);
+                           p.SQLSettings.sqlDateQuote         = StringTable.GetString2(580706);
                         }
                      }
                      else
@@ -383,7 +383,7 @@ namespace QlmWeb
                         // profile keeps its earlier value.
                         int Int32 = -1;
 
-                        if (IntParser.bcfn(Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))), ref Int32))
+                        if (int.TryParse(Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082))), out Int32))
                            mxd.bxxs(p, Int32);
                      }
                      else
@@ -391,7 +391,7 @@ namespace QlmWeb
                      {
                         int Int32 = -1;
 
-                        if (IntParser.bcfn(Convert.ToString(LicenseChecker.bciz(mainGridView, i, StringTable.GetString2(572082))), ref Int32))
+                        if (int.TryParse(Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082))), out Int32))
                            mxe.bxxu(p, Int32);
                      }
                   }

@@ -39,7 +39,7 @@ namespace QlmWeb
 						tables, failedMessage);
 				if (displayResult)
 				{
-					FormUtils.DisplayMessageInformation(this, result, 
+					XtraMessageBox.Show(this, result, 
 						TelroNex.PRODUCT_NAME);
 				}
 			}
@@ -47,7 +47,7 @@ namespace QlmWeb
 			{
 				// Failures are shown to the user here regardless of displayResult, and result is
 				// left empty, so callers can treat an empty result as failure.
-				FormUtils.DisplayMessageInformation(this, 
+				XtraMessageBox.Show(this, 
 						string.Format(StringTable.GetString2(534245), 
 						tables, failedMessage, ex.Message), 
 						TelroNex.PRODUCT_NAME);
@@ -159,7 +159,7 @@ namespace QlmWeb
 			{
 				result = string.Format(StringTable.GetString2(539865), 
 						ex.Message);
-				FormUtils.DisplayMessageInformation(this, result, TelroNex.PRODUCT_NAME);
+				XtraMessageBox.Show(this, result, TelroNex.PRODUCT_NAME);
 			}
 		}
 
@@ -184,7 +184,7 @@ namespace QlmWeb
 			{
 				Trace.WriteLine(file);
 			}
-			FormUtils.DisplayMessageInformation(this, rootFolder, azureService);
+			XtraMessageBox.Show(this, rootFolder, azureService);
 		}
 
 		/// <summary>
@@ -433,7 +433,7 @@ namespace QlmWeb
 			}
 			catch (System.Exception ex)
 			{
-				FormUtils.DisplayMessageInformation(this, 
+				XtraMessageBox.Show(this, 
 					string.Format(StringTable.GetString2(625740), 
 					rootFolder, ex.Message), 
 					TelroNex.PRODUCT_NAME);

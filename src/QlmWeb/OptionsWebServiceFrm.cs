@@ -206,7 +206,7 @@ namespace QlmWeb
                 // This records whether a settings file path was created for the profile while the
                 // dialog opened.
                 settingsChanged = profileChanged;
-                Holder271.bfgb(InstanceHolder1374.cnfe(StaticSelfHolder098.cidy()), this, true);
+                IsUIUtils.IsForm.GeometryFromString(Properties.Settings.Default.siteFrmGeometry, this, true);
             }
             catch (Exception ex)
             {
@@ -467,7 +467,7 @@ namespace QlmWeb
         private void RestoreGridLayout()
         {
             InstanceHolder1534.cngk(gridCustomization, customizationFileName);
-            InstanceHolder1544.cngm(StaticSelfHolder098.cidy(), Holder272.bfgd(this));
+            Properties.Settings.Default.siteFrmGeometry = IsUIUtils.IsForm.GeometryToString(this);
             Properties.Settings.Default.Save();
         }
 
@@ -513,7 +513,7 @@ namespace QlmWeb
                     }
                 }
 
-                StaticSelfHolder444.cjep(mainGridView, 100);
+                mainGridView.BestFitMaxRowCount = 100;
                 mainGridView.BestFitColumns();
                 InstanceHolder1564.cngq(mainGridView);
                 InstanceHolder1574.cngs(gridCustomization);

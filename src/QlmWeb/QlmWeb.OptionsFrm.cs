@@ -19,7 +19,7 @@ namespace QlmWeb
         {
             // Runs before DialogResult is set, so the caller reads the settings only after this
             // step. Setting DialogResult before Close makes ShowDialog return OK.
-            SingletonHolder0146.cqcp(this);
+            LoadSettings();
             DialogResult = DialogResult.OK;
             Close();
         }
@@ -91,7 +91,7 @@ namespace QlmWeb
 
         public int UpcomingRenewals
         {
-            get { return asyy; }
+            get { return m_UpcomingRenewals; }
         }
 
         public int ActiveUserThreshold
@@ -280,7 +280,7 @@ namespace QlmWeb
             // match the fixed string compared against here. The true argument asks for an
             // ignore-case comparison.
             string value = tww.cluk(HardwareFactory.bqho(), StringTable.GetString2(580008));
-            if (string.IsNullOrEmpty(value) || StringComparer2.aypy(value, StringTable.GetString2(578376), true) == 0)
+            if (string.IsNullOrEmpty(value) || string.Compare(value, StringTable.GetString2(578376), true) == 0)
             {
                 return false;
             }
@@ -295,9 +295,9 @@ namespace QlmWeb
         private void OnServiceCheckChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
             // Acts only when the box is being checked. Unchecking is never blocked.
-            if ((bool)cbv.bckd(e))
+            if ((bool)e.NewValue)
             {
-                if (!SingletonHolder0166.cqct(this))
+                if (!IsValidQueriesXmlFile())
                 {
                     // Cancels the change so the box stays unchecked, then explains why.
                     e.Cancel = true;
@@ -333,7 +333,7 @@ namespace QlmWeb
 
         private void OnStartServiceClick(object sender, EventArgs e)
         {
-            if (cbn.bcjn(licenseLinkLabel1))
+            if (licenseLinkLabel1.Enabled)
             {
                 try
                 {
@@ -357,7 +357,7 @@ namespace QlmWeb
             licenseLabel4.Text = string.Format(StringTable.GetString2(584942), (object)sc.Status);
             // The start and stop links stay disabled when the service option is off or the check
             // fails. In that case the status label above is still updated.
-            if (!SingletonHolder0166.cqct(this) || !skipDailyTasksCheck.Checked)
+            if (!IsValidQueriesXmlFile() || !skipDailyTasksCheck.Checked)
             {
                 licenseLinkLabel2.Enabled = false;
                 licenseLinkLabel1.Enabled = false;
@@ -405,7 +405,7 @@ namespace QlmWeb
             {
                 // A start failure is only logged here. The status check below still runs, so the
                 // user hears about it through that path.
-                DirectoryEnsurer.aynq(f.Message);
+                TelroNex.m_evtLog.WriteError(f.Message);
             }
 
             // Reached after the first wait times out or throws. The second poll gives a slow

@@ -889,4 +889,50 @@ public class AddCustomerFrm : DevExpress.XtraEditors.XtraForm
     }
 }
 #endregion
+#region AuditTrailDeleteFrm
+/// <summary>
+/// Asks how many days of audit trail to keep; DeleteFilter selects the older entries, built on the
+/// same date field as the audit trail's own date filter.
+/// </summary>
+public class AuditTrailDeleteFrm : DevExpress.XtraEditors.XtraForm
+{
+    private readonly QlmServerUtils.IsQueriesMgr queriesMgr;
+    private readonly SpinEdit daysEdit = new SpinEdit();
+    private readonly SimpleButton okButton = new SimpleButton();
+    private readonly SimpleButton cancelButton = new SimpleButton();
+
+    public AuditTrailDeleteFrm(QlmServerUtils.IsQueriesMgr queriesMgr)
+    {
+        this.queriesMgr = queriesMgr;
+        ClientSize = new Size(320, 90);
+        StartPosition = FormStartPosition.CenterParent;
+        daysEdit.Name = "daysEdit";
+        daysEdit.Bounds = new Rectangle(12, 12, 296, 22);
+        daysEdit.Properties.MinValue = 0;
+        daysEdit.Properties.MaxValue = 36500;
+        daysEdit.Value = 90;
+        okButton.Name = "okButton";
+        okButton.Bounds = new Rectangle(122, 54, 90, 24);
+        okButton.DialogResult = DialogResult.OK;
+        cancelButton.Name = "cancelButton";
+        cancelButton.Bounds = new Rectangle(218, 54, 90, 24);
+        cancelButton.DialogResult = DialogResult.Cancel;
+        Controls.Add(daysEdit);
+        Controls.Add(okButton);
+        Controls.Add(cancelButton);
+        AcceptButton = okButton;
+        CancelButton = cancelButton;
+    }
+
+    /// <summary>The entries older than the chosen number of days (UTC, as the grid stores them).</summary>
+    public string DeleteFilter
+    {
+        get
+        {
+            string before = DateTime.UtcNow.AddDays(-(double)daysEdit.Value).ToString(queriesMgr.sqlSettings.sqlDateTimeFormat);
+            return queriesMgr.FormatSql(StringTable.GetString2(585675), StringTable.GetString2(585653), " < ", before);
+        }
+    }
+}
+#endregion
 }

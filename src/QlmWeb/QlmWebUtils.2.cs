@@ -178,7 +178,7 @@ namespace QlmWeb
             }
             catch (Exception e)
             {
-                ExceptionUtils.Log(TelroNex.m_evtLog,
+                TelroNex.m_evtLog.WriteException(
                     e, StringTable.GetString2(512047), 69,
                     StringTable.GetString2(508937));
             }
@@ -337,14 +337,14 @@ namespace QlmWeb
                     }
                     catch (Exception e)
                     {
-                        MessageBox.Show(parentForm, ExceptionUtils.FormatMessage(e),
+                        MessageBox.Show(parentForm, e.Message,
                             TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
                 }
             }
             catch (Exception e)
             {
-                ExceptionUtils.Log(TelroNex.m_evtLog,
+                TelroNex.m_evtLog.WriteException(
                     e, StringTable.GetString2(512047), 70,
                     StringTable.GetString2(508937));
             }

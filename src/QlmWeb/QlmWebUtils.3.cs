@@ -28,114 +28,59 @@ namespace QlmWeb
                 OptionsFrm opt = new OptionsFrm(
                     parentForm,
                     this,
-                    settings.Language,
-                    settings.SkinName,
-                    settings.SkinPalette,
+                    settings.queriesXmlFile,
+                    settings.backupFolder,
+                    settings.emailTemplatesFolder,
                     startPageName,
-                    settings.DateTimeFormat,
-                    settings.StartWithWindows,
-                    settings.CheckUpdates,
-                    settings.NotifyUpdates,
-                    settings.AutoDownloadUpdates,
+                    settings.qlmPortalUrl,
+                    settings.startQLMAgent,
+                    settings.RecentOrders,
+                    settings.UpcomingMaintenanceRenewals,
+                    settings.ActiveUserThreshold,
                     TelroNex.smtpSender,
                     TelroNex.soGraphMail,
                     TelroNex.soGmail,
-                    settings.ViewDashboard,
-                    settings.ViewCustomers,
-                    settings.ViewProducts,
-                    settings.WebServerPort,
-                    settings.ServiceEnabled,
-                    settings.ViewOrders,
-                    settings.ViewLicenses,
-                    settings.ViewTools,
+                    settings.filterCommonFields,
+                    settings.filterCommonFieldsCustomer,
+                    settings.emailDateFormat,
+                    settings.useAgentAsService,
+                    settings.overwriteLocalEmailTemplate,
+                    settings.doNotSendEmptyEmails,
+                    settings.allowExpiryDateOnPermanentLicense,
+                    settings.skipSpecialDailyTasks,
                     settings.GraphMailImages,
                     settings.GmailImages,
-                    settings.KeepActivityLogInDays
+                    settings.displayProductPropertiesInColumns
                     );
                 switch (opt.ShowDialog(parentForm))
                 {
                     case DialogResult.OK:
                         // Lire les options
-                        settings.RecentOrders = value = opt.DashboardRecentOrders;
+                        settings.RecentOrders = value = opt.RecentOrders;
                         QlmApp.dashboardRecentOrders = value;
-                        settings.UpcomingMaintenanceRenewals = value = opt.DashboardUpcomingRenewals;
+                        settings.UpcomingMaintenanceRenewals = value = opt.UpcomingRenewals;
                         QlmApp.dashboardUpcomingRenewals = value;
-                        settings.ActiveUserThreshold = value = opt.ActiveCustomerThreshold;
+                        settings.ActiveUserThreshold = value = opt.ActiveUserThreshold;
                         QlmApp.activeCustomerThreshold = value;
-                        // The compare ignores case, so a change only in letter case is not written
-                        // back.
-                        if (String.Compare(settings.Language, opt.Language, true) != 0)
-                        {
-                            settings.Language = opt.Language;
-                        }
-                        if (String.Compare(settings.SkinName, opt.SkinName, true) != 0)
-                        {
-                            settings.SkinName = opt.SkinName;
-                        }
-                        if (String.Compare(settings.SkinPalette, opt.SkinPalette, true) != 0)
-                        {
-                            settings.SkinPalette = opt.SkinPalette;
-                        }
-                        if (settings.DateTimeFormat != opt.DateTimeFormat)
-                        {
-                            settings.DateTimeFormat = opt.DateTimeFormat;
-                        }
-                        if (settings.StartWithWindows != opt.StartWithWindows)
-                        {
-                            // The startup shortcut is updated in the user links folder and in the
-                            // Windows Startup folder. The opt.StartWithWindows argument decides
-                            // whether it is created or removed.
-                            settings.StartWithWindows = opt.StartWithWindows;
-                            string startupLink = Path.Combine(TelroNex.LinksDir, StringTable.GetString2(466963));
-                            string startupLinkOfAllUsers = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Startup), StringTable.GetString2(466963));
-                            Utils.CreateShortcut(startupLink, startupLinkOfAllUsers, Path.Combine(TelroNex.InstallDir, StringTable.GetString2(467444)), StringTable.GetString2(467405), true, opt.StartWithWindows, true);
-                        }
-                        settings.CheckUpdates = opt.CheckUpdates;
-                        settings.NotifyUpdates = opt.NotifyUpdates;
-                        settings.AutoDownloadUpdates = opt.AutoDownloadUpdates;
-                        settings.RecentOrders = opt.DashboardRecentOrders;
-                        settings.UpcomingMaintenanceRenewals = opt.DashboardUpcomingRenewals;
-                        settings.ActiveUserThreshold = opt.ActiveCustomerThreshold;
-                        settings.KeepActivityLogInDays = opt.KeepActivityLogInDays;
-                        if (settings.WebServerPort != opt.WebServerPort)
-                        {
-                            // A new port marks the web server as unconfigured and updates the
-                            // timestamp of that user file. Only a real change triggers this.
-                            settings.WebServerConfigured = false;
-                            settings.WebServerPort = opt.WebServerPort;
-                            File.SetLastWriteTime(Path.Combine(TelroNex.UserDir, StringTable.GetString2(467370)), DateTime.Now);
-                        }
-
-                        // Loads the current product's license before any mail validation below,
-                        // which reads it through GetQlmLicense again.
-                        GetQlmLicense(CurrentProduct);
-
-                        if (opt.UseSmtp)
-                        {
-                            // This compares the live sender against the settings still on disk. It
-                            // must run before the settings are overwritten further down; otherwise
-                            // it would always return false and validation would never run.
-                            if (SmtpSettingsChanged())
-                            {
-                                // With no product name there is no license to check against, so
-                                // the check is skipped and the values are saved anyway.
-                                if (!String.IsNullOrWhiteSpace(CurrentProduct.ProductName))
-                                {
-                                    // A failed check only shows the message. The SMTP values are
-                                    // still saved below, so an invalid configuration is kept.
-                                    if (!ValidateLicenseXml(out smtpError))
-                                    {
-                                        MessageBox.Show(parentForm, smtpError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    }
-                                }
-                            }
-                        }
+                        settings.queriesXmlFile = opt.QueriesXmlFile;
+                        settings.backupFolder = opt.BackupFolder;
+                        settings.emailTemplatesFolder = opt.EmailTemplatesFolder;
+                        settings.qlmPortalUrl = opt.AffiliatesPortalUrl;
+                        settings.startQLMAgent = opt.StartQLMAgent;
+                        settings.useAgentAsService = opt.UseAgentAsService;
+                        settings.overwriteLocalEmailTemplate = opt.OverwriteLocalEmailTemplates;
+                        settings.doNotSendEmptyEmails = opt.DoNotSendEmptyEmails;
+                        settings.skipSpecialDailyTasks = opt.SkipSpecialDailyTasks;
+                        settings.allowExpiryDateOnPermanentLicense = opt.AllowExpiryDateOnPermanentLicense;
+                        settings.displayProductPropertiesInColumns = opt.DisplayProductPropertiesInColumns;
+                        settings.applySMTPSettingsToServer = opt.ApplySMTPSettingsToServer;
+                        settings.applyMicrosoftGraphApiSettingsToServer = opt.ApplyGraphApiSettingsToServer;
+                        settings.applyGmailApiSettingsToServer = opt.ApplyGmailApiSettingsToServer;
 
                         settings.SmtpHost = TelroNex.smtpSender.SmtpServer;
                         settings.SmtpUserId = TelroNex.smtpSender.UserName;
                         settings.SmtpFrom = TelroNex.smtpSender.UserEmail;
                         settings.SmtpPort = TelroNex.smtpSender.SmtpPort;
-                        settings.SmtpFromName = TelroNex.smtpSender.UserName;
                         smtpPassword = String.Empty;
                         // An empty password is saved as an empty string, not encrypted.
                         // SmtpSettingsChanged does the same, so an unchanged empty password does
@@ -146,43 +91,10 @@ namespace QlmWeb
                         }
                         settings.SmtpPassword = smtpPassword;
                         settings.SmtpSslEnabled = TelroNex.smtpSender.SmtpRequiresSSL;
-                        settings.SmtpType = TelroNex.smtpSender.Type;
-                        settings.UseSmtp = opt.UseSmtp;
-
-                        // Graph and Gmail are validated before their values are stored below, for
-                        // the same reason as SMTP: the change check reads the old saved values.
-                        if (opt.UseGraphMail)
-                        {
-                            if (GraphMailSettingsChanged())
-                            {
-                                if (!String.IsNullOrWhiteSpace(CurrentProduct.ProductName))
-                                {
-                                    if (!ValidateGraphMailLicense(out graphMailError))
-                                    {
-                                        MessageBox.Show(parentForm, graphMailError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    }
-                                }
-                            }
-                        }
-
-                        if (opt.UseGmail)
-                        {
-                            if (GmailSettingsChanged())
-                            {
-                                if (!String.IsNullOrWhiteSpace(CurrentProduct.ProductName))
-                                {
-                                    if (!ValidateGmailLicense(out gmailError))
-                                    {
-                                        MessageBox.Show(parentForm, gmailError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                                    }
-                                }
-                            }
-                        }
 
                         settings.GraphMailDirectoryId = TelroNex.soGraphMail.TenantID;
                         settings.GraphMailApplicationId = TelroNex.soGraphMail.ClientID;
-                        settings.GraphMailImages = opt.GraphMailImagesEmbedding;
-                        settings.UseGraphMail = opt.UseGraphMail;
+                        settings.GraphMailImages = opt.GraphApiImageHandling;
                         // An empty secret leaves the previously stored encrypted secret in place,
                         // so clearing the field in the dialog never erases it.
                         if (!String.IsNullOrEmpty(TelroNex.soGraphMail.ClientSecret))
@@ -191,9 +103,7 @@ namespace QlmWeb
                         }
                         settings.GraphMailEmailSender = TelroNex.soGraphMail.SenderEmail;
 
-                        settings.GmailClientId = TelroNex.soGmail.ClientID;
-                        settings.GmailImages = opt.GmailImagesEmbedding;
-                        settings.UseGmail = opt.UseGmail;
+                        settings.GmailImages = opt.GmailApiImageHandling;
                         // As with the Graph secret, an empty Gmail password keeps the one already
                         // stored.
                         if (!String.IsNullOrEmpty(TelroNex.soGmail.ClientSecret))
@@ -201,32 +111,6 @@ namespace QlmWeb
                             settings.GmailAccessSecret = PelreBex.IsCrypt.Encrypt(TelroNex.soGmail.ClientSecret, TelroNex.ISGUIDE);
                         }
                         settings.GmailCredentialUserEmail = TelroNex.soGmail.SenderEmail;
-                        settings.GmailApiType = TelroNex.soGmail.ApiType;
-
-                        // The marker file is present while the service is disabled and absent
-                        // while it is enabled. The setting is assigned before the file work, so if
-                        // deletion or creation fails, the empty catch leaves the flag saved even
-                        // though the file does not match it.
-                        if (settings.ServiceEnabled != opt.ServiceEnabled)
-                        {
-                            try
-                            {
-                                string markerFile = Path.Combine(WebRootDir, StringTable.GetString2(473612));
-                                settings.ServiceEnabled = opt.ServiceEnabled;
-                                if (settings.ServiceEnabled)
-                                {
-                                    if (File.Exists(markerFile))
-                                    {
-                                        File.Delete(markerFile);
-                                    }
-                                }
-                                else
-                                {
-                                    File.Create(markerFile).Dispose();
-                                }
-                            }
-                            catch { }
-                        }
 
                         // Saving happens once, after every field is set. Cancel or any other
                         // dialog result skips the whole block and changes nothing on disk.

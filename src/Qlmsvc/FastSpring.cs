@@ -170,12 +170,12 @@ namespace Qlmsvc
             if (m_context != null)
             {
                 if (isResult != null && isResult.qlmLicense != null)
-                    WriteResponse(isResult.qlmLicense.LicenseKey);
+                    WriteResponse(m_strKeys);
             }
             else
             {
                 if (isResult != null && WriteEndResponse)
-                    WriteResponse(isResult.qlmLicense.LicenseKey);
+                    WriteResponse(m_strKeys);
             }
         }
 

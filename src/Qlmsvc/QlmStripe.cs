@@ -327,11 +327,11 @@ namespace Qlmsvc
 
             if (item.CurrentPeriodEnd != DateTime.MinValue)
             {
-                nvc.Add("purchase_date", item.CurrentPeriodEnd.ToString(PelreBex.DateTimeUtils.datetimestr));
+                nvc.Add("purchase_date", item.CurrentPeriodEnd.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT));
             }
             else
             {
-                nvc.Add("purchase_date", rawData.PeriodEnd.ToString(PelreBex.DateTimeUtils.datetimestr));
+                nvc.Add("purchase_date", rawData.PeriodEnd.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT));
             }
 
             webHook.nvc = nvc;
@@ -392,11 +392,11 @@ namespace Qlmsvc
 
             if (item.CurrentPeriodEnd != DateTime.MinValue)
             {
-                nvc.Add("purchase_date", item.CurrentPeriodEnd.ToString(PelreBex.DateTimeUtils.datetimestr));
+                nvc.Add("purchase_date", item.CurrentPeriodEnd.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT));
             }
             else
             {
-                nvc.Add("purchase_date", rawData.PeriodEnd.ToString(PelreBex.DateTimeUtils.datetimestr));
+                nvc.Add("purchase_date", rawData.PeriodEnd.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT));
             }
 
             if (nvc["ERPT"] != null)
@@ -1319,7 +1319,7 @@ namespace Qlmsvc
                 var options = new Stripe.SubscriptionUpdateOptions();
                 Dictionary<string, string> metadata = new Dictionary<string, string>();
 
-                metadata.Add("upgrade_license_" + DateTime.Now.ToString(PelreBex.DateTimeUtils.datetimestr) + "_response", msg);
+                metadata.Add("upgrade_license_" + DateTime.Now.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT) + "_response", msg);
 
                 options.Metadata = metadata;
 
@@ -1342,7 +1342,7 @@ namespace Qlmsvc
                 var options = new Stripe.SubscriptionUpdateOptions();
                 Dictionary<string, string> metadata = new Dictionary<string, string>();
 
-                metadata.Add("renew_subscription_" + DateTime.Now.ToString(PelreBex.DateTimeUtils.datetimestr) + "_response", msg);
+                metadata.Add("renew_subscription_" + DateTime.Now.ToString(QlmLicenseLib.QlmLicense.DATE_FORMAT) + "_response", msg);
 
                 options.Metadata = metadata;
 

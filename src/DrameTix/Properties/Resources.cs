@@ -16,6 +16,7 @@ namespace DrameTix.Properties
         public static Bitmap AppIcon { get { return Blank(); } }
         public static Bitmap CustomersTileImage { get { return Blank(); } }
         public static Bitmap FileAssociation { get { return Blank(); } }
+        public static Bitmap InfoIcon { get { return Blank(); } }
         public static Bitmap InstallsTileImage { get { return Blank(); } }
         public static Bitmap OpenFile { get { return Blank(); } }
         public static Bitmap OrdersTileImage { get { return Blank(); } }
@@ -36,5 +37,23 @@ namespace DrameTix.Properties
         public static string SupportEmailDetails { get { return nameof(SupportEmailDetails); } }
         public static string SupportEmailSubject { get { return nameof(SupportEmailSubject); } }
         public static string SupportEmailWithLog { get { return nameof(SupportEmailWithLog); } }
+        public static string LicenseTypePermanentGeneric { get { return nameof(LicenseTypePermanentGeneric); } }
+        public static string LicenseTypeComputerName { get { return nameof(LicenseTypeComputerName); } }
+        public static string LicenseTypePermanentComputerKey { get { return nameof(LicenseTypePermanentComputerKey); } }
+        public static string LicenseTypeActivation { get { return nameof(LicenseTypeActivation); } }
+        public static string MsgLicenseExpired { get { return nameof(MsgLicenseExpired); } }
+        public static string MsgLicenseInvalid { get { return nameof(MsgLicenseInvalid); } }
+        public static string MsgEngineVersionNotSupported { get { return nameof(MsgEngineVersionNotSupported); } }
+        public static string MsgComputerNameRequired { get { return nameof(MsgComputerNameRequired); } }
+        public static string HelpPermanentGeneric { get { return nameof(HelpPermanentGeneric); } }
+        public static string HelpActivation { get { return nameof(HelpActivation); } }
+        public static string HelpComputerName { get { return nameof(HelpComputerName); } }
+        public static string HelpPermanentComputerKey { get { return nameof(HelpPermanentComputerKey); } }
+        public static string CodeGenDescription { get { return nameof(CodeGenDescription); } }
+        public static string FinishReviewText { get { return nameof(FinishReviewText); } }
+        public static string FinishCredentialsText { get { return nameof(FinishCredentialsText); } }
+        public static string FinishHeaderText { get { return nameof(FinishHeaderText); } }
+        public static string FinishConfigPageText { get { return nameof(FinishConfigPageText); } }
+        public static string FinishCodeGenText { get { return nameof(FinishCodeGenText); } }
     }
 }

@@ -112,11 +112,11 @@ namespace QlmControls.v10 {
         }
 
         private void UpdateForm_Load(object sender, System.EventArgs e) {
-            System.Windows.Forms.Form form = InstanceHolder484.bprq(this);
+            System.Windows.Forms.Form form = this.Owner;
             if (form != null) {
                 // The dialog is placed with its right edge at the value taken from the owner form.
-                this.Left = SingletonHolder397.baey(form) - this.Width;
-                this.Top = SingletonHolder403.bafk(form) - Holder320.bfjv(this);
+                this.Left = form.Right - this.Width;
+                this.Top = form.Bottom - this.Height;
             }
         }
 
@@ -251,7 +251,7 @@ namespace QlmControls.v10 {
         }
 
         private bool IsHtmlFile(string p) {
-            return InstanceHolder496.bpso(new Uri(p));
+            return new Uri(p).IsFile;
         }
 
         private void HandleDownloadFile(bool promptToOverwrite) {
@@ -272,19 +272,19 @@ namespace QlmControls.v10 {
                         // A missing file name from the cloud falls back to a name derived from the
                         // license. The same fallback applies when cleaning leaves nothing usable.
                         if (string.IsNullOrEmpty(downloadFileInfo.Name)) {
-                            downloadFileInfo.Name = SingletonHolder3682.bdwt(ada.ayne(license), '_') + StringTable.GetString2(91728);
+                            downloadFileInfo.Name = GetValidFileName(license.ProductName, '_') + StringTable.GetString2(91728);
                         }
                         else {
                             downloadFileInfo.Name = GetValidFileName(downloadFileInfo.Name);
                             if (string.IsNullOrEmpty(downloadFileInfo.Name) || downloadFileInfo.Name.Trim().Length == 0) {
-                                downloadFileInfo.Name = SingletonHolder3682.bdwt(ada.ayne(license), '_') + StringTable.GetString2(91728);
+                                downloadFileInfo.Name = GetValidFileName(license.ProductName, '_') + StringTable.GetString2(91728);
                             }
                         }
                         downloadedFile = Path.Combine(getStandardDownloadFolder(), downloadFileInfo.Name);
                     }
                 }
                 else {
-                    string fileName = SingletonHolder3502.bdvj(latestVersionUrl);
+                    string fileName = Path.GetFileName(latestVersionUrl);
                     downloadedFile = Path.Combine(getStandardDownloadFolder(), fileName);
                 }
                 // Only a user-started download asks about overwriting. Retries overwrite silently.
@@ -354,12 +354,12 @@ namespace QlmControls.v10 {
 
         private QlmCloudDrive.QlmCloudDrive GetCloudDrive(string url) {
             string error;
-            string uriLower = ByteConverter.bcht(url);
+            string uriLower = url.ToLower();
             if (uriLower.StartsWith(StringTable.GetString2(91211))) {
-                string clientSecret = InstanceHolder507.bptk(license, string.Empty, StringTable.GetString2(91170), StringTable.GetString2(91645), out error);
-                string clientId = InstanceHolder507.bptk(license, string.Empty, StringTable.GetString2(91170), StringTable.GetString2(91153), out error);
+                string clientSecret = license.GetServerProperty(string.Empty, StringTable.GetString2(91170), StringTable.GetString2(91645), out error);
+                string clientId = license.GetServerProperty(string.Empty, StringTable.GetString2(91170), StringTable.GetString2(91153), out error);
                 QlmGoogleDrive drive = new QlmGoogleDrive();
-                InstanceHolder509.bpto(drive, StringTable.GetString2(90710), clientId, clientSecret);
+                drive.Init(StringTable.GetString2(90710), clientId, clientSecret);
                 drive.DownloadProgress += new EventHandler<CloudDriveEventArgs>(this.OnCloudDriveDownloadProgress);
                 drive.CompleteProgress += new EventHandler<CloudDriveEventArgs>(this.OnCloudDriveCompleteProgress);
                 return drive;
@@ -370,7 +370,7 @@ namespace QlmControls.v10 {
                 return null;
             }
 
-            QlmOneDrive oneDrive = new QlmOneDrive(InstanceHolder507.bptk(license, string.Empty, StringTable.GetString2(91170), StringTable.GetString2(97787), out error), true);
+            QlmOneDrive oneDrive = new QlmOneDrive(license.GetServerProperty(string.Empty, StringTable.GetString2(91170), StringTable.GetString2(97787), out error), true);
             oneDrive.DownloadProgress += new EventHandler<CloudDriveEventArgs>(this.OnCloudDriveDownloadProgress);
             oneDrive.CompleteProgress += new EventHandler<CloudDriveEventArgs>(this.OnCloudDriveCompleteProgress);
             return oneDrive;
@@ -415,18 +415,18 @@ namespace QlmControls.v10 {
             }
             catch (System.Exception exp) {
                 // Progress display errors are only logged, so they never stop the download.
-                DirectoryEnsurer.aynq(exp.Message);
+                System.Diagnostics.Trace.WriteLine(exp.Message);
             }
         }
 
         private string getStandardDownloadFolder() {
-            return ValueConverter.ToStringValue(InstanceHolder513.bptw(StringTable.GetString2(96253), StringTable.GetString2(96027), string.Empty));
+            return Convert.ToString(Microsoft.Win32.Registry.GetValue(StringTable.GetString2(96253), StringTable.GetString2(96027), string.Empty));
         }
 
         private void InstallUpdateAndExit(string setup) {
             System.Diagnostics.ProcessStartInfo startInfo = new System.Diagnostics.ProcessStartInfo();
             startInfo.FileName = setup;
-            SingletonHolder1583.biey(startInfo, StringTable.GetString2(95474));
+            startInfo.Verb = StringTable.GetString2(95474);
             startInfo.UseShellExecute = true;
             startInfo.RedirectStandardInput = true;
             startInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
@@ -434,7 +434,17 @@ namespace QlmControls.v10 {
         }
 
         private bool IsTrustedDownloadUrl(string url) {
-            return InstanceHolder514.bpty(url);
+            return IsVerifyTrust.IsSecureUpdateUrl(url);
+        }
+
+        private static string GetValidFileName(string name, char replacement = '_') {
+            if (string.IsNullOrEmpty(name)) {
+                return string.Empty;
+            }
+            foreach (char c in Path.GetInvalidFileNameChars()) {
+                name = name.Replace(c, replacement);
+            }
+            return name;
         }
 
         private string GetPinnedPublisher() {
@@ -454,7 +464,7 @@ namespace QlmControls.v10 {
                 return true;
             }
             // A null pinned publisher is passed as an empty string.
-            if (InstanceHolder516.bpuc(filePath, GetPinnedPublisher(), out failure, out observedPublisher)) {
+            if (IsVerifyTrust.IsFileTrusted(filePath, GetPinnedPublisher(), out failure, out observedPublisher)) {
                 error = string.Empty;
                 return true;
             }
@@ -486,7 +496,7 @@ namespace QlmControls.v10 {
                 InstallUpdateAndExit(downloadedFile);
                 // The application exits only after Process.Start has returned without throwing.
                 if (exitProcessAfterInstall) {
-                    SingletonHolder477.balc(5);
+                    Environment.Exit(5);
                 }
             }
             catch {
@@ -515,7 +525,7 @@ namespace QlmControls.v10 {
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color FormBackColor {
             set {
-                InstanceHolder419.bpmq(this, value);
+                base.FormBackColor = value;
                 btnCancel.BorderColor = value;
             }
         }
@@ -529,7 +539,7 @@ namespace QlmControls.v10 {
         [System.ComponentModel.DesignerSerializationVisibilityAttribute(System.ComponentModel.DesignerSerializationVisibility.Hidden)]
         public override System.Drawing.Color BorderColorButtons {
             set {
-                InstanceHolder304.bpdu(this, value);
+                base.BorderColorButtons = value;
                 btnDownload.BorderColor = value;
                 btnInstall.BorderColor = value;
                 btnWebsite.BorderColor = value;
@@ -594,7 +604,7 @@ namespace QlmControls.v10 {
         private void Link_Click(object sender, System.Windows.Forms.HtmlElementEventArgs e) {
             System.Windows.Forms.HtmlElement element = sender as System.Windows.Forms.HtmlElement;
             if (element != null) {
-                SingletonHolder438.baic(element.GetAttribute(StringTable.GetString2(166333)), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
+                IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(element.GetAttribute(StringTable.GetString2(166333)), "", false, System.Diagnostics.ProcessWindowStyle.Normal, true);
                 // Setting ReturnValue to false stops the embedded browser from following the link
                 // itself after it has been opened externally.
                 e.ReturnValue = false;
@@ -678,7 +688,7 @@ namespace QlmControls.v10 {
             this.btnCancel.IconVisible = false;
             this.btnCancel.IconZoom = 0D;
             this.btnCancel.ImageActive = InstanceHolder537.bpvs();
-            InstanceHolder381.bpjs(this.btnCancel, null);
+            this.btnCancel.Image = null;
             this.btnCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleCenter;
             this.btnCancel.IsTab = false;
             this.btnCancel.Location = new System.Drawing.Point(665, 3);
@@ -737,7 +747,7 @@ namespace QlmControls.v10 {
             this.btnWebsite.IconRightZoom = 0D;
             this.btnWebsite.IconVisible = true;
             this.btnWebsite.IconZoom = 50D;
-            InstanceHolder381.bpjs(this.btnWebsite, null);
+            this.btnWebsite.Image = null;
             this.btnWebsite.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnWebsite.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.btnWebsite.IsTab = false;
@@ -810,7 +820,7 @@ namespace QlmControls.v10 {
             this.btnInstall.ForeColor = System.Drawing.Color.Gainsboro;
             this.btnInstall.Iconcolor = Color.Transparent;
             this.btnInstall.Iconimage = InstanceHolder538.bpvu();
-            InstanceHolder539.bpvw(this.btnInstall, true);
+            this.btnInstall.IconVisible = true;
             this.btnInstall.Iconimage_right = null;
             this.btnInstall.Iconimage_right_Selected = null;
             this.btnInstall.Iconimage_Selected = null;
@@ -821,7 +831,7 @@ namespace QlmControls.v10 {
             this.btnInstall.IconVisible = true;
             this.btnInstall.IconZoom = 0D;
             this.btnInstall.ImageActive = InstanceHolder538.bpvu();
-            InstanceHolder381.bpjs(this.btnInstall, null);
+            this.btnInstall.Image = null;
             this.btnInstall.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnInstall.IsTab = true;
             this.btnInstall.Location = new System.Drawing.Point(544, 7);
@@ -874,7 +884,7 @@ namespace QlmControls.v10 {
             this.btnDownload.ForeColor = System.Drawing.Color.Gainsboro;
             this.btnDownload.Iconcolor = Color.Transparent;
             this.btnDownload.Iconimage = InstanceHolder540.bpvy();
-            InstanceHolder539.bpvw(this.btnDownload, true);
+            this.btnDownload.IconVisible = true;
             this.btnDownload.Iconimage_right = null;
             this.btnDownload.Iconimage_right_Selected = null;
             this.btnDownload.Iconimage_Selected = null;
@@ -885,7 +895,7 @@ namespace QlmControls.v10 {
             this.btnDownload.IconVisible = true;
             this.btnDownload.IconZoom = 0D;
             this.btnDownload.ImageActive = InstanceHolder540.bpvy();
-            InstanceHolder381.bpjs(this.btnDownload, null);
+            this.btnDownload.Image = null;
             this.btnDownload.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.btnDownload.IsTab = true;
             this.btnDownload.Location = new System.Drawing.Point(5, 7);
@@ -918,7 +928,7 @@ namespace QlmControls.v10 {
             // webBrowser
             // 
             this.webBrowser.Dock = System.Windows.Forms.DockStyle.Fill;
-            InstanceHolder541.bpwa(this.webBrowser, false);
+            this.webBrowser.IsWebBrowserContextMenuEnabled = false;
             this.webBrowser.Location = new System.Drawing.Point(0, 0);
             this.webBrowser.Margin = new System.Windows.Forms.Padding(10);
             this.webBrowser.MinimumSize = new System.Drawing.Size(20, 20);

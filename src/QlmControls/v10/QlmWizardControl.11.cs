@@ -11,7 +11,7 @@ using System.Net.Security;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraWizard;
-using PelreBex.IsRegistry;
+using static PelreBex.IsRegistry;
 using System.Resources;
 using System.Text.Json;
 using System.Xml.Serialization;
@@ -105,7 +105,7 @@ using System.Xml.Serialization;
                 e2.computerID = computerID;
                 // Message is taken from the online activation page text at the moment of the call,
                 // not from a stored field.
-                e2.message = onlineActivationPage.aira.Text;
+                e2.message = onlineActivationPage.lblPasswordMessage.Text;
                 // A stored status of 1 defers to the live license object. If the license is null,
                 // status is left at the default value of ELicenseStatus rather than at 1.
                 if (licenseStatus == 1)
@@ -224,7 +224,7 @@ using System.Xml.Serialization;
         public bool QlmIsLicenseValid {
             get
             {
-                ELicenseStatus licenseStatus = LicenseStatusChecker2.brqc(this);
+                ELicenseStatus licenseStatus = (ELicenseStatus)this.licenseStatus;
                 if (!HasFlags(licenseStatus, ELicenseStatus.EKeyInvalid) && !HasFlags(licenseStatus, ELicenseStatus.EKeyProductInvalid) && !HasFlags(licenseStatus, ELicenseStatus.EKeyVersionInvalid) && !HasFlags(licenseStatus, ELicenseStatus.EKeyMachineInvalid) && !HasFlags(licenseStatus, ELicenseStatus.EKeyTampered))
                 {
                     // Both flags must match together. A demo key that has not expired, or an
@@ -294,7 +294,7 @@ using System.Xml.Serialization;
                 redirectorUrl = value;
                 if (license != null)
                 {
-                    license.QlmRedirectorUrl = value;
+                    license.RedirectorUrl = value;
                     // A non-empty redirector URL turns on QlmUsePrimaryServer, and clearing it
                     // turns that off. The flag is only pushed when a license object exists.
                     license.QlmUsePrimaryServer = !string.IsNullOrEmpty(value);
@@ -379,13 +379,13 @@ using System.Xml.Serialization;
             set
             {
                 applicationVersion = value;
-                if (welcomePage != null && welcomePage.aitx != null)
+                if (welcomePage != null && welcomePage.lblCurrentVersionValue != null)
                 {
-                    welcomePage.aitx.Text = value;
+                    welcomePage.lblCurrentVersionValue.Text = value;
                 }
                 if (license != null)
                 {
-                    license.QlmApplicationVersion = value;
+                    license.ApplicationVersion = value;
                 }
             }
         }
@@ -400,7 +400,7 @@ using System.Xml.Serialization;
                 licenseBindingPerFeature = value;
                 if (license != null)
                 {
-                    license.QlmLicenseBindingPerFeature = value;
+                    license.LicenseBindingPerFeature = value;
                 }
             }
         }

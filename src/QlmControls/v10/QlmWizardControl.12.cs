@@ -148,7 +148,7 @@ namespace QlmControls.v10
                     // engine instance exists. A value set before that is just stored in the field.
                     if (license != null)
                     {
-                        SingletonHolder0052.SetPublicKey(license, value);
+                        license.PublicKey = value;
                         licenseDefinitionDirty = true;
                     }
                 }
@@ -170,7 +170,7 @@ namespace QlmControls.v10
                     // present.
                     if (license != null)
                     {
-                        LicensePreviousKeysWriter.SetPreviousPublicKeys(license, value);
+                        license.PreviousPublicKeys = value;
                         licenseDefinitionDirty = true;
                     }
                 }
@@ -190,7 +190,7 @@ namespace QlmControls.v10
                     // string again is a no-op because of the equality check above.
                     if (license != null)
                     {
-                        LicenseRsaKeyWriter.SetRsaPublicKey(license, value);
+                        license.RsaPublicKey = value;
                         licenseDefinitionDirty = true;
                     }
                 }
@@ -209,7 +209,7 @@ namespace QlmControls.v10
                     // The dirty flag is raised only when an engine is present.
                     if (license != null)
                     {
-                        LicensePreviousRsaKeysWriter.SetPreviousRsaPublicKeys(license, value);
+                        license.PreviousRsaPublicKeys = value;
                         licenseDefinitionDirty = true;
                     }
                 }
@@ -261,21 +261,21 @@ namespace QlmControls.v10
                     licenseType = value;
                     // The engine is told about the new binding before the computer ID is rebuilt.
                     // This lets the factory, which receives this control, see the new value.
-                    if (license != null) LicenseBindingWriter.SetLicenseBinding(license, value);
+                    if (license != null) license.LicenseBinding = value;
 
                     // This refresh runs only once the offline activation page and its computer ID
                     // box exist. Changes made before the page is built leave the box for whatever
                     // code fills it later.
-                    if (offlineActivationPage != null && offlineActivationPage.computerIdEdit != null)
+                    if (offlineActivationPage != null && offlineActivationPage.ResponseBox != null)
                     {
-                        string identifier = offlineActivationPage.primaryIdentifierEdit.Text;
+                        string identifier = offlineActivationPage.ActivationKeyBox.Text;
                         if (string.IsNullOrEmpty(identifier))
-                            identifier = offlineActivationPage.fallbackIdentifierEdit.Text;
+                            identifier = offlineActivationPage.ResponseBox.Text;
                         // The displayed identifier depends on the binding, so it is rebuilt from
                         // the new value. The primary identifier text is used when it is non-empty;
                         // otherwise the fallback field's text is used. With both fields empty, an
                         // empty identifier is still passed to the factory.
-                        offlineActivationPage.computerIdEdit.Text = ComputerIdFactory.CreateComputerId(this, identifier);
+                        offlineActivationPage.ResponseBox.Text = ComputerIdFactory.CreateComputerId(this, identifier);
                     }
                     licenseDefinitionDirty = true;
                 }
@@ -293,7 +293,7 @@ namespace QlmControls.v10
                     communicationProtocolType = value;
                     // The protocol type is an int with no range check; 0 is the default. It is
                     // forwarded to the engine and marks the definition dirty.
-                    if (license != null) LicenseCommunicationWriter.SetCommunicationProtocolType(license, value);
+                    if (license != null) license.CommunicationProtocolType = value;
 
                     licenseDefinitionDirty = true;
                 }
@@ -332,7 +332,7 @@ namespace QlmControls.v10
             get { return storeKeysTo; }
             // The location is forwarded immediately. It does not mark the definition dirty,
             // because it concerns storage rather than key identity.
-            set { storeKeysTo = value; if (license != null) KeyStorageLocationWriter.SetStoreKeysLocation(license, value); }
+            set { storeKeysTo = value; if (license != null) license.StoreKeysLocation = value; }
         }
 
         [Category("5. QLM License Properties"), Description("Set the siumulated date time, for testing purposes"), XmlIgnore, Browsable(false), DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -351,8 +351,8 @@ namespace QlmControls.v10
         {
             // The same rule applies as for QlmSimulatedDate: the engine's value wins over the
             // local field once an engine exists.
-            get { if (license != null) return LicenseNoConnectivityReader.GetSimulateNoConnectivity(license); return simulateNoConnectivity; }
-            set { simulateNoConnectivity = value; if (license != null) LicenseNoConnectivityWriter.SetSimulateNoConnectivity(license, value); }
+            get { if (license != null) return license.SimulateNoConnectivity; return simulateNoConnectivity; }
+            set { simulateNoConnectivity = value; if (license != null) license.SimulateNoConnectivity = value; }
         }
         
         [Category("5. QLM License Properties"), Description("Change the default registry key where QLM stores license key information. This is strictly for permanent licenses and does not affect trial licenses."), DefaultValue(typeof(string), "")]
@@ -360,14 +360,14 @@ namespace QlmControls.v10
         {
             get { return overrideKeyStoreRegistry; }
             // An empty string is the default and is forwarded to the engine as is.
-            set { overrideKeyStoreRegistry = value; if (license != null) LicenseRegistryKeyWriter.SetOverrideKeyStoreRegistry(license, value); }
+            set { overrideKeyStoreRegistry = value; if (license != null) license.OverrideKeyStoreRegistry = value; }
         }
 
         [Category("5. QLM License Properties"), Description("Option to specify whether the keys will be stored per user, per machine or both."), DefaultValue(typeof(QlmLicenseLib.EStoreKeysOptions), "EStoreKeysPerUser")]
         public QlmLicenseLib.EStoreKeysOptions QlmStoreKeysOptions
         {
             get { return storeKeysOption; }
-            set { storeKeysOption = value; if (license != null) LicenseStoreOptionsWriter.SetStoreKeysOptions(license, value); }
+            set { storeKeysOption = value; if (license != null) license.StoreKeysOptions = value; }
         }
 
         /// <summary>
@@ -377,14 +377,14 @@ namespace QlmControls.v10
         public bool QlmEvaluationPerUser
         {
             get { return evaluationPerUser; }
-            set { evaluationPerUser = value; if (license != null) LicenseEvaluationUserWriter.SetEvaluationPerUser(license, value); }
+            set { evaluationPerUser = value; if (license != null) license.EvaluationPerUser = value; }
         }
 
         [Category("5. QLM License Properties"), Description("If a license key is stored both at the user level and the machine level, set this property to true to favor the key stored at the machine level."), DefaultValue(typeof(bool), "False")]
         public bool QlmFavorMachineLevelLicenseKey
         {
             get { return favorMachineLevelLicenseKey; }
-            set { favorMachineLevelLicenseKey = value; if (license != null) LicenseMachineLevelWriter.SetFavorMachineLevelLicenseKey(license, value); }
+            set { favorMachineLevelLicenseKey = value; if (license != null) license.FavorMachineLevelLicenseKey = value; }
         }
         
         /// <summary>
@@ -401,7 +401,7 @@ namespace QlmControls.v10
         public bool QlmLimitTerminalServerInstances
         {
             get { return limitTerminalServerInstances; }
-            set { limitTerminalServerInstances = value; if (license != null) LicenseTerminalServerWriter.SetLimitTerminalServerInstances(license, value); }
+            set { limitTerminalServerInstances = value; if (license != null) license.LimitTerminalServerInstances = value; }
         }
 
         /// <summary>
@@ -423,21 +423,21 @@ namespace QlmControls.v10
         public int QlmMaxServerSideValidationFrequency
         {
             get { return maxServerSideValidationFrequency; }
-            set { maxServerSideValidationFrequency = value; if (license != null) LicenseValidationFrequencyWriter.SetMaxServerSideValidationFrequency(license, value); }
+            set { maxServerSideValidationFrequency = value; if (license != null) license.MaxServerSideValidationFrequency = value; }
         }
 
         [Category("5. QLM License Properties"), Description("Option to enable the QLM SOAP Extension."), DefaultValue(typeof(bool), "True")]
         public bool QlmEnableSoapExtension
         {
             get { return enableSoapExtension; }
-            set { enableSoapExtension = value; if (license != null) LicenseSoapWriter.SetEnableSoapExtension(license, value); }
+            set { enableSoapExtension = value; if (license != null) license.EnableSoapExtension = value; }
         }
 
         [Category("5. QLM License Properties"), Description("Option to enable the detection of the client locale to send it to the server. This will enable the server to respond in the client language."), DefaultValue(typeof(bool), "True")]
         public bool QlmEnableClientLanguageDetection
         {
             get { return enableClientLanguageDetection; }
-            set { enableClientLanguageDetection = value; if (license != null) LicenseLocaleWriter.SetEnableClientLanguageDetection(license, value); }
+            set { enableClientLanguageDetection = value; if (license != null) license.EnableClientLanguageDetection = value; }
         }
 
         /// <summary>
@@ -448,14 +448,14 @@ namespace QlmControls.v10
         public int QlmTimeout
         {
             get { return timeout; }
-            set { timeout = value; if (license != null) LicenseTimeoutWriter.SetTimeout(license, value); }
+            set { timeout = value; if (license != null) license.Timeout = value; }
         }
 
         [Category("5. QLM License Properties"), Description("Allows validation of generic license keys."), DefaultValue(typeof(bool), "False")]
         public bool QlmAllowGenericKeys
         {
             get { return qlmAllowGenericKeys; }
-            set { qlmAllowGenericKeys = value; if (license != null) LicenseGenericKeysWriter.SetAllowGenericKeys(license, value); }
+            set { qlmAllowGenericKeys = value; if (license != null) license.AllowGenericKeys = value; }
         }
 
         /// <summary>
@@ -466,7 +466,7 @@ namespace QlmControls.v10
         public int QlmMaxDaysOffline
         {
             get { return maxDaysOffline; }
-            set { maxDaysOffline = value; if (license != null) LicenseMaxOfflineWriter.SetMaxDaysOffline(license, value); }
+            set { maxDaysOffline = value; if (license != null) license.MaxDaysOffline = value; }
         }
 
         /// <summary>
@@ -491,7 +491,7 @@ namespace QlmControls.v10
         public QlmLicenseLib.EOfflinePeriodExceededAction QlmOfflinePeriodExceededAction
         {
             get { return offlinePeriodExceededAction; }
-            set { offlinePeriodExceededAction = value; if (license != null) LicenseOfflineActionWriter.SetOfflinePeriodExceededAction(license, value); }
+            set { offlinePeriodExceededAction = value; if (license != null) license.OfflinePeriodExceededAction = value; }
         }
 
         /// <summary>
@@ -502,7 +502,7 @@ namespace QlmControls.v10
         public bool QlmExpiryDateRoundHoursUp
         {
             get { return expiryDateRoundHoursUp; }
-            set { expiryDateRoundHoursUp = value; if (license != null) LicenseRoundHoursWriter.SetExpiryDateRoundHoursUp(license, value); }
+            set { expiryDateRoundHoursUp = value; if (license != null) license.ExpiryDateRoundHoursUp = value; }
         }
 
         [Category("4. QLM License Wizard - User Registration"), Description("When the user registration page is enabled, the wizard can automatically generate a trial key after the user is successfully registered on the server."), DefaultValue(typeof(bool), "false")]

@@ -43,7 +43,7 @@ namespace QlmControls.v10
                         welcomePage.lblCompanyName.ForeColor = value;
                         welcomePage.lblWizardDetails.ForeColor = value;
                         welcomePage.lblProductName.ForeColor = value;
-                        welcomePage.lblVersion.ForeColor = value;
+                        welcomePage.lblCurrentVersionValue.ForeColor = value;
                     }
 
                     activationMethodPage.descriptionLabel.ForeColor = value;
@@ -53,8 +53,8 @@ namespace QlmControls.v10
 
                     offlineActivationPage.MessageLabel.ForeColor = value;
                     offlineActivationPage.CodeLabel.ForeColor = value;
-                    offlineActivationPage.StepOneLabel.ForeColor = value;
-                    offlineActivationPage.StepTwoLabel.ForeColor = value;
+                    offlineActivationPage.ResponseLabel.ForeColor = value;
+                    offlineActivationPage.SecondaryCodeLabel.ForeColor = value;
 
                     deactivationPage.messageLabel.ForeColor = value;
                     deactivationPage.captionLabel.ForeColor = value;
@@ -67,14 +67,14 @@ namespace QlmControls.v10
                     registerUserPage.lblTitle.ForeColor = value;
 
                     floatingLicensePage._lblTitle.ForeColor = value;
-                    floatingLicensePage.lblStatus.ForeColor = value;
-                    floatingLicensePage.lblDetails.ForeColor = value;
+                    floatingLicensePage._dbNameErrorLabel.ForeColor = value;
+                    floatingLicensePage._pnlInstructions.ForeColor = value;
                     floatingLicensePage.ServerLabel.ForeColor = value;
 
                     // The save and load links take the plain foreground colour as their normal
                     // link colour, so they match the labels around them.
-                    offlineActivationPage.SaveLink.LinkColor = value;
-                    offlineActivationPage.LoadLink.LinkColor = value;
+                    offlineActivationPage.ScanQrCodeLink.LinkColor = value;
+                    offlineActivationPage.OpenUrlLink.LinkColor = value;
 
                     // This repaints the wizard surface after the batch of changes. The child
                     // controls handle their own property changes.
@@ -176,12 +176,12 @@ namespace QlmControls.v10
         [DefaultValue(10)]
         public int QlmTextFieldBorderRadius
         {
-            get { return aibr; }
+            get { return textFieldBorderRadius; }
             set
             {
                 // This is stored before the try block, for the same reason as the button radius:
                 // the getter reports it even if a later assignment throws.
-                aibr = value;
+                textFieldBorderRadius = value;
                 try
                 {
                     registerUserPage.tbxLicenseAdminNameToUse.CornerRadius = value;
@@ -191,7 +191,7 @@ namespace QlmControls.v10
 
                     onlineActivationPage.emailTextBox.CornerRadius = value;
 
-                    offlineActivationPage.ComputerIdBox.BorderRadius = value;
+                    offlineActivationPage.ActivationKeyBox.CornerRadius = value;
 
                     deactivationPage.codeTextBox.CornerRadius = value;
 
@@ -253,7 +253,7 @@ namespace QlmControls.v10
                         welcomePage.btnUpgradeKeyToSubscription.HoverColor = value;
                         // The busy bar and notes box are included here, so this colour affects
                         // more than buttons.
-                        welcomePage.pbBusy.HoverColor = value;
+                        welcomePage.progressBar.BarColor = value;
                         welcomePage.notesBox.HoverColor = value;
                     }
 
@@ -287,7 +287,7 @@ namespace QlmControls.v10
 
                     onlineActivationPage.emailTextBox.HighlightColor = value;
 
-                    offlineActivationPage.ComputerIdBox.HoverColor = value;
+                    offlineActivationPage.ActivationKeyBox.HighlightColor = value;
                     deactivationPage.codeTextBox.HighlightColor = value;
                     offlineActivationPage.ResponseBox.HighlightColor = value;
                     offlineActivationPage.SecondaryCodeBox.HighlightColor = value;
@@ -364,8 +364,8 @@ namespace QlmControls.v10
 
                     // The links use the hover text colour while pressed, so they match button text
                     // under the pointer.
-                    offlineActivationPage.SaveLink.ActiveLinkColor = value;
-                    offlineActivationPage.LoadLink.ActiveLinkColor = value;
+                    offlineActivationPage.ScanQrCodeLink.ActiveLinkColor = value;
+                    offlineActivationPage.OpenUrlLink.ActiveLinkColor = value;
 
                     // The EULA link on the wizard itself gets the same pressed colour as the page
                     // links.

@@ -17,7 +17,7 @@ namespace QlmControls.v10
 		{
 			get
 			{
-				return ButtonColorReader.brru(ButtonFinish);
+				return ButtonFinish.Normalcolor;
 			}
 			set
 			{
@@ -39,10 +39,10 @@ namespace QlmControls.v10
 					// and is swallowed by the outer catch.
 					if (welcomePage != null)
 					{
-						welcomePage.aits.Activecolor = value;
-						welcomePage.aits.Normalcolor = value;
-						welcomePage.aitt.Activecolor = value;
-						welcomePage.aitt.Normalcolor = value;
+						welcomePage.btnProductFeatures.Activecolor = value;
+						welcomePage.btnProductFeatures.Normalcolor = value;
+						welcomePage.btnUpgradeKeyToSubscription.Activecolor = value;
+						welcomePage.btnUpgradeKeyToSubscription.Normalcolor = value;
 						// The inner try keeps a failure on the welcome text from skipping the
 						// remaining pages.
 						try
@@ -51,11 +51,11 @@ namespace QlmControls.v10
 							// DefaultLicenseSource colour instead of the value itself.
 							if (value == Color.Transparent)
 							{
-								WelcomeTextWriter.brrq(welcomePage.aitm, DefaultLicenseSource.bqzc(this));
+								welcomePage.text.BackColor = DefaultLicenseSource.bqzc(this);
 							}
 							else
 							{
-								WelcomeTextWriter.brrq(welcomePage.aitm, value);
+								welcomePage.text.BackColor = value;
 							}
 						}
 						catch
@@ -78,8 +78,8 @@ namespace QlmControls.v10
 					deactivationPage.confirmButton.Normalcolor = value;
 					floatingLicensePage.BrowseButton.Activecolor = value;
 					floatingLicensePage.BrowseButton.Normalcolor = value;
-					floatingLicensePage.aili.Activecolor = value;
-					floatingLicensePage.aili.Normalcolor = value;
+					floatingLicensePage.BrowseButton.Activecolor = value;
+					floatingLicensePage.BrowseButton.Normalcolor = value;
 					registerUserPage.btnNext.Activecolor = value;
 					registerUserPage.btnNext.Normalcolor = value;
 					registerUserPage.btnCancel.Activecolor = value;
@@ -90,7 +90,7 @@ namespace QlmControls.v10
 					eulaPage.btnOffline.Normalcolor = value;
 					// Runs only after every control has its colour, so one refresh covers all
 					// pages.
-					ControlLayoutRefresher.brrs(this);
+					this.PerformLayout();
 					this.Refresh();
 				}
 				catch
@@ -112,7 +112,7 @@ namespace QlmControls.v10
 				{
 					if (ValueEqualityChecker2.bkep(CurrentLicenseSource.bqyi(this), Color.Transparent))
 					{
-						WelcomeTextWriter.brrq(welcomePage.aitm, CurrentLicenseSource.bqyi(this));
+						welcomePage.text.BackColor = CurrentLicenseSource.bqyi(this);
 						// Returning here stops the default-source branch from writing the text a
 						// second time.
 						return;
@@ -122,7 +122,7 @@ namespace QlmControls.v10
 				{
 					try
 					{
-						WelcomeTextWriter.brrq(welcomePage.aitm, DefaultLicenseSource.bqzc(this));
+						welcomePage.text.BackColor = DefaultLicenseSource.bqzc(this);
 					}
 					catch
 					{
@@ -154,8 +154,8 @@ namespace QlmControls.v10
 					nextButton.BorderColor = value;
 					if (welcomePage != null)
 					{
-						welcomePage.aits.BorderColor = value;
-						welcomePage.aitt.BorderColor = value;
+						welcomePage.btnProductFeatures.BorderColor = value;
+						welcomePage.btnUpgradeKeyToSubscription.BorderColor = value;
 					}
 					activationMethodPage.onlineButton.BorderColor = value;
 					activationMethodPage.offlineButton.BorderColor = value;
@@ -165,23 +165,23 @@ namespace QlmControls.v10
 					deactivationPage.confirmButton.BorderColor = value;
 					deactivationPage.confirmButton.BorderColor = value;
 					floatingLicensePage.BrowseButton.BorderColor = value;
-					floatingLicensePage.aili.BorderColor = value;
+					floatingLicensePage.BrowseButton.BorderColor = value;
 					registerUserPage.btnNext.BorderColor = value;
 					registerUserPage.btnCancel.BorderColor = value;
 					privacyPolicyPage.qlmButtonNext.BorderColor = value;
 					privacyPolicyPage.qlmButtonPrev.BorderColor = value;
 					eulaPage.btnOffline.BorderColor = value;
-					// welcomePage.aitm is reached here without a null check. This inner try keeps
+					// welcomePage.text is reached here without a null check. This inner try keeps
 					// such a failure from skipping the page bindings below.
 					try
 					{
 						if (value == Color.Transparent)
 						{
-							welcomePage.aitm.BackColor = DefaultLicenseSource.bqzc(this);
+							welcomePage.text.BackColor = DefaultLicenseSource.bqzc(this);
 						}
 						else
 						{
-							welcomePage.aitm.BackColor = value;
+							welcomePage.text.BackColor = value;
 						}
 					}
 					catch
@@ -189,7 +189,7 @@ namespace QlmControls.v10
 					}
 					// The page bindings and the invalidation come after this refresh and the
 					// per-button colours.
-					ControlLayoutRefresher.brrs(this);
+					this.PerformLayout();
 					// ApplyCardBorderColor is called on the welcome page only when it exists. The
 					// other pages are called unconditionally.
 					if (welcomePage != null)
@@ -223,14 +223,14 @@ namespace QlmControls.v10
 			{
 				// The getter reads the emailTextBox colour, so that box must stay in the setter's
 				// list.
-				return TextColorReader.brry(onlineActivationPage.emailTextBox);
+				return onlineActivationPage.emailTextBox.ForeColor;
 			}
 			set
 			{
 				try
 				{
 					onlineActivationPage.emailTextBox.ForeColor = value;
-					offlineActivationPage.aipi.ForeColor = value;
+					offlineActivationPage.ActivationKeyBox.ForeColor = value;
 					offlineActivationPage.ResponseBox.ForeColor = value;
 					offlineActivationPage.SecondaryCodeBox.ForeColor = value;
 					deactivationPage.codeTextBox.ForeColor = value;
@@ -257,7 +257,7 @@ namespace QlmControls.v10
 		{
 			get
 			{
-				return ButtonForeColorReader.brsa(ButtonFinish);
+				return ButtonFinish.Textcolor;
 			}
 			set
 			{
@@ -267,15 +267,15 @@ namespace QlmControls.v10
 					ButtonCancel.Textcolor = value;
 					backButton.Textcolor = value;
 					nextButton.Textcolor = value;
-					LinkColorSetter.bcor(linkEULA, value);
+					linkEULA.LinkColor = value;
 					// The header label and the EULA link also take the button foreground colour.
 					LabelHeader.ForeColor = value;
 					if (welcomePage != null)
 					{
-						welcomePage.aits.Textcolor = value;
-						welcomePage.aitt.Textcolor = value;
+						welcomePage.btnProductFeatures.Textcolor = value;
+						welcomePage.btnUpgradeKeyToSubscription.Textcolor = value;
 						welcomePage.notesBox.ForeColor = value;
-						welcomePage.aitm.ForeColor = value;
+						welcomePage.text.ForeColor = value;
 					}
 					activationMethodPage.onlineButton.Textcolor = value;
 					activationMethodPage.offlineButton.Textcolor = value;
@@ -285,7 +285,7 @@ namespace QlmControls.v10
 					deactivationPage.confirmButton.Textcolor = value;
 					deactivationPage.confirmButton.Textcolor = value;
 					floatingLicensePage.BrowseButton.Textcolor = value;
-					floatingLicensePage.aili.Textcolor = value;
+					floatingLicensePage.BrowseButton.Textcolor = value;
 					registerUserPage.btnCancel.Textcolor = value;
 					registerUserPage.btnNext.Textcolor = value;
 					privacyPolicyPage.qlmButtonNext.Textcolor = value;
@@ -312,7 +312,7 @@ namespace QlmControls.v10
 				{
 					// The getter reads aitr, so that label must keep receiving the font in the
 					// setter.
-					return welcomePage.aitr.Font;
+					return welcomePage.lblWizardTitle.Font;
 				}
 				return null;
 			}
@@ -322,23 +322,23 @@ namespace QlmControls.v10
 				{
 					if (welcomePage != null)
 					{
-						welcomePage.aitr.Font = value;
-						welcomePage.aitv.Font = value;
-						welcomePage.aitn.Font = value;
-						welcomePage.aitw.Font = value;
-						welcomePage.aitx.Font = value;
-						welcomePage.aity.Font = value;
+						welcomePage.lblWizardTitle.Font = value;
+						welcomePage.lblRequestKey.Font = value;
+						welcomePage.lblCompanyName.Font = value;
+						welcomePage.lblWizardDetails.Font = value;
+						welcomePage.lblCurrentVersionValue.Font = value;
+						welcomePage.lblProductName.Font = value;
 					}
 					activationMethodPage.descriptionLabel.Font = value;
-					onlineActivationPage.aird.Font = value;
+					onlineActivationPage.hintLabel.Font = value;
 					offlineActivationPage.MessageLabel.Font = value;
 					deactivationPage.messageLabel.Font = value;
-					floatingLicensePage.aild.Font = value;
+					floatingLicensePage.captionGroup.Font = value;
 					registerUserPage.lblTitle.Font = value;
 					LabelHeader.Font = value;
 					linkEULA.Font = value;
-					offlineActivationPage.aips.Font = value;
-					offlineActivationPage.aipt.Font = value;
+					offlineActivationPage.OpenUrlLink.Font = value;
+					offlineActivationPage.ScanQrCodeLink.Font = value;
 					// azne runs last in every setter here, after all controls have been updated.
 					this.Refresh();
 				}

@@ -22,7 +22,7 @@ namespace QlmControls.v10
             {
                 // The getter reads the font back from this one button only, so it reports that
                 // button's font even if other controls were changed on their own later.
-                return jua.brsc(this.onlineActivationPage.btnActivationReactivate);
+                return this.onlineActivationPage.btnActivationReactivate.TextFont;
             }
 
             set
@@ -40,10 +40,10 @@ namespace QlmControls.v10
                     // Every other page is used without a null check, so only the welcome page may
                     // be absent when this setter runs.
                     if (this.welcomePage != null) // The welcome page is optional - just in case it's not there
-                        this.welcomePage.aits.TextFont = value;
+                        this.welcomePage.btnProductFeatures.TextFont = value;
 
                     if (this.welcomePage != null)
-                        this.welcomePage.aitt.TextFont = value;
+                        this.welcomePage.btnUpgradeKeyToSubscription.TextFont = value;
 
                     this.activationMethodPage.offlineButton.TextFont = value;
                     this.activationMethodPage.onlineButton.TextFont = value;
@@ -52,7 +52,7 @@ namespace QlmControls.v10
                     this.offlineActivationPage.ActivateButton.TextFont = value;
                     this.deactivationPage.confirmButton.TextFont = value;
                     this.deactivationPage.confirmButton.TextFont = value;
-                    this.floatingLicensePage.aili.TextFont = value;
+                    this.floatingLicensePage.BrowseButton.TextFont = value;
                     this.registerUserPage.btnCancel.TextFont = value;
                     this.registerUserPage.btnNext.TextFont = value;
                     this.privacyPolicyPage.qlmButtonNext.TextFont = value;
@@ -62,7 +62,7 @@ namespace QlmControls.v10
                     // The notes box on the welcome page takes the button font, not the text font,
                     // so changing QlmFontText leaves it as it is.
                     if (this.welcomePage != null)
-                        jao.bqfg(this.welcomePage.notesBox, value);
+                        this.welcomePage.notesBox.Font = value;
 
                     // Resize control including all controls at the end
                     this.Refresh();
@@ -115,7 +115,7 @@ namespace QlmControls.v10
                 {
                     // TextBox Controls
                     this.onlineActivationPage.emailTextBox.ForeColor = value;
-                    this.offlineActivationPage.aipi.ForeColor = value;
+                    this.offlineActivationPage.ActivationKeyBox.ForeColor = value;
                     this.deactivationPage.codeTextBox.ForeColor = value;
                     this.offlineActivationPage.ResponseBox.ForeColor = value;
                     this.offlineActivationPage.SecondaryCodeBox.ForeColor = value;
@@ -145,7 +145,7 @@ namespace QlmControls.v10
             get
             {
                 // The reported border colour is read from registerUserPage.tbxLicenseAdminNameToUse alone.
-                return juc.brsg(this.registerUserPage.tbxLicenseAdminNameToUse);
+                return this.registerUserPage.tbxLicenseAdminNameToUse.NormalColor;
             }
 
             set
@@ -154,7 +154,7 @@ namespace QlmControls.v10
                 {
                     // TextBox Controls
                     this.onlineActivationPage.emailTextBox.NormalColor = value;
-                    this.offlineActivationPage.aipi.NormalColor = value;
+                    this.offlineActivationPage.ActivationKeyBox.NormalColor = value;
                     this.offlineActivationPage.ResponseBox.NormalColor = value;
                     this.offlineActivationPage.SecondaryCodeBox.NormalColor = value;
                     this.deactivationPage.codeTextBox.NormalColor = value;
@@ -166,8 +166,8 @@ namespace QlmControls.v10
                     // These last two controls are set through jub.brse rather than
                     // NormalColor, so they take the border colour by a different route
                     // from the text boxes above.
-                    jub.brse(this.registerUserPage.userEmail, value);
-                    jub.brse(this.floatingLicensePage._dbTypeComboBox, value);
+                    this.registerUserPage.userEmail.NormalColor = value;
+                    this.floatingLicensePage._dbTypeComboBox.BorderColor = value;
                     this.Refresh();
                 }
                 catch { }
@@ -195,7 +195,7 @@ namespace QlmControls.v10
                 {
                     // TextBox Controls
                     this.onlineActivationPage.emailTextBox.Font = value;
-                    this.offlineActivationPage.aipi.Font = value;
+                    this.offlineActivationPage.ActivationKeyBox.Font = value;
                     this.offlineActivationPage.ResponseBox.Font = value;
                     this.offlineActivationPage.SecondaryCodeBox.Font = value;
                     this.deactivationPage.codeTextBox.Font = value;
@@ -229,7 +229,7 @@ namespace QlmControls.v10
                 // With no welcome page, the colour comes from SingletonHolder0772.bdaj instead of
                 // a control.
                 if (this.welcomePage != null)
-                    return this.welcomePage.aito.ForeColor;
+                    return this.welcomePage.lbUpdateStatus.ForeColor;
                 else
                     return SingletonHolder0772.bdaj();
             }
@@ -241,9 +241,9 @@ namespace QlmControls.v10
                     // Only the welcome page is checked. The other five labels must exist, or the
                     // try stops the loop partway.
                     if (this.welcomePage != null)
-                        this.welcomePage.aito.ForeColor = value;
-                    this.onlineActivationPage.aira.ForeColor = value;
-                    this.offlineActivationPage.aiph.ForeColor = value;
+                        this.welcomePage.lbUpdateStatus.ForeColor = value;
+                    this.onlineActivationPage.lblPasswordMessage.ForeColor = value;
+                    this.offlineActivationPage.StatusLabel.ForeColor = value;
                     this.floatingLicensePage.ServerLabel.ForeColor = value;
                     // The deactivation note label takes the result colour, but the result font
                     // setter below does not set its font.
@@ -267,7 +267,7 @@ namespace QlmControls.v10
             get
             {
                 if (this.welcomePage != null)
-                    return this.welcomePage.aito.Font;
+                    return this.welcomePage.lbUpdateStatus.Font;
                 // Without a welcome page this returns null, even though the setter still applies
                 // the font to the other pages.
                 return null;
@@ -278,9 +278,9 @@ namespace QlmControls.v10
                 try
                 {
                     if (this.welcomePage != null)
-                        this.welcomePage.aito.Font = value;
-                    this.onlineActivationPage.aira.Font = value;
-                    this.offlineActivationPage.aiph.Font = value;
+                        this.welcomePage.lbUpdateStatus.Font = value;
+                    this.onlineActivationPage.lblPasswordMessage.Font = value;
+                    this.offlineActivationPage.StatusLabel.Font = value;
                     this.floatingLicensePage.ServerLabel.Font = value;
                     this.registerUserPage.QlmUserRegistrationCaptionLabel.Font = value;
                     // Resize control
@@ -300,7 +300,7 @@ namespace QlmControls.v10
         {
             get
             {
-                return this.aidg;
+                return this.glowColor;
             }
 
             set
@@ -308,7 +308,7 @@ namespace QlmControls.v10
                 try
                 {
                     // This only stores the value; no control is updated here.
-                    this.aidg = value;
+                    this.glowColor = value;
                 }
                 catch { }
             }
@@ -409,9 +409,9 @@ namespace QlmControls.v10
         public string QlmEnforcedProductProperties
         {
             // This is a stored string that no control in this file reads.
-            get { return aicf; }
+            get { return enforcedProductProperties; }
 
-            set { aicf = value; }
+            set { enforcedProductProperties = value; }
         }
 
         /// <summary>
@@ -505,12 +505,12 @@ namespace QlmControls.v10
             {
                 // The colour is read from and written to the wizard control itself, not to the
                 // product title label.
-                return jue.brsk(this);
+                return this.ForeColor;
             }
 
             set
             {
-                jud.brsi(this, value);
+                this.ForeColor = value;
             }
         }
         #endregion

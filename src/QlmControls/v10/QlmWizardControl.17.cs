@@ -195,11 +195,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 				showOfflineActivationKey = value;
 				// The visibility of the offline key field is applied only once the online page's
 				// activation panel exists; before that, only the stored flag changes.
-				if (onlineActivationPage.pnlActivation != null)
+				if (onlineActivationPage.layoutPanelActivation != null)
 				{
-					offlineActivationPage.lblActivationKey.Visible = value;
+					offlineActivationPage.CodeLabel.Visible = value;
 					offlineActivationPage.ActivationKeyBox.Visible = value;
-					offlineActivationPage.activationKeyLayoutItem.Visible = value;
+					offlineActivationPage.KeyImage.Visible = value;
 				}
 			}
 		}
@@ -623,11 +623,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 		{
 			get
 			{
-				return(onlineActivationPage.lblActivation.Text);
+				return(onlineActivationPage.lblActivationTop.Text);
 			}
 			set
 			{
-				onlineActivationPage.lblActivation.Text = value;
+				onlineActivationPage.lblActivationTop.Text = value;
 			}
 		}
 
@@ -719,11 +719,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 		{
 			get
 			{
-				return(onlineActivationPage.lblMain.Text);
+				return(onlineActivationPage.lblActivationHeading.Text);
 			}
 			set
 			{
-				onlineActivationPage.lblMain.Text = value;
+				onlineActivationPage.lblActivationHeading.Text = value;
 			}
 		}
 
@@ -737,11 +737,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 		{
 			get
 			{
-				return(userRegistrationPage.lblMain.Text);
+				return(registerUserPage.lblTitle.Text);
 			}
 			set
 			{
-				userRegistrationPage.lblMain.Text = value;
+				registerUserPage.lblTitle.Text = value;
 			}
 		}
 
@@ -755,11 +755,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 		{
 			get
 			{
-				return(offlineActivationPage.lblMain.Text);
+				return(offlineActivationPage.TitleLabel.Text);
 			}
 			set
 			{
-				offlineActivationPage.lblMain.Text = value;
+				offlineActivationPage.TitleLabel.Text = value;
 			}
 		}
 
@@ -777,7 +777,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 				// setter ignores the value.
 				if (welcomePage != null)
 				{
-					return(welcomePage.lblMain.Text);
+					return(welcomePage.labelStepTitle.Text);
 				}
 				return(String.Empty);
 			}
@@ -785,7 +785,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 			{
 				if (welcomePage != null)
 				{
-					welcomePage.lblMain.Text = value;
+					welcomePage.labelStepTitle.Text = value;
 				}
 			}
 		}
@@ -800,11 +800,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 		{
 			get
 			{
-				return(floatingLicensePage.lblMain.Text);
+				return(floatingLicensePage._lblTitle.Text);
 			}
 			set
 			{
-				floatingLicensePage.lblMain.Text = value;
+				floatingLicensePage._lblTitle.Text = value;
 			}
 		}
 
@@ -920,11 +920,11 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 					wizardLogo = value;
 					if ((value != null))
 					{
-						this.picWizardImage.Image = value;
+						this.pictureBoxLogo.Image = value;
 					}
 					else
 					{
-						picWizardImage.Image = QlmControlResourceBitmaps.logo_90x60_gray_blue;
+						pictureBoxLogo.Image = QlmControlResourceBitmaps.logo_90x60_gray_blue;
 					}
 					// The logo is re-centred after every change, since a new image can change its
 					// size.

@@ -353,13 +353,13 @@ namespace QlmControls.v10
         {
             get
             {
-                return aicl;
+                return resultErrorImage48;
             }
             // All three 48x48 result setters refresh the welcome page, but that page shows only
             // the success image. A null value falls back to the built-in bitmap.
             set
             {
-                aicl = value ?? QlmControlResourceBitmaps.shield_error_48x48_blue;
+                resultErrorImage48 = value ?? QlmControlResourceBitmaps.shield_error_48x48_blue;
                 ApplySuccessImageToWelcome();
             }
         }
@@ -371,11 +371,11 @@ namespace QlmControls.v10
         {
             get
             {
-                return aicm;
+                return resultWarningImage48;
             }
             set
             {
-                aicm = value ?? QlmControlResourceBitmaps.cloud_alert_48x48_blue;
+                resultWarningImage48 = value ?? QlmControlResourceBitmaps.cloud_alert_48x48_blue;
                 ApplySuccessImageToWelcome();
             }
         }
@@ -403,13 +403,13 @@ namespace QlmControls.v10
         {
             get
             {
-                return aico;
+                return resultErrorImage24;
             }
             // Each 24x24 setter updates every page that shows result images. A null value falls
             // back to the built-in bitmap.
             set
             {
-                aico = value ?? QlmControlResourceBitmaps.shield_error_24x24_blue;
+                resultErrorImage24 = value ?? QlmControlResourceBitmaps.shield_error_24x24_blue;
                 ApplyResultImagesToPages();
             }
         }
@@ -421,11 +421,11 @@ namespace QlmControls.v10
         {
             get
             {
-                return aicp;
+                return resultWarningImage24;
             }
             set
             {
-                aicp = value ?? QlmControlResourceBitmaps.cloud_alert_24x24_blue;
+                resultWarningImage24 = value ?? QlmControlResourceBitmaps.cloud_alert_24x24_blue;
                 ApplyResultImagesToPages();
             }
         }
@@ -454,9 +454,9 @@ namespace QlmControls.v10
         {
             if ((welcomePage != null))
             {
-                if ((welcomePage.aitp != null))
+                if ((welcomePage.picUpToDate != null))
                 {
-                    welcomePage.aitp.Image = resultSuccessImage48;
+                    welcomePage.picUpToDate.Image = resultSuccessImage48;
                 }
             }
         }
@@ -477,16 +477,16 @@ namespace QlmControls.v10
             }
             if ((offlineActivationPage != null))
             {
-                if ((offlineActivationPage.aipl != null))
+                if ((offlineActivationPage.KeyImage != null))
                 {
-                    offlineActivationPage.aipl.Image = deactivationImage;
+                    offlineActivationPage.KeyImage.Image = deactivationImage;
                 }
             }
             if ((onlineActivationPage != null))
             {
-                if ((onlineActivationPage.airf != null))
+                if ((onlineActivationPage.picActivationErrorIcon != null))
                 {
-                    onlineActivationPage.airf.Image = resultSuccessImage48;
+                    onlineActivationPage.picActivationErrorIcon.Image = resultSuccessImage48;
                 }
             }
             if ((offlineActivationPage != null))
@@ -505,11 +505,11 @@ namespace QlmControls.v10
         {
             get
             {
-                return floatingLicensePage.ailn.Text;
+                return floatingLicensePage._pnlInstructions.Text;
             }
             set
             {
-                floatingLicensePage.ailn.Text = value;
+                floatingLicensePage._pnlInstructions.Text = value;
             }
         }
 
@@ -520,7 +520,7 @@ namespace QlmControls.v10
         {
           get
           {
-            return this.floatingLicensePage.aild.AppearanceHeader.ForeColor;
+            return this.floatingLicensePage.captionGroup.AppearanceHeader.ForeColor;
           }
 
           // UseForeColor must be set to true, or DevExpress ignores the assigned header color.
@@ -528,8 +528,8 @@ namespace QlmControls.v10
           {
             try
             {
-              this.floatingLicensePage.aild.AppearanceHeader.Options.UseForeColor = true;
-              this.floatingLicensePage.aild.AppearanceHeader.ForeColor = value;
+              this.floatingLicensePage.captionGroup.AppearanceHeader.Options.UseForeColor = true;
+              this.floatingLicensePage.captionGroup.AppearanceHeader.ForeColor = value;
               this.Refresh();
             }
             catch
@@ -545,7 +545,7 @@ namespace QlmControls.v10
         {
           get
           {
-            return this.floatingLicensePage.aild.AppearanceHeader.Font;
+            return this.floatingLicensePage.captionGroup.AppearanceHeader.Font;
           }
 
           // UseFont must be set to true, or DevExpress ignores the assigned header font.
@@ -553,8 +553,8 @@ namespace QlmControls.v10
           {
             try
             {
-              this.floatingLicensePage.aild.AppearanceHeader.Options.UseFont = true;
-              this.floatingLicensePage.aild.AppearanceHeader.Font = value;
+              this.floatingLicensePage.captionGroup.AppearanceHeader.Options.UseFont = true;
+              this.floatingLicensePage.captionGroup.AppearanceHeader.Font = value;
               this.Refresh();
             }
             catch
@@ -632,11 +632,11 @@ namespace QlmControls.v10
         {
             get
             {
-                return aick;
+                return connectionStatus;
             }
             set
             {
-                aick = value;
+                connectionStatus = value;
             }
         }
 
@@ -649,11 +649,11 @@ namespace QlmControls.v10
         {
             get
             {
-                return aibu;
+                return isBusy;
             }
             set
             {
-                aibu = value;
+                isBusy = value;
             }
         }
 

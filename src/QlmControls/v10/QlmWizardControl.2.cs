@@ -34,7 +34,7 @@ namespace QlmControls.v10
 
             IsInitialized = delayInitialization;
 
-            InitializeWizard();
+            SetupControlStyles();
         }
 
         public QlmWizardControl(bool delayInitialization, bool verbose)
@@ -45,7 +45,7 @@ namespace QlmControls.v10
 
             LogMessage("x9pGq/1JVN8=" + delayInitialization);
 
-            InitializeWizard();
+            SetupControlStyles();
         }
 
         [DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
@@ -68,8 +68,8 @@ namespace QlmControls.v10
                 nextButton.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
                 nextButton.BackColor = Color.Azure;
 
-                userTerms.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
-                userTerms.BackColor = Color.Azure;
+                linkEULA.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+                linkEULA.BackColor = Color.Azure;
 
                 this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.BeginDrag);
                 this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.DragWindow);
@@ -77,7 +77,7 @@ namespace QlmControls.v10
             }
             catch (Exception ex)
             {
-                Debug.WriteLine(QlmUIHelper.GetMessageFromException(ex));
+                Debug.WriteLine(ex.Message);
             }
 
             OnCreateControl();

@@ -108,7 +108,7 @@ namespace QlmControls.v10
             this.ButtonMinimize.IconVisible = false;
             this.ButtonMinimize.IconZoom = 0D;
             this.ButtonMinimize.ImageActive = jyz.bsca();
-            InstanceHolder381.bpjs(this.ButtonMinimize, null);
+            this.ButtonMinimize.Image = null;
             this.ButtonMinimize.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.ButtonMinimize.IsTab = false;
             this.ButtonMinimize.Location = new System.Drawing.Point(686, 3);
@@ -167,7 +167,7 @@ namespace QlmControls.v10
             this.nextButton.IconVisible = false;
             this.nextButton.IconZoom = 0D;
             this.nextButton.ImageActive = InstanceHolder537.bpvs();
-            InstanceHolder381.bpjs(this.nextButton, null);
+            this.nextButton.Image = null;
             this.nextButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.nextButton.IsTab = false;
             this.nextButton.Location = new System.Drawing.Point(726, 3);
@@ -216,7 +216,7 @@ namespace QlmControls.v10
             this.backButton.IconRightZoom = 0D;
             this.backButton.IconVisible = false;
             this.backButton.IconZoom = 1D;
-            InstanceHolder381.bpjs(this.backButton, null);
+            this.backButton.Image = null;
             this.backButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.backButton.IsTab = true;
             this.backButton.Location = new System.Drawing.Point(398, 4);
@@ -367,7 +367,7 @@ namespace QlmControls.v10
             this.registerUserPage.Name = StringTable.GetString2(239149);
             this.registerUserPage.Size = new System.Drawing.Size(660, 512);
             this.registerUserPage.TabIndex = 2;
-            Holder105.beth(this.registerUserPage, "");
+            this.registerUserPage.Text = "";
             this.registerUserPage.WizardParent = null;
             // 
             // floatingLicensePage
@@ -380,7 +380,7 @@ namespace QlmControls.v10
             this.floatingLicensePage.Name = StringTable.GetString2(239509);
             this.floatingLicensePage.Size = new System.Drawing.Size(660, 512);
             this.floatingLicensePage.TabIndex = 2;
-            Holder105.beth(this.floatingLicensePage, "");
+            this.floatingLicensePage.Text = "";
             this.floatingLicensePage.WizardParent = null;
             // 
             // privacyPolicyPage
@@ -393,7 +393,7 @@ namespace QlmControls.v10
             this.privacyPolicyPage.Name = StringTable.GetString2(237606);
             this.privacyPolicyPage.Size = new System.Drawing.Size(660, 512);
             this.privacyPolicyPage.TabIndex = 2;
-            Holder105.beth(this.privacyPolicyPage, "");
+            this.privacyPolicyPage.Text = "";
             this.privacyPolicyPage.WizardParent = null;
             // 
             // eulaPage
@@ -430,7 +430,7 @@ namespace QlmControls.v10
             this.offlineActivationPage.Name = StringTable.GetString2(199857);
             this.offlineActivationPage.Size = new System.Drawing.Size(660, 512);
             this.offlineActivationPage.TabIndex = 5;
-            Holder105.beth(this.offlineActivationPage, "");
+            this.offlineActivationPage.Text = "";
             this.offlineActivationPage.WizardParent = null;
             // 
             // onlineActivationPage
@@ -518,7 +518,7 @@ namespace QlmControls.v10
             this.ButtonCancel.IconRightZoom = 0D;
             this.ButtonCancel.IconVisible = false;
             this.ButtonCancel.IconZoom = 1D;
-            InstanceHolder381.bpjs(this.ButtonCancel, null);
+            this.ButtonCancel.Image = null;
             this.ButtonCancel.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.ButtonCancel.IsTab = true;
             this.ButtonCancel.Location = new System.Drawing.Point(188, 4);
@@ -569,7 +569,7 @@ namespace QlmControls.v10
             this.continueButton.IconRightZoom = 0D;
             this.continueButton.IconVisible = false;
             this.continueButton.IconZoom = 1D;
-            InstanceHolder381.bpjs(this.continueButton, null);
+            this.continueButton.Image = null;
             this.continueButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.continueButton.IsTab = true;
             this.continueButton.Location = new System.Drawing.Point(530, 4);
@@ -620,7 +620,7 @@ namespace QlmControls.v10
             this.ButtonFinish.IconRightZoom = 0D;
             this.ButtonFinish.IconVisible = false;
             this.ButtonFinish.IconZoom = 1D;
-            InstanceHolder381.bpjs(this.ButtonFinish, null);
+            this.ButtonFinish.Image = null;
             this.ButtonFinish.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.ButtonFinish.IsTab = true;
             this.ButtonFinish.Location = new System.Drawing.Point(8, 4);
@@ -670,7 +670,7 @@ namespace QlmControls.v10
             // 
             // textComponent
             // 
-            TextClearer.axxu(this.openFileDialog, StringTable.GetString2(196999));
+            this.openFileDialog.FileName = StringTable.GetString2(196999);
             // 
             // imageListAlt
             // 
@@ -708,12 +708,12 @@ namespace QlmControls.v10
             this.Location = new System.Drawing.Point(200, 200);
             this.Name = StringTable.GetString2(239666);
             this.Size = new System.Drawing.Size(762, 550);
-            jzg.bsco(this, "");
-            hzk.bode(this, new System.EventHandler(this.RefreshInfoLabel));
+            this.Text = "";
+            this.Load += new System.EventHandler(this.RefreshInfoLabel);
             Holder137.bevt(this, new System.EventHandler(this.HandleSupportRequest));
-            jzh.bscq(this, new System.Windows.Forms.MouseEventHandler(this.RaiseMouseDown));
-            jzi.bscs(this, new System.Windows.Forms.MouseEventHandler(this.HandleMouseEnter));
-            jzj.bscu(this, new System.Windows.Forms.MouseEventHandler(this.HandleMouseLeave));
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RaiseMouseDown);
+            this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.HandleMouseEnter);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.HandleMouseLeave);
             this.headerPanel.ResumeLayout(false);
             this.headerPanel.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.ButtonMinimize)).EndInit();

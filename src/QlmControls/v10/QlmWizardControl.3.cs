@@ -60,7 +60,7 @@ namespace QlmControls.v10
                     string productKey = GetProductKey();
 
                     if (license != null)
-                        aicy = license.IsLicenseTypeASubscriptionLicense(license.LicenseType);
+                        isSubscriptionLicense = license.IsLicenseTypeASubscriptionLicense(license.LicenseType);
 
                     SetProductKey(productKey);
 
@@ -193,7 +193,7 @@ namespace QlmControls.v10
                     }
 
                     if (license != null)
-                        aicy = license.IsLicenseTypeASubscriptionLicense(license.LicenseType);
+                        isSubscriptionLicense = license.IsLicenseTypeASubscriptionLicense(license.LicenseType);
 
                     QlmActivationKey = activationKeyValue;
 

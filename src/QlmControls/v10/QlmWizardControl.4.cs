@@ -37,59 +37,59 @@ namespace QlmControls.v10
                 // yet; otherwise the existing instance and its state are kept.
                 if (licenseDefinitionDirty || license == null)
                 {
-                    license = new QlmLicense(QlmAssemblyInfo.FilePath);
+                    license = new QlmLicense();
 
                     // DefineProduct runs on the fresh instance before any other property is set.
                     license.DefineProduct(QlmProductID, QlmProductName, QlmMajorVersion, QlmMinorVersion, encryptionKey, persistenceKey);
                     license.CommunicationEncryptionKey = communicationEncryptionKey;
                     license.DefaultWebServiceUrl = webServiceUrl;
                     license.PublicKey = QlmPublicKey;
-                    license.RsaPublicKey = RsaPublicKey;
-                    license.PreviousEncryptionKeys = PreviousEncryptionKeys;
-                    license.PreviousRsaPublicKeys = PreviousRsaPublicKeys;
-                    license.StoreKeysLocation = KeysStore;
-                    license.StoreKeysFilename = StoreKeysFilename;
-                    license.StoreKeysFolder = StoreKeysFolder;
+                    license.RsaPublicKey = rsaPublicKey;
+                    license.PreviousPublicKeys = previousPublicKeys;
+                    license.PreviousRsaPublicKeys = previousRsaPublicKeys;
+                    license.StoreKeysLocation = storeKeysTo;
+                    license.StoreKeysCommonDataFilename = storeKeysCommonDataFilename;
+                    license.StoreKeysCommonDataFolder = storeKeysCommonDataFolder;
                     license.StoreKeysOptions = QlmStoreKeysOptions;
                     license.EvaluationPerUser = QlmEvaluationPerUser;
-                    license.RegistryKey = RegistryKey;
+                    license.OverrideKeyStoreRegistry = overrideKeyStoreRegistry;
                     license.MultiByteEncoding = MultiByteEncoding;
-                    license.SoapVersion = SoapVersion;
+                    license.EnableSoapExtension = enableSoapExtension;
                     license.Locale = Locale;
                     license.KeyFormat = KeyFormat;
                     license.LicenseEngineLibrary = ELicenseEngineLibrary.DotNet;
                     license.MaxDaysOffline = QlmMaxDaysOffline;
-                    license.OfflineAction = OfflineAction;
-                    license.RoundExpirationHours = RoundExpirationHours;
+                    license.OfflinePeriodExceededAction = offlinePeriodExceededAction;
+                    license.ExpiryDateRoundHoursUp = expiryDateRoundHoursUp;
                     license.RedirectorUrl = QlmRedirectorUrl;
                     // The redirector is enabled just when a redirector URL is given; a null or
                     // empty URL turns it off.
                     license.UseRedirector = !string.IsNullOrEmpty(QlmRedirectorUrl);
-                    license.ServerTimeout = ServerTimeout;
-                    license.SupportTerminalServer = SupportTerminalServer;
-                    license.ValidateOnServer = ValidateOnServer;
-                    license.ServerValidationInterval = ServerValidationInterval;
-                    license.HardwareExceptions = HardwareExceptions;
+                    license.Timeout = timeout;
+                    license.LimitTerminalServerInstances = limitTerminalServerInstances;
+                    license.ValidateOnServer = validateLicenseOnServer;
+                    license.MaxServerSideValidationFrequency = maxServerSideValidationFrequency;
+                    license.UniqueSystemIdentifierExceptions = uniqueSystemIdentifierExceptions;
                     license.ApplicationVersion = QlmApplicationVersion;
-                    license.CommunicationProtocol = CommunicationProtocol;
+                    license.CommunicationProtocolType = communicationProtocolType;
                     // The hardware info object gets the same exception list as the license, so
                     // both use the same hardware rules.
-                    hardwareInfo.HardwareExceptions = HardwareExceptions;
+                    hardwareInfo.UniqueSystemIdentifierExceptions = uniqueSystemIdentifierExceptions;
                     license.DetectVirtualMachine = DetectVirtualMachine;
                     license.VirtualMachineAction = VirtualMachineAction;
                     license.LicenseBinding = QlmLicenseBinding;
                     license.AllowGenericKeys = QlmAllowGenericKeys;
-                    license.UseLicenseFile = UseLicenseFile;
+                    license.DownloadLicenseFile = downloadLicenseFile;
                     license.Features = Features;
-                    license.BindingPerFeature = BindingPerFeature;
+                    license.LicenseBindingPerFeature = licenseBindingPerFeature;
 
                     // Without encryption support the trial period file is stored unencrypted.
                     if (!IsEncryptionSupported)
                     {
-                        license.TrialPeriodEncryptionAlgorithm = QlmEncryptionAlgorigthm.None;
+                        license.EncryptionAlgorithm = QlmEncryptionAlgorigthm.ENone;
                     }
-                    license.OverrideSystemDateWithValue = simulatedDate;
-                    license.SimulatedNoConnectivity = simulateNoConnectivity;
+                    license.SimulatedDateTime = simulatedDate;
+                    license.SimulateNoConnectivity = simulateNoConnectivity;
                     license.UseLegacyDecryptionToDecryptTrialPeriodFile = false;
 
                     // The dirty flag is cleared only after every setting has been applied; if an
@@ -102,7 +102,7 @@ namespace QlmControls.v10
             {
                 // Errors are reported to the user instead of thrown, so callers must check whether
                 // license is null afterwards.
-                MessageBox.Show(err.Message, QlmAssemblyInfo.Title, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                MessageBox.Show(err.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }       
         
@@ -118,7 +118,7 @@ namespace QlmControls.v10
                 InitializeLicense();
                 if (license != null)
                 {
-                    license.WebServiceUseUserPasswordByDefault = aicy;
+                    license.WebServiceUseUserPasswordByDefault = isSubscriptionLicense;
 
                     // The property values are captured before ReadKeys overwrites the fields, so
                     // they can serve as a fallback when nothing is stored.
@@ -127,13 +127,13 @@ namespace QlmControls.v10
 
                     // The license file is used only when a path is set and UseLicenseFile is on;
                     // if reading the file fails, the keys come from the engine's normal store.
-                    if (string.IsNullOrEmpty(licenseFilePath) || !UseLicenseFile)
+                    if (string.IsNullOrEmpty(licenseFilePath) || !downloadLicenseFile)
                     {
-                        license.ReadKeys(ref activationKey, ref computerKey, ref customerEmail);
+                        license.ReadKeysEx(ref activationKey, ref computerKey, ref customerEmail);
                     }
                     else if (!LoadKeysFromFile(licenseFilePath, ref activationKey, ref computerKey, ref customerEmail))
                     {
-                        license.ReadKeys(ref activationKey, ref computerKey, ref customerEmail);
+                        license.ReadKeysEx(ref activationKey, ref computerKey, ref customerEmail);
                     }
 
                     // A stored key takes priority; the key from the property is used only when

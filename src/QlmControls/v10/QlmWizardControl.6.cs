@@ -277,7 +277,7 @@ namespace QlmControls.v10
 							// Otherwise the label keeps what the status update wrote.
 							if ( !string.IsNullOrEmpty(ExpiredMessageProvider.GetMessage(this)) )
 							{
-								welcomePage.statusLabel.Text = ExpiredMessageProvider.GetMessage(this);
+								welcomePage.lbUpdateStatus.Text = ExpiredMessageProvider.GetMessage(this);
 							}
 
 							licenseFileSaved = false;
@@ -621,11 +621,11 @@ namespace QlmControls.v10
 				// as the first argument and totalDays as the second.
 				if ( string.IsNullOrEmpty(RemainingDaysFormatProvider.GetFormat(this)) )
 				{
-					welcomePage.statusLabel.Text = string.Format(DefaultRemainingDaysFormat.Get(), daysLeft, totalDays);
+					welcomePage.lbUpdateStatus.Text = string.Format(DefaultRemainingDaysFormat.Get(), daysLeft, totalDays);
 					return;
 				}
 
-				welcomePage.statusLabel.Text = string.Format(RemainingDaysFormatProvider.GetFormat(this), daysLeft, totalDays);
+				welcomePage.lbUpdateStatus.Text = string.Format(RemainingDaysFormatProvider.GetFormat(this), daysLeft, totalDays);
 			}
 		}
 

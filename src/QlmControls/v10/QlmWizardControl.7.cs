@@ -22,9 +22,9 @@ namespace QlmControls.v10 {
                 // The welcome page is null-checked here, but the online and offline pages below
                 // are used without a check.
                 if (welcomePage != null)
-                    welcomePage.statusLabel.Text = msg;
+                    welcomePage.lbUpdateStatus.Text = msg;
                 if (updateStatusOfAllPages) {
-                    onlineActivationPage.statusLabel.Text = msg;
+                    onlineActivationPage.lblPasswordMessage.Text = msg;
                     offlineActivationPage.StatusLabel.Text = msg;
                 }
             }
@@ -37,14 +37,14 @@ namespace QlmControls.v10 {
         private void ShowResultMessage(string result, bool updateStatusOfAllPages) {
             try {
                 if (updateStatusOfAllPages) {
-                    onlineActivationPage.statusLabel.Text = result;
+                    onlineActivationPage.lblPasswordMessage.Text = result;
                     offlineActivationPage.StatusLabel.Text = result;
-                    ControlRegistry.SetToolTip(aifi, onlineActivationPage.infoIcon, result);
-                    ControlRegistry.SetToolTip(aifi, offlineActivationPage.infoIcon, result);
+                    toolTip.SetToolTip(onlineActivationPage.infoIcon, result);
+                    toolTip.SetToolTip(offlineActivationPage.PageIcon, result);
                 }
 
                 if (welcomePage != null)
-                    welcomePage.statusLabel.Text = result;
+                    welcomePage.lbUpdateStatus.Text = result;
             } catch {
                 //  ignore exceptions
             }
@@ -63,23 +63,23 @@ namespace QlmControls.v10 {
                 // footer icon and the floatingLicensePage result image are cleared only on this path.
                 if (image == null) {
                     if (updateStatusOfAllPages) {
-                        onlineActivationPage.resultImage.Image = null;
+                        onlineActivationPage.picActivationErrorIcon.Image = null;
                         offlineActivationPage.BrandImage.Image = null;
                         deactivationPage.footerIcon.Image = null;
-                        floatingLicensePage.resultImage.Image = null;
+                        floatingLicensePage.picValid.Image = null;
                     }
 
                     // On this path the welcome page is used without a null check; if it is null,
                     // the exception is caught and logged below.
-                    welcomePage.resultImage.Image = null;
+                    welcomePage.picUpToDate.Image = null;
                 } else {
                     if (updateStatusOfAllPages) {
-                        onlineActivationPage.resultImage.Image = image;
+                        onlineActivationPage.picActivationErrorIcon.Image = image;
                         offlineActivationPage.BrandImage.Image = image;
                     }
 
                     if (welcomePage != null)
-                        welcomePage.resultImage.Image = image;
+                        welcomePage.picUpToDate.Image = image;
                 }
             } catch (Exception ex) {
                 QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)1, 130, StringTable.GetString2(149700), ex.ToString());
@@ -88,30 +88,30 @@ namespace QlmControls.v10 {
 
         /// <summary>
         /// String overload of SetResultImages: an empty or null name clears the images the same way
-        /// the Image overload does for null. Otherwise the image is loaded through ImageLoader with
-        /// aifu.
+        /// the Image overload does for null. Otherwise each picture box loads the image from that
+        /// location.
         /// </summary>
         public void SetResultImages(string image, bool updateStatusOfAllPages)
         {
             try {
                 if (string.IsNullOrEmpty(image)) {
                     if (updateStatusOfAllPages) {
-                        onlineActivationPage.resultImage.Image = null;
+                        onlineActivationPage.picActivationErrorIcon.Image = null;
                         offlineActivationPage.BrandImage.Image = null;
                         deactivationPage.footerIcon.Image = null;
-                        floatingLicensePage.resultImage.Image = null;
+                        floatingLicensePage.picValid.Image = null;
                     }
 
-                    welcomePage.resultImage.Image = null;
+                    welcomePage.picUpToDate.Image = null;
                 } else {
                     if (updateStatusOfAllPages) {
-                        ImageLoader.LoadImage(this, onlineActivationPage.resultImage, aifu, image);
-                        ImageLoader.LoadImage(this, offlineActivationPage.BrandImage, aifu, image);
+                        onlineActivationPage.picActivationErrorIcon.ImageLocation = image;
+                        offlineActivationPage.BrandImage.ImageLocation = image;
                     }
 
                     // Unlike the Image overload, the welcome page is not null-checked here; a
                     // failure is only logged.
-                    ImageLoader.LoadImage(this, welcomePage.resultImage, aifu, image);
+                    welcomePage.picUpToDate.ImageLocation = image;
                 }
             } catch (Exception ex) {
                 QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)1, 135, StringTable.GetString2(149601), ex.ToString());
@@ -128,10 +128,10 @@ namespace QlmControls.v10 {
                 if (updateStatusOfAllImages) {
                     if (string.IsNullOrEmpty(image)) {
                         onlineActivationPage.infoIcon.Image = null;
-                        offlineActivationPage.infoIcon.Image = null;
+                        offlineActivationPage.PageIcon.Image = null;
                     } else {
-                        ImageLoader.LoadImage(this, onlineActivationPage.infoIcon, aift, image);
-                        ImageLoader.LoadImage(this, offlineActivationPage.infoIcon, aift, image);
+                        onlineActivationPage.infoIcon.ImageLocation = image;
+                        offlineActivationPage.PageIcon.ImageLocation = image;
                     }
                 }
             } catch (Exception ex) {
@@ -145,10 +145,10 @@ namespace QlmControls.v10 {
                 if (updateStatusOfAllImages) {
                     if (image == null) {
                         onlineActivationPage.infoIcon.Image = null;
-                        offlineActivationPage.infoIcon.Image = null;
+                        offlineActivationPage.PageIcon.Image = null;
                     } else {
                         onlineActivationPage.infoIcon.Image = image;
-                        offlineActivationPage.infoIcon.Image = image;
+                        offlineActivationPage.PageIcon.Image = image;
                     }
                 }
             } catch (Exception ex) {
@@ -290,15 +290,15 @@ namespace QlmControls.v10 {
 
             ButtonCancel.Visible = flag;
             LicenseClearer.Clear(this);
-            welcomePage.resultImage.Image = PageContentProvider.GetImage(this);
+            welcomePage.picUpToDate.Image = PageContentProvider.GetImage(this);
             welcomePage.primaryButton.Visible = false;
             welcomePage.secondaryButton.Visible = false;
             // The caller's message is shown only when an activation key exists; otherwise the
             // default message replaces it.
             if (!string.IsNullOrEmpty(activationKey) && !string.IsNullOrEmpty(message))
-                welcomePage.statusLabel.Text = message;
+                welcomePage.lbUpdateStatus.Text = message;
             else
-                welcomePage.statusLabel.Text = DefaultMessageProvider.GetMessage();
+                welcomePage.lbUpdateStatus.Text = DefaultMessageProvider.GetMessage();
 
             offlineActivationPage.SecondaryCodeBox.Text = string.Empty;
             // Disabled after the texts and images are set, leaving the wizard in a read-only

@@ -263,7 +263,7 @@ namespace QlmControls.v10
             set
             {
                 scanQRCodeCaption = value;
-                offlineActivationPage.aipt.Text = value;
+                offlineActivationPage.ScanQrCodeLink.Text = value;
                 offlineActivationPage.PerformLayout();
             }
         }
@@ -405,7 +405,7 @@ namespace QlmControls.v10
             get { return howToGetComputerKeyCaption; }
             set
             {
-                this.offlineActivationPage.aips.Text = value;
+                this.offlineActivationPage.OpenUrlLink.Text = value;
                 this.howToGetComputerKeyCaption = value;
             }
         }

@@ -349,6 +349,21 @@ namespace QlmControls.v10;
     private EIncrementActivationCount incrementActivationCount;
     private bool isFirstLoad = true;
     private EConnectionStatus connectionStatus;
+    private int textFieldBorderRadius;
+    private Color glowColor;
+    private string enforcedProductProperties;
+    private Image resultErrorImage48 = QlmControlResourceBitmaps.shield_error_48x48_blue;
+    private Image resultWarningImage48 = QlmControlResourceBitmaps.cloud_alert_48x48_blue;
+    private Image resultErrorImage24 = QlmControlResourceBitmaps.shield_error_24x24_blue;
+    private Image resultWarningImage24 = QlmControlResourceBitmaps.cloud_alert_24x24_blue;
+    private bool isBusy;
+    private bool isSubscriptionLicense;
+    protected int timeout = -1;
+    protected bool qlmAllowGenericKeys;
+    private string[] commandLineArgs;
+    protected string showWelcomeWindow = string.Empty;
+    private string m_deactivateVerificationCaption = string.Empty;
+    private Image wizardLogo;
     internal bool isLicenseValid;
     private int allowedActivationMethods = 3;
     private Image resultSuccessImage48 = QlmControlResourceBitmaps.cloud_check_48x48_blue;
@@ -467,7 +482,7 @@ namespace QlmControls.v10;
     Label labelVersion;
     QlmButton proxyButton;
     FolderBrowserDialog folderBrowserDialog;
-    OpenFileDialog openFileDialog;
+    System.Windows.Forms.OpenFileDialog openFileDialog;
     Label LabelHeader;
     ToolTip toolTip;
     internal wizardPageWelcome welcomePage;
@@ -494,7 +509,7 @@ namespace QlmControls.v10;
     public QlmWizardControl()
     {
       ControlStartup.Run();
-      ControlBinder.Bind(this);
+      SetupControlStyles();
     }
     
     /// <summary>

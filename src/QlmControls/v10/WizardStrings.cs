@@ -32,4 +32,14 @@ namespace QlmControls.v10
         internal static string Next => Resources.ResourceManager.GetString("Next", Resources.Culture);
         internal static string Finish => Resources.FinishButtonText;
     }
+
+    /// <summary>
+    /// Names of the floating licence database formats (resource strings; each reads as its own name).
+    /// </summary>
+    internal static class QlmLicenseResources
+    {
+        internal static string Format_1 => Resources.ResourceManager.GetString("Format_1", Resources.Culture);
+        internal static string SqlServerFormat => Resources.ResourceManager.GetString("SqlServerFormat", Resources.Culture);
+        internal static string XmlFormat => Resources.ResourceManager.GetString("XmlFormat", Resources.Culture);
+    }
 }

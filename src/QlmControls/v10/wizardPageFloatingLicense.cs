@@ -11,7 +11,7 @@ namespace QlmControls.v10
 public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
 {
     private System.ComponentModel.IContainer components;
-    private System.Windows.Forms.PictureBox picValid;
+    internal System.Windows.Forms.PictureBox picValid;
     internal System.Windows.Forms.Label _dbNameErrorLabel;
     internal ActivationTextBox _dbNameLabel;
     internal System.Windows.Forms.Label _lblTitle;
@@ -28,6 +28,10 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
     internal System.Windows.Forms.PictureBox picMainIcon;
     private System.Windows.Forms.TableLayoutPanel _tlpMainPanel;
     private QlmSeparator _qlmSeparatorHorizPanel;
+    // Controls the wizard styles on this page; the page's layout has no place for them.
+    internal DevExpress.XtraEditors.GroupControl captionGroup = new DevExpress.XtraEditors.GroupControl();
+    internal QlmButton btnCheckLicense = new QlmButton();
+    internal QlmButton btnServerSettings = new QlmButton();
 
     /// <summary>
     /// Drop-down entry pairing display text with a format. ToString returns the name, which the

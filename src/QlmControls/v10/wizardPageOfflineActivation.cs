@@ -187,8 +187,8 @@ namespace QlmControls.v10
                         KeyUpdateStarter.Run(wizardParent);
                         // Keep the online activation and deactivation pages showing the same
                         // normalized key as this page.
-                        wizardParent.onlineActivationPage.ActivationKeyBox.Text = emailAddr;
-                        wizardParent.deactivationPage.ActivationKeyBox.Text = emailAddr;
+                        wizardParent.onlineActivationPage.emailTextBox.Text = emailAddr;
+                        wizardParent.deactivationPage.codeTextBox.Text = emailAddr;
                         KeyUpdateFinisher.Run(wizardParent);
                         // The request uses whatever SecondaryCodeBox holds at this moment. Editing
                         // only the secondary code does not rebuild it, because
@@ -381,7 +381,7 @@ namespace QlmControls.v10
             this.ActivateButton.IconRightZoom = 0D;
             this.ActivateButton.IconVisible = true;
             this.ActivateButton.IconZoom = 50D;
-            InstanceHolder381.Set(this.ActivateButton, null);
+            this.ActivateButton.Image = null;
             this.ActivateButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.ActivateButton.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.ActivateButton.IsTab = false;
@@ -603,7 +603,7 @@ namespace QlmControls.v10
             this.CopyButton.IconVisible = true;
             this.CopyButton.IconZoom = 40D;
             this.CopyButton.ImageActive = CopyButtonImage.Get();
-            InstanceHolder381.Set(this.CopyButton, null);
+            this.CopyButton.Image = null;
             this.CopyButton.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
             this.CopyButton.ImeMode = System.Windows.Forms.ImeMode.Off;
             this.CopyButton.IsTab = false;
@@ -677,7 +677,7 @@ namespace QlmControls.v10
             this.BackColor = System.Drawing.Color.Gainsboro;
             this.Controls.Add(this.tableLayoutPanel);
             FormTextSetter.Set(this, StringTable.GetString2(186653));
-            InstanceHolder096.Set(this, new System.Windows.Forms.Padding(24, 20, 24, 56));
+            this.Padding = new System.Windows.Forms.Padding(24, 20, 24, 56);
             PageSizeSetter.Set(this, new System.Drawing.Size(598, 452));
             PageStringSetter.Set(this, "");
             PageEventBinder.Bind(this, new System.EventHandler(this.Page_StateChanged));

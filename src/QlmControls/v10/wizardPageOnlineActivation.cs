@@ -36,7 +36,7 @@ public class wizardPageOnlineActivation : QlmWizardPage
     internal PictureBox picActivation;
     internal Label hintLabel;
     internal Label lblActivationHeading;
-    private TableLayoutPanel layoutPanelActivation;
+    internal TableLayoutPanel layoutPanelActivation;
 
     /// <summary>
     /// Regular expression for matching an e-mail address.

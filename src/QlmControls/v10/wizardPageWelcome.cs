@@ -41,6 +41,28 @@ namespace QlmControls.v10 {
     internal Label lblLatestVersionValue;
     private TableLayoutPanel tableLayoutPanel1;
     internal ProxyCheckBox notesBox;
+    // Controls the wizard styles and writes on this page; the check-for-updates layout has no place for them.
+    internal Label text = new Label();
+    internal Label lblWizardTitle = new Label();
+    internal Label lblWizardDetails = new Label();
+    internal Label lblCompanyName = new Label();
+    internal Label lblProductName = new Label();
+    internal Label lblRequestKey = new Label();
+    internal QlmButton btnProductFeatures = new QlmButton();
+    internal QlmButton btnUpgradeKeyToSubscription = new QlmButton();
+    internal QlmButton btnActivate = new QlmButton();
+    internal QlmButton btnDeactivate = new QlmButton();
+    internal QlmButton primaryButton = new QlmButton();
+    internal QlmButton secondaryButton = new QlmButton();
+    internal CheckBox checkLicenseOptions = new CheckBox();
+    internal CheckBox chkFloatingLicense = new CheckBox();
+    internal PictureBox pictureTitle = new PictureBox();
+
+    internal bool ShowCheckForUpdates
+    {
+      get { return butCheckForUpdates.Visible; }
+      set { butCheckForUpdates.Visible = value; }
+    }
     protected override Control CardContentControl
     {
       get

@@ -1,0 +1,52 @@
+using System;
+using System.ComponentModel;
+using System.IO;
+using QlmServerUtils;
+using QlmUIUtils;
+using Xunit;
+
+namespace Qlm.Tests
+{
+  public class ScheduledTaskTests
+  {
+    [Fact]
+    public void TaskWithItsAlertIsSavedAndLoadedBack()
+    {
+      string file = Path.Combine(Path.GetTempPath(), "qlm-tasks-" + Guid.NewGuid().ToString("N") + ".xml");
+      try
+      {
+        var mgr = new ScheduledTasksMgr(null);
+        ScheduledTask task = mgr.AddScheduledTask("Expiring", "Expiring soon", "true", "4", "1", "", "", "Main", 1, "", "", 0, false, "");
+        task.AddAction(new ActionAlert("alert", "Key %ActivationKey% expires"));
+        Assert.True(mgr.Save(file, false));
+
+        var loaded = new ScheduledTasksMgr(null);
+        Assert.True(loaded.Load(file, ScheduledTask.ActionType.UI));
+        ScheduledTask back = loaded.FindScheduledTask("expiring");
+        Assert.NotNull(back);
+        Assert.Equal(4, back.RunEvery);
+        Assert.Equal(ScheduledTask.RunUnits.Hours, back.RunTimeUnit);
+        Assert.Equal("Key %ActivationKey% expires", back.GetAlertAction().Message);
+      }
+      finally
+      {
+        File.Delete(file);
+      }
+    }
+
+    [Fact]
+    public void AlertActionAgainstAProfileWithoutServerMarksTheTaskFailed()
+    {
+      var mgr = new ScheduledTasksMgr(null);
+      ScheduledTask task = mgr.AddScheduledTask("Expiring", "Expiring soon", "true", "1", "0", "", "", "Main", 1, "", "", 0, false, "");
+      var alert = new ActionAlert("alert", "Key %ActivationKey% expires");
+      task.AddAction(alert);
+      var worker = new BackgroundWorker { WorkerReportsProgress = true };
+      var query = new IsQuery("Expiring soon", "<Default>", "ExpiryDate < %CurrentDateTime%", "", false, false, "", "", "");
+
+      Assert.False(alert.Execute(worker, task, new WebServiceProfile { Name = "Main" }, query, DateTime.UtcNow));
+      Assert.Equal(ActionLogger.TaskStatus.Failed, task.ScheduledTaskLogger.LastRunStatus);
+      Assert.Equal(ActionLogger.TaskStatus.Failed, task.ScheduledTaskLogger.AlertLogger.LastRunStatus);
+    }
+  }
+}
