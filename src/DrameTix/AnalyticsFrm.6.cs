@@ -33,7 +33,7 @@ namespace DrameTix
         {
             try
             {
-                Series ser = Common.CreateSeries(customDataField, ViewType.Pie);
+                Series ser = new Series(customDataField, ViewType.Pie);
                 ser.ShowInLegend = true;
                 // Sorting by the first value orders the slices by count, largest first, whatever
                 // order the groups arrive in.
@@ -118,7 +118,7 @@ namespace DrameTix
                 dv.RowFilter = "CreationType = '" + IsConst.QlmConst.CREATION_TYPE_DEMO + "'";
                 int lDemoCount = dv.Count;
 
-                Series series = Common.CreateSeries("Trial & Purchase", ViewType.Doughnut);
+                Series series = new Series("Trial & Purchase", ViewType.Doughnut);
                 series.ShowInLegend = true;
                 series.Points.AddRange(new SeriesPoint[] { new SeriesPoint("Trial", lTrialCount),
                                                                new SeriesPoint("Demo", lDemoCount),
@@ -142,7 +142,7 @@ namespace DrameTix
         {
             try
             {
-                Series series = Common.CreateSeries("License Models", ViewType.Doughnut);
+                Series series = new Series("License Models", ViewType.Doughnut);
                 series.ShowInLegend = true;
                 series.CrosshairLabelPattern = "{A}: {V}";
                 var resultSet = from DataRow r in allInstallsDS.Tables[0].AsEnumerable()
@@ -174,7 +174,7 @@ namespace DrameTix
         {
             try
             {
-                Series series = Common.CreateSeries("Users", ViewType.Doughnut);
+                Series series = new Series("Users", ViewType.Doughnut);
                 series.ShowInLegend = true;
                 var resultSet = from DataRow r in allInstallsDS.Tables[0].AsEnumerable()
                                 group r by r.Field<string>("HeardAbout") into g
@@ -202,7 +202,7 @@ namespace DrameTix
         {
             try
             {
-                Series series = Common.CreateSeries("Versions", ViewType.Doughnut);
+                Series series = new Series("Versions", ViewType.Doughnut);
                 series.ShowInLegend = true;
                 // Grouping by major and minor together keeps, for example, 2.1 and 12.1 apart;
                 // there is no orderby, so points follow the order each pair first appears.

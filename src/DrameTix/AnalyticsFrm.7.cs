@@ -98,10 +98,10 @@ namespace DrameTix
         // -------------------------------------------------------
         void ApplySeriesSettings(DevExpress.XtraCharts.ChartControl chart, string series)
         {
-            SingletonHolder024.azcg(this, chart, series);
+            ConfigureChart(chart, series);
             SingletonHolder164.azna(chart);
             SingletonHolder165.aznc(chart);
-            SingletonHolder166.azne(chart);
+            chart.Refresh();
         }
         // -------------------------------------------------------
         void ZoomInPrimaryChart(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
@@ -184,11 +184,11 @@ namespace DrameTix
                 {
                     // DBNull and null both show as an empty cell, as does a date for which the
                     // check below returns false.
-                    if (e.CellValue != null && e.CellValue != DBNull.Value && SingletonHolder185.azoq((DateTime)e.CellValue, SingletonHolder184.azoo()))
+                    if (e.CellValue != null && e.CellValue != DBNull.Value && (DateTime)e.CellValue > DateTime.MinValue)
                     {
                         DateTime value = (DateTime)e.CellValue;
-                        value = SingletonHolder186.azos(ref value);
-                        e.DisplayText = DateFormatter.ayqs(ref value, SingletonHolder188.azow(SingletonHolder187.azou(e.Column)));
+                        value = value.ToLocalTime();
+                        e.DisplayText = value.ToString(e.Column.DisplayFormat.FormatString);
                     }
                     else
                     {
@@ -231,7 +231,7 @@ namespace DrameTix
         void HandleFormActivated(object sender, EventArgs e)
         {
             // The refresh on activation only happens when this check passes and hasUpdated is set.
-            if (aee.aypk(this))
+            if (ValidateChildren())
             {
                 if (hasUpdated)
                 {

@@ -93,7 +93,7 @@ namespace DrameTix
                 // The cast throws when the edit value is not a DateTime, for example when it is
                 // null; the exception is logged and the value stays unconverted.
                 DateTime dateTimeFormat = (DateTime)a.Value;
-                a.Value = SingletonHolder186.azos(ref dateTimeFormat);
+                a.Value = dateTimeFormat.ToLocalTime();
             }
             catch (Exception ex)
             {
@@ -197,17 +197,17 @@ namespace DrameTix
 
         private void DrawChartPointOne(object sender, CustomDrawSeriesPointEventArgs a)
         {
-            SingletonHolder225.azrs(this, sender, a);
+            OnCustomDrawSeriesPoint(sender, a);
         }
 
         private void DrawChartPointTwo(object sender, CustomDrawSeriesPointEventArgs a)
         {
-            SingletonHolder225.azrs(this, sender, a);
+            OnCustomDrawSeriesPoint(sender, a);
         }
 
         private void DrawChartPointThree(object sender, CustomDrawSeriesPointEventArgs a)
         {
-            SingletonHolder225.azrs(this, sender, a);
+            OnCustomDrawSeriesPoint(sender, a);
         }
 
         /// <summary>
@@ -266,19 +266,19 @@ namespace DrameTix
                 // back to the full first table of dsTrials, just like no selection.
                 if (selectedVersionStr == StringTable.GetString2(167021))
                 {
-                    detailGrid.DataSource = SingletonHolder233.azsi(trialAnalytics);
+                    detailGrid.DataSource = trialAnalytics.ConvertedTrials;
                     return;
                 }
 
                 if (selectedVersionStr == StringTable.GetString2(166988))
                 {
-                    detailGrid.DataSource = SingletonHolder234.azsk(trialAnalytics);
+                    detailGrid.DataSource = trialAnalytics.UnConvertedTrials;
                     return;
                 }
 
                 if (selectedVersionStr == StringTable.GetString2(166965))
                 {
-                    detailGrid.DataSource = SingletonHolder235.azsm(trialAnalytics);
+                    detailGrid.DataSource = trialAnalytics.PurchasesWithoutTrial;
                     return;
                 }
                 detailGrid.DataSource = trialAnalytics.dsTrials.Tables[0];
@@ -306,7 +306,7 @@ namespace DrameTix
             // Handles only the case where the accepted value equals the combo's current value.
             // This path may not raise a value-changed event, so the handler refreshes explicitly
             // here.
-            if (periodCombo.Text == SingletonHolder239.azsu(a))
+            if (periodCombo.Text == Convert.ToString(a.Value))
             {
                 UpdateSelectionState();
             }

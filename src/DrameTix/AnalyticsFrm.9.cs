@@ -48,7 +48,7 @@ namespace DrameTix
             DevExpress.XtraEditors.TileItemElement tileSevenElement = new DevExpress.XtraEditors.TileItemElement();
             // Resource manager keyed to this form type. The tab page images below are read from it
             // by key, so renaming the form class changes which resource set is searched.
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(AnalyticsFrm));
+            System.ComponentModel.ComponentResourceManager resources = new QlmControls.PlaceholderComponentResourceManager(typeof(AnalyticsFrm));
             this.MainLayout = new DevExpress.XtraLayout.LayoutControl();
             this.breakdownZoomInLink = new DevExpress.XtraEditors.HyperLinkEdit();
             this.breakdownZoomOutLink = new DevExpress.XtraEditors.HyperLinkEdit();

@@ -78,7 +78,7 @@ namespace DrameTix
                         {
                             string message0 = string.Format(ResStrings.StrResources.IDS_ADAPT_THEIR_LICENSES_TOO, Convert.ToString(_origProduct));
                             message0 = message0.Replace("&", "&&");
-                            if (PelreBex.TelroNex.MessageBoxEx(this, message0, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo,
+                            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, message0, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo,
                                 MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
                             {
                                 // Answering No puts the stored version numbers back into the
@@ -206,7 +206,7 @@ namespace DrameTix
                         QlmVendor vendor = (QlmVendor)vendorComboBox.SelectedItem;
                         if (vendor != null)
                         {
-                            vendorCode = vendor.VendorCode;
+                            vendorCode = vendor.VendorID;
                         }
                     }
                     catch
@@ -398,11 +398,11 @@ namespace DrameTix
             if (isDirty)
             {
                 string message = string.Format(StringTable.GetString2(52861), nameEdit.Text, htmlEdit2.Text, htmlEdit1.Text);
-                DialogResult rc = PelreBex.TelroNex.MessageBoxEx(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo,
+                DialogResult rc = DevExpress.XtraEditors.XtraMessageBox.Show(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo,
                     MessageBoxIcon.Question);
                 if (rc == DialogResult.Yes)
                 {
-                    OnClickApply(cboxProducts, null);
+                    OnApplyClick(cboxProducts, null);
 
                     // If the form is still marked dirty after applying, the flag is cleared and
                     // controls re-enabled so the question is not asked again.
@@ -414,7 +414,7 @@ namespace DrameTix
 
                         isDirty = false;
 
-                        MiscFunc.DisableControl(this, false);
+                        SetControlsEnabled(true);
                     }
                 }
                 else
@@ -425,9 +425,9 @@ namespace DrameTix
 
                     isDirty = false;
 
-                    MiscFunc.DisableControl(this, false);
+                    SetControlsEnabled(true);
 
-                    OnProductChanged(null, null);
+                    OnProductCommand(null, null);
                 }
             }
         }
@@ -460,7 +460,7 @@ namespace DrameTix
             // Clearing the fields marks the form as not dirty, so the cleared values are not
             // treated as unsaved edits.
             isDirty = false;
-            MiscFunc.DisableControl(this, false);
+            SetControlsEnabled(true);
         }
 
         void SetControlsEnabled(bool enable)
@@ -500,7 +500,7 @@ namespace DrameTix
                     return;
                 }
 
-                MiscFunc.DisableControl(this, false);
+                SetControlsEnabled(true);
 
                 nSelIndex = cboxProducts.SelectedIndex;
                 latestVersionPage = false;
@@ -528,8 +528,8 @@ namespace DrameTix
                 UpdateButtons();
                 // The products file is stored in settings only after the list has been reselected
                 // without an exception.
-                QlmApp.Settings.SetProductsFile(productsFilename);
-                QlmApp.Settings.Save();
+                DrameTix.Properties.Settings.Default.productsXmlFile = productsFilename;
+                DrameTix.Properties.Settings.Default.Save();
             }
             catch (Exception ex)
             {

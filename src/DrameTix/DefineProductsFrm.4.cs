@@ -25,7 +25,7 @@ public partial class DefineProductsFrm : QlmForm
         // and the user cannot fill in a feature that would be refused.
         if (product.Features.Count == 32)
         {
-            DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(bwu.bcab(), 32), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(Properties.Resources.FeatureLimitMessage, 32), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
         }
 
@@ -41,7 +41,7 @@ public partial class DefineProductsFrm : QlmForm
                 bitValue = FindFreeFeatureBit(addFeatureFrm.FeatureSet);
                 if (bitValue == -1)
                 {
-                    DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(bxb.bcap(), 8), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                    DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(Properties.Resources.FeatureLimitMessage, 8), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
 
@@ -53,12 +53,12 @@ public partial class DefineProductsFrm : QlmForm
                 // After the feature list changes, the grid is refreshed and the form is marked
                 // modified, so the change is saved later.
                 featureGrid.RefreshDataSource();
-                buu.bbwb(this);
+                Refresh();
                 isDirty = true;
             }
             else
             {
-                DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(bxb.bcap(), 8), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(Properties.Resources.FeatureLimitMessage, 8), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
     }
@@ -71,7 +71,7 @@ public partial class DefineProductsFrm : QlmForm
             // Nothing happens when no feature row is selected.
             (cboxProducts.SelectedItem as QlmServerUtils.QlmProduct).Features.Remove(featureInfo);
             featureGrid.RefreshDataSource();
-            buu.bbwb(this);
+            Refresh();
             isDirty = true;
         }
     }
@@ -151,13 +151,13 @@ public partial class DefineProductsFrm : QlmForm
         // When validation succeeds, the current product is reloaded by its major version, edition
         // and build, so the form shows the stored values. When it fails, the failure handler runs
         // instead.
-        if (aee.aypk(this))
+        if (ValidateChildren())
         {
             bwq.bbzt(this, false);
             if (_origProduct != null)
             {
                 _origProduct = QlmServerUtils.QlmApp.productMgr.FindProduct(_origProduct.ID, _origProduct.MajorVersion, _origProduct.MinorVersion);
-                bta.bbsp(this, _origProduct);
+                LoadProduct(_origProduct);
             }
         }
         else
@@ -184,14 +184,14 @@ public partial class DefineProductsFrm : QlmForm
         if ((PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExpired) || (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid))
         {
             string strMsg = "";
-            strMsg = bxo.bcbp();
+            strMsg = Properties.Resources.MsgLicenseNotValid;
             DevExpress.XtraEditors.XtraMessageBox.Show(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
         }
 
         if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
         {
-            new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
+            new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new System.Drawing.Size(500, 320)), Properties.Resources.MsgEvaluationNotice, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
         }
 
         // When bestCost is not -1, it caps the number of products that may exist. If the combo
@@ -201,18 +201,18 @@ public partial class DefineProductsFrm : QlmForm
             if (cboxProducts.Properties.Items.Count >= bestCost)
             {
                 string strMsg = "";
-                strMsg = string.Format(bxt.bcbz(), bestCost);
+                strMsg = string.Format(Properties.Resources.MsgProductLimit, bestCost);
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
         }
-        newProductFrm = bxu.bccb();
+        newProductFrm = new NewProductFrm();
         if (newProductFrm.ShowDialog(this) == DialogResult.OK)
         {
             bsz.bbsn(this);
             isDirty = false;
-            btc.bbst(this, true);
+            SetControlsEnabled(true);
             if (newProductFrm.m_bNewProduct)
             {
                 QlmServerUtils.QlmProduct product = null;
@@ -220,14 +220,14 @@ public partial class DefineProductsFrm : QlmForm
                 QlmServerUtils.QlmApp.productMgr.Products[product.UniqueName()] = product;
                 cboxProducts.Properties.Items.Add(product);
                 cboxProducts.SelectedItem = product;
-                bxx.bcch(this);
+                GenerateKeys();
                 product.PrivateKey = majorVersionEdit.Text;
                 product.PublicKey = minorVersionEdit.Text;
-                bxz.bccl(this, bxy.bccj(DrameTix.Properties.Settings.Default));
+                GenerateKeyPair(DrameTix.Properties.Settings.Default.rsaBitStrength);
                 product.MobilePrivateKey = maskFirstEdit.Text;
                 product.MobilePublicKey = maskSecondEdit.Text;
-                bux.bbwh(nameEdit);
-                bya.bccn(nameEdit);
+                nameEdit.Select();
+                nameEdit.Focus();
             }
             else
             {
@@ -270,12 +270,12 @@ public partial class DefineProductsFrm : QlmForm
                         DateTime utc_date_created = DateTime.Now;
                         DateTime utc_date_expires = DateTime.Now;
                         Guid guidLicAuthKey = default;
-                        guidLicAuthKey = byd.bcct();
+                        guidLicAuthKey = Guid.NewGuid();
                         string licAuthKey = guidLicAuthKey.ToString();
                         // The new version keeps the major version, product code and display name
                         // of its source, starts at build 0 and gets a fresh license authorization
                         // key.
-                        tempProduct = bye.bccv(product_code, major_version, minor_version, build_version, product_name, product_id, notes_file, utc_date_created, utc_date_expires, licAuthKey);
+                        tempProduct = new QlmServerUtils.QlmProduct(product_code, major_version, minor_version, build_version, product_name, product_id, notes_file, utc_date_created, utc_date_expires, licAuthKey);
                         // The settings below are copied from the source version, so the new
                         // version starts with the same configuration.
                         tempProduct.PrivateKey = qProduct.PrivateKey;
@@ -300,7 +300,7 @@ public partial class DefineProductsFrm : QlmForm
                     bsn.bbrp(this, false);
                     cboxProducts.Properties.Items.Add(tempProduct);
                     cboxProducts.SelectedItem = tempProduct;
-                    buu.bbwb(this);
+                    Refresh();
                 }
             }
 
@@ -318,14 +318,14 @@ public partial class DefineProductsFrm : QlmForm
         string strMsg;
         if ((PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExpired) || (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid))
         {
-            strMsg = bxo.bcbp();
+            strMsg = Properties.Resources.MsgLicenseNotValid;
             DevExpress.XtraEditors.XtraMessageBox.Show(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             return;
         }
 
         if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseEvalOK)
         {
-            new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new System.Drawing.Size(500, 320)), bxr.bcbv(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
+            new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new System.Drawing.Size(500, 320)), Properties.Resources.MsgEvaluationNotice, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Information, DialogResult.OK);
         }
         else if (cboxProducts.Properties.Items.Count == 0)
         {
@@ -335,7 +335,7 @@ public partial class DefineProductsFrm : QlmForm
         string strErrorMsg = string.Empty;
         try
         {
-            strMsg = byn.bcdn();
+            strMsg = Properties.Resources.MsgConfirmDeleteProduct;
 
             // The name, major and minor version are built into the message before any change is
             // made, so the catch block can report which product failed.
@@ -360,12 +360,12 @@ public partial class DefineProductsFrm : QlmForm
                 {
                     QlmServerUtils.QlmApp.productMgr.RemoveProduct(qProduct);
                 }
-                QlmServerUtils.QlmApp.productMgr.Save(byo.bcdp(), StringTable.GetString2(56980));
+                QlmServerUtils.QlmApp.productMgr.Save(QlmServerUtils.QlmApp.ProductsFile, StringTable.GetString2(56980));
                 cboxProducts.Properties.Items.Remove(qProduct);
             }
             else
             {
-                strMsg = byr.bcdv();
+                strMsg = Properties.Resources.MsgCannotDeleteProduct;
                 strMsg = string.Format(strMsg, nameEdit.Text);
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
@@ -373,32 +373,32 @@ public partial class DefineProductsFrm : QlmForm
 
             latestVersionPage = false;
             isDirty = false;
-            bux.bbwh(cboxProducts);
-            cboxProducts.SelectedIndex = bys.bcdx(this, nIndex);
+            cboxProducts.Select();
+            cboxProducts.SelectedIndex = ClampProductIndex(nIndex);
 
             // An index of -1 means the list is now empty, so the editor is cleared and disabled
             // instead of loading another product.
             if (cboxProducts.SelectedIndex == -1)
             {
-                btb.bbsr(this);
-                btc.bbst(this, false);
+                ClearFields();
+                SetControlsEnabled(false);
                 cboxProducts.Text = "";
             }
             else
             {
                 bsn.bbrp(this, false);
-                btc.bbst(this, true);
-                bwm.bbzl(this, cboxProducts, null);
+                SetControlsEnabled(true);
+                OnProductCommand(cboxProducts, null);
             }
             bsn.bbrp(this, false);
             isDirty = false;
-            bux.bbwh(cboxProducts);
+            cboxProducts.Select();
             bsy.bbsl(this);
         }
         catch (Exception ex)
         {
             string strDetails;
-            strDetails = string.Format(byt.bcdz(), strErrorMsg, ex.Message);
+            strDetails = string.Format(Properties.Resources.MsgDeleteProductFailed, strErrorMsg, ex.Message);
 
             DevExpress.XtraEditors.XtraMessageBox.Show(this, strDetails, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             PelreBex.TelroNex.m_evtLog.WriteException(ex, 35, StringTable.GetString2(57271));
@@ -407,7 +407,7 @@ public partial class DefineProductsFrm : QlmForm
             // already have been applied before the exception.
             latestVersionPage = false;
             bsn.bbrp(this, false);
-            bux.bbwh(cboxProducts);
+            cboxProducts.Select();
             cboxProducts.SelectedIndex = byu.bceb(this);
             bwl.bbzj(this);
             isDirty = true;
@@ -418,6 +418,6 @@ public partial class DefineProductsFrm : QlmForm
     {
         // The count shown is the number of entries in the product combo, so it reflects products
         // added or removed on this form.
-        SingletonHolder274.azvm(countLayoutItem, string.Format(StringTable.GetString2(56390), cboxProducts.Properties.Items.Count));
+        countLayoutItem.Text = (string.Format(StringTable.GetString2(56390), cboxProducts.Properties.Items.Count));
     }
 }

@@ -17,7 +17,7 @@ namespace DrameTix
 
             if (PelreBex.TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseExpired)
             {
-                text = ExpiredLicenseMessage.GetText();
+                text = Properties.Resources.ExpiredLicenseMessage;
 
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -25,7 +25,7 @@ namespace DrameTix
 
             if (PelreBex.TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseInvalid)
             {
-                text = InvalidLicenseMessage.GetText();
+                text = Properties.Resources.InvalidLicenseMessage;
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
@@ -47,11 +47,11 @@ namespace DrameTix
 
                 if (latestVersionPage)
                 {
-                    if (ProductValidator.Validate(this, true, ref message))
+                    if (ValidateAndSave(true, out message))
                     {
-                        if (VendorValidator.Validate(this, ref message))
+                        if (SaveProduct(out message))
                         {
-                            ProductStore.Save(QlmServerUtils.QlmApp.productMgr, ProductSource.GetCurrent(), StringTable.GetString2(55347));
+                            QlmServerUtils.QlmApp.productMgr.Save(QlmServerUtils.QlmApp.ProductsFile, StringTable.GetString2(55347));
 
                             latestVersionPage = false;
                             ProductFormState.SetEditing(this, false);
@@ -66,11 +66,11 @@ namespace DrameTix
                 }
                 else
                 {
-                    if (ProductValidator.Validate(this, false, ref message))
+                    if (ValidateAndSave(false, out message))
                     {
-                        if (VendorValidator.Validate(this, ref message))
+                        if (SaveProduct(out message))
                         {
-                            ProductStore.Save(QlmServerUtils.QlmApp.productMgr, ProductSource.GetCurrent(), StringTable.GetString2(55347));
+                            QlmServerUtils.QlmApp.productMgr.Save(QlmServerUtils.QlmApp.ProductsFile, StringTable.GetString2(55347));
 
                             ProductFormState.SetEditing(this, false);
                             ProductComboLoader.Reload(cboxProducts);
@@ -94,7 +94,7 @@ namespace DrameTix
             }
             catch (System.Exception exc)
             {
-                text = string.Format(SaveErrorMessage.GetText(), exc.Message);
+                text = string.Format(Properties.Resources.SaveErrorMessage, exc.Message);
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, text, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -174,7 +174,7 @@ namespace DrameTix
                     return;
                 }
 
-                DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(FeatureLimitMessage.GetText(), 8), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                DevExpress.XtraEditors.XtraMessageBox.Show(string.Format(Properties.Resources.FeatureLimitMessage, 8), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 
@@ -184,12 +184,12 @@ namespace DrameTix
 
             if (PelreBex.TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseEvalOK)
             {
-                new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+                new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 320)), Properties.Resources.ReminderCheckboxText, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
             }
 
             new QlmWeb.SoXtraMessageBox(false);
 
-            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, NewKeyPairWarning.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo) == DialogResult.Yes)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, Properties.Resources.NewKeyPairWarning, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo) == DialogResult.Yes)
             {
                 guid = Guid.NewGuid();
 
@@ -206,10 +206,10 @@ namespace DrameTix
 
             if (PelreBex.TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseEvalOK)
             {
-                dialog.ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+                dialog.ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 320)), Properties.Resources.ReminderCheckboxText, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
             }
 
-            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, RegenerateKeysQuestion.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, Properties.Resources.RegenerateKeysQuestion, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 AddFirstKey();
                 GenerateKeys();
@@ -218,7 +218,7 @@ namespace DrameTix
 
         private int GetBitStrength()
         {
-            int bitStrength = BitStrengthPreference.Get(DrameTix.Properties.Settings.Default);
+            int bitStrength = DrameTix.Properties.Settings.Default.rsaBitStrength;
 
             string bitStrengthString = channelComboBox.Text;
 
@@ -272,7 +272,7 @@ namespace DrameTix
         {
             string privateKeyString = default, publicKeyString = default;
 
-            int keySize = bitStrength == -1 ? BitStrengthPreference.Get(DrameTix.Properties.Settings.Default) : bitStrength;
+            int keySize = bitStrength == -1 ? DrameTix.Properties.Settings.Default.rsaBitStrength : bitStrength;
 
             privateKeyString = string.Empty;
             publicKeyString = string.Empty;
@@ -327,10 +327,10 @@ namespace DrameTix
         {
             if (PelreBex.TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseEvalOK)
             {
-                new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 320)), ReminderCheckboxText.GetText(), TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+                new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 320)), Properties.Resources.ReminderCheckboxText, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
             }
 
-            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, RegenerateCodesQuestion.GetText(), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
+            if (DevExpress.XtraEditors.XtraMessageBox.Show(this, Properties.Resources.RegenerateCodesQuestion, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button2) == DialogResult.Yes)
             {
                 AddSecondKey();
                 GenerateKeyPair(bitStrength);

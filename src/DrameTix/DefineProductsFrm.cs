@@ -392,7 +392,7 @@ namespace DrameTix
                         if (foundVendor == false
                             || (vendorGuid.Equals(product.VendorID, StringComparison.CurrentCultureIgnoreCase))) // same vendor as current user
                         {
-                            if (product.Status == QlmServerUtils.QlmProduct.EProductStatus.Active)
+                            if (product.Status == QlmServerUtils.QlmProduct.EProductStatus.Valid)
                             {
                                 // bestCost of -1 means no cap. Any other value limits how many
                                 // active products go into the list; for example, with bestCost 3

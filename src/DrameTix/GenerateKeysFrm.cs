@@ -90,7 +90,7 @@ namespace DrameTix
         cmbProduct.Properties.Items.Clear();
         foreach (QlmServerUtils.QlmProduct qlmProduct2 in QlmServerUtils.QlmApp.productMgr.Products.Values)
         {
-          // Products for which bss.bbrz returns true are left out of the list.
+          // Products that are not Valid (deleted) are left out of the list.
           if (qlmProduct2.Status == QlmServerUtils.QlmProduct.EProductStatus.Valid)
             cmbProduct.Properties.Items.Add(qlmProduct2);
         }
@@ -556,8 +556,8 @@ namespace DrameTix
 
     private void GenerateKeysFrm_SaveSettings(object sender, EventArgs e)
     {
-      // Settings are not saved when aee.aypk returns true for this form.
-      if (IsDisposed)
+      // Settings are not saved when the form's controls validate (ValidateChildren returns true).
+      if (ValidateChildren())
         return;
       SaveSettings();
     }
@@ -672,7 +672,7 @@ namespace DrameTix
     private void InitializeComponent()
     {
       components = new System.ComponentModel.Container();
-      var componentResourceManager = new ComponentResourceManager(typeof(GenerateKeysFrm));
+      var componentResourceManager = new QlmControls.PlaceholderComponentResourceManager(typeof(GenerateKeysFrm));
       toolTipController = new DevExpress.Utils.ToolTipController(components);
       rbActivation = new RadioButton();
       rbEvaluate = new RadioButton();

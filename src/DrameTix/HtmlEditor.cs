@@ -442,7 +442,7 @@ namespace DrameTix
 		private void InitializeComponent()
 		{
 			this.components = new Container();
-			System.ComponentModel.ComponentResourceManager cypt_resources = new System.ComponentModel.ComponentResourceManager(typeof(HtmlEditor));
+			System.ComponentModel.ComponentResourceManager cypt_resources = new QlmControls.PlaceholderComponentResourceManager(typeof(HtmlEditor));
 			ribbonControl1 = new RibbonControl();
 			quickPrintItem2 = new QuickPrintItem();
 			printItem1 = new PrintItem();

@@ -26,7 +26,7 @@ namespace DrameTix
         [System.Diagnostics.DebuggerStepThrough()]
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(LicenseActivationFrm));
+            System.ComponentModel.ComponentResourceManager resources = new QlmControls.PlaceholderComponentResourceManager(typeof(LicenseActivationFrm));
             robinActivation = new QlmControls.QlmActivationControl();
             SuspendLayout();
             // 

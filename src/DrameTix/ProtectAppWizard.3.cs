@@ -25,7 +25,7 @@ namespace DrameTix {
 		/// and temp files are removed from the UI either way.
 		/// </summary>
 		private bool ApplySettings(string settingsXml, ref string errorMessage) {
-			if (QlmEditionUtils.IsEdition(this, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise, codeGenEdition) == false)
+			if (IsEditionIncluded(codeGenEdition, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise) == false)
             {
 				QlmWizardDashboardFunctions.SetDefaultTabsForLicenseSettings(wizardControl2, false);
 			}
@@ -117,7 +117,7 @@ namespace DrameTix {
 
 					// The Standard edition gets fixed defaults: no activation URLs, saving to the
 					// registry on, and hardware swapping, node locking and floating licenses off.
-					if (codeGenEdition == QlmUIUtils.CodeGenerator.QlmEdition.Standard) {
+					if (codeGenEdition == QlmUIUtils.CodeGenerator.QlmEdition.Pro) {
 						QlmWizardDashboardFunctions.SetHttpActivationUrl(wizardControl2, "");
 						QlmWizardDashboardFunctions.SetInstantActivationUrl(wizardControl2, "");
 						QlmWizardDashboardFunctions.SetEnableSaveLicenseToRegistry(wizardControl2, true);
@@ -183,7 +183,7 @@ namespace DrameTix {
 
 			// Runs again after loading, so non-Enterprise editions end with the default tabs even
 			// if the file enabled others.
-			if (QlmEditionUtils.IsEdition(this, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise, codeGenEdition) == false) {
+			if (IsEditionIncluded(codeGenEdition, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise) == false) {
 				QlmWizardDashboardFunctions.SetDefaultTabsForLicenseSettings(wizardControl2, false);
 			}
 			// RetrieveFields rebuilds the grid rows from wizardControl2, so it must come after
@@ -284,7 +284,7 @@ namespace DrameTix {
 			// The item at index 3 may be checked only in the Enterprise edition. Cancelling the
 			// check keeps it unchecked.
 			if (e.Index == 3 && e.NewValue == CheckState.Checked) {
-				if (QlmEditionUtils.IsEdition(this, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise, codeGenEdition) == false) {
+				if (IsEditionIncluded(codeGenEdition, QlmUIUtils.CodeGenerator.QlmEdition.Enterprise) == false) {
 					string message = StringTable.GetString2(56648);
 					XtraMessageBox.Show(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					e.Cancel = true;

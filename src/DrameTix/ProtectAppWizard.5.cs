@@ -29,7 +29,7 @@ namespace DrameTix
             string destinationPath = Path.Combine(targetFolder, PelreBex.IsFileFolder.GetFileName(a.Filename));
             if (System.IO.File.Exists(destinationPath))
             {
-                msg = IsString.Format(IsLanguageResource.IsString_29933, destinationPath);
+                msg = string.Format(IsLanguageResource.IsString_29933, destinationPath);
                 // An existing file is overwritten only when the user answers Yes. The default
                 // button is No, so pressing Enter keeps the existing file and nothing is added to
                 // savedFiles.
@@ -49,7 +49,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                msg = IsString.Format(IsLanguageResource.IsString_29934, ex.Message);
+                msg = string.Format(IsLanguageResource.IsString_29934, ex.Message);
                 IsMessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
@@ -307,7 +307,7 @@ namespace DrameTix
             String url;
             // The URL is lowercased before the substring is removed, so the match does not depend
             // on case. The whole URL stays lowercased after that.
-            url = IsString.Replace(licenseServerUrl.ToLower(), IsLanguageResource.IsString_28166, "");
+            url = licenseServerUrl.ToLower().Replace(IsLanguageResource.IsString_28166, "");
             url = String.Concat(url, QlmWebUtils.LICENSE_SERVER_1);
             wizardControl2.ServerUrl = url;
         }

@@ -99,9 +99,9 @@ namespace DrameTix {
         }
 
         private void WizardSelectedPageChanged(object sender, EventArgs e) {
-            // When aypk reports true the wizard is forced back to the welcome page and the step's
+            // When ValidateChildren reports true the wizard is forced back to the welcome page and the step's
             // state is reset, instead of clearing the grid and product list below.
-            if (aee.aypk(this)) {
+            if (ValidateChildren()) {
                 this.wizardControl.SelectedPage = this.WelcomePage;
                 SingletonHolder4242.bebb(this);
                 SingletonHolder4252.bebd(this);
@@ -230,10 +230,10 @@ namespace DrameTix {
                     XtraMessageBox.Show(this, string.Format(StringTable.GetString2(114696), codeFile), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
 
-                // target selects what is injected: None adds the single version-specific code file,
+                // target selects what is injected: DotNet adds the single version-specific code file,
                 // VC adds it plus a second helper file chosen by whether the project targets
                 // DotNet4.
-                if (target == QlmUIUtils.CodeGenerator.CodeGenTarget.None) {
+                if (target == QlmUIUtils.CodeGenerator.CodeGenTarget.DotNet) {
                     if (!vsHelper.AddFile(projectFile, codeFile)) {
                         XtraMessageBox.Show(this, string.Format(StringTable.GetString2(115093), codeFile), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }

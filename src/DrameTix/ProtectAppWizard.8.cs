@@ -22,7 +22,7 @@ namespace DrameTix
             // repositioned.
             if (AcceptCheck.Checked)
             {
-                new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 280)), SingletonHolder4802.befj(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Exclamation, DialogResult.OK);
+                new QlmWeb.SoXtraMessageBox(false).ShowMessage(this, DialogSizer.Fit(DrameTix.Properties.Settings.Default.DisplayScale, new Size(500, 280)), DrameTix.Properties.Resources.AcceptWarningText, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxIcon.Exclamation, DialogResult.OK);
 
                 ClearStatusText();
                 wizardControl.SelectedPage.AllowNext = true;
@@ -32,11 +32,11 @@ namespace DrameTix
                 // Clears every check box in the group except AcceptCheck itself, so the user's
                 // choice survives the reset.
                 UncheckGroupExcept(groupControl2, AcceptCheck);
-                ReviewLabel.Text = SingletonHolder4812.befl();
-                CredentialsGroup.Text = SingletonHolder4822.befn();
-                HeaderLabel.Text = SingletonHolder4832.befp();
-                ConfigPage.Text = SingletonHolder4842.befr();
-                descLabelCodeGen.Text = SingletonHolder4852.beft();
+                ReviewLabel.Text = DrameTix.Properties.Resources.AcceptReviewText;
+                CredentialsGroup.Text = DrameTix.Properties.Resources.AcceptCredentialsText;
+                HeaderLabel.Text = DrameTix.Properties.Resources.AcceptHeaderText;
+                ConfigPage.Text = DrameTix.Properties.Resources.AcceptConfigPageText;
+                descLabelCodeGen.Text = DrameTix.Properties.Resources.AcceptCodeGenText;
                 AdvancedLabel.Visible = true;
                 AdvancedCombo.Visible = true;
                 CredentialsGroup.Height = 174;
@@ -48,7 +48,7 @@ namespace DrameTix
                 return;
             }
 
-            descLabelCodeGen.Text = SingletonHolder4792.befh();
+            descLabelCodeGen.Text = DrameTix.Properties.Resources.CodeGenDescription;
         }
 
         private void EnableGroup(DevExpress.XtraEditors.GroupControl group)
@@ -173,21 +173,21 @@ namespace DrameTix
 
             if (!string.IsNullOrEmpty(path) && !File.Exists(path))
             {
-                Validator.SetError(tboxFileName, string.Format(SingletonHolder4932.begj(), path));
+                Validator.SetError(tboxFileName, string.Format(DrameTix.Properties.Resources.MsgFileNotFound, path));
                 return false;
             }
 
             path = UserEdit.Text;
             if (!string.IsNullOrEmpty(path) && !File.Exists(path))
             {
-                Validator.SetError(UserEdit, string.Format(SingletonHolder4932.begj(), path));
+                Validator.SetError(UserEdit, string.Format(DrameTix.Properties.Resources.MsgFileNotFound, path));
                 return false;
             }
 
             path = PasswordEdit.Text;
             if (!string.IsNullOrEmpty(path) && !File.Exists(path))
             {
-                Validator.SetError(PasswordEdit, string.Format(SingletonHolder4932.begj(), path));
+                Validator.SetError(PasswordEdit, string.Format(DrameTix.Properties.Resources.MsgFileNotFound, path));
                 return false;
             }
 
@@ -405,7 +405,7 @@ namespace DrameTix
                     if (!SingletonHolder4112.beab(this, newProduct, webServiceProfile, ref str))
                         str = SingletonHolder4192.bear(this, newProduct, webServiceProfile, false);
                     SingletonHolder4202.beat(this, str, true);
-                    SingletonHolder166.azne(qlmProductProperties);
+                    qlmProductProperties.Refresh();
                 }
             }
             catch (Exception ex)

@@ -22,7 +22,7 @@ namespace DrameTix
         /// and any open customers form are refreshed, and the frame state reset, only in that case;
         /// otherwise the reset call at the end does not run.
         /// </summary>
-        private void OnCustomersClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { bool refreshNeeded = default; if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { ShowForm(manageKeysFrm, true); if (!Holder353.bfmj(qlmWebUtils, false, ref refreshNeeded)) { DevExpress.XtraEditors.XtraMessageBox.Show(this, StringTable.GetString2(63358), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand); } if (refreshNeeded) { if (manageKeysFrm != null) { Holder296.bfhz(manageKeysFrm, true); } if (customersForm != null) { customersForm.Initialize(); } UpdateBarItemVisibility(manageKeysFrm, false); } } }
+        private void OnCustomersClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { bool refreshNeeded = default; if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { ShowForm(manageKeysFrm, true); if (!qlmWebUtils.LoadWebServiceOptions(false, out refreshNeeded)) { DevExpress.XtraEditors.XtraMessageBox.Show(this, StringTable.GetString2(63358), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand); } if (refreshNeeded) { if (manageKeysFrm != null) { manageKeysFrm.Initialize(true); } if (customersForm != null) { customersForm.Initialize(); } UpdateBarItemVisibility(manageKeysFrm, false); } } }
         /// <summary>
         /// A single event-log form is kept. It is rebuilt when missing or when the check on it
         /// passes, and otherwise a minimized window is restored before it is brought forward.

@@ -190,7 +190,7 @@ namespace DrameTix
         {
             if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
-                QlmBackupRestoreFrm.RestoreAllDataFromWebServer(backupRestoreForm, sender, a);
+                backupRestoreForm.tsbtnRestore_Click(sender, a);
             }
         }
 

@@ -30,7 +30,7 @@ namespace DrameTix
         }
         private void InitializeComponent()
         {
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(QlmSkinSelection));
+            ComponentResourceManager resources = new QlmControls.PlaceholderComponentResourceManager(typeof(QlmSkinSelection));
             panelBodyLeftEdge = new Panel();
             panelBodyBottomEdge = new Panel();
             chkDontAskAgain = new DevExpress.XtraEditors.CheckEdit();

@@ -92,7 +92,7 @@ namespace DrameTix
 
         private void InitializeComponent()
         {
-                System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SplashScreen1));
+                System.ComponentModel.ComponentResourceManager resources = new QlmControls.PlaceholderComponentResourceManager(typeof(SplashScreen1));
         		this.SuspendLayout();
         		// 
         		// MarqueeProgressBarControl1

@@ -246,6 +246,7 @@ namespace IsLicenseNet
             {
                 features = new int[NUM_FEATURE_SETS];
                 licenseStatus = StatusInvalid;
+                decoded = null;
             }
             else
             {

@@ -371,13 +371,13 @@ namespace IsOutlook
 
                 bodyEditor.Document.LoadDocument(emailAccount.name, DevExpress.XtraRichEdit.DocumentFormat.Html, sourceUri);
 
-                useTemplateFile = SingletonHolder0753.bhyn(emailAccount.name);
+                useTemplateFile = QlmServerUtils.QlmEmailTemplatesMgr.IsReadOnly(emailAccount.name);
 
                 bodyEditor.ReadOnly = useTemplateFile;
 
                 // A failed read of the template's subject and details is only logged; the subject
                 // box still receives whatever the call left in the ref variables.
-                if (SingletonHolder0773.bhyr(emailAccount.name, ref subject, ref lastUpdated, ref details) == false)
+                if (QlmServerUtils.QlmEmailTemplatesMgr.LoadSubject(emailAccount.name, out subject, out lastUpdated, out details) == false)
                 {
                     PelreBex.TelroNex.m_evtLog.WriteInformation(string.Concat(StringTable.GetString2(20004), emailAccount.name, StringTable.GetString2(19968), details), 240, StringTable.GetString2(20053));
                 }

@@ -60,6 +60,17 @@ namespace QlmControls
         }
 
         /// <summary>
+        /// The controls' Load handlers read the stored keys through baseProps.license, so the
+        /// license is built from the settings before they run.
+        /// </summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            if (!DesignMode)
+                baseProps.InitializeLicense();
+            base.OnLoad(e);
+        }
+
+        /// <summary>
         /// True when the licence status holds the flag (ELicenseStatus values are bits).
         /// </summary>
         protected static bool IsStatusSet(int status, int flag)

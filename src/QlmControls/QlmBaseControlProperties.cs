@@ -651,6 +651,8 @@ namespace QlmControls
                     license.EnableMultibyte = this.QlmEnableMultiByte;
                     license.EnableSoapExtension = this.QlmEnableSoapExtension;
                     license.OverrideKeyStoreRegistry = this.QlmOverrideKeyStoreRegistry;
+                    license.StoreKeysCommonDataFolder = this.storeKeysCommonDataFolder;
+                    license.StoreKeysCommonDataFilename = this.storeKeysCommonDataFilename;
                     // This check runs after all settings are applied, so a failure here still
                     // leaves a fully configured license object in place.
                     license.LicenseEngineLibrary = QlmLicenseLib.ELicenseEngineLibrary.DotNet;

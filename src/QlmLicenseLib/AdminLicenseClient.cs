@@ -796,13 +796,14 @@ namespace QlmLicenseLib
                 ValidateWithWebService(webServiceUrl);
                 try
                 {
-                    string encryptedFilter = wsUtils.EncryptData(filter, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+                    // The server's GetDataSet takes the table encrypted with the admin key and the filter as it is.
+                    string dataSet = string.Empty;
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.GetAllRecords(this.GetWebServiceUrl(webServiceUrl), encryptedFilter);
+                        response = QlmLicenseWebServiceExtensions.GetDataSet(this, this.GetWebServiceUrl(webServiceUrl), wsUtils.EncryptData("LicenseInfo", wsUtils.AdminEncryptionKey, encryptionEncoding), filter, ref dataSet);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.GetAllRecordsAsync(QlmWebServiceUtils.soapExtension, encryptedFilter).Result.response;
+                        response = service.GetDataSetAsync(new QlmAspService.GetDataSetRequest(QlmWebServiceUtils.soapExtension, wsUtils.EncryptData("LicenseInfo", wsUtils.AdminEncryptionKey, encryptionEncoding), filter, dataSet)).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -824,7 +825,7 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
-        /// Processes the record specified by the ID.
+        /// Deletes the license record with the specified ID.
         /// </summary>
         /// <param name="webServiceUrl">URL to server</param>
         /// <param name="ID">record ID</param>
@@ -846,11 +847,11 @@ namespace QlmLicenseLib
                     // before encryption; a negative ID keeps its minus sign.
                     string encryptedID = wsUtils.EncryptData(ID.ToString(), wsUtils.CommunicationEncryptionKey, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.GetRecord(this.GetWebServiceUrl(webServiceUrl), encryptedID);
+                        response = QlmLicenseWebServiceExtensions.DeleteLicense(this, this.GetWebServiceUrl(webServiceUrl), "ID", encryptedID, false);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.GetRecordAsync(QlmWebServiceUtils.soapExtension, encryptedID).Result.response;
+                        response = service.DeleteLicenseAsync(QlmWebServiceUtils.soapExtension, "ID", encryptedID, false).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -890,13 +891,14 @@ namespace QlmLicenseLib
                 ValidateWithWebService(webServiceUrl);
                 try
                 {
-                    string encryptedFilter = wsUtils.EncryptData(filter, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+                    // The server's GetDataSet takes the table encrypted with the admin key and the filter as it is.
+                    string dataSet = string.Empty;
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.GetAllCustomers(this.GetWebServiceUrl(webServiceUrl), encryptedFilter);
+                        response = QlmLicenseWebServiceExtensions.GetDataSet(this, this.GetWebServiceUrl(webServiceUrl), wsUtils.EncryptData("Customers", wsUtils.AdminEncryptionKey, encryptionEncoding), filter, ref dataSet);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.GetAllCustomersAsync(QlmWebServiceUtils.soapExtension, encryptedFilter).Result.response;
+                        response = service.GetDataSetAsync(new QlmAspService.GetDataSetRequest(QlmWebServiceUtils.soapExtension, wsUtils.EncryptData("Customers", wsUtils.AdminEncryptionKey, encryptionEncoding), filter, dataSet)).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -936,13 +938,14 @@ namespace QlmLicenseLib
                 ValidateWithWebService(webServiceUrl);
                 try
                 {
-                    string encryptedFilter = wsUtils.EncryptData(filter, wsUtils.CommunicationEncryptionKey, encryptionEncoding);
+                    // The server's GetDataSet takes the table encrypted with the admin key and the filter as it is.
+                    string dataSet = string.Empty;
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.GetAllActivationAttempts(this.GetWebServiceUrl(webServiceUrl), encryptedFilter);
+                        response = QlmLicenseWebServiceExtensions.GetDataSet(this, this.GetWebServiceUrl(webServiceUrl), wsUtils.EncryptData("ActivationAttempts", wsUtils.AdminEncryptionKey, encryptionEncoding), filter, ref dataSet);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.GetAllActivationAttemptsAsync(QlmWebServiceUtils.soapExtension, encryptedFilter).Result.response;
+                        response = service.GetDataSetAsync(new QlmAspService.GetDataSetRequest(QlmWebServiceUtils.soapExtension, wsUtils.EncryptData("ActivationAttempts", wsUtils.AdminEncryptionKey, encryptionEncoding), filter, dataSet)).Result.result;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();
@@ -1031,7 +1034,7 @@ namespace QlmLicenseLib
                 try
                 {
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.GetLicenseInfoSchema(this.GetWebServiceUrl(webServiceUrl), LicenseHistoryDB.QueryLicenseHistory, out _);
+                        response = this.GetLicenseInfoSchema(this.GetWebServiceUrl(webServiceUrl), LicenseHistoryDB.QueryLicenseHistory, out string schema);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
@@ -1075,7 +1078,7 @@ namespace QlmLicenseLib
                 try
                 {
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.GetLicenseInfoSchema(this.GetWebServiceUrl(webServiceUrl), IllegalComputersDB.QueryIllegalComputers, out _);
+                        response = this.GetLicenseInfoSchema(this.GetWebServiceUrl(webServiceUrl), IllegalComputersDB.QueryIllegalComputers, out string schema);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
@@ -1118,8 +1121,10 @@ namespace QlmLicenseLib
                 ValidateWithWebService(webServiceUrl);
                 try
                 {
+                    // An empty activation key asks for the whole log; the log itself is not kept here.
+                    string dataSet = string.Empty;
                     if (UseNetCoreServer(webServiceUrl))
-                        response = QlmLicenseWebServiceExtensions.GetActivationLog(this, this.GetWebServiceUrl(webServiceUrl), string.Empty, ref response);
+                        response = QlmLicenseWebServiceExtensions.GetActivationLog(this, this.GetWebServiceUrl(webServiceUrl), string.Empty, ref dataSet);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
@@ -1145,7 +1150,8 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
-        /// Sets the customer encryption keys on the server.
+        /// Checks the customer encryption keys against the server's (each key is sent encrypted
+        /// with itself, as the server's ValidateEncryption takes them).
         /// </summary>
         /// <param name="webServiceUrl">URL to server</param>
         /// <param name="cek">communication encryption key</param>
@@ -1170,11 +1176,11 @@ namespace QlmLicenseLib
                     string encryptedCek = wsUtils.EncryptData(cek, cek, encryptionEncoding);
                     string encryptedAek = wsUtils.EncryptData(aek, aek, encryptionEncoding);
                     if (UseNetCoreServer(webServiceUrl))
-                        response = this.SetEncryptionKeys(this.GetWebServiceUrl(webServiceUrl), encryptedCek, encryptedAek);
+                        response = this.ValidateEncryption(this.GetWebServiceUrl(webServiceUrl), encryptedCek, encryptedAek);
                     else
                     {
                         QlmWebService.QlmService service = CreateServiceClient(webServiceUrl, this.GUID, enableSoapExtension);
-                        response = service.SetEncryptionKeysAsync(QlmWebServiceUtils.soapExtension, encryptedCek, encryptedAek).Result.results;
+                        response = service.ValidateEncryptionAsync(QlmWebServiceUtils.soapExtension, encryptedCek, encryptedAek).Result.results;
                     }
 
                     ILicenseInfo licenseInfo = new LicenseInfo();

@@ -310,9 +310,11 @@ namespace QlmLicenseLib
                         }
                     }
 
+                    // A client without the operation raises MissingMethodException, the one failure
+                    // after which the caller (AsyncSoapCaller) posts the request itself.
                     if (methods.Count == 0)
                     {
-                        throw new InvalidOperationException($"{StringTable.GetString2(654441)}{MethodName}{StringTable.GetString2(654396)}{MethodName}{StringTable.GetString2(654383)}");
+                        throw new MissingMethodException($"{StringTable.GetString2(654441)}{MethodName}{StringTable.GetString2(654396)}{MethodName}{StringTable.GetString2(654383)}");
                     }
 
                     // Every overload with the chosen name is tried in turn; the first that

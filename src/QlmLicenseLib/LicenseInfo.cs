@@ -554,8 +554,8 @@ public class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
     /// </summary>
     public bool IsLicenseValid(string computerID)
     {
-        // Only the expired-but-not-yet-past branch and the pending branch set true. A valid key
-        // whose status matches neither flag returns false.
+        // A valid key status for this computer gives true; an expired key only until its expiry
+        // date has passed.
         bool result = false;
         if (!IsKeyValid(licenseStatus))
         {
@@ -595,6 +595,10 @@ public class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
         else if (IsTrue(licenseStatus, (int)ELicenseStatus.EKeyNeedsActivation))
         {
             result = true;
+        }
+        else
+        {
+            result = IsTrue(licenseStatus, (int)ELicenseStatus.EKeyPermanent) || IsTrue(licenseStatus, (int)ELicenseStatus.EKeyDemo);
         }
 
         return result;

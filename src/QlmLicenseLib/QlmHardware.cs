@@ -326,7 +326,7 @@ namespace QlmLicenseLib
             bool onTerminalServer = false;
             try
             {
-                onTerminalServer = new QlmHardware().RunningOnTerminalServer();
+                onTerminalServer = IsTerminalServer.IsRunningOnTerminalServer();
             }
             catch (Exception)
             {

@@ -399,6 +399,21 @@ namespace QlmLicenseLib
                 }
                 doc.LoadXml(results);
 
+                // The library's own error reply for a call that failed (ConstructErrorResponse,
+                // BuildServerErrorResponse) is an error.
+                if (doc.SelectSingleNode("return/error_message") is XmlNode ownError)
+                {
+                    message = ownError.InnerText;
+                    success = false;
+                    if (licenseInfo != null)
+                    {
+                        licenseInfo.ErrorMessage = ownError.InnerText;
+                        licenseInfo.Status = ReturnStatus.Error;
+                        if (Enum.TryParse(doc.SelectSingleNode("return/error_code")?.InnerText, out EServerErrorCode ownCode))
+                            licenseInfo.ServerErrorCode = ownCode;
+                    }
+                }
+
                 // Without a QuickLicenseManager root nothing is read, and the result stays true
                 // with Success status.
                 if (doc.SelectSingleNode(@"QuickLicenseManager") is XmlNode root)

@@ -243,10 +243,9 @@ namespace QlmLicenseLib
                 LogInfo(0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + ": " + this.guid);
                 key = LicenseRegistry.FindLicenseKey(this.guid, this.favorMachineLevelLicenseKey, this.overrideKeyStoreRegistry);
 
-                // With no algorithm selected the stored value is still expected to be encrypted
-                // with the built-in key, matching the encryption applied when keys are deleted by
-                // name.
-                if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
+                // With the default algorithm the stored value is encrypted with the built-in key,
+                // as StoreKeysEx2 writes it.
+                if (encryptionAlgorithm == QlmEncryptionAlgorigthm.EEncryptionAlgorigthmDefault)
                 {
                     LogInfo(0, "StorageKeyEncryptionWarning", Resources.ResourceManagerInstance.GetString("StorageKeyEncryptionWarning"));
                     string outVal = string.Empty;
@@ -256,7 +255,7 @@ namespace QlmLicenseLib
                         key = outVal;
                         LogInfo(0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + " (Decrypted)");
                     }
-                    else if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
+                    else if (encryptionAlgorithm == QlmEncryptionAlgorigthm.EEncryptionAlgorigthmDefault)
                     {
                         LogEvent(1, 0, "ReadkeysFromRegistry", Resources.ResourceManagerInstance.GetString("ReadkeysFromRegistry") + " (WARNING)");
                         // A value that fails to decrypt is treated as absent, so both keys come
@@ -271,7 +270,7 @@ namespace QlmLicenseLib
                 string path = this.StoreKeysCommonDataFilename;
                 string basePath = this.StoreKeysCommonDataFolder;
                 key = IsCommonStore.ReadData(basePath, path);
-                if (encryptionAlgorithm == QlmEncryptionAlgorigthm.ENone)
+                if (encryptionAlgorithm == QlmEncryptionAlgorigthm.EEncryptionAlgorigthmDefault)
                 {
                     LogInfo(0, "StorageKeyEncryptionWarning", Resources.ResourceManagerInstance.GetString("StorageKeyEncryptionWarning"));
                     string outVal = string.Empty;

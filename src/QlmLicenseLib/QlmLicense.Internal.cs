@@ -100,7 +100,7 @@ namespace QlmLicenseLib
         /// <summary>Whether licence data of this product is kept on this computer (the activated license file).</summary>
         private bool MemoryCacheAvailable()
         {
-            return !string.IsNullOrEmpty(ReadActivatedLicenseFile());
+            return !string.IsNullOrEmpty(LicenseFilePath) && !string.IsNullOrEmpty(ReadActivatedLicenseFile());
         }
 
         /// <summary>Removes the activated license file kept for this product.</summary>

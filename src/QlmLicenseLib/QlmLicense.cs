@@ -124,7 +124,7 @@ namespace QlmLicenseLib
         private string[] IDE_ENVIRONMENTS;
         private string[] ALLLOWED_IDE_ENVIRONMENTS;
         private static ELicenseModel[] v6LicenseModels;
-        private static string[] hostedServers;
+        private static string[] hostedServers = new string[0];
         private QlmOfflinePeriodExceededCallback offlinePeriodExceededCallack;
 
         [DllImport("kernel32.dll", EntryPoint = "IsDebuggerPresent", ExactSpelling = true, CharSet = CharSet.Auto)]

@@ -1335,6 +1335,89 @@ namespace QlmServerUtils
                 return false;
         }
 
+        #region Console settings
+        // The console's settings that QlmMainFrm and PreferencesFrm hand to the application at start-up.
+        public static string LicenseServerUrl { get; set; } = string.Empty;
+        public static int CommunicationTimeout { get; set; }
+        public static int DefaultProductId { get; set; }
+        // The folder of the console's data (products file and database); PreferencesFrm changes it.
+        public static string DataPath { get; set; } = string.Empty;
+        // The file the settings of an earlier version are kept in; empty: LegacySettings.xml in the application data folder.
+        public static string LegacySettingsPath { get; set; } = string.Empty;
+
+        private static string GetLegacySettingsFile()
+        {
+            return string.IsNullOrEmpty(LegacySettingsPath) ? Path.Combine(GetApplicationDataFolder(), "LegacySettings.xml") : LegacySettingsPath;
+        }
+
+        /// <summary>
+        /// Reads the settings kept from an earlier version: false when there are none.
+        /// </summary>
+        public static bool ReadLegacySettings(ref string name, ref string value)
+        {
+            try
+            {
+                string file = GetLegacySettingsFile();
+                if (!File.Exists(file))
+                    return false;
+                XmlDocument doc = new XmlDocument();
+                doc.XmlResolver = null;
+                doc.Load(file);
+                if (doc.DocumentElement == null)
+                    return false;
+                name = doc.DocumentElement.GetAttribute("name");
+                value = doc.DocumentElement.InnerText;
+                return true;
+            }
+            catch (Exception ex)
+            {
+                TelroNex.WriteException(ex, "ReadLegacySettings", 105, clsid);
+                return false;
+            }
+        }
+
+        public static void WriteLegacySettings(string name, string value)
+        {
+            try
+            {
+                string file = GetLegacySettingsFile();
+                Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
+                XmlDocument doc = new XmlDocument();
+                XmlElement root = doc.CreateElement("LegacySettings");
+                root.SetAttribute("name", name ?? string.Empty);
+                root.InnerText = value ?? string.Empty;
+                doc.AppendChild(root);
+                doc.Save(file);
+            }
+            catch (Exception ex)
+            {
+                TelroNex.WriteException(ex, "WriteLegacySettings", 110, clsid);
+            }
+        }
+
+        /// <summary>
+        /// Loads the console's configuration file; GetDoc returns it afterwards. A missing or unreadable
+        /// file leaves no configuration.
+        /// </summary>
+        public static void LoadConfiguration(string file)
+        {
+            _xmlDoc = null;
+            try
+            {
+                if (!File.Exists(file))
+                    return;
+                XmlDocument doc = new XmlDocument();
+                doc.XmlResolver = null;
+                doc.Load(file);
+                _xmlDoc = doc;
+            }
+            catch (Exception ex)
+            {
+                TelroNex.WriteException(ex, "LoadConfiguration", 115, clsid);
+            }
+        }
+        #endregion
+
         public static bool IsBratelorData(string email)
         {
             if ((String.IsNullOrEmpty(email) == false) && (email.Trim().ToLower().ToString().Contains("solmevel.de")))

@@ -1,18 +1,10 @@
 using System;
 using System.Data;
 using QlmLicenseLib;
-using QlmLicenseLib.LicenseGenerator;
-using QlmLicenseLib.NetUtils;
-using QlmLicenseLib.XmlApi;
 using QlmServerUtils;
 using static PelreBex.TelroNex;
 using static QlmLicenseLib.LicenseInfo;
-using static QlmServerUtils.QlmActiveLicenseManager;
-using static PelreBex.IsCommon;
-using static QlmLicenseLib.ErrorHandler;
 using static QlmLicenseLib.QlmLicense;
-using static QlmServerUtils.ActiveLicenseMgrDB;
-using static QlmLicenseLib.AppLib;
 
 namespace QlmServerUtils
 {
@@ -124,7 +116,7 @@ namespace QlmServerUtils
         {
             // The threshold is in minutes; a value of zero or less puts the cutoff at or after
             // now, so every cloud license qualifies.
-            m_evtLog.WriteDebugLog(c_LocationOfThisClassName, $@"Reclaiming cloud floating licenses that have not been used in the past {m_inactivityThresholdInMinutes} minutes", 5700);
+            m_evtLog.WriteInformation($@"Reclaiming cloud floating licenses that have not been used in the past {m_inactivityThresholdInMinutes} minutes", 5700, c_LocationOfThisClassName);
 
             ReclaimResult totalResult = new();
             QlmLicense? license = null;
@@ -134,12 +126,12 @@ namespace QlmServerUtils
                 license = new QlmLicense();
 
                 DateTime now = DateTime.Now;
-                string nowStr = now.ToString(General.c_DateFormatString);
+                string nowStr = now.ToString(QlmLicense.DATE_FORMAT);
 
                 // The cutoff and now strings are computed once and shared by both layouts, so both
                 // queries see the same window even if the modern pass takes a while.
                 DateTime cutoff = now.AddMinutes(-m_inactivityThresholdInMinutes);
-                string cutoffStr = cutoff.ToString(General.c_DateFormatString);
+                string cutoffStr = cutoff.ToString(QlmLicense.DATE_FORMAT);
 
                 license.DefaultWebServiceUrl = m_webServiceUrl;
                 license.CommunicationEncryptionKey = m_communicationEncryptionKey;
@@ -153,7 +145,7 @@ namespace QlmServerUtils
             }
             catch (Exception e)
             {
-                m_evtLog.WriteErrorLog(c_LocationOfThisClassName, $@"Exception while trying to reclaim licenses: {e.GetFullMessageString()}", 5705);
+                m_evtLog.WriteError($@"Exception while trying to reclaim licenses: {e.ToString()}", 5705, c_LocationOfThisClassName);
             }
             finally
             {
@@ -161,7 +153,7 @@ namespace QlmServerUtils
                 license?.Dispose();
             }
 
-            m_evtLog.WriteDebugLog(c_LocationOfThisClassName, $@"ReclaimInactiveLicenses results. Reclaimed: {totalResult.Reclaimed} Failed: {totalResult.Failed}", 5706);
+            m_evtLog.WriteInformation($@"ReclaimInactiveLicenses results. Reclaimed: {totalResult.Reclaimed} Failed: {totalResult.Failed}", 5706, c_LocationOfThisClassName);
             return totalResult;
         }
 
@@ -178,25 +170,25 @@ namespace QlmServerUtils
             // qualify.
             sql = $@"SELECT * FROM {LicenseInfoTable} WHERE {c_CloudFilterClause} AND (LastAccessedDate IS NULL OR LastAccessedDate <= {m_sqlDateQuote}{cutoffStr}{m_sqlDateQuote} OR LastAccessedDate > {m_sqlDateQuote}{nowStr}{m_sqlDateQuote})";
 
-            m_evtLog.WriteDebugLog(c_LocationOfThisClassName, @"Modern DB - Retrieving inactive cloud floating licenses", 5707);
+            m_evtLog.WriteInformation(@"Modern DB - Retrieving inactive cloud floating licenses", 5707, c_LocationOfThisClassName);
 
             // The unfiltered query names the table to read and the filtered query selects the
             // rows. If the call fails, this layout contributes zero to both counts and the legacy
             // pass still runs.
-            if (!CloudSqlExecuteGetTable(license, m_webServiceUrl, General.c_DefaultDatabaseName, $@"SELECT * FROM {LicenseInfoTable}", QlmSvcTimeoutMs, sql, ref response, ref errorMsg))
+            if (!new AdminLicenseClient(license).QueryDataSetBySql(m_webServiceUrl, sql, out response, out errorMsg))
             {
-                m_evtLog.WriteErrorLog(c_LocationOfThisClassName, $@"Modern DB - Error retrieving cloud floating licenses: {errorMsg}", 5708);
+                m_evtLog.WriteError($@"Modern DB - Error retrieving cloud floating licenses: {errorMsg}", 5708, c_LocationOfThisClassName);
                 return new ReclaimResult();
             }
 
-            DataRowCollection rows = license.GetDataRowCollection(response);
+            DataRowCollection rows = QlmXmlUtils.LoadDataSetFromXml(response) is DataSet ds && ds.Tables.Count > 0 ? ds.Tables[0].Rows : null;
             if (rows == null || rows.Count == 0)
             {
-                m_evtLog.WriteDebugLog(c_LocationOfThisClassName, $@"Modern DB - No cloud floating licenses found", 5709);
+                m_evtLog.WriteInformation($@"Modern DB - No cloud floating licenses found", 5709, c_LocationOfThisClassName);
                 return new ReclaimResult();
             }
 
-            m_evtLog.WriteDebugLog(c_LocationOfThisClassName, $@"Modern DB - Processing {rows.Count} cloud floating licenses", 5710);
+            m_evtLog.WriteInformation($@"Modern DB - Processing {rows.Count} cloud floating licenses", 5710, c_LocationOfThisClassName);
 
             int reclaimed = 0, failed = 0;
             // Each row is wrapped in its own try so one bad row counts as a failure and does not
@@ -206,7 +198,7 @@ namespace QlmServerUtils
                 try
                 {
                     LicenseInfo licInfo = new LicenseInfo();
-                    LicenseFromDataRow(licInfo, row);
+                    licInfo.Initialize(row);
                     bool result = DeleteCloudFloatingLicense(
                         license,
                         licInfo.ActivationKey,
@@ -219,7 +211,7 @@ namespace QlmServerUtils
                 catch (Exception ex)
                 {
                     failed++;
-                    m_evtLog.WriteErrorLog(c_LocationOfThisClassName, $@"Modern DB - Exception processing row: {ex.GetFullMessageString()}", 5711);
+                    m_evtLog.WriteError($@"Modern DB - Exception processing row: {ex.ToString()}", 5711, c_LocationOfThisClassName);
                 }
             }
             return new ReclaimResult(reclaimed, failed);
@@ -237,39 +229,39 @@ namespace QlmServerUtils
             // license present in both layouts is attempted once per layout.
             sql = $@"SELECT * FROM {ActivationLogTable} WHERE {c_CloudFilterClause} AND (LastAccessedDate IS NULL OR LastAccessedDate <= {m_sqlDateQuote}{cutoffStr}{m_sqlDateQuote} OR LastAccessedDate > {m_sqlDateQuote}{nowStr}{m_sqlDateQuote})";
 
-            m_evtLog.WriteDebugLog(c_LocationOfThisClassName, @"Legacy DB - Retrieving inactive cloud activation logs", 5715);
+            m_evtLog.WriteInformation(@"Legacy DB - Retrieving inactive cloud activation logs", 5715, c_LocationOfThisClassName);
 
-            if (!CloudSqlExecuteGetTable(license, m_webServiceUrl, General.c_DefaultDatabaseName, $@"SELECT * FROM {ActivationLogTable}", QlmSvcTimeoutMs, sql, ref response, ref errorMsg))
+            if (!new AdminLicenseClient(license).QueryDataSetBySql(m_webServiceUrl, sql, out response, out errorMsg))
             {
-                m_evtLog.WriteErrorLog(c_LocationOfThisClassName, $@"Modern DB - Error retrieving inactive cloud activation logs: {errorMsg}", 5716);
+                m_evtLog.WriteError($@"Modern DB - Error retrieving inactive cloud activation logs: {errorMsg}", 5716, c_LocationOfThisClassName);
                 return new ReclaimResult();
             }
 
-            DataRowCollection rows = license.GetDataRowCollection(response);
+            DataRowCollection rows = QlmXmlUtils.LoadDataSetFromXml(response) is DataSet ds && ds.Tables.Count > 0 ? ds.Tables[0].Rows : null;
             if (rows == null || rows.Count == 0)
             {
-                m_evtLog.WriteDebugLog(c_LocationOfThisClassName, $@"Modern DB - No inactive cloud floating licenses found", 5717);
+                m_evtLog.WriteInformation($@"Modern DB - No inactive cloud floating licenses found", 5717, c_LocationOfThisClassName);
                 return new ReclaimResult();
             }
 
-            m_evtLog.WriteDebugLog(c_LocationOfThisClassName, $@"Modern DB - Processing {rows.Count} cloud licenses", 5718);
+            m_evtLog.WriteInformation($@"Modern DB - Processing {rows.Count} cloud licenses", 5718, c_LocationOfThisClassName);
 
             int reclaimed = 0, failed = 0;
             foreach (DataRow row in rows)
             {
                 try
                 {
-                    ActivationLog activationLog = ActivationLogFromDataRow(row);
+                    LicenseInfo activationLog = new LicenseInfo(); activationLog.InitializeFromActivationLog(row);
                     // Legacy rows with no licensed or activation key are skipped without counting,
                     // so they appear in neither Reclaimed nor Failed.
-                    if (string.IsNullOrEmpty(activationLog.LicensedOrActivationKey))
+                    if (string.IsNullOrEmpty(activationLog.ActivationKey))
                     {
                         continue;
                     }
 
                     bool result = DeleteCloudFloatingLicense(
                         license,
-                        activationLog.LicensedOrActivationKey,
+                        activationLog.ActivationKey,
                         activationLog.ComputerID,
                         activationLog.ComputerKey,
                         activationLog.LastAccessedDate
@@ -279,7 +271,7 @@ namespace QlmServerUtils
                 catch (Exception ex)
                 {
                     failed++;
-                    m_evtLog.WriteErrorLog(c_LocationOfThisClassName, $@"Modern DB - Exception processing row: {ex.GetFullMessageString()}", 5719);
+                    m_evtLog.WriteError($@"Modern DB - Exception processing row: {ex.ToString()}", 5719, c_LocationOfThisClassName);
                 }
             }
             return new ReclaimResult(reclaimed, failed);
@@ -300,35 +292,35 @@ namespace QlmServerUtils
             // one is enough to attempt the delete. A skip counts as a failure.
             if (string.IsNullOrEmpty(computerID) && string.IsNullOrEmpty(computerKey))
             {
-                m_evtLog.WriteWarningLog(c_LocationOfThisClassName, $@"ActivationKey {activationKey} has ComputerID but not ComputerKey. Skipping", 5730);
+                m_evtLog.WriteWarning($@"ActivationKey {activationKey} has ComputerID but not ComputerKey. Skipping", 5730, c_LocationOfThisClassName);
                 return false;
             }
 
-            m_evtLog.WriteDebugLog(c_LocationOfThisClassName, $@"Deleting license for activation key '{activationKey}' (ComputerID: '{computerID}', LastAccessedDate: {lastAccessedDate.ToString(General.c_DateFormatString)})", 5731);
+            m_evtLog.WriteInformation($@"Deleting license for activation key '{activationKey}' (ComputerID: '{computerID}', LastAccessedDate: {lastAccessedDate.ToString(QlmLicense.DATE_FORMAT)})", 5731, c_LocationOfThisClassName);
 
             try
             {
                 string response = string.Empty;
                 // tryAnyway is false, so the delete is not forced when the service refuses it.
-                DeleteLicense(license, m_webServiceUrl, activationKey, computerID, computerKey, tryAnyway: false, shouldTakeLocalActionWhenUsingHostFile: false, ref response);
+                license.DeleteLicense(m_webServiceUrl, activationKey, computerID, computerKey, false, false, out response);
 
                 ILicenseInfo licenseInfo = new LicenseInfo();
                 string errorMsg = string.Empty;
                 // DeleteLicense only fills the response; success is decided by parsing that
                 // response here, so a delete is counted as reclaimed only when the back end
                 // reports success.
-                if (!CloudSqlExecuteBackEndResponse(license, response, ref licenseInfo, ref errorMsg))
+                if (!license.ParseResults(response, ref licenseInfo, ref errorMsg))
                 {
-                    m_evtLog.WriteErrorLog(c_LocationOfThisClassName, $@"Error during CloudSqlExecuteBackEndResponse for activation key '{activationKey}' (ComputerID: '{computerID}'): {errorMsg}", 5732);
+                    m_evtLog.WriteError($@"Error during CloudSqlExecuteBackEndResponse for activation key '{activationKey}' (ComputerID: '{computerID}'): {errorMsg}", 5732, c_LocationOfThisClassName);
                     return false;
                 }
 
-                m_evtLog.WriteDebugLog(c_LocationOfThisClassName, $@"Successfully deleted license for activation key '{activationKey}' (ComputerID: '{computerID}')", 5733);
+                m_evtLog.WriteInformation($@"Successfully deleted license for activation key '{activationKey}' (ComputerID: '{computerID}')", 5733, c_LocationOfThisClassName);
                 return true;
             }
             catch (Exception e)
             {
-                m_evtLog.WriteErrorLog(c_LocationOfThisClassName, $@"Exception deleting license for activation key '{activationKey}' (ComputerID: '{computerID}'): {e.GetFullMessageString()}", 5734);
+                m_evtLog.WriteError($@"Exception deleting license for activation key '{activationKey}' (ComputerID: '{computerID}'): {e.ToString()}", 5734, c_LocationOfThisClassName);
                 return false;
             }
         }

@@ -12,12 +12,14 @@ namespace QlmServerUtils
     {
         private const string CLASS_NAME = "QlmOptions";
         public const string OPTION_KEY_ACTIVATION_URL = "KeyActivationURL";
+        // The name of the application's options (IsOptions keeps its attributes under the product's registry key, not by this name).
+        public const string QLM_OPTIONS_FILE = "QlmOptions";
 
         /// <summary>
         /// Passes the category as its int value, so EAttributeCategory.Default goes in as 0.
         /// </summary>
         public QlmOptions()
-            : base(TelroNex.QLM_OPTIONS_FILE, TelroNex.QLM_OPTIONS_FILE, (int) EAttributeCategory.Default, EAttributeType.Constant, TelroNex.COMPANY_URL + "/support.php?questionid=434")
+            : base(QLM_OPTIONS_FILE, QLM_OPTIONS_FILE, (int) EAttributeCategory.Default, EAttributeType.Constant, TelroNex.COMPANY_URL + "/support.php?questionid=434")
         {
         }
 

@@ -672,6 +672,8 @@ namespace QlmServerUtils {
       public bool AvailableInServer { get; set; }
       public bool Enabled { get; set; } = true;
       public string NewestOfflineInstallerFile { get; set; } = string.Empty;
+      // 0 for a main product, else the category of a sub-product (NewProductFrm lists the main products).
+      public int CategoryID { get; set; }
       /// <summary>
       /// The license that validated a key of this product (QlmProductMgr.GetProduct attaches it).
       /// </summary>

@@ -1466,6 +1466,17 @@ namespace QlmServerUtils
 
         //--------------------------------------------------------------------
         //
+        // The license server the products are downloaded from and uploaded to (the console's server URL).
+        public string ServerUrl { get; set; } = string.Empty;
+
+        /// <summary>
+        /// Points the manager at the products file of another data folder and loads it.
+        /// </summary>
+        public bool SetDataPath(string dataPath)
+        {
+            return this.Load(Path.Combine(dataPath, QlmApp.TELRONEX_FILENAME));
+        }
+
         public bool Clear()
         {
             bool rc = false;

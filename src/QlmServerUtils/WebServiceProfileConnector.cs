@@ -86,5 +86,13 @@ namespace QlmServerUtils
         public int WAAuthTicketTimeOutInSeconds { get; set; }
         public string GlobalImagesFolder { get; set; } = string.Empty;
         public string TableEmbeddedResourcesFolder { get; set; } = string.Empty;
+
+        // Days after which the daily special task handles licences not accessed since (ScheduledTasksMgr); -1: no special task.
+        public int SpecialTasksDays { get; set; } = -1;
+        // The hosted server's name; BackupJobMgr limits the backup frequency of profiles on the cloud servers.
+        public string CloudServer { get; set; } = string.Empty;
+        // The profile's own file and the settings file beside it (OptionsWebServiceFrm).
+        public string ProfileFile { get; set; } = string.Empty;
+        public string SettingsFile { get; set; } = string.Empty;
     }
 }

@@ -348,7 +348,7 @@ namespace QlmUIUtils
                                 string propValue = string.Empty;
                                 // An unset value falls back to the default, and to empty text when
                                 // there is no default.
-                                if (property.PropValue == null)
+                                if (property.Value == null)
                                 {
                                     if (property.DefaultValue != null)
                                     {
@@ -358,7 +358,7 @@ namespace QlmUIUtils
                                 }
                                 else
                                 {
-                                    propValue = property.PropValue.ToString();
+                                    propValue = property.Value.ToString();
                                 }
                                 cbargs.message = cbargs.message.Replace(placeholderXRef, propValue);
                             }
@@ -384,7 +384,7 @@ namespace QlmUIUtils
 
                     // The tick count makes the file name different on each call, so concurrent
                     // callbacks do not share a temp file.
-                    string fileName = IsPath.ConstructPath(DateTime.Now.Ticks.ToString(), ".affilates", ".xml");
+                    string fileName = string.Concat(DateTime.Now.Ticks.ToString(), ".affilates", ".xml");
                     string affilatesPath = System.IO.Path.Combine(TelroNex.UserDir, fileName);
                     license.DownloadAffiliates(string.Empty, ref serverTime, ref xmlStr, out errorMessage);
                     qlmUserGroupMgr.SaveToXml(affilatesPath, xmlStr);

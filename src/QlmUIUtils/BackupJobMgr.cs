@@ -265,9 +265,7 @@ namespace QlmUIUtils
             {
                 lock (m_hostedBackupsFileLockObj)
                 {
-                    // The job is disposed before removal. Any failure is logged and reported as
-                    // false.
-                    jobToRemove.Dispose();
+                    // Any failure is logged and reported as false.
                     m_backupJobList.Remove(jobToRemove);
                 }
                 return true;
@@ -889,7 +887,7 @@ namespace QlmUIUtils
                         string.Format(StringTable.GetString2(425504), m_adminEmails, m_emailProvider),
                         5566, StringTable.GetString2(425571));
                     subject = string.Format(StringTable.GetString2(425548), DateTime.Now.ToString());
-                    PelreBex.EmailSender.SendEmail(m_adminEmails, subject,
+                    QlmUtils.QlmEmailer.SendMail(m_adminEmails, subject,
                         sbBackupLogs.ToString(), m_emailDateFormat, m_emailProvider);
                 }
                 else
@@ -1264,7 +1262,7 @@ namespace QlmUIUtils
 
             try
             {
-                string[] kCloudServerPrefix = TelroNex.CloudServerPrefixLst;
+                string[] kCloudServerPrefix = QlmLicenseLib.QlmLicense.HostedServers;
                 int cnt;
                 string prefix;
 

@@ -10,9 +10,6 @@ using DevExpress.XtraEditors;
 using QlmControls;
 using DevExpress.Utils;
 using DevExpress.XtraVerticalGrid;
-using QLM.Admin.DAL;
-using QlmAddins;
-using BasicExtensions;
 using BaseUI;
 
 
@@ -103,7 +100,7 @@ namespace QlmUIUtils
             try
             {
                 QlmLicenseLib.QlmLicense licenseObject = GetLicenseObject();
-                serverInfo = IsQueriesMgr.getDbInfo(licenseObject, wsp.Url);
+                serverInfo = licenseObject.GetServerInfoEx5(wsp.Url) ?? serverInfo;
             }
             catch
             {
@@ -598,7 +595,7 @@ namespace QlmUIUtils
                 license.AdminEncryptionKey = CurrentWebServiceProfile.AdminEncryptionKey;
 
                 SetupProxyServer(license, currentProxyData, wsp.WSCredentials);
-                IsQueriesMgr.getFieldList(license, string.Empty, table, ref mydataSet, ref errorMessage);
+                license.GetLicenseInfoSchema(license.DefaultWebServiceUrl, table, out mydataSet);
             }
             catch (Exception ex)
             {
@@ -747,14 +744,14 @@ namespace QlmUIUtils
 
                 // The templates file is written into the folder first, then read back as bytes for
                 // the upload.
-                string emailTemplates = Path.Combine(emailTemplatesFolder, FileNameDefs.EMAIL_TEMPLATES_FILE);
-                QlmEmailTemplatesMgr.getEmailTemplatesMgr(null, CurrentWebServiceProfile.CommunicationEncryptionKey, string.Empty).saveEmailTemplateFile(emailTemplates, emailTemplatesFolder);
+                string emailTemplates = Path.Combine(emailTemplatesFolder, "email_templates.zip");
+                new QlmEmailTemplatesMgr(null, CurrentWebServiceProfile.CommunicationEncryptionKey, string.Empty).PackageEmailTemplates(emailTemplates, emailTemplatesFolder);
                 using (StreamReader reader = File.OpenText(emailTemplates))
                 {
                     byte[] bytes = File.ReadAllBytes(emailTemplates);
                     // A failed upload surfaces as an exception carrying the server response. It is
                     // logged and rethrown, so the method either returns true or throws.
-                    if (!IsQueriesMgr.uploadEmailTemplates(license, string.Empty, bytes, ref response))
+                    if (!license.SetEmailTemplates(string.Empty, bytes, out response))
                     {
                         throw new Exception(response);
                     }
@@ -782,13 +779,13 @@ namespace QlmUIUtils
                 byte[] bytes = null;
                 // A failed download throws with the server response, and is logged and rethrown
                 // below.
-                if (!IsQueriesMgr.downloadEmailTemplates(license, string.Empty, ref bytes, ref response))
+                if (!license.DownloadEmailTemplates(string.Empty, ref bytes, out response))
                 {
                     throw new Exception(response);
                 }
                 // An existing local file asks createEmailTemplateFile to back it up.
                 bool doBackup = false;
-                if (File.Exists(Path.Combine(emailTemplatesFolder, FileNameDefs.EMAIL_TEMPLATES_FILE)))
+                if (File.Exists(Path.Combine(emailTemplatesFolder, "email_templates.zip")))
                 {
                     doBackup = true;
                 }
@@ -829,12 +826,12 @@ namespace QlmUIUtils
                 strServerVersion = string.Empty;
                 try
                 {
-                    IsQueriesMgr.getServerInfo2(license, wsp.Url, ref strServerDatabaseVersion, ref dataSet, ref productsModified, ref vendorsModified, ref serverName, ref serverState, ref strServerVersion, ref stateFile);
+                    license.GetServerInfoEx2(wsp.Url, out strServerDatabaseVersion, out strServerVersion, out productsModified, out _, out _, out _, out _, out _, out _, out _, out _);
                 }
                 catch
                 {
                     // fallback on old method.
-                    IsQueriesMgr.getServerInfo(license, string.Empty, ref strServerDatabaseVersion, ref dataSet, ref productsModified, ref vendorsModified);
+                    license.GetServerInfo(string.Empty, out strServerDatabaseVersion, out _, out productsModified, out _);
                     // The old method reports no separate server version, so the database version
                     // is copied in. The comparison below then finds the two equal and reports no
                     // upgrade.
@@ -898,16 +895,16 @@ namespace QlmUIUtils
                 string serverState = null;
                 string stateFile = null;
 
-                // getServerInfo2 is tried first. If it throws, the older getServerInfo is used
+                // GetServerInfoEx2 is tried first. If it throws, the older GetServerInfo is used
                 // instead; it leaves strServerVersion empty, so serverVersion stays 0.0.
                 try
                 {
-                    IsQueriesMgr.getServerInfo2(license, wsp.Url, ref dbVersion, ref dataSet, ref productsModified, ref vendorsModified, ref serverName, ref serverState, ref strServerVersion, ref stateFile);
+                    license.GetServerInfoEx2(wsp.Url, out dbVersion, out strServerVersion, out productsModified, out _, out _, out _, out _, out _, out _, out _, out _);
                 }
                 catch
                 {
                     // fallback on old method.
-                    IsQueriesMgr.getServerInfo(license, string.Empty, ref dbVersion, ref dataSet, ref productsModified, ref vendorsModified);
+                    license.GetServerInfo(string.Empty, out dbVersion, out _, out productsModified, out _);
                 }
                 // A version string that getVersion cannot parse is ignored, and serverVersion
                 // stays 0.0.
@@ -980,7 +977,7 @@ namespace QlmUIUtils
                 SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 string dataSetLRids = string.Empty;
                 string queryresult = string.Empty;
-                IsQueriesMgr.executeQuery(license, serviceUrl, QlmDataSource.QlmDatabase.LICENSES_TABLE_NAME, string.Empty, ref dataSetLRids, ref queryresult);
+                license.GetDataSetEx(serviceUrl, QlmDataSource.QlmDatabase.LICENSES_TABLE_NAME, string.Empty, ref dataSetLRids, out queryresult);
             }
             catch (Exception ex)
             {
@@ -1015,7 +1012,7 @@ namespace QlmUIUtils
                 SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 // The command's return value becomes errorMessage, and the data set string is the
                 // method result.
-                errorMessage = IsQueriesMgr.upgradeDB(license, string.Empty, PelreBex.TelroNex.SOFTWARE_VERSION, repairOptions, ref returnedDataSetString);
+                errorMessage = license.RepairLicense(string.Empty, PelreBex.TelroNex.SOFTWARE_VERSION, repairOptions, out returnedDataSetString);
 
             }
             catch (Exception ex)
@@ -1048,7 +1045,7 @@ namespace QlmUIUtils
                 }
                 SetupProxyServer(license, currentProxyData, CurrentWebServiceProfile.WSCredentials);
                 // Runs the same command with NoRepair, so only the data set string is used.
-                IsQueriesMgr.upgradeDB(license, string.Empty, PelreBex.TelroNex.SOFTWARE_VERSION, QlmLicenseLib.ERepairOptions.NoRepair, ref returnedDataSetString);
+                license.RepairLicense(string.Empty, PelreBex.TelroNex.SOFTWARE_VERSION, QlmLicenseLib.ERepairOptions.NoRepair, out returnedDataSetString);
             }
             catch (Exception ex)
             {
@@ -1086,13 +1083,13 @@ namespace QlmUIUtils
                     filter = query + string.Format(ConstDefinitions.PAR_EXTRAFILTER, key, result);
                 }
                 string returnedDataSetString = string.Empty;
-                IsQueriesMgr.getAuxInfoA(license, string.Empty, table, filter, 1, ref returnedDataSetString, ref errorMessage);
+                license.GetCompressedDataSetEx(string.Empty, table, filter, 1, ref returnedDataSetString, out errorMessage);
                 lic = new QlmLicenseLib.LicenseInfo();
                 response = string.Empty;
                 PelreBex.TelroNex.m_evtLog.WriteInformation("License check failed:" + errorMessage, 65, LogSource);
                 if (license.ParseResults(errorMessage, ref lic, ref response))
                 {
-                    System.Data.DataSet myDS = PelreBex.Utils.base64StrToDs(returnedDataSetString);
+                    System.Data.DataSet myDS = QlmXmlUtils.LoadDataSetFromXml(returnedDataSetString);
                     if (myDS != null)
                     {
                         if (myDS.Tables.Count > 0)
@@ -1142,7 +1139,7 @@ namespace QlmUIUtils
             response = string.Empty;
             dataSet = string.Empty;
             long extraValue = 0;
-            if (PelreBex.Utils.compareStrings(table, QlmDataSource.QlmDatabase.LICENSES_TABLE_NAME))
+            if (string.Compare(table, QlmDataSource.QlmDatabase.LICENSES_TABLE_NAME, true) == 0)
             {
                 extraKey = CustomerDisplayInfo.MiscData2;
             }
@@ -1180,14 +1177,14 @@ namespace QlmUIUtils
                     }
                     // dataSet is overwritten by each batch. The merged result is written back to
                     // it only after the loop.
-                    IsQueriesMgr.getAuxInfoA(license, string.Empty, table, filter, 10000, ref dataSet, ref response);
+                    license.GetCompressedDataSetEx(string.Empty, table, filter, 10000, ref dataSet, out response);
                     lic = new QlmLicenseLib.LicenseInfo();
                     PelreBex.TelroNex.m_evtLog.WriteInformation("License check failed:" + response, 75, LogSource);
                     parseMessage = string.Empty;
                     if (license.ParseResults(response, ref lic, ref parseMessage))
                     {
                         ok = true;
-                        System.Data.DataSet myDS = PelreBex.Utils.base64StrToDs(dataSet);
+                        System.Data.DataSet myDS = QlmXmlUtils.LoadDataSetFromXml(dataSet);
                         if (myDS != null)
                         {
                             if (myDS.Tables.Count > 0)
@@ -1211,7 +1208,7 @@ namespace QlmUIUtils
                                         else
                                         {
                                             // consolidate myDS into getauxInfoDs
-                                            ConvertUtils.ConsolidateDataSets(getauxInfoDs, myDS);
+                                            getauxInfoDs.Merge(myDS);
                                         }
                                     }
                                 }
@@ -1223,7 +1220,7 @@ namespace QlmUIUtils
                 // When no batch returned rows, dataSet keeps whatever the last call put there.
                 if (getauxInfoDs != null) 
                 {
-                    dataSet = PelreBex.Utils.dsToBase64Str(getauxInfoDs);
+                    dataSet = getauxInfoDs.GetXml();
                 }
             }
             catch (Exception ex)
@@ -1281,7 +1278,7 @@ namespace QlmUIUtils
                 }
                 else
                 {
-                    IsQueriesMgr.executeQuery(lic, string.Empty, table, query, ref dataSet, ref result);
+                    lic.GetDataSetEx(string.Empty, table, query, ref dataSet, out result);
                 }
                 // ok only means that no exception escaped. The return value of GetDataSetInBatches
                 // is not used, and the outcome of the query is in result.

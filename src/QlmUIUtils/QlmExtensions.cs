@@ -12,12 +12,8 @@ using System.Xml;
 using System.Xml.Serialization;
 using PelreBex;
 using QlmLicenseLib;
-using QlmAttributes;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraVerticalGrid;
-using QlmCacheManager.Cache;
-using QlmPluginLib;
-using QlmCacheManager;
 
 namespace QlmUIUtils
 {

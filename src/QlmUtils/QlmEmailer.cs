@@ -12,7 +12,6 @@ using DevExpress.XtraRichEdit;
 using DevExpress.XtraRichEdit.API.Native;
 using DevExpress.XtraRichEdit.Localization;
 using DevExpress.XtraRichEdit.Model;
-using IsLibrary.Mail;
 using PelreBex;
 using MimeKit;
 using Newtonsoft.Json;
@@ -49,7 +48,7 @@ namespace QlmUtils
         private int delayBetweenBatchEmailSendsInMilliseconds;
         private DataSet dsCustomerEmails;
         private SoSendMailResult soSendMailResult = new SoSendMailResult();
-        private Hashtable htCustomersProcessed = Utils.CreateCaseInsensitiveHashtable();
+        private Hashtable htCustomersProcessed = System.Collections.Specialized.CollectionsUtil.CreateCaseInsensitiveHashtable();
         private MailData md = new MailData();
         private string templatesFolder = string.Empty;
         private string templateDocument = string.Empty;
@@ -68,7 +67,7 @@ namespace QlmUtils
         public QlmEmailer(Control parent)
         {
             soSendMailResult = new SoSendMailResult();
-            htCustomersProcessed = Utils.CreateCaseInsensitiveHashtable();
+            htCustomersProcessed = System.Collections.Specialized.CollectionsUtil.CreateCaseInsensitiveHashtable();
             md = new MailData();
 
             RecipientsFromData = true;
@@ -86,7 +85,7 @@ namespace QlmUtils
             MailProcessor mailProcessor, bool bccUserGroupOwner, bool sendOnePerCustomer, string emailDateFormat)
         {
             soSendMailResult = new SoSendMailResult();
-            htCustomersProcessed = Utils.CreateCaseInsensitiveHashtable();
+            htCustomersProcessed = System.Collections.Specialized.CollectionsUtil.CreateCaseInsensitiveHashtable();
             md = new MailData();
 
             RecipientsFromData = true;
@@ -105,6 +104,7 @@ namespace QlmUtils
                 SoGraphMail = soGraphMail;
                 SoGmail = soGmail;
                 mp = mailProcessor;
+                md.bccUserGroupOwner = bccUserGroupOwner;
 
                 if (!string.IsNullOrWhiteSpace(emailDateFormat))
                 {
@@ -122,7 +122,7 @@ namespace QlmUtils
         public QlmEmailer(string recipients, string templatesFolder, PelreBex.SmtpSender soSmtp, PelreBex.SoGraphMail soGraphMail, PelreBex.SoGmailApi soGmail, string emailDateFormat)
         {
             soSendMailResult = new SoSendMailResult();
-            htCustomersProcessed = Utils.CreateCaseInsensitiveHashtable();
+            htCustomersProcessed = System.Collections.Specialized.CollectionsUtil.CreateCaseInsensitiveHashtable();
             md = new MailData();
             
             RecipientsFromData = true;
@@ -134,6 +134,7 @@ namespace QlmUtils
             try
             {
                 this.TemplatesFolder = templatesFolder;
+                md.to = recipients;
                 SoSmtp = soSmtp;
                 SoGraphMail = soGraphMail;
                 SoGmail = soGmail;
@@ -432,7 +433,7 @@ namespace QlmUtils
 
                                 TelroNex.m_evtLog.WriteInformation("Sending " + activationScreenURL + " to: " + recipients + ", cc: " + ccRecipients, 55, cs_module_name);
 
-                                bool res = _SendMail_ViaOption(recipients, current_recipients, bccRecipients,
+                                bool res = SendSimpleMail(recipients, current_recipients, bccRecipients,
                                                                  processedSubject, processedBody, attachments, accountData, emailFrom, emailFromDisplayName, out errorMessage);
                                 // One failed send makes the overall result false, but the loop
                                 // goes on with the remaining rows.
@@ -582,7 +583,7 @@ namespace QlmUtils
         {
             string recipients = string.Empty;
 
-            Hashtable newHt = Utils.CreateCaseInsensitiveHashtable();
+            Hashtable newHt = System.Collections.Specialized.CollectionsUtil.CreateCaseInsensitiveHashtable();
 
             foreach (DataRow dgvr in dgvrows)
             {
@@ -643,7 +644,7 @@ namespace QlmUtils
                 aggregateByFields.Add(MailProcessor.TRANSACTIONTYPE);
             }
 
-            newHt = Utils.CreateCaseInsensitiveHashtable();
+            newHt = System.Collections.Specialized.CollectionsUtil.CreateCaseInsensitiveHashtable();
 
             foreach (DataRow dgvr in dgvrows)
             {
@@ -746,7 +747,7 @@ namespace QlmUtils
             string smtpErrMsg = string.Empty;
             actualRecipients = string.Empty;
 
-            MailProcessor.SplitEmailTemplate(body, out bodyHeader, out bodyContent, out bodyFooter);
+            QlmEmailTemplatesMgr.DeconstructEmail(body, out bodyHeader, out bodyContent, out bodyFooter);
 
             DataRow dr = null;
             string procBody = string.Empty;
@@ -807,7 +808,7 @@ namespace QlmUtils
 
             // The send result is not returned from here. actualRecipients is filled even if the
             // send fails.
-            _SendMail_ViaOption(recipients, current_ccRecipients, bccRecipients, subject, procBody, attachments, emailAccountData,
+            SendSimpleMail(recipients, current_ccRecipients, bccRecipients, subject, procBody, attachments, emailAccountData,
                 string.Empty, string.Empty, out smtpErrMsg);
 
             actualRecipients = actualRecipients + _ToggleRecipient(recipients, current_ccRecipients);

@@ -18,6 +18,10 @@ namespace QlmUtils
    {
       const string THIS_FILE = "QlmSettings";
 
+      /// <summary>The folders under LocalApplicationData where .NET keeps this program's user settings: the company's, and the one named after the program's file (with its _Url_hash suffix).</summary>
+      static readonly string COMPANY_NAME = System.Windows.Forms.Application.CompanyName;
+      static readonly string APPLICATION_FOLDER = Path.GetFileName(System.Windows.Forms.Application.ExecutablePath);
+
       /// <summary>
       /// Save the settings for the QlmWeb app.
       /// </summary>
@@ -137,12 +141,12 @@ namespace QlmUtils
          bool copied = false;
          try
          {
-            TelroNex.m_evtLog.WriteInformation("CopySettingsFromPreviousVersion.", 45, QlmWeb.APPLICATION_FOLDER);// *DBG*
+            TelroNex.m_evtLog.WriteInformation("CopySettingsFromPreviousVersion.", 45, APPLICATION_FOLDER);// *DBG*
 
             // Empty arguments fall back to the QlmWeb company and application names. These
             // together pick the folder under LocalApplicationData that is searched.
-            if (string.IsNullOrEmpty(companyFolder)) { companyFolder = QlmWeb.COMPANY_NAME; }
-            if (string.IsNullOrEmpty(appFolder)) { appFolder = QlmWeb.APPLICATION_FOLDER; }
+            if (string.IsNullOrEmpty(companyFolder)) { companyFolder = COMPANY_NAME; }
+            if (string.IsNullOrEmpty(appFolder)) { appFolder = APPLICATION_FOLDER; }
             if (string.IsNullOrEmpty(tgtFolder))
             {
                bool wasCreated;
@@ -159,7 +163,7 @@ namespace QlmUtils
                      File.Delete(sourceFilePath);
 
                      string msg = "Use first, backup of app config file... returns true (ie: copy previous NEVER done, flag event for display to user). {0}";
-                     TelroNex.m_evtLog.WriteInformation(string.Format(msg, tgtFolder), 5, QlmWeb.APPLICATION_FOLDER);
+                     TelroNex.m_evtLog.WriteInformation(string.Format(msg, tgtFolder), 5, APPLICATION_FOLDER);
 
                      return true;
                   }
@@ -174,7 +178,7 @@ namespace QlmUtils
             string userAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             userAppData = Path.Combine(userAppData, companyFolder);
             string currentVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            TelroNex.m_evtLog.WriteInformation(string.Format("User app data folder: {0}", userAppData), 10, QlmWeb.APPLICATION_FOLDER);
+            TelroNex.m_evtLog.WriteInformation(string.Format("User app data folder: {0}", userAppData), 10, APPLICATION_FOLDER);
 
             string[] dirs = null;
             if (Directory.Exists(userAppData))
@@ -223,7 +227,7 @@ namespace QlmUtils
                   }
                }
                string latestVersionPath = Path.Combine(latestVersionDir, "update.config");
-               TelroNex.m_evtLog.WriteInformation(string.Format("Latest pevious version config path = {0}", latestVersionPath), 15, QlmWeb.APPLICATION_FOLDER);
+               TelroNex.m_evtLog.WriteInformation(string.Format("Latest pevious version config path = {0}", latestVersionPath), 15, APPLICATION_FOLDER);
 
                // A previous version counts as copyable only if it left an update.config marker in
                // its folder.
@@ -237,13 +241,13 @@ namespace QlmUtils
                   {
                      File.Copy(latestVersionDir, tgtFolder, true);
                      TelroNex.m_evtLog.WriteInformation(string.Format("failed copy source config file {0} to target folder {1}",
-                                                        latestVersionDir, tgtFolder), 20, QlmWeb.APPLICATION_FOLDER);
+                                                        latestVersionDir, tgtFolder), 20, APPLICATION_FOLDER);
 
                      // The copied folder is renamed to the running assembly's version. That way
                      // the configuration system finds it as this version's settings.
                      string targetVersionFolder = Path.Combine(Path.GetDirectoryName(tgtFolder), currentVersion);
                      TelroNex.m_evtLog.WriteInformation(string.Format("Move config folder {0} to {1}", tgtFolder, targetVersionFolder),
-                                                  30, QlmWeb.APPLICATION_FOLDER);
+                                                  30, APPLICATION_FOLDER);
                      Directory.Move(tgtFolder, targetVersionFolder);
                      // The marker is removed after the move, so the next start does not treat the
                      // migrated folder as a pending copy again.
@@ -257,7 +261,7 @@ namespace QlmUtils
          }
          catch (Exception e)
          {
-            TelroNex.m_evtLog.WriteException(e, 25, QlmWeb.APPLICATION_FOLDER);
+            TelroNex.m_evtLog.WriteException(e, 25, APPLICATION_FOLDER);
          }
 
          return copied;
@@ -271,10 +275,10 @@ namespace QlmUtils
          bool copied = true;
          try
          {
-            TelroNex.m_evtLog.WriteInformation("CopyNet4SettingsToNet6.", 40, QlmWeb.APPLICATION_FOLDER);// *DBG*
+            TelroNex.m_evtLog.WriteInformation("CopyNet4SettingsToNet6.", 40, APPLICATION_FOLDER);// *DBG*
 
-            if (string.IsNullOrEmpty(companyFolder)) { companyFolder = QlmWeb.COMPANY_NAME; }
-            if (string.IsNullOrEmpty(appFolder)) { appFolder = QlmWeb.APPLICATION_FOLDER; }
+            if (string.IsNullOrEmpty(companyFolder)) { companyFolder = COMPANY_NAME; }
+            if (string.IsNullOrEmpty(appFolder)) { appFolder = APPLICATION_FOLDER; }
             if (string.IsNullOrEmpty(tgtFolder))
             {
                bool wasCreated;
@@ -287,7 +291,7 @@ namespace QlmUtils
                   File.Delete(Path.Combine(tgtFolder, versionName + ".config"));
 
                   string msg = "Use first, backup of app config file... returns true (ie: copy previous NEVER done, flag event for display to user). {0}";
-                  TelroNex.m_evtLog.WriteInformation(string.Format(msg, tgtFolder), 5, QlmWeb.APPLICATION_FOLDER);
+                  TelroNex.m_evtLog.WriteInformation(string.Format(msg, tgtFolder), 5, APPLICATION_FOLDER);
 
                   return true;
                }
@@ -299,7 +303,7 @@ namespace QlmUtils
             string userAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
             userAppData = Path.Combine(userAppData, companyFolder);
             string currentVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();
-            TelroNex.m_evtLog.WriteInformation(string.Format("User app data folder: {0}", userAppData), 10, QlmWeb.APPLICATION_FOLDER);
+            TelroNex.m_evtLog.WriteInformation(string.Format("User app data folder: {0}", userAppData), 10, APPLICATION_FOLDER);
 
             string[] dirs = null;
             if (Directory.Exists(userAppData))
@@ -339,7 +343,7 @@ namespace QlmUtils
                   }
                }
                string latestVersionPath = Path.Combine(latestVersionDir, "update.config");
-               TelroNex.m_evtLog.WriteInformation(string.Format("Latest pevious version config path = {0}", latestVersionPath), 15, QlmWeb.APPLICATION_FOLDER);// *DBG*
+               TelroNex.m_evtLog.WriteInformation(string.Format("Latest pevious version config path = {0}", latestVersionPath), 15, APPLICATION_FOLDER);// *DBG*
 
                if (File.Exists(latestVersionPath) == true)
                {
@@ -347,11 +351,11 @@ namespace QlmUtils
                   tgtFolder = Path.Combine(tgtFolder, Path.GetFileName(latestVersionDir));
                   File.Copy(latestVersionDir, tgtFolder, true);
                   TelroNex.m_evtLog.WriteInformation(string.Format("failed copy source config file {0} to target folder {1}",
-                                                     latestVersionDir, tgtFolder), 20, QlmWeb.APPLICATION_FOLDER);
+                                                     latestVersionDir, tgtFolder), 20, APPLICATION_FOLDER);
 
                   string targetVersionFolder = Path.Combine(Path.GetDirectoryName(tgtFolder), currentVersion);
                   TelroNex.m_evtLog.WriteInformation(string.Format("Move config folder {0} to {1}", tgtFolder, targetVersionFolder),
-                                               30, QlmWeb.APPLICATION_FOLDER);
+                                               30, APPLICATION_FOLDER);
                   Directory.Move(tgtFolder, targetVersionFolder);
 
                   File.Delete(Path.Combine(targetVersionFolder, "update.config"));
@@ -361,7 +365,7 @@ namespace QlmUtils
          catch (Exception e)
          {
             copied = false;
-            TelroNex.m_evtLog.WriteException(e, 25, QlmWeb.APPLICATION_FOLDER);// *ERROR*
+            TelroNex.m_evtLog.WriteException(e, 25, APPLICATION_FOLDER);// *ERROR*
          }
 
          return copied;
@@ -539,7 +543,7 @@ namespace QlmUtils
          }
          catch (Exception e)
          {
-            TelroNex.m_evtLog.WriteException(e, "ERROR: Save config sections failed!", 35, QlmWeb.COMPANY_NAME);// *ERROR*
+            TelroNex.m_evtLog.WriteException(e, "ERROR: Save config sections failed!", 35, COMPANY_NAME);// *ERROR*
          }
       }
 

@@ -608,6 +608,8 @@ namespace QlmUtils
         public string EmailSubject { get; set; } = String.Empty;
         public string EmailTemplate { get; set; } = String.Empty;
         public string EmailTemplatesPath { get; set; } = String.Empty;
+        /// <summary>The settings file copied for a new web service profile.</summary>
+        public string TemplateFile { get; set; } = String.Empty;
         public int EventLogsDaysFilter { get; set; }
         public System.Drawing.Point EventLogsFrmLocation { get; set; }
         public System.Drawing.Size EventLogsFrmSize { get; set; }

@@ -859,17 +859,17 @@ namespace QlmWeb
             string fromAddress = string.Empty;
             if (Properties.Settings.Default.EmailAccountProvider == (int)PelreBex.EmailAccountProvider.MicrosoftGraphApi)
             {
-                emailAccount = PelreBex.TelroNex.soGraphMail.EmailAccount;
+                emailAccount = new QlmUtils.SoGraphApiEmailAccount(PelreBex.TelroNex.soGraphMail);
                 fromAddress = PelreBex.TelroNex.soGraphMail.SenderEmail;
             }
             else if (Properties.Settings.Default.EmailAccountProvider == (int)PelreBex.EmailAccountProvider.Smtp)
             {
-                emailAccount = PelreBex.TelroNex.smtpSender.EmailAccount;
+                emailAccount = new QlmUtils.SoSmtpEmailAccount(PelreBex.TelroNex.smtpSender);
                 fromAddress = PelreBex.TelroNex.smtpSender.UserEmail;
             }
             else if (Properties.Settings.Default.EmailAccountProvider == (int)PelreBex.EmailAccountProvider.GmailApi)
             {
-                emailAccount = PelreBex.TelroNex.soGmail.EmailAccount;
+                emailAccount = new QlmUtils.SoGmailApiEmailAccount(PelreBex.TelroNex.soGmail);
                 fromAddress = PelreBex.TelroNex.soGmail.SenderEmail;
             }
 
@@ -1241,11 +1241,11 @@ namespace QlmWeb
 
                 QlmLicenseLib.QlmLicense qlmLicenseObj = GetLicense();
 
-                SetOrganizationFrm frm = EditOrganizationsFrmUtils.GetSetOrganizationFrm(orgMgr);
+                SetOrganizationFrm frm = new SetOrganizationFrm(orgMgr);
 
                 if (frm.ShowDialog(this) != DialogResult.OK) return;
 
-                organization = frm.GetOrganization();
+                organization = frm.Organization;
 
                 Frm = new ResultsFrm();
 
@@ -1270,7 +1270,7 @@ namespace QlmWeb
                         orgName = organization.OrganizationName;
                     }
 
-                    if (QlmOrgBusiness.SetCustomerOrganization(qlmLicenseObj, string.Empty, orgName, customerId, ref message))
+                    if (qlmLicenseObj.UpdateCustomerOrganization(string.Empty, orgName, customerId, out message))
                     {
                         Frm.ResultDataMgr.AddItem(message, QlmLicenseLib.ResultData.EItemType.Information);
                     }
@@ -1422,7 +1422,7 @@ namespace QlmWeb
 
                             // Each assignment is one server call. Success and failure both add a
                             // line to the results grid, and a failure does not stop later rows.
-                            if (QlmOrgBusiness.SetCustomerOrganization(qlmLicenseObj, string.Empty, organization.OrganizationName, customerId, ref resultMessage))
+                            if (qlmLicenseObj.UpdateCustomerOrganization(string.Empty, organization.OrganizationName, customerId, out resultMessage))
                             {
                                 resultsFrm.ResultDataMgr.AddItem(resultMessage, QlmLicenseLib.ResultData.EItemType.Information);
                             }

@@ -135,7 +135,7 @@ namespace QlmWeb
             {
                 Cursor = Cursors.WaitCursor;
 
-                DataSet dataSet = IllegalComputersUtils.GetIllegalComputers(m_batching);
+                DataSet dataSet = m_batching.GetDataFromServer();
 
                 DisplayApplication(dataSet);
             }

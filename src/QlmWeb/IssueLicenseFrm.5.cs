@@ -172,7 +172,7 @@ namespace QlmWeb
 				if (lst != null)
 				{
 					// Overwrites the selected template with the form's current settings.
-					lst.Parameters = GetDefaultSettingsTemplateParameters();
+					lst.LicenseInfo = GetDefaultSettingsTemplateParameters();
 					if (!LicenseData.UpdateLicenseSettingsTemplate(string.Empty, lst, out errMsg))
 					{
 						XtraMessageBox.Show(this, errMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -213,7 +213,7 @@ namespace QlmWeb
 			QlmLicenseSettingsTemplate lst = new QlmLicenseSettingsTemplate();
 			lst.TemplateName = templateName;
 			lst.TemplateCategory = templateCategory;
-			lst.Parameters = GetDefaultSettingsTemplateParameters();
+			lst.LicenseInfo = GetDefaultSettingsTemplateParameters();
 			return lst;
 		}
 
@@ -237,7 +237,7 @@ namespace QlmWeb
 		{
 			string errMsg = string.Empty;
 			bool success = true;
-			success = LicenseData.CreateLicenseSettingsTemplate(string.Empty, lst, out errMsg);
+			success = LicenseData.AddLicenseSettingsTemplate(string.Empty, lst, out errMsg);
 			if (success)
 			{
 				// Refreshes the cached list only on success; on failure errMsg from the create

@@ -218,7 +218,7 @@ namespace QlmWeb
             LicenseData = webUtils.BuildLicenseInfo(webUtils.CurrentWebServiceProfile);
             // The templates are loaded after the license client exists, since the client is passed
             // in.
-            templates = SingletonHolder0426.LoadTemplates(LicenseData, string.Empty, ref licensingKey);
+            templates = LicenseData.GetLicenseSettingsTemplates(string.Empty, out licensingKey);
             SingletonHolder0436.Invoke(this);
             SingletonHolder0446.Invoke(this);
             SingletonHolder0456.Invoke(this);

@@ -291,7 +291,7 @@ namespace QlmWeb
             {
                 if (((ComboItem)OrganizationComboBox.SelectedItem).ItemType.ToString() == StringTable.GetString2(707540))
                 {
-                    CalendarFrm smallDateControl = Utils.RenderSmallCalendar();
+                    CalendarFrm smallDateControl = new CalendarFrm();
 
                     // The point is built as an offset from the form origin and then mapped to
                     // screen coordinates.
@@ -304,7 +304,7 @@ namespace QlmWeb
 
                     if (smallDateControl.ShowDialog(this) == DialogResult.OK)
                     {
-                        KeyTextBox.Text = smallDateControl.SelectedDateText;
+                        KeyTextBox.Text = smallDateControl.SelectedDate;
                     }
                 }
             }
@@ -365,9 +365,9 @@ namespace QlmWeb
         public void barBtnLicensePrint_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // Printing an empty grid only shows a warning.
-            if (Utils.GridHasRows(gridControl) == false)
+            if (gridControl.MainView.RowCount == 0)
             {
-                Utils.DisplayWarning(StringTable.GetString2(707335), StringTable.GetString2(706762));
+                XtraMessageBox.Show(this, StringTable.GetString2(707335), StringTable.GetString2(706762), MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
             // Print options are applied before CreateDocument so that the generated document uses

@@ -278,7 +278,7 @@ namespace QlmWeb
 						{
 							qlmLicense.ModifiedBy = licenseForm.ModifiedBy;
 						}
-						qlmLicense.UpdateLicense(string.Empty, licenseInfo.LicenseID, strLicenseData, ActivateOnline, strOptions, out strResults);
+						qlmLicense.UpdateLicenseInfoEx(string.Empty, licenseInfo.ActivationKey, strLicenseData, ActivateOnline, strOptions, out strResults);
 						QlmServerUtils.QlmApp.ParseResults(strResults, string.Empty, false, out strMessage, out strData, ref bError);
 						if (strResults.Length > 0)
 						{
@@ -307,7 +307,7 @@ namespace QlmWeb
 							{
 								if (licenseForm.Organization.ToXml(out string strOrganizationXml))
 								{
-									qlmLicense.UpdateOrganization(string.Empty, strOrganizationXml, out strMessage);
+									qlmLicense.UpdateOrganization(string.Empty, licenseForm.Organization, out strMessage);
 								}
 							}
 						}

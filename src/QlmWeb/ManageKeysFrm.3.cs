@@ -82,7 +82,7 @@ namespace QlmWeb
             worker.RunWorkerAsync(new object[] { selectedRows, bulkDialog, bulkUpdater.License, resultsForm });
         }
 
-        public void barBtnCreateTrialKey_ItemClick(object sender, ItemClickEventArgs e) => _ = CreateTrialKeyFrm.CreateNew().ShowDialog(this);
+        public void barBtnCreateTrialKey_ItemClick(object sender, ItemClickEventArgs e) => _ = new CreateTrialKeyFrm().ShowDialog(this);
 
         /// <summary>
         /// This method retrieves the list of customers while a wait form is shown.
@@ -368,12 +368,12 @@ namespace QlmWeb
         {
             // This initial value is always overwritten by one of the branches below.
             var exprDate = DateTime.Now;
-            var keyString = TransportUtils.GetGridValueStr(activeView, rowIndex, StringTable.GetString2(638447));
+            var keyString = GetRowCellText(activeView, rowIndex, StringTable.GetString2(638447));
             DataRow drKey = FindLicenseRow(license, keyString);
             // When the key is not found through FindLicenseRow, the expiry date is read from the
             // grid cell instead of the license row.
             if (drKey == null)
-                exprDate = TransportUtils.GetGridValueDate(activeView, rowIndex, StringTable.GetString2(638420));
+                exprDate = QlmDataSheets.XtraGridUtils.GetDateValue(activeView, rowIndex, StringTable.GetString2(638420));
             else
                 exprDate = new LicenseInfo().GetDateTime(drKey, StringTable.GetString2(638420));
             return exprDate;

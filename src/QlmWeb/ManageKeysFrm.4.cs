@@ -35,7 +35,7 @@ namespace QlmWeb
             List<GridCellRef> arrDetailRows;
             if (!GetSelectedRows(activeView, false, out arrSelectedRows, out arrDetailRows))
             {
-                XtraMessageBox.Show(this, StaticSelfHolder041.GetSelectRowsMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                XtraMessageBox.Show(this, StringResources.AtLeastOneKeyShoudBeSelectedMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -91,7 +91,7 @@ namespace QlmWeb
                 if (computerId.Length > 0 || computerKey.Length > 0)
                 {
                     string outputResult = string.Empty;
-                    StaticSelfHolder044.ReleaseActivation(webUtils.DataConnection, key, computerId, computerKey, ref outputResult, ref hasErrors);
+                    ActivateWithKey(key, computerId, computerKey, out outputResult, out hasErrors);
                     frm.ResultDataMgr.AddItem(outputResult, hasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                     bShowResults = true;
                 }
@@ -133,7 +133,7 @@ namespace QlmWeb
                     }
 
                     string detailOutput = string.Empty;
-                    StaticSelfHolder044.ReleaseActivation(webUtils.DataConnection, activation.ActivationKey, activation.ComputerID, activation.ComputerKey, ref detailOutput, ref detailHasErrors);
+                    ActivateWithKey(activation.ActivationKey, activation.ComputerID, activation.ComputerKey, out detailOutput, out detailHasErrors);
                     frm.ResultDataMgr.AddItem(detailOutput, detailHasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                     bShowResults = true;
                 }
@@ -145,8 +145,7 @@ namespace QlmWeb
             }
             // The menu is refreshed even when nothing was released or the user cancelled every
             // prompt.
-            MenuRefreshHelper.GetMenuSelection(webUtils.DataConnection, MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
-            MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
+            RefreshKeys();
         }
         #endregion
 
@@ -186,9 +185,9 @@ namespace QlmWeb
             {
                 StaticSelfHolder179.ValidateKey(key, SingletonHolder077.GetValue(webUtils.DataConnection.Vendor)); //Check license key/
 
-                LicenseReleaseClient.ReleaseLicense(webUtils.DataConnection.GetLicenseObject(), string.Empty, key, computerId, computerKey, true, false, out response);
+                webUtils.DataConnection.GetLicenseObject().ReleaseLicense(string.Empty, key, computerId, computerKey, true, false, out response);
 
-                ReleaseResponseParser.Parse(response, string.Empty, false, ref output, ref message, ref hasErrors);
+                QlmServerUtils.QlmApp.ParseResults(response, string.Empty, false, out output, out message, ref hasErrors);
             }
             catch (Exception ex)
             {
@@ -217,7 +216,7 @@ namespace QlmWeb
 
             // The starting date is taken with the first selected row as reference. A single date
             // is then applied to every selected key.
-            DateTime dtAsOf = RenewalHelper.GetSupportEndDate(this, arrSelectedRows, arrSelectedRows[0], qlmLicense);
+            DateTime dtAsOf = GetRowExpiryDate(arrSelectedRows, arrSelectedRows[0], qlmLicense);
             RenewSubscriptionFrm renSubFrm = new RenewSubscriptionFrm(dtAsOf);
 
             if (renSubFrm.ShowDialog(this) == DialogResult.OK)
@@ -237,7 +236,7 @@ namespace QlmWeb
                         sLicenseKey = GetRowCellText(activeView, iRow, StringTable.GetString2(638290));
                         outputResult = string.Empty;
 
-                        if (RenewalHelper.RenewSubscription(qlmLicense, webUtils.DataConnection.Vendor.ProductName, sLicenseKey, dtAsOf, ref outputResult))
+                        if (qlmLicense.RenewSubscription(string.Empty, sLicenseKey, dtAsOf, out outputResult))
                         {
                             frm.ResultDataMgr.AddItem(outputResult, QlmLicenseLib.ResultData.EItemType.Information);
                         }
@@ -264,8 +263,7 @@ namespace QlmWeb
                 // the key from the last processed row, and that key is reselected.
                 if (!bHasErrors)
                 {
-                    MenuRefreshHelper.GetMenuSelection(webUtils.DataConnection, MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
-                    MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
+                    RefreshKeys();
                     KeySelectionHelper.SelectKey(this, sLicenseKey);
                 }
             }
@@ -323,16 +321,16 @@ namespace QlmWeb
                     string archiveKeys = string.Empty;
                     // Unless the selected-keys-only option is set, an empty key list is passed and
                     // the selection is not sent.
-                    if (ArchiveOptionsReader.IsSelectedKeysOnly(archiveFrm))
+                    if (archiveFrm.SelectedRowsOnly)
                     {
                         archiveKeys = sLicenseKeys;
                     }
 
-                    ArchiveClient.ArchiveKeys(qlmLicense, webUtils.DataConnection.Vendor.ProductName, archiveKeys,
-                        ArchiveOptionsReader.GetOption1(archiveFrm), ArchiveOptionsReader.GetOption2(archiveFrm), ArchiveOptionsReader.GetOption3(archiveFrm),
-                        ArchiveOptionsReader.GetOption4(archiveFrm), ArchiveOptionsReader.GetOption5(archiveFrm), false, ref response);
+                    qlmLicense.ArchiveLicenses(string.Empty, archiveKeys,
+                        archiveFrm.Revoked, archiveFrm.ExpiredTrials, archiveFrm.ExpiredDays,
+                        archiveFrm.From, archiveFrm.To, false, out response);
 
-                    ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
+                    ILicenseInfo licenseInfo = new LicenseInfo();
                     string message = string.Empty;
 
                     // A single response covers the whole batch, so exactly one result line is
@@ -340,12 +338,12 @@ namespace QlmWeb
                     if (qlmLicense.ParseResults(response, ref licenseInfo, ref message))
                     {
                         hasErrors = false;
-                        frm.ResultDataMgr.AddItem(LicenseInfoText.GetSuccessText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Information);
+                        frm.ResultDataMgr.AddItem(message, QlmLicenseLib.ResultData.EItemType.Information);
                     }
                     else
                     {
                         hasErrors = true;
-                        frm.ResultDataMgr.AddItem(LicenseInfoText.GetErrorText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Error);
+                        frm.ResultDataMgr.AddItem(message, QlmLicenseLib.ResultData.EItemType.Error);
                     }
 
                     // The results dialog opens while the wait form is still up. The finally block
@@ -353,8 +351,7 @@ namespace QlmWeb
                     frm.ShowDialog(this);
                     if (!hasErrors)
                     {
-                        MenuRefreshHelper.GetMenuSelection(webUtils.DataConnection, MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
-                        MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
+                        RefreshKeys();
                     }
                 }
                 finally
@@ -410,24 +407,23 @@ namespace QlmWeb
 
             string response = string.Empty;
             // All keys go out in one request, and the outcome is reported as a single result.
-            UnarchiveClient.UnarchiveKeys(qlmLicense, webUtils.DataConnection.Vendor.ProductName, sLicenseKeys, ref response);
+            qlmLicense.UnarchiveLicenses(string.Empty, sLicenseKeys, out response);
 
-            ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
+            ILicenseInfo licenseInfo = new LicenseInfo();
             string message = string.Empty;
 
             if (qlmLicense.ParseResults(response, ref licenseInfo, ref message))
             {
-                frm.ResultDataMgr.AddItem(LicenseInfoText.GetSuccessText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Information);
+                frm.ResultDataMgr.AddItem(message, QlmLicenseLib.ResultData.EItemType.Information);
             }
             else
             {
-                frm.ResultDataMgr.AddItem(LicenseInfoText.GetErrorText(licenseInfo), QlmLicenseLib.ResultData.EItemType.Error);
+                frm.ResultDataMgr.AddItem(message, QlmLicenseLib.ResultData.EItemType.Error);
             }
 
             frm.ShowDialog(this);
             // The menu is refreshed whether the unarchive succeeded or failed.
-            MenuRefreshHelper.GetMenuSelection(webUtils.DataConnection, MenuRefreshHelper.GetTreeView(this), MenuRefreshHelper.GetSelectedNode(this), ActivateOnline, ActivateOffline, MenuRefreshHelper.GetViewName(this), out string menu_path, out string menu_name);
-            MenuRefreshHelper.RestoreMenuSelection(this, menu_path, menu_name, ActivateOnline, false);
+            RefreshKeys();
         }
 
         #endregion

@@ -278,7 +278,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		statusBarItems.statusBarProgress.Refresh();
 		// The selector items come from FillKeyList just above. This index lookup therefore needs
 		// the list filled first, or the saved SearchField finds no match.
-		OrganizationComboBox.SelectedIndex = ComboItem.FindIndex(Properties.Settings.Default.SearchField, OrganizationComboBox.Properties.Items);
+		OrganizationComboBox.SelectedIndex = FindComboItemIndex(Properties.Settings.Default.SearchField, OrganizationComboBox);
 		BundleComboBox.Text = Properties.Settings.Default.SearchBundle;
 		string queriesFile = Properties.Settings.Default.QueriesFile;
 		TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(582430), queriesFile), 260, StringTable.GetString2(581720));
@@ -343,8 +343,8 @@ public partial class ManageKeysFrm : FluentDesignForm
 				if (val.Status != ServiceControllerStatus.Running)
 				{
 					SoXtraMessageBox messageBox = new SoXtraMessageBox(true);
-					messageBox.ShowDialog(this, DialogSizer.Scale(Properties.Settings.Default.DialogScale, new Size(380, 220)), WebResources.ServiceNotRunningMessage, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
-					if (messageBox.DontShowAgain)
+					messageBox.ShowMessage(this, DialogSizer.Scale(Properties.Settings.Default.DialogScale, new Size(380, 220)), WebResources.ServiceNotRunningMessage, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+					if (messageBox.DoNotShowAgain)
 					{
 						Properties.Settings.Default.HideServiceWarning = true;
 						Properties.Settings.Default.Save();
@@ -355,8 +355,8 @@ public partial class ManageKeysFrm : FluentDesignForm
 				if (string.IsNullOrEmpty(text) || string.Compare(text, "auto", true) == 0)
 				{
 					SoXtraMessageBox startModeBox = new SoXtraMessageBox(true);
-					startModeBox.ShowDialog(this, DialogSizer.Scale(Properties.Settings.Default.DialogScale, new Size(380, 300)), WebResources.ServiceStartModeMessage, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
-					if (startModeBox.DontShowAgain)
+					startModeBox.ShowMessage(this, DialogSizer.Scale(Properties.Settings.Default.DialogScale, new Size(380, 300)), WebResources.ServiceStartModeMessage, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+					if (startModeBox.DoNotShowAgain)
 					{
 						// The "don't show again" choice in either dialog sets the same
 						// HideServiceWarning flag. That turns off both warnings on later startups.

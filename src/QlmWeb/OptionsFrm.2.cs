@@ -199,7 +199,7 @@ namespace QlmWeb
 		private void SaveEndpointSettings()
 		{
 			smtpSettings.SmtpServer = smtpServerText.Text;
-			smtpSettings.UserName = smtpUserText.Text;
+			smtpSettings.LogonUser = smtpUserText.Text;
 			smtpSettings.LogonPassword = smtpPasswordText.Text;
 			// int.Parse throws on an empty or non-numeric port. The exception reaches the catch in
 			// LoadSettings, and the settings not yet saved are lost.
@@ -207,7 +207,7 @@ namespace QlmWeb
 			smtpSettings.UserEmail = smtpSenderEmailText.Text;
 			smtpSettings.SmtpRequiresSSL = smtpEncryptedCheck.Checked;
 			smtpSettings.UserName = smtpSenderAliasText.Text;
-			smtpSettings.UseDefaultCredentials = smtpAuthCheck.Checked;
+			if (!smtpAuthCheck.Checked) smtpSettings.LogonUser = string.Empty;
 		}
 
 		private void SaveEmbeddingSettings()

@@ -359,7 +359,7 @@ namespace QlmWeb
 
                 // Email Alerts
                 smtpServerText.Text = smtpSettings.SmtpServer;
-                smtpUserText.Text = smtpSettings.UserName;
+                smtpUserText.Text = smtpSettings.LogonUser;
                 smtpSenderAliasText.Text = smtpSettings.UserName;
                 // Port is shown as text; whatever code saves it must parse it back into a number.
                 smtpPortText.Text = smtpSettings.SmtpPort.ToString();
@@ -369,10 +369,10 @@ namespace QlmWeb
                 gmailCheck3.Checked = Properties.Settings.Default.GmailOption3;
                 smtpCharsetText.Text = smtpSettings.Charset;
                 smtpEncryptedCheck.Checked = smtpSettings.SmtpRequiresSSL;
-                smtpAuthCheck.Checked = smtpSettings.Authenticate;
+                smtpAuthCheck.Checked = !string.IsNullOrEmpty(smtpSettings.LogonUser);
                 // The credentials panel is only editable when SMTP authentication is on; it
                 // mirrors the stored flag at load.
-                smtpPanel.Enabled = smtpSettings.Authenticate;
+                smtpPanel.Enabled = !string.IsNullOrEmpty(smtpSettings.LogonUser);
 
                 // Graph API
                 graphClientSecretText.Text = graphMailSettings.ClientSecret;

@@ -7,6 +7,25 @@ namespace QlmWeb
         private bool portalLicenseSettingsChanged;
 
         /// <summary>
+        /// The text last chosen in one of the popup lists; its QueryResultValue handler shows it as
+        /// the editor's value.
+        /// </summary>
+        private sealed class StatusDescriptionCache
+        {
+            private string description = string.Empty;
+
+            public string GetStatusDescription() => description;
+
+            public void SetCachedStatusDescription(string text) => description = text;
+        }
+
+        private readonly StatusDescriptionCache firstListEditor = new StatusDescriptionCache();
+        private readonly StatusDescriptionCache secondListEditor = new StatusDescriptionCache();
+        private readonly StatusDescriptionCache passwordListEditor = new StatusDescriptionCache();
+        private readonly StatusDescriptionCache fourthListEditor = new StatusDescriptionCache();
+        private readonly StatusDescriptionCache fifthListEditor = new StatusDescriptionCache();
+
+        /// <summary>
         /// Any change of the settings pages marks the portal license settings as changed, so the
         /// caller reconnects after OK.
         /// </summary>

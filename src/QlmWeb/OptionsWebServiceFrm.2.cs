@@ -53,7 +53,7 @@ namespace QlmWeb {
             try {
                 Hashtable settings = new Hashtable();
                 QlmLicenseLib.IsXmlArgument xml = new QlmLicenseLib.IsXmlArgument();
-                XmlWriterHelper.bumg(xml, StringTable.GetString2(517661));
+                xml.AddFullElement(StringTable.GetString2(517661));
                 mainGridView.BeginUpdate();
 
                 // Filter and find text are cleared so RowCount and the row loop cover every
@@ -70,7 +70,7 @@ namespace QlmWeb {
                         string kind = mainGridView.GetRowCellDisplayText(row, StringTable.GetString2(461601)).Trim();
                         string key = mainGridView.GetRowCellDisplayText(row, StringTable.GetString2(461589)).Trim();
                         key = key.Replace(StringTable.GetString2(461574), StringTable.GetString2(461048));
-                        XmlElementWriter2.bumi(xml, key, value);
+                        xml.AddElement(key, value);
                         // Only rows of this kind are tracked by key, so two such rows with the
                         // same key make Hashtable.Add throw and stop the whole send.
                         if (string.Compare(kind, StringTable.GetString2(461052), true) == 0) {
@@ -90,10 +90,10 @@ namespace QlmWeb {
 
                 // The XML is closed only after every row has been written, and only then sent to
                 // the server.
-                XmlCloseWriter.bumk(xml);
+                xml.EndFullElement();
                 QlmLicenseLib.QlmLicense license = BuildLicense();
                 string response = string.Empty;
-                if (lgb.bupy(license, string.Empty, lgc.buqa(xml), ref response) == false) {
+                if (license.SetServerProperties(string.Empty, xml.GetStringFragment(), out response) == false) {
                     MessageBox.Show(this, response, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else
@@ -127,7 +127,7 @@ namespace QlmWeb {
 
             try {
                 QlmLicenseLib.IsXmlArgument xml = new QlmLicenseLib.IsXmlArgument();
-                XmlWriterHelper.bumg(xml, StringTable.GetString2(465998));
+                xml.AddFullElement(StringTable.GetString2(465998));
                 mainGridView.BeginUpdate();
 
                 if (!string.IsNullOrEmpty(filterString))
@@ -163,20 +163,20 @@ namespace QlmWeb {
                                 hasValue = true;
                         }
 
-                        DirectoryEnsurer.aynq($"{section}{StringTable.GetString2(465215)}{kind}{StringTable.GetString2(465201)}{value}");
+                        System.Diagnostics.Trace.WriteLine($"{section}{StringTable.GetString2(465215)}{kind}{StringTable.GetString2(465201)}{value}");
                         InstanceHolder1684.cnho(InstanceHolder1674.cnhm(section, kind, value, description), xml);
                     }
                     catch {
                     }
                 }
 
-                XmlCloseWriter.bumk(xml);
+                xml.EndFullElement();
                 if (hasValue && valueMatches)
                     MessageBox.Show(this, StringTable.GetString2(465203), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
                 QlmLicenseLib.QlmLicense license = BuildLicense();
                 string response = string.Empty;
-                if (InstanceHolder1694.cnhq(license, string.Empty, lgc.buqa(xml), ref response) == false) {
+                if (license.UploadServerPropertiesEx(string.Empty, xml.GetStringFragment(), out response) == false) {
                     // The server's response is shown only when cnhs returns false for this form.
                     if (InstanceHolder1704.cnhs(this) == false)
                         MessageBox.Show(this, response, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
@@ -203,8 +203,8 @@ namespace QlmWeb {
         /// </summary>
         QlmLicenseLib.QlmLicense BuildLicense() {
             QlmLicenseLib.QlmLicense license = webUtils.DataConnection.GetLicenseObject();
-            SingletonHolder076.azgg(license, DatabaseServer.Text);
-            SingletonHolder078.azgk(license, DatabaseName.Text);
+            license.CommunicationEncryptionKey = DatabaseServer.Text;
+            license.AdminEncryptionKey = DatabaseName.Text;
             license.DefaultWebServiceUrl = ServerUrl.Text;
             return license;
         }

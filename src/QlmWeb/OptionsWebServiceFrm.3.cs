@@ -97,8 +97,8 @@ namespace QlmWeb
         private void OnApplyClick(object sender, EventArgs e)
         {
             currentProfile.Url = ServerUrl.Text.Trim();
-            ResultsFrm resultsFrm = ResultsHelper.GetForm();
-            webUtils.ConnectToWebService(currentProfile, DatabaseServer.Text.Trim(), DatabaseName.Text.Trim(), true, true, this, true, false, resultsFrm);
+            ResultsFrm resultsFrm = new ResultsFrm();
+            webUtils.ValidateConnection(currentProfile, DatabaseServer.Text.Trim(), DatabaseName.Text.Trim(), true, true, this, true, false, resultsFrm);
         }
 
         private void OnTestConnectionClick(object sender, EventArgs e)
@@ -110,8 +110,8 @@ namespace QlmWeb
                 // connect call throws, so later Apply or sync calls never go to the backup by
                 // mistake.
                 currentProfile.Url = disasterRecoveryUrlEdit.Text;
-                ResultsFrm resultsFrm = ResultsHelper.GetForm();
-                webUtils.ConnectToWebService(currentProfile, DatabaseServer.Text, DatabaseName.Text, true, true, this, true, false, resultsFrm);
+                ResultsFrm resultsFrm = new ResultsFrm();
+                webUtils.ValidateConnection(currentProfile, DatabaseServer.Text, DatabaseName.Text, true, true, this, true, false, resultsFrm);
             }
             finally
             {
@@ -209,7 +209,7 @@ namespace QlmWeb
                     if (webUtils.Settings.UpdateLocalDatabasePath(currentProfile))
                         displayNameEdit.Text = currentProfile.LocalDatabasePath;
                 }
-                ResultsFrm resultsFrm = ResultsHelper.GetForm();
+                ResultsFrm resultsFrm = new ResultsFrm();
                 registrationSynchronized = webUtils.SynchronizeRegistrationData(ServerUrl.Text, DatabaseName.Text, displayNameEdit.Text, true, overwriteDecision, resultsFrm, ref errorMessage, ref itemCount);
                 if (syncRegistrationCheck.Checked)
                 {

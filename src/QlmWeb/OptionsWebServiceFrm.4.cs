@@ -144,30 +144,30 @@ namespace QlmWeb
       {
          // The folder name wraps the profile name, with some characters replaced by '_', between
          // fixed text, so each profile gets its own folder under the user directory.
-         string strFolderName = string.Concat(StringTable.GetString2(474791), SingletonHolder3682.bdwt(ProfileNameHelper.aypg(webProfile), '_'), StringTable.GetString2(474705));
+         string strFolderName = string.Concat(StringTable.GetString2(474791), SingletonHolder3682.bdwt(webProfile.Name, '_'), StringTable.GetString2(474705));
 
-         webProfile.Name = Path.Combine(TelroNex.UserDir, strFolderName);
+         webProfile.ProductsFile = Path.Combine(TelroNex.UserDir, strFolderName);
 
          // Installation files are copied only when the profile folder does not exist yet, so files
          // already there are not overwritten.
-         if (!File.Exists(webProfile.Name))
+         if (!File.Exists(webProfile.ProductsFile))
          {
             string   sourceFolder    = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(474710));
             if (File.Exists(sourceFolder))
-               SingletonHolder3492.bdvh(sourceFolder, webProfile.Name);
+               File.Copy(sourceFolder, webProfile.ProductsFile);
             else
                XtraMessageBox.Show(this, string.Format(StringTable.GetString2(474681), sourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }
 
-         string strFolderNameFiles = string.Concat(StringTable.GetString2(473260), SingletonHolder3682.bdwt(ProfileNameHelper.aypg(webProfile), '_'), StringTable.GetString2(474705));
+         string strFolderNameFiles = string.Concat(StringTable.GetString2(473260), SingletonHolder3682.bdwt(webProfile.Name, '_'), StringTable.GetString2(474705));
 
-         mvw.bxve(webProfile, Path.Combine(TelroNex.UserDir, strFolderNameFiles));
+         webProfile.QueriesFile = Path.Combine(TelroNex.UserDir, strFolderNameFiles);
 
-         if (!File.Exists(mvv.bxvc(webProfile)))
+         if (!File.Exists(webProfile.QueriesFile))
          {
             string   strSourceFolder      = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(473235));
             if (File.Exists(strSourceFolder))
-               SingletonHolder3492.bdvh(strSourceFolder, mvv.bxvc(webProfile));
+               File.Copy(strSourceFolder, webProfile.QueriesFile);
             else
                XtraMessageBox.Show(this, string.Format(StringTable.GetString2(474681), strSourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }
@@ -180,15 +180,15 @@ namespace QlmWeb
       {
          string sourceFolder = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(473200));
 
-         mvs.bxuw(webProfile, Path.Combine(TelroNex.UserDir, string.Concat(StringTable.GetString2(473137), SingletonHolder3682.bdwt(ProfileNameHelper.aypg(webProfile), '_'))));
+         webProfile.EmailTemplatesFolder = Path.Combine(TelroNex.UserDir, string.Concat(StringTable.GetString2(473137), SingletonHolder3682.bdwt(webProfile.Name, '_')));
 
          // The target folder is created if missing; a failure is ignored and the copy loop below
          // still runs.
-         if (!SingletonHolder2892.bdqr(SingletonHolder2882.bdqp(webProfile)))
+         if (!Directory.Exists(webProfile.EmailTemplatesFolder))
          {
             try
             {
-               SingletonHolder3622.bdwh(SingletonHolder2882.bdqp(webProfile));
+               Directory.CreateDirectory(webProfile.EmailTemplatesFolder);
             }
             catch
             {
@@ -196,16 +196,16 @@ namespace QlmWeb
          }
 
          // When the source folder is missing nothing is copied and no message is shown.
-         if (SingletonHolder2892.bdqr(sourceFolder))
+         if (Directory.Exists(sourceFolder))
          {
-            string[] files = qcm.cehf(sourceFolder);
+            string[] files = Directory.GetFiles(sourceFolder);
 
             for (int index = 0; index < files.Length; index++)
             {
                string file = files[index];
                // Each file is copied by name from the source folder into the profile's service
                // folder.
-               InstanceHolder1984.cnjw(webUtils, SingletonHolder3502.bdvj(file), sourceFolder, SingletonHolder2882.bdqp(webProfile));
+               webUtils.RelocateUserFile(Path.GetFileName(file), sourceFolder, webProfile.EmailTemplatesFolder);
             }
          }
       }
@@ -222,15 +222,15 @@ namespace QlmWeb
             {
                // Copies only into a target folder that does not exist yet; an existing folder is
                // left as it is.
-               if (!File.Exists(webProfile.Name))
+               if (!File.Exists(webProfile.ProductsFile))
                {
                   try
                   {
-                     SingletonHolder3492.bdvh(sourceFolder, webProfile.Name);
+                     File.Copy(sourceFolder, webProfile.ProductsFile);
                   }
                   catch (Exception copyExc)
                   {
-                     string strMessage = string.Format(StringTable.GetString2(485649), sourceFolder, webProfile.Name, copyExc.Message);
+                     string strMessage = string.Format(StringTable.GetString2(485649), sourceFolder, webProfile.ProductsFile, copyExc.Message);
                      XtraMessageBox.Show(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                   }
                }
@@ -240,15 +240,15 @@ namespace QlmWeb
 
             if (File.Exists(sourceFolder))
             {
-               if (!File.Exists(mvv.bxvc(webProfile)))
+               if (!File.Exists(webProfile.QueriesFile))
                {
                   try
                   {
-                     SingletonHolder3492.bdvh(sourceFolder, mvv.bxvc(webProfile));
+                     File.Copy(sourceFolder, webProfile.QueriesFile);
                   }
                   catch (Exception copyExc)
                   {
-                     string strMessage = string.Format(StringTable.GetString2(485649), sourceFolder, mvv.bxvc(webProfile), copyExc.Message);
+                     string strMessage = string.Format(StringTable.GetString2(485649), sourceFolder, webProfile.QueriesFile, copyExc.Message);
                      XtraMessageBox.Show(this, strMessage, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                   }
                }
@@ -306,13 +306,13 @@ namespace QlmWeb
          {
             if (p != null)
             {
-               ServiceProfileStore.bxvo(p, ServerUrl.Text.Trim());
+               p.Url = ServerUrl.Text.Trim();
                p.DisasterRecoveryUrl = disasterRecoveryUrlEdit.Text.Trim();
 
                if ((SelectedSite)siteSelector.EditValue == SelectedSite.ActiveSite)
-                  mwd.bxvs(p, true);
+                  p.UsePrimarySite = true;
                else
-                  mwd.bxvs(p, false);
+                  p.UsePrimarySite = false;
 
                QlmServerUtils.QlmDbUtils.SqlSettings sqlSettings  = p.SQLSettings;
 
@@ -325,10 +325,10 @@ namespace QlmWeb
                p.DbName = DatabaseName.Text.Trim();
                p.AdminEncryptionKey = adminKeyEdit.Text.Trim();
                mwj.bxwe(p, InstanceHolder1994.cnjy(this));
-               p.Name = displayNameEdit.Text;
-               mvw.bxve(p, profileDirEdit.Text);
-               mwr.bxwu(p, DatabaseHost.Text.Trim());
-               mws.bxww(p, DatabaseCatalog.Text.Trim());
+               p.ProductsFile = displayNameEdit.Text;
+               p.QueriesFile = profileDirEdit.Text;
+               p.DbServer = DatabaseHost.Text.Trim();
+               p.DbName = DatabaseCatalog.Text.Trim();
                p.DbUser = DatabaseUser.Text.Trim();
                p.DbPassword = DatabasePassword.Text.Trim();
                mwv.bxxc(p, passwordEdit.Text.Trim());
@@ -337,17 +337,17 @@ namespace QlmWeb
                p.GoogleClientID = txtGoogleClientID.Text.Trim();
                mwz.bxxk(p, ClientSecret.Text.Trim());
                mxa.bxxm(p, clientTenantEdit.Text.Trim());
-               mvs.bxuw(p, profileInfoEdit.Text.Trim());
-               mxh.bxya(p, authEdit1.Text);
-               mxi.bxyc(p, proxyPasswordEdit.Text);
+               p.EmailTemplatesFolder = profileInfoEdit.Text.Trim();
+               p.RecaptchaSecretKey = authEdit1.Text;
+               p.RecaptchaSiteKey = proxyPasswordEdit.Text;
                mxf.bxxw(p, Convert.ToInt32(portSpin.Value));
-               mwh.bxwa(p, secretKeyEdit.Text.Trim());
+               p.DataEncryptionKey = secretKeyEdit.Text.Trim();
 
                // Rows of the date-format grid are matched by their field name; unknown names are
                // skipped and any error leaves the remaining rows unread.
                try
                {
-                  int rowCount = cah.bchb(mainGridView);
+                  int rowCount = mainGridView.RowCount;
 
                   for (int i=0; i<rowCount; i++)
                   {
@@ -400,7 +400,7 @@ namespace QlmWeb
                {
                }
 
-               mxb.bxxo(p, (int)clientsModeCombo.SelectedItem);
+               p.LoggingLevel = (int)clientsModeCombo.SelectedItem;
 
                InstanceHolder2004.cnka(this, p);
 
@@ -446,27 +446,27 @@ namespace QlmWeb
          bool bChanged = settingsChanged;
 
          InstanceHolder2034.cnkg(webUtils, webProfile);
-         ServerUrl.Text                = ProfileUrlSource.bxyg(webProfile);
+         ServerUrl.Text                = webProfile.Url;
          disasterRecoveryUrlEdit.Text  = webProfile.DisasterRecoveryUrl;
 
-         if (mxm.bxyk(webProfile))
+         if (webProfile.UsePrimarySite)
             siteSelector.EditValue = SelectedSite.ActiveSite;
          else
             siteSelector.EditValue = SelectedSite.DRSite;
 
-         int dbEngineIndex = InstanceHolder1364.cnfc(this, ProductReader.ayqe(webProfile), dbEngineCombo);
+         int dbEngineIndex = FindComboItemIndex(webProfile.DbEngine, dbEngineCombo);
          // An unknown engine falls back to the combo's second entry.
          if (dbEngineIndex == -1)
             dbEngineCombo.SelectedIndex = 1;
          else
             dbEngineCombo.SelectedIndex = dbEngineIndex;
 
-         DatabaseServer.Text           = SingletonHolder075.azge(webProfile);
-         DatabaseName.Text             = SingletonHolder077.azgi(webProfile);
-         authEdit1.Text                = myg.bxzy(webProfile);
-         proxyPasswordEdit.Text                     = myh.byaa(webProfile);
-         DatabaseHost.Text             = mvk.bxug(webProfile);
-         DatabaseCatalog.Text          = mxv.bxzc(webProfile);
+         DatabaseServer.Text           = webProfile.CommunicationEncryptionKey;
+         DatabaseName.Text             = webProfile.AdminEncryptionKey;
+         authEdit1.Text                = webProfile.RecaptchaSecretKey;
+         proxyPasswordEdit.Text                     = webProfile.RecaptchaSiteKey;
+         DatabaseHost.Text             = webProfile.DbServer;
+         DatabaseCatalog.Text          = webProfile.DbName;
          DatabaseUser.Text             = webProfile.DbUser;
          DatabasePassword.Text         = webProfile.DbPassword;
          passwordEdit.Text                     = mxw.bxze(webProfile);
@@ -475,19 +475,19 @@ namespace QlmWeb
          txtGoogleClientID.Text        = webProfile.GoogleClientID;
          ClientSecret.Text             = mya.bxzm(webProfile);
          clientTenantEdit.Text                     = myb.bxzo(webProfile);
-         secretKeyEdit.Text                     = mxp.bxyq(webProfile);
+         secretKeyEdit.Text                     = webProfile.DataEncryptionKey;
 
          // When the display path fails the check, it is made relative to the user directory and
          // aquf is cleared.
-         if (!Holder185.bezl(webProfile.Name))
+         if (!Path.IsPathRooted(webProfile.ProductsFile))
          {
-            webProfile.Name = Path.Combine(TelroNex.UserDir, webProfile.Name);
+            webProfile.ProductsFile = Path.Combine(TelroNex.UserDir, webProfile.ProductsFile);
             settingsChanged = false;
          }
 
-         displayNameEdit.Text = webProfile.Name;
+         displayNameEdit.Text = webProfile.ProductsFile;
 
-         if (string.IsNullOrEmpty(mvv.bxvc(webProfile)))
+         if (string.IsNullOrEmpty(webProfile.QueriesFile))
          {
             // An empty profile folder is filled with a default, and the profile is then counted as
             // changed.
@@ -495,22 +495,22 @@ namespace QlmWeb
                bChanged = true;
          }
 
-         profileDirEdit.Text = mvv.bxvc(webProfile);
+         profileDirEdit.Text = webProfile.QueriesFile;
 
          InstanceHolder2044.cnki(this, webProfile);
-         loggingLevel = (QlmServerUtils.WebServiceProfile.ELoggingLevel)myc.bxzq(webProfile);
-         bxw.bccf(clientsModeCombo, loggingLevel);
+         loggingLevel = (QlmServerUtils.WebServiceProfile.ELoggingLevel)webProfile.LoggingLevel;
+         clientsModeCombo.SelectedItem = loggingLevel;
          showPasswordCheck2.Checked = myd.bxzs(webProfile);
 
          // An empty service folder is also filled with a default, which marks the profile as
          // changed.
-         if (string.IsNullOrEmpty(SingletonHolder2882.bdqp(webProfile)))
+         if (string.IsNullOrEmpty(webProfile.EmailTemplatesFolder))
          {
             InstanceHolder1974.cnju(this, webProfile);
             bChanged = true;
          }
 
-         profileInfoEdit.Text = SingletonHolder2882.bdqp(webProfile);
+         profileInfoEdit.Text = webProfile.EmailTemplatesFolder;
 
          portSpin.Value = cgd.bcsr(mvj.bxue(webProfile));
          InstanceHolder2054.cnkk(this, ProductNameReader.aypw(webProfile));

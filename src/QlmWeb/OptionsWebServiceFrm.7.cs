@@ -184,7 +184,7 @@ namespace QlmWeb
 			{
 				Trace.WriteLine(file);
 			}
-			XtraMessageBox.Show(this, rootFolder, azureService);
+			FormUtils.DisplayMessageInformation(this, rootFolder, azureService);
 		}
 
 		/// <summary>

@@ -417,24 +417,24 @@ namespace QlmWeb
 
         private void OnSecondListQueryValue(object sender, DevExpress.XtraEditors.Controls.QueryResultValueEventArgs e)
         {
-            e.Value = aqup.GetStatusDescription();
+            e.Value = secondListEditor.GetStatusDescription();
         }
 
         private void OnSecondListClosed(object sender, CancelEventArgs e)
         {
             DevExpress.XtraEditors.PopupContainerEdit edit = (DevExpress.XtraEditors.PopupContainerEdit)sender;
-            aqup.SetCachedStatusDescription(edit.EditValue.ToString());
+            secondListEditor.SetCachedStatusDescription(edit.EditValue.ToString());
         }
 
         private void OnFifthListQueryValue(object sender, DevExpress.XtraEditors.Controls.QueryResultValueEventArgs e)
         {
-            e.Value = aqus.GetStatusDescription();
+            e.Value = fifthListEditor.GetStatusDescription();
         }
 
         private void OnFifthListClosed(object sender, CancelEventArgs e)
         {
             DevExpress.XtraEditors.PopupContainerEdit edit = (DevExpress.XtraEditors.PopupContainerEdit)sender;
-            aqus.SetCachedStatusDescription(edit.EditValue.ToString());
+            fifthListEditor.SetCachedStatusDescription(edit.EditValue.ToString());
         }
 
         private void OnThirdListQueryValue(object sender, DevExpress.XtraEditors.Controls.QueryResultValueEventArgs e)
@@ -450,13 +450,13 @@ namespace QlmWeb
 
         private void OnFourthListQueryValue(object sender, DevExpress.XtraEditors.Controls.QueryResultValueEventArgs e)
         {
-            e.Value = aqur.GetStatusDescription();
+            e.Value = fourthListEditor.GetStatusDescription();
         }
 
         private void OnFourthListClosed(object sender, CancelEventArgs e)
         {
             DevExpress.XtraEditors.PopupContainerEdit edit = (DevExpress.XtraEditors.PopupContainerEdit)sender;
-            aqur.SetCachedStatusDescription(edit.EditValue.ToString());
+            fourthListEditor.SetCachedStatusDescription(edit.EditValue.ToString());
         }
 
         /// <summary>

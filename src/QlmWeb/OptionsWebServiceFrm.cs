@@ -170,7 +170,7 @@ namespace QlmWeb
 
                 if (currentProfile != null)
                 {
-                    if (!Holder185.bezl(currentProfile.ProfileFile))
+                    if (!Path.IsPathRooted(currentProfile.ProfileFile))
                     {
                         currentProfile.ProfileFile = Path.Combine(TelroNex.UserDir, currentProfile.ProfileFile);
                     }
@@ -194,7 +194,7 @@ namespace QlmWeb
 
                 InstanceHolder1354.cnfa(this);
 
-                index = InstanceHolder1364.cnfc(this, ProfileNameHelper.aypg(currentProfile), licenseComboBox);
+                index = FindComboItemIndex(currentProfile.Name, licenseComboBox);
                 // When the profile is not found (-1), the first entry is selected.
                 if (index == -1)
                     index = 0;

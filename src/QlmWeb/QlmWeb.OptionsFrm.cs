@@ -405,7 +405,7 @@ namespace QlmWeb
             {
                 // A start failure is only logged here. The status check below still runs, so the
                 // user hears about it through that path.
-                TelroNex.m_evtLog.WriteError(f.Message);
+                Trace.WriteLine(f.Message);
             }
 
             // Reached after the first wait times out or throws. The second poll gives a slow

@@ -935,4 +935,90 @@ public class AuditTrailDeleteFrm : DevExpress.XtraEditors.XtraForm
     }
 }
 #endregion
+#region ArchiveKeysFrm
+/// <summary>
+/// Asks which keys to archive: revoked keys, trials expired for some days, optionally limited to a
+/// date range or to the selected keys. The choices start from and are saved to the archive settings.
+/// </summary>
+public class ArchiveKeysFrm : DevExpress.XtraEditors.XtraForm
+{
+    private readonly CheckEdit revokedCheck = new CheckEdit();
+    private readonly CheckEdit expiredTrialsCheck = new CheckEdit();
+    private readonly SpinEdit expiredDaysEdit = new SpinEdit();
+    private readonly CheckEdit limitDateRangeCheck = new CheckEdit();
+    private readonly DateEdit fromEdit = new DateEdit();
+    private readonly DateEdit toEdit = new DateEdit();
+    private readonly CheckEdit selectedRowsCheck = new CheckEdit();
+    private readonly SimpleButton okButton = new SimpleButton();
+    private readonly SimpleButton cancelButton = new SimpleButton();
+
+    public ArchiveKeysFrm(QlmLicenseLib.QlmLicense qlmLicense, string licenseKeys)
+    {
+        QlmWeb.Properties.Settings settings = QlmWeb.Properties.Settings.Default;
+        ClientSize = new Size(320, 250);
+        StartPosition = FormStartPosition.CenterParent;
+        int top = 12;
+        foreach (Control edit in new Control[] { revokedCheck, expiredTrialsCheck, expiredDaysEdit, limitDateRangeCheck, fromEdit, toEdit, selectedRowsCheck })
+        {
+            edit.Bounds = new Rectangle(12, top, 296, 22);
+            Controls.Add(edit);
+            top += 28;
+        }
+        revokedCheck.Name = "revokedCheck";
+        revokedCheck.Checked = settings.archiveLicenseRevoked;
+        expiredTrialsCheck.Name = "expiredTrialsCheck";
+        expiredTrialsCheck.Checked = settings.archiveLicenseExpiredTrials;
+        expiredDaysEdit.Name = "expiredDaysEdit";
+        expiredDaysEdit.Properties.MinValue = 0;
+        expiredDaysEdit.Properties.MaxValue = 36500;
+        expiredDaysEdit.Value = settings.archiveLicenseExpiredDays;
+        limitDateRangeCheck.Name = "limitDateRangeCheck";
+        limitDateRangeCheck.Checked = settings.archiveLicenseLimitDateRange;
+        fromEdit.Name = "fromEdit";
+        fromEdit.DateTime = settings.archiveLicenseFrom;
+        toEdit.Name = "toEdit";
+        toEdit.DateTime = settings.archiveLicenseTo;
+        selectedRowsCheck.Name = "selectedRowsCheck";
+        selectedRowsCheck.Checked = settings.archiveLicenseSelectedRows && !string.IsNullOrEmpty(licenseKeys);
+        selectedRowsCheck.Enabled = !string.IsNullOrEmpty(licenseKeys);
+        okButton.Name = "okButton";
+        okButton.Bounds = new Rectangle(122, top + 4, 90, 24);
+        okButton.Click += OnOkClick;
+        cancelButton.Name = "cancelButton";
+        cancelButton.Bounds = new Rectangle(218, top + 4, 90, 24);
+        cancelButton.DialogResult = DialogResult.Cancel;
+        Controls.Add(okButton);
+        Controls.Add(cancelButton);
+        AcceptButton = okButton;
+        CancelButton = cancelButton;
+    }
+
+    public bool Revoked => revokedCheck.Checked;
+
+    public bool ExpiredTrials => expiredTrialsCheck.Checked;
+
+    public int ExpiredDays => (int)expiredDaysEdit.Value;
+
+    /// <summary>Without a date range the whole span of dates is sent.</summary>
+    public DateTime From => limitDateRangeCheck.Checked ? fromEdit.DateTime : DateTime.MinValue;
+
+    public DateTime To => limitDateRangeCheck.Checked ? toEdit.DateTime : DateTime.MaxValue;
+
+    public bool SelectedRowsOnly => selectedRowsCheck.Checked;
+
+    private void OnOkClick(object sender, EventArgs e)
+    {
+        QlmWeb.Properties.Settings settings = QlmWeb.Properties.Settings.Default;
+        settings.archiveLicenseRevoked = Revoked;
+        settings.archiveLicenseExpiredTrials = ExpiredTrials;
+        settings.archiveLicenseExpiredDays = ExpiredDays;
+        settings.archiveLicenseLimitDateRange = limitDateRangeCheck.Checked;
+        settings.archiveLicenseFrom = fromEdit.DateTime;
+        settings.archiveLicenseTo = toEdit.DateTime;
+        settings.archiveLicenseSelectedRows = SelectedRowsOnly;
+        settings.Save();
+        DialogResult = DialogResult.OK;
+    }
+}
+#endregion
 }

@@ -16,5 +16,7 @@ namespace QlmWeb
         internal static Image infoImage() => Get("infoImage");
         internal static Image noFailedTasks() => Get("noFailedTasks");
         internal static Image warningImage() => Get("warningImage");
+        internal static Image qlm_error_24() => Get("qlm_error_24");
+        internal static Image qlm_ok_24() => Get("qlm_ok_24");
     }
 }

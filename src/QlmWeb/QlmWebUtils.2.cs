@@ -15,11 +15,11 @@ namespace QlmWeb
         internal AdminLicenseClient BuildLicenseInfo(WebServiceProfile wsp)
         {
             AdminLicenseClient client = new AdminLicenseClient();
-            client.Url = wsp.Url;
-            client.SetProxy(QlmProxyData.proxyData, wsp.ValidateSslCert);
+            client.DefaultWebServiceUrl = wsp.Url;
+            QlmDataConnection.SetupProxyServer(client, QlmProxyData.proxyData, wsp.WSCredentials);
             client.User = wsp.DbUser;
             client.Password = wsp.DbPassword;
-            client.Locale = Properties.Settings.Default.locale;
+            client.CultureName = Properties.Settings.Default.locale;
             // The client is fully configured before the URL length is checked. An empty URL still
             // yields null, so callers must treat null as "no server configured" rather than as a
             // failure. wsp.Url must not be null or this throws.
@@ -48,7 +48,7 @@ namespace QlmWeb
                 // The client is registered before the query. If registration throws, the CAL count
                 // is never requested and -1 is returned.
                 QlmApp.RegisterClient(Environment.MachineName, wsp.DbUser);
-                i = client.GetNumberOfPortalCALs(string.Empty, ref response);
+                i = client.GetNumberOfPortalCALs(string.Empty, out response);
             }
             catch
             {
@@ -97,7 +97,7 @@ namespace QlmWeb
 
                 // The handler is added on every call, so calling Initialize more than once makes
                 // ApplyProductsFile run once per subscription for each update.
-                QlmProductMgr.ProductsUpdated
+                QlmProductMgr.OnProductsUpdated
                     += new QlmProductMgr.ProductsUpdatedEventHandler(ApplyProductsFile);
                 InitializeData();
 
@@ -505,7 +505,7 @@ namespace QlmWeb
         {
             string message;
 
-            if (TelroNex.LicenseStatus() == TelroNex.ELicenseState.LicenseExpired)
+            if (TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseExpired)
             {
                 message = WebResources.LicenseExpiredMessage;
                 MessageBox.Show(parentForm, message,
@@ -513,7 +513,7 @@ namespace QlmWeb
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return false;
             }
-            if (TelroNex.LicenseStatus() == TelroNex.ELicenseState.LicenseInvalid)
+            if (TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseInvalid)
             {
                 string msg = WebResources.LicenseInvalidMessage;
                 MessageBox.Show(parentForm, msg,

@@ -246,7 +246,7 @@ namespace QlmWeb
         {
             errorMessage = String.Empty;
             PelreBex.IsXmlArgument xml = new PelreBex.IsXmlArgument();
-            xml.WriteStartElement(StringTable.GetString2(484531));
+            xml.AddFullElement(StringTable.GetString2(484531));
             bool useSsl = TelroNex.smtpSender.SmtpRequiresSSL;
             // The flag is lowercased, so the license receives "true" or "false".
             new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(482275), useSsl.ToString().ToLower(), StringTable.GetString2(486877)).WriteTo(xml);
@@ -257,7 +257,7 @@ namespace QlmWeb
             new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484596), TelroNex.smtpSender.UserName, StringTable.GetString2(484605)).WriteTo(xml);
             new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(486804), TelroNex.smtpSender.UserName, StringTable.GetString2(484605)).WriteTo(xml);
             new IsXmlItem(StringTable.GetString2(482289), StringTable.GetString2(484589), TelroNex.smtpSender.SmtpServer, StringTable.GetString2(484605)).WriteTo(xml);
-            xml.Close();
+            xml.EndFullElement();
             // errorMessage is reset above and then replaced by whatever the license validation
             // returns.
             return GetQlmLicense(CurrentProduct).ValidateXmlSettings(String.Empty, xml.ToString(), out errorMessage);
@@ -302,7 +302,7 @@ namespace QlmWeb
         {
             errorMessage = String.Empty;
             PelreBex.IsXmlArgument xml = new PelreBex.IsXmlArgument();
-            xml.WriteStartElement(StringTable.GetString2(565881));
+            xml.AddFullElement(StringTable.GetString2(565881));
             new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565806), TelroNex.soGraphMail.TenantID, StringTable.GetString2(565939)).WriteTo(xml);
             new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(567322), TelroNex.soGraphMail.ClientID, StringTable.GetString2(565939)).WriteTo(xml);
             new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565847), TelroNex.soGraphMail.ClientSecret, StringTable.GetString2(565813)).WriteTo(xml);
@@ -310,7 +310,7 @@ namespace QlmWeb
             // The mode is sent as its numeric value, for example "1" rather than the member name.
             int imagesEmbedding = (int)TelroNex.soGraphMail.ImageHandling;
             new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565926), imagesEmbedding.ToString(), StringTable.GetString2(565893)).WriteTo(xml);
-            xml.Close();
+            xml.EndFullElement();
             return GetQlmLicense(CurrentProduct).ValidateXmlSettings(String.Empty, xml.ToString(), out errorMessage);
         }
 

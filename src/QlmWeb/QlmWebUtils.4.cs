@@ -25,17 +25,17 @@ namespace QlmWeb
             IsXmlArgument xmlCfgArg = null;
             errorMessage = string.Empty;
             xmlCfgArg = new IsXmlArgument();
-            xmlCfgArg.WriteStartElement(StringTable.GetString2(581243));
+            xmlCfgArg.AddFullElement(StringTable.GetString2(581243));
             new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(575712), PelreBex.TelroNex.soGmail.ClientID, StringTable.GetString2(575697)).WriteTo(xmlCfgArg);
             new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(581282), PelreBex.TelroNex.soGmail.ClientSecret, StringTable.GetString2(581250)).WriteTo(xmlCfgArg);
             new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(581310), PelreBex.TelroNex.soGmail.SenderEmail, StringTable.GetString2(575697)).WriteTo(xmlCfgArg);
-            int authMode = (int)PelreBex.TelroNex.soGmail.AuthMode;
+            int authMode = Convert.ToInt32(PelreBex.TelroNex.soGmail.UseServiceAccount);
             new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(575613), authMode.ToString(), StringTable.GetString2(575587)).WriteTo(xmlCfgArg);
             bool enabled = PelreBex.TelroNex.soGmail.Enabled;
             // The flag is lower-cased, so the server receives "true" or "false" rather than the
             // .NET "True" or "False".
             new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(575548), enabled.ToString().ToLower(), StringTable.GetString2(581332)).WriteTo(xmlCfgArg);
-            xmlCfgArg.Close();
+            xmlCfgArg.EndFullElement();
             return CreateLicense(this.CurrentWebServiceProfile).MailValidateConfig(string.Empty, xmlCfgArg.ToString(), ref errorMessage);
         }
 
@@ -58,7 +58,7 @@ namespace QlmWeb
                 imagesEmbedding = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581618), ref errorMessage);
                 // Enum.Parse throws on an empty or unknown value, which stops the remaining fields
                 // from being loaded.
-                soGmailApi.ImagesEmbeddingMode = (PelreBex.ImagesEmbedding)Enum.Parse(typeof(PelreBex.ImagesEmbedding), imagesEmbedding);
+                soGmailApi.ImageHandling = (PelreBex.ImagesEmbedding)Enum.Parse(typeof(PelreBex.ImagesEmbedding), imagesEmbedding);
                 sendCopy = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581146), ref errorMessage);
                 // Convert.ToBoolean returns false for a null value but throws on any text other
                 // than true or false.
@@ -106,7 +106,7 @@ namespace QlmWeb
                 AdminLicenseClient qlmData = GetProductMgr(wsp);
                 if (qlmData != null)
                 {
-                    bRet = qlmData.ReleasePortalLicenseKey(string.Empty, portalLicenseKey, ref returnMsg);
+                    bRet = qlmData.DeletePortalLicenseKey(string.Empty, portalLicenseKey, out returnMsg);
                 }
             }
             catch (Exception ex)
@@ -124,7 +124,7 @@ namespace QlmWeb
                 AdminLicenseClient qlmData = GetProductMgr(wsp);
                 if (qlmData != null)
                 {
-                    bRet = qlmData.ReleasePortalCAL(string.Empty, portalCAL, ref returnMsg);
+                    bRet = qlmData.RemovePortalCAL(string.Empty, portalCAL, out returnMsg);
                 }
             }
             catch (Exception ex)
@@ -297,7 +297,7 @@ namespace QlmWeb
                     // On failure the server's reason is taken from licenseInfo, so the caller sees
                     // that text rather than a generic message; on success both branches share the
                     // same result message below.
-                    bRet = qlmData.ActivatePortalCALKeys(string.Empty, portalLicenseKeys, ref licenseInfo);
+                    bRet = qlmData.ActivatePortalCALs(string.Empty, portalLicenseKeys, ref licenseInfo);
                     if (!bRet)
                         returnMsg = licenseInfo.ErrorMessage;
                 }
@@ -459,7 +459,7 @@ namespace QlmWeb
                 bool foundAllSrcQueries = true;
                 // Only names are compared: a query present in both stores with different content
                 // does not trigger a sync.
-                foreach (IsQuery queryItem in srcQueriesMgr.Queries())
+                foreach (IsQuery queryItem in srcQueriesMgr.Queries)
                 {
                     if (!tgtQueriesMgr.QueryExists(queryItem.Name))
                     {

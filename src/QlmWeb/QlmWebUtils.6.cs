@@ -356,7 +356,7 @@ namespace QlmWeb
             numUpdatedProducts = 0;
             // The local products are cloned before Load replaces QlmApp.productMgr's contents with
             // the downloaded file. Without the clone there would be nothing left to merge back.
-            QlmProductMgr localProducts = QlmApp.productMgr.Clone(false);
+            QlmProductMgr localProducts = new QlmProductMgr(QlmApp.productMgr, false);
             QlmApp.productMgr.Load(filename);
             bool needsSave = false;
             // With no local products, or with OverwriteAndDiscard, the downloaded file is taken as
@@ -427,7 +427,7 @@ namespace QlmWeb
                 return;
             }
 
-            QlmProductMgr.WriteJournal(filename, string.Empty, string.Empty, initiator);
+            QlmProductMgr.ProductsUpdated(filename, string.Empty, string.Empty, initiator);
         }
     }
 }

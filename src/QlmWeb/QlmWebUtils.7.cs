@@ -12,7 +12,6 @@ using QlmLicenseLib;
 using QlmServerUtils;
 using QlmUIUtils;
 using QlmWeb.Properties;
-using ServerUtils = QlmServerUtils.QlmServerUtils;
 
 namespace QlmWeb
 {
@@ -35,7 +34,7 @@ namespace QlmWeb
                 bool bOverwrite = ((overwrite == QlmApp.EProductOverwriteOptions.Overwrite) ||
                                    (overwrite == QlmApp.EProductOverwriteOptions.OverwriteAndDiscard));
 
-                ServerUtils.UploadProducts(lic, wsp.Url, productsXml, updatedUtcDate, bOverwrite, out strResult);
+                lic.UploadProducts(wsp.Url, productsXml, updatedUtcDate, bOverwrite, out strResult);
 
                 string resultStr = string.Empty;
                 // The out flag of ProcessWSHealthResult decides the return value. A server that

@@ -136,13 +136,13 @@ namespace QlmWeb
                 // Sorted before returning so callers get the newest failures first.
                 failedBackups = failedBackups.OrderByDescending(x => x.EmailDate).ToList();
 
-                barBtnBackupStatus.ImageOptions.LargeImage = Qdb.qlm_error_24();
+                barBtnBackupStatus.ImageOptions.LargeImage = QlmWebImages.qlm_error_24();
                 barBtnBackupStatus.SuperTip.Items.Add(string.Format("{0} backup(s) failed.", failedBackups.Count));
 
                 return failedBackups;
             }
 
-            barBtnBackupStatus.ImageOptions.LargeImage = Qdb.qlm_ok_24();
+            barBtnBackupStatus.ImageOptions.LargeImage = QlmWebImages.qlm_ok_24();
             barBtnBackupStatus.SuperTip.Items.Add("No backup errors.");
 
             return failedBackups;

@@ -81,7 +81,7 @@ namespace QlmWeb
                 {
                     foreach (QlmServerUtils.IsQuery qry in qm.Queries)
                     {
-                        if (!qry.IstQuery)
+                        if (!qry.Separator)
                         {
                             this.timingCombo.Properties.Items.Add(qry);
                         }

@@ -707,10 +707,10 @@ namespace Qlmsvc
 
                     adapter.Insert("UltraCart", 25, 8, DateTime.UtcNow, "MaintenancePlan", string.Empty, custom_fields.Count.ToString());
 
-                    foreach (XmlNode field in custom_fields)
+                    foreach (XmlNode @field in custom_fields)
                     {
-                        XmlNode name        = field.SelectSingleNode("Name");
-                        XmlNode value       = field.SelectSingleNode("Value");
+                        XmlNode name        = @field.SelectSingleNode("Name");
+                        XmlNode value       = @field.SelectSingleNode("Value");
                         string t_name       = (name?.InnerText ?? string.Empty);
                         string t_value      = (value?.InnerText ?? string.Empty);
 

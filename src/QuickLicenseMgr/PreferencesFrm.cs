@@ -1124,7 +1124,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
             cbAskUserInfo.Checked = settings.AskUserInfo;
             cbAskUserLogging.Checked = settings.AskUserLogging;
 
-            int index = FindItemIndex(PelreBex.TelroNex.DisplayMode, cmbGeneral);
+            int index = FindItemIndex(settings.DisplayMode, cmbGeneral);
             if (index == -1)
                 cmbGeneral.SelectedIndex = 0;
             else
@@ -1236,13 +1236,12 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
             Settings settings = Settings.Default;
 
             // The data path is compared case-insensitively, so changing only letter case does not
-            // reopen the database. The path is assigned to the settings and the app in one step
-            // before the product manager and database are pointed at it.
+            // reload the products. The path is assigned to the settings and the app in one step
+            // before the product manager is pointed at it (it loads that folder's products).
             if (string.Compare(settings.DataPath, eDBPath.Text, true) != 0)
             {
                 settings.DataPath = QlmServerUtils.QlmApp.DataPath = eDBPath.Text;
                 QlmServerUtils.QlmApp.productMgr.SetDataPath(QlmServerUtils.QlmApp.DataPath);
-                QlmServerUtils.QlmApp.OpenDatabase(QlmServerUtils.QlmApp.DataPath, string.Empty, string.Empty, StringTable.GetString2(10018));
             }
 
             settings.logToFile = cbEnableLogging.Checked;
@@ -1258,7 +1257,6 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
             // SelectedItem is used directly, so this relies on LoadSettings having always selected
             // an index; index 0 is chosen when the stored display mode is not in the list.
             settings.DisplayMode = displayMode = cmbGeneral.SelectedItem.ToString();
-            PelreBex.TelroNex.DisplayMode = displayMode;
 
             settings.proxyUser = txtProxyUser.Text;
             // The password is stored encrypted with the same key LoadSettings uses to decrypt it;
@@ -1280,7 +1278,6 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
             QlmLicenseLib.QlmProxyData.proxyData.ProxyPort = settings.proxyPort;
 
             settings.GeneralOption1 = cbOption1.Checked;
-            PelreBex.TelroNex.GeneralOption1 = settings.GeneralOption1;
 
             // AssociateFiles still holds the stored value here, because UpdateFileAssociation is
             // what writes it, so registration runs only when the checkbox differs from the saved

@@ -55,5 +55,26 @@ namespace DrameTix.Properties
         public static string FinishHeaderText { get { return nameof(FinishHeaderText); } }
         public static string FinishConfigPageText { get { return nameof(FinishConfigPageText); } }
         public static string FinishCodeGenText { get { return nameof(FinishCodeGenText); } }
+        public static string AcceptWarningText { get { return nameof(AcceptWarningText); } }
+        public static string AcceptReviewText { get { return nameof(AcceptReviewText); } }
+        public static string AcceptCredentialsText { get { return nameof(AcceptCredentialsText); } }
+        public static string AcceptHeaderText { get { return nameof(AcceptHeaderText); } }
+        public static string AcceptConfigPageText { get { return nameof(AcceptConfigPageText); } }
+        public static string AcceptCodeGenText { get { return nameof(AcceptCodeGenText); } }
+        public static string MsgFileNotFound { get { return nameof(MsgFileNotFound); } }
+        public static string MsgCannotDeleteProduct { get { return nameof(MsgCannotDeleteProduct); } }
+        public static string MsgDeleteProductFailed { get { return nameof(MsgDeleteProductFailed); } }
+        public static string MsgLicenseNotValid { get { return nameof(MsgLicenseNotValid); } }
+        public static string MsgEvaluationNotice { get { return nameof(MsgEvaluationNotice); } }
+        public static string MsgProductLimit { get { return nameof(MsgProductLimit); } }
+        public static string MsgConfirmDeleteProduct { get { return nameof(MsgConfirmDeleteProduct); } }
+        public static string ExpiredLicenseMessage { get { return nameof(ExpiredLicenseMessage); } }
+        public static string InvalidLicenseMessage { get { return nameof(InvalidLicenseMessage); } }
+        public static string SaveErrorMessage { get { return nameof(SaveErrorMessage); } }
+        public static string FeatureLimitMessage { get { return nameof(FeatureLimitMessage); } }
+        public static string ReminderCheckboxText { get { return nameof(ReminderCheckboxText); } }
+        public static string NewKeyPairWarning { get { return nameof(NewKeyPairWarning); } }
+        public static string RegenerateKeysQuestion { get { return nameof(RegenerateKeysQuestion); } }
+        public static string RegenerateCodesQuestion { get { return nameof(RegenerateCodesQuestion); } }
     }
 }

@@ -41,7 +41,7 @@ namespace QlmControls.v10
 			this.computerID = computerID;
 			lblPTitle.Text = Properties.Resources.DeactivationTitle;
 			DescriptionLabel.Text = Properties.Resources.DeactivationCaption;
-			QlmUtils.InitPopupForm(this, panel1, null, panel2, panel3, lblPTitle);
+			this.InitControls(panel1, null, panel2, panel3, lblPTitle);
 			// Owner drawing is set here after InitializeComponent, and HideSelection overrides the
 			// designer's false.
 			lstHistory.OwnerDraw = true;
@@ -52,7 +52,7 @@ namespace QlmControls.v10
 		private void QlmDeactivateFrm_Load(object sender, EventArgs e)
 		{
 			string key = null;
-			QlmKeyInfo[] licenses = license.EnumerateLicenseKeyDetails(string.Empty, activationKey, out key);
+			QlmKeyInfo[] licenses = license.GetActivatedSystems(string.Empty, activationKey, out key);
 			if (licenses != null)
 			{
 				QlmKeyInfo[] array = licenses;
@@ -61,15 +61,15 @@ namespace QlmControls.v10
 					QlmKeyInfo info = array[i];
 					// Rows for this computer are left out, since the dialog frees the key from
 					// other machines only; the comparison ignores case.
-					if (string.Compare(info.CID, computerID, true) != 0)
+					if (string.Compare(info.ComputerID, computerID, true) != 0)
 					{
 						// Column order matters: Text holds the CID, which cmdDeactivate_OnClick
 						// sends back, and sub-items 1 to 3 are what SearchFilter.MatchesSearch
 						// reads.
-						ListViewItem item = new ListViewItem(info.CID, 0);
-						item.SubItems.Add(info.KeyNo);
-						item.SubItems.Add(info.ActDate.ToShortDateString());
-						item.SubItems.Add(info.KeyNoReferences);
+						ListViewItem item = new ListViewItem(info.ComputerID, 0);
+						item.SubItems.Add(info.ComputerName);
+						item.SubItems.Add(info.ActivationDate.ToShortDateString());
+						item.SubItems.Add(info.ComputerKey);
 						lstHistory.Items.Add(item);
 					}
 				}
@@ -81,8 +81,8 @@ namespace QlmControls.v10
 				// activation; a null result shows no message.
 				if (lstHistory.Items.Count == 0)
 				{
-					MessageBox.Show(this, QlmResources.QlmResources.GetDefaultString(QlmLicenseLib.QlmResStrings.STR_NO_KEY_INFO, QlmLicenseLib.QlmLicense.GetControlsReplacementStrings(license)),
-						license.QlmPart(), MessageBoxButtons.OK, MessageBoxIcon.Information);
+					MessageBox.Show(this, Properties.Resources.ResourceManager.GetString("STR_NO_KEY_INFO"),
+						license.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
 				}
 			}
 			// Puts the caret at the end of the search box and restores the text color kept by
@@ -114,12 +114,12 @@ namespace QlmControls.v10
 					string CID = item.Text;
 					// Only the first selected item is used; MultiSelect is off, so at most one can
 					// be selected.
-					license.DeactivateLicense(string.Empty, activationKey, CID, string.Empty, false, false, out response);
-					info = new QlmLicenseLib.QlmKeyInfo();
+					license.ReleaseLicense(string.Empty, activationKey, CID, string.Empty, false, false, out response);
+					info = new QlmLicenseLib.LicenseInfo();
 					message = string.Empty;
 					if (!license.ParseResults(response, ref info, ref message))
 					{
-						MessageBox.Show(this, message, license.QlmPart(), MessageBoxButtons.OK, MessageBoxIcon.Error);
+						MessageBox.Show(this, message, license.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 					}
 				}
 			}
@@ -524,7 +524,7 @@ namespace QlmControls.v10
 			set
 			{
 				// Besides the two buttons, this also recolors the form border.
-				QlmUtils.ChangeFormBorderColor(this, value);
+				this.PopupBorderColor = value;
 				btnDeactivate.BorderColor = value;
 				btnCancel.BorderColor = value;
 			}

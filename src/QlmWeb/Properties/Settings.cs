@@ -3510,6 +3510,15 @@ namespace QlmWeb.Properties {
             }
         }
         
+        public string TemplateFile {
+            get {
+                return _WebJsonSettings.TemplateFile;
+            }
+            set {
+                _WebJsonSettings.TemplateFile = value;
+            }
+        }
+        
         public string SearchField {
             get {
                 return _WebJsonSettings.SearchField;
