@@ -18,7 +18,8 @@ public static class IsVerifyTrust
   private const uint StateActionClose = 2u;     // WTD_STATEACTION_CLOSE
   private const uint RevocationCheckChain = 64u; // WTD_REVOCATION_CHECK_CHAIN
 
-  private static readonly Guid GenericVerifyAction = new Guid(StringTable.GetString2(20474));
+  // Read where it is used (inside IsAuthenticodeTrusted's try), so a value that is no GUID fails that check only.
+  private static Guid GenericVerifyAction => new Guid(StringTable.GetString2(20474));
   private static readonly IntPtr InvalidHandleValue = new IntPtr(-1);
 
   [DllImport("wintrust.dll", EntryPoint = "WinVerifyTrust", ExactSpelling = true, CharSet = CharSet.Unicode)]

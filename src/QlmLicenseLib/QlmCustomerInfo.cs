@@ -146,6 +146,8 @@ namespace QlmLicenseLib
             // A missing column or a database null both give an empty string here, not null.
             this.externalID = this.GetRowValue(dr, "ExternalID");
             this.emailDistributionList = this.GetRowValue(dr, "EmailDistributionList");
+            FirstName = this.GetRowValue(dr, "FirstName");
+            LastName = this.GetRowValue(dr, "LastName");
             if (!dr.IsNull("CreationDate")) CreationDate = (DateTime)dr["CreationDate"];
             if (dr.Table.Columns["ModifiedDate"] != null)
             {
@@ -464,5 +466,18 @@ namespace QlmLicenseLib
             get { return this.emailDistributionList; }
             set { this.emailDistributionList = value; }
         }
+
+        /// <summary>The customer record's own fields beside FullName and UserData1 (Customers table).</summary>
+        public string FirstName { get; set; } = string.Empty;
+
+        public string LastName { get; set; } = string.Empty;
+
+        public string Title { get; set; } = string.Empty;
+
+        public string UserData2 { get; set; } = string.Empty;
+
+        public string UserData3 { get; set; } = string.Empty;
+
+        public DateTime LastAccessedDate { get; set; }
     }
 }

@@ -136,7 +136,8 @@ namespace QlmServerHelper
             }
 
             QlmProductMgr productMgr = new QlmProductMgr();
-            productMgr.Load(Setting("QLM_PRODUCTS", "products.xml"));
+            // Read only: the console manages the products file, the server does not rewrite it.
+            productMgr.Load(Setting("QLM_PRODUCTS", "products.xml"), false);
             QlmProvider.ServerProductMgr = productMgr;
             int productID = -1, majorVersion = -1, minorVersion = -1, expiryDuration = -1, quantity = -1;
             int numberOfActivationsPerKey = 1, licenseModel = 0;
@@ -161,7 +162,7 @@ namespace QlmServerHelper
                 return false;
             }
 
-            QlmLicense license = new QlmLicense();
+            QlmLicense license = new QlmLicense { PrivateKey = product.PrivateKey, PublicKey = product.PublicKey };
             license.DefineProduct(productID, product.Name, majorVersion, minorVersion, product.EncryptionKey, product.GUID);
             handler.WriteStart(ECommerceProvider.EWriteType.GenerateKey);
             handler.WriteKeyStart(productID, majorVersion, minorVersion);

@@ -426,6 +426,14 @@ namespace QlmServerUtils
             get { return lastUpdate; }
             set { lastUpdate = value; }
         }
+        /// <summary>
+        /// True when a local copy updated at localLastUpdate is as recent as the server's data (updated at
+        /// serverLastUpdate), so the caller keeps its cache (QlmDataConnection).
+        /// </summary>
+        public static bool isOutOfDate(DateTime localLastUpdate, DateTime serverLastUpdate)
+        {
+            return localLastUpdate >= serverLastUpdate;
+        }
         public bool LoadFromXmlContent(string xmlContent)
         {
             bool ret = false;

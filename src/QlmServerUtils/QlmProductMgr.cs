@@ -1222,13 +1222,13 @@ namespace QlmServerUtils
 
                         // Private keys are always written encrypted and never in plain form. On
                         // load, ProcessProductKeys reads the encrypted attribute first.
-                        string encryptedKey = IsCrypt.Encrypt(qlmProduct.PrivateKey, TelroNex.ISGUIDE);
+                        string encryptedKey = IsCrypt.Encrypt(qlmProduct.PrivateKey ?? string.Empty, TelroNex.ISGUIDE);
                         writer.WriteAttributeString(StringTable.GetString2(261541), encryptedKey);
                         writer.WriteAttributeString(StringTable.GetString2(250349), qlmProduct.PublicKey);
                         writer.WriteAttributeString(StringTable.GetString2(250343), qlmProduct.VendorID);
                         writer.WriteAttributeString(StringTable.GetString2(250278), qlmProduct.VendorProductID);
 
-                        encryptedKey = IsCrypt.Encrypt(qlmProduct.MobilePrivateKey, TelroNex.ISGUIDE);
+                        encryptedKey = IsCrypt.Encrypt(qlmProduct.MobilePrivateKey ?? string.Empty, TelroNex.ISGUIDE);
                         writer.WriteAttributeString(StringTable.GetString2(253953), encryptedKey);
                         writer.WriteAttributeString(StringTable.GetString2(261571), qlmProduct.MobilePublicKey);
 

@@ -80,7 +80,7 @@ namespace QlmWeb
         private DevExpress.XtraLayout.EmptySpaceItem emptySpaceItem1;
 
         /// <summary>
-        /// Used only by IsValidProduct in UpdateControls.
+        /// Not read since UpdateControls checks the activation type itself.
         /// </summary>
         private QlmLicense m_qlmLicense = new QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
         
@@ -120,7 +120,7 @@ namespace QlmWeb
 
                 foreach (QlmProduct P in QlmApp.productMgr.Products.Values)
                 {
-                    if (P.IsRunTimeMachine == false)	// only want to see non-runtime versions
+                    if (P.Status == QlmProduct.EProductStatus.Valid)	// deleted products are left out
                     {
                         cbProduct.Properties.Items.Add( P );
                     }
@@ -183,15 +183,28 @@ namespace QlmWeb
 
             // Restores the feature choice saved by SaveSettings, in the same string form that
             // GetSelectedFeatures produces.
-            QlmApp.SetSelectedFeatures(Properties.Settings.Default.TrialFeatures);
+            SetSelectedFeatures(Properties.Settings.Default.TrialFeatures);
 
             // Runs last so that enabled states match the restored check boxes and radio buttons.
             UpdateControls();
         }
 
+        /// <summary>
+        /// Selects the working product's features from a "set:mask;set:mask" string.
+        /// </summary>
+        private void SetSelectedFeatures(string features)
+        {
+            QlmProduct product = WorkingProduct();
+            if (product == null)
+                return;
+            int[] masks = QlmProduct.GetSelectedFeatures(features);
+            for (int featureSet = 0; featureSet < masks.Length; featureSet++)
+                product.SelectFeatures(featureSet, masks[featureSet]);
+        }
+
         private string GetSelectedFeatures()
         {
-            return QlmApp.GetFeaturesString(WorkingProduct());
+            return WorkingProduct() == null ? string.Empty : QlmProduct.GetSelectedFeaturesBitmaskString(new BindingList<QlmFeatureInfo>(WorkingProduct().Features));
         }
 
         private void btnCreateNewKeys_Click(object sender, EventArgs e)
@@ -200,13 +213,13 @@ namespace QlmWeb
             // closed.
             if (PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseExpired)
             {
-                string sExpired = String.Format(StringTable.GetString2(472192), QlmLicenseLib.QlmLicense.LicenseProductName);
+                string sExpired = String.Format(StringTable.GetString2(472192), PelreBex.TelroNex.PRODUCT_NAME);
                 MessageBox.Show( this, sExpired, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
             }
 
             if ( PelreBex.TelroNex.LicenseStatus == PelreBex.TelroNex.ELicenseState.LicenseInvalid )
             {
-                string sInvalid = string.Format( StringTable.GetString2 ( 474052 ), QlmLicenseLib.QlmLicense.LicenseProductName );
+                string sInvalid = string.Format( StringTable.GetString2 ( 474052 ), PelreBex.TelroNex.PRODUCT_NAME );
                 MessageBox.Show( this, sInvalid, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation );
             }
 
@@ -231,8 +244,8 @@ namespace QlmWeb
                         // A new license object is built on each click, and the selected product's
                         // keys are loaded into it below.
                         QlmLicense licNew = new QlmLicense(true, string.Empty, string.Empty, string.Empty, false);
-                        licNew.MultiByte = true;
-                        licNew.LoadProperties = (true);
+                        licNew.EnableMultibyte = true;
+                        licNew.AllowGenericKeys = (true);
 
                         int nProductId = selProduct.ID;
                         int nMajorVersion = selProduct.MajorVersion;
@@ -240,9 +253,9 @@ namespace QlmWeb
                         // Every key is split into groups of this many characters.
                         int nSegmentLength = 5;
                         string sComputerName = textComputerName.Text;
-                        int[] arrFeatures = QlmApp.GetFeatureArray(GetSelectedFeatures());
+                        int[] arrFeatures = QlmProduct.GetSelectedFeatures(GetSelectedFeatures());
 
-                        int nKeyFormat = selProduct.KeyFormatVersion;
+                        int nKeyFormat = selProduct.GetNumFeatureSets();
                         Version minVersion = new Version(StringTable.GetString2(473924));
                         Version featuresVersion = new Version(StringTable.GetString2(482308));
                         // Throws if the version text does not parse. The catch below logs it, and
@@ -254,7 +267,7 @@ namespace QlmWeb
                         {
                             if (keyVersion < minVersion)
                             {
-                                string sInvalidVersion = "This current version is invalid. This product is compatible with application version '" + PelreBex.TelroNex.m_sVersionQlmAdmin + "'.";
+                                string sInvalidVersion = "This current version is invalid. This product is compatible with application version '" + PelreBex.TelroNex.SOFTWARE_VERSION + "'.";
                                 errorProvider.SetError(cbVersion, sInvalidVersion);
                                 MessageBox.Show(this, sInvalidVersion, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 return;
@@ -328,7 +341,7 @@ namespace QlmWeb
 
                         for (int nKey = 0; nKey < nNumKeys; nKey++)
                         {
-                            string sProdKey = licNew.MakeSignedKey(dtExpDate, nDays, nMaxUsers, eType, sComputerName, arrFeatures);
+                            string sProdKey = licNew.CreateLicenseKeyEx4(dtExpDate, nDays, nMaxUsers, eType, sComputerName, arrFeatures);
 
                             // split the key into groups
                             int nLength = sProdKey.Length;
@@ -450,9 +463,9 @@ namespace QlmWeb
             KeyItem ks = (KeyItem)cbLicenseType.SelectedItem;
             if (ks != null)
             {
-                // The computer name box is disabled for the generic type or when IsValidProduct
-                // accepts the type. With no type selected it keeps its current state.
-                if (ks.LicenseType == ELicenseType.PermanentGeneric || QlmLicense.IsValidProduct(m_qlmLicense, ks.LicenseType) == true)
+                // The computer name box is disabled for the generic type and the activation
+                // type. With no type selected it keeps its current state.
+                if (ks.LicenseType == ELicenseType.PermanentGeneric || ks.LicenseType == ELicenseType.Activation)
                 {
                     textComputerName.Enabled = false;
                     return;

@@ -155,7 +155,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.PricingPlanId = edPricingPlanID.Text;
+                _currentProvider.ProviderClass = edPricingPlanID.Text;
             }
         }
 
@@ -163,7 +163,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.WebsiteProviderScript = edWebsiteProviderScript.Text;
+                _currentProvider.ProviderDll = edWebsiteProviderScript.Text;
             }
         }
 
@@ -187,7 +187,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.HasBeenChecked = chkHasBeenChecked.Checked;
+                _currentProvider.PwdEncrypted = chkHasBeenChecked.Checked;
             }
         }
 
@@ -195,7 +195,7 @@ namespace QlmWeb
         {
             if (_currentProvider != null)
             {
-                _currentProvider.IsDefault = chkDefaultProvider.Checked;
+                _currentProvider.Enabled = chkDefaultProvider.Checked;
             }
         }
 
@@ -276,12 +276,12 @@ namespace QlmWeb
                 // would copy stale editor values into the newly focused provider.
                 _currentProvider = null;
                 edName.Text = provider.ProviderName;
-                edPricingPlanID.Text = provider.PricingPlanId;
-                edWebsiteProviderScript.Text = provider.WebsiteProviderScript;
+                edPricingPlanID.Text = provider.ProviderClass;
+                edWebsiteProviderScript.Text = provider.ProviderDll;
                 edUrl.Text = provider.Url;
                 edUserPassword.Text = provider.Password;
-                chkHasBeenChecked.Checked = provider.HasBeenChecked;
-                chkDefaultProvider.Checked = provider.IsDefault;
+                chkHasBeenChecked.Checked = provider.PwdEncrypted;
+                chkDefaultProvider.Checked = provider.Enabled;
                 edUserName.Text = provider.User;
                 edLibPassword.Text = provider.Password;
                 edConnectionString.Text = provider.ApiKey;
@@ -430,20 +430,18 @@ namespace QlmWeb
             try
             {
                 // Get provider plan.
-                ECommerceProvider provider = QlmWebUtils.ECommerceProviderProxy(QlmWebUtils.AppConfig, null, null, _currentProvider.ProviderName, false, false, _providersMgr);
+                ECommerceProvider provider = new ECommerceProvider(); _currentProvider.InitSettings(provider);
                 // Get action path
                 string actionPath = edAddress.Text.Replace(StringTable.GetString2(500465), "");
                 // Validate Provider.
-                if (_webUtils.ValidateCertificate(_webUtils.AppConfigHandler, actionPath, _currentProvider.ProviderName, QlmWebUtils.ProviderProperties(provider), QlmWebUtils.ProviderMethods(provider), QlmWebUtils.ProviderRules(provider), QlmWebUtils.ProviderState(provider), out lic) == false)
+                if (ValidateProviderLicense(actionPath, provider, out lic) == false)
                 {
-                    memoResult.Text = QlmWebUtils.ExtractWarnings(lic);
+                    memoResult.Text = _licenseResponse;
                 }
                 else
                 {
-                    // Only a successful check writes the trimmed address and the plan from the
-                    // license back into the provider.
+                    // Only a successful check writes the trimmed address back into the provider.
                     _currentProvider.Url = actionPath;
-                    _currentProvider.Plan = QlmWebUtils.ExtractPlan(lic);
                     message = string.Format(StringTable.GetString2(500469));
                     // DateTime.MinValue means no expiry date, so the expiry line is added only for
                     // a real date.
@@ -529,17 +527,17 @@ namespace QlmWeb
                     return;
                 }
 
-                ECommerceProvider provider = QlmWebUtils.ECommerceProviderProxy(QlmWebUtils.AppConfig, null, null, _currentProvider.ProviderName, false, false, _providersMgr);
+                ECommerceProvider provider = new ECommerceProvider(); _currentProvider.InitSettings(provider);
                 string actionPath = edAddress.Text.Replace(StringTable.GetString2(499958), "");
 
-                if (_webUtils.ValidateLicense(_webUtils.AppConfigHandler, actionPath, _currentProvider.ProviderName, QlmWebUtils.ProviderProperties(provider), QlmWebUtils.ProviderMethods(provider), QlmWebUtils.ProviderRules(provider), QlmWebUtils.ProviderState(provider), out lic) == false)
+                if (ValidateProviderLicense(actionPath, provider, out lic) == false)
                 {
                     // A null lic means there were no warnings to show, so a generic message naming
                     // the address and the provider is shown instead.
                     if (lic != null)
                     {
-                        memoResult.Text = QlmWebUtils.ExtractWarnings(lic);
-                        XtraMessageBox.Show(this, QlmWebUtils.ExtractWarnings(lic), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                        memoResult.Text = _licenseResponse;
+                        XtraMessageBox.Show(this, _licenseResponse, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         return;
                     }
                     string errMsg = string.Format(StringTable.GetString2(499931), actionPath, _currentProvider.ProviderName);

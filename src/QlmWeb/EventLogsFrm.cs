@@ -1501,7 +1501,7 @@ namespace QlmWeb
 
             // The query is passed through ValidateQuery with the admin key before any delete
             // request is built.
-            IsQueriesMgr.ValidateQuery(sqlQuery, m_wsProfile.AdminEncryptionKey);
+            Util.ValidateSqlFilter(sqlQuery, m_wsProfile.AdminEncryptionKey);
             adminClient = new AdminLicenseClient();
             adminClient.DefaultWebServiceUrl = m_wsProfile.Url;
             adminClient.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
@@ -1560,7 +1560,7 @@ namespace QlmWeb
                 return;
             }
 
-            IsQueriesMgr.ValidateQuery(sqlQuery, m_wsProfile.AdminEncryptionKey);
+            Util.ValidateSqlFilter(sqlQuery, m_wsProfile.AdminEncryptionKey);
             AdminLicenseClient adminClient = new AdminLicenseClient();
             adminClient.DefaultWebServiceUrl = m_wsProfile.Url;
             adminClient.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;
@@ -1618,7 +1618,7 @@ namespace QlmWeb
                 return;
             }
 
-            IsQueriesMgr.ValidateQuery(sqlStatement, m_wsProfile.AdminEncryptionKey);
+            Util.ValidateSqlFilter(sqlStatement, m_wsProfile.AdminEncryptionKey);
             AdminLicenseClient adminClient = new AdminLicenseClient();
             adminClient.DefaultWebServiceUrl = m_wsProfile.Url;
             adminClient.AdminEncryptionKey = m_wsProfile.AdminEncryptionKey;

@@ -395,12 +395,12 @@ namespace QlmWeb
                         // catch handles it.
                         long nLicenseId = Convert.ToInt32(sRowValue); // license id
 
-                        bool bHasResults = QlmLicenseUtil.GetLicenseDetails(m_qlmLicense, m_qlmLicense.LicensingModel, nLicenseId, ref sActivationKey);
+                        bool bHasResults = IllegalComputersUtils.GetLicenseDetails(m_qlmLicense, nLicenseId, ref sActivationKey);
 
                         ILicenseInfo licenseInfo = new LicenseInfo();
                         string sResponse = string.Empty;
 
-                        if (m_qlmLicense.GetLicenseInfo(sActivationKey, ref licenseInfo, ref sResponse))
+                        if ((licenseInfo = m_qlmLicense.GetLicenseInfo(string.Empty, sActivationKey, false, out string sDataSet, out sResponse)) != null)
                         {
                             // The result type is Pn when GetLicenseDetails reported results and Sn
                             // otherwise.
@@ -672,9 +672,9 @@ namespace QlmWeb
                 string sToolTipHtml = string.Empty;
                 string sToolTipHtmlJson = string.Empty;
 
-                QlmServerUtils.QlmApp.productMgr.GetProductDetails(m_qlmLicense, sCellValue, sLicenseType, sProductName, iProductId, iMajorVersion, iMinorVersion,
-                    QlmServerUtils.QlmProductMgr.DisplayFormat.SimplifiedHtml, iFeatures, iNumLicenses, iNumActivations, bIsLicense, dtExpiryDate,
-                    QlmServerUtils.QlmApp.qlmEntEnabled, eLicenseModel, ref sToolTipHtml, ref sToolTipHtmlJson);
+                QlmServerUtils.QlmApp.productMgr.GetLicenseDetails(m_qlmLicense, sCellValue, sLicenseType, sProductName, iNumLicenses, iNumActivations, -1,
+                    QlmServerUtils.QlmProductMgr.DisplayFormat.SimplifiedHtml, iProductId, iMajorVersion, iMinorVersion, bIsLicense, dtExpiryDate,
+                    QlmServerUtils.QlmApp.qlmEntEnabled, eLicenseModel, out sToolTipHtml, out sToolTipHtmlJson);
 
                 customToolTip = new DevExpress.Utils.ToolTipControlInfo(
                     new DevExpress.XtraGrid.Views.Base.CellToolTipInfo(hitInfo.RowHandle, hitInfo.Column, "cell"), sToolTipHtml);

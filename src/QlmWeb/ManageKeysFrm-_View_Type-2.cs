@@ -411,8 +411,8 @@ namespace QlmWeb
 
                     // bError is set by the parser, and the list refresh after the results dialog
                     // depends on it.
-                    ResultDataMgr results = ResultDataParser.Parse(response, string.Empty, string.Empty, true, ref message, ref bError);
-                    resultsFrm.AddResults(results);
+                    ResultDataMgr results = QlmLicense.ParseAllResults(response, string.Empty, string.Empty, true, out message, ref bError);
+                    resultsFrm.ResultDataMgr.MergeItems(results);
                     bActivated = true;
                 }
                 catch (System.Exception ex)

@@ -261,7 +261,7 @@ namespace QlmWeb
         {
             // This is a static event, so it keeps a reference to this form for as long as the
             // handler stays subscribed.
-            QlmServiceEvents.ProductsUpdatedEvent += new QlmServerUtils.QlmProductMgr.ProductsUpdatedEventHandler(OnProductsUpdated);
+            QlmServerUtils.QlmProductMgr.OnProductsUpdated += new QlmServerUtils.QlmProductMgr.ProductsUpdatedEventHandler(OnProductsUpdated);
 
             // Attach event handlers
             gridControl.ViewRegistered += new DevExpress.XtraGrid.ViewOperationEventHandler(AttachGridHandlers);

@@ -262,7 +262,7 @@ namespace QlmWeb
 				if (obj_Grid_View is DevExpress.XtraGrid.Views.Grid.GridView)
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView objGridView = (obj_Grid_View as DevExpress.XtraGrid.Views.Grid.GridView);
-					selectedRowIndex = objGridView.FocusedRowHandle;
+					selectedRowIndex = objGridView.GetSelectedRows();
 					// The selection is read once before the loop; if the call on each index
 					// removes a row, the later indices may refer to rows that have already
 					// shifted.
@@ -298,14 +298,14 @@ namespace QlmWeb
 				if (obj_Grid_View is DevExpress.XtraGrid.Views.Grid.GridView)
 				{
 					DevExpress.XtraGrid.Views.Grid.GridView objGridView = (obj_Grid_View as DevExpress.XtraGrid.Views.Grid.GridView);
-					for (iMasterRow = 0; iMasterRow < cah.bchb(objGridView); iMasterRow++)
+					for (iMasterRow = 0; iMasterRow < objGridView.RowCount; iMasterRow++)
 					{
-						if (StaticSelfHolder002.chwo(objGridView, iMasterRow))
+						if (objGridView.GetMasterRowExpanded(iMasterRow))
 						{
-							DevExpress.XtraGrid.Views.Grid.GridView objDetailView = uay.cmck(objGridView, iMasterRow, 0) as DevExpress.XtraGrid.Views.Grid.GridView;
+							DevExpress.XtraGrid.Views.Grid.GridView objDetailView = objGridView.GetDetailView(iMasterRow, 0) as DevExpress.XtraGrid.Views.Grid.GridView;
 							if (objDetailView != null)
 							{
-								selectedRowIndex = objDetailView.FocusedRowHandle;
+								selectedRowIndex = objDetailView.GetSelectedRows();
 								for (i = 0; i < selectedRowIndex.Length; i++)
 								{
 									iRowIndex = selectedRowIndex[i];

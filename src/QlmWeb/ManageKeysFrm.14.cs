@@ -124,7 +124,7 @@ namespace QlmWeb
                     try
                     {
                         int id = ids[index];
-                        LicenseInfo info = ParentForm.GetLicenseInfo(license, ParentForm.activeView, id);
+                        LicenseInfo info = ParentForm.InitLicenseInfo(license, ParentForm.activeView, id);
                         // Percent is computed from the count of keys done, so the last key reports
                         // 100. For example, key 3 of 4 gives 75.
                         worker.ReportProgress((int)((double)(index + 1) / (double)ids.Count * 100), new ProgressState() { Step = index + 1, Message = info.Code });
@@ -190,7 +190,7 @@ namespace QlmWeb
             string extrainfo=string.Empty, xMlstr = string.Empty;
             // The results are shown, and the server data refreshed, only when an error was
             // recorded. Warnings alone are not shown.
-            if (resultsForm.ResultDataMgr.HasErrors())
+            if (resultsForm.ResultDataMgr.HasErrors)
             {
                 resultsForm.ShowDialog(ParentForm);
                 if (!success)

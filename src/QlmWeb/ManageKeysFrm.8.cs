@@ -29,7 +29,7 @@ namespace QlmWeb
             {
                 // This flag stays true for the whole load. The finally block always clears it,
                 // even on an early return or an exception.
-                aqng = true;
+                m_bUpdating = true;
                 DataSet ds;
                 ds = QlmXmlUtils.LoadDataSetFromXml(dataResult);
                 // Returning here still runs the finally block, so the cursor and the flag are
@@ -213,7 +213,7 @@ namespace QlmWeb
             finally
             {
                 this.Cursor = Cursors.Default;
-                aqng = false;
+                m_bUpdating = false;
             }
 
             return nKeysFound;

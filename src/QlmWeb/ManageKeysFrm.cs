@@ -41,6 +41,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 	private bool ActivateOffline;
 
 	private bool m_bModified;
+	private bool m_bUpdating;
 
 	private IsQuery currentQuery;
 

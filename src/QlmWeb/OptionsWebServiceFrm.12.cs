@@ -39,7 +39,8 @@ namespace QlmWeb
         /// <summary>The profile the dialog edits (selected in the profile list).</summary>
         public QlmServerUtils.WebServiceProfile GetWebServiceProfileData() => currentProfile;
 
-        public QlmServerUtils.WebServiceProfile GetActiveProfile() => currentProfile;
+        /// <summary>The name of the profile the dialog leaves active (kept in the ActiveProfile setting).</summary>
+        public string GetActiveProfile() => currentProfile?.Name;
 
         public string GetPortalLicense() => currentProfile?.PortalLicenseKey ?? string.Empty;
 

@@ -89,7 +89,7 @@ namespace QlmWeb
         {
             // Settings are saved only when aquf is set. The dialog then always closes with Cancel,
             // even after a save.
-            if (settingsChanged) webUtils.Settings.Save();
+            if (settingsChanged) webUtils.WebServiceProfileManager.Save();
             DialogResult = DialogResult.Cancel;
             Close();
         }
@@ -205,9 +205,9 @@ namespace QlmWeb
                 // throws on an empty or invalid path, and the outer catch shows that error.
                 if (!Directory.Exists(Path.GetDirectoryName(displayNameEdit.Text)))
                 {
-                    currentProfile.LocalDatabasePath = displayNameEdit.Text;
+                    currentProfile.ProductsFile = displayNameEdit.Text;
                     if (webUtils.Settings.UpdateLocalDatabasePath(currentProfile))
-                        displayNameEdit.Text = currentProfile.LocalDatabasePath;
+                        displayNameEdit.Text = currentProfile.ProductsFile;
                 }
                 ResultsFrm resultsFrm = new ResultsFrm();
                 registrationSynchronized = webUtils.SynchronizeRegistrationData(ServerUrl.Text, DatabaseName.Text, displayNameEdit.Text, true, overwriteDecision, resultsFrm, ref errorMessage, ref itemCount);
@@ -217,9 +217,9 @@ namespace QlmWeb
                     // before it is synchronized.
                     if (!Directory.Exists(Path.GetDirectoryName(profileDirEdit.Text)))
                     {
-                        currentProfile.ProfileDirectory = profileDirEdit.Text;
+                        currentProfile.QueriesFile = profileDirEdit.Text;
                         if (webUtils.Settings.UpdateProfileDirectory(currentProfile))
-                            profileDirEdit.Text = currentProfile.ProfileDirectory;
+                            profileDirEdit.Text = currentProfile.QueriesFile;
                     }
                     if (!webUtils.SynchronizeProfileDirectory(ServerUrl.Text, DatabaseName.Text, profileDirEdit.Text, ref bCreated, ref errorMessage))
                         resultsFrm.ResultDataMgr.AddItem(errorMessage, QlmLicenseLib.ResultData.EItemType.Error);

@@ -173,7 +173,7 @@ namespace QlmWeb
          }
 
          // Runs after both folder paths are set on the profile.
-         InstanceHolder1974.cnju(this, webProfile);
+         CopyServiceFiles(webProfile);
       }
 
       private void CopyServiceFiles(QlmServerUtils.WebServiceProfile webProfile)
@@ -282,14 +282,14 @@ namespace QlmWeb
          {
             // Stores the form into the profile shown so far before switching, so edits are not
             // lost when another profile is picked.
-            InstanceHolder1814.cnio(this, currentProfile);
+            ApplyFormToProfile(currentProfile);
 
             currentProfile = (QlmServerUtils.WebServiceProfile)licenseComboBox.SelectedItem;
 
             // Nothing is loaded when the combo has no profile selected; any exception while
             // switching is swallowed.
             if (currentProfile != null)
-               InstanceHolder1324.cneu(this, currentProfile);
+               LoadProfileValues(currentProfile);
          }
          catch
          {
@@ -331,12 +331,12 @@ namespace QlmWeb
                p.DbName = DatabaseCatalog.Text.Trim();
                p.DbUser = DatabaseUser.Text.Trim();
                p.DbPassword = DatabasePassword.Text.Trim();
-               mwv.bxxc(p, passwordEdit.Text.Trim());
-               mww.bxxe(p, userNameEdit.Text.Trim());
-               mwx.bxxg(p, urlEdit.Text.Trim());
+               p.CustomerPortalAPIUrl = passwordEdit.Text.Trim();
+               p.CustomerPortalAppUrl = userNameEdit.Text.Trim();
+               p.CustomerSiteUrl = urlEdit.Text.Trim();
                p.GoogleClientID = txtGoogleClientID.Text.Trim();
-               mwz.bxxk(p, ClientSecret.Text.Trim());
-               mxa.bxxm(p, clientTenantEdit.Text.Trim());
+               p.FacebookAppID = ClientSecret.Text.Trim();
+               p.AzureClientID = clientTenantEdit.Text.Trim();
                p.EmailTemplatesFolder = profileInfoEdit.Text.Trim();
                p.RecaptchaSecretKey = authEdit1.Text;
                p.RecaptchaSiteKey = proxyPasswordEdit.Text;
@@ -408,10 +408,10 @@ namespace QlmWeb
 
                // The authentication settings object is created on first use so the next line never
                // writes to null.
-               if (mwm.bxwk(p) == null)
-                  InstanceHolder2014.cnkc(p, mvi.bxuc());
+               if (p.WSCredentials == null)
+                  p.WSCredentials = new WebServiceCredentials();
 
-               mwq.bxws(mwm.bxwk(p), authOption.EnumMember);
+               p.WSCredentials.Authentication = authOption.EnumMember;
 
                // A linked user account is looked up only when authentication is turned on and the
                // user-accounts manager is available.
@@ -423,7 +423,7 @@ namespace QlmWeb
                      {
                         if (webUtils.DataConnection.userAccountsMgr != null)
                         {
-                           QlmServerUtils.QlmUserAccount userAccount = Holder1482.cfcf(webUtils.DataConnection.userAccountsMgr, mxr.bxyu(mwm.bxwk(p)));
+                           QlmServerUtils.QlmUserAccount userAccount = Holder1482.cfcf(webUtils.DataConnection.userAccountsMgr, p.WSCredentials.UserName);
                            if (userAccount != null)
                               Holder1502.cfcj(p, Holder1492.cfch(userAccount));
                         }
@@ -431,7 +431,7 @@ namespace QlmWeb
                   }
                }
 
-               mxc.bxxq(p, showPasswordCheck2.Checked);
+               p.Enabled = showPasswordCheck2.Checked;
             }
          }
 
@@ -469,12 +469,12 @@ namespace QlmWeb
          DatabaseCatalog.Text          = webProfile.DbName;
          DatabaseUser.Text             = webProfile.DbUser;
          DatabasePassword.Text         = webProfile.DbPassword;
-         passwordEdit.Text                     = mxw.bxze(webProfile);
-         userNameEdit.Text                     = mxx.bxzg(webProfile);
-         urlEdit.Text                     = mxy.bxzi(webProfile);
+         passwordEdit.Text                     = webProfile.CustomerPortalAPIUrl;
+         userNameEdit.Text                     = webProfile.CustomerPortalAppUrl;
+         urlEdit.Text                     = webProfile.CustomerSiteUrl;
          txtGoogleClientID.Text        = webProfile.GoogleClientID;
-         ClientSecret.Text             = mya.bxzm(webProfile);
-         clientTenantEdit.Text                     = myb.bxzo(webProfile);
+         ClientSecret.Text             = webProfile.FacebookAppID;
+         clientTenantEdit.Text                     = webProfile.AzureClientID;
          secretKeyEdit.Text                     = webProfile.DataEncryptionKey;
 
          // When the display path fails the check, it is made relative to the user directory and
@@ -491,7 +491,7 @@ namespace QlmWeb
          {
             // An empty profile folder is filled with a default, and the profile is then counted as
             // changed.
-            if (InstanceHolder1344.cney(this, webProfile))
+            if (CopyProfileFiles(webProfile))
                bChanged = true;
          }
 
@@ -500,13 +500,13 @@ namespace QlmWeb
          InstanceHolder2044.cnki(this, webProfile);
          loggingLevel = (QlmServerUtils.WebServiceProfile.ELoggingLevel)webProfile.LoggingLevel;
          clientsModeCombo.SelectedItem = loggingLevel;
-         showPasswordCheck2.Checked = myd.bxzs(webProfile);
+         showPasswordCheck2.Checked = webProfile.Enabled;
 
          // An empty service folder is also filled with a default, which marks the profile as
          // changed.
          if (string.IsNullOrEmpty(webProfile.EmailTemplatesFolder))
          {
-            InstanceHolder1974.cnju(this, webProfile);
+            CopyServiceFiles(webProfile);
             bChanged = true;
          }
 

@@ -78,13 +78,13 @@ public partial class OptionsWebServiceFrm : XtraForm
       {
          // A default profile is created only when no profiles exist at all; an existing list is
          // left untouched, so repeated saves never add a second default.
-         if (webUtils.Settings.WebServiceProfiles == null || webUtils.Settings.WebServiceProfiles.Count == 0)
+         if (webUtils.WebServiceProfileManager.WebServiceProfiles == null || webUtils.WebServiceProfileManager.WebServiceProfiles.Count == 0)
          {
             TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(589559), 95, StringTable.GetString2(582882));
 
             serverProfile = new();
 
-            serverProfile.Guid = TelroNex.NewProfileId();
+            serverProfile.Guid = System.Guid.NewGuid().ToString();
 
             // The new profile starts with empty addresses and keys and points at the primary site,
             // so it has to be filled in before it can connect.
@@ -106,14 +106,14 @@ public partial class OptionsWebServiceFrm : XtraForm
 
             // The same profile object is stored as both this form's profile and the active one in
             // the settings, so later edits to it show up in both.
-            WebServiceProfile = serverProfile;
+            currentProfile = serverProfile;
 
-            webUtils.Settings.ActiveWebServiceProfile = serverProfile;
+            webUtils.CurrentWebServiceProfile = serverProfile;
          }
 
          // Centering happens inside the try, so a failure while building the profile skips it and
          // is only logged.
-         VclUtils.CenterToParent(this);
+         CenterToParent();
       }
       catch (Exception ex)
       {

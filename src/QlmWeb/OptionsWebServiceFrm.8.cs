@@ -139,7 +139,7 @@ namespace QlmWeb
         {
             // The client mode is stored on the profile before refreshing, so the refresh uses the
             // new mode.
-            currentProfile.ClientMode = (int)clientsModeCombo.EditValue;
+            currentProfile.LoggingLevel = (int)clientsModeCombo.EditValue;
             OnSettingsChanged(sender, e);
         }
 
@@ -385,9 +385,9 @@ namespace QlmWeb
                     profile.WSCredentials.Authentication = EWebAuthentication.EAnonymous;
                     profile.Category = "Default";
                     // Default URLs point to this machine's host name; all three start out equal.
-                    profile.Url = "http://" + Util.GetHostName() + "/LicenseServer";
-                    profile.DisasterRecoveryUrl = "http://" + Util.GetHostName() + "/LicenseServer";
-                    profile.Url = "http://" + Util.GetHostName() + "/LicenseServer";
+                    profile.Url = "http://" + System.Net.Dns.GetHostName() + "/LicenseServer";
+                    profile.DisasterRecoveryUrl = "http://" + System.Net.Dns.GetHostName() + "/LicenseServer";
+                    profile.Url = "http://" + System.Net.Dns.GetHostName() + "/LicenseServer";
                     // Defaults are filled in before the grid is bound, so LoadProfileSettings
                     // shows the filled-in values.
                     SetDefaultSettings(profile);
@@ -411,7 +411,7 @@ namespace QlmWeb
                     {
                     }
                     displayNameEdit.Text = profile.Name;
-                    profileDirEdit.Text = profile.ProfileFolder;
+                    profileDirEdit.Text = profile.QueriesFile;
                     hostNameEdit.Text = profile.HostName;
                     ServerUrl.Text = profile.Url;
                     disasterRecoveryUrlEdit.Text = profile.DisasterRecoveryUrl;

@@ -267,22 +267,22 @@ namespace QlmWeb
 
                     // File copy failures are swallowed, so the copy is still registered and saved
                     // even if these files could not be duplicated.
-                    if (!File.Exists(copy.ConfigFile))
+                    if (!File.Exists(copy.ProductsFile))
                     {
                         try
                         {
-                            File.Copy(profile.ConfigFile, copy.ConfigFile);
+                            File.Copy(profile.ProductsFile, copy.ProductsFile);
                         }
                         catch
                         {
                         }
                     }
 
-                    if (!File.Exists(copy.DatabaseFile))
+                    if (!File.Exists(copy.QueriesFile))
                     {
                         try
                         {
-                            File.Copy(profile.DatabaseFile, copy.DatabaseFile);
+                            File.Copy(profile.QueriesFile, copy.QueriesFile);
                         }
                         catch
                         {
@@ -295,8 +295,8 @@ namespace QlmWeb
 
                     licenseComboBox.Properties.Items.Add(copy);
                     licenseComboBox.SelectedItem = copy;
-                    displayNameEdit.Text = copy.ConfigFile;
-                    profileDirEdit.Text = copy.DatabaseFile;
+                    displayNameEdit.Text = copy.ProductsFile;
+                    profileDirEdit.Text = copy.QueriesFile;
                     UpdateControls();
                 }
                 catch (Exception ex)

@@ -175,7 +175,7 @@ namespace QlmWeb
                         currentProfile.ProfileFile = Path.Combine(TelroNex.UserDir, currentProfile.ProfileFile);
                     }
 
-                    InstanceHolder1324.cneu(this, currentProfile);
+                    LoadProfileValues(currentProfile);
 
                     // ===== Active Site =====
                     siteSelector.Properties.Items[0].Value = SelectedSite.ActiveSite;

@@ -205,8 +205,8 @@ namespace QlmWeb
             qlmLicense.DefaultWebServiceUrl = wsp.Url;
             qlmLicense.CommunicationEncryptionKey = wsp.CommunicationEncryptionKey;
             qlmLicense.AdminEncryptionKey = wsp.AdminEncryptionKey;
-            qlmLicense.DefaultLanguage = Properties.Settings.Default.Language;
-            qlmLicense.RequestTimeout = -1;
+            qlmLicense.CultureName = Properties.Settings.Default.Language;
+            qlmLicense.Timeout = -1;
             global::QlmUIUtils.QlmDataConnection.SetupProxyServer(qlmLicense, QlmProxyData.proxyData, wsp.WSCredentials);
             return qlmLicense;
         }
@@ -336,7 +336,7 @@ namespace QlmWeb
                     bool portalLicChanged = ((string.Compare(originalWsp.PortalLicenseKey, webOptions.GetPortalLicense(), true) != 0)
                                              || (string.Compare(originalWsp.Url, webOptions.GetUrl(), true) != 0));
                     if (portalLicChanged)
-                        webOptions.GetWebServiceProfileData().ResetActiveUrl();
+                        webOptions.GetWebServiceProfileData().UsePrimarySite = true;
 
                     // The non-short-circuit | is used, but both operands are plain comparisons, so
                     // the outcome is the same as ||: a changed data directory or a changed portal

@@ -376,7 +376,7 @@ public QlmProductMgr GetServerModifiedProducts()
 
     // The server list goes into a temp file that is deleted only on success. On failure an empty
     // manager is returned and the file is left as it is.
-    if (this.GetAllServerModifiedProducts(CurrentWebServiceProfile.Url, CurrentWebServiceProfile.DrWebServiceUrl, serverProductsFilename, false, QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, resultsFrm_, ref message, ref serverProductCount))
+    if (this.GetAllServerModifiedProducts(CurrentWebServiceProfile.Url, CurrentWebServiceProfile.DisasterRecoveryUrl, serverProductsFilename, false, QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, resultsFrm_, ref message, ref serverProductCount))
     {
         results_.Load(serverProductsFilename);
         // Narrows the server list to products that differ from the local product manager.

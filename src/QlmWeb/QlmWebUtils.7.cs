@@ -104,7 +104,7 @@ namespace QlmWeb
 
         internal bool IsProfileValid()
         {
-            return AtStringMgr.IsValidUrl(CurrentWebServiceProfile.Url);
+            return Uri.IsWellFormedUriString(CurrentWebServiceProfile.Url, UriKind.Absolute);
         }
 
         // Checks the license server of the profile after a connection error and shows the health results.

@@ -30,7 +30,7 @@ namespace QlmWeb
 
         /// <summary>
         /// AddSmtpAccount, AddGraphMailAccount and AddGmailAccount each clear the list and add one
-        /// clone, so only the last usable sender called remains in the list.
+        /// account of that sender, so only the last usable sender called remains in the list.
         /// </summary>
         private void AddSmtpAccount()
         {
@@ -39,7 +39,7 @@ namespace QlmWeb
                 if ((!string.IsNullOrEmpty(PelreBex.TelroNex.smtpSender.SmtpServer)))
                 {
                     this.emailProviderCombo.Properties.Items.Clear();
-                    this.emailProviderCombo.Properties.Items.Add(PelreBex.TelroNex.smtpSender.clone());
+                    this.emailProviderCombo.Properties.Items.Add(new QlmUtils.SoSmtpEmailAccount(PelreBex.TelroNex.smtpSender));
                 }
             }
         }
@@ -51,7 +51,7 @@ namespace QlmWeb
                 if ((PelreBex.TelroNex.soGraphMail.ValidateSettings()))
                 {
                     this.emailProviderCombo.Properties.Items.Clear();
-                    this.emailProviderCombo.Properties.Items.Add(PelreBex.TelroNex.soGraphMail.clone());
+                    this.emailProviderCombo.Properties.Items.Add(new QlmUtils.SoGraphApiEmailAccount(PelreBex.TelroNex.soGraphMail));
                 }
             }
         }
@@ -63,13 +63,13 @@ namespace QlmWeb
                 if ((PelreBex.TelroNex.soGmail.ValidateSettings()))
                 {
                     this.emailProviderCombo.Properties.Items.Clear();
-                    this.emailProviderCombo.Properties.Items.Add(PelreBex.TelroNex.soGmail.clone());
+                    this.emailProviderCombo.Properties.Items.Add(new QlmUtils.SoGmailApiEmailAccount(PelreBex.TelroNex.soGmail));
                 }
             }
         }
 
         /// <summary>
-        /// Lists only the queries whose IstQuery is false. A null manager or a null query list
+        /// Lists only the queries that are not separators. A null manager or a null query list
         /// leaves the combo empty.
         /// </summary>
         private void AddQueries(QlmServerUtils.IsQueriesMgr qm)
@@ -122,7 +122,7 @@ namespace QlmWeb
                     this.intervalUnitCombo.Properties.Items.Add(runUnit);
                 }
                 tasksFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(592335));
-                actionType = Properties.Settings.Default.ServerTasks ? QlmUIUtils.ScheduledTask.ActionType.ServerTask : QlmUIUtils.ScheduledTask.ActionType.ClientTask;
+                actionType = Properties.Settings.Default.ServerTasks ? QlmUIUtils.ScheduledTask.ActionType.Background : QlmUIUtils.ScheduledTask.ActionType.UI;
                 this.taskManager.Load(tasksFile, actionType);
                 // Binding happens after LoadTasks so the grid shows the loaded list.
                 this.taskGrid.DataSource = this.taskManager.scheduledTasks;
@@ -394,8 +394,8 @@ namespace QlmWeb
                         {
                             task.WebServiceProfile = this.profileCombo.SelectedItem.ToString();
                         }
-                        task.BccMe = this.nameCheck.Checked;
-                        task.Command = this.commandMemo.Text;
+                        task.ForceStartTime = this.nameCheck.Checked;
+                        task.Notes = this.commandMemo.Text;
 
                         QlmUIUtils.ActionEmail actionEmail = task.GetEmailAction();
                         if (this.emailEnabledCheck.Checked)
@@ -422,8 +422,8 @@ namespace QlmWeb
                             {
                                 actionEmail.OutlookAccount = this.emailProviderCombo.SelectedItem.ToString();
                             }
-                            actionEmail.To = this.emailText1.Text;
-                            actionEmail.CcRecipients = this.emailText2.Text;
+                            actionEmail.CcRecipients = this.emailText1.Text;
+                            actionEmail.BccRecipients = this.emailText2.Text;
                             actionEmail.EmailTemplate = this.emailBodyText.Text;
                         }
                         else if ((actionEmail != null))
@@ -456,7 +456,7 @@ namespace QlmWeb
                             }
                             actionWebhook.WebhookUrl = this.proxyText.Text;
                             actionWebhook.UserData = this.authText.Text;
-                            actionWebhook.Notes = this.notesMemo.Text;
+                            actionWebhook.SecretKey = this.notesMemo.Text;
                             actionWebhook.Enabled = true;
                         }
                         else if ((actionWebhook != null))

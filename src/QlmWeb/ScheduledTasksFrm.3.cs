@@ -38,7 +38,7 @@ namespace QlmWeb
                     return;
                 }
 
-                if ((string.Equals(emailProviderCombo.Text, QlmStandardLang.LanguageDatabase.PstrEmailDefault) == true))
+                if ((string.Equals(emailProviderCombo.Text, StringTable.GetString2(592876)) == true))
                 {
                     this.AddSmtpAccount();
                     return;
@@ -170,7 +170,7 @@ namespace QlmWeb
                         if (!string.IsNullOrEmpty(webServiceProfile.CommunicationEncryptionKey))
                         {
                             IsQueriesMgr queriesMgr = new IsQueriesMgr();
-                            queriesMgr.Set(webServiceProfile.CommunicationEncryptionKey);
+                            queriesMgr.LoadQueries(webServiceProfile.QueriesFile);
                             SetQueriesManager(queriesMgr);
                         }
                     }
@@ -179,7 +179,7 @@ namespace QlmWeb
 
                     // In server mode an undefined start date shows as an empty editor rather than
                     // being converted to local time.
-                    if (StaticSelfHolder098.Instance.IsServerMode && IsUndefinedDate(scheduledTask.StartingOn))
+                    if (Properties.Settings.Default.ServerTasks && IsUndefinedDate(scheduledTask.StartingOn))
                         startDate.EditValue = "";
                     else
                         startDate.EditValue = scheduledTask.StartingOn.ToLocalTime();
@@ -198,12 +198,12 @@ namespace QlmWeb
                     taskEnabledCheck.Checked = scheduledTask.Enabled;
 
                     profileCombo.SelectedItem = webServiceProfile;
-                    nameCheck.Checked = scheduledTask.commandEnabled;
+                    nameCheck.Checked = scheduledTask.ForceStartTime;
                     ShowTaskFilters(scheduledTask);
                     ShowTaskDays(scheduledTask);
                     intervalSpin.Value = scheduledTask.RunEvery;
                     dateText.Text = scheduledTask.ScheduledTaskLogger.LastRun.ToString(StringTable.GetString2(591322));
-                    commandMemo.Text = scheduledTask.command;
+                    commandMemo.Text = scheduledTask.Notes;
 
                     foreach (RunUnitData runUnit in intervalUnitCombo.Properties.Items)
                         if (runUnit.runUnits == scheduledTask.RunTimeUnit)
@@ -212,7 +212,7 @@ namespace QlmWeb
                             break;
                         }
 
-                    lastRunDate.EditValue = scheduledTask.endDate;
+                    lastRunDate.EditValue = scheduledTask.ScheduledTaskLogger.NextRunDate;
 
                     ActionEmail emailAction = scheduledTask.GetEmailAction();
 
@@ -226,18 +226,14 @@ namespace QlmWeb
                         else
                             paramTravelReportError = true;
 
-                        index = FindComboIndex(emailAction.SmtpEncryption, emailCombo3);
+                        index = FindComboIndex(emailAction.EmailTemplate, emailCombo3);
                         if (index != -1)
                             emailCombo3.SelectedIndex = index;
                         else
                             paramTravelReportError = true;
 
-                        // The recipient may be stored encrypted, so it is decrypted before
-                        // matching against the combo items.
-                        string url = emailAction.To;
-
-                        if (SettingProfileMgr.IsEncrypted(url))
-                            url = SettingProfileMgr.Decrypt(url);
+                        // The Outlook profile is matched against the combo items.
+                        string url = emailAction.OutlookProfile;
 
                         index = FindComboIndex(url, emailCombo2);
 
@@ -260,7 +256,7 @@ namespace QlmWeb
                     if (webhookAction != null)
                     {
                         proxyText.Text = webhookAction.WebhookUrl;
-                        authText.Text = webhookAction.Username;
+                        authText.Text = webhookAction.UserData;
                         notesMemo.Text = webhookAction.SecretKey;
                         webhookEnabledCheck.Checked = webhookAction.Enabled;
                     }
@@ -370,7 +366,7 @@ namespace QlmWeb
 
                 // Adds the focused task back through the task manager. A false return is reported,
                 // but the grid is still refreshed.
-                if (!taskManager.AddScheduledTask(scheduledTask))
+                if (!taskManager.TaskExists(scheduledTask.Name))
                     XtraMessageBox.Show(StringTable.GetString2(590645));
 
                 taskGrid.RefreshDataSource();
@@ -465,7 +461,7 @@ namespace QlmWeb
                 if(!string.IsNullOrEmpty(webServiceProfile.CommunicationEncryptionKey))
                 {
                     queriesMgr = new IsQueriesMgr();
-                    queriesMgr.Set(webServiceProfile.CommunicationEncryptionKey);
+                    queriesMgr.LoadQueries(webServiceProfile.QueriesFile);
                     SetQueriesManager(queriesMgr);
                 }
 
@@ -492,10 +488,10 @@ namespace QlmWeb
 
         private void RunTaskNow(object sender, ItemClickEventArgs e)
         {
-            // Server mode sends the test run as Disabled and desktop mode as Enabled. The form
-            // closes whether or not a task manager exists.
+            // Server mode runs the focused task's background actions and desktop mode its UI
+            // actions. The form closes whether or not a task manager exists.
             if (taskManager != null)
-                taskManager.SendTestScheduledTask(StaticSelfHolder098.Instance.IsServerMode ? ScheduledTask.ActionType.Disabled : ScheduledTask.ActionType.Enabled);
+                taskManager.ProcessScheduledTask(new System.ComponentModel.BackgroundWorker { WorkerReportsProgress = true }, GetFocusedTask(), Properties.Settings.Default.ServerTasks ? ScheduledTask.ActionType.Background : ScheduledTask.ActionType.UI);
 
             Close();
         }

@@ -277,12 +277,12 @@ namespace QlmWeb {
 
             ScheduledTask t = GetFocusedTask();
             if (t != null) {
-                ScheduledTask task = taskManager.RemoveScheduledTask(t);
+                ScheduledTask task = t; taskManager.RemoveScheduledTask(t);
 
                 taskGrid.RefreshDataSource();
                 // A result of int.MinValue from FindRowHandle means the title was not found; focus
                 // then moves to the last task.
-                newIndex = FindRowHandle("Scheduled Task", task.taskTitle);
+                newIndex = FindRowHandle("Scheduled Task", task.Name);
                 if(newIndex == int.MinValue) {
                     taskGridView.FocusedRowHandle = taskManager.scheduledTasks.Count - 1;
                 } else {

@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Xml.Linq;
+using EvmeVia;
 using QlmServerHelper;
 using Xunit;
 
@@ -58,23 +61,60 @@ namespace Qlm.Tests
             }
         }
 
-        [Fact]
-        public void FastSpringOrderWithAWrongHashIsRefused()
+        private static HttpResponseMessage PostOrder(string url, string hash)
         {
-            string url = StartHost();
-            using (HttpClient client = new HttpClient())
+            List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>
             {
-                FormUrlEncodedContent order = new FormUrlEncodedContent(new[]
-                {
-                    new KeyValuePair<string, string>("reference", "FS-1"),
-                    new KeyValuePair<string, string>("email", "buyer@example.com"),
-                    new KeyValuePair<string, string>("is_productid", "1"),
-                    new KeyValuePair<string, string>("security_request_hash", "00000000000000000000000000000000"),
-                });
-                HttpResponseMessage answer = client.PostAsync(url + "/fastspring", order).Result;
-                Assert.Equal(HttpStatusCode.BadRequest, answer.StatusCode);
-                Assert.Contains("Computed Payload Hash", answer.Content.ReadAsStringAsync().Result);
+                new KeyValuePair<string, string>("reference", "FS-1"),
+                new KeyValuePair<string, string>("email", "buyer@example.com"),
+                new KeyValuePair<string, string>("is_productid", "1"),
+                new KeyValuePair<string, string>("is_majorversion", "1"),
+                new KeyValuePair<string, string>("is_minorversion", "0"),
+            };
+            if (hash == null)
+            {
+                // FastSpring signs the values of the form sorted by name, followed by the shared key.
+                StringBuilder payload = new StringBuilder();
+                foreach (KeyValuePair<string, string> field in fields.OrderBy(f => f.Key, StringComparer.Ordinal))
+                    payload.Append(field.Value);
+                using (MD5 md5 = MD5.Create())
+                    hash = string.Concat(md5.ComputeHash(Encoding.UTF8.GetBytes(payload + Secret)).Select(b => b.ToString("x2")));
             }
+            fields.Add(new KeyValuePair<string, string>("security_request_hash", hash));
+            using (HttpClient client = new HttpClient())
+                return client.PostAsync(url + "/fastspring", new FormUrlEncodedContent(fields)).Result;
+        }
+
+        [Fact]
+        public void FastSpringOrderIsAnsweredWithAKeyOfTheProductAndAWrongHashIsRefused()
+        {
+            // The product the order names, in products.xml as QlmProductMgr.Load reads it (its element and
+            // attribute names are the program's own StringTable names): ID, name, version, encryption key, GUID, key pair.
+            new IsCrypto().GenerateKeyPair(out string privateKey, out string publicKey);
+            string encryptionKey = "{B6163D99-F4A1-4A6B-8BD2-5A3A0C5D4C1A}", guid = "{5E3F0C2A-1B7D-4C2E-9A11-0D6F3B8E7C21}";
+            string products = Path.Combine(Path.GetTempPath(), "qlm-products-" + Guid.NewGuid().ToString("N") + ".xml");
+            new XElement(StringTable.GetString2(242503),
+                new XAttribute(StringTable.GetString2(242451), "1"),
+                new XAttribute(StringTable.GetString2(242454), "Demo"),
+                new XAttribute(StringTable.GetString2(242447), "1"),
+                new XAttribute(StringTable.GetString2(242437), "0"),
+                new XAttribute(StringTable.GetString2(242443), encryptionKey),
+                new XAttribute(StringTable.GetString2(242462), guid),
+                new XAttribute(StringTable.GetString2(252165), privateKey),
+                new XAttribute(StringTable.GetString2(251599), publicKey)).Save(products);
+            Environment.SetEnvironmentVariable("QLM_PRODUCTS", products);
+            string url = StartHost();
+
+            HttpResponseMessage refused = PostOrder(url, "00000000000000000000000000000000");
+            Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+            Assert.Contains("Computed Payload Hash", refused.Content.ReadAsStringAsync().Result);
+
+            HttpResponseMessage answered = PostOrder(url, null);
+            string key = answered.Content.ReadAsStringAsync().Result;
+            Assert.True(answered.StatusCode == HttpStatusCode.OK, key);
+            // An activation key of the product: its fields carry the signature of the product's private key.
+            Assert.StartsWith("A", key);
+            Assert.True(new IsCrypto().VerifyMessage(key.Substring(key.Length - 16), key.Substring(0, key.Length - 16), publicKey), key);
         }
 
         [Fact]
