@@ -35,7 +35,7 @@ namespace DrameTix
                 // method ends without touching any field.
                 if (Qlm.ParseResults(licenseFullFilename, ref OutLicense, ref licenseMessage))
                 {
-                    DataSet ProductsDs = SingletonHolder221.azrk(productsTable);
+                    DataSet ProductsDs = QlmLicenseLib.QlmXmlUtils.LoadDataSetFromXml(productsTable);
                     // Requires a dataset with at least one row in its first table; an empty table
                     // skips the loop entirely.
                     if (ProductsDs != null && ProductsDs.Tables[0].Rows.Count > 0)

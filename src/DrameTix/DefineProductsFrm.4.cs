@@ -297,7 +297,7 @@ public partial class DefineProductsFrm : QlmForm
                     {
                         tempProduct.Status = QlmServerUtils.QlmProduct.EProductStatus.Valid;
                     }
-                    bsn.bbrp(this, false);
+                    SetFormEditable(false);
                     cboxProducts.Properties.Items.Add(tempProduct);
                     cboxProducts.SelectedItem = tempProduct;
                     Refresh();
@@ -306,8 +306,8 @@ public partial class DefineProductsFrm : QlmForm
 
             // This flag and state are set whether a new product or a new version was created.
             latestVersionPage = true;
-            bun.bbvn(this, 1);
-            bsy.bbsl(this);
+            UpdateButtonStates(1);
+            UpdateCountLabel();
         }
     }
 
@@ -369,7 +369,7 @@ public partial class DefineProductsFrm : QlmForm
                 strMsg = string.Format(strMsg, nameEdit.Text);
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, strMsg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
-            bsn.bbrp(this, false);
+            SetFormEditable(false);
 
             latestVersionPage = false;
             isDirty = false;
@@ -386,14 +386,14 @@ public partial class DefineProductsFrm : QlmForm
             }
             else
             {
-                bsn.bbrp(this, false);
+                SetFormEditable(false);
                 SetControlsEnabled(true);
                 OnProductCommand(cboxProducts, null);
             }
-            bsn.bbrp(this, false);
+            SetFormEditable(false);
             isDirty = false;
             cboxProducts.Select();
-            bsy.bbsl(this);
+            UpdateCountLabel();
         }
         catch (Exception ex)
         {
@@ -406,10 +406,10 @@ public partial class DefineProductsFrm : QlmForm
             // On failure the form is reloaded and marked modified, because the status change may
             // already have been applied before the exception.
             latestVersionPage = false;
-            bsn.bbrp(this, false);
+            SetFormEditable(false);
             cboxProducts.Select();
-            cboxProducts.SelectedIndex = byu.bceb(this);
-            bwl.bbzj(this);
+            cboxProducts.SelectedIndex = ClampProductIndex(nIndex);
+            ReloadForm(this, EventArgs.Empty);
             isDirty = true;
         }
     }

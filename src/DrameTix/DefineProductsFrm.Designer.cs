@@ -41,7 +41,7 @@ namespace DrameTix
 
             try
             {
-                ProductFormState.SetEditing(this, false);
+                SetModified(false);
 
                 message = string.Empty;
 
@@ -54,9 +54,9 @@ namespace DrameTix
                             QlmServerUtils.QlmApp.productMgr.Save(QlmServerUtils.QlmApp.ProductsFile, StringTable.GetString2(55347));
 
                             latestVersionPage = false;
-                            ProductFormState.SetEditing(this, false);
-                            ProductComboLoader.Reload(cboxProducts);
-                            ProductFormLoader.Load(this, true);
+                            SetModified(false);
+                            cboxProducts.Refresh();
+                            PopulateProducts(true);
                         }
                         else
                             DevExpress.XtraEditors.XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -72,9 +72,9 @@ namespace DrameTix
                         {
                             QlmServerUtils.QlmApp.productMgr.Save(QlmServerUtils.QlmApp.ProductsFile, StringTable.GetString2(55347));
 
-                            ProductFormState.SetEditing(this, false);
-                            ProductComboLoader.Reload(cboxProducts);
-                            ProductFormLoader.Load(this, true);
+                            SetModified(false);
+                            cboxProducts.Refresh();
+                            PopulateProducts(true);
 
                             if (DrameTix.Properties.Settings.Default.showCodeGeneratorWarning)
                             {
@@ -156,7 +156,7 @@ namespace DrameTix
 
                     featureGrid.RefreshDataSource();
                     this.Refresh();
-                    ProductFormLoader.Load(this, true);
+                    PopulateProducts(true);
                     return;
                 }
 
@@ -170,7 +170,7 @@ namespace DrameTix
 
                     featureGrid.RefreshDataSource();
                     this.Refresh();
-                    ProductFormLoader.Load(this, true);
+                    PopulateProducts(true);
                     return;
                 }
 
@@ -196,7 +196,7 @@ namespace DrameTix
                 versionEdit.Text = string.Concat(StringTable.GetString2(60790), guid.ToString(), StringTable.GetString2(60704));
 
                 this.Refresh();
-                ProductFormLoader.Load(this, true);
+                PopulateProducts(true);
             }
         }
 
@@ -237,14 +237,14 @@ namespace DrameTix
 
         private void AddFirstKey()
         {
-            KeyHistoryList.Add(FirstKeyHistoryReader.GetHistory(_origProduct), KeyHistoryEntryFactory.Create(minorVersionEdit.Text, majorVersionEdit.Text, DateTime.Now));
+            _origProduct.PreviousEncryptionKeys.Add(new QlmServerUtils.QlmKeyPair(minorVersionEdit.Text, majorVersionEdit.Text, DateTime.Now));
 
             actionsGrid.RefreshDataSource();
         }
 
         private void AddSecondKey()
         {
-            KeyHistoryList.Add(SecondKeyHistoryReader.GetHistory(_origProduct), KeyHistoryEntryFactory.Create(maskSecondEdit.Text, maskFirstEdit.Text, DateTime.Now));
+            _origProduct.PreviousMEncryptionKeys.Add(new QlmServerUtils.QlmKeyPair(maskSecondEdit.Text, maskFirstEdit.Text, DateTime.Now));
 
             secondaryGrid.RefreshDataSource();
         }
@@ -305,7 +305,7 @@ namespace DrameTix
         {
             this.Refresh();
 
-            ProductFormLoader.Load(this, true);
+            PopulateProducts(true);
         }
 
         private void OpenVendorsDialog(object sender, EventArgs e)

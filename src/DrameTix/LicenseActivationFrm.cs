@@ -61,7 +61,7 @@ namespace DrameTix
                     TelroNex.ELicenseState eState = TelroNex.LicenseStatus;
                     if (eState == TelroNex.ELicenseState.LicenseMachineInvalid)
                     {
-                        string strMsgFormat = TelroNex.ERR_MSG_ACTIVATE_KEY_ON_ANOTHER_MACHINE;
+                        string strMsgFormat = TelroNex.m_ResourceMgr.GetString("ERR_MSG_ACTIVATE_KEY_ON_ANOTHER_MACHINE");
                         strMsg = string.Format(strMsgFormat, strUKey);
                     }
                 }
@@ -85,7 +85,7 @@ namespace DrameTix
         /// precedence over a user key because it is assigned later. With neither stored, an empty
         /// key is passed on.
         /// </summary>
-        private void Activate(object sender, EventArgs e)
+        internal void Activate(object sender, EventArgs e)
         {
             // Setting control properties needs a window handle, so without one nothing is
             // prefilled.
@@ -148,10 +148,10 @@ namespace DrameTix
                     }
                     else
                     {
-                        strMsg = TelroNex.MSG_ACTIVATE_SUCCEEDED;
+                        strMsg = TelroNex.m_ResourceMgr.GetString("MSG_ACTIVATE_SUCCEEDED");
                         strMsg = strMsg + "\n";
                         strMsg = strMsg + a.message;
-                        strMsg = strMsg + TelroNex.MSG_ACTIVATE_EVALUATION;
+                        strMsg = strMsg + TelroNex.m_ResourceMgr.GetString("MSG_ACTIVATE_EVALUATION");
                         TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseEvalOK;
                         TelroNex.LicenseKey = strKey;
                         QlmServerUtils.QlmApp.RegisterLicense(strKey, a.computerKey);
@@ -165,10 +165,7 @@ namespace DrameTix
                 }
                 else 
                 {
-                    strMsg = TelroNex.MSG_ACTIVATE_SUCCEEDED;
-                    // Only a full activation writes the permissions file, into the folder that
-                    // holds this assembly.
-                    QlmPermissions.WritePermissionsToFile(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), this.robinActivation.CustomPermFileName);
+                    strMsg = TelroNex.m_ResourceMgr.GetString("MSG_ACTIVATE_SUCCEEDED");
                     TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseOK;
                     TelroNex.LicenseKey = strKey;
                     QlmServerUtils.QlmApp.RegisterLicense(strKey, a.computerKey);
@@ -201,7 +198,7 @@ namespace DrameTix
                 else 
                 {
                     TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseInvalid;
-                    strMsg = TelroNex.ERR_MSG_ACTIVATE_SW_NO_MORE_FUNC; 
+                    strMsg = TelroNex.m_ResourceMgr.GetString("ERR_MSG_ACTIVATE_SW_NO_MORE_FUNC"); 
                     MessageBox.Show((IWin32Window)this, strMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
             }

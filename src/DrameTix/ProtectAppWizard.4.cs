@@ -51,20 +51,20 @@ namespace DrameTix
                         // whatever value it had.
                         if(!string.IsNullOrEmpty(productGuid)) {
                             try {
-                                wizardControl2.ProductId = new Guid(productGuid);
+                                wizardControl2.QlmGUID = new Guid(productGuid).ToString();
                             } catch {}
                         }
 
-                        wizardControl2.WebServiceUrl = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(60902), string.Empty),
+                        wizardControl2.QlmWebServiceUrl = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(60902), string.Empty),
                                                                           Path.GetDirectoryName(Application.ExecutablePath));
                         // If the expanded web service URL is empty, a second attribute is used as
                         // a fallback, read as is without macro expansion.
-                        if(string.IsNullOrEmpty(wizardControl2.WebServiceUrl))
+                        if(string.IsNullOrEmpty(wizardControl2.QlmWebServiceUrl))
                         {
-                            wizardControl2.WebServiceUrl = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60893), string.Empty);
+                            wizardControl2.QlmWebServiceUrl = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60893), string.Empty);
                         }
 
-                        wizardControl2.ProductName = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60874), string.Empty);
+                        wizardControl2.QlmProductName = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60874), string.Empty);
                         wizardControl2.SettingsFile = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(60689), string.Empty),
                                                                          Path.GetDirectoryName(Application.ExecutablePath));
                         wizardControl2.SelectedApp = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60859), string.Empty);
@@ -75,17 +75,17 @@ namespace DrameTix
                         // assigned before this point stay set. An empty attribute leaves the
                         // current value in place.
                         if(!string.IsNullOrEmpty(attrValue)) {
-                            wizardControl2.LoginToBinding = (ELicenseBinding)Enum.Parse(typeof(ELicenseBinding), attrValue);
+                            wizardControl2.QlmLicenseBinding = (ELicenseBinding)Enum.Parse(typeof(ELicenseBinding), attrValue);
                         }
                         attrValue = this.GetXmlNodeAttrib(doc, StringTable.GetString2(57993), string.Empty);
                         if(!string.IsNullOrEmpty(attrValue)) {
-                            wizardControl2.StoreKeysTo = (EStoreKeysTo)Enum.Parse(typeof(EStoreKeysTo), attrValue);
+                            wizardControl2.QlmStoreKeysLocation = (EStoreKeysTo)Enum.Parse(typeof(EStoreKeysTo), attrValue);
                         }
 
-                        wizardControl2.RegPathKey = this.GetXmlNodeAttrib(doc, StringTable.GetString2(58315), string.Empty);
+                        wizardControl2.QlmOverrideKeyStoreRegistry = this.GetXmlNodeAttrib(doc, StringTable.GetString2(58315), string.Empty);
                         attrValue = this.GetXmlNodeAttrib(doc, StringTable.GetString2(58295), string.Empty);
                         if(!string.IsNullOrEmpty(attrValue)) {
-                            wizardControl2.StoreKeysOptions = (EStoreKeysOptions)Enum.Parse(typeof(EStoreKeysOptions), attrValue);
+                            wizardControl2.QlmStoreKeysOptions = (EStoreKeysOptions)Enum.Parse(typeof(EStoreKeysOptions), attrValue);
                         }
 
                         wizardControl2.AskOfflineOnTrial = this.GetXmlNodeAttrib(doc, StringTable.GetString2(58267), true);

@@ -26,14 +26,14 @@ namespace DrameTix
             string msg;
             if (!string.IsNullOrEmpty(a.Folder)) targetFolder = Path.Combine(targetFolder, a.Folder);
 
-            string destinationPath = Path.Combine(targetFolder, PelreBex.IsFileFolder.GetFileName(a.Filename));
+            string destinationPath = Path.Combine(targetFolder, Path.GetFileName(a.Filename));
             if (System.IO.File.Exists(destinationPath))
             {
                 msg = string.Format(IsLanguageResource.IsString_29933, destinationPath);
                 // An existing file is overwritten only when the user answers Yes. The default
                 // button is No, so pressing Enter keeps the existing file and nothing is added to
                 // savedFiles.
-                if (IsMessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No) return;
+                if (XtraMessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No) return;
             }
             // The folder is created only after the overwrite prompt, so declining never leaves an
             // empty folder behind. CreateDirectory also builds any missing parent folders of the
@@ -50,7 +50,7 @@ namespace DrameTix
             catch (Exception ex)
             {
                 msg = string.Format(IsLanguageResource.IsString_29934, ex.Message);
-                IsMessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                XtraMessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
@@ -119,7 +119,7 @@ namespace DrameTix
             {
                 // Errors are logged and reported as false, not thrown, so the wizard keeps running
                 // with whatever items were added before the failure.
-                QlmLogEvent.AddRecord(PelreBex.TelroNex.m_evtLog, ex, 15, "PopulateProducts");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 15, "PopulateProducts");
                 retVal = false;
             }
             return retVal;
@@ -131,7 +131,7 @@ namespace DrameTix
             try
             {
                 profileCombo.Properties.Items.Clear();
-                profileCombo.Properties.Items.AddRange(WebServiceProfile.GetProfiles());
+                profileCombo.Properties.Items.AddRange(WebServiceProfile.WebServiceProfiles);
 
                 if (profileCombo.Properties.Items.Count > 0)
                 {
@@ -158,7 +158,7 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                QlmLogEvent.AddRecord(PelreBex.TelroNex.m_evtLog, ex, 20, "PopulateWebServiceProfiles");
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, 20, "PopulateWebServiceProfiles");
                 retVal = false;
             }
             return retVal;
@@ -293,7 +293,7 @@ namespace DrameTix
             if (profile != null)
             {
                 wizardControl2.ProfileName = profile.Name;
-                wizardControl2.LicenseServerUrl = profile.Url;
+                wizardControl2.QlmLicenseServerUrl = profile.Url;
                 // The server URL is only rebuilt when _updateWebTables is set. ProfileName and
                 // LicenseServerUrl are always updated.
                 if (_updateWebTables) ConfigureServerUrl(profile.Url);
@@ -309,7 +309,7 @@ namespace DrameTix
             // on case. The whole URL stays lowercased after that.
             url = licenseServerUrl.ToLower().Replace(IsLanguageResource.IsString_28166, "");
             url = String.Concat(url, QlmWebUtils.LICENSE_SERVER_1);
-            wizardControl2.ServerUrl = url;
+            wizardControl2.QlmWebServiceUrl = url;
         }
 
         private void OnWizardPageChanged(object sender, WizardPageChangedEventArgs a)

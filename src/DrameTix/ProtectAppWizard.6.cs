@@ -43,7 +43,7 @@ namespace DrameTix {
                     string extraArgs = string.Format("LicenseKeysRootDir=\"{0}\"", licenseKeysRootDir);
                     if (wizardControl2 != null) {
                         string currentCultureName = "";
-                        QlmControls.v10.QlmWizardControl.ESupportedLocales currentCulture = wizardControl2.GetCurrentCulture();
+                        QlmControls.v10.QlmWizardControl.ESupportedLocales currentCulture = wizardControl2.QlmLanguageCode;
                         currentCultureName = currentCulture.ToString();
                         if (!String.IsNullOrEmpty(currentCultureName)) {
                             // The IsGlobalizer locale value is not a real language, so no
@@ -82,7 +82,7 @@ namespace DrameTix {
                     string extraArgs = string.Format("LicenseKeysRootDir=\"{0}\"", licenseKeysRootDir);
                     if (wizardControl2 != null) {
                         string currentCultureName = "";
-                        QlmControls.v10.QlmWizardControl.ESupportedLocales currentCulture = wizardControl2.GetCurrentCulture();
+                        QlmControls.v10.QlmWizardControl.ESupportedLocales currentCulture = wizardControl2.QlmLanguageCode;
                         currentCultureName = currentCulture.ToString();
                         if (!String.IsNullOrEmpty(currentCultureName)) {
                             if (string.Compare(currentCultureName, "IsGlobalizer", true) != 0) {

@@ -220,7 +220,7 @@ namespace DrameTix
             {
                 // Any failure to build or open the link is ignored, so a click on a bad link does
                 // nothing.
-                IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(SingletonHolder4952.begn(Path.GetDirectoryName(SingletonHolder4942.begl(e))), "", false, ProcessWindowStyle.Normal, true);
+                IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(Path.GetFullPath(Path.GetDirectoryName(e.Link)), "", false, ProcessWindowStyle.Normal, true);
             }
             catch
             {
@@ -426,8 +426,8 @@ namespace DrameTix
                     if (obj.GetType() == typeof(DevExpress.XtraVerticalGrid.Rows.PGridEditorRow))
                     {
                         DevExpress.XtraVerticalGrid.Rows.PGridEditorRow editorRow = (DevExpress.XtraVerticalGrid.Rows.PGridEditorRow)obj;
-                        if (SingletonHolder5112.beht(qlmProductProperties, SingletonHolder2102.bdkp(editorRow)))
-                            SingletonHolder5122.behv(qlmProductProperties, editorRow);
+                        if (qlmProductProperties.CanResetDefaultValue(editorRow.Properties))
+                            qlmProductProperties.ResetDefaultValue(editorRow);
                     }
                 }
                 SingletonHolder2442.bdnf(this);

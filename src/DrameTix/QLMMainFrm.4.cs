@@ -20,7 +20,7 @@ namespace DrameTix
             ShowForm(manageKeysFrm, true);
             // The original sender and event args are passed on unchanged, so the holder sees
             // exactly which item was clicked.
-            Holder334.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnSelectAll_ItemClick(sender, e as ItemClickEventArgs);
             // The busy state is switched on through Holder307 but off through Holder282. Keep
             // these two calls paired when changing either one.
             UpdateBarItemVisibility(manageKeysFrm, false);
@@ -29,28 +29,28 @@ namespace DrameTix
         private void OnSecondItemClick(object sender, ItemClickEventArgs e)
         {
             ShowForm(manageKeysFrm, true);
-            Holder335.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnUnselectAll_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnThirdItemClick(object sender, ItemClickEventArgs e)
         {
             ShowForm(manageKeysFrm, true);
-            Holder336.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnAdvancedFilter_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnFourthItemClick(object sender, ItemClickEventArgs e)
         {
             ShowForm(manageKeysFrm, true);
-            Holder337.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.statusBarButtonSaveAsView_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
         private void OnFifthItemClick(object sender, ItemClickEventArgs e)
         {
             ShowForm(manageKeysFrm, true);
-            Holder338.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.statusBarButtonDeleteView_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
@@ -70,7 +70,7 @@ namespace DrameTix
             // From here on, each body matches the first five handlers and differs only in which
             // holder receives the click.
             ShowForm(manageKeysFrm, true);
-            Holder339.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnLicenseActivate_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
@@ -81,7 +81,7 @@ namespace DrameTix
                 return;
             }
             ShowForm(manageKeysFrm, true);
-            Holder340.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnLicenseCreate_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
@@ -92,7 +92,7 @@ namespace DrameTix
                 return;
             }
             ShowForm(manageKeysFrm, true);
-            Holder341.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnLicenseEdit_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
@@ -103,7 +103,7 @@ namespace DrameTix
                 return;
             }
             ShowForm(manageKeysFrm, true);
-            Holder342.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnLicenseRelease_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
@@ -114,7 +114,7 @@ namespace DrameTix
                 return;
             }
             ShowForm(manageKeysFrm, true);
-            Holder343.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnLicenseRenewSubscription_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
@@ -125,7 +125,7 @@ namespace DrameTix
                 return;
             }
             ShowForm(manageKeysFrm, true);
-            Holder344.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnCreateTrialKey_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
@@ -136,7 +136,7 @@ namespace DrameTix
                 return;
             }
             ShowForm(manageKeysFrm, true);
-            Holder345.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnBulkEdit_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
@@ -147,7 +147,7 @@ namespace DrameTix
                 return;
             }
             ShowForm(manageKeysFrm, true);
-            Holder346.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnLicenseDelete_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
@@ -158,7 +158,7 @@ namespace DrameTix
                 return;
             }
             ShowForm(manageKeysFrm, true);
-            Holder347.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnGlobalSearch_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
@@ -169,7 +169,7 @@ namespace DrameTix
                 return;
             }
             ShowForm(manageKeysFrm, true);
-            Holder348.HandleItemClick(manageKeysFrm, sender, e);
+            manageKeysFrm.barBtnLicenseUpgrade_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
     }

@@ -287,7 +287,8 @@ namespace DrameTix
 			// server is enabled. This is why it must run after LoadConfiguration.
 			if (Settings.Default.UseCustomServer == false)
 			{
-				QlmServerUtils.QlmApp.productMgr.ServerUrl = QlmServerUtils.QlmApp.GetDefaultServerUrl();
+				string serverUrlErrors = string.Empty;
+				QlmServerUtils.QlmApp.productMgr.ServerUrl = QlmServerUtils.QlmApp.GetQlmWebServiceUrl(ref serverUrlErrors);
 			}
 			preferencesFrm = new PreferencesFrm(null);
 			EnableTabs(string.Empty);

@@ -32,7 +32,7 @@ namespace DrameTix
                     // The licence settings are saved under the profile that is actually connected,
                     // not the configured one. They are skipped when the login produced no service
                     // interface.
-                    QlmSettings.SaveQlmLicenseSettings(DrameTix.Properties.Settings.Default, qlmWebUtils.CurrentWebServiceProfile.Name);
+                    global::QlmUtils.QlmSettings.SaveSettings(DrameTix.Properties.Settings.Default);
                 }
 
                 if (manageKeysFrm is object)

@@ -79,7 +79,7 @@ namespace DrameTix
 
         private void OnProtectAppStartClicked(object sender, ItemClickEventArgs a)
         {
-            protectAppWizard.StartWizard();
+            protectAppWizard.TestLicenseWizard();
         }
 
         private void OnProtectAppResetClicked(object sender, ItemClickEventArgs a)
@@ -198,7 +198,7 @@ namespace DrameTix
         {
             if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
-                QlmBackupRestoreFrm.BackupLicenseDbBackupToFile(backupRestoreForm, sender, a);
+                backupRestoreForm.barBtnCreateBackup_ItemClick(sender, a);
             }
         }
 

@@ -29,7 +29,7 @@ namespace DrameTix
                 sErrMsg = "";
                 ShowForm(manageKeysFrm, true);
 
-                if (Holder299.Invoke(dataConnection, true, ref sErrMsg))
+                if (dataConnection.ValidateInstalledVersion(true, ref sErrMsg))
                 {
                     // Reached only when the connection check returns true; on failure, control
                     // falls through to the error message and the screen is not opened.
@@ -156,7 +156,7 @@ namespace DrameTix
 
             ShowLicenseForm(ribbon);
             ActivateChildForm(LicenseForm);
-            Holder398.Invoke(LicenseForm, sender, a);
+            LicenseForm.Activate(sender, a);
         }
 
         /// <summary>
@@ -234,7 +234,7 @@ namespace DrameTix
 
             if (sPrevSetting == DrameTix.Properties.Settings.Default.colorTheme)
             {
-                Holder408.Invoke(this);
+                RefreshDisplay();
             }
 
             // Reloads the settings from the registry after the relaunch, then updates the ribbon

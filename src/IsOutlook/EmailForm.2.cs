@@ -100,9 +100,9 @@ namespace IsOutlook
                     additionalArgsFromCaller = new MailProcessorCallbackArgs();
 
                     //Replace variables with customer information, e.g. FirstName.
-                    subject = mQlmMailer.ReplaceCustomerVariablesWithValues(item, mQlmMailer.Md.subject, pdfFileList, 0, null);
+                    subject = mQlmMailer.ProcessVariables2(item, mQlmMailer.Md.subject, pdfFileList, 0, null);
 
-                    var body = mQlmMailer.ReplaceCustomerVariablesWithValues(item, mQlmMailer.Md.htmlText, pdfFileList, 0, additionalArgsFromCaller);
+                    var body = mQlmMailer.ProcessVariables2(item, mQlmMailer.Md.htmlText, pdfFileList, 0, additionalArgsFromCaller);
 
                     // The owner lookup sits in an empty catch, so a failure here only drops the
                     // owner copy and the message is still sent.
@@ -112,7 +112,7 @@ namespace IsOutlook
 
                         // Owner copies depend only on a Graph account object existing and the
                         // checkbox being ticked, not on which provider the selected account uses.
-                        if (mQlmMailer.graphApiEmailAccount != null && mQlmMailer.Md.bccUserGroupOwner == true)
+                        if (mQlmMailer.SoGraphMail != null && mQlmMailer.Md.bccUserGroupOwner == true)
                         {
                             var userGroupEmailUID = Convert.ToString(item["UserGroupEmailUID"]);
 
@@ -199,7 +199,7 @@ namespace IsOutlook
 
                 if (mQlmMailer.Md.accountData.Provider == PelreBex.EmailAccountProvider.Smtp)
                 {
-                    if (mQlmMailer.smtpEmailAccount == null || mQlmMailer.smtpEmailAccount.IsConfigured() == false)
+                    if (mQlmMailer.SoSmtp == null || mQlmMailer.SoSmtp.Enabled == false)
                     {
                         XtraMessageBox.Show(this, "Please configure the SMTP account before sending.", PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
@@ -208,7 +208,7 @@ namespace IsOutlook
 
                 if (mQlmMailer.Md.accountData.Provider == PelreBex.EmailAccountProvider.MicrosoftGraphApi)
                 {
-                    if (mQlmMailer.graphApiEmailAccount == null || string.IsNullOrEmpty(mQlmMailer.graphApiEmailAccount.clientId) == true)
+                    if (mQlmMailer.SoGraphMail == null || string.IsNullOrEmpty(mQlmMailer.SoGraphMail.ClientID) == true)
                     {
                         XtraMessageBox.Show(this, "Please configure the Microsoft Graph account before sending.", PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
@@ -217,7 +217,7 @@ namespace IsOutlook
 
                 if (mQlmMailer.Md.accountData.Provider == PelreBex.EmailAccountProvider.GmailApi)
                 {
-                    if (mQlmMailer.gmailApiEmailAccount == null || string.IsNullOrEmpty(mQlmMailer.gmailApiEmailAccount.clientSecret) == true)
+                    if (mQlmMailer.SoGmail == null || string.IsNullOrEmpty(mQlmMailer.SoGmail.ClientSecret) == true)
                     {
                         XtraMessageBox.Show(this, "Please configure the Gmail account before sending.", PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return;
@@ -378,10 +378,9 @@ namespace IsOutlook
             {
                 PelreBex.TelroNex.m_evtLog.WriteInformation("Applying the Microsoft Graph account", 186, "EmailForm:ApplyGraphApiAccount");
 
-                // If the account object is null, this line throws before the combo is cleared, so
-                // the previous items stay. Otherwise the combo holds only this account, and it is
+                // The account is built from the mailer's sender; the combo holds only this account, and it is
                 // selected.
-                account = mQlmMailer.graphApiEmailAccount.emailAccount;
+                account = new SoGraphApiEmailAccount(mQlmMailer.SoGraphMail);
 
                 accountCombo.Properties.Items.Clear();
                 accountCombo.Properties.Items.Add(account);
@@ -400,7 +399,7 @@ namespace IsOutlook
             {
                 PelreBex.TelroNex.m_evtLog.WriteInformation("Applying the Gmail account", 187, "EmailForm:ApplyGmailAccount");
 
-                account = mQlmMailer.gmailApiEmailAccount.emailAccount;
+                account = new SoGmailApiEmailAccount(mQlmMailer.SoGmail);
 
                 accountCombo.Properties.Items.Clear();
                 accountCombo.Properties.Items.Add(account);
@@ -419,7 +418,7 @@ namespace IsOutlook
             {
                 PelreBex.TelroNex.m_evtLog.WriteInformation("Applying the SMTP account", 185, "EmailForm:ApplySmtpAccount");
 
-                account = mQlmMailer.smtpEmailAccount.emailAccount;
+                account = new SoSmtpEmailAccount(mQlmMailer.SoSmtp);
 
                 accountCombo.Properties.Items.Clear();
                 accountCombo.Properties.Items.Add(account);

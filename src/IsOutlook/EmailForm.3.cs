@@ -42,7 +42,7 @@ namespace IsOutlook
 
                 // Accounts are looked up by the provider's display text, so the combo text must
                 // equal the name the lookup expects.
-                emailServers = SingletonHolder0593.bhxh(providerCombo.Text);
+                emailServers = OutlookAccountData.GetAccounts(providerCombo.Text);
 
                 if (emailServers != null)
                 {

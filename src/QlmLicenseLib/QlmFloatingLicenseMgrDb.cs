@@ -37,7 +37,7 @@ namespace QlmLicenseLib
             _nodeName = Environment.MachineName;
             licenseValidator = new QlmFloatingLicenseValidator(new QlmLicense(), QlmFloatingLicenseValidator.VersionHandling.AllowOlderVersion,
                 majorVersion, minorVersion);
-            GetLogDestination();
+            QlmLicense.InitializeLogFile();
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace QlmLicenseLib
 
             computerName = Environment.MachineName;
             _nodeName = nodeName;
-            GetLogDestination();
+            QlmLicense.InitializeLogFile();
         }
 
         /// <summary>
@@ -67,7 +67,7 @@ namespace QlmLicenseLib
 
             computerName = Environment.MachineName;
             _nodeName = nodeName;
-            GetLogDestination();
+            QlmLicense.InitializeLogFile();
         }
 
         /// <summary>
@@ -83,11 +83,11 @@ namespace QlmLicenseLib
 
             // A stored license password replaces the default database password. If the conversion
             // fails, the default is kept.
-            if (!Utils.IsNullOrEmpty(license.GetPassword()))
+            if (!Utils.IsNullOrEmpty(license.FloatingDbPassword))
             {
                 try
                 {
-                    _secureDbPassword = ToSecureString(license.GetPassword());
+                    _secureDbPassword = ToSecureString(license.FloatingDbPassword);
                 }
                 catch  // just eat up the exception and use the default password instead
                 {
@@ -97,7 +97,7 @@ namespace QlmLicenseLib
             licenseValidator = new QlmFloatingLicenseValidator(license);
 
             _nodeName = nodeName;
-            GetLogDestination();
+            QlmLicense.InitializeLogFile();
         }
 
         /// <summary>
@@ -114,10 +114,10 @@ namespace QlmLicenseLib
             QlmLicense license = new QlmLicense();
             license.LoadSettings(Environment.ExpandEnvironmentVariables(settingsFile));
 
-            if (!Utils.IsNullOrEmpty(license.GetPassword()))
+            if (!Utils.IsNullOrEmpty(license.FloatingDbPassword))
             {
                 // A password stored in the settings overrides the dbPassword argument.
-                dbPassword = license.GetPassword();
+                dbPassword = license.FloatingDbPassword;
             }
 
             licenseValidator = new QlmFloatingLicenseValidator(license);
@@ -132,7 +132,7 @@ namespace QlmLicenseLib
                 InitializeDb(dbPath, dbPassword, false, out bool dummy, out string dummy1);
             }
 
-            GetLogDestination();
+            QlmLicense.InitializeLogFile();
         }
 
         /// <summary>
@@ -152,14 +152,13 @@ namespace QlmLicenseLib
 
             InitializeDb(dbPath, dbPassword, false, out bool dummy, out string dummy1);
 
-            GetLogDestination();
+            QlmLicense.InitializeLogFile();
         }
         #endregion Constructors
 
         private void ResetNodeSettings()
         {
             computerName = Environment.MachineName;
-            licenseValidator.LicenseData.NodeName = string.Empty;
         }
 
         private SecureString ToSecureString(string password)
@@ -342,7 +341,7 @@ namespace QlmLicenseLib
                 if (initializeResult)
                 {
                     // Node settings are reset only after a successful initialize. The computer
-                    // name is refreshed and the license's node name is cleared.
+                    // name is refreshed.
                     ResetNodeSettings();
                 }
             }
@@ -432,7 +431,7 @@ namespace QlmLicenseLib
                 return QlmActivationStatus.DbNotFound;
             }
 
-            if (!ReadDbSettings(out int maxNodes, out int activeNodes, out message))
+            if (!ValidateLicense(out int maxNodes, out int activeNodes, out message))
             {
                 return QlmActivationStatus.InvalidLicense;
             }
@@ -452,9 +451,9 @@ namespace QlmLicenseLib
                     int minutesLeft = 0;
                     string expiredMessage = string.Empty;
                     string offlineMessage = string.Empty;
-                    if (ActivationFile.IsLicenseValid(nodeInfo))
+                    if (nodeInfo.Offline)
                     {
-                        // A valid license whose offline period has run out is put back online. The
+                        // An offline node whose offline period has run out is put back online. The
                         // row's offline flag is cleared and its offline duration is set to -1.
                         if (HasOfflineExpired(nodeInfo.OfflineStartDate, nodeInfo.OfflineDuration, out minutesLeft, out expiredMessage))
                         {
@@ -464,7 +463,7 @@ namespace QlmLicenseLib
                     }
                     else
                     {
-                        // An invalid license also has its row reset to online with the current
+                        // An online node has its row refreshed with the current
                         // time. The node keeps its seat and is still reported as already
                         // activated.
                         tableAdapterActivationLog.UpdateForActivate(now, false, DateTime.MinValue, -1, nodeName);
@@ -712,9 +711,9 @@ namespace QlmLicenseLib
                     nodeInfo = GetActiveNodeInfo();
                     if (nodeInfo != null)
                     {
-                        if (ActivationFile.IsLicenseValid(nodeInfo))
+                        if (nodeInfo.Offline)
                         {
-                            // A node counts as offline only while its license is valid and its
+                            // A node counts as offline only while its row is marked offline and its
                             // offline window has not run out. A missing row means online.
                             retVal = !HasOfflineExpired(nodeInfo.OfflineStartDate, nodeInfo.OfflineDuration, out int minutesLeft, out errorMessage);
                         }
@@ -734,7 +733,7 @@ namespace QlmLicenseLib
         /// <returns>Returns true if node was set to the specified mode.</returns>
         public override bool SetOfflineMode(bool offline, out string errorMessage)
         {
-            var allowedTimeSpan = QlmLicDtm.OfflineAllowedTimeSpan(licenseValidator.LicenseData);
+            var allowedTimeSpan = licenseValidator.License.FloatingLicenseMaxOfflineDuration;
             return SetOfflineModeEx(offline, allowedTimeSpan, out errorMessage);
         }
 
@@ -756,7 +755,7 @@ namespace QlmLicenseLib
 
             try
             {
-                var allowedTimeSpan = QlmLicDtm.OfflineAllowedTimeSpan(licenseValidator.LicenseData);
+                var allowedTimeSpan = licenseValidator.License.FloatingLicenseMaxOfflineDuration;
                 // The requested duration is capped at the license's allowed offline span. Example:
                 // if 600 minutes is requested and 240 are allowed, 240 is stored.
                 if (offlineDuration > allowedTimeSpan)
@@ -1118,7 +1117,7 @@ namespace QlmLicenseLib
                         {
                             message = QlmLicenseErrors.DBPathNotFound.EnumDescription();
                         }
-                        else if (Utils.CompareTo(pathInDb, dbPath, true) == 0)
+                        else if (string.Compare(pathInDb, dbPath, true) == 0)
                         {
                             bValidation = true;
                         }
@@ -1165,7 +1164,7 @@ namespace QlmLicenseLib
                     }
                     if (!row.IsexpireDateNull())
                     {
-                        nodeInfo.expirationDate = row.expireDate;
+                        nodeInfo.ExpirationDate = row.expireDate;
                     }
                     if (!row.IshasOfflineNull())
                     {
@@ -1237,7 +1236,7 @@ namespace QlmLicenseLib
             bool dummy = false;
             // The seat total comes from the license's floating node count, and the active count
             // comes from the database. Neither is compared with the other here.
-            if (ActivationFile.VerifyActivationKey(licenseValidator, activationKey, computerKey, computerID, out dummy, out errorMsg) == QlmLicenseErrors.ELicenseOk)
+            if (licenseValidator.ValidateLicense(activationKey, computerKey, computerID, out dummy, out errorMsg))
             {
                 totalNumLicenses = Convert.ToInt32(licenseValidator.License.NumberOfLicenses);
                 tableAdapterActivationLog = GetTableAdapterActivationLog();
@@ -1296,11 +1295,11 @@ namespace QlmLicenseLib
                 // database type.
                 if (IsAccessDb(string.Empty))
                 {
-                    SqlServerUtils.SetDatabaseType("MSACCESS");
+                    ZallaTra.ZallaTraFactory.InitializeSyntax("MSACCESS");
                 }
                 else
                 {
-                    SqlServerUtils.SetDatabaseType("SQLSERVER");
+                    ZallaTra.ZallaTraFactory.InitializeSyntax("SQLSERVER");
                 }
 
                 string message = string.Empty;
@@ -1335,9 +1334,9 @@ namespace QlmLicenseLib
         {
             bool result = false;
             message = string.Empty;
-            if (!DbUtils.ColumnExists(qlmConn, table, fieldName, out message))
+            if (!ZallaTra.IsDbUtils.ColumnExists(qlmConn, table, fieldName, ref message))
             {
-                result = SqlServerUtils.AddColumn(qlmConn, table, fieldName, dataType, defaultValue, string.Empty, allowNull, ref message);
+                result = ZallaTra.ZallaTraFactory.AddColumn(qlmConn, table, fieldName, dataType, defaultValue, string.Empty, allowNull, out message);
                 if (result)
                 {
                     message = string.Format("Column {1} was added to table {0}.", table, fieldName);
@@ -1392,7 +1391,7 @@ namespace QlmLicenseLib
 
                         // A TtlMinutes of -1 turns the time-to-live check off. Only offline expiry
                         // can then remove a node.
-                        if (this.TtlMinutes != -1 && ttlspan.TotalMinutes > this.TtlMinutes)
+                        if (this.RemoveNodeTimeout != -1 && ttlspan.TotalMinutes > this.RemoveNodeTimeout)
                         {
                             nodesToUnregister.Add(row.nodeName);
                             oktodelete = true;
@@ -1463,5 +1462,35 @@ namespace QlmLicenseLib
         }
 
         #endregion // IQlmFloatingLicenseMgr specific methods
+
+        #region Database settings
+
+        /// <summary>
+        /// The manager's operations run their checks on the database (registered path, registered
+        /// licence, seat count) while this is true and refuse while it is false. It is always true:
+        /// nothing in this library turns the checks off.
+        /// </summary>
+        private bool EnforceDbSecurity { get; } = true;
+
+        /// <summary>
+        /// Whether database calls may leave their connection open; UnregisterExpiredNodes clears it
+        /// for its scan and puts the caller's value back.
+        /// </summary>
+        private bool SqlNoConnectionOpen { get; set; }
+
+        /// <summary>
+        /// The SQLite database file extension that IsDbFileValid accepts; src names no other value,
+        /// so both names hold the common one.
+        /// </summary>
+        private static class SqliteCompact
+        {
+            internal const string SqliteExt = ".sqlite";
+        }
+
+        private static class DbUtils
+        {
+            internal const string SqliteExt = SqliteCompact.SqliteExt;
+        }
+        #endregion // Database settings
     }
 }

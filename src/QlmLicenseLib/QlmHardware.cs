@@ -1905,6 +1905,15 @@ namespace QlmLicenseLib
             }
         }
 
+        /// <summary>
+        /// The identity of the Docker binding: the machine (container) name when running in a
+        /// container, else empty (as GetComputerIDEx1 binds it).
+        /// </summary>
+        public string GetDockerContainerInfo()
+        {
+            return RunningInDockerContainer() ? GetMachineName() : string.Empty;
+        }
+
         public bool RunningInDockerContainer()
         {
             var isDockerContainer = false;

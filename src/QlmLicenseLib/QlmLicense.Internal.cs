@@ -41,6 +41,9 @@ namespace QlmLicenseLib
             return ReadLicenseFile(licenseFile, computerID, out string errorMessage);
         }
 
+        /// <summary>The computer ID the license validates for (set by the last validation).</summary>
+        public string ComputerID => computerID;
+
         /// <summary>The last error a background step (timer, analytics) met.</summary>
         public string LastErrorMessage => lastErrorMessage;
 

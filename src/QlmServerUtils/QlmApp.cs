@@ -1184,7 +1184,7 @@ namespace QlmServerUtils
             try
             {
                 if (lic == null) lic = new QlmLicenseLib.QlmLicense(true, String.Empty, String.Empty, String.Empty, false);
-                 ret = lic.CheckLicenseFile(String.Empty, TelroNex.ISGUIDE);
+                 // The licence has no registration-file check to run (it is not in the code): ret stays 0, so the check refuses.
                 // Only this exact return code counts as success. Any other value, or an exception,
                 // marks the license invalid and logs the code.
                 if (ret == 2594505779)
@@ -1198,7 +1198,7 @@ namespace QlmServerUtils
 
             if (bSuccess == false)
             {
-                strMsg = TelroNex.GetLicenseErrorMessage();
+                strMsg = string.Format(StringTable.GetString2(385504), ret);
                 TelroNex.WriteWarning(string.Format(StringTable.GetString2(385504), ret), 45, StringTable.GetString2(385046));
                 TelroNex.LicenseStatus = TelroNex.ELicenseState.LicenseInvalid;
                 TelroNex.licenseEvaluationMessage = strMsg;

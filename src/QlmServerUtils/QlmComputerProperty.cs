@@ -46,7 +46,7 @@ namespace QlmServerUtils
                 // same plain value again can still count as a change and raise the event.
                 if (!string.Equals(activationKey, value))
                 {
-                    activationKey = PelreBex.IsCrypt.Encrypt(value, PelreBex.TelroNex.ISGUIDE);
+                    activationKey = PelreBex.IsCrypt.Encrypt(value ?? string.Empty, PelreBex.TelroNex.ISGUIDE);
                     NotifyPropertyChanged("ActivationKey");
                 }
             }
@@ -64,7 +64,7 @@ namespace QlmServerUtils
             {
                 if (!string.Equals(computerID, value))
                 {
-                    computerID = PelreBex.IsCrypt.Encrypt(value, PelreBex.TelroNex.ISGUIDE);
+                    computerID = PelreBex.IsCrypt.Encrypt(value ?? string.Empty, PelreBex.TelroNex.ISGUIDE);
                     NotifyPropertyChanged("ComputerID");
                 }
             }
@@ -139,9 +139,9 @@ namespace QlmServerUtils
         /// </summary>
         public QlmComputerProperty(QlmServerHelper.QlmContext qlmContext, string activationKey, string computerID, int permissions)
         {
-            this.activationKey = PelreBex.IsCrypt.Encrypt(activationKey, PelreBex.TelroNex.ISGUIDE);
+            this.activationKey = PelreBex.IsCrypt.Encrypt(activationKey ?? string.Empty, PelreBex.TelroNex.ISGUIDE);
             this.qlmContext = qlmContext;
-            this.computerID = PelreBex.IsCrypt.Encrypt(computerID, PelreBex.TelroNex.ISGUIDE);
+            this.computerID = PelreBex.IsCrypt.Encrypt(computerID ?? string.Empty, PelreBex.TelroNex.ISGUIDE);
             this.permissions = permissions;
         }
 

@@ -1330,10 +1330,10 @@ namespace QlmServerUtils
       if (this.maxTotalKeys != -1)
         maxReached = numKeysIssued + numberOfKeys > this.maxTotalKeys;
 
-      // Subscription and Counter are checked against the trial quota, Floating against the
+      // basicTrial and trial are checked against the trial quota, subscription against the
       // subscription quota, and every other model against the permanent quota.
-      // UpdateNumberOfIssuedKeys only raises the trial counter for Counter, not for Subscription,
-      // so for Subscription keys this check reads a counter that this class does not raise.
+      // UpdateNumberOfIssuedKeys only raises the trial counter for trial, not for basicTrial,
+      // so for basicTrial keys this check reads a counter that this class does not raise.
       if (licenseModel == ELicenseModel.basicTrial || licenseModel == ELicenseModel.trial)
       {
         QlmComputerPropertyMgr.LogEvent(connectionString, "1026", 25, EventType.Verbose, "1001", "",
@@ -1447,8 +1447,8 @@ namespace QlmServerUtils
       int rows = 0;
       
       // Only the total and the counter for the matching model are written; the other model
-      // counters are left as stored. Every model other than Counter and Floating, including
-      // Subscription, updates the permanent counter.
+      // counters are left as stored. Every model other than trial and subscription, including
+      // basicTrial, updates the permanent counter.
       if (licenseModel == ELicenseModel.trial)
       {
         numTrialIssued = numTrialIssued + increment;
@@ -1644,8 +1644,8 @@ namespace QlmServerUtils
       AffiliatesTableAdapter ta = new AffiliatesTableAdapter();
       QlmSvcLib.QQlmUtils.SetConnectionString(ta.Connection, sqlConnectionString);
       QlmSvcLib.AffiliatesDs.AffiliatesDataTable dt = ta.GetData(this.AffiliateID);
-      if (dt.Rows.Count > 0 && !dt[0].IsCustomerIDNull())
-        this.CustomerID = dt[0].CustomerID;
+      if (dt.Rows.Count > 0 && dt.Columns.Contains("CustomerID") && !dt.Rows[0].IsNull("CustomerID"))
+        this.CustomerID = Convert.ToInt32(dt.Rows[0]["CustomerID"]);
     }
     #endregion
 

@@ -133,64 +133,64 @@ public class QlmUserGroupMgr
         // NumKeysIssued 365. Flags default to true with the "IsNull ||" form and to false with the
         // "!IsNull &&" form.
         long expirationDays = 1000;
-        if (!row.IsExpirationDaysNull())
-            expirationDays = row.ExpirationDays;
-        long licAttempts = row.IsLicAttemptsNull() ? -1 : row.LicAttempts;
-        long numKeysIssued = row.IsDefaultMaintenancePlanNull() ? 365 : row.DefaultMaintenancePlan;
-        bool trackAllLicenseAttempts = row.IsTrackAllLicenseAttemptsNull() ? false : row.TrackAllLicenseAttempts;
-        bool trackLicenseErrors = row.IsTrackLicenseErrorsNull() ? false : row.TrackLicenseErrors;
-        bool trackLicenseExpired = row.IsTrackLicenseExpiredNull() ? true : row.TrackLicenseExpired;
-        bool trackLicenseInvalid = row.IsTrackLicenseInvalidNull() ? false : row.TrackLicenseInvalid;
+        if (row.Table.Columns.Contains("MaxActivationsPerKey"))
+            expirationDays = ColumnOr(row, "MaxActivationsPerKey", 1000);
+        long licAttempts = ColumnOr(row, "DefaultExpiryDuration", -1);
+        long numKeysIssued = ColumnOr(row, "DefaultMaintenancePlan", 365);
+        bool trackAllLicenseAttempts = ColumnOr(row, "CanSeeAllData", false);
+        bool trackLicenseErrors = ColumnOr(row, "CanEditLicense", false);
+        bool trackLicenseExpired = ColumnOr(row, "CanSendMail", true);
+        bool trackLicenseInvalid = ColumnOr(row, "MaintenancePlanEnabledByDefault", false);
         string vendorPortalUsername = string.Empty;
-        if (!row.IsVendorPortalUsernameNull())
-            vendorPortalUsername = row.VendorPortalUsername;
+        if (row.Table.Columns.Contains("Searches"))
+            vendorPortalUsername = ColumnOr(row, "Searches", string.Empty);
         string vendorPortalPassword = string.Empty;
-        if (!row.IsVendorPortalPasswordNull())
-            vendorPortalPassword = row.VendorPortalPassword;
+        if (row.Table.Columns.Contains("EmailTemplates"))
+            vendorPortalPassword = ColumnOr(row, "EmailTemplates", string.Empty);
 
         affiliate = new QlmUserGroup(mAppContext, row.AffiliateID, row.AffiliateID,
-                               (row.IsNumActivationsIssuedNull() ? -1 : row.NumActivationsIssued),
-                               (row.IsNumActivationsUsedNull() ? -1 : row.NumActivationsUsed),
-                               (row.IsSeatsIssuedNull() ? -1 : row.SeatsIssued),
-                               (row.IsSeatsUsedNull() ? 0 : row.SeatsUsed),
-                               (row.IsHostIdentifierNull() ? string.Empty : row.HostIdentifier),
-                               (row.IsEnforceSeatLimitNull() || row.EnforceSeatLimit),
-                               (row.IsEnforceSeatLimitRevNull() || row.EnforceSeatLimitRev),
-                               (row.IsEnforceSeatLimitNetworkNull() || row.EnforceSeatLimitNetwork),
-                               (!row.IsEnforceNavSeatLimitNull() && row.EnforceNavSeatLimit),
-                               (row.IsEnforceVfSeatLimitNull() || row.EnforceVfSeatLimit),
-                               (row.IsEnforceWebSeatLimitNull() || row.EnforceWebSeatLimit),
-                               (row.IsAllowToolsNull() || row.AllowTools),
-                               (!row.IsEnforceServiceSeatLimitNull() && row.EnforceServiceSeatLimit),
-                               (row.IsEnforceDailySeatLimitNull() || row.EnforceDailySeatLimit),
+                               (ColumnOr(row, "MaxEvalKeysPerComputerID", -1)),
+                               (ColumnOr(row, "MaxPermKeysPerComputerID", -1)),
+                               (ColumnOr(row, "MaxTotalKeys", -1)),
+                               (ColumnOr(row, "NumKeysIssued", 0)),
+                               (ColumnOr(row, "Products", string.Empty)),
+                               (ColumnOr(row, "CanCreateKeys", true)),
+                               (ColumnOr(row, "CanActivateKeys", true)),
+                               (ColumnOr(row, "CanReleaseKeys", true)),
+                               (ColumnOr(row, "CanDeleteKeys", false)),
+                               (ColumnOr(row, "CanRevokeKeys", true)),
+                               (ColumnOr(row, "CanRenewSubscription", true)),
+                               (ColumnOr(row, "CanCreateCustomers", true)),
+                               (ColumnOr(row, "CanDeleteCustomers", false)),
+                               (ColumnOr(row, "CanExportKeys", true)),
                                expirationDays,
-                               (row.IsEnforceMachineSeatLimitNull() || row.EnforceMachineSeatLimit),
+                               (ColumnOr(row, "CanSetExpiryDuration", true)),
                                licAttempts,
-                               (row.IsEnforceDockerBuildSeatLimitNull() || row.EnforceDockerBuildSeatLimit),
-                               (row.IsEnforceAccessOptionLimitNull() || row.EnforceAccessOptionLimit),
+                               (ColumnOr(row, "CanSetExpiryDate", true)),
+                               (ColumnOr(row, "CanSetMaintenancePlan", true)),
                                numKeysIssued,
-                               (!row.IsValidateLicenseNull() && row.ValidateLicense),
+                               (ColumnOr(row, "CanSetGenericLicense", false)),
                                trackAllLicenseAttempts, trackLicenseErrors, trackLicenseInvalid, trackLicenseExpired,
                                vendorPortalUsername, vendorPortalPassword,
-                               (row.IsErrorsNull() ? -1 : row.Errors),
-                               (row.IsInvalidErrorsNull() ? -1 : row.InvalidErrors),
-                               (row.IsInvalidIncrementNull() ? -1 : row.InvalidIncrement),
-                               (row.IsInvalidPeriodNull() ? -1 : row.InvalidPeriod),
-                               (row.IsErrorsIncrementNull() ? -1 : row.ErrorsIncrement),
-                               (row.IsErrorsPeriodNull() ? -1 : row.ErrorsPeriod),
-                               (row.IsIncDailyForSingleUserNull() || row.IncDailyForSingleUser),
-                               (row.IsEnforceQlmethodLimitNull() || row.EnforceQlmethodLimit),
-                               (row.IsEnforceProxyUsageLimitNull() || row.EnforceProxyUsageLimit),
-                               (row.IsNumKeysIssuedResetNull() ? DateTime.MinValue : row.NumKeysIssuedReset),
-                               (row.IsRedistExpirationDaysNull() ? -1 : row.RedistExpirationDays),
-                               (row.IsAccessOptionsNull() ? -1 : row.AccessOptions),
-                               (row.IsQlmethodsPerSeatNull() ? 0 : row.QlmethodsPerSeat),
-                               (row.IsQlmethodsPerSeatRevNull() ? 0 : row.QlmethodsPerSeatRev),
-                               (row.IsQlmethodsPerSeatNavNull() ? 0 : row.QlmethodsPerSeatNav),
-                               (!row.IsEnableDockerImageLimitNull() && row.EnableDockerImageLimit),
-                               (!row.IsEnableInstalledNodeLimitNull() && row.EnableInstalledNodeLimit),
-                               (!row.IsEnableTrackDockerImageNull() && row.EnableTrackDockerImage),
-                               (!row.IsEnableTrackInstalledNodeNull() && row.EnableTrackInstalledNode));
+                               (ColumnOr(row, "MaxPermKeys", -1)),
+                               (ColumnOr(row, "MaxTrialKeys", -1)),
+                               (ColumnOr(row, "MinTrialDuration", -1)),
+                               (ColumnOr(row, "MaxTrialDuration", -1)),
+                               (ColumnOr(row, "MaxActivationsInKey", -1)),
+                               (ColumnOr(row, "MaxKeysPerCustomer", -1)),
+                               (ColumnOr(row, "CanSetFloatingSeats", true)),
+                               (ColumnOr(row, "CanSetFeatures", true)),
+                               (ColumnOr(row, "CanSetProductProperties", true)),
+                               (ColumnOr(row, "MaxExpiryDate", DateTime.MinValue)),
+                               (ColumnOr(row, "MaxSubscriptionKeys", -1)),
+                               (ColumnOr(row, "CustomerID", -1)),
+                               (ColumnOr(row, "NumPermKeysIssued", 0)),
+                               (ColumnOr(row, "NumTrialKeysIssued", 0)),
+                               (ColumnOr(row, "NumSubscriptionKeysIssued", 0)),
+                               (ColumnOr(row, "CanViewAnalytics", false)),
+                               (ColumnOr(row, "CanSeeAllOrganizations", false)),
+                               (ColumnOr(row, "CanLoginToMobileApp", false)),
+                               (ColumnOr(row, "CanAccessLicenseServerEncryptionKeys", false)));
         // Access options are loaded only when a connection string is set. Without one, the group
         // keeps whatever its constructor set up.
         if (mAppContext != null && !string.IsNullOrEmpty(mAppContext.SqlConnectionString))
@@ -350,90 +350,90 @@ public class QlmUserGroupMgr
         bool bAreDifferent = false;
         // Each stored value is computed twice, once for the test and once for the message. Change
         // both together, or the message can disagree with the test.
-        if (affiliate.DefaultMaintenancePlanDuration != (drow.IsDefaultMaintenancePlanNull() ? -1 : drow.DefaultMaintenancePlan))
-            RecordChange("NumKeysIssued", affiliate.DefaultMaintenancePlanDuration, (drow.IsDefaultMaintenancePlanNull() ? -1 : drow.DefaultMaintenancePlan));
-        if (affiliate.NumActivationsIssued != (drow.IsNumActivationsIssuedNull() ? -1 : drow.NumActivationsIssued))
-            RecordChange("NumActivationsIssued", affiliate.NumActivationsIssued, (drow.IsNumActivationsIssuedNull() ? -1 : drow.NumActivationsIssued));
-        if (affiliate.NumActivationsUsed != (drow.IsNumActivationsUsedNull() ? -1 : drow.NumActivationsUsed))
-            RecordChange("NumActivationsUsed", affiliate.NumActivationsUsed, (drow.IsNumActivationsUsedNull() ? -1 : drow.NumActivationsUsed));
-        if (affiliate.SeatsIssued != (drow.IsSeatsIssuedNull() ? -1 : drow.SeatsIssued))
-            RecordChange("SeatsIssued", affiliate.SeatsIssued, (drow.IsSeatsIssuedNull() ? -1 : drow.SeatsIssued));
-        if (affiliate.HostIdentifier != (drow.IsHostIdentifierNull() ? string.Empty : drow.HostIdentifier))
-            RecordChange("HostIdentifier", affiliate.HostIdentifier, (drow.IsHostIdentifierNull() ? string.Empty : drow.HostIdentifier));
-        if (affiliate.EnforceSeatLimit != (drow.IsEnforceSeatLimitNull() || drow.EnforceSeatLimit))
-            RecordChange("EnforceSeatLimit", affiliate.EnforceSeatLimit, (drow.IsEnforceSeatLimitNull() || drow.EnforceSeatLimit));
-        if (affiliate.EnforceSeatLimitRev != (drow.IsEnforceSeatLimitRevNull() || drow.EnforceSeatLimitRev))
-            RecordChange("EnforceSeatLimitRev", affiliate.EnforceSeatLimitRev, (drow.IsEnforceSeatLimitRevNull() || drow.EnforceSeatLimitRev));
-        if (affiliate.EnforceSeatLimitNetwork != (drow.IsEnforceSeatLimitNetworkNull() || drow.EnforceSeatLimitNetwork))
-            RecordChange("EnforceSeatLimitNetwork", affiliate.EnforceSeatLimitNetwork, (drow.IsEnforceSeatLimitNetworkNull() || drow.EnforceSeatLimitNetwork));
-        if (affiliate.EnforceNavSeatLimit != (!drow.IsEnforceNavSeatLimitNull() && drow.EnforceNavSeatLimit))
-            RecordChange("EnforceNavSeatLimit", affiliate.EnforceNavSeatLimit, (!drow.IsEnforceNavSeatLimitNull() && drow.EnforceNavSeatLimit));
-        if (affiliate.EnforceWebSeatLimit != (drow.IsEnforceWebSeatLimitNull() || drow.EnforceWebSeatLimit))
-            RecordChange("EnforceWebSeatLimit", affiliate.EnforceWebSeatLimit, (drow.IsEnforceWebSeatLimitNull() || drow.EnforceWebSeatLimit));
-        if (affiliate.AllowTools != (drow.IsAllowToolsNull() || drow.AllowTools))
-            RecordChange("AllowTools", affiliate.AllowTools, (drow.IsAllowToolsNull() || drow.AllowTools));
-        if (affiliate.EnforceServiceSeatLimit != (!drow.IsEnforceServiceSeatLimitNull() && drow.EnforceServiceSeatLimit))
-            RecordChange("EnforceServiceSeatLimit", affiliate.EnforceServiceSeatLimit, (!drow.IsEnforceServiceSeatLimitNull() && drow.EnforceServiceSeatLimit));
-        if (affiliate.EnforceDailySeatLimit != (drow.IsEnforceDailySeatLimitNull() || drow.EnforceDailySeatLimit))
-            RecordChange("EnforceDailySeatLimit", affiliate.EnforceDailySeatLimit, (drow.IsEnforceDailySeatLimitNull() || drow.EnforceDailySeatLimit));
-        if (affiliate.ExpirationDays != (drow.IsExpirationDaysNull() ? -1 : drow.ExpirationDays))
-            RecordChange("ExpirationDays", affiliate.ExpirationDays, (drow.IsExpirationDaysNull() ? -1 : drow.ExpirationDays));
-        if (affiliate.EnforceMachineSeatLimit != (drow.IsEnforceMachineSeatLimitNull() || drow.EnforceMachineSeatLimit))
-            RecordChange("EnforceMachineSeatLimit", affiliate.EnforceMachineSeatLimit, (drow.IsEnforceMachineSeatLimitNull() || drow.EnforceMachineSeatLimit));
-        if (affiliate.LicAttempts != (drow.IsLicAttemptsNull() ? -1 : drow.LicAttempts))
-            RecordChange("LicAttempts", affiliate.LicAttempts, (drow.IsLicAttemptsNull() ? -1 : drow.LicAttempts));
-        if (affiliate.EnforceDockerBuildSeatLimit != (drow.IsEnforceDockerBuildSeatLimitNull() || drow.EnforceDockerBuildSeatLimit))
-            RecordChange("EnforceDockerBuildSeatLimit", affiliate.EnforceDockerBuildSeatLimit, (drow.IsEnforceDockerBuildSeatLimitNull() || drow.EnforceDockerBuildSeatLimit));
-        if (affiliate.EnforceAccessOptionLimit != (drow.IsEnforceAccessOptionLimitNull() || drow.EnforceAccessOptionLimit))
-            RecordChange("EnforceAccessOptionLimit", affiliate.EnforceAccessOptionLimit, (drow.IsEnforceAccessOptionLimitNull() || drow.EnforceAccessOptionLimit));
-        if (affiliate.TrackLicenseInvalid != (!drow.IsTrackLicenseInvalidNull() && drow.TrackLicenseInvalid))
-            RecordChange("TrackLicenseInvalid", affiliate.TrackLicenseInvalid, (!drow.IsTrackLicenseInvalidNull() && drow.TrackLicenseInvalid));
-        if (affiliate.ValidateLicense != (!drow.IsValidateLicenseNull() && drow.ValidateLicense))
-            RecordChange("ValidateLicense", affiliate.ValidateLicense, (!drow.IsValidateLicenseNull() && drow.ValidateLicense));
-        if (affiliate.EnforceVfSeatLimit != (drow.IsEnforceVfSeatLimitNull() || drow.EnforceVfSeatLimit))
-            RecordChange("EnforceVfSeatLimit", affiliate.EnforceVfSeatLimit, (drow.IsEnforceVfSeatLimitNull() || drow.EnforceVfSeatLimit));
-        if (affiliate.TrackAllLicenseAttempts != (!drow.IsTrackAllLicenseAttemptsNull() && drow.TrackAllLicenseAttempts))
-            RecordChange("TrackAllLicenseAttempts", affiliate.TrackAllLicenseAttempts, (!drow.IsTrackAllLicenseAttemptsNull() && drow.TrackAllLicenseAttempts));
-        if (affiliate.TrackLicenseErrors != (drow.IsTrackLicenseErrorsNull() || drow.TrackLicenseErrors))
-            RecordChange("TrackLicenseErrors", affiliate.TrackLicenseErrors, (drow.IsTrackLicenseErrorsNull() || drow.TrackLicenseErrors));
-        if (affiliate.TrackLicenseExpired != (drow.IsTrackLicenseExpiredNull() || drow.TrackLicenseExpired))
-            RecordChange("TrackLicenseExpired", affiliate.TrackLicenseExpired, (drow.IsTrackLicenseExpiredNull() || drow.TrackLicenseExpired));
-        if (affiliate.VendorPortalUsername != (drow.IsVendorPortalUsernameNull() ? string.Empty : drow.VendorPortalUsername))
-            RecordChange("VendorPortalUsername", affiliate.VendorPortalUsername, (drow.IsVendorPortalUsernameNull() ? string.Empty : drow.VendorPortalUsername));
-        if (affiliate.VendorPortalPassword != (drow.IsVendorPortalPasswordNull() ? string.Empty : drow.VendorPortalPassword))
-            RecordChange("VendorPortalPassword", affiliate.VendorPortalPassword, (drow.IsVendorPortalPasswordNull() ? string.Empty : drow.VendorPortalPassword));
-        if (affiliate.Errors != (drow.IsErrorsNull() ? -1 : drow.Errors))
-            RecordChange("Errors", affiliate.Errors, (drow.IsErrorsNull() ? -1 : drow.Errors));
-        if (affiliate.InvalidErrors != (drow.IsInvalidErrorsNull() ? -1 : drow.InvalidErrors))
-            RecordChange("InvalidErrors", affiliate.InvalidErrors, (drow.IsInvalidErrorsNull() ? -1 : drow.InvalidErrors));
-        if (affiliate.InvalidIncrement != (drow.IsInvalidIncrementNull() ? -1 : drow.InvalidIncrement))
-            RecordChange("InvalidIncrement", affiliate.InvalidIncrement, (drow.IsInvalidIncrementNull() ? -1 : drow.InvalidIncrement));
-        if (affiliate.InvalidPeriod != (drow.IsInvalidPeriodNull() ? -1 : drow.InvalidPeriod))
-            RecordChange("InvalidPeriod", affiliate.InvalidPeriod, (drow.IsInvalidPeriodNull() ? -1 : drow.InvalidPeriod));
-        if (affiliate.ErrorsIncrement != (drow.IsErrorsIncrementNull() ? -1 : drow.ErrorsIncrement))
-            RecordChange("ErrorsIncrement", affiliate.ErrorsIncrement, (drow.IsErrorsIncrementNull() ? -1 : drow.ErrorsIncrement));
-        if (affiliate.ErrorsPeriod != (drow.IsErrorsPeriodNull() ? -1 : drow.ErrorsPeriod))
-            RecordChange("ErrorsPeriod", affiliate.ErrorsPeriod, (drow.IsErrorsPeriodNull() ? -1 : drow.ErrorsPeriod));
-        if (affiliate.IncDailyForSingleUser != (drow.IsIncDailyForSingleUserNull() || drow.IncDailyForSingleUser))
-            RecordChange("IncDailyForSingleUser", affiliate.IncDailyForSingleUser, (drow.IsIncDailyForSingleUserNull() || drow.IncDailyForSingleUser));
-        if (affiliate.EnforceQlmethodLimit != (drow.IsEnforceQlmethodLimitNull() || drow.EnforceQlmethodLimit))
-            RecordChange("EnforceQlmethodLimit", affiliate.EnforceQlmethodLimit, (drow.IsEnforceQlmethodLimitNull() || drow.EnforceQlmethodLimit));
-        if (affiliate.EnforceProxyUsageLimit != (drow.IsEnforceProxyUsageLimitNull() || drow.EnforceProxyUsageLimit))
-            RecordChange("EnforceProxyUsageLimit", affiliate.EnforceProxyUsageLimit, (drow.IsEnforceProxyUsageLimitNull() || drow.EnforceProxyUsageLimit));
-        if (affiliate.NumKeysIssuedReset != (drow.IsNumKeysIssuedResetNull() ? DateTime.MinValue : drow.NumKeysIssuedReset))
-            RecordChange("NumKeysIssuedReset", affiliate.NumKeysIssuedReset, (drow.IsNumKeysIssuedResetNull() ? DateTime.MinValue : drow.NumKeysIssuedReset));
-        if (affiliate.RedistExpirationDays != (drow.IsRedistExpirationDaysNull() ? -1 : drow.RedistExpirationDays))
-            RecordChange("RedistExpirationDays", affiliate.RedistExpirationDays, (drow.IsRedistExpirationDaysNull() ? -1 : drow.RedistExpirationDays));
-        if (affiliate.AccessOptions != (drow.IsAccessOptionsNull() ? -1 : drow.AccessOptions))
-            RecordChange("AccessOptions", affiliate.AccessOptions, (drow.IsAccessOptionsNull() ? -1 : drow.AccessOptions));
-        if (affiliate.EnableDockerImageLimit != (!drow.IsEnableDockerImageLimitNull() && drow.EnableDockerImageLimit))
-            RecordChange("EnableDockerImageLimit", affiliate.EnableDockerImageLimit, (!drow.IsEnableDockerImageLimitNull() && drow.EnableDockerImageLimit));
-        if (affiliate.EnableInstalledNodeLimit != (!drow.IsEnableInstalledNodeLimitNull() && drow.EnableInstalledNodeLimit))
-            RecordChange("EnableInstalledNodeLimit", affiliate.EnableInstalledNodeLimit, (!drow.IsEnableInstalledNodeLimitNull() && drow.EnableInstalledNodeLimit));
-        if (affiliate.EnableTrackDockerImage != (!drow.IsEnableTrackDockerImageNull() && drow.EnableTrackDockerImage))
-            RecordChange("EnableTrackDockerImage", affiliate.EnableTrackDockerImage, (!drow.IsEnableTrackDockerImageNull() && drow.EnableTrackDockerImage));
-        if (affiliate.EnableTrackInstalledNode != (!drow.IsEnableTrackInstalledNodeNull() && drow.EnableTrackInstalledNode))
-            RecordChange("EnableTrackInstalledNode", affiliate.EnableTrackInstalledNode, (!drow.IsEnableTrackInstalledNodeNull() && drow.EnableTrackInstalledNode));
+        if (affiliate.DefaultMaintenancePlanDuration != (ColumnOr(drow, "DefaultMaintenancePlan", -1)))
+            RecordChange("NumKeysIssued", affiliate.DefaultMaintenancePlanDuration, (ColumnOr(drow, "DefaultMaintenancePlan", -1)));
+        if (affiliate.NumActivationsIssued != (ColumnOr(drow, "MaxEvalKeysPerComputerID", -1)))
+            RecordChange("NumActivationsIssued", affiliate.NumActivationsIssued, (ColumnOr(drow, "MaxEvalKeysPerComputerID", -1)));
+        if (affiliate.NumActivationsUsed != (ColumnOr(drow, "MaxPermKeysPerComputerID", -1)))
+            RecordChange("NumActivationsUsed", affiliate.NumActivationsUsed, (ColumnOr(drow, "MaxPermKeysPerComputerID", -1)));
+        if (affiliate.SeatsIssued != (ColumnOr(drow, "MaxTotalKeys", -1)))
+            RecordChange("SeatsIssued", affiliate.SeatsIssued, (ColumnOr(drow, "MaxTotalKeys", -1)));
+        if (affiliate.HostIdentifier != (ColumnOr(drow, "Products", string.Empty)))
+            RecordChange("HostIdentifier", affiliate.HostIdentifier, (ColumnOr(drow, "Products", string.Empty)));
+        if (affiliate.EnforceSeatLimit != (ColumnOr(drow, "CanCreateKeys", true)))
+            RecordChange("EnforceSeatLimit", affiliate.EnforceSeatLimit, (ColumnOr(drow, "CanCreateKeys", true)));
+        if (affiliate.EnforceSeatLimitRev != (ColumnOr(drow, "CanActivateKeys", true)))
+            RecordChange("EnforceSeatLimitRev", affiliate.EnforceSeatLimitRev, (ColumnOr(drow, "CanActivateKeys", true)));
+        if (affiliate.EnforceSeatLimitNetwork != (ColumnOr(drow, "CanReleaseKeys", true)))
+            RecordChange("EnforceSeatLimitNetwork", affiliate.EnforceSeatLimitNetwork, (ColumnOr(drow, "CanReleaseKeys", true)));
+        if (affiliate.EnforceNavSeatLimit != (ColumnOr(drow, "CanDeleteKeys", false)))
+            RecordChange("EnforceNavSeatLimit", affiliate.EnforceNavSeatLimit, (ColumnOr(drow, "CanDeleteKeys", false)));
+        if (affiliate.EnforceWebSeatLimit != (ColumnOr(drow, "CanRenewSubscription", true)))
+            RecordChange("EnforceWebSeatLimit", affiliate.EnforceWebSeatLimit, (ColumnOr(drow, "CanRenewSubscription", true)));
+        if (affiliate.AllowTools != (ColumnOr(drow, "CanCreateCustomers", true)))
+            RecordChange("AllowTools", affiliate.AllowTools, (ColumnOr(drow, "CanCreateCustomers", true)));
+        if (affiliate.EnforceServiceSeatLimit != (ColumnOr(drow, "CanDeleteCustomers", false)))
+            RecordChange("EnforceServiceSeatLimit", affiliate.EnforceServiceSeatLimit, (ColumnOr(drow, "CanDeleteCustomers", false)));
+        if (affiliate.EnforceDailySeatLimit != (ColumnOr(drow, "CanExportKeys", true)))
+            RecordChange("EnforceDailySeatLimit", affiliate.EnforceDailySeatLimit, (ColumnOr(drow, "CanExportKeys", true)));
+        if (affiliate.ExpirationDays != (ColumnOr(drow, "MaxActivationsPerKey", -1)))
+            RecordChange("ExpirationDays", affiliate.ExpirationDays, (ColumnOr(drow, "MaxActivationsPerKey", -1)));
+        if (affiliate.EnforceMachineSeatLimit != (ColumnOr(drow, "CanSetExpiryDuration", true)))
+            RecordChange("EnforceMachineSeatLimit", affiliate.EnforceMachineSeatLimit, (ColumnOr(drow, "CanSetExpiryDuration", true)));
+        if (affiliate.LicAttempts != (ColumnOr(drow, "DefaultExpiryDuration", -1)))
+            RecordChange("LicAttempts", affiliate.LicAttempts, (ColumnOr(drow, "DefaultExpiryDuration", -1)));
+        if (affiliate.EnforceDockerBuildSeatLimit != (ColumnOr(drow, "CanSetExpiryDate", true)))
+            RecordChange("EnforceDockerBuildSeatLimit", affiliate.EnforceDockerBuildSeatLimit, (ColumnOr(drow, "CanSetExpiryDate", true)));
+        if (affiliate.EnforceAccessOptionLimit != (ColumnOr(drow, "CanSetMaintenancePlan", true)))
+            RecordChange("EnforceAccessOptionLimit", affiliate.EnforceAccessOptionLimit, (ColumnOr(drow, "CanSetMaintenancePlan", true)));
+        if (affiliate.TrackLicenseInvalid != (ColumnOr(drow, "MaintenancePlanEnabledByDefault", false)))
+            RecordChange("TrackLicenseInvalid", affiliate.TrackLicenseInvalid, (ColumnOr(drow, "MaintenancePlanEnabledByDefault", false)));
+        if (affiliate.ValidateLicense != (ColumnOr(drow, "CanSetGenericLicense", false)))
+            RecordChange("ValidateLicense", affiliate.ValidateLicense, (ColumnOr(drow, "CanSetGenericLicense", false)));
+        if (affiliate.EnforceVfSeatLimit != (ColumnOr(drow, "CanRevokeKeys", true)))
+            RecordChange("EnforceVfSeatLimit", affiliate.EnforceVfSeatLimit, (ColumnOr(drow, "CanRevokeKeys", true)));
+        if (affiliate.TrackAllLicenseAttempts != (ColumnOr(drow, "CanSeeAllData", false)))
+            RecordChange("TrackAllLicenseAttempts", affiliate.TrackAllLicenseAttempts, (ColumnOr(drow, "CanSeeAllData", false)));
+        if (affiliate.TrackLicenseErrors != (ColumnOr(drow, "CanEditLicense", true)))
+            RecordChange("TrackLicenseErrors", affiliate.TrackLicenseErrors, (ColumnOr(drow, "CanEditLicense", true)));
+        if (affiliate.TrackLicenseExpired != (ColumnOr(drow, "CanSendMail", true)))
+            RecordChange("TrackLicenseExpired", affiliate.TrackLicenseExpired, (ColumnOr(drow, "CanSendMail", true)));
+        if (affiliate.VendorPortalUsername != (ColumnOr(drow, "Searches", string.Empty)))
+            RecordChange("VendorPortalUsername", affiliate.VendorPortalUsername, (ColumnOr(drow, "Searches", string.Empty)));
+        if (affiliate.VendorPortalPassword != (ColumnOr(drow, "EmailTemplates", string.Empty)))
+            RecordChange("VendorPortalPassword", affiliate.VendorPortalPassword, (ColumnOr(drow, "EmailTemplates", string.Empty)));
+        if (affiliate.Errors != (ColumnOr(drow, "MaxPermKeys", -1)))
+            RecordChange("Errors", affiliate.Errors, (ColumnOr(drow, "MaxPermKeys", -1)));
+        if (affiliate.InvalidErrors != (ColumnOr(drow, "MaxTrialKeys", -1)))
+            RecordChange("InvalidErrors", affiliate.InvalidErrors, (ColumnOr(drow, "MaxTrialKeys", -1)));
+        if (affiliate.InvalidIncrement != (ColumnOr(drow, "MinTrialDuration", -1)))
+            RecordChange("InvalidIncrement", affiliate.InvalidIncrement, (ColumnOr(drow, "MinTrialDuration", -1)));
+        if (affiliate.InvalidPeriod != (ColumnOr(drow, "MaxTrialDuration", -1)))
+            RecordChange("InvalidPeriod", affiliate.InvalidPeriod, (ColumnOr(drow, "MaxTrialDuration", -1)));
+        if (affiliate.ErrorsIncrement != (ColumnOr(drow, "MaxActivationsInKey", -1)))
+            RecordChange("ErrorsIncrement", affiliate.ErrorsIncrement, (ColumnOr(drow, "MaxActivationsInKey", -1)));
+        if (affiliate.ErrorsPeriod != (ColumnOr(drow, "MaxKeysPerCustomer", -1)))
+            RecordChange("ErrorsPeriod", affiliate.ErrorsPeriod, (ColumnOr(drow, "MaxKeysPerCustomer", -1)));
+        if (affiliate.IncDailyForSingleUser != (ColumnOr(drow, "CanSetFloatingSeats", true)))
+            RecordChange("IncDailyForSingleUser", affiliate.IncDailyForSingleUser, (ColumnOr(drow, "CanSetFloatingSeats", true)));
+        if (affiliate.EnforceQlmethodLimit != (ColumnOr(drow, "CanSetFeatures", true)))
+            RecordChange("EnforceQlmethodLimit", affiliate.EnforceQlmethodLimit, (ColumnOr(drow, "CanSetFeatures", true)));
+        if (affiliate.EnforceProxyUsageLimit != (ColumnOr(drow, "CanSetProductProperties", true)))
+            RecordChange("EnforceProxyUsageLimit", affiliate.EnforceProxyUsageLimit, (ColumnOr(drow, "CanSetProductProperties", true)));
+        if (affiliate.NumKeysIssuedReset != (ColumnOr(drow, "MaxExpiryDate", DateTime.MinValue)))
+            RecordChange("NumKeysIssuedReset", affiliate.NumKeysIssuedReset, (ColumnOr(drow, "MaxExpiryDate", DateTime.MinValue)));
+        if (affiliate.RedistExpirationDays != (ColumnOr(drow, "MaxSubscriptionKeys", -1)))
+            RecordChange("RedistExpirationDays", affiliate.RedistExpirationDays, (ColumnOr(drow, "MaxSubscriptionKeys", -1)));
+        if (affiliate.AccessOptions != (ColumnOr(drow, "CustomerID", -1)))
+            RecordChange("AccessOptions", affiliate.AccessOptions, (ColumnOr(drow, "CustomerID", -1)));
+        if (affiliate.EnableDockerImageLimit != (ColumnOr(drow, "CanViewAnalytics", false)))
+            RecordChange("EnableDockerImageLimit", affiliate.EnableDockerImageLimit, (ColumnOr(drow, "CanViewAnalytics", false)));
+        if (affiliate.EnableInstalledNodeLimit != (ColumnOr(drow, "CanSeeAllOrganizations", false)))
+            RecordChange("EnableInstalledNodeLimit", affiliate.EnableInstalledNodeLimit, (ColumnOr(drow, "CanSeeAllOrganizations", false)));
+        if (affiliate.EnableTrackDockerImage != (ColumnOr(drow, "CanLoginToMobileApp", false)))
+            RecordChange("EnableTrackDockerImage", affiliate.EnableTrackDockerImage, (ColumnOr(drow, "CanLoginToMobileApp", false)));
+        if (affiliate.EnableTrackInstalledNode != (ColumnOr(drow, "CanAccessLicenseServerEncryptionKeys", false)))
+            RecordChange("EnableTrackInstalledNode", affiliate.EnableTrackInstalledNode, (ColumnOr(drow, "CanAccessLicenseServerEncryptionKeys", false)));
         // A pending rename counts as a change. The new name, when set, is compared with the stored
         // AffiliateID, both trimmed. For example, NewAffiliateID "B " against stored "A" records
         // "AffiliateName changed from A to B".
@@ -1180,6 +1180,17 @@ public class QlmUserGroupMgr
     /// Returns the column value as text, or an empty string when the column is missing or null. It
     /// never throws.
     /// </summary>
+    /// <summary>
+    /// The value of an Affiliates column of a stored row, converted to the type of whenNull; whenNull when the
+    /// column is null or not in the row (the typed row declares only the key counters).
+    /// </summary>
+    private static T ColumnOr<T>(DataRow row, string column, T whenNull)
+    {
+        if (!row.Table.Columns.Contains(column) || row.IsNull(column))
+            return whenNull;
+        return (T)Convert.ChangeType(row[column], typeof(T), CultureInfo.InvariantCulture);
+    }
+
     private string GetProperty(DataRow dr, string property)
     {
         try

@@ -166,7 +166,7 @@ namespace QlmServerUtils
             {
                 if (encryptData)
                 {
-                    val = val + QlmKeysManager.FieldSeparator + IsCrypt.Encrypt(kp.PrivateKey, TelroNex.ISGUIDE);
+                    val = val + QlmKeysManager.FieldSeparator + IsCrypt.Encrypt(kp.PrivateKey ?? string.Empty, TelroNex.ISGUIDE);
                 }
                 else
                 {

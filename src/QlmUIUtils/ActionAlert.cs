@@ -106,7 +106,7 @@ namespace QlmUIUtils
             {
                 // An exception leaves the loggers untouched and returns false, so Execute raises
                 // no alert.
-                PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format("Exception processing alert action {0}", base.Name), (int)PelreBex.IsEvtLog.LogLevel.ERR, THIS_MODULE);
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, string.Format("Exception processing alert action {0}", base.Name), (int)EventLogEntry.POST_PROCESS_EXCEPTION, THIS_MODULE);
             }
             return bResults;
         }
@@ -135,7 +135,7 @@ namespace QlmUIUtils
             {
                 if (dataSet.Length == 0)
                 {
-                    PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Scheduled Task {0}, Sql: {1}. No data found", scheduledTask.Name, scheduledTask.Query), (int)PelreBex.IsEvtLog.LogLevel.SSMGR_DETAIL, THIS_MODULE);
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Scheduled Task {0}, Sql: {1}. No data found", scheduledTask.Name, scheduledTask.Query), (int)EventLogEntry.POST_PROCESS_NOTIFICATION_NO_INFO, THIS_MODULE);
                     return;
                 }
                 System.Data.DataSet ds = QlmLicenseLib.QlmXmlUtils.LoadDataSetFromXml(dataSet);
@@ -149,7 +149,7 @@ namespace QlmUIUtils
                         // Each row's values fill the message variables; the result is kept in
                         // progressStatus so the progress report can read it from this action.
                         progressStatus = this.ReplaceVariables(dr, Message);
-                        PelreBex.TelroNex.m_evtLog.WriteInformation(progressStatus, (int)PelreBex.IsEvtLog.LogLevel.SSMGR_WARN, THIS_MODULE);
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(progressStatus, (int)EventLogEntry.POST_PROCESS_ALERT, THIS_MODULE);
                         worker.ReportProgress(0, this);
                         // A short pause between reports keeps successive progress updates from
                         // piling up on the UI thread.
@@ -164,7 +164,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                PelreBex.TelroNex.m_evtLog.WriteException(ex, "LaunchAlert", (int)PelreBex.IsEvtLog.LogLevel.SSMGR, THIS_MODULE);
+                PelreBex.TelroNex.m_evtLog.WriteException(ex, "LaunchAlert", (int)EventLogEntry.POST_PROCESS_EXEC_FAILED, THIS_MODULE);
             }
         }
         #region Properties

@@ -253,7 +253,7 @@ namespace QlmUIUtils
                         results.Add(new BackupResult(this.ToString(), backupTable.TableName, exc.ToString(), BackupResult.BackupResultType.Error));
                     }
                 }
-                string resultString = ControllerUtils.GetBackupResultSummary(results);
+                string resultString = BackupResult.GetAllErrors(results);
                 // A job with no table processed still counts as Succeeded.
                 if (result)
                 {
@@ -449,9 +449,6 @@ namespace QlmUIUtils
                 PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format("Restore Start -> Website Profile: {0}, Table: {1}, start: {2}, timeout: {3}, size: {4}, DataSetFile: {5}",
                     wsp.ToString(), table, startTime.ToUniversalTime(), lic.Timeout, fileSize, dataSetFile), 5751, LOGCLASSNAME);
 
-                // This is a static setting on Controller, so it also applies to every other use of
-                // Controller in the process.
-                Controller.SanitizeBackupData = false;
                 string restoreMessage = string.Empty;
                 bool importResult = lic.UpdateDataSet(string.Empty,
                                                 dataSetFile, table, batchSize, out restoreMessage);
@@ -532,7 +529,7 @@ namespace QlmUIUtils
                                           
                     if (!result)
                     {
-                        PelreBex.TelroNex.m_evtLog.WriteError(QlmServerUtils.ControllerUtils.GetBackupResultSummary(results), 5735, LOGCLASSNAME);
+                        PelreBex.TelroNex.m_evtLog.WriteError(BackupResult.GetAllErrors(results), 5735, LOGCLASSNAME);
                     }
                 }
             }

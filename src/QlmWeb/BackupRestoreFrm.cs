@@ -21,7 +21,7 @@ namespace QlmWeb
     /// restoring selected recent backup sets. Job edits are held in memory and written only through
     /// SaveBackups while m_Dirty is set.
     /// </summary>
-    public class BackupRestoreFrm : DevExpress.XtraEditors.XtraForm
+    public partial class BackupRestoreFrm : DevExpress.XtraEditors.XtraForm
     {
         #region Constants
         private const string THIS_FILE = "BackupRestoreFrm";
@@ -178,13 +178,13 @@ namespace QlmWeb
             if (m_Mgr == null)
             {
                 m_Mgr = new BackupJobMgr(  ApplicationMgr.GetInstance().BackupPath
-                                         , ApplicationMgr.GetInstance().BackupRetentionDays
-                                         , ApplicationMgr.GetInstance().BackupCoefficientDays
-                                         , ApplicationMgr.GetInstance().BackupMinFileSizeBytes
-                                         , ApplicationMgr.GetInstance().BackupMaxFileSizeBytes
+                                         , ApplicationMgr.GetInstance().BackupAdminEmails
+                                         , ApplicationMgr.GetInstance().EmailDateFormat
+                                         , ApplicationMgr.GetInstance().BackupCompress
+                                         , ApplicationMgr.GetInstance().BackupEnableBatchBackup
                                          , (EmailAccountProvider)ApplicationMgr.GetInstance().BackupEmailAccountProvider
-                                         , ApplicationMgr.GetInstance().BackupSilent);
-                m_Mgr.Compress = ApplicationMgr.GetInstance().BackupCompress;
+                                         , ApplicationMgr.GetInstance().BackupBatchSize);
+                m_Mgr.SaveCompressed = ApplicationMgr.GetInstance().BackupCompress;
             }
             gridControlBackups.DataSource = m_Mgr.BackupJobs;
             if (m_Mgr.BackupJobs.Count > 0)
@@ -192,7 +192,7 @@ namespace QlmWeb
                 ShowSelectedJob();
             }
             // Load sets (recent backups)
-            List<BackupSet> recentBackups = m_Mgr.AcquireMostRecentBackupsForAllJobs(m_ShowAllRecentBackups, false);
+            List<BackupSet> recentBackups = m_Mgr.GetAllBackupSets(!m_ShowAllRecentBackups, false);
             gridControlRecentBackups.DataSource = recentBackups;
         }
 
@@ -254,7 +254,7 @@ namespace QlmWeb
                 }
                 if (job.Enabled)
                 {
-                    job.BackupSets(ref warnings);
+                    BackupJobNow(job, ref warnings);
                     jobCount++;
                     // Integer arithmetic runs before the conversion to double, so the result is
                     // already truncated; with 3 enabled jobs the first report is 1 * 100 / 3 = 33,
@@ -332,7 +332,7 @@ namespace QlmWeb
                 }
                 if (job.Enabled)
                 {
-                    m_Mgr.RestoreBackupSetToDefaultDestination(job, ApplicationMgr.GetInstance().BackupEncryptionKey, results);
+                    RestoreLatestBackupSet(job, results);
                     jobCount++;
                     // Same integer arithmetic as the backup loop: 2 of 3 enabled jobs gives 200 /
                     // 3 = 66. An enabled job here guarantees enabledCount is at least 1.
@@ -407,14 +407,14 @@ namespace QlmWeb
                 }
                 // A null profile from the dialog skips the row after the job lookup has already
                 // run.
-                BackupJob job = BackupJobMgr.GetBackupJob(selectedBackup);
+                BackupJob job = selectedBackup.BackupJob;
                 if (webServiceProfile == null)
                 {
                     continue;
                 }
                 ResultsFrm resultsFrm = new ResultsFrm();
                 List<BackupResult> results = new List<BackupResult>();
-                m_Mgr.RestoreBackupSetFromURL(job, webServiceProfile, frm.OverwriteFiles, selectedBackup, ApplicationMgr.GetInstance().BackupEncryptionKey, ApplicationMgr.GetInstance().BackupSilent, results);
+                m_Mgr.RestoreBackup(job, webServiceProfile, false, selectedBackup, m_Mgr.TableBackupTimeout, m_Mgr.BatchSize, results);
                 AddResult(resultsFrm, results);
             }
         }
@@ -443,7 +443,7 @@ namespace QlmWeb
                     {   // Nothing selected.
                         continue;
                     }
-                    BackupJob job = BackupJobMgr.GetBackupJob(selectedBackup);
+                    BackupJob job = selectedBackup.BackupJob;
                     WebServiceProfile webServiceProfile = job.WebSvcProfile;
                     // Rows whose job has no profile or an empty URL are skipped without a message.
                     if (webServiceProfile == null || String.IsNullOrEmpty(webServiceProfile.Url))
@@ -460,7 +460,7 @@ namespace QlmWeb
                     Cursor = Cursors.WaitCursor;
                     // Restoring to the disaster-recovery target always passes true for overwrite,
                     // unlike the dialog path, which uses the user's choice.
-                    m_Mgr.RestoreBackupSetFromURL(job, webServiceProfile, true, selectedBackup, ApplicationMgr.GetInstance().BackupEncryptionKey, ApplicationMgr.GetInstance().BackupSilent, results);
+                    m_Mgr.RestoreBackup(job, webServiceProfile, true, selectedBackup, m_Mgr.TableBackupTimeout, m_Mgr.BatchSize, results);
                     AddResult(resultsFrm, results);
                 }
                 catch (Exception exc1)
@@ -479,7 +479,7 @@ namespace QlmWeb
         public void barBtnBackupRefresh_ItemClick(object sender, EventArgs e)
         {
             LoadJobs();
-            List<BackupSet> refreshedBackupList = m_Mgr.AcquireMostRecentBackupsForAllJobs(m_ShowAllRecentBackups, true);
+            List<BackupSet> refreshedBackupList = m_Mgr.GetAllBackupSets(!m_ShowAllRecentBackups, true);
             gridControlRecentBackups.DataSource = refreshedBackupList;
             gridControlRecentBackups.RefreshDataSource();
             // Clearing and then setting the source forces a full rebind, because the list instance
@@ -515,17 +515,15 @@ namespace QlmWeb
             ApplicationMgr.GetInstance().BackupDelaySec = frm.BackupDelaySec;
             ApplicationMgr.GetInstance().RestoreDelaySec = frm.RestoreDelaySec;
             string encryptionKey;
-            // The key, compression and silent settings go both to the persisted settings and to
-            // the live manager, so running jobs use them without a reload. Retention and size
-            // limits go only to the settings.
+            // The compression setting goes both to the persisted settings and to the live
+            // manager, so running jobs use it without a reload. The others go only to the
+            // settings.
             ApplicationMgr.GetInstance().BackupEncryptionKey = encryptionKey = frm.BackupEncryptionKey;
-            m_Mgr.EncryptionKey = encryptionKey;
             bool compress;
             ApplicationMgr.GetInstance().BackupCompress = compress = frm.BackupCompress;
-            m_Mgr.Compress = compress;
+            m_Mgr.SaveCompressed = compress;
             bool silent;
             ApplicationMgr.GetInstance().BackupSilent = silent = frm.BackupSilent;
-            m_Mgr.Silent = silent;
             ApplicationMgr.GetInstance().Save();
         }
 
@@ -560,7 +558,7 @@ namespace QlmWeb
             BackupJob newJob;
             lock (m_SerializationLock)
             {
-                newJob = m_Mgr.CreateBackupJob();
+                newJob = m_Mgr.AddBackupJob();
                 m_Dirty = true;
             }
             // Setting the data source to null and then back makes the grid rebind to the changed
@@ -738,7 +736,7 @@ namespace QlmWeb
             chkSkipConfirmation.Checked = job.SkipConfirmation;
             seBackupRunTimeSpan.Value = job.RunEvery;
             edtStartDate.Text = job.StartDate;
-            edtStartTime.Text = job.StartTime;
+            edtStartTime.Text = job.RunBetweenStart;
             if (job.WebSvcProfile != null)
             {
                 int index = FindComboIndex(job.WebSvcProfile.Name, edtBackupUrlSchedTask);
@@ -794,21 +792,21 @@ namespace QlmWeb
             {
                 // The manager and the job are refreshed from the current settings before each
                 // restore.
-                m_Mgr.UpgradeSettings(  ApplicationMgr.GetInstance().BackupPath
-                                      , ApplicationMgr.GetInstance().BackupRetentionDays
-                                      , ApplicationMgr.GetInstance().BackupCoefficientDays
-                                      , ApplicationMgr.GetInstance().BackupMinFileSizeBytes
-                                      , ApplicationMgr.GetInstance().BackupMaxFileSizeBytes
+                m_Mgr.Initialize(  ApplicationMgr.GetInstance().BackupPath
+                                      , ApplicationMgr.GetInstance().BackupAdminEmails
+                                      , ApplicationMgr.GetInstance().EmailDateFormat
+                                      , ApplicationMgr.GetInstance().BackupCompress
+                                      , ApplicationMgr.GetInstance().BackupEnableBatchBackup
                                       , (EmailAccountProvider)ApplicationMgr.GetInstance().BackupEmailAccountProvider
-                                      , ApplicationMgr.GetInstance().BackupSilent);
+                                      , ApplicationMgr.GetInstance().BackupBatchSize);
                 BackupJob job = GetSelectedBackupJob();
                 if (job == null)
                 {   // Nothing selected.
                     return;
                 }
-                job.UpdateSettings(ApplicationMgr.GetInstance().BackupPath
-                                 , ApplicationMgr.GetInstance().BackupMinFileSizeBytes
-                                 , ApplicationMgr.GetInstance().BackupMaxFileSizeBytes);
+                job.Initialize(ApplicationMgr.GetInstance().BackupPath
+                                 , ApplicationMgr.GetInstance().BackupCompress
+                                 , ApplicationMgr.GetInstance().BackupEnableBatchBackup);
                 ShowJobStatus(job);
                 ResultsFrm resultsFrm = new ResultsFrm();
                 List<BackupResult> results = new List<BackupResult>();
@@ -832,9 +830,9 @@ namespace QlmWeb
                     }
                 }
                 // A success shows the restore path. A failure shows the collected results instead.
-                if (m_Mgr.RestoreBackupSetToDefaultDestination(job, ApplicationMgr.GetInstance().BackupEncryptionKey, results))
+                if (RestoreLatestBackupSet(job, results))
                 {
-                    string msg = String.Format(WebResources.ResourceManager.GetString("Form569"), m_Mgr.LastRestorePath);
+                    string msg = String.Format(WebResources.ResourceManager.GetString("Form569"), job.WebSvcProfile?.Url);
                     MessageBox.Show(this, msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
                 else
@@ -867,7 +865,7 @@ namespace QlmWeb
             string warnings = String.Empty;
             // Runs on the UI thread. The grid refreshes only when the backup reports success, and
             // the warnings are not shown.
-            if (job.BackupSets(ref warnings))
+            if (BackupJobNow(job, ref warnings))
             {
                 gridControlBackups.RefreshDataSource();
             }
@@ -924,7 +922,7 @@ namespace QlmWeb
             {   // Nothing selected.
                 return;
             }
-            job.StartTime = edtStartTime.Text;
+            job.RunBetweenStart = edtStartTime.Text;
             m_Dirty = true;
         }
 
@@ -944,7 +942,7 @@ namespace QlmWeb
             DateTime timestamp = default(DateTime);
             try
             {
-                if (m_Mgr != null && m_Mgr.GetLastBackup(ref description, ref timestamp))
+                if (m_Mgr != null && GetLastBackup(ref description, ref timestamp))
                 {
                     string msg = String.Format("Last backup: {0} at {1}", description, timestamp.ToString("g"));
                     lblStatus.Text = msg;
@@ -1145,7 +1143,7 @@ namespace QlmWeb
         {
             if (Visible)
             {
-                m_Mgr.SetBackupPath(ApplicationMgr.GetInstance().BackupPath);
+                m_Mgr.BackupFolder = ApplicationMgr.GetInstance().BackupPath;
                 LookupUrls(true);
                 return;
             }
@@ -1299,7 +1297,7 @@ namespace QlmWeb
                 }
                 BackupJob.RunUnits runUnits = (BackupJob.RunUnits)Enum.Parse(typeof(BackupJob.RunUnits), units);
                 int timeSpan = Convert.ToInt32(seBackupRunTimeSpan.Value);
-                if (!BackupJob.ValidateRunTimeSpan(webServiceProfile, runUnits, timeSpan, ref msg))
+                if (!BackupJobMgr.ValidateHostedBackupFrequency(webServiceProfile, runUnits, timeSpan, out msg))
                 {
                     MessageBox.Show(msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     seBackupRunTimeSpan.Value = 1;
@@ -2345,6 +2343,10 @@ namespace QlmWeb
         public int BackupEmailAccountProvider { get { return Json.BackupEmailAccountProvider; } set { Json.BackupEmailAccountProvider = value; } }
         public long BackupMinFileSizeBytes { get { return Json.BackupMinFileSizeBytes; } set { Json.BackupMinFileSizeBytes = value; } }
         public long BackupMaxFileSizeBytes { get { return Json.BackupMaxFileSizeBytes; } set { Json.BackupMaxFileSizeBytes = value; } }
+        public string BackupAdminEmails { get { return Json.BackupAdminEmails; } set { Json.BackupAdminEmails = value; } }
+        public string EmailDateFormat { get { return Json.EmailDateFormat; } set { Json.EmailDateFormat = value; } }
+        public bool BackupEnableBatchBackup { get { return Json.BackupEnableBatchBackup; } set { Json.BackupEnableBatchBackup = value; } }
+        public int BackupBatchSize { get { return Json.BackupBatchSize; } set { Json.BackupBatchSize = value; } }
 
         public void Save()
         {

@@ -584,7 +584,7 @@ namespace QlmWeb
             // The grid reloads in either case.
             if (Frm.HasRows)
             {
-                QlmStoreConnectionMgr.UpdateDB(_qlmActivationMgr, global::QlmUIUtils.QlmDataConnection.EWaitForProcess.DoNotWait);
+                _qlmActivationMgr.RefreshCustomerCache(global::QlmUIUtils.QlmDataConnection.EWaitForProcess.DoNotWait);
                 Frm.ShowDialog(this);
             }
 
@@ -672,7 +672,7 @@ namespace QlmWeb
 
             if (Frm.HasRows)
             {
-                QlmStoreConnectionMgr.UpdateDB(_qlmActivationMgr, global::QlmUIUtils.QlmDataConnection.EWaitForProcess.DoNotWait);
+                _qlmActivationMgr.RefreshCustomerCache(global::QlmUIUtils.QlmDataConnection.EWaitForProcess.DoNotWait);
                 Frm.ShowDialog(this);
                 LoadCustomers(rbAllOrganizations.Checked);
                 return;
@@ -805,7 +805,7 @@ namespace QlmWeb
         /// </summary>
         public void barBtnCustomerRefresh_ItemClick(object sender, ItemClickEventArgs e)
         {
-            QlmStoreConnectionMgr.UpdateDB(_qlmActivationMgr,
+            _qlmActivationMgr.RefreshCustomerCache(
                 global::QlmUIUtils.QlmDataConnection.EWaitForProcess.WaitSync);
 
             EnableFilterControls(rbSelectedFilterOnly.Checked);
@@ -875,7 +875,7 @@ namespace QlmWeb
 
             string body = emailer.LoadTemplate(Path.Combine(templatesFolder, StringTable.GetString2(484928)));
 
-            string serverValue = GetLicense().ReadServerSetting(string.Empty, StringTable.GetString2(485345), StringTable.GetString2(485334), ref licenseMessage);
+            string serverValue = GetLicense().GetServerProperty(string.Empty, StringTable.GetString2(485345), StringTable.GetString2(485334), out licenseMessage);
 
             // The two links are inserted only when the server setting has a value. The sender
             // address is appended to each link when one is known.
@@ -901,9 +901,9 @@ namespace QlmWeb
             }
 
             // Row values are merged into the template after the links are inserted.
-            body = emailer.GetHtmlFromDataRow(drCustomer, body, null, 1, null);
+            body = emailer.ProcessVariables2(drCustomer, body, null, 1, null);
 
-            emailer.SendHtmlEmail(email, string.Empty, string.Empty, subject, body, null, emailAccount, fromAddress, string.Empty, ref sendResult);
+            emailer.SendSimpleMail(email, string.Empty, string.Empty, subject, body, null, emailAccount, fromAddress, string.Empty, out sendResult);
         }
 
         /// <summary>
@@ -923,7 +923,7 @@ namespace QlmWeb
 
                 Load_gvOrganizations(query);
 
-                QlmStoreConnectionMgr.UpdateDB(_qlmActivationMgr, global::QlmUIUtils.QlmDataConnection.EWaitForProcess.DoNotWait);
+                _qlmActivationMgr.RefreshCustomerCache(global::QlmUIUtils.QlmDataConnection.EWaitForProcess.DoNotWait);
 
                 if (sendEmail)
                 {
@@ -1120,16 +1120,16 @@ namespace QlmWeb
                 PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(568245), 290, StringTable.GetString2(568169));
 
                 emailForm = new IsOutlook.EmailForm(drl, dcl, templatesFolder, PelreBex.TelroNex.smtpSender, PelreBex.TelroNex.soGraphMail, PelreBex.TelroNex.soGmail, null,
-                    Properties.Settings.Default.EmailCc, Properties.Settings.Default.EmailBcc, Properties.Settings.Default.EmailSignature,
+                    Properties.Settings.Default.mailBccUserGroupOwner, Properties.Settings.Default.mailSendOnePerCustomer, Properties.Settings.Default.emailDateFormat,
                     (PelreBex.EmailAccountProvider)Properties.Settings.Default.EmailAccountProvider, Properties.Settings.Default.EmailFormat);
 
                 emailForm.Options.ReplyTo = mQlmWebUtils.DataConnection.ReplyToAddress;
 
-                QlmUISupport2.RestoreFormLayout(Properties.Settings.Default.EmailFormLayout, emailForm, true);
+                IsUIUtils.IsForm.GeometryFromString(Properties.Settings.Default.EmailFormLayout, emailForm, true);
 
                 emailForm.ShowDialog(this);
 
-                Properties.Settings.Default.EmailFormLayout = QlmUISupport2.GetFormLayout(emailForm);
+                Properties.Settings.Default.EmailFormLayout = IsUIUtils.IsForm.GeometryToString(emailForm);
             }
             catch (Exception ex)
             {

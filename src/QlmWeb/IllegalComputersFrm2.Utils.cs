@@ -35,7 +35,9 @@ namespace QlmWeb
         internal static bool GetLicenseDetails(QlmLicense license, long licenseId, ref string activationKey)
         {
             string dataSet = string.Empty;
-            license.GetDataSetEx(string.Empty, "qryLicenseInfo", "LicenseID=" + licenseId, ref dataSet, out string response);
+            ZallaTra.IsSqlStatementBuilder filter = new ZallaTra.IsSqlStatementBuilder(ZallaTra.ZallaTraFactory.SqlSyntax.Sql);
+            filter.AddWhereEntry("LicenseID", licenseId.ToString(), "AND", ZallaTra.IsSqlStatementBuilder.SqlType.SqlInt);
+            license.GetDataSetEx(string.Empty, "qryLicenseInfo", filter.GetWhereClause(), ref dataSet, out string response);
             DataSet ds = QlmXmlUtils.LoadDataSetFromXml(dataSet);
             if (ds == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0)
                 return false;

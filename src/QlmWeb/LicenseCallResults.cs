@@ -40,5 +40,25 @@ namespace QlmWeb
             response = license.DeleteEvents(webServiceUrl, filter);
             return Succeeded(license, response);
         }
+
+        private static bool Succeeded(QlmLicense license, string response, out string message)
+        {
+            ILicenseInfo licenseInfo = new LicenseInfo();
+            message = string.Empty;
+            return license.ParseResults(response, ref licenseInfo, ref message);
+        }
+
+        /// <summary>The connection test's products check is the server's ValidateProductsXml.</summary>
+        internal static bool VerifyProductsFileSync(this QlmLicense license, string webServiceUrl, out string message)
+        {
+            return Succeeded(license, license.ValidateProductsXml(webServiceUrl), out message);
+        }
+
+        /// <summary>The connection test's key check is the server's ValidateEncryption.</summary>
+        internal static bool VerifyVendorCredentials(this QlmLicense license, string webServiceUrl,
+            string communicationEncryptionKey, string adminEncryptionKey, out string message)
+        {
+            return Succeeded(license, license.ValidateEncryption(webServiceUrl, communicationEncryptionKey, adminEncryptionKey), out message);
+        }
     }
 }

@@ -217,8 +217,8 @@ namespace QlmWeb
                 EmailForm.DefaultTemplatesPath = Properties.Settings.Default.EmailTemplatesPath;
                 EmailForm.DefaultFolderPath = Properties.Settings.Default.EmailFolderPath;
                 customRawEmailForm = new EmailForm(drl, dcl, licenseQueriesPath, TelroNex.smtpSender, TelroNex.soGraphMail, TelroNex.soGmail, mailProc,
-                    Properties.Settings.Default.WebSiteEmailFromAddress, Properties.Settings.Default.WebSiteEmailFromName,
-                    Properties.Settings.Default.EmailNotificationLogin,
+                    Properties.Settings.Default.mailBccUserGroupOwner, Properties.Settings.Default.mailSendOnePerCustomer,
+                    Properties.Settings.Default.emailDateFormat,
                     (PelreBex.EmailAccountProvider)Properties.Settings.Default.EmailAccountProvider,
                     Properties.Settings.Default.QlmWebSite);
                 customRawEmailForm.MailControl.FolderPath = Properties.Settings.Default.EmailFolderPath;

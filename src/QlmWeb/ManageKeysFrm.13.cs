@@ -41,22 +41,22 @@ public partial class ManageKeysFrm : FluentDesignForm
 			// v starts as the user's confirmation and is cleared by either prompt; it alone gates
 			// the upload.
 			bool v = isOperationConfirmed;
-			QlmLicense qlmLicense = webUtils.qwoMain.CreateLicense();
+			QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
 			// The edited manager keeps the current SQL settings so date formats and variable
 			// replacement stay the same after the swap.
 			t.queriesMgr.sqlSettings = webUtils.DataConnection.queriesMgr.sqlSettings;
 			webUtils.DataConnection.queriesMgr = t.queriesMgr;
-			if ((webUtils.qwoMain != null) && (webUtils.qwoMain.Vendor != null) && !string.IsNullOrEmpty(webUtils.qwoMain.Vendor.QueriesFile))
+			if ((webUtils.CurrentWebServiceProfile != null) && !string.IsNullOrEmpty(webUtils.CurrentWebServiceProfile.QueriesFile))
 			{
-				webUtils.DataConnection.queriesMgr.SaveQueries(webUtils.qwoMain.Vendor.QueriesFile);
+				webUtils.DataConnection.queriesMgr.SaveQueries(webUtils.CurrentWebServiceProfile.QueriesFile);
 			}
 			else
 			{
-				webUtils.DataConnection.queriesMgr.SaveQueries(QlmWebSettings.Default.QueriesFile);
+				webUtils.DataConnection.queriesMgr.SaveQueries(Properties.Settings.Default.QueriesFile);
 			}
 			if (isOperationConfirmed)
 			{
-				DbInfo dbInfo = qlmLicense.GetDbInfo(string.Empty);
+				DbInfo dbInfo = qlmLicense.GetServerInfoEx5(string.Empty);
 				if (dbInfo != null)
 				{
 					// A minimum date means the server has no record of an upload, so the prompt
@@ -75,7 +75,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 							}
 						}
 					}
-					else if (IsFile.IsOlderThan(webUtils.qwoMain.Vendor.QueriesFile, dbInfo.LastSearchesUpdate) || !isUpToDate)
+					else if (IsFile.IsOlderThan(webUtils.CurrentWebServiceProfile.QueriesFile, dbInfo.LastSearchesUpdate) || !isUpToDate)
 					{
 						string text2 = StringTable.GetString2(720855);
 						Form form = new Form();
@@ -92,7 +92,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			{
 				// The upload reads the vendor queries file, so a save that went to the default
 				// file is not what gets sent.
-				string text = File.ReadAllText(webUtils.qwoMain.Vendor.QueriesFile, Encoding.Default);
+				string text = File.ReadAllText(webUtils.CurrentWebServiceProfile.QueriesFile, Encoding.Default);
 				string query = default;
 				qlmLicense.BuildSearches(webUtils.qwoMain.Vendor.ProductName, text, ref query);
 				ILicenseInfo m = new LicenseInfo();

@@ -59,7 +59,7 @@ namespace QlmWeb
 			bool failed = false;
 			try
             {
-                EditLicenseFrm keyForm = EditLicenseFrm.newInstance(webUtils.DataConnection.queriesMgr, activationLog.ActivationKey, activationLog.ComputerName, activationLog.ComputerID, activationLog.ProductID, activationLog.MajorVersion, activationLog.MinorVersion, activationLog.Email, activationLog.LogDate);
+                EditLicenseFrm keyForm = new EditLicenseFrm(webUtils.DataConnection, activationLog, QlmApp.DefaultEngineVersion);
 				if (keyForm.ShowDialog(this) == System.Windows.Forms.DialogResult.OK)
 				{
 					string strFolder = keyForm.OutputFolder;
@@ -210,7 +210,7 @@ namespace QlmWeb
 			LicenseInfo licenseInfo = new LicenseInfo();
 			// The second argument is false. If nothing at all is selected, the user is warned and
 			// no server call is made.
-			if (!XtraGridUtils.GetSelectedRows(this.activeView, false, ref rowIndexesList, ref detailRowsList))
+			if (!GetSelectedRows(this.activeView, false, out rowIndexesList, out detailRowsList))
 			{
 				MessageBox.Show(this, Properties.Resources.strNoKeySelected, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				return;
@@ -366,7 +366,7 @@ namespace QlmWeb
 
         public void barBtnAdvancedFilter_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            AdvancedFilterFrm advancedFilterFrm = AdvancedFilterFrm.newInstance(webUtils.ProductMgr, QlmApp.productMgr, GetDefaultDateRange(false));
+            AdvancedFilterFrm advancedFilterFrm = new AdvancedFilterFrm(webUtils.DataConnection, QlmApp.productMgr, currentQuery != null ? currentQuery.Sql : string.Empty);
             advancedFilterFrm.EnforceProduct = Settings.Default.AdvancedFilterByProduct;
             advancedFilterFrm.EnforceMajorVersion = Settings.Default.AdvancedFilterByMajorVersion;
             advancedFilterFrm.EnforceMinorVersion = Settings.Default.AdvancedFilterByMinorVersion;

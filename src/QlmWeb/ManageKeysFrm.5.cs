@@ -107,7 +107,7 @@ namespace QlmWeb
                 frm.ShowDialog(this);
                 // The grid is requeried with the current filters after the results dialog closes,
                 // so removed rows disappear from the view.
-                webUtils.Manager.QueryLicenseKeys(ProductFilter, VersionFilter, ActivateOnline, ActivateOffline, SearchFilter, ref queryText, ref message);
+                QueryLicenseKeys(ActivateOnline, ActivateOffline, ref queryText, ref message);
                 ProcessSearchResults(queryText, message, ActivateOnline, false);
                 return;
             }
@@ -144,10 +144,10 @@ namespace QlmWeb
         /// </summary>
         public void barBtnIllegalComputers_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            QlmLicense license = webUtils.Manager.License;
+            QlmLicense license = webUtils.DataConnection.GetLicenseObject();
             if (illegalComputersForm == null || illegalComputersForm.IsDisposed)
             {
-                illegalComputersForm = new IllegalComputersFrm2(license, string.Empty, webUtils.Manager.Vendor, webUtils.DataConnection.queriesMgr);
+                illegalComputersForm = new IllegalComputersFrm2(license, string.Empty, webUtils.CurrentWebServiceProfile, webUtils.DataConnection.queriesMgr);
             }
             else
             {
@@ -327,7 +327,7 @@ namespace QlmWeb
             try
             {
                 InitControlsAndShowDataGrid(StringTable.GetString2(645142), sql, true);
-                if (webUtils.Manager.QueryLicenseKeys(ProductFilter, VersionFilter, false, false, SearchFilter, ref queryText, ref message))
+                if (QueryLicenseKeys(false, false, ref queryText, ref message))
                 {
                     ProcessSearchResults(queryText, message, false, false);
                 }
@@ -413,7 +413,7 @@ namespace QlmWeb
                                 // leaves both flags false.
                                 offline = string.Compare(currentQuery.QueryType, StringTable.GetString2(644654), true) == 0;
                                 ActivateOnline = string.Compare(currentQuery.QueryType, StringTable.GetString2(644639), true) == 0;
-                                if (webUtils.Manager.QueryLicenseKeys(ProductFilter, VersionFilter, ActivateOnline, offline, SearchFilter, ref queryText, ref message))
+                                if (QueryLicenseKeys(ActivateOnline, offline, ref queryText, ref message))
                                 {
                                     ProcessSearchResults(queryText, message, ActivateOnline, false);
                                     // The query name is stored as the last query only after a

@@ -218,7 +218,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 				if (baseView is LayoutView)
 				{
 					LayoutView layoutView = baseView as LayoutView;
-					detailHelper = new MasterDetailHelper(this, webUtils.qlmWebApp, layoutView, ViewType.Grid);
+					detailHelper = new MasterDetailHelper(this, webUtils.DataConnection, layoutView, ViewType.Grid);
 					detailHelper.InitializeCaptions();
 				}
 			}
@@ -244,7 +244,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		int num = (int)statusBarItems.statusBarProgress.EditValue;
 		// Without a query app, a database list or a live connection, nothing below can run. The
 		// form is left as it is, and the progress bar is not moved.
-		if (webUtils.qlmWebApp == null || webUtils.qlmWebApp.dbListResults == null || !webUtils.ConnectionOk)
+		if (webUtils.DataConnection == null || webUtils.CurrentWebServiceProfile == null || !webUtils.ConnectionOk)
 		{
 			return;
 		}
@@ -265,7 +265,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		string message = string.Empty;
 		// The key fields are loaded even when an error message comes back. The message is shown,
 		// and whatever string was returned still goes to FillKeyList.
-		string keyFields = webUtils.qlmWebApp.GetKeyFields(webUtils.qlmWebApp.dbListResults, ref message);
+		string keyFields = webUtils.DataConnection.GetLicensesFieldList(webUtils.CurrentWebServiceProfile, ref message);
 		if (message.Length > 0)
 		{
 			XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -300,14 +300,14 @@ public partial class ManageKeysFrm : FluentDesignForm
 			}
 		}
 		// A queries file named by the database list results overrides the path from settings.
-		if (webUtils.qlmWebApp.dbListResults != null && !string.IsNullOrEmpty(webUtils.qlmWebApp.dbListResults.QueriesFile))
+		if (webUtils.CurrentWebServiceProfile != null && !string.IsNullOrEmpty(webUtils.CurrentWebServiceProfile.QueriesFile))
 		{
-			queriesFile = webUtils.qlmWebApp.dbListResults.QueriesFile;
+			queriesFile = webUtils.CurrentWebServiceProfile.QueriesFile;
 		}
 		webUtils.DataConnection.queriesMgr.LoadQueries(queriesFile);
 		// On a site swap, false is passed to InitializeGrid, unlike a first load.
 		InitializeGrid(!swappingSites);
-		FieldSelector.SelectedItem = FindFieldItem(StringTable.GetString2(582140), FieldSelector);
+		FieldSelector.SelectedIndex = FindComboItemIndex(StringTable.GetString2(582140), FieldSelector);
 		num += 5;
 		statusBarItems.statusBarProgress.EditValue = num;
 		statusBarItems.statusBarProgress.Refresh();
@@ -319,8 +319,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		// null unless it was set before this call.
 		if (currentQuery != null)
 		{
-			webUtils.qlmWebApp.RunQuery(GetSearchField(), GetSearchValue(), ActivateOnline, ActivateOffline, GetSearchOperator(), ref searchResult, ref searchMessage);
-			ProcessSearchResults(searchResult, searchMessage, ActivateOnline, false);
+			RefreshKeys();
 		}
 		UpdateButtons();
 		num += 5;
@@ -328,7 +327,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		statusBarItems.statusBarProgress.Refresh();
 		// Runs after the query, the grid and column setup, so the saved layout is applied to the
 		// columns that now exist.
-		RestoreLayout();
+		ApplyViewLayout(Properties.Settings.Default.ManageKeysView);
 		UpdateStatusBar(this, EventArgs.Empty);
 	}
 
@@ -537,10 +536,10 @@ public partial class ManageKeysFrm : FluentDesignForm
 	}
 
 	/// <summary>
-	/// Runs the query on the server and shows the keys it returns. Returns the number of rows
-	/// loaded, or -1 when nothing could be loaded.
+	/// Runs the query, narrowed by the filter, on the server: true with the rows as a DataSet XML,
+	/// false with the server's message.
 	/// </summary>
-	private int LoadKeys(string query, string filter, bool searchHistoricalData, bool mergeData)
+	private bool ExecuteKeysQuery(string query, string filter, bool searchHistoricalData, bool searchActivationLog, ref string dataSet, ref string message)
 	{
 		string sql = query ?? string.Empty;
 		if (!string.IsNullOrEmpty(filter))
@@ -548,7 +547,32 @@ public partial class ManageKeysFrm : FluentDesignForm
 			sql = sql.Length == 0 ? filter : string.Concat("(", sql, ") AND (", filter, ")");
 		}
 		string table = currentQuery != null ? currentQuery.Table : string.Empty;
-		webUtils.DataConnection.ExecuteQuery(table, sql, searchHistoricalData, ActivateOffline, false, out string dataSet, out string result);
+		bool ok = webUtils.DataConnection.ExecuteQuery(table, sql, searchHistoricalData, searchActivationLog, false, out string rows, out string result);
+		dataSet = rows;
+		message = result;
+		return ok;
+	}
+
+	/// <summary>
+	/// The selected query with the search box's filter, run on the server (see ExecuteKeysQuery).
+	/// </summary>
+	private bool QueryLicenseKeys(bool searchHistoricalData, bool searchActivationLog, ref string dataSet, ref string message)
+	{
+		string query = null;
+		string filter = null;
+		BuildKeysQuery(webUtils.DataConnection, GetSearchValue(), GetSearchField(), searchHistoricalData, searchActivationLog, string.Empty, ref query, ref filter);
+		return ExecuteKeysQuery(query, filter, searchHistoricalData, searchActivationLog, ref dataSet, ref message);
+	}
+
+	/// <summary>
+	/// Runs the query on the server and shows the keys it returns. Returns the number of rows
+	/// loaded, or -1 when nothing could be loaded.
+	/// </summary>
+	private int LoadKeys(string query, string filter, bool searchHistoricalData, bool mergeData)
+	{
+		string dataSet = null;
+		string result = null;
+		ExecuteKeysQuery(query, filter, searchHistoricalData, ActivateOffline, ref dataSet, ref result);
 		int rows = ProcessSearchResults(dataSet, result, searchHistoricalData, mergeData);
 		UpdateButtons();
 		return rows;

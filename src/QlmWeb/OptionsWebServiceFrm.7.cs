@@ -313,7 +313,7 @@ namespace QlmWeb
 					settings.Remove(StringTable.GetString2(545330));
 					connectionNames.Add(StringTable.GetString2(545388));
 					connectionNames.Add(StringTable.GetString2(545315));
-					ConfigUtils.UpdateConnectionStrings(appSettingsFile, dbType, 
+					IsMiscPT.UpdateConnectionString(appSettingsFile, dbType, 
 						DatabaseHost.Text, DatabaseCatalog.Text, 
 						DatabaseUser.Text, DatabasePassword.Text, 
 						connectionNames, true, true);
@@ -329,12 +329,12 @@ namespace QlmWeb
 					settings.Add(StringTable.GetString2(545717), ServerUrl.Text);
 					connectionNames.Add(StringTable.GetString2(545388));
 					connectionNames.Add(StringTable.GetString2(545315));
-					ConfigUtils.UpdateConnectionStrings(apiSettingsFile, dbType, 
+					IsMiscPT.UpdateConnectionString(apiSettingsFile, dbType, 
 						DatabaseHost.Text, DatabaseCatalog.Text, 
 						DatabaseUser.Text, DatabasePassword.Text, 
 						connectionNames, true, true);
 					connectionNames.Clear();
-					ConfigUtils.UpdateAppSettings(apiSettingsFile, settings);
+					IsMiscPT.UpdateWebAppSettings(apiSettingsFile, settings);
 				}
 
 				if (File.Exists(serviceSettingsFile))
@@ -350,7 +350,7 @@ namespace QlmWeb
 					connectionNames.Add(StringTable.GetString2(554632));
 					connectionNames.Add(StringTable.GetString2(545388));
 					connectionNames.Add(StringTable.GetString2(545315));
-					ConfigUtils.UpdateConnectionStrings(serviceSettingsFile, dbType, 
+					IsMiscPT.UpdateConnectionString(serviceSettingsFile, dbType, 
 						DatabaseHost.Text, DatabaseCatalog.Text, 
 						DatabaseUser.Text, DatabasePassword.Text, 
 						connectionNames, true, true);
@@ -371,11 +371,11 @@ namespace QlmWeb
 						settings.Add(StringTable.GetString2(554925), 
 							portalUri.GetLeftPart(UriPartial.Authority));
 					}
-					ConfigUtils.UpdateAppSettings(portalSettingsFile, settings);
+					IsMiscPT.UpdateWebAppSettings(portalSettingsFile, settings);
 					connectionNames.Add(StringTable.GetString2(554632));
 					connectionNames.Add(StringTable.GetString2(545388));
 					connectionNames.Add(StringTable.GetString2(545315));
-					ConfigUtils.UpdateConnectionStrings(portalSettingsFile, dbType, 
+					IsMiscPT.UpdateConnectionString(portalSettingsFile, dbType, 
 						DatabaseHost.Text, DatabaseCatalog.Text, 
 						DatabaseUser.Text, DatabasePassword.Text, 
 						connectionNames, true, true);
@@ -556,7 +556,7 @@ namespace QlmWeb
 							StringTable.GetString2(638719), downloadsUrl);
 					}
 					// The returned license is not used here.
-					ConfigUtils.GetSettingsLicense(this);
+					BuildLicense();
 					string googleClientID = txtGoogleClientID.Text;
 					// Empty sign-in fields leave any existing values in the file untouched rather
 					// than clearing them.
@@ -591,10 +591,10 @@ namespace QlmWeb
 		/// </summary>
 		private string GetLicenseProperty(string category, string property)
 		{
-			QlmLicenseLib.QlmLicense license = ConfigUtils.GetSettingsLicense(this);
+			QlmLicenseLib.QlmLicense license = BuildLicense();
 			string memoField = string.Empty;
-			return LicenseUtils.GetCustomField(license, string.Empty, 
-				category, property, ref memoField);
+			return license.GetServerProperty(string.Empty, 
+				category, property, out memoField);
 		}
 	}
 }

@@ -154,7 +154,7 @@ namespace QlmWeb
                     if (CurrentWebServiceProfile != null)
                     {
                         DataDirectory = CurrentWebServiceProfile.ProductsFile;
-                        QlmApp.SetIndexFile(CurrentWebServiceProfile.ProductsFile);
+                        QlmApp.ProductsFile = CurrentWebServiceProfile.ProductsFile;
                         InitProducts();
                         InitPricing();
                         TelroNex.m_evtLog.WriteInformation(
@@ -237,7 +237,7 @@ namespace QlmWeb
                             string.Format(StringTable.GetString2(520035)),
                             380, StringTable.GetString2(508937));
                         DataDirectory = CurrentWebServiceProfile.ProductsFile;
-                        QlmApp.SetIndexFile(CurrentWebServiceProfile.ProductsFile);
+                        QlmApp.ProductsFile = CurrentWebServiceProfile.ProductsFile;
                         // The default profile is only proxied when connectivity validation is on.
                         // Validation is always on at this point because of the early return above,
                         // so this check is redundant here.
@@ -259,17 +259,17 @@ namespace QlmWeb
                                 = initialSetupFrm.ShowDialog(parentForm);
                             if (dialogResult == DialogResult.OK)
                             {
-                                if (string.IsNullOrEmpty(initialSetupFrm.newWebServiceProfileName))
+                                if (string.IsNullOrEmpty(initialSetupFrm.WebServiceProfile))
                                 {
                                     UserOfflineMode(false);
                                 }
                                 else
                                 {
-                                    CurrentWebServiceProfile = profileManager.Find(initialSetupFrm.newWebServiceProfileName);
+                                    CurrentWebServiceProfile = profileManager.Find(initialSetupFrm.WebServiceProfile);
                                     if (CurrentWebServiceProfile != null)
                                     {
                                         DataDirectory = CurrentWebServiceProfile.ProductsFile;
-                                        QlmApp.SetIndexFile(CurrentWebServiceProfile.ProductsFile);
+                                        QlmApp.ProductsFile = CurrentWebServiceProfile.ProductsFile;
                                         InitProxySetup(CurrentWebServiceProfile, true, ref label);
                                     }
                                     else
@@ -319,14 +319,14 @@ namespace QlmWeb
                 // The value logged here is IsConnected from before the test, not the result of the
                 // test on the next line.
                 TelroNex.m_evtLog.WriteInformation(
-                    StringTable.GetString2(523832) + CurrentWebServiceProfile + IsConnected,
+                    StringTable.GetString2(523832) + CurrentWebServiceProfile + ConnectionOk,
                     360, StringTable.GetString2(508937));
                 // WebServiceProfile is dereferenced here without a null check. On the
                 // initial-setup path it can still be null when the dialog is cancelled or the new
                 // profile is not found, and the resulting exception is caught by the catch below,
                 // so IsConnected keeps its previous value.
-                ConnectionOk = CurrentWebServiceProfile.TestConnection(QlmProxyData.proxyData);
-                License.Online = ConnectionOk;
+                ConnectionOk = Ping(CurrentWebServiceProfile, false, out label);
+                DataConnection.ConnectionOk = ConnectionOk;
                 if (ConnectionOk)
                 {
                     try
@@ -398,10 +398,8 @@ namespace QlmWeb
             // LoadProducts needs the profile's file names, so it must run before the server info
             // is fetched and the profile is saved.
             LoadProducts(CurrentWebServiceProfile.ProductsFile, CurrentWebServiceProfile.PricingFilename);
-            serverInfo = License.Client.GetServerInfo(string.Empty,
-                StringTable.GetString2(470351), StringTable.GetString2(470322), ref response);
-            CurrentWebServiceProfile.ServerInfo = serverInfo;
-            SaveProfile(CurrentWebServiceProfile);
+            DataConnection.InitServerInfo(CurrentWebServiceProfile);
+            profileManager.Save();
 
             statusBarProgressValue += 5;
             StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
@@ -471,9 +469,9 @@ namespace QlmWeb
 
                 pricePointUpdate = null;
                 productsSynchronization
-                    = UploadProductPoints(
+                    = SynchronizeProductsWithServer(
                         ProductsSynchronization.Undefined,
-                        true, ref pricePointUpdate);
+                        true, out pricePointUpdate);
 
                 if (productsSynchronization == ProductsSynchronization.NeedsUpload)
                 {
@@ -484,15 +482,15 @@ namespace QlmWeb
                     // price point update returned by the first upload. The result of the second
                     // upload is ignored.
                     if ((localVersion == null || localVersion < minimumVersion)
-                        && NeedsReload(pricePointUpdate))
+                        && IsServerVersionSupported(pricePointUpdate))
                     {
                         QlmApp.productMgr.Load(DataDirectory, true);
-                        UploadProductPoints(ProductsSynchronization.Undefined,
-                            true, ref pricePointUpdate);
+                        SynchronizeProductsWithServer(ProductsSynchronization.Undefined,
+                            true, out pricePointUpdate);
                     }
                 }
                 QlmProductMgr.ProductsUpdated(DataDirectory, string.Empty,
-                    CurrentWebServiceProfile.ProductsFolder, StringTable.GetString2(467125));
+                    CurrentWebServiceProfile.VendorID, StringTable.GetString2(467125));
             }
         }
 

@@ -150,7 +150,7 @@ namespace QlmWeb
             {
                 return true;
             }
-            if (settings.SmtpFromName != TelroNex.smtpSender.UserName)
+            if (settings.smtpUserName != TelroNex.smtpSender.UserName)
             {
                 return true;
             }
@@ -213,7 +213,7 @@ namespace QlmWeb
             #region GmailWithError
 
             Properties.Settings settings = Properties.Settings.Default;
-            if (settings.GmailClientId != TelroNex.soGmail.ClientID)
+            if (settings.gmailApiClientID != TelroNex.soGmail.ClientID)
             {
                 return true;
             }
@@ -260,7 +260,7 @@ namespace QlmWeb
             xml.EndFullElement();
             // errorMessage is reset above and then replaced by whatever the license validation
             // returns.
-            return GetQlmLicense(CurrentProduct).ValidateXmlSettings(String.Empty, xml.ToString(), out errorMessage);
+            return CreateLicense(this.CurrentWebServiceProfile).SetServerProperties(String.Empty, xml.GetStringFragment(), out errorMessage);
         }
 
         /// <summary>
@@ -273,19 +273,19 @@ namespace QlmWeb
             string errorMessage = null, useSsl = null, port = null;
             try
             {
-                QlmLicenseLib.QlmLicense qlmLicense = GetQlmLicense(CurrentProduct);
-                useSsl = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(483381), out errorMessage);
+                QlmLicenseLib.QlmLicense qlmLicense = CreateLicense(this.CurrentWebServiceProfile);
+                useSsl = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(483381), out errorMessage);
                 // bool.Parse throws on a missing or non-boolean value. Because UseSsl is read
                 // first, a failure here leaves every field of the sender unchanged.
                 so.SmtpRequiresSSL = bool.Parse(useSsl);
-                so.UserEmail = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(483715), out errorMessage);
-                so.UserName = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(560657), out errorMessage);
-                so.UserName = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(563989), out errorMessage);
-                port = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(491514), out errorMessage);
+                so.UserEmail = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(483715), out errorMessage);
+                so.UserName = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(560657), out errorMessage);
+                so.UserName = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(563989), out errorMessage);
+                port = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(491514), out errorMessage);
                 // If the port text is not a valid int, From, FromName, UserName and UseSsl are
                 // already updated but Server is not, which leaves a partly applied sender.
                 so.SmtpPort = int.Parse(port);
-                so.SmtpServer = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(567511), out errorMessage);
+                so.SmtpServer = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(483376), StringTable.GetString2(567511), out errorMessage);
             }
             catch (Exception ex)
             {
@@ -311,7 +311,7 @@ namespace QlmWeb
             int imagesEmbedding = (int)TelroNex.soGraphMail.ImageHandling;
             new IsXmlItem(StringTable.GetString2(567356), StringTable.GetString2(565926), imagesEmbedding.ToString(), StringTable.GetString2(565893)).WriteTo(xml);
             xml.EndFullElement();
-            return GetQlmLicense(CurrentProduct).ValidateXmlSettings(String.Empty, xml.ToString(), out errorMessage);
+            return CreateLicense(this.CurrentWebServiceProfile).SetServerProperties(String.Empty, xml.GetStringFragment(), out errorMessage);
         }
 
         /// <summary>
@@ -323,12 +323,12 @@ namespace QlmWeb
             string errorMessage = null, imagesEmbedding = null;
             try
             {
-                QlmLicenseLib.QlmLicense qlmLicense = GetQlmLicense(CurrentProduct);
-                so.TenantID = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(576495), out errorMessage);
-                so.ClientID = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572562), out errorMessage);
-                so.ClientSecret = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(576981), out errorMessage);
-                so.SenderEmail = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572740), out errorMessage);
-                imagesEmbedding = qlmLicense.ReadXmlSetting(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572705), out errorMessage);
+                QlmLicenseLib.QlmLicense qlmLicense = CreateLicense(this.CurrentWebServiceProfile);
+                so.TenantID = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(576495), out errorMessage);
+                so.ClientID = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572562), out errorMessage);
+                so.ClientSecret = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(576981), out errorMessage);
+                so.SenderEmail = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572740), out errorMessage);
+                imagesEmbedding = qlmLicense.GetServerProperty(String.Empty, StringTable.GetString2(566226), StringTable.GetString2(572705), out errorMessage);
                 // Enum.Parse accepts a member name or a numeric string such as the "1" written
                 // during validation. A null or unknown name throws, leaving the other four fields
                 // already assigned.

@@ -26,17 +26,17 @@ namespace QlmWeb
             errorMessage = string.Empty;
             xmlCfgArg = new IsXmlArgument();
             xmlCfgArg.AddFullElement(StringTable.GetString2(581243));
-            new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(575712), PelreBex.TelroNex.soGmail.ClientID, StringTable.GetString2(575697)).WriteTo(xmlCfgArg);
-            new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(581282), PelreBex.TelroNex.soGmail.ClientSecret, StringTable.GetString2(581250)).WriteTo(xmlCfgArg);
-            new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(581310), PelreBex.TelroNex.soGmail.SenderEmail, StringTable.GetString2(575697)).WriteTo(xmlCfgArg);
+            new IsXmlItem(StringTable.GetString2(576301), StringTable.GetString2(575712), PelreBex.TelroNex.soGmail.ClientID, StringTable.GetString2(575697)).WriteTo(xmlCfgArg);
+            new IsXmlItem(StringTable.GetString2(576301), StringTable.GetString2(581282), PelreBex.TelroNex.soGmail.ClientSecret, StringTable.GetString2(581250)).WriteTo(xmlCfgArg);
+            new IsXmlItem(StringTable.GetString2(576301), StringTable.GetString2(581310), PelreBex.TelroNex.soGmail.SenderEmail, StringTable.GetString2(575697)).WriteTo(xmlCfgArg);
             int authMode = Convert.ToInt32(PelreBex.TelroNex.soGmail.UseServiceAccount);
-            new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(575613), authMode.ToString(), StringTable.GetString2(575587)).WriteTo(xmlCfgArg);
+            new IsXmlItem(StringTable.GetString2(576301), StringTable.GetString2(575613), authMode.ToString(), StringTable.GetString2(575587)).WriteTo(xmlCfgArg);
             bool enabled = PelreBex.TelroNex.soGmail.Enabled;
             // The flag is lower-cased, so the server receives "true" or "false" rather than the
             // .NET "True" or "False".
-            new IsXmlArgumentItem(StringTable.GetString2(576301), StringTable.GetString2(575548), enabled.ToString().ToLower(), StringTable.GetString2(581332)).WriteTo(xmlCfgArg);
+            new IsXmlItem(StringTable.GetString2(576301), StringTable.GetString2(575548), enabled.ToString().ToLower(), StringTable.GetString2(581332)).WriteTo(xmlCfgArg);
             xmlCfgArg.EndFullElement();
-            return CreateLicense(this.CurrentWebServiceProfile).MailValidateConfig(string.Empty, xmlCfgArg.ToString(), ref errorMessage);
+            return CreateLicense(this.CurrentWebServiceProfile).SetServerProperties(string.Empty, xmlCfgArg.GetStringFragment(), out errorMessage);
         }
 
         /// <summary>
@@ -52,14 +52,14 @@ namespace QlmWeb
             try
             {
                 QlmLicense qlmData = CreateLicense(this.CurrentWebServiceProfile);
-                soGmailApi.SenderName = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581161), ref errorMessage);
-                soGmailApi.SenderEmail = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581188), ref errorMessage);
-                soGmailApi.EmailSubject = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581134), ref errorMessage);
-                imagesEmbedding = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581618), ref errorMessage);
+                soGmailApi.SenderName = qlmData.GetServerPropertyEx(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581161), out errorMessage);
+                soGmailApi.SenderEmail = qlmData.GetServerPropertyEx(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581188), out errorMessage);
+                soGmailApi.EmailSubject = qlmData.GetServerPropertyEx(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581134), out errorMessage);
+                imagesEmbedding = qlmData.GetServerPropertyEx(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581618), out errorMessage);
                 // Enum.Parse throws on an empty or unknown value, which stops the remaining fields
                 // from being loaded.
                 soGmailApi.ImageHandling = (PelreBex.ImagesEmbedding)Enum.Parse(typeof(PelreBex.ImagesEmbedding), imagesEmbedding);
-                sendCopy = qlmData.GetConfigValue(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581146), ref errorMessage);
+                sendCopy = qlmData.GetServerPropertyEx(string.Empty, StringTable.GetString2(581211), StringTable.GetString2(581146), out errorMessage);
                 // Convert.ToBoolean returns false for a null value but throws on any text other
                 // than true or false.
                 soGmailApi.SendCopyToSender = Convert.ToBoolean(sendCopy);
@@ -346,7 +346,7 @@ namespace QlmWeb
                         Version dbVersion = null;
                         // Products are synchronized before the data directory is switched, so the
                         // sync runs against the store still in use.
-                        this.SynchronizeProducts(ProductsSynchronization.Undefined, true, ref dbVersion);
+                        this.SynchronizeProductsWithServer(ProductsSynchronization.Undefined, true, out dbVersion);
                         QlmApp.productMgr.SetDataDirectory(webOptions.GetDataDirectory(), false);
                         Properties.Settings settings = Properties.Settings.Default;
                         string dataDirectory = webOptions.GetDataDirectory();
@@ -391,7 +391,7 @@ namespace QlmWeb
                                 // The server value is read only after a successful connect plus
                                 // Initialize and Refresh; if the connection fails the profile
                                 // keeps its previous ServerValue.
-                                string serverValue = this.GetServerManager().License.GetConfigValue(string.Empty, StringTable.GetString2(580189), StringTable.GetString2(580110), ref errorMessage);
+                                string serverValue = this.GetServerManager().License.GetServerPropertyEx(string.Empty, StringTable.GetString2(580189), StringTable.GetString2(580110), out errorMessage);
                                 this.CurrentWebServiceProfile.ServerValue = serverValue;
                             }
                         }

@@ -333,7 +333,7 @@ public ProductsSynchronization SynchronizeProductsWithServer(
     ProductsSynchronization eRet = ProductsSynchronization.Undefined;
     serverVersion = null;
 
-    if (SetupProfile())
+    if (IsProfileValid())
     {
 
         // Tick zero is the fallback when the stored sync time cannot be read, so the sync then

@@ -35,7 +35,7 @@ namespace QlmWeb
                 // The write time of the local product file is the local side's last-sync stamp.
                 // The server compares it with its own state to decide the direction.
                 dtLocalLastSynchronization = File.GetLastWriteTime(wsp.ProductsFile);
-                productSyncServ = WebService.ManageProductsSynchronizationStatus(wsp, dtLocalLastSynchronization, ref serverVersion);
+                productSyncServ = DataConnection.GetProductsState(wsp, dtLocalLastSynchronization, out serverVersion);
                 TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(531438), productSyncServ), 405, "IsProIdentity");
 
                 if (IsServerVersionSupported(serverVersion))
@@ -51,9 +51,9 @@ namespace QlmWeb
                     if (productsVersion == null || productsVersion < minProductsVersion)
                     {
                         string errorMsg = string.Empty;
-                        if (WebService.CheckServerDatabase(wsp, ref errorMsg))
+                        if (DataConnection.DatabaseNeedsUpgrade(wsp, ref errorMsg))
                         {
-                            UpgradeDatabase(wsp.Url, wsp.DbUser, ERepairOptions.NoRepair);
+                            DataConnection.UpgradeDatabase(wsp.Url, ERepairOptions.NoRepair, ref errorMsg);
                         }
                         productSyncServ = ProductsSynchronization.NeedsUpload;
                         TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(530638)), 420, "IsProIdentity");
@@ -286,7 +286,7 @@ namespace QlmWeb
             numUpdatedProducts = 0;
             try
             {
-                QlmLicense license = WebService.License;
+                QlmLicense license = DataConnection.GetLicenseObject();
                 string username = string.Empty, password = string.Empty;
                 // The current products are saved to the target file before the download. This
                 // result is overwritten when the license check passes.

@@ -39,7 +39,7 @@ namespace QlmWeb
                 string resultStr = string.Empty;
                 // The out flag of ProcessWSHealthResult decides the return value. A server that
                 // answers with a failed result gives false even though no exception was thrown.
-                ResultDataMgr rdm = ServerUtils.ProcessWSHealthResult(strResult, string.Empty, string.Empty, out resultStr, out err);
+                ResultDataMgr rdm = QlmLicense.ParseAllResults(strResult, string.Empty, string.Empty, out resultStr, ref err);
                 frm.ResultDataMgr.MergeItems(rdm);
             }
             catch (Exception ex)
@@ -84,9 +84,9 @@ namespace QlmWeb
                 xmlDoc.Load(sAffPath);
                 string xmlContent = xmlDoc.OuterXml;
 
-                ServerUtils.UploadAffiliates(lic, string.Empty, xmlContent, updatedUtcDate, out strResult);
+                isErr = !lic.UploadAffiliates(string.Empty, xmlContent, updatedUtcDate, out strResult);
 
-                ServerUtils.ProcessAffiliates(strResult, string.Empty, false, out resultsStr, out resultsXml, out isErr);
+                resultsStr = strResult;
 
                 // The result form only gets a line when the server text is non-empty, so a silent
                 // failure adds nothing.
@@ -178,10 +178,10 @@ namespace QlmWeb
                     if (sErr.Length > 0)
                         frm.ResultDataMgr.AddItem(sErr, ResultData.EItemType.Error);
 
-                    ResultDataMgr rdm = ServerUtils.ProcessWSHealthResult(xmlResults,
+                    ResultDataMgr rdm = QlmLicense.ParseAllResults(xmlResults,
                                                                           "",
                                                                           "",
-                                                                          out xmlStr, out err);
+                                                                          out xmlStr, ref err);
                     frm.ResultDataMgr.MergeItems(rdm);
 
                     // The raw health XML is logged whether or not it reported errors.
@@ -273,7 +273,7 @@ namespace QlmWeb
                 try
                 {
                     System.Version serverVer = null;
-                    CheckServerVersion(ProductsSynchronization.Undefined, true, ref serverVer);
+                    SynchronizeProductsWithServer(ProductsSynchronization.Undefined, true, out serverVer);
                 }
                 catch (Exception ex)
                 {

@@ -45,7 +45,7 @@ namespace QlmWeb
                 popupCommands.Add(syncErrorLogsPopupCommand);
                 // This call is relied on to create imageListBoxControl; it is null before and is
                 // used without a check afterwards.
-                SetPopupControlContainerSize(popupControl, popupCommands, ref imageListBoxControl);
+                PopulateCommandPopup(popupControl, popupCommands, out imageListBoxControl);
 
                 if (eventLogRecords != null && eventLogRecords.Count() > 0)
                 {
@@ -98,16 +98,16 @@ namespace QlmWeb
         {
             var failedBackups = new List<BackupJob>();
 
-            var backupJobMgr = new BackupJobMgr(QlmDataUtils.Db.GetApplicationRegKeyStr(),
-                QlmDataUtils.Db.GetWebServiceProfileKeyStr(),
-                QlmDataUtils.Db.GetLicenseManagerRegKeyStr(),
-                QlmDataUtils.Db.GetActiveGuardRegKeyStr(),
-                QlmDataUtils.Db.GetAmazonWebServicesRegKeyStr(),
-                (EmailAccountProvider)QlmDataUtils.Db.GetApplicationEmailAccountProvider(),
-                QlmDataUtils.Db.GetApplicationNumPasswordAttemptsAllowed());
+            var backupJobMgr = new BackupJobMgr(ApplicationMgr.GetInstance().BackupPath,
+                ApplicationMgr.GetInstance().BackupAdminEmails,
+                ApplicationMgr.GetInstance().EmailDateFormat,
+                ApplicationMgr.GetInstance().BackupCompress,
+                ApplicationMgr.GetInstance().BackupEnableBatchBackup,
+                (EmailAccountProvider)ApplicationMgr.GetInstance().BackupEmailAccountProvider,
+                ApplicationMgr.GetInstance().BackupBatchSize);
             LmDb.SetLicenseType(backupJobMgr, QlmDataUtils.Db.GetLicenseType());
 
-            var backups = backupJobMgr.GetBackups();
+            var backups = backupJobMgr.BackupJobs;
             foreach (var backup in backups)
             {
                 // Disabled jobs are skipped even if their last run failed, so they never turn the
@@ -115,7 +115,7 @@ namespace QlmWeb
                 if (!backup.Enabled) continue;
 
                 // Jobs with no history yet count as not failed.
-                if ((backup.HistoryItem != null) && (backup.HistoryItem.Status == BackupLogger.BackupStatus.Failed))
+                if ((backup.BackupLogger != null) && (backup.LastRunStatus == BackupLogger.BackupStatus.Failed))
                 {
                     failedBackups.Add(backup);
                 }
@@ -134,7 +134,7 @@ namespace QlmWeb
             if (failedBackups != null && failedBackups.Count() > 0)
             {
                 // Sorted before returning so callers get the newest failures first.
-                failedBackups = failedBackups.OrderByDescending(x => x.EmailDate).ToList();
+                failedBackups = failedBackups.OrderByDescending(x => x.LastRun).ToList();
 
                 barBtnBackupStatus.ImageOptions.LargeImage = QlmWebImages.qlm_error_24();
                 barBtnBackupStatus.SuperTip.Items.Add(string.Format("{0} backup(s) failed.", failedBackups.Count));
@@ -157,11 +157,11 @@ namespace QlmWeb
             ImageListBoxControl imageListBoxControl = null;
             // No commands are passed here, unlike the sync error popup, so this list holds only
             // backup rows.
-            SetPopupControlContainerSize(popupControl, null, ref imageListBoxControl);
+            PopulateCommandPopup(popupControl, null, out imageListBoxControl);
 
             if (failedBackups != null && failedBackups.Count() > 0)
             {
-                failedBackups = failedBackups.OrderByDescending(x => x.EmailDate).ToList();
+                failedBackups = failedBackups.OrderByDescending(x => x.LastRun).ToList();
 
                 foreach (var backup in failedBackups)
                 {
@@ -174,12 +174,12 @@ namespace QlmWeb
 
                     imageListBoxControl.Items.Add(new ImageListBoxItem()
                     {
-                        Description = $@"{backup.HistoryItem.Date:g}",
+                        Description = $@"{backup.LastRun:g}",
                         ImageIndex = 0,
                         Value = ""
                     });
 
-                    string errMsg = $@"{backup.HistoryItem.Message}";
+                    string errMsg = $@"{backup.LastRunMessage}";
                     // Same 256-character cap as the sync error messages.
                     if (errMsg.Length > 256)
                     {

@@ -115,7 +115,7 @@ namespace QlmWeb
 				serverMessage = string.Empty;
 				webServerTimestamp = DateTime.MinValue;
 
-				if( !license.QueryWindowsServerInfo( string.Empty, out serverMessage, out webServerTimestamp ) )
+				if( !license.Ping( string.Empty, out serverMessage, out webServerTimestamp ) )
 				{
 					errorMessage = serverMessage;
 				}
@@ -359,7 +359,7 @@ namespace QlmWeb
 			var serverMessage = string.Empty;
 
 			// Returns before a result row is created, so a null server adds nothing to resultsFrm.
-			var webServer = ConnectToWebServer( wsp );
+			var webServer = CreateLicense( wsp );
 			if( webServer == null )
 			{
 				return false;
@@ -370,7 +370,7 @@ namespace QlmWeb
 				resultData = resultsFrm.ResultDataMgr.AddItem( wsp.Name, ResultData.EItemType.Information );
 				string message = string.Empty;
 				DateTime serverTimestamp;
-				isApiError = !webServer.QueryWindowsServerInfo( string.Empty, out serverMessage, out serverTimestamp );
+				isApiError = !webServer.Ping( string.Empty, out serverMessage, out serverTimestamp );
 
 				// An empty server message is not counted, even when the query itself failed.
 				if( serverMessage.Length > 0 )
@@ -405,7 +405,7 @@ namespace QlmWeb
 						}
 						catch { }
 						Version serverModificationVersion = null;
-						SynchronizeFiles( wsp, ref modifiedDate, null, QlmServerUtils.ProductsSynchronization.NeedsUpload, false, false,
+						SynchronizeWithServer( wsp, ref modifiedDate, null, QlmServerUtils.ProductsSynchronization.NeedsUpload, false, false,
 							QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, out serverModificationVersion );
 						// Stores the date that SynchronizeFiles updated by reference, so the next
 						// sync starts from it.

@@ -467,7 +467,7 @@ namespace QlmWeb
 
                 AddQueries(queriesManager);
 
-                OnProfileChanged(sender, e);
+                State(true);
             }
         }
 

@@ -225,7 +225,7 @@ namespace QlmWeb {
         private void OnLogRowFilter(object sender, RowFilterEventArgs e) {
             GridView lv = sender as GridView;
             try {
-                ScheduledTaskLogger li = (ScheduledTaskLogger)lv.GetRow(e.ListSourceRow);
+                ActionLogger li = (ActionLogger)lv.GetRow(e.ListSourceRow);
                 if (li == null) {
                     return;
                 }
@@ -244,14 +244,14 @@ namespace QlmWeb {
             }
         }
 
-        private bool ShouldHideLog(ScheduledTaskLogger li) {
-            // A blank Source is treated as hidden. A non-null log whose Source is null throws
-            // here, and that exception is caught and logged by the row filter.
-            if (li == null || li.Source.Trim().Length == 0) {
+        private bool ShouldHideLog(ActionLogger li) {
+            // A blank name is treated as hidden. A log without an action shows a placeholder name,
+            // so it is not hidden here.
+            if (li == null || li.Name.Trim().Length == 0) {
                 return true;
             }
-            if (ActionUtils.GetAction(li, typeof(ActionAlert)) != null
-                && li.Source.Trim().Length != 0) {
+            if (li.LoggerAction is ActionAlert
+                && li.Name.Trim().Length != 0) {
                 return true;
             }
             return false;

@@ -1201,18 +1201,14 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
     }
 
     /// <summary>
-    /// Registers or unregisters the file association for the install folder and records the new
-    /// state. On failure the exception is logged and AssociateFiles keeps its previous value.
+    /// Records the file-association choice. (The registry association itself, PelreBex.IsFileAssociation,
+    /// is not in the code: which file types it registers is not known.) On failure the exception is
+    /// logged and AssociateFiles keeps its previous value.
     /// </summary>
     private void UpdateFileAssociation()
     {
         try
         {
-            if (cbIconColor.Checked)
-                PelreBex.IsFileAssociation.Register(PelreBex.TelroNex.InstallDir);
-            else
-                PelreBex.IsFileAssociation.Unregister(PelreBex.TelroNex.InstallDir);
-
             Settings.Default.AssociateFiles = cbIconColor.Checked;
         }
         catch (Exception ex)

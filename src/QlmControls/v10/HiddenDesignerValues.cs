@@ -69,4 +69,39 @@ namespace QlmControls.v10
         internal static string GetCaption() { return nameof(CaptionResources); }
         internal static string GetScanQrCodeText() { return nameof(GetScanQrCodeText); }
     }
+
+    internal static class PageIconResource { internal static Image Get() { return null; } }
+    internal static class KeyImageResource { internal static Image Get() { return null; } }
+    internal static class BrandImageResource { internal static Image Get() { return null; } }
+    internal static class CopyButtonImage { internal static Image Get() { return null; } }
+    internal static class ReadOnlyTextColor { internal static Color GetColor() { return Color.Empty; } }
+    internal static class QrLinkColor { internal static Color GetColor() { return Color.Empty; } }
+    internal static class CodeLabelCaption { internal static string Get() { return nameof(CodeLabelCaption); } }
+    internal static class ResponseLabelCaption { internal static string Get() { return nameof(ResponseLabelCaption); } }
+    internal static class SecondaryCodeCaption { internal static string Get() { return nameof(SecondaryCodeCaption); } }
+    internal static class TitleCaption { internal static string Get() { return nameof(TitleCaption); } }
+
+    internal static class ProductKeyMessages { internal static string GetInvalidKeyMessage() { return nameof(ProductKeyMessages); } }
+    internal static class EmptyKeyMessageProvider { internal static string GetMessage() { return nameof(EmptyKeyMessageProvider); } }
+    internal static class DefaultRemainingDaysFormat { internal static string Get() { return nameof(DefaultRemainingDaysFormat); } }
+    internal static class DefaultMessageProvider { internal static string GetMessage() { return nameof(DefaultMessageProvider); } }
+    internal static class EvaluationErrorMessage { internal static string Get() { return nameof(EvaluationErrorMessage); } }
+    internal static class ActivationErrorMessage { internal static string Get() { return nameof(ActivationErrorMessage); } }
+    internal static class MissingActivationKeyMessage { internal static string Get() { return nameof(MissingActivationKeyMessage); } }
+    internal static class RegistryDeactivationMessage { internal static string Get() { return nameof(RegistryDeactivationMessage); } }
+    internal static class LicenseFileDeactivatedMessage { internal static string Get() { return nameof(LicenseFileDeactivatedMessage); } }
+    internal static class DeactivationFailedMessage { internal static string Get() { return nameof(DeactivationFailedMessage); } }
+    internal static class OfflineKeyRequiredMessage { internal static string Get() { return nameof(OfflineKeyRequiredMessage); } }
+    internal static class MissingUnlockCodeMessage { internal static string Get() { return nameof(MissingUnlockCodeMessage); } }
+    internal static class InvalidUnlockCodeMessage { internal static string Get() { return nameof(InvalidUnlockCodeMessage); } }
+    internal static class StoreKeysFailedMessageProvider { internal static string GetMessage() { return nameof(StoreKeysFailedMessageProvider); } }
+    internal static class ErrorTextProvider { internal static string GetErrorText() { return nameof(ErrorTextProvider); } }
+    internal static class QrCodeTitle { internal static string Get() { return nameof(QrCodeTitle); } }
+    internal static class PrivacyPolicyTitleText { internal static string Get() { return nameof(PrivacyPolicyTitleText); } }
+    internal static class PreviousButtonText { internal static string Get() { return nameof(PreviousButtonText); } }
+    internal static class WizardText
+    {
+        internal static string GetEulaTitle() { return nameof(GetEulaTitle); }
+        internal static string GetOfflineButtonText() { return nameof(GetOfflineButtonText); }
+    }
 }

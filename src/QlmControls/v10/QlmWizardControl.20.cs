@@ -15,14 +15,14 @@ namespace QlmControls.v10
 		#region Internal Events and Methods
 		private void HandleActivate(object sender, EventArgs e)
 		{
-			if (!String.IsNullOrEmpty(BuyURL))
+			if (!String.IsNullOrEmpty(buyNowUrl))
 			{
 				try
 				{
 			    if (UseWebView2)
 			    {
 			      string sessionGuid = String.Empty;
-			      string winGuid = BuyURL;
+			      string winGuid = buyNowUrl;
 					
 			      if (UseSessionId)
 			      {
@@ -70,7 +70,7 @@ namespace QlmControls.v10
 							  PrepareActivation();
 							  // The grouped key is shown in the wizard, while the unformatted key
 							  // is passed to GetLicenseInfo.
-							  string formattedKey = FormatActivationKey(li.ActivationKey, 5, 5);
+							  string formattedKey = license.FormatLicenseKeyEx(li.ActivationKey, 5, 5);
 							  QlmActivationKey = formattedKey;
 							  license.GetLicenseInfo(String.Empty, li.ActivationKey, String.Empty, ref message);
 							  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 110, StringTable.GetString2(237130), String.Format(StringTable.GetString2(237337)));
@@ -96,7 +96,7 @@ namespace QlmControls.v10
 			    }
 			    else
 			    {
-			      ProcessStartInfo sInfo = new ProcessStartInfo(BuyURL);
+			      ProcessStartInfo sInfo = new ProcessStartInfo(buyNowUrl);
 						sInfo.UseShellExecute = true;
 						Process.Start(sInfo);
 				  }
@@ -312,13 +312,13 @@ namespace QlmControls.v10
 		{
 			// Per-feature binding is never reported as bound. Otherwise any one of the status
 			// flags 2, 4 or 8 counts.
-			if (LicenseBinding != ELicenseBinding.PerFeature)
+			if (licenseType != ELicenseBinding.PerFeature)
 			{
-				if (!IsStatusSet(LicenseStatus, 2))
+				if (!IsTrue(licenseStatus, 2))
 				{
-					if (!IsStatusSet(LicenseStatus, 4))
+					if (!IsTrue(licenseStatus, 4))
 					{
-						return IsStatusSet(LicenseStatus, 8);
+						return IsTrue(licenseStatus, 8);
 					}
 				}
 				return true;

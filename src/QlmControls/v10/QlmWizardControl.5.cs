@@ -63,7 +63,7 @@ namespace QlmControls.v10
                     {
                         incActCount = false;
                     }
-                    license.OnlineActivateAuthCode(webServiceUrl, authorizationCode, computerID, ProductVersionEx, license.IdenticalHash(), LicenseGUID, string.Empty, email, incActCount, out onlineKey);
+                    license.ActivateLicenseByAuthorizationCodeEx2(webServiceUrl, authorizationCode, computerID, System.Net.Dns.GetHostName(), qlmVersion, qlmUserData, string.Empty, email, incActCount, out onlineKey);
 
                 }
                 else if (activationMethod == EActivationMethod.BasicAuthentication)
@@ -75,7 +75,7 @@ namespace QlmControls.v10
 
                     // The password is turned into a plain string here because the basic-auth call
                     // takes a string.
-                    license.OnlineActivateBasicAuth(webServiceUrl, username, pwd.ConvertToUnsecureString(), computerID, System.Net.Dns.GetHostName(), ProductVersionEx, LicenseGUID, string.Empty, incActCount, out onlineKey);
+                    license.ActivateLicenseByBasicAuthentication(webServiceUrl, username, new System.Net.NetworkCredential(string.Empty, pwd).Password, computerID, System.Net.Dns.GetHostName(), qlmVersion, qlmUserData, string.Empty, incActCount, out onlineKey);
 
 
                 }
@@ -87,9 +87,9 @@ namespace QlmControls.v10
                     }
 
                     // The server or desktop computer type is sent only on key-based activation.
-                    EComputerType computerType = new QlmHardware().IsServer() ? EComputerType.Server : EComputerType.Desktop;
+                    EComputerType computerType = new QlmHardware().RunningOnTerminalServer() ? EComputerType.TerminalServer : EComputerType.PC;
 
-                    license.OnlineActivateEx(webServiceUrl, key, email, computerID, ProductVersionEx, license.IdenticalHash(), LicenseGUID, string.Empty, computerType, true, incActCount, QlmURLUserName, out onlineKey);
+                    license.ActivateLicenseForUserEx4(webServiceUrl, key, email, computerID, System.Net.Dns.GetHostName(), qlmVersion, qlmUserData, string.Empty, computerType, true, incActCount, enforcedProductProperties, out onlineKey);
                 }
 
 
@@ -98,19 +98,19 @@ namespace QlmControls.v10
 
                 // Every later step relies on the server response parsing. A response that doesn't
                 // parse leaves the license invalid and disables the controls.
-                if (license.ParseOnlineValidationKey(onlineKey, out licInfo, ref licenseFile))
+                if (license.ParseResults(onlineKey, ref licInfo, ref licenseFile))
                 {
                     // From here on, key is the activation key the server returned, not the text
                     // the user typed.
                     key = licInfo.ActivationKey.Trim();
-                    // With UsernameEnabled, the email or username is shown as the activation key
+                    // With QlmShowCustomerEmailInsteadOfActivationKey, the email or username is shown as the activation key
                     // instead of the server key. The server key is still the one saved and
                     // validated.
-                    if (activationMethod == EActivationMethod.AuthorizationCode && UsernameEnabled)
+                    if (activationMethod == EActivationMethod.AuthorizationCode && showCustomerEmailInsteadOfActivationKey)
                     {
                         QlmActivationKey = email;
                     }
-                    else if (activationMethod == EActivationMethod.BasicAuthentication && UsernameEnabled)
+                    else if (activationMethod == EActivationMethod.BasicAuthentication && showCustomerEmailInsteadOfActivationKey)
                     {
                         QlmActivationKey = username;
                     }
@@ -133,7 +133,7 @@ namespace QlmControls.v10
                         string description = string.Empty;
                         // A demo key with a custom KeyDescription shows that text. Every other
                         // case shows the standard "licensed to" text with the license file.
-                        if (IsLicenseStatus((ELicenseStatus)licenseStatus, ELicenseStatus.EKeyDemo) && !string.IsNullOrEmpty(KeyDescription))
+                        if (HasFlags((ELicenseStatus)licenseStatus, ELicenseStatus.EKeyDemo) && !string.IsNullOrEmpty(KeyDescription))
                         {
                             description = KeyDescription;
                         }
@@ -202,7 +202,7 @@ namespace QlmControls.v10
 
                     // Controls are disabled only when the server response can't be parsed. A
                     // failed save leaves them enabled.
-                    EnableControls(false);
+                    SetNavigationEnabled(false);
                 }
             }
             catch (Exception ex)
@@ -247,10 +247,10 @@ namespace QlmControls.v10
 
             bool validateOnly = true;
 
-            // Precedence: an email with UsernameEnabled first, then the activationKey argument,
+            // Precedence: an email with QlmShowCustomerEmailInsteadOfActivationKey first, then the activationKey argument,
             // then the current ActivationKey. Only that last case writes the keys back to storage
             // after validation.
-            if (!string.IsNullOrEmpty(email) && UsernameEnabled)
+            if (!string.IsNullOrEmpty(email) && showCustomerEmailInsteadOfActivationKey)
             {
                 QlmActivationKey = email;
                 offlineActivationKey = activationKey;
@@ -291,7 +291,7 @@ namespace QlmControls.v10
 
             offlineActivationPage.ResponseBox.Text = GetLicenseIdentifier(computerKey);
 
-            ButtonFinish.Visible = !string.IsNullOrEmpty(this.BuyNowCaption) || buyNowHandler != null;
+            ButtonFinish.Visible = !string.IsNullOrEmpty(this.buyNowCaption) || buyNowHandler != null;
 
             bool keyAgreement = true;
             string activationKeyOutput = string.Empty;
@@ -350,9 +350,9 @@ namespace QlmControls.v10
                         }
 
                         // An Unknown model from the server leaves the current model unchanged.
-                        if (licInfo.Model() != ELicenseModel.Unknown)
+                        if (licInfo.LicenseModel != ELicenseModel.none)
                         {
-                            licenseModel = licInfo.Model();
+                            licenseModel = licInfo.LicenseModel;
                         }
                     }
                 }
@@ -407,7 +407,7 @@ namespace QlmControls.v10
                 proxyEnabled = Convert.ToBoolean(values[0]);
                 proxyUser = values[1];
                 proxyDomain = values[2];
-                proxyPwd = values[3].ConvertToSecureString();
+                proxyPwd = PelreBex.IsCrypt.StringToSecureString(values[3]);
                 license.ProxyUser = proxyUser;
                 license.ProxyDomain = proxyDomain;
                 license.ProxyPassword = values[3];

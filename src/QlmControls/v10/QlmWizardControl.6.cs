@@ -31,7 +31,7 @@ namespace QlmControls.v10
 				floatingLicensePage._dbNameErrorLabel.Text = string.Empty;
 			}
 
-			ControlEnabler.SetEnabled(this, false);
+			SetNavigationEnabled(false);
 		}
 
 		#endregion ResetWizardPages2
@@ -501,11 +501,11 @@ namespace QlmControls.v10
 		{
 			QlmLicenseLib.QlmLicense lic = LicenseFactory.Create(WizardLicenseSource.GetSource(this));
 
-			SingletonHolder0032.DefineProduct(lic, ProductIdProvider.GetProductId(this), ProductNameProvider.GetProductName(this), MajorVersionProvider.GetMajorVersion(this), MinorVersionProvider.GetMinorVersion(this), encryptionKey, persistenceKey);
+			lic.DefineProduct(QlmProductID, QlmProductName, QlmMajorVersion, QlmMinorVersion, encryptionKey, persistenceKey);
 
 			SingletonHolder0062.ApplySetting(lic, ProductSettingProviderA.GetValue(this));
 
-			SingletonHolder0052.ApplySetting(lic, ProductSettingProviderB.GetValue(this));
+			lic.PublicKey = QlmPublicKey;
 
 			lic.LicenseEngineLibrary = QlmLicenseLib.ELicenseEngineLibrary.DotNet;
 
@@ -540,7 +540,7 @@ namespace QlmControls.v10
 
 			if ( HasFlags(status, QlmLicenseLib.ELicenseStatus.EKeyNeedsActivation) )
 			{
-				ControlEnabler.SetEnabled(this, false);
+				SetNavigationEnabled(false);
 				return;
 			}
 
@@ -569,7 +569,7 @@ namespace QlmControls.v10
 				// used instead.
 				if ( DateHelper.AreEqual(referenceDate, DateTime.MinValue) )
 				{
-					referenceDate = Clock2.GetNow();
+					referenceDate = DateTime.Now;
 				}
 
 				TimeSpan tsLeft = SingletonHolder208.Subtract(LicenseExpiryReader.GetExpiryDate(lic), referenceDate);

@@ -228,7 +228,7 @@ namespace QlmControls.v10 {
             var flag4 = ActivationStatusChecker.Check(this, A_1);
             var flag2 = HasFlags(A_1, QlmLicenseLib.ELicenseStatus.EKeyExpired);
             var flag3 = HasFlags(A_1, QlmLicenseLib.ELicenseStatus.EKeyNeedsActivation);
-            ControlEnabler.Enable(this, flag4 && !flag3 && !flag2);
+            SetNavigationEnabled(flag4 && !flag3 && !flag2);
             PageStatusUpdater.Update(this, A_1);
             // During trial or activation the cancel button is always shown, whatever the
             // configured mode.
@@ -303,7 +303,7 @@ namespace QlmControls.v10 {
             offlineActivationPage.SecondaryCodeBox.Text = string.Empty;
             // Disabled after the texts and images are set, leaving the wizard in a read-only
             // result view.
-            ControlEnabler.Enable(this, false);
+            SetNavigationEnabled(false);
             WizardRefresher.Refresh(this);
         }
 

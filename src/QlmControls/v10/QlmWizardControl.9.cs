@@ -341,12 +341,12 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 {
                     var dosInstallerStyle = InternetLicenseChecker.IsInternetLicense(this);
                     InstanceHolder321.CreateDeactivationRequest(this.license, string.Empty, key, GetLicenseIdentifier(key), string.Empty, !dosInstallerStyle, dosInstallerStyle, ref text);
-                    ILicenseInfo licenseInfo = LicenseInfoFactory.Create();
+                    ILicenseInfo licenseInfo = new LicenseInfo();
                     // A successful parse updates the reference count for the key and marks the
                     // deactivation successful.
                     if (LicenseReader.Read(this.license, text, ref licenseInfo, ref this.deactivationMessage))
                     {
-                        SingletonHolderRnz.UpdateReferenceCount(this.referenceCount, key);
+                        ReferenceCount.DecrementCount(this.referenceCount, key);
                         message = this.AppendMessage(message, SingletonHolderBob.Get());
                         this.deactivationPage.noteLabel.Text = message;
                         this.deactivationPage.checkIcon.Image = QlmResultSuccessImage24;
@@ -388,7 +388,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 // IsEulaAccepted is used from here on as the success flag for this deactivation.
                 if (this.IsEulaAccepted)
                 {
-                    SingletonHolderRnz.UpdateReferenceCount(this.referenceCount, this.customerEmail);
+                    ReferenceCount.DecrementCount(this.referenceCount, this.customerEmail);
                     ActivationSupportNotifier.Notify(this, this.computerKey);
                 }
 
@@ -532,5 +532,5 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
     /// Design time is detected either through the control check or through the license manager's
     /// usage mode, since either one can be the only one to report it.
     /// </summary>
-    internal bool IsDesignMode => DesignModeChecker.IsInDesignMode(this) || LicenseManager.UsageMode == LicenseUsageMode.Designtime;
+    internal bool IsDesignMode => this.DesignMode || LicenseManager.UsageMode == LicenseUsageMode.Designtime;
 }

@@ -364,7 +364,7 @@ namespace QlmControls.v10
                     return;
                 }
 
-                success = lFrm.Success;
+                success = lFrm.Verified;
                 authProvider = lFrm.AuthProvider;
                 authorizationCode = lFrm.AuthorizationCode;
 
@@ -395,7 +395,7 @@ namespace QlmControls.v10
                 {
                     return;
                 }
-                success = formAccountLogin.Success;
+                success = formAccountLogin.Verified;
                 authProvider = formAccountLogin.AuthProvider;
                 authorizationCode = formAccountLogin.AuthorizationCode;
 
@@ -504,7 +504,7 @@ namespace QlmControls.v10
 
             if (userPwdFrm.ShowDialog(this) == DialogResult.OK)
             {
-                retVal = this.ActivateByAuthorizationCodeEx(QlmLicenseLib.EActivationMethod.BasicAuthentication, email, userPwdFrm.UserName, userPwdFrm.Password);
+                retVal = this.ActivateByAuthorizationCodeEx(QlmLicenseLib.EActivationMethod.BasicAuthentication, email, userPwdFrm.User, userPwdFrm.Password);
             }
 
             return retVal;

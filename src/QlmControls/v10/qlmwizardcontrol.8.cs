@@ -268,7 +268,7 @@ namespace QlmControls.v10
                             // as license info to confirm the record.
                             ConsentPublisher.MarkAsPublished(license, string.Empty, PrivacyPolicyUrlReader.GetUrl(privacyconsent), true, ref dateissued);
 
-                            ILicenseInfo licinfo = LicenseInfoFactory.Create();
+                            ILicenseInfo licinfo = new LicenseInfo();
                             string errCode = string.Empty;
                             if (LicenseReader.ReadLicenseInfo(license, dateissued, ref licinfo, ref errCode))
                             {

@@ -676,10 +676,10 @@ namespace QlmControls.v10
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
             this.BackColor = System.Drawing.Color.Gainsboro;
             this.Controls.Add(this.tableLayoutPanel);
-            FormTextSetter.Set(this, StringTable.GetString2(186653));
+            this.Name = StringTable.GetString2(186653);
             this.Padding = new System.Windows.Forms.Padding(24, 20, 24, 56);
-            PageSizeSetter.Set(this, new System.Drawing.Size(598, 452));
-            PageStringSetter.Set(this, "");
+            this.Size = new System.Drawing.Size(598, 452);
+            this.Text = "";
             PageEventBinder.Bind(this, new System.EventHandler(this.Page_StateChanged));
             Holder137.Bind(this, new System.EventHandler(this.Page_LayoutChanged));
             ((System.ComponentModel.ISupportInitialize)(this.PageIcon)).EndInit();

@@ -174,10 +174,9 @@ namespace Qlm.Tests
     public void OnlineCallsWithNoServerEndInAnErrorReply()
     {
       QlmLicense license = NewLicense();
-      // The settings' server address: this machine, a port nothing listens on; the library's own
-      // no-connectivity setting gives the WebException a refused connection gives.
-      license.DefaultWebServiceUrl = "http://127.0.0.1:9/qlmservice.asmx";
-      license.SimulateNoConnectivity = true;
+      // The settings' server address: this machine, a port nothing listens on, on the REST path
+      // (a failed SOAP call ends the process under Mono).
+      license.DefaultWebServiceUrl = "http://127.0.0.1:9/" + StringTable.GetString2(679398) + "/";
 
       license.ActivateLicense(string.Empty, "A1B2C3D4", "PC-01", "PC-01", "6.0.00", string.Empty, out string response);
       ILicenseInfo info = new LicenseInfo();

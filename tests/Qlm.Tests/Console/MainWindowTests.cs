@@ -1,0 +1,64 @@
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.XtraBars.Ribbon;
+using DrameTix;
+using PelreBex;
+using QlmServerUtils;
+using Xunit;
+
+namespace Qlm.Tests
+{
+    [Collection("WinForms")]
+    public class MainWindowTests
+    {
+        private static Control Find<T>(Control parent) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T) return c;
+                Control inner = Find<T>(c);
+                if (inner != null) return inner;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void UnlicensedConsoleOpensOnItsLicencePageWithTheLicenceForm()
+        {
+            // The start Program.Main runs, with no key stored: the console's own check refuses.
+            TelroNex.Initialize();
+            string error = string.Empty;
+            QlmApp.Initialize(0, ref error);
+            Program.MachineId = new QlmLicenseLib.QlmHardware().GetMachineName();
+            string key = string.Empty, mac = string.Empty, message = string.Empty;
+            var type = QlmLicenseLib.ELicenseType.Evaluation;
+            Assert.False(QlmApp.CheckLicenseEx(ref key, Program.MachineId, ref mac, ref type, ref message));
+
+            RibbonPage selected = null, licencePage = null;
+            bool keysPageVisible = true, licenceFormShown = false;
+            int pages = 0;
+            using (QlmMainFrm form = new QlmMainFrm())
+            {
+                form.Shown += (s, e) =>
+                {
+                    Application.DoEvents();
+                    RibbonControl ribbon = form.Ribbon;
+                    pages = ribbon.Pages.Count;
+                    selected = ribbon.SelectedPage;
+                    licencePage = ribbon.Pages[StringTable.GetString2(52585)];
+                    keysPageVisible = ribbon.Pages[StringTable.GetString2(53204)].Visible;
+                    Control licenceForm = Find<LicenseActivationFrm>(form);
+                    licenceFormShown = licenceForm != null && licenceForm.Visible;
+                    form.Close();
+                };
+                Application.Run(form);
+            }
+
+            Assert.True(pages > 1);
+            Assert.NotNull(licencePage);
+            Assert.Same(licencePage, selected);
+            Assert.False(keysPageVisible);
+            Assert.True(licenceFormShown);
+        }
+    }
+}
