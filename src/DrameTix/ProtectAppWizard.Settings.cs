@@ -20,11 +20,5 @@ namespace DrameTix
         {
             return bool.TryParse(GetXmlNodeAttrib(doc, name, (string)null), out bool value) ? value : defaultValue;
         }
-
-        /// <summary>The main window's wizard-reset command: the wizard's own reset of the property grid to its defaults (asks first).</summary>
-        public void ResetWizard()
-        {
-            ResetGridDefaults(this, null);
-        }
     }
 }

@@ -200,7 +200,7 @@ namespace DrameTix
                 // end, so the form lays out a single time.
                 SuspendLayout();
                 this.webUtils = webUtils;
-                WebServiceProfile = new QlmServerUtils.WebServiceProfileMgr(webUtils);
+                WebServiceProfile = QlmServerUtils.QlmUtils.getNewWebServiceProfileMgr();
                 productListNames = new List<string>();
                 zipSourceDirectory = Path.Combine(PelreBex.TelroNex.InstallDir, StringTable.GetString2(34520));
                 ResumeLayout(false);

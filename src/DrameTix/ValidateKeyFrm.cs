@@ -70,6 +70,7 @@ namespace DrameTix
                 return lblStatus.Text;
             }
             QlmLicense license = new QlmLicense();
+            license.PublicKey = product.PublicKey;
             license.DefineProduct(product.ID, product.Name, product.MajorVersion, product.MinorVersion, product.EncryptionKey, product.GUID);
             lblStatus.Text = license.ValidateLicenseEx2(txtLicenseKey.Text, txtComputerID.Text, true, false);
             return lblStatus.Text;

@@ -35,7 +35,7 @@ namespace IsBrowserUtils
     /// <summary>
     /// Opens addresses in the default browser or in the embedded one.
     /// </summary>
-    public static class BrowserMethods
+    public static partial class BrowserMethods
     {
         public static void OpenDefaultBrowserWithUrlParams(string url, string parameters, bool waitForExit, ProcessWindowStyle windowStyle, bool useShellExecute = true)
         {
@@ -87,11 +87,6 @@ namespace IsBrowserUtils
             {
                 url = address;
             }
-        }
-
-        public static void InvokeLoadWebPageUrl(DrameTix.QlmMainFrm mainForm, string url, bool openBrowser)
-        {
-            mainForm.InvokeLoadUrl(url, openBrowser);
         }
     }
 }

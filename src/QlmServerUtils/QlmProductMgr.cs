@@ -2168,13 +2168,13 @@ namespace QlmServerUtils
             analyticsResults = string.Empty;
             // The license's WsEnabled value is saved here and restored in the finally block,
             // whatever happens in between.
-            bool wsEnabled = license.CheckLicenseOnline;
+            bool wsEnabled = license.PublishAnalytics;
 
             try
             {
                 // The web service is switched on for the analytics lookup regardless of the
                 // caller's setting.
-                license.CheckLicenseOnline = true;
+                license.PublishAnalytics = true;
                 QlmLicenseLib.QlmAnalytics qlmAnalytics = new QlmLicenseLib.QlmAnalytics(license);
                 QlmLicenseLib.AnalyticsInfo analyticsInfo = null;
                 // Analytics are fetched only when asked for and both the computer id and
@@ -2337,7 +2337,7 @@ namespace QlmServerUtils
             finally
             {
                 // Restored even when the lookup throws, so the caller's WsEnabled setting is kept.
-                license.CheckLicenseOnline = wsEnabled;
+                license.PublishAnalytics = wsEnabled;
             }
             return flag;
         }

@@ -358,7 +358,7 @@ namespace QlmWeb
                 try
                 {
                     int id = ids[i];
-                    ActivationFrm activationFrm = new ActivationFrm(InitLicenseInfo(myQlmLic, activeView, id), webUtils.company, QlmServerUtils.QlmApp.productMgr, webUtils.DataConnection.affiliatesMgr);
+                    ActivationFrm activationFrm = new ActivationFrm(InitLicenseInfo(myQlmLic, activeView, id), webUtils.DataConnection, QlmServerUtils.QlmApp.productMgr, webUtils.DataConnection.affiliatesMgr);
                     // Cancelling any key's dialog ends the whole run. Results gathered for earlier
                     // keys are not shown.
                     if (activationFrm.ShowDialog(this) != DialogResult.OK)

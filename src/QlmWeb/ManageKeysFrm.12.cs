@@ -358,7 +358,7 @@ namespace QlmWeb
 
                 // The URL from the active profile is preferred; the stored settings URL is used
                 // when there is no profile or its URL is empty.
-                wsProfile = QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document);
+                wsProfile = webUtils.CurrentWebServiceProfile;
 
                 if (wsProfile != null && !string.IsNullOrEmpty(wsProfile.Url))
                 {
