@@ -68,7 +68,7 @@ namespace DrameTix
             {
                 // Errors are only written to the event log when a log exists, so failures
                 // otherwise pass silently and the chart keeps its previous content.
-                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteEntry(ex.Message + "\n" + ex.StackTrace, EventLogEntryType.Error, 61, 65523);
+                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteError(ex.Message + "\n" + ex.StackTrace, 61, string.Empty);
             }
         }
 
@@ -130,7 +130,7 @@ namespace DrameTix
             }
             catch (System.Exception ex)
             {
-                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteEntry(ex.Message + "\n" + ex.StackTrace, EventLogEntryType.Error, 55, 65523);
+                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteError(ex.Message + "\n" + ex.StackTrace, 55, string.Empty);
             }
         }
 
@@ -163,7 +163,7 @@ namespace DrameTix
             }
             catch (System.Exception ex)
             {
-                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteEntry(ex.Message + "\n" + ex.StackTrace, EventLogEntryType.Error, 70, 65523);
+                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteError(ex.Message + "\n" + ex.StackTrace, 70, string.Empty);
             }
         }
 
@@ -194,7 +194,7 @@ namespace DrameTix
             }
             catch (System.Exception ex)
             {
-                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteEntry(ex.Message + "\n" + ex.StackTrace, EventLogEntryType.Error, 50, 65523);
+                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteError(ex.Message + "\n" + ex.StackTrace, 50, string.Empty);
             }
         }
 
@@ -224,7 +224,7 @@ namespace DrameTix
             }
             catch (System.Exception ex)
             {
-                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteEntry(ex.Message + "\n" + ex.StackTrace, EventLogEntryType.Error, 76, 65523);
+                if (TelroNex.m_evtLog != null) TelroNex.m_evtLog.WriteError(ex.Message + "\n" + ex.StackTrace, 76, string.Empty);
             }
         }
 

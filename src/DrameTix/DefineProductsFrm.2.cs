@@ -24,7 +24,7 @@ namespace DrameTix
                     // even if loading throws.
                     downloadChecked = true;
 
-                    ClearForm();
+                    ClearFields();
                     SetLoadingMode(true);
                     allowEdit = false;
                     _origProduct = aProduct;

@@ -408,7 +408,7 @@ namespace DrameTix
                     // controls re-enabled so the question is not asked again.
                     if (isDirty)
                     {
-                        UpdateButtons();
+                        UpdateButtonStates(1);
 
                         latestVersionPage = false;
 
@@ -449,7 +449,7 @@ namespace DrameTix
             currencyEdit.Text = "";
             priceEdit.Text = "";
             descriptionMemo.Text = "";
-            PelreBex.IsCommon.BlankHtmlFrame(this, htmlLatestVersionNotes, "");
+            SetBrowserDocument(htmlLatestVersionNotes, "");
             notesMemo.Text = "";
             codeEdit.Text = "";
             productCodeEdit.Text = "";
@@ -525,7 +525,7 @@ namespace DrameTix
                     cboxProducts.SelectedIndex = nSelIndex;
                 }
 
-                UpdateButtons();
+                UpdateButtonStates(1);
                 // The products file is stored in settings only after the list has been reselected
                 // without an exception.
                 DrameTix.Properties.Settings.Default.productsXmlFile = productsFilename;

@@ -29,7 +29,7 @@ namespace DrameTix
             {
                 // The data is bound and the grid initialized before the saved layout is restored,
                 // so the restored XML is applied to columns that already exist.
-                limitsGrid.DataSource = GridSourceBuilder.Build(_origProduct.ProductProperties);
+                limitsGrid.DataSource = _origProduct.ProductProperties.Properties;
                 GridInitializer.Initialize(limitsGrid);
                 layoutFile = Path.Combine(TelroNex.UserDir, StringTable.GetString2(57483));
                 // The layout is optional: with no saved file the grid keeps the columns produced
@@ -74,7 +74,7 @@ namespace DrameTix
             featureGridView.FocusedRowHandle = featureGridView.RowCount - 1;
             featureGridView.FocusedRowHandle = focusedRow;
             ProductPropertyHelper.Prepare(_origProduct.ProductProperties);
-            ProductPropertyHelper.Stamp(_origProduct.ProductProperties, DateTime.Now);
+            _origProduct.ProductProperties.LastDefinitionUpdate = DateTime.Now;
             ProductPropertyHelper.Finish(_origProduct.ProductProperties);
         }
 
@@ -231,7 +231,7 @@ namespace DrameTix
         {
             // The property being edited is passed in as well, presumably so it is not reported as
             // a duplicate of itself.
-            if (ProductPropertyLookup.Exists(_origProduct.ProductProperties, category, name, property))
+            if (_origProduct.ProductProperties.FindProperty(category, name, property))
             {
                 e.Valid = false;
                 e.ErrorText = StringTable.GetString2(62607);
@@ -282,7 +282,7 @@ namespace DrameTix
             ApplyViewMode(value);
             // The chosen mode is both applied and stored, so OnFormLoad restores the same view on
             // the next open.
-            ViewModeSetting.Set(DrameTix.Properties.Settings.Default, (int)value);
+            DrameTix.Properties.Settings.Default.releaseNotesFormat = (int)value;
         }
 
         /// <summary>
@@ -325,8 +325,8 @@ namespace DrameTix
             {
                 // If either image fails to load, the exception is logged and loading continues, so
                 // both image fields may stay null.
-                m_downImage = BitmapLoader.Load(Path.Combine(path, StringTable.GetString2(61738)));
-                m_enterpriseOnlyDownImage = BitmapLoader.Load(Path.Combine(path, StringTable.GetString2(61718)));
+                m_downImage = new System.Drawing.Bitmap(Path.Combine(path, StringTable.GetString2(61738)));
+                m_enterpriseOnlyDownImage = new System.Drawing.Bitmap(Path.Combine(path, StringTable.GetString2(61718)));
             }
             catch (Exception ex)
             {
@@ -337,17 +337,17 @@ namespace DrameTix
             FormSetup.SetEditMode(this, false);
             largestProdId = 0;
             FormSetup.InitializeToolTips(this, true);
-            ComboBoxFiller.Fill(cboxProducts);
+            PopulateProducts(true);
             // The view mode is applied before the radio group's value is set from the same stored
             // setting, so the panel matches the radio selection when the form first shows.
-            ApplyViewMode((InitStep)ViewModeSetting.Get(DrameTix.Properties.Settings.Default));
-            channelRadio.EditValue = (object)ViewModeSetting.Get(DrameTix.Properties.Settings.Default);
+            ApplyViewMode((InitStep)DrameTix.Properties.Settings.Default.releaseNotesFormat);
+            channelRadio.EditValue = (object)DrameTix.Properties.Settings.Default.releaseNotesFormat;
             FormSetup.Localize(this);
         }
 
         private void RefreshTabPage(object sender, EventArgs e)
         {
-            TabPageRefresher.Refresh(licenseTab);
+            licenseTab.Refresh();
         }
 
         /// <summary>

@@ -7,5 +7,14 @@ namespace DrameTix
         {
             isDirty = modified;
         }
+
+        /// <summary>
+        /// Shows the product's features in the feature grid (ClearFields empties it; the add and remove
+        /// commands edit the selected product's Features and refresh this grid).
+        /// </summary>
+        private void LoadFeatures(QlmServerUtils.QlmProduct product)
+        {
+            featureGrid.DataSource = product.Features;
+        }
     }
 }

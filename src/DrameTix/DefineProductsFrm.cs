@@ -457,7 +457,7 @@ namespace DrameTix
                 }
                 // This runs for both selection paths so the editors follow whatever selection the
                 // load produced.
-                UpdateProductControls();
+                OnProductCommand(cboxProducts, EventArgs.Empty);
                 return true;
             }
             catch (Exception catchEx)

@@ -16,7 +16,7 @@ namespace DrameTix
         /// Unlike the other key actions, saving does not make the state call with true first; it
         /// only resets afterwards.
         /// </summary>
-        private void OnManageKeysSaveClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { Holder352.bfmh(manageKeysFrm, sender, a); UpdateBarItemVisibility(manageKeysFrm, false); } }
+        private void OnManageKeysSaveClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { manageKeysFrm.statusBarButtonSaveView_ItemClick(sender, a); UpdateBarItemVisibility(manageKeysFrm, false); } }
         /// <summary>
         /// The customers dialog reports through refreshNeeded whether data changed. The key list
         /// and any open customers form are refreshed, and the frame state reset, only in that case;

@@ -239,7 +239,7 @@ namespace DrameTix
 
             // Reloads the settings from the registry after the relaunch, then updates the ribbon
             // item found by the string-table name from the current context.
-            Holder409.Invoke(DrameTix.Properties.Settings.Default, RegistryReader.Read(DrameTix.Properties.Settings.Default));
+            DrameTix.Properties.Settings.Default.Reload();
             Holder263.Invoke(Holder262.Invoke(RibbonItemsAccessor.Invoke(RibbonControl), StringTable.GetString2(11467)), Holder265.Invoke(DrameTix.Properties.Settings.Default));
         }
 

@@ -38,7 +38,7 @@ namespace IsOutlook
             // read, so an empty customer list still sends that single message.
             if (mQlmMailer.EmailContainsSpecialTags(mQlmMailer.Md.htmlText) == false)
             {
-                mQlmMailer.SendEmailViaAccount(toEdit.Text, ccEdit.Text, bccEdit.Text, subjectEdit.Text, mQlmMailer.Md.htmlText, mQlmMailer.Md.accountData, (mQlmMailer.embedPdfButton ? 1 : 0), 0, ref errorMsg);
+                mQlmMailer.SendSimpleMail(toEdit.Text, ccEdit.Text, bccEdit.Text, subjectEdit.Text, mQlmMailer.Md.htmlText, new List<string>(), mQlmMailer.Md.accountData, replyToEdit.Text, string.Empty, out errorMsg);
 
                 return;
             }
@@ -65,7 +65,7 @@ namespace IsOutlook
                     // message.
                     ccEmailAddress = string.Empty;
 
-                    if (mQlmMailer.embedPdfButton == true)
+                    if (mQlmMailer.RecipientsFromData == true)
                     {
                         toEmailAddress = mQlmMailer.GetDataRowValue(item, "WorkEmailAddress");
                         ccEmailAddress = mQlmMailer.GetDataRowValue(item, "LastName");
@@ -123,14 +123,14 @@ namespace IsOutlook
                                 if (string.Compare(userGroupEmailUID, "ADMIN", true) != 0)
                                 {
 
-                                    emailUserGroup = mQlmMailer.graphApiEmailAccount.GetUserGroupByEmailUID(userGroupEmailUID);
+                                    emailUserGroup = mQlmMailer.UserGroupMgr.FindAffiliate(userGroupEmailUID);
 
 
                                     // A userId of -1 is treated as having no group.
                                     if (emailUserGroup != null && emailUserGroup.CustomerID != -1)
                                     {
                                         //Find the user group in the spreadsheet.
-                                        var userGroupRow = mQlmMailer.userGroupsDataset.Tables[0].Select("Id = " + emailUserGroup.CustomerID);
+                                        var userGroupRow = mQlmMailer.UserGroupMgr.DbGetAllAfilliates().Tables[0].Select("Id = " + emailUserGroup.CustomerID);
 
                                         if (userGroupRow != null && userGroupRow.Length > 0)
                                         {
@@ -265,10 +265,10 @@ namespace IsOutlook
                 splashManager.CloseWaitForm();
 
                 // Validation errors are shown only after the wait form has closed.
-                if (mQlmMailer.emailValidationCheckInfo.result == false)
+                if (mQlmMailer.SoSendMailResult.result == false)
                 {
-                    XtraMessageBox.Show(this, mQlmMailer.emailValidationCheckInfo.errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
-                    PelreBex.TelroNex.m_evtLog.WriteError(mQlmMailer.emailValidationCheckInfo.errorMessage, 25, "SendEmailButton_Click");
+                    XtraMessageBox.Show(this, mQlmMailer.SoSendMailResult.errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
+                    PelreBex.TelroNex.m_evtLog.WriteError(mQlmMailer.SoSendMailResult.errorMessage, 25, "SendEmailButton_Click");
                 }
 
                 this.DialogResult = DialogResult.OK;

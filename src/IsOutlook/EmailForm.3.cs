@@ -229,7 +229,7 @@ namespace IsOutlook
                         ccEdit.Text = cc;
                     }
 
-                    SingletonHolder0064.bhtf(toEdit, mQlmMailer.BccUserGroupOwner);
+                    toEdit.Properties.ReadOnly = mQlmMailer.BccUserGroupOwner;
                 }
 
                 CreateNewAccount();
@@ -389,7 +389,7 @@ namespace IsOutlook
                 // flags are restored.
                 if (mQlmMailer.EmailContainsSpecialTags(bodyEditor.Document.HtmlText))
                 {
-                    SingletonHolder0064.bhtf(toEdit, false);
+                    toEdit.Properties.ReadOnly = false;
 
                     toEdit.Text = ParseRecipients(toEdit.Text);
 
@@ -401,7 +401,7 @@ namespace IsOutlook
 
                     mQlmMailer.BccUserGroupOwner = hasLocalChanges;
 
-                    SingletonHolder0064.bhtf(toEdit, mQlmMailer.BccUserGroupOwner);
+                    toEdit.Properties.ReadOnly = mQlmMailer.BccUserGroupOwner;
                 }
             }
             catch (Exception ex)
@@ -437,7 +437,7 @@ namespace IsOutlook
 
             DevExpress.Utils.ToolTipItem toolTipTitleItem1 = default;
 
-            SingletonHolder0803.bhyx(toolTipController1);
+            toolTipController1.ToolTipType = DevExpress.Utils.ToolTipType.SuperTip;
 
             toolTip = new DevExpress.Utils.SuperToolTip();
 
@@ -445,7 +445,7 @@ namespace IsOutlook
 
             toolTipTitleItem1.Text = toolTipController1.GetTitle(ctrl);
 
-            SingletonHolder0833.bhzd(toolTipTitleItem1, SingletonHolder0823.bhzb());
+            toolTipTitleItem1.ImageOptions.Image = null; // the title's image is hidden in the sources: none
 
             toolTip.Items.Add(toolTipController1.GetText(ctrl));
 
@@ -462,7 +462,7 @@ namespace IsOutlook
 
         private void OnRibbonItemClicked(object sender, ItemClickEventArgs e)
         {
-            SingletonHolder0883.bhzn(StringTable.GetString2(19540));
+            System.Diagnostics.Process.Start(StringTable.GetString2(19540));
         }
     }
 }

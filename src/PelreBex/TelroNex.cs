@@ -106,6 +106,8 @@ namespace PelreBex
             // cannot detect a partial initialization, for example an empty InstallDir or UserDir.
             try
             {
+                // The messages read by name (there are no .resx files: IsResourceManager answers a missing one with empty text).
+                m_ResourceMgr = new IsResourceManager(typeof(TelroNex));
                 if ((Environment.OSVersion.Platform == PlatformID.Win32NT)) CurrentUser = System.Security.Principal.WindowsIdentity.GetCurrent().Name;
                 WriteInformation(string.Concat(StringTable.GetString2(26416), CurrentUser), 5, StringTable.GetString2(25752));
 

@@ -18,6 +18,7 @@ namespace QlmLicenseLib
         /// </summary>
         private int offlineDuration;
         private string userData1;
+        private DateTime expirationDate;
         public string NodeName { get => nodeName; set => nodeName = value; }
         public string ComputerName { get => computerName; set => computerName = value; }
         public DateTime ActivationDate { get => activationDate; set => activationDate = value; }
@@ -25,5 +26,6 @@ namespace QlmLicenseLib
         public DateTime OfflineStartDate { get => offlineStartDate; set => offlineStartDate = value; }
         public int OfflineDuration { get => offlineDuration; set => offlineDuration = value; }
         public string UserData1 { get => userData1; set => userData1 = value; }
+        public DateTime ExpirationDate { get => expirationDate; set => expirationDate = value; }
     }
 }

@@ -699,9 +699,9 @@ namespace QlmServerUtils {
       public static int[] GetSelectedFeatures(string featureList) {
         int[] retVal = new int[MAX_FEATURE_SET];
         if (!(String.IsNullOrEmpty(featureList))) {
-          char[] delimiters = new char[] { ',', ';' };
+          char[] delimiters = new char[] { ',', ';', '|' };
           char[] delimiters2 = new char[] { ':', '|' };
-          // Both ',' and ';' separate entries, and ':' or '|' separate set from ID, so the output
+          // ',', ';' and '|' separate entries, and ':' separates set from ID, so the output
           // of BuildFeatureString parses here as well.
           string[] strFeatures = featureList.Split(delimiters, StringSplitOptions.RemoveEmptyEntries);
           for (int count = 0; count < strFeatures.Length; ++count) {

@@ -393,16 +393,6 @@ namespace QlmUIUtils
                     errorMessage = errorMessage + initError;
                 }
                 userAccountsMgr.setCacheSet(true);
-                // userAccountId is taken from the account whose user name matches the profile
-                // credentials. It is left unchanged when no account matches.
-                if (CurrentWebServiceProfile.WSCredentials != null)
-                {
-                    QlmServerUtils.QlmUserAccount account = userAccountsMgr.getAccountInfo(CurrentWebServiceProfile.WSCredentials.UserName);
-                    if (account != null)
-                    {
-                        CurrentWebServiceProfile.userAccountId = account.Id;
-                    }
-                }
             }
             catch (Exception ex)
             {
@@ -783,13 +773,17 @@ namespace QlmUIUtils
                 {
                     throw new Exception(response);
                 }
-                // An existing local file asks createEmailTemplateFile to back it up.
+                // An existing local file is backed up (copied to .bak) before the download replaces it.
                 bool doBackup = false;
                 if (File.Exists(Path.Combine(emailTemplatesFolder, "email_templates.zip")))
                 {
                     doBackup = true;
                 }
-                QlmEmailTemplatesMgr.getEmailTemplatesMgr(null, CurrentWebServiceProfile.CommunicationEncryptionKey, string.Empty).createEmailTemplateFile(bytes, emailTemplatesFolder, doBackup);
+                if (doBackup)
+                {
+                    File.Copy(Path.Combine(emailTemplatesFolder, "email_templates.zip"), Path.Combine(emailTemplatesFolder, "email_templates.zip.bak"), true);
+                }
+                new QlmEmailTemplatesMgr(null, CurrentWebServiceProfile.CommunicationEncryptionKey, string.Empty).UnpackageEmailTemplates(bytes, emailTemplatesFolder, false);
             }
             catch (Exception ex)
             {
@@ -1291,6 +1285,84 @@ namespace QlmUIUtils
             }
             return ok;
         } 
+
+        /// <summary>
+        /// Checks the installed console against the connected server: the console's version
+        /// (TelroNex.SOFTWARE_VERSION) must be at least the server's (ServerInfo's web service
+        /// version, else its product version), compared by major and minor version.
+        /// </summary>
+        /// <param name="showMessage">Show the message here (it is then not handed back).</param>
+        /// <param name="message">Why the check failed.</param>
+        /// <returns>True when nothing is wrong or a version is not known, otherwise False</returns>
+        public bool ValidateInstalledVersion(bool showMessage, ref string message)
+        {
+            string serverText = serverInfo == null ? null
+                : (string.IsNullOrEmpty(serverInfo.WebServiceVersion) ? serverInfo.ProductVersion : serverInfo.WebServiceVersion);
+            Version installedVersion;
+            Version serverVersion;
+            if (!Version.TryParse(PelreBex.TelroNex.SOFTWARE_VERSION, out installedVersion) || !Version.TryParse(serverText, out serverVersion))
+            {
+                return true;
+            }
+            if (installedVersion.Major > serverVersion.Major
+                || (installedVersion.Major == serverVersion.Major && installedVersion.Minor >= serverVersion.Minor))
+            {
+                return true;
+            }
+            message = string.Format(StringManager.Resources.InstalledVersionOlderMessage, installedVersion, serverVersion);
+            ShowCheckMessage(showMessage, ref message, 90);
+            return false;
+        }
+
+        /// <summary>
+        /// Checks the expiry of the connected server's licence (ServerInfo.LicenseKey) through the
+        /// console's licence check (QlmApp.LicenseCheck).
+        /// </summary>
+        /// <param name="showMessage">Show the message here (it is then not handed back).</param>
+        /// <param name="message">Why the check failed.</param>
+        /// <returns>True when the server gave no licence key or its licence has not expired; False
+        /// when the check refuses the key or its expiry date has passed</returns>
+        public bool ValidateExpirationDate(bool showMessage, ref string message)
+        {
+            if (serverInfo == null || string.IsNullOrEmpty(serverInfo.LicenseKey))
+            {
+                return true;
+            }
+            string error = string.Empty;
+            QlmLicenseLib.ILicenseInfo info = null;
+            try
+            {
+                QLM.Internal.LicenseCheck licCheck = QlmServerUtils.QlmApp.LicenseCheck;
+                info = licCheck.GetLicenseInfo(licCheck.DefaultWebServiceUrl, serverInfo.LicenseKey, ref error);
+            }
+            catch (Exception ex)
+            {
+                error = ex.Message;
+            }
+            if (info == null)
+            {
+                message = error;
+                ShowCheckMessage(showMessage, ref message, 95);
+                return false;
+            }
+            if (info.ExpiryDate != DateTime.MinValue && info.ExpiryDate.Date < DateTime.Today)
+            {
+                message = string.Format(StringManager.Resources.ServerLicenseExpiredMessage, info.ExpiryDate);
+                ShowCheckMessage(showMessage, ref message, 95);
+                return false;
+            }
+            return true;
+        }
+
+        private static void ShowCheckMessage(bool showMessage, ref string message, int eventId)
+        {
+            PelreBex.TelroNex.m_evtLog.WriteWarning(message, eventId, LogSource);
+            if (showMessage && !string.IsNullOrEmpty(message))
+            {
+                XtraMessageBox.Show(message, PelreBex.TelroNex.PRODUCT_NAME, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                message = string.Empty;
+            }
+        }
         /// <summary>
         /// 
         /// </summary>
@@ -1308,7 +1380,6 @@ namespace QlmUIUtils
         {
             // wsp must not be null. Proxy settings come from the static QlmProxyData.proxyData.
             QlmLicenseLib.QlmLicense license = new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
-            license.setProfileName(wsp.Name);
             license.CommunicationEncryptionKey = wsp.CommunicationEncryptionKey;
             license.AdminEncryptionKey = wsp.AdminEncryptionKey;
             license.DefaultWebServiceUrl = wsp.Url;

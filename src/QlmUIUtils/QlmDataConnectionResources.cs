@@ -15,5 +15,7 @@ namespace StringManager
         public static string WebServiceCallFailedCmdMessage { get { return nameof(WebServiceCallFailedCmdMessage); } }
         public static string NoServerErrorMessage { get { return nameof(NoServerErrorMessage); } }
         public static string DatabaseNeedsUpgrade { get { return nameof(DatabaseNeedsUpgrade); } }
+        public static string InstalledVersionOlderMessage { get { return nameof(InstalledVersionOlderMessage); } }
+        public static string ServerLicenseExpiredMessage { get { return nameof(ServerLicenseExpiredMessage); } }
     }
 }

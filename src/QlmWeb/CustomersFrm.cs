@@ -1554,7 +1554,7 @@ namespace QlmWeb
                 _migrateArgs.customersFrm = this;
                 _migrateArgs.resultsFrm = Frm;
 
-                QlmBackgroundTaskBox taskBox = DialogUtils.CreateBackgroundTaskBox(
+                QlmBackgroundTaskBox taskBox = new QlmBackgroundTaskBox(
                     CustomersFrmUtils.GetMigrateCompanyDataCaption(),
                     CustomersFrmUtils.GetSettingMigrateCompanyCaption(),
                     StartMigration);

@@ -152,27 +152,25 @@ namespace QlmWeb
                 var webServiceUrl = issueForm.WebServiceUrl;
                 // The web service URL is saved before key creation, so it is kept even if creation
                 // then fails.
-                QlmSettings.SaveLastUrl(webServiceUrl, webUtils.DataConnection.Vendor.Name);
+                Properties.Settings.Default.WebServiceUrl = webServiceUrl;
                 var response = string.Empty;
 
                 license.DefineProduct(issueForm.ProductID, issueForm.ProductName, issueForm.MajorVersion, issueForm.MinorVersion, string.Empty, string.Empty);
                 try
                 {
-                    license.CreateLicenseKeysEx(string.Empty, webServiceUrl, issueForm.ExpiryDate, issueForm.ExpiryDuration, issueForm.NumKeysToGenerate,
-                        issueForm.Features, issueForm.NumSeats, issueForm.AffiliateID, string.Empty, issueForm.Email, issueForm.FullName,
-                        issueForm.Company, issueForm.OrderID, issueForm.FeatureValues, issueForm.UserData1, (ELicenseModel)issueForm.LicenseModel,
-                        issueForm.MaintenancePlan, issueForm.Subscription, issueForm.Edition, issueForm.ProductProperties, ref response);
+                    license.CreateActivationKeyWithExpiryDateEx9(webServiceUrl, issueForm.Email, issueForm.SelectedFeatures, issueForm.NumKeysToGenerate,
+                        issueForm.NumSeats, issueForm.FloatingSeats, issueForm.MultipleActivationsKey, issueForm.Version, string.Empty, issueForm.UserData1,
+                        issueForm.AffiliateID, issueForm.ExpiryDate, issueForm.ExpiryDuration, issueForm.MaintenancePlanExpiryDate, issueForm.Generic, (ELicenseModel)issueForm.LicenseModel,
+                        issueForm.Comment, issueForm.OrderStatus, issueForm.ProductProperties, issueForm.OrderID, out response);
                 }
                 catch (Exception)
                 {
-                    // Fallback when the extended call throws: the legacy call takes the expiry as
-                    // a string from FormatExpiryDate and a FeatureList instead of FeatureValues.
-                    // It has no license model, maintenance plan, subscription, edition or product
-                    // properties, so keys created this way lack those values.
-                    var expiryDate = license.FormatExpiryDate(issueForm.ExpiryDate);
-                    license.CreateLicenseKeys(string.Empty, webServiceUrl, expiryDate, issueForm.ExpiryDuration, issueForm.NumKeysToGenerate,
-                        issueForm.Features, issueForm.NumSeats, issueForm.AffiliateID, string.Empty, issueForm.Email, issueForm.FullName,
-                        issueForm.Company, issueForm.OrderID, issueForm.FeatureList, issueForm.UserData1, ref response);
+                    // Fallback when the extended call throws: the older call makes one key and
+                    // has no floating seats, license model, maintenance plan, order or product
+                    // properties, so a key created this way lacks those values.
+                    license.CreateActivationKeyWithExpiryDateEx(webServiceUrl, issueForm.Email, issueForm.SelectedFeatures, issueForm.NumSeats,
+                        issueForm.MultipleActivationsKey, issueForm.Version, string.Empty, issueForm.UserData1, issueForm.AffiliateID,
+                        issueForm.ExpiryDate, issueForm.ExpiryDuration, out response);
                 }
 
                 // Add to data grid

@@ -260,7 +260,7 @@ public partial class OptionsWebServiceFrm : XtraForm
 
       ILicenseInfo licInfo = new LicenseInfo();
 
-      if (webUtils.ActivateLicense(currentProfile, licenseKey, ref licInfo))
+      if (webUtils.ActivatePortalLicense(currentProfile, licenseKey, ref licInfo))
       {
          QLM.Internal.LicenseCheck licenseCheck = new();
 
@@ -321,7 +321,7 @@ public partial class OptionsWebServiceFrm : XtraForm
          return;
       }
 
-      if (webUtils.DeactivateLicense(currentProfile, adminKeyEdit.Text.Trim(), ref message))
+      if (webUtils.ReleasePortalLicense(currentProfile, adminKeyEdit.Text.Trim(), ref message))
       {
          // The key is cleared from both the box and the settings only after the service confirms
          // the release; on failure both keep it.
@@ -426,7 +426,7 @@ public partial class OptionsWebServiceFrm : XtraForm
          // before sending.
          allKeys = StrUtils.ReplaceChars(allKeys, separators, ';');
 
-         if (webUtils.AddPortalLicenseKeys(currentProfile, allKeys, true, ref message))
+         if (webUtils.ActivatePortalCALs(currentProfile, allKeys, true, ref message))
          {
             // The grid gains a row only when the typed key is not already listed; the service call
             // above happens in either case.

@@ -293,7 +293,7 @@ namespace QlmWeb
                     string error = string.Empty;
                     // The key is dropped from the local list even when the server delete fails;
                     // the error is shown only when the call gives a message.
-                    if (!webUtils.DeleteLicenseKey(currentProfile, tmpLic.ActivationKey, ref error))
+                    if (!webUtils.ReleasePortalCAL(currentProfile, tmpLic.ActivationKey, ref error))
                     {
                         if (!string.IsNullOrEmpty(error))
                         {

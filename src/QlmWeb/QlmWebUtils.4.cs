@@ -354,7 +354,7 @@ namespace QlmWeb
                         settings.DataDirectory = dataDirectory;
                         // Reconnect does not wait for other processes, so the dialog returns while
                         // the connection to the new directory may still be opening.
-                        dataConnection.Reconnect(QlmDataConnection.EWaitForProcess.DoNotWait);
+                        dataConnection.RefreshCustomerCache(QlmDataConnection.EWaitForProcess.DoNotWait);
                         settingsChanged = true;
                     }
 

@@ -399,7 +399,7 @@ public ResultDataMgr UpgradeDbSchema(
     try
     {
         string errorString = String.Empty;
-        string statsResults = this.UtilsService.UpgradeDbSchema(webServiceUrl, repairOptions, ref errorString);
+        string statsResults = this.DataConnection.UpgradeDatabase(webServiceUrl, repairOptions, ref errorString);
 
         string drErrorString = String.Empty;
         string drResults = String.Empty;
@@ -407,7 +407,7 @@ public ResultDataMgr UpgradeDbSchema(
         // primary ones and reported as one error message.
         if (!string.IsNullOrEmpty(drWebServiceUrl))
         {
-            drResults = this.UtilsService.UpgradeDbSchema(drWebServiceUrl, repairOptions, ref drErrorString);
+            drResults = this.DataConnection.UpgradeDatabase(drWebServiceUrl, repairOptions, ref drErrorString);
             errorString = string.Concat(errorString, drErrorString);
         }
 
@@ -421,16 +421,16 @@ public ResultDataMgr UpgradeDbSchema(
         ResultDataMgr analysisStats;
         if (!string.IsNullOrEmpty(statsResults))
         {
-            operationStats = GetResultData(statsResults, "operationStats", String.Empty, ref strElementValue, ref bHasError);
-            QlmsvcUtils.AddResult(returnValue, operationStats);
+            operationStats = QlmLicense.ParseAllResults(statsResults, "operationStats", String.Empty, out strElementValue, ref bHasError);
+            returnValue.MergeItems(operationStats);
         }
 
         if (!string.IsNullOrEmpty(drResults))
         {
             // Both result sets are read from the same "operationStats" element, so primary and DR
             // stats land side by side in the result.
-            analysisStats = GetResultData(drResults, "operationStats", String.Empty, ref strElementValue, ref bHasError);
-            QlmsvcUtils.AddResult(returnValue, analysisStats);
+            analysisStats = QlmLicense.ParseAllResults(drResults, "operationStats", String.Empty, out strElementValue, ref bHasError);
+            returnValue.MergeItems(analysisStats);
         }
 
         // Only the primary server's stats are written to the log file.
@@ -441,7 +441,7 @@ public ResultDataMgr UpgradeDbSchema(
         // Exceptions come back as an error item in the result and are not rethrown. A failure on
         // the primary call also skips the DR call.
         bHasError = true;
-        ResultData.AddMessage(returnValue, WMUtils.GetExceptionString(ex), ResultData.EItemType.Error);
+        returnValue.AddItem(QlmLicenseLib.Utils.GetExceptionString(ex), ResultData.EItemType.Error);
     }
     return returnValue;
 }

@@ -136,7 +136,7 @@ namespace QlmWeb
                         QlmApp.productMgr.Save(wsp.ProductsFile, supportedServer);
                         if (IsProductStoreModified(QlmApp.productMgr))
                         {
-                            if (!QlmLicense.IsServerOnline(wsp.Url))
+                            if (!CreateLicense(wsp).Ping(wsp.Url, out _, out _))
                             {
                                 Form topForm = new Form();
                                 topForm.TopMost = true;
@@ -379,7 +379,7 @@ namespace QlmWeb
                     // Products are matched by name, edition and build, so a local product whose
                     // build differs from the server's counts as a different product and is kept
                     // beside it.
-                    QlmProduct serverProduct = QlmApp.productMgr.FindProduct(localProduct.Name, localProduct.edition, localProduct.build);
+                    QlmProduct serverProduct = QlmApp.productMgr.FindProduct(localProduct.Name, localProduct.MajorVersion, localProduct.MinorVersion);
                     if (serverProduct == null)
                     {
                         // product only exists locally
@@ -413,7 +413,7 @@ namespace QlmWeb
                 // replace the server products with the newer local ones
                 foreach (QlmProduct localProduct in replaceList)
                 {
-                    QlmProduct serverProduct = QlmApp.productMgr.FindProduct(localProduct.Name, localProduct.edition, localProduct.build);
+                    QlmProduct serverProduct = QlmApp.productMgr.FindProduct(localProduct.Name, localProduct.MajorVersion, localProduct.MinorVersion);
                     QlmApp.productMgr.RemoveProduct(serverProduct);
                     QlmApp.productMgr.AddProduct(localProduct);
                 }

@@ -124,7 +124,7 @@ namespace QlmWeb
 
                 // For a server matched by IsHostedByBratelor the connection error flag is cleared
                 // without any check or prompt.
-                if (IsHostedByBratelor())
+                if (IsBratelorHostedServer(wsp))
                 {
                     DataStore.Instance.IsWsConnectionError = false;
                     return;

@@ -111,7 +111,6 @@ namespace QlmWeb
 				}
 				license = CreateLicense( wsp );
 
-				license.DisplayErrors = false;
 				serverMessage = string.Empty;
 				webServerTimestamp = DateTime.MinValue;
 

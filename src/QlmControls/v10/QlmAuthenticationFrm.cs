@@ -1087,5 +1087,16 @@ namespace QlmControls.v10
             contentPanel.PerformLayout();
             ResumeLayout(false);
         }
+
+        // The sign-in providers' settings as the wizard's ActivateByEmail hands them on: the primary is the Azure (Microsoft)
+        // sign-in with its redirect address, the secondary Facebook, the tertiary Google, the tenant Azure's.
+        public string PrimaryClientId { get { return AzureClientID; } set { AzureClientID = value; } }
+        public string PrimaryRedirectUri { get; set; }
+        public string SecondaryClientId { get { return FacebookAppId; } set { FacebookAppId = value; } }
+        public SecureString SecondaryClientSecret { get { return FacebookAppSecret; } set { FacebookAppSecret = value; } }
+        public string SecondaryRedirectUri { get { return FacebookOAuthRedirectUri; } set { FacebookOAuthRedirectUri = value; } }
+        public string TertiaryClientId { get { return GoogleClientID; } set { GoogleClientID = value; } }
+        public SecureString TertiaryClientSecret { get { return GoogleClientSecret; } set { GoogleClientSecret = value; } }
+        public string TenantId { get { return AzureTenant; } set { AzureTenant = value; } }
     }
 }

@@ -48,7 +48,8 @@ namespace QlmControls.v10
         {
             Never,
             Always,
-            Trial
+            Trial,
+            None = Never
         }
 
         public enum ESupportedLocales

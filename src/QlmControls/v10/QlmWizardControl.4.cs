@@ -333,11 +333,11 @@ namespace QlmControls.v10
             // activation key otherwise.
             if (!string.IsNullOrEmpty(computerKey))
             {
-                currentType = license.GetLicenseTypeFromKey(computerKey);
+                currentType = QlmLicense.GetLicenseTypeFromKey(computerKey);
             }
             else
             {
-                currentType = license.GetLicenseTypeFromKey(activationKey);
+                currentType = QlmLicense.GetLicenseTypeFromKey(activationKey);
             }
 
             bool isvalid = license.Validate(currentType);
@@ -369,11 +369,11 @@ namespace QlmControls.v10
             ELicenseType currentType = ELicenseType.Undefined;
             if (!string.IsNullOrEmpty(computerKey))
             {
-                currentType = license.GetLicenseTypeFromKey(computerKey);
+                currentType = QlmLicense.GetLicenseTypeFromKey(computerKey);
             }
             else
             {
-                currentType = license.GetLicenseTypeFromKey(activationKey);
+                currentType = QlmLicense.GetLicenseTypeFromKey(activationKey);
             }
 
             bool isvalid = license.ValidateOffline(currentType);

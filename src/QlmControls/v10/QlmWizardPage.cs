@@ -351,6 +351,17 @@ namespace QlmControls.v10
         {
         }
 
+        /// <summary>Shows this page in its wizard.</summary>
+        public void ShowPage()
+        {
+            if (wizardParent != null) wizardParent.SelectPage(this);
+        }
+
+        protected void ShowPage(QlmWizardPage page)
+        {
+            if (page != null) page.ShowPage();
+        }
+
         /// <summary>
         /// Override this method and take appropriate action when the user clicks
         /// the Next button.

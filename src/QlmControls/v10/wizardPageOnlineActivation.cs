@@ -10,7 +10,7 @@ namespace QlmControls.v10;
 /// Wizard page for online license activation.
 /// </summary>
 [ToolboxItem(false)]
-public class wizardPageOnlineActivation : QlmWizardPage
+public partial class wizardPageOnlineActivation : QlmWizardPage
 {
     public wizardPageOnlineActivation()
     {

@@ -59,6 +59,14 @@ namespace QlmWeb.Properties {
         /// </summary>
         public void Upgrade() {
         }
+
+        /// <summary>Puts the console's settings back to their defaults (in memory until Save).</summary>
+        public void Reset() {
+            QlmUtils.QlmJsonSettingsManager.Instance.Settings.QlmWeb = new QlmUtils.QlmWebJsonSettings();
+        }
+
+        /// <summary>Kept for the settings' upgrade flag; the JSON settings need no upgrade.</summary>
+        public bool UpgradeRequired { get; set; }
         
         public string lastField {
             get {

@@ -1,0 +1,29 @@
+using System;
+using System.Threading.Tasks;
+using Microsoft.Web.WebView2.WinForms;
+
+namespace DrameTix
+{
+    public partial class DefineProductsFrm
+    {
+        /// <summary>
+        /// Shows HTML text in the browser once its environment is ready: the same one-time setup
+        /// NavigateAsync waits on, then the text instead of an address.
+        /// </summary>
+        private async Task SetBrowserDocumentAsync(WebView2 browser, string htmlContent)
+        {
+            try
+            {
+                if (loadTask == null)
+                {
+                    loadTask = InitializeEnvironmentAsync(browser);
+                }
+                await loadTask;
+                browser.CoreWebView2.NavigateToString(htmlContent ?? string.Empty);
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}

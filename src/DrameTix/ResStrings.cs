@@ -1,0 +1,33 @@
+namespace DrameTix
+{
+    /// <summary>
+    /// Stand-in for the product form's resource strings (DefineProductsFrm's checks): the resources are not
+    /// in the repo, so each string is its own resource name.
+    /// </summary>
+    internal static class ResStrings
+    {
+        internal static class StrResources
+        {
+            public static string IDS_ADAPT_THEIR_LICENSES_TOO => nameof(IDS_ADAPT_THEIR_LICENSES_TOO);
+            public static string IDS_THIS_PROD_EXISTS => nameof(IDS_THIS_PROD_EXISTS);
+        }
+    }
+
+    /// <summary>Stand-in for the product-property check's message (resources not in the repo): its own name.</summary>
+    internal static class MessageTexts
+    {
+        public static string GetValidationText()
+        {
+            return nameof(GetValidationText);
+        }
+    }
+
+    /// <summary>Stand-in for the numbered common error messages (resources not in the repo): each is its own name and number.</summary>
+    internal static class MiscFunc
+    {
+        public static string CommonErrMsg(int id)
+        {
+            return nameof(CommonErrMsg) + id;
+        }
+    }
+}
