@@ -468,5 +468,21 @@ namespace PelreBex
 			return (m_evtLog != null && m_evtLog.WriteException(e, eventID, module)); 
 		}
 		#endregion
+
+		/// <summary>The console's main window, null until the console sets it.</summary>
+		public static Form MainForm;
+
+		/// <summary>The display scale of a control: its DPI over 96 (1 for none).</summary>
+		public static float GetScaleFactor(Control control)
+		{
+			if (control == null) return 1f;
+			using (System.Drawing.Graphics g = control.CreateGraphics()) return g.DpiX / 96f;
+		}
+
+		/// <summary>A size scaled by a display scale factor.</summary>
+		public static System.Drawing.Size ScaleSize(float factor, System.Drawing.Size size)
+		{
+			return new System.Drawing.Size((int)Math.Round(size.Width * factor), (int)Math.Round(size.Height * factor));
+		}
 	}
 }

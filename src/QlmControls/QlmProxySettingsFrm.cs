@@ -201,6 +201,51 @@ namespace QlmControls
 			}
 		}
 
+		/// <summary>
+		/// The host's look (the v10 wizard hands its Qlm* colours and fonts): the form, its labels, text fields, buttons,
+		/// the header and body panels and the header's title; the optional border values apply only when given.
+		/// The dialog shows no link, so linkColor has nothing to apply to.
+		/// </summary>
+		public void ApplyAppearance(Color formBackColor, Color formForeColor, Font formFont, Color labelForeColor, Font labelFont, Color textBoxBackColor,
+			Color textBoxForeColor, Font textBoxFont, Color buttonBackColor, Color buttonForeColor, Color buttonHoverColor, Font buttonFont,
+			Color buttonHoverBackColor, Color buttonBorderColor, Color panelBackColor, Color titleForeColor, Font titleFont, Color linkColor,
+			Color? borderColor, int? borderSize, int? cornerRadius)
+		{
+			this.BackColor = formBackColor;
+			this.ForeColor = formForeColor;
+			if (formFont != null) this.Font = formFont;
+			foreach (Control label in new Control[] { this.lblProxyUser, this.lblProxyDomain, this.lblProxyPassword, this.label2, this.label3, this.lblProxyPort1, this.chkProxyEnabled, this.chkProxyHostEnabled })
+			{
+				label.ForeColor = labelForeColor;
+				if (labelFont != null) label.Font = labelFont;
+			}
+			foreach (Control box in new Control[] { this.txtProxyUser, this.txtProxyDomain, this.txtProxyPassword, this.txtProxyHost, this.txtProxyPort })
+			{
+				box.BackColor = textBoxBackColor;
+				box.ForeColor = textBoxForeColor;
+				if (textBoxFont != null) box.Font = textBoxFont;
+			}
+			foreach (Button button in new[] { this.btnOk, this.btnCancel })
+			{
+				button.FlatStyle = FlatStyle.Flat;
+				button.BackColor = buttonBackColor;
+				button.ForeColor = buttonForeColor;
+				if (buttonFont != null) button.Font = buttonFont;
+				button.FlatAppearance.MouseOverBackColor = buttonHoverBackColor;
+				button.FlatAppearance.MouseDownBackColor = buttonHoverColor;
+				button.FlatAppearance.BorderColor = buttonBorderColor;
+				if (borderSize.HasValue) button.FlatAppearance.BorderSize = borderSize.Value;
+			}
+			foreach (GradientPanel panel in new[] { this.panel1, this.panel2 })
+			{
+				panel.BackColor = panel.BackColor2 = panelBackColor;
+				if (borderColor.HasValue) panel.BorderColor = borderColor.Value;
+				if (cornerRadius.HasValue) panel.CornerRadius = cornerRadius.Value;
+			}
+			this.label1.ForeColor = titleForeColor;
+			if (titleFont != null) this.label1.Font = titleFont;
+		}
+
 		protected override void Dispose(bool disposing)
 		{
 			if (disposing)

@@ -1426,6 +1426,15 @@ namespace QlmUIUtils
             }
         }
 
+        /// <summary>Send the backup report by e-mail when the job has run.</summary>
+        public bool SendEmail { get; set; }
+
+        /// <summary>Restore this job's backups without asking for confirmation.</summary>
+        public bool SkipConfirmation { get; set; }
+
+        /// <summary>The day the job starts running (its time of day is RunBetweenStart).</summary>
+        public string StartDate { get; set; } = string.Empty;
+
         public string RunBetweenStart
         {
             get

@@ -433,6 +433,9 @@ namespace QlmUIUtils
                         continue;
 
                     bj.SyncErrorThreshold = syncErrorThreshold;
+                    bj.SendEmail = Utils.GetXmlElement(xmlNode, "SendEmail", false);
+                    bj.SkipConfirmation = Utils.GetXmlElement(xmlNode, "SkipConfirmation", false);
+                    bj.StartDate = Utils.GetXmlElement(xmlNode, "StartDate");
 
                     // Hosted jobs that load with too short a frequency are reset to once a day and
                     // logged, rather than being dropped.
@@ -517,6 +520,9 @@ namespace QlmUIUtils
                                     backupJob.AutoRestoreToDR.ToString());
                                 writer.WriteElementString(StringTable.GetString2(414238),
                                     backupJob.AlwaysBackupPrimary.ToString());
+                                writer.WriteElementString("SendEmail", backupJob.SendEmail.ToString());
+                                writer.WriteElementString("SkipConfirmation", backupJob.SkipConfirmation.ToString());
+                                writer.WriteElementString("StartDate", backupJob.StartDate ?? string.Empty);
                                 writer.WriteEndElement();
                             }
                         }

@@ -589,7 +589,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, license.DefaultWebServiceUrl, ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 15, LogSource);
             }
             return mydataSet;
@@ -856,7 +856,7 @@ namespace QlmUIUtils
             catch (Exception ex)
             {
                 // On failure result stays false and errorMessage carries the details.
-                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, license.DefaultWebServiceUrl, ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 35, LogSource);
             }
             return result;
@@ -941,7 +941,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                string errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
+                string errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, license.DefaultWebServiceUrl, ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 40, LogSource);
             }
             return result;
@@ -975,7 +975,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, license.DefaultWebServiceUrl, ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 45, LogSource);
             }
             return updated;
@@ -1011,7 +1011,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, license.DefaultWebServiceUrl, ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 45, LogSource);
             }
             return returnedDataSetString;
@@ -1043,7 +1043,7 @@ namespace QlmUIUtils
             }
             catch (Exception ex)
             {
-                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, PelreBex.Utils.getLicenseInfo(license), ex.Message);
+                errorMessage = string.Format(BaseUI.Resources.Resources.strWebServiceCallFailedCmdMessage, license.DefaultWebServiceUrl, ex.Message);
                 PelreBex.TelroNex.m_evtLog.WriteError(errorMessage, 50, LogSource);
             }
             return returnedDataSetString;
@@ -1354,14 +1354,41 @@ namespace QlmUIUtils
             return true;
         }
 
-        private static void ShowCheckMessage(bool showMessage, ref string message, int eventId)
+        private void ShowCheckMessage(bool showMessage, ref string message, int eventId)
         {
             PelreBex.TelroNex.m_evtLog.WriteWarning(message, eventId, LogSource);
             if (showMessage && !string.IsNullOrEmpty(message))
             {
-                XtraMessageBox.Show(message, PelreBex.TelroNex.PRODUCT_NAME, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
+                XtraMessageBox.Show(ownerWindow, message, PelreBex.TelroNex.PRODUCT_NAME, System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Warning);
                 message = string.Empty;
             }
+        }
+
+        private System.Windows.Forms.IWin32Window ownerWindow;
+
+        /// <summary>
+        /// The window the connection's messages are shown over (none: the active window).
+        /// </summary>
+        public void SetOwnerWindow(System.Windows.Forms.IWin32Window owner)
+        {
+            ownerWindow = owner;
+        }
+
+        /// <summary>
+        /// The messages of an exception and of each inner exception, one a line.
+        /// </summary>
+        public static string GetAllExceptionMessages(Exception ex)
+        {
+            System.Text.StringBuilder messages = new System.Text.StringBuilder();
+            for (Exception e = ex; e != null; e = e.InnerException)
+            {
+                if (messages.Length > 0)
+                {
+                    messages.AppendLine();
+                }
+                messages.Append(e.Message);
+            }
+            return messages.ToString();
         }
         /// <summary>
         /// 

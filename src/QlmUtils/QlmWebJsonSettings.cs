@@ -610,6 +610,7 @@ namespace QlmUtils
         public string EmailTemplatesPath { get; set; } = String.Empty;
         /// <summary>The settings file copied for a new web service profile.</summary>
         public string TemplateFile { get; set; } = String.Empty;
+        public string DataDirectory { get; set; } = String.Empty;
         public int EventLogsDaysFilter { get; set; }
         public System.Drawing.Point EventLogsFrmLocation { get; set; }
         public System.Drawing.Size EventLogsFrmSize { get; set; }

@@ -171,7 +171,7 @@ namespace QlmWeb
                 SetDbParams((QlmServerUtils.WebServiceProfile)licenseComboBox.SelectedItem);
                 // overwriteDecision is filled in by the confirmation and then passed to the upload
                 // unchanged.
-                if (webUtils.ConfirmOverwrite(WebResources.ConfirmProductsUpload, ref overwriteDecision))
+                if (webUtils.PromptUploadProductsToServer(WebResources.ConfirmProductsUpload, out overwriteDecision))
                 {
                     webUtils.UploadProductsDbToService(currentProfile, ref serverDateTime, this, ProductsSynchronization.NeedsUpload, true, forceUploadCheck.Checked, overwriteDecision, ref remoteQlmVersion);
                 }

@@ -45,7 +45,7 @@ namespace QlmWeb
             if (Util.IsInternetInstaller(this))
             {
                 string message = string.Format(ErrorMsg.ConfigurationsNotSaved);
-                UIAdmin.ShowMessageImage(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             OnSettingsChanged(sender, e);
         }
@@ -297,7 +297,7 @@ namespace QlmWeb
                     {
                         if (!string.IsNullOrEmpty(error))
                         {
-                            UIAdmin.ShowMessageImage(this, error, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                            XtraMessageBox.Show(this, error, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
                     // Removing from the collection being enumerated is only allowed because the

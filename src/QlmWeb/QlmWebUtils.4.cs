@@ -347,10 +347,10 @@ namespace QlmWeb
                         // Products are synchronized before the data directory is switched, so the
                         // sync runs against the store still in use.
                         this.SynchronizeProductsWithServer(ProductsSynchronization.Undefined, true, out dbVersion);
-                        QlmApp.productMgr.SetDataDirectory(webOptions.GetDataDirectory(), false);
+                        QlmApp.productMgr.SetDataPath(webOptions.GetDataDirectory());
                         Properties.Settings settings = Properties.Settings.Default;
                         string dataDirectory = webOptions.GetDataDirectory();
-                        PelreBex.TelroNex.SetDataDirectory(dataDirectory);
+                        QlmApp.DataPath = dataDirectory;
                         settings.DataDirectory = dataDirectory;
                         // Reconnect does not wait for other processes, so the dialog returns while
                         // the connection to the new directory may still be opening.

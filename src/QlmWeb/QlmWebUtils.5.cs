@@ -70,7 +70,7 @@ private void MigrateUserData()
 	
 	try
 	{
-		PelreBex.TelroNex.InitApp(System.Reflection.Assembly.GetExecutingAssembly().Location);
+		PelreBex.TelroNex.Initialize();
 		PelreBex.TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(579408), 365, StringTable.GetString2(579352));
 		
 		// Any one of the three expected user files being absent forces the full migration even

@@ -133,7 +133,7 @@ namespace QlmWeb
                     {
                         // The product manager is saved to the local file first, so the upload
                         // sends its current contents.
-                        QlmApp.productMgr.Save(wsp.ProductsFile, supportedServer);
+                        QlmApp.productMgr.Save(wsp.ProductsFile, ClassName);
                         if (IsProductStoreModified(QlmApp.productMgr))
                         {
                             if (!CreateLicense(wsp).Ping(wsp.Url, out _, out _))
@@ -177,7 +177,7 @@ namespace QlmWeb
                         string xmlQueryStr = qlmProductsQuery.OuterXml;
                         if (SendProductsQuery(wsp, xmlQueryStr, dtLocalLastSynchronization, parentWnd, displayResults, overwrite))
                         {
-                            QlmApp.productMgr.SetSynchronized(wsp.ProductsFile, overwrite, dtLocalLastSynchronization);
+                            QlmApp.productMgr.UpdateLocalProducts(wsp.ProductsFile, overwrite, dtLocalLastSynchronization);
                             serverState = ProductsSynchronization.NeedsUpload;
                         }
 
@@ -290,7 +290,7 @@ namespace QlmWeb
                 string username = string.Empty, password = string.Empty;
                 // The current products are saved to the target file before the download. This
                 // result is overwritten when the license check passes.
-                downloadSuccess = QlmApp.productMgr.Save(filename, false);
+                downloadSuccess = QlmApp.productMgr.Save(filename, ClassName);
                 DateTime dtLicenseLastModified = DateTime.MinValue;
                 QlmLicense.GetCurrentUser(license, webServiceUrl, ref dtLicenseLastModified, ref username, ref password);
                 ILicenseInfo info = new LicenseInfo();

@@ -49,3 +49,17 @@ namespace QlmWeb
         }
     }
 }
+
+namespace QlmWeb
+{
+    /// <summary>String helpers of the web-service options form's URL handling.</summary>
+    internal static class StringUtils
+    {
+        /// <summary>Drops everything after the last separator (the separator stays); text without one is returned as is.</summary>
+        internal static string SubstringRemoveAfterLast(string text, char separator)
+        {
+            int index = text.LastIndexOf(separator);
+            return index < 0 ? text : text.Substring(0, index + 1);
+        }
+    }
+}

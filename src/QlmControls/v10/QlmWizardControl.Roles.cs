@@ -163,7 +163,16 @@ namespace QlmControls.v10
         internal static class StringComparer2 { internal static int Compare(string a, string b, bool ignoreCase) { return string.Compare(a, b, ignoreCase); } }
         internal static class StringSplitter3 { internal static string[] Split(string s, char[] separators, StringSplitOptions options) { return s.Split(separators, options); } }
         internal static class ComputerIdProvider { internal static string GetComputerId(QlmWizardControl w) { return w.QlmComputerID; } }
-        internal static class VerboseLogOption { internal static bool IsEnabled(QlmWizardControl w) { return System.Diagnostics.Trace.Listeners.Count > 0; } }
+        /// <summary>The activation log goes to trace output (LogInfo): it is detailed when a listener besides the default one takes it.</summary>
+        internal static class VerboseLogOption
+        {
+            internal static bool IsEnabled(QlmWizardControl w)
+            {
+                foreach (System.Diagnostics.TraceListener listener in System.Diagnostics.Trace.Listeners)
+                    if (!(listener is System.Diagnostics.DefaultTraceListener)) return true;
+                return false;
+            }
+        }
         /// <summary>Activates the key on the licence's server; true when the server's answer parses as a licence.</summary>
         internal static class OnlineActivator
         {
@@ -226,9 +235,10 @@ namespace QlmControls.v10
         }
         internal static class ButtonRuleChecker { internal static bool Check(QlmWizardControl w) { return w.showTryButton != EShowButton.Never; } }
 
-        // UpdateTrialButton, UpdateActivationButtons, ShowActivationMessage, GetLocalizedText
-        internal static class ButtonVisibilitySettings { internal static EShowButton GetFinishButtonMode(QlmWizardControl w) { return w.showTryButton; } }
-        internal static class ButtonVisibilityProvider { internal static EShowButton GetCancelButtonMode(QlmWizardControl w) { return w.showBuyNowButton; } }
+        // UpdateTrialButton, UpdateActivationButtons, ShowActivationMessage, GetLocalizedText. ButtonFinish is the buy-now button
+        // (its Click opens the buy-now address), ButtonCancel the try button (its Click raises QlmTry through OnNavigation).
+        internal static class ButtonVisibilitySettings { internal static EShowButton GetFinishButtonMode(QlmWizardControl w) { return w.showBuyNowButton; } }
+        internal static class ButtonVisibilityProvider { internal static EShowButton GetCancelButtonMode(QlmWizardControl w) { return w.showTryButton; } }
         internal static class TrialChecker { internal static bool Check(QlmWizardControl w) { return w.IsEvaluation; } }
         internal static class EvaluationChecker { internal static bool Check(QlmWizardControl w) { return w.IsEvaluation; } }
         internal static class ActivationChecker { internal static bool Check(QlmWizardControl w) { return w.activationCompleted; } }
@@ -429,7 +439,7 @@ namespace QlmControls.v10
         private void UpdateLicenseStatus(ELicenseStatus status) { licenseStatus = (int)status; UpdateActivationButtons(status); }
         private void DisplayLicenseInfo(QlmLicense lic) { UpdateRemainingDays(lic); }
         private void LicenseModified() { OnQlmActivate(this, EventArgs.Empty); }
-        private bool IsActivated() { return HasStatus(ELicenseStatus.EKeyPermanent); }
+        internal bool IsActivated() { return HasStatus(ELicenseStatus.EKeyPermanent); }
         internal bool IsTrialActivation { get { return IsEvaluation; } }
         internal bool IsTrialExpiredOrNonRefreshable { get { return IsEvaluation && IsExpired; } }
         internal bool IsTrialSelected { get { return IsEvaluation; } }
@@ -496,6 +506,7 @@ namespace QlmControls.v10
         private void OnActivateClicked(object sender, EventArgs e) { OnQlmBuyNow(sender, e); }
         private void SetInfoText(Control label) { label.Invalidate(); }
         private string LinkFreeURL { get { return QlmCustomerSiteUrl; } }
+        private void OnNavigation(object sender, EventArgs e) { OnQlmTry(sender, e); }
         private void OnLinkClicked(object sender, LinkLabelLinkClickedEventArgs e) { OnQlmEULA(sender, e); }
         private void PrepareActivation() { ActivationStateResetter.Reset(this); }
         private void ProcessActivation(int stepIndex) { HideAllTabs(stepIndex); ActivateOnline(); }
@@ -535,6 +546,28 @@ namespace QlmControls.v10
             }
             internal static string GetMessageBoxTitle() { return PelreBex.TelroNex.PRODUCT_NAME; }
         }
+        // The proxy dialog's look (ApplyProxySettings), taken from the wizard's own Qlm* colours and fonts.
+        private Color FormBackColor { get { return QlmFormBackColor; } }
+        private Color FormForeColor { get { return QlmForeColorControls; } }
+        private Font FormFont { get { return QlmFontLabels; } }
+        private Color LabelForeColor { get { return QlmForeColorControls; } }
+        private Font LabelFont { get { return QlmFontLabels; } }
+        private Color TextBoxBackColor { get { return QlmBackColorText; } }
+        private Color TextBoxForeColor { get { return QlmForeColorText; } }
+        private Font TextBoxFont { get { return QlmFontText; } }
+        private Color ButtonBackColor { get { return QlmBackColorButtons; } }
+        private Color ButtonForeColor { get { return QlmForeColorButtons; } }
+        private Color ButtonHoverColor { get { return QlmHoverColorButtons; } }
+        private Font ButtonFont { get { return QlmFontButtons; } }
+        private Color ButtonHoverBackColor { get { return QlmHoverBackColorButtons; } }
+        private Color ButtonBorderColor { get { return QlmBorderColorButtons; } }
+        private Color PanelBackColor { get { return QlmFormLeftPanelColor; } }
+        private Color TitleForeColor { get { return QlmFormHeaderForeColor; } }
+        private Font TitleFont { get { return QlmFontLabels; } }
+        private Color LinkColor { get { return QlmProductForeColor; } }
+        private Color BorderColor { get { return QlmBorderColorText; } }
+        private int BorderSize { get { return 1; } }
+        private int CornerRadius { get { return QlmButtonBorderRadius; } }
     }
 
     internal static class ExceptionExtensions

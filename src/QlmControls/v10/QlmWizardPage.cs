@@ -362,6 +362,11 @@ namespace QlmControls.v10
             if (page != null) page.ShowPage();
         }
 
+        protected void RemoveTableRow(TableLayoutPanel panel, int row) { RemoveTableLayoutRow(panel, row); }
+
+        /// <summary>Tells the wizard the page changed: the page's finish button follows its state.</summary>
+        protected void RaiseWizardPageChanged() { if (wizardParent != null) SetFinishButton(); }
+
         /// <summary>
         /// Override this method and take appropriate action when the user clicks
         /// the Next button.

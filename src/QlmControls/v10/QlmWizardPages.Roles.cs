@@ -122,11 +122,65 @@ namespace QlmControls.v10
         internal void SendEmail() { DeactivateLicense(this, EventArgs.Empty, deactivationPage.codeTextBox.Text); }
     }
 
-    /// <summary>The activation-method page's settings: its images by control name and its redirect steps.</summary>
-    internal static class Settings
+    public partial class wizardPageActivationMethod
     {
-        internal static int GlobalRedirectPage { get; set; } = -1;
-        internal static int RedirectPage { get; set; } = -1;
-        internal static Image GetImage(string name) { return QlmControlResourceBitmaps.ResourceManager.GetObject(name) as Image; }
+        /// <summary>The activation-method page's settings: its images by control name and its redirect steps.</summary>
+        internal static class Settings
+        {
+            internal static int GlobalRedirectPage { get; set; } = -1;
+            internal static int RedirectPage { get; set; } = -1;
+            internal static Image GetImage(string name) { return QlmControlResourceBitmaps.ResourceManager.GetObject(name) as Image; }
+        }
+    }
+
+    // Members the welcome page asks of the wizard.
+    public partial class QlmWizardControl
+    {
+        /// <summary>The host application's version (the welcome page fills it from the entry assembly when empty).</summary>
+        internal string CurrentAssemblyString { get; set; }
+        internal bool ShowNewVersionButton { get { return QlmShowCheckForUpdates; } }
+        internal bool AllowFloatingChoice { get { return QlmFloatingLicenseCheckBoxVisible; } }
+        internal bool IsValidated { get { return IsActivated() && !IsInvalid && !IsExpired; } }
+        internal bool RequiresOnlineActivation { get { return HasStatus(ELicenseStatus.EKeyNeedsActivation); } }
+        internal bool HasLicenseKey { get { return !string.IsNullOrEmpty(activationKey); } }
+        internal bool IsSubscription { get { return isSubscriptionLicense; } }
+        internal int StatusOnlineActivation { get { return OnlineActivationTabNum; } }
+        internal int StatusEvaluation { get { return StatusTrial; } }
+        internal bool IsFinalPage(QlmWizardPage page) { return IsLastPage(page); }
+        internal bool supressPrintButton;
+        internal bool ConfirmationPending { get; set; }
+        internal void SetFinishButtonText(QlmWizardPage page, string text, bool enabled) { SetPageButton(page, text, enabled); }
+    }
+
+    // The privacy-policy and EULA pages: their captions, documents and images are the wizard's own settings.
+    public partial class QlmWizardControl
+    {
+        internal string PrivacyPolicyCaptionText { get { return privacyPolicyCaption; } }
+        internal string PrivacyPolicyText { get { return privacyPolicy; } }
+        internal string EulaCaptionText { get { return eulaCaption; } }
+        internal string EulaUrlText { get { return eulaUrl; } }
+        /// <summary>The wizard runs again over an activated licence: consent given on the privacy page is published at once.</summary>
+        internal bool IsInUpdateMode { get { return IsActivated(); } }
+    }
+    internal static class PrivacyPolicyTitle { internal static string Get(QlmWizardControl w) { return w.PrivacyPolicyCaptionText; } }
+    internal static class PrivacyPolicyDocument { internal static string Get(QlmWizardControl w) { return w.PrivacyPolicyText; } }
+    internal static class WebBrowserContent { internal static void Show(WebBrowser browser, string html) { QlmWizardControl.SetBrowserDocument(browser, html); } }
+    internal static class PrivacyConsentProperties { internal static Image GetIcon(QlmWizardControl w, Image image) { return w.QlmPrivacyPolicyPageTitleImage ?? image; } }
+    internal static class ProductConsentPublisher { internal static void Publish(QlmWizardControl w) { w.LoadPrivacyConsent(); } }
+    internal static class WizardFinisher { internal static void Finish(QlmWizardControl w, object sender, EventArgs e) { w.OnQlmClose(sender, e); } }
+    internal static class QlmWizardSupport { internal static void Initialize(QlmWizardPage page, QlmWizardControl parent) { page.WizardParent = parent; page.Invalidate(); } }
+    /// <summary>The EULA page's questions to its wizard.</summary>
+    internal static class Functions
+    {
+        internal static string GetEulaTitle(QlmWizardControl w) { return w.EulaCaptionText; }
+        internal static string GetEulaUrl(QlmWizardControl w) { return w.EulaUrlText; }
+        internal static Image GetWizardImage(QlmWizardControl w, Image image) { return w.QlmEULAPageTitleImage ?? image; }
+        internal static bool IsTrial(QlmWizardControl w) { return w.IsEvaluation; }
+        internal static bool HasLicenseKey(QlmWizardControl w) { return w.HasLicenseKey; }
+        internal static bool LicenseExpired(QlmWizardControl w) { return w.IsExpired; }
+        internal static bool IsOfflineMode(QlmWizardControl w) { return !w.QlmShowOnlineActivationPage && w.QlmShowOfflineActivationPage; }
+        internal static QlmWizardPage GetNextPage(QlmWizardControl w, QlmWizardPage page) { return w.ContainsPage(page) ? page : null; }
+        internal static QlmWizardPage GetNextPage(QlmWizardControl w, int step) { return w.GetPage(step); }
+        internal static void ShowPage(QlmWizardPage page) { if (page != null) page.ShowPage(); }
     }
 }

@@ -245,7 +245,7 @@ namespace QlmControls.v10 {
       indexOfChar = latestVersionNotes.IndexOf(GenericUnknownHtmlVersionMarker);
       if (indexOfChar != -1) {
         // For "abc*** HTML VERSION ***<p>x" this yields "<p>x".
-        htmlNotes = latestVersionNotes[(indexOfChar + GenericUnknownHtmlVersionMarker.Length)..];
+        htmlNotes = latestVersionNotes.Substring(indexOfChar + GenericUnknownHtmlVersionMarker.Length);
       } else {
         htmlNotes = latestVersionNotes;
       }
@@ -260,7 +260,7 @@ namespace QlmControls.v10 {
       // without '}' is returned whole.
       indexOfChar = latestVersionNotes.IndexOf("}");
       if (indexOfChar != -1) {
-        htmlNotes = latestVersionNotes[..indexOfChar];
+        htmlNotes = latestVersionNotes.Substring(0, indexOfChar);
       } else {
         htmlNotes = latestVersionNotes;
       }

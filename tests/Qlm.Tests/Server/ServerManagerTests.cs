@@ -26,5 +26,18 @@ namespace Qlm.Tests
             // and a variable with no column stays as written.
             Assert.Equal("Dear Ann Lee (buyer@example.com), your licence expires on 05/03/2030. %Unknown%", mail);
         }
+
+        [Fact]
+        public void SelectedFeaturesOfAProductGiveTheKeyFeatureMasks()
+        {
+            // Key generation (GenerateKeysFrm) turns the product's selected features into one mask per feature set.
+            QlmProduct product = new QlmProduct();
+            product.InitializeFeatures("0:1:Print;0:2:Save;0:4:Export;1:8:Cloud");
+            product.SelectFeatures(0, 1 | 4);
+            product.SelectFeatures(1, 8);
+
+            Assert.Equal(new[] { 5, 8, 0, 0 }, QlmProduct.GetSelectedFeatures(product.GetAllSelectedFeatures()));
+            Assert.Equal(new[] { 5, 8, 0, 0 }, QlmProduct.GetSelectedFeatures(product.GetAllSelectedFeatures(false)));
+        }
     }
 }
