@@ -388,6 +388,8 @@ namespace DevExpress.XtraRichEdit
       var ext = Path.GetExtension(fileName).ToLowerInvariant();
       using (var s = File.OpenRead(fileName)) LoadDocument(s, ext == ".rtf" ? DocumentFormat.Rtf : ext == ".htm" || ext == ".html" ? DocumentFormat.Html : DocumentFormat.PlainText);
     }
+    public bool CreateNewDocument() => CreateNewDocument(true);
+    public bool CreateNewDocument(bool raiseInvalidOperation) { Clear(); html = null; return true; }
     public void LoadDocument(Stream stream, DocumentFormat format)
     {
       if (format == DocumentFormat.Rtf) { LoadFile(stream, RichTextBoxStreamType.RichText); html = null; return; }
@@ -425,6 +427,10 @@ namespace DevExpress.XtraRichEdit.API.Native
     public DocumentRange Range => new DocumentRange(0, control.TextLength);
     public DocumentRange Selection => new DocumentRange(control.SelectionStart, control.SelectionLength);
     public string HtmlText { get => control.HtmlText; set => control.HtmlText = value; }
+    public void LoadDocument(string fileName, DevExpress.XtraRichEdit.DocumentFormat format, string sourceUri)
+    {
+      using (var s = System.IO.File.OpenRead(fileName)) control.LoadDocument(s, format);
+    }
     public string GetText(DocumentRange range) => control.Text.Substring(Math.Min(range.Start, control.TextLength), Math.Min(range.Length, Math.Max(0, control.TextLength - range.Start)));
     public string GetHtmlText(DocumentRange range, DevExpress.Office.Services.IUriProvider provider, DevExpress.XtraRichEdit.Export.HtmlDocumentExporterOptions options)
       => range.Start == 0 && range.Length >= control.TextLength ? control.HtmlText : "<p>" + System.Net.WebUtility.HtmlEncode(GetText(range)) + "</p>";
