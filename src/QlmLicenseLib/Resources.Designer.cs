@@ -26,7 +26,7 @@ namespace QlmLicenseLib {
         internal static global::System.Resources.ResourceManager ResourceManagerInstance {
             get {
                 if (object.ReferenceEquals(resourceMan, null)) {
-                    global::System.Resources.ResourceManager temp = new NameResourceManager("QlmLicenseLib.Resources", typeof(Resources).Assembly);
+                    global::System.Resources.ResourceManager temp = new global::QlmControls.PlaceholderResourceManager("QlmLicenseLib.Resources", typeof(Resources).Assembly);
                     resourceMan = temp;
                 }
                 return resourceMan;
@@ -1156,23 +1156,6 @@ namespace QlmLicenseLib {
         internal static string xmlError_MaxNumNodesReached {
             get {
                 return ResourceManagerInstance.GetString("xmlError_MaxNumNodesReached", resourceCulture);
-            }
-        }
-
-        /// <summary>
-        ///   There are no .resx files: a string the resources do not hold is returned as its own name.
-        /// </summary>
-        private sealed class NameResourceManager : global::System.Resources.ResourceManager {
-            internal NameResourceManager(string baseName, global::System.Reflection.Assembly assembly) : base(baseName, assembly) {
-            }
-
-            public override string GetString(string name, global::System.Globalization.CultureInfo culture) {
-                try {
-                    return base.GetString(name, culture) ?? name;
-                }
-                catch (global::System.Resources.MissingManifestResourceException) {
-                    return name;
-                }
             }
         }
     }
