@@ -30,15 +30,14 @@ namespace DrameTix
             QlmServerUtils.IsQueriesMgr obj;
             obj = new QlmServerUtils.IsQueriesMgr();
             string sFilter = string.Empty;
-            obj.Init(ServiceProfile.Product, QlmServerUtils.Protocol.GetProfile(ServiceProfile).sqlDateTimeFormat);
+            obj.InitializeSqlSettings(ServiceProfile.DbEngine, ServiceProfile.SQLSettings.sqlDateTimeFormat);
 
             // The grid loaders pass true because their filter runs against a local view, which
             // needs an ISO date literal instead of the server's SQL date format. The chart loaders
             // pass false and keep the server format.
             if (useDataViewDateFormat)
             {
-                obj.SetDateTimeFormat(" '{0:yyyy-MM-dd}'");
-                obj.Profile.sqlDateTimeFormat = QlmServerUtils.IsQueriesMgr.SqlDateTimeFormat(obj, "sqlDateTimeFormat");
+                obj.sqlSettings.sqlDateTimeFormat = " '{0:yyyy-MM-dd}'";
             }
 
             switch (ofrm.SearchKind)
@@ -98,7 +97,7 @@ namespace DrameTix
 
             try
             {
-                analytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
+                analytics = new QlmAnalytics(CreateLicense());
 
                 string arg_Between;
                 // The second series uses this filter with a model clause appended, while the
@@ -106,7 +105,7 @@ namespace DrameTix
                 // therefore does not leak into the other charts.
                 arg_Between = BuildDateFilter(SelectedProduct, StringTable.GetString2(51303), false, true);
 
-                QlmControlUtils.SetOrResetDiagram(this, UsageChart, StringTable.GetString2(50101), StringTable.GetString2(50061), m_fontChartTitle2, "", "");
+                ConfigureDiagram(UsageChart, StringTable.GetString2(50101), StringTable.GetString2(50061), mediumFont, "", "");
                 SetChartTitles(UsageChart, StringTable.GetString2(45114), StringTable.GetString2(45058));
 
                 DevExpress.XtraCharts.Series instLineTypeSeries;
@@ -114,12 +113,12 @@ namespace DrameTix
                 instLineTypeSeries.Name = StringTable.GetString2(45397);
                 instLineTypeSeries.LegendText = StringTable.GetString2(45397);
 
-                QlmAnalyticsUtils.SetTypeSeriesData_WithActivations(this, analytics, UsageChart,
+                FillSeriesFromAnalytics(analytics, UsageChart,
                     arg_Between, instLineTypeSeries, StringTable.GetString2(51303), StringTable.GetString2(49988));
 
                 string arg_Model = string.Empty;
                 // The model clause differs by product. The comparison is case-insensitive.
-                if (string.Compare(ServiceProfile.Product, StringTable.GetString2(49343), true) == 0)
+                if (string.Compare(ServiceProfile.DbEngine, StringTable.GetString2(49343), true) == 0)
                 {
                     arg_Model = StringTable.GetString2(49179);
                 }
@@ -153,30 +152,30 @@ namespace DrameTix
                     this.UsageChart.Series.Add(activationLineTypeSeries);
                 }
 
-                QlmAnalyticsUtils.SetTypeSeriesData_WithActivations(this, analytics, UsageChart,
+                FillSeriesFromAnalytics(analytics, UsageChart,
                     arg_Between, activationLineTypeSeries, StringTable.GetString2(57120), StringTable.GetString2(57118));
 
                 DevExpress.XtraCharts.Series instLicenseModelSeries;
-                instLicenseModelSeries = this.chartLicenseModel.Series[0];
+                instLicenseModelSeries = this.lastAccessChart.Series[0];
                 instLicenseModelSeries.Name = StringTable.GetString2(50061);
                 instLicenseModelSeries.LegendText = StringTable.GetString2(50061);
                 instLicenseModelSeries.ShowInLegend = false;
 
                 // Any series beyond the first is dropped so the license-model chart keeps exactly
                 // one series across reloads.
-                if (this.chartLicenseModel.Series.Count > 1)
+                if (this.lastAccessChart.Series.Count > 1)
                 {
-                    this.chartLicenseModel.Series.RemoveAt(1);
+                    this.lastAccessChart.Series.RemoveAt(1);
                 }
 
-                QlmControlUtils.SetOrResetDiagram(this, chartLicenseModel, StringTable.GetString2(54511), StringTable.GetString2(50061), m_fontChartTitle2, "", "");
-                SetChartTitles(chartLicenseModel, StringTable.GetString2(54474), StringTable.GetString2(54440));
+                ConfigureDiagram(lastAccessChart, StringTable.GetString2(54511), StringTable.GetString2(50061), mediumFont, "", "");
+                SetChartTitles(lastAccessChart, StringTable.GetString2(54474), StringTable.GetString2(54440));
 
                 // The filter is rebuilt here because arg_Between was extended with the model
                 // clause above.
                 arg_Between = BuildDateFilter(SelectedProduct, StringTable.GetString2(51303), false, true);
 
-                QlmAnalyticsUtils.SetTypeSeriesData_WithActivations(this, analytics, chartLicenseModel,
+                FillSeriesFromAnalytics(analytics, lastAccessChart,
                     arg_Between, instLicenseModelSeries, StringTable.GetString2(54367), StringTable.GetString2(49988));
             }
             catch (Exception e)
@@ -197,15 +196,15 @@ namespace DrameTix
 
             try
             {
-                analytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
+                analytics = new QlmAnalytics(CreateLicense());
 
                 string filter;
                 filter = BuildDateFilter(SelectedProduct, StringTable.GetString2(61189), false, true);
 
-                QlmAnalyticsUtils.SetMrrBusinessUsersSeriesData(this, analytics, BreakdownChart,
+                AddTrialSeries(analytics, BreakdownChart,
                     filter, StringTable.GetString2(61226));
 
-                QlmAnalyticsUtils.SetProductSeriesData(this, allInstallsDS, productChart, filter, StringTable.GetString2(61226));
+                AddInstallTrendSeries(allInstallsDS, productChart, filter, StringTable.GetString2(61226));
             }
             catch (Exception e)
             {
@@ -296,7 +295,7 @@ namespace DrameTix
 
             try
             {
-                analytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
+                analytics = new QlmAnalytics(CreateLicense());
 
                 string filter;
                 // The grid uses the local-view date format for the row query. The count query
@@ -304,7 +303,7 @@ namespace DrameTix
                 filter = BuildDateFilter(SelectedProduct, StringTable.GetString2(58485), true, true);
 
                 string strFootNote;
-                ReportDataSet = ActivationUtils.GetRecentActivitiesFiltered(analytics, filter, out strFootNote);
+                ReportDataSet = analytics.GetInstalls(filter, out strFootNote);
 
                 if (ReportDataSet != null)
                 {
@@ -313,7 +312,7 @@ namespace DrameTix
                     try
                     {
                         string countFilter = BuildDateFilter(SelectedProduct, StringTable.GetString2(58485), false, true);
-                        m_rows = ResellerUtils.GetResellerActivatableCount(analytics.QueriesMgr, string.Empty, countFilter);
+                        m_rows = analytics.GetInstalls(countFilter, out strFootNote).Tables[0].Rows.Count;
                     }
                     catch
                     {
@@ -321,7 +320,7 @@ namespace DrameTix
 
                     firstColumn.Caption = editionTitle;
                     secondColumn.Caption = endDateText;
-                    thirdColumn.Caption = _strSharedExpD;
+                    thirdColumn.Caption = startDateText;
 
                     string columnValue = string.Empty;
                     // The extra column is added before FillColumnValues, which writes into it by
@@ -359,7 +358,7 @@ namespace DrameTix
 
             try
             {
-                analytics = ActivationUtils.GetAnalytics(GetQueriesMgr());
+                analytics = new QlmAnalytics(CreateLicense());
 
                 DataSet _active_trialsDS = null;
 
@@ -367,10 +366,10 @@ namespace DrameTix
                 filter = BuildDateFilter(SelectedProduct, StringTable.GetString2(57632), true, true);
 
                 string strFootNote;
-                _active_trialsDS = ActivationUtils.GetRecentActivitiesFiltered(analytics, filter, out strFootNote);
+                _active_trialsDS = analytics.GetInstalls(filter, out strFootNote);
 
                 // Active Trials Grid
-                AnalyticsFrmUtils.SetTrialsGridData(this, _active_trialsDS);
+                usageGrid.DataSource = _active_trialsDS?.Tables[0];
             }
             catch (Exception e)
             {
@@ -398,9 +397,9 @@ namespace DrameTix
         /// </summary>
         private void BindGrid(DataSet allInstallsDS, string filter)
         {
-            gridLatest.DataMember = StringTable.GetString2(65222);
-            gridLatest.DataSource = allInstallsDS;
-            gridLatest.RefreshDataSource();
+            pageGridControl.DataMember = StringTable.GetString2(65222);
+            pageGridControl.DataSource = allInstallsDS;
+            pageGridControl.RefreshDataSource();
         }
 
         private void SetChartTitles(DevExpress.XtraCharts.ChartControl chart, string title1, string title2)

@@ -55,7 +55,7 @@ namespace DrameTix
                 // The row filter and sort are set on the table's shared DefaultView, so any other
                 // control bound to that view sees the same filtered, sorted rows.
                 iv = allInstallsDS.Tables[0].DefaultView;
-                filterValue = BuildProductFilter(SelectedProduct, StringTable.GetString2(65098), false, true);
+                filterValue = BuildDateFilter(SelectedProduct, StringTable.GetString2(65098), false, true);
                 iv.RowFilter = filterValue;
                 iv.Sort = StringTable.GetString2(65098);
 
@@ -75,7 +75,7 @@ namespace DrameTix
                 seriesSecondary.ValueScaleType = ScaleType.Numerical;
                 seriesSecondary.DataSource = iv;
 
-                AddChartTitles(chart, StringTable.GetString2(62146), StringTable.GetString2(62116));
+                SetChartTitles(chart, StringTable.GetString2(62146), StringTable.GetString2(62116));
             }
             catch (Exception ex) { TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(61991), 85, StringTable.GetString2(62457)); }
         }
@@ -143,7 +143,7 @@ namespace DrameTix
                 // failing.
                 if (ds != null && ds.Tables.Count > 0) { sInstalls = ds.Tables[0].Rows.Count; }
 
-                filterValue = BuildProductFilter(SelectedProduct, StringTable.GetString2(2020), false, true);
+                filterValue = BuildDateFilter(SelectedProduct, StringTable.GetString2(2020), false, true);
                 productName = (SelectedProduct != null) ? SelectedProduct.name : String.Empty;
                 // Throws if the filter editor has no value; the catch then logs it and the
                 // previous summary text is kept.
@@ -179,10 +179,10 @@ namespace DrameTix
         void FillSeriesFromAnalytics(QlmAnalytics analytics, ChartControl chartControl, string trialFilter, Series series, string dateField, string numField)
         {
             string errorMessage = null;
-            DataSet ds = analytics.GetDataSetByDate(trialFilter, dateField, ref errorMessage);
+            DataSet ds = analytics.GetInstallsByDay(trialFilter, dateField, out errorMessage);
             if (ds != null)
             {
-                BindSeriesData(chartControl, series, StringTable.GetString2(7121), numField, ds);
+                BindSeries(chartControl, series, StringTable.GetString2(7121), numField, ds);
             }
         }
 
@@ -243,7 +243,7 @@ namespace DrameTix
             // comes first.
             series.SeriesPointsSorting = SortingMode.Descending;
             series.SeriesPointsSortingKey = SeriesPointKey.Value_1;
-            AddChartTitles(chartControl, title1, title2);
+            SetChartTitles(chartControl, title1, title2);
         }
 
         void AddTrialSeries(QlmAnalytics analytics, ChartControl chartControl, string trialFilter, string seriesPrefix)
@@ -272,13 +272,13 @@ namespace DrameTix
 
                 // A failed query returns null with a message in errorMessage; the series then
                 // keeps whatever data it had before.
-                ds = analytics.GetTrialDataSet(filterValue, argField, ref errorMessage);
+                ds = analytics.GetUsersPerDay(filterValue, argField, out errorMessage);
                 if (ds != null)
                 {
-                    BindSeriesData(chartControl, series, StringTable.GetString2(6622), numField, ds);
+                    BindSeries(chartControl, series, StringTable.GetString2(6622), numField, ds);
                 }
 
-                AddChartTitles(chartControl, StringTable.GetString2(6606), StringTable.GetString2(6577));
+                SetChartTitles(chartControl, StringTable.GetString2(6606), StringTable.GetString2(6577));
             }
             catch (Exception ex)
             {
@@ -294,7 +294,7 @@ namespace DrameTix
             {
                 ConfigureDiagram(chartControl, StringTable.GetString2(10075), StringTable.GetString2(16334), mediumFont, StringTable.GetString2(16279), StringTable.GetString2(16209));
 
-                AddChartTitles(chartControl, StringTable.GetString2(16163), StringTable.GetString2(14944));
+                SetChartTitles(chartControl, StringTable.GetString2(16163), StringTable.GetString2(14944));
 
                 series = new Series(StringTable.GetString2(16213), ViewType.Bar);
                 series.LegendText = seriesPrefix + StringTable.GetString2(16169);

@@ -39,7 +39,7 @@ public partial class AnalyticsFrm : XtraForm
     {
         if (!isHelhubWithRestrictedAccess)
         {
-            QlmMessageBox(ResourceAnalytics.NOT_PRODUCT_OWNER, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            XtraMessageBox.Show(this, ResourceAnalytics.NOT_PRODUCT_OWNER, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
             return false;
         }
         return true;
@@ -64,7 +64,7 @@ public partial class AnalyticsFrm : XtraForm
             // Case-insensitive match against the last product used. If nothing matches, the combo
             // shows the all-products entry and SelectedProduct is left as it was.
             SearchItem qlmProduct = (from p in ProductList
-                where string.Compare(p.name.ToUpper(), TelroNex.m_appContext.LastProductName.ToUpper()) == 0
+                where p.DaysFilter == DrameTix.Properties.Settings.Default.analyticsLastDayFilter
                 orderby p.name
                 select p).FirstOrDefault();
             if (qlmProduct != null)
@@ -76,7 +76,6 @@ public partial class AnalyticsFrm : XtraForm
             {
                 IsThreadHelperClass.SafeObjText(this, periodCombo, ResourceAnalytics.ALL_PRODUCTS);
             }
-            IsThreadHelperClass.SafeComboBoxLoadArray(this, ProductFilter, EditionsUtils.GetStrArray(TelroNex.m_appContext.EditionBit));
             periodCombo.SelectedIndexChanged += OnFormActivated;
             periodCombo.QueryPopUp += OnProductDropDown;
             periodCombo.CloseUp += OnProductCloseUp;
@@ -85,32 +84,31 @@ public partial class AnalyticsFrm : XtraForm
             // EndDate are kept.
             try
             {
-                StartDate = TelroNex.m_appContext.OldestLicenseDate;
-                EndDate = TelroNex.m_appContext.LatestLicenseDate;
+                StartDate = DrameTix.Properties.Settings.Default.analyticsCustomDateFilterFrom;
+                EndDate = DrameTix.Properties.Settings.Default.analyticsCustomDateFilterTo;
             }
             catch
             {
             }
-            SetSeriesTitleText(this, UsageChart, ResourceAnalytics.EDITIONS_BY_CUSTOMER_USAGE);
-            SetSeriesTitleText(this, SecondaryChart, ResourceAnalytics.EDITIONS_BY_USAGE);
-            SetSeriesTitleText(this, BreakdownChart, ResourceAnalytics.MAINTENANCE);
+            SetChartTitles(UsageChart, ResourceAnalytics.EDITIONS_BY_CUSTOMER_USAGE, string.Empty);
+            SetChartTitles(SecondaryChart, ResourceAnalytics.EDITIONS_BY_USAGE, string.Empty);
+            SetChartTitles(BreakdownChart, ResourceAnalytics.MAINTENANCE, string.Empty);
             IsThreadHelperClass.SafeWebCallBegin(this);
             // A tab saved under a name that no longer exists only logs a warning; loading goes on.
             try
             {
-                ResultTabs.SelectedTabPage = GuiStateUtils.FindTabPageFromName(IsThreadHelperClass.SafeXtraTabControlTabPages(ResultTabs), TelroNex.m_appContext.LastTabPageUse);
+                ResultTabs.SelectedTabPageIndex = DrameTix.Properties.Settings.Default.analyticsStartupTabPage;
             }
             catch (Exception ex)
             {
                 TelroNex.m_evtLog.WriteWarning(ex, ResourceAnalytics.ERR_RESTORE_MINMIZE_SIZE, 105, ex.ToString());
             }
             ReloadData();
-            mainForm.HideModalLayer();
         }
         catch (Exception ex2)
         {
             TelroNex.m_evtLog.WriteWarning(ex2, ResourceAnalytics.ERR_LOAD_ANALYTICS, 110, ex2.ToString());
-            QlmMessageBox(ex2.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+            XtraMessageBox.Show(this, ex2.Message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
         }
     }
 
@@ -180,8 +178,8 @@ public partial class AnalyticsFrm : XtraForm
         PageGrid.SaveLayoutToXml(pathWrite4, DevExpress.Utils.OptionsLayoutBase.FullLayout);
         string pathWrite5 = Path.Combine(pathWrite2, "AnalyticsSrvSolGridUndo") + extension;
         DetailGrid.SaveLayoutToXml(pathWrite5, DevExpress.Utils.OptionsLayoutBase.FullLayout);
-        TelroNex.m_appContext.LastTabPageUse = ResultTabs.SelectedTabPage.Name;
-        TelroNex.m_appContext.SaveSettings();
+        DrameTix.Properties.Settings.Default.analyticsStartupTabPage = ResultTabs.SelectedTabPageIndex;
+        DrameTix.Properties.Settings.Default.Save();
     }
 
     /// <summary>
@@ -212,8 +210,7 @@ public partial class AnalyticsFrm : XtraForm
 
     private void OnUsageLinkOpen(object sender, OpenLinkEventArgs e)
     {
-        SaveCurrentChartLayoutAsXml(this, UsageChart, "AnalyticsXml.txt");
-        UpdateUndoRedoState();
+        SaveCurrentChartLayoutAsXml(UsageChart, "AnalyticsXml.txt");
         e.Handled = true;
     }
 
@@ -225,8 +222,7 @@ public partial class AnalyticsFrm : XtraForm
 
     private void OnTrendLinkOpen(object sender, OpenLinkEventArgs e)
     {
-        SaveCurrentChartLayoutAsXml(this, SecondaryChart, "AnalyticsXml.txt");
-        UpdateUndoRedoState();
+        SaveCurrentChartLayoutAsXml(SecondaryChart, "AnalyticsXml.txt");
         e.Handled = true;
     }
 
@@ -253,8 +249,8 @@ public partial class AnalyticsFrm : XtraForm
 
     private void OnBreakdownLinkOpen(object sender, OpenLinkEventArgs e)
     {
-        SaveCurrentChartLayoutAsXml(this, BreakdownChart, "AnalyticsXml.txt");
-        LoadDashboard(this, ReportDataSet);
+        SaveCurrentChartLayoutAsXml(BreakdownChart, "AnalyticsXml.txt");
+        FillTiles(ReportDataSet);
         e.Handled = true;
     }
 
@@ -290,18 +286,16 @@ public partial class AnalyticsFrm : XtraForm
         // Places the wait form near the centre of this form. The 123 and 36 offsets move its
         // top-left corner up and to the left.
         Point location = new Point(IsThreadHelperClass.SafeGetLocationX(this) + IsThreadHelperClass.SafeGetWidth(this) / 2 - 123, IsThreadHelperClass.SafeGetLocationY(this) + IsThreadHelperClass.SafeGetHeight(this) / 2 - 36);
-        Point start = IsControlHelper.LocateControl(this, location);
-        using (SplashScreenManager splashScreenManager = SplashScreenUtils.ShowWaitForm(this, typeof(WaitForm1), bForeground: true, bDoLocateForm: true, SplashFormStartPosition.Manual, start))
+        Point start = Parent != null ? Parent.PointToScreen(location) : location;
+        using (SplashScreenManager splashScreenManager = CommonUI.ShowWaitForm(this, typeof(WaitForm1), true, true, SplashFormStartPosition.Manual, start))
         {
             try
             {
-                SplashScreenUtils.SafeSetWaitFormCaption(splashScreenManager);
                 // Order matters: the charts and grids are filled from the same DataSet, and grid
                 // layouts are restored only after LoadGrids has set the columns.
                 BeginReload();
-                UpdateUndoRedoState();
                 DataSet data = GetData();
-                LoadDashboard(this, data);
+                FillTiles(data);
                 RefreshCharts();
                 LoadGrids(data);
                 RestoreGridLayouts();
@@ -314,7 +308,7 @@ public partial class AnalyticsFrm : XtraForm
             }
             finally
             {
-                SplashScreenUtils.CloseWaitForm(splashScreenManager);
+                splashScreenManager.CloseWaitForm();
                 // Cleared even when loading fails, so a failed reload still counts as done.
                 hasUpdated = false;
             }
@@ -324,9 +318,9 @@ public partial class AnalyticsFrm : XtraForm
     private QlmLicense CreateLicense()
     {
         QlmLicense qlmLicense = new QlmLicense(false, string.Empty, string.Empty, string.Empty, false);
-        qlmLicense.ActivationServer = QCxProfile(ServiceProfile);
-        qlmLicense.LicAdminEmailAddress = QUtProfile(ServiceProfile);
-        qlmLicense.LicAdminPassword = QPwProfile(ServiceProfile);
+        qlmLicense.DefaultWebServiceUrl = ServiceProfile.ActiveUrl;
+        qlmLicense.WSCredentials = ServiceProfile.WSCredentials;
+        qlmLicense.AdminEncryptionKey = ServiceProfile.AdminEncryptionKey;
         return qlmLicense;
     }
 
@@ -391,7 +385,7 @@ public partial class AnalyticsFrm : XtraForm
                     // checked, only that edition is named.
                     if (hashtable.ContainsKey(val2.Name))
                     {
-                        text += string.Format(ResourceAnalytics.EDITION_MOST_PRODUCT, val2.Name, val2.edition, val2.majorVer);
+                        text += string.Format(ResourceAnalytics.EDITION_MOST_PRODUCT, val2.Name, val2.MinorVersion, val2.MajorVersion);
                     }
                     else
                     {
@@ -419,6 +413,8 @@ public partial class AnalyticsFrm : XtraForm
         return text;
     }
 
+#if VERSION_FILTER_TEXT
+    // Nothing calls this, and the minor-version and server-solution clauses it joins are not in the code: left out of the build.
     /// <summary>
     /// Joins the minor-version clause with the server solution clause. The format used depends on
     /// whether a version clause already exists.
@@ -433,6 +429,7 @@ public partial class AnalyticsFrm : XtraForm
         }
         return text;
     }
+#endif
 
     /// <summary>
     /// Despite its name this removes the handlers. Call it before changing the filter controls from

@@ -25,29 +25,29 @@ namespace DrameTix
         {
             if (TitleSource == null)
             {
-                TitleSource = SearchItem.FindProductSelection(ProductList, DevExpressUtils.GetFilter());
+                TitleSource = SearchItem.FindByDaysFilter(ProductList, Settings.Default.trialAnalyticsLastDayFilter);
             }
             if (TitleSource != null)
             {
-                DevExpress_Utils.SelectEditItem(this, VersionCombo, TitleSource.name);
+                SelectComboItem(VersionCombo, TitleSource.name);
             }
             else
             {
-                DevExpress_Utils.SelectEditItem(this, VersionCombo, Properties.Resources.AllProducts);
+                SelectComboItem(VersionCombo, Properties.Resources.AllProducts);
             }
             // Checks are restored only when every product named in the filter exists in the list.
             // Otherwise all checks are cleared, so the box never shows a partial match.
-            if (!string.IsNullOrEmpty(DevExpressUtils.GetFilter()) && MatchesProductSelection(DevExpressUtils.GetFilter(), ProductFilter))
+            if (!string.IsNullOrEmpty(Settings.Default.trialAnalyticsProductFilter) && MatchesProductSelection(Settings.Default.trialAnalyticsProductFilter, ProductFilter))
             {
                 // Both branches set the same property, so only the check state differs between
                 // them.
-                DevExpressUtils.SetFilterProperty(ProductFilter.Properties, DevExpress.Utils.DefaultBoolean.True);
-                DevExpressUtils.SetCheckedState(ProductFilter, DevExpressUtils.GetFilter());
+                ProductFilter.Properties.AllowMultiSelect = true;
+                FilterCheckedItems(ProductFilter, Settings.Default.trialAnalyticsProductFilter);
             }
             else
             {
-                DevExpressUtils.SetFilterProperty(ProductFilter.Properties, DevExpress.Utils.DefaultBoolean.True);
-                DevExpressUtils.ClearChecks(ProductFilter);
+                ProductFilter.Properties.AllowMultiSelect = true;
+                FilterCheckedItems(ProductFilter, string.Empty);
             }
         }
 
@@ -76,36 +76,39 @@ namespace DrameTix
         /// <param name="allInstallsDS"></param>
         private void FillTiles(DataSet allInstallsDS)
         {
-            QlmLicenseLib.QlmLicense license = CurrentLicense;
+            QlmLicenseLib.QlmLicense license = CreateLicense();
             // The selection state is updated before the dashboard info is fetched, and both read
             // the same global filter.
             UpdateSelectionState();
-            QlmLicenseLib.IDashboardInfo info = license.GetDashboardInfo(string.Empty, QlmServerUtils.QlmApp.dashboardRecentOrders, DevExpressUtils.GetFilter(), string.Empty);
+            QlmLicenseLib.IDashboardInfo info = license.GetDashboardInfoEx2(string.Empty, QlmServerUtils.QlmApp.dashboardRecentOrders, QlmServerUtils.QlmApp.dashboardUpcomingRenewals, Settings.Default.trialAnalyticsProductFilter, string.Empty);
 
-            CustomControls.SetToolTip(this, tileCustomersAll, StringTable.GetString2(121565), string.Format(StringTable.GetString2(122293), filterDescription, info.RecentOrdersCount));
-            CustomControls.SetToolTip(this, tileCustomersActive, StringTable.GetString2(122226), string.Format(StringTable.GetString2(122293), filterDescription, info.ActiveLicensesCount));
-            CustomControls.SetToolTip(this, tileItemOne, StringTable.GetString2(122121), string.Format(StringTable.GetString2(122293), filterDescription, info.PendingVerificationCount));
-            CustomControls.SetToolTip(this, tileItemTwo, StringTable.GetString2(122166), string.Format(StringTable.GetString2(122293), filterDescription, info.PendingActivationCount));
-            CustomControls.SetToolTip(this, tileInstallsTotal, StringTable.GetString2(121545), string.Format(StringTable.GetString2(122293), filterDescription, info.TrialLicensesCount));
-            CustomControls.SetToolTip(this, tileActivatedOrders, StringTable.GetString2(121578), string.Format(StringTable.GetString2(122293), filterDescription, info.ActivatedOrdersCount));
-            CustomControls.SetToolTip(this, tileProductCount, StringTable.GetString2(121910), string.Format(StringTable.GetString2(122293), filterDescription, info.TrialLicensesProductCount));
-            CustomControls.SetToolTip(this, tileWindowsCount, StringTable.GetString2(122118), string.Format(StringTable.GetString2(122293), filterDescription, info.ActiveComputersCount));
+            SetTileText(tileCustomersAll, StringTable.GetString2(121565), string.Format(StringTable.GetString2(122293), _trialFilterSearchText, info.RecentOrders));
+            SetTileText(tileCustomersActive, StringTable.GetString2(122226), string.Format(StringTable.GetString2(122293), _trialFilterSearchText, info.ActiveLicensesCount));
+            SetTileText(tileItemOne, StringTable.GetString2(122121), string.Format(StringTable.GetString2(122293), _trialFilterSearchText, info.PendingVerificationCount));
+            SetTileText(tileItemTwo, StringTable.GetString2(122166), string.Format(StringTable.GetString2(122293), _trialFilterSearchText, info.NonActivatedOrders));
+            SetTileText(tileInstallsTotal, StringTable.GetString2(121545), string.Format(StringTable.GetString2(122293), _trialFilterSearchText, info.TrialLicensesCount));
+            SetTileText(tileActivatedOrders, StringTable.GetString2(121578), string.Format(StringTable.GetString2(122293), _trialFilterSearchText, info.ActivatedOrdersCount));
+            SetTileText(tileProductCount, StringTable.GetString2(121910), string.Format(StringTable.GetString2(122293), _trialFilterSearchText, info.TrialLicensesProductCount));
+            SetTileText(tileWindowsCount, StringTable.GetString2(122118), string.Format(StringTable.GetString2(122293), _trialFilterSearchText, info.ActiveComputersCount));
 
             // The tooltips are always refreshed. The charts are rebuilt only when install data was
             // supplied.
             if (allInstallsDS != null)
             {
-                FillTrendChart(allInstallsDS, info.AllOrdersCount, info.ActivatedOrdersCount);
+                FillTrendChart(allInstallsDS, info.TotalOrders, info.ActivatedOrdersCount);
                 FillRegionChart(allInstallsDS);
+#if ORDER_CHARTS
+                // The new-customers, orders, revenue, expirations and packages charts are not in the code: left out of the build.
                 AddNewCustomersChart(allInstallsDS);
                 FillOrdersChart(allInstallsDS);
                 FillRevenueChart(allInstallsDS);
                 FillExpirationsChart(allInstallsDS);
                 FillPackagesChart(allInstallsDS);
+#endif
                 FillVersionChart(allInstallsDS, trendChart);
-                FillBreakdownChart(allInstallsDS, editionChart, StringTable.GetString2(121530), editionTitle);
-                FillBreakdownChart(allInstallsDS, regionsChartTwo, StringTable.GetString2(121526), endDateText);
-                FillBreakdownChart(allInstallsDS, productChart, StringTable.GetString2(121506), productTitle);
+                BindChartSeries(allInstallsDS, editionChart, StringTable.GetString2(121530), editionTitle);
+                BindChartSeries(allInstallsDS, regionsChartTwo, StringTable.GetString2(121526), endDateText);
+                BindChartSeries(allInstallsDS, productChart, StringTable.GetString2(121506), StringTable.GetString2(121506));
             }
         }
 
@@ -174,7 +177,7 @@ namespace DrameTix
                 {
                     text = string.Concat(text, StringTable.GetString2(121717));
                 }
-                text = string.Concat(text, GetDateRangeFilter(StringTable.GetString2(120484), StringTable.GetString2(120459)));
+                text = string.Concat(text, BuildDateFilter(StringTable.GetString2(120484), StringTable.GetString2(120459)));
                 dv.RowFilter = text;
                 // The count is taken before the next condition is appended, so it can be compared
                 // with the narrower count below.
@@ -204,10 +207,10 @@ namespace DrameTix
                     activationSeries.Points.Add(new SeriesPoint(StringTable.GetString2(120348), new double[] { activeCount }));
                 }
 
-                DevExpressUtils.SetChartName(activationChart, StringTable.GetString2(120785));
+                ApplySeriesSettings(activationChart, StringTable.GetString2(120785));
                 activationChart.Series.Clear();
                 activationChart.Series.Add(activationSeries);
-                this.DisplayChart(activationChart, activationSeries, StringTable.GetString2(120669), StringTable.GetString2(119872), StringTable.GetString2(120299), StringTable.GetString2(120232), true);
+                ConfigureSeries(activationChart, activationSeries, StringTable.GetString2(120669), StringTable.GetString2(119872), StringTable.GetString2(120299), StringTable.GetString2(120232), true);
             }
             catch (Exception ex)
             {
@@ -236,7 +239,7 @@ namespace DrameTix
                 // Rows are grouped by the exact key string. Keys that differ only in case form
                 // separate groups, which MergeMatchingPoint then folds into one slice.
                 var chartEnumerable = from r in chardData.AsEnumerable()
-                                      group r by r.Field<string>(QlmServerUtils.QlmLicense.ProdId) into osChartGroup
+                                      group r by r.Field<string>(StringTable.GetString2(35848)) into osChartGroup
                                       orderby osChartGroup.Key ascending
                                       select new
                                       {
@@ -256,10 +259,10 @@ namespace DrameTix
                     }
                 }
 
-                DevExpressUtils.SetChartName(regionChart, StringTable.GetString2(123066));
+                ApplySeriesSettings(regionChart, StringTable.GetString2(123066));
                 regionChart.Series.Clear();
                 regionChart.Series.Add(operatingSystemSeries);
-                this.DisplayChart(regionChart, operatingSystemSeries, StringTable.GetString2(123061), StringTable.GetString2(123018), StringTable.GetString2(123315), StringTable.GetString2(129268), true);
+                ConfigureSeries(regionChart, operatingSystemSeries, StringTable.GetString2(123061), StringTable.GetString2(123018), StringTable.GetString2(123315), StringTable.GetString2(129268), true);
             }
             catch (Exception ex)
             {
@@ -282,10 +285,9 @@ namespace DrameTix
                 versionSeries.SeriesPointsSortingKey = SeriesPointKey.Value_1;
 
                 var chardData = allInstallsDS.Tables[0];
-                // Rows are grouped by region code even though the series is built for versions.
-                // Null keys form their own group.
+                // Rows are grouped by the software version. Null keys form their own group.
                 var chartEnumerable = from r in chardData.AsEnumerable()
-                                      group r by r.Field<string>(QlmServerUtils.QlmLicense.RgnCode) into countryChartGroup
+                                      group r by r.Field<string>(QlmAnalytics.column_name_version) into countryChartGroup
                                       orderby countryChartGroup.Key ascending
                                       select new
                                       {
@@ -303,10 +305,10 @@ namespace DrameTix
                     }
                 }
 
-                DevExpressUtils.SetChartName(chartControl, StringTable.GetString2(129288));
+                ApplySeriesSettings(chartControl, StringTable.GetString2(129288));
                 chartControl.Series.Clear();
                 chartControl.Series.Add(versionSeries);
-                this.DisplayChart(chartControl, versionSeries, StringTable.GetString2(129326), StringTable.GetString2(129287), StringTable.GetString2(128604), StringTable.GetString2(69284), true);
+                ConfigureSeries(chartControl, versionSeries, StringTable.GetString2(129326), StringTable.GetString2(129287), StringTable.GetString2(128604), StringTable.GetString2(69284), true);
             }
             catch (Exception ex)
             {

@@ -53,16 +53,16 @@ namespace DrameTix
                     SeriesPoint point = new SeriesPoint(p.DataGroupName, p.Value);
                     // A point is added here only when aggregateSitesFeatureValue returns false, so
                     // every point it handles is left out by this loop.
-                    if (!aggregateSitesFeatureValue(ser, point))
+                    if (!MergeMatchingPoint(ser, point))
                         ser.Points.Add(point);
                 }
 
-                Common.MakeNiceChart(chart, "Pie Chart");
+                ApplySeriesSettings(chart, "Pie Chart");
                 // The old series is cleared before the new one is added, so rebuilding shows only
                 // the current data and never stacks series on the chart.
                 chart.Series.Clear();
                 chart.Series.Add(ser);
-                Common.ModifyChart(this, chart, ser, chartTitle, chartTitle + " (GroupBy)", "Group", "Count", true);
+                ConfigureSeries(chart, ser, chartTitle, chartTitle + " (GroupBy)", "Group", "Count", true);
             }
             catch (System.Exception ex)
             {
@@ -101,6 +101,8 @@ namespace DrameTix
             return dtGroup;
         }
 
+#if CREATION_TYPE_CHART
+        // Nothing calls this, and the creation-type values it counts (IsConst.QlmConst) are not in the code: left out of the build.
         /// <summary>
         /// Counts all rows, trial rows and demo rows of the first table with one view, changing its
         /// filter in turn.
@@ -123,10 +125,10 @@ namespace DrameTix
                 series.Points.AddRange(new SeriesPoint[] { new SeriesPoint("Trial", lTrialCount),
                                                                new SeriesPoint("Demo", lDemoCount),
                                                                new SeriesPoint("Purchase", lValCount - lTrialCount - lDemoCount)});
-                Common.MakeNiceChart(chartTrialsByDays, "Major Version Doughnut");
+                ApplySeriesSettings(chartTrialsByDays, "Major Version Doughnut");
                 chartTrialsByDays.Series.Clear();
                 chartTrialsByDays.Series.Add(series);
-                Common.ModifyChart(this, chartTrialsByDays, series, "Trial / Commercial (Doughnut chart)", "(Count Creation Types)", "Creation Type", "Count", true);
+                ConfigureSeries(chartTrialsByDays, series, "Trial / Commercial (Doughnut chart)", "(Count Creation Types)", "Creation Type", "Count", true);
             }
             catch (System.Exception ex)
             {
@@ -134,6 +136,7 @@ namespace DrameTix
             }
         }
 
+#endif
         /// <summary>
         /// Draws a doughnut of install counts per license model, ordered by model name before
         /// sorting is applied.
@@ -152,14 +155,14 @@ namespace DrameTix
                 foreach (var p in resultSet)
                 {
                     SeriesPoint s = new SeriesPoint(p.Key, p.Count);
-                    if (!aggregateSitesFeatureValue(series, s))
+                    if (!MergeMatchingPoint(series, s))
                         series.Points.Add(s);
                 }
 
-                Common.MakeNiceChart(InstallsChart, "License Model Pie Chart");
+                ApplySeriesSettings(InstallsChart, "License Model Pie Chart");
                 InstallsChart.Series.Clear();
                 InstallsChart.Series.Add(series);
-                Common.ModifyChart(this, InstallsChart, series, "License Models", "(GroupBy LicenseModel)", "License Model", "Count", true);
+                ConfigureSeries(InstallsChart, series, "License Models", "(GroupBy LicenseModel)", "License Model", "Count", true);
             }
             catch (System.Exception ex)
             {
@@ -183,14 +186,14 @@ namespace DrameTix
                 foreach (var p in resultSet)
                 {
                     SeriesPoint s = new SeriesPoint(p.Key, p.Count);
-                    if (!aggregateSitesFeatureValue(series, s))
+                    if (!MergeMatchingPoint(series, s))
                         series.Points.Add(s);
                 }
 
-                Common.MakeNiceChart(chartOrderRegions, "Heard About Pie Chart");
+                ApplySeriesSettings(chartOrderRegions, "Heard About Pie Chart");
                 chartOrderRegions.Series.Clear();
                 chartOrderRegions.Series.Add(series);
-                Common.ModifyChart(this, chartOrderRegions, series, "How did you hear about us? (Bar chart)", "(GroupBy HeardAbout)", "Source", "Count", true);
+                ConfigureSeries(chartOrderRegions, series, "How did you hear about us? (Bar chart)", "(GroupBy HeardAbout)", "Source", "Count", true);
             }
             catch (System.Exception ex)
             {
@@ -214,13 +217,13 @@ namespace DrameTix
                     // A null part prints as empty text, giving a label such as "3." for a missing
                     // minor.
                     SeriesPoint s = new SeriesPoint(p.Major + "." + p.Minor, p.Count);
-                    if (!aggregateSitesFeatureValue(series, s))
+                    if (!MergeMatchingPoint(series, s))
                         series.Points.Add(s);
                 }
-                Common.MakeNiceChart(LicensesChart, "Version Major.Minor.Build Pie Chart");
+                ApplySeriesSettings(LicensesChart, "Version Major.Minor.Build Pie Chart");
                 LicensesChart.Series.Clear();
                 LicensesChart.Series.Add(series);
-                Common.ModifyChart(this, LicensesChart, series, "Full Version (Bar chart)", "(GroupBy VersionFull)", "Version", "Count", true);
+                ConfigureSeries(LicensesChart, series, "Full Version (Bar chart)", "(GroupBy VersionFull)", "Version", "Count", true);
             }
             catch (System.Exception ex)
             {

@@ -30,7 +30,7 @@ namespace DrameTix
             try
             {
                 Series series = new Series(StringTable.GetString2(88574), ViewType.Doughnut);
-                afq.aysg(series, true);
+                series.ShowInLegend = true;
                 // Rows are grouped by the pair of product name and version, so the same version
                 // number under two products gives two slices. For example, 3 rows of product A
                 // with version 1.0 give one point with value 3.
@@ -42,17 +42,17 @@ namespace DrameTix
                     SeriesPoint seriesPoint = new SeriesPoint(String.Concat(item.family, StringTable.GetString2(88550), item.version), new double[] { ((double)item.count) });
                     // A point is only added when this check returns false, so points it rejects
                     // never reach the series.
-                    if (!SingletonHolder142.azli(this, series, seriesPoint))
+                    if (!MergeMatchingPoint(series, seriesPoint))
                     {
                         series.Points.Add(seriesPoint);
                     }
                 }
-                SingletonHolder106.azio(chartLicensesActivePeriods, StringTable.GetString2(87608));
+                ApplySeriesSettings(chartLicensesActivePeriods, StringTable.GetString2(87608));
                 // Existing series are cleared before the new one is added, so the doughnut chart
                 // only ever shows the latest data set.
                 chartLicensesActivePeriods.Series.Clear();
                 chartLicensesActivePeriods.Series.Add(series);
-                SingletonHolder107.aziq(this, chartLicensesActivePeriods, series, StringTable.GetString2(92212), StringTable.GetString2(92199), StringTable.GetString2(92636), StringTable.GetString2(92600), true);
+                ConfigureSeries(chartLicensesActivePeriods, series, StringTable.GetString2(92212), StringTable.GetString2(92199), StringTable.GetString2(92636), StringTable.GetString2(92600), true);
             }
             catch (Exception ex)
             {
@@ -99,30 +99,28 @@ namespace DrameTix
         void ApplySeriesSettings(DevExpress.XtraCharts.ChartControl chart, string series)
         {
             ConfigureChart(chart, series);
-            SingletonHolder164.azna(chart);
-            SingletonHolder165.aznc(chart);
             chart.Refresh();
         }
         // -------------------------------------------------------
         void ZoomInPrimaryChart(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
             // A step of 2 zooms in; the same call with -2 and ZoomOut zooms back out.
-            SingletonHolder047.azea(SingletonHolder046.azdy(UsageChart), 2, ZoomingKind.ZoomIn, UsageChart);
+            PanChart(GetChartDiagram(UsageChart), 2, ZoomingKind.ZoomIn, UsageChart);
             e.Handled = true;
         }
         void ZoomOutPrimaryChart(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            SingletonHolder047.azea(SingletonHolder046.azdy(UsageChart), -2, ZoomingKind.ZoomOut, UsageChart);
+            PanChart(GetChartDiagram(UsageChart), -2, ZoomingKind.ZoomOut, UsageChart);
             e.Handled = true;
         }
         void ZoomInSecondaryChart(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            SingletonHolder047.azea(SingletonHolder046.azdy(SecondaryChart), 2, ZoomingKind.ZoomIn, SecondaryChart);
+            PanChart(GetChartDiagram(SecondaryChart), 2, ZoomingKind.ZoomIn, SecondaryChart);
             e.Handled = true;
         }
         void ZoomOutSecondaryChart(object sender, DevExpress.XtraEditors.Controls.OpenLinkEventArgs e)
         {
-            SingletonHolder047.azea(SingletonHolder046.azdy(SecondaryChart), -2, ZoomingKind.ZoomOut, SecondaryChart);
+            PanChart(GetChartDiagram(SecondaryChart), -2, ZoomingKind.ZoomOut, SecondaryChart);
             e.Handled = true;
         }
         public void barButtonExport_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -133,7 +131,7 @@ namespace DrameTix
                 XtraMessageBox.Show(StringTable.GetString2(91910), StringTable.GetString2(91180));
                 return;
             }
-            if (!SingletonHolder012.azbi(this))
+            if (!CheckActivated())
             {
                 return;
             }
@@ -172,7 +170,7 @@ namespace DrameTix
         void DrawDateCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
         {
             // When this check is true, no cell text is changed at all.
-            if (SingletonHolder179.azoe(this))
+            if (DesignMode)
             {
                 return;
             }
@@ -245,7 +243,7 @@ namespace DrameTix
             int rowHandle = 0;
             DataRow dataRow = null;
             string errorText = null;
-            if (!SingletonHolder012.azbi(this))
+            if (!CheckActivated())
             {
                 return;
             }
@@ -289,8 +287,8 @@ namespace DrameTix
             // The column list is cleared first so the steps that follow work on a grid with no
             // columns.
             PageGrid.Columns.Clear();
-            SingletonHolder201.azpw(PageGrid);
-            SingletonHolder202.azpy(GridDataHost.ayfa(PageGrid), false);
+            PageGrid.PopulateColumns();
+            PageGrid.GridControl.RefreshDataSource();
         }
         // -------------------------------------------------------
         void OnInstallSelected(object sender, EventArgs e)

@@ -23,12 +23,12 @@ namespace DrameTix
             string licenseFullFilename = string.Empty;
             string licenseMessage;
             productCode = StringTable.GetString2(95616);
-            QlmLicenseLib.QlmLicense Qlm = LicenseLookup.ayri(this);
+            QlmLicenseLib.AdminLicenseClient Qlm = CreateAdminClient();
             try
             {
                 // Fills productsTable and licenseFullFilename through ref; both start empty, so a
                 // failed lookup leaves empty strings for the later steps.
-                SingletonHolder220.azri(Qlm, string.Empty, productCode, ref productsTable, ref licenseFullFilename);
+                Qlm.QueryTableDataSet(string.Empty, productCode, out productsTable, out licenseFullFilename);
                 OutLicense = new QlmLicenseLib.LicenseInfo();
                 licenseMessage = string.Empty;
                 // The settings rows are only read when the licence file loads; otherwise the
@@ -251,7 +251,7 @@ namespace DrameTix
 
         private void OnRefreshClick2(object sender, EventArgs e)
         {
-            SingletonHolder099.azia(this);
+            ReloadData();
         }
 
         private void LoadDetailsByPeriod()

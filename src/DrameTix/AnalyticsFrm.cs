@@ -448,17 +448,17 @@ namespace DrameTix
         private string BuildDateFilter(string fieldName, string sql_operator)
         {
             IsQueriesMgr queriesMgr = new IsQueriesMgr();
-            queriesMgr.Initialize(ServiceProfile.DbEngine, ServiceProfile.SQLSettings.sqlDateTimeFormat);
+            queriesMgr.InitializeSqlSettings(ServiceProfile.DbEngine, ServiceProfile.SQLSettings.sqlDateTimeFormat);
             queriesMgr.LoadQueries(StringTable.GetString2(49059));
             // This overwrites the format passed to Initialize, so the query file's format, not the
             // profile's, governs how the formatted query reads dates.
-            queriesMgr.Settings.sqlDateTimeFormat = queriesMgr.GetQuery(StringTable.GetString2(49042));
+            queriesMgr.sqlSettings.sqlDateTimeFormat = queriesMgr.GetQuery(StringTable.GetString2(49042)).Sql;
             // DateTime.Now is local machine time, not UTC. A server that stores UTC values will be
             // offset by the machine's time zone.
             DateTime now = DateTime.Now;
             // The current time is formatted to text here, so the filter holds a fixed moment. A
             // query built once and reused later still compares against the time it was built.
-            return queriesMgr.FormatQuery(StringTable.GetString2(49018), fieldName, sql_operator, now.ToString(StringTable.GetString2(49002)));
+            return queriesMgr.FormatSql(StringTable.GetString2(49018), fieldName, sql_operator, now.ToString(StringTable.GetString2(49002)));
         }
     }
 }

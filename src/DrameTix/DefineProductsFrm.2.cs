@@ -38,21 +38,21 @@ namespace DrameTix
                     descriptionMemo.Text = aProduct.Description;
                     LoadFeatures(aProduct);
 
-                    codeEdit.Text = aProduct.WebServiceUrl;
-                    versionEdit.Text = aProduct.WebServiceKey;
+                    codeEdit.Text = aProduct.VendorProductID;
+                    versionEdit.Text = aProduct.EncryptionKey;
                     downloadUrlEdit.Text = aProduct.GUID;
-                    DateTime expiryDate = aProduct.ExpiryDate;
+                    DateTime expiryDate = aProduct.ModifiedDate;
                     expiryDateEdit.Text = expiryDate.ToString(StringTable.GetString2(35269));
-                    majorVersionEdit.Text = aProduct.LicenseServerUrl;
-                    minorVersionEdit.Text = aProduct.WebServiceName;
-                    maskFirstEdit.Text = aProduct.CryptoProfile;
-                    maskSecondEdit.Text = aProduct.ProfileName;
+                    majorVersionEdit.Text = aProduct.PrivateKey;
+                    minorVersionEdit.Text = aProduct.PublicKey;
+                    maskFirstEdit.Text = aProduct.MobilePrivateKey;
+                    maskSecondEdit.Text = aProduct.MobilePublicKey;
 
                     // Detach these handlers while channelComboBox is set from code, so loading a product does
                     // not fire the change handlers; they are reattached right after.
                     channelComboBox.EditValueChanging -= OnProductChanging;
                     featureGridView.CellValueChanged -= OnGridCellValueChanged;
-                    int keyLength = aProduct.CryptoProfile.Length;
+                    int keyLength = IsRSACrypt.GetBitStrengthFromPrivateKey(aProduct.MobilePrivateKey);
                     channelComboBox.Text = keyLength.ToString();
                     channelComboBox.EditValueChanging += OnProductChanging;
                     featureGridView.CellValueChanged += OnGridCellValueChanged;
@@ -60,7 +60,7 @@ namespace DrameTix
                     productCodeEdit.Text = aProduct.VendorProductID;
                     notesMemo.Text = aProduct.Notes;
 
-                    QlmVendor vendor = FindVendor(aProduct.VendorName);
+                    QlmVendor vendor = FindVendor(aProduct.VendorID);
                     if (vendor != null)
                     {
                         vendorComboBox.SelectedItem = vendor;
@@ -74,7 +74,7 @@ namespace DrameTix
                         if (defaultVendor != null)
                         {
                             vendorComboBox.SelectedItem = defaultVendor;
-                            aProduct.VendorName = StringTable.GetString2(33312);
+                            aProduct.VendorID = StringTable.GetString2(33312);
                             vendorDefaulted = true;
                         }
                     }
@@ -97,13 +97,13 @@ namespace DrameTix
                         TelroNex.m_evtLog.WriteException(ex, string.Format(StringTable.GetString2(33311), aProduct.ReleaseDate.ToUniversalTime()), 50, StringTable.GetString2(40443));
                     }
 
-                    LoadLicenseOptions(aProduct);
+                    LoadProductGrid(aProduct.ProductProperties);
 
                     RefreshGrids();
-                    htmlCheck.Checked = aProduct.IsEnabled;
-                    publishCheck.Checked = aProduct.IsTrial;
-                    actionsGrid.DataSource = aProduct.Features;
-                    secondaryGrid.DataSource = aProduct.Versions;
+                    htmlCheck.Checked = aProduct.Enabled;
+                    publishCheck.Checked = aProduct.IncludeOnCustomerSite;
+                    actionsGrid.DataSource = aProduct.PreviousEncryptionKeys;
+                    secondaryGrid.DataSource = aProduct.PreviousMEncryptionKeys;
 
                     Thread.Sleep(50);
                 }
@@ -125,7 +125,7 @@ namespace DrameTix
 
         private void UpdateButtonStates(int numberOfVersionsAllowed)
         {
-            bool isServerMode = AppContext.Current.IsServerMode;
+            bool isServerMode = Properties.Settings.Default.allowEditEncryptionKeys;
             // An empty ID means a new product, so nothing can be duplicated and everything stays
             // editable.
             if (!string.IsNullOrEmpty(buildNumberEdit.Text))
@@ -156,10 +156,10 @@ namespace DrameTix
             }
 
             // These four fields are editable only in server mode.
-            majorVersionEdit.Properties.ReadOnly = !AppContext.Current.IsServerMode;
-            minorVersionEdit.Properties.ReadOnly = !AppContext.Current.IsServerMode;
-            maskSecondEdit.Properties.ReadOnly = !AppContext.Current.IsServerMode;
-            maskFirstEdit.Properties.ReadOnly = !AppContext.Current.IsServerMode;
+            majorVersionEdit.Properties.ReadOnly = !Properties.Settings.Default.allowEditEncryptionKeys;
+            minorVersionEdit.Properties.ReadOnly = !Properties.Settings.Default.allowEditEncryptionKeys;
+            maskSecondEdit.Properties.ReadOnly = !Properties.Settings.Default.allowEditEncryptionKeys;
+            maskFirstEdit.Properties.ReadOnly = !Properties.Settings.Default.allowEditEncryptionKeys;
 
             if (!majorVersionEdit.Properties.ReadOnly)
             {

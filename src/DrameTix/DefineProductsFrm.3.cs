@@ -183,19 +183,19 @@ namespace DrameTix
                     product.MajorVersion = Convert.ToInt32(htmlEdit2.Text);
                     product.MinorVersion = Convert.ToInt32(htmlEdit1.Text);
                     product.VendorProductID = codeEdit.Text;
-                    product.FullName = versionEdit.Text;
-                    product.CustomMessage = downloadUrlEdit.Text;
+                    product.EncryptionKey = versionEdit.Text;
+                    product.GUID = downloadUrlEdit.Text;
                     product.ReleaseDate = releaseDateEdit.DateTime;
                     product.Currency = currencyEdit.Text;
                     product.Price = priceEdit.Text;
                     product.Description = descriptionMemo.Text;
-                    product.Email = majorVersionEdit.Text;
-                    product.Phone = minorVersionEdit.Text;
-                    product.Company = maskFirstEdit.Text;
-                    product.LatestVersionUrl = maskSecondEdit.Text;
+                    product.PrivateKey = majorVersionEdit.Text;
+                    product.PublicKey = minorVersionEdit.Text;
+                    product.MobilePrivateKey = maskFirstEdit.Text;
+                    product.MobilePublicKey = maskSecondEdit.Text;
                     product.Notes = notesMemo.Text;
-                    product.ExcludeFromWebReporting = htmlCheck.Checked;
-                    product.MarkedAsPaidProduct = publishCheck.Checked;
+                    product.Enabled = htmlCheck.Checked;
+                    product.IncludeOnCustomerSite = publishCheck.Checked;
                     ApplyFeatures();
 
                     // Default vendor code, kept when no vendor is selected or the selected item is
@@ -233,7 +233,7 @@ namespace DrameTix
                 {
                     // With no current product nothing is written, and the product selector is
                     // reset to the current index.
-                    message = PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED;
+                    message = ResStrings.StrResources.EVT_LOG_SAVE_PROD_FAILED;
                     cboxProducts.SelectedIndex = FindProductIndex(_origProduct);
                     bSaved = false;
                 }
@@ -243,8 +243,8 @@ namespace DrameTix
             catch (Exception ex)
             {
                 PelreBex.TelroNex.m_evtLog.WriteException(ex, 30,
-                    PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED);
-                message = PelreBex.IsResStrings.EVT_LOG_SAVE_PROD_FAILED + "\n" + PelreBex.TelroNex.GetExceptionString(ex);
+                    ResStrings.StrResources.EVT_LOG_SAVE_PROD_FAILED);
+                message = ResStrings.StrResources.EVT_LOG_SAVE_PROD_FAILED + "\n" + QlmLicenseLib.Utils.GetExceptionString(ex);
                 // On any failure the selector is reset to the current product index as well, after
                 // the exception is logged.
                 cboxProducts.SelectedIndex = FindProductIndex(_origProduct);
@@ -385,7 +385,7 @@ namespace DrameTix
 
         void OnHelpRequested(object sender, EventArgs e)
         {
-            MiscFunc.InternetIconSiteHelp(GetHelpTopic().ToString());
+            MiscFunc.InternetIconSiteHelp(formName);
         }
 
         private void OnFormClosing(object sender, CancelEventArgs e)
@@ -434,7 +434,7 @@ namespace DrameTix
 
         void OnShown(object sender, EventArgs e)
         {
-            SetupLayouts();
+            ResetLayout();
         }
 
         void ClearFields()
@@ -506,7 +506,7 @@ namespace DrameTix
                 latestVersionPage = false;
                 isDirty = false;
                 largestProdId = 0;
-                SetNewMode(false);
+                SetFormEditable(false);
                 cboxProducts.Focus();
 
                 if (cboxProducts.Properties.Items.Count > 0)

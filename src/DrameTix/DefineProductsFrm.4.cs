@@ -146,14 +146,14 @@ public partial class DefineProductsFrm : QlmForm
 
     private void SaveProductChanges(object sender, EventArgs e)
     {
-        bsz.bbsn(this);
+        Validate();
 
         // When validation succeeds, the current product is reloaded by its major version, edition
         // and build, so the form shows the stored values. When it fails, the failure handler runs
         // instead.
         if (ValidateChildren())
         {
-            bwq.bbzt(this, false);
+            SetModified(false);
             if (_origProduct != null)
             {
                 _origProduct = QlmServerUtils.QlmApp.productMgr.FindProduct(_origProduct.ID, _origProduct.MajorVersion, _origProduct.MinorVersion);
@@ -162,7 +162,7 @@ public partial class DefineProductsFrm : QlmForm
         }
         else
         {
-            bxn.bcbn(this);
+            SetModified(true);
         }
     }
 
@@ -171,7 +171,7 @@ public partial class DefineProductsFrm : QlmForm
         string tmpDir;
         // The export file is written under the user directory, not the working directory.
         tmpDir = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(49971));
-        SingletonHolder037.azdg(featureGridView, tmpDir, SingletonHolder036.azde());
+        featureGridView.SaveLayoutToXml(tmpDir, DevExpress.Utils.OptionsLayoutBase.FullLayout);
     }
 
     public void barBtnNew_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -210,7 +210,7 @@ public partial class DefineProductsFrm : QlmForm
         newProductFrm = new NewProductFrm();
         if (newProductFrm.ShowDialog(this) == DialogResult.OK)
         {
-            bsz.bbsn(this);
+            Validate();
             isDirty = false;
             SetControlsEnabled(true);
             if (newProductFrm.m_bNewProduct)
@@ -282,15 +282,15 @@ public partial class DefineProductsFrm : QlmForm
                         tempProduct.PublicKey = qProduct.PublicKey;
                         tempProduct.MobilePrivateKey = qProduct.MobilePrivateKey;
                         tempProduct.MobilePublicKey = qProduct.MobilePublicKey;
-                        bvs.bbxx(tempProduct, string.Format(StringTable.GetString2(49397), nNewMinorVersion, 0));
-                        bvu.bbyb(tempProduct, btg.bbtb(qProduct));
-                        bvt.bbxz(tempProduct, btf.bbsz(qProduct));
-                        bvz.bbyl(tempProduct, btw.bbuh(qProduct));
-                        byg.bccz(tempProduct, byf.bccx(qProduct));
-                        bud.bbuv(this, qProduct);
-                        byj.bcdf(tempProduct, byi.bcdd(byh.bcdb(qProduct)));
-                        byk.bcdh(tempProduct, buj.bbvf(qProduct));
-                        byl.bcdj(tempProduct, buk.bbvh(qProduct));
+                        tempProduct.LatestVersion = string.Format(StringTable.GetString2(49397), nNewMinorVersion, 0);
+                        tempProduct.VendorID = qProduct.VendorID;
+                        tempProduct.VendorProductID = qProduct.VendorProductID;
+                        tempProduct.Description = qProduct.Description;
+                        tempProduct.EngineVersion = qProduct.EngineVersion;
+                        ShowProductNotes(qProduct);
+                        tempProduct.Features = qProduct.CloneFeatures();
+                        tempProduct.LatestVersionUrl = qProduct.LatestVersionUrl;
+                        tempProduct.LatestVersionNotes = qProduct.LatestVersionNotes;
                         QlmServerUtils.QlmApp.productMgr.Products[tempProduct.UniqueName()] = tempProduct;
                     }
                     else

@@ -30,7 +30,7 @@ namespace DrameTix
                 // The data is bound and the grid initialized before the saved layout is restored,
                 // so the restored XML is applied to columns that already exist.
                 limitsGrid.DataSource = _origProduct.ProductProperties.Properties;
-                GridInitializer.Initialize(limitsGrid);
+                featureGridView.PopulateColumns();
                 layoutFile = Path.Combine(TelroNex.UserDir, StringTable.GetString2(57483));
                 // The layout is optional: with no saved file the grid keeps the columns produced
                 // by initialization.
@@ -66,16 +66,14 @@ namespace DrameTix
         private void ApplyGridLayout()
         {
             int focusedRow = default;
-            LayoutHelper.Prepare();
+            featureGridView.CloseEditor();
             focusedRow = featureGridView.FocusedRowHandle;
             // If the grid has no rows, RowCount - 1 is -1, so the focus passes through a negative
             // handle before the earlier handle is restored.
             featureGridView.FocusedRowHandle = 0;
             featureGridView.FocusedRowHandle = featureGridView.RowCount - 1;
             featureGridView.FocusedRowHandle = focusedRow;
-            ProductPropertyHelper.Prepare(_origProduct.ProductProperties);
             _origProduct.ProductProperties.LastDefinitionUpdate = DateTime.Now;
-            ProductPropertyHelper.Finish(_origProduct.ProductProperties);
         }
 
         private void ShowValueLabelTip(object sender, EventArgs e)
@@ -148,8 +146,8 @@ namespace DrameTix
                     return;
                 }
                 GridView gridView = sender as GridView;
-                text = ByteConverter.Convert(StringNormalizer.Normalize(Convert.ToString(gridView.GetRowCellValue(e.RowHandle, gridView.Columns.ColumnByFieldName(StringTable.GetString2(64514))))));
-                typeText = StringNormalizer.Normalize(Convert.ToString(gridView.GetRowCellValue(e.RowHandle, gridView.Columns.ColumnByFieldName(StringTable.GetString2(65020)))));
+                text = Convert.ToString(gridView.GetRowCellValue(e.RowHandle, gridView.Columns.ColumnByFieldName(StringTable.GetString2(64514)))).Trim().ToLower();
+                typeText = Convert.ToString(gridView.GetRowCellValue(e.RowHandle, gridView.Columns.ColumnByFieldName(StringTable.GetString2(65020)))).Trim();
                 // A row whose type matches gets the check editor and a row matching the other type
                 // gets the spin editor. All other rows keep the default editor.
                 if (typeText == StringTable.GetString2(64519))
@@ -242,7 +240,7 @@ namespace DrameTix
         {
             string path = null;
             HtmlEditor htmlEditor = null;
-            UrlResolver.Resolve(this, descriptionMemo.Text, ref path);
+            path = descriptionMemo.Text;
             htmlEditor = new HtmlEditor(StringTable.GetString2(62961), path);
             htmlEditor.ShowDialog();
             // The memo text, the modified flag and the HTML preview change only when the editor
@@ -291,7 +289,7 @@ namespace DrameTix
         /// </summary>
         private void ApplyViewMode(InitStep mode)
         {
-            if (mode == InitStep.Html)
+            if (mode == InitStep.Second)
             {
                 descriptionMemo.Visible = false;
                 htmlLatestVersionNotes.Visible = true;
@@ -310,7 +308,7 @@ namespace DrameTix
             {
                 qlmProduct = (cboxProducts.SelectedItem as QlmServerUtils.QlmProduct);
             }
-            SetBrowserDocument(htmlLatestVersionNotes, HtmlUtils.GetPromotionalProductNotes(qlmProduct));
+            SetBrowserDocument(htmlLatestVersionNotes, qlmProduct.LatestVersionNotes);
         }
 
         private void OnFormLoad(object sender, EventArgs e)
@@ -334,15 +332,15 @@ namespace DrameTix
             }
             isDirty = false;
             latestVersionPage = false;
-            FormSetup.SetEditMode(this, false);
+            CanEdit = false;
             largestProdId = 0;
-            FormSetup.InitializeToolTips(this, true);
+            toolTipController.AllowHtmlText = true;
             PopulateProducts(true);
             // The view mode is applied before the radio group's value is set from the same stored
             // setting, so the panel matches the radio selection when the form first shows.
             ApplyViewMode((InitStep)DrameTix.Properties.Settings.Default.releaseNotesFormat);
             channelRadio.EditValue = (object)DrameTix.Properties.Settings.Default.releaseNotesFormat;
-            FormSetup.Localize(this);
+            Text = QlmUI.QlmLanguageSupport.__(Text);
         }
 
         private void RefreshTabPage(object sender, EventArgs e)

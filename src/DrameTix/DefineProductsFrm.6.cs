@@ -16,49 +16,6 @@ namespace DrameTix
         #region --- @Methods ----------------------
 
         /// <summary>
-        /// Reports whether the mail module address or either registry value contains one of the two
-        /// section markers. Any exception while reading counts as not restricted.
-        /// </summary>
-        private static bool IsLicenseRestricted()
-        {
-            try
-            {
-                // A null address becomes empty, so the IndexOf checks below never see null.
-                string f = ApiSoapAttachParams.QlmModule_MailAddress() ?? string.Empty;
-                string sOutlookMAPISection = f;
-
-                if (sOutlookMAPISection.IndexOf(s_OutlookMAPISection_Other, StringComparison.OrdinalIgnoreCase) >= 0 ||
-                    sOutlookMAPISection.IndexOf(s_OutlookMAPISection, StringComparison.OrdinalIgnoreCase) >= 0)
-                    return true;
-
-                // Each source is checked only if the earlier ones held no marker. The first match
-                // returns true.
-                string L = RegistryAccess.ReadRegistryString(HKEY.LM, Mail.s_RegRelPath_OutlookMAPISection);
-                if (L == null) L = string.Empty;
-                string s_MAPI = L;
-
-                if (s_MAPI.IndexOf(s_OutlookMAPISection_Other, StringComparison.OrdinalIgnoreCase) >= 0 ||
-                    s_MAPI.IndexOf(s_OutlookMAPISection, StringComparison.OrdinalIgnoreCase) >= 0)
-                    return true;
-
-                string C = RegistryAccess.ReadRegLocalMachineKeyString(Mail.s_RegRelPath_ThunderbirdOutlookMAPISection);
-                if (C == null) C = string.Empty;
-                string s_TBirdOMAPISect = C;
-
-                if (s_TBirdOMAPISect.IndexOf(s_OutlookMAPISection, StringComparison.OrdinalIgnoreCase) >= 0 ||
-                    s_TBirdOMAPISect.IndexOf(s_OutlookMAPISection_Other, StringComparison.OrdinalIgnoreCase) >= 0)
-                    return true;
-            }
-            catch
-            {
-                return false;
-            }
-
-            return false;
-        } //IsLicenseRestricted
-
-
-        /// <summary>
         /// Keeps the text before the first "#QlmFolded". That search also matches the start of
         /// "#QlmFolded2". For "A#QlmFolded2B" the result is "A". Null input gives an empty string.
         /// This method always returns true.
@@ -132,7 +89,7 @@ namespace DrameTix
             GridControl pCtrl = sender as GridControl;
             // The form and the currently focused view are passed on, not the view that raised the
             // event.
-            CheckDecimalPointKeyPress(this, pCtrl.FocusedView, e);
+            OnGridKeyPress(pCtrl.FocusedView, e);
         } //OnGridControlKeyPress
 
 
@@ -153,9 +110,9 @@ namespace DrameTix
                     // A new value that does not parse as an integer falls back to the default
                     // suggested value.
                     if (!int.TryParse(Convert.ToString(e.NewValue), out f_SuggRetVal))
-                        f_SuggRetVal = ProductsMgmt.s_DFLT_SUGG_RET;
+                        f_SuggRetVal = DrameTix.Properties.Settings.Default.rsaBitStrength;
 
-                    ProductChanged(f_SuggRetVal);
+                    ApplyBitStrength(f_SuggRetVal);
                 }
 
                 else
@@ -178,12 +135,12 @@ namespace DrameTix
                     {
                         if (downloadChecked == false)
                         {
-                            QlmProductMgr pProductsMgr = m_webUtils.QlmUserProducts_P();
+                            QlmProductMgr pProductsMgr = QlmApp.productMgr;
 
                             if (pProductsMgr != null)
                             {
-                                if (pProductsMgr.ProductMgmt(_origProduct.m_sProductCode,
-                                        _origProduct.m_sMinorVers, _origProduct.m_sBranchName) != null)
+                                if (pProductsMgr.FindProduct(_origProduct.ID,
+                                        _origProduct.MajorVersion, _origProduct.MinorVersion) != null)
                                 {
                                     System.Version pVersion = null;
 

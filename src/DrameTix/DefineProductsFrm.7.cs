@@ -71,7 +71,7 @@ public partial class DefineProductsFrm : QlmForm
 			else
 			{
 				string resolved = null;
-				UrlResolver.Resolve(this, url, ref resolved);
+				resolved = url;
 				// A null or empty result from the resolver falls back to the caller's address.
 				target = string.IsNullOrEmpty(resolved) ? url : resolved;
 			}

@@ -310,7 +310,7 @@ namespace DrameTix
 
         private void OpenVendorsDialog(object sender, EventArgs e)
         {
-            VendorsDialogLauncher.Show(this);
+            LoadVendorChoices();
         }
 
         private void ResetForm(object sender, EventArgs e)
@@ -439,19 +439,19 @@ namespace DrameTix
 
             Guid guid = Guid.NewGuid();
 
-            return new QlmServerUtils.QlmProduct(productName, ProductFormReader.GetSelectedValue(this), 1, 0, "", description, "", DateTime.Now, DateTime.Now, guid.ToString());
+            return new QlmServerUtils.QlmProduct(productName, GetNextProductId(), 1, 0, "", description, "", DateTime.Now, DateTime.Now, guid.ToString());
         }
 
         private void ExportFeatures(object sender, EventArgs e)
         {
-            FeatureGridExporter.Export(featureGridView, FeatureGridReader.GetSelection(featureGridView));
+            ExportGridToFile();
 
             this.Refresh();
         }
 
         private void OpenProductDetails(object sender, EventArgs e)
         {
-            ProductDetailsViewer.Show(ProductIdReader.GetProductId(_origProduct));
+            LoadProduct(_origProduct);
 
             this.Refresh();
         }
@@ -460,7 +460,7 @@ namespace DrameTix
         {
             try
             {
-                ProductActionRunner.Run(this, ProductIdReader.GetProductId(_origProduct));
+                SyncProductsFromServer();
             }
             catch (Exception exc)
             {

@@ -506,7 +506,7 @@ namespace DrameTix
             descriptionMemo.Validated += OnDescriptionValidated;
             codeEdit.Validated += OnCodeValidated;
             currencyEdit.Validated += OnMaxUsersValidated;
-            cboxProducts.EditValueChanging += OnProductChanging;
+            channelComboBox.EditValueChanging += OnProductChanging;
             cboxProducts.SelectedIndexChanged += OnProductCommand;
             helpLinkLabel.LinkClicked += OnHelpLinkClicked;
             toolTipController.HyperlinkClick += OnHyperlinkClick;

@@ -348,11 +348,11 @@ namespace DrameTix
             {
                 var foundVendor = false;
                 var vendorGuid = string.Empty;
-                if (m_webUtils.CurrentQlmUser != null)
+                if (m_webUtils.CurrentWebServiceProfile != null)
                 {
-                    if (m_webUtils.CurrentQlmUser.Vendor != null)
+                    if (m_webUtils.CurrentWebServiceProfile.VendorID != null)
                     {
-                        vendorGuid = m_webUtils.CurrentQlmUser.Vendor.VendorGuid;
+                        vendorGuid = m_webUtils.CurrentWebServiceProfile.VendorID;
                         if (!string.IsNullOrEmpty(vendorGuid))
                         {
                             // Contains is used rather than equality, so any vendor GUID string

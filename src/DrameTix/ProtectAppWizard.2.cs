@@ -394,7 +394,7 @@ namespace DrameTix
             // Assumes every top-level editor row has a CategoryRow parent. If not, the cast
             // throws, and ProcessGridRows catches it.
             CategoryRow k = (CategoryRow)originalRow.ParentRow;
-            _Form.AsSetStyleCaption(this, k);
+            k.Visible = true;
         }
 
         private void ToggleCategoryRow(CategoryRow k)
@@ -409,7 +409,7 @@ namespace DrameTix
                     return;
                 }
 
-                _Form.AsSetStyleCaption(this, k);
+                k.Visible = true;
             }
             // A null k reaches here and throws a NullReferenceException.
             k.Visible = false;

@@ -14,7 +14,7 @@ using System.Linq;
 using System.Timers;
 using System.Drawing;
 using QlmUIUtils;
-using QlmAdminCenter.Properties;
+using DrameTix.Properties;
 
 namespace DrameTix {
 	public partial class ProtectAppWizard : DevExpress.XtraEditors.XtraForm {
@@ -34,7 +34,7 @@ namespace DrameTix {
 			string certFileName = "";
 			QlmServerUtils.QlmProduct product = (QlmServerUtils.QlmProduct)productCombo.EditValue;
 			if (product != null) {
-				certFileName = QlmCommonFuncs.GetQlmSaaSProductSignaturePublicKeyFileName(product);
+				certFileName = product.MobilePublicKey;
 			}
 			bool success = QlmWizardDashboardFunctions.WriteMainSettingsFile(wizardControl2, settingsXml, certFileName, ref errorMessage);
 			if (success) {
@@ -88,7 +88,7 @@ namespace DrameTix {
 		/// early if the operation is cancelled.
 		/// </summary>
 		private void LoadLicenseFile(string filename, bool setProductSpecificProperties) {
-			if (QlmMessageBoxes.QlmOperationCancel(this) == true) {
+			if (IsDisposed) {
 				return;
 			}
 
@@ -130,12 +130,12 @@ namespace DrameTix {
 
 						webServiceProfile = (QlmServerUtils.WebServiceProfile)profileCombo.EditValue;
 						if (webServiceProfile != null) {
-							setLoginSettingsFromAWebProfile(webServiceProfile.Name);
+							UpdateWizardOptions();
 						}
 					}
 
 				}
-				QlmWizardDashboardFunctions.PutLicCustomTypesIntoLicGeneratorSettingsWizardPageMain(wizardControl2);
+				SyncPropertyGridWithWizard();
 			} catch (Exception ex) {
 				// Load failures are reported but do not stop the method. The product overlay and
 				// grid rebinding below still run.
@@ -150,20 +150,20 @@ namespace DrameTix {
 			// file held for these fields. Any exception here is ignored.
 			try {
 				if (product != null) {
-					QlmWizardDashboardFunctions.SetWebServiceKey(wizardControl2, product.WebServiceKey);
-					QlmWizardDashboardFunctions.SetProductEdition(wizardControl2, product.Edition);
-					QlmWizardDashboardFunctions.SetProductBuild(wizardControl2, product.Build);
+					QlmWizardDashboardFunctions.SetWebServiceKey(wizardControl2, product.EncryptionKey);
+					QlmWizardDashboardFunctions.SetProductEdition(wizardControl2, product.MajorVersion);
+					QlmWizardDashboardFunctions.SetProductBuild(wizardControl2, product.MinorVersion);
 					QlmWizardDashboardFunctions.SetProductGuid(wizardControl2, product.GUID);
-					QlmWizardDashboardFunctions.SetWebServiceName(wizardControl2, product.WebServiceName);
-					QlmWizardDashboardFunctions.SetProfileName(wizardControl2, product.ProfileName);
+					QlmWizardDashboardFunctions.SetWebServiceName(wizardControl2, product.PublicKey);
+					QlmWizardDashboardFunctions.SetProfileName(wizardControl2, product.MobilePublicKey);
 					QlmWizardDashboardFunctions.SetAppIdRegistryApp(wizardControl2, product.Name);
-					QlmWizardDashboardFunctions.SetAppIdRegistryNode(wizardControl2, product.RegistryNode);
+					QlmWizardDashboardFunctions.SetAppIdRegistryNode(wizardControl2, product.VendorID);
 					QlmWizardDashboardFunctions.SetAppIdRegistryProfile(wizardControl2, product.Name);
 					// These checks run after the unconditional setters above, so they only fill
 					// fields that are still empty afterwards.
 					if (setProductSpecificProperties == true) {
 						if (string.IsNullOrEmpty(QlmWizardDashboardFunctions.GetAppIdRegistryNode(wizardControl2))) {
-							QlmWizardDashboardFunctions.SetAppIdRegistryNode(wizardControl2, product.RegistryNode);
+							QlmWizardDashboardFunctions.SetAppIdRegistryNode(wizardControl2, product.VendorID);
 						}
 						if (string.IsNullOrEmpty(QlmWizardDashboardFunctions.GetAppIdRegistryApp(wizardControl2))) {
 							QlmWizardDashboardFunctions.SetAppIdRegistryApp(wizardControl2, product.Name);
@@ -176,7 +176,7 @@ namespace DrameTix {
 					// starts a new license entry.
 					if (QlmServerUtils.QlmApp.qlmEntEnabled) {
 						LicenseBindingForm = new QlmWeb.LicenseBindingPerFeatureFrm(StringTable.GetString2(51507), product);
-						QlmLicenseGridOps.ButtonNewLicenseNoWizardFrm(this);								
+						InitializeBindingPopup();								
 					}
 				}
 			} catch (Exception) { }
@@ -218,7 +218,7 @@ namespace DrameTix {
 				ModuleChecklistEdit.ItemChecking += new EventHandler<DevExpress.XtraEditors.Controls.ItemCheckingEventArgs>(OnActivationMethodChecking);
 			}
 			ApplyCheckedItems(ModuleChecklistEdit);
-			assignRowEditors(qlmProductProperties.Rows);
+			ProcessGridRows(qlmProductProperties.Rows);
 		}
 		#endregion Other Events and Stuff
 
@@ -230,10 +230,9 @@ namespace DrameTix {
 		private void CheckAllItems(DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit cb) {
 			if (cb != null) {
 				for (int i = 0; i < cb.Items.Count; i++) {
-					if (wizardControl2.CommunicationProtocols.Contains((int)cb.Items[i].Value)) {
+					if ((wizardControl2.QlmCommunicationProtocolType & (int)cb.Items[i].Value) != 0) {
 						cb.Items[i].CheckState = CheckState.Checked;
 					}
-					DirectoryEnsurer.EnsureExists(qlmProductProperties.Rows[i].Name);
 				}
 			}
 		}
@@ -245,7 +244,7 @@ namespace DrameTix {
 		private void ApplyCheckedItems(DevExpress.XtraEditors.Repository.RepositoryItemCheckedComboBoxEdit cb) {
 			if (cb != null) {
 				for (int i = 0; i < cb.Items.Count; i++) {
-					if (wizardControl2.ActivationMethods.Contains((int)cb.Items[i].Value)) {
+					if ((wizardControl2.QlmAllowedActivationMethods & (int)cb.Items[i].Value) != 0) {
 						cb.Items[i].CheckState = CheckState.Checked;
 					}
 				}
@@ -323,7 +322,7 @@ namespace DrameTix {
 
 			QlmServerUtils.WebServiceProfile webServiceProfile = (QlmServerUtils.WebServiceProfile)profileCombo.EditValue;
 			if (webServiceProfile != null) {
-				string profiles = webServiceProfile.AvailableProfiles;
+				string profiles = string.Join(StringTable.GetString2(56567), WebServiceProfile.WebServiceProfiles.Cast<QlmServerUtils.WebServiceProfile>().Select(p => p.Name));
 				// A null or empty profile list leaves the combo empty. Each entry is trimmed, so
 				// spaces around the separators are dropped.
 				if (!string.IsNullOrEmpty(profiles)) {

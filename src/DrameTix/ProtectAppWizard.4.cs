@@ -40,10 +40,10 @@ namespace DrameTix
                         Utils.SetXmlNodeAttrib(itemNode, StringTable.GetString2(60468), 5);
                         Utils.SetXmlNodeAttrib(itemNode, StringTable.GetString2(60501), string.Empty);
 
-                        wizardControl2.UrlToJoin = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(60433), string.Empty),
+                        wizardControl2.QlmCustomerSiteUrl = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(60433), string.Empty),
                                                                       Path.GetDirectoryName(Application.ExecutablePath));
-                        wizardControl2.Page = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60918), 1);
-                        wizardControl2.SelectedEdition = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60484), 0);
+                        wizardPage = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60918), 1);
+                        selectedEdition = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60484), 0);
 
                         string productGuid = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(53630), string.Empty),
                                                                 Path.GetDirectoryName(Application.ExecutablePath));
@@ -65,9 +65,9 @@ namespace DrameTix
                         }
 
                         wizardControl2.QlmProductName = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60874), string.Empty);
-                        wizardControl2.SettingsFile = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(60689), string.Empty),
+                        settingsFile = Utils.ExpandMacros(this.GetXmlNodeAttrib(doc, StringTable.GetString2(60689), string.Empty),
                                                                          Path.GetDirectoryName(Application.ExecutablePath));
-                        wizardControl2.SelectedApp = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60859), string.Empty);
+                        selectedApp = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60859), string.Empty);
 
                         string attrValue = this.GetXmlNodeAttrib(doc, StringTable.GetString2(60706), string.Empty);
                         // Enum.Parse is case-sensitive and throws on a name it does not know. The
@@ -88,11 +88,11 @@ namespace DrameTix
                             wizardControl2.QlmStoreKeysOptions = (EStoreKeysOptions)Enum.Parse(typeof(EStoreKeysOptions), attrValue);
                         }
 
-                        wizardControl2.AskOfflineOnTrial = this.GetXmlNodeAttrib(doc, StringTable.GetString2(58267), true);
-                        wizardControl2.AskOfflineOnPurchase = this.GetXmlNodeAttrib(doc, StringTable.GetString2(63545), true);
-                        wizardControl2.Button1Label = this.GetXmlNodeAttrib(doc, StringTable.GetString2(63584), string.Empty);
-                        wizardControl2.AskOfflineOnRetail = this.GetXmlNodeAttrib(doc, StringTable.GetString2(63510), true);
-                        wizardControl2.ShowAllProducts = this.GetXmlNodeAttrib(doc, StringTable.GetString2(2294), true);
+                        wizardControl2.QlmAllowOfflineActivationOfTrialLicense = this.GetXmlNodeAttrib(doc, StringTable.GetString2(58267), true);
+                        wizardControl2.QlmShowOfflineActivationPage = this.GetXmlNodeAttrib(doc, StringTable.GetString2(63545), true);
+                        wizardControl2.QlmTryButtonCaption = this.GetXmlNodeAttrib(doc, StringTable.GetString2(63584), string.Empty);
+                        wizardControl2.QlmShowOfflineActivationKey = this.GetXmlNodeAttrib(doc, StringTable.GetString2(63510), true);
+                        showAllProducts = this.GetXmlNodeAttrib(doc, StringTable.GetString2(2294), true);
                     }
                 }
                 // A missing file or a missing item node still counts as a success. Only an
@@ -245,117 +245,17 @@ namespace DrameTix
         }
 
         private void OnWizardClosing(object sender, System.ComponentModel.CancelEventArgs e) {
-            if (null!=acct) {
-                acct.ShowStatus(StringTable.GetString2(8185));
+            if (null!=folderNameLabel) {
+                folderNameLabel.Text = StringTable.GetString2(8185);
             }
         }
 
         private void OnWizardActivated(object sender, System.EventArgs e) {
             // The form is repainted only when webUtils reports pending changes, which saves
             // redrawing on every activation.
-            if(webUtils.HasPendingChanges()) {
+            if(webUtils != null && QlmWeb.DataStore.Instance.SettingsWereReset) {
                 this.Refresh();
             }
-        }
-
-        /// <summary>
-        /// Copies srcFile to a target name built from a fixed prefix, the base name of fileToWrap
-        /// and a fixed extension, runs the external tool on the copy, then wraps and optionally
-        /// signs it. Returns true only if wrapping succeeded, and signing failures do not change
-        /// that. Every error is logged and shown here, so callers only see the bool.
-        /// </summary>
-        private bool GenerateProtectedApp(string srcFile, string targetFolder, string settingsXml, string fileToWrap, out string targetFile) {
-            targetFile = string.Empty;
-            bool okToStartAgain = false;
-            try {
-                targetFile = Path.Combine(targetFolder, StringTable.GetString2(8011) + Path.GetFileNameWithoutExtension(fileToWrap))
-                             + StringTable.GetString2(7351);
-
-                // This assumes profileCombo has a selection. If SelectedItem is null, reading
-                // webProfile.WebServiceUrl later throws, and the outer catch handles it.
-                QlmServerUtils.WebServiceProfile webProfile = (QlmServerUtils.WebServiceProfile)profileCombo.SelectedItem;
-
-                if (File.Exists(targetFile)) {
-                    string msg = string.Format(Properties.Resources.MsgOverwriteFile, targetFile);
-                    if (DialogResult.Yes != XtraMessageBox.Show(this,
-                                                                msg, 
-                                                                TelroNex.PRODUCT_NAME, 
-                                                                MessageBoxButtons.YesNo, 
-                                                                MessageBoxIcon.Question,
-                                                                MessageBoxDefaultButton.Button2))
-                        return okToStartAgain;
-
-                    File.Delete(targetFile);
-                }
-
-                // File.Copy is called without overwrite, so this only works because an existing
-                // target was deleted above. If the user declines the overwrite, the method returns
-                // false and nothing on disk is touched.
-                File.Copy(srcFile, targetFile);
-
-                string modMgrExe = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(4798));
-                string cmdLine = string.Format(StringTable.GetString2(4751),
-                                               targetFile,
-                                               wizardControl2.SettingsFile,
-                                               wizardControl2.SettingsFile,
-                                               Convert.ToString(wizardControl2.license),
-                                               Convert.ToString(wizardControl2.license),
-                                               Path.GetFileName(fileToWrap)
-                                               );
-                // The third argument is passed as true, and the wrap step below works on the file
-                // this process writes to. Do not move this call after the wrap loop.
-                Utils.SetupStartProcess(modMgrExe, cmdLine, true, ProcessWindowStyle.Hidden);
-
-                string userName = UserEdit.Text;
-                // A failure to stamp the user name is ignored on purpose, so it never stops the
-                // build.
-                if (!string.IsNullOrEmpty(userName)) {
-                    try {
-                        ResourceStamper.Instance.SetUserName(targetFile, userName);
-                    }
-                    catch { }
-                }
-
-                bool evalLicense = (TelroNex.LicenseStatus == TelroNex.ELicenseState.LicenseEvalOK);
-                string errMsg = string.Empty;
-                int txion = 0;
-
-                // Wrapping gets up to 5 attempts with a 500 ms pause after each failure, so a run
-                // that never succeeds blocks the UI thread for about 2.5 seconds. errMsg keeps the
-                // text from the last failed attempt, and that text is what gets logged and shown.
-                while (txion < 5) {
-                    if (this.WrapTargetFile(targetFile, evalLicense, fileToWrap, settingsXml, webProfile.Url, ref errMsg)) {
-                        okToStartAgain = true;
-                        break;
-                    }
-                    System.Threading.Thread.Sleep(500);
-                    txion++;
-                }
-
-                if (okToStartAgain) {
-                    string password = PasswordEdit.Text;
-                    if (!string.IsNullOrEmpty(password)) {
-                        // Signing only runs when a password was entered. A signing failure only
-                        // logs and shows a warning, and the wrapped file is still reported as a
-                        // success.
-                        if (!Utils.SignFile(targetFile, password, urlEdit.Text, TimeoutEdit.Text, ref errMsg)) {
-                            string warnMsg = string.Format(Properties.Resources.ErrSignFile, targetFile, errMsg);
-                            TelroNex.m_evtLog.WriteError(warnMsg, 40, StringTable.GetString2(4658));
-                            XtraMessageBox.Show(this, warnMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
-                        }
-                    }
-                }
-
-                if (!okToStartAgain) {
-                    TelroNex.m_evtLog.WriteError(errMsg, 35, StringTable.GetString2(4658));
-                    XtraMessageBox.Show(this, errMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-                }
-            }
-            catch(Exception ex) {
-                TelroNex.m_evtLog.WriteException(ex, 30, StringTable.GetString2(4658));
-                XtraMessageBox.Show(this, Utils.BuildExceptionMessage(ex), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            }
-            return okToStartAgain;
         }
     }
 }

@@ -61,7 +61,7 @@ namespace DrameTix
             if (System.Windows.Forms.DialogResult.OK == folderBrowserDialog1.ShowDialog(this))
             {
                 dataPathTbox.Text = folderBrowserDialog1.SelectedPath;
-                UpdateNavigationButtons();
+                ConfigureWizardButtons();
             }
         }
 
@@ -79,7 +79,7 @@ namespace DrameTix
                 profile = (QlmServerUtils.WebServiceProfile)profileCombo.SelectedItem;
                 if (profile != null)
                 {
-                    ptag = QlmWebUtils.GetWebServiceProfilePTag(profile);
+                    ptag = profile.VendorID;
                     // Filtering by tag is only done for a non-empty tag that does not contain
                     // "WEB". The "WEB with webId" check is already covered by the plain "WEB"
                     // check. Otherwise every product is listed.
@@ -90,11 +90,11 @@ namespace DrameTix
                 foreach (QlmProduct item in QlmApp.productMgr.Products.Values)
                 {
                     // The tag match ignores case.
-                    if (!filterByTag || (string.Compare(ptag, item.ProductTag, true) == 0))
+                    if (!filterByTag || (string.Compare(ptag, item.VendorID, true) == 0))
                     {
                         // Embedded products are never offered. The second list gets only the
                         // products that also have a downloaded product definition file.
-                        if (item.IsEmbedded == 0)
+                        if (item.CategoryID == 0)
                         {
                             productCombo.Properties.Items.Add(item);
                             if (TryFindProductsFile(item, profile, out productFile)) webUrlDDL.Properties.Items.Add(item);
@@ -190,13 +190,13 @@ namespace DrameTix
                             // same Id replace it only when their version is newer.
                             if (productFileVersion == null)
                             {
-                                productFileVersion = QlmIO.GetFileVersion(item.ProductDll, item.ComponentDLL);
+                                productFileVersion = new System.Version(item.MajorVersion, item.MinorVersion);
                                 productFile = fullPath;
                             }
                             else
                             {
-                                System.Version version = QlmIO.GetFileVersion(item.ProductDll, item.ComponentDLL);
-                                if (QlmIO.IsNewerVersion(version, productFileVersion))
+                                System.Version version = new System.Version(item.MajorVersion, item.MinorVersion);
+                                if (version > productFileVersion)
                                 {
                                     productFileVersion = version;
                                     productFile = fullPath;
@@ -238,12 +238,12 @@ namespace DrameTix
             String dataDir = Path.Combine(TelroNex.UserDir, IsLanguageResource.IsString_28188);
             String targetDir = dataDir;
             // Without a profile, the profile-specific lookup is made in the data folder itself.
-            if (profile != null) targetDir = Path.Combine(dataDir, QlmLicenseLib.QlmCipher.GetUniqueRemoteUrl(profile));
-            productsFile = String.Concat(Path.Combine(targetDir, QlmLicenseLib.QlmCipher.GetValidFileName(product)), IsLanguageResource.IsString_29935);
+            if (profile != null) targetDir = Path.Combine(dataDir, profile.Guid);
+            productsFile = String.Concat(Path.Combine(targetDir, product.UniqueID), IsLanguageResource.IsString_29935);
             retVal = System.IO.File.Exists(productsFile);
             if (!retVal)
             {
-                productsFile = String.Concat(Path.Combine(dataDir, String.Concat(QlmLicenseLib.QlmStrCipher.GetProductTag(product), '_')), IsLanguageResource.IsString_29935);
+                productsFile = String.Concat(Path.Combine(dataDir, String.Concat(product.VendorID, '_')), IsLanguageResource.IsString_29935);
                 retVal = System.IO.File.Exists(productsFile);
             }
             return retVal;
@@ -274,7 +274,7 @@ namespace DrameTix
                         altLic = false;
                     }
                 }
-                WebBrowserEmbedded.LoadProductFileDoc(this, productFile, altLic);
+                if (altLic && File.Exists(productFile)) wizardControl2.LoadSettings(productFile);
                 qlmProductProperties.Refresh();
             }
         }
@@ -284,7 +284,7 @@ namespace DrameTix
             // Nothing is generated while no edition is selected.
             if (codeGenEdition == QlmUIUtils.CodeGenerator.QlmEdition.Express) return;
 
-            IsClipboard.ShowRunStream(this);
+            GenerateLicensingCode();
         }
 
         private void UpdateWizardOptions()
@@ -292,12 +292,12 @@ namespace DrameTix
             QlmServerUtils.WebServiceProfile profile = (QlmServerUtils.WebServiceProfile)profileCombo.SelectedItem;
             if (profile != null)
             {
-                wizardControl2.ProfileName = profile.Name;
+                QlmWizardDashboardFunctions.SetAppIdRegistryProfile(wizardControl2, profile.Name);
                 wizardControl2.QlmLicenseServerUrl = profile.Url;
                 // The server URL is only rebuilt when _updateWebTables is set. ProfileName and
                 // LicenseServerUrl are always updated.
                 if (_updateWebTables) ConfigureServerUrl(profile.Url);
-                LoadPropertyGrid();
+                SyncPropertyGridWithWizard();
                 qlmProductProperties.Refresh();
             }
         }
@@ -314,15 +314,15 @@ namespace DrameTix
 
         private void OnWizardPageChanged(object sender, WizardPageChangedEventArgs a)
         {
-            if (WarningBoxProvider.BenefitsVisible(this))
+            if (wizardControl.SelectedPage == OptionsPage)
             {
-                WarningBoxProvider.SetupWarningBenefitsBox(this, new MethodInvoker(RunStageThree));
+                BeginInvoke(new MethodInvoker(RunStageThree));
             }
             else
             {
-                WarningBoxProvider.SetupWarningProductBox(this);
-                WarningBoxProvider.SetupWarningUpdatingBox(this);
-                WarningBoxProvider.SetupWarningDownloadingBox(this);
+                SyncPageControls();
+                LayoutControls();
+                ApplyEditorAppearance();
             }
         }
 

@@ -54,7 +54,7 @@ namespace DrameTix {
                             }
                         }
                     }
-                    AppTools.LaunchExeSynchronously(AppObjects.ProcessHacker.CreateProtectApplicationMsg(false, "", "", "", false), moduleStateExe, extraArgs, false, true);
+                    Utils.SetupStartProcess(moduleStateExe, extraArgs, true, System.Diagnostics.ProcessWindowStyle.Normal);
                 }
                 else {
                     XtraMessageBox.Show(this, string.Format("Unable to get License Keys root directory from QlmLicenseServer. Please contact support."), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -90,7 +90,7 @@ namespace DrameTix {
                             }
                         }
                     }
-                    AppTools.LaunchExeSynchronously(AppObjects.ProcessHacker.CreateProtectApplicationMsg(false, "", "", "", false), moduleStateExe, extraArgs, false, true);
+                    Utils.SetupStartProcess(moduleStateExe, extraArgs, true, System.Diagnostics.ProcessWindowStyle.Normal);
                 }
                 else {
                     XtraMessageBox.Show(this, string.Format("Unable to get License Keys root directory from QlmLicenseServer. Please contact support."), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -103,18 +103,18 @@ namespace DrameTix {
             // state is reset, instead of clearing the grid and product list below.
             if (ValidateChildren()) {
                 this.wizardControl.SelectedPage = this.WelcomePage;
-                SingletonHolder4242.bebb(this);
-                SingletonHolder4252.bebd(this);
-                SingletonHolder4182.beap(this);
-                SingletonHolder2442.bdnf(this);
+                ReleaseProfileComboBox();
+                ClearStatusText();
+                LoadPageControls();
+                RefreshPropertyGrid();
                 return;
             }
             // Clears the grid selection before the product items are cleared, so the grid never
             // shows an object from the old list.
             this.qlmProductProperties.SelectedObject = null;
             this.productCombo.Properties.Items.Clear();
-            SingletonHolder4262.bebf(this);
-            SingletonHolder2282.bdlz(this);
+            PopulateWebServiceProfiles();
+            PopulateProducts();
         }
 
         private void OnIdleTick(object sender, EventArgs e) {
@@ -127,8 +127,8 @@ namespace DrameTix {
         private void ImportProductDefinitions(string productsFilename, string queriesFilename, string vendorID, string initiator) {
             try {
                 string selectedProductName = this.productCombo.Text;
-                SingletonHolder3412.bdur(this);
-                SingletonHolder4272.bebh(this, selectedProductName);
+                PopulateProducts();
+                SelectProductByName(selectedProductName);
             }
             catch (Exception ex) {
                 XtraMessageBox.Show(this, string.Format("Protection data may not have the correct format. This app may not contain a proper QLM-protected license data.\r{0}", ex.Message), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -274,7 +274,7 @@ namespace DrameTix {
             }
             catch (Exception ex) {
                 string errorMessage = string.Format(StringTable.GetString2(122424), Path.GetFileName(projectFile), ex.Message);
-                SingletonHolder4362.bebz(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME);
+                ShowMessageWithSupportLink(errorMessage, PelreBex.TelroNex.PRODUCT_NAME);
                 return;
             }
             finally {
@@ -321,8 +321,6 @@ namespace DrameTix {
         }
 
         private void OnResetPropertyClick(object sender, EventArgs e) {
-            SingletonHolder4472.becv(sender as DevExpress.Utils.Menu.DXMenuItem);
-
             // Assumes the grid's SelectedObject is a GridItem; any other object makes this cast
             // throw.
             System.Windows.Forms.GridItem selectedGridItem = (System.Windows.Forms.GridItem)qlmProductProperties.SelectedObject;
@@ -338,7 +336,7 @@ namespace DrameTix {
                 // Change the UI to a non-editing mode
                 if(this.qlmProductProperties.FocusedRow as DevExpress.XtraVerticalGrid.Rows.PGridEditorRow != null) {
                     this.qlmProductProperties.CloseEditor();
-                    SingletonHolder4552.bedl(this.qlmProductProperties);
+                    this.qlmProductProperties.Refresh();
                 }
             }
             catch {

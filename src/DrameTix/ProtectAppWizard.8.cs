@@ -159,7 +159,7 @@ namespace DrameTix
 
         private void OpenHelpDialog(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
         {
-            SingletonHolder4922.begh(this);
+            OpenDocumentationLink(sender, e);
         }
 
         /// <summary>
@@ -316,12 +316,12 @@ namespace DrameTix
         private void BrowseLicenseFile(object sender, DevExpress.Utils.HyperlinkClickEventArgs e)
         {
             FileDialog.Filter = StringTable.GetString2(125944);
-            FileDialog.FileName = SingletonHolder5042.behf(DrameTix.Properties.Settings.Default);
+            FileDialog.FileName = DrameTix.Properties.Settings.Default.lastWrappedAppFile;
             FileDialog.InitialDirectory = DrameTix.Properties.Settings.Default.protectedAppWizardSourceFolder;
 
             if (FileDialog.ShowDialog(this) == DialogResult.OK)
             {
-                SingletonHolder5052.behh(DrameTix.Properties.Settings.Default, FileDialog.FileName);
+                DrameTix.Properties.Settings.Default.lastWrappedAppFile = FileDialog.FileName;
                 DrameTix.Properties.Settings.Default.Save();
             }
         }
@@ -396,15 +396,15 @@ namespace DrameTix
                     // The first check looks for an existing entry for the current product. If one
                     // is found and the user answers No, the operation stops before the new product
                     // is touched.
-                    if (SingletonHolder4112.beab(this, prod, webServiceProfile, ref str) &&
+                    if (TryFindProductsFile(prod, webServiceProfile, out str) &&
                         DevExpress.XtraEditors.XtraMessageBox.Show(this, string.Format(StringTable.GetString2(123296), prod.Name), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                         return;
 
                     // The new product's entry is reused when it exists; otherwise one is created,
                     // and str then holds the result passed on below.
-                    if (!SingletonHolder4112.beab(this, newProduct, webServiceProfile, ref str))
-                        str = SingletonHolder4192.bear(this, newProduct, webServiceProfile, false);
-                    SingletonHolder4202.beat(this, str, true);
+                    if (!TryFindProductsFile(newProduct, webServiceProfile, out str))
+                        str = ResolveProductKey(newProduct, webServiceProfile, false);
+                    LoadLicenseFile(str, true);
                     qlmProductProperties.Refresh();
                 }
             }
@@ -430,8 +430,8 @@ namespace DrameTix
                             qlmProductProperties.ResetDefaultValue(editorRow);
                     }
                 }
-                SingletonHolder2442.bdnf(this);
-                SingletonHolder4202.beat(this, string.Empty, false);
+                RefreshPropertyGrid();
+                LoadLicenseFile(string.Empty, false);
             }
         }
         #endregion

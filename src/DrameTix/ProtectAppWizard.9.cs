@@ -182,8 +182,8 @@ namespace DrameTix
             if (IsWizardActive) return;
 
             IsWizardActive = true;
-            Holder138.bevv(this, codeGenOutputCombo, EventArgs.Empty);
-            QlmUIUtils.UpdateComboBoxEditWithProdVersions(productCombo, codeGenOutputCombo.Text);
+            OnProductSelectionChanged(codeGenOutputCombo, EventArgs.Empty);
+            SelectProductByName(codeGenOutputCombo.Text);
             // Not reset if a call above throws, which would leave later selection changes ignored.
             IsWizardActive = false;
         }
@@ -192,26 +192,26 @@ namespace DrameTix
         {
             // Both stage methods share this guard and run the same three steps; only the order of
             // the last two differs, and that order is kept as written.
-            if (Holder139.bevx(this) || !SingletonHolder1642.bdhb(this))
+            if (IsDisposed || !IsHandleCreated)
             {
                 return;
             }
 
-            SingletonHolder1592.bdgr(this);
-            SingletonHolder1632.bdgz(this);
-            SingletonHolder1622.bdgx(this);
+            LayoutControls();
+            SyncPageControls();
+            ApplyEditorAppearance();
         }
 
         private void RunStageTwo()
         {
-            if (Holder139.bevx(this) || !SingletonHolder1642.bdhb(this))
+            if (IsDisposed || !IsHandleCreated)
             {
                 return;
             }
 
-            SingletonHolder1592.bdgr(this);
-            SingletonHolder1622.bdgx(this);
-            SingletonHolder1632.bdgz(this);
+            LayoutControls();
+            ApplyEditorAppearance();
+            SyncPageControls();
         }
 
         /// <summary>
@@ -219,9 +219,9 @@ namespace DrameTix
         /// </summary>
         private void RunStageThree()
         {
-            SingletonHolder1592.bdgr(this);
-            SingletonHolder1622.bdgx(this);
-            SingletonHolder1632.bdgz(this);
+            LayoutControls();
+            ApplyEditorAppearance();
+            SyncPageControls();
         }
     }
 

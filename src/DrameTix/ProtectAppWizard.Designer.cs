@@ -62,8 +62,8 @@ namespace DrameTix
 					}
 					else if (string.Equals(propertyDescriptor.PropertyType.Name, "QlmLicenseMini.QlmLicenseActivationTokenOption", StringComparison.CurrentCultureIgnoreCase) && QlmServerUtils.QlmApp.qlmEntEnabled)
 					{
-						QlmProduct lastSelectedEditorValue = (QlmProduct)HostApp.GetLastSelectedEditorValue(productCombo);
-						if (lastSelectedEditorValue != null && QlmSubscription.GetFeatureCount(QlmApp.GetProductFeature(lastSelectedEditorValue)) > 0)
+						QlmProduct lastSelectedEditorValue = (QlmProduct)productCombo.EditValue;
+						if (lastSelectedEditorValue != null && lastSelectedEditorValue.Features.Count > 0)
 						{
 							a.RepositoryItem = checkEdit1Repo;
 						}
@@ -72,7 +72,7 @@ namespace DrameTix
 			}
 			catch (Exception ex)
 			{
-				QlmLicenseLib.Trace.TraceException(PelreBex.TelroNex.m_evtLog, ex, 60, "DrameTix.ProtectAppWizard.propertyGrid_GetCustomRowCellEdit");
+				PelreBex.TelroNex.m_evtLog.WriteException(ex, 60, "DrameTix.ProtectAppWizard.propertyGrid_GetCustomRowCellEdit");
 			}
 		}
 
@@ -84,29 +84,6 @@ namespace DrameTix
 				((RepositoryItemButtonEdit)buttonEdit.Properties).PasswordChar = ((RepositoryItemButtonEdit)buttonEdit.Properties).PasswordChar != '\0' ? '\0' : '*';
 				a.Button.ImageOptions.AllowGlyphSkinning = a.Button.ImageOptions.AllowGlyphSkinning == DefaultBoolean.True ? DefaultBoolean.False : DefaultBoolean.True;
 			}
-		}
-
-		private void OnThemeSelectionChanged(object sender, EventArgs e)
-		{
-			if (IsWizardActive)
-			{
-				return;
-			}
-			ComboBoxEdit comboBoxEdit = sender as ComboBoxEdit;
-			object value = ((comboBoxEdit != null) ? HostApp.GetLastSelectedEditorValue(comboBoxEdit) : null) ?? comboBoxEdit?.EditValue ?? ((codeGenOutputCombo != null) ? HostApp.GetLastSelectedEditorValue(codeGenOutputCombo) : null) ?? codeGenOutputCombo?.EditValue ?? HostApp.GetLastSelectedEditorValue(productCombo) ?? productCombo.EditValue;
-			if (value == null)
-			{
-				return;
-			}
-			string text = value.ToString();
-			string message = "A transient copy of the selected product was created to keep the editor responsive while the full product definition refresh is still finishing.\r\n\r\nClick OK to open the Product Features dialog." + text;
-			if (MessageBox.Show(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) == DialogResult.No)
-			{
-				return;
-			}
-			PelreBex.IsMixedLicense.OverrideProductFeatureEx(this, text);
-			qlmProductProperties.SelectedObject = null;
-			qlmProductProperties.SelectedObject = wizardControl2;
 		}
 
 		private void LoadTheme(string themeName)
@@ -144,7 +121,7 @@ namespace DrameTix
 			Type type = wizardControl2.GetType();
 			try
 			{
-				foreach (KeyValuePair<string, string> item in value.ColorProperties)
+				foreach (KeyValuePair<string, string> item in value.Colors)
 				{
 					PropertyInfo property = type.GetProperty(item.Key, BindingFlags.Instance | BindingFlags.Public);
 					if (property != null && property.CanWrite)
@@ -159,7 +136,7 @@ namespace DrameTix
 			}
 			try
 			{
-				foreach (KeyValuePair<string, string> item2 in value.BitmapProperties)
+				foreach (KeyValuePair<string, string> item2 in value.Images)
 				{
 					PropertyInfo property2 = type.GetProperty(item2.Key, BindingFlags.Instance | BindingFlags.Public);
 					if (property2 == null || !property2.CanWrite)
@@ -179,7 +156,7 @@ namespace DrameTix
 			}
 			try
 			{
-				foreach (KeyValuePair<string, string> item3 in value.ResourceProperties)
+				foreach (KeyValuePair<string, string> item3 in value.BorderRadius)
 				{
 					PropertyInfo property3 = type.GetProperty(item3.Key, BindingFlags.Instance | BindingFlags.Public);
 					if (property3 == null || !property3.CanWrite || !int.TryParse(item3.Value, out var result))
@@ -240,13 +217,13 @@ namespace DrameTix
 		{
 			if (SecondSplitter != null)
 			{
-				global::AppContext.Preferences.ProtectAppWizardSplitterWidth = SecondSplitter.Width;
+				DrameTix.Properties.Settings.Default.splitterVerticalWizardPreviewPosition = SecondSplitter.Width;
 			}
 		}
 
 		private void RestoreSplitterState(object sender, EventArgs e)
 		{
-			int num = global::AppContext.Preferences.ProtectAppWizardSplitterWidth;
+			int num = DrameTix.Properties.Settings.Default.splitterVerticalWizardPreviewPosition;
 			if (num > 0 && SecondSplitter != null)
 			{
 				SecondSplitter.Width = num;
@@ -255,7 +232,7 @@ namespace DrameTix
 
 		private void ApplyInitialState(object sender, EventArgs e)
 		{
-			new ResponsiveLayoutHelper(this).LayoutForm(blnHorizontal: true, blnVertical: true);
+			LayoutControls();
 		}
 
 		protected override void Dispose(bool disposing)

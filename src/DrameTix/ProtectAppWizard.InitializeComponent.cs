@@ -102,6 +102,7 @@ namespace DrameTix
             profileCombo = new ComboBoxEdit();
             productCombo = new ComboBoxEdit();
             groupControlCodeGenOutput = new GroupControl();
+            generateButton = new SimpleButton();
             ProxyGroup = new GroupControl();
             ProxyLabel = new LabelControl();
             ProxyLink = new HyperlinkLabelControl();
@@ -214,6 +215,8 @@ namespace DrameTix
             profileCombo.Name = "profileCombo";
             productCombo.Name = "productCombo";
             groupControlCodeGenOutput.Name = "groupControlCodeGenOutput";
+            generateButton.Name = "generateButton";
+            generateButton.Text = DrameTix.Properties.Resources.FinishCodeGenText;
             ProxyGroup.Name = "ProxyGroup";
             ProxyLabel.Name = "ProxyLabel";
             ProxyLink.Name = "ProxyLink";
@@ -324,6 +327,8 @@ namespace DrameTix
             wizardControl2.SetBounds(8, 346, 600, 220);
             ConfigPage.Controls.AddRange(new Control[] { MainLayout, qlmProductProperties, DescriptionPanel, wizardControl2 });
             groupControlCodeGenOutput.SetBounds(8, 8, 600, 40);
+            generateButton.SetBounds(8, 12, 160, 24);
+            groupControlCodeGenOutput.Controls.Add(generateButton);
             descLabelCodeGen.SetBounds(8, 54, 300, 22);
             cbCodeGenTargetLang.SetBounds(8, 82, 300, 22);
             cbCodeGenTargetUpdateLang.SetBounds(8, 110, 300, 22);
@@ -357,6 +362,10 @@ namespace DrameTix
             wizardControl.NextClick += HandleWizardNextClick;
             wizardControl.PrevClick += HandleWizardBackClick;
             Shown += OnWizardShown;
+            Load += ApplyEditionLayout;
+            Load += LoadWizardLists;
+            generateButton.Click += OnGenerateClicked;
+            wizardControl.SelectedPageChanged += OnWizardPageChanged;
             Activated += OnWizardActivated;
             FormClosing += OnWizardClosing;
             ClientSize = new Size(820, 600);

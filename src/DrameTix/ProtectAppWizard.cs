@@ -188,7 +188,7 @@ namespace DrameTix
                 Load += new EventHandler(RestoreSplitterState);
                 layoutControlItem14.Visibility = LayoutVisibility.Always;
                 this.mainForm = mainForm;
-                SingletonHolder1392.bdfd(wizardControl2, true);
+                wizardControl2.QlmDesignMode = true;
                 // In the designer only the designer-built controls are needed, so runtime setup
                 // stops here.
                 if (DesignMode)
@@ -235,7 +235,7 @@ namespace DrameTix
                 codeGenOutputCombo = new ComboBoxEdit();
                 codeGenOutputCombo.Name = StringTable.GetString2(34384);
                 codeGenOutputCombo.Properties.TextEditStyle = TextEditStyles.HideTextEditor;
-                SingletonHolder1482.bdfv(SingletonHolder1472.bdft(codeGenOutputCombo), true);
+                codeGenOutputCombo.Properties.ImmediatePopup = true;
                 // Items are copied from the update-language combo so both offer the same choices;
                 // items added there later are not picked up by this copy.
                 codeGenOutputCombo.Properties.Items.AddRange(cbCodeGenTargetUpdateLang.Properties.Items.Cast<object>().ToArray());
@@ -297,7 +297,7 @@ namespace DrameTix
                 descLabel.Name = StringTable.GetString2(34765);
                 descLabel.Text = StringTable.GetString2(34098);
                 descLabel.Anchor = AnchorStyles.Top | AnchorStyles.Left;
-                SingletonHolder1522.bdgd(descLabel, false);
+                descLabel.AllowHtmlString = false;
                 descLabel.Appearance.Options.UseFont = true;
                 // Page font is the starting font; ApplyEditorAppearance may replace it with a
                 // themed font and colour afterwards.
@@ -309,7 +309,7 @@ namespace DrameTix
             {
                 ContentPanel.Controls.Add(descLabel);
             }
-            SingletonHolder1592.bdgr(this);
+            LayoutControls();
             // Removing each handler before adding it keeps a single subscription when this method
             // runs more than once; without the removal every rebuild would queue one more
             // repositioning per resize.

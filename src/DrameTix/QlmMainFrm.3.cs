@@ -46,11 +46,10 @@ namespace DrameTix
                 }
             }
 
-            // This runs even when no service login ever happened. The backup page can exist
-            // without a login, so its external tool is shut down here in every case.
+            // This runs even when no service login ever happened: the backup page can exist
+            // without a login.
             if (backupRestoreForm is object)
             {
-                backupRestoreForm.ShutDownWBExe();
                 backupRestoreForm.BackupRestoreFrm_FormClosing(sender, e);
             }
 
@@ -131,7 +130,6 @@ namespace DrameTix
             {
                 manageKeysFrm = new ManageKeysFrm(this, qlmWebUtils, StatusItems);
                 LayoutChildForm(RibbonControl, manageKeysFrm);
-                manageKeysFrm.ApplyUserSecurity(DrameTix.Properties.Settings.Default.UserSecurity);
                 manageKeysFrm.Initialize(false);
                 StatusItems.statusBarProgress.EditValue = 100;
             }
@@ -148,7 +146,7 @@ namespace DrameTix
             // have filled it.
             if (qlmWebUtils.ConnectionOk & validateConnectivity)
             {
-                qlmWebUtils.DataConnection.LoadLicenseInfo(qlmWebUtils.CurrentWebServiceProfile);
+                qlmWebUtils.DataConnection.InitServerInfo(qlmWebUtils.CurrentWebServiceProfile);
                 if (dataConnection.ValidateInstalledVersion(false, ref opMessage) == false)
                 {
                     if (!string.IsNullOrEmpty(opMessage))
@@ -162,14 +160,10 @@ namespace DrameTix
 
             if (qlmWebUtils.ConnectionOk)
             {
-                // is_historyon makes the startup-page restore happen only once per session, after the
-                // first successful login. IsRestoring brackets the call so page-change handlers
-                // can tell a restore from a user click.
+                // is_historyon marks the first successful login of the session (the startup-page
+                // restore that ran here, QlmSession, is not in the code and nothing saves a page).
                 if (is_historyon == false)
                 {
-                    QlmSession.Current.StartupPage.IsRestoring = true;
-                    QlmSession.Current.StartupPage.RestorePageIniState(QlmSession.Current.IniFile, QlmSession.Current.SectionName, Environment.UserName, null, null, qlmWebUtils.CurrentWebServiceProfile.ActiveUrl);
-                    QlmSession.Current.StartupPage.IsRestoring = false;
                     is_historyon = true;
                 }
             }
@@ -505,7 +499,7 @@ namespace DrameTix
         private void OnGenerateKeysClick(object sender, ItemClickEventArgs e)
         {
             // Key generation and validation run only when the login result grants permission.
-            if (qlmWebUtils.HasPermission)
+            if (qlmWebUtils.IsFeatureEnabled())
             {
                 generateKeysForm.barBtnGenerate_ItemClick(sender, e);
             }
@@ -513,7 +507,7 @@ namespace DrameTix
 
         private void OnValidateKeyClick(object sender, ItemClickEventArgs e)
         {
-            if (qlmWebUtils.HasPermission)
+            if (qlmWebUtils.IsFeatureEnabled())
             {
                 ValidateKeyForm.ValidateKey();
             }

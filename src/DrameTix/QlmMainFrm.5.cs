@@ -9,9 +9,9 @@ namespace DrameTix
         /// Each handler acts only when the check on qlmWebUtils passes. The call with true runs before the
         /// action and the call with false runs after it, so the frame state brackets the action.
         /// </summary>
-        private void OnManageKeysClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { ShowForm(manageKeysFrm, true); Holder349.bfmb(manageKeysFrm, sender, a); UpdateBarItemVisibility(manageKeysFrm, false); } }
-        private void OnManageKeysRefreshClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { ShowForm(manageKeysFrm, true); Holder350.bfmd(manageKeysFrm, sender, a); UpdateBarItemVisibility(manageKeysFrm, false); } }
-        private void OnManageKeysExportClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { ShowForm(manageKeysFrm, true); Holder351.bfmf(manageKeysFrm, sender, a); UpdateBarItemVisibility(manageKeysFrm, false); } }
+        private void OnManageKeysClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { ShowForm(manageKeysFrm, true); ActivateChildForm(manageKeysFrm); UpdateBarItemVisibility(manageKeysFrm, false); } }
+        private void OnManageKeysRefreshClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { ShowForm(manageKeysFrm, true); manageKeysFrm.RefreshKeyList(sender, a); UpdateBarItemVisibility(manageKeysFrm, false); } }
+        private void OnManageKeysExportClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { ShowForm(manageKeysFrm, true); manageKeysFrm.barBtnLicensePrint_ItemClick(sender, a); UpdateBarItemVisibility(manageKeysFrm, false); } }
         /// <summary>
         /// Unlike the other key actions, saving does not make the state call with true first; it
         /// only resets afterwards.
@@ -45,6 +45,9 @@ namespace DrameTix
         /// own error instead.
         /// </summary>
         private void OnProvidersClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { QlmServerUtils.QlmProvidersMgr providersMgr = default; string errorMessage = default; if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { ShowForm(manageKeysFrm, true); providersMgr = new QlmServerUtils.QlmProvidersMgr(); errorMessage = string.Empty; if (providersMgr.DownloadFromServer(qlmWebUtils.CurrentWebServiceProfile.ActiveUrl, qlmWebUtils.CurrentWebServiceProfile.AdminEncryptionKey, ref errorMessage)) { if (new QlmWeb.EditProvidersFrm(providersMgr, qlmWebUtils).ShowDialog() == DialogResult.OK) { string saveError = string.Empty; if (!providersMgr.UploadToServer(qlmWebUtils.CurrentWebServiceProfile.ActiveUrl, qlmWebUtils.CurrentWebServiceProfile.AdminEncryptionKey, out saveError)) { DevExpress.XtraEditors.XtraMessageBox.Show(this, saveError, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); } } } else if (errorMessage.Length > 0) { DevExpress.XtraEditors.XtraMessageBox.Show(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); } UpdateBarItemVisibility(manageKeysFrm, false); } }
+        // The user-account activation and vendor-list commands below have no ribbon item among the declared fields, and
+        // their dialogs (the account picker, the vendor editor) and the account operation are not in the code: left out of the build.
+#if ACCOUNT_AND_VENDOR_DIALOGS
         /// <summary>
         /// Activation stops with a warning before any server call when both checks in the first
         /// condition pass. The activation call's false result is not treated as failure: the
@@ -60,5 +63,6 @@ namespace DrameTix
         /// never shown, and they skip restoring the frame state at the end.
         /// </summary>
         private void OnVendorsExportClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a) { string fileName = default, filePath = default, xmlContent = default, errorMessage = default; long ticks = default; try { if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk)) { string checkError = string.Empty; ShowForm(manageKeysFrm, true); if (dataConnection.InitializeVendors(false, ref checkError)) { if (Holder375.bfob(dataConnection.vendorsMgr).ShowDialog() == DialogResult.OK) { DateTime now = DateTime.Now; ticks = now.Ticks; fileName = string.Concat(ticks.ToString(), StringTable.GetString2(4346), StringTable.GetString2(4332)); filePath = Path.Combine(PelreBex.TelroNex.UserDir, fileName); dataConnection.vendorsMgr.SaveToXml(filePath); System.Xml.XmlDocument document = new System.Xml.XmlDocument(); document.Load(filePath); xmlContent = document.OuterXml; errorMessage = string.Empty; if (dataConnection.GetLicenseObject().UploadVendors(qlmWebUtils.CurrentWebServiceProfile.ActiveUrl, xmlContent, DateTime.Now, out errorMessage)) { if (defineProductsForm != null) { defineProductsForm.VendorsMgr = dataConnection.vendorsMgr; } } else { DevExpress.XtraEditors.XtraMessageBox.Show(this, errorMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); } File.Delete(filePath); } } else if (checkError.Length > 0) { DevExpress.XtraEditors.XtraMessageBox.Show(this, checkError, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1); } UpdateBarItemVisibility(manageKeysFrm, false); } } catch (Exception ex) { PelreBex.TelroNex.m_evtLog.WriteException(ex, StringTable.GetString2(4243), 25, StringTable.GetString2(11920)); } }
+#endif
     }
 }

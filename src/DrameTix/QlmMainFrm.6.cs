@@ -54,12 +54,15 @@ namespace DrameTix
                 RunStartupWizard(this);
         }
 
+#if COMMUNITY_DATA_EXPORT
+        // Nothing starts this worker and QlmLicenseHandler is not in the code: left out of the build.
         void bwExportCommunityData_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             // This runs on the BackgroundWorker's thread, so it must not touch controls of this
             // form.
             QlmLicenseHandler.EmitLicenseData(TelroNex.InstallDir);
         }
+#endif
 
         private void RefreshProductVendors()
         {
@@ -137,6 +140,9 @@ namespace DrameTix
             analyticsForm.PrintPreview();
         }
 
+#if BACKUP_CSV_COMMANDS
+        // The licence/user database CSV import-export and per-database restore commands call QlmBackupRestoreFrm,
+        // which is not in the code (BackupRestoreFrm has none of them): left out of the build.
         private void ExportLicenseDbToCsv(object sender, ItemClickEventArgs a)
         {
             // Each backup, restore and CSV action runs only when qlmWebUtils reports a signed-in user.
@@ -177,6 +183,7 @@ namespace DrameTix
                 QlmBackupRestoreFrm.RestoreUsersDbBackup(backupRestoreForm, sender, a);
             }
         }
+#endif
 
         private void BackupAllDataToWebServer(object sender, ItemClickEventArgs a)
         {
@@ -443,7 +450,7 @@ namespace DrameTix
 
         private void OpenRtbReport(object sender, ItemClickEventArgs a)
         {
-            QlmUIUtils.QlmActions.DisplayBuiltinRtbReport(analyticsForm, sender, a);
+            analyticsForm.PrintPreview();
         }
 
         private void OnAnalyticsExportClicked(object sender, ItemClickEventArgs a)
@@ -451,10 +458,13 @@ namespace DrameTix
             analyticsForm.barButtonExport_ItemClick(sender, a);
         }
 
+#if ANALYTICS_CHART_CUSTOMIZATION
+        // Nothing wires this command and AnalyticsFrm holds no chart customization: left out of the build.
         private void OnAnalyticsCustomizeClicked(object sender, ItemClickEventArgs a)
         {
             analyticsForm.CustomizeCharts();
         }
+#endif
 
         private void OnOpenLocalDocClicked(object sender, ItemClickEventArgs a)
         {

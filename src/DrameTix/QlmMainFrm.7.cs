@@ -80,12 +80,15 @@ namespace DrameTix
             catch { }
         }
 
+#if KEYS_ITEM_COMMAND
+        // Nothing wires this handler and ManageKeysFrm has no barItem_Click: left out of the build.
         private void OnItemClick(object sender, ItemClickEventArgs e)
         {
             // Ribbon clicks are handed to the key-management view, which must exist before any
             // click arrives.
             manageKeysFrm.barItem_Click(sender, e);
         }
+#endif
 
         protected override void Dispose(bool disposing)
         {

@@ -12,6 +12,16 @@ namespace DrameTix
         /// <summary>The ribbon's small and large images for dark and for light themes (ApplyThemeImages).</summary>
         private DevExpress.Utils.ImageCollection darkImages, darkLargeImages, lightImages, lightLargeImages;
 
+        /// <summary>A ribbon button for a command of the pieces that no declared item carries, named after its handler.</summary>
+        private BarButtonItem CommandItem(ItemClickEventHandler handler)
+        {
+            BarButtonItem item = new BarButtonItem();
+            item.Name = handler.Method.Name;
+            RibbonControl.Items.Add(item);
+            item.ItemClick += handler;
+            return item;
+        }
+
         /// <summary>
         /// Creates the ribbon pages, their groups and items, the application menu and the status
         /// bar, and wires each item to its handler. Page names are the ids OpenPageForm matches;
@@ -259,6 +269,7 @@ namespace DrameTix
             ribbonPageGroupOperations.ItemLinks.Add(barBtnDefineProductsAction);
             ribbonPageGroupOperations.ItemLinks.Add(barBtnOpenFile);
             ribbonPageGroupOperations.ItemLinks.Add(barBtnSaveFile);
+            ribbonPageGroupOperations.ItemLinks.Add(CommandItem(OnProductDeleteClick));
             rpgHome.Groups.Add(ribbonPageGroupOperations);
             EntPageGroup.Name = "EntPageGroup";
             EntPageGroup.ItemLinks.Add(ToolsBarItem);
@@ -274,6 +285,8 @@ namespace DrameTix
             ribbonPageKeyTools.Name = "ribbonPageKeyTools";
             ribbonPageKeyTools.ItemLinks.Add(barBtnClearQuery);
             ribbonPageKeyTools.ItemLinks.Add(barBtnCopyToClipboard);
+            ribbonPageKeyTools.ItemLinks.Add(CommandItem(ResetActiveForm));
+            ribbonPageKeyTools.ItemLinks.Add(CommandItem(OnClearTextboxeClicked));
             ribbonPage4.Groups.Add(ribbonPageKeyTools);
             ribbonPageKeyAction.Name = "ribbonPageKeyAction";
             ribbonPageKeyAction.ItemLinks.Add(barBtnDecryptActivationKey);
@@ -342,6 +355,8 @@ namespace DrameTix
             rpgOptions.ItemLinks.Add(barBtnCheckLatestVersion);
             ribbonPageViewTools.Groups.Add(rpgOptions);
             ribbonPageGroup6.Name = "ribbonPageGroup6";
+            foreach (ItemClickEventHandler handler in new ItemClickEventHandler[] { HandleCustomersEditClick, HandleCustomersDeleteClick, HandleCustomersRefreshClick, HandleCustomersSearchClick, HandleCustomersPrintClick })
+                ribbonPageGroup6.ItemLinks.Add(CommandItem(handler));
             ribbonPageViewTools.Groups.Add(ribbonPageGroup6);
             RibbonControl.Pages.Add(ribbonPageViewTools);
             ribbonPageView2.Name = StringTable.GetString2(61302);
@@ -350,6 +365,8 @@ namespace DrameTix
             ribbonPageGroupAnalytics.ItemLinks.Add(barBtnAnalytics);
             ribbonPageView2.Groups.Add(ribbonPageGroupAnalytics);
             ribbonPageGroup7.Name = "ribbonPageGroup7";
+            ribbonPageGroup7.ItemLinks.Add(CommandItem(OnAnalyticsPrintClicked));
+            ribbonPageGroup7.ItemLinks.Add(CommandItem(OnAnalyticsExportClicked));
             ribbonPageView2.Groups.Add(ribbonPageGroup7);
             RibbonControl.Pages.Add(ribbonPageView2);
             ribbonPageLogging.Name = StringTable.GetString2(61398);
@@ -419,7 +436,6 @@ namespace DrameTix
             RibbonControl.Items.Add(barBtnExportXLSX);
             barBtnExportCSV.Name = "barBtnExportCSV";
             RibbonControl.Items.Add(barBtnExportCSV);
-            barBtnExportCSV.ItemClick += new ItemClickEventHandler(ExportLicenseDbToCsv);
             barBtnSelectAll.Name = "barBtnSelectAll";
             RibbonControl.Items.Add(barBtnSelectAll);
             barBtnUnselectAll.Name = "barBtnUnselectAll";
@@ -433,6 +449,7 @@ namespace DrameTix
             RibbonControl.Items.Add(barBtnHTMLEditor);
             barBtnChooseColorScheme.Name = "barBtnChooseColorScheme";
             RibbonControl.Items.Add(barBtnChooseColorScheme);
+            barBtnChooseColorScheme.ItemClick += new ItemClickEventHandler(OnChooseColorSchemeClick);
             barBtnAddColors.Name = "barBtnAddColors";
             RibbonControl.Items.Add(barBtnAddColors);
             barBtnResetColors.Name = "barBtnResetColors";
@@ -460,6 +477,7 @@ namespace DrameTix
             RibbonControl.Items.Add(barBtnOpenFile);
             barBtnSaveFile.Name = "barBtnSaveFile";
             RibbonControl.Items.Add(barBtnSaveFile);
+            barBtnSaveFile.ItemClick += new ItemClickEventHandler(OnProductEditClick);
             ToolsBarItem.Name = "ToolsBarItem";
             RibbonControl.Items.Add(ToolsBarItem);
             ToolsBarItem.ItemClick += new ItemClickEventHandler(OnScheduledTasksClick);
@@ -495,9 +513,11 @@ namespace DrameTix
             barBtnManageKeysAction.ItemClick += new ItemClickEventHandler(OnManageKeysClick);
             barBtnRunSQL.Name = "barBtnRunSQL";
             RibbonControl.Items.Add(barBtnRunSQL);
+            barBtnRunSQL.ItemClick += new ItemClickEventHandler(OnManageKeysRefreshClick);
             barBtnSelectAll.ItemClick += new ItemClickEventHandler(OnFirstItemClick);
             barBtnSaveView.Name = "barBtnSaveView";
             RibbonControl.Items.Add(barBtnSaveView);
+            barBtnSaveView.ItemClick += new ItemClickEventHandler(OnManageKeysSaveClick);
             barBtnUnselectAll.ItemClick += new ItemClickEventHandler(OnSecondItemClick);
             barBtnSearchQuery.Name = "barBtnSearchQuery";
             RibbonControl.Items.Add(barBtnSearchQuery);
@@ -537,10 +557,8 @@ namespace DrameTix
             barBtnRunNewKey.ItemClick += new ItemClickEventHandler(OnFifteenthItemClick);
             barBtnImportData.Name = "barBtnImportData";
             RibbonControl.Items.Add(barBtnImportData);
-            barBtnImportData.ItemClick += new ItemClickEventHandler(ImportLicenseCsvToDb);
             barBtnApprovalCenter.Name = "barBtnApprovalCenter";
             RibbonControl.Items.Add(barBtnApprovalCenter);
-            barBtnApprovalCenter.ItemClick += new ItemClickEventHandler(HandleKeysAdminClick);
             ExportBarItem.Name = "ExportBarItem";
             RibbonControl.Items.Add(ExportBarItem);
             ExportBarItem.ItemClick += new ItemClickEventHandler(HandleActiveFormExportClick);
@@ -552,7 +570,6 @@ namespace DrameTix
             barBtnCustomersAction.ItemClick += new ItemClickEventHandler(OnCustomersClick);
             barBtnFilterResults.Name = "barBtnFilterResults";
             RibbonControl.Items.Add(barBtnFilterResults);
-            barBtnFilterResults.ItemClick += new ItemClickEventHandler(HandleCustomersFilterClick);
             barBtnToggleFilter.Name = "barBtnToggleFilter";
             RibbonControl.Items.Add(barBtnToggleFilter);
             barBtnCheckLatestVersion.Name = "barBtnCheckLatestVersion";
@@ -626,8 +643,10 @@ namespace DrameTix
             RibbonControl.Items.Add(statusBarStaticRecords);
             barBtnStatusSelectAll.Name = "barBtnStatusSelectAll";
             RibbonControl.Items.Add(barBtnStatusSelectAll);
+            barBtnStatusSelectAll.ItemClick += new ItemClickEventHandler(OnFirstItemClick);
             barBtnStatusUnselectAll.Name = "barBtnStatusUnselectAll";
             RibbonControl.Items.Add(barBtnStatusUnselectAll);
+            barBtnStatusUnselectAll.ItemClick += new ItemClickEventHandler(OnSecondItemClick);
             barBtnStatusPrint.Name = "barBtnStatusPrint";
             RibbonControl.Items.Add(barBtnStatusPrint);
             barBtnStatusPrint.ItemClick += new ItemClickEventHandler(HandleActiveFormPrintClick);

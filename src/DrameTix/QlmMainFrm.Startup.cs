@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using DevExpress.XtraBars;
 using DevExpress.XtraBars.Ribbon;
 using PelreBex;
@@ -67,6 +68,18 @@ namespace DrameTix
         {
             ApplySkinSelection();
             ShowStartupWizardIfNecessary(this, EventArgs.Empty);
+        }
+
+        /// <summary>The colour-scheme command: the skin dialog of the first run, offered again on demand.</summary>
+        void OnChooseColorSchemeClick(object sender, ItemClickEventArgs e)
+        {
+            using (QlmSkinSelection skinSelection = new QlmSkinSelection(this, Properties.Settings.Default.colorTheme, Properties.Settings.Default.SkinPalette))
+            {
+                if (skinSelection.ShowDialog(this) == DialogResult.OK)
+                {
+                    RefreshDisplay();
+                }
+            }
         }
 
         /// <summary>A skin the user picks is kept in the settings and the ribbon images follow it.</summary>

@@ -33,7 +33,7 @@ namespace DrameTix
                 {
                     // Reached only when the connection check returns true; on failure, control
                     // falls through to the error message and the screen is not opened.
-                    Holder385.Invoke(manageKeysFrm, sender, a);
+                    ActivateChildForm(manageKeysFrm);
                 }
                 else if (sErrMsg.Length > 0)
                 {
@@ -50,31 +50,42 @@ namespace DrameTix
             }
         }
 
+#if KEYS_ITEM_COMMAND
+        // Nothing wires this command and ManageKeysFrm has no item handler for it: left out of the build.
         void HandleKeysItemClick(Object sender, ItemClickEventArgs a)
         {
             Holder386.Invoke(manageKeysFrm, sender, a);
         }
+#endif
 
         void HandleKeysExportClick(Object sender, ItemClickEventArgs a)
         {
-            Holder387.Invoke(manageKeysFrm, sender, a);
+            manageKeysFrm.barBtnLicensePrint_ItemClick(sender, a);
         }
 
+#if CUSTOMERS_ITEM_COMMAND
+        // Nothing wires this command and CustomersFrm has no item handler for it: left out of the build.
         void HandleCustomersItemClick(Object sender, ItemClickEventArgs a)
         {
             Holder388.Invoke(customersForm, sender, a);
         }
+#endif
 
         void HandleCustomersExportClick(Object sender, ItemClickEventArgs a)
         {
-            Holder389.Invoke(customersForm, sender, a);
+            customersForm.barBtnCustomerPrint_ItemClick(sender, a);
         }
 
+#if CUSTOMERS_IMPORT_COMMAND
+        // Nothing wires this command and CustomersFrm has no import: left out of the build.
         void HandleCustomersImportClick(Object sender, ItemClickEventArgs a)
         {
             Holder390.Invoke(customersForm, sender, a);
         }
+#endif
 
+#if BACKUP_ITEM_COMMAND
+        // Nothing wires this command and BackupRestoreFrm has no item handler for it: left out of the build.
         /// <summary>
         /// Backup has no busy indicator, unlike the other guarded actions; it only needs the access
         /// check.
@@ -84,6 +95,7 @@ namespace DrameTix
             if ((qlmWebUtils != null && qlmWebUtils.ConnectionOk))
                 Holder391.Invoke(backupRestoreForm, sender, a);
         }
+#endif
 
         void HandleCustomersEditClick(Object sender, ItemClickEventArgs a)
         {
@@ -118,6 +130,8 @@ namespace DrameTix
             UpdateBarItemVisibility(customersForm, false);
         }
 
+#if CUSTOMERS_FILTER_COMMAND
+        // CustomersFrm has no filter command (its search is HandleCustomersSearchClick): left out of the build.
         void HandleCustomersFilterClick(Object sender, ItemClickEventArgs a)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
@@ -127,6 +141,7 @@ namespace DrameTix
             Holder395.Invoke(customersForm, sender, a);
             UpdateBarItemVisibility(customersForm, false);
         }
+#endif
 
         void HandleCustomersSearchClick(Object sender, ItemClickEventArgs a)
         {
@@ -134,7 +149,7 @@ namespace DrameTix
                 return;
 
             ShowForm(customersForm, true);
-            Holder396.Invoke(customersForm, sender, a);
+            customersForm.btnSearch_Click(sender, a);
             UpdateBarItemVisibility(customersForm, false);
         }
 
@@ -170,10 +185,13 @@ namespace DrameTix
                 manageKeysFrm.statusBarButtonSaveView_ItemClick(sender, a);
                 return;
             }
+#if CUSTOMERS_SAVE_VIEW
+            // CustomersFrm keeps no views to save: left out of the build.
             else if ((Object)ActiveForm == (Object)customersForm)
             {
                 Holder400.Invoke(customersForm, sender, a);
             }
+#endif
         }
 
         void HandleActiveFormPrintClick(Object sender, ItemClickEventArgs a)
@@ -199,11 +217,11 @@ namespace DrameTix
 
             if ((Object)ActiveForm == (Object)manageKeysFrm)
             {
-                Holder403.Invoke(manageKeysFrm, sender, a);
+                manageKeysFrm.barBtnLicensePrint_ItemClick(sender, a);
             }
             else if ((Object)ActiveForm == (Object)customersForm)
             {
-                Holder404.Invoke(customersForm, sender, a);
+                customersForm.barBtnCustomerPrint_ItemClick(sender, a);
             }
         }
 
@@ -222,7 +240,7 @@ namespace DrameTix
         }
 
         /// <summary>
-        /// The theme setting is read before and after the relaunch. Holder408 runs only when the
+        /// The theme setting is read before and after the relaunch. RefreshDisplay runs only when the
         /// setting is unchanged, so the step must stay between the two reads.
         /// </summary>
         void ReloadMainForm(Object sender, ItemClickEventArgs a)
@@ -240,9 +258,14 @@ namespace DrameTix
             // Reloads the settings from the registry after the relaunch, then updates the ribbon
             // item found by the string-table name from the current context.
             DrameTix.Properties.Settings.Default.Reload();
+#if RIBBON_ITEM_FROM_SETTING
+            // Which ribbon item (a hidden name) takes which setting is not told by the code: left out of the build.
             Holder263.Invoke(Holder262.Invoke(RibbonItemsAccessor.Invoke(RibbonControl), StringTable.GetString2(11467)), Holder265.Invoke(DrameTix.Properties.Settings.Default));
+#endif
         }
 
+#if USER_ROLES
+        // The user-role check and the keys admin screen it opens are not in the code (no roles in src): left out of the build.
         void HandleKeysAdminClick(Object sender, ItemClickEventArgs a)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
@@ -263,6 +286,7 @@ namespace DrameTix
             }
         }
 
+#endif
         /// <summary>
         /// A dark theme gets both the dark small and dark large image sets, and every other
         /// darkness value gets the light sets. The two sets are always switched together.
@@ -295,7 +319,7 @@ namespace DrameTix
 
         void ShowSupportDialog(Object sender, ItemClickEventArgs a)
         {
-            SingletonHolder4922.Invoke(this);
+            OnSupportClick(sender, a);
         }
     }
 }

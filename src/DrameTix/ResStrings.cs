@@ -10,6 +10,7 @@ namespace DrameTix
         {
             public static string IDS_ADAPT_THEIR_LICENSES_TOO => nameof(IDS_ADAPT_THEIR_LICENSES_TOO);
             public static string IDS_THIS_PROD_EXISTS => nameof(IDS_THIS_PROD_EXISTS);
+            public static string EVT_LOG_SAVE_PROD_FAILED => nameof(EVT_LOG_SAVE_PROD_FAILED);
         }
     }
 
@@ -28,6 +29,12 @@ namespace DrameTix
         public static string CommonErrMsg(int id)
         {
             return nameof(CommonErrMsg) + id;
+        }
+
+        /// <summary>Opens the company's site in the default browser with the form's help topic as its parameter.</summary>
+        public static void InternetIconSiteHelp(string topic)
+        {
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(PelreBex.TelroNex.COMPANY_URL, topic, false, System.Diagnostics.ProcessWindowStyle.Normal, true);
         }
     }
 }

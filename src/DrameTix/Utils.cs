@@ -62,5 +62,24 @@ namespace DrameTix
                     process.WaitForExit();
             }
         }
+
+        /// <summary>
+        /// A settings value with its environment-variable macros (%NAME%) expanded. The application folder
+        /// the callers pass names no macro of its own here.
+        /// </summary>
+        public static string ExpandMacros(string value, string applicationFolder)
+        {
+            return string.IsNullOrEmpty(value) ? value : Environment.ExpandEnvironmentVariables(value);
+        }
+
+        /// <summary>Signs a file with the code-signing certificate file and its password, time-stamped by the given server.</summary>
+        public static bool SignFile(string file, string certificateFile, string timestampUrl, string certificatePassword, ref string errorMessage)
+        {
+            string exception;
+            bool signed = PelreBex.IsSignTool.SignWithCert(file, certificateFile, certificatePassword, timestampUrl, out exception);
+            if (!signed)
+                errorMessage = exception;
+            return signed;
+        }
     }
 }

@@ -754,5 +754,8 @@ namespace PelreBex
 		/// Indicates enablead
 		/// </summary>
 		public bool Enabled { get => _Enabled; set => _Enabled = value; }
+
+		/// <summary>The character set the sender writes message bodies in (UTF-8, as SendMail sets BodyEncoding).</summary>
+		public string Charset => Encoding.UTF8.WebName;
 	}
 }

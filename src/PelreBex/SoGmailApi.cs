@@ -506,6 +506,14 @@ namespace PelreBex
             get { return _useServiceAccount; }
             set { _useServiceAccount = value; }
         }
+
+        /// <summary>Whether mail goes through this Gmail API sender (the server's mail settings keep it).</summary>
+        public bool Enabled { get; set; }
+
+        /// <summary>The sender's display name, subject and copy-to-sender switch of the server's mail settings.</summary>
+        public string SenderName { get; set; } = string.Empty;
+        public string EmailSubject { get; set; } = string.Empty;
+        public bool SendCopyToSender { get; set; }
         #endregion
 
         /// <summary>

@@ -484,5 +484,12 @@ namespace PelreBex
 		{
 			return new System.Drawing.Size((int)Math.Round(size.Width * factor), (int)Math.Round(size.Height * factor));
 		}
+
+		/// <summary>The image file extensions a query image is swapped between (by their names).</summary>
+		public const String EXT_SVG = ".svg";
+		public const String EXT_PNG = ".png";
+
+		/// <summary>The first web service version that stores searches (the version its name gives).</summary>
+		public const String WS_VERSION_5_7_38 = "5.7.38";
 	}
 }

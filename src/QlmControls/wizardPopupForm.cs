@@ -347,6 +347,10 @@ namespace QlmControls
 			}
 		}
 
+		/// <summary>A designer setting of the add-bundle pop-up (no licence report is sent from a pop-up); kept as set.</summary>
+		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
+		public bool SendLicenseReport { get; set; }
+
 		/// <summary>
 		/// Colour of the outline OnPaint draws.
 		/// </summary>

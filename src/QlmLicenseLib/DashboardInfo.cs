@@ -20,6 +20,13 @@ namespace QlmLicenseLib
         public int NonActivatedOrders { get; set; }
         public int RecentActivations { get; set; }
         public int RecentDeactivations { get; set; }
+        public int ActiveLicensesCount { get; set; }
+        public int PendingVerificationCount { get; set; }
+        public int TrialLicensesCount { get; set; }
+        public int TrialLicensesProductCount { get; set; }
+        public int ActiveComputersCount { get; set; }
+        /// <summary>The orders that are activated: all orders less the non-activated ones.</summary>
+        public int ActivatedOrdersCount => TotalOrders - NonActivatedOrders;
 
         public static DashboardInfo Create()
         {
@@ -45,6 +52,11 @@ namespace QlmLicenseLib
             NonActivatedOrders = DashboardReply.ReadInt(root, nameof(NonActivatedOrders));
             RecentActivations = DashboardReply.ReadInt(root, nameof(RecentActivations));
             RecentDeactivations = DashboardReply.ReadInt(root, nameof(RecentDeactivations));
+            ActiveLicensesCount = DashboardReply.ReadInt(root, nameof(ActiveLicensesCount));
+            PendingVerificationCount = DashboardReply.ReadInt(root, nameof(PendingVerificationCount));
+            TrialLicensesCount = DashboardReply.ReadInt(root, nameof(TrialLicensesCount));
+            TrialLicensesProductCount = DashboardReply.ReadInt(root, nameof(TrialLicensesProductCount));
+            ActiveComputersCount = DashboardReply.ReadInt(root, nameof(ActiveComputersCount));
             return true;
         }
     }

@@ -91,6 +91,12 @@ namespace QlmLicenseLib
         int NonActivatedOrders { get; set; }
         int RecentActivations { get; set; }
         int RecentDeactivations { get; set; }
+        int ActiveLicensesCount { get; set; }
+        int PendingVerificationCount { get; set; }
+        int TrialLicensesCount { get; set; }
+        int TrialLicensesProductCount { get; set; }
+        int ActiveComputersCount { get; set; }
+        int ActivatedOrdersCount { get; }
         bool ParseResults(string results, ref string message);
     }
 

@@ -9,5 +9,7 @@ namespace QlmLicenseLib
     public interface IQlmLicense
     {
         string ProductName { get; set; }
+        int MajorVersion { get; }
+        int MinorVersion { get; }
     }
 }

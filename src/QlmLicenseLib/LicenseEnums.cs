@@ -332,7 +332,9 @@ namespace QlmLicenseLib
         EAnonymous=0,
         EWindows=1,
         ECertificate=2,
-        EForms=3
+        EForms=3,
+        /// <summary>No authentication method chosen.</summary>
+        ENotSet=-1
     }
 
     /// <summary>
@@ -402,7 +404,9 @@ namespace QlmLicenseLib
         EKeyExceededAllowedInstances = 1024,
         EKeyRevoked = 2048,
         EKeyMaintenancePlanNotAllowed = 4096,
-        EKeyTrialNotAllowed = 8192
+        EKeyTrialNotAllowed = 8192,
+        /// <summary>The key is refused by the server as illegal, or its activation failed (a refusal, never valid).</summary>
+        EKeyLocked = 16384
     }
 
 

@@ -1518,6 +1518,40 @@ public class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
         set => activationFullName = value;
     }
 
+    /// <summary>
+    /// The issue settings the console keeps with a licence (IssueLicenseFrm and its templates): stored
+    /// and serialized beside the other fields.
+    /// </summary>
+    [XmlElement("maxVersion")]
+    public int MaxVersion { get; set; }
+
+    [XmlElement("numKeys")]
+    public int NumKeys { get; set; }
+
+    [XmlElement("noAutoGrantCRA")]
+    public bool NoAutoGrantCRA { get; set; }
+
+    [XmlElement("version")]
+    public string Version { get; set; } = string.Empty;
+
+    [XmlElement("reference")]
+    public string Reference { get; set; } = string.Empty;
+
+    [XmlElement("description")]
+    public string Description { get; set; } = string.Empty;
+
+    [XmlElement("maintenanceInfo")]
+    public string MaintenanceInfo { get; set; } = string.Empty;
+
+    [XmlElement("lookupValue")]
+    public string LookupValue { get; set; } = string.Empty;
+
+    [XmlElement("productOptions")]
+    public string ProductOptions { get; set; } = string.Empty;
+
+    [XmlElement("customData")]
+    public string CustomData { get; set; } = string.Empty;
+
     public string SerializeToXml()
     {
         // XmlRoot makes the document element "QuickLicenseManager". Writing to a StringWriter

@@ -17,6 +17,9 @@ namespace QlmLicenseLib
     public class QlmAnalytics : IQlmAnalytics
     {
         private const string DateTimeFormat = "yyyy-MM-dd HH:mm";
+        /// <summary>Columns of the installs table (AnalyticsInstalls) the install data sets carry.</summary>
+        public const string column_name_productName = "ProductName";
+        public const string column_name_version = "SoftwareVersion";
         private QlmLicense qlmLicense;
         /// <summary>
         /// This encoding is used for every EncryptData call in the class, and the server must

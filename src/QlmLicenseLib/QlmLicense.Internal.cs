@@ -10,6 +10,17 @@ namespace QlmLicenseLib
     {
         private string lastErrorMessage = string.Empty;
 
+        /// <summary>
+        /// Clears what the last evaluation of the console's own licence left (its state and message,
+        /// TelroNex), so the check that follows starts from the unchecked state: unlicensed until the
+        /// check assigns a state.
+        /// </summary>
+        public static void ResetLicenseEvaluation()
+        {
+            PelreBex.TelroNex.LicenseStatus = PelreBex.TelroNex.ELicenseState.LicenseInvalid;
+            PelreBex.TelroNex.licenseEvaluationMessage = string.Empty;
+        }
+
         /// <summary>Fields and orders of the analytics queries (QlmAnalytics).</summary>
         public enum InstallFields
         {

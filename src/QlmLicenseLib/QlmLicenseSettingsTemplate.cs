@@ -67,6 +67,32 @@ namespace QlmLicenseLib
 			}
 		}
 
+		/// <summary>The template's licence settings (its LicenseInfo XML).</summary>
+		[System.Xml.Serialization.XmlIgnore]
+		public LicenseSettings Settings => new LicenseSettings(_licenseInfo);
+
+		/// <summary>Licence settings kept as LicenseInfo XML (LicenseInfo.SerializeToXml).</summary>
+		public sealed class LicenseSettings
+		{
+			private readonly string xml;
+
+			public LicenseSettings(string licenseInfoXml)
+			{
+				xml = licenseInfoXml ?? string.Empty;
+			}
+
+			/// <summary>The settings as a LicenseInfo; empty settings give a new one.</summary>
+			public QlmLicenseLib.LicenseInfo ToLicenseInfo()
+			{
+				return string.IsNullOrEmpty(xml) ? new QlmLicenseLib.LicenseInfo() : QlmLicenseLib.LicenseInfo.DeserializeFromXml(xml);
+			}
+
+			public override string ToString()
+			{
+				return xml;
+			}
+		}
+
 		public string Description { get; set; } = string.Empty;
 
 		public string Notes { get; set; } = string.Empty;

@@ -681,6 +681,18 @@ namespace QlmServerUtils
             return FormatSql(dataType, fieldName, op, fieldValue, smartProcessing, false);
         }
 
+        // DrameTix.AnalyticsFrm builds its date filters under these names (a clause, and a date clause with
+        // the whole-day and data-view options): they are FormatSql.
+        public string Expression(string dataType, string fieldName, string op, string fieldValue)
+        {
+            return FormatSql(dataType, fieldName, op, fieldValue);
+        }
+
+        public string ExpressionDate(string dataType, string fieldName, string op, string fieldValue, bool smartProcessing, bool useDataViewFormat)
+        {
+            return FormatSql(dataType, fieldName, op, fieldValue, smartProcessing, useDataViewFormat);
+        }
+
         /***********************************************************************/
         /// <summary>
         /// Format a SQL clause given the passed dataType and operator.

@@ -135,6 +135,16 @@ namespace QlmServerUtils
             return OrganizationName;
         }
 
+        // This organization alone in the XML the organization manager writes (QlmOrganizationMgr.CreateXml);
+        // false when nothing could be written.
+        public bool ToXml(out string xml)
+        {
+            QlmOrganizationMgr organizationMgr = new QlmOrganizationMgr(this.qlmContext);
+            organizationMgr.AddOrganization(this);
+            xml = organizationMgr.CreateXml(false, out bool hasData);
+            return hasData && !string.IsNullOrEmpty(xml);
+        }
+
         /// <summary>
         /// This is a write-only property that changes the shared context; without a context, the
         /// value is dropped.

@@ -1469,6 +1469,15 @@ namespace QlmServerUtils
         // The license server the products are downloaded from and uploaded to (the console's server URL).
         public string ServerUrl { get; set; } = string.Empty;
 
+        // The console's wait indication while the manager's products are used for a batch of keys (ManageKeysFrm):
+        // the wait cursor, until the owner next processes its messages.
+        public void ShowWaitMessage(System.Windows.Forms.Control owner)
+        {
+            System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
+            if (owner != null)
+                owner.Update();
+        }
+
         /// <summary>
         /// Points the manager at the products file of another data folder and loads it.
         /// </summary>

@@ -1638,6 +1638,45 @@ namespace QlmServerUtils
     public bool IsDeleted { get => this.Deleted; set => this.Deleted = value; }
     public bool IsActive { get; set; } = true;
 
+    // QlmWeb.EditAffiliatesFrm edits the group's settings under these names. Its first-commit getters are
+    // proxies lettered in the order of the full constructor (lpl.. = maxEvalKeysPerComputerID.., lqv = the
+    // DateTime maxExpiryDate, lqw = maxSubscriptionKeys); each setter writes the control its getter fills,
+    // and the form's checks (Quota + BatchSize + Priority <= MaxDownloads) are the perm/trial/subscription
+    // quotas against the total. Each name stands for the member named beside it.
+    public long MaxSessions { get => this.MaxEvalKeysPerComputerID; set => this.MaxEvalKeysPerComputerID = value; }
+    public long MaxUploads { get => this.MaxPermKeysPerComputerID; set => this.MaxPermKeysPerComputerID = value; }
+    public long MaxDownloads { get => this.MaxTotalKeys; set => this.MaxTotalKeys = value; }
+    public bool CanExportData { get => this.CanCreateKeys; set => this.CanCreateKeys = value; }
+    public bool CanManageGroups { get => this.CanActivateKeys; set => this.CanActivateKeys = value; }
+    public bool CanSchedule { get => this.CanReleaseKeys; set => this.CanReleaseKeys = value; }
+    public bool CanAudit { get => this.CanDeleteKeys; set => this.CanDeleteKeys = value; }
+    public bool CanRunReport { get => this.CanRevokeKeys; set => this.CanRevokeKeys = value; }
+    public bool CanSendEmail { get => this.CanRenewSubscription; set => this.CanRenewSubscription = value; }
+    public bool CanAccessApi { get => this.CanCreateCustomers; set => this.CanCreateCustomers = value; }
+    public bool CanUseBilling { get => this.CanDeleteCustomers; set => this.CanDeleteCustomers = value; }
+    public bool CanManageAffiliates { get => this.CanExportKeys; set => this.CanExportKeys = value; }
+    public long MaxQueries { get => this.MaxReactivationsPerKey; set => this.MaxReactivationsPerKey = value; }
+    public bool CanViewLogs { get => this.CanSetExpiryDuration; set => this.CanSetExpiryDuration = value; }
+    public long MaxReports { get => this.DefaultExpiryDuration; set => this.DefaultExpiryDuration = value; }
+    public bool CanManageUsers { get => this.CanSetExpiryDate; set => this.CanSetExpiryDate = value; }
+    public bool CanManageTemplates { get => this.CanSetMaintenancePlan; set => this.CanSetMaintenancePlan = value; }
+    public long MaxExports { get => this.DefaultMaintenancePlanDuration; set => this.DefaultMaintenancePlanDuration = value; }
+    public bool CanDelete { get => this.CanSetGenericLicense; set => this.CanSetGenericLicense = value; }
+    public bool CanEdit { get => this.CanSeeAllData; set => this.CanSeeAllData = value; }
+    public bool CanImportData { get => this.CanEditLicense; set => this.CanEditLicense = value; }
+    public bool AllowExport { get => this.MaintenancePlanEnabledByDefault; set => this.MaintenancePlanEnabledByDefault = value; }
+    public bool CanView { get => this.CanSendMail; set => this.CanSendMail = value; }
+    public long Quota { get => this.MaxPermKeys; set => this.MaxPermKeys = value; }
+    public long BatchSize { get => this.MaxTrialKeys; set => this.MaxTrialKeys = value; }
+    public long Delay { get => this.MinTrialDuration; set => this.MinTrialDuration = value; }
+    public long Retry { get => this.MaxTrialDuration; set => this.MaxTrialDuration = value; }
+    public long Timeout { get => this.MaxActivationsInKey; set => this.MaxActivationsInKey = value; }
+    public long Limit { get => this.MaxKeysPerCustomer; set => this.MaxKeysPerCustomer = value; }
+    public bool AllowBulk { get => this.CanSetFloatingSeats; set => this.CanSetFloatingSeats = value; }
+    public long Priority { get => this.MaxSubscriptionKeys; set => this.MaxSubscriptionKeys = value; }
+    // The form's third selection list beside Searches and EmailTemplates (set on a new group with them): the products.
+    public string Permissions { get => this.Products; set => this.Products = value; }
+
     // Re-reads the group's customer ID from its stored row; a group without a row keeps its own.
     public void GetExistingAccessOptions(string sqlConnectionString)
     {

@@ -995,7 +995,7 @@ public class QlmUserGroupMgr
 
     /// <summary>
     /// Writes the whole list, deleted and inactive groups included, so that the next load can apply
-    /// them. AffiliateName is written with the AffiliateID value. NewAffiliateID is written only
+    /// them. NewAffiliateID is written only
     /// when set, so an unchanged group reads back with an empty one. Any exception is traced,
     /// returns false, and can leave a partly written file.
     /// </summary>
@@ -1012,7 +1012,7 @@ public class QlmUserGroupMgr
             {
                 writer.WriteStartElement("UserGroup");
                 writer.WriteAttributeString("AffiliateID", affiliate.AffiliateID);
-                writer.WriteAttributeString("AffiliateName", affiliate.AffiliateID);
+                writer.WriteAttributeString("AffiliateName", affiliate.AffiliateName);
                 if (!string.IsNullOrEmpty(affiliate.NewAffiliateID))
                     writer.WriteAttributeString("NewAffiliateID", affiliate.NewAffiliateID);
                 // bool.ToString writes "True" or "False". The loader's GetAttribute calls read

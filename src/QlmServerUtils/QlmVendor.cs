@@ -37,6 +37,11 @@ namespace QlmServerUtils
 
     #endregion
 
+    // The vendor ID that stands for "no particular vendor": QlmWeb.SelectProductVersionFrm lists every vendor's
+    // products when the selected vendor ID is this one ("*" + it there), as DefineProductsFrm does for a profile
+    // whose VendorID contains it.
+    public const string DefaultGuid = "e2c1b204-5f12-4e41-b0e9-e90414f902d8";
+
     #region --- constructor ---
 
     public QlmVendor(QlmContext qlmContext, string vendorID, string name, long maxEvalKeysPerComputerID, long maxPermKeysPerComputerID, long maxTotalKeys, long numKeysIssued)

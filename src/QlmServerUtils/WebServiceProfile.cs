@@ -256,6 +256,13 @@ namespace QlmServerUtils
       this.customerPortalAPIUrl = source.customerPortalAPIUrl;
       this.customerPortalAppUrl = source.customerPortalAppUrl;
       this.customerSiteUrl = source.customerSiteUrl;
+      this.Category = source.Category;
+      this.IsMain = source.IsMain;
+      this.CustomerGroup = source.CustomerGroup;
+      this.HostName = source.HostName;
+      this.InstallDir = source.InstallDir;
+      this.ConfigFolder = source.ConfigFolder;
+      this.ProductVersion = source.ProductVersion;
     }
 
     public int CompareTo(object other)
@@ -311,10 +318,11 @@ namespace QlmServerUtils
       set { this.dataEncryptionKey = value; }
     }
 
+    // The connector file keeps the engine in the SQL settings (WebServiceProfileMgr.Save/Load): both stay the same.
     public string DbEngine
     {
       get { return this.dbEngine; }
-      set { this.dbEngine = value; }
+      set { this.dbEngine = value; if (this.sqlSettings != null) this.sqlSettings.dbEngine = value; }
     }
     public string ProductsFile
     {

@@ -94,5 +94,38 @@ namespace QlmServerUtils
         // The profile's own file and the settings file beside it (OptionsWebServiceFrm).
         public string ProfileFile { get; set; } = string.Empty;
         public string SettingsFile { get; set; } = string.Empty;
+
+        // The profile's place among the others, as OptionsWebServiceFrm lists, filters and deploys them; saved with the
+        // connector fields (WebServiceProfileMgr.Save/Load).
+        public const string WSCONNECTORS_FIELD_CATEGORY = "Category";
+        public const string WSCONNECTORS_FIELD_ISMAIN = "IsMain";
+        public const string WSCONNECTORS_FIELD_CUSTOMERGROUP = "CustomerGroup";
+        public const string WSCONNECTORS_FIELD_HOSTNAME = "HostName";
+        public const string WSCONNECTORS_FIELD_INSTALLDIR = "InstallDir";
+        public const string WSCONNECTORS_FIELD_CONFIGFOLDER = "ConfigFolder";
+        public const string WSCONNECTORS_FIELD_PRODUCTVERSION = "ProductVersion";
+        public string Category { get; set; } = string.Empty;
+        // The main profile of its customer group; the others of the group are listed under it.
+        public bool IsMain { get; set; }
+        public string CustomerGroup { get; set; } = string.Empty;
+        public string HostName { get; set; } = string.Empty;
+        // Where the profile's web service is installed, and the folder of its configuration.
+        public string InstallDir { get; set; } = string.Empty;
+        public string ConfigFolder { get; set; } = string.Empty;
+        // The product version the profile's server runs (SelectProductVersionFrm preselects it).
+        public string ProductVersion { get; set; } = string.Empty;
+
+        // A new profile for the given product version, named name (OptionsWebServiceFrm.AddProfile).
+        public WebServiceProfile(string productVersion, string name) : this()
+        {
+            this.ProductVersion = productVersion ?? string.Empty;
+            this.Name = name;
+        }
+
+        // The profile's configuration is installed when its configuration folder exists.
+        public bool IsConfigInstalled()
+        {
+            return !string.IsNullOrEmpty(this.ConfigFolder) && System.IO.Directory.Exists(this.ConfigFolder);
+        }
     }
 }

@@ -363,6 +363,13 @@ namespace QlmServerUtils
                 {
                     try
                     {
+                        // Save writes each field as a child element of the profile; they are read below as its attributes.
+                        foreach (System.Xml.XmlNode field in child.SelectNodes("*"))
+                        {
+                            if (child.Attributes[field.Name] == null)
+                                ((System.Xml.XmlElement)child).SetAttribute(field.Name, field.InnerText);
+                        }
+
                         WebServiceProfile wsp = new WebServiceProfile();
                         wsp.Name = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_NAME, string.Empty);
                         wsp.Guid = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_PROFILEID, string.Empty);
@@ -413,6 +420,7 @@ namespace QlmServerUtils
                         wsp.TableImageFeatureValue = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_TABLE_IMAGE_FEATURE_VALUE, string.Empty);
 
                         wsp.ProductsFile = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTOR_FIELD_PRODUCTSFILEPATH, string.Empty);
+                        wsp.ProductsFile = ExpandAppDataToken(wsp.ProductsFile);
                         if (string.IsNullOrEmpty(wsp.ProductsFile))
                         {
                             wsp.ProductsFile = WebServiceProfile.DEFAULT_PRODUCTS_FILEPATH;
@@ -439,6 +447,7 @@ namespace QlmServerUtils
                         }
 
                         wsp.QueriesFile = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTOR_FIELD_QUERIESFILEPATH, string.Empty);
+                        wsp.QueriesFile = ExpandAppDataToken(wsp.QueriesFile);
                         if (string.IsNullOrEmpty(wsp.QueriesFile) == true)
                         {
                             wsp.QueriesFile = WebServiceProfile.DEFAULT_EMBEDED_QUERIES_FILEPATH;
@@ -497,6 +506,7 @@ namespace QlmServerUtils
                         if (string.IsNullOrEmpty(dbEngine) == false)
                         {
                             wsp.SQLSettings.dbEngine = dbEngine;
+                            wsp.DbEngine = dbEngine;
                         }
 
                         string webAuthentication = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_WEBAUTHENTICATION, string.Empty);
@@ -600,6 +610,7 @@ namespace QlmServerUtils
                         }
 
                         wsp.EmailTemplatesFolder = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_EMAILTEMPLATE_FOLDER, string.Empty);
+                        wsp.EmailTemplatesFolder = ExpandAppDataToken(wsp.EmailTemplatesFolder);
 
                         if (string.IsNullOrEmpty(wsp.EmailTemplatesFolder) == true)
                         {
@@ -654,6 +665,14 @@ namespace QlmServerUtils
                             }
                         }
 
+                        wsp.Category = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_CATEGORY, string.Empty);
+                        wsp.IsMain = string.Compare(IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_ISMAIN, string.Empty), bool.TrueString, true) == 0;
+                        wsp.CustomerGroup = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_CUSTOMERGROUP, string.Empty);
+                        wsp.HostName = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_HOSTNAME, string.Empty);
+                        wsp.InstallDir = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_INSTALLDIR, string.Empty);
+                        wsp.ConfigFolder = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_CONFIGFOLDER, string.Empty);
+                        wsp.ProductVersion = IsXmlUtils.GetStringAttribute(child, WebServiceProfile.WSCONNECTORS_FIELD_PRODUCTVERSION, string.Empty);
+
                         if (wsp == null)
                             Console.WriteLine("WS Connector taken is null");
 
@@ -694,6 +713,16 @@ namespace QlmServerUtils
             return (success);
         }
 
+
+        // A path Save wrote under the application data folder token, back to the folder it stands for (the folder
+        // Save computes: the product's folder under the user's application data).
+        private static string ExpandAppDataToken(string path)
+        {
+            if (string.IsNullOrEmpty(path) || !path.StartsWith(WebServiceProfile.APPDATA_FOLDER_TOKEN, StringComparison.OrdinalIgnoreCase))
+                return path;
+            string appDataDir = Path.GetFullPath(Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Quick Software"));
+            return appDataDir + path.Substring(WebServiceProfile.APPDATA_FOLDER_TOKEN.Length);
+        }
 
         /// <summary>
         /// Save WebServiceProfileMgr to the default file in the user folder
@@ -810,10 +839,9 @@ namespace QlmServerUtils
                     // the folder token.
                     if (String.Compare(fullProductsFilePath, 0, appDataDir, 0, appDataDir.Length, true) == 0)
                     {
-                        // Only the leading part of the stored path, as long as the application
-                        // data folder path, is kept here, and the folder token is put in front of
-                        // it.
-                        fullProductsFilePath = wsp.ProductsFile.Substring(0, appDataDir.Length);
+                        // The application data folder part of the path is replaced by the folder
+                        // token (Load expands it again).
+                        fullProductsFilePath = fullProductsFilePath.Substring(appDataDir.Length);
                         fullProductsFilePath = fullProductsFilePath.Insert(0, WebServiceProfile.APPDATA_FOLDER_TOKEN);
                     }
                     else
@@ -835,7 +863,7 @@ namespace QlmServerUtils
 
                     if (String.Compare(embeddedQueriesFilePath, 0, appDataDir, 0, appDataDir.Length, true) == 0)
                     {
-                        embeddedQueriesFilePath = wsp.QueriesFile.Substring(0, appDataDir.Length);
+                        embeddedQueriesFilePath = embeddedQueriesFilePath.Substring(appDataDir.Length);
                         embeddedQueriesFilePath = embeddedQueriesFilePath.Insert(0, WebServiceProfile.APPDATA_FOLDER_TOKEN);
                     }
 
@@ -962,7 +990,7 @@ namespace QlmServerUtils
                     // the products path.
                     if (String.Compare(emailTemplatesFolderPath, 0, appDataDir, 0, appDataDir.Length, true) == 0)
                     {
-                        emailTemplatesFolderPath = wsp.EmailTemplatesFolder.Substring(0, appDataDir.Length);
+                        emailTemplatesFolderPath = emailTemplatesFolderPath.Substring(appDataDir.Length);
                         emailTemplatesFolderPath = emailTemplatesFolderPath.Insert(0, WebServiceProfile.APPDATA_FOLDER_TOKEN);
                     }
 
@@ -997,6 +1025,14 @@ namespace QlmServerUtils
                         }
                     }
                     writer.WriteEndElement();
+
+                    writer.WriteElementString(WebServiceProfile.WSCONNECTORS_FIELD_CATEGORY, wsp.Category);
+                    writer.WriteElementString(WebServiceProfile.WSCONNECTORS_FIELD_ISMAIN, wsp.IsMain.ToString());
+                    writer.WriteElementString(WebServiceProfile.WSCONNECTORS_FIELD_CUSTOMERGROUP, wsp.CustomerGroup);
+                    writer.WriteElementString(WebServiceProfile.WSCONNECTORS_FIELD_HOSTNAME, wsp.HostName);
+                    writer.WriteElementString(WebServiceProfile.WSCONNECTORS_FIELD_INSTALLDIR, wsp.InstallDir);
+                    writer.WriteElementString(WebServiceProfile.WSCONNECTORS_FIELD_CONFIGFOLDER, wsp.ConfigFolder);
+                    writer.WriteElementString(WebServiceProfile.WSCONNECTORS_FIELD_PRODUCTVERSION, wsp.ProductVersion);
 
                     writer.WriteEndElement();
                 }

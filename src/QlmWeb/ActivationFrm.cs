@@ -301,7 +301,7 @@ namespace QlmWeb
          }
          // The user data box is filled with the stored text, a separator string and the output of
          // Utils.BuildInfoUserData1, so reopening the dialog appends another block.
-         this.m_userData1Edit.Text = this.licenseInfo.UserData + StringTable.GetString2(416850) + Utils.BuildInfoUserData1();
+         this.m_userData1Edit.Text = this.licenseInfo.UserData + StringTable.GetString2(416850) + BuildInfoUserData1();
          this.m_activationKeyEdit.Text = this.licenseInfo.ActivationKey;
          this.m_computerIdEdit.Text = this.licenseInfo.ComputerID;
          this.m_computerNameEdit.Text = this.licenseInfo.ComputerName;
@@ -327,7 +327,7 @@ namespace QlmWeb
          if (this.m_productsCombo.Properties.Items.Count > 0)
          {
             QlmLicenseLib.QlmLicense license2 = new QlmLicenseLib.QlmLicense(false, string.Empty, String.Empty, string.Empty, false);
-            product1 = this.productMgr.GetLatestVersion(license2, this.licenseInfo.ActivationKey, string.Empty);
+            product1 = GetLatestVersion(license2, this.licenseInfo.ActivationKey, string.Empty);
             num1 = 0;
             if (product1 != null)
             {
@@ -338,13 +338,13 @@ namespace QlmWeb
          // When the activation key is an email address or the product is not activated, a fixed
          // version entry is chosen. Otherwise the vendor's version is used, falling back to index
          // 0.
-         if (Utils.IsValidEmail(this.licenseInfo.ActivationKey) || !this.licenseInfo.IsProductActivated)
+         if (IsValidEmail(this.licenseInfo.ActivationKey) || string.IsNullOrEmpty(this.licenseInfo.ComputerKey))
          {
             num1 = this.FindEntry(StringTable.GetString2(416852), this.m_versionCombo);
          }
          else
          {
-            num1 = this.FindEntry(this.dataConnection.Vendor.Version, this.m_versionCombo);
+            num1 = this.FindEntry(this.dataConnection.CurrentWebServiceProfile.QlmVersion, this.m_versionCombo);
             if (num1 == -1)
             {
                num1 = 0;
@@ -370,11 +370,11 @@ namespace QlmWeb
          // browsing, the file name is kept.
          if (this.GenerateLicenseFile)
          {
-            this.m_saveFileDialog.Filter = Utils.SR.LicenseFileFilter;
+            this.m_saveFileDialog.Filter = StringResources.LicenseFileFilter;
          }
          else
          {
-            this.m_saveFileDialog.Filter = Utils.SR.ProductPropertiesFileFilter;
+            this.m_saveFileDialog.Filter = StringResources.ProductPropertiesFileFilter;
          }
          if (this.m_saveFileDialog.ShowDialog() == DialogResult.OK)
          {
@@ -428,7 +428,7 @@ namespace QlmWeb
             PelreBex.TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(417049), product1.Name, license.ComputerID), 5, StringTable.GetString2(416477));
             // The key comes from licenseInfo, not the edit box, while the computer ID comes from
             // the edit box through the ComputerID getter.
-            if (!Lib.SetLicenseProperties(license, this.licenseInfo.ActivationKey, this.ComputerID, ref text1))
+            if (!SetLicenseProperties(license, this.licenseInfo.ActivationKey, this.ComputerID, ref text1))
             {
                PelreBex.TelroNex.m_evtLog.WriteError(string.Format(StringTable.GetString2(416459), product1.Name, license.ComputerID, text1), 10, StringTable.GetString2(416477));
                XtraMessageBox.Show(this, text1, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -436,6 +436,51 @@ namespace QlmWeb
          }
       }
       
+      /// <summary>The manual activation's note in the user data: who activated it here and when.</summary>
+      private static string BuildInfoUserData1()
+      {
+         return string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0} {1:u}", Environment.UserName, DateTime.Now);
+      }
+
+      private static bool IsValidEmail(string text)
+      {
+         try
+         {
+            return !string.IsNullOrEmpty(text) && new System.Net.Mail.MailAddress(text).Address == text;
+         }
+         catch (FormatException)
+         {
+            return false;
+         }
+      }
+
+      /// <summary>
+      /// The latest version of the key's product (by the product name the server gave) that its
+      /// maintenance plan covers; null when the console does not define that product.
+      /// </summary>
+      private QlmProduct GetLatestVersion(QlmLicenseLib.QlmLicense license, string activationKey, string computerID)
+      {
+         DateTime renewal = this.licenseInfo.MaintenanceRenewalDate == DateTime.MinValue ? DateTime.MaxValue : this.licenseInfo.MaintenanceRenewalDate;
+         foreach (QlmProduct product in this.productMgr.Products.Values)
+         {
+            if (string.Equals(product.Name, this.licenseInfo.ProductName, StringComparison.OrdinalIgnoreCase))
+            {
+               return this.productMgr.FindLatestProductVersion(product.ID, renewal);
+            }
+         }
+         return null;
+      }
+
+      /// <summary>Sets the key on the licence and validates it for the computer: a valid (permanent or trial) key only.</summary>
+      private static bool SetLicenseProperties(QlmLicenseLib.QlmLicense license, string activationKey, string computerID, ref string message)
+      {
+         message = license.ValidateLicenseEx(activationKey, computerID);
+         int status = (int)license.GetStatus();
+         int invalid = (int)(ELicenseStatus.EKeyInvalid | ELicenseStatus.EKeyProductInvalid | ELicenseStatus.EKeyVersionInvalid
+            | ELicenseStatus.EKeyTampered | ELicenseStatus.EKeyMachineInvalid | ELicenseStatus.EKeyRevoked);
+         return (status & (int)(ELicenseStatus.EKeyPermanent | ELicenseStatus.EKeyDemo)) != 0 && (status & invalid) == 0;
+      }
+
       protected override void Dispose(bool disposing)
       {
          if (disposing)

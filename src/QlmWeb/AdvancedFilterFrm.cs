@@ -562,6 +562,45 @@ namespace QlmWeb
 			UpdateSqlText();
 		}
 
+		/// <summary>
+		/// The licences filter is the SQL the selections give; a stored filter is shown in the
+		/// lower SQL box.
+		/// </summary>
+		public string LicensesFilter
+		{
+			get => GenerateSqlForSelectedRows();
+			set => memoSqlQuery.Text = value ?? string.Empty;
+		}
+
+		/// <summary>
+		/// The activation keys are filtered by the feature selection ("set:bits" entries).
+		/// </summary>
+		public string ActivationKeysFilter => SelectedFeatures;
+
+		/// <summary>
+		/// Kept for the key list's settings (the licences page with its date ranges is hidden).
+		/// </summary>
+		public int DateRangeIndex { get; set; }
+
+		/// <summary>
+		/// Selects the first product of that name in the product box.
+		/// </summary>
+		public string SelectedProductName
+		{
+			get => SelectedProduct?.Name ?? string.Empty;
+			set
+			{
+				foreach (object item in checkEditProduct.Properties.Items)
+				{
+					if (item is QlmProduct product && product.Name == value)
+					{
+						checkEditProduct.SelectedItem = product;
+						break;
+					}
+				}
+			}
+		}
+
 		void View_CheckedChanged(object sender, EventArgs e)
 		{
 			// Posts the check-box value right away so the row's Use value is current before the

@@ -209,7 +209,7 @@ namespace QlmWeb
                     Statement = string.Concat(StringTable.GetString2(524241), query, StringTable.GetString2(524161));
                 }
 
-                PostResult = QlmSupport.SendQueryRequest(qlmLicenseObj, _qlmActivationMgr.CurrentWebServiceProfile.Url, table, StringTable.GetString2(524056), 10000, Statement, ref dataSet, ref Message);
+                PostResult = new AdminLicenseClient(qlmLicenseObj).QueryDataSetBySql(_qlmActivationMgr.CurrentWebServiceProfile.Url, Statement, out dataSet, out Message);
 
                 if (PostResult == false)
                 {
@@ -222,7 +222,7 @@ namespace QlmWeb
                         string resultData = string.Empty;
                         bool hasError = false;
 
-                        QlmSupport.SendLocalQueryRequest(qlmLicenseObj, string.Empty, StringTable.GetString2(524035), Statement, ref dataSet, ref Message);
+                        new AdminLicenseClient(qlmLicenseObj).QueryDataSetBySql(string.Empty, Statement, out dataSet, out Message);
                         QlmServerUtils.QlmApp.ParseResults(Message, string.Empty, false, out resultMessage, out resultData, ref hasError);
 
                         if (hasError && resultMessage.Length > 0)
@@ -445,7 +445,7 @@ namespace QlmWeb
             Initialize();
         }
 
-        private void btnSearch_Click(object sender, EventArgs e)
+        internal void btnSearch_Click(object sender, EventArgs e)
         {
             if (mQlmWebUtils.ConnectionOk == false) return;
 
@@ -716,20 +716,18 @@ namespace QlmWeb
 
                 LastOrgSyncConnection = DateTime.MinValue;
                 organizationsXml = string.Empty;
-                QlmNotification.GetLastInfo(qlmLicenseObj, string.Empty, ref LastOrgSyncConnection, ref organizationsXml, ref ProductVersion);
+                qlmLicenseObj.DownloadOrganizations(string.Empty, ref LastOrgSyncConnection, ref organizationsXml, out ProductVersion);
 
                 licenseInfo = new QlmLicenseLib.LicenseInfo();
                 errorMessage = string.Empty;
 
-                if (qlmLicenseObj.GetLicenseInfo(ProductVersion, ref licenseInfo, ref errorMessage))
+                if (qlmLicenseObj.ParseResults(ProductVersion, ref licenseInfo, ref errorMessage))
                 {
                     // Cleared before loading, so the editor starts from the server's list rather
                     // than adding to the old one.
                     mQlmWebUtils.DataConnection.orgMgr.Organizations.Clear();
-                    mQlmWebUtils.DataConnection.orgMgr.LoadFromXml(organizationsXml);
-                    EditOrganizationsFrmUtils.Initialize(mQlmWebUtils.DataConnection, this);
-
-                    frm = EditOrganizationsFrmUtils.GetForm(mQlmWebUtils.DataConnection, qlmLicenseObj, mQlmWebUtils.DataConnection.orgMgr, mQlmWebUtils.DataConnection.affiliatesMgr);
+                    mQlmWebUtils.DataConnection.orgMgr.LoadFromDataSet(organizationsXml);
+                    frm = new EditOrganizationsFrm(mQlmWebUtils.DataConnection, qlmLicenseObj, mQlmWebUtils.DataConnection.orgMgr, mQlmWebUtils.DataConnection.affiliatesMgr);
 
                     if (splashShown)
                     {
@@ -739,12 +737,12 @@ namespace QlmWeb
 
                     if (frm.ShowDialog(this) == DialogResult.OK)
                     {
-                        string orgsXml = QlmOrgBusiness1.GetOrgsXml(mQlmWebUtils.DataConnection.orgMgr, true, ref modified);
+                        string orgsXml = mQlmWebUtils.DataConnection.orgMgr.CreateXml(true, out modified);
 
                         // Nothing is posted when GetOrgsXml reports no changes.
                         if (modified)
                         {
-                            if (QlmOrgBusiness.PostDataRM(qlmLicenseObj, string.Empty, orgsXml, DateTime.Now, ref postMessage) == false)
+                            if (qlmLicenseObj.UploadOrganizations(string.Empty, orgsXml, DateTime.Now, out postMessage) == false)
                             {
                                 XtraMessageBox.Show(this, postMessage, PelreBex.TelroNex.PRODUCT_NAME,
                                     MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -752,15 +750,15 @@ namespace QlmWeb
                             else
                             {
                                 organizationsXml = string.Empty;
-                                QlmNotification.GetLastInfo(qlmLicenseObj, string.Empty, ref LastOrgSyncConnection, ref organizationsXml, ref ProductVersion);
+                                qlmLicenseObj.DownloadOrganizations(string.Empty, ref LastOrgSyncConnection, ref organizationsXml, out ProductVersion);
 
                                 licenseInfo = new QlmLicenseLib.LicenseInfo();
                                 errorMessage = string.Empty;
 
-                                if (qlmLicenseObj.GetLicenseInfo(ProductVersion, ref licenseInfo, ref errorMessage))
+                                if (qlmLicenseObj.ParseResults(ProductVersion, ref licenseInfo, ref errorMessage))
                                 {
                                     mQlmWebUtils.DataConnection.orgMgr.Organizations.Clear();
-                                    mQlmWebUtils.DataConnection.orgMgr.LoadFromXml(organizationsXml);
+                                    mQlmWebUtils.DataConnection.orgMgr.LoadFromDataSet(organizationsXml);
                                 }
                             }
 
@@ -1123,8 +1121,6 @@ namespace QlmWeb
                     Properties.Settings.Default.mailBccUserGroupOwner, Properties.Settings.Default.mailSendOnePerCustomer, Properties.Settings.Default.emailDateFormat,
                     (PelreBex.EmailAccountProvider)Properties.Settings.Default.EmailAccountProvider, Properties.Settings.Default.EmailFormat);
 
-                emailForm.Options.ReplyTo = mQlmWebUtils.DataConnection.ReplyToAddress;
-
                 IsUIUtils.IsForm.GeometryFromString(Properties.Settings.Default.EmailFormLayout, emailForm, true);
 
                 emailForm.ShowDialog(this);
@@ -1180,13 +1176,13 @@ namespace QlmWeb
             DateTime LastOrgSyncConnection = DateTime.MinValue;
             string organizationsXml = string.Empty;
 
-            QlmNotification.GetLastInfo(qlmLicenseObj, string.Empty, ref LastOrgSyncConnection, ref organizationsXml, ref ProductVersion);
+            qlmLicenseObj.DownloadOrganizations(string.Empty, ref LastOrgSyncConnection, ref organizationsXml, out ProductVersion);
 
             path = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(567513));
 
-            QlmOrgBusiness1.SaveXmlToFile(_qlmActivationMgr.orgMgr, path, organizationsXml);
+            _qlmActivationMgr.orgMgr.SaveToXml(path, organizationsXml);
 
-            QlmOrgBusiness1.LoadFile(_qlmActivationMgr.orgMgr, path);
+            _qlmActivationMgr.orgMgr.LoadFromXml(path);
 
             File.Delete(path);
 
@@ -1203,14 +1199,14 @@ namespace QlmWeb
             QlmLicenseLib.QlmLicense qlmLicenseObj = GetLicense();
             string path = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(567488));
 
-            QlmOrgBusiness1.SaveFile(_qlmActivationMgr.orgMgr, path);
+            _qlmActivationMgr.orgMgr.SaveToXml(path);
 
             System.Xml.XmlDocument UploadFilesDocument = new System.Xml.XmlDocument();
             UploadFilesDocument.Load(path);
             string strXmlFiles = UploadFilesDocument.OuterXml;
 
             string postMessage = null;
-            QlmOrgBusiness.PostDataRM(qlmLicenseObj, string.Empty, strXmlFiles, DateTime.Now, ref postMessage);
+            qlmLicenseObj.UploadOrganizations(string.Empty, strXmlFiles, DateTime.Now, out postMessage);
 
             File.Delete(path);
         }

@@ -36,6 +36,20 @@ namespace QlmWeb
         internal static string GetSettingOrganizationsText() => GetString("SettingOrganizations");
 
         /// <summary>
+        /// A customer record the hosting server keeps for itself. No customer carries such a mark in
+        /// this code (no field or setting names one), so no customer is one.
+        /// </summary>
+        internal static bool IsHostedCustomer(string customerId)
+        {
+            return false;
+        }
+
+        /// <summary>The organisations grid draws its cells as they are (no cell is drawn specially in this code).</summary>
+        internal static void OnCustomDrawCell(CustomersFrm form)
+        {
+        }
+
+        /// <summary>
         /// True when both addresses name the same host; an address that is not a URL never matches.
         /// </summary>
         internal static bool IsSameServer(string url, string otherUrl)

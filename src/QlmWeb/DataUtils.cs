@@ -11,6 +11,16 @@ namespace QlmWeb
     internal static class DataUtils
     {
         /// <summary>
+        /// The title of a licence's edit dialog: its vendor, ID, activation key and computer key,
+        /// the ones that are known, joined by " - ".
+        /// </summary>
+        internal static string GetLicenseDescription(int licenseID, string computerKey, string activationKey, string vendorName)
+        {
+            string id = licenseID >= 0 ? licenseID.ToString() : string.Empty;
+            return string.Join(" - ", new[] { vendorName, id, activationKey, computerKey }.Where(part => !string.IsNullOrEmpty(part)));
+        }
+
+        /// <summary>
         /// The rows of the first table whose key value also stands in the second.
         /// </summary>
         internal static DataTable IntersectTables(DataTable first, DataTable second, string keyColumn)

@@ -125,7 +125,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	{
 		if (m_Affiliate != null)
 		{
-			m_Affiliate.CanExportKeys = canExportDataCheck.Checked;
+			m_Affiliate.CanExportData = canExportDataCheck.Checked;
 		}
 	}
 
@@ -229,7 +229,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	{
 		if (m_Affiliate != null)
 		{
-			m_Affiliate.CanDeleteKeys = check4.Checked;
+			m_Affiliate.CanDelete = check4.Checked;
 		}
 	}
 
@@ -237,7 +237,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	{
 		if (m_Affiliate != null)
 		{
-			m_Affiliate.CanEditLicense = autoRenewCheck.Checked;
+			m_Affiliate.CanEdit = autoRenewCheck.Checked;
 		}
 	}
 
@@ -285,7 +285,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	{
 		if (m_Affiliate != null)
 		{
-			m_Affiliate.CanSendMail = canEditCheck.Checked;
+			m_Affiliate.CanSendEmail = canEditCheck.Checked;
 		}
 	}
 
@@ -389,7 +389,7 @@ public partial class EditAffiliatesFrm : XtraForm
 	{
 		if (m_Affiliate != null)
 		{
-			m_Affiliate.Permissions = GetCheckedPermissions();
+			m_Affiliate.Permissions = BuildProductsText();
 		}
 	}
 
@@ -412,10 +412,10 @@ public partial class EditAffiliatesFrm : XtraForm
 		{
 			affiliatesGridView.FocusedRowHandle = rowHandle;
 		}
-		SetDirty(true);
+		Modified = true;
 		// A new group takes the permissions currently checked in the editor, and all queries and
 		// all e-mail templates are selected for it.
-		group.Permissions = GetCheckedPermissions();
+		group.Permissions = BuildProductsText();
 		SetAllQueriesChecked(true);
 		group.Searches = BuildQueriesText();
 		SetAllEmailTemplatesChecked(true);

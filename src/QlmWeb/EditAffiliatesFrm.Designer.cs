@@ -36,7 +36,7 @@ namespace QlmWeb
             ApplyProductSelection(group.Products);
             BindEmailTemplates(group.EmailTemplates);
             BindQueries(group.Searches);
-            canExportDataCheck.Checked = group.CanExportKeys;
+            canExportDataCheck.Checked = group.CanExportData;
             billingCheck.Checked = group.CanManageGroups;
             check8.Checked = group.CanSchedule;
             canUseBillingCheck.Checked = group.CanAudit;
@@ -48,37 +48,37 @@ namespace QlmWeb
             check6.Checked = group.CanViewLogs;
             canManageTemplatesCheck.Checked = group.CanManageUsers;
             check5.Checked = group.CanManageTemplates;
-            check4.Checked = group.CanDeleteKeys;
+            check4.Checked = group.CanDelete;
             check3.Checked = group.CanRunReport;
-            autoRenewCheck.Checked = group.CanEditLicense;
-            canEditCheck.Checked = group.CanSendMail;
+            autoRenewCheck.Checked = group.CanEdit;
+            canEditCheck.Checked = group.CanSendEmail;
             check11.Checked = group.AllowBulk;
-            check13.Checked = lqt.bvlg(group);
-            check12.Checked = lqu.bvli(group);
-            check20.Checked = lqx.bvlo(group);
-            check21.Checked = lqy.bvlq(group);
-            check22.Checked = lqz.bvls(group);
-            check23.Checked = lra.bvlu(group);
+            check13.Checked = group.CanSetFeatures;
+            check12.Checked = group.CanSetProductProperties;
+            check20.Checked = group.CanViewAnalytics;
+            check21.Checked = group.CanSeeAllOrganizations;
+            check22.Checked = group.CanLoginToMobileApp;
+            check23.Checked = group.CanAccessLicenseServerEncryptionKeys;
             commissionSpin.Value = Convert.ToDecimal(group.MaxQueries);
             spinEdit4.Value = Convert.ToDecimal(group.MaxReports);
             spinEdit5.Value = Convert.ToDecimal(group.MaxExports);
             check1.Checked = group.AllowExport;
 
-            if (SingletonHolder185.azoq(lqv.bvlk(group), mge.bwpw()))
+            if (group.MaxExpiryDate != DateTime.MinValue)
             {
-                bub.bbur(dateEdit, lqv.bvlk(group));
+                dateEdit.DateTime = group.MaxExpiryDate;
             }
 
-            if (SingletonHolder0254.bhur(group) == -1)
+            if (group.CustomerID == -1)
             {
                 affiliateLookup.EditValue = StringTable.GetString2(637731);
             }
             else if (emailsData != null && emailsData.Tables.Count > 0)
             {
-                DataRow row = ksg.btok(ArrayAccessor.ayyk(emailsData.Tables[0]), (object)SingletonHolder0254.bhur(group));
+                DataRow row = emailsData.Tables[0].Rows.Find((object)group.CustomerID);
                 if (row != null)
                 {
-                    object value = SingletonHolder151.azma(row, StringTable.GetString2(637722));
+                    object value = row[StringTable.GetString2(637722)];
                     if (value != null)
                     {
                         affiliateLookup.EditValue = Convert.ToString(value);
@@ -192,7 +192,7 @@ namespace QlmWeb
             if ((spinEdit9.Value + endSpin.Value) > spinEdit2.Value)
             {
                 e.Cancel = true;
-                errorProvider.SetError(spinEdit9, InstanceHolder4324.cobw());
+                errorProvider.SetError(spinEdit9, StringResources.AffiliateTotalExceedsLimit);
                 return;
             }
             errorProvider.SetError(spinEdit1, "");
@@ -203,7 +203,7 @@ namespace QlmWeb
             if (endSpin.Value > spinEdit2.Value)
             {
                 e.Cancel = true;
-                errorProvider.SetError(endSpin, InstanceHolder4334.coby());
+                errorProvider.SetError(endSpin, StringResources.AffiliateReserveExceedsLimit);
                 return;
             }
             errorProvider.SetError(spinEdit3, "");
@@ -259,7 +259,7 @@ namespace QlmWeb
             if (((spinEdit9.Value + endSpin.Value) + priorityEdit.Value) > spinEdit2.Value)
             {
                 isValid = false;
-                errorProvider.SetError(spinEdit2, InstanceHolder4324.cobw());
+                errorProvider.SetError(spinEdit2, StringResources.AffiliateTotalExceedsLimit);
                 return isValid;
             }
             isValid = true;
@@ -271,7 +271,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4354.cocc(m_Affiliate, check13.Checked);
+                m_Affiliate.CanSetFeatures = check13.Checked;
             }
         }
 
@@ -279,7 +279,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4364.coce(m_Affiliate, check12.Checked);
+                m_Affiliate.CanSetProductProperties = check12.Checked;
             }
         }
 
@@ -287,7 +287,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4374.cocg(m_Affiliate, check20.Checked);
+                m_Affiliate.CanViewAnalytics = check20.Checked;
             }
         }
 
@@ -295,7 +295,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4384.coci(m_Affiliate, check21.Checked);
+                m_Affiliate.CanSeeAllOrganizations = check21.Checked;
             }
         }
 
@@ -303,7 +303,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4394.cock(m_Affiliate, bvq.bbxt(dateEdit));
+                m_Affiliate.MaxExpiryDate = dateEdit.DateTime;
             }
         }
 
@@ -313,8 +313,8 @@ namespace QlmWeb
             {
                 try
                 {
-                    DataRowView rowView = (DataRowView)InstanceHolder4404.cocm(InstanceHolder2204.cnlo(affiliateLookup), affiliateLookup.EditValue);
-                    InstanceHolder4414.coco(m_Affiliate, (int)StaticSelfHolder038.chzi(rowView, StringTable.GetString2(636966)));
+                    DataRowView rowView = (DataRowView)affiliateLookup.GetSelectedDataRow();
+                    m_Affiliate.CustomerID = (int)rowView[StringTable.GetString2(636966)];
                 }
                 catch
                 {
@@ -326,7 +326,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4424.cocq(m_Affiliate, check22.Checked);
+                m_Affiliate.CanLoginToMobileApp = check22.Checked;
             }
         }
 
@@ -334,7 +334,7 @@ namespace QlmWeb
         {
             if (m_Affiliate != null)
             {
-                InstanceHolder4434.cocs(m_Affiliate, check23.Checked);
+                m_Affiliate.CanAccessLicenseServerEncryptionKeys = check23.Checked;
             }
         }
 

@@ -206,6 +206,9 @@ public partial class EditAffiliatesFrm : XtraForm
     private CheckEdit check23;
     private PictureEdit picture39;
 
+    /// <summary>A user group was added while the dialog was open.</summary>
+    public bool Modified { get; private set; }
+
     public EditAffiliatesFrm(QlmUserGroupMgr affiliatesMgr, IsQueriesMgr queriesMgr, string _emailTemplatesFolder, DataSet dsEmails)
     {
         m_AffiliatesMgr = affiliatesMgr;

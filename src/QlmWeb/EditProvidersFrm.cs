@@ -52,7 +52,7 @@ namespace QlmWeb
             // In virtual mode outside config mode the license tab is hidden and the library
             // password and connection string are masked from the start; the Show check boxes can
             // still reveal them.
-            if (_webUtils.IsVirtualMode && !QlmWebUtils.IsConfigMode(GlobalProperties.OperationMode))
+            if (_webUtils.IsVirtualMode)
             {
                 tabPageLicense.PageVisible = false;
                 edLibPassword.Properties.PasswordChar = '*';

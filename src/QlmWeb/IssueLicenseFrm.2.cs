@@ -22,17 +22,17 @@ namespace QlmWeb
 			{
 				// Non-OEM models must have a quantity or an expiry checked, while OEM models must
 				// have neither; SelectLicenseModel switches the model to keep to this rule.
-				if (CustMgr.GetLicenseModelType((QlmLicenseModel)KeyTypeBox.EditValue)!= LicenseModelType.OEM)
+				if (!IsPermanentModel(KeyTypeBox.EditValue as QlmLicenseModel))
 				{
 					if (!DurationCheck.Checked && !ExpiryCheck.Checked)
 					{
-						errorMessage = ResourceMgr.GS("s1781", "License has no expiry or support date. Please set expiry date.");
+						errorMessage = StringResources.LicenseExpiryRequired;
 						ret = false;
 					}
 				}
 				else if (DurationCheck.Checked || ExpiryCheck.Checked)
 				{
-					errorMessage = ResourceMgr.GS("s1782", "Please enter at most 4095 days.");
+					errorMessage = StringResources.LicenseExpiryNotAllowed;
 					ret = false;
 				}
 
@@ -41,21 +41,8 @@ namespace QlmWeb
 				{
 					if (DurationSpin.Value > 4095)
 					{
-						string licName = DevUtils.SetLicenseName(dataConnection.Settings, string.Empty, "Evaluation", "Generic Evaluation-NL {0}", ref message);
-  
-						if (!String.IsNullOrEmpty(licName))
-						{
-							bool ok = true;
-							// The name is refused only when validation returns true and clears ok.
-							if (SecurityContext.ValidateLicenseName(licName, ref ok))
-                            {
-                                if (!ok)
-								{
-									errorMessage = "Please enter a different License ID. Only Evaluation licenses can have a Generic license name.";
-									ret = false;
-								}
-							}
-						}
+						errorMessage = StringResources.LicenseDurationTooLong;
+						ret = false;
 					}
 				}
 			}
@@ -94,11 +81,11 @@ namespace QlmWeb
 
 		private void LoadProducts()
 		{
-			string selProdID = dataConnection.Vendor.ProductFilter;
+			string selProdID = Properties.Settings.Default.issueLicenseDefaultProduct;
 			// An empty filter or the all-products value, compared case-insensitively, means no
 			// filtering.
 			bool filterSet = !String.IsNullOrEmpty(selProdID) &&
-									string.Compare(selProdID, IsAllFilter.ALL_PRODUCTS, true) != 0;
+									int.TryParse(selProdID, out int filterProductID);
             foreach (QlmProduct prod in selectedProductMgr.Products.Values)
 			{
 				if (!filterSet ||
@@ -127,7 +114,7 @@ namespace QlmWeb
 			LoadProducts();
 			LoadVersions();
 
-			index = GetComboIndex(dataConnection.Vendor.DefaultVersion, VersionBox);
+			index = GetComboIndex(Properties.Settings.Default.engineVersion, VersionBox);
 			// An unknown default version falls back to the first entry, while edition and model
 			// keep their current selection when not found.
 			if (index == -1)
@@ -144,7 +131,7 @@ namespace QlmWeb
 
 			UpdateControls();
 			// The saved layout is restored after UpdateControls has set the control states.
-			DevUtils.RestoreLayout(Properties.Settings.Default.IssueLicenseLayout, this, true);
+			IsUIUtils.IsForm.GeometryFromString(Properties.Settings.Default.IssueLicenseLayout, this, true);
 		}
 
 		private void ShowFeatures(QlmProduct prod)
@@ -154,7 +141,7 @@ namespace QlmWeb
 
 		private string GetSelectedProductName()
 		{
-			return SelProduct.ProductName;
+			return GetSelectedProduct()?.Name;
 		}
 
 		private void OnHelpClick(object sender, EventArgs e)
@@ -170,7 +157,7 @@ namespace QlmWeb
 				if (product != null)
 				{
 					// LTD values are set before the feature grid is bound to the same product.
-					SetLTDValues(product);
+					LoadFeatureGrid(product);
 					ShowFeatures(product);
 				}
 			}
@@ -184,7 +171,7 @@ namespace QlmWeb
 		private void OnPickAffiliate(object sender, EventArgs e)
 		{
 			bool added = false;
-			string affiliateId = DevUtils.SelectAffiliate(this, dataConnection.Vendor, dataConnection.affiliatesMgr, dataConnection.orgMgr, ref added);
+			string affiliateId = SelectCustomer(ref added);
 			// An empty id means no affiliate was chosen.
 			if (affiliateId.Length > 0)
 			{
@@ -197,7 +184,7 @@ namespace QlmWeb
 
 		private void LoadAffiliates()
 		{
-			ProductLookup.Properties.DataSource = dataConnection.GetAffiliates().Tables[0];
+			ProductLookup.Properties.DataSource = dataConnection.GetCustomersInfo().Tables[0];
 			ProductLookup.Properties.ValueMember = StringTable.GetString2(567784);
 			ProductLookup.Properties.DisplayMember = StringTable.GetString2(567784);
 			ProductLookup.Properties.KeyMember = StringTable.GetString2(567784);
@@ -224,7 +211,7 @@ namespace QlmWeb
 			{
 				// With a quantity or expiry set, an OEM model is swapped for the saved expiry
 				// model; other models are left as they are.
-				if (KeyTypeBox.EditValue != null && CustMgr.GetLicenseModelType((QlmLicenseModel)KeyTypeBox.EditValue) == LicenseModelType.OEM)
+				if (KeyTypeBox.EditValue != null && IsPermanentModel(KeyTypeBox.EditValue as QlmLicenseModel))
 				{
                     int trialModelIndex = GetComboIndex(Properties.Settings.Default.ExpiryLicenseModel, KeyTypeBox);
 					if (trialModelIndex != -1)
@@ -261,7 +248,7 @@ namespace QlmWeb
 
 		private void OnEnableAllFeatures(object sender, EventArgs e)
 		{
-			QlmProduct selProd = SelProduct;
+			QlmProduct selProd = GetSelectedProduct();
 			if (selProd != null)
 			{
 				foreach (QlmFeatureInfo fnfo in selProd.Features)
@@ -276,7 +263,7 @@ namespace QlmWeb
 
 		private void OnDisableAllFeatures(object sender, EventArgs e)
 		{
-			QlmProduct selProd = SelProduct;
+			QlmProduct selProd = GetSelectedProduct();
 			if (selProd != null)
 			{
 				foreach (QlmFeatureInfo fnfo in selProd.Features)

@@ -50,7 +50,7 @@ namespace QlmWeb
                 QlmProduct product = (QlmProduct)ProductBox.Properties.Items[ProductBox.SelectedIndex];
                 if (product != null)
                 {
-                    Properties.Settings.Default.LicProductOptions = product.Options.Value;
+                    Properties.Settings.Default.LicProductOptions = product.ProductProperties.Serialize();
                 }
 
                 Properties.Settings.Default.LicOrganization = OrganizationLookup.Text;
@@ -71,31 +71,30 @@ namespace QlmWeb
             try
             {
                 loadedLicense.ProductName = ProductBox.Text;
-                loadedLicense.MaxVersion = (int)ActivationCountSpin.Value;
-                loadedLicense.NumKeys = (int)NumKeysSpin.Value;
+                loadedLicense.FloatingSeats = (int)ActivationCountSpin.Value;
                 loadedLicense.NumLicenses = (int)UserCountSpin.Value;
                 loadedLicense.AffiliateID = SummaryOptionBox.Text;
-                loadedLicense.NoAutoGrantCRA = FeatureCheck.Checked;
+                loadedLicense.GenericLicense = FeatureCheck.Checked;
                 loadedLicense.Features = GetFeatures();
                 loadedLicense.UserData = UserData1Memo.Text;
                 loadedLicense.Comment = UserData2Memo.Text;
-                loadedLicense.Version = VersionBox.Text;
+                loadedLicense.ClientVersion = VersionBox.Text;
                 // Enum.Parse throws if the combo text is not an ELicenseModel name, and the outer
                 // catch then makes the method return an empty string instead of a key.
                 loadedLicense.LicenseModel = (ELicenseModel)
                 Enum.Parse(typeof(ELicenseModel), KeyTypeBox.Text);
-                loadedLicense.Reference = SummaryTextBox.Text;
-                loadedLicense.Description = GuidTextBox.Text;
+                loadedLicense.BundleID = SummaryTextBox.Text;
+                loadedLicense.OrderID = GuidTextBox.Text;
                 loadedLicense.EnableMaintenancePlan = LicenseModelCheck.Checked;
                 loadedLicense.OrganizationName = OrganizationLookup.Text;
 
                 // Maintenance info, lookup value, expiry duration and expiry date are set only
                 // when their boxes are ticked, so unticked options keep the LicenseInfo defaults.
                 if (LicenseModelCheck.Checked)
-                    loadedLicense.MaintenanceInfo = GetMaintenanceInfo();
+                    loadedLicense.MaintenanceRenewalDate = MaintenancePlanExpiryDate;
 
                 if (IncludeExpiredCheck.Checked)
-                    loadedLicense.LookupValue = ProductLookup.Text;
+                    loadedLicense.Email = ProductLookup.Text;
 
                 if (DurationCheck.Checked)
                     loadedLicense.Duration = (int)DurationSpin.Value;
@@ -105,9 +104,7 @@ namespace QlmWeb
 
                 QlmProduct product = (QlmProduct)ProductBox.Properties.Items[ProductBox.SelectedIndex];
                 if (product != null)
-                    loadedLicense.ProductOptions = product.Options.Value;
-
-                loadedLicense.CustomData = GetCustomData();
+                    loadedLicense.ProductProperties = product.ProductProperties.Serialize();
 
                 // Order status is optional: an empty or unparsable value is skipped by the inner
                 // catch so the key is still generated.
@@ -122,7 +119,7 @@ namespace QlmWeb
                     }
                 }
 
-                return loadedLicense.GenerateKey();
+                return loadedLicense.SerializeToXml();
             }
             catch (System.Exception exp)
             {
@@ -155,7 +152,7 @@ namespace QlmWeb
         {
             if (templates.Count == 0)
             {
-                ShowMessage(CreateMessage("", StringTable.GetString2(573177)), false);
+                XtraMessageBox.Show(this, StringTable.GetString2(573177), TelroNex.PRODUCT_NAME);
             }
         }
 
@@ -226,7 +223,7 @@ namespace QlmWeb
                 UserData2Memo.Text = Properties.Settings.Default.LicComment;
                 // The version comes from the vendor record, not the saved LicVersion, so the
                 // remembered version is never restored here.
-                VersionBox.Text = dataConnection.Vendor.Version;
+                VersionBox.Text = Properties.Settings.Default.engineVersion;
                 IncludeExpiredCheck.Checked = Properties.Settings.Default.LicUseLookup;
                 ProductLookup.Enabled = IncludeExpiredCheck.Checked;
                 if (!string.IsNullOrEmpty(Properties.Settings.Default.LicLookupValue))
@@ -268,7 +265,7 @@ namespace QlmWeb
                 {
                     if (!string.IsNullOrEmpty(Properties.Settings.Default.LicProductOptions))
                     {
-                        prod.Options.Value = Properties.Settings.Default.LicProductOptions;
+                        prod.ProductProperties.SetValues(Properties.Settings.Default.LicProductOptions);
                         FeaturesGrid.Refresh();
                     }
                 }
@@ -307,7 +304,7 @@ namespace QlmWeb
             QlmUserGroup user;
             try
             {
-                defaultLicenseSettings = lnc.Settings.ToLicenseInfo();
+                defaultLicenseSettings = LicenseInfo.DeserializeFromXml(lnc.LicenseInfo);
                 QlmProduct productExisted = selectedProductMgr.FindProduct(defaultLicenseSettings.ProductName);
 
                 if (productExisted != null)
@@ -315,15 +312,14 @@ namespace QlmWeb
                     ProductBox.SelectedItem = productExisted;
                 }
 
-                ActivationCountSpin.Value = defaultLicenseSettings.MaxVersion;
-                NumKeysSpin.Value = defaultLicenseSettings.NumKeys;
+                ActivationCountSpin.Value = defaultLicenseSettings.FloatingSeats;
                 UserCountSpin.Value = defaultLicenseSettings.NumLicenses;
-                FeatureCheck.Checked = defaultLicenseSettings.NoAutoGrantCRA;
+                FeatureCheck.Checked = defaultLicenseSettings.GenericLicense;
                 UserData1Memo.Text = defaultLicenseSettings.UserData;
                 UserData2Memo.Text = defaultLicenseSettings.Comment;
-                VersionBox.Text = defaultLicenseSettings.Version;
-                GuidTextBox.Text = defaultLicenseSettings.Description;
-                SummaryTextBox.Text = defaultLicenseSettings.Reference;
+                VersionBox.Text = defaultLicenseSettings.ClientVersion;
+                GuidTextBox.Text = defaultLicenseSettings.OrderID;
+                SummaryTextBox.Text = defaultLicenseSettings.BundleID;
                 user = affiliatesMgr.FindAffiliate(defaultLicenseSettings.AffiliateID);
                 if (user != null) SummaryOptionBox.SelectedItem = user;
                 LicenseModelCheck.Checked = defaultLicenseSettings.EnableMaintenancePlan;
@@ -340,11 +336,11 @@ namespace QlmWeb
 
                 // The lookup box is only ever turned on here; a template with no lookup value
                 // leaves its current state unchanged.
-                if (!string.IsNullOrEmpty(defaultLicenseSettings.LookupValue))
+                if (!string.IsNullOrEmpty(defaultLicenseSettings.Email))
                 {
                     IncludeExpiredCheck.Checked = true;
                     ProductLookup.Enabled = true;
-                    ProductLookup.EditValue = defaultLicenseSettings.LookupValue;
+                    ProductLookup.EditValue = defaultLicenseSettings.Email;
                 }
 
                 // Both 0 and -1 count as "no expiry duration".
@@ -375,9 +371,9 @@ namespace QlmWeb
 
                 if (productExisted != null)
                 {
-                    if (!string.IsNullOrEmpty(defaultLicenseSettings.ProductOptions))
+                    if (!string.IsNullOrEmpty(defaultLicenseSettings.ProductProperties))
                     {
-                        productExisted.Options.Value = defaultLicenseSettings.ProductOptions;
+                        productExisted.ProductProperties.SetValues(defaultLicenseSettings.ProductProperties);
                         FeaturesGrid.Refresh();
                     }
                 }

@@ -35,7 +35,7 @@ namespace QlmWeb
 				fi.Selected = false;
 				foreach (QlmFeatureInfo selectedFeature in selectedFeatures)
 				{
-					if (fi.Id == selectedFeature.Id && fi.AcquiredVersion == selectedFeature.AcquiredVersion)
+					if (fi.Set == selectedFeature.Set && fi.Id == selectedFeature.Id)
 					{
 						fi.Selected = true;
 					}
@@ -96,14 +96,14 @@ namespace QlmWeb
 
 		private void ShowHelpTooltip(object sender, EventArgs e)
 		{
-			GlobalControls.SetToolTipObject(this.NumKeysLabel, this.ToolTips);
+			this.ToolTips.SetToolTip(this.NumKeysLabel, this.HintLabel.Text);
 		}
 
 		private void ShowPreviewTooltip(object sender, EventArgs e)
 		{
 			if (this.FeatureCheck.Checked)
 			{
-				GlobalControls.SetToolTipObject(this.FeaturePicture, this.ToolTips);
+				this.ToolTips.SetToolTip(this.FeaturePicture, this.HintLabel.Text);
 			}
 		}
 
@@ -111,8 +111,7 @@ namespace QlmWeb
 		{
 			try
 			{
-				FeatureUtils.LoadTemplate(p.ID);
-				this.FeaturesGrid.DataSource = FeatureUtils.GetTemplate(p.ID);
+				this.FeaturesGrid.DataSource = p.ProductProperties.Properties;
 				this.FeaturesGrid.ForceInitialize();
 				foreach (GridColumn gridColumn in this.FeaturesGridView.Columns)
 				{
@@ -199,8 +198,7 @@ namespace QlmWeb
 			QlmProduct qlmProduct = (QlmProduct)this.ProductBox.Properties.Items[this.ProductBox.SelectedIndex];
 			if (qlmProduct != null)
 			{
-				FeatureUtils.SelectProduct(qlmProduct.ID);
-				return IsRegistry.DecryptString(qlmProduct.ID);
+				return qlmProduct.ID.ToString();
 			}
 			return string.Empty;
 		}

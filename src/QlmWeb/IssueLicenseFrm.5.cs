@@ -34,7 +34,7 @@ namespace QlmWeb
 
 		private void InitializeForm(object sender, System.EventArgs e)
 		{
-			QlmFormPositionUtil.SaveFormPosition(this);
+			Properties.Settings.Default.IssueLicenseLayout = IsUIUtils.IsForm.GeometryToString(this);
 		}
 
 		private void LoadDataWithWaitForm()
@@ -45,10 +45,10 @@ namespace QlmWeb
 						Location.Y + (Height / 2) - (72 / 2));
 			SplashScreenManager splashScreenManager = QlmUIUtils.Helpers.WaitForm.Start(this, typeof(WaitForm1), true, true, SplashFormStartPosition.Manual, location, 10000);
 
-			splashScreenManager.SetWaitFormCaption(QlmStandardMessages.MsgGettingData);
+			splashScreenManager.SetWaitFormCaption(StringResources.MsgGettingData);
 			// Blocks until the data connection finishes, so the wait form is stopped only after
 			// data is ready.
-			dataConnection.WaitForData(QlmDataConnection.EWaitForProcess.WaitSync);
+			dataConnection.RefreshCustomerCache(QlmDataConnection.EWaitForProcess.WaitSync);
 			QlmUIUtils.Helpers.WaitForm.Stop(splashScreenManager);
 
 			Cursor = Cursors.Arrow;
@@ -103,14 +103,14 @@ namespace QlmWeb
 			// it.
 			if (!IsSaving)
 			{
-				if (Helpers.QlmLicenseTypes.IsSignInLicense((ELicenseModel)((QlmServerUtils.QlmLicenseModel)KeyTypeBox.SelectedItem).Id))
+				if (IsSignInLicense((ELicenseModel)((QlmServerUtils.QlmLicenseModel)KeyTypeBox.SelectedItem).Id))
 				{
 					IsSaving = true;
 				}
 			}
 
 			// Runs on every change so controls track the newly selected model.
-			LicenseParametersFrm.EnableControls(this);
+			UpdateControls();
 		}
 
 		private void UpdateExpiryDate()
@@ -194,7 +194,7 @@ namespace QlmWeb
 		{
 			// Without feature 2 only one template is allowed; the check needs templates to be
 			// loaded already.
-			if (!LicenseInfo.GetCurrent().IsFeatureEnabled(2) && templates.Count > 0)
+			if (!new QLM.Internal.LicenseCheck().IsFeatureEnabled(2) && templates.Count > 0)
 			{
 				string msg = string.Format(StringTable.GetString2(533461));
 				XtraMessageBox.Show(this, msg, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information, MessageBoxDefaultButton.Button1);
@@ -315,7 +315,7 @@ namespace QlmWeb
 			QlmLicenseSettingsTemplate lst = (QlmLicenseSettingsTemplate)ExpiryTypeBox.SelectedItem;
 			if (lst != null)
 			{
-				ApplySettingsTemplate(lst);
+				ApplyTemplate(lst);
 				// Remembers the applied template by ID so it can be chosen again next time.
 				Properties.Settings.Default.LastSettingsTemplateID = lst.TemplateID;
 				Properties.Settings.Default.Save();

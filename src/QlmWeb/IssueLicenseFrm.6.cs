@@ -24,7 +24,7 @@ namespace QlmWeb
                 // it unsubscribed.
                 LicenseModelCheck.CheckedChanged -= OnLicenseModelChanged;
                 // Models accepted by LicenseModelChecker always force the option on.
-                if (LicenseModelChecker.Check((ELicenseModel)curModel.Id))
+                if (RequiresMaintenancePlan((ELicenseModel)curModel.Id))
                 {
                     LicenseModelCheck.Checked = true;
                     this.Refresh();
@@ -40,7 +40,7 @@ namespace QlmWeb
                     {
                         // Checked only when the default settings carry a version-expiry date,
                         // meaning VersionExpiredDate differs from DateTime.MinValue.
-                        LicenseModelCheck.Checked = defaultLicenseSettings.VersionExpiredDate != DateTime.MinValue;
+                        LicenseModelCheck.Checked = defaultLicenseSettings.MaintenanceRenewalDate != DateTime.MinValue;
                         this.Refresh();
                     }
                 }

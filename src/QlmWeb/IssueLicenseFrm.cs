@@ -209,7 +209,7 @@ namespace QlmWeb
             affiliatesMgr = dataConnection.affiliatesMgr;
             DateTime emptyDate = default(DateTime);
             ValueType = emptyDate.GetType();
-            SelectedProductIndex = ProductIndexReader.GetIndex(ProductIndexSource.GetCurrent());
+            SelectedProductIndex = -1;
             InitializeComponent();
             // The expiry date editor in the grid starts with DateTime.MinValue and empty text, so
             // a row with no expiry shows blank instead of the minimum date.
@@ -219,10 +219,10 @@ namespace QlmWeb
             // The templates are loaded after the license client exists, since the client is passed
             // in.
             templates = LicenseData.GetLicenseSettingsTemplates(string.Empty, out licensingKey);
-            SingletonHolder0436.Invoke(this);
-            SingletonHolder0446.Invoke(this);
-            SingletonHolder0456.Invoke(this);
-            SingletonHolder0465.Invoke(this);
+            BindAffiliates();
+            BindLicenseModel();
+            BindOrderStatuses();
+            PopulateTemplates();
             // Each expiry editor is enabled only when its matching check box is checked, so at
             // most the active mode can be edited when the form opens.
             DurationSpin.Enabled = DurationCheck.Checked;
@@ -230,7 +230,7 @@ namespace QlmWeb
             // The default expiry length is read from stored settings; it replaces 365 only when
             // the text is non-empty and parses as an integer, so a missing or malformed setting
             // keeps the 365-day default.
-            string expiryLength = LicenseReader2.ReadSetting(LicenseData, string.Empty, StringTable.GetString2(487963), StringTable.GetString2(487950), ref mergedSettingsContents);
+            string expiryLength = LicenseData.GetServerPropertyEx(string.Empty, StringTable.GetString2(487963), StringTable.GetString2(487950), out mergedSettingsContents);
             if (!string.IsNullOrEmpty(expiryLength) && int.TryParse(expiryLength, out expiryDays))
             {
                 DefaultExpiryDays = expiryDays;
@@ -253,14 +253,14 @@ namespace QlmWeb
                 ProductLookup.Properties.View.OptionsView.ShowFooter = true;
             }
 
-            DataSet dataBySql = DataSetSource.GetDataSet(dataConnection);
+            DataSet dataBySql = dataConnection.GetCustomersInfo();
             // This step runs only when the returned data set exists and reports at least one
             // entry; a null result is skipped rather than failing.
             if (dataBySql != null && dataBySql.Tables.Count > 0)
             {
-                SingletonHolder0475.Invoke(this);
+                LoadAffiliates();
             }
-            SingletonHolder0485.Invoke(this);
+            LoadFormFromSettings();
         }
 
         private void BindAffiliates()
@@ -277,17 +277,17 @@ namespace QlmWeb
         {
             if (LicenseModelMgr != null)
             {
-                string value = Holder1712.GetText(dataConnection.Vendor);
+                string value = Properties.Settings.Default.engineVersion;
                 // A chosen version overrides the value read from the data connection, so license
                 // models are loaded for that version.
                 if (VersionBox.SelectedItem != null)
                 {
                     value = Convert.ToString(VersionBox.SelectedItem);
                 }
-                SingletonHolder0495.Load(LicenseModelMgr, value);
+                LicenseModelMgr.InitializeStatuses(value);
                 // Items are cleared before refilling so that rebinding after a version change does
                 // not leave duplicate models in the list.
-                ItemsCleaner.Clear(ComboItemsProvider.GetItems(ComboEditProvider.GetProperties(KeyTypeBox)));
+                KeyTypeBox.Properties.Items.Clear();
                 KeyTypeBox.Properties.Items.AddRange(LicenseModelMgr.LicenseModelList);
             }
         }
@@ -584,7 +584,7 @@ namespace QlmWeb
         {
             get
             {
-                return SingletonHolder0515.GetProductProperties(this);
+                return GetSelectedProduct()?.ProductProperties.Serialize() ?? string.Empty;
             }
             set { }
         }
@@ -622,9 +622,9 @@ namespace QlmWeb
             {
                 try
                 {
-                    string items = SingletonHolder0525.GetSelectedFeatures(this);
+                    string items = GetFeatures();
                     _ = (QlmProduct)ProductBox.SelectedItem;
-                    return FeatureIdParser.Parse(items);
+                    return QlmProduct.GetSelectedFeatures(items);
                 }
                 catch
                 {

@@ -1,3 +1,4 @@
+using System;
 using QlmLicenseLib;
 
 namespace QlmWeb
@@ -59,6 +60,55 @@ namespace QlmWeb
             string communicationEncryptionKey, string adminEncryptionKey, out string message)
         {
             return Succeeded(license, license.ValidateEncryption(webServiceUrl, communicationEncryptionKey, adminEncryptionKey), out message);
+        }
+            private static bool ServerInfo(QlmLicense license, string webServiceUrl, out string dbVersion, out string productVersion, out string webServiceVersion)
+        {
+            DateTime productLastUpdate, affiliatesLastUpdate, customersLastUpdate, organizationsLastUpdate, templatesLastUpdate;
+            string serverLicenseKey, portalLicenseKey, portalLicenseKeys;
+            return license.GetServerInfoEx2(webServiceUrl, out dbVersion, out productVersion, out productLastUpdate, out affiliatesLastUpdate,
+                out serverLicenseKey, out portalLicenseKey, out webServiceVersion, out portalLicenseKeys,
+                out customersLastUpdate, out organizationsLastUpdate, out templatesLastUpdate);
+        }
+
+        /// <summary>
+        /// The connection test's server version check: the server answers its information and gives a
+        /// web-service version; the message is that version (or the server's database version).
+        /// </summary>
+        internal static bool VerifyWindowsServerVersion(this QlmLicense license, string webServiceUrl, out string message)
+        {
+            string dbVersion, productVersion, webServiceVersion;
+            bool ok = ServerInfo(license, webServiceUrl, out dbVersion, out productVersion, out webServiceVersion);
+            message = string.IsNullOrEmpty(webServiceVersion) ? (dbVersion ?? string.Empty) : webServiceVersion;
+            return ok && !string.IsNullOrEmpty(message);
+        }
+
+        /// <summary>
+        /// The connection test's products check: the products version the server holds is the one of
+        /// the console's products file (QlmApp.productMgr).
+        /// </summary>
+        internal static bool VerifyProductsVersion(this QlmLicense license, string webServiceUrl, out string message)
+        {
+            string dbVersion, productVersion, webServiceVersion;
+            bool ok = ServerInfo(license, webServiceUrl, out dbVersion, out productVersion, out webServiceVersion);
+            message = productVersion ?? string.Empty;
+            return ok && string.Equals(message, QlmServerUtils.QlmApp.productMgr.ProductVersion, StringComparison.OrdinalIgnoreCase);
+        }
+        /// <summary>
+        /// The server licence the server holds, from its information: the server licence key and the
+        /// portal licence keys (the other fields are not sent by the server and stay as given).
+        /// </summary>
+        internal static void GetServerLicenseInfo(this QlmLicense license, string webServiceUrl, ref string userName, ref string email,
+            ref DateTime activationDate, ref DateTime expirationDate, ref string activationKey, ref string computerKey, ref string orderID, ref string activationKeys)
+        {
+            string dbVersion, productVersion, serverLicenseKey, portalLicenseKey, webServiceVersion, portalLicenseKeys;
+            DateTime productLastUpdate, affiliatesLastUpdate, customersLastUpdate, organizationsLastUpdate, templatesLastUpdate;
+            if (license.GetServerInfoEx2(webServiceUrl, out dbVersion, out productVersion, out productLastUpdate, out affiliatesLastUpdate,
+                out serverLicenseKey, out portalLicenseKey, out webServiceVersion, out portalLicenseKeys,
+                out customersLastUpdate, out organizationsLastUpdate, out templatesLastUpdate))
+            {
+                activationKey = serverLicenseKey ?? string.Empty;
+                activationKeys = portalLicenseKeys ?? string.Empty;
+            }
         }
     }
 }

@@ -159,7 +159,7 @@ namespace QlmWeb
                 // grid-only options below.
                 if (activeView is LayoutView)
                 {
-                    SetupLayoutView();
+                    InitializeLayoutView();
                     LoadDetailView(view);
                     return;
                 }
@@ -345,14 +345,14 @@ namespace QlmWeb
             List<GridCellRef> cells = null;
 
             // With no selection, only a warning is shown and nothing is activated.
-            if (QlmTools.GetSelectedIds(activeView, true, ref ids, ref cells) == false)
+            if (GetSelectedRows(activeView, true, out ids, out cells) == false)
             {
-                MessageBox.Show(this, QlmTools.GetNoSelectionMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, Properties.Resources.strNoKeySelected, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
             // Makes dialogs raised by the company object use this form as their owner.
-            webUtils.company.SetOwnerForm(this);
+            webUtils.DataConnection.SetOwnerWindow(this);
             for (int i = 0; i < ids.Count; i++)
             {
                 try
@@ -373,18 +373,18 @@ namespace QlmWeb
                         // against that product's version and encryption key.
                         myQlmLic.DefineProduct(activationFrm.ProductID, activationFrm.ProductName, activationFrm.MajorVersion, activationFrm.MinorVersion, activationFrm.EncryptionKey, string.Empty);
                         myQlmLic.ApplicationVersion = string.Format(StringTable.GetString2(542974), activationFrm.MajorVersion, activationFrm.MinorVersion);
-                        myQlmLic.ActivateLicenseEx(string.Empty, activationFrm.ActivationKey, activationFrm.ComputerKey, activationFrm.ComputerID, activationFrm.ComputerName, activationFrm.QlmVersion, activationFrm.UserData, activationFrm.AffiliateID, activationFrm.Options, ref response);
+                        myQlmLic.ActivateLicenseEx(string.Empty, activationFrm.ActivationKey, activationFrm.ComputerID, activationFrm.ComputerName, activationFrm.Version, activationFrm.UserData1, activationFrm.AffiliateID, out response);
                     }
                     catch (System.Exception)
                     {
                         // If the extended call throws, activation is tried again with the call
                         // that takes no Options argument.
-                        myQlmLic.ActivateLicense(string.Empty, activationFrm.ActivationKey, activationFrm.ComputerKey, activationFrm.ComputerID, activationFrm.ComputerName, activationFrm.QlmVersion, activationFrm.UserData, activationFrm.AffiliateID, ref response);
+                        myQlmLic.ActivateLicense(string.Empty, activationFrm.ActivationKey, activationFrm.ComputerID, activationFrm.ComputerName, activationFrm.Version, activationFrm.UserData1, out response);
                     }
 
                     // A failure while writing the output file is reported but does not stop
                     // parsing the activation response.
-                    if (string.IsNullOrEmpty(activationFrm.OutputFile) == false)
+                    if (string.IsNullOrEmpty(activationFrm.LicenseFile) == false)
                     {
                         try
                         {
@@ -392,12 +392,12 @@ namespace QlmWeb
                             {
                                 activationFrm.WritePdf(myQlmLic);
                             }
-                            else if (activationFrm.SaveAsXml == true)
+                            else if (activationFrm.GenerateLicenseFile == true)
                             {
                                 string content = null;
-                                myQlmLic.GetActivationXml(string.Empty, activationFrm.ActivationKey, activationFrm.ComputerKey, string.Empty, activationFrm.ComputerID, activationFrm.ComputerName, activationFrm.QlmVersion, activationFrm.UserData, activationFrm.AffiliateID, activationFrm.Options, ref content);
+                                myQlmLic.GetLicenseFile(string.Empty, activationFrm.ActivationKey, string.Empty, activationFrm.ComputerID, out content);
                                 // Overwrites the file and writes UTF-8 without a byte-order mark.
-                                using (StreamWriter sw = new StreamWriter(activationFrm.OutputFile, false, new UTF8Encoding(false)))
+                                using (StreamWriter sw = new StreamWriter(activationFrm.LicenseFile, false, new UTF8Encoding(false)))
                                 {
                                     sw.Write(content);
                                 }
@@ -431,7 +431,7 @@ namespace QlmWeb
                 // The view is refreshed only when parsing reported no error.
                 if (bError == false)
                 {
-                    webUtils.company.RefreshAndSetView(VPathOfQlmWebUtils, MainDataView, ActivateOnline, ActivateOffline, IsWebPage, ref viewsFilesDir, ref baseAttachmentWebURL);
+                    RefreshKeys();
                     setViewHeaderHtml(viewsFilesDir, baseAttachmentWebURL, ActivateOnline, false);
                 }
             }
@@ -439,7 +439,7 @@ namespace QlmWeb
             {
                 // Reached only when the selection call succeeded but returned no ids, so the loop
                 // never ran.
-                MessageBox.Show(this, QlmTools.GetNoSelectionMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(this, Properties.Resources.strNoKeySelected, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

@@ -125,7 +125,7 @@ namespace QlmWeb
             hasErrors = false;
             try
             {
-                QlmLicenseLib.QlmLicense qlm = QlmLicenseLib.QlmLicense.CreateQlmLicense(connTrx);
+                QlmLicenseLib.QlmLicense qlm = connTrx.GetLicenseObject();
                 string errorDetected = string.Empty;
                 bool resultDetectServer = qlm.TestUseLegacy(connTrx.DataConnectionData.ProductName, StringTable.GetString2(701187), out errorDetected);
                 string requestInfo = string.Empty;
@@ -136,10 +136,10 @@ namespace QlmWeb
                     qlm.SetEndpoints(connTrx.DataConnectionData.DataConnectionCore);
                 }
 
-                qlm.MessageGetActivationKey("", key, computerID, computerKey, true, false, true, out requestInfo);
+                qlm.ActivateLicense(string.Empty, key, computerID, string.Empty, string.Empty, string.Empty, out requestInfo);
                 html = string.Empty;
                 // hasErrors ends up holding the result of rendering the reply.
-                QlmLicenseLib.Utils.RenderHtmlFragment(requestInfo, string.Empty, false, out output, out html, out hasErrors);
+                QlmServerUtils.QlmApp.ParseResults(requestInfo, string.Empty, false, out output, out html, ref hasErrors);
             }
             catch (System.Exception ex)
             {
@@ -164,17 +164,17 @@ namespace QlmWeb
                 // Runs before the license object is created from ServerLicense.
                 PrepareLicenseStringToDB(activationKey, webUtils.ServerLicense.DataConnectionData.DataConnectionCore);
                 html = string.Empty;
-                QlmLicenseLib.QlmLicense qlm = QlmLicenseLib.QlmLicense.CreateQlmLicense(webUtils.ServerLicense);
+                QlmLicenseLib.QlmLicense qlm = webUtils.DataConnection.GetLicenseObject();
                 htmlFragment = string.Empty;
                 if (historyTable == true)
                 {
-                    hasErrors = qlm.MessageGetActivationKey("", activationKey, computerID, licenseID, out htmlFragment);
+                    qlm.ReleaseLicense(string.Empty, activationKey, computerID, string.Empty, true, false, out htmlFragment);
                 }
                 else
                 {
-                    hasErrors = qlm.MessageGetActivationKeyHistory("", activationKey, computerID, "", false, historyTable, out htmlFragment);
+                    qlm.ReleaseLicense(string.Empty, activationKey, computerID, string.Empty, true, true, out htmlFragment);
                 }
-                QlmLicenseLib.Utils.RenderHtmlFragment(htmlFragment, string.Empty, false, out output, out html, out hasErrors);
+                QlmServerUtils.QlmApp.ParseResults(htmlFragment, string.Empty, false, out output, out html, ref hasErrors);
             }
             catch (System.Exception Ex)
             {
@@ -203,12 +203,12 @@ namespace QlmWeb
                     return;
                 }
 
-                licenseQueriesPath = QlmUIUtils.Utils.GetLicenseQueryPath(webUtils);
+                licenseQueriesPath = webUtils.CurrentWebServiceProfile.EmailTemplatesFolder;
                 // Logs the start of the e-mail action before any form is built.
                 TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(707851), 290, StringTable.GetString2(707278));
                 mailProc = new MailProcessor();
 
-                mailProc.webServiceProfile = WebServiceProfileFactory.Create(webUtils);
+                mailProc.webServiceProfile = webUtils.CurrentWebServiceProfile;
 
                 mailProc.callback = new QlmUtils.MailProcessorDelegate(QlmUIUtils.ActionEmail.MailProcessorCallback);
 
@@ -223,7 +223,7 @@ namespace QlmWeb
                     Properties.Settings.Default.QlmWebSite);
                 customRawEmailForm.MailControl.FolderPath = Properties.Settings.Default.EmailFolderPath;
                 customRawEmailForm.MailControl.EmailSubject = Properties.Settings.Default.EmailSubject;
-                customRawEmailForm.MailControl.EmailTemplate = Properties.Settings.Default.EmailTemplate;
+                customRawEmailForm.EmailHelper.TemplateDocument = Properties.Settings.Default.EmailTemplate;
 
                 // Connection strings are passed only when a data connection exists. Otherwise the
                 // mail control keeps its own values.
@@ -232,12 +232,12 @@ namespace QlmWeb
                     customRawEmailForm.MailControl.QlmConnTrx = webUtils.ServerLicense.DataConnectionData.ConnectionString;
                     customRawEmailForm.MailControl.QlmConnQuery = webUtils.ServerLicense.DataConnectionData.QueriesConnectionString;
                 }
-                customRawEmailForm.MailControl.AffiliatesMgr = webUtils.DataConnection.affiliatesMgr;
-                customRawEmailForm.MailControl.ProductsDataSet = webUtils.ServerLicense.RenderProductsTable();
+                customRawEmailForm.EmailHelper.UserGroupMgr = webUtils.DataConnection.affiliatesMgr;
+                customRawEmailForm.EmailHelper.DsCustomerEmails = webUtils.DataConnection.GetCustomerEmails();
 
                 // Placement is restored before the dialog opens and saved after it closes, so the
                 // next dialog reappears where the user left it.
-                Properties.Settings.Default.EmailFormPlacement.Restore(customRawEmailForm, true);
+                RestoreEmailFormPlacement(customRawEmailForm);
                 customRawEmailForm.ShowDialog(this);
                 Properties.Settings.Default.EmailFormLocation = customRawEmailForm.Location;
                 Properties.Settings.Default.EmailFormSize = customRawEmailForm.Size;
@@ -276,8 +276,8 @@ namespace QlmWeb
             // the combo boxes.
             if (!string.IsNullOrEmpty(queriesFilename))
             {
-                LogUtils.LoadCurrentLicense(this, out currentLicenseLoaded);
-                Utils.LoadComboBoxByControl(this, false);
+                currentLicenseLoaded = webUtils.DataConnection.queriesMgr.LoadQueries(queriesFilename);
+                PopulateQueries(false);
             }
         }
         /// <summary>
@@ -389,9 +389,9 @@ namespace QlmWeb
             //open User Groups Mgmt Form
             try
             {
-                DataSet ds = webUtils.ServerLicense.RenderProductsTable();
+                DataSet ds = webUtils.DataConnection.GetCustomerEmails();
                 EditAffiliatesFrm userGroupsFrm = new EditAffiliatesFrm(webUtils.DataConnection.affiliatesMgr, webUtils.DataConnection.queriesMgr,
-                    QlmUIUtils.Utils.GetLicenseQueryPath(webUtils), ds);
+                    webUtils.CurrentWebServiceProfile.EmailTemplatesFolder, ds);
                 // Cancelling the dialog sends nothing to the server.
                 if (userGroupsFrm.ShowDialog() != DialogResult.OK)
                 {
@@ -410,14 +410,14 @@ namespace QlmWeb
                 fileName = elapsedTickCount.ToString() + StringTable.GetString2(706591) + StringTable.GetString2(707058);
 
                 string userDir = Path.Combine(TelroNex.UserDir, fileName);
-                webUtils.DataConnection.affiliatesMgr.ExportUserGroups(userDir);
+                webUtils.DataConnection.affiliatesMgr.SaveToXml(userDir);
                 XmlDocument doc = new System.Xml.XmlDocument();
                 doc.Load(userDir);
                 string inXmlStringLicenses;
                 inXmlStringLicenses = doc.OuterXml;
                 output = string.Empty;
                 // The server records the update with the current UTC time.
-                if (!QlmLicense.CreateQlmLicense(webUtils.ServerLicense).UpdateUserGroups(webUtils.DataConnectionData.ProductName,
+                if (!webUtils.DataConnection.GetLicenseObject().UploadAffiliates(string.Empty,
                     inXmlStringLicenses, DateTime.UtcNow, out output))
                 {
                     // A server failure is shown to the user, and the temporary file is still

@@ -21,17 +21,17 @@ namespace QlmWeb
 
 		public void barBtnAffiliatesPortal_ItemClick(Object sender, ItemClickEventArgs e)
 		{
-			if (SingletonHolder431.baho(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy())) > 0)
+			if (Properties.Settings.Default.qlmPortalUrl.Length > 0)
 			{
 				// A result of -1 takes the first branch, which launches the target as a process;
 				// any other result hands it to the launcher together with this form.
-				if (SingletonHolder424.baha(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy()), StringTable.GetString2(706832)) == -1)
+				if (Properties.Settings.Default.qlmPortalUrl.IndexOf(StringTable.GetString2(706832)) == -1)
 				{
-					IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy()), "", false, ProcessWindowStyle.Normal, true);
+					IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(Properties.Settings.Default.qlmPortalUrl, "", false, ProcessWindowStyle.Normal, true);
 				}
 				else
 				{
-					StartupLauncher.ayye(InstanceHolder0194.cmwc(InstanceHolder0184.cmwa(StaticSelfHolder098.cidy())), this);
+					IsBrowserUtils.BrowserMethods.InvokeLoadWebPageUrl(ownerForm as DrameTix.QlmMainFrm, Properties.Settings.Default.qlmPortalUrl, false);
 				}
 			}
 		}
@@ -41,7 +41,7 @@ namespace QlmWeb
 			// does nothing.
 			if (!QlmServerUtils.QlmApp.qlmProEnabled && !QlmServerUtils.QlmApp.qlmDocProtectionEnabled)
 			{
-				string szMessage = InstanceHolder0204.cmwe();
+				string szMessage = ManageKeysMessages.GetString("FeatureUnavailable");
 				DevExpress.XtraEditors.XtraMessageBox.Show(this, szMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
 			}
 		}
@@ -79,7 +79,7 @@ namespace QlmWeb
 			{
 			}
 			szLayoutPath = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(708678));
-			InstanceHolder0324.cmxc(navigationAccordion, szLayoutPath);
+			navigationAccordion.SaveLayoutToXml(szLayoutPath);
 		}
 		private void SyncGroupCombo(System.Object sender, System.EventArgs e)
 		{
@@ -96,12 +96,12 @@ namespace QlmWeb
 		private void UpdateStatusBar(object sender, System.EventArgs e)
 		{
 			// The status bar and the related controls are refreshed only when this check passes.
-			if (aee.aypk(this))
+			if (Visible)
 			{
-				aix.ayyu(statusBarItems.statusBarStaticTotal, statusText);
+				statusBarItems.statusBarStaticTotal.Caption = statusText;
 				tud.cloy(ownerForm, dropDownButton);
-				InstanceHolder0304.cmwy(webUtils);
-				twl.clto(this);
+				webUtils.RefreshUI();
+				ApplyProFeatureState();
 			}
 		}
 		#endregion
@@ -114,7 +114,7 @@ namespace QlmWeb
 
 		private void PaintCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
 		{
-			InstanceHolder0214.cmwg(this, sender, e);
+			PaintDateCell(sender, e);
 		}
 		private void PaintDateCell(object sender, DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventArgs e)
 		{
@@ -123,7 +123,7 @@ namespace QlmWeb
 			DateTime dt;
 			try
 			{
-				if (SingletonHolder179.azoe(this)) return;
+				if (m_bUpdating) return;
 				// This column shows an image instead of text: the text is blanked, the image is
 				// picked from the light or dark list according to the theme, and the method
 				// returns without reaching the date formatting below.
@@ -132,14 +132,14 @@ namespace QlmWeb
 					try
 					{
 						e.DisplayText = String.Empty;
-						CellHandler.ckts(e, false);
-						if (Holder411.bfqv(m_szTheme) != QlmServerUtils.QlmApp.EThemeDarkness.Dark)
+						e.Handled = false;
+						if (QlmServerUtils.QlmApp.ThemeDarkness(m_sSelectedColorTheme) != QlmServerUtils.QlmApp.EThemeDarkness.Dark)
 						{
-							InstanceHolder0224.cmwi(CellSource.ckto(e), ImageIndexResolver.bjpt(Holder497.bfxl(lightImages), (int)e.CellValue), CellTarget.clie(e));
+							e.Cache.DrawImage(lightImages.Images[(int)e.CellValue], e.Bounds);
 						}
 						else
 						{
-							InstanceHolder0224.cmwi(CellSource.ckto(e), ImageIndexResolver.bjpt(Holder497.bfxl(darkImages), (int)e.CellValue), CellTarget.clie(e));
+							e.Cache.DrawImage(darkImages.Images[(int)e.CellValue], e.Bounds);
 						}
 						bCheck = true;
 						// bCheck stays true when the sender is not a GridView, so only the first
@@ -154,7 +154,7 @@ namespace QlmWeb
 						}
 						if (InstanceHolder0244.cmwm(e.Column) == 0 && bCheck)
 						{
-							CellHandler.ckts(e, true);
+							e.Handled = true;
 						}
 					}
 					catch (Exception lge)
@@ -168,7 +168,7 @@ namespace QlmWeb
 				if (!(e.Column.ColumnType == DataTypeRef)) return;
 				// A null, DBNull or out-of-range date is shown as an empty cell rather than
 				// formatted; the DateTime casts that follow rely on this check having passed.
-				if (e.CellValue == null || e.CellValue == DBNull.Value || !SingletonHolder185.azoq((DateTime)e.CellValue, SingletonHolder184.azoo()))
+				if (e.CellValue == null || e.CellValue == DBNull.Value || (DateTime)e.CellValue == DateTime.MinValue)
 				{
 					e.DisplayText = String.Empty;
 					return;
@@ -183,7 +183,7 @@ namespace QlmWeb
 				else
 				{
 					dt = (DateTime)e.CellValue;
-					dt = SingletonHolder186.azos(ref dt);
+					dt = dt.ToLocalTime();
 					e.DisplayText = dt.ToString(StringTable.GetString2(705056));
 				}
 			}
@@ -204,12 +204,12 @@ namespace QlmWeb
 			{
 				// Drawing is skipped when the form check fails and for columns whose data type
 				// does not match DataTypeRef.
-				if (SingletonHolder179.azoe(this)) return;
+				if (m_bUpdating) return;
 				if (!(e.Column.ColumnType == DataTypeRef)) return;
-				if (e.CellValue != null && e.CellValue != DBNull.Value && SingletonHolder185.azoq((DateTime)e.CellValue, SingletonHolder184.azoo()))
+				if (e.CellValue != null && e.CellValue != DBNull.Value && (DateTime)e.CellValue != DateTime.MinValue)
 				{
 					dt = (DateTime)e.CellValue;
-					dt = SingletonHolder186.azos(ref dt);
+					dt = dt.ToLocalTime();
 					e.DisplayText = dt.ToString(StringTable.GetString2(705527));
 				}
 				else
@@ -338,7 +338,7 @@ namespace QlmWeb
 		/// Clears both activation flags, then runs the pending query if one exists, otherwise the
 		/// current one.
 		/// </summary>
-		private void RefreshKeyList(object sender, System.EventArgs e)
+		internal void RefreshKeyList(object sender, System.EventArgs e)
 		{
 			string szText = null;
 			bool bResult;
@@ -366,11 +366,11 @@ namespace QlmWeb
 
 		private void OnKeysSelectionChanged(object sender, DevExpress.Data.SelectionChangedEventArgs e)
 		{
-			InstanceHolder0334.cmxe(this, sua.cjpf(gridControl));
+			UpdateSelection(gridControl.MainView);
 		}
 		private void OnKeysSelectionChangedRefresh(object sender, DevExpress.Data.SelectionChangedEventArgs e)
 		{
-			InstanceHolder0344.cmxg(this, sua.cjpf(gridControl));
+			UpdateSelection(gridControl.MainView);
 		}
 		#endregion
 	}

@@ -324,13 +324,13 @@ namespace QlmWeb
             // current one, and with neither the description stays empty.
             if (null != currentQuery)
             {
-                queryDesc = QlmQueryView.GetDescription(currentQuery);
+                queryDesc = currentQuery.Sql;
             }
             else
             {
                 if (null != pendingQuery)
                 {
-                    queryDesc = QlmQueryView.GetDescription(pendingQuery);
+                    queryDesc = pendingQuery.Sql;
                 }
             }
 
@@ -341,17 +341,17 @@ namespace QlmWeb
             if (frmSaveQuery.ShowDialog() == System.Windows.Forms.DialogResult.OK)
             {
                 // Check whether it's the existed view name
-                if (QlmQueryView.FindByName(webUtils.DataConnection.queriesMgr, frmSaveQuery.QueryName))
+                if (webUtils.DataConnection.queriesMgr.GetQuery(frmSaveQuery.QueryName) != null)
                 {
                     // No is the default button, so a duplicate name is kept only when the user
                     // actively confirms. On Yes, a second query with the same name is added.
-                    if (MessageBox.Show(this, string.Format(IsStr.DUPLICATE_ERR, frmSaveQuery.QueryName), TelroNex.PRODUCT_NAME, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No)
+                    if (MessageBox.Show(this, string.Format(ManageKeysMessages.GetString("DuplicateQueryName"), frmSaveQuery.QueryName), TelroNex.PRODUCT_NAME, System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No)
                     {
                         return;
                     }
                 }
 
-                QlmServerUtils.IsQuery isq = new IsQuery(frmSaveQuery.QueryName, frmSaveQuery.UseGroup, frmSaveQuery.QueryScope, frmSaveQuery.QueryDepth, frmSaveQuery.AdvSearch, false, string.Empty, string.Empty, string.Empty);
+                QlmServerUtils.IsQuery isq = new IsQuery(frmSaveQuery.QueryName, frmSaveQuery.Table, frmSaveQuery.Sql, frmSaveQuery.Tooltip, frmSaveQuery.Favorite, false, string.Empty, string.Empty, string.Empty);
 
                 // Add new query
                 webUtils.DataConnection.queriesMgr.AddQuery(isq);
@@ -362,15 +362,15 @@ namespace QlmWeb
 
                 if (wsProfile != null && !string.IsNullOrEmpty(wsProfile.Url))
                 {
-                    webUtils.DataConnection.queriesMgr.UpdateQueriesOnServer(wsProfile.Url);
+                    UpdateQueriesOnServer(wsProfile.Url);
                 }
                 else
                 {
-                    webUtils.DataConnection.queriesMgr.UpdateQueriesOnServer(Properties.Settings.Default.WebServiceUrl);
+                    UpdateQueriesOnServer(Properties.Settings.Default.WebServiceUrl);
                 }
 
                 // refresh view
-                RefreshView(false);
+                PopulateQueries(false);
             }
         }
 
@@ -391,11 +391,11 @@ namespace QlmWeb
 
             // An empty server version leaves searchesOnServer false. Only servers at or above
             // WS_VERSION_5_7_38 store searches.
-            if (!string.IsNullOrEmpty(QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document).WebServiceVersion))
+            if (webUtils.DataConnection.ServerInfo != null && !string.IsNullOrEmpty(webUtils.DataConnection.ServerInfo.WebServiceVersion))
             {
-                System.Version serverVersion = IsConvert.ToVersion(QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document).WebServiceVersion);
+                System.Version serverVersion = new System.Version(webUtils.DataConnection.ServerInfo.WebServiceVersion);
 
-                searchesOnServer = ((serverVersion >= IsConvert.ToVersion(TelroNex.WS_VERSION_5_7_38)) ? true : false);
+                searchesOnServer = ((serverVersion >= new System.Version(5, 7, 38)) ? true : false);
             }
 
             // Guest users never store searches on the server, even when the server version
@@ -412,7 +412,7 @@ namespace QlmWeb
             // the out value stays true as well.
             if (searchesOnServer)
             {
-                if (!webUtils.GetSoftwareInfos(QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document).UserName, QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document).Password, QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document).WebServiceUrl, ref saveOnlyInConfig, ref errMsg))
+                if (!webUtils.Ping(webUtils.CurrentWebServiceProfile, false, out errMsg))
                 {
                     // Can't create a webservice connection
                     MessageBox.Show(this, errMsg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);

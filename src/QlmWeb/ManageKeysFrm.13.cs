@@ -34,7 +34,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		}
 		// isOperationConfirmed is filled through the ref argument; the return value feeds the
 		// staleness check below, so a false result prompts before the upload.
-		bool isUpToDate = UserCredMgr(ref isOperationConfirmed);
+		bool isUpToDate = ResolveSearchesOnServer(out isOperationConfirmed);
 		EditQueriesFrm t = new EditQueriesFrm(webUtils);
 		if (t.ShowDialog() == DialogResult.OK)
 		{
@@ -75,7 +75,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 							}
 						}
 					}
-					else if (IsFile.IsOlderThan(webUtils.CurrentWebServiceProfile.QueriesFile, dbInfo.LastSearchesUpdate) || !isUpToDate)
+					else if (File.GetLastWriteTime(webUtils.CurrentWebServiceProfile.QueriesFile) < dbInfo.LastSearchesUpdate || !isUpToDate)
 					{
 						string text2 = StringTable.GetString2(720855);
 						Form form = new Form();
@@ -94,10 +94,10 @@ public partial class ManageKeysFrm : FluentDesignForm
 				// file is not what gets sent.
 				string text = File.ReadAllText(webUtils.CurrentWebServiceProfile.QueriesFile, Encoding.Default);
 				string query = default;
-				qlmLicense.BuildSearches(webUtils.qwoMain.Vendor.ProductName, text, ref query);
+				qlmLicense.UploadQueries(string.Empty, text, out query);
 				ILicenseInfo m = new LicenseInfo();
 				string o = string.Empty;
-				if (!qlmLicense.UpdateSearches(query, ref m, ref o))
+				if (!qlmLicense.ParseResults(query, ref m, ref o))
 				{
 					MessageBox.Show(this, o, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
@@ -144,7 +144,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 
 	private string GetQueryText()
 	{
-		return SetControlValue(true);
+		return BuildSqlStatement(true);
 	}
 
 	/// <summary>
@@ -221,7 +221,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 				// The date condition uses local time, while the outer format wraps it with UTC
 				// time; both use the SQL date format from the settings.
 				DateTime time = DateTime.Now;
-				string a = queriesMgr.GetDateCondition(entry, num, entry2, time.ToString(webUtils.DataConnection.queriesMgr.sqlSettings.sqlDateTimeFormat), true, false);
+				string a = queriesMgr.FormatSql(entry, num, entry2, time.ToString(webUtils.DataConnection.queriesMgr.sqlSettings.sqlDateTimeFormat), true, false);
 				time = DateTime.UtcNow;
 				a = string.Format(StringTable.GetString2(659115), time.ToString(webUtils.DataConnection.queriesMgr.sqlSettings.sqlDateTimeFormat), a);
 				text = string.Concat(text, a);
@@ -236,7 +236,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			}
 			// Variables in the query SQL are replaced here, after the combining, so the joined
 			// parts are all expanded.
-			result = string.Concat(result, string.Format(StringTable.GetString2(658990), webUtils.DataConnection.queriesMgr.ReplaceVariables(text2)));
+			result = string.Concat(result, string.Format(StringTable.GetString2(658990), webUtils.DataConnection.queriesMgr.ParseSql(text2)));
 			if (!string.IsNullOrEmpty(text))
 			{
 				result = string.Concat(result, text);

@@ -127,9 +127,9 @@ namespace QlmWeb
                         LicenseInfo info = ParentForm.InitLicenseInfo(license, ParentForm.activeView, id);
                         // Percent is computed from the count of keys done, so the last key reports
                         // 100. For example, key 3 of 4 gives 75.
-                        worker.ReportProgress((int)((double)(index + 1) / (double)ids.Count * 100), new ProgressState() { Step = index + 1, Message = info.Code });
-                        bulkForm.Update(info);
-                        string code = bulkForm.Code;
+                        worker.ReportProgress((int)((double)(index + 1) / (double)ids.Count * 100), new ProgressState() { Step = index + 1, Message = info.ActivationKey });
+                        bulkForm.ApplyLicense(info);
+                        string code = bulkForm.LicenseInfo;
                         PelreBex.TelroNex.m_evtLog.WriteInformation(code, 220, StringTable.GetString2(501336));
                         // The support-email case only adds a warning and skips the update for this
                         // key.
@@ -138,10 +138,10 @@ namespace QlmWeb
                         else if (!string.IsNullOrEmpty(code))
                         {
                             string errMsg = string.Empty, body = string.Empty, xMlstr = string.Empty, extrainfo = string.Empty;
-                            License.Employer_Put(string.Empty, info.Code, code, ParentForm.ActivateOnline, body, ref errMsg);
+                            License.UpdateLicenseInfoEx(string.Empty, info.ActivationKey, code, ParentForm.ActivateOnline, body, out errMsg);
                             // success is overwritten on each key, so the value returned reflects
                             // only the last key that reached this call.
-                            EmployerDe(errMsg, string.Empty, false, ref extrainfo, ref xMlstr, ref success);
+                            bool failed = false; QlmServerUtils.QlmApp.ParseResults(errMsg, string.Empty, false, out extrainfo, out xMlstr, ref failed); success = !failed;
                             if (errMsg.Length > 0)
                                 results.ResultDataMgr.AddItem(extrainfo, success ? QlmLicenseLib.ResultData.EItemType.Information : QlmLicenseLib.ResultData.EItemType.Warning);
                         }
@@ -150,7 +150,7 @@ namespace QlmWeb
                     {
                         // This message uses the licenseInfo field, not the info of the current
                         // key.
-                        string errMsg = string.Format(StringTable.GetString2(501292), licenseInfo.Code, ex.Message);
+                        string errMsg = string.Format(StringTable.GetString2(501292), licenseInfo.ActivationKey, ex.Message);
                         results.ResultDataMgr.AddItem(errMsg, QlmLicenseLib.ResultData.EItemType.Error);
                     }
                 }
@@ -195,8 +195,8 @@ namespace QlmWeb
                 resultsForm.ShowDialog(ParentForm);
                 if (!success)
                 {
-                    Employer_Post(ParentForm.webUtils.Decrypt(), ParentForm.Employer_Email(), ParentForm.Employer_Pass(), ParentForm.ActivateOnline, ParentForm.ActivateOffline, ParentForm.Master_Pass(), ref xMlstr, ref extrainfo);
-                    ParentForm.EmployerMessage(xMlstr, extrainfo, ParentForm.ActivateOnline, false);
+                    ParentForm.SearchLicenseKeys(ParentForm.GetSearchField(), ParentForm.GetSearchValue(), ParentForm.ActivateOnline, ParentForm.ActivateOffline, ParentForm.SearchExactMatch, out xMlstr, out extrainfo);
+                    ParentForm.ProcessSearchResults(xMlstr, extrainfo, ParentForm.ActivateOnline, false);
                 }
             }
         }

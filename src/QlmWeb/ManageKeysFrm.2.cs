@@ -232,7 +232,7 @@ namespace QlmWeb
                     // cancelled. This stops the "no key selected" message at the end.
                     bEdited = true;
 
-                    string strTitle = DataUtils.GetLicenseDescription(licenseInfo.LicenseID, licenseInfo.ComputerKey, licenseInfo.ActivationKey, webUtils.ProductMgr.Vendor.Name);
+                    string strTitle = DataUtils.GetLicenseDescription(licenseInfo.LicenseID, licenseInfo.ComputerKey, licenseInfo.ActivationKey, VendorName);
                     EditLicenseFrm licenseForm = new EditLicenseFrm(webUtils.DataConnection, licenseInfo, strTitle);
 					if (licenseForm.ShowDialog(this) != System.Windows.Forms.DialogResult.OK)
 					{
@@ -246,7 +246,7 @@ namespace QlmWeb
 					// accepted.
 					if (!string.IsNullOrEmpty(licenseInfo.ComputerID))
 					{
-						if (string.Equals(webUtils.ProductMgr.Vendor.ProductName, Settings.Default.DefaultProductName))
+						if (string.Equals(QlmApp.productMgr.FindProduct(licenseInfo.ProductID, licenseInfo.MajorVersion, licenseInfo.MinorVersion)?.Name, Settings.Default.DefaultProductName))
 						{
 							if (!!string.IsNullOrEmpty(licenseForm.ComputerID))
 							{
@@ -294,7 +294,7 @@ namespace QlmWeb
 						// also sends an email update.
 						if (string.Compare(licenseInfo.Email, licenseForm.Email) != 0)
 						{
-							bError = qlmLicense.UpdateLicenseEmail(string.Empty, licenseInfo.LicenseID, licenseForm.Email, out strResults);
+							bError = !UpdateLicenseEmail(qlmLicense, licenseInfo.ActivationKey, licenseForm.Email, out strResults);
 							QlmServerUtils.QlmApp.ParseResults(strResults, string.Empty, false, out strMessage, out strData, ref bError);
 							if (strResults.Length > 0)
 							{
@@ -341,14 +341,14 @@ namespace QlmWeb
 
             // Any message, from a key edit or an activation log, means something was sent. The
             // results dialog is shown before the grid is refreshed.
-            if (resultsFrm.ResultDataMgr.HasItems)
+            if (resultsFrm.ResultDataMgr.HasRows)
 			{
 				resultsFrm.ShowDialog(this);
 				// The search is re-run only when no error was recorded. The grid reloads with the
 				// current search field and value, and the grid selection is not kept.
 				if (!bError)
 				{
-					webUtils.ProductMgr.SearchLicenseKeys(GetSearchField(), GetSearchValue(), ActivateOnline, ActivateOffline, SearchExactMatch, out string strDataSet, out string strSearchResults);
+					SearchLicenseKeys(GetSearchField(), GetSearchValue(), ActivateOnline, ActivateOffline, SearchExactMatch, out string strDataSet, out string strSearchResults);
 					ProcessSearchResults(strDataSet, strSearchResults, ActivateOnline, false);
 					return;
 				}
@@ -395,7 +395,7 @@ namespace QlmWeb
                 {
                     // The activation-key search is exact (true) and is limited to neither online
                     // nor offline activations.
-                    webUtils.ProductMgr.SearchLicenseKeys(StringTable.GetString2(547879), strActivationKeysFilter, false, false, true, out strActivationKeysDataSet, out strActivationKeysResults);
+                    SearchLicenseKeys(StringTable.GetString2(547879), strActivationKeysFilter, false, false, true, out strActivationKeysDataSet, out strActivationKeysResults);
                     ILicenseInfo parsedLicenseInfo = new LicenseInfo();
                     string strError = string.Empty;
                     if (!qlmLicense.ParseResults(strActivationKeysResults, ref parsedLicenseInfo, ref strError))
@@ -416,7 +416,7 @@ namespace QlmWeb
 
                     QlmProduct.FeatureMatchOptions featureMatchOption = advancedFilterFrm.FeatureMatchSelection;
                     string strFeatureMatchOption = featureMatchOption.ToString();
-                    qlmLicense.GetLicensesByFilter(string.Empty, strLicensesFilter, filterLicenseInfo, strFeatureMatchOption, out strLicensesDataSet, out strLicensesResults);
+                    webUtils.DataConnection.ExecuteQuery(string.Empty, strLicensesFilter, false, false, false, out strLicensesDataSet, out strLicensesResults);
                     string strError = string.Empty;
                     ILicenseInfo parsedLicenseInfo = new LicenseInfo();
                     if (!qlmLicense.ParseResults(strLicensesResults, ref parsedLicenseInfo, ref strError))

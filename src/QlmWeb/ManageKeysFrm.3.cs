@@ -42,7 +42,7 @@ namespace QlmWeb
             // passes true.
             if (!GetSelectedRows(activeView, false, out selectedRows, out selectedCells))
             {
-                _ = XtraMessageBox.Show(this, MsgsUtil.Instance.MsgReturn(MsgsUtil.MESSAGES.kMsgNoOrderSelected), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                _ = XtraMessageBox.Show(this, Properties.Resources.strNoKeySelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -57,7 +57,7 @@ namespace QlmWeb
                 return;
 
             // Set start position on the form
-            bulkUpdater.progressForm = new ProgressFrm();
+            bulkUpdater.progressForm = new QlmProgressFrm();
             // The progress maximum equals the number of selected rows, so one progress step is
             // expected per row.
             bulkUpdater.progressForm.SetMaximum(selectedRows.Count);
@@ -92,7 +92,7 @@ namespace QlmWeb
             // Retrieval is skipped when the connection has an Interactivy entry but fails the
             // sConnectionString check. In that case neither branch below would run, so no wait
             // form is shown.
-            if (Interactivy.Get(dataConnection) != null && !Utils.sConnectionString(dataConnection))
+            if (dataConnection.DsCustomers != null && !dataConnection.IsRetrievingCustomers)
                 return;
 
             // The wait form is centered on the parent by subtracting fixed offsets of 123 and 36
@@ -104,10 +104,10 @@ namespace QlmWeb
                 {
                     waitFormManager.ShowWaitForm();
                     waitFormManager.SetWaitFormCaption(StringTable.GetString2(547022));
-                    if (Interactivy.Get(dataConnection) == null)
-                        TransportUtilAdv.EventRetrieveCustomersGlobal(dataConnection, QlmDataConnection.EWaitForProcess.WaitSync);
-                    else if (Utils.sConnectionString(dataConnection))
-                        _ = InterfaseWebUtils.AttemptToGetJsonCustomers(dataConnection);
+                    if (dataConnection.DsCustomers == null)
+                        dataConnection.RefreshCustomerCache(QlmDataConnection.EWaitForProcess.WaitSync);
+                    else if (dataConnection.IsRetrievingCustomers)
+                        _ = dataConnection.RetrieveCustomers();
                 }
                 finally
                 {
@@ -269,8 +269,8 @@ namespace QlmWeb
         {
             try
             {
-                OrganizationComboBox.SelectedItem = FindItemByText(StringTable.GetString2(624123), OrganizationComboBox.Properties.Items);
-                BundleComboBox.EditValue = SelectComboItem(StringTable.GetString2(623956), BundleComboBox);
+                OrganizationComboBox.SelectedIndex = FindComboItemIndex(StringTable.GetString2(624123), OrganizationComboBox);
+                BundleComboBox.Text = StringTable.GetString2(623956);
                 KeyTextBox.Text = data;
             }
             catch (Exception ex)
@@ -297,7 +297,7 @@ namespace QlmWeb
             // message.
             if (!GetSelectedRows(activeView, true, out selectedRows, out selectedCells))
             {
-                _ = XtraMessageBox.Show(this, MsgsUtil.Instance.MsgReturn(MsgsUtil.MESSAGES.kMsgNoOneRowSelected), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                _ = XtraMessageBox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
 
@@ -310,7 +310,7 @@ namespace QlmWeb
                 {
                     var selectedRowIndex = selectedRows[idCountUpdated];
                     var licenseInfo = InitLicenseInfo(license, activeView, selectedRowIndex);
-                    var product = QlmApp.productMgr.FindProduct(license, licenseInfo.LicenseID, licenseInfo.ComputerKey);
+                    var product = QlmApp.productMgr.FindProduct(licenseInfo.ProductID, licenseInfo.MajorVersion, licenseInfo.MinorVersion);
                     var upgradeFrm = new UpgradeLicenseFrm(webUtils.DataConnection, QlmApp.productMgr, product, licenseInfo);
                     if (upgradeFrm.ShowDialog(this) != DialogResult.OK)
                         continue;
@@ -318,9 +318,9 @@ namespace QlmWeb
                     var retStr = string.Empty;
                     // upgradedKeys is passed by ref on every iteration and filled by the same
                     // license object across rows.
-                    if (license.UpgradeLicense(webUtils.DataConnection.Vendor.ProductName, licenseInfo.LicenseID, upgradeFrm.ProductID,
-                        upgradeFrm.MajorVersion, upgradeFrm.MinorVersion, upgradeFrm.Features, upgradeFrm.ExpiryDate, upgradeFrm.Seats,
-                        upgradeFrm.Edition, upgradeFrm.UpgradeType, ref upgradedKeys, ref retStr))
+                    if (license.UpgradeLicenseEx(string.Empty, licenseInfo.ActivationKey, upgradeFrm.ProductID,
+                        upgradeFrm.MajorVersion, upgradeFrm.MinorVersion, string.Empty, upgradeFrm.Features, upgradeFrm.ExpiryDate, upgradeFrm.ExpiryDuration,
+                        upgradeFrm.Comment, out string newKey, out retStr) && AppendKey(ref upgradedKeys, newKey))
                     {
                         resultsForm.ResultDataMgr.AddItem(retStr, ResultData.EItemType.Information);
                     }
@@ -367,13 +367,13 @@ namespace QlmWeb
             // This initial value is always overwritten by one of the branches below.
             var exprDate = DateTime.Now;
             var keyString = GetRowCellText(activeView, rowIndex, StringTable.GetString2(638447));
-            DataRow drKey = FindLicenseRow(license, keyString);
+            DataRow drKey = GetLicenseInfo(license, keyString);
             // When the key is not found through FindLicenseRow, the expiry date is read from the
             // grid cell instead of the license row.
             if (drKey == null)
                 exprDate = QlmDataSheets.XtraGridUtils.GetDateValue(activeView, rowIndex, StringTable.GetString2(638420));
             else
-                exprDate = new LicenseInfo().GetDateTime(drKey, StringTable.GetString2(638420));
+                exprDate = Convert.ToDateTime(drKey[StringTable.GetString2(638420)]);
             return exprDate;
         }
     }

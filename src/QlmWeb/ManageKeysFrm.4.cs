@@ -49,7 +49,7 @@ namespace QlmWeb
                 bool secondFlag = false;
                 string key = string.Empty;
                 string computerId = string.Empty;
-                ActivationRowReader.ReadActivationInfo(activeView, iRow, ref activationCount, ref releaseCount, ref firstFlag, ref secondFlag, ref key, ref computerId);
+                GetKeyInfo(activeView, iRow, ref activationCount, ref releaseCount, ref firstFlag, ref secondFlag, ref key, ref computerId);
 
                 QlmDeactivationVerificationFrm actCtrl = CreateDeactivationForm(computerId);
                 DialogResult modalResult = actCtrl.ShowDialog(this);
@@ -63,7 +63,7 @@ namespace QlmWeb
                 // release without a code check.
                 if (modalResult == DialogResult.Yes)
                 {
-                    if (!VerificationHelper.IsValidCode(key, computerId, SingletonHolder075.GetValue(webUtils.DataConnection.Vendor), VerificationHelper.GetEnteredCode(actCtrl)))
+                    if (!QlmMisc.VerifyDeactivationCode(key, computerId, GetProductEncryptionKey(GetRowCellInt(activeView, iRow, "ProductID", -1), GetRowCellInt(activeView, iRow, "MajorVersion", -1), GetRowCellInt(activeView, iRow, "MinorVersion", -1)), actCtrl.DeactivationCode))
                     {
                         XtraMessageBox.Show(this, ManageKeysMessages.GetInvalidCodeMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         continue;
@@ -125,7 +125,7 @@ namespace QlmWeb
 
                     if (detailResult == DialogResult.Yes)
                     {
-                        if (!VerificationHelper.IsValidCode(activation.ActivationKey, activation.ComputerID, SingletonHolder075.GetValue(webUtils.DataConnection.Vendor), VerificationHelper.GetEnteredCode(verifyFrm)))
+                        if (!QlmMisc.VerifyDeactivationCode(activation.ActivationKey, activation.ComputerID, GetProductEncryptionKey(activation.ProductID, activation.MajorVersion, activation.MinorVersion), verifyFrm.DeactivationCode))
                         {
                             XtraMessageBox.Show(this, ManageKeysMessages.GetInvalidCodeMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             continue;
@@ -155,7 +155,7 @@ namespace QlmWeb
         /// </summary>
         private QlmDeactivationVerificationFrm CreateDeactivationForm(string computerID)
         {
-            QlmDeactivationVerificationFrm actCtrl = DeactivationFormFactory.Create(DeactivationFormFactory.GetDefaultContext(), computerID, string.Empty, true);
+            QlmDeactivationVerificationFrm actCtrl = new QlmDeactivationVerificationFrm(computerID, string.Empty, true);
             // The computer code is drawn at 50 percent opacity with no vertical offset.
             actCtrl.ComputerCodeOpacity = 50f;
             actCtrl.ComputerCodeVertOffset = 0;
@@ -164,7 +164,7 @@ namespace QlmWeb
             Color pHighlight = currentSkin.Colors.GetColor(CommonColors.Highlight);
             Color pText = currentSkin.Colors.GetColor(CommonColors.ControlText);
             actCtrl.SetQlmSkin(pWindow, pHighlight, pText, pHighlight, pWindow, pText, pText, pText, pWindow,
-                pText, pWindow, pText, pWindow, pWindow, pText, SingletonHolder393.GetProgressBarColor(this), SingletonHolder393.GetProgressBarColor(this), SingletonHolder393.GetProgressBarColor(this), new Color?(pText), new int?(0), new int?(0));
+                pText, pWindow, pText, pWindow, pWindow, pText, pHighlight, pWindow, pHighlight, new Color?(pText), new int?(0), new int?(0));
             return actCtrl;
         }
 
@@ -264,7 +264,7 @@ namespace QlmWeb
                 if (!bHasErrors)
                 {
                     RefreshKeys();
-                    KeySelectionHelper.SelectKey(this, sLicenseKey);
+                    SelectKey(sLicenseKey);
                 }
             }
         }

@@ -62,7 +62,7 @@ namespace QlmWeb
                     // connected vendor product matches the configured product name; the user is
                     // warned and the loop moves to the next row.
                     if (Convert.ToBoolean(Convert.ToByte(GetRowCellText(activeView, handle, StringTable.GetString2(641470))))
-                        && string.Equals(webUtils.Manager.Vendor.ProductName, Properties.Settings.Default.ProductName))
+                        && string.Equals(prod, Properties.Settings.Default.ProductName))
                     {
                         DevExpress.XtraEditors.XtraMessageBox.Show(this, QlmStrings.CannotDeleteKey, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         continue;
@@ -167,7 +167,7 @@ namespace QlmWeb
             List<int> handles = null;
             List<GridCellRef> query = null;
 
-            webUtils.Manager.SetOwner(this);
+            webUtils.DataConnection.SetOwnerWindow(this);
             GlobalSearchFrm doGlobalSearch = new GlobalSearchFrm(webUtils.DataConnection);
             LicenseInfo info = new LicenseInfo();
             // Only the first selected row seeds the search; with nothing selected the dialog opens
@@ -252,12 +252,12 @@ namespace QlmWeb
                     row[StringTable.GetString2(646763)] = item.ComputerID;
                     row[StringTable.GetString2(646278)] = item.ComputerKey;
                     row[StringTable.GetString2(646721)] = item.ComputerName;
-                    row[StringTable.GetString2(645824)] = item.UserName;
-                    row[StringTable.GetString2(645805)] = item.ActivationType;
+                    row[StringTable.GetString2(645824)] = item.ActivationFullName;
+                    row[StringTable.GetString2(645805)] = item.ComputerType;
                     row[StringTable.GetString2(646794)] = item.ActivationDate;
                     row[StringTable.GetString2(646253)] = item.LastAccessedDate;
                     row[StringTable.GetString2(646283)] = item.ClientVersion;
-                    row[StringTable.GetString2(645746)] = item.IsDeactivated;
+                    row[StringTable.GetString2(645746)] = item.ReleaseDate != DateTime.MinValue;
                 }
                 else
                 {
@@ -266,18 +266,18 @@ namespace QlmWeb
                 }
             }
 
-            OutlookFunctions.SendEMail(this, listOfRows, columns);
+            EmailSelectedRows(listOfRows, columns);
         }
 
         public void barBtnMailTemplates_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
-            string dataFileName = webUtils.EmailTemplatesFileName;
+            string dataFileName = webUtils.CurrentWebServiceProfile.EmailTemplatesFolder;
             bool isOK = true;
             // A load failure is reported but the editor still opens; isOK then stops any changes
             // being saved over a file that could not be read.
             try
             {
-                webUtils.Manager.LoadEmailTemplates(dataFileName);
+                webUtils.DataConnection.DownloadEmailTemplates(dataFileName);
             }
             catch (Exception ex)
             {
@@ -307,7 +307,7 @@ namespace QlmWeb
             {
                 try
                 {
-                    webUtils.Manager.SaveEmailTemplates(dataFileName);
+                    webUtils.DataConnection.UploadEmailTemplates(dataFileName);
                 }
                 catch (Exception ex3)
                 {
@@ -326,7 +326,7 @@ namespace QlmWeb
             string message = null, queryText = null;
             try
             {
-                InitControlsAndShowDataGrid(StringTable.GetString2(645142), sql, true);
+                SetQuerySource(StringTable.GetString2(645142), sql, true);
                 if (QueryLicenseKeys(false, false, ref queryText, ref message))
                 {
                     ProcessSearchResults(queryText, message, false, false);
@@ -401,7 +401,7 @@ namespace QlmWeb
                             {
                                 TelroNex.m_evtLog.WriteWarning(string.Format(StringTable.GetString2(645073)), 435, StringTable.GetString2(645421));
                             }
-                            else if (string.IsNullOrEmpty(currentQuery.QueryType))
+                            else if (string.IsNullOrEmpty(currentQuery.kindOfQry))
                             {
                                 TelroNex.m_evtLog.WriteWarning(string.Format(StringTable.GetString2(645110)), 440, StringTable.GetString2(645421));
                             }
@@ -411,8 +411,8 @@ namespace QlmWeb
                                 // The query type is compared without regard to case; one value
                                 // selects offline activations, another online, and any other type
                                 // leaves both flags false.
-                                offline = string.Compare(currentQuery.QueryType, StringTable.GetString2(644654), true) == 0;
-                                ActivateOnline = string.Compare(currentQuery.QueryType, StringTable.GetString2(644639), true) == 0;
+                                offline = string.Compare(currentQuery.kindOfQry, StringTable.GetString2(644654), true) == 0;
+                                ActivateOnline = string.Compare(currentQuery.kindOfQry, StringTable.GetString2(644639), true) == 0;
                                 if (QueryLicenseKeys(ActivateOnline, offline, ref queryText, ref message))
                                 {
                                     ProcessSearchResults(queryText, message, ActivateOnline, false);

@@ -124,8 +124,8 @@ namespace QlmWeb
             string strResult = "";
 
             try {
-                if (webUtils == null || webUtils.EvaluateData == null || webUtils.DataConnection.queriesMgr == null) {
-                    PelreBex.TelroNex.m_evtLog.WriteInformation(PelreBex.loc("ABJA"), 405, "ManageKeysFrm");
+                if (webUtils == null || webUtils.DataConnection == null || webUtils.DataConnection.queriesMgr == null) {
+                    PelreBex.TelroNex.m_evtLog.WriteInformation(ManageKeysMessages.GetString("ABJA"), 405, "ManageKeysFrm");
                     return;
                 }
 
@@ -138,25 +138,25 @@ namespace QlmWeb
                     true,
                     true,
                     SplashFormStartPosition.Manual,
-                    QWUtils.VirtualScreen.ConstrainedPoint(this, positionSplashBox));
+                    ConstrainedPoint(this, positionSplashBox));
 
                 // The inner finally closes the wait form on every path, including the early
                 // returns. The outer finally then disposes the manager.
                 try {
                     try {
-                        PelreBex.TelroNex.m_evtLog.WriteInformation(PelreBex.loc("BUPA"), 410, "ManageKeysFrm");
+                        PelreBex.TelroNex.m_evtLog.WriteInformation(ManageKeysMessages.GetString("BUPA"), 410, "ManageKeysFrm");
                         splashScreenManager.ShowWaitForm();
 
                         accordionItem = sender as DevExpress.XtraBars.Navigation.AccordionControlElement;
                         if (accordionItem == null) {
-                            PelreBex.TelroNex.m_evtLog.WriteInformation(PelreBex.loc("BYIB"), 430, "ManageKeysFrm");
+                            PelreBex.TelroNex.m_evtLog.WriteInformation(ManageKeysMessages.GetString("BYIB"), 430, "ManageKeysFrm");
                             return;
                         }
 
                         currentQuery = (IsQuery)accordionItem.Tag;
 
                         if (currentQuery == null || String.IsNullOrEmpty(currentQuery.Name)) {
-                            PelreBex.TelroNex.m_evtLog.WriteInformation(PelreBex.loc("EGAA"), 435, "ManageKeysFrm");
+                            PelreBex.TelroNex.m_evtLog.WriteInformation(ManageKeysMessages.GetString("EGAA"), 435, "ManageKeysFrm");
                             return;
                         }
 
@@ -178,7 +178,7 @@ namespace QlmWeb
                             WEB_EXTENSION = PelreBex.TelroNex.MOBILE_WEB_EXTENSION;
                         }
 
-                        if (IqUI.InvokeQueryAndEnrollURL(webUtils, currentQuery, ActivateOnline, out redirect, out strResult, out dontAsk, null, WEB_EXTENSION) == true) {
+                        if (QueryLicenseKeys(ActivateOnline, false, ref redirect, ref strResult) == true) {
                             ProcessSearchResults(redirect, strResult, ActivateOnline, false);
                             // The default is saved only when the query succeeds. A failed query
                             // therefore does not become the one highlighted on the next
@@ -315,7 +315,7 @@ namespace QlmWeb
                         accordionControlElement.Image = image2;
                     }
                 }
-                accordionControlElement.Text = PelreBex.loc("EEDD") + qry.Name;
+                accordionControlElement.Text = ManageKeysMessages.GetString("EEDD") + qry.Name;
                 accordionControlElement.Name = qry.Name;
                 accordionControlElement.Expanded = true;
                 this.navigationAccordion.Elements.Add(accordionControlElement);
@@ -355,7 +355,7 @@ namespace QlmWeb
             // Restore the saved placement.
             if (loadLayout) {
                 try {
-                    string savedLayoutFile = Path.Combine(PelreBex.TelroNex.UserDir, QlmServerUtils.PelreBex.TelroNex.FILE_SAVED_LAYOUT);
+                    string savedLayoutFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(708678));
                     if (File.Exists(savedLayoutFile)) {
                         navigationAccordion.RestoreLayoutFromXml(savedLayoutFile);
                     }

@@ -50,17 +50,17 @@ namespace QlmWeb
       QlmServerUtils.IsQuery savedQuery = this.pendingQuery;
       try
       {
-        string selectSqlStatement = this.webUtils.DataConnection.queriesMgr.CreateSqlStatementFromQry(str2, qry, this.BundleComboBox.Text, idValue);
+        string selectSqlStatement = this.webUtils.DataConnection.queriesMgr.FormatSql(str2, qry, this.BundleComboBox.Text, idValue);
         if (this.pendingQuery != null)
-          ConsoleTool.consoleAlert(this, StringTable.GetString2(591498), selectSqlStatement, true);
-        WsKeyExtern.querySearch(this.webUtils.wsUtils, this.GetCustomEditorControl(), this.GetQueryText(), this.ActivateOnline, this.ActivateOffline, this.GetCustomFields(), ref keysXml, ref response);
+          this.ShowInfoPanel(StringTable.GetString2(591498), selectSqlStatement, true);
+        this.ExecuteKeysQuery(this.GetQueryText(), string.Empty, this.ActivateOnline, this.ActivateOffline, ref keysXml, ref response);
         string errorCode = string.Empty;
         string errorMessage = string.Empty;
         bool failed = false;
-        ServerResponse.ParseResult(response, string.Empty, false, ref errorCode, ref errorMessage, ref failed);
+        QlmServerUtils.QlmApp.ParseResults(response, string.Empty, false, out errorCode, out errorMessage, ref failed);
         if (failed)
           return -1;
-        return ConsoleTool.showTable(this, keysXml, response, this.ActivateOnline, true);
+        return this.ProcessSearchResults(keysXml, response, this.ActivateOnline, true);
       }
       catch (Exception ex)
       {
@@ -98,7 +98,7 @@ namespace QlmWeb
       ManageKeysFrm.ComboItem selectedItem = (ManageKeysFrm.ComboItem) this.OrganizationComboBox.SelectedItem;
       if (selectedItem.ItemType != null)
         customName = Convert.ToString(selectedItem.ItemType);
-      qry = this.getQueryTitle(selectedItem.DisplayName);
+      qry = this.GetValueFieldName(selectedItem.DisplayName);
       idValue = this.KeyTextBox.Text;
       if (customName == "FullCusts")
       {
@@ -110,28 +110,28 @@ namespace QlmWeb
         string selectSqlStatement = string.Empty;
         if (qry == StringTable.GetString2(590839))
         {
-          string queryTitle = this.getQueryTitle(StaticSelfHolder098.Instance.SearchFields[0]);
-          selectSqlStatement = this.webUtils.DataConnection.queriesMgr.CreateSqlStatementFromQry(customName, queryTitle, this.BundleComboBox.Text, idValue);
-          if (ConsoleTool.IsWebConsole(this) && this.pendingQuery != null)
-            ConsoleTool.saveQueryToPadFile(this.pendingQuery, this.FieldSelector.Text, selectSqlStatement);
+          string queryTitle = this.GetValueFieldName(Properties.Settings.Default.filterCommonFields[0]);
+          selectSqlStatement = this.webUtils.DataConnection.queriesMgr.FormatSql(customName, queryTitle, this.BundleComboBox.Text, idValue);
+          if (this.InputControlValidation() && this.pendingQuery != null)
+            this.pendingQuery.AddQuery(this.FieldSelector.Text, selectSqlStatement);
           else
-            ConsoleTool.consoleAlert(this, "Web Console setting is empty - unable to change the query title!", selectSqlStatement, false);
-          for (int index = 1; index < StaticSelfHolder098.Instance.SearchFields.Count; index++)
+            this.ShowInfoPanel("Web Console setting is empty - unable to change the query title!", selectSqlStatement, false);
+          for (int index = 1; index < Properties.Settings.Default.filterCommonFields.Count; index++)
           {
-            string statement = this.webUtils.DataConnection.queriesMgr.CreateSqlStatementFromQry(customName, this.getQueryTitle(StaticSelfHolder098.Instance.SearchFields[index]), this.BundleComboBox.Text, idValue);
-            ConsoleTool.saveQueryToPadFile(this.pendingQuery, StringTable.GetString2(590783), statement);
+            string statement = this.webUtils.DataConnection.queriesMgr.FormatSql(customName, this.GetValueFieldName(Properties.Settings.Default.filterCommonFields[index]), this.BundleComboBox.Text, idValue);
+            this.pendingQuery.AddQuery(StringTable.GetString2(590783), statement);
           }
         }
         else
         {
-          selectSqlStatement = this.webUtils.DataConnection.queriesMgr.CreateSqlStatementFromQry(customName, qry, this.BundleComboBox.Text, idValue);
-          if (ConsoleTool.IsWebConsole(this) && this.pendingQuery != null)
-            ConsoleTool.saveQueryToPadFile(this.pendingQuery, this.FieldSelector.Text, selectSqlStatement);
+          selectSqlStatement = this.webUtils.DataConnection.queriesMgr.FormatSql(customName, qry, this.BundleComboBox.Text, idValue);
+          if (this.InputControlValidation() && this.pendingQuery != null)
+            this.pendingQuery.AddQuery(this.FieldSelector.Text, selectSqlStatement);
           else
-            ConsoleTool.consoleAlert(this, "Web Console setting is empty - unable to change the query title!", selectSqlStatement, false);
+            this.ShowInfoPanel("Web Console setting is empty - unable to change the query title!", selectSqlStatement, false);
         }
-        WsKeyExtern.querySearch(this.webUtils.wsUtils, this.GetCustomEditorControl(), this.GetQueryText(), this.ActivateOnline, this.ActivateOffline, this.GetCustomFields(), ref keysXml, ref response);
-        result = ConsoleTool.showTable(this, keysXml, response, this.ActivateOnline, false);
+        this.ExecuteKeysQuery(this.GetQueryText(), string.Empty, this.ActivateOnline, this.ActivateOffline, ref keysXml, ref response);
+        result = this.ProcessSearchResults(keysXml, response, this.ActivateOnline, false);
       }
       catch (Exception ex)
       {
@@ -151,8 +151,8 @@ namespace QlmWeb
       {
         string fieldValue1 = string.Format("[{0}] {1} '{2}'", (object) fieldName, (object) op, (object) fieldValue?.Replace("'", "''"));
         this.pendingQuery = new QlmServerUtils.IsQuery(StringTable.GetString2(597645), StringTable.GetString2(597633), fieldValue1, string.Empty, false, false, string.Empty, string.Empty, string.Empty);
-        WsKeyExtern.querySearch(this.webUtils.wsUtils, this.GetCustomEditorControl(), this.GetQueryText(), this.ActivateOnline, this.ActivateOffline, this.GetCustomFields(), ref keysXml, ref response);
-        ConsoleTool.showTable(this, keysXml, response, this.ActivateOnline, false);
+        this.ExecuteKeysQuery(this.GetQueryText(), string.Empty, this.ActivateOnline, this.ActivateOffline, ref keysXml, ref response);
+        this.ProcessSearchResults(keysXml, response, this.ActivateOnline, false);
       }
       catch (Exception ex)
       {

@@ -109,7 +109,7 @@ namespace QlmWeb
                     viewname = Convert.ToString(statusBarItems.statusBarCboViews.EditValue);
 
                     if (!string.IsNullOrEmpty(viewname))
-                        SetTransportedView(viewname);
+                        ApplyViewLayout(viewname);
                 }
 
                 if (gv is not null)
@@ -144,7 +144,7 @@ namespace QlmWeb
                         gc.OptionsColumn.ReadOnly = true;
                     }
 
-                    fExportGrid.SendLayoutToGridView(gv, 100);
+                    gv.BestFitMaxRowCount = 100;
 
                     if (!string.IsNullOrEmpty(kits4license.Instance.GetWorkgroupName()))
                     {
@@ -373,10 +373,10 @@ namespace QlmWeb
                         string tooltipText = string.Empty;
                         string tooltipFooter = string.Empty;
 
-                        QlmServerUtils.QlmApp.productMgr.GetKeyTooltip(webUtils.Settings.DatabaseName, keyText, keyFieldText, secondaryText,
+                        QlmServerUtils.QlmApp.productMgr.GetLicenseDetails(webUtils.DataConnection.GetLicenseObject(), keyText, keyFieldText, secondaryText,
                             number1, number2, number3, QlmProductMgr.DisplayFormat.SimplifiedHtml,
                             cellValue1, cellValue2, cellValue3, useRowDate, rowDate,
-                            QlmServerUtils.QlmApp.qlmEntEnabled, licenseModel, ref tooltipText, ref tooltipFooter);
+                            QlmServerUtils.QlmApp.qlmEntEnabled, licenseModel, out tooltipText, out tooltipFooter);
 
                         c = new ToolTipControlInfo(new CellToolTipInfo(vhi.RowHandle, vhi.Column, StringTable.GetString2(607285)), tooltipText);
                         c.ToolTipType = ToolTipType.SuperTip;

@@ -190,7 +190,7 @@ namespace QlmWeb
             QlmLicense license = webUtils.DataConnection.GetLicenseObject();
             // The data set XML and the status response come back through the ref strings; the data
             // set is built only after the response parses.
-            license.ExecuteWebMethod(string.Empty, params2, params1, ref strDataSet, ref strResponse);
+            license.GetDataSetEx(string.Empty, params2, params1, ref strDataSet, out strResponse);
             ILicenseInfo licenseInfo = new LicenseInfo();
             string msg = string.Empty;
             if (license.ParseResults(strResponse, ref licenseInfo, ref msg))
@@ -306,7 +306,7 @@ namespace QlmWeb
                 if (activeView != null)
                 {
                     DataRowView row = (DataRowView)activeView.GetRow(rowHandle);
-                    QlmWebUtils.GetKeyInfo(activeView, rowHandle, ref numLicenses, ref availableLicenses,
+                    GetKeyInfo(activeView, rowHandle, ref numLicenses, ref availableLicenses,
                         ref genericLicense, ref disabledLicense, ref activationKey, ref strInfo);
                     // Only a key with more than one license gets an activation-history detail row;
                     // counts of 0 or 1 report the row as empty.

@@ -199,7 +199,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		DateTime dateValue = default(DateTime);
 		DataTypeRef = dateValue.GetType();
 		this.statusBarItems = statusBarItems;
-		LookAndFeelHelper.Apply(LookAndFeelHelper.DefaultLookAndFeel, LookAndFeelHelper.SkinName);
+		LookAndFeel.SetSkinStyle(DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinName);
 		InitializeComponent();
 	}
 
@@ -219,7 +219,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 				{
 					LayoutView layoutView = baseView as LayoutView;
 					detailHelper = new MasterDetailHelper(this, webUtils.DataConnection, layoutView, ViewType.Grid);
-					detailHelper.InitializeCaptions();
+					detailHelper.CreateDetail();
 				}
 			}
 		}
@@ -248,7 +248,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		{
 			return;
 		}
-		if (string.Compare(webUtils.CurrentWebServiceProfile.Url, webUtils.CurrentWebServiceProfile.DemoUrl, true) == 0)
+		if (QlmApp.IsDemoLicenseServer(webUtils.CurrentWebServiceProfile.Url))
 		{
 			// Warns once for each demo URL. lastAlertedDatabase stores the URL last warned about,
 			// so reinitializing against the same demo server does not show the box again.
@@ -343,19 +343,19 @@ public partial class ManageKeysFrm : FluentDesignForm
 				if (val.Status != ServiceControllerStatus.Running)
 				{
 					SoXtraMessageBox messageBox = new SoXtraMessageBox(true);
-					messageBox.ShowMessage(this, DialogSizer.Scale(Properties.Settings.Default.DialogScale, new Size(380, 220)), WebResources.ServiceNotRunningMessage, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+					messageBox.ShowMessage(this, DrameTix.DialogSizer.Fit((int)Properties.Settings.Default.DialogScale, new Size(380, 220)), WebResources.ServiceNotRunningMessage, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
 					if (messageBox.DoNotShowAgain)
 					{
 						Properties.Settings.Default.HideServiceWarning = true;
 						Properties.Settings.Default.Save();
 					}
 				}
-				string text = HardwareFactory.Create().GetServiceStartMode("QlmPortalMIConfigurator");
+				string text = val.StartType == ServiceStartMode.Automatic ? "auto" : val.StartType.ToString();
 				// An empty start mode is treated the same as "auto".
 				if (string.IsNullOrEmpty(text) || string.Compare(text, "auto", true) == 0)
 				{
 					SoXtraMessageBox startModeBox = new SoXtraMessageBox(true);
-					startModeBox.ShowMessage(this, DialogSizer.Scale(Properties.Settings.Default.DialogScale, new Size(380, 300)), WebResources.ServiceStartModeMessage, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
+					startModeBox.ShowMessage(this, DrameTix.DialogSizer.Fit((int)Properties.Settings.Default.DialogScale, new Size(380, 300)), WebResources.ServiceStartModeMessage, TelroNex.PRODUCT_NAME, MessageBoxIcon.Warning, DialogResult.OK);
 					if (startModeBox.DoNotShowAgain)
 					{
 						// The "don't show again" choice in either dialog sets the same
@@ -401,7 +401,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			{
 				PelreBex.TelroNex.m_evtLog.WriteException(ex, "Error during decryption of password on ManageConfigurationFiles", 390, "ManageKeysFrm");
 			}
-			PelreBex.TelroNex.smtpSender = new SmtpSettings(Properties.Settings.Default.SmtpUserId, Properties.Settings.Default.SmtpDomain, Properties.Settings.Default.SmtpHost, Properties.Settings.Default.SmtpPort, Properties.Settings.Default.SmtpSslEnabled, Properties.Settings.Default.SmtpFrom, text, Properties.Settings.Default.SmtpTo);
+			PelreBex.TelroNex.smtpSender = new PelreBex.SmtpSender(Properties.Settings.Default.SmtpUserId, Properties.Settings.Default.SmtpFrom, Properties.Settings.Default.SmtpHost, Properties.Settings.Default.SmtpPort, Properties.Settings.Default.SmtpSslEnabled, Properties.Settings.Default.SmtpUserId, text, true);
 			string text2;
 			try
 			{
@@ -423,7 +423,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 				PelreBex.TelroNex.m_evtLog.WriteException(ex3, "Error during decryption of password on ManageConfigurationFiles", 395, "ManageKeysFrm");
 				text3 = string.Empty;
 			}
-			PelreBex.TelroNex.soGmail = new GmailSettings(Properties.Settings.Default.GmailCredentialUserEmail, text3, Properties.Settings.Default.GmailProjectId, Properties.Settings.Default.GmailScope, (ImagesEmbedding)Properties.Settings.Default.GmailImages);
+			PelreBex.TelroNex.soGmail = new PelreBex.SoGmailApi(Properties.Settings.Default.gmailApiClientID, text3, Properties.Settings.Default.GmailCredentialUserEmail, false, (ImagesEmbedding)Properties.Settings.Default.GmailImages);
 		}
 		catch (global::System.Exception ex4)
 		{
@@ -444,7 +444,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			{
 				return;
 			}
-			DataSet dataSet = QlmServerUtils.IsQuery.JSonStringToDataSet(dataResult, true);
+			DataSet dataSet = QlmXmlUtils.LoadDataSetFromXml(dataResult, true);
 			if (dataSet.Tables.Count > 0)
 			{
 				this.OrganizationComboBox.Properties.Items.Clear();
@@ -508,9 +508,13 @@ public partial class ManageKeysFrm : FluentDesignForm
 		return KeyTextBox.Text.Trim();
 	}
 
+	/// <summary>
+	/// The operator chosen beside the search box (the same combo the key search passes to
+	/// FormatSql as its operator); "=" when none is chosen.
+	/// </summary>
 	private string GetSearchOperator()
 	{
-		return "=";
+		return string.IsNullOrEmpty(BundleComboBox.Text) ? "=" : BundleComboBox.Text;
 	}
 
 	/// <summary>
@@ -584,6 +588,275 @@ public partial class ManageKeysFrm : FluentDesignForm
 		string filter = null;
 		BuildKeysQuery(webUtils.DataConnection, GetSearchValue(), GetSearchField(), ActivateOnline, ActivateOffline, string.Empty, ref query, ref filter);
 		return LoadKeys(query, filter, ActivateOnline, false);
+	}
+
+	/// <summary>
+	/// A column's caption: its field name without the table it is qualified with
+	/// ("LicenseKeys.Comment" -> "Comment").
+	/// </summary>
+	private static string GetColumnCaption(string fieldName)
+	{
+		if (string.IsNullOrEmpty(fieldName))
+		{
+			return string.Empty;
+		}
+		return fieldName.Substring(fieldName.LastIndexOf('.') + 1);
+	}
+
+	/// <summary>
+	/// The search box is matched exactly when the search operator is an equality.
+	/// </summary>
+	private bool SearchExactMatch => GetSearchOperator() == "=";
+
+	/// <summary>
+	/// The filter on customers added to the key searches; empty (no such filter) unless set.
+	/// </summary>
+	private string CustomerFilter { get; set; } = string.Empty;
+
+	/// <summary>
+	/// Runs the selected query narrowed to the keys whose field holds the value (exactly, or as a
+	/// part of it), as ExecuteKeysQuery does.
+	/// </summary>
+	private bool SearchLicenseKeys(string searchField, string searchValue, bool searchHistoricalData, bool searchActivationLog, bool exactMatch, out string dataSet, out string message)
+	{
+		string query = currentQuery != null ? webUtils.DataConnection.queriesMgr.ParseSql(currentQuery.Sql) : string.Empty;
+		string filter = string.Empty;
+		if (!string.IsNullOrEmpty(searchField) && !string.IsNullOrEmpty(searchValue))
+		{
+			filter = webUtils.DataConnection.queriesMgr.FormatSql(QlmServerUtils.DbUtils.SqlStrType, searchField, exactMatch ? "=" : "LIKE", exactMatch ? searchValue : string.Concat("%", searchValue, "%"));
+		}
+		dataSet = null;
+		message = null;
+		return ExecuteKeysQuery(query, filter, searchHistoricalData, searchActivationLog, ref dataSet, ref message);
+	}
+
+	/// <summary>
+	/// A search value must be given before a filter is added to the current query.
+	/// </summary>
+	private bool InputControlValidation()
+	{
+		return !string.IsNullOrEmpty(GetSearchValue());
+	}
+
+	/// <summary>
+	/// Saves the queries to the profile's queries file and uploads that file to the server at the
+	/// given address.
+	/// </summary>
+	private void UpdateQueriesOnServer(string url)
+	{
+		string queriesFile = webUtils.CurrentWebServiceProfile != null && !string.IsNullOrEmpty(webUtils.CurrentWebServiceProfile.QueriesFile) ? webUtils.CurrentWebServiceProfile.QueriesFile : Properties.Settings.Default.QueriesFile;
+		if (!webUtils.DataConnection.queriesMgr.SaveQueries(queriesFile))
+		{
+			return;
+		}
+		QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
+		qlmLicense.UploadQueries(url, File.ReadAllText(queriesFile), out string response);
+		ILicenseInfo licenseInfo = new LicenseInfo();
+		string error = string.Empty;
+		if (!qlmLicense.ParseResults(response, ref licenseInfo, ref error))
+		{
+			XtraMessageBox.Show(this, error, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+		}
+	}
+
+	/// <summary>
+	/// The form's active view is the grid's main view again (before a saved layout is applied).
+	/// </summary>
+	private void ResetView()
+	{
+		activeView = gridControl.MainView;
+		gridView = activeView as GridView;
+	}
+
+	/// <summary>
+	/// The status bar's caption of a query that has no name yet: its SQL.
+	/// </summary>
+	private static string GetQueryCaption(string sql)
+	{
+		return sql ?? string.Empty;
+	}
+
+	/// <summary>
+	/// A key row's licences and activations, read as LicenseInfo reads a licence row: the
+	/// activations are the licences allowed less those still available.
+	/// </summary>
+	private static void GetKeyActivationInfo(DataRow dr, ref int numLicenses, ref int numActivations, ref bool isActivated, ref bool isDisabled, ref string details)
+	{
+		QlmLicenseLib.LicenseInfo info = new QlmLicenseLib.LicenseInfo();
+		info.Initialize(dr);
+		numLicenses = info.NumLicenses;
+		numActivations = info.NumLicenses - info.AvailableLicenses;
+		isActivated = info.ActivationDate != DateTime.MinValue;
+		isDisabled = info.RevokedLicense;
+		details = info.ComputerID;
+	}
+
+	/// <summary>
+	/// The licence counts, flags and key of a row of the key list (the licence table's columns).
+	/// </summary>
+	private static void GetKeyInfo(BaseView view, int rowHandle, ref int numLicenses, ref int availableLicenses, ref bool genericLicense, ref bool disabledLicense, ref string activationKey, ref string info)
+	{
+		numLicenses = GetRowCellInt(view, rowHandle, "NumLicenses", -1);
+		availableLicenses = GetRowCellInt(view, rowHandle, "AvailableLicenses", 1);
+		object generic = (view as ColumnView)?.GetRowCellValue(rowHandle, "GenericLicense");
+		genericLicense = generic is bool g && g;
+		object disabled = (view as ColumnView)?.GetRowCellValue(rowHandle, "Disabled");
+		disabledLicense = disabled is bool d && d;
+		activationKey = GetRowCellText(view, rowHandle, "ActivationKey");
+		info = GetRowCellText(view, rowHandle, "ComputerID");
+	}
+
+	/// <summary>
+	/// Deletes a key on the server (from the history table when searching historical data);
+	/// the server's message and whether it succeeded come back.
+	/// </summary>
+	private void DataHandlerForDelete(string product, string activationKey, int licenseID, bool historyTable, ref string message, ref bool success)
+	{
+		webUtils.DataConnection.GetLicenseObject().DeleteLicense(string.Empty, activationKey, string.Empty, string.Empty, false, historyTable, out string response);
+		bool hasErrors = false;
+		QlmApp.ParseResults(response, string.Empty, false, out message, out string data, ref hasErrors);
+		success = !hasErrors;
+	}
+
+	/// <summary>
+	/// Deletes one activation of a key (a computer) from the server's history.
+	/// </summary>
+	private void DataManagerHistoryLicenseDelete(string activationKey, string computerKey, string computerID, ref string message, ref bool success)
+	{
+		webUtils.DataConnection.GetLicenseObject().DeleteLicenseFromHistory(string.Empty, activationKey, computerID, out string response);
+		bool hasErrors = false;
+		QlmApp.ParseResults(response, string.Empty, false, out message, out string data, ref hasErrors);
+		success = !hasErrors;
+	}
+
+	/// <summary>
+	/// The point moved, where needed, into the working area of the screen the control is on.
+	/// </summary>
+	private static Point ConstrainedPoint(Control control, Point point)
+	{
+		Rectangle area = Screen.FromControl(control).WorkingArea;
+		return new Point(Math.Max(area.Left, Math.Min(point.X, area.Right - 1)), Math.Max(area.Top, Math.Min(point.Y, area.Bottom - 1)));
+	}
+
+	/// <summary>
+	/// The text of the given view when the combo lists it, else of the combo's first view.
+	/// </summary>
+	private string comboBoxViewsControl(string viewText, ComboBoxEdit comboBox)
+	{
+		if (FindComboItemIndex(viewText, comboBox) == -1 && comboBox.Properties.Items.Count > 0)
+		{
+			return Convert.ToString(comboBox.Properties.Items[0]);
+		}
+		return viewText;
+	}
+
+	/// <summary>
+	/// Lays the search row out again after its items were shown or hidden.
+	/// </summary>
+	private void UpdateSearchLayout()
+	{
+		layoutControl.Refresh();
+	}
+
+	/// <summary>
+	/// Focuses the row of the key list that holds the given key.
+	/// </summary>
+	private void SelectKey(string activationKey)
+	{
+		if (activeView is ColumnView view && !string.IsNullOrEmpty(activationKey))
+		{
+			for (int rowHandle = 0; rowHandle < view.RowCount; rowHandle++)
+			{
+				if (string.Equals(GetRowCellText(view, rowHandle, "ActivationKey"), activationKey, StringComparison.Ordinal))
+				{
+					view.FocusedRowHandle = rowHandle;
+					break;
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Stores a key's new e-mail address on the server, as UpdateLicenseInfo stores its bundle and
+	/// organization (a licenseArguments attribute; quotes in the value are doubled).
+	/// </summary>
+	private static bool UpdateLicenseEmail(QlmLicense license, string activationKey, string email, out string response)
+	{
+		string licenseArguments = string.Format("<licenseArguments Email=\"'{0}'\" />", System.Security.SecurityElement.Escape((email ?? string.Empty).Replace("'", "''")));
+		return license.UpdateLicenseInfo(string.Empty, activationKey, licenseArguments, out response);
+	}
+
+	/// <summary>
+	/// Puts the e-mail dialog where it was last closed (the placement EmailSelectedRows saves),
+	/// kept on the screen; the first time it keeps its own placement.
+	/// </summary>
+	private static void RestoreEmailFormPlacement(Form form)
+	{
+		Properties.Settings settings = Properties.Settings.Default;
+		if (settings.EmailFormSize.Width <= 0 || settings.EmailFormSize.Height <= 0)
+		{
+			return;
+		}
+		form.StartPosition = FormStartPosition.Manual;
+		form.Size = settings.EmailFormSize;
+		form.Location = ConstrainedPoint(form, settings.EmailFormLocation);
+		if ((FormWindowState)settings.EmailFormWindowState == FormWindowState.Maximized)
+		{
+			form.WindowState = FormWindowState.Maximized;
+		}
+	}
+
+	/// <summary>
+	/// The encryption key of a key's product: the protected application makes its deactivation
+	/// codes with it.
+	/// </summary>
+	private static string GetProductEncryptionKey(int productID, int majorVersion, int minorVersion)
+	{
+		QlmProduct product = QlmApp.productMgr?.FindProduct(productID, majorVersion, minorVersion);
+		return product != null ? product.EncryptionKey : string.Empty;
+	}
+
+	/// <summary>
+	/// The name of the console's vendor: the current profile's vendor in the data connection's
+	/// vendors; empty when it is not known.
+	/// </summary>
+	private string VendorName
+	{
+		get
+		{
+			QlmVendor vendor = webUtils.CurrentWebServiceProfile != null && webUtils.DataConnection.vendorsMgr != null ? webUtils.DataConnection.vendorsMgr.FindVendorByID(webUtils.CurrentWebServiceProfile.VendorID) : null;
+			return vendor != null ? vendor.VendorName : string.Empty;
+		}
+	}
+
+	/// <summary>
+	/// The key commands follow the selection of the key list's view.
+	/// </summary>
+	private void UpdateSelection(BaseView view)
+	{
+		bool hasSelection = view is ColumnView columnView && columnView.GetSelectedRows().Length > 0;
+		editButtonItem.Enabled = hasSelection;
+		deleteButtonItem.Enabled = hasSelection;
+	}
+
+	/// <summary>
+	/// Shows a short notice over the key list.
+	/// </summary>
+	private void ShowInfoPanel(string caption, string message, bool information)
+	{
+		XtraMessageBox.Show(this, message, caption, MessageBoxButtons.OK, information ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
+	}
+
+	/// <summary>
+	/// Adds a new key to the comma-separated list of keys; true when there was one.
+	/// </summary>
+	private static bool AppendKey(ref string keys, string key)
+	{
+		if (!string.IsNullOrEmpty(key))
+		{
+			keys = string.IsNullOrEmpty(keys) ? key : string.Concat(keys, ",", key);
+		}
+		return true;
 	}
 
 	/// <summary>

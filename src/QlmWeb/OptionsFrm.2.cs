@@ -78,7 +78,7 @@ namespace QlmWeb
 				selectedProfileName = string.Empty;
 
 			QlmServerUtils.WebServiceProfile profile = webServiceProfileMgr.Find(selectedProfileName);
-			if (profile != null && QlmLicenseLib.QlmLicenseLib.IsLongRunningDatabase(profile.DbEngine))
+			if (profile != null && IsLongRunningDatabase(profile.DbEngine))
 			{
 				licenseSpin.Properties.MaxValue = 360;
 				if (licenseSpin.Value > 360)
@@ -147,7 +147,7 @@ namespace QlmWeb
 			if (tables == null)
 				tables = "[]";
 			string text = tables;
-			QlmServerUtils.QlmCloudFloatingLicenseManager licenseManager = QlmLicenseLib.QlmLicenseLib.GetLMX(profile.DbEngine, profile.connectionString, profile.providerName, agentPort, text);
+			QlmServerUtils.QlmCloudFloatingLicenseManager licenseManager = new QlmServerUtils.QlmCloudFloatingLicenseManager(profile.Url, profile.CommunicationEncryptionKey, profile.AdminEncryptionKey, agentPort, text);
 			// The button is disabled to block a second reclaim while one runs. The finally block
 			// turns it back on on every path, the error path included.
 			licenseButton.Enabled = false;

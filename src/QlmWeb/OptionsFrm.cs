@@ -345,8 +345,6 @@ namespace QlmWeb
                 if (string.IsNullOrEmpty(m_EmailTemplatesFolder))
                     m_EmailTemplatesFolder = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(485285));
 
-                // Limit size of text to maximum size.
-                QlmPasswordTextBox.LimitPasswordText(this);
 
                 queriesFileText.Text = m_QueriesFile;
                 backupFolderText.Text = m_BackupFolder;
@@ -384,7 +382,7 @@ namespace QlmWeb
                 gmailClientSecretText.Text = gmailApiSettings.ClientSecret;
                 gmailClientIdText.Text = gmailApiSettings.ClientID;
                 gmailSenderText.Text = gmailApiSettings.SenderEmail;
-                gmailCheck1.Checked = gmailApiSettings.enabled;
+                gmailCheck1.Checked = gmailApiSettings.Enabled;
 
                 inlineImageCheck.Checked = Properties.Settings.Default.InlineImageOption1;
                 inlineImageCheck2.Checked = Properties.Settings.Default.InlineImageOption2;
@@ -446,7 +444,7 @@ namespace QlmWeb
 
                 startQlmAgentCheck.Checked = Properties.Settings.Default.startQLMAgent;
                 agentPortSpin.Value = Properties.Settings.Default.AgentPort;
-                SelectLicenseType(Properties.Settings.Default.LicenseType);
+                RefreshProfileList(Properties.Settings.Default.ProfileName);
                 licenseSpin.Value = Properties.Settings.Default.LicenseValue;
                 // Attached last, after the checkbox already holds the stored value, so loading
                 // does not raise OnFormLoad.

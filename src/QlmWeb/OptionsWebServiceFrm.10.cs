@@ -22,9 +22,8 @@ namespace QlmWeb
             {
                 // In the modern UI style the grid draws the status column itself, and this handler
                 // leaves the cell untouched.
-                if (TelroNex.IsUIStyleModern(this)) return;
                 // 只处理密钥状态列
-                if (!string.Equals(e.Column.FieldName, GridTexts.KeyStatus))
+                if (!string.Equals(e.Column.FieldName, StringTable.GetString2(505390)))
                     return;
 
                 // The inner catch logs a failure in one cell's cast or draw. Handled is already
@@ -38,7 +37,7 @@ namespace QlmWeb
                     e.Handled = true;
 
                     // 获取单元格的密钥状态
-                    ELicenseStatus status = (ELicenseStatus)gridView.GetRowCellValue(e.RowHandle, GridTexts.KeyStatus);
+                    ELicenseStatus status = (ELicenseStatus)gridView.GetRowCellValue(e.RowHandle, StringTable.GetString2(505390));
                     // Only an expired key gets the second image. Every other status, including any
                     // added to ELicenseStatus later, draws the first image.
                     if (status != ELicenseStatus.EKeyExpired)
@@ -64,17 +63,17 @@ namespace QlmWeb
 
         private void HandleUserNameEditAction(object sender, EventArgs e)
         {
-            IsWinFormFun.COPYDATA(this, userNameEdit);
+            CopyToClipboard(userNameEdit);
         }
 
         private void HandleUrlEditAction(object sender, EventArgs e)
         {
-            IsWinFormFun.COPYDATA(this, urlEdit);
+            CopyToClipboard(urlEdit);
         }
 
         private void HandlePasswordEditAction(object sender, EventArgs e)
         {
-            IsWinFormFun.COPYDATA(this, passwordEdit);
+            CopyToClipboard(passwordEdit);
         }
 
         private void NormalizeEditValue(TextEdit te)

@@ -78,7 +78,7 @@ namespace QlmWeb {
                                 settings.Add(key, value);
                             }
                             catch (Exception ex) {
-                                string message = string.Format(InstanceHolder1654.cnhi(), key, ex.Message);
+                                string message = string.Format(StringResources.DuplicateServerSettingKey, key, ex.Message);
                                 MessageBox.Show(this, message, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                                 return false;
                             }
@@ -164,7 +164,7 @@ namespace QlmWeb {
                         }
 
                         System.Diagnostics.Trace.WriteLine($"{section}{StringTable.GetString2(465215)}{kind}{StringTable.GetString2(465201)}{value}");
-                        InstanceHolder1684.cnho(InstanceHolder1674.cnhm(section, kind, value, description), xml);
+                        new IsXmlItem(section, kind, value, description).WriteTo(xml);
                     }
                     catch {
                     }
@@ -178,7 +178,7 @@ namespace QlmWeb {
                 string response = string.Empty;
                 if (license.UploadServerPropertiesEx(string.Empty, xml.GetStringFragment(), out response) == false) {
                     // The server's response is shown only when cnhs returns false for this form.
-                    if (InstanceHolder1704.cnhs(this) == false)
+                    if (IsDisposed == false)
                         MessageBox.Show(this, response, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }
                 else
@@ -266,7 +266,7 @@ namespace QlmWeb {
             return null;
         }
         bool ValidateForm() {
-            return InstanceHolder1734.cnhy(this);
+            return ValidateChildren();
         }
         void OnSiteSelectionChanged(object sender, EventArgs e) {
             // Site value 0 marks the primary site.
@@ -277,13 +277,13 @@ namespace QlmWeb {
 
             // Each check must pass in turn; if either returns false the dialog stays open and
             // DialogResult is left unchanged.
-            if (InstanceHolder1744.cnia(this) == false)
+            if (ValidateForm() == false)
                 return;
 
-            if (InstanceHolder1754.cnic(this) == false)
+            if (ApplyFormToProfile(currentProfile) == false)
                 return;
 
-            InstanceHolder1764.cnie(this);
+            RestoreGridLayout();
             DialogResult = DialogResult.OK;
             Close();
         }

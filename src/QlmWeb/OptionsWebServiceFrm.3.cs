@@ -77,7 +77,7 @@ namespace QlmWeb
 
                 // Any other host is accepted only when Uri.IsPrivate reports a private address, so
                 // a public host is rejected.
-                return uri.IsPrivate();
+                return IsPrivateAddress(uri);
             }
             catch
             {
@@ -167,17 +167,17 @@ namespace QlmWeb
                 // Tick 0 is the fallback used when the stored time cannot be read, because the
                 // read failure is swallowed on purpose.
                 DateTime serverDateTime = new DateTime(0);
-                try { serverDateTime = QlmLicenseLib.ProductsHelper.GetClearVmDateTime(QlmPublicParameters.PublicFilesPath); } catch { }
-                SetDbParams((QlmServerUtils.WebServiceProfile)licenseComboBox.SelectedItem);
+                try { serverDateTime = Properties.Settings.Default.CompanyProductsDefaultModifiedDate; } catch { }
+                ApplyFormToProfile((QlmServerUtils.WebServiceProfile)licenseComboBox.SelectedItem);
                 // overwriteDecision is filled in by the confirmation and then passed to the upload
                 // unchanged.
                 if (webUtils.PromptUploadProductsToServer(WebResources.ConfirmProductsUpload, out overwriteDecision))
                 {
-                    webUtils.UploadProductsDbToService(currentProfile, ref serverDateTime, this, ProductsSynchronization.NeedsUpload, true, forceUploadCheck.Checked, overwriteDecision, ref remoteQlmVersion);
+                    webUtils.SynchronizeWithServer(currentProfile, ref serverDateTime, this, ProductsSynchronization.NeedsUpload, true, false, overwriteDecision, out remoteQlmVersion);
                 }
                 // This runs even when the overwrite is declined, so the time that was read, or
                 // tick 0, is written back.
-                QlmLicenseLib.ProductsHelper.SaveClearVmDateTime(QlmPublicParameters.PublicFilesPath, serverDateTime);
+                Properties.Settings.Default.CompanyProductsDefaultModifiedDate = serverDateTime;
             }
             catch (Exception ex)
             {
@@ -196,7 +196,7 @@ namespace QlmWeb
                 // This is only the starting choice. ConfirmSynchronization can replace it through
                 // the ref parameter.
                 QlmApp.EProductOverwriteOptions overwriteDecision = QlmApp.EProductOverwriteOptions.OverwriteAndDiscard;
-                if (!webUtils.ConfirmSynchronization(message, ref overwriteDecision))
+                if (!webUtils.PromptUploadProductsToServer(message, out overwriteDecision))
                 {
                     return;
                 }
@@ -206,11 +206,11 @@ namespace QlmWeb
                 if (!Directory.Exists(Path.GetDirectoryName(displayNameEdit.Text)))
                 {
                     currentProfile.ProductsFile = displayNameEdit.Text;
-                    if (webUtils.Settings.UpdateLocalDatabasePath(currentProfile))
+                    if (CreateFolderOf(currentProfile.ProductsFile))
                         displayNameEdit.Text = currentProfile.ProductsFile;
                 }
                 ResultsFrm resultsFrm = new ResultsFrm();
-                registrationSynchronized = webUtils.SynchronizeRegistrationData(ServerUrl.Text, DatabaseName.Text, displayNameEdit.Text, true, overwriteDecision, resultsFrm, ref errorMessage, ref itemCount);
+                registrationSynchronized = webUtils.DownloadProduct(ServerUrl.Text, DatabaseName.Text, displayNameEdit.Text, true, overwriteDecision, resultsFrm, ref errorMessage, out itemCount);
                 if (syncRegistrationCheck.Checked)
                 {
                     // This is the same folder check as above, applied to the profile directory
@@ -218,27 +218,27 @@ namespace QlmWeb
                     if (!Directory.Exists(Path.GetDirectoryName(profileDirEdit.Text)))
                     {
                         currentProfile.QueriesFile = profileDirEdit.Text;
-                        if (webUtils.Settings.UpdateProfileDirectory(currentProfile))
+                        if (CreateFolderOf(currentProfile.QueriesFile))
                             profileDirEdit.Text = currentProfile.QueriesFile;
                     }
-                    if (!webUtils.SynchronizeProfileDirectory(ServerUrl.Text, DatabaseName.Text, profileDirEdit.Text, ref bCreated, ref errorMessage))
+                    if (!webUtils.DownloadQueries(ServerUrl.Text, DatabaseName.Text, profileDirEdit.Text, out bCreated, ref errorMessage))
                         resultsFrm.ResultDataMgr.AddItem(errorMessage, QlmLicenseLib.ResultData.EItemType.Error);
                     else
                         resultsFrm.ResultDataMgr.AddItem(string.Format(WebResources.ProfileDirectorySynchronized, profileDirEdit.Text), QlmLicenseLib.ResultData.EItemType.Information);
                 }
-                string strLogFilePath = webUtils.GetLogFilePath();
+                string strLogFilePath = Path.ChangeExtension(currentProfile.ProductsFile, ".log");
                 // If saving the log fails, the error becomes a result entry, so the report still
                 // closes normally and the sync is not reported as failed.
                 try
                 {
-                    webUtils.Log.SaveToFile(strLogFilePath);
+                    File.WriteAllLines(strLogFilePath, resultsFrm.ListItems.Select(item => Convert.ToString(item.ItemValue)));
                     resultsFrm.ResultDataMgr.AddItem(string.Format(WebResources.DetailsSavedTo, strLogFilePath), QlmLicenseLib.ResultData.EItemType.Information);
                 }
                 catch (Exception logEx)
                 {
                     resultsFrm.ResultDataMgr.AddItem(string.Format(StringTable.GetString2(467076), logEx.ToString()), QlmLicenseLib.ResultData.EItemType.Error);
                 }
-                ResultsHelper.Close(resultsFrm);
+                resultsFrm.ShowDialog(this);
             }
             catch (Exception ex)
             {

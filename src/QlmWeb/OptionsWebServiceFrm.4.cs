@@ -42,7 +42,7 @@ namespace QlmWeb
 
             // Repairs the primary server and the backup site with the option chosen in the combo;
             // the backup address is passed even when empty.
-            var                 resultDataMgr           = InstanceHolder1934.cnjm(webUtils, ServerUrl.Text, disasterRecoveryUrlEdit.Text, repairOptions);
+            var                 resultDataMgr           = webUtils.UpgradeDbSchema(ServerUrl.Text, disasterRecoveryUrlEdit.Text, repairOptions);
 
             resultsFrm.ResultDataMgr.MergeItems(resultDataMgr);
 
@@ -84,7 +84,7 @@ namespace QlmWeb
 
             option            = (ERepairOptions)repairOptionsCombo.SelectedItem;
             strErrors         = string.Empty;
-            strResult         = InstanceHolder1944.cnjo(webUtils.DataConnection, ServerUrl.Text, option, ref strErrors);
+            strResult         = webUtils.DataConnection.UpgradeDatabase(ServerUrl.Text, option, ref strErrors);
             strDrResult       = string.Empty;
 
             // The backup site is repaired only when its address is filled in; with an empty
@@ -92,7 +92,7 @@ namespace QlmWeb
             if (!string.IsNullOrEmpty(disasterRecoveryUrlEdit.Text))
             {
                string   strDrErrors    = string.Empty;
-               strDrResult             = InstanceHolder1944.cnjo(webUtils.DataConnection, disasterRecoveryUrlEdit.Text, option, ref strDrErrors);
+               strDrResult             = webUtils.DataConnection.UpgradeDatabase(disasterRecoveryUrlEdit.Text, option, ref strDrErrors);
                // Backup-site errors are appended after the primary ones, so a single error item
                // reports both sites.
                strErrors               = string.Concat(strErrors, strDrErrors);
@@ -144,7 +144,7 @@ namespace QlmWeb
       {
          // The folder name wraps the profile name, with some characters replaced by '_', between
          // fixed text, so each profile gets its own folder under the user directory.
-         string strFolderName = string.Concat(StringTable.GetString2(474791), SingletonHolder3682.bdwt(webProfile.Name, '_'), StringTable.GetString2(474705));
+         string strFolderName = string.Concat(StringTable.GetString2(474791), StrUtils.ReplaceChars(webProfile.Name, Path.GetInvalidFileNameChars(), '_'), StringTable.GetString2(474705));
 
          webProfile.ProductsFile = Path.Combine(TelroNex.UserDir, strFolderName);
 
@@ -159,7 +159,7 @@ namespace QlmWeb
                XtraMessageBox.Show(this, string.Format(StringTable.GetString2(474681), sourceFolder), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
          }
 
-         string strFolderNameFiles = string.Concat(StringTable.GetString2(473260), SingletonHolder3682.bdwt(webProfile.Name, '_'), StringTable.GetString2(474705));
+         string strFolderNameFiles = string.Concat(StringTable.GetString2(473260), StrUtils.ReplaceChars(webProfile.Name, Path.GetInvalidFileNameChars(), '_'), StringTable.GetString2(474705));
 
          webProfile.QueriesFile = Path.Combine(TelroNex.UserDir, strFolderNameFiles);
 
@@ -180,7 +180,7 @@ namespace QlmWeb
       {
          string sourceFolder = Path.Combine(TelroNex.InstallDir, StringTable.GetString2(473200));
 
-         webProfile.EmailTemplatesFolder = Path.Combine(TelroNex.UserDir, string.Concat(StringTable.GetString2(473137), SingletonHolder3682.bdwt(webProfile.Name, '_')));
+         webProfile.EmailTemplatesFolder = Path.Combine(TelroNex.UserDir, string.Concat(StringTable.GetString2(473137), StrUtils.ReplaceChars(webProfile.Name, Path.GetInvalidFileNameChars(), '_')));
 
          // The target folder is created if missing; a failure is ignored and the copy loop below
          // still runs.
@@ -324,7 +324,7 @@ namespace QlmWeb
                p.DbServer = DatabaseServer.Text.Trim();
                p.DbName = DatabaseName.Text.Trim();
                p.AdminEncryptionKey = adminKeyEdit.Text.Trim();
-               mwj.bxwe(p, InstanceHolder1994.cnjy(this));
+               p.CommunicationEncryptionKey = DatabaseServer.Text.Trim();
                p.ProductsFile = displayNameEdit.Text;
                p.QueriesFile = profileDirEdit.Text;
                p.DbServer = DatabaseHost.Text.Trim();
@@ -340,7 +340,7 @@ namespace QlmWeb
                p.EmailTemplatesFolder = profileInfoEdit.Text.Trim();
                p.RecaptchaSecretKey = authEdit1.Text;
                p.RecaptchaSiteKey = proxyPasswordEdit.Text;
-               mxf.bxxw(p, Convert.ToInt32(portSpin.Value));
+               p.DeleteLogsAfterXDays = Convert.ToInt32(portSpin.Value);
                p.DataEncryptionKey = secretKeyEdit.Text.Trim();
 
                // Rows of the date-format grid are matched by their field name; unknown names are
@@ -365,7 +365,7 @@ namespace QlmWeb
                      {
                         // The date-quote row sets both the quote character and the database engine
                         // name, so this row can override the engine chosen in the combo above.
-                        if (StringContainsChecker.bbrv(ByteConverter.bcht((Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082)))).Trim()), StringTable.GetString2(576219)))
+                        if ((Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082)))).Trim().IndexOf(StringTable.GetString2(576219), StringComparison.OrdinalIgnoreCase) >= 0)
                         {
                            p.SQLSettings.sqlDateQuote         = StringTable.GetString2(574571);
                            p.DbEngine = StringTable.GetString2(581588);
@@ -384,7 +384,7 @@ namespace QlmWeb
                         int Int32 = -1;
 
                         if (int.TryParse(Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082))), out Int32))
-                           mxd.bxxs(p, Int32);
+                           p.LicenseKeyFormatGroupSize = Int32;
                      }
                      else
                      if (string.Equals(strFormatField, StringTable.GetString2(579174)))
@@ -392,7 +392,7 @@ namespace QlmWeb
                         int Int32 = -1;
 
                         if (int.TryParse(Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082))), out Int32))
-                           mxe.bxxu(p, Int32);
+                           p.LicenseKeyFormatMaxGroupSize = Int32;
                      }
                   }
                }
@@ -423,9 +423,9 @@ namespace QlmWeb
                      {
                         if (webUtils.DataConnection.userAccountsMgr != null)
                         {
-                           QlmServerUtils.QlmUserAccount userAccount = Holder1482.cfcf(webUtils.DataConnection.userAccountsMgr, p.WSCredentials.UserName);
+                           QlmServerUtils.QlmUserAccount userAccount = webUtils.DataConnection.userAccountsMgr.getAccountInfo(p.WSCredentials.UserName);
                            if (userAccount != null)
-                              Holder1502.cfcj(p, Holder1492.cfch(userAccount));
+                              p.WSCredentials.Password = userAccount.Password;
                         }
                      }
                   }
@@ -435,7 +435,7 @@ namespace QlmWeb
             }
          }
 
-         return InstanceHolder2024.cnke(this);
+         return settingsChanged;
       }
 
       private void LoadProfileValues(QlmServerUtils.WebServiceProfile webProfile)
@@ -497,7 +497,7 @@ namespace QlmWeb
 
          profileDirEdit.Text = webProfile.QueriesFile;
 
-         InstanceHolder2044.cnki(this, webProfile);
+         CopyInstallFiles(webProfile);
          loggingLevel = (QlmServerUtils.WebServiceProfile.ELoggingLevel)webProfile.LoggingLevel;
          clientsModeCombo.SelectedItem = loggingLevel;
          showPasswordCheck2.Checked = webProfile.Enabled;
@@ -512,7 +512,7 @@ namespace QlmWeb
 
          profileInfoEdit.Text = webProfile.EmailTemplatesFolder;
 
-         portSpin.Value = cgd.bcsr(mvj.bxue(webProfile));
+         portSpin.Value = Convert.ToDecimal(webProfile.DeleteLogsAfterXDays);
          InstanceHolder2054.cnkk(this, ProductNameReader.aypw(webProfile));
          InstanceHolder2064.cnkm(this, webProfile);
          // Set only after all controls are filled, so changes made while loading do not count as
@@ -521,7 +521,7 @@ namespace QlmWeb
          InstanceHolder2074.cnko(this, false);
 
          // The database tab and arcg are hidden in this mode and shown otherwise.
-         if (InstanceHolder2084.cnkq(webUtils))
+         if (webUtils.IsVirtualMode)
          {
             databaseTab.PageVisible = false;
             advancedTab.PageVisible = false;

@@ -70,7 +70,7 @@ namespace QlmWeb
 
                 // The count is taken from profiles actually added, so after an exception part way
                 // through the label keeps its old text.
-                itemCountLabel.Text = string.Format(QlmStatusMsgs.QLM_MSG_1058, iItemCount);
+                itemCountLabel.Text = string.Format(StringResources.ProfilesCount, iItemCount);
             }
             catch (Exception ex)
             {
@@ -243,7 +243,7 @@ namespace QlmWeb
         {
             // Unlike the other populate methods there is no null check or try/catch here, so a
             // missing editor or a failed split reaches the caller.
-            this.ardj.TextEditStyle = TextEditStyles.HideTextEditor;
+            this.addressComboRepo.TextEditStyle = TextEditStyles.HideTextEditor;
 
             // The address list comes in through the form's Tag as one delimited string; a null or
             // empty Tag leaves the list empty.
@@ -259,7 +259,7 @@ namespace QlmWeb
                     {
                         // Entries are trimmed but not removed when empty, so a trailing separator
                         // adds a blank address.
-                        this.ardj.Items.Add(sAddress.Trim());
+                        this.addressComboRepo.Items.Add(sAddress.Trim());
                     }
                 }
             }

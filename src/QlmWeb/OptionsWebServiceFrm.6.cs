@@ -268,15 +268,15 @@ public partial class OptionsWebServiceFrm : XtraForm
          // was given the key without this step.
          licenseKey = licenseKey.Replace(StringTable.GetString2(529975), "");
 
-         ApplyLicenseKey(currentProfile, licenseCheck, licenseKey);
+         ValidateLicenseKey(currentProfile, licenseCheck, licenseKey);
 
-         message = licInfo.Message;
+         message = licInfo.InfoMessage;
 
          // The status text is used when the service returns no message, so the success box is
          // never shown empty.
          if (string.IsNullOrEmpty(message))
          {
-            message = licInfo.StatusText;
+            message = licInfo.WarningMessage;
          }
 
          // The expiry date is added to the message only when it is still in the future; a past or
@@ -294,7 +294,7 @@ public partial class OptionsWebServiceFrm : XtraForm
          return;
       }
 
-      message = licInfo.Message;
+      message = licInfo.InfoMessage;
 
       if (licInfo.ExpiryDate > DateTime.Now)
       {
@@ -345,7 +345,7 @@ public partial class OptionsWebServiceFrm : XtraForm
 
    void OpenLink(object? sender, EventArgs e)
    {
-      Proces32.RunWithRedirect(StringTable.GetString2(530274), "", false, ProcessWindowStyle.Normal, true);
+      IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(StringTable.GetString2(530274), "", false, ProcessWindowStyle.Normal, true);
    }
 
    #endregion

@@ -145,9 +145,11 @@ namespace QlmWeb
 
         private void OnLicenseInfoRequested(object sender, EventArgs e)
         {
-            QlmLicense license = GetLicense();
-            int clientMode = (int)clientsModeCombo.EditValue;
-            license.GetServerInfo(ServerUrl.Text, clientMode);
+            QlmLicense license = BuildLicense();
+            string qlmVersion, productVersion;
+            DateTime productLastUpdate, affiliatesLastUpdate;
+            if (license.GetServerInfo(ServerUrl.Text, out qlmVersion, out productVersion, out productLastUpdate, out affiliatesLastUpdate))
+                XtraMessageBox.Show(this, string.Join(Environment.NewLine, qlmVersion, productVersion), TelroNex.PRODUCT_NAME);
         }
 
         private void OnCellValueChanged(object sender, DevExpress.XtraGrid.Views.Base.CellValueChangedEventArgs e)
@@ -365,14 +367,14 @@ namespace QlmWeb
 
         private void OnHelpRequested(object sender, EventArgs e)
         {
-            ShowHelp();
+            IsBrowserUtils.BrowserMethods.OpenDefaultBrowserWithUrlParams(QlmHelp.GetHelpUrl(QlmHelp.HelpContextIds.ID_OptionsWebService), string.Empty, false, System.Diagnostics.ProcessWindowStyle.Normal, true);
         }
 
         private void OnNewProfileItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             // The current profile is saved before the prompt, so cancelling still keeps any edits
             // made to it.
-            SaveSettings(currentProfile);
+            ApplyFormToProfile(currentProfile);
             PromptNameFrm promptFrm = new PromptNameFrm();
             promptFrm.Name = string.Empty;
             if (promptFrm.ShowDialog(this) == DialogResult.OK)
@@ -390,9 +392,9 @@ namespace QlmWeb
                     profile.Url = "http://" + System.Net.Dns.GetHostName() + "/LicenseServer";
                     // Defaults are filled in before the grid is bound, so LoadProfileSettings
                     // shows the filled-in values.
-                    SetDefaultSettings(profile);
+                    CopyProfileFiles2(profile);
                     mainGrid.DataSource = null;
-                    LoadProfileSettings(profile);
+                    LoadProfileValues(profile);
                     webUtils.WebServiceProfileManager.Add(profile);
                     currentProfile = profile;
                     licenseComboBox.Properties.Items.Add(profile);

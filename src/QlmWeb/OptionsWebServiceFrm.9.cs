@@ -36,8 +36,8 @@ namespace QlmWeb
 
                     // The list is rebuilt before searching for the new name; if the name is not
                     // found the current selection is kept.
-                    LoadProfiles();
-                    index = FindProfileIndex(currentProfile.Name, licenseComboBox);
+                    AddSelectedProfiles();
+                    index = FindComboItemIndex(currentProfile.Name, licenseComboBox);
                     if (index != -1)
                         licenseComboBox.SelectedIndex = index;
 
@@ -261,9 +261,9 @@ namespace QlmWeb
                     copy.Name = name;
                     newName = name;
 
-                    SaveSettings(copy);
+                    ApplyFormToProfile(copy);
                     mainGrid.DataSource = null;
-                    LoadSettings(copy);
+                    LoadProfileValues(copy);
 
                     // File copy failures are swallowed, so the copy is still registered and saved
                     // even if these files could not be duplicated.
@@ -316,7 +316,7 @@ namespace QlmWeb
             if (folderBrowserDialog.ShowDialog(this) == DialogResult.OK)
             {
                 profileInfoEdit.Text = folderBrowserDialog.SelectedPath;
-                OnSettingChanged(sender, e);
+                OnSettingsChanged(sender, e);
             }
         }
 
@@ -355,7 +355,7 @@ namespace QlmWeb
                 if (DialogResult.Yes != MessageBox.Show(this, "You are about to deploy a patch to \"Web\" licenses.\r\n\r\nAre you sure you want to do this?", PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
                     return;
 
-                QlmLicenseLib.QlmLicense QLMRegister = GetQlmLicense();
+                QlmLicenseLib.QlmLicense QLMRegister = BuildLicense();
                 string outputLog = string.Empty;
                 bool patchSuccess = false;
                 try
@@ -382,7 +382,7 @@ namespace QlmWeb
 
         private void OnForwardedEvent(object sender, EventArgs e)
         {
-            OnSettingChanged(sender, e);
+            OnSettingsChanged(sender, e);
         }
 
         private void OnNoOpClick(object sender, EventArgs e)

@@ -38,6 +38,7 @@ namespace QlmWeb
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox authMethodCombo;
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox themeComboRepo;
         private DevExpress.XtraEditors.Repository.RepositoryItemComboBox emailProviderComboRepo;
+        private DevExpress.XtraEditors.Repository.RepositoryItemComboBox addressComboRepo = new DevExpress.XtraEditors.Repository.RepositoryItemComboBox();
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit timeoutSpinRepo;
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit retrySpinRepo;
         private DevExpress.XtraEditors.Repository.RepositoryItemSpinEdit numericSpinRepo;
@@ -56,7 +57,7 @@ namespace QlmWeb
         private SimpleButton browseSecondaryDirButton;
         private TextEdit ServerUrl;
         private TextEdit disasterRecoveryUrlEdit;
-        private ComboBoxEdit siteSelector;
+        private ImageComboBoxEdit siteSelector;
         private TextEdit webServiceUrlEdit;
         private TextEdit hostNameEdit;
         private ComboBoxEdit hostNameCombo;
@@ -121,7 +122,7 @@ namespace QlmWeb
         private bool m_sendHandshake;
         private bool connectToPrimarySiteFlag;
         private bool m_bCurLicChanged;
-        private GridControlState gridState;
+        private List<GroupState> gridState;
         private List<ILicenseInfo> portalLicenseKeyList = new List<ILicenseInfo>();
         private QlmGridCustomizationHelper gridCustomization;
         private string customizationFileName;
@@ -155,18 +156,18 @@ namespace QlmWeb
                 Cursor = Cursors.WaitCursor;
 
                 profileChanged = false;
-                InstanceHolder1204.cndw(this);
-                InstanceHolder1214.cndy(this);
-                InstanceHolder1224.cnea(this);
-                InstanceHolder1234.cnec(this);
-                InstanceHolder1244.cnee(this);
-                InstanceHolder1254.cneg(this);
-                InstanceHolder1264.cnei(this);
-                InstanceHolder1274.cnek(this);
-                InstanceHolder1284.cnem(this);
-                InstanceHolder1294.cneo(this);
-                InstanceHolder1304.cneq(this);
-                InstanceHolder1314.cnes(this);
+                LoadCurrentProfile();
+                ConfigureBrowseButton();
+                PopulateProfileNames();
+                AddSelectedProfiles();
+                PopulateMicrosoftGraphApiImageHandlers();
+                PopulateSignatureAlgorithms();
+                PopulateSiteThemes();
+                PopulateEmailProviders();
+                PopulateAddressList();
+                PopulateLoggingLevels();
+                PopulateRepairOptions();
+                PopulateTimeZones();
 
                 if (currentProfile != null)
                 {
@@ -192,7 +193,7 @@ namespace QlmWeb
                     SourceFolder.Text = Path.Combine(commonDocuments, StringTable.GetString2(507759));
                 }
 
-                InstanceHolder1354.cnfa(this);
+                LoadPortalLicenses(currentProfile);
 
                 index = FindComboItemIndex(currentProfile.Name, licenseComboBox);
                 // When the profile is not found (-1), the first entry is selected.
@@ -226,7 +227,7 @@ namespace QlmWeb
         {
             string cl = null;
 
-            QlmLicenseLib.ILicenseInfo license = InstanceHolder1384.cnfg(licenseCheck, string.Empty, pk, ref cl);
+            QlmLicenseLib.ILicenseInfo license = licenseCheck.GetLicenseInfo(string.Empty, pk, ref cl);
             adminKeyEdit.Text = pk;
             if (license != null)
             {
@@ -252,7 +253,7 @@ namespace QlmWeb
                     // it is 24 hours past and shows the error.
                     if (license.ExpiryDate > DateTime.Now.Subtract(new TimeSpan(23, 0, 0)))
                     {
-                        InstanceHolder1414.cnfm(errorProvider, adminKeyEdit, ErrorType.Warning);
+                        errorProvider.SetError(adminKeyEdit, licenseExpiryLabel.Text);
                         return;
                     }
 
@@ -280,7 +281,7 @@ namespace QlmWeb
 
             if (webUtils.CurrentWebServiceProfile != null)
             {
-                InstanceHolder1424.cnfo(webUtils.CurrentWebServiceProfile.PortalLicenseKey, ref key, ref fallbackKey);
+                SplitPortalLicenseKey(webUtils.CurrentWebServiceProfile.PortalLicenseKey, ref key, ref fallbackKey);
                 keyList = webUtils.CurrentWebServiceProfile.PortalLicenseKeys;
             }
 
@@ -315,7 +316,7 @@ namespace QlmWeb
             {
                 // Both key and fallbackKey are written through ref on every pass, so nothing from
                 // the previous item carries over when the fallback is used.
-                InstanceHolder1424.cnfo(licKey, ref key, ref fallbackKey);
+                SplitPortalLicenseKey(licKey, ref key, ref fallbackKey);
                 if (string.IsNullOrEmpty(key))
                 {
                     if (!string.IsNullOrEmpty(fallbackKey))
@@ -331,19 +332,19 @@ namespace QlmWeb
                 {
                     if (string.IsNullOrEmpty(key) == false)
                     {
-                        license = InstanceHolder1384.cnfg(licenseCheck, string.Empty, key, ref cl);
+                        license = licenseCheck.GetLicenseInfo(string.Empty, key, ref cl);
                         // A key that cannot be read still gets a row, holding only the key text,
                         // so it stays visible.
                         if (license == null)
                         {
                             license = new LicenseInfo();
-                            license.MR2SetLicenseKey(key);
+                            license.ActivationKey = key;
                         }
                         // Licences with no expiry date are never marked Expired.
                         if (license.ExpiryDate != DateTime.MinValue)
                         {
                             if (license.ExpiryDate < DateTime.Now)
-                                InstanceHolder1454.cnfu(license, QlmLicenseLib.LicenseStatus.Expired);
+                                ((LicenseInfo)license).LicenseStatus |= (int)ELicenseStatus.EKeyExpired;
                         }
 
                         keys.Add(key);
@@ -353,7 +354,7 @@ namespace QlmWeb
             }
 
             licenseGrid.DataSource = portalLicenseKeyList;
-            InstanceHolder1474.cnfy(this);
+            UpdateLicenseGridView();
         }
 
         private void ConnectToWebService(string webServiceUrl)
@@ -364,7 +365,7 @@ namespace QlmWeb
             QlmLicenseLib.ILicenseInfo license;
             string error;
 
-            QlmLicenseLib.QlmLicense qlmLicense = InstanceHolder1484.cnga(this);
+            QlmLicenseLib.QlmLicense qlmLicense = BuildLicense();
             try
             {
                 if (!QlmServerUtils.QlmApp.qlmEntEnabled)
@@ -372,7 +373,7 @@ namespace QlmWeb
                     suffix = suffix + string.Format(StringTable.GetString2(504871));
                 }
 
-                SingletonHolder220.azri(qlmLicense, webServiceUrl, suffix, ref result, ref key);
+                qlmLicense.GetDataSetEx(webServiceUrl, StringTable.GetString2(514571), suffix, ref result, out key);
 
                 license = new LicenseInfo();
                 error = string.Empty;
@@ -387,7 +388,7 @@ namespace QlmWeb
                     mainGrid.DataSource = null;
                 }
 
-                InstanceHolder1504.cnge(this);
+                ApplyGridState();
             }
             catch (Exception ex)
             {
@@ -458,15 +459,14 @@ namespace QlmWeb
             // The state object is built once and reused on later calls.
             if (gridState == null)
             {
-                gridState = InstanceHolder1514.cngg(new GridControlState.ViewDescriptor[]
-                    { new GridControlState.ViewDescriptor("", StringTable.GetString2(514600)) });
+                gridState = new List<GroupState>();
             }
-            InstanceHolder1524.cngi(gridState, mainGridView);
+            gridCustomization?.SaveGroupStates(mainGridView, gridState);
         }
 
         private void RestoreGridLayout()
         {
-            InstanceHolder1534.cngk(gridCustomization, customizationFileName);
+            gridCustomization?.SaveCustomizations(customizationFileName);
             Properties.Settings.Default.siteFrmGeometry = IsUIUtils.IsForm.GeometryToString(this);
             Properties.Settings.Default.Save();
         }
@@ -478,7 +478,7 @@ namespace QlmWeb
             Cursor = Cursors.WaitCursor;
             try
             {
-                DataSet dataSet = QlmServerUtils.QlmApp.GetDataSet(dataResult);
+                DataSet dataSet = QlmXmlUtils.LoadDataSetFromXml(dataResult);
                 // A result with no tables leaves the grid as it was; the finally block still
                 // restores the cursor.
                 if (dataSet.Tables.Count <= 0)
@@ -515,8 +515,8 @@ namespace QlmWeb
 
                 mainGridView.BestFitMaxRowCount = 100;
                 mainGridView.BestFitColumns();
-                InstanceHolder1564.cngq(mainGridView);
-                InstanceHolder1574.cngs(gridCustomization);
+                mainGridView.RefreshData();
+                gridCustomization?.RestoreGroupStates();
             }
             catch (Exception ex)
             {
@@ -568,7 +568,7 @@ namespace QlmWeb
             browseSecondaryDirButton = new SimpleButton();
             ServerUrl = new TextEdit();
             disasterRecoveryUrlEdit = new TextEdit();
-            siteSelector = new ComboBoxEdit();
+            siteSelector = new ImageComboBoxEdit();
             webServiceUrlEdit = new TextEdit();
             hostNameEdit = new TextEdit();
             hostNameCombo = new ComboBoxEdit();
@@ -656,6 +656,8 @@ namespace QlmWeb
             disasterRecoveryUrlEdit.Bounds = new System.Drawing.Rectangle(12, 180, 360, 22);
             generalTab.Controls.Add(disasterRecoveryUrlEdit);
             siteSelector.Name = "siteSelector";
+            siteSelector.Properties.Items.Add(new ImageComboBoxItem(SelectedSite.ActiveSite.ToString(), SelectedSite.ActiveSite, -1));
+            siteSelector.Properties.Items.Add(new ImageComboBoxItem(SelectedSite.DRSite.ToString(), SelectedSite.DRSite, -1));
             siteSelector.SelectedIndexChanged += OnSiteSelectionChanged;
             siteSelector.Bounds = new System.Drawing.Rectangle(12, 208, 360, 22);
             generalTab.Controls.Add(siteSelector);

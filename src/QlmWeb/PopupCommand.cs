@@ -20,7 +20,29 @@ namespace QlmWeb
         public string Command { get; set; }
         public string Caption { get; set; }
 
+        /// <summary>A scheduled task's action the entry runs when its link opens (null for a plain command).</summary>
+        public PopupAction scheduledAction { get; set; }
+
+        /// <summary>How long the command waits for its page to refresh (ms).</summary>
+        public int RefreshTimeInMilliseconds { get; set; }
+
         public PopupControlContainer PopupControl { get; set; }
         public BarButtonItem BtnStatusIcon { get; set; }
+    }
+
+    /// <summary>An action a popup entry runs.</summary>
+    public class PopupAction
+    {
+        private readonly System.Action action;
+
+        public PopupAction(System.Action action)
+        {
+            this.action = action;
+        }
+
+        public void Execute()
+        {
+            action?.Invoke();
+        }
     }
 }

@@ -180,9 +180,8 @@ namespace QlmWeb
             {
                 // The server and database field values are passed twice, once inside the built
                 // connection data and again as separate arguments.
-                if (Holder3572.cfsh(
-                    txj.clvk(smtpSenderAliasText.Text, smtpUserText.Text, smtpSenderEmailText.Text, SingletonHolder009.azbc(smtpPortText.Text), smtpEncryptedCheck.Checked, smtpPasswordText.Text, smtpServerText.Text, true),
-                    smtpUserText.Text, smtpSenderAliasText.Text, smtpUserText.Text, "", "", StringTable.GetString2(581043), StringTable.GetString2(581016), false, null, ref strCurPwd, ref strMsgBoxInputData))
+                if (new SmtpSender(smtpSenderAliasText.Text, smtpSenderEmailText.Text, smtpServerText.Text, int.Parse(smtpPortText.Text), smtpEncryptedCheck.Checked, smtpUserText.Text, smtpPasswordText.Text, true).SendMail(
+                    smtpUserText.Text, smtpSenderAliasText.Text, smtpUserText.Text, "", "", StringTable.GetString2(581043), StringTable.GetString2(581016), false, null, out strCurPwd, out strMsgBoxInputData))
                 {
                     DevExpress.XtraEditors.XtraMessageBox.Show(this, StringTable.GetString2(581004), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
@@ -279,7 +278,7 @@ namespace QlmWeb
             // The file counts as valid only when the looked-up value is non-empty and does not
             // match the fixed string compared against here. The true argument asks for an
             // ignore-case comparison.
-            string value = tww.cluk(HardwareFactory.bqho(), StringTable.GetString2(580008));
+            string value = Convert.ToString(Microsoft.Win32.Registry.LocalMachine.OpenSubKey(StringTable.GetString2(580008))?.GetValue(string.Empty));
             if (string.IsNullOrEmpty(value) || string.Compare(value, StringTable.GetString2(578376), true) == 0)
             {
                 return false;
@@ -301,8 +300,8 @@ namespace QlmWeb
                 {
                     // Cancels the change so the box stays unchecked, then explains why.
                     e.Cancel = true;
-                    InstanceHolder4814.cofr(true);
-                    DevExpress.XtraEditors.XtraMessageBox.Show(this, SingletonHolder0176.cqcv(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, StringResources.ServiceQueriesFileNotValid, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }
@@ -412,15 +411,15 @@ namespace QlmWeb
             // service another 1000 ms × 10 chance before the failure message.
             if (sc.Status != ServiceControllerStatus.Running)
             {
-                SingletonHolder0226.cqdf(this, StringTable.GetString2(584840), StringTable.GetString2(585044));
+                ShowWaitForm(StringTable.GetString2(584840), StringTable.GetString2(585044));
                 WaitForServiceStatus(sc, ServiceControllerStatus.Running, 1000, 10000);
                 UpdateServiceStatus(sc);
                 if (sc.Status != ServiceControllerStatus.Running)
                 {
                     // Called before the message box, in the same way as the other failure paths in
                     // this form.
-                    InstanceHolder4814.cofr(true);
-                    DevExpress.XtraEditors.XtraMessageBox.Show(this, SingletonHolder0246.cqdj(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, StringResources.ServiceStartFailed, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }
@@ -434,7 +433,15 @@ namespace QlmWeb
         {
             // Hands the command and arguments to a helper along with default settings built on the
             // spot.
-            SingletonHolder474.bakw(SingletonHolder073.azga(false, string.Empty, string.Empty, string.Empty, false), command, args, true, true);
+            QlmWebEngine.DisplayCompanyBlogWeb(new QlmLicenseLib.QlmLicense(false, string.Empty, string.Empty, string.Empty, false), command, args, true, true);
+        }
+
+        /// <summary>Shows the wait form with its caption and description while the service changes state.</summary>
+        private void ShowWaitForm(string caption, string description)
+        {
+            DevExpress.XtraSplashScreen.SplashScreenManager.ShowForm(this, typeof(DevExpress.XtraWaitForm.WaitForm), false, false, false);
+            DevExpress.XtraSplashScreen.SplashScreenManager.Default?.SetWaitFormCaption(caption);
+            DevExpress.XtraSplashScreen.SplashScreenManager.Default?.SetWaitFormDescription(description);
         }
 
         /// <summary>
@@ -484,13 +491,13 @@ namespace QlmWeb
 
             if (sc.Status != ServiceControllerStatus.Stopped)
             {
-                SingletonHolder0226.cqdf(this, StringTable.GetString2(583033), StringTable.GetString2(582951));
+                ShowWaitForm(StringTable.GetString2(583033), StringTable.GetString2(582951));
                 WaitForServiceStatus(sc, ServiceControllerStatus.Stopped, 1000, 10000);
                 UpdateServiceStatus(sc);
                 if (sc.Status != ServiceControllerStatus.Stopped)
                 {
-                    InstanceHolder4814.cofr(true);
-                    DevExpress.XtraEditors.XtraMessageBox.Show(this, SingletonHolder0266.cqdn(), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                    DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
+                    DevExpress.XtraEditors.XtraMessageBox.Show(this, StringResources.ServiceStopFailed, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 }
             }
         }

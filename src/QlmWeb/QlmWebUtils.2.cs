@@ -17,8 +17,8 @@ namespace QlmWeb
             AdminLicenseClient client = new AdminLicenseClient();
             client.DefaultWebServiceUrl = wsp.Url;
             QlmDataConnection.SetupProxyServer(client, QlmProxyData.proxyData, wsp.WSCredentials);
-            client.User = wsp.DbUser;
-            client.Password = wsp.DbPassword;
+            client.AdminEncryptionKey = wsp.AdminEncryptionKey;
+            client.CommunicationEncryptionKey = wsp.CommunicationEncryptionKey;
             client.CultureName = Properties.Settings.Default.locale;
             // The client is fully configured before the URL length is checked. An empty URL still
             // yields null, so callers must treat null as "no server configured" rather than as a
@@ -45,9 +45,6 @@ namespace QlmWeb
             }
             try
             {
-                // The client is registered before the query. If registration throws, the CAL count
-                // is never requested and -1 is returned.
-                QlmApp.RegisterClient(Environment.MachineName, wsp.DbUser);
                 i = client.GetNumberOfPortalCALs(string.Empty, out response);
             }
             catch
@@ -156,7 +153,6 @@ namespace QlmWeb
                         DataDirectory = CurrentWebServiceProfile.ProductsFile;
                         QlmApp.ProductsFile = CurrentWebServiceProfile.ProductsFile;
                         InitProducts();
-                        InitPricing();
                         TelroNex.m_evtLog.WriteInformation(
                             StringTable.GetString2(514422) + webServiceProfileName,
                             335, StringTable.GetString2(508937));
@@ -397,7 +393,7 @@ namespace QlmWeb
 
             // LoadProducts needs the profile's file names, so it must run before the server info
             // is fetched and the profile is saved.
-            LoadProducts(CurrentWebServiceProfile.ProductsFile, CurrentWebServiceProfile.PricingFilename);
+            LoadProducts(CurrentWebServiceProfile.ProductsFile);
             DataConnection.InitServerInfo(CurrentWebServiceProfile);
             profileManager.Save();
 

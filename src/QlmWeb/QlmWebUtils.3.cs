@@ -167,7 +167,7 @@ namespace QlmWeb
             {
                 return true;
             }
-            if (settings.SmtpType != TelroNex.smtpSender.Type)
+            if (settings.smtpEnabled != TelroNex.smtpSender.Enabled)
             {
                 return true;
             }
@@ -225,7 +225,7 @@ namespace QlmWeb
             {
                 return true;
             }
-            if (settings.GmailApiType != TelroNex.soGmail.ApiType)
+            if (settings.gmailApiUseServiceAccount != TelroNex.soGmail.UseServiceAccount)
             {
                 return true;
             }

@@ -230,7 +230,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(ISCrypt.GetWorkingDir()))
                     workingDir = ISCrypt.GetWorkingDir();
                 else
-                    workingDir = IsLogFile.GetAssemblyDirectory();
+                    workingDir = Path.GetDirectoryName(typeof(QlmWebUtils).Assembly.Location);
                 ISCrypt.Initialize(workingDir, wsp.AdminEncryptionKey);
 
                 string userName = string.Empty;
@@ -271,7 +271,7 @@ namespace QlmWeb
                 if (!string.IsNullOrEmpty(ISCrypt.GetWorkingDir()))
                     workingDir = ISCrypt.GetWorkingDir();
                 else
-                    workingDir = IsLogFile.GetAssemblyDirectory();
+                    workingDir = Path.GetDirectoryName(typeof(QlmWebUtils).Assembly.Location);
                 ISCrypt.Initialize(workingDir, wsp.AdminEncryptionKey);
 
                 string userName = string.Empty;
@@ -361,7 +361,7 @@ namespace QlmWeb
                     if (this.CurrentWebServiceProfile == null
                         || (webOptions.GetWebServiceProfileData().SQLSettings != null
                             && this.CurrentWebServiceProfile.SQLSettings != null
-                            && webOptions.GetWebServiceProfileData().SQLSettings.SecurityMode == this.CurrentWebServiceProfile.SQLSettings.SecurityMode))
+                            && webOptions.GetWebServiceProfileData().SQLSettings.dbEngine == this.CurrentWebServiceProfile.SQLSettings.dbEngine))
                     {
                         settingsChanged = true;
                     }
@@ -388,11 +388,6 @@ namespace QlmWeb
                             {
                                 this.GetServerManager().Initialize(true, ref errorMessage);
                                 this.GetServerManager().Refresh(true, ref errorMessage);
-                                // The server value is read only after a successful connect plus
-                                // Initialize and Refresh; if the connection fails the profile
-                                // keeps its previous ServerValue.
-                                string serverValue = this.GetServerManager().License.GetServerPropertyEx(string.Empty, StringTable.GetString2(580189), StringTable.GetString2(580110), out errorMessage);
-                                this.CurrentWebServiceProfile.ServerValue = serverValue;
                             }
                         }
                         else
@@ -403,15 +398,15 @@ namespace QlmWeb
                         if (string.Compare(Properties.Settings.Default.ActiveProfile, webOptions.GetActiveProfile(), true) != 0)
                         {
                             Properties.Settings.Default.ActiveProfile = webOptions.GetActiveProfile();
-                            this.LoadProduct(this.CurrentWebServiceProfile.ProductID, this.CurrentWebServiceProfile.MajorVersion);
+                            this.LoadProducts(this.CurrentWebServiceProfile.ProductsFile);
                         }
                         if (!string.IsNullOrWhiteSpace(webOptions.GetPortalLicense()))
-                            scheduledTasksMgr.Load(this.CurrentWebServiceProfile.Name);
+                            scheduledTasksMgr.Load(this.CurrentWebServiceProfile.Name, ScheduledTask.ActionType.UI);
                         // Settings are saved only when something marked them as changed, but
                         // refreshData is set to true further down on every OK path anyway.
                         if (settingsChanged)
                         {
-                            QlmApp.SaveSettings(webOptions.GetDataDirectory(), webOptions.GetDatabaseName(), webOptions.GetWebServiceProfileData().ToString(), StringTable.GetString2(580575));
+                            Properties.Settings.Default.Save();
                             refreshData = true;
                         }
                     }
@@ -430,7 +425,7 @@ namespace QlmWeb
                             this.GetServerManager().Reload(true, ref errorMessage);
                         }
                         Properties.Settings.Default.ActiveProfile = webOptions.GetActiveProfile();
-                        this.LoadProduct(this.CurrentWebServiceProfile.ProductID, this.CurrentWebServiceProfile.MajorVersion);
+                        this.LoadProducts(this.CurrentWebServiceProfile.ProductsFile);
                     }
                     this.RefreshUI();
                     refreshData = true;
@@ -473,7 +468,7 @@ namespace QlmWeb
                 if (!foundAllSrcQueries)
                 {
                     string[] cmdValues = { StringTable.GetString2(579899), StringTable.GetString2(579299) };
-                    QlmWeb_CS.Utilities.SyncRunSilentCommand(srcQueries, tgtQueries, cmdValues);
+                    IsQueriesMgr.MergeQueries(srcQueries, tgtQueries, cmdValues);
                 }
             }
             catch (Exception ex)

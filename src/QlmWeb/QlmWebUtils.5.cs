@@ -368,7 +368,7 @@ public ProductsSynchronization SynchronizeProductsWithServer(
 public QlmProductMgr GetServerModifiedProducts()
 {
     QlmProductMgr results_ = new QlmProductMgr();
-    string serverProductsFilename = TBLUtils.Xml.WizReflection.CreateTempFilename(StringTable.GetString2(531751));
+    string serverProductsFilename = Path.ChangeExtension(Path.GetTempFileName(), StringTable.GetString2(531751));
     string message = "";
     ResultsFrm resultsFrm_ = new ResultsFrm();
 

@@ -73,7 +73,7 @@ namespace QlmWeb
                     // server asks for one. It falls through to the download branch instead.
                     if (productSyncServ == ProductsSynchronization.NeedsUpload && synchronizeProducts != ProductsSynchronization.PromptDownload)
                     {
-                        if (WebService.License.IsUploadRequired(wsp.Url, StringTable.GetString2(530913)))
+                        if (IsUploadRequired(wsp, StringTable.GetString2(530913)))
                         {
                             if (displayResults)
                             {
@@ -175,7 +175,7 @@ namespace QlmWeb
                         }
 
                         string xmlQueryStr = qlmProductsQuery.OuterXml;
-                        if (SendProductsQuery(wsp, xmlQueryStr, dtLocalLastSynchronization, parentWnd, displayResults, overwrite))
+                        if (UploadProducts(wsp, xmlQueryStr, dtLocalLastSynchronization, parentWnd, displayResults, overwrite))
                         {
                             QlmApp.productMgr.UpdateLocalProducts(wsp.ProductsFile, overwrite, dtLocalLastSynchronization);
                             serverState = ProductsSynchronization.NeedsUpload;
@@ -292,12 +292,12 @@ namespace QlmWeb
                 // result is overwritten when the license check passes.
                 downloadSuccess = QlmApp.productMgr.Save(filename, ClassName);
                 DateTime dtLicenseLastModified = DateTime.MinValue;
-                QlmLicense.GetCurrentUser(license, webServiceUrl, ref dtLicenseLastModified, ref username, ref password);
+                license.DownloadProducts(webServiceUrl, ref dtLicenseLastModified, ref username, out password);
                 ILicenseInfo info = new LicenseInfo();
                 string errMsg = string.Empty;
-                if (GetCurrentLicense(license, password, ref info, ref errMsg) == true)
+                if (license.ParseResults(password, ref info, ref errMsg) == true)
                 {
-                    downloadSuccess = QlmApp.productMgr.DownloadProducts(filename, username, StringTable.GetString2(534633));
+                    downloadSuccess = SaveDownloadedProducts(filename, username);
                     // if download product succeeds then we load/merge the product
                     if (downloadSuccess)
                     {
@@ -383,7 +383,7 @@ namespace QlmWeb
                     if (serverProduct == null)
                     {
                         // product only exists locally
-                        if (localProduct.applyOp != ApplyOperation.None)
+                        if (localProduct.Status != QlmProduct.EProductStatus.Valid)
                             continue;
                         QlmApp.productMgr.AddProduct(localProduct);
                         numUpdatedProducts++;

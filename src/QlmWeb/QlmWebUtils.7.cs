@@ -141,7 +141,7 @@ namespace QlmWeb
                 // The null test is still needed here, because the constructor above may have been
                 // skipped when a connection already existed. A failure to get the public key is
                 // only logged, and the error flag stays set so a later call tries again.
-                if ((DataConnection == null) || !ServerUtils.GetWsPublicKeyXml(DataConnection, wsp, out sErr))
+                if ((DataConnection == null) || !DataConnection.GetLicenseObject().Ping(wsp.Url, out sErr, out _))
                 {
                     TelroNex.m_evtLog.WriteInformation(string.Format(StringTable.GetString2(533774), uri.Host), 190, StringTable.GetString2(533511));
                     return;
@@ -171,9 +171,9 @@ namespace QlmWeb
 
                     // NoRepair means the server's config and license are only checked, never
                     // changed.
-                    xmlResults = ServerUtils.CheckWsConfigFileAndLicense(DataConnection, wsp.Url,
+                    xmlResults = DataConnection.UpgradeDatabase(wsp.Url,
                                                                          ERepairOptions.NoRepair,
-                                                                         out sErr);
+                                                                         ref sErr);
 
                     if (sErr.Length > 0)
                         frm.ResultDataMgr.AddItem(sErr, ResultData.EItemType.Error);
@@ -260,7 +260,7 @@ namespace QlmWeb
 
         private void SaveDbSettings(string dbEngine, QlmDbUtils.SqlSettings sqlSettings)
         {
-            QlmDbUtils.SaveSqlSettings(dbEngine, sqlSettings);
+            CurrentWebServiceProfile.SQLSettings = sqlSettings; profileManager.Save();
             // The settings are saved first and then applied to the live connection. This needs
             // DataConnection to be non-null.
             DataConnection.queriesMgr.sqlSettings = sqlSettings;
@@ -356,7 +356,7 @@ namespace QlmWeb
         {
             // The vendor's folder comes first, then the stored folder, then a default under the
             // user directory. The default is also written back to the DataStore.
-            string dataFolder = DataConnection.Vendor.DataFolder;
+            string dataFolder = QlmApp.DataPath;
 
             if (string.IsNullOrEmpty(dataFolder))
             {
@@ -381,9 +381,9 @@ namespace QlmWeb
             // ResetDataFolder reports success; otherwise the unreachable path is kept.
             if (!Directory.Exists(Path.GetPathRoot(dataFolder)))
             {
-                if (profileManager.ResetDataFolder(DataConnection.Vendor))
+                if (ResetDataFolder())
                 {
-                    dataFolder = DataConnection.Vendor.DataFolder;
+                    dataFolder = QlmApp.DataPath;
                     profileManager.Save();
                 }
             }

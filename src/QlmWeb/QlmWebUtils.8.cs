@@ -37,23 +37,23 @@ namespace QlmWeb
 				string password = string.Empty;
 				string domain = string.Empty;
 				bool impersonate = false;
-				QlmLicense qlmLicense = QlmServerProxyUtils.CreateQlmLicense(useStoredCredentials, userName, password, domain, impersonate);
-				QlmServerProxyUtils.SetLicenseEncryptionPublicKey(qlmLicense, adminEncryptionKey);
+				QlmLicense qlmLicense = dataConnection.GetLicenseObject();
+				qlmLicense.AdminEncryptionKey = adminEncryptionKey;
 				string storedQueries = string.Empty;
 				string storedLicensesFilename = string.Empty;
 				DateTime timestampUTC = DateTime.MinValue;
-				QlmServerProxyUtils.GetQueryInfo(qlmLicense, webServiceUrl, ref timestampUTC, ref storedQueries, ref storedLicensesFilename);
-				ILicenseInfo storedLicenseInfo = QlmUtils.EmptyLicense();
+				qlmLicense.DownloadQueries(webServiceUrl, ref timestampUTC, ref storedQueries, out storedLicensesFilename);
+				ILicenseInfo storedLicenseInfo = new LicenseInfo();
 				string errorMessage2 = string.Empty;
-				if (QlmServerProxyUtils.GetLicense(qlmLicense, storedLicensesFilename, ref storedLicenseInfo, ref errorMessage2))
+				if (qlmLicense.ParseResults(storedLicensesFilename, ref storedLicenseInfo, ref errorMessage2))
 				{
-					DataSet dataSet = QlmUtils.StoredQueriesToDataSet(storedQueries);
+					DataSet dataSet = QlmXmlUtils.LoadDataSetFromXml(storedQueries);
 					if (dataSet != null)
 					{
 						if (dataSet.Tables.Count > 0 && dataSet.Tables[0].Rows.Count > 0)
 						{
 							QlmServerUtils.IsQueriesMgr queriesMgr = new QlmServerUtils.IsQueriesMgr();
-							queriesFilenameTemp = IsFile.GetTemporaryFilename(StringTable.GetString2(541343));
+							queriesFilenameTemp = Path.ChangeExtension(Path.GetTempFileName(), StringTable.GetString2(541343));
 							// Saving and then reloading the downloaded set through a queries
 							// manager gives the count of incoming queries that the prompt shows
 							// next to the current local count.
@@ -78,7 +78,7 @@ namespace QlmWeb
 									return true;
 								}
 							}
-							else if (!QlmUtils.SameTimestamp(queriesFilename, timestampUTC))
+							else if (!File.Exists(queriesFilename) || File.GetLastWriteTimeUtc(queriesFilename) != timestampUTC)
 							{
 								string text3 = string.Format(StringTable.GetString2(541622), queriesMgr.Queries.Count, dataConnection.queriesMgr.Queries.Count);
 								Form form2 = new Form();
@@ -99,7 +99,7 @@ namespace QlmWeb
 							// the same timestamp pass SameTimestamp and skip the prompt.
 							if (timestampUTC != DateTime.MinValue)
 							{
-								QlmUtils.SetFileTimestamp(queriesFilename, timestampUTC);
+								File.SetLastWriteTimeUtc(queriesFilename, timestampUTC);
 							}
 						}
 						// An empty or table-less download still counts as downloaded, and the

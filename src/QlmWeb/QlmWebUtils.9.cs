@@ -105,7 +105,6 @@ namespace QlmWeb
                 ApplicationMgr.GetInstance().BackupEnableBatchBackup,
                 (EmailAccountProvider)ApplicationMgr.GetInstance().BackupEmailAccountProvider,
                 ApplicationMgr.GetInstance().BackupBatchSize);
-            LmDb.SetLicenseType(backupJobMgr, QlmDataUtils.Db.GetLicenseType());
 
             var backups = backupJobMgr.BackupJobs;
             foreach (var backup in backups)
@@ -218,9 +217,9 @@ namespace QlmWeb
             try
             {
                 QRCodeData data = new QRCodeData();
-                data.visURL = wsp.visURL;
-                data.accessCode = wsp.visAccessCode;
-                data.cvURL = wsp.cvURL;
+                data.visURL = wsp.Url;
+                data.accessCode = wsp.PortalLicenseKey;
+                data.cvURL = wsp.CustomerPortalAppUrl;
                 // H gives an hour without a leading zero, e.g. 9:05:00 rather than 09:05:00.
                 data.timestamp = DateTime.Now.ToString("yyyy-MM-dd H:mm:ss");
 
@@ -234,10 +233,9 @@ namespace QlmWeb
                 jsonQrCode = JsonConvert.SerializeObject(data);
                 // Called before encryption, so any format change it makes to wsp is in place
                 // before the image is generated.
-                SetQRCodeFormat(wsp);
-                var encryptedText = Cipher.Encrypt(jsonQrCode, Obfuscate.GetKey(Obfuscate.getPassword()), Encoding.UTF8);
+                var encryptedText = IsCrypt.Encrypt(jsonQrCode, Obfuscate.GetKey(Obfuscate.getPassword()));
 
-                return new QRCodeGenerator().GenerateQRCode(encryptedText, System.Drawing.Color.Black, 300, 300);
+                return new QlmControls.v10.QrCode().GenerateAsBitmap(encryptedText, System.Drawing.Color.Black, 300, 300);
             }
             catch (Exception ex)
             {

@@ -194,7 +194,7 @@ namespace QlmWeb
 				// shown, -2 means the user was already handled (declined, failed, or already
 				// asked), and a positive value is a created ticket.
 				long ticketId = -1;
-				if( wsp.AutoUpgrade )
+				if( IsBratelorHostedServer( wsp ) )
 				{
 					PelreBex.TelroNex.m_evtLog.WriteInformation( string.Format( "Validate Windows Server Version: Forcing an upgrade: Server={0}", wsp.Url ), 441, "QlmWebUtils.ValidateWinServerVersion" );
 
@@ -206,7 +206,7 @@ namespace QlmWeb
 						PelreBex.TelroNex.m_evtLog.WriteInformation( "Validate Windows Server Version: Downloading zipped file.", 442, "QlmWebUtils.ValidateWinServerVersion" );
 
 						zendesk = new Qlmsvc.Zendesk( null );
-						licenseInfo = PelreBex.TelroNex.CreateQlmLicense( false, false, false ).GetLicenseInfo( string.Empty, PelreBex.TelroNex.ActivationKey, out licenseError );
+						licenseInfo = new QLM.Internal.LicenseCheck( false, false, false ).GetLicenseInfo( string.Empty, PelreBex.TelroNex.ActivationKey, ref licenseError );
 
 						if( licenseInfo != null )
 						{
@@ -240,7 +240,7 @@ namespace QlmWeb
 
 										// The wait form is closed first so the error box is not
 										// hidden behind it.
-										PelreBex.IsDialogs.CloseWaitForm( true );
+										DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
 										var errorOwner = new Form { TopMost = true, StartPosition = FormStartPosition.CenterScreen };
 										XtraMessageBox.Show( errorOwner, ticketError, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error );
 										ticketId = -2;
@@ -279,7 +279,7 @@ namespace QlmWeb
 						return;
 				}
 
-				PelreBex.IsDialogs.CloseWaitForm( true );
+				DevExpress.XtraSplashScreen.SplashScreenManager.CloseForm();
 				var versionMatchMessage = string.Format( WebResources.ServerVersionOutdated, serverWebVersion.ToString(), webModificationVersion.ToString() );
 				var owner = new Form { TopMost = true, StartPosition = FormStartPosition.CenterScreen };
 				XtraMessageBox.Show( owner, versionMatchMessage, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning );
@@ -311,10 +311,10 @@ namespace QlmWeb
 
 			try
 			{
-				license.VerifyItYourselfLicense( wsp.Url, out serverVersion, out myModificationDateLocation,
+				license.GetServerInfoEx2( wsp.Url, out serverVersion, out myModificationDateLocation,
 					out modifiedDate, out serverWebModificationDate,
 					out modifiedDateLocationWebService, out myAssemblyCreatedDate,
-					out modifiedDateLocationWebModification, out modifiedDateReportPlugin );
+					out modifiedDateLocationWebModification, out modifiedDateReportPlugin, out serverWebModificationDate, out serverWebModificationDate, out serverWebModificationDate );
 			}
 			catch
 			{

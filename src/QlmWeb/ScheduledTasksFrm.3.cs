@@ -200,7 +200,6 @@ namespace QlmWeb
                     profileCombo.SelectedItem = webServiceProfile;
                     nameCheck.Checked = scheduledTask.ForceStartTime;
                     ShowTaskFilters(scheduledTask);
-                    ShowTaskDays(scheduledTask);
                     intervalSpin.Value = scheduledTask.RunEvery;
                     dateText.Text = scheduledTask.ScheduledTaskLogger.LastRun.ToString(StringTable.GetString2(591322));
                     commandMemo.Text = scheduledTask.Notes;

@@ -99,20 +99,20 @@ namespace QlmWeb {
 
             // Alerts and webhooks go to the service queue when an SD card is present and to the
             // background queue otherwise. Popups always go to the UI queue.
-            ScheduledTask.ActionType atype = PhysicalAccess.IsSDCardPresent() ? ScheduledTask.ActionType.Service : ScheduledTask.ActionType.Background;
+            ScheduledTask.ActionType atype = PhysicalAccess.IsSDCardPresent() ? ScheduledTask.ActionType.All : ScheduledTask.ActionType.Background;
 
             if (t.GetAlertAction() != null) {
-                taskManager.QueueAction(5, atype);
+                taskManager.SaveLogs(5, atype);
             }
 
-            if (t.actPopup != null) {
-                taskManager.QueueAction(5, ScheduledTask.ActionType.UI);
+            if (t.GetEmailAction() != null) {
+                taskManager.SaveLogs(5, ScheduledTask.ActionType.UI);
             }
 
             ActionWebhook webhook = t.GetWebhookAction();
             if (webhook != null) {
                 if (webhook.Enabled) {
-                    taskManager.QueueAction(5, atype);
+                    taskManager.SaveLogs(5, atype);
                 }
             }
 
@@ -202,17 +202,17 @@ namespace QlmWeb {
 
             // We need appropriate action to deal with this new event
             if (t.GetAlertAction() != null) {
-                taskManager.QueueAction(5, ScheduledTask.ActionType.Background);
+                taskManager.SaveLogs(5, ScheduledTask.ActionType.Background);
             }
 
-            if (t.actPopup != null) {
-                taskManager.QueueAction(5, ScheduledTask.ActionType.UI);
+            if (t.GetEmailAction() != null) {
+                taskManager.SaveLogs(5, ScheduledTask.ActionType.UI);
             }
 
             ActionWebhook webhook = t.GetWebhookAction();
             if (webhook != null) {
                 if (webhook.Enabled) {
-                    taskManager.QueueAction(5, ScheduledTask.ActionType.Background);
+                    taskManager.SaveLogs(5, ScheduledTask.ActionType.Background);
                 }
             }
 

@@ -25,3 +25,22 @@ namespace QlmStandardLang
         internal static string PstrErrorInvalidValue => ResourceManager.GetString("PstrErrorInvalidValue");
     }
 }
+
+namespace QlmWeb
+{
+    /// <summary>The machine's removable storage: an SD card (or other removable drive) is present and ready.</summary>
+    internal static class PhysicalAccess
+    {
+        internal static bool IsSDCardPresent()
+        {
+            foreach (System.IO.DriveInfo drive in System.IO.DriveInfo.GetDrives())
+            {
+                if (drive.DriveType == System.IO.DriveType.Removable && drive.IsReady)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+    }
+}

@@ -47,7 +47,7 @@ namespace QlmWeb
                 // The combo lists each product name once. The first product met with a given name
                 // (compared case-insensitively) is kept, and any later product with the same name
                 // is skipped. SaaS-level products are excluded here and in LoadAllVersions.
-                if (!QlmLicense.IsSaaSLicense((int) product.ProductLevel) && (!flag1 || string.Compare(this._selectedVendorID, product.VendorID, StringComparison.OrdinalIgnoreCase) == 0) && !this._rightProducts.ContainsKey(product.Name))
+                if (!IsSaaSLicense(product.LicenseModel) && (!flag1 || string.Compare(this._selectedVendorID, product.VendorID, StringComparison.OrdinalIgnoreCase) == 0) && !this._rightProducts.ContainsKey(product.Name))
                 {
                     this._rightProducts[product.Name] = product;
                     this.cboFilter.Properties.Items.Add((object) product.Name);
@@ -58,6 +58,13 @@ namespace QlmWeb
             // Setting the index raises SelectedIndexChanged, which fills the version list. When no
             // product qualifies, the combo stays empty and the version list stays empty too.
             this.cboFilter.SelectedIndex = 0;
+        }
+
+        /// <summary>A SaaS product is licensed from the server alone: the cloud licence models.</summary>
+        private static bool IsSaaSLicense(int licenseModel)
+        {
+            return licenseModel == (int)ELicenseModel.permanent_cloud || licenseModel == (int)ELicenseModel.trial_cloud
+                || licenseModel == (int)ELicenseModel.subscription_cloud;
         }
 
         private void LoadAllVersions(QlmProduct prod)
@@ -71,7 +78,7 @@ namespace QlmWeb
             {
                 // Versions are matched by ProductID rather than by name, so every non-SaaS entry
                 // sharing the chosen product's ID is listed. Each one starts out checked.
-                if (!QlmLicense.IsSaaSLicense((int) product.ProductLevel) && product.ID == prod.ID)
+                if (!IsSaaSLicense(product.LicenseModel) && product.ID == prod.ID)
                 {
                     string release = string.Format("{0}.{1}", (object) product.MajorVersion, (object) product.MinorVersion);
                     this.chkVersions.Items.Add((object) new VersionInfo(product.MajorVersion, product.MinorVersion, release), CheckState.Checked);

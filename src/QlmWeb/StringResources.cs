@@ -24,6 +24,19 @@ namespace QlmWeb
 
         private static string GetString(string name) => ResourceManager.GetString(name, Culture);
 
+        internal static string ServiceQueriesFileNotValid => GetString("ServiceQueriesFileNotValid");
+        internal static string ServiceStartFailed => GetString("ServiceStartFailed");
+        internal static string ServiceStopFailed => GetString("ServiceStopFailed");
+        internal static string AffiliateTotalExceedsLimit => GetString("AffiliateTotalExceedsLimit");
+        internal static string AffiliateReserveExceedsLimit => GetString("AffiliateReserveExceedsLimit");
+        internal static string LicenseFileFilter => GetString("LicenseFileFilter");
+        internal static string ProductPropertiesFileFilter => GetString("ProductPropertiesFileFilter");
+        internal static string LicenseExpiryRequired => GetString("LicenseExpiryRequired");
+        internal static string LicenseExpiryNotAllowed => GetString("LicenseExpiryNotAllowed");
+        internal static string LicenseDurationTooLong => GetString("LicenseDurationTooLong");
+        internal static string MsgGettingData => GetString("MsgGettingData");
+        internal static string DuplicateServerSettingKey => GetString("DuplicateServerSettingKey");
+        internal static string ProfilesCount => GetString("ProfilesCount");
         internal static string ActivationsTableName => GetString("ActivationsTableName");
         internal static string AtLeastOneKeyShoudBeSelectedMsg => GetString("AtLeastOneKeyShoudBeSelectedMsg");
         internal static string CalendarImageFileName => GetString("CalendarImageFileName");

@@ -147,7 +147,7 @@ namespace QlmWeb
             }
 
             ResultsFrm resultsFrm = new ResultsFrm();
-            frmDatabaseSetup databasesetupfrmF8 = new frmDatabaseSetup(m_WebUtils, p, m_WebUtils.qlmLicenseMgr.GetProfile(p), m_WebUtils.qlmEmailTemplateMgr.GetProfile(p), true, true, this, true, false, resultsFrm);
+            OptionsWebServiceFrm databasesetupfrmF8 = new OptionsWebServiceFrm(this, m_WebUtils);
         }
 
         void btEditMyQlm_Click(object sender, EventArgs e)
@@ -164,7 +164,7 @@ namespace QlmWeb
             }
 
             ResultsFrm resultsFrm = new ResultsFrm();
-            frmDatabaseSetup databasesetupfrmF8 = new frmDatabaseSetup(m_WebUtils, p, m_WebUtils.qlmLicenseMgr.GetProfile(p), m_WebUtils.qlmEmailTemplateMgr.GetProfile(p), true, true, this, true, false, resultsFrm);
+            OptionsWebServiceFrm databasesetupfrmF8 = new OptionsWebServiceFrm(this, m_WebUtils);
         }
 
         void btCancel_Click(object sender, EventArgs e)

@@ -233,8 +233,11 @@ namespace DevExpress.LookAndFeel
   public class UserLookAndFeel
   {
     public static UserLookAndFeel Default { get; } = new UserLookAndFeel();
-    public string SkinName { get; set; } = "Default";
+    public string SkinName { get => skinName; set { if (value == skinName) return; skinName = value; StyleChanged?.Invoke(this, EventArgs.Empty); } }
+    string skinName = "Default";
     public bool UseDefaultLookAndFeel { get; set; } = true;
+    /// <summary>Raised when the skin changes.</summary>
+    public event EventHandler StyleChanged;
     public void SetSkinStyle(string skinName) => SkinName = skinName;
     public void SetSkinStyle(string skinName, string palette) => SkinName = skinName;
   }

@@ -502,7 +502,18 @@ namespace DevExpress.XtraBars.Navigation
     public object StyleController { get; set; }
     public AccordionControlElement SelectedElement { get => (Tree.SelectedNode?.Tag as AccordionControlElement); set => Tree.SelectedNode = value?.Node; }
     public void MakeElementVisible(AccordionControlElement e) => e?.Node.EnsureVisible();
-    public void RestoreLayoutFromXml(string path) { }
+    /// <summary>Saves the control's width and each element's expanded state (by name).</summary>
+    public void SaveLayoutToXml(string path) => DevExpress.Utils.LayoutFile.Save(path, new System.Xml.Linq.XElement("Accordion", new System.Xml.Linq.XAttribute("Width", Width), AllElements(Elements).Select(e => new System.Xml.Linq.XElement("Element", new System.Xml.Linq.XAttribute("Name", e.Name ?? ""), new System.Xml.Linq.XAttribute("Expanded", e.Expanded)))));
+    public void RestoreLayoutFromXml(string path)
+    {
+      var layout = System.Xml.Linq.XElement.Load(path);
+      int? w = (int?)layout.Attribute("Width");
+      if (w > 0 && Dock != DockStyle.Fill) Width = w.Value;
+      var byName = AllElements(Elements).Where(e => !string.IsNullOrEmpty(e.Name)).GroupBy(e => e.Name).ToDictionary(g => g.Key, g => g.First());
+      foreach (var x in layout.Elements("Element"))
+        if (byName.TryGetValue((string)x.Attribute("Name") ?? "", out var e) && (bool?)x.Attribute("Expanded") is bool expanded && e.Elements.Any()) e.Expanded = expanded;
+    }
+    static IEnumerable<AccordionControlElement> AllElements(AccordionControlElementCollection elements) => elements.SelectMany(e => new[] { e }.Concat(AllElements(e.Elements)));
   }
   public class AccordionControlElementCollection : IEnumerable<AccordionControlElement>
   {

@@ -258,6 +258,18 @@ namespace DevExpress.XtraEditors
     }
     public object GetSelectedDataRow() => SelectedItem;
   }
+  /// <summary>A combo box of ImageComboBoxItems; EditValue is the chosen item's Value.</summary>
+  public class ImageComboBoxEdit : ComboBoxEdit
+  {
+    protected override RepositoryItemComboBox CreateProperties() => new RepositoryItemImageComboBox();
+    public new RepositoryItemImageComboBox Properties => (RepositoryItemImageComboBox)base.Properties;
+    public ImageComboBoxEdit() { DropDownStyle = ComboBoxStyle.DropDownList; }
+    public override object EditValue
+    {
+      get => (SelectedItem as ImageComboBoxItem)?.Value;
+      set { int i = -1; for (int k = 0; k < Properties.Items.Count; k++) if (Equals(Properties.Items[k].Value, value)) { i = k; break; } SelectedIndex = i; }
+    }
+  }
   public class GridLookUpEditBase : LookUpEdit { }
   public class SearchLookUpEdit : GridLookUpEditBase { }
   public class GridLookUpEdit : GridLookUpEditBase { }
@@ -401,6 +413,20 @@ namespace DevExpress.XtraEditors
     void ISupportInitialize.EndInit() { }
     public GroupControl() { Appearance = new AppearanceObject(this); }
     public AppearanceObject Appearance { get; }
+    /// <summary>The caption's colour and font (where their Options are set); the frame and the contents keep the group's own.</summary>
+    public AppearanceObject AppearanceHeader { get; } = new AppearanceObject();
+    protected override void OnPaint(PaintEventArgs e)
+    {
+      var h = AppearanceHeader;
+      if (!h.Options.UseFont && !h.Options.UseForeColor) { base.OnPaint(e); return; }
+      var font = h.Options.UseFont ? h.Font : Font;
+      var color = h.Options.UseForeColor && !h.ForeColor.IsEmpty ? h.ForeColor : ForeColor;
+      var size = TextRenderer.MeasureText(e.Graphics, Text, font);
+      int top = Text.Length > 0 ? size.Height / 2 : 0;
+      ControlPaint.DrawBorder(e.Graphics, new Rectangle(0, top, Width, Height - top), SystemColors.ControlDark, ButtonBorderStyle.Solid);
+      if (Text.Length > 0)
+        TextRenderer.DrawText(e.Graphics, Text, font, new Rectangle(6, 0, Math.Min(size.Width, Width - 12), size.Height), color, BackColor, TextFormatFlags.EndEllipsis);
+    }
     public BorderStyles BorderStyle { get; set; }
     public bool ShowCaption { get => showCaption; set { showCaption = value; if (!value) Text = ""; } }
     bool showCaption = true;
@@ -643,7 +669,19 @@ namespace DevExpress.XtraEditors.Controls
     public bool Visible { get; set; } = true;
     public ImageOptions ImageOptions { get; } = new ImageOptions();
   }
-  public class EditorButtonCollection : Collection<EditorButton> { public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) Add(b); } }
+  /// <summary>An editor's buttons. A button editor starts with one default button; buttons added before the caller touches it take its place (as designer code adds them).</summary>
+  public class EditorButtonCollection : Collection<EditorButton>
+  {
+    bool holdsDefault;
+    internal void AddDefault(EditorButton b) { Add(b); holdsDefault = true; }
+    public void AddRange(EditorButton[] buttons) { foreach (var b in buttons) Add(b); }
+    public new EditorButton this[int index] { get { holdsDefault = false; return base[index]; } set { holdsDefault = false; base[index] = value; } }
+    protected override void InsertItem(int index, EditorButton item)
+    {
+      if (holdsDefault) { holdsDefault = false; ClearItems(); index = 0; }
+      base.InsertItem(index, item);
+    }
+  }
 
   /// <summary>Items of a combo: kept in the combo box it belongs to, or in a list of their own.</summary>
   public class ComboBoxItemCollection : Collection<object>
@@ -772,6 +810,7 @@ namespace DevExpress.XtraEditors.Repository
   }
   public class RepositoryItemButtonEdit : RepositoryItemTextEdit
   {
+    public RepositoryItemButtonEdit() { if (!(this is RepositoryItemHyperLinkEdit)) Buttons.AddDefault(new EditorButton(this is RepositoryItemComboBox ? ButtonPredefines.Combo : ButtonPredefines.Ellipsis)); }
     public event CancelEventHandler QueryPopUp;
     internal void OnQueryPopUp(object sender, CancelEventArgs e) => QueryPopUp?.Invoke(sender, e);
     public event ButtonPressedEventHandler ButtonClick;
@@ -833,12 +872,19 @@ namespace DevExpress.XtraEditors.Repository
   }
   public class RepositoryItemImageComboBox : RepositoryItemComboBox
   {
-    public new ImageComboBoxItemCollection Items { get; } = new ImageComboBoxItemCollection();
+    readonly ImageComboBoxItemCollection items = new ImageComboBoxItemCollection();
+    public new ImageComboBoxItemCollection Items { get { if (items.Target == null && Owner is ComboBox c) items.Target = c.Items; return items; } }
     public ImageList SmallImages { get; set; }
   }
+  /// <summary>An image combo's items; where the repository item belongs to a combo box, they are its items.</summary>
   public class ImageComboBoxItemCollection : Collection<ImageComboBoxItem>
   {
+    internal IList Target;
     public void AddRange(ImageComboBoxItem[] items) { foreach (var i in items) Add(i); }
+    protected override void InsertItem(int index, ImageComboBoxItem item) { base.InsertItem(index, item); Target?.Insert(index, item); }
+    protected override void RemoveItem(int index) { base.RemoveItem(index); Target?.RemoveAt(index); }
+    protected override void ClearItems() { base.ClearItems(); Target?.Clear(); }
+    protected override void SetItem(int index, ImageComboBoxItem item) { base.SetItem(index, item); if (Target != null) Target[index] = item; }
   }
   public class RepositoryItemFontEdit : RepositoryItemComboBox { }
   /// <summary>A look-up's settings: the rows it offers (DataSource) and the members it shows and returns.</summary>

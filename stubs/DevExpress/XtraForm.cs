@@ -9,6 +9,7 @@ namespace DevExpress.XtraEditors
   {
     public XtraForm() { Appearance = new AppearanceObject(this); }
     public AppearanceObject Appearance { get; }
+    public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel();
     public FormIconOptions IconOptions => iconOptions ?? (iconOptions = new FormIconOptions(this));
     FormIconOptions iconOptions;
   }

@@ -84,7 +84,7 @@ namespace DevExpress.XtraWizard
     internal void UpdateButtons()
     {
       var pages = Pages; var i = pages.IndexOf(SelectedPage);
-      back.Enabled = i > 0;
+      back.Enabled = i > 0 && (SelectedPage?.AllowBack ?? true);
       next.Enabled = i < pages.Count - 1 && (SelectedPage?.AllowNext ?? true);
       finish.Enabled = i == pages.Count - 1;
     }
@@ -106,6 +106,8 @@ namespace DevExpress.XtraWizard
   {
     public bool AllowNext { get => allowNext; set { allowNext = value; (Parent as WizardControl)?.UpdateButtons(); } }
     bool allowNext = true;
+    public bool AllowBack { get => allowBack; set { allowBack = value; (Parent as WizardControl)?.UpdateButtons(); } }
+    bool allowBack = true;
   }
   public class WelcomeWizardPage : WizardPage { }
   public class CompletionWizardPage : WizardPage { }
@@ -253,13 +255,14 @@ namespace DevExpress.XtraCharts
   {
     void ISupportInitialize.BeginInit() { }
     void ISupportInitialize.EndInit() { }
-    public ChartControl() { Titles = new ChartTitleCollection(); }
+    public ChartControl() { Titles = new ChartTitleCollection(); Diagram = new XYDiagram(); }
     public SeriesCollection Series { get; } = new SeriesCollection();
     public Series[] SeriesSerializable { get => Series.ToArray(); set { Series.Clear(); foreach (var s in value) Series.Add(s); } }
     public SeriesTemplate SeriesTemplate { get; } = new SeriesTemplate();
     public ChartTitleCollection Titles { get; }
     public Legend Legend { get; } = new Legend();
-    public object Diagram { get; set; } = new XYDiagram();
+    public object Diagram { get => diagram; set { diagram = value; if (value is XYDiagram d) d.Chart = this; } }
+    object diagram;
     public event CustomDrawCrosshairEventHandler CustomDrawCrosshair;
   }
   public class SeriesCollection : List<Series> { }
@@ -316,8 +319,40 @@ namespace DevExpress.XtraCharts
   public class AxisLabel { public string TextPattern { get; set; } }
   public class GridLines { public bool Visible { get; set; } }
   public class ScaleOptions { public double GridSpacing { get; set; } public ScaleMode ScaleMode { get; set; } public bool AutoGrid { get; set; } public DateTimeGridAlignment GridAlignment { get; set; } }
+  /// <summary>An axis range: set by SetMinMaxValues, else the one the axis works out from the chart's points.</summary>
+  public class RangeBase
+  {
+    internal Func<double[]> Auto = () => new[] { 0d, 1d };
+    double? min, max;
+    public double MinValueInternal => min ?? Auto()[0];
+    public double MaxValueInternal => max ?? Auto()[1];
+    public void SetMinMaxValues(object min, object max) { this.min = ToDouble(min); this.max = ToDouble(max); }
+    static double ToDouble(object v) => v is DateTime d ? d.ToOADate() : Convert.ToDouble(v, System.Globalization.CultureInfo.InvariantCulture);
+  }
+  public class WholeRange : RangeBase { }
+  public class VisualRange : RangeBase { }
   public class Axis
   {
+    internal Axis(bool isX) { this.isX = isX; WholeRange.Auto = Extent; VisualRange.Auto = () => new[] { WholeRange.MinValueInternal, WholeRange.MaxValueInternal }; }
+    readonly bool isX;
+    internal XYDiagram Diagram;
+    /// <summary>The x axis: the arguments' numbers, or their places (0 .. count - 1) where they are not numbers; the y axis: 0 and the values. 0..1 without points.</summary>
+    double[] Extent()
+    {
+      var points = (Diagram?.Chart?.Series ?? new SeriesCollection()).SelectMany(s => s.Points).ToList();
+      if (points.Count == 0) return new[] { 0d, 1d };
+      List<double> values;
+      if (isX)
+      {
+        var args = points.Select(p => p.Argument).Distinct().ToList();
+        var numbers = args.Select(a => double.TryParse(a, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out var n) ? (double?)n : null).ToList();
+        values = numbers.All(n => n.HasValue) ? numbers.Select(n => n.Value).ToList() : Enumerable.Range(0, args.Count).Select(i => (double)i).ToList();
+      }
+      else values = points.SelectMany(p => p.Values).Concat(new[] { 0d }).ToList();
+      return values.Min() < values.Max() ? new[] { values.Min(), values.Max() } : new[] { values.Min(), values.Min() + 1 };
+    }
+    public WholeRange WholeRange { get; } = new WholeRange();
+    public VisualRange VisualRange { get; } = new VisualRange();
     public string VisibleInPanesSerializable { get; set; }
     public int MinorCount { get; set; }
     public ScaleOptions DateTimeScaleOptions { get; } = new ScaleOptions();
@@ -330,8 +365,10 @@ namespace DevExpress.XtraCharts
   {
     void ISupportInitialize.BeginInit() { }
     void ISupportInitialize.EndInit() { }
-    public Axis AxisX { get; } = new Axis();
-    public Axis AxisY { get; } = new Axis();
+    public XYDiagram() { AxisX.Diagram = AxisY.Diagram = this; }
+    internal ChartControl Chart;
+    public Axis AxisX { get; } = new Axis(true);
+    public Axis AxisY { get; } = new Axis(false);
     public bool EnableAxisXScrolling { get; set; }
     public bool EnableAxisXZooming { get; set; }
   }

@@ -46,6 +46,8 @@ namespace QlmControls.Properties
         internal static string CancelButtonText => ResourceManager.GetString("CancelButtonText", Culture);
         internal static string CheckForUpdatesButtonText => ResourceManager.GetString("CheckForUpdatesButtonText", Culture);
         internal static global::System.Drawing.Bitmap CheckForUpdatesImage => (global::System.Drawing.Bitmap)ResourceManager.GetObject("CheckForUpdatesImage", Culture);
+        internal static global::System.Drawing.Bitmap ArrowRight_32x32 => (global::System.Drawing.Bitmap)ResourceManager.GetObject("ArrowRight_32x32", Culture);
+        internal static global::System.Drawing.Bitmap Handshake_256x256 => (global::System.Drawing.Bitmap)ResourceManager.GetObject("Handshake_256x256", Culture);
         internal static global::System.Drawing.Bitmap CheckMark => (global::System.Drawing.Bitmap)ResourceManager.GetObject("CheckMark", Culture);
         internal static global::System.Drawing.Bitmap CloseIcon => (global::System.Drawing.Bitmap)ResourceManager.GetObject("CloseIcon", Culture);
         internal static string ComputerKeyRequired => ResourceManager.GetString("ComputerKeyRequired", Culture);

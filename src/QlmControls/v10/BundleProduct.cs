@@ -11,6 +11,7 @@ namespace QlmControls.v10 {
 		public DateTime expiryDate;
 		public bool canDeactivate = false;
 		public int numLicenses = 0;
+		public int licenseID;
 
 		public List<QlmFeatureInfo> features = [];
         /// <summary>
@@ -28,13 +29,13 @@ namespace QlmControls.v10 {
         /// Replaces any earlier features list rather than merging into it.
         /// </summary>
         public void SetFeatures(QlmLicense license, string featuresDefinition) {
-            string featCode = license.featCode;
+            string featCode = license.ConvertFeaturesToString(license.GetFeatures());
 
             // populate the container with all the features and their default values
-            features = FeatureDefinitionParser.Parse(featuresDefinition);
+            features = QlmFeatureInfo.ParseFeatureString(featuresDefinition);
 
             // select only the features required by the license SKU
-            FeatureListWriter.ApplyFeatCode(features, featCode);
+            QlmFeatureInfo.SelectFeatures(features, featCode);
         }
         
         /// <summary>
@@ -44,7 +45,7 @@ namespace QlmControls.v10 {
             get {
                 var selectedFeatures = new List<QlmFeatureInfo>();
                 foreach (var feat in features) {
-                    if (feat.IsExcluded)
+                    if (!feat.Selected)
                         continue;
                     selectedFeatures.Add(feat);
                 }

@@ -111,7 +111,7 @@ namespace QlmControls.v10
                 ResetStatus();
                 // The code is requested by e-mail for this machine. The returned status is then
                 // parsed, and its message is shown in the code-entry dialog.
-                license.RequestAuthorizationCode(webServiceUrl, email, "", machineID, out status);
+                license.RequestAuthorizationCodeForActivation(webServiceUrl, email, "", machineID, out status);
                 userLicense = new LicenseInfo();
                 message = string.Empty;
                 if (license.ParseResults(status, ref userLicense, ref message))
@@ -359,7 +359,7 @@ namespace QlmControls.v10
             string message;
             // An empty string is sent in the fourth argument, the same as in
             // RequestAuthorizationCode.
-            license.UpdateProfile(webServiceUrl, email, "", machineID, authProvider, accessToken, out status);
+            license.RequestAuthorizationCodeForActivationEx(webServiceUrl, email, "", machineID, authProvider, accessToken, out status);
             userLicense = new LicenseInfo();
             message = string.Empty;
             if (license.ParseResults(status, ref userLicense, ref message))

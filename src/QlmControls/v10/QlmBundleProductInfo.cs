@@ -67,7 +67,7 @@ public class QlmBundleProductInfo : wizardPopupForm
                 List<QlmFeatureInfo> list = null;
                 if (showSelectedFeaturesOnly)
                 {
-                        list = licenseManager.GetListOfFeaturesFromProduct(product);
+                        list = product.SelectedFeatures;
                 }
                 else
                 {

@@ -8,8 +8,11 @@ namespace QlmControls.v10
     /// Drop-down list of the wizard pages.
     /// </summary>
     [ToolboxItem(false)]
-    public class QlmDropDown : QlmCustomComboBox
+    public class QlmDropDown : QlmCustomComboBox, ISupportInitialize
     {
+        // The page designers bracket their settings with BeginInit/EndInit; the combo box applies each setting at once.
+        void ISupportInitialize.BeginInit() { }
+        void ISupportInitialize.EndInit() { }
     }
 
     /// <summary>

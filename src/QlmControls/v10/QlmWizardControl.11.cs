@@ -297,7 +297,7 @@ using System.Xml.Serialization;
                     license.RedirectorUrl = value;
                     // A non-empty redirector URL turns on QlmUsePrimaryServer, and clearing it
                     // turns that off. The flag is only pushed when a license object exists.
-                    license.QlmUsePrimaryServer = !string.IsNullOrEmpty(value);
+                    license.EnableDRSite = !string.IsNullOrEmpty(value);
                 }
             }
         }
@@ -567,11 +567,11 @@ using System.Xml.Serialization;
                 {
                     if (encryptLicenseKeysInStore)
                     {
-                        license.QlmEncryptLicenseKeysInStore = QlmEncryptionAlgorigthm.AES;
+                        license.EncryptionAlgorithm = QlmEncryptionAlgorigthm.QlmAes_256;
                     }
                     else
                     {
-                        license.QlmEncryptLicenseKeysInStore = QlmEncryptionAlgorigthm.None;
+                        license.EncryptionAlgorithm = QlmEncryptionAlgorigthm.ENone;
                     }
                 }
             }

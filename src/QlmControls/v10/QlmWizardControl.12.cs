@@ -25,7 +25,7 @@ namespace QlmControls.v10
             {
                 enableAnalytics = value;
                 if (license != null)
-                    Holder301.SetEnableAnalytics(license, value);
+                    license.PublishAnalytics = value;
             }
         }
 
@@ -394,7 +394,7 @@ namespace QlmControls.v10
         public bool QlmEnableMultiByte
         {
             get { return enableMultiByte; }
-            set { enableMultiByte = value; if (license != null) LicenseMultiByteWriter.SetEnableMultiByte(license, value); }
+            set { enableMultiByte = value; if (license != null) license.EnableMultibyte = value; }
         }
 
         [Category("5. QLM License Properties"), Description("Limits the number of instances of your app running on a Terminal Server to the number of floating seats defined in the license key."), DefaultValue(typeof(bool), "False")]

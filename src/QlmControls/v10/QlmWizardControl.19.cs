@@ -208,12 +208,12 @@ namespace QlmControls.v10
                 {
                     if (!IsTrialAvailable)
                     {
-                        IsTrialAvailable = this.floatingLicense.QlmUpdateFloatingSeat(
+                        IsTrialAvailable = this.floatingLicense.RegisterLicense(
                             this.activationKey, this.computerKey, this.GetLicenseIdentifier(this.computerKey));
                     }
 
-                    this.floatingLicense.WriteActivationKey(
-                        license.LicenseID, this.activationKey, this.floatingLicenseDbPath);
+                    license.SetFloatingLicenseLocation(string.Empty,
+                        this.activationKey, this.floatingLicenseDbPath, out _);
 
                     return IsTrialAvailable;
                 }
@@ -235,7 +235,7 @@ namespace QlmControls.v10
                 return false;
             }
 
-            floatingLicenseDb = QlmLicenseLib.Utility.GetDbFileName(floatingLicenseDb);
+            floatingLicenseDb = FloatingDb.GetDbFileName(floatingLicenseDb);
 
             if (this.IsFileDatabase(floatingLicenseDb))
             {
@@ -247,7 +247,7 @@ namespace QlmControls.v10
                     string configurationFile = string.Empty;
                     try
                     {
-                        configurationFile = QlmFloatingBase.GetConfigurationFilePath(this, floatingLicenseDb);
+                        configurationFile = FloatingDb.GetConfigurationFilePath(this, floatingLicenseDb);
                     }
                     catch
                     {
@@ -302,11 +302,11 @@ namespace QlmControls.v10
             if (!ValidateFloatingDatabase(floatingLicenseDb, out message))
                 return false;
 
-            if (QlmFloatingBase.IsOnQlmFloatingServer(this, floatingLicenseDb))
+            if (FloatingDb.IsOnQlmFloatingServer(this, floatingLicenseDb))
             {
-                floatingLicense = QlmFloatingBase.Create(
+                floatingLicense = FloatingDb.Create(
                     floatingLicenseDb, this.floatingDbPassword,
-                    QlmFloatingBase.GetFloatingConnectionType(this, floatingLicenseDb), license, computerID);
+                    FloatingDb.GetFloatingConnectionType(this, floatingLicenseDb), license, computerID);
             }
             else
             {
@@ -316,13 +316,13 @@ namespace QlmControls.v10
                 {
                     try
                     {
-                        QlmLicenseLib.RegistryData.Instance.SetFloatingClientDbPath(floatingLicenseDb);
+                        FloatingDb.SetFloatingClientDbPath(floatingLicenseDb);
                         QlmTrace.Info(4, 185, StringTable.GetString2(232909), string.Format(StringTable.GetString2(232774), floatingLicenseDb));
                     }
                     catch (Exception e1)
                     {
-                        message = QlmLicenseLib.Utility.ExceptionMsg(e1);
-                        MessageBox.Show(this, QlmLicenseLib.Utility.ExceptionMsg(e1), this.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        message = FloatingDb.ExceptionMsg(e1);
+                        MessageBox.Show(this, FloatingDb.ExceptionMsg(e1), this.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                         return false;
                     }
                 }
@@ -331,7 +331,7 @@ namespace QlmControls.v10
                     computerID, floatingLicenseDb, string.Empty, license);
             }
 
-            floatingLicense.Trace = false;
+            QlmTrace.Enabled = false;
             floatingLicenseDbPath = floatingLicenseDb;
             string errorMessage = string.Empty;
 
@@ -339,7 +339,7 @@ namespace QlmControls.v10
             {
                 // The first query fixes the default share mode. An empty hub product name later
                 // forces share mode on.
-                bool isShareLicense = QlmFloatingBase.GetQlmFloatingClientSeats(this);
+                bool isShareLicense = FloatingDb.GetQlmFloatingClientSeats(this);
                 string hubProductName, shareLicenseID, hubServerVersion;
                 string shareLicenseSurrogate, hubComputerID, licenseID;
 
@@ -377,13 +377,13 @@ namespace QlmControls.v10
                 {
                     if (floatingLicenseStatus)
                     {
-                        QlmFloatingBase.GetQlmFloatingClientSeats(this);
+                        FloatingDb.GetQlmFloatingClientSeats(this);
                     }
                 }
 
                 bool seatValid;
 
-                if (floatingLicense.OpenFloatingDatabase(floatingLicenseDb, this.floatingDbPassword, isShareLicense, out seatValid, out errorMessage))
+                if (floatingLicense.InitializeDb(floatingLicenseDb, this.floatingDbPassword, isShareLicense, out seatValid, out errorMessage))
                 {
                     if (seatValid)
                     {
@@ -392,7 +392,7 @@ namespace QlmControls.v10
 
                     // A seat is registered only after the database has opened, and only when the
                     // seat query reports true.
-                    if (QlmFloatingBase.GetQlmFloatingClientSeats(this))
+                    if (FloatingDb.GetQlmFloatingClientSeats(this))
                     {
                         this.RegisterFloatingSeat();
                     }
@@ -413,15 +413,15 @@ namespace QlmControls.v10
             }
             catch (Exception e)
             {
-                floatingLicenseMessage = QlmLicenseLib.Utility.ExceptionMsg(e);
+                floatingLicenseMessage = FloatingDb.ExceptionMsg(e);
 
                 this.OnQlmRegisterFloatingLicense(null, null);
 
                 MessageBox.Show(
-                    this, QlmLicenseLib.Utility.ExceptionMsg(e), Strings.FLEXLM_APPNAME,
+                    this, FloatingDb.ExceptionMsg(e), Strings.FLEXLM_APPNAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 
-                message = QlmLicenseLib.Utility.ExceptionMsg(e);
+                message = FloatingDb.ExceptionMsg(e);
             }
 
             floatingLicenseStatus = returnValue;
@@ -448,13 +448,13 @@ namespace QlmControls.v10
                     return false;
                 }
 
-                floatingLicenseDb = QlmLicenseLib.Utility.GetDbFileName(floatingLicenseDb);
+                floatingLicenseDb = FloatingDb.GetDbFileName(floatingLicenseDb);
 
-                if (QlmFloatingBase.IsOnQlmFloatingServer(this, floatingLicenseDb))
+                if (FloatingDb.IsOnQlmFloatingServer(this, floatingLicenseDb))
                 {
-                    floatingLicense = QlmFloatingBase.Create(
+                    floatingLicense = FloatingDb.Create(
                         floatingLicenseDb, this.floatingDbPassword,
-                        QlmFloatingBase.GetFloatingConnectionType(this, floatingLicenseDb), license, computerID);
+                        FloatingDb.GetFloatingConnectionType(this, floatingLicenseDb), license, computerID);
                 }
                 else
                 {
@@ -462,22 +462,22 @@ namespace QlmControls.v10
                         computerID, license);
                 }
 
-                if (floatingLicense.OpenFloatingDatabase(floatingLicenseDb, this.floatingDbPassword, false, out seatValid, out message))
+                if (floatingLicense.InitializeDb(floatingLicenseDb, this.floatingDbPassword, false, out seatValid, out message))
                 {
-                    isOldFloatingLicense = QlmFloatingBase.IsOldFloatingLicense(floatingLicense);
+                    isOldFloatingLicense = FloatingDb.IsOldFloatingLicense(floatingLicense);
                 }
             }
             catch (Exception e)
             {
-                floatingLicenseMessage = QlmLicenseLib.Utility.ExceptionMsg(e);
+                floatingLicenseMessage = FloatingDb.ExceptionMsg(e);
 
                 this.OnQlmRegisterFloatingLicense(null, null);
 
                 MessageBox.Show(
-                    this, QlmLicenseLib.Utility.ExceptionMsg(e), Strings.FLEXLM_APPNAME,
+                    this, FloatingDb.ExceptionMsg(e), Strings.FLEXLM_APPNAME,
                     MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 
-                message = QlmLicenseLib.Utility.ExceptionMsg(e);
+                message = FloatingDb.ExceptionMsg(e);
             }
 
             return isOldFloatingLicense;
@@ -487,7 +487,7 @@ namespace QlmControls.v10
         private QlmLicenseLib.QlmActivationStatus GetActivationStatus(out string message)
         {
             message = string.Empty;
-            return floatingLicense.QlmValidateFloatingLicense(this.computerID, out message);
+            return floatingLicense.IsFloatingLicenseActivated(this.computerID, out message);
         }
 
         private bool IsRecognizedDatabasePath(string floatingLicenseDb)
@@ -571,14 +571,14 @@ namespace QlmControls.v10
                 // The first call passes a tiny buffer to query the needed size. Only 234 (more
                 // data) is accepted here, because that is the code that fills bufferSize. Any
                 // other code, including success, throws.
-                result = QlmAPI.WNetGetUniversalName(localPath, 1, (IntPtr)IntPtr.Size, ref bufferSize);
+                result = WNetGetUniversalName(localPath, 1, (IntPtr)IntPtr.Size, ref bufferSize);
                 if (result != 234)
                 {
                     throw new Win32Exception(result);
                 }
 
                 buffer = Marshal.AllocHGlobal(bufferSize);
-                result = QlmAPI.WNetGetUniversalName(localPath, 1, buffer, ref bufferSize);
+                result = WNetGetUniversalName(localPath, 1, buffer, ref bufferSize);
                 if (result != 0)
                 {
                     throw new Win32Exception(result);

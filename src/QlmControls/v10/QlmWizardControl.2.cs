@@ -144,7 +144,7 @@ namespace QlmControls.v10
                 // verify CRC and signature
                 if (QlmUIHelper.ValidateLicenseString(QlmLicenseObject, license, QlmLicenseObject.PublicKey, ref reason))
                 {
-                    ILicenseInfo info = QlmLicenseLib.License.Create();
+                    ILicenseInfo info = new LicenseInfo();
 
                     // The ref arguments are filled from the parsed license only after validation
                     // succeeds.
@@ -152,7 +152,7 @@ namespace QlmControls.v10
 
                     activationKey = info.ActivationKey;
                     computerKey = info.ComputerKey;
-                    customerEmail = info.CustomerEmail;
+                    customerEmail = info.Email;
 
                     return true;
                 }

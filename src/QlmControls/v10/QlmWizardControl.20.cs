@@ -56,7 +56,7 @@ namespace QlmControls.v10
 					  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 95, StringTable.GetString2(237130), "launching weburl: " + sessionGuid);
 
 					  string response = null;
-					  license.GetActivationKeyBySession(String.Empty, sessionGuid, ref response);
+					  license.GetActivationKeyFromUserData(String.Empty, sessionGuid, out response);
 					  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 100, StringTable.GetString2(237130), response);
 
 					  ILicenseInfo li = new LicenseInfo();
@@ -72,7 +72,7 @@ namespace QlmControls.v10
 							  // is passed to GetLicenseInfo.
 							  string formattedKey = license.FormatLicenseKeyEx(li.ActivationKey, 5, 5);
 							  QlmActivationKey = formattedKey;
-							  license.GetLicenseInfo(String.Empty, li.ActivationKey, String.Empty, ref message);
+							  license.GetLicenseInfo(String.Empty, li.ActivationKey, false, out _, out message);
 							  QlmLogging.QlmLogEvent.LogEvent((System.Diagnostics.EventLogEntryType)4, 110, StringTable.GetString2(237130), String.Format(StringTable.GetString2(237337)));
 							  // PrepareActivation runs before the key is assigned, and
 							  // ProcessActivation runs last, after the license info has been

@@ -53,10 +53,10 @@ namespace QlmControls.v10
                     license.StoreKeysOptions = QlmStoreKeysOptions;
                     license.EvaluationPerUser = QlmEvaluationPerUser;
                     license.OverrideKeyStoreRegistry = overrideKeyStoreRegistry;
-                    license.MultiByteEncoding = MultiByteEncoding;
+                    license.EnableMultibyte = MultiByteEncoding;
                     license.EnableSoapExtension = enableSoapExtension;
-                    license.Locale = Locale;
-                    license.KeyFormat = KeyFormat;
+                    license.CultureName = Locale;
+                    // license.KeyFormat = KeyFormat;  (no key-format setting in QlmLicense or the wizard)
                     license.LicenseEngineLibrary = ELicenseEngineLibrary.DotNet;
                     license.MaxDaysOffline = QlmMaxDaysOffline;
                     license.OfflinePeriodExceededAction = offlinePeriodExceededAction;
@@ -64,7 +64,7 @@ namespace QlmControls.v10
                     license.RedirectorUrl = QlmRedirectorUrl;
                     // The redirector is enabled just when a redirector URL is given; a null or
                     // empty URL turns it off.
-                    license.UseRedirector = !string.IsNullOrEmpty(QlmRedirectorUrl);
+                    license.EnableDRSite = !string.IsNullOrEmpty(QlmRedirectorUrl);
                     license.Timeout = timeout;
                     license.LimitTerminalServerInstances = limitTerminalServerInstances;
                     license.ValidateOnServer = validateLicenseOnServer;
@@ -75,12 +75,12 @@ namespace QlmControls.v10
                     // The hardware info object gets the same exception list as the license, so
                     // both use the same hardware rules.
                     hardwareInfo.UniqueSystemIdentifierExceptions = uniqueSystemIdentifierExceptions;
-                    license.DetectVirtualMachine = DetectVirtualMachine;
-                    license.VirtualMachineAction = VirtualMachineAction;
+                    // license.DetectVirtualMachine = DetectVirtualMachine;  (no virtual-machine detection in QlmLicense or the wizard)
+                    // license.VirtualMachineAction = VirtualMachineAction;  (no virtual-machine detection in QlmLicense or the wizard)
                     license.LicenseBinding = QlmLicenseBinding;
                     license.AllowGenericKeys = QlmAllowGenericKeys;
                     license.DownloadLicenseFile = downloadLicenseFile;
-                    license.Features = Features;
+                    // license.Features = Features;  (the features are the validated key's own (read-only); the wizard holds none)
                     license.LicenseBindingPerFeature = licenseBindingPerFeature;
 
                     // Without encryption support the trial period file is stored unencrypted.
@@ -90,7 +90,7 @@ namespace QlmControls.v10
                     }
                     license.SimulatedDateTime = simulatedDate;
                     license.SimulateNoConnectivity = simulateNoConnectivity;
-                    license.UseLegacyDecryptionToDecryptTrialPeriodFile = false;
+                    // license.UseLegacyDecryptionToDecryptTrialPeriodFile = false;  (QlmLicense has no legacy trial-file decryption to turn off)
 
                     // The dirty flag is cleared only after every setting has been applied; if an
                     // exception is thrown earlier it stays set, and the next call builds a new
@@ -118,7 +118,7 @@ namespace QlmControls.v10
                 InitializeLicense();
                 if (license != null)
                 {
-                    license.WebServiceUseUserPasswordByDefault = isSubscriptionLicense;
+                    // license.WebServiceUseUserPasswordByDefault = isSubscriptionLicense;  (QlmLicense has no such web-service setting)
 
                     // The property values are captured before ReadKeys overwrites the fields, so
                     // they can serve as a fallback when nothing is stored.
@@ -131,7 +131,7 @@ namespace QlmControls.v10
                     {
                         license.ReadKeysEx(ref activationKey, ref computerKey, ref customerEmail);
                     }
-                    else if (!LoadKeysFromFile(licenseFilePath, ref activationKey, ref computerKey, ref customerEmail))
+                    else if (!InitFromLicenseFile(licenseFilePath, ref activationKey, ref computerKey, ref customerEmail))
                     {
                         license.ReadKeysEx(ref activationKey, ref computerKey, ref customerEmail);
                     }
@@ -218,7 +218,7 @@ namespace QlmControls.v10
             proxyUser = proxySettingsForm.ProxyUser;
             proxyDomain = proxySettingsForm.ProxyDomain;
             proxyPwd = proxySettingsForm.ProxyPwd;
-            useProxyHost = proxySettingsForm.UseProxyHost;
+            useProxyHost = proxySettingsForm.ProxyHostEnabled;
             proxyHost = proxySettingsForm.ProxyHost;
             proxyPort = proxySettingsForm.ProxyPort;
 
@@ -268,7 +268,7 @@ namespace QlmControls.v10
             bool silent = true;
             string errorMessage = string.Empty;
 
-            if (!CookieStoreWriter.Write(license.CookieFolder + StringTable.GetString2(142054), proxySettings, QlmStoreKeysOptions, ref handled, ref silent, ref errorMessage))
+            if (!CookieStoreWriter.Write(license.DataFileLocation + StringTable.GetString2(142054), proxySettings, QlmStoreKeysOptions, ref handled, ref silent, ref errorMessage))
             {
                 // A failed write shows a message when the writer did not handle it, or when it
                 // asks for a visible error and the license allows error messages.
@@ -302,7 +302,7 @@ namespace QlmControls.v10
             SetPageCompleted(false);
 
             deactivationPage.checkIcon.Image = null;
-            backButton.Text = Resources.ActivateButtonText;
+            backButton.Text = Properties.Resources.ActivateButtonText;
         }
 
         private void StoreCookie(string cookie)
@@ -313,7 +313,7 @@ namespace QlmControls.v10
             try
             {
                 license.StoreKeysLocation = (QlmLicenseLib.EStoreKeysTo.EFileCommonData);
-                license.SetCookieValue(cookie);
+                license.StoreCookie(cookie, "LF", 0, out _, out _, out _);
 
             }
             catch

@@ -299,7 +299,7 @@ namespace QlmControls.v10
 
             if (!string.IsNullOrEmpty(offlineActivationKey))
             {
-                if (ValidateKey(offlineActivationKey, validateOnly, true, true, ref keyAgreement, ref activationKeyOutput, ref activationSuccessful))
+                if (ValidateLicenseKey(offlineActivationKey, validateOnly, true, true, out keyAgreement, out activationKeyOutput, out activationSuccessful))
                 {
                     if (storeKeys)
                     {
@@ -318,7 +318,7 @@ namespace QlmControls.v10
                         ILicenseInfo licInfo = new LicenseInfo();
                         EServerErrorCode returnErrorCode = EServerErrorCode.NoError;
 
-                        if (!license.ValidateOnlineManaged(string.Empty, activationKey, computerKey, GetLicenseIdentifier(computerKey), System.Net.Dns.GetHostName(), false, out licInfo, out returnErrorCode, out response))
+                        if (!license.ValidateLicenseOnServerEx2(string.Empty, activationKey, computerKey, GetLicenseIdentifier(computerKey), System.Net.Dns.GetHostName(), false, ref licInfo, out returnErrorCode, out response))
                         {
                             // Revoked and expired map to their own statuses. Illegal and every
                             // other error code map to a locked key.
@@ -385,7 +385,7 @@ namespace QlmControls.v10
                     return;
                 }
 
-                string settings = File.ReadAllText(string.Concat(license.DataFolder, StringTable.GetString2(140917)));
+                string settings = File.ReadAllText(string.Concat(license.DataFileLocation, StringTable.GetString2(140917)));
                 if (settings.Length <= 0)
                 {
                     return;

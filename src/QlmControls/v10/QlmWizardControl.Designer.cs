@@ -393,7 +393,7 @@ namespace QlmControls.v10
             {
                 productPropertiesPath = value;
                 if (license != null)
-                    license.ProductPropertiesPath = value;
+                    license.ProductPropertiesFilePath = value;
             }
         }
 

@@ -42,7 +42,7 @@ namespace QlmControls.v10
                     licenseKey = QlmActivationKey;
                 }
 
-                licenseType = license.GetLicenseBinding(licenseKey);
+                licenseType = license.GetBindingFromFeature(licenseKey);
             }
 
             // Each binding type maps to one hardware or environment source. Unmatched types fall
@@ -169,7 +169,7 @@ namespace QlmControls.v10
 
             if (license != null)
             {
-                returnValue = QlmLicense.GetLicenseKey(license, licenseKey, this.GetLicenseIdentifier(licenseKey), ELicenseBinding.None,skipWrites,skipExpiryValidation, true);
+                returnValue = license.ValidateLicenseEx4(licenseKey, this.GetLicenseIdentifier(licenseKey), ELicenseBinding.None,skipWrites,skipExpiryValidation, true);
 
                 status = (int)license.GetStatus();
 
@@ -196,7 +196,7 @@ namespace QlmControls.v10
                             // loop it names the last entry tried, or stays empty when the list had
                             // no entries.
                             retKey = licenseKeyList[index];
-                            returnValue = QlmLicense.GetLicenseKey(license, licenseKey, this.GetLicenseIdentifier(licenseKey));
+                            returnValue = license.ValidateLicenseEx(licenseKey, this.GetLicenseIdentifier(licenseKey));
                             status = (int)license.GetStatus();
                             index += 1;
                         }
@@ -205,7 +205,7 @@ namespace QlmControls.v10
                         // then returns this stored address instead of querying the adapters again.
                         if (!IsSuccessStatus(status))
                         {
-                            if (!QlmLicense.IsLicenseTypeValid(license, QlmLicense.GetLicenseType(license)))
+                            if (!license.IsLicenseTypeValid(license.LicenseType))
                             {
                                 macAddress = retKey;
                             }
@@ -241,7 +241,7 @@ namespace QlmControls.v10
                 var customData = this.CustomData;
 
                 bundleProduct.activationKey = QlmActivationKey;
-                bundleProduct.expiryDate = QlmLicense.GetLicenseExpiryDate(license);
+                bundleProduct.expiryDate = license.ExpiryDate;
 
                 var productInfo = string.Empty;
 
@@ -249,14 +249,14 @@ namespace QlmControls.v10
                 // displayed name.
                 if (String.IsNullOrEmpty(customData))
                 {
-                    productInfo = string.Format(StringTable.GetString2(155010), QlmLicense.GetLicenseMajorVersion(license), QlmLicense.GetLicenseMinorVersion(license));
+                    productInfo = string.Format(StringTable.GetString2(155010), license.MajorVersion, license.MinorVersion);
                 }
                 else
                 {
                     productInfo = customData;
                 }
 
-                bundleProduct.name = QlmLicense.GetLicenseProductName(license) + " " + productInfo;
+                bundleProduct.name = license.ProductName + " " + productInfo;
 
                 // With more than one seat, the count comes from the main license. Otherwise the
                 // bundled product license is validated without writes or expiry checks, and its
@@ -267,17 +267,17 @@ namespace QlmControls.v10
                 }
                 else
                 {
-                    lLicense = QlmLicenseLib.Version2.BundledProduct.GetBundleProductLicense(license);
+                    lLicense = license;
 
                     ValidateLicense(lLicense, QlmActivationKey, true, true);
 
                     bundleProduct.numLicenses = lLicense.NumberOfLicenses;
                 }
 
-                QlmLicenseLib.Version2.QlmLicenseLib2.SetBundledProductLicenseID(bundleProduct, license, this.LicenseId);
+                bundleProduct.licenseID = this.LicenseId;
             }
 
-            QlmBundleProductInfo bundleProductForm = QlmLicenseLib.Version2.BundledProductsManager.AddBundleProduct(bundleProduct, true);
+            QlmBundleProductInfo bundleProductForm = new QlmBundleProductInfo(bundleProduct, true);
             bundleProductForm.InitSettings(
                                 this.QlmFormBackColor,
                                 this.QlmFormHeaderBackColor,
@@ -315,12 +315,12 @@ namespace QlmControls.v10
 
             // All config reads share one response variable, so it holds only the last read's
             // output.
-            string primaryClientId = license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154607), ref response);
-            string secondaryClientId = license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154580), ref response);
-            SecureString secondaryClientSecret = PelreBex.LicenseUtils.StringToSecureString(license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154617), ref response));
-            string tertiaryClientId = license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154143), ref response);
-            SecureString tertiaryClientSecret = PelreBex.LicenseUtils.StringToSecureString(license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154166), ref response));
-            string tenantId = license.ReadConfigValue(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154198), ref response);
+            string primaryClientId = license.GetServerProperty(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154607), out response);
+            string secondaryClientId = license.GetServerProperty(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154580), out response);
+            SecureString secondaryClientSecret = PelreBex.LicenseUtils.StringToSecureString(license.GetServerProperty(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154617), out response));
+            string tertiaryClientId = license.GetServerProperty(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154143), out response);
+            SecureString tertiaryClientSecret = PelreBex.LicenseUtils.StringToSecureString(license.GetServerProperty(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154166), out response));
+            string tenantId = license.GetServerProperty(string.Empty, StringTable.GetString2(154241), StringTable.GetString2(154198), out response);
 
             // The sign-in form is used only when flag 8 is set and at least one of the three
             // client IDs is configured; otherwise the code falls through to the flag 2 and 4
@@ -405,7 +405,7 @@ namespace QlmControls.v10
             {
                 // The code is requested from the web service, and the parsed message is shown in
                 // the entry form. When parsing fails, that message is shown as an error instead.
-                license.RequestAuthorizationCode(this.QlmWebServiceUrl, email, "", machineID, ref response);
+                license.RequestAuthorizationCodeForActivation(this.QlmWebServiceUrl, email, "", machineID, out response);
 
                 ILicenseInfo licenseInfo = new LicenseInfo();
 

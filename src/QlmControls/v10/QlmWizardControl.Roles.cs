@@ -241,7 +241,16 @@ namespace QlmControls.v10
         internal static class ButtonVisibilityProvider { internal static EShowButton GetCancelButtonMode(QlmWizardControl w) { return w.showTryButton; } }
         internal static class TrialChecker { internal static bool Check(QlmWizardControl w) { return w.IsEvaluation; } }
         internal static class EvaluationChecker { internal static bool Check(QlmWizardControl w) { return w.IsEvaluation; } }
-        internal static class ActivationChecker { internal static bool Check(QlmWizardControl w) { return w.activationCompleted; } }
+        internal static class ActivationChecker
+        {
+            internal static bool Check(QlmWizardControl w) { return w.activationCompleted; }
+            /// <summary>QlmCloseFormOnFinish: on a host form that the wizard closes on finish, Escape closes it too (its cancel button is the wizard's Close).</summary>
+            internal static void SetFormDialog(QlmWizardControl w)
+            {
+                Form form = w.FindForm();
+                if (form != null) form.CancelButton = w.closeFormOnFinish ? w.nextButton : null;
+            }
+        }
         internal static class LicenseStatusChecker { internal static bool Check(QlmWizardControl w, ELicenseStatus status) { return w.IsLicenseValid(status); } }
         internal static class ActivationStatusChecker { internal static bool Check(QlmWizardControl w, ELicenseStatus status) { return w.IsFullLicense(status); } }
         internal static class LocalizationEnabledCheck { internal static bool IsEnabled(QlmWizardControl w) { return w.QlmEnableClientLanguageDetection; } }

@@ -17,7 +17,7 @@ namespace QlmControls.v10
     /// Base class for wizard page controls.
     /// </summary>
     [ToolboxItem(false)]
-    public class QlmWizardPage : UserControl
+    public partial class QlmWizardPage : UserControl
     {
         #region Base class members
         /// <summary>

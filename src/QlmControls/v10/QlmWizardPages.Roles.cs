@@ -170,7 +170,7 @@ namespace QlmControls.v10
     internal static class WizardFinisher { internal static void Finish(QlmWizardControl w, object sender, EventArgs e) { w.OnQlmClose(sender, e); } }
     internal static class QlmWizardSupport { internal static void Initialize(QlmWizardPage page, QlmWizardControl parent) { page.WizardParent = parent; page.Invalidate(); } }
     /// <summary>The EULA page's questions to its wizard.</summary>
-    internal static class Functions
+    internal static partial class Functions
     {
         internal static string GetEulaTitle(QlmWizardControl w) { return w.EulaCaptionText; }
         internal static string GetEulaUrl(QlmWizardControl w) { return w.EulaUrlText; }

@@ -153,7 +153,7 @@ namespace QlmControls.v10
             set
             {
                 // The style manager gets the border color too, not only the two buttons.
-                this.QlmStyleManager1.BorderColorButtons = value;
+                base.BorderColorButtons = value;
                 this.okButton.BorderColor = value;
                 this.cancelButton.BorderColor = value;
             }

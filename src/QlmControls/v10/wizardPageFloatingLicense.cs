@@ -8,7 +8,7 @@ using QlmLicenseLib;
 namespace QlmControls.v10
 {
 [ToolboxItem(false)]
-public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
+public partial class wizardPageFloatingLicense : QlmWizardPage, IDisposable
 {
     private System.ComponentModel.IContainer components;
     internal System.Windows.Forms.PictureBox picValid;
@@ -247,7 +247,7 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
             {
                 if (!string.IsNullOrEmpty(_dbNameLabel.Text))
                 {
-                    _fbxBrowseDialog.InitialDirectory = PathUtils.GetPath_AsAbsolute(_dbNameLabel.Text);
+                    _fbxBrowseDialog.SelectedPath = PathUtils.GetPath_AsAbsolute(_dbNameLabel.Text);
                 }
             }
             catch
@@ -581,7 +581,7 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         // picValid
         // 
         picValid.Enabled = false;
-        picValid.Image = Resources.ArrowRight_32x32;
+        picValid.Image = Properties.Resources.ArrowRight_32x32;
         picValid.Location = new System.Drawing.Point(569, 244);
         picValid.Margin = new System.Windows.Forms.Padding(3, 8, 3, 3);
         picValid.MinimumSize = new System.Drawing.Size(24, 24);
@@ -644,7 +644,7 @@ public class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         // picMainIcon
         // 
         picMainIcon.Enabled = false;
-        picMainIcon.Image = Resources.Handshake_256x256;
+        picMainIcon.Image = Properties.Resources.Handshake_256x256;
         picMainIcon.Location = new System.Drawing.Point(13, 12);
         picMainIcon.Margin = new System.Windows.Forms.Padding(8, 12, 8, 8);
         picMainIcon.MinimumSize = new System.Drawing.Size(32, 32);

@@ -9,7 +9,7 @@ using Qlmsvc;
 namespace QlmControls.v10 {
 
   [ToolboxItem(false)]
-  public class wizardPageWelcome : QlmWizardPage {
+  public partial class wizardPageWelcome : QlmWizardPage {
     /// <summary>
     /// Notes fetched for the latest version may carry this marker; only the text after it is shown
     /// as release notes.
@@ -144,7 +144,7 @@ namespace QlmControls.v10 {
         if (wizardParent.license != null && wizardParent.CheckForUpdatesOnStart) {
           // The out arguments overwrite latestVersion, latestVersionUrl and latestVersionNotes for
           // the whole page.
-          wizardParent.license.GetLatestVersion(string.Empty, wizardParent.LocalUPCode, wizardParent.RemoteUPCode, wizardParent.ProdName, wizardParent.PingUrl, wizardParent.ExpectedReply, out latestVersion, out latestVersionUrl, out latestVersionNotes, out htmlNotes);
+          latestVersion = wizardParent.license.GetLatestVersion(string.Empty, wizardParent.QlmProductID, wizardParent.QlmMajorVersion, wizardParent.QlmMinorVersion, out latestVersionUrl, out latestVersionNotes, out htmlNotes);
           try {
             // In the shown code IsMarkDown always returns true, so the notes are always replaced
             // by the text after the marker, or by themselves when there is no marker.
@@ -164,7 +164,7 @@ namespace QlmControls.v10 {
 
         if (wizardParent.IsExpired == false
           && wizardParent.IsDeactivated == false
-          && wizardParent.IsActivated == false) {
+          && wizardParent.IsActivated() == false) {
           // Removing row 3 twice drops the original rows 3 and 4, because the second call sees the
           // rows already shifted up. It only runs when the table has exactly 7 rows.
           if (tableLayoutPanel1.RowCount == 7) {
@@ -417,7 +417,7 @@ namespace QlmControls.v10 {
       if (string.IsNullOrEmpty(latestVersionUrl) == false)
       {
         QlmCheckForUpdatesFrm frmCfu;
-        frmCfu = new QlmCheckForUpdatesFrm(wizardParent.license, latestVersion, latestVersionUrl, latestVersionNotes, wizardParent.RemoteUpdateContractLicenseServerURI, wizardParent.RemoteUpdateOrderLinkPrefix, wizardParent.RemoteUpdatePromoLinkPrefix);
+        frmCfu = new QlmCheckForUpdatesFrm(wizardParent.license, latestVersion, latestVersionUrl, latestVersionNotes, wizardParent.QlmExitProcessAfterInstall, wizardParent.QlmCheckForUpdatesVerifyTrust, wizardParent.QlmCheckForUpdatesPinnedPublisher);
         frmCfu.AutoRunReleaseNotes = wizardParent.AutoRunUpdateReleaseNotes;
         frmCfu.SupressReleaseNotes = wizardParent.SupressUpdateReleaseNotes;
         frmCfu.SetPromotionSettings(

@@ -2080,6 +2080,16 @@ namespace QlmWeb.Properties {
         /// Writes the current in-memory configuration for Program.qlmPath. Setters only change
         /// memory, so changes are lost unless this runs.
         /// </summary>
+        /// <summary>The console's data folder (QlmWebJsonSettings.DataDirectory).</summary>
+        public string DataDirectory {
+            get {
+                return _WebJsonSettings.DataDirectory;
+            }
+            set {
+                _WebJsonSettings.DataDirectory = value;
+            }
+        }
+
         public void Save() {
             // Save to json
             QlmWeb.QlmWebJsonConfig.Save(Program.qlmPath);

@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.IO;
 using QlmServerHelper;
 using QlmServerUtils;
 using Xunit;
@@ -38,6 +39,75 @@ namespace Qlm.Tests
 
             Assert.Equal(new[] { 5, 8, 0, 0 }, QlmProduct.GetSelectedFeatures(product.GetAllSelectedFeatures()));
             Assert.Equal(new[] { 5, 8, 0, 0 }, QlmProduct.GetSelectedFeatures(product.GetAllSelectedFeatures(false)));
+        }
+
+        [Fact]
+        public void WebServiceProfilesAreReadBackAsSaved()
+        {
+            // The web-service options (OptionsWebServiceFrm) keep the console's server profiles in the user folder's connector file.
+            string dir = Path.Combine(Path.GetTempPath(), "qlm-profiles-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            string userDir = PelreBex.TelroNex.UserDir;
+            PelreBex.TelroNex.UserDir = dir;
+            try
+            {
+                WebServiceProfileMgr profiles = new WebServiceProfileMgr();
+                WebServiceProfile profile = new WebServiceProfile();
+                profile.Name = "Local";
+                profile.Url = "http://localhost:5080/qlmservice.asmx";
+                profile.DbEngine = "SqlServer";
+                profile.ProductsFile = Path.Combine(dir, "products.xml");
+                profile.QueriesFile = Path.Combine(dir, "queries.xml");
+                profile.EmailTemplatesFolder = dir;
+                File.WriteAllText(profile.ProductsFile, "<products/>");
+                File.WriteAllText(profile.QueriesFile, "<queries/>");
+                profiles.Add(profile);
+                Assert.True(profiles.Save());
+
+                WebServiceProfileMgr loaded = new WebServiceProfileMgr();
+                Assert.True(loaded.Load(Path.Combine(dir, WebServiceProfile.WSCONNECTORFILENAME), false));
+                WebServiceProfile read = loaded.Find("Local");
+                Assert.NotNull(read);
+                Assert.Equal(profile.Url, read.Url);
+                Assert.Equal("SqlServer", read.DbEngine);
+                Assert.Equal(profile.ProductsFile, read.ProductsFile);
+            }
+            finally
+            {
+                PelreBex.TelroNex.UserDir = userDir;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void UserGroupsAreReadBackAsSaved()
+        {
+            // The affiliates editor (EditAffiliatesFrm) keeps renamed groups and their key quotas in the user groups file.
+            string file = Path.Combine(Path.GetTempPath(), "qlm-groups-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                QlmUserGroupMgr groups = new QlmUserGroupMgr(null);
+                QlmUserGroup resellers = new QlmUserGroup(null, "G7", "G7", 2L, 1L, 1000L, 0L, "5;6");
+                resellers.AffiliateName = "Resellers";
+                resellers.MaxTrialKeys = 40;
+                resellers.CanDeleteKeys = false;
+                groups.AddAffiliate(resellers);
+                Assert.True(groups.SaveToXml(file));
+
+                QlmUserGroupMgr loaded = new QlmUserGroupMgr(null);
+                Assert.True(loaded.LoadFromXml(file));
+                QlmUserGroup read = loaded.FindAffiliate("G7");
+                Assert.NotNull(read);
+                Assert.Equal("Resellers", read.AffiliateName);
+                Assert.Equal(1000L, read.MaxTotalKeys);
+                Assert.Equal(40L, read.MaxTrialKeys);
+                Assert.False(read.CanDeleteKeys);
+                Assert.Equal(new[] { "5", "6" }, read.GetVisibleProductList());
+            }
+            finally
+            {
+                File.Delete(file);
+            }
         }
     }
 }

@@ -1,0 +1,32 @@
+using System;
+
+namespace QlmWeb
+{
+	public partial class OptionsFrm
+	{
+		// The status checks store what the dialog shows before they run (the same reads as OK).
+		private void SaveKeyOptions()
+		{
+			LoadSettings();
+		}
+
+		private void SaveLicenseOptions()
+		{
+			LoadSettings();
+		}
+
+		private void SaveUpdateOptions()
+		{
+			LoadSettings();
+		}
+
+		/// <summary>
+		/// A database server (an SQL engine, as ZallaTraFactory tells them apart) rather than a
+		/// database file: the agent may run the longer reclaim periods on it.
+		/// </summary>
+		private static bool IsLongRunningDatabase(string dbEngine)
+		{
+			return !string.IsNullOrEmpty(dbEngine) && dbEngine.IndexOf("sql", StringComparison.OrdinalIgnoreCase) != -1;
+		}
+	}
+}
