@@ -30,7 +30,7 @@ namespace DrameTix
                 // The data is bound and the grid initialized before the saved layout is restored,
                 // so the restored XML is applied to columns that already exist.
                 limitsGrid.DataSource = _origProduct.ProductProperties.Properties;
-                featureGridView.PopulateColumns();
+                featureMainView.PopulateColumns();
                 layoutFile = Path.Combine(TelroNex.UserDir, StringTable.GetString2(57483));
                 // The layout is optional: with no saved file the grid keeps the columns produced
                 // by initialization.

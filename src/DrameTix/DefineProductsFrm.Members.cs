@@ -35,8 +35,8 @@ namespace DrameTix
         /// </summary>
         private void ApplyFeatures()
         {
-            featureMainView.PostEditor();
-            featureMainView.UpdateCurrentRow();
+            featureGridView.PostEditor();
+            featureGridView.UpdateCurrentRow();
         }
     }
 }

@@ -365,6 +365,7 @@ namespace DrameTix
             Load += ApplyEditionLayout;
             Load += LoadWizardLists;
             generateButton.Click += OnGenerateClicked;
+            dataPathTbox.TextChanged += OnOutputFolderChanged;
             wizardControl.SelectedPageChanged += OnWizardPageChanged;
             Activated += OnWizardActivated;
             FormClosing += OnWizardClosing;

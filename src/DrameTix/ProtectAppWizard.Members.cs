@@ -35,6 +35,11 @@ namespace DrameTix
             ConfigPage.AllowNext = ValidateInputs();
         }
 
+        private void OnOutputFolderChanged(object sender, EventArgs e)
+        {
+            UpdateFinishButton();
+        }
+
         /// <summary>The code can be written once an output folder is chosen.</summary>
         private void UpdateFinishButton()
         {
@@ -58,7 +63,7 @@ namespace DrameTix
 
         /// <summary>
         /// Fills the wizard's lists when it loads: the code-generation targets (AddCodeGenTargets) in the
-        /// language combos, the server profiles and the products.
+        /// language combo, the server profiles and the products.
         /// </summary>
         private void LoadWizardLists(object sender, EventArgs e)
         {
@@ -67,11 +72,9 @@ namespace DrameTix
                 AddCodeGenTargets();
             }
             cbCodeGenTargetLang.Properties.Items.Clear();
-            cbCodeGenTargetUpdateLang.Properties.Items.Clear();
             foreach (CodeGenData data in reffStringsToCheck)
             {
                 cbCodeGenTargetLang.Properties.Items.Add(data);
-                cbCodeGenTargetUpdateLang.Properties.Items.Add(data);
             }
             if (cbCodeGenTargetLang.Properties.Items.Count > 0)
             {

@@ -18,6 +18,10 @@ namespace QlmControls
         {
         }
 
+        public override object GetObject(string name) => GetObject(name, null);
+
+        public override string GetString(string name) => GetString(name, null);
+
         public override object GetObject(string name, CultureInfo culture)
         {
             object obj = null;

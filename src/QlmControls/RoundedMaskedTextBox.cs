@@ -316,7 +316,7 @@ namespace QlmControls
     public override Color ForeColor
     {
       get => this.innerMaskedBox.ForeColor;
-      set => this.innerMaskedBox.ForeColor = value;
+      set => this.innerMaskedBox.ForeColor = value.IsEmpty ? SystemColors.WindowText : value;
     }
 
     /// <summary>change the font</summary>

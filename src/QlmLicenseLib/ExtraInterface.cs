@@ -130,6 +130,7 @@ namespace QlmLicenseLib
     [Guid("0D3E6CA7-7960-4E43-A678-B909E035850F")]
     public interface ILicenseInfo
     {
+        string StatusText { get; }
         void Initialize(DataRow dr);
         void LoadLicenseXml(string licenseXml, string computerID);
         bool IsLicenseValid(string computerID);

@@ -1552,6 +1552,13 @@ public class LicenseInfo : ILicenseInfo, INotifyPropertyChanged
     [XmlElement("customData")]
     public string CustomData { get; set; } = string.Empty;
 
+    [XmlElement("supportEmail")]
+    public string SupportEmail { get; set; } = string.Empty;
+
+    /// <summary>The licence status of the reply as text (its ELicenseStatus flags, e.g. "EKeyPermanent").</summary>
+    [XmlIgnore]
+    public string StatusText => ((ELicenseStatus)LicenseStatus).ToString();
+
     public string SerializeToXml()
     {
         // XmlRoot makes the document element "QuickLicenseManager". Writing to a StringWriter

@@ -55,6 +55,12 @@ namespace QlmLicenseLib
         /// <summary>The computer ID the license validates for (set by the last validation).</summary>
         public string ComputerID => computerID;
 
+        /// <summary>
+        /// The console user an admin update is made for (set before UpdateLicenseInfoEx). The server's
+        /// update operations carry no modifier field, so it is kept on this object only.
+        /// </summary>
+        public string ModifiedBy { get; set; } = string.Empty;
+
         /// <summary>The last error a background step (timer, analytics) met.</summary>
         public string LastErrorMessage => lastErrorMessage;
 

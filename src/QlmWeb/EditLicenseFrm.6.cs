@@ -17,6 +17,14 @@ namespace QlmWeb
         /// <summary>True once the user picked an organization in the dialog.</summary>
         public bool OrganizationModified => organizationWasExplicitlySet;
 
+        // The form has no editors for the modifier or the output folder: the update is made under the
+        // console's own name, and an activation written for a logged computer goes to the user folder.
+        public bool UseDefaultModifier => true;
+
+        public string ModifiedBy => string.Empty;
+
+        public string OutputFolder => PelreBex.TelroNex.UserDir;
+
         /// <summary>
         /// Shows the user data as plain text or as a JSON tree. Text that is not JSON is shown as
         /// plain text.

@@ -304,6 +304,7 @@ namespace QlmWeb
             }
 
             QlmWebUIUtils.PopulateAffiliates(affiliatesMgr, cboAffiliate);
+            licenseModelMgr.InitializeStatuses(engineVersion);
             QlmWebUIUtils.PopulateLicenseModels(licenseModelMgr, cboLicenseModel);
             QlmWebUIUtils.PopulateComputerTypes(cboComputerType);
             QlmWebUIUtils.PopulateOrderStatus(cboOrderStatus);

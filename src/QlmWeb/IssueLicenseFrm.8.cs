@@ -10,12 +10,12 @@ namespace QlmWeb
     public partial class IssueLicenseFrm
     {
         /// <summary>
-        /// A permanent licence model (Permanent, Permanent-Floating: ids 0 and 4 of QlmLicenseModelMgr)
-        /// has no expiry; no model chosen counts as none to check.
+        /// A licence model that needs no expiry (QlmLicenseModel.LicenseModelRequiresExpiryCriteria is
+        /// false); no model chosen counts as none to check.
         /// </summary>
         private static bool IsPermanentModel(QlmLicenseModel model)
         {
-            return model == null || model.Id == -1 || model.Id == 0 || model.Id == 4;
+            return model == null || model.Id == -1 || !model.LicenseModelRequiresExpiryCriteria();
         }
 
         /// <summary>The engine version the licence models are listed for is one of the versions offered.</summary>

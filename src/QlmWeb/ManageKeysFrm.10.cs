@@ -127,13 +127,13 @@ namespace QlmWeb
             {
                 QlmLicenseLib.QlmLicense qlm = connTrx.GetLicenseObject();
                 string errorDetected = string.Empty;
-                bool resultDetectServer = qlm.TestUseLegacy(connTrx.DataConnectionData.ProductName, StringTable.GetString2(701187), out errorDetected);
+                bool resultDetectServer = qlm.UseNetCoreServer(connTrx.CurrentWebServiceProfile.Url);
                 string requestInfo = string.Empty;
                 // Endpoints are switched only when the legacy test succeeds. Otherwise the
                 // instance keeps the endpoints that CreateQlmLicense gave it.
                 if (resultDetectServer == true)
                 {
-                    qlm.SetEndpoints(connTrx.DataConnectionData.DataConnectionCore);
+                    qlm.DefaultWebServiceUrl = connTrx.CurrentWebServiceProfile.Url;
                 }
 
                 qlm.ActivateLicense(string.Empty, key, computerID, string.Empty, string.Empty, string.Empty, out requestInfo);

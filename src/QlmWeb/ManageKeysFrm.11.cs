@@ -149,10 +149,10 @@ namespace QlmWeb
 							objGridView = (DevExpress.XtraGrid.Views.Grid.GridView)sender;
 							if (objGridView != null)
 							{
-								bCheck = InstanceHolder0234.cmwk(objGridView, CellValueReader.cktu(e));
+								bCheck = !objGridView.IsRowSelected(e.RowHandle);
 							}
 						}
-						if (InstanceHolder0244.cmwm(e.Column) == 0 && bCheck)
+						if (e.Column.VisibleIndex == 0 && bCheck)
 						{
 							e.Handled = true;
 						}
@@ -344,22 +344,22 @@ namespace QlmWeb
 			bool bResult;
 			ActivateOnline = false;
 			ActivateOffline = false;
-			txz.clwo(this);
+			Cursor = Cursors.WaitCursor;
 			if (pendingQuery != null)
 			{
-				bResult = InstanceHolder0274.cmws(pendingQuery, keyColumnNames);
+				bResult = RunQuery(pendingQuery, keyColumnNames);
 			}
 			else
 			{
-				bResult = InstanceHolder0274.cmws(currentQuery, keyColumnNames);
+				bResult = RunQuery(currentQuery, keyColumnNames);
 			}
 			// ActivateOffline is set only while the follow-up call runs and reset afterwards, so
 			// the check on it keeps that call from being re-entered.
-			if (bResult && !ActivateOffline && !InstanceHolder0284.cmwu(this))
+			if (bResult && !ActivateOffline && !HasKeys())
 			{
 				ActivateOffline = true;
 				szText = String.Empty;
-				InstanceHolder0294.cmww(this, ref szText);
+				ActivateKey(ref szText);
 				ActivateOffline = false;
 			}
 		}

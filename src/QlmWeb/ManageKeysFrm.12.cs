@@ -157,7 +157,7 @@ namespace QlmWeb
 
                 // Group rows show a count over the GUI column; the "{0} / {1}" format places two
                 // values per group.
-                gridView.GroupSummary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] { new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, IsStr.GUI_COLUMN, null, "{0} / {1}") });
+                gridView.GroupSummary.AddRange(new DevExpress.XtraGrid.GridSummaryItem[] { new DevExpress.XtraGrid.GridGroupSummaryItem(DevExpress.Data.SummaryItemType.Count, "_monthSeed", null, "{0} / {1}") });
                 // The detail view is created in InitializeLayoutView, so this line relies on that
                 // method having run first; otherwise detailGridView is null here.
                 detailGridView.CustomDrawCell += new DevExpress.XtraGrid.Views.Base.RowCellCustomDrawEventHandler(PaintExpiryDateCell);

@@ -67,7 +67,7 @@ namespace QlmWeb
 					// missing parent folders.
 					Directory.CreateDirectory(strFolder);
 					QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
-					qlmLicense.ActivateLicenseOnMultipleComputers(string.Empty, activationLog.ActivationKey, activationLog.ComputerID, activationLog.ComputerName, activationLog.ProductID, strFolder, out strResults);
+					qlmLicense.ActivateLicense(string.Empty, activationLog.ActivationKey, activationLog.ComputerID, activationLog.ComputerName, string.Empty, string.Empty, out strResults);
 					// Parse results to get Error message, if any
 					QlmLicenseLib.ILicenseInfo parsedLicenseInfo = new QlmLicenseLib.LicenseInfo();
 					strError = string.Empty;

@@ -166,17 +166,10 @@ namespace QlmWeb
 
                         // The name comparison ignores case. Only the user history query turns on
                         // ActivateOnline.
-                        if (String.Compare(currentQuery.Name, IsUQLMW.USER_HISTORY_NAME_KEY, true) == 0) {
+                        if (String.Compare(currentQuery.kindOfQry, StringTable.GetString2(644639), true) == 0) {
                             ActivateOnline = true;
                         }
                         else { ActivateOnline = false; }
-
-                        string WEB_EXTENSION = PelreBex.TelroNex.WEB_EXTENSION;
-                        // The partner account query uses the mobile web extension. Every other
-                        // query uses the default one.
-                        if (String.Compare(currentQuery.Name, IsUQLMW.INTEGRATED_PARTNER_ACCOUNT_NAME, true) == 0) {
-                            WEB_EXTENSION = PelreBex.TelroNex.MOBILE_WEB_EXTENSION;
-                        }
 
                         if (QueryLicenseKeys(ActivateOnline, false, ref redirect, ref strResult) == true) {
                             ProcessSearchResults(redirect, strResult, ActivateOnline, false);
@@ -370,7 +363,7 @@ namespace QlmWeb
             }
             // Used when the saved default is not found among the group items. It keeps
             // currentQuery pointing at some query, but nothing is selected in the menu.
-            currentQuery = webUtils.DataConnection.queriesMgr.GetQuery(IsUQLMW.EVALUATION_SERVER_QUERY); // Make sure some query is selected.
+            currentQuery = webUtils.DataConnection.queriesMgr.Queries.Count > 0 ? webUtils.DataConnection.queriesMgr.Queries[0] : null; // Make sure some query is selected.
         }
         #endregion Menu populate
     }

@@ -840,6 +840,28 @@ public partial class ManageKeysFrm : FluentDesignForm
 	}
 
 	/// <summary>
+	/// Runs a query's SQL on the server and shows the keys it returns (the key list's refresh);
+	/// false when there is no query or nothing could be loaded. The key status names the caller
+	/// passes are not part of the request.
+	/// </summary>
+	private bool RunQuery(IsQuery query, string[] keyStatusNames)
+	{
+		if (query == null)
+		{
+			return false;
+		}
+		return LoadKeys(webUtils.DataConnection.queriesMgr.ParseSql(query.Sql), string.Empty, ActivateOnline, false) >= 0;
+	}
+
+	/// <summary>
+	/// The key list shows at least one key.
+	/// </summary>
+	private bool HasKeys()
+	{
+		return activeView != null && activeView.RowCount > 0;
+	}
+
+	/// <summary>
 	/// Shows a short notice over the key list.
 	/// </summary>
 	private void ShowInfoPanel(string caption, string message, bool information)

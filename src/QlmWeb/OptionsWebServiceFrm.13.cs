@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.IO;
+using PelreBex;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 
@@ -70,6 +73,104 @@ namespace QlmWeb
         private void UpdateControls()
         {
             applyButton.Enabled = settingsChanged;
+        }
+
+        /// <summary>A new profile of that name, added to the profiles (the caller names it and saves).</summary>
+        private QlmServerUtils.WebServiceProfile AddNewProfile(string name)
+        {
+            QlmServerUtils.WebServiceProfile profile = new QlmServerUtils.WebServiceProfile();
+            profile.Name = name;
+            webUtils.WebServiceProfileManager.Add(profile);
+            return profile;
+        }
+
+        /// <summary>The portal licence keys of the grid become the profile's key list (';' between keys, as it is read).</summary>
+        private void ApplyPortalLicenses(QlmServerUtils.WebServiceProfile profile)
+        {
+            if (portalLicenseKeyList.Count > 0)
+            {
+                profile.PortalLicenseKeys = string.Join(";", portalLicenseKeyList.ConvertAll(license => license.ActivationKey));
+            }
+        }
+
+        /// <summary>
+        /// Installing the web service on a server machine (its installer downloaded and run there) is
+        /// not in this code: nothing is deployed and false is answered.
+        /// </summary>
+        private bool DeployWebService(QlmServerUtils.WebServiceProfile profile)
+        {
+            TelroNex.m_evtLog.WriteWarning(profile.Name, 82, "OptionsWebServiceFrm");
+            return false;
+        }
+
+        /// <summary>
+        /// The products file of the profile: browse picks it; validate asks the server whether its
+        /// products match the console's (ValidateProductsXml) and gives the server's message.
+        /// </summary>
+        private void AutomaticConfigurationSetUp(bool browse, bool validate, ref string message)
+        {
+            if (browse)
+            {
+                using (OpenFileDialog dialog = new OpenFileDialog())
+                {
+                    dialog.FileName = displayNameEdit.Text;
+                    if (dialog.ShowDialog(this) == DialogResult.OK)
+                    {
+                        displayNameEdit.Text = dialog.FileName;
+                    }
+                }
+            }
+            if (validate)
+            {
+                string result;
+                BuildLicense().VerifyProductsFileSync(ServerUrl.Text, out result);
+                message = result;
+            }
+        }
+
+        /// <summary>The searches (queries) file of the profile loads: its name when it does, else the reason.</summary>
+        private void CheckSearchesFile(ref string message)
+        {
+            string file = profileDirEdit.Text;
+            message = File.Exists(file) && new QlmServerUtils.IsQueriesMgr().LoadQueries(file)
+                ? file : string.Format(StringResources.SearchesFileNotValid, file);
+        }
+
+        /// <summary>The portal's tables folder exists (created when missing).</summary>
+        private static void GetWebTables(string tablesFolder, bool azureService)
+        {
+            Directory.CreateDirectory(tablesFolder);
+        }
+
+        /// <summary>
+        /// Copies the portal's common files (the source folder's files) into the root folder, keeping
+        /// files already there; the files copied come back in files.
+        /// </summary>
+        private void CopyCommonFiles(string rootFolder, string dbHost, string dbCatalog, string dbUser, string dbPassword,
+            string communicationKey, string adminKey, string serverUrl, bool azureService, string appUrl, ref List<string> files)
+        {
+            files = new List<string>();
+            Directory.CreateDirectory(rootFolder);
+            if (!Directory.Exists(SourceFolder.Text))
+            {
+                return;
+            }
+            foreach (string source in Directory.GetFiles(SourceFolder.Text))
+            {
+                string target = Path.Combine(rootFolder, Path.GetFileName(source));
+                if (!File.Exists(target))
+                {
+                    File.Copy(source, target);
+                    files.Add(target);
+                }
+            }
+        }
+
+        /// <summary>A new settings row's name: "Setting" and the row number.</summary>
+        private string GetNewRowName()
+        {
+            int number = mainGridView.RowCount;
+            return "Setting" + number;
         }
 
         /// <summary>Refreshes the portal licences grid and fits its columns.</summary>

@@ -74,9 +74,6 @@ namespace QlmWeb
          string                  strDrResult;
          QlmLicenseLib.ResultDataMgr   resultDataMgr;
 
-         // The same call is made twice with 10.
-         SingletonHolder0093.bgcf(10);
-         SingletonHolder0093.bgcf(10);
 
          try
          { 
@@ -402,7 +399,7 @@ namespace QlmWeb
 
                p.LoggingLevel = (int)clientsModeCombo.SelectedItem;
 
-               InstanceHolder2004.cnka(this, p);
+               ApplyPortalLicenses(p);
 
                authOption     = (WebAuthOption)authComboBox.SelectedItem;
 
@@ -445,7 +442,6 @@ namespace QlmWeb
          // in below.
          bool bChanged = settingsChanged;
 
-         InstanceHolder2034.cnkg(webUtils, webProfile);
          ServerUrl.Text                = webProfile.Url;
          disasterRecoveryUrlEdit.Text  = webProfile.DisasterRecoveryUrl;
 
@@ -513,12 +509,12 @@ namespace QlmWeb
          profileInfoEdit.Text = webProfile.EmailTemplatesFolder;
 
          portSpin.Value = Convert.ToDecimal(webProfile.DeleteLogsAfterXDays);
-         InstanceHolder2054.cnkk(this, ProductNameReader.aypw(webProfile));
-         InstanceHolder2064.cnkm(this, webProfile);
+         Text = webProfile.Name;
+         SelectAuthentication(webProfile);
          // Set only after all controls are filled, so changes made while loading do not count as
          // user edits.
          settingsChanged = bChanged;
-         InstanceHolder2074.cnko(this, false);
+         m_bCurLicChanged = false;
 
          // The database tab and arcg are hidden in this mode and shown otherwise.
          if (webUtils.IsVirtualMode)

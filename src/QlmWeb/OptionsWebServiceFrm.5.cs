@@ -333,7 +333,7 @@ namespace QlmWeb
         {
             // Profiles are saved whenever the aquf flag is set, even if the wizard was cancelled;
             // the wizard's result is still returned to the caller.
-            bool bDialogResult = QlmWebUtils.WebProfileOptionsWizardFrm.Showdialog(this, currentProfile);
+            bool bDialogResult = ValidateForm() && ApplyFormToProfile(currentProfile);
 
             if (settingsChanged)
                 webUtils.WebServiceProfileManager.Save();

@@ -518,7 +518,7 @@ public partial class OptionsWebServiceFrm : XtraForm
    {
       string? outputBoxMsg = null;
 
-      VclUtils.AutomaticConfigurationSetUp(this, true, false, ref outputBoxMsg);
+      AutomaticConfigurationSetUp(true, false, ref outputBoxMsg);
    }
 
    #endregion
@@ -537,9 +537,9 @@ public partial class OptionsWebServiceFrm : XtraForm
 
          // Both checks run under the wait cursor, and the finally puts the cursor back even if one
          // of them throws.
-         VclUtils.AutomaticConfigurationSetUp(this, false, true, ref outputBoxMsg);
+         AutomaticConfigurationSetUp(false, true, ref outputBoxMsg);
 
-         VclUtils.CheckSearchesFile(this, ref searchesMsg);
+         CheckSearchesFile(ref searchesMsg);
       }
       finally
       {

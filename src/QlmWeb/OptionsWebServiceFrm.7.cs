@@ -32,8 +32,7 @@ namespace QlmWeb
 				tables = Path.Combine(SourceFolder.Text, 
 						StringTable.GetString2(529347));
 				
-				WebDbUtils
-					.GetWebTables(this, tables, azureService);
+				GetWebTables(tables, azureService);
 
 				result = string.Format(StringTable.GetString2(529324), 
 						tables, failedMessage);
@@ -171,7 +170,7 @@ namespace QlmWeb
 		{
 			List<string>? source = null;
 
-			PortalUtils.CopyCommonFiles(rootFolder, 
+			CopyCommonFiles(rootFolder, 
 				DatabaseHost.Text, DatabaseCatalog.Text, 
 				DatabaseUser.Text, DatabasePassword.Text, 
 				DatabaseServer.Text, DatabaseName.Text, 
@@ -184,7 +183,7 @@ namespace QlmWeb
 			{
 				Trace.WriteLine(file);
 			}
-			FormUtils.DisplayMessageInformation(this, rootFolder, azureService);
+			XtraMessageBox.Show(this, rootFolder, TelroNex.PRODUCT_NAME);
 		}
 
 		/// <summary>

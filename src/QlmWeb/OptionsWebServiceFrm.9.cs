@@ -22,7 +22,7 @@ namespace QlmWeb
                 int index = -1;
 
                 // Create a new configuration
-                currentProfile = new QlmServerUtils.WebServiceProfile(UpdateTools.GetCurrentQlmProductCode(webUtils), licenseComboBox.Text);
+                currentProfile = AddNewProfile(licenseComboBox.Text);
 
                 // Get the name of the new configuration
                 dlg.Name = currentProfile.Name;
@@ -67,7 +67,7 @@ namespace QlmWeb
                         Cursor = Cursors.WaitCursor;
 
                         // Delete the current configuration
-                        WbsUtils.UIFactory.DeleteConfiguration(UpdateTools.GetCurrentQlmProductCode(webUtils), licenseComboBox.Text);
+                        webUtils.WebServiceProfileManager.Remove(licenseComboBox.Text); webUtils.WebServiceProfileManager.Save();
                         licenseComboBox.Properties.Items.RemoveAt(index);
                         settingsChanged = true;
 
@@ -139,7 +139,7 @@ namespace QlmWeb
                             // Each profile is deployed one after another on the UI thread; a
                             // failed deployment is only traced and the loop continues with the
                             // next profile.
-                            if (UpdateTools.DownloadWsMsi(webUtils, profile, profile.Name, profile.InstallDir, false, false, this, false, false, DCstrList))
+                            if (DeployWebService(profile))
                                 Trace.WriteLine(string.Format("{0}: Deployed", profile.Name));
                             else
                                 Trace.WriteLine(string.Format("{0}: Not Deployed", profile.Name));
@@ -291,7 +291,7 @@ namespace QlmWeb
 
                     // Persists the copy before adding it to the combo box, so a failure here
                     // leaves the list unchanged and is reported through the catch below.
-                    WbsUtils.UIFactory.SaveConfiguration(UpdateTools.GetCurrentQlmProductCode(webUtils), copy);
+                    webUtils.WebServiceProfileManager.Add(copy); webUtils.WebServiceProfileManager.Save();
 
                     licenseComboBox.Properties.Items.Add(copy);
                     licenseComboBox.SelectedItem = copy;
@@ -349,7 +349,7 @@ namespace QlmWeb
                 if (DialogResult.OK != frmPatch.ShowDialog(this))
                     return;
 
-                string productPatchCode = frmPatch.TargetVersion;
+                string productPatchCode = frmPatch.Filter;
 
                 // Defaults to No, so pressing Enter at the confirmation does not deploy the patch.
                 if (DialogResult.Yes != MessageBox.Show(this, "You are about to deploy a patch to \"Web\" licenses.\r\n\r\nAre you sure you want to do this?", PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2))
@@ -361,7 +361,7 @@ namespace QlmWeb
                 try
                 {
                     Cursor.Current = Cursors.WaitCursor;
-                    patchSuccess = PatchLicWebUtils.PatchWebLicense(QLMRegister, string.Empty, productPatchCode, ref outputLog);
+                    patchSuccess = QLMRegister.UpgradeProductProperties(string.Empty, productPatchCode, out outputLog);
                 }
                 catch (Exception ex)
                 {

@@ -168,6 +168,7 @@ namespace QlmWeb
                 PopulateLoggingLevels();
                 PopulateRepairOptions();
                 PopulateTimeZones();
+                FillAuthOptions();
 
                 if (currentProfile != null)
                 {

@@ -37,6 +37,7 @@ namespace QlmWeb
         internal static string MsgGettingData => GetString("MsgGettingData");
         internal static string DuplicateServerSettingKey => GetString("DuplicateServerSettingKey");
         internal static string ProfilesCount => GetString("ProfilesCount");
+        internal static string SearchesFileNotValid => GetString("SearchesFileNotValid");
         internal static string ActivationsTableName => GetString("ActivationsTableName");
         internal static string AtLeastOneKeyShoudBeSelectedMsg => GetString("AtLeastOneKeyShoudBeSelectedMsg");
         internal static string CalendarImageFileName => GetString("CalendarImageFileName");

@@ -327,7 +327,7 @@ namespace QlmControls.v10
                     }
                 }
 
-                floatingLicense = QlmFloatingAgainstClient.Create(
+                floatingLicense = new QlmFloatingLicenseMgr(
                     computerID, floatingLicenseDb, string.Empty, license);
             }
 
@@ -458,7 +458,7 @@ namespace QlmControls.v10
                 }
                 else
                 {
-                    floatingLicense = QlmFloatingAgainstClient.Create(
+                    floatingLicense = new QlmFloatingLicenseMgr(
                         computerID, license);
                 }
 

@@ -352,7 +352,7 @@ namespace QlmControls.v10
             this.activationMethodPage.Location = new System.Drawing.Point(0, 0);
             this.activationMethodPage.Margin = new System.Windows.Forms.Padding(4);
             this.activationMethodPage.Name = StringTable.GetString2(257793);
-            jzd.bsci(this.activationMethodPage, true);
+            this.activationMethodPage.PerformOnlineActivation = true;
             this.activationMethodPage.Size = new System.Drawing.Size(660, 512);
             this.activationMethodPage.TabIndex = 2;
             this.activationMethodPage.WizardParent = null;

@@ -197,7 +197,7 @@ namespace QlmControls.v10 {
                 if (license != null && ActivationKeyChecker.Check(LicenseConverter.Convert(license)))
                     flag = LicenseKeyValidator.Validate(license, activationKey);
                 else if (licenseModel != 0)
-                    flag = LicenseModelConversionPredicate.Test(licenseModel);
+                    flag = QlmLicense.IsLicenseModelTrialLicense(licenseModel);
             }
             return flag;
         }
@@ -209,7 +209,7 @@ namespace QlmControls.v10 {
         {
             var flag = HasFlags(A_1, QlmLicenseLib.ELicenseStatus.EKeyDemo);
             if (flag && licenseModel != 0)
-                flag = LicenseModelChecker.Check(licenseModel);
+                flag = QlmLicense.IsLicenseModelTrialLicense(licenseModel);
             return flag;
         }
 

@@ -162,7 +162,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                     if (!KeyComparer.AreEqual(storedComputerKey, appMac))
                     {
                         ActivationLog.Append(this, string.Format(StringTable.GetString2(157127), storedComputerKey, appMac));
-                        LicenseStatusResetter.Reset(this.license, 0);
+                        this.license.ClearValidationResults();
                     }
                     else
                     {
@@ -304,9 +304,9 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
 
             if (FloatingLicenseChecker.UsesFloatingLicense(this))
             {
-                var floatingLicenseMgr = FloatingLicenseMgrFactory.Create(string.Empty, this.license);
+                var floatingLicenseMgr = new QlmFloatingLicenseMgr(string.Empty, this.license);
                 var path = string.Empty;
-                FloatingLicenseFileLocator.GetFilePath(floatingLicenseMgr, ref path);
+                floatingLicenseMgr.ReadFloatingLicenseLocation(ref path);
                 if (!string.IsNullOrEmpty(path))
                 {
                     FloatingLicenseFileDeleter.Delete(this, path, ref generatedMac);
@@ -340,7 +340,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 if (ComputerKeyReader.TryRead(this.license, string.Empty, ref text, ref requestDate))
                 {
                     var dosInstallerStyle = InternetLicenseChecker.IsInternetLicense(this);
-                    InstanceHolder321.CreateDeactivationRequest(this.license, string.Empty, key, GetLicenseIdentifier(key), string.Empty, !dosInstallerStyle, dosInstallerStyle, ref text);
+                    this.license.ReleaseLicense(string.Empty, key, GetLicenseIdentifier(key), string.Empty, !dosInstallerStyle, dosInstallerStyle, out text);
                     ILicenseInfo licenseInfo = new LicenseInfo();
                     // A successful parse updates the reference count for the key and marks the
                     // deactivation successful.
@@ -366,7 +366,7 @@ public partial class QlmWizardControl : UserControl, ISupportInitialize
                 }
                 else if (MessageBox.Show(this, SingletonHolderBof.Get(), InstanceHolder558.GetCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
                 {
-                    var win = new QlmScanQrCodeFrm(this, SingletonHolderBoh.Get(), QrCodeDataProvider.GetData(this), "Source:QRCODE", FloatingLicenseOption.IsEnabled(this), InternetLicenseOption.IsEnabled(this));
+                    var win = new QlmScanQrCodeFrm(this, SingletonHolderBoh.Get(), this.QlmCustomerSiteUrl, "Source:QRCODE", FloatingLicenseOption.IsEnabled(this), InternetLicenseOption.IsEnabled(this));
                     win.InitSettings(this.QlmFormBackColor, this.QlmFormHeaderBackColor, this.QlmFormHeaderForeColor, this.QlmFormLeftPanelColor, this.QlmFormFooterColor, this.QlmForeColorControls, this.QlmForeColorText, this.QlmForeColorResult, this.QlmBackColorButtons, this.QlmForeColorButtons, this.QlmHoverBackColorButtons, this.QlmHoverForeColorButtons, this.QlmHoverColor, this.QlmBackColorText, this.QlmBorderColorText, this.QlmFontButtons, this.QlmFontLabels, this.QlmFontText, this.QlmBorderColorButtons, this.QlmButtonBorderRadius, this.QlmTextFieldBorderRadius);
                     win.ShowDialog(this);
                     // The QR and manual paths count as successful as soon as the form is shown,

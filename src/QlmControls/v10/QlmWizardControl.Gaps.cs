@@ -13,6 +13,16 @@ namespace QlmControls.v10
     // points at the wizard's, the licence's or the floating manager's own member where one does the work.
     public partial class QlmWizardControl
     {
+        /// <summary>
+        /// Creating the control registers its pages (AddPages, which nothing called) when none are registered yet: the
+        /// constructor ends in OnCreateControl, and PostInitialize "creates the control again" for the same reason.
+        /// </summary>
+        protected override void OnCreateControl()
+        {
+            if (wizardPages.Count == 0 && welcomePage != null) AddPages();
+            base.OnCreateControl();
+        }
+
         /// <summary>Text shown in place of the version in the licence-details pop-up; none by default.</summary>
         private string CustomData { get; set; }
         /// <summary>The id the licence-details pop-up shows for the bundle: the licensed product's.</summary>
@@ -67,11 +77,6 @@ namespace QlmControls.v10
                 new QlmFloatingLicenseMgr().StoreFloatingLicenseLocation(db, out user, out machine, out error);
             }
         }
-        internal static class QlmFloatingAgainstClient
-        {
-            internal static QlmFloatingBase Create(string computerID, string db, string password, QlmLicense license) { return new QlmFloatingLicenseMgr(computerID, db, password, license); }
-            internal static QlmFloatingBase Create(string computerID, QlmLicense license) { return new QlmFloatingLicenseMgr(computerID, license); }
-        }
         /// <summary>The floating pieces' trace lines (the wizard's event log); LoadFloatingLicense turns them off once its manager exists.</summary>
         internal static class QlmTrace
         {
@@ -108,10 +113,6 @@ namespace QlmControls.v10
         }
 
         // Deactivation (QlmWizardControl.9.cs).
-        /// <summary>A changed computer key: the licence's validation results are cleared, so nothing stands as valid.</summary>
-        internal static class LicenseStatusResetter { internal static void Reset(QlmLicense license, int status) { license.ClearValidationResults(); } }
-        internal static class FloatingLicenseMgrFactory { internal static QlmFloatingBase Create(string nodeName, QlmLicense license) { return new QlmFloatingLicenseMgr(nodeName, license); } }
-        internal static class FloatingLicenseFileLocator { internal static bool GetFilePath(QlmFloatingBase mgr, ref string path) { return mgr.ReadFloatingLicenseLocation(ref path); } }
         internal static class FloatingLicenseFileDeleter
         {
             internal static void Delete(QlmWizardControl w, string path, ref string message)
@@ -133,15 +134,6 @@ namespace QlmControls.v10
                 return !string.IsNullOrEmpty(c);
             }
         }
-        /// <summary>The release of the key on the licence server (ReleaseLicense); its answer is parsed by the caller.</summary>
-        internal static class InstanceHolder321
-        {
-            internal static void CreateDeactivationRequest(QlmLicense license, string url, string key, string computerID, string computerKey, bool logRelease, bool useActivationCount, ref string response)
-            {
-                license.ReleaseLicense(url, key, computerID, computerKey, logRelease, useActivationCount, out response);
-            }
-        }
-        internal static class QrCodeDataProvider { internal static string GetData(QlmWizardControl w) { return w.computerKey; } }
         /// <summary>The manual path: the verification code in the authorization-code pop-up, to be read out to the vendor.</summary>
         internal static class VerificationFormFactory
         {
@@ -164,11 +156,6 @@ namespace QlmControls.v10
         }
         private static string UserDataKey { get { return StringTable.GetString2(162497); } }
 
-        // Licence-model tests of IsFullLicense/IsLicenseValid: they only narrow a demo status (a key already marked demo stays so
-        // only when its model is a trial one); they never make a status valid.
-        internal static class LicenseModelChecker { internal static bool Check(ELicenseModel model) { return QlmLicense.IsLicenseModelTrialLicense(model); } }
-        internal static class LicenseModelConversionPredicate { internal static bool Test(ELicenseModel model) { return QlmLicense.IsLicenseModelTrialLicense(model); } }
-
         /// <summary>The culture the licence's requests carry (CultureName): the user's.</summary>
         private string Locale { get { return System.Globalization.CultureInfo.CurrentUICulture.Name; } }
         /// <summary>Tokens of a hosted licence server (online / offline validation): none unless the host sets them.</summary>
@@ -179,7 +166,6 @@ namespace QlmControls.v10
         internal string ContentViewer { get; set; }
         internal string LoaderId { get; set; }
         internal bool ShowActions { get; set; }
-        internal static class jzd { internal static void bsci(wizardPageActivationMethod page, bool value) { page.PerformOnlineActivation = value; } }
 
         // The privacy consent and analytics of qlmwizardcontrol.8.cs, on the licence's and QlmAnalytics' own members.
         /// <summary>The consent can be read when the licence server answers (Ping).</summary>
@@ -193,21 +179,6 @@ namespace QlmControls.v10
                 return ok;
             }
         }
-        internal static class CustomerInfoLoader { internal static IQlmCustomerInfo Load(QlmLicense license, string url, string key) { return license.GetCustomerInfo(url, key); } }
-        /// <summary>The customer whose consent is published (UpdatePrivacyConsent takes the customer's e-mail).</summary>
-        internal static class PrivacyPolicyUrlReader { internal static string GetUrl(IQlmCustomerInfo customer) { return customer.Email; } }
-        internal static class ConsentPublisher
-        {
-            internal static bool MarkAsPublished(QlmLicense license, string url, string email, bool consent, ref string response)
-            {
-                string r; bool ok = license.UpdatePrivacyConsent(url, email, consent, out r); response = r; return ok;
-            }
-        }
-        internal static class AnalyticsOptInReader { internal static bool IsOptedIn(QlmWizardControl w) { return w.QlmEnableAnalytics; } }
-        internal static class AnalyticsFactory { internal static QlmAnalytics Create(QlmLicense license) { return new QlmAnalytics(license); } }
-        internal static class AnalyticsKeyReader { internal static string ReadKey(QlmAnalytics a, ref string message) { string m; string id = a.ReadInstallID(out m); message = m; return id; } }
-        internal static class AnalyticsKeyWriter { internal static bool WriteKey(QlmAnalytics a, string key, ref string message) { string m; bool ok = a.WriteInstallID(key, out m); message = m; return ok; } }
-        internal static class AnalyticsUnpublisher { internal static bool Unpublish(QlmAnalytics a, string key, ref string message) { string m; bool ok = a.RemoveInstall(key, out m); message = m; return ok; } }
         /// <summary>The install record (AddInstallEx/UpdateInstallEx); the product fields are the analytics' licence's, the campaign values its custom data.</summary>
         internal static class AnalyticsPublisher
         {
@@ -225,21 +196,13 @@ namespace QlmControls.v10
                 return a.UpdateInstallEx(installID, softwareVersion, osVersion, computerName, computerID, activationKey, computerKey, trial, l.ProductName, l.MajorVersion, l.MinorVersion, campaign, medium, source);
             }
         }
-        internal static class HashProvider { internal static bool Verify(string key) { return QlmLicense.IsLicenseKeyTrialLicense(key); } }
+        /// <summary>The install record's software version (AddInstallEx's first value): the host application's version.</summary>
         internal static class LanguageReader { internal static string GetLanguage(QlmWizardControl w) { return w.QlmApplicationVersion; } }
-        internal static class AnalyticsVersionReader { internal static string GetVersion(QlmAnalytics a) { return a.GetOperatingSystem(); } }
-        internal static class ComputerNameProvider { internal static string GetComputerName() { return Environment.MachineName; } }
-        internal static class InstanceHolder177 { internal static string GetValue(QlmWizardControl w) { return w.QlmComputerID; } }
         /// <summary>Where the install came from (campaign, medium, source): the host sets them; none by default.</summary>
         internal static class UtmCampaignReader { internal static string GetCampaign(QlmLicense license) { return UtmCampaign ?? string.Empty; } }
         internal static class UtmMediumReader { internal static string GetMedium(QlmLicense license) { return UtmMedium ?? string.Empty; } }
         internal static class UtmSourceReader { internal static string GetSource(QlmLicense license) { return UtmSource ?? string.Empty; } }
         internal static string UtmCampaign, UtmMedium, UtmSource;
-        /// <summary>The other activation of a key (by the method given): the wizard's online activation.</summary>
-        internal static class AlternateActivationHandler
-        {
-            internal static bool TryActivate(QlmWizardControl w, EActivationMethod method, string email, string username, SecureString pwd) { return w.ActivateLicense(method, email, username, pwd); }
-        }
     }
 
     /// <summary>

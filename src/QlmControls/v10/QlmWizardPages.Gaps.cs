@@ -199,11 +199,6 @@ namespace QlmControls.v10
         internal static QlmFloatingLicenseMgr InitFloatingDbMgr(string nodeName, QlmLicense license) { return new QlmFloatingLicenseMgr(nodeName, license); }
         internal static bool IsRelativePath(string path) { return !Path.IsPathRooted(path); }
     }
-    internal static class FloatingDbNames
-    {
-        internal static bool GetDbName(this QlmFloatingLicenseMgr mgr, ref string dbName) { return mgr.ReadFloatingLicenseLocation(ref dbName); }
-        internal static FloatingDbType GetDbType(this QlmFloatingLicenseMgr mgr, string dbName) { return mgr.GuessFloatingDbType(dbName); }
-    }
     internal sealed class FileUtils
     {
         internal static readonly FileUtils Instance = new FileUtils();

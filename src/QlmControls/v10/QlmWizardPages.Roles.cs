@@ -89,7 +89,7 @@ namespace QlmControls.v10
     internal static class KeyUpdateFinisher { internal static void Run(QlmWizardControl w) { w.ResumeLayout(true); } }
     internal static class OfflineRequestBuilder { internal static void Build(QlmWizardControl w, string key, string computerKey) { w.QlmActivationKey = key; } }
     internal static class MessageCaptionProvider { internal static string Get(QlmWizardControl w) { return w.QlmProductName; } }
-    internal static class QrCodeTextProvider { internal static string Get(QlmWizardControl w) { return ResponseTextProvider.GetResponse(w); } }
+    internal static class QrCodeTextProvider { internal static string Get(QlmWizardControl w) { return w.QlmCustomerSiteUrl; } }
     internal static class QrCodeOptionA { internal static bool Get(QlmWizardControl w) { return w.IsFloating; } }
     internal static class QrCodeOptionB { internal static bool Get(QlmWizardControl w) { return w.license != null && w.license.IsLicenseTypeACloudLicense(w.license.LicenseType); } }
     internal static class UrlProvider { internal static string GetUrl(QlmWizardControl w) { return w.QlmLicenseSiteUrl; } }

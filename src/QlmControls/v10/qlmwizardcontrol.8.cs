@@ -218,7 +218,7 @@ namespace QlmControls.v10
                 else if (license.IsLicenseTypeValid(license.LicenseType))
                 {
                     activationInfo = string.Concat(activationInfo, MessageFormatter2.Format(StringTable.GetString2(153579), activationKey));
-                    if (AlternateActivationHandler.TryActivate(this, EActivationMethod.ActivationKey, string.Empty, string.Empty, null))
+                    if (ActivateLicense(EActivationMethod.ActivationKey, string.Empty, string.Empty, null))
                         activationCompleted = true;
                 }
                 else
@@ -258,15 +258,15 @@ namespace QlmControls.v10
             {
                 if (ConsentStatusReader.GetStatus(license, string.Empty, ref dateissued, ref validuntil))
                 {
-                    IQlmCustomerInfo privacyconsent = CustomerInfoLoader.Load(license, string.Empty, ActivationKeyReader2.GetKey(this));
+                    IQlmCustomerInfo privacyconsent = license.GetCustomerInfo(string.Empty, ActivationKeyReader2.GetKey(this));
                     if (privacyconsent != null)
                     {
-                        if (!string.IsNullOrEmpty(PrivacyPolicyUrlReader.GetUrl(privacyconsent)))
+                        if (!string.IsNullOrEmpty(privacyconsent.Email))
                         {
                             // Consent is recorded as published only when the customer record holds
                             // a privacy policy URL; the issued date it returns is then read back
                             // as license info to confirm the record.
-                            ConsentPublisher.MarkAsPublished(license, string.Empty, PrivacyPolicyUrlReader.GetUrl(privacyconsent), true, ref dateissued);
+                            license.UpdatePrivacyConsent(string.Empty, privacyconsent.Email, true, out dateissued);
 
                             ILicenseInfo licinfo = new LicenseInfo();
                             string errCode = string.Empty;
@@ -292,17 +292,17 @@ namespace QlmControls.v10
 
             // Nothing is sent unless the user opted in, and nothing is sent while consent status
             // cannot be read.
-            if (AnalyticsOptInReader.IsOptedIn(this))
+            if (QlmEnableAnalytics)
             {
                 try
                 {
-                    QlmAnalytics analytics = AnalyticsFactory.Create(license);
-                    string key = AnalyticsKeyReader.ReadKey(analytics, ref keyInfo);
+                    QlmAnalytics analytics = new QlmAnalytics(license);
+                    string key = analytics.ReadInstallID(out keyInfo);
 
                     // The hash check uses the computer key when one exists and falls back to the
                     // activation key when it is empty, so the result always refers to the most
                     // specific key held.
-                    bool lkp = HashProvider.Verify(string.IsNullOrEmpty(QlmComputerKey) ? activationKey : QlmComputerKey);
+                    bool lkp = QlmLicense.IsLicenseKeyTrialLicense(string.IsNullOrEmpty(QlmComputerKey) ? activationKey : QlmComputerKey);
                     if (ConsentStatusReader.GetStatus(license, string.Empty, ref dateissued, ref validuntil))
                     {
                         // With no stored analytics key this machine has never been published, so a
@@ -310,17 +310,17 @@ namespace QlmControls.v10
                         // is updated under the same key.
                         if (string.IsNullOrEmpty(key))
                         {
-                            if (AnalyticsPublisher.Publish(analytics, LanguageReader.GetLanguage(this), AnalyticsVersionReader.GetVersion(analytics), ComputerNameProvider.GetComputerName(), InstanceHolder177.GetValue(this), activationKey, QlmComputerKey, lkp,
+                            if (AnalyticsPublisher.Publish(analytics, LanguageReader.GetLanguage(this), analytics.GetOperatingSystem(), Environment.MachineName, QlmComputerID, activationKey, QlmComputerKey, lkp,
                                 UtmCampaignReader.GetCampaign(license), UtmMediumReader.GetMedium(license), UtmSourceReader.GetSource(license), ref key))
                             {
                                 // The key is saved only after a successful publish, so a failed
                                 // publish is retried as a new record next time.
-                                AnalyticsKeyWriter.WriteKey(analytics, key, ref keyInfo);
+                                analytics.WriteInstallID(key, out keyInfo);
                             }
                         }
                         else
                         {
-                            AnalyticsUpdater.Update(analytics, key, LanguageReader.GetLanguage(this), AnalyticsVersionReader.GetVersion(analytics), ComputerNameProvider.GetComputerName(), InstanceHolder177.GetValue(this), activationKey, QlmComputerKey, lkp,
+                            AnalyticsUpdater.Update(analytics, key, LanguageReader.GetLanguage(this), analytics.GetOperatingSystem(), Environment.MachineName, QlmComputerID, activationKey, QlmComputerKey, lkp,
                                 UtmCampaignReader.GetCampaign(license), UtmMediumReader.GetMedium(license), UtmSourceReader.GetSource(license));
                         }
                     }
@@ -349,7 +349,7 @@ namespace QlmControls.v10
             string keyInfo = null;
             string k = null;
 
-            if (AnalyticsOptInReader.IsOptedIn(this))
+            if (QlmEnableAnalytics)
             {
                 try
                 {
@@ -357,11 +357,11 @@ namespace QlmControls.v10
                     // only when a published key exists on this machine.
                     if (ConsentStatusReader.GetStatus(license, string.Empty, ref dateissued, ref validuntil))
                     {
-                        analytics = AnalyticsFactory.Create(license);
-                        k = AnalyticsKeyReader.ReadKey(analytics, ref keyInfo);
+                        analytics = new QlmAnalytics(license);
+                        k = analytics.ReadInstallID(out keyInfo);
                         if (!string.IsNullOrEmpty(k))
                         {
-                            AnalyticsUnpublisher.Unpublish(analytics, k, ref keyInfo);
+                            analytics.RemoveInstall(k, out keyInfo);
                         }
                     }
                 }

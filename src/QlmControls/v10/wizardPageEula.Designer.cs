@@ -197,7 +197,7 @@ public class wizardPageEula : QlmWizardPage, IDisposable
         this.eulaBrowser.Padding = new System.Windows.Forms.Padding(10);
         this.eulaBrowser.Size = new System.Drawing.Size(525, 280);
         this.eulaBrowser.TabIndex = 100;
-        this.eulaBrowser.Url = new System.Uri(StringTable.GetString2(87106));
+        if (System.Uri.TryCreate(StringTable.GetString2(87106), System.UriKind.Absolute, out System.Uri eulaStartUrl)) this.eulaBrowser.Url = eulaStartUrl;
         this.btnOffline.TabStop = false;
         this.btnOffline.AlternateBackColor = System.Drawing.Color.Transparent;
         this.btnOffline.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;

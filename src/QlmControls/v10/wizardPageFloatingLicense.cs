@@ -98,13 +98,13 @@ public partial class wizardPageFloatingLicense : QlmWizardPage, IDisposable
         {
             QlmFloatingLicenseMgr floatMgr = FloatingDB.InitFloatingDbMgr(string.Empty, programInfo.license);
             string dbName = string.Empty;
-            floatMgr.GetDbName(ref dbName);
+            floatMgr.ReadFloatingLicenseLocation(ref dbName);
             _dbNameLabel.Text = dbName;
             picMainIcon.Image = programInfo.GetImageAsWellSized(picMainIcon.Image);
             picValid.Image = programInfo.GetImageAsWellSized(picValid.Image);
             picError.Image = programInfo.GetImageAsWellSized(picError.Image);
             // Selects the drop-down entry that matches the type of the stored database name.
-            FloatingDbType dbType = floatMgr.GetDbType(dbName);
+            FloatingDbType dbType = floatMgr.GuessFloatingDbType(dbName);
             _dbTypeComboBox.SelectedIndex = IndexOfDbFormat(dbType);
             _dbTypeComboBox.SelectionLength = 0;
         }

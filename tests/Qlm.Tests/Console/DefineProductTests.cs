@@ -20,6 +20,8 @@ namespace Qlm.Tests
         [Fact]
         public void AnUnlicensedConsoleRefusesToDefineAndSaveAProduct()
         {
+            if (TelroNex.m_evtLog == null)
+                TelroNex.Initialize();
             string folder = Path.Combine(Path.GetTempPath(), "qlm-products-" + Guid.NewGuid().ToString("N"));
             string productsFile = Path.Combine(folder, "products.xml");
             string savedProductsFile = QlmApp.ProductsFile;

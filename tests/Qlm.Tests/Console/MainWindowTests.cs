@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Ribbon;
@@ -37,6 +38,17 @@ namespace Qlm.Tests
             RibbonPage selected = null, licencePage = null;
             bool keysPageVisible = true, licenceFormShown = false;
             int pages = 0;
+            // The start's modal questions are answered as a user without a key would: the licence-import message box
+            // No (the console goes on unlicensed), the first-run dialogs (skin choice, startup wizard) closed.
+            EventHandler answerDialogs = (s, e) =>
+            {
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (dialog.GetType().Name.Contains("MessageBox")) dialog.DialogResult = DialogResult.No;
+                    else dialog.Close();
+                }
+            };
+            Application.Idle += answerDialogs;
             using (QlmMainFrm form = new QlmMainFrm())
             {
                 form.Shown += (s, e) =>
@@ -53,6 +65,7 @@ namespace Qlm.Tests
                 };
                 Application.Run(form);
             }
+            Application.Idle -= answerDialogs;
 
             Assert.True(pages > 1);
             Assert.NotNull(licencePage);

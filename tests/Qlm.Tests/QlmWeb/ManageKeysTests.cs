@@ -56,7 +56,7 @@ namespace Qlm.Tests
                     var statusItems = new StatusBarItems { statusBarStaticTotal = new BarStaticItem(), statusBarProgress = new BarEditItem() };
                     var webUtils = new QlmWebUtils(owner, string.Empty, null, statusItems, false, false);
                     var profile = new WebServiceProfile { Name = "local", Url = "http://127.0.0.1:" + port + "/" + StringTable.GetString2(679398) + "/" };
-                    webUtils.DataConnection = new QlmUIUtils.QlmDataConnection(profile, QlmLicenseLib.QlmProxyData.proxyData);
+                    webUtils.DataConnection = new global::QlmUIUtils.QlmDataConnection(profile, QlmLicenseLib.QlmProxyData.proxyData);
                     webUtils.CurrentWebServiceProfile = profile;
 
                     using (var form = new ManageKeysFrm(owner, webUtils, statusItems))

@@ -39,13 +39,15 @@ namespace Qlm.Tests
 
             bool commandsStarted = false, preferencesClicked = false, schemeClicked = false;
             var opened = new List<Type>();
-            // Any dialog the window opens is closed once it shows; only those opened by the commands are counted.
+            // Any dialog the window opens is closed once it shows (a message box, such as the start's licence-import
+            // question, is answered No: the console then goes on unlicensed); only those the commands open are counted.
             EventHandler closeDialogs = (s, e) =>
             {
                 foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                 {
                     if (commandsStarted) opened.Add(dialog.GetType());
-                    dialog.Close();
+                    if (dialog.GetType().Name.Contains("MessageBox")) dialog.DialogResult = DialogResult.No;
+                    else dialog.Close();
                 }
             };
             Application.Idle += closeDialogs;
