@@ -63,11 +63,11 @@ namespace QlmUIUtils
                     activateDotNet = IsBool.IsNotSet;
                     enableAllActTasks = IsBool.IsNotSet;
 
-                    Holder1822.ReadActivationSettings(VisualStudioIntegration.DotNetVersion.DotNet4, ref activateDotNet,
+                    VisualStudioIntegration.LocateAllVisualStudios(VisualStudioIntegration.DotNetVersion.DotNet4, ref activateDotNet,
                         ref enableAllActTasks, ref enableDiagnosticsTask, ref enableSetEnterpriseInhConstantTask,
                         ref enableShareLicRequestsTask, ref enableShareResResponsesTask,
                         ref enableShareResRequestsTask, ref enableRequestResourcesTask, ref enableShareLicFilesTask,
-                        ref causeMessage);
+                        out causeMessage);
 
                     // A cause message is only logged, never thrown, so UpdateIntegration still
                     // runs with whatever values the read left in the flags.
@@ -76,7 +76,7 @@ namespace QlmUIUtils
                         TelroNex.m_evtLog.WriteError(causeMessage, 21045, m_mmmId);
                     }
 
-                    Holder1832.UpdateIntegration(productName, VisualStudioIntegration.DotNetVersion.DotNet4, iniFilePath, locList, true,
+                    VisualStudioIntegration.ConfigureVisualStudio(productName, VisualStudioIntegration.DotNetVersion.DotNet4, iniFilePath, locList, true,
                         ref activateDotNet, ref enableAllActTasks, ref enableDiagnosticsTask,
                         ref enableSetEnterpriseInhConstantTask, ref enableShareLicRequestsTask,
                         ref enableShareResResponsesTask, ref enableShareResRequestsTask,
@@ -89,9 +89,9 @@ namespace QlmUIUtils
 
                 // get activation setting from file, if it exists
                 string detFilePath = Path.Combine(baseFolder, "DotNetAct.ini");
-                // This read fills six of the flags after UpdateIntegration has already used them,
-                // and nothing later in this method reads them.
-                Holder1842.ReadSettingsFile(detFilePath, ref enableSetEnterpriseInhConstantTask,
+                // The WPF controls go to the toolbox of the versions (2012 and later) whose flags
+                // the configuration above left set.
+                VisualStudioIntegration.AddWpfControlToToolbox(detFilePath, ref enableSetEnterpriseInhConstantTask,
                     ref enableShareLicRequestsTask, ref enableShareResResponsesTask,
                     ref enableShareResRequestsTask, ref enableRequestResourcesTask, ref enableShareLicFilesTask);
 
@@ -128,14 +128,14 @@ namespace QlmUIUtils
                 // Each target is restored from two files in turn: the first target from
                 // IsQlmLicenseMgr.ini then DotNetAct.ini, the second from ClientDllSource.ini then
                 // ClientDllTarget.ini.
-                Holder1852.RestoreIntegration(firstTarget, sourceFile1);
-                Holder1852.RestoreIntegration(firstTarget, sourceFile2);
+                VisualStudioIntegration.UnConfigureVisualStudio(firstTarget, sourceFile1);
+                VisualStudioIntegration.UnConfigureVisualStudio(firstTarget, sourceFile2);
 
                 sourceFile1 = Path.Combine(baseFolder, "ClientDllSource.ini");
                 sourceFile2 = Path.Combine(baseFolder, "ClientDllTarget.ini");
                 string secondTarget = "VisualStudioTarget2";
-                Holder1852.RestoreIntegration(secondTarget, sourceFile1);
-                Holder1852.RestoreIntegration(secondTarget, sourceFile2);
+                VisualStudioIntegration.UnConfigureVisualStudio(secondTarget, sourceFile1);
+                VisualStudioIntegration.UnConfigureVisualStudio(secondTarget, sourceFile2);
 
                 return;
             }

@@ -7,7 +7,6 @@ using QlmPublicSvcProxy;
 using QlmServerUtils;
 using QlmSvcLib.AuthTempCodeDsTableAdapters;
 using QlmTwilio;
-using IsRegistry;
 using PelreBex;
 
 
@@ -171,7 +170,7 @@ namespace QlmUtils
                             }
                             else
                             {
-                                PelreBex.IsMethodLog.AddResultsString(isResult, String.Format(QlmLicenseLib.EncodingStringProvider.SmsSentFormat(), customerMobile));
+                                PelreBex.IsMethodLog.AddResultsString(isResult, String.Format("{0}", customerMobile));
                                 // sentBySms is set only on this path. An email fallback leaves it
                                 // false.
                                 sentBySms = true;
@@ -209,7 +208,7 @@ namespace QlmUtils
             // The upper bound is exclusive, so codes range from 1000 to 999998.
             int code;
             using (var rng = RandomNumberGenerator.Create()) { var b = new byte[4]; rng.GetBytes(b); code = 1000 + (int)(BitConverter.ToUInt32(b, 0) % (999999 - 1000)); }
-            return code.ToString("I22id");
+            return code.ToString();
         }
 
 
@@ -223,20 +222,20 @@ namespace QlmUtils
             result.result = false;
             try
             {
-                string smtpPassword = QlmOptionsMgr.GetPluginValueString(QlmServerPropertyMgr, "", "ADMIN_HOOK", "LicServer", DataTypes.DESCRIPTION_PASSWORD);
+                string smtpPassword = QlmOptionsMgr.GetPluginValueString(QlmServerPropertyMgr, "", "ADMIN_HOOK", "LicServer", "");
 
                 // Setup mail server with password
-                QlmEmailTemplatesMgr emailTemplatesMgr = new QlmEmailTemplatesMgr(QlmServerUtils.QlmServerPropertyMgr.GetPropertyFileData(connectionString), communicationEncryptionKey, smtpPassword);
+                QlmEmailTemplatesMgr emailTemplatesMgr = new QlmEmailTemplatesMgr(new QlmServerHelper.QlmContext(connectionString), communicationEncryptionKey, smtpPassword);
                 // Templates are loaded for each send, so template changes in the database apply to
                 // the next code.
-                emailTemplatesMgr.AddMailNotificationTemplates(connectionString);
+                emailTemplatesMgr.ConnectionString = connectionString;
 
                 // Send email confirmation key
-                result = emailTemplatesMgr.SendMultiFactorAuthorization(emailTemplate, email, activationKey, authorizationCode, loggingLevel, QRCodeImage);
+                result = emailTemplatesMgr.EmailAuthorizationCode(emailTemplate, email, activationKey, authorizationCode, loggingLevel, QRCodeImage);
 
                 if (result.result)
                 {
-                    PelreBex.IsMethodLog.AddResultsString(isResult, String.Format(QlmLicenseLib.EncodingStringProvider.EmailSentFormat(), email));
+                    PelreBex.IsMethodLog.AddResultsString(isResult, String.Format("{0}", email));
                 }
                 else
                 {
@@ -245,7 +244,7 @@ namespace QlmUtils
             }
             catch (Exception exc)
             {
-                string errorMessage = String.Format(QlmLicenseLib.EncodingStringProvider.EmailSendErrorFormat(), email, exc.Message);
+                string errorMessage = String.Format("{0}: {1}", email, exc.Message);
                 IsMethodLog.LogMethodError(isResult, errorMessage, 2100);
             }
 
@@ -282,7 +281,7 @@ namespace QlmUtils
                 }
                 else
                 {
-                    errorMessage = QlmLicenseLib.EncodingStringProvider.SmsNotConfiguredMessage();
+                    errorMessage = EServerErrorCode.Sms_Error_NotConfigured.ToString();
                     errorCode = EServerErrorCode.Sms_Error_NotConfigured;
                 }
             }

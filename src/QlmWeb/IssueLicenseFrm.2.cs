@@ -20,8 +20,8 @@ namespace QlmWeb
 
 			try
 			{
-				// Non-OEM models must have a quantity or an expiry checked, while OEM models must
-				// have neither; SelectLicenseModel switches the model to keep to this rule.
+				// Models that need expiry criteria must have a duration or an expiry date checked, the
+				// others neither; SelectLicenseModel switches the model to keep to this rule.
 				if (!IsPermanentModel(KeyTypeBox.EditValue as QlmLicenseModel))
 				{
 					if (!DurationCheck.Checked && !ExpiryCheck.Checked)
@@ -36,7 +36,7 @@ namespace QlmWeb
 					ret = false;
 				}
 
-				// A license-name check runs only when quantity is checked and over 4095.
+				// A duration over 4095 days is refused.
 				if (DurationCheck.Checked)
 				{
 					if (DurationSpin.Value > 4095)

@@ -284,6 +284,9 @@ namespace DevExpress.XtraGrid.Views.Base
       if (!IsValidRowHandle(focused)) focused = GridControl.InvalidRowHandle;
       ApplyView();
       Changed();
+      // Binding moves the focus (to the first row of a list that has rows, off a list left empty), as a user's move would.
+      var now = FocusedRowHandle;
+      if (now != lastFocused) { var prev = lastFocused; lastFocused = now; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now)); }
     }
     internal void ApplyView()
     {

@@ -78,9 +78,6 @@ namespace Qlm.Tests
             {
                 form.Shown += (s, e) =>
                 {
-                    // The grid's row focus when the provider list is bound (the stand-in grid does
-                    // not raise it for a list bound before the form shows).
-                    Call(form, "OnFocusedRowChanged", form, new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs(DevExpress.XtraGrid.GridControl.InvalidRowHandle, 0));
                     Field<TextEdit>(form, "edName").Text = "Store 2";
                     Field<TextEdit>(form, "edUrl").Text = "https://store.example/callback?a=1&b=2";
                     CancelEventArgs check = new CancelEventArgs();

@@ -1,0 +1,14 @@
+namespace QlmServerUtils
+{
+    // The settings of the server's plug-ins (SMS provider, admin hook ...) as QlmUtils.QlmMultiFactorAuthentication reads
+    // them: server properties of the plug-in's category, each with the caller's default.
+    public static class QlmOptionsMgr
+    {
+        public static string GetPluginValueString(QlmServerPropertyMgr serverPropertyMgr, string callingUser, string category, string name, string defaultValue)
+        {
+            if (serverPropertyMgr == null)
+                return defaultValue;
+            return serverPropertyMgr.GetServerProperty(callingUser, category, name, defaultValue);
+        }
+    }
+}
