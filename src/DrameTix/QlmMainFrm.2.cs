@@ -315,9 +315,7 @@ namespace DrameTix
 			UpdateStatusBar();
 			if (qlmWebUtils != null)
 			{
-				qlmWebUtils.PopulateFailedScheduledTasks(WebPanelItem);
-				qlmWebUtils.PopulateEventLogErrors(WebRefreshItem, 10);
-				qlmWebUtils.PopulateBackupErrors(barBtnInstallCertificateIIS);
+				PopulateStatusErrors();
 			}
 			CompleteLoading();
 		}

@@ -53,7 +53,8 @@ namespace DrameTix
         /// <summary>Shows the page the licence state allows and the commands of the selected page.</summary>
         void UpdateRibbonState()
         {
-            OpenPageForm(RibbonControl, RibbonControl.SelectedPage);
+            if (RibbonControl.SelectedPage != null)
+                OpenPageForm(RibbonControl, RibbonControl.SelectedPage);
         }
 
         /// <summary>The status bar shows the version and the console's licence state.</summary>
@@ -68,6 +69,18 @@ namespace DrameTix
         {
             ApplySkinSelection();
             ShowStartupWizardIfNecessary(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// The status-bar error items of the load: failed scheduled tasks, event-log errors, backup errors. Kept out of
+        /// OnMainFormLoad because PopulateEventLogErrors names System.Diagnostics.Eventing.Reader.EventRecord, which Mono
+        /// does not have: a method naming it cannot be compiled there, and the load handler must run.
+        /// </summary>
+        void PopulateStatusErrors()
+        {
+            qlmWebUtils.PopulateFailedScheduledTasks(WebPanelItem);
+            qlmWebUtils.PopulateEventLogErrors(WebRefreshItem, 10);
+            qlmWebUtils.PopulateBackupErrors(barBtnInstallCertificateIIS);
         }
 
         /// <summary>The colour-scheme command: the skin dialog of the first run, offered again on demand.</summary>

@@ -10,5 +10,14 @@ namespace QlmServerUtils
                 return defaultValue;
             return serverPropertyMgr.GetServerProperty(callingUser, category, name, defaultValue);
         }
+
+        /// <summary>
+        /// How long a sign-in code of the provider stays valid. No setting in this code names the window, so it is 0:
+        /// a code expires at once (fail-closed) until one does.
+        /// </summary>
+        public static int GetAuthTempCodeExpireMinutes(QlmServerPropertyMgr serverPropertyMgr, string authProvider)
+        {
+            return 0;
+        }
     }
 }

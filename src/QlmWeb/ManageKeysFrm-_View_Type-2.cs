@@ -366,7 +366,7 @@ namespace QlmWeb
                         return;
                     }
 
-                    QlmTools.RememberActivationKey(activationFrm.ActivationKey, webUtils.company.Vendor.VendorName);
+                    QlmTools.RememberActivationKey(activationFrm.ActivationKey, VendorName);
                     try
                     {
                         // The product must be defined before activation so the key is checked
@@ -388,9 +388,9 @@ namespace QlmWeb
                     {
                         try
                         {
-                            if (activationFrm.SaveAsPdf == true)
+                            if (activationFrm.GenerateProductPropertiesFile == true)
                             {
-                                activationFrm.WritePdf(myQlmLic);
+                                WriteLicenseFile(activationFrm, myQlmLic);
                             }
                             else if (activationFrm.GenerateLicenseFile == true)
                             {

@@ -162,7 +162,7 @@ namespace QlmWeb
             try
             {
                 // Runs before the license object is created from ServerLicense.
-                PrepareLicenseStringToDB(activationKey, webUtils.ServerLicense.DataConnectionData.DataConnectionCore);
+                PrepareLicenseStringToDB(activationKey, webUtils.DataConnection);
                 html = string.Empty;
                 QlmLicenseLib.QlmLicense qlm = webUtils.DataConnection.GetLicenseObject();
                 htmlFragment = string.Empty;
@@ -227,10 +227,10 @@ namespace QlmWeb
 
                 // Connection strings are passed only when a data connection exists. Otherwise the
                 // mail control keeps its own values.
-                if (webUtils.ServerLicense.DataConnectionData != null)
+                if (webUtils.CurrentWebServiceProfile != null)
                 {
-                    customRawEmailForm.MailControl.QlmConnTrx = webUtils.ServerLicense.DataConnectionData.ConnectionString;
-                    customRawEmailForm.MailControl.QlmConnQuery = webUtils.ServerLicense.DataConnectionData.QueriesConnectionString;
+                    customRawEmailForm.MailControl.QlmConnTrx = webUtils.CurrentWebServiceProfile.DBConnectionString;
+                    customRawEmailForm.MailControl.QlmConnQuery = webUtils.CurrentWebServiceProfile.DBConnectionString;
                 }
                 customRawEmailForm.EmailHelper.UserGroupMgr = webUtils.DataConnection.affiliatesMgr;
                 customRawEmailForm.EmailHelper.DsCustomerEmails = webUtils.DataConnection.GetCustomerEmails();

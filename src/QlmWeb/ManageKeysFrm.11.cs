@@ -31,7 +31,7 @@ namespace QlmWeb
 				}
 				else
 				{
-					IsBrowserUtils.BrowserMethods.InvokeLoadWebPageUrl(ownerForm as DrameTix.QlmMainFrm, Properties.Settings.Default.qlmPortalUrl, false);
+					OpenInBrowserWindow(Properties.Settings.Default.qlmPortalUrl);
 				}
 			}
 		}
@@ -99,7 +99,7 @@ namespace QlmWeb
 			if (Visible)
 			{
 				statusBarItems.statusBarStaticTotal.Caption = statusText;
-				tud.cloy(ownerForm, dropDownButton);
+				dropDownButton.DropDownControl = popupMenu;
 				webUtils.RefreshUI();
 				ApplyProFeatureState();
 			}
@@ -244,7 +244,7 @@ namespace QlmWeb
 			objProduct = QlmServerUtils.QlmApp.productMgr.FindProduct(iProductId, iMajorVersion, iMinorVersion);
 			szFeatures = Convert.ToString(view.GetRowCellValue(e.RowHandle, StringTable.GetString2(709256)));
 			szText = objProduct.ConvertToFeatureNames(szFeatures, StringTable.GetString2(708826));
-			InstanceHolder0254.cmwo(e, szText);
+			e.DisplayText = szText;
 			e.DisplayText = szText;
 			view.SetRowCellValue(e.RowHandle, StringTable.GetString2(709256), szText);
 		}
@@ -269,12 +269,12 @@ namespace QlmWeb
 					for (i = 0; i < selectedRowIndex.Length; i++)
 					{
 						iRowIndex = selectedRowIndex[i];
-						tem.ckjy(objGridView, iRowIndex);
+						objGridView.SelectRow(iRowIndex);
 					}
 				}
 				else
 				{
-					StaticSelfHolder011.chxg(obj_Grid_View as DevExpress.XtraGrid.Views.Layout.LayoutView);
+					SelectAllRows(obj_Grid_View as DevExpress.XtraGrid.Views.Layout.LayoutView);
 				}
 			}
 			catch (Exception lge)
@@ -309,7 +309,7 @@ namespace QlmWeb
 								for (i = 0; i < selectedRowIndex.Length; i++)
 								{
 									iRowIndex = selectedRowIndex[i];
-									tem.ckjy(objDetailView, iRowIndex);
+									objDetailView.SelectRow(iRowIndex);
 								}
 							}
 						}

@@ -400,7 +400,7 @@ namespace QlmWeb
 
             // Guest users never store searches on the server, even when the server version
             // supports it.
-            searchesOnServer &= !QlmDesktopUtils.IsGuest(QlmDesktopUtils.GetActiveWebServiceProfile(webUtils.Document).UserName, Properties.Settings.Default.UserName);
+            searchesOnServer &= !IsGuest(webUtils.CurrentWebServiceProfile.WSCredentials.UserName, Properties.Settings.Default.UserName);
 
             // Without any query, always use the web server
             if (webUtils.DataConnection.queriesMgr.Queries.Count == 0)

@@ -133,7 +133,7 @@ namespace QlmWeb
                         PelreBex.TelroNex.m_evtLog.WriteInformation(code, 220, StringTable.GetString2(501336));
                         // The support-email case only adds a warning and skips the update for this
                         // key.
-                        if (supportLib.Contains(info.SupportEmail) && QlmLicenseLib.DataBinding.OData.compareSupportEmail(ParentForm.webUtils.Decrypt().Vendor.ProductName, QlmLicenseLib.DataBinding.OData.emailMaster()) && !supportLib.Contains(bulkForm.SupportEmail))
+                        if (supportLib.Contains(info.SupportEmail) && !supportLib.Contains(bulkForm.NewEmail))
                             results.ResultDataMgr.AddItem(supportLib.MasterOnlyMessage(), QlmLicenseLib.ResultData.EItemType.Warning);
                         else if (!string.IsNullOrEmpty(code))
                         {

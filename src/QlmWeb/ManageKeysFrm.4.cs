@@ -183,7 +183,7 @@ namespace QlmWeb
 
             try
             {
-                StaticSelfHolder179.ValidateKey(key, SingletonHolder077.GetValue(webUtils.DataConnection.Vendor)); //Check license key/
+                ValidateKey(key, computerId); //Check license key/
 
                 webUtils.DataConnection.GetLicenseObject().ReleaseLicense(string.Empty, key, computerId, computerKey, true, false, out response);
 
@@ -300,7 +300,7 @@ namespace QlmWeb
 
             // This check runs after the user confirms the archive dialog. When the product name
             // matches the guard instance, the archive is refused with a warning.
-            if (ArchiveGuard.Matches(webUtils.DataConnection.Vendor.ProductName, ArchiveGuard.GetName(StaticSelfHolder098.GetInstance())))
+            if (string.Equals(VendorName, PelreBex.TelroNex.PRODUCT_NAME, StringComparison.OrdinalIgnoreCase))
             {
                 XtraMessageBox.Show(this, ManageKeysMessages.GetArchiveNotAllowedMessage(), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;

@@ -275,7 +275,7 @@ namespace QlmWeb
                     }
                 }
                 else {
-                    imageFile = Path.Combine(Path.Combine(PelreBex.TelroNex.InstallDir, PelreBex.TelroNex.FOLDER_IMAGES), PelreBex.TelroNex.FOLDER_CUSTOM, imageFile);
+                    imageFile = Path.Combine(Path.Combine(PelreBex.TelroNex.InstallDir, PelreBex.TelroNex.FOLDER_IMAGES), imageFile);
                 }
                 if (File.Exists(imageFile)) {
                     image = QlmUIUtils.PicConverter.GetImage(imageFile);
@@ -331,7 +331,7 @@ namespace QlmWeb
             // Queries are listed in queriesMgr order. Each non-group query joins the most recent
             // group above it. Hidden queries are skipped, and so are their positions.
             foreach (IsQuery query in webUtils.DataConnection.queriesMgr.Queries) {
-                if (query.VisibleToUserGroups) {
+                if (!string.Equals(query.VisibleToUserGroups, bool.FalseString, StringComparison.OrdinalIgnoreCase)) {
                     if (query.Separator) {
                         group = AddQueryElement(query, ref linkTop);
                     }

@@ -273,7 +273,7 @@ namespace QlmWeb
     {
       BaseView mainView = this.gridControl.MainView;
       if (mainView is GridView)
-        IsControls.SetupGridView((GridView) mainView, 3, 8);
+        ((GridView) mainView).BestFitColumns();
     }
   }
 }

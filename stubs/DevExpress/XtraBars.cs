@@ -339,7 +339,7 @@ namespace DevExpress.XtraBars.Ribbon
     public void ForceInitialize() { }
     public RibbonPage SelectedPage
     {
-      get => (SelectedTab as RibbonTab)?.Page;
+      get => SelectedIndex >= 0 && SelectedIndex < TabCount ? (TabPages[SelectedIndex] as RibbonTab)?.Page : null;
       set { if (value?.Tab != null && value.Tab.Parent == this) SelectedTab = value.Tab; }
     }
     public event EventHandler SelectedPageChanged;
@@ -351,6 +351,8 @@ namespace DevExpress.XtraBars.Ribbon
       try
       {
         foreach (var p in Pages) { if (p.Visible && p.Tab.Parent != this) TabPages.Insert(Math.Min(TabPages.Count, Pages.Where(q => q.Visible).ToList().IndexOf(p)), p.Tab); if (!p.Visible && p.Tab.Parent == this) TabPages.Remove(p.Tab); }
+        // A tab control left with fewer tabs may keep a selected index past its last tab: the first tab is selected instead.
+        if (SelectedIndex >= TabCount) SelectedIndex = TabCount > 0 ? 0 : -1;
       }
       finally { selecting = false; }
       if (sel != null && sel.Visible) SelectedPage = sel; else if (sel != SelectedPage) SelectedPageChanged?.Invoke(this, EventArgs.Empty);

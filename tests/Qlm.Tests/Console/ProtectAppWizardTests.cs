@@ -29,7 +29,12 @@ namespace Qlm.Tests
         public void AnUnlicensedConsoleOffersTheLanguagesButGeneratesNoCode()
         {
             if (TelroNex.m_evtLog == null)
+            {
+                // The start's own initialization (Program.Main): TelroNex, then QlmApp, which opens the event log.
                 TelroNex.Initialize();
+                string error = string.Empty;
+                QlmApp.Initialize(0, ref error);
+            }
             string root = Path.Combine(Path.GetTempPath(), "qlm-protect-" + Guid.NewGuid().ToString("N"));
             string output = Path.Combine(root, "out");
             Directory.CreateDirectory(output);
@@ -55,6 +60,7 @@ namespace Qlm.Tests
 
                 Assert.Equal(TelroNex.ELicenseState.LicenseInvalid, TelroNex.LicenseStatus);
                 int languages = 0;
+                bool generateEnabled = true;
                 using (ProtectAppWizard wizard = new ProtectAppWizard(null, null))
                 {
                     wizard.Shown += (s, e) =>
@@ -65,7 +71,12 @@ namespace Qlm.Tests
                         targets.SelectedIndex = 0;
                         Field<ComboBoxEdit>(wizard, "productCombo").SelectedItem = product;
                         Field<TextEdit>(wizard, "dataPathTbox").Text = output;
-                        Field<SimpleButton>(wizard, "generateButton").PerformClick();
+                        // The generate command sits on the code-generation page.
+                        Field<DevExpress.XtraWizard.WizardControl>(wizard, "wizardControl").SelectedPage = Field<DevExpress.XtraWizard.WizardPage>(wizard, "Wiz_RedistMode");
+                        SimpleButton generate = Field<SimpleButton>(wizard, "generateButton");
+                        generateEnabled = generate.Enabled;
+                        // The command itself, as the button would run it.
+                        typeof(ProtectAppWizard).GetMethod("OnGenerateClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, new object[] { generate, EventArgs.Empty });
                         closer.Stop();
                         wizard.Close();
                     };
@@ -74,6 +85,7 @@ namespace Qlm.Tests
 
                 // C# and VB.NET twice each (two .NET versions), VB6 and VC (the wizard's AddCodeGenTargets).
                 Assert.Equal(6, languages);
+                Assert.False(generateEnabled);
                 Assert.Empty(Directory.GetFiles(output, "*", SearchOption.AllDirectories));
             }
             finally
