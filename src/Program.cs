@@ -22,6 +22,6 @@ public static partial class Program
     RunConsole();
   }
 
-  /// <summary>The console's start (src/Program.Console.cs); until that piece compiles, the program has the server start only.</summary>
+  /// <summary>The console's start: src/Program.Console.cs.</summary>
   static partial void RunConsole();
 }

@@ -115,6 +115,7 @@ namespace DrameTix
         private void ActivationControl1_OnReadKeys(object sender, QlmControls.QlmActivationControl.ReadKeysEventArgs args)
         {
             args.activationKey = prefilledKey;
+            args.computerKey = string.Empty;
         }
 
         private void LinkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) 

@@ -29,6 +29,7 @@ namespace Qlm.Tests
         [Fact]
         public void PreferencesAndColourSchemeCommandsOpenTheirDialogsInTheUnlicensedConsole()
         {
+            TelroNex.ELicenseState stateBefore = TelroNex.LicenseStatus;
             TelroNex.Initialize();
             string error = string.Empty;
             QlmApp.Initialize(0, ref error);
@@ -69,6 +70,7 @@ namespace Qlm.Tests
             finally
             {
                 Application.Idle -= closeDialogs;
+                TelroNex.LicenseStatus = stateBefore;
             }
 
             Assert.True(preferencesClicked);

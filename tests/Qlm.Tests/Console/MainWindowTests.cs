@@ -26,6 +26,8 @@ namespace Qlm.Tests
         [Fact]
         public void UnlicensedConsoleOpensOnItsLicencePageWithTheLicenceForm()
         {
+            // The check below changes the process's licence state: the other console tests find it as it was.
+            TelroNex.ELicenseState stateBefore = TelroNex.LicenseStatus;
             // The start Program.Main runs, with no key stored: the console's own check refuses.
             TelroNex.Initialize();
             string error = string.Empty;
@@ -66,6 +68,7 @@ namespace Qlm.Tests
                 Application.Run(form);
             }
             Application.Idle -= answerDialogs;
+            TelroNex.LicenseStatus = stateBefore;
 
             Assert.True(pages > 1);
             Assert.NotNull(licencePage);
