@@ -22,16 +22,8 @@ namespace QlmLicenseLib
         /// </summary>
         public bool SaveLicense(string activationKey, string computerKey, string computerID, ref string message)
         {
-            string key = string.IsNullOrEmpty(computerKey) ? activationKey : computerKey;
-            if (string.IsNullOrEmpty(key))
+            if (!ValidateKeyPair(activationKey, computerKey, computerID, ref message))
             {
-                message = Res.GetString("EmptyResponse");
-                return false;
-            }
-            string validation = ValidateLicenseEx(key, computerID);
-            if (!IsValid())
-            {
-                message = validation;
                 return false;
             }
             if (!StoreKeysEx(activationKey, computerKey, out bool userLevelResult, out bool machineLevelResult, out string errorMessage))
@@ -49,16 +41,24 @@ namespace QlmLicenseLib
         public bool ValidateLicenseKeys(string activationKey, string computerKey, string email, ref bool isWarning, ref bool silent, ref string errorMessage)
         {
             isWarning = false;
+            return ValidateKeyPair(activationKey, computerKey, computerID, ref errorMessage);
+        }
+
+        /// <summary>
+        /// Validates the computer key, else the activation key, for the computer; on refusal message holds the reason.
+        /// </summary>
+        private bool ValidateKeyPair(string activationKey, string computerKey, string computerID, ref string message)
+        {
             string key = string.IsNullOrEmpty(computerKey) ? activationKey : computerKey;
             if (string.IsNullOrEmpty(key))
             {
-                errorMessage = Res.GetString("EmptyResponse");
+                message = Res.GetString("EmptyResponse");
                 return false;
             }
             string validation = ValidateLicenseEx(key, computerID);
             if (!IsValid())
             {
-                errorMessage = validation;
+                message = validation;
                 return false;
             }
             return true;
