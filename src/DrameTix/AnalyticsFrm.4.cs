@@ -37,7 +37,7 @@ public partial class AnalyticsFrm : XtraForm
 
     private bool CheckActivated()
     {
-        if (!isHelhubWithRestrictedAccess)
+        if (isHelhubWithRestrictedAccess)
         {
             XtraMessageBox.Show(this, ResourceAnalytics.NOT_PRODUCT_OWNER, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
             return false;

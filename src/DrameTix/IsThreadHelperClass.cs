@@ -30,19 +30,6 @@ namespace DrameTix
 
         public static void SafeSetInt(ComboBoxEdit combo, int selectedIndex) => OnUiThread(combo, () => combo.SelectedIndex = selectedIndex);
 
-        /// <summary>Fills a checked combo with the given entries (none checked).</summary>
-        public static void SafeComboBoxLoadArray(Control owner, CheckedComboBoxEdit combo, string[] entries)
-        {
-            OnUiThread(owner, () =>
-            {
-                combo.Properties.Items.Clear();
-                foreach (string entry in entries)
-                    combo.Properties.Items.Add(entry);
-            });
-        }
-
-        public static TabControl.TabPageCollection SafeXtraTabControlTabPages(XtraTabControl tabs) => OnUiThread(tabs, () => tabs.TabPages);
-
         /// <summary>A server call starts: the page shows the wait cursor until it has loaded.</summary>
         public static void SafeWebCallBegin(Control owner) => OnUiThread(owner, () => owner.Cursor = Cursors.WaitCursor);
     }

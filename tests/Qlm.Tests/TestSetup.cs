@@ -1,4 +1,27 @@
+using System.Security.Cryptography;
+using System.Security.Cryptography.Xml;
+using System.Xml;
 using Xunit;
 
 // The forms share one X display and Mono's one WinForms driver: the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Qlm.Tests
+{
+  internal static class SignedXmlText
+  {
+    // An enveloped RSA signature of the whole document, as the licence server signs its licence files and properties.
+    public static string Sign(string xml, RSA key)
+    {
+      XmlDocument doc = new XmlDocument();
+      doc.LoadXml(xml);
+      SignedXml signedXml = new SignedXml(doc) { SigningKey = key };
+      Reference reference = new Reference { Uri = "" };
+      reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
+      signedXml.AddReference(reference);
+      signedXml.ComputeSignature();
+      doc.DocumentElement.AppendChild(doc.ImportNode(signedXml.GetXml(), true));
+      return doc.OuterXml;
+    }
+  }
+}

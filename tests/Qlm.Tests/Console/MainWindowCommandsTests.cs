@@ -15,10 +15,12 @@ namespace Qlm.Tests
     [Collection("WinForms")]
     public class MainWindowCommandsTests
     {
+        private static object Field(QlmMainFrm form, string name) => typeof(QlmMainFrm).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+
         /// <summary>Clicks the ribbon item held in the main window's field as a user would: through the button the ribbon shows for it.</summary>
         private static bool ClickRibbonItem(QlmMainFrm form, string fieldName)
         {
-            BarItem item = (BarItem)typeof(QlmMainFrm).GetField(fieldName, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            BarItem item = (BarItem)Field(form, fieldName);
             IEnumerable shown = (IEnumerable)typeof(BarItem).GetField("shown", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(item);
             ToolStripItem button = shown.OfType<ToolStripItem>().FirstOrDefault();
             if (button == null) return false;
@@ -27,7 +29,7 @@ namespace Qlm.Tests
         }
 
         [Fact]
-        public void PreferencesAndColourSchemeCommandsOpenTheirDialogsInTheUnlicensedConsole()
+        public void PreferencesAndColourSchemeOpenTheirDialogsAndTheLicenceGatedCommandsRefuseInTheUnlicensedConsole()
         {
             TelroNex.ELicenseState stateBefore = TelroNex.LicenseStatus;
             TelroNex.Initialize();
@@ -38,7 +40,7 @@ namespace Qlm.Tests
             var type = QlmLicenseLib.ELicenseType.Evaluation;
             QlmApp.CheckLicenseEx(ref key, Program.MachineId, ref mac, ref type, ref message);
 
-            bool commandsStarted = false, preferencesClicked = false, schemeClicked = false;
+            bool commandsStarted = false, preferencesClicked = false, schemeClicked = false, gatedClicked = false, analyticsOpened = true;
             var opened = new List<Type>();
             // Any dialog the window opens is closed once it shows (a message box, such as the start's licence-import
             // question, is answered No: the console then goes on unlicensed); only those the commands open are counted.
@@ -62,6 +64,11 @@ namespace Qlm.Tests
                         commandsStarted = true;
                         preferencesClicked = ClickRibbonItem(form, "barBtnPreferencesAction");
                         schemeClicked = ClickRibbonItem(form, "barBtnChooseColorScheme");
+                        // Behind the licence gate: backup, restore and scheduled tasks refuse without a signed-in connection
+                        // (no form, no error), and the analytics page stays hidden, so choosing it opens no analytics form.
+                        gatedClicked = ClickRibbonItem(form, "barBtnBackup") & ClickRibbonItem(form, "barBtnRestore") & ClickRibbonItem(form, "ToolsBarItem");
+                        form.Ribbon.SelectedPage = form.Ribbon.Pages[StringTable.GetString2(52602)];
+                        analyticsOpened = Field(form, "analyticsForm") != null;
                         form.Close();
                     };
                     Application.Run(form);
@@ -75,8 +82,37 @@ namespace Qlm.Tests
 
             Assert.True(preferencesClicked);
             Assert.True(schemeClicked);
-            Assert.Contains(typeof(QuickLicenseMgr.PreferencesFrm), opened);
-            Assert.Contains(typeof(QlmSkinSelection), opened);
+            Assert.True(gatedClicked);
+            Assert.Equal(new[] { typeof(QuickLicenseMgr.PreferencesFrm), typeof(QlmSkinSelection) }, opened);
+            Assert.False(analyticsOpened);
+        }
+    
+        [Fact]
+        public void AnalyticsRefusesToDeleteInstallsWhileTheConsoleIsUnlicensed()
+        {
+            TelroNex.Initialize();
+            var answers = new List<string[]>();
+            EventHandler answerBoxes = (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    answers.Add(box.Controls.OfType<Button>().Select(b => b.Text).ToArray());
+                    box.DialogResult = DialogResult.No;
+                }
+            };
+            Application.Idle += answerBoxes;
+            try
+            {
+                using (AnalyticsFrm form = new AnalyticsFrm(null, new WebServiceProfile(), new QlmWeb.StatusBarItems()))
+                    form.DeleteSelectedInstalls();
+            }
+            finally
+            {
+                Application.Idle -= answerBoxes;
+            }
+
+            // The not-product-owner notice (OK alone), not the delete confirmation (Yes/No).
+            Assert.Equal(new[] { new[] { "OK" } }, answers);
         }
     }
 }

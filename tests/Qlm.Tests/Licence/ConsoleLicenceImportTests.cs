@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
-using System.Security.Cryptography.Xml;
-using System.Xml;
 using PelreBex;
 using QlmLicenseLib;
 using Xunit;
@@ -25,19 +23,6 @@ namespace Qlm.Tests
       Directory.Delete(folder, true);
     }
 
-    private static string Sign(string xml, RSA key)
-    {
-      XmlDocument doc = new XmlDocument();
-      doc.LoadXml(xml);
-      SignedXml signedXml = new SignedXml(doc) { SigningKey = key };
-      Reference reference = new Reference { Uri = "" };
-      reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
-      signedXml.AddReference(reference);
-      signedXml.ComputeSignature();
-      doc.DocumentElement.AppendChild(doc.ImportNode(signedXml.GetXml(), true));
-      return doc.OuterXml;
-    }
-
     [Fact]
     public void AlteredFileOrKeysThatDoNotValidateAreRefusedAndNothingIsStored()
     {
@@ -52,7 +37,7 @@ namespace Qlm.Tests
         license.StoreKeysCommonDataFilename = "keys.dat";
         license.EncryptionAlgorithm = QlmEncryptionAlgorigthm.ENone;
         string file = Path.Combine(folder, "licence.xml");
-        string signed = Sign("<QuickLicenseManager><status>2</status><activationKey>A1B2C3D4</activationKey><pckey>E5F6G7H8</pckey></QuickLicenseManager>", key);
+        string signed = SignedXmlText.Sign("<QuickLicenseManager><status>2</status><activationKey>A1B2C3D4</activationKey><pckey>E5F6G7H8</pckey></QuickLicenseManager>", key);
 
         File.WriteAllText(file, signed);
         Assert.Equal(IsLicenseAdm.ImportRefused, IsLicenseAdm.ImportLicenseFile(license, file, out string message));

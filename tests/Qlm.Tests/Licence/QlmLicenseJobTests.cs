@@ -1,8 +1,6 @@
 using System;
 using System.IO;
 using System.Security.Cryptography;
-using System.Security.Cryptography.Xml;
-using System.Xml;
 using EvmeVia;
 using QlmLicenseLib;
 using Xunit;
@@ -108,20 +106,6 @@ namespace Qlm.Tests
       Assert.False(QlmMisc.VerifyDeactivationCode("A1B2-C3D5", license.GetComputerID(ELicenseBinding.ComputerName), license.EncryptionKey, code));
     }
 
-    // A licence file as the licence server signs it: an enveloped RSA signature of the document.
-    private static string Sign(string xml, RSA key)
-    {
-      XmlDocument doc = new XmlDocument();
-      doc.LoadXml(xml);
-      SignedXml signedXml = new SignedXml(doc) { SigningKey = key };
-      Reference reference = new Reference { Uri = "" };
-      reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
-      signedXml.AddReference(reference);
-      signedXml.ComputeSignature();
-      doc.DocumentElement.AppendChild(doc.ImportNode(signedXml.GetXml(), true));
-      return doc.OuterXml;
-    }
-
     [Fact]
     public void SignedLicenseFileIsReadAndVerifiedAndATamperedOneRefused()
     {
@@ -131,7 +115,7 @@ namespace Qlm.Tests
         QlmLicense license = NewLicense();
         license.RsaPublicKey = key.ToXmlString(false);
         string file = Path.Combine(folder, "licence.xml");
-        string signed = Sign("<QuickLicenseManager><status>2</status><activationKey>A1B2C3D4</activationKey><pckey>E5F6G7H8</pckey><computerID>PC-01</computerID></QuickLicenseManager>", key);
+        string signed = SignedXmlText.Sign("<QuickLicenseManager><status>2</status><activationKey>A1B2C3D4</activationKey><pckey>E5F6G7H8</pckey><computerID>PC-01</computerID></QuickLicenseManager>", key);
         File.WriteAllText(file, signed);
         license.LicenseFilePath = file;
 

@@ -1,6 +1,4 @@
 using System.Security.Cryptography;
-using System.Security.Cryptography.Xml;
-using System.Xml;
 using QlmLicenseLib;
 using Xunit;
 
@@ -8,20 +6,6 @@ namespace Qlm.Tests
 {
   public class SignedPropertiesTests
   {
-    // An enveloped RSA signature of the whole document, as a licence server signs its XML.
-    private static string Sign(string xml, RSA key)
-    {
-      XmlDocument doc = new XmlDocument();
-      doc.LoadXml(xml);
-      SignedXml signedXml = new SignedXml(doc) { SigningKey = key };
-      Reference reference = new Reference { Uri = "" };
-      reference.AddTransform(new XmlDsigEnvelopedSignatureTransform());
-      signedXml.AddReference(reference);
-      signedXml.ComputeSignature();
-      doc.DocumentElement.AppendChild(doc.ImportNode(signedXml.GetXml(), true));
-      return doc.OuterXml;
-    }
-
     [Fact]
     public void SignedPropertiesVerifyWithTheirKeyOnlyAndTamperedOnesAreRefused()
     {
@@ -30,7 +14,7 @@ namespace Qlm.Tests
       {
         key.KeySize = 1024;
         otherKey.KeySize = 1024;
-        string signed = Sign("<ProductProperties><Settings Name=\"A1B2\"><PP Name=\"Seats\" Value=\"5\" /></Settings></ProductProperties>", key);
+        string signed = SignedXmlText.Sign("<ProductProperties><Settings Name=\"A1B2\"><PP Name=\"Seats\" Value=\"5\" /></Settings></ProductProperties>", key);
         QlmProductProperties properties = new QlmProductProperties();
 
         Assert.True(properties.ValidateSignature(signed, key.ToXmlString(false), out string error), error);
