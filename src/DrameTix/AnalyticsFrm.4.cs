@@ -61,7 +61,7 @@ public partial class AnalyticsFrm : XtraForm
         }
         try
         {
-            // Case-insensitive match against the last product used. If nothing matches, the combo
+            // Match against the last day filter used. If nothing matches, the combo
             // shows the all-products entry and SelectedProduct is left as it was.
             SearchItem qlmProduct = (from p in ProductList
                 where p.DaysFilter == DrameTix.Properties.Settings.Default.analyticsLastDayFilter

@@ -102,8 +102,7 @@ namespace DrameTix
                     strMsg = lcChk.SerialKey; 
                 }
 
-                // The activation ID is always the machine name, matching the ComputerName licence
-                // type set in the designer.
+                // The activation ID is always the machine name.
                 this.robinActivation.QlmComputerID = Environment.MachineName;
                 prefilledKey = strMsg;
             }

@@ -1,21 +1,22 @@
 namespace QlmServerUtils
 {
     /// <summary>
-    /// The labels of the licence-detail lines QlmProductMgr.GetLicenseDetails writes (one label and value a line).
+    /// The labels of the licence-detail lines QlmProductMgr.GetLicenseDetails writes (one label and value a line); as with a
+    /// missing resource string, each label is its own name.
     /// </summary>
     public static class LicenseDetailLabels
     {
-        public const string Product = "Product";
-        public const string MaxLicenses = "Max licenses";
-        public const string NumLicenses = "Requested licenses";
-        public const string AvailableLicenses = "Available licenses";
-        public const string FloatingSeats = "Floating seats";
-        public const string FloatingSeatsInUse = "Floating seats in use";
-        public const string ComputerId = "Computer ID";
-        public const string LicenseExpiry = "License expiry";
-        public const string RequestedExpiry = "Requested expiry";
-        public const string SubscriptionExpiry = "Subscription expiry";
-        public const string LicenseModel = "License model";
-        public const string Features = "Features";
+        public const string Product = nameof(Product);
+        public const string MaxLicenses = nameof(MaxLicenses);
+        public const string NumLicenses = nameof(NumLicenses);
+        public const string AvailableLicenses = nameof(AvailableLicenses);
+        public const string FloatingSeats = nameof(FloatingSeats);
+        public const string FloatingSeatsInUse = nameof(FloatingSeatsInUse);
+        public const string ComputerId = nameof(ComputerId);
+        public const string LicenseExpiry = nameof(LicenseExpiry);
+        public const string RequestedExpiry = nameof(RequestedExpiry);
+        public const string SubscriptionExpiry = nameof(SubscriptionExpiry);
+        public const string LicenseModel = nameof(LicenseModel);
+        public const string Features = nameof(Features);
     }
 }

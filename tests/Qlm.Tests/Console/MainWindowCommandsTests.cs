@@ -32,13 +32,7 @@ namespace Qlm.Tests
         public void PreferencesAndColourSchemeOpenTheirDialogsAndTheLicenceGatedCommandsRefuseInTheUnlicensedConsole()
         {
             TelroNex.ELicenseState stateBefore = TelroNex.LicenseStatus;
-            TelroNex.Initialize();
-            string error = string.Empty;
-            QlmApp.Initialize(0, ref error);
-            Program.MachineId = new QlmLicenseLib.QlmHardware().GetMachineName();
-            string key = string.Empty, mac = string.Empty, message = string.Empty;
-            var type = QlmLicenseLib.ELicenseType.Evaluation;
-            QlmApp.CheckLicenseEx(ref key, Program.MachineId, ref mac, ref type, ref message);
+            MainWindowTests.RunStart();
 
             bool commandsStarted = false, preferencesClicked = false, schemeClicked = false, gatedClicked = false, analyticsOpened = true;
             var opened = new List<Type>();

@@ -23,19 +23,24 @@ namespace Qlm.Tests
             return null;
         }
 
-        [Fact]
-        public void UnlicensedConsoleOpensOnItsLicencePageWithTheLicenceForm()
+        /// <summary>The start Program.Main runs, with no key stored: the console's own check refuses.</summary>
+        internal static bool RunStart()
         {
-            // The check below changes the process's licence state: the other console tests find it as it was.
-            TelroNex.ELicenseState stateBefore = TelroNex.LicenseStatus;
-            // The start Program.Main runs, with no key stored: the console's own check refuses.
             TelroNex.Initialize();
             string error = string.Empty;
             QlmApp.Initialize(0, ref error);
             Program.MachineId = new QlmLicenseLib.QlmHardware().GetMachineName();
             string key = string.Empty, mac = string.Empty, message = string.Empty;
             var type = QlmLicenseLib.ELicenseType.Evaluation;
-            Assert.False(QlmApp.CheckLicenseEx(ref key, Program.MachineId, ref mac, ref type, ref message));
+            return QlmApp.CheckLicenseEx(ref key, Program.MachineId, ref mac, ref type, ref message);
+        }
+
+        [Fact]
+        public void UnlicensedConsoleOpensOnItsLicencePageWithTheLicenceForm()
+        {
+            // The check below changes the process's licence state: the other console tests find it as it was.
+            TelroNex.ELicenseState stateBefore = TelroNex.LicenseStatus;
+            Assert.False(RunStart());
 
             RibbonPage selected = null, licencePage = null;
             bool keysPageVisible = true, licenceFormShown = false;

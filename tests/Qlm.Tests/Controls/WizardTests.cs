@@ -1,10 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using QlmControls.v10;
 using QlmLicenseLib;
@@ -102,39 +98,14 @@ namespace Qlm.Tests
         [Fact]
         public void OnlineActivationCallsTheSettingsAddressAndEndsInTheErrorPathWhenTheServerFails()
         {
-            int port;
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-
-            var requests = new List<string>();
-            var listener = new HttpListener();
-            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
-            listener.Start();
-            var server = new Thread(() =>
-            {
-                try
-                {
-                    while (listener.IsListening)
-                    {
-                        HttpListenerContext context = listener.GetContext();
-                        lock (requests) requests.Add(context.Request.Url.AbsolutePath);
-                        context.Response.StatusCode = 500;
-                        context.Response.Close();
-                    }
-                }
-                catch (Exception) { }
-            }) { IsBackground = true };
-            server.Start();
-
+            var server = new LocalLicenceServer(500);
             string folder = Path.Combine(Path.GetTempPath(), "qlm-wizard-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(folder);
             string result = null, heading = null;
             bool completed = true;
             try
             {
-                RunWizard("http://127.0.0.1:" + port + "/" + StringTable.GetString2(679398) + "/", folder, wizard =>
+                RunWizard("http://127.0.0.1:" + server.Port + "/" + StringTable.GetString2(679398) + "/", folder, wizard =>
                 {
                     Page(wizard, "onlineActivationPage", "emailTextBox").Text = "A0B1C2-D3E4F5-G6H7I8-J9K0L1";
                     wizard.ActivateOnline();
@@ -143,18 +114,15 @@ namespace Qlm.Tests
                     completed = (bool)Field(wizard, "activationCompleted");
                 });
 
-                lock (requests)
-                {
-                    Assert.NotEmpty(requests);
-                    Assert.All(requests, path => Assert.Contains(StringTable.GetString2(679398), path));
-                }
+                Assert.NotEmpty(server.Requests);
+                Assert.All(server.Requests, path => Assert.Contains(StringTable.GetString2(679398), path));
                 Assert.False(completed);
                 Assert.Equal("ActivationFailed", heading);
                 Assert.Contains("500", result);
             }
             finally
             {
-                listener.Close();
+                server.Dispose();
                 Directory.Delete(folder, true);
             }
         }

@@ -18,7 +18,7 @@ namespace Qlm.Tests
         private readonly HttpListener listener = new HttpListener();
         private readonly List<string> requests = new List<string>();
 
-        public LocalLicenceServer()
+        public LocalLicenceServer(int statusCode = 503)
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
@@ -34,7 +34,7 @@ namespace Qlm.Tests
                     {
                         HttpListenerContext context = listener.GetContext();
                         lock (requests) requests.Add(context.Request.Url.AbsolutePath);
-                        context.Response.StatusCode = 503;
+                        context.Response.StatusCode = statusCode;
                         context.Response.Close();
                     }
                 }
