@@ -88,9 +88,11 @@ namespace QlmLicenseLib
             return framework.StartsWith(".NET", StringComparison.Ordinal) && !framework.StartsWith(".NET Framework", StringComparison.Ordinal);
         }
 
-        /// <summary>Reads a DataSet (schema and data) from its XML text.</summary>
+        /// <summary>Reads a DataSet (schema and data) from its XML text; no text (a refused or failed call) gives null.</summary>
         public static DataSet ConvertXmlToDataSet(string xml)
         {
+            if (string.IsNullOrWhiteSpace(xml))
+                return null;
             DataSet dataSet = new DataSet();
             using (StringReader reader = new StringReader(xml))
             {

@@ -48,8 +48,6 @@ namespace QlmWeb
 
         public string GetUrl() => currentProfile?.Url ?? string.Empty;
 
-        public string GetDatabaseName() => currentProfile?.DbName ?? string.Empty;
-
         /// <summary>The products file of the edited profile (the console's data location).</summary>
         public string GetDataDirectory() => currentProfile?.ProductsFile ?? string.Empty;
     }

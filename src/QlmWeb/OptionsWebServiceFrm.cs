@@ -114,6 +114,7 @@ namespace QlmWeb
         private DevExpress.XtraGrid.Views.Grid.GridView gridView;
         private SimpleButton applyButton;
         private SimpleButton closeButton;
+        private SimpleButton okButton;
         private QlmWebUtils webUtils;
         private QlmServerUtils.WebServiceProfile currentProfile;
         private bool settingsChanged;
@@ -627,6 +628,7 @@ namespace QlmWeb
             gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
             applyButton = new SimpleButton();
             closeButton = new SimpleButton();
+            okButton = new SimpleButton();
             SuspendLayout();
             tabControl.Name = "tabControl";
             tabControl.Bounds = new System.Drawing.Rectangle(0, 0, 660, 600);
@@ -659,7 +661,6 @@ namespace QlmWeb
             siteSelector.Name = "siteSelector";
             siteSelector.Properties.Items.Add(new ImageComboBoxItem(SelectedSite.ActiveSite.ToString(), SelectedSite.ActiveSite, -1));
             siteSelector.Properties.Items.Add(new ImageComboBoxItem(SelectedSite.DRSite.ToString(), SelectedSite.DRSite, -1));
-            siteSelector.SelectedIndexChanged += OnSiteSelectionChanged;
             siteSelector.Bounds = new System.Drawing.Rectangle(12, 208, 360, 22);
             generalTab.Controls.Add(siteSelector);
             webServiceUrlEdit.Name = "webServiceUrlEdit";
@@ -704,6 +705,8 @@ namespace QlmWeb
             databaseTab.Name = "databaseTab";
             tabControl.TabPages.Add(databaseTab);
             dbEngineCombo.Name = "dbEngineCombo";
+            // The engines the form writes into a profile (ApplyFormToProfile); an unknown engine falls back to the second.
+            dbEngineCombo.Properties.Items.AddRange(new object[] { StringTable.GetString2(581588), StringTable.GetString2(581583) });
             dbEngineCombo.Bounds = new System.Drawing.Rectangle(12, 12, 360, 22);
             databaseTab.Controls.Add(dbEngineCombo);
             DatabaseServer.Name = "DatabaseServer";
@@ -760,6 +763,7 @@ namespace QlmWeb
             tabControl.TabPages.Add(advancedTab);
             authComboBox.Name = "authComboBox";
             authComboBox.Bounds = new System.Drawing.Rectangle(12, 12, 360, 22);
+            authComboBox.SelectedIndexChanged += UpdateAuthenticationButton;
             advancedTab.Controls.Add(authComboBox);
             authSettingsButton.Name = "authSettingsButton";
             authSettingsButton.Click += OpenWebServiceAuthentication;
@@ -850,6 +854,16 @@ namespace QlmWeb
             closeButton.Click += OnCloseClick;
             closeButton.Bounds = new System.Drawing.Rectangle(12, 638, 360, 22);
             Controls.Add(closeButton);
+            // OK reads the site choice, applies the form to the profile and closes with OK.
+            okButton.Name = "okButton";
+            okButton.Click += OnSiteSelectionChanged;
+            okButton.Bounds = new System.Drawing.Rectangle(12, 666, 360, 22);
+            Controls.Add(okButton);
+            // An edit of any profile field the form writes back (ApplyFormToProfile) marks the settings changed.
+            foreach (BaseEdit edit in new BaseEdit[] { ServerUrl, disasterRecoveryUrlEdit, siteSelector, dbEngineCombo, DatabaseServer, DatabaseName, adminKeyEdit,
+                displayNameEdit, profileDirEdit, DatabaseHost, DatabaseCatalog, DatabaseUser, DatabasePassword, passwordEdit, userNameEdit, urlEdit, txtGoogleClientID,
+                ClientSecret, clientTenantEdit, profileInfoEdit, authEdit1, proxyPasswordEdit, portSpin, secretKeyEdit, clientsModeCombo, showPasswordCheck2 })
+                edit.EditValueChanged += MarkChanged;
             Load += OnFormLoad;
             Load += InitializeForm;
             FormClosing += OnFormClosing;

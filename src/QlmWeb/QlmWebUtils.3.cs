@@ -77,6 +77,22 @@ namespace QlmWeb
                         settings.applyMicrosoftGraphApiSettingsToServer = opt.ApplyGraphApiSettingsToServer;
                         settings.applyGmailApiSettingsToServer = opt.ApplyGmailApiSettingsToServer;
 
+                        if (opt.ApplySMTPSettingsToServer)
+                        {
+                            // This compares the live sender against the settings still on disk. It
+                            // must run before the settings are overwritten further down; otherwise
+                            // it would always return false and validation would never run.
+                            if (SmtpSettingsChanged())
+                            {
+                                // A failed check only shows the message. The SMTP values are
+                                // still saved below, so an invalid configuration is kept.
+                                if (!ValidateLicenseXml(out smtpError))
+                                {
+                                    MessageBox.Show(parentForm, smtpError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                }
+                            }
+                        }
+
                         settings.SmtpHost = TelroNex.smtpSender.SmtpServer;
                         settings.SmtpUserId = TelroNex.smtpSender.UserName;
                         settings.SmtpFrom = TelroNex.smtpSender.UserEmail;
@@ -91,6 +107,19 @@ namespace QlmWeb
                         }
                         settings.SmtpPassword = smtpPassword;
                         settings.SmtpSslEnabled = TelroNex.smtpSender.SmtpRequiresSSL;
+
+                        // Graph is validated before its values are stored below, for the same
+                        // reason as SMTP: the change check reads the old saved values.
+                        if (opt.ApplyGraphApiSettingsToServer)
+                        {
+                            if (GraphMailSettingsChanged())
+                            {
+                                if (!ValidateGraphMailLicense(out graphMailError))
+                                {
+                                    MessageBox.Show(parentForm, graphMailError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                                }
+                            }
+                        }
 
                         settings.GraphMailDirectoryId = TelroNex.soGraphMail.TenantID;
                         settings.GraphMailApplicationId = TelroNex.soGraphMail.ClientID;

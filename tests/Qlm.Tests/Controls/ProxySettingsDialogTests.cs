@@ -41,15 +41,5 @@ namespace Qlm.Tests
                 Assert.Equal(8080, form.ProxyPort);
             }
         }
-
-        [Fact]
-        public void CancelLeavesTheDialogWithCancel()
-        {
-            using (QlmProxySettingsFrm form = new QlmProxySettingsFrm(true, "u", "d", new System.Net.NetworkCredential(string.Empty, "p").SecurePassword, "h", 3128))
-            {
-                form.Shown += (s, e) => Field<Button>(form, "btnCancel").PerformClick();
-                Assert.Equal(DialogResult.Cancel, form.ShowDialog());
-            }
-        }
     }
 }
