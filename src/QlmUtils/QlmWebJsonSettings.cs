@@ -562,8 +562,6 @@ namespace QlmUtils
         // Settings of the QlmWeb forms (read and written through QlmWeb.Properties.Settings).
         public string ActAttemptsColumns { get; set; } = String.Empty;
         public int ActAttemptsFilter { get; set; }
-        public System.Drawing.Point ActAttemptsLocation { get; set; }
-        public System.Drawing.Size ActAttemptsSize { get; set; }
         public string ActiveProfile { get; set; } = String.Empty;
         public int ActiveUserThreshold { get; set; }
         public int AddressMatchType { get; set; }
@@ -612,8 +610,6 @@ namespace QlmUtils
         public string TemplateFile { get; set; } = String.Empty;
         public string DataDirectory { get; set; } = String.Empty;
         public int EventLogsDaysFilter { get; set; }
-        public System.Drawing.Point EventLogsFrmLocation { get; set; }
-        public System.Drawing.Size EventLogsFrmSize { get; set; }
         public string EventLogsGridCustomization { get; set; } = String.Empty;
         public System.DateTime ExpiryDate { get; set; }
         public int ExpiryDuration { get; set; }
@@ -640,7 +636,6 @@ namespace QlmUtils
         public string HostedServerUrl { get; set; } = String.Empty;
         public System.Collections.Specialized.StringCollection IgnoredEventLogEntries { get; set; }
         public int IllegalComputersBatchFilter { get; set; }
-        public System.Drawing.Size IllegalComputersFrmSize { get; set; }
         public System.Windows.Forms.FormWindowState IllegalComputersFrmWindowState { get; set; }
         public string IllegalComputersGridLayout { get; set; } = String.Empty;
         public string ImagesFolder { get; set; } = String.Empty;
@@ -655,7 +650,6 @@ namespace QlmUtils
         public bool IncludeAllFeatures { get; set; }
         public bool InlineImageOption1 { get; set; }
         public bool InlineImageOption2 { get; set; }
-        public System.Drawing.Size IssueLicenseFrmSize { get; set; }
         public string IssueLicenseLayout { get; set; } = String.Empty;
         public string KeyType { get; set; } = String.Empty;
         public int Keyword2MatchType { get; set; }
@@ -710,8 +704,6 @@ namespace QlmUtils
         public string ProfileName { get; set; } = String.Empty;
         public string QlmWebSite { get; set; } = String.Empty;
         public string QueriesFile { get; set; } = String.Empty;
-        public System.Drawing.Point ScheduledTasksFrmLocation { get; set; }
-        public System.Drawing.Size ScheduledTasksFrmSize { get; set; }
         public string SearchBundle { get; set; } = String.Empty;
         public string SearchField { get; set; } = String.Empty;
         public int SendEventLogPopupAgainAfterDays { get; set; }

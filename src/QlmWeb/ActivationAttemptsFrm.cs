@@ -863,7 +863,8 @@ namespace QlmWeb
         private void OnFormLoad(object sender, EventArgs e)
         {
             Location = Properties.Settings.Default.ActAttemptsLocation;
-            Size = Properties.Settings.Default.ActAttemptsSize;
+            // Until a size has been saved, the form keeps its designer size (m_stdSize).
+            Size = Properties.Settings.Default.ActAttemptsSize.IsEmpty ? m_stdSize : Properties.Settings.Default.ActAttemptsSize;
 
             // ApplyFilter also performs the first data load. Location and Size are set before it,
             // so the window is positioned before the grid fills.

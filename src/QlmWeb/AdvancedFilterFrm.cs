@@ -38,7 +38,7 @@ namespace QlmWeb
 		private Dictionary<int, HashSet<string>> _internalProdFeaturesIndex = new Dictionary<int, HashSet<string>>();
 
 		// An object that will represent the list of product properties.
-		BindingList<QlmProductProperty> m_productProps;
+		BindingList<QlmProductProperty> m_productProps = new BindingList<QlmProductProperty>();
 
 		// An object that will represent the list of features.
 		BindingList<QlmFeatureInfo> m_features;
@@ -57,6 +57,8 @@ namespace QlmWeb
 			m_currentQueryId = dataConnection.queriesMgr.Queries.FindIndex(q => q.Sql == currentQuery);
 
 			InitializeComponent();
+			// The product box offers the console's products (SelectedProductName and SelectProduct choose among them).
+			checkEditProduct.Properties.Items.AddRange(m_productMgr.Products.Values);
 
 			gridViewProperties.CellValueChanged += GridViewProperties_CellValueChanged;
 			editorBool.CheckedChanged += View_CheckedChanged;

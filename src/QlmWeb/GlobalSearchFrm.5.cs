@@ -11,6 +11,8 @@ namespace QlmWeb
 		public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
 		{
 			#region Methods
+			// A dock panel's designer ID that is not a GUID (a hidden string's placeholder) leaves the ID empty.
+			static System.Guid DockPanelId(string id) => System.Guid.TryParse(id, out System.Guid guid) ? guid : System.Guid.Empty;
 
 			/// <summary>
 			/// Designer-built layout; every Suspend and BeginInit is paired with a Resume or
@@ -270,7 +272,7 @@ namespace QlmWeb
 					StringTable.GetString2(603112)});
 				this.topDockPanel.Controls.Add(this.resultContainer);
 				this.topDockPanel.Dock = DevExpress.XtraBars.Docking.DockingStyle.Top;
-				this.topDockPanel.ID = new System.Guid(StringTable.GetString2(603067));
+				this.topDockPanel.ID = DockPanelId(StringTable.GetString2(603067));
 				this.topDockPanel.Location = new System.Drawing.Point(0, 0);
 				this.topDockPanel.Name = StringTable.GetString2(603024);
 				this.topDockPanel.Options.AllowDockAsTabbedDocument = false;
@@ -962,7 +964,7 @@ namespace QlmWeb
 				this.bottomDockPanel.Controls.Add(this.hintDockPanel);
 				this.bottomDockPanel.Dock = DevExpress.XtraBars.Docking.DockingStyle.Bottom;
 				this.bottomDockPanel.FloatVertical = true;
-				this.bottomDockPanel.ID = new System.Guid(StringTable.GetString2(693322));
+				this.bottomDockPanel.ID = DockPanelId(StringTable.GetString2(693322));
 				this.bottomDockPanel.Location = new System.Drawing.Point(0, 462);
 				this.bottomDockPanel.Name = StringTable.GetString2(693270);
 				this.bottomDockPanel.OriginalSize = new System.Drawing.Size(200, 235);
@@ -971,7 +973,7 @@ namespace QlmWeb
 				this.filterDockPanel.Controls.Add(this.filterContainer);
 				this.filterDockPanel.Dock = DevExpress.XtraBars.Docking.DockingStyle.Fill;
 				this.filterDockPanel.FloatVertical = true;
-				this.filterDockPanel.ID = new System.Guid(StringTable.GetString2(693657));
+				this.filterDockPanel.ID = DockPanelId(StringTable.GetString2(693657));
 				this.filterDockPanel.Location = new System.Drawing.Point(0, 0);
 				this.filterDockPanel.Name = StringTable.GetString2(699924);
 				this.filterDockPanel.Options.ShowCloseButton = false;
@@ -1073,7 +1075,7 @@ namespace QlmWeb
 				this.repositoryItemCombo.Name = StringTable.GetString2(690779);
 				this.hintDockPanel.Controls.Add(this.hintContainer);
 				this.hintDockPanel.Dock = DevExpress.XtraBars.Docking.DockingStyle.Fill;
-				this.hintDockPanel.ID = new System.Guid(StringTable.GetString2(691038));
+				this.hintDockPanel.ID = DockPanelId(StringTable.GetString2(691038));
 				this.hintDockPanel.Location = new System.Drawing.Point(479, 0);
 				this.hintDockPanel.Name = StringTable.GetString2(690571);
 				this.hintDockPanel.Options.ShowCloseButton = false;
@@ -1125,7 +1127,7 @@ namespace QlmWeb
 				this.leftDockPanel.Controls.Add(this.rightDockPanel);
 				this.leftDockPanel.Dock = DevExpress.XtraBars.Docking.DockingStyle.Fill;
 				this.leftDockPanel.FloatVertical = true;
-				this.leftDockPanel.ID = new System.Guid(StringTable.GetString2(604595));
+				this.leftDockPanel.ID = DockPanelId(StringTable.GetString2(604595));
 				this.leftDockPanel.Location = new System.Drawing.Point(0, 300);
 				this.leftDockPanel.Name = StringTable.GetString2(603682);
 				this.leftDockPanel.OriginalSize = new System.Drawing.Size(957, 200);
@@ -1134,7 +1136,7 @@ namespace QlmWeb
 				this.mainDockPanel.Controls.Add(this.mainContainer);
 				this.mainDockPanel.Dock = DevExpress.XtraBars.Docking.DockingStyle.Fill;
 				this.mainDockPanel.FloatVertical = true;
-				this.mainDockPanel.ID = new System.Guid(StringTable.GetString2(603666));
+				this.mainDockPanel.ID = DockPanelId(StringTable.GetString2(603666));
 				this.mainDockPanel.Location = new System.Drawing.Point(0, 0);
 				this.mainDockPanel.Name = StringTable.GetString2(604116);
 				this.mainDockPanel.Options.ShowCloseButton = false;
@@ -1161,7 +1163,7 @@ namespace QlmWeb
 				this.mainGridView.OptionsView.ShowFooter = true;
 				this.rightDockPanel.Controls.Add(this.rightContainer);
 				this.rightDockPanel.Dock = DevExpress.XtraBars.Docking.DockingStyle.Fill;
-				this.rightDockPanel.ID = new System.Guid(StringTable.GetString2(603983));
+				this.rightDockPanel.ID = DockPanelId(StringTable.GetString2(603983));
 				this.rightDockPanel.Location = new System.Drawing.Point(479, 0);
 				this.rightDockPanel.Name = StringTable.GetString2(603931);
 				this.rightDockPanel.Options.ShowCloseButton = false;

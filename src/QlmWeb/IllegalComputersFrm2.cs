@@ -102,7 +102,8 @@ namespace QlmWeb
         /// </summary>
         private void IllegalComputersFrm_Load(object sender, System.EventArgs e)
         {
-            Size = Properties.Settings.Default.IllegalComputersFrmSize;
+            // Until a size has been saved, the form keeps its designer size.
+            if (!Properties.Settings.Default.IllegalComputersFrmSize.IsEmpty) Size = Properties.Settings.Default.IllegalComputersFrmSize;
             WindowState = Properties.Settings.Default.IllegalComputersFrmWindowState;
 
             PerformBatching(Properties.Settings.Default.IllegalComputersBatchFilter);

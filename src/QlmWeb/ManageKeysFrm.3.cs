@@ -52,6 +52,8 @@ namespace QlmWeb
 
             // Show the dialog to get the inputs from the user
             webUtils.DataConnection.SetOwnerWindow(this);
+            // The dialog's customer lookup reads the customer cache: it is retrieved (or awaited) first.
+            RetrieveCustomers(webUtils.DataConnection, this);
             var bulkDialog = new BulkUpdateFrm(webUtils.DataConnection);
             if (bulkDialog.ShowDialog(this) != DialogResult.OK)
                 return;

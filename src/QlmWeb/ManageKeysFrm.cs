@@ -201,6 +201,8 @@ public partial class ManageKeysFrm : FluentDesignForm
 		this.statusBarItems = statusBarItems;
 		LookAndFeel.SetSkinStyle(DevExpress.LookAndFeel.UserLookAndFeel.Default.SkinName);
 		InitializeComponent();
+		// The console's mail senders (TelroNex.smtpSender, soGraphMail, soGmail) come from the settings here.
+		LoadMailSettings();
 	}
 
 	/// <summary>

@@ -2180,19 +2180,19 @@ namespace QlmWeb.Properties {
         
         public System.Drawing.Point ActAttemptsLocation {
             get {
-                return _WebJsonSettings.ActAttemptsLocation;
+                return ActivationAttemptsLocation;
             }
             set {
-                _WebJsonSettings.ActAttemptsLocation = value;
+                ActivationAttemptsLocation = value;
             }
         }
         
         public System.Drawing.Size ActAttemptsSize {
             get {
-                return _WebJsonSettings.ActAttemptsSize;
+                return ActivationAttemptsFormSize;
             }
             set {
-                _WebJsonSettings.ActAttemptsSize = value;
+                ActivationAttemptsFormSize = value;
             }
         }
         
@@ -2612,19 +2612,19 @@ namespace QlmWeb.Properties {
         
         public System.Drawing.Point EventLogsFrmLocation {
             get {
-                return _WebJsonSettings.EventLogsFrmLocation;
+                return EventLogFormLocation;
             }
             set {
-                _WebJsonSettings.EventLogsFrmLocation = value;
+                EventLogFormLocation = value;
             }
         }
         
         public System.Drawing.Size EventLogsFrmSize {
             get {
-                return _WebJsonSettings.EventLogsFrmSize;
+                return EventLogFormSize;
             }
             set {
-                _WebJsonSettings.EventLogsFrmSize = value;
+                EventLogFormSize = value;
             }
         }
         
@@ -2864,10 +2864,10 @@ namespace QlmWeb.Properties {
         
         public System.Drawing.Size IllegalComputersFrmSize {
             get {
-                return _WebJsonSettings.IllegalComputersFrmSize;
+                return IllegalComputersFormSize;
             }
             set {
-                _WebJsonSettings.IllegalComputersFrmSize = value;
+                IllegalComputersFormSize = value;
             }
         }
         
@@ -2999,10 +2999,10 @@ namespace QlmWeb.Properties {
         
         public System.Drawing.Size IssueLicenseFrmSize {
             get {
-                return _WebJsonSettings.IssueLicenseFrmSize;
+                return IssueLicenseFormSize;
             }
             set {
-                _WebJsonSettings.IssueLicenseFrmSize = value;
+                IssueLicenseFormSize = value;
             }
         }
         
@@ -3503,19 +3503,19 @@ namespace QlmWeb.Properties {
         
         public System.Drawing.Point ScheduledTasksFrmLocation {
             get {
-                return _WebJsonSettings.ScheduledTasksFrmLocation;
+                return ScheduledTasksFormLocation;
             }
             set {
-                _WebJsonSettings.ScheduledTasksFrmLocation = value;
+                ScheduledTasksFormLocation = value;
             }
         }
         
         public System.Drawing.Size ScheduledTasksFrmSize {
             get {
-                return _WebJsonSettings.ScheduledTasksFrmSize;
+                return ScheduledTasksFormSize;
             }
             set {
-                _WebJsonSettings.ScheduledTasksFrmSize = value;
+                ScheduledTasksFormSize = value;
             }
         }
         
