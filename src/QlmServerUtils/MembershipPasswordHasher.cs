@@ -135,7 +135,7 @@ namespace QlmServerUtils
 
                 var computedHash = SHA1.Create().ComputeHash(allBytes);
 
-                return FixedTimeEquals(computedHash, storedHash);
+                return CryptographicOperations.FixedTimeEquals(computedHash, storedHash);
             }
             catch
             {
@@ -324,17 +324,6 @@ namespace QlmServerUtils
 
             string modifiedGuid = idNoCurlies.Substring(0, 35) + newLastChar;
             return Guid.Parse(modifiedGuid);
-        }
-
-        /// <summary>
-        /// Compares two byte arrays in a time that does not depend on where they differ.
-        /// </summary>
-        private static bool FixedTimeEquals(byte[] a, byte[] b)
-        {
-            int diff = a.Length ^ b.Length;
-            for (int i = 0; i < a.Length && i < b.Length; i++)
-                diff |= a[i] ^ b[i];
-            return diff == 0;
         }
     }
 }

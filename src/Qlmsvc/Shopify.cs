@@ -395,7 +395,7 @@ namespace Qlmsvc
 				string calculatedHash = Convert.ToBase64String(hmac.ComputeHash(System.Text.Encoding.ASCII.GetBytes(message)));
 				byte[] expectedBytes = System.Text.Encoding.UTF8.GetBytes(calculatedHash);
 				byte[] actualBytes = System.Text.Encoding.UTF8.GetBytes(signature ?? string.Empty);
-				if (!FixedTimeEquals(actualBytes, expectedBytes))
+				if (!CryptographicOperations.FixedTimeEquals(actualBytes, expectedBytes))
 				{
 					sbLog.AppendFormat("{0}: {1} {2}", "hashes not matching", signature, calculatedHash);
 				}
@@ -722,17 +722,6 @@ namespace Qlmsvc
             if (!string.IsNullOrEmpty(value))
                 nvc[name] = value;
             return value;
-        }
-
-        /// <summary>
-        /// Compares two byte arrays in a time that does not depend on where they differ.
-        /// </summary>
-        private static bool FixedTimeEquals(byte[] a, byte[] b)
-        {
-            int diff = a.Length ^ b.Length;
-            for (int i = 0; i < a.Length && i < b.Length; i++)
-                diff |= a[i] ^ b[i];
-            return diff == 0;
         }
 	}
 }

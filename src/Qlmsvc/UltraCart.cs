@@ -799,7 +799,7 @@ namespace Qlmsvc
             byte[] inputBytes = Encoding.UTF8.GetBytes(input.ToUpperInvariant());
             byte[] hashBytes  = Encoding.UTF8.GetBytes(hash.ToUpperInvariant());
 
-            return FixedTimeEquals(inputBytes, hashBytes);
+            return CryptographicOperations.FixedTimeEquals(inputBytes, hashBytes);
         }
 
         private string ConvertToHex(string input)
@@ -845,17 +845,6 @@ namespace Qlmsvc
             }
 
             return aFeatures;
-        }
-
-        /// <summary>
-        /// Compares two byte arrays in a time that does not depend on where they differ.
-        /// </summary>
-        private static bool FixedTimeEquals(byte[] a, byte[] b)
-        {
-            int diff = a.Length ^ b.Length;
-            for (int i = 0; i < a.Length && i < b.Length; i++)
-                diff |= a[i] ^ b[i];
-            return diff == 0;
         }
     } // end class
 }

@@ -1,3 +1,4 @@
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Security.Cryptography.Xml;
 using System.Xml;
@@ -22,6 +23,18 @@ namespace Qlm.Tests
       signedXml.ComputeSignature();
       doc.DocumentElement.AppendChild(doc.ImportNode(signedXml.GetXml(), true));
       return doc.OuterXml;
+    }
+  }
+}
+
+namespace Qlm.Tests
+{
+  internal static class FormFields
+  {
+    // A form's designer field, as its own code reaches it.
+    public static T Field<T>(object owner, string name) where T : class
+    {
+      return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
     }
   }
 }

@@ -1,10 +1,10 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using DrameTix;
 using QlmLicenseLib;
 using QlmServerUtils;
 using Xunit;
+using static Qlm.Tests.FormFields;
 
 namespace Qlm.Tests
 {
@@ -14,11 +14,6 @@ namespace Qlm.Tests
     [Collection("WinForms")]
     public class GenerateKeysTests
     {
-        private static T Field<T>(object owner, string name) where T : class
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         private static void Choose(ComboBox licenseTypes, ELicenseType type)
         {
             for (int i = 0; i < licenseTypes.Items.Count; i++)

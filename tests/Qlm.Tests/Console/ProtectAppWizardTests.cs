@@ -9,6 +9,7 @@ using PelreBex;
 using QlmServerUtils;
 using QlmUIUtils;
 using Xunit;
+using static Qlm.Tests.FormFields;
 
 namespace Qlm.Tests
 {
@@ -20,11 +21,6 @@ namespace Qlm.Tests
     [Collection("WinForms")]
     public class ProtectAppWizardTests
     {
-        private static T Field<T>(object owner, string name) where T : class
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         [Fact]
         public void AnUnlicensedConsoleOffersTheLanguagesButGeneratesNoCode()
         {

@@ -1,22 +1,17 @@
 using System;
-using System.Reflection;
 using System.Windows.Forms;
 using DrameTix;
 using EvmeVia;
 using QlmLicenseLib;
 using QlmServerUtils;
 using Xunit;
+using static Qlm.Tests.FormFields;
 
 namespace Qlm.Tests
 {
     [Collection("WinForms")]
     public class ValidateKeyTests
     {
-        private static T Field<T>(object owner, string name) where T : class
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         [Fact]
         public void AlteredOrEmptyKeyIsRefusedWithTheLibrarysMessageOnThePage()
         {

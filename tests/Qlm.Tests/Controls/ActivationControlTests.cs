@@ -1,21 +1,16 @@
 using System;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using QlmControls;
 using QlmLicenseLib;
 using Xunit;
+using static Qlm.Tests.FormFields;
 
 namespace Qlm.Tests
 {
     [Collection("WinForms")]
     public class ActivationControlTests
     {
-        private static T Field<T>(object owner, string name) where T : class
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         // The console's licence form (DrameTix.LicenseActivationFrm) hosts the control with computer-bound keys kept in a file
         // and takes a report as licensed only when its status is EKeyPermanent, or EKeyDemo with at most EKeyExpired.
         [Fact]

@@ -4,17 +4,13 @@ using System.Reflection;
 using System.Windows.Forms;
 using QlmControls.v10;
 using Xunit;
+using static Qlm.Tests.FormFields;
 
 namespace Qlm.Tests
 {
     [Collection("WinForms")]
     public class CheckForUpdatesDialogTests
     {
-        private static T Field<T>(object owner, string name) where T : class
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         // Clicks the button on the shown dialog, closes each message box the click opens (recording its
         // caption and text: Mono's message box keeps the text in a field of its form), then closes the dialog.
         private static List<string> ClickAndCollectMessages(QlmCheckForUpdatesFrm form, string buttonName)

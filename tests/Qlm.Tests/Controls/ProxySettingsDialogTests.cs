@@ -1,18 +1,13 @@
-using System.Reflection;
 using System.Windows.Forms;
 using QlmControls;
 using Xunit;
+using static Qlm.Tests.FormFields;
 
 namespace Qlm.Tests
 {
     [Collection("WinForms")]
     public class ProxySettingsDialogTests
     {
-        private static T Field<T>(object owner, string name) where T : class
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         [Fact]
         public void EnablingTheProxyUnlocksTheCredentialsAndOkReturnsTheEditedSettings()
         {

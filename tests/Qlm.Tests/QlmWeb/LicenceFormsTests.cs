@@ -8,6 +8,7 @@ using QlmServerUtils;
 using QlmUIUtils;
 using QlmWeb;
 using Xunit;
+using static Qlm.Tests.FormFields;
 
 namespace Qlm.Tests
 {
@@ -16,11 +17,6 @@ namespace Qlm.Tests
     [Collection("WinForms")]
     public class LicenceFormsTests
     {
-        private static T Field<T>(object owner, string name) where T : class
-        {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
-        }
-
         private static void StartConsole()
         {
             PelreBex.TelroNex.Initialize();
