@@ -38,3 +38,17 @@ namespace Qlm.Tests
     }
   }
 }
+
+namespace Qlm.Tests
+{
+  internal static class ConsoleStart
+  {
+    // The start's own initialization (Program.Main): TelroNex, then QlmApp, which opens the event log.
+    public static void Initialize()
+    {
+      PelreBex.TelroNex.Initialize();
+      string error = string.Empty;
+      QlmServerUtils.QlmApp.Initialize(0, ref error);
+    }
+  }
+}

@@ -21,12 +21,7 @@ namespace Qlm.Tests
         public void AnUnlicensedConsoleRefusesToDefineAndSaveAProduct()
         {
             if (TelroNex.m_evtLog == null)
-            {
-                // The start's own initialization (Program.Main): TelroNex, then QlmApp, which opens the event log.
-                TelroNex.Initialize();
-                string error = string.Empty;
-                QlmApp.Initialize(0, ref error);
-            }
+                ConsoleStart.Initialize();
             string folder = Path.Combine(Path.GetTempPath(), "qlm-products-" + Guid.NewGuid().ToString("N"));
             string productsFile = Path.Combine(folder, "products.xml");
             string savedProductsFile = QlmApp.ProductsFile;

@@ -26,9 +26,7 @@ namespace Qlm.Tests
         /// <summary>The start Program.Main runs, with no key stored: the console's own check refuses.</summary>
         internal static bool RunStart()
         {
-            TelroNex.Initialize();
-            string error = string.Empty;
-            QlmApp.Initialize(0, ref error);
+            ConsoleStart.Initialize();
             Program.MachineId = new QlmLicenseLib.QlmHardware().GetMachineName();
             string key = string.Empty, mac = string.Empty, message = string.Empty;
             var type = QlmLicenseLib.ELicenseType.Evaluation;

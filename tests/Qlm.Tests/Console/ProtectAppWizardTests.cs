@@ -25,12 +25,7 @@ namespace Qlm.Tests
         public void AnUnlicensedConsoleOffersTheLanguagesButGeneratesNoCode()
         {
             if (TelroNex.m_evtLog == null)
-            {
-                // The start's own initialization (Program.Main): TelroNex, then QlmApp, which opens the event log.
-                TelroNex.Initialize();
-                string error = string.Empty;
-                QlmApp.Initialize(0, ref error);
-            }
+                ConsoleStart.Initialize();
             string root = Path.Combine(Path.GetTempPath(), "qlm-protect-" + Guid.NewGuid().ToString("N"));
             string output = Path.Combine(root, "out");
             Directory.CreateDirectory(output);

@@ -17,13 +17,6 @@ namespace Qlm.Tests
     [Collection("WinForms")]
     public class LicenceFormsTests
     {
-        private static void StartConsole()
-        {
-            PelreBex.TelroNex.Initialize();
-            string error = string.Empty;
-            QlmApp.Initialize(0, ref error);
-        }
-
         private static object Call(object owner, string name, params object[] args)
         {
             return owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(owner, args);
@@ -32,7 +25,7 @@ namespace Qlm.Tests
         [Fact]
         public void EditingALicenceRefusesAMissingActivationKey()
         {
-            StartConsole();
+            ConsoleStart.Initialize();
             // The key list's connection once the server's lists are in (here: no organisations).
             QlmDataConnection connection = new QlmDataConnection(new WebServiceProfile(), null);
             connection.orgMgr = new QlmOrganizationMgr(null);
@@ -63,7 +56,7 @@ namespace Qlm.Tests
         [Fact]
         public void AProviderEditedInTheFormChangesAndAnAddressWithAReservedCharacterIsRefused()
         {
-            StartConsole();
+            ConsoleStart.Initialize();
             QlmWebUtils webUtils = new QlmWebUtils(null, string.Empty, null, null, false, false);
             QlmProvidersMgr providers = new QlmProvidersMgr();
             QlmProvider provider = new QlmProvider("Store", string.Empty, string.Empty, "user", "secret", false, true,

@@ -5,7 +5,6 @@ using System.Net.Sockets;
 using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraBars;
-using PelreBex;
 using QlmServerUtils;
 using QlmWeb;
 
@@ -56,9 +55,7 @@ namespace Qlm.Tests
         /// </summary>
         public QlmWebUtils Connect(Form owner, StatusBarItems statusItems)
         {
-            TelroNex.Initialize();
-            string error = string.Empty;
-            QlmApp.Initialize(0, ref error);
+            ConsoleStart.Initialize();
             var webUtils = new QlmWebUtils(owner, string.Empty, null, statusItems, false, false);
             var profile = new WebServiceProfile { Name = "local", Url = "http://127.0.0.1:" + Port + "/" + StringTable.GetString2(679398) + "/" };
             webUtils.DataConnection = new global::QlmUIUtils.QlmDataConnection(profile, QlmLicenseLib.QlmProxyData.proxyData);
