@@ -40,8 +40,10 @@ namespace DrameTix
             btnFinish = new Button();
             SuspendLayout();
             chkShowAtStartup.Name = "chkShowAtStartup";
+            chkShowAtStartup.Text = "chkShowAtStartup";
             chkShowAtStartup.SetBounds(12, 12, 250, 20);
             btnFinish.Name = "btnFinish";
+            btnFinish.Text = "btnFinish";
             btnFinish.DialogResult = DialogResult.OK;
             btnFinish.SetBounds(197, 45, 75, 23);
             AcceptButton = btnFinish;

@@ -108,7 +108,8 @@ namespace QlmServerHelper
         {
             string payload = handler.ReadWebHookInput();
             List<WebHookAction> actions = handler.WebHookHandler(payload, new QlmLicense(), out errorMessage, out string logMessage);
-            if (actions == null)
+            // A handler refuses with no action and its reason in errorMessage (FastSpring with null).
+            if (actions == null || (actions.Count == 0 && !string.IsNullOrEmpty(errorMessage)))
                 return false;
             foreach (WebHookAction action in actions)
             {

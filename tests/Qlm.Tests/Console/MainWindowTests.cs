@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraBars.Ribbon;
@@ -6,6 +7,7 @@ using DrameTix;
 using PelreBex;
 using QlmServerUtils;
 using Xunit;
+using static Qlm.Tests.FormFields;
 
 namespace Qlm.Tests
 {
@@ -21,6 +23,16 @@ namespace Qlm.Tests
                 if (inner != null) return inner;
             }
             return null;
+        }
+
+        /// <summary>True when a click at the target's centre lands on it: no sibling above it covers it.</summary>
+        private static bool Reaches(Control root, Control target)
+        {
+            Point point = root.PointToClient(target.PointToScreen(new Point(target.Width / 2, target.Height / 2)));
+            Control hit = root;
+            for (Control next; (next = hit.GetChildAtPoint(point)) != null; hit = next)
+                point = next.PointToClient(hit.PointToScreen(point));
+            return hit == target;
         }
 
         /// <summary>The start Program.Main runs, with no key stored: the console's own check refuses.</summary>
@@ -41,7 +53,8 @@ namespace Qlm.Tests
             Assert.False(RunStart());
 
             RibbonPage selected = null, licencePage = null;
-            bool keysPageVisible = true, licenceFormShown = false;
+            bool keysPageVisible = true, licenceFormShown = false, keyAndActivateReached = false;
+            string result = null;
             int pages = 0;
             // The start's modal questions are answered as a user without a key would: the licence-import message box
             // No (the console goes on unlicensed), the first-run dialogs (skin choice, startup wizard) closed.
@@ -66,6 +79,14 @@ namespace Qlm.Tests
                     keysPageVisible = ribbon.Pages[StringTable.GetString2(53204)].Visible;
                     Control licenceForm = Find<LicenseActivationFrm>(form);
                     licenceFormShown = licenceForm != null && licenceForm.Visible;
+                    // As a user would: an empty key, then the control's Activate button.
+                    var activation = Field<QlmControls.QlmActivationControl>(licenceForm, "robinActivation");
+                    TextBox key = Field<TextBox>(activation, "keyLicenseKey");
+                    Button activate = Field<Button>(activation, "buttonActivate");
+                    keyAndActivateReached = Reaches(activation, key) && Reaches(activation, activate);
+                    key.Text = string.Empty;
+                    activate.PerformClick();
+                    result = Field<Label>(activation, "labelResult").Text;
                     form.Close();
                 };
                 Application.Run(form);
@@ -78,6 +99,8 @@ namespace Qlm.Tests
             Assert.Same(licencePage, selected);
             Assert.False(keysPageVisible);
             Assert.True(licenceFormShown);
+            Assert.True(keyAndActivateReached);
+            Assert.Equal("LicenseKeyRequired", result);
         }
     }
 }

@@ -159,7 +159,7 @@ namespace Qlm.Tests
     {
       QlmLicense license = NewLicense();
       // The settings' server address: this machine, a port nothing listens on, on the REST path
-      // (a failed SOAP call ends the process under Mono).
+      // (under Mono a failed SOAP call throws at the caller instead of giving an error reply).
       license.DefaultWebServiceUrl = "http://127.0.0.1:9/" + StringTable.GetString2(679398) + "/";
 
       license.ActivateLicense(string.Empty, "A1B2C3D4", "PC-01", "PC-01", "6.0.00", string.Empty, out string response);

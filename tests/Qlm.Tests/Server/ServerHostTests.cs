@@ -22,11 +22,12 @@ namespace Qlm.Tests
         private static string StartHost()
         {
             string settings = Path.Combine(Path.GetTempPath(), "qlm-providers-" + Guid.NewGuid().ToString("N") + ".xml");
-            File.WriteAllText(settings,
-                "<QlmCommerceProviders><QlmCommerceProvider Prov_Name=\"fastspring\" Prov_FriendlyName=\"FastSpring\" " +
+            // Each provider in the format QlmProvidersMgr.SaveToXml writes; the handlers check signatures with Prov_SpParams1.
+            string providers = string.Concat(new[] { "fastspring", "shopify" }.Select(name =>
+                "<QlmCommerceProvider Prov_Name=\"" + name + "\" Prov_FriendlyName=\"" + name + "\" " +
                 "Prov_Qlm_Shortcut=\"\" Prov_Qlm_Url=\"\" Prov_Secret=\"\" Prov_UseSerialNumbersRepository=\"false\" " +
-                "Prov_ProductIdReplacement=\"\" Prov_ConnString=\"\" Prov_SpParams1=\"" + Secret + "\" Prov_IsEnabled=\"true\" />" +
-                "</QlmCommerceProviders>");
+                "Prov_ProductIdReplacement=\"\" Prov_ConnString=\"\" Prov_SpParams1=\"" + Secret + "\" Prov_IsEnabled=\"true\" />"));
+            File.WriteAllText(settings, "<QlmCommerceProviders>" + providers + "</QlmCommerceProviders>");
             Environment.SetEnvironmentVariable("QLM_CONNECTION_STRING", settings);
 
             TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -50,13 +51,14 @@ namespace Qlm.Tests
             throw new TimeoutException("The server did not start.");
         }
 
-        private static HttpResponseMessage PostWebhook(string url, string payload, string signature)
+        private static HttpResponseMessage PostWebhook(string url, string payload, string signature,
+            string provider = "fastspring", string mediaType = "application/json", string header = "X-FS-Signature")
         {
             using (HttpClient client = new HttpClient())
             {
-                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url + "/fastspring");
-                request.Content = new StringContent(payload, Encoding.UTF8, "application/json");
-                request.Headers.Add("X-FS-Signature", signature);
+                HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, url + "/" + provider);
+                request.Content = new StringContent(payload, Encoding.UTF8, mediaType);
+                request.Headers.Add(header, signature);
                 return client.SendAsync(request).Result;
             }
         }
@@ -136,6 +138,16 @@ namespace Qlm.Tests
             Assert.Equal(HttpStatusCode.OK, accepted.StatusCode);
             Assert.Contains("app-activate", answer);
             Assert.Contains("email=buyer@example.com", answer);
+        }
+
+        [Fact]
+        public void WebhookRefusedWithoutActionsAnswersTheHandlersMessage()
+        {
+            // Shopify refuses by returning an empty action list and its reason in errorMessage.
+            HttpResponseMessage refused = PostWebhook(StartHost(), "<orderList><order><line_items><product_id>7</product_id>" +
+                "</line_items></order></orderList>", "bad", "shopify", "application/xml", "X-Shopify-Hmac-Sha256");
+            Assert.Equal(HttpStatusCode.BadRequest, refused.StatusCode);
+            Assert.Equal("Invalid request - invalid signature", refused.Content.ReadAsStringAsync().Result);
         }
     }
 }
