@@ -245,7 +245,6 @@ namespace QlmWeb
 			szFeatures = Convert.ToString(view.GetRowCellValue(e.RowHandle, StringTable.GetString2(709256)));
 			szText = objProduct.ConvertToFeatureNames(szFeatures, StringTable.GetString2(708826));
 			e.DisplayText = szText;
-			e.DisplayText = szText;
 			view.SetRowCellValue(e.RowHandle, StringTable.GetString2(709256), szText);
 		}
 		/// <summary>
