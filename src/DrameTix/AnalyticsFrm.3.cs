@@ -96,6 +96,7 @@ namespace DrameTix
                 infoForm.MinimizeBox = false;
                 infoForm.ShowInTaskbar = false;
                 infoForm.ClientSize = new Size(560, 200);
+                infoForm.Padding = new Padding(0, 0, 0, 44);
 
                 tb = new MemoEdit();
                 tb.Dock = DockStyle.Fill;
