@@ -88,10 +88,12 @@ namespace DrameTix
             {
                 object? sGroupByColumn = dr[i_sGroupByColumn];
                 // Doubling each single quote keeps a value such as O'Brien from ending the string
-                // literal in the filter expression; a null cell yields an empty value, so its
-                // filter matches only rows holding an empty string.
+                // literal in the filter expression; a null cell is matched with IS NULL so its
+                // group counts the rows holding null.
                 string? sGroupValue = sGroupByColumn?.ToString()?.Replace("'", "''");
-                string sGroupFilter = i_sGroupByColumn + " = '" + sGroupValue + "'";
+                string sGroupFilter = (sGroupByColumn == null || sGroupByColumn is DBNull)
+                    ? i_sGroupByColumn + " IS NULL"
+                    : i_sGroupByColumn + " = '" + sGroupValue + "'";
                 // Compute with Count(column) counts only rows where the aggregate column is not
                 // null, so a group can report fewer rows than it holds; a column name with spaces
                 // or other special characters needs brackets in both expressions to parse.
