@@ -77,8 +77,13 @@ public partial class DefineProductsFrm : QlmForm
 			}
 			browser.CoreWebView2.Navigate(target);
 		}
-		catch (Exception)
+		catch (Exception ex)
 		{
+			if (loadTask != null && (loadTask.IsFaulted || loadTask.IsCanceled))
+			{
+				loadTask = null;
+			}
+			XtraMessageBox.Show(this, ex.Message);
 		}
 	}
 

@@ -1,5 +1,6 @@
 using System;
 using System.Threading.Tasks;
+using DevExpress.XtraEditors;
 using Microsoft.Web.WebView2.WinForms;
 
 namespace DrameTix
@@ -21,8 +22,13 @@ namespace DrameTix
                 await loadTask;
                 browser.CoreWebView2.NavigateToString(htmlContent ?? string.Empty);
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                if (loadTask != null && (loadTask.IsFaulted || loadTask.IsCanceled))
+                {
+                    loadTask = null;
+                }
+                XtraMessageBox.Show(this, ex.Message);
             }
         }
     }
