@@ -321,10 +321,10 @@ namespace DrameTix
 										MessageBoxIcon.Question,
 										MessageBoxDefaultButton.Button1);
 
-				// Answering Yes to the "Discard changes ?" prompt saves the document instead of
-				// discarding it. Answering No closes without saving. The close is never cancelled,
-				// so HtmlContent and DocumentUpdated keep whatever the last save left.
-				if (intResult == DialogResult.Yes) SaveDocument();
+				// Answering Yes to the "Discard changes ?" prompt closes without saving, so
+				// HtmlContent and DocumentUpdated keep whatever the last save left. Answering No
+				// cancels the close and keeps the editor open.
+				if (intResult == DialogResult.No) e.Cancel = true;
 			}
 		}
 

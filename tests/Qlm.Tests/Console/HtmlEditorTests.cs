@@ -1,3 +1,6 @@
+using System;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using DrameTix;
 using Xunit;
@@ -45,6 +48,41 @@ namespace Qlm.Tests
                 Assert.True(editor.DocumentUpdated);
                 Assert.Contains("Dear Ann", editor.HtmlContent);
                 Assert.DoesNotContain("Dear customer", editor.HtmlContent);
+            }
+        }
+
+        [Fact]
+        public void AnsweringYesToDiscardChangesClosesWithoutSavingTheEdit()
+        {
+            const string template = "<html><body><p>Dear customer</p></body></html>";
+            // The "Discard changes ?" question is answered Yes.
+            EventHandler answerYes = (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.GetType().Name.Contains("MessageBox")).ToList())
+                    box.DialogResult = DialogResult.Yes;
+            };
+            Application.Idle += answerYes;
+            try
+            {
+                using (HtmlEditor editor = new HtmlEditor("Mail template", template))
+                {
+                    editor.Shown += (s, e) =>
+                    {
+                        RichTextBox text = FindRich(editor);
+                        text.Text = "Dear Ann";
+                        // A typed key marks the document changed, so closing asks the question.
+                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(text, new object[] { new KeyEventArgs(Keys.A) });
+                        editor.Close();
+                    };
+                    editor.ShowDialog();
+
+                    Assert.False(editor.DocumentUpdated);
+                    Assert.Equal(template, editor.HtmlContent);
+                }
+            }
+            finally
+            {
+                Application.Idle -= answerYes;
             }
         }
 
