@@ -69,7 +69,7 @@ namespace DrameTix
             chkDontAskAgain.Properties.Caption = "Don't ask me about this again";
             chkDontAskAgain.Size = new System.Drawing.Size(228, 20);
             chkDontAskAgain.TabIndex = 62;
-            btnSkinCancel.Location = new System.Drawing.Point(459, 7);
+            btnSkinCancel.Location = new System.Drawing.Point(277, 7);
             btnSkinCancel.Name = "btnSkinCancel";
             btnSkinCancel.Size = new System.Drawing.Size(75, 23);
             btnSkinCancel.TabIndex = 61;
