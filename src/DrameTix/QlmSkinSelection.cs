@@ -53,12 +53,12 @@ namespace DrameTix
         {
             var xx = cmbUIColorTheme.Text;
 
-            if (xx == "Basic&Palettes->OfficeBlue-Dark")
+            if (xx == "Dark")
             {
                 Properties.Settings.Default.colorTheme = "The Bezier";
                 Properties.Settings.Default.SkinPalette = "Palette Dark";
             }
-            else if (xx == "Basic&Palettes->OfficeBlue-Light")
+            else if (xx == "Light")
             {
                 Properties.Settings.Default.colorTheme = "The Bezier";
                 Properties.Settings.Default.SkinPalette = "Palette Light";
