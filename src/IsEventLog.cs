@@ -515,7 +515,19 @@ public class IsEventLog : IDisposable
                 // is the same as the log name.
                 eventLog = new EventLog(strEventLogName);
 
-                if (EventLog.SourceExists(strEventLogName) == false)
+                bool bSourceExists;
+                try
+                {
+                    bSourceExists = EventLog.SourceExists(strEventLogName);
+                }
+                catch (Exception)
+                {
+                    IsError = true;
+                    Error = "Fatal error on event log " + strEventLogName;
+                    return;
+                }
+
+                if (bSourceExists == false)
                 {
                     try
                     {
