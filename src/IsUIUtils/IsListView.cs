@@ -96,6 +96,7 @@ namespace IsUIUtils
 
 				// Select the item that was selected in the first place
 				ListViewItem item = Items[selectedIndex + 1];
+                Items[selectedIndex].Selected = false;
                 item.Selected = true;
 				EnsureVisible(selectedIndex + 1);
 				Focus();
