@@ -21,17 +21,18 @@ namespace IsVisualStudios
 	{
 		public enum ECopyToOutput
 		{
-			DoNotCopy = 1,
+			DoNotCopy = 0,
 			CopyIfNewer = 2,
-			CopyAlways = 3
+			CopyAlways = 1
 		}
+		private static bool operationFailed;
 		public static Boolean AddReference(string visuaStudioProjectFile, string referenceDll)
 		{
 			object[] paramValues = new object[2];
 			paramValues[0] = visuaStudioProjectFile;
 			paramValues[1] = referenceDll;
 			StartSTA(ProjOperation.AddReference, paramValues);
-			return true;
+			return !operationFailed;
 		}
 		//for adding any new folder
 		public static Boolean AddNewFolder(string visuaStudioProjectFile, string sNewFolder)
@@ -40,7 +41,7 @@ namespace IsVisualStudios
 			paramValues[0] = visuaStudioProjectFile;
 			paramValues[1] = sNewFolder;
 			StartSTA(ProjOperation.AddNewFolder, paramValues);
-			return true;
+			return !operationFailed;
 		}
 
 		//for adding an existing file
@@ -50,7 +51,7 @@ namespace IsVisualStudios
 			paramValues[0] = visuaStudioProjectFile;
 			paramValues[1] = sFile;
 			StartSTA(ProjOperation.AddExistingFile, paramValues);
-			return true;
+			return !operationFailed;
 		}
 
 		public static Boolean AddLinkToFile(string visuaStudioProjectFile, string folder, string file, ECopyToOutput copy)
@@ -108,13 +109,14 @@ namespace IsVisualStudios
 		public static void StartSTA(ProjOperation projectOperation, params object[] PathAndOtherParams)
 		{
 			string visuaStudioProjectFile = PathAndOtherParams[0].ToString();
+			operationFailed = false;
 
 
 			var visualStudioVersion = GetVisualStudioVersion(visuaStudioProjectFile);
 			// The ProgID is resolved with throwOnError true, so an unregistered version throws
 			// here; the second argument to CreateInstance allows a non-public constructor.
 			EnvDTE80.DTE2 oVSInst = (EnvDTE80.DTE2)Activator.CreateInstance(Type.GetTypeFromProgID(visualStudioVersion, true), true);
-			oVSInst.Solution.Create("E:\\", "Test");
+			oVSInst.Solution.Create(Path.GetTempPath(), "Test");
 			Project oProj = oVSInst.Solution.AddFromFile(visuaStudioProjectFile, false);
 			ArrayList inputParams = new ArrayList();
 			inputParams.Add(oProj);
@@ -209,7 +211,9 @@ namespace IsVisualStudios
 					vsPrj.References.Add(PathAndOtherParams[1].ToString());
 				}
 				catch
-				{ }
+				{
+					operationFailed = true;
+				}
 			}
 		}
 
@@ -232,7 +236,14 @@ namespace IsVisualStudios
 				}
 				catch
 				{
-					oProj.ProjectItems.AddFolder(folder, "{6BB5F8EF-4483-11D3-8BCF-00C04F8EC28C}");
+					try
+					{
+						oProj.ProjectItems.AddFolder(folder, "{6BB5F8EF-4483-11D3-8BCF-00C04F8EC28C}");
+					}
+					catch
+					{
+						operationFailed = true;
+					}
 				}
 			}
 
@@ -251,6 +262,7 @@ namespace IsVisualStudios
 				}
 				catch (Exception ex)
 				{
+					operationFailed = true;
 				}
 			}
 		}
@@ -292,7 +304,7 @@ namespace IsVisualStudios
 				{
 					fileItem = folderItem.ProjectItems.AddFromFile(file);
 				}
-				// The ECopyToOutput values 1 to 3 are written straight through as the
+				// The ECopyToOutput values 0 to 2 are written straight through as the
 				// CopyToOutputDirectory property value, so the enum numbering must not change.
 				fileItem.Properties.Item("CopyToOutputDirectory").Value = (int)copy;
 			}
