@@ -51,8 +51,11 @@ namespace PelreBex
 
             try{
                 MailMessage objMail = new MailMessage(from,to,subject,body);
-                objFile = new Attachment(attachment);
-                objMail.Attachments.Add(objFile);
+                if (!string.IsNullOrEmpty(attachment))
+                {
+                    objFile = new Attachment(attachment);
+                    objMail.Attachments.Add(objFile);
+                }
 				
                 SmtpClient smtp = new SmtpClient(smtpServer);
                 smtp.Send(objMail);
