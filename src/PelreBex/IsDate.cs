@@ -31,7 +31,7 @@ namespace PelreBex
             string format = "MM/dd/yyyy h:mm:ss tt"; //format 11/15/0888 2:29:18 PM
             // The input must match the format exactly, for example 11/15/2020 2:29:18 PM, or a
             // FormatException is thrown.
-            DateTime parsedDate = DateTime.ParseExact(localDate, format, provider.DateTimeFormat, DateTimeStyles.AdjustToUniversal);
+            DateTime parsedDate = DateTime.ParseExact(localDate, format, provider.DateTimeFormat, DateTimeStyles.AssumeLocal | DateTimeStyles.AdjustToUniversal);
             return parsedDate;
         }
         #endregion Convert Dates
