@@ -148,6 +148,7 @@ namespace PelreBex
             try
             {
                 var connStrSettings = new System.Configuration.ConnectionStringSettings(name, connectionString, providerName);
+                config.ConnectionStrings.ConnectionStrings.Remove(name);
                 config.ConnectionStrings.ConnectionStrings.Add(connStrSettings);
             }
             catch { }
@@ -166,10 +167,10 @@ namespace PelreBex
                 XmlDocument webConfig = new XmlDocument();
                 webConfig.Load(configFile);
 
-                // Each "applicationSettings" node has its "name" attribute compared with the keys.
+                // Each "setting" node under "applicationSettings" has its "name" attribute compared with the keys.
                 // A node without a "value" child throws, and that stops the whole update without
                 // saving.
-                System.Collections.IEnumerator ienum = webConfig.SelectNodes("configuration/applicationSettings").GetEnumerator();
+                System.Collections.IEnumerator ienum = webConfig.SelectNodes("configuration/applicationSettings/*/setting").GetEnumerator();
 
                 while (ienum.MoveNext())
                 {
@@ -375,8 +376,12 @@ namespace PelreBex
                         var provider = "";
                         // ACE is chosen when any known Office version is found. Otherwise the
                         // older Jet provider is used.
-                        if (IsMsAccessACEProviderInstalled())
+                        if (IsMsAccessEngineInstalled("16.0"))
                             provider = @"Microsoft.ACE.OLEDB.16.0";
+                        else if (IsMsAccessEngineInstalled("14.0"))
+                            provider = @"Microsoft.ACE.OLEDB.14.0";
+                        else if (IsMsAccessEngineInstalled("12.0"))
+                            provider = @"Microsoft.ACE.OLEDB.12.0";
                         else
                             provider = @"Microsoft.Jet.OLEDB.4.0";
 
@@ -1013,7 +1018,7 @@ namespace PelreBex
 
             recipients = recipients.Replace("<", "");
 
-            var matches = Regex.Matches(recipients, @"(?<item>\;|\,|\""|$|\s|\p{P}|\(\))");
+            var matches = Regex.Matches(recipients, @"(?<item>[^;,""\s()>]+)");
 
             var memRec = new List<string>();
 
