@@ -271,7 +271,7 @@ namespace PelreBex
       var reference = GetReference(a);
       signedXml.AddReference(reference);
 
-      signedXml.SigningKey = m_rsaCng;
+      signedXml.SigningKey = m_rsaCryptoServiceProvider;
 
       signedXml.ComputeSignature();
 
