@@ -33,7 +33,7 @@ namespace PelreBex
             {
                 DataTypes = new DataType[5];
                 DataTypes[0] = new DataType(1, "REG_SZ", "String");
-                DataTypes[1] = new DataType(2, "REG_SZ", "Binary");
+                DataTypes[1] = new DataType(2, "REG_BINARY", "Binary");
                 DataTypes[2] = new DataType(3, "REG_DWORD", "D_Word");
                 DataTypes[3] = new DataType(4, "REG_MULTI_SZ", "Multi String");
                 DataTypes[4] = new DataType(7, "REG_DWORD_BIG_ENDIAN", "DWORD BE");
@@ -188,7 +188,9 @@ namespace PelreBex
         public static RegistryKey GetWritableKey(RegistryKey key) {
             RegistryKey topKey = null;
             string strSubkey = "";
-            DeconstructKeyPath(key.Name, ref topKey, ref strSubkey);
+            int n = key.Name.IndexOf('\\');
+            topKey = GetTopKey(n == -1 ? key.Name : key.Name.Substring(0, n));
+            strSubkey = n == -1 ? "" : key.Name.Substring(n + 1);
             return topKey.OpenSubKey(strSubkey, true);
         }
         #endregion
@@ -274,8 +276,8 @@ namespace PelreBex
             string[] valNames = keySrc.GetValueNames();
             for (int i = 0; i < iValCnt; i++) {
                 string strValName = valNames[i];
-                // Value kinds are re-inferred by SetValue rather than copied.
-                keyTgt.SetValue(strValName, keySrc.GetValue(strValName));
+                // Value kinds are copied from the source, and strings are copied unexpanded.
+                keyTgt.SetValue(strValName, keySrc.GetValue(strValName, null, RegistryValueOptions.DoNotExpandEnvironmentNames), keySrc.GetValueKind(strValName));
             }
             return true;
         }
