@@ -35,14 +35,14 @@ namespace PelreBex
 					{
 						if (tgtLine.ToLower().Contains(devExpressIdentifier))
 						{
-							// The short version goes first. For example, with current 21.2.x.x and
+							// The full version goes first, then the short one. For example, with current 21.2.x.x and
 							// latest 23.1.x.x, every "21.2" on a line holding the identifier
 							// becomes "23.1". Lines without the identifier are kept as they are.
 							string currentShortVersion = string.Format("{0}.{1}",
 								currentDxVersion.Major, currentDxVersion.Minor);
 							string latestShortVersion = string.Format("{0}.{1}",
 								dxControlVersion.Major, dxControlVersion.Minor);
-							string replacementStr = tgtLine.Replace(currentShortVersion, latestShortVersion);
+							string replacementStr = tgtLine;
 
 							string currentFullVersion = string.Format("{0}.{1}.{2}.{3}",
 								currentDxVersion.Major, currentDxVersion.Minor,
@@ -50,10 +50,10 @@ namespace PelreBex
 							string latestFullVersion = string.Format("{0}.{1}.{2}.{3}",
 								dxControlVersion.Major, dxControlVersion.Minor,
 								dxControlVersion.Build, dxControlVersion.Revision);
-							// This runs on the text after the short-version replacement, so it
-							// only matches full-version strings that the short replacement left
-							// unchanged.
-							replacementStr = replacementStr.Replace(currentFullVersion, latestFullVersion);
+							// The full version is replaced before the short one, so build and
+							// revision numbers are updated too.
+							replacementStr = replacementStr.Replace(currentFullVersion, latestFullVersion)
+								.Replace(currentShortVersion, latestShortVersion);
 
 							// Lines are joined again with CRLF, so the rewritten file always ends
 							// with a CRLF, whatever line endings it had before.
@@ -149,12 +149,12 @@ namespace PelreBex
 
 			pageDoc = new HtmlDocument();
 			pageDoc.Load(indexFile);
-			// Only a "head" node is looked at. Its own href attribute gets the base URL.
-			headNode = pageDoc.DocumentNode.SelectNodes("head").First();
+			// Only the base tag inside the "head" node is looked at. Its href attribute gets the base URL.
+			headNode = pageDoc.DocumentNode.SelectSingleNode("//head");
 
 			if (headNode != null)
 			{
-				HtmlAttribute baseTag = headNode.Attributes["href"];
+				HtmlAttribute baseTag = headNode.SelectSingleNode("base")?.Attributes["href"];
 				if (baseTag != null)
 
 				{
@@ -186,7 +186,8 @@ namespace PelreBex
 				throw new ArgumentException("Customer Portal appsettings not found", filename);
 			}
 			string LSUrl = licenseServerUrl.ToLower()
-				.Replace("http:", "wss:");
+				.Replace("https:", "wss:")
+				.Replace("http:", "ws:");
 
 			string Licensesettings
 				= $"{LSUrl}/ws/lic/licenseLobby";
