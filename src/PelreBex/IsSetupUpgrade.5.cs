@@ -200,7 +200,7 @@ namespace PelreBex
                         try
                         {
                             System.Uri webSvcUri = new(webServiceUrl);
-                            string webSvcPublicUrl = webSvcUri.Scheme + "://" + webSvcUri.Host + "/" + webSvcUri.AbsolutePath.TrimStart('/');
+                            string webSvcPublicUrl = webSvcUri.Scheme + "://" + webSvcUri.Authority + "/" + webSvcUri.AbsolutePath.TrimStart('/');
 
                             if (SetJsonPropertyValue(rootNode.AsObject(), "QlmLicenseAdmin", webSvcPublicUrl))
                                 settingsChanged = true;
@@ -510,7 +510,8 @@ namespace PelreBex
             }
 
             newConnStr = string.Join(";", newConnStrs);
-            if (newConnStr.IndexOf("Pwd=", System.StringComparison.OrdinalIgnoreCase) < 0)
+            if (newConnStr.IndexOf("Pwd=", System.StringComparison.OrdinalIgnoreCase) < 0
+                && newConnStr.IndexOf("Password=", System.StringComparison.OrdinalIgnoreCase) < 0)
             {
                 newConnStr = newConnStr.TrimEnd(';') + ";Password=;";
             }
