@@ -167,7 +167,7 @@ namespace PelreBex //Project
         {
             try
             {
-                var (statusStatus, statusOutput, statusError) = PelreBex.IsCommandLine.ExecuteCommand($"{SystemToolPath} set apppool \"{poolName}\" /managedPipelineMode:ManagedPipelineMode");
+                var (statusStatus, statusOutput, statusError) = PelreBex.IsCommandLine.ExecuteCommand($"{SystemToolPath} set apppool \"{poolName}\" /managedPipelineMode:Integrated");
 
                 var (startupStatus, startupOutput, _) = PelreBex.IsCommandLine.ExecuteCommand($"{SystemToolPath} set apppool \"{poolName}\" /startMode:AlwaysRunning");
 
