@@ -155,9 +155,9 @@ namespace PelreBex
         }
 
         // Update existing entry
-        foreach (XmlNode element in bindingNode.SelectNodes(Strings.DependentAssemblyElement))
+        foreach (XmlNode element in bindingNode.SelectNodes(Strings.Namespace1 + ":" + Strings.DependentAssemblyElement, nsmgr))
         {
-          XmlNode assemblyIdentity = element.SelectSingleNode(Strings.FTAssemblyIdentityElement);
+          XmlNode assemblyIdentity = element.SelectSingleNode(Strings.Namespace1 + ":" + Strings.AssemblyIdentityElement, nsmgr);
           if (assemblyIdentity == null)
             continue;
 
@@ -171,7 +171,7 @@ namespace PelreBex
           if (identityToken != publicKeyToken)
             continue;
 
-          XmlNode bindingRedirect = element.SelectSingleNode(Strings.FTBindingRedirectElement);
+          XmlNode bindingRedirect = element.SelectSingleNode(Strings.Namespace1 + ":" + Strings.BindingRedirectElementW, nsmgr);
           if (bindingRedirect != null)
           {
             // Assumes both version attributes exist on an existing bindingRedirect; if one is
