@@ -126,11 +126,11 @@ namespace PelreBex
                 // The HRESULT picks the message, and codes not listed here fall through to the
                 // full exception text.
                 int hr = Marshal.GetHRForException(ce);
-                if (hr == -2147024810)
+                if (hr == -2146885623)
                 {
                     exception = "证书已过期。";
                 }
-                else if (hr == -2146885623)
+                else if (hr == -2147024810)
                 {
                     // The certificate path is added so the user can tell which file was rejected.
                     exception = $"证书的密码无效。{certPath}";
@@ -162,7 +162,7 @@ namespace PelreBex
         }
 
         /// <summary>
-        /// Both catch blocks are empty, so the caller gets no signal of success or failure. Unlike
+        /// Both catch blocks rethrow, so the caller sees any failure as an exception. Unlike
         /// SignWithCert, this path passes a zero provider-info pointer.
         /// </summary>
         public static void SignWithThumbprint(string appPath, string thumbprint, string timestampUrl)
@@ -195,9 +195,11 @@ namespace PelreBex
             }
             catch (CryptographicException)
             {
+                throw;
             }
             catch (Exception)
             {
+                throw;
             }
             finally
             {
