@@ -23,7 +23,7 @@ public static class IsVerifyTrust
   private static readonly IntPtr InvalidHandleValue = new IntPtr(-1);
 
   [DllImport("wintrust.dll", EntryPoint = "WinVerifyTrust", ExactSpelling = true, CharSet = CharSet.Unicode)]
-  private static extern int WinVerifyTrust(IntPtr hwnd, Guid pgActionID, WintrustData data);
+  private static extern int WinVerifyTrust(IntPtr hwnd, [In] ref Guid pgActionID, ref WintrustData data);
 
   /// <summary>
   /// Returns true for a local file URI or an https URL. Pure string/Uri check, no network.
@@ -141,12 +141,12 @@ public static class IsVerifyTrust
         // Zero means the signature chains to a root the OS trusts; any nonzero value is a failure
         // code, and the revocation check flag is set in ProvFlags even though RevocationChecks is
         // none.
-        var result = IsVerifyTrust.WinVerifyTrust(IsVerifyTrust.InvalidHandleValue, actionId, data);
+        var result = IsVerifyTrust.WinVerifyTrust(IsVerifyTrust.InvalidHandleValue, ref actionId, ref data);
         // The same data struct is passed back with the close action so WinVerifyTrust can release
         // the state it allocated during verify; the close call's result is ignored and only the
         // verify result decides trust.
         data.StateAction = StateActionClose;
-        IsVerifyTrust.WinVerifyTrust(IsVerifyTrust.InvalidHandleValue, actionId, data);
+        IsVerifyTrust.WinVerifyTrust(IsVerifyTrust.InvalidHandleValue, ref actionId, ref data);
         if (result != 0)
         {
           statusCode = string.Concat(StringTable.GetString2(12667), result.ToString(StringTable.GetString2(12670)));
@@ -237,7 +237,7 @@ public static class IsVerifyTrust
   }
 
   /// <summary>
-  /// Passed by value, so any change WinVerifyTrust makes to StateData is not seen here.
+  /// Passed by reference, so any change WinVerifyTrust makes to StateData is seen here.
   /// </summary>
   internal struct WintrustData
   {
