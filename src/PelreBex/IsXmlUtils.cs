@@ -450,7 +450,7 @@ namespace PelreBex
                 // Each segment between '/' is used as a plain element name. A segment that already
                 // exists under the current parent is reused, and only the missing tail is created.
                 // For "a/b/c" with an existing "a", only "b" and "c" are added.
-                string[] nodeNames = xpath.Split(tokens);
+                string[] nodeNames = xpath.Split(tokens, StringSplitOptions.RemoveEmptyEntries);
 
                 if (nodeParent == null)
                     nodeParent = doc;
