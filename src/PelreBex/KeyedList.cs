@@ -57,7 +57,9 @@ namespace PelreBex
 		{
 			objectTable.Remove(key);
 			// GetIndex scans the list, so removal takes time linear in Count.
-			objectList.RemoveAt( GetIndex(key) );
+			int idx = GetIndex(key);
+			if (idx >= 0)
+				objectList.RemoveAt(idx);
 		}
 
 		public void RemoveAt(int idx)
