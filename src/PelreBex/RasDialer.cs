@@ -29,7 +29,7 @@ namespace PelreBex
 		}
 
 		//RASAPI32/WININET API
-		[DllImport("Rasapi32.dll", EntryPoint = "RasEnumConnectionsA", SetLastError = true)]
+		[DllImport("Rasapi32.dll", EntryPoint = "RasEnumConnections", CharSet = CharSet.Auto, SetLastError = true)]
 		internal static extern int RasEnumConnectionsSingle(ref RASCONN rasconn,
 			ref int lpcb, ref int lpcConnections);
 
@@ -232,9 +232,16 @@ namespace PelreBex
 			rasConn[0].hrasconn = IntPtr.Zero;
 			cb = Marshal.SizeOf(typeof(RASCONN));
 
-			// Only one RASCONN fits in the buffer, so only the first active connection is read and
-			// reported.
-			if (RasEnumConnectionsSingle(ref rasConn[0], ref cb, ref cConnections) != 0)
+			// The first call reads one RASCONN. If more connections are active, the buffer is
+			// enlarged to the size reported in cb, and the first connection is reported.
+			int enumResult = RasEnumConnectionsSingle(ref rasConn[0], ref cb, ref cConnections);
+			if (enumResult == (int)RasConstants.Code603 && cb != 0)
+			{
+				rasConn = new RASCONN[cb / Marshal.SizeOf(typeof(RASCONN))];
+				rasConn[0].dwSize = Marshal.SizeOf(typeof(RASCONN));
+				enumResult = (int)RasEnumConnections(rasConn, ref cb, out cConnections);
+			}
+			if (enumResult != 0)
 			{
 				blConnected = false;
 				return;
@@ -423,6 +430,7 @@ namespace PelreBex
 			rasDialParams.szPhoneNumber		= String.Empty;
 			rasDialParams.szCallbackNumber	= String.Empty;
 
+			mhGlobalRasConn = IntPtr.Zero;
 			// Make the API dial-up call
 			returnValue = RasDial( 
 				// Must be NULL
@@ -443,6 +451,11 @@ namespace PelreBex
 				// errorMsg is changed only on failure. On success it keeps whatever the caller
 				// passed in.
 				errorMsg = GetErrorText((uint)returnValue);
+				if (mhGlobalRasConn != IntPtr.Zero)
+				{
+					RasHangUp(mhGlobalRasConn);
+					mhGlobalRasConn = IntPtr.Zero;
+				}
 			}
 
 			return returnValue;
