@@ -37,10 +37,10 @@ namespace PelreBex
 
 				m_XmlOut.WriteProcessingInstruction("xml", "version=\"1.0\"");
 
-				// The stylesheet path uses the report's file name as its folder. For example,
-				// "out.xml" with an English UI gives "out.xml" combined with
+				// The stylesheet path uses the report's folder. For example,
+				// "out.xml" with an English UI gives the folder of "out.xml" combined with
 				// "report_dataen-US.XmlTransform.xsl".
-				string strImgName = System.IO.Path.GetFileName(m_strFileName);
+				string strImgName = System.IO.Path.GetDirectoryName(m_strFileName);
 				string strXsl = "report_data";
 
 				System.Globalization.CultureInfo uiCulture = System.Threading.Thread.CurrentThread.CurrentUICulture;
@@ -60,11 +60,9 @@ namespace PelreBex
 				string strStyle = String.Format("href=\"{0}\" type=\"text/xsl\"", System.IO.Path.Combine(strImgName, strXsl));
 
 				m_XmlOut.WriteProcessingInstruction("xml-stylesheet", strStyle);
-				// The report_data root is written empty and the document is closed and flushed
-				// right away.
+				// The report_data root is opened and flushed right away; entries are written
+				// inside it.
 				m_XmlOut.WriteStartElement("report_data");
-				m_XmlOut.WriteEndElement();
-				m_XmlOut.WriteEndDocument();
 				m_XmlOut.Flush();
 			}
 			catch (System.Xml.XmlException ex1)
