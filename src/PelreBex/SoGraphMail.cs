@@ -94,7 +94,7 @@ namespace PelreBex
             if (array != null && array.Length != 0)
             {
                 List<string> result = array.ToList();
-                result.RemoveAll((string item) => string.Equals(item, "", StringComparison.OrdinalIgnoreCase));
+                result.RemoveAll((string item) => string.IsNullOrWhiteSpace(item));
                 return result;
             }
 
