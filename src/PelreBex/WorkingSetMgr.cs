@@ -105,11 +105,11 @@ namespace PelreBex
                 if (m_objProcess != null && !m_objProcess.HasExited)
                 {
 
-                    // The limit is never lowered below the process's current maximum; in that case
-                    // it becomes current + 1, e.g. a current maximum of 50000000 gives 50000001.
+                    // The limit is never lowered below the process's minimum working set; in that case
+                    // it becomes minimum + 1, e.g. a minimum of 50000000 gives 50000001.
                     // The stored value keeps this raised figure for later ticks.
-                    if (m_intProposedMax < (int)m_objProcess.MaxWorkingSet)
-                        m_intProposedMax = (int)m_objProcess.MaxWorkingSet + 1;
+                    if (m_intProposedMax < (int)m_objProcess.MinWorkingSet)
+                        m_intProposedMax = (int)m_objProcess.MinWorkingSet + 1;
 
                     // Set working set
 
