@@ -202,7 +202,7 @@ namespace QlmCloudDrive
     }
     /// <summary>
     /// Base drive with no backend: writes report false, text reads give an empty string, and the
-    /// byte reads return a null task, so awaiting them on this base throws.
+    /// byte reads complete with a null result.
     /// </summary>
     public class QlmCloudDrive: IQlmCloudDrive
     {
@@ -230,7 +230,7 @@ namespace QlmCloudDrive
 
         public virtual Task<byte[]> ReadBinaryAsync(string filename)
         {
-            return null;
+            return Task.FromResult<byte[]>(null);
         }
 
         public virtual QlmCloudFileInfo GetFileInfo(string url)
@@ -251,7 +251,7 @@ namespace QlmCloudDrive
 
         public virtual Task<byte[]> ReadBytesFromUrlAsync(string url)
         {
-            return null;
+            return Task.FromResult<byte[]>(null);
         }
     }
 }
