@@ -12,6 +12,7 @@ using System.Net.Http;
 using Google.Apis.Drive.v3;
 using System.Security.Cryptography.X509Certificates;
 using Google.Apis.Download;
+using Google.Apis.Upload;
 using System.Web;
 using System.Collections.Specialized;
 using System.Net.Mail;
@@ -106,9 +107,8 @@ namespace QlmCloudDrive
                 // The content goes through a temporary file next to filename; relative names
                 // resolve against the current directory.
                 File.WriteAllText(filename, xmlContent);
-                // This path matches the file just written only when filename is relative and the
-                // current directory equals the base directory.
-                string localfile = System.AppDomain.CurrentDomain.BaseDirectory + filename;
+                // This is the full path of the file just written.
+                string localfile = Path.GetFullPath(filename);
 
                 var driveFile = new Google.Apis.Drive.v3.Data.File();
                 driveFile.Name = Path.GetFileName(filename);
@@ -116,16 +116,21 @@ namespace QlmCloudDrive
                 // folder must be a Drive folder id, not a name.
                 driveFile.Parents = new List<string> { folder };
                 
+                IUploadProgress uploadProgress;
                 using (var stream = new System.IO.FileStream(localfile, System.IO.FileMode.Open))
                 {
                     var request = service.Files.Create(driveFile, stream, driveFile.MimeType);
                     // Only the new file id is requested back, keeping the response small.
                     request.Fields = "id";
-                    await request.UploadAsync();
+                    uploadProgress = await request.UploadAsync();
                 }
 
                 // Cleanup failure is ignored so a finished upload still returns true.
                 try { File.Delete(filename); }catch (Exception) { }
+                if (uploadProgress.Status != UploadStatus.Completed)
+                {
+                    return false;
+                }
 
                 
                 return true;
@@ -148,21 +153,26 @@ namespace QlmCloudDrive
                 });
 
                 File.WriteAllBytes(filename, content);
-                string localfile = System.AppDomain.CurrentDomain.BaseDirectory + filename;
+                string localfile = Path.GetFullPath(filename);
 
                 var driveFile = new Google.Apis.Drive.v3.Data.File();
                 driveFile.Name = Path.GetFileName(filename);
                 driveFile.MimeType = MimeTypes.GetMimeType(localfile);
                 driveFile.Parents = new List<string> { folder };
 
+                IUploadProgress uploadProgress;
                 using (var stream = new System.IO.FileStream(localfile, System.IO.FileMode.Open))
                 {
                     var request = service.Files.Create(driveFile, stream, driveFile.MimeType);
                     request.Fields = "id";
-                    await request.UploadAsync();
+                    uploadProgress = await request.UploadAsync();
                 }
 
                 try { File.Delete(filename); } catch (Exception) { }
+                if (uploadProgress.Status != UploadStatus.Completed)
+                {
+                    return false;
+                }
 
 
                 return true;
@@ -184,10 +194,18 @@ namespace QlmCloudDrive
                     ApplicationName = this.AppName
                 });
 
-                // Only the first page of the listing is searched, so a file beyond it is reported
-                // as not found.
-                var fileslist = await service.Files.List().ExecuteAsync();
-                List<Google.Apis.Drive.v3.Data.File> file = fileslist.Files.Where(x => (x.Name == filename && x.Trashed != true)).ToList<Google.Apis.Drive.v3.Data.File>();
+                // Every page of the listing is searched, with the trashed flag fetched for each file.
+                var listRequest = service.Files.List();
+                listRequest.Fields = "nextPageToken, files(id, name, trashed)";
+                var allFiles = new List<Google.Apis.Drive.v3.Data.File>();
+                do
+                {
+                    var fileslist = await listRequest.ExecuteAsync();
+                    allFiles.AddRange(fileslist.Files);
+                    listRequest.PageToken = fileslist.NextPageToken;
+                }
+                while (!string.IsNullOrEmpty(listRequest.PageToken));
+                List<Google.Apis.Drive.v3.Data.File> file = allFiles.Where(x => (x.Name == filename && x.Trashed != true)).ToList<Google.Apis.Drive.v3.Data.File>();
                 if (file.Count > 0)
                 {
                     // Where several files share the name, only the first match is read.
@@ -235,8 +253,18 @@ namespace QlmCloudDrive
                 if (string.IsNullOrEmpty(fileId))
                 {
                     MemoryStream ms = new MemoryStream();
-                    var fileslist = await service.Files.List().ExecuteAsync();
-                    List<Google.Apis.Drive.v3.Data.File> file = fileslist.Files.Where(x => (x.Name == filename && x.Trashed != true)).ToList<Google.Apis.Drive.v3.Data.File>();
+                    var listRequest = service.Files.List();
+                    listRequest.Fields = "nextPageToken, files(id, name, trashed)";
+                    var allFiles = new List<Google.Apis.Drive.v3.Data.File>();
+                    do
+                    {
+                        var fileslist = await listRequest.ExecuteAsync();
+                        allFiles.AddRange(fileslist.Files);
+                        listRequest.PageToken = fileslist.NextPageToken;
+                    }
+                    while (!string.IsNullOrEmpty(listRequest.PageToken));
+                    string searchName = Path.GetFileName(uri.LocalPath);
+                    List<Google.Apis.Drive.v3.Data.File> file = allFiles.Where(x => (x.Name == searchName && x.Trashed != true)).ToList<Google.Apis.Drive.v3.Data.File>();
                     if (file.Count > 0)
                     {
                         foreach (var f in file)
@@ -441,6 +469,7 @@ namespace QlmCloudDrive
                             {
                                 byte[] bArray = new byte[chunkSize];
                                 int bytesRead;
+                                long chunkStart = ms.Length;
 
                                 do
                                 {
@@ -449,9 +478,9 @@ namespace QlmCloudDrive
                                     {
                                         ms.Write(bArray, 0, bytesRead);
                                     }
-                                    else
+                                    else if (ms.Length == chunkStart)
                                     {
-                                        // An empty read shrinks the loop bound so no further
+                                        // An empty response shrinks the loop bound so no further
                                         // chunks are requested.
                                         numberOfChunks = i;
                                     }
@@ -541,7 +570,11 @@ namespace QlmCloudDrive
                 }
             };
 
-            await request.DownloadAsync(jetStream);
+            var downloadProgress = await request.DownloadAsync(jetStream);
+            if (downloadProgress.Status != DownloadStatus.Completed)
+            {
+                throw downloadProgress.Exception ?? new Exception("Download failed.");
+            }
             return jetStream.ToArray();
         }
         /// <summary>

@@ -126,7 +126,7 @@ namespace QlmCloudDrive
 
                 System.IO.File.WriteAllText(filename, xmlContent);
 
-                string filepath = AppDomain.CurrentDomain.BaseDirectory + filename;
+                string filepath = System.IO.Path.GetFullPath(filename);
                 string itemPath = "/" + folder + "/" + new System.IO.FileInfo(filename).Name;
                 var httpClient = new HttpClient();
                 httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", authResult.AccessToken);
@@ -158,7 +158,7 @@ namespace QlmCloudDrive
 
                 System.IO.File.WriteAllBytes(filename, content);
 
-                string filepath = AppDomain.CurrentDomain.BaseDirectory + filename;
+                string filepath = System.IO.Path.GetFullPath(filename);
                 string itemPath = "/" + folder + "/" + new System.IO.FileInfo(filename).Name;
                 var httpClient = new HttpClient();
                 httpClient.DefaultRequestHeaders.Authorization = new System.Net.Http.Headers.AuthenticationHeaderValue("bearer", authResult.AccessToken);

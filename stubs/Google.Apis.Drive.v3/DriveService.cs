@@ -103,6 +103,12 @@ namespace Google.Apis.Drive.v3
                 this.service = service;
             }
 
+            /// <summary>The fields of each listed file to answer with.</summary>
+            public virtual string Fields { get; set; }
+
+            /// <summary>The page to list, from the previous page's NextPageToken.</summary>
+            public virtual string PageToken { get; set; }
+
             public Task<Data.FileList> ExecuteAsync()
             {
                 return Task.FromException<Data.FileList>(service.Unavailable("files.list"));
@@ -165,5 +171,6 @@ namespace Google.Apis.Drive.v3.Data
     public class FileList
     {
         public virtual IList<File> Files { get; set; }
+        public virtual string NextPageToken { get; set; }
     }
 }
