@@ -152,7 +152,7 @@ namespace QlmControls.Authentication
                     // removes.
                     string fragment = new Uri(uri).Fragment;
 
-                    if (!string.IsNullOrEmpty(fragment) && fragment.Contains("%3d"))
+                    if (!string.IsNullOrEmpty(fragment))
                     {
                         string accessToken = GetAccessTokenFromFragment(fragment);
 
@@ -160,9 +160,8 @@ namespace QlmControls.Authentication
                         {
                             FacebookResponse response = await FacebookLoginCliAsync(accessToken);
 
-                            // FacebookLoginCliAsync returns null only for a blank token. After an
-                            // HTTP or parsing failure it returns a response with empty fields, so
-                            // the token is still stored in that case.
+                            // FacebookLoginCliAsync returns null for a blank token and after an
+                            // HTTP or parsing failure, so the token is stored only on success.
                             if (response != null)
                             {
                                 FacebookAccessToken = accessToken;
@@ -260,7 +259,7 @@ namespace QlmControls.Authentication
                 {
                     string token = Uri.UnescapeDataString(parts[1]);
 
-                    if (token.Length > 512 || !token.EndsWith("%3d"))
+                    if (token.Length > 512)
                         return null;
 
                     return token;
@@ -298,7 +297,7 @@ namespace QlmControls.Authentication
         /// <returns>
         /// A task representing the asynchronous validation operation.
         /// The task result contains the <see cref="FacebookResponse"/>, populated when the request succeeds;
-        /// <c>null</c> if no access token is given.
+        /// <c>null</c> if no access token is given or the profile request fails.
         /// </returns>
         private static async Task<FacebookResponse> FacebookLoginCliAsync(string accessToken)
         {
@@ -343,11 +342,11 @@ namespace QlmControls.Authentication
             }
             catch (Exception)
             {
+                return null;
             }
 
-            // This is non-null even when the status is not a success code; in that case all fields
-            // are left null.
-            return response;
+            // This is null when the status is not a success code or no id was returned.
+            return string.IsNullOrEmpty(response.Id) ? null : response;
         }
 
         static string GetString(JsonElement element, string propertyName)
