@@ -192,12 +192,12 @@ namespace QlmControls
         {
             get
             {
-                return this.BackColor;
+                return this.TextBox.ForeColor;
             }
 
             set
             {
-                this.BackColor = value;
+                this.TextBox.ForeColor = value;
             }
         }
 
@@ -276,6 +276,7 @@ namespace QlmControls
             set
             {
                 this.TextBox.Text = value;
+                this.TextBox.Visible = !string.IsNullOrEmpty(this.TextBox.Text);
             }
         }
 
