@@ -14,20 +14,21 @@ namespace QlmControls
 		}
 
 		/// <summary>
-		/// Left empty because OnPaint redraws everything under AllPaintingInWmPaint, so erasing
-		/// first would only flicker.
+		/// Fills the background before OnPaint draws the border; OptimizedDoubleBuffer keeps
+		/// the erase from flickering.
 		/// </summary>
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
+			base.OnPaintBackground(e);
 		}
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
 			base.OnPaint(e);
 
-			// Only the clip rectangle gets the border, so a partial repaint draws edges inside the
-			// panel.
-			e.Graphics.DrawRectangle(new Pen(ControlPaint.Dark(this.BackColor),2),e.ClipRectangle);
+			// The border follows the client rectangle, so a partial repaint keeps it at the panel
+			// edges.
+			e.Graphics.DrawRectangle(new Pen(ControlPaint.Dark(this.BackColor),2),this.ClientRectangle);
 
 		}
 
