@@ -56,11 +56,12 @@ public class QlmSeparator : Label
     private void OnSeparatorPaint(object sender, PaintEventArgs e)
     {
         System.Drawing.Graphics graphics = e.Graphics;
-        Pen pen = new Pen(lineColor, 2f);
+        Pen pen = new Pen(lineColor, this.LineThickness);
         try
         {
-            // A 2-pixel pen centred on the client edge covers the whole 2-pixel default height.
-            graphics.DrawRectangle(pen, this.ClientRectangle);
+            // A pen as wide as the line thickness, centred vertically, fills the control's height.
+            float y = this.ClientRectangle.Top + this.ClientRectangle.Height / 2f;
+            graphics.DrawLine(pen, this.ClientRectangle.Left, y, this.ClientRectangle.Right, y);
         }
         finally
         {
