@@ -127,6 +127,7 @@ namespace QlmControls.v10
             }
             catch (Exception)
             {
+                throw;
             }
             return licinfo;
         }
