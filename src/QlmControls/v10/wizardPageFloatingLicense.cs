@@ -255,9 +255,9 @@ public partial class wizardPageFloatingLicense : QlmWizardPage, IDisposable
             }
             if (_fbxBrowseDialog.ShowDialog(this) == DialogResult.OK)
             {
-                // The chosen path is made absolute against AppDataProgramDirectory, and a missing
-                // file is created empty.
-                string initialDir = FileUtils.FormatAsAbsolutePath(_fbxBrowseDialog.SelectedPath, programInfo.AppDataProgramDirectory);
+                // The default file name in the chosen folder is made absolute against
+                // AppDataProgramDirectory, and a missing file is created empty.
+                string initialDir = FileUtils.FormatAsAbsolutePath(Path.Combine(_fbxBrowseDialog.SelectedPath, Path.GetFileName(wizardParent.QlmFloatingLicenseFilename)), programInfo.AppDataProgramDirectory);
                 _dbNameLabel.Text = initialDir;
                 if (!File.Exists(initialDir))
                 {
