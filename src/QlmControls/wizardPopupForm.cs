@@ -377,10 +377,10 @@ namespace QlmControls
 			}
 			set
 			{
-				// Any positive width selects FixedSingle, and zero or less selects None.
+				// The form stays borderless at any width, and the outline is drawn in OnPaint.
 				if (value > 0f)
 				{
-					base.FormBorderStyle = FormBorderStyle.FixedSingle;
+					base.FormBorderStyle = FormBorderStyle.None;
 				}
 				else
 				{
