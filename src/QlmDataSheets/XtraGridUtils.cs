@@ -186,6 +186,9 @@ namespace QlmDataSheets
             if (gridView == null)
                 return;
 
+            gridView.CustomUnboundColumnData -= GenericPropertyColumns_Data;
+            gridView.CustomUnboundColumnData += GenericPropertyColumns_Data;
+
             
 			// Begin/EndDataUpdate batch the column additions so the view reloads data once instead
 			// of once per column.
@@ -267,7 +270,7 @@ namespace QlmDataSheets
                 // Clean up XML if needed
                 if (propertiesXml.Contains("</PropertiesXml>"))
                 {
-                    int startIndex = propertiesXml.IndexOf("</PropertiesXml>") + 2;
+                    int startIndex = propertiesXml.IndexOf("</PropertiesXml>") + "</PropertiesXml>".Length;
                     if (startIndex > 1)
                     {
                         propertiesXml = propertiesXml.Substring(startIndex);
@@ -329,7 +332,7 @@ namespace QlmDataSheets
                 // Clean up XML if needed
                 if (propertiesXml.Contains("</PropertiesXml>"))
                 {
-                    int startIndex = propertiesXml.IndexOf("</PropertiesXml>") + 2;
+                    int startIndex = propertiesXml.IndexOf("</PropertiesXml>") + "</PropertiesXml>".Length;
                     if (startIndex > 1)
                     {
                         propertiesXml = propertiesXml.Substring(startIndex);
