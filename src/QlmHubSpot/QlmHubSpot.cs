@@ -260,6 +260,8 @@ namespace QlmHubSpot
             string[] names = fullName.Split(' ');
             if (names.Length > 1)
                 firstName = names[0];
+            else
+                lastName = names[0];
             for (int i = 1; i < names.Length; i++)
                 lastName += names[i];
         }
