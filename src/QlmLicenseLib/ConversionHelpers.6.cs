@@ -300,7 +300,7 @@ namespace QlmLicenseLib
                     CancelToken.ThrowIfCancellationRequested();   // aborts with OperationCanceledException
                 }
                 HttpWebRequest req = (HttpWebRequest)WebRequest.Create(Url);
-                req.Method = "POST";
+                req.Method = "GET";
                 // The same timeout rule applies: a zero or negative setting means 100000 ms.
                 req.Timeout = (License.Timeout > 0 ? License.Timeout : 100000);
                 License.WebServiceUtils.ConfigureCommunicationProtocol(License.CommunicationProtocolType);
