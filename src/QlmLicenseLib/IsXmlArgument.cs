@@ -328,7 +328,7 @@ namespace QlmLicenseLib
                 smallXml.AppendChild(root);
 
                 // Добавляем отдельные теги
-                XmlNodeList chunk = largeXml.SelectNodes($"//{rootNode}/{itemNode}[position()>={i} and position()<{i + chunkSize}]");
+                XmlNodeList chunk = largeXml.SelectNodes($"//{rootNode}/{itemNode}[position()>{i} and position()<={i + chunkSize}]");
                 i += chunkSize;
                 XmlNode importedProduct = null;
                 foreach (XmlNode product in chunk)
