@@ -119,7 +119,7 @@ namespace QlmLicenseLib
                 RegistryValueKind regValueKind = RegistryValueKind.String;
                 // A null value throws here; with no catch the exception reaches the caller, but
                 // finally still closes the key.
-                ret = (0 == RegSetValueEx(hKey, inPropertyName, 0, regValueKind, value, value.Length));
+                ret = (0 == RegSetValueEx(hKey, inPropertyName, 0, regValueKind, value, AnsiByteCount(value)));
 
             }
             finally
@@ -130,6 +130,23 @@ namespace QlmLicenseLib
                 }
             }
             return ret;
+        }
+
+        // Size in bytes of the string as marshalled to ANSI, including the terminating null.
+        private static int AnsiByteCount(string s)
+        {
+            if (s == null) throw new ArgumentNullException(nameof(s));
+            IntPtr p = Marshal.StringToHGlobalAnsi(s);
+            try
+            {
+                int n = 0;
+                while (Marshal.ReadByte(p, n) != 0) n++;
+                return n + 1;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(p);
+            }
         }
 
         // Delete the key from either the 32 or 64 bit view.
