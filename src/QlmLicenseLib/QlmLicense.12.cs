@@ -211,7 +211,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
 
         try
         {
-            query = string.Format("SELECT Max({0}) AS MaxPrimaryKeyValue FROM ({1})", key, maxPrimaryKeyValue);
+            query = string.Format("SELECT Max({0}) AS MaxPrimaryKeyValue FROM {1}", key, table);
 
             var dataSet = string.Empty;
             string responseString = QlmLicenseWebServiceExtensions.GetDataSetEx(this, GetWebServiceUrl(webServiceUrl), wsUtils.EncryptData(table, wsUtils.CommunicationEncryptionKey, encryptionEncoding), query, 1, ref dataSet);
@@ -226,7 +226,7 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                     var dataTable = ds.Tables[0];
                     if (dataTable != null && dataTable.Rows.Count > 0)
                     {
-                        maxPrimaryKeyValue = Convert.ToInt64(ds.Tables[0].Rows[0][key]);
+                        maxPrimaryKeyValue = Convert.ToInt64(ds.Tables[0].Rows[0]["MaxPrimaryKeyValue"]);
                     }
                 }
             }
@@ -270,18 +270,20 @@ public partial class QlmLicense : IQlmLicense, IDisposable
             do
             {
                 fn = query;
-                if (!string.IsNullOrEmpty(fn))
+                if (string.IsNullOrEmpty(fn))
                 {
-                    fn = fn + " WHERE 1 = 1";
+                    fn = string.Format("SELECT * FROM {0}", tableName);
                 }
+
+                fn = fn + " WHERE 1 = 1";
 
                 if (maxValue == 0)
                 {
-                    fn = fn + string.Format("AND {0} <= {1} ", primaryKey, maxPrimaryKeyValue);
+                    fn = fn + string.Format(" AND {0} <= {1} ", primaryKey, maxPrimaryKeyValue);
                 }
                 else
                 {
-                    fn = fn + string.Format("AND {0} > {1} AND {0} <= {2}", primaryKey, maxValue, maxPrimaryKeyValue);
+                    fn = fn + string.Format(" AND {0} > {1} AND {0} <= {2}", primaryKey, maxValue, maxPrimaryKeyValue);
                     maxValue = 0;
                 }
 
@@ -318,11 +320,11 @@ public partial class QlmLicense : IQlmLicense, IDisposable
                             // handle short value,
                             if (value.GetType().ToString() == "System.Int16")
                             {
-                                maxValue = (int)value;
+                                maxValue = Convert.ToInt64(value);
                             }
                             else
                             {
-                                maxValue = (long)value;
+                                maxValue = Convert.ToInt64(value);
                             }
                         }
                         catch
