@@ -377,12 +377,12 @@ namespace QlmLicenseLib
                         ConfiguredTaskAwaitable.ConfiguredTaskAwaiter taskAwaiter;
                         if (currentState != 0)
                         {
-                            // The token is passed to Task.Run, so a cancellation that fires before
-                            // the ping starts surfaces as OperationCanceledException when
-                            // GetResult runs. ConfigureAwait(false) lets the continuation run
+                            // The ping is raced against a delay bound to the token, so a
+                            // cancellation that fires before or during the ping surfaces as
+                            // OperationCanceledException when GetResult runs. ConfigureAwait(false) lets the continuation run
                             // without returning to the caller's synchronization context, such as a
                             // WinForms UI thread.
-                            ConfiguredTaskAwaitable configuredTaskAwaitable = Task.Run(new Action(context.ExecutePing), cancellationSource.Token).ConfigureAwait(false);
+                            ConfiguredTaskAwaitable configuredTaskAwaitable = Task.WhenAny(Task.Run(new Action(context.ExecutePing), cancellationSource.Token), Task.Delay(System.Threading.Timeout.Infinite, cancellationSource.Token)).Unwrap().ConfigureAwait(false);
                             taskAwaiter = configuredTaskAwaitable.GetAwaiter();
                             // If the ping has already finished, execution continues synchronously
                             // with no suspension. Otherwise the awaiter is stored in the struct
