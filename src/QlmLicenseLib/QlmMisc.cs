@@ -35,10 +35,10 @@ public class QlmMisc
 			DirectoryInfo dInfo = new DirectoryInfo(directoryName2);
 			var rights = FileSystemRights.ListDirectory | FileSystemRights.CreateFiles | FileSystemRights.AppendData | FileSystemRights.ReadExtendedAttributes | FileSystemRights.WriteExtendedAttributes | FileSystemRights.ReadAttributes | FileSystemRights.WriteAttributes | FileSystemRights.ReadPermissions;
 			string errorMessage = string.Empty;
-			// InheritOnly with no InheritanceFlags is the combination passed here; the rule is
+			// The rule applies to the folder itself, with no inheritance; the rule is
 			// added alongside existing rules, not replacing them, so repeated calls can add
 			// duplicates.
-			if (!AddDirectorySecurity(dInfo, "NT AUTHORITY\\NETWORK SERVICE", rights, InheritanceFlags.None, PropagationFlags.InheritOnly, AccessControlType.Allow, ref errorMessage))
+			if (!AddDirectorySecurity(dInfo, "NT AUTHORITY\\NETWORK SERVICE", rights, InheritanceFlags.None, PropagationFlags.None, AccessControlType.Allow, ref errorMessage))
 			{
 				Debug.WriteLine(errorMessage);
 			}
