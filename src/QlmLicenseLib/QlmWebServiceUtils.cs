@@ -724,20 +724,15 @@ namespace QlmLicenseLib
 			}
 			if (HasFlag(communicationProtocolType, 12288))
 			{
-				// Tls13 is only added when the current setting already contains it. Otherwise the
-				// Tls13 request has no effect.
-				if (ServicePointManager.SecurityProtocol.HasFlag(SecurityProtocolType.Tls13))
+				if (flag)
 				{
-					if (flag)
-					{
-						ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls13;
-					}
-					else
-					{
-						ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls13;
-					}
-					flag = true;
+					ServicePointManager.SecurityProtocol |= SecurityProtocolType.Tls13;
 				}
+				else
+				{
+					ServicePointManager.SecurityProtocol = SecurityProtocolType.Tls13;
+				}
+				flag = true;
 			}
 		}
 		/// <summary>
