@@ -100,7 +100,7 @@ namespace QlmLicenseLib {
             }
             // The case-insensitive prefix test also matches sibling folders, so a share at C:\Data
             // matches C:\Database.
-            return path.ToUpper().StartsWith(m_Path.ToUpper());
+            return m_Path != null && path.ToUpper().StartsWith(m_Path.ToUpper());
         }
     }
 }
