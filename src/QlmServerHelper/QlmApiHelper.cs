@@ -154,7 +154,7 @@ namespace QlmServerHelper {
             doc.LoadXml(xml);
             LicenseResponseMetadata metadata = new LicenseResponseMetadata();
 
-            System.Xml.XmlNode nextOffsetNode = doc.SelectSingleNode("//NextOffset");
+            System.Xml.XmlNode nextOffsetNode = doc.SelectSingleNode("//*[local-name()='NextOffset']");
 
             if (nextOffsetNode != null) {
                 long val;
@@ -164,7 +164,7 @@ namespace QlmServerHelper {
                 }
             }
 
-            System.Xml.XmlNode batchSizeNode = doc.SelectSingleNode("//BatchSize");
+            System.Xml.XmlNode batchSizeNode = doc.SelectSingleNode("//*[local-name()='BatchSize']");
 
             if (batchSizeNode != null) {
                 int val;
@@ -174,7 +174,7 @@ namespace QlmServerHelper {
                 }
             }
 
-            System.Xml.XmlNode numRecordsNode = doc.SelectSingleNode("//NumRecords");
+            System.Xml.XmlNode numRecordsNode = doc.SelectSingleNode("//*[local-name()='NumRecords']");
 
             if (numRecordsNode != null) {
                 int val;
@@ -184,14 +184,14 @@ namespace QlmServerHelper {
                 }
             }
 
-            System.Xml.XmlNode errorNode = doc.SelectSingleNode("//Error");
+            System.Xml.XmlNode errorNode = doc.SelectSingleNode("//*[local-name()='Error']");
 
             if (errorNode != null) {
                 metadata.Error = errorNode.InnerText;
             }
 
             string dataContent = string.Empty;
-            System.Xml.XmlNode dataNode = doc.SelectSingleNode("//Data");
+            System.Xml.XmlNode dataNode = doc.SelectSingleNode("//*[local-name()='Data']");
 
             if (dataNode != null) {
                 dataContent = dataNode.InnerXml;
