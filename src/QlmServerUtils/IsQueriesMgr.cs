@@ -239,7 +239,7 @@ namespace QlmServerUtils
                         }
 
                         var query = new IsQuery(name, 
-                                                filterSource,
+                                                IsXmlUtils.GetNodeInnerText(node, "Description"),
                                                 IsXmlUtils.GetNodeInnerText(node, "SqlWHERE"),
                                                 IsXmlUtils.GetNodeInnerText(node, "SqlORDER"),
                                                 caseSensitive,
@@ -434,7 +434,7 @@ namespace QlmServerUtils
                 { 
                     if( format[index -1] != '\'')
                     {
-                        return format.Replace(":", ":'");
+                        return format.Replace(":", "':'");
                     }
                 }
             }
@@ -776,7 +776,7 @@ namespace QlmServerUtils
                                     fieldName,
                                     op,
                                     this.sqlSettings.sqlDateQuote,
-                                    dt2);
+                                    op == ">=" ? dt1 : dt2);
                             }
                             else
                             {
@@ -784,7 +784,7 @@ namespace QlmServerUtils
                                     fieldName,
                                     op,
                                     this.sqlSettings.sqlDateQuote,
-                                    dt2.ToString(this.sqlSettings.sqlDateTimeFormat));
+                                    (op == ">=" ? dt1 : dt2).ToString(this.sqlSettings.sqlDateTimeFormat));
                             }
                         }
                         else if (op == "<" || op == "<=")
@@ -793,17 +793,17 @@ namespace QlmServerUtils
                             {
                                 retVal = string.Format(CultureInfo.InvariantCulture.DateTimeFormat, "(CONVERT(datetime, {0}, 121) {1} {2}{3}{2})",
                                     fieldName,
-                                    op,
+                                    op == "<=" ? "<" : op,
                                     this.sqlSettings.sqlDateQuote,
-                                    dt1);
+                                    op == "<=" ? dt2 : dt1);
                             }
                             else
                             {
                                 retVal = string.Format("{0} {1} {2}{3}{2}",
                                     fieldName,
-                                    op,
+                                    op == "<=" ? "<" : op,
                                     this.sqlSettings.sqlDateQuote,
-                                    dt1.ToString(this.sqlSettings.sqlDateTimeFormat));
+                                    (op == "<=" ? dt2 : dt1).ToString(this.sqlSettings.sqlDateTimeFormat));
                             }
                         }
                     }

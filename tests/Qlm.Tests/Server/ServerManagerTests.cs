@@ -80,6 +80,39 @@ namespace Qlm.Tests
         }
 
         [Fact]
+        public void SavedQueriesAreReadBackWithTheirTable()
+        {
+            // Manage keys (ManageKeysFrm) saves the user's queries to the profile's queries file and runs each on its table.
+            string file = Path.Combine(Path.GetTempPath(), "qlm-queries-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                IsQueriesMgr queries = new IsQueriesMgr();
+                queries.AddQuery(new IsQuery("Expiring", "qryLicenseInfo", "Expiration < '2030-01-01'", string.Empty, false, false, string.Empty, string.Empty, string.Empty));
+                Assert.True(queries.SaveQueries(file));
+
+                IsQueriesMgr loaded = new IsQueriesMgr();
+                Assert.True(loaded.LoadQueries(file));
+                Assert.Equal("qryLicenseInfo", loaded.GetQuery("Expiring").Table);
+                Assert.Equal("Expiration < '2030-01-01'", loaded.GetQuery("Expiring").Sql);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void DateRangeFiltersTakeInTheWholeChosenDays()
+        {
+            // Analytics (AnalyticsFrm) filters a custom range as >= its first day and <= its last day, in the profile's date format.
+            IsQueriesMgr queries = new IsQueriesMgr();
+            queries.InitializeSqlSettings("SqlServer", "yyyy-MM-dd HH:mm:ss");
+
+            Assert.Equal("OrderDate >= '2030-03-05 00:00:00'", queries.ExpressionDate(DbUtils.SqlDateType, "OrderDate", ">=", "2030-03-05", true, false));
+            Assert.Equal("OrderDate < '2030-03-08 00:00:00'", queries.ExpressionDate(DbUtils.SqlDateType, "OrderDate", "<=", "2030-03-07", true, false));
+        }
+
+        [Fact]
         public void UserGroupsAreReadBackAsSaved()
         {
             // The affiliates editor (EditAffiliatesFrm) keeps renamed groups and their key quotas in the user groups file.
