@@ -49,6 +49,11 @@ namespace QlmServerUtils
             if (hashedPassword.StartsWith(membershipPrefix))
                 return VerifyCodeMembershipPassword(hashedPassword, providedPassword);
 
+            if (hashedPassword.StartsWith(MIGRATION_PREFIX))
+                return TryParseMigrated(hashedPassword, out var salt, out var hash) && VerifySaltedPassword(providedPassword, hash, salt)
+                    ? PasswordVerificationResult.SuccessRehashNeeded
+                    : PasswordVerificationResult.Failed;
+
             // Handle Identity V3 format and other formats
             return _identityHasher.VerifyHashedPassword(user, hashedPassword, providedPassword);
         }
@@ -143,6 +148,19 @@ namespace QlmServerUtils
             }
         }
 
+        private static bool TryParseMigrated(string value, out string saltBase64, out string hashBase64)
+        {
+            saltBase64 = string.Empty;
+            hashBase64 = string.Empty;
+            var content = value.Substring(MIGRATION_PREFIX.Length);
+            var index = content.IndexOf(sqlPrefix, StringComparison.Ordinal);
+            if (index < 0)
+                return false;
+            saltBase64 = content.Substring(0, index);
+            hashBase64 = content.Substring(index + sqlPrefix.Length);
+            return true;
+        }
+
         public static string WrapMembershipHash(string membershipPasswordHash, string passwordSalt)
         {
             return $"{MIGRATION_PREFIX}{passwordSalt}{sqlPrefix}{membershipPasswordHash}";
@@ -176,15 +194,14 @@ namespace QlmServerUtils
             if (string.IsNullOrEmpty(hashedPassword))
                 return false;
 
-            return !(hashedPassword.StartsWith(MIGRATION_PREFIX) ||
-                     hashedPassword.StartsWith("AQ") ||
-                     hashedPassword.StartsWith("AAA"));
+            return hashedPassword.StartsWith("AQ") ||
+                   hashedPassword.StartsWith("AAA");
         }
 
         /// <summary>
         /// Verify security answer that may be in either format:
         /// - Membership format: "$MEMBERSHIP$v1$SALT_BASE64$HASH_BASE64"
-        /// - Migrated format: plain text after the migration prefix
+        /// - Migrated format: salt and hash (or plain text) after the migration prefix
         /// - Legacy format: Plain text (for backward compatibility)
         /// </summary>
         public static bool VerifySecurityAnswer(string storedAnswer, string providedAnswer)
@@ -200,7 +217,9 @@ namespace QlmServerUtils
 
             if (storedAnswer.StartsWith(MIGRATION_PREFIX))
             {
-                // Strip the migration prefix and compare the remaining text (case-insensitive)
+                // Verify salt and hash after the migration prefix, else compare the remaining text (case-insensitive)
+                if (TryParseMigrated(storedAnswer, out var salt, out var hash))
+                    return VerifySaltedPassword(providedAnswer.ToLowerInvariant(), hash, salt);
                 var migratedPart = storedAnswer.Substring(MIGRATION_PREFIX.Length);
                 return string.Equals(migratedPart, providedAnswer, StringComparison.OrdinalIgnoreCase);
             }
@@ -282,7 +301,8 @@ namespace QlmServerUtils
                         WHERE UserName = @username COLLATE SQL_Latin1_General_CP1_CS_AS  
   
                         -- Update QlmLicenseServerV8 with NULL password  
-                        UPDATE Subscribers SET Password = NULL WHERE UserName = @username COLLATE SQL_Latin1_General_CP1_CS_AS";
+                        UPDATE Subscribers SET Password = NULL WHERE UserName = @username COLLATE SQL_Latin1_General_CP1_CS_AS
+                        SELECT TOP 1 ID FROM @subscriber";
 
                 await connection.OpenAsync();
 
