@@ -466,7 +466,8 @@ namespace QlmServerUtils
                     if (xmlError != null)
                     {
                         output = xmlError.InnerText;
-                        imageIndex = IMG_OK;
+                        imageIndex = IMG_ERROR;
+                        hasErrors = true;
                     }
 
                     XmlNode xmlLicErrorCode = xmlMain.SelectSingleNode("QEC");
@@ -935,7 +936,11 @@ namespace QlmServerUtils
                     foreach (System.Configuration.ConfigurationSection section in appSettingsGroup.Sections)
                     {
                         if (userSettingsGroup.Sections[section.SectionInformation.Name] == null)
-                            config.SectionGroups["userSettings"].Sections.Add(section.SectionInformation.Name, section);
+                        {
+                            System.Configuration.ConfigurationSection newSection = (System.Configuration.ConfigurationSection)Activator.CreateInstance(section.GetType());
+                            config.SectionGroups["userSettings"].Sections.Add(section.SectionInformation.Name, newSection);
+                            newSection.SectionInformation.SetRawXml(section.SectionInformation.GetRawXml());
+                        }
                     }
 
                     // Full mode with forced saving writes every section, including ones left
