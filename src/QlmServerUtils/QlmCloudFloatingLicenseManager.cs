@@ -128,8 +128,8 @@ namespace QlmServerUtils
                 DateTime now = DateTime.Now;
                 string nowStr = now.ToString(QlmLicense.DATE_FORMAT);
 
-                // The cutoff and now strings are computed once and shared by both layouts, so both
-                // queries see the same window even if the modern pass takes a while.
+                // The cutoff string is computed once and shared by both layouts; the legacy pass
+                // takes its own now when it runs, so check-ins during the modern pass are not selected.
                 DateTime cutoff = now.AddMinutes(-m_inactivityThresholdInMinutes);
                 string cutoffStr = cutoff.ToString(QlmLicense.DATE_FORMAT);
 
@@ -224,6 +224,7 @@ namespace QlmServerUtils
         {
             string response = string.Empty, errorMsg = string.Empty;
             string sql;
+            nowStr = DateTime.Now.ToString(QlmLicense.DATE_FORMAT);
 
             // Same selection as the modern layout, applied to the activation log query, so a
             // license present in both layouts is attempted once per layout.
