@@ -466,7 +466,8 @@ namespace QlmServerUtils
                         whereClause += StringTable.GetString2(135671);
                 }
 
-                whereClause = string.Format(StringTable.GetString2(135513), tableName);
+                if (arlLines.Count == 0)
+                    whereClause = string.Format(StringTable.GetString2(135513), tableName);
             }
             catch (Exception ex)
             {
