@@ -126,6 +126,7 @@ namespace QlmServerUtils
                 {
                     using (SqlCommand command = new SqlCommand("IsGetTodaysForceLoginAttempts", connection))
                     {
+                        command.CommandType = CommandType.StoredProcedure;
                         command.Parameters.AddWithValue("@userName", userName);
                         connection.Open();
                         object result = command.ExecuteScalar();
