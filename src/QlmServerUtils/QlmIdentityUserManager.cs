@@ -287,13 +287,13 @@ namespace QlmServerUtils
 
                 // lockoutOnFailure counts failed attempts toward lockout. UnlockUserAsync clears
                 // it. The sign-in cookie is not persistent.
-                SignInResult result = await GetSignInManager().PasswordSignInAsync(userName, password, false, lockoutOnFailure: true);
+                SignInResult result = user == null ? SignInResult.Failed : await GetSignInManager().PasswordSignInAsync(user, password, false, lockoutOnFailure: true);
                 if (result.Succeeded)
                 {
                     // The stored hash was in legacy membership format before this login,
                     // so clear the old password from the legacy membership table.
                     if (wasMembershipFormat && qlmContext != null)
-                        await QlmServerUtils.MembershipPasswordHasher<QlmIdentityUser>.InvalidateOldMembershipPasswordAsync(qlmContext.ConnectionString, userName);
+                        await QlmServerUtils.MembershipPasswordHasher<QlmIdentityUser>.InvalidateOldMembershipPasswordAsync(qlmContext.ConnectionString, user.UserName);
                     return true;
                 }
             }
