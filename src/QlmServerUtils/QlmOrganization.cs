@@ -267,19 +267,23 @@ namespace QlmServerUtils
             {
                 char[] delimeter = { ',' };
                 // Domains is a comma-separated list of patterns, and '%' works as a wildcard.
-                // Empty entries are skipped, but entries that are only spaces are not trimmed.
+                // Entries are trimmed, and empty entries are skipped.
                 var domains = domain.Split(delimeter, StringSplitOptions.RemoveEmptyEntries);
 
                 email = email.Trim();
                 foreach (var dom in domains)
                 {
-                    var d = dom;
+                    var d = Regex.Escape(dom.Trim());
+                    if (d.Length == 0)
+                    {
+                        continue;
+                    }
                     // A pattern is anchored at each end unless it starts or ends with '%'. For
-                    // example, "%@acme.com" becomes "^.*@acme.com$" and matches any address ending
+                    // example, "%@acme.com" becomes "^.*@acme\.com$" and matches any address ending
                     // in @acme.com.
                     if (d.Substring(0, 1) != "%")
                     {
-                        d = "^" + dom;
+                        d = "^" + d;
                     }
 
                     if (d.Substring(d.Length - 1, 1) != "%")
@@ -287,8 +291,8 @@ namespace QlmServerUtils
                         d = d + "$";
                     }
 
-                    // Other regex characters such as '.' are not escaped, so "acme.com" also
-                    // matches "acmexcom". Matching is case-sensitive.
+                    // Other regex characters such as '.' are escaped and match literally.
+                    // Matching is case-sensitive.
                     d = d.Replace("%", ".*");
 
                     // useContactsToMatchDomain is not read; the result depends on the Domains
