@@ -657,7 +657,7 @@ namespace QlmServerUtils
                     string notes = node.GetString("Notes");
 					allow = node.GetBool("AllowOrgUsersAcquireLicenses");
 
-					QlmOrganization org = new QlmOrganization(_qlmContext, orgID, orgName, primaryContactID, secondaryContactID, primaryContact, secondaryContact, notes, allow);
+					QlmOrganization org = new QlmOrganization(_qlmContext, orgID, orgName, primaryContactID, secondaryContactID, string.Empty, notes, string.Empty, allow);
 					org.Email = email;
 					org.CanLinkToOtherOrgContacts = allowOtherContacts;
 
