@@ -167,10 +167,9 @@ namespace QlmServerUtils {
               // leaving the name result of 0.
               Version ourVersion  = new(this.MajorVersion, this.MinorVersion);
               Version otherVersion = new(otherProduct.MajorVersion, otherProduct.MinorVersion);
-              // Equal names with equal versions still return -1, never 0, so the ordering is not
-              // symmetric for identical products; a non-QlmProduct argument is logged and compared
-              // as 0.
-              retVal = ourVersion > otherVersion ? 1 : -1;
+              // Equal names with equal versions return 0; a non-QlmProduct argument is logged and
+              // compared as 0.
+              retVal = ourVersion.CompareTo(otherVersion);
             } catch (Exception ex) {
               TelroNex.WriteError(ex.Message, 25, THIS);
             }
