@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.Common;
 using System.Globalization;
+using System.Runtime.CompilerServices;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -179,7 +180,7 @@ namespace QlmServerUtils
 				if (parts.Count > 0)
 					result.Add(" " + string.Join(" AND ", parts));
 				if (orderBy.Length > 0)
-					result.Add(orderBy);
+					result.Add(parts.Count > 0 ? orderBy : " " + orderBy);
 				return string.Join(" ", result);
 			}
 
@@ -217,6 +218,14 @@ namespace QlmServerUtils
 				// the input.
 				if (this.IsOperator("("))
 				{
+					try
+					{
+						RuntimeHelpers.EnsureSufficientExecutionStack();
+					}
+					catch (InsufficientExecutionStackException)
+					{
+						throw this.Error();
+					}
 					this.pos++;
 					string inner = this.ParseOrExpression();
 					if (!this.IsOperator(")"))
