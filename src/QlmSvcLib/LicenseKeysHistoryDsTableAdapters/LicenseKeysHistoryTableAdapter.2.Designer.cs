@@ -74,8 +74,10 @@ namespace QlmSvcLib.LicenseKeysHistoryDsTableAdapters {
                 " = ? WHERE (clientID = ?) AND (Comment = ?)";
             this.commands[10].CommandType = global::System.Data.CommandType.Text;
             this.commands[10].Parameters.Add(new global::System.Data.OleDb.OleDbParameter(global::StringTable.GetString2(438482), global::System.Data.OleDb.OleDbType.VarWChar, 255, global::System.Data.ParameterDirection.Input, 0, 0, global::StringTable.GetString2(438482), global::System.Data.DataRowVersion.Current, false, null));
+            this.commands[10].Parameters.Add(new global::System.Data.OleDb.OleDbParameter(global::StringTable.GetString2(453859), global::System.Data.OleDb.OleDbType.VarWChar, 100, global::System.Data.ParameterDirection.Input, 0, 0, global::StringTable.GetString2(453859), global::System.Data.DataRowVersion.Current, false, null));
             this.commands[10].Parameters.Add(new global::System.Data.OleDb.OleDbParameter(global::StringTable.GetString2(453840), global::System.Data.OleDb.OleDbType.Integer, 0, global::System.Data.ParameterDirection.Input, 0, 0, global::StringTable.GetString2(453840), global::System.Data.DataRowVersion.Current, false, null));
             this.commands[10].Parameters.Add(new global::System.Data.OleDb.OleDbParameter(global::StringTable.GetString2(440686), global::System.Data.OleDb.OleDbType.VarWChar, 100, global::System.Data.ParameterDirection.Input, 0, 0, global::StringTable.GetString2(440686), global::System.Data.DataRowVersion.Current, false, null));
+            this.commands[10].Parameters.Add(new global::System.Data.OleDb.OleDbParameter(global::StringTable.GetString2(438482), global::System.Data.OleDb.OleDbType.VarWChar, 255, global::System.Data.ParameterDirection.Input, 0, 0, global::StringTable.GetString2(438482), global::System.Data.DataRowVersion.Current, false, null));
             this.commands[11] = new global::System.Data.OleDb.OleDbCommand();
             this.commands[11].Connection = this.Connection;
             this.commands[11].CommandText = " UPDATE LicenseKeysHistory SET lastLicense = ? WHERE (clientID = ?)";
