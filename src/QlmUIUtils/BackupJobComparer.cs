@@ -26,8 +26,12 @@ namespace QlmUIUtils
                 {
                     return DateTime.Compare(bfX.LastRun, bfY.LastRun);
                 }
-                // Jobs with no last logger sort before jobs that have one; when both lack one this
-                // still returns -1.
+                // Jobs with no last logger sort before jobs that have one; when both lack one they
+                // compare as equal.
+                if (bfX == null && bfY == null)
+                {
+                    return 0;
+                }
                 if (bfX == null)
                 {
                     return -1;
