@@ -420,14 +420,14 @@ namespace QlmUIUtils
                 sb.AppendLine();
             }
 
-            // Elapsed days come from the day-of-year numbers, so only the calendar days count, not
+            // Elapsed days come from the calendar dates, so only the calendar days count, not
             // the hours between the two starts.
             DateTime todayStart = new DateTime(now.Year, now.Month, now.Day, this.startingAt.Hour, this.startingAt.Minute, 0);
             int today = todayStart.DayOfYear;
             DateTime lastStart = this.logger.LastRun;
             int lastDay = lastStart.DayOfYear;
             // For example, a last start on day 40 and today on day 45 give 5.
-            int elapsedDays = today - lastDay;
+            int elapsedDays = (todayStart.Date - lastStart.Date).Days;
 
             sb.AppendFormat("Last start day {0}, today {1}, elapsed days {2}, run every {3}, last start {4}"
                 , lastDay

@@ -1,6 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Text;
 using QlmServerUtils;
 using QlmUIUtils;
 using Xunit;
@@ -32,6 +33,17 @@ namespace Qlm.Tests
       {
         File.Delete(file);
       }
+    }
+
+    [Fact]
+    public void WeeklyTaskAtAFixedTimeIsNotDueThreeDaysAfterTheYearEnd()
+    {
+      var mgr = new ScheduledTasksMgr(null);
+      ScheduledTask task = mgr.AddScheduledTask("Weekly", "Expiring soon", "true", "7", "0", "2026-01-01T09:00:00", "", "Main", 1, "", "", 0, true, "");
+      task.ScheduledTaskLogger.LastRun = new DateTime(2026, 12, 30, 9, 0, 0);
+
+      Assert.False(task.ComputeNextRunDate(new DateTime(2027, 1, 2, 10, 0, 0), new StringBuilder()));
+      Assert.Equal(new DateTime(2027, 1, 6, 9, 0, 0), task.ScheduledTaskLogger.NextRunDate);
     }
 
     [Fact]
