@@ -134,7 +134,7 @@ namespace QlmUtils
                         // stays false, but the new code and expiry have already been stored.
                         if (String.Compare(site.ContactEmail, email, true) != 0)
                         {
-                            PelreBex.IsMethodLog.LogMethodError(isResult, "Emails don't match for the site", authorizationCode);
+                            PelreBex.IsMethodLog.LogMethodError(isResult, "Emails don't match for the site");
                             sentOk = false;
                         }
                     }
