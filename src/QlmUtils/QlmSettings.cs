@@ -239,7 +239,7 @@ namespace QlmUtils
                   // folder from being copied onto itself when it is already the target.
                   if (string.Compare(latestVersionDir, tgtFolder, true) != 0)
                   {
-                     File.Copy(latestVersionDir, tgtFolder, true);
+                     CopyDirectory(latestVersionDir, tgtFolder);
                      TelroNex.m_evtLog.WriteInformation(string.Format("failed copy source config file {0} to target folder {1}",
                                                         latestVersionDir, tgtFolder), 20, APPLICATION_FOLDER);
 
@@ -331,7 +331,7 @@ namespace QlmUtils
                      foreach (string verDir in verDirs)
                      {
                         // Get current version.
-                        Version currVersion = new Version(Path.GetFileName(verDir));
+                        if (!Version.TryParse(Path.GetFileName(verDir), out Version currVersion)) { continue; }
 
                         // Get the latest version folder.
                         if (currVersion > latestVersion)
@@ -349,7 +349,7 @@ namespace QlmUtils
                {
                   // Path the target is to does NOT include config version folder, so create it.
                   tgtFolder = Path.Combine(tgtFolder, Path.GetFileName(latestVersionDir));
-                  File.Copy(latestVersionDir, tgtFolder, true);
+                  CopyDirectory(latestVersionDir, tgtFolder);
                   TelroNex.m_evtLog.WriteInformation(string.Format("failed copy source config file {0} to target folder {1}",
                                                      latestVersionDir, tgtFolder), 20, APPLICATION_FOLDER);
 
@@ -369,6 +369,19 @@ namespace QlmUtils
          }
 
          return copied;
+      }
+
+      static void CopyDirectory(string srcDir, string dstDir)
+      {
+         Directory.CreateDirectory(dstDir);
+         foreach (string file in Directory.GetFiles(srcDir))
+         {
+            File.Copy(file, Path.Combine(dstDir, Path.GetFileName(file)), true);
+         }
+         foreach (string dir in Directory.GetDirectories(srcDir))
+         {
+            CopyDirectory(dir, Path.Combine(dstDir, Path.GetFileName(dir)));
+         }
       }
 
       /// <summary>
