@@ -290,7 +290,7 @@ namespace QlmWeb
 
 		public string OriginalEmail => m_originalEmail;
 
-		public List<QlmProductProperty> GetCheckedProductPropertyRows() => m_productProps.Where(a => a.Use).ToList();
+		public List<QlmProductProperty> GetCheckedProductPropertyRows() => m_productProps?.Where(a => a.Use).ToList() ?? new List<QlmProductProperty>();
 
 		/// <summary>
 		/// Produces "Category.Name=Value;" for each checked row that has a name and a value. It
@@ -440,8 +440,11 @@ namespace QlmWeb
 						count++;
 					}
 				}
-				// If every checked row was skipped, this group comes out as "()".
-				sql.Append(")");
+				// If every checked row was skipped, this group is left out entirely.
+				if (count > 0)
+					sql.Append(")");
+				else
+					sql.Clear();
 			}
 
 			if (EnforceProduct)

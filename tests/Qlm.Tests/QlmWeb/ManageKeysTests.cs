@@ -1,5 +1,8 @@
+using System;
 using System.Windows.Forms;
+using QlmLicenseLib;
 using QlmServerUtils;
+using QlmUIUtils;
 using QlmWeb;
 using Xunit;
 
@@ -30,6 +33,34 @@ namespace Qlm.Tests
             // The search ran online and, finding no key, once more on the offline activations.
             Assert.True(requests.Length >= 2);
             Assert.All(requests, path => Assert.Contains(StringTable.GetString2(679398), path));
+        }
+
+        [Fact]
+        public void APropertyTickedWithoutAValueLeavesNoEmptyGroupInTheAdvancedFilter()
+        {
+            ConsoleStart.Initialize();
+            QlmProduct product = new QlmProduct("Demo", 7, 1, 0, "{B6163D99-F4A1-4A6B-8BD2-5A3A0C5D4C1A}",
+                Guid.NewGuid().ToString("B"), string.Empty, DateTime.Now, DateTime.Now, Guid.NewGuid().ToString());
+            QlmProductProperty seats = QlmProductProperty.Create(Guid.NewGuid().ToString(), "Seats", "Limits", null, "int", string.Empty, EProductPropertyEnforce.None);
+            product.ProductProperties.Properties.Add(seats);
+            QlmProductMgr products = new QlmProductMgr();
+            products.AddProduct(product);
+            string filter = null;
+            using (var form = new AdvancedFilterFrm(new QlmDataConnection(new WebServiceProfile(), null), products, string.Empty))
+            {
+                form.Shown += (s, e) =>
+                {
+                    // The user picks the product and ticks its property but types no value; the
+                    // product and its versions stay enforced, as the form starts.
+                    form.SelectedProductName = "Demo";
+                    seats.Use = true;
+                    filter = form.LicensesFilter;
+                    form.Close();
+                };
+                form.ShowDialog();
+            }
+
+            Assert.Equal("ProductID = 7  AND MajorVersion = 1  AND MinorVersion = 0 ", filter);
         }
     }
 }
