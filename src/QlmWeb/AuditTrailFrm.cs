@@ -471,32 +471,38 @@ namespace QlmWeb
 
         private void btnClearFilter_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ApplyDaysFilter(0);
+            if (btnClearFilter.Checked)
+                ApplyDaysFilter(0);
         }
 
         private void btnTodayFilter_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ApplyDaysFilter(1);
+            if (btnTodayFilter.Checked)
+                ApplyDaysFilter(1);
         }
 
         private void rbtnWeekFilter_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ApplyDaysFilter(7);
+            if (rbtnWeekFilter.Checked)
+                ApplyDaysFilter(7);
         }
 
         private void btnMonthFilter_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ApplyDaysFilter(30);
+            if (btnMonthFilter.Checked)
+                ApplyDaysFilter(30);
         }
 
         private void btnTwoMonthsFilter_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ApplyDaysFilter(60);
+            if (btnTwoMonthsFilter.Checked)
+                ApplyDaysFilter(60);
         }
 
         private void btnAllFilter_ItemClick(object sender, ItemClickEventArgs e)
         {
-            ApplyDaysFilter(-1);
+            if (btnAllFilter.Checked)
+                ApplyDaysFilter(-1);
         }
 
         private void AuditTrailFrm_Load(object sender, EventArgs e)
