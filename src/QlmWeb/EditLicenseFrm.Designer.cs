@@ -102,7 +102,23 @@ namespace QlmWeb
                 {
                     return;
                 }
-                child.Value = arr[1];
+                var text = arr[1].Trim();
+                var oldValue = child.Value as Newtonsoft.Json.Linq.JValue;
+                if (oldValue != null && oldValue.Type != Newtonsoft.Json.Linq.JTokenType.String)
+                {
+                    try
+                    {
+                        child.Value = Newtonsoft.Json.Linq.JToken.Parse(text);
+                    }
+                    catch (Newtonsoft.Json.JsonReaderException)
+                    {
+                        child.Value = text;
+                    }
+                }
+                else
+                {
+                    child.Value = text;
+                }
                var t1= Newtonsoft.Json.JsonConvert.SerializeObject(jsonUserdata);
                 if (!string.IsNullOrEmpty(t1))
                 {
