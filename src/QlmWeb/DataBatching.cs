@@ -61,7 +61,7 @@ namespace QlmWeb
       {
         try
         {
-          DateTime filterDate = DateTime.Now;
+          DateTime filterDate = days == 0 ? DateTime.Today : DateTime.Now;
           filterDate = filterDate.Subtract(new TimeSpan(days, 0, 0, 0));
           string sqlDate = filterDate.ToString(m_queriesMgr.sqlSettings.sqlDateTimeFormat);
           string filterSql = m_queriesMgr.FormatSql(string.Empty, m_dateFieldName, " >= ", sqlDate);

@@ -873,12 +873,12 @@ namespace QlmWeb
             string dateFilter = string.Empty;
 
             // A negative days value means no date limit and yields an empty string, which callers
-            // treat as "all entries". Zero still builds a condition based on the current moment.
+            // treat as "all entries". Zero builds a condition based on the start of today.
             if (days > -1)
             {
                 try
                 {
-                    System.DateTime currentTime = System.DateTime.Now;
+                    System.DateTime currentTime = days == 0 ? System.DateTime.Today : System.DateTime.Now;
                     // The boundary is local time minus whole days. For example, with days = 7 the
                     // boundary is exactly 7 × 24 hours before now, not the start of a calendar
                     // day.
@@ -1361,11 +1361,12 @@ namespace QlmWeb
                 {
                     try
                     {
-                        // The text is blanked and Handled is left false, so the grid still draws
-                        // the cell background. The icon is painted over the cell, and no numeric
-                        // type value shows through.
+                        // The text is blanked and the default drawing runs first, so the grid
+                        // draws the cell background. Handled is set so the grid does not paint
+                        // over the icon, and no numeric type value shows through.
                         e.DisplayText = string.Empty;
-                        e.Handled = false;
+                        e.DefaultDraw();
+                        e.Handled = true;
                         // Values outside the four known event types fall back to index 2. The
                         // indexes follow the key order set on m_imageList in Initialize: 0, 1, 2
                         // and 3.
@@ -1665,7 +1666,7 @@ namespace QlmWeb
 
         private void todayEventLogViewBtn_ItemClick(object sender, ItemClickEventArgs e)
         {
-            // 0 means today, built as "now minus zero days" in GetLogQuery.
+            // 0 means today, built from the start of the current day in GetLogQuery.
             ApplyDaysFilter(0);
         }
 

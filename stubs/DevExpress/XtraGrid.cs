@@ -527,6 +527,7 @@ namespace DevExpress.XtraGrid.Views.Base
     public RowCellCustomDrawEventArgs(GraphicsCache cache, Rectangle bounds, int rowHandle, GridColumn column, object value) { Cache = cache; Bounds = bounds; RowHandle = rowHandle; Column = column; CellValue = value; DisplayText = value?.ToString(); }
     public GraphicsCache Cache { get; } public Graphics Graphics => Cache.Graphics; public Rectangle Bounds { get; } public int RowHandle { get; } public GridColumn Column { get; } public object CellValue { get; }
     public string DisplayText { get; set; } public bool Handled { get; set; }
+    public void DefaultDraw() { }
     public object Cell => new GridCellInfo(Bounds);
   }
   public delegate void RowCellCustomDrawEventHandler(object sender, RowCellCustomDrawEventArgs e);
@@ -595,6 +596,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public void BestFitColumns() => table?.AutoResizeColumns();
     public void BestFitColumns(bool applyAutoHeight) => BestFitColumns();
     public void CollapseAllDetails() { }
+    public void CollapseAllGroups() { }
     public void ExpandMasterRow(int rowHandle) { }
     public void SetRowExpanded(int rowHandle, bool expanded, bool recursive) { }
     public bool GetRowExpanded(int rowHandle) => false;
