@@ -525,36 +525,36 @@ namespace QlmWeb
 
 
         private void bbItemBatch1_ItemClick(object sender, ItemClickEventArgs e)
-        { PerformBatching(0); }
+        { if (bbItemBatch1.Checked) PerformBatching(0); }
 
 
         private void bbItemBatch2_ItemClick(object sender, ItemClickEventArgs e)
-        { PerformBatching(1); }
+        { if (bbItemBatch2.Checked) PerformBatching(1); }
 
 
         private void bbItemBatch3_ItemClick(object sender, ItemClickEventArgs e)
-        { PerformBatching(7); }
+        { if (bbItemBatch3.Checked) PerformBatching(7); }
 
 
         private void bbItemBatch4_ItemClick(object sender, ItemClickEventArgs e)
-        { PerformBatching(30); }
+        { if (bbItemBatch4.Checked) PerformBatching(30); }
 
 
         private void bbItemBatch5_ItemClick(object sender, ItemClickEventArgs e)
-        { PerformBatching(60); }
+        { if (bbItemBatch5.Checked) PerformBatching(60); }
 
         private void bbItemBatchAll_ItemClick(object sender, ItemClickEventArgs e)
-        { PerformBatching(-1); }
+        { if (bbItemBatchAll.Checked) PerformBatching(-1); }
 
 
         private void bbItemBatch7_ItemClick(object sender, ItemClickEventArgs e)
-        { PerformBatching(90); }
+        { if (bbItemBatch7.Checked) PerformBatching(90); }
 
         private void bbItemBatch8_ItemClick(object sender, ItemClickEventArgs e)
-        { PerformBatching(180); }
+        { if (bbItemBatch8.Checked) PerformBatching(180); }
 
         private void bbItemBatch9_ItemClick(object sender, ItemClickEventArgs e)
-        { PerformBatching(360); }
+        { if (bbItemBatch9.Checked) PerformBatching(360); }
 
 
         /// <summary>
