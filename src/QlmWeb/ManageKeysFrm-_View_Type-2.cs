@@ -69,6 +69,7 @@ namespace QlmWeb
                 string viewDir = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(534347));
                 if (Directory.Exists(viewDir) == false)
                 {
+                    statusBarItems.statusBarCboViews.EditValueChanged += new EventHandler(statusBarCboViews_EditValueChanged);
                     return;
                 }
 
@@ -244,6 +245,11 @@ namespace QlmWeb
         public void statusBarButtonSaveView_ItemClick(object sender, ItemClickEventArgs e)
         {
             string viewDir = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(543340));
+            if (Directory.Exists(viewDir) == false)
+            {
+                Directory.CreateDirectory(viewDir);
+            }
+
             string fmt = StringTable.GetString2(543330);
             if (IsSpecialViewType() == true)
             {
