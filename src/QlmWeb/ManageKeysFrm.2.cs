@@ -32,9 +32,9 @@ namespace QlmWeb
             {
                 return 0;
             }
-            // A non-empty message with no error flag is shown as the reply, and the grid is not
-            // reloaded. Every other case, including errors, goes on to load the dataset.
-            if (!bError && strMessage.Length > 0)
+            // A non-empty message, error or not, is shown as the reply, and the grid is not
+            // reloaded. Every other case goes on to load the dataset.
+            if (strMessage.Length > 0)
             {
                 ResultsFrm resultsFrm = new ResultsFrm();
                 resultsFrm.ResultDataMgr.AddItem(strMessage, (bError) ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
