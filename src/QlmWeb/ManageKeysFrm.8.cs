@@ -195,7 +195,7 @@ namespace QlmWeb
                     try
                     {
                         SuperToolTip superTip = statusBarItems.statusBarStaticTotal.SuperTip;
-                        ((ToolTipTitleItem)superTip.Items[0]).Text = "Affiliate Controls";
+                        ((ToolTipTitleItem)superTip.Items[0]).Text = queryCaption;
                         ((ToolTipItem)superTip.Items[1]).Text = pendingQuery.Sql;
                     }
                     catch
