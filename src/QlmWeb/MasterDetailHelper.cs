@@ -226,7 +226,10 @@ namespace QlmWeb
 
         private void setCaptionToExpendColumn(GridColumn column)
         {
-            column.Caption = this.ToString();
+            column.Caption = StringResources.ActivationsTableName;
+            RepositoryItemButtonEdit editor = createExpandColumnEditor();
+            this.parentView.GridControl.RepositoryItems.Add(editor);
+            column.ColumnEdit = editor;
         }
 
         private RepositoryItemButtonEdit createExpandColumnEditor()
