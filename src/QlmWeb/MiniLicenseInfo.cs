@@ -215,11 +215,10 @@ namespace QlmWeb
                 this.ai.IdleDays = this.li.GetIntValue(dr, "IdleDays");
                 this.ai.DaysInstalled = this.li.GetIntValue(dr, "DaysInstalled");
                 this.ai.DaysUsed = this.li.GetIntValue(dr, "DaysUsed");
-                // These column names end in a space, so they match only columns named with that
-                // trailing space.
-                this.ai.CustomData1 = this.li.GetValue(dr, "CustomData1 ", "");
-                this.ai.CustomData2 = this.li.GetValue(dr, "CustomData2 ", "");
-                this.ai.CustomData3 = this.li.GetValue(dr, "CustomData3 ", "");
+                // These columns hold the analytics custom data fields.
+                this.ai.CustomData1 = this.li.GetValue(dr, "CustomData1", "");
+                this.ai.CustomData2 = this.li.GetValue(dr, "CustomData2", "");
+                this.ai.CustomData3 = this.li.GetValue(dr, "CustomData3", "");
                 this.li.FullName = this.li.GetValue(dr, "FullName", string.Empty);
                 this.li.Email = this.li.GetValue(dr, "Email", string.Empty);
                 this.li.Company = this.li.GetValue(dr, "Company", string.Empty);
