@@ -271,9 +271,9 @@ namespace QlmWeb
             {
                 groupStates.Clear();
 
-                // The loop runs up to the number of grouped columns and keeps only the handles
+                // The loop runs over all visible rows and keeps only the handles
                 // that are group rows.
-                for (int i = 0; i < gridView.GroupCount; i++)
+                for (int i = 0; i < view.RowCount; i++)
                 {
                     int groupRowHandle = view.GetRowHandle(i);
 
@@ -440,7 +440,7 @@ namespace QlmWeb
             {
                 // Everything is collapsed first, so only the groups listed in the file end up
                 // expanded, whatever the view showed before.
-                gridView.CollapseAllDetails();
+                gridView.CollapseAllGroups();
                 if (rowsInfoToExpand != null)
                 {
                     foreach (RowInfo ri in rowsInfoToExpand)
