@@ -115,7 +115,7 @@ public class PromptNameFrm : DevExpress.XtraEditors.XtraForm
       Controls.Add(Prompt);
       FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
       Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
-      Name = "PromptNameFrm";
+      base.Name = "PromptNameFrm";
       StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
       Text = "Nuovo...";
       ((System.ComponentModel.ISupportInitialize)(TxtName.Properties)).EndInit();
