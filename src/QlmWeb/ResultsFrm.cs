@@ -72,6 +72,7 @@ namespace QlmWeb
             set
             {
                 resultDataMgr.ListItems = value;
+                gridResults.DataSource = resultDataMgr.ListItems;
             }
         }
 
@@ -87,8 +88,7 @@ namespace QlmWeb
                 resultDataMgr = value;
 
                 // The grid keeps its reference to the old list until DataSource is set again. This
-                // is why the grid is rebound here, while setting ListItems alone does not rebind
-                // it.
+                // is why the grid is rebound here, as it is when ListItems is set.
                 gridResults.DataSource = resultDataMgr.ListItems;
             }
         }
