@@ -950,7 +950,7 @@ namespace Qlmsvc
                     // "maintenance_plan=2" gives the value "2". With empty entries removed, a name
                     // whose value is missing shifts every later pair.
                     string[] items = custom_fields.Split(new Char[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
-                    for (int i = 0; i < items.Length; i += 2)
+                    for (int i = 0; i + 1 < items.Length; i += 2)
                     {
                         // The name is matched without regard to case.
                         if (String.Compare(items[i], property, true) == 0)
