@@ -667,7 +667,7 @@ namespace Qlmsvc
                     // Empty entries are removed, so "a==1" also splits into ["a","1"].
                     string[] terms = formSeparator.Split(separators, StringSplitOptions.RemoveEmptyEntries);
                     int i = 0;
-                    while (i < terms.Length) {
+                    while (i + 1 < terms.Length) {
                         if (String.Compare(terms[i], property, true) == 0) {
                             return terms[i + 1];
                         }
