@@ -169,7 +169,7 @@ namespace Qlmsvc
                                 string productKey = this.GetVal(product, "key");
                                 if (!string.IsNullOrEmpty(productKey))
                                 {
-                                    int keyValue = (int)Convert.ToUInt64(productKey);
+                                    ulong keyValue = Convert.ToUInt64(productKey);
                                     productKey = keyValue.ToString();
                                 }
                                 else
@@ -248,8 +248,9 @@ namespace Qlmsvc
                     }
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                sbError.Append($"Exception in Qlmsvc.QuickBooks.WebHookHandler: {ex.Message}");
             }
             finally
             {
