@@ -142,7 +142,7 @@ namespace Qlmsvc
 				xmlWriter.WriteStartElement("", "", "");
 				xmlWriter.WriteStartElement("", "", "");
 				xmlWriter.WriteStartElement("", "", "");
-				xmlWriter.WriteElementString("success", "false");
+				xmlWriter.WriteElementString("success", "true");
 				xmlWriter.WriteEndElement();
 				// The data element is written only when keys were collected, so an empty key list
 				// yields an acknowledgement with the success flag alone.
@@ -226,12 +226,14 @@ namespace Qlmsvc
 				this.logBuilder = sbLog;
 				sbLog.AppendFormat("", GetOutboundMessageResponse());
 			}
-			catch (Exception)
+			catch (Exception ex)
 			{
+				sbError.AppendFormat("Error with validation.\r\nError={0}", ex.ToString());
 			}
 			finally
 			{
 				logMessage = sbLog.ToString();
+				errorMessage = sbError.ToString();
 			}
 			#endregion
 
@@ -583,12 +585,12 @@ namespace Qlmsvc
 					char[] delimChar = { '=' };
 					int i = 0;
 					string[] items = custom_field.Split(delimChar, StringSplitOptions.RemoveEmptyEntries);
-					while (i < items.Length)
+					while (i + 1 < items.Length)
 					{
 						// Pairs are read as name=value alternating in a single '=' split, so an
 						// item list of "a=1=b=2" yields a→1, b→2. Empty entries are removed, so an
-						// empty value shifts every later pair; a name in the last slot makes
-						// items[i + 1] throw.
+						// empty value shifts every later pair; a name in the last slot is not
+						// matched.
 						if (string.Compare(items[i], property, true) == 0)
 							return items[i + 1];
 						i += 2;
