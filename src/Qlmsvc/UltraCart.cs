@@ -239,7 +239,7 @@ namespace Qlmsvc
         {
             string strNativeError;
 
-            if (this.m_request.Query["qlmhash"].ToString().Contains("renewal"))
+            if (this.m_context != null && this.m_context.Request.Query["qlmhash"].ToString().Contains("renewal"))
             {
                 if (this.isResult != null)
                 {
@@ -272,7 +272,7 @@ namespace Qlmsvc
         
         public override void WriteUpgradeLicenseResponse(string activationKey, string msg, bool success)
         {
-            if (this.m_request.Query["qlmhash"].ToString().Contains("orderExpress"))
+            if (this.m_context != null && this.m_context.Request.Query["qlmhash"].ToString().Contains("orderExpress"))
             {
                 base.WriteUpgradeLicenseResponse(activationKey, msg, success);
             }
