@@ -228,9 +228,9 @@ public class Xcart : ECommerceProvider
 
                 // This is sent from the Storefront as a hidden field: BILL_FIRSTNAME
                 var name = RequestForm(m_context.Request, "BILL_FIRSTNAME");
-                // When BILL_FIRSTNAME is empty the name is built from first and last name, so with
-                // both fields empty the result is a single space.
-                if (name.Length == 0)
+                // When BILL_FIRSTNAME is empty or BILL_LASTNAME is set the name is built from first and
+                // last name, so with both fields empty the result is a single space.
+                if (name.Length == 0 || RequestForm(m_context.Request, "BILL_LASTNAME").Length > 0)
                 {
                     var firstName = RequestForm(m_context.Request, "BILL_FIRSTNAME");
                     var lastName = RequestForm(m_context.Request, "BILL_LASTNAME");
