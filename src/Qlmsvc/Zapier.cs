@@ -118,7 +118,7 @@ namespace Qlmsvc
 
             try
             {
-                dynamic dynObj = JsonConvert.DeserializeObject<object>( json );
+                dynamic dynObj = ToPlain( JsonConvert.DeserializeObject<JToken>( json ) );
                 foreach ( KeyValuePair<string, object> obj in dynObj )
                 {
                     string baseDir = Path.GetFullPath( Directory.GetCurrentDirectory() ).TrimEnd( Path.DirectorySeparatorChar );
@@ -163,7 +163,7 @@ namespace Qlmsvc
                         {
                             string strValue = string.Empty;
 
-                            strValue = Convert.ToString( field2["value"] );
+                            strValue = GetValue( field3, "value" );
                             string receiptUrl = Convert.ToString( field2["receipt_url"] );
 
                             WebHookAction qlmqueuedItem = new WebHookAction();
@@ -216,8 +216,15 @@ namespace Qlmsvc
                     }
                 }
             }
-            catch( Exception ex ){}
+            catch( Exception ex ){ errorMessage = ex.Message; }
             return list;
+        }
+
+        private static object ToPlain( JToken token )
+        {
+            if ( token is JObject jo ) { return jo.Properties().ToDictionary( p => p.Name, p => ToPlain( p.Value ) ); }
+            if ( token is JArray ja ) { return ja.Select( t => ToPlain( t ) ).ToArray(); }
+            return ( token as JValue )?.Value;
         }
 
         public override string OrderID
@@ -450,7 +457,7 @@ namespace Qlmsvc
                 {
                     char[] splitchar = { '=' };
                     string[] arrayList = surname.Split( splitchar, StringSplitOptions.RemoveEmptyEntries );
-                    for ( int i = 0; i < arrayList.Length; i += 2 )
+                    for ( int i = 0; i + 1 < arrayList.Length; i += 2 )
                     {
                         if ( string.Compare( arrayList[i], property, true ) == 0 )
                         {
