@@ -15,6 +15,9 @@ namespace QuickLicenseMgr
         [DllImport("kernel32.dll", SetLastError = true)]
         static extern int BeginUpdateResource(string pFileName, bool bDeleteExistingResources);
 
+        [DllImport("kernel32.dll", SetLastError = true, EntryPoint = "BeginUpdateResource")]
+        private static extern IntPtr BeginUpdateResourcePtr(string pFileName, bool bDeleteExistingResources);
+
         [DllImport("kernel32.dll", SetLastError = true)]
         static extern int EndUpdateResource(IntPtr hUpdate, bool fDiscard);
 
@@ -49,7 +52,7 @@ namespace QuickLicenseMgr
 
                 // The final false keeps the resources already in AssemblyPath and adds or replaces
                 // only this one.
-                handle = (IntPtr)BeginUpdateResource(AssemblyPath, false);
+                handle = BeginUpdateResourcePtr(AssemblyPath, false);
 
                 if (handle == IntPtr.Zero)
                     throw new System.ComponentModel.Win32Exception();
