@@ -786,6 +786,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
 		this.txtProxyPort.Name = StringTable.GetString2(45309);
 		this.txtProxyPort.Size = new System.Drawing.Size(235, 20);
 		this.txtProxyPort.TabIndex = 14;
+		this.txtProxyPort.EditValueChanged += new System.EventHandler(this.OnSettingChanged);
 		// 
 		// lblProxyPort
 		// 
@@ -801,6 +802,7 @@ public class PreferencesFrm : DevExpress.XtraEditors.XtraForm
 		this.txtProxyServer.Name = StringTable.GetString2(58097);
 		this.txtProxyServer.Size = new System.Drawing.Size(235, 20);
 		this.txtProxyServer.TabIndex = 12;
+		this.txtProxyServer.EditValueChanged += new System.EventHandler(this.OnSettingChanged);
 		// 
 		// lblProxyServer
 		// 
