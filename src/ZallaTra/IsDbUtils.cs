@@ -564,7 +564,7 @@ WHERE type = 'P' AND name = '{spLiteral}'
         {
             try
             {
-                string[] parameters = { "ProductVersion", "ProcessVersion", "SubmitDate', 'RecordModifiedDate', 'UpdateDate', 'OrderDate", "AccountingPeriod", "SubscriptionDate", "DAY", "YEAR", "QUARTER", "MONTH", "HOUR", "WEEK" };
+                string[] parameters = { "ProductVersion", "ProcessVersion", "SubmitDate", "RecordModifiedDate", "UpdateDate", "OrderDate", "AccountingPeriod", "SubscriptionDate", "DAY", "YEAR", "QUARTER", "MONTH", "HOUR", "WEEK" };
                 string[] casparameters = filter1.Split(parameters, StringSplitOptions.RemoveEmptyEntries);
                 for (int i = 0; i < casparameters.Length; i++)
                 {
@@ -596,7 +596,7 @@ WHERE type = 'P' AND name = '{spLiteral}'
     public static bool FixDateFormat(string date, ref string newDate)
     {
         bool result;
-        string stringFormat = @"yyyy/MM/dd hh:mm:ss";
+        string stringFormat = @"yyyy/MM/dd HH:mm:ss";
         try
         {
             DateTime newDateTime = DateTime.ParseExact(date, stringFormat, System.Globalization.CultureInfo.CurrentCulture);
