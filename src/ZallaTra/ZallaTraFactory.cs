@@ -427,7 +427,7 @@ namespace ZallaTra
                 {
                     // In this branch the type is passed through unprocessed, and the column is
                     // always NOT NULL. allowNull and defaultValue are not used here.
-                    commandText = string.Format(" Alter Table [dbo].[{0}] Add [{1}] {2} NOT NULL", table, column, type);
+                    commandText = string.Format(" Alter Table [{0}] Add [{1}] {2} NOT NULL", table, column, type);
                 }
 
                 command.CommandText = commandText;
