@@ -486,13 +486,12 @@ namespace Qlmsvc
                     // "a=1=b=2" gives [a,1,b,2]. RemoveEmptyEntries drops empty values, which
                     // shifts every later pair.
                     string[] args = m_strArguments.Split(new char[] { '=' }, StringSplitOptions.RemoveEmptyEntries);
-                    for (int i = 0; i < args.Length; i += 2)
+                    for (int i = 0; i + 1 < args.Length; i += 2)
                     {
                         if (string.Compare(args[i], property, true) == 0)
                         {
-                            // If the matching name is the last element, args[i + 1] is out of
-                            // range and the exception reaches the caller. MaintenancePlan catches
-                            // it and returns 0.
+                            // A matching name in the last element has no value and is not
+                            // matched, so the result is an empty string.
                             return args[i + 1];
                         }
                     }
