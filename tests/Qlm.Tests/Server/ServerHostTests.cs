@@ -141,6 +141,30 @@ namespace Qlm.Tests
         }
 
         [Fact]
+        public void ZapierWebhookIsTurnedIntoActions()
+        {
+            string payload = "{\".\":[{\"type\":\"string\",\"value\":{\"id\":\"Z1\",\"fields\":[{\"key\":\"k\"," +
+                "\"value\":{\"type\":\"updated\",\"value\":\"v1\"},\"receipt_url\":\"u1\"}]}}]}";
+            HttpResponseMessage answered = PostWebhook(StartHost(), payload, "", "zapier");
+            string answer = answered.Content.ReadAsStringAsync().Result;
+            Assert.Equal(HttpStatusCode.OK, answered.StatusCode);
+            Assert.Contains("updated;id=Z1;VALUE=v1;receipt_url=u1", answer);
+        }
+
+        [Fact]
+        public void QuickBooksPaymentKeepsTheProductKey()
+        {
+            string payload = "{\"eventNotifications\":[{\"name\":\"payment.received\",\"id\":\"P1\"," +
+                "\"customer\":{\"displayName\":\"Ann Lee\",\"email\":\"buyer@example.com\"},\"products\":[{\"productCode\":\"app\"," +
+                "\"key\":\"3000000000\",\"variantId\":\"V1\",\"options\":\"" + StringTable.GetString2(687799) + "\"}]}]}";
+            HttpResponseMessage answered = PostWebhook(StartHost(), payload, "", "quickbooks");
+            string answer = answered.Content.ReadAsStringAsync().Result;
+            Assert.Equal(HttpStatusCode.OK, answered.StatusCode);
+            Assert.Contains("updateLicense", answer);
+            Assert.Contains(";key=3000000000", answer);
+        }
+
+        [Fact]
         public void WebhookRefusedWithoutActionsAnswersTheHandlersMessage()
         {
             // Shopify refuses by returning an empty action list and its reason in errorMessage.
