@@ -312,10 +312,9 @@ namespace QlmLicenseLib
                 s = null;
             else
                 s = node.InnerText;
-            var text = s;
-            if (text == null)
-                text = string.Empty;
-            return text;
+            if (s == null)
+                s = string.Empty;
+            return s;
         }
 
         #endregion

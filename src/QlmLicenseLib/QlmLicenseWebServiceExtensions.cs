@@ -27,8 +27,7 @@ namespace QlmLicenseLib
             // Blocks the calling thread until the asynchronous call completes and cannot be
             // cancelled; an exception from the call surfaces here unwrapped by GetAwaiter.
             var response = ConversionHelpers.QlmWebRequestFunctionAsync(webServiceUrl, license, methodName, paramDict, CancellationToken.None).GetAwaiter().GetResult();
-            var _t = response;
-            return _t;
+            return response;
         }
 
         /// <summary>
