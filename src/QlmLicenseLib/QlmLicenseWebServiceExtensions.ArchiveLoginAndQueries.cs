@@ -175,49 +175,49 @@ namespace QlmLicenseLib
 		}
 
 		/// <summary>
-		/// Maps the table name to a web method name; an unmatched table leaves text2 empty and the
+		/// Maps the table name to a web method name; an unmatched table leaves methodName empty and the
 		/// request is still sent with that name.
 		/// </summary>
 		internal static string ExecuteTableQuery(QlmLicense instance, string webServiceUrl, string table, ref string dataSet)
 		{
 			string text = string.Empty;
-			string text2 = string.Empty;
+			string methodName = string.Empty;
 			if (table == "PendingKeys" || table == StringTable.GetString2(735205) || table == StringTable.GetString2(735148))
 			{
-				text2 = StringTable.GetString2(734378);
+				methodName = StringTable.GetString2(734378);
 			}
 			else if (table == "KioskHostGroups" || table == "CSSOrders")
 			{
-				text2 = StringTable.GetString2(734367);
+				methodName = StringTable.GetString2(734367);
 			}
 			else if (table == "KioskRemoteHosts" || table == "AdminWebFormTickets")
 			{
-				text2 = StringTable.GetString2(734338);
+				methodName = StringTable.GetString2(734338);
 			}
 			else if (table == "ManualWebFormTickets" || table == "PublishersDelayed")
 			{
-				text2 = StringTable.GetString2(734303);
+				methodName = StringTable.GetString2(734303);
 			}
 			else if (table == "MobileLogin")
 			{
-				text2 = StringTable.GetString2(734266);
+				methodName = StringTable.GetString2(734266);
 			}
 			else if (table == "LicenseEvents" || table == "HistoryWebFormTickets")
 			{
-				text2 = StringTable.GetString2(734254);
+				methodName = StringTable.GetString2(734254);
 			}
 			else if (table == "KioskRemoteActions" || table == "ImportedProducts")
 			{
-				text2 = StringTable.GetString2(734218);
+				methodName = StringTable.GetString2(734218);
 			}
 			else if (table == "CommandQueues" || table == StringTable.GetString2(734423))
 			{
-				text2 = StringTable.GetString2(734696);
+				methodName = StringTable.GetString2(734696);
 			}
 			// Unlike ExecuteSqlQuery, the table name is not added to the parameters; only the
 			// method chosen above selects the data.
 			Dictionary<string, object> pars = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
-			TaskAwaiter<string> awaiter = ConversionHelpers.QlmWebRequestFunctionAsync(webServiceUrl, instance, text2, pars, System.Threading.CancellationToken.None).GetAwaiter();
+			TaskAwaiter<string> awaiter = ConversionHelpers.QlmWebRequestFunctionAsync(webServiceUrl, instance, methodName, pars, System.Threading.CancellationToken.None).GetAwaiter();
 			text = awaiter.GetResult();
 			if (!string.IsNullOrEmpty(text))
 			{
