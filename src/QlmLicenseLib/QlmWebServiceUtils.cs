@@ -928,17 +928,17 @@ namespace QlmLicenseLib
 			HttpWebResponse httpWebResponse = null;
 			try
 			{
-				string text2 = url;
-				if (!text2.EndsWith(StringTable.GetString2(738213)))
+				string probeUrl = url;
+				if (!probeUrl.EndsWith(StringTable.GetString2(738213)))
 				{
-					text2 = string.Concat(text2, StringTable.GetString2(738213));
+					probeUrl = string.Concat(probeUrl, StringTable.GetString2(738213));
 				}
-				text2 = string.Concat(text2, StringTable.GetString2(738194));
+				probeUrl = string.Concat(probeUrl, StringTable.GetString2(738194));
 				if (useCaching && cacheRedirectUrls.TryGetValue(url.Trim(), out redirectUrl))
 				{
 					return !string.IsNullOrEmpty(redirectUrl);
 				}
-				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(text2);
+				HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(probeUrl);
 				if (webProxy == null)
 				{
 					httpWebRequest.Proxy = WebRequest.GetSystemWebProxy();
@@ -950,13 +950,13 @@ namespace QlmLicenseLib
 				httpWebResponse = GetResponse(httpWebRequest);
 				if (httpWebResponse != null)
 				{
-					if (string.Compare(httpWebResponse.ResponseUri.AbsoluteUri, text2, ignoreCase: true) != 0)
+					if (string.Compare(httpWebResponse.ResponseUri.AbsoluteUri, probeUrl, ignoreCase: true) != 0)
 					{
 						string text = string.Empty;
-						int num = text2.LastIndexOf('/');
+						int num = probeUrl.LastIndexOf('/');
 						if (num != -1)
 						{
-							text = text2.Substring(num);
+							text = probeUrl.Substring(num);
 							if (text.Contains(StringTable.GetString2(738199)))
 							{
 								text = string.Empty;
