@@ -340,48 +340,48 @@ namespace QlmLicenseLib
     {
       // The fallback order is the profile subfolder if it exists, then LocalApplicationData plus
       // the subfolder, then the same with DoNotVerify, then the Mono base folder.
-      String str2 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile);
+      String folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.UserProfile);
       // The subfolder is appended only when a name is given. An empty name checks the profile
       // folder itself.
       if (folder.Length > 0)
       {
-        str2 = Path.Combine(str2, folder.Replace(' ', '_'));
+        folderPath = Path.Combine(folderPath, folder.Replace(' ', '_'));
       }
-      if (Directory.Exists(str2))
+      if (Directory.Exists(folderPath))
       {
-        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 35, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 35, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + folderPath + "'");
       }
       else
       {
-        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 40, ClassName + ".GetUserStorageFolder", "Checking if folder '" + str2 + "' Exists.");
-        str2 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
-        if (String.IsNullOrEmpty(str2))
+        Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 40, ClassName + ".GetUserStorageFolder", "Checking if folder '" + folderPath + "' Exists.");
+        folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData);
+        if (String.IsNullOrEmpty(folderPath))
         {
           // DoNotVerify returns the path even if the directory doesn't exist yet. That allows it
           // to be created below.
           if (!(Type.GetType("Mono.Runtime") != null))
           {
-            str2 = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.DoNotVerify);
-            if (String.IsNullOrEmpty(str2))
+            folderPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.LocalApplicationData, System.Environment.SpecialFolderOption.DoNotVerify);
+            if (String.IsNullOrEmpty(folderPath))
             {
               // A ":" is appended to the Mono base folder before the subfolder is added.
-              str2 = String.Concat(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), ":");
-              Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 43, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+              folderPath = String.Concat(System.Environment.GetFolderPath(System.Environment.SpecialFolder.CommonApplicationData), ":");
+              Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 43, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + folderPath + "'");
             }
             else
             {
-              Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 44, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
+              Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 44, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + folderPath + "'");
             }
           }
         }
-        if (!String.IsNullOrEmpty(str2))
+        if (!String.IsNullOrEmpty(folderPath))
         {
-          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 41, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + str2 + "'");
-          str2 = Path.Combine(str2, folder.Replace(' ', '_'));
+          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 41, ClassName + ".GetUserStorageFolder", "Not using User Folder, using folder '" + folderPath + "'");
+          folderPath = Path.Combine(folderPath, folder.Replace(' ', '_'));
         }
         else
         {
-          // str2 is empty here, so CreateDirectory below throws and the failure ends up in
+          // folderPath is empty here, so CreateDirectory below throws and the failure ends up in
           // errorMessage.
           Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Information, 42, ClassName + ".GetUserStorageFolder", "User Folder Does not exists, falling back.'");
         }
@@ -393,15 +393,15 @@ namespace QlmLicenseLib
         {
           // CreateDirectory succeeds silently if the folder already exists, so this is safe to
           // repeat.
-          Directory.CreateDirectory(str2);
+          Directory.CreateDirectory(folderPath);
         }
         catch (Exception e1)
         {
-          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 65, ClassName + ".GetUserStorageFolder", "User folder '" + str2 + "' creation failed, error=" + e1.Message);
+          Utils.DebugLog((int)System.Diagnostics.EventLogEntryType.Error, 65, ClassName + ".GetUserStorageFolder", "User folder '" + folderPath + "' creation failed, error=" + e1.Message);
           errorMessage = String.Concat(errorMessage, e1.Message);
         }
       }
-      return str2;
+      return folderPath;
 
     }
 
