@@ -357,9 +357,9 @@ namespace QlmLicenseLib
             {
                 if (!lastRow)
                 {
-                    bool flag = previous_userid != userid;
-                    bool flag2 = string.IsNullOrEmpty(previous_userid);
-                    if (!flag || flag2)
+                    bool userChanged = previous_userid != userid;
+                    bool noPreviousUser = string.IsNullOrEmpty(previous_userid);
+                    if (!userChanged || noPreviousUser)
                     {
                         customerLicenses.Add(dr);
                         previous_userid = userid;
@@ -378,17 +378,17 @@ namespace QlmLicenseLib
         public DataSet Load(QlmLicense license, string filter)
         {
             DataRowCollection dataRowCollection = null;
-            List<QlmTrialInfo> list = new List<QlmTrialInfo>();
+            List<QlmTrialInfo> trialConversions = new List<QlmTrialInfo>();
             ResetCounters();
             string dataSetXml = string.Empty;
             string response = string.Empty;
-            string text2 = "SELECT * FROM GENERATED_LICENSE";
+            string query = "SELECT * FROM GENERATED_LICENSE";
             if (string.IsNullOrEmpty(filter) == false)
             {
-                text2 = text2 + " WHERE " + filter;
+                query = query + " WHERE " + filter;
             }
-            text2 = text2 + " ORDER BY CustomerEmail, LicenseDate";
-            response = QlmLicenseWebServiceExtensions.ExecuteSqlQuery(license, string.Empty, text2, ref dataSetXml);
+            query = query + " ORDER BY CustomerEmail, LicenseDate";
+            response = QlmLicenseWebServiceExtensions.ExecuteSqlQuery(license, string.Empty, query, ref dataSetXml);
             dsTrials = QlmXmlUtils.LoadDataSetFromXml(dataSetXml);
             if (dsTrials != null && dsTrials.Tables.Count > 0 && dsTrials.Tables[0].Rows.Count > 0)
             {
@@ -402,16 +402,16 @@ namespace QlmLicenseLib
                 {
                     return dsTrials;
                 }
-                List<DataRow> list2 = new List<DataRow>();
-                string text3 = string.Empty;
-                int lastUserRow = -1;
-                int num = 0;
-                int userTould = -1;
-                string text4 = string.Empty;
+                List<DataRow> customerLicenses = new List<DataRow>();
+                string previousEmail = string.Empty;
+                int previousUserId = -1;
+                int totalConversionPeriod = 0;
+                int userId = -1;
+                string customerEmail = string.Empty;
                 foreach (DataRow item in dataRowCollection)
                 {
-                    text4 = GetStringValue(item, "CUSTOMEREMAIL");
-                    userTould = GetIntValue(item, "USERID");
+                    customerEmail = GetStringValue(item, "CUSTOMEREMAIL");
+                    userId = GetIntValue(item, "USERID");
                     string arg = GetStringValue(item, "ISTRIAL");
                     GetStringValue(item, "ORGANIZATIONTOULD");
                     DateTime dateTime = GetDateValue(item, "LASTUPDATED");
@@ -425,16 +425,16 @@ namespace QlmLicenseLib
                         {
                             numTrials++;
                         }
-                        ProcessRow(item, userTould, text4, false, ref lastUserRow, ref text3, ref list2, ref list, ref num);
+                        ProcessRow(item, userId, customerEmail, false, ref previousUserId, ref previousEmail, ref customerLicenses, ref trialConversions, ref totalConversionPeriod);
                         continue;
                     }
                     numErrors++;
                 }
-                ProcessRow(null, userTould, text4, true, ref lastUserRow, ref text3, ref list2, ref list, ref num);
+                ProcessRow(null, userId, customerEmail, true, ref previousUserId, ref previousEmail, ref customerLicenses, ref trialConversions, ref totalConversionPeriod);
                 if (numConvertedTrials > 0)
                 {
-                    double num2 = (double)num / (double)numConvertedTrials;
-                    averageConversionPeriod = (int)Math.Ceiling(num2);
+                    double averagePeriod = (double)totalConversionPeriod / (double)numConvertedTrials;
+                    averageConversionPeriod = (int)Math.Ceiling(averagePeriod);
                 }
                 else
                 {
@@ -443,7 +443,7 @@ namespace QlmLicenseLib
                 analysisReport += $" Trials:{numTrials} Purchases:{numPurchases}";
                 analysisReport += $" Correlated:{numConvertedTrials} Uncorrelated:{numUnconvertedTrials} NoTrial:{numPurchasesWithoutTrial}";
                 analysisReport += $" Errors:{numErrors}";
-                foreach (QlmTrialInfo item2 in list)
+                foreach (QlmTrialInfo item2 in trialConversions)
                 {
                     TimeSpan value = item2.PurchaseDate - item2.TrialDate;
                     analysisReport += $"{item2.CustomerInfo.Email}\twent on trial {item2.TrialDate}\tbought {item2.PurchaseDate}\t{value.TotalDays} days";
