@@ -476,14 +476,14 @@ namespace QlmLicenseLib
             // method returns false and errorMessage stays "".
             if (GetLicenseFile(webServiceUrl, ak, "", computerID, out activationKey))
             {
-                bool tmp1, tmp2;
+                bool userLevelResult, machineLevelResult;
 
                 try
                 {
                     // Without a configured LicenseFilePath, the key goes to the default store
                     // through ExportLicenseToStringFile. Otherwise it is written to that path.
                     if (String.IsNullOrEmpty(LicenseFilePath))
-                        exported = StoreCookie(activationKey, StringTable.GetString2(756859), 0, out tmp1, out tmp2, out errorMessage);
+                        exported = StoreCookie(activationKey, StringTable.GetString2(756859), 0, out userLevelResult, out machineLevelResult, out errorMessage);
                     else
                     {
                         string location = ResolveDataFolder(LicenseFilePath, true);
@@ -525,14 +525,14 @@ namespace QlmLicenseLib
             // false with an empty errorMessage.
             if (ParseResults(response, ref result, ref responseMessage))
             {
-                bool tmp1, tmp2;
+                bool userLevelResult, machineLevelResult;
 
                 try
                 {
                     // Same rule as the license file: the default store is used when no path is
                     // configured, otherwise the given file.
                     if (String.IsNullOrEmpty(ProductPropertiesFilePath))
-                        exported = StoreCookie(cacheFileContent, StringTable.GetString2(757141), 0, out tmp1, out tmp2, out errorMessage);
+                        exported = StoreCookie(cacheFileContent, StringTable.GetString2(757141), 0, out userLevelResult, out machineLevelResult, out errorMessage);
                     else
                     {
                         string location = ResolveDataFolder(ProductPropertiesFilePath, true);
