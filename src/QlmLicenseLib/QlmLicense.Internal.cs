@@ -108,7 +108,7 @@ namespace QlmLicenseLib
         }
 
         /// <summary>
-        /// Loading the native licensing DLL (QlmLicense.23, InitializeDllLoading) is possible on
+        /// Loading the native licensing DLL (InitializeDllLoading) is possible on
         /// Windows only.
         /// </summary>
         private void CheckPlatform()
