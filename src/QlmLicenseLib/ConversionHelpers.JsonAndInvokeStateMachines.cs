@@ -403,7 +403,7 @@ namespace QlmLicenseLib
             }
 
             // The state of JsonSerializer2.InvokeAsync as its compiled form keeps it; the async
-            // method itself (ConversionHelpers.6.cs) is what runs, so this struct is no state machine.
+            // method itself (ConversionHelpers.HttpRequests.cs) is what runs, so this struct is no state machine.
             [StructLayout(LayoutKind.Auto)]
             internal partial struct InvokeWebServiceLicenseStateMachine
             {
