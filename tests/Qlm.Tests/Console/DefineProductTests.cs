@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Qlm.Tests
 {
-    // Job 2 (define a product with NewProductFrm and save it to the products file) as the console runs
+    // Defining a product (NewProductFrm, saved to the products file) as the console runs
     // without a key: the licence state the start gives (LicenseInvalid) refuses both the new-product and the
     // save command before anything is defined or written. The test does not change that state.
     [Collection("WinForms")]

@@ -13,7 +13,7 @@ using static Qlm.Tests.FormFields;
 
 namespace Qlm.Tests
 {
-    // Job 5 (the protect-application wizard writes the licensing code for a chosen language through
+    // The protect-application wizard (it writes the licensing code for a chosen language through
     // QlmUIUtils.CodeGenerator) as the console runs without a key: the wizard offers its languages, but code
     // generation needs an edition of the console's licence (codeGenEdition stays Express), so the generate
     // command writes nothing, though a product, a language, an output folder and the language's template are

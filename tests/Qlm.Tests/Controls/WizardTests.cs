@@ -52,7 +52,7 @@ namespace Qlm.Tests
             }
         }
 
-        // Job 1: a missing key is refused, and an offline pair (activation key and computer key) that QlmLicense does not
+        // A missing key is refused, and an offline pair (activation key and computer key) that QlmLicense does not
         // validate is refused: the activation is not completed, nothing is reported as licensed and nothing is stored.
         [Fact]
         public void TheWizardRefusesAMissingKeyAndAnOfflinePairTheLicenceDoesNotValidate()

@@ -6,7 +6,7 @@ using Xunit;
 
 namespace Qlm.Tests
 {
-    // Job 3: the customers page as the main window creates it, its search run from the ribbon.
+    // The customers page as the main window creates it, its search run from the ribbon.
     [Collection("WinForms")]
     public class CustomersTests
     {

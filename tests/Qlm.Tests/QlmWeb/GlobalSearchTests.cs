@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Qlm.Tests
 {
-    // Job 4: the global search as the key list's ribbon command opens it, its search run from its own button.
+    // The global search as the key list's ribbon command opens it, its search run from its own button.
     [Collection("WinForms")]
     public class GlobalSearchTests
     {

@@ -12,7 +12,7 @@ using static Qlm.Tests.FormFields;
 
 namespace Qlm.Tests
 {
-    // Job 2 (edit a licence) and job 5 (e-commerce providers): the forms as the key list opens them;
+    // Editing a licence and the e-commerce providers: the forms as the key list opens them;
     // nothing here reaches a licence server (the profile has no address, the provider none).
     [Collection("WinForms")]
     public class LicenceFormsTests
