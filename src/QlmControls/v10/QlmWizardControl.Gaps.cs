@@ -112,7 +112,7 @@ namespace QlmControls.v10
             }
         }
 
-        // Deactivation (QlmWizardControl.9.cs).
+        // Deactivation (QlmWizardControl.OfflineActivationAndDeactivation.cs).
         internal static class FloatingLicenseFileDeleter
         {
             internal static void Delete(QlmWizardControl w, string path, ref string message)
@@ -167,7 +167,7 @@ namespace QlmControls.v10
         internal string LoaderId { get; set; }
         internal bool ShowActions { get; set; }
 
-        // The privacy consent and analytics of qlmwizardcontrol.8.cs, on the licence's and QlmAnalytics' own members.
+        // The privacy consent and analytics of QlmWizardControl.OnlineActivationAndAnalytics.cs, on the licence's and QlmAnalytics' own members.
         /// <summary>The consent can be read when the licence server answers (Ping).</summary>
         internal static class ConsentStatusReader
         {
