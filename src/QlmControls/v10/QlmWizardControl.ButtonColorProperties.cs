@@ -47,11 +47,11 @@ namespace QlmControls.v10
 						// remaining pages.
 						try
 						{
-							// When the value matches the azes() colour, the welcome text takes the
-							// DefaultLicenseSource colour instead of the value itself.
+							// When the value is Color.Transparent, the welcome text takes the control's
+							// own BackColor instead of the value itself.
 							if (value == Color.Transparent)
 							{
-								welcomePage.text.BackColor = DefaultLicenseSource.bqzc(this);
+								welcomePage.text.BackColor = BackColor;
 							}
 							else
 							{
@@ -100,29 +100,29 @@ namespace QlmControls.v10
 		}
 
 		/// <summary>
-		/// Rewrites the welcome text only in two cases. The first is when the current source equals
-		/// the secondary source and also equals azes(). The second is when the current source
-		/// equals the default source. In every other case the text is left unchanged.
+		/// Rewrites the welcome text only in two cases. The first is when QlmFormBackColor equals
+		/// QlmFormBackColor2 and also equals Color.Transparent. The second is when QlmFormBackColor
+		/// equals the control's BackColor. In every other case the text is left unchanged.
 		/// </summary>
 		private void RefreshWelcomePage()
 		{
 			if (welcomePage != null)
 			{
-				if (ValueEqualityChecker2.bkep(CurrentLicenseSource.bqyi(this), SecondaryLicenseSource.bqxs(this)))
+				if (QlmFormBackColor == QlmFormBackColor2)
 				{
-					if (ValueEqualityChecker2.bkep(CurrentLicenseSource.bqyi(this), Color.Transparent))
+					if (QlmFormBackColor == Color.Transparent)
 					{
-						welcomePage.text.BackColor = CurrentLicenseSource.bqyi(this);
+						welcomePage.text.BackColor = QlmFormBackColor;
 						// Returning here stops the default-source branch from writing the text a
 						// second time.
 						return;
 					}
 				}
-				if (ValueEqualityChecker2.bkep(CurrentLicenseSource.bqyi(this), DefaultLicenseSource.bqzc(this)))
+				if (QlmFormBackColor == BackColor)
 				{
 					try
 					{
-						welcomePage.text.BackColor = DefaultLicenseSource.bqzc(this);
+						welcomePage.text.BackColor = BackColor;
 					}
 					catch
 					{
@@ -177,7 +177,7 @@ namespace QlmControls.v10
 					{
 						if (value == Color.Transparent)
 						{
-							welcomePage.text.BackColor = DefaultLicenseSource.bqzc(this);
+							welcomePage.text.BackColor = BackColor;
 						}
 						else
 						{

@@ -474,11 +474,6 @@ namespace QlmControls.v10
         internal static class LicenseSimulatedDateReader { internal static DateTime GetSimulatedDate(QlmLicense license) { return license.SimulatedDateTime; } }
         internal static class LicenseSimulatedDateWriter { internal static void SetSimulatedDate(QlmLicense license, DateTime value) { license.SimulatedDateTime = value; } }
         internal static class LicenseServerValidationWriter { internal static void SetValidateLicenseOnServer(QlmLicense license, bool value) { license.ValidateOnServer = value; } }
-        // The welcome text's back colour: the wizard's form colour, its second colour, and the control's own.
-        internal static class CurrentLicenseSource { internal static Color bqyi(QlmWizardControl w) { return w.QlmFormBackColor; } }
-        internal static class SecondaryLicenseSource { internal static Color bqxs(QlmWizardControl w) { return w.QlmFormBackColor2; } }
-        internal static class DefaultLicenseSource { internal static Color bqzc(QlmWizardControl w) { return w.BackColor; } }
-        internal static class ValueEqualityChecker2 { internal static bool bkep(Color a, Color b) { return a == b; } }
         internal static class ActivationKeySetter { internal static void brck(QlmWizardControl w, string key) { w.SetLicenseKey(key); } }
         // The constructor's startup, the designer's event binders, the connection check and the language files.
         internal static class ControlStartup { internal static void Run() { ResetStaticState(); } }
