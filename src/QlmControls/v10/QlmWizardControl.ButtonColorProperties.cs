@@ -84,7 +84,7 @@ namespace QlmControls.v10
 					registerUserPage.btnNext.Normalcolor = value;
 					registerUserPage.btnCancel.Activecolor = value;
 					registerUserPage.btnCancel.Normalcolor = value;
-					// privacyPolicyPage and eulaPage receive only the bpdm call, not bpdk.
+					// privacyPolicyPage and eulaPage receive only Normalcolor, not Activecolor.
 					privacyPolicyPage.qlmButtonNext.Normalcolor = value;
 					privacyPolicyPage.qlmButtonPrev.Normalcolor = value;
 					eulaPage.btnOffline.Normalcolor = value;
@@ -239,7 +239,7 @@ namespace QlmControls.v10
 					registerUserPage.tbxBuyerLicenseKey.ForeColor = value;
 					registerUserPage.tbxLicenseAdminEmailToUse.ForeColor = value;
 					registerUserPage.tbxProductLicenseKey.ForeColor = value;
-					// These two controls are set through azeg rather than bpxw.
+					// These two controls get the value as BackColor rather than ForeColor.
 					registerUserPage.userEmail.BackColor = value;
 					floatingLicensePage._dbTypeComboBox.BackColor = value;
 					this.Refresh();
@@ -310,7 +310,7 @@ namespace QlmControls.v10
 				// 12pt.
 				if (welcomePage != null)
 				{
-					// The getter reads aitr, so that label must keep receiving the font in the
+					// The getter reads lblWizardTitle, so that label must keep receiving the font in the
 					// setter.
 					return welcomePage.lblWizardTitle.Font;
 				}
@@ -339,7 +339,7 @@ namespace QlmControls.v10
 					linkEULA.Font = value;
 					offlineActivationPage.OpenUrlLink.Font = value;
 					offlineActivationPage.ScanQrCodeLink.Font = value;
-					// azne runs last in every setter here, after all controls have been updated.
+					// Refresh runs last in every setter here, after all controls have been updated.
 					this.Refresh();
 				}
 				catch

@@ -163,8 +163,8 @@ namespace QlmControls.v10
                     this.registerUserPage.tbxBuyerLicenseKey.NormalColor = value;
                     this.registerUserPage.tbxLicenseAdminEmailToUse.NormalColor = value;
                     this.registerUserPage.tbxProductLicenseKey.NormalColor = value;
-                    // These last two controls are set through jub.brse rather than
-                    // NormalColor, so they take the border colour by a different route
+                    // The combo box, the last control here, takes the value as BorderColor rather than
+                    // NormalColor, so it gets the border colour by a different route
                     // from the text boxes above.
                     this.registerUserPage.userEmail.NormalColor = value;
                     this.floatingLicensePage._dbTypeComboBox.BorderColor = value;
