@@ -108,7 +108,7 @@ namespace QlmControls.v10
         
         /// <summary>
         /// Completed and finishable gives Finish. Completed but not finishable gives Next, with the
-        /// InstanceHolder409 caption. Not completed gives Cancel.
+        /// WizardCaptions.Next caption. Not completed gives Cancel.
         /// </summary>
         public override void SetFinishButton()
         {
