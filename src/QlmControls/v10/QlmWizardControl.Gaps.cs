@@ -46,8 +46,8 @@ namespace QlmControls.v10
         {
             if (floatingLicense != null) floatingLicense.RegisterLicense(activationKey, computerKey, GetLicenseIdentifier(computerKey));
         }
-        /// <summary>The Back button (its Click handler is HandleHostLoad): one page back.</summary>
-        private void InitializeHost() { OnBack(this, EventArgs.Empty); }
+        /// <summary>The Back button (its Click handler is HandleBackClick): one page back.</summary>
+        private void GoBackOnePage() { OnBack(this, EventArgs.Empty); }
 
         /// <summary>The floating-database helpers the floating pieces call (path, hub, seats), on QlmFloatingLicenseMgr.</summary>
         internal static class FloatingDb

@@ -237,8 +237,8 @@ namespace QlmControls.v10
             this.backButton.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.backButton.UseVisualStyleBackColor = false;
             this.backButton.Zoom = 0;
-            jza.bscc(this.backButton, new System.EventHandler(this.HandleIdleEvent));
-            this.backButton.Click += new System.EventHandler(this.HandleHostLoad);
+            this.backButton.MouseLeave += new System.EventHandler(this.HandleBackMouseLeave);
+            this.backButton.Click += new System.EventHandler(this.HandleBackClick);
             // 
             // logoPictureBox
             // 
@@ -710,7 +710,7 @@ namespace QlmControls.v10
             this.Size = new System.Drawing.Size(762, 550);
             this.Text = "";
             this.Load += new System.EventHandler(this.RefreshInfoLabel);
-            Holder137.bevt(this, new System.EventHandler(this.HandleSupportRequest));
+            this.SizeChanged += new System.EventHandler(this.HandleSizeChanged);
             this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.RaiseMouseDown);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.HandleMouseEnter);
             this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.HandleMouseLeave);

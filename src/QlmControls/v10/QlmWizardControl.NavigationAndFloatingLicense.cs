@@ -600,12 +600,12 @@ namespace QlmControls.v10
 
         #region Events
 
-        private void HandleHostLoad(object sender, EventArgs e)
+        private void HandleBackClick(object sender, EventArgs e)
         {
-            this.InitializeHost();
+            this.GoBackOnePage();
         }
 
-        private void HandleIdleEvent(object sender, EventArgs e)
+        private void HandleBackMouseLeave(object sender, EventArgs e)
         {
         }
 
@@ -613,7 +613,7 @@ namespace QlmControls.v10
         {
         }
 
-        private void HandleSupportRequest(object sender, EventArgs e)
+        private void HandleSizeChanged(object sender, EventArgs e)
         {
             this.RefreshWizard();
         }

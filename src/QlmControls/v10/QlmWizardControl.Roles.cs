@@ -475,9 +475,8 @@ namespace QlmControls.v10
         internal static class LicenseSimulatedDateWriter { internal static void SetSimulatedDate(QlmLicense license, DateTime value) { license.SimulatedDateTime = value; } }
         internal static class LicenseServerValidationWriter { internal static void SetValidateLicenseOnServer(QlmLicense license, bool value) { license.ValidateOnServer = value; } }
         internal static class ActivationKeySetter { internal static void brck(QlmWizardControl w, string key) { w.SetLicenseKey(key); } }
-        // The constructor's startup, the designer's event binders, the connection check and the language files.
+        // The constructor's startup, the connection check and the language files.
         internal static class ControlStartup { internal static void Run() { ResetStaticState(); } }
-        internal static class jza { internal static void bscc(Control control, EventHandler handler) { control.MouseLeave += handler; } }
         internal QlmLicense QlmLicense { get { return license; } }
         private void FeedbackStart() { Cursor.Current = Cursors.WaitCursor; }
         private static bool IsOnline(QlmLicense license, string webServiceUrl, out string response, out DateTime serverDate)

@@ -100,7 +100,6 @@ namespace QlmControls.v10
     internal static class Holder137
     {
         internal static void Bind(Control page, EventHandler handler) { page.SizeChanged += handler; }
-        internal static void bevt(Control control, EventHandler handler) { control.SizeChanged += handler; }
     }
 
     public partial class QlmWizardControl
