@@ -957,29 +957,29 @@ namespace QlmControls
             }
             // The gap only applies when there is both an icon and non-empty text. With empty text,
             // proposedSize stays Empty and only the icon is centred.
-            int num = ((iconimage != null) && (proposedSize.Width > 0)) ? this.IconTextGap : 0;
-            int num2 = ((iconimage != null) ? iconimage.Width : 0) + num + proposedSize.Width;
-            Size ef = this.ClientSize;
+            int gap = ((iconimage != null) && (proposedSize.Width > 0)) ? this.IconTextGap : 0;
+            int contentWidth = ((iconimage != null) ? iconimage.Width : 0) + gap + proposedSize.Width;
+            Size clientSize = this.ClientSize;
             // If the group is wider than the client area, this goes negative and the content is
             // cut off on the left as well as the right.
-            int num3 = (ef.Width - num2) / 2;
+            int x = (clientSize.Width - contentWidth) / 2;
             if (iconimage != null)
             {
-                ef = this.ClientSize;
-                int num4 = (ef.Height - iconimage.Height) / 2;
-                graphics.DrawImage(iconimage, num3, num4, iconimage.Width, iconimage.Height);
-                num3 += iconimage.Width + num;
+                clientSize = this.ClientSize;
+                int iconY = (clientSize.Height - iconimage.Height) / 2;
+                graphics.DrawImage(iconimage, x, iconY, iconimage.Width, iconimage.Height);
+                x += iconimage.Width + gap;
             }
             if (!string.IsNullOrEmpty(text))
             {
-                ef = this.ClientSize;
-                int y = (ef.Height - proposedSize.Height) / 2;
-                TextRenderer.DrawText(graphics, text, this.Font, new Point(num3, y), this.ForeColor, TextFormatFlags.NoPadding);
+                clientSize = this.ClientSize;
+                int y = (clientSize.Height - proposedSize.Height) / 2;
+                TextRenderer.DrawText(graphics, text, this.Font, new Point(x, y), this.ForeColor, TextFormatFlags.NoPadding);
             }
         }
 
         /// <summary>
-        /// Builds a closed rounded rectangle inset by num (2.75) on every side, leaving room for
+        /// Builds a closed rounded rectangle inset by 2.75 (inset) on every side, leaving room for
         /// the glow strokes inside the clipped region. radius is the arc's bounding box size, not
         /// the corner radius, so each straight edge starts radius/2 past the inset. Example: radius
         /// 20 on a 100×40 rect puts the top edge from x 12.75 to 87.25.
@@ -991,19 +991,19 @@ namespace QlmControls
             {
                 radius = 1;
             }
-            float num = 2.75f;
-            float num2 = ((float)radius) / 2f;
+            float inset = 2.75f;
+            float halfRadius = radius / 2f;
             GraphicsPath path = new GraphicsPath();
-            path.AddArc(Rect.X + num, Rect.Y + num, (float)radius, (float)radius, 180f, 90f);
+            path.AddArc(Rect.X + inset, Rect.Y + inset, radius, radius, 180f, 90f);
             // The end X uses Rect.Width rather than Rect.X + Rect.Width. It only lines up with the
             // arcs when Rect.X is 0, as in every call in this class.
-            path.AddLine(Rect.X + num2 + num, Rect.Y + num, Rect.Width - num2 - num, Rect.Y + num);
-            path.AddArc(((Rect.X + Rect.Width) - radius) - num, Rect.Y + num, (float)radius, (float)radius, 270f, 90f);
-            path.AddLine(Rect.X + Rect.Width - num, Rect.Y + num2 + num, Rect.X + Rect.Width - num, (Rect.Y + Rect.Height) - num2 - num);
-            path.AddArc(((Rect.X + Rect.Width) - radius) - num, ((Rect.Y + Rect.Height) - radius) - num, (float)radius, (float)radius, 0f, 90f);
-            path.AddLine((Rect.X + Rect.Width) - num2 - num, Rect.Y + Rect.Height - num, Rect.X + num2 + num, Rect.Y + Rect.Height - num);
-            path.AddArc(Rect.X + num, ((Rect.Y + Rect.Height) - radius) - num, (float)radius, (float)radius, 90f, 90f);
-            path.AddLine(Rect.X + num, (Rect.Y + Rect.Height) - num2 - num, Rect.X + num, Rect.Y + num2 + num);
+            path.AddLine(Rect.X + halfRadius + inset, Rect.Y + inset, Rect.Width - halfRadius - inset, Rect.Y + inset);
+            path.AddArc(((Rect.X + Rect.Width) - radius) - inset, Rect.Y + inset, radius, radius, 270f, 90f);
+            path.AddLine(Rect.X + Rect.Width - inset, Rect.Y + halfRadius + inset, Rect.X + Rect.Width - inset, (Rect.Y + Rect.Height) - halfRadius - inset);
+            path.AddArc(((Rect.X + Rect.Width) - radius) - inset, ((Rect.Y + Rect.Height) - radius) - inset, radius, radius, 0f, 90f);
+            path.AddLine((Rect.X + Rect.Width) - halfRadius - inset, Rect.Y + Rect.Height - inset, Rect.X + halfRadius + inset, Rect.Y + Rect.Height - inset);
+            path.AddArc(Rect.X + inset, ((Rect.Y + Rect.Height) - radius) - inset, radius, radius, 90f, 90f);
+            path.AddLine(Rect.X + inset, (Rect.Y + Rect.Height) - halfRadius - inset, Rect.X + inset, Rect.Y + halfRadius + inset);
             path.CloseFigure();
             return path;
         }
