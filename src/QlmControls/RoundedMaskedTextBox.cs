@@ -115,16 +115,16 @@ namespace QlmControls
       // The arc box size comes from twice the radius and the rectangle's two dimensions, so a
       // radius too large for the box cannot push the arcs past it. For example, radius 6 gives a
       // 12 by 12 arc box.
-      int num1 = Math.Min(radius * 2, Math.Min(rect.Width, rect.Height));
-      Size size = new Size(num1, num1);
+      int arcSize = Math.Min(radius * 2, Math.Min(rect.Width, rect.Height));
+      Size size = new Size(arcSize, arcSize);
       Rectangle r = new Rectangle(rect.Location, size);
       // The four quarter arcs go round the box clockwise: start angles 180, 270, 0 and 90 with a
       // 90 degree sweep each. The arc box is shifted between calls so each arc sits in its own
       // corner. Closing the figure joins the arcs with straight edges.
       path.AddArc(r, 180f, 90f);
-      r.X = rect.Right - num1;
+      r.X = rect.Right - arcSize;
       path.AddArc(r, 270f, 90f);
-      r.Y = rect.Bottom - num1;
+      r.Y = rect.Bottom - arcSize;
       path.AddArc(r, 0f, 90f);
       r.X = rect.Left;
       path.AddArc(r, 90f, 90f);
@@ -165,9 +165,7 @@ namespace QlmControls
       if (this.isSuspended)
       {
         this.innerMaskedBox.Text = this.innerMaskedBox.Text.Trim();
-        MaskedTextBox maskedTextBox = this.innerMaskedBox;
-        int hintInt = maskedTextBox.TextLength;
-        maskedTextBox.Select(hintInt, 0);
+        this.innerMaskedBox.Select(this.innerMaskedBox.TextLength, 0);
       }
       // With no subscribers, nothing is raised.
       if (this.contentChanged == null)
@@ -188,10 +186,10 @@ namespace QlmControls
       Size size = this.Size;
       // One is taken off the width and height so the right and bottom edges land on pixels inside
       // the control.
-      int num1 = size.Width - 1;
+      int width = size.Width - 1;
       size = this.Size;
       int height = size.Height - 1;
-      Rectangle rectangle = new Rectangle(x, y, num1, height);
+      Rectangle rectangle = new Rectangle(x, y, width, height);
       GraphicsPath path1 = CreateRoundedPath(rectangle, this.cornerRadius);
       try
       {
@@ -214,11 +212,11 @@ namespace QlmControls
       // Half the border width is used as an inset because a pen stroke is centred on its path.
       // Insetting the path keeps the whole stroke inside the control. With width 2 the inset is 1,
       // and a corner radius of 8 becomes 7 for the border path.
-      int num2 = (int) Math.Ceiling((double) this.borderWidth / 2.0);
-      Rectangle rect = Rectangle.Inflate(rectangle, -num2, -num2);
+      int inset = (int) Math.Ceiling(this.borderWidth / 2.0);
+      Rectangle rect = Rectangle.Inflate(rectangle, -inset, -inset);
       // The border radius shrinks by the same inset so the border curve follows the filled shape,
       // and the result is combined with 0 so a small radius does not go negative.
-      int radius = Math.Max(0, this.cornerRadius - num2);
+      int radius = Math.Max(0, this.cornerRadius - inset);
       GraphicsPath path2 = CreateRoundedPath(rect, radius);
       try
       {
