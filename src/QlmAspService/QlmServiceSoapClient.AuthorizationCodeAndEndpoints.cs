@@ -335,9 +335,9 @@ namespace QlmAspService {
                 // array length to their maximum. Without it, long string fields in a reply can
                 // fault on deserialization even when the message size fits.
                 result.ReaderQuotas = System.Xml.XmlDictionaryReaderQuotas.Max;
-                // Written as a literal but equal to int.MaxValue, which keeps it in step with
+                // int.MaxValue, which keeps it in step with
                 // MaxBufferSize above.
-                result.MaxReceivedMessageSize = 2147483647;
+                result.MaxReceivedMessageSize = int.MaxValue;
                 result.AllowCookies = true;
                 return result;
             }
@@ -360,7 +360,7 @@ namespace QlmAspService {
                 // MaxBufferSize must not exceed MaxReceivedMessageSize. Here both are int.MaxValue
                 // (2147483647), so buffered replies are capped only by the received size.
                 httpBindingElement.MaxBufferSize = int.MaxValue;
-                httpBindingElement.MaxReceivedMessageSize = 2147483647;
+                httpBindingElement.MaxReceivedMessageSize = int.MaxValue;
                 result.Elements.Add(httpBindingElement);
                 return result;
             }
