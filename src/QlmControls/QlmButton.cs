@@ -871,7 +871,7 @@ namespace QlmControls
         private void DrawButton(PaintEventArgs e)
         {
             GraphicsPath path = default(GraphicsPath);
-            double num = 1.85;
+            double penWidth = 1.85;
             // In the designer, or with no Iconimage, the stock Button painting is used instead of
             // the custom icon-and-text layout.
             if (!DesignMode && Iconimage != null)
@@ -900,40 +900,40 @@ namespace QlmControls
             Color color = (this.isHovered ? this.hoverColor : this.BorderColor);
             // This outline path is built fresh on every paint and disposed in the finally block.
             // The region path above is built separately from it.
-            GraphicsPath path2 = this.CreateRoundedPath(new RectangleF(0f, 0f, (float)Width, (float)Height), this.borderRadius);
+            GraphicsPath outlinePath = this.CreateRoundedPath(new RectangleF(0f, 0f, (float)Width, (float)Height), this.borderRadius);
             try
             {
                 if (this.isHovered)
                 {
                     e.Graphics.SmoothingMode = SmoothingMode.AntiAlias;
-                    // Pen widths scale from num (1.85): 11.1, 6.475 and about 3.24 pixels. Widest
+                    // Pen widths scale from penWidth (1.85): 11.1, 6.475 and about 3.24 pixels. Widest
                     // first, so the narrower, more opaque strokes land on top.
-                    using (Pen pen = new Pen(Color.FromArgb(50, this.hoverColor), (float)(num * 6.0)))
+                    using (Pen pen = new Pen(Color.FromArgb(50, this.hoverColor), (float)(penWidth * 6.0)))
                     {
-                        e.Graphics.DrawPath(pen, path2);
+                        e.Graphics.DrawPath(pen, outlinePath);
                     }
-                    using (Pen pen2 = new Pen(Color.FromArgb(95, this.hoverColor), (float)(num * 3.5)))
+                    using (Pen pen2 = new Pen(Color.FromArgb(95, this.hoverColor), (float)(penWidth * 3.5)))
                     {
-                        e.Graphics.DrawPath(pen2, path2);
+                        e.Graphics.DrawPath(pen2, outlinePath);
                     }
-                    using (Pen pen3 = new Pen(Color.FromArgb(160, this.hoverColor), (float)(num * 1.75)))
+                    using (Pen pen3 = new Pen(Color.FromArgb(160, this.hoverColor), (float)(penWidth * 1.75)))
                     {
-                        e.Graphics.DrawPath(pen3, path2);
+                        e.Graphics.DrawPath(pen3, outlinePath);
                     }
                 }
-                using (Pen pen4 = new Pen(color, (float)num))
+                using (Pen pen4 = new Pen(color, (float)penWidth))
                 {
                     // Inset keeps the final line inside the path, so it stays within the clipped
                     // region rather than straddling its edge.
                     pen4.Alignment = PenAlignment.Inset;
-                    e.Graphics.DrawPath(pen4, path2);
+                    e.Graphics.DrawPath(pen4, outlinePath);
                 }
             }
             finally
             {
-                if (path2 != null)
+                if (outlinePath != null)
                 {
-                    path2.Dispose();
+                    outlinePath.Dispose();
                 }
             }
         }
