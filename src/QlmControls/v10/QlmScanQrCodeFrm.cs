@@ -119,14 +119,14 @@ public class QlmScanQrCodeFrm : wizardPopupForm
     private float GetScaleFactor(string deviceName)
     {
         IntPtr hDC = CreateDC(null, deviceName, null, IntPtr.Zero);
-        int vRes = GetDeviceCaps(hDC, 10);
-        int LogicalScreenVerticalResolution = GetDeviceCaps(hDC, 117);
+        int vRes = GetDeviceCaps(hDC, (int)DeviceCap.VERTRES);
+        int LogicalScreenVerticalResolution = GetDeviceCaps(hDC, (int)DeviceCap.DESKTOPVERTRES);
         float ScalingFactorVertical = (float)LogicalScreenVerticalResolution / (float)vRes;
         return ScalingFactorVertical;
     }
 
     /// <summary>
-    /// These values match the raw indices passed to GetDeviceCaps in GetScaleFactor.
+    /// The GetDeviceCaps indices GetScaleFactor passes.
     /// </summary>
     public enum DeviceCap : int
     {
