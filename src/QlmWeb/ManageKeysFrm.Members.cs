@@ -14,7 +14,7 @@ namespace QlmWeb
     {
         /// <summary>
         /// The key check before a release: the key must validate with the connection's licence object; a key that
-        /// does not is refused (ActivateWithKey reports the exception as the row's error).
+        /// does not is refused (ReleaseKey reports the exception as the row's error).
         /// </summary>
         private void ValidateKey(string activationKey, string computerID)
         {

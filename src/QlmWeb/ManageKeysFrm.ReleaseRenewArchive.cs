@@ -43,13 +43,13 @@ namespace QlmWeb
             {
                 int iRow = arrSelectedRows[idx];
 
-                int activationCount = 0;
-                int releaseCount = 0;
-                bool firstFlag = false;
-                bool secondFlag = false;
+                int numLicenses = 0;
+                int availableLicenses = 0;
+                bool genericLicense = false;
+                bool disabledLicense = false;
                 string key = string.Empty;
                 string computerId = string.Empty;
-                GetKeyInfo(activeView, iRow, ref activationCount, ref releaseCount, ref firstFlag, ref secondFlag, ref key, ref computerId);
+                GetKeyInfo(activeView, iRow, ref numLicenses, ref availableLicenses, ref genericLicense, ref disabledLicense, ref key, ref computerId);
 
                 QlmDeactivationVerificationFrm actCtrl = CreateDeactivationForm(computerId);
                 DialogResult modalResult = actCtrl.ShowDialog(this);
@@ -70,13 +70,13 @@ namespace QlmWeb
                     }
                 }
 
-                // When the row has more than one activation, the handler returns instead of
+                // When the key has more than one seat, the handler returns instead of
                 // continuing, so the remaining selected rows, the detail rows, the results dialog
                 // and the menu refresh are all skipped. The message depends on whether every
                 // activation is already released.
-                if (activationCount > 1)
+                if (numLicenses > 1)
                 {
-                    if (activationCount == releaseCount)
+                    if (numLicenses == availableLicenses)
                     {
                         MessageBox.Show(string.Format(StringTable.GetString2(642059), key), PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
                         return;
@@ -91,7 +91,7 @@ namespace QlmWeb
                 if (computerId.Length > 0 || computerKey.Length > 0)
                 {
                     string outputResult = string.Empty;
-                    ActivateWithKey(key, computerId, computerKey, out outputResult, out hasErrors);
+                    ReleaseKey(key, computerId, computerKey, out outputResult, out hasErrors);
                     frm.ResultDataMgr.AddItem(outputResult, hasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                     bShowResults = true;
                 }
@@ -133,7 +133,7 @@ namespace QlmWeb
                     }
 
                     string detailOutput = string.Empty;
-                    ActivateWithKey(activation.ActivationKey, activation.ComputerID, activation.ComputerKey, out detailOutput, out detailHasErrors);
+                    ReleaseKey(activation.ActivationKey, activation.ComputerID, activation.ComputerKey, out detailOutput, out detailHasErrors);
                     frm.ResultDataMgr.AddItem(detailOutput, detailHasErrors ? QlmLicenseLib.ResultData.EItemType.Error : QlmLicenseLib.ResultData.EItemType.Information);
                     bShowResults = true;
                 }
@@ -173,7 +173,7 @@ namespace QlmWeb
         /// parsing the response, is caught and returned as output with hasErrors set, so callers
         /// never see the exception.
         /// </summary>
-        private void ActivateWithKey(string key, string computerId, string computerKey, out string output, out bool hasErrors)
+        private void ReleaseKey(string key, string computerId, string computerKey, out string output, out bool hasErrors)
         {
             string message = string.Empty;
             string response;
