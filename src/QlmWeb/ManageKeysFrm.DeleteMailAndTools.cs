@@ -23,9 +23,9 @@ namespace QlmWeb
         public void barBtnLicenseDelete_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             List<int> handles = null;
-            List<GridCellRef> query = null;
+            List<GridCellRef> detailRows = null;
             string prod = null, key = null;
-            int serial = 0;
+            int licenseID = 0;
             bool success = false;
             string historyMsg = null;
             bool historyOk = false;
@@ -34,7 +34,7 @@ namespace QlmWeb
             bool ok = false;
             var frm = new ResultsFrm();
 
-            if (!GetSelectedRows(activeView, false, out handles, out query))
+            if (!GetSelectedRows(activeView, false, out handles, out detailRows))
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -42,7 +42,7 @@ namespace QlmWeb
 
             // When the selection came from detail rows, the confirmation counts those activation
             // records rather than the parent key rows.
-            int count = (query.Count != 0) ? query.Count : handles.Count;
+            int count = (detailRows.Count != 0) ? detailRows.Count : handles.Count;
             if (DevExpress.XtraEditors.XtraMessageBox.Show(this, string.Format(QlmStrings.ConfirmDeleteSelectedLines, count), TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
             {
                 return;
@@ -57,7 +57,7 @@ namespace QlmWeb
                     int handle = handles[idx];
                     prod = GetRowCellText(activeView, handle, StringTable.GetString2(641388));
                     key = GetRowCellText(activeView, handle, StringTable.GetString2(641320));
-                    serial = GetRowCellInt(activeView, handle, StringTable.GetString2(641315), -1);
+                    licenseID = GetRowCellInt(activeView, handle, StringTable.GetString2(641315), -1);
                     // A key whose flag column parses to a nonzero byte cannot be deleted while the
                     // connected vendor product matches the configured product name; the user is
                     // warned and the loop moves to the next row.
@@ -70,7 +70,7 @@ namespace QlmWeb
                     string msg = string.Empty;
                     // msg and success are filled by the call and recorded as one result line per
                     // key, whether it succeeded or failed.
-                    DataHandlerForDelete(prod, key, serial, ActivateOnline, ref msg, ref success);
+                    DataHandlerForDelete(prod, key, licenseID, ActivateOnline, ref msg, ref success);
                     frm.ResultDataMgr.AddItem(msg, success ? ResultData.EItemType.Information : ResultData.EItemType.Error);
                     // Marks that at least one result line exists, so the results dialog is shown
                     // and the grid reloaded afterwards.
@@ -84,9 +84,9 @@ namespace QlmWeb
 
             // Detail-row selections address activation records through a parent row handle (Start)
             // and a detail row index (End), and are deleted as history entries after the key rows.
-            if (query != null && activeView is GridView grid)
+            if (detailRows != null && activeView is GridView grid)
             {
-                foreach (GridCellRef l in query)
+                foreach (GridCellRef l in detailRows)
                 {
                     LicenseInfo item = (LicenseInfo)((GridView)grid.GetDetailView(l.Start, 0)).GetRow(l.End);
                     // A record with neither a computer key nor a computer ID has nothing to match
@@ -165,14 +165,14 @@ namespace QlmWeb
         public void barBtnGlobalSearch_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             List<int> handles = null;
-            List<GridCellRef> query = null;
+            List<GridCellRef> detailRows = null;
 
             webUtils.DataConnection.SetOwnerWindow(this);
             GlobalSearchFrm doGlobalSearch = new GlobalSearchFrm(webUtils.DataConnection);
             LicenseInfo info = new LicenseInfo();
             // Only the first selected row seeds the search; with nothing selected the dialog opens
             // with an empty LicenseInfo.
-            if (GetSelectedRows(activeView, false, out handles, out query))
+            if (GetSelectedRows(activeView, false, out handles, out detailRows))
             {
                 QlmLicense license = webUtils.DataConnection.GetLicenseObject();
                 info = InitLicenseInfo(license, activeView, handles[0]);
@@ -184,14 +184,14 @@ namespace QlmWeb
         public void barBtnMailSend_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             List<int> handles = null;
-            List<GridCellRef> query = null;
+            List<GridCellRef> detailRows = null;
             List<DataRow> listOfRows;
             List<DataColumn> columns;
-            bool trueData;
+            bool useDetailRow;
             BaseView view;
             DataRow row;
 
-            if (!GetSelectedRows(activeView, false, out handles, out query))
+            if (!GetSelectedRows(activeView, false, out handles, out detailRows))
             {
                 DevExpress.XtraEditors.XtraMessageBox.Show(this, QlmStrings.NoRowSelected, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
@@ -199,16 +199,16 @@ namespace QlmWeb
 
             listOfRows = new List<DataRow>();
             columns = new List<DataColumn>();
-            int key = 0;
-            trueData = false;
+            int handle = 0;
+            useDetailRow = false;
             view = gridControl.MainView;
 
             // When only a detail row is selected, its parent row handle stands in as the row to
-            // mail, and trueData makes the parent row carry that activation's computer fields.
-            if (handles.Count == 0 && query.Count > 0)
+            // mail, and useDetailRow makes the parent row carry that activation's computer fields.
+            if (handles.Count == 0 && detailRows.Count > 0)
             {
-                handles.Insert(0, query[0].Start);
-                trueData = true;
+                handles.Insert(0, detailRows[0].Start);
+                useDetailRow = true;
             }
 
             if (view is GridView)
@@ -235,18 +235,18 @@ namespace QlmWeb
 
             for (int idx = 0; idx < handles.Count; idx++)
             {
-                key = handles[idx];
+                handle = handles[idx];
                 if (view is GridView grid3)
                 {
-                    row = grid3.GetDataRow(key);
+                    row = grid3.GetDataRow(handle);
                     listOfRows.Add(row);
-                    if (!trueData)
+                    if (!useDetailRow)
                     {
                         continue;
                     }
-                    // The same detail index, query[0].End, is applied to every handle; in practice
-                    // trueData leaves only the one inserted parent handle.
-                    LicenseInfo item = (LicenseInfo)((GridView)grid3.GetDetailView(key, 0)).GetRow(query[0].End);
+                    // The same detail index, detailRows[0].End, is applied to every handle; in practice
+                    // useDetailRow leaves only the one inserted parent handle.
+                    LicenseInfo item = (LicenseInfo)((GridView)grid3.GetDetailView(handle, 0)).GetRow(detailRows[0].End);
                     // These assignments write into the grid's underlying DataRow, so the parent
                     // row's values in the bound table change as well.
                     row[StringTable.GetString2(646763)] = item.ComputerID;
@@ -261,7 +261,7 @@ namespace QlmWeb
                 }
                 else
                 {
-                    DataRow row3 = ((LayoutView)view).GetDataRow(key);
+                    DataRow row3 = ((LayoutView)view).GetDataRow(handle);
                     listOfRows.Add(row3);
                 }
             }
@@ -352,9 +352,8 @@ namespace QlmWeb
         {
             try
             {
-                var minOfficeLtsc = new Version(11, 1, 19032, 2);
-                var result0 = webUtils.ServerVersion;
-                return result0 >= minOfficeLtsc;
+                var minServerVersion = new Version(11, 1, 19032, 2);
+                return webUtils.ServerVersion >= minServerVersion;
             }
             catch
             {
