@@ -28,7 +28,7 @@ namespace QlmWeb
 {
   public partial class ManageKeysFrm : DevExpress.XtraBars.FluentDesignSystem.FluentDesignForm
   {
-    private int ActivateKey(ref string activationKey)
+    private int SearchSelectedField(ref string activationKey)
     {
       string keysXml = null;
       string response = null;
@@ -37,12 +37,12 @@ namespace QlmWeb
       if (this.OrganizationComboBox.SelectedItem == null)
         return -1;
       ManageKeysFrm.ComboItem selectedItem = (ManageKeysFrm.ComboItem) this.OrganizationComboBox.SelectedItem;
-      string str2 = string.Empty;
+      string itemType = string.Empty;
       if (selectedItem.ItemType != null)
-        str2 = Convert.ToString(selectedItem.ItemType);
+        itemType = Convert.ToString(selectedItem.ItemType);
       qry = selectedItem.DisplayName;
       idValue = this.KeyTextBox.Text;
-      if (str2 == "FullCusts")
+      if (itemType == "FullCusts")
       {
         bool historicalData = this.CaseSensitive.Checked;
         idValue = historicalData.ToString();
@@ -50,7 +50,7 @@ namespace QlmWeb
       QlmServerUtils.IsQuery savedQuery = this.pendingQuery;
       try
       {
-        string selectSqlStatement = this.webUtils.DataConnection.queriesMgr.FormatSql(str2, qry, this.BundleComboBox.Text, idValue);
+        string selectSqlStatement = this.webUtils.DataConnection.queriesMgr.FormatSql(itemType, qry, this.BundleComboBox.Text, idValue);
         if (this.pendingQuery != null)
           this.ShowInfoPanel(StringTable.GetString2(591498), selectSqlStatement, true);
         this.ExecuteKeysQuery(this.GetQueryText(), string.Empty, this.ActivateOnline, this.ActivateOffline, ref keysXml, ref response);
@@ -64,7 +64,7 @@ namespace QlmWeb
       }
       catch (Exception ex)
       {
-        string message = string.Format(StringTable.GetString2(591480), (object) qry, (object) this.BundleComboBox.Text, (object) idValue, (object) ex.Message);
+        string message = string.Format(StringTable.GetString2(591480), qry, this.BundleComboBox.Text, idValue, ex.Message);
         XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
         TelroNex.m_evtLog.WriteInformation(message, 40, "ManageKeysFrm::Search");
       }
@@ -94,13 +94,13 @@ namespace QlmWeb
       string qry = string.Empty;
       if (this.OrganizationComboBox.SelectedItem == null)
         return result;
-      string customName = string.Empty;
+      string itemType = string.Empty;
       ManageKeysFrm.ComboItem selectedItem = (ManageKeysFrm.ComboItem) this.OrganizationComboBox.SelectedItem;
       if (selectedItem.ItemType != null)
-        customName = Convert.ToString(selectedItem.ItemType);
+        itemType = Convert.ToString(selectedItem.ItemType);
       qry = this.GetValueFieldName(selectedItem.DisplayName);
       idValue = this.KeyTextBox.Text;
-      if (customName == "FullCusts")
+      if (itemType == "FullCusts")
       {
         bool historicalData = this.CaseSensitive.Checked;
         idValue = historicalData.ToString();
@@ -111,20 +111,20 @@ namespace QlmWeb
         if (qry == StringTable.GetString2(590839))
         {
           string queryTitle = this.GetValueFieldName(Properties.Settings.Default.filterCommonFields[0]);
-          selectSqlStatement = this.webUtils.DataConnection.queriesMgr.FormatSql(customName, queryTitle, this.BundleComboBox.Text, idValue);
+          selectSqlStatement = this.webUtils.DataConnection.queriesMgr.FormatSql(itemType, queryTitle, this.BundleComboBox.Text, idValue);
           if (this.InputControlValidation() && this.pendingQuery != null)
             this.pendingQuery.AddQuery(this.FieldSelector.Text, selectSqlStatement);
           else
             this.ShowInfoPanel("Web Console setting is empty - unable to change the query title!", selectSqlStatement, false);
           for (int index = 1; index < Properties.Settings.Default.filterCommonFields.Count; index++)
           {
-            string statement = this.webUtils.DataConnection.queriesMgr.FormatSql(customName, this.GetValueFieldName(Properties.Settings.Default.filterCommonFields[index]), this.BundleComboBox.Text, idValue);
+            string statement = this.webUtils.DataConnection.queriesMgr.FormatSql(itemType, this.GetValueFieldName(Properties.Settings.Default.filterCommonFields[index]), this.BundleComboBox.Text, idValue);
             this.pendingQuery.AddQuery(StringTable.GetString2(590783), statement);
           }
         }
         else
         {
-          selectSqlStatement = this.webUtils.DataConnection.queriesMgr.FormatSql(customName, qry, this.BundleComboBox.Text, idValue);
+          selectSqlStatement = this.webUtils.DataConnection.queriesMgr.FormatSql(itemType, qry, this.BundleComboBox.Text, idValue);
           if (this.InputControlValidation() && this.pendingQuery != null)
             this.pendingQuery.AddQuery(this.FieldSelector.Text, selectSqlStatement);
           else
@@ -135,7 +135,7 @@ namespace QlmWeb
       }
       catch (Exception ex)
       {
-        string message = string.Format(StringTable.GetString2(590620), (object) qry, (object) this.BundleComboBox.Text, (object) idValue, (object) ex.Message);
+        string message = string.Format(StringTable.GetString2(590620), qry, this.BundleComboBox.Text, idValue, ex.Message);
         XtraMessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
         TelroNex.m_evtLog.WriteInformation(message, 40, "ManageKeysFrm::Sort");
       }
@@ -149,8 +149,8 @@ namespace QlmWeb
       this.Cursor = System.Windows.Forms.Cursors.WaitCursor;
       try
       {
-        string fieldValue1 = string.Format("[{0}] {1} '{2}'", (object) fieldName, (object) op, (object) fieldValue?.Replace("'", "''"));
-        this.pendingQuery = new QlmServerUtils.IsQuery(StringTable.GetString2(597645), StringTable.GetString2(597633), fieldValue1, string.Empty, false, false, string.Empty, string.Empty, string.Empty);
+        string condition = string.Format("[{0}] {1} '{2}'", fieldName, op, fieldValue?.Replace("'", "''"));
+        this.pendingQuery = new QlmServerUtils.IsQuery(StringTable.GetString2(597645), StringTable.GetString2(597633), condition, string.Empty, false, false, string.Empty, string.Empty, string.Empty);
         this.ExecuteKeysQuery(this.GetQueryText(), string.Empty, this.ActivateOnline, this.ActivateOffline, ref keysXml, ref response);
         this.ProcessSearchResults(keysXml, response, this.ActivateOnline, false);
       }

@@ -358,7 +358,7 @@ namespace QlmWeb
 			{
 				ActivateOffline = true;
 				szText = String.Empty;
-				ActivateKey(ref szText);
+				SearchSelectedField(ref szText);
 				ActivateOffline = false;
 			}
 		}
