@@ -434,7 +434,7 @@ namespace QlmWeb
    this.searchButton.StyleController = this.layoutControl;
    this.searchButton.TabIndex = 5;
    this.searchButton.TabStop = false;
-   this.searchButton.Click += new global::System.EventHandler(this.ShowRowDialog);
+   this.searchButton.Click += new global::System.EventHandler(this.ShowDatePicker);
    // 
    // CaseSensitive
    // 

@@ -191,7 +191,7 @@ namespace QlmWeb
         {
             QlmUtils.MailProcessor mailProc;
             EmailForm customRawEmailForm;
-            string licenseQueriesPath;
+            string templatesFolder;
 
             try
             {
@@ -203,7 +203,7 @@ namespace QlmWeb
                     return;
                 }
 
-                licenseQueriesPath = webUtils.CurrentWebServiceProfile.EmailTemplatesFolder;
+                templatesFolder = webUtils.CurrentWebServiceProfile.EmailTemplatesFolder;
                 // Logs the start of the e-mail action before any form is built.
                 TelroNex.m_evtLog.WriteInformation(StringTable.GetString2(707851), 290, StringTable.GetString2(707278));
                 mailProc = new MailProcessor();
@@ -216,7 +216,7 @@ namespace QlmWeb
                 // instance can already see them.
                 EmailForm.DefaultTemplatesPath = Properties.Settings.Default.EmailTemplatesPath;
                 EmailForm.DefaultFolderPath = Properties.Settings.Default.EmailFolderPath;
-                customRawEmailForm = new EmailForm(drl, dcl, licenseQueriesPath, TelroNex.smtpSender, TelroNex.soGraphMail, TelroNex.soGmail, mailProc,
+                customRawEmailForm = new EmailForm(drl, dcl, templatesFolder, TelroNex.smtpSender, TelroNex.soGraphMail, TelroNex.soGmail, mailProc,
                     Properties.Settings.Default.mailBccUserGroupOwner, Properties.Settings.Default.mailSendOnePerCustomer,
                     Properties.Settings.Default.emailDateFormat,
                     (PelreBex.EmailAccountProvider)Properties.Settings.Default.EmailAccountProvider,
@@ -271,12 +271,12 @@ namespace QlmWeb
 
         void OnProductsUpdated(string productsFilename, string queriesFilename, string vendorID, string initiator)
         {
-            bool currentLicenseLoaded;
-            // Only an update that carries a queries file reloads the current license and refills
-            // the combo boxes.
+            bool queriesLoaded;
+            // Only an update that carries a queries file reloads the queries and refills
+            // the query menu.
             if (!string.IsNullOrEmpty(queriesFilename))
             {
-                currentLicenseLoaded = webUtils.DataConnection.queriesMgr.LoadQueries(queriesFilename);
+                queriesLoaded = webUtils.DataConnection.queriesMgr.LoadQueries(queriesFilename);
                 PopulateQueries(false);
             }
         }
@@ -284,7 +284,7 @@ namespace QlmWeb
         /// Opens a small calendar only when the selected search field is the date type. The chosen
         /// date is copied into the key box, and cancelling leaves the box unchanged.
         /// </summary>
-        private void ShowRowDialog(object sender, EventArgs e)
+        private void ShowDatePicker(object sender, EventArgs e)
         {
             System.Drawing.Point p = new System.Drawing.Point();
             if (OrganizationComboBox.SelectedIndex != -1)
@@ -409,23 +409,23 @@ namespace QlmWeb
                 // not reuse the same file.
                 fileName = elapsedTickCount.ToString() + StringTable.GetString2(706591) + StringTable.GetString2(707058);
 
-                string userDir = Path.Combine(TelroNex.UserDir, fileName);
-                webUtils.DataConnection.affiliatesMgr.SaveToXml(userDir);
+                string affiliatesFile = Path.Combine(TelroNex.UserDir, fileName);
+                webUtils.DataConnection.affiliatesMgr.SaveToXml(affiliatesFile);
                 XmlDocument doc = new System.Xml.XmlDocument();
-                doc.Load(userDir);
-                string inXmlStringLicenses;
-                inXmlStringLicenses = doc.OuterXml;
+                doc.Load(affiliatesFile);
+                string affiliatesXml;
+                affiliatesXml = doc.OuterXml;
                 output = string.Empty;
                 // The server records the update with the current UTC time.
                 if (!webUtils.DataConnection.GetLicenseObject().UploadAffiliates(string.Empty,
-                    inXmlStringLicenses, DateTime.UtcNow, out output))
+                    affiliatesXml, DateTime.UtcNow, out output))
                 {
                     // A server failure is shown to the user, and the temporary file is still
                     // deleted afterwards.
                     DevExpress.XtraEditors.XtraMessageBox.Show(this, output, PelreBex.TelroNex.PRODUCT_NAME,
                         MessageBoxButtons.OK, MessageBoxIcon.Error, MessageBoxDefaultButton.Button1);
                 }
-                File.Delete(userDir);
+                File.Delete(affiliatesFile);
             }
             catch (System.Exception Ex)
             {
