@@ -395,7 +395,7 @@ namespace QlmWeb
             {
                 System.Version serverVersion = new System.Version(webUtils.DataConnection.ServerInfo.WebServiceVersion);
 
-                searchesOnServer = ((serverVersion >= new System.Version(5, 7, 38)) ? true : false);
+                searchesOnServer = ((serverVersion >= new System.Version(TelroNex.WS_VERSION_5_7_38)) ? true : false);
             }
 
             // Guest users never store searches on the server, even when the server version
