@@ -262,7 +262,7 @@ namespace QlmWeb
    this.deleteButtonItem.Id = 2;
    this.deleteButtonItem.ImageOptions.ImageIndex = 27;
    this.deleteButtonItem.Name = StringTable.GetString2(680639);
-   this.deleteButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.SaveKeysClick);
+   this.deleteButtonItem.ItemClick += new DevExpress.XtraBars.ItemClickEventHandler(this.EditSearchesClick);
    // 
    // barManager
    // 

@@ -25,27 +25,27 @@ public partial class ManageKeysFrm : FluentDesignForm
 	/// Edits saved searches, saves them to the vendor queries file or the default one, and uploads
 	/// them only when the user confirmed and did not decline a prompt about the server copy.
 	/// </summary>
-	private void SaveKeysClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a)
+	private void EditSearchesClick(object sender, DevExpress.XtraBars.ItemClickEventArgs a)
 	{
-		bool isOperationConfirmed = default;
+		bool searchesOnServer = default;
 		if (!webUtils.ConnectionOk)
 		{
 			return;
 		}
-		// isOperationConfirmed is filled through the ref argument; the return value feeds the
+		// searchesOnServer is filled through the out argument; the return value feeds the
 		// staleness check below, so a false result prompts before the upload.
-		bool isUpToDate = ResolveSearchesOnServer(out isOperationConfirmed);
-		EditQueriesFrm t = new EditQueriesFrm(webUtils);
-		if (t.ShowDialog() == DialogResult.OK)
+		bool isUpToDate = ResolveSearchesOnServer(out searchesOnServer);
+		EditQueriesFrm queriesForm = new EditQueriesFrm(webUtils);
+		if (queriesForm.ShowDialog() == DialogResult.OK)
 		{
-			// v starts as the user's confirmation and is cleared by either prompt; it alone gates
+			// upload starts as searchesOnServer and is cleared by either prompt; it alone gates
 			// the upload.
-			bool v = isOperationConfirmed;
+			bool upload = searchesOnServer;
 			QlmLicense qlmLicense = webUtils.DataConnection.GetLicenseObject();
 			// The edited manager keeps the current SQL settings so date formats and variable
 			// replacement stay the same after the swap.
-			t.queriesMgr.sqlSettings = webUtils.DataConnection.queriesMgr.sqlSettings;
-			webUtils.DataConnection.queriesMgr = t.queriesMgr;
+			queriesForm.queriesMgr.sqlSettings = webUtils.DataConnection.queriesMgr.sqlSettings;
+			webUtils.DataConnection.queriesMgr = queriesForm.queriesMgr;
 			if ((webUtils.CurrentWebServiceProfile != null) && !string.IsNullOrEmpty(webUtils.CurrentWebServiceProfile.QueriesFile))
 			{
 				webUtils.DataConnection.queriesMgr.SaveQueries(webUtils.CurrentWebServiceProfile.QueriesFile);
@@ -54,7 +54,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			{
 				webUtils.DataConnection.queriesMgr.SaveQueries(Properties.Settings.Default.QueriesFile);
 			}
-			if (isOperationConfirmed)
+			if (searchesOnServer)
 			{
 				DbInfo dbInfo = qlmLicense.GetServerInfoEx5(string.Empty);
 				if (dbInfo != null)
@@ -63,7 +63,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 					// asks about a first upload rather than about overwriting.
 					if (dbInfo.LastSearchesUpdate == DateTime.MinValue)
 					{
-						if (v)
+						if (upload)
 						{
 							string y = StringTable.GetString2(720526);
 							Form form2 = new Form();
@@ -71,7 +71,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 							form2.StartPosition = FormStartPosition.CenterScreen;
 							if (MessageBox.Show(form2, y, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 							{
-								v = false;
+								upload = false;
 							}
 						}
 					}
@@ -83,23 +83,23 @@ public partial class ManageKeysFrm : FluentDesignForm
 						form.StartPosition = FormStartPosition.CenterScreen;
 						if (MessageBox.Show(form, text2, TelroNex.PRODUCT_NAME, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 						{
-							v = false;
+							upload = false;
 						}
 					}
 				}
 			}
-			if (v)
+			if (upload)
 			{
 				// The upload reads the vendor queries file, so a save that went to the default
 				// file is not what gets sent.
 				string text = File.ReadAllText(webUtils.CurrentWebServiceProfile.QueriesFile, Encoding.Default);
-				string query = default;
-				qlmLicense.UploadQueries(string.Empty, text, out query);
-				ILicenseInfo m = new LicenseInfo();
-				string o = string.Empty;
-				if (!qlmLicense.ParseResults(query, ref m, ref o))
+				string response = default;
+				qlmLicense.UploadQueries(string.Empty, text, out response);
+				ILicenseInfo licenseInfo = new LicenseInfo();
+				string message = string.Empty;
+				if (!qlmLicense.ParseResults(response, ref licenseInfo, ref message))
 				{
-					MessageBox.Show(this, o, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+					MessageBox.Show(this, message, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
 				}
 			}
 		}
@@ -155,39 +155,38 @@ public partial class ManageKeysFrm : FluentDesignForm
 	private string BuildSqlStatement(bool includeWhereStatement)
 	{
 		string result = string.Empty;
-		string text2 = string.Empty;
-		QlmServerUtils.IsQuery controlValue = null;
+		string querySql = string.Empty;
+		QlmServerUtils.IsQuery query = null;
 		string selectedField = FieldSelector.Text;
 		if (pendingQuery != null)
 		{
-			controlValue = pendingQuery;
+			query = pendingQuery;
 		}
 		else
 		{
-			controlValue = currentQuery;
+			query = currentQuery;
 		}
-		QlmServerUtils.IsQuery text3 = controlValue;
-		if ((currentQuery == null) && (text3 == null))
+		if ((currentQuery == null) && (query == null))
 		{
 			return string.Empty;
 		}
 		// When the pending query carries the same SQL as the current one, it is used once instead
 		// of being joined to itself.
-		if ((currentQuery != null) && (currentQuery.Sql == text3.Sql))
+		if ((currentQuery != null) && (currentQuery.Sql == query.Sql))
 		{
-			text2 = currentQuery.Sql;
+			querySql = currentQuery.Sql;
 		}
 		else if ((string.Compare(selectedField, StringTable.GetString2(719613), true) == 0) && (currentQuery != null) && !string.IsNullOrEmpty(currentQuery.Sql))
 		{
-			text2 = string.Concat(currentQuery.Sql, StringTable.GetString2(718701), text3.Sql);
+			querySql = string.Concat(currentQuery.Sql, StringTable.GetString2(718701), query.Sql);
 		}
 		else if ((string.Compare(selectedField, StringTable.GetString2(718657), true) == 0) && (currentQuery != null) && !string.IsNullOrEmpty(currentQuery.Sql))
 		{
-			text2 = string.Concat(currentQuery.Sql, StringTable.GetString2(717604), text3.Sql);
+			querySql = string.Concat(currentQuery.Sql, StringTable.GetString2(717604), query.Sql);
 		}
 		else
 		{
-			text2 = text3.Sql;
+			querySql = query.Sql;
 		}
 		string text = string.Empty;
 		if (firstCheck.Checked || secondCheck.Checked || showDisabledCheck.Checked)
@@ -228,7 +227,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			}
 			text = string.Concat(text, StringTable.GetString2(659047));
 		}
-		if (!string.IsNullOrEmpty(text2))
+		if (!string.IsNullOrEmpty(querySql))
 		{
 			if (includeWhereStatement)
 			{
@@ -236,7 +235,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 			}
 			// Variables in the query SQL are replaced here, after the combining, so the joined
 			// parts are all expanded.
-			result = string.Concat(result, string.Format(StringTable.GetString2(658990), webUtils.DataConnection.queriesMgr.ParseSql(text2)));
+			result = string.Concat(result, string.Format(StringTable.GetString2(658990), webUtils.DataConnection.queriesMgr.ParseSql(querySql)));
 			if (!string.IsNullOrEmpty(text))
 			{
 				result = string.Concat(result, text);
@@ -391,7 +390,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 				{
 					QlmGridView.gqLoadColumnsState(gv, fileName);
 				}
-				QlmGridView.SetGridViewFormSaveEvent(gv, RestoreGridLayout);
+				QlmGridView.SetGridViewFormSaveEvent(gv, SaveGridLayout);
 				QlmGridView.SetGridViewFormCloseEvent(gv, DetachGridHandlers);
 			}
 		}
@@ -407,7 +406,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		{
 			if ((sender as BaseView) is GridView)
 			{
-				QlmGridView.ClearGridViewFormSaveEvent(sender as GridView, RestoreGridLayout);
+				QlmGridView.ClearGridViewFormSaveEvent(sender as GridView, SaveGridLayout);
 				QlmGridView.ClearGridViewFormCloseEvent(sender as GridView, DetachGridHandlers);
 			}
 		}
@@ -417,7 +416,7 @@ public partial class ManageKeysFrm : FluentDesignForm
 		}
 	}
 
-	private void RestoreGridLayout(object sender, EventArgs e)
+	private void SaveGridLayout(object sender, EventArgs e)
 	{
 		try
 		{
