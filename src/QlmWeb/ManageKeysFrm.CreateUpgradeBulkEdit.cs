@@ -306,11 +306,11 @@ namespace QlmWeb
             var license = webUtils.DataConnection.GetLicenseObject();
             // Each selected row gets its own upgrade dialog. Cancelling one skips only that row,
             // and an exception in one row is recorded without stopping the rest.
-            for (var idCountUpdated = 0; idCountUpdated < selectedRows.Count; idCountUpdated++)
+            for (var i = 0; i < selectedRows.Count; i++)
             {
                 try
                 {
-                    var selectedRowIndex = selectedRows[idCountUpdated];
+                    var selectedRowIndex = selectedRows[i];
                     var licenseInfo = InitLicenseInfo(license, activeView, selectedRowIndex);
                     var product = QlmApp.productMgr.FindProduct(licenseInfo.ProductID, licenseInfo.MajorVersion, licenseInfo.MinorVersion);
                     var upgradeFrm = new UpgradeLicenseFrm(webUtils.DataConnection, QlmApp.productMgr, product, licenseInfo);
@@ -370,7 +370,7 @@ namespace QlmWeb
             var exprDate = DateTime.Now;
             var keyString = GetRowCellText(activeView, rowIndex, StringTable.GetString2(638447));
             DataRow drKey = GetLicenseInfo(license, keyString);
-            // When the key is not found through FindLicenseRow, the expiry date is read from the
+            // When the key is not found through GetLicenseInfo, the expiry date is read from the
             // grid cell instead of the license row.
             if (drKey == null)
                 exprDate = QlmDataSheets.XtraGridUtils.GetDateValue(activeView, rowIndex, StringTable.GetString2(638420));

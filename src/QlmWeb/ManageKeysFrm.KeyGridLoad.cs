@@ -385,8 +385,8 @@ namespace QlmWeb
                         // tags would show as plain text.
                         toolTipController.AllowHtmlText = true;
 
-                        List<SoTooltipItem> sons = QlmWebUtils.BuildTooltip(tooltipText, tooltipFooter);
-                        c.SuperTip = QlmWebUtils.CreateTooltip(sons);
+                        List<SoTooltipItem> tooltipItems = QlmWebUtils.BuildTooltip(tooltipText, tooltipFooter);
+                        c.SuperTip = QlmWebUtils.CreateTooltip(tooltipItems);
                     }
                 }
             }

@@ -137,12 +137,12 @@ namespace QlmWeb
                             results.ResultDataMgr.AddItem(supportLib.MasterOnlyMessage(), QlmLicenseLib.ResultData.EItemType.Warning);
                         else if (!string.IsNullOrEmpty(code))
                         {
-                            string errMsg = string.Empty, body = string.Empty, xMlstr = string.Empty, extrainfo = string.Empty;
-                            License.UpdateLicenseInfoEx(string.Empty, info.ActivationKey, code, ParentForm.ActivateOnline, body, out errMsg);
+                            string response = string.Empty, body = string.Empty, xMlstr = string.Empty, extrainfo = string.Empty;
+                            License.UpdateLicenseInfoEx(string.Empty, info.ActivationKey, code, ParentForm.ActivateOnline, body, out response);
                             // success is overwritten on each key, so the value returned reflects
                             // only the last key that reached this call.
-                            bool failed = false; QlmServerUtils.QlmApp.ParseResults(errMsg, string.Empty, false, out extrainfo, out xMlstr, ref failed); success = !failed;
-                            if (errMsg.Length > 0)
+                            bool failed = false; QlmServerUtils.QlmApp.ParseResults(response, string.Empty, false, out extrainfo, out xMlstr, ref failed); success = !failed;
+                            if (response.Length > 0)
                                 results.ResultDataMgr.AddItem(extrainfo, success ? QlmLicenseLib.ResultData.EItemType.Information : QlmLicenseLib.ResultData.EItemType.Warning);
                         }
                     }

@@ -52,13 +52,13 @@ namespace QlmWeb
                         if (childView != null) {
                             int[] childSelectedRows = childView.GetSelectedRows();
                             for (int iChild = 0; iChild < childSelectedRows.Length; ++iChild) {
-                                int iCilRow = childSelectedRows[iChild];
+                                int childRow = childSelectedRows[iChild];
                                 // With favorParent, a selected child is exchanged for its parent:
                                 // the child is unselected and the parent selected. Only the first
                                 // child is handled before breaking, so other selected children of
                                 // that parent stay selected and are not reported.
                                 if (favorParent) {
-                                    childView.UnselectRow(iCilRow);
+                                    childView.UnselectRow(childRow);
                                     gridView.SelectRow(parentIndex);
                                     break;
                                 }
@@ -68,7 +68,7 @@ namespace QlmWeb
                                     gridView.UnselectRow(parentIndex);
                                 }
                                 GridCellRef row = new GridCellRef();
-                                row.End = iCilRow;
+                                row.End = childRow;
                                 row.Start = parentIndex;
                                 selectedDetailsRows.Add(row);
                             }
@@ -120,7 +120,7 @@ namespace QlmWeb
             SplashScreenManager? splashScreenManager = null;
             DevExpress.XtraBars.Navigation.AccordionControlElement? accordionItem;
             bool dontAsk = false;
-            string redirect = "";
+            string dataSet = "";
             string strResult = "";
 
             try {
@@ -171,8 +171,8 @@ namespace QlmWeb
                         }
                         else { ActivateOnline = false; }
 
-                        if (QueryLicenseKeys(ActivateOnline, false, ref redirect, ref strResult) == true) {
-                            ProcessSearchResults(redirect, strResult, ActivateOnline, false);
+                        if (QueryLicenseKeys(ActivateOnline, false, ref dataSet, ref strResult) == true) {
+                            ProcessSearchResults(dataSet, strResult, ActivateOnline, false);
                             // The default is saved only when the query succeeds. A failed query
                             // therefore does not become the one highlighted on the next
                             // PopulateQueries.

@@ -74,7 +74,7 @@ namespace QlmWeb
                          strCol.Equals(StringTable.GetString2(617215)))
                 {
                     bool isMasterRecord = true;
-                    GridView gridView1 = gridView;
+                    GridView masterView = gridView;
                     int rowHandle = info.RowHandle;
                     // For a row inside the detail level, the count, product, version, expiry and
                     // license model fields are read from the master row that owns it. The key, the
@@ -82,7 +82,7 @@ namespace QlmWeb
                     if (gridView.LevelName.Equals(StringTable.GetString2(617062)))
                     {
                         isMasterRecord = false;
-                        gridView1 = (GridView)gridView.ParentView;
+                        masterView = (GridView)gridView.ParentView;
                         rowHandle = gridView.SourceRowHandle;
                     }
                     string cellValue = Convert.ToString(gridView.GetRowCellValue(info.RowHandle, info.Column)) ?? string.Empty;
@@ -93,26 +93,26 @@ namespace QlmWeb
                     // A missing license or activation count is passed on as -1, but a missing
                     // available count is passed on as 0.
                     int licenseCount = -1;
-                    string strCount = gridView1.GetRowCellDisplayText(rowHandle, StringTable.GetString2(615904));
+                    string strCount = masterView.GetRowCellDisplayText(rowHandle, StringTable.GetString2(615904));
                     if (!string.IsNullOrEmpty(strCount))
                         licenseCount = Convert.ToInt32(strCount);
 
                     int activationCount = -1;
-                    string strActivations = gridView1.GetRowCellDisplayText(rowHandle, StringTable.GetString2(615221));
+                    string strActivations = masterView.GetRowCellDisplayText(rowHandle, StringTable.GetString2(615221));
                     if (!string.IsNullOrEmpty(strActivations))
                         activationCount = Convert.ToInt32(strActivations);
 
                     int availableCount = 0;
-                    string strAvailable = gridView1.GetRowCellDisplayText(rowHandle, StringTable.GetString2(615183));
+                    string strAvailable = masterView.GetRowCellDisplayText(rowHandle, StringTable.GetString2(615183));
                     if (!string.IsNullOrEmpty(strAvailable))
                         availableCount = Convert.ToInt32(strAvailable);
 
-                    int productId = QlmDataSheets.XtraGridUtils.GetIntValue(gridView1, rowHandle, StringTable.GetString2(614646), -1);
-                    int majorVersion = QlmDataSheets.XtraGridUtils.GetIntValue(gridView1, rowHandle, StringTable.GetString2(622344), -1);
-                    int minorVersion = QlmDataSheets.XtraGridUtils.GetIntValue(gridView1, rowHandle, StringTable.GetString2(614626), -1);
+                    int productId = QlmDataSheets.XtraGridUtils.GetIntValue(masterView, rowHandle, StringTable.GetString2(614646), -1);
+                    int majorVersion = QlmDataSheets.XtraGridUtils.GetIntValue(masterView, rowHandle, StringTable.GetString2(622344), -1);
+                    int minorVersion = QlmDataSheets.XtraGridUtils.GetIntValue(masterView, rowHandle, StringTable.GetString2(614626), -1);
                     DateTime expiryDate = DateTime.MinValue;
-                    expiryDate = QlmDataSheets.XtraGridUtils.GetDateValue(gridView1, rowHandle, StringTable.GetString2(622341));
-                    string strLicenseModel = gridView1.GetRowCellDisplayText(rowHandle, StringTable.GetString2(621914));
+                    expiryDate = QlmDataSheets.XtraGridUtils.GetDateValue(masterView, rowHandle, StringTable.GetString2(622341));
+                    string strLicenseModel = masterView.GetRowCellDisplayText(rowHandle, StringTable.GetString2(621914));
                     ELicenseModel licenseModel = ELicenseModel.none;
                     // A license model that does not parse as an ELicenseModel name is ignored, and
                     // the tooltip falls back to ELicenseModel.none.
