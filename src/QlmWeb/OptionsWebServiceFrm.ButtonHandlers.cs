@@ -87,7 +87,7 @@ namespace QlmWeb
 
         private void OnCloseClick(object sender, EventArgs e)
         {
-            // Settings are saved only when aquf is set. The dialog then always closes with Cancel,
+            // Settings are saved only when settingsChanged is set. The dialog then always closes with Cancel,
             // even after a save.
             if (settingsChanged) webUtils.WebServiceProfileManager.Save();
             DialogResult = DialogResult.Cancel;

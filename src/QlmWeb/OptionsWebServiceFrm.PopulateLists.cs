@@ -19,7 +19,7 @@ namespace QlmWeb
 	{
         /// <summary>
         /// Fills licenseComboBox with the profiles that pass the current filters and shows the
-        /// match count in arbe; any exception is logged rather than thrown.
+        /// match count in itemCountLabel; any exception is logged rather than thrown.
         /// </summary>
         private void AddSelectedProfiles()
         {
@@ -331,7 +331,7 @@ namespace QlmWeb
 
         private bool SaveProfile()
         {
-            // Profiles are saved whenever the aquf flag is set, even if the wizard was cancelled;
+            // Profiles are saved whenever the settingsChanged flag is set, even if the wizard was cancelled;
             // the wizard's result is still returned to the caller.
             bool bDialogResult = ValidateForm() && ApplyFormToProfile(currentProfile);
 

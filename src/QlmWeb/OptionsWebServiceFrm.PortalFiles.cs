@@ -441,7 +441,7 @@ namespace QlmWeb
 
 		/// <summary>
 		/// Replaces the text from tag up to the first closing marker after it, inclusive, with a
-		/// formatted tag; the key argument is not used, the value always comes from arbr. Content
+		/// formatted tag; the key argument is not used, the value always comes from proxyPasswordEdit. Content
 		/// is returned unchanged if the tag or marker is missing.
 		/// </summary>
 		private string ReplaceTagContent(string content, 

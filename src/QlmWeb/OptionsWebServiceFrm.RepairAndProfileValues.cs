@@ -297,7 +297,7 @@ namespace QlmWeb
       private bool ApplyFormToProfile(QlmServerUtils.WebServiceProfile p)
       {
          WebAuthOption authOption = default;
-         // Form values are written to the profile only when aquf is set; otherwise only the final
+         // Form values are written to the profile only when settingsChanged is set; otherwise only the final
          // call runs.
          if (settingsChanged)
          {
@@ -438,7 +438,7 @@ namespace QlmWeb
       private void LoadProfileValues(QlmServerUtils.WebServiceProfile webProfile)
       {
          QlmServerUtils.WebServiceProfile.ELoggingLevel loggingLevel;
-         // Keeps the incoming aquf value, which is restored at the end unless a default was filled
+         // Keeps the incoming settingsChanged value, which is restored at the end unless a default was filled
          // in below.
          bool bChanged = settingsChanged;
 
@@ -474,7 +474,7 @@ namespace QlmWeb
          secretKeyEdit.Text                     = webProfile.DataEncryptionKey;
 
          // When the display path fails the check, it is made relative to the user directory and
-         // aquf is cleared.
+         // settingsChanged is cleared.
          if (!Path.IsPathRooted(webProfile.ProductsFile))
          {
             webProfile.ProductsFile = Path.Combine(TelroNex.UserDir, webProfile.ProductsFile);
@@ -516,7 +516,7 @@ namespace QlmWeb
          settingsChanged = bChanged;
          m_bCurLicChanged = false;
 
-         // The database tab and arcg are hidden in this mode and shown otherwise.
+         // The database and advanced tabs are hidden in this mode and shown otherwise.
          if (webUtils.IsVirtualMode)
          {
             databaseTab.PageVisible = false;

@@ -177,7 +177,7 @@ namespace QlmWeb {
                 QlmLicenseLib.QlmLicense license = BuildLicense();
                 string response = string.Empty;
                 if (license.UploadServerPropertiesEx(string.Empty, xml.GetStringFragment(), out response) == false) {
-                    // The server's response is shown only when cnhs returns false for this form.
+                    // The server's response is shown only while this form is not disposed.
                     if (IsDisposed == false)
                         MessageBox.Show(this, response, PelreBex.TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 }

@@ -390,7 +390,7 @@ namespace QlmWeb
                     profile.Url = "http://" + System.Net.Dns.GetHostName() + "/LicenseServer";
                     profile.DisasterRecoveryUrl = "http://" + System.Net.Dns.GetHostName() + "/LicenseServer";
                     profile.Url = "http://" + System.Net.Dns.GetHostName() + "/LicenseServer";
-                    // Defaults are filled in before the grid is bound, so LoadProfileSettings
+                    // Defaults are filled in before the grid is bound, so LoadProfileValues
                     // shows the filled-in values.
                     CopyProfileFiles2(profile);
                     mainGrid.DataSource = null;
@@ -401,7 +401,7 @@ namespace QlmWeb
                     try
                     {
                         // The handler is detached while the new profile is selected, so
-                        // LoadSelectedProfile does not reload the grid that LoadProfileSettings
+                        // LoadSelectedProfile does not reload the grid that LoadProfileValues
                         // has just filled.
                         licenseComboBox.SelectedIndexChanged -= new EventHandler(LoadSelectedProfile);
                         licenseComboBox.SelectedItem = profile;
