@@ -412,7 +412,7 @@ namespace QlmWeb
 
                // A linked user account is looked up only when authentication is turned on and the
                // user-accounts manager is available.
-               if (authOption.EnumMember != 0)
+               if (authOption.EnumMember != EWebAuthentication.EAnonymous)
                {
                   if (webUtils != null)
                   {

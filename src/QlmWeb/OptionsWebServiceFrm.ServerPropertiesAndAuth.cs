@@ -270,7 +270,7 @@ namespace QlmWeb {
         }
         void OnSiteSelectionChanged(object sender, EventArgs e) {
             // Site value 0 marks the primary site.
-            if ((int)((SelectedSite)siteSelector.EditValue) == 0)
+            if ((SelectedSite)siteSelector.EditValue == SelectedSite.ActiveSite)
                 connectToPrimarySiteFlag = true;
             else
                 connectToPrimarySiteFlag = false;
