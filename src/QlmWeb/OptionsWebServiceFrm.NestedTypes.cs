@@ -17,14 +17,14 @@ namespace QlmWeb
         private void OnCheckedCloseUp(object sender, DevExpress.XtraEditors.Controls.CloseUpEventArgs e)
         {
             {
-                var withBlock = sender as DevExpress.XtraEditors.CheckedComboBoxEdit;
-                if (withBlock == null)
+                var checkedCombo = sender as DevExpress.XtraEditors.CheckedComboBoxEdit;
+                if (checkedCombo == null)
                     return;
                 int val = 0;
                 // Negative handles mean no data row is focused, so nothing is written.
                 if (mainGridView.FocusedRowHandle >= 0)
                 {
-                    foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem itx in withBlock.Properties.Items)
+                    foreach (DevExpress.XtraEditors.Controls.CheckedListBoxItem itx in checkedCombo.Properties.Items)
                     {
                         // Items whose value does not parse as an AuthMethod name or number are
                         // skipped, ticked or not.

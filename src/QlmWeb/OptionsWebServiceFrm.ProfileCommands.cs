@@ -86,14 +86,14 @@ namespace QlmWeb
             }
         }
 
-        private int CountUnavailableProfiles()
+        private int CountInstalledProfiles()
         {
             int count = 0;
 
             string sfiles = string.Empty;
             foreach (QlmServerUtils.WebServiceProfile wsp in licenseComboBox.Properties.Items)
             {
-                if (IsProfileEnabled(wsp))
+                if (IsProfileInstalled(wsp))
                 {
                     sfiles = sfiles + wsp.Name + "\r\n";
                     count++;
@@ -102,7 +102,7 @@ namespace QlmWeb
             return count;
         }
 
-        private bool IsProfileEnabled(QlmServerUtils.WebServiceProfile wsp)
+        private bool IsProfileInstalled(QlmServerUtils.WebServiceProfile wsp)
         {
             return wsp.IsConfigInstalled();
         }
@@ -120,17 +120,17 @@ namespace QlmWeb
             // per-profile output even when a deployment throws part way through.
             using (SplashScreenManager DlgWait = new SplashScreenManager(this, typeof(WaitForm1), true, true, SplashFormStartPosition.Default, location))
             {
-                ResultsFrm DCstrList = new ResultsFrm();
+                ResultsFrm resultsFrm = new ResultsFrm();
                 try
                 {
                     DlgWait.ShowWaitForm();
 
                     int iDc = 0;
-                    int iCount = CountUnavailableProfiles();
+                    int iCount = CountInstalledProfiles();
 
                     foreach (QlmServerUtils.WebServiceProfile profile in licenseComboBox.Properties.Items)
                     {
-                        if (IsProfileEnabled(profile))
+                        if (IsProfileInstalled(profile))
                         {
                             // iDc starts at zero and is only incremented after the attempt, so the
                             // first profile reports "Deploying 0 of N". The profile name argument
@@ -152,7 +152,7 @@ namespace QlmWeb
                 {
                     DlgWait.CloseWaitForm();
                     // Shown modally after the wait form closes, whatever the outcome of the loop.
-                    DCstrList.ShowDialog(this);
+                    resultsFrm.ShowDialog(this);
                 }
             }
         }
@@ -468,8 +468,8 @@ namespace QlmWeb
             DevExpress.XtraEditors.ButtonEdit editor = sender as DevExpress.XtraEditors.ButtonEdit;
             if (e.Button.Kind == DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph)
             {
-                DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit beRadioButton = editor.Properties;
-                beRadioButton.PasswordChar = (editor.Properties.PasswordChar != '\0') ? '\0' : '*';
+                DevExpress.XtraEditors.Repository.RepositoryItemButtonEdit properties = editor.Properties;
+                properties.PasswordChar = (editor.Properties.PasswordChar != '\0') ? '\0' : '*';
 
                 e.Button.ImageOptions.ImageIndex = (e.Button.ImageOptions.ImageIndex == 0) ? 1 : 0;
             }

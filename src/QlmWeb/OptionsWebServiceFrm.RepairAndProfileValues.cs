@@ -137,7 +137,7 @@ namespace QlmWeb
       }
 
 
-      private void CopyProfileFiles2(QlmServerUtils.WebServiceProfile webProfile)
+      private void CopyDefaultProfileFiles(QlmServerUtils.WebServiceProfile webProfile)
       {
          // The folder name wraps the profile name, with some characters replaced by '_', between
          // fixed text, so each profile gets its own folder under the user directory.
@@ -378,18 +378,18 @@ namespace QlmWeb
                      {
                         // The value is stored only when it parses as an integer; otherwise the
                         // profile keeps its earlier value.
-                        int Int32 = -1;
+                        int groupSize = -1;
 
-                        if (int.TryParse(Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082))), out Int32))
-                           p.LicenseKeyFormatGroupSize = Int32;
+                        if (int.TryParse(Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082))), out groupSize))
+                           p.LicenseKeyFormatGroupSize = groupSize;
                      }
                      else
                      if (string.Equals(strFormatField, StringTable.GetString2(579174)))
                      {
-                        int Int32 = -1;
+                        int maxGroupSize = -1;
 
-                        if (int.TryParse(Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082))), out Int32))
-                           p.LicenseKeyFormatMaxGroupSize = Int32;
+                        if (int.TryParse(Convert.ToString(mainGridView.GetRowCellValue(i, StringTable.GetString2(572082))), out maxGroupSize))
+                           p.LicenseKeyFormatMaxGroupSize = maxGroupSize;
                      }
                   }
                }

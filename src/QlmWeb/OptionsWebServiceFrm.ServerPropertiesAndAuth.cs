@@ -11,7 +11,7 @@ namespace QlmWeb {
         /// Tries numbered names from 1 to 999 and returns the first one not already in the grid; if
         /// all are taken or the search throws, the fixed default name is returned.
         /// </summary>
-        string ResolveServerPath() {
+        string GetNewPropertyName() {
             string defaultName = StringTable.GetString2(519692);
             try {
                 for (int i = 1; i < 1000; i++) {

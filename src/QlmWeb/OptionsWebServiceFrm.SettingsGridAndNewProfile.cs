@@ -20,20 +20,20 @@ namespace QlmWeb
         {
             // Matches the first occurrence only and is case-sensitive; a property name that is a
             // prefix of an earlier attribute would be matched there instead.
-            int num = content.IndexOf(property, 0);
-            if (num != -1)
+            int position = content.IndexOf(property, 0);
+            if (position != -1)
             {
                 // The value is taken to be the first double-quoted run after the property name; if
                 // either quote is missing, IndexOf returns -1 and the Remove length goes wrong or
                 // throws.
-                int num2 = content.IndexOf("\"", num + property.Length);
-                int startIndex = content.IndexOf("\"", num2 + 1);
+                int openQuote = content.IndexOf("\"", position + property.Length);
+                int closeQuote = content.IndexOf("\"", openQuote + 1);
                 // Removes from the property name through the closing quote, so the replacement
                 // rewrites the whole property="value" pair in place.
-                content = content.Remove(num, startIndex - num + 1);
+                content = content.Remove(position, closeQuote - position + 1);
                 // A space is put before the property name, so every call adds one more leading
                 // space in front of the pair.
-                content = content.Insert(num, " " + property + "=\"" + value + "\"");
+                content = content.Insert(position, " " + property + "=\"" + value + "\"");
             }
             return content;
         }
@@ -392,7 +392,7 @@ namespace QlmWeb
                     profile.Url = "http://" + System.Net.Dns.GetHostName() + "/LicenseServer";
                     // Defaults are filled in before the grid is bound, so LoadProfileValues
                     // shows the filled-in values.
-                    CopyProfileFiles2(profile);
+                    CopyDefaultProfileFiles(profile);
                     mainGrid.DataSource = null;
                     LoadProfileValues(profile);
                     webUtils.WebServiceProfileManager.Add(profile);
