@@ -141,7 +141,7 @@ namespace QlmWeb
                     return;
                 }
                 // A named profile is only looked up when profiles exist and a name was given.
-                // Otherwise WebServiceProfile keeps whatever value it already had, and the
+                // Otherwise CurrentWebServiceProfile keeps whatever value it already had, and the
                 // fallback branch below decides what to use.
                 if (profileManager.WebServiceProfiles != null
                     && profileManager.WebServiceProfiles.Count > 0
@@ -312,15 +312,15 @@ namespace QlmWeb
                         }
                     }
                 }
-                // The value logged here is IsConnected from before the test, not the result of the
+                // The value logged here is ConnectionOk from before the test, not the result of the
                 // test on the next line.
                 TelroNex.m_evtLog.WriteInformation(
                     StringTable.GetString2(523832) + CurrentWebServiceProfile + ConnectionOk,
                     360, StringTable.GetString2(508937));
-                // WebServiceProfile is dereferenced here without a null check. On the
+                // CurrentWebServiceProfile is dereferenced here without a null check. On the
                 // initial-setup path it can still be null when the dialog is cancelled or the new
                 // profile is not found, and the resulting exception is caught by the catch below,
-                // so IsConnected keeps its previous value.
+                // so ConnectionOk keeps its previous value.
                 ConnectionOk = Ping(CurrentWebServiceProfile, false, out label);
                 DataConnection.ConnectionOk = ConnectionOk;
                 if (ConnectionOk)
@@ -474,7 +474,7 @@ namespace QlmWeb
                     localVersion = QlmApp.productMgr.GetProductFileVersion(DataDirectory);
                     minimumVersion = new Version(2, 1);
                     // A full reload followed by a second upload only happens for files with no
-                    // version or a version older than 2.1, and only when NeedsReload accepts the
+                    // version or a version older than 2.1, and only when IsServerVersionSupported accepts the
                     // price point update returned by the first upload. The result of the second
                     // upload is ignored.
                     if ((localVersion == null || localVersion < minimumVersion)

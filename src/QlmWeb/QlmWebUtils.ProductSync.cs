@@ -181,7 +181,7 @@ namespace QlmWeb
                             serverState = ProductsSynchronization.NeedsUpload;
                         }
 
-                        // The caller's last-sync time advances even when SendProductsQuery fails.
+                        // The caller's last-sync time advances even when UploadProducts fails.
                         dtLastSynchronization = dtLocalLastSynchronization;
                     }
                 }

@@ -37,7 +37,7 @@ namespace QlmWeb
                 lic.UploadProducts(wsp.Url, productsXml, updatedUtcDate, bOverwrite, out strResult);
 
                 string resultStr = string.Empty;
-                // The out flag of ProcessWSHealthResult decides the return value. A server that
+                // The out flag of ParseAllResults decides the return value. A server that
                 // answers with a failed result gives false even though no exception was thrown.
                 ResultDataMgr rdm = QlmLicense.ParseAllResults(strResult, string.Empty, string.Empty, out resultStr, ref err);
                 frm.ResultDataMgr.MergeItems(rdm);
@@ -122,7 +122,7 @@ namespace QlmWeb
                 if (string.IsNullOrEmpty(wsp.Url))
                     return;
 
-                // For a server matched by IsHostedByBratelor the connection error flag is cleared
+                // For a server matched by IsBratelorHostedServer the connection error flag is cleared
                 // without any check or prompt.
                 if (IsBratelorHostedServer(wsp))
                 {

@@ -75,8 +75,8 @@ namespace QlmWeb
             if (parentForm != null)
             {
                 parentForm.Text = StringTable.GetString2(581561);
-                // The profile name check goes through GetCurrentWebServiceProfile while the name
-                // and URLs are read from m_wsp, so both must refer to the same profile.
+                // The profile name check goes through CurrentWebServiceProfile while the name
+                // and URLs are read from webServiceProfile, so both must refer to the same profile.
                 if (!string.IsNullOrEmpty(this.CurrentWebServiceProfile.Name))
                 {
                     parentForm.Text = string.Concat(parentForm.Text, StringTable.GetString2(581527), webServiceProfile.Name);
@@ -372,7 +372,7 @@ namespace QlmWeb
                         {
                             // The new profile is set before its key, portal URL and server value
                             // are written, because those writes go through
-                            // GetCurrentWebServiceProfile and would otherwise land on the old
+                            // CurrentWebServiceProfile and would otherwise land on the old
                             // profile.
                             this.CurrentWebServiceProfile = webOptions.GetWebServiceProfileData();
                             settingsChanged = true;
