@@ -338,10 +338,10 @@ public ProductsSynchronization SynchronizeProductsWithServer(
 
         // Tick zero is the fallback when the stored sync time cannot be read, so the sync then
         // treats every product as changed since the start of time.
-        DateTime wmClientClock = new DateTime(0);
+        DateTime lastSyncTime = new DateTime(0);
         try
         {
-            wmClientClock = Properties.Settings.Default.LastSyncTime;
+            lastSyncTime = Properties.Settings.Default.LastSyncTime;
         }
         catch
         {
@@ -349,13 +349,13 @@ public ProductsSynchronization SynchronizeProductsWithServer(
 
         if (!this.IsServerML())
         {
-            // The sync updates wmClientClock by ref; when the server is ML no sync runs, and the
+            // The sync updates lastSyncTime by ref; when the server is ML no sync runs, and the
             // unchanged clock is written back.
-            eRet = this.SynchronizeWithServer(CurrentWebServiceProfile, ref wmClientClock, this.parentForm, syncAction, displayResults, false, QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, out serverVersion);
+            eRet = this.SynchronizeWithServer(CurrentWebServiceProfile, ref lastSyncTime, this.parentForm, syncAction, displayResults, false, QlmApp.EProductOverwriteOptions.OverwriteAndDiscard, out serverVersion);
         }
 
         // Only the in-memory setting is updated here; nothing in this method saves it.
-        Properties.Settings.Default.LastSyncTime = wmClientClock;
+        Properties.Settings.Default.LastSyncTime = lastSyncTime;
     }
     return eRet;
 }
@@ -418,7 +418,7 @@ public ResultDataMgr UpgradeDbSchema(
         }
         string strElementValue = String.Empty;
         ResultDataMgr operationStats;
-        ResultDataMgr analysisStats;
+        ResultDataMgr drStats;
         if (!string.IsNullOrEmpty(statsResults))
         {
             operationStats = QlmLicense.ParseAllResults(statsResults, "operationStats", String.Empty, out strElementValue, ref bHasError);
@@ -429,8 +429,8 @@ public ResultDataMgr UpgradeDbSchema(
         {
             // Both result sets are read from the same "operationStats" element, so primary and DR
             // stats land side by side in the result.
-            analysisStats = QlmLicense.ParseAllResults(drResults, "operationStats", String.Empty, out strElementValue, ref bHasError);
-            returnValue.MergeItems(analysisStats);
+            drStats = QlmLicense.ParseAllResults(drResults, "operationStats", String.Empty, out strElementValue, ref bHasError);
+            returnValue.MergeItems(drStats);
         }
 
         // Only the primary server's stats are written to the log file.

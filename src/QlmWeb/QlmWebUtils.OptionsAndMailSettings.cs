@@ -86,7 +86,7 @@ namespace QlmWeb
                             {
                                 // A failed check only shows the message. The SMTP values are
                                 // still saved below, so an invalid configuration is kept.
-                                if (!ValidateLicenseXml(out smtpError))
+                                if (!ValidateSmtpLicense(out smtpError))
                                 {
                                     MessageBox.Show(parentForm, smtpError, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
                                 }
@@ -271,7 +271,7 @@ namespace QlmWeb
         /// <summary>
         /// Valider les paramètres SMTP auprès de la licence.
         /// </summary>
-        internal bool ValidateLicenseXml(out string errorMessage)
+        internal bool ValidateSmtpLicense(out string errorMessage)
         {
             errorMessage = String.Empty;
             PelreBex.IsXmlArgument xml = new PelreBex.IsXmlArgument();

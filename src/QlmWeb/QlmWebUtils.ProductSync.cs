@@ -287,17 +287,17 @@ namespace QlmWeb
             try
             {
                 QlmLicense license = DataConnection.GetLicenseObject();
-                string username = string.Empty, password = string.Empty;
+                string productsXml = string.Empty, response = string.Empty;
                 // The current products are saved to the target file before the download. This
                 // result is overwritten when the license check passes.
                 downloadSuccess = QlmApp.productMgr.Save(filename, ClassName);
                 DateTime dtLicenseLastModified = DateTime.MinValue;
-                license.DownloadProducts(webServiceUrl, ref dtLicenseLastModified, ref username, out password);
+                license.DownloadProducts(webServiceUrl, ref dtLicenseLastModified, ref productsXml, out response);
                 ILicenseInfo info = new LicenseInfo();
                 string errMsg = string.Empty;
-                if (license.ParseResults(password, ref info, ref errMsg) == true)
+                if (license.ParseResults(response, ref info, ref errMsg) == true)
                 {
-                    downloadSuccess = SaveDownloadedProducts(filename, username);
+                    downloadSuccess = SaveDownloadedProducts(filename, productsXml);
                     // if download product succeeds then we load/merge the product
                     if (downloadSuccess)
                     {
@@ -351,7 +351,7 @@ namespace QlmWeb
         /// <summary>
         /// Loads the downloaded product file and merges the previously loaded local products into it.
         /// </summary>
-        private void MergeProductFile(string filename, string initiator, QlmApp.EProductOverwriteOptions a, out int numUpdatedProducts)
+        private void MergeProductFile(string filename, string initiator, QlmApp.EProductOverwriteOptions overwrite, out int numUpdatedProducts)
         {
             numUpdatedProducts = 0;
             // The local products are cloned before Load replaces QlmApp.productMgr's contents with
@@ -362,7 +362,7 @@ namespace QlmWeb
             // With no local products, or with OverwriteAndDiscard, the downloaded file is taken as
             // it stands and every downloaded product is counted as updated, so the local list is
             // discarded.
-            if (localProducts.Products.Count == 0 || a == QlmApp.EProductOverwriteOptions.OverwriteAndDiscard)
+            if (localProducts.Products.Count == 0 || overwrite == QlmApp.EProductOverwriteOptions.OverwriteAndDiscard)
             {
                 numUpdatedProducts = QlmApp.productMgr.Products.Count;
             }
@@ -396,7 +396,7 @@ namespace QlmWeb
                     {
                         // A newer local copy replaces the server copy only with Overwrite. With
                         // DoNotOverwrite the server copy stays and the product is not counted.
-                        if (a != QlmApp.EProductOverwriteOptions.Overwrite)
+                        if (overwrite != QlmApp.EProductOverwriteOptions.Overwrite)
                             continue;
                         replaceList.Add(localProduct);
                         numUpdatedProducts++;

@@ -40,12 +40,12 @@ namespace QlmWeb
 				QlmLicense qlmLicense = dataConnection.GetLicenseObject();
 				qlmLicense.AdminEncryptionKey = adminEncryptionKey;
 				string storedQueries = string.Empty;
-				string storedLicensesFilename = string.Empty;
+				string response = string.Empty;
 				DateTime timestampUTC = DateTime.MinValue;
-				qlmLicense.DownloadQueries(webServiceUrl, ref timestampUTC, ref storedQueries, out storedLicensesFilename);
+				qlmLicense.DownloadQueries(webServiceUrl, ref timestampUTC, ref storedQueries, out response);
 				ILicenseInfo storedLicenseInfo = new LicenseInfo();
 				string errorMessage2 = string.Empty;
-				if (qlmLicense.ParseResults(storedLicensesFilename, ref storedLicenseInfo, ref errorMessage2))
+				if (qlmLicense.ParseResults(response, ref storedLicenseInfo, ref errorMessage2))
 				{
 					DataSet dataSet = QlmXmlUtils.LoadDataSetFromXml(storedQueries);
 					if (dataSet != null)
@@ -248,7 +248,7 @@ namespace QlmWeb
 		/// enough to be suppressed. For example, with SendEventLogPopupAgainAfterDays = 7, an event
 		/// from 2 days ago returns true and one from 10 days ago returns false.
 		/// </summary>
-		private bool HasEventSince(int evenID, DateTime eventDate)
+		private bool IsEventSuppressed(int eventID, DateTime eventDate)
 		{
 			bool result = false;
 			try
@@ -263,7 +263,7 @@ namespace QlmWeb
 						string current = enumerator.Current;
 						if (!string.IsNullOrEmpty(current))
 						{
-							if (Convert.ToInt32(current) == evenID)
+							if (Convert.ToInt32(current) == eventID)
 							{
 								result = true;
 								return result;
@@ -366,7 +366,7 @@ namespace QlmWeb
 				{
 					// TimeCreated is cast directly, so a record without a creation time throws and
 					// ends the scan through the outer catch.
-					if (!HasEventSince(eventRecord.Id, (DateTime)eventRecord.TimeCreated))
+					if (!IsEventSuppressed(eventRecord.Id, (DateTime)eventRecord.TimeCreated))
 					{
 						list.Add(eventRecord);
 						if (list.Count > maxErrors)

@@ -20,7 +20,7 @@ namespace QlmWeb
         /// Builds the mail settings as an XML argument and has the server validate them; the XML
         /// must be closed before ToString so the document is complete.
         /// </summary>
-        internal bool CheckLicense(out string errorMessage)
+        internal bool ValidateGmailLicense(out string errorMessage)
         {
             IsXmlArgument xmlCfgArg = null;
             errorMessage = string.Empty;
@@ -43,7 +43,7 @@ namespace QlmWeb
         /// Fills the mail API from server config. Any failure is logged and swallowed, so fields
         /// set before the failure keep their new values and later ones keep their old ones.
         /// </summary>
-        internal void SendLicenseDetails(PelreBex.SoGmailApi soGmailApi)
+        internal void ApplyGmailSettings(PelreBex.SoGmailApi soGmailApi)
         {
             string errorMessage = null;
             string imagesEmbedding = null;
