@@ -159,10 +159,9 @@ namespace QlmWeb
 			// The options are saved first so the check runs against the values now on screen.
 			SaveKeyOptions();
 			string text = null;
-			bool flag = webUtils.CheckKeyStatus(ref text);
 			// A true result means the check passed and is shown as information. Otherwise the text
 			// filled in by the check is shown as an error.
-			if (flag)
+			if (webUtils.CheckKeyStatus(ref text))
 			{
 				XtraMessageBox.Show(this, "#OPTION_REGISTRY_UPDATE_ERROR", TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
@@ -174,8 +173,7 @@ namespace QlmWeb
 		{
 			SaveLicenseOptions();
 			string text = null;
-			bool flag = webUtils.CheckLicenseStatus(ref text);
-			if (flag)
+			if (webUtils.CheckLicenseStatus(ref text))
 			{
 				XtraMessageBox.Show(this, StringTable.GetString2(587674), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;
@@ -187,8 +185,7 @@ namespace QlmWeb
 		{
 			SaveUpdateOptions();
 			string text = null;
-			bool flag = webUtils.CheckUpdateStatus(ref text);
-			if (flag)
+			if (webUtils.CheckUpdateStatus(ref text))
 			{
 				XtraMessageBox.Show(this, StringTable.GetString2(587584), TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 				return;

@@ -32,8 +32,8 @@ namespace QlmWeb
 				licenseLookUp.Properties.NullText = string.Empty;
 				// Unsubscribing first keeps the handler attached only once, because this method
 				// can run several times on the same form.
-				licenseLookUp.EditValueChanged -= OnSettingChanged;
-				licenseLookUp.EditValueChanged += OnSettingChanged;
+				licenseLookUp.EditValueChanged -= OnProfileChanged;
+				licenseLookUp.EditValueChanged += OnProfileChanged;
 
 				// Keeps the previous choice when it still exists after the reload; otherwise it
 				// falls back to the first name alphabetically. With no profiles the edit value is
@@ -51,7 +51,7 @@ namespace QlmWeb
 				// Runs after the selection is set so the spin limits match the profile now shown.
 				// It is also needed when the edit value did not change and no EditValueChanged
 				// event fires.
-				ApplyLayoutSizes();
+				ApplyProfileLimits();
 				return;
 			}
 			catch (System.Exception ex)
@@ -60,9 +60,9 @@ namespace QlmWeb
 			}
 		}
 
-		private void OnSettingChanged(object sender, EventArgs e)
+		private void OnProfileChanged(object sender, EventArgs e)
 		{
-			ApplyLayoutSizes();
+			ApplyProfileLimits();
 		}
 
 		/// <summary>
@@ -70,7 +70,7 @@ namespace QlmWeb
 		/// allow up to 360 and 210 and current values are clamped down to them. Any other profile,
 		/// or none, caps licenseSpin at 1, and agentPortSpin's limit is left as it was.
 		/// </summary>
-		private void ApplyLayoutSizes()
+		private void ApplyProfileLimits()
 		{
 			object editValue = licenseLookUp.EditValue;
 			string selectedProfileName = editValue != null ? editValue.ToString() : null;
@@ -98,7 +98,7 @@ namespace QlmWeb
 			}
 		}
 
-		private void OnFormLoad(object sender, EventArgs e)
+		private void OnStartAgentChanged(object sender, EventArgs e)
 		{
 		}
 
@@ -106,7 +106,7 @@ namespace QlmWeb
 		/// Enables or disables the agent-related controls together from one checkbox; nothing is
 		/// saved here.
 		/// </summary>
-		private void SaveFlagSettings()
+		private void SetAgentControlsEnabled()
 		{
 			bool enabled = startQlmAgentCheck.Checked;
 			licenseLabel2.Enabled = enabled;
@@ -135,19 +135,17 @@ namespace QlmWeb
 			if (XtraMessageBox.Show(this, confirmation, StringTable.GetString2(571997), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) != DialogResult.Yes)
 				return;
 
-			string item = selectedProfileName;
-			QlmServerUtils.WebServiceProfile profile = webServiceProfileMgr.Find(item);
+			QlmServerUtils.WebServiceProfile profile = webServiceProfileMgr.Find(selectedProfileName);
 			if (profile == null)
 			{
-				XtraMessageBox.Show(this, "Profile '" + item + "' not found!", StringTable.GetString2(571997), MessageBoxButtons.OK, MessageBoxIcon.Error);
+				XtraMessageBox.Show(this, "Profile '" + selectedProfileName + "' not found!", StringTable.GetString2(571997), MessageBoxButtons.OK, MessageBoxIcon.Error);
 				return;
 			}
 			// When the profile has no SQL settings or no quote value, "[]" is passed instead.
-			string tables = profile.SQLSettings != null ? profile.SQLSettings.sqlDateQuote : null;
-			if (tables == null)
-				tables = "[]";
-			string text = tables;
-			QlmServerUtils.QlmCloudFloatingLicenseManager licenseManager = new QlmServerUtils.QlmCloudFloatingLicenseManager(profile.Url, profile.CommunicationEncryptionKey, profile.AdminEncryptionKey, agentPort, text);
+			string dateQuote = profile.SQLSettings != null ? profile.SQLSettings.sqlDateQuote : null;
+			if (dateQuote == null)
+				dateQuote = "[]";
+			QlmServerUtils.QlmCloudFloatingLicenseManager licenseManager = new QlmServerUtils.QlmCloudFloatingLicenseManager(profile.Url, profile.CommunicationEncryptionKey, profile.AdminEncryptionKey, agentPort, dateQuote);
 			// The button is disabled to block a second reclaim while one runs. The finally block
 			// turns it back on on every path, the error path included.
 			licenseButton.Enabled = false;
@@ -165,7 +163,7 @@ namespace QlmWeb
 					{
 						splashManager.ShowWaitForm();
 						splashManager.SetWaitFormCaption("Test Databases Connections");
-						splashManager.SetWaitFormDescription("Please wait for '" + item + "' process to finish...");
+						splashManager.SetWaitFormDescription("Please wait for '" + selectedProfileName + "' process to finish...");
 						reclaimResult = licenseManager.ReclaimInactiveLicenses();
 						splashManager.SendCommand(WaitForm1.WaitFormCommand.UpdateStatus, StringTable.GetString2(569481));
 					}
@@ -196,13 +194,13 @@ namespace QlmWeb
 			}
 		}
 
-		private void SaveEndpointSettings()
+		private void SaveSmtpSettings()
 		{
 			smtpSettings.SmtpServer = smtpServerText.Text;
 			smtpSettings.LogonUser = smtpUserText.Text;
 			smtpSettings.LogonPassword = smtpPasswordText.Text;
 			// int.Parse throws on an empty or non-numeric port. The exception reaches the catch in
-			// LoadSettings, and the settings not yet saved are lost.
+			// SaveSettings, and the settings not yet saved are lost.
 			smtpSettings.SmtpPort = int.Parse(smtpPortText.Text);
 			smtpSettings.UserEmail = smtpSenderEmailText.Text;
 			smtpSettings.SmtpRequiresSSL = smtpEncryptedCheck.Checked;
@@ -210,7 +208,7 @@ namespace QlmWeb
 			if (!smtpAuthCheck.Checked) smtpSettings.LogonUser = string.Empty;
 		}
 
-		private void SaveEmbeddingSettings()
+		private void SaveGmailSettings()
 		{
 			gmailApiSettings.ClientSecret = gmailClientSecretText.Text;
 			gmailApiSettings.ClientID = gmailClientIdText.Text;
@@ -221,7 +219,7 @@ namespace QlmWeb
 			gmailApiSettings.ImageHandling = (PelreBex.ImagesEmbedding)gmailImageHandlingLookUp.EditValue;
 		}
 
-		private void SaveBrandingSettings()
+		private void SaveGraphMailSettings()
 		{
 			graphMailSettings.ClientSecret = graphClientSecretText.Text;
 			graphMailSettings.SenderEmail = graphSenderText.Text;
@@ -229,22 +227,22 @@ namespace QlmWeb
 			graphMailSettings.ImageHandling = (PelreBex.ImagesEmbedding)graphImageHandlingLookUp.EditValue;
 		}
 
-		private void LoadSettings()
+		private void SaveSettings()
 		{
 			try
 			{
-				emptyString2 = serverUrlText.Text;
+				serverUrl = serverUrlText.Text;
 				m_StartPage = customerSiteUrlText.Text;
-				emptyString3 = storeUrlText.Text;
+				storeUrl = storeUrlText.Text;
 				affiliatesPortalUrl = affiliatesPortalText.Text;
 				startQlmAgent = startQlmAgentOnLoadCheck.Checked;
 				recentOrders = Convert.ToInt32(recentOrdersSpin.Value);
 				m_UpcomingRenewals = Convert.ToInt32(upcomingRenewalsSpin.Value);
 				activeUserThreshold = Convert.ToInt32(activeUserThresholdSpin.Value);
 				useAgentAsService = skipDailyTasksCheck.Checked;
-				SaveEndpointSettings();
-				SaveEmbeddingSettings();
-				SaveBrandingSettings();
+				SaveSmtpSettings();
+				SaveGmailSettings();
+				SaveGraphMailSettings();
 				global::QlmWeb.Properties.Settings.Default.GeneralOption1 = inlineImageCheck.Checked;
 				global::QlmWeb.Properties.Settings.Default.GeneralOption2 = inlineImageCheck2.Checked;
 				global::QlmWeb.Properties.Settings.Default.ImagesFolder = updateText.Text;
@@ -303,7 +301,7 @@ namespace QlmWeb
 
 				// Re-applies the limits for the chosen profile before licenseSpin is read, so the
 				// stored value respects the current maximum.
-				ApplyLayoutSizes();
+				ApplyProfileLimits();
 				global::QlmWeb.Properties.Settings.Default.LicenseValue = Convert.ToInt32(licenseSpin.Value);
 				global::QlmWeb.Properties.Settings.Default.Save();
 				return;

@@ -19,7 +19,7 @@ namespace QlmWeb
         {
             // Runs before DialogResult is set, so the caller reads the settings only after this
             // step. Setting DialogResult before Close makes ShowDialog return OK.
-            LoadSettings();
+            SaveSettings();
             DialogResult = DialogResult.OK;
             Close();
         }

@@ -7,17 +7,17 @@ namespace QlmWeb
 		// The status checks store what the dialog shows before they run (the same reads as OK).
 		private void SaveKeyOptions()
 		{
-			LoadSettings();
+			SaveSettings();
 		}
 
 		private void SaveLicenseOptions()
 		{
-			LoadSettings();
+			SaveSettings();
 		}
 
 		private void SaveUpdateOptions()
 		{
-			LoadSettings();
+			SaveSettings();
 		}
 
 		/// <summary>

@@ -28,9 +28,9 @@ namespace QlmWeb
         string m_QueriesFile = string.Empty;
         string m_BackupFolder = string.Empty;
         string m_EmailTemplatesFolder = string.Empty;
-        string emptyString2 = string.Empty;
+        string serverUrl = string.Empty;
         string m_StartPage = string.Empty;
-        string emptyString3 = string.Empty;
+        string storeUrl = string.Empty;
         /// <summary>
         /// Default culture string, kept as is; nothing shown here replaces it from a constructor
         /// argument.
@@ -447,8 +447,8 @@ namespace QlmWeb
                 RefreshProfileList(Properties.Settings.Default.ProfileName);
                 licenseSpin.Value = Properties.Settings.Default.LicenseValue;
                 // Attached last, after the checkbox already holds the stored value, so loading
-                // does not raise OnFormLoad.
-                startQlmAgentCheck.CheckedChanged += new EventHandler(OnFormLoad);
+                // does not raise OnStartAgentChanged.
+                startQlmAgentCheck.CheckedChanged += new EventHandler(OnStartAgentChanged);
             }
             catch (Exception ex) { PelreBex.TelroNex.m_evtLog.WriteExceptionEvent(ex, StringTable.GetString2(490704), System.Diagnostics.EventLogEntryType.Error); }
         }
@@ -471,16 +471,16 @@ namespace QlmWeb
             graphImageHandlingLookUp.Properties.ValueMember = StringTable.GetString2(489674);
             // Removing the handler before adding it keeps it attached only once if this method
             // runs more than once.
-            graphImageHandlingLookUp.QueryPopUp -= new CancelEventHandler(ValidateLookUpEdit);
-            graphImageHandlingLookUp.QueryPopUp += new CancelEventHandler(ValidateLookUpEdit);
+            graphImageHandlingLookUp.QueryPopUp -= new CancelEventHandler(PopulateLookUpColumns);
+            graphImageHandlingLookUp.QueryPopUp += new CancelEventHandler(PopulateLookUpColumns);
 
             // Gmail API
             gmailImageHandlingLookUp.Properties.ShowHeader = false;
             gmailImageHandlingLookUp.Properties.DataSource = imagesEmbeddingList;
             gmailImageHandlingLookUp.Properties.DisplayMember = StringTable.GetString2(489699);
             gmailImageHandlingLookUp.Properties.ValueMember = StringTable.GetString2(489674);
-            gmailImageHandlingLookUp.QueryPopUp -= new CancelEventHandler(ValidateLookUpEdit);
-            gmailImageHandlingLookUp.QueryPopUp += new CancelEventHandler(ValidateLookUpEdit);
+            gmailImageHandlingLookUp.QueryPopUp -= new CancelEventHandler(PopulateLookUpColumns);
+            gmailImageHandlingLookUp.QueryPopUp += new CancelEventHandler(PopulateLookUpColumns);
         }
 
         /// <summary>
@@ -488,7 +488,7 @@ namespace QlmWeb
         /// column is then hidden; the sender must be a LookUpEdit bound to a source that has that
         /// column, or the lookup fails.
         /// </summary>
-        void ValidateLookUpEdit(object sender, CancelEventArgs e)
+        void PopulateLookUpColumns(object sender, CancelEventArgs e)
         {
             LookUpEdit lookUpEdit = sender as LookUpEdit;
             lookUpEdit.Properties.PopulateColumns();
