@@ -74,7 +74,7 @@ namespace QlmWeb {
                 }
                 ldtip.AppendFormat("Next time{0}", strnextrun);
                 ldtip.AppendLine();
-                ldtip.AppendFormat("Status  {0}", (object)(ActionLogger.TaskStatus)detailGridView.GetRowCellValue(info.RowHandle, "LogStatus"));
+                ldtip.AppendFormat("Status  {0}", (ActionLogger.TaskStatus)detailGridView.GetRowCellValue(info.RowHandle, "LogStatus"));
                 ldtip.AppendLine();
                 ldtip.AppendFormat("Message {0}", (string)detailGridView.GetRowCellValue(info.RowHandle, "LogDescription"));
                 ldtip.AppendLine();
@@ -119,11 +119,11 @@ namespace QlmWeb {
             // Tasks are saved before the scheduler file's timestamp is updated.
             SaveTasks();
 
-            string iuf = Path.Combine(TelroNex.UserDir, "Scheduler.json");
-            if (File.Exists(iuf)) {
+            string schedulerFile = Path.Combine(TelroNex.UserDir, "Scheduler.json");
+            if (File.Exists(schedulerFile)) {
                 // Only the write time of an existing Scheduler.json is touched; a missing file is
                 // never created here.
-                File.SetLastWriteTimeUtc(iuf, DateTime.UtcNow);
+                File.SetLastWriteTimeUtc(schedulerFile, DateTime.UtcNow);
             }
         }
         private void OnRefreshClick(object sender, EventArgs e) {
@@ -264,7 +264,7 @@ namespace QlmWeb {
                 // The form is only marked modified when the value actually changes, but the task,
                 // the check item and the menu are updated regardless.
                 if (t.Enabled != enable) {
-                    State(true);
+                    SetTaskModified(true);
                 }
 
                 t.Enabled = enable;
@@ -303,7 +303,7 @@ namespace QlmWeb {
         /// Form start-up: fills the profile, account, recipient and template lists, loads the
         /// tasks and restores the saved grid layouts.
         /// </summary>
-        private void OnScheduleClick(object sender, EventArgs e) {
+        private void OnFormLoad(object sender, EventArgs e) {
             LoadProfileSettings();
             PopulateEmailAccounts();
             if (emailProviderCombo.Properties.Items.Count > 0) {
@@ -341,7 +341,7 @@ namespace QlmWeb {
         /// Marks the current task as changed (true) or as freshly loaded (false); a change also
         /// makes the form dirty.
         /// </summary>
-        private void State(bool modified) {
+        private void SetTaskModified(bool modified) {
             taskModified = modified;
             if (modified) {
                 dirty = true;

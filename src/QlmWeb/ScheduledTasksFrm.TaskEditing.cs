@@ -55,29 +55,29 @@ namespace QlmWeb
         {
             // Email editors are usable only when email is checked and the task itself is active.
             SetEmailControlsEnabled(emailEnabledCheck.Checked && taskEnabledCheck.Checked);
-            State(true);
+            SetTaskModified(true);
         }
 
         private void OnNameChanged(object sender, EventArgs e)
         {
-            State(true);
+            SetTaskModified(true);
         }
 
         private void OnDescriptionChanged(object sender, EventArgs e)
         {
-            State(true);
+            SetTaskModified(true);
         }
 
         private void OnAlertEnabledChanged(object sender, EventArgs e)
         {
             this.SetAlertMessageEnabled(alertEnabledCheck.Checked);
-            this.State(true);
+            this.SetTaskModified(true);
         }
 
         private void OnWebhookEnabledChanged(object sender, EventArgs e)
         {
             this.SetWebhookControlsEnabled(webhookEnabledCheck.Checked);
-            State(true);
+            SetTaskModified(true);
         }
 
         private void SetTaskControlsEnabled(bool enable)
@@ -150,9 +150,9 @@ namespace QlmWeb
         private void ShowTask(ScheduledTask scheduledTask)
         {
             // Set when a stored email setting (server API, encryption or recipient) matches no
-            // combo entry. The task is then passed to State as changed so the mismatch can be
+            // combo entry. The task is then passed to SetTaskModified as changed so the mismatch can be
             // saved over.
-            bool paramTravelReportError = false;
+            bool unmatchedSetting = false;
 
             try
             {
@@ -223,13 +223,13 @@ namespace QlmWeb
                         if (index != -1)
                             emailProviderCombo.SelectedIndex = index;
                         else
-                            paramTravelReportError = true;
+                            unmatchedSetting = true;
 
                         index = FindComboIndex(emailAction.EmailTemplate, emailCombo3);
                         if (index != -1)
                             emailCombo3.SelectedIndex = index;
                         else
-                            paramTravelReportError = true;
+                            unmatchedSetting = true;
 
                         // The Outlook profile is matched against the combo items.
                         string url = emailAction.OutlookProfile;
@@ -240,7 +240,7 @@ namespace QlmWeb
                             emailCombo2.SelectedIndex = index;
                         else if (!string.IsNullOrEmpty(url))
                         {
-                            paramTravelReportError = true;
+                            unmatchedSetting = true;
                         }
 
                         emailText1.Text = emailAction.CcRecipients;
@@ -267,8 +267,8 @@ namespace QlmWeb
                         notesMemo.Text = string.Empty;
                     }
 
-                    // Runs after asow has been set from the email action, because
-                    // SetTaskControlsEnabled reads asow.Checked to decide the email controls.
+                    // Runs after emailEnabledCheck has been set from the email action, because
+                    // SetTaskControlsEnabled reads emailEnabledCheck.Checked to decide the email controls.
                     SetTaskControlsEnabled(taskEnabledCheck.Checked);
 
                     ActionAlert alertAction = scheduledTask.GetAlertAction();
@@ -296,9 +296,9 @@ namespace QlmWeb
                         if (webhookAction.Enabled)
                             detailTabs.SelectedTabPage = advancedTab;
 
-                    // State(false) marks a clean load. True flags the form as changed because some
+                    // SetTaskModified(false) marks a clean load. True flags the form as changed because some
                     // stored value could not be shown.
-                    State(paramTravelReportError ? true : false);
+                    SetTaskModified(unmatchedSetting);
                     return;
                 }
 
@@ -320,7 +320,7 @@ namespace QlmWeb
 
         private void OnTimingChanged(object sender, EventArgs e)
         {
-            this.State(true);
+            this.SetTaskModified(true);
         }
 
         private void OnFocusedTaskChanged(object sender, DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventArgs e)
@@ -388,7 +388,7 @@ namespace QlmWeb
                 taskGridView.FocusedRowChanged += new DevExpress.XtraGrid.Views.Base.FocusedRowChangedEventHandler(OnFocusedTaskChanged);
             }
 
-            State(true);
+            SetTaskModified(true);
         }
 
         /// <summary>
@@ -439,7 +439,7 @@ namespace QlmWeb
         private void OnTaskEnabledChanged(object sender, EventArgs e)
         {
             SetTaskControlsEnabled(taskEnabledCheck.Checked);
-            State(true);
+            SetTaskModified(true);
         }
 
         /// <summary>
@@ -466,23 +466,23 @@ namespace QlmWeb
 
                 AddQueries(queriesManager);
 
-                State(true);
+                SetTaskModified(true);
             }
         }
 
         private void OnNotesChanged(object sender, EventArgs e)
         {
-            State(true);
+            SetTaskModified(true);
         }
 
         private void OnTabSelected(object sender, EventArgs e)
         {
-            State(true);
+            SetTaskModified(true);
         }
 
         private void OnPreviewChanged(object sender, EventArgs e)
         {
-            State(true);
+            SetTaskModified(true);
         }
 
         private void RunTaskNow(object sender, ItemClickEventArgs e)

@@ -328,14 +328,14 @@ namespace QlmWeb
         /// </summary>
         private void OnFormClosing(object sender, FormClosingEventArgs e)
         {
-            ExportGrid();
+            SaveGridLayout();
             SaveProfileSettings();
         }
 
         /// <summary>
         /// Saves the window placement and the grid layouts
         /// </summary>
-        private void ExportGrid()
+        private void SaveGridLayout()
         {
             string layoutFile;
 

@@ -1621,7 +1621,7 @@ namespace QlmWeb {
             StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             Text = StringTable.GetString2(704616);
             FormClosing += new System.Windows.Forms.FormClosingEventHandler(OnFormClosing);
-            Load += new System.EventHandler(OnScheduleClick);
+            Load += new System.EventHandler(OnFormLoad);
             ((System.ComponentModel.ISupportInitialize)headerPanel).EndInit();
             headerPanel.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)logoBox).EndInit();
