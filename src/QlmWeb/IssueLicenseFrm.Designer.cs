@@ -141,7 +141,7 @@ namespace QlmWeb
             KeyPicture1 = new PictureEdit();
             GuidTextBox = new TextEdit();
             GuidLabel = new Label();
-            LicenseModelCheck = new CheckEdit();
+            MaintenancePlanCheck = new CheckEdit();
             ProductBox = new ComboBoxEdit();
             FeatureSetGroup = new GroupControl();
             KeyPicture2 = new PictureEdit();
@@ -287,7 +287,7 @@ namespace QlmWeb
             ((ISupportInitialize)GuidPicture.Properties).BeginInit();
             ((ISupportInitialize)KeyPicture1.Properties).BeginInit();
             ((ISupportInitialize)GuidTextBox.Properties).BeginInit();
-            ((ISupportInitialize)LicenseModelCheck.Properties).BeginInit();
+            ((ISupportInitialize)MaintenancePlanCheck.Properties).BeginInit();
             ((ISupportInitialize)ProductBox.Properties).BeginInit();
             ((ISupportInitialize)FeatureSetGroup).BeginInit();
             FeatureSetGroup.SuspendLayout();
@@ -519,7 +519,7 @@ namespace QlmWeb
             IssueGroup.Controls.Add(GuidTextBox);
             IssueGroup.Controls.Add(HintLabel);
             IssueGroup.Controls.Add(GuidLabel);
-            IssueGroup.Controls.Add(LicenseModelCheck);
+            IssueGroup.Controls.Add(MaintenancePlanCheck);
             IssueGroup.Location = new Point(350, 252);
             IssueGroup.Name = StringTable.GetString2(648507);
             IssueGroup.Size = new Size(415, 173);
@@ -621,14 +621,14 @@ namespace QlmWeb
             GuidLabel.TabIndex = 4;
             GuidLabel.Text = StringTable.GetString2(626064);
             // 
-            // LicenseModelCheck
+            // MaintenancePlanCheck
             // 
-            LicenseModelCheck.Location = new Point(124, 35);
-            LicenseModelCheck.Name = StringTable.GetString2(623087);
-            LicenseModelCheck.Properties.Caption = "";
-            LicenseModelCheck.Size = new Size(18, 20);
-            LicenseModelCheck.TabIndex = 1;
-            LicenseModelCheck.CheckedChanged += new EventHandler(OnLicenseModelChanged);
+            MaintenancePlanCheck.Location = new Point(124, 35);
+            MaintenancePlanCheck.Name = StringTable.GetString2(623087);
+            MaintenancePlanCheck.Properties.Caption = "";
+            MaintenancePlanCheck.Size = new Size(18, 20);
+            MaintenancePlanCheck.TabIndex = 1;
+            MaintenancePlanCheck.CheckedChanged += new EventHandler(OnLicenseModelChanged);
             // 
             // ProductBox
             // 
@@ -1167,7 +1167,7 @@ namespace QlmWeb
             KeyTypeBox.Properties.TextEditStyle = TextEditStyles.DisableTextEditor;
             KeyTypeBox.Size = new Size(171, 20);
             KeyTypeBox.TabIndex = 10;
-            KeyTypeBox.SelectedIndexChanged += new EventHandler(IssueLicenseClick);
+            KeyTypeBox.SelectedIndexChanged += new EventHandler(OnKeyTypeChanged);
             // 
             // KeyPicture6
             // 
@@ -2271,7 +2271,7 @@ namespace QlmWeb
             ((ISupportInitialize)GuidPicture.Properties).EndInit();
             ((ISupportInitialize)KeyPicture1.Properties).EndInit();
             ((ISupportInitialize)GuidTextBox.Properties).EndInit();
-            ((ISupportInitialize)LicenseModelCheck.Properties).EndInit();
+            ((ISupportInitialize)MaintenancePlanCheck.Properties).EndInit();
             ((ISupportInitialize)ProductBox.Properties).EndInit();
             ((ISupportInitialize)FeatureSetGroup).EndInit();
             FeatureSetGroup.ResumeLayout(false);

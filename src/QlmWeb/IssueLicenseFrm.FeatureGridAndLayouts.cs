@@ -379,7 +379,7 @@ namespace QlmWeb
 				{
 					return;
 				}
-				if (e.Column.ColumnType != this.ValueType)
+				if (e.Column.ColumnType != this.DateColumnType)
 				{
 					return;
 				}

@@ -34,7 +34,7 @@ namespace QlmWeb
             DurationSpin.Enabled = DurationCheck.Checked;
             ExpiryDateEdit.Enabled = ExpiryCheck.Checked;
             ProductLookup.Enabled = IncludeExpiredCheck.Checked;
-            IssueDatePicker.Enabled = LicenseModelCheck.Checked;
+            IssueDatePicker.Enabled = MaintenancePlanCheck.Checked;
         }
 
         /// <summary>The selected features of the selected product (set:id;... as QlmProduct writes them).</summary>

@@ -8,7 +8,7 @@ namespace QlmWeb
 {
     public partial class IssueLicenseFrm : XtraForm
     {
-        private void IssueLicenseClick(object sender, EventArgs e)
+        private void OnKeyTypeChanged(object sender, EventArgs e)
         {
             try
             {
@@ -22,30 +22,30 @@ namespace QlmWeb
                 // Unsubscribes so setting Checked below does not raise OnLicenseModelChanged; it
                 // is resubscribed only after the value is set, and an exception before that leaves
                 // it unsubscribed.
-                LicenseModelCheck.CheckedChanged -= OnLicenseModelChanged;
+                MaintenancePlanCheck.CheckedChanged -= OnLicenseModelChanged;
                 // Models accepted by LicenseModelChecker always force the option on.
                 if (RequiresMaintenancePlan((ELicenseModel)curModel.Id))
                 {
-                    LicenseModelCheck.Checked = true;
+                    MaintenancePlanCheck.Checked = true;
                     this.Refresh();
                 }
                 else
                 {
                     if (defaultLicenseSettings == null)
                     {
-                        LicenseModelCheck.Checked = false;
+                        MaintenancePlanCheck.Checked = false;
                         this.Refresh();
                     }
                     else
                     {
                         // Checked only when the default settings carry a version-expiry date,
                         // meaning VersionExpiredDate differs from DateTime.MinValue.
-                        LicenseModelCheck.Checked = defaultLicenseSettings.MaintenanceRenewalDate != DateTime.MinValue;
+                        MaintenancePlanCheck.Checked = defaultLicenseSettings.MaintenanceRenewalDate != DateTime.MinValue;
                         this.Refresh();
                     }
                 }
 
-                LicenseModelCheck.CheckedChanged += OnLicenseModelChanged;
+                MaintenancePlanCheck.CheckedChanged += OnLicenseModelChanged;
             }
             catch (Exception)
             {

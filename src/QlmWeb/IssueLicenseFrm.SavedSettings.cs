@@ -19,7 +19,7 @@ namespace QlmWeb
                 Properties.Settings.Default.LicLicenseCount = (int)UserCountSpin.Value;
                 Properties.Settings.Default.LicUser = SummaryOptionBox.Text;
                 Properties.Settings.Default.LicNoAutoGrantCRA = FeatureCheck.Checked;
-                Properties.Settings.Default.LicIncludeMaintenance = LicenseModelCheck.Checked;
+                Properties.Settings.Default.LicIncludeMaintenance = MaintenancePlanCheck.Checked;
                 Properties.Settings.Default.LicFeatures = GetFeatures();
                 Properties.Settings.Default.LicUserData1 = UserData1Memo.Text;
                 Properties.Settings.Default.LicComment = UserData2Memo.Text;
@@ -85,12 +85,12 @@ namespace QlmWeb
                 Enum.Parse(typeof(ELicenseModel), KeyTypeBox.Text);
                 loadedLicense.BundleID = SummaryTextBox.Text;
                 loadedLicense.OrderID = GuidTextBox.Text;
-                loadedLicense.EnableMaintenancePlan = LicenseModelCheck.Checked;
+                loadedLicense.EnableMaintenancePlan = MaintenancePlanCheck.Checked;
                 loadedLicense.OrganizationName = OrganizationLookup.Text;
 
                 // Maintenance info, lookup value, expiry duration and expiry date are set only
                 // when their boxes are ticked, so unticked options keep the LicenseInfo defaults.
-                if (LicenseModelCheck.Checked)
+                if (MaintenancePlanCheck.Checked)
                     loadedLicense.MaintenanceRenewalDate = MaintenancePlanExpiryDate;
 
                 if (IncludeExpiredCheck.Checked)
@@ -201,7 +201,7 @@ namespace QlmWeb
                 user = affiliatesMgr.FindAffiliate(Properties.Settings.Default.LicUser);
                 if (user != null) SummaryOptionBox.SelectedItem = user;
                 FeatureCheck.Checked = Properties.Settings.Default.LicNoAutoGrantCRA;
-                LicenseModelCheck.Checked = Properties.Settings.Default.LicIncludeMaintenance;
+                MaintenancePlanCheck.Checked = Properties.Settings.Default.LicIncludeMaintenance;
 
                 // Clearing first ensures features from a previous selection do not stay ticked
                 // when the saved list is empty or null.
@@ -299,12 +299,12 @@ namespace QlmWeb
         /// Copies a template's settings onto the form. The result is kept in
         /// defaultLicenseSettings.
         /// </summary>
-        void ApplyTemplate(QlmLicenseSettingsTemplate lnc)
+        void ApplyTemplate(QlmLicenseSettingsTemplate template)
         {
             QlmUserGroup user;
             try
             {
-                defaultLicenseSettings = LicenseInfo.DeserializeFromXml(lnc.LicenseInfo);
+                defaultLicenseSettings = LicenseInfo.DeserializeFromXml(template.LicenseInfo);
                 QlmProduct productExisted = selectedProductMgr.FindProduct(defaultLicenseSettings.ProductName);
 
                 if (productExisted != null)
@@ -322,7 +322,7 @@ namespace QlmWeb
                 SummaryTextBox.Text = defaultLicenseSettings.BundleID;
                 user = affiliatesMgr.FindAffiliate(defaultLicenseSettings.AffiliateID);
                 if (user != null) SummaryOptionBox.SelectedItem = user;
-                LicenseModelCheck.Checked = defaultLicenseSettings.EnableMaintenancePlan;
+                MaintenancePlanCheck.Checked = defaultLicenseSettings.EnableMaintenancePlan;
 
                 List<QlmFeatureInfo> features = QlmFeatureInfo.ParseFeatureString(defaultLicenseSettings.Features);
                 QlmProduct selectedProduct = GetSelectedProduct();

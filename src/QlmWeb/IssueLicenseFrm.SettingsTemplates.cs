@@ -115,8 +115,8 @@ namespace QlmWeb
 
 		private void UpdateExpiryDate()
 		{
-			IssueDatePicker.Enabled = LicenseModelCheck.Checked;
-			if (LicenseModelCheck.Checked)
+			IssueDatePicker.Enabled = MaintenancePlanCheck.Checked;
+			if (MaintenancePlanCheck.Checked)
 			{
 				// An empty date editor reads as DateTime.MinValue; only then is a default expiry
 				// filled in, so a date the user typed survives toggling.

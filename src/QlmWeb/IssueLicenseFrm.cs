@@ -30,7 +30,7 @@ namespace QlmWeb
         private QlmUserGroupMgr affiliatesMgr;
         private bool IsLoading;
         private bool IsSaving;
-        private Type ValueType;
+        private Type DateColumnType;
         private LicenseInfo defaultLicenseSettings;
         private List<QlmLicenseSettingsTemplate> templates;
         private AdminLicenseClient LicenseData;
@@ -52,7 +52,7 @@ namespace QlmWeb
         private XtraTabPage KeysTab;
         private SimpleButton ResetSettingsButton;
         private CheckEdit IncludeExpiredCheck;
-        private CheckEdit LicenseModelCheck;
+        private CheckEdit MaintenancePlanCheck;
         private ComboBoxEdit SummaryOptionBox;
         private SpinEdit ActivationCountSpin;
         private SpinEdit UserCountSpin;
@@ -207,8 +207,7 @@ namespace QlmWeb
             dataConnection = webUtils.DataConnection;
             m_WebUtils = webUtils;
             affiliatesMgr = dataConnection.affiliatesMgr;
-            DateTime emptyDate = default(DateTime);
-            ValueType = emptyDate.GetType();
+            DateColumnType = typeof(DateTime);
             SelectedProductIndex = -1;
             InitializeComponent();
             // The expiry date editor in the grid starts with DateTime.MinValue and empty text, so
@@ -436,7 +435,7 @@ namespace QlmWeb
         {
             get
             {
-                return LicenseModelCheck.Checked;
+                return MaintenancePlanCheck.Checked;
             }
             set { }
         }
@@ -450,7 +449,7 @@ namespace QlmWeb
                 DateTime result = default(DateTime);
                 try
                 {
-                    if (LicenseModelCheck.Checked)
+                    if (MaintenancePlanCheck.Checked)
                     {
                         result = IssueDatePicker.DateTime;
                         // The editor value is read afresh before each part because the readers
