@@ -336,7 +336,7 @@ public partial class EditAffiliatesFrm : XtraForm
     /// <summary>
     /// Builds the delimited list of checked product Ids in the order of the products list. If
     /// nothing is checked, the result is an empty string. The delimiter comes from
-    /// CrcChecker.AddCSValueToString, which must match the ';' that ApplyProductSelection and
+    /// AddCSValueToString, which must match the ';' that ApplyProductSelection and
     /// ContainsProduct split on.
     /// </summary>
     private string BuildProductsText()

@@ -255,7 +255,7 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 	{
 		orderDateModified = false;
 		// The handler is attached to the shared default controller, so hyperlinks in any tooltip
-		// using it open through LaunchProcess.
+		// using it open through toolTipController1_HyperlinkClick.
 		DevExpress.Utils.ToolTipController.DefaultController.HyperlinkClick += toolTipController1_HyperlinkClick;
 		// The computer properties tab only shows when the enterprise flag is set.
 		xtraTabPageComputerProperties.PageVisible = QlmServerUtils.QlmApp.qlmEntEnabled;

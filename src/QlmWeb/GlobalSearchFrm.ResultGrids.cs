@@ -24,7 +24,7 @@ namespace QlmWeb
             try
             {
                 // Builds the status text from the progress event and then pushes a value from the
-                // same event to aoih.
+                // same event to progressBar.
                 string msg = string.Format(StringTable.GetString2(651038), Convert.ToString(e.UserState));
                 statusLabel.Text = msg;
                 progressBar.Position = e.ProgressPercentage;
@@ -150,7 +150,7 @@ namespace QlmWeb
 
                 foreach (GridColumn column in mainGridView.Columns)
                 {
-                    // Only columns matched against aohe get the DateTime format and format string.
+                    // Only columns matched against columnValueType get the DateTime format and format string.
                     // All other columns keep their default display.
                     if (column.ColumnType == columnValueType)
                     {
@@ -273,8 +273,7 @@ namespace QlmWeb
                 {
                     string[] array = activationKeyEdit.Text.Split(chArray, StringSplitOptions.RemoveEmptyEntries);
                     // Every field here uses the same column string and always Like matching, not
-                    // the match type chosen for the field. The field under aojd is not included in
-                    // this search.
+                    // the match type chosen for the field.
                     companyFilter = AppendFilter(companyFilter, BuildSearchFilter(array, StringTable.GetString2(654953), MatchTypeInfo.MatchType.Like));
                 }
             }
@@ -330,7 +329,7 @@ namespace QlmWeb
             license.GetDataSetEx(string.Empty, StringTable.GetString2(654876), companyFilter, ref dataSetXml, out response);
             ILicenseInfo licenseInfo = new LicenseInfo();
             string message = string.Empty;
-            // aohc is replaced only when the response is accepted. Otherwise it keeps the previous
+            // detailData is replaced only when the response is accepted. Otherwise it keeps the previous
             // search's data, and UpdateLicensesGridControl shows that older data again.
             if (license.ParseResults(response, ref licenseInfo, ref message))
             {
@@ -341,7 +340,7 @@ namespace QlmWeb
         private void UpdateLicensesGridControl()
         {
             // Unlike the other grids, the date format and format rule are applied to fixed named
-            // columns, not by matching each column against aohe.
+            // columns, not by matching each column against columnValueType.
             if ((detailData != null) && (detailData.Tables.Count > 0))
             {
                 detailGrid.DataMember = StringTable.GetString2(597884);
@@ -417,7 +416,7 @@ namespace QlmWeb
 
             int maxSteps = 10;
             int step = 0;
-            // Widens aoie by 10 each pass until the form's check succeeds. If it already succeeds,
+            // Widens leftDockPanel by 10 each pass until the form's check succeeds. If it already succeeds,
             // the width is unchanged.
             while (layoutControl.HorizontalScroll.Visible)
             {
@@ -435,7 +434,7 @@ namespace QlmWeb
 
         protected override void Dispose(bool disposing)
         {
-            // aohl is released only on an explicit dispose, not when called with disposing false.
+            // components is released only on an explicit dispose, not when called with disposing false.
             // The base disposal below runs in both cases.
             if (disposing && (components != null))
             {

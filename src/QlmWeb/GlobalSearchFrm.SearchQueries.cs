@@ -218,7 +218,7 @@ public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
         if (emailCheck.Checked)
         {
             duplicates.Clear();
-            // This reads the licenceInfos field, not a parameter, so it must already hold the
+            // This reads the licenseInfos field, not a parameter, so it must already hold the
             // results of the licence search when this runs. Activation keys, computer IDs and
             // computer names found there widen the analytics search.
             foreach (MiniLicenseInfo info in licenseInfos)
@@ -405,7 +405,7 @@ public partial class GlobalSearchFrm : DevExpress.XtraEditors.XtraForm
 
     private void OnDoWork(object sender, DoWorkEventArgs e)
     {
-        // A sender that is not a BackgroundWorker passes null on to DoDataSearch.
+        // A sender that is not a BackgroundWorker passes null on to RunSearchWork.
         BackgroundWorker? worker = sender as BackgroundWorker;
         RunSearchWork(worker, e);
     }

@@ -337,7 +337,7 @@ namespace QlmWeb
 
             mainGridView.PopulateColumns();
             // The columns are looked up by name, and the indexer gives null for a name that is not
-            // there, so each of these names must be a column that InitGridColumns creates.
+            // there, so each of these names must be a column that PopulateColumns creates.
             mainGridView.Columns[StringTable.GetString2(646604)].DisplayFormat.FormatType = FormatType.DateTime;
             mainGridView.Columns[StringTable.GetString2(646604)].DisplayFormat.FormatString = StringTable.GetString2(646321);
             mainGridView.Columns[StringTable.GetString2(639491)].DisplayFormat.FormatType = FormatType.DateTime;

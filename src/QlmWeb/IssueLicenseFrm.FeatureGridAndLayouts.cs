@@ -31,7 +31,7 @@ namespace QlmWeb
 			foreach (QlmFeatureInfo fi in p.Features)
 			{
 				// Every feature is cleared first, so only features that match a selected entry on
-				// both Code and AcquiredVersion end up marked; an empty list leaves none selected.
+				// both Set and Id end up marked; an empty list leaves none selected.
 				fi.Selected = false;
 				foreach (QlmFeatureInfo selectedFeature in selectedFeatures)
 				{
@@ -173,7 +173,7 @@ namespace QlmWeb
 						e.RepositoryItem = this.MaskRepository2;
 					}
 					// This check runs after the type match, so a row whose info text contains the
-					// true-flag tag gets atod even when its type already chose another editor.
+					// true-flag tag gets EnabledRepository even when its type already chose another editor.
 					if (text.Contains(QlmHelp._cFlagTagTrue))
 					{
 						e.RepositoryItem = this.EnabledRepository;
@@ -244,7 +244,7 @@ namespace QlmWeb
 
 		private void LayoutButtons(object sender, EventArgs e)
 		{
-			// Keeps atmd 10 pixels above the bottom of atoi and atmc 10 pixels above atmd, so the
+			// Keeps OkButton 10 pixels above the bottom of ButtonsPanel and DismissButton 10 pixels above OkButton, so the
 			// buttons follow resizes.
 			this.OkButton.Top = this.ButtonsPanel.Height - this.OkButton.Height - 10;
 			this.DismissButton.Top = this.OkButton.Top - this.DismissButton.Height - 10;

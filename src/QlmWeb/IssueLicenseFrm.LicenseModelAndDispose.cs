@@ -23,7 +23,7 @@ namespace QlmWeb
                 // is resubscribed only after the value is set, and an exception before that leaves
                 // it unsubscribed.
                 MaintenancePlanCheck.CheckedChanged -= OnLicenseModelChanged;
-                // Models accepted by LicenseModelChecker always force the option on.
+                // Models accepted by RequiresMaintenancePlan always force the option on.
                 if (RequiresMaintenancePlan((ELicenseModel)curModel.Id))
                 {
                     MaintenancePlanCheck.Checked = true;
@@ -38,8 +38,8 @@ namespace QlmWeb
                     }
                     else
                     {
-                        // Checked only when the default settings carry a version-expiry date,
-                        // meaning VersionExpiredDate differs from DateTime.MinValue.
+                        // Checked only when the default settings carry a maintenance renewal date,
+                        // meaning MaintenanceRenewalDate differs from DateTime.MinValue.
                         MaintenancePlanCheck.Checked = defaultLicenseSettings.MaintenanceRenewalDate != DateTime.MinValue;
                         this.Refresh();
                     }

@@ -21,14 +21,14 @@ namespace QlmWeb
 				// The settings built from the form replace TelroNex.soGraphMail before the send is
 				// tried, so they stay in effect even if the test fails.
 				ImagesEmbedding @enum = (ImagesEmbedding)graphImageHandlingLookUp.EditValue;
-				// graphClientSecretText is passed first; LoadGraphSettings fills it from tenantId.
+				// graphClientSecretText is passed as the client secret; LoadGraphSettings fills it from TenantID.
 				TelroNex.soGraphMail = new SoGraphMail(graphClientIdText.Text, graphTenantIdText.Text, graphClientSecretText.Text, graphSenderText.Text, @enum);
 				// The inner catch covers only the send and adds inner-exception detail. The outer
 				// catch covers building the settings, including an invalid cast of the embedding
 				// value.
 				try
 				{
-					// atei is both sender and recipient, so the test mail goes back to the same
+					// graphSenderText is both sender and recipient, so the test mail goes back to the same
 					// mailbox.
 					SoSendMailResult soSendMailResult = TelroNex.soGraphMail.SendMail(graphSenderText.Text, graphSenderText.Text, null, null, "#THIS_IS_A_TEST_MESSAGE", "#GRAPH_TEST_MESSAGE", null);
 					if (!soSendMailResult.result)
@@ -247,7 +247,7 @@ namespace QlmWeb
 
 		private void TrimSmtpPort(object sender, EventArgs e)
 		{
-			// TrimSmtpPort trims atas, which LoadSmtpSettings fills from host.
+			// TrimSmtpPort trims smtpServerText, which LoadSmtpSettings fills from host.
 			smtpServerText.Text = smtpServerText.Text.Trim();
 		}
 

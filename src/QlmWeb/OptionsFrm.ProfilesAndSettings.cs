@@ -154,7 +154,7 @@ namespace QlmWeb
 				// Centres the wait form on this dialog. Half-sizes of 123 by 36 are subtracted
 				// from the form's centre point.
 				var place = new System.Drawing.Point(Left + Width / 2 - 123, Top + Height / 2 - 36);
-				// If ReclaimLicenses throws, the default result is never shown, because the catch
+				// If ReclaimInactiveLicenses throws, the default result is never shown, because the catch
 				// block handles the error instead.
 				QlmServerUtils.ReclaimResult reclaimResult = default(QlmServerUtils.ReclaimResult);
 				using (var splashManager = new SplashScreenManager(this, typeof(WaitForm1), true, true, SplashFormStartPosition.Default, place))

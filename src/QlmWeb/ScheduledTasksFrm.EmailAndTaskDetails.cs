@@ -124,7 +124,7 @@ namespace QlmWeb
                 tasksFile = Path.Combine(PelreBex.TelroNex.UserDir, StringTable.GetString2(592335));
                 actionType = Properties.Settings.Default.ServerTasks ? QlmUIUtils.ScheduledTask.ActionType.Background : QlmUIUtils.ScheduledTask.ActionType.UI;
                 this.taskManager.Load(tasksFile, actionType);
-                // Binding happens after LoadTasks so the grid shows the loaded list.
+                // Binding happens after taskManager.Load so the grid shows the loaded list.
                 this.taskGrid.DataSource = this.taskManager.scheduledTasks;
                 // Each call adds another handler, so repeated loads would raise
                 // OnFocusedTaskChanged several times per focus change.
@@ -335,7 +335,7 @@ namespace QlmWeb
         /// <summary>
         /// Copies the editor controls into the given task, but only when the form is marked
         /// modified and not in the middle of a programmatic load. It sets pendingSave so RunTaskNow
-        /// knows the task file must be written. It clears IsModified at the end only when a task
+        /// knows the task file must be written. It clears taskModified at the end only when a task
         /// was given, so a null task leaves the modified flag set.
         /// </summary>
         private void FillTaskDetails(QlmUIUtils.ScheduledTask task)

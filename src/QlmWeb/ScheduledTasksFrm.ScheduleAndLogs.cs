@@ -18,7 +18,7 @@ namespace QlmWeb {
         /// Set components state.
         /// </summary>
         private void SetButtonsEnabled(bool enable) {
-            // The new-task button and aspp follow the argument, while asqy is always set to the
+            // The new-task button and deleteTaskButton follow the argument, while refreshButtonItem is always set to the
             // opposite.
             newTaskButton.Enabled   = enable;
             deleteTaskButton.Enabled            = enable;
