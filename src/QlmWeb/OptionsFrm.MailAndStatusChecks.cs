@@ -245,9 +245,8 @@ namespace QlmWeb
 			smtpPasswordText.Text = smtpPasswordText.Text.Trim();
 		}
 
-		private void TrimSmtpPort(object sender, EventArgs e)
+		private void TrimSmtpServer(object sender, EventArgs e)
 		{
-			// TrimSmtpPort trims smtpServerText, which LoadSmtpSettings fills from host.
 			smtpServerText.Text = smtpServerText.Text.Trim();
 		}
 

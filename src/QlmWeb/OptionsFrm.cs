@@ -613,7 +613,7 @@ namespace QlmWeb
             smtpGroup.Bounds = new System.Drawing.Rectangle(12, 12, 600, 348);
             generalPage.Controls.Add(smtpGroup);
             smtpServerText.Name = "smtpServerText";
-            smtpServerText.Leave += TrimSmtpPort;
+            smtpServerText.Leave += TrimSmtpServer;
             smtpServerText.Bounds = new System.Drawing.Rectangle(12, 12, 360, 22);
             smtpGroup.Controls.Add(smtpServerText);
             smtpPortText.Name = "smtpPortText";
