@@ -433,7 +433,7 @@ namespace QlmUIUtils
                                                                                   string.Empty, false);
                 lic.Timeout = tableBackupTimeout * 60 * 1000;
                 // The restore target is passed as the DR server: the DR URL when restoring to DR,
-                // PrimaryURL otherwise.
+                // wsp.Url otherwise.
                 if (restoreToDRSite)
                 {
                     lic.DefaultWebServiceUrl = wsp.DisasterRecoveryUrl;
@@ -496,7 +496,7 @@ namespace QlmUIUtils
 
         /// <summary>
         /// Runs only when AutoRestoreToDR is on and a DR URL is set; otherwise it returns true
-        /// without doing anything. A DR URL equal to PrimaryURL, ignoring case, is treated as no DR
+        /// without doing anything. A DR URL equal to wsp.Url, ignoring case, is treated as no DR
         /// and returns false with a warning, so the primary never gets its own backup restored onto
         /// it.
         /// </summary>
@@ -629,7 +629,7 @@ namespace QlmUIUtils
 
             List<BackupTableVersionInformation> analyticsInstallsVersions = new List<BackupTableVersionInformation>();
             // AnalyticsInstalls has two version entries. From 17.1.23279.1 it gains an InstallID
-            // sortable column, and SetServerVersion picks the matching entry.
+            // sortable column, and SetBackupVersionInformation picks the matching entry.
             analyticsInstallsVersions.Add(new BackupTableVersionInformation("7.0.13287.4", false, "", false));
             analyticsInstallsVersions.Add(new BackupTableVersionInformation("17.1.23279.1", true, "InstallID", false));
             backupTables.Add(new BackupTable("AnalyticsInstalls", true, true, analyticsInstallsVersions));
@@ -703,8 +703,8 @@ namespace QlmUIUtils
                     wsp.ToString(), table.TableName, startTime.ToUniversalTime(), batchBackup), 5741, LOGCLASSNAME);
 
                 string errorText = string.Empty;
-                // CurrentVersion depends on the server version, so it has to be set before
-                // SupportsBatching or SortableColumn is read.
+                // CurrentBackupVersionInformation depends on the server version, so it has to be set before
+                // PerformBackupInBatches or TablePrimaryKey is read.
                 table.SetBackupVersionInformation(serverVersion);
                 if (table.CurrentBackupVersionInformation.PerformBackupInBatches && batchBackup)
                 {
@@ -1008,7 +1008,7 @@ namespace QlmUIUtils
             long lastID = 0;
             // For ID-keyed tables the upper bound is the server's current MAX of the key, read
             // once before paging. Rows added after this point are not fetched. Other tables page
-            // by RowOffset, which is kept on the BackupTable across calls.
+            // by LastOffset, which is kept on the BackupTable across calls.
             if (table.CurrentBackupVersionInformation.PerformBackupInBatches)
             {
                 lastID = GetLastID(lic, table.TableName, table.CurrentBackupVersionInformation.TablePrimaryKey);
@@ -1075,7 +1075,7 @@ namespace QlmUIUtils
                                 {
                                     // Offset paging moves forward by the number of rows received.
                                     // For example, offset 200 plus 100 rows gives 300, which also
-                                    // becomes lastBatchID so the loop keeps going. RowOffset is
+                                    // becomes lastBatchID so the loop keeps going. LastOffset is
                                     // not reset here, so a later run starts where this one
                                     // stopped.
                                     table.LastOffset = table.LastOffset + batchDs.Tables[0].Rows.Count;

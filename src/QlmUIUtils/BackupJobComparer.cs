@@ -16,7 +16,7 @@ namespace QlmUIUtils
         /// <returns> an integer</returns>
         public int Compare(BackupJob? x, BackupJob? y)
         {
-            // A null job or a failing GetLastLogger call lands in the catch and compares as equal,
+            // A null job or a failing BackupLogger read lands in the catch and compares as equal,
             // so sorting never throws.
             try
             {

@@ -207,7 +207,7 @@ namespace QlmUIUtils
             if (m_webServiceProfileMgr.WebServiceProfiles.Count == 0)
                 m_webServiceProfileMgr.Load();
 
-            // An unknown or empty profile name is passed to the job as whatever FindProfile
+            // An unknown or empty profile name is passed to the job as whatever Find
             // returns. PerformBackup then refuses to run a job with no profile.
             WebServiceProfile wsp = m_webServiceProfileMgr.Find(webServiceProfile);
             retBackupJob = new BackupJob(
@@ -851,7 +851,7 @@ namespace QlmUIUtils
                     bBackupIsDone = true;
                 }
 
-                // The second pass uses the RecordedTime values updated by the runs above.
+                // The second pass uses the LastRun values updated by the runs above.
                 now = DateTime.Now;
                 foreach (BackupJob i in backupList)
                 {
@@ -1174,7 +1174,7 @@ namespace QlmUIUtils
                         statusStr = Utils.GetXmlElement(xmlNode, StringTable.GetString2(502029));
                         message = Utils.GetXmlElement(xmlNode, StringTable.GetString2(500994));
 
-                        // An empty time leaves RecordedTime as is, which the due check in
+                        // An empty time leaves LastRun as is, which the due check in
                         // PerformBackups measures from.
                         if (recordedTime.Length > 0)
                             bl.LastRun = DateTime.ParseExact(recordedTime, StringTable.GetString2(500467), null);

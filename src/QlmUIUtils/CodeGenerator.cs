@@ -243,7 +243,7 @@ namespace QlmUIUtils
                         {
                             codeInsert += string.Format(StringTable.GetString2(513503), indent, wsp.Name);
                             // This branch writes the profile URL here, where the C# branch uses
-                            // ProductNameReader.
+                            // wsp.ActiveUrl.
                             codeInsert += string.Format(StringTable.GetString2(513419), indent, wsp.Url);
                         }
 

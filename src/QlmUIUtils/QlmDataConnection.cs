@@ -302,7 +302,7 @@ namespace QlmUIUtils
                 vendorsMgr = new QlmVendorsMgr(null);
                 QlmLicenseLib.QlmLicense license = GetLicenseObject();
                 ok = vendorsMgr.InitializeVendors(license, CurrentWebServiceProfile.Url, ref response);
-                // Set whatever downloadVendors returned, so a failed download is not retried
+                // Set whatever InitializeVendors returned, so a failed download is not retried
                 // without force.
                 vendorsMgr.Initialized = true;
                 return ok;
@@ -518,9 +518,9 @@ namespace QlmUIUtils
         /// <param name="wsc">user credentials</param>
         public static void SetupProxyServer(QlmLicenseLib.QlmLicense license, QlmLicenseLib.QlmProxyData proxyData, QlmLicenseLib.WebServiceCredentials wsc)
         {
-            // There are two independent proxy settings. The server with its login and password
-            // applies when enabled, and the URL with its port applies when UseProxyUrl is set.
-            // Either, both or neither can apply.
+            // There are two proxy settings. The server with its login and password
+            // applies when enabled, and the URL with its port applies under the same UseProxy flag.
+            // Both or neither apply.
             if (proxyData != null)
             {
                 if (proxyData.UseProxy)
@@ -900,7 +900,7 @@ namespace QlmUIUtils
                     // fallback on old method.
                     license.GetServerInfo(string.Empty, out dbVersion, out _, out productsModified, out _);
                 }
-                // A version string that getVersion cannot parse is ignored, and serverVersion
+                // A version string that new Version cannot parse is ignored, and serverVersion
                 // stays 0.0.
                 if (!string.IsNullOrEmpty(strServerVersion))
                 {

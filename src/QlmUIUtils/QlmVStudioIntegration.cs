@@ -46,7 +46,7 @@ namespace QlmUIUtils
                 productName = "ActiveXLibName";
 
                 // The list is rebuilt here with the same three entries, so the earlier contents
-                // never reach UpdateIntegration; it always receives exactly these three relative
+                // never reach ConfigureVisualStudio; it always receives exactly these three relative
                 // paths.
                 locList.Clear();
                 locList.Add("..\\Dot Net DLL\\ClsDll");
@@ -69,7 +69,7 @@ namespace QlmUIUtils
                         ref enableShareResRequestsTask, ref enableRequestResourcesTask, ref enableShareLicFilesTask,
                         out causeMessage);
 
-                    // A cause message is only logged, never thrown, so UpdateIntegration still
+                    // A cause message is only logged, never thrown, so ConfigureVisualStudio still
                     // runs with whatever values the read left in the flags.
                     if (!string.IsNullOrEmpty(causeMessage))
                     {

@@ -472,8 +472,8 @@ namespace QlmUIUtils
         }
 
         /// <summary>
-        /// Returns true when the job should run now, and always leaves logger.NextStart updated. A
-        /// disabled task returns early and keeps its previous NextStart.
+        /// Returns true when the job should run now, and always leaves logger.NextRunDate updated. A
+        /// disabled task returns early and keeps its previous NextRunDate.
         /// </summary>
         public bool ComputeNextRunDate(DateTime now, StringBuilder sb)
         {

@@ -853,7 +853,7 @@ namespace QlmUIUtils
 
         /// <summary>
         /// Rewrites the whole log file for the given action types. UI and All go to the UI log
-        /// file; anything else goes to the background file. Every task must have a LogTask, because
+        /// file; anything else goes to the background file. Every task must have a ScheduledTaskLogger, because
         /// its fields are read without a null check. Errors are logged and then rethrown to the
         /// caller.
         /// </summary>
@@ -1084,7 +1084,7 @@ namespace QlmUIUtils
         }
 
         /// <summary>
-        /// Sets LogTask.NextRun and then refreshes nextTask from the soonest NextRun across all
+        /// Sets ScheduledTaskLogger.NextRunDate and then refreshes nextTask from the soonest NextRunDate across all
         /// tasks. ForceStartTime applies only to hourly and minute tasks; for those the task
         /// recalculates its own schedule. A task that has never run is scheduled from StartingOn
         /// and StartingAt. Any other task is scheduled at LastRun plus one interval.
@@ -1291,7 +1291,7 @@ namespace QlmUIUtils
                                 }
 
                                 // The non-short-circuit '|' means inTimeWindow alone is enough to
-                                // reach HasDateTimeArrived, whatever the day count or ForceRun
+                                // reach CheckStartCriteria, whatever the day count or ForceRun
                                 // say. The day count only matters when the task is outside its
                                 // action-type time window.
                                 if ((ts.Days >= task.RunEvery || task.ScheduledTaskLogger.ForceRunNow) | inTimeWindow)
