@@ -1505,7 +1505,7 @@ namespace QlmUIUtils
             // its result is kept and no new run starts.
             if (customersWorker.IsBusy)
             {
-                if (!WaitForCustomersRetrieval(60000))
+                if (!WaitForCustomersRetrieval(DefaultLoadCustomersTimeout))
                 {
                     // the previous retrieval did not finish in time so start over with a new worker
                     customersWorker.Abort();

@@ -297,7 +297,7 @@ namespace QlmUtils
 
             if (bUpgraded)
             {
-                m_settings.SettingsVersion = 2;
+                m_settings.SettingsVersion = QlmJsonSettings.CurrentVersion;
                 Save();
                 LogInfo(
                    116,
