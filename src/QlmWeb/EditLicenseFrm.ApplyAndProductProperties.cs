@@ -12,18 +12,18 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 		PelreBex.IsXmlArgument @is = new PelreBex.IsXmlArgument();
 		// Dashes are removed so a key typed or shown in grouped form compares equal to the stored
 		// ungrouped key.
-		string text = txtActivationKey.Text.Replace("-", "");
-		string text2 = txtComputerBoundKey.Text.Replace("-", "");
+		string activationKey = txtActivationKey.Text.Replace("-", "");
+		string computerKey = txtComputerBoundKey.Text.Replace("-", "");
 		@is.AddFullElement("licenseArguments");
 		// Keys and computer fields compare case-insensitively, so a change in letter case alone is
 		// not saved.
-		if (string.Compare(originalLicenseInfo.ActivationKey, text, ignoreCase: true) != 0)
+		if (string.Compare(originalLicenseInfo.ActivationKey, activationKey, ignoreCase: true) != 0)
 		{
-			@is.AddAttribute("ActivationKey", queriesMgr.FormatSqlValue("System.string", text));
+			@is.AddAttribute("ActivationKey", queriesMgr.FormatSqlValue("System.string", activationKey));
 		}
-		if (string.Compare(originalLicenseInfo.ComputerKey, text2, ignoreCase: true) != 0)
+		if (string.Compare(originalLicenseInfo.ComputerKey, computerKey, ignoreCase: true) != 0)
 		{
-			@is.AddAttribute("ComputerKey", queriesMgr.FormatSqlValue("System.string", text2));
+			@is.AddAttribute("ComputerKey", queriesMgr.FormatSqlValue("System.string", computerKey));
 		}
 		if (string.Compare(originalLicenseInfo.ComputerID, txtComputerId.Text, ignoreCase: true) != 0)
 		{
@@ -116,18 +116,18 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 			@is.AddAttribute("LegacyKey", queriesMgr.FormatSqlValue("System.string", txtLegacyKey.Text));
 		}
 		// With no affiliate selected, the value compared and saved is "None".
-		string text3 = "None";
+		string affiliateId = "None";
 		if (cboAffiliate.SelectedItem != null)
 		{
 			QlmServerUtils.QlmUserGroup qlmUserGroup = (QlmServerUtils.QlmUserGroup)cboAffiliate.SelectedItem;
 			if (qlmUserGroup != null)
 			{
-				text3 = qlmUserGroup.AffiliateID;
+				affiliateId = qlmUserGroup.AffiliateID;
 			}
 		}
-		if (string.Compare(originalLicenseInfo.AffiliateID, text3, ignoreCase: true) != 0)
+		if (string.Compare(originalLicenseInfo.AffiliateID, affiliateId, ignoreCase: true) != 0)
 		{
-			@is.AddAttribute("AffiliateID", queriesMgr.FormatSqlValue("System.string", text3));
+			@is.AddAttribute("AffiliateID", queriesMgr.FormatSqlValue("System.string", affiliateId));
 		}
 		if (string.Compare(originalLicenseInfo.OrderID, maskOrderID.Text, ignoreCase: false) != 0)
 		{
@@ -167,10 +167,10 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 		}
 		if (productProperties != null)
 		{
-			string value2 = productProperties.Serialize();
-			if (string.Compare(originalLicenseInfo.ProductProperties, value2, ignoreCase: false) != 0)
+			string serializedProperties = productProperties.Serialize();
+			if (string.Compare(originalLicenseInfo.ProductProperties, serializedProperties, ignoreCase: false) != 0)
 			{
-				@is.AddAttribute("Properties", queriesMgr.FormatSqlValue("System.string", value2));
+				@is.AddAttribute("Properties", queriesMgr.FormatSqlValue("System.string", serializedProperties));
 			}
 		}
 		if (string.Compare(txtBundleID.Text, originalLicenseInfo.BundleID, ignoreCase: true) != 0)
@@ -181,10 +181,10 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 		// then skipped and the rest of the save still goes ahead.
 		try
 		{
-			int num = (int)Enum.Parse(typeof(QlmLicenseLib.EComputerType), cboComputerType.Text);
-			if ((int)originalLicenseInfo.ComputerType != num)
+			int computerType = (int)Enum.Parse(typeof(QlmLicenseLib.EComputerType), cboComputerType.Text);
+			if ((int)originalLicenseInfo.ComputerType != computerType)
 			{
-				@is.AddAttribute("ComputerType", queriesMgr.FormatSqlValue("System.Int32", num.ToString()));
+				@is.AddAttribute("ComputerType", queriesMgr.FormatSqlValue("System.Int32", computerType.ToString()));
 			}
 		}
 		catch
@@ -194,10 +194,10 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 		// set.
 		try
 		{
-			int num2 = (int)Enum.Parse(typeof(QlmLicenseLib.EOrderStatus), cboOrderStatus.Text);
-			if ((int)originalLicenseInfo.OrderStatus != num2)
+			int orderStatus = (int)Enum.Parse(typeof(QlmLicenseLib.EOrderStatus), cboOrderStatus.Text);
+			if ((int)originalLicenseInfo.OrderStatus != orderStatus)
 			{
-				@is.AddAttribute("OrderStatus", queriesMgr.FormatSqlValue("System.Int32", num2.ToString()));
+				@is.AddAttribute("OrderStatus", queriesMgr.FormatSqlValue("System.Int32", orderStatus.ToString()));
 			}
 		}
 		catch
@@ -229,12 +229,12 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 		{
 			// The permission value comes from the Value of the selected radio item and is copied
 			// onto every computer property.
-			int num = (int)radioGroupComputerProperties.Properties.Items[radioGroupComputerProperties.SelectedIndex].Value;
+			int permissions = (int)radioGroupComputerProperties.Properties.Items[radioGroupComputerProperties.SelectedIndex].Value;
 			foreach (QlmServerUtils.QlmComputerProperty computerProperty in computerPropertyMgr.ComputerProperties)
 			{
 				// Each property is tied to the key as originally loaded, not to an edited key.
 				computerProperty.ActivationKey = originalLicenseInfo.ActivationKey;
-				computerProperty.Permissions = num;
+				computerProperty.Permissions = permissions;
 			}
 		}
 	}
@@ -304,19 +304,19 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 	/// </summary>
 	private bool ValidateNumLicenses(ref bool cancel)
 	{
-		bool flag = false;
-		int num = (int)spinNumberOfLicenses.Value;
-		if (num < 0)
+		bool valid = false;
+		int numLicenses = (int)spinNumberOfLicenses.Value;
+		if (numLicenses < 0)
 		{
 			spinNumberOfLicenses.Value = decimal.Zero;
 		}
-		int num2 = (int)spinAvailableLicenses.Value;
-		if (num2 < 0)
+		int availableLicenses = (int)spinAvailableLicenses.Value;
+		if (availableLicenses < 0)
 		{
 			spinAvailableLicenses.Value = decimal.Zero;
 		}
 		// Example: total 5 and available 6 blocks leaving the editor until one of them is changed.
-		if (num2 > num)
+		if (availableLicenses > numLicenses)
 		{
 			cancel = true;
 			errorProvider1.SetError(spinAvailableLicenses, "The number of available licenses cannot be greater than the number of licenses.");
@@ -324,16 +324,16 @@ public partial class EditLicenseFrm : DevExpress.XtraEditors.XtraForm
 		else
 		{
 			errorProvider1.SetError(spinAvailableLicenses, "");
-			flag = true;
+			valid = true;
 		}
 		// This rule runs after the first one and its message replaces the first, so a single-seat
 		// activated license shows this text.
-		if (num == 1 && !string.IsNullOrEmpty(txtComputerBoundKey.Text) && num2 > 0)
+		if (numLicenses == 1 && !string.IsNullOrEmpty(txtComputerBoundKey.Text) && availableLicenses > 0)
 		{
 			cancel = true;
 			errorProvider1.SetError(spinAvailableLicenses, "The number of available licenses cannot be set to 1 since the license is already activated. You can increase the Number of Licenses or deactivate the license.");
 		}
-		return flag;
+		return valid;
 	}
 
 	private void btnClearFloatingLicenseLocarion_Click(object sender, EventArgs e)
