@@ -244,7 +244,7 @@ public partial class EditAffiliatesFrm : XtraForm
     /// rows when the first affiliate gets focus. With no affiliates there is nothing to edit, so
     /// the editing controls are disabled instead.
     /// </summary>
-    private void HandleToolbarAction(object sender, EventArgs e)
+    private void FillGridsOnLoad(object sender, EventArgs e)
     {
         LoadProducts();
         LoadEmailTemplates(m_EmailTemplatesFolder);
@@ -760,7 +760,7 @@ public partial class EditAffiliatesFrm : XtraForm
         cancelButton.Click += OnCancelClicked;
         cancelButton.Bounds = new System.Drawing.Rectangle(12, 638, 360, 22);
         Controls.Add(cancelButton);
-        Load += HandleToolbarAction;
+        Load += FillGridsOnLoad;
         FormClosing += OnFormClosing;
         ClientSize = new System.Drawing.Size(680, 760);
         Name = "EditAffiliatesFrm";
