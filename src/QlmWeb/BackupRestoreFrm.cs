@@ -567,12 +567,12 @@ namespace QlmWeb
             gridControlBackups.DataSource = m_Mgr.BackupJobs;
             // The search is by description, so if two jobs share a description the first match
             // gets focus.
-            int I = FieldValueExists("Description", newJob.Name);
-            if (I == Int32.MinValue)
+            int rowHandle = FindRowHandle("Description", newJob.Name);
+            if (rowHandle == Int32.MinValue)
             {
                 return;
             }
-            gvBackups.FocusedRowHandle = I;
+            gvBackups.FocusedRowHandle = rowHandle;
         }
 
         public void barBtnDeleteBackup_ItemClick(object sender, EventArgs e)
@@ -1179,18 +1179,18 @@ namespace QlmWeb
             gridViewRecentBackups.RefreshRow(selectedRows[0]);
         }
 
-        int FieldValueExists(string field, string value)
+        int FindRowHandle(string field, string value)
         {
             // Int32.MinValue is the "not found" value when the column is missing; callers compare
             // against it. When the column exists, the search starts from that value as the
             // starting row handle.
-            int I = Int32.MinValue;
+            int rowHandle = Int32.MinValue;
             GridColumn column = gvBackups.Columns[field];
             if (column != null)
             {
-                I = gvBackups.LocateByDisplayText(I, column, value);
+                rowHandle = gvBackups.LocateByDisplayText(rowHandle, column, value);
             }
-            return I;
+            return rowHandle;
         }
 
         private void gvBackups_FocusedRowChanged(object sender, FocusedRowChangedEventArgs e)
