@@ -35,7 +35,7 @@ namespace IsUIUtils
 
 			int          selectedIndex;
 
-			selectedIndex = (int)SelectedIndices[0];
+			selectedIndex = SelectedIndices[0];
 
 			if (moveUp)
 			{

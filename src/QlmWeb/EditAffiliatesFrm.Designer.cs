@@ -75,7 +75,7 @@ namespace QlmWeb
             }
             else if (emailsData != null && emailsData.Tables.Count > 0)
             {
-                DataRow row = emailsData.Tables[0].Rows.Find((object)group.CustomerID);
+                DataRow row = emailsData.Tables[0].Rows.Find(group.CustomerID);
                 if (row != null)
                 {
                     object value = row[StringTable.GetString2(637722)];
@@ -113,7 +113,7 @@ namespace QlmWeb
         {
             int rowHandle = int.MinValue;
             GridColumn column = productGrid.Columns[field];
-            if ((object)column != null)
+            if (column != null)
             {
                 rowHandle = productGrid.LocateByValue(rowHandle, column, value);
             }
@@ -124,7 +124,7 @@ namespace QlmWeb
         {
             int rowHandle = int.MinValue;
             GridColumn column = emailTemplateGrid.Columns[field];
-            if ((object)column != null)
+            if (column != null)
             {
                 rowHandle = emailTemplateGrid.LocateByValue(rowHandle, column, value);
             }
@@ -135,7 +135,7 @@ namespace QlmWeb
         {
             int rowHandle = int.MinValue;
             GridColumn column = affiliatesGridView.Columns[field];
-            if ((object)column != null)
+            if (column != null)
             {
                 rowHandle = affiliatesGridView.LocateByValue(rowHandle, column, value);
             }

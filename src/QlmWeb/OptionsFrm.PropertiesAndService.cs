@@ -353,7 +353,7 @@ namespace QlmWeb
         private void UpdateServiceStatus(ServiceController sc)
         {
             sc.Refresh();
-            licenseLabel4.Text = string.Format(StringTable.GetString2(584942), (object)sc.Status);
+            licenseLabel4.Text = string.Format(StringTable.GetString2(584942), sc.Status);
             // The start and stop links stay disabled when the service option is off or the check
             // fails. In that case the status label above is still updated.
             if (!IsValidQueriesXmlFile() || !skipDailyTasksCheck.Checked)
