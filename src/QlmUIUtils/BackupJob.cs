@@ -840,8 +840,7 @@ namespace QlmUIUtils
                 {
                     StreamToStream(gzipStream, resultStream);
                 }
-                string result = Encoding.UTF8.GetString(resultStream.ToArray());
-                return result;
+                return Encoding.UTF8.GetString(resultStream.ToArray());
             }
         }
 

@@ -781,8 +781,7 @@ namespace QlmWeb
             {
                 return null;
             }
-            BackupJob job = (BackupJob)gvBackups.GetRow(selectedRows[0]);
-            return job;
+            return (BackupJob)gvBackups.GetRow(selectedRows[0]);
         }
 
         void btnRestoreJob_Click(object sender, EventArgs e)
