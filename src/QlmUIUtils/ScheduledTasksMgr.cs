@@ -1253,7 +1253,7 @@ namespace QlmUIUtils
 
                     // This may raise RunEvery to 5 before the scheduling checks below, so the new
                     // interval takes effect in this same pass.
-                    Checkmessages(task);
+                    ApplyHostedMinimumInterval(task);
 
                     Utils.logToEventLog(TelroNex.m_evtLog, string.Format("Environment - Process scheduled task {0}. Last run {1}.", task.Name, task.ScheduledTaskLogger.LastRun.ToString("yyyy-MM-ddTHH:mm:ss")), 70, m_source);
 
@@ -1414,7 +1414,7 @@ namespace QlmUIUtils
         /// The change is made on the task object itself, so it is kept if the task file is saved
         /// later. Profile lookup failures leave the task unchanged.
         /// </summary>
-        private void Checkmessages(ScheduledTask task)
+        private void ApplyHostedMinimumInterval(ScheduledTask task)
         {
             try
             {
