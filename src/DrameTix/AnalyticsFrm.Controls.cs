@@ -1,6 +1,6 @@
 namespace DrameTix
 {
-    // The controls AnalyticsFrm.9 (InitializeComponent) creates under names no other piece declares.
+    // The controls InitializeComponent (AnalyticsFrm.InitializeComponent.cs) creates under names no other piece declares.
     public partial class AnalyticsFrm
     {
         private DevExpress.XtraEditors.HyperLinkEdit breakdownZoomInLink;
