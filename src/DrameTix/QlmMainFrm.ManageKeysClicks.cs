@@ -12,7 +12,7 @@ namespace DrameTix
         /// Unlike the others, this handler takes plain EventArgs, so it can be wired to any event
         /// with the standard signature, not only ribbon item clicks.
         /// </summary>
-        private void OnFirstItemClick(object sender, EventArgs e)
+        private void OnSelectAllClick(object sender, EventArgs e)
         {
             // Every handler keeps the same three-step order: switch the busy state on, hand the
             // click to its own holder together with the key management view, then switch the busy
@@ -21,33 +21,33 @@ namespace DrameTix
             // The original sender and event args are passed on unchanged, so the holder sees
             // exactly which item was clicked.
             manageKeysFrm.barBtnSelectAll_ItemClick(sender, e as ItemClickEventArgs);
-            // The busy state is switched on through Holder307 but off through Holder282. Keep
-            // these two calls paired when changing either one.
+            // The busy state is switched on through ShowForm but off through UpdateBarItemVisibility.
+            // Keep these two calls paired when changing either one.
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnSecondItemClick(object sender, ItemClickEventArgs e)
+        private void OnUnselectAllClick(object sender, ItemClickEventArgs e)
         {
             ShowForm(manageKeysFrm, true);
             manageKeysFrm.barBtnUnselectAll_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnThirdItemClick(object sender, ItemClickEventArgs e)
+        private void OnAdvancedFilterClick(object sender, ItemClickEventArgs e)
         {
             ShowForm(manageKeysFrm, true);
             manageKeysFrm.barBtnAdvancedFilter_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnFourthItemClick(object sender, ItemClickEventArgs e)
+        private void OnSaveAsViewClick(object sender, ItemClickEventArgs e)
         {
             ShowForm(manageKeysFrm, true);
             manageKeysFrm.statusBarButtonSaveAsView_ItemClick(sender, e);
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnFifthItemClick(object sender, ItemClickEventArgs e)
+        private void OnDeleteViewClick(object sender, ItemClickEventArgs e)
         {
             ShowForm(manageKeysFrm, true);
             manageKeysFrm.statusBarButtonDeleteView_ItemClick(sender, e);
@@ -58,7 +58,7 @@ namespace DrameTix
         /// Items six to fifteen all repeat this gate. When the key is not valid, the click is
         /// dropped silently: its holder never sees it and the view is left untouched.
         /// </summary>
-        private void OnSixthItemClick(object sender, ItemClickEventArgs e)
+        private void OnLicenseActivateClick(object sender, ItemClickEventArgs e)
         {
             // The live key check runs before the busy state is switched on, so a rejected click
             // returns without the form ever entering the busy state and there is nothing to switch
@@ -74,7 +74,7 @@ namespace DrameTix
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnSeventhItemClick(object sender, ItemClickEventArgs e)
+        private void OnLicenseCreateClick(object sender, ItemClickEventArgs e)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
@@ -85,7 +85,7 @@ namespace DrameTix
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnEighthItemClick(object sender, ItemClickEventArgs e)
+        private void OnLicenseEditClick(object sender, ItemClickEventArgs e)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
@@ -96,7 +96,7 @@ namespace DrameTix
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnNinthItemClick(object sender, ItemClickEventArgs e)
+        private void OnLicenseReleaseClick(object sender, ItemClickEventArgs e)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
@@ -107,7 +107,7 @@ namespace DrameTix
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnTenthItemClick(object sender, ItemClickEventArgs e)
+        private void OnRenewSubscriptionClick(object sender, ItemClickEventArgs e)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
@@ -118,7 +118,7 @@ namespace DrameTix
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnEleventhItemClick(object sender, ItemClickEventArgs e)
+        private void OnCreateTrialKeyClick(object sender, ItemClickEventArgs e)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
@@ -129,7 +129,7 @@ namespace DrameTix
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnTwelfthItemClick(object sender, ItemClickEventArgs e)
+        private void OnBulkEditClick(object sender, ItemClickEventArgs e)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
@@ -140,7 +140,7 @@ namespace DrameTix
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnThirteenthItemClick(object sender, ItemClickEventArgs e)
+        private void OnLicenseDeleteClick(object sender, ItemClickEventArgs e)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
@@ -151,7 +151,7 @@ namespace DrameTix
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnFourteenthItemClick(object sender, ItemClickEventArgs e)
+        private void OnGlobalSearchClick(object sender, ItemClickEventArgs e)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
@@ -162,7 +162,7 @@ namespace DrameTix
             UpdateBarItemVisibility(manageKeysFrm, false);
         }
 
-        private void OnFifteenthItemClick(object sender, ItemClickEventArgs e)
+        private void OnLicenseUpgradeClick(object sender, ItemClickEventArgs e)
         {
             if (!(qlmWebUtils != null && qlmWebUtils.ConnectionOk))
             {
