@@ -21,7 +21,7 @@ namespace DrameTix
 		const string c_stericcryptFrmXmlDocType = "<!DOCTYPE HTML PUBLIC \"-//W3C//DTD HTML 4.0 Transitional//EN\">\r\n\r\n";
 
 
-		private bool cypt_docUpdated;
+		private bool isDirty;
 		private bool m_DocUpdated;
 		private IContainer components;
 
@@ -210,9 +210,9 @@ namespace DrameTix
 		/// This is the unsaved-changes flag. Key presses set it, a save clears it, and FormClosing
 		/// reads it to decide whether to prompt.
 		/// </summary>
-		private bool cypt {
-			get { return cypt_docUpdated; }
-			set { cypt_docUpdated = value; }
+		private bool IsDirty {
+			get { return isDirty; }
+			set { isDirty = value; }
 		}
 
 		/// <summary>
@@ -308,9 +308,9 @@ namespace DrameTix
 		{
 			string strMsg = string.Empty;
 
-			// The prompt only appears while cypt is true. A save clears it, so closing right after
+			// The prompt only appears while IsDirty is true. A save clears it, so closing right after
 			// save-and-close does not ask again.
-			if (cypt == true)
+			if (IsDirty == true)
 			{
 				DialogResult intResult;
 
@@ -335,7 +335,7 @@ namespace DrameTix
 		/// </summary>
 		private void richEditControl1_DocumentChanged(object sender, EventArgs e)
 		{
-			cypt = true;
+			IsDirty = true;
 		}
 
 
@@ -353,7 +353,7 @@ namespace DrameTix
 				e.KeyValue == 46 ||
 				e.KeyValue == 8)
 			{
-				cypt = true;
+				IsDirty = true;
 			}
 		}
 
@@ -375,16 +375,16 @@ namespace DrameTix
 		{
 			// No Filter is set, so FilterIndex has nothing to select and any file type can be
 			// picked. The dialog is not disposed after use.
-			OpenFileDialog cypt_file_dialog = new OpenFileDialog();
-			cypt_file_dialog.Title = "Open File";
-			cypt_file_dialog.FilterIndex = 1;
-			cypt_file_dialog.RestoreDirectory = true;
+			OpenFileDialog fileDialog = new OpenFileDialog();
+			fileDialog.Title = "Open File";
+			fileDialog.FilterIndex = 1;
+			fileDialog.RestoreDirectory = true;
 
-			if (cypt_file_dialog.ShowDialog() == DialogResult.OK)
+			if (fileDialog.ShowDialog() == DialogResult.OK)
 			{
-				// Loading a file does not set cypt. After opening a file, closing the form does
+				// Loading a file does not set IsDirty. After opening a file, closing the form does
 				// not prompt unless the user has typed something.
-				this.richEditControl1.LoadDocument(cypt_file_dialog.FileName);
+				this.richEditControl1.LoadDocument(fileDialog.FileName);
 			}
 		}
 		#endregion
@@ -417,7 +417,7 @@ namespace DrameTix
 
 			// Clearing the dirty flag here is what stops FormClosing from prompting when
 			// barButtonItem3 calls Close straight after this save.
-			cypt = false;
+			IsDirty = false;
 			// Once any save has run, DocumentUpdated stays true for the life of the form. Nothing
 			// in this class ever sets it back to false.
 			this.DocumentUpdated = true;
