@@ -350,8 +350,8 @@ namespace DrameTix
 			// Backspace at the start of the text.
 			if (char.IsLetterOrDigit((char)e.KeyValue) == true ||
 				char.IsWhiteSpace((char)e.KeyValue) == true ||
-				e.KeyValue == 46 ||
-				e.KeyValue == 8)
+				e.KeyCode == Keys.Delete ||
+				e.KeyCode == Keys.Back)
 			{
 				IsDirty = true;
 			}
