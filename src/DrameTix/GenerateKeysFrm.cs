@@ -576,7 +576,7 @@ namespace DrameTix
       DrameTix.Properties.Settings.Default.generateKeyFeatures = GetSelectedFeatures();
       LicenseChoice selectedItem = (LicenseChoice)cmbLicenseType.SelectedItem;
       // The license type is stored as its enum value cast to char. Load casts it back through
-      // cfz.bcsj.
+      // FindLicenseChoice.
       DrameTix.Properties.Settings.Default.generateKeyLicenseType = (char) (int) selectedItem.LicenseType;
       DrameTix.Properties.Settings.Default.generateKeyNumKeys = (int)spinMaxUsedCodes.Value;
       DrameTix.Properties.Settings.Default.generateKeyProduct = cmbProduct.Text;
