@@ -51,7 +51,7 @@ namespace DrameTix
                 foreach (var p in resultSet)
                 {
                     SeriesPoint point = new SeriesPoint(p.DataGroupName, p.Value);
-                    // A point is added here only when aggregateSitesFeatureValue returns false, so
+                    // A point is added here only when MergeMatchingPoint returns false, so
                     // every point it handles is left out by this loop.
                     if (!MergeMatchingPoint(ser, point))
                         ser.Points.Add(point);
