@@ -12,7 +12,7 @@ using PelreBex;
 namespace QlmServerUtils
 {
     /// <summary>
-    /// Holds the product catalogue keyed by each product's UniqueKey. Every method that reads or
+    /// Holds the product catalogue keyed by each product's UniqueName(). Every method that reads or
     /// changes the list through an enumerator or indexer takes ProductsLock, except
     /// FindLatestProductVersion, ProductExists, RemoveProduct and GetModifiedProducts.
     /// </summary>
@@ -80,7 +80,7 @@ namespace QlmServerUtils
         private DateTime m_dtFileLastModifiedUtc = DateTime.MinValue;
 
         /// <summary>
-        /// Keyed by QlmProduct.UniqueKey, so adding a product whose key is already present replaces
+        /// Keyed by QlmProduct.UniqueName(), so adding a product whose key is already present replaces
         /// the earlier entry rather than adding a second one.
         /// </summary>
         private SortedList<string, QlmProduct> m_htProducts = new SortedList<string, QlmProduct>();
@@ -167,7 +167,7 @@ namespace QlmServerUtils
                 foreach (QlmProduct product in productMgr.Products.Values)
                 {
                     QlmProduct fromProduct = new(product, deselectFeatures);
-                    // The copy is stored under the source product's UniqueKey, so the new list
+                    // The copy is stored under the source product's UniqueName(), so the new list
                     // keeps the same keys and order as the source.
                     this.m_htProducts[product.UniqueName()] = fromProduct;
                 }
@@ -412,7 +412,7 @@ namespace QlmServerUtils
 
         /// <summary>
         /// Merges rows into the existing list without clearing it, overwriting entries with the
-        /// same UniqueKey. Returns true when the data set is empty or has no tables.
+        /// same UniqueName(). Returns true when the data set is empty or has no tables.
         /// </summary>
         /// <summary>
         /// Keeps the file about to be overwritten as filename + extension.
@@ -1524,7 +1524,7 @@ namespace QlmServerUtils
         }
 
         /// <summary>
-        /// Adds or replaces by UniqueKey; a product with an existing key overwrites the earlier one
+        /// Adds or replaces by UniqueName(); a product with an existing key overwrites the earlier one
         /// without error.
         /// </summary>
         public bool AddProduct(QlmProduct product)
