@@ -1098,7 +1098,7 @@ namespace QlmServerUtils
                 bool anythingUpdated = false;
                 // Products to remove are collected first and removed after the loop, because a
                 // SortedList cannot be changed while its values are being enumerated.
-                List<QlmProduct> olddel = new List<QlmProduct>();
+                List<QlmProduct> productsToRemove = new List<QlmProduct>();
 
                 object @lock = ProductsLock;
                 bool lockTaken = false;
@@ -1110,20 +1110,20 @@ namespace QlmServerUtils
                     {
                         if (current.Status == QlmProduct.EProductStatus.DeletedUploaded)
                         {
-                            olddel.Add(current);
+                            productsToRemove.Add(current);
                             anythingUpdated = true;
                         }
                         else
                         {
                             if (current.Status == QlmProduct.EProductStatus.Deleted)
                             {
-                                olddel.Add(current);
+                                productsToRemove.Add(current);
                                 anythingUpdated = true;
                             }
                         }
                     }
 
-                    foreach (QlmProduct current in olddel)
+                    foreach (QlmProduct current in productsToRemove)
                     {
                         this.Products.Remove(current.UniqueName());
                     }
