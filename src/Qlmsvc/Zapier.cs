@@ -184,20 +184,20 @@ namespace Qlmsvc
                             NameValueCollection nVCollection = new NameValueCollection();
                             AddPropertyIfPresent( nVCollection, value2, "email", "email" );
                             string to = GetValue( value2, "to" );
-                            string kak = GetValue( value2, "activation_key" );
+                            string activationKey = GetValue( value2, "activation_key" );
                             string strTo = string.Empty;
                             if ( string.IsNullOrEmpty( to ) == false )
                             {
                                 strTo = to;
                             }
 
-                            if ( string.IsNullOrEmpty( kak ) == false )
+                            if ( string.IsNullOrEmpty( activationKey ) == false )
                             {
                                 if ( string.IsNullOrEmpty( strTo ) == false )
                                 {
                                     strTo = strTo + ";";
                                 }
-                                strTo = strTo + kak;
+                                strTo = strTo + activationKey;
                             }
                             nVCollection.Add( "TO", strTo );
 
