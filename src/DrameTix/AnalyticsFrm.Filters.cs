@@ -432,21 +432,21 @@ public partial class AnalyticsFrm : XtraForm
 #endif
 
     /// <summary>
-    /// Despite its name this removes the handlers. Call it before changing the filter controls from
-    /// code, so the changes don't start handlers, then call UnsubscribeFilters to attach them
+    /// Removes the handlers. Call it before changing the filter controls from
+    /// code, so the changes don't start handlers, then call AttachFilterHandlers to attach them
     /// again.
     /// </summary>
-    private void SubscribeFilters()
+    private void DetachFilterHandlers()
     {
         actionFilter.EditValueChanged -= ExportFieldsClick;
         VersionCombo.SelectedIndexChanged -= ApplyVersionSelection;
     }
 
     /// <summary>
-    /// Despite its name this attaches the handlers again. Pair each call with one call to
-    /// SubscribeFilters, or the handlers are attached twice and run twice.
+    /// Attaches the handlers again. Pair each call with one call to
+    /// DetachFilterHandlers, or the handlers are attached twice and run twice.
     /// </summary>
-    private void UnsubscribeFilters()
+    private void AttachFilterHandlers()
     {
         VersionCombo.SelectedIndexChanged += ApplyVersionSelection;
         actionFilter.EditValueChanged += ExportFieldsClick;

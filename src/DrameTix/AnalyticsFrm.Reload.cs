@@ -29,14 +29,14 @@ namespace DrameTix
         /// <summary>The filter handlers are detached while the reload sets the filter controls from code.</summary>
         void BeginReload()
         {
-            SubscribeFilters();
+            DetachFilterHandlers();
             ProductFilter.EditValueChanged -= OnProductFilterChanged;
         }
 
         void EndReload()
         {
             ProductFilter.EditValueChanged += OnProductFilterChanged;
-            UnsubscribeFilters();
+            AttachFilterHandlers();
         }
 
         /// <summary>The installs of the selected period and products, read from the server of the form's profile.</summary>
