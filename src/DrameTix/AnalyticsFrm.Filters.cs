@@ -438,7 +438,7 @@ public partial class AnalyticsFrm : XtraForm
     /// </summary>
     private void DetachFilterHandlers()
     {
-        actionFilter.EditValueChanged -= ExportFieldsClick;
+        actionFilter.EditValueChanged -= OnLicenseModelFilterChanged;
         VersionCombo.SelectedIndexChanged -= ApplyVersionSelection;
     }
 
@@ -449,6 +449,6 @@ public partial class AnalyticsFrm : XtraForm
     private void AttachFilterHandlers()
     {
         VersionCombo.SelectedIndexChanged += ApplyVersionSelection;
-        actionFilter.EditValueChanged += ExportFieldsClick;
+        actionFilter.EditValueChanged += OnLicenseModelFilterChanged;
     }
 }

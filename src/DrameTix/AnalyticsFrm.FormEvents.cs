@@ -214,7 +214,7 @@ namespace DrameTix
         /// Saves the checked field list as a string before refreshing, so the refresh sees the new
         /// selection.
         /// </summary>
-        private void ExportFieldsClick(object sender, EventArgs e)
+        private void OnLicenseModelFilterChanged(object sender, EventArgs e)
         {
             DrameTix.Properties.Settings.Default.analyticsLastLicenseModel = Convert.ToString(actionFilter.EditValue);
             LoadActiveTrials();
