@@ -39,7 +39,7 @@ namespace DrameTix
                     .Select(g => new { family = g.Key.family, version = g.Key.version, count = g.Count() });
                 foreach (var item in installsPerVersion)
                 {
-                    SeriesPoint seriesPoint = new SeriesPoint(String.Concat(item.family, StringTable.GetString2(88550), item.version), new double[] { ((double)item.count) });
+                    SeriesPoint seriesPoint = new SeriesPoint(String.Concat(item.family, StringTable.GetString2(88550), item.version), new double[] { item.count });
                     // A point is only added when this check returns false, so points it rejects
                     // never reach the series.
                     if (!MergeMatchingPoint(series, seriesPoint))
