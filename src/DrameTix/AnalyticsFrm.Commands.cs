@@ -154,13 +154,13 @@ namespace DrameTix
                 {
                     text = Convert.ToString(gridGroupRowInfo.Column);
                 }
-                int num = 0;
-                // num is filled by the call for this group row and then shown in the label next to
+                int childRowCount = 0;
+                // childRowCount is filled by the call for this group row and then shown in the label next to
                 // the group text.
-                num = gridView.GetChildRowCount(e.RowHandle);
+                childRowCount = gridView.GetChildRowCount(e.RowHandle);
                 // The label is only set when every step above succeeds. Any exception is logged
                 // and the default group text stays.
-                gridGroupRowInfo.GroupText = string.Format(StringTable.GetString2(97356), text, gridGroupRowInfo.GroupValueText, num);
+                gridGroupRowInfo.GroupText = string.Format(StringTable.GetString2(97356), text, gridGroupRowInfo.GroupValueText, childRowCount);
             }
             catch (Exception ex)
             {

@@ -126,7 +126,7 @@ public partial class AnalyticsFrm : XtraForm
         try
         {
             ComboBoxItemCollection items = oComboBox.Properties.Items;
-            int num = 0;
+            int index = 0;
             strComboBoxTextToSelect = strComboBoxTextToSelect.ToUpper();
             IEnumerator enumerator = items.GetEnumerator();
             try
@@ -135,10 +135,10 @@ public partial class AnalyticsFrm : XtraForm
                 {
                     if (((string)enumerator.Current).ToUpper() == strComboBoxTextToSelect)
                     {
-                        IsThreadHelperClass.SafeSetInt(oComboBox, num);
+                        IsThreadHelperClass.SafeSetInt(oComboBox, index);
                         return;
                     }
-                    num++;
+                    index++;
                 }
             }
             finally
@@ -332,11 +332,11 @@ public partial class AnalyticsFrm : XtraForm
     {
         // Stays true only while no item has been seen unchecked. Any unchecked item clears it in
         // the second pass, so the text is kept.
-        bool flag = true;
+        bool allChecked = true;
         string text = string.Empty;
         // Names that have at least one unchecked item. For such a product only some editions are
         // chosen, so each checked edition is written out on its own.
-        Hashtable hashtable = new Hashtable();
+        Hashtable partlyCheckedNames = new Hashtable();
         IEnumerator enumerator = oCcbo.Properties.Items.GetEnumerator();
         try
         {
@@ -346,9 +346,9 @@ public partial class AnalyticsFrm : XtraForm
                 var val = (QlmProduct)checkedListBoxItem.Value;
                 if (checkedListBoxItem.CheckState != CheckState.Checked)
                 {
-                    if (!hashtable.ContainsKey(val.Name))
+                    if (!partlyCheckedNames.ContainsKey(val.Name))
                     {
-                        hashtable.Add(val.Name, val);
+                        partlyCheckedNames.Add(val.Name, val);
                     }
                 }
             }
@@ -362,7 +362,7 @@ public partial class AnalyticsFrm : XtraForm
         }
         // Names already written as a whole product, so later checked items of the same name add
         // nothing more.
-        Hashtable hashtable2 = new Hashtable();
+        Hashtable writtenNames = new Hashtable();
         enumerator = oCcbo.Properties.Items.GetEnumerator();
         try
         {
@@ -372,7 +372,7 @@ public partial class AnalyticsFrm : XtraForm
                 if (checkedListBoxItem2.CheckState == CheckState.Checked)
                 {
                     var val2 = (QlmProduct)checkedListBoxItem2.Value;
-                    if (hashtable2.ContainsKey(val2.Name))
+                    if (writtenNames.ContainsKey(val2.Name))
                     {
                         continue;
                     }
@@ -383,18 +383,18 @@ public partial class AnalyticsFrm : XtraForm
                     // Partly checked product: one clause per checked item, with name, edition and
                     // major version. For example, if only one of two editions of a product is
                     // checked, only that edition is named.
-                    if (hashtable.ContainsKey(val2.Name))
+                    if (partlyCheckedNames.ContainsKey(val2.Name))
                     {
                         text += string.Format(ResourceAnalytics.EDITION_MOST_PRODUCT, val2.Name, val2.MinorVersion, val2.MajorVersion);
                     }
                     else
                     {
                         text += string.Format(ResourceAnalytics.EDITION_MOST_EDITION, val2.Name);
-                        hashtable2.Add(val2.Name, val2);
+                        writtenNames.Add(val2.Name, val2);
                     }
                     continue;
                 }
-                flag = false;
+                allChecked = false;
             }
         }
         finally
@@ -406,7 +406,7 @@ public partial class AnalyticsFrm : XtraForm
         }
         // With all items checked, or with no items at all, the text is thrown away and the result
         // is empty.
-        if (flag)
+        if (allChecked)
         {
             text = string.Empty;
         }
