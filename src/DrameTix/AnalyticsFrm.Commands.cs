@@ -203,10 +203,10 @@ namespace DrameTix
         // apply
         void ApplyFilters()
         {
-            DrameTix.Properties.Settings.Default.analyticsLastDayFilter = SelectedProduct.DaysFilter;
-            DrameTix.Properties.Settings.Default.analyticsLastDateFieldFilter = SelectedProduct.DateFieldFilter;
-            DrameTix.Properties.Settings.Default.trialAnalyticsLastDayFilter = TitleSource.DaysFilter;
-            DrameTix.Properties.Settings.Default.trialAnalyticsLastDateFieldFilter = TitleSource.DateFieldFilter;
+            DrameTix.Properties.Settings.Default.analyticsLastDayFilter = SelectedPeriod.DaysFilter;
+            DrameTix.Properties.Settings.Default.analyticsLastDateFieldFilter = SelectedPeriod.DateFieldFilter;
+            DrameTix.Properties.Settings.Default.trialAnalyticsLastDayFilter = SelectedTrialPeriod.DaysFilter;
+            DrameTix.Properties.Settings.Default.trialAnalyticsLastDateFieldFilter = SelectedTrialPeriod.DateFieldFilter;
             DrameTix.Properties.Settings.Default.analyticsLastLicenseModel = Convert.ToString(actionFilter.EditValue);
             DrameTix.Properties.Settings.Default.trialAnalyticsProductFilter = Convert.ToString(ProductFilter.EditValue);
             // Only a start date that differs from DateTime.MinValue is written to the settings, so
@@ -297,18 +297,18 @@ namespace DrameTix
             {
                 string text = Convert.ToString(periodCombo.SelectedItem);
                 // The first product whose name matches the period combo text wins. If none
-                // matches, SelectedProduct keeps its previous value.
-                foreach (SearchItem item in ProductList)
+                // matches, SelectedPeriod keeps its previous value.
+                foreach (SearchItem item in PeriodPresets)
                 {
                     if (item.name == text)
                     {
-                        SelectedProduct = item;
+                        SelectedPeriod = item;
                         break;
                     }
                 }
                 // For a custom search the refresh only happens when the check returns true;
                 // otherwise the form keeps its old data.
-                if (SelectedProduct.SearchKind == SearchItem.SearchKindType.Custom)
+                if (SelectedPeriod.SearchKind == SearchItem.SearchKindType.Custom)
                 {
                     if (!PickDateRange())
                     {
@@ -331,12 +331,12 @@ namespace DrameTix
         {
             // The day count is derived from the picked dates only for a custom search. For other
             // kinds, DaysFilter keeps its preset value.
-            if (SelectedProduct.SearchKind == SearchItem.SearchKindType.Custom)
+            if (SelectedPeriod.SearchKind == SearchItem.SearchKindType.Custom)
             {
                 // The day count is truncated toward zero by the int cast, so a range of 6 days and
                 // 20 hours gives 6. An end date before the start date gives a negative count.
                 TimeSpan timeSpan = EndDate - StartDate;
-                SelectedProduct.DaysFilter = (int)timeSpan.TotalDays;
+                SelectedPeriod.DaysFilter = (int)timeSpan.TotalDays;
             }
         }
         // -------------------------------------------------------

@@ -103,7 +103,7 @@ namespace DrameTix
                 // The second series uses this filter with a model clause appended, while the
                 // license-model chart rebuilds it afresh further down. The reassignment below
                 // therefore does not leak into the other charts.
-                arg_Between = BuildDateFilter(SelectedProduct, StringTable.GetString2(51303), false, true);
+                arg_Between = BuildDateFilter(SelectedPeriod, StringTable.GetString2(51303), false, true);
 
                 ConfigureDiagram(UsageChart, StringTable.GetString2(50101), StringTable.GetString2(50061), mediumFont, "", "");
                 SetChartTitles(UsageChart, StringTable.GetString2(45114), StringTable.GetString2(45058));
@@ -173,7 +173,7 @@ namespace DrameTix
 
                 // The filter is rebuilt here because arg_Between was extended with the model
                 // clause above.
-                arg_Between = BuildDateFilter(SelectedProduct, StringTable.GetString2(51303), false, true);
+                arg_Between = BuildDateFilter(SelectedPeriod, StringTable.GetString2(51303), false, true);
 
                 FillSeriesFromAnalytics(analytics, lastAccessChart,
                     arg_Between, instLicenseModelSeries, StringTable.GetString2(54367), StringTable.GetString2(49988));
@@ -199,7 +199,7 @@ namespace DrameTix
                 analytics = new QlmAnalytics(CreateLicense());
 
                 string filter;
-                filter = BuildDateFilter(SelectedProduct, StringTable.GetString2(61189), false, true);
+                filter = BuildDateFilter(SelectedPeriod, StringTable.GetString2(61189), false, true);
 
                 AddTrialSeries(analytics, BreakdownChart,
                     filter, StringTable.GetString2(61226));
@@ -300,7 +300,7 @@ namespace DrameTix
                 string filter;
                 // The grid uses the local-view date format for the row query. The count query
                 // below uses the server format, so the two filters are built separately.
-                filter = BuildDateFilter(SelectedProduct, StringTable.GetString2(58485), true, true);
+                filter = BuildDateFilter(SelectedPeriod, StringTable.GetString2(58485), true, true);
 
                 string strFootNote;
                 ReportDataSet = analytics.GetInstalls(filter, out strFootNote);
@@ -311,7 +311,7 @@ namespace DrameTix
                     // then keeps its earlier value.
                     try
                     {
-                        string countFilter = BuildDateFilter(SelectedProduct, StringTable.GetString2(58485), false, true);
+                        string countFilter = BuildDateFilter(SelectedPeriod, StringTable.GetString2(58485), false, true);
                         m_rows = analytics.GetInstalls(countFilter, out strFootNote).Tables[0].Rows.Count;
                     }
                     catch
@@ -363,7 +363,7 @@ namespace DrameTix
                 DataSet _active_trialsDS = null;
 
                 string filter;
-                filter = BuildDateFilter(SelectedProduct, StringTable.GetString2(57632), true, true);
+                filter = BuildDateFilter(SelectedPeriod, StringTable.GetString2(57632), true, true);
 
                 string strFootNote;
                 _active_trialsDS = analytics.GetInstalls(filter, out strFootNote);

@@ -62,15 +62,15 @@ public partial class AnalyticsFrm : XtraForm
         try
         {
             // Match against the last day filter used. If nothing matches, the combo
-            // shows the all-products entry and SelectedProduct is left as it was.
-            SearchItem qlmProduct = (from p in ProductList
+            // shows the all-products entry and SelectedPeriod is left as it was.
+            SearchItem lastPeriod = (from p in PeriodPresets
                 where p.DaysFilter == DrameTix.Properties.Settings.Default.analyticsLastDayFilter
                 orderby p.name
                 select p).FirstOrDefault();
-            if (qlmProduct != null)
+            if (lastPeriod != null)
             {
-                SelectedProduct = qlmProduct;
-                IsThreadHelperClass.SafeObjText(this, periodCombo, qlmProduct.name);
+                SelectedPeriod = lastPeriod;
+                IsThreadHelperClass.SafeObjText(this, periodCombo, lastPeriod.name);
             }
             else
             {
@@ -421,7 +421,7 @@ public partial class AnalyticsFrm : XtraForm
     /// </summary>
     private string BuildVersionFilterText()
     {
-        string text = MinorVersionsToWhereClause(this, TitleSource, ResourceAnalytics.ALL_MINOR_VERSIONS, bMultipleSelect: false, bSolution: false);
+        string text = MinorVersionsToWhereClause(this, SelectedTrialPeriod, ResourceAnalytics.ALL_MINOR_VERSIONS, bMultipleSelect: false, bSolution: false);
         string text2 = GetSrvSolutionsFromUi(this, actionFilter);
         if (!string.IsNullOrEmpty(text2))
         {
@@ -439,7 +439,7 @@ public partial class AnalyticsFrm : XtraForm
     private void DetachFilterHandlers()
     {
         actionFilter.EditValueChanged -= OnLicenseModelFilterChanged;
-        VersionCombo.SelectedIndexChanged -= ApplyVersionSelection;
+        VersionCombo.SelectedIndexChanged -= ApplyTrialPeriodSelection;
     }
 
     /// <summary>
@@ -448,7 +448,7 @@ public partial class AnalyticsFrm : XtraForm
     /// </summary>
     private void AttachFilterHandlers()
     {
-        VersionCombo.SelectedIndexChanged += ApplyVersionSelection;
+        VersionCombo.SelectedIndexChanged += ApplyTrialPeriodSelection;
         actionFilter.EditValueChanged += OnLicenseModelFilterChanged;
     }
 }

@@ -112,23 +112,23 @@ namespace DrameTix
         }
 
         /// <summary>
-        /// Finds the entry in ProductList whose name matches the combo text. If none matches,
-        /// SelectedProduct keeps its previous value.
+        /// Finds the entry in PeriodPresets whose name matches the combo text. If none matches,
+        /// SelectedPeriod keeps its previous value.
         /// </summary>
-        private void ApplyProductSelection()
+        private void ApplyPeriodSelection()
         {
             try
             {
-                string selectedCompany = Convert.ToString(periodCombo.SelectedItem);
-                var enumerator = ProductList.GetEnumerator();
+                string selectedName = Convert.ToString(periodCombo.SelectedItem);
+                var enumerator = PeriodPresets.GetEnumerator();
                 try
                 {
                     while (enumerator.MoveNext())
                     {
-                        var company = enumerator.Current;
-                        if (company.name == selectedCompany)
+                        var period = enumerator.Current;
+                        if (period.name == selectedName)
                         {
-                            SelectedProduct = company;
+                            SelectedPeriod = period;
                             // Stops at the first match, so duplicate names resolve to the earliest
                             // entry in the list.
                             break;
@@ -141,7 +141,7 @@ namespace DrameTix
                 }
                 // A Custom entry must pass the check on this form before the refresh runs; if the
                 // check fails, nothing is refreshed.
-                if (SelectedProduct.SearchKind == SearchItem.SearchKindType.Custom && !PickDateRange())
+                if (SelectedPeriod.SearchKind == SearchItem.SearchKindType.Custom && !PickDateRange())
                 {
                     return;
                 }
@@ -154,23 +154,23 @@ namespace DrameTix
         }
 
         /// <summary>
-        /// Does the same lookup as ApplyProductSelection but stores the match in TitleSource and
+        /// Does the same lookup as ApplyPeriodSelection but stores the match in SelectedTrialPeriod and
         /// uses a different refresh routine.
         /// </summary>
-        private void ApplyVersionSelection(object sender, EventArgs e)
+        private void ApplyTrialPeriodSelection(object sender, EventArgs e)
         {
             try
             {
-                string selectedCompany = Convert.ToString(VersionCombo.SelectedItem);
-                var enumerator = ProductList.GetEnumerator();
+                string selectedName = Convert.ToString(VersionCombo.SelectedItem);
+                var enumerator = PeriodPresets.GetEnumerator();
                 try
                 {
                     while (enumerator.MoveNext())
                     {
-                        var company = enumerator.Current;
-                        if (company.name == selectedCompany)
+                        var period = enumerator.Current;
+                        if (period.name == selectedName)
                         {
-                            TitleSource = company;
+                            SelectedTrialPeriod = period;
                             break;
                         }
                     }
@@ -179,7 +179,7 @@ namespace DrameTix
                 {
                     enumerator.Dispose();
                 }
-                if (TitleSource.SearchKind == SearchItem.SearchKindType.Custom && !PickDateRange())
+                if (SelectedTrialPeriod.SearchKind == SearchItem.SearchKindType.Custom && !PickDateRange())
                 {
                     return;
                 }

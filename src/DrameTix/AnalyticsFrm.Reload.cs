@@ -44,7 +44,7 @@ namespace DrameTix
         {
             string errorMessage;
             analytics = new QlmAnalytics(CreateLicense());
-            string filter = BuildDateFilter(SelectedProduct, InstalledDate, false, true);
+            string filter = BuildDateFilter(SelectedPeriod, InstalledDate, false, true);
             DataSet data = analytics.GetInstalls(filter, out errorMessage);
             if (data == null && !string.IsNullOrEmpty(errorMessage))
             {

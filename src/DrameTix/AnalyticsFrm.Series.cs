@@ -55,7 +55,7 @@ namespace DrameTix
                 // The row filter and sort are set on the table's shared DefaultView, so any other
                 // control bound to that view sees the same filtered, sorted rows.
                 iv = allInstallsDS.Tables[0].DefaultView;
-                filterValue = BuildDateFilter(SelectedProduct, StringTable.GetString2(65098), false, true);
+                filterValue = BuildDateFilter(SelectedPeriod, StringTable.GetString2(65098), false, true);
                 iv.RowFilter = filterValue;
                 iv.Sort = StringTable.GetString2(65098);
 
@@ -144,8 +144,8 @@ namespace DrameTix
                 // failing.
                 if (ds != null && ds.Tables.Count > 0) { sInstalls = ds.Tables[0].Rows.Count; }
 
-                filterValue = BuildDateFilter(SelectedProduct, StringTable.GetString2(2020), false, true);
-                productName = (SelectedProduct != null) ? SelectedProduct.name : String.Empty;
+                filterValue = BuildDateFilter(SelectedPeriod, StringTable.GetString2(2020), false, true);
+                productName = (SelectedPeriod != null) ? SelectedPeriod.name : String.Empty;
                 // Throws if the filter editor has no value; the catch then logs it and the
                 // previous summary text is kept.
                 products = ProductFilter.EditValue.ToString();
@@ -170,7 +170,7 @@ namespace DrameTix
                 if (dt == null) { return; }
 
                 sFormText = this.Text;
-                statusBarItems.statusBarStaticTotal.Caption = string.Format(StringTable.GetString2(6757), TitleSource.name, dt.Rows.Count, sFormText);
+                statusBarItems.statusBarStaticTotal.Caption = string.Format(StringTable.GetString2(6757), SelectedTrialPeriod.name, dt.Rows.Count, sFormText);
             }
             catch
             {

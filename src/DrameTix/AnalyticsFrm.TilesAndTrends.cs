@@ -19,17 +19,17 @@ namespace DrameTix
 
         /// <summary>
         /// This syncs the version combo and the product filter checks with the current global
-        /// filter. TitleSource is looked up only once and then kept for later calls.
+        /// filter. SelectedTrialPeriod is looked up only once and then kept for later calls.
         /// </summary>
         void UpdateSelectionState()
         {
-            if (TitleSource == null)
+            if (SelectedTrialPeriod == null)
             {
-                TitleSource = SearchItem.FindByDaysFilter(ProductList, Settings.Default.trialAnalyticsLastDayFilter);
+                SelectedTrialPeriod = SearchItem.FindByDaysFilter(PeriodPresets, Settings.Default.trialAnalyticsLastDayFilter);
             }
-            if (TitleSource != null)
+            if (SelectedTrialPeriod != null)
             {
-                SelectComboItem(VersionCombo, TitleSource.name);
+                SelectComboItem(VersionCombo, SelectedTrialPeriod.name);
             }
             else
             {

@@ -31,10 +31,10 @@ namespace DrameTix
         const string UsageKey = "Analytics-Usage";
         private const string InstalledDate = "InstalledDate";
         const int ReportVersion = 2;
-        private List<SearchItem> ProductList = new List<SearchItem>();
+        private List<SearchItem> PeriodPresets = new List<SearchItem>();
 
-        SearchItem SelectedProduct;
-        SearchItem TitleSource;
+        SearchItem SelectedPeriod;
+        SearchItem SelectedTrialPeriod;
         DateTime StartDate = DateTime.MinValue;
         DateTime EndDate = DateTime.MinValue;
         /// <summary>
@@ -372,7 +372,7 @@ namespace DrameTix
         }
 
         /// <summary>
-        /// Appends the preset date ranges to ProductList without clearing it first, so a second
+        /// Appends the preset date ranges to PeriodPresets without clearing it first, so a second
         /// call adds a duplicate set. The third argument depends on the kind: -1 for All, -2 for
         /// Custom, a day count for LastDays (7, 15, 30, 60, 90, 180, 365), 0 for Today and 1 for
         /// Yesterday.
@@ -380,30 +380,30 @@ namespace DrameTix
         private void LoadSeries()
         {
             SearchItem item = new SearchItem(StringTable.GetString2(38388), "", -1, StringTable.GetString2(38339), SearchItem.SearchKindType.All);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
             item = new SearchItem(StringTable.GetString2(48667), "", -2, StringTable.GetString2(38339), SearchItem.SearchKindType.Custom);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
             item = new SearchItem(StringTable.GetString2(48706), "", 7, StringTable.GetString2(38339), SearchItem.SearchKindType.LastDays);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
             item = new SearchItem(StringTable.GetString2(44436), "", 15, StringTable.GetString2(38339), SearchItem.SearchKindType.LastDays);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
             item = new SearchItem(StringTable.GetString2(48845), "", 30, StringTable.GetString2(38339), SearchItem.SearchKindType.LastDays);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
             // The 30-day entry becomes the default selection. Moving this line changes which
             // preset is preselected.
-            SelectedProduct = item;
+            SelectedPeriod = item;
             item = new SearchItem(StringTable.GetString2(44098), "", 60, StringTable.GetString2(38339), SearchItem.SearchKindType.LastDays);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
             item = new SearchItem(StringTable.GetString2(48646), "", 90, StringTable.GetString2(38339), SearchItem.SearchKindType.LastDays);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
             item = new SearchItem(StringTable.GetString2(44141), "", 180, StringTable.GetString2(38339), SearchItem.SearchKindType.LastDays);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
             item = new SearchItem(StringTable.GetString2(49139), "", 365, StringTable.GetString2(38339), SearchItem.SearchKindType.LastDays);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
             item = new SearchItem(StringTable.GetString2(48690), "", 0, StringTable.GetString2(38339), SearchItem.SearchKindType.Today);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
             item = new SearchItem(StringTable.GetString2(48878), "", 1, StringTable.GetString2(38339), SearchItem.SearchKindType.Yesterday);
-            ProductList.Add(item);
+            PeriodPresets.Add(item);
         }
 
         /// <summary>
