@@ -76,9 +76,9 @@ public partial class AnalyticsFrm : XtraForm
             {
                 IsThreadHelperClass.SafeObjText(this, periodCombo, ResourceAnalytics.ALL_PRODUCTS);
             }
-            periodCombo.SelectedIndexChanged += OnFormActivated;
-            periodCombo.QueryPopUp += OnProductDropDown;
-            periodCombo.CloseUp += OnProductCloseUp;
+            periodCombo.SelectedIndexChanged += OnPeriodChanged;
+            periodCombo.QueryPopUp += OnPeriodPopUp;
+            periodCombo.CloseUp += OnPeriodCloseUp;
             ProductFilter.EditValueChanged += OnProductFilterChanged;
             // If the oldest or latest licence date can't be read, the current StartDate and
             // EndDate are kept.

@@ -106,7 +106,7 @@ namespace DrameTix
             this.Refresh();
         }
 
-        private void OnFormActivated(object sender, EventArgs e)
+        private void OnPeriodChanged(object sender, EventArgs e)
         {
             UpdateSelectionState();
         }
@@ -288,14 +288,14 @@ namespace DrameTix
             detailGrid.DataSource = trialAnalytics.dsTrials.Tables[0];
         }
 
-        private void OnProductDropDown(object sender, System.ComponentModel.CancelEventArgs e)
+        private void OnPeriodPopUp(object sender, System.ComponentModel.CancelEventArgs e)
         {
             // Remembers the combo's state when the list opens so the close-up handler can compare
             // against it.
             selectedIndex = periodCombo.SelectedIndex;
         }
 
-        private void OnProductCloseUp(object sender, CloseUpEventArgs a)
+        private void OnPeriodCloseUp(object sender, CloseUpEventArgs a)
         {
             // Closing without accepting a value leaves everything unchanged.
             if (!a.AcceptValue)
