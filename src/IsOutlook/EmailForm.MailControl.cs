@@ -1,6 +1,6 @@
 namespace IsOutlook
 {
-    // What the manage-keys form sets on the e-mail form (QlmWeb/ManageKeysFrm.10.cs) and no piece declared, written plainly from
+    // What the manage-keys form sets on the e-mail form (QlmWeb/ManageKeysFrm.SearchLayoutAndCommands.cs) and no piece declared, written plainly from
     // that caller: its defaults from the console's settings, the subject and the data connection's strings.
     public partial class EmailForm
     {

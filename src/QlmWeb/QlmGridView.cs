@@ -4,7 +4,7 @@ using DevExpress.XtraGrid.Views.Grid;
 namespace QlmWeb
 {
     /// <summary>
-    /// The key list's grid view helpers (ManageKeysFrm.13): the detail views' saved column
+    /// The key list's grid view helpers (ManageKeysFrm.SavedSearchesAndSql): the detail views' saved column
     /// layouts, the events that save it again, and the row count of a group row.
     /// </summary>
     internal static class QlmGridView
