@@ -8,13 +8,13 @@ namespace QlmLicenseLib
 {
     internal class SecureKeyCache
     {
-        static SecureString SCRTO;
+        static SecureString secureKey;
 
         internal static SecureString GetSecureKey()
         {
-            if (SCRTO == null)
-                SCRTO = IsLangResource.StringToSecureString(PelreBex.IsCrypt.Encrypt("YOUR_KEY_SEED", string.Concat(ToPlainString(CountryNameSecret.GetCountrySecret()), ToPlainString(LanguageNameSecret.GetLanguageSecret()), ToPlainString(EncodingNameSecret.GetEncodingSecret())), Encoding.UTF8));
-            return SCRTO;
+            if (secureKey == null)
+                secureKey = IsLangResource.StringToSecureString(PelreBex.IsCrypt.Encrypt("YOUR_KEY_SEED", string.Concat(ToPlainString(CountryNameSecret.GetCountrySecret()), ToPlainString(LanguageNameSecret.GetLanguageSecret()), ToPlainString(EncodingNameSecret.GetEncodingSecret())), Encoding.UTF8));
+            return secureKey;
         }
 
         internal static string ToPlainString(SecureString value)
