@@ -331,16 +331,16 @@ namespace QlmControls
         {
             // The mark is inset 3 pixels from each edge of the square; with a 16-pixel box the two
             // diagonals run from (3,3) to (13,13) and from (3,13) to (13,3).
-            int b = 3;
+            int inset = 3;
             Rectangle rect = e.ClipRectangle;
             // The square's side is taken from the clip width, so the frame and mark assume the
             // whole 16 by 16 box is being repainted.
-            int a = rect.Width;
+            int side = rect.Width;
 
             SolidBrush brush = new SolidBrush(this.CheckBox.BackColor);
             try
             {
-                e.Graphics.FillRectangle(brush, 0, 0, a, a);
+                e.Graphics.FillRectangle(brush, 0, 0, side, side);
             }
             finally
             {
@@ -353,9 +353,9 @@ namespace QlmControls
             Pen pen = new Pen(this._BorderColor);
             try
             {
-                // DrawRectangle covers width plus one pixel, so a - 1 keeps the right and bottom
+                // DrawRectangle covers width plus one pixel, so side - 1 keeps the right and bottom
                 // edges inside the box.
-                e.Graphics.DrawRectangle(pen, 0, 0, a - 1, a - 1);
+                e.Graphics.DrawRectangle(pen, 0, 0, side - 1, side - 1);
             }
             finally
             {
@@ -372,8 +372,8 @@ namespace QlmControls
                 pen = new Pen(this._FocusColor, 2f);
                 try
                 {
-                    e.Graphics.DrawLine(pen, b, b, a - b, a - b);
-                    e.Graphics.DrawLine(pen, b, a - b, a - b, b);
+                    e.Graphics.DrawLine(pen, inset, inset, side - inset, side - inset);
+                    e.Graphics.DrawLine(pen, inset, side - inset, side - inset, inset);
                 }
                 finally
                 {
