@@ -190,13 +190,13 @@ namespace QlmControls
       size = this.Size;
       int height = size.Height - 1;
       Rectangle rectangle = new Rectangle(x, y, width, height);
-      GraphicsPath path1 = CreateRoundedPath(rectangle, this.cornerRadius);
+      GraphicsPath fillPath = CreateRoundedPath(rectangle, this.cornerRadius);
       try
       {
         SolidBrush solidBrush = new SolidBrush(this.InnerBackColor);
         try
         {
-          e.Graphics.FillPath(solidBrush, path1);
+          e.Graphics.FillPath(solidBrush, fillPath);
         }
         finally
         {
@@ -206,8 +206,8 @@ namespace QlmControls
       }
       finally
       {
-        if (path1 != null)
-          path1.Dispose();
+        if (fillPath != null)
+          fillPath.Dispose();
       }
       // Half the border width is used as an inset because a pen stroke is centred on its path.
       // Insetting the path keeps the whole stroke inside the control. With width 2 the inset is 1,
@@ -217,13 +217,13 @@ namespace QlmControls
       // The border radius shrinks by the same inset so the border curve follows the filled shape,
       // and the result is combined with 0 so a small radius does not go negative.
       int radius = Math.Max(0, this.cornerRadius - inset);
-      GraphicsPath path2 = CreateRoundedPath(rect, radius);
+      GraphicsPath borderPath = CreateRoundedPath(rect, radius);
       try
       {
         Pen pen = new Pen(color, this.borderWidth);
         try
         {
-          e.Graphics.DrawPath(pen, path2);
+          e.Graphics.DrawPath(pen, borderPath);
         }
         finally
         {
@@ -233,8 +233,8 @@ namespace QlmControls
       }
       finally
       {
-        if (path2 != null)
-          path2.Dispose();
+        if (borderPath != null)
+          borderPath.Dispose();
       }
     }
 
