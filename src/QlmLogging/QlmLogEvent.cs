@@ -75,7 +75,7 @@ namespace QlmLogging
         /// <param name="msg">message</param>
         public static void LogEvent(EventLogEntryType eType, int eventID, string module, string msg)
         {
-            string? me;
+            string? folder;
             string name;
             string ext;
             int numTries = 0;
@@ -91,7 +91,7 @@ namespace QlmLogging
                             // The directory, name and extension come from the path as it was
                             // before any retry, so numbers never pile up. For example, "qlm.log"
                             // is tried as "qlm.0.log", then "qlm.1.log", up to "qlm.98.log".
-                            me = Path.GetDirectoryName(logFile);
+                            folder = Path.GetDirectoryName(logFile);
                             name = Path.GetFileNameWithoutExtension(logFile);
                             ext = Path.GetExtension(logFile);
                             numTries = 0;
@@ -120,7 +120,7 @@ namespace QlmLogging
                                 catch
                                 {
                                     // A failure here also covers header writes, not only the open.
-                                    logFile = Path.Combine(me ?? string.Empty, name + "." + numTries + ext);
+                                    logFile = Path.Combine(folder ?? string.Empty, name + "." + numTries + ext);
                                 }
                                 numTries++;
                             }
