@@ -106,8 +106,8 @@ public class IsEventLog : IDisposable
         SetFileLoggingOptions(eventLogFileName, eventLogName, nLogLevel);
         if (clear)
         {
-            // The logs are cleared only after the options are set, because ClearLogs receives this
-            // fully configured instance.
+            // The log is cleared only after the options are set (ClearLog(true) clears it whatever
+            // its size).
             ClearLog(true);
         }
     }
@@ -568,7 +568,7 @@ public class IsEventLog : IDisposable
         {
             bClearLogFile = value;
 
-            // Setting this calls ClearLogs no matter which value is assigned.
+            // Setting this calls ClearLog(false) no matter which value is assigned.
             ClearLog(false);
         }
     }
@@ -657,7 +657,8 @@ public class IsEventLog : IDisposable
             }
             else
             {
-                // When the check fails, a log file is created and an empty string is returned.
+                // With no event log open, one is opened (LogToNTEventLog) and an empty string is
+                // returned.
                 LogToNTEventLog = true;
             }
         }
