@@ -426,11 +426,11 @@ public class IsEventLog : IDisposable
         return true;
     }
 
-    private bool IsFlagSet(int n1,ELogLevel a)
+    private bool IsFlagSet(int level,ELogLevel flag)
     {
-        // This is true only when every bit of the flag is set in n1. For None (0) it is always
+        // This is true only when every bit of the flag is set in level. For None (0) it is always
         // true.
-        if ((n1 & (int)a) == (int)a)
+        if ((level & (int)flag) == (int)flag)
         {
             return true;
         }
