@@ -218,9 +218,9 @@ namespace IsOutlook
 
                     toEdit.Text = to;
 
-                    hasLocalChanges = BccUserGroupOwner;
+                    savedBccUserGroupOwner = BccUserGroupOwner;
 
-                    mQlmMailer.BccUserGroupOwner = hasLocalChanges;
+                    mQlmMailer.BccUserGroupOwner = savedBccUserGroupOwner;
 
                     // Cc is prefilled only when this flag is false; otherwise the existing Cc text
                     // is left as is.
@@ -385,7 +385,7 @@ namespace IsOutlook
                 subjectEdit.Text = subject;
 
                 // When the loaded body passes this check, To is rebuilt from the current text and
-                // the local-change flag is cleared; otherwise the saved prefilled To and earlier
+                // the mailer's bcc flag is cleared; otherwise the saved prefilled To and earlier
                 // flags are restored.
                 if (mQlmMailer.EmailContainsSpecialTags(bodyEditor.Document.HtmlText))
                 {
@@ -399,7 +399,7 @@ namespace IsOutlook
                 {
                     toEdit.Text = mRecipients;
 
-                    mQlmMailer.BccUserGroupOwner = hasLocalChanges;
+                    mQlmMailer.BccUserGroupOwner = savedBccUserGroupOwner;
 
                     toEdit.Properties.ReadOnly = mQlmMailer.BccUserGroupOwner;
                 }

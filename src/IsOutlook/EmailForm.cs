@@ -32,10 +32,10 @@ namespace IsOutlook
 		// splash
 		private SplashScreenManager splashManager = null;
 		/// <summary>
-		/// Set only by the constructor that takes typed addresses, from the bcc check's initial
-		/// state.
+		/// The bcc check's state as the form was built or loaded, put back on the mailer when a
+		/// template without customer variables is chosen.
 		/// </summary>
-		private bool hasLocalChanges;
+		private bool savedBccUserGroupOwner;
 
 		/// <summary>
 		/// Smtp is used until a constructor replaces it with the caller's default provider.
@@ -384,8 +384,8 @@ namespace IsOutlook
 
 				// The check item is not set in this constructor, so the value read here is the
 				// state InitializeComponent left it in. That one value goes both to the mailer and
-				// to hasLocalChanges.
-				mQlmMailer.BccUserGroupOwner = hasLocalChanges = BccUserGroupOwner;
+				// to savedBccUserGroupOwner.
+				mQlmMailer.BccUserGroupOwner = savedBccUserGroupOwner = BccUserGroupOwner;
 				// This overwrites the raw text assigned just above with the mailer's own
 				// Recipients value. The field therefore shows whatever the mailer built from the
 				// string, not necessarily the input verbatim.
