@@ -232,7 +232,7 @@ namespace IsOutlook
                     toEdit.Properties.ReadOnly = mQlmMailer.BccUserGroupOwner;
                 }
 
-                CreateNewAccount();
+                LoadTemplatesIntoCombo();
 
                 #region toolip setup
 
@@ -257,11 +257,11 @@ namespace IsOutlook
             return;
         }
 
-        private void CreateNewAccount()
+        private void LoadTemplatesIntoCombo()
         {
-            FileInfo[] smtpServerAttachments = default;
+            FileInfo[] templateFiles = default;
 
-            EmailForm.EmailAccountEntry mailAccountConfig;
+            EmailForm.EmailAccountEntry templateEntry;
 
             try
             {
@@ -274,27 +274,27 @@ namespace IsOutlook
                     throw new Exception(StringTable.GetString2(15048));
                 }
 
-                mailAccountConfig = new EmailForm.EmailAccountEntry();
+                templateEntry = new EmailForm.EmailAccountEntry();
 
                 // A blank first entry stands for "no template"; selecting it clears the editor in
                 // ShowMessagePreview instead of loading a file.
-                mailAccountConfig.name = String.Empty;
+                templateEntry.name = String.Empty;
 
-                accountCombo2.Properties.Items.Add(mailAccountConfig);
+                accountCombo2.Properties.Items.Add(templateEntry);
 
-                smtpServerAttachments = new DirectoryInfo(mQlmMailer.TemplatesFolder).GetFiles(StringTable.GetString2(15273));
+                templateFiles = new DirectoryInfo(mQlmMailer.TemplatesFolder).GetFiles(StringTable.GetString2(15273));
 
-                if (smtpServerAttachments != null)
+                if (templateFiles != null)
                 {
-                    foreach (var f in smtpServerAttachments)
+                    foreach (var f in templateFiles)
                     {
-                        mailAccountConfig = new EmailForm.EmailAccountEntry();
+                        templateEntry = new EmailForm.EmailAccountEntry();
 
                         // Each matching file becomes one entry, named from the file, so the
                         // template list follows the folder contents.
-                        mailAccountConfig.name = f.FullName;
+                        templateEntry.name = f.FullName;
 
-                        accountCombo2.Properties.Items.Add(mailAccountConfig);
+                        accountCombo2.Properties.Items.Add(templateEntry);
                     }
 
                     // Always true here, because the blank entry was added before the folder scan.
