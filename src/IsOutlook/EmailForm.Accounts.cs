@@ -63,7 +63,7 @@ namespace IsOutlook
             }
         }
 
-        private int GetSmtpProviderIndex()
+        private int AddSmtpProvider()
         {
             // Stays -1 when the provider is not configured, fails validation or throws, so callers
             // can tell "not added" apart from a real list position.
@@ -99,7 +99,7 @@ namespace IsOutlook
             return index;
         }
 
-        private int GetMicrosoftGraphProviderIndex()
+        private int AddMicrosoftGraphProvider()
         {
             // Same contract as the SMTP variant: -1 means the Microsoft Graph provider was not
             // added.
@@ -133,7 +133,7 @@ namespace IsOutlook
             return index;
         }
 
-        private int GetGmailProviderIndex()
+        private int AddGmailProvider()
         {
             // Same contract as the SMTP variant: -1 means the Gmail provider was not added.
             int index = -1;
@@ -176,9 +176,9 @@ namespace IsOutlook
                 // setup throws part way through.
                 this.Cursor = Cursors.WaitCursor;
 
-                GetSmtpProviderIndex();
-                GetMicrosoftGraphProviderIndex();
-                GetGmailProviderIndex();
+                AddSmtpProvider();
+                AddMicrosoftGraphProvider();
+                AddGmailProvider();
                 SelectMatchingProvider();
                 LoadAccountsIntoCombo();
 
