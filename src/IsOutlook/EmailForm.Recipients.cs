@@ -11,7 +11,7 @@ namespace IsOutlook
 {
     public partial class EmailForm : RibbonForm
     {
-        private void OpenProviderSettings(object sender, EventArgs e)
+        private void SendWithSelectedProvider(object sender, EventArgs e)
         {
             TelroNex.m_evtLog.WriteInformation("@EmailForm::SendEmail(): OnSend.", 190, "EmailForm");
 

@@ -1,4 +1,4 @@
-// Stand-in for the send helper EmailForm.OpenProviderSettings calls (no file held it): each method sends the
+// Stand-in for the send helper EmailForm.SendWithSelectedProvider calls (no file held it): each method sends the
 // message typed on the form through the mailer's sender of one provider.
 using PelreBex;
 using QlmUtils;
