@@ -196,9 +196,9 @@ namespace IsOutlook
                         // whole recipient list empty.
                         try
                         {
-                            string bookMarkValue1 = mQlmMailer.GetDataRowValue(dr, StringTable.GetString2(16243));
+                            string toAddress = mQlmMailer.GetDataRowValue(dr, StringTable.GetString2(16243));
 
-                            to = string.Concat(to, bookMarkValue1);
+                            to = string.Concat(to, toAddress);
 
                             to = string.Concat(to, StringTable.GetString2(16223));
 

@@ -93,7 +93,7 @@ namespace IsOutlook
             string[] strArray = null;
             int index = 0;
             string key = string.Empty;
-            string str2 = string.Empty;
+            string joined = string.Empty;
 
             try
             {
@@ -116,10 +116,10 @@ namespace IsOutlook
                 // in a different order than they were typed.
                 foreach (DictionaryEntry entry in table)
                 {
-                    str2 = str2 + (entry.Key == null ? null : entry.Key.ToString());
+                    joined = joined + (entry.Key == null ? null : entry.Key.ToString());
                     // Every address, including the last one, is followed by "; ". For example, "a,
                     // b;a" yields two entries, each with a trailing "; ".
-                    str2 = str2 + "; ";
+                    joined = joined + "; ";
                 }
             }
             catch (Exception exception)
@@ -128,7 +128,7 @@ namespace IsOutlook
                 TelroNex.m_evtLog.WriteError(msg, 15, "EmailForm");
             }
 
-            return str2;
+            return joined;
         }
 
         protected override void Dispose(bool disposing)

@@ -408,8 +408,8 @@ namespace IsOutlook
 				char[] charsToTrim = { ';', ',' };
 				// RemoveEmptyEntries keeps doubled or trailing separators from counting as extra
 				// recipients.
-				string[] sparm = toEdit.Text.Split( charsToTrim, StringSplitOptions.RemoveEmptyEntries );
-				if ( sparm != null && sparm.Length > 1 )
+				string[] addresses = toEdit.Text.Split( charsToTrim, StringSplitOptions.RemoveEmptyEntries );
+				if ( addresses != null && addresses.Length > 1 )
 					return true;
 			}
 			return false;
