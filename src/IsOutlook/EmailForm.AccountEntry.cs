@@ -19,7 +19,7 @@ namespace IsOutlook
             }
 
             /// <summary>
-            /// Orders by the ToStringValue result of each side through Comparer.Default, so other
+            /// Orders by the Convert.ToString result of each side through Comparer.Default, so other
             /// may be any object, not only an entry.
             /// </summary>
             public int CompareTo(object other)
