@@ -248,12 +248,12 @@ namespace QlmCloudDrive
                         // DownloadedBytes carries a byte position, not a percentage. It is
                         // compared against fileSize to decide when the download counts as
                         // complete.
-                        int percent = (int)(totalDownloaded - 1);
+                        int downloadedBytes = (int)(totalDownloaded - 1);
 
-                        if (percent >= fileSize)
+                        if (downloadedBytes >= fileSize)
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.DownloadedBytes = downloadedBytes;
                             eventArgs.Status = "Completed";
                             eventArgs.FileName = filename;
                             this.CompleteProgress(this, eventArgs);
@@ -261,7 +261,7 @@ namespace QlmCloudDrive
                         else
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.DownloadedBytes = downloadedBytes;
                             eventArgs.Status = "Downloading";
                             eventArgs.FileName = filename;
                             this.DownloadProgress(this, eventArgs);
@@ -330,12 +330,12 @@ namespace QlmCloudDrive
                             } while (bytesRead > 0);
                         }
                         totalDownloaded += requestSize + 1;
-                        int percent = (int)(totalDownloaded - 1);
+                        int downloadedBytes = (int)(totalDownloaded - 1);
 
-                        if (percent >= fileSize)
+                        if (downloadedBytes >= fileSize)
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.DownloadedBytes = downloadedBytes;
                             eventArgs.Status = "Completed";
                             eventArgs.FileName = filename;
                             this.CompleteProgress(this, eventArgs);
@@ -343,7 +343,7 @@ namespace QlmCloudDrive
                         else
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.DownloadedBytes = downloadedBytes;
                             eventArgs.Status = "Downloading";
                             eventArgs.FileName = filename;
                             this.DownloadProgress(this, eventArgs);
@@ -562,14 +562,14 @@ namespace QlmCloudDrive
                             } while (bytesRead > 0);
                         }
                         totalDownloaded += requestSize + 1;
-                        int percent = (int)(totalDownloaded - 1);
+                        int downloadedBytes = (int)(totalDownloaded - 1);
 
                         // When the size is unknown, Size is 0, so every chunk reports
                         // "Completed".
-                        if (percent >= fileInfo.Size)
+                        if (downloadedBytes >= fileInfo.Size)
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.DownloadedBytes = downloadedBytes;
                             eventArgs.Status = "Completed";
                             // Unlike ReadTextAsync and ReadBinaryAsync, this method checks both
                             // events for subscribers before raising them.
@@ -579,7 +579,7 @@ namespace QlmCloudDrive
                         else
                         {
                             var eventArgs = new CloudDriveEventArgs();
-                            eventArgs.DownloadedBytes = percent;
+                            eventArgs.DownloadedBytes = downloadedBytes;
                             eventArgs.Status = "Downloading";
                             if (this.DownloadProgress != null)
                                 this.DownloadProgress(this, eventArgs);
