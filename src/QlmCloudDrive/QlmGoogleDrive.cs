@@ -538,7 +538,7 @@ namespace QlmCloudDrive
         {
             var request = driveService.Files.Get(fileId);
             request.MediaDownloader.ChunkSize = 1 << 20; // 1 MiB
-            MemoryStream jetStream = new MemoryStream();
+            MemoryStream downloadStream = new MemoryStream();
             // NotStarted goes to the progress handler as well, so it can fire before any byte
             // arrives; failures raise neither event.
             request.MediaDownloader.ProgressChanged += progress =>
@@ -570,12 +570,12 @@ namespace QlmCloudDrive
                 }
             };
 
-            var downloadProgress = await request.DownloadAsync(jetStream);
+            var downloadProgress = await request.DownloadAsync(downloadStream);
             if (downloadProgress.Status != DownloadStatus.Completed)
             {
                 throw downloadProgress.Exception ?? new Exception("Download failed.");
             }
-            return jetStream.ToArray();
+            return downloadStream.ToArray();
         }
         /// <summary>
         /// True for absolute file paths; a relative path or plain name makes new Uri throw.
