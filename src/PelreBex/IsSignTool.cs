@@ -297,28 +297,28 @@ namespace PelreBex
         /// </summary>
         private static nint CreateCertificateContext(X509Certificate2 cert)
         {
-            SignerSignInfo cErt = default;
+            SignerSignInfo signerCert = default;
             IntPtr ptrCertCcontext;
 
-            cErt.Size = (uint)Marshal.SizeOf(typeof(SignerSignInfo));
-            cErt.CertChoice = 0x2;
+            signerCert.Size = (uint)Marshal.SizeOf(typeof(SignerSignInfo));
+            signerCert.CertChoice = 0x2;
             // The union member must point at a separate block holding SignerCertStoreInfo. That
             // block is filled below, before the outer struct is copied.
-            cErt.CertStore.CertStoreInfo = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(SignerCertStoreInfo)));
-            cErt.WindowHandle = IntPtr.Zero;
+            signerCert.CertStore.CertStoreInfo = Marshal.AllocHGlobal(Marshal.SizeOf(typeof(SignerCertStoreInfo)));
+            signerCert.WindowHandle = IntPtr.Zero;
 
             SignerCertStoreInfo storeInfo = default;
             storeInfo.Size = (uint)Marshal.SizeOf(typeof(SignerCertStoreInfo));
             storeInfo.SigningCert = CertCreateCertificateContext(65537, cert.RawData, cert.RawData.Length);
             storeInfo.Flags = 0x2;
             storeInfo.Reserved = IntPtr.Zero;
-            Marshal.StructureToPtr(storeInfo, cErt.CertStore.CertStoreInfo, false);
+            Marshal.StructureToPtr(storeInfo, signerCert.CertStore.CertStoreInfo, false);
 
-            ptrCertCcontext = Marshal.AllocHGlobal(Marshal.SizeOf(cErt));
+            ptrCertCcontext = Marshal.AllocHGlobal(Marshal.SizeOf(signerCert));
 
             // The copy happens after CertStoreInfo is set, so the native struct carries the real
             // pointer.
-            Marshal.StructureToPtr(cErt, ptrCertCcontext, false);
+            Marshal.StructureToPtr(signerCert, ptrCertCcontext, false);
 
             return ptrCertCcontext;
         }
