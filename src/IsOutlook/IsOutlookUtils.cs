@@ -138,10 +138,10 @@ namespace IsOutlook
 			{
 				RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Internet Account Manager\Accounts"); //get Regester AccoutName and AccountID
 
-				int textCount = key.SubKeyCount;
+				int accountCount = key.SubKeyCount;
 				string[] accountKeyArray = key.GetSubKeyNames();
 
-				for(int index = 0; index < textCount; index++)
+				for(int index = 0; index < accountCount; index++)
 				{
 					string curKey = accountKeyArray[index];
 
@@ -193,10 +193,10 @@ namespace IsOutlook
 			{
 				RegistryKey key = Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows NT\CurrentVersion\Windows Messaging Subsystem\Profiles\" + strProfile + @"\9375cff0413111d3b88a001024485898"); //get Regester AccoutName and AccountID
 
-				int textCount = key.SubKeyCount;
+				int accountCount = key.SubKeyCount;
 				string[] accountKeyArray = key.GetSubKeyNames();
 
-				for(int index = 0; index < textCount; index++)
+				for(int index = 0; index < accountCount; index++)
 				{
 					string curKey = accountKeyArray[index];
 
