@@ -195,16 +195,7 @@ namespace QlmCloudDrive
                 });
 
                 // Every page of the listing is searched, with the trashed flag fetched for each file.
-                var listRequest = service.Files.List();
-                listRequest.Fields = "nextPageToken, files(id, name, trashed)";
-                var allFiles = new List<Google.Apis.Drive.v3.Data.File>();
-                do
-                {
-                    var fileslist = await listRequest.ExecuteAsync();
-                    allFiles.AddRange(fileslist.Files);
-                    listRequest.PageToken = fileslist.NextPageToken;
-                }
-                while (!string.IsNullOrEmpty(listRequest.PageToken));
+                var allFiles = await ListAllFiles(service);
                 List<Google.Apis.Drive.v3.Data.File> file = allFiles.Where(x => (x.Name == filename && x.Trashed != true)).ToList<Google.Apis.Drive.v3.Data.File>();
                 if (file.Count > 0)
                 {
@@ -253,16 +244,7 @@ namespace QlmCloudDrive
                 if (string.IsNullOrEmpty(fileId))
                 {
                     MemoryStream ms = new MemoryStream();
-                    var listRequest = service.Files.List();
-                    listRequest.Fields = "nextPageToken, files(id, name, trashed)";
-                    var allFiles = new List<Google.Apis.Drive.v3.Data.File>();
-                    do
-                    {
-                        var fileslist = await listRequest.ExecuteAsync();
-                        allFiles.AddRange(fileslist.Files);
-                        listRequest.PageToken = fileslist.NextPageToken;
-                    }
-                    while (!string.IsNullOrEmpty(listRequest.PageToken));
+                    var allFiles = await ListAllFiles(service);
                     string searchName = Path.GetFileName(uri.LocalPath);
                     List<Google.Apis.Drive.v3.Data.File> file = allFiles.Where(x => (x.Name == searchName && x.Trashed != true)).ToList<Google.Apis.Drive.v3.Data.File>();
                     if (file.Count > 0)
@@ -530,6 +512,24 @@ namespace QlmCloudDrive
             }
         }
         
+        /// <summary>
+        /// Lists every page of the account's files, with the trashed flag of each.
+        /// </summary>
+        private static async Task<List<Google.Apis.Drive.v3.Data.File>> ListAllFiles(DriveService service)
+        {
+            var listRequest = service.Files.List();
+            listRequest.Fields = "nextPageToken, files(id, name, trashed)";
+            var allFiles = new List<Google.Apis.Drive.v3.Data.File>();
+            do
+            {
+                var fileslist = await listRequest.ExecuteAsync();
+                allFiles.AddRange(fileslist.Files);
+                listRequest.PageToken = fileslist.NextPageToken;
+            }
+            while (!string.IsNullOrEmpty(listRequest.PageToken));
+            return allFiles;
+        }
+
         /// <summary>
         /// Downloads the whole file into memory in 1 MiB requests, forwarding progress with
         /// fileName attached, which may be null.
