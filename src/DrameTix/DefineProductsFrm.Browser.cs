@@ -24,12 +24,20 @@ namespace DrameTix
             }
             catch (Exception ex)
             {
-                if (loadTask != null && (loadTask.IsFaulted || loadTask.IsCanceled))
-                {
-                    loadTask = null;
-                }
-                XtraMessageBox.Show(this, ex.Message);
+                ShowBrowserLoadError(ex);
             }
+        }
+
+        /// <summary>
+        /// Shows why the browser could not load; a failed setup is dropped so the next call tries again.
+        /// </summary>
+        private void ShowBrowserLoadError(Exception ex)
+        {
+            if (loadTask != null && (loadTask.IsFaulted || loadTask.IsCanceled))
+            {
+                loadTask = null;
+            }
+            XtraMessageBox.Show(this, ex.Message);
         }
     }
 }

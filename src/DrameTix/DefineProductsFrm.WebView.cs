@@ -79,11 +79,7 @@ public partial class DefineProductsFrm : QlmForm
 		}
 		catch (Exception ex)
 		{
-			if (loadTask != null && (loadTask.IsFaulted || loadTask.IsCanceled))
-			{
-				loadTask = null;
-			}
-			XtraMessageBox.Show(this, ex.Message);
+			ShowBrowserLoadError(ex);
 		}
 	}
 
