@@ -795,7 +795,7 @@ namespace PelreBex
 					}
 					else
 					{
-						obj = GetChild("caption", strCaption);
+						obj = GetChild(node.Name, "caption", strCaption);
 					}
 
 					// The new child must have its attributes registered before LoadFromNode.

@@ -224,10 +224,10 @@ namespace QlmCloudDrive
                         // is not an exact multiple of chunkSize.
                         long requestSize = (i == totalChunks - 1 && leftoverBytes > 0) ? leftoverBytes : chunkSize;
                         HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, (string)downloadUrl);
-                        // HTTP byte ranges include both ends, so this requests requestSize + 1
+                        // HTTP byte ranges include both ends, so this requests requestSize
                         // bytes. For example, offset 0 with size 1024 asks for bytes 0 through
-                        // 1024.
-                        request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(totalDownloaded, totalDownloaded + requestSize); // byte range
+                        // 1023.
+                        request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(totalDownloaded, totalDownloaded + requestSize - 1); // byte range
                         HttpResponseMessage response = await new HttpClient().SendAsync(request);
                         using (Stream stream = await response.Content.ReadAsStreamAsync())
                         {
@@ -242,13 +242,13 @@ namespace QlmCloudDrive
                                 }
                             } while (bytesRead > 0);
                         }
-                        // The next offset skips past the inclusive end just requested. With
-                        // 1024-byte chunks the offsets are 0, 1025, 2050, and so on.
-                        totalDownloaded += requestSize + 1;
+                        // The next offset follows the inclusive end just requested. With
+                        // 1024-byte chunks the offsets are 0, 1024, 2048, and so on.
+                        totalDownloaded += requestSize;
                         // DownloadedBytes carries a byte position, not a percentage. It is
                         // compared against fileSize to decide when the download counts as
                         // complete.
-                        int downloadedBytes = (int)(totalDownloaded - 1);
+                        int downloadedBytes = (int)totalDownloaded;
 
                         if (downloadedBytes >= fileSize)
                         {
@@ -270,9 +270,8 @@ namespace QlmCloudDrive
                     }
 
                     byte[] fileContentBytes = outputStream.ToArray();
-                    // Encoding.Default is UTF-8 on .NET Core and later, so the content is decoded
-                    // as UTF-8.
-                    return Encoding.Default.GetString(fileContentBytes);
+                    // The content is decoded as UTF-8, the encoding WriteTextFileAsync writes.
+                    return Encoding.UTF8.GetString(fileContentBytes);
                 }
             }
             catch (Exception x) { throw x; }
@@ -314,7 +313,7 @@ namespace QlmCloudDrive
                     {
                         long requestSize = (i == totalChunks - 1 && leftoverBytes > 0) ? leftoverBytes : chunkSize;
                         HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, (string)downloadUrl);
-                        request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(totalDownloaded, totalDownloaded + requestSize); // byte range
+                        request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(totalDownloaded, totalDownloaded + requestSize - 1); // byte range
                         HttpResponseMessage response = await new HttpClient().SendAsync(request);
                         using (Stream stream = await response.Content.ReadAsStreamAsync())
                         {
@@ -329,8 +328,8 @@ namespace QlmCloudDrive
                                 }
                             } while (bytesRead > 0);
                         }
-                        totalDownloaded += requestSize + 1;
-                        int downloadedBytes = (int)(totalDownloaded - 1);
+                        totalDownloaded += requestSize;
+                        int downloadedBytes = (int)totalDownloaded;
 
                         if (downloadedBytes >= fileSize)
                         {
@@ -536,8 +535,8 @@ namespace QlmCloudDrive
                         long requestSize = (i == totalChunks - 1 && leftoverBytes != 0) ? leftoverBytes : chunkSize;
                         HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, fileUrl);
                         // The same inclusive-range rule applies here: each request asks for
-                        // requestSize + 1 bytes, and the offset advances by that much.
-                        request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(totalDownloaded, totalDownloaded + requestSize); // byte range
+                        // requestSize bytes, and the offset advances by that much.
+                        request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(totalDownloaded, totalDownloaded + requestSize - 1); // byte range
                         HttpResponseMessage response = await new HttpClient().SendAsync(request);
                         using (Stream stream = await response.Content.ReadAsStreamAsync())
                         {
@@ -561,8 +560,8 @@ namespace QlmCloudDrive
                                 }
                             } while (bytesRead > 0);
                         }
-                        totalDownloaded += requestSize + 1;
-                        int downloadedBytes = (int)(totalDownloaded - 1);
+                        totalDownloaded += requestSize;
+                        int downloadedBytes = (int)totalDownloaded;
 
                         // When the size is unknown, Size is 0, so every chunk reports
                         // "Completed".

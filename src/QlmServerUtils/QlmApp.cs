@@ -1019,9 +1019,9 @@ namespace QlmServerUtils
             {
                 if (internalUse == false)
                 {
-                    if ((url.Trim().ToLower().Contains(_QLMV11)) ||
+                    if ((url.Trim().ToLower().Contains(_QLMV11.ToLower())) ||
                         (url.Trim().ToLower().Contains(_QLMV11)) ||
-                        (url.Trim().ToLower().Contains(QILLA_WEBSERVICE)))
+                        (url.Trim().ToLower().Contains(QILLA_WEBSERVICE.ToLower())))
                         return true;
                 }
             }

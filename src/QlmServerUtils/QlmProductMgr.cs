@@ -587,7 +587,7 @@ namespace QlmServerUtils
 
                         try
                         {
-                            qlmProduct.UniqueID = Convert.ToString(dataRow["AvailableToCustomers"]);
+                            qlmProduct.UniqueID = Convert.ToString(dataRow["UniqueID"]);
                         }
                         catch
                         {

@@ -64,7 +64,7 @@ namespace QlmServerUtils
 
         public QlmServerPropertyMgr(QlmServerHelper.QlmContext qlmContext, string ek, string caller)
         {
-            init(ek, qlmContext, string.Empty);
+            init(ek, qlmContext, caller);
         }
 
         /// <summary>
@@ -328,7 +328,7 @@ namespace QlmServerUtils
                 try
                 {
                     // Single quotes are doubled for the Select expression, so "O'Neil" becomes
-                    // "O''Neil". The doubled text is also what gets compared with the row's type
+                    // "O''Neil". The doubled text is also what IsPasswordProperty is given
                     // below.
                     property = property.Replace("'", "''");
                     string filter = string.Format("PropertyName='{0}'", property);
@@ -347,10 +347,10 @@ namespace QlmServerUtils
                         value = rows[0].PropertyValue;
                         string propertyType = rows[0].PropertyType;
 
-                        // The stored value is decrypted only when the row's PropertyType equals
-                        // the property name as passed; in every other case the raw stored text is
+                        // The stored value is decrypted only for a password property
+                        // (IsPasswordProperty); in every other case the raw stored text is
                         // used.
-                        if (string.Equals(property, propertyType))
+                        if (IsPasswordProperty(property, propertyType))
                         {
                             value = IsCrypt.Decrypt(value, this.Key);
                         }
@@ -645,9 +645,9 @@ namespace QlmServerUtils
                         value = rowServerProperty.PropertyValue;
                         string propertyType = rowServerProperty.PropertyType;
 
-                        // Same rule as in GetServerPropertyEx: decryption happens only when the
-                        // row's type equals the property name.
-                        if (string.Equals(property, propertyType))
+                        // Same rule as in GetServerPropertyEx: decryption happens only for a
+                        // password property.
+                        if (IsPasswordProperty(property, propertyType))
                         {
                             value = IsCrypt.Decrypt(value, Key);
                         }
@@ -1107,7 +1107,7 @@ namespace QlmServerUtils
                     int AffectedRows = 0;
 
                     // Encypt Passwords, Save for later
-                    string encryptedVal = QlmServerPropertyMgr.EncryptProperty(name, value, property.Type, Key);
+                    string encryptedVal = IsPasswordProperty(name, property.Type) ? IsCrypt.Encrypt(value, Key) : value;
 
                     QlmSvcLib.ServerPropertiesDsTableAdapters.ServerPropertiesTableAdapter ta = new QlmSvcLib.ServerPropertiesDsTableAdapters.ServerPropertiesTableAdapter();
                     // Depending on What value is VIA Conn Config, Local, Remote, we want to connect to that Conn String ALWAYS
@@ -1136,9 +1136,9 @@ namespace QlmServerUtils
                         if (string.Compare(originalValue, encryptedVal, false) != 0)
                         {
                             string desc = string.Empty;
-                            // When the name equals the type, the entry records only which property
+                            // For a password property, the entry records only which property
                             // changed and leaves out both values.
-                            if (string.Equals(name, property.Type))
+                            if (IsPasswordProperty(name, property.Type))
                             {
                                 desc = string.Format("Change {0}", name);
                             }

@@ -131,7 +131,6 @@ namespace QlmServerUtils
             VendorsDS.VendorsDataTable vendorsTable = adapter.GetData();
             if (vendorsTable.Rows.Count > 0)
             {
-                vendorsTable.Clear();
                 DataSet dataSet = new DataSet();
                 DataRow[] array = new DataRow[vendorsTable.Rows.Count];
                 int num = 0;

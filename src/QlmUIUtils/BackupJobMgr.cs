@@ -1042,6 +1042,7 @@ namespace QlmUIUtils
             List<BackupResult> results)
         {
             bool bRet = false;
+            bool mutexCreated = false;
             try
             {
                 WebServiceProfile wsp = backupJob.WebSvcProfile;
@@ -1057,6 +1058,7 @@ namespace QlmUIUtils
                 {
                     return false;
                 }
+                mutexCreated = true;
 
                 // Logs are reloaded from disk after taking the lock so that this run starts from
                 // the state written by any other process.
@@ -1081,9 +1083,10 @@ namespace QlmUIUtils
             }
             finally
             {
-                // This runs on every exit path, including the early returns, so the running-file
-                // is removed.
-                BackupDone();
+                // The running-file is removed only when this run created it; an early return leaves
+                // another run's file in place.
+                if (mutexCreated)
+                    BackupDone();
             }
             return bRet;
         }

@@ -472,7 +472,7 @@ namespace QlmUtils
                   }
                }
 
-               doc.SelectNodes("/configuration/applicationSettings/QlmWeb.Properties.Settings");
+               sectionGroup = doc.SelectSingleNode("/configuration/applicationSettings/QlmWeb.Properties.Settings") ?? sectionGroup;
 
                XmlNode sectionNode;
                string value2;

@@ -595,6 +595,7 @@ namespace QlmWeb
             // Removal does not take m_SerializationLock, unlike creation. When the last job is
             // removed, the editors are cleared and disabled.
             m_Mgr.RemoveBackupJob(job);
+            m_Dirty = true;
             gridControlBackups.RefreshDataSource();
             if (m_Mgr.BackupJobs.Count > 0)
             {
@@ -719,11 +720,12 @@ namespace QlmWeb
 
         /// <summary>
         /// Copies the focused job into the editors. Setting the controls raises their change
-        /// handlers, which write the same values back and set m_Dirty, so the flag is cleared at
+        /// handlers, which write the same values back and set m_Dirty, so the flag is put back at
         /// the end.
         /// </summary>
         void ShowSelectedJob()
         {
+            bool dirty = m_Dirty;
             BackupJob job = GetSelectedBackupJob();
             if (job == null)
             {   // Nothing selected.
@@ -769,7 +771,7 @@ namespace QlmWeb
                 edtBackupMinutes.SelectedItem = item;
                 break;
             }
-            m_Dirty = false;
+            m_Dirty = dirty;
         }
 
         BackupJob GetSelectedBackupJob()

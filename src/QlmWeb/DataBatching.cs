@@ -10,7 +10,7 @@ namespace QlmWeb
   using QlmLicenseLib;
 
   /// <summary>
-  /// Downloads records newer than the newest batch ID already held and merges the pages into one
+  /// Downloads records up to the newest batch ID on the server and merges the pages into one
   /// DataSet behind a wait form.
   /// </summary>
   public class DataBatching
@@ -187,10 +187,9 @@ namespace QlmWeb
                 {
                   xml = string.Concat(xml, " and ");
                 }
-                // The first pass asks only for batches newer than the newest one held locally, so
-                // the query is "<filter> and <batch> > <localLast>". With no local rows localLast
-                // is -1 and every batch above -1 is requested.
-                xml = string.Concat(xml, string.Format("{0} > {1}", m_batchIDFieldName, localLastBatchID));
+                // The first pass is open-ended, so the query is "<filter> and <batch> > 0"; its
+                // last row's batch ID starts the bounded later passes.
+                xml = string.Concat(xml, string.Format("{0} > {1}", m_batchIDFieldName, lastBatchID));
               }
               else
               {

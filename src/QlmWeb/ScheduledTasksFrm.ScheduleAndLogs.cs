@@ -179,10 +179,10 @@ namespace QlmWeb {
                     }
 
                 } else {
-                    // Run time not reached yet today, so the next run time is set to yesterday at
+                    // Run time not reached yet today, so the next run time is set to today at
                     // the entered hour and minute. For example, at 08:00 with a run time of 09:30
-                    // the result is yesterday 09:30.
-                    t.ScheduledTaskLogger.NextRunDate = dNow.Date.AddDays(-1).AddHours(t.StartingAt.Hour).AddMinutes(t.StartingAt.Minute);
+                    // the result is today 09:30.
+                    t.ScheduledTaskLogger.NextRunDate = dNow.Date.AddHours(t.StartingAt.Hour).AddMinutes(t.StartingAt.Minute);
                 }
 
             } else if (t.RunTimeUnit == ScheduledTask.RunUnits.Hours) {

@@ -51,10 +51,10 @@ namespace Qlmsvc
                 // The URL is built only when the request does not already carry one.
                 if (CallReq.tokenEndPoint == null || CallReq.tokenEndPoint == "")
                 {
-                    CallReq.tokenEndPoint = string.Format("{0}/token?grant_type=password&client_id={1}&client_secret={2}&username={3}&password={4}", this.testStatus, this.key, this.secret, this.user, this.password);
+                    CallReq.tokenEndPoint = string.Format("{0}/token?grant_type=password&client_id={1}&client_secret={2}&username={3}&password={4}", this.baseUrl, this.key, this.secret, this.user, this.password);
                 }
-                // Only the part before '?' is logged, so the client secret and password in the
-                // query string never reach the log.
+                // Only the part before '?' is logged, so the client secret and password, which
+                // GetAccessTokenAsync posts as the form body, never reach the log.
                 sbLog.AppendFormat("-Step 2:Get Token {0}", CallReq.tokenEndPoint.Split('?')[0]);
                 sbLog.AppendLine();
                 if (CallReq.callEndPoint == null || CallReq.callEndPoint == "")
@@ -110,10 +110,10 @@ namespace Qlmsvc
             try
             {
                 atResutl.error = "";
-                string content = "";
-                // Serializing the empty string sends the JSON literal "" as the body; the
-                // credentials travel only in the URL query.
-                var response = await PostHttpClientAsync(tokenEndPoint, "", content);
+                string[] content = tokenEndPoint.Split(new[] { '?' }, 2);
+                // The query's fields are posted as the form body, so the client secret and
+                // password travel in the body and not in the URL.
+                var response = await PostHttpClientAsync(content[0], "", new StringContent(content[1], Encoding.UTF8, "application/x-www-form-urlencoded"));
                 // An empty response deserializes to null, so a failed post arrives in
                 // GetOrderDetails as a null result rather than one carrying an error.
                 atResutl = JsonConvert.DeserializeObject<AccessTokenResult>(response);
@@ -170,7 +170,7 @@ namespace Qlmsvc
         {
             try
             {
-                StringContent content = new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json");
+                HttpContent content = data as HttpContent ?? new StringContent(JsonConvert.SerializeObject(data), Encoding.UTF8, "application/json");
                 using (var client = new HttpClient())
                 {
                     client.BaseAddress = new Uri(resourceURL);

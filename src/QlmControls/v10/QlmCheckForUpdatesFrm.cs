@@ -207,14 +207,13 @@ namespace QlmControls.v10 {
                                     // The header names the file that was already downloaded
                                 }
                                 else if (File.Exists(actualFileName)) {
-                                    // Answering No keeps the file under its downloaded name. The
-                                    // method returns before the completion state below is applied.
+                                    // Answering No keeps the file under its downloaded name.
                                     if (MessageBox.Show(this, string.Format(InstanceHolder495.bpsm(), actualFileName), InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.YesNo, System.Windows.Forms.MessageBoxIcon.Question, System.Windows.Forms.MessageBoxDefaultButton.Button2) == System.Windows.Forms.DialogResult.No) {
-                                        return;
+                                        actualFileName = downloadedFile;
                                     }
                                     // The existing file is deleted first because File.Move fails
                                     // when the target already exists.
-                                    File.Delete(actualFileName);
+                                    else File.Delete(actualFileName);
                                 }
                                 // This is the same comparison as above. The move runs only when
                                 // the header gives a different name, and downloadedFile then

@@ -45,17 +45,18 @@ using System.Xml.Serialization;
         }
 
         /// <summary>
-        /// Raises the close callback at most once: the delegate is cleared after the call, so later
+        /// Raises the close callback at most once: the delegate is cleared before the call, so later
         /// close requests do nothing until a handler is assigned again.
         /// </summary>
         public void OnQlmClose(object sender, System.EventArgs e)
         {
             if (closeHandler != null)
             {
-                closeHandler();
-                // Cleared only after the callback has run, so a handler that closes the host again
-                // while it runs still sees closeHandler set.
+                QlmCloseHandler handler = closeHandler;
+                // Cleared before the callback runs, so a handler that closes the host again
+                // while it runs finds closeHandler empty and is not called again.
                 closeHandler = null;
+                handler();
             }
         }
 

@@ -789,16 +789,14 @@ namespace QlmControls.v10
                 SetNavigationButtons(false);
                 return;
             }
-            // Drops every history entry above the first one, so this returns to the first recorded
-            // page in a single move. The loop ends with exactly one entry left when it started
-            // with two or more.
-            while (pageHistory.Count > 1)
+            // Drops the last history entry, so this returns to the previous recorded page. With a
+            // single entry the history is left as it is.
+            if (pageHistory.Count > 1)
             {
                 currentPage = pageHistory[pageHistory.Count - 2];
                 if (pageHistory.Count > 1) pageHistory.RemoveAt(pageHistory.Count - 1);
             }
-            // After the loop at most one entry remains, so the back button is hidden here whenever
-            // history had entries.
+            // The back button stays shown while more than one entry remains.
             SetNavigationButtons((pageHistory.Count > 1));
             currentPage.PageShow();
             currentPage.BringToFront();

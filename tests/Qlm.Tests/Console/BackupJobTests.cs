@@ -1,10 +1,15 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Windows.Forms;
+using QlmServerUtils;
 using QlmUIUtils;
+using QlmWeb;
 using Xunit;
 
 namespace Qlm.Tests
 {
+  [Collection("WinForms")]
   public class BackupJobTests
   {
     [Fact]
@@ -38,6 +43,57 @@ namespace Qlm.Tests
       finally
       {
         if (Directory.Exists(root)) Directory.Delete(root, true);
+      }
+    }
+
+    [Fact]
+    public void AJobCreatedOnTheBackupPageIsSavedWhenThePageIsLeft()
+    {
+      ConsoleStart.Initialize();
+      string dir = Path.Combine(Path.GetTempPath(), "qlm-jobs-" + Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(dir);
+      string userDir = PelreBex.TelroNex.UserDir;
+      PelreBex.TelroNex.UserDir = dir;
+      try
+      {
+        using (var form = new BackupRestoreFrm(new WebServiceProfileMgr()))
+        {
+          // The user creates a job, which takes the focus, and leaves the page: hiding it saves the pending edits.
+          form.Shown += (s, e) => { form.barBtnCreateBackup_ItemClick(form, EventArgs.Empty); form.Hide(); form.Close(); };
+          Application.Run(form);
+        }
+        Assert.Contains(StringTable.GetString2(458462) + "1", File.ReadAllText(Path.Combine(dir, StringTable.GetString2(412918))));
+      }
+      finally
+      {
+        PelreBex.TelroNex.UserDir = userDir;
+        Directory.Delete(dir, true);
+      }
+    }
+
+    [Fact]
+    public void ABackupThatDoesNotRunLeavesTheRunningBackupsFile()
+    {
+      string dir = Path.Combine(Path.GetTempPath(), "qlm-backup-" + Guid.NewGuid().ToString("N"));
+      Directory.CreateDirectory(dir);
+      string userDir = PelreBex.TelroNex.UserDir;
+      PelreBex.TelroNex.UserDir = dir;
+      try
+      {
+        var mgr = new BackupJobMgr(dir, string.Empty, string.Empty, false, true, PelreBex.EmailAccountProvider.Smtp, 15000);
+        // Another backup is running: its running-file stands in the user folder.
+        string runningFile = FormFields.Field<string>(mgr, "m_backupRunningFilePath");
+        File.WriteAllLines(runningFile, new[] { "Nightly", DateTime.Now.ToString() });
+
+        // A new job has no web service profile, so it does not run.
+        BackupJob job = mgr.AddBackupJob();
+        Assert.False(mgr.PerformBackup(job, mgr.TableBackupTimeout, new List<BackupResult>()));
+        Assert.True(File.Exists(runningFile));
+      }
+      finally
+      {
+        PelreBex.TelroNex.UserDir = userDir;
+        Directory.Delete(dir, true);
       }
     }
   }

@@ -1,13 +1,17 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Reflection;
 using System.Text;
+using DevExpress.XtraEditors;
 using QlmServerUtils;
 using QlmUIUtils;
+using QlmWeb;
 using Xunit;
 
 namespace Qlm.Tests
 {
+  [Collection("WinForms")]
   public class ScheduledTaskTests
   {
     [Fact]
@@ -59,6 +63,22 @@ namespace Qlm.Tests
       Assert.False(alert.Execute(worker, task, new WebServiceProfile { Name = "Main" }, query, DateTime.UtcNow));
       Assert.Equal(ActionLogger.TaskStatus.Failed, task.ScheduledTaskLogger.LastRunStatus);
       Assert.Equal(ActionLogger.TaskStatus.Failed, task.ScheduledTaskLogger.AlertLogger.LastRunStatus);
+    }
+
+    [Fact]
+    public void ADailyTaskWhoseTimeHasNotComeYetRunsNextToday()
+    {
+      ConsoleStart.Initialize();
+      var mgr = new ScheduledTasksMgr(null);
+      ScheduledTask task = mgr.AddScheduledTask("Daily", "Expiring soon", "true", "1", "0", "", "", "Main", 1, "", "", 0, false, "");
+      using (var form = new ScheduledTasksFrm(mgr, new IsQueriesMgr(), null))
+      {
+        // The schedule is taken from the time box; 23:59 has not come yet today.
+        FormFields.Field<TextEdit>(form, "dateText").Text = "23:59";
+        typeof(ScheduledTasksFrm).GetMethod("ApplyTaskSchedule", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { task });
+      }
+
+      Assert.Equal(DateTime.Today.AddHours(23).AddMinutes(59), task.ScheduledTaskLogger.NextRunDate);
     }
   }
 }

@@ -1,5 +1,9 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using QlmControls.v10;
@@ -52,6 +56,65 @@ namespace Qlm.Tests
                 Assert.True(Field<Button>(form, "btnDownload").Enabled);
                 Assert.False(Field<Control>(form, "progressBar").Visible);
                 Assert.False(Field<Button>(form, "btnInstall").Visible);
+            }
+        }
+
+        // The download names an existing file and the user keeps it (No): the dialog still ends with Install shown.
+        [Fact]
+        public void KeepingAnExistingFileTheDownloadNamesStillOffersInstall()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "qlm-update-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "setup.exe"), "older");
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var server = new HttpListener();
+            server.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            server.Start();
+            new System.Threading.Thread(() =>
+            {
+                // The file name header (its name and parts are hidden strings, here their placeholders).
+                HttpListenerContext context = server.GetContext();
+                context.Response.Headers.Add("s92539", "s92433; s92527=setup.exe;");
+                context.Response.OutputStream.Write(new byte[] { 1, 2, 3 }, 0, 3);
+                context.Response.Close();
+            }) { IsBackground = true }.Start();
+            bool installShown = false;
+            try
+            {
+                using (QlmCheckForUpdatesFrm form = new QlmCheckForUpdatesFrm(null, "2.0", "https://localhost/setup.exe", "<p>notes</p>", false))
+                {
+                    // The form's web client fetches the file; its completion then runs as the client raises it.
+                    string downloaded = Path.Combine(folder, "download.exe");
+                    Field<WebClient>(form, "webClient").DownloadFile("http://127.0.0.1:" + port + "/setup.exe", downloaded);
+                    form.GetType().GetField("downloadedFile", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, downloaded);
+                    Timer answer = new Timer { Interval = 100 };
+                    answer.Tick += (s, e) =>
+                    {
+                        foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList()) open.DialogResult = DialogResult.No;
+                    };
+                    form.Shown += (s, e) =>
+                    {
+                        answer.Start();
+                        form.GetType().GetMethod("webClient_DownloadFileCompleted", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(form, new object[] { form, new System.ComponentModel.AsyncCompletedEventArgs(null, false, null) });
+                        answer.Stop();
+                        installShown = Field<Button>(form, "btnInstall").Visible;
+                        form.Close();
+                    };
+                    form.ShowDialog();
+                    answer.Dispose();
+                }
+
+                Assert.True(installShown);
+                Assert.Equal("older", File.ReadAllText(Path.Combine(folder, "setup.exe")));
+            }
+            finally
+            {
+                server.Close();
+                Directory.Delete(folder, true);
             }
         }
     }

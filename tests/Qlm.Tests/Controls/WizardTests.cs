@@ -126,5 +126,45 @@ namespace Qlm.Tests
                 Directory.Delete(folder, true);
             }
         }
+
+        // A host whose close callback closes the host again, which tells the wizard to close while the callback runs:
+        // the callback runs once.
+        [Fact]
+        public void TheCloseCallbackRunsOnceWhenItClosesTheHostAgain()
+        {
+            using (QlmWizardControl wizard = new QlmWizardControl())
+            {
+                int calls = 0;
+                wizard.QlmClose += () => { if (++calls < 3) wizard.OnQlmClose(wizard, EventArgs.Empty); };
+                wizard.OnQlmClose(wizard, EventArgs.Empty);
+                Assert.Equal(1, calls);
+            }
+        }
+
+        // After three pages, going back shows the second of them.
+        [Fact]
+        public void GoingBackFromTheThirdVisitedPageShowsTheSecond()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "qlm-wizard-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            object second = null, shown = null;
+            try
+            {
+                RunWizard("http://127.0.0.1:9/" + StringTable.GetString2(679398) + "/", folder, wizard =>
+                {
+                    MethodInfo goToPage = wizard.GetType().GetMethod("GoToPage", BindingFlags.Instance | BindingFlags.NonPublic);
+                    foreach (int page in new[] { 1, 2, 3 }) goToPage.Invoke(wizard, new object[] { page });
+                    second = ((System.Collections.IList)Field(wizard, "wizardPages"))[2];
+                    wizard.GetType().GetMethod("GoToPreviousPage", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, null);
+                    shown = Field(wizard, "currentPage");
+                });
+
+                Assert.Same(second, shown);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
     }
 }

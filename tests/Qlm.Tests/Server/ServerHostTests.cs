@@ -152,6 +152,20 @@ namespace Qlm.Tests
         }
 
         [Fact]
+        public void SalesforceOrderLookupAsksTheProvidersUrlForItsToken()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var tokenRequest = listener.AcceptTcpClientAsync();
+            new Qlmsvc.DataFunction("key", "secret", "user", "password", "http://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port,
+                new StringBuilder(), new StringBuilder()).GetOrderDetails("O1");
+            Assert.True(tokenRequest.Wait(10000), "no token request reached the provider's URL");
+            using (TcpClient client = tokenRequest.Result)
+                Assert.Equal("POST /token HTTP/1.1", new StreamReader(client.GetStream()).ReadLine()); // the credentials are in the body
+            listener.Stop();
+        }
+
+        [Fact]
         public void QuickBooksPaymentKeepsTheProductKey()
         {
             string payload = "{\"eventNotifications\":[{\"name\":\"payment.received\",\"id\":\"P1\"," +

@@ -142,5 +142,39 @@ namespace Qlm.Tests
                 File.Delete(file);
             }
         }
+
+        [Fact]
+        public void PasswordServerPropertiesAreReadInClear()
+        {
+            // Server mail (QlmSendMailUtils) reads the SMTP password from the server properties, which keep a Password-typed value encrypted.
+            QlmServerPropertyMgr properties = new QlmServerPropertyMgr(new QlmContext(string.Empty), "ek");
+            properties.serverPropertiesDataTable = new QlmSvcLib.ServerPropertiesDs.ServerPropertiesDataTable();
+            properties.serverPropertiesDataTable.Rows.Add("smtpPassword", "smtp", PelreBex.IsCrypt.Encrypt("secret", "ek"), "Password", string.Empty);
+
+            Assert.Equal("secret", properties.GetServerProperty(string.Empty, "smtp", "smtpPassword", string.Empty));
+        }
+
+        [Fact]
+        public void DemoLicenseServerIsKnownByItsAddress()
+        {
+            // Adding a customer (QlmWebUtils) checks whether the profile's server is the demo licence server.
+            Assert.True(QlmApp.IsDemoLicenseServer("https://licensing.example/qlmdemov11/QlmLicenseServer/qlmservice.asmx", false));
+        }
+
+        [Fact]
+        public void ProductsLoadedFromTheServerKeepTheirUniqueId()
+        {
+            // Product sync loads the server's products from its data set; the advanced filter finds them by unique ID.
+            DataTable table = new DataTable("Products");
+            foreach (string column in new[] { "ProductID", "ProductName", "productData", "ProductProperties", "VendorID", "LatestVersion", "LatestVersionNotes", "LatestVersionUrl", "AvailableToCustomers", "UniqueID" })
+                table.Columns.Add(column, typeof(string));
+            table.Rows.Add("7", "Editor", string.Empty, string.Empty, string.Empty, "1.0", string.Empty, string.Empty, "True", "3f2a9c1e-0b7d-4e55-9a61-2d8f0c4b7e10");
+            DataSet set = new DataSet("ProductsDs");
+            set.Tables.Add(table);
+            QlmProductMgr products = new QlmProductMgr();
+
+            Assert.True(products.LoadFromDataSet(set.GetXml()));
+            Assert.Equal("Editor", products.FindProductByUniqueID("3f2a9c1e-0b7d-4e55-9a61-2d8f0c4b7e10")?.Name);
+        }
     }
 }
