@@ -321,9 +321,8 @@ namespace DrameTix {
         }
 
         private void OnResetPropertyClick(object sender, EventArgs e) {
-            // Assumes the grid's SelectedObject is a GridItem; any other object makes this cast
-            // throw.
-            System.Windows.Forms.GridItem selectedGridItem = (System.Windows.Forms.GridItem)qlmProductProperties.SelectedObject;
+            // The property to reset is the grid's selected item; its value lives on the SelectedObject.
+            System.Windows.Forms.GridItem selectedGridItem = qlmProductProperties.SelectedGridItem;
             PropertyDescriptor selectedObjectProperty = selectedGridItem.PropertyDescriptor;
             if (selectedObjectProperty.CanResetValue(qlmProductProperties.SelectedObject)) {
                 selectedObjectProperty.ResetValue(qlmProductProperties.SelectedObject);

@@ -45,9 +45,8 @@ namespace DrameTix
         {
             try
             {
-                // Combining the folder with the "*.*" filter gives a wildcard path, not the name
-                // of the file that raised the event.
-                string fpath = Path.Combine(recentProductsFW.Path, recentProductsFW.Filter);
+                // The file that raised the event.
+                string fpath = e.FullPath;
                 DateTime dfile = File.GetLastWriteTime(fpath);
 
                 // The cached time lets repeated Changed events for one write refresh the indicator
@@ -66,9 +65,8 @@ namespace DrameTix
         {
             try
             {
-                // The path is built from the primary watcher's folder; both watchers are given the
-                // same folder at setup.
-                string fpath = Path.Combine(recentProductsFW.Path, recentCustomersFW.Filter);
+                // The file that raised the event.
+                string fpath = e.FullPath;
                 DateTime dfile = File.GetLastWriteTime(fpath);
 
                 if (dfile != recentCustomersChanged)

@@ -68,7 +68,7 @@ namespace IsOutlook
                     if (mQlmMailer.RecipientsFromData == true)
                     {
                         toEmailAddress = mQlmMailer.GetDataRowValue(item, "WorkEmailAddress");
-                        ccEmailAddress = mQlmMailer.GetDataRowValue(item, "LastName");
+                        ccEmailAddress = mQlmMailer.GetDataRowValue(item, MailProcessor.DISTRIBUTIONLIST);
                     }
                     else
                     {

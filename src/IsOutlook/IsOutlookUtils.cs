@@ -151,9 +151,9 @@ namespace IsOutlook
 					{
 						RegistryKey account = key.OpenSubKey(curKey);
 						object temp = account.GetValue("SMTP Server");//get Account SMTP ServerName
-						// Only accounts whose "SMTP Server" value converts to 3 are listed; any
-						// other value, or an empty "Account Name", is skipped.
-						if((temp != null) && Convert.ToInt32(temp) == 3)
+						// Only accounts with an "SMTP Server" value are listed; an empty
+						// "Account Name" is skipped.
+						if(temp != null)
 						{
 							IsEmailAccount m_Account = new IsEmailAccount();
 							m_Account.name = (string)account.GetValue("Account Name");

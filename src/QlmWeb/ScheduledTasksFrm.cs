@@ -410,10 +410,9 @@ namespace QlmWeb
                 ArrayList accounts = IsOutlook.IsOutlookUtils.GetOutlookExpressAccounts();
                 if (accounts != null)
                 {
-                    // Each element of the account list is cast to String as it is read, so a
-                    // non-string entry throws and falls into the catch below.
-                    foreach (String account in accounts)
-                        emailProviderCombo.Properties.Items.Add(account);
+                    // Each mail account is listed by its name.
+                    foreach (IsOutlook.IsEmailAccount account in accounts)
+                        emailProviderCombo.Properties.Items.Add(account.name);
                 }
                 if (PelreBex.TelroNex.smtpSender != null)
                 {

@@ -87,5 +87,40 @@ namespace Qlm.Tests
                 Directory.Delete(root, true);
             }
         }
+
+        [Fact]
+        public void ResetPutsTheSelectedPropertyOfTheWizardControlBackToItsDefault()
+        {
+            if (TelroNex.m_evtLog == null)
+                ConsoleStart.Initialize();
+            int after = 0;
+            Exception failure = null;
+            using (ProtectAppWizard wizard = new ProtectAppWizard(null, null))
+            {
+                wizard.Shown += (s, e) =>
+                {
+                    try
+                    {
+                        // The grid shows the wizard control, as the wizard puts it there; one property is edited and selected.
+                        typeof(ProtectAppWizard).GetMethod("SyncPropertyGridWithWizard", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, null);
+                        var grid = Field<DevExpress.XtraVerticalGrid.PropertyGridControl>(wizard, "qlmProductProperties");
+                        var control = Field<QlmControls.v10.QlmWizardControl>(wizard, "wizardControl2");
+                        control.QlmFloatingLicenseMaxOfflineDuration = 48;
+                        GridItem root = grid.SelectedGridItem;
+                        while (root.Parent != null) root = root.Parent;
+                        grid.SelectedGridItem = root.GridItems.Cast<GridItem>().SelectMany(c => c.GridItems.Cast<GridItem>())
+                            .First(i => i.PropertyDescriptor?.Name == "QlmFloatingLicenseMaxOfflineDuration");
+                        typeof(ProtectAppWizard).GetMethod("OnResetPropertyClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(wizard, new object[] { Field<SimpleButton>(wizard, "ResetButton"), EventArgs.Empty });
+                        after = control.QlmFloatingLicenseMaxOfflineDuration;
+                    }
+                    catch (Exception ex) { failure = ex; }
+                    wizard.Close();
+                };
+                wizard.ShowDialog();
+            }
+
+            Assert.Null(failure);
+            Assert.Equal(24, after);
+        }
     }
 }

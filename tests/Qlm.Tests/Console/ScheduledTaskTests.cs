@@ -1,9 +1,11 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Text;
 using DevExpress.XtraEditors;
+using Microsoft.Win32;
 using QlmServerUtils;
 using QlmUIUtils;
 using QlmWeb;
@@ -79,6 +81,30 @@ namespace Qlm.Tests
       }
 
       Assert.Equal(DateTime.Today.AddHours(23).AddMinutes(59), task.ScheduledTaskLogger.NextRunDate);
+    }
+
+    [Fact]
+    public void TheEmailAccountListNamesAMailAccountWhoseOutgoingServerIsAHostName()
+    {
+      ConsoleStart.Initialize();
+      string path = @"Software\Microsoft\Internet Account Manager\Accounts\qlm-test-account";
+      using (RegistryKey account = Registry.CurrentUser.CreateSubKey(path))
+      {
+        account.SetValue("Account Name", "Work");
+        account.SetValue("SMTP Server", "smtp.example.com");
+      }
+      try
+      {
+        using (var form = new ScheduledTasksFrm(new ScheduledTasksMgr(null), null, null))
+        {
+          typeof(ScheduledTasksFrm).GetMethod("PopulateEmailAccounts", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, null);
+          Assert.Contains("Work", FormFields.Field<ComboBoxEdit>(form, "emailProviderCombo").Properties.Items.Cast<object>());
+        }
+      }
+      finally
+      {
+        Registry.CurrentUser.DeleteSubKeyTree(path);
+      }
     }
   }
 }
