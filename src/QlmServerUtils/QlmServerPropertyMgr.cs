@@ -109,7 +109,7 @@ namespace QlmServerUtils
         }
 
         /// <summary>
-        /// Encrypt the value if the property matches type
+        /// Encrypt the value if it is a password property (IsPasswordProperty)
         /// </summary>
         /// <param name="property"></param>
         /// <param name="type"></param>
@@ -119,7 +119,7 @@ namespace QlmServerUtils
         public static string EncryptProperty(string property, string val, string type, string encKey)
         {
             string value = val;
-            if (string.Equals(property, type))
+            if (IsPasswordProperty(property, type))
             {
                 value = IsCrypt.Encrypt(val, encKey);
             }
@@ -144,7 +144,7 @@ namespace QlmServerUtils
         }
 
         /// <summary>
-        /// Decrypt the value if the property matches type
+        /// Decrypt the value if it is a password property (IsPasswordProperty)
         /// </summary>
         /// <param name="property"></param>
         /// <param name="type"></param>
@@ -154,7 +154,7 @@ namespace QlmServerUtils
         public static string DecryptProperty(string property, string type, string val, string encKey)
         {
             string value = val;
-            if (string.Equals(property, type))
+            if (IsPasswordProperty(property, type))
             {
                 value = IsCrypt.Decrypt(val, encKey);
             }
@@ -1107,7 +1107,7 @@ namespace QlmServerUtils
                     int AffectedRows = 0;
 
                     // Encypt Passwords, Save for later
-                    string encryptedVal = IsPasswordProperty(name, property.Type) ? IsCrypt.Encrypt(value, Key) : value;
+                    string encryptedVal = QlmServerPropertyMgr.EncryptProperty(name, value, property.Type, Key);
 
                     QlmSvcLib.ServerPropertiesDsTableAdapters.ServerPropertiesTableAdapter ta = new QlmSvcLib.ServerPropertiesDsTableAdapters.ServerPropertiesTableAdapter();
                     // Depending on What value is VIA Conn Config, Local, Remote, we want to connect to that Conn String ALWAYS

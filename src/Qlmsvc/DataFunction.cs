@@ -110,10 +110,10 @@ namespace Qlmsvc
             try
             {
                 atResutl.error = "";
-                string[] content = tokenEndPoint.Split(new[] { '?' }, 2);
+                string[] urlAndFields = tokenEndPoint.Split(new[] { '?' }, 2);
                 // The query's fields are posted as the form body, so the client secret and
                 // password travel in the body and not in the URL.
-                var response = await PostHttpClientAsync(content[0], "", new StringContent(content[1], Encoding.UTF8, "application/x-www-form-urlencoded"));
+                var response = await PostHttpClientAsync(urlAndFields[0], "", new StringContent(urlAndFields[1], Encoding.UTF8, "application/x-www-form-urlencoded"));
                 // An empty response deserializes to null, so a failed post arrives in
                 // GetOrderDetails as a null result rather than one carrying an error.
                 atResutl = JsonConvert.DeserializeObject<AccessTokenResult>(response);
