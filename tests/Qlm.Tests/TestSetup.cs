@@ -52,3 +52,26 @@ namespace Qlm.Tests
     }
   }
 }
+
+namespace Qlm.Tests
+{
+  // A new empty user folder (TelroNex.UserDir) for one test; disposing puts the old folder back and deletes the new one.
+  internal sealed class TempUserFolder : System.IDisposable
+  {
+    private readonly string previous = PelreBex.TelroNex.UserDir;
+    public readonly string Path;
+
+    public TempUserFolder(string prefix)
+    {
+      Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), prefix + System.Guid.NewGuid().ToString("N"));
+      System.IO.Directory.CreateDirectory(Path);
+      PelreBex.TelroNex.UserDir = Path;
+    }
+
+    public void Dispose()
+    {
+      PelreBex.TelroNex.UserDir = previous;
+      System.IO.Directory.Delete(Path, true);
+    }
+  }
+}

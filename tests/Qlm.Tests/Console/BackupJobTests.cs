@@ -50,12 +50,9 @@ namespace Qlm.Tests
     public void AJobCreatedOnTheBackupPageIsSavedWhenThePageIsLeft()
     {
       ConsoleStart.Initialize();
-      string dir = Path.Combine(Path.GetTempPath(), "qlm-jobs-" + Guid.NewGuid().ToString("N"));
-      Directory.CreateDirectory(dir);
-      string userDir = PelreBex.TelroNex.UserDir;
-      PelreBex.TelroNex.UserDir = dir;
-      try
+      using (TempUserFolder userFolder = new TempUserFolder("qlm-jobs-"))
       {
+        string dir = userFolder.Path;
         using (var form = new BackupRestoreFrm(new WebServiceProfileMgr()))
         {
           // The user creates a job, which takes the focus, and leaves the page: hiding it saves the pending edits.
@@ -64,22 +61,14 @@ namespace Qlm.Tests
         }
         Assert.Contains(StringTable.GetString2(458462) + "1", File.ReadAllText(Path.Combine(dir, StringTable.GetString2(412918))));
       }
-      finally
-      {
-        PelreBex.TelroNex.UserDir = userDir;
-        Directory.Delete(dir, true);
-      }
     }
 
     [Fact]
     public void ABackupThatDoesNotRunLeavesTheRunningBackupsFile()
     {
-      string dir = Path.Combine(Path.GetTempPath(), "qlm-backup-" + Guid.NewGuid().ToString("N"));
-      Directory.CreateDirectory(dir);
-      string userDir = PelreBex.TelroNex.UserDir;
-      PelreBex.TelroNex.UserDir = dir;
-      try
+      using (TempUserFolder userFolder = new TempUserFolder("qlm-backup-"))
       {
+        string dir = userFolder.Path;
         var mgr = new BackupJobMgr(dir, string.Empty, string.Empty, false, true, PelreBex.EmailAccountProvider.Smtp, 15000);
         // Another backup is running: its running-file stands in the user folder.
         string runningFile = FormFields.Field<string>(mgr, "m_backupRunningFilePath");
@@ -89,11 +78,6 @@ namespace Qlm.Tests
         BackupJob job = mgr.AddBackupJob();
         Assert.False(mgr.PerformBackup(job, mgr.TableBackupTimeout, new List<BackupResult>()));
         Assert.True(File.Exists(runningFile));
-      }
-      finally
-      {
-        PelreBex.TelroNex.UserDir = userDir;
-        Directory.Delete(dir, true);
       }
     }
   }

@@ -45,12 +45,9 @@ namespace Qlm.Tests
         public void WebServiceProfilesAreReadBackAsSaved()
         {
             // The web-service options (OptionsWebServiceFrm) keep the console's server profiles in the user folder's connector file.
-            string dir = Path.Combine(Path.GetTempPath(), "qlm-profiles-" + Guid.NewGuid().ToString("N"));
-            Directory.CreateDirectory(dir);
-            string userDir = PelreBex.TelroNex.UserDir;
-            PelreBex.TelroNex.UserDir = dir;
-            try
+            using (TempUserFolder userFolder = new TempUserFolder("qlm-profiles-"))
             {
+                string dir = userFolder.Path;
                 WebServiceProfileMgr profiles = new WebServiceProfileMgr();
                 WebServiceProfile profile = new WebServiceProfile();
                 profile.Name = "Local";
@@ -71,11 +68,6 @@ namespace Qlm.Tests
                 Assert.Equal(profile.Url, read.Url);
                 Assert.Equal("SqlServer", read.DbEngine);
                 Assert.Equal(profile.ProductsFile, read.ProductsFile);
-            }
-            finally
-            {
-                PelreBex.TelroNex.UserDir = userDir;
-                Directory.Delete(dir, true);
             }
         }
 
