@@ -77,8 +77,8 @@ namespace DrameTix
             {
                 string s_DecPointAccepted = "0123456789.+-e,";
 
-                // Any key in this set is marked handled. The grid then does not process that key.
-                if (s_DecPointAccepted.IndexOf(e.KeyChar) >= 0)
+                // Any other printable key is marked handled. The grid then does not process that key.
+                if (!char.IsControl(e.KeyChar) && s_DecPointAccepted.IndexOf(e.KeyChar) < 0)
                     e.Handled = true;
             }
         } //OnGridKeyPress

@@ -65,6 +65,13 @@ namespace DrameTix
                 bValid = false;
             }
 
+            if (bValid && !int.TryParse(buildNumberEdit.Text, out _))
+            {
+                message = MiscFunc.CommonErrMsg(52);
+                buildNumberEdit.Focus();
+                bValid = false;
+            }
+
             if (bValid)
             {
                 if (bNew == false)

@@ -207,7 +207,7 @@ namespace DrameTix
 		private BarButtonItem barButtonItem4;
 
 		/// <summary>
-		/// This is the unsaved-changes flag. Key presses set it, a save clears it, and FormClosing
+		/// This is the unsaved-changes flag. Key presses and document changes set it, a save clears it, and FormClosing
 		/// reads it to decide whether to prompt.
 		/// </summary>
 		private bool IsDirty {
@@ -266,6 +266,8 @@ namespace DrameTix
 
 					this.richEditControl1.LoadDocument(ms, DevExpress.XtraRichEdit.DocumentFormat.Html);
 				}
+				// Attached after the load, so only later changes to the document set the dirty flag.
+				this.richEditControl1.ContentChanged += richEditControl1_DocumentChanged;
 			}
 			catch { }
 			finally
@@ -330,8 +332,8 @@ namespace DrameTix
 
 
 		/// <summary>
-		/// This handler is not attached in InitializeComponent, so edits made through ribbon
-		/// commands alone do not set the dirty flag.
+		/// Attached in the constructor, so edits made through ribbon commands alone also set the
+		/// dirty flag.
 		/// </summary>
 		private void richEditControl1_DocumentChanged(object sender, EventArgs e)
 		{
@@ -340,7 +342,7 @@ namespace DrameTix
 
 
 		/// <summary>
-		/// Only keystrokes set the dirty flag. These are letters, digits, whitespace, Delete (46)
+		/// Keystrokes set the dirty flag. These are letters, digits, whitespace, Delete (46)
 		/// and Backspace (8). The key code is cast to char, so some non-text keys whose codes fall
 		/// in those character classes also count.
 		/// </summary>
@@ -382,8 +384,8 @@ namespace DrameTix
 
 			if (fileDialog.ShowDialog() == DialogResult.OK)
 			{
-				// Loading a file does not set IsDirty. After opening a file, closing the form does
-				// not prompt unless the user has typed something.
+				// Loading a file changes the document and so sets IsDirty. After opening a file,
+				// closing the form prompts unless the document is saved.
 				this.richEditControl1.LoadDocument(fileDialog.FileName);
 			}
 		}

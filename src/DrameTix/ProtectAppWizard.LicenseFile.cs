@@ -254,14 +254,16 @@ namespace DrameTix {
 		private void OnPrimaryButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {
 			DevExpress.XtraEditors.ButtonEdit bedit = (DevExpress.XtraEditors.ButtonEdit)sender;
 			QlmServerUtils.QlmProduct product = (QlmServerUtils.QlmProduct)productCombo.EditValue;
-			bedit.EditValue = QlmCommonFuncs.BrowsePublicKeyFile(product.ID, false, false, false);
+			if (product != null)
+				bedit.EditValue = QlmCommonFuncs.BrowsePublicKeyFile(product.ID, false, false, false);
 			Refresh();
 		}
 
 		private void OnSecondaryButtonPressed(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e) {
 			DevExpress.XtraEditors.ButtonEdit bedit = (DevExpress.XtraEditors.ButtonEdit)sender;
 			QlmServerUtils.QlmProduct product = (QlmServerUtils.QlmProduct)productCombo.EditValue;
-			bedit.EditValue = QlmCommonFuncs.BrowsePrivateKeyFile(product.ID, false, false, false);
+			if (product != null)
+				bedit.EditValue = QlmCommonFuncs.BrowsePrivateKeyFile(product.ID, false, false, false);
 			Refresh();
 		}
 

@@ -24,6 +24,7 @@ namespace PelreBex
 		private string m_strCaption = string.Empty;
 		private List<IsOptions> m_oChildren = new List<IsOptions>();
 		private EOptionCategory m_eCategory = EOptionCategory.Default;
+		private string m_strRegistryKey = null;	// a child's own key under its parent's, set when the parent loads or saves; the root uses the product key
 
 		public IsOptions()
 		{
@@ -524,7 +525,7 @@ namespace PelreBex
 			{
 				RegistryKey key = Registry.LocalMachine;
 				string strKey = Path.Combine(@"Software\", TelroNex.MANUFACTURER_NAME);
-				strKey = Path.Combine(strKey, TelroNex.PRODUCT_NAME);
+				strKey = m_strRegistryKey ?? Path.Combine(strKey, TelroNex.PRODUCT_NAME);
 				RegistryKey hkcu = key.OpenSubKey(strKey);
 				if (null != hkcu)
 				{
@@ -556,6 +557,7 @@ namespace PelreBex
 					List<IsOptions>.Enumerator enumer = m_oChildren.GetEnumerator();
 					while (enumer.MoveNext())
 					{
+						enumer.Current.m_strRegistryKey = Path.Combine(strKey, m_oChildren.IndexOf(enumer.Current).ToString());
 						enumer.Current.Load();
 					}
 				}
@@ -584,10 +586,10 @@ namespace PelreBex
 			{
 				RegistryKey key = Registry.LocalMachine;
 				string strKey = Path.Combine(@"Software\", TelroNex.MANUFACTURER_NAME);
-				strKey = Path.Combine(strKey, TelroNex.PRODUCT_NAME);
+				strKey = m_strRegistryKey ?? Path.Combine(strKey, TelroNex.PRODUCT_NAME);
 				// Opened writable. If the product key does not exist, nothing is created and
-				// nothing is written.
-				RegistryKey hkcu = key.OpenSubKey(strKey, true);
+				// nothing is written; a child's own key is created.
+				RegistryKey hkcu = m_strRegistryKey == null ? key.OpenSubKey(strKey, true) : key.CreateSubKey(strKey);
 				if (null != hkcu)
 				{
 					OptionAttribute att = (OptionAttribute)m_oAttributes[strAttribute];
@@ -630,8 +632,8 @@ namespace PelreBex
 			{
 				RegistryKey key = Registry.LocalMachine;
 				string strKey = Path.Combine(@"Software\", TelroNex.MANUFACTURER_NAME);
-				strKey = Path.Combine(strKey, TelroNex.PRODUCT_NAME);
-				RegistryKey hkcu = key.OpenSubKey(strKey, true);
+				strKey = m_strRegistryKey ?? Path.Combine(strKey, TelroNex.PRODUCT_NAME);
+				RegistryKey hkcu = m_strRegistryKey == null ? key.OpenSubKey(strKey, true) : key.CreateSubKey(strKey);
 				if (null != hkcu)
 				{
 					IDictionaryEnumerator en = this.m_oAttributes.GetEnumerator();
@@ -662,6 +664,7 @@ namespace PelreBex
 					List<IsOptions>.Enumerator enumer = m_oChildren.GetEnumerator();
 					while (enumer.MoveNext())
 					{
+						enumer.Current.m_strRegistryKey = Path.Combine(strKey, m_oChildren.IndexOf(enumer.Current).ToString());
 						enumer.Current.Save();
 					}
 				}
@@ -815,6 +818,7 @@ namespace PelreBex
 			catch (Exception err)
 			{
 				TelroNex.m_evtLog.WriteException(err);
+				throw;
 			}
 		}
 

@@ -96,7 +96,7 @@ namespace PelreBex {
                         // "C:\Qlm\" is empty; trimmed, it gives "Qlm".
                         string rootFolderName = Path.GetFileName(rootFolder.TrimEnd(Path.DirectorySeparatorChar, Path.AltDirectorySeparatorChar));
                         string pathAfterRoot = ExtractPathAfterFolder(appSettingsFile, rootFolderName);
-                        string managerServiceApplicationPath = string.IsNullOrWhiteSpace(webServiceApplicationPath) ? pathAfterRoot : string.Concat("Manager-", webServiceApplicationPath, pathAfterRoot); 
+                        string managerServiceApplicationPath = string.IsNullOrWhiteSpace(webServiceApplicationPath) ? pathAfterRoot : string.Concat("Manager", webServiceApplicationPath, pathAfterRoot); 
                         retVal |= UpdatePropertyValueCaseInsensitive(appSettingsObj, "CustomerManagerUrl", managerServiceApplicationPath);
                     }
                 }
@@ -214,7 +214,7 @@ namespace PelreBex {
                         // at index 2 or later. Only the first qlmsvc segment is considered.
                         if(i > 1) {
                             // The result starts with a dash, e.g. "-cust1", so it can be appended
-                            // directly to "Manager-".
+                            // directly to "Manager".
                             return string.Concat("-", segments[i - 1].TrimEnd('/'));
                         }
                         break;

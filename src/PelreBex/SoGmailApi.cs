@@ -54,7 +54,7 @@ namespace PelreBex
         /// <param name="useServiceAccount"></param>
         public SoGmailApi(string credentialsFile, bool useServiceAccount)
         {
-            CredentialsFile = credentialsFile;
+            _credentialsFile = credentialsFile;
             _useServiceAccount = useServiceAccount;
             if (File.Exists(credentialsFile))
             {

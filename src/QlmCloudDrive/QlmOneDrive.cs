@@ -27,7 +27,7 @@ namespace QlmCloudDrive
         {
             // Blocks until sign-in finishes. When no cached token works, this can open an
             // interactive Microsoft sign-in window.
-            this.authResult = this.GetAuthToken(oneDriveClientID, readOnly).Result;
+            this.authResult = Task.Run(() => this.GetAuthToken(oneDriveClientID, readOnly)).Result;
         }
 
         private async Task<AuthenticationResult> GetAuthToken(string oneDriveClientID, bool readOnly)

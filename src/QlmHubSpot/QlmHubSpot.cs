@@ -249,8 +249,8 @@ namespace QlmHubSpot
     }
 
     /// <summary>
-    /// Splits on single spaces: "John Smith Jr" gives "John" and "SmithJr", because the remaining
-    /// parts are joined with no separator. A single word becomes the last name with an empty first
+    /// Splits on single spaces: "John Smith Jr" gives "John" and "Smith Jr", because the remaining
+    /// parts are joined with a space. A single word becomes the last name with an empty first
     /// name; a null name throws.
     /// </summary>
     private void GetNameComponents(string fullName, out string firstName, out string lastName)
@@ -263,7 +263,7 @@ namespace QlmHubSpot
             else
                 lastName = names[0];
             for (int i = 1; i < names.Length; i++)
-                lastName += names[i];
+                lastName += (i > 1 ? " " : "") + names[i];
         }
 
         /// <summary>

@@ -416,7 +416,7 @@ public class QlmEmailTemplatesMgr
                             if (modifiedDate > DateTime.MinValue)
                             {
                                 // Update file last write time
-                                File.SetLastWriteTimeUtc(tempFilePath, modifiedDate.ToUniversalTime());
+                                File.SetLastWriteTimeUtc(tempFilePath, DateTime.SpecifyKind(modifiedDate, DateTimeKind.Utc));
                             }
                         }
                     }

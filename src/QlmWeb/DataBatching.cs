@@ -371,12 +371,13 @@ namespace QlmWeb
 
     /// <summary>
     /// Losing focus clears the selection, so SelectedItem returns an empty string unless a column
-    /// was picked first.
+    /// was picked first: the focus lost as a pick closes the popup keeps that column.
     /// </summary>
     private void Form_Deactivate(object sender, EventArgs e)
     {
       m_gvList.ClearSelection();
-      m_selection = string.Empty;
+      if (DialogResult == DialogResult.None)
+        m_selection = string.Empty;
     }
 
     /// <summary>

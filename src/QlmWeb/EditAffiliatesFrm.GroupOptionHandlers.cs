@@ -369,8 +369,8 @@ public partial class EditAffiliatesFrm : XtraForm
 	{
 		if (m_Affiliate != null)
 		{
-			// The raw, untrimmed text is checked, while SaveGroupName stores the trimmed text.
-			if (!HasAffiliateId(nameEdit.Text, m_Affiliate))
+			// The trimmed text is checked, as SaveGroupName stores it.
+			if (!HasAffiliateId(nameEdit.Text.Trim(), m_Affiliate))
 			{
 				errorProvider.SetError(nameEdit, string.Empty);
 				return;

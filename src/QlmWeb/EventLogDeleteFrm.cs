@@ -487,7 +487,8 @@ namespace QlmWeb
                 // parentheses. The source, property 1, property 2 and date conditions are then
                 // ANDed onto that. For example, two checked types with values 1 and 3 plus sources
                 // "a,b" give "((Type = 1 OR Type = 3) OR ( Source LIKE 'a'  OR  Source LIKE 'b'
-                // ))". An empty string means no criterion was chosen.
+                // ))". An empty string means no criterion was chosen, or the ticked date range
+                // gave none.
                 string filter = string.Empty;
 
                 // Search on types
@@ -558,11 +559,16 @@ namespace QlmWeb
                 }
                 if (checkDate.Checked)
                 {
+                    // A ticked range that gives no condition (To left empty) empties the whole
+                    // filter, so the caller refuses it instead of deleting outside the range.
+                    string dateFilter = DateRangeToString(dtpFrom.DateTime, dtpTo.DateTime);
+                    if (string.IsNullOrEmpty(dateFilter))
+                        return string.Empty;
                     if (string.IsNullOrEmpty(filter))
                         filter += "(";
                     else
                         filter += " AND (";
-                    filter += DateRangeToString(dtpFrom.DateTime, dtpTo.DateTime);
+                    filter += dateFilter;
                     filter += ")";
                 }
                 return filter;

@@ -21,7 +21,7 @@ namespace QlmWeb
 				// The settings built from the form replace TelroNex.soGraphMail before the send is
 				// tried, so they stay in effect even if the test fails.
 				ImagesEmbedding @enum = (ImagesEmbedding)graphImageHandlingLookUp.EditValue;
-				// graphClientSecretText is passed as the client secret; LoadGraphSettings fills it from TenantID.
+				// graphClientSecretText is passed as the client secret; LoadGraphSettings fills it from ClientSecret.
 				TelroNex.soGraphMail = new SoGraphMail(graphClientIdText.Text, graphTenantIdText.Text, graphClientSecretText.Text, graphSenderText.Text, @enum);
 				// The inner catch covers only the send and adds inner-exception detail. The outer
 				// catch covers building the settings, including an invalid cast of the embedding
@@ -86,22 +86,22 @@ namespace QlmWeb
 		{
 			// A PasswordChar of '\0' means the text is shown, so each click flips between shown
 			// and masked with '*'.
-			if (graphTenantIdText.Properties.PasswordChar == '\0')
+			if (graphClientSecretText.Properties.PasswordChar == '\0')
 			{
-				graphTenantIdText.Properties.PasswordChar = '*';
+				graphClientSecretText.Properties.PasswordChar = '*';
 				return;
 			}
-			graphTenantIdText.Properties.PasswordChar = '\0';
+			graphClientSecretText.Properties.PasswordChar = '\0';
 		}
 
 		private void ToggleGmailSecretMask(object sender, EventArgs e)
 		{
-			if (gmailClientIdText.Properties.PasswordChar == '\0')
+			if (gmailClientSecretText.Properties.PasswordChar == '\0')
 			{
-				gmailClientIdText.Properties.PasswordChar = '*';
+				gmailClientSecretText.Properties.PasswordChar = '*';
 				return;
 			}
-			gmailClientIdText.Properties.PasswordChar = '\0';
+			gmailClientSecretText.Properties.PasswordChar = '\0';
 		}
 
 		private void OpenHelpLink(object sender, OpenLinkEventArgs e)
@@ -127,18 +127,18 @@ namespace QlmWeb
 					string text = streamReader.ReadToEnd();
 					// A flat file with client_id and client_secret at the top is tried first. If
 					// it yields no client_id, the text is read again as Google client secrets and
-					// the "web" section is used.
+					// its "installed" section, else its "web" section, is used.
 					GmailCredentials gmailCredentials = JsonConvert.DeserializeObject<GmailCredentials>(text);
 					if (gmailCredentials == null || string.IsNullOrEmpty(gmailCredentials.client_id))
 					{
 						GoogleClientSecrets googleClientSecrets = JsonConvert.DeserializeObject<GoogleClientSecrets>(text);
-						gmailClientSecretText.Text = googleClientSecrets.Secrets.ClientId;
-						gmailClientIdText.Text = googleClientSecrets.Secrets.ClientSecret;
+						gmailClientIdText.Text = googleClientSecrets.Secrets.ClientId;
+						gmailClientSecretText.Text = googleClientSecrets.Secrets.ClientSecret;
 					}
 					else
 					{
-						gmailClientSecretText.Text = gmailCredentials.client_id;
-						gmailClientIdText.Text = gmailCredentials.client_secret;
+						gmailClientIdText.Text = gmailCredentials.client_id;
+						gmailClientSecretText.Text = gmailCredentials.client_secret;
 					}
 					break;
 				}
@@ -199,8 +199,8 @@ namespace QlmWeb
 			// filled, so the stored values match what the form then shows.
 			SoGmailApi soGmailApi = QlmWebUtils.LoadSoGmailSettings(string.Empty, false);
 			webUtils.SaveSoGmailSettings(soGmailApi);
-			gmailClientSecretText.Text = soGmailApi.ClientID;
-			gmailClientIdText.Text = soGmailApi.ClientSecret;
+			gmailClientIdText.Text = soGmailApi.ClientID;
+			gmailClientSecretText.Text = soGmailApi.ClientSecret;
 			gmailSenderText.Text = soGmailApi.SenderEmail;
 			gmailCheck2.Checked = soGmailApi.UseServiceAccount;
 			gmailImageHandlingLookUp.EditValue = soGmailApi.ImageHandling;
@@ -210,9 +210,9 @@ namespace QlmWeb
 		{
 			SoGraphMail soGraphMail = QlmWebUtils.LoadSoGraphSettings();
 			webUtils.SaveSoGraphSettings(soGraphMail);
-			graphClientSecretText.Text = soGraphMail.TenantID;
+			graphTenantIdText.Text = soGraphMail.TenantID;
 			graphClientIdText.Text = soGraphMail.ClientID;
-			graphTenantIdText.Text = soGraphMail.ClientSecret;
+			graphClientSecretText.Text = soGraphMail.ClientSecret;
 			graphImageHandlingLookUp.EditValue = soGraphMail.ImageHandling;
 		}
 

@@ -169,10 +169,9 @@ namespace QlmWeb {
                 // minute counts as not passed.
                 if (dNow.Hour > t.StartingAt.Hour || (dNow.Hour == t.StartingAt.Hour && dNow.Minute > t.StartingAt.Minute)) {
                     ts = DateTime.Now - t.ScheduledTaskLogger.NextRunDate;
-                    // TimeSpan.Hours is only the hours component (0 to 23), not the total, so a
-                    // gap of 1 day 2 hours reads as 2. The previous NextRunTime date is kept only
-                    // when that component is within Variance.
-                    if (ts.Hours <= t.RunEvery) {
+                    // The previous NextRunTime date is kept only when it lies no more than
+                    // RunEvery days back.
+                    if (ts.TotalDays <= t.RunEvery) {
                         t.ScheduledTaskLogger.NextRunDate = new DateTime(t.ScheduledTaskLogger.NextRunDate.Year, t.ScheduledTaskLogger.NextRunDate.Month, t.ScheduledTaskLogger.NextRunDate.Day, t.StartingAt.Hour, t.StartingAt.Minute, 0);
                     } else {
                         t.ScheduledTaskLogger.NextRunDate = new DateTime(dNow.Year, dNow.Month, dNow.Day, t.StartingAt.Hour, t.StartingAt.Minute, 0);

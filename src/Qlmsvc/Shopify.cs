@@ -392,7 +392,7 @@ namespace Qlmsvc
 					return true;
 
 				HMACSHA256 hmac = new HMACSHA256(System.Text.Encoding.ASCII.GetBytes(ProviderSharedKey));
-				string calculatedHash = Convert.ToBase64String(hmac.ComputeHash(System.Text.Encoding.ASCII.GetBytes(message)));
+				string calculatedHash = Convert.ToBase64String(hmac.ComputeHash(System.Text.Encoding.UTF8.GetBytes(message)));
 				byte[] expectedBytes = System.Text.Encoding.UTF8.GetBytes(calculatedHash);
 				byte[] actualBytes = System.Text.Encoding.UTF8.GetBytes(signature ?? string.Empty);
 				if (!CryptographicOperations.FixedTimeEquals(actualBytes, expectedBytes))

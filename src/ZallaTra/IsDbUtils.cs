@@ -421,7 +421,7 @@ WHERE type = 'P' AND name = '{spLiteral}'
                 case -2147217900:
                     errorMessage = $"Role named {roleName} already exists, skipping creation step.";
                     break;
-                case -2146232060:
+                case -2146232060 when (ex as System.Data.SqlClient.SqlException)?.Number == 15023:
                     errorMessage = $"The role or group name {roleName} already exists in the security database.";
                     break;
                 default:

@@ -111,7 +111,7 @@ public class IsSqlStatementBuilder
 			{
 				IsSqlStatementBuilder.SqlEntry entry=new IsSqlStatementBuilder.SqlEntry();
 				entry.FieldName=fld;
-				entry.Value=val.Replace(StringTable.GetString2(698963),StringTable.GetString2(698929));
+				entry.Value=(val ?? string.Empty).Replace(StringTable.GetString2(698963),StringTable.GetString2(698929));
 				entry.SqlOperator=sqlOperator;
 				entry.DataType=sqlType;
 				entry.ComparisonOperator=comparisonOperator;
@@ -145,6 +145,10 @@ public class IsSqlStatementBuilder
 			if(entry.DataType==SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.Sql)
 			{
 				stringBuilder.Append(string.Concat(StringTable.GetString2(703543), entry.Value, StringTable.GetString2(703812)));
+			}
+			else if(entry.DataType==SqlType.SqlNull)
+			{
+				stringBuilder.Append(entry.Value);
 			}
 			else
 			{

@@ -408,6 +408,8 @@ namespace DevExpress.XtraRichEdit
     public RichEditOptions Options { get; } = new RichEditOptions();
     public object MenuManager { get; set; }
     public event PopupMenuShowingEventHandler PopupMenuShowing;
+    public event EventHandler ContentChanged;
+    protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); ContentChanged?.Invoke(this, e); }
     public string HtmlText
     {
       get => html != null && htmlSource == Text ? html : "<html><body>" + string.Join("", Text.Split('\n').Select(l => "<p>" + System.Net.WebUtility.HtmlEncode(l.TrimEnd('\r')) + "</p>")) + "</body></html>";

@@ -75,5 +75,36 @@ namespace Qlm.Tests
                 QlmApp.ProductsFile = savedProductsFile;
             }
         }
+
+        [Fact]
+        public void AProductIdThatIsNotANumberFailsValidationWithAMessage()
+        {
+            if (TelroNex.m_evtLog == null)
+                ConsoleStart.Initialize();
+            object[] args = { true, null };
+            Exception failure = null;
+            bool valid = true;
+            using (DefineProductsFrm form = new DefineProductsFrm(null))
+            {
+                form.Shown += (s, e) =>
+                {
+                    FormFields.Field<DevExpress.XtraEditors.TextEdit>(form, "nameEdit").Text = "Demo";
+                    FormFields.Field<DevExpress.XtraEditors.TextEdit>(form, "htmlEdit2").Text = "1";
+                    FormFields.Field<DevExpress.XtraEditors.TextEdit>(form, "htmlEdit1").Text = "0";
+                    FormFields.Field<DevExpress.XtraEditors.TextEdit>(form, "buildNumberEdit").Text = "";
+                    try
+                    {
+                        valid = (bool)typeof(DefineProductsFrm).GetMethod("ValidateAndSave", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, args);
+                    }
+                    catch (Exception ex) { failure = ex.InnerException ?? ex; }
+                    form.Close();
+                };
+                form.ShowDialog();
+            }
+
+            Assert.Null(failure);
+            Assert.False(valid);
+            Assert.False(string.IsNullOrEmpty((string)args[1]));
+        }
     }
 }

@@ -86,6 +86,40 @@ namespace Qlm.Tests
             }
         }
 
+        [Fact]
+        public void AChangeMadeWithoutTypingAsksBeforeClosing()
+        {
+            int questions = 0;
+            EventHandler answerYes = (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    questions++;
+                    box.DialogResult = DialogResult.Yes;
+                }
+            };
+            Application.Idle += answerYes;
+            try
+            {
+                using (HtmlEditor editor = new HtmlEditor("Mail template", "<html><body><p>Dear customer</p></body></html>"))
+                {
+                    editor.Shown += (s, e) =>
+                    {
+                        // The document changes as a ribbon command changes it, with no key pressed.
+                        FindRich(editor).Text = "Dear Ann";
+                        editor.Close();
+                    };
+                    editor.ShowDialog();
+                }
+            }
+            finally
+            {
+                Application.Idle -= answerYes;
+            }
+
+            Assert.Equal(1, questions);
+        }
+
         private static RichTextBox FindRich(Control parent)
         {
             if (parent is RichTextBox box) return box;

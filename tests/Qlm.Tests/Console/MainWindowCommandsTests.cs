@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
@@ -107,6 +108,35 @@ namespace Qlm.Tests
 
             // The not-product-owner notice (OK alone), not the delete confirmation (Yes/No).
             Assert.Equal(new[] { new[] { "OK" } }, answers);
+        }
+
+        [Fact]
+        public void ThePreferencesReloadTheGmailClientIdAndSecretEachIntoItsOwnBox()
+        {
+            ConsoleStart.Initialize();
+            QlmWeb.Properties.Settings settings = QlmWeb.Properties.Settings.Default;
+            string clientId = settings.gmailApiClientID, secret = settings.GmailAccessSecret;
+            SoGmailApi gmail = TelroNex.soGmail;
+            settings.gmailApiClientID = "client-id";
+            settings.GmailAccessSecret = IsCrypt.Encrypt("client-secret", TelroNex.ISGUIDE);
+            try
+            {
+                using (var form = new QlmWeb.OptionsFrm(null, new QlmWeb.QlmWebUtils(null, string.Empty, null, null, false, false), "", "", "", "", "", false, 0, 0, 0,
+                    null, null, null, new StringCollection(), new StringCollection(), "", false, false, false, false, false, 0, 0, false))
+                {
+                    // The Gmail page's button that loads the stored settings.
+                    typeof(QlmWeb.OptionsFrm).GetMethod("LoadGmailSettings", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, EventArgs.Empty });
+
+                    Assert.Equal("client-id", FormFields.Field<DevExpress.XtraEditors.TextEdit>(form, "gmailClientIdText").Text);
+                    Assert.Equal("client-secret", FormFields.Field<DevExpress.XtraEditors.TextEdit>(form, "gmailClientSecretText").Text);
+                }
+            }
+            finally
+            {
+                settings.gmailApiClientID = clientId;
+                settings.GmailAccessSecret = secret;
+                TelroNex.soGmail = gmail;
+            }
         }
     }
 }

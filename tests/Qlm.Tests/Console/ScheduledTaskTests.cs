@@ -106,5 +106,22 @@ namespace Qlm.Tests
         Registry.CurrentUser.DeleteSubKeyTree(path);
       }
     }
+
+    [Fact]
+    public void ADailyTaskWhoseNextRunLiesDaysBackRunsNextToday()
+    {
+      ConsoleStart.Initialize();
+      var mgr = new ScheduledTasksMgr(null);
+      ScheduledTask task = mgr.AddScheduledTask("Daily", "Expiring soon", "true", "1", "0", "", "", "Main", 1, "", "", 0, false, "");
+      // The last next run was three days ago; the daily run time (00:00) has passed today.
+      task.ScheduledTaskLogger.NextRunDate = DateTime.Now.AddDays(-3);
+      using (var form = new ScheduledTasksFrm(mgr, new IsQueriesMgr(), null))
+      {
+        FormFields.Field<TextEdit>(form, "dateText").Text = "00:00";
+        typeof(ScheduledTasksFrm).GetMethod("ApplyTaskSchedule", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { task });
+      }
+
+      Assert.Equal(DateTime.Today, task.ScheduledTaskLogger.NextRunDate);
+    }
   }
 }

@@ -43,6 +43,21 @@ namespace Qlm.Tests
             return messages;
         }
 
+        // Signing in to OneDrive from a form's thread (one with a synchronization context) returns instead of waiting on itself.
+        [Fact]
+        public void OneDriveSignInFromAFormThreadReturns()
+        {
+            var thread = new System.Threading.Thread(() =>
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                try { new QlmCloudDrive.QlmOneDrive(Guid.Empty.ToString(), false); }
+                catch (Exception) { }
+            }) { IsBackground = true };
+            thread.SetApartmentState(System.Threading.ApartmentState.STA);
+            thread.Start();
+            Assert.True(thread.Join(30000));
+        }
+
         [Fact]
         public void AnUpdateOfferedOverPlainHttpIsRefusedAndNoDownloadStarts()
         {

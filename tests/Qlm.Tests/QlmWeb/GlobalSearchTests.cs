@@ -1,6 +1,8 @@
 using System;
+using System.Data;
 using System.Diagnostics;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using QlmWeb;
 using Xunit;
@@ -59,6 +61,23 @@ namespace Qlm.Tests
             Assert.Equal(100, finalProgress);
             Assert.NotEmpty(requests);
             Assert.All(requests, path => Assert.Contains(StringTable.GetString2(679398), path));
+        }
+
+        [Fact]
+        public void AColumnPickedWithEnterSurvivesTheFocusLostAsThePopupCloses()
+        {
+            DataTable table = new DataTable();
+            table.Columns.Add("Email");
+            using (var popup = new DbFieldListPopup(table.Columns))
+            {
+                var handler = typeof(DbFieldListPopup).GetMethod("Form_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic);
+                popup.Shown += (s, e) => handler.Invoke(popup, new object[] { popup, new KeyEventArgs(Keys.Enter) });
+                popup.ShowDialog();
+                // Closing the dialog hands the focus back to its owner, which raises Deactivate on Windows.
+                typeof(DbFieldListPopup).GetMethod("Form_Deactivate", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(popup, new object[] { popup, EventArgs.Empty });
+
+                Assert.Equal("Email", popup.SelectedItem);
+            }
         }
     }
 }

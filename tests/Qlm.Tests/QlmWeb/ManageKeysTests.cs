@@ -1,5 +1,8 @@
 using System;
+using System.ComponentModel;
+using System.Reflection;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using QlmLicenseLib;
 using QlmServerUtils;
 using QlmUIUtils;
@@ -61,6 +64,26 @@ namespace Qlm.Tests
             }
 
             Assert.Equal("ProductID = 7  AND MajorVersion = 1  AND MinorVersion = 0 ", filter);
+        }
+
+        [Fact]
+        public void AUserGroupNamedAfterAnotherWithATrailingSpaceIsRefused()
+        {
+            ConsoleStart.Initialize();
+            QlmUserGroupMgr groups = new QlmUserGroupMgr(null);
+            groups.AddAffiliate(new QlmUserGroup { AffiliateID = "Gold", AffiliateName = "Gold" });
+            QlmUserGroup silver = new QlmUserGroup { AffiliateID = "Silver", AffiliateName = "Silver" };
+            groups.AddAffiliate(silver);
+            CancelEventArgs validation = new CancelEventArgs();
+            using (var form = new EditAffiliatesFrm(groups, new IsQueriesMgr(), "none", null))
+            {
+                // The user renames the Silver group "Gold " and leaves the name box.
+                FormFields.Field<TextEdit>(form, "nameEdit").Text = "Gold ";
+                typeof(EditAffiliatesFrm).GetField("m_Affiliate", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(form, silver);
+                typeof(EditAffiliatesFrm).GetMethod("ValidateName", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, validation });
+            }
+
+            Assert.True(validation.Cancel);
         }
     }
 }

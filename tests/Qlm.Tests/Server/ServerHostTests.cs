@@ -179,6 +179,20 @@ namespace Qlm.Tests
         }
 
         [Fact]
+        public void ShopifyWebhookSignatureIsCheckedOverTheUtf8Body()
+        {
+            // Shopify signs the webhook's body as sent, in UTF-8, with the application secret.
+            string payload = "<orderList><customer><first_name>Ren\u00e9e</first_name></customer></orderList>";
+            string signature;
+            using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(Secret)))
+                signature = Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(payload)));
+            Qlmsvc.Shopify shopify = new Qlmsvc.Shopify(new QlmContext(string.Empty)) { ProviderSharedKey = Secret };
+            StringBuilder log = new StringBuilder();
+
+            Assert.True(shopify.ValidateHash(signature, payload, ref log), log.ToString());
+        }
+
+        [Fact]
         public void WebhookRefusedWithoutActionsAnswersTheHandlersMessage()
         {
             // Shopify refuses by returning an empty action list and its reason in errorMessage.

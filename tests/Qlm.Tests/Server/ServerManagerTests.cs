@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Reflection;
 using QlmServerHelper;
 using QlmServerUtils;
 using Xunit;
@@ -26,6 +27,48 @@ namespace Qlm.Tests
             // Each column fills its %Column% variable; dates take the date format, an unset date is left out,
             // and a variable with no column stays as written.
             Assert.Equal("Dear Ann Lee (buyer@example.com), your licence expires on 05/03/2030. %Unknown%", mail);
+        }
+
+        [Fact]
+        public void RestoredEmailTemplateKeepsItsModifiedDateAsItsWriteTime()
+        {
+            // Restoring templates (UnpackageEmailTemplates) stamps each file with the UTC modified date that SaveSubject wrote.
+            string from = Path.Combine(Path.GetTempPath(), "qlm-templates-" + Guid.NewGuid().ToString("N"));
+            string to = from + "-restored";
+            string previousZone = Environment.GetEnvironmentVariable("TZ");
+            Directory.CreateDirectory(from);
+            Directory.CreateDirectory(to);
+            try
+            {
+                Environment.SetEnvironmentVariable("TZ", "America/New_York");
+                TimeZoneInfo.ClearCachedData();
+                File.WriteAllText(Path.Combine(from, "welcome.html"),
+                    "<html><head><title>Welcome</title><meta name=\"qlm-modifiedDate\" content=\"2030-03-05 14:00:00\"></head><body></body></html>");
+                QlmEmailTemplatesMgr templates = new QlmEmailTemplatesMgr(new QlmContext(string.Empty), string.Empty, "dd/MM/yyyy");
+                Assert.True(templates.PackageEmailTemplates(Path.Combine(from, "templates.zip"), from));
+                Assert.True(templates.UnpackageEmailTemplates(Path.Combine(from, "templates.zip"), to, false));
+
+                Assert.Equal(new DateTime(2030, 3, 5, 14, 0, 0), File.GetLastWriteTimeUtc(Path.Combine(to, "welcome.html")));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("TZ", previousZone);
+                TimeZoneInfo.ClearCachedData();
+                Directory.Delete(from, true);
+                Directory.Delete(to, true);
+            }
+        }
+
+        [Fact]
+        public void HubSpotContactKeepsTheSpacesOfALastNameOfSeveralWords()
+        {
+            // AddUser splits the customer's full name into the contact's first and last name.
+            object[] args = { "Ann Mary Lee", null, null };
+            typeof(QlmHubSpot.QlmHubSpot).GetMethod("GetNameComponents", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(new QlmHubSpot.QlmHubSpot("key"), args);
+
+            Assert.Equal("Ann", args[1]);
+            Assert.Equal("Mary Lee", args[2]);
         }
 
         [Fact]
@@ -105,6 +148,27 @@ namespace Qlm.Tests
         }
 
         [Fact]
+        public void StatementBuilderInsertsANullTypedEntryUnquoted()
+        {
+            // As its update does, the insert writes a SqlNull entry bare: the value list ends ", NULL)".
+            ZallaTra.IsSqlStatementBuilder sql = new ZallaTra.IsSqlStatementBuilder(ZallaTra.ZallaTraFactory.SqlSyntax.Sql);
+            sql.AddEntry("Email", "ann@example.com", ZallaTra.IsSqlStatementBuilder.SqlType.SqlNVarChar, true);
+            sql.AddEntry("ExpiryDate", "NULL", ZallaTra.IsSqlStatementBuilder.SqlType.SqlNull, true);
+
+            Assert.EndsWith(StringTable.GetString2(703645) + "NULL" + StringTable.GetString2(703765), sql.GetInsertSql("Licenses"));
+        }
+
+        [Fact]
+        public void StatementBuilderKeepsAWhereEntryWithoutAValueWhenEmptyValuesCount()
+        {
+            ZallaTra.IsSqlStatementBuilder sql = new ZallaTra.IsSqlStatementBuilder(ZallaTra.ZallaTraFactory.SqlSyntax.Sql);
+            sql.AddWhereEntry("LicenseID", "7", "AND", ZallaTra.IsSqlStatementBuilder.SqlType.SqlInt, false, " = ");
+            sql.AddWhereEntry("Email", null, "AND", ZallaTra.IsSqlStatementBuilder.SqlType.SqlNVarChar, false, " = ");
+
+            Assert.Contains("Email", sql.GetDeleteSql("Licenses"));
+        }
+
+        [Fact]
         public void UserGroupsAreReadBackAsSaved()
         {
             // The affiliates editor (EditAffiliatesFrm) keeps renamed groups and their key quotas in the user groups file.
@@ -167,6 +231,71 @@ namespace Qlm.Tests
 
             Assert.True(products.LoadFromDataSet(set.GetXml()));
             Assert.Equal("Editor", products.FindProductByUniqueID("3f2a9c1e-0b7d-4e55-9a61-2d8f0c4b7e10")?.Name);
+        }
+
+        [Fact]
+        public void GmailSenderIsMadeFromAServiceAccountFile()
+        {
+            // Server mail through the Gmail API (QlmWebUtils.LoadSoGmailSettings) can take a service account's credentials file.
+            string file = Path.Combine(Path.GetTempPath(), "qlm-gmail-" + Guid.NewGuid().ToString("N") + ".json");
+            try
+            {
+                File.WriteAllText(file, "{ \"type\": \"service_account\", \"client_email\": \"mailer@example.iam.gserviceaccount.com\", \"private_key\": \"key\" }");
+                Assert.True(new PelreBex.SoGmailApi(file, true).UseServiceAccount);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void AnOptionsFileWithoutOptionsIsNotReportedAsLoaded()
+        {
+            // The server options (QlmOptions) load from an XML file whose root element is Options.
+            if (PelreBex.TelroNex.m_evtLog == null)
+                ConsoleStart.Initialize();
+            string file = Path.Combine(Path.GetTempPath(), "qlm-options-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                File.WriteAllText(file, "<Settings qlmUrl=\"http://localhost/qlmservice.asmx\" />");
+                Assert.ThrowsAny<Exception>(() => new QlmOptions().LoadFromFile(file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void OptionsChildrenAreReadBackFromTheRegistryEachWithItsOwnValues()
+        {
+            // The server options (QlmOptions) are kept under the product's registry key, a child node's under its own.
+            if (PelreBex.TelroNex.m_evtLog == null)
+                ConsoleStart.Initialize();
+            string manufacturerName = PelreBex.TelroNex.MANUFACTURER_NAME;
+            PelreBex.TelroNex.MANUFACTURER_NAME = "qlm-options-" + Guid.NewGuid().ToString("N");
+            string key = Path.Combine(@"Software\", PelreBex.TelroNex.MANUFACTURER_NAME);
+            Microsoft.Win32.Registry.LocalMachine.CreateSubKey(Path.Combine(key, PelreBex.TelroNex.PRODUCT_NAME)).Close();
+            try
+            {
+                QlmOptions saved = new QlmOptions();
+                saved.AddChild("Server", "Server").AddStringAttribute("caption", "caption", 0, Is.Util.EAttributeType.Default, "Main");
+                saved.AddChild("Server", "Server").AddStringAttribute("caption", "caption", 0, Is.Util.EAttributeType.Default, "Backup");
+                saved.Save();
+
+                QlmOptions loaded = new QlmOptions();
+                loaded.AddChild("Server", "Server").AddStringAttribute("caption", "caption", 0, Is.Util.EAttributeType.Default, string.Empty);
+                loaded.AddChild("Server", "Server").AddStringAttribute("caption", "caption", 0, Is.Util.EAttributeType.Default, string.Empty);
+                loaded.Load();
+                Assert.Equal("Main", loaded.Children[0].GetAttributeValue("caption", string.Empty));
+                Assert.Equal("Backup", loaded.Children[1].GetAttributeValue("caption", string.Empty));
+            }
+            finally
+            {
+                Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(key, false);
+                PelreBex.TelroNex.MANUFACTURER_NAME = manufacturerName;
+            }
         }
     }
 }
