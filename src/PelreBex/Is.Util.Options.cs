@@ -489,7 +489,7 @@ namespace PelreBex
 					{
 						if (string.Compare(child.Name, strName) == 0)
 						{
-							if (string.Compare(child.GetAttributeValue(attribute).ToString(), val, true) == 0)
+							if (string.Compare(child.GetAttributeValue(attribute)?.ToString(), val, true) == 0)
 							{
 								return child;
 							}
@@ -788,7 +788,7 @@ namespace PelreBex
 				// Each XML child element is matched to an existing child by name. If none matches,
 				// a new child is created from the element's own attributes plus a "caption"
 				// attribute, and it then loads recursively.
-				foreach (XmlNode node in xmlNode.ChildNodes)
+				foreach (XmlNode node in xmlNode.SelectNodes("*"))
 				{
 					string strCaption = IsXmlUtils.GetStringAttribute(node, "caption", string.Empty);
 					IsOptions obj = GetChild(node.Name, "caption");
@@ -833,7 +833,7 @@ namespace PelreBex
 			{
 				// Disposing the writer in finally flushes and closes the file even after a
 				// failure, so a partial file may remain. The return value then reports false.
-				xwriter = new XmlTextWriter(strFileName, System.Text.Encoding.Default);
+				xwriter = new XmlTextWriter(strFileName, System.Text.Encoding.UTF8);
 
 				xwriter.Formatting = Formatting.Indented;
 				xwriter.Indentation = 4;

@@ -359,9 +359,9 @@ namespace PelreBex
             if (cert == null || (!cert.HasPrivateKey))
                 return IntPtr.Zero;
 
-            // The cast throws if the RSA key is not CSP-backed. In SignWithCert that reaches the
-            // general catch and becomes the message.
-            var k = (ICspAsymmetricAlgorithm)cert.GetRSAPrivateKey();
+            // PrivateKey gives the key's CSP object (GetRSAPrivateKey gives an RSACng even then). A key
+            // kept only by a CNG key storage provider makes it throw, and SignWithCert reports that.
+            var k = (ICspAsymmetricAlgorithm)cert.PrivateKey;
             if (k == null)
                 return IntPtr.Zero;
 

@@ -192,7 +192,7 @@ namespace PelreBex
             char[] spliton = new char[] { ';', ',' };
             string[] emails;
 
-            emails = recipients.Split(spliton);
+            emails = recipients.Split(spliton, StringSplitOptions.RemoveEmptyEntries);
             for (int x = 0; x < emails.Length; x++)
             {
                 if (string.Compare(emails[x], "null", true) != 0)
@@ -200,7 +200,7 @@ namespace PelreBex
             }
             if (ccRecipients != null && ccRecipients != "")
             {
-                emails = ccRecipients.Split(spliton);
+                emails = ccRecipients.Split(spliton, StringSplitOptions.RemoveEmptyEntries);
                 for (int x = 0; x < (emails.Length); x++)
                 {
                     if (string.Compare(emails[x], "null", true) != 0)
@@ -210,7 +210,7 @@ namespace PelreBex
 
             if (bccRecipients != null && bccRecipients != "")
             {
-                emails = bccRecipients.Split(spliton);
+                emails = bccRecipients.Split(spliton, StringSplitOptions.RemoveEmptyEntries);
                 for (int x = 0; x < (emails.Length); x++)
                 {
                     if (string.Compare(emails[x], "null", true) != 0)
@@ -335,7 +335,7 @@ namespace PelreBex
             char[] spliton = new char[]{';',','};
             string[] emails;
             
-            emails = recipients.Split(spliton);
+            emails = recipients.Split(spliton, StringSplitOptions.RemoveEmptyEntries);
 
             for (int x = 0; x < emails.Length; x++)
             {
@@ -345,7 +345,7 @@ namespace PelreBex
 
             if (!string.IsNullOrEmpty(ccRecipients))
             {
-                emails = ccRecipients.Split(spliton);
+                emails = ccRecipients.Split(spliton, StringSplitOptions.RemoveEmptyEntries);
                 for (int x = 0; x < (emails.Length); x++)
                 {
                     if (string.Compare(emails[x], "null", true) != 0)
@@ -355,7 +355,7 @@ namespace PelreBex
 
             if (!string.IsNullOrEmpty(bccRecipients))
             {
-                emails = bccRecipients.Split(spliton);
+                emails = bccRecipients.Split(spliton, StringSplitOptions.RemoveEmptyEntries);
                 for (int x = 0; x < (emails.Length); x++)
                 {
                     if (string.Compare(emails[x], "null", true) != 0)

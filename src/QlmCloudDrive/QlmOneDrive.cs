@@ -216,6 +216,7 @@ namespace QlmCloudDrive
                 // result.
                 int totalChunks = chunksTotal + (leftoverBytes > 0 ? 1 : 0);
 
+                using (HttpClient downloadClient = new HttpClient())
                 using (MemoryStream outputStream = new MemoryStream())
                 {
                     for (int i = 0; i < totalChunks; i++)
@@ -228,7 +229,7 @@ namespace QlmCloudDrive
                         // bytes. For example, offset 0 with size 1024 asks for bytes 0 through
                         // 1023.
                         request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(totalDownloaded, totalDownloaded + requestSize - 1); // byte range
-                        HttpResponseMessage response = await new HttpClient().SendAsync(request);
+                        using (HttpResponseMessage response = await downloadClient.SendAsync(request))
                         using (Stream stream = await response.Content.ReadAsStreamAsync())
                         {
                             byte[] bytes = new byte[requestSize];
@@ -307,6 +308,7 @@ namespace QlmCloudDrive
                 fileInfo.AdditionalData.TryGetValue("@microsoft.graph.downloadUrl", out downloadUrl);
                 int totalChunks = chunksTotal + (leftoverBytes > 0 ? 1 : 0);
 
+                using (HttpClient downloadClient = new HttpClient())
                 using (MemoryStream outputStream = new MemoryStream())
                 {
                     for (int i = 0; i < totalChunks; i++)
@@ -314,7 +316,7 @@ namespace QlmCloudDrive
                         long requestSize = (i == totalChunks - 1 && leftoverBytes > 0) ? leftoverBytes : chunkSize;
                         HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Get, (string)downloadUrl);
                         request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(totalDownloaded, totalDownloaded + requestSize - 1); // byte range
-                        HttpResponseMessage response = await new HttpClient().SendAsync(request);
+                        using (HttpResponseMessage response = await downloadClient.SendAsync(request))
                         using (Stream stream = await response.Content.ReadAsStreamAsync())
                         {
                             byte[] bytes = new byte[requestSize];
@@ -528,6 +530,7 @@ namespace QlmCloudDrive
                 }
 
                 string fileUrl = this.GetFileUrl(url);
+                using (HttpClient downloadClient = new HttpClient())
                 using (MemoryStream outputStream = new MemoryStream())
                 {
                     for (int i = 0; i < totalChunks; i++)
@@ -537,7 +540,7 @@ namespace QlmCloudDrive
                         // The same inclusive-range rule applies here: each request asks for
                         // requestSize bytes, and the offset advances by that much.
                         request.Headers.Range = new System.Net.Http.Headers.RangeHeaderValue(totalDownloaded, totalDownloaded + requestSize - 1); // byte range
-                        HttpResponseMessage response = await new HttpClient().SendAsync(request);
+                        using (HttpResponseMessage response = await downloadClient.SendAsync(request))
                         using (Stream stream = await response.Content.ReadAsStreamAsync())
                         {
                             byte[] bytes = new byte[requestSize];

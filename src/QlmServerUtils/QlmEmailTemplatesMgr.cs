@@ -126,10 +126,9 @@ public class QlmEmailTemplatesMgr
                     string file = files[i];
                     try
                     {
-                        // The part URI is built from the path exactly as returned by
-                        // Directory.GetFiles. If folder is absolute, the relative URI is rejected
-                        // and that file is skipped.
-                        Uri uriFile = PackUriHelper.CreatePartUri(new Uri(file, UriKind.Relative));
+                        // The part URI is built from the file name alone, which is all the
+                        // unpacking keeps, so an absolute folder gives a valid relative URI.
+                        Uri uriFile = PackUriHelper.CreatePartUri(new Uri(Path.GetFileName(file), UriKind.Relative));
                         PackagePart partFile = package.CreatePart(uriFile, "plain/text", CompressionOption.Normal);
                         using (FileStream fileToSaveAsStream = new FileStream(file, FileMode.Open, FileAccess.Read))
                         {
@@ -899,9 +898,8 @@ public class QlmEmailTemplatesMgr
             int contentEnd = body.IndexOf(ContentEndToken);
             if (contentEnd == -1)
             {
-                // With no end token, contentEnd is set so that footer becomes the empty tail:
-                // body.Length minus the token length plus the token length is body.Length.
-                contentEnd = body.Length - ContentEndToken.Length;
+                // With no end token, content runs to the end of the body and footer is empty.
+                contentEnd = body.Length;
             }
 
             if (contentStart != -1)
@@ -910,7 +908,7 @@ public class QlmEmailTemplatesMgr
                 // Content is the text strictly between the two tokens; if the end token appears
                 // before the start token the length goes negative and Substring throws.
                 content = body.Substring(contentStart + ContentStartToken.Length, contentEnd - contentStart - ContentStartToken.Length);
-                footer = body.Substring(contentEnd + ContentEndToken.Length);
+                footer = contentEnd < body.Length ? body.Substring(contentEnd + ContentEndToken.Length) : string.Empty;
                 return;
             }
 

@@ -984,9 +984,9 @@ namespace QlmServerUtils
                         {
                             QlmServerProperty property = new QlmServerProperty();
 
-                            // Only name, description, value and type are copied; Category is left
-                            // at its default.
+                            // Name, category, description, value and type are copied.
                             property.Name = Convert.ToString(dr[ServerPropertiesDs.ServerPropertiesRow.PropertyNameColumnName]);
+                            property.Category = Convert.ToString(dr["Category"]);
                             property.Description = Convert.ToString(dr[ServerPropertiesDs.ServerPropertiesRow.DescriptionColumnName]);
                             property.Value = Convert.ToString(dr[ServerPropertiesDs.ServerPropertiesRow.PropertyValueColumnName]);
                             property.Type = Convert.ToString(dr[ServerPropertiesDs.ServerPropertiesRow.PropertyTypeColumnName]);

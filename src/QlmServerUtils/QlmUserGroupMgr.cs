@@ -457,8 +457,8 @@ public class QlmUserGroupMgr
 
     /// <summary>
     /// Pushes every in-memory group to the database, one adapter and one lookup for each group. The
-    /// stored row is looked up by the current AffiliateID, not by NewAffiliateID. The missing-row
-    /// check comes first, so IsDeleted is only consulted when a stored row exists. Audit entries
+    /// stored row is looked up by the current AffiliateID, not by NewAffiliateID. A missing row is
+    /// added unless the group is marked deleted; a stored one is removed when it is. Audit entries
     /// for add and remove are written only when exactly one row was affected.
     /// </summary>
     public void TransferAffiliatesToDb(QlmAuditTrailMgr auditTrailMgr)
@@ -474,7 +474,7 @@ public class QlmUserGroupMgr
                 row = (AffiliatesRow)dt.Rows[0];
             if (row == null)
             {
-                if (DbAddUserGroup(affiliate) == 1)
+                if (!affiliate.IsDeleted && DbAddUserGroup(affiliate) == 1)
                 {
                     AuditTrail(auditTrailMgr, mAppContext, "User Group added: " + affiliate.AffiliateID,
                         QlmAuditTrailMgr.EAuditTrailIdentifier.Server_UserGroup_Added);

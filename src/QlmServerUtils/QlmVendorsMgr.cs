@@ -180,10 +180,10 @@ namespace QlmServerUtils
                     vendor = new QlmVendor(qlmContext,
                     row.VEN_VendorID,
                     row.VEN_Name,
-                    Convert.ToInt64(row.VEN_pPackageAlgorithm),
-                    Convert.ToInt64(row.VEN_pPackage),
-                    Convert.ToInt64(row.VEN_pPackageContainer),
-                    Convert.ToInt64(row.VEN_AesInitVector));
+                    -1, -1, -1, 0) { PublicPackageAlgorithm = Convert.ToInt64(row.VEN_pPackageAlgorithm),
+                    PackageCAPI = Convert.ToInt64(row.VEN_pPackage),
+                    PublicPackageContainer = Convert.ToInt64(row.VEN_pPackageContainer),
+                    AesInitVector = Convert.ToInt64(row.VEN_AesInitVector) };
             }
             return vendor;
         }
@@ -411,9 +411,9 @@ namespace QlmServerUtils
                     pPackageAlgorithm = node.GetValue("Package2Algorithm", 2);
                     long defaultValue = node.GetValue("Package2Container", 2);
                     pPackageContainer = node.GetValue("Package2Container", 100);
-                    aesInitVector = node.GetValue("AesInitVector", 0);
+                    aesInitVector = node.GetValue("AesInitVector", 0L);
                     originalValue = node.GetValue("OriginalValue", true);
-                    vendor = new QlmVendor(qlmContext, vendorID, name, -1, -1, -1, 0) { PublicPackageAlgorithm = pPackageAlgorithm, PublicPackageContainer = pPackageContainer, AesInitVector = aesInitVector };
+                    vendor = new QlmVendor(qlmContext, vendorID, name, -1, -1, -1, 0) { PackageCAPI = node.GetValue("Package", 0L), PublicPackageAlgorithm = pPackageAlgorithm, PublicPackageContainer = pPackageContainer, AesInitVector = aesInitVector };
                     vendor.OriginalValue = originalValue;
                     try
                     {
@@ -472,6 +472,8 @@ namespace QlmServerUtils
                     writer.WriteAttributeString("Package2Algorithm", num.ToString());
                     num = vendor.PublicPackageContainer;
                     writer.WriteAttributeString("Package2Container", num.ToString());
+                    writer.WriteAttributeString("AesInitVector", vendor.AesInitVector.ToString());
+                    writer.WriteAttributeString("OriginalValue", vendor.OriginalValue.ToString());
                     writer.WriteEndElement();
                 }
                 writer.WriteEndElement();

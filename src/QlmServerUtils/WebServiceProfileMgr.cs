@@ -700,7 +700,7 @@ namespace QlmServerUtils
                 if (regenerate == true)
                 {
                     // Save the profile that need to be regenerate
-                    this.Save();
+                    this.Save(filename);
                 }
 
                 success = true;
@@ -725,14 +725,14 @@ namespace QlmServerUtils
         }
 
         /// <summary>
-        /// Save WebServiceProfileMgr to the default file in the user folder
+        /// Save WebServiceProfileMgr to the given file, by default the file in the user folder
         /// </summary>
-        public bool Save()
+        public bool Save(string file = null)
         {
             bool success = false;
             string fileName;
 
-            fileName = Path.Combine(TelroNex.UserDir, WebServiceProfile.WSCONNECTORFILENAME);
+            fileName = file ?? Path.Combine(TelroNex.UserDir, WebServiceProfile.WSCONNECTORFILENAME);
             string backupFile = null;
 
             // The existing file is backed up before it is overwritten, so a failed write still

@@ -969,9 +969,9 @@ namespace QlmUIUtils
                     {
                         try
                         {
-                            // Type.Name is "Int32" or "Int64", never "int", so this branch never
-                            // matches; every value goes through the (long) unbox below.
-                            if (string.Compare(o.GetType().Name, "int", true) == 0)
+                            // Type.Name is "Int32" or "Int64": a boxed Int32 unboxes only as
+                            // int, every other value goes through the (long) unbox below.
+                            if (string.Compare(o.GetType().Name, "Int32", true) == 0)
                             {
                                 result = (int)o;
                             }
@@ -992,7 +992,7 @@ namespace QlmUIUtils
 
         /// <summary>
         /// Fetches a table in repeated requests and merges the batches into one DataSet. It returns
-        /// true once any response parses, even if no rows come back, so dataSet may still be null
+        /// true once a response parses and nothing throws, even with no rows, so dataSet may still be null
         /// on success. The loop ends when lastBatchID drops to zero or below, or when an empty
         /// batch is seen.
         /// </summary>
@@ -1102,6 +1102,7 @@ namespace QlmUIUtils
             catch (Exception exc)
             {
                 PelreBex.TelroNex.m_evtLog.WriteException(exc, string.Format("Error in TryBackupTableInBatches() table: {0}", table.TableName), 5785, LOGCLASSNAME);
+                result = false;
             }
             return result;
         }

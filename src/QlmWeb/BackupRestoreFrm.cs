@@ -1021,10 +1021,9 @@ namespace QlmWeb
             {   // Nothing selected.
                 return;
             }
-            string item = edtBackupMinutes.Text;
-            // Parses the combo text as a RunUnits name. That works only while the localized names
-            // match the enum names; otherwise it throws inside the event.
-            job.RunTimeUnit = (BackupJob.RunUnits)Enum.Parse(typeof(BackupJob.RunUnits), item);
+            RunUnitData item = (RunUnitData)edtBackupMinutes.SelectedItem;
+            // The unit comes from the selected item, not from its localized text.
+            job.RunTimeUnit = item.runUnits;
             m_Dirty = true;
         }
 
@@ -1056,7 +1055,7 @@ namespace QlmWeb
             {
                 if (e.Column == colStatusImage)
                 {
-                    // Maps the status to an image: Succeeded is 0, Failed is 1, PartiallySucceeded
+                    // Maps the status to an image: Succeeded is 1, Failed is 0, PartiallySucceeded
                     // is 2 and None is 3. Any other value keeps image 0. The indexes refer to the
                     // order of imageList1.
                     BackupLogger.BackupStatus status = (BackupLogger.BackupStatus)e.CellValue;
@@ -1064,11 +1063,11 @@ namespace QlmWeb
                     int imageIndex = 0;
                     if (status == BackupLogger.BackupStatus.Succeeded)
                     {
-                        imageIndex = 0;
+                        imageIndex = 1;
                     }
                     else if (status == BackupLogger.BackupStatus.Failed)
                     {
-                        imageIndex = 1;
+                        imageIndex = 0;
                     }
                     else if (status == BackupLogger.BackupStatus.PartiallySucceeded)
                     {
@@ -1296,13 +1295,13 @@ namespace QlmWeb
                 {
                     return true;
                 }
-                BackupJob.RunUnits runUnits = (BackupJob.RunUnits)Enum.Parse(typeof(BackupJob.RunUnits), units);
+                BackupJob.RunUnits runUnits = ((RunUnitData)edtBackupMinutes.SelectedItem).runUnits;
                 int timeSpan = Convert.ToInt32(seBackupRunTimeSpan.Value);
                 if (!BackupJobMgr.ValidateHostedBackupFrequency(webServiceProfile, runUnits, timeSpan, out msg))
                 {
                     MessageBox.Show(msg, TelroNex.PRODUCT_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     seBackupRunTimeSpan.Value = 1;
-                    edtBackupMinutes.Text = BackupJob.RunUnits.Days.ToString();
+                    edtBackupMinutes.SelectedIndex = 0; // Days, the first unit added on load
                 }
             }
             catch

@@ -24,7 +24,7 @@ namespace QlmWeb
         private BarButtonItem btnSaveCurrent;
         private BarButtonItem btnDelete;
         private string defaultCustomization;
-        private string customizationPath;
+        private string customizationPath = PelreBex.TelroNex.UserDir;
         private string keyFieldName;
 
         public QlmGridCustomizationHelper(GridControl gridControl, RibbonStatusBar ribbonStatusBar, string saveFolder, string keyFieldName, string defaultCustomization)

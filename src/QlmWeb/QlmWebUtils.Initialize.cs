@@ -384,8 +384,8 @@ namespace QlmWeb
             string serverInfo = null;
 
             statusBarProgressValue += 5;
-            StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
-            StatusBar.statusBarProgress.Refresh();
+            if (StatusBar != null) StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
+            StatusBar?.statusBarProgress.Refresh();
             if (progressBarFrm != null)
             {
                 progressBarFrm.Show();
@@ -398,8 +398,8 @@ namespace QlmWeb
             profileManager.Save();
 
             statusBarProgressValue += 5;
-            StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
-            StatusBar.statusBarProgress.Refresh();
+            if (StatusBar != null) StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
+            StatusBar?.statusBarProgress.Refresh();
             if (progressBarFrm != null)
             {
                 progressBarValue += 20;
@@ -419,8 +419,8 @@ namespace QlmWeb
             }
 
             statusBarProgressValue += 5;
-            StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
-            StatusBar.statusBarProgress.Refresh();
+            if (StatusBar != null) StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
+            StatusBar?.statusBarProgress.Refresh();
             if (progressBarFrm != null)
             {
                 progressBarValue += 20;
@@ -429,8 +429,8 @@ namespace QlmWeb
             SynchronizeProducts();
 
             statusBarProgressValue += 5;
-            StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
-            StatusBar.statusBarProgress.Refresh();
+            if (StatusBar != null) StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
+            StatusBar?.statusBarProgress.Refresh();
             if (progressBarFrm != null)
             {
                 progressBarValue += 10;
@@ -440,8 +440,8 @@ namespace QlmWeb
                 = new ScheduledTasksMgr(parentForm);
 
             statusBarProgressValue += 5;
-            StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
-            StatusBar.statusBarProgress.Refresh();
+            if (StatusBar != null) StatusBar.statusBarProgress.EditValue = statusBarProgressValue;
+            StatusBar?.statusBarProgress.Refresh();
             if (progressBarFrm != null)
             {
                 progressBarValue += 10;

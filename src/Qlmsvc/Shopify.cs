@@ -242,7 +242,7 @@ namespace Qlmsvc
 					sbLog.AppendLine();
 				}
 
-				XmlNode customerNode = doc["customer"];
+				XmlNode customerNode = doc["orderList"]["customer"];
 				if (customerNode != null)
 				{
 					WebHookAction customerAction = GetAction(customerNode, sbError, sbLog);

@@ -199,13 +199,14 @@ public class IsSqlStatementBuilder
 		{
 			entry=(IsSqlStatementBuilder.SqlEntry) (whereEntries[i]);
 			stringBuilder.Append(entry.FieldName);
+			stringBuilder.Append(entry.ComparisonOperator);
 			if(entry.DataType==IsSqlStatementBuilder.SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.Sql)
 			{
-				stringBuilder.Append(string.Concat(StringTable.GetString2(701844),entry.Value,StringTable.GetString2(708285)));
+				stringBuilder.Append(string.Concat(StringTable.GetString2(706184),entry.Value,StringTable.GetString2(708285)));
 			}
 			else
 			{
-				stringBuilder.Append(string.Concat(StringTable.GetString2(707495), entry.Value, StringTable.GetString2(708285)));
+				stringBuilder.Append(string.Concat(StringTable.GetString2(706170), entry.Value, StringTable.GetString2(708285)));
 			}
 			if(i!=num - 1)
 			{
@@ -230,13 +231,14 @@ public class IsSqlStatementBuilder
 		{
 			IsSqlStatementBuilder.SqlEntry entry=(IsSqlStatementBuilder.SqlEntry) (whereEntries[i]);
 			stringBuilder.Append(entry.FieldName);
+			stringBuilder.Append(entry.ComparisonOperator);
 			if(entry.DataType==IsSqlStatementBuilder.SqlType.SqlNVarChar && sqlSyntax==ZallaTraFactory.SqlSyntax.Sql)
 			{
-				stringBuilder.Append(string.Concat(StringTable.GetString2(706897),entry.Value,StringTable.GetString2(706901)));
+				stringBuilder.Append(string.Concat(StringTable.GetString2(706184),entry.Value,StringTable.GetString2(706901)));
 			}
 			else
 			{
-				stringBuilder.Append(string.Concat(StringTable.GetString2(706903), entry.Value, StringTable.GetString2(706901)));
+				stringBuilder.Append(string.Concat(StringTable.GetString2(706170), entry.Value, StringTable.GetString2(706901)));
 			}
 			if(i!=count - 1)
 			{

@@ -253,7 +253,7 @@ namespace QlmControls.v10 {
             return new Uri(p).IsFile;
         }
 
-        private void HandleDownloadFile(bool promptToOverwrite) {
+        private async void HandleDownloadFile(bool promptToOverwrite) {
             QlmCloudDrive.QlmCloudDrive qlmCloudDrive = null;
             try {
                 // The URL is checked before a cloud drive is chosen or any file path is built. A
@@ -315,10 +315,10 @@ namespace QlmControls.v10 {
                 }
                 else {
                     lblSize.Text = InstanceHolder505.bptg();
-                    // This call is not awaited, so this method returns while the cloud download is
-                    // still running. Completion is reported through the drive's CompleteProgress
-                    // event.
-                    HandleProgress(qlmCloudDrive, latestVersionUrl, downloadedFile);
+                    // This call is awaited: the caller gets control back while the cloud download
+                    // is still running, and a failure reaches the catch below. Completion is
+                    // reported through the drive's CompleteProgress event.
+                    await HandleProgress(qlmCloudDrive, latestVersionUrl, downloadedFile);
                 }
             }
             catch (System.Exception ex) {
@@ -329,6 +329,7 @@ namespace QlmControls.v10 {
                     }
                 }
                 MessageBox.Show(this, msg, InstanceHolder476.bpra(), System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error);
+                btnDownload.Enabled = true;
             }
         }
 

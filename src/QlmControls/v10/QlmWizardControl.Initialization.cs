@@ -107,7 +107,7 @@ namespace QlmControls.v10
                     return;
                 }
 
-                this.Location = new Point(currentPoint.X - dragStart.X, currentPoint.Y - dragStart.Y);
+                this.Location = new Point(this.Left + e.X - dragStart.X, this.Top + e.Y - dragStart.Y);
             }
         }
 

@@ -141,6 +141,34 @@ namespace Qlm.Tests
             }
         }
 
+        // The wizard in a panel of a form, pressed at (10, 5) and dragged to (12, 9): it moves by (2, 4) within the panel.
+        [Fact]
+        public void DraggingTheWizardInsideAPanelMovesItByTheCursorsStep()
+        {
+            using (Form form = new Form { Width = 900, Height = 700 })
+            using (Panel panel = new Panel { Left = 100, Top = 80, Width = 800, Height = 600 })
+            using (QlmWizardControl wizard = new QlmWizardControl { Left = 40, Top = 30 })
+            {
+                panel.Controls.Add(wizard);
+                form.Controls.Add(panel);
+                System.Drawing.Point moved = System.Drawing.Point.Empty;
+                form.Shown += (s, e) =>
+                {
+                    MethodInfo begin = wizard.GetType().GetMethod("BeginDrag", BindingFlags.Instance | BindingFlags.NonPublic);
+                    MethodInfo drag = wizard.GetType().GetMethod("DragWindow", BindingFlags.Instance | BindingFlags.NonPublic);
+                    begin.Invoke(wizard, new object[] { wizard, new MouseEventArgs(MouseButtons.Left, 1, 10, 5, 0) });
+                    drag.Invoke(wizard, new object[] { wizard, new MouseEventArgs(MouseButtons.Left, 0, 12, 9, 0) });
+                    moved = wizard.Location;
+                    var closer = new System.Windows.Forms.Timer { Interval = 1 };
+                    closer.Tick += (t, a) => { closer.Stop(); closer.Dispose(); form.Close(); };
+                    closer.Start();
+                };
+                form.ShowDialog();
+
+                Assert.Equal(new System.Drawing.Point(42, 34), moved);
+            }
+        }
+
         // After three pages, going back shows the second of them.
         [Fact]
         public void GoingBackFromTheThirdVisitedPageShowsTheSecond()

@@ -1,8 +1,11 @@
 using System;
 using System.ComponentModel;
+using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
 using QlmLicenseLib;
 using QlmServerUtils;
 using QlmUIUtils;
@@ -36,6 +39,19 @@ namespace Qlm.Tests
             // The search ran online and, finding no key, once more on the offline activations.
             Assert.True(requests.Length >= 2);
             Assert.All(requests, path => Assert.Contains(StringTable.GetString2(679398), path));
+        }
+
+        [Fact]
+        public void AGridLayoutOfAHelperWithoutASaveFolderIsSavedInTheUserFolder()
+        {
+            using (var userFolder = new TempUserFolder("qlm-layouts-"))
+            using (var grid = new GridControl())
+            {
+                grid.MainView = new GridView(grid);
+                var helper = new QlmGridCustomizationHelper(grid, null, string.Empty, "ID", null);
+                helper.SaveCustomizations("Mine");
+                Assert.True(File.Exists(Path.Combine(userFolder.Path, "Mine.gr")));
+            }
         }
 
         [Fact]

@@ -179,17 +179,17 @@ namespace Qlm.Tests
         }
 
         [Fact]
-        public void ShopifyWebhookSignatureIsCheckedOverTheUtf8Body()
+        public void ShopifyWebhookSignedOverItsUtf8BodyTurnsTheOrderListsCustomerIntoAnAction()
         {
-            // Shopify signs the webhook's body as sent, in UTF-8, with the application secret.
-            string payload = "<orderList><customer><first_name>Ren\u00e9e</first_name></customer></orderList>";
+            // Shopify signs the webhook's body as sent, in UTF-8, with the application secret; the order list's customer becomes an action.
+            string payload = "<orderList><customer><first_name>Ren\u00e9e</first_name><email>buyer@example.com</email></customer></orderList>";
             string signature;
             using (HMACSHA256 hmac = new HMACSHA256(Encoding.UTF8.GetBytes(Secret)))
                 signature = Convert.ToBase64String(hmac.ComputeHash(Encoding.UTF8.GetBytes(payload)));
-            Qlmsvc.Shopify shopify = new Qlmsvc.Shopify(new QlmContext(string.Empty)) { ProviderSharedKey = Secret };
-            StringBuilder log = new StringBuilder();
 
-            Assert.True(shopify.ValidateHash(signature, payload, ref log), log.ToString());
+            HttpResponseMessage answered = PostWebhook(StartHost(), payload, signature, "shopify", "application/xml", "X-Shopify-Hmac-Sha256");
+            Assert.Equal(HttpStatusCode.OK, answered.StatusCode);
+            Assert.Contains("avwebhandle_mp.aspx;email=buyer@example.com", answered.Content.ReadAsStringAsync().Result);
         }
 
         [Fact]

@@ -30,6 +30,18 @@ namespace Qlm.Tests
         }
 
         [Fact]
+        public void EmailBodyWithoutAContentEndKeepsAllItsContent()
+        {
+            // Mailing rows (QlmEmailer.SendMail) repeats the body's content once per row; without an end token it runs to the end.
+            QlmEmailTemplatesMgr.DeconstructEmail("<p>Your keys:</p>***qlm_content_start***<p>%ActivationKey% for %ProductName%</p>",
+                out string header, out string content, out string footer);
+
+            Assert.Equal("<p>Your keys:</p>", header);
+            Assert.Equal("<p>%ActivationKey% for %ProductName%</p>", content);
+            Assert.Equal(string.Empty, footer);
+        }
+
+        [Fact]
         public void RestoredEmailTemplateKeepsItsModifiedDateAsItsWriteTime()
         {
             // Restoring templates (UnpackageEmailTemplates) stamps each file with the UTC modified date that SaveSubject wrote.
@@ -115,6 +127,40 @@ namespace Qlm.Tests
         }
 
         [Fact]
+        public void ProfilesRepairedWhileLoadingAnotherFileAreSavedToThatFile()
+        {
+            // A profile without an ID gets one on loading, and its file is written again; the user folder's file stays as it was.
+            using (TempUserFolder userFolder = new TempUserFolder("qlm-profiles-"))
+            {
+                string defaultFile = Path.Combine(userFolder.Path, WebServiceProfile.WSCONNECTORFILENAME);
+                string otherFile = Path.Combine(userFolder.Path, "other.xml");
+                foreach (string name in new[] { "Remote", "Local" })
+                {
+                    WebServiceProfileMgr saved = new WebServiceProfileMgr();
+                    WebServiceProfile profile = new WebServiceProfile();
+                    profile.Name = name;
+                    profile.ProductsFile = Path.Combine(userFolder.Path, "products.xml");
+                    profile.QueriesFile = Path.Combine(userFolder.Path, "queries.xml");
+                    profile.EmailTemplatesFolder = userFolder.Path;
+                    saved.Add(profile);
+                    Assert.True(saved.Save());
+                    if (name == "Remote")
+                        File.WriteAllText(otherFile, File.ReadAllText(defaultFile).Replace(profile.Guid, ""));
+                }
+
+                WebServiceProfileMgr profiles = new WebServiceProfileMgr();
+                Assert.True(profiles.Load(otherFile, false));
+
+                WebServiceProfileMgr local = new WebServiceProfileMgr();
+                Assert.True(local.Load(defaultFile, false));
+                Assert.NotNull(local.Find("Local"));
+                WebServiceProfileMgr other = new WebServiceProfileMgr();
+                Assert.True(other.Load(otherFile, false));
+                Assert.Equal(profiles.Find("Remote").Guid, other.Find("Remote").Guid);
+            }
+        }
+
+        [Fact]
         public void SavedQueriesAreReadBackWithTheirTable()
         {
             // Manage keys (ManageKeysFrm) saves the user's queries to the profile's queries file and runs each on its table.
@@ -169,6 +215,18 @@ namespace Qlm.Tests
         }
 
         [Fact]
+        public void StatementBuilderUpdatesAndDeletesWithTheWhereEntrysComparison()
+        {
+            // As in the where clause, an update or delete compares a where entry with the operator it was added with.
+            ZallaTra.IsSqlStatementBuilder sql = new ZallaTra.IsSqlStatementBuilder(ZallaTra.ZallaTraFactory.SqlSyntax.Sql);
+            sql.AddEntry("Email", "ann@example.com", ZallaTra.IsSqlStatementBuilder.SqlType.SqlNVarChar, true);
+            sql.AddWhereEntry("ExpiryDate", "2030-01-01", "AND", ZallaTra.IsSqlStatementBuilder.SqlType.SqlDate, true, " < ");
+
+            Assert.Contains("ExpiryDate < ", sql.GetUpdateSql("Licenses"));
+            Assert.Contains("ExpiryDate < ", sql.GetDeleteSql("Licenses"));
+        }
+
+        [Fact]
         public void UserGroupsAreReadBackAsSaved()
         {
             // The affiliates editor (EditAffiliatesFrm) keeps renamed groups and their key quotas in the user groups file.
@@ -200,6 +258,33 @@ namespace Qlm.Tests
         }
 
         [Fact]
+        public void VendorsAreReadBackAsSaved()
+        {
+            // Exporting vendors (QlmMainFrm) writes the vendors file with SaveToXml; LoadFromXml reads it back.
+            string file = Path.Combine(Path.GetTempPath(), "qlm-vendors-" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                QlmVendorsMgr vendors = new QlmVendorsMgr(null);
+                QlmVendor acme = new QlmVendor(null, "V7", "Acme", -1, -1, -1, 0) { PackageCAPI = 3, PublicPackageAlgorithm = 2, PublicPackageContainer = 100, AesInitVector = 1234567 };
+                acme.OriginalValue = false;
+                vendors.AddVendor(acme);
+                Assert.True(vendors.SaveToXml(file));
+
+                QlmVendorsMgr loaded = new QlmVendorsMgr(null);
+                Assert.True(loaded.LoadFromXml(file));
+                QlmVendor read = loaded.FindVendorByID("V7");
+                Assert.NotNull(read);
+                Assert.Equal(3L, read.PackageCAPI);
+                Assert.Equal(1234567L, read.AesInitVector);
+                Assert.False(read.OriginalValue);
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void PasswordServerPropertiesAreReadInClear()
         {
             // Server mail (QlmSendMailUtils) reads the SMTP password from the server properties, which keep a Password-typed value encrypted.
@@ -208,6 +293,18 @@ namespace Qlm.Tests
             properties.serverPropertiesDataTable.Rows.Add("smtpPassword", "smtp", PelreBex.IsCrypt.Encrypt("secret", "ek"), "Password", string.Empty);
 
             Assert.Equal("secret", properties.GetServerProperty(string.Empty, "smtp", "smtpPassword", string.Empty));
+        }
+
+        [Fact]
+        public void ServerPropertiesLoadedFromTheDatabaseAreFoundInTheirCategory()
+        {
+            // The instance SetServerProperty loads the list from the database and finds the property by category and name.
+            QlmServerPropertyMgr properties = new QlmServerPropertyMgr(new QlmContext(string.Empty), "ek");
+            properties.serverPropertiesDataTable = new QlmSvcLib.ServerPropertiesDs.ServerPropertiesDataTable();
+            properties.serverPropertiesDataTable.Rows.Add("smtpServer", "smtp", "mail.example.com", "String", string.Empty);
+
+            Assert.True(properties.LoadFromDb(out string error));
+            Assert.NotNull(properties.FindPropery("smtp", "smtpServer"));
         }
 
         [Fact]
@@ -250,9 +347,18 @@ namespace Qlm.Tests
         }
 
         [Fact]
-        public void AnOptionsFileWithoutOptionsIsNotReportedAsLoaded()
+        public void GmailSenderTakesARecipientListEndingWithASeparator()
         {
-            // The server options (QlmOptions) load from an XML file whose root element is Options.
+            // The empty entry after the last ';' is no recipient: the send goes on to the credentials (refused here) and answers a result.
+            PelreBex.SoGmailApi gmail = new PelreBex.SoGmailApi("mailer@example.iam.gserviceaccount.com", "key", "sender@example.com", true, PelreBex.ImagesEmbedding.InlineContentId);
+
+            Assert.False(gmail.SendMail("sender@example.com", "ann@example.com;", null, null, "Your key", "Thank you", null).result);
+        }
+
+        [Fact]
+        public void AnOptionsFileLoadsPastACommentAndAChildWithoutCaptionButNotWithoutOptions()
+        {
+            // The server options (QlmOptions) load from an XML file whose root element is Options; each element reaches the child of its caption.
             if (PelreBex.TelroNex.m_evtLog == null)
                 ConsoleStart.Initialize();
             string file = Path.Combine(Path.GetTempPath(), "qlm-options-" + Guid.NewGuid().ToString("N") + ".xml");
@@ -260,6 +366,15 @@ namespace Qlm.Tests
             {
                 File.WriteAllText(file, "<Settings qlmUrl=\"http://localhost/qlmservice.asmx\" />");
                 Assert.ThrowsAny<Exception>(() => new QlmOptions().LoadFromFile(file));
+
+                File.WriteAllText(file, "<Options><!-- servers --><Server caption=\"Main\" url=\"http://localhost/qlm\" /></Options>");
+                QlmOptions loaded = new QlmOptions();
+                loaded.AddChild("Server", "Server").AddStringAttribute("url", "url", 0, Is.Util.EAttributeType.Default, string.Empty);
+                PelreBex.IsOptions main = loaded.AddChild("Server", "Server");
+                main.AddStringAttribute("caption", "caption", 0, Is.Util.EAttributeType.Default, "Main");
+                main.AddStringAttribute("url", "url", 0, Is.Util.EAttributeType.Default, string.Empty);
+                loaded.LoadFromFile(file);
+                Assert.Equal("http://localhost/qlm", main.GetAttributeValue("url", string.Empty));
             }
             finally
             {
